@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+
+using TORLATIX.ValvaRia.Scoring.RatingClasses;
+using TORLATIX.ValvaRia.Catalog;
+
+namespace TORLATIX.ValvaRia.Scoring.Formulas
+{
+    /// <summary>
+    /// Calculates a score based on a multiplication of two other scores
+    /// </summary>
+    class FormulaF04 : FormulaBase
+    {
+        internal override ScoreAndGrade Evaluate(List<CatalogValueList> valueLists, int sct, FormulaParameter parameters, RatingRecord record, 
+                              decimal addPoints, string[] classIDs, string[] cValues)
+        {
+            var q = (decimal)record.GetDecimalValue(parameters.m_Param1);
+            var s = (decimal)record.GetDecimalValue(parameters.m_Param2);
+            // The product of the two columns is graded; example: 2.5 and 4 give 10.
+            var multiplicationResult = q * s;
+
+            return Translate(classIDs[sct], multiplicationResult, parameters, valueLists);
+        }
+    }
+}

@@ -1,0 +1,134 @@
+using TORLATIX.ValvaRia.MQ;
+using TORLATIX.ValvaRia.MQ.MQData;
+using TORLATIX.ValvaRia.MQ.Model.EntityAttributes;
+using TORLATIX.ValvaRia.MQData;
+using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
+using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
+using TORLATIX.ValvaRia.SDK.GIS.Model;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace TORLATIX.ValvaRia.SDK.GIS.Features
+{
+    internal partial class ModifyAllShapes
+    {
+        private VxConnector _connector;
+        private GisData _gisData;
+        /// <summary>
+        /// Entity types missing from these maps produce no update, so they are never moved.
+        /// </summary>
+        private readonly Dictionary<EntityType, string> _pkFields = new Dictionary<EntityType, string>
+        {
+            [EntityType.Nodes] = "OBJ_PK",
+            [EntityType.NodeObservations] = "OBS_PK",
+            [EntityType.Lines] = "OBJ_PK",
+            [EntityType.Inspections] = "INS_PK",
+            [EntityType.PipeObservations] = "OBS_PK",
+            [EntityType.PipeMeasurements] = "MES_PK"
+        };
+        private readonly Dictionary<EntityType, string> _shapeField = new Dictionary<EntityType, string>
+        {
+            [EntityType.Nodes] = "OBJ_Shape_WKT",
+            [EntityType.NodeObservations] = "OBS_Shape_WKT",
+            [EntityType.Lines] = "OBJ_Shape_WKT",
+            [EntityType.Inspections] = "INS_Shape_WKT",
+            [EntityType.PipeObservations] = "OBS_Shape_WKT",
+            [EntityType.PipeMeasurements] = "MES_TxtValues"
+        };
+        public ModifyAllShapes(VxConnector connector, GisData gisData)
+        {
+            _connector = connector;
+            _gisData = gisData;
+        }
+
+        /// <summary>
+        /// Return the number of nodes thich won't be translated
+        /// </summary>
+        /// <returns></returns>
+        public int CountProtectedNodes()
+        {
+            // A missing GeneratorOptions counts as no protection.
+            var protectImportedNodeGeometry =
+                _connector.GeneratorOptions?.ProtectImportedNodeGeometry == true;
+            return _gisData.GetGisObjects(EntityType.Nodes)
+                .OfType<Node>()
+                .Count(n => n.Shape != null && n.IsCoordinatesProtected(protectImportedNodeGeometry));
+        }
+
+        public void ExecuteShift(Vector3D vector, string changeSource = null)
+        {
+            // Objects without a shape or with an unmapped type give a null entity, which OfType
+            // drops before sending.
+            var modifiedEntities = GetEntityTypesToModify()
+                .SelectMany(e => _gisData.GetGisObjects(e))
+                .Select(g => PrepareModifiedEntity(g, GetModifiedShiftedWkt(g, vector), changeSource))
+                .OfType<MQEntity>()
+                .ToList();
+
+            _connector.SendModifiedEntities(modifiedEntities);
+        }
+
+        public void ExecuteRotate(
+            Point3D rotateAround,
+            Point3D rotationStart,
+            Point3D rotationEnd, string changeSource = null)
+        {
+            var modifiedEntities = GetEntityTypesToModify()
+                .SelectMany(e => _gisData.GetGisObjects(e))
+                .Select(g => PrepareModifiedEntity(
+                    g,
+                    GetModifiedRotatedWkt(g, rotateAround, rotationStart, rotationEnd), changeSource))
+                .OfType<MQEntity>()
+                .ToList();
+
+            _connector.SendModifiedEntities(modifiedEntities);
+        }
+        /// <summary>
+        /// creates Primary key field and WKT shape
+        /// </summary>
+        /// <param name="gisObject"></param>
+        /// <param name="modifiedWkt"></param>
+        /// <param name="changeSource"></param>
+        /// <returns></returns>
+        private MQEntity PrepareModifiedEntity(IGisObject gisObject, string modifiedWkt, string changeSource = null)
+        {
+            var pkField = _pkFields.GetValueOrDefault(gisObject.EntityType);
+            var shapeField = _shapeField.GetValueOrDefault(gisObject.EntityType);
+
+            if (modifiedWkt == null || pkField == null || shapeField == null)
+            {
+                return null;
+            }
+
+            var dataDict = new Dictionary<string, object> { [pkField] = gisObject.Id, [shapeField] = modifiedWkt };
+            // The change source is only recorded for nodes, and only when given.
+            if (gisObject.EntityType == EntityType.Nodes && !string.IsNullOrEmpty(changeSource))
+            {
+                dataDict["ProtectedGeometryChangeSource"] = changeSource;
+            }
+
+            return DTOFactory.PrepareEntity(gisObject.EntityType, dataDict);
+        }
+
+        private string GetModifiedShiftedWkt(IGisObject gisObject, Vector3D vector)
+        {
+            // Works on a copy so the in-memory shape stays unchanged; the new geometry goes out
+            // only through the sent entities.
+            var shape = gisObject.Shape?.DeepCopy();
+            shape?.Move(vector);
+            return shape?.ToWKTString();
+        }
+
+        private string GetModifiedRotatedWkt(
+                    IGisObject gisObject,
+            Point3D rotateAround,
+            Point3D rotationStart,
+            Point3D rotationEnd)
+        {
+            var shape = gisObject.Shape?.DeepCopy();
+            shape?.Rotate(rotateAround, rotationStart, rotationEnd);
+            return shape?.ToWKTString();
+        }
+    }
+}

@@ -1,0 +1,73 @@
+namespace TORLATIX.ValvaRia.Data.Descriptor
+{
+    /// <summary>
+    /// Column positions of the invoice position table. Many names are shared with WCUSER_JOBPOS,
+    /// but the numbers differ: POS_Type is 4 here and 5 there.
+    /// </summary>
+    public enum WCUSER_JOBINVPOS
+    {
+        Unknown=0,
+        POS_PK = 1,
+        POS_JobInvoice_FK = 2,
+        POS_InvPos_REF = 3,
+        POS_Type = 4,
+        POS_Level = 5,
+        POS_Position = 6,
+        POS_ProductGroup = 7,
+        POS_RehabGroup = 8,
+        POS_MethodGroup_REF = 9,
+        POS_SingleMethod_REF = 10,
+        POS_CostPos_REF = 11,
+        POS_ItemNo = 12,
+        POS_Text1 = 13,
+        POS_Text2 = 14,
+        POS_Text3 = 15,
+        POS_Quantity1 = 16,
+        POS_Quantity2 = 17,
+        POS_Quantity3 = 18,
+        POS_Unit = 19,
+        POS_Price1 = 20,
+        POS_Price2 = 21,
+        POS_Price3 = 22,
+        POS_Discount1 = 23,
+        POS_Discount2 = 24,
+        POS_VATRate = 25,
+        /// <summary>
+        /// Totals 1 to 3 line up with Quantity and Price 1 to 3.
+        /// </summary>
+        POS_Total1 = 26,
+        POS_Total2 = 27,
+        POS_Total3 = 28,
+        POS_Offers = 29,
+        POS_Formula1 = 30,
+        POS_Formula2 = 31,
+        POS_FormulaResult = 32,
+        POS_ReportsTo = 33,
+        POS_IsCharged = 34,
+        POS_Priority = 35,
+        POS_WaterConsumption = 36,
+        POS_ElectricConsumption = 37,
+        POS_JobPos_REF = 38,
+        POS_Report_REF = 39,
+        POS_RepPos_REF = 40,
+        POS_ObjectType = 41,
+        POS_Object = 42,
+        POS_Profile = 43,
+        POS_Size1 = 44,
+        POS_Size2 = 45,
+        POS_Material = 46,
+        POS_Distance = 47,
+        POS_ClockPos1 = 48,
+        POS_ClockPos2 = 49,
+        POS_Color = 50,
+        POS_Object_REF = 51,
+        POS_Operator_REF = 52,
+        POS_Present_REF = 53,
+        POS_Equipment_REF = 54,
+        POS_Camera_REF = 55,
+        POS_SortOrder = 56,
+        POS_SysData = 57,
+        POS_Deleted = 58,
+        POS_TimeStamp = 59
+    }
+}

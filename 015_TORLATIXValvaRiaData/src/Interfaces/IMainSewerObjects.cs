@@ -1,0 +1,21 @@
+namespace TORLATIX.ValvaRia.Data.Interfaces
+{
+    /// <summary>
+    /// Unknown is the default value, so an uninitialised field reads as Unknown.
+    /// </summary>
+    public enum MainObjectType
+    {
+        Unknown,
+        Section,
+        Lateral,
+        Node
+    }
+    /// <summary>
+    /// Here sections and laterals share one value; only nodes are told apart.
+    /// </summary>
+    public enum ObjectType
+    {
+        SectionOrLateral,
+        Node
+    }
+}

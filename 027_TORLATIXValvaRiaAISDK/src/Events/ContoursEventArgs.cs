@@ -1,0 +1,10 @@
+using TORLATIX.ValvaRia.AI.SDK.Context;
+using System;
+
+namespace TORLATIX.ValvaRia.AI.SDK.Events
+{
+    public class ContoursEventArgs : EventArgs
+    {
+        public FrameContext Frame { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using TORLATIX.Data;
+using TORLATIX.ValvaRia.Extensions;
+
+namespace TORLATIX.ValvaRia.Database
+{
+    /// <summary>
+    /// Marks properties to leave out of cloning.
+    /// </summary>
+    public class DataObjectCloningExcludeAttribute : Attribute
+    {
+    }
+}

@@ -1,0 +1,50 @@
+using System;
+using TORLATIX.ValvaRia.Data.EF;
+
+namespace TORLATIX.ValvaRia.Database.Model
+{
+    /// <summary>
+    /// Bit flags, so several media options can be combined.
+    /// </summary>
+    [Flags]
+    public enum MediaFilesOptions
+    {
+        ExportImportMediaFiles = 0x01,
+        DoNotCopyMediaFiles = 0x02,
+        SkipMediaFiles = 0x04
+    }
+
+    /// <summary>
+    /// Each combined member is the bitwise OR of single-tab flags, e.g. sections plus nodes is 1 |
+    /// 4 = 5.
+    /// </summary>
+    [Flags]
+    public enum LimitExportDataIntoSeparateData
+    {
+        None = 0,
+        ExportSectionsIntoSeparateData = 1,
+        ExportLateralsIntoSeparateData = 2,
+        ExportNodesIntoSeparateData = 4,
+        ExportSectionsAndLateralsIntoSeparateData = ExportSectionsIntoSeparateData | ExportLateralsIntoSeparateData,
+        ExportSectionsAndNodesIntoSeparateData = ExportSectionsIntoSeparateData | ExportNodesIntoSeparateData,
+        ExportLateralsAndNodesIntoSeparateData = ExportLateralsIntoSeparateData | ExportNodesIntoSeparateData,
+        ExportSectionsAndLateralsAndNodesIntoSeparateData = ExportSectionsIntoSeparateData | ExportLateralsIntoSeparateData | ExportNodesIntoSeparateData
+    }
+
+    /// <summary>
+    /// Same bit layout as LimitExportDataIntoSeparateData, so ExportAll is 1 | 2 | 4 = 7, and None
+    /// (0) exports no object type.
+    /// </summary>
+    [Flags]
+    public enum LimitExportedData
+    {
+        None = 0,
+        ExportSections = 1,
+        ExportLaterals = 2,
+        ExportNodes = 4,
+        ExportSectionsAndLaterals = ExportSections | ExportLaterals,
+        ExportSectionsAndNodes = ExportSections | ExportNodes,
+        ExportLateralsAndNodes = ExportLaterals | ExportNodes,
+        ExportAll = ExportSections | ExportLaterals | ExportNodes
+    }
+}

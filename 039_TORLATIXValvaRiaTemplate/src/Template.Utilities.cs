@@ -1,0 +1,8 @@
+namespace TORLATIX.ValvaRia.Template
+{
+    // ReSharper disable once InconsistentNaming
+    public partial class WCTemplate
+    {
+
+    }
+}

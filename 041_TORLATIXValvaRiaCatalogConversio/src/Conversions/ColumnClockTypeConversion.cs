@@ -1,0 +1,26 @@
+using System;
+
+namespace TORLATIX.ValvaRia.Catalog.Conversion.Conversions
+{
+    class ColumnClockTypeConversion
+    {
+        /// <summary>
+        /// Missing or unknown clock values both fall back to NoClock, so a bad legacy value never
+        /// throws.
+        /// </summary>
+        internal static ClockDisplayType Convert(int? clockType)
+        {
+            if (!clockType.HasValue)
+            {
+                return ClockDisplayType.NoClock;
+            }
+
+            if (Enum.IsDefined(typeof(ClockDisplayType), clockType))
+            {
+                return (ClockDisplayType)clockType.Value;
+            }
+
+            return ClockDisplayType.NoClock;
+        }
+    }
+}

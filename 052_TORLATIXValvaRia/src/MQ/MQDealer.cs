@@ -1,0 +1,9 @@
+namespace TORLATIX.ValvaRia.MQ
+{
+    public class MQDealer : MQSocket
+    {
+        public MQDealer(MQContext context) : base(context)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace TORLATIX.ValvaRia.MQ
+{
+    public class MQPull : MQSocket
+    {
+        public MQPull(MQContext context) : base(context)
+        {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph.Model
+{
+    /// <summary>
+    /// Shared by models that carry a record identifier in Oid.
+    /// </summary>
+    public interface ICartegraphModel
+    {
+        string Oid
+        {
+            get;
+            set;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace TORLATIX.ValvaRia.Catalog
+{
+
+    class ShouldBeEncryptedAttribute : Attribute
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace TORLATIX.ValvaRia.DataExchange.DbToXml.Export
+{
+    /// <summary>
+    /// Both export targets are CityWorks variants.
+    /// </summary>
+    public enum ExportToDatabaseType
+    {
+        CityWorksWithWorkOrders,
+        CityWorksSections
+    }
+}

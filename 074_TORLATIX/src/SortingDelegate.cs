@@ -1,0 +1,4 @@
+/// <summary>
+/// Delegate used for sorting integer arrays.
+/// </summary>
+internal delegate int SortingDelegate(int[] p);

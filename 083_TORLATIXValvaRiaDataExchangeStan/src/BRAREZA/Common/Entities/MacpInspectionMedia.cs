@@ -1,0 +1,41 @@
+using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Infrastructure;
+
+namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Entities
+{
+    /// <summary>
+    /// MACPInspectionMedia
+    /// </summary>
+    public class MacpInspectionMedia
+    {
+        /// <summary>
+        /// Gets or sets MediaID.
+        /// </summary>
+        [PacpName("MediaID")]
+        public int MediaId { get; set; }
+        /// <summary>
+        /// Gets or sets InspectionID.
+        /// </summary>
+        [PacpName("InspectionID")]
+        public int InspectionId { get; set; }
+        /// <summary>
+        /// Gets or sets Image_Name.
+        /// </summary>
+        [PacpName("Image_Name")]
+        public string ImageName { get; set; }
+        /// <summary>
+        /// Gets or sets Image_Location.
+        /// </summary>
+        [PacpName("Image_Location")]
+        public string ImageLocation { get; set; }
+        /// <summary>
+        /// Gets or sets Video_Name.
+        /// </summary>
+        [PacpName("Video_Name")]
+        public string VideoName { get; set; }
+        /// <summary>
+        /// Gets or sets Video_Location.
+        /// </summary>
+        [PacpName("Video_Location")]
+        public string VideoLocation { get; set; }
+    }
+}

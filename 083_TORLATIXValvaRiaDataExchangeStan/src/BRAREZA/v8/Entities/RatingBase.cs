@@ -1,0 +1,71 @@
+namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Entities
+{
+    using System;
+    using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Infrastructure;
+
+    public abstract class RatingBase
+    {
+        [PacpName("RatingID")]
+        public Guid RatingId { get; set; }
+
+        [PacpName("InspectionID")]
+        public Guid InspectionId { get; set; }
+
+        [PacpName("STGradeScore1")]
+        public decimal StGradeScore1 { get; set; }
+
+        [PacpName("STGradeScore2")]
+        public decimal StGradeScore2 { get; set; }
+
+        [PacpName("STGradeScore3")]
+        public decimal StGradeScore3 { get; set; }
+
+        [PacpName("STGradeScore4")]
+        public decimal StGradeScore4 { get; set; }
+
+        [PacpName("STGradeScore5")]
+        public decimal StGradeScore5 { get; set; }
+
+        [PacpName("OMGradeScore1")]
+        public decimal OmGradeScore1 { get; set; }
+
+        [PacpName("OMGradeScore2")]
+        public decimal OmGradeScore2 { get; set; }
+
+        [PacpName("OMGradeScore3")]
+        public decimal OmGradeScore3 { get; set; }
+
+        [PacpName("OMGradeScore4")]
+        public decimal OmGradeScore4 { get; set; }
+
+        [PacpName("OMGradeScore5")]
+        public decimal OmGradeScore5 { get; set; }
+
+        [PacpName("STPipeRating")]
+        public decimal StPipeRating { get; set; }
+
+        [PacpName("OMPipeRating")]
+        public decimal OmPipeRating { get; set; }
+
+        [PacpName("OverallPipeRating")]
+        public decimal OverallPipeRating { get; set; }
+
+        [PacpName("STQuickRating")]
+        public string StQuickRating { get; set; }
+
+        [PacpName("OMQuickRating")]
+        public string OmQuickRating { get; set; }
+
+        [PacpName("STPipeRatingsIndex")]
+        public decimal StPipeRatingsIndex { get; set; }
+
+        [PacpName("OMPipeRatingsIndex")]
+        public decimal OmPipeRatingsIndex { get; set; }
+
+        [PacpName("OverallPipeRatingsIndex")]
+        public decimal OverallPipeRatingsIndex { get; set; }
+
+        [PacpName("Risk")]
+        public decimal? Risk { get; set; }
+    }
+}

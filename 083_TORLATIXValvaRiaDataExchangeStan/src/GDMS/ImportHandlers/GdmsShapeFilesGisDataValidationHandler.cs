@@ -1,0 +1,46 @@
+using System.Collections.Generic;
+using System.Linq;
+using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.Entities;
+using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
+using TORLATIX.ValvaRia.DataExchange.Standards.Common;
+using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers;
+using ValvaRia.DBF;
+
+namespace TORLATIX.ValvaRia.DataExchange.Standards.GDMS.ImportHandlers
+{
+    public class GdmsShapeFilesGisDataValidationHandler : HaddmsShapeFilesGisDataValidationHandler
+    {
+        private const string CLASS_NAME = "TORLATIX.ValvaRia.DataExchange.Standards.GDMS.ImportHandlers.GdmsShapeFilesGisDataValidationHandler";
+        public GdmsShapeFilesGisDataValidationHandler(DataExchangeHandler successor) : base(successor)
+        {
+        }
+
+        /// <summary>
+        /// Splits the key back on the single space written by GetDuplicateData. SUPP_REF values
+        /// that contain spaces would misalign the parts.
+        /// </summary>
+        protected override IEnumerable<object> GetDuplicateEntryModel() =>
+            _duplicateData.Select(d => new DuplicatedShapeEntryModel
+            {
+                Type = d.ShapeType.ToString(),
+                SUPP_REF = d.Key.Split(' ')[0].Trim(),
+                ASSET_REF = d.Key.Split(' ')[1].Trim()
+            }).ToList();
+
+        /// <summary>
+        /// Records count as duplicates when both SUPP_REF and ASSET_REF are equal before trimming.
+        /// Values that differ only by padding form separate groups.
+        /// </summary>
+        protected override List<DuplicateData> GetDuplicateData(List<DbfRecord> records, ShapeFileType shapeFileType) =>
+            records
+                .GroupBy(r => new { SuppRef = r["SUPP_REF"], AssetRef = r["ASSET_REF"] })
+                .Where(g => g.Count() > 1)
+                .Select(x => new DuplicateData()
+                {
+                    Key = x.Key.SuppRef.Trim() + ' ' + x.Key.AssetRef.Trim(),
+                    Records = x.ToList(),
+                    ShapeType = shapeFileType
+                })
+                .ToList();
+    }
+}

@@ -1,0 +1,30 @@
+using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
+using TORLATIX.ValvaRia.DataExchange.Standards.IsyBau0196.Entities;
+using TORLATIX.ValvaRia.DataExchange.Standards.IsyBau0196.ImportHandlers.Creators;
+using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Import;
+
+namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau0196.ImportHandlers
+{
+    /// <summary>
+    /// Maps type LK data after the shared base step has run, and only when an LK file was parsed.
+    /// </summary>
+    public class IsyBau0196VxModelMappingTypeLkHandler : IsyBauCommonVxModelMappingTypeLkHandler
+    {
+        public IsyBau0196VxModelMappingTypeLkHandler(DataExchangeHandler successor)
+            : base(successor)
+        {
+        }
+
+        protected override void HandleRequestInternal(DataExchangeContext context)
+        {
+            base.HandleRequestInternal(context);
+
+            EnsureStandardIsValid(context, "ISYBAU 0196");
+
+            var standardModel = context.GetStandardModel<IsyBau0196StandardModel>();
+
+            if (standardModel.FileLk != null)
+                MapStandardModelToValvariaModel(new IsyBau0196FromFileLkCreator(context), standardModel);
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using TORLATIX.Core;
+using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.DataExchange.Base.Common.Translation;
+using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
+using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities.FileLk;
+using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Import.Creators.Interfaces;
+using TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2001.Entities;
+using TORLATIX.ValvaRia.DataExchange.Standards.IsyBau0196.ImportHandlers.Creators;
+
+namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2001.ImportHandlers.Creators
+{
+    /// <summary>
+    /// Der Spezialimporter, damit der Standard gemergt wird
+    /// </summary>
+    internal class IsyBau2001FromFileLkCreator : IsyBau0196FromFileLkCreator, IIsyBauFromFileLkCreator
+    {
+        //#region ---Constructors/dtaros/init---
+
+        public IsyBau2001FromFileLkCreator(DataExchangeContext context) : base(context)
+        {
+        }
+
+        //#endregion
+    }
+}

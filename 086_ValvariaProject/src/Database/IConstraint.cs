@@ -1,0 +1,14 @@
+using Valvaria.Merger.Logging;
+
+namespace Valvaria.Project.Database
+{
+    /// <summary>
+    /// Name doubles as the label in expandable lists through the default interface member.
+    /// </summary>
+    public interface IConstraint : IExpandableListItem
+    {
+        string Name { get; }
+
+        string IExpandableListItem.Label => Name;
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace Valvaria.Project.Model.UserDb.Entities
+{
+    public partial class SECMES
+    {
+        /// <summary>
+        /// Each measurement belongs to a section inspection through MES_Inspection_FK.
+        /// </summary>
+        public System.Guid MES_PK { get; set; }
+        public System.Guid MES_Inspection_FK { get; set; }
+    }
+}

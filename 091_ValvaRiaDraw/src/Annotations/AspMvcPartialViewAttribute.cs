@@ -1,0 +1,17 @@
+using System;
+
+namespace ValvaRia.Draw.Annotations
+{
+    /// <summary>
+    /// ASP.NET MVC attribute. When applied to a parameter of an attribute, 
+    /// indicates that this parameter is an MVC Partial View. Use this attribute 
+    /// so the ‘Partial view not resolved’ warning will not be shown for this view.
+    /// </summary>
+    /// <example><code>
+    /// [AspMvcPartialView] object partialView
+    /// </code></example>
+    [AttributeUsage(AttributeTargets.Method | AttributeTargets.Parameter)]
+    public sealed class AspMvcPartialViewAttribute : PathReferenceAttribute
+    {
+    }
+}

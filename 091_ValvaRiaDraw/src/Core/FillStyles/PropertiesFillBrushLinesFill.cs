@@ -1,0 +1,35 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using System.Windows.Shapes;
+
+namespace ValvaRia.Draw.Core.FillStyles
+{
+    /// <summary>
+    /// Hatch fill that draws a single line per tile, from StartPoint to EndPoint.
+    /// </summary>
+    public class PropertiesFillBrushLinesFill : PropertiesFillBrush
+    {
+        public override Brush GetBrush(Color fillColor)
+        {
+            // A 20 by 20 viewbox is drawn into a 16 by 16 tile, so pattern coordinates shrink by
+            // 0.8.
+            VisualBrush visualBrush = new VisualBrush
+            {
+                ViewportUnits = BrushMappingMode.Absolute,
+                ViewboxUnits = BrushMappingMode.Absolute,
+                Viewbox = new Rect(0, 0, 20, 20),
+                Viewport = new Rect(0, 0, 16, 16),
+                TileMode = TileMode.Tile
+            };
+            Canvas canvas = new Canvas();
+            canvas.Children.Add(new Path
+            {
+                Stroke = new SolidColorBrush(fillColor),
+                Data = new LineGeometry(StartPoint, EndPoint)
+            });
+            visualBrush.Visual = canvas;
+            return visualBrush;
+        }
+    }
+}

@@ -1,0 +1,47 @@
+namespace TORLATIX.ValvaRia.Standards
+{
+    /// <summary>
+    /// Each member is one bit, so a code can carry several types joined with |. Test for one with
+    /// (value &amp; flag) != 0.
+    /// </summary>
+    public enum CodeTypeFlag : long
+    {
+        Undefined = 0x00000000,
+
+        AbandonedType = 0x00000001,
+
+        InspectionStartType = 0x00000002,
+
+        InspectionEndType = 0x00000004,
+
+        IntrudingPipeType = 0x00000008,
+
+        ConnectionType = 0x00000010,
+
+        ManholeType = 0x00000020,
+
+        MustBeClosed = 0x00000040,
+
+        CDCommonType = 0x00000080,
+
+        SummitType = 0x00000100,
+
+        InvertType = 0x00000200,
+
+        BendingType = 0x00000400,
+
+        NotClassified = 0x00000800,
+
+        CustomerType = 0x00001000,
+
+        LateralType = 0x00002000,
+
+        PrintAtManholeCenter = 0x00004000,
+
+        LongitudinalType = 0x00008000,
+
+        OutgoingType = 0x00010000,
+
+        ScanType = 0x00020000,
+    }
+}

@@ -1,0 +1,18 @@
+using Valvaria.Merger.ProjectPreMerge;
+using Valvaria.Project.Connection;
+
+namespace Valvaria.Merger.App.Database
+{
+    /// <summary>
+    /// Pre-merge step: backs up the new project's database only when it is a file target whose user
+    /// database is not MSSQL.
+    /// </summary>
+    class BackupDatabaseAction : IPreMergeAction
+    {
+        public void PerformAction(Configuration.MergerConfiguration configuration)
+        {
+            if (configuration.NewProject.Target == Configuration.MergerTarget.File && configuration.NewProject.UserDbAddress.Type != DatabaseType.MSSQL)
+                ValvaRia.Backup.BackupDatabase.MakeBackup(configuration.NewProject.Path);
+        }
+    }
+}

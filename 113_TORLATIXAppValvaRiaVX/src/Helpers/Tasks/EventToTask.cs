@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace TORLATIX.App.ValvaRia.VX.Helpers.Tasks;
+
+/// <summary>
+/// Lets callers await an event with a timeout. NotifyEventOccured releases every waiter pending at
+/// that moment.
+/// </summary>
+internal class EventToTask
+{
+    private class CompletionList : List<TaskCompletionSource<EventToTaskStatus>>
+    {
+    }
+
+    private CompletionList _completions = new();
+    private CancellationTokenSource _cts;
+
+    public void Cancel()
+    {
+        try
+        {
+            // Exceptions here, such as from an already disposed source, are ignored.
+            _cts?.Cancel();
+        }
+        catch
+        {
+        }
+    }
+
+    public bool IsRunning()
+    {
+        return _completions.Count > 0;
+    }
+
+    public void NotifyEventOccured()
+    {
+        lock (_completions)
+        {
+            // A snapshot is iterated because a completed waiter may resume inline and remove
+            // itself from the list.
+            foreach (var completion in _completions.ToArray())
+                completion.TrySetResult(EventToTaskStatus.RanToCompletion);
+        }
+    }
+
+    public async Task<EventToTaskStatus> WaitForEventAsync(TimeSpan timeout)
+    {
+        var completion = new TaskCompletionSource<EventToTaskStatus>();
+        EventToTaskStatus result;
+        using (var timeoutCts = new CancellationTokenSource(timeout))
+        using (_cts = CancellationTokenSource.CreateLinkedTokenSource(timeoutCts.Token))
+        using (_cts.Token.Register(() =>
+               {
+                   // The timeout and Cancel both cancel the linked source, and the timeout token
+                   // tells them apart. TrySetResult keeps whichever outcome comes first.
+                   completion.TrySetResult(timeoutCts.Token.IsCancellationRequested
+                       ? EventToTaskStatus.TimedOut
+                       : EventToTaskStatus.Cancelled);
+               }))
+        {
+            lock (_completions)
+                _completions.Add(completion);
+            result = await completion.Task;
+            lock (_completions)
+                _completions.Remove(completion);
+        }
+
+        _cts = null;
+        return result;
+    }
+}

@@ -1,0 +1,15 @@
+namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan.Messages.ToCleverscan
+{
+    /// <summary>
+    /// Carries no payload beyond the context.
+    /// </summary>
+    internal class InitMessage : ICleverScanMessage
+    {
+        public string Context { get; set; }
+
+        public override string ToString()
+        {
+            return nameof(InitMessage);
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using Lucene.Net.Linq.Mapping;
+using System.Collections.Generic;
+
+namespace TORLATIX.App.ValvaRia.VX.LOGIC.LightViewerMediaDistribution.Lucene.Documents
+{
+    /// <summary>
+    /// Stored in the shared index under the "Type" value "Observation"; the Id is the document key.
+    /// </summary>
+    [DocumentKey(FieldName = "Type", Value = "Observation")]
+    public class ObservationDocument : IDocument
+    {
+        [Field(Key = true)]
+        public int Id { get; set; }
+        public string ContentType { get; set; }
+        /// <summary>
+        /// Refers to the Id of the owning inspection document.
+        /// </summary>
+        public int InspectionDocumentId { get; set; }
+        public IEnumerable<string> BoundColumns { get; set; }
+        public IEnumerable<string> BoundValues { get; set; }
+    }
+}

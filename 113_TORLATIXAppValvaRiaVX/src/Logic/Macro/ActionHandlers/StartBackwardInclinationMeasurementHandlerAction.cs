@@ -1,0 +1,44 @@
+using TORLATIX.Net.Enums;
+using TORLATIX.ValvaRia;
+using TORLATIX.MiraRio.ValvaRiaCOMM;
+
+namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers
+{
+    /// <summary>
+    /// Starts a backward inclination measurement. It needs the license, a FormBase child and an OSD
+    /// panel, otherwise it returns Error.
+    /// </summary>
+    internal class StartBackwardInclinationMeasurementHandlerAction: IMacroAction
+    {
+        private readonly MainForm m_mainForm;
+
+        public StartBackwardInclinationMeasurementHandlerAction(MainForm mainForm)
+        {
+            m_mainForm = mainForm;
+        }
+
+        public HandlerActionResult HandleAction()
+        {
+            FormBase _FormBase = m_mainForm.ActiveMdiChild as FormBase;
+            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.Inclination).Value == LicResult.Ok && _FormBase != null && Super.CurrentOSDPanel != null)
+            {
+                Super.CurrentOSDPanel.ExecutePanelFunction(PanelFunctions.BackwardMeasurementStart, null, null);
+                // A start that does not return IO_Ok still gives Done, but the UI elements stay
+                // enabled.
+                if (_FormBase.StartInclinationMeasurement(PanelFunctions.BackwardMeasurementStart) == ReturnCodes.IO_Ok)
+                {
+                    _FormBase.DisableUiElements();
+                }
+            }
+            else
+            {
+                return HandlerActionResult.Error;
+            }
+            return HandlerActionResult.Done;
+        }
+        public override string ToString()
+        {
+            return GetType().Name;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace TORLATIX.App.ValvaRia.VX.LOGIC.WorkOrderWizard
+{
+    public class JobItemModel
+    {
+        public Guid Id { get; set; }
+        public string Key { get; set; }
+    }
+}

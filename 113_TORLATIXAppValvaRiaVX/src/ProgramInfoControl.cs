@@ -1,0 +1,50 @@
+using TORLATIX.Net;
+using TORLATIX.Net.Enums;
+using System;
+using System.Windows.Forms;
+
+namespace TORLATIX.App.ValvaRia.VX
+{
+    public partial class ProgramInfoControl : UserControl, IProgramInfo
+    {
+        private readonly IProgramInfo m_targetImplementation = null;
+        public ProgramInfoControl()
+        {
+
+            switch (TORLATIX.Net.Net.CurrentLicensingSystem)
+            {
+
+                case LicensingSystem.FileBased:
+                    m_targetImplementation = new ProgramInfoControlValvaria();
+                    break;
+                case LicensingSystem.ServerBased:
+                    m_targetImplementation = new ProgramInfoControlValvaria();
+                    break;
+                default:
+                    // Any licensing mode other than file-based or server-based fails construction,
+                    // so no panel exists without a display.
+                    throw new ArgumentOutOfRangeException();
+            }
+            // The chosen implementation must derive from UserControl; otherwise this cast throws
+            // InvalidCastException at construction.
+            var uc = (UserControl)m_targetImplementation;
+            uc.Dock = DockStyle.Fill;
+            this.Controls.Add(uc);
+        }
+
+        public void UpdateInformations()
+        {
+            // Both members only forward to the docked display, so its state is what changes.
+            m_targetImplementation.UpdateInformations();
+        }
+
+
+        public void InitializePanelKey()
+        {
+            m_targetImplementation.InitializePanelKey();
+        }
+
+
+
+    };
+}

@@ -1,0 +1,6 @@
+namespace TORLATIX.ValvaRia.DataExchange.Base.Common.Entities
+{
+    public class MediaFileModel : ExportFileModel
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace TORLATIX.ValvaRia.DataExchange.Common
+{
+    /// <summary>
+    /// Item types to filter; values are bits and can be combined.
+    /// </summary>
+    [Flags]
+    public enum FilterToApply
+    {
+        None = 0,
+        Section = 1,
+        Lateral = 2,
+        Node = 4
+    }
+}

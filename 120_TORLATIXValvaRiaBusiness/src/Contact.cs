@@ -1,0 +1,70 @@
+using System;
+using System.ComponentModel;
+using System.Data.Entity.Core.Objects;
+using System.Runtime.Serialization;
+
+namespace TORLATIX.ValvaRia.Business
+{
+    /// <summary>
+    /// Wrapper for one contact row; the constants name its columns for criteria and sort text.
+    /// </summary>
+    [Serializable, DataContract]
+    [DefaultProperty("Name")]
+    public sealed class Contact : BaseObjects<Contact, Data.EF.CONTACT>
+    {
+        public const String C_PK = "C_PK";
+        public const String C_PARTICIPANT_FK = "C_Participant_FK";
+        public const String C_TYPE = "C_Type";
+        public const String C_NAME1 = "C_Name1";
+        public const String C_NAME2 = "C_Name2";
+        public const String C_FUNCTION = "C_Function";
+        public const String C_ADDRESS = "C_Address";
+        public const String C_PHONE = "C_Phone";
+        public const String C_FAX = "C_Fax";
+        public const String C_MOBILE = "C_Mobile";
+        public const String C_EMAIL = "C_Email";
+        public const String C_WEBLINK = "C_WebLink";
+        public const String C_APPENDIX = "C_Appendix";
+        public const String C_SELECTED = "C_Selected";
+        public const String C_SORTORDER = "C_SortOrder";
+        public const String C_SYSDATA = "C_SysData";
+        public const String C_DELETED = "C_Deleted";
+        public const String C_TIMESTAMP = "C_TimeStamp";
+
+        #region Construction
+
+        public Contact()
+            : base()
+        {
+
+        }
+
+        public Contact(Data.EF.CONTACT obj)
+            : base(obj)
+        {
+
+        }
+
+        public Contact(Data.EF.CONTACT[] obj)
+            : base(obj)
+        {
+
+        }
+
+        public Contact(Exception err)
+            : base(err)
+        {
+
+        }
+
+        /// <summary>
+        /// Criteria and orderBy are used as query text, so callers must escape quotes in any values
+        /// they insert.
+        /// </summary>
+        public static Data.EF.CONTACT[] CONTACTS(Data.EF.WCMETAEntities ent, String criteria, String orderBy, int skip, int take)
+        {
+            return GetObjects(ent, criteria, orderBy, skip, take);
+        }
+        #endregion
+    }
+}

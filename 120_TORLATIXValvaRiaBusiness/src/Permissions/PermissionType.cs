@@ -1,0 +1,98 @@
+namespace TORLATIX.ValvaRia.Business.Permissions
+{
+    /// <summary>
+    ///     A defined constant that defines the type of a permission
+    /// </summary>
+    public enum PermissionType
+    {
+        /// <summary>
+        ///     The user cannot do anything with the project
+        /// </summary>
+        None = 0,
+
+        /// <summary>
+        ///     The user can search and replace values
+        /// </summary>
+        CanSearchAndReplace = 1,
+
+        /// <summary>
+        ///     The user can delete data
+        /// </summary>
+        CanDelete = 2,
+
+        /// <summary>
+        ///     The user can add data
+        /// </summary>
+        CanAddData = 3,
+
+        /// <summary>
+        ///     The user can edit data
+        /// </summary>
+        CanEditData = 4,
+
+        /// <summary>
+        ///     The user can open the template editor and save templates in the database
+        /// </summary>
+        CanOpenTemplateEditor = 5,
+
+        /// <summary>
+        ///     The user can open the catalog editor and change and delete data in catalog tables
+        /// </summary>
+        CanOpenCatalogEditor = 6,
+
+        /// <summary>
+        ///     The user can merge projects together
+        /// </summary>
+        CanMergeProject = 7,
+
+        /// <summary>
+        ///     The user can import XML file into the project
+        /// </summary>
+        CanImportProject = 8,
+
+        /// <summary>
+        ///     The user can create laterals
+        /// </summary>
+        CanCreateLaterals = 9,
+
+        /// <summary>
+        ///     The user can create a new standard and add it to the database
+        /// </summary>
+        CanCreateNewStandard = 10,
+
+        /// <summary>
+        ///     The user can configure the on screen display settings
+        /// </summary>
+        CanConfigureOsd = 11,
+
+        /// <summary>
+        ///     The user can open the report designer
+        /// </summary>
+        CanOpenReportDesigner = 12,
+
+        /// <summary>
+        ///     The user can use macros
+        /// </summary>
+        CanUseMacros = 13,
+
+        /// <summary>
+        ///     The user can add or remove projects from the project database
+        /// </summary>
+        CanAddOrRemoveProjects = 14,
+
+        /// <summary>
+        ///     The user can undo a delete of L-Cords, Profiles, Inspections.
+        /// </summary>
+        CanUndoDelete = 15,
+
+        /// <summary>
+        ///     The user can see the work order group view in the Project Manager
+        /// </summary>
+        CanSeeWorkOrderGroup = 16,
+
+        /// <summary>
+        ///     The user can see the work order process view in the Project Manager
+        /// </summary>
+        CanSeeWorkOrderProcess = 17
+    }
+}

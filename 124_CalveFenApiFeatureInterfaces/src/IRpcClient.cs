@@ -1,0 +1,15 @@
+using CalveFen.Api.FeatureInterfaces.Services;
+
+namespace CalveFen.Api.FeatureInterfaces;
+
+/// <summary>
+/// Interface for a simple RPC (Remote Procedure Call) client.
+/// </summary>
+public interface IRpcClient
+{
+    /// <summary>
+    /// Gets the database service interface for making requests to the ValvaRia API application service via RPC.
+    /// </summary>
+    IApiDatabaseService GetDatabaseService();
+
+}

@@ -1,0 +1,121 @@
+using System;
+
+namespace TORLATIX.ValvaRia.Template.Conversion;
+
+/// <summary>
+/// Provides conversion methods between <see cref="TemplateValueListType"/>/<see cref="TemplateValueListSorting"/> and their database representations
+/// in <see cref="TemplateColumn"/>.
+/// </summary>
+internal static class ColumnDataSourceConversion
+{
+    /// <summary>
+    /// Converts a <see cref="TemplateValueListType"/> to its integer representation for the database.
+    /// </summary>
+    /// <param name="valueListType">The value list type to convert.</param>
+    /// <param name="compatibleListClassType">list class type from database.</param>
+    /// <returns>The integer value corresponding to the datasource type, or null if not set.</returns>
+    public static int? ConvertDataSourceType(TemplateValueListType valueListType, int compatibleListClassType)
+    {
+        // Null is written only when both the type is Default and the class type is 0; in every
+        // other case the stored list class number is kept and valueListType is not used.
+        if (valueListType == TemplateValueListType.Default
+            && compatibleListClassType == 0)
+            return null;
+
+        return compatibleListClassType;
+    }
+
+    /// <summary>
+    /// Converts a <see cref="TemplateValueListSorting"/> to its string representation for the database.
+    /// </summary>
+    /// <param name="sorting">The sorting enum to convert.</param>
+    /// <returns>The corresponding sort field string, or null if not set.</returns>
+    public static string? ConvertDataSourceSortField(TemplateValueListSorting sorting)
+    {
+        if (sorting == TemplateValueListSorting.Default)
+            return null;
+
+        string ret;
+        // The flags are checked in a fixed order, so if Value and Text were both set, Value wins;
+        // a flag set with none of the three falls back to LIST_SortOrder.
+        if (sorting.HasFlag(TemplateValueListSorting.Value))
+            ret = "LIST_Item";
+        else if (sorting.HasFlag(TemplateValueListSorting.RawData))
+            ret = "LIST_Internal";
+        else if (sorting.HasFlag(TemplateValueListSorting.Text))
+            ret = "LIST_Caption";
+        else
+            ret = "LIST_SortOrder";
+
+        // The suffix is " DESC" with a leading space, matching what the reader overload strips
+        // off.
+        if (sorting.HasFlag(TemplateValueListSorting.Descending))
+            ret = $"{ret} DESC";
+
+        return ret;
+    }
+
+    /// <summary>
+    /// Converts a database datasource type to the corresponding <see cref="TemplateValueListType"/>.
+    /// </summary>
+    /// <param name="datasourceType">The datasource type value from the database.</param>
+    /// <returns>The corresponding <see cref="TemplateValueListType"/>.</returns>
+    public static TemplateValueListType ConvertDataSourceType(int? datasourceType)
+    {
+        if (datasourceType == null)
+            return TemplateValueListType.Default;
+
+        // in the database the ValueList only contains list class id ...
+        if ((datasourceType & 65536) == 65536)
+            return TemplateValueListType.DBTable;
+
+        if ((datasourceType & 32) == 32)
+            return TemplateValueListType.DeviceClass;
+
+        if ((datasourceType & 2) == 2)
+            return TemplateValueListType.DBTable;
+
+        if ((datasourceType & 1) == 1)
+            return TemplateValueListType.Fixed;
+
+        // Any non-null value without the tested bits, including 0, is read as Reference.
+        return TemplateValueListType.Reference;
+    }
+
+    /// <summary>
+    /// Converts a database sort field string to the corresponding <see cref="TemplateValueListSorting"/> enum.
+    /// </summary>
+    /// <param name="sortField">The sort field string from the database.</param>
+    /// <returns>The corresponding <see cref="TemplateValueListSorting"/>.</returns>
+    public static TemplateValueListSorting ConvertDataSourceSortField(string sortField)
+    {
+        if (string.IsNullOrEmpty(sortField))
+            return TemplateValueListSorting.Default;
+
+        // Matching ignores case and surrounding blanks, so " list_item desc " reads as Value |
+        // Descending.
+        sortField = sortField.Trim().ToUpperInvariant();
+        bool desc = sortField.EndsWith(" DESC");
+        if (desc)
+            sortField = sortField.Substring(0, sortField.Length - 5).Trim();
+
+        // A field with no " DESC" suffix gets the Ascending flag, so a value read back is never
+        // equal to Default.
+        var ret = desc ? TemplateValueListSorting.Descending : TemplateValueListSorting.Ascending;
+
+        switch (sortField)
+        {
+            case "LIST_ITEM":
+                return ret | TemplateValueListSorting.Value;
+            case "LIST_INTERNAL":
+                return ret | TemplateValueListSorting.RawData;
+            case "LIST_CAPTION":
+                return ret | TemplateValueListSorting.Text;
+            case "LIST_SORTORDER":
+                return ret | TemplateValueListSorting.SortOrder;
+            // An unknown field name falls back to SortOrder instead of failing.
+            default:
+                return ret | TemplateValueListSorting.SortOrder;
+        }
+    }
+}

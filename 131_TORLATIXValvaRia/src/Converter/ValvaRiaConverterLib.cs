@@ -1,0 +1,9 @@
+namespace TORLATIX.ValvaRia.Converter
+{
+  /// <summary>
+  /// ValvaRia Converter
+  /// </summary>
+  public class ValvaRiaConverterLib
+  {
+  }
+}
