@@ -602,7 +602,7 @@ namespace TORLATIX.ValvaRia
 
                 if (forceValvariaLicensing)
                 {
-                    SetLicensingSystemInConfiguration(LicensingSystem.ValvariaNew);
+                    SetLicensingSystemInConfiguration(LicensingSystem.ValvaRia);
                 }
 
                 SetNetHandlers();
@@ -670,7 +670,7 @@ namespace TORLATIX.ValvaRia
             }
 
             /// <summary>
-            /// A missing configuration or an unparsable value both give ValvariaNew.
+            /// A missing configuration or an unparsable value both give ValvaRia.
             /// </summary>
             public LicensingSystem GetLicensingSystemFromConfiguration()
             {
@@ -680,7 +680,7 @@ namespace TORLATIX.ValvaRia
                            config.GetFirstSettingString("Licensing_System"),
                            out LicensingSystem licSystem)
                     ? licSystem
-                    : LicensingSystem.ValvariaNew;
+                    : LicensingSystem.ValvaRia;
             }
 
             public void SetLicensingSystemInConfiguration(LicensingSystem licensingSystem)

@@ -255,12 +255,12 @@ namespace TORLATIX.App.ValvaRia.VX
         /// <summary>
         /// Toolbar tool clicked
         /// </summary>
-        private void tlbrManager_ToolClick(object sender, ToolClickEventArgs e)
+        private async void tlbrManager_ToolClick(object sender, ToolClickEventArgs e)
         {
             // Playback is reset before the tool's action runs, and the GUI is refreshed only after
             // it.
             CloseVideoPlaybackIfRequired(e.Tool);
-            Handle_Toolbar(e.Tool);
+            await ExecuteTool(e.Tool);
             UpdateGUI();
         }
 

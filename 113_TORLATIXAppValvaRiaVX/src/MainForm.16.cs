@@ -599,7 +599,7 @@ namespace TORLATIX.App.ValvaRia.VX
             DisableRibbonBar(); // first disable all
 
             // viewer mode
-            if (TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.KeyMode != TORLATIX.Net.Enums.LicMode.Licensed)
+            if (TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.KeyMode != TORLATIX.Net.Enums.LicMode.Valid)
             {
                 EnableRibbonBarViewerMode();
                 TORLATIX.Core.Core.Application.LicenseIsValid = false;
@@ -608,8 +608,8 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 EnableRibbonBarByFeatureList();
                 // A licensed key still marks the license invalid when Net.VXKeyMode reports
-                // DemoExpired. That check uses a different source from the one above.
-                TORLATIX.Core.Core.Application.LicenseIsValid = (Net.Net.VXKeyMode != TORLATIX.Net.Enums.LicMode.DemoExpired);
+                // InvalidExpired. That check uses a different source from the one above.
+                TORLATIX.Core.Core.Application.LicenseIsValid = (Net.Net.VXKeyMode != TORLATIX.Net.Enums.LicMode.InvalidExpired);
             }
 
             UpdateButtonStates();
