@@ -5,7 +5,7 @@ namespace Valvaria.Project.Database
     /// <summary>
     /// A database constraint
     /// </summary>
-    public interface IConstraint
+    public partial interface IConstraint
     {
         /// <summary>
         /// Constraint name as stored in the database schema.

@@ -5,10 +5,8 @@ namespace Valvaria.Project.Database
     /// <summary>
     /// Name doubles as the label in expandable lists through the default interface member.
     /// </summary>
-    public interface IConstraint : IExpandableListItem
+    public partial interface IConstraint : IExpandableListItem
     {
-        string Name { get; }
-
         string IExpandableListItem.Label => Name;
     }
 }

@@ -17,8 +17,7 @@ namespace Valvaria.Project.Helpers
                     // In SQLite this switch applies to the whole connection, so the table and
                     // constraint name are ignored.
                     return $"PRAGMA foreign_keys = OFF;";
-                case DatabaseType.SqlDatabase:
-                case DatabaseType.PostgreSql:
+                case DatabaseType.SqlServer:
                     // Bracket quoting and NOCHECK are SQL Server syntax; "ALL" covers every
                     // constraint on the table.
                     return $"ALTER TABLE [{tableModel.Name}] NOCHECK CONSTRAINT {constraintName}; ";
@@ -36,8 +35,7 @@ namespace Valvaria.Project.Helpers
             {
                 case DatabaseType.SqLite:
                     return $"PRAGMA foreign_keys = ON;";
-                case DatabaseType.SqlDatabase:
-                case DatabaseType.PostgreSql:
+                case DatabaseType.SqlServer:
                     // WITH CHECK makes the server check the existing rows again, so rows written
                     // while the check was off can make this fail.
                     return $"ALTER TABLE [{tableModel.Name}] WITH CHECK CHECK CONSTRAINT {constraintName}; ";
