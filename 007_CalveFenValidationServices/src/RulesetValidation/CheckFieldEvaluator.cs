@@ -43,6 +43,14 @@ namespace CalveFen.Validation.Services.RulesetValidation
         public CheckFieldEvaluator(Ruleset.CheckField check)
         {
             _check = check ?? throw new ArgumentNullException("check");
+            m_convertTo = check.ConvertTo;
+            m_projectSubFolder = check.ProjectSubFolder;
+            m_RangeFrom = check.RangeFrom;
+            m_RangeTo = check.RangeTo;
+            m_RangeSteps = check.RangeSteps;
+            m_RangeFromVariableName = check.RangeFromVariableName;
+            m_RangeToVariableName = check.RangeToVariableName;
+            m_stringComparison = check.CaseSensitive ? StringComparison.InvariantCulture : StringComparison.InvariantCultureIgnoreCase;
         }
 
         /// <summary>
@@ -106,7 +114,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
         /// </summary>
         private void SetCurrentRange()
         {
-            if (_check.CompareType == CompareTypes.Range)
+            if (_check.CompareType == CompareTypes.RANGE)
             {
                 if (m_RangeFromVariableName != null)
                 {
@@ -129,7 +137,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
             }
             // Names starting with "~" are turned into bit flag numbers; this rewrites ValueText on
             // the shared check object, so later evaluations see the numbers and skip this step.
-            if (_check.CompareType == CompareTypes.MultipleWithBitFlag && _check.ValueText.StartsWith("~"))
+            if (_check.CompareType == CompareTypes.BITON && _check.ValueText.StartsWith("~"))
             {
                 var numbers = _check.ValueText.Split(',');
                 for (var i = 0; i < numbers.Length; i++)
@@ -190,11 +198,11 @@ namespace CalveFen.Validation.Services.RulesetValidation
                         // Comma-separated text becomes a list for list checks, and for Equal,
                         // Contains, EndsWith and bit flags only when a comma is present; "A,B" on
                         // Equal matches values starting with A or B.
-                        if (_check.CompareType == CompareTypes.InList || _check.CompareType == CompareTypes.NotInList
-                            || ((_check.CompareType == CompareTypes.Equal
-                                || _check.CompareType == CompareTypes.Contains
-                                || _check.CompareType == CompareTypes.EndsWith
-                                || _check.CompareType == CompareTypes.MultipleWithBitFlag)
+                        if (_check.CompareType == CompareTypes.IN || _check.CompareType == CompareTypes.NOTIN
+                            || ((_check.CompareType == CompareTypes.STARTSWITH
+                                || _check.CompareType == CompareTypes.CONTAINS
+                                || _check.CompareType == CompareTypes.ENDSWITH
+                                || _check.CompareType == CompareTypes.BITON)
                                 && _check.ValueText.Contains(",")))
                         {
                             IEnumerable<string> inValues = ((string)_check.ValueText).Split(',');
@@ -345,7 +353,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
             {
                 switch (_check.CompareType)
                 {
-                    case CompareTypes.MultipleWithBitFlag:
+                    case CompareTypes.BITON:
                         // Missing values never match any flag.
                         if (val == null || val == DBNull.Value || Convert.ToString(val) == "")
                             iOk = false;
@@ -358,7 +366,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
                                 : BitFlags.IsBitFlagOn(valInt64, _check.Field, _check.ValueText);
                         }
                         break;
-                    case CompareTypes.FileExists:
+                    case CompareTypes.FILEEXISTS:
                         // A missing file name passes; without a storage provider the check fails.
                         if (val == null)
                             iOk = true;
@@ -374,7 +382,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
                         }
 
                         break;
-                    case CompareTypes.RangeLen:
+                    case CompareTypes.LEN:
                         var v = Convert.ToString(val);
                         // Bounds are inclusive: with 2 and 5, "AB" and "ABCDE" pass, "A" fails.
                         if (v.Length >= m_RangeFrom && v.Length <= m_RangeTo)
@@ -387,7 +395,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
                         }
 
                         break;
-                    case CompareTypes.InList:
+                    case CompareTypes.IN:
                     
                         if (val == null || val == DBNull.Value || Convert.ToString(val) == "")
                             iOk = false;
@@ -403,7 +411,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
                         }
 
                         break;
-                    case CompareTypes.NotInList:
+                    case CompareTypes.NOTIN:
                         // Missing values pass, since they are not in the list.
                         if (val == null || val == DBNull.Value || Convert.ToString(val) == "")
                             iOk = true;
@@ -417,7 +425,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
                         }
 
                         break;
-                    case CompareTypes.Range:
+                    case CompareTypes.RANGE:
                         var valNum = GetDecimalValue(val);
 
                         if (!valNum.HasValue)
@@ -442,7 +450,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
                         }
 
                         break;
-                    case CompareTypes.Equal:
+                    case CompareTypes.STARTSWITH:
                         if (val == null || val == DBNull.Value || Convert.ToString(val) == "")
                             iOk = false;
                         else
@@ -458,7 +466,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
                         }
 
                         break;
-                    case CompareTypes.Contains:
+                    case CompareTypes.CONTAINS:
                         if (val == null || val == DBNull.Value || Convert.ToString(val) == "")
                             iOk = false;
                         else
@@ -466,8 +474,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
                             SetValueFromValueText(val);
                             if (m_InValues != null && m_InValues.Count() > 0)
                             {
-                                // With the default current-culture comparison the list branch is
-                                // case sensitive, unlike Equal and EndsWith.
+                                // A case-sensitive check uses plain Contains.
                                 if (m_stringComparison == StringComparison.InvariantCultureIgnoreCase)
                                     iOk = m_InValues.Any(t => val.ToString()?.IndexOf(t, StringComparison.OrdinalIgnoreCase) >= 0);
                                 else
@@ -480,7 +487,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
                         }
 
                         break;
-                    case CompareTypes.EndsWith:
+                    case CompareTypes.ENDSWITH:
                         if (val == null || val == DBNull.Value || Convert.ToString(val) == "")
                             iOk = false;
                         else
@@ -495,15 +502,15 @@ namespace CalveFen.Validation.Services.RulesetValidation
                         }
 
                         break;
-                    case CompareTypes.IsNull:
+                    case CompareTypes.EMPTY:
                         if (val == null || val == DBNull.Value || Convert.ToString(val) == "")
                             iOk = true;
                         break;
-                    case CompareTypes.IsNotNull:
+                    case CompareTypes.NOTEMPTY:
                         if (val != null && val != DBNull.Value && Convert.ToString(val) != "")
                             iOk = true;
                         break;
-                    case CompareTypes.Is:
+                    case CompareTypes.EQUALS:
                         if (val == null || val == DBNull.Value)
                             iOk = false;
                         else
@@ -530,7 +537,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
                         }
 
                         break;
-                    case CompareTypes.IsNot:
+                    case CompareTypes.NOT:
                         // Unlike Is, a null value is not checked first here, so it can throw and
                         // be reported through the event.
                         SetValueFromValueText(val);
@@ -543,7 +550,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
                         else if (m_ValueGuid != Guid.Empty && Guid.Parse(Convert.ToString(val)) != m_ValueGuid)
                             iOk = true;
                         break;
-                    case CompareTypes.GreaterThan:
+                    case CompareTypes.GRATER:
                         if (val == null || val == DBNull.Value)
                             iOk = false;
                         else
@@ -556,7 +563,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
                         }
 
                         break;
-                    case CompareTypes.GreaterThanOrEqual:
+                    case CompareTypes.GRATEREQUALS:
                         if (val == null || val == DBNull.Value)
                             iOk = false;
                         else
@@ -569,7 +576,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
                         }
 
                         break;
-                    case CompareTypes.LessThan:
+                    case CompareTypes.LOWER:
                         if (val == null || val == DBNull.Value)
                             iOk = false;
                         else
@@ -582,7 +589,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
                         }
 
                         break;
-                    case CompareTypes.LessThanOrEqual:
+                    case CompareTypes.LOWEREQUALS:
                         if (val == null || val == DBNull.Value)
                             iOk = false;
                         else

@@ -177,7 +177,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
                     RuleName = $"Ruleset#{Rule.Id}",
                     RuleDescription = Rule.Description,
                     Message = "Rule passed",
-                    Severity = ValidationResultSeverity.Info,
+                    Severity = ValidationResultSeverity.Success,
                     Data = new Dictionary<string, object>()
                     {
                         { "Rule", Rule },

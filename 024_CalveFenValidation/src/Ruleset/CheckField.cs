@@ -216,6 +216,20 @@ namespace CalveFen.Validation.Ruleset
 
         public string ValueText { get => this.m_ValueText; set => this.m_ValueText = value; }
 
+        public decimal RangeFrom => this.m_RangeFrom;
+
+        public decimal RangeTo => this.m_RangeTo;
+
+        public decimal RangeSteps => this.m_RangeSteps;
+
+        public string RangeFromVariableName => this.m_RangeFromVariableName;
+
+        public string RangeToVariableName => this.m_RangeToVariableName;
+
+        public string ConvertTo => this.m_convertTo;
+
+        public string ProjectSubFolder => this.m_projectSubFolder;
+
         public bool Negate { get; }
 
         public bool CaseSensitive { get; set; }

@@ -74,7 +74,8 @@ namespace CalveFen.Validation.DataProviders.XmlFiles
             using var reader = new XmlTextReader(XmlFilePath);
             // Disables resolving external entities and DTDs during reading.
             reader.XmlResolver = null;
-            while (reader.Read())
+            // ReadOuterXml leaves the reader on the next node, which may already be the next entry.
+            while ((reader.NodeType == XmlNodeType.Element && reader.Name == "AbwassertechnischeAnlage") || reader.Read())
             {
                 if (reader.NodeType == XmlNodeType.Element && reader.Name == "AbwassertechnischeAnlage")
                 {

@@ -86,7 +86,8 @@ internal class IsybauXmlHelper : XmlBaseHelper
             // No resolver, so external DTDs and entities are not fetched while reading.
             reader.XmlResolver = null;
 
-            while (reader.Read())
+            // ReadOuterXml leaves the reader on the next node, which may already be the next entry.
+            while ((reader.NodeType == XmlNodeType.Element && reader.Name == "AbwassertechnischeAnlage") || reader.Read())
             {
                 if (reader.NodeType == XmlNodeType.Element && reader.Name == "AbwassertechnischeAnlage")
                 {

@@ -1,0 +1,77 @@
+using System;
+using System.IO;
+using System.Linq;
+using CalveFen.Validation;
+using CalveFen.Validation.DataProviders;
+using CalveFen.Validation.Ruleset;
+using CalveFen.Validation.Services;
+using CalveFen.Validation.Services.RulesetValidation;
+using Xunit;
+
+namespace CalveFen.Tests
+{
+    public class RulesetValidationTests
+    {
+        const string Ruleset = @"<wcvalidation>
+  <rules scope=""PipelineGeometry"" infoexpr=""Pipe {Name}"">
+    <rule id=""1"" description=""Diameter"">
+      <check field=""Diameter"" compare=""RANGE"" from=""150"" to=""1000"" steps=""50"" />
+      <fail level=""ERROR"">Diameter out of range</fail>
+    </rule>
+    <rule id=""2"" description=""Upstream node"">
+      <check field=""USNodeName"" compare=""NOTEMPTY"" />
+      <fail level=""WARNING"">No upstream node</fail>
+    </rule>
+    <rule id=""3"" description=""Section length"">
+      <condition field=""PipelineType"" compare=""EQUALS"" value=""sec"" />
+      <check field=""Points.Length3D"" compare=""&gt;"" value=""10"" />
+      <fail level=""ERROR"">Section shorter than 10 m</fail>
+    </rule>
+  </rules>
+</wcvalidation>";
+
+        static string Pipe(string name, string type, int width, string usNode, params (double x, double y, double z)[] points)
+        {
+            var edges = string.Concat(Enumerable.Range(1, points.Length - 1).Select(i =>
+                $"<Kante><Start>{Point(points[i - 1])}</Start><Ende>{Point(points[i])}</Ende></Kante>"));
+            return $@"<AbwassertechnischeAnlage><Objektbezeichnung>{name}</Objektbezeichnung><Objektart>1</Objektart>
+<KantenTyp>{type}</KantenTyp><Profilbreite>{width}</Profilbreite><Profilhoehe>{width}</Profilhoehe>
+{(usNode == null ? "" : $"<KnotenAblauf>{usNode}</KnotenAblauf>")}<Geometriedaten>{edges}</Geometriedaten></AbwassertechnischeAnlage>";
+        }
+
+        static string Point((double x, double y, double z) p) =>
+            FormattableString.Invariant($"<Rechtswert>{p.x}</Rechtswert><Hochwert>{p.y}</Hochwert><Punkthoehe>{p.z}</Punkthoehe>");
+
+        [Fact]
+        public void RulesetValidationReportsTheFindingsOfEachRule()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "calvefen-validation-" + Path.GetRandomFileName())).FullName;
+            var rulesetFile = Path.Combine(dir, "pipes.xml");
+            var dataFile = Path.Combine(dir, "data.xml");
+            File.WriteAllText(rulesetFile, Ruleset);
+            File.WriteAllText(dataFile, "<Identifikation><Datenkollektive><Stammdatenkollektiv>" +
+                "<AbwassertechnischeAnlage><Objektbezeichnung>S1</Objektbezeichnung><Objektart>2</Objektart><KnotenTyp>0</KnotenTyp></AbwassertechnischeAnlage>" +
+                Pipe("H1", "0", 300, "S1", (0, 0, 100), (12, 0, 99.5)) +
+                Pipe("H2", "0", 1225, null, (0, 0, 100), (3, 4, 100)) +
+                Pipe("H3", "1", 150, "S1", (0, 0, 100), (1, 0, 100)) +
+                "</Stammdatenkollektiv></Datenkollektive></Identifikation>");
+
+            var context = new ValidationExecutionContext(new RulesetValidationService(), new XmlValidationDataProvider(dataFile));
+            var results = context.Validate(new RulesetValidationConfig { RulesetFilePath = rulesetFile }, null)
+                .Cast<RulesetValidationResult>().ToList();
+
+            var failures = results.Where(r => r.Severity != ValidationResultSeverity.Success)
+                .Select(r => $"{r.ScopeInfo}: #{r.RuleId} {r.Severity} {r.Message}").ToArray();
+            Assert.Equal(new[]
+            {
+                "Pipe H2: #1 Error Diameter out of range",
+                "Pipe H2: #2 Warning No upstream node",
+                "Pipe H2: #3 Error Section shorter than 10 m",
+            }, failures);
+            // H1 passes all three rules; H3 is a lateral, so rule 3 does not apply to it.
+            Assert.Equal(new[] { "Pipe H1:1", "Pipe H1:2", "Pipe H1:3", "Pipe H3:1", "Pipe H3:2" },
+                results.Where(r => r.Severity == ValidationResultSeverity.Success).Select(r => $"{r.ScopeInfo}:{r.RuleId}").ToArray());
+            Directory.Delete(dir, true);
+        }
+    }
+}
