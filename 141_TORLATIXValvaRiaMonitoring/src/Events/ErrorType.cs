@@ -1,10 +1,12 @@
 namespace TORLATIX.ValvaRia.Monitoring.Events
 {
     /// <summary>
-    /// Kinds of monitoring failure; SEND_ERROR is the only one defined.
+    /// Kinds of monitoring failure: a message that could not be sent, or a server that does not
+    /// answer at all.
     /// </summary>
     public enum ErrorType
     {
         SEND_ERROR,
+        ServiceUnavailable,
     }
 }

@@ -17,7 +17,7 @@ namespace TORLATIX.ValvaRia.Monitoring.Messages
         public VideoPlayerMessage(string licenseKey, string versionNumber, string appName, string playerType) : base(licenseKey, versionNumber)
         {
             AppName = appName;
-            Level = LogLevel.Information.ToString();
+            Level = "Information"; // the Logstash level name, as LogstashMessage uses it
             Properties.Add("PlayerType", playerType);
         }
     }
