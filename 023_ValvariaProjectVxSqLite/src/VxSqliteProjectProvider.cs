@@ -40,7 +40,7 @@ namespace Valvaria.Project.VxSqLite
         public IDatabaseSizeProvider DatabaseSizeProvider => new FileDatabaseSizeProvider();
         public IValvariaDbConnectionFactory DbConnectionFactory => _connectionFactory;
         public IBulkCopy BulkCopy => new BulkCopy();
-        public DatabaseType DatabaseType => DatabaseType.Sqlite;
+        public DatabaseType DatabaseType => DatabaseType.SqLite;
         public IDbContextOptionsFactory DbContextOptionsFactory => _dbContextOptionsFactory;
         /// <summary>
         /// DbTypeProviderFactory builds a new instance on each access, as do the other provider

@@ -169,7 +169,7 @@ internal class DatabaseHandler : IDatabaseHandler
     {
         token.ThrowIfCancellationRequested();
         message = string.Empty;
-        if (Address.Type != DatabaseType.Sqlite)
+        if (Address.Type != DatabaseType.SqLite)
         {
             return true;
         }

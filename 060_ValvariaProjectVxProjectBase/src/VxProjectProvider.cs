@@ -5,7 +5,6 @@ using Valvaria.Project.Model;
 using Valvaria.Project.Shared;
 using Valvaria.Project.VxProjectBase.Factories;
 using Valvaria.Project.VxProjectBase.ProjectProvider;
-using Valvaria.Project.VxProjectBase.Utils;
 using Valvaria.Merger.Logging;
 
 namespace Valvaria.Project.VxProjectBase

@@ -64,7 +64,7 @@ namespace Valvaria.Project.VxSqlServer
                             return false;
                         }
 
-                        return column.Type == ColumnDataType.GUID;
+                        return column.Type == ColumnDataType.Guid;
                     })
                     .ToList();
             }

@@ -23,7 +23,7 @@ namespace Valvaria.Project.VxSqlServer
             _connectionStringBuilder = new SqlConnectionStringBuilder(connectionString);
         }
 
-        public DatabaseType Type => DatabaseType.MsSql;
+        public DatabaseType Type => DatabaseType.SqlServer;
         public string ShortName => ServerAndServiceName;
         public string FullName => ConnectionString;
         public string CaseInsensitiveExpression => null;

@@ -15,7 +15,7 @@ namespace Valvaria.Project.VxSqlServer
     {
         public IntermediateModelMigrationsSqlGenerator(
             MigrationsSqlGeneratorDependencies dependencies,
-            IRelationalAnnotationProvider migrationsAnnotations) : base(dependencies, migrationsAnnotations)
+            Microsoft.EntityFrameworkCore.Update.ICommandBatchPreparer commandBatchPreparer) : base(dependencies, commandBatchPreparer)
         {
         }
 

@@ -16,7 +16,7 @@ namespace Valvaria.Project.VxSqlServer
         public DbConnection CreateConnection(IDatabaseAddress databasePath)
         {
             var remotePath = (databasePath as IRemoteAddress);
-            if (remotePath == null || databasePath.Type != DatabaseType.MsSql)
+            if (remotePath == null || databasePath.Type != DatabaseType.SqlServer)
             {
                 throw new ArgumentException();
             }

@@ -35,7 +35,7 @@ namespace Valvaria.Project.VxSqlServer
 
         public IBulkCopy BulkCopy => new BulkCopy();
 
-        public DatabaseType DatabaseType => DatabaseType.MsSql;
+        public DatabaseType DatabaseType => DatabaseType.SqlServer;
 
         public IDatabaseSizeProvider DatabaseSizeProvider => new SqlServerDatabaseSizeProvider(_dbConnectionFactory);
 
@@ -59,7 +59,7 @@ namespace Valvaria.Project.VxSqlServer
                 return false;
             }
 
-            return databaseAddress.Type == DatabaseType.MsSql;
+            return databaseAddress.Type == DatabaseType.SqlServer;
         }
 
         /// <summary>

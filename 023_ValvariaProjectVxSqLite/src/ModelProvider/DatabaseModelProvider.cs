@@ -1,5 +1,6 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Diagnostics;
+using Microsoft.EntityFrameworkCore.Diagnostics.Internal;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Internal;
 using Microsoft.EntityFrameworkCore.Scaffolding;
@@ -74,15 +75,15 @@ namespace Valvaria.Project.VxSqLite.ModelProvider
                 case "int":
                     return ColumnDataType.Integer;
                 case "bigint":
-                    return ColumnDataType.BigInt;
+                    return ColumnDataType.Long;
                 case "bit":
-                    return ColumnDataType.Bit;
+                    return ColumnDataType.Bool;
                 case "nvarchar":
-                    return ColumnDataType.nvarchar;
+                    return ColumnDataType.String;
                 case "datetime":
-                    return ColumnDataType.datetime;
+                    return ColumnDataType.DateTime;
                 case "uniqueidentifier":
-                    return ColumnDataType.uniqueidentifier;
+                    return ColumnDataType.Guid;
                 case "binary":
                 case "blob":
                 case "varbinary":
@@ -90,10 +91,10 @@ namespace Valvaria.Project.VxSqLite.ModelProvider
                     return ColumnDataType.Binary;
                 case "numeric":
                 case "decimal":
-                    return ColumnDataType.Numeric;
+                    return ColumnDataType.Decimal;
                 case "text":
                 case "ntext":
-                    return ColumnDataType.nvarchar;
+                    return ColumnDataType.String;
                 // Any declared type not listed, including an empty one, stops schema reading with
                 // an exception.
                 default:

@@ -67,9 +67,9 @@ namespace Valvaria.Project.VxProjectBase.ModelProvider
                 var type = storeTypeToColumnType(column.StoreType);
 
                 table.AddOrGetColumn(
-                    name: column.Name,
+                    columnName: column.Name,
                     isNullable: column.IsNullable,
-                    type: type
+                    dataType: type
                 );
             }
 

@@ -4,6 +4,7 @@ using System.Data.Common;
 using System.Diagnostics;
 using System.Linq;
 using Microsoft.EntityFrameworkCore.Diagnostics;
+using Microsoft.EntityFrameworkCore.Diagnostics.Internal;
 using Microsoft.EntityFrameworkCore.Internal;
 using Microsoft.EntityFrameworkCore.Scaffolding;
 using Microsoft.EntityFrameworkCore.SqlServer.Design.Internal;
@@ -67,27 +68,27 @@ namespace Valvaria.Project.VxSqlServer.ModelProvider
                     return ColumnDataType.Integer;
 
                 case "bigint":
-                    return ColumnDataType.Bigint;
+                    return ColumnDataType.Long;
 
                 case "bit":
-                    return ColumnDataType.Boolean;
+                    return ColumnDataType.Bool;
 
                 case "varchar":
                 case "nvarchar":
-                    return ColumnDataType.Text;
+                    return ColumnDataType.String;
 
                 case "datetime":
                 case "datetime2":
                     return ColumnDataType.DateTime;
 
                 case "uniqueidentifier":
-                    return ColumnDataType.GUID;
+                    return ColumnDataType.Guid;
 
                 case "binary":
                 case "varbinary":
                 case "blob":
                 case "image":
-                    return ColumnDataType.Blob;
+                    return ColumnDataType.Binary;
 
                 case "numeric":
                 case "decimal":
@@ -95,7 +96,7 @@ namespace Valvaria.Project.VxSqlServer.ModelProvider
 
                 case "text":
                 case "ntext":
-                    return ColumnDataType.Text;
+                    return ColumnDataType.String;
 
                 default:
                     throw new ArgumentException("Failed to parse SQLServer type: " + type);

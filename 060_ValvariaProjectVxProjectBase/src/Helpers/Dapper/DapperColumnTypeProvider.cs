@@ -17,13 +17,13 @@ internal class DapperColumnTypeProvider
     /// </summary>
     public static Dictionary<ColumnDataType, System.Data.DbType> ColumnTypeToDbType = new()
     {
-        { ColumnDataType.Text, System.Data.DbType.String },
-        { ColumnDataType.BigInt, System.Data.DbType.Int64 },
-        { ColumnDataType.Int, System.Data.DbType.Int32 },
+        { ColumnDataType.String, System.Data.DbType.String },
+        { ColumnDataType.Long, System.Data.DbType.Int64 },
+        { ColumnDataType.Integer, System.Data.DbType.Int32 },
         { ColumnDataType.Guid, System.Data.DbType.Guid },
-        { ColumnDataType.Numeric, System.Data.DbType.Decimal },
-        { ColumnDataType.Timestamp, System.Data.DbType.DateTime },
+        { ColumnDataType.Decimal, System.Data.DbType.Decimal },
+        { ColumnDataType.DateTime, System.Data.DbType.DateTime },
         { ColumnDataType.Bool, System.Data.DbType.Boolean },
-        { ColumnDataType.Blob, System.Data.DbType.Binary }
+        { ColumnDataType.Binary, System.Data.DbType.Binary }
     };
 }
