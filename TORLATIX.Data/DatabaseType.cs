@@ -1,0 +1,61 @@
+namespace TORLATIX.Data
+{
+    /// <summary>
+    /// The database engine a <see cref="ConnectionInfo"/> points at. The callers name the same
+    /// engine in several spellings; those stand here as aliases of one value.
+    /// </summary>
+    public enum DatabaseType
+    {
+        Unknown = 0,
+        SQLite = 1,
+        SqlCe = 2,
+        MSSQL = 3,
+        MSACCESS = 4,
+        Oracle = 5,
+        Postgres = 6,
+        FireBird = 7,
+        MySql = 8,
+
+        // aliases used by the callers
+        None = Unknown, NONE = Unknown, UNKNOWN = Unknown,
+        SQLITE = SQLite, Sqlite = SQLite, SqLite = SQLite, SQLITE3 = SQLite, SQLLITE = SQLite, LocalSQLite = SQLite, dbSQLite = SQLite, IsSQLite = SQLite,
+        SQLCE = SqlCe, SqlCE = SqlCe, SQLCe = SqlCe, MsSqlCe = SqlCe, SqlCe40 = SqlCe, SQLCe40 = SqlCe, SqlCE_4 = SqlCe, SQLCE3 = SqlCe, SqlServerCe = SqlCe, SQLServerCE = SqlCe, SQLSERVERCE = SqlCe, SqlCe35 = SqlCe, SQLCE35 = SqlCe, MSCE = SqlCe, IsSqlCe = SqlCe, sqlce = SqlCe,
+        SqlServer = MSSQL, SQLServer = MSSQL, MsSql = MSSQL, MSSql = MSSQL, MsSQL = MSSQL, Mssql = MSSQL, MicrosoftSqlServer = MSSQL, MicrosoftSQLServer = MSSQL, SqlClient = MSSQL, MsSqlServer = MSSQL, MSSQLSERVER = MSSQL, MSSQLServer2012 = MSSQL,
+        MSAccess = MSACCESS, Access = MSACCESS, ACCESS = MSACCESS, MsAccess = MSACCESS, dbAccess = MSACCESS, MicrosoftAccess = MSACCESS,
+        ORACLE = Oracle,
+        PostgreSQL = Postgres,
+    }
+
+    /// <summary>How a connection signs in to its server.</summary>
+    public enum AuthenticationType
+    {
+        None = 0,
+        Integrated = 1,
+        Provider = 2,
+        InputNeeded = 3,
+        ActiveDirectory = 4,
+        FileAccess = 5,
+
+        Windows = Integrated, WindowsSSPI = Integrated, TrustedConnection = Integrated,
+        UserAndPassword = Provider, ServerUserAndPassword = Provider, Database = Provider,
+    }
+
+    /// <summary>The outcome of <see cref="DataConnector.TryConnect"/>.</summary>
+    public enum CheckStateType
+    {
+        NotChecked = 0,
+        Success = 1,
+        Failed = 2,
+        FileNotFound = 3,
+
+        SUCCESS = Success, Succeeded = Success, Connected = Success, CONNECTED = Success, oConnectSucceeded = Success, OpenOk = Success, SucessfulConnected = Success, OK = Success, Ok = Success,
+        CannotConnect = Failed,
+    }
+
+    /// <summary>How a <see cref="DataConnector"/> takes over another connector.</summary>
+    public enum CreateMode
+    {
+        NewConnection = 0,
+        UseExistingConnection = 1,
+    }
+}
