@@ -11,12 +11,6 @@ using ZeroMQ;
 
 namespace TORLATIX.ServiceHost
 {
-    /// <summary>
-    /// Handler signature for the OK choice: receives the dialog, its mode and the chosen list text
-    /// or tree path.
-    /// </summary>
-    public delegate void ServiceHost_OnSelectedItem(object sender, int mode, string selectedItem);
-
     public partial class ServiceHostBrowser : Form
     {
         int m_mode;
