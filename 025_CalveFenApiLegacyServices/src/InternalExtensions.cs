@@ -26,13 +26,13 @@ namespace CalveFen.Api.LegacyServices
                 throw new ArgumentNullException(nameof(fileRequest));
             }
 
-            if (fileRequest.RootFolder == RootFolderType.ApplicationRootFolder)
+            if (fileRequest.RootFolder == RootFolderType.Program)
             {
                 // Only the first match is used; FirstOrDefault on an empty result yields a default
                 // tuple, whose Item2 is null for a string.
                 return fileSystemProvider.GetProgramFiles(fileRequest.RelativePath, fileRequest.FileName, false)?.FirstOrDefault().Item2;
             }
-            if (fileRequest.RootFolder == RootFolderType.DocumentRootFolder)
+            if (fileRequest.RootFolder == RootFolderType.AppData)
             {
                 return fileSystemProvider.GetAppDataFiles(fileRequest.RelativePath, fileRequest.FileName, false)?.FirstOrDefault().Item2;
             }
@@ -164,7 +164,7 @@ namespace CalveFen.Api.LegacyServices
                     // as UTF-16, and a locked file is retried for up to 2500 ms.
                     return $"Data Source=\"{dbFilePath}\";Version=3;BinaryGuid=False;UseUTF16Encoding=True;BusyTimeout=2500;";
                 }
-                else if (dbConnectionInfo.DatabaseType == DatabaseType.MSSQL)
+                else if (dbConnectionInfo.DatabaseType == DatabaseType.SqlServer)
                 {
                     string connectionString = $"Data Source={dbConnectionInfo.Datasource};" +
                                               $"Initial Catalog={dbConnectionInfo.DatabaseName};" +

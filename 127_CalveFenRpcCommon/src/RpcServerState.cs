@@ -14,7 +14,7 @@ namespace CalveFen.Rpc.Common
         /// Read from the per-user store, so tools in other processes see the published address; an
         /// empty string means not running.
         /// </summary>
-        public static string ApiUrl => Environment.GetEnvironmentVariable(ENVIRONMENT_VARIABLE_NAME, EnvironmentVariableTarget.User) ?? string.Empty;
+        public static string ApiUrl => Environment.GetEnvironmentVariable(ENVIRONMENT_VARIABLE_NAME, EnvironmentVariableTarget.User) ?? UserEnvironmentStore.Get(ENVIRONMENT_VARIABLE_NAME) ?? string.Empty;
 
         public static void NotifyServerStarted(string url)
         {
@@ -24,6 +24,7 @@ namespace CalveFen.Rpc.Common
             Task.Run( () =>
             {
                 Environment.SetEnvironmentVariable(ENVIRONMENT_VARIABLE_NAME, url, EnvironmentVariableTarget.User);
+                UserEnvironmentStore.Set(ENVIRONMENT_VARIABLE_NAME, url);
             });
         }
         public static void NotifyServerStopped()
@@ -33,6 +34,7 @@ namespace CalveFen.Rpc.Common
             Task.Run(() =>
             {
                 Environment.SetEnvironmentVariable(ENVIRONMENT_VARIABLE_NAME, null, EnvironmentVariableTarget.User);
+                UserEnvironmentStore.Set(ENVIRONMENT_VARIABLE_NAME, null);
             });
         }
     }

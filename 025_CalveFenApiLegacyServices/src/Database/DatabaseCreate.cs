@@ -101,7 +101,7 @@ namespace CalveFen.Api.LegacyServices.Database
             {
                 created = TryCreateDatabaseSQLite(dbConnectionInfo, schema, out exception);
             }
-            else if (dbConnectionInfo.DatabaseType == DatabaseType.MSSQL)
+            else if (dbConnectionInfo.DatabaseType == DatabaseType.SqlServer)
             {
                 var dbConnInfoAdmin = request.DbConnectionInfoAdmin;
                 // The admin connection may be null; its absence is allowed by the prerequisite
