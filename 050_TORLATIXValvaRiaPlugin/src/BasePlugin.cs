@@ -18,6 +18,11 @@ namespace TORLATIX.ValvaRia.Plugin
         public abstract string Title { get; }
 
         /// <summary>
+        /// The image of the plug-in's ribbon button; none by default.
+        /// </summary>
+        public virtual System.Drawing.Image Icon => null;
+
+        /// <summary>
         /// Determines whether [should run] [the specified type].
         /// </summary>
         protected abstract bool ShouldRun(PluginExecutionType pluginType);

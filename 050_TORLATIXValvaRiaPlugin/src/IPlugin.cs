@@ -17,6 +17,8 @@ namespace TORLATIX.ValvaRia.Plugin
         /// </summary>
         string Title { get; }
 
+        System.Drawing.Image Icon { get; }
+
         /// <summary>
         /// Determines whether [should run] [the specified type].
         /// </summary>

@@ -33,5 +33,40 @@ namespace TORLATIX.ValvaRia.Plugin
 
         ,MQ_INITREQUEST = 50
         ,MQ_SELECTREQUEST = 51
+
+        // The names the program's callers and the plug-ins use for the hooks above.
+        ,OnProjectOpen = OPEN_PROJECT
+        ,MiscTools = MANUAL
+        ,MISCTOOL_EXECUTION = MANUAL
+        ,TransferForm = MANUAL
+        ,SaveSection = SAVING_SECTION
+        ,UserAfterSaving = SAVING_SECTION
+        ,RunAfterSectionDataSaved = SAVING_SECTION
+        ,OnSaveSectionInspectionData = SAVING_LATERAL_FROM_OBS
+        ,RunBeforeLateralsDataSaved = SAVING_LATERAL_FROM_OBS
+        ,ReportsAdded = PRINTING_JAPAN_REPORT
+        ,RunAfterLateralsDataSaved = PRINTING_JAPAN_REPORT
+        ,NewProject = NEW_PROJECT_WIZARD
+        ,NewProjectInitialization = NEW_PROJECT_WIZARD
+        ,ConverterPostProcessing = CONVERTER
+        ,AfterDataInput = CONVERTER
+        ,RunBeforeSettingControlLoaded = SETTINGS
+        ,TemplateViewBuilt = DATAENTRY_EXTENDER
+        ,RELOAD_TEMPLATE_DATA_VIEW = DATAENTRY_EXTENDER
+        ,InDataGrid = EXTEND_PHOTO_GRID_LIST
+        ,GRID_WITH_PICTURES_EXTEND = EXTEND_PHOTO_GRID_LIST
+        ,RowDataBinding = EXTEND_PHOTO_GRID_LIST_UPDATE_KEY
+        ,LOAD_ROW = EXTEND_PHOTO_GRID_LIST_UPDATE_KEY
+        ,AofterSuccessfullInspectionConversion = REPAIR_OBSERVATIONS_FOR_PACP
+        ,ReportGeneratorPopulateFields = EXTEND_PHOTO_REPORT_GENERATOR
+        ,REPORT_GENERATOR_GRID_EXTEND = EXTEND_PHOTO_REPORT_GENERATOR
+        ,REPORTEXPORT = EXTEND_PHOTO_REPORT_GENERATOR_UPDATE_KEY
+        ,REPORT_GENERATOR_DATATABLE_EXTEND = EXTEND_PHOTO_REPORT_GENERATOR_UPDATE_KEY
+        ,InitializeMainMenu = INITIALIZE_MAIN_MENU
+        ,NodeAndSectionPageMqInitRequest = MQ_INITREQUEST
+        ,NodeAndSectionPageMqSelect = MQ_SELECTREQUEST
+        // Hooks a plug-in answers that the program does not raise.
+        ,RunAfterSectionDataSavedOnDisk = 25
+        ,RunBeforeImageSavedOnDisk = 26
     }
 }
