@@ -42,7 +42,7 @@ namespace ValvaRia.API.Validations
         {
             if (validationContext is null)
             {
-                return APICallResult<ValidationResult>.Fail(ValvaRiaAPIException.New(new ArgumentNullException(nameof(validationContext))));
+                return new APICallResult<ValidationResult>(false, ValvaRiaAPIException.New(new ArgumentNullException(nameof(validationContext))));
             }
 
             // Please set as class type 
@@ -94,7 +94,7 @@ namespace ValvaRia.API.Validations
                         validationResult.AddMethodResult(validationMethod, methodResult);
 
                         string VAL_ABORT = ValvaRiaAPIShared.Translation.Msg(METHOD_NAME, "ExecutionSequenceAborted", "The execution sequence was automatically aborted due to a break was transmitted from the last method {0}", validationMethod);
-                        APILogProvider.Instance.Warn(METHOD_NAME, VAL_ABORT);
+                        APILogProvider.Instance.Warning(METHOD_NAME, VAL_ABORT);
                         validationContext.Result.Warnings.Add(VAL_ABORT);
 
 

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Xml;
+using MoreLinq;
 
 namespace ValvaRia.API.Shared
 {

@@ -16,7 +16,7 @@ namespace ValvaRia.API.Data.ProjectDatabase
             {
                 return new APICallResult<ValvaRiaProjectDatabaseAPI>(false, ValvaRiaAPIException.New(new ArgumentNullException(nameof(connectionInfo))));
             }
-            if (connectionInfo.SchemaType != DataSchemaTypes.wcuser)
+            if (connectionInfo.SchemaType != DataSchemaTypes.WCUser)
             {
                 return new APICallResult<ValvaRiaProjectDatabaseAPI>(false, "Api is only available for project databases (database with schema 'WCUSER')");
             }

@@ -74,10 +74,10 @@ namespace ValvaRia.API.Data.DbConProvider.Helpers
 
                 // Both marker tables may exist, so the flags are combined rather than chosen.
                 if (TableExists(conManager, "USRVER"))
-                    schemaType |= DataSchemaTypes.ValvaRia8;
+                    schemaType |= DataSchemaTypes.WCUser;
 
                 if (TableExists(conManager, "METAVER"))
-                    schemaType |= DataSchemaTypes.ValvaRia9;
+                    schemaType |= DataSchemaTypes.WCMeta;
 
                 return schemaType;
             }, out schemaType, out exception);
