@@ -24,7 +24,7 @@ using Microsoft.VisualBasic.FileIO;
 
 namespace TORLATIX.Core
 {
-    public class CoreLib
+    public partial class CoreLib
     {
         #region private constants
 
@@ -2229,7 +2229,7 @@ namespace TORLATIX.Core
 
         public static void Wait(int seconds)
         {
-            PrecisionTimer ssTimer = new PrecisionTimer();
+            clsPrecisionTimer ssTimer = new clsPrecisionTimer();
             ssTimer.StartTimer();
             Core.DoEvents();
             // The loop keeps pumping messages while waiting so the UI stays responsive; it

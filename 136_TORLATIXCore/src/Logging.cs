@@ -12,7 +12,7 @@ using System.Runtime.InteropServices;
 
 namespace TORLATIX.Core
 {
-    public class Logging
+    public partial class Logging
     {
 		#region Variables
 		private const string CLASS_NAME = "Logging";

@@ -276,7 +276,7 @@ namespace TORLATIX.Core
                 wndRec.bottom = wndRec.top + wndHeight;
                 // The nearest monitor is used, so a rectangle placed outside every monitor is
                 // still pulled onto one.
-                IntPtr myMonitor = WinAPI.MonitorFromRect(ref wndRec, WinAPI.MonitorDefaultToNearest);
+                IntPtr myMonitor = WinAPI.MonitorFromRect(ref wndRec, WinAPI.MONITOR_DEFAULTTONEAREST);
 
                 // (re)move the window onto the best monitor
                 RectToMonitor(myMonitor, ref wndRec, out newLeft, out newTop, enmPositions.posUnchanged, enmPositions.posUnchanged);
@@ -399,7 +399,7 @@ namespace TORLATIX.Core
                 // chosen from where the window will be.
                 wndRec.right = wndRec.left + wndWidth;
                 wndRec.bottom = wndRec.top + wndHeight;
-                var myMonitor = WinAPI.MonitorFromRect(ref wndRec, WinAPI.MonitorDefaultToNearest);
+                var myMonitor = WinAPI.MonitorFromRect(ref wndRec, WinAPI.MONITOR_DEFAULTTONEAREST);
                 // (re)move the window onto the best monitor
                 RectToMonitor(myMonitor, ref wndRec, out newLeft, out newTop, enmPositions.posUnchanged, enmPositions.posUnchanged);
             }

@@ -8,7 +8,7 @@ namespace TORLATIX.Core
     /// Wraps typed getter and setter delegates for one property so callers can reach it by name
     /// without reflection on each access.
     /// </summary>
-    public class PropertyCallAdapter<TThis, TResult> : IPropertyCallAdapter<TThis>, IPropertyCallAdapter
+    public partial class PropertyCallAdapter<TThis, TResult> : IPropertyCallAdapter<TThis>, IPropertyCallAdapter
     {
         private readonly Func<TThis, TResult> _getterInvocation;
 

@@ -16,7 +16,7 @@ using TORLATIX.Core;
 
 namespace TORLATIX.Core
 {
-    internal class SettingsForLogging {
+    internal partial class SettingsForLogging {
 
         private const string CLASS_NAME = "SettingsForLogging";
 

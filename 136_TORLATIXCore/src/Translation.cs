@@ -16,7 +16,7 @@ namespace TORLATIX.Core
     /// Static translation store: one table loaded from a .lng file, a current language per user
     /// session (Guid.Empty is the default), and decryption done either per entry or per language.
     /// </summary>
-    public class Translation
+    public partial class Translation
     {
         private const string CLASS_NAME = "TORLATIX.Core.Translation";
         private const string CLASS_NAME_LOG = "TORLATIX.Core.Translation";

@@ -91,6 +91,7 @@ namespace TORLATIX.Core
         //------------------------------------
     }
     //------------------------
+#if CLSIWIN32WINDOW_082 // second copy: clsIWin32Window is built from 030 frmProgressBox.cs
     public class clsIWin32Window : IWin32Window
     {
         private IntPtr _hwnd;
@@ -99,6 +100,7 @@ namespace TORLATIX.Core
 
         public IntPtr Handle { get { return _hwnd; } }
     }
+#endif
 
 //------------------------
 }

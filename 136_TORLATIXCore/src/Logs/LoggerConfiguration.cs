@@ -19,7 +19,7 @@ namespace TORLATIX.Core.Logs
         public static readonly string AppVersion;
 
         public static string LogFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments), "TORLATIX", "ValvaRiaVX", "Logs");
-        public static LogLevel LogLevel = LogLevel.Info;
+        public static NLog.LogLevel LogLevel = NLog.LogLevel.Info;
 
         private static TimeSpan DeleteLogsOlderThan = new TimeSpan(30, 0, 0, 0);
 
@@ -111,25 +111,25 @@ namespace TORLATIX.Core.Logs
         /// Matching ignores case. Unknown text, including "info", falls back to Info, so this
         /// always returns true.
         /// </summary>
-        private static bool ParseLogLevel(string logLevelString, out LogLevel logLevel)
+        private static bool ParseLogLevel(string logLevelString, out NLog.LogLevel logLevel)
         {
             switch (logLevelString.ToLower())
             {
                 case "error":
                 case "exception":
-                    logLevel = LogLevel.Error;
+                    logLevel = NLog.LogLevel.Error;
                     break;
                 case "warning":
-                    logLevel = LogLevel.Warn;
+                    logLevel = NLog.LogLevel.Warn;
                     break;
                 case "debug":
-                    logLevel = LogLevel.Debug;
+                    logLevel = NLog.LogLevel.Debug;
                     break;
                 case "trace":
-                    logLevel = LogLevel.Trace;
+                    logLevel = NLog.LogLevel.Trace;
                     break;
                 default:
-                    logLevel = LogLevel.Info;
+                    logLevel = NLog.LogLevel.Info;
                     break;
             }
             return true;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 
 namespace TORLATIX.Core.Units
 {
+#if LENGTHUNIT_ENUM_1 // second copy: the LengthUnit enum is built from LengthUnit.2.cs
     // https://ucum.org/ucum.html
     public enum LengthUnit
     {
@@ -15,6 +16,8 @@ namespace TORLATIX.Core.Units
         Yard,
         Mile
     }
+
+#endif
 
     public static class LengthUnitHelpers
     {
