@@ -5,7 +5,6 @@ namespace TORLATIX.ValvaRia.Template
     using System.Linq;
 
     using global::ValvaRia.Core.Models.Conditions;
-    using global::ValvaRia.Core.Models.Templates;
 
     /// <summary>
     /// Class for merging two templates

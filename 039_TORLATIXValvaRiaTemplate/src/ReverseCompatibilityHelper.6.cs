@@ -5,7 +5,7 @@ namespace TORLATIX.ValvaRia.Template
   /// <summary>
   /// Holds plain data types for older table, view, relation and system type descriptions.
   /// </summary>
-  public static class ReverseCompatibilityHelper
+  public static partial class ReverseCompatibilityHelper
   {
     public class TableView
     {

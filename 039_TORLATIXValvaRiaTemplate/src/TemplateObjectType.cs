@@ -12,6 +12,7 @@ namespace TORLATIX.ValvaRia.Template
         Unknown = 0,
         Section = 1,    //Haltung
         Lateral = 2,    //Anschlussleitung
-        Node = 4        //Teileinheit
+        Node = 4,       //Teileinheit
+        All = Section | Lateral | Node
     }
 }

@@ -15,7 +15,7 @@ namespace TORLATIX.ValvaRia.Catalog.Conversion
             this.Database.CommandTimeout = 180;
         }
 
-        public DbSet<Catalog> Catalogs { get; set; }
+        public DbSet<Model.Catalog> Catalogs { get; set; }
         public DbSet<Profile> Profiles { get; set; }
         public DbSet<Class> Classes { get; set; }
         public DbSet<BaseCode> BaseCodes { get; set; }

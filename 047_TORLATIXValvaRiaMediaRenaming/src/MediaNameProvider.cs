@@ -128,13 +128,13 @@ namespace TORLATIX.ValvaRia.MediaRenaming
         {
             switch (type)
             {
-                case MediaType.NodeVideoCustom:
-                case MediaType.NodePhotoCustom:
-                case MediaType.NodeInspectionPDFCustom:
-                case MediaType.SectionVideoCustom:
-                case MediaType.SectionPhotoCustom:
-                case MediaType.SectionInspectionPDFCustom:
-                case MediaType.SectionCSVCustom:
+                case MediaType.CustomNodeVideo:
+                case MediaType.CustomNodePhoto:
+                case MediaType.CustomNodeInspectionNaming:
+                case MediaType.CustomPipeVideo:
+                case MediaType.CustomPipePhoto:
+                case MediaType.CustomSectionInspectionNaming:
+                case MediaType.CustomLateralInspectionNaming:
                     return true;
                 default:
                     return false;
@@ -497,11 +497,11 @@ namespace TORLATIX.ValvaRia.MediaRenaming
                 return null;
             }
 
-            // Caption lists match on InternalKey, Key lists on Key, and any other list type on the
+            // UseInternal lists match on InternalKey, UseKey lists on Key, and any other list type on the
             // first caption text.
-            TemplateValueListItem valueFromList = templateValueList.ListType == TemplateValueListType.Caption
+            TemplateValueListItem valueFromList = templateValueList.ListType == TemplateValueListType.UseInternal
                 ? templateValueList.Items.FirstOrDefault(item => item.InternalKey == value)
-                : templateValueList.ListType == TemplateValueListType.Key
+                : templateValueList.ListType == TemplateValueListType.UseKey
                 ? templateValueList.Items.FirstOrDefault(item => item.Key == value)
                 : templateValueList.Items.FirstOrDefault(item => item.Value?.Items?.FirstOrDefault()?.Value == value);
 

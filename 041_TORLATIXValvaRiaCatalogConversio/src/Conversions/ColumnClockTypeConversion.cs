@@ -12,7 +12,7 @@ namespace TORLATIX.ValvaRia.Catalog.Conversion.Conversions
         {
             if (!clockType.HasValue)
             {
-                return ClockDisplayType.NoClock;
+                return ClockDisplayType.Unknown;
             }
 
             if (Enum.IsDefined(typeof(ClockDisplayType), clockType))
@@ -20,7 +20,7 @@ namespace TORLATIX.ValvaRia.Catalog.Conversion.Conversions
                 return (ClockDisplayType)clockType.Value;
             }
 
-            return ClockDisplayType.NoClock;
+            return ClockDisplayType.Unknown;
         }
     }
 }

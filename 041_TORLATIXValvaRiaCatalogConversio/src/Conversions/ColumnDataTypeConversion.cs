@@ -16,8 +16,8 @@ namespace TORLATIX.ValvaRia.Catalog.Conversion.Conversions
             {
                 case CatalogColumnDataType.Text: return "TXT";
                 case CatalogColumnDataType.Integer: return "INT";
-                case CatalogColumnDataType.LogicalValue: return "BOL";
-                case CatalogColumnDataType.FloatingPoint: return "DEC";
+                case CatalogColumnDataType.Boolean: return "BOL";
+                case CatalogColumnDataType.Decimal: return "DEC";
                 case CatalogColumnDataType.Date: return "DAT";
                 case CatalogColumnDataType.Time: return "TIM";
                 case CatalogColumnDataType.Guid: return "GUI";
@@ -35,8 +35,8 @@ namespace TORLATIX.ValvaRia.Catalog.Conversion.Conversions
             {
                 case "TXT": return CatalogColumnDataType.Text;
                 case "INT": return CatalogColumnDataType.Integer;
-                case "BOL": return CatalogColumnDataType.LogicalValue;
-                case "DEC": return CatalogColumnDataType.FloatingPoint;
+                case "BOL": return CatalogColumnDataType.Boolean;
+                case "DEC": return CatalogColumnDataType.Decimal;
                 case "DAT": return CatalogColumnDataType.Date;
                 case "TIM": return CatalogColumnDataType.Time;
                 case "GUI": return CatalogColumnDataType.Guid;

@@ -19,7 +19,7 @@ namespace TORLATIX.ValvaRia.Catalog.Conversion.Conversions
                 case "NOD":
                     return ObjectType.Node;
                 default:
-                    return ObjectType.None;
+                    return ObjectType.Unknown;
             }
         }
     }

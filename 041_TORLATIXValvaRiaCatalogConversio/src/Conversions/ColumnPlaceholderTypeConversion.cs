@@ -12,7 +12,7 @@ namespace TORLATIX.ValvaRia.Catalog.Conversion.Conversions
         {
             if (!type.HasValue)
             {
-                return PlaceholderType.None;
+                return PlaceholderType.Undefined;
             }
 
             if (Enum.IsDefined(typeof(PlaceholderType), type))
@@ -20,7 +20,7 @@ namespace TORLATIX.ValvaRia.Catalog.Conversion.Conversions
                 return (PlaceholderType)type.Value;
             }
 
-            return PlaceholderType.None;
+            return PlaceholderType.Undefined;
         }
     }
 }

@@ -18,7 +18,7 @@ internal static class ColumnDataSourceConversion
     {
         // Null is written only when both the type is Default and the class type is 0; in every
         // other case the stored list class number is kept and valueListType is not used.
-        if (valueListType == TemplateValueListType.Default
+        if (valueListType == TemplateValueListType.Unknown
             && compatibleListClassType == 0)
             return null;
 
@@ -32,15 +32,15 @@ internal static class ColumnDataSourceConversion
     /// <returns>The corresponding sort field string, or null if not set.</returns>
     public static string? ConvertDataSourceSortField(TemplateValueListSorting sorting)
     {
-        if (sorting == TemplateValueListSorting.Default)
+        if (sorting == TemplateValueListSorting.Unknown)
             return null;
 
         string ret;
         // The flags are checked in a fixed order, so if Value and Text were both set, Value wins;
         // a flag set with none of the three falls back to LIST_SortOrder.
-        if (sorting.HasFlag(TemplateValueListSorting.Value))
+        if (sorting.HasFlag(TemplateValueListSorting.Key))
             ret = "LIST_Item";
-        else if (sorting.HasFlag(TemplateValueListSorting.RawData))
+        else if (sorting.HasFlag(TemplateValueListSorting.InternalKey))
             ret = "LIST_Internal";
         else if (sorting.HasFlag(TemplateValueListSorting.Text))
             ret = "LIST_Caption";
@@ -63,23 +63,23 @@ internal static class ColumnDataSourceConversion
     public static TemplateValueListType ConvertDataSourceType(int? datasourceType)
     {
         if (datasourceType == null)
-            return TemplateValueListType.Default;
+            return TemplateValueListType.Unknown;
 
         // in the database the ValueList only contains list class id ...
         if ((datasourceType & 65536) == 65536)
-            return TemplateValueListType.DBTable;
+            return TemplateValueListType.UseKey;
 
         if ((datasourceType & 32) == 32)
-            return TemplateValueListType.DeviceClass;
+            return TemplateValueListType.UseInternal;
 
         if ((datasourceType & 2) == 2)
-            return TemplateValueListType.DBTable;
+            return TemplateValueListType.UseKey;
 
         if ((datasourceType & 1) == 1)
-            return TemplateValueListType.Fixed;
+            return TemplateValueListType.Simple;
 
         // Any non-null value without the tested bits, including 0, is read as Reference.
-        return TemplateValueListType.Reference;
+        return TemplateValueListType.External;
     }
 
     /// <summary>
@@ -90,7 +90,7 @@ internal static class ColumnDataSourceConversion
     public static TemplateValueListSorting ConvertDataSourceSortField(string sortField)
     {
         if (string.IsNullOrEmpty(sortField))
-            return TemplateValueListSorting.Default;
+            return TemplateValueListSorting.Unknown;
 
         // Matching ignores case and surrounding blanks, so " list_item desc " reads as Value |
         // Descending.
@@ -106,16 +106,16 @@ internal static class ColumnDataSourceConversion
         switch (sortField)
         {
             case "LIST_ITEM":
-                return ret | TemplateValueListSorting.Value;
+                return ret | TemplateValueListSorting.Key;
             case "LIST_INTERNAL":
-                return ret | TemplateValueListSorting.RawData;
+                return ret | TemplateValueListSorting.InternalKey;
             case "LIST_CAPTION":
                 return ret | TemplateValueListSorting.Text;
             case "LIST_SORTORDER":
-                return ret | TemplateValueListSorting.SortOrder;
+                return ret | TemplateValueListSorting.OrdinalIndex;
             // An unknown field name falls back to SortOrder instead of failing.
             default:
-                return ret | TemplateValueListSorting.SortOrder;
+                return ret | TemplateValueListSorting.OrdinalIndex;
         }
     }
 }

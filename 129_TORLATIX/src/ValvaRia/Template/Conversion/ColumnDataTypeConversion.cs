@@ -16,11 +16,11 @@ internal static class ColumnDataTypeConversion
         {
             case TemplateColumnDataType.Text:
                 return "TXT";
-            case TemplateColumnDataType.Int:
+            case TemplateColumnDataType.Integer:
                 return "INT";
-            case TemplateColumnDataType.Bol:
+            case TemplateColumnDataType.Boolean:
                 return "BOL";
-            case TemplateColumnDataType.Dec:
+            case TemplateColumnDataType.Decimal:
                 return "DEC";
             case TemplateColumnDataType.Date:
                 return "DAT";
@@ -46,11 +46,11 @@ internal static class ColumnDataTypeConversion
             case "TXT":
                 return TemplateColumnDataType.Text;
             case "INT":
-                return TemplateColumnDataType.Int;
+                return TemplateColumnDataType.Integer;
             case "BOL":
-                return TemplateColumnDataType.Bol;
+                return TemplateColumnDataType.Boolean;
             case "DEC":
-                return TemplateColumnDataType.Dec;
+                return TemplateColumnDataType.Decimal;
             case "DAT":
                 return TemplateColumnDataType.Date;
             case "TIM":

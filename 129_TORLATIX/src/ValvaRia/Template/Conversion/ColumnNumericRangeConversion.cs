@@ -85,7 +85,7 @@ internal static class ColumnNumericRangeConversion
             }
         }
         // Integer columns always get precision 0, and a missing step becomes 1.
-        if (dataType == TemplateColumnDataType.Int)
+        if (dataType == TemplateColumnDataType.Integer)
         {
             if (t_step == 0)
                 t_step = 1.0;

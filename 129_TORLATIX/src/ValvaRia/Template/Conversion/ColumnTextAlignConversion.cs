@@ -7,7 +7,7 @@ internal static class ColumnTextAlignConversion
 {
     /// <summary>
     /// Converts a <see cref="TemplateColumnAlignment"/> to its nullable integer representation.
-    /// Returns null if <paramref name="align"/> is <see cref="TemplateColumnAlignment.Default"/>.
+    /// Returns null if <paramref name="align"/> is <see cref="TemplateColumnAlignment.Unknown"/>.
     /// </summary>
     /// <param name="align">The alignment to convert.</param>
     /// <returns>The numeric value of <paramref name="align"/>, or null if alignment is Default.</returns>
@@ -15,7 +15,7 @@ internal static class ColumnTextAlignConversion
     {
         // Default is stored as null, but null reads back as Left, so Default doesn't survive a
         // round trip.
-        if (align == TemplateColumnAlignment.Default)
+        if (align == TemplateColumnAlignment.Unknown)
             return null;
         return (int)align;
     }

@@ -11,11 +11,11 @@ internal static class ColumnUnitConversion
     /// Converts a <see cref="TemplateUnits"/> to its string code representation.
     /// </summary>
     /// <param name="unit">The unit to convert.</param>
-    /// <returns>The string code for the unit, or null for <see cref="TemplateUnits.Default"/> and <see cref="TemplateUnits.Unknown"/>.</returns>
+    /// <returns>The string code for the unit, or null for <see cref="TemplateUnits.Unspecified"/> and <see cref="TemplateUnits.Unknown"/>.</returns>
     public static string Convert(TemplateUnits unit)
     {
         // The stored code is the enum member name, which the Enum.TryParse below reads back.
-        if (unit == TemplateUnits.Default || unit == TemplateUnits.Unknown)
+        if (unit == TemplateUnits.Unspecified || unit == TemplateUnits.Unknown)
             return null;
         return System.Convert.ToString(unit);
     }

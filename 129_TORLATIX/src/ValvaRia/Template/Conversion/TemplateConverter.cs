@@ -7,7 +7,6 @@ using System.Linq;
 using TORLATIX.ValvaRia.Template;
 using TORLATIX.ValvaRia.Template.Conversion.EFDTO;
 using ValvaRia.Core.Models.Conditions;
-using XTools;
 using BoundProperty = ValvaRia.Core.Models.Conditions.BoundProperty;
 using PropertyCondition = ValvaRia.Core.Models.Conditions.PropertyCondition;
 using static TORLATIX.XTools.XToolsMisc;
@@ -149,7 +148,7 @@ namespace TORLATIX.ValvaRia.Template.Conversion
                     case TemplateObjectType.Section:
                         switch (presetList.Chapter)
                         {
-                            case TemplateClassificationColorChapter.Classify:
+                            case TemplateClassificationColorChapter.Classification:
                                 systpl.TPL_DefaultSecClassName = presetList.ClassificationColorName;
                                 systpl.TPL_DefaultSecClassField = propList;
                                 break;
@@ -157,7 +156,7 @@ namespace TORLATIX.ValvaRia.Template.Conversion
                                 systpl.TPL_DefaultSecRehabName = presetList.ClassificationColorName;
                                 systpl.TPL_DefaultSecRehabField = propList;
                                 break;
-                            case TemplateClassificationColorChapter.Matrix:
+                            case TemplateClassificationColorChapter.Color:
                                 systpl.TPL_DefaultSecColorField = propList;
                                 break;
                         }
@@ -166,7 +165,7 @@ namespace TORLATIX.ValvaRia.Template.Conversion
                     case TemplateObjectType.Lateral:
                         switch (presetList.Chapter)
                         {
-                            case TemplateClassificationColorChapter.Classify:
+                            case TemplateClassificationColorChapter.Classification:
                                 systpl.TPL_DefaultLatClassName = presetList.ClassificationColorName;
                                 systpl.TPL_DefaultLatClassField = propList;
                                 break;
@@ -174,7 +173,7 @@ namespace TORLATIX.ValvaRia.Template.Conversion
                                 systpl.TPL_DefaultLatRehabName = presetList.ClassificationColorName;
                                 systpl.TPL_DefaultLatRehabField = propList;
                                 break;
-                            case TemplateClassificationColorChapter.Matrix:
+                            case TemplateClassificationColorChapter.Color:
                                 systpl.TPL_DefaultLatColorField = propList;
                                 break;
                         }
@@ -183,7 +182,7 @@ namespace TORLATIX.ValvaRia.Template.Conversion
                     case TemplateObjectType.Node:
                         switch (presetList.Chapter)
                         {
-                            case TemplateClassificationColorChapter.Classify:
+                            case TemplateClassificationColorChapter.Classification:
                                 systpl.TPL_DefaultNodClassName = presetList.ClassificationColorName;
                                 systpl.TPL_DefaultNodClassField = propList;
                                 break;
@@ -191,7 +190,7 @@ namespace TORLATIX.ValvaRia.Template.Conversion
                                 systpl.TPL_DefaultNodRehabName = presetList.ClassificationColorName;
                                 systpl.TPL_DefaultNodRehabField = propList;
                                 break;
-                            case TemplateClassificationColorChapter.Matrix:
+                            case TemplateClassificationColorChapter.Color:
                                 systpl.TPL_DefaultNodColorField = propList;
                                 break;
                         }
@@ -217,8 +216,8 @@ namespace TORLATIX.ValvaRia.Template.Conversion
                         CLASS_Color = item.Color?.Color.ToArgb(),
                         CLASS_Description = item.Description?.Items.FirstOrDefault()?.Value,
                         CLASS_Key = scope.Name,
-                        CLASS_NumberFrom = ToDecimal(item.From),
-                        CLASS_NumberTo = ToDecimal(item.To),
+                        CLASS_NumberFrom = item.From.ToDecimal(),
+                        CLASS_NumberTo = item.To.ToDecimal(),
                         CLASS_Template_FK = template.SupportedIdentifiers.FirstOrDefault().Id,
                         CLASS_TextA = item.TextA.Items.FirstOrDefault()?.Value,
                         CLASS_TextB = item.TextB.Items.FirstOrDefault()?.Value,
@@ -481,8 +480,8 @@ namespace TORLATIX.ValvaRia.Template.Conversion
                 {
                     var item = new TemplateClassificationColor()
                     {
-                        From = ToDouble(classColor.GetValue<decimal>("CLASS_NumberFrom")),
-                        To = ToDouble(classColor.GetValue<decimal>("CLASS_NumberTo")),
+                        From = classColor.GetValue<decimal>("CLASS_NumberFrom").ToDouble(),
+                        To = classColor.GetValue<decimal>("CLASS_NumberTo").ToDouble(),
                         Color = (TemplateColor)classColor.GetValue<int?>("CLASS_Color"),
                         ButtonColor = (TemplateColor)classColor.GetValue<int?>("CLASS_ButtonColor"),
                     };
@@ -589,7 +588,7 @@ namespace TORLATIX.ValvaRia.Template.Conversion
             string[] strObjs = { "Sec", "Lat", "Nod" };
             TemplateObjectType[] objClassifications = { TemplateObjectType.Section, TemplateObjectType.Lateral, TemplateObjectType.Node };
             string[] strChapters = { "Class", "Rehab", "Color" };
-            TemplateClassificationColorChapter[] objChapters = { TemplateClassificationColorChapter.Classify, TemplateClassificationColorChapter.Rehab, TemplateClassificationColorChapter.Matrix };
+            TemplateClassificationColorChapter[] objChapters = { TemplateClassificationColorChapter.Classification, TemplateClassificationColorChapter.Rehab, TemplateClassificationColorChapter.Color };
 
             var ret = new List<TemplateClassificationColorPreset>();
 
@@ -607,7 +606,7 @@ namespace TORLATIX.ValvaRia.Template.Conversion
                     // or "TPL_DefaultNodRehabName". Matrix ("Color") has no Name column, so its
                     // class name stays null.
                     string propertyList = template.GetValue<string>($"TPL_Default{strObj}{strChapter}Field");
-                    if (chapter != TemplateClassificationColorChapter.Matrix)
+                    if (chapter != TemplateClassificationColorChapter.Color)
                     {
                         className = template.GetValue<string>($"TPL_Default{strObj}{strChapter}Name");
                     }
@@ -1037,7 +1036,7 @@ namespace TORLATIX.ValvaRia.Template.Conversion
                     if (templateCol.BoundProperty.PropertyName.ToUpperInvariant() == "INS_INSPECTIONDIR" ||
                         templateCol.BoundProperty.PropertyName.ToUpperInvariant() == "OBJ_FLOWDIR")
                     {
-                        type = TemplateValueListType.System;
+                        type = TemplateValueListType.UseKey;
                     }
 
                     var valueList = new TemplateValueList()
@@ -1419,8 +1418,8 @@ namespace TORLATIX.ValvaRia.Template.Conversion
             var newTemplateValueList = new TemplateValueList()
             {
                 Name = userListGroup.Key,
-                ListType = TemplateValueListType.Static,
-                Sorting = TemplateValueListSorting.Value,
+                ListType = TemplateValueListType.UseKey,
+                Sorting = TemplateValueListSorting.Key,
             };
 
             userListGroup.Value.ForEach(usrListItem =>

@@ -18,7 +18,7 @@ internal static class ViewTypeConversion
             case TemplateViewKind.Detail:
                 return "DET";
 
-            case TemplateViewKind.Grid:
+            case TemplateViewKind.List:
                 return "GRD";
         }
         return null;
@@ -28,18 +28,18 @@ internal static class ViewTypeConversion
     /// Converts a string code to its corresponding <see cref="TemplateViewKind"/>.
     /// </summary>
     /// <param name="type">The string code representing the column type.</param>
-    /// <returns>The corresponding <see cref="TemplateViewKind"/>. If the string code is not recognized, it returns <see cref="TemplateViewKind.Unitialized"/>.</returns>
+    /// <returns>The corresponding <see cref="TemplateViewKind"/>. If the string code is not recognized, it returns <see cref="TemplateViewKind.Unknown"/>.</returns>
     public static TemplateViewKind Convert(string type)
     {
         // Matching is exact and case-sensitive; null or an unknown code gives Unitialized.
         switch (type)
         {
             case "GRD":
-                return TemplateViewKind.Grid;
+                return TemplateViewKind.List;
 
             case "DET":
                 return TemplateViewKind.Detail;
         }
-        return TemplateViewKind.Unitialized;
+        return TemplateViewKind.Unknown;
     }
 }
