@@ -70,7 +70,7 @@ public class AddOnlyMergeStrategy : IMergeStrategy
         if (!table.Name.Equals(_tableName, StringComparison.InvariantCultureIgnoreCase))
             return null;
 
-        var condition = new KeyValuePair<string, object>(
+        var condition = new KeyValuePair<string, IDictionary<string, object>>(
             CommandGenerator.GetColumnCompare(table[_uniqueColumnName]),
             null);
         return new CommandWrapper(condition.Key, condition.Value);
@@ -97,7 +97,7 @@ public class AddOnlyMergeStrategy : IMergeStrategy
         // normally.
         table.PrimaryKey = new PrimaryKeyModel(
             name: "",
-            table: table,
+            parentTable: table,
             columns: new[] { new ColumnModel(table, _temporaryDBModel.OrderColumn, false, ColumnDataType.Integer) });
 
         var depth = 0;
@@ -128,7 +128,8 @@ public class AddOnlyMergeStrategy : IMergeStrategy
                     _commandGenerator,
                     database,
                     constraint,
-                    token);
+                    token,
+                    max: true);
                 var minPrimaryKey = new ConstraintWrapper(
                     table.PrimaryKey,
                     new Dictionary<string, object>

@@ -215,13 +215,14 @@ public class ChildrenDependMergeStrategy : IMergeStrategy
                 database,
                 constraint,
                 token,
-                fromSource: true,
+                max: true,
                 expressions: expressions);
             var targetOrderNumber = await QueryHelper.GetTargetOrderNumber(
                 _commandGenerator,
                 database,
                 constraint,
                 token,
+                max: false,
                 expressions: expressions);
             // Same order number means the group has no rows from both sides, so there is nothing
             // to merge.

@@ -21,7 +21,7 @@ public class CoordinateSystemMergeStrategy : IMergeStrategy
 
     public double StrategiesProgressContibution => 1;
 
-    public IReadOnlyList<RelevantTableModel> RelevantTables => [new RelevantTableModel("PROJECT", "PRJ_SystemCoordinate")];
+    public IReadOnlyList<RelevantTableModel> RelevantTables => [new RelevantTableModel("PROJECT", ["PRJ_SystemCoordinate"])];
 
     public CommandWrapper? GetDuplicatesQueryCondition(TableModel table, IDictionary<string, object> row, DatabaseType databaseType)
     {
@@ -86,7 +86,7 @@ public class CoordinateSystemMergeStrategy : IMergeStrategy
     private CommandWrapper GetUpdateAllProjectRowCoordinateSystemCommand(string coordinateSys)
     {
         var sql = $"UPDATE PROJECT " +
-                  $"SET PRJ_SystemCoordinate = @PRJ_SystemCoordinate, {_commandGenerator.SetModifiedColumn(ModificationType.Updated)}";
+                  $"SET PRJ_SystemCoordinate = @PRJ_SystemCoordinate, {_commandGenerator.SetModifiedColumn(ModificationType.Update)}";
 
         Dictionary<string, object?> parameters = new()
         {

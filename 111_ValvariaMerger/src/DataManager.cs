@@ -52,9 +52,9 @@ namespace Valvaria.Merger
                 await targetConnection.OpenAsync(token);
                 // Tables are copied in write order so rows a table depends on are already in the
                 // target when its rows arrive; the list is materialized before the loop starts.
-                foreach (string tableName in targetDatabase.Model.GetTableNamesInWriteOrder().ToList())
+                foreach (string tableName in DatabaseHelpers.GetTableNamesInWriteOrder(targetDatabase.Model).ToList())
                 {
-                    int rowsCount = (await database.QueryAsync<int>(connection, "SELECT COUNT(*) FROM " + tableName, cancellationToken: token)).Single();
+                    int rowsCount = (await database.QueryAsync<int>(connection, "SELECT COUNT(*) FROM " + tableName, token: token)).Single();
                     // Empty source tables are skipped, so no SELECT or bulk copy runs for them.
                     if (rowsCount == 0)
                     {
@@ -95,7 +95,7 @@ namespace Valvaria.Merger
                     string selectCommand = "SELECT " + columnsSql + " FROM " + tableName;
                     string message = string.Format(ValvaRiaMergerTranslations.CopyingTableFromLog, tableName, database.Address.ShortName);
                     using (var _ = _logContext.ElapsedLogger(message))
-                    using (var reader = await database.ExecuteReaderAsync(connection, selectCommand, cancellationToken: token))
+                    using (var reader = await database.ExecuteReaderAsync(connection, selectCommand, token: token))
                     {
                         await bulkCopy.CopyAsync(table, columns.ToList(), reader, targetConnection, token);
                     }
@@ -112,7 +112,7 @@ namespace Valvaria.Merger
                 await connection.OpenAsync(token);
                 // Tables are emptied in reverse write order so dependent rows are deleted before
                 // the rows they reference.
-                foreach (string tableName in database.Model.GetTableNamesInWriteOrder().Reverse().ToList())
+                foreach (string tableName in DatabaseHelpers.GetTableNamesInWriteOrder(database.Model).Reverse().ToList())
                 {
                     await database.ExecuteAsync(connection, "DELETE FROM " + tableName, token);
                 }

@@ -101,7 +101,7 @@ internal class DefaultMergeStrategy : IMergeStrategy
                 // result records a change against that copy.
                 if(minTargetOrderNumber == 0)
                 {
-                    var updateCommand = _commandGenerator.GetUpdateIsModifiedCommand(constraint, ModificationType.Deleted);
+                    var updateCommand = _commandGenerator.GetUpdateIsModifiedCommand(constraint, ModificationType.Deletion);
                     await table.Database.Handler.ExecuteAsync(table.Database.Connection, updateCommand.Sql, updateCommand.Parameters, token);
                 }
             }
@@ -136,7 +136,7 @@ internal class DefaultMergeStrategy : IMergeStrategy
                         // by the fourth item is also marked deleted.
                         if (context.Item2 == 0)
                         {
-                            var updateCommand = _commandGenerator.GetUpdateIsModifiedCommand(context.Item4, ModificationType.Deleted);
+                            var updateCommand = _commandGenerator.GetUpdateIsModifiedCommand(context.Item4, ModificationType.Deletion);
                             await table.Database.Handler.ExecuteAsync(table.Database.Connection, updateCommand.Sql, updateCommand.Parameters, token);
                         }
                     }
@@ -151,7 +151,7 @@ internal class DefaultMergeStrategy : IMergeStrategy
     {
         foreach (var table in ReferencesProvider.GetSingletonTables(database.Model))
         {
-            var sqlMaster = _commandGenerator.GetMasterPrimaryKeyCommand(table);
+            var sqlMaster = _commandGenerator.GetMasterPrimaryKeyCommand(table, 0);
 
             using (_logContext.ElapsedLogger(String.Format(ValvaRiaMergerTranslations.RemovingTableDuplicatesLog, table.Name)))
             {

@@ -10,7 +10,6 @@ using Valvaria.Merger.ProjectMerge;
 using Valvaria.Merger.Shared;
 using Valvaria.Project.Connection;
 using Valvaria.Project.Database;
-using Valvaria.Project.Handlers.Query;
 using Valvaria.Project.Helpers;
 using Valvaria.Project.Model;
 
@@ -74,7 +73,7 @@ public class DifferentialToleranceMergeStrategy : IMergeStrategy
         var tableModel = database.Model[_tableName];
         // Only double columns are allowed a tolerance, since ReadValue converts numbers to decimal
         // for the subtraction.
-        if (_uniqueColumns.Any(c => !c.IsStandard && tableModel[c.Name].Type != ColumnDataType.double_type))
+        if (_uniqueColumns.Any(c => !c.IsStandard && tableModel[c.Name].Type != ColumnDataType.Decimal))
             throw new Exception("Tolerance bounds (precision) could not be checked for not decimal field");
         // The unique index over the standard columns only. GetDuplicatesCommand returns one row
         // per group that shares those values.
@@ -93,8 +92,8 @@ public class DifferentialToleranceMergeStrategy : IMergeStrategy
                 _uniqueColumns.Select(c => c.Name)
                     .Concat(tableModel.PrimaryKey.Columns.Select(c => c.Name))
                     .Concat(new[] { _temporaryDBModel.OrderColumn }).ToList());
-            IReadOnlyList<IDictionary<string, object>> rows = await (await database.Handler.ExecuteReaderAsync(database.Connection,
-                rowCommand.Sql, rowCommand.Parameters, token)).ReadAllDataAsync(token);
+            IReadOnlyList<IDictionary<string, object>> rows = await QueryHelper.ReadAllDataAsync(await database.Handler.ExecuteReaderAsync(database.Connection,
+                rowCommand.Sql, rowCommand.Parameters, token), token);
             // Sorting puts neighbouring tolerance values next to each other, so only adjacent
             // pairs need to be compared. Distinct removes rows whose values are all identical.
             rows = SortData(rows, tableModel).Distinct(new RowsComparer()).ToList();
@@ -155,11 +154,11 @@ public class DifferentialToleranceMergeStrategy : IMergeStrategy
         var sourceOrder = TemporaryDatabaseModel.GetTemporaryColumnValue(source[_temporaryDBModel.OrderColumn]);
 
         var sqlId = new ConstraintWrapper(
-            new IndexModel(tableModel, "", tableModel.Columns.Where(c => target.Keys.Contains(c.Name)).ToList()),
+            new IndexModel(tableModel, "", tableModel.Columns.Where(c => target.Keys.Contains(c.Name)).ToList(), false),
             target);
         var otherSqlId = new ConstraintWrapper(
             new IndexModel(tableModel, "",
-                tableModel.Columns.Where(c => target.Keys.Contains(c.Name)).ToList()),
+                tableModel.Columns.Where(c => target.Keys.Contains(c.Name)).ToList(), false),
             source);
         return QueryHelper.SwitchReferencingForeingKeysAndMergeAsync(_commandGenerator,
             new TableWrapper(tableModel, database), new[] { metaDatabase, database }, sqlId, otherSqlId,

@@ -72,7 +72,7 @@ namespace Valvaria.Merger
 
         private async Task CopySingletonTablesAsync(DatabaseWrapper targetDatabase, DatabaseWrapper temporaryDatabase, CancellationToken token)
         {
-            var tables = targetDatabase.Model.GetSingletonTables();
+            var tables = ReferencesProvider.GetSingletonTables(targetDatabase.Model);
             foreach (var table in tables)
             {
                 PrepareSelectCommand(table, out var columns, out var selectCommand);
@@ -90,7 +90,7 @@ namespace Valvaria.Merger
         {
             // Singleton tables are copied separately, so they are excluded here; the rest are
             // processed by name.
-            var tables = targetDatabase.Model.Tables.Except(targetDatabase.Model.GetSingletonTables())
+            var tables = targetDatabase.Model.Tables.Except(ReferencesProvider.GetSingletonTables(targetDatabase.Model))
                                              .ToList().OrderBy(s => s.Name);
 
             var targetDatabaseType = targetDatabase.Handler.Address.Type;
@@ -101,14 +101,14 @@ namespace Valvaria.Merger
                 var selectCommand = $"SELECT * FROM {table.Name} WHERE {_temporaryDBModel.OrderColumn} > 0";
                 // Unique index conditions carry no parameters of their own; they rely on names
                 // taken from the row's parameters.
-                var primaryKeysConditions = table.GetUniqueIndexes(false).Select(i =>
+                var primaryKeysConditions = ReferencesProvider.GetUniqueIndexes(table, false).Select(i =>
                     new CommandWrapper(string.Join(" AND ", i.Columns.Select(CommandGenerator.GetColumnCompare))));
                 var primaryKeyCompareColumns =
                     table.PrimaryKey.Columns.Select(CommandGenerator.GetColumnCompare);
                 PrepareSelectCommand(table, out var columns, out var selectSql);
                 using (var reader =
                     await temporaryDatabase.Handler.ExecuteReaderAsync(temporaryDatabase.Connection,
-                        selectCommand, cancellationToken: token))
+                        selectCommand, token: token))
                 {
                     var readerColumns = reader.GetAllColumns();
                     while (await reader.ReadAsync(token))
@@ -166,17 +166,17 @@ namespace Valvaria.Merger
             {
                 var targetDatabase = targetDatabases.Single(d => d.Model.Name.Equals(database.Model.Name));
                 // Single throws unless the table's primary key has exactly one column.
-                var tables = database.Model.GetTableNamesInWriteOrder().Except(database.Model.GetSingletonTables().Select(t => t.Name));
+                var tables = DatabaseHelpers.GetTableNamesInWriteOrder(database.Model).Except(ReferencesProvider.GetSingletonTables(database.Model).Select(t => t.Name));
                 foreach (var tableName in tables)
                 {
                     var table = database.Model[tableName];
-                    var referencingKeys = table.GetReferencingForeignKeys(sourceDatabases);
+                    var referencingKeys = ReferencesProvider.GetReferencingForeignKeys(table, sourceDatabases);
                     if (referencingKeys.Any())
                     {
                         // Order = 0 marks rows carried over from the target, so only those drive
                         // the search for referencing rows.
                         var selectCommand = $"SELECT {table.PrimaryKey.Columns.Single().Name} FROM {table.Name} WHERE {_temporaryDBModel.OrderColumn}=0";
-                        using var reader = await targetDatabase.Handler.ExecuteReaderAsync(targetDatabase.Connection, selectCommand, cancellationToken: token);
+                        using var reader = await targetDatabase.Handler.ExecuteReaderAsync(targetDatabase.Connection, selectCommand, token: token);
                         var readerColumns = reader.GetAllColumns();
                         while (await reader.ReadAsync(token))
                         {

@@ -24,7 +24,7 @@ public class JobInvoicePositionMergeStrategy : IMergeStrategy
     public JobInvoicePositionMergeStrategy()
     {
         _tableName = "JOBINVPOS";
-        RelevantTables = new[] { new RelevantTableModel(_tableName, "POS_PK", "POS_JobPos_REF") }; 
+        RelevantTables = new[] { new RelevantTableModel(_tableName, ["POS_PK", "POS_JobPos_REF"]) }; 
     }
     public double StrategiesProgressContibution => 2d;
 

@@ -3,7 +3,6 @@ using Valvaria.Merger.Configuration;
 using Valvaria.Project;
 using Valvaria.Project.Connection;
 using Valvaria.Project.Model.UserDb.Entities;
-using Valvaria.Project.User.Utility;
 
 namespace Valvaria.Merger;
 
@@ -62,7 +61,7 @@ internal class ProjectPropertiesManager
 	{
 		return type switch
 		{
-			DatabaseType.Sqlite => "SQLITE",
+			DatabaseType.SqLite => "SQLITE",
 			DatabaseType.SqlCe => "SQLCE",
 			DatabaseType.SqlServer => "MSSQL",
 			_ => throw new InvalidEnumArgumentException()

@@ -1,6 +1,5 @@
 using Valvaria.Project;
 using Valvaria.Project.Connection;
-using Valvaria.Project.Utility;
 
 namespace Valvaria.Merger;
 

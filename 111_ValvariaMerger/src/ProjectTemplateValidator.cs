@@ -155,7 +155,7 @@ public class ProjectTemplateValidator : IValidator
             // names.
             foreach (var (templateType, (templateId, catalogId)) in templatesAndCatalogs)
             {
-                var template = templateId.GetWCTemplate();
+                var template = TemplateCatalogProvider.Instance.GetWCTemplate(templateId);
                 var templateName = template?.Name ?? templateId.ToString();
                 // The catalog name is looked up only among the catalogs assigned to this template.
                 var catalogName = template?.AssignedCatalogs.FirstOrDefault(x => x.Id == catalogId)?.Name ?? catalogId.ToString();

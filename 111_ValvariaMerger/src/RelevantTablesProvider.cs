@@ -33,7 +33,7 @@ namespace Valvaria.Merger
                         }
                     }
 
-                    foreach (var index in table.GetUniqueIndexes(false))
+                    foreach (var index in ReferencesProvider.GetUniqueIndexes(table, false))
                     {
                         foreach (var column in index.Columns)
                         {
@@ -43,7 +43,7 @@ namespace Valvaria.Merger
 
                     // Databases are wrapped without a handler or connection, so only their models
                     // are used to find keys that point at this table.
-                    var referencedByForeignKeys = table.GetReferencingForeignKeys(databaseModels.Select(d => new DatabaseWrapper(null, d, null)).ToList()).Select(f => f.Model);
+                    var referencedByForeignKeys = ReferencesProvider.GetReferencingForeignKeys(table, databaseModels.Select(d => new DatabaseWrapper(null, d, null)).ToList()).Select(f => f.Model);
                     foreach (var foreignKey in table.ForeignKeys.Concat(referencedByForeignKeys))
                     {
                         // Both ends of each key are added, so the principal table gets an entry
@@ -53,7 +53,7 @@ namespace Valvaria.Merger
                     }
                 }
 
-                var singletonTables = databaseModel.GetSingletonTables();
+                var singletonTables = ReferencesProvider.GetSingletonTables(databaseModel);
                 foreach (var table in singletonTables)
                 {
                     foreach (var column in table.Columns)

@@ -1,5 +1,6 @@
 using System.Data;
-using ValvaRia.Core.Models.USERDB.Definitions;
+using SectionData = Valvaria.Project.Model.UserDb.Entities.SECTION;
+using NodeData = Valvaria.Project.Model.UserDb.Entities.NODE;
 using Valvaria.Merger.ProjectValidation;
 using Valvaria.Project;
 

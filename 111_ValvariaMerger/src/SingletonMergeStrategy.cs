@@ -1,10 +1,7 @@
 using System.Collections.Generic;
-using TORLATIX.ValvaRia.Template.Progress;
-using TatukGIS.NDK;
 using Valvaria.Merger.Configuration;
 using Valvaria.Merger.Logging;
 using Valvaria.Merger.ProjectMerge;
-using Valvaria.Merger.ProjectMerge.Data;
 using Valvaria.Merger.ProjectMerge.MergeCondition;
 using Valvaria.Merger.Shared;
 using Valvaria.Project.Connection;

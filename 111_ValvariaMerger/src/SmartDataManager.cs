@@ -53,7 +53,7 @@ internal class SmartDataManager
 
         // Tables are walked in the target model's write order so that referenced rows are inserted
         // before the rows that point at them.
-        foreach (var tableName in targetDatabase.Model.GetTableNamesInWriteOrder().ToList())
+        foreach (var tableName in DatabaseHelpers.GetTableNamesInWriteOrder(targetDatabase.Model).ToList())
         {
             // Counting first lets an empty table be skipped without opening a reader or a bulk
             // copy.

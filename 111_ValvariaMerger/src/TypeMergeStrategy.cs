@@ -1,15 +1,12 @@
 using System.Collections.Generic;
-using TatukGIS.NDK;
 using Valvaria.Merger.Configuration;
 using Valvaria.Merger.Logging;
 using Valvaria.Merger.ProjectMerge;
-using Valvaria.Merger.ProjectMerge.Data;
 using Valvaria.Merger.ProjectMerge.MergeCondition;
 using Valvaria.Merger.Shared;
 using Valvaria.Project.Connection;
 using Valvaria.Project.Database;
 using Valvaria.Project.Model;
-using Valvaria.Project.Model.TXT;
 
 namespace Valvaria.Merger;
 
@@ -95,8 +92,8 @@ public class TypeMergeStrategy : IMergeStrategy
                     // Children are removed before the parent rows so no foreign key row still
                     // points at a deleted parent.
                     await (CascadeDeleteRowChildrenAsync(tableModel, database, ids, _commandGenerator, token));
-                    var deleteRowsCommand = _commandGenerator.GetDeleteRowsCommand(tableModel, ids);
-                    await database.Handler.ExecuteAsync(database.Connection, deleteRowsCommand, token);
+                    var deleteRowsCommand = _commandGenerator.GetDeleteRowsCommand(tableModel, ids, null);
+                    await database.Handler.ExecuteAsync(database.Connection, deleteRowsCommand, token: token);
                 }
             }
         }
@@ -111,7 +108,7 @@ public class TypeMergeStrategy : IMergeStrategy
         while (queue.Count > 0)
         {
             var (table, currentIds) = queue.Dequeue();
-            foreach (var foreignKey in ReferencesProvider.GetReferencingForeignKeys(table, database))
+            foreach (var foreignKey in ReferencesProvider.GetReferencingForeignKeys(table, new[] { database }))
             {
                 var childTableModel = foreignKey.Model.Table;
 

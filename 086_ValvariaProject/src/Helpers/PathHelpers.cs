@@ -16,7 +16,7 @@ namespace Valvaria.Project.Helpers
         /// </summary>
         /// <param name="project">A project.</param>
         /// <returns>The paths based on project contents and path information.</returns>
-        public static string GetProjectPath(IValvariaProject project)
+        public static string GetProjectPath(this IValvariaProject project)
         {
             // This path determination causes problems with new offline databases.
             // In cases where the user database is moved with the database files, its path might not correct.

@@ -9,6 +9,17 @@ namespace Valvaria.Project.Model
         Update,
         Replacement,
         DifferentialUpdate,
-        Deletion
+        Deletion,
+        /// <summary>
+        /// States the merger writes into the temporary database: a row chosen in a conflict, a
+        /// row whose references were repointed, target rows to update in the temporary or the
+        /// real target, and rows that are updated instead of inserted.
+        /// </summary>
+        Modified,
+        UpdatedRelation,
+        UpdateTempTarget,
+        UpdateRealTarget,
+        SourceNotInserted,
+        NewTargetNotInserted
     }
 }

@@ -35,7 +35,7 @@ public class CrossStandardsAdapter : ICrossStandardsService
 
         return targetTemplateInfos
             .SelectMany(target => sourceTemplateInfos, (target, source) => new { target, source })
-            .All(pair => _crossStandardsService.GetCrossStandardRelation(pair.target, pair.source) != TORLATIX.ValvaRia.Template.CrossStandards.CrossStandardsRelation.NotUsable);
+            .All(pair => _crossStandardsService.GetCrossStandardRelation(pair.target, pair.source) != TORLATIX.ValvaRia.Template.CrossStandards.Model.CatalogTemplateRelation.NotEqual);
     }
 
     private TORLATIX.ValvaRia.Template.CrossStandards.CatalogTemplateInfo GetCrossStandardsTemplateInfo(

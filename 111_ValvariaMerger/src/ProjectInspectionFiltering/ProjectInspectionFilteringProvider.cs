@@ -18,7 +18,7 @@ namespace Valvaria.Merger.ProjectInspectionFiltering
             CancellationToken cancellationToken = default)
         {
             var projectsWithFilteringCondition = configuration.GetAllProjects()
-                .Where(project => project.InspectionsFiltering.InspectionFiltering != InspectionFiltering.Disabled);
+                .Where(project => project.InspectionsFiltering.InspectionFiltering != InspectionFiltering.All);
 
             foreach (var project in projectsWithFilteringCondition)
             {

@@ -24,14 +24,14 @@ namespace Valvaria.Merger.ProjectInspectionFiltering
             var filteringModel = project.InspectionsFiltering;
 
             DateTime? recentDate;
-            if (filteringModel.InspectionFiltering == InspectionFiltering.Recent ||
-                filteringModel.InspectionFiltering == InspectionFiltering.CompletedRecent)
+            if (filteringModel.InspectionFiltering == InspectionFiltering.MostRecent ||
+                filteringModel.InspectionFiltering == InspectionFiltering.MostRecentComplete)
             {
                 // For the two Recent modes, the latest date is looked up once and then shared by
                 // both tables.
                 recentDate = await GetMostRecentDateAsync(
                     userDatabase,
-                    filteringModel.InspectionFiltering == InspectionFiltering.CompletedRecent,
+                    filteringModel.InspectionFiltering == InspectionFiltering.MostRecentComplete,
                     cancellationToken);
             }
             else
@@ -52,18 +52,18 @@ namespace Valvaria.Merger.ProjectInspectionFiltering
         {
             return filteringModel.InspectionFiltering switch
             {
-                InspectionFiltering.Selected =>
+                InspectionFiltering.Custom =>
                     GetSelctedInspectionsCommand(filteringModel.SelectedInspections, tableName),
 
-                InspectionFiltering.Recent =>
+                InspectionFiltering.MostRecent =>
                     ProjectInspectionFilteringQueryHelper.GetInspectionRecentDateQueryCondtion(
                         completed: false, recentDate: recentDate ?? DateTime.MaxValue),
 
-                InspectionFiltering.CompletedRecent =>
+                InspectionFiltering.MostRecentComplete =>
                     ProjectInspectionFilteringQueryHelper.GetInspectionRecentDateQueryCondtion(
                         completed: true, recentDate: recentDate ?? DateTime.MaxValue),
 
-                InspectionFiltering.CompletedAndAborted =>
+                InspectionFiltering.Complete =>
                     ProjectInspectionFilteringQueryHelper.GetInspectionCompletedQueryCondtion(),
 
                 _ => null,

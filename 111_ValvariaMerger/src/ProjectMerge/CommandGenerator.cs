@@ -2,7 +2,6 @@ using System.Collections.Immutable;
 using System.Data;
 using System.Globalization;
 using System.Text;
-using Valvaria.Merger.Extensions;
 using Valvaria.Project.Connection;
 using Valvaria.Project.Database;
 using Valvaria.Project.Model;
@@ -30,12 +29,12 @@ internal class CommandGenerator
         // Uuid columns are wrapped in LOWER so UUID text that differs only in letter case still
         // compares and groups as equal. When str is null the column name itself is used as the
         // expression.
-        return c.Type != ColumnDataType.Uuid ? str ?? c.Name : $"LOWER({str ?? c.Name})";
+        return c.Type != ColumnDataType.Guid ? str ?? c.Name : $"LOWER({str ?? c.Name})";
     }
 
     public static string GetColumnCompare(ColumnModel c)
     {
-        if (c.Type == ColumnDataType.Uuid)
+        if (c.Type == ColumnDataType.Guid)
         {
             // COALESCE to '' on both sides makes a NULL column match a NULL parameter, which a
             // plain '=' never does. As a result, NULL and an empty string also count as equal
@@ -53,13 +52,13 @@ internal class CommandGenerator
     {
         // UniqueIdentifier columns fall back to the Guid.Empty text so the fallback is a value of
         // the same type. Every other type falls back to an empty string literal.
-        return dataType == ColumnDataType.UniqueIdentifier ? $"'{Guid.Empty}'" : "''";
+        return dataType == ColumnDataType.Guid ? $"'{Guid.Empty}'" : "''";
     }
 
     public static string GetConcatOperator(DatabaseType databaseType)
     {
         // MSSQL concatenates strings with '+', while other engines use the standard '||'.
-        return databaseType == DatabaseType.MSSQL ? "+" : "||";
+        return databaseType == DatabaseType.SqlServer ? "+" : "||";
     }
 
     public static string GetMaxValue(string value1, string value2)
@@ -213,7 +212,7 @@ internal class CommandGenerator
         // SetModifiedColumn only ever raises the modified flag, so marking a row as deleted never
         // lowers a higher level it already has.
         var setString = constraint.Model.ParentTable.IsDeletedColumn.Name +
-                        "=@is_deleted, " + SetModifiedColumn(ModificationType.Deleted);
+                        "=@is_deleted, " + SetModifiedColumn(ModificationType.Deletion);
         return new CommandWrapper(
             $"UPDATE {constraint.Model.ParentTable.Name} SET {setString} WHERE {condition}",
             parameters);
@@ -283,7 +282,7 @@ internal class CommandGenerator
                                 foreignKey?.Table?.Name + " table - no _Deleted column");
         }
         var updateExpression = deletedColumn.Name +
-                               "=@is_deleted, " + SetModifiedColumn(ModificationType.Deleted);
+                               "=@is_deleted, " + SetModifiedColumn(ModificationType.Deletion);
 
         var conditionString = foreignKey.Column.Name
                               + "=@" + constraint.Model.ParentTable.PrimaryKey.Columns.Single().Name;
@@ -710,7 +709,7 @@ internal class CommandGenerator
         var condition = pkColumn + " IN (" + columnsCondition + ")";
 
         var updateExpression = primaryKey.ParentTable.IsDeletedColumn.Name +
-                               "=@is_deleted, " + SetModifiedColumn(ModificationType.Deleted);
+                               "=@is_deleted, " + SetModifiedColumn(ModificationType.Deletion);
         var command =
             $"UPDATE {primaryKey.ParentTable.Name} SET {updateExpression} WHERE {condition}";
 

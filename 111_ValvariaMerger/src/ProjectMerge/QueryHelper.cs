@@ -3,7 +3,6 @@ using Valvaria.Merger.Configuration;
 using Valvaria.Merger.Logging;
 using Valvaria.Merger.Shared;
 using Valvaria.Project.Database;
-using Valvaria.Project.Extensions;
 using Valvaria.Project.Helpers;
 
 namespace Valvaria.Merger.ProjectMerge;

@@ -27,9 +27,9 @@ namespace Valvaria.Merger.ProjectValidationSolving {
 	public class DefaultValidationSolverManager : IValidationSolverManager {
 		public Task<bool> HandleValidationResultsAsync(IEnumerable<ValidationResultData> validationResults, 
 				MergerConfiguration configuration, Logger logger, CancellationToken cancellationToken) {
-			// Accepts when every result is Success, including an empty list; a null sequence is
+			// Accepts when every result is Valid, including an empty list; a null sequence is
 			// also accepted.
-			return Task.FromResult(!validationResults?.Any(x => x.Result != ValidationResult.Success) ?? true);
+			return Task.FromResult(!validationResults?.Any(x => x.Result != ValidationResultData.ValidationResult.Valid) ?? true);
 		}
 
 		public IReadOnlyDictionary<string, ValidationResultData> GetValidationErrors() {

@@ -6,7 +6,7 @@ using Valvaria.Project.Connection;
 
 namespace Valvaria.Merger.ProjectMerge.MergeCondition;
 /// <summary>
-/// Builds a SELECT for either Access or SQL Server. Each method appends to the builder and returns
+/// Builds a SELECT for either SQLite or SQL Server. Each method appends to the builder and returns
 /// it, so calls can be chained.
 /// </summary>
 public class MergerQueryBuilder
@@ -89,7 +89,7 @@ public class MergerQueryBuilder
         return this;
     }
 
-    public CommandWrapper Build(DatabaseType databaseType = DatabaseType.Access)
+    public CommandWrapper Build(DatabaseType databaseType = DatabaseType.SqLite)
     {
         // Without any select column or a FROM source there is no query to build, and null is
         // returned. Callers must check for null.
@@ -101,7 +101,7 @@ public class MergerQueryBuilder
         var queryBuilder = new StringBuilder("SELECT ");
 
         // SQL Server needs TOP right after SELECT, before the column list.
-        if (databaseType == DatabaseType.MSSqlServer && this._limit.HasValue)
+        if (databaseType == DatabaseType.SqlServer && this._limit.HasValue)
         {
             queryBuilder.Append($"TOP {this._limit.Value} ");
         }
@@ -125,9 +125,9 @@ public class MergerQueryBuilder
             queryBuilder.Append("ORDER BY " + string.Join(", ", this._orderBys.Where(x => !string.IsNullOrEmpty(x))) + " ");
         }
 
-        // LIMIT is appended only for Access, after ORDER BY. Other database types get no row limit
+        // LIMIT is appended only for SQLite, after ORDER BY. Other database types get no row limit
         // at all.
-        if (databaseType == DatabaseType.Access && this._limit.HasValue)
+        if (databaseType == DatabaseType.SqLite && this._limit.HasValue)
         {
             queryBuilder.Append($"LIMIT {this._limit.Value}");
         }

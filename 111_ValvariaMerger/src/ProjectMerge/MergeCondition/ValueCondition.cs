@@ -1,4 +1,3 @@
-using TORLATIX.ValvaRia.Template.Common.Extentions;
 using System.Collections.Generic;
 using System.Linq;
 using Valvaria.Project.Database;
@@ -14,7 +13,7 @@ public class ValueCondition : IMergeCondition
 
     public object Value { get; set; }
 
-    public ComparisonType Type { get; set; } = ComparisonType.Equals;
+    public ComparisonType Type { get; set; } = ComparisonType.Equal;
 
     /// <summary>
     /// The value is placed into the SQL as written, with no quoting or parameter, so string values
@@ -22,7 +21,7 @@ public class ValueCondition : IMergeCondition
     /// </summary>
     public virtual string GetConditionString()
     {
-        var compare = this.Type == ComparisonType.Equals ? "=" : "!=";
+        var compare = this.Type == ComparisonType.Equal ? "=" : "!=";
         return $"{this.ColumnName} {compare} {this.Value}";
     }
 
@@ -63,7 +62,7 @@ public class BitCheckCondition : ValueCondition
 {
     public override string GetConditionString()
     {
-        var compare = this.Type == ComparisonType.Equals ? "=" : "!=";
+        var compare = this.Type == ComparisonType.Equal ? "=" : "!=";
 
         // The value is tested against itself masked by the column, e.g. Value 2 yields "2 =
         // (INS_Control & 2)", which holds only when bit 2 is set.

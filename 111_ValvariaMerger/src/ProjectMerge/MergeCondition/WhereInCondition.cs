@@ -1,4 +1,3 @@
-using TORLATIX.ValvaRia.Template.Common.Extentions;
 
 namespace Valvaria.Merger.ProjectMerge.MergeCondition;
 /// <summary>

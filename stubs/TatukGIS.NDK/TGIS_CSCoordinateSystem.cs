@@ -1,0 +1,41 @@
+// Stand-in for TatukGIS NDK's coordinate systems (the GIS engine is not rebuilt): a coordinate
+// system is kept as the EPSG code or the WKT text it was made from, and two are equal when these
+// are equal.
+using System.Text.RegularExpressions;
+
+namespace TatukGIS.NDK
+{
+    public class TGIS_CSCoordinateSystem
+    {
+        internal TGIS_CSCoordinateSystem(int epsg, string wkt)
+        {
+            EPSG = epsg;
+            WKT = wkt;
+        }
+
+        public int EPSG { get; }
+
+        public string WKT { get; }
+
+        public override bool Equals(object obj)
+        {
+            return obj is TGIS_CSCoordinateSystem other && EPSG == other.EPSG && Normalize(WKT) == Normalize(other.WKT);
+        }
+
+        public override int GetHashCode() => EPSG;
+
+        private static string Normalize(string wkt) => wkt == null ? null : Regex.Replace(wkt, @"\s+", string.Empty).ToUpperInvariant();
+    }
+
+    public static class TGIS_CSFactory
+    {
+        public static TGIS_CSCoordinateSystem ByEPSG(int epsg) => new TGIS_CSCoordinateSystem(epsg, null);
+
+        public static TGIS_CSCoordinateSystem ByWKT(string wkt)
+        {
+            // An AUTHORITY["EPSG","n"] at the end of the WKT names the system by its code.
+            var match = Regex.Match(wkt ?? string.Empty, @"AUTHORITY\[""EPSG"",\s*""?(\d+)""?\]\s*\]\s*$");
+            return match.Success ? ByEPSG(int.Parse(match.Groups[1].Value)) : new TGIS_CSCoordinateSystem(0, wkt);
+        }
+    }
+}
