@@ -1,0 +1,330 @@
+// Stand-in for Infragistics.Win.UltraWinGrid (not served by any registry): a band (one level of
+// rows with its columns), its sorted columns and its column filters.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+
+namespace Infragistics.Win.UltraWinGrid
+{
+    public partial class UltraGridBand : Infragistics.Shared.KeyedSubObjectBase
+    {
+        internal UltraGridBand(UltraGridLayout layout, int index, string key)
+        {
+            Layout = layout;
+            Index = index;
+            Key = key;
+            Columns = new ColumnsCollection(this);
+            SortedColumns = new SortedColumnsCollection(this);
+            ColumnFilters = new ColumnFiltersCollection(this);
+        }
+
+        public UltraGridLayout Layout { get; }
+
+        public int Index { get; }
+
+        public ColumnsCollection Columns { get; }
+
+        public SortedColumnsCollection SortedColumns { get; }
+
+        public ColumnFiltersCollection ColumnFilters { get; }
+
+        public UltraGridOverride Override { get; } = new UltraGridOverride();
+
+        public bool Hidden { get; set; }
+
+        public string Caption { get; set; }
+
+        public HeaderBase Header { get; } = new HeaderBase();
+
+        /// <summary>Removes every sort column and clears the columns' sort indicators.</summary>
+        public void ResetSortedColumns()
+        {
+            SortedColumns.ClearInternal();
+            foreach (var col in Columns)
+                if (col.SortIndicator != SortIndicator.Disabled)
+                    col.SortIndicator = SortIndicator.None;
+        }
+
+        /// <summary>Visible columns in header order.</summary>
+        internal List<UltraGridColumn> VisibleColumns() =>
+            Columns.Where(c => !c.Hidden).OrderBy(c => c.Header.VisiblePosition).ThenBy(c => c.Index).ToList();
+
+        /// <summary>Effective value of a setting: the band's own, else the layout's.</summary>
+        internal T Resolve<T>(Func<UltraGridOverride, T> get, T unset) where T : struct
+        {
+            var own = get(Override);
+            return !own.Equals(unset) ? own : get(Layout.Override);
+        }
+    }
+
+    public partial class ColumnsCollection : Infragistics.Shared.KeyedSubObjectsCollectionBase, IEnumerable<UltraGridColumn>
+    {
+        internal ColumnsCollection(UltraGridBand band) { Band = band; }
+
+        public UltraGridBand Band { get; }
+
+        public UltraGridColumn this[int index] => (UltraGridColumn)GetItem(index);
+
+        public UltraGridColumn this[string key] => (UltraGridColumn)GetItem(key);
+
+        /// <summary>Adds an unbound column that keeps its cell values in the rows.</summary>
+        public UltraGridColumn Add(string key) => Insert(InnerList.Count, key);
+
+        public UltraGridColumn Add(string key, string caption)
+        {
+            var col = Add(key);
+            col.Header.Caption = caption;
+            return col;
+        }
+
+        public UltraGridColumn Insert(int index, string key)
+        {
+            var col = new UltraGridColumn(Band, key, null);
+            InnerList.Insert(index, col);
+            Renumber();
+            foreach (var c in InnerList.Cast<UltraGridColumn>())
+                if (c != col && c.Header.VisiblePosition >= index) c.Header.VisiblePosition++;
+            col.Header.VisiblePosition = index;
+            Band.Layout.Grid.OnColumnsChanged();
+            return col;
+        }
+
+        public void Remove(UltraGridColumn column)
+        {
+            InnerList.Remove(column);
+            Renumber();
+            Band.Layout.Grid.OnColumnsChanged();
+        }
+
+        public void Clear()
+        {
+            InnerList.Clear();
+            Band.Layout.Grid.OnColumnsChanged();
+        }
+
+        internal void SetBound(IList<PropertyDescriptor> properties)
+        {
+            // Bound columns follow the data source; unbound columns added by the code stay.
+            var unbound = InnerList.Cast<UltraGridColumn>().Where(c => c.PropertyDescriptor == null).ToList();
+            var old = InnerList.Cast<UltraGridColumn>().Where(c => c.PropertyDescriptor != null).ToDictionary(c => c.Key, StringComparer.OrdinalIgnoreCase);
+            InnerList.Clear();
+            InnerList.AddRange(unbound);
+            foreach (var pd in properties)
+            {
+                if (old.TryGetValue(pd.Name, out var existing))
+                {
+                    existing.PropertyDescriptor = pd;
+                    InnerList.Add(existing);
+                }
+                else
+                {
+                    var col = new UltraGridColumn(Band, pd.Name, pd);
+                    col.Header.VisiblePosition = InnerList.Count;
+                    InnerList.Add(col);
+                }
+            }
+            Renumber();
+        }
+
+        private void Renumber()
+        {
+            for (int i = 0; i < InnerList.Count; i++)
+                ((UltraGridColumn)InnerList[i]).Index = i;
+        }
+
+        public new IEnumerator<UltraGridColumn> GetEnumerator() => InnerList.Cast<UltraGridColumn>().ToList().GetEnumerator();
+    }
+
+    public partial class SortedColumnsCollection : Infragistics.Shared.SubObjectsCollectionBase, IEnumerable<UltraGridColumn>
+    {
+        private readonly UltraGridBand _band;
+
+        internal SortedColumnsCollection(UltraGridBand band) { _band = band; }
+
+        public UltraGridColumn this[int index] => (UltraGridColumn)GetItem(index);
+
+        public UltraGridColumn this[string key] => InnerList.Cast<UltraGridColumn>().First(c => string.Equals(c.Key, key, StringComparison.OrdinalIgnoreCase));
+
+        public int Add(UltraGridColumn column, bool descending)
+        {
+            InnerList.Remove(column);
+            column.SortIndicator = descending ? SortIndicator.Descending : SortIndicator.Ascending;
+            InnerList.Add(column);
+            RefreshSort(false);
+            return InnerList.Count - 1;
+        }
+
+        public int Add(string key, bool descending) => Add(_band.Columns[key], descending);
+
+        public void Remove(UltraGridColumn column)
+        {
+            InnerList.Remove(column);
+            column.SortIndicator = SortIndicator.None;
+            RefreshSort(false);
+        }
+
+        public void Clear()
+        {
+            _band.ResetSortedColumns();
+            RefreshSort(false);
+        }
+
+        internal void ClearInternal() => InnerList.Clear();
+
+        internal void SetInternal(IEnumerable<UltraGridColumn> columns)
+        {
+            InnerList.Clear();
+            InnerList.AddRange(columns);
+        }
+
+        /// <summary>Sorts the rows again by the sorted columns; with none, rows take their list order.</summary>
+        public void RefreshSort(bool regroup) => _band.Layout.Grid.SortRows();
+
+        public new IEnumerator<UltraGridColumn> GetEnumerator() => InnerList.Cast<UltraGridColumn>().ToList().GetEnumerator();
+    }
+
+    public partial class FilterCondition : Infragistics.Shared.SubObjectBase
+    {
+        public FilterCondition() { }
+
+        public FilterCondition(FilterComparisionOperator comparisionOperator, object compareValue)
+        {
+            ComparisionOperator = comparisionOperator;
+            CompareValue = compareValue;
+        }
+
+        public FilterComparisionOperator ComparisionOperator { get; set; }
+
+        public object CompareValue { get; set; }
+
+        /// <summary>Whether a cell value passes this condition.</summary>
+        public bool MeetsCriteria(object value)
+        {
+            string text = value == null || value is DBNull ? string.Empty : Convert.ToString(value);
+            string cmp = CompareValue == null || CompareValue is DBNull ? string.Empty : Convert.ToString(CompareValue);
+            int order = CompareValues(value, CompareValue);
+            switch (ComparisionOperator)
+            {
+                case FilterComparisionOperator.Equals: return order == 0;
+                case FilterComparisionOperator.NotEquals: return order != 0;
+                case FilterComparisionOperator.LessThan: return order < 0;
+                case FilterComparisionOperator.LessThanOrEqualTo: return order <= 0;
+                case FilterComparisionOperator.GreaterThan: return order > 0;
+                case FilterComparisionOperator.GreaterThanOrEqualTo: return order >= 0;
+                case FilterComparisionOperator.StartsWith: return text.StartsWith(cmp, StringComparison.CurrentCultureIgnoreCase);
+                case FilterComparisionOperator.DoesNotStartWith: return !text.StartsWith(cmp, StringComparison.CurrentCultureIgnoreCase);
+                case FilterComparisionOperator.EndsWith: return text.EndsWith(cmp, StringComparison.CurrentCultureIgnoreCase);
+                case FilterComparisionOperator.DoesNotEndWith: return !text.EndsWith(cmp, StringComparison.CurrentCultureIgnoreCase);
+                case FilterComparisionOperator.Contains: return text.IndexOf(cmp, StringComparison.CurrentCultureIgnoreCase) >= 0;
+                case FilterComparisionOperator.DoesNotContain: return text.IndexOf(cmp, StringComparison.CurrentCultureIgnoreCase) < 0;
+                case FilterComparisionOperator.Like: return Like(text, cmp);
+                case FilterComparisionOperator.NotLike: return !Like(text, cmp);
+                case FilterComparisionOperator.Match: return System.Text.RegularExpressions.Regex.IsMatch(text, cmp);
+                case FilterComparisionOperator.DoesNotMatch: return !System.Text.RegularExpressions.Regex.IsMatch(text, cmp);
+                default: return true;
+            }
+        }
+
+        private static bool Like(string text, string pattern) =>
+            System.Text.RegularExpressions.Regex.IsMatch(text, "^" + System.Text.RegularExpressions.Regex.Escape(pattern).Replace("\\*", ".*").Replace("\\?", ".") + "$",
+                System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+
+        internal static int CompareValues(object a, object b)
+        {
+            bool an = a == null || a is DBNull, bn = b == null || b is DBNull;
+            if (an || bn) return an == bn ? 0 : an ? -1 : 1;
+            if (a.GetType() != b.GetType())
+            {
+                try { b = Convert.ChangeType(b, a.GetType()); }
+                catch { return string.Compare(a.ToString(), b.ToString(), StringComparison.CurrentCultureIgnoreCase); }
+            }
+            if (a is string sa) return string.Compare(sa, (string)b, StringComparison.CurrentCultureIgnoreCase);
+            if (a is IComparable ca) return ca.CompareTo(b);
+            return string.Compare(a.ToString(), b.ToString(), StringComparison.CurrentCulture);
+        }
+    }
+
+    public partial class FilterConditionsCollection : Infragistics.Shared.SubObjectsCollectionBase, IEnumerable<FilterCondition>
+    {
+        private readonly ColumnFilter _owner;
+
+        internal FilterConditionsCollection(ColumnFilter owner) { _owner = owner; }
+
+        public FilterCondition this[int index] => (FilterCondition)GetItem(index);
+
+        public FilterCondition Add(FilterComparisionOperator op, object compareValue) => Add(new FilterCondition(op, compareValue));
+
+        public FilterCondition Add(FilterCondition condition)
+        {
+            InternalAdd(condition);
+            return condition;
+        }
+
+        public void Clear() => InternalClear();
+
+        protected override void OnChanged() => _owner.Column.Band.Layout.Grid.ApplyFilters();
+
+        public new IEnumerator<FilterCondition> GetEnumerator() => InnerList.Cast<FilterCondition>().ToList().GetEnumerator();
+    }
+
+    public partial class ColumnFilter : Infragistics.Shared.SubObjectBase
+    {
+        internal ColumnFilter(UltraGridColumn column)
+        {
+            Column = column;
+            FilterConditions = new FilterConditionsCollection(this);
+        }
+
+        public UltraGridColumn Column { get; }
+
+        public FilterConditionsCollection FilterConditions { get; }
+
+        public FilterLogicalOperator LogicalOperator { get; set; }
+
+        public void ClearFilterConditions() => FilterConditions.Clear();
+
+        /// <summary>Whether a row passes the conditions of this column.</summary>
+        internal bool Passes(UltraGridRow row)
+        {
+            if (FilterConditions.Count == 0) return true;
+            var value = row.Cells[Column].Value;
+            return LogicalOperator == FilterLogicalOperator.Or
+                ? FilterConditions.Any(c => c.MeetsCriteria(value))
+                : FilterConditions.All(c => c.MeetsCriteria(value));
+        }
+    }
+
+    public partial class ColumnFiltersCollection : Infragistics.Shared.SubObjectsCollectionBase, IEnumerable<ColumnFilter>
+    {
+        private readonly UltraGridBand _band;
+
+        internal ColumnFiltersCollection(UltraGridBand band) { _band = band; }
+
+        public ColumnFilter this[UltraGridColumn column]
+        {
+            get
+            {
+                var f = InnerList.Cast<ColumnFilter>().FirstOrDefault(x => x.Column == column);
+                if (f == null)
+                {
+                    f = new ColumnFilter(column);
+                    InnerList.Add(f);
+                }
+                return f;
+            }
+        }
+
+        public ColumnFilter this[string key] => this[_band.Columns[key]];
+
+        public ColumnFilter this[int index] => this[_band.Columns[index]];
+
+        public void ClearAllFilters()
+        {
+            foreach (ColumnFilter f in InnerList.ToList())
+                f.FilterConditions.Clear();
+        }
+
+        public new IEnumerator<ColumnFilter> GetEnumerator() => InnerList.Cast<ColumnFilter>().ToList().GetEnumerator();
+    }
+}

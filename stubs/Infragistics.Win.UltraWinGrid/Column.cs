@@ -1,0 +1,187 @@
+// Stand-in for Infragistics.Win.UltraWinGrid (not served by any registry): a grid column
+// (bound to a property of the list items, or unbound) and its header.
+using System;
+using System.ComponentModel;
+
+namespace Infragistics.Win.UltraWinGrid
+{
+    public partial class HeaderBase : Infragistics.Shared.SubObjectBase
+    {
+        private string _caption;
+
+        internal UltraGridColumn OwnerColumn { get; set; }
+
+        public string Caption
+        {
+            get => _caption ?? OwnerColumn?.Key ?? string.Empty;
+            set { _caption = value; OwnerColumn?.Changed(); }
+        }
+
+        public Appearance Appearance { get; set; } = new Appearance();
+
+        public string ToolTipText { get; set; }
+
+        public int VisiblePosition { get; set; }
+
+        public bool Enabled { get; set; } = true;
+
+        public bool Fixed { get; set; }
+    }
+
+    public partial class ColumnHeader : HeaderBase
+    {
+        public UltraGridColumn Column => OwnerColumn;
+
+        public HeaderCheckBoxAlignment CheckBoxAlignment { get; set; }
+
+        public HeaderCheckBoxSynchronization CheckBoxSynchronization { get; set; }
+
+        public HeaderCheckBoxVisibility CheckBoxVisibility { get; set; }
+    }
+
+    public partial class UltraGridColumn : Infragistics.Shared.KeyedSubObjectBase
+    {
+        private Type _dataType;
+        private bool _hidden;
+        private int _width = 100;
+        private EmbeddableEditorBase _editor;
+
+        internal UltraGridColumn(UltraGridBand band, string key, PropertyDescriptor descriptor)
+        {
+            Band = band;
+            Key = key;
+            PropertyDescriptor = descriptor;
+            Header = new ColumnHeader { OwnerColumn = this };
+        }
+
+        /// <summary>The item property the column shows; null for an unbound column.</summary>
+        public PropertyDescriptor PropertyDescriptor { get; internal set; }
+
+        public bool IsBound => PropertyDescriptor != null;
+
+        public UltraGridBand Band { get; }
+
+        public int Index { get; internal set; }
+
+        public ColumnHeader Header { get; }
+
+        public Type DataType
+        {
+            get => _dataType ?? PropertyDescriptor?.PropertyType ?? typeof(string);
+            set { _dataType = value; Changed(); }
+        }
+
+        public bool Hidden
+        {
+            get => _hidden;
+            set { _hidden = value; Changed(); }
+        }
+
+        public int Width
+        {
+            get => _width;
+            set { _width = value; Changed(); }
+        }
+
+        public int MinWidth { get; set; }
+
+        public int MaxWidth { get; set; }
+
+        public Appearance CellAppearance { get; set; } = new Appearance();
+
+        public Activation CellActivation { get; set; }
+
+        public CellClickAction CellClickAction { get; set; }
+
+        public DefaultableBoolean AllowRowFiltering { get; set; }
+
+        public DefaultableBoolean CellMultiLine { get; set; }
+
+        public SortIndicator SortIndicator { get; set; }
+
+        public ExcludeFromColumnChooser ExcludeFromColumnChooser { get; set; }
+
+        public ColumnAutoSizeMode AutoSizeMode { get; set; }
+
+        public ColumnStyle Style { get; set; }
+
+        public ButtonDisplayStyle ButtonDisplayStyle { get; set; }
+
+        public IValueList ValueList { get; set; }
+
+        public string Format { get; set; }
+
+        public IFormatProvider FormatInfo { get; set; }
+
+        public string MaskInput { get; set; }
+
+        public int MaxLength { get; set; }
+
+        public int MinLength { get; set; }
+
+        public object MinValue { get; set; }
+
+        public object MaxValue { get; set; }
+
+        public object DefaultCellValue { get; set; }
+
+        public string NullText { get; set; }
+
+        public bool Nullable { get; set; } = true;
+
+        /// <summary>A control that provides the cell editor (for example an editor with buttons).</summary>
+        public object EditorComponent
+        {
+            get => _editorComponent;
+            set { _editorComponent = value; _editor = null; }
+        }
+        private object _editorComponent;
+
+        /// <summary>The editor the cells use: a plain text editor unless the style or an editor component asks otherwise.</summary>
+        public EmbeddableEditorBase Editor
+        {
+            get
+            {
+                if (_editor != null) return _editor;
+                if (_editorComponent is IProvidesEmbeddableEditor p) return _editor = p.Editor;
+                if (ValueList != null) return _editor = new EditorWithCombo { ValueList = ValueList };
+                return _editor = new EditorWithText();
+            }
+            set => _editor = value;
+        }
+
+        /// <summary>Whether a user may change the cells of this column.</summary>
+        internal bool IsEditable
+        {
+            get
+            {
+                if (CellActivation != Activation.AllowEdit) return false;
+                if (PropertyDescriptor != null && PropertyDescriptor.IsReadOnly) return false;
+                return Band.Resolve(o => o.AllowUpdate, DefaultableBoolean.Default) != DefaultableBoolean.False;
+            }
+        }
+
+        /// <summary>Text shown for a value: a value list's display text, else the formatted value.</summary>
+        public string GetDisplayText(object value)
+        {
+            if (value == null || value is DBNull) return NullText ?? string.Empty;
+            if (ValueList != null)
+            {
+                int index = -1;
+                var text = ValueList.GetText(value, ref index);
+                if (index >= 0) return text;
+            }
+            if (!string.IsNullOrEmpty(Format) && value is IFormattable f)
+                return f.ToString(Format, FormatInfo);
+            return Convert.ToString(value);
+        }
+
+        internal void Changed() => Band?.Layout.Grid.OnColumnsChanged();
+
+        public void PerformAutoResize() { }
+
+        public void PerformAutoResize(PerformAutoSizeType type) { }
+    }
+
+    public enum PerformAutoSizeType { None, VisibleRows, AllRowsInBand }
+}

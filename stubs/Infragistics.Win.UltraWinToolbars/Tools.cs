@@ -1,0 +1,327 @@
+// Stand-in for Infragistics.Win.UltraWinToolbars (not served by any registry): the tools a
+// toolbars manager holds (buttons, state buttons, popup menus, combo boxes, labels, ...). A
+// tool is registered once in the manager's Tools (the root tool); groups, menus and toolbars
+// hold instances of it that share its SharedProps and have their own InstanceProps.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinToolbars
+{
+    public enum RibbonToolSize { Default, ImageOnly, Normal, Large }
+
+    public enum ToolDisplayStyle { Default, DefaultForToolType, ImageOnlyOnToolbars, TextOnlyAlways, TextOnlyInMenus, ImageAndText }
+
+    public enum ToolbarStyle { Default, Office2000, OfficeXP, Office2003, VisualStudio2005, Office2007, Office2010, Office2013, WindowsVista }
+
+    public enum QuickAccessToolbarLocation { AboveRibbon, BelowRibbon }
+
+    public enum FileMenuStyle { Default, ApplicationMenu, ApplicationMenu2010, None }
+
+    public enum StateButtonMenuDisplayStyle { Default, DisplayCheckmark, DisplayToolImage }
+
+    public partial class SharedProps
+    {
+        private readonly ToolBase _root;
+        private string _caption;
+        private bool _enabled = true;
+        private bool _visible = true;
+
+        internal SharedProps(ToolBase root) { _root = root; }
+
+        public ToolBase RootTool => _root;
+
+        public string Caption { get => _caption; set { _caption = value; Changed(); } }
+        public bool Enabled { get => _enabled; set { _enabled = value; Changed(); } }
+        public bool Visible { get => _visible; set { _visible = value; Changed(); } }
+        public string ToolTipText { get; set; }
+        public string ToolTipTitle { get; set; }
+        public Shortcut Shortcut { get; set; }
+        public bool ShowInCustomizer { get; set; } = true;
+        public string Category { get; set; }
+        public string DescriptionOnMenu { get; set; }
+        public int Width { get; set; }
+        public ToolDisplayStyle DisplayStyle { get; set; }
+        public AppearancesSmall AppearancesSmall { get; } = new AppearancesSmall();
+        public AppearancesLarge AppearancesLarge { get; } = new AppearancesLarge();
+        public Appearance Appearance => AppearancesSmall.Appearance;
+        public bool AllowMultipleInstances { get; set; } = true;
+        public bool Spring { get; set; }
+        public bool MergeOrder { get; set; }
+
+        internal void Changed() => _root.ToolbarsManager?.MarkChanged();
+    }
+
+    public partial class AppearancesSmall
+    {
+        public Appearance Appearance { get; set; } = new Appearance();
+        public Appearance DisabledAppearance { get; set; } = new Appearance();
+        public Appearance HotTrackAppearance { get; set; } = new Appearance();
+    }
+
+    public partial class AppearancesLarge
+    {
+        public Appearance Appearance { get; set; } = new Appearance();
+        public Appearance DisabledAppearance { get; set; } = new Appearance();
+        public Appearance HotTrackAppearance { get; set; } = new Appearance();
+    }
+
+    public partial class InstanceProps
+    {
+        private readonly ToolBase _tool;
+        private bool _visible = true;
+
+        internal InstanceProps(ToolBase tool) { _tool = tool; }
+
+        public RibbonToolSize PreferredSizeOnRibbon { get; set; }
+        public RibbonToolSize MinimumSizeOnRibbon { get; set; }
+        public bool Visible { get => _visible; set { _visible = value; _tool.ToolbarsManager?.MarkChanged(); } }
+        public bool IsFirstInGroup { get; set; }
+        public string Caption { get; set; }
+        public int Width { get; set; }
+        public ToolDisplayStyle DisplayStyle { get; set; }
+        public AppearancesSmall AppearancesSmall { get; } = new AppearancesSmall();
+        public AppearancesLarge AppearancesLarge { get; } = new AppearancesLarge();
+    }
+
+    public abstract partial class ToolBase : Infragistics.Shared.KeyedSubObjectBase
+    {
+        private InstanceProps _instanceProps;
+        private AccessibleObject _accessibilityObject;
+
+        protected ToolBase(string key)
+        {
+            Key = key;
+            SharedProps = new SharedProps(this);
+        }
+
+        /// <summary>Properties all instances of this tool share (those of the root tool).</summary>
+        public SharedProps SharedProps { get; private set; }
+
+        public InstanceProps InstanceProps => _instanceProps ??= new InstanceProps(this);
+
+        public UltraToolbarsManager ToolbarsManager { get; internal set; }
+
+        /// <summary>True for the tool in the manager's Tools, false for an instance in a group, menu or toolbar.</summary>
+        public bool IsRootTool => ReferenceEquals(SharedProps.RootTool, this);
+
+        public ToolBase RootTool => SharedProps.RootTool;
+
+        public string CaptionResolved => CustomizedCaption ?? InstanceProps.Caption ?? SharedProps.Caption ?? Key;
+
+        public bool VisibleResolved => SharedProps.Visible && (_instanceProps?.Visible ?? true);
+
+        public bool EnabledResolved => SharedProps.Enabled;
+
+        public RibbonToolSize RibbonCustomizedMinimumSize { get; set; }
+
+        public RibbonToolSize RibbonCustomizedPreferredSize { get; set; }
+
+        public Image CustomizedImage
+        {
+            get => _customizedImage;
+            set { _customizedImage = value; SharedProps.Changed(); }
+        }
+        private Image _customizedImage;
+
+        public string CustomizedCaption { get; set; }
+
+        /// <summary>The image shown: the customized image, else the small appearance's image.</summary>
+        public Image ImageResolved => CustomizedImage ?? SharedProps.AppearancesSmall.Appearance.Image as Image
+            ?? SharedProps.AppearancesLarge.Appearance.Image as Image;
+
+        public AccessibleObject AccessibilityObject => _accessibilityObject ??= new ToolAccessibleObject(this);
+
+        public object Owner { get; internal set; }
+
+        /// <summary>An instance of this tool for a group, menu or toolbar.</summary>
+        internal virtual ToolBase CreateInstance()
+        {
+            var copy = (ToolBase)MemberwiseClone();
+            copy._instanceProps = null;
+            copy._accessibilityObject = null;
+            copy.SharedProps = SharedProps;
+            return copy;
+        }
+
+        /// <summary>Raises the manager's ToolClick for this tool.</summary>
+        internal virtual void Click() => ToolbarsManager?.OnToolClick(this, null);
+
+        private sealed class ToolAccessibleObject : AccessibleObject
+        {
+            private readonly ToolBase _tool;
+            private string _name;
+
+            public ToolAccessibleObject(ToolBase tool) { _tool = tool; }
+
+            public override string Name { get => _name ?? _tool.CaptionResolved; set => _name = value; }
+        }
+    }
+
+    public partial class ButtonTool : ToolBase
+    {
+        public ButtonTool(string key) : base(key) { }
+    }
+
+    public partial class StateButtonTool : ButtonTool
+    {
+        private bool _checked;
+
+        public StateButtonTool(string key) : base(key) { }
+
+        public StateButtonTool(string key, string optionSetKey) : base(key) { OptionSetKey = optionSetKey; }
+
+        public string OptionSetKey { get; set; }
+
+        public StateButtonMenuDisplayStyle MenuDisplayStyle { get; set; }
+
+        /// <summary>Checked state; shared by the tool's instances, and exclusive within its option set.</summary>
+        public bool Checked
+        {
+            get => ((StateButtonTool)RootTool)._checked;
+            set
+            {
+                var root = (StateButtonTool)RootTool;
+                if (root._checked == value) return;
+                root._checked = value;
+                if (value && !string.IsNullOrEmpty(OptionSetKey) && ToolbarsManager != null)
+                    foreach (var other in ToolbarsManager.Tools.OfType<StateButtonTool>())
+                        if (other != root && other.OptionSetKey == OptionSetKey) other.Checked = false;
+                SharedProps.Changed();
+                ToolbarsManager?.OnToolValueChanged(this);
+            }
+        }
+
+        internal override void Click()
+        {
+            Checked = string.IsNullOrEmpty(OptionSetKey) ? !Checked : true;
+            base.Click();
+        }
+    }
+
+    public partial class LabelTool : ToolBase
+    {
+        public LabelTool(string key) : base(key) { }
+    }
+
+    public partial class PopupMenuTool : ToolBase
+    {
+        public PopupMenuTool(string key) : base(key)
+        {
+            Tools = new ToolsCollection(this);
+        }
+
+        public ToolsCollection Tools { get; private set; }
+
+        public PopupMenuSettings Settings { get; } = new PopupMenuSettings();
+
+        public DropDownArrowStyle DropDownArrowStyle { get; set; }
+
+        internal override ToolBase CreateInstance()
+        {
+            var copy = (PopupMenuTool)base.CreateInstance();
+            copy.Tools = Tools;
+            return copy;
+        }
+    }
+
+    public enum DropDownArrowStyle { Default, None, Standard, Segmented, SegmentedStateButton }
+
+    public partial class PopupMenuSettings
+    {
+        public Appearance Appearance { get; set; } = new Appearance();
+        public DefaultableBoolean UseLargeImages { get; set; }
+    }
+
+    public partial class PopupControlContainerTool : ToolBase
+    {
+        public PopupControlContainerTool(string key) : base(key) { }
+
+        public Control Control { get; set; }
+
+        public Control PopupControl { get; set; }
+    }
+
+    public partial class ControlContainerTool : ToolBase
+    {
+        public ControlContainerTool(string key) : base(key) { }
+
+        public Control Control { get; set; }
+    }
+
+    public partial class TextBoxTool : ToolBase
+    {
+        public TextBoxTool(string key) : base(key) { }
+
+        public string Text { get; set; }
+    }
+
+    public partial class ComboBoxTool : ToolBase
+    {
+        private object _value;
+
+        public ComboBoxTool(string key) : base(key) { }
+
+        public ValueList ValueList { get; set; } = new ValueList();
+
+        public DropDownStyle DropDownStyle { get; set; }
+
+        public object Value
+        {
+            get => _value;
+            set
+            {
+                if (Equals(_value, value)) return;
+                _value = value;
+                SharedProps.Changed();
+                ToolbarsManager?.OnToolValueChanged(this);
+            }
+        }
+
+        public int SelectedIndex
+        {
+            get => ValueList.ValueListItems.IndexOf(SelectedItem);
+            set => Value = value >= 0 && value < ValueList.ValueListItems.Count ? ValueList.ValueListItems[value].DataValue : null;
+        }
+
+        public ValueListItem SelectedItem => ValueList.FindByDataValue(_value);
+
+        public string Text => SelectedItem?.DisplayText ?? _value?.ToString() ?? string.Empty;
+    }
+
+    public partial class FontListTool : ComboBoxTool
+    {
+        public FontListTool(string key) : base(key) { }
+    }
+
+    public partial class PopupGalleryTool : ToolBase
+    {
+        public PopupGalleryTool(string key) : base(key) { }
+
+        public GalleryToolItemCollection Items { get; } = new GalleryToolItemCollection();
+    }
+
+    public partial class GalleryToolItem : Infragistics.Shared.KeyedSubObjectBase
+    {
+        public GalleryToolItem(string key) { Key = key; }
+        public string Title { get; set; }
+        public string Description { get; set; }
+        public Appearance Appearance { get; set; } = new Appearance();
+    }
+
+    public partial class GalleryToolItemCollection : Infragistics.Shared.KeyedSubObjectsCollectionBase
+    {
+        public GalleryToolItem this[int index] => (GalleryToolItem)GetItem(index);
+        public GalleryToolItem this[string key] => (GalleryToolItem)GetItem(key);
+        public GalleryToolItem Add(string key) { var i = new GalleryToolItem(key); InternalAdd(i); return i; }
+        public void Clear() => InternalClear();
+    }
+
+    public partial class ListToolItem : Infragistics.Shared.KeyedSubObjectBase
+    {
+        public ListToolItem(string key) { Key = key; }
+        public string Text { get; set; }
+    }
+}

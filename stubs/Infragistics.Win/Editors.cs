@@ -1,0 +1,96 @@
+// Stand-in for Infragistics.Win (not served by any registry): the embeddable editors a grid
+// column uses for its cells, editor buttons, and the base of the stand-in controls.
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace Infragistics.Win
+{
+    public partial class EmbeddableEditorBase : IDisposable
+    {
+        public virtual void Dispose() { }
+    }
+
+    /// <summary>Plain text editor, the default editor of a grid column.</summary>
+    public partial class EditorWithText : EmbeddableEditorBase
+    {
+        public object ValueList { get; set; }
+    }
+
+    public partial class EditorWithCombo : EditorWithText
+    {
+    }
+
+    public partial class EditorButtonBase : Infragistics.Shared.KeyedSubObjectBase
+    {
+        public Appearance Appearance { get; } = new Appearance();
+
+        public bool Visible { get; set; } = true;
+
+        public bool Enabled { get; set; } = true;
+
+        public int Width { get; set; }
+    }
+
+    public partial class EditorButton : EditorButtonBase
+    {
+        public EditorButton() { }
+
+        public EditorButton(string key) { Key = key; }
+
+        public string Text { get; set; }
+    }
+
+    public partial class EditorButtonsCollection : Infragistics.Shared.KeyedSubObjectsCollectionBase
+    {
+        public EditorButtonBase this[int index] => (EditorButtonBase)GetItem(index);
+
+        public EditorButtonBase this[string key] => (EditorButtonBase)GetItem(key);
+
+        public EditorButtonBase Add(EditorButtonBase button)
+        {
+            InternalAdd(button);
+            return button;
+        }
+
+        public void Clear() => InternalClear();
+    }
+
+    /// <summary>A component (such as an editor control) that hands a grid column its editor.</summary>
+    public partial interface IProvidesEmbeddableEditor
+    {
+        EmbeddableEditorBase Editor { get; }
+    }
+
+    /// <summary>Base of the stand-in controls: a UserControl with an Appearance.</summary>
+    public partial class UltraControlBase : UserControl, ISupportInitialize
+    {
+        public Appearance Appearance { get; set; } = new Appearance();
+
+        public DefaultableBoolean UseOsThemes { get; set; }
+
+        public virtual void BeginInit() { }
+
+        public virtual void EndInit() { }
+
+        /// <summary>Applies the Appearance's colours and font to a hosted WinForms control.</summary>
+        protected void ApplyAppearance(Control target, AppearanceBase appearance)
+        {
+            if (appearance == null) return;
+            if (!appearance.BackColor.IsEmpty) target.BackColor = appearance.BackColor;
+            if (!appearance.ForeColor.IsEmpty) target.ForeColor = appearance.ForeColor;
+            if (appearance.HasFontData) target.Font = appearance.GetFont(Font);
+        }
+    }
+}
+
+namespace Infragistics.Win.UltraWinTabs
+{
+    /// <summary>A tab of a tab control or ribbon.</summary>
+    public partial interface ITabItem
+    {
+        System.Windows.Forms.AccessibleObject AccessibilityObject { get; }
+
+        string Text { get; }
+    }
+}
