@@ -146,7 +146,7 @@ namespace TORLATIX.ValvaRia.MediaRenaming
         /// number.
         /// </summary>
         public bool HasSequenceNumberForType(MediaType mediaType) =>
-            GetPatternSegments(mediaType).Any(segment => segment is VariableSegment variable && variable.VariableName == VirtualFields.Sequence);
+            GetPatternSegments(mediaType).Any(segment => segment is VariableSegment variable && variable.VariableName.TrimStart('#') == VirtualFields.Sequence);
 
         /// <summary>
         /// Returns null when the pattern produces no text at all, so the extension alone never
