@@ -201,7 +201,7 @@ namespace DebugMonitorNET
             UInt32 i = 0;                                       // loop counter
             bool bReadFailed = false;
 
-            if (oMS.CheckMailslot(ref dwMessageCount, ref dwMessageSize) == 0)
+            if (oMS.CheckMailslot(out dwMessageCount, out dwMessageSize) == 0)
                 this.lblWaitingMessages.Text = dwMessageCount.ToString();
             else
             {
@@ -235,7 +235,7 @@ namespace DebugMonitorNET
 
                 do
                 {
-                    if (oMS.ReadData(ref Data, ref DataLen) != 0)
+                    if (oMS.ReadData(ref Data, out DataLen) != 0)
                     {
                         bReadFailed = true;
                         break;
