@@ -229,6 +229,7 @@ namespace TORLATIX.Data
                 case DatabaseType.Postgres: return "Postgres";
                 case DatabaseType.FireBird: return "FireBird";
                 case DatabaseType.MySql: return "MySql";
+                case DatabaseType.iFM: return "iFM";
                 default: return "Unknown";
             }
         }

@@ -15,6 +15,8 @@ namespace TORLATIX.Data
         Postgres = 6,
         FireBird = 7,
         MySql = 8,
+        /// <summary>No engine: the folder of the engine-neutral model files (CSDL).</summary>
+        iFM = 9,
 
         // aliases used by the callers
         None = Unknown, NONE = Unknown, UNKNOWN = Unknown,

@@ -6,7 +6,6 @@ using System.Data.Entity.Core.Objects.DataClasses;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using TORLATIX.ValvaRia.Data.EF.DataProvider;
 
 namespace TORLATIX.ValvaRia.Data.EF 
 {

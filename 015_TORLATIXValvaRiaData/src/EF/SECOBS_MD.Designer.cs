@@ -9,7 +9,6 @@ namespace TORLATIX.ValvaRia.Data.EF
     using System.Runtime.Serialization;
     using System.Xml.Serialization;
     using System.Runtime.CompilerServices;
-    using TORLATIX.ValvaRia.Data.Metadata;
     using System.Collections.ObjectModel;
     #pragma warning disable 1591
     /// <summary>

@@ -332,7 +332,7 @@ namespace TORLATIX.UniDataProvider.RDB
 
 		#region --- Column ---
 
-		internal static string GenerateActionString(UniSchemaOnUpdateOrDeleteAction action, string deleteOrUpdate, string defaultText)
+		internal static string GenerateActionString(UniSchemaOnUpdateOrDeleteAction action, string deleteOrUpdate, string defaultText = null)
 		{
 			// Any other action, including NoAction, yields defaultText, so that clause is left out
 			// of the statement.

@@ -296,7 +296,7 @@ namespace TORLATIX.UniDataProvider.RDB
                                          ,
                                          INDEX_NAME = dr.Field<String>("INDEX_NAME")
 
-                                     }).ToDictionary(t => t.TABLE_NAME, t => new b<String, String>(t.COLUMN_NAME, t.INDEX_NAME));
+                                     }).ToDictionary(t => t.TABLE_NAME, t => new ConstraintColumn<String, String>(t.COLUMN_NAME, t.INDEX_NAME));
             // A null PRIMARY_KEY counts as not a primary key, so such rows land in the unique or
             // non-unique sets.
             var uniqueIndexes = (from dr in dtKeyCols.AsEnumerable()

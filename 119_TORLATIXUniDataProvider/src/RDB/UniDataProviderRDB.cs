@@ -1,5 +1,4 @@
 using TORLATIX.UniDataProvider.DataCollection;
-using TORLATIX.UniDataProvider.MetaData;
 using TORLATIX.UniDataProvider.RDB;
 using TORLATIX.UniDataProvider.Schema;
 using TORLATIX.UniDataProvider.UniDbTypeMapping;
@@ -32,10 +31,10 @@ namespace TORLATIX.UniDataProvider.RDB
         /// Logs in and requires the account to hold all three admin rights; on success the login is
         /// moved from DbUser to AdminDbUser, so DbUser stays null until another user is logged in.
         /// </summary>
-        internal static UniDataProviderRDB NewOracle(UniDbDefinition uniDbDef, string tns, string user, string password, string database, params string[] options)
+        internal static UniDataProviderRDB NewOracle(UniDbDefinition uniDbDef, string tns, string user, string password, string database = null, params string[] driverOptions)
         {
             UniDataProviderRDB provider = new UniDataProviderRDB(new RDBHelperOracle(uniDbDef));
-            if (provider.Login(tns, user, password, database, options))
+            if (provider.Login(tns, user, password, database, driverOptions))
             {
                 // All three rights are needed because creating a database is followed by creating
                 // a user and granting it a role.
@@ -63,10 +62,10 @@ namespace TORLATIX.UniDataProvider.RDB
         /// Opens an existing Oracle database as a normal user; DbUser is kept and AdminDbUser is
         /// not set.
         /// </summary>
-        internal static UniDataProviderRDB OpenOracle(UniDbDefinition uniDbDef, string tns, string user, string password, string database, params string[] options)
+        internal static UniDataProviderRDB OpenOracle(UniDbDefinition uniDbDef, string tns, string user, string password, string database = null, params string[] driverOptions)
         {
             UniDataProviderRDB provider = new UniDataProviderRDB(new RDBHelperOracle(uniDbDef));
-            if (!provider.Login(tns, user, password, database, options))
+            if (!provider.Login(tns, user, password, database, driverOptions))
             {
                 throw OpenProviderFailureException.Create();
             }
@@ -366,6 +365,21 @@ namespace TORLATIX.UniDataProvider.RDB
         internal override IEnumerable<TUniObject> GetCollectionObjects<TUniObject>(UniCollection collection, Func<TUniObject, bool> predicate = null)
         {
             return m_rdbHelper.GetCollectionObjects(collection, predicate);
+        }
+        public override void GetObjectsInBlocks<TUniObject>(UniCollection<TUniObject> collection, int blockSize, ReceiveBlockHandler<TUniObject> receiveBlockHandler)
+        {
+            // The rows are handed on in blocks of blockSize; the last call carries the rest and finished = true.
+            var block = new List<TUniObject>(blockSize);
+            foreach (TUniObject item in m_rdbHelper.GetCollectionObjects<TUniObject>(collection))
+            {
+                block.Add(item);
+                if (block.Count >= blockSize)
+                {
+                    receiveBlockHandler(block, false);
+                    block = new List<TUniObject>(blockSize);
+                }
+            }
+            receiveBlockHandler(block, true);
         }
         #endregion Objects
     }

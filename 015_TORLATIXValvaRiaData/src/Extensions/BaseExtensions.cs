@@ -1,0 +1,16 @@
+namespace TORLATIX.ValvaRia.Data
+{
+    /// <summary>Text building for the display names of the entity classes.</summary>
+    internal static class BaseExtensions
+    {
+        /// <summary>
+        /// Appends <paramref name="prefix"/>, <paramref name="value"/> and <paramref name="suffix"/>
+        /// to <paramref name="text"/> when the value is neither null nor empty; the text alone otherwise.
+        /// </summary>
+        public static string AddWithoutNull(this string text, string prefix, string value, string suffix = null)
+        {
+            if (string.IsNullOrEmpty(value)) return text;
+            return text + prefix + value + suffix;
+        }
+    }
+}

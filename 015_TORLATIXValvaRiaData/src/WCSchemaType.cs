@@ -1,0 +1,30 @@
+using System;
+
+namespace TORLATIX.ValvaRia.Data
+{
+    /// <summary>
+    /// The ValvaRia database schemas: the project data (WCUSER), its meta data (WCMETA), the
+    /// system directory (WCSYS) and the catalogs (WCCAT), and the further kinds the program
+    /// combines with them. The value's name is the model's name (WCUSER.csdl and so on); the
+    /// other spellings of the callers are aliases.
+    /// </summary>
+    [Flags]
+    public enum WCSchemaType
+    {
+        None = 0,
+        WCUSER = 1,
+        WCMETA = 2,
+        WCSYS = 4,
+        WCCAT = 8,
+        Templates = 16,
+        Global = 32,
+        Language = 64,
+        LOG = 128,
+        Project = 256,
+
+        User = WCUSER, WCUser = WCUSER, ValvaRiaUser = WCUSER, UserDb = WCUSER, UserSchema = WCUSER,
+        Meta = WCMETA, METADB = WCMETA, MetaDb = WCMETA,
+        System = WCSYS, WCSystem = WCSYS, SYSTEM = WCSYS, WCSys = WCSYS,
+        Catalog = WCCAT,
+    }
+}
