@@ -78,8 +78,9 @@ internal static class ColumnDataSourceConversion
         if ((datasourceType & 1) == 1)
             return TemplateValueListType.Simple;
 
-        // Any non-null value without the tested bits, including 0, is read as Reference.
-        return TemplateValueListType.External;
+        // Any non-null value without the tested bits, including 0, is a reference to a list by its
+        // name, read by key.
+        return TemplateValueListType.UseKey;
     }
 
     /// <summary>
