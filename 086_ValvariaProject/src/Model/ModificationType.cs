@@ -11,15 +11,17 @@ namespace Valvaria.Project.Model
         DifferentialUpdate,
         Deletion,
         /// <summary>
-        /// States the merger writes into the temporary database: a row chosen in a conflict, a
-        /// row whose references were repointed, target rows to update in the temporary or the
-        /// real target, and rows that are updated instead of inserted.
+        /// The names the merge steps use for these levels (the temporary database keeps the
+        /// highest level a row reached): a target row whose relevant columns changed (a repointed
+        /// reference, a new coordinate system) is written back; a row merged from a duplicate is
+        /// written back keeping the values the duplicate lacks; a source row that duplicates a
+        /// target row updates that row instead of being inserted.
         /// </summary>
-        Modified,
-        UpdatedRelation,
-        UpdateTempTarget,
-        UpdateRealTarget,
-        SourceNotInserted,
+        UpdatedRelation = Update,
+        UpdateTempTarget = Update,
+        Modified = DifferentialUpdate,
+        UpdateRealTarget = DifferentialUpdate,
+        SourceNotInserted = Deletion,
         NewTargetNotInserted
     }
 }
