@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using TORLATIX.ValvaRia.Catalog;
 using TORLATIX.ValvaRia.Catalog.Conversion;
+using TORLATIX.ValvaRia.Template;
 using Xunit;
 
 namespace Catalog.Tests
@@ -21,11 +22,19 @@ namespace Catalog.Tests
         /// code BAB with the extensions BABA and BABB (op codes under BAB), one parameter and one
         /// value list.
         /// </summary>
-        private string WriteOldCatalog()
+        private string WriteOldCatalog(string extraRows = "")
         {
-            string xml = @"<NewDataSet>
-  <CATALOG><CAT_PK>11111111-0000-0000-0000-000000000001</CAT_PK><CAT_Country>DE</CAT_Country><CAT_Language>de</CAT_Language>
-    <CAT_ObjectType>SEC</CAT_ObjectType><CAT_BaseType>EN13508</CAT_BaseType><CAT_CustomType>STD</CAT_CustomType><CAT_Description>Test</CAT_Description><CAT_Version>1</CAT_Version></CATALOG>
+            string xml = $@"<NewDataSet>
+  <CATALOG>
+    <CAT_PK>11111111-0000-0000-0000-000000000001</CAT_PK>
+    <CAT_Country>DE</CAT_Country>
+    <CAT_Language>de</CAT_Language>
+    <CAT_ObjectType>SEC</CAT_ObjectType>
+    <CAT_BaseType>EN13508</CAT_BaseType>
+    <CAT_CustomType>STD</CAT_CustomType>
+    <CAT_Description>Test</CAT_Description>
+    <CAT_Version>1</CAT_Version>
+  </CATALOG>
   <CLASS><CLASS_PK>22222222-0000-0000-0000-000000000001</CLASS_PK><CLASS_Catalog_FK>11111111-0000-0000-0000-000000000001</CLASS_Catalog_FK><CLASS_Item>Pipe</CLASS_Item><CLASS_SortOrder>1</CLASS_SortOrder></CLASS>
   <BASECODE><BC_PK>33333333-0000-0000-0000-000000000001</BC_PK><BC_Class_FK>22222222-0000-0000-0000-000000000001</BC_Class_FK><BC_Catalog_FK>11111111-0000-0000-0000-000000000001</BC_Catalog_FK>
     <BC_Item>Deformation</BC_Item><BC_Code>BAA</BC_Code><BC_TypeFlags>1</BC_TypeFlags><BC_Ordinal>1</BC_Ordinal></BASECODE>
@@ -43,7 +52,7 @@ namespace Catalog.Tests
   <CPX><CPX_PK>88888888-0000-0000-0000-000000000001</CPX_PK><CPX_Catalog_FK>11111111-0000-0000-0000-000000000001</CPX_Catalog_FK><CPX_Profile_FK>77777777-0000-0000-0000-000000000001</CPX_Profile_FK><CPX_IsStart>true</CPX_IsStart></CPX>
   <LC><LC_PK>99999999-0000-0000-0000-000000000001</LC_PK><LC_Profile_FK>77777777-0000-0000-0000-000000000001</LC_Profile_FK><LC_Class_ID>MAT</LC_Class_ID></LC>
   <LIST><LIST_PK>aaaaaaaa-0000-0000-0000-000000000001</LIST_PK><LIST_Class_FK>99999999-0000-0000-0000-000000000001</LIST_Class_FK><LIST_Item>B</LIST_Item><LIST_Caption>Concrete</LIST_Caption><LIST_SortOrder>1</LIST_SortOrder></LIST>
-</NewDataSet>";
+{extraRows}</NewDataSet>";
             string file = Path.Combine(_dir, "old.xml");
             File.WriteAllText(file, xml);
             return file;
@@ -71,6 +80,34 @@ namespace Catalog.Tests
             Assert.Equal(50m, width.RangeTo);
             Assert.Equal("Deformation", helper.GetOpCode("BAA").Text);
             Assert.Equal("Concrete", CatalogProvider.GetWCCatalog(CatalogId).ValueLists.Single().Items.Single().Value.Items.Single().Value);
+        }
+
+        [Fact]
+        public void TemplateSideListsTheOldFormCatalogs()
+        {
+            WriteOldCatalog();
+            TemplateCatalogProvider.CatalogDirectory = _dir;
+
+            Assert.True(TemplateCatalogProvider.Instance.LoadCatalogHeadersAsync().Result);
+
+            var header = TemplateCatalogProvider.Instance.CatalogHeaders.Single();
+            Assert.Equal(CatalogId, header.CAT_PK);
+            Assert.Equal("EN13508", header.CAT_BaseType);
+            Assert.Equal("old", header.CatalogName);
+        }
+
+        [Fact]
+        public void ConversionSkipsACatalogThatFailsAndListsTheRest()
+        {
+            // A second catalog whose key stands twice cannot be converted.
+            string twice = @"
+  <CATALOG><CAT_PK>11111111-0000-0000-0000-000000000002</CAT_PK><CAT_ObjectType>NOD</CAT_ObjectType></CATALOG>
+  <CATALOG><CAT_PK>11111111-0000-0000-0000-000000000002</CAT_PK><CAT_ObjectType>NOD</CAT_ObjectType></CATALOG>";
+            new CatalogConverter(WriteOldCatalog(twice), _dir).Convert();
+
+            var toc = WCCatalogToc.ReadFromXml(Path.Combine(_dir, "WCCatalog.toc"));
+            Assert.Equal(CatalogId, toc.CatalogHeaders.Single().Id);
+            Assert.True(File.Exists(Path.Combine(_dir, "EN13508_STD_DE_de_SEC.xml")));
         }
     }
 }

@@ -84,5 +84,18 @@ namespace Catalog.Tests
             Assert.False(cover.Actions.Single().Visible);
             Assert.Equal("Manhole", template.GetTemplateValue("NODE", "NOD_Type", "MH"));
         }
+
+        [Fact]
+        public void OnlyAModificationMergesOntoABaseTemplate()
+        {
+            var template = WCTemplate.Create(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(TemplateXml())));
+            // A column read from the database refers on to the key of a related table.
+            template.Views[0].Columns[0].BoundProperty.RefersTo = new TemplateBoundProperty { ObjectName = "LOCATION", PropertyName = "LOC_PK", DisplayPropertyName = "LOC_Key" };
+
+            Assert.Throws<ArgumentException>(() => template.MergeModification(WCTemplate.Create(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(TemplateXml())))));
+
+            var merged = template.MergeModification(WCTemplate.Create(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(TemplateXml(isModification: true)))));
+            Assert.Equal("LOC_Key", merged.Views[0].Columns[0].BoundProperty.RefersTo.DisplayPropertyName);
+        }
     }
 }
