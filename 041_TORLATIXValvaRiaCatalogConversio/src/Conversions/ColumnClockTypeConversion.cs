@@ -5,7 +5,7 @@ namespace TORLATIX.ValvaRia.Catalog.Conversion.Conversions
     class ColumnClockTypeConversion
     {
         /// <summary>
-        /// Missing or unknown clock values both fall back to NoClock, so a bad legacy value never
+        /// Missing or unknown clock values both fall back to Unknown, so a bad legacy value never
         /// throws.
         /// </summary>
         internal static ClockDisplayType Convert(int? clockType)

@@ -36,7 +36,7 @@ internal static class ColumnDataSourceConversion
             return null;
 
         string ret;
-        // The flags are checked in a fixed order, so if Value and Text were both set, Value wins;
+        // The flags are checked in a fixed order, so if Key and Text were both set, Key wins;
         // a flag set with none of the three falls back to LIST_SortOrder.
         if (sorting.HasFlag(TemplateValueListSorting.Key))
             ret = "LIST_Item";
@@ -114,7 +114,7 @@ internal static class ColumnDataSourceConversion
                 return ret | TemplateValueListSorting.Text;
             case "LIST_SORTORDER":
                 return ret | TemplateValueListSorting.OrdinalIndex;
-            // An unknown field name falls back to SortOrder instead of failing.
+            // An unknown field name falls back to OrdinalIndex instead of failing.
             default:
                 return ret | TemplateValueListSorting.OrdinalIndex;
         }

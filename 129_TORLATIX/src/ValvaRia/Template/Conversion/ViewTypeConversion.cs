@@ -12,7 +12,7 @@ internal static class ViewTypeConversion
     /// <returns>The string code representing the view kind, or <c>null</c> if the view kind is unitialized or default.</returns>
     public static string Convert(TemplateViewKind viewKind)
     {
-        // Every kind other than Detail and Grid, including Unitialized, is stored as null.
+        // Every kind other than Detail and List, including Unknown, is stored as null.
         switch (viewKind)
         {
             case TemplateViewKind.Detail:
@@ -31,7 +31,7 @@ internal static class ViewTypeConversion
     /// <returns>The corresponding <see cref="TemplateViewKind"/>. If the string code is not recognized, it returns <see cref="TemplateViewKind.Unknown"/>.</returns>
     public static TemplateViewKind Convert(string type)
     {
-        // Matching is exact and case-sensitive; null or an unknown code gives Unitialized.
+        // Matching is exact and case-sensitive; null or an unknown code gives Unknown.
         switch (type)
         {
             case "GRD":
