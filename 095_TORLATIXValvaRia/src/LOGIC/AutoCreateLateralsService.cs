@@ -1,7 +1,7 @@
 using TORLATIX.App.ValvaRia.LOGIC.AutoCreateLateral;
 using TORLATIX.Core;
-using TORLATIX.Core.AutoNaming;
-using TORLATIX.Core.CoreLib;
+using static TORLATIX.Core.AutoNaming;
+using static TORLATIX.Core.CoreLib;
 using TORLATIX.Core.Exceptions;
 using TORLATIX.Core.Logs;
 using TORLATIX.Core.Logs.Extensions;

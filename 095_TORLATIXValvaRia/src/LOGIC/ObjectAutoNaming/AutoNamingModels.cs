@@ -1,4 +1,4 @@
-using TORLATIX.Core.AutoNaming;
+using static TORLATIX.Core.AutoNaming;
 using TORLATIX.ValvaRia.Data.EF;
 using System;
 using System.Collections.Generic;
