@@ -37,4 +37,47 @@ public class MergeTests
         Assert.Equal(new[] { targetPk.ToString() }, ProjectFiles.Query<string>(merged, "SELECT PRJ_PK FROM PROJECT").Select(p => p.ToLowerInvariant()));
         Assert.All(ProjectFiles.Query<string>(merged, "SELECT OBJ_Project_FK FROM SECTION"), fk => Assert.Equal(targetPk.ToString(), fk.ToLowerInvariant()));
     }
+
+    [Fact]
+    public async Task ProjectWithAnotherTemplateIsRefusedWithItsMessage()
+    {
+        using var files = new ProjectFiles();
+        var target = files.Create("target", Guid.NewGuid(), (Guid.NewGuid(), "S1", "SEC"));
+        var source = files.Create("source", Guid.NewGuid(), (Guid.NewGuid(), "S2", "SEC"));
+        var targetTemplate = Guid.NewGuid();
+        var sourceTemplate = Guid.NewGuid();
+        // Like the program, the template folder is set; it holds no template, so ids are shown.
+        TORLATIX.ValvaRia.Template.TemplateCatalogProvider.TemplateDirectory = files.Folder;
+        ProjectFiles.AddJob(target, "J1", targetTemplate);
+        ProjectFiles.AddJob(source, "J2", sourceTemplate);
+        var (merger, configuration) = Configure(files, target, source, new MergerOptions { Validators = { new ProjectVersionValidator(), new ProjectTemplateValidator() } });
+
+        var refused = await Assert.ThrowsAsync<ValidationException>(() => merger.MergeProjectsAsync(configuration, new MergerProgress(), CancellationToken.None));
+        Assert.Equal(typeof(ProjectTemplateValidator), refused.ValidatorType);
+        Assert.Contains(sourceTemplate.ToString(), refused.Message);
+        Assert.Contains(targetTemplate.ToString(), refused.Message);
+
+        // The program's variant hands the results to the solver manager, which declines to merge.
+        Assert.Null(await merger.MergeProjectsAsync(configuration, new MergerProgress(), Logger.Get<MergeTests>(configuration.LogContext), CancellationToken.None));
+        Assert.Equal(new[] { "S1" }, ProjectFiles.Query<string>(target, "SELECT OBJ_Key FROM SECTION"));
+    }
+
+    [Fact]
+    public async Task MergeLogIsCapturedForItsContext()
+    {
+        using var files = new ProjectFiles();
+        var target = files.Create("target", Guid.NewGuid(), (Guid.NewGuid(), "S1", "SEC"));
+        var source = files.Create("source", Guid.NewGuid(), (Guid.NewGuid(), "S2", "SEC"));
+        var (merger, configuration) = Configure(files, target, source, new MergerOptions());
+        var log = new LogSource();
+        log.Start(configuration.LogContext);
+
+        await merger.MergeProjectsAsync(configuration, new MergerProgress(), CancellationToken.None);
+        log.Stop();
+
+        var entries = log.GetEntriesCapturedSoFar();
+        Assert.Contains(entries, e => e.Tag == "ProjectMerger" && e.Content.Contains("target.db3"));
+        Assert.Contains(entries, e => e.Content.StartsWith("Load & Merge & Save took"));
+        Assert.All(entries, e => Assert.Same(configuration.LogContext, e.Context));
+    }
 }
