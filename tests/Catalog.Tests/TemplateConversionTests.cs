@@ -113,10 +113,10 @@ namespace Catalog.Tests
   <AssignedCatalog CatalogId=""11111111-0000-0000-0000-000000000001"" /></IdNameRelation></WCTemplateTOC>");
                 TemplateCatalogProvider.TemplateDirectory = dir;
 
-                // The project's user tables hold the node type column unchanged and a material
-                // column the user added after it.
+                // The project's user tables hold the node type column unchanged, a material
+                // column the user added after it and the depth column with a new caption.
                 var detailN = ReverseCompatibilityHelper.GetViewInfo("detail_n").ViewId;
-                var userCols = new[] { "NOD_Type", "NOD_Material" }.Select((name, i) => new EFDTOSYSCOL
+                var userCols = new[] { "NOD_Type", "NOD_Material", "NOD_Depth" }.Select((name, i) => new EFDTOSYSCOL
                 {
                     COL_Template_FK = TemplateTests.TemplateId, COL_ProgView_FK = detailN, COL_Bound_Column = name,
                     COL_Caption = name.Substring(4), COL_DataType = "TXT", COL_SortOrder = i + 1, COL_Visible = true
@@ -126,7 +126,7 @@ namespace Catalog.Tests
                     con.Open();
                     Execute(con, "CREATE TABLE USRTPL (TPL_PK GUID)");
                     Store(con, "USRCOL", userCols, r => r.GetValues(), EFDTOSYSCOL.GetFieldNames(), "COL_Deleted DATETIME", "COL_Modified BIT");
-                    Execute(con, "UPDATE USRCOL SET COL_Modified = 1 WHERE COL_Bound_Column = 'NOD_Material'");
+                    Execute(con, "UPDATE USRCOL SET COL_Modified = 1 WHERE COL_Bound_Column <> 'NOD_Type'");
                     Store(con, "USRLIST", new EFDTOSYSLIST[0], r => r.GetValues(), EFDTOSYSLIST.GetFieldNames(), "LIST_Deleted DATETIME");
                     Execute(con, "CREATE TABLE USRCLASS (CLASS_PK GUID)");
                     Execute(con, "CREATE TABLE USRCOLEXT (EXT_PK GUID)");
@@ -137,7 +137,7 @@ namespace Catalog.Tests
                     var columns = merged.GetView(TemplateViewType.detail_n).Columns.OrderBy(c => c.Ordinal);
                     Assert.Equal(new[] { "NOD_Type", "NOD_Material", "NOD_Depth", "NOD_Cover" }, columns.Select(c => c.BoundProperty.PropertyName));
                     Assert.Equal(new[] { 1, 2, 3, 4 }, columns.Select(c => c.Ordinal));
-                    Assert.Equal("Material", columns.ElementAt(1).Caption.Items.Single().Value);
+                    Assert.Equal(new[] { "Type", "Material", "Depth", null }, columns.Select(c => c.Caption.Items.FirstOrDefault()?.Value));
 
                     Execute(con, "DROP TABLE USRTPL");
                     Assert.Throws<ArgumentException>(() => TemplateConverter.GetUserTemplates(con));

@@ -30,7 +30,7 @@ namespace Catalog.Tests
       <ValueListName>NodeTypes</ValueListName>
     </Column>
     <Column Ordinal=""2"" DataType=""Decimal"">
-      <BoundProperty ObjectName=""NODE"" PropertyName=""NOD_Depth"" />
+      <BoundProperty PropertyName=""NOD_Depth"" />
       <ColumnActions>
         <ColumnAction>
           <Condition><BoundProperty ObjectName=""NODE"" PropertyName=""NOD_Type"" /><Compare Type=""Contains"" Value=""MH;SH"" /></Condition>

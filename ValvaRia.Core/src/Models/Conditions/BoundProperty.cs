@@ -26,12 +26,15 @@ namespace ValvaRia.Core.Models.Conditions
     public bool ShouldSerializeCompatibleObjectId() => CompatibleObjectId != Guid.Empty;
 
     /// <summary>
-    /// Two bindings are equal when they name the same object and property, ignoring case.
+    /// Two bindings are equal when they name the same property, ignoring case, of the same object.
+    /// A binding without an object name (a template column takes its view's object) matches the
+    /// property of any object.
     /// </summary>
     public override bool Equals(object obj)
     {
       return obj is BoundProperty other &&
-             string.Equals(ObjectName, other.ObjectName, StringComparison.OrdinalIgnoreCase) &&
+             (string.IsNullOrEmpty(ObjectName) || string.IsNullOrEmpty(other.ObjectName) ||
+              string.Equals(ObjectName, other.ObjectName, StringComparison.OrdinalIgnoreCase)) &&
              string.Equals(PropertyName, other.PropertyName, StringComparison.OrdinalIgnoreCase);
     }
 
