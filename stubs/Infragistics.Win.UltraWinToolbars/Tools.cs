@@ -71,13 +71,13 @@ namespace Infragistics.Win.UltraWinToolbars
     public partial class InstanceProps
     {
         private readonly ToolBase _tool;
-        private bool _visible = true;
+        private DefaultableBoolean _visible;
 
         internal InstanceProps(ToolBase tool) { _tool = tool; }
 
         public RibbonToolSize PreferredSizeOnRibbon { get; set; }
         public RibbonToolSize MinimumSizeOnRibbon { get; set; }
-        public bool Visible { get => _visible; set { _visible = value; _tool.ToolbarsManager?.MarkChanged(); } }
+        public DefaultableBoolean Visible { get => _visible; set { _visible = value; _tool.ToolbarsManager?.MarkChanged(); } }
         public bool IsFirstInGroup { get; set; }
         public string Caption { get; set; }
         public int Width { get; set; }
@@ -111,7 +111,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public string CaptionResolved => CustomizedCaption ?? InstanceProps.Caption ?? SharedProps.Caption ?? Key;
 
-        public bool VisibleResolved => SharedProps.Visible && (_instanceProps?.Visible ?? true);
+        public bool VisibleResolved => SharedProps.Visible && _instanceProps?.Visible != DefaultableBoolean.False;
 
         public bool EnabledResolved => SharedProps.Enabled;
 

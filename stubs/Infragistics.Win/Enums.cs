@@ -26,3 +26,10 @@ namespace Infragistics.Win
 
     public enum UIElementButtonStyle { Default, Button, Flat, PopupBorderless, Button3D, Borderless, WindowsVistaButton, Office2010Button }
 }
+
+namespace Infragistics.Win
+{
+    public enum EditorWithComboValueSource { SelectedItem, CheckedItems }
+
+    public enum ItemCheckArea { CheckBox, Item }
+}

@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 
 namespace TatukGIS.NDK
 {
-    public class TGIS_CSCoordinateSystem
+    public partial class TGIS_CSCoordinateSystem
     {
         internal TGIS_CSCoordinateSystem(int epsg, string wkt)
         {
@@ -13,9 +13,9 @@ namespace TatukGIS.NDK
             WKT = wkt;
         }
 
-        public int EPSG { get; }
+        public override int EPSG { get; }
 
-        public string WKT { get; }
+        public override string WKT { get; }
 
         public override bool Equals(object obj)
         {

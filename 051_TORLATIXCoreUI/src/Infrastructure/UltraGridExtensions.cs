@@ -2,6 +2,7 @@ using TORLATIX.Core.UI.Model;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,3 +1,5 @@
+using ButtonBase = TORLATIX.UIExtensions.ButtonBase;
+
 namespace TORLATIX.Core.UI.MessageDialogs
 {
     partial class VXMessageBox

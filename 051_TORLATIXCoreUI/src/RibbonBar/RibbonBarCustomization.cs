@@ -2,6 +2,7 @@ using System.Data;
 using System.IO;
 using Infragistics.Win.SupportDialogs.RibbonCustomizationProvider;
 using Infragistics.Win.UltraWinToolbars;
+using SerializationFormat = Infragistics.Win.SupportDialogs.RibbonCustomizationProvider.SerializationFormat;
 
 namespace TORLATIX.Core.UI.RibbonBar
 {

@@ -1,0 +1,85 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using ButtonBase = TORLATIX.UIExtensions.ButtonBase;
+
+namespace TORLATIX.Core.UI
+{
+    /// <summary>
+    /// Base of the modal dialogs: a content panel above a button bar with OK, Cancel, Delete,
+    /// Help, Open file and Save buttons. OK answers OK and Cancel answers Cancel; derived dialogs
+    /// hide the buttons they do not use and fill the content panel.
+    /// </summary>
+    public class DialogBase : Form
+    {
+        protected Panel panelContent;
+        protected Panel panelBottom;
+        protected ButtonBase cmdOk;
+        protected ButtonBase cmdCancel;
+        protected ButtonBase cmdDelete;
+        protected ButtonBase cmdHelp;
+        protected ButtonBase cmdOpenFile;
+        protected ButtonBase cmdSave;
+
+        public DialogBase()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// The dialog's title, shown in its caption bar.
+        /// </summary>
+        public string Title
+        {
+            get { return Text; }
+            set { Text = value; }
+        }
+
+        /// <summary>
+        /// Hides (true) or shows (false) the Delete, Help, Open file and Save buttons, leaving OK and Cancel.
+        /// </summary>
+        protected void HideFunctionButtons(bool hide = true)
+        {
+            cmdDelete.Visible = !hide;
+            cmdHelp.Visible = !hide;
+            cmdOpenFile.Visible = !hide;
+            cmdSave.Visible = !hide;
+        }
+
+        private void InitializeComponent()
+        {
+            panelContent = new Panel { Name = "panelContent", Dock = DockStyle.Fill };
+            panelBottom = new Panel { Name = "panelBottom", Dock = DockStyle.Bottom, Height = 50 };
+            cmdOk = NewButton("cmdOk", ButtonBase.FunctionType.OkButton, AnchorStyles.Bottom | AnchorStyles.Right);
+            cmdCancel = NewButton("cmdCancel", ButtonBase.FunctionType.CancelButton, AnchorStyles.Bottom | AnchorStyles.Right);
+            cmdDelete = NewButton("cmdDelete", ButtonBase.FunctionType.DeleteButton, AnchorStyles.Bottom | AnchorStyles.Left);
+            cmdHelp = NewButton("cmdHelp", ButtonBase.FunctionType.HelpButton, AnchorStyles.Bottom | AnchorStyles.Left);
+            cmdOpenFile = NewButton("cmdOpenFile", ButtonBase.FunctionType.OpenButton, AnchorStyles.Bottom | AnchorStyles.Left);
+            cmdSave = NewButton("cmdSave", ButtonBase.FunctionType.SaveButton, AnchorStyles.Bottom | AnchorStyles.Left);
+            panelBottom.Controls.AddRange(new Control[] { cmdOpenFile, cmdSave, cmdDelete, cmdHelp, cmdOk, cmdCancel });
+            SuspendLayout();
+            ClientSize = new Size(400, 300);
+            Controls.Add(panelContent);
+            Controls.Add(panelBottom);
+            AcceptButton = cmdOk;
+            CancelButton = cmdCancel;
+            FormBorderStyle = FormBorderStyle.Sizable;
+            MinimizeBox = false;
+            MaximizeBox = false;
+            ShowIcon = false;
+            StartPosition = FormStartPosition.CenterParent;
+            ResumeLayout(false);
+        }
+
+        private static ButtonBase NewButton(string name, ButtonBase.FunctionType function, AnchorStyles anchor)
+        {
+            return new ButtonBase
+            {
+                Name = name,
+                Function = function,
+                Anchor = anchor,
+                Size = new Size(50, 42),
+            };
+        }
+    }
+}
