@@ -31,8 +31,8 @@ namespace TORLATIX.Data
             ProviderRegistration.Register();
         }
 
-        /// <summary>Folder of the entity models: &lt;MetaResourcePath&gt;\&lt;engine&gt;\&lt;model&gt;.csdl/.ssdl/.msl. Defaults to MetaResources beside this assembly.</summary>
-        public static string MetaResourcePath { get; set; } = Path.Combine(Path.GetDirectoryName(typeof(DataConnector).Assembly.Location) ?? "", "MetaResources");
+        /// <summary>Folder of the entity models: &lt;MetaResourcePath&gt;\&lt;engine&gt;\&lt;model&gt;.csdl/.ssdl/.msl. Defaults to MetaResources in the program folder.</summary>
+        public static string MetaResourcePath { get; set; } = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MetaResources");
 
         /// <summary>Folder of the schema files (database definitions and index lists).</summary>
         public static string SchemaResourcePath { get; set; }

@@ -19,7 +19,7 @@ namespace TORLATIX.Data
         {
             switch (databaseType)
             {
-                case DatabaseType.SQLite: return "System.Data.SQLite.EF6";
+                case DatabaseType.SQLite: return "System.Data.SQLite";
                 case DatabaseType.SqlCe: return "System.Data.SqlServerCe.4.0";
                 case DatabaseType.MSACCESS: return "System.Data.OleDb";
                 case DatabaseType.Oracle: return "Oracle.DataAccess.Client";
@@ -63,6 +63,19 @@ namespace TORLATIX.Data
                 SetProviderServices("System.Data.SQLite", (System.Data.Entity.Core.Common.DbProviderServices)SQLiteProviderFactory.Instance.GetService(typeof(System.Data.Entity.Core.Common.DbProviderServices)));
                 SetProviderServices("System.Data.SQLite.EF6", (System.Data.Entity.Core.Common.DbProviderServices)SQLiteProviderFactory.Instance.GetService(typeof(System.Data.Entity.Core.Common.DbProviderServices)));
                 SetProviderServices("System.Data.SqlClient", System.Data.Entity.SqlServer.SqlProviderServices.Instance);
+                SetProviderFactoryResolver(new FactoryResolver());
+            }
+        }
+
+        /// <summary>The factory of a connection, read from the connection itself (Mono's DbProviderFactories does not).</summary>
+        private sealed class FactoryResolver : System.Data.Entity.Infrastructure.IDbProviderFactoryResolver
+        {
+            public DbProviderFactory ResolveProviderFactory(DbConnection connection)
+            {
+                if (connection is SQLiteConnection) return SQLiteFactory.Instance;
+                if (connection is System.Data.SqlClient.SqlConnection) return System.Data.SqlClient.SqlClientFactory.Instance;
+                var property = typeof(DbConnection).GetProperty("DbProviderFactory", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                return (DbProviderFactory)property.GetValue(connection);
             }
         }
     }

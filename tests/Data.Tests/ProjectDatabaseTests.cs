@@ -1,0 +1,54 @@
+using System;
+using System.IO;
+using System.Linq;
+using TORLATIX.Data;
+using TORLATIX.UniDataProvider;
+using TORLATIX.UniDataProvider.Schema;
+using TORLATIX.UniDataProvider.UniDbTypeMapping;
+using TORLATIX.ValvaRia.Data.EF;
+using Xunit;
+
+namespace Data.Tests
+{
+    public class ProjectDatabaseTests
+    {
+        internal static string Bin => AppDomain.CurrentDomain.BaseDirectory;
+
+        /// <summary>A new SQLite project database made from the WCUSER model, the way the updater builds its schema.</summary>
+        internal static ConnectionInfo NewProject(string schema = "WCUSER")
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "vxdata-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(Bin, "Schemas", "UniDbDefinitions.xml"));
+            UniSchema uniSchema = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(DataConnector.MetaResourcePath, "SQLite", schema + ".csdl"), Path.Combine(Bin, "Schemas", "UniSchemaIndexesWCX.xml"));
+            UniDataProvider.CreateSQLiteDb(Path.Combine(folder, "Project.db3"), uniSchema);
+            return new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = "Project.db3" };
+        }
+
+        [Fact]
+        public void SectionsInspectionsAndObservationsAreWrittenAndReadBack()
+        {
+            ConnectionInfo info = NewProject();
+            Guid sectionPk;
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var context = new WCUSEREntities((System.Data.Entity.Core.EntityClient.EntityConnection)connector.Connection))
+            {
+                var project = new PROJECT { PRJ_PK = Guid.NewGuid(), PRJ_Key = "P1" };
+                context.AddToPROJECT(project);
+                var section = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "S1", PROJECT = project };
+                var inspection = new SECINSP { INS_PK = Guid.NewGuid(), INS_Key = "I1", SECTION = section };
+                inspection.SECOBS.Add(new SECOBS { OBS_PK = Guid.NewGuid(), OBS_Distance = 1.5m, OBS_OpCode = "BAB" });
+                context.SaveChanges();
+                sectionPk = section.OBJ_PK;
+            }
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var context = new WCUSEREntities((System.Data.Entity.Core.EntityClient.EntityConnection)connector.Connection))
+            {
+                SECTION section = context.SECTION.Single(s => s.OBJ_PK == sectionPk);
+                Assert.Equal("P1", section.PROJECT.PRJ_Key);
+                SECOBS observation = section.SECINSP.Single().SECOBS.Single();
+                Assert.Equal(1.5m, observation.OBS_Distance);
+            }
+        }
+    }
+}
