@@ -19,7 +19,7 @@ using TORLATIX.Core;
 using TORLATIX.Core.Extensions;
 using TORLATIX.Core.Loggers;
 using TORLATIX.Core.Logs;
-using TORLATIX.Core.Messaging;
+using static TORLATIX.Core.Messaging;
 using TORLATIX.Core.Messaging.Messages;
 using TORLATIX.Core.Messaging.Parameters;
 using TORLATIX.Core.MVVM;

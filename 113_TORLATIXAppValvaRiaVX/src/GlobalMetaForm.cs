@@ -17,7 +17,7 @@ using TORLATIX.Core;
 using TORLATIX.ValvaRia.LOGIC;
 using TORLATIX.ValvaRia.SplashScreen;
 using TORLATIX.ValvaRia.Template;
-using TORLATIX.App.ValvaRia.VX.Functions;
+using static TORLATIX.App.ValvaRia.VX.Functions;
 using TORLATIX.ValvaRia.CommonBase.Extensions;
 using TORLATIX.Core.DatabaseCommon;
 using TORLATIX.Core.Logs;

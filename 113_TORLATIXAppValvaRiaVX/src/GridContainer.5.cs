@@ -9,8 +9,8 @@ using System.Linq;
 using System.Windows.Forms;
 
 using TORLATIX.Core;
-using TORLATIX.Core.Messaging;
-using TORLATIX.Core.Translation;
+using static TORLATIX.Core.Messaging;
+using static TORLATIX.Core.Translation;
 using TORLATIX.Core.UI;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Business.Permissions;

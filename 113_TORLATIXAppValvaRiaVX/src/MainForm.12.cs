@@ -39,7 +39,7 @@ using TORLATIX.ValvaRia.Transfer.UI;
 using DataExchange_UI = TORLATIX.ValvaRia.DataExchange.UI;
 using TORLATIX.ValvaRia.Database.Database;
 using TORLATIX.ValvaRia.Plugin;
-using TORLATIX.App.ValvaRia.VX.Logic.Analytics.GroupByHandling;
+using static TORLATIX.App.ValvaRia.VX.Logic.Analytics.GroupByHandling;
 using TORLATIX.App.ValvaRia.VX.LOGIC.License;
 using Premium;
 using TORLATIX.ValvaRia.Dialogs;

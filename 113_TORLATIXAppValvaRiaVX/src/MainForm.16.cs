@@ -2,7 +2,7 @@ using TORLATIX.App.ValvaRia.VX.LOGIC.DataImport;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Ribbonbar;
 using TORLATIX.App.ValvaRia.VX.Models;
 using TORLATIX.Core;
-using TORLATIX.Core.Core;
+using static TORLATIX.Core.Core;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.Core.UI.WindowsFormsIntegration;
 using TORLATIX.Core.UI.WindowsFormsIntegration.WPF.ColorManager;

@@ -9,7 +9,7 @@ using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.DatabaseUpdater;
-using TORLATIX.ValvaRia.Monitoring.Model.VXStatistics;
+using static TORLATIX.ValvaRia.Monitoring.Model.VXStatistics;
 using TORLATIX.ValvaRia.SplashScreen;
 using TORLATIX.ValvaRia.UI;
 using Infragistics.Win.SupportDialogs.RibbonCustomizationProvider;

@@ -97,7 +97,7 @@ using ValvaRia.SharedResources;
 using ValvaRia.Tools.Analyst;
 using TORLATIX.ValvaRia.Reporting.PageCompositions;
 using TORLATIX.Core;
-using TORLATIX.Core.Core;
+using static TORLATIX.Core.Core;
 using TORLATIX.Core.UI;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ValvaRia.WebIntegration.Enterprise;

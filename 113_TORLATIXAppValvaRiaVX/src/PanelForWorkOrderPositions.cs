@@ -1,5 +1,5 @@
-using TORLATIX.App.ValvaRia.VX.Functions;
-using TORLATIX.App.ValvaRia.VX.GridContainer;
+using static TORLATIX.App.ValvaRia.VX.Functions;
+using static TORLATIX.App.ValvaRia.VX.GridContainer;
 using TORLATIX.App.ValvaRia.VX.Helpers;
 using TORLATIX.App.ValvaRia.VX.LOGIC.RehabCatalog;
 using TORLATIX.App.ValvaRia.VX.Main;

@@ -1,4 +1,4 @@
-using TORLATIX.App.ValvaRia.VX.Logic.Analytics.GroupByHandling;
+using static TORLATIX.App.ValvaRia.VX.Logic.Analytics.GroupByHandling;
 using TORLATIX.Core;
 using TORLATIX.Net.Enums;
 using TORLATIX.Tech.Multimedia;

@@ -39,7 +39,7 @@ using TORLATIX.App.ValvaRia.VX.DIALOGS;
 using TORLATIX.ValvaRia.DataExchange.DbToXml;
 using Infragistics.Win.UltraWinGrid.DragDrop;
 using TORLATIX.App.ValvaRia.VX;
-using TORLATIX.Core.Core;
+using static TORLATIX.Core.Core;
 
 namespace TORLATIX.App.ValvaRia.VX
 {

@@ -24,7 +24,7 @@ using TORLATIX.ValvaRia.UI;
 using TORLATIX.ValvaRia.Unfolding;
 using TORLATIX.ValvaRia.Unfolding.Defects;
 using TORLATIX.ValvaRia.Unfolding.Defects.Entities;
-using TORLATIX.ValvaRia.WCProject;
+using static TORLATIX.ValvaRia.WCProject;
 using TORLATIX.MiraRio;
 using TORLATIX.ValvaRia.Inclination.UI;
 using TORLATIX.ValvaRia.Inclination.UI.GlobalOperations;

@@ -1,7 +1,7 @@
 using TORLATIX.Core;
 using TORLATIX.Core.Collections;
 using TORLATIX.Core.DocumentRepoModel;
-using TORLATIX.Core.Logging;
+using static TORLATIX.Core.Logging;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Biz;
 using TORLATIX.ValvaRia.Core.AbstractDto.DXF.DTOBuilder;

@@ -16,7 +16,7 @@ using TORLATIX.ValvaRia.Data.Logic.Data;
 using TORLATIX.ValvaRia.Reporting.UI.States;
 using TORLATIX.ValvaRia.Data.Logic;
 using TORLATIX.ValvaRia.Data.Context;
-using TORLATIX.Core.Messaging;
+using static TORLATIX.Core.Messaging;
 using TORLATIX.ValvaRia.Clients.RehabCatalog;
 using TORLATIX.ValvaRia.API.Infrastructure.Models.RehabCatalog;
 using TORLATIX.Core.UI.Mvvm;

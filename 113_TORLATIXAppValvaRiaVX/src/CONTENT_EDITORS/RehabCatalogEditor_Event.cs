@@ -3,7 +3,7 @@ using System.Data.Entity.Core.Objects;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using TORLATIX.Core.Logic;
-using TORLATIX.Core.Messaging;
+using static TORLATIX.Core.Messaging;
 using TORLATIX.ValvaRia.Data.CacheProvider;
 using TORLATIX.ValvaRia.Data.Logic.Catalogs;
 using TORLATIX.ValvaRia.Data.Logic.Import.ImportEscrira;

@@ -6,7 +6,7 @@ using TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Common;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cityworks;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Tyler;
 using TORLATIX.ValvaRia.DataExchange.Lucity.UI;
-using TORLATIX.ValvaRia.Monitoring.Model.VXStatistics;
+using static TORLATIX.ValvaRia.Monitoring.Model.VXStatistics;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Monitoring;
 
 namespace TORLATIX.App.ValvaRia.VX.Helpers

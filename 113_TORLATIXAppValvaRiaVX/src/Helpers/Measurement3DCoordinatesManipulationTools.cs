@@ -6,7 +6,7 @@ using TORLATIX.Core.Logs;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
-using TORLATIX.ValvaRia.WCProject;
+using static TORLATIX.ValvaRia.WCProject;
 using System;
 using System.Linq;
 

@@ -4,7 +4,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 	using TORLATIX.Core.Logs;
 	using TORLATIX.ValvaRia.Data.Descriptor;
 	using TORLATIX.ValvaRia.Data.EF;
-	using TORLATIX.ValvaRia.WCProject;
+	using static TORLATIX.ValvaRia.WCProject;
 	using System;
 	using System.Collections.Generic;
 	using System.Data.Entity.Core.Objects;

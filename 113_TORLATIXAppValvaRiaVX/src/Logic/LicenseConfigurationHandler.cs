@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using TORLATIX.App.ValvaRia.VX;
 using TORLATIX.Core;
-using TORLATIX.Core.Core;
+using static TORLATIX.Core.Core;
 using TORLATIX.Core.UI;
 using TORLATIX.Net.UI;
 using TORLATIX.ValvaRia.Database;

@@ -2,7 +2,7 @@ using System.Data.Entity.Core.Objects.DataClasses;
 using System.IO;
 using System.Linq;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.WCProject;
+using static TORLATIX.ValvaRia.WCProject;
 using System.Data.Entity;
 using System;
 

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using TORLATIX.ValvaRia.Standards;
 using TORLATIX.ValvaRia.Template;
-using TORLATIX.ValvaRia.WCProject;
+using static TORLATIX.ValvaRia.WCProject;
 
 namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS;
 

@@ -1,7 +1,7 @@
 using TORLATIX.App.ValvaRia.VX.LOGIC;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Monitoring;
 using TORLATIX.Core;
-using TORLATIX.Core.AutoNaming;
+using static TORLATIX.Core.AutoNaming;
 using TORLATIX.Core.LOGIC;
 using TORLATIX.Core.Logs;
 using TORLATIX.Core.UI;
@@ -10,7 +10,7 @@ using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Monitoring.Model.VXStatistics;
+using static TORLATIX.ValvaRia.Monitoring.Model.VXStatistics;
 using TORLATIX.ValvaRia.Template;
 using TORLATIX.ValvaRia.WebIntegration;
 using TORLATIX.ValvaRia.WebIntegration.UI;

@@ -10,7 +10,7 @@ using TORLATIX.App.ValvaRia.VX.LOGIC.Theme;
 using TORLATIX.App.ValvaRia.VX.Properties;
 
 using TORLATIX.Core;
-using TORLATIX.Core.CoreLib;
+using static TORLATIX.Core.CoreLib;
 using TORLATIX.Core.Logs;
 using TORLATIX.ValvaRia.WebIntegration.UI.Extensions;
 

@@ -1,6 +1,6 @@
 using TORLATIX.App.ValvaRia.VX.LOGIC.Filter;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.WCProject;
+using static TORLATIX.ValvaRia.WCProject;
 using System;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.ClearCoordinate

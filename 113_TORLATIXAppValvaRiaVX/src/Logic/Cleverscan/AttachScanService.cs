@@ -9,7 +9,7 @@ using TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan.Messages.FromCleverscan;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan.Ui;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model;
 using TORLATIX.Core;
-using TORLATIX.Core.AutoNaming;
+using static TORLATIX.Core.AutoNaming;
 using TORLATIX.Core.Logs;
 using TORLATIX.Core.Units;
 using TORLATIX.Core.UI.MessageDialogs;

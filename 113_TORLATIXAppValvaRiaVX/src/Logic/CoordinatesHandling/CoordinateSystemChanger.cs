@@ -4,7 +4,7 @@ using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database.TORLATIXCommon;
-using TORLATIX.ValvaRia.WCProject;
+using static TORLATIX.ValvaRia.WCProject;
 using System;
 using System.Collections.Generic;
 using System.Data.OleDb;

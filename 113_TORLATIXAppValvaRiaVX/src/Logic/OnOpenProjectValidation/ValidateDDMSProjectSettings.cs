@@ -6,7 +6,7 @@ using TORLATIX.Core;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.LOGIC.AutoCreateLateral;
-using TORLATIX.ValvaRia.WCProject;
+using static TORLATIX.ValvaRia.WCProject;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.OnOpenProjectValidation
 {

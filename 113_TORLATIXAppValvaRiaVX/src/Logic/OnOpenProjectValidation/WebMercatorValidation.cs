@@ -5,7 +5,7 @@ using TORLATIX.App.ValvaRia.VX.LOGIC.CoordinatesHandling;
 using TORLATIX.Core;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ValvaRia.Business;
-using TORLATIX.ValvaRia.WCProject;
+using static TORLATIX.ValvaRia.WCProject;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.OnOpenProjectValidation
 {

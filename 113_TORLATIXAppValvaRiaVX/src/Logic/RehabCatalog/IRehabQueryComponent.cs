@@ -1,6 +1,6 @@
 using TORLATIX.Core.Forms;
 using TORLATIX.Core.Logic;
-using TORLATIX.Core.Messaging;
+using static TORLATIX.Core.Messaging;
 using TORLATIX.ValvaRia.API.Infrastructure.Entities.RehabCatalog;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.Models;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using TORLATIX.App.ValvaRia.CrossLayer.Plugin;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Print;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Standard;
-using TORLATIX.Core.Messaging;
+using static TORLATIX.Core.Messaging;
 using TORLATIX.Core.UI;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Business;

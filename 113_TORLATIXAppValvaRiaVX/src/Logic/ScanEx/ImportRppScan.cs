@@ -11,7 +11,7 @@ using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.LOGIC;
 using TORLATIX.ValvaRia.SplashScreen;
-using TORLATIX.ValvaRia.WCProject;
+using static TORLATIX.ValvaRia.WCProject;
 
 #endregion
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using TORLATIX.Core;
-using TORLATIX.Core.CoreLib;
+using static TORLATIX.Core.CoreLib;
 using TORLATIX.Core.LOGIC;
 using TORLATIX.ValvaRia.WebIntegration.Model;
 using TORLATIX.ValvaRia.WebIntegration.WebApi;

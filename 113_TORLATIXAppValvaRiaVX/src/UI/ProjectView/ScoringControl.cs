@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Interfaces;
 using TORLATIX.Core;
-using TORLATIX.Core.Messaging;
+using static TORLATIX.Core.Messaging;
 using TORLATIX.Core.UI.Infrastructure;
 using TORLATIX.ValvaRia;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.ViewModel;

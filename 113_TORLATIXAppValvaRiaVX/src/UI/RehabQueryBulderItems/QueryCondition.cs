@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using TORLATIX.App.ValvaRia.VX.LOGIC.RehabCatalog;
 using TORLATIX.ValvaRia.Template;
-using TORLATIX.ValvaRia.WCProject;
+using static TORLATIX.ValvaRia.WCProject;
 using Infragistics.Win.Misc;
 using System.Drawing;
 using System.Linq;

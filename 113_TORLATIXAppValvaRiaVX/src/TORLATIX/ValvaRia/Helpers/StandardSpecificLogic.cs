@@ -1,4 +1,4 @@
-using TORLATIX.App.ValvaRia.VX.SpecialModules.WrcAndDmsFeatures;
+using static TORLATIX.App.ValvaRia.VX.SpecialModules.WrcAndDmsFeatures;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.LanguageParametersCatalogServices;

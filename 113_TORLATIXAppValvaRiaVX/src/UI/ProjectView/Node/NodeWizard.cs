@@ -35,7 +35,7 @@ using TORLATIX.App.ValvaRia.VX.UI.ProjectView.NodeEntry;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.NodePart;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.TranslationsCompatibility;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Validation;
-using TORLATIX.Core.Messaging;
+using static TORLATIX.Core.Messaging;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.App.ValvaRia.VX.ManholeControls;

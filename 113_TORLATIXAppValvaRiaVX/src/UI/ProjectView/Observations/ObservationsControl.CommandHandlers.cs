@@ -13,7 +13,7 @@ using TORLATIX.App.ValvaRia.VX.LOGIC;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Observations;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Synchronization;
-using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Enums;
+using static TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Enums;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Interfaces;
 using TORLATIX.Core;
 using TORLATIX.Core.UI;

@@ -1,6 +1,6 @@
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Interfaces;
 using TORLATIX.Core;
-using TORLATIX.Core.Messaging;
+using static TORLATIX.Core.Messaging;
 using TORLATIX.Core.UI.Infrastructure;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Business.Permissions;

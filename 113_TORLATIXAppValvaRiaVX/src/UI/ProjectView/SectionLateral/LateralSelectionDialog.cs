@@ -15,7 +15,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.SectionLateral
     using TORLATIX.ValvaRia.Data.EF.DataV2;
     using TORLATIX.ValvaRia.LOGIC;
     using SectionSettings = TORLATIX.ValvaRia.UISettings;
-    using TORLATIX.ValvaRia.WCProject;
+    using static TORLATIX.ValvaRia.WCProject;
     using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model;
     using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section;
     using global::ValvaRia.UIExtensions;

@@ -1,4 +1,4 @@
-using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Enums;
+using static TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Enums;
 using TORLATIX.ValvaRia.Data.Interfaces;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,4 +1,4 @@
-using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Enums;
+using static TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Enums;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Interfaces;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
