@@ -5,7 +5,7 @@
  * callers rely on (NULL section: section names, NULL key: key names, lists ending in two NULs,
  * NULL value: key deleted, NULL key on write: section deleted; names compared without case).
  * Strings cross as UTF-16 (CharSet.Unicode); files are read and written as UTF-8.
- * TORLATIX.Core.dll.config maps these kernel32 entries to this library.
+ * TORLATIX.Core.dll.config maps these kernel32 entries to this library (libkernel32stand.so).
  */
 #include <stdint.h>
 #include <stdio.h>
@@ -53,7 +53,7 @@ static size_t put_utf16(const char *s, wchar16 *buf, size_t cap)
     return w;
 }
 
-typedef struct { char **line; size_t n, cap; } lines_t;
+typedef struct { char **line; size_t n, cap; int utf16; } lines_t;
 
 static void add_line(lines_t *l, char *s)
 {
@@ -85,7 +85,18 @@ static int read_file(const char *path, lines_t *l)
     FILE *f = fopen(path, "rb");
     if (!f) return 0;
     fseek(f, 0, SEEK_END); long sz = ftell(f); fseek(f, 0, SEEK_SET);
-    char *data = malloc(sz + 1); size_t got = fread(data, 1, sz, f); data[got] = 0; fclose(f);
+    char *data = malloc(sz + 2); size_t got = fread(data, 1, sz, f); data[got] = 0; data[got + 1] = 0; fclose(f);
+    if (got >= 2 && (unsigned char)data[0] == 0xFF && (unsigned char)data[1] == 0xFE) {
+        /* UTF-16LE file (as the profile functions write when the file starts with this mark) */
+        size_t n = (got - 2) / 2;
+        wchar16 *w = malloc((n + 1) * sizeof(wchar16));
+        for (size_t i = 0; i < n; i++) w[i] = (unsigned char)data[2 + 2 * i] | ((unsigned char)data[3 + 2 * i] << 8);
+        w[n] = 0;
+        free(data);
+        data = to_utf8(w);
+        free(w);
+        l->utf16 = 1;
+    }
     char *p = data;
     if ((unsigned char)p[0] == 0xEF && (unsigned char)p[1] == 0xBB && (unsigned char)p[2] == 0xBF) p += 3;
     while (*p) {
@@ -103,7 +114,19 @@ static int write_file(const char *path, lines_t *l)
 {
     FILE *f = fopen(path, "wb");
     if (!f) return 0;
-    for (size_t i = 0; i < l->n; i++) { fputs(l->line[i], f); fputs("\r\n", f); }
+    if (l->utf16) {
+        fputc(0xFF, f); fputc(0xFE, f);
+        for (size_t i = 0; i < l->n; i++) {
+            size_t len = strlen(l->line[i]) + 3;
+            wchar16 *w = malloc(len * sizeof(wchar16));
+            size_t k = put_utf16(l->line[i], w, len - 3);
+            w[k++] = '\r'; w[k++] = '\n';
+            for (size_t j = 0; j < k; j++) { fputc(w[j] & 0xFF, f); fputc(w[j] >> 8, f); }
+            free(w);
+        }
+    } else {
+        for (size_t i = 0; i < l->n; i++) { fputs(l->line[i], f); fputs("\r\n", f); }
+    }
     fclose(f);
     return 1;
 }

@@ -1,0 +1,163 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using TORLATIX.Core;
+using TORLATIX.Core.Autonaming;
+using TORLATIX.Core.COMMAND;
+using TORLATIX.Core.Logs;
+using Xunit;
+
+namespace CoreLibraryTests
+{
+    public class CoreJobsTests
+    {
+        static CoreJobsTests()
+        {
+            // The program's install layout: ...\TORLATIX\<program folder>; the texts are looked up from there.
+            VXRootPathsProvider.ApplicationRootPath = Path.Combine(Path.GetTempPath(), "CoreTests_Install", "TORLATIX");
+        }
+
+        private static string NewFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "CoreTests_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        [Fact]
+        public void LoggerWritesToItsLogFile()
+        {
+            Logger.Get("CoreJobsTests", VXComponent.VXDatabase).Info("project opened: {0}", "North");
+            Logger.Get("CoreJobsTests", VXComponent.VXDatabase).Debug("not written at level Info");
+
+            string text = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Logger.Get("x", VXComponent.VXDatabase).LogFilePath));
+            Assert.Contains("[INFO] [VXDatabase] CoreJobsTests: project opened: North", text);
+            Assert.DoesNotContain("not written", text);
+        }
+
+        [Fact]
+        public void SettingsAreSavedAndReadBack()
+        {
+            string dir = NewFolder();
+            var config = new BaseConfig(null, "Test.config", dir);
+            config.SetSetting("GeneralAutoNaming_SectionDefaultKeyFormat", ConfigControl.SaveLocal, "{OBJ_FromNode_REF}/{OBJ_ToNode_REF}");
+            config.SetSetting("GeneralAutoNaming_Format", ConfigControl.SaveLocal, 99);
+            Assert.True(config.Save());
+
+            var reread = new BaseConfig(null, "Test.config", dir);
+            Assert.Equal("{OBJ_FromNode_REF}/{OBJ_ToNode_REF}", reread.GetFirstSettingString("GeneralAutoNaming_SectionDefaultKeyFormat"));
+            Assert.Equal(99, reread.GetFirstSettingInt("GeneralAutoNaming_Format"));
+        }
+
+        [Fact]
+        public void IniSettingsAreWrittenAndRead()
+        {
+            string dir = NewFolder();
+            var cfg = new clsConfiguration(dir, "", "Device.ini");
+            Assert.True(cfg.Set("Camera", "Name", "Pan tilt"));
+            cfg.Set("Camera", "Zoom", 12);
+
+            var reread = new clsConfiguration(dir, "", "Device.ini");
+            Assert.Contains("Zoom=12", File.ReadAllText(Path.Combine(dir, "Device.ini")));
+            Assert.Equal("Pan tilt", reread.GetString("Camera", "Name", ""));
+            Assert.Equal("12", reread.GetString("Camera", "Zoom", ""));
+            Assert.Equal("none", reread.GetString("Camera", "Missing", "none"));
+        }
+
+        [Fact]
+        public void TextsAreTranslatedByLanguage()
+        {
+            string file = Path.Combine(NewFolder(), "VXTranslation.lng");
+            File.WriteAllLines(file, new[]
+            {
+                "KEY;ENG;DEU",
+                "TESTFORM.Txt.btnOpen;" + Core.CryptoLib.EncryptString("Open") + ";" + Core.CryptoLib.EncryptString("Öffnen"),
+                "TESTFORM.Msg.NotFound;" + Core.CryptoLib.EncryptString("{0} not found") + ";" + Core.CryptoLib.EncryptString("{0} nicht gefunden"),
+            });
+            Assert.True(Translation.Initialize(file));
+
+            Translation.ChangeLanguage("DEU");
+            Assert.Equal("Öffnen", Translation.Txt("TestForm", "btnOpen", "Open?"));
+            Assert.Equal("N1 nicht gefunden", Translation.Msg("TestForm", "NotFound", "{0} missing", "N1"));
+            Assert.Equal("Close", Translation.Txt("TestForm", "btnClose", "Close"));
+        }
+
+        [Fact]
+        public void SectionsAreNamedByTheCustomFormat()
+        {
+            var model = new AutoNamingFormatsModel { AutoNamingFormat = 99, SectionCustomKey = "{OBJ_FromNode_REF}-{OBJ_ToNode_REF}", NodeCustomKey = "N{OBJ_GroupNo}" };
+            var naming = new CustomAutonaming(model);
+            var values = new Dictionary<string, string> { { "OBJ_FromNode_REF", "MH1" }, { "OBJ_ToNode_REF", "MH2" }, { "OBJ_GroupNo", "7" } };
+
+            Assert.Equal("MH1-MH2", naming.GetDefaultSectionKey(values, false));
+            Assert.Equal("N7", naming.GetDefaultNodeKey(values));
+            Assert.False(naming.HasStartEndNodeReference(false));
+
+            model.AutoNamingFormat = (int)AutoNaming.AutoNameFormat.UpstreamNode;
+            Assert.Equal("MH1", naming.GetDefaultSectionKey(values, false));
+        }
+
+        [Fact]
+        public void CommandRulesAreSavedAndRead()
+        {
+            string file = Path.Combine(NewFolder(), "master.cmd");
+            var writer = new CommandReaderWriter<MasterRule>();
+            var rule = new MasterRule();
+            rule.RuleMasterPath = @"D:\Master";
+            rule.RulePriority = 3;
+            writer.AddRule(rule);
+            Assert.True(writer.Save(file));
+
+            var reader = new CommandReaderWriter<MasterRule>();
+            Assert.True(reader.Read(file));
+            MasterRule read = reader.Rules.Single();
+            Assert.Equal(@"D:\Master", read.RuleMasterPath);
+            Assert.Equal(3, read.RulePriority);
+        }
+
+        [Fact]
+        public void ProgramSwitchesAreRead()
+        {
+            Core.CommandLine.Process(new[] { "/viewer", "/port:5601", "/wcsys=/data/wcsys.db3" });
+            Assert.True(Core.CommandLine.ViewerMode);
+            Assert.Equal(5601, Core.CommandLine.MQPort);
+            Assert.Equal("/data/wcsys.db3", Core.CommandLine.WCSysPath);
+        }
+
+        [Fact]
+        public void EncryptedSettingValuesComeBack()
+        {
+            string stored = BaseConfig.Encode("pa,ss\"word", true);
+            Assert.DoesNotContain("word", stored);
+            Assert.Equal("pa,ss\"word", BaseConfig.Decode(stored, true));
+        }
+
+        [Fact]
+        public void ProjectDatabaseIsBackedUp()
+        {
+            string project = NewFolder();
+            Directory.CreateDirectory(Path.Combine(project, "DB"));
+            File.WriteAllText(Path.Combine(project, "DB", "Project.db3"), "data");
+
+            string backup = ValvaRia.Backup.BackupDatabase.MakeBackup(project, out string message);
+
+            Assert.True(ValvaRia.Backup.BackupDatabase.IsBackupOk(backup));
+            Assert.Equal("data", File.ReadAllText(Path.Combine(backup, "Project.db3")));
+            Assert.Contains(backup, message);
+            Assert.Equal("", ValvaRia.Backup.BackupDatabase.MakeBackup(NewFolder(), out message));
+        }
+
+        [Fact]
+        public void ShellOpenMessageCarriesIdAndCommand()
+        {
+            string message = VXFileLoader.XmlWCMessage.CreateShellOpenMessage("/shell \"p.wcp\" /select \"AB12\"");
+            var doc = new XmlDocument();
+            doc.LoadXml(message);
+            XmlNode wcmessage = doc.DocumentElement.SelectSingleNode("wcmessage");
+            Assert.Equal("901", wcmessage.SelectSingleNode("messageid").InnerText);
+            Assert.Equal("/shell \"p.wcp\" /select \"AB12\"", wcmessage.SelectSingleNode("command").InnerText);
+        }
+    }
+}
