@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinGrid
 
         public string Caption
         {
-            get => _caption ?? OwnerColumn?.Key ?? string.Empty;
+            get => _caption ?? OwnerColumn?.PropertyDescriptor?.DisplayName ?? OwnerColumn?.Key ?? string.Empty;
             set { _caption = value; OwnerColumn?.Changed(); }
         }
 

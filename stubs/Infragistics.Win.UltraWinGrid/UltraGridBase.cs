@@ -145,7 +145,7 @@ namespace Infragistics.Win.UltraWinGrid
         private IList ResolveList()
         {
             if (_dataSource == null) return null;
-            return ListBindingHelper.GetList(_dataSource, _dataMember) as IList;
+            return ListResolver.GetList(_dataSource, _dataMember);
         }
 
         /// <summary>Builds columns and rows again from the data source.</summary>
@@ -159,7 +159,7 @@ namespace Infragistics.Win.UltraWinGrid
             var band = DisplayLayout.Bands[0];
             var props = _dataSource == null
                 ? new List<PropertyDescriptor>()
-                : ListBindingHelper.GetListItemProperties(_dataSource, _dataMember, null).Cast<PropertyDescriptor>()
+                : ListResolver.GetItemProperties(_list).Cast<PropertyDescriptor>()
                     .Where(p => !typeof(IList).IsAssignableFrom(p.PropertyType) || p.PropertyType == typeof(string) || p.PropertyType == typeof(byte[])).ToList();
             band.Columns.SetBound(props);
 

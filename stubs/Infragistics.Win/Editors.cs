@@ -56,6 +56,41 @@ namespace Infragistics.Win
         public void Clear() => InternalClear();
     }
 
+    /// <summary>Resolves what a control binds to (Mono's ListBindingHelper lacks parts of this).</summary>
+    internal static partial class ListResolver
+    {
+        /// <summary>The list a data source and member name: an IListSource's list, a DataSet table's view, a property's list.</summary>
+        public static System.Collections.IList GetList(object dataSource, string dataMember)
+        {
+            object source = dataSource is IListSource ls ? ls.GetList() : dataSource;
+            if (!string.IsNullOrEmpty(dataMember))
+            {
+                if (dataSource is System.Data.DataSet ds && ds.Tables.Contains(dataMember))
+                    return ds.Tables[dataMember].DefaultView;
+                var pd = source is ITypedList tl ? tl.GetItemProperties(null).Find(dataMember, true)
+                    : TypeDescriptor.GetProperties(source).Find(dataMember, true);
+                var first = source is System.Collections.IList l && l.Count > 0 ? l[0] : source;
+                source = pd?.GetValue(first);
+                if (source is IListSource inner) source = inner.GetList();
+            }
+            if (source is System.Collections.IList list) return list;
+            if (source is System.Collections.IEnumerable e && !(source is string))
+                return new System.Collections.ArrayList(System.Linq.Enumerable.ToList(System.Linq.Enumerable.Cast<object>(e)));
+            return null;
+        }
+
+        /// <summary>The properties of the items of a list.</summary>
+        public static PropertyDescriptorCollection GetItemProperties(System.Collections.IList list)
+        {
+            if (list == null) return PropertyDescriptorCollection.Empty;
+            if (list is ITypedList typed) return typed.GetItemProperties(null);
+            var indexer = list.GetType().GetProperty("Item", new[] { typeof(int) });
+            if (indexer != null && indexer.PropertyType != typeof(object))
+                return TypeDescriptor.GetProperties(indexer.PropertyType);
+            return list.Count > 0 && list[0] != null ? TypeDescriptor.GetProperties(list[0]) : PropertyDescriptorCollection.Empty;
+        }
+    }
+
     /// <summary>A component (such as an editor control) that hands a grid column its editor.</summary>
     public partial interface IProvidesEmbeddableEditor
     {
