@@ -48,6 +48,12 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private ObjectSet<DIRECTORY> _DIRECTORY;
 
+        public ObjectSet<EQFUNC> EQFUNC
+        {
+            get { return _EQFUNC ?? (_EQFUNC = CreateObjectSet<EQFUNC>("EQFUNC")); }
+        }
+        private ObjectSet<EQFUNC> _EQFUNC;
+
         public ObjectSet<EQINTX> EQINTX
         {
             get { return _EQINTX ?? (_EQINTX = CreateObjectSet<EQINTX>("EQINTX")); }
@@ -83,6 +89,12 @@ namespace TORLATIX.ValvaRia.Data.EF
             get { return _INTERFACE ?? (_INTERFACE = CreateObjectSet<INTERFACE>("INTERFACE")); }
         }
         private ObjectSet<INTERFACE> _INTERFACE;
+
+        public ObjectSet<MDOCU> MDOCU
+        {
+            get { return _MDOCU ?? (_MDOCU = CreateObjectSet<MDOCU>("MDOCU")); }
+        }
+        private ObjectSet<MDOCU> _MDOCU;
 
         public ObjectSet<METACLASS> METACLASS
         {
@@ -144,11 +156,59 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private ObjectSet<MGSMX> _MGSMX;
 
+        public ObjectSet<MLSUDC> MLSUDC
+        {
+            get { return _MLSUDC ?? (_MLSUDC = CreateObjectSet<MLSUDC>("MLSUDC")); }
+        }
+        private ObjectSet<MLSUDC> _MLSUDC;
+
+        public ObjectSet<MLSUDF> MLSUDF
+        {
+            get { return _MLSUDF ?? (_MLSUDF = CreateObjectSet<MLSUDF>("MLSUDF")); }
+        }
+        private ObjectSet<MLSUDF> _MLSUDF;
+
+        public ObjectSet<MNODUDC> MNODUDC
+        {
+            get { return _MNODUDC ?? (_MNODUDC = CreateObjectSet<MNODUDC>("MNODUDC")); }
+        }
+        private ObjectSet<MNODUDC> _MNODUDC;
+
+        public ObjectSet<MNODUDF> MNODUDF
+        {
+            get { return _MNODUDF ?? (_MNODUDF = CreateObjectSet<MNODUDF>("MNODUDF")); }
+        }
+        private ObjectSet<MNODUDF> _MNODUDF;
+
+        public ObjectSet<MSECUDC> MSECUDC
+        {
+            get { return _MSECUDC ?? (_MSECUDC = CreateObjectSet<MSECUDC>("MSECUDC")); }
+        }
+        private ObjectSet<MSECUDC> _MSECUDC;
+
+        public ObjectSet<MSECUDF> MSECUDF
+        {
+            get { return _MSECUDF ?? (_MSECUDF = CreateObjectSet<MSECUDF>("MSECUDF")); }
+        }
+        private ObjectSet<MSECUDF> _MSECUDF;
+
+        public ObjectSet<OBJFUNC> OBJFUNC
+        {
+            get { return _OBJFUNC ?? (_OBJFUNC = CreateObjectSet<OBJFUNC>("OBJFUNC")); }
+        }
+        private ObjectSet<OBJFUNC> _OBJFUNC;
+
         public ObjectSet<OPERATOR> OPERATOR
         {
             get { return _OPERATOR ?? (_OPERATOR = CreateObjectSet<OPERATOR>("OPERATOR")); }
         }
         private ObjectSet<OPERATOR> _OPERATOR;
+
+        public ObjectSet<OPFUNC> OPFUNC
+        {
+            get { return _OPFUNC ?? (_OPFUNC = CreateObjectSet<OPFUNC>("OPFUNC")); }
+        }
+        private ObjectSet<OPFUNC> _OPFUNC;
 
         public ObjectSet<PACKER> PACKER
         {
@@ -279,6 +339,11 @@ namespace TORLATIX.ValvaRia.Data.EF
             AddObject("DIRECTORY", entity);
         }
 
+        public void AddToEQFUNC(EQFUNC entity)
+        {
+            AddObject("EQFUNC", entity);
+        }
+
         public void AddToEQINTX(EQINTX entity)
         {
             AddObject("EQINTX", entity);
@@ -307,6 +372,11 @@ namespace TORLATIX.ValvaRia.Data.EF
         public void AddToINTERFACE(INTERFACE entity)
         {
             AddObject("INTERFACE", entity);
+        }
+
+        public void AddToMDOCU(MDOCU entity)
+        {
+            AddObject("MDOCU", entity);
         }
 
         public void AddToMETACLASS(METACLASS entity)
@@ -359,9 +429,49 @@ namespace TORLATIX.ValvaRia.Data.EF
             AddObject("MGSMX", entity);
         }
 
+        public void AddToMLSUDC(MLSUDC entity)
+        {
+            AddObject("MLSUDC", entity);
+        }
+
+        public void AddToMLSUDF(MLSUDF entity)
+        {
+            AddObject("MLSUDF", entity);
+        }
+
+        public void AddToMNODUDC(MNODUDC entity)
+        {
+            AddObject("MNODUDC", entity);
+        }
+
+        public void AddToMNODUDF(MNODUDF entity)
+        {
+            AddObject("MNODUDF", entity);
+        }
+
+        public void AddToMSECUDC(MSECUDC entity)
+        {
+            AddObject("MSECUDC", entity);
+        }
+
+        public void AddToMSECUDF(MSECUDF entity)
+        {
+            AddObject("MSECUDF", entity);
+        }
+
+        public void AddToOBJFUNC(OBJFUNC entity)
+        {
+            AddObject("OBJFUNC", entity);
+        }
+
         public void AddToOPERATOR(OPERATOR entity)
         {
             AddObject("OPERATOR", entity);
+        }
+
+        public void AddToOPFUNC(OPFUNC entity)
+        {
+            AddObject("OPFUNC", entity);
         }
 
         public void AddToPACKER(PACKER entity)

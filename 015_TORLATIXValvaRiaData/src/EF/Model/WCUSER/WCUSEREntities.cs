@@ -192,6 +192,90 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private ObjectSet<LOCATION> _LOCATION;
 
+        public ObjectSet<LS> LS
+        {
+            get { return _LS ?? (_LS = CreateObjectSet<LS>("LS")); }
+        }
+        private ObjectSet<LS> _LS;
+
+        public ObjectSet<LSC> LSC
+        {
+            get { return _LSC ?? (_LSC = CreateObjectSet<LSC>("LSC")); }
+        }
+        private ObjectSet<LSC> _LSC;
+
+        public ObjectSet<LSHIST> LSHIST
+        {
+            get { return _LSHIST ?? (_LSHIST = CreateObjectSet<LSHIST>("LSHIST")); }
+        }
+        private ObjectSet<LSHIST> _LSHIST;
+
+        public ObjectSet<LSMP> LSMP
+        {
+            get { return _LSMP ?? (_LSMP = CreateObjectSet<LSMP>("LSMP")); }
+        }
+        private ObjectSet<LSMP> _LSMP;
+
+        public ObjectSet<LSOBS> LSOBS
+        {
+            get { return _LSOBS ?? (_LSOBS = CreateObjectSet<LSOBS>("LSOBS")); }
+        }
+        private ObjectSet<LSOBS> _LSOBS;
+
+        public ObjectSet<LSOBSMM> LSOBSMM
+        {
+            get { return _LSOBSMM ?? (_LSOBSMM = CreateObjectSet<LSOBSMM>("LSOBSMM")); }
+        }
+        private ObjectSet<LSOBSMM> _LSOBSMM;
+
+        public ObjectSet<LSOBSSTAT> LSOBSSTAT
+        {
+            get { return _LSOBSSTAT ?? (_LSOBSSTAT = CreateObjectSet<LSOBSSTAT>("LSOBSSTAT")); }
+        }
+        private ObjectSet<LSOBSSTAT> _LSOBSSTAT;
+
+        public ObjectSet<LSPX> LSPX
+        {
+            get { return _LSPX ?? (_LSPX = CreateObjectSet<LSPX>("LSPX")); }
+        }
+        private ObjectSet<LSPX> _LSPX;
+
+        public ObjectSet<LSREP> LSREP
+        {
+            get { return _LSREP ?? (_LSREP = CreateObjectSet<LSREP>("LSREP")); }
+        }
+        private ObjectSet<LSREP> _LSREP;
+
+        public ObjectSet<LSSTAT> LSSTAT
+        {
+            get { return _LSSTAT ?? (_LSSTAT = CreateObjectSet<LSSTAT>("LSSTAT")); }
+        }
+        private ObjectSet<LSSTAT> _LSSTAT;
+
+        public ObjectSet<LSSUBX> LSSUBX
+        {
+            get { return _LSSUBX ?? (_LSSUBX = CreateObjectSet<LSSUBX>("LSSUBX")); }
+        }
+        private ObjectSet<LSSUBX> _LSSUBX;
+
+        public ObjectSet<LSUDC> LSUDC
+        {
+            get { return _LSUDC ?? (_LSUDC = CreateObjectSet<LSUDC>("LSUDC")); }
+        }
+        private ObjectSet<LSUDC> _LSUDC;
+
+        public ObjectSet<LSUDF> LSUDF
+        {
+            get { return _LSUDF ?? (_LSUDF = CreateObjectSet<LSUDF>("LSUDF")); }
+        }
+        private ObjectSet<LSUDF> _LSUDF;
+
+        public ObjectSet<LSUDV> LSUDV
+        {
+            get { return _LSUDV ?? (_LSUDV = CreateObjectSet<LSUDV>("LSUDV")); }
+        }
+        private ObjectSet<LSUDV> _LSUDV;
+
         public ObjectSet<NODATTR> NODATTR
         {
             get { return _NODATTR ?? (_NODATTR = CreateObjectSet<NODATTR>("NODATTR")); }
@@ -270,6 +354,12 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private ObjectSet<NODOBSMM_MD> _NODOBSMM_MD;
 
+        public ObjectSet<NODOBSSTAT> NODOBSSTAT
+        {
+            get { return _NODOBSSTAT ?? (_NODOBSSTAT = CreateObjectSet<NODOBSSTAT>("NODOBSSTAT")); }
+        }
+        private ObjectSet<NODOBSSTAT> _NODOBSSTAT;
+
         public ObjectSet<NODOBS_MD> NODOBS_MD
         {
             get { return _NODOBS_MD ?? (_NODOBS_MD = CreateObjectSet<NODOBS_MD>("NODOBS_MD")); }
@@ -306,11 +396,47 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private ObjectSet<NODSTAT> _NODSTAT;
 
+        public ObjectSet<NODSUBX> NODSUBX
+        {
+            get { return _NODSUBX ?? (_NODSUBX = CreateObjectSet<NODSUBX>("NODSUBX")); }
+        }
+        private ObjectSet<NODSUBX> _NODSUBX;
+
+        public ObjectSet<NODUDF> NODUDF
+        {
+            get { return _NODUDF ?? (_NODUDF = CreateObjectSet<NODUDF>("NODUDF")); }
+        }
+        private ObjectSet<NODUDF> _NODUDF;
+
+        public ObjectSet<NODUDV> NODUDV
+        {
+            get { return _NODUDV ?? (_NODUDV = CreateObjectSet<NODUDV>("NODUDV")); }
+        }
+        private ObjectSet<NODUDV> _NODUDV;
+
+        public ObjectSet<OBJCLASS> OBJCLASS
+        {
+            get { return _OBJCLASS ?? (_OBJCLASS = CreateObjectSet<OBJCLASS>("OBJCLASS")); }
+        }
+        private ObjectSet<OBJCLASS> _OBJCLASS;
+
+        public ObjectSet<OBJSUBCLASS> OBJSUBCLASS
+        {
+            get { return _OBJSUBCLASS ?? (_OBJSUBCLASS = CreateObjectSet<OBJSUBCLASS>("OBJSUBCLASS")); }
+        }
+        private ObjectSet<OBJSUBCLASS> _OBJSUBCLASS;
+
         public ObjectSet<POINT> POINT
         {
             get { return _POINT ?? (_POINT = CreateObjectSet<POINT>("POINT")); }
         }
         private ObjectSet<POINT> _POINT;
+
+        public ObjectSet<POLYLINE> POLYLINE
+        {
+            get { return _POLYLINE ?? (_POLYLINE = CreateObjectSet<POLYLINE>("POLYLINE")); }
+        }
+        private ObjectSet<POLYLINE> _POLYLINE;
 
         public ObjectSet<PROJECT> PROJECT
         {
@@ -414,6 +540,12 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private ObjectSet<SECSTAT> _SECSTAT;
 
+        public ObjectSet<SECSUBX> SECSUBX
+        {
+            get { return _SECSUBX ?? (_SECSUBX = CreateObjectSet<SECSUBX>("SECSUBX")); }
+        }
+        private ObjectSet<SECSUBX> _SECSUBX;
+
         public ObjectSet<SECTION> SECTION
         {
             get { return _SECTION ?? (_SECTION = CreateObjectSet<SECTION>("SECTION")); }
@@ -425,6 +557,30 @@ namespace TORLATIX.ValvaRia.Data.EF
             get { return _SECTION_MD ?? (_SECTION_MD = CreateObjectSet<SECTION_MD>("SECTION_MD")); }
         }
         private ObjectSet<SECTION_MD> _SECTION_MD;
+
+        public ObjectSet<SECUDC> SECUDC
+        {
+            get { return _SECUDC ?? (_SECUDC = CreateObjectSet<SECUDC>("SECUDC")); }
+        }
+        private ObjectSet<SECUDC> _SECUDC;
+
+        public ObjectSet<SECUDV> SECUDV
+        {
+            get { return _SECUDV ?? (_SECUDV = CreateObjectSet<SECUDV>("SECUDV")); }
+        }
+        private ObjectSet<SECUDV> _SECUDV;
+
+        public ObjectSet<SUBSCRIPTION> SUBSCRIPTION
+        {
+            get { return _SUBSCRIPTION ?? (_SUBSCRIPTION = CreateObjectSet<SUBSCRIPTION>("SUBSCRIPTION")); }
+        }
+        private ObjectSet<SUBSCRIPTION> _SUBSCRIPTION;
+
+        public ObjectSet<SUBUSERX> SUBUSERX
+        {
+            get { return _SUBUSERX ?? (_SUBUSERX = CreateObjectSet<SUBUSERX>("SUBUSERX")); }
+        }
+        private ObjectSet<SUBUSERX> _SUBUSERX;
 
         public ObjectSet<TAPX> TAPX
         {
@@ -639,6 +795,76 @@ namespace TORLATIX.ValvaRia.Data.EF
             AddObject("LOCATION", entity);
         }
 
+        public void AddToLS(LS entity)
+        {
+            AddObject("LS", entity);
+        }
+
+        public void AddToLSC(LSC entity)
+        {
+            AddObject("LSC", entity);
+        }
+
+        public void AddToLSHIST(LSHIST entity)
+        {
+            AddObject("LSHIST", entity);
+        }
+
+        public void AddToLSMP(LSMP entity)
+        {
+            AddObject("LSMP", entity);
+        }
+
+        public void AddToLSOBS(LSOBS entity)
+        {
+            AddObject("LSOBS", entity);
+        }
+
+        public void AddToLSOBSMM(LSOBSMM entity)
+        {
+            AddObject("LSOBSMM", entity);
+        }
+
+        public void AddToLSOBSSTAT(LSOBSSTAT entity)
+        {
+            AddObject("LSOBSSTAT", entity);
+        }
+
+        public void AddToLSPX(LSPX entity)
+        {
+            AddObject("LSPX", entity);
+        }
+
+        public void AddToLSREP(LSREP entity)
+        {
+            AddObject("LSREP", entity);
+        }
+
+        public void AddToLSSTAT(LSSTAT entity)
+        {
+            AddObject("LSSTAT", entity);
+        }
+
+        public void AddToLSSUBX(LSSUBX entity)
+        {
+            AddObject("LSSUBX", entity);
+        }
+
+        public void AddToLSUDC(LSUDC entity)
+        {
+            AddObject("LSUDC", entity);
+        }
+
+        public void AddToLSUDF(LSUDF entity)
+        {
+            AddObject("LSUDF", entity);
+        }
+
+        public void AddToLSUDV(LSUDV entity)
+        {
+            AddObject("LSUDV", entity);
+        }
+
         public void AddToNODATTR(NODATTR entity)
         {
             AddObject("NODATTR", entity);
@@ -704,6 +930,11 @@ namespace TORLATIX.ValvaRia.Data.EF
             AddObject("NODOBSMM_MD", entity);
         }
 
+        public void AddToNODOBSSTAT(NODOBSSTAT entity)
+        {
+            AddObject("NODOBSSTAT", entity);
+        }
+
         public void AddToNODOBS_MD(NODOBS_MD entity)
         {
             AddObject("NODOBS_MD", entity);
@@ -734,9 +965,39 @@ namespace TORLATIX.ValvaRia.Data.EF
             AddObject("NODSTAT", entity);
         }
 
+        public void AddToNODSUBX(NODSUBX entity)
+        {
+            AddObject("NODSUBX", entity);
+        }
+
+        public void AddToNODUDF(NODUDF entity)
+        {
+            AddObject("NODUDF", entity);
+        }
+
+        public void AddToNODUDV(NODUDV entity)
+        {
+            AddObject("NODUDV", entity);
+        }
+
+        public void AddToOBJCLASS(OBJCLASS entity)
+        {
+            AddObject("OBJCLASS", entity);
+        }
+
+        public void AddToOBJSUBCLASS(OBJSUBCLASS entity)
+        {
+            AddObject("OBJSUBCLASS", entity);
+        }
+
         public void AddToPOINT(POINT entity)
         {
             AddObject("POINT", entity);
+        }
+
+        public void AddToPOLYLINE(POLYLINE entity)
+        {
+            AddObject("POLYLINE", entity);
         }
 
         public void AddToPROJECT(PROJECT entity)
@@ -824,6 +1085,11 @@ namespace TORLATIX.ValvaRia.Data.EF
             AddObject("SECSTAT", entity);
         }
 
+        public void AddToSECSUBX(SECSUBX entity)
+        {
+            AddObject("SECSUBX", entity);
+        }
+
         public void AddToSECTION(SECTION entity)
         {
             AddObject("SECTION", entity);
@@ -832,6 +1098,26 @@ namespace TORLATIX.ValvaRia.Data.EF
         public void AddToSECTION_MD(SECTION_MD entity)
         {
             AddObject("SECTION_MD", entity);
+        }
+
+        public void AddToSECUDC(SECUDC entity)
+        {
+            AddObject("SECUDC", entity);
+        }
+
+        public void AddToSECUDV(SECUDV entity)
+        {
+            AddObject("SECUDV", entity);
+        }
+
+        public void AddToSUBSCRIPTION(SUBSCRIPTION entity)
+        {
+            AddObject("SUBSCRIPTION", entity);
+        }
+
+        public void AddToSUBUSERX(SUBUSERX entity)
+        {
+            AddObject("SUBUSERX", entity);
         }
 
         public void AddToTAPX(TAPX entity)

@@ -1,0 +1,288 @@
+// Entity Framework entity class of the WCCAT model (table PARAM), in the form of the
+// ObjectContext code generation the other classes of this folder have.
+namespace TORLATIX.ValvaRia.Data.EF
+{
+    using System;
+    using System.ComponentModel;
+    using System.Data.Entity.Core.Objects.DataClasses;
+    using System.Runtime.Serialization;
+    using System.Xml.Serialization;
+
+    [EdmEntityTypeAttribute(NamespaceName="WCCATModel", Name="PARAM")]
+    [Serializable()]
+    [DataContractAttribute(IsReference=true)]
+    public partial class PARAM : EntityObject
+    {
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Guid PARAM_PK
+        {
+            get { return _PARAM_PK; }
+            set
+            {
+                if (_PARAM_PK != value)
+                {
+                    ReportPropertyChanging("PARAM_PK");
+                    _PARAM_PK = StructuralObject.SetValidValue(value, "PARAM_PK");
+                    ReportPropertyChanged("PARAM_PK");
+                }
+            }
+        }
+        private global::System.Guid _PARAM_PK;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Guid PARAM_Catalog_FK
+        {
+            get { return _PARAM_Catalog_FK; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("PARAM_Catalog_FK");
+                    _PARAM_Catalog_FK = StructuralObject.SetValidValue(value, "PARAM_Catalog_FK");
+                    ReportPropertyChanged("PARAM_Catalog_FK");
+                }
+            }
+        }
+        private global::System.Guid _PARAM_Catalog_FK;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String PARAM_ID
+        {
+            get { return _PARAM_ID; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("PARAM_ID");
+                    _PARAM_ID = StructuralObject.SetValidValue(value, true, "PARAM_ID");
+                    ReportPropertyChanged("PARAM_ID");
+                }
+            }
+        }
+        private global::System.String _PARAM_ID;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String PARAM_DataType
+        {
+            get { return _PARAM_DataType; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("PARAM_DataType");
+                    _PARAM_DataType = StructuralObject.SetValidValue(value, true, "PARAM_DataType");
+                    ReportPropertyChanged("PARAM_DataType");
+                }
+            }
+        }
+        private global::System.String _PARAM_DataType;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String PARAM_Placeholder
+        {
+            get { return _PARAM_Placeholder; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("PARAM_Placeholder");
+                    _PARAM_Placeholder = StructuralObject.SetValidValue(value, true, "PARAM_Placeholder");
+                    ReportPropertyChanged("PARAM_Placeholder");
+                }
+            }
+        }
+        private global::System.String _PARAM_Placeholder;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String PARAM_Caption
+        {
+            get { return _PARAM_Caption; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("PARAM_Caption");
+                    _PARAM_Caption = StructuralObject.SetValidValue(value, true, "PARAM_Caption");
+                    ReportPropertyChanged("PARAM_Caption");
+                }
+            }
+        }
+        private global::System.String _PARAM_Caption;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String PARAM_Prefix
+        {
+            get { return _PARAM_Prefix; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("PARAM_Prefix");
+                    _PARAM_Prefix = StructuralObject.SetValidValue(value, true, "PARAM_Prefix");
+                    ReportPropertyChanged("PARAM_Prefix");
+                }
+            }
+        }
+        private global::System.String _PARAM_Prefix;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String PARAM_Suffix
+        {
+            get { return _PARAM_Suffix; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("PARAM_Suffix");
+                    _PARAM_Suffix = StructuralObject.SetValidValue(value, true, "PARAM_Suffix");
+                    ReportPropertyChanged("PARAM_Suffix");
+                }
+            }
+        }
+        private global::System.String _PARAM_Suffix;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String PARAM_Unit
+        {
+            get { return _PARAM_Unit; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("PARAM_Unit");
+                    _PARAM_Unit = StructuralObject.SetValidValue(value, true, "PARAM_Unit");
+                    ReportPropertyChanged("PARAM_Unit");
+                }
+            }
+        }
+        private global::System.String _PARAM_Unit;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String PARAM_Internal
+        {
+            get { return _PARAM_Internal; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("PARAM_Internal");
+                    _PARAM_Internal = StructuralObject.SetValidValue(value, true, "PARAM_Internal");
+                    ReportPropertyChanged("PARAM_Internal");
+                }
+            }
+        }
+        private global::System.String _PARAM_Internal;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public Nullable<global::System.Int32> PARAM_TypeFlags
+        {
+            get { return _PARAM_TypeFlags; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("PARAM_TypeFlags");
+                    _PARAM_TypeFlags = StructuralObject.SetValidValue(value, "PARAM_TypeFlags");
+                    ReportPropertyChanged("PARAM_TypeFlags");
+                }
+            }
+        }
+        private Nullable<global::System.Int32> _PARAM_TypeFlags;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String PARAM_ToolTip
+        {
+            get { return _PARAM_ToolTip; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("PARAM_ToolTip");
+                    _PARAM_ToolTip = StructuralObject.SetValidValue(value, true, "PARAM_ToolTip");
+                    ReportPropertyChanged("PARAM_ToolTip");
+                }
+            }
+        }
+        private global::System.String _PARAM_ToolTip;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public Nullable<global::System.Int32> PARAM_SortOrder
+        {
+            get { return _PARAM_SortOrder; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("PARAM_SortOrder");
+                    _PARAM_SortOrder = StructuralObject.SetValidValue(value, "PARAM_SortOrder");
+                    ReportPropertyChanged("PARAM_SortOrder");
+                }
+            }
+        }
+        private Nullable<global::System.Int32> _PARAM_SortOrder;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public Nullable<global::System.Decimal> PARAM_SysData
+        {
+            get { return _PARAM_SysData; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("PARAM_SysData");
+                    _PARAM_SysData = StructuralObject.SetValidValue(value, "PARAM_SysData");
+                    ReportPropertyChanged("PARAM_SysData");
+                }
+            }
+        }
+        private Nullable<global::System.Decimal> _PARAM_SysData;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public Nullable<global::System.DateTime> PARAM_Deleted
+        {
+            get { return _PARAM_Deleted; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("PARAM_Deleted");
+                    _PARAM_Deleted = StructuralObject.SetValidValue(value, "PARAM_Deleted");
+                    ReportPropertyChanged("PARAM_Deleted");
+                }
+            }
+        }
+        private Nullable<global::System.DateTime> _PARAM_Deleted;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public Nullable<global::System.DateTime> PARAM_TimeStamp
+        {
+            get { return _PARAM_TimeStamp; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("PARAM_TimeStamp");
+                    _PARAM_TimeStamp = StructuralObject.SetValidValue(value, "PARAM_TimeStamp");
+                    ReportPropertyChanged("PARAM_TimeStamp");
+                }
+            }
+        }
+        private Nullable<global::System.DateTime> _PARAM_TimeStamp;
+    }
+}
