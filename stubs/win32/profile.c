@@ -1,11 +1,12 @@
 /*
  * Stand-in for the Windows kernel32 profile (INI file) functions, for running the program under
  * Mono on Linux: GetPrivateProfileStringW, WritePrivateProfileStringW,
- * GetPrivateProfileSectionNamesW and GetPrivateProfileSectionW, with the Windows behaviour the
+ * GetPrivateProfileSectionNamesW, GetPrivateProfileSectionW and WritePrivateProfileStructW (NULL key:
+ * section deleted), with the Windows behaviour the
  * callers rely on (NULL section: section names, NULL key: key names, lists ending in two NULs,
  * NULL value: key deleted, NULL key on write: section deleted; names compared without case).
  * Strings cross as UTF-16 (CharSet.Unicode); files are read and written as UTF-8.
- * TORLATIX.Core.dll.config maps these kernel32 entries to this library (libkernel32stand.so).
+ * TORLATIX.Core.dll.config maps these kernel32 entries to this library (libwin32stand.so).
  */
 #include <stdint.h>
 #include <stdio.h>
@@ -330,5 +331,20 @@ int WritePrivateProfileStringW(const wchar16 *wsection, const wchar16 *wkey, con
         free_lines(&l);
     }
     free(file); free(section); free(key); free(value);
+    return ok;
+}
+
+int WritePrivateProfileStructW(const wchar16 *wsection, const wchar16 *wkey, const void *data, uint32_t size, const wchar16 *wfile)
+{
+    if (!wkey) return WritePrivateProfileStringW(wsection, NULL, NULL, wfile);
+    /* the bytes as hex digits followed by their sum as a checksum byte */
+    wchar16 *hex = malloc((size * 2 + 3) * sizeof(wchar16));
+    const unsigned char *b = data;
+    unsigned sum = 0;
+    static const char digits[] = "0123456789ABCDEF";
+    for (uint32_t i = 0; i < size; i++) { hex[2 * i] = digits[b[i] >> 4]; hex[2 * i + 1] = digits[b[i] & 15]; sum += b[i]; }
+    hex[2 * size] = digits[(sum >> 4) & 15]; hex[2 * size + 1] = digits[sum & 15]; hex[2 * size + 2] = 0;
+    int ok = WritePrivateProfileStringW(wsection, wkey, hex, wfile);
+    free(hex);
     return ok;
 }
