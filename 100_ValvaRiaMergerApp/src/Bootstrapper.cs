@@ -8,7 +8,6 @@ using Valvaria.Merger.App.Features.MergeConfigurator.Options;
 using Valvaria.Merger.App.Features.MergeProgress;
 using Valvaria.Merger.App.Features.MergeResult;
 using Valvaria.Merger.App.Features.InspectionFiltering;
-using Valvaria.Merger.App.Helpers;
 using Valvaria.Merger.App.Navigation;
 using Valvaria.Merger.App.Services;
 using Valvaria.Merger.App.Settings;

@@ -105,7 +105,7 @@ public class ChildrenDependMergeStrategy : IMergeStrategy
     }
 
     public ChildrenDependMergeStrategy(string tableName, string parentTable, IReadOnlyList<UniqueColumn> uniqueColumns,
-        IReadOnlyList<string> childrenTableNames, ValueCondition[] childlessRowRemoveConstraints = null)
+        IReadOnlyList<string> childrenTableNames, params ValueCondition[] childlessRowRemoveConstraints)
     {
         _tableName = tableName;
         _parentTableName = parentTable;

@@ -31,7 +31,7 @@ public class SingletonMergeStrategy : IMergeStrategy
     public double StrategiesProgressContibution => 2.4;
 
     public SingletonMergeStrategy(string tableName, IReadOnlyList<string> orderColumns, IReadOnlyList<string> uniqueColumns,
-        ValueCondition[] selectionConditions)
+        params ValueCondition[] selectionConditions)
     {
         _tableName = tableName;
         _orderColumns = orderColumns;

@@ -52,7 +52,7 @@ namespace Valvaria.Project.Helpers
         /// <summary>
         /// Returns null when the address is neither local nor remote.
         /// </summary>
-        public static string GetProjectName(IValvariaProject project)
+        public static string GetProjectName(this IValvariaProject project)
         {
             if (project.UserDatabase.Address is LocalDatabaseAddress localDatabaseAddress)
             {

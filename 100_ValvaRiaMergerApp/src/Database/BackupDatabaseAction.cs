@@ -11,8 +11,8 @@ namespace Valvaria.Merger.App.Database
     {
         public void PerformAction(Configuration.MergerConfiguration configuration)
         {
-            if (configuration.NewProject.Target == Configuration.MergerTarget.File && configuration.NewProject.UserDbAddress.Type != DatabaseType.MSSQL)
-                ValvaRia.Backup.BackupDatabase.MakeBackup(configuration.NewProject.Path);
+            if (configuration.NewProject.Target == Configuration.MergerTarget.ExistingProject && configuration.NewProject.UserDbAddress.Type != DatabaseType.SqlServer)
+                ValvaRia.Backup.BackupDatabase.MakeBackup(configuration.NewProject.Path, out _, null, ValvaRia.Backup.DBBackupType.MERGER);
         }
     }
 }

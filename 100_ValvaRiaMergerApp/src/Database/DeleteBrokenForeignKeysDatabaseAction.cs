@@ -14,12 +14,12 @@ namespace Valvaria.Merger.App.Database
         {
             var targetProject = configuration.TargetProject;
 
-            if (targetProject.UserDatabase.Address.Type == DatabaseType.SQLite)
+            if (targetProject.UserDatabase.Address.Type == DatabaseType.SqLite)
                 DeleteDBBrokenForeignKeys(targetProject);
 
             foreach (var project in configuration.SourceProjects)
             {
-                if (project.UserDatabase.Address.Type == DatabaseType.SQLite)
+                if (project.UserDatabase.Address.Type == DatabaseType.SqLite)
                     DeleteDBBrokenForeignKeys(project);
             }
         }

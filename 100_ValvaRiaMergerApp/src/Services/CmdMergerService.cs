@@ -13,7 +13,6 @@ using System.Windows;
 using Valvaria.Merger.App.Database;
 using Valvaria.Merger.App.Features.MergeConfigurator;
 using Valvaria.Merger.App.Features.ValidationErrorsHandler;
-using Valvaria.Merger.App.Features.WelcomeView;
 using Valvaria.Merger.App.Settings;
 using Valvaria.Merger.App.Settings.Model;
 using Valvaria.Merger.Configuration;
@@ -104,7 +103,7 @@ namespace Valvaria.Merger.App.Services
             MergerOptions options = new MergerOptions()
             {
                 IgnoreDuplicatesInSingleProject = false,
-                Efficiency = MergerEfficiency.Balanced
+                Efficiency = MergerEfficiency.Default
             };
 
             options.PostMergeActions.Add(new DatabaseIntegrityCheck());
@@ -121,20 +120,20 @@ namespace Valvaria.Merger.App.Services
             options.ValidationSolverManager = new CmdValidationSolverManager(_vxIntegration);
             options.PreMergeActions.Add(new BackupDatabaseAction());
 
-            options.CustomMergeStrategies.AddRange(CustomMergeStrategyFactory.GetCustomStrategies(_cmsSettings.UseAddOnlyMerging, _cmsSettings.UseDifferentialMerging, target.GetTemplateId()));
+            options.CustomMergeStrategies.AddRange(CustomMergeStrategyFactory.GetCustomStrategies(_cmsSettings.UseAddOnlyMergingForJobs, _cmsSettings.UseDifferentialMerging, target.GetTemplateId()));
             options.UseAddOnlyMerging = _cmsSettings.UseAddOnlyMerging;
 
             MergerConfiguration configuration = new MergerConfiguration(
                 new LocalDatabaseAddress(
-                    DatabaseType.SQLite,
+                    DatabaseType.SqLite,
                     Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ValvaRia.Merger", "tmp_project.db3")
                     ),
                 new NewProjectConfiguration(
                     name: target.GetProjectName(),
-                    directory: target.GetProjectPath(),
-                    address: target.UserDatabase.Address,
-                    target: MergerTarget.TargetProject,
-                    deleteExisting: true
+                    path: target.GetProjectPath(),
+                    userDbAddress: target.UserDatabase.Address,
+                    target: MergerTarget.ExistingProject,
+                    savePath: true
                 ),
                 options,
                 target,
@@ -151,13 +150,13 @@ namespace Valvaria.Merger.App.Services
             var projectAddress = values[0] == "MSSQL"
                 ? new RemoteDatabaseAddress()
                 {
-                    Type = DatabaseType.MSSQL,
+                    Type = DatabaseType.SqlServer,
                     ServerAndServiceName = values[1],
                     DatabaseName = values[2],
                     Username = values[3],
                     Password = new NetworkCredential(string.Empty, values[4]).SecurePassword
                 }
-                : (IDatabaseAddress)new LocalDatabaseAddress(DatabaseType.SQLite, connectionData);
+                : (IDatabaseAddress)new LocalDatabaseAddress(DatabaseType.SqLite, connectionData);
             return merger.LoadProject(projectAddress, projectAddress.GetMetaDatabasePath());
         }
 

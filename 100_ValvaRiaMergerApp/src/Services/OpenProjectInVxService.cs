@@ -4,9 +4,7 @@ using System.Globalization;
 using System.IO;
 using System;
 using System.Threading.Tasks;
-using Valvaria.Project.IO;
 using Valvaria.Project;
-using Valvaria.Merger.App.EXTERN;
 using Valvaria.Merger.Logging;
 using System.Reflection;
 

@@ -4,7 +4,6 @@ using System.Security;
 using Autofac;
 using Valvaria.Merger.App.Features.Common;
 using Valvaria.Merger.App.Features.MergeConfigurator;
-using Valvaria.Merger.App.Helpers;
 using Valvaria.Merger.App.Settings.Model;
 using Valvaria.Project.IO;
 using Valvaria.Project.VxProjectBase.Helpers;
@@ -13,12 +12,12 @@ namespace Valvaria.Merger.App.Settings
 {
     public static class PresetViewModelConverter
     {
-        public static List<PresetViewModel> ToViewModel(IEnumerable<PresetModel> list)
+        public static List<PresetViewModel> ToViewModel(this IEnumerable<PresetModel> list)
         {
             return new List<PresetViewModel>(list.ToList().Select(ToViewModel));
         }
 
-        public static PresetModel ToModel(PresetViewModel viewModel)
+        public static PresetModel ToModel(this PresetViewModel viewModel)
         {
             return new PresetModel()
             {

@@ -21,11 +21,11 @@ namespace Valvaria.Merger.Helpers
         public static TemplateUnits GetProjectUnit(WCTemplate template)
         {
             var unit = template.SupportedIdentifiers.Select(x => x.SystemOfUnits).FirstOrDefault();
-            if (unit == TemplateSystemOfUnits.Inch)
+            if (unit == TemplateSystemOfUnits.Imperial)
             {
-                return TemplateUnits.Foot;
+                return TemplateUnits.ft;
             }
-            return TemplateUnits.Meter;
+            return TemplateUnits.m;
         }
 
         /// <summary>
@@ -35,39 +35,36 @@ namespace Valvaria.Merger.Helpers
         public static decimal ToPrecision(TemplateUnits units)
             => units switch
             {
-                TemplateUnits.Undefined or TemplateUnits.Meter or TemplateUnits.FtIn => 0.1M,
-                TemplateUnits.Centimeter => 100,
-                TemplateUnits.Decimeter => 10,
-                TemplateUnits.Millimeter => 1,
-                TemplateUnits.M => 0.0001M,
-                TemplateUnits.Inch => 4,
-                TemplateUnits.Foot => 0.3333333333333333333333333333M,
-                TemplateUnits.In => 0.11M,
-                TemplateUnits.SqFt => 0.000062M,
+                TemplateUnits.Unknown or TemplateUnits.Unspecified or TemplateUnits.m => 0.1M,
+                TemplateUnits.cm => 100,
+                TemplateUnits.dm => 10,
+                TemplateUnits.mm => 1,
+                TemplateUnits.inch => 4,
+                TemplateUnits.ft => 0.3333333333333333333333333333M,
                 _ => throw new NotImplementedException($"{nameof(TemplateUnits)}: {units}")
             };
 
         /// <summary>
-        /// Looks up the unit of a bound column in a named template view, ignoring Undefined and
-        /// FtIn, and otherwise falls back to the project-wide unit.
+        /// Looks up the unit of a bound column in a named template view, ignoring Unknown and
+        /// Unspecified, and otherwise falls back to the project-wide unit.
         /// </summary>
         private static TemplateUnits GetUnit(string view, string column, Guid? templateId)
         {
             // No template id, or a template not found in the catalog, defaults to Meter.
             if (templateId is null)
             {
-                return TemplateUnits.Meter;
+                return TemplateUnits.m;
             }
 
             var template = TemplateCatalogProvider.GetWCTemplate((Guid)templateId);
             if (template is null)
             {
-                return TemplateUnits.Meter;
+                return TemplateUnits.m;
             }
 
             var unit = template.Views
                 .SelectMany(v => v.Columns.Select(c => new { viewName = v.Name, columnName = ((BoundProperty)c.BoundProperty).PropertyName, unit = c.Unit }))
-                .FirstOrDefault(x => x.viewName.Equals(view) && x.columnName.Equals(column) && x.unit != TemplateUnits.Undefined && x.unit != TemplateUnits.FtIn)?.unit;
+                .FirstOrDefault(x => x.viewName.Equals(view) && x.columnName.Equals(column) && x.unit != TemplateUnits.Unknown && x.unit != TemplateUnits.Unspecified)?.unit;
 
             return unit ?? GetProjectUnit(template);
         }

@@ -6,5 +6,10 @@ namespace Valvaria.Merger.ProjectMerge;
 public enum ComparisonType
 {
     Equal,
-    NotEqual
+    NotEqual,
+    /// <summary>
+    /// A bit condition holds when the flag is set (Bit) or not set (NotBit).
+    /// </summary>
+    Bit = Equal,
+    NotBit = NotEqual
 }

@@ -21,7 +21,7 @@ namespace Valvaria.Merger.App.Features.Common
             {
                 switch (ServerType)
                 {
-                    case DatabaseType.MSSQL:
+                    case DatabaseType.SqlServer:
                         return "Microsoft SQL Server";
                     default:
                         // Every type other than MSSQL gets an empty caption, so such entries show

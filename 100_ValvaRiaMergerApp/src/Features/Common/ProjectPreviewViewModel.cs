@@ -6,7 +6,6 @@ using Valvaria.Merger.App.Features.DatabaseInfo;
 using Valvaria.Merger.App.Services;
 using Valvaria.Project;
 using Valvaria.Project.Model;
-using static Valvaria.Merger.App.Resources.TranslationsHelper;
 
 namespace Valvaria.Merger.App.Features.Common
 {

@@ -54,19 +54,19 @@ namespace Valvaria.Merger.App.Features.InspectionFiltering
             {
                 switch (filteringModel.InspectionFiltering)
                 {
-                    case InspectionFiltering.AllInspections:
+                    case Valvaria.Project.Model.InspectionFiltering.All:
                         var count = await GetInspectionCount(userDatabaseHandler, cancellationToken);
                         return count;
 
-                    case InspectionFiltering.MostRecentNonCompletedOnly:
+                    case Valvaria.Project.Model.InspectionFiltering.MostRecent:
                         var mostRecentNonCompleted = await GetMostRecentInspectionCountAsync(userDatabaseHandler, false, cancellationToken);
                         return mostRecentNonCompleted;
 
-                    case InspectionFiltering.MostRecentCompletedOnly:
+                    case Valvaria.Project.Model.InspectionFiltering.MostRecentComplete:
                         var mostRecentCompleted = await GetMostRecentInspectionCountAsync(userDatabaseHandler, true, cancellationToken);
                         return mostRecentCompleted;
 
-                    case InspectionFiltering.Custom:
+                    case Valvaria.Project.Model.InspectionFiltering.Custom:
                         // Custom needs no database access; it counts the GUIDs already held in the
                         // filtering model.
                         var customCount = CountSelectedInspections(filteringModel);

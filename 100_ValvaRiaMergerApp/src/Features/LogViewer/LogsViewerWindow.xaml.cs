@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using System.Windows;
 
 namespace Valvaria.Merger.App.Features.LogViewer
@@ -13,6 +14,18 @@ namespace Valvaria.Merger.App.Features.LogViewer
         public LogsViewerWindow()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// Shows the log of the view model; the task ends when the window is closed.
+        /// </summary>
+        public Task Show(LogsViewerViewModel viewModel)
+        {
+            var closed = new TaskCompletionSource<bool>();
+            DataContext = viewModel;
+            Closed += (sender, args) => closed.TrySetResult(true);
+            Show();
+            return closed.Task;
         }
     }
 }

@@ -6,7 +6,6 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using Valvaria.Merger.App.Features.LogViewer;
 using Valvaria.Merger.App.Features.MergeConfigurator;
-using Valvaria.Merger.App.Helpers;
 using Valvaria.Merger.App.Navigation;
 
 namespace Valvaria.Merger.App.Features.MainWindow

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Valvaria.Merger.Helpers;
 using Valvaria.Merger.ProjectMerge;
 using Valvaria.Merger.ProjectMerge.MergeCondition;
-using Valvaria.Project.Extension;
 
 namespace Valvaria.Merger.App.Features.MergeConfigurator
 {

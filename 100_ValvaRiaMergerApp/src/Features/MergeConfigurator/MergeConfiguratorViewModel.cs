@@ -104,7 +104,7 @@ namespace Valvaria.Merger.App.Features.MergeConfigurator
                 var targetType = TargetProjectSelection.GetMergerTargetType();
                 // A new target uses the address chosen in the target selection. An existing target
                 // is merged back into the target project's own user database.
-                var targetAddress = (targetType == MergerTarget.New ? TargetProjectSelection.GetTargetDatabaseAddress() : targetProject.UserDatabase.Address);
+                var targetAddress = (targetType == MergerTarget.NewProject ? TargetProjectSelection.GetTargetDatabaseAddress() : targetProject.UserDatabase.Address);
 
                 var sourceProjects = ProjectsToMerge.Where(p => !p.IsTarget).Select(p => p.Project).ToList();
                 // The temporary SQLite file has a fixed path under LocalApplicationData, so every
@@ -114,7 +114,7 @@ namespace Valvaria.Merger.App.Features.MergeConfigurator
                 var mergerOptions = new MergerOptions()
                 {
                     IgnoreDuplicatesInSingleProject = Options.IgnoreDuplicatesInSingleProject,
-                    Efficiency = Options.CopyDuplicatedDataOnly ? MergerEfficiency.DuplicatesOnly : MergerEfficiency.Full
+                    Efficiency = Options.CopyDuplicatedDataOnly ? MergerEfficiency.CopyDuplicatedDataOnly : MergerEfficiency.Default
                 };
                 // The integrity check is added first, so it is always the first post-merge action,
                 // whatever options are set.
@@ -133,7 +133,7 @@ namespace Valvaria.Merger.App.Features.MergeConfigurator
                 });
                 mergerOptions.PostMergeActions.Add(new TemplateUpdater());
                 // Project ids are updated only when the merge creates a new project.
-                if (targetType == MergerTarget.New)
+                if (targetType == MergerTarget.NewProject)
                 {
                     mergerOptions.PostMergeActions.Add(new ProjectIdUpdater());
                 }
@@ -171,7 +171,7 @@ namespace Valvaria.Merger.App.Features.MergeConfigurator
                 mergerOptions.PreValidationActions.Add(new Valvaria.Merger.App.Database.DeleteBrokenForeignKeysDatabaseAction());
                 // The custom strategies depend on the target project's template id and on the two
                 // merging flags.
-                mergerOptions.CustomMergeStrategies.AddRange(CustomMergeStrategyFactory.GetCustomStrategies(Options.UseAddOnlyMerging, Options.UseDifferentialMerging, targetProject.GetTemplateId()));
+                mergerOptions.CustomMergeStrategies.AddRange(CustomMergeStrategyFactory.GetCustomStrategies(Options.UseAddOnlyMergingForJobs, Options.UseDifferentialMerging, targetProject.GetTemplateId()));
                 mergerOptions.UseAddOnlyMerging = Options.UseAddOnlyMerging;
 
                 // For an existing target, the name and the path come from the target project
@@ -179,8 +179,8 @@ namespace Valvaria.Merger.App.Features.MergeConfigurator
                 var mergerConfiguration = new MergerConfiguration(
                     tempDatabase,
                     new NewProjectConfiguration(
-                        targetType == MergerTarget.New ? TargetProjectSelection.ProjectName : PathHelpers.GetProjectName(targetProject),
-                        targetType == MergerTarget.New ? TargetProjectSelection.Path : PathHelpers.GetProjectPath(targetProject),
+                        targetType == MergerTarget.NewProject ? TargetProjectSelection.ProjectName : PathHelpers.GetProjectName(targetProject),
+                        targetType == MergerTarget.NewProject ? TargetProjectSelection.Path : PathHelpers.GetProjectPath(targetProject),
                         targetAddress,
                         targetType,
                         true),

@@ -277,9 +277,9 @@ internal class SourceProjectsSelectionViewModel : ViewModelBase
 
     private void ConfigureProviders()
     {
-        var localProvider = new VxProjectProvider(new VxSqliteProjectProvider(), new VxProjectBase.ProjectProvider.VxProjectCreator());
+        var localProvider = new VxProjectProvider(new VxSqliteProjectProvider(), new Valvaria.Project.VxProjectBase.ProjectProvider.VxProjectCreator());
         _merger.AddProvider(localProvider);
-        var remoteProvider = new VxProjectProvider(new VxSqlServerProjectProvider(), new VxProjectBase.ProjectProvider.VxProjectCreator());
+        var remoteProvider = new VxProjectProvider(new VxSqlServerProjectProvider(), new Valvaria.Project.VxProjectBase.ProjectProvider.VxProjectCreator());
         _merger.AddProvider(remoteProvider);
     }
 

@@ -68,13 +68,13 @@ namespace Valvaria.Merger.App.Features.MergeConfigurator
             SelectedPreset = Presets[0];
             DatabaseTypes = new ObservableCollection<DatabaseType>()
             {
-                DatabaseType.LocalSQLite,
-                DatabaseType.RemoteSqlServer,
+                DatabaseType.SqLite,
+                DatabaseType.SqlServer,
             };
             
             // Runs after SelectedPreset is set, but OnSelectedDatabaseTypeChanged does nothing
             // until the user has flagged a type change.
-            this.SelectedDatabaseType = DatabaseTypes.First(t => t == DatabaseType.LocalSQLite);
+            this.SelectedDatabaseType = DatabaseTypes.First(t => t == DatabaseType.SqLite);
         }
 
         /// <summary>
@@ -100,11 +100,11 @@ namespace Valvaria.Merger.App.Features.MergeConfigurator
         {
             if (CreateNewSelected)
             {
-                return MergerTarget.New;
+                return MergerTarget.NewProject;
             }
             else if (UpdateExistingSelected)
             {
-                return MergerTarget.Update;
+                return MergerTarget.ExistingProject;
             }
             else
             {
@@ -326,11 +326,11 @@ namespace Valvaria.Merger.App.Features.MergeConfigurator
                 var dbType = this.SelectedPreset.TargetDatabaseViewModel.DatabaseType;
                 switch (dbType)
                 {
-                    case DatabaseType.LocalSQLite:
-                    case DatabaseType.LocalSqlServer:
+                    case DatabaseType.SqLite:
+                    case DatabaseType.SqlCe:
                         this.SelectedPreset.TargetDatabaseViewModel = _targetLocalDatabaseViewModelFactory(dbType);
                         break;
-                    case DatabaseType.RemoteSqlServer:
+                    case DatabaseType.SqlServer:
                         this.SelectedPreset.TargetDatabaseViewModel = _targetRemoteDatabaseViewModelFactory(dbType);
                         break;
                     default:

@@ -84,7 +84,7 @@ namespace Valvaria.Merger.App.Features.MergeProgress
         private bool PreCreateSqlServerDatabases(Logger logger)
         {
             bool preCreateSuccess = true;
-            if (_configuration.NewProject.Target == MergerTarget.TemplateDatabase
+            if (_configuration.NewProject.Target == MergerTarget.NewProject
                 && _configuration.NewProject.UserDbAddress.Type == Project.Connection.DatabaseType.SqlServer)
             {
                 try

@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Windows.Input;
 using Valvaria.Merger.App.Features.Common;
 using Valvaria.Merger.App.Features.LogViewer;
-using Valvaria.Merger.App.Helpers;
 using Valvaria.Merger.App.Navigation;
 using Valvaria.Merger.Configuration;
 using Valvaria.Merger.Logging;
@@ -51,16 +50,16 @@ namespace Valvaria.Merger.App.Features.MergeResult
 
             // Only the result project allows template editing; all listed inputs are read-only
             // previews.
-            ResultProject = _projectPreviewFactory(resultProject, isTarget: false, canEditTemplate: true);
+            ResultProject = _projectPreviewFactory(resultProject, isTarget: false, isResult: true);
 
             SourceProjects = new ObservableCollection<ProjectPreviewViewModel>();
             // The target project is listed first among the sources and marked as the target, since
             // it is merged into as well.
-            SourceProjects.Add(_projectPreviewFactory(configuration.TargetProject, isTarget: true, canEditTemplate: false));
+            SourceProjects.Add(_projectPreviewFactory(configuration.TargetProject, isTarget: true, isResult: false));
 
             foreach (IValvariaProject project in configuration.SourceProjects)
             {
-                SourceProjects.Add(_projectPreviewFactory(project, isTarget: false, canEditTemplate: false));
+                SourceProjects.Add(_projectPreviewFactory(project, isTarget: false, isResult: false));
             }
         }
 
