@@ -44,7 +44,6 @@ using TORLATIX.ValvaRia.Template;
 using TORLATIX.MiraRio.UI;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinDock;
-using MECAC_SZ_NS;
 using static TORLATIX.App.ValvaRia.VX.LOGIC.Factory_Logic;
 
 namespace TORLATIX.App.ValvaRia.VX

@@ -113,7 +113,6 @@ using TORLATIX.ValvaRiaBase.Utility.Placeholders;
 using TORLATIX.ValvaRiaService.Monitoring;
 using TORLATIX.ValvaRiaWeb.UI;
 
-using TORLATIXControls;
 
 using Infragistics.Win;
 using Infragistics.Win.Misc;

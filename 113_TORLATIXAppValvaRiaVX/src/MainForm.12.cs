@@ -41,7 +41,6 @@ using TORLATIX.ValvaRia.Database.Database;
 using TORLATIX.ValvaRia.Plugin;
 using static TORLATIX.App.ValvaRia.VX.Logic.Analytics.GroupByHandling;
 using TORLATIX.App.ValvaRia.VX.LOGIC.License;
-using Premium;
 using TORLATIX.ValvaRia.Dialogs;
 using Infragistics;
 using System.Security.AccessControl;

@@ -115,7 +115,6 @@ using TORLATIX.ValvaRia.WebIntegration.Model;
 using TORLATIX.ValvaRia.WebIntegration.UI;
 using TORLATIX.ValvaRia.WebIntegration.UI.Enterprise;
 using TORLATIX.ValvaRia.Works.DBF.ValvaRia;
-using Extensions;
 using Infragistics.Shared;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinExplorerBar;
@@ -155,7 +154,6 @@ using TORLATIX.ValvaRia.Business.Permissions;
 using TORLATIX.Net.Enums;
 using TORLATIX.ValvaRia.LOGIC;
 using TORLATIX.Core.Units;
-using Unfolding;
 using Project = TORLATIX.ValvaRia.DataExchange.Base.BLL.Project;
 
 namespace TORLATIX.App.ValvaRia.VX

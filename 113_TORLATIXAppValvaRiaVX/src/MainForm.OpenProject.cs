@@ -30,7 +30,6 @@ using TORLATIX.ValvaRia.LOGIC.StretchedMedia;
 using TORLATIX.ValvaRia.SplashScreen;
 using TORLATIX.ValvaRia.UI;
 using TORLATIX.ValvaRia.VX;
-using Core.Models.Express;
 using Infragistics.Shared;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;

@@ -7,7 +7,6 @@ using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Helpers;
 using TORLATIX.ValvaRia.LOGIC;
 using TORLATIX.ValvaRia.SplashScreen;
-using RParser;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;

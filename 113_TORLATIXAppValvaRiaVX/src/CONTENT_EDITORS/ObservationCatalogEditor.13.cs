@@ -3,7 +3,6 @@ using TORLATIX.Core.UI;
 using TORLATIX.ValvaRia.API.Infrastructure.Enums;
 using TORLATIX.ValvaRia.Data.EF;
 using Infragistics.Win.UltraWinTree;
-using InFlowLayout;
 using System;
 using System.Windows.Forms;
 using TORLATIX.App.ValvaRia.VX.UI.Content;

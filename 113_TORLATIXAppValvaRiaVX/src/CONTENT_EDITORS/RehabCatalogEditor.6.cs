@@ -29,7 +29,6 @@ using TORLATIX.ValvaRia.Reporting;
 using TORLATIX.ValvaRia.UI;
 using TORLATIX.ValvaRia_Charts;
 using TORLATIX.ValvaRia.UI.EditorTexts;
-using DataValidator.Core.Models;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTree;

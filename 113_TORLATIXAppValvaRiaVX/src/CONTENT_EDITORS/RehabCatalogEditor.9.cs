@@ -14,7 +14,6 @@ using TORLATIX.ValvaRia.Data.Logic;
 using TORLATIX.ValvaRia.Data.Models;
 using TORLATIX.ValvaRia.Reporting.UI.States;
 using TORLATIX.ValvaRia.Web.ApiClient;
-using InFlowLayout;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Microsoft.Office.Interop.Excel;

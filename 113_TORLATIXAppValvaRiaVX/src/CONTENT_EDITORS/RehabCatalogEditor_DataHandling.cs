@@ -1,7 +1,6 @@
 using Infragistics.Win;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Excel;
-using InFlowLayout;
 using System.Data.Entity.Core.Objects;
 using System.Data.Entity;
 using System.Data.Entity.Core.Objects.DataClasses;

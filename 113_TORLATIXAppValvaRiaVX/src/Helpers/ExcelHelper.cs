@@ -2,7 +2,6 @@ using System.IO.Packaging;
 using TORLATIX.Core;
 using Excel = Microsoft.Office.Interop.Excel;
 using TORLATIX.Core.Inclination;
-using ExtensionByCS;
 using TORLATIX.App.ValvaRia.SHARED;
 using TORLATIX.Core.Logic;
 using Ciloci.Flee;

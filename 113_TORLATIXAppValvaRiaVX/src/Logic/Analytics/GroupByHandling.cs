@@ -9,7 +9,6 @@ using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.DataExchange.UI.Shared;
 using TORLATIX.ValvaRia.Report;
-using BelsaVio;
 using System;
 using System.IO;
 using System.Linq;

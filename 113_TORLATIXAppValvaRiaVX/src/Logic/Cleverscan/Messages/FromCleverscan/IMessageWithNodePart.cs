@@ -5,7 +5,6 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan.Messages.FromCleverscan
   using System.Data.Entity.Core.Objects;
   using TORLATIX.App.ValvaRia.VX.UI.ProjectView.NodePart;
   using TORLATIX.ValvaRia.Data.Virtual;
-  using ExtensionByCS;
 
   /// <summary>
   /// A received message that refers to a node part by key; its members are read-only, unlike

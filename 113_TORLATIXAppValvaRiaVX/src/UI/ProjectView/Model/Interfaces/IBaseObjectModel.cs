@@ -1,4 +1,3 @@
-using InFlowLayout;
 using Infragistics.Win;
 using System;
 using System.Collections.Generic;
