@@ -1,7 +1,7 @@
 using System;
 
 using TORLATIX.Core;
-using TORLATIX.Core.Core;
+using static TORLATIX.Core.Core;
 using TORLATIX.Core.Core.ExceptionHandling;
 using TORLATIX.DatabaseLib.Mapping;
 using TORLATIX.DatabaseLib.Interface;
@@ -11,7 +11,7 @@ using TORLATIX.Core.Core.Service;
 using TORLATIX.Core.Core.Logging;
 using TORLATIX.Core.Environment;
 using TORLATIX.Core.Windows;
-using TORLATIX.Core.Translation;
+using static TORLATIX.Core.Translation;
 using TORLATIX.Core.Core.ActionResult;
 using TORLATIX.Entity.Common;
 using TORLATIX.Entity.Integration;
