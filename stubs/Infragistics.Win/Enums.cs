@@ -33,3 +33,13 @@ namespace Infragistics.Win
 
     public enum ItemCheckArea { CheckBox, Item }
 }
+
+namespace Infragistics.Win.UltraWinTabs
+{
+    public enum TabOrientation { Default, TopLeft, TopRight, BottomLeft, BottomRight, LeftTop, LeftBottom, RightTop, RightBottom }
+}
+
+namespace Infragistics.Win
+{
+    public enum ToolTipImage { Default, None, Info, Warning, Error, Application, Custom }
+}
