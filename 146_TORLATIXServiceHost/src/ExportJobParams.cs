@@ -2,17 +2,13 @@ using System;
 
 using TORLATIX.Core;
 using static TORLATIX.Core.Core;
-using TORLATIX.Core.Core.ExceptionHandling;
 using TORLATIX.DatabaseLib.Mapping;
 using TORLATIX.DatabaseLib.Interface;
 using TORLATIX.DatabaseLib.Access;
 using TORLATIX.Data;
-using TORLATIX.Core.Core.Service;
-using TORLATIX.Core.Core.Logging;
 using TORLATIX.Core.Environment;
 using TORLATIX.Core.Windows;
 using static TORLATIX.Core.Translation;
-using TORLATIX.Core.Core.ActionResult;
 using TORLATIX.Entity.Common;
 using TORLATIX.Entity.Integration;
 using TORLATIX.Entity.Common.Object;
@@ -20,7 +16,6 @@ using TORLATIX.Entity.Common.Object.Access;
 using TORLATIX.Entity.Common.Object.Integration.Object;
 using TORLATIX.Entity.Common.Object.Integration.Object.Read;
 using TORLATIX.Entity.Common.Object.Integration.Object.Export;
-using TORLATIX.Core.Core.Extension;
 using ValvaRia.Data.Interfaces;
 using ValvaRia.Ops;
 
