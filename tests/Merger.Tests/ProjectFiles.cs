@@ -18,7 +18,8 @@ public sealed class ProjectFiles : IDisposable
 
     public static IProjectProvider Provider() => new VxProjectProvider(new VxSqliteProjectProvider(), new VxProjectCreator());
 
-    public LocalDatabaseAddress Address(string name) => new LocalDatabaseAddress(DatabaseType.SqLite, Path.Combine(Folder, name + ".db3"));
+    /// <summary>A project folder with its databases in DB, as ValvaRia VX lays them out.</summary>
+    public LocalDatabaseAddress Address(string name) => new LocalDatabaseAddress(DatabaseType.SqLite, Path.Combine(Folder, name, "DB", name + ".db3"));
 
     /// <summary>Creates a project with one PROJECT row and the given sections (key, type).</summary>
     public IValvariaProject Create(string name, Guid projectPk, params (Guid Pk, string Key, string Type)[] sections)
