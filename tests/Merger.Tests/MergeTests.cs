@@ -7,13 +7,15 @@ namespace Merger.Tests;
 
 public class MergeTests
 {
-    private static (ProjectMerger Merger, MergerConfiguration Configuration) Configure(ProjectFiles files, IValvariaProject target, IValvariaProject source, MergerOptions options)
+    private static (ProjectMerger Merger, MergerConfiguration Configuration) Configure(ProjectFiles files, IValvariaProject target, IValvariaProject source, MergerOptions options, string newProject = null)
     {
         var merger = new ProjectMerger();
         merger.AddProvider(ProjectFiles.Provider());
         var configuration = new MergerConfiguration(
             files.Address("tmp_project"),
-            new NewProjectConfiguration("target", files.Folder, target.UserDatabase.Address, MergerTarget.ExistingProject),
+            newProject == null
+                ? new NewProjectConfiguration("target", files.Folder, target.UserDatabase.Address, MergerTarget.ExistingProject)
+                : new NewProjectConfiguration(newProject, Path.Combine(files.Folder, newProject), files.Address(newProject), MergerTarget.NewProject),
             options,
             target,
             new[] { source },
@@ -79,5 +81,24 @@ public class MergeTests
         Assert.Contains(entries, e => e.Tag == "ProjectMerger" && e.Content.Contains("target.db3"));
         Assert.Contains(entries, e => e.Content.StartsWith("Load & Merge & Save took"));
         Assert.All(entries, e => Assert.Same(configuration.LogContext, e.Context));
+    }
+
+    [Fact]
+    public async Task ProjectsAreMergedIntoANewProjectWithItsOwnId()
+    {
+        using var files = new ProjectFiles();
+        var target = files.Create("target", Guid.NewGuid(), (Guid.NewGuid(), "S1", "SEC"), (Guid.NewGuid(), "S2", "SEC"));
+        var source = files.Create("source", Guid.NewGuid(), (Guid.NewGuid(), "S2", "SEC"), (Guid.NewGuid(), "S3", "SEC"));
+        var newId = Guid.NewGuid();
+        var (merger, configuration) = Configure(files, target, source,
+            new MergerOptions { PostMergeActions = { new Valvaria.Merger.ProjectPostMerge.ProjectIdUpdater(newId) } }, "merged");
+
+        var merged = await merger.MergeProjectsAsync(configuration, new MergerProgress(), CancellationToken.None);
+
+        Assert.Equal(files.Address("merged"), merged.UserDatabase.Address);
+        Assert.Equal(new[] { "S1", "S2", "S3" }, ProjectFiles.Query<string>(merged, "SELECT OBJ_Key FROM SECTION ORDER BY OBJ_Key"));
+        Assert.Equal(new[] { newId.ToString() }, ProjectFiles.Query<string>(merged, "SELECT PRJ_PK FROM PROJECT").Select(p => p.ToLowerInvariant()));
+        Assert.All(ProjectFiles.Query<string>(merged, "SELECT OBJ_Project_FK FROM SECTION"), fk => Assert.Equal(newId.ToString(), fk.ToLowerInvariant()));
+        Assert.Equal(new[] { "S1", "S2" }, ProjectFiles.Query<string>(target, "SELECT OBJ_Key FROM SECTION ORDER BY OBJ_Key"));
     }
 }
