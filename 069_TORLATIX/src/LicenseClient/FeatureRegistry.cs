@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using App.Resources;
-using TORLATIX.Net.Net;
+using static TORLATIX.Net.Net;
 
 namespace LicenseClient
 {

@@ -2,7 +2,7 @@ using System;
 using App.Resources;
 using TORLATIX.Net.Licensing.Models;
 using TORLATIX.Net.Licensing.Utils;
-using TORLATIX.Net.Net;
+using static TORLATIX.Net.Net;
 using TORLATIX.Net.ValvariaLicensing.API.Models;
 
 namespace LicenseClient

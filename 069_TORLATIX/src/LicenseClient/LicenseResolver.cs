@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using App.Resources;
 using TORLATIX.Net.Enums;
-using TORLATIX.Net.Net;
+using static TORLATIX.Net.Net;
 
 namespace LicenseClient
 {
