@@ -46,3 +46,6 @@ namespace Infragistics.Win.SupportDialogs.RibbonCustomizationProvider
         public Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ToolbarsManager { get; set; }
     }
 }
+
+namespace Infragistics.Win.SupportDialogs.MsgBoxEx { internal static class NamespaceMarker { } }
+namespace Infragistics.Win.SupportDialogs.MessageDialog { internal static class NamespaceMarker { } }

@@ -437,3 +437,5 @@ namespace Infragistics.Win.UltraWinDock
     {
     }
 }
+
+namespace Infragistics.Win.UltraWinDock.Internal { internal static class NamespaceMarker { } }

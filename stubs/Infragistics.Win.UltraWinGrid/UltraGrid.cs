@@ -312,6 +312,24 @@ namespace Infragistics.Win.UltraWinGrid
             }
         }
 
+        protected override bool BeginEditActiveCell()
+        {
+            if (ActiveCell == null) return false;
+            int row = _shown.IndexOf(ActiveCell.Row), col = _shownColumns.IndexOf(ActiveCell.Column);
+            if (row < 0 || col < 0) return false;
+            _view.CurrentCell = _view.Rows[row].Cells[col];
+            return _view.BeginEdit(true);
+        }
+
+        protected override object ContextAt(Point point, Type type)
+        {
+            var cell = CellFromPoint(point);
+            if (type == typeof(UltraGridCell)) return cell;
+            if (type == typeof(UltraGridRow)) return cell?.Row ?? RowFromPoint(point);
+            if (type == typeof(UltraGridColumn)) return cell?.Column;
+            return null;
+        }
+
         internal override void ScrollRowIntoView(UltraGridRow row)
         {
             int index = _shown.IndexOf(row);

@@ -314,3 +314,5 @@ namespace Infragistics.Win.UltraWinTabControl
         }
     }
 }
+
+namespace Infragistics.Win.UltraWinTabControl.StyleProvider { internal static class NamespaceMarker { } }

@@ -368,3 +368,5 @@ namespace Infragistics.Win.UltraWinTree
         }
     }
 }
+
+namespace Infragistics.Win.UltraWinTree.Rendering { internal static class NamespaceMarker { } }
