@@ -1,4 +1,7 @@
+using Microsoft.EntityFrameworkCore;
 using Valvaria.Project.Database;
+using Valvaria.Project.EntityFrameworkModel.UserDb;
+using Valvaria.Project.VxSqLite;
 
 namespace Merger.Tests;
 
@@ -19,5 +22,13 @@ public class ProjectDatabaseTests
         Assert.Contains(section.ForeignKeys, f => f.PrincipalTable.Name == "PROJECT" && f.Column.Name == "OBJ_Project_FK");
         Assert.True(project.MetaDatabase.Model.HasTable("METAVER"));
         Assert.Equal(new[] { "S1", "S2" }, ProjectFiles.Query<string>(project, "SELECT OBJ_Key FROM SECTION ORDER BY OBJ_Key"));
+
+        // The same rows through the EF model, with the platform's connection and options.
+        var platform = new VxSqliteProjectProvider();
+        using var connection = platform.DbConnectionFactory.CreateConnection(address);
+        using var context = new UserDbContext(platform.DbContextOptionsFactory.CreateUserDbOptions(connection), platform.DbTypeProviderFactory.CreateTypeProvider());
+        var sections = context.SECTION.Include(s => s.OBJ_Project_FKNavigation).OrderBy(s => s.OBJ_Key).ToList();
+        Assert.Equal(new[] { "S1", "S2" }, sections.Select(s => s.OBJ_Key));
+        Assert.All(sections, s => Assert.Equal(prj, s.OBJ_Project_FKNavigation.PRJ_PK));
     }
 }
