@@ -2,9 +2,6 @@
 
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Data.EF;
-using ValvaRia.Data.EF;
-using ValvaRia.Data;
-using TORLATIX.ValvaRia.SDK.GIS.ValvaRiaData.GIS;
 
 using System.Linq.Expressions;
 

@@ -5,13 +5,9 @@ using System.ComponentModel;
 using System.Data;
 
 using TORLATIX.Core;
-using TORLATIX.Data.Update;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.Descriptor;
-using TORLATIX.Data.QueryModel;
-using TORLATIX.Data.RuntimeModel;
 
-using descr = TORLATIX.ValvaRia.Data.OBJECTS.DESCRIPTION;
 using System.Data.Entity;
 using System.Data.Entity.Core.Objects;
 using System.Data.Entity.Core.Objects.DataClasses;

@@ -4,7 +4,7 @@ using System.ServiceModel;
 using System.Runtime.Serialization;
 using System.Data.Entity.Core.Objects;
 using System.Data.Entity.Core.Objects.DataClasses;
-using System.Data.Objects.SqlClient;
+using System.Data.Entity.SqlServer;
 using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
 using System.Data.Common;

@@ -8,9 +8,8 @@ using System.Data.Entity.Core.Objects;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using CD.VX;
 using TORLATIX.ValvaRia.Data;
-using CD.Common;
+using EF = TORLATIX.ValvaRia.Data.EF;
 
 #pragma warning  disable CS1591
 

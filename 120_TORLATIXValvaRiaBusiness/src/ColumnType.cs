@@ -4,7 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Data.Entity.Core.Objects;
-using System.Data.Objects.SqlClient;
+using System.Data.Entity.SqlServer;
 using System.Data.Entity.Core.EntityClient;
 using System.Data.Entity.Core.Metadata;
 using System.Data.Entity.Core.Objects.DataClasses;

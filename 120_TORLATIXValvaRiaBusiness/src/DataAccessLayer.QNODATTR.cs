@@ -2,9 +2,6 @@ using System.Data.SqlTypes;
 using System.Xml.Serialization;
 
 
-using TORLATIX.ValvaRia.Business.Collections;
-using TORLATIX.ValvaRia.Business.DBConnector;
-using TORLATIX.Spatial;
 
 
 namespace  TORLATIX.ValvaRia.Business

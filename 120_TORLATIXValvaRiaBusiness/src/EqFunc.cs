@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 
 using System.Linq;
 using System.Linq.Expressions;
@@ -10,6 +10,8 @@ using System.Reflection;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.Core_VX;
 
+using System.Data.Entity;
+using System.Data.Entity.Core;
 namespace TORLATIX.ValvaRia.Business
 {
 	/// <summary>

@@ -4,7 +4,6 @@ using System.Data.Entity.Core.Objects;
 using System.Linq;
 using System.Runtime.Serialization;
 using TORLATIX.Data;
-using TORLATIX.ValvaRia.Business.Properties;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Data.EF;
 using System.Data.Entity;

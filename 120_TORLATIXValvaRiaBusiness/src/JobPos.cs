@@ -8,7 +8,6 @@ using System.Data.Entity;
 using System.Data.Entity.Core.Objects;
 using System.Runtime.Serialization;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.Xml;
 #endregion //Using Directives
 
 namespace TORLATIX.ValvaRia.Business

@@ -6,9 +6,6 @@ namespace TORLATIX.ValvaRia.Business
     using System.Data.Entity.Core.Objects;
     using System.Runtime.Serialization;
     using System.ServiceModel;
-    using TORLATIX.Core.Extensions.General;
-    using TORLATIX.Data.Essentials;
-    using TORLATIX.Services;
     using TORLATIX.ValvaRia.Data.EF;
 
     /// <summary>

@@ -7,9 +7,6 @@ namespace TORLATIX.ValvaRia.Business
     using System.Linq;
     using System.Runtime.Serialization;
     using System.ServiceModel;
-    using TORLATIX.Core.Extensions.General;
-    using TORLATIX.Data.Essentials;
-    using TORLATIX.Services;
     using TORLATIX.ValvaRia.Data.EF;
 
     /// <summary>

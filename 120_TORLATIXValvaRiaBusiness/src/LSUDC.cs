@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
@@ -52,14 +52,14 @@ namespace TORLATIX.ValvaRia.Business
         {
             // Pending changes in the context are searched first, so a class added or edited but
             // not yet saved is found by its description before the store is queried.
-            IEnumerable<ObjectStateEntry> added = ent.ObjectStateManager.GetObjectStateEntries(System.Data.EntityState.Unchanged | System.Data.EntityState.Added | System.Data.EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(TORLATIX.ValvaRia.Data.EF.LSUDC)));
+            IEnumerable<ObjectStateEntry> added = ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(TORLATIX.ValvaRia.Data.EF.LSUDC)));
 
             foreach (var obj in added)
             {
                 LSUDC u = (LSUDC)obj.Entity;
                 if (u.UDC_Description == description)
                 {
-                    if (obj.State == System.Data.EntityState.Deleted)
+                    if (obj.State == System.Data.Entity.EntityState.Deleted)
                         return null;
                    return u;
                 }
@@ -136,28 +136,28 @@ namespace TORLATIX.ValvaRia.Business
 
         [Browsable(false)]
         [DataMember()]
-        public override System.Data.EntityKey EntityKey
+        public override System.Data.Entity.Core.EntityKey EntityKey
         {
             get
             {
                 // Falls back to the base key when the slot is empty or not an entity object.
-                try { return ((System.Data.Objects.DataClasses.EntityObject)m_object[0]).EntityKey; }
+                try { return ((System.Data.Entity.Core.Objects.DataClasses.EntityObject)m_object[0]).EntityKey; }
                 catch { return base.EntityKey; }
             }
             set
             {
-                try { ((System.Data.Objects.DataClasses.EntityObject)m_object[0]).EntityKey = value; }
+                try { ((System.Data.Entity.Core.Objects.DataClasses.EntityObject)m_object[0]).EntityKey = value; }
                 catch { }
             }
         }
         [DataMember()]
         [ReadOnly(true)]
         [Browsable(false)]
-        public override System.Data.EntityState EntityState
+        public override System.Data.Entity.EntityState EntityState
         {
             get
             {
-                try { return ((System.Data.Objects.DataClasses.EntityObject)m_object[0]).EntityState; }
+                try { return ((System.Data.Entity.Core.Objects.DataClasses.EntityObject)m_object[0]).EntityState; }
                 catch { return base.EntityState; }
             }
             set { }
@@ -520,7 +520,7 @@ namespace TORLATIX.ValvaRia.Business
         public static LSUDC FindByPK(WCUSEREntities ent, Guid pk)
         {
             Object fobj = null;
-            if (ent.TryGetObjectByKey(new System.Data.EntityKey("WCUSEREntities.LSUDC", UDC_PK, pk), out fobj))
+            if (ent.TryGetObjectByKey(new System.Data.Entity.Core.EntityKey("WCUSEREntities.LSUDC", UDC_PK, pk), out fobj))
                 return (LSUDC)fobj;
 
             return null;

@@ -13,9 +13,6 @@ using System.Data.Entity.ModelConfiguration.Configuration;
 using System.ComponentModel.DataAnnotations;
 using System.Data.Entity.Core.Objects;
 using System.Data.Entity.Spatial;
-using Core_VX;
-using Core_VX.Enumerations;
-using Core_VX.Extensions;
 using TORLATIX.Data;
 
 

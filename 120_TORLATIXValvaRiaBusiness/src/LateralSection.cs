@@ -2,13 +2,15 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Data.Common;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
+using static TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
 using WCLIB = TORLATIX.ValvaRia.Business.ValvaRiaBusiness.CoreLib;
+using System.Data.Entity;
+using System.Data.Entity.Core;
 namespace TORLATIX.ValvaRia.Business
 {
 	[Serializable]

@@ -3,11 +3,13 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Data.Common;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using TORLATIX.ValvaRia.Data.EF;
+using System.Data.Entity;
+using System.Data.Entity.Core;
 namespace TORLATIX.ValvaRia.Business
 {
     [DefaultProperty("Name"), Serializable()]
@@ -69,7 +71,7 @@ namespace TORLATIX.ValvaRia.Business
                 // Keys match without regard to case, so "abc" and "ABC" find the same record.
                 if (key.Equals(found.LEG_Key, StringComparison.OrdinalIgnoreCase))
                 {
-                    if (stateEntry.State == System.Data.EntityState.Deleted) return null;
+                    if (stateEntry.State == System.Data.Entity.EntityState.Deleted) return null;
                     return found;
                 }
             }
@@ -186,7 +188,7 @@ namespace TORLATIX.ValvaRia.Business
                 {
                     // If the wrapped array is null or empty, or its first element is null, the
                     // cast or index throws. The value then comes from the base class instead.
-                    return ((System.Data.Objects.DataClasses.EntityObject)m_object[0]).EntityKey;
+                    return ((System.Data.Entity.Core.Objects.DataClasses.EntityObject)m_object[0]).EntityKey;
                 }
                 catch { }
                 return base.EntityKey;
@@ -194,7 +196,7 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
-                try { ((System.Data.Objects.DataClasses.EntityObject)m_object[0]).EntityKey = value; }
+                try { ((System.Data.Entity.Core.Objects.DataClasses.EntityObject)m_object[0]).EntityKey = value; }
                 catch
                 {
                 }
@@ -214,7 +216,7 @@ namespace TORLATIX.ValvaRia.Business
             get {
                 try
                 {
-                    return ((System.Data.Objects.DataClasses.EntityObject)m_object[0]).EntityState;
+                    return ((System.Data.Entity.Core.Objects.DataClasses.EntityObject)m_object[0]).EntityState;
                 }
                 catch { }
                 return base.EntityState;
@@ -710,7 +712,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             // A Top("1") count of 0 means the table has no rows. In that case the returned Count()
             // is 0.
-            if (new ObjectQuery<LEG>(@"SELECT LEG_SortOrder FROM LEG", ent, System.Data.Objects.MergeOption.NoTracking).Top("1").Count() == 0)
+            if (new ObjectQuery<LEG>(@"SELECT LEG_SortOrder FROM LEG", ent, System.Data.Entity.Core.Objects.MergeOption.NoTracking).Top("1").Count() == 0)
             {
                 return ent.LEG.Count();
             }
@@ -733,7 +735,7 @@ namespace TORLATIX.ValvaRia.Business
             if (!string.IsNullOrEmpty(criteria)) theQuery += " WHERE " + criteria + " ";
             theQuery += " ";
 
-            ObjectQuery<int> result = new ObjectQuery<int>(theQuery, ent, System.Data.Objects.MergeOption.NoTracking);
+            ObjectQuery<int> result = new ObjectQuery<int>(theQuery, ent, System.Data.Entity.Core.Objects.MergeOption.NoTracking);
             // COUNT(*) always yields exactly one row, so element 0 is the count. The value is 0
             // when nothing matches.
             return result.ToArray()[0];
@@ -798,7 +800,7 @@ namespace TORLATIX.ValvaRia.Business
         #region INTERNALs
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void CreateEntityKey() {
-            System.Data.EntityKey key = new System.Data.EntityKey();
+            System.Data.Entity.Core.EntityKey key = new System.Data.Entity.Core.EntityKey();
             // The container and entity set names come from type names. This assumes the set is
             // named after the LEG type inside WCUSEREntities.
             key.EntityContainerName = typeof(WCUSEREntities).Name.ToString();
@@ -807,7 +809,7 @@ namespace TORLATIX.ValvaRia.Business
             this.EntityKey = key;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal override int MaxSortOrder(System.Data.Objects.ObjectContext ent) {
+        internal override int MaxSortOrder(System.Data.Entity.Core.Objects.ObjectContext ent) {
             return MaxSortOrder((WCUSEREntities)ent);
         }
         #endregion

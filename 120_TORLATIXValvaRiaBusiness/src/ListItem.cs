@@ -5,7 +5,7 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.Collections.Generic;
 using System.Data.Entity.Core.Objects;
-using System.Data.Objects.SqlClient;
+using System.Data.Entity.SqlServer;
 using System.Data.Entity.Core.EntityClient;
 using System.Data.Entity.Core.Metadata;
 using System.Data.Entity.Core.Objects.DataClasses;

@@ -4,19 +4,19 @@ using System.ComponentModel;
 using TORLATIX.ValvaRia.Data.EF;
 using System.Data.SqlTypes;
 using System.Reflection;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Xml.Serialization;
 using TORLATIX.ValvaRia.Data;
 using System.Runtime.Serialization;
-using TORLATIX.ValvaRia.Data.ValvaRiaData;
-using TORLATIX.ValvaRia.Data.Services;
+using static TORLATIX.ValvaRia.Data.ValvaRiaData;
 using System.Linq.Expressions;
-using TORLATIX.Core.IO;
-using TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
+using static TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
 using System.Data;
 using TORLATIX.Core;
 using TORLATIX.Data;
 
+using System.Data.Entity;
+using System.Data.Entity.Core;
 namespace TORLATIX.ValvaRia.Business
 {
     [DefaultProperty("Name")]
@@ -744,14 +744,14 @@ namespace TORLATIX.ValvaRia.Business
         public static LSC FindByPK(WCUSEREntities ent, Guid pk)
         {
             object fobj = null;
-            if (ent.TryGetObjectByKey(new System.Data.EntityKey("WCUSEREntities.LSC","CON_PK", pk), out fobj)) return (LSC)fobj  ;
+            if (ent.TryGetObjectByKey(new System.Data.Entity.Core.EntityKey("WCUSEREntities.LSC","CON_PK", pk), out fobj)) return (LSC)fobj  ;
             return null;
         }
         
         public static int MaxSortOrder(WCUSEREntities ent)
         {
 
-            if (new ObjectQuery<LSC>("WCUSER.LSC", ent ,System.Data.Objects.MergeOption.NoTracking).Top("1" ).Count() == 0 )
+            if (new ObjectQuery<LSC>("WCUSER.LSC", ent ,System.Data.Entity.Core.Objects.MergeOption.NoTracking).Top("1" ).Count() == 0 )
             {
              return  ent.LSC.Count();
              }
@@ -763,7 +763,7 @@ namespace TORLATIX.ValvaRia.Business
             string queryString = @"SELECT DISTINCT COUNT(LSCS.CON_PK) From WCUSER.LSC AS LSCS ";
             if (!String.IsNullOrEmpty(criteria)) queryString = queryString + " WHERE " + criteria + " ";
             queryString += " ";
-            ObjectQuery<int> results = new ObjectQuery<int>(queryString,ent, System.Data.Objects.MergeOption.NoTracking);
+            ObjectQuery<int> results = new ObjectQuery<int>(queryString,ent, System.Data.Entity.Core.Objects.MergeOption.NoTracking);
         	return results.ToArray()[0];
 
         }

@@ -1,15 +1,16 @@
 using System;
 using System.Linq;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
+using static TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
 using System.Runtime.Serialization;
-using ValvariaWS;
 using System.ComponentModel;
 using System.Data;
 using System.Runtime.Serialization.Formatters;
 
+using System.Data.Entity;
+using System.Data.Entity.Core;
 namespace TORLATIX.ValvaRia.Business
 {
 	#region Object: LsHistory
@@ -190,7 +191,7 @@ namespace TORLATIX.ValvaRia.Business
 
 		[DataMember]
 		[Browsable(false)]
-		public override System.Data.EntityKey EntityKey
+		public override System.Data.Entity.Core.EntityKey EntityKey
 		{
 			get
 			{

@@ -3,18 +3,20 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Data.Common;
-using System.Data.Objects;
-using System.Data.Objects.DataClasses;
-using System.Data.EntityClient;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Core.Objects.DataClasses;
+using System.Data.Entity.Core.EntityClient;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.Reflection;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Data.ValvaRiaData;
-using TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
+using static TORLATIX.ValvaRia.Data.ValvaRiaData;
+using static TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
 
+using System.Data.Entity;
+using System.Data.Entity.Core;
 namespace TORLATIX.ValvaRia.Business
 {
  [global::System.Serializable()]

@@ -5,9 +5,11 @@ using System.Runtime.Serialization;
 using System.Reflection;
 using System.Data;
 using TORLATIX.ValvaRia.Data.EF;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Linq.Expressions;
 
+using System.Data.Entity;
+using System.Data.Entity.Core;
 namespace TORLATIX.ValvaRia.Business
 {
     /// <summary>
@@ -255,7 +257,7 @@ namespace TORLATIX.ValvaRia.Business
 
             // The query is built from the assembled text and runs with the shared merge option
             // from BaseObjects, so tracked entities follow that setting.
-            ObjectQuery<LSMES> q = new System.Data.Objects.ObjectQuery<LSMES>(SQL, ent, BaseObjects.MergeOption);
+            ObjectQuery<LSMES> q = new System.Data.Entity.Core.Objects.ObjectQuery<LSMES>(SQL, ent, BaseObjects.MergeOption);
 
             // Skip and Take are applied to the query here, after the SQL text is built. Rows are
             // paged only when take is positive. A positive skip alone drops the first rows, and
@@ -384,7 +386,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             // The query runs without tracking, so the probe never attaches entities to the
             // context.
-            ObjectQuery<LSMES> q = new System.Data.Objects.ObjectQuery<LSMES>("SELECT TOP 1 MES_SortOrder FROM LSMES ORDER BY MES_SortOrder DESC", ent, MergeOption.NoTracking);
+            ObjectQuery<LSMES> q = new System.Data.Entity.Core.Objects.ObjectQuery<LSMES>("SELECT TOP 1 MES_SortOrder FROM LSMES ORDER BY MES_SortOrder DESC", ent, MergeOption.NoTracking);
 
             // If the probe query returns no rows, the table count is returned. On an empty table
             // this gives 0.
@@ -409,7 +411,7 @@ namespace TORLATIX.ValvaRia.Business
             if (!string.IsNullOrEmpty(criteria)) SQL += " WHERE " + criteria + " ";
             SQL += " ";
 
-            ObjectQuery<int> q = new System.Data.Objects.ObjectQuery<int>(SQL, ent, MergeOption.NoTracking);
+            ObjectQuery<int> q = new System.Data.Entity.Core.Objects.ObjectQuery<int>(SQL, ent, MergeOption.NoTracking);
 
             // COUNT always yields exactly one row, so the first element is the total, and it is 0
             // when nothing matches.
@@ -468,7 +470,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             // The key is built from the container name, the entity set name and the current
             // MES_PK, so it has to be rebuilt whenever MES_PK changes.
-            System.Data.EntityKey ek = new System.Data.EntityKey();
+            System.Data.Entity.Core.EntityKey ek = new System.Data.Entity.Core.EntityKey();
             ek.EntityContainerName = typeof(WCUSEREntities).Name.ToString();
             ek.EntitySetName = typeof(LSMES).Name;
             ek.EntityKeyValues = new System.Data.EntityKeyMember[] { new System.Data.EntityKeyMember("MES_PK", PrimaryKey) };

@@ -2,13 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using System.ComponentModel;
 using System.Reflection;
-using TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
+using static TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
 
+using System.Data.Entity;
+using System.Data.Entity.Core;
 namespace TORLATIX.ValvaRia.Business
 {
     [Serializable()]
@@ -96,7 +98,7 @@ namespace TORLATIX.ValvaRia.Business
         #endregion
 
         #region Static Methods
-        new public static ObjectState Delete(System.Data.Objects.ObjectContext ent, BaseObjects obj, DateTime undoPoint, string user, string workstation, int options)
+        new public static ObjectState Delete(System.Data.Entity.Core.Objects.ObjectContext ent, BaseObjects obj, DateTime undoPoint, string user, string workstation, int options)
         {
             if ((options & 1) > 0) { }; // undo 
             return DeleteUndo(ent, obj, undoPoint, user, workstation, options);
@@ -508,7 +510,7 @@ namespace TORLATIX.ValvaRia.Business
 
         public static int MaxSortOrder(WCUSEREntities ent)
         {
-            if (new ObjectQuery<LSOBSMM>("SELECT OMM_PK FROM WCUSEREntities.LSOBSMMS AS T0", ent, System.Data.Objects.MergeOption.NoTracking).Top("1").Count() == 0)
+            if (new ObjectQuery<LSOBSMM>("SELECT OMM_PK FROM WCUSEREntities.LSOBSMMS AS T0", ent, System.Data.Entity.Core.Objects.MergeOption.NoTracking).Top("1").Count() == 0)
             {
                 return ent.LSOBSMM.Count();
             }
@@ -520,7 +522,7 @@ namespace TORLATIX.ValvaRia.Business
             string eSQL = "SELECT COUNT(OMM_PK) FROM WCUSEREntities.LSOBSMMS AS T0";
             if (!string.IsNullOrEmpty(criteria)) eSQL = eSQL + " WHERE " + criteria + " ";
             eSQL += " ";
-            ObjectQuery<int> qry = new ObjectQuery<int>(eSQL, ent, System.Data.Objects.MergeOption.NoTracking);
+            ObjectQuery<int> qry = new ObjectQuery<int>(eSQL, ent, System.Data.Entity.Core.Objects.MergeOption.NoTracking);
             return qry.ToArray()[0];
 
         }

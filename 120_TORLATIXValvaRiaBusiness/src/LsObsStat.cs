@@ -2,14 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using System.Data.Objects;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.Reflection;
 using System.ComponentModel;
 
-using TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
-using ValvaRiaBusiness;
+using static TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
 using System.Reflection.Emit;
 
 namespace TORLATIX.ValvaRia.Business
@@ -103,7 +102,7 @@ namespace TORLATIX.ValvaRia.Business
 			}
 		}
 		[DataMember, Browsable(false)]
-		public override System.Data.EntityKey EntityKey
+		public override System.Data.Entity.Core.EntityKey EntityKey
 		{ 
 			get
 			{
@@ -128,7 +127,7 @@ namespace TORLATIX.ValvaRia.Business
 			}
 		}
 		[DataMember, ReadOnly(true), Browsable(false)]
-		public override System.Data.EntityState EntityState
+		public override System.Data.Entity.EntityState EntityState
 		{ 
 			get
 			{
@@ -593,7 +592,7 @@ namespace TORLATIX.ValvaRia.Business
 		public static Data.EF.LSOBSSTAT FindByPK(Data.EF.WCUSEREntities ent, Guid pk)
 		{
 			object o = null;
-			if(ent.TryGetObjectByKey(new System.Data.EntityKey("WCUSEREntities.LSOBSSTAT","OS_PK",pk), out o)) return (Data.EF.LSOBSSTAT)o;
+			if(ent.TryGetObjectByKey(new System.Data.Entity.Core.EntityKey("WCUSEREntities.LSOBSSTAT","OS_PK",pk), out o)) return (Data.EF.LSOBSSTAT)o;
 			return null;
 		}
 		public static LsObsStat Cast(Data.EF.LSOBSSTAT obj)
@@ -608,13 +607,13 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			if(string.IsNullOrEmpty(type)) return null;
 
-			IEnumerable<ObjectStateEntry> entities = ent.ObjectStateManager.GetObjectStateEntries(System.Data.EntityState.Added | System.Data.EntityState.Unchanged | System.Data.EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(Data.EF.LSOBSSTAT)));
+			IEnumerable<ObjectStateEntry> entities = ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(Data.EF.LSOBSSTAT)));
 			foreach(ObjectStateEntry ose in entities)
 			{
 				Data.EF.LSOBSSTAT nam = (Data.EF.LSOBSSTAT) ose.Entity;
 				if(type.Equals(nam.OS_Type, StringComparison.OrdinalIgnoreCase))
 				{
-					if(ose.State == System.Data.EntityState.Deleted) return null;
+					if(ose.State == System.Data.Entity.EntityState.Deleted) return null;
 					return nam;
 				}
 			}
@@ -627,13 +626,13 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			if (string.IsNullOrEmpty(type)) return null;
 
-			IEnumerable<ObjectStateEntry> entities = ent.ObjectStateManager.GetObjectStateEntries(System.Data.EntityState.Added | System.Data.EntityState.Unchanged | System.Data.EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(Data.EF.LSOBSSTAT)));
+			IEnumerable<ObjectStateEntry> entities = ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(Data.EF.LSOBSSTAT)));
 			foreach (ObjectStateEntry ose in entities)
 			{
                 Data.EF.LSOBSSTAT nam = (Data.EF.LSOBSSTAT)ose.Entity;
 				if (nam.OS_Observation_FK == observation && type.Equals(nam.OS_Type, StringComparison.OrdinalIgnoreCase))
 				{
-					if (ose.State == System.Data.EntityState.Deleted) return null;
+					if (ose.State == System.Data.Entity.EntityState.Deleted) return null;
 					return nam;
 				}
 			}
@@ -644,7 +643,7 @@ namespace TORLATIX.ValvaRia.Business
 		#region Private
 		private void CreateEntityKey()
 		{
-			System.Data.EntityKey Key = new System.Data.EntityKey();
+			System.Data.Entity.Core.EntityKey Key = new System.Data.Entity.Core.EntityKey();
 			Key.EntityContainerName = typeof(Data.EF.WCUSEREntities).Name.ToString();
 			Key.EntitySetName = typeof(Data.EF.LSOBSSTAT).Name;
 			Key.EntityKeyValues = new System.Data.EntityKeyMember[] {new System.Data.EntityKeyMember("OS_PK", PrimaryKey)};

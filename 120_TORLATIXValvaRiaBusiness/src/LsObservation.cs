@@ -1,5 +1,5 @@
 using System;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Linq;
 using System.Reflection;
 
@@ -102,17 +102,17 @@ namespace TORLATIX.ValvaRia.Business
         {
             TORLATIX.ValvaRia.Data.EF.LSOBS Obj;
             
-            System.Collections.Generic.IEnumerable<System.Data.Objects.ObjectStateEntry> intEntries =  ent.ObjectStateManager
-                                                                                                            .GetObjectStateEntries(System.Data.EntityState.Unchanged | System.Data.EntityState.Added |System.Data.EntityState.Modified)
+            System.Collections.Generic.IEnumerable<System.Data.Entity.Core.Objects.ObjectStateEntry> intEntries =  ent.ObjectStateManager
+                                                                                                            .GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added |System.Data.Entity.EntityState.Modified)
                                                                                                             .Where(r => r.Entity.GetType().Equals(typeof(TORLATIX.ValvaRia.Data.EF.LSOBS)));
-            foreach (System.Data.Objects.ObjectStateEntry I in intEntries)
+            foreach (System.Data.Entity.Core.Objects.ObjectStateEntry I in intEntries)
             {
                 Obj = (TORLATIX.ValvaRia.Data.EF.LSOBS)I.Entity;
                 if ((distance == (decimal?)null || distance == Obj.OBS_Distance)
                     &&
                     (String.IsNullOrEmpty(opCode) || opCode.Equals(Obj.OBS_OpCode, StringComparison.OrdinalIgnoreCase)))
                 {
-                    return ((I.State == System.Data.EntityState.Deleted)?null:Obj);                
+                    return ((I.State == System.Data.Entity.EntityState.Deleted)?null:Obj);                
                 }
             }
                   
@@ -128,10 +128,10 @@ namespace TORLATIX.ValvaRia.Business
         {
             TORLATIX.ValvaRia.Data.EF.LSOBS Obj;
 
-            System.Collections.Generic.IEnumerable<System.Data.Objects.ObjectStateEntry> intEntries =  ent.ObjectStateManager
-                                                                                                            .GetObjectStateEntries(System.Data.EntityState.Unchanged | System.Data.EntityState.Added |System.Data.EntityState.Modified)
+            System.Collections.Generic.IEnumerable<System.Data.Entity.Core.Objects.ObjectStateEntry> intEntries =  ent.ObjectStateManager
+                                                                                                            .GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added |System.Data.Entity.EntityState.Modified)
                                                                                                             .Where(r => r.Entity.GetType().Equals(typeof(TORLATIX.ValvaRia.Data.EF.LSOBS)));
-            foreach (System.Data.Objects.ObjectStateEntry I in intEntries)
+            foreach (System.Data.Entity.Core.Objects.ObjectStateEntry I in intEntries)
             {
                 Obj = (TORLATIX.ValvaRia.Data.EF.LSOBS)I.Entity;
                 if ((Obj.OBS_Inspection_FK == inspection) 
@@ -140,7 +140,7 @@ namespace TORLATIX.ValvaRia.Business
                     &&
                     (String.IsNullOrEmpty(opCode) || opCode.Equals(Obj.OBS_OpCode, StringComparison.OrdinalIgnoreCase)))
                 {
-                    return ((I.State == System.Data.EntityState.Deleted) ? null : Obj);                
+                    return ((I.State == System.Data.Entity.EntityState.Deleted) ? null : Obj);                
                 }
             }
             return (from R in ent.LSOBS
@@ -153,7 +153,7 @@ namespace TORLATIX.ValvaRia.Business
         }
 
             
-            public static ObjectState Delete(System.Data.Objects.ObjectContext ent, BaseObjects obj, DateTime undoPoint, string user, string workstation, int options)
+            public static ObjectState Delete(System.Data.Entity.Core.Objects.ObjectContext ent, BaseObjects obj, DateTime undoPoint, string user, string workstation, int options)
             {
                 if ((options & 2) > 0) return BaseObjects.Delete(ent, obj, undoPoint, user, workstation, options);                              
                 return DeleteUndo(ent, obj, undoPoint, user, workstation, options);          
@@ -356,7 +356,7 @@ namespace TORLATIX.ValvaRia.Business
             
             [System.ComponentModel.Browsable(false)]
             [System.Runtime.Serialization.DataMember]
-            public override System.Data.EntityKey EntityKey
+            public override System.Data.Entity.Core.EntityKey EntityKey
             {
                 get { try { return m_object[0].EntityKey; } catch {} return base.EntityKey; }
                 set { try   { m_object[0].EntityKey = value; } catch { } }
@@ -365,7 +365,7 @@ namespace TORLATIX.ValvaRia.Business
             [System.ComponentModel.Browsable(false)]
             [System.Runtime.Serialization.DataMember]
             [System.ComponentModel.ReadOnly(true)]
-            public override System.Data.EntityState EntityState
+            public override System.Data.Entity.EntityState EntityState
             {
                 get { try { return m_object[0].EntityState; } catch { } return base.EntityState; }
                 set { }
@@ -854,7 +854,7 @@ namespace TORLATIX.ValvaRia.Business
                 }
                 if (!String.IsNullOrEmpty(orderBy)) SqlStat = SqlStat + "ORDER BY " + orderBy;
                               
-                ObjectQuery<TORLATIX.ValvaRia.Data.EF.LSOBS> Query = new System.Data.Objects.ObjectQuery<TORLATIX.ValvaRia.Data.EF.LSOBS>(SqlStat,
+                ObjectQuery<TORLATIX.ValvaRia.Data.EF.LSOBS> Query = new System.Data.Entity.Core.Objects.ObjectQuery<TORLATIX.ValvaRia.Data.EF.LSOBS>(SqlStat,
                                                                                                                                     ent,
                                                                                                                                     BaseObjects.MergeOption);     
                 if (skip >=0 && take > 0) return Query.Skip(skip).Take(take).ToArray();
@@ -867,7 +867,7 @@ namespace TORLATIX.ValvaRia.Business
                 
                 object Obj = null;
                 
-                if (ent.TryGetObjectByKey(new System.Data.EntityKey("WCUSEREntities.LSOBS","OBS_PK", pk),out Obj)) return (TORLATIX.ValvaRia.Data.EF.LSOBS)Obj;
+                if (ent.TryGetObjectByKey(new System.Data.Entity.Core.EntityKey("WCUSEREntities.LSOBS","OBS_PK", pk),out Obj)) return (TORLATIX.ValvaRia.Data.EF.LSOBS)Obj;
                 
                 return null;
                 
@@ -875,7 +875,7 @@ namespace TORLATIX.ValvaRia.Business
                         
             public static int MaxSortOrder(TORLATIX.ValvaRia.Data.EF.WCUSEREntities ent)
             {
-                if (new System.Data.Objects.ObjectQuery<TORLATIX.ValvaRia.Data.EF.LSOBS>(@"Select OBS_PK FROM LSOBS WHERE OBS_SortOrder is Null", ent, System.Data.Objects.MergeOption.NoTracking).Top("1").Count() == 0)
+                if (new System.Data.Entity.Core.Objects.ObjectQuery<TORLATIX.ValvaRia.Data.EF.LSOBS>(@"Select OBS_PK FROM LSOBS WHERE OBS_SortOrder is Null", ent, System.Data.Entity.Core.Objects.MergeOption.NoTracking).Top("1").Count() == 0)
                 {
                     return ent.LSOBS.Count();               
                 }    
@@ -891,9 +891,9 @@ namespace TORLATIX.ValvaRia.Business
                                  "FROM LSOBS " +
                                  ((String.IsNullOrEmpty(criteria))?"":"WHERE " + criteria + " ") +
                                  " ";                 
-                ObjectQuery<Int32> Query = new System.Data.Objects.ObjectQuery<Int32>(SqlStat,
+                ObjectQuery<Int32> Query = new System.Data.Entity.Core.Objects.ObjectQuery<Int32>(SqlStat,
                                                                                       ent,
-                                                                                      System.Data.Objects.MergeOption.NoTracking);    
+                                                                                      System.Data.Entity.Core.Objects.MergeOption.NoTracking);    
                   
                 return Query.ToArray()[0];                  
             }
@@ -920,7 +920,7 @@ namespace TORLATIX.ValvaRia.Business
             
             private void CreateEntityKey()
             {          
-                System.Data.EntityKey Key = new System.Data.EntityKey();
+                System.Data.Entity.Core.EntityKey Key = new System.Data.Entity.Core.EntityKey();
                 Key.EntityContainerName = typeof(TORLATIX.ValvaRia.Data.EF.WCUSEREntities).Name.ToString();
                 Key.EntitySetName = typeof(TORLATIX.ValvaRia.Data.EF.LSOBS).Name;
                 Key.EntityKeyValues = new System.Data.EntityKeyMember[]
@@ -930,7 +930,7 @@ namespace TORLATIX.ValvaRia.Business
                 EntityKey = Key;
             }            
             
-            internal override int MaxSortOrder(System.Data.Objects.ObjectContext ent)
+            internal override int MaxSortOrder(System.Data.Entity.Core.Objects.ObjectContext ent)
             {
                 return MaxSortOrder((TORLATIX.ValvaRia.Data.EF.WCUSEREntities)ent);
             }

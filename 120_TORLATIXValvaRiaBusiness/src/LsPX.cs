@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -107,13 +107,13 @@ namespace TORLATIX.ValvaRia.Business
             if (string.IsNullOrEmpty(asType)) return null;
             // First search inserted items
             LSPX xObjIns;
-            foreach (ObjectStateEntry xObj in ent.ObjectStateManager.GetObjectStateEntries(System.Data.EntityState.Added | System.Data.EntityState.Deleted)
+            foreach (ObjectStateEntry xObj in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Deleted)
                 .Where(entry => entry.Entity.GetType().Equals(typeof(LSPX))))
             {
                 xObjIns = (LSPX)xObj.Entity;
                 if (xObjIns.OPX_TableDir_REF == tableDir && xObjIns.OPX_Record_REF == record && xObjIns.OPX_Participant_REF == participant && asType.Equals(xObjIns.OPX_Type, StringComparison.OrdinalIgnoreCase))
                 {
-                    if (xObj.State == System.Data.EntityState.Deleted) return null;
+                    if (xObj.State == System.Data.Entity.EntityState.Deleted) return null;
                     return xObjIns;
                 }
             }
@@ -185,7 +185,7 @@ namespace TORLATIX.ValvaRia.Business
         /// </summary>
         [DataMember]
         [Browsable(false)]
-        public override System.Data.EntityKey EntityKey
+        public override System.Data.Entity.Core.EntityKey EntityKey
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
@@ -218,7 +218,7 @@ namespace TORLATIX.ValvaRia.Business
         [DataMember]
         [ReadOnly(true)]
         [Browsable(false)]
-        public override System.Data.EntityState EntityState
+        public override System.Data.Entity.EntityState EntityState
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
@@ -651,7 +651,7 @@ namespace TORLATIX.ValvaRia.Business
         public static LSPX FindByPK(WCUSEREntities ent, Guid pk)
         {
             object xResult = null;
-            if (ent.TryGetObjectByKey(new System.Data.EntityKey("WCUSEREntities.LSPX", "OPX_PK", pk), out xResult))
+            if (ent.TryGetObjectByKey(new System.Data.Entity.Core.EntityKey("WCUSEREntities.LSPX", "OPX_PK", pk), out xResult))
                 return (LSPX)xResult;
             else
                 return null;
@@ -684,7 +684,7 @@ namespace TORLATIX.ValvaRia.Business
                 xEsql += " WHERE " + criteria;
             }
 
-            ObjectQuery<int> xObjectQuery = new ObjectQuery<int>(xEsql, ent, System.Data.Objects.MergeOption.NoTracking);
+            ObjectQuery<int> xObjectQuery = new ObjectQuery<int>(xEsql, ent, System.Data.Entity.Core.Objects.MergeOption.NoTracking);
             return xObjectQuery.ToArray()[0];
         }
 
@@ -731,7 +731,7 @@ namespace TORLATIX.ValvaRia.Business
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateEntityKey()
         {
-            System.Data.EntityKey xEntyityKey = new System.Data.EntityKey();
+            System.Data.Entity.Core.EntityKey xEntyityKey = new System.Data.Entity.Core.EntityKey();
             xEntyityKey.EntityContainerName = typeof(WCUSEREntities).Name.ToString();
             xEntyityKey.EntitySetName = typeof(LSPX).Name;
             xEntyityKey.EntityKeyValues = new System.Data.EntityKeyMember[] { new System.Data.EntityKeyMember("OPX_PK", PrimaryKey) };

@@ -7,14 +7,16 @@ using System.Runtime.Serialization;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using System.Data;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
+using static TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
 using TORLATIX.Data;
 
 // LsReport
 
+using System.Data.Entity;
+using System.Data.Entity.Core;
 namespace TORLATIX.ValvaRia.Business
 {
     // LsReport
@@ -825,7 +827,7 @@ namespace TORLATIX.ValvaRia.Business
 
         // Business Methods
         
-        internal override int MaxSortOrder(System.Data.Objects.ObjectContext ent)
+        internal override int MaxSortOrder(System.Data.Entity.Core.Objects.ObjectContext ent)
         {
             return MaxSortOrder((WCUSEREntities)ent);
         }

@@ -6,18 +6,19 @@ using System.Linq;
 
 
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
-using TORLATIX.ValvaRia.ServiceInterface;
+using static TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
-using System.Data.Objects;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Reflection;
 using System.Runtime.Serialization;
 
 #endregion
 
+using System.Data.Entity;
+using System.Data.Entity.Core;
 namespace TORLATIX.ValvaRia.Business
 {
 	/// <summary>
@@ -267,7 +268,7 @@ namespace TORLATIX.ValvaRia.Business
         #endregion
 
         #region Overrided Services
-        public static ObjectState Delete(System.Data.Objects.ObjectContext ent, BaseObjects obj, DateTime undoPoint, string user, string workstation, int options)
+        public static ObjectState Delete(System.Data.Entity.Core.Objects.ObjectContext ent, BaseObjects obj, DateTime undoPoint, string user, string workstation, int options)
         {
             if ((options & 0x1) > 0)
             {
@@ -349,7 +350,7 @@ namespace TORLATIX.ValvaRia.Business
         [Browsable(false)]
         [ReadOnly(true)]
         [DataMember]
-        public override System.Data.EntityState EntityState
+        public override System.Data.Entity.EntityState EntityState
         {
             get
             {
@@ -884,7 +885,7 @@ namespace TORLATIX.ValvaRia.Business
         }
         public static int MaxSortOrder(WCUSEREntities ent)
         {
-          if ((from r in new ObjectQuery<LSSTAT>("select value r from LSSTAT r order by r.STA_SortOrder desc", ent, System.Data.Objects.MergeOption.NoTracking).Top(" 1") select r).Count() == 0)
+          if ((from r in new ObjectQuery<LSSTAT>("select value r from LSSTAT r order by r.STA_SortOrder desc", ent, System.Data.Entity.Core.Objects.MergeOption.NoTracking).Top(" 1") select r).Count() == 0)
             {
                 return ent.LSSTAT.Count();
             }

@@ -1,12 +1,15 @@
+using System.Data.Entity;
+using System.Data.Entity.Core;
+using System.Data.Entity.Core.Objects;
 namespace TORLATIX.ValvaRia.Business
 {
     #region Using Directives
     using System;
     using System.Linq;
     using System.Data;
-    using System.Data.Objects;
-    using System.Data.Objects.DataClasses;
-    using System.Data.EntityClient;
+    using System.Data.Entity.Core.Objects;
+    using System.Data.Entity.Core.Objects.DataClasses;
+    using System.Data.Entity.Core.EntityClient;
     using System.ComponentModel;
     using System.Xml.Serialization;
     using System.Runtime.Serialization;
@@ -686,7 +689,7 @@ namespace TORLATIX.ValvaRia.Business
             this.EntityKey = key;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal override int MaxSortOrder(System.Data.Objects.ObjectContext ent)
+        internal override int MaxSortOrder(System.Data.Entity.Core.Objects.ObjectContext ent)
         {
             // The context must really be a WCUSEREntities or the cast throws, even though the
             // result is always 0.

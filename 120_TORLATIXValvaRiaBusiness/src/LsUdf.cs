@@ -1,11 +1,13 @@
 using System;
 using System.Linq;
 using TORLATIX.ValvaRia.Data.EF;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.ComponentModel;
 using System.Data;
 using System.Runtime.Serialization;
 
+using System.Data.Entity;
+using System.Data.Entity.Core;
 namespace TORLATIX.ValvaRia.Business
 {
     [Serializable]
@@ -120,14 +122,14 @@ namespace TORLATIX.ValvaRia.Business
             // Entries the context already tracks are searched first. This way an added or modified
             // field that is not saved yet is found before the database is asked. Only the first
             // caption match counts.
-            var q = from r in ent.ObjectStateManager.GetObjectStateEntries(System.Data.EntityState.Unchanged | System.Data.EntityState.Added | System.Data.EntityState.Modified) where r.Entity.GetType().Equals(typeof(LSUDF)) select r;
+            var q = from r in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified) where r.Entity.GetType().Equals(typeof(LSUDF)) select r;
             foreach (ObjectStateEntry o in q)
             {
                 u = (LSUDF)o.Entity;
                 
                 if (u.UDF_Caption == caption)
                 {
-                    if (o.State == System.Data.EntityState.Deleted)
+                    if (o.State == System.Data.Entity.EntityState.Deleted)
                     {
                         return null;
                     }
@@ -153,7 +155,7 @@ namespace TORLATIX.ValvaRia.Business
         public static LSUDF FindByUserDefinedClassAndCaption(WCUSEREntities ent, Guid? udc, string caption)
         {
             LSUDF u;
-            var q = from r in ent.ObjectStateManager.GetObjectStateEntries(System.Data.EntityState.Unchanged | System.Data.EntityState.Added | System.Data.EntityState.Modified) where r.Entity.GetType().Equals(typeof(LSUDF)) select r;
+            var q = from r in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified) where r.Entity.GetType().Equals(typeof(LSUDF)) select r;
             foreach (ObjectStateEntry o in q)
             {
                 u = (LSUDF)o.Entity;
@@ -162,7 +164,7 @@ namespace TORLATIX.ValvaRia.Business
                 // first tracked field is returned.
                 if ((udc == null || u.UDF_Class_FK == udc) && (string.IsNullOrEmpty(caption) || u.UDF_Caption == caption))
                 {
-                    if (o.State == System.Data.EntityState.Deleted)
+                    if (o.State == System.Data.Entity.EntityState.Deleted)
                     {
                         return null;
                     }
@@ -193,7 +195,7 @@ namespace TORLATIX.ValvaRia.Business
                 return null;
             }
 
-            var q = from r in ent.ObjectStateManager.GetObjectStateEntries(System.Data.EntityState.Unchanged | System.Data.EntityState.Added | System.Data.EntityState.Modified) where r.Entity.GetType().Equals(typeof(LSUDF)) select r;
+            var q = from r in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified) where r.Entity.GetType().Equals(typeof(LSUDF)) select r;
             foreach (ObjectStateEntry o in q)
             {
                 u = (LSUDF)o.Entity;
@@ -201,7 +203,7 @@ namespace TORLATIX.ValvaRia.Business
                 // udc is compared directly, so a null udc matches only fields that have no class.
                 if (u.UDF_TableDir_REF == tdir && u.UDF_Class_FK == udc && u.UDF_Caption == caption)
                 {
-                    if (o.State == System.Data.EntityState.Deleted)
+                    if (o.State == System.Data.Entity.EntityState.Deleted)
                     {
                         return null;
                     }
@@ -313,7 +315,7 @@ namespace TORLATIX.ValvaRia.Business
 
         [Browsable(false), ReadOnly(true)]
         [DataMember]
-        public override System.Data.EntityState EntityState
+        public override System.Data.Entity.EntityState EntityState
         {
             get
             {
@@ -967,7 +969,7 @@ namespace TORLATIX.ValvaRia.Business
         public static LSUDF FindByPK(WCUSEREntities ent, System.Guid pk)
         {
             object entity;
-            if (ent.TryGetObjectByKey(new System.Data.EntityKey("WCUSEREntities.LSUDF", "UDF_PK", pk), out entity))
+            if (ent.TryGetObjectByKey(new System.Data.Entity.Core.EntityKey("WCUSEREntities.LSUDF", "UDF_PK", pk), out entity))
                 return (LSUDF)entity;
             else
                 return null;
@@ -1038,7 +1040,7 @@ namespace TORLATIX.ValvaRia.Business
         /// </summary>
         private void CreateEntityKey()
         {
-            System.Data.EntityKey key = new EntityKey();
+            System.Data.Entity.Core.EntityKey key = new EntityKey();
             key.EntityContainerName = typeof(WCUSEREntities).Name.ToString();
             key.EntitySetName = typeof(LSUDF).Name;
             key.EntityKeyValues = new System.Data.EntityKeyMember[] { new System.Data.EntityKeyMember("UDF_PK", this.PrimaryKey) };

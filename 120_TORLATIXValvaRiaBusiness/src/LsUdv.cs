@@ -1,15 +1,17 @@
 using System;
 using System.Linq;
 using System.Data;
-using System.Data.EntityClient;
-using System.Data.Objects;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.EntityClient;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Core.Objects.DataClasses;
 using TORLATIX.ValvaRia.Data.EF;
 using System.ComponentModel;
 using System.Runtime.Serialization;
-using TORLATIX.ValvaRia.Data.ValvaRiaData;
+using static TORLATIX.ValvaRia.Data.ValvaRiaData;
 using System.Reflection;
 
+using System.Data.Entity;
+using System.Data.Entity.Core;
 namespace TORLATIX.ValvaRia.Business
 {
     [Serializable()]
@@ -353,7 +355,7 @@ namespace TORLATIX.ValvaRia.Business
 
         [Browsable(false)]
         [DataMember()]
-        public override System.Data.EntityKey EntityKey
+        public override System.Data.Entity.Core.EntityKey EntityKey
         {
             get
             {

@@ -5,12 +5,13 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.ComponentModel;
 using System.Data;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
+using static TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
 using System.Linq.Expressions;
-using ValvaRiaBusiness;
 
+using System.Data.Entity;
+using System.Data.Entity.Core;
 namespace TORLATIX.ValvaRia.Business
 {
     [Serializable]
@@ -679,7 +680,7 @@ namespace TORLATIX.ValvaRia.Business
         public static MLSUDC FindByPK(WCMETAEntities ent, Guid pk)
         {
             Object outValue = null;
-            if (ent.TryGetObjectByKey( new System.Data.EntityKey( "WCMETAEntities.MLSUDC", UDC_PK, pk ), out outValue ))
+            if (ent.TryGetObjectByKey( new System.Data.Entity.Core.EntityKey( "WCMETAEntities.MLSUDC", UDC_PK, pk ), out outValue ))
                 return (MLSUDC)outValue;
             return null;
         }
@@ -785,7 +786,7 @@ namespace TORLATIX.ValvaRia.Business
         /// </summary>
         /// <param name="ent"></param>
         /// <returns></returns>
-        internal override int MaxSortOrder(System.Data.Objects.ObjectContext ent)
+        internal override int MaxSortOrder(System.Data.Entity.Core.Objects.ObjectContext ent)
         {
             return MaxSortOrder( (WCMETAEntities)ent );
         }

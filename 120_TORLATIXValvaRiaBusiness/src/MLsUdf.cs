@@ -5,13 +5,14 @@ using System.Reflection;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 using System.Data;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Data.Common;
 using System.Resources;
 
-using TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
-using TORLATIX.Data.DatabaseConnection;
+using static TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
 
+using System.Data.Entity;
+using System.Data.Entity.Core;
 namespace TORLATIX.ValvaRia.Business
 {
 	[Serializable()]

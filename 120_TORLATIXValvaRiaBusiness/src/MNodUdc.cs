@@ -7,13 +7,15 @@ using System.Runtime.Serialization;
 using System.Collections;
 using System.ComponentModel;
 using System.Linq.Expressions;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Reflection;
-using System.Data.EntityClient;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.EntityClient;
+using System.Data.Entity.Core.Objects.DataClasses;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
+using static TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
 
+using System.Data.Entity;
+using System.Data.Entity.Core;
 namespace TORLATIX.ValvaRia.Business {
 
   [Serializable]
@@ -433,13 +435,13 @@ namespace TORLATIX.ValvaRia.Business {
       object obj = null;
       // The key is built as "WCMETAEntities.MNODUDC" with UDC_PK, and TryGetObjectByKey checks the
       // context before querying the store, so a null result means no such row exists.
-      if (ent.TryGetObjectByKey(new System.Data.EntityKey(typeof(WCMETAEntities).Name + "." + typeof(MNODUDC).Name, UDC_PK, pk), out obj)) return (MNODUDC)obj;
+      if (ent.TryGetObjectByKey(new System.Data.Entity.Core.EntityKey(typeof(WCMETAEntities).Name + "." + typeof(MNODUDC).Name, UDC_PK, pk), out obj)) return (MNODUDC)obj;
       else return null;
     }
     public static int MaxSortOrder(WCMETAEntities ent) {
       // This probe only tests whether the table holds any row; with no rows the count, which is 0,
       // is returned so callers start numbering from there.
-      var query = new ObjectQuery<MNODUDC>(QSystem.SQL_SELECT + QSystem.SQL_TOP + "0 *" + QSystem.SQL_FROM + TABLE_NAME, ent, System.Data.Objects.MergeOption.NoTracking);
+      var query = new ObjectQuery<MNODUDC>(QSystem.SQL_SELECT + QSystem.SQL_TOP + "0 *" + QSystem.SQL_FROM + TABLE_NAME, ent, System.Data.Entity.Core.Objects.MergeOption.NoTracking);
       var qry = query.Top("1");
       if (qry.Count() == 0) {
         return ent.MNODUDC.Count();
@@ -450,7 +452,7 @@ namespace TORLATIX.ValvaRia.Business {
       string str = QSystem.SQL_SELECT_STRING + TABLE_NAME;
       if (!string.IsNullOrEmpty(criteria)) str = str + QSystem.SQL_WHERE + criteria + " ";
       str = str + QSystem.SQL_COUNT_END;
-      ObjectQuery<int> query = new ObjectQuery<int>(str, ent, System.Data.Objects.MergeOption.NoTracking);
+      ObjectQuery<int> query = new ObjectQuery<int>(str, ent, System.Data.Entity.Core.Objects.MergeOption.NoTracking);
       // The count query always yields exactly one row, so index 0 is safe to read.
       return query.ToArray()[0];
     }
@@ -474,7 +476,7 @@ namespace TORLATIX.ValvaRia.Business {
       return props.Where(r => r.Name.StartsWith("UDC_")).ToArray();
     }
     private void CreateEntityKey() {
-      System.Data.EntityKey key = new System.Data.EntityKey();
+      System.Data.Entity.Core.EntityKey key = new System.Data.Entity.Core.EntityKey();
       key.EntityContainerName = typeof(WCMETAEntities).Name.ToString();
       key.EntitySetName = typeof(MNODUDC).Name;
       // The key uses the current PrimaryKey, so a key set later requires this to run again, as the

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Reflection;
 using System.Linq;
 using System.Linq.Expressions;
@@ -362,7 +362,7 @@ namespace TORLATIX.ValvaRia.Business
 		/// </summary>
 		[DataMember]
 		[Browsable(false)]
-        public override System.Data.EntityKey EntityKey
+        public override System.Data.Entity.Core.EntityKey EntityKey
         {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get 
@@ -395,7 +395,7 @@ namespace TORLATIX.ValvaRia.Business
 		[DataMember]
         [Browsable(false)]
         [ReadOnly(true)]
-        public override System.Data.EntityState EntityState
+        public override System.Data.Entity.EntityState EntityState
         {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get 
@@ -1057,7 +1057,7 @@ namespace TORLATIX.ValvaRia.Business
         [MethodImpl(MethodImplOptions.NoInlining)]
         void CreateEntityKey()
 		{
-			System.Data.EntityKey entityKey = new System.Data.EntityKey();
+			System.Data.Entity.Core.EntityKey entityKey = new System.Data.Entity.Core.EntityKey();
 			entityKey.EntityContainerName = typeof(WCMETAEntities).Name.ToString();
 			entityKey.EntitySetName = typeof(MNODUDF).Name;
 			entityKey.EntityKeyValues = new System.Data.EntityKeyMember[]{new System.Data.EntityKeyMember("UDF_PK", PrimaryKey)};

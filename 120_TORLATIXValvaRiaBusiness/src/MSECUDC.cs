@@ -74,14 +74,14 @@ namespace TORLATIX.ValvaRia.Business
         {
             // Entries the context already tracks are searched first, so a class added or renamed
             // but not yet saved is found by its new description before the database is asked.
-            var objectStateEntry = ((System.Data.Objects.ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(System.Data.EntityState.Unchanged | System.Data.EntityState.Added | System.Data.EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(TORLATIX.ValvaRia.Data.EF.MSECUDC)));
+            var objectStateEntry = ((System.Data.Entity.Core.Objects.ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(TORLATIX.ValvaRia.Data.EF.MSECUDC)));
 
             foreach (var objectState in objectStateEntry)
             {
                 var o = ((Data.EF.MSECUDC)objectState.Entity);
                 if (o.UDC_Description == description)
                 {
-                    if (objectState.State == System.Data.EntityState.Deleted)
+                    if (objectState.State == System.Data.Entity.EntityState.Deleted)
                     {
                         return null;
                     }
@@ -98,7 +98,7 @@ namespace TORLATIX.ValvaRia.Business
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static ObjectState Delete(System.Data.Objects.ObjectContext ent, BaseObjects obj, DateTime undoPoint, string user, string workstation, int options, System.Guid? reference = null)
+        public static ObjectState Delete(System.Data.Entity.Core.Objects.ObjectContext ent, BaseObjects obj, DateTime undoPoint, string user, string workstation, int options, System.Guid? reference = null)
         {
             // Options above 1 go through the plain delete path. Options 1 and below go through the
             // path that records an undo point.
@@ -166,7 +166,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             // The key is built from the current PrimaryKey, so it has to be rebuilt whenever
             // UDC_PK changes, as the PrimaryKey setter does.
-            System.Data.EntityKey key = new System.Data.EntityKey();
+            System.Data.Entity.Core.EntityKey key = new System.Data.Entity.Core.EntityKey();
             key.EntityContainerName = typeof(TORLATIX.ValvaRia.Data.EF.WCMETAEntities).Name.ToString();
             key.EntitySetName = typeof(TORLATIX.ValvaRia.Data.EF.MSECUDC).Name;
             key.EntityKeyValues = new System.Data.EntityKeyMember[] { new System.Data.EntityKeyMember("UDC_PK", PrimaryKey) };
@@ -214,7 +214,7 @@ namespace TORLATIX.ValvaRia.Business
         }
 
         [System.Runtime.Serialization.DataMemberAttribute, Browsable(false)]
-        public override System.Data.EntityKey EntityKey
+        public override System.Data.Entity.Core.EntityKey EntityKey
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -223,7 +223,7 @@ namespace TORLATIX.ValvaRia.Business
                 // array is null or because its first element is null.
                 try
                 {
-                    return ((System.Data.Objects.DataClasses.EntityObject)m_object[0]).EntityKey;
+                    return ((System.Data.Entity.Core.Objects.DataClasses.EntityObject)m_object[0]).EntityKey;
                 }
                 catch
                 {
@@ -236,7 +236,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 try
                 {
-                    ((System.Data.Objects.DataClasses.EntityObject)m_object[0]).EntityKey = value;
+                    ((System.Data.Entity.Core.Objects.DataClasses.EntityObject)m_object[0]).EntityKey = value;
                 }
                 catch
                 {
@@ -246,7 +246,7 @@ namespace TORLATIX.ValvaRia.Business
 
         [System.Runtime.Serialization.DataMemberAttribute]
         [System.ComponentModel.ReadOnly(true), System.ComponentModel.Browsable(false)]
-        public override System.Data.EntityState EntityState
+        public override System.Data.Entity.EntityState EntityState
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
@@ -254,7 +254,7 @@ namespace TORLATIX.ValvaRia.Business
                 // Falls back to the base state when there is no first entity to report one.
                 try
                 {
-                    return ((System.Data.Objects.DataClasses.EntityObject)m_object[0]).EntityState;
+                    return ((System.Data.Entity.Core.Objects.DataClasses.EntityObject)m_object[0]).EntityState;
                 }
                 catch
                 {
@@ -772,7 +772,7 @@ namespace TORLATIX.ValvaRia.Business
                 eSQL += " ORDER BY " + orderBy;
             }
 
-            var devCamDevice = new System.Data.Objects.ObjectQuery<TORLATIX.ValvaRia.Data.EF.MSECUDC>(eSQL, ent, BaseObjects.MergeOption);
+            var devCamDevice = new System.Data.Entity.Core.Objects.ObjectQuery<TORLATIX.ValvaRia.Data.EF.MSECUDC>(eSQL, ent, BaseObjects.MergeOption);
 
             // Skip is applied only when positive, and Take only when positive. With skip 0 and
             // take 0 every matching row is returned, in the given order if there is one.
@@ -795,7 +795,7 @@ namespace TORLATIX.ValvaRia.Business
 
             // The key is looked up in the context first and then in the store. A missing record
             // gives null rather than an exception.
-            if (ent.TryGetObjectByKey(new System.Data.EntityKey(typeof(TORLATIX.ValvaRia.Data.EF.MSECUDC).Name, "UDC_PK", (object)pk), out entity))
+            if (ent.TryGetObjectByKey(new System.Data.Entity.Core.EntityKey(typeof(TORLATIX.ValvaRia.Data.EF.MSECUDC).Name, "UDC_PK", (object)pk), out entity))
             {
                 return (TORLATIX.ValvaRia.Data.EF.MSECUDC)(entity);
             }
@@ -810,7 +810,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             // When the table has no rows, the count is returned, which is 0. Otherwise the highest
             // sort order is returned.
-            if (new System.Data.Objects.ObjectQuery<TORLATIX.ValvaRia.Data.EF.MSECUDC>(" SELECT VALUE T0 FROM MSECUDC AS T0 OPTION(FORCE ORDER)", ent, System.Data.Objects.MergeOption.NoTracking).Top("1").Count() == 0)
+            if (new System.Data.Entity.Core.Objects.ObjectQuery<TORLATIX.ValvaRia.Data.EF.MSECUDC>(" SELECT VALUE T0 FROM MSECUDC AS T0 OPTION(FORCE ORDER)", ent, System.Data.Entity.Core.Objects.MergeOption.NoTracking).Top("1").Count() == 0)
             {
                 return ent.MSECUDC.Count();
             }
@@ -834,7 +834,7 @@ namespace TORLATIX.ValvaRia.Business
 
             eSQL += " OPTION(FORCE ORDER)";
 
-            var devCamDevice = new System.Data.Objects.ObjectQuery<int>(eSQL, ent, System.Data.Objects.MergeOption.NoTracking);
+            var devCamDevice = new System.Data.Entity.Core.Objects.ObjectQuery<int>(eSQL, ent, System.Data.Entity.Core.Objects.MergeOption.NoTracking);
 
             return devCamDevice.ToArray()[0];
         }
@@ -872,7 +872,7 @@ namespace TORLATIX.ValvaRia.Business
         /// Casts the context back to the typed one so the shared sort-order logic is used.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal override int MaxSortOrder(System.Data.Objects.ObjectContext ent)
+        internal override int MaxSortOrder(System.Data.Entity.Core.Objects.ObjectContext ent)
         {
             return MSecUdc.MaxSortOrder((TORLATIX.ValvaRia.Data.EF.WCMETAEntities)((object)ent));
         }

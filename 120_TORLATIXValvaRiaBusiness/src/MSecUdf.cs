@@ -2,19 +2,16 @@ using System;
 using System.Linq;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data;
-using TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
+using static TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
 using System.Data;
-using Av = TORLATIX.ValvaRia.Data.ValvaRiaData.ATTRIBUTES;
-using Ot = TORLATIX.ValvaRia.Data.ValvaRiaData.OBJECTS;
-using CoreObj = TORLATIX.Data.CORE_DATA.OBJECTS;
 using System.Runtime.Serialization;
 using System.Reflection;
 using System.ComponentModel;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Data.SqlServerCe;
 using System.IO;
 using System.ServiceModel;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 
 namespace TORLATIX.ValvaRia.Business
 {
@@ -389,7 +386,7 @@ namespace TORLATIX.ValvaRia.Business
         /// </summary>
         [System.ComponentModel.Browsable(false)]
         [DataMember]
-        public override System.Data.EntityKey EntityKey
+        public override System.Data.Entity.Core.EntityKey EntityKey
         {
             get
             {
@@ -416,7 +413,7 @@ namespace TORLATIX.ValvaRia.Business
         [System.ComponentModel.Browsable(false)]
         [System.ComponentModel.ReadOnly(true)]
         [DataMember]
-        public override System.Data.EntityState EntityState
+        public override System.Data.Entity.EntityState EntityState
         {
             get
             {

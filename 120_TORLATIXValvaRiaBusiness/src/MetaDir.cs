@@ -9,7 +9,6 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 
-using ValvaRiaBusiness;
 
 namespace TORLATIX.ValvaRia.Business
 {

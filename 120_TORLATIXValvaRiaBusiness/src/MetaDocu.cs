@@ -1,14 +1,15 @@
 using System;
 using System.Linq;
 using System.Data;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using TORLATIX.ValvaRia.Data.EF;
 using System.Runtime.Serialization;
 using System.ComponentModel;
 using System.Reflection;
-using TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
-using ValvaRiaBusiness;
+using static TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
 
+using System.Data.Entity;
+using System.Data.Entity.Core;
 namespace TORLATIX.ValvaRia.Business
 {
     [global::System.Serializable]

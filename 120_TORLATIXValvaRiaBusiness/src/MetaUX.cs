@@ -8,7 +8,6 @@ using System.Data.Entity.Core.Objects;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.ServiceModel;
-using ValvaRiaBusiness;
 
 namespace TORLATIX.ValvaRia.Business
 {

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Runtime.Serialization;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.Data;
-using TORLATIX.Data.EF;
 using System.Data.Entity.Core.Objects;
 
 namespace TORLATIX.ValvaRia.Business {

@@ -1,14 +1,16 @@
 using System;
 using System.Data;
-using System.Data.Objects;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Linq;
 using System.Reflection;
 using System.Linq.Expressions;
 
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
+using static TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
 
+using System.Data.Entity;
+using System.Data.Entity.Core;
 namespace TORLATIX.ValvaRia.Business
 {
     using CoreLib = ValvaRiaBusiness.CoreLib;
@@ -92,7 +94,7 @@ namespace TORLATIX.ValvaRia.Business
 
           // suche im ObjectContext Pool
           var entries = ((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(
-            System.Data.EntityState.Unchanged | EntityState.Added | EntityState.Modified);
+            System.Data.Entity.EntityState.Unchanged | EntityState.Added | EntityState.Modified);
           // Only entities already tracked by this context are searched here, so covers that are
           // added or modified but not yet saved are found before the database is asked.
           var pool = entries.Where(r => r.Entity.GetType().Equals(typeof(NODCOVER)));

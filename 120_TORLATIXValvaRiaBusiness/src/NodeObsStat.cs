@@ -2,12 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Reflection;
 using TORLATIX.ValvaRia.Data.EF;
 
+using System.Data.Entity;
+using System.Data.Entity.Core;
 namespace TORLATIX.ValvaRia.Business
 {
     /// <summary>
@@ -1200,7 +1202,7 @@ namespace TORLATIX.ValvaRia.Business
             this.EntityKey = k;
         }
 
-        internal override int MaxSortOrder(System.Data.Objects.ObjectContext ent)
+        internal override int MaxSortOrder(System.Data.Entity.Core.Objects.ObjectContext ent)
         {
             return MaxSortOrder((WCUSEREntities)ent);
         }

@@ -6,9 +6,7 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using System.Data.SqlServerCe;
 
-using TORLATIX.Runtime;
 using TORLATIX.Data;
-using TORLATIX.Convert;
 using TORLATIX.ValvaRia.Data.EF;
 
 namespace TORLATIX.ValvaRia.Business

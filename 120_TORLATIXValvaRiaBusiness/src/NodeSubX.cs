@@ -1,13 +1,15 @@
 using System;
 using System.Runtime.Serialization;
 using System.Data;
-using System.Data.Objects;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Reflection;
 using System.Linq;
 
 using TORLATIX.ValvaRia.Data.EF;
 
+using System.Data.Entity;
+using System.Data.Entity.Core;
 namespace TORLATIX.ValvaRia.Business
 {
     #region NodeSubX
@@ -81,7 +83,7 @@ namespace TORLATIX.ValvaRia.Business
         [System.ComponentModel.Browsable(false)]
         [DataMember]
         [System.ComponentModel.ReadOnly(true)]
-        public override System.Data.EntityState EntityState
+        public override System.Data.Entity.EntityState EntityState
         {
             get
             {

@@ -2,11 +2,11 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Data;
-using System.Data.Objects;
-using System.Data.Objects.DataClasses;
-using System.Data.EntityClient;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Core.Objects.DataClasses;
+using System.Data.Entity.Core.EntityClient;
 using System.Runtime.Serialization;
-using TORLATIX.ValvaRia.Data.ValvaRiaData;
+using static TORLATIX.ValvaRia.Data.ValvaRiaData;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using EF = TORLATIX.ValvaRia.Data.EF;
@@ -14,6 +14,8 @@ using EF = TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.Core_VX;
 using TORLATIX.Data;
 
+using System.Data.Entity;
+using System.Data.Entity.Core;
 namespace TORLATIX.ValvaRia.Business
 {    
     #region class definitions
@@ -494,7 +496,7 @@ namespace TORLATIX.ValvaRia.Business
          {
              object e;
 
-             if (ent.TryGetObjectByKey(new System.Data.EntityKey(EF.NODUDC.TABLE_NAME, UDC_PK, pk), out e)) return (EF.NODUDC)e;
+             if (ent.TryGetObjectByKey(new System.Data.Entity.Core.EntityKey(EF.NODUDC.TABLE_NAME, UDC_PK, pk), out e)) return (EF.NODUDC)e;
              else return default(EF.NODUDC);
          }
 

@@ -1,8 +1,8 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Data.Objects;
-using System.Data.EntityClient;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Core.EntityClient;
 using System.Reflection;
 using System.Data.SqlClient;
 using TORLATIX.ValvaRia.Data;
@@ -12,9 +12,10 @@ using System.ComponentModel;
 using System.Runtime.Serialization;
 using TORLATIX.ValvaRia.Data.EF;
 using System.Data.SqlServerCe;
-using TORLATIX.ValvaRia.Data.ValvaRiaData;
-using ValvaRiaBusiness;
+using static TORLATIX.ValvaRia.Data.ValvaRiaData;
 
+using System.Data.Entity;
+using System.Data.Entity.Core;
 namespace TORLATIX.ValvaRia.Business
 {
     [DataContract]
@@ -25,7 +26,7 @@ namespace TORLATIX.ValvaRia.Business
         #region constructor / destructor
         [Browsable(false)] // auf neg eingestellt
         [DataMember]
-        public override System.Data.EntityKey EntityKey
+        public override System.Data.Entity.Core.EntityKey EntityKey
         {
             get
             {

@@ -5,16 +5,12 @@ using System.Data;
 using System.Runtime.Serialization;
 using System.ComponentModel;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
+using static TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
 using System.Collections;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Data;
-using TORLATIX.ValvaRia.Data.ViewsSps;
-using TORLATIX.Helpers;
 using System.Reflection;
-using TORLATIX.ValvaRia.Business.Objects;
-using TORLATIX.ValvaRia.Data.EF.Entities;
 using TORLATIX.ValvaRia.Data.Helpers;
 
 namespace TORLATIX.ValvaRia.Business
@@ -214,17 +210,17 @@ namespace TORLATIX.ValvaRia.Business
 
         [DataMember()]
         [Browsable(false)]
-        public override System.Data.EntityKey EntityKey
+        public override System.Data.Entity.Core.EntityKey EntityKey
         {
-            get { try { return ((System.Data.Objects.DataClasses.EntityObject)m_object[0]).EntityKey; } catch { return base.EntityKey; } }
-            set { try { ((System.Data.Objects.DataClasses.EntityObject)m_object[0]).EntityKey = value; } catch { } }
+            get { try { return ((System.Data.Entity.Core.Objects.DataClasses.EntityObject)m_object[0]).EntityKey; } catch { return base.EntityKey; } }
+            set { try { ((System.Data.Entity.Core.Objects.DataClasses.EntityObject)m_object[0]).EntityKey = value; } catch { } }
         }
 
         [DataMember()]
         [ReadOnly(true)]
         [Browsable(false)]
-        public override System.Data.EntityState EntityState
-        { get { try { return ((System.Data.Objects.DataClasses.EntityObject)m_object[0]).EntityState; } catch { return base.EntityState; } } set { } }
+        public override System.Data.Entity.EntityState EntityState
+        { get { try { return ((System.Data.Entity.Core.Objects.DataClasses.EntityObject)m_object[0]).EntityState; } catch { return base.EntityState; } } set { } }
 
         [Browsable(false)]
         public override object[] Object { get { return m_object; } set { } }
@@ -378,7 +374,7 @@ namespace TORLATIX.ValvaRia.Business
         public static TORLATIX.ValvaRia.Data.EF.NODUDV FindByPK(TORLATIX.ValvaRia.Data.EF.WCUSEREntities ent, Guid pk)
         {
             Object rObject;
-            if (ent.TryGetObjectByKey(new System.Data.EntityKey("WCUSEREntities.NODUDV", "UDV_PK", pk), out rObject) == true)
+            if (ent.TryGetObjectByKey(new System.Data.Entity.Core.EntityKey("WCUSEREntities.NODUDV", "UDV_PK", pk), out rObject) == true)
                 return (TORLATIX.ValvaRia.Data.EF.NODUDV)rObject;
             return null;
         }

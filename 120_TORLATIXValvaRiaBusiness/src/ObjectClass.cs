@@ -9,16 +9,18 @@
 // </auto-generated>
 //------------------------------------------------------------------------------
 
+using System.Data.Entity;
+using System.Data.Entity.Core;
+using System.Data.Entity.Core.Objects;
 namespace TORLATIX.ValvaRia.Business {
     using System;
     using System.Data;
-    using System.Data.Objects;
+    using System.Data.Entity.Core.Objects;
     using System.Reflection;
     using System.Linq;
     using System.ComponentModel;
     using System.Runtime.Serialization;
     using System.ServiceModel;
-    using TORLATIX.ValvaRia.Data.ValvaRiaData;
     using TORLATIX.ValvaRia.Business;
 
     [Serializable]
@@ -477,14 +479,14 @@ namespace TORLATIX.ValvaRia.Business {
 		
 		private void CreateEntityKey()
 		{
-		    System.Data.EntityKey key = new System.Data.EntityKey();
+		    System.Data.Entity.Core.EntityKey key = new System.Data.Entity.Core.EntityKey();
             key.EntityContainerName = typeof(TORLATIX.ValvaRia.Data.EF.WCUSEREntities).Name.ToString();
             key.EntitySetName = typeof(TORLATIX.ValvaRia.Data.EF.OBJCLASS).Name;
             key.EntityKeyValues = new System.Data.EntityKeyMember[]{new System.Data.EntityKeyMember("OC_PK", PrimaryKey)};
             EntityKey = key;
         }
 		
-		internal override int MaxSortOrder(System.Data.Objects.ObjectContext ent)
+		internal override int MaxSortOrder(System.Data.Entity.Core.Objects.ObjectContext ent)
 		{
 		    return MaxSortOrder((TORLATIX.ValvaRia.Data.EF.WCUSEREntities)ent);
 		}

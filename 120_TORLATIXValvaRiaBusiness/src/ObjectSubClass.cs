@@ -1,15 +1,16 @@
 using System;
 using System.ComponentModel;
 using System.Data;
-using System.Data.Objects;
-using TORLATIX.ValvaRia.Business.Interface;
+using System.Data.Entity.Core.Objects;
 using TORLATIX.ValvaRia.Data.EF;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Reflection;
 using System.Linq;
-using TORLATIX.ValvaRia.Data.ValvaRiaData;
+using static TORLATIX.ValvaRia.Data.ValvaRiaData;
 using System.Runtime.Serialization;
 
+using System.Data.Entity;
+using System.Data.Entity.Core;
 namespace TORLATIX.ValvaRia.Business
 {
     /// <summary>

@@ -1,16 +1,18 @@
 using System;
 using System.ComponentModel;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Linq;
 using System.Data;
 using System.Reflection;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Data.ValvaRiaData;
+using static TORLATIX.ValvaRia.Data.ValvaRiaData;
 using TORLATIX.Data;
 using ValvaRiaBusiness = TORLATIX.ValvaRia.Business;
 
+using System.Data.Entity;
+using System.Data.Entity.Core;
 namespace TORLATIX.ValvaRia.Business {
 	/// <summary>
 	/// OPFUNC business class.

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
@@ -12,6 +12,8 @@ using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using EF = TORLATIX.ValvaRia.Data.EF;
 
+using System.Data.Entity;
+using System.Data.Entity.Core;
 namespace TORLATIX.ValvaRia.Business {
 	#region Business class: Polyline
 	/// <summary>
@@ -291,7 +293,7 @@ namespace TORLATIX.ValvaRia.Business {
 		/// </summary>
 		[DataMember]
 		[Browsable(false)]
-		public override System.Data.EntityKey EntityKey {
+		public override System.Data.Entity.Core.EntityKey EntityKey {
 			[MethodImplAttribute(MethodImplOptions.NoInlining)]
 			get {
 				try { return m_object[0].EntityKey; }
@@ -728,7 +730,7 @@ namespace TORLATIX.ValvaRia.Business {
 		/// <returns>Returns the highest used sort order value</returns>
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		public static int MaxSortOrder(WCUSEREntities ent) {
-			if ((new ObjectQuery<TORLATIX.ValvaRia.Data.EF.POLYLINE>("Select POL_PK from [POLYLINE]", ent, System.Data.Objects.MergeOption.NoTracking).Top("1")).Count() == 0) {
+			if ((new ObjectQuery<TORLATIX.ValvaRia.Data.EF.POLYLINE>("Select POL_PK from [POLYLINE]", ent, System.Data.Entity.Core.Objects.MergeOption.NoTracking).Top("1")).Count() == 0) {
 				return ent.POLYLINE.Count();
 			} else {
 				ObjectSet<TORLATIX.ValvaRia.Data.EF.POLYLINE> table = ent.POLYLINE;
@@ -796,7 +798,7 @@ namespace TORLATIX.ValvaRia.Business {
 		/// </summary>
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		private void CreateEntityKey() {
-			System.Data.EntityKey k = new System.Data.EntityKey();
+			System.Data.Entity.Core.EntityKey k = new System.Data.Entity.Core.EntityKey();
 			k.EntityContainerName = typeof(WCUSEREntities).Name.ToString();
 			k.EntitySetName = typeof(TORLATIX.ValvaRia.Data.EF.POLYLINE).Name;
 			k.EntityKeyValues = new System.Data.EntityKeyMember[] { new System.Data.EntityKeyMember(POL_PK, this.PrimaryKey) };
@@ -806,7 +808,7 @@ namespace TORLATIX.ValvaRia.Business {
 
 		#region Helpers that override base class for recursive/hirachical methods
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
-		internal override int MaxSortOrder(System.Data.Objects.ObjectContext ent) { return MaxSortOrder((WCUSEREntities)ent); }
+		internal override int MaxSortOrder(System.Data.Entity.Core.Objects.ObjectContext ent) { return MaxSortOrder((WCUSEREntities)ent); }
 		#endregion
 
 	}

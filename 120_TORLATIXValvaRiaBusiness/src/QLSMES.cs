@@ -1,5 +1,4 @@
 using System.Data.SqlServerCe;
-using TORLATIX.CORE;
 
 namespace TORLATIX.ValvaRia.Business
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Data.SqlTypes;
-using TORLATIX_ValvaRia_Core_VisualStudio.DataAccessLayer;
 
 namespace TORLATIX.ValvaRia.Business
 {

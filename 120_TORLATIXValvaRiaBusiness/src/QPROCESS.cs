@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Data;
-using TORLATIX.ValvaRia.Business.BusinessObjects;
 namespace TORLATIX.ValvaRia.Business
 {
 	#region Datenbank-Objektmapping

@@ -1,4 +1,3 @@
-using TORLATIX.ValvaRia.Business.DataSet;
 
 namespace TORLATIX.ValvaRia.Business
 {

@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Data;
-using TORLATIX.ValvaRia.Business.BusinessObjects;
 namespace TORLATIX.ValvaRia.Business
 {
 	#region Datenbank-Objektmapping

@@ -1,7 +1,4 @@
-using TORLATIX.Data.ValvaRia;
-using TORLATIX.Data.ValvaRiaSDB;
 using TORLATIX.Core;
-using TORLATIX.Core.Logger;
 using TORLATIX.Core.Serialization;
 
 namespace TORLATIX.ValvaRia.Business

@@ -5,7 +5,7 @@ namespace TORLATIX.ValvaRia.Business
 {
     public  class QUSRLOG
     {
-        private TORLATIX.Data.QueryBuilder m_queryBuilder;
+        private QueryBuilder m_queryBuilder;
 
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -26,7 +26,7 @@ namespace TORLATIX.ValvaRia.Business
             {
             	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_APPENDIX_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_APPENDIX_NOREF; 
-                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
+                 return new ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -43,7 +43,7 @@ namespace TORLATIX.ValvaRia.Business
             {
             	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_COUNT_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_COUNT_NOREF; 
-                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
+                 return new ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -60,7 +60,7 @@ namespace TORLATIX.ValvaRia.Business
             {
             	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_DATABASE_REF_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_DATABASE_REF_NOREF; 
-                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
+                 return new ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -77,7 +77,7 @@ namespace TORLATIX.ValvaRia.Business
             {
             	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_DATETIME_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_DATETIME_NOREF; 
-                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
+                 return new ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -94,7 +94,7 @@ namespace TORLATIX.ValvaRia.Business
             {
             	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_DELETED_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_DELETED_NOREF; 
-                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
+                 return new ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -111,7 +111,7 @@ namespace TORLATIX.ValvaRia.Business
             {
             	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_KEY_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_KEY_NOREF; 
-                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
+                 return new ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -128,7 +128,7 @@ namespace TORLATIX.ValvaRia.Business
             {
             	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_MEMO_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_MEMO_NOREF; 
-                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
+                 return new ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -145,7 +145,7 @@ namespace TORLATIX.ValvaRia.Business
             {
             	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_PK_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_PK_NOREF; 
-                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
+                 return new ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -162,7 +162,7 @@ namespace TORLATIX.ValvaRia.Business
             {
             	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_RECORD_REF_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_RECORD_REF_NOREF; 
-                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
+                 return new ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -179,7 +179,7 @@ namespace TORLATIX.ValvaRia.Business
             {
             	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_REFERENCE_REF_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_REFERENCE_REF_NOREF; 
-                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
+                 return new ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -196,7 +196,7 @@ namespace TORLATIX.ValvaRia.Business
             {
             	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_RESULT_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_RESULT_NOREF; 
-                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
+                 return new ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -213,7 +213,7 @@ namespace TORLATIX.ValvaRia.Business
             {
             	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_SORTORDER_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_SORTORDER_NOREF; 
-                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
+                 return new ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -230,7 +230,7 @@ namespace TORLATIX.ValvaRia.Business
             {
             	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_STATUS_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_STATUS_NOREF; 
-                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
+                 return new ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -247,7 +247,7 @@ namespace TORLATIX.ValvaRia.Business
             {
             	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_SYSDATA_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_SYSDATA_NOREF; 
-                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
+                 return new ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -264,7 +264,7 @@ namespace TORLATIX.ValvaRia.Business
             {
             	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_TABLEDIR_REF_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_TABLEDIR_REF_NOREF; 
-                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
+                 return new ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -281,7 +281,7 @@ namespace TORLATIX.ValvaRia.Business
             {
             	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_TIMESTAMP_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_TIMESTAMP_NOREF; 
-                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
+                 return new ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -298,7 +298,7 @@ namespace TORLATIX.ValvaRia.Business
             {
             	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_TYPE_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_TYPE_NOREF; 
-                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
+                 return new ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -315,7 +315,7 @@ namespace TORLATIX.ValvaRia.Business
             {
             	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_USER_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_USER_NOREF; 
-                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
+                 return new ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -332,7 +332,7 @@ namespace TORLATIX.ValvaRia.Business
             {
             	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_VERSION_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_VERSION_NOREF; 
-                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
+                 return new ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -349,7 +349,7 @@ namespace TORLATIX.ValvaRia.Business
             {
             	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_WORKSTATION_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_WORKSTATION_NOREF; 
-                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
+                 return new ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set

@@ -1,11 +1,6 @@
 using System.ServiceModel;
 using TORLATIX.Data;
-using TORLATIX.General;
-using TORLATIX.General.Utils;
 using TORLATIX.ValvaRia.Data;
-using TORLATIX.ValvaRia.Data.WorkDB;
-using TORLATIX.ValvaRia.Data.DBConfiguration;
-using TORLATIX.ValvaRia.Business.Vault;
 using System.Data.Entity;
 
 namespace TORLATIX.ValvaRia.Business

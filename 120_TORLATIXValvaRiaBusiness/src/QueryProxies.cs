@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Windows;
 using System.ServiceModel;
 using TORLATIX.ValvaRia.Data;
-using TORLATIX.Core.General.Utilities;
 
 namespace TORLATIX.ValvaRia.Business
 

@@ -1,4 +1,3 @@
-using TORLATIX.Core.DB;
 using TORLATIX.ValvaRia.Data;
 
 namespace TORLATIX.ValvaRia.Business

@@ -1,4 +1,3 @@
-using TORLATIX.Data.DddotNetInvocation;
 using TORLATIX.Core_VX;
 using System.Data.SqlServerCe;
 namespace TORLATIX.ValvaRia.Business

@@ -5,7 +5,6 @@ using System.Data.Entity;
 using System.Data.Entity.Core.Objects;
 using System.Data.Common;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ADO.EntityFramework.Extensions;
 
 namespace TORLATIX.ValvaRia.Business
 {

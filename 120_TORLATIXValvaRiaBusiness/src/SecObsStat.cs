@@ -1,8 +1,8 @@
 using System;
 using System.Data;
 using System.Xml.Serialization;
-using System.Data.Objects;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Reflection;
 using System.ComponentModel;
 using System.Runtime.Serialization;
@@ -10,10 +10,12 @@ using System.Linq;
 using System.Resources;
 using TORLATIX.Data;
 using TORLATIX.Core_VX;
-using TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
-using CoreLib = ValvaRiaBusiness.CoreLib;
+using static TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
+using CoreLib = TORLATIX.ValvaRia.Business.ValvaRiaBusiness.CoreLib;
 
 
+using System.Data.Entity;
+using System.Data.Entity.Core;
 namespace TORLATIX.ValvaRia.Business
 {
   #region Parent class

@@ -1,11 +1,11 @@
 using System;
 using System.Linq;
 using System.Data;
-using System.Data.Objects;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Core.Objects.DataClasses;
 
-using TORLATIX.ValvaRia.Data.ValvaRiaData;
-using TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
+using static TORLATIX.ValvaRia.Data.ValvaRiaData;
+using static TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
 
 using TORLATIX.ValvaRia.Data.EF;
 using System.ComponentModel;
@@ -91,7 +91,7 @@ namespace TORLATIX.ValvaRia.Business
         /// </summary>
         [DataMember]
         [Browsable(false)]
-        public override System.Data.EntityKey EntityKey
+        public override System.Data.Entity.Core.EntityKey EntityKey
         {
             get
             {
@@ -120,7 +120,7 @@ namespace TORLATIX.ValvaRia.Business
         [DataMember]
         [Browsable(false)]
         [ReadOnly(true)]
-        public override System.Data.EntityState EntityState
+        public override System.Data.Entity.EntityState EntityState
         {
             get
             {

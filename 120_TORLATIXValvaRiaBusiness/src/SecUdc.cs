@@ -1,3 +1,6 @@
+using System.Data.Entity;
+using System.Data.Entity.Core;
+using System.Data.Entity.Core.Objects;
 namespace TORLATIX.ValvaRia.Business
 {
 	using System.Runtime.Serialization;
@@ -6,7 +9,7 @@ namespace TORLATIX.ValvaRia.Business
     using System.Reflection;
     using System.Runtime.CompilerServices;
     using TORLATIX.ValvaRia.Data.EF;
-    using System.Data.Objects;
+    using System.Data.Entity.Core.Objects;
     using System.Data;
     using System.Linq;
     using System.Linq.Expressions;

@@ -1,3 +1,5 @@
+using System.Data.Entity.Core;
+using System.Data.Entity.Core.Objects;
 namespace TORLATIX.ValvaRia.Business {
     using System;
     using System.Collections;
@@ -6,9 +8,9 @@ namespace TORLATIX.ValvaRia.Business {
     using System.Linq;
     using System.Data;
     using System.Data.Entity;
-    using System.Data.EntityClient;
-    using System.Data.Objects;
-    using System.Data.Objects.DataClasses;
+    using System.Data.Entity.Core.EntityClient;
+    using System.Data.Entity.Core.Objects;
+    using System.Data.Entity.Core.Objects.DataClasses;
     using System.Runtime.Serialization;
 
     using TORLATIX.ValvaRia.Data.EF;
@@ -81,7 +83,7 @@ namespace TORLATIX.ValvaRia.Business {
              */
             System.Collections.Generic.IEnumerable<ObjectStateEntry> sm = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified)
                                                       .Where(r => r.Entity.GetType().Equals(typeof(TORLATIX.ValvaRia.Data.EF.SECUDV)));
-            foreach (System.Data.Objects.ObjectStateEntry e in sm) {
+            foreach (System.Data.Entity.Core.Objects.ObjectStateEntry e in sm) {
                 TORLATIX.ValvaRia.Data.EF.SECUDV obj = (TORLATIX.ValvaRia.Data.EF.SECUDV)e.Entity;
                 if (obj.UDV_Record_REF == record && obj.UDV_Field_FK == udf) {
                     if (e.State == EntityState.Deleted)
@@ -96,7 +98,7 @@ namespace TORLATIX.ValvaRia.Business {
         }
 
         [System.Diagnostics.DebuggerStepThrough()]
-        public static ObjectState Delete(System.Data.Objects.ObjectContext ent, BaseObjects obj, DateTime undoPoint, string user, string workstation, int options) {
+        public static ObjectState Delete(System.Data.Entity.Core.Objects.ObjectContext ent, BaseObjects obj, DateTime undoPoint, string user, string workstation, int options) {
             return BaseObjects.DeleteUndo(ent, obj, undoPoint, user, workstation, options);
         }
 
@@ -384,7 +386,7 @@ namespace TORLATIX.ValvaRia.Business {
         [System.Diagnostics.DebuggerStepThrough()]
         public static TORLATIX.ValvaRia.Data.EF.SECUDV FindByPK(TORLATIX.ValvaRia.Data.EF.WCUSEREntities ent, System.Guid pk) {
             object entspace;
-            if (ent.TryGetObjectByKey(new System.Data.EntityKey("WCUSERENT.SECUDV", "UDV_PK", pk), out entspace))
+            if (ent.TryGetObjectByKey(new System.Data.Entity.Core.EntityKey("WCUSERENT.SECUDV", "UDV_PK", pk), out entspace))
                 return (TORLATIX.ValvaRia.Data.EF.SECUDV)entspace;
             return null;
         }
@@ -398,7 +400,7 @@ namespace TORLATIX.ValvaRia.Business {
             string sCmd = "select value COUNT(0) from WCUSER.SECUDV as x ";
             if (!String.IsNullOrEmpty(criteria)) sCmd += " where " + criteria + " ";
             sCmd += " ";
-            ObjectQuery<int> qry = new ObjectQuery<int>(sCmd, ent, System.Data.Objects.MergeOption.NoTracking);
+            ObjectQuery<int> qry = new ObjectQuery<int>(sCmd, ent, System.Data.Entity.Core.Objects.MergeOption.NoTracking);
             return qry.ToArray<int>()[0];
         }
 
@@ -422,7 +424,7 @@ namespace TORLATIX.ValvaRia.Business {
 
         [System.Diagnostics.DebuggerStepThrough()]
         private void CreateEntityKey() {
-            System.Data.EntityKey ekey = new System.Data.EntityKey();
+            System.Data.Entity.Core.EntityKey ekey = new System.Data.Entity.Core.EntityKey();
             ekey.EntityContainerName = typeof(TORLATIX.ValvaRia.Data.EF.WCUSEREntities).Name.ToString();
             ekey.EntitySetName = typeof(TORLATIX.ValvaRia.Data.EF.SECUDV).Name;
             ekey.EntityKeyValues = new System.Data.EntityKeyMember[] { new System.Data.EntityKeyMember("UDV_PK", PrimaryKey) };
@@ -430,7 +432,7 @@ namespace TORLATIX.ValvaRia.Business {
         }
 
         [System.Diagnostics.DebuggerStepThrough()]
-        internal override int MaxSortOrder(System.Data.Objects.ObjectContext ent) {
+        internal override int MaxSortOrder(System.Data.Entity.Core.Objects.ObjectContext ent) {
             return MaxSortOrder((TORLATIX.ValvaRia.Data.EF.WCUSEREntities)ent);
         }
         #endregion

@@ -9,11 +9,13 @@ using System.ServiceModel;
 using System.Reflection;
 using Assembly = System.Reflection.Assembly;
 
-using System.Data.Objects;
-using TORLATIX.ValvaRia.Data.ValvaRiaData;
-using TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
+using System.Data.Entity.Core.Objects;
+using static TORLATIX.ValvaRia.Data.ValvaRiaData;
+using static TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
 
  
+using System.Data.Entity;
+using System.Data.Entity.Core;
 namespace TORLATIX.ValvaRia.Business 
 {
     [Serializable()]
@@ -73,7 +75,7 @@ namespace TORLATIX.ValvaRia.Business
         /// Gets / sets the datasets EntityState
         /// </summary>
         [Browsable(false), ReadOnly(true), DataMember()]
-        public override System.Data.EntityState EntityState
+        public override System.Data.Entity.EntityState EntityState
         {
             get
             {

@@ -11,7 +11,7 @@ namespace TORLATIX.ValvaRia.Business
 	using System.Data.Entity.Core.Objects;
 	using System.Data.Entity.Core.Objects.DataClasses;
 	using System.Data.Entity.Infrastructure;
-	using System.Data.Objects.DataClasses;
+	using System.Data.Entity.Core.Objects.DataClasses;
 	using System.Data.SqlTypes;
 	using System.Runtime.Serialization;
 	using System.Runtime.CompilerServices;
@@ -19,7 +19,6 @@ namespace TORLATIX.ValvaRia.Business
 	using System.Security.Principal;
 
 	using TORLATIX.ValvaRia.Data;
-	using Res = TORLATIX.ValvaRia.Business.Properties.Resources;
 
 	[Serializable]
     [DataContract]

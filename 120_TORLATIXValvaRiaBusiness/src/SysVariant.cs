@@ -1,6 +1,4 @@
-using TORLATIX.CoreHelpers;
 using TORLATIX.Data;
-using TORLATIX.ValvaRia.Business.Proxy;
 using TORLATIX.ValvaRia.Data.EF;
 using System;
 using System.ComponentModel;

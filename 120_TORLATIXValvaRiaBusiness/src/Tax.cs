@@ -1,6 +1,4 @@
 using TORLATIX.Core;
-using TORLATIX.Lib;
-using TORLATIX.MD5;
 using TORLATIX.ValvaRia.Data.EF;
 using System;
 using System.ComponentModel;

@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
 using System.Data;
-using System.Data.Objects;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Linq.Expressions;
@@ -185,7 +185,7 @@ namespace TORLATIX.ValvaRia.Business
 
 		[DataMember]
 		[Browsable(false)]
-		public override System.Data.EntityKey EntityKey {
+		public override System.Data.Entity.Core.EntityKey EntityKey {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { 
                 // This falls back to the base key when m_object is null or empty.
@@ -199,7 +199,7 @@ namespace TORLATIX.ValvaRia.Business
         [DataMember]
         [Browsable(false)]
         [ReadOnly(true)]
-        public override System.Data.EntityState EntityState { 
+        public override System.Data.Entity.EntityState EntityState { 
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { 
                 try { return  m_object[0].EntityState; } 

@@ -1,7 +1,6 @@
 using TORLATIX.Core_VX;
 using System.Data.SqlClient;
 using System.ServiceModel.Security;
-using TORLATIX.ValvaRia.Data.ClassObjects;
 
 namespace TORLATIX.ValvaRia.Business
 {

@@ -13,7 +13,7 @@ namespace TORLATIX.ValvaRia.Business
     /// Holds the shared business library instances and reports the name, location and version of
     /// the assembly.
     /// </summary>
-    public static class ValvaRiaBusiness
+    public static partial class ValvaRiaBusiness
     {
         [ReadOnly(true)]
 

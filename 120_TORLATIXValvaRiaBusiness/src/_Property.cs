@@ -1,5 +1,4 @@
 using TORLATIX.Core;
-using TORLATIX.Lib;
 using TORLATIX.ValvaRia.Data.EF;
 using System;
 using System.ComponentModel;

@@ -1,3 +1,6 @@
+using System.Data.Entity;
+using System.Data.Entity.Core;
+using System.Data.Entity.Core.Objects;
 namespace TORLATIX.ValvaRia.Business
 {
 	using System;
@@ -6,9 +9,8 @@ namespace TORLATIX.ValvaRia.Business
 	using System.ComponentModel;
 	using System.Runtime.Serialization;
     using System.Reflection;
-    using TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
-    using System.Data.Objects;
-    using System.Data.Objects.DataClasses;
+    using System.Data.Entity.Core.Objects;
+    using System.Data.Entity.Core.Objects.DataClasses;
     using TORLATIX.ValvaRia.Data.EF;
 	
 	/// <summary>

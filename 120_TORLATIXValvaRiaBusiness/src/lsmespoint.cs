@@ -1,12 +1,14 @@
 using System;
 using Variables = ValvaRiaBusiness.Variables;
 using System.Data;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using TORLATIX.ValvaRia.Data.EF;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 
+using System.Data.Entity;
+using System.Data.Entity.Core;
 namespace TORLATIX.ValvaRia.Business
 {
 	#region LsMesPoint

@@ -1,4 +1,3 @@
-using TORLATIX.ValvaRia.Data.Entities;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -13,22 +13,22 @@ namespace TORLATIX.ValvaRia.Data.EF
     [DataContractAttribute(IsReference=true)]
     public partial class RATING : EntityObject
     {
-        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [DataMemberAttribute()]
-        public global::System.Guid RAT_PK
+        public global::System.Guid RAT_BaseCode_FK
         {
-            get { return _RAT_PK; }
+            get { return _RAT_BaseCode_FK; }
             set
             {
-                if (_RAT_PK != value)
+                
                 {
-                    ReportPropertyChanging("RAT_PK");
-                    _RAT_PK = StructuralObject.SetValidValue(value, "RAT_PK");
-                    ReportPropertyChanged("RAT_PK");
+                    ReportPropertyChanging("RAT_BaseCode_FK");
+                    _RAT_BaseCode_FK = StructuralObject.SetValidValue(value, "RAT_BaseCode_FK");
+                    ReportPropertyChanged("RAT_BaseCode_FK");
                 }
             }
         }
-        private global::System.Guid _RAT_PK;
+        private global::System.Guid _RAT_BaseCode_FK;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [DataMemberAttribute()]
@@ -49,23 +49,6 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [DataMemberAttribute()]
-        public global::System.Guid RAT_BaseCode_FK
-        {
-            get { return _RAT_BaseCode_FK; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("RAT_BaseCode_FK");
-                    _RAT_BaseCode_FK = StructuralObject.SetValidValue(value, "RAT_BaseCode_FK");
-                    ReportPropertyChanged("RAT_BaseCode_FK");
-                }
-            }
-        }
-        private global::System.Guid _RAT_BaseCode_FK;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
-        [DataMemberAttribute()]
         public global::System.Guid RAT_CharExt_FK
         {
             get { return _RAT_CharExt_FK; }
@@ -80,23 +63,6 @@ namespace TORLATIX.ValvaRia.Data.EF
             }
         }
         private global::System.Guid _RAT_CharExt_FK;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
-        public global::System.String RAT_Reference_ID
-        {
-            get { return _RAT_Reference_ID; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("RAT_Reference_ID");
-                    _RAT_Reference_ID = StructuralObject.SetValidValue(value, true, "RAT_Reference_ID");
-                    ReportPropertyChanged("RAT_Reference_ID");
-                }
-            }
-        }
-        private global::System.String _RAT_Reference_ID;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -117,23 +83,6 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String RAT_CodeMask
-        {
-            get { return _RAT_CodeMask; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("RAT_CodeMask");
-                    _RAT_CodeMask = StructuralObject.SetValidValue(value, true, "RAT_CodeMask");
-                    ReportPropertyChanged("RAT_CodeMask");
-                }
-            }
-        }
-        private global::System.String _RAT_CodeMask;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
         public global::System.String RAT_CodeExtension
         {
             get { return _RAT_CodeExtension; }
@@ -151,20 +100,20 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String RAT_Part
+        public global::System.String RAT_CodeMask
         {
-            get { return _RAT_Part; }
+            get { return _RAT_CodeMask; }
             set
             {
                 
                 {
-                    ReportPropertyChanging("RAT_Part");
-                    _RAT_Part = StructuralObject.SetValidValue(value, true, "RAT_Part");
-                    ReportPropertyChanged("RAT_Part");
+                    ReportPropertyChanging("RAT_CodeMask");
+                    _RAT_CodeMask = StructuralObject.SetValidValue(value, true, "RAT_CodeMask");
+                    ReportPropertyChanged("RAT_CodeMask");
                 }
             }
         }
-        private global::System.String _RAT_Part;
+        private global::System.String _RAT_CodeMask;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -185,6 +134,40 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
+        public Nullable<global::System.DateTime> RAT_Deleted
+        {
+            get { return _RAT_Deleted; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("RAT_Deleted");
+                    _RAT_Deleted = StructuralObject.SetValidValue(value, "RAT_Deleted");
+                    ReportPropertyChanged("RAT_Deleted");
+                }
+            }
+        }
+        private Nullable<global::System.DateTime> _RAT_Deleted;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String RAT_Grade
+        {
+            get { return _RAT_Grade; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("RAT_Grade");
+                    _RAT_Grade = StructuralObject.SetValidValue(value, true, "RAT_Grade");
+                    ReportPropertyChanged("RAT_Grade");
+                }
+            }
+        }
+        private global::System.String _RAT_Grade;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
         public global::System.String RAT_Operator
         {
             get { return _RAT_Operator; }
@@ -199,6 +182,40 @@ namespace TORLATIX.ValvaRia.Data.EF
             }
         }
         private global::System.String _RAT_Operator;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String RAT_Part
+        {
+            get { return _RAT_Part; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("RAT_Part");
+                    _RAT_Part = StructuralObject.SetValidValue(value, true, "RAT_Part");
+                    ReportPropertyChanged("RAT_Part");
+                }
+            }
+        }
+        private global::System.String _RAT_Part;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Guid RAT_PK
+        {
+            get { return _RAT_PK; }
+            set
+            {
+                if (_RAT_PK != value)
+                {
+                    ReportPropertyChanging("RAT_PK");
+                    _RAT_PK = StructuralObject.SetValidValue(value, "RAT_PK");
+                    ReportPropertyChanged("RAT_PK");
+                }
+            }
+        }
+        private global::System.Guid _RAT_PK;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -219,20 +236,20 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String RAT_Grade
+        public global::System.String RAT_Reference_ID
         {
-            get { return _RAT_Grade; }
+            get { return _RAT_Reference_ID; }
             set
             {
                 
                 {
-                    ReportPropertyChanging("RAT_Grade");
-                    _RAT_Grade = StructuralObject.SetValidValue(value, true, "RAT_Grade");
-                    ReportPropertyChanged("RAT_Grade");
+                    ReportPropertyChanging("RAT_Reference_ID");
+                    _RAT_Reference_ID = StructuralObject.SetValidValue(value, true, "RAT_Reference_ID");
+                    ReportPropertyChanged("RAT_Reference_ID");
                 }
             }
         }
-        private global::System.String _RAT_Grade;
+        private global::System.String _RAT_Reference_ID;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -287,23 +304,6 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.DateTime> RAT_Deleted
-        {
-            get { return _RAT_Deleted; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("RAT_Deleted");
-                    _RAT_Deleted = StructuralObject.SetValidValue(value, "RAT_Deleted");
-                    ReportPropertyChanged("RAT_Deleted");
-                }
-            }
-        }
-        private Nullable<global::System.DateTime> _RAT_Deleted;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
         public Nullable<global::System.DateTime> RAT_TimeStamp
         {
             get { return _RAT_TimeStamp; }
@@ -318,5 +318,107 @@ namespace TORLATIX.ValvaRia.Data.EF
             }
         }
         private Nullable<global::System.DateTime> _RAT_TimeStamp;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String V_RAT_GradeH
+        {
+            get { return _V_RAT_GradeH; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("V_RAT_GradeH");
+                    _V_RAT_GradeH = StructuralObject.SetValidValue(value, true, "V_RAT_GradeH");
+                    ReportPropertyChanged("V_RAT_GradeH");
+                }
+            }
+        }
+        private global::System.String _V_RAT_GradeH;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String V_RAT_GradeO
+        {
+            get { return _V_RAT_GradeO; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("V_RAT_GradeO");
+                    _V_RAT_GradeO = StructuralObject.SetValidValue(value, true, "V_RAT_GradeO");
+                    ReportPropertyChanged("V_RAT_GradeO");
+                }
+            }
+        }
+        private global::System.String _V_RAT_GradeO;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String V_RAT_GradeS
+        {
+            get { return _V_RAT_GradeS; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("V_RAT_GradeS");
+                    _V_RAT_GradeS = StructuralObject.SetValidValue(value, true, "V_RAT_GradeS");
+                    ReportPropertyChanged("V_RAT_GradeS");
+                }
+            }
+        }
+        private global::System.String _V_RAT_GradeS;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String V_RAT_ScoreH
+        {
+            get { return _V_RAT_ScoreH; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("V_RAT_ScoreH");
+                    _V_RAT_ScoreH = StructuralObject.SetValidValue(value, true, "V_RAT_ScoreH");
+                    ReportPropertyChanged("V_RAT_ScoreH");
+                }
+            }
+        }
+        private global::System.String _V_RAT_ScoreH;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String V_RAT_ScoreO
+        {
+            get { return _V_RAT_ScoreO; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("V_RAT_ScoreO");
+                    _V_RAT_ScoreO = StructuralObject.SetValidValue(value, true, "V_RAT_ScoreO");
+                    ReportPropertyChanged("V_RAT_ScoreO");
+                }
+            }
+        }
+        private global::System.String _V_RAT_ScoreO;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String V_RAT_ScoreS
+        {
+            get { return _V_RAT_ScoreS; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("V_RAT_ScoreS");
+                    _V_RAT_ScoreS = StructuralObject.SetValidValue(value, true, "V_RAT_ScoreS");
+                    ReportPropertyChanged("V_RAT_ScoreS");
+                }
+            }
+        }
+        private global::System.String _V_RAT_ScoreS;
     }
 }

@@ -48,6 +48,12 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private ObjectSet<CATLOG> _CATLOG;
 
+        public ObjectSet<CATPRO> CATPRO
+        {
+            get { return _CATPRO ?? (_CATPRO = CreateObjectSet<CATPRO>("CATPRO")); }
+        }
+        private ObjectSet<CATPRO> _CATPRO;
+
         public ObjectSet<CATTRASH> CATTRASH
         {
             get { return _CATTRASH ?? (_CATTRASH = CreateObjectSet<CATTRASH>("CATTRASH")); }
@@ -59,6 +65,12 @@ namespace TORLATIX.ValvaRia.Data.EF
             get { return _CATVER ?? (_CATVER = CreateObjectSet<CATVER>("CATVER")); }
         }
         private ObjectSet<CATVER> _CATVER;
+
+        public ObjectSet<CHAREXT> CHAREXT
+        {
+            get { return _CHAREXT ?? (_CHAREXT = CreateObjectSet<CHAREXT>("CHAREXT")); }
+        }
+        private ObjectSet<CHAREXT> _CHAREXT;
 
         public ObjectSet<CLASS> CLASS
         {
@@ -90,6 +102,18 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private ObjectSet<CPX> _CPX;
 
+        public ObjectSet<CT> CT
+        {
+            get { return _CT ?? (_CT = CreateObjectSet<CT>("CT")); }
+        }
+        private ObjectSet<CT> _CT;
+
+        public ObjectSet<DAT> DAT
+        {
+            get { return _DAT ?? (_DAT = CreateObjectSet<DAT>("DAT")); }
+        }
+        private ObjectSet<DAT> _DAT;
+
         public ObjectSet<EXPDEF> EXPDEF
         {
             get { return _EXPDEF ?? (_EXPDEF = CreateObjectSet<EXPDEF>("EXPDEF")); }
@@ -120,6 +144,12 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private ObjectSet<PARAMX> _PARAMX;
 
+        public ObjectSet<PT> PT
+        {
+            get { return _PT ?? (_PT = CreateObjectSet<PT>("PT")); }
+        }
+        private ObjectSet<PT> _PT;
+
         public ObjectSet<RATING> RATING
         {
             get { return _RATING ?? (_RATING = CreateObjectSet<RATING>("RATING")); }
@@ -138,6 +168,12 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private ObjectSet<RATOVR> _RATOVR;
 
+        public ObjectSet<RATPARAM> RATPARAM
+        {
+            get { return _RATPARAM ?? (_RATPARAM = CreateObjectSet<RATPARAM>("RATPARAM")); }
+        }
+        private ObjectSet<RATPARAM> _RATPARAM;
+
         public void AddToBASECODE(BASECODE entity)
         {
             AddObject("BASECODE", entity);
@@ -153,6 +189,11 @@ namespace TORLATIX.ValvaRia.Data.EF
             AddObject("CATLOG", entity);
         }
 
+        public void AddToCATPRO(CATPRO entity)
+        {
+            AddObject("CATPRO", entity);
+        }
+
         public void AddToCATTRASH(CATTRASH entity)
         {
             AddObject("CATTRASH", entity);
@@ -161,6 +202,11 @@ namespace TORLATIX.ValvaRia.Data.EF
         public void AddToCATVER(CATVER entity)
         {
             AddObject("CATVER", entity);
+        }
+
+        public void AddToCHAREXT(CHAREXT entity)
+        {
+            AddObject("CHAREXT", entity);
         }
 
         public void AddToCLASS(CLASS entity)
@@ -188,6 +234,16 @@ namespace TORLATIX.ValvaRia.Data.EF
             AddObject("CPX", entity);
         }
 
+        public void AddToCT(CT entity)
+        {
+            AddObject("CT", entity);
+        }
+
+        public void AddToDAT(DAT entity)
+        {
+            AddObject("DAT", entity);
+        }
+
         public void AddToEXPDEF(EXPDEF entity)
         {
             AddObject("EXPDEF", entity);
@@ -213,6 +269,11 @@ namespace TORLATIX.ValvaRia.Data.EF
             AddObject("PARAMX", entity);
         }
 
+        public void AddToPT(PT entity)
+        {
+            AddObject("PT", entity);
+        }
+
         public void AddToRATING(RATING entity)
         {
             AddObject("RATING", entity);
@@ -226,6 +287,11 @@ namespace TORLATIX.ValvaRia.Data.EF
         public void AddToRATOVR(RATOVR entity)
         {
             AddObject("RATOVR", entity);
+        }
+
+        public void AddToRATPARAM(RATPARAM entity)
+        {
+            AddObject("RATPARAM", entity);
         }
     }
 }

@@ -13,39 +13,22 @@ namespace TORLATIX.ValvaRia.Data.EF
     [DataContractAttribute(IsReference=true)]
     public partial class OPFUNC : EntityObject
     {
-        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
-        [DataMemberAttribute()]
-        public global::System.Guid F_PK
-        {
-            get { return _F_PK; }
-            set
-            {
-                if (_F_PK != value)
-                {
-                    ReportPropertyChanging("F_PK");
-                    _F_PK = StructuralObject.SetValidValue(value, "F_PK");
-                    ReportPropertyChanged("F_PK");
-                }
-            }
-        }
-        private global::System.Guid _F_PK;
-
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.Int32> F_TypeFlag
+        public Nullable<global::System.DateTime> F_Deleted
         {
-            get { return _F_TypeFlag; }
+            get { return _F_Deleted; }
             set
             {
                 
                 {
-                    ReportPropertyChanging("F_TypeFlag");
-                    _F_TypeFlag = StructuralObject.SetValidValue(value, "F_TypeFlag");
-                    ReportPropertyChanged("F_TypeFlag");
+                    ReportPropertyChanging("F_Deleted");
+                    _F_Deleted = StructuralObject.SetValidValue(value, "F_Deleted");
+                    ReportPropertyChanged("F_Deleted");
                 }
             }
         }
-        private Nullable<global::System.Int32> _F_TypeFlag;
+        private Nullable<global::System.DateTime> _F_Deleted;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -63,6 +46,23 @@ namespace TORLATIX.ValvaRia.Data.EF
             }
         }
         private global::System.String _F_Function;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Guid F_PK
+        {
+            get { return _F_PK; }
+            set
+            {
+                if (_F_PK != value)
+                {
+                    ReportPropertyChanging("F_PK");
+                    _F_PK = StructuralObject.SetValidValue(value, "F_PK");
+                    ReportPropertyChanged("F_PK");
+                }
+            }
+        }
+        private global::System.Guid _F_PK;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -100,23 +100,6 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.DateTime> F_Deleted
-        {
-            get { return _F_Deleted; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("F_Deleted");
-                    _F_Deleted = StructuralObject.SetValidValue(value, "F_Deleted");
-                    ReportPropertyChanged("F_Deleted");
-                }
-            }
-        }
-        private Nullable<global::System.DateTime> _F_Deleted;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
         public Nullable<global::System.DateTime> F_TimeStamp
         {
             get { return _F_TimeStamp; }
@@ -131,5 +114,39 @@ namespace TORLATIX.ValvaRia.Data.EF
             }
         }
         private Nullable<global::System.DateTime> _F_TimeStamp;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public Nullable<global::System.Int32> F_TypeFlag
+        {
+            get { return _F_TypeFlag; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("F_TypeFlag");
+                    _F_TypeFlag = StructuralObject.SetValidValue(value, "F_TypeFlag");
+                    ReportPropertyChanged("F_TypeFlag");
+                }
+            }
+        }
+        private Nullable<global::System.Int32> _F_TypeFlag;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String V_F_Marked
+        {
+            get { return _V_F_Marked; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("V_F_Marked");
+                    _V_F_Marked = StructuralObject.SetValidValue(value, true, "V_F_Marked");
+                    ReportPropertyChanged("V_F_Marked");
+                }
+            }
+        }
+        private global::System.String _V_F_Marked;
     }
 }

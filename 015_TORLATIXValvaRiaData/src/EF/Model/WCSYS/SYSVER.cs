@@ -13,39 +13,22 @@ namespace TORLATIX.ValvaRia.Data.EF
     [DataContractAttribute(IsReference=true)]
     public partial class SYSVER : EntityObject
     {
-        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
-        [DataMemberAttribute()]
-        public global::System.Guid VER_PK
-        {
-            get { return _VER_PK; }
-            set
-            {
-                if (_VER_PK != value)
-                {
-                    ReportPropertyChanging("VER_PK");
-                    _VER_PK = StructuralObject.SetValidValue(value, "VER_PK");
-                    ReportPropertyChanged("VER_PK");
-                }
-            }
-        }
-        private global::System.Guid _VER_PK;
-
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String VER_Version
+        public global::System.String VER_Creator
         {
-            get { return _VER_Version; }
+            get { return _VER_Creator; }
             set
             {
                 
                 {
-                    ReportPropertyChanging("VER_Version");
-                    _VER_Version = StructuralObject.SetValidValue(value, true, "VER_Version");
-                    ReportPropertyChanged("VER_Version");
+                    ReportPropertyChanging("VER_Creator");
+                    _VER_Creator = StructuralObject.SetValidValue(value, true, "VER_Creator");
+                    ReportPropertyChanged("VER_Creator");
                 }
             }
         }
-        private global::System.String _VER_Version;
+        private global::System.String _VER_Creator;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -66,54 +49,20 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String VER_Type
+        public Nullable<global::System.Guid> VER_GUID
         {
-            get { return _VER_Type; }
+            get { return _VER_GUID; }
             set
             {
                 
                 {
-                    ReportPropertyChanging("VER_Type");
-                    _VER_Type = StructuralObject.SetValidValue(value, true, "VER_Type");
-                    ReportPropertyChanged("VER_Type");
+                    ReportPropertyChanging("VER_GUID");
+                    _VER_GUID = StructuralObject.SetValidValue(value, "VER_GUID");
+                    ReportPropertyChanged("VER_GUID");
                 }
             }
         }
-        private global::System.String _VER_Type;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
-        public global::System.String VER_Creator
-        {
-            get { return _VER_Creator; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("VER_Creator");
-                    _VER_Creator = StructuralObject.SetValidValue(value, true, "VER_Creator");
-                    ReportPropertyChanged("VER_Creator");
-                }
-            }
-        }
-        private global::System.String _VER_Creator;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
-        public global::System.String VER_Update
-        {
-            get { return _VER_Update; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("VER_Update");
-                    _VER_Update = StructuralObject.SetValidValue(value, true, "VER_Update");
-                    ReportPropertyChanged("VER_Update");
-                }
-            }
-        }
-        private global::System.String _VER_Update;
+        private Nullable<global::System.Guid> _VER_GUID;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -131,6 +80,23 @@ namespace TORLATIX.ValvaRia.Data.EF
             }
         }
         private global::System.String _VER_Memo;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Guid VER_PK
+        {
+            get { return _VER_PK; }
+            set
+            {
+                if (_VER_PK != value)
+                {
+                    ReportPropertyChanging("VER_PK");
+                    _VER_PK = StructuralObject.SetValidValue(value, "VER_PK");
+                    ReportPropertyChanged("VER_PK");
+                }
+            }
+        }
+        private global::System.Guid _VER_PK;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -151,23 +117,6 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.Guid> VER_GUID
-        {
-            get { return _VER_GUID; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("VER_GUID");
-                    _VER_GUID = StructuralObject.SetValidValue(value, "VER_GUID");
-                    ReportPropertyChanged("VER_GUID");
-                }
-            }
-        }
-        private Nullable<global::System.Guid> _VER_GUID;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
         public Nullable<global::System.DateTime> VER_TimeStamp
         {
             get { return _VER_TimeStamp; }
@@ -182,5 +131,56 @@ namespace TORLATIX.ValvaRia.Data.EF
             }
         }
         private Nullable<global::System.DateTime> _VER_TimeStamp;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String VER_Type
+        {
+            get { return _VER_Type; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("VER_Type");
+                    _VER_Type = StructuralObject.SetValidValue(value, true, "VER_Type");
+                    ReportPropertyChanged("VER_Type");
+                }
+            }
+        }
+        private global::System.String _VER_Type;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public Nullable<global::System.Int32> VER_Update
+        {
+            get { return _VER_Update; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("VER_Update");
+                    _VER_Update = StructuralObject.SetValidValue(value, "VER_Update");
+                    ReportPropertyChanged("VER_Update");
+                }
+            }
+        }
+        private Nullable<global::System.Int32> _VER_Update;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String VER_Version
+        {
+            get { return _VER_Version; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("VER_Version");
+                    _VER_Version = StructuralObject.SetValidValue(value, true, "VER_Version");
+                    ReportPropertyChanged("VER_Version");
+                }
+            }
+        }
+        private global::System.String _VER_Version;
     }
 }

@@ -168,7 +168,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String TDIR_CreationOrder
+        public Nullable<global::System.Int32> TDIR_CreationOrder
         {
             get { return _TDIR_CreationOrder; }
             set
@@ -176,12 +176,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("TDIR_CreationOrder");
-                    _TDIR_CreationOrder = StructuralObject.SetValidValue(value, true, "TDIR_CreationOrder");
+                    _TDIR_CreationOrder = StructuralObject.SetValidValue(value, "TDIR_CreationOrder");
                     ReportPropertyChanged("TDIR_CreationOrder");
                 }
             }
         }
-        private global::System.String _TDIR_CreationOrder;
+        private Nullable<global::System.Int32> _TDIR_CreationOrder;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

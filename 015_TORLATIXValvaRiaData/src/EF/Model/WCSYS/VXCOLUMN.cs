@@ -13,73 +13,22 @@ namespace TORLATIX.ValvaRia.Data.EF
     [DataContractAttribute(IsReference=true)]
     public partial class VXCOLUMN : EntityObject
     {
-        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
-        [DataMemberAttribute()]
-        public global::System.Guid VX_PK
-        {
-            get { return _VX_PK; }
-            set
-            {
-                if (_VX_PK != value)
-                {
-                    ReportPropertyChanging("VX_PK");
-                    _VX_PK = StructuralObject.SetValidValue(value, "VX_PK");
-                    ReportPropertyChanged("VX_PK");
-                }
-            }
-        }
-        private global::System.Guid _VX_PK;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
-        [DataMemberAttribute()]
-        public global::System.Guid VX_Table_FK
-        {
-            get { return _VX_Table_FK; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("VX_Table_FK");
-                    _VX_Table_FK = StructuralObject.SetValidValue(value, "VX_Table_FK");
-                    ReportPropertyChanged("VX_Table_FK");
-                }
-            }
-        }
-        private global::System.Guid _VX_Table_FK;
-
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String VX_Column
+        public global::System.String VX_AllowNull
         {
-            get { return _VX_Column; }
+            get { return _VX_AllowNull; }
             set
             {
                 
                 {
-                    ReportPropertyChanging("VX_Column");
-                    _VX_Column = StructuralObject.SetValidValue(value, true, "VX_Column");
-                    ReportPropertyChanged("VX_Column");
+                    ReportPropertyChanging("VX_AllowNull");
+                    _VX_AllowNull = StructuralObject.SetValidValue(value, true, "VX_AllowNull");
+                    ReportPropertyChanged("VX_AllowNull");
                 }
             }
         }
-        private global::System.String _VX_Column;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
-        public global::System.String VX_Mapping_ID
-        {
-            get { return _VX_Mapping_ID; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("VX_Mapping_ID");
-                    _VX_Mapping_ID = StructuralObject.SetValidValue(value, true, "VX_Mapping_ID");
-                    ReportPropertyChanged("VX_Mapping_ID");
-                }
-            }
-        }
-        private global::System.String _VX_Mapping_ID;
+        private global::System.String _VX_AllowNull;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -100,37 +49,20 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String VX_Prefix
+        public global::System.String VX_Column
         {
-            get { return _VX_Prefix; }
+            get { return _VX_Column; }
             set
             {
                 
                 {
-                    ReportPropertyChanging("VX_Prefix");
-                    _VX_Prefix = StructuralObject.SetValidValue(value, true, "VX_Prefix");
-                    ReportPropertyChanged("VX_Prefix");
+                    ReportPropertyChanging("VX_Column");
+                    _VX_Column = StructuralObject.SetValidValue(value, true, "VX_Column");
+                    ReportPropertyChanged("VX_Column");
                 }
             }
         }
-        private global::System.String _VX_Prefix;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
-        public global::System.String VX_Description
-        {
-            get { return _VX_Description; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("VX_Description");
-                    _VX_Description = StructuralObject.SetValidValue(value, true, "VX_Description");
-                    ReportPropertyChanged("VX_Description");
-                }
-            }
-        }
-        private global::System.String _VX_Description;
+        private global::System.String _VX_Column;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -151,40 +83,6 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String VX_Type
-        {
-            get { return _VX_Type; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("VX_Type");
-                    _VX_Type = StructuralObject.SetValidValue(value, true, "VX_Type");
-                    ReportPropertyChanged("VX_Type");
-                }
-            }
-        }
-        private global::System.String _VX_Type;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
-        public global::System.String VX_Size
-        {
-            get { return _VX_Size; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("VX_Size");
-                    _VX_Size = StructuralObject.SetValidValue(value, true, "VX_Size");
-                    ReportPropertyChanged("VX_Size");
-                }
-            }
-        }
-        private global::System.String _VX_Size;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
         public Nullable<global::System.Boolean> VX_Default
         {
             get { return _VX_Default; }
@@ -202,88 +100,20 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String VX_AllowNull
+        public global::System.String VX_Description
         {
-            get { return _VX_AllowNull; }
+            get { return _VX_Description; }
             set
             {
                 
                 {
-                    ReportPropertyChanging("VX_AllowNull");
-                    _VX_AllowNull = StructuralObject.SetValidValue(value, true, "VX_AllowNull");
-                    ReportPropertyChanged("VX_AllowNull");
+                    ReportPropertyChanging("VX_Description");
+                    _VX_Description = StructuralObject.SetValidValue(value, true, "VX_Description");
+                    ReportPropertyChanged("VX_Description");
                 }
             }
         }
-        private global::System.String _VX_AllowNull;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
-        public global::System.String VX_IsPrimaryKey
-        {
-            get { return _VX_IsPrimaryKey; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("VX_IsPrimaryKey");
-                    _VX_IsPrimaryKey = StructuralObject.SetValidValue(value, true, "VX_IsPrimaryKey");
-                    ReportPropertyChanged("VX_IsPrimaryKey");
-                }
-            }
-        }
-        private global::System.String _VX_IsPrimaryKey;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
-        public global::System.String VX_IsIdentity
-        {
-            get { return _VX_IsIdentity; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("VX_IsIdentity");
-                    _VX_IsIdentity = StructuralObject.SetValidValue(value, true, "VX_IsIdentity");
-                    ReportPropertyChanged("VX_IsIdentity");
-                }
-            }
-        }
-        private global::System.String _VX_IsIdentity;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
-        public global::System.String VX_IsGUID
-        {
-            get { return _VX_IsGUID; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("VX_IsGUID");
-                    _VX_IsGUID = StructuralObject.SetValidValue(value, true, "VX_IsGUID");
-                    ReportPropertyChanged("VX_IsGUID");
-                }
-            }
-        }
-        private global::System.String _VX_IsGUID;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
-        public global::System.String VX_IsPersistent
-        {
-            get { return _VX_IsPersistent; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("VX_IsPersistent");
-                    _VX_IsPersistent = StructuralObject.SetValidValue(value, true, "VX_IsPersistent");
-                    ReportPropertyChanged("VX_IsPersistent");
-                }
-            }
-        }
-        private global::System.String _VX_IsPersistent;
+        private global::System.String _VX_Description;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -304,20 +134,88 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String VX_SetExpression
+        public global::System.String VX_IsGUID
         {
-            get { return _VX_SetExpression; }
+            get { return _VX_IsGUID; }
             set
             {
                 
                 {
-                    ReportPropertyChanging("VX_SetExpression");
-                    _VX_SetExpression = StructuralObject.SetValidValue(value, true, "VX_SetExpression");
-                    ReportPropertyChanged("VX_SetExpression");
+                    ReportPropertyChanging("VX_IsGUID");
+                    _VX_IsGUID = StructuralObject.SetValidValue(value, true, "VX_IsGUID");
+                    ReportPropertyChanged("VX_IsGUID");
                 }
             }
         }
-        private global::System.String _VX_SetExpression;
+        private global::System.String _VX_IsGUID;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String VX_IsIdentity
+        {
+            get { return _VX_IsIdentity; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("VX_IsIdentity");
+                    _VX_IsIdentity = StructuralObject.SetValidValue(value, true, "VX_IsIdentity");
+                    ReportPropertyChanged("VX_IsIdentity");
+                }
+            }
+        }
+        private global::System.String _VX_IsIdentity;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String VX_IsPersistent
+        {
+            get { return _VX_IsPersistent; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("VX_IsPersistent");
+                    _VX_IsPersistent = StructuralObject.SetValidValue(value, true, "VX_IsPersistent");
+                    ReportPropertyChanged("VX_IsPersistent");
+                }
+            }
+        }
+        private global::System.String _VX_IsPersistent;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String VX_IsPrimaryKey
+        {
+            get { return _VX_IsPrimaryKey; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("VX_IsPrimaryKey");
+                    _VX_IsPrimaryKey = StructuralObject.SetValidValue(value, true, "VX_IsPrimaryKey");
+                    ReportPropertyChanged("VX_IsPrimaryKey");
+                }
+            }
+        }
+        private global::System.String _VX_IsPrimaryKey;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String VX_Mapping_ID
+        {
+            get { return _VX_Mapping_ID; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("VX_Mapping_ID");
+                    _VX_Mapping_ID = StructuralObject.SetValidValue(value, true, "VX_Mapping_ID");
+                    ReportPropertyChanged("VX_Mapping_ID");
+                }
+            }
+        }
+        private global::System.String _VX_Mapping_ID;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -335,6 +233,57 @@ namespace TORLATIX.ValvaRia.Data.EF
             }
         }
         private global::System.String _VX_Norm_ATV;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String VX_Norm_DAS
+        {
+            get { return _VX_Norm_DAS; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("VX_Norm_DAS");
+                    _VX_Norm_DAS = StructuralObject.SetValidValue(value, true, "VX_Norm_DAS");
+                    ReportPropertyChanged("VX_Norm_DAS");
+                }
+            }
+        }
+        private global::System.String _VX_Norm_DAS;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String VX_Norm_Digikan
+        {
+            get { return _VX_Norm_Digikan; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("VX_Norm_Digikan");
+                    _VX_Norm_Digikan = StructuralObject.SetValidValue(value, true, "VX_Norm_Digikan");
+                    ReportPropertyChanged("VX_Norm_Digikan");
+                }
+            }
+        }
+        private global::System.String _VX_Norm_Digikan;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String VX_Norm_EN13508
+        {
+            get { return _VX_Norm_EN13508; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("VX_Norm_EN13508");
+                    _VX_Norm_EN13508 = StructuralObject.SetValidValue(value, true, "VX_Norm_EN13508");
+                    ReportPropertyChanged("VX_Norm_EN13508");
+                }
+            }
+        }
+        private global::System.String _VX_Norm_EN13508;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -372,20 +321,20 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String VX_Norm_EN13508
+        public global::System.String VX_Norm_PACP
         {
-            get { return _VX_Norm_EN13508; }
+            get { return _VX_Norm_PACP; }
             set
             {
                 
                 {
-                    ReportPropertyChanging("VX_Norm_EN13508");
-                    _VX_Norm_EN13508 = StructuralObject.SetValidValue(value, true, "VX_Norm_EN13508");
-                    ReportPropertyChanged("VX_Norm_EN13508");
+                    ReportPropertyChanging("VX_Norm_PACP");
+                    _VX_Norm_PACP = StructuralObject.SetValidValue(value, true, "VX_Norm_PACP");
+                    ReportPropertyChanged("VX_Norm_PACP");
                 }
             }
         }
-        private global::System.String _VX_Norm_EN13508;
+        private global::System.String _VX_Norm_PACP;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -406,23 +355,6 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String VX_Norm_Digikan
-        {
-            get { return _VX_Norm_Digikan; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("VX_Norm_Digikan");
-                    _VX_Norm_Digikan = StructuralObject.SetValidValue(value, true, "VX_Norm_Digikan");
-                    ReportPropertyChanged("VX_Norm_Digikan");
-                }
-            }
-        }
-        private global::System.String _VX_Norm_Digikan;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
         public global::System.String VX_Norm_WRC
         {
             get { return _VX_Norm_WRC; }
@@ -437,23 +369,6 @@ namespace TORLATIX.ValvaRia.Data.EF
             }
         }
         private global::System.String _VX_Norm_WRC;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
-        public global::System.String VX_Norm_PACP
-        {
-            get { return _VX_Norm_PACP; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("VX_Norm_PACP");
-                    _VX_Norm_PACP = StructuralObject.SetValidValue(value, true, "VX_Norm_PACP");
-                    ReportPropertyChanged("VX_Norm_PACP");
-                }
-            }
-        }
-        private global::System.String _VX_Norm_PACP;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -472,22 +387,90 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private global::System.String _VX_Norm_WSA;
 
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Guid VX_PK
+        {
+            get { return _VX_PK; }
+            set
+            {
+                if (_VX_PK != value)
+                {
+                    ReportPropertyChanging("VX_PK");
+                    _VX_PK = StructuralObject.SetValidValue(value, "VX_PK");
+                    ReportPropertyChanged("VX_PK");
+                }
+            }
+        }
+        private global::System.Guid _VX_PK;
+
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String VX_Norm_DAS
+        public global::System.String VX_Prefix
         {
-            get { return _VX_Norm_DAS; }
+            get { return _VX_Prefix; }
             set
             {
                 
                 {
-                    ReportPropertyChanging("VX_Norm_DAS");
-                    _VX_Norm_DAS = StructuralObject.SetValidValue(value, true, "VX_Norm_DAS");
-                    ReportPropertyChanged("VX_Norm_DAS");
+                    ReportPropertyChanging("VX_Prefix");
+                    _VX_Prefix = StructuralObject.SetValidValue(value, true, "VX_Prefix");
+                    ReportPropertyChanged("VX_Prefix");
                 }
             }
         }
-        private global::System.String _VX_Norm_DAS;
+        private global::System.String _VX_Prefix;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String VX_SetExpression
+        {
+            get { return _VX_SetExpression; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("VX_SetExpression");
+                    _VX_SetExpression = StructuralObject.SetValidValue(value, true, "VX_SetExpression");
+                    ReportPropertyChanged("VX_SetExpression");
+                }
+            }
+        }
+        private global::System.String _VX_SetExpression;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public Nullable<global::System.Int32> VX_Size
+        {
+            get { return _VX_Size; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("VX_Size");
+                    _VX_Size = StructuralObject.SetValidValue(value, "VX_Size");
+                    ReportPropertyChanged("VX_Size");
+                }
+            }
+        }
+        private Nullable<global::System.Int32> _VX_Size;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Guid VX_Table_FK
+        {
+            get { return _VX_Table_FK; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("VX_Table_FK");
+                    _VX_Table_FK = StructuralObject.SetValidValue(value, "VX_Table_FK");
+                    ReportPropertyChanged("VX_Table_FK");
+                }
+            }
+        }
+        private global::System.Guid _VX_Table_FK;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -505,5 +488,22 @@ namespace TORLATIX.ValvaRia.Data.EF
             }
         }
         private Nullable<global::System.DateTime> _VX_TimeStamp;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String VX_Type
+        {
+            get { return _VX_Type; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("VX_Type");
+                    _VX_Type = StructuralObject.SetValidValue(value, true, "VX_Type");
+                    ReportPropertyChanged("VX_Type");
+                }
+            }
+        }
+        private global::System.String _VX_Type;
     }
 }

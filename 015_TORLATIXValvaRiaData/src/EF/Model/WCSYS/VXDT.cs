@@ -13,23 +13,6 @@ namespace TORLATIX.ValvaRia.Data.EF
     [DataContractAttribute(IsReference=true)]
     public partial class VXDT : EntityObject
     {
-        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
-        [DataMemberAttribute()]
-        public global::System.Guid DT_PK
-        {
-            get { return _DT_PK; }
-            set
-            {
-                if (_DT_PK != value)
-                {
-                    ReportPropertyChanging("DT_PK");
-                    _DT_PK = StructuralObject.SetValidValue(value, "DT_PK");
-                    ReportPropertyChanged("DT_PK");
-                }
-            }
-        }
-        private global::System.Guid _DT_PK;
-
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [DataMemberAttribute()]
         public global::System.Guid DT_Config_FK
@@ -63,6 +46,23 @@ namespace TORLATIX.ValvaRia.Data.EF
             }
         }
         private global::System.String _DT_Origin;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Guid DT_PK
+        {
+            get { return _DT_PK; }
+            set
+            {
+                if (_DT_PK != value)
+                {
+                    ReportPropertyChanging("DT_PK");
+                    _DT_PK = StructuralObject.SetValidValue(value, "DT_PK");
+                    ReportPropertyChanged("DT_PK");
+                }
+            }
+        }
+        private global::System.Guid _DT_PK;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -66,6 +66,18 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private ObjectSet<INI> _INI;
 
+        public ObjectSet<LANG> LANG
+        {
+            get { return _LANG ?? (_LANG = CreateObjectSet<LANG>("LANG")); }
+        }
+        private ObjectSet<LANG> _LANG;
+
+        public ObjectSet<MANDATOR> MANDATOR
+        {
+            get { return _MANDATOR ?? (_MANDATOR = CreateObjectSet<MANDATOR>("MANDATOR")); }
+        }
+        private ObjectSet<MANDATOR> _MANDATOR;
+
         public ObjectSet<METADIR> METADIR
         {
             get { return _METADIR ?? (_METADIR = CreateObjectSet<METADIR>("METADIR")); }
@@ -108,6 +120,18 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private ObjectSet<PROJUX> _PROJUX;
 
+        public ObjectSet<SYSCLASS> SYSCLASS
+        {
+            get { return _SYSCLASS ?? (_SYSCLASS = CreateObjectSet<SYSCLASS>("SYSCLASS")); }
+        }
+        private ObjectSet<SYSCLASS> _SYSCLASS;
+
+        public ObjectSet<SYSCOL> SYSCOL
+        {
+            get { return _SYSCOL ?? (_SYSCOL = CreateObjectSet<SYSCOL>("SYSCOL")); }
+        }
+        private ObjectSet<SYSCOL> _SYSCOL;
+
         public ObjectSet<SYSCOLCOND> SYSCOLCOND
         {
             get { return _SYSCOLCOND ?? (_SYSCOLCOND = CreateObjectSet<SYSCOLCOND>("SYSCOLCOND")); }
@@ -120,11 +144,23 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private ObjectSet<SYSCOLEXT> _SYSCOLEXT;
 
+        public ObjectSet<SYSCTX> SYSCTX
+        {
+            get { return _SYSCTX ?? (_SYSCTX = CreateObjectSet<SYSCTX>("SYSCTX")); }
+        }
+        private ObjectSet<SYSCTX> _SYSCTX;
+
         public ObjectSet<SYSDAT> SYSDAT
         {
             get { return _SYSDAT ?? (_SYSDAT = CreateObjectSet<SYSDAT>("SYSDAT")); }
         }
         private ObjectSet<SYSDAT> _SYSDAT;
+
+        public ObjectSet<SYSLIST> SYSLIST
+        {
+            get { return _SYSLIST ?? (_SYSLIST = CreateObjectSet<SYSLIST>("SYSLIST")); }
+        }
+        private ObjectSet<SYSLIST> _SYSLIST;
 
         public ObjectSet<SYSLOG> SYSLOG
         {
@@ -173,6 +209,12 @@ namespace TORLATIX.ValvaRia.Data.EF
             get { return _TYPE ?? (_TYPE = CreateObjectSet<TYPE>("TYPE")); }
         }
         private ObjectSet<TYPE> _TYPE;
+
+        public ObjectSet<UGRIGHTS> UGRIGHTS
+        {
+            get { return _UGRIGHTS ?? (_UGRIGHTS = CreateObjectSet<UGRIGHTS>("UGRIGHTS")); }
+        }
+        private ObjectSet<UGRIGHTS> _UGRIGHTS;
 
         public ObjectSet<UGROUP> UGROUP
         {
@@ -288,6 +330,16 @@ namespace TORLATIX.ValvaRia.Data.EF
             AddObject("INI", entity);
         }
 
+        public void AddToLANG(LANG entity)
+        {
+            AddObject("LANG", entity);
+        }
+
+        public void AddToMANDATOR(MANDATOR entity)
+        {
+            AddObject("MANDATOR", entity);
+        }
+
         public void AddToMETADIR(METADIR entity)
         {
             AddObject("METADIR", entity);
@@ -323,6 +375,16 @@ namespace TORLATIX.ValvaRia.Data.EF
             AddObject("PROJUX", entity);
         }
 
+        public void AddToSYSCLASS(SYSCLASS entity)
+        {
+            AddObject("SYSCLASS", entity);
+        }
+
+        public void AddToSYSCOL(SYSCOL entity)
+        {
+            AddObject("SYSCOL", entity);
+        }
+
         public void AddToSYSCOLCOND(SYSCOLCOND entity)
         {
             AddObject("SYSCOLCOND", entity);
@@ -333,9 +395,19 @@ namespace TORLATIX.ValvaRia.Data.EF
             AddObject("SYSCOLEXT", entity);
         }
 
+        public void AddToSYSCTX(SYSCTX entity)
+        {
+            AddObject("SYSCTX", entity);
+        }
+
         public void AddToSYSDAT(SYSDAT entity)
         {
             AddObject("SYSDAT", entity);
+        }
+
+        public void AddToSYSLIST(SYSLIST entity)
+        {
+            AddObject("SYSLIST", entity);
         }
 
         public void AddToSYSLOG(SYSLOG entity)
@@ -376,6 +448,11 @@ namespace TORLATIX.ValvaRia.Data.EF
         public void AddToTYPE(TYPE entity)
         {
             AddObject("TYPE", entity);
+        }
+
+        public void AddToUGRIGHTS(UGRIGHTS entity)
+        {
+            AddObject("UGRIGHTS", entity);
         }
 
         public void AddToUGROUP(UGROUP entity)

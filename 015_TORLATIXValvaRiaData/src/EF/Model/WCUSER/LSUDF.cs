@@ -13,57 +13,6 @@ namespace TORLATIX.ValvaRia.Data.EF
     [DataContractAttribute(IsReference=true)]
     public partial class LSUDF : EntityObject
     {
-        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
-        [DataMemberAttribute()]
-        public global::System.Guid UDF_PK
-        {
-            get { return _UDF_PK; }
-            set
-            {
-                if (_UDF_PK != value)
-                {
-                    ReportPropertyChanging("UDF_PK");
-                    _UDF_PK = StructuralObject.SetValidValue(value, "UDF_PK");
-                    ReportPropertyChanged("UDF_PK");
-                }
-            }
-        }
-        private global::System.Guid _UDF_PK;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
-        [DataMemberAttribute()]
-        public global::System.Guid UDF_Class_FK
-        {
-            get { return _UDF_Class_FK; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("UDF_Class_FK");
-                    _UDF_Class_FK = StructuralObject.SetValidValue(value, "UDF_Class_FK");
-                    ReportPropertyChanged("UDF_Class_FK");
-                }
-            }
-        }
-        private global::System.Guid _UDF_Class_FK;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
-        public Nullable<global::System.Guid> UDF_TableDir_REF
-        {
-            get { return _UDF_TableDir_REF; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("UDF_TableDir_REF");
-                    _UDF_TableDir_REF = StructuralObject.SetValidValue(value, "UDF_TableDir_REF");
-                    ReportPropertyChanged("UDF_TableDir_REF");
-                }
-            }
-        }
-        private Nullable<global::System.Guid> _UDF_TableDir_REF;
-
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
         public global::System.String UDF_Caption
@@ -81,192 +30,22 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private global::System.String _UDF_Caption;
 
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [DataMemberAttribute()]
-        public global::System.String UDF_DataType
+        public global::System.Guid UDF_Class_FK
         {
-            get { return _UDF_DataType; }
+            get { return _UDF_Class_FK; }
             set
             {
                 
                 {
-                    ReportPropertyChanging("UDF_DataType");
-                    _UDF_DataType = StructuralObject.SetValidValue(value, true, "UDF_DataType");
-                    ReportPropertyChanged("UDF_DataType");
+                    ReportPropertyChanging("UDF_Class_FK");
+                    _UDF_Class_FK = StructuralObject.SetValidValue(value, "UDF_Class_FK");
+                    ReportPropertyChanged("UDF_Class_FK");
                 }
             }
         }
-        private global::System.String _UDF_DataType;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
-        public global::System.String UDF_Mandatory
-        {
-            get { return _UDF_Mandatory; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("UDF_Mandatory");
-                    _UDF_Mandatory = StructuralObject.SetValidValue(value, true, "UDF_Mandatory");
-                    ReportPropertyChanged("UDF_Mandatory");
-                }
-            }
-        }
-        private global::System.String _UDF_Mandatory;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
-        public global::System.String UDF_Length
-        {
-            get { return _UDF_Length; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("UDF_Length");
-                    _UDF_Length = StructuralObject.SetValidValue(value, true, "UDF_Length");
-                    ReportPropertyChanged("UDF_Length");
-                }
-            }
-        }
-        private global::System.String _UDF_Length;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
-        public global::System.String UDF_RangeFrom
-        {
-            get { return _UDF_RangeFrom; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("UDF_RangeFrom");
-                    _UDF_RangeFrom = StructuralObject.SetValidValue(value, true, "UDF_RangeFrom");
-                    ReportPropertyChanged("UDF_RangeFrom");
-                }
-            }
-        }
-        private global::System.String _UDF_RangeFrom;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
-        public global::System.String UDF_RangeTo
-        {
-            get { return _UDF_RangeTo; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("UDF_RangeTo");
-                    _UDF_RangeTo = StructuralObject.SetValidValue(value, true, "UDF_RangeTo");
-                    ReportPropertyChanged("UDF_RangeTo");
-                }
-            }
-        }
-        private global::System.String _UDF_RangeTo;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
-        public global::System.String UDF_Steps
-        {
-            get { return _UDF_Steps; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("UDF_Steps");
-                    _UDF_Steps = StructuralObject.SetValidValue(value, true, "UDF_Steps");
-                    ReportPropertyChanged("UDF_Steps");
-                }
-            }
-        }
-        private global::System.String _UDF_Steps;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
-        public global::System.String UDF_Mask
-        {
-            get { return _UDF_Mask; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("UDF_Mask");
-                    _UDF_Mask = StructuralObject.SetValidValue(value, true, "UDF_Mask");
-                    ReportPropertyChanged("UDF_Mask");
-                }
-            }
-        }
-        private global::System.String _UDF_Mask;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
-        public global::System.String UDF_Format
-        {
-            get { return _UDF_Format; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("UDF_Format");
-                    _UDF_Format = StructuralObject.SetValidValue(value, true, "UDF_Format");
-                    ReportPropertyChanged("UDF_Format");
-                }
-            }
-        }
-        private global::System.String _UDF_Format;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
-        public Nullable<global::System.Boolean> UDF_Default
-        {
-            get { return _UDF_Default; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("UDF_Default");
-                    _UDF_Default = StructuralObject.SetValidValue(value, "UDF_Default");
-                    ReportPropertyChanged("UDF_Default");
-                }
-            }
-        }
-        private Nullable<global::System.Boolean> _UDF_Default;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
-        public Nullable<global::System.Boolean> UDF_Visible
-        {
-            get { return _UDF_Visible; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("UDF_Visible");
-                    _UDF_Visible = StructuralObject.SetValidValue(value, "UDF_Visible");
-                    ReportPropertyChanged("UDF_Visible");
-                }
-            }
-        }
-        private Nullable<global::System.Boolean> _UDF_Visible;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
-        public Nullable<global::System.Boolean> UDF_ReadOnly
-        {
-            get { return _UDF_ReadOnly; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("UDF_ReadOnly");
-                    _UDF_ReadOnly = StructuralObject.SetValidValue(value, "UDF_ReadOnly");
-                    ReportPropertyChanged("UDF_ReadOnly");
-                }
-            }
-        }
-        private Nullable<global::System.Boolean> _UDF_ReadOnly;
+        private global::System.Guid _UDF_Class_FK;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -304,37 +83,37 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.Int32> UDF_SortOrder
+        public global::System.String UDF_DataType
         {
-            get { return _UDF_SortOrder; }
+            get { return _UDF_DataType; }
             set
             {
                 
                 {
-                    ReportPropertyChanging("UDF_SortOrder");
-                    _UDF_SortOrder = StructuralObject.SetValidValue(value, "UDF_SortOrder");
-                    ReportPropertyChanged("UDF_SortOrder");
+                    ReportPropertyChanging("UDF_DataType");
+                    _UDF_DataType = StructuralObject.SetValidValue(value, true, "UDF_DataType");
+                    ReportPropertyChanged("UDF_DataType");
                 }
             }
         }
-        private Nullable<global::System.Int32> _UDF_SortOrder;
+        private global::System.String _UDF_DataType;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.Decimal> UDF_SysData
+        public Nullable<global::System.Boolean> UDF_Default
         {
-            get { return _UDF_SysData; }
+            get { return _UDF_Default; }
             set
             {
                 
                 {
-                    ReportPropertyChanging("UDF_SysData");
-                    _UDF_SysData = StructuralObject.SetValidValue(value, "UDF_SysData");
-                    ReportPropertyChanged("UDF_SysData");
+                    ReportPropertyChanging("UDF_Default");
+                    _UDF_Default = StructuralObject.SetValidValue(value, "UDF_Default");
+                    ReportPropertyChanged("UDF_Default");
                 }
             }
         }
-        private Nullable<global::System.Decimal> _UDF_SysData;
+        private Nullable<global::System.Boolean> _UDF_Default;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -355,6 +134,210 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
+        public global::System.String UDF_Format
+        {
+            get { return _UDF_Format; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("UDF_Format");
+                    _UDF_Format = StructuralObject.SetValidValue(value, true, "UDF_Format");
+                    ReportPropertyChanged("UDF_Format");
+                }
+            }
+        }
+        private global::System.String _UDF_Format;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String UDF_Length
+        {
+            get { return _UDF_Length; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("UDF_Length");
+                    _UDF_Length = StructuralObject.SetValidValue(value, true, "UDF_Length");
+                    ReportPropertyChanged("UDF_Length");
+                }
+            }
+        }
+        private global::System.String _UDF_Length;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String UDF_Mandatory
+        {
+            get { return _UDF_Mandatory; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("UDF_Mandatory");
+                    _UDF_Mandatory = StructuralObject.SetValidValue(value, true, "UDF_Mandatory");
+                    ReportPropertyChanged("UDF_Mandatory");
+                }
+            }
+        }
+        private global::System.String _UDF_Mandatory;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String UDF_Mask
+        {
+            get { return _UDF_Mask; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("UDF_Mask");
+                    _UDF_Mask = StructuralObject.SetValidValue(value, true, "UDF_Mask");
+                    ReportPropertyChanged("UDF_Mask");
+                }
+            }
+        }
+        private global::System.String _UDF_Mask;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Guid UDF_PK
+        {
+            get { return _UDF_PK; }
+            set
+            {
+                if (_UDF_PK != value)
+                {
+                    ReportPropertyChanging("UDF_PK");
+                    _UDF_PK = StructuralObject.SetValidValue(value, "UDF_PK");
+                    ReportPropertyChanged("UDF_PK");
+                }
+            }
+        }
+        private global::System.Guid _UDF_PK;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String UDF_RangeFrom
+        {
+            get { return _UDF_RangeFrom; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("UDF_RangeFrom");
+                    _UDF_RangeFrom = StructuralObject.SetValidValue(value, true, "UDF_RangeFrom");
+                    ReportPropertyChanged("UDF_RangeFrom");
+                }
+            }
+        }
+        private global::System.String _UDF_RangeFrom;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String UDF_RangeTo
+        {
+            get { return _UDF_RangeTo; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("UDF_RangeTo");
+                    _UDF_RangeTo = StructuralObject.SetValidValue(value, true, "UDF_RangeTo");
+                    ReportPropertyChanged("UDF_RangeTo");
+                }
+            }
+        }
+        private global::System.String _UDF_RangeTo;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public Nullable<global::System.Boolean> UDF_ReadOnly
+        {
+            get { return _UDF_ReadOnly; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("UDF_ReadOnly");
+                    _UDF_ReadOnly = StructuralObject.SetValidValue(value, "UDF_ReadOnly");
+                    ReportPropertyChanged("UDF_ReadOnly");
+                }
+            }
+        }
+        private Nullable<global::System.Boolean> _UDF_ReadOnly;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public Nullable<global::System.Int32> UDF_SortOrder
+        {
+            get { return _UDF_SortOrder; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("UDF_SortOrder");
+                    _UDF_SortOrder = StructuralObject.SetValidValue(value, "UDF_SortOrder");
+                    ReportPropertyChanged("UDF_SortOrder");
+                }
+            }
+        }
+        private Nullable<global::System.Int32> _UDF_SortOrder;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String UDF_Steps
+        {
+            get { return _UDF_Steps; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("UDF_Steps");
+                    _UDF_Steps = StructuralObject.SetValidValue(value, true, "UDF_Steps");
+                    ReportPropertyChanged("UDF_Steps");
+                }
+            }
+        }
+        private global::System.String _UDF_Steps;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public Nullable<global::System.Decimal> UDF_SysData
+        {
+            get { return _UDF_SysData; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("UDF_SysData");
+                    _UDF_SysData = StructuralObject.SetValidValue(value, "UDF_SysData");
+                    ReportPropertyChanged("UDF_SysData");
+                }
+            }
+        }
+        private Nullable<global::System.Decimal> _UDF_SysData;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public Nullable<global::System.Guid> UDF_TableDir_REF
+        {
+            get { return _UDF_TableDir_REF; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("UDF_TableDir_REF");
+                    _UDF_TableDir_REF = StructuralObject.SetValidValue(value, "UDF_TableDir_REF");
+                    ReportPropertyChanged("UDF_TableDir_REF");
+                }
+            }
+        }
+        private Nullable<global::System.Guid> _UDF_TableDir_REF;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
         public Nullable<global::System.DateTime> UDF_TimeStamp
         {
             get { return _UDF_TimeStamp; }
@@ -369,5 +352,39 @@ namespace TORLATIX.ValvaRia.Data.EF
             }
         }
         private Nullable<global::System.DateTime> _UDF_TimeStamp;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public Nullable<global::System.Boolean> UDF_Visible
+        {
+            get { return _UDF_Visible; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("UDF_Visible");
+                    _UDF_Visible = StructuralObject.SetValidValue(value, "UDF_Visible");
+                    ReportPropertyChanged("UDF_Visible");
+                }
+            }
+        }
+        private Nullable<global::System.Boolean> _UDF_Visible;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String V_UDF_Source
+        {
+            get { return _V_UDF_Source; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("V_UDF_Source");
+                    _V_UDF_Source = StructuralObject.SetValidValue(value, true, "V_UDF_Source");
+                    ReportPropertyChanged("V_UDF_Source");
+                }
+            }
+        }
+        private global::System.String _V_UDF_Source;
     }
 }

@@ -13,22 +13,22 @@ namespace TORLATIX.ValvaRia.Data.EF
     [DataContractAttribute(IsReference=true)]
     public partial class SECUDC : EntityObject
     {
-        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.Guid UDC_PK
+        public Nullable<global::System.DateTime> UDC_Deleted
         {
-            get { return _UDC_PK; }
+            get { return _UDC_Deleted; }
             set
             {
-                if (_UDC_PK != value)
+                
                 {
-                    ReportPropertyChanging("UDC_PK");
-                    _UDC_PK = StructuralObject.SetValidValue(value, "UDC_PK");
-                    ReportPropertyChanged("UDC_PK");
+                    ReportPropertyChanging("UDC_Deleted");
+                    _UDC_Deleted = StructuralObject.SetValidValue(value, "UDC_Deleted");
+                    ReportPropertyChanged("UDC_Deleted");
                 }
             }
         }
-        private global::System.Guid _UDC_PK;
+        private Nullable<global::System.DateTime> _UDC_Deleted;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -46,6 +46,23 @@ namespace TORLATIX.ValvaRia.Data.EF
             }
         }
         private global::System.String _UDC_Description;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Guid UDC_PK
+        {
+            get { return _UDC_PK; }
+            set
+            {
+                if (_UDC_PK != value)
+                {
+                    ReportPropertyChanging("UDC_PK");
+                    _UDC_PK = StructuralObject.SetValidValue(value, "UDC_PK");
+                    ReportPropertyChanged("UDC_PK");
+                }
+            }
+        }
+        private global::System.Guid _UDC_PK;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -83,23 +100,6 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.DateTime> UDC_Deleted
-        {
-            get { return _UDC_Deleted; }
-            set
-            {
-                
-                {
-                    ReportPropertyChanging("UDC_Deleted");
-                    _UDC_Deleted = StructuralObject.SetValidValue(value, "UDC_Deleted");
-                    ReportPropertyChanged("UDC_Deleted");
-                }
-            }
-        }
-        private Nullable<global::System.DateTime> _UDC_Deleted;
-
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
-        [DataMemberAttribute()]
         public Nullable<global::System.DateTime> UDC_TimeStamp
         {
             get { return _UDC_TimeStamp; }
@@ -114,5 +114,22 @@ namespace TORLATIX.ValvaRia.Data.EF
             }
         }
         private Nullable<global::System.DateTime> _UDC_TimeStamp;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.String V_UDC_Source
+        {
+            get { return _V_UDC_Source; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("V_UDC_Source");
+                    _V_UDC_Source = StructuralObject.SetValidValue(value, true, "V_UDC_Source");
+                    ReportPropertyChanged("V_UDC_Source");
+                }
+            }
+        }
+        private global::System.String _V_UDC_Source;
     }
 }

@@ -186,6 +186,12 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private ObjectSet<JOBVAR> _JOBVAR;
 
+        public ObjectSet<LEG> LEG
+        {
+            get { return _LEG ?? (_LEG = CreateObjectSet<LEG>("LEG")); }
+        }
+        private ObjectSet<LEG> _LEG;
+
         public ObjectSet<LOCATION> LOCATION
         {
             get { return _LOCATION ?? (_LOCATION = CreateObjectSet<LOCATION>("LOCATION")); }
@@ -209,6 +215,18 @@ namespace TORLATIX.ValvaRia.Data.EF
             get { return _LSHIST ?? (_LSHIST = CreateObjectSet<LSHIST>("LSHIST")); }
         }
         private ObjectSet<LSHIST> _LSHIST;
+
+        public ObjectSet<LSINSP> LSINSP
+        {
+            get { return _LSINSP ?? (_LSINSP = CreateObjectSet<LSINSP>("LSINSP")); }
+        }
+        private ObjectSet<LSINSP> _LSINSP;
+
+        public ObjectSet<LSMES> LSMES
+        {
+            get { return _LSMES ?? (_LSMES = CreateObjectSet<LSMES>("LSMES")); }
+        }
+        private ObjectSet<LSMES> _LSMES;
 
         public ObjectSet<LSMP> LSMP
         {
@@ -287,6 +305,12 @@ namespace TORLATIX.ValvaRia.Data.EF
             get { return _NODBLDG ?? (_NODBLDG = CreateObjectSet<NODBLDG>("NODBLDG")); }
         }
         private ObjectSet<NODBLDG> _NODBLDG;
+
+        public ObjectSet<NODCOVER> NODCOVER
+        {
+            get { return _NODCOVER ?? (_NODCOVER = CreateObjectSet<NODCOVER>("NODCOVER")); }
+        }
+        private ObjectSet<NODCOVER> _NODCOVER;
 
         public ObjectSet<NODE> NODE
         {
@@ -402,6 +426,12 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private ObjectSet<NODSUBX> _NODSUBX;
 
+        public ObjectSet<NODUDC> NODUDC
+        {
+            get { return _NODUDC ?? (_NODUDC = CreateObjectSet<NODUDC>("NODUDC")); }
+        }
+        private ObjectSet<NODUDC> _NODUDC;
+
         public ObjectSet<NODUDF> NODUDF
         {
             get { return _NODUDF ?? (_NODUDF = CreateObjectSet<NODUDF>("NODUDF")); }
@@ -510,6 +540,12 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private ObjectSet<SECOBSMM_MD> _SECOBSMM_MD;
 
+        public ObjectSet<SECOBSSTAT> SECOBSSTAT
+        {
+            get { return _SECOBSSTAT ?? (_SECOBSSTAT = CreateObjectSet<SECOBSSTAT>("SECOBSSTAT")); }
+        }
+        private ObjectSet<SECOBSSTAT> _SECOBSSTAT;
+
         public ObjectSet<SECOBS_MD> SECOBS_MD
         {
             get { return _SECOBS_MD ?? (_SECOBS_MD = CreateObjectSet<SECOBS_MD>("SECOBS_MD")); }
@@ -563,6 +599,12 @@ namespace TORLATIX.ValvaRia.Data.EF
             get { return _SECUDC ?? (_SECUDC = CreateObjectSet<SECUDC>("SECUDC")); }
         }
         private ObjectSet<SECUDC> _SECUDC;
+
+        public ObjectSet<SECUDF> SECUDF
+        {
+            get { return _SECUDF ?? (_SECUDF = CreateObjectSet<SECUDF>("SECUDF")); }
+        }
+        private ObjectSet<SECUDF> _SECUDF;
 
         public ObjectSet<SECUDV> SECUDV
         {
@@ -790,6 +832,11 @@ namespace TORLATIX.ValvaRia.Data.EF
             AddObject("JOBVAR", entity);
         }
 
+        public void AddToLEG(LEG entity)
+        {
+            AddObject("LEG", entity);
+        }
+
         public void AddToLOCATION(LOCATION entity)
         {
             AddObject("LOCATION", entity);
@@ -808,6 +855,16 @@ namespace TORLATIX.ValvaRia.Data.EF
         public void AddToLSHIST(LSHIST entity)
         {
             AddObject("LSHIST", entity);
+        }
+
+        public void AddToLSINSP(LSINSP entity)
+        {
+            AddObject("LSINSP", entity);
+        }
+
+        public void AddToLSMES(LSMES entity)
+        {
+            AddObject("LSMES", entity);
         }
 
         public void AddToLSMP(LSMP entity)
@@ -873,6 +930,11 @@ namespace TORLATIX.ValvaRia.Data.EF
         public void AddToNODBLDG(NODBLDG entity)
         {
             AddObject("NODBLDG", entity);
+        }
+
+        public void AddToNODCOVER(NODCOVER entity)
+        {
+            AddObject("NODCOVER", entity);
         }
 
         public void AddToNODE(NODE entity)
@@ -970,6 +1032,11 @@ namespace TORLATIX.ValvaRia.Data.EF
             AddObject("NODSUBX", entity);
         }
 
+        public void AddToNODUDC(NODUDC entity)
+        {
+            AddObject("NODUDC", entity);
+        }
+
         public void AddToNODUDF(NODUDF entity)
         {
             AddObject("NODUDF", entity);
@@ -1060,6 +1127,11 @@ namespace TORLATIX.ValvaRia.Data.EF
             AddObject("SECOBSMM_MD", entity);
         }
 
+        public void AddToSECOBSSTAT(SECOBSSTAT entity)
+        {
+            AddObject("SECOBSSTAT", entity);
+        }
+
         public void AddToSECOBS_MD(SECOBS_MD entity)
         {
             AddObject("SECOBS_MD", entity);
@@ -1103,6 +1175,11 @@ namespace TORLATIX.ValvaRia.Data.EF
         public void AddToSECUDC(SECUDC entity)
         {
             AddObject("SECUDC", entity);
+        }
+
+        public void AddToSECUDF(SECUDF entity)
+        {
+            AddObject("SECUDF", entity);
         }
 
         public void AddToSECUDV(SECUDV entity)
