@@ -101,4 +101,20 @@ public class MergeTests
         Assert.All(ProjectFiles.Query<string>(merged, "SELECT OBJ_Project_FK FROM SECTION"), fk => Assert.Equal(newId.ToString(), fk.ToLowerInvariant()));
         Assert.Equal(new[] { "S1", "S2" }, ProjectFiles.Query<string>(target, "SELECT OBJ_Key FROM SECTION ORDER BY OBJ_Key"));
     }
+
+    [Fact]
+    public async Task ProjectWithAnotherCoordinateSystemIsRefused()
+    {
+        using var files = new ProjectFiles();
+        var target = files.Create("target", Guid.NewGuid(), (Guid.NewGuid(), "S1", "SEC"));
+        var source = files.Create("source", Guid.NewGuid(), (Guid.NewGuid(), "S2", "SEC"));
+        ProjectFiles.Execute(target, "UPDATE PROJECT SET PRJ_SystemCoordinate = 'EPSG:31467'");
+        ProjectFiles.Execute(source, "UPDATE PROJECT SET PRJ_SystemCoordinate = 'EPSG:25832'");
+        var (merger, configuration) = Configure(files, target, source, new MergerOptions { Validators = { new ProjectSystemCoordinateValidator() } });
+
+        var refused = await Assert.ThrowsAsync<ValidationException>(() => merger.MergeProjectsAsync(configuration, new MergerProgress(), CancellationToken.None));
+
+        Assert.Equal(typeof(ProjectSystemCoordinateValidator), refused.ValidatorType);
+        Assert.Equal(new object[] { "EPSG:31467", "EPSG:25832" }, refused.ValidationEntities.Select(e => e.Context));
+    }
 }
