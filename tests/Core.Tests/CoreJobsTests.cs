@@ -150,6 +150,54 @@ namespace CoreLibraryTests
         }
 
         [Fact]
+        public void RecentItemsAreKeptInOrderAndSaved()
+        {
+            string list = "Projects" + Guid.NewGuid().ToString("N");
+            var mru = new clsMRU();
+            mru.Init("MruTest.ini", list);
+            mru.Select("North");
+            mru.Select("South");
+            mru.Select("North");
+            mru.Save();
+
+            var reread = new clsMRU();
+            reread.Init("MruTest.ini", list);
+            Assert.Equal(new[] { "North", "South" }, reread.MRUList);
+        }
+
+        [Fact]
+        public void NoDongleIsFound()
+        {
+            var ex = Assert.Throws<Exception>(() => Hardlock.Login(HLModuleAddr.ValvaRia_Default, HLAccessType.LOCAL_DEVICE));
+            Assert.Contains("no Hardlock", ex.Message);
+            Assert.False(Hardlock.IsDongleAvailable());
+        }
+
+        [Fact]
+        public void NumbersAreCheckedAgainstRangeAndStep()
+        {
+            var box = new TORLATIX.ValvaRia.WinFormsControls.TextBoxValidateNumeric();
+            box.SetValueRestrictions(0m, 10m, 0.5m);
+            box.Text = "3.5";
+            Assert.True(box.IsValid());
+            box.Text = "3.3";
+            Assert.False(box.IsValid());
+            box.Text = "12";
+            Assert.False(box.IsValid());
+            box.Text = "";
+            Assert.False(box.IsValid(mandatory: true));
+        }
+
+        [Fact]
+        public void ControlTextAndAutomationNameComeFromTheTranslationCall()
+        {
+            var label = new System.Windows.Forms.Label();
+            ValvaRia.UIExtensions.RanorexExtensions.SetTextRanorex(label, () => Translation.Tip("ProjectForm", "lblName", "Name"));
+            Assert.Equal("Name", label.Text);
+            Assert.Equal("ProjectForm.Tip.lblName", label.AccessibleName);
+        }
+
+        [Fact]
         public void ShellOpenMessageCarriesIdAndCommand()
         {
             string message = VXFileLoader.XmlWCMessage.CreateShellOpenMessage("/shell \"p.wcp\" /select \"AB12\"");
