@@ -150,6 +150,40 @@ namespace CoreLibraryTests
         }
 
         [Fact]
+        public void LogMessagesReachTheDebugMonitorSlot()
+        {
+            var monitorSlot = new TORLATIX.Core.Comm.Mailslot();
+            Assert.Equal(0, monitorSlot.CreateMailslot("MLMailSlotDataToDebug"));
+            try
+            {
+                clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Warn, clsCore.enmClassTypes.System, "Sender", "Run", "pipe blocked");
+
+                var texts = new List<string>();
+                byte[] data = null;
+                while (monitorSlot.ReadData(ref data, out uint read) == 0 && read > 0)
+                {
+                    Assert.Equal(0, data[0]); // WriteText command
+                    texts.Add(System.Text.Encoding.Default.GetString(data, 4, (int)read - 4));
+                }
+                Assert.Contains(texts, t => t.EndsWith("Sender.Run(): LT02, Warning: pipe blocked"));
+            }
+            finally
+            {
+                monitorSlot.Close();
+            }
+        }
+
+        [Fact]
+        public void LicensingRegistryKeyIsCreated()
+        {
+            string key = @"SOFTWARE\TORLATIX\CoreTests" + Guid.NewGuid().ToString("N");
+            TORLATIX.Licensing.RegConfig.RegistryTools.PrepareInitialRegistryConfig(key);
+            using (var created = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key))
+                Assert.NotNull(created);
+            Microsoft.Win32.Registry.LocalMachine.DeleteSubKey(key);
+        }
+
+        [Fact]
         public void RecentItemsAreKeptInOrderAndSaved()
         {
             string list = "Projects" + Guid.NewGuid().ToString("N");
