@@ -39,6 +39,20 @@ namespace Valvaria.Project.EntityFrameworkModel.Helpers
                 var key = type.GetProperties().First(p => p.Name.EndsWith("_PK"));
                 entity.HasKey(key.Name);
                 entity.Property(key.Name).ValueGeneratedNever();
+                // Numbers and flags keep the store types the project databases declare, which the
+                // platforms' model readers map back to decimal and bool columns.
+                foreach (var property in type.GetProperties().Where(p => !p.GetGetMethod().IsVirtual))
+                {
+                    var clrType = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+                    if (clrType == typeof(decimal))
+                    {
+                        entity.Property(property.Name).HasColumnType("decimal(18, 6)");
+                    }
+                    else if (clrType == typeof(bool))
+                    {
+                        entity.Property(property.Name).HasColumnType("bit");
+                    }
+                }
             }
 
             foreach (var (_, type) in entityTypes)
