@@ -16,7 +16,7 @@ namespace Merger.Tests;
 /// </summary>
 public class CommandLineMergeTests
 {
-    private static List<string> Run(ProjectFiles files, RouterSocket vx, int port)
+    private static List<string> Run(ProjectFiles files, RouterSocket vx, int port, string differential = "0")
     {
         // The program's install folder; translations fall back to their English texts.
         TORLATIX.Core.VXRootPathsProvider.ApplicationRootPath = AppContext.BaseDirectory;
@@ -26,7 +26,7 @@ public class CommandLineMergeTests
         {
             "--mqport", port.ToString(), "--gui", "0",
             "--target", files.Address("target").DatabasePath, "--source", files.Address("source").DatabasePath,
-            "--useaddonlymergingforjobs", "1", "--usedifferentialmerging", "0", "--useaddonlymerging", "0"
+            "--useaddonlymergingforjobs", "1", "--usedifferentialmerging", differential, "--useaddonlymerging", "0"
         });
         Assert.False(settings.Gui);
 
@@ -80,5 +80,24 @@ public class CommandLineMergeTests
         Assert.Contains(sourceTemplate.ToString(), fault);
         Assert.DoesNotContain(ValvaRiaMergerTranslations.DoneText, messages);
         Assert.Equal(new[] { "S1" }, ProjectFiles.Query<string>(target, "SELECT OBJ_Key FROM SECTION"));
+    }
+
+    [Fact]
+    public void DifferentialMergingCompletesTheTargetRowFromTheSource()
+    {
+        using var files = new ProjectFiles();
+        var target = files.Create("target", Guid.NewGuid(), (Guid.NewGuid(), "S1", "SEC"));
+        var source = files.Create("source", Guid.NewGuid(), (Guid.NewGuid(), "S1", "SEC"), (Guid.NewGuid(), "S2", "SEC"));
+        ProjectFiles.Execute(target, "UPDATE SECTION SET OBJ_Material = 'PVC', OBJ_Length = 12.5");
+        ProjectFiles.Execute(source, "UPDATE SECTION SET OBJ_Street = 'Main Street', OBJ_Length = 13.25 WHERE OBJ_Key = 'S1'");
+        using var vx = new RouterSocket();
+        var port = vx.BindRandomPort("tcp://localhost");
+
+        var messages = Run(files, vx, port, differential: "1");
+
+        Assert.Equal(ValvaRiaMergerTranslations.DoneText, messages.Last());
+        var rows = ProjectFiles.Query<(string Key, string Material, string Street, decimal? Length)>(target,
+            "SELECT OBJ_Key, OBJ_Material, OBJ_Street, OBJ_Length FROM SECTION ORDER BY OBJ_Key");
+        Assert.Equal(new[] { ("S1", "PVC", "Main Street", (decimal?)13.25m), ("S2", null, null, null) }, rows);
     }
 }

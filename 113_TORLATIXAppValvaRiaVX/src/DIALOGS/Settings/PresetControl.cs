@@ -10,7 +10,6 @@ using TORLATIX.Core;
 using TORLATIX.Data;
 using TORLATIX.App.ValvaRia.VX.DIALOGS;
 using TORLATIX.ValvaRia;
-using TORLATIX.App.ValvaRia.VX.Super.Tools;
 using TORLATIX.ValvaRia.LOGIC;
 using TORLATIX.ValvaRia.Template;
 using System.ComponentModel;

@@ -3,7 +3,7 @@ using TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan.Messages.FromCleverscan;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan.Messages.ToCleverscan;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan.MessageRouter;
 using TORLATIX.App.ValvaRia.VX.LOGIC.ObservationWindow;
-using TORLATIX.App.ValvaRia.VX.Super;
+using static TORLATIX.App.ValvaRia.VX.Super;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Interfaces;
 using TORLATIX.Core;
 using TORLATIX.Core.Logs;

@@ -20,7 +20,7 @@ using TORLATIX.App.ValvaRia.VX.LOGIC.Database;
 using TORLATIX.App.ValvaRia.VX.Models;
 using TORLATIX.App.ValvaRia.VX.Resources;
 using TORLATIX.App.ValvaRia.VX.Resources.Enumerations;
-using TORLATIX.App.ValvaRia.VX.Super;
+using static TORLATIX.App.ValvaRia.VX.Super;
 using TORLATIX.Context;
 using TORLATIX.Core;
 using TORLATIX.Core.DataBase;

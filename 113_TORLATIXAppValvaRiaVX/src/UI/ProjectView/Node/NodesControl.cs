@@ -35,7 +35,7 @@ using System.Data.Entity.Core.Objects.DataClasses;
 using TORLATIX.Core.Collections;
 using TORLATIX.ValvaRia.Database.ProjectModel;
 using Infragistics.Win.UltraWinGrid;
-using Super = TORLATIX.ValvaRia.Super;
+using Super = TORLATIX.App.ValvaRia.VX.Super;
 using System.Data.Entity;
 using TORLATIX.ValvaRia.Extensions.DB;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.SharedFeatures.CustomCellEditors;
