@@ -14,8 +14,15 @@ internal static class UserEnvironmentStore
 
     public static string? Get(string name)
     {
-        var filePath = GetFilePath(name);
-        return IsNeeded && File.Exists(filePath) ? File.ReadAllText(filePath) : null;
+        try
+        {
+            return IsNeeded ? File.ReadAllText(GetFilePath(name)) : null;
+        }
+        catch (IOException)
+        {
+            // not set, or deleted while being read
+            return null;
+        }
     }
 
     public static void Set(string name, string? value)

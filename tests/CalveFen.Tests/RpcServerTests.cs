@@ -1,0 +1,111 @@
+using System;
+using System.Data.SQLite;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using CalveFen.Api.FeatureInterfaces.Database;
+using CalveFen.Api.FeatureInterfaces.Types;
+using CalveFen.Rpc.ClientNet48;
+using CalveFen.Rpc.Common;
+using Xunit;
+
+namespace CalveFen.Tests
+{
+    public class RpcServerTests
+    {
+        static void CopyFolder(string from, string to)
+        {
+            foreach (var file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            {
+                var target = Path.Combine(to, file.Substring(from.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target);
+            }
+        }
+
+        static bool WaitFor(Func<bool> condition)
+        {
+            for (var i = 0; i < 300 && !condition(); i++)
+                Thread.Sleep(100);
+            return condition();
+        }
+
+        static object Query(string dbFile, string sql)
+        {
+            using (var connection = new SQLiteConnection($"Data Source={dbFile}"))
+            using (var command = new SQLiteCommand(sql, connection))
+            {
+                connection.Open();
+                return command.ExecuteScalar();
+            }
+        }
+
+        [Fact]
+        public void DatabaseCallsThroughTheRpcClientReachTheLegacyServices()
+        {
+            // An installed layout: program root TORLATIX with the server and the schemas 015 ships,
+            // documents root (dataroot.vx) with the UniDataProvider definitions.
+            var repository = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(repository, "ValvaRia.sln")))
+                repository = Path.GetDirectoryName(repository.TrimEnd('/', '\\'));
+            var root = Path.Combine(Path.GetTempPath(), "calvefen-rpc-" + Path.GetRandomFileName());
+            var programRoot = Path.Combine(root, "TORLATIX");
+            CopyFolder(Path.Combine(repository, "CalveFen.Rpc.Server", "bin", "Debug", "net10.0"), Path.Combine(programRoot, "RpcServer"));
+            CopyFolder(Path.Combine(repository, "015_TORLATIXValvaRiaData", "MetaResources"), Path.Combine(programRoot, "MetaResources"));
+            CopyFolder(Path.Combine(repository, "015_TORLATIXValvaRiaData", "Schemas"), Path.Combine(root, "Documents", "Common", "Schemas"));
+            File.WriteAllText(Path.Combine(programRoot, "dataroot.vx"), "Documents");
+            var csdl = Path.Combine(programRoot, "MetaResources", "SQLite", "WCUSER.csdl");
+            File.WriteAllLines(Path.Combine(programRoot, "MetaResources", "SQLite", "WCUSER-old.csdl"), File.ReadAllLines(csdl).Where(l => !l.Contains("\"OBJ_PLRSuffix\"")));
+            var dbFile = Path.Combine(root, "project.db3");
+
+            // Started as ValvaRia VX starts it: the first CalveFen.Rpc.Server.exe under the program root.
+            RpcServerState.NotifyServerStopped();
+            Assert.True(WaitFor(() => !RpcServerState.IsServerRunning(out _)));
+            var exe = new DirectoryInfo(programRoot).GetFiles("CalveFen.Rpc.Server.exe", SearchOption.AllDirectories).First();
+            var server = Process.Start(new ProcessStartInfo { FileName = exe.FullName, WindowStyle = ProcessWindowStyle.Hidden, CreateNoWindow = true });
+            try
+            {
+                Assert.True(WaitFor(() => RpcServerState.IsServerRunning(out _)), "the server did not publish its address");
+                Assert.StartsWith("http://127.0.0.1:", RpcServerState.ApiUrl);
+                var service = ValvaRiaRpcClient.Instance.GetDatabaseService();
+                var db = new DataConnectionInfo { DatabaseType = DatabaseType.SQLite, Datasource = root, DatabaseName = "project.db3" };
+                var config = new UniDataProviderConfig
+                {
+                    DbDefinitionsFile = VxFileReference.CreateAppDataFileRef(KnownAppDataPath.CommonSchemas, "UniDbDefinitions.xml"),
+                    SchemaIndexesFile = VxFileReference.CreateAppDataFileRef(KnownAppDataPath.CommonSchemas, "UniSchemaIndexesWCX.xml"),
+                };
+
+                var created = service.CreateAsync(new DatabaseCreateRequest
+                {
+                    DbConnectionInfo = db,
+                    SchemaCsdlFile = VxFileReference.CreateProgramFileRef(KnownProgramPath.MetaResources, "SQLite", "WCUSER-old.csdl"),
+                    UniDataProviderConfig = config,
+                }).Result;
+                Assert.True(created.ApiCall.IsSuccess, created.ApiCall.Message);
+                Assert.Equal("WCUSER", Query(dbFile, "SELECT VER_Type FROM USRVER"));
+                Assert.Equal(0L, Query(dbFile, "SELECT COUNT(*) FROM pragma_table_info('SECTION') WHERE name = 'OBJ_PLRSuffix'"));
+
+                var updated = service.UpdateSchemaAsync(new DatabaseUpdateSchemaRequest
+                {
+                    DbConnectionInfo = db,
+                    SchemaCsdlFilePath = VxFileReference.CreateProgramFileRef(KnownProgramPath.MetaResources, "SQLite", "WCUSER.csdl"),
+                    UniDataProviderConfig = config,
+                }).Result;
+                Assert.True(updated.ApiCall.IsSuccess && updated.SchemaHasBeenUpdated, updated.ApiCall.Message);
+                Assert.Equal(1L, Query(dbFile, "SELECT COUNT(*) FROM pragma_table_info('SECTION') WHERE name = 'OBJ_PLRSuffix'"));
+
+                var refused = service.CreateAsync(new DatabaseCreateRequest { DbConnectionInfo = db, SchemaCsdlFile = VxFileReference.CreateProgramFileRef("none.csdl"), UniDataProviderConfig = config }).Result;
+                Assert.False(refused.ApiCall.IsSuccess);
+                Assert.StartsWith("Schema CSDL file path cannot be null or empty.", refused.ApiCall.Message);
+            }
+            finally
+            {
+                ValvaRiaRpcClient.Instance.Dispose();
+                server.Kill();
+                RpcServerState.NotifyServerStopped();
+            }
+            Directory.Delete(root, true);
+        }
+    }
+}
