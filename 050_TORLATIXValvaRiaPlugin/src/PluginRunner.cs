@@ -85,7 +85,7 @@ namespace TORLATIX.ValvaRia.Plugin
                             }
                             catch (ReflectionTypeLoadException ex)
                             {
-                                Logging.WriteMsg(Logging.enmMsgTypes.ERROR, TORLATIX.Core.CoreLib.enmClassTypes.GENERAL, PluginRunner.CLASS_NAME, "PluginRunner", string.Format("Exception during loading plugin. Probably plugin should be rebuilt with newer VX sources. '{0}': {1}.", pluginType.FullName, ex));
+                                Logging.WriteMsg(Logging.enmMsgTypes.Error, TORLATIX.Core.CoreLib.enmClassTypes.Undefined, PluginRunner.CLASS_NAME, "PluginRunner", string.Format("Exception during loading plugin. Probably plugin should be rebuilt with newer VX sources. '{0}': {1}.", pluginType.FullName, ex));
                             }
                         }
                     }
@@ -184,7 +184,7 @@ namespace TORLATIX.ValvaRia.Plugin
                 }
                 catch (Exception ex)
                 {
-                    Logging.WriteMsg(Logging.enmMsgTypes.ERROR, TORLATIX.Core.CoreLib.enmClassTypes.GENERAL, PluginRunner.CLASS_NAME, "PluginRunner", string.Format("Exception during call to plugin.ShouldRun '{0}': {1}.", plugin.Plugin.Name, ex));
+                    Logging.WriteMsg(Logging.enmMsgTypes.Error, TORLATIX.Core.CoreLib.enmClassTypes.Undefined, PluginRunner.CLASS_NAME, "PluginRunner", string.Format("Exception during call to plugin.ShouldRun '{0}': {1}.", plugin.Plugin.Name, ex));
                 }
             }
 
@@ -228,7 +228,7 @@ namespace TORLATIX.ValvaRia.Plugin
                 catch (Exception ex)
                 {
                     // A failing plugin is logged and the remaining plugins still run.
-                    Logging.WriteMsg(Logging.enmMsgTypes.ERROR, TORLATIX.Core.CoreLib.enmClassTypes.GENERAL, PluginRunner.CLASS_NAME, "PluginRunner", string.Format("Exception during running plugin '{0}': {1}.", plugin.Plugin.Name, ex));
+                    Logging.WriteMsg(Logging.enmMsgTypes.Error, TORLATIX.Core.CoreLib.enmClassTypes.Undefined, PluginRunner.CLASS_NAME, "PluginRunner", string.Format("Exception during running plugin '{0}': {1}.", plugin.Plugin.Name, ex));
                 }
             }
         }
