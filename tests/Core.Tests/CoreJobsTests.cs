@@ -232,6 +232,24 @@ namespace CoreLibraryTests
         }
 
         [Fact]
+        public void PhotoAssistantPreferencesAreTakenOnOk()
+        {
+            var prefs = new TORLATIX.PhotoAssistant.Core.clsPrefs { pipeDiameterMM = 300, fovYDEG = 60f };
+            var dialog = new TORLATIX.PhotoAssistant.Core.dlgPrefs(ref prefs);
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            T Control<T>(string name) => (T)typeof(TORLATIX.PhotoAssistant.Core.dlgPrefs).GetProperty(name, flags).GetValue(dialog);
+            Control<System.Windows.Forms.RadioButton>("radUnitFT").Checked = true;
+            Control<System.Windows.Forms.TextBox>("txtPipeDiameterMM").Text = "12";
+            Control<System.Windows.Forms.TextBox>("txtFOV").Text = "45";
+
+            typeof(TORLATIX.PhotoAssistant.Core.dlgPrefs).GetMethod("btnOK_Click", flags).Invoke(dialog, new object[] { null, EventArgs.Empty });
+
+            Assert.Equal(305, prefs.pipeDiameterMM);
+            Assert.Equal(clsUC.enmMeasureUnit.eFt, prefs.unit);
+            Assert.Equal(45f, prefs.fovYDEG);
+        }
+
+        [Fact]
         public void ShellOpenMessageCarriesIdAndCommand()
         {
             string message = VXFileLoader.XmlWCMessage.CreateShellOpenMessage("/shell \"p.wcp\" /select \"AB12\"");
