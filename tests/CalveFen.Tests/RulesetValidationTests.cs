@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using CalveFen.Validation;
@@ -42,23 +43,35 @@ namespace CalveFen.Tests
         static string Point((double x, double y, double z) p) =>
             FormattableString.Invariant($"<Rechtswert>{p.x}</Rechtswert><Hochwert>{p.y}</Hochwert><Punkthoehe>{p.z}</Punkthoehe>");
 
+        static List<RulesetValidationResult> Validate(string ruleset, params string[] pipes)
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "calvefen-validation-" + Path.GetRandomFileName())).FullName;
+            try
+            {
+                var rulesetFile = Path.Combine(dir, "pipes.xml");
+                var dataFile = Path.Combine(dir, "data.xml");
+                File.WriteAllText(rulesetFile, ruleset);
+                File.WriteAllText(dataFile, "<Identifikation><Datenkollektive><Stammdatenkollektiv>" +
+                    "<AbwassertechnischeAnlage><Objektbezeichnung>S1</Objektbezeichnung><Objektart>2</Objektart><KnotenTyp>0</KnotenTyp></AbwassertechnischeAnlage>" +
+                    string.Concat(pipes) + "</Stammdatenkollektiv></Datenkollektive></Identifikation>");
+
+                var context = new ValidationExecutionContext(new RulesetValidationService(), new XmlValidationDataProvider(dataFile));
+                return context.Validate(new RulesetValidationConfig { RulesetFilePath = rulesetFile }, null)
+                    .Cast<RulesetValidationResult>().ToList();
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
         [Fact]
         public void RulesetValidationReportsTheFindingsOfEachRule()
         {
-            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "calvefen-validation-" + Path.GetRandomFileName())).FullName;
-            var rulesetFile = Path.Combine(dir, "pipes.xml");
-            var dataFile = Path.Combine(dir, "data.xml");
-            File.WriteAllText(rulesetFile, Ruleset);
-            File.WriteAllText(dataFile, "<Identifikation><Datenkollektive><Stammdatenkollektiv>" +
-                "<AbwassertechnischeAnlage><Objektbezeichnung>S1</Objektbezeichnung><Objektart>2</Objektart><KnotenTyp>0</KnotenTyp></AbwassertechnischeAnlage>" +
-                Pipe("H1", "0", 300, "S1", (0, 0, 100), (12, 0, 99.5)) +
-                Pipe("H2", "0", 1225, null, (0, 0, 100), (3, 4, 100)) +
-                Pipe("H3", "1", 150, "S1", (0, 0, 100), (1, 0, 100)) +
-                "</Stammdatenkollektiv></Datenkollektive></Identifikation>");
-
-            var context = new ValidationExecutionContext(new RulesetValidationService(), new XmlValidationDataProvider(dataFile));
-            var results = context.Validate(new RulesetValidationConfig { RulesetFilePath = rulesetFile }, null)
-                .Cast<RulesetValidationResult>().ToList();
+            var results = Validate(Ruleset,
+                Pipe("H1", "0", 300, "S1", (0, 0, 100), (12, 0, 99.5)),
+                Pipe("H2", "0", 1225, null, (0, 0, 100), (3, 4, 100)),
+                Pipe("H3", "1", 150, "S1", (0, 0, 100), (1, 0, 100)));
 
             var failures = results.Where(r => r.Severity != ValidationResultSeverity.Success)
                 .Select(r => $"{r.ScopeInfo}: #{r.RuleId} {r.Severity} {r.Message}").ToArray();
@@ -71,7 +84,29 @@ namespace CalveFen.Tests
             // H1 passes all three rules; H3 is a lateral, so rule 3 does not apply to it.
             Assert.Equal(new[] { "Pipe H1:1", "Pipe H1:2", "Pipe H1:3", "Pipe H3:1", "Pipe H3:2" },
                 results.Where(r => r.Severity == ValidationResultSeverity.Success).Select(r => $"{r.ScopeInfo}:{r.RuleId}").ToArray());
-            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void ChecksUseTheirLengthBoundsListsCaseAndRelationAndSkipDeactivatedRules()
+        {
+            const string ruleset = @"<wcvalidation>
+  <rules scope=""PipelineGeometry"" infoexpr=""{Name}"">
+    <rule id=""10""><check field=""Name"" compare=""LEN"" from=""2"" to=""3"" /><fail level=""ERROR"">length</fail></rule>
+    <rule id=""11""><check field=""PipelineType"" compare=""IN"" value=""SEC,LAT"" /><fail level=""ERROR"">type</fail></rule>
+    <rule id=""12""><check field=""Name"" compare=""STARTSWITH"" value=""h"" casesensitive=""true"" /><fail level=""ERROR"">case</fail></rule>
+    <rule id=""13"" checkoperator=""or""><check field=""USNodeName"" compare=""NOTEMPTY"" /><check field=""Diameter"" compare=""&lt;"" value=""200"" /><fail level=""ERROR"">or</fail></rule>
+    <rule id=""14""><check field=""Name"" compare=""NOTEMPTY"" /><fail level=""ERROR"">deactivated</fail></rule>
+  </rules>
+  <deactivatedrules><rule id=""14"" /></deactivatedrules>
+</wcvalidation>";
+            var results = Validate(ruleset,
+                Pipe("h1", "1", 300, "S1", (0, 0, 100), (1, 0, 100)),
+                Pipe("H1234", "0", 150, null, (0, 0, 100), (1, 0, 100)),
+                Pipe("h9", "0", 300, null, (0, 0, 100), (1, 0, 100)));
+
+            Assert.Equal(new[] { "H1234:10", "H1234:12", "h9:13" },
+                results.Where(r => r.Severity == ValidationResultSeverity.Error).Select(r => $"{r.ScopeInfo}:{r.RuleId}").ToArray());
+            Assert.DoesNotContain(results, r => (int)r.RuleId == 14);
         }
     }
 }

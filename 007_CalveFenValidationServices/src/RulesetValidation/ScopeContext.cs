@@ -68,7 +68,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
     {
       // The rule contexts are built lazily and are created anew on each pass of the outer loop.
       var isFirst = true;
-      var ruleContexts = _scope.Rules.Select(t => new RuleContext(t, t.Conditions, t.Checks));
+      var ruleContexts = _scope.Rules.Where(t => !t.IsDeactivated).Select(t => new RuleContext(t, t.Conditions, t.Checks));
 
       foreach (var values in valuesCollection)
       {
