@@ -76,7 +76,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
         {
             decimal? iValue = null;
 
-            // Null, DBNull and blank text give null, which makes a Range check fail.
+            // Null, DBNull and blank text give null, which makes a RANGE check fail.
             if (val == null || val == DBNull.Value || String.IsNullOrWhiteSpace(Convert.ToString(val)))
                 return null;
 
@@ -97,7 +97,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
                 try
                 {
                     // Any conversion failure is swallowed and yields null, so a bad value fails
-                    // the Range check instead of raising the evaluate event.
+                    // the RANGE check instead of raising the evaluate event.
                     iValue = Convert.ToDecimal(val);
                 }
                 catch (Exception)
@@ -109,7 +109,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
         }
 
         /// <summary>
-        /// Variable bounds are read on every evaluation, so a Range follows variable values that
+        /// Variable bounds are read on every evaluation, so a RANGE follows variable values that
         /// change between records; fixed bounds stay as they are.
         /// </summary>
         private void SetCurrentRange()
@@ -195,9 +195,9 @@ namespace CalveFen.Validation.Services.RulesetValidation
                     {
                         m_ValueType = val.GetType();
 
-                        // Comma-separated text becomes a list for list checks, and for Equal,
-                        // Contains, EndsWith and bit flags only when a comma is present; "A,B" on
-                        // Equal matches values starting with A or B.
+                        // Comma-separated text becomes a list for list checks, and for STARTSWITH,
+                        // CONTAINS, ENDSWITH and bit flags only when a comma is present; "A,B" on
+                        // STARTSWITH matches values starting with A or B.
                         if (_check.CompareType == CompareTypes.IN || _check.CompareType == CompareTypes.NOTIN
                             || ((_check.CompareType == CompareTypes.STARTSWITH
                                 || _check.CompareType == CompareTypes.CONTAINS
@@ -230,7 +230,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
                             else if (m_ValueType == typeof(short))
                             {
                                 var b = false;
-                                // For short fields, "true" or "false" gives a bool, so Is can
+                                // For short fields, "true" or "false" gives a bool, so EQUALS can
                                 // compare flag fields stored as 0/1.
                                 m_Value = bool.TryParse(_check.ValueText, out b) ? b : Convert.ChangeType(_check.ValueText, m_ValueType);
                             }
@@ -346,7 +346,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
             // convert if neccessary
             val = EvaluateConvertValue(val);
 
-            // Bounds must be resolved before the switch because Range and RangeLen read them.
+            // Bounds must be resolved before the switch because RANGE and LEN read them.
             SetCurrentRange();
 
             try
@@ -458,7 +458,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
                             SetValueFromValueText(val);
                             if (m_InValues != null && m_InValues.Count() > 0)
                             {
-                                // Equal is a prefix match: a ValueText of "AB" matches "ABC".
+                                // STARTSWITH is a prefix match: a ValueText of "AB" matches "ABC".
                                 iOk = m_InValues.Any(t => val.ToString().StartsWith(t, m_stringComparison));
                             }
                             else if (val.ToString().StartsWith(m_Value.ToString(), m_stringComparison))
@@ -538,7 +538,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
 
                         break;
                     case CompareTypes.NOT:
-                        // Unlike Is, a null value is not checked first here, so it can throw and
+                        // Unlike EQUALS, a null value is not checked first here, so it can throw and
                         // be reported through the event.
                         SetValueFromValueText(val);
                         if (m_ValueType == typeof(string))
