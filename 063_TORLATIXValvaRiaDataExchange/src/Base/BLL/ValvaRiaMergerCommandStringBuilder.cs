@@ -12,7 +12,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.BLL
             if (string.IsNullOrWhiteSpace(name) || value == null)
                 return this;
 
-            var strValue = value.ToString();
+            // The merger reads its switches as 1 or 0.
+            var strValue = value is bool flag ? (flag ? "1" : "0") : value.ToString();
 
             // Values with spaces get quotes unless already quoted, e.g. -db C:\My Data becomes -db
             // "C:\My Data".
