@@ -150,8 +150,10 @@ namespace Infragistics.Win.UltraWinDock
         public override void Show()
         {
             if (Host == null) return;
+            bool wasVisible = IsVisible;
             Host.Visible = true;
             if (Host.Parent != null) Host.Parent.Visible = true;
+            if (!wasVisible) Manager?.OnPaneDisplayed(this);
         }
 
         public override void Activate()
@@ -161,7 +163,11 @@ namespace Infragistics.Win.UltraWinDock
             Manager?.OnPaneActivated(this);
         }
 
-        public void ToggleDockState() => DockedState = DockedState == DockedState.Docked ? DockedState.Floating : DockedState.Docked;
+        public void ToggleDockState()
+        {
+            DockedState = DockedState == DockedState.Docked ? DockedState.Floating : DockedState.Docked;
+            Manager?.OnToggleDockState(this);
+        }
     }
 
     public partial class DockablePanesCollection : Infragistics.Shared.KeyedSubObjectsCollectionBase, IEnumerable<DockablePaneBase>
@@ -299,6 +305,32 @@ namespace Infragistics.Win.UltraWinDock
 
     public delegate void ControlPaneEventHandler(object sender, ControlPaneEventArgs e);
 
+    public partial class PaneEventArgs : EventArgs
+    {
+        public PaneEventArgs(DockablePaneBase pane) { Pane = pane; }
+        public DockablePaneBase Pane { get; }
+    }
+    public delegate void PaneEventHandler(object sender, PaneEventArgs e);
+
+    public partial class PaneHiddenEventArgs : PaneEventArgs
+    {
+        public PaneHiddenEventArgs(DockablePaneBase pane) : base(pane) { }
+    }
+    public delegate void PaneHiddenEventHandler(object sender, PaneHiddenEventArgs e);
+
+    public partial class PaneDisplayedEventArgs : PaneEventArgs
+    {
+        public PaneDisplayedEventArgs(DockablePaneBase pane) : base(pane) { }
+    }
+    public delegate void PaneDisplayedEventHandler(object sender, PaneDisplayedEventArgs e);
+
+    public partial class PanesEventArgs : EventArgs
+    {
+        public PanesEventArgs(DockablePaneBase[] panes) { Panes = panes; }
+        public DockablePaneBase[] Panes { get; }
+    }
+    public delegate void PanesEventHandler(object sender, PanesEventArgs e);
+
     public partial class CancelablePaneButtonEventArgs : CancelEventArgs
     {
         public CancelablePaneButtonEventArgs(DockablePaneBase pane, PaneButton button) { Pane = pane; Button = button; }
@@ -322,7 +354,11 @@ namespace Infragistics.Win.UltraWinDock
 
         public event ControlPaneEventHandler PaneActivate;
         public event ControlPaneEventHandler PaneDeactivate;
-        public event ControlPaneEventHandler PaneHidden;
+        public event PaneHiddenEventHandler PaneHidden;
+        public event PaneDisplayedEventHandler PaneDisplayed;
+        public event PaneEventHandler AfterDockChange;
+        public event PaneEventHandler AfterToggleDockState;
+        public event PanesEventHandler AfterSplitterDrag;
         public event CancelablePaneButtonEventHandler BeforePaneButtonClick;
 
         public DockAreasCollection DockAreas { get; }
@@ -398,7 +434,11 @@ namespace Infragistics.Win.UltraWinDock
             PaneActivate?.Invoke(this, new ControlPaneEventArgs(pane));
         }
 
-        internal void OnPaneHidden(DockableControlPane pane) => PaneHidden?.Invoke(this, new ControlPaneEventArgs(pane));
+        internal void OnPaneHidden(DockableControlPane pane) => PaneHidden?.Invoke(this, new PaneHiddenEventArgs(pane));
+
+        internal void OnPaneDisplayed(DockableControlPane pane) => PaneDisplayed?.Invoke(this, new PaneDisplayedEventArgs(pane));
+
+        internal void OnToggleDockState(DockableControlPane pane) => AfterToggleDockState?.Invoke(this, new PaneEventArgs(pane));
 
         /// <summary>A click on a pane's caption button, as the user gives it.</summary>
         public void PerformPaneButtonClick(DockablePaneBase pane, PaneButton button)

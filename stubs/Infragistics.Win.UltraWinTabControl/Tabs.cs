@@ -201,7 +201,7 @@ namespace Infragistics.Win.UltraWinTabControl
 
         public Size TabPadding { get; set; }
 
-        public bool ShowPartialTabs { get; set; }
+        public DefaultableBoolean ShowPartialTabs { get; set; }
 
         public DefaultableBoolean ShowTabListButton { get; set; }
 

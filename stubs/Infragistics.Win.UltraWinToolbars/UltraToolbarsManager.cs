@@ -69,6 +69,27 @@ namespace Infragistics.Win.UltraWinToolbars
     }
     public delegate void BeforeApplicationMenu2010DisplayedEventHandler(object sender, BeforeApplicationMenu2010DisplayedEventArgs e);
 
+    public partial class RibbonTabEventArgs : EventArgs
+    {
+        public RibbonTabEventArgs(RibbonTab tab) { Tab = tab; }
+        public RibbonTab Tab { get; }
+    }
+    public delegate void RibbonTabEventHandler(object sender, RibbonTabEventArgs e);
+
+    public partial class RibbonGroupEventArgs : EventArgs
+    {
+        public RibbonGroupEventArgs(RibbonGroup group) { Group = group; }
+        public RibbonGroup Group { get; }
+    }
+    public delegate void RibbonGroupEventHandler(object sender, RibbonGroupEventArgs e);
+
+    public partial class ToolbarModifiedEventArgs : EventArgs
+    {
+        public ToolbarModifiedEventArgs(UltraToolbar toolbar) { Toolbar = toolbar; }
+        public UltraToolbar Toolbar { get; }
+    }
+    public delegate void ToolbarModifiedEventHandler(object sender, ToolbarModifiedEventArgs e);
+
     [ToolboxItem(true)]
     public partial class UltraToolbarsManager : Component, ISupportInitialize
     {
@@ -94,6 +115,10 @@ namespace Infragistics.Win.UltraWinToolbars
         public event ToolKeyPressEventHandler ToolKeyPress;
         public event BeforeShortcutKeyProcessedEventHandler BeforeShortcutKeyProcessed;
         public event BeforeApplicationMenu2010DisplayedEventHandler BeforeApplicationMenu2010Displayed;
+        public event RibbonTabEventHandler AfterRibbonTabSelected;
+        public event RibbonTabEventHandler AfterRibbonTabDropDown;
+        public event RibbonGroupEventHandler AfterRibbonGroupDropDown;
+        public event ToolbarModifiedEventHandler ToolbarModified;
 
         public RootToolsCollection Tools { get; }
 
@@ -264,6 +289,13 @@ namespace Infragistics.Win.UltraWinToolbars
                     foreach (var tab in Ribbon.Tabs.Where(t => t.Visible))
                     {
                         var tabItem = new ToolStripMenuItem(tab.Caption) { Name = tab.Key, Tag = tab };
+                        var selectedTab = tab;
+                        tabItem.DropDownOpened += (s, e) =>
+                        {
+                            Ribbon.SelectedTab = selectedTab;
+                            AfterRibbonTabSelected?.Invoke(this, new RibbonTabEventArgs(selectedTab));
+                            AfterRibbonTabDropDown?.Invoke(this, new RibbonTabEventArgs(selectedTab));
+                        };
                         foreach (var group in tab.Groups.Where(g => g.Visible))
                         {
                             if (tabItem.DropDownItems.Count > 0) tabItem.DropDownItems.Add(new ToolStripSeparator());
