@@ -136,7 +136,6 @@ using System.Speech.Synthesis;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using ValvaRia.API.Shared;
-using WindowsFormsIntegration;
 using static TORLATIX.ValvaRia.Core;
 using TORLATIX.ValvaRia.WCWebFormula.CrossRef;
 using TORLATIX.VX.Core.UI.Controls.Taskboard;
