@@ -164,11 +164,11 @@ namespace Infragistics.Win.UltraWinGrid
         internal static object ConvertTo(object value, Type type)
         {
             if (value == null || value is DBNull)
-                return type.IsValueType && Nullable.GetUnderlyingType(type) == null ? Activator.CreateInstance(type) : (type == typeof(object) ? value : null);
-            var target = Nullable.GetUnderlyingType(type) ?? type;
+                return type.IsValueType && System.Nullable.GetUnderlyingType(type) == null ? Activator.CreateInstance(type) : (type == typeof(object) ? value : null);
+            var target = System.Nullable.GetUnderlyingType(type) ?? type;
             if (target.IsInstanceOfType(value)) return value;
             if (value is string s && string.IsNullOrEmpty(s) && target != typeof(string))
-                return Nullable.GetUnderlyingType(type) != null || !type.IsValueType ? null : Activator.CreateInstance(type);
+                return System.Nullable.GetUnderlyingType(type) != null || !type.IsValueType ? null : Activator.CreateInstance(type);
             if (target.IsEnum) return value is string es ? Enum.Parse(target, es) : Enum.ToObject(target, value);
             if (target == typeof(Guid)) return Guid.Parse(value.ToString());
             var converter = TypeDescriptor.GetConverter(target);

@@ -68,6 +68,7 @@ namespace CoreUI.Tests
                 view.CurrentCell = view.Rows[0].Cells[0];
                 view.BeginEdit(true);
                 view.EditingControl.Text = "S9";
+                view.NotifyCurrentCellDirty(true);
                 view.EndEdit();
                 Assert.Equal("S9", sections.Single(r => r.Id == ((SectionRow)grid.Rows[0].ListObject).Id).Name);
                 Assert.Equal("S9", grid.Rows[0].Cells["Name"].Text);
