@@ -212,10 +212,13 @@ namespace TORLATIX.Core
         /// <summary>Settings folder of the running program under the common company data folder.</summary>
         public static string RunningAppConfigFolder => Path.Combine(AbsCommonCompanyDataPath, RunningAppName, SettingsSubFolder);
 
+        /// <summary>True when the program runs elevated in Windows' Administrators role (the callers then set Windows access rules).</summary>
         public static bool AppIsRunningAsAdministrator
         {
             get
             {
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                    return false;
                 try { return new WindowsPrincipal(WindowsIdentity.GetCurrent()).IsInRole(WindowsBuiltInRole.Administrator); }
                 catch (Exception) { return false; }
             }
