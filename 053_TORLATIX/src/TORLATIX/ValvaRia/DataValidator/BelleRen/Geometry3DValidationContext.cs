@@ -52,7 +52,7 @@ public Geometry3DValidationContext(string rulesetXmlFile)
             {
                 // Only the Succeeded severity counts as a pass; every other severity, warnings
                 // included, goes into RuleFailures.
-                if(validationResult.Severity == ValidationResultSeverity.Succeeded)
+                if(validationResult.Severity == ValidationResultSeverity.Success)
                 {
                     RuleSuccesses.Add(validationResult);
                 }
