@@ -85,6 +85,19 @@ namespace CoreLibraryTests
         }
 
         [Fact]
+        public void LanguageFileTextsReplaceTheDefaults()
+        {
+            string file = Path.Combine(NewFolder(), "German.lng");
+            File.WriteAllText(file, "[frmMain]\r\nbtnOpen=\"Öffnen\"\r\nlblFound=Gefunden: {1} von {2}\r\n", System.Text.Encoding.Unicode);
+            var translation = new clsTranslation();
+
+            Assert.True(translation.OpenLanguageFile(file, clsTranslation.enmLanguages.GERMANY));
+            Assert.Equal("Öffnen", translation.Translate("frmMain", "btnOpen", "Open"));
+            Assert.Equal("Gefunden: 3 von 7", translation.Translate("frmMain", "lblFound", "Found {1} of {2}", 3, 7));
+            Assert.Equal("Close", translation.Translate("frmMain", "btnClose", "Close"));
+        }
+
+        [Fact]
         public void SectionsAreNamedByTheCustomFormat()
         {
             var model = new AutoNamingFormatsModel { AutoNamingFormat = 99, SectionCustomKey = "{OBJ_FromNode_REF}-{OBJ_ToNode_REF}", NodeCustomKey = "N{OBJ_GroupNo}" };
