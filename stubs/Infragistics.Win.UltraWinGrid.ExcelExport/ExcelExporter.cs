@@ -56,3 +56,5 @@ namespace Infragistics.Win.UltraWinGrid.ExcelExport
         }
     }
 }
+
+namespace Infragistics.Win.UltraWinGrid.ExcelExport.DocumentExport { internal static class NamespaceMarker { } }

@@ -34,6 +34,8 @@ namespace Infragistics.Win.UltraWinGrid
         Button, DropDownCalendar, Date, DateWithoutDropDown, Image, Integer, Double, Currency, TimeWithSpin, Color, Font, URL, FormattedText
     }
 
+    public enum ButtonDisplayStyle { Always, OnMouseEnter, OnMouseEnterOrFocus, Never, OnCellActivate, OnRowActivate, OnFocus }
+
     public enum ExcludeFromColumnChooser { Default, True, False }
 
     public enum HeaderCheckBoxAlignment { Default, Left, Right, Center, Top, Bottom }

@@ -20,8 +20,6 @@ namespace Infragistics.Win
 
     public enum GradientStyle { Default, None, Vertical, Horizontal, BackwardDiagonal, ForwardDiagonal, Elliptical, Rectangular, Circular, VerticalBump, HorizontalBump, GlassTop20, GlassTop37, GlassTop50 }
 
-    public enum ButtonDisplayStyle { Always, OnMouseEnter, OnMouseEnterOrFocus, Never, OnCellActivate, OnRowActivate, OnFocus }
-
     public enum EmbeddableElementDisplayStyle { Default, Standard, Office2007, Office2010, Office2013, WindowsVista }
 
     public enum UIElementButtonStyle { Default, Button, Flat, PopupBorderless, Button3D, Borderless, WindowsVistaButton, Office2010Button }
@@ -42,4 +40,26 @@ namespace Infragistics.Win.UltraWinTabs
 namespace Infragistics.Win
 {
     public enum ToolTipImage { Default, None, Info, Warning, Error, Application, Custom }
+}
+
+namespace Infragistics.Win.Layout
+{
+    public enum FillType { None, Horizontal, Vertical, Both }
+
+    /// <summary>Where a control sits in a grid-bag layout and how it fills its cell.</summary>
+    public partial class GridBagConstraint
+    {
+        public GridBagConstraint() { }
+
+        public GridBagConstraint(int originX, int originY) { OriginX = originX; OriginY = originY; }
+
+        public int OriginX { get; set; } = -1;
+        public int OriginY { get; set; } = -1;
+        public int SpanX { get; set; } = 1;
+        public int SpanY { get; set; } = 1;
+        public FillType Fill { get; set; }
+        public float WeightX { get; set; }
+        public float WeightY { get; set; }
+        public System.Windows.Forms.Padding Insets { get; set; }
+    }
 }

@@ -63,37 +63,8 @@ namespace Infragistics.Win
 }
 
 // Namespaces the callers import without taking a type from them.
-namespace Infragistics.Win.Layout { internal static class NamespaceMarker { } }
 namespace Infragistics.Win.Printing { internal static class NamespaceMarker { } }
 namespace Infragistics.Win.IGControls { internal static class NamespaceMarker { } }
 namespace Infragistics.Win.UltraMessageBox { internal static class NamespaceMarker { } }
 namespace Infragistics.Win.UltraWinTabsCommon { internal static class NamespaceMarker { } }
 namespace Infragistics.Win.ControlEvents { internal static class NamespaceMarker { } }
-
-namespace Infragistics.Win
-{
-    /// <summary>A tooltip shown for a control at the mouse position.</summary>
-    public partial class ToolTip : System.IDisposable
-    {
-        private readonly System.Windows.Forms.ToolTip _tip = new System.Windows.Forms.ToolTip();
-        private readonly System.Windows.Forms.Control _control;
-
-        public ToolTip(System.Windows.Forms.Control control) { _control = control; }
-
-        public string ToolTipText { get; set; }
-
-        public string ToolTipTitle { get => _tip.ToolTipTitle; set => _tip.ToolTipTitle = value ?? string.Empty; }
-
-        public void Show()
-        {
-            var p = _control.PointToClient(System.Windows.Forms.Control.MousePosition);
-            Show(new System.Drawing.Point(p.X + 12, p.Y + 12));
-        }
-
-        public void Show(System.Drawing.Point location) => _tip.Show(ToolTipText ?? string.Empty, _control, location);
-
-        public void Hide() => _tip.Hide(_control);
-
-        public void Dispose() => _tip.Dispose();
-    }
-}
