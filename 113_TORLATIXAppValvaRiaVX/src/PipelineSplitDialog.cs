@@ -4,6 +4,7 @@ using TORLATIX.Core;
 using TORLATIX.Core.Database.ED;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia;
+using TORLATIX.Core.UI;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.LOGIC.ObjectAutoNaming;
 using System;

@@ -1,5 +1,6 @@
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia;
+using TORLATIX.Core.UI;
 using TORLATIX.ValvaRia.ValvaRiaCommon;
 using Infragistics.Win;
 using Infragistics.Win.Misc;

@@ -19,7 +19,7 @@ namespace TORLATIX.App.ValvaRia.VX
     /// <summary>
     /// Main settings dialog.
     /// </summary>
-    public partial class SettingsDialog : TORLATIX.ValvaRia.DialogBase
+    public partial class SettingsDialog : TORLATIX.Core.UI.DialogBase
     {
         /// <summary>
         /// Init all language specific stuff in screen.

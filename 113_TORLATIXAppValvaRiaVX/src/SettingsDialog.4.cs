@@ -3,6 +3,7 @@ using TORLATIX.Core;
 using TORLATIX.Net.Enums;
 using TORLATIX.Tech.Multimedia;
 using TORLATIX.ValvaRia;
+using TORLATIX.Core.UI;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.LOGIC;
 using Infragistics.Win;

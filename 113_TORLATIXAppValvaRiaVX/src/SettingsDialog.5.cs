@@ -22,7 +22,7 @@ using TORLATIX.ValvaRia.LOGIC;
 
 namespace TORLATIX.App.ValvaRia.VX
 {
-    public partial class SettingsDialog : TORLATIX.ValvaRia.DialogBase
+    public partial class SettingsDialog : TORLATIX.Core.UI.DialogBase
     {
         private void FillupOverlayObjectdataGrid(UltraGrid objectdataGrid, string objectType)
         {

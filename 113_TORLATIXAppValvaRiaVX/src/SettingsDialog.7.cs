@@ -12,7 +12,6 @@ using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.DataExchange.UI.Forms;
 using TORLATIX.ValvaRia.DBUpdate;
-using TORLATIX.ValvaRia.DialogBase;
 using TORLATIX.ValvaRia.TallaDor.UI;
 using TORLATIX.ValvaRia.Inclination;
 using TORLATIX.ValvaRia.OCR;

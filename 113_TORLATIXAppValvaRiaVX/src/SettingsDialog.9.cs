@@ -62,7 +62,7 @@ using TORLATIX.ValvaRia.DataExchange.Helpers;
 
 namespace TORLATIX.App.ValvaRia.VX
 {
-    public partial class SettingsDialog : TORLATIX.ValvaRia.DialogBase
+    public partial class SettingsDialog : TORLATIX.Core.UI.DialogBase
     {
         /// <summary>
         /// Lays out the naming-convention, plugin, 3D-measurement, file-lock and topic sections.

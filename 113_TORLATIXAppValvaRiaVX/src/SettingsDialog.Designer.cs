@@ -16,7 +16,7 @@ using TextBox = Infragistics.Win.UltraWinEditors.UltraTextEditor;
 
 namespace TORLATIX.App.ValvaRia.VX
 {
-    public partial class SettingsDialog : TORLATIX.ValvaRia.DialogBase
+    public partial class SettingsDialog : TORLATIX.Core.UI.DialogBase
     {
         #region Methods
 

@@ -38,7 +38,7 @@ using TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming.UI;
 
 namespace TORLATIX.App.ValvaRia.VX
 {
-  public partial class SettingsDialog : TORLATIX.ValvaRia.DialogBase
+  public partial class SettingsDialog : TORLATIX.Core.UI.DialogBase
   {
 
     #region DEFINES

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
 using TORLATIX.ValvaRia;
+using TORLATIX.Core.UI;
 
 namespace TORLATIX.App.ValvaRia.VX
 {

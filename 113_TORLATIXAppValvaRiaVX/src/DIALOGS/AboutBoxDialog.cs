@@ -17,7 +17,7 @@ using System.Xml.Serialization;
 
 namespace TORLATIX.App.ValvaRia.VX.DIALOGS
 {
-    public class AboutBoxDialog : TORLATIX.ValvaRia.DialogBase
+    public class AboutBoxDialog : TORLATIX.Core.UI.DialogBase
     {
         #region CONSTANTS -------------------------------------------------------------------
         #region CLASS

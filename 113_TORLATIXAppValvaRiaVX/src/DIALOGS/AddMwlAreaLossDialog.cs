@@ -11,7 +11,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
     /// Modal dialog that offers area-loss percentages from 0 to 100 in steps of five and returns
     /// the chosen value as a string without the percent sign.
     /// </summary>
-    public class AddMwlAreaLossDialog : TORLATIX.ValvaRia.DialogBase
+    public class AddMwlAreaLossDialog : TORLATIX.Core.UI.DialogBase
     {
         private const string CLASS_NAME = "TORLATIX.App.ValvaRia.VX.AddMwlAreaLossDialog";
 

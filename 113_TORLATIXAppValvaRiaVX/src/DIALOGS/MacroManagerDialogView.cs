@@ -10,6 +10,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
     using TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers;
     using TORLATIX.Core;
     using TORLATIX.ValvaRia;
+using TORLATIX.Core.UI;
     using Infragistics.Win.UltraWinGrid;
 
     /// <summary>

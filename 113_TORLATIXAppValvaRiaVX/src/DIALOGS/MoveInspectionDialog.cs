@@ -2,6 +2,7 @@ using TORLATIX.Core;
 using TORLATIX.Core.Environment;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ValvaRia;
+using TORLATIX.Core.UI;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.ValvaRia.Database;

@@ -11,6 +11,7 @@ using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.Net;
 using TORLATIX.Net.Enums;
 using TORLATIX.ValvaRia;
+using TORLATIX.Core.UI;
 using TORLATIX.ValvaRia.LOGIC;
 using Infragistics.Win.UltraWinTabControl;
 using ValvaRia.SharedResources;

@@ -1,5 +1,6 @@
 using TORLATIX.Core;
 using TORLATIX.ValvaRia;
+using TORLATIX.Core.UI;
 using Infragistics.Win.UltraWinGrid;
 using System;
 using System.Data;

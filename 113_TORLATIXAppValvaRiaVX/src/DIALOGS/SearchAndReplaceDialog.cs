@@ -21,7 +21,7 @@ using Nullable = Infragistics.Win.UltraWinGrid.Nullable;
 
 namespace TORLATIX.App.ValvaRia.VX.DIALOGS
 {
-	public partial class SearchAndReplaceDialog : TORLATIX.ValvaRia.DialogBase
+	public partial class SearchAndReplaceDialog : TORLATIX.Core.UI.DialogBase
 	{
 		private const string CLASS_NAME = "TORLATIX.App.ValvaRia.VX.DIALOGS.SearchAndReplaceDialog";
 

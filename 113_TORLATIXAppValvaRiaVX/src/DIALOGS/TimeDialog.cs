@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace TORLATIX.App.ValvaRia.VX.DIALOGS
 {
-  public class TimeDialog : TORLATIX.ValvaRia.DialogBase
+  public class TimeDialog : TORLATIX.Core.UI.DialogBase
   {
     private DateTime? m_time;
     private const string CLASS_NAME = "TORLATIX.App.ValvaRia.VX.TimeDialog";

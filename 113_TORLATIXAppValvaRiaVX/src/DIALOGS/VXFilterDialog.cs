@@ -30,7 +30,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
     /// <summary>
     /// Dialog for creating and editing advanced filters
     /// </summary>
-    public partial class VXFilterDialog : TORLATIX.ValvaRia.DialogBase
+    public partial class VXFilterDialog : TORLATIX.Core.UI.DialogBase
     {
         #region private variables
 

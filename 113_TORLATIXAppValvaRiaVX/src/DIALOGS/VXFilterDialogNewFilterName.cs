@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace TORLATIX.App.ValvaRia.VX.DIALOGS
 {
-    public partial class VXFilterDialogNewFilterName : TORLATIX.ValvaRia.DialogBase
+    public partial class VXFilterDialogNewFilterName : TORLATIX.Core.UI.DialogBase
     {
         private const string CLASS_NAME = "TORLATIX.App.ValvaRia.VX.DIALOGS.VXFilterDialogNewFilterName";
 

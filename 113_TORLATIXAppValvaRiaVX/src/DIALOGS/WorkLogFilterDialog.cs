@@ -3,6 +3,7 @@ using TORLATIX.Core.CoreModels;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.Core.WCS;
 using TORLATIX.ValvaRia;
+using TORLATIX.Core.UI;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;

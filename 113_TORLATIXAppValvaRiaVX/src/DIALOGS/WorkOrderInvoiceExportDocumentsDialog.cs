@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia;
+using TORLATIX.Core.UI;
 
 namespace TORLATIX.App.ValvaRia.VX.DIALOGS
 {

@@ -20,7 +20,7 @@ using ValvaRia.Core.Models.Conditions;
 
 namespace TORLATIX.App.ValvaRia.VX.UI
 {
-	public partial class RehabWorkOrderQueryBuilder : TORLATIX.ValvaRia.DialogBase
+	public partial class RehabWorkOrderQueryBuilder : TORLATIX.Core.UI.DialogBase
 	{
 		
 

@@ -9,6 +9,7 @@ using TORLATIX.Core;
 using TORLATIX.Core.Logs;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ValvaRia;
+using TORLATIX.Core.UI;
 using Resources = ValvaRia.SharedResources.Resources;
 
 namespace TORLATIX.App.ValvaRia.VX.UI

@@ -11,7 +11,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.CoordinatesHandling
     /// Lets the user choose a coordinate system from a list by typing part of its friendly name, or
     /// turn the coordinate system off.
     /// </summary>
-    public class ChangeCoordianteSystemDialog : TORLATIX.ValvaRia.DialogBase
+    public class ChangeCoordianteSystemDialog : TORLATIX.Core.UI.DialogBase
     {
         public const string CLASS_NAME = "TORLATIX.App.ValvaRia.VX.LOGIC.CoordinatesHandling.ChangeCoordianteSystemDialog";
         private System.ComponentModel.IContainer components;

@@ -9,7 +9,7 @@ using static TatukGIS.RTL.__Global;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.CoordinatesHandling
 {
-    public partial class CoordinateSystemSetupDialog : TORLATIX.ValvaRia.DialogBase
+    public partial class CoordinateSystemSetupDialog : TORLATIX.Core.UI.DialogBase
     {
         /// <summary>
         /// This field is set only by ShowCoordinateSystem. The Pretty WKT handler reads it to

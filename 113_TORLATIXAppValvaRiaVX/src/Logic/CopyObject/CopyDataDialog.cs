@@ -3,6 +3,7 @@ using TORLATIX.Core;
 using TORLATIX.Core.UI.ExtendedWinForms;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ValvaRia;
+using TORLATIX.Core.UI;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
 using System;

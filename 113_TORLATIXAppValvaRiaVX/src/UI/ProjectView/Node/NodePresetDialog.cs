@@ -2,6 +2,7 @@ using TORLATIX.App.ValvaRia.VX.LOGIC;
 using TORLATIX.Core;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ValvaRia;
+using TORLATIX.Core.UI;
 using TORLATIX.ValvaRia.Database;
 using System;
 using System.Collections.Generic;
