@@ -40,6 +40,13 @@ namespace TORLATIX.App.ValvaRia.VX
         /// <summary>Culture for numbers written in files and keys (dot as decimal separator).</summary>
         public static CultureInfo USCulture { get; } = CultureInfo.GetCultureInfo("en-US");
 
+        /// <summary>Shows the notification history of the status bar, oldest first.</summary>
+        public static void ShowNotificationList(List<string> notifications)
+        {
+            TORLATIX.Core.UI.LongTextMessageBox.Show(string.Join(Environment.NewLine, notifications),
+                TORLATIX.Core.Translation.Txt("TORLATIX.App.ValvaRia.VX.Super", "NotificationList_Caption", "Notifications"));
+        }
+
         public static DefaultableBoolean BoolToInfragistics(bool value)
         {
             return value ? DefaultableBoolean.True : DefaultableBoolean.False;
