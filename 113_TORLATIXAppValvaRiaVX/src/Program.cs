@@ -19,11 +19,10 @@ using TORLATIX.Core.Hosting;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ServiceHost;
 using TORLATIX.ValvaRia;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using TORLATIX.ValvaRia.Plugin;
 using TORLATIX.ValvaRia.SDK.GIS.LoggingExtensions;
 using TORLATIX.ValvaRia.SplashScreen;
-using TORLATIX.ValvaRia.VXToV8Translation;
+using static TORLATIX.Core.VXToV8Translation;
 using Application = System.Windows.Forms.Application;
 
 
