@@ -1,8 +1,9 @@
 using System.Drawing;
 using System.Windows.Forms;
+using Infragistics.Win;
 using Infragistics.Win.Misc;
 
-namespace TORLATIX.UIExtensions
+namespace TORLATIX.Core.UI
 {
     /// <summary>
     /// Dialog button whose Function gives it its icon, its dialog result and a default tooltip.
@@ -22,7 +23,7 @@ namespace TORLATIX.UIExtensions
             NoButton,
         }
 
-        private const string CLASS_NAME = "TORLATIX.UIExtensions.ButtonBase";
+        private const string CLASS_NAME = "TORLATIX.Core.UI.ButtonBase";
 
         private readonly ToolTip _toolTip = new ToolTip();
         private FunctionType _function;
@@ -64,6 +65,12 @@ namespace TORLATIX.UIExtensions
             }
         }
 
+        public HAlign ImageAlign
+        {
+            get { return Appearance.ImageHAlign; }
+            set { Appearance.ImageHAlign = value; }
+        }
+
         public void SetTooltip(string text)
         {
             SetToolTip(text);
@@ -95,14 +102,14 @@ namespace TORLATIX.UIExtensions
         {
             switch (function)
             {
-                case FunctionType.OkButton: return Core.Translation.Tip(CLASS_NAME, "OkButton", "OK");
-                case FunctionType.CancelButton: return Core.Translation.Tip(CLASS_NAME, "CancelButton", "Cancel");
-                case FunctionType.HelpButton: return Core.Translation.Tip(CLASS_NAME, "HelpButton", "Help");
-                case FunctionType.SaveButton: return Core.Translation.Tip(CLASS_NAME, "SaveButton", "Save");
-                case FunctionType.DeleteButton: return Core.Translation.Tip(CLASS_NAME, "DeleteButton", "Delete");
-                case FunctionType.ClipboardCopyButton: return Core.Translation.Tip(CLASS_NAME, "ClipboardCopyButton", "Copy to clipboard");
-                case FunctionType.OpenButton: return Core.Translation.Tip(CLASS_NAME, "OpenButton", "Open");
-                case FunctionType.NoButton: return Core.Translation.Tip(CLASS_NAME, "NoButton", "No");
+                case FunctionType.OkButton: return Translation.Tip(CLASS_NAME, "OkButton", "OK");
+                case FunctionType.CancelButton: return Translation.Tip(CLASS_NAME, "CancelButton", "Cancel");
+                case FunctionType.HelpButton: return Translation.Tip(CLASS_NAME, "HelpButton", "Help");
+                case FunctionType.SaveButton: return Translation.Tip(CLASS_NAME, "SaveButton", "Save");
+                case FunctionType.DeleteButton: return Translation.Tip(CLASS_NAME, "DeleteButton", "Delete");
+                case FunctionType.ClipboardCopyButton: return Translation.Tip(CLASS_NAME, "ClipboardCopyButton", "Copy to clipboard");
+                case FunctionType.OpenButton: return Translation.Tip(CLASS_NAME, "OpenButton", "Open");
+                case FunctionType.NoButton: return Translation.Tip(CLASS_NAME, "NoButton", "No");
                 default: return null;
             }
         }
@@ -113,5 +120,15 @@ namespace TORLATIX.UIExtensions
                 _toolTip.Dispose();
             base.Dispose(disposing);
         }
+    }
+}
+
+namespace TORLATIX.UIExtensions
+{
+    /// <summary>
+    /// The dialog button under the name some dialogs use for it.
+    /// </summary>
+    public class ButtonBase : TORLATIX.Core.UI.ButtonBase
+    {
     }
 }

@@ -1,5 +1,3 @@
-using ButtonBase = TORLATIX.UIExtensions.ButtonBase;
-
 namespace TORLATIX.Core.UI.MessageDialogs
 {
     partial class VXMessageBox
