@@ -663,7 +663,7 @@ namespace TORLATIX.App.ValvaRia.VX
 					VXMonitoringGateway.UseModule(Module.PLUGIN__FILTER);
 
 					{
-						var loginStatus = await CheckWebProjectsLogin(showMessage: true);
+						var loginStatus = await CheckWebProjectsLogin(showForm: true);
 
 						// Managing web projects requires a fully successful login.
 						if (loginStatus != WebLoginStatus.Success)
@@ -681,7 +681,7 @@ namespace TORLATIX.App.ValvaRia.VX
 						return;
 
 					{
-						var loginStatus = await CheckWebProjectsLogin(showMessage: true);
+						var loginStatus = await CheckWebProjectsLogin(showForm: true);
 
 						// Only Failed stops the upload. Any other status, not just Success, lets
 						// it proceed.
@@ -708,7 +708,7 @@ namespace TORLATIX.App.ValvaRia.VX
 				case "DATAEXCHANGE_MANAGEWEBPROJECTS_UPLOADPROJECT_MIRACULIX":
 
 					{
-						var loginStatus = await CheckWebProjectsLogin(showMessage: true);
+						var loginStatus = await CheckWebProjectsLogin(showForm: true);
 
 						if (loginStatus == WebLoginStatus.Failed)
 							return;
