@@ -5,7 +5,7 @@ namespace TORLATIX.ValvaRia.DataService
     using TORLATIX.ValvaRia.Business;
     using TORLATIX.ValvaRia.Data.EF;
     using System.ServiceModel;
-    using System.Data.Objects;
+    using System.Data.Entity.Core.Objects;
     using System.Runtime.CompilerServices;
     
     public sealed partial class CatalogService : ICatalogService

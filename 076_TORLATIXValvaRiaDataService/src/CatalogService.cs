@@ -77,7 +77,7 @@ namespace TORLATIX.ValvaRia.DataService
                     VXDataRepository repository = DataSources.EntityRepository[m_repositoryNumber];
                     if (repository.RepositoryContext == null || create)
                     {
-                        repository.RepositoryContext = new WCCATEntities((System.Data.EntityClient.EntityConnection)DataSources.EntityConnector(repository, "WCCATEntities").Connection);
+                        repository.RepositoryContext = new WCCATEntities((System.Data.Entity.Core.EntityClient.EntityConnection)DataSources.EntityConnector(repository, "WCCATEntities").Connection);
                         repository.RepositoryContext.ContextOptions.LazyLoadingEnabled = false;
                         repository.RepositoryContext.ContextOptions.ProxyCreationEnabled = true;
                     }

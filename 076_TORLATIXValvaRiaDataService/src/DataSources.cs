@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Linq;
 using System.Reflection;
 using TORLATIX.Data;

@@ -1,7 +1,7 @@
 using System;
 using System.ServiceModel;
-using System.Data.EntityClient;
-using System.Data.Objects;
+using System.Data.Entity.Core.EntityClient;
+using System.Data.Entity.Core.Objects;
 using System.Data.Common;
 using System.Threading;
 

@@ -5,8 +5,8 @@ using System.Linq;
 using System.Web;
 using System.ServiceModel.Web;
 using System.ServiceModel;
-using System.Data.Objects;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Security.Cryptography;
 
 // meta backweb data service

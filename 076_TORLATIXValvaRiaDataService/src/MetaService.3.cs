@@ -1,5 +1,5 @@
 using System;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.ServiceModel;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data.EF;

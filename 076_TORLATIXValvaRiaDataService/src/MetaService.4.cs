@@ -9,7 +9,7 @@ using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataService.DataContracts;
 using TORLATIX.Data.Tools;
 using System.Data.Common;
-using System.Data.EntityClient;
+using System.Data.Entity.Core.EntityClient;
 using System.Data.SqlClient;
 using TORLATIX.ValvaRia.Configuration;
 using System.Data.Metadata.Edm;

@@ -1,7 +1,7 @@
 using System;
 using System.Reflection;
 using System.ServiceModel;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 
 using TORLATIX.ValvaRia.Data.EF;
 using System.Runtime.CompilerServices;

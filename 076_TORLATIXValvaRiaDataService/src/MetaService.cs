@@ -111,7 +111,7 @@ namespace TORLATIX.ValvaRia.DataService
                     if (m_VXDataRepository.RepositoryContext == null || create)
                     {
                         m_VXDataRepository.RepositoryContext = new WCMETAEntities(
-                            (System.Data.EntityClient.EntityConnection)DataSources.EntityConnector(m_VXDataRepository, "MetamodelEntities").Connection
+                            (System.Data.Entity.Core.EntityClient.EntityConnection)DataSources.EntityConnector(m_VXDataRepository, "MetamodelEntities").Connection
                         );
                         m_VXDataRepository.RepositoryContext.ContextOptions.LazyLoadingEnabled = false;
                         m_VXDataRepository.RepositoryContext.ContextOptions.ProxyCreationEnabled = true;

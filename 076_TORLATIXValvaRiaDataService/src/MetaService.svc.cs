@@ -1,5 +1,5 @@
 using System;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.ServiceModel;

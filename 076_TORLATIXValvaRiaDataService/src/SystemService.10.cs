@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.ServiceModel;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 

@@ -2,7 +2,7 @@
 
 using System;
 using System.Data;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -336,7 +336,7 @@ namespace TORLATIX.ValvaRia.DataService
 
 					// Counts the entities the context still tracks. With keep-alive on, this
 					// number shows what has built up across calls.
-					var items = m_entity.ObjectStateManager.GetObjectStateEntries(System.Data.EntityState.Unchanged | System.Data.EntityState.Added | System.Data.EntityState.Modified);
+					var items = m_entity.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified);
 					q.Invoke(this, "ChangeTracker : " + items.Count(), ConsoleColor.Red, ConsoleColor.Black);
 				}
 			}

@@ -3,7 +3,7 @@ using System.ServiceModel;
 using System.ServiceModel.Description;
 using System.Reflection;
 using System.Timers;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data.EF;
 

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.IO.Compression;
 using System.Security.Cryptography;
 using System.ServiceModel;

@@ -1,10 +1,10 @@
 namespace TORLATIX.ValvaRia.DataService {
   using System;
   using System.ServiceModel;
-  using System.Data.Objects;
+  using System.Data.Entity.Core.Objects;
   using TORLATIX.ValvaRia.Business;
   using TORLATIX.ValvaRia.Data.EF;
-  using System.Data.Objects.DataClasses;
+  using System.Data.Entity.Core.Objects.DataClasses;
   using System.Reflection;
   using System.Runtime.CompilerServices;
 

@@ -6,7 +6,7 @@ using System;
 using System.Web;
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 

@@ -1,6 +1,6 @@
 using TORLATIX.ValvaRia.Business;
 using System;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.ServiceModel;
 
 namespace TORLATIX.ValvaRia.DataService

@@ -2,7 +2,7 @@ using System;
 
 using System.ServiceModel;
 
-using System.Data.EntityClient;
+using System.Data.Entity.Core.EntityClient;
 
 using System.Diagnostics;
 using System.Runtime.CompilerServices;

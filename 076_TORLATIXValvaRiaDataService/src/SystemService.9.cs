@@ -2,7 +2,7 @@ using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using System;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Data.SqlClient;
 using System.Reflection;
 using System.Runtime.CompilerServices;

@@ -7,13 +7,13 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using TORLATIX.ValvaRia.Business;
 using System.Data;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Threading;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 using TORLATIX.Core;
 using System.Data.Common;
 using System.Data.Common.CommandTrees;
-using System.Data.EntityClient;
+using System.Data.Entity.Core.EntityClient;
 
 namespace TORLATIX.ValvaRia.DataService
 {

@@ -6,7 +6,7 @@ using System.ServiceModel;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data.EF;
 using System.Data;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 
 namespace TORLATIX.ValvaRia.DataService
 {

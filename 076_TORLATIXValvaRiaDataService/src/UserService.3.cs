@@ -5,7 +5,7 @@ namespace TORLATIX.ValvaRia.DataService
     using TORLATIX.ValvaRia.Data.Tools;
     using System;
     using System.Data.Metadata.Edm;
-    using System.Data.Objects;
+    using System.Data.Entity.Core.Objects;
     using System.Runtime.CompilerServices;
     using System.ServiceModel;
 

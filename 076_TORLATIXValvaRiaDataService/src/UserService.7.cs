@@ -4,7 +4,7 @@ using System.Linq;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data.EF;
 
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.ServiceModel;

@@ -1,5 +1,5 @@
 using System;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Diagnostics.CodeAnalysis;
 using System.ServiceModel;
 using System.Security.Permissions;

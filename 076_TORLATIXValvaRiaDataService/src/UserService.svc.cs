@@ -1,5 +1,5 @@
 using System;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Runtime.CompilerServices;
 using System.ServiceModel;
 using System.ServiceModel.Web;

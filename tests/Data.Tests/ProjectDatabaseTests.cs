@@ -15,11 +15,15 @@ namespace Data.Tests
         internal static string Bin => AppDomain.CurrentDomain.BaseDirectory;
 
         /// <summary>A new SQLite project database made from the WCUSER model, the way the updater builds its schema.</summary>
+        static ProjectDatabaseTests()
+        {
+            UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(Bin, "Schemas", "UniDbDefinitions.xml"));
+        }
+
         internal static ConnectionInfo NewProject(string schema = "WCUSER")
         {
             string folder = Path.Combine(Path.GetTempPath(), "vxdata-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(Bin, "Schemas", "UniDbDefinitions.xml"));
             UniSchema uniSchema = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(DataConnector.MetaResourcePath, "SQLite", schema + ".csdl"), Path.Combine(Bin, "Schemas", "UniSchemaIndexesWCX.xml"));
             UniDataProvider.CreateSQLiteDb(Path.Combine(folder, "Project.db3"), uniSchema);
             return new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = "Project.db3" };
