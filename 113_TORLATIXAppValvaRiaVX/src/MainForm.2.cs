@@ -41,7 +41,7 @@ using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Builder.CreateDataQuestionary;
-using TORLATIX.ValvaRia.Database.Filter.VxFilterProvider;
+using static TORLATIX.ValvaRia.Database.Filter.VxFilterProvider;
 using TORLATIX.ValvaRia.Database.Model;
 using TORLATIX.ValvaRia.DataExchange;
 using TORLATIX.ValvaRia.DataExchange.Base.CopyProject.Infrastructure;

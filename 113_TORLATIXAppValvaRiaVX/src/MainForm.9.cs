@@ -32,26 +32,8 @@ namespace TORLATIX.App.ValvaRia.VX
 {
     public partial class MainForm: Form, IMainForm
     {
-        #region Vars
-
-        private const string VALVARIA_INCLINATION = "VALVARIA_INCLINATION";
-
-        private bool m_SectionsViewerModeFirstLoad = false;
-        private bool m_LateralsViewerModeFirstLoad = false;
-        private bool m_NodesViewerModeFirstLoad = false;
-        private bool IsInclinationAvailable => InclinationConnectionManager.IsAvailable;
-        #endregion
-
-
-        #region Componnets
-        private UltraToolbarsManager tlbrManager;
-        private Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar tlbrModules;
-        private UltraPanel upOpenProject;
-        private ProjectListControl tlbrProjectGroups;
-        #endregion
-
-
-        private readonly ILogger _logger;
+        // The fields, constants and IsInclinationAvailable this part uses are declared in
+        // MainForm.cs, MainForm.5.cs and MainForm.7.cs.
 
 
         private void OnInspectionChanged(object sender, Guid e)
