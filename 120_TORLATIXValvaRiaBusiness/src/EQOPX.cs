@@ -1,4 +1,5 @@
 using System;
+using System.Data.Entity;
 using System.Data;
 using System.Linq;
 using System.Linq.Expressions;

@@ -1,5 +1,6 @@
 using TORLATIX.ValvaRia.Data.EF;
 using System;
+using System.Data.Entity;
 using System.ComponentModel;
 using System.Data;
 using System.Data.Entity.Core.Objects;

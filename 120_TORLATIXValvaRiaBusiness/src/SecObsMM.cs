@@ -1,4 +1,5 @@
 using System;
+using System.Data.Entity;
 using System.Linq;
 using System.Data.Entity.Core.Objects;
 using System.Runtime.Serialization;

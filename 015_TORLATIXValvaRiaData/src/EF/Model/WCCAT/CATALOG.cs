@@ -270,7 +270,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String CAT_IsCustom
+        public Nullable<global::System.Boolean> CAT_IsCustom
         {
             get { return _CAT_IsCustom; }
             set
@@ -278,16 +278,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("CAT_IsCustom");
-                    _CAT_IsCustom = StructuralObject.SetValidValue(value, true, "CAT_IsCustom");
+                    _CAT_IsCustom = StructuralObject.SetValidValue(value, "CAT_IsCustom");
                     ReportPropertyChanged("CAT_IsCustom");
                 }
             }
         }
-        private global::System.String _CAT_IsCustom;
+        private Nullable<global::System.Boolean> _CAT_IsCustom;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String CAT_IsInstalled
+        public Nullable<global::System.Boolean> CAT_IsInstalled
         {
             get { return _CAT_IsInstalled; }
             set
@@ -295,12 +295,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("CAT_IsInstalled");
-                    _CAT_IsInstalled = StructuralObject.SetValidValue(value, true, "CAT_IsInstalled");
+                    _CAT_IsInstalled = StructuralObject.SetValidValue(value, "CAT_IsInstalled");
                     ReportPropertyChanged("CAT_IsInstalled");
                 }
             }
         }
-        private global::System.String _CAT_IsInstalled;
+        private Nullable<global::System.Boolean> _CAT_IsInstalled;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -321,7 +321,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String CAT_AllowEdit
+        public Nullable<global::System.Boolean> CAT_AllowEdit
         {
             get { return _CAT_AllowEdit; }
             set
@@ -329,16 +329,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("CAT_AllowEdit");
-                    _CAT_AllowEdit = StructuralObject.SetValidValue(value, true, "CAT_AllowEdit");
+                    _CAT_AllowEdit = StructuralObject.SetValidValue(value, "CAT_AllowEdit");
                     ReportPropertyChanged("CAT_AllowEdit");
                 }
             }
         }
-        private global::System.String _CAT_AllowEdit;
+        private Nullable<global::System.Boolean> _CAT_AllowEdit;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String CAT_Style
+        public Nullable<global::System.Int32> CAT_Style
         {
             get { return _CAT_Style; }
             set
@@ -346,12 +346,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("CAT_Style");
-                    _CAT_Style = StructuralObject.SetValidValue(value, true, "CAT_Style");
+                    _CAT_Style = StructuralObject.SetValidValue(value, "CAT_Style");
                     ReportPropertyChanged("CAT_Style");
                 }
             }
         }
-        private global::System.String _CAT_Style;
+        private Nullable<global::System.Int32> _CAT_Style;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

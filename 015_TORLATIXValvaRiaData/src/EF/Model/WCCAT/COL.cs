@@ -66,7 +66,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_DataArrayType
+        public Nullable<global::System.Int32> COL_DataArrayType
         {
             get { return _COL_DataArrayType; }
             set
@@ -74,12 +74,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_DataArrayType");
-                    _COL_DataArrayType = StructuralObject.SetValidValue(value, true, "COL_DataArrayType");
+                    _COL_DataArrayType = StructuralObject.SetValidValue(value, "COL_DataArrayType");
                     ReportPropertyChanged("COL_DataArrayType");
                 }
             }
         }
-        private global::System.String _COL_DataArrayType;
+        private Nullable<global::System.Int32> _COL_DataArrayType;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -83,7 +83,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String CPX_IsValvaRia
+        public Nullable<global::System.Boolean> CPX_IsValvaRia
         {
             get { return _CPX_IsValvaRia; }
             set
@@ -91,12 +91,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("CPX_IsValvaRia");
-                    _CPX_IsValvaRia = StructuralObject.SetValidValue(value, true, "CPX_IsValvaRia");
+                    _CPX_IsValvaRia = StructuralObject.SetValidValue(value, "CPX_IsValvaRia");
                     ReportPropertyChanged("CPX_IsValvaRia");
                 }
             }
         }
-        private global::System.String _CPX_IsValvaRia;
+        private Nullable<global::System.Boolean> _CPX_IsValvaRia;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -46,9 +46,9 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private global::System.String _T_Type;
 
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.DateTime T_UndoPoint
+        public Nullable<global::System.DateTime> T_UndoPoint
         {
             get { return _T_UndoPoint; }
             set
@@ -60,7 +60,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private global::System.DateTime _T_UndoPoint;
+        private Nullable<global::System.DateTime> _T_UndoPoint;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

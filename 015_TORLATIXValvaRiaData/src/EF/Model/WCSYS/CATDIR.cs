@@ -557,9 +557,9 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private global::System.String _CDIR_LastUsedBy;
 
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.Guid CDIR_Mandator_FK
+        public Nullable<global::System.Guid> CDIR_Mandator_FK
         {
             get { return _CDIR_Mandator_FK; }
             set
@@ -572,7 +572,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private global::System.Guid _CDIR_Mandator_FK;
+        private Nullable<global::System.Guid> _CDIR_Mandator_FK;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -899,7 +899,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String CDIR_Workstation_ID
+        public Nullable<global::System.Guid> CDIR_Workstation_ID
         {
             get { return _CDIR_Workstation_ID; }
             set
@@ -907,12 +907,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("CDIR_Workstation_ID");
-                    _CDIR_Workstation_ID = StructuralObject.SetValidValue(value, true, "CDIR_Workstation_ID");
+                    _CDIR_Workstation_ID = StructuralObject.SetValidValue(value, "CDIR_Workstation_ID");
                     ReportPropertyChanged("CDIR_Workstation_ID");
                 }
             }
         }
-        private global::System.String _CDIR_Workstation_ID;
+        private Nullable<global::System.Guid> _CDIR_Workstation_ID;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -30,9 +30,9 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private global::System.Guid _CR_PK;
 
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.Guid CR_Mandator_FK
+        public Nullable<global::System.Guid> CR_Mandator_FK
         {
             get { return _CR_Mandator_FK; }
             set
@@ -45,11 +45,11 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private global::System.Guid _CR_Mandator_FK;
+        private Nullable<global::System.Guid> _CR_Mandator_FK;
 
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.Guid CR_UserGroup_FK
+        public Nullable<global::System.Guid> CR_UserGroup_FK
         {
             get { return _CR_UserGroup_FK; }
             set
@@ -62,7 +62,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private global::System.Guid _CR_UserGroup_FK;
+        private Nullable<global::System.Guid> _CR_UserGroup_FK;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [DataMemberAttribute()]

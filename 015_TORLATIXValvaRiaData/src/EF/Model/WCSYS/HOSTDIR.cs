@@ -234,9 +234,9 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private global::System.String _HDIR_LastUsedBy;
 
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.Guid HDIR_Mandator_FK
+        public Nullable<global::System.Guid> HDIR_Mandator_FK
         {
             get { return _HDIR_Mandator_FK; }
             set
@@ -249,7 +249,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private global::System.Guid _HDIR_Mandator_FK;
+        private Nullable<global::System.Guid> _HDIR_Mandator_FK;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -593,7 +593,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String HDIR_Workstation_ID
+        public Nullable<global::System.Guid> HDIR_Workstation_ID
         {
             get { return _HDIR_Workstation_ID; }
             set
@@ -601,12 +601,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("HDIR_Workstation_ID");
-                    _HDIR_Workstation_ID = StructuralObject.SetValidValue(value, true, "HDIR_Workstation_ID");
+                    _HDIR_Workstation_ID = StructuralObject.SetValidValue(value, "HDIR_Workstation_ID");
                     ReportPropertyChanged("HDIR_Workstation_ID");
                 }
             }
         }
-        private global::System.String _HDIR_Workstation_ID;
+        private Nullable<global::System.Guid> _HDIR_Workstation_ID;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -30,9 +30,9 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private global::System.Guid _INI_PK;
 
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.Guid INI_Program_FK
+        public Nullable<global::System.Guid> INI_Program_FK
         {
             get { return _INI_Program_FK; }
             set
@@ -45,11 +45,11 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private global::System.Guid _INI_Program_FK;
+        private Nullable<global::System.Guid> _INI_Program_FK;
 
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.Guid INI_User_FK
+        public Nullable<global::System.Guid> INI_User_FK
         {
             get { return _INI_User_FK; }
             set
@@ -62,7 +62,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private global::System.Guid _INI_User_FK;
+        private Nullable<global::System.Guid> _INI_User_FK;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -98,9 +98,9 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private global::System.Guid _LANG_PK;
 
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.Guid LANG_Program_FK
+        public Nullable<global::System.Guid> LANG_Program_FK
         {
             get { return _LANG_Program_FK; }
             set
@@ -113,7 +113,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private global::System.Guid _LANG_Program_FK;
+        private Nullable<global::System.Guid> _LANG_Program_FK;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -183,9 +183,9 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private Nullable<global::System.DateTime> _LANG_TimeStamp;
 
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.Guid LANG_User_FK
+        public Nullable<global::System.Guid> LANG_User_FK
         {
             get { return _LANG_User_FK; }
             set
@@ -198,6 +198,6 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private global::System.Guid _LANG_User_FK;
+        private Nullable<global::System.Guid> _LANG_User_FK;
     }
 }

@@ -455,9 +455,9 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private global::System.String _MDIR_LastUsedBy;
 
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.Guid MDIR_Mandator_FK
+        public Nullable<global::System.Guid> MDIR_Mandator_FK
         {
             get { return _MDIR_Mandator_FK; }
             set
@@ -470,7 +470,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private global::System.Guid _MDIR_Mandator_FK;
+        private Nullable<global::System.Guid> _MDIR_Mandator_FK;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -746,7 +746,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MDIR_Workstation_ID
+        public Nullable<global::System.Guid> MDIR_Workstation_ID
         {
             get { return _MDIR_Workstation_ID; }
             set
@@ -754,12 +754,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MDIR_Workstation_ID");
-                    _MDIR_Workstation_ID = StructuralObject.SetValidValue(value, true, "MDIR_Workstation_ID");
+                    _MDIR_Workstation_ID = StructuralObject.SetValidValue(value, "MDIR_Workstation_ID");
                     ReportPropertyChanged("MDIR_Workstation_ID");
                 }
             }
         }
-        private global::System.String _MDIR_Workstation_ID;
+        private Nullable<global::System.Guid> _MDIR_Workstation_ID;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -30,9 +30,9 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private global::System.Guid _PROC_PK;
 
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.Guid PROC_Mandator_FK
+        public Nullable<global::System.Guid> PROC_Mandator_FK
         {
             get { return _PROC_Mandator_FK; }
             set
@@ -45,7 +45,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private global::System.Guid _PROC_Mandator_FK;
+        private Nullable<global::System.Guid> _PROC_Mandator_FK;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [DataMemberAttribute()]

@@ -151,7 +151,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String PV_MainTable
+        public Nullable<global::System.Guid> PV_MainTable
         {
             get { return _PV_MainTable; }
             set
@@ -159,12 +159,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("PV_MainTable");
-                    _PV_MainTable = StructuralObject.SetValidValue(value, true, "PV_MainTable");
+                    _PV_MainTable = StructuralObject.SetValidValue(value, "PV_MainTable");
                     ReportPropertyChanged("PV_MainTable");
                 }
             }
         }
-        private global::System.String _PV_MainTable;
+        private Nullable<global::System.Guid> _PV_MainTable;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

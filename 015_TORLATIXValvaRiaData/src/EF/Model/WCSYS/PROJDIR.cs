@@ -472,9 +472,9 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private global::System.String _PDIR_LastUsedBy;
 
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.Guid PDIR_Mandator_FK
+        public Nullable<global::System.Guid> PDIR_Mandator_FK
         {
             get { return _PDIR_Mandator_FK; }
             set
@@ -487,7 +487,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private global::System.Guid _PDIR_Mandator_FK;
+        private Nullable<global::System.Guid> _PDIR_Mandator_FK;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -848,7 +848,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String PDIR_Workstation_ID
+        public Nullable<global::System.Guid> PDIR_Workstation_ID
         {
             get { return _PDIR_Workstation_ID; }
             set
@@ -856,12 +856,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("PDIR_Workstation_ID");
-                    _PDIR_Workstation_ID = StructuralObject.SetValidValue(value, true, "PDIR_Workstation_ID");
+                    _PDIR_Workstation_ID = StructuralObject.SetValidValue(value, "PDIR_Workstation_ID");
                     ReportPropertyChanged("PDIR_Workstation_ID");
                 }
             }
         }
-        private global::System.String _PDIR_Workstation_ID;
+        private Nullable<global::System.Guid> _PDIR_Workstation_ID;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -83,7 +83,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String CLASS_NumberFrom
+        public Nullable<global::System.Decimal> CLASS_NumberFrom
         {
             get { return _CLASS_NumberFrom; }
             set
@@ -91,16 +91,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("CLASS_NumberFrom");
-                    _CLASS_NumberFrom = StructuralObject.SetValidValue(value, true, "CLASS_NumberFrom");
+                    _CLASS_NumberFrom = StructuralObject.SetValidValue(value, "CLASS_NumberFrom");
                     ReportPropertyChanged("CLASS_NumberFrom");
                 }
             }
         }
-        private global::System.String _CLASS_NumberFrom;
+        private Nullable<global::System.Decimal> _CLASS_NumberFrom;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String CLASS_NumberTo
+        public Nullable<global::System.Decimal> CLASS_NumberTo
         {
             get { return _CLASS_NumberTo; }
             set
@@ -108,12 +108,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("CLASS_NumberTo");
-                    _CLASS_NumberTo = StructuralObject.SetValidValue(value, true, "CLASS_NumberTo");
+                    _CLASS_NumberTo = StructuralObject.SetValidValue(value, "CLASS_NumberTo");
                     ReportPropertyChanged("CLASS_NumberTo");
                 }
             }
         }
-        private global::System.String _CLASS_NumberTo;
+        private Nullable<global::System.Decimal> _CLASS_NumberTo;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -134,7 +134,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String CLASS_Color
+        public Nullable<global::System.Int32> CLASS_Color
         {
             get { return _CLASS_Color; }
             set
@@ -142,12 +142,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("CLASS_Color");
-                    _CLASS_Color = StructuralObject.SetValidValue(value, true, "CLASS_Color");
+                    _CLASS_Color = StructuralObject.SetValidValue(value, "CLASS_Color");
                     ReportPropertyChanged("CLASS_Color");
                 }
             }
         }
-        private global::System.String _CLASS_Color;
+        private Nullable<global::System.Int32> _CLASS_Color;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -185,7 +185,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String CLASS_ButtonColor
+        public Nullable<global::System.Int32> CLASS_ButtonColor
         {
             get { return _CLASS_ButtonColor; }
             set
@@ -193,12 +193,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("CLASS_ButtonColor");
-                    _CLASS_ButtonColor = StructuralObject.SetValidValue(value, true, "CLASS_ButtonColor");
+                    _CLASS_ButtonColor = StructuralObject.SetValidValue(value, "CLASS_ButtonColor");
                     ReportPropertyChanged("CLASS_ButtonColor");
                 }
             }
         }
-        private global::System.String _CLASS_ButtonColor;
+        private Nullable<global::System.Int32> _CLASS_ButtonColor;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -49,7 +49,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String T_UndoPoint
+        public Nullable<global::System.DateTime> T_UndoPoint
         {
             get { return _T_UndoPoint; }
             set
@@ -57,12 +57,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("T_UndoPoint");
-                    _T_UndoPoint = StructuralObject.SetValidValue(value, true, "T_UndoPoint");
+                    _T_UndoPoint = StructuralObject.SetValidValue(value, "T_UndoPoint");
                     ReportPropertyChanged("T_UndoPoint");
                 }
             }
         }
-        private global::System.String _T_UndoPoint;
+        private Nullable<global::System.DateTime> _T_UndoPoint;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

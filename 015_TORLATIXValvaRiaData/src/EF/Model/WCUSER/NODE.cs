@@ -30,9 +30,9 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private global::System.Guid _OBJ_PK;
 
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.Guid OBJ_Project_FK
+        public Nullable<global::System.Guid> OBJ_Project_FK
         {
             get { return _OBJ_Project_FK; }
             set
@@ -44,7 +44,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private global::System.Guid _OBJ_Project_FK;
+        private Nullable<global::System.Guid> _OBJ_Project_FK;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
