@@ -1,4 +1,5 @@
 using System;
+using TORLATIX.ValvaRia.ExportGeometry;
 using TORLATIX.ValvaRia.ExportGeometry.Data;
 
 internal partial class Module1

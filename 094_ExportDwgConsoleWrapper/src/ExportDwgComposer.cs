@@ -146,16 +146,16 @@ namespace ExportDwgConsoleWrapper
         }
 
         /// <summary>
-        /// Maps the marker style to the byte code the writer expects. Square gives 1 and Circle
-        /// gives 2. Any other value also falls back to 1, the same code as Square.
+        /// Maps the marker style to the byte code the writer expects. Circle gives 1 and Cross
+        /// gives 2. Any other value also falls back to 1, the same code as Circle.
         /// </summary>
         private static byte Compose(this ExportDwgModels.ValvaRiaMarkerStyle style)
         {
             switch (style)
             {
-                case ExportDwgModels.ValvaRiaMarkerStyle.Square:
-                    return 1;
                 case ExportDwgModels.ValvaRiaMarkerStyle.Circle:
+                    return 1;
+                case ExportDwgModels.ValvaRiaMarkerStyle.Cross:
                     return 2;
                 default:
                     return 1;
@@ -163,16 +163,16 @@ namespace ExportDwgConsoleWrapper
         }
 
         /// <summary>
-        /// The label codes run the other way from the names' order: Single gives 2 and Multi gives
-        /// 1. Any other value falls back to 1, the same code as Multi.
+        /// The label codes run the other way from the names' order: Line gives 2 and Point gives
+        /// 1. Any other value falls back to 1, the same code as Point.
         /// </summary>
         private static byte Compose(this ExportDwgModels.ValvaRiaLabelType style)
         {
             switch(style)
             {
-                case ExportDwgModels.ValvaRiaLabelType.Single:
+                case ExportDwgModels.ValvaRiaLabelType.Line:
                     return 2;
-                case ExportDwgModels.ValvaRiaLabelType.Multi:
+                case ExportDwgModels.ValvaRiaLabelType.Point:
                     return 1;
                 default:
                     return 1;

@@ -15,6 +15,14 @@ namespace TORLATIX
 				private readonly LineList mLines;
 				private readonly LabelList mLabels;
 
+				public Layer()
+					{
+					mProperty = new Property();
+					mPoints = new PointList();
+					mLines = new LineList();
+					mLabels = new LabelList();
+					}
+
 				private void DestroyItems()
 					{
 					// Each loop runs from begin() up to the head sentinel, which serves as the end
@@ -47,7 +55,7 @@ namespace TORLATIX
 						labelEnd._Mynode = mLabels._Myhead;
 						if (label.equal_to(ref labelEnd))
 							break;
-						LabelIterator.op_Increment(ref label);
+						++label;
 						}
 					}
 

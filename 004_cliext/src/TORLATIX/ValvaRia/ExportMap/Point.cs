@@ -17,6 +17,12 @@ namespace TORLATIX.ValvaRia.ExportMap
         private readonly Vertex mVertex;
         private readonly FieldCollection mFields;
 
+        public Point()
+            {
+            mVertex = new Vertex();
+            mFields = new FieldCollection();
+            }
+
         private void ReleaseFields()
             {
             // Walks every field node from the first to the head sentinel; the loop body only

@@ -1,0 +1,39 @@
+// Stand-in for the native classes of the ODA (Teigha) drawing engine that 004's Module1 (the
+// native half of the ExportMap assembly) points at. Module1 only hands their addresses on, so
+// each is an opaque value type here; the engine itself is not rebuilt.
+public struct ExHostAppServices { }
+public struct OdBaseFileBuf { }
+public struct OdBaseObjectPtr { }
+public struct OdCmColor { }
+public struct OdCmEntityColor { }
+public struct OdCmTransparency { }
+public struct OdDbDatabase { }
+public struct OdDbGripData { }
+public struct OdDbHandle { }
+public struct OdDbLeader { }
+public struct OdDbObjectId { }
+public struct OdDbStub { }
+public struct OdError { }
+public struct OdError_InvalidIndex { }
+public struct OdGeCurve3d { }
+public struct OdGePoint2d { }
+public struct OdGePoint3d { }
+public struct OdGeScale3d { }
+public struct OdGeVector2d { }
+public struct OdGeVector3d { }
+public struct OdGiMaterialTexture { }
+public struct OdGiVariant { }
+public struct OdModelerGeometryCreator { }
+public struct OdNonCopyable { }
+public struct OdRefCounter { }
+public struct OdResBuf { }
+public struct OdRxClass { }
+public struct OdRxDictionary { }
+public struct OdRxModule { }
+public struct OdRxObject { }
+public struct OdRxObjectPtr { }
+public struct OdRxSystemServices { }
+public struct OdStreamBuf { }
+public struct OdString { }
+public struct OdStringData { }
+public struct RxSystemServicesImpl { }
