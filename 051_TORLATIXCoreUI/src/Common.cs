@@ -34,7 +34,13 @@ namespace TORLATIX.Core.UI
     public enum StartedFrom
     {
         VX,
-        DATAEXCHANGE
+        DATAEXCHANGE,
+        Unknown,
+        DataPorter,
+        ApplicationExe,
+        VM,
+        Controls,
+        ProjectLuncher
     }
 
     public enum Alignment
