@@ -34,6 +34,8 @@ namespace LicenseClient
 		
 		
 		void SetAliasFlag(string alias, bool enabled);
+
+		void ShowUnsupportedServerVersion(string url, bool retry);
 		
 		
 		void SetLicenseAlias(string alias = "");

@@ -44,7 +44,7 @@ namespace LicenseClient
         private static volatile bool maintenanceNotified;
         private System.Timers.Timer sessionTimer = new System.Timers.Timer();
 
-        public event EventHandler<EventArgs> LicenseChanged;
+        public event EventHandler<EventArgs> VxKeyConnectionUpdated;
 
         private void AddProductFeatures(Product e)
         {
@@ -662,7 +662,7 @@ namespace LicenseClient
                     return;
                 }
                 // Only these five statuses get past this point. All other statuses are handled as
-                // invalid, and no LicenseChanged event is raised for them.
+                // invalid, and no VxKeyConnectionUpdated event is raised for them.
                 if (license.LicenseStatus != LicenseStatus.Valid && license.LicenseStatus != LicenseStatus.ValidOffline && license.LicenseStatus != LicenseStatus.ValidOutdated && license.LicenseStatus != LicenseStatus.InvalidExpired && license.LicenseStatus != LicenseStatus.RequiresRevalidation)
                 {
                     this.HandleInvalidLicense(license.LicenseStatus, license.NotificationLink);
@@ -671,7 +671,7 @@ namespace LicenseClient
                 // Any status other than Valid counts as disconnected, including ValidOffline and
                 // ValidOutdated.
                 Net.VXKeyDisconnected = (license.LicenseStatus != LicenseStatus.Valid);
-                EventHandler<EventArgs> eventHandler = this.LicenseChanged;
+                EventHandler<EventArgs> eventHandler = this.VxKeyConnectionUpdated;
                 if (eventHandler != null)
                 {
                     eventHandler(this, EventArgs.Empty);
@@ -1259,7 +1259,7 @@ namespace LicenseClient
                 if (!Net.VXKeyDisconnected)
                 {
                     this.RefreshOnlineLicense();
-                    EventHandler<EventArgs> eventHandler = this.LicenseChanged;
+                    EventHandler<EventArgs> eventHandler = this.VxKeyConnectionUpdated;
                     if (eventHandler != null)
                     {
                         eventHandler(this, EventArgs.Empty);

@@ -163,7 +163,7 @@ namespace LicenseClient
         /// <summary>
         /// Uses the cancelled title with the completed-by-id remarks.
         /// </summary>
-        public void ShowFeatureNotice(string id, bool preview)
+        public void ShowUnsupportedServerVersion(string id, bool preview)
         {
             ShowNotification(OperationCancelledTitle, string.Format(OperationCompletedByIdRemarks, id) + (preview ? PreviousOperationRemarks : string.Empty), null, null);
         }

@@ -142,6 +142,6 @@ namespace TORLATIX.Net
 		/// <param name="value">Значение по умолчанию.</param>
 		/// <param name="param">Параметры в строке форматирования.</param>
 		/// <returns>Новое значение.</returns>
-		public static string Txt(string className, string key, string value, params object[] param) => Net.GetTranslation(className, key, value, param);
+		public static string Txt(string className, string key, string value = "", params object[] param) => Net.GetTranslation(className, key, value, param);
 	}
 }

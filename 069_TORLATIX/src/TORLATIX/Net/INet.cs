@@ -9,6 +9,8 @@ namespace TORLATIX.Net
     /// </summary>
     public interface INet : IDisposable
     {
+        event EventHandler<EventArgs> VxKeyConnectionUpdated;
+
         // public Properties
         bool AllowDeactivationFromVX { get; }
         /// <summary>

@@ -759,7 +759,7 @@ namespace TORLATIX.Net.UI
             if (res.Status == Net.ActivateLicenseResult.ActivateLicenseStatus.InsufficientMaintenance)
                 return false;
 
-            if (res.Status != Net.ActivateLicenseResult.ActivateLicenseStatus.Ok)
+            if (res.Status != Net.ActivateLicenseResult.ActivateLicenseStatus.Success)
             {
                 string caption = NetTranslation.Txt(StringTable.GetCachedString552(), StringTable.LookupString932(), StringTable.LookupString933());
                 string message = LicenseActivationFailMessage(res.Status);

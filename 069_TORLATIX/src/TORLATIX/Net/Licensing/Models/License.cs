@@ -23,7 +23,7 @@ namespace TORLATIX.Net.Licensing.Models
 
             Key = key;
             Valid = valid;
-            LicenseStatus = valid ? LicenseStatus.ValidLicense : LicenseStatus.InvalidLicense;
+            LicenseStatus = valid ? LicenseStatus.Valid : LicenseStatus.Invalid;
         }
 
         /// <summary>

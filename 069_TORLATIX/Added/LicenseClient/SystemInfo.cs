@@ -1,0 +1,11 @@
+using System;
+
+namespace LicenseClient
+{
+	internal static class SystemInfo
+	{
+		public static string GetMachineName() => Environment.MachineName;
+
+		public static string GetUserName() => Environment.UserName;
+	}
+}
