@@ -128,7 +128,6 @@ using Microsoft.Win32;
 
 using Microsoft.Win32.SafeHandles;
 
-using unvell.ReoGrid.DataFormat;
 
 using ValvaRia.Core.Extentions;
 

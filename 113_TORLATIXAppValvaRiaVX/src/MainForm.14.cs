@@ -48,8 +48,6 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.Misc;
 using RestSharp;
-using unvell.ReoGrid;
-using unvell.ReoGrid.Events;
 using TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging;
 using TORLATIX.App.ValvaRia.VX.LOGIC.ClearCoordinate;
 using TORLATIX.ValvaRia.VX.Interfaces;
