@@ -18,3 +18,4 @@ namespace TORLATIX.ValvaRia.Template.Conversion.Business.TemplateUpdates.CeosUpd
 namespace TORLATIX.ValvaRia.Template.Services { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.WinController { internal static class NamespaceMarker { } }
 namespace ValvaRia.Core.Models.Imtek { internal static class NamespaceMarker { } }
+namespace TORLATIX.App.ValvaRia.VX.LOGIC { internal static class NamespaceMarker { } }
