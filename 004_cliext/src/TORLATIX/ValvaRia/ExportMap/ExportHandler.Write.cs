@@ -7,8 +7,8 @@ namespace TORLATIX.ValvaRia.ExportMap
     /// <summary>
     /// The layers of the map and their writing through the drawing engine: each layer with its
     /// colour, its lines as polylines of the layer's width, its points as markers of the layer's
-    /// style and size (Circle a circle, Cross two crossing lines) and its labels as texts turned
-    /// along their direction.
+    /// style and size (Circle a circle, Cross two crossing lines) and its labels as texts of the
+    /// layer's size (1 where it has none) turned along their direction. Fields are not written.
     /// </summary>
     public partial class ExportHandler
     {
