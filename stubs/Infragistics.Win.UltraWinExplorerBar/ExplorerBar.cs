@@ -154,6 +154,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
         public UltraExplorerBar ExplorerBar { get; internal set; }
 
+        public UIElement UIElement => new UIElement(ExplorerBar);
+
         public string Text { get => _text ?? Key; set { _text = value; ExplorerBar?.RefreshView(); } }
 
         public bool Visible { get; set; } = true;

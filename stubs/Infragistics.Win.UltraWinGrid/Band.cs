@@ -9,6 +9,9 @@ namespace Infragistics.Win.UltraWinGrid
 {
     public partial class UltraGridBand : Infragistics.Shared.KeyedSubObjectBase
     {
+        /// <summary>A band the designer makes; the grid takes it over through DisplayLayout.BandsSerializer.</summary>
+        public UltraGridBand(string key, int parentIndex) : this(null, 0, key) { ParentIndex = parentIndex; }
+
         internal UltraGridBand(UltraGridLayout layout, int index, string key)
         {
             Layout = layout;
@@ -19,9 +22,24 @@ namespace Infragistics.Win.UltraWinGrid
             ColumnFilters = new ColumnFiltersCollection(this);
         }
 
-        public UltraGridLayout Layout { get; }
+        public UltraGridLayout Layout { get; private set; }
 
-        public int Index { get; }
+        public int Index { get; private set; }
+
+        public int ParentIndex { get; }
+
+        public int VisiblePosition { get; set; }
+
+        /// <summary>Whether the column headers are shown.</summary>
+        public bool ColHeadersVisible { get; set; } = true;
+
+        public CardSettings CardSettings { get; } = new CardSettings();
+
+        internal void Attach(UltraGridLayout layout, int index)
+        {
+            Layout = layout;
+            Index = index;
+        }
 
         public ColumnsCollection Columns { get; }
 
@@ -54,7 +72,7 @@ namespace Infragistics.Win.UltraWinGrid
         internal T Resolve<T>(Func<UltraGridOverride, T> get, T unset) where T : struct
         {
             var own = get(Override);
-            return !own.Equals(unset) ? own : get(Layout.Override);
+            return !own.Equals(unset) || Layout == null ? own : get(Layout.Override);
         }
     }
 
@@ -86,21 +104,33 @@ namespace Infragistics.Win.UltraWinGrid
             foreach (var c in InnerList.Cast<UltraGridColumn>())
                 if (c != col && c.Header.VisiblePosition >= index) c.Header.VisiblePosition++;
             col.Header.VisiblePosition = index;
-            Band.Layout.Grid.OnColumnsChanged();
+            Band.Layout?.Grid.OnColumnsChanged();
             return col;
+        }
+
+        /// <summary>Adds columns the designer made (UltraGridColumn instances).</summary>
+        public void AddRange(object[] columns)
+        {
+            foreach (UltraGridColumn col in columns)
+            {
+                col.Band = Band;
+                InnerList.Add(col);
+            }
+            Renumber();
+            Band.Layout?.Grid.OnColumnsChanged();
         }
 
         public void Remove(UltraGridColumn column)
         {
             InnerList.Remove(column);
             Renumber();
-            Band.Layout.Grid.OnColumnsChanged();
+            Band.Layout?.Grid.OnColumnsChanged();
         }
 
         public void Clear()
         {
             InnerList.Clear();
-            Band.Layout.Grid.OnColumnsChanged();
+            Band.Layout?.Grid.OnColumnsChanged();
         }
 
         internal void SetBound(IList<PropertyDescriptor> properties)
@@ -116,6 +146,13 @@ namespace Infragistics.Win.UltraWinGrid
                 {
                     existing.PropertyDescriptor = pd;
                     InnerList.Add(existing);
+                }
+                else if (unbound.FirstOrDefault(u => string.Equals(u.Key, pd.Name, StringComparison.OrdinalIgnoreCase) && u.DesignerMade) is UltraGridColumn designed)
+                {
+                    // A column the designer made for this property is bound to it.
+                    InnerList.Remove(designed);
+                    designed.PropertyDescriptor = pd;
+                    InnerList.Add(designed);
                 }
                 else
                 {
@@ -134,6 +171,12 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         public new IEnumerator<UltraGridColumn> GetEnumerator() => InnerList.Cast<UltraGridColumn>().ToList().GetEnumerator();
+    }
+
+    public partial class CardSettings
+    {
+        public int Width { get; set; }
+        public int LabelWidth { get; set; }
     }
 
     public partial class SortedColumnsCollection : Infragistics.Shared.SubObjectsCollectionBase, IEnumerable<UltraGridColumn>
@@ -179,7 +222,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         /// <summary>Sorts the rows again by the sorted columns; with none, rows take their list order.</summary>
-        public void RefreshSort(bool regroup) => _band.Layout.Grid.SortRows();
+        public void RefreshSort(bool regroup) => _band.Layout?.Grid.SortRows();
 
         public new IEnumerator<UltraGridColumn> GetEnumerator() => InnerList.Cast<UltraGridColumn>().ToList().GetEnumerator();
     }
@@ -263,7 +306,7 @@ namespace Infragistics.Win.UltraWinGrid
 
         public void Clear() => InternalClear();
 
-        protected override void OnChanged() => _owner.Column.Band.Layout.Grid.ApplyFilters();
+        protected override void OnChanged() => _owner.Column.Band.Layout?.Grid.ApplyFilters();
 
         public new IEnumerator<FilterCondition> GetEnumerator() => InnerList.Cast<FilterCondition>().ToList().GetEnumerator();
     }

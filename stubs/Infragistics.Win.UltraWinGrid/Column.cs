@@ -46,6 +46,22 @@ namespace Infragistics.Win.UltraWinGrid
         private int _width = 100;
         private EmbeddableEditorBase _editor;
 
+        /// <summary>A column the designer makes; its band's Columns.AddRange takes it.</summary>
+        public UltraGridColumn(string key) : this(null, key, null) { DesignerMade = true; }
+
+        public UltraGridColumn(string key, int visiblePosition) : this(key) { Header.VisiblePosition = visiblePosition; }
+
+        public UltraGridColumn(string key, int visiblePosition, int? valueListIndex) : this(key, visiblePosition) { }
+
+        public UltraGridColumn(string key, int visiblePosition, object valueList, int sortIndex, SortIndicator sortIndicator, bool hidden)
+            : this(key, visiblePosition)
+        {
+            SortIndicator = sortIndicator;
+            Hidden = hidden;
+        }
+
+        internal bool DesignerMade { get; }
+
         internal UltraGridColumn(UltraGridBand band, string key, PropertyDescriptor descriptor)
         {
             Band = band;
@@ -59,7 +75,7 @@ namespace Infragistics.Win.UltraWinGrid
 
         public bool IsBound => PropertyDescriptor != null;
 
-        public UltraGridBand Band { get; }
+        public UltraGridBand Band { get; internal set; }
 
         public int Index { get; internal set; }
 
@@ -97,6 +113,10 @@ namespace Infragistics.Win.UltraWinGrid
 
         public DefaultableBoolean CellMultiLine { get; set; }
 
+        public DefaultableBoolean AutoEditMode { get; set; }
+
+        public Nullable Nullable { get; set; }
+
         public SortIndicator SortIndicator { get; set; }
 
         public ExcludeFromColumnChooser ExcludeFromColumnChooser { get; set; }
@@ -127,8 +147,7 @@ namespace Infragistics.Win.UltraWinGrid
 
         public string NullText { get; set; }
 
-        public bool Nullable { get; set; } = true;
-
+        
         /// <summary>A control that provides the cell editor (for example an editor with buttons).</summary>
         public object EditorComponent
         {
@@ -176,7 +195,7 @@ namespace Infragistics.Win.UltraWinGrid
             return Convert.ToString(value);
         }
 
-        internal void Changed() => Band?.Layout.Grid.OnColumnsChanged();
+        internal void Changed() => Band?.Layout?.Grid.OnColumnsChanged();
 
         public void PerformAutoResize() { }
 

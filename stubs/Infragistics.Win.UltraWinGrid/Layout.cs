@@ -16,6 +16,12 @@ namespace Infragistics.Win.UltraWinGrid
 
         public UltraGridBase Grid { get; }
 
+        /// <summary>Bands the designer made, taken over in their order.</summary>
+        public BandsSerializer BandsSerializer => new BandsSerializer(this);
+
+        /// <summary>Drops the bands' column settings and sorting.</summary>
+        internal void Reset() => Bands.Clear();
+
         public BandsCollection Bands { get; }
 
         public UltraGridOverride Override { get; } = new UltraGridOverride();
@@ -76,6 +82,18 @@ namespace Infragistics.Win.UltraWinGrid
 
         public UltraGridBand this[string key] => (UltraGridBand)GetItem(key);
 
+        internal void Clear() => InnerList.Clear();
+
+        /// <summary>Takes a band made outside the grid (by the designer) as the next band.</summary>
+        internal void Adopt(UltraGridBand band)
+        {
+            band.Attach(_layout, InnerList.Count);
+            // The first band made before binding is empty and is replaced.
+            int at = InnerList.Cast<UltraGridBand>().ToList().FindIndex(b => b.Columns.Count == 0 && b.Index == band.Index);
+            if (InnerList.Count == 1 && at == 0) InnerList[0] = band;
+            else InnerList.Add(band);
+        }
+
         public new IEnumerator<UltraGridBand> GetEnumerator() => InnerList.Cast<UltraGridBand>().ToList().GetEnumerator();
     }
 
@@ -92,6 +110,7 @@ namespace Infragistics.Win.UltraWinGrid
         public HeaderClickAction HeaderClickAction { get; set; }
         public HeaderStyle HeaderStyle { get; set; }
         public RowFilterMode RowFilterMode { get; set; }
+        public RowFilterAction RowFilterAction { get; set; }
         public RowSizing RowSizing { get; set; }
         public SelectType SelectTypeCell { get; set; }
         public SelectType SelectTypeCol { get; set; }
@@ -136,6 +155,17 @@ namespace Infragistics.Win.UltraWinGrid
         public Image ActiveRowImage { get; set; }
         public Image AddNewRowImage { get; set; }
     }
+
+    public partial class BandsSerializer
+    {
+        private readonly UltraGridLayout _layout;
+
+        internal BandsSerializer(UltraGridLayout layout) { _layout = layout; }
+
+        public void Add(UltraGridBand band) => _layout.Bands.Adopt(band);
+    }
+
+    public enum RowFilterAction { Default, AppearancesOnly, DisableFilteredOutRows, HideFilteredOutRows }
 
     /// <summary>The scroll region of the rows; brings a row into view.</summary>
     public partial class RowScrollRegion

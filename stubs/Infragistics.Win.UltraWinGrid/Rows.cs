@@ -71,6 +71,12 @@ namespace Infragistics.Win.UltraWinGrid
             set => Band.Layout.Grid.SetRowSelected(this, value);
         }
 
+        /// <summary>Moves the row to where the band's sorting puts it.</summary>
+        public void RefreshSortPosition() => Band.Layout.Grid.SortRows();
+
+        /// <summary>Rows have no parents in the stand-in, so there is nothing to expand.</summary>
+        public void ExpandAncestors() { }
+
         public bool Activate()
         {
             Band.Layout.Grid.ActiveRow = this;
@@ -122,6 +128,11 @@ namespace Infragistics.Win.UltraWinGrid
         public Appearance Appearance { get; set; } = new Appearance();
 
         public Activation Activation { get; set; }
+
+        /// <summary>The stricter of the cell's and the column's activation.</summary>
+        public Activation ActivationResolved => (Activation)System.Math.Max((int)Activation, (int)Column.CellActivation);
+
+        public ColumnStyle Style { get; set; }
 
         public string ToolTipText { get; set; }
 

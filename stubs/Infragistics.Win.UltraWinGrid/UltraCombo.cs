@@ -38,11 +38,14 @@ namespace Infragistics.Win.UltraWinGrid
                 SelectedRow = _combo.SelectedItem as UltraGridRow;
             };
             _combo.TextChanged += (s, e) => { if (!_syncing) OnTextChanged(e); };
+            _combo.DropDown += (s, e) => BeforeDropDown?.Invoke(this, new CancelEventArgs());
         }
 
         public event EventHandler ValueChanged;
 
         public event RowSelectedEventHandler RowSelected;
+
+        public event CancelEventHandler BeforeDropDown;
 
         public CheckedListSettings CheckedListSettings { get; } = new CheckedListSettings();
 

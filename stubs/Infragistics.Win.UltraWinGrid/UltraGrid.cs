@@ -44,6 +44,8 @@ namespace Infragistics.Win.UltraWinGrid
             _view.CellToolTipTextNeeded += OnCellToolTipTextNeeded;
             _view.RowPostPaint += OnRowPostPaint;
             _view.DataError += (s, e) => e.ThrowException = false;
+            _view.CellBeginEdit += (s, e) => e.Cancel = !OnBeforeEnterEditMode();
+            _view.CellEndEdit += (s, e) => OnAfterExitEditMode();
             _view.CurrentCellDirtyStateChanged += (s, e) => { if (_view.IsCurrentCellDirty && _view.CurrentCell is DataGridViewCheckBoxCell) _view.CommitEdit(DataGridViewDataErrorContexts.Commit); };
             _view.KeyDown += (s, e) => OnKeyDown(e);
             _view.KeyUp += (s, e) => OnKeyUp(e);
@@ -108,6 +110,7 @@ namespace Infragistics.Win.UltraWinGrid
                     for (int i = 0; i < _shownColumns.Count; i++)
                         _view.Columns[i].HeaderCell.SortGlyphDirection = Glyph(_shownColumns[i].SortIndicator);
 
+                _view.ColumnHeadersVisible = band.ColHeadersVisible;
                 var rowSelectors = band.Resolve(o => o.RowSelectors, DefaultableBoolean.Default) == DefaultableBoolean.True;
                 _view.RowHeadersVisible = rowSelectors;
                 var selectorWidth = band.Resolve(o => o.RowSelectorWidth, 0);

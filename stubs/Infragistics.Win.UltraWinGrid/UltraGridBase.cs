@@ -42,7 +42,10 @@ namespace Infragistics.Win.UltraWinGrid
         public event ClickCellEventHandler ClickCell;
         public event DoubleClickCellEventHandler DoubleClickCell;
         public event DoubleClickRowEventHandler DoubleClickRow;
-        public event CancelableRowEventHandler BeforeRowActivate;
+        public event RowEventHandler BeforeRowActivate;
+        public event CancelEventHandler BeforeEnterEditMode;
+        public event EventHandler AfterExitEditMode;
+        public event CancelEventHandler SelectionDrag;
         public event EventHandler AfterRowActivate;
         public event EventHandler AfterCellActivate;
         public event CancelableCellEventHandler BeforeCellActivate;
@@ -96,12 +99,8 @@ namespace Infragistics.Win.UltraWinGrid
             set
             {
                 if (_activeRow == value) return;
-                if (value != null && BeforeRowActivate != null)
-                {
-                    var args = new CancelableRowEventArgs(value);
-                    BeforeRowActivate(this, args);
-                    if (args.Cancel) return;
-                }
+                if (value != null)
+                    BeforeRowActivate?.Invoke(this, new RowEventArgs(value));
                 _activeRow = value;
                 if (_activeCell != null && _activeCell.Row != value) _activeCell = null;
                 ShowActive();
@@ -127,6 +126,25 @@ namespace Infragistics.Win.UltraWinGrid
                 AfterCellActivate?.Invoke(this, EventArgs.Empty);
             }
         }
+
+        /// <summary>Binds the data source again.</summary>
+        public void DataBind() => Rebind();
+
+        /// <summary>Sets the layout back to its defaults, keeping the data source.</summary>
+        public void ResetDisplayLayout()
+        {
+            DisplayLayout.Reset();
+            Rebind();
+        }
+
+        protected bool OnBeforeEnterEditMode()
+        {
+            var args = new CancelEventArgs();
+            BeforeEnterEditMode?.Invoke(this, args);
+            return !args.Cancel;
+        }
+
+        protected void OnAfterExitEditMode() => AfterExitEditMode?.Invoke(this, EventArgs.Empty);
 
         public void BeginUpdate() => _updating++;
 

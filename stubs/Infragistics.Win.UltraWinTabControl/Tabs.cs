@@ -183,6 +183,8 @@ namespace Infragistics.Win.UltraWinTabControl
 
         public UltraTabsCollection Tabs { get; }
 
+        public UIElement UIElement => new UIElement(this);
+
         public UltraTabControlStyle Style { get; set; }
 
         public ViewStyle ViewStyle { get; set; }

@@ -79,6 +79,8 @@ namespace Infragistics.Win.UltraWinToolbars
 
         internal ToolsCollection(object owner) { _owner = owner; }
 
+        internal object Owner => _owner;
+
         internal override UltraToolbarsManager Manager =>
             _owner switch
             {
@@ -406,9 +408,22 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public bool IsMainMenuBar { get; set; }
 
+        public ToolbarSettings Settings { get; } = new ToolbarSettings();
+
         public int DockedRow { get; set; }
 
         public int DockedColumn { get; set; }
+    }
+
+    public partial class ToolbarSettings
+    {
+        public DefaultableBoolean AllowCustomize { get; set; }
+        public DefaultableBoolean AllowDockBottom { get; set; }
+        public DefaultableBoolean AllowDockTop { get; set; }
+        public DefaultableBoolean AllowDockLeft { get; set; }
+        public DefaultableBoolean AllowDockRight { get; set; }
+        public DefaultableBoolean AllowFloating { get; set; }
+        public DefaultableBoolean AllowHiding { get; set; }
     }
 
     public partial class UltraToolbarsCollection : Infragistics.Shared.KeyedSubObjectsCollectionBase, IEnumerable<UltraToolbar>

@@ -102,6 +102,12 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public InstanceProps InstanceProps => _instanceProps ??= new InstanceProps(this);
 
+        /// <summary>The shared properties (the same object as SharedProps).</summary>
+        public SharedProps SharedPropsInternal => SharedProps;
+
+        /// <summary>The ribbon group this instance sits in, or null.</summary>
+        public RibbonGroup OwningRibbonGroup => (Owner as ToolsCollection)?.Owner as RibbonGroup;
+
         public UltraToolbarsManager ToolbarsManager { get; internal set; }
 
         /// <summary>True for the tool in the manager's Tools, false for an instance in a group, menu or toolbar.</summary>
@@ -176,6 +182,9 @@ namespace Infragistics.Win.UltraWinToolbars
         public string OptionSetKey { get; set; }
 
         public StateButtonMenuDisplayStyle MenuDisplayStyle { get; set; }
+
+        /// <summary>Sets the checked state without raising ToolValueChanged.</summary>
+        public void InitializeChecked(bool value) => ((StateButtonTool)RootTool)._checked = value;
 
         /// <summary>Checked state; shared by the tool's instances, and exclusive within its option set.</summary>
         public bool Checked

@@ -30,6 +30,10 @@ namespace Infragistics.Win.UltraWinTree
         public CellClickAction CellClickAction { get; set; }
         public DefaultableBoolean LabelEdit { get; set; }
         public DefaultableBoolean ShowExpansionIndicator { get; set; }
+        public DefaultableBoolean AllowCopy { get; set; }
+        public DefaultableBoolean AllowCut { get; set; }
+        public DefaultableBoolean AllowPaste { get; set; }
+        public DefaultableBoolean AllowDelete { get; set; }
     }
 
     public partial class UltraTreeNode : Infragistics.Shared.KeyedSubObjectBase
