@@ -254,7 +254,12 @@ namespace Infragistics.Win.UltraWinGrid
         private void OnViewCellClick(object sender, DataGridViewCellEventArgs e)
         {
             var cell = CellAt(e.RowIndex, e.ColumnIndex);
-            if (cell != null) OnClickCell(cell);
+            if (cell == null) return;
+            // A click on the cell the view already had current raises no CurrentCellChanged, so
+            // the clicked cell and the view's selection are taken over here as well.
+            ActiveCell = cell;
+            OnViewSelectionChanged(sender, e);
+            OnClickCell(cell);
         }
 
         private void OnViewCurrentCellChanged(object sender, EventArgs e)
