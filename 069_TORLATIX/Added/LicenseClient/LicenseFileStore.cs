@@ -29,8 +29,12 @@ namespace LicenseClient
 			File.WriteAllText(LicenseFile, licenseXml);
 		}
 
-		public License ImportLicense(string licenseXml)
+		/// <summary>
+		/// Takes in the licence file the user chose (its path), as the stored licence.
+		/// </summary>
+		public License ImportLicense(string licenseFilePath)
 		{
+			var licenseXml = File.ReadAllText(licenseFilePath);
 			SaveLicense(licenseXml);
 			return reader.ParseLicense(licenseXml);
 		}
