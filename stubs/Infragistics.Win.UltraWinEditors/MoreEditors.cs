@@ -43,7 +43,6 @@ namespace Infragistics.Win.UltraWinEditors
 
         public new bool AutoSize { get; set; }
 
-        public bool Nullable { get; set; }
     }
 
     /// <summary>A combo of the installed font names.</summary>

@@ -25,6 +25,9 @@ namespace Infragistics.Win.UltraWinEditors
 
         public string NullText { get; set; }
 
+        /// <summary>Whether the editor may be left empty.</summary>
+        public bool Nullable { get; set; } = true;
+
         public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
 
         public UIElementBorderStyle BorderStyle { get; set; }

@@ -86,6 +86,13 @@ namespace Infragistics.Win.UltraWinGrid
 
         public UltraGridColumn this[string key] => (UltraGridColumn)GetItem(key);
 
+        /// <summary>Adds a column made outside the band (an unbound column unless a property of that key binds it).</summary>
+        public UltraGridColumn Add(UltraGridColumn column)
+        {
+            AddRange(new object[] { column });
+            return column;
+        }
+
         /// <summary>Adds an unbound column that keeps its cell values in the rows.</summary>
         public UltraGridColumn Add(string key) => Insert(InnerList.Count, key);
 

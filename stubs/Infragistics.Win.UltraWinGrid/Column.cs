@@ -39,6 +39,16 @@ namespace Infragistics.Win.UltraWinGrid
         public HeaderCheckBoxVisibility CheckBoxVisibility { get; set; }
     }
 
+    public partial class RowLayoutColumnInfo
+    {
+        public int OriginX { get; set; }
+        public int OriginY { get; set; }
+        public int SpanX { get; set; }
+        public int SpanY { get; set; }
+        public double WeightX { get; set; }
+        public double WeightY { get; set; }
+    }
+
     public partial class UltraGridColumn : Infragistics.Shared.KeyedSubObjectBase
     {
         private Type _dataType;
@@ -114,6 +124,10 @@ namespace Infragistics.Win.UltraWinGrid
         public DefaultableBoolean CellMultiLine { get; set; }
 
         public DefaultableBoolean AutoEditMode { get; set; }
+
+        public CellDisplayStyle CellDisplayStyle { get; set; }
+
+        public RowLayoutColumnInfo RowLayoutColumnInfo { get; } = new RowLayoutColumnInfo();
 
         public Nullable Nullable { get; set; }
 

@@ -10,8 +10,6 @@ namespace Infragistics.Win.UltraWinGrid
 
     public enum HeaderClickAction { Default, Select, SortSingle, SortMulti, ExternalSortSingle, ExternalSortMulti }
 
-    public enum HeaderStyle { Default, Standard, WindowsXPCommand, XPThemed, WindowsVista }
-
     public enum RowFilterMode { Default, AllRowsInBand, SiblingRowsOnly }
 
     public enum RowSizing { Default, Fixed, Free, Sychronized, AutoFixed, AutoFree }
@@ -35,6 +33,10 @@ namespace Infragistics.Win.UltraWinGrid
     }
 
     public enum ButtonDisplayStyle { Always, OnMouseEnter, OnMouseEnterOrFocus, Never, OnCellActivate, OnRowActivate, OnFocus }
+
+    public enum AllowRowSummaries { Default, False, True, BasedOnDataType, SingleSummary, SingleSummaryBasedOnDataType }
+
+    public enum CellDisplayStyle { Default, FullEditorDisplay, PlainText, FormattedText }
 
     public enum ExcludeFromColumnChooser { Default, True, False }
 

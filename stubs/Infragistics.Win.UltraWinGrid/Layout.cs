@@ -28,6 +28,13 @@ namespace Infragistics.Win.UltraWinGrid
 
         public Appearance Appearance { get; set; } = new Appearance();
 
+        public Appearance CaptionAppearance { get; set; } = new Appearance();
+
+        /// <summary>Sizes the columns to their contents (the view fits them to the grid).</summary>
+        public void PerformAutoResizeColumns(bool sizeHiddenColumns, PerformAutoSizeType autoSizeType) => Grid.RefreshView();
+
+        public void PerformAutoResizeColumns(bool sizeHiddenColumns, PerformAutoSizeType autoSizeType, bool includeHeader) => Grid.RefreshView();
+
         public AppearancesCollection Appearances { get; } = new AppearancesCollection();
 
         public ValueListsCollection ValueLists { get; } = new ValueListsCollection();
@@ -128,6 +135,12 @@ namespace Infragistics.Win.UltraWinGrid
         public DefaultableBoolean ActiveAppearancesEnabled { get; set; }
         public DefaultableBoolean SelectedAppearancesEnabled { get; set; }
         public DefaultableBoolean CellMultiLine { get; set; }
+        public AllowRowSummaries AllowRowSummaries { get; set; }
+        public int RowSizingAutoMaxLines { get; set; }
+        public Appearance TemplateAddRowAppearance { get; set; } = new Appearance();
+        public Appearance TemplateAddRowCellAppearance { get; set; } = new Appearance();
+        public Appearance CardAreaAppearance { get; set; } = new Appearance();
+        public Appearance GroupByRowAppearance { get; set; } = new Appearance();
         public Appearance HeaderAppearance { get; set; } = new Appearance();
         public Appearance CellAppearance { get; set; } = new Appearance();
         public Appearance RowAppearance { get; set; } = new Appearance();
@@ -146,6 +159,9 @@ namespace Infragistics.Win.UltraWinGrid
         public string Prompt { get; set; }
         public bool Hidden { get; set; } = true;
         public Appearance Appearance { get; } = new Appearance();
+        public Appearance BandLabelAppearance { get; set; } = new Appearance();
+        public Appearance PromptAppearance { get; set; } = new Appearance();
+        public UIElementBorderStyle BorderStyle { get; set; }
     }
 
     public partial class RowSelectorImages

@@ -55,6 +55,13 @@ namespace Infragistics.Win.UltraWinGrid
 
         public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
 
+        public AutoCompleteMode AutoCompleteMode { get; set; }
+
+        public DropDownResizeHandleStyle DropDownResizeHandleStyle { get; set; }
+
+        /// <summary>Whether only texts of the list are taken.</summary>
+        public bool LimitToList { get; set; }
+
         public bool ReadOnly { get => !_combo.Enabled; set => _combo.Enabled = !value; }
 
         public int DropDownWidth { get => _combo.DropDownWidth; set { if (value > 0) _combo.DropDownWidth = value; } }

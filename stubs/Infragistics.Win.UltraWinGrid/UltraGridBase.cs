@@ -39,6 +39,8 @@ namespace Infragistics.Win.UltraWinGrid
         public event CellEventHandler AfterCellUpdate;
         public event CellEventHandler CellChange;
         public event CellEventHandler ClickCellButton;
+        public event CellEventHandler CellListSelect;
+        public event CellEventHandler AfterCellListCloseUp;
         public event ClickCellEventHandler ClickCell;
         public event DoubleClickCellEventHandler DoubleClickCell;
         public event DoubleClickRowEventHandler DoubleClickRow;

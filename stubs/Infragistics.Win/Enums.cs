@@ -8,7 +8,7 @@ namespace Infragistics.Win
 
     public enum VAlign { Default, Top, Middle, Bottom }
 
-    public enum UIElementBorderStyle { Default, None, Solid, Dashed, Dotted, Inset, Raised, InsetSoft, RaisedSoft, Etched, Rounded1, Rounded4, TwoColor, WindowsVista }
+    public enum UIElementBorderStyle { Default, None, Solid, Dashed, Dotted, Inset, Raised, InsetSoft, RaisedSoft, Etched, Rounded1, Rounded4, TwoColor, WindowsVista, SolidAlphaBlend }
 
     public enum TextTrimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
 
@@ -17,6 +17,10 @@ namespace Infragistics.Win
     public enum DropDownStyle { Default, DropDown, DropDownList }
 
     public enum AutoCompleteMode { Default, None, Append, Suggest, SuggestAppend }
+
+    public enum HeaderStyle { Default, Standard, WindowsXPCommand, XPThemed, WindowsVista }
+
+    public enum DropDownResizeHandleStyle { Default, None, DiagonalResize, VerticalResize }
 
     public enum GradientStyle { Default, None, Vertical, Horizontal, BackwardDiagonal, ForwardDiagonal, Elliptical, Rectangular, Circular, VerticalBump, HorizontalBump, GlassTop20, GlassTop37, GlassTop50 }
 
