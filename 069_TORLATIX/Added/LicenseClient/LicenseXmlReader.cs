@@ -5,9 +5,9 @@ using TORLATIX.Net.Licensing.Models;
 namespace LicenseClient
 {
 	/// <summary>
-	/// Reads a licence XML. A licence is signed by the licence server, and the key that verifies
-	/// the signature is among the hidden texts of the string table, so no licence verifies here:
-	/// a well-formed licence reads as InvalidSignature, anything else as Invalid, both without a key.
+	/// Reads a licence XML. A licence is signed by the licence server; its layout and the key that
+	/// verifies it are not in the sources, so no licence verifies here: a well-formed licence reads
+	/// as InvalidSignature, anything else as Invalid, both without a key.
 	/// </summary>
 	internal class LicenseXmlReader
 	{
