@@ -33,7 +33,7 @@ namespace TORLATIX.App.ValvaRia.VX
             if (splash == null)
             {
                 var customAttributes = Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyReleaseVersionType), false).Cast<AssemblyReleaseVersionType>();
-                var type = SplashScreen.ReleaseVersionType.PROD;
+                var type = SplashScreen.ReleaseVersionType.None;
                 foreach (var customAttribute in customAttributes)
                 {
                     switch (customAttribute.Value)
@@ -47,11 +47,11 @@ namespace TORLATIX.App.ValvaRia.VX
                             break;
 
                         default:
-                            type = SplashScreen.ReleaseVersionType.PROD;
+                            type = SplashScreen.ReleaseVersionType.None;
                             break;
                     }
-                    // Only the first release attribute is read. Without any, the splash shows as
-                    // PROD.
+                    // Only the first release attribute is read. Without any, the splash shows no
+                    // release badge (a production release).
                     break;
                 }
 
@@ -131,7 +131,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
             if (license != null)
             {
-                _servicePackCache.ForEach(i => i.IsActive = license.CheckFeature((Int32)i.LicenceFeature).Value == LicResult.Ok);
+                _servicePackCache.ForEach(i => i.IsActive = license.CheckFeature((Int32)i.LicenceFeature).Value == LicResult.Valid);
             }
         }
 
@@ -144,7 +144,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 license.CheckKey();
 
                 // Trial keys skip the refresh, so no service packs are listed for them.
-                if (currentLicense.KeyMode != LicMode.Trial)
+                if (!currentLicense.TrialLicense)
                 {
                     RefreshServicePackCache();
                     RefreshServicePacks();
