@@ -192,7 +192,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon
         /// one lambda yields both the shown text and the test details.
         /// </summary>
         public static RibbonTab NewTab(
-          this Ribbon ribbon,
+          this Infragistics.Win.UltraWinToolbars.Ribbon ribbon,
           string key,
           System.Linq.Expressions.Expression<Func<string>> getCaption)
         {
@@ -206,7 +206,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon
         }
 
         public static RibbonTab NewTab(
-          this Ribbon ribbon,
+          this Infragistics.Win.UltraWinToolbars.Ribbon ribbon,
           string key,
           string caption,
           string translationClassName,
