@@ -8,7 +8,6 @@ using System;
 using System.Linq;
 using TORLATIX.Core;
 using TORLATIX.Data;
-using ValvaRia.Core.Models.Templates;
 using System.Collections.Generic;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Creators
