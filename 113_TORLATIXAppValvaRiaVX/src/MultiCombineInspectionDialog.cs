@@ -28,7 +28,7 @@ namespace TORLATIX.App.ValvaRia.VX
         private List<Tuple<SECINSP, SECINSP, SECINSP>> _mergableInspections;
         private List<SECINSP> _combinedInspections;
         private bool _breakCombineProcess;
-        private readonly ILogger _logger = Logger.Get<MultiCombineInspectionDialog>(VXComponent.TORLATIX_App_ValvaRia_VX);
+        private readonly ILogger _logger = Logger.Get<MultiCombineInspectionDialog>(VXComponent.ValvaRiaApplication);
         private WCUSEREntities _dbContext;
         private BindingList<CombineInspectionModel> _model = new BindingList<CombineInspectionModel>();
         private IContainer components;

@@ -57,7 +57,7 @@ internal class EventToTask
                    // The timeout and Cancel both cancel the linked source, and the timeout token
                    // tells them apart. TrySetResult keeps whichever outcome comes first.
                    completion.TrySetResult(timeoutCts.Token.IsCancellationRequested
-                       ? EventToTaskStatus.TimedOut
+                       ? EventToTaskStatus.Timeout
                        : EventToTaskStatus.Cancelled);
                }))
         {

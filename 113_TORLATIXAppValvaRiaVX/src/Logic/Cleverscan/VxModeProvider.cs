@@ -11,6 +11,6 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
         /// True when the application runs as viewer or the license mode is anything other than a
         /// valid VX license.
         /// </summary>
-        public bool IsInViewerModeOrHasInvalidLicense() => Super.ViewerMode || TORLATIX.Net.Net.VXKeyMode != LicMode.ValidVXLicense;
+        public bool IsInViewerModeOrHasInvalidLicense() => Super.ViewerMode || TORLATIX.Net.Net.VXKeyMode != LicMode.Valid;
     }
 }

@@ -447,7 +447,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.RehabCatalog
             {
                 int start = this.ContainsWords(conditionCombination, conStr, ref wordIndex);
                 if (start > -1)
-                    combination = (conditionCombination[start] == RehabQueryParser.AndText) ? EQueryCondition.And : EQueryCondition.Or;
+                    combination = (conditionCombination[start] == RehabQueryParser.AndText) ? EQueryCondition.AND : EQueryCondition.OR;
 
                 this.SkipChars(delimiters, conStr, ref wordIndex);
                 openingParenthesisCount = this.CountChar(conStr, OPENING_PARENTHESIS, ref wordIndex);
