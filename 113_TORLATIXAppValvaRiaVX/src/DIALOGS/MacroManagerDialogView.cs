@@ -49,7 +49,7 @@ using TORLATIX.Core.UI;
         private TextBox tbxShortcut;
         private GroupBox groupBoxActions;
         private UltraGrid gridMacroList;
-        private Core.UI.ButtonBase cmdAddMacro;
+        private TORLATIX.Core.UI.ButtonBase cmdAddMacro;
         private UltraGrid gridActions;
         private Panel panel1;
         private Button btnActionRemove;
