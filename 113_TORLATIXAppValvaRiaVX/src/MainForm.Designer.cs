@@ -2,6 +2,8 @@ namespace TORLATIX.App.ValvaRia.VX
 {
     public partial class MainForm
     {
+        private System.ComponentModel.IContainer components = null;
+
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();

@@ -105,7 +105,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS.Login
         public void DisplayMessage(string text, string caption, MessageBoxButtons buttons,
                                         MessageBoxIcon icon)
         {
-            MessageDialogs.VXMessageBox.Show(text, caption, buttons, icon);
+            TORLATIX.Core.UI.MessageDialogs.VXMessageBox.Show(text, caption, buttons, icon);
         }
 
         public void ShowData(LoginDialogModel model)
