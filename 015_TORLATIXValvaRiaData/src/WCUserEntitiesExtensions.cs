@@ -1,9 +1,6 @@
 using TORLATIX.Core;
 using TORLATIX.Data;
-using TORLATIX.ValvaRia.Core.Helper;
-using TORLATIX.ValvaRia.Data.Constants;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Data.Enums;
 using TORLATIX.ValvaRia.Data.Extensions;
 using TORLATIX.ValvaRia.Data.Interfaces;
 using System;

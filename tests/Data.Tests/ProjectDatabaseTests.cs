@@ -45,14 +45,25 @@ namespace Data.Tests
                 context.SaveChanges();
                 sectionPk = section.OBJ_PK;
             }
+            // read back the way the project database opens its pooled contexts: from the entity connection string
             using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
-            using (var context = new WCUSEREntities((System.Data.Entity.Core.EntityClient.EntityConnection)connector.Connection))
+            using (var context = new WCUSEREntities(connector.ToString()))
             {
                 SECTION section = context.SECTION.Single(s => s.OBJ_PK == sectionPk);
                 Assert.Equal("P1", section.PROJECT.PRJ_Key);
                 SECOBS observation = section.SECINSP.Single().SECOBS.Single();
                 Assert.Equal(1.5m, observation.OBS_Distance);
             }
+        }
+    
+        [Fact]
+        public void TryConnectTellsAMissingProjectFileFromAnOpenableOne()
+        {
+            ConnectionInfo info = NewProject();
+            Assert.Equal(CheckStateType.Success, new DataConnector(info).TryConnect());
+            var missing = new ConnectionInfo(info, "Missing.db3");
+            Assert.Equal(CheckStateType.FileNotFound, new DataConnector(missing).TryConnect());
+            Assert.False(File.Exists(missing.FullName));
         }
     }
 }
