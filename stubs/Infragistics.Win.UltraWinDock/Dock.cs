@@ -20,17 +20,19 @@ namespace Infragistics.Win.UltraWinDock
 
     public enum DockAreaLayoutStyle { Standard, FillContainer }
 
-    public enum WindowStyle { Standard, VisualStudio, Office2003, VisualStudio2005, Office2007, WindowsVista }
+    public enum WindowStyle { Standard, VisualStudio, Office2003, VisualStudio2005, Office2007, WindowsVista, VS2005Pro }
 
-    public enum DragWindowStyle { Standard, Layered, LayeredWindowWithIndicators, OutlineWithIndicators }
+    public enum AnimationSpeed { Default, Slow, Medium, Fast, None }
+
+    public enum CaptionGrabHandleStyle { Default, None, ResizingGrip, Bars }
+
+    public enum DragWindowStyle { Standard, Layered, LayeredWindowWithIndicators, OutlineWithIndicators, VisualStudio }
 
     public enum DragIndicatorStyle { Default, VisualStudio, VisualStudio2008, VisualStudio2010 }
 
     public enum PaneButton { Close, Pin, Maximize, Minimize, Menu }
 
-    public enum PaneDoubleClickAction { Default, None, Maximize, ToggleDockState }
-
-    public enum GrabHandleStyle { Default, None, Caption }
+    public enum PaneDoubleClickAction { Default, None, Maximize, ToggleDockState, MaximizeRestoreToggle }
 
     public partial class PaneSettings
     {
@@ -48,7 +50,7 @@ namespace Infragistics.Win.UltraWinDock
         public DefaultableBoolean AllowResize { get; set; }
         public DefaultableBoolean ShowCaption { get; set; }
         public PaneDoubleClickAction DoubleClickAction { get; set; }
-        public GrabHandleStyle GrabHandleStyle { get; set; }
+        public CaptionGrabHandleStyle GrabHandleStyle { get; set; }
         public UIElementBorderStyle BorderStyleCaption { get; set; }
         public int PaddingLeft { get; set; }
         public int PaddingRight { get; set; }
@@ -382,6 +384,8 @@ namespace Infragistics.Win.UltraWinDock
         public DragWindowStyle DragWindowStyle { get; set; }
 
         public DragIndicatorStyle DragIndicatorStyle { get; set; }
+
+        public AnimationSpeed AnimationSpeed { get; set; }
 
         public DockableControlPane ActivePane => _active;
 

@@ -5,6 +5,13 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinScrollBar
 {
+    public enum ScrollBarViewStyle { Default, Standard, Office2007, Office2010, Office2013, WindowsVista, Office }
+
+    public partial class ScrollBarInfo
+    {
+        public ScrollBarViewStyle ViewStyle { get; set; }
+    }
+
     public partial class UltraScrollBar : UltraControlBase
     {
         private ScrollBar _bar;
@@ -31,6 +38,8 @@ namespace Infragistics.Win.UltraWinScrollBar
         public int LargeChange { get => _bar.LargeChange; set => _bar.LargeChange = value; }
         public int SmallChange { get => _bar.SmallChange; set => _bar.SmallChange = value; }
         public bool NonAutoSize { get; set; }
+
+        public ScrollBarInfo ScrollBarInfo { get; } = new ScrollBarInfo();
 
         private void Build()
         {

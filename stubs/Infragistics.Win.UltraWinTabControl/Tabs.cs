@@ -16,6 +16,12 @@ namespace Infragistics.Win.UltraWinTabControl
 
     public enum ViewStyle { Default, Standard, Office2003, Office2007, VisualStudio, VisualStudio2005, Office }
 
+    /// <summary>The element of a tab control's header area.</summary>
+    public partial class TabHeaderAreaUIElement : UIElement
+    {
+        public TabHeaderAreaUIElement(Control control) : base(control) { }
+    }
+
     public partial class UltraTabPageControl : Panel
     {
         public UltraTab Tab { get; internal set; }

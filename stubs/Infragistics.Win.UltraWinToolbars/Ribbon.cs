@@ -135,6 +135,7 @@ namespace Infragistics.Win.UltraWinToolbars
         public Appearance CaptionAppearance { get; set; } = new Appearance();
         public DefaultableBoolean ShowCaption { get; set; }
         public DefaultableBoolean CanCollapse { get; set; }
+        public DefaultableBoolean ShowToolTips { get; set; }
     }
 
     public partial class RibbonGroupCollection : Infragistics.Shared.KeyedSubObjectsCollectionBase, IEnumerable<RibbonGroup>
@@ -202,6 +203,8 @@ namespace Infragistics.Win.UltraWinToolbars
         public RibbonGroupCollection Groups { get; }
 
         public RibbonTabSettings Settings { get; } = new RibbonTabSettings();
+
+        public RibbonGroupSettings GroupSettings { get; } = new RibbonGroupSettings();
 
         public ContextualTabGroup ContextualTabGroup { get; set; }
 
@@ -309,6 +312,13 @@ namespace Infragistics.Win.UltraWinToolbars
         public Ribbon Ribbon { get; }
 
         public ToolsCollection Tools { get; }
+
+        public ApplicationMenuAreaSettings Settings { get; } = new ApplicationMenuAreaSettings();
+    }
+
+    public partial class ApplicationMenuAreaSettings
+    {
+        public DefaultableBoolean ShowToolTips { get; set; }
     }
 
     public partial class ApplicationMenuArea : ApplicationMenuAreaBase
@@ -424,6 +434,8 @@ namespace Infragistics.Win.UltraWinToolbars
         public DefaultableBoolean AllowDockRight { get; set; }
         public DefaultableBoolean AllowFloating { get; set; }
         public DefaultableBoolean AllowHiding { get; set; }
+        public int ToolSpacing { get; set; }
+        public DefaultableBoolean UseLargeImages { get; set; }
     }
 
     public partial class UltraToolbarsCollection : Infragistics.Shared.KeyedSubObjectsCollectionBase, IEnumerable<UltraToolbar>

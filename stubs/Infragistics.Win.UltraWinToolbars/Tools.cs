@@ -20,6 +20,8 @@ namespace Infragistics.Win.UltraWinToolbars
 
     public enum FileMenuStyle { Default, ApplicationMenu, ApplicationMenu2010, None }
 
+    public enum MenuAnimationStyle { Default, None, Random, Unfold, Slide, FadeInOut }
+
     public enum StateButtonMenuDisplayStyle { Default, DisplayCheckmark, DisplayToolImage }
 
     public partial class SharedProps
@@ -133,6 +135,8 @@ namespace Infragistics.Win.UltraWinToolbars
         private Image _customizedImage;
 
         public string CustomizedCaption { get; set; }
+
+        public ToolDisplayStyle CustomizedDisplayStyle { get; set; }
 
         /// <summary>The image shown: the customized image, else the small appearance's image.</summary>
         public Image ImageResolved => CustomizedImage ?? SharedProps.AppearancesSmall.Appearance.Image as Image

@@ -138,7 +138,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public bool ShowShortcutsInToolTips { get; set; }
 
-        public bool MenuAnimationStyle { get; set; }
+        public MenuAnimationStyle MenuAnimationStyle { get; set; }
 
         public object ImageListSmall { get; set; }
 
