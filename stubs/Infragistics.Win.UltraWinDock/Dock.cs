@@ -20,7 +20,7 @@ namespace Infragistics.Win.UltraWinDock
 
     public enum DockAreaLayoutStyle { Standard, FillContainer }
 
-    public enum WindowStyle { Standard, VisualStudio, Office2003, VisualStudio2005, Office2007, WindowsVista, VS2005Pro }
+    public enum WindowStyle { Standard, VisualStudio, Office2003, VisualStudio2005, Office2007, WindowsVista, VS2005Pro, VisualStudio2008 }
 
     public enum AnimationSpeed { Default, Slow, Medium, Fast, None }
 
@@ -238,7 +238,8 @@ namespace Infragistics.Win.UltraWinDock
 
         public Size UnfilledSize { get; set; }
 
-        public DockAreaPane DockedBefore { get; set; }
+        /// <summary>Id of the dock area this one is docked before.</summary>
+        public Guid DockedBefore { get; set; }
 
         public bool Maximized { get; set; }
     }

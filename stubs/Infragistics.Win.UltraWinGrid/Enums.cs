@@ -38,6 +38,19 @@ namespace Infragistics.Win.UltraWinGrid
 
     public enum CellDisplayStyle { Default, FullEditorDisplay, PlainText, FormattedText }
 
+    public enum AllowColMoving { Default, NotAllowed, WithinBand, WithinGroup }
+
+    public enum AllowColSwapping { Default, NotAllowed, WithinBand, WithinGroup }
+
+    public enum AllowGroupMoving { Default, NotAllowed, WithinBand }
+
+    public enum AllowGroupSwapping { Default, NotAllowed, WithinBand }
+
+    public enum AllowColSizing { Default, None, Free, Synchronized }
+
+    [System.Flags]
+    public enum AllowMultiCellOperation { Default = 0, None = 1, Copy = 2, CopyWithHeaders = 4, Cut = 8, Delete = 16, Paste = 32, Undo = 64, Redo = 128 }
+
     public enum ExcludeFromColumnChooser { Default, True, False }
 
     public enum HeaderCheckBoxAlignment { Default, Left, Right, Center, Top, Bottom }

@@ -110,8 +110,13 @@ namespace Infragistics.Win.UltraWinGrid
         public DefaultableBoolean AllowUpdate { get; set; }
         public AllowAddNew AllowAddNew { get; set; }
         public DefaultableBoolean AllowRowFiltering { get; set; }
-        public DefaultableBoolean AllowColSizing { get; set; }
-        public DefaultableBoolean AllowColMoving { get; set; }
+        public AllowColSizing AllowColSizing { get; set; }
+        public AllowColMoving AllowColMoving { get; set; }
+        public AllowColSwapping AllowColSwapping { get; set; }
+        public AllowGroupMoving AllowGroupMoving { get; set; }
+        public AllowGroupSwapping AllowGroupSwapping { get; set; }
+        public AllowMultiCellOperation AllowMultiCellOperations { get; set; }
+        public ColumnAutoSizeMode ColumnAutoSizeMode { get; set; }
         public DefaultableBoolean AllowGroupBy { get; set; }
         public CellClickAction CellClickAction { get; set; }
         public HeaderClickAction HeaderClickAction { get; set; }

@@ -51,6 +51,7 @@ namespace Infragistics.Win.UltraWinGrid
         public event EventHandler AfterRowActivate;
         public event EventHandler AfterCellActivate;
         public event CancelableCellEventHandler BeforeCellActivate;
+        public event CancelableCellEventHandler BeforeCellDeactivate;
         public event RowEventHandler AfterRowUpdate;
         public event BeforeSelectChangeEventHandler BeforeSelectChange;
         public event AfterSelectChangeEventHandler AfterSelectChange;
@@ -116,6 +117,12 @@ namespace Infragistics.Win.UltraWinGrid
             set
             {
                 if (_activeCell == value) return;
+                if (_activeCell != null && BeforeCellDeactivate != null)
+                {
+                    var leaving = new CancelableCellEventArgs(_activeCell);
+                    BeforeCellDeactivate(this, leaving);
+                    if (leaving.Cancel) return;
+                }
                 if (value != null && BeforeCellActivate != null)
                 {
                     var args = new CancelableCellEventArgs(value);

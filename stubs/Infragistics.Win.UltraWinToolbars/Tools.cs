@@ -301,6 +301,16 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public ValueListItem SelectedItem => ValueList.FindByDataValue(_value);
 
+        public bool AutoComplete { get; set; }
+
+        public bool IsInEditMode { get; internal set; }
+
+        public int SelectionStart { get; set; }
+
+        public int SelectionLength { get; set; }
+
+        public string SelectedText => Text.Substring(Math.Min(SelectionStart, Text.Length), Math.Max(0, Math.Min(SelectionLength, Text.Length - Math.Min(SelectionStart, Text.Length))));
+
         public string Text => SelectedItem?.DisplayText ?? _value?.ToString() ?? string.Empty;
     }
 
@@ -314,7 +324,29 @@ namespace Infragistics.Win.UltraWinToolbars
         public PopupGalleryTool(string key) : base(key) { }
 
         public GalleryToolItemCollection Items { get; } = new GalleryToolItemCollection();
+
+        public event GalleryToolItemEventHandler GalleryToolItemClick;
+
+        public ShowGalleryItemText ShowItemText { get; set; }
+        public int MinPreviewColumns { get; set; }
+        public int MaxPreviewColumns { get; set; }
+        public int MinDropDownColumns { get; set; }
+        public int MaxDropDownColumns { get; set; }
+
+        /// <summary>A click on one of the gallery's items.</summary>
+        public void PerformItemClick(GalleryToolItem item) => GalleryToolItemClick?.Invoke(this, new GalleryToolItemEventArgs(this, item));
     }
+
+    public enum ShowGalleryItemText { Default, Yes, No }
+
+    public partial class GalleryToolItemEventArgs : EventArgs
+    {
+        public GalleryToolItemEventArgs(PopupGalleryTool tool, GalleryToolItem item) { Tool = tool; Item = item; }
+        public PopupGalleryTool Tool { get; }
+        public GalleryToolItem Item { get; }
+    }
+
+    public delegate void GalleryToolItemEventHandler(object sender, GalleryToolItemEventArgs e);
 
     public partial class GalleryToolItem : Infragistics.Shared.KeyedSubObjectBase
     {

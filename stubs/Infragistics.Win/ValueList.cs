@@ -129,6 +129,9 @@ namespace Infragistics.Win
         public ValueListItem FindByDisplayText(string text) =>
             ValueListItems.FirstOrDefault(i => string.Equals(i.DisplayText, text, StringComparison.CurrentCultureIgnoreCase));
 
+        /// <summary>Index of the item whose display text equals text (ignoring case), or -1.</summary>
+        public int FindString(string text) => ValueListItems.IndexOf(FindByDisplayText(text));
+
         public ValueListItem FindByDataValue(object dataValue) => ValueListItems.FirstOrDefault(i => Equals(i.DataValue, dataValue));
     }
 
