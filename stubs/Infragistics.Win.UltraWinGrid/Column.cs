@@ -127,6 +127,14 @@ namespace Infragistics.Win.UltraWinGrid
 
         public CellDisplayStyle CellDisplayStyle { get; set; }
 
+        /// <summary>The caption in the column chooser; the header caption when not set.</summary>
+        public string ColumnChooserCaption
+        {
+            get => _columnChooserCaption ?? Header.Caption;
+            set => _columnChooserCaption = value;
+        }
+        private string _columnChooserCaption;
+
         public RowLayoutColumnInfo RowLayoutColumnInfo { get; } = new RowLayoutColumnInfo();
 
         public Nullable Nullable { get; set; }

@@ -142,6 +142,7 @@ namespace Infragistics.Win.UltraWinGrid
         public DefaultableBoolean CellMultiLine { get; set; }
         public AllowRowSummaries AllowRowSummaries { get; set; }
         public int RowSizingAutoMaxLines { get; set; }
+        public DefaultableBoolean WrapHeaderText { get; set; }
         public Appearance TemplateAddRowAppearance { get; set; } = new Appearance();
         public Appearance TemplateAddRowCellAppearance { get; set; } = new Appearance();
         public Appearance CardAreaAppearance { get; set; } = new Appearance();
