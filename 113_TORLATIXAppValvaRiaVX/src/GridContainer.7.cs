@@ -3,7 +3,6 @@ using TORLATIX.Core.CommandQueueProcessing;
 using TORLATIX.Core.Database;
 using TORLATIX.Core.LOGIC;
 using TORLATIX.Core.Macros;
-using TORLATIX.Core.Settings;
 using TORLATIX.Core.UI;
 using TORLATIX.Core.UI.Dragging;
 using TORLATIX.Core.UI.MessageDialogs;

@@ -7,7 +7,6 @@ using static TORLATIX.App.ValvaRia.VX.Super;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Interfaces;
 using TORLATIX.Core;
 using TORLATIX.Core.Logs;
-using TORLATIX.Core.Settings;
 using static TORLATIX.Core.Translation;
 using TORLATIX.Core.Units;
 using TORLATIX.Core.UI.MessageDialogs;

@@ -4,9 +4,6 @@ using TORLATIX.ValvaRia.Data.EF;
 using System;
 using System.Collections.Generic;
 using TORLATIX.Core;
-using TORLATIX.Core.Settings;
-using TORLATIX.Core.Settings.Enums;
-using TORLATIX.Core.Settings.ObjectRules;
 using TORLATIX.Core.Extensions;
 using TORLATIX.Core.Helpers;
 

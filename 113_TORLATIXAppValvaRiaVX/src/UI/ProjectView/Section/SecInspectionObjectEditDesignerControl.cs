@@ -5,7 +5,6 @@ using TORLATIX.App.ValvaRia.VX.UI.ProjectView.SharedFeatures;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.SharedFeatures.ViewModel;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.ViewModel;
 using TORLATIX.Core;
-using TORLATIX.Core.Settings;
 using TORLATIX.Core.UI;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Common.Project;
