@@ -63,6 +63,9 @@ namespace Infragistics.Win.UltraWinGrid
 
         public int InterBandSpacing { get; set; }
 
+        /// <summary>How many band levels are shown (the stand-in shows the first band).</summary>
+        public int MaxBandDepth { get; set; } = 100;
+
         /// <summary>The visible rows of the grid, in display order.</summary>
         public RowsCollection Rows => Grid.Rows;
 

@@ -53,6 +53,9 @@ namespace Infragistics.Win.UltraWinGrid
         public event CancelableCellEventHandler BeforeCellActivate;
         public event CancelableCellEventHandler BeforeCellDeactivate;
         public event RowEventHandler AfterRowUpdate;
+        public event CancelableRowEventHandler BeforeRowUpdate;
+        public event RowEventHandler AfterRowExpanded;
+        public event RowEventHandler AfterRowCollapsed;
         public event BeforeSelectChangeEventHandler BeforeSelectChange;
         public event AfterSelectChangeEventHandler AfterSelectChange;
         public event BeforeRowsDeletedEventHandler BeforeRowsDeleted;
@@ -290,6 +293,12 @@ namespace Infragistics.Win.UltraWinGrid
             finally { _inListChange = false; }
             CellChange?.Invoke(this, new CellEventArgs(cell));
             AfterCellUpdate?.Invoke(this, new CellEventArgs(cell));
+            if (BeforeRowUpdate != null)
+            {
+                var args = new CancelableRowEventArgs(cell.Row);
+                BeforeRowUpdate(this, args);
+                if (args.Cancel) return;
+            }
             AfterRowUpdate?.Invoke(this, new RowEventArgs(cell.Row));
             RefreshView();
         }
