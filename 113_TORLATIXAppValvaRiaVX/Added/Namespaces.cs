@@ -536,7 +536,6 @@ namespace TORLATIX.ValvaRia.GPSLocation { internal static class NamespaceMarker 
 namespace TORLATIX.ValvaRia.Graphics.UI { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.Graphics.UI.GraphicsNPD { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.Graphics.UI.Knockout { internal static class NamespaceMarker { } }
-namespace TORLATIX.ValvaRia.GridEdit { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.GuardReport.LOGIC { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.Helper { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.Helpers.Generic { internal static class NamespaceMarker { } }
