@@ -150,7 +150,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
         private async Task FillUpCitiSettings()
         {
-            var isLicenseValid = await ValvariaLicensing.CitiLicenseStatusCache.IsCitiWorksLicenseValid();
+            var isLicenseValid = await ValvariaLicensing.CityWorksLicenseStatusCache.IsCityWorksLicenseValidAsync();
             if (isLicenseValid)
             {
                 string cryptoPwd = TORLATIXCommon.Application.Configuration.GetFirstSettingString("DatabaseConnectionCityWorks_Password", string.Empty);

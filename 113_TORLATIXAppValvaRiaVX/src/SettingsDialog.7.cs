@@ -90,7 +90,7 @@ namespace TORLATIX.App.ValvaRia.VX
 		{
 			Stopwatch sw = Stopwatch.StartNew();
 			// The CityWorks and Citi groups are shown only while their license checks pass.
-			cmdGroup8.Visible = await TORLATIX.Net.ValvariaLicensing.CitiLicenseStatusCache.IsCitiWorksLicenseValid();
+			cmdGroup8.Visible = await TORLATIX.Net.ValvariaLicensing.CityWorksLicenseStatusCache.IsCityWorksLicenseValidAsync();
 			cmdGroup9.Visible = await TORLATIX.Net.ValvariaLicensing.CitiLicenseStatusCache.IsCitiLicenseValid();
 			sw.Stop();
 

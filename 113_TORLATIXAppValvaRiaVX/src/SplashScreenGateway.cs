@@ -80,7 +80,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 // Restores the saved main window bounds into a hidden window and centres on it.
                 // The recursive call ends because that window is passed as a non-null parent.
                 InvisibleFullscreenWindow win = new InvisibleFullscreenWindow();
-                clsScreenSettingsHelper.RestoreScreenSettings(win, screenTtingsFilePath, ScreenRestore: clsScreenSettingsHelper.ScreenRestoreOptions.RestoreBounds, moduleFullName: moduleFullName);
+                clsScreenSettingsHelper.RestoreScreenSettings(win, screenTtingsFilePath, clsScreenSettingsHelper.ScreenRestoreOptions.All, moduleFullName);
                 win.Show();
                 SetSplashScreenLocation(win);
                 win.Close();

@@ -110,7 +110,7 @@ namespace TORLATIX.ValvaRia.LightTemplateEditor
                     {
                         return false;
                     }
-                    return valueList.ListType == TemplateValueListType.UseInternalList;
+                    return valueList.ListType == TemplateValueListType.UseInternal;
                 }
 
                 return false;

@@ -333,11 +333,11 @@ public static class TemplateExtensions
     private static ValueListItem[] GetListFromTemplate(TemplateValueList lookup)
     {
         ValueListItem[] ret;
-        if (lookup.ListType == TemplateValueListType.Pair)
+        if (lookup.ListType == TemplateValueListType.UseInternal)
         {
             ret = lookup.Items.Select(x => new ValueListItem(x.InternalKey, x.Value.Items.FirstOrDefault().Value)).ToArray();
         }
-        else if (lookup.ListType == TemplateValueListType.Compact)
+        else if (lookup.ListType == TemplateValueListType.UseKey)
         {
             ret = lookup.Items.Select(x => new ValueListItem(x.Key, x.Value.Items.FirstOrDefault().Value)).ToArray();
         }
@@ -420,8 +420,8 @@ public static class TemplateExtensions
         // appear alphabetically.
         var valueListItems = GetValueListItemsFromJsonFile(filePath).OrderBy(t => t.LIST_SortOrder).ThenBy(t => t.LIST_Caption);
 
-        // TemplateValueListType: Compact, Pair, Text
-        return valueListType == TemplateValueListType.Text
+        // TemplateValueListType: UseKey, UseInternal, Simple
+        return valueListType == TemplateValueListType.Simple
             ? valueListItems.Select(i => new ValueListItem { DataValue = i.LIST_Caption, DisplayText = i.LIST_Caption }).ToArray()
             : valueListItems.Select(i => new ValueListItem { DataValue = i.LIST_Item, DisplayText = i.LIST_Caption }).ToArray();
     }
@@ -618,8 +618,8 @@ public static class TemplateExtensions
         }
 
         TemplateRestrictionNumericRange ret = new();
-        rangeFrom.ConditionalValueSet(t => t.HasValue, t => ret.From = t.ToDouble());
-        rangeTo.ConditionalValueSet(t => t.HasValue, t => ret.To = t.ToDouble());
+        XToolsMisc.ConditionalValueSet(rangeFrom, t => t.HasValue, t => ret.From = t.ToDouble());
+        XToolsMisc.ConditionalValueSet(rangeTo, t => t.HasValue, t => ret.To = t.ToDouble());
         ret.Step = step;
         ret.Precision = decimals;
 

@@ -61,11 +61,11 @@ namespace TORLATIX.ValvaRia.LOGIC.ObjectAutoNaming
             var provider = new MediaNameProvider(autoNamingPatternViewModel.SelectedPattern);
 
             // Any section type other than "LAT" is named with the main section pattern.
-            MediaType customMediaType = (section.OBJ_Type == "LAT") ? MediaType.LateralInspectionDirection : MediaType.ObjInspectionDirection;
+            MediaType customMediaType = (section.OBJ_Type == "LAT") ? MediaType.CustomLateralInspectionNaming : MediaType.CustomSectionInspectionNaming;
             var customMediaTypeName = customMediaType.ToString();
             // Pattern types are stored as "<MediaType>_<Property>"; the text after the first
             // underscore is the inspection property name. For example,
-            // "ObjInspectionDirection_INS_Key" yields "INS_Key". A type with no underscore yields
+            // "CustomSectionInspectionNaming_INS_Key" yields "INS_Key". A type with no underscore yields
             // the whole string, since IndexOf returns -1.
             var customPatternTypes = autoNamingPatternViewModel.SelectedPattern.CustomTypePatterns
                 .Where(t => t.Type.StartsWith(customMediaTypeName))
@@ -115,7 +115,7 @@ namespace TORLATIX.ValvaRia.LOGIC.ObjectAutoNaming
 
             var provider = new MediaNameProvider(autoNamingPatternViewModel.SelectedPattern);
 
-            MediaType customMediaType = MediaType.ManHoleInspectionDirection;
+            MediaType customMediaType = MediaType.CustomNodeInspectionNaming;
             var customMediaTypeName = customMediaType.ToString();
             var customPatternTypes = autoNamingPatternViewModel.SelectedPattern.CustomTypePatterns
                 .Where(t => t.Type.StartsWith(customMediaTypeName))
@@ -160,7 +160,7 @@ namespace TORLATIX.ValvaRia.LOGIC.ObjectAutoNaming
 
             foreach (var pair in groupedByType)
             {
-                MediaType customMediaType = (pair.Key == "LAT") ? MediaType.LateralInspectionDirection : MediaType.ObjInspectionDirection;
+                MediaType customMediaType = (pair.Key == "LAT") ? MediaType.CustomLateralInspectionNaming : MediaType.CustomSectionInspectionNaming;
                 var customMediaTypeName = customMediaType.ToString();
                 var customPatternTypes = autoNamingPatternViewModel.SelectedPattern.CustomTypePatterns
                     .Where(t => t.Type.StartsWith(customMediaTypeName))
@@ -208,7 +208,7 @@ namespace TORLATIX.ValvaRia.LOGIC.ObjectAutoNaming
                 return false;
             }
 
-            var customMediaTypeName = MediaType.ManHoleInspectionDirection.ToString();
+            var customMediaTypeName = MediaType.CustomNodeInspectionNaming.ToString();
             // A null pattern list gives null, and comparing with true turns that into false.
             return autoNamingPatternViewModel.SelectedPattern.CustomTypePatterns?.Any(t => t.Type.StartsWith(customMediaTypeName)) == true;
         }
@@ -229,8 +229,8 @@ namespace TORLATIX.ValvaRia.LOGIC.ObjectAutoNaming
                 return false;
             }
 
-            var customMediaTypeNameSection = MediaType.ObjInspectionDirection.ToString();
-            var customMediaTypeNameLateral = MediaType.LateralInspectionDirection.ToString();
+            var customMediaTypeNameSection = MediaType.CustomSectionInspectionNaming.ToString();
+            var customMediaTypeNameLateral = MediaType.CustomLateralInspectionNaming.ToString();
             // True if either section or lateral inspection patterns exist, which matches the split
             // used when naming.
             return autoNamingPatternViewModel.SelectedPattern.CustomTypePatterns?.Any(t => t.Type.StartsWith(customMediaTypeNameSection) || t.Type.StartsWith(customMediaTypeNameLateral)) == true;
@@ -243,7 +243,7 @@ namespace TORLATIX.ValvaRia.LOGIC.ObjectAutoNaming
 
             var provider = new MediaNameProvider(autoNamingPatternViewModel.SelectedPattern);
 
-            MediaType customMediaType = MediaType.ManHoleInspectionDirection;
+            MediaType customMediaType = MediaType.CustomNodeInspectionNaming;
             var customMediaTypeName = customMediaType.ToString();
             var customPatternTypes = autoNamingPatternViewModel.SelectedPattern.CustomTypePatterns
                 .Where(t => t.Type.StartsWith(customMediaTypeName))
