@@ -261,7 +261,7 @@ namespace TORLATIX.ServiceHost
                     info.Authentication = TORLATIX.Data.AuthenticationType.SQL;
                     break;
                 case 2:
-                    info.Authentication = TORLATIX.Data.AuthenticationType.WINDOWS;
+                    info.Authentication = TORLATIX.Data.AuthenticationType.Windows;
                     break;
                 case 3:
                     info.Authentication = TORLATIX.Data.AuthenticationType.SERVICE;

@@ -759,7 +759,7 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
 				connectionInfo.DatabaseType = DatabaseType.SQL_CE4;
 				connectionInfo.ServerOrPath = v9FileStructure.DatabasePath;
 				connectionInfo.DatabaseName = baseName + ".sdf";
-				connectionInfo.Authentication = AuthenticationType.WINDOWS;
+				connectionInfo.Authentication = AuthenticationType.Windows;
 				UpdateProgressBar(200);
 				ShowProgress(this, Translation.Txt("TORLATIX.ValvaRia.APPS.GAEB.WorkOrderImportWizard", "txtCreateUserDb", "Creating User Database..."), System.Drawing.Color.Black, System.Drawing.FontStyle.Regular, 0);
 				// The user database is created as SQL CE 4 with Windows authentication. If
