@@ -76,6 +76,13 @@ namespace TORLATIX.Data
             return Fields.TryGetValue(key, out field) ? GetValue(field.Index) : null;
         }
 
+        /// <summary>The value of the field <paramref name="key"/> as <typeparamref name="T"/>; default when it is null or unknown.</summary>
+        public T GetValue<T>(string key)
+        {
+            object value = GetValue(key);
+            return value == null ? default(T) : value is T ? (T)value : (T)Convert.ChangeType(value, typeof(T));
+        }
+
         public void Close()
         {
             if (m_reader != null)

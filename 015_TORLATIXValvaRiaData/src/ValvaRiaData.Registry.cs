@@ -60,6 +60,12 @@ namespace TORLATIX.ValvaRia.Data
             };
         }
 
+        public static partial class PROGRAMS
+        {
+            /// <summary>The programs the application defines beside the PROGRAM rows of the system database (none: every program is a row).</summary>
+            public static PROGRAM[] PROGRAMList = new PROGRAM[0];
+        }
+
         public static partial class TABLES
         {
             /// <summary>Every table of the four schemas, keyed as in the Guid classes, in the order of the classes.</summary>

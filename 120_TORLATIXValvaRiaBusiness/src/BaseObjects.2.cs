@@ -535,7 +535,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             else
             {
-                PropertyCallAdapter<T0> propAccess = PropertyCallAdapterProvider<T0>.GetInstance(propName);
+                IPropertyCallAdapter<T0> propAccess = PropertyCallAdapterProvider<T0>.GetInstance(propName);
                 return propAccess.InvokeGet(instance);
             }
         }
@@ -548,7 +548,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             else
             {
-                PropertyCallAdapter<T0> propAccess = PropertyCallAdapterProvider<T0>.GetInstance(propName);
+                IPropertyCallAdapter<T0> propAccess = PropertyCallAdapterProvider<T0>.GetInstance(propName);
                 propAccess.InvokeSet(instance, value);
             }
         }
@@ -584,11 +584,11 @@ namespace TORLATIX.ValvaRia.Business
                     {
                         if (strValue.Length > fieldLength)
                         {
-                            value = strValue.ToString(fieldLength);
+                            value = strValue.Truncate(fieldLength);
                         }
                     }
                 }
-                PropertyCallAdapter<T> propAccess = PropertyCallAdapterProvider<T>.GetInstance(propName);
+                IPropertyCallAdapter<T> propAccess = PropertyCallAdapterProvider<T>.GetInstance(propName);
                 propAccess.InvokeSet(instance, value);
             }
         }

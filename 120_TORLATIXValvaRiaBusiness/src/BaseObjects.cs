@@ -29,7 +29,7 @@ namespace TORLATIX.ValvaRia.Business
     [Serializable]
     [DataContract]
     [DefaultProperty("Name")]
-    public class BaseObjects
+    public partial class BaseObjects
     {
         private const string CLASS_NAME = "TORLATIX.ValvaRia.Business.BaseObjects";
 

@@ -58,7 +58,7 @@ namespace TORLATIX.ValvaRia.Business
             m_object[0].GEA_ParcelID = parcelId;
             m_object[0].GEA_Job_REF = jobPk;
             CreateEntityKey();
-            ObjectState = new ObjectState(true, true);
+            ObjectState = new ObjectState(true, 1);
         }
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace TORLATIX.ValvaRia.Business
 
         public static ObjectState Delete(ObjectContext ent, BaseObjects obj, DateTime undoPoint, string user, string workstation, int options)
         {
-            return new ObjectState(true, true);
+            return new ObjectState(true, 1);
         }
 
         public GeoArea()

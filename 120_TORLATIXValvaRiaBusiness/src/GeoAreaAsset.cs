@@ -40,7 +40,7 @@ namespace TORLATIX.ValvaRia.Business
             m_object[0].GEAA_GeoArea_REF = geoarea;
             m_object[0].GEAA_AssetType = type;
             CreateEntityKey();
-            ObjectState = new ObjectState(true, true);
+            ObjectState = new ObjectState(true, 1);
         }
 
         /// <summary>
@@ -73,7 +73,7 @@ namespace TORLATIX.ValvaRia.Business
 
         public static ObjectState Delete(ObjectContext ent, BaseObjects obj, DateTime undoPoint, string user, string workstation, int options)
         {
-            return new ObjectState(true, true);
+            return new ObjectState(true, 1);
         }
 
         public GeoAreaAsset()

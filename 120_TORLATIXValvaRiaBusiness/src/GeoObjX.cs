@@ -36,7 +36,7 @@ namespace TORLATIX.ValvaRia.Business
             m_object[0].GOX_Record_REF = record;
             m_object[0].GOX_GeoObject_FK = geoObject;
             CreateEntityKey();
-            ObjectState = new ObjectState(true, true);
+            ObjectState = new ObjectState(true, 1);
         }
 
         /// <summary>

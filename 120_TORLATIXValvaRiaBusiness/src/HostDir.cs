@@ -231,9 +231,9 @@ namespace TORLATIX.ValvaRia.Business
         m_object[0].HDIR_ServerOrPath = serverOrPath;
         // Empty service, process and user strings are stored as null, but serverOrPath is stored
         // unchanged.
-        m_object[0].HDIR_Service = service.ToNull();
-        m_object[0].HDIR_Process = process.ToNull();
-        m_object[0].HDIR_User = userName.ToNull();
+        m_object[0].HDIR_Service = service.NullIfEmptyString();
+        m_object[0].HDIR_Process = process.NullIfEmptyString();
+        m_object[0].HDIR_User = userName.NullIfEmptyString();
 
         // Only the encrypted password is stored. An empty or null password is stored as null,
         // never as encrypted empty text.

@@ -252,7 +252,7 @@ namespace TORLATIX.ValvaRia.Business
                 // null, not as an encrypted empty string.
                 if (!string.IsNullOrEmpty(password))
                 {
-                    m_object[0].MDIR_Password = CryptoLib.EncryptString(password, null);
+                    m_object[0].MDIR_Password = ValvaRiaBusiness.CryptoLib.EncryptString(password, null);
                 }
                 else
                 {
@@ -283,7 +283,7 @@ namespace TORLATIX.ValvaRia.Business
                 // than null.
                 if (!string.IsNullOrEmpty(m_object[0].MDIR_Password))
                 {
-                    connection.Password = CryptoLib.DecryptString(m_object[0].MDIR_Password, null);
+                    connection.Password = ValvaRiaBusiness.CryptoLib.DecryptString(m_object[0].MDIR_Password, null);
                 }
                 else
                 {

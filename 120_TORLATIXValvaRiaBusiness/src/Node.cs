@@ -570,7 +570,7 @@ namespace TORLATIX.ValvaRia.Business
             if (IsValid(this))
             {
                 // OnFindCallBack is not checked for null here, unlike the other getters.
-                var result = OnFindCallBack(typeof(Project), Data.OBJ_Project_FK);
+                var result = OnFindCallBack(typeof(Project), Data.OBJ_Project_FK.Value);
                 // A project that is flagged as deleted is reported as missing.
                 if (!result.Deleted.HasValue) return (Project) result;
             }

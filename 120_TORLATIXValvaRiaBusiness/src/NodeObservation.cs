@@ -268,12 +268,12 @@ namespace TORLATIX.ValvaRia.Business
                     if (this.Data.NODINSP.INS_InspectedLength == null || toGo != this.Data.NODINSP.INS_InspectedLength)
                     {
                         this.Data.NODINSP.INS_InspectedLength = toGo;
-                        Messaging.SpreadMessage(this, Messages.UPD_BUT_1, this.Data.NODINSP);
+                        Messaging.SpreadMessage(this, Messages.BusinessObjectChanged, this.Data.NODINSP);
                     }
                     if (this.Data.NODINSP.NODE.OBJ_DepthToInvert == null || depth > this.Data.NODINSP.NODE.OBJ_DepthToInvert)
                     {
                         this.Data.NODINSP.NODE.OBJ_DepthToInvert = depth;
-                        Messaging.SpreadMessage(this, Messages.UPD_BUT_1, this.Data.NODINSP.NODE);
+                        Messaging.SpreadMessage(this, Messages.BusinessObjectChanged, this.Data.NODINSP.NODE);
                     }
                 }
                 // The depth is stored after the recalculation, because the queries above work only

@@ -13,7 +13,7 @@ namespace TORLATIX.ValvaRia.Business
     [Serializable]
     [DataContract]
     [DefaultProperty("Message")]
-    public class ObjectState
+    public partial class ObjectState
     {
         private bool m_executed;
         private bool m_duplicateException;

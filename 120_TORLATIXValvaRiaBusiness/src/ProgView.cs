@@ -165,7 +165,7 @@ namespace TORLATIX.ValvaRia.Business
 
 			CreateEntityKey();
 
-			base.ObjectState = new ObjectState(true, (int)ObjectStates.New);
+			base.ObjectState = new ObjectState(true, 1);
 		}
 
 		public ProgView()

@@ -317,7 +317,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             if (this.OnFindCallBack == null || !BaseObjects.IsValid((BaseObjects)this) || !this.Data.PRJ_Location_REF.HasValue)
                 return (_Location)null;
-            BaseObjects baseObjects = this.OnFindCallBack.Invoke(typeof(_Location), (object)this.Data.PRJ_Location_REF.Value);
+            BaseObjects baseObjects = this.OnFindCallBack.Invoke(typeof(_Location), this.Data.PRJ_Location_REF.Value);
             // A location that has a Deleted value is treated as absent.
             if (baseObjects.Deleted.HasValue)
                 return (_Location)null;
@@ -343,7 +343,7 @@ namespace TORLATIX.ValvaRia.Business
             ProjectHistory projectHistory = (ProjectHistory)this.OnNewCallBack.Invoke(typeof(ProjectHistory), (object)"", (object)shortText, (object)type, (object)status, (object)enteringDate, (object)this.PrimaryKey, (object)seekFirst);
             // The foreign key is set only on a valid history entry.
             if (BaseObjects.IsValid((BaseObjects)projectHistory))
-                projectHistory.Data.H_Project_FK = new Guid?(this.PrimaryKey);
+                projectHistory.Data.H_Project_FK = this.PrimaryKey;
             return projectHistory;
         }
 
@@ -413,7 +413,7 @@ namespace TORLATIX.ValvaRia.Business
         public Project Attach(string reference)
         {
             // Without an attach callback the same instance is returned unchanged.
-            return this.OnAttachCallBack != null ? (Project)this.OnAttachCallBack.Invoke((BaseObjects)this, (object)reference) : this;
+            return this.OnAttachCallBack != null ? (Project)this.OnAttachCallBack.Invoke((BaseObjects)this, reference) : this;
         }
 
         /// <summary>

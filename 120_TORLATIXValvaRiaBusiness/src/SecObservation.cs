@@ -322,7 +322,7 @@ namespace TORLATIX.ValvaRia.Business
                       if ((!Data.SECINSP.INS_InspectedLength.HasValue) || (tmp != Data.SECINSP.INS_InspectedLength.Value))
                          { // we need a full section update
                          Data.SECINSP.INS_InspectedLength = tmp;
-                         Messaging.SpreadMessage(this, CoreMessages.STATUS_DATA_Y_CHANGED, Data.SECINSP);
+                         Messaging.SpreadMessage(this, Messages.BusinessObjectChanged, Data.SECINSP);
                          }
                       if (alwaysUpdateSectionLength)
                          { // check section length
@@ -346,7 +346,7 @@ namespace TORLATIX.ValvaRia.Business
                             // below.
                             up = true;
                             Data.SECINSP.SECTION.OBJ_Length = iSecMax - iSecMin;
-                            Messaging.SpreadMessage(this, CoreMessages.STATUS_DATA_Y_CHANGED, Data.SECINSP.SECTION);
+                            Messaging.SpreadMessage(this, Messages.BusinessObjectChanged, Data.SECINSP.SECTION);
                             }
                          }
                       else
@@ -358,7 +358,7 @@ namespace TORLATIX.ValvaRia.Business
                             {
                             up = true;
                             Data.SECINSP.SECTION.OBJ_Length = tmp;
-                            Messaging.SpreadMessage(this, CoreMessages.STATUS_DATA_Y_CHANGED, Data.SECINSP.SECTION);
+                            Messaging.SpreadMessage(this, Messages.BusinessObjectChanged, Data.SECINSP.SECTION);
                             }
                          }
                       }

@@ -53,7 +53,7 @@ namespace TORLATIX.ValvaRia.Business {
             m_object[0].UDV_PK = System.Guid.NewGuid();
             m_object[0].UDV_Value = value;
             CreateEntityKey();
-            ObjectState = new ObjectState(insert: true, objectCreated: 1);
+            ObjectState = new ObjectState(true, 1);
         }
 
         /// <summary>
@@ -70,7 +70,7 @@ namespace TORLATIX.ValvaRia.Business {
             m_object[0].UDV_Field_FK = udf;
             m_object[0].UDV_Value = value;
             CreateEntityKey();
-            ObjectState = new ObjectState(insert: true, objectCreated: 1);
+            ObjectState = new ObjectState(true, 1);
         }
 
         /// <summary>
@@ -301,7 +301,7 @@ namespace TORLATIX.ValvaRia.Business {
             m_object = null;
             m_object = new TORLATIX.ValvaRia.Data.EF.SECUDV[1];
             m_object[0] = new TORLATIX.ValvaRia.Data.EF.SECUDV();
-            ObjectState = new ObjectState(insert: true, objectCreated: 1);
+            ObjectState = new ObjectState(true, 1);
         }
         /// <summary>
         ///Constructor <c> SecUdv(TORLATIX.ValvaRia.Data.EF.SECUDV obj) </c> a wrapper around SECUDV.
@@ -316,7 +316,7 @@ namespace TORLATIX.ValvaRia.Business {
             else {
                 if (EntityKey == null)
                     CreateEntityKey();
-                ObjectState = new ObjectState(insert: true, objectCreated: 1);
+                ObjectState = new ObjectState(true, 1);
             }
         }
         /// <summary>

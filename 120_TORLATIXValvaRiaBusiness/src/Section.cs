@@ -392,7 +392,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 if (Data.OBJ_Project_FK != null)
                 {
-                    BaseObjects obj = OnFindCallBack(typeof(Project), Data.OBJ_Project_FK);
+                    BaseObjects obj = OnFindCallBack(typeof(Project), Data.OBJ_Project_FK.Value);
                     return !obj.Deleted.HasValue ? (Project)obj : null;
                 }
             }

@@ -62,7 +62,7 @@ namespace TORLATIX.ValvaRia.Business
             m_object[0].CLASS_NumberTo = number;
             m_object[0].CLASS_Description = key + " " + number.ToString();
             CreateEntityKey();
-            this.ObjectState = new TORLATIX.Data.ObjectState(canBeNull: true, 1);
+            this.ObjectState = new ObjectState(true, 1);
         }
         /// <summary>
         /// Same as the constructor above, but the entry is linked to the given template from the
@@ -80,7 +80,7 @@ namespace TORLATIX.ValvaRia.Business
             m_object[0].CLASS_NumberTo = number;
             m_object[0].CLASS_Description = key + " " + number.ToString();
             CreateEntityKey();
-            this.ObjectState = new TORLATIX.Data.ObjectState(canBeNull: true, 1);
+            this.ObjectState = new ObjectState(true, 1);
         }
         /// <summary>
         /// Copies a user entry into a system entry, keeping its primary key, so both share one
@@ -109,11 +109,11 @@ namespace TORLATIX.ValvaRia.Business
                 m_object[0].CLASS_SortOrder = obj.CLASS_SortOrder;
                 m_object[0].CLASS_SysData = obj.CLASS_SysData;
                 CreateEntityKey();
-                this.ObjectState = new TORLATIX.Data.ObjectState(canBeNull: true, 1);
+                this.ObjectState = new ObjectState(true, 1);
             }
             else
             {
-                this.ObjectState = new TORLATIX.Data.ObjectState(canBeNull: false, 0);
+                this.ObjectState = new ObjectState(false, 0);
             }
         }
         /// <summary>

@@ -27,7 +27,7 @@ namespace TORLATIX.ValvaRia.Business
             m_object[0].COL_Bound_Column = boundColumn;
             m_object[0].COL_Caption = caption;
             this.CreateEntityKey();
-            this.ObjectState = new ObjectState(fetched: true, recordsAffected: 1);
+            this.ObjectState = new ObjectState(true, 1);
         }
 
         public SysColumn()

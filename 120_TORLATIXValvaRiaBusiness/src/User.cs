@@ -496,7 +496,7 @@ namespace TORLATIX.ValvaRia.Business
 
 				// The group comes from the find callback and is returned only when it is not
 				// marked deleted.
-				BaseObjects obj = OnFindCallBack(typeof(UserGroup), ugkey);
+				BaseObjects obj = OnFindCallBack(typeof(UserGroup), ugkey.Value);
 
 				if (obj.Deleted == null)
 					return (UserGroup)obj;

@@ -73,7 +73,7 @@ namespace TORLATIX.ValvaRia.Business
             m_object[0].COND_Extension_FK = extension;
             this.CreateEntityKey();
             // Marks the new wrapper as holding exactly one record.
-            this.ObjectState = new ObjectState(fetched: true, recordsAffected: 1);
+            this.ObjectState = new ObjectState(true, 1);
         }
 
         #endregion

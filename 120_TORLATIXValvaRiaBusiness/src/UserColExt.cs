@@ -71,7 +71,7 @@ namespace TORLATIX.ValvaRia.Business
             m_object[0].EXT_PK = Guid.NewGuid();
             m_object[0].EXT_Type = type;
             this.CreateEntityKey();
-            this.ObjectState = new ObjectState(fetched: true, recordsAffected: 1);
+            this.ObjectState = new ObjectState(true, 1);
         }
 
         #endregion
@@ -94,7 +94,7 @@ namespace TORLATIX.ValvaRia.Business
             m_object[0].EXT_Column_FK = column;
             m_object[0].EXT_Type = type;
             this.CreateEntityKey();
-            this.ObjectState = new ObjectState(fetched: true, recordsAffected: 1);
+            this.ObjectState = new ObjectState(true, 1);
         }
 
         #endregion

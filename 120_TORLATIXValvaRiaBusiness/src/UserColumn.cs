@@ -150,7 +150,7 @@ namespace TORLATIX.ValvaRia.Business
             this.CreateEntityKey();
             // Marks the new wrapper as holding exactly one record, so it behaves like a fetched
             // single row.
-            this.ObjectState = new ObjectState(fetched: true, recordsAffected: 1);
+            this.ObjectState = new ObjectState(true, 1);
         }
 
         #endregion
@@ -179,7 +179,7 @@ namespace TORLATIX.ValvaRia.Business
             m_object[0].COL_Bound_Column = boundColumn;
             m_object[0].COL_Caption = caption;
             this.CreateEntityKey();
-            this.ObjectState = new ObjectState(fetched: true, recordsAffected: 1);
+            this.ObjectState = new ObjectState(true, 1);
         }
 
         #endregion

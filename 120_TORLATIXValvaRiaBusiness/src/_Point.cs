@@ -167,11 +167,11 @@ namespace TORLATIX.ValvaRia.Business
         {
             // Without a registered find callback, or for an invalid point, no lookup is attempted
             // and null is returned.
-            if (_Point.OnFindCallBack != null && _Point.IsValid(this))
+            if (OnFindCallBack != null && _Point.IsValid(this))
             {
                 if (Data.POINT_GeoObject_FK != null)
                 {
-                    var obj = _Point.OnFindCallBack(typeof(GeoObject), (Guid)Data.POINT_GeoObject_FK);
+                    var obj = OnFindCallBack(typeof(GeoObject), (Guid)Data.POINT_GeoObject_FK);
                     // A geographic object marked as deleted is treated as absent, so callers get
                     // null rather than a deleted object.
                     return (obj.Deleted == null ? (GeoObject) obj : null);

@@ -632,7 +632,8 @@ namespace TORLATIX.Core
         Fatal = 1,
         Severe = 2,
         Major = 3,
-        Minor = 4
+        Minor = 4,
+        CriticalError = Fatal
 
     }
 

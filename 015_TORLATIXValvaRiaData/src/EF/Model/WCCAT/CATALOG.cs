@@ -66,7 +66,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String CAT_Ordinal
+        public Nullable<global::System.Int32> CAT_Ordinal
         {
             get { return _CAT_Ordinal; }
             set
@@ -74,12 +74,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("CAT_Ordinal");
-                    _CAT_Ordinal = StructuralObject.SetValidValue(value, true, "CAT_Ordinal");
+                    _CAT_Ordinal = StructuralObject.SetValidValue(value, "CAT_Ordinal");
                     ReportPropertyChanged("CAT_Ordinal");
                 }
             }
         }
-        private global::System.String _CAT_Ordinal;
+        private Nullable<global::System.Int32> _CAT_Ordinal;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -66,7 +66,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.DateTime> CPX_IsStart
+        public Nullable<global::System.Boolean> CPX_IsStart
         {
             get { return _CPX_IsStart; }
             set
@@ -79,7 +79,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private Nullable<global::System.DateTime> _CPX_IsStart;
+        private Nullable<global::System.Boolean> _CPX_IsStart;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

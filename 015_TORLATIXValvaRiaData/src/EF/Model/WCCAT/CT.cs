@@ -83,7 +83,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.Int32> CT_TypeFlag
+        public Nullable<global::System.Int64> CT_TypeFlag
         {
             get { return _CT_TypeFlag; }
             set
@@ -96,7 +96,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private Nullable<global::System.Int32> _CT_TypeFlag;
+        private Nullable<global::System.Int64> _CT_TypeFlag;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

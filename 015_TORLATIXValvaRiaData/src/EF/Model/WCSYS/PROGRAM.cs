@@ -49,7 +49,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.Guid> PROG_Ordinal_REF
+        public Nullable<global::System.Int32> PROG_Ordinal_REF
         {
             get { return _PROG_Ordinal_REF; }
             set
@@ -62,7 +62,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private Nullable<global::System.Guid> _PROG_Ordinal_REF;
+        private Nullable<global::System.Int32> _PROG_Ordinal_REF;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

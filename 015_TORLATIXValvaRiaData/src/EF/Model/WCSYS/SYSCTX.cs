@@ -49,7 +49,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.DateTime> CTX_IsStart
+        public Nullable<global::System.Boolean> CTX_IsStart
         {
             get { return _CTX_IsStart; }
             set
@@ -62,7 +62,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private Nullable<global::System.DateTime> _CTX_IsStart;
+        private Nullable<global::System.Boolean> _CTX_IsStart;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [DataMemberAttribute()]

@@ -185,7 +185,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String TPL_Editable
+        public Nullable<global::System.Boolean> TPL_Editable
         {
             get { return _TPL_Editable; }
             set
@@ -193,16 +193,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("TPL_Editable");
-                    _TPL_Editable = StructuralObject.SetValidValue(value, true, "TPL_Editable");
+                    _TPL_Editable = StructuralObject.SetValidValue(value, "TPL_Editable");
                     ReportPropertyChanged("TPL_Editable");
                 }
             }
         }
-        private global::System.String _TPL_Editable;
+        private Nullable<global::System.Boolean> _TPL_Editable;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String TPL_Updatable
+        public Nullable<global::System.Boolean> TPL_Updatable
         {
             get { return _TPL_Updatable; }
             set
@@ -210,12 +210,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("TPL_Updatable");
-                    _TPL_Updatable = StructuralObject.SetValidValue(value, true, "TPL_Updatable");
+                    _TPL_Updatable = StructuralObject.SetValidValue(value, "TPL_Updatable");
                     ReportPropertyChanged("TPL_Updatable");
                 }
             }
         }
-        private global::System.String _TPL_Updatable;
+        private Nullable<global::System.Boolean> _TPL_Updatable;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

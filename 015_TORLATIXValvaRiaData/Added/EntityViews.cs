@@ -1,0 +1,105 @@
+namespace TORLATIX.ValvaRia.Data.EF
+{
+    // Value (the key) and Display (the text) for lists and tree views, as DOCU and REHABILITATION have them.
+    public partial class EQUIPMENT
+    {
+        [global::System.ComponentModel.ReadOnly(true)]
+        public System.Guid Value => EQ_PK;
+
+        [global::System.ComponentModel.ReadOnly(true)]
+        public string Display => ToString();
+
+        /// <summary>The role (EOX_Type) the equipment has for the operator it was read for; set by the business layer, not stored.</summary>
+        public string V_EQ_AsType { get; set; }
+    }
+
+    public partial class JOB
+    {
+        [global::System.ComponentModel.ReadOnly(true)]
+        public System.Guid Value => JOB_PK;
+
+        [global::System.ComponentModel.ReadOnly(true)]
+        public string Display => ToString();
+    }
+
+    public partial class NODINSP
+    {
+        [global::System.ComponentModel.ReadOnly(true)]
+        public System.Guid Value => INS_PK;
+
+        [global::System.ComponentModel.ReadOnly(true)]
+        public string Display => ToString();
+    }
+
+    public partial class PARTICIPANT
+    {
+        [global::System.ComponentModel.ReadOnly(true)]
+        public System.Guid Value => P_PK;
+
+        [global::System.ComponentModel.ReadOnly(true)]
+        public string Display => ToString();
+
+        /// <summary>The role (OPX_Type) the participant has for the object it was read for; set by the business layer, not stored.</summary>
+        public string V_P_AsType { get; set; }
+    }
+
+    public partial class SECINSP
+    {
+        [global::System.ComponentModel.ReadOnly(true)]
+        public System.Guid Value => INS_PK;
+
+        [global::System.ComponentModel.ReadOnly(true)]
+        public string Display => ToString();
+    }
+
+    public partial class TECHASST
+    {
+        [global::System.ComponentModel.ReadOnly(true)]
+        public System.Guid Value => TEA_PK;
+
+        [global::System.ComponentModel.ReadOnly(true)]
+        public string Display => ToString();
+    }
+
+    public partial class LOCATION
+    {
+        [global::System.ComponentModel.ReadOnly(true)]
+        public System.Guid Value => LOC_PK;
+
+        [global::System.ComponentModel.ReadOnly(true)]
+        public string Display => ToString();
+    }
+
+    public partial class OPERATOR
+    {
+        [global::System.ComponentModel.ReadOnly(true)]
+        public System.Guid Value => OP_PK;
+
+        [global::System.ComponentModel.ReadOnly(true)]
+        public string Display => ToString();
+
+        /// <summary>The role (EOX_Type) the operator has for the equipment it was read for; set by the business layer, not stored.</summary>
+        public string V_OP_AsType { get; set; }
+    }
+
+    public partial class CATALOG
+    {
+        /// <summary>The catalog's key: base type, custom type, country and language joined with "_", as REHABILITATION.BuildKey builds it.</summary>
+        public string BuildKey()
+        {
+            return CAT_BaseType + "_" + CAT_CustomType + "_" + CAT_Country + "_" + CAT_Language;
+        }
+    }
+
+    public partial class USRTPL
+    {
+        /// <summary>Where the template was read from; set by the business layer, not stored.</summary>
+        public int? V_TPL_Source { get; set; }
+    }
+
+    public partial class USRSYMBOL
+    {
+        /// <summary>Where the symbol was read from (USRSYMBOL_V_SYM_Source); set by the business layer, not stored.</summary>
+        public int? V_SYM_Source { get; set; }
+    }
+}
