@@ -195,5 +195,8 @@ namespace ValvaRia.UIExtensions
         Tip,
         Msg,
         Alt,
+        CtrlTip,
+        Caption,
+        misc,
     }
 }

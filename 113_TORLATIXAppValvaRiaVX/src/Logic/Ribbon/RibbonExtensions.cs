@@ -200,7 +200,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon
             string translationClassName;
             string translationMethodName;
             TranslationTopic translationTopic;
-            ((System.Linq.Expressions.Expression)getCaption).GetTranslationParameters(out caption, out translationClassName, out translationMethodName, out translationTopic);
+            getCaption.GetTranslationParameters(out caption, out translationClassName, out translationMethodName, out translationTopic);
 
             return ribbon.NewTab(key, caption, translationClassName, translationMethodName, translationTopic);
         }
@@ -232,7 +232,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon
             string translationMethodName;
             TranslationTopic translationTopic;
 
-            ((System.Linq.Expressions.Expression)getCaption).GetTranslationParameters(out caption, out translationClassName, out translationMethodName, out translationTopic);
+            getCaption.GetTranslationParameters(out caption, out translationClassName, out translationMethodName, out translationTopic);
 
             return tab.NewGroup(key, caption, translationClassName, translationMethodName, translationTopic);
         }

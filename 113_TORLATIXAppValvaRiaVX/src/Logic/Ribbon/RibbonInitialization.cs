@@ -7,6 +7,7 @@ using System.Linq.Expressions;
 using Infragistics.Shared;
 using static TORLATIX.Core.Translation;
 using static ValvaRia.UIExtensions.RanorexExtensions;
+using ValvaRia.UIExtensions;
 using Infragistics.Win;
 using static TORLATIX.App.ValvaRia.VX.LOGIC.ClearCoordinate.ClearCoordinateType;
 
@@ -25,7 +26,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon
         /// The caption is resolved once, when the type is first used. A later language switch does
         /// not update this field or the two fields derived from it.
         /// </summary>
-        public static readonly string AutoCreateLateralsCaption = _getAutoCreateLateralsCaption.Caption();
+        public static readonly string AutoCreateLateralsCaption = _getAutoCreateLateralsCaption.Compile().Invoke();
 
         /// <summary>
         /// This shares the same translated text as AutoCreateLateralsCaption; it is not translated
@@ -45,9 +46,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon
         {
             // Only the caption and the Ranorex metadata are used from the expression. The metadata
             // is attached so UI automation can find the tool by its translated text.
-            getCaption.GetTranslationParameters(out _, out _, out _, out _, out String caption, out String textRanorex, out String commentRanorex, out Object forRanorex, out TranslationTopic topic);
+            getCaption.GetTranslationParameters(out String caption, out String className, out String methodName, out TranslationTopic topic);
             T tool = CreateMenuTool<T>(tlbr, key, caption);
-            tool.SharedProps.SetTextRanorex(caption, textRanorex, commentRanorex, forRanorex, topic);
+            tool.SharedProps.SetTextRanorex(caption, className, methodName, topic);
             return tool;
         }
 
@@ -101,12 +102,12 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon
 
             // TagValue is a ClearCoordinateType flag mask that selects which entity kinds the
             // action covers. Projection change covers all four kinds.
-            tool = CreateMenuTool<ButtonTool>(tlbrManager, "COORDINATE_CHANGE_PROJECTION", (() => Txt(CLASS_NAME, "RibbonTabCoordinateChangeProjection", "Change projection system"))).WithTag(new VxButtonTag { TagValue = Section | Lateral | Node | Observations, EnabledOnlyWithProject = true }).WithImage("ChangeProjectionSystem", RibbonExtensions.RibbonIconSize._32x32);
+            tool = CreateMenuTool<ButtonTool>(tlbrManager, "COORDINATE_CHANGE_PROJECTION", (() => Txt(CLASS_NAME, "RibbonTabCoordinateChangeProjection", "Change projection system"))).WithTag(new VxButtonTag { TagValue = Section | Lateral | Node | ClearCoordinateType.Observations, EnabledOnlyWithProject = true }).WithImage("ChangeProjectionSystem", RibbonExtensions.RibbonIconSize._32x32);
             popUpCoordinateHandling.AddTool(tool);
 
             // This uses the same full mask as the projection change, so "all" means sections,
             // laterals, nodes and observations.
-            tool = CreateMenuTool<ButtonTool>(tlbrManager, "ADMIN_CLEAR_ALL_COORDINATE", (() => Txt(CLASS_NAME, "RibbonTabClearAllCoordinate", "Clear all coordinates"))).WithTag(new VxButtonTag { TagValue = Section | Lateral | Node | Observations, EnabledOnlyWithProject = true }).WithImage("ClearAll", RibbonExtensions.RibbonIconSize._32x32);
+            tool = CreateMenuTool<ButtonTool>(tlbrManager, "ADMIN_CLEAR_ALL_COORDINATE", (() => Txt(CLASS_NAME, "RibbonTabClearAllCoordinate", "Clear all coordinates"))).WithTag(new VxButtonTag { TagValue = Section | Lateral | Node | ClearCoordinateType.Observations, EnabledOnlyWithProject = true }).WithImage("ClearAll", RibbonExtensions.RibbonIconSize._32x32);
             popUpCoordinateHandling.AddTool(tool);
 
             tool = CreateMenuTool<ButtonTool>(tlbrManager, "ADMIN_CLEAR_SECTION_COORDINATE", (() => Txt(CLASS_NAME, "RibbonTabClearSectionCoordinate", "Clear section coordinates"))).WithTag(new VxButtonTag { TagValue = Section, EnabledOnlyWithProject = true }).WithImage("ClearSection", RibbonExtensions.RibbonIconSize._32x32);
