@@ -558,7 +558,17 @@ namespace TORLATIX.Core
         UpdateEnd = 1133,
 
         RauschCalibrationRequested = 1134,
-        CalibrationRequestCancelled = 1135
+        CalibrationRequestCancelled = 1135,
+
+        /// <summary>
+        /// Asks the action grids to disable all their actions.
+        /// </summary>
+        DISABLE_ALL = 1136,
+
+        /// <summary>
+        /// Asks the action grids to enable all their actions again.
+        /// </summary>
+        ENABLE_ALL = 1137
     }
 
      #endregion
