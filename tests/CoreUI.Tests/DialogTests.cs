@@ -4,6 +4,7 @@ using Infragistics.Win.Misc;
 using TatukGIS.NDK;
 using TORLATIX.Core.UI;
 using TORLATIX.Core.UI.CoordinateSystemHandling;
+using TORLATIX.Core.UI.MessageDialogs;
 using Xunit;
 
 namespace CoreUI.Tests
@@ -31,6 +32,28 @@ namespace CoreUI.Tests
                 if (dialog == null || shownText != null) return;
                 shownText = UiTest.Find<RichTextBox>(dialog, "textBox").Text;
                 UiTest.Find<UltraButton>(dialog, "cmdCancel").PerformClick();
+            }
+        }
+
+        [Fact]
+        public void VXMessageBoxAnswersNoWhenNoIsPressedOnAYesNoQuestion()
+        {
+            string shownText = null;
+            Application.Idle += Answer;
+            try
+            {
+                var result = VXMessageBox.Show("Delete the section?", "Sections", MessageBoxButtons.YesNo);
+                Assert.Equal(DialogResult.No, result);
+                Assert.Equal("Delete the section?", shownText);
+            }
+            finally { Application.Idle -= Answer; }
+
+            void Answer(object sender, System.EventArgs e)
+            {
+                var dialog = Application.OpenForms.OfType<VXMessageBox>().FirstOrDefault(f => f.Visible);
+                if (dialog == null || shownText != null) return;
+                shownText = UiTest.Find<Label>(dialog, "m_messageLabel").Text;
+                UiTest.Find<TORLATIX.Core.UI.ButtonBase>(dialog, "m_buttonNo").PerformClick();
             }
         }
 

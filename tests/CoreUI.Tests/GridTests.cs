@@ -76,25 +76,31 @@ namespace CoreUI.Tests
         }
 
         [Fact]
-        public void ActionButtonDeletesTheSelectedRow()
+        public void ActionGridDeletesTheSelectedRowAndFollowsTheGlobalDisableMessage()
         {
             var sections = Sections();
-            var grid = new UltraGrid { Dock = DockStyle.Fill };
-            var actions = new ActionButtonsControl { Dock = DockStyle.Bottom };
-            actions.Add(ActionItem.CreateDeleteItem("Delete", () => sections.Remove(grid.GetSelectedRow().Id)));
-            using (var form = UiTest.Show(grid, actions))
+            var actionGrid = new ActionGrid { Dock = DockStyle.Fill };
+            actionGrid.ActionPanel.Add(ActionItem.CreateDeleteItem("Delete", () => sections.Remove(actionGrid.Grid.GetSelectedRow().Id)));
+            using (var form = UiTest.Show(actionGrid))
             {
-                grid.DataSource = sections;
-                var view = (DataGridView)grid.Controls[0];
+                actionGrid.Grid.DataSource = sections;
+                var view = (DataGridView)actionGrid.Grid.Controls[0];
                 view.CurrentCell = view.Rows[1].Cells[0];
                 Application.DoEvents();
-                Assert.Equal("S1", ((SectionRow)grid.Selected.Rows[0].ListObject).Name);
+                Assert.Equal("S1", actionGrid.Grid.GetSelectedRow().Name);
 
-                UiTest.Find<UltraButton>(actions, ActionCode.Delete).PerformClick();
+                var delete = UiTest.Find<UltraButton>(actionGrid, ActionCode.Delete);
+                delete.PerformClick();
 
                 Assert.Equal(new[] { "S3", "S2" }, sections.Select(r => r.Name));
                 Assert.Equal(2, view.RowCount);
                 Assert.Equal("S2", view.Rows[1].Cells[0].FormattedValue);
+
+                // While another window edits an object, the program disables every action grid.
+                TORLATIX.Core.Messaging.SpreadMessage(this, TORLATIX.Core.Messages.DISABLE_ALL);
+                Assert.False(delete.Enabled);
+                TORLATIX.Core.Messaging.SpreadMessage(this, TORLATIX.Core.Messages.ENABLE_ALL);
+                Assert.True(delete.Enabled);
             }
         }
     }
