@@ -27,4 +27,20 @@ namespace TORLATIX.ValvaRia.Data
         System = WCSYS, WCSystem = WCSYS, SYSTEM = WCSYS, WCSys = WCSYS,
         Catalog = WCCAT,
     }
+
+    public static class WCSchemaTypeExtensions
+    {
+        /// <summary>The model's name (WCUSER, WCMETA, WCSYS, WCCAT; else the value's name): ToString may give any alias of a value.</summary>
+        public static string ToModelName(this WCSchemaType schema)
+        {
+            switch (schema)
+            {
+                case WCSchemaType.WCUSER: return "WCUSER";
+                case WCSchemaType.WCMETA: return "WCMETA";
+                case WCSchemaType.WCSYS: return "WCSYS";
+                case WCSchemaType.WCCAT: return "WCCAT";
+                default: return schema.ToString();
+            }
+        }
+    }
 }

@@ -162,7 +162,7 @@ namespace TORLATIX.ValvaRia.Data.Descriptor {
         private static void SetUniSchema(DatabaseType dbType, WCSchemaType schema, string schemaPath, string metaResourcePath) {
 
             var checkUniDbIndexes = Path.Combine(schemaPath, "UniSchemaIndexesWCX.xml");
-            var newUniSchema = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(metaResourcePath, dbType.ToString(), $"{schema}.csdl"), checkUniDbIndexes);
+            var newUniSchema = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(metaResourcePath, dbType.ToString(), $"{schema.ToModelName()}.csdl"), checkUniDbIndexes);
             if (schema == WCSchemaType.WCUSER && SchemaWCUSER == null) {
                 SchemaWCUSER = newUniSchema;
             }

@@ -1,0 +1,63 @@
+using System;
+using System.Linq;
+using TORLATIX.Data;
+using TORLATIX.ValvaRia.Business;
+using TORLATIX.ValvaRia.Data.EF;
+using Xunit;
+
+namespace Data.Tests
+{
+    public class BusinessLayerTests
+    {
+        static BusinessLayerTests()
+        {
+            // the program sets it from its data root (TORLATIXCommon.Application.Environment.SchemaPath)
+            DataConnector.SchemaResourcePath = System.IO.Path.Combine(ProjectDatabaseTests.Bin, "Schemas");
+        }
+
+        [Fact]
+        public void TwoSectionsWithAnInspectionAndObservationsAreWrittenThroughTheBusinessClassesAndReadBack()
+        {
+            ConnectionInfo info = ProjectDatabaseTests.NewProject();
+            Guid projectPk;
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var ent = new WCUSEREntities(connector.ToString()))
+            {
+                var project = new Project("P1");
+                Assert.True(Project.Insert(ent, project).Executed);
+                projectPk = project.PrimaryKey;
+                foreach (string key in new[] { "S1", "S2" })
+                {
+                    var section = new Section(key);
+                    section.Data.OBJ_Project_FK = project.PrimaryKey;
+                    Assert.True(Section.Insert(ent, section).Executed);
+                    var inspection = new SecInspection("I-" + key, "UKN", new DateTime(2026, 3, 4));
+                    inspection.Data.INS_Section_FK = section.PrimaryKey;
+                    Assert.True(BaseObjects.Insert(ent, inspection).Executed);
+                    foreach (var (distance, code) in new[] { (0m, "BCD"), (12.5m, "BAB") })
+                    {
+                        var observation = new SecObservation(distance, code);
+                        observation.Data.OBS_Inspection_FK = inspection.PrimaryKey;
+                        Assert.True(BaseObjects.Insert(ent, observation).Executed);
+                    }
+                    ent.SaveChanges();
+                }
+            }
+
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var ent = new WCUSEREntities(connector.ToString()))
+            {
+                SECTION[] sections = Section.SECTIONS(ent, "T0.OBJ_Project_FK = GUID '" + projectPk + "'", "T0.OBJ_Key", 0, 0);
+                Assert.Equal(new[] { "S1", "S2" }, sections.Select(s => s.OBJ_Key).ToArray());
+                // Insert gives a new section the next free sort order of the stored ones
+                Assert.NotEqual(sections[0].OBJ_SortOrder, sections[1].OBJ_SortOrder);
+                foreach (SECTION section in sections)
+                {
+                    SECINSP inspection = SecInspection.SECINSPS(ent, "T0.INS_Section_FK = GUID '" + section.OBJ_PK + "'", null, 0, 0).Single();
+                    Assert.Equal("I-" + section.OBJ_Key, inspection.INS_Key);
+                    Assert.Equal(new[] { "BCD", "BAB" }, inspection.SECOBS.OrderBy(o => o.OBS_Distance).Select(o => o.OBS_OpCode).ToArray());
+                }
+            }
+        }
+    }
+}
