@@ -50,7 +50,6 @@ namespace TORLATIX.ValvaRia.Reporting.UI
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
     using System.Xml.Serialization;
-    using Color = Infragistics.Win.Color;
     using TORLATIX.ValvaRia.CommonBase.ObjectModel;
 
     /// <summary>
