@@ -9,6 +9,7 @@ public enum ShapeState
     /// matches them.
     /// </summary>
     NoShape = 0,                               // No shape at all
+    Unprocessed = NoShape,                     // A shape given no points
     Invalid = 1,                      // Shape is invalid (e.g. NaN in coordinates)
     Incomplete = 2,              // Shape is incomplete (e.g. missing Z -- in 3D)
 
