@@ -82,6 +82,24 @@ namespace TORLATIX.ValvaRia.Data.EF
         public string V_OP_AsType { get; set; }
     }
 
+    public partial class DIRECTORY
+    {
+        [global::System.ComponentModel.ReadOnly(true)]
+        public System.Guid Value => DIR_PK;
+
+        [global::System.ComponentModel.ReadOnly(true)]
+        public string Display => ToString();
+    }
+
+    public partial class LEG
+    {
+        [global::System.ComponentModel.ReadOnly(true)]
+        public System.Guid Value => LEG_PK;
+
+        [global::System.ComponentModel.ReadOnly(true)]
+        public string Display => ToString();
+    }
+
     public partial class CATALOG
     {
         /// <summary>The catalog's key: base type, custom type, country and language joined with "_", as REHABILITATION.BuildKey builds it.</summary>

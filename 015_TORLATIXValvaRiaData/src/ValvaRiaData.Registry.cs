@@ -66,6 +66,12 @@ namespace TORLATIX.ValvaRia.Data
             public static PROGRAM[] PROGRAMList = new PROGRAM[0];
         }
 
+        public static partial class DATS
+        {
+            /// <summary>The data array types the application defines beside the SYSDAT rows of the system database (none: every type is a row).</summary>
+            public static SYSDAT[] DATList = new SYSDAT[0];
+        }
+
         public static partial class TABLES
         {
             /// <summary>Every table of the four schemas, keyed as in the Guid classes, in the order of the classes.</summary>

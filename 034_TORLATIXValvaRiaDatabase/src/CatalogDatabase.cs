@@ -8,7 +8,6 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.Data.Odbc;
 
-using TORLATIX.Connector;
 using TORLATIX.Core;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Business;

@@ -12,7 +12,6 @@ using TORLATIX.Data;
 using System.ComponentModel;
 using System.Data;
 using TORLATIX.ValvaRia.Business;
-using TORLATIX.ValvaRia.Business.Validation;
 using TORLATIX.ValvaRia.Data;
 using System.IO;
 using System.Reflection;

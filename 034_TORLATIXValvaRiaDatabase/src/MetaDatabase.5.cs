@@ -3,9 +3,7 @@ using TORLATIX.Data;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Utility;
 using TORLATIX.Core;
-using TORLATIX.ValvaRia.Business.ImportExport;
 using Stringtable;
 
 namespace TORLATIX.ValvaRia.Database

@@ -6,14 +6,10 @@ using System.Data.Entity;
 using TORLATIX.Core;
 using System.Data.SqlClient;
 using System.Data.Entity.Core.Objects;
-using TORLATIX.ValvaRia.Business.ViewComponents;
 using System.Windows.Forms;
 using TORLATIX.Core.UI.Controls;
 using TORLATIX.Data;
-using TORLATIX.ValvaRia.Business.Extensions;
 using System.Linq;
-using TORLATIX.ValvaRia.Business.ViewComponents.DataGridView;
-using TORLATIX.ValvaRia.Business.Datapool;
 
 namespace TORLATIX.ValvaRia.Database
 {

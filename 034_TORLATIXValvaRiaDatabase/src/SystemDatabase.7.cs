@@ -1,5 +1,4 @@
 using TORLATIX.Core;
-using TORLATIX.Core.Interface;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data.EF;
 using System;

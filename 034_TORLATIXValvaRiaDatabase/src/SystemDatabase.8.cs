@@ -1,5 +1,4 @@
 using System;
-using TORLATIX.Core.Core;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data.EF;

@@ -15,7 +15,6 @@ using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.Constants;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Data.WCEntities;
 using TORLATIX.ValvaRia.Database.Permissions;
 
 namespace TORLATIX.ValvaRia.Database

@@ -2,7 +2,6 @@ using System;
 using System.Data.Entity.Core;
 using System.Windows.Forms;
 
-using TORLATIX.Core.Extension;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Business;
 

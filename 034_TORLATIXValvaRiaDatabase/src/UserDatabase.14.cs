@@ -1,4 +1,3 @@
-using TORLATIX.Core.Diagnostics;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;

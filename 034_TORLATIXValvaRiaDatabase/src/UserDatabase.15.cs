@@ -1,5 +1,4 @@
 using TORLATIX.Data;
-using TORLATIX.Data.SQLSERVER;
 using System;
 using System.Data;
 using System.Data.Entity;

@@ -1,5 +1,3 @@
-using TORLATIX.Core_V1.Base;
-using TORLATIX.ValvaRia.Business.ENUMs;
 using TORLATIX.ValvaRia.Data.EF;
 using System;
 using System.Data;

@@ -1,14 +1,12 @@
 using System;
 using System.Linq;
 
-using TORLATIX.Core.Values;
 using TORLATIX.Data;
 
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Business;
 using System.Data.Entity.Core.Objects;
-using TORLATIX.ValvaRia.Database.Properties;
 
 namespace TORLATIX.ValvaRia.Database
 {

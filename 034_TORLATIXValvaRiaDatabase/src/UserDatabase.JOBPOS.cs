@@ -1,5 +1,4 @@
 using TORLATIX;
-using TORLATIX.ApplicationBlock;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data.EF;
 using System;

@@ -202,7 +202,7 @@ namespace TORLATIX.ValvaRia.Business
             return ffn(entityObject);
         }
 
-        public static int Count(ObjectContext ent, string criteria)
+        public static int Count(ObjectContext ent, string criteria = null)
         {
             string whr0 = null;
             string whr1 = null;
@@ -378,7 +378,7 @@ namespace TORLATIX.ValvaRia.Business
         internal object GetFieldValue(T instance, int fieldNo)
         {
             string s0 = DataDescriptor.Instance.GetCorrectCasePropertyName(EntityObjectType.Name, fieldNo);
-            PropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(s0);
+            IPropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(s0);
             return pca.InvokeGet(instance);
         }
 
@@ -386,14 +386,14 @@ namespace TORLATIX.ValvaRia.Business
         {
             int maxLength;
             string s0 = DataDescriptor.Instance.GetCorrectCasePropertyName(EntityObjectType.Name, fieldName, out maxLength);
-            PropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(s0);
+            IPropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(s0);
             return pca.InvokeGet(instance);
         }
 
         internal void SetFieldValue(T instance, int fieldNo, object value)
         {
             string s0 = DataDescriptor.Instance.GetCorrectCasePropertyName(EntityObjectType.Name, fieldNo);
-            PropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(s0);
+            IPropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(s0);
             pca.InvokeSet(instance, value);
         }
 
@@ -407,10 +407,10 @@ namespace TORLATIX.ValvaRia.Business
             if (maxLength > 0)
             {
                 string sv = value as string;
-                if (sv != null && sv.Length > maxLength) value = sv.ToString(maxLength);
+                if (sv != null && sv.Length > maxLength) value = sv.Truncate(maxLength);
             }
 
-            PropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(s0);
+            IPropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(s0);
             pca.InvokeSet(instance, value);
         }
 
@@ -525,7 +525,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 if (null != m_object && m_object.Length > 0 && _hasPrimaryKeyProperty)
                 {
-                    PropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(_propertyNamePrimaryKey);
+                    IPropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(_propertyNamePrimaryKey);
                     // A missing primary-key column, or no record, yields Guid.Empty rather than
                     // null.
                     return (Guid)(pca.InvokeGet(m_object[0]) ?? Guid.Empty);
@@ -537,7 +537,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 if (null != m_object && m_object.Length > 0 && _hasPrimaryKeyProperty)
                 {
-                    PropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(_propertyNamePrimaryKey);
+                    IPropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(_propertyNamePrimaryKey);
                     pca.InvokeSet(m_object[0], value);
                     // Changing the key value rebuilds the EntityKey, so the key the context sees
                     // matches the new Guid.
@@ -553,7 +553,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 if (null != m_object && m_object.Length > 0 && _hasSortOrderProperty)
                 {
-                    PropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(_propertyNameSortOrder);
+                    IPropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(_propertyNameSortOrder);
                     return (int)(pca.InvokeGet(m_object[0]) ?? 0);
                 }
                 return 0;
@@ -562,7 +562,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 if (null != m_object && m_object.Length > 0 && _hasSortOrderProperty)
                 {
-                    PropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(_propertyNameSortOrder);
+                    IPropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(_propertyNameSortOrder);
                     pca.InvokeSet(m_object[0], value);
                 }
             }
@@ -575,7 +575,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 if (null != m_object && m_object.Length > 0 && _hasSysDataProperty)
                 {
-                    PropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(_propertyNameSysData);
+                    IPropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(_propertyNameSysData);
                     return (decimal?)pca.InvokeGet(m_object[0]);
                 }
                 // When there is no SysData column or no record, this returns 0, not null. A column
@@ -586,7 +586,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 if (null != m_object && m_object.Length > 0 && _hasSysDataProperty)
                 {
-                    PropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(_propertyNameSysData);
+                    IPropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(_propertyNameSysData);
                     pca.InvokeSet(m_object[0], value);
                 }
             }
@@ -599,7 +599,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 if (null != m_object && m_object.Length > 0 && _hasDeletedProperty)
                 {
-                    PropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(_propertyNameDeleted);
+                    IPropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(_propertyNameDeleted);
                     return (DateTime?)pca.InvokeGet(m_object[0]);
                 }
                 return null;
@@ -608,7 +608,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 if (null != m_object && m_object.Length > 0 && _hasDeletedProperty)
                 {
-                    PropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(_propertyNameDeleted);
+                    IPropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(_propertyNameDeleted);
                     pca.InvokeSet(m_object[0], value);
                 }
             }
@@ -630,7 +630,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 if (null != m_object && m_object.Length > 0 && _hasTimestampProperty)
                 {
-                    PropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(_propertyNameTimestamp);
+                    IPropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(_propertyNameTimestamp);
                     return (DateTime?)pca.InvokeGet(m_object[0]);
                 }
 
@@ -640,7 +640,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 if (null != m_object && m_object.Length > 0 && _hasTimestampProperty)
                 {
-                    PropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(_propertyNameTimestamp);
+                    IPropertyCallAdapter<T> pca = PropertyCallAdapterProvider<T>.GetInstance(_propertyNameTimestamp);
                     pca.InvokeSet(m_object[0], value);
                 }
             }

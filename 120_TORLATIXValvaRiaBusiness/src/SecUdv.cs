@@ -329,7 +329,7 @@ namespace TORLATIX.ValvaRia.Business {
             m_object = null;
             m_object = obj;
             if (obj == null) ObjectState = new ObjectState(true, 0);
-            else ObjectState = new ObjectState(insert: true, objectCreated: obj.Length);
+            else ObjectState = new ObjectState(true, obj.Length);
         }
         /// <summary>
         ///Constructor <c> SecUdv(System.Exception err)</c> returns data which contains error message

@@ -48,7 +48,7 @@ namespace TORLATIX.ValvaRia.Business
             m_object[0].DAT_Type = type;
             m_object[0].DAT_Description = description;
             CreateEntityKey();
-            ObjectState = new ObjectState(success: true, affectedRecords: 1);
+            ObjectState = new ObjectState(true, 1);
         }
         /// <summary>
         /// Lists data array types in one group, ordered by DAT_SortOrder. A null or empty

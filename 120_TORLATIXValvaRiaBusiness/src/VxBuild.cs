@@ -31,7 +31,7 @@ namespace TORLATIX.ValvaRia.Business
 			m_object[0].BLD_Number = number;
 			m_object[0].BLD_Date = date;
 			CreateEntityKey();
-			ObjectState = new ObjectState(success: true, affectedRecords: 1);
+			ObjectState = new ObjectState(true, 1);
 		}
 		/// <summary>
 		/// Searches records already tracked by the context first, so a build added but not yet
@@ -58,7 +58,7 @@ namespace TORLATIX.ValvaRia.Business
 		/// </summary>
 		public static ObjectState Delete(ObjectContext ent, BaseObjects obj, DateTime undoPoint, string user, string workstation, int options, Guid? reference = default(Guid?))
 		{
-			return new ObjectState(success: true, affectedRecords: 1);
+			return new ObjectState(true, 1);
 		}
 		public VxBuild() : base() { }
 		public VxBuild(VXBUILD obj) : base(obj) { }

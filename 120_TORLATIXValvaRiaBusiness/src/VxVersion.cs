@@ -29,7 +29,7 @@ namespace TORLATIX.ValvaRia.Business
 		/// </summary>
 		public static ObjectState Delete(ObjectContext ent, BaseObjects obj, DateTime undoPoint, string user, string workstation, int options, Guid? reference = default(Guid?))
 		{
-			return new ObjectState(success: true, affectedRecords: 1);
+			return new ObjectState(true, 1);
 		}
 		public VxVersion() : base() { }
 		public VxVersion(VXVERSION obj) : base(obj) { }

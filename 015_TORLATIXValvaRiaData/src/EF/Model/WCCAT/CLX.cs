@@ -100,7 +100,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String CLX_Include
+        public Nullable<global::System.Boolean> CLX_Include
         {
             get { return _CLX_Include; }
             set
@@ -108,12 +108,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("CLX_Include");
-                    _CLX_Include = StructuralObject.SetValidValue(value, true, "CLX_Include");
+                    _CLX_Include = StructuralObject.SetValidValue(value, "CLX_Include");
                     ReportPropertyChanged("CLX_Include");
                 }
             }
         }
-        private global::System.String _CLX_Include;
+        private Nullable<global::System.Boolean> _CLX_Include;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -49,7 +49,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COLT_Type
+        public Nullable<global::System.Int32> COLT_Type
         {
             get { return _COLT_Type; }
             set
@@ -57,12 +57,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COLT_Type");
-                    _COLT_Type = StructuralObject.SetValidValue(value, true, "COLT_Type");
+                    _COLT_Type = StructuralObject.SetValidValue(value, "COLT_Type");
                     ReportPropertyChanged("COLT_Type");
                 }
             }
         }
-        private global::System.String _COLT_Type;
+        private Nullable<global::System.Int32> _COLT_Type;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

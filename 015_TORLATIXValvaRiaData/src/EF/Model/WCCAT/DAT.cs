@@ -49,7 +49,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String DAT_Type
+        public Nullable<global::System.Int32> DAT_Type
         {
             get { return _DAT_Type; }
             set
@@ -57,12 +57,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("DAT_Type");
-                    _DAT_Type = StructuralObject.SetValidValue(value, true, "DAT_Type");
+                    _DAT_Type = StructuralObject.SetValidValue(value, "DAT_Type");
                     ReportPropertyChanged("DAT_Type");
                 }
             }
         }
-        private global::System.String _DAT_Type;
+        private Nullable<global::System.Int32> _DAT_Type;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -32,7 +32,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String BLD_Number
+        public Nullable<global::System.Int32> BLD_Number
         {
             get { return _BLD_Number; }
             set
@@ -40,12 +40,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("BLD_Number");
-                    _BLD_Number = StructuralObject.SetValidValue(value, true, "BLD_Number");
+                    _BLD_Number = StructuralObject.SetValidValue(value, "BLD_Number");
                     ReportPropertyChanged("BLD_Number");
                 }
             }
         }
-        private global::System.String _BLD_Number;
+        private Nullable<global::System.Int32> _BLD_Number;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
