@@ -75,7 +75,6 @@ using TORLATIX.ValvaRia.WebIntegration.UI;
 using TORLATIX.ValvaRia.WebIntegration.UI.LOGIC;
 using TORLATIX.ValvaRia.WebIntegration.WebPublish;
 using Environment = System.Environment;
-using IsolatedStorageSettingStore = TORLATIX.ValvaRia.WebIntegration.IsolatedStorageSettingStore;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Filter;
 
 namespace TORLATIX.App.ValvaRia.VX

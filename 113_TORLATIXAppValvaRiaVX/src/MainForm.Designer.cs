@@ -2,8 +2,6 @@ namespace TORLATIX.App.ValvaRia.VX
 {
     public partial class MainForm
     {
-        private System.ComponentModel.IContainer components = null;
-
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
