@@ -414,7 +414,7 @@ namespace TORLATIX.ValvaRia.Database
       get { return Translation.Txt(CLASS_NAME, "TxtCatalogDatabaseOn", "CatalogDatabase on {0}", base.Display); }
     }
 
-    public override System.Type GetType()
+    public new System.Type GetType()
     {
       // Returns CatalogDatabase even for an instance of a derived class.
       return typeof(CatalogDatabase);

@@ -39,6 +39,9 @@ namespace TORLATIX.ValvaRia.Database
         public const int SERVICE_TYPE_DB = 0x00;
         public const int SERVICE_TYPE_WEB = 0x01;
 
+        /// <summary>Options of Insert: commit the new object at once (the default of every Insert).</summary>
+        public const int COMMIT = 1;
+
         /// <summary>
         /// Create Action flags -> used as bit wise operation
         /// </summary>

@@ -1,5 +1,6 @@
 using System;
 using TORLATIX.Core;
+using TORLATIX.ValvaRia.Business;
 using System.IO;
 
 namespace TORLATIX.ValvaRia.Database

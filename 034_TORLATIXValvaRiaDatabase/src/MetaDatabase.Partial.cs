@@ -310,7 +310,7 @@ namespace TORLATIX.ValvaRia.Database
         /// <summary>
         /// Returns the type for this class.
         /// </summary>
-        public override Type GetType()
+        public new Type GetType()
         {
             return typeof(MetaDatabase);
         }

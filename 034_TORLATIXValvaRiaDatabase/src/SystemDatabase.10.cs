@@ -3,7 +3,6 @@ using System.Data.Entity.Core.Objects.DataClasses;
 
 using TORLATIX.Core;
 using TORLATIX.Data;
-using TORLATIX.Business;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;

@@ -5,7 +5,6 @@ using TORLATIX.ValvaRia.Data.EF;
 
 namespace TORLATIX.ValvaRia.Database
 {
-	[System.ComponentModel.DefaultProperty("Display")]
 	public partial class SystemDatabase : Database, IDisposable
 	{
 		// Functions

@@ -7,7 +7,6 @@ using TORLATIX.Core;
 using System.Data.SqlClient;
 using System.Data.Entity.Core.Objects;
 using System.Windows.Forms;
-using TORLATIX.Core.UI.Controls;
 using TORLATIX.Data;
 using System.Linq;
 

@@ -331,7 +331,7 @@ namespace TORLATIX.ValvaRia.Database
     /// Returns the specific type for this sub-class ()
     /// </summary>
     /// <returns></returns>
-    public override Type GetType()
+    public new Type GetType()
     {
       // Reports SystemDatabase even when called on an instance of a derived class.
       return typeof(SystemDatabase);

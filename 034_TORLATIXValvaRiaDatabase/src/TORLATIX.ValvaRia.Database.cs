@@ -11,11 +11,7 @@ using System.Data.Entity.Core.Objects;
 using TORLATIX.ValvaRia.Business;
 
 using EF = TORLATIX.ValvaRia.Data.EF;
-using DataEntityId = TORLATIX.Data.DataIndex.DataEntityId;
-using DataEntityIndex = TORLATIX.Data.DataIndex.DataEntityIndex;
-using Index = TORLATIX.Data.DataIndex.Index;
 using ObjectState = TORLATIX.ValvaRia.Business.ObjectState;
-using BaseObject = TORLATIX.ValvaRia.Business.BaseObject;
 
 
 

@@ -13,7 +13,6 @@ using TORLATIX.Data;
 
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data;
-using TORLATIX.ValvaRia.Data.Constants;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database.Permissions;
 

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.Data.EF;
 
 namespace TORLATIX.ValvaRia.Database
 {

@@ -14,7 +14,6 @@ namespace TORLATIX.ValvaRia.Database
 	/// <summary>
 	/// Classe de database principale (legata al DB utenti)
 	/// </summary> 
-	[DefaultProperty("Display")]
     public partial class UserDatabase : Database, IDisposable
 	{
 		#region Updates

@@ -30,7 +30,6 @@ using NodePart = TORLATIX.ValvaRia.Business.NodePart;
 using NodePX = TORLATIX.ValvaRia.Business.NodePX;
 using NodeReport = TORLATIX.ValvaRia.Business.NodeReport;
 using NodeStatistics = TORLATIX.ValvaRia.Business.NodeStatistics;
-using PX = TORLATIX.ValvaRia.Data.EF.PX;
 using Project = TORLATIX.ValvaRia.Business.Project;
 using ProjectHistory = TORLATIX.ValvaRia.Business.ProjectHistory;
 using ProjectPX = TORLATIX.ValvaRia.Business.ProjectPX;

@@ -15,7 +15,6 @@ namespace TORLATIX.ValvaRia.Database
    using TORLATIX.Data;
    using TORLATIX.ValvaRia.Business;
    using TORLATIX.ValvaRia.Data;
-   using static TORLATIX.ValvaRia.Data.EF.EFExtenderEnumerations;
    using TORLATIX.ValvaRia.Data.EF;
    using TORLATIX.ValvaRia.Database;
    using System.Collections.Concurrent;

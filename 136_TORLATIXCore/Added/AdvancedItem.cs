@@ -1,0 +1,42 @@
+namespace TORLATIX.Core
+{
+    /// <summary>
+    /// An entry of a list or combo box source: its column texts, the text it shows (Display), its value (Value, the
+    /// ValueMember of the lists), a further key (Tag) and a check mark.
+    /// </summary>
+    public class AdvancedItem
+    {
+        public AdvancedItem(string text, object value)
+            : this(new[] { text }, value, null)
+        {
+        }
+
+        public AdvancedItem(string[] texts, object value, object tag)
+            : this(texts, null, value, tag)
+        {
+        }
+
+        public AdvancedItem(string[] texts, object display, object value, object tag)
+        {
+            Texts = texts ?? new string[0];
+            Display = display != null ? display.ToString() : (Texts.Length > 0 ? Texts[0] : string.Empty);
+            Value = value;
+            Tag = tag;
+        }
+
+        public string[] Texts { get; private set; }
+
+        public string Display { get; set; }
+
+        public object Value { get; set; }
+
+        public object Tag { get; set; }
+
+        public bool Checked { get; set; }
+
+        public override string ToString()
+        {
+            return Display;
+        }
+    }
+}
