@@ -4,6 +4,7 @@ using System.Xml;
 
 using TORLATIX.ValvaRia.MQ;
 using TORLATIX.ValvaRia.MQ.MQData;
+using TORLATIX.ValvaRia.MQData;
 using System.Transactions;
 
 namespace TORLATIX.ValvaRia.MQ

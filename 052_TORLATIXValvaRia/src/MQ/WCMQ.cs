@@ -235,8 +235,8 @@ namespace TORLATIX.ValvaRia.MQ
             return val;
         }
         #endregion ClientAPI
-        protected NetMQ.Sockets.SubscriberSocket m_subscribe = null;
-        protected NetMQ.Sockets.DealerSocket m_request = null;
+        protected global::NetMQ.Sockets.SubscriberSocket m_subscribe = null;
+        protected global::NetMQ.Sockets.DealerSocket m_request = null;
 
         #region pollingEnqueue
         // CAUTION: you can not send from a different thread, because sockets are NOT THREAD SAFE!

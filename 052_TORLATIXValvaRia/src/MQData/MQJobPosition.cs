@@ -1,5 +1,6 @@
 using System.Text.Json;
 using System.Numerics;
+using TORLATIX.ValvaRia.MQ.MQData;
 
 namespace TORLATIX.ValvaRia.MQData
 {

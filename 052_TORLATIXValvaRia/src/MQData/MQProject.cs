@@ -1,6 +1,7 @@
 using System;
 
 using TORLATIX.ValvaRia.MQ;
+using TORLATIX.ValvaRia.MQ.MQData;
 
 namespace TORLATIX.ValvaRia.MQData
 {

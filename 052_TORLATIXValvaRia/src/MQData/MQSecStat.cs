@@ -1,4 +1,5 @@
 using TORLATIX.ValvaRia.MQ;
+using TORLATIX.ValvaRia.MQ.MQData;
 using System;
 using System.Collections.Generic;
 

@@ -701,7 +701,7 @@ namespace TORLATIX.ValvaRia.MQData
 			if (points.Length == 0)
 			{
 				// An empty input gives the origin with M = 0.
-				return new WKTPoint(WKTCoordType.XYZM, new WKTCoord(0, 0, 0, 0));
+				return new WKTPoint(WKTCoordType.XYZM, new WKTCoord(0, 0, 0, 0.0));
 			}
 			else if (points.Length == 1)
 			{
@@ -730,7 +730,7 @@ namespace TORLATIX.ValvaRia.MQData
 			// When the area is almost zero, the result is (0,0,0,0), not the mean of the points.
 			if (Math.Abs(area) < 1e-7) //points are degenerate or collinear
 			{
-				coordinate = new WKTCoord(0, 0, 0, 0);
+				coordinate = new WKTCoord(0, 0, 0, 0.0);
 			}
 			else
 			{

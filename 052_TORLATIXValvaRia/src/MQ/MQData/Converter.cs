@@ -116,7 +116,7 @@ internal static class Converter
         return null;
     }
 
-    public static int ToInt(object value, int defaultValue = 0)
+    public static int ToInt(this object value, int defaultValue = 0)
     {
         var intValue = ToIntNullable(value);
 
@@ -173,7 +173,7 @@ internal static class Converter
     /// True only for "1", "-1", "true", "ok", "yes", "y", "ja" and "j" in any case. Everything
     /// else, including null, is false.
     /// </summary>
-    public static bool ToBool(object value)
+    public static bool ToBool(this object value)
     {
         var str = "" + value;
         if (str.Equals($"1", StringComparison.OrdinalIgnoreCase)
@@ -198,7 +198,7 @@ internal static class Converter
     /// Tries the current culture, then US month-first, UK day-first, German and ISO patterns. The
     /// first success wins, so ambiguous day/month text follows the current culture.
     /// </summary>
-    public static DateTime? ToDateTime(object? value, DateTime? defaultValue = null)
+    public static DateTime? ToDateTime(this object? value, DateTime? defaultValue = null)
     {
         if (value != null && value != DBNull.Value)
         {
@@ -294,7 +294,7 @@ internal static class Converter
 
     #region ToGuidNullable
 
-    public static Guid? ToGuid(object? value, Guid? defaultValue = default(Guid?))
+    public static Guid? ToGuid(this object? value, Guid? defaultValue = default(Guid?))
     {
         if (value != null && value != DBNull.Value)
         {
@@ -328,7 +328,7 @@ internal static class Converter
     /// </summary>
     /// <param name="value">Ein beliebiger Wert (z. B. <see cref="Guid"/>, <see cref="string"/>, <see cref="DBNull"/> oder <c>null</c>)</param>
     /// <returns>Ein <see cref="Guid"/> oder <see cref="Guid.Empty"/>, wenn der Wert nicht als GUID erkannt wird.</returns>
-    public static Guid ToGuidOrEmpty(object? value)
+    public static Guid ToGuidOrEmpty(this object? value)
     {
         // Unlike ToGuid, byte arrays are not read here. Their text form does not parse, so they
         // give Empty.

@@ -152,7 +152,7 @@ namespace TORLATIX.ValvaRia.MQ.MQData
 
         private static MQEntity PrepareProjectEntity()
         {
-            return new WCProject
+            return new TORLATIX.ValvaRia.MQData.WCProject
             {
                 OnlyModified = true,
             };
