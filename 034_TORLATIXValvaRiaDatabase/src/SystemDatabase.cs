@@ -59,36 +59,36 @@ namespace TORLATIX.ValvaRia.Database
     private TORLATIXGeneralException GenerateError(string functionName, int number, Exception inner = null, params object[] textParams)
     {
       string className = ValvaRiaDatabase.AssemblyInfo[0] + ".SystemDatabase";
-      Core.Logging.FunctionEntry(className, "GenerateError");
+      TORLATIX.Core.Logging.FunctionEntry(className, "GenerateError");
       String message = "#UNSPECIFIED";
       ExceptionSeverity severity = ExceptionSeverity.None;
       switch (number)
       {
           case 1:
-            message = Core.Translation.Msg(CLASS_NAME, "ErrNoDbEngineOfType", "Database engine for this type of connection is not available!");
+            message = TORLATIX.Core.Translation.Msg(CLASS_NAME, "ErrNoDbEngineOfType", "Database engine for this type of connection is not available!");
             severity = ExceptionSeverity.Recoverable;
             break;
           case 2:
-            message = Core.Translation.Msg(CLASS_NAME, "ErrDbOrServiceNotAvailable", "Data Service or database of type 'WCSYS' is not available!");
+            message = TORLATIX.Core.Translation.Msg(CLASS_NAME, "ErrDbOrServiceNotAvailable", "Data Service or database of type 'WCSYS' is not available!");
             severity = ExceptionSeverity.Recoverable;
             break;
           case 3:
-            message = Core.Translation.Msg(CLASS_NAME, "ErrNoDbServiceOfType", "Data Service of type 'WCSYS' is not available!");
+            message = TORLATIX.Core.Translation.Msg(CLASS_NAME, "ErrNoDbServiceOfType", "Data Service of type 'WCSYS' is not available!");
             severity = ExceptionSeverity.Recoverable;
             break;
           case 4:
-            message = Core.Translation.Msg(CLASS_NAME, "ErrCannotDisposeDatabase", "Cannot dispose the open database!");
+            message = TORLATIX.Core.Translation.Msg(CLASS_NAME, "ErrCannotDisposeDatabase", "Cannot dispose the open database!");
             severity = ExceptionSeverity.Fatal;
             break;
           case 9:
-            message = Core.Translation.Msg(CLASS_NAME, "ErrCannotCreateEntityObject", "Cannot create entity object contexct!");
+            message = TORLATIX.Core.Translation.Msg(CLASS_NAME, "ErrCannotCreateEntityObject", "Cannot create entity object contexct!");
             severity = ExceptionSeverity.Recoverable;
             break;
       }
       TORLATIXGeneralException exception = ExceptionHandling.CreateException(className, functionName, number, message, inner);
       exception.TextParams = textParams;
       exception.Severity = (int)severity;
-      Core.Logging.FunctionExit(className, "GenerateError");
+      TORLATIX.Core.Logging.FunctionExit(className, "GenerateError");
       return exception;
     }
     #endregion
@@ -102,7 +102,7 @@ namespace TORLATIX.ValvaRia.Database
     private void Init(DataConnector connector, bool commit)
     {
       string className = ValvaRiaDatabase.AssemblyInfo[0] + ".SystemDatabase";
-      Core.Logging.FunctionEntry(className, "Init(DataConnector)");
+      TORLATIX.Core.Logging.FunctionEntry(className, "Init(DataConnector)");
       try
       {
         if (m_entity != null)
@@ -168,18 +168,18 @@ namespace TORLATIX.ValvaRia.Database
         m_connector = new DataConnector(m_entity.Connection);
       }
       // Runs on every Init, which includes every Rollback.
-      if (Core.Core.CommandLine.MaintInit)
+      if (TORLATIX.Core.Core.CommandLine.MaintInit)
       {
         Init();
       }
 
       // An empty option, "*" or "WCSYS" selects this database for the automatic schema update. Any
       // other option leaves it to other databases.
-      if (Core.Core.CommandLine.AutoUpdate && (new string[] { "", "*", META_RESOURCE_NAME}).Contains(Core.Core.CommandLine.AutoUpdateOption))
+      if (TORLATIX.Core.Core.CommandLine.AutoUpdate && (new string[] { "", "*", META_RESOURCE_NAME}).Contains(TORLATIX.Core.Core.CommandLine.AutoUpdateOption))
       {
         UpdateSchema();
       }
-      Core.Logging.FunctionExit(className, "Init(DataConnector)");
+      TORLATIX.Core.Logging.FunctionExit(className, "Init(DataConnector)");
     }
 
     /// <summary>
@@ -209,11 +209,11 @@ namespace TORLATIX.ValvaRia.Database
     public void Dispose()
     {
       string className = ValvaRiaDatabase.AssemblyInfo[0] + ".SystemDatabase";
-      Core.Logging.FunctionEntry(className, "Dispose");
+      TORLATIX.Core.Logging.FunctionEntry(className, "Dispose");
       // Dispose only commits pending changes, with the default arguments so failures are ignored.
       // The context itself is disposed when Init replaces it.
       Commit();
-      Core.Logging.FunctionExit(className, "Dispose");
+      TORLATIX.Core.Logging.FunctionExit(className, "Dispose");
     }
 
     /// <summary>
@@ -238,7 +238,7 @@ namespace TORLATIX.ValvaRia.Database
     public override int Commit(bool ignoreFailure = true, bool ignoreTimeStamp = false)
     {
       string className = ValvaRiaDatabase.AssemblyInfo[0] + ".SystemDatabase";
-      Core.Logging.FunctionEntry(className, "Commit");
+      TORLATIX.Core.Logging.FunctionEntry(className, "Commit");
       // The base commit runs first. Its count is returned only when the save below throws; on
       // success it is replaced by the count from SaveChanges.
       int count = base.Commit(ignoreFailure, ignoreTimeStamp);
@@ -257,7 +257,7 @@ namespace TORLATIX.ValvaRia.Database
         else { return 0; }
       }
       catch (Exception exc) { CurrentState = new ObjectState(exc); }
-      finally { Core.Logging.FunctionExit(className, "Commit"); }
+      finally { TORLATIX.Core.Logging.FunctionExit(className, "Commit"); }
       if (!BypassErrDialog) { DetectError("Commit", ignoreFailure, ignoreTimeStamp); }
       return count;
     }
@@ -270,7 +270,7 @@ namespace TORLATIX.ValvaRia.Database
     public override bool Rollback(string tracePoint = null)
     {
       string className = ValvaRiaDatabase.AssemblyInfo[0] + ".SystemDatabase";
-      Core.Logging.FunctionEntry(className, "Rollback");
+      TORLATIX.Core.Logging.FunctionEntry(className, "Rollback");
       base.Rollback(tracePoint);
       try
       {
@@ -282,7 +282,7 @@ namespace TORLATIX.ValvaRia.Database
         CurrentState = new ObjectState(true, 0);
       }
       catch (Exception exc) { CurrentState = new ObjectState(exc); }
-      finally { Core.Logging.FunctionExit(className, "Rollback"); }
+      finally { TORLATIX.Core.Logging.FunctionExit(className, "Rollback"); }
       DetectError("Rollback");
       return CurrentState.Executed;
     }
@@ -324,7 +324,7 @@ namespace TORLATIX.ValvaRia.Database
     public override string Display
     {
       // {0} is filled with the base class display text.
-      get { return Core.Translation.Txt(CLASS_NAME, "TxtSystemDatabaseOn", "SystemDatabase on {0}", base.Display); }
+      get { return TORLATIX.Core.Translation.Txt(CLASS_NAME, "TxtSystemDatabaseOn", "SystemDatabase on {0}", base.Display); }
     }
 
     /// <summary>
@@ -364,7 +364,7 @@ namespace TORLATIX.ValvaRia.Database
         // text "Version".
         return new SysVers(SYSVERS("", "", 0, 0)[0]);
       }
-      catch (Exception exc) { throw GenerateError(Core.Translation.Txt(CLASS_NAME, "TxtDatabaseVersion", "Version"), 2, exc); }
+      catch (Exception exc) { throw GenerateError(TORLATIX.Core.Translation.Txt(CLASS_NAME, "TxtDatabaseVersion", "Version"), 2, exc); }
     }
 
     /// <summary>

@@ -1,7 +1,7 @@
-namespace TORLATIX.ValvaRia.Data
+namespace TORLATIX.Core
 {
-    /// <summary>Text building for the display names of the entity classes.</summary>
-    internal static class BaseExtensions
+    /// <summary>Text building (display names, file names, keys).</summary>
+    public static partial class BaseExtensions
     {
         /// <summary>
         /// Appends <paramref name="prefix"/>, <paramref name="value"/> and <paramref name="suffix"/>

@@ -913,7 +913,14 @@ namespace TORLATIX.Core
         Severe = 2,
         Major = 3,
         Minor = 4,
-        CriticalError = Fatal
+        CriticalError = Fatal,
+        High = Severe,
+        Error = Major,
+        Low = Minor,
+        VeryLow = Minor,
+        Warning = Minor,
+        Recoverable = Minor,
+        ReadOnly = Minor
 
     }
 

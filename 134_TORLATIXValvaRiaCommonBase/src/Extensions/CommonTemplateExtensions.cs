@@ -65,7 +65,7 @@ namespace TORLATIX.ValvaRia.CommonBase.Extensions
                 COL_SortOrder = col.Ordinal,
                 COL_ToolTip = col.GetToolTip(),
                 COL_TransferTo = col.TransferTo,
-                COL_Unit = col.Unit != TemplateUnits.None && col.Unit != TemplateUnits.Default
+                COL_Unit = col.Unit != TemplateUnits.Unspecified && col.Unit != TemplateUnits.Unknown
                     ? col.Unit.ToString()
                     : null,
                 COL_ValueTransfer = col.ValueTransfer,

@@ -42,7 +42,7 @@ namespace TORLATIX.ValvaRia.CommonBase.MediaRenamingSetup
         {
             if (ommType != "SCA" && !ommType.StartsWith("PI") && ommType != "CLI")
             {
-                return MediaType.Unknown;
+                return MediaType.NotSupported;
             }
 
             if (ommType == "SCA")

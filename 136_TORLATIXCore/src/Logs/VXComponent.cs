@@ -165,6 +165,7 @@ namespace TORLATIX.Core.Logs
         WebUI,
         Win,
         eStandardImportEngine,
-        reporting
+        reporting,
+        Win_CommonBase
     }
 }

@@ -60,7 +60,7 @@ namespace TORLATIX.ValvaRia
                 // Columns whose unit already equals the project unit are skipped, so they resolve
                 // through the fallback entry.
                 var columnsWithUnit =
-                    view.Columns.Where(col => col.Unit != Template.TemplateUnits.NotSet &&
+                    view.Columns.Where(col => col.Unit != Template.TemplateUnits.Unknown &&
                                               col.Unit != Template.TemplateUnits.Unknown &&
                                               col.Unit.ToString() != projectUnit);
                 foreach (var col in columnsWithUnit)
@@ -89,7 +89,7 @@ namespace TORLATIX.ValvaRia
             // GetFieldUnit never builds such a key, so these entries are read only through
             // FieldUnits.
             var sectionColumnsWithUnit = sectionView?.Columns.Where(col => sectionColumnNames.Contains(col.GetBoundColumn()) &&
-                                                                           col.Unit != Template.TemplateUnits.NotSet &&
+                                                                           col.Unit != Template.TemplateUnits.Unknown &&
                                                                            col.Unit != Template.TemplateUnits.Unknown &&
                                                                            col.Unit.ToString() != projectUnit);
             if (sectionColumnsWithUnit == null)
