@@ -37,6 +37,9 @@ namespace TORLATIX.Data
         InputNeeded = 3,
         ActiveDirectory = 4,
         FileAccess = 5,
+        // a service account and the schema owner's account (the service host's merger jobs)
+        SERVICE = 6,
+        SCHEMA = 7,
 
         Windows = Integrated, WindowsSSPI = Integrated, TrustedConnection = Integrated,
         UserAndPassword = Provider, ServerUserAndPassword = Provider, Database = Provider, SQL = Provider, Mixed = Provider, SqlServer = Provider,
