@@ -21,11 +21,13 @@ namespace TORLATIX.ValvaRia.Data
         Language = 64,
         LOG = 128,
         Project = 256,
+        Unmanaged = 512,
 
         User = WCUSER, WCUser = WCUSER, ValvaRiaUser = WCUSER, UserDb = WCUSER, UserSchema = WCUSER,
         Meta = WCMETA, METADB = WCMETA, MetaDb = WCMETA,
         System = WCSYS, WCSystem = WCSYS, SYSTEM = WCSYS, WCSys = WCSYS,
         Catalog = WCCAT,
+        TEMPLATE = Templates,
     }
 
     public static class WCSchemaTypeExtensions

@@ -11,7 +11,6 @@ using System.Data.Entity;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
-using BusinessConstants = TORLATIX.ValvaRia.Business.Constants;
 
 #pragma warning disable 1591
 

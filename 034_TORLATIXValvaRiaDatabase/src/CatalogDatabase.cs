@@ -11,6 +11,7 @@ using System.Data.Odbc;
 using TORLATIX.Core;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Business;
+using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
 
 namespace TORLATIX.ValvaRia.Database
@@ -96,7 +97,7 @@ namespace TORLATIX.ValvaRia.Database
           break;
 				case 4: text = Translation.Msg(CLASS_NAME, "ErrCannotDisposeDatabase",
 					"Cannot dispose the open database!");
-					severity = ExceptionSeverity.Critical;
+					severity = ExceptionSeverity.CriticalError;
 					break;
 
         case 9: text = Translation.Msg(CLASS_NAME, "ErrCannotCreateEntityObject", 

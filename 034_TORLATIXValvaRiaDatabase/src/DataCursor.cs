@@ -10,7 +10,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using TORLATIX.Core;
 using TORLATIX.Data;
-using TORLATIX.ValvaRia.Data.Acc;
 using System.Data;
 
 

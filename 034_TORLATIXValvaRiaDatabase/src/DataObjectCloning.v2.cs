@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using TORLATIX.Data;
-using TORLATIX.ValvaRia.Extensions;
 
 namespace TORLATIX.ValvaRia.Database
 {

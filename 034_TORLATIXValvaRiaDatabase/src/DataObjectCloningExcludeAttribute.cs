@@ -1,6 +1,5 @@
 using System;
 using TORLATIX.Data;
-using TORLATIX.ValvaRia.Extensions;
 
 namespace TORLATIX.ValvaRia.Database
 {

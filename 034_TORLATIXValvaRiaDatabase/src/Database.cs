@@ -112,6 +112,12 @@ namespace TORLATIX.ValvaRia.Database
 
         public abstract void Attach(ref BaseObjects obj, int loadingLevel);
 
+        /// <summary>Attach with one reference name (the form the databases' callbacks use).</summary>
+        public void Attach(ref BaseObjects obj, string referenceName)
+        {
+            Attach(ref obj, new string[] { referenceName });
+        }
+
         public abstract void Detach(BaseObjects obj);
 
         public abstract int CopyTo(DataConnector dstConnector, SystemDatabase systemDatabase);

@@ -167,7 +167,7 @@ namespace TORLATIX.ValvaRia.Database
           "Data").GetValue(obj, null));
 
       // read the table directory entry of this entity type
-      TABLEDIRS tdir = sysDb.TABLEDIRS("T0.TDIR_KEY = '" + ent.GetType().Name.Replace("'", "''") + "'", "", 0, 0)[0];
+      TABLEDIR tdir = sysDb.TABLEDIRS("T0.TDIR_KEY = '" + ent.GetType().Name.Replace("'", "''") + "'", "", 0, 0)[0];
 
 
       // test table prefix on all write method fields (using reflection of properties)

@@ -5,6 +5,7 @@ namespace TORLATIX.ValvaRia.Database
    using System.ComponentModel;
    using System.Data;
    using System.Data.Entity;
+   using EntityState = System.Data.Entity.EntityState;
    using System.Data.Entity.Core.EntityClient;
    using System.Data.Entity.Core.Metadata.Edm;
    using System.Data.Entity.Core.Objects;
@@ -324,7 +325,7 @@ namespace TORLATIX.ValvaRia.Database
          string location = ValvaRiaDatabase.AssemblyInfo[0] + ".UserDatabase";
          TORLATIX.Core.Logging.FunctionEntry(location, "GenerateError");
          string text = "#UNSPECIFIED";
-         ExceptionSeverity severity = ExceptionSeverity.Exception;
+         ExceptionSeverity severity = ExceptionSeverity.Error;
 
         // Numbers without a case (6 to 8, or anything above 9) keep the "#UNSPECIFIED" text and
         // Exception severity.
@@ -347,7 +348,7 @@ namespace TORLATIX.ValvaRia.Database
 
             case 4:
                text = Translation.Msg(CLASS_NAME, "ErrCannotDisposeDatabase", "Cannot dispose the open database!");
-               severity = ExceptionSeverity.Critical;
+               severity = ExceptionSeverity.CriticalError;
                break;
 
             case 5:

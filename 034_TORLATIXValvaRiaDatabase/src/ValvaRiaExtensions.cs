@@ -6,7 +6,6 @@ using System.Reflection;
 
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Data;
-using TORLATIX.ValvaRia.Data.DBF;
 
 namespace TORLATIX.ValvaRia.Database
 {

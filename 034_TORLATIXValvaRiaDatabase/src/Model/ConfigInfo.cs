@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using TORLATIX.Core;
-using TORLATIX.Core.AutoNaming;
+using static TORLATIX.Core.AutoNaming;
 
 namespace TORLATIX.ValvaRia.Database.Model
 {

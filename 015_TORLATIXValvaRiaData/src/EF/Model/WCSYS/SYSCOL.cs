@@ -406,7 +406,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.Boolean> COL_Default
+        public global::System.String COL_Default
         {
             get { return _COL_Default; }
             set
@@ -414,12 +414,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_Default");
-                    _COL_Default = StructuralObject.SetValidValue(value, "COL_Default");
+                    _COL_Default = StructuralObject.SetValidValue(value, true, "COL_Default");
                     ReportPropertyChanged("COL_Default");
                 }
             }
         }
-        private Nullable<global::System.Boolean> _COL_Default;
+        private global::System.String _COL_Default;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -1,0 +1,28 @@
+using System;
+using System.Linq;
+
+namespace TORLATIX.Core
+{
+    /// <summary>
+    /// The Core's field and string helpers in the extension form the database code calls them in
+    /// (value.DataField(), "LIST_Name".EqualSTRING(), name.StartsIn(prefixes)).
+    /// </summary>
+    public static class CoreLibExtensions
+    {
+        public static bool DataField(this bool? value) { return CoreLib.DataField(value); }
+        public static int DataField(this int? value) { return CoreLib.DataField(value); }
+        public static long DataField(this long? value) { return CoreLib.DataField(value); }
+        public static decimal DataField(this decimal? value) { return CoreLib.DataField(value); }
+        public static Guid DataField(this Guid? value) { return CoreLib.DataField(value); }
+        public static DateTime DataField(this DateTime? value) { return CoreLib.DataField(value); }
+
+        /// <summary>The Entity SQL "T0.field = " of ESQL.EqualSTRING.</summary>
+        public static string EqualSTRING(this string field) { return ESQL.EqualSTRING(field); }
+
+        /// <summary>Whether the text starts with one of the prefixes (no prefixes: every text does).</summary>
+        public static bool StartsIn(this string value, params string[] prefixes)
+        {
+            return prefixes == null || prefixes.Length == 0 || (value != null && prefixes.Any(p => value.StartsWith(p)));
+        }
+    }
+}
