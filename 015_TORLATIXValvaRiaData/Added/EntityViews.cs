@@ -120,4 +120,11 @@ namespace TORLATIX.ValvaRia.Data.EF
         /// <summary>Where the symbol was read from (USRSYMBOL_V_SYM_Source); set by the business layer, not stored.</summary>
         public int? V_SYM_Source { get; set; }
     }
+
+    public partial class TYPE
+    {
+        /// <summary>The text a type is listed with (its description).</summary>
+        [global::System.ComponentModel.ReadOnly(true)]
+        public string Display => TYP_Description;
+    }
 }

@@ -189,13 +189,13 @@ namespace TORLATIX.ValvaRia.Database
                 object obj = Guid.Parse(criteria.Substring(criteria.IndexOf('\'') + 1, 36));
                 // Both link queries filter on the same parent key, so only the immediate level is
                 // returned and deeper nesting is not followed.
-                MGMGX[] group = MgMgX.MGMGXS(m_entity, "T0.MMX_Parent_FK = GUID '" + obj + "'");
-                MGSMX[] method = MgSmX.MGSMXS(m_entity, "T0.MSX_MethodGroup_FK = GUID '" + obj + "'");
+                MGMGX[] group = MgMgX.MGMGXS(m_entity, "T0.MMX_Parent_FK = GUID '" + obj + "'", "", 0, 0);
+                MGSMX[] method = MgSmX.MGSMXS(m_entity, "T0.MSX_MethodGroup_FK = GUID '" + obj + "'", "", 0, 0);
                 // All method groups and all single methods are loaded without a filter and matched
                 // in memory below, so the cost grows with the size of the whole table, not with
                 // the number of children.
-                METHODGROUP[] goup = MethodGroup.METHODGROUPS(m_entity);
-                SINGLEMETHOD[] sngl = SingleMethod.SINGLEMETHODS(m_entity);
+                METHODGROUP[] goup = MethodGroup.METHODGROUPS(m_entity, "", "", 0, 0);
+                SINGLEMETHOD[] sngl = SingleMethod.SINGLEMETHODS(m_entity, "", "", 0, 0);
                 // One counter runs across both loops, so SortOrder is continuous and groups always
                 // sort before methods. For example, 2 child groups and 3 methods give the groups 1
                 // and 2 and the methods 3, 4 and 5.

@@ -806,7 +806,7 @@ namespace TORLATIX.ValvaRia.Database
         /// sortType: 'sortKey', 'sortDescription', 'sortShortKey', 'sortShortDescription'
         /// </summary>
         /// <returns>Matching TYPES records</returns>
-        public TYPE[] TYPESByName(string typeName, string orderBy, bool emptyItem = false)
+        public TYPE[] TYPESByName(string typeName, string orderBy = "", bool emptyItem = false)
         {
             TYPE[] _types = null;
 

@@ -395,7 +395,7 @@ namespace TORLATIX.ValvaRia.Database
             CATDIR[] cdirs = null;
             try
             {
-                cdirs = CatalogDir.CATDIRS(m_entity, criteria);
+                cdirs = CatalogDir.CATDIRS(m_entity, criteria, "", 0, 0);
                 // When no directory matches, the state reports success with a count of 0, but the
                 // method returns null, not an empty array, so callers must check for null.
                 if (cdirs != null)
@@ -672,7 +672,7 @@ namespace TORLATIX.ValvaRia.Database
                 SYSVAR[] sysVars = null;
                 // Sorting by description keeps system rows in description order in the result, as
                 // with the user rows fetched below.
-                sysVars = SysVariant.SYSVARS(m_entity, "", "T0.VAR_Description");
+                sysVars = SysVariant.SYSVARS(m_entity, "", "T0.VAR_Description", 0, 0);
                 CurrentState = new ObjectState(true, sysVars.Length);
                 if (userDatabase != null)
                 {

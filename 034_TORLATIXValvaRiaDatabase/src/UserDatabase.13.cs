@@ -63,7 +63,7 @@ namespace TORLATIX.ValvaRia.Database
             }
             else if (objectType.Equals(typeof(NODE)) || objectType.Equals(typeof(Business.Node)))
             {
-                result = CurrentProject().NewNode(name: "New Node");
+                result = CurrentProject().NewNode(key: "New Node");
             }
             else if (objectType.Equals(typeof(NODBLDG)) || objectType.Equals(typeof(Business.NodeBuilding)))
             {
@@ -169,7 +169,7 @@ namespace TORLATIX.ValvaRia.Database
             }
             else if (objectType.Equals(typeof(SECTION)) || objectType.Equals(typeof(Business.Section)))
             {
-                result = CurrentProject().NewSection(name: "New Section");
+                result = CurrentProject().NewSection(key: "New Section");
             }
             else if (objectType.Equals(typeof(TECHASST)) || objectType.Equals(typeof(Business.TechAsset)))
             {

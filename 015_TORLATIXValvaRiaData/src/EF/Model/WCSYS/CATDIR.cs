@@ -423,7 +423,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String CDIR_Installed
+        public Nullable<global::System.Boolean> CDIR_Installed
         {
             get { return _CDIR_Installed; }
             set
@@ -431,12 +431,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("CDIR_Installed");
-                    _CDIR_Installed = StructuralObject.SetValidValue(value, true, "CDIR_Installed");
+                    _CDIR_Installed = StructuralObject.SetValidValue(value, "CDIR_Installed");
                     ReportPropertyChanged("CDIR_Installed");
                 }
             }
         }
-        private global::System.String _CDIR_Installed;
+        private Nullable<global::System.Boolean> _CDIR_Installed;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

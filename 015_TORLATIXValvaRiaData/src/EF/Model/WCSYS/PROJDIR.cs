@@ -729,7 +729,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String PDIR_Status
+        public Nullable<global::System.Int32> PDIR_Status
         {
             get { return _PDIR_Status; }
             set
@@ -737,12 +737,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("PDIR_Status");
-                    _PDIR_Status = StructuralObject.SetValidValue(value, true, "PDIR_Status");
+                    _PDIR_Status = StructuralObject.SetValidValue(value, "PDIR_Status");
                     ReportPropertyChanged("PDIR_Status");
                 }
             }
         }
-        private global::System.String _PDIR_Status;
+        private Nullable<global::System.Int32> _PDIR_Status;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -797,7 +797,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String PDIR_Usage
+        public Nullable<global::System.Int32> PDIR_Usage
         {
             get { return _PDIR_Usage; }
             set
@@ -805,12 +805,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("PDIR_Usage");
-                    _PDIR_Usage = StructuralObject.SetValidValue(value, true, "PDIR_Usage");
+                    _PDIR_Usage = StructuralObject.SetValidValue(value, "PDIR_Usage");
                     ReportPropertyChanged("PDIR_Usage");
                 }
             }
         }
-        private global::System.String _PDIR_Usage;
+        private Nullable<global::System.Int32> _PDIR_Usage;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

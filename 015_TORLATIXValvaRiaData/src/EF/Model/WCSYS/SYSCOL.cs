@@ -32,7 +32,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_BackColor
+        public Nullable<global::System.Int32> COL_BackColor
         {
             get { return _COL_BackColor; }
             set
@@ -40,12 +40,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_BackColor");
-                    _COL_BackColor = StructuralObject.SetValidValue(value, true, "COL_BackColor");
+                    _COL_BackColor = StructuralObject.SetValidValue(value, "COL_BackColor");
                     ReportPropertyChanged("COL_BackColor");
                 }
             }
         }
-        private global::System.String _COL_BackColor;
+        private Nullable<global::System.Int32> _COL_BackColor;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -117,7 +117,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_Category
+        public Nullable<global::System.Int32> COL_Category
         {
             get { return _COL_Category; }
             set
@@ -125,12 +125,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_Category");
-                    _COL_Category = StructuralObject.SetValidValue(value, true, "COL_Category");
+                    _COL_Category = StructuralObject.SetValidValue(value, "COL_Category");
                     ReportPropertyChanged("COL_Category");
                 }
             }
         }
-        private global::System.String _COL_Category;
+        private Nullable<global::System.Int32> _COL_Category;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -253,7 +253,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_ControlType
+        public Nullable<global::System.Int32> COL_ControlType
         {
             get { return _COL_ControlType; }
             set
@@ -261,12 +261,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_ControlType");
-                    _COL_ControlType = StructuralObject.SetValidValue(value, true, "COL_ControlType");
+                    _COL_ControlType = StructuralObject.SetValidValue(value, "COL_ControlType");
                     ReportPropertyChanged("COL_ControlType");
                 }
             }
         }
-        private global::System.String _COL_ControlType;
+        private Nullable<global::System.Int32> _COL_ControlType;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -355,7 +355,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_DataSourceType
+        public Nullable<global::System.Int32> COL_DataSourceType
         {
             get { return _COL_DataSourceType; }
             set
@@ -363,12 +363,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_DataSourceType");
-                    _COL_DataSourceType = StructuralObject.SetValidValue(value, true, "COL_DataSourceType");
+                    _COL_DataSourceType = StructuralObject.SetValidValue(value, "COL_DataSourceType");
                     ReportPropertyChanged("COL_DataSourceType");
                 }
             }
         }
-        private global::System.String _COL_DataSourceType;
+        private Nullable<global::System.Int32> _COL_DataSourceType;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -457,7 +457,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_EvalObjColor
+        public Nullable<global::System.Boolean> COL_EvalObjColor
         {
             get { return _COL_EvalObjColor; }
             set
@@ -465,16 +465,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_EvalObjColor");
-                    _COL_EvalObjColor = StructuralObject.SetValidValue(value, true, "COL_EvalObjColor");
+                    _COL_EvalObjColor = StructuralObject.SetValidValue(value, "COL_EvalObjColor");
                     ReportPropertyChanged("COL_EvalObjColor");
                 }
             }
         }
-        private global::System.String _COL_EvalObjColor;
+        private Nullable<global::System.Boolean> _COL_EvalObjColor;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_EvalObjSymbol
+        public Nullable<global::System.Boolean> COL_EvalObjSymbol
         {
             get { return _COL_EvalObjSymbol; }
             set
@@ -482,12 +482,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_EvalObjSymbol");
-                    _COL_EvalObjSymbol = StructuralObject.SetValidValue(value, true, "COL_EvalObjSymbol");
+                    _COL_EvalObjSymbol = StructuralObject.SetValidValue(value, "COL_EvalObjSymbol");
                     ReportPropertyChanged("COL_EvalObjSymbol");
                 }
             }
         }
-        private global::System.String _COL_EvalObjSymbol;
+        private Nullable<global::System.Boolean> _COL_EvalObjSymbol;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -576,7 +576,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_ForeColor
+        public Nullable<global::System.Int32> COL_ForeColor
         {
             get { return _COL_ForeColor; }
             set
@@ -584,12 +584,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_ForeColor");
-                    _COL_ForeColor = StructuralObject.SetValidValue(value, true, "COL_ForeColor");
+                    _COL_ForeColor = StructuralObject.SetValidValue(value, "COL_ForeColor");
                     ReportPropertyChanged("COL_ForeColor");
                 }
             }
         }
-        private global::System.String _COL_ForeColor;
+        private Nullable<global::System.Int32> _COL_ForeColor;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -610,7 +610,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_Height
+        public Nullable<global::System.Int32> COL_Height
         {
             get { return _COL_Height; }
             set
@@ -618,12 +618,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_Height");
-                    _COL_Height = StructuralObject.SetValidValue(value, true, "COL_Height");
+                    _COL_Height = StructuralObject.SetValidValue(value, "COL_Height");
                     ReportPropertyChanged("COL_Height");
                 }
             }
         }
-        private global::System.String _COL_Height;
+        private Nullable<global::System.Int32> _COL_Height;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -661,7 +661,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_Left
+        public Nullable<global::System.Int32> COL_Left
         {
             get { return _COL_Left; }
             set
@@ -669,16 +669,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_Left");
-                    _COL_Left = StructuralObject.SetValidValue(value, true, "COL_Left");
+                    _COL_Left = StructuralObject.SetValidValue(value, "COL_Left");
                     ReportPropertyChanged("COL_Left");
                 }
             }
         }
-        private global::System.String _COL_Left;
+        private Nullable<global::System.Int32> _COL_Left;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_Length
+        public Nullable<global::System.Int32> COL_Length
         {
             get { return _COL_Length; }
             set
@@ -686,16 +686,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_Length");
-                    _COL_Length = StructuralObject.SetValidValue(value, true, "COL_Length");
+                    _COL_Length = StructuralObject.SetValidValue(value, "COL_Length");
                     ReportPropertyChanged("COL_Length");
                 }
             }
         }
-        private global::System.String _COL_Length;
+        private Nullable<global::System.Int32> _COL_Length;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_Mandatory
+        public Nullable<global::System.Boolean> COL_Mandatory
         {
             get { return _COL_Mandatory; }
             set
@@ -703,12 +703,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_Mandatory");
-                    _COL_Mandatory = StructuralObject.SetValidValue(value, true, "COL_Mandatory");
+                    _COL_Mandatory = StructuralObject.SetValidValue(value, "COL_Mandatory");
                     ReportPropertyChanged("COL_Mandatory");
                 }
             }
         }
-        private global::System.String _COL_Mandatory;
+        private Nullable<global::System.Boolean> _COL_Mandatory;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -729,7 +729,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_Multiplier
+        public Nullable<global::System.Decimal> COL_Multiplier
         {
             get { return _COL_Multiplier; }
             set
@@ -737,12 +737,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_Multiplier");
-                    _COL_Multiplier = StructuralObject.SetValidValue(value, true, "COL_Multiplier");
+                    _COL_Multiplier = StructuralObject.SetValidValue(value, "COL_Multiplier");
                     ReportPropertyChanged("COL_Multiplier");
                 }
             }
         }
-        private global::System.String _COL_Multiplier;
+        private Nullable<global::System.Decimal> _COL_Multiplier;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -780,7 +780,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_Precision
+        public Nullable<global::System.Int32> COL_Precision
         {
             get { return _COL_Precision; }
             set
@@ -788,12 +788,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_Precision");
-                    _COL_Precision = StructuralObject.SetValidValue(value, true, "COL_Precision");
+                    _COL_Precision = StructuralObject.SetValidValue(value, "COL_Precision");
                     ReportPropertyChanged("COL_Precision");
                 }
             }
         }
-        private global::System.String _COL_Precision;
+        private Nullable<global::System.Int32> _COL_Precision;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [DataMemberAttribute()]
@@ -814,7 +814,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_RangeFrom
+        public Nullable<global::System.Decimal> COL_RangeFrom
         {
             get { return _COL_RangeFrom; }
             set
@@ -822,16 +822,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_RangeFrom");
-                    _COL_RangeFrom = StructuralObject.SetValidValue(value, true, "COL_RangeFrom");
+                    _COL_RangeFrom = StructuralObject.SetValidValue(value, "COL_RangeFrom");
                     ReportPropertyChanged("COL_RangeFrom");
                 }
             }
         }
-        private global::System.String _COL_RangeFrom;
+        private Nullable<global::System.Decimal> _COL_RangeFrom;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_RangeTo
+        public Nullable<global::System.Decimal> COL_RangeTo
         {
             get { return _COL_RangeTo; }
             set
@@ -839,12 +839,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_RangeTo");
-                    _COL_RangeTo = StructuralObject.SetValidValue(value, true, "COL_RangeTo");
+                    _COL_RangeTo = StructuralObject.SetValidValue(value, "COL_RangeTo");
                     ReportPropertyChanged("COL_RangeTo");
                 }
             }
         }
-        private global::System.String _COL_RangeTo;
+        private Nullable<global::System.Decimal> _COL_RangeTo;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -916,7 +916,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_StateBits
+        public Nullable<global::System.Int32> COL_StateBits
         {
             get { return _COL_StateBits; }
             set
@@ -924,16 +924,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_StateBits");
-                    _COL_StateBits = StructuralObject.SetValidValue(value, true, "COL_StateBits");
+                    _COL_StateBits = StructuralObject.SetValidValue(value, "COL_StateBits");
                     ReportPropertyChanged("COL_StateBits");
                 }
             }
         }
-        private global::System.String _COL_StateBits;
+        private Nullable<global::System.Int32> _COL_StateBits;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_Steps
+        public Nullable<global::System.Decimal> COL_Steps
         {
             get { return _COL_Steps; }
             set
@@ -941,16 +941,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_Steps");
-                    _COL_Steps = StructuralObject.SetValidValue(value, true, "COL_Steps");
+                    _COL_Steps = StructuralObject.SetValidValue(value, "COL_Steps");
                     ReportPropertyChanged("COL_Steps");
                 }
             }
         }
-        private global::System.String _COL_Steps;
+        private Nullable<global::System.Decimal> _COL_Steps;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_SubViewOrField
+        public Nullable<global::System.Guid> COL_SubViewOrField
         {
             get { return _COL_SubViewOrField; }
             set
@@ -958,12 +958,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_SubViewOrField");
-                    _COL_SubViewOrField = StructuralObject.SetValidValue(value, true, "COL_SubViewOrField");
+                    _COL_SubViewOrField = StructuralObject.SetValidValue(value, "COL_SubViewOrField");
                     ReportPropertyChanged("COL_SubViewOrField");
                 }
             }
         }
-        private global::System.String _COL_SubViewOrField;
+        private Nullable<global::System.Guid> _COL_SubViewOrField;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -1018,7 +1018,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_TextAlign
+        public Nullable<global::System.Int32> COL_TextAlign
         {
             get { return _COL_TextAlign; }
             set
@@ -1026,12 +1026,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_TextAlign");
-                    _COL_TextAlign = StructuralObject.SetValidValue(value, true, "COL_TextAlign");
+                    _COL_TextAlign = StructuralObject.SetValidValue(value, "COL_TextAlign");
                     ReportPropertyChanged("COL_TextAlign");
                 }
             }
         }
-        private global::System.String _COL_TextAlign;
+        private Nullable<global::System.Int32> _COL_TextAlign;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -1086,7 +1086,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_Top
+        public Nullable<global::System.Int32> COL_Top
         {
             get { return _COL_Top; }
             set
@@ -1094,12 +1094,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_Top");
-                    _COL_Top = StructuralObject.SetValidValue(value, true, "COL_Top");
+                    _COL_Top = StructuralObject.SetValidValue(value, "COL_Top");
                     ReportPropertyChanged("COL_Top");
                 }
             }
         }
-        private global::System.String _COL_Top;
+        private Nullable<global::System.Int32> _COL_Top;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -1137,7 +1137,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_ValueTransfer
+        public Nullable<global::System.Boolean> COL_ValueTransfer
         {
             get { return _COL_ValueTransfer; }
             set
@@ -1145,16 +1145,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_ValueTransfer");
-                    _COL_ValueTransfer = StructuralObject.SetValidValue(value, true, "COL_ValueTransfer");
+                    _COL_ValueTransfer = StructuralObject.SetValidValue(value, "COL_ValueTransfer");
                     ReportPropertyChanged("COL_ValueTransfer");
                 }
             }
         }
-        private global::System.String _COL_ValueTransfer;
+        private Nullable<global::System.Boolean> _COL_ValueTransfer;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_Virtual
+        public Nullable<global::System.Boolean> COL_Virtual
         {
             get { return _COL_Virtual; }
             set
@@ -1162,12 +1162,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_Virtual");
-                    _COL_Virtual = StructuralObject.SetValidValue(value, true, "COL_Virtual");
+                    _COL_Virtual = StructuralObject.SetValidValue(value, "COL_Virtual");
                     ReportPropertyChanged("COL_Virtual");
                 }
             }
         }
-        private global::System.String _COL_Virtual;
+        private Nullable<global::System.Boolean> _COL_Virtual;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -1205,7 +1205,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_Width
+        public Nullable<global::System.Int32> COL_Width
         {
             get { return _COL_Width; }
             set
@@ -1213,12 +1213,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_Width");
-                    _COL_Width = StructuralObject.SetValidValue(value, true, "COL_Width");
+                    _COL_Width = StructuralObject.SetValidValue(value, "COL_Width");
                     ReportPropertyChanged("COL_Width");
                 }
             }
         }
-        private global::System.String _COL_Width;
+        private Nullable<global::System.Int32> _COL_Width;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -49,7 +49,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String LIST_Color
+        public Nullable<global::System.Int32> LIST_Color
         {
             get { return _LIST_Color; }
             set
@@ -57,12 +57,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("LIST_Color");
-                    _LIST_Color = StructuralObject.SetValidValue(value, true, "LIST_Color");
+                    _LIST_Color = StructuralObject.SetValidValue(value, "LIST_Color");
                     ReportPropertyChanged("LIST_Color");
                 }
             }
         }
-        private global::System.String _LIST_Color;
+        private Nullable<global::System.Int32> _LIST_Color;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
