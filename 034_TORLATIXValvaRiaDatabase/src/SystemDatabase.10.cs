@@ -311,7 +311,7 @@ namespace TORLATIX.ValvaRia.Database
         /// <summary>
         /// Funktion:Beim Anmelden/Abmelden Datenbank-Info (Last-In-Dir) ablegen.
         /// </summary>
-        public ProjectDir SetProjectDir(Project project, bool globalVisible, bool webVisible, ConnectionInfo connInfo, Guid? userOrigin, string lastProcess, Guid? mandator, string key1, string key2, string key3, string orderNumber)
+        public ProjectDir SetProjectDir(Project project, bool globalVisible, bool webVisible, ConnectionInfo connInfo, Guid? userOrigin, string lastProcess, Guid? mandator = null, string key1 = null, string key2 = null, string key3 = null, string orderNumber = null)
         {
             if (userOrigin.HasValue)
                 {

@@ -21,7 +21,7 @@ namespace TORLATIX.ValvaRia.Database
         /// or the final commit reports no changes. A null or Guid.Empty mandator clears the
         /// mandator link.
         /// </summary>
-        public MetaDir SetMetaDir(string key, bool globalVisible, bool webVisible, ConnectionInfo connInfo, Guid? metaOrigin, string lastProcess, Guid? mandator)
+        public MetaDir SetMetaDir(string key, bool globalVisible, bool webVisible, ConnectionInfo connInfo, Guid? metaOrigin, string lastProcess, Guid? mandator = null)
         {
             if (metaOrigin != null)
             {

@@ -66,7 +66,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String LIST_Comment
+        public Nullable<global::System.Boolean> LIST_Comment
         {
             get { return _LIST_Comment; }
             set
@@ -74,12 +74,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("LIST_Comment");
-                    _LIST_Comment = StructuralObject.SetValidValue(value, true, "LIST_Comment");
+                    _LIST_Comment = StructuralObject.SetValidValue(value, "LIST_Comment");
                     ReportPropertyChanged("LIST_Comment");
                 }
             }
         }
-        private global::System.String _LIST_Comment;
+        private Nullable<global::System.Boolean> _LIST_Comment;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
