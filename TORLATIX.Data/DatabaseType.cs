@@ -26,6 +26,7 @@ namespace TORLATIX.Data
         MSAccess = MSACCESS, Access = MSACCESS, ACCESS = MSACCESS, MsAccess = MSACCESS, dbAccess = MSACCESS, MicrosoftAccess = MSACCESS, AccessDB4 = MSACCESS, AccessDB = MSACCESS, Access_2008 = MSACCESS,
         ORACLE = Oracle,
         PostgreSQL = Postgres,
+        CompactDBase = SqlCe,
     }
 
     /// <summary>How a connection signs in to its server.</summary>
