@@ -165,17 +165,17 @@ namespace TORLATIX.ValvaRia.CommonBase.Extensions
         {
             switch (dataType)
             {
-                case TemplateColumnDataType.String:
+                case TemplateColumnDataType.Text:
                     return "TXT";
-                case TemplateColumnDataType.Int:
+                case TemplateColumnDataType.Integer:
                     return "INT";
-                case TemplateColumnDataType.Bool:
+                case TemplateColumnDataType.Boolean:
                     return "BOL";
                 case TemplateColumnDataType.Decimal:
                     return "DEC";
                 case TemplateColumnDataType.Date:
                     return "DAT";
-                case TemplateColumnDataType.DateTime:
+                case TemplateColumnDataType.Time:
                     return "TIM";
                 case TemplateColumnDataType.Guid:
                     return "GUI";
