@@ -21,7 +21,7 @@ namespace TORLATIX.ValvaRia.CommonBase
             // types, or objects that are neither Section nor Node, get an empty string.
             if (media.OMM_Type.StartsWith("PI") || media.OMM_Type.StartsWith("SP"))
             {
-                if (media.Type == ObjectType.Section)
+                if (media.Type == ObjectType.SectionOrLateral)
                 {
                     return fileStructure.PictureSecPath;
                 }
@@ -32,7 +32,7 @@ namespace TORLATIX.ValvaRia.CommonBase
             }
             else if (media.OMM_Type.StartsWith("CLI"))
             {
-                if (media.Type == ObjectType.Section)
+                if (media.Type == ObjectType.SectionOrLateral)
                 {
                     return fileStructure.VideoSecPath;
                 }

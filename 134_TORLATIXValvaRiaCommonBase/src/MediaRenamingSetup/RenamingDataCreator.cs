@@ -23,6 +23,9 @@ namespace TORLATIX.ValvaRia.CommonBase.MediaRenamingSetup
         private readonly WCMETAEntities _metaDbContext;
         private readonly ILogger _logger;
 
+        // INS_InspectionDir as stored: 1 runs from the from-node to the to-node, 2 the other way.
+        private enum InspectionDirection { StartToEnd = 1 }
+
         public RenamingDataCreator(IEnumerable<string> patternFields, Guid templateId, WCUSEREntities dbContext,
             WCMETAEntities metaDbContext, ILogger logger = null)
         {
@@ -47,22 +50,22 @@ namespace TORLATIX.ValvaRia.CommonBase.MediaRenamingSetup
 
             if (ommType == "SCA")
             {
-                return MediaType.Cleverscan;
+                return MediaType.Panoramo;
             }
 
             // Past the SCA check, "CLI" means video and any "PI..." type means image.
             switch (objectType)
             {
                 case "NOD":
-                    return ommType == "CLI" ? MediaType.Node_Video : MediaType.Node_Image;
+                    return ommType == "CLI" ? MediaType.NodeVideo : MediaType.NodePhoto;
                 case "LAT":
-                    return ommType == "CLI" ? MediaType.Lateral_Video : MediaType.Lateral_Image;
+                    return ommType == "CLI" ? MediaType.LateralVideo : MediaType.LateralPhoto;
                 case "SEC":
-                    return ommType == "CLI" ? MediaType.Section_Video : MediaType.Section_Image;
+                    return ommType == "CLI" ? MediaType.SectionVideo : MediaType.SectionPhoto;
                 default:
                     return ommType == "CLI"
-                        ? (isPipe ? MediaType.Other_Pipe_Video : MediaType.Other_Video)
-                        : (isPipe ? MediaType.Other_Pipe_Image : MediaType.Other_Image);
+                        ? (isPipe ? MediaType.CustomPipeVideo : MediaType.CustomNodeVideo)
+                        : (isPipe ? MediaType.CustomPipePhoto : MediaType.CustomNodePhoto);
             }
         }
 
