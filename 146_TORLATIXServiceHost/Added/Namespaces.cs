@@ -16,3 +16,6 @@ namespace TORLATIX.Entity.Integration { internal static class NamespaceMarker { 
 namespace TORLATIX.Sx { internal static class NamespaceMarker { } }
 namespace ValvaRia.Data.Interfaces { internal static class NamespaceMarker { } }
 namespace ValvaRia.Ops { internal static class NamespaceMarker { } }
+namespace TORLATIX.Sx.Message { internal static class NamespaceMarker { } }
+namespace TORLATIX.Sx.Settings { internal static class NamespaceMarker { } }
+namespace TORLATIX.Sx.Util { internal static class NamespaceMarker { } }

@@ -10,9 +10,6 @@ using TORLATIX.Core;
 using TORLATIX.Core.LOGIC;
 using TORLATIX.Data;
 
-using static TORLATIX.Core.SystemLib;
-using static TORLATIX.Core.MessageHelper;
-using static TORLATIX.Core.ResourceHelper;
 using System.Threading;
 
 using Application = TORLATIX.Core.Core.Application;
@@ -195,7 +192,7 @@ namespace TORLATIX.ServiceHost
             if (defValues.Length > 0)
             {
                 // A null value becomes "" before the display name is mapped to a database type.
-                m_systemDatabaseInfo.DatabaseType = (defValues[0]?.ToString() ?? "").GetTypeByDbTypeDisplay();
+                m_systemDatabaseInfo.DatabaseType = TORLATIX.Data.Data.GetTypeByDbTypeDisplay(defValues[0]?.ToString() ?? "");
             }
             defValues = m_shConfig.GetDefault("SystemDatabase:AuthenticationType");
             if (defValues.Length > 0)
@@ -234,7 +231,7 @@ namespace TORLATIX.ServiceHost
             if (defValues.Length > 0)
             {
                 // No null guard here, so a null first element goes straight to ToBool.
-                m_systemDatabaseInfo.Encrypted = defValues[0].ToBool();
+                m_systemDatabaseInfo.Encrypted = CoreLib.ToBool(defValues[0]);
             }
             defValues = m_shConfig.GetDefault("SystemDatabase:ServerOptions");
             if (defValues.Length > 0)
