@@ -293,7 +293,7 @@ namespace TORLATIX.ValvaRia.DatabaseUpdater
                         // migration, then the usrcol update that depends on both, then the
                         // rehabilitation plan fix.
                         case WCSchemaType.ValvaRiaUser:
-                            UpdateToNewGeoConcept.Update(version, connector.Connection, dataOnly: false);
+                            UpdateToNewGeoConcept.Update(version, connector.Connection, isOracle: false);
                             new LocationToObjectMigration(version, connInfo, SystemDatabase).Run();
                             new UpdateUsrcolAfterNewGeoAndLocationMigration(version, connInfo).Run();
                             new FixRehabilitationPlanShowsDeletedSections(version, connInfo).Run();

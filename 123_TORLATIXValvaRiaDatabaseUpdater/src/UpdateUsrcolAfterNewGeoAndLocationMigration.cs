@@ -6,7 +6,6 @@ using System.Linq;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.SDK.GIS;
-using static TORLATIX.ValvaRia.Database.Entities.Usrcol;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.UniDataProvider;
 using System.Data.Entity.Core.EntityClient;
