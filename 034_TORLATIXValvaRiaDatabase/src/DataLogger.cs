@@ -102,7 +102,7 @@ namespace TORLATIX.ValvaRia.Database
 				// the fixed indices stay valid. A null value throws.
 				if (value.Length >= m_contentInfo.Length) {
 					for (int i = 0; i < m_contentInfo.Length; i++) {
-						if (!String.IsNullOrEmpty(value[i])) { 
+						if (!string.IsNullOrEmpty(value[i])) { 
 							m_contentInfo[i] = value[i];
 						}
 					}
@@ -129,7 +129,7 @@ namespace TORLATIX.ValvaRia.Database
 			{
 				if (value.Length >= m_programInfo.Length) {
 					for (int i = 0; i < m_programInfo.Length; i++) {
-						if (!String.IsNullOrEmpty(value[i])) { 
+						if (!string.IsNullOrEmpty(value[i])) { 
 							m_programInfo[i] = value[i];
 						}
 					}
@@ -158,7 +158,7 @@ namespace TORLATIX.ValvaRia.Database
 			{
 				if (value.Length >= m_processInfo.Length) {
 					for (int i = 0; i < m_processInfo.Length; i++) {
-						if (!String.IsNullOrEmpty(value[i])) { 
+						if (!string.IsNullOrEmpty(value[i])) { 
 							m_processInfo[i] = value[i];
 						}
 					}
@@ -199,7 +199,7 @@ namespace TORLATIX.ValvaRia.Database
 			{
 				if (value.Length >= m_sourceInfo.Length) {
 					for (int i = 0; i < m_sourceInfo.Length; i++) {
-						if (!String.IsNullOrEmpty(value[i])) { 
+						if (!string.IsNullOrEmpty(value[i])) { 
 							m_sourceInfo[i] = value[i];
 						}
 					}
@@ -207,7 +207,7 @@ namespace TORLATIX.ValvaRia.Database
 			}
 		}
 
-		public void WriteSourceInfo(String sourceName, String projectId, String projectPath, String userDb, String metaDb, String otherFormatted = null)
+		public void WriteSourceInfo(String sourceName, String projectId, String projectPath, String userDb = null, String metaDb = null, String otherFormatted = null)
 		{
 			WriteLine(m_sourceInfo[0]);
 			if (!string.IsNullOrEmpty(sourceName)) { 
@@ -242,7 +242,7 @@ namespace TORLATIX.ValvaRia.Database
 			{
 				if (value.Length >= m_destinationInfo.Length) {
 					for (int i = 0; i < m_destinationInfo.Length; i++) {
-						if (!String.IsNullOrEmpty(value[i])) { 
+						if (!string.IsNullOrEmpty(value[i])) { 
 							m_destinationInfo[i] = value[i];
 						}
 					}
@@ -250,7 +250,7 @@ namespace TORLATIX.ValvaRia.Database
 			}
 		}
 
-		public void WriteDestinationInfo(String destinationName, String projectId, String projectPath, String userDb, String metaDb, String otherFormatted = null)
+		public void WriteDestinationInfo(String destinationName, String projectId = null, String projectPath = null, String userDb = null, String metaDb = null, String otherFormatted = null)
 		{
 			WriteLine(m_destinationInfo[0]);
 			if (!string.IsNullOrEmpty(destinationName)) { 

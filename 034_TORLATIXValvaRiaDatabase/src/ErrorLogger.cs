@@ -21,7 +21,7 @@ namespace TORLATIX.ValvaRia.Database
 		bool m_logDuplicates = true;
 		#endregion
 
-		public ErrorLogger() : base(FormatType.CLF)
+		public ErrorLogger() : base(FormatType.Text)
 		{
 			LineLength = 80;
 			LineCharacter = '*';

@@ -639,17 +639,17 @@ namespace TORLATIX.ValvaRia.Database
         /// </summary>
         public object Init()
         {
-            return Database.Init(16 | 0, WCSchemaType.METADB, TORLATIX.ValvaRia.Connector.Connector.InformationEx);
+            return Database.Init(16 | 0, WCSchemaType.METADB, Connector.Connector.InformationEx);
         }
 
         public object UpdateSchema()
         {
-            return Database.UpdateSchema(4 | 0, WCSchemaType.METADB, TORLATIX.ValvaRia.Connector.Connector.InformationEx);
+            return Database.UpdateSchema(4 | 0, WCSchemaType.METADB, Connector.Connector.InformationEx);
         }
 
         public object UpdateData()
         {
-            return Database.UpdateData(32 | 0, WCSchemaType.METADB, TORLATIX.ValvaRia.Connector.Connector.InformationEx);
+            return Database.UpdateData(32 | 0, WCSchemaType.METADB, Connector.Connector.InformationEx);
         }
 
         /// <summary>
@@ -658,7 +658,7 @@ namespace TORLATIX.ValvaRia.Database
         /// </summary>
         public object UpdateSchema(string currentVersion)
         {
-            return Database.FastUpdateSchema(4 | 0, WCSchemaType.METADB, TORLATIX.ValvaRia.Connector.Connector.InformationEx, currentVersion);
+            return Database.FastUpdateSchema(4 | 0, WCSchemaType.METADB, Connector.Connector.InformationEx, currentVersion);
         }
 
         /// <summary>
@@ -667,7 +667,7 @@ namespace TORLATIX.ValvaRia.Database
         /// </summary>
         public bool CheckDbIntegrity(out string message, bool throwError = true, bool checkForeignKeys = true)
         {
-            return Database.CheckDbIntegrity(TORLATIX.ValvaRia.Connector.Connector.Information, this, out message, throwError, checkForeignKeys);
+            return Database.CheckDbIntegrity(Connector.Connector.Information, this, out message, throwError, checkForeignKeys);
         }
 
         /// <summary>

@@ -159,18 +159,6 @@ namespace TORLATIX.ValvaRia.Database
         }
 
         /// <summary>
-        /// One row of the sub-group list. Type and Text come from MG_Type and MG_Key for groups, or
-        /// from SM_Type and SM_Key for single methods. SortOrder starts at 1.
-        /// </summary>
-        public class RehabSubGroups
-        {
-            public Guid PrimaryKey { get; set; }
-            public string Type { get; set; }
-            public string Text { get; set; }
-            public int SortOrder { get; set; }
-        }
-
-        /// <summary>
         /// Builds the direct children of one method group as a single flat list: first the child
         /// method groups, then the single methods linked to it. orderBy, skip and take are only
         /// passed to DetectError and do not shape the result. The return value is never null, even

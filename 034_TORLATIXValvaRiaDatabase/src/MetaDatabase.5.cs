@@ -4,7 +4,6 @@ using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.Core;
-using Stringtable;
 
 namespace TORLATIX.ValvaRia.Database
 {

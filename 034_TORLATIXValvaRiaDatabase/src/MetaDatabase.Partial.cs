@@ -138,7 +138,7 @@ namespace TORLATIX.ValvaRia.Database
 
                 if (this.Connector != null)
                 {
-                    DatabaseConnection conn = this.Connector.Connector;
+                    DataConnector conn = this.Connector.Connector;
                 }
 
                 if (this.Connector != null)
@@ -1055,7 +1055,7 @@ namespace TORLATIX.ValvaRia.Database
             if (!pollSuccessful)
             {
                 // if all pooled data contexts are in use, create a new one as fallback and log this appearance (it should happen rarely)
-                Logging.WriteForcedMsg(Logging.enmMsgTypes.Warning, Core.CoreLib.enmClassTypes.Class,
+                Logging.WriteForcedMsg(Logging.enmMsgTypes.Warn, Core.CoreLib.enmClassTypes.DatabaseCommon,
                     CLASS_NAME, "", "Exceeded the amount of contexts in pool, new context created");
                 var connectionString = Connector.ToString();
 

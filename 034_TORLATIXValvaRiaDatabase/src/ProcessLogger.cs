@@ -17,7 +17,7 @@ namespace TORLATIX.ValvaRia.Database
 		static private String m_loggerPath;
 		#endregion
 
-		public ProcessLogger() : base(FormatType.CLF)
+		public ProcessLogger() : base(FormatType.Text)
 		{
 			LineLength = 80;
 			LineCharacter = '_';

@@ -6,10 +6,9 @@ using TORLATIX.Data;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
-using App = TORLATIX.Core.Core.Application;
-
 namespace TORLATIX.ValvaRia.Database
 {
+    using App = TORLATIX.Core.Core.Application;
 	/// <summary>
 	/// Datenbankklasse
 	/// </summary>

@@ -1077,7 +1077,7 @@ namespace TORLATIX.ValvaRia.Database
         /// <summary>
         /// Returns TABLEDIR rows by schema
         /// </summary>
-        public TABLEDIR[] TABLEDIRSBySchema(string schemaName, bool emptyItem = false)
+        public TABLEDIR[] TABLEDIRSBySchema(string schemaName = null, bool emptyItem = false)
         {
             TABLEDIR[] retVal = null;
 

@@ -14,7 +14,7 @@ namespace TORLATIX.ValvaRia.Database
     /// Static helpers for this assembly: building translated errors, comparing versions and timing
     /// table reads.
     /// </summary>
-    public static class ValvaRiaDatabase
+    public static partial class ValvaRiaDatabase
     {
         #region Private Constants
         private const string CLASS_NAME = "TORLATIX.ValvaRia.Database.ValvaRiaDatabase";

@@ -33,7 +33,7 @@ namespace TORLATIX.ValvaRia.Database
                 // second part
                 if (s.Length > i)
                 {
-                    info.DatabaseType = Data.Data.GetTypeByDbTypeDisplay(s[i++]);
+                    info.DatabaseType = TORLATIX.Data.Data.GetTypeByDbTypeDisplay(s[i++]);
                 }
                 // third part
                 if (s.Length > i)
@@ -125,7 +125,7 @@ namespace TORLATIX.ValvaRia.Database
             if (ConnectionInfo.IsValid(info))
             {
                 connection += ValvaRiaData.GetSchemaTypeDisplayByType(schema);
-                connection += "," + Data.Data.GetDbTypeDisplayByType(info.DatabaseType);
+                connection += "," + TORLATIX.Data.Data.GetDbTypeDisplay(info.DatabaseType);
                 connection += "," + info.DataSource;
                 connection += "," + info.DatabaseName;
                 connection += "," + info.UserName;

@@ -11,6 +11,11 @@ namespace TORLATIX.Core
         {
         }
 
+        public AdvancedItem(string[] texts, object value)
+            : this(texts, value, null)
+        {
+        }
+
         public AdvancedItem(string[] texts, object value, object tag)
             : this(texts, null, value, tag)
         {

@@ -181,12 +181,12 @@ namespace TORLATIX.ValvaRia
           foreach (DataRow row in m_table.Rows)
           {
             control = CoreLib.ToInt(row["INI_Control"],0);
-            // Only rows flagged both DataField and Save are written; the Save bit is cleared from
+            // Only rows flagged both SaveLocal and Modified are written; the Modified bit is cleared from
             // the control value that is stored both in the database and locally.
-            if (((control & (int)ConfigControl.DataField) != 0) && ((control & (int)ConfigControl.Save) != 0))
+            if (((control & (int)ConfigControl.SaveLocal) != 0) && ((control & (int)ConfigControl.Modified) != 0))
             {
-              control &= ~(int)ConfigControl.Save;
-              if (((control & (int)ConfigControl.ProgramScope) != 0) || ((control & (int)ConfigControl.UserScope) != 0))
+              control &= ~(int)ConfigControl.Modified;
+              if (((control & (int)ConfigControl.ProgramKey) != 0) || ((control & (int)ConfigControl.UserKey) != 0))
               {
 
                     // An empty or DBNull key value becomes null; any other text must parse as a
@@ -235,7 +235,7 @@ namespace TORLATIX.ValvaRia
                     }
               }
             }
-            // Every row gets its control value written back, so processed rows lose the Save flag
+            // Every row gets its control value written back, so processed rows lose the Modified flag
             // even when the database write was skipped.
             row.BeginEdit();
             row["INI_Control"] = (int)control;
@@ -404,12 +404,12 @@ namespace TORLATIX.ValvaRia
           {
             row["INI_User_FK"] = targetUser;
           }
-          // The Save flag is added so the next Save writes the moved row with its new scope and
+          // The Modified flag is added so the next Save writes the moved row with its new scope and
           // user.
-          row["INI_Control"] = (int)targetControl | (int)ConfigControl.Save;
+          row["INI_Control"] = (int)targetControl | (int)ConfigControl.Modified;
           row.EndEdit();
         }
-        // Accepting changes keeps only the new values; the Save flag is what later carries them to
+        // Accepting changes keeps only the new values; the Modified flag is what later carries them to
         // the database.
         m_table.AcceptChanges();
       }
