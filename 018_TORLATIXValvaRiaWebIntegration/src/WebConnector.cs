@@ -20,7 +20,7 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Web.CommonModels.Const;
+using static Web.CommonModels.Const;
 using TORLATIX.Net;
 
 namespace TORLATIX.ValvaRia.WebIntegration

@@ -54,7 +54,9 @@ namespace Web.CommonModels {
             NotExisting = 0,
             Disabled = 1,
             Expired = 2,
-            Valid = 10
+            Valid = 10,
+            // the web integration reads a valid licence as Active
+            Active = Valid
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using TORLATIX.Net.Const;
 
 namespace TORLATIX.ValvaRia.WebIntegration.Model
 {

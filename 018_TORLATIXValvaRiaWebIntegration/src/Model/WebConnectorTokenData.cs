@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Web.CommonModels.Const;
+using static Web.CommonModels.Const;
 
 namespace TORLATIX.ValvaRia.WebIntegration.Model
 {

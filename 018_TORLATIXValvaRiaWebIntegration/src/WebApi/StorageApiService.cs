@@ -2,7 +2,6 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebApi
 {
     using global::TORLATIX.Core.Logs;
     using global::TORLATIX.ValvaRia.WebIntegration.Model;
-    using global::TORLATIX.ValvaRia.WebIntegration.WebPublish.Extensions;
     using global::TORLATIX.ValvaRia.WebIntegration.WebPublish.Models;
     using global::RestSharp;
     using System;

@@ -12,12 +12,10 @@ using TORLATIX.Data;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Template.Filters;
 using Web.CommonModels.Extensions;
 using TORLATIX.ValvaRia.WebIntegration.Model;
 using TORLATIX.ValvaRia.WebIntegration.WebApi;
 using TORLATIX.ValvaRia.WebIntegration.WebPublish.Models;
-using Templates.Models.DataStructure;
 using TORLATIX.Core.Logs;
 using ValvaRia.Backup;
 

@@ -1,11 +1,8 @@
 using TORLATIX.Core;
-using TORLATIX.Core.Converters;
-using TORLATIX.Core.Messaging;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.SchemaUpgrade;
 using TORLATIX.ValvaRia.WebIntegration.Model;
 using TORLATIX.ValvaRia.WebIntegration.WebApi;
 using System;

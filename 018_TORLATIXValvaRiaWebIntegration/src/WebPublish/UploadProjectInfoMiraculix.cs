@@ -1,7 +1,6 @@
 using TORLATIX.Core;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.SchemaUpgrade;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -9,7 +8,6 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Xml;
-using TORLATIX.Core.Messaging;
 
 namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
 {

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Web.CommonModels.Extensions.SplitListExtension;
+using static Web.CommonModels.Extensions.SplitListExtension;
 
 namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
 {

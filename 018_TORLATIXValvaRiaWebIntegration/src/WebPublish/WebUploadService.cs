@@ -8,7 +8,6 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using static TORLATIX.Core.Logs.ExceptionTools;
 using static TORLATIX.Core.Translation;
 
 namespace TORLATIX.ValvaRia.WebIntegration.WebPublish

@@ -2,7 +2,6 @@ namespace TORLATIX.ValvaRia.WebIntegration.Enterprise.EnterpriseApi
 {
     using TORLATIX.Core.Logs;
     using TORLATIX.ValvaRia.WebIntegration.WebApi;
-    using TORLATIX.ValvaRia.WebIntegration.WebConnector;
 
     /// <summary>
     /// Account API calls for the enterprise service, sent through the enterprise connector instead

@@ -2,7 +2,6 @@ namespace TORLATIX.ValvaRia.WebIntegration.Enterprise.EnterpriseApi
 {
     using TORLATIX.Core.Logs;
     using TORLATIX.ValvaRia.WebIntegration.WebApi;
-    using TORLATIX.ValvaRia.WebIntegration.WebConnector;
 
     /// <summary>
     /// Base class for enterprise API services, so every subclass sends its requests through the

@@ -11,7 +11,6 @@ namespace TORLATIX.ValvaRia.WebIntegration.Enterprise.EnterprisePublish
     using TORLATIX.ValvaRia.WebIntegration.Enterprise.Repository;
     using TORLATIX.ValvaRia.WebIntegration.Enterprise.Synchronization;
     using TORLATIX.ValvaRia.WebIntegration.Model;
-    using TORLATIX.ValvaRia.WebIntegration.WebConnector;
     using TORLATIX.ValvaRia.WebIntegration.WebPublish;
     using System;
     using System.Collections.Concurrent;
@@ -21,7 +20,6 @@ namespace TORLATIX.ValvaRia.WebIntegration.Enterprise.EnterprisePublish
     using System.Windows.Forms;
 
     using System.Windows.Forms.VisualStyles;
-    using TORLATIX.ValvaRia.WebIntegration.WebSyncro;
 
     /// <summary>
     /// Queues enterprise projects for upload through the shared UploadManager, keeps a readable

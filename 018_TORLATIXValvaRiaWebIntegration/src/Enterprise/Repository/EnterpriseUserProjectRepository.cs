@@ -9,7 +9,6 @@ using TORLATIX.Core.Logs;
 using TORLATIX.ValvaRia.WebIntegration.Enterprise.EnterpriseApi.Model;
 using TORLATIX.ValvaRia.WebIntegration.Enterprise.Synchronization;
 using TORLATIX.ValvaRia.WebIntegration.Model;
-using TORLATIX.ValvaRia.WebIntegration.Remote;
 using TORLATIX.ValvaRia.WebIntegration.WebApi;
 
 namespace TORLATIX.ValvaRia.WebIntegration.Enterprise.Repository {
