@@ -111,8 +111,8 @@ namespace TORLATIX.ValvaRia.DataService
                 // Drops the trailing ", " left by the loop. For arguments 5 and "x", "In M(5, x, "
                 // becomes "In M(5, x)".
                 printMessage = printMessage.Substring(0, printMessage.Length - 2) + ")";
-                // k is called only when set; otherwise nothing is written.
-                if (k != null) k(this, printMessage, ConsoleColor.Yellow, ConsoleColor.Black);
+                // m_onMessage is called only when set; otherwise nothing is written.
+                if (m_onMessage != null) m_onMessage(this, printMessage, ConsoleColor.Yellow, ConsoleColor.Black);
             }
         }
 
@@ -124,7 +124,7 @@ namespace TORLATIX.ValvaRia.DataService
             if (m_consoleEnabled)
             {
                 string printMessage = "Error in " + method + "... " + err.Message + Environment.NewLine;
-                if (k != null) k(this, printMessage, ConsoleColor.Yellow, ConsoleColor.Red);
+                if (m_onMessage != null) m_onMessage(this, printMessage, ConsoleColor.Yellow, ConsoleColor.Red);
             }
         }
 
@@ -138,14 +138,14 @@ namespace TORLATIX.ValvaRia.DataService
             if (m_traceEnabled && m_consoleEnabled)
             {
                 string printMessage = "... leaving " + method + "(" + force + ")";
-                if (k != null)
+                if (m_onMessage != null)
                 {
-                    k(this, printMessage, ConsoleColor.Yellow, ConsoleColor.Black);
+                    m_onMessage(this, printMessage, ConsoleColor.Yellow, ConsoleColor.Black);
                     // Counts tracked entries that are neither Deleted nor Detached. A context kept
                     // alive holds these across calls, so the count can grow.
                     var entrys = m_entity.ObjectStateManager.GetObjectStateEntries(
                     EntityState.Unchanged | EntityState.Added | EntityState.Modified);
-                    k(this, "... still open " + entrys.Count(), ConsoleColor.Yellow, ConsoleColor.Black);
+                    m_onMessage(this, "... still open " + entrys.Count(), ConsoleColor.Yellow, ConsoleColor.Black);
                 }
             }
 

@@ -629,7 +629,7 @@ namespace TORLATIX.ValvaRia.DataService
                 message += parameter + "; ";
             // Read once into a local so the null check and the call below use the same value, even
             // if the field changes in between.
-            var locEnable = p ;
+            var locEnable = m_onMessage ;
             // Substring drops the trailing "; ". Trace("METAVERS", "a", "b", 0, 10) gives
             // "[METAVERS](a; b; 0; 10", with no closing parenthesis added. Every caller in this
             // class passes at least one argument, so the two removed characters are always that

@@ -16,7 +16,7 @@ namespace TORLATIX.ValvaRia.DataService
         private void Error(string method, System.Exception err) {
             if(m_consoleEnabled) {
                 string line = "MetaService." + method + ". Error = " + err.Message;
-                if(MetaService.p != null) MetaService.p(this, line, ConsoleColor.Blue, ConsoleColor.Red);
+                if(MetaService.m_onMessage != null) MetaService.m_onMessage(this, line, ConsoleColor.Blue, ConsoleColor.Red);
             }
         }
 
@@ -37,12 +37,12 @@ namespace TORLATIX.ValvaRia.DataService
             // onscreen debug help..
             if(m_traceEnabled && m_consoleEnabled) {
                 string line = "MetaService." + method + ". forceClose=" + force;
-                if(MetaService.p != null) {
-                    MetaService.p(this, line, ConsoleColor.Blue, ConsoleColor.Black);
+                if(MetaService.m_onMessage != null) {
+                    MetaService.m_onMessage(this, line, ConsoleColor.Blue, ConsoleColor.Black);
                     // Only Unchanged, Added and Modified entries are counted, so pending deletes
                     // do not show in this trace figure.
                     var m = m_entity.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified);
-                    MetaService.p(this, "ObjectStateManager.ObjectStateEntries=" + m.Count(), ConsoleColor.Blue, ConsoleColor.Black);
+                    MetaService.m_onMessage(this, "ObjectStateManager.ObjectStateEntries=" + m.Count(), ConsoleColor.Blue, ConsoleColor.Black);
                 }
             }
 
@@ -51,8 +51,8 @@ namespace TORLATIX.ValvaRia.DataService
                     // A negative repository number means there is no shared context slot to
                     // dispose.
                     if(m_repositoryNumber >= 0) {
-                        TORLATIX.Data.DataSources.EntityRepository[m_repositoryNumber].RepositoryContext.Dispose();
-                        TORLATIX.Data.DataSources.EntityRepository[m_repositoryNumber].RepositoryContext = null;
+                        DataSources.EntityRepository[m_repositoryNumber].RepositoryContext.Dispose();
+                        DataSources.EntityRepository[m_repositoryNumber].RepositoryContext = null;
                     }
                 }
                 catch (Exception e) { Error("Close(force!)", e); }

@@ -27,7 +27,7 @@ namespace TORLATIX.ValvaRia.DataService
         /// MethodBase.GetCurrentMethod() names this method rather than a caller it could be inlined
         /// into. Trace, Error and Close all receive that method.
         /// </summary>
-        [MethodImpl(value = MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public OpFunc OPFUNCS(string criteria, string orderBy, int skip, int take)
         {
             Trace(MethodBase.GetCurrentMethod(), criteria, orderBy, skip, take);
@@ -56,7 +56,7 @@ namespace TORLATIX.ValvaRia.DataService
             return result;
         }
 
-        [MethodImpl(value = MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public OpFunc FindOpFuncByPK(Guid pk)
         {
             Trace(MethodBase.GetCurrentMethod(), pk);
@@ -81,7 +81,7 @@ namespace TORLATIX.ValvaRia.DataService
             return result;
         }
 
-        [MethodImpl(value = MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public OpFunc FindOpFuncByTypeFlag(int typeFlag)
         {
             Trace(MethodBase.GetCurrentMethod(), typeFlag);
@@ -104,7 +104,7 @@ namespace TORLATIX.ValvaRia.DataService
             return result;
         }
 
-        [MethodImpl(value = MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public OpFunc FindOpFuncByFunction(string function)
         {
             Trace(MethodBase.GetCurrentMethod(), function);
@@ -127,7 +127,7 @@ namespace TORLATIX.ValvaRia.DataService
             return result;
         }
 
-        [MethodImpl(value = MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public OpFunc NewOpFunc1(int typeFlag, string function, bool seekFirst)
         {
             Trace(MethodBase.GetCurrentMethod(), typeFlag, function, seekFirst);
@@ -158,7 +158,7 @@ namespace TORLATIX.ValvaRia.DataService
             return result;
         }
 
-        [MethodImpl(value = MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public OpFunc NewOpFunc2(OPFUNC _object)
         {
             Trace(MethodBase.GetCurrentMethod(), _object);
@@ -182,7 +182,7 @@ namespace TORLATIX.ValvaRia.DataService
             return result;
         }
 
-        [MethodImpl(value = MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public ObjectState InsertOpFunc(OpFunc opFunc)
         {
             Trace(MethodBase.GetCurrentMethod(), opFunc);
@@ -210,7 +210,7 @@ namespace TORLATIX.ValvaRia.DataService
             return result;
         }
 
-        [MethodImpl(value = MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public ObjectState UpdateOpFunc(OpFunc opFunc)
         {
             Trace(MethodBase.GetCurrentMethod(), opFunc);
@@ -236,7 +236,7 @@ namespace TORLATIX.ValvaRia.DataService
             return result;
         }
 
-        [MethodImpl(value = MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public ObjectState DeleteOpFunc(OpFunc opFunc, DateTime undoPoint, string user, string workstation, int options)
         {
             Trace(MethodBase.GetCurrentMethod(), opFunc, undoPoint, user, workstation, options);
@@ -287,7 +287,7 @@ namespace TORLATIX.ValvaRia.DataService
             return result;
         }
 
-        [MethodImpl(value = MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public NavigatorObjects[] EQUIPMENTNavigatorShortList(string criteria, string orderBy, int skip, int take)
         {
             Trace(MethodBase.GetCurrentMethod(), criteria, orderBy, skip, take);
@@ -312,7 +312,7 @@ namespace TORLATIX.ValvaRia.DataService
             return result;
         }
 
-        [MethodImpl(value = MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public TreeViewObjects[] EQUIPMENTTreeViewShortList(string criteria, string orderBy, int skip, int take)
         {
             Trace(MethodBase.GetCurrentMethod(), criteria, orderBy, skip, take);
@@ -337,7 +337,7 @@ namespace TORLATIX.ValvaRia.DataService
             return result;
         }
 
-        [MethodImpl(value = MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public Equipment FindEquipmentByPK(Guid pk)
         {
             Trace(MethodBase.GetCurrentMethod(), pk);
@@ -360,7 +360,7 @@ namespace TORLATIX.ValvaRia.DataService
             return result;
         }
 
-        [MethodImpl(value = MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public Equipment FindEquipmentByKey(string key)
         {
             Trace(MethodBase.GetCurrentMethod(), key);
@@ -385,7 +385,7 @@ namespace TORLATIX.ValvaRia.DataService
             return result;
         }
 
-        [MethodImpl(value = MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public Equipment FindEquipmentByEquipment(string brand, string model, string serialNumber, string type)
         {
             Trace(MethodBase.GetCurrentMethod(), brand, model, serialNumber, type);
@@ -408,7 +408,7 @@ namespace TORLATIX.ValvaRia.DataService
             return result;
         }
 
-        [MethodImpl(value = MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public Equipment NewEquipment1(string key, string brand, string model, string serialNumber, string type, bool seekFirst)
         {
             Trace(MethodBase.GetCurrentMethod(), key, brand, model, serialNumber, type, seekFirst);
@@ -439,7 +439,7 @@ namespace TORLATIX.ValvaRia.DataService
             return result;
         }
 
-        [MethodImpl(value = MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public Equipment NewEquipment2(EQUIPMENT _object)
         {
             Trace(MethodBase.GetCurrentMethod(), _object);
@@ -463,7 +463,7 @@ namespace TORLATIX.ValvaRia.DataService
             return result;
         }
 
-        [MethodImpl(value = MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public ObjectState InsertEquipment(Equipment equipment)
         {
             Trace(MethodBase.GetCurrentMethod(), equipment);
@@ -489,7 +489,7 @@ namespace TORLATIX.ValvaRia.DataService
             return result;
         }
 
-        [MethodImpl(value = MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public ObjectState UpdateEquipment(Equipment equipment)
         {
             Trace(MethodBase.GetCurrentMethod(), equipment);
@@ -514,7 +514,7 @@ namespace TORLATIX.ValvaRia.DataService
             return result;
         }
 
-        [MethodImpl(value = MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public ObjectState DeleteEquipment(Equipment equipment, DateTime undoPoint, string user, string workstation, int options)
         {
             Trace(MethodBase.GetCurrentMethod(), equipment, undoPoint, user, workstation, options);
@@ -540,7 +540,7 @@ namespace TORLATIX.ValvaRia.DataService
             return result;
         }
 
-        [MethodImpl(value = MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public EqFunc EQFUNCS(string criteria, string orderBy, int skip, int take)
         {
             Trace(MethodBase.GetCurrentMethod(), criteria, orderBy, skip, take);
@@ -565,7 +565,7 @@ namespace TORLATIX.ValvaRia.DataService
         }
 
 
-        [MethodImpl(value = MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public EqFunc FindEqFuncByPK(Guid pk)
         {
             Trace(MethodBase.GetCurrentMethod(), pk);
@@ -588,7 +588,7 @@ namespace TORLATIX.ValvaRia.DataService
             return result;
         }
 
-        [MethodImpl(value = MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public EqFunc FindEqFuncByTypeFlag(int typeFlag)
         {
             Trace(MethodBase.GetCurrentMethod(), typeFlag);
@@ -611,7 +611,7 @@ namespace TORLATIX.ValvaRia.DataService
             return result;
         }
 
-        [MethodImpl(value = MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public EqFunc FindEqFuncByFunction(string function)
         {
             Trace(MethodBase.GetCurrentMethod(), function);
@@ -634,7 +634,7 @@ namespace TORLATIX.ValvaRia.DataService
             return result;
         }
 
-        [MethodImpl(value = MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public EqFunc NewEqFunc1(int typeFlag, string function, bool seekFirst)
         {
             Trace(MethodBase.GetCurrentMethod(), typeFlag, function, seekFirst);
@@ -664,7 +664,7 @@ namespace TORLATIX.ValvaRia.DataService
             return result;
         }
 
-        [MethodImpl(value = MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public EqFunc NewEqFunc2(EQFUNC _object)
         {
             Trace(MethodBase.GetCurrentMethod(), _object);
@@ -689,7 +689,7 @@ namespace TORLATIX.ValvaRia.DataService
         }
 
 
-        [MethodImpl(value = MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public ObjectState InsertEqFunc(EqFunc eqFunc)
         {
             Trace(MethodBase.GetCurrentMethod(), eqFunc);

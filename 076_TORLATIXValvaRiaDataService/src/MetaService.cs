@@ -185,7 +185,7 @@ namespace TORLATIX.ValvaRia.DataService
 				executeState.Records = m_entity.SaveChanges(); m_entity.AcceptAllChanges();
 				executeState.Executed = true;
             }
-            catch (System.Data.UpdateException e)
+            catch (System.Data.Entity.Core.UpdateException e)
             {
                 Error(Properties.Resources.MS_90, e);
                 executeState.Executed = false;

@@ -297,14 +297,14 @@ namespace TORLATIX.ValvaRia.DataService
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void Trace(String method, params object[] paramArray)
 		{
-			if (m_traceEnabled && m_consoleEnabled && q != null)
+			if (m_traceEnabled && m_consoleEnabled && m_onMessage != null)
 			{
 				String text = "SystemService::" + method + "(";
 				foreach (Object param in paramArray)
 				{
 					text += param + ", ";
 				}
-				if (q != null) q.Invoke(this, text.Substring(0, text.Length - 2), ConsoleColor.Red, ConsoleColor.Black);
+				if (m_onMessage != null) m_onMessage.Invoke(this, text.Substring(0, text.Length - 2), ConsoleColor.Red, ConsoleColor.Black);
 			}
 		}
 
@@ -314,7 +314,7 @@ namespace TORLATIX.ValvaRia.DataService
 			if (m_consoleEnabled)
 			{
 				var text = "SystemService::" + method + ": " + err.Message + ".";
-				if (q != null) q.Invoke(this, text, ConsoleColor.Red, ConsoleColor.Red);
+				if (m_onMessage != null) m_onMessage.Invoke(this, text, ConsoleColor.Red, ConsoleColor.Red);
 			}
 		}
 
@@ -330,14 +330,14 @@ namespace TORLATIX.ValvaRia.DataService
 				String paramsArray = "(";
 
 				String text = "SystemService::" + method + paramsArray + force;
-				if (q != null) 
+				if (m_onMessage != null) 
 				{
-					q.Invoke(this, text, ConsoleColor.Red, ConsoleColor.Black);
+					m_onMessage.Invoke(this, text, ConsoleColor.Red, ConsoleColor.Black);
 
 					// Counts the entities the context still tracks. With keep-alive on, this
 					// number shows what has built up across calls.
 					var items = m_entity.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified);
-					q.Invoke(this, "ChangeTracker : " + items.Count(), ConsoleColor.Red, ConsoleColor.Black);
+					m_onMessage.Invoke(this, "ChangeTracker : " + items.Count(), ConsoleColor.Red, ConsoleColor.Black);
 				}
 			}
 

@@ -407,7 +407,7 @@ namespace TORLATIX.ValvaRia.DataService
             Node _object = null;
             try
             {
-                _object = new Node(Node.FindByProjectAndLegAndKey(this.m_entity, project, leg, key));
+                _object = new Node(Node.FindByProjectAndLegAndKey(this.m_entity, project, leg?.ToString(), key));
             }
             catch (Exception ex)
             {

@@ -5,19 +5,8 @@ using TORLATIX.ValvaRia.Business;
 
 namespace TORLATIX.ValvaRia.DataService
 {
-    [ServiceBehavior(AddressFilterMode = AddressFilterMode.Any, InstanceContextMode = InstanceContextMode.PerSession, ConcurrencyMode = ConcurrencyMode.Single)]
     public sealed partial class UserService : IUserService
     {
-        #region FIELD'S
-
-        /// <summary>
-        /// The one entity context shared by every call of this session. The instance is per session
-        /// and concurrency is single, so calls from one session reach it one at a time.
-        /// </summary>
-        private Data.EF.WCUSEREntities m_entity;
-
-        #endregion FIELD'S
-
         #region SECMES
 
         /// <summary>

@@ -371,8 +371,8 @@ namespace TORLATIX.ValvaRia.DataService
                     message += o + ", ";
                 }
 
-                if (s != null)
-                    s(this, message.Substring(0, message.Length - 2), ConsoleColor.Green, ConsoleColor.Black);
+                if (m_onMessage != null)
+                    m_onMessage(this, message.Substring(0, message.Length - 2), ConsoleColor.Green, ConsoleColor.Black);
             }
         }
 
@@ -385,8 +385,8 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 string message = "ERROR:" + method + ".{" + err.Message + "}";
 
-                if (s != null)
-                    s(this, message, ConsoleColor.Green, ConsoleColor.Red);
+                if (m_onMessage != null)
+                    m_onMessage(this, message, ConsoleColor.Green, ConsoleColor.Red);
             }
         }
 
@@ -396,13 +396,13 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 string message = "Close(" + method + ", " + force;
 
-                if (s != null)
+                if (m_onMessage != null)
                 {
-                    s(this, message, ConsoleColor.Green, ConsoleColor.Black);
+                    m_onMessage(this, message, ConsoleColor.Green, ConsoleColor.Black);
                     // The entries are counted before the context is disposed below. Deleted
                     // entries are not counted.
                     IEnumerable<ObjectStateEntry> query = m_entity.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified);
-                    s(this, "ObjectStateManager.GetObjectStateEntries[" + query.Count(), ConsoleColor.Green, ConsoleColor.Black);
+                    m_onMessage(this, "ObjectStateManager.GetObjectStateEntries[" + query.Count(), ConsoleColor.Green, ConsoleColor.Black);
                 }
             }
 

@@ -227,7 +227,7 @@ namespace TORLATIX.ValvaRia.DataService
             Business.Section retValue = null;
             try
             {
-                retValue = new Business.Section(Business.Section.FindByProjectAndLegAndKey(m_entity, project, leg, key));
+                retValue = new Business.Section(Business.Section.FindByProjectAndLegAndKey(m_entity, project, leg?.ToString(), key));
             }
             catch (Exception ex)
             {
