@@ -19,12 +19,12 @@ namespace TORLATIX.MiraRio {
             m_externalDevice = externalDevice;            
         }
 
-        internal override ValvaRia.VideoInterfaces.ReturnCodes PreInit_Instance()
+        internal override global::ValvaRia.VideoInterfaces.ReturnCodes PreInit_Instance()
         {
             return m_externalDevice.PreInit();
         }
 
-        internal override ValvaRia.VideoInterfaces.ReturnCodes Init_Instance()
+        internal override global::ValvaRia.VideoInterfaces.ReturnCodes Init_Instance()
         {
             return m_externalDevice.Init();
         }
@@ -34,44 +34,44 @@ namespace TORLATIX.MiraRio {
             m_externalDevice.Shutdown();
         }
 
-        internal override ValvaRia.VideoInterfaces.ReturnCodes CheckFunction_Instance(ValvaRia.VideoInterfaces.Functions functionID)
+        internal override global::ValvaRia.VideoInterfaces.ReturnCodes CheckFunction_Instance(global::ValvaRia.VideoInterfaces.Functions functionID)
         {
             return m_externalDevice.CheckFunction(functionID);
         }
 
-        internal override ValvaRia.VideoInterfaces.ReturnCodes ExecuteFunction_Instance(ValvaRia.VideoInterfaces.Functions functionID, int i1, int i2, int i3, string s)
+        internal override global::ValvaRia.VideoInterfaces.ReturnCodes ExecuteFunction_Instance(global::ValvaRia.VideoInterfaces.Functions functionID, int i1, int i2, int i3, string s)
         {
             return m_externalDevice.ExecuteFunction(functionID, i1, i2, i3, s);
         }
 
-        internal override ValvaRia.VideoInterfaces.ReturnCodes CheckValue_Instance(ValvaRia.VideoInterfaces.Values valueID)
+        internal override global::ValvaRia.VideoInterfaces.ReturnCodes CheckValue_Instance(global::ValvaRia.VideoInterfaces.Values valueID)
         {
             return m_externalDevice.CheckValue(valueID);
         }
 
-        internal override ValvaRia.VideoInterfaces.ReturnCodes CheckValueSet_Instance(ValvaRia.VideoInterfaces.Values valueID)
+        internal override global::ValvaRia.VideoInterfaces.ReturnCodes CheckValueSet_Instance(global::ValvaRia.VideoInterfaces.Values valueID)
         {
             return m_externalDevice.CheckValueSet(valueID);
         }
 
-        internal override double GetValue_Instance(ValvaRia.VideoInterfaces.Values valueID, out bool IsValid)
+        internal override double GetValue_Instance(global::ValvaRia.VideoInterfaces.Values valueID, out bool IsValid)
         {
             // Only the external device sets IsValid. The returned value is passed on without being
             // checked.
             return m_externalDevice.GetValue(valueID, out IsValid);
         }
 
-        internal override ValvaRia.VideoInterfaces.MeasuringUnits GetValueUnit_Instance(ValvaRia.VideoInterfaces.Values valueID)
+        internal override global::ValvaRia.VideoInterfaces.MeasuringUnits GetValueUnit_Instance(global::ValvaRia.VideoInterfaces.Values valueID)
         {
             return m_externalDevice.GetValueUnit(valueID);
         }
 
-        internal override ValvaRia.VideoInterfaces.ReturnCodes SetValue_Instance(ValvaRia.VideoInterfaces.Values valueID, double value)
+        internal override global::ValvaRia.VideoInterfaces.ReturnCodes SetValue_Instance(global::ValvaRia.VideoInterfaces.Values valueID, double value)
         {
             return m_externalDevice.SetValue(valueID, value);
         }
 
-        internal override ValvaRia.VideoInterfaces.ObjectTableEntry CheckObject_Instance(ValvaRia.VideoInterfaces.OSDObjects objectID)
+        internal override global::ValvaRia.VideoInterfaces.ObjectTableEntry CheckObject_Instance(global::ValvaRia.VideoInterfaces.OSDObjects objectID)
         {
             return m_externalDevice.CheckObject(objectID);
         }

@@ -1,5 +1,5 @@
 using TORLATIX.Core;
-using TORLATIX.ValvaRiaCOMM;
+using ValvaRia.VideoInterfaces;
 using System;
 using System.Diagnostics;
 using System.IO.Ports;
@@ -71,7 +71,7 @@ namespace TORLATIX.MiraRio
         int         m_Baudrate;
 
 
-        internal override ValvaRiaCOMM.ReturnCodes PreInit_Instance()
+        internal override ReturnCodes PreInit_Instance()
         {
             m_encoding = Encoding.GetEncoding(1252);
 
@@ -96,7 +96,7 @@ namespace TORLATIX.MiraRio
             return ReturnCodes.NoError;
         }
 
-        internal override ValvaRiaCOMM.ReturnCodes Init_Instance()
+        internal override ReturnCodes Init_Instance()
         {
 
             // before re-initalization, a shutdown is also executed.
@@ -130,7 +130,7 @@ namespace TORLATIX.MiraRio
         }
 
 
-        internal override ValvaRiaCOMM.ReturnCodes CheckFunction_Instance(ValvaRiaCOMM.Functions functionID)
+        internal override ReturnCodes CheckFunction_Instance(Functions functionID)
         {
             switch (functionID)
             {
@@ -141,28 +141,28 @@ namespace TORLATIX.MiraRio
                 case Functions.test1:   
                 case Functions.test2:
 
-                    return ValvaRiaCOMM.ReturnCodes.NoError;
+                    return ReturnCodes.NoError;
 
                 default:
-                    return ValvaRiaCOMM.ReturnCodes.FunctionNotSupported;
+                    return ReturnCodes.FunctionNotSupported;
             }
         }
 
-        internal override ValvaRiaCOMM.ReturnCodes ExecuteFunction_Instance(ValvaRiaCOMM.Functions functionID, int i1, int i2, int i3, string s)
+        internal override ReturnCodes ExecuteFunction_Instance(Functions functionID, int i1, int i2, int i3, string s)
         {
             // execute command
             switch (functionID)
             {
-                case ValvaRiaCOMM.Functions.OSDInit:
+                case Functions.OSDInit:
                     return DEInit();
 
-                case ValvaRiaCOMM.Functions.ObjectToggle:
-                    return ObjectToggle((ValvaRiaCOMM.OSDObjects)i1);
+                case Functions.ObjectToggle:
+                    return ObjectToggle((OSDObjects)i1);
 
-                case ValvaRiaCOMM.Functions.ObjectOnOff:
-                    return ObjectOnOff((ValvaRiaCOMM.OSDObjects)i1, i2 != 0);
+                case Functions.ObjectOnOff:
+                    return ObjectOnOff((OSDObjects)i1, i2 != 0);
 
-                case ValvaRiaCOMM.Functions.SetAppDistanceUnit:
+                case Functions.SetAppDistanceUnit:
                     return SetAppDistanceUnit((ValvaRiaCOMM.DistanceUnits)i1);
 
                 case Functions.test1:
@@ -172,20 +172,20 @@ namespace TORLATIX.MiraRio
                     return SetBaudrate(115200);
 
                 default:
-                    return ValvaRiaCOMM.ReturnCodes.FunctionNotSupported;
+                    return ReturnCodes.FunctionNotSupported;
             }
         }
 
 
 
 
-        internal override ValvaRiaCOMM.ReturnCodes CheckValue_Instance(ValvaRiaCOMM.Values valueID)
+        internal override ReturnCodes CheckValue_Instance(Values valueID)
         {
             // just listing the supported values
             switch (valueID)
             {
-                case ValvaRiaCOMM.Values.DistMain:
-                    return ValvaRiaCOMM.ReturnCodes.NoError;
+                case Values.DistMain:
+                    return ReturnCodes.NoError;
 
                 case Values.InclinationL:
                 case Values.InclinationT:
@@ -201,24 +201,24 @@ namespace TORLATIX.MiraRio
                     break;
             }
 
-            return ValvaRiaCOMM.ReturnCodes.FunctionNotSupported;
+            return ReturnCodes.FunctionNotSupported;
         }
 
 
-        internal override ValvaRiaCOMM.ReturnCodes CheckValueSet_Instance(ValvaRiaCOMM.Values valueID)
+        internal override ReturnCodes CheckValueSet_Instance(Values valueID)
         {
 
             switch (valueID)
             {
                 case Values.DistMain:
-                    return ValvaRiaCOMM.ReturnCodes.NoError;
+                    return ReturnCodes.NoError;
             }
 
-            return ValvaRiaCOMM.ReturnCodes.FunctionNotSupported;
+            return ReturnCodes.FunctionNotSupported;
         }
 
 
-        internal override double GetValue_Instance(ValvaRiaCOMM.Values valueID, out bool IsValid)
+        internal override double GetValue_Instance(Values valueID, out bool IsValid)
         {
             double  b;
 
@@ -230,7 +230,7 @@ namespace TORLATIX.MiraRio
 
                 switch (valueID)
                 {
-                    case ValvaRiaCOMM.Values.DistMain:
+                    case Values.DistMain:
                         b = m_valDistanceMain;
                         break;
 
@@ -288,7 +288,7 @@ namespace TORLATIX.MiraRio
         }
 
 
-        internal override ValvaRiaCOMM.MeasuringUnits GetValueUnit_Instance(ValvaRiaCOMM.Values valueID)
+        internal override MeasuringUnits GetValueUnit_Instance(Values valueID)
         {
             switch (valueID)
             {
@@ -306,7 +306,7 @@ namespace TORLATIX.MiraRio
         }
 
 
-        internal override ValvaRiaCOMM.ReturnCodes SetValue_Instance(ValvaRiaCOMM.Values valueID, double value)
+        internal override ReturnCodes SetValue_Instance(Values valueID, double value)
         {
             switch (valueID)
             {
@@ -314,18 +314,18 @@ namespace TORLATIX.MiraRio
                     return SetDistance(value, false);
             }
 
-            return ValvaRiaCOMM.ReturnCodes.FunctionNotSupported;
+            return ReturnCodes.FunctionNotSupported;
         }
 
 
-        internal override ObjectTableEntry CheckObject_Instance(ValvaRiaCOMM.OSDObjects objectID)
+        internal override ObjectTableEntry CheckObject_Instance(OSDObjects objectID)
         {
             ObjectTableEntry OTE = new ObjectTableEntry(objectID);
 
             switch (objectID)
             {
-                case ValvaRiaCOMM.OSDObjects.DistMain:
-                case ValvaRiaCOMM.OSDObjects.Screen:
+                case OSDObjects.DistMain:
+                case OSDObjects.Screen:
                     OTE.Supported = true;
                     OTE.CanToggle = true;
                     OTE.CanOnOff = true;
@@ -340,14 +340,14 @@ namespace TORLATIX.MiraRio
         }
 
 
-        internal override int QueryFeature_Instance(ValvaRiaCOMM.Functions functionID, int i1)
+        internal override int QueryFeature_Instance(Functions functionID, int i1)
         {
             switch (functionID)
             {
-                case ValvaRiaCOMM.Functions.FTGetScreenWidth:
+                case Functions.FTGetScreenWidth:
                     return cScreenWidth;
 
-                case ValvaRiaCOMM.Functions.FTGetScreenHeight:
+                case Functions.FTGetScreenHeight:
                     return cScreenHeight;
 
                 case Functions.FtPanTiltRotateMode:
@@ -368,7 +368,7 @@ namespace TORLATIX.MiraRio
         /// <summary>
         /// initalize deep trekker DT340
         /// </summary>
-        ValvaRiaCOMM.ReturnCodes DEInit()
+        ReturnCodes DEInit()
         {
             if (m_Logging) 
             {
@@ -378,7 +378,7 @@ namespace TORLATIX.MiraRio
 
             // nothing to do for DT340
 
-            return ValvaRiaCOMM.ReturnCodes.NoError;
+            return ReturnCodes.NoError;
         }
 
 
@@ -389,16 +389,16 @@ namespace TORLATIX.MiraRio
         /// toggles an OSD object
         /// </summary>
         /// <returns>ok/failed</returns>
-        ValvaRiaCOMM.ReturnCodes ObjectToggle(ValvaRiaCOMM.OSDObjects obj)
+        ReturnCodes ObjectToggle(OSDObjects obj)
         {
             bool b;
 
             switch (obj)
             {
-                case ValvaRiaCOMM.OSDObjects.Screen:
+                case OSDObjects.Screen:
                     b = !m_bStateScreen;
                     break;
-                case ValvaRiaCOMM.OSDObjects.DistMain:
+                case OSDObjects.DistMain:
                     b = !m_bStateDistMain;
                     break;
                 default: 
@@ -415,7 +415,7 @@ namespace TORLATIX.MiraRio
         /// <summary>
         /// show/hide an OSD objcet
         /// </summary>
-        ValvaRiaCOMM.ReturnCodes ObjectOnOff(ValvaRiaCOMM.OSDObjects obj, bool bState)
+        ReturnCodes ObjectOnOff(OSDObjects obj, bool bState)
         {
             
             byte b;
@@ -431,19 +431,19 @@ namespace TORLATIX.MiraRio
 
             switch (obj)
             {
-                case ValvaRiaCOMM.OSDObjects.Screen:
+                case OSDObjects.Screen:
                     // The state is recorded before the telegram is queued, so ObjectToggle works
                     // from the requested state, not from a confirmed one.
                     m_bStateScreen = bState;
                     b = (byte)'3';
                     break;
 
-                case ValvaRiaCOMM.OSDObjects.DistMain:
+                case OSDObjects.DistMain:
                     m_bStateDistMain = bState;
                     b = (byte)'2';
                     break;
                 default:
-                    return ValvaRiaCOMM.ReturnCodes.ObjectNotSupported;
+                    return ReturnCodes.ObjectNotSupported;
             }
 
             // The frame is ESC [ 1 0 b ; state |. The command digit b is '2' for DistMain and '3'
@@ -461,7 +461,7 @@ namespace TORLATIX.MiraRio
             //Telegram einreihen
             cs.AddTelegramToQueue(u8, 0, cTimeoutResponse, 0x6d, m_TelNo++);
 
-            return ValvaRiaCOMM.ReturnCodes.NoError;
+            return ReturnCodes.NoError;
         }
 
 
@@ -470,12 +470,12 @@ namespace TORLATIX.MiraRio
         /// </summary>
         /// <param name="newDistance"></param>
         /// <param name="isSatDistance"></param>
-        ValvaRiaCOMM.ReturnCodes SetDistance(double newDistance, bool isSatDistance)
+        ReturnCodes SetDistance(double newDistance, bool isSatDistance)
         {
             //not supported
             if (isSatDistance)
             {
-                return ValvaRiaCOMM.ReturnCodes.FunctionNotSupported;
+                return ReturnCodes.FunctionNotSupported;
             }
 
             if (m_Logging)
@@ -494,10 +494,10 @@ namespace TORLATIX.MiraRio
 
             //Telegram einreihen
             cs.AddTelegramToQueue(buffer, 0/*wait time*/, 0/*timeout*/, 0x31 << 16 | 0x30 << 8 | 0x31 /*31 30 31*/ , m_TelNo++);
-            return ValvaRiaCOMM.ReturnCodes.NoError;
+            return ReturnCodes.NoError;
         }
 
-        ValvaRiaCOMM.ReturnCodes SetBaudrate(int baudrate)
+        ReturnCodes SetBaudrate(int baudrate)
         {
             clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Execution, clsCore.enmClassTypes.DeviceClass,
                                                 CLASS_NAME, System.Reflection.MethodInfo.GetCurrentMethod().Name, 
@@ -515,7 +515,7 @@ namespace TORLATIX.MiraRio
             m_Baudrate = baudrate;
             Settings.SetDeviceSetting(Settings.DevSettings.Baudrate, m_Baudrate, m_DeviceInfo.InternalName);
 
-            return ValvaRiaCOMM.ReturnCodes.NoError;
+            return ReturnCodes.NoError;
         }
 
 

@@ -17,12 +17,12 @@ namespace TORLATIX.MiraRio
 		
 		#region | declaration internal |
 		
-		internal override ValvaRia.VideoInterfaces.ReturnCodes PreInit_Instance()
+		internal override global::ValvaRia.VideoInterfaces.ReturnCodes PreInit_Instance()
 		{
-			return ValvaRia.VideoInterfaces.ReturnCodes.RET_OK;
+			return global::ValvaRia.VideoInterfaces.ReturnCodes.RET_OK;
 		}
 		
-		internal override ValvaRia.VideoInterfaces.ReturnCodes Init_Instance()
+		internal override global::ValvaRia.VideoInterfaces.ReturnCodes Init_Instance()
 		{
 			if(cs != null)
 			{

@@ -34,15 +34,15 @@ namespace TORLATIX.MiraRio
 
 		#region | declaration internal |
 		
-		internal override ValvaRia.VideoInterfaces.ReturnCodes PreInit_Instance()
+		internal override global::ValvaRia.VideoInterfaces.ReturnCodes PreInit_Instance()
 		{
 			// Every command string and every received reply is converted with this encoding, so it
 			// must be set before Init_Instance queues the first telegram.
 			m_encoding = System.Text.Encoding.UTF8;
-			return ValvaRia.VideoInterfaces.ReturnCodes.RET_OK;
+			return global::ValvaRia.VideoInterfaces.ReturnCodes.RET_OK;
 		}
 		
-		internal override ValvaRia.VideoInterfaces.ReturnCodes Init_Instance()
+		internal override global::ValvaRia.VideoInterfaces.ReturnCodes Init_Instance()
 		{
 			if(cs != null)
 			{

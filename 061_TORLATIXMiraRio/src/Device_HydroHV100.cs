@@ -333,7 +333,7 @@ namespace TORLATIX.MiraRio
         /// Pointers can only be toggled. The gauges can also toggle their content. Nothing can be
         /// positioned, formatted or switched on and off separately.
         /// </summary>
-        internal override ObjectTableEntry CheckObject_Instance(ValvaRia.VideoInterfaces.OSDObjects objectID)
+        internal override ObjectTableEntry CheckObject_Instance(global::ValvaRia.VideoInterfaces.OSDObjects objectID)
         {
             ObjectTableEntry objTabEntry = new ObjectTableEntry(objectID);
 

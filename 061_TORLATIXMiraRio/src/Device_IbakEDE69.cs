@@ -358,13 +358,13 @@ namespace TORLATIX.MiraRio
         }
 
 
-        internal override ReturnCodes CheckValue_Instance(ValvaRia.VideoInterfaces.Values valueID)
+        internal override ReturnCodes CheckValue_Instance(global::ValvaRia.VideoInterfaces.Values valueID)
         {
             switch (valueID)
             {
-                case ValvaRia.VideoInterfaces.Values.D_Distance:
-                case ValvaRia.VideoInterfaces.Values.D_Inclination:
-                case ValvaRia.VideoInterfaces.Values.OSD_PhotoCounter:
+                case global::ValvaRia.VideoInterfaces.Values.D_Distance:
+                case global::ValvaRia.VideoInterfaces.Values.D_Inclination:
+                case global::ValvaRia.VideoInterfaces.Values.OSD_PhotoCounter:
                     return ReturnCodes.OK;
                 default:
                     return ReturnCodes.Unsupported;
@@ -372,12 +372,12 @@ namespace TORLATIX.MiraRio
         }
 
 
-        internal override ReturnCodes CheckValueSet_Instance(ValvaRia.VideoInterfaces.Values valueID)
+        internal override ReturnCodes CheckValueSet_Instance(global::ValvaRia.VideoInterfaces.Values valueID)
         {
             switch (valueID)
             {
-                case ValvaRia.VideoInterfaces.Values.D_Distance:
-                case ValvaRia.VideoInterfaces.Values.OSD_PhotoCounter:
+                case global::ValvaRia.VideoInterfaces.Values.D_Distance:
+                case global::ValvaRia.VideoInterfaces.Values.OSD_PhotoCounter:
                     return ReturnCodes.OK;
                 default:
                     return ReturnCodes.Unsupported;
@@ -385,7 +385,7 @@ namespace TORLATIX.MiraRio
         }
 
 
-        internal override double GetValue_Instance(ValvaRia.VideoInterfaces.Values valueID, out bool IsValid)
+        internal override double GetValue_Instance(global::ValvaRia.VideoInterfaces.Values valueID, out bool IsValid)
         {
             lock (m_locker)
             {
@@ -395,14 +395,14 @@ namespace TORLATIX.MiraRio
 
                 switch (valueID)
                 {
-                    case ValvaRia.VideoInterfaces.Values.D_Distance:
+                    case global::ValvaRia.VideoInterfaces.Values.D_Distance:
                         return GetDistance();
 
-                    case ValvaRia.VideoInterfaces.Values.D_Inclination:
+                    case global::ValvaRia.VideoInterfaces.Values.D_Inclination:
                         IsValid = m_bInclinationValid;
                         return m_valInclinationL;
 
-                    case ValvaRia.VideoInterfaces.Values.OSD_PhotoCounter:
+                    case global::ValvaRia.VideoInterfaces.Values.OSD_PhotoCounter:
                         return m_photoNum;
 
                     default:
@@ -414,21 +414,21 @@ namespace TORLATIX.MiraRio
         }
 
 
-        internal override MeasuringUnits GetValueUnit_Instance(ValvaRia.VideoInterfaces.Values valueID)
+        internal override MeasuringUnits GetValueUnit_Instance(global::ValvaRia.VideoInterfaces.Values valueID)
         {
             // Every value is reported in percent, including distance and photo counter.
             return MeasuringUnits.percent;
         }
 
 
-        internal override ReturnCodes SetValue_Instance(ValvaRia.VideoInterfaces.Values valueID, double value)
+        internal override ReturnCodes SetValue_Instance(global::ValvaRia.VideoInterfaces.Values valueID, double value)
         {
             switch (valueID)
             {
-                case ValvaRia.VideoInterfaces.Values.D_Distance:
+                case global::ValvaRia.VideoInterfaces.Values.D_Distance:
                     return SetDistance(value);
 
-                case ValvaRia.VideoInterfaces.Values.OSD_PhotoCounter:
+                case global::ValvaRia.VideoInterfaces.Values.OSD_PhotoCounter:
                     // Only stored; the OSD line shows the new number at the next date or distance
                     // update.
                     m_photoNum = (long)value;

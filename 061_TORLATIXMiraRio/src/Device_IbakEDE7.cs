@@ -2,7 +2,7 @@ namespace TORLATIX.MiraRio
 {
    using TORLATIX.Core;
    using TORLATIX.Tech.CS;
-   using ValvaRia.VideoInterfaces;
+   using global::ValvaRia.VideoInterfaces;
    using System;
    using System.Diagnostics;
    using System.Collections.Generic;

@@ -187,11 +187,11 @@ namespace TORLATIX.MiraRio
         #endregion
 
 
-        internal override ReturnCodes CheckFunction_Instance(ValvaRiaCOMM.Functions functionID)
+        internal override ReturnCodes CheckFunction_Instance(Functions functionID)
         {
             switch (functionID)
             {
-                case ValvaRiaCOMM.Functions.ftAppDistanceUnit:
+                case Functions.ftAppDistanceUnit:
                     return ReturnCodes.rcDone;
 
                 default:
@@ -199,11 +199,11 @@ namespace TORLATIX.MiraRio
             }
         }
 
-        internal override ReturnCodes ExecuteFunction_Instance(ValvaRiaCOMM.Functions functionID, int i1, int i2, int i3, String s)
+        internal override ReturnCodes ExecuteFunction_Instance(Functions functionID, int i1, int i2, int i3, String s)
         {
             switch (functionID)
             {
-                case ValvaRiaCOMM.Functions.ftClearScreen:
+                case Functions.ftClearScreen:
                     if (i3 > 0)
                     {
                         return ClearScreen();
@@ -213,45 +213,45 @@ namespace TORLATIX.MiraRio
                         return ClearScreen(false);
                     }
 
-                case ValvaRiaCOMM.Functions.ftWriteTextXY:
+                case Functions.ftWriteTextXY:
                     return WriteTextXY(i1, i2, i3, s, true);
 
-                case ValvaRiaCOMM.Functions.ftDeleteTextXY:
+                case Functions.ftDeleteTextXY:
                     return DeleteTextXY(i1, i2, i3);
 
-                case ValvaRiaCOMM.Functions.ftWriteTextYTime:
+                case Functions.ftWriteTextYTime:
                     return WriteTextYTime(i1, i2, s);
 
-                case ValvaRiaCOMM.Functions.ftWriteMask:
+                case Functions.ftWriteMask:
                     return WriteMask((ValvaRiaCOMM.MaskTypes)i1, s, i2, i3);
 
-                case ValvaRiaCOMM.Functions.ftWriteCharset:
+                case Functions.ftWriteCharset:
                     WriteCharset();
                     return ReturnCodes.rcDone;
 
-                case ValvaRiaCOMM.Functions.ftWriteCharset2:
+                case Functions.ftWriteCharset2:
                     WriteCharset2();
                     return ReturnCodes.rcDone;
 
-                case ValvaRiaCOMM.Functions.ftSetTextColor:
+                case Functions.ftSetTextColor:
                     return SetTextColor(i1, true);
 
-                case ValvaRiaCOMM.Functions.ftToggleTextBW:
+                case Functions.ftToggleTextBW:
                     return ToggleTextAllBW();
 
-                case (ValvaRiaCOMM.Functions)ValueConstants.idShowIDText:
+                case (Functions)ValueConstants.idShowIDText:
                     return ShowIDText();
 
-                case ValvaRiaCOMM.Functions.ftDeInit:
+                case Functions.ftDeInit:
                     return DEInit();
 
-                case ValvaRiaCOMM.Functions.ftOSDObjectToggle:
-                    return ObjectToggle((ValvaRiaCOMM.OSDObjects)i1);
+                case Functions.ftOSDObjectToggle:
+                    return ObjectToggle((OSDObjects)i1);
 
-                case ValvaRiaCOMM.Functions.ftOSDObjectOnOff:
-                    return ObjectOnOff((ValvaRiaCOMM.OSDObjects)i1, (i2 != 0));
+                case Functions.ftOSDObjectOnOff:
+                    return ObjectOnOff((OSDObjects)i1, (i2 != 0));
 
-                case ValvaRiaCOMM.Functions.ftAppDistanceUnit:
+                case Functions.ftAppDistanceUnit:
                     return SetAppDistanceUnit((ValvaRiaCOMM.DistanceUnits)i1);
 
                 default:
@@ -259,11 +259,11 @@ namespace TORLATIX.MiraRio
             }
         }
 
-        internal override ReturnCodes CheckValue_Instance(ValvaRiaCOMM.Values valueID)
+        internal override ReturnCodes CheckValue_Instance(Values valueID)
         {
             switch (valueID)
             {
-                case ValvaRiaCOMM.Values.vlDistanceMain:
+                case Values.vlDistanceMain:
                     if (m_HasMainDistance)
                     {
                         return ReturnCodes.rcDone;
@@ -278,11 +278,11 @@ namespace TORLATIX.MiraRio
             }
         }
 
-        internal override ReturnCodes CheckValueSet_Instance(ValvaRiaCOMM.Values valueID)
+        internal override ReturnCodes CheckValueSet_Instance(Values valueID)
         {
             switch (valueID)
             {
-                case ValvaRiaCOMM.Values.vlDistanceMain:
+                case Values.vlDistanceMain:
                     if (m_HasMainDistance)
                     {
                         return ReturnCodes.rcDone;
@@ -301,35 +301,35 @@ namespace TORLATIX.MiraRio
         /// Returns the cached values from the last received frames. IsValid reflects only the
         /// current link state, not how old the value is.
         /// </summary>
-        internal override double GetValue_Instance(ValvaRiaCOMM.Values valueID, out Boolean IsValid)
+        internal override double GetValue_Instance(Values valueID, out Boolean IsValid)
         {
             lock (m_locker)
             {                
                 IsValid = m_ConnectionFlag;
                 switch (valueID)
                 {
-                    case ValvaRiaCOMM.Values.vlDistanceMain:
+                    case Values.vlDistanceMain:
                         return m_valDistanceMain;
 
-                    case ValvaRiaCOMM.Values.vlDistanceSat:
+                    case Values.vlDistanceSat:
                         return m_valDistanceSat;
 
-                    case ValvaRiaCOMM.Values.vlInclinationLength:
+                    case Values.vlInclinationLength:
                         return m_valInclinationL;
 
-                    case ValvaRiaCOMM.Values.vlInclinationTransversal:
+                    case Values.vlInclinationTransversal:
                         return m_valInclinationT;
 
-                    case ValvaRiaCOMM.Values.vlPan:
+                    case Values.vlPan:
                         return m_valPan;
 
-                    case ValvaRiaCOMM.Values.vlTilt:
+                    case Values.vlTilt:
                         return m_valTilt;
 
-                    case ValvaRiaCOMM.Values.vlPressure:
+                    case Values.vlPressure:
                         return m_valPressure;
 
-                    case ValvaRiaCOMM.Values.vlCompass:
+                    case Values.vlCompass:
                         return m_valCompass;
 
                     default:
@@ -338,29 +338,29 @@ namespace TORLATIX.MiraRio
                 }
             }
         }
-        internal override ValvaRiaCOMM.MeasuringUnits GetValueUnit_Instance(ValvaRiaCOMM.Values valueID)
+        internal override MeasuringUnits GetValueUnit_Instance(Values valueID)
         {
             switch (valueID)
             {
-                case ValvaRiaCOMM.Values.vlPan:
-                case ValvaRiaCOMM.Values.vlTilt:
-                    return ValvaRiaCOMM.MeasuringUnits.unGrad;
+                case Values.vlPan:
+                case Values.vlTilt:
+                    return MeasuringUnits.unGrad;
 
-                case ValvaRiaCOMM.Values.vlPressure:
-                    return ValvaRiaCOMM.MeasuringUnits.unPsi;
+                case Values.vlPressure:
+                    return MeasuringUnits.unPsi;
 
                 default:
-                    return ValvaRiaCOMM.MeasuringUnits.unknown;
+                    return MeasuringUnits.unknown;
             }
         }
-        internal override ValvaRia.VideoInterfaces.ReturnCodes SetValue_Instance(ValvaRiaCOMM.Values valueID, double value)
+        internal override global::ValvaRia.VideoInterfaces.ReturnCodes SetValue_Instance(Values valueID, double value)
         {
             switch (valueID)
             {
-                case ValvaRiaCOMM.Values.vlDistanceMain:
+                case Values.vlDistanceMain:
                     return SetDistance(value, false);
 
-                case ValvaRiaCOMM.Values.vlDistanceSat:
+                case Values.vlDistanceSat:
                     return SetDistance(value, true);
 
                 default:
@@ -369,25 +369,25 @@ namespace TORLATIX.MiraRio
         }
         #region OSD
 
-        internal override ObjectTableEntry CheckObject_Instance(ValvaRiaCOMM.OSDObjects objectID)
+        internal override ObjectTableEntry CheckObject_Instance(OSDObjects objectID)
         {
             return new ObjectTableEntry(objectID);
         }
 
-        internal override int QueryFeature_Instance(ValvaRiaCOMM.Functions functionID, int i1)
+        internal override int QueryFeature_Instance(Functions functionID, int i1)
         {
             switch (functionID)
             {
-                case ValvaRiaCOMM.Functions.ftQueryScreenSizeX:
+                case Functions.ftQueryScreenSizeX:
                     return cScreenWidth;
 
-                case ValvaRiaCOMM.Functions.ftQueryScreenSizeY:
+                case Functions.ftQueryScreenSizeY:
                     return cScreenHeight;
 
-                case ValvaRiaCOMM.Functions.ftQueryTextColorIsValid:
+                case Functions.ftQueryTextColorIsValid:
                     return TestTextColor(i1);
 
-                case ValvaRiaCOMM.Functions.ftQueryParameter:
+                case Functions.ftQueryParameter:
                     return 0;
 
                 default:
@@ -841,13 +841,13 @@ namespace TORLATIX.MiraRio
             // Toggles between white and blue; any other current colour goes to white.
             return SetTextColor( (m_TextColor == (int)System.ConsoleColor.White ? (int)System.ConsoleColor.Blue : (int)System.ConsoleColor.White), false);
         }
-        private ReturnCodes ObjectToggle(ValvaRiaCOMM.OSDObjects obj)
+        private ReturnCodes ObjectToggle(OSDObjects obj)
         {
             Boolean bNewState;
 
             switch (obj)
             {
-                case ValvaRiaCOMM.OSDObjects.ftState:
+                case OSDObjects.ftState:
                     bNewState = !m_bStateScreen;
                     break;
                 default:
@@ -859,11 +859,11 @@ namespace TORLATIX.MiraRio
 
             return ObjectOnOff(obj, bNewState);
         }
-        private ReturnCodes ObjectOnOff(ValvaRiaCOMM.OSDObjects obj, bool bState)
+        private ReturnCodes ObjectOnOff(OSDObjects obj, bool bState)
         {
             switch (obj)
             {
-                case ValvaRiaCOMM.OSDObjects.ftState:
+                case OSDObjects.ftState:
                     m_bStateScreen = bState;
                     if (bState)
                     {

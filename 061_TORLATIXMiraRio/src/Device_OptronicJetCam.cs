@@ -90,7 +90,7 @@ namespace TORLATIX.MiraRio
 
         #region Overrides
 
-        internal override ValvaRia.VideoInterfaces.ReturnCodes PreInit_Instance()
+        internal override global::ValvaRia.VideoInterfaces.ReturnCodes PreInit_Instance()
         {
             m_LoggingBK = Settings.GetDeviceSettingBool(Settings.DevSettings.EnableLoggingBK, m_DeviceInfo.InternalName);
 
@@ -101,7 +101,7 @@ namespace TORLATIX.MiraRio
 
 
         private bool m_LoggingBK = false;
-        internal override ValvaRia.VideoInterfaces.ReturnCodes Init_Instance()
+        internal override global::ValvaRia.VideoInterfaces.ReturnCodes Init_Instance()
         {
             // Re-initialising closes the previous serial connection first, so the port is not
             // opened twice.
@@ -165,7 +165,7 @@ namespace TORLATIX.MiraRio
             }
         }
 
-        internal override ValvaRia.VideoInterfaces.ReturnCodes CheckValue_Instance(ValvaRia.VideoInterfaces.Values valueID)
+        internal override global::ValvaRia.VideoInterfaces.ReturnCodes CheckValue_Instance(global::ValvaRia.VideoInterfaces.Values valueID)
         {
             if (valueID == Values.valSatelliteDistance)
                 return ReturnCodes.retOK;
@@ -173,7 +173,7 @@ namespace TORLATIX.MiraRio
             return ReturnCodes.retFunctionNotSupported;
         }
 
-        internal override ValvaRia.VideoInterfaces.ReturnCodes CheckValueSet_Instance(ValvaRia.VideoInterfaces.Values valueID)
+        internal override global::ValvaRia.VideoInterfaces.ReturnCodes CheckValueSet_Instance(global::ValvaRia.VideoInterfaces.Values valueID)
         {
             if (valueID == Values.valSatelliteDistance)
                 return ReturnCodes.retOK;
@@ -181,7 +181,7 @@ namespace TORLATIX.MiraRio
             return ReturnCodes.retFunctionNotSupported;
         }
 
-        internal override double GetValue_Instance(ValvaRia.VideoInterfaces.Values valueID, out bool IsValid)
+        internal override double GetValue_Instance(global::ValvaRia.VideoInterfaces.Values valueID, out bool IsValid)
         {
            
             double retVal = 0.0;
@@ -211,7 +211,7 @@ namespace TORLATIX.MiraRio
         }
 
 
-        internal override ValvaRia.VideoInterfaces.ReturnCodes SetValue_Instance(ValvaRia.VideoInterfaces.Values valueID, double value)
+        internal override global::ValvaRia.VideoInterfaces.ReturnCodes SetValue_Instance(global::ValvaRia.VideoInterfaces.Values valueID, double value)
         {
             if (valueID == Values.valSatelliteDistance)
                 return SetDistance(value, false); // satellite distance not supported
@@ -219,13 +219,13 @@ namespace TORLATIX.MiraRio
             return ReturnCodes.retFunctionNotSupported;
         }
 
-        internal override ValvaRia.VideoInterfaces.ObjectTableEntry CheckObject_Instance(ValvaRia.VideoInterfaces.OSDObjects objectID)
+        internal override global::ValvaRia.VideoInterfaces.ObjectTableEntry CheckObject_Instance(global::ValvaRia.VideoInterfaces.OSDObjects objectID)
         {
             ObjectTableEntry objectTabEntry = new ObjectTableEntry(objectID);
 
             switch (objectID)
             {
-                case ValvaRia.VideoInterfaces.OSDObjects.dsObservedDistance_OD:
+                case global::ValvaRia.VideoInterfaces.OSDObjects.dsObservedDistance_OD:
                     objectTabEntry.Supported = true;
                     objectTabEntry.CanToggle = true;
                     objectTabEntry.CanOnOff = true;

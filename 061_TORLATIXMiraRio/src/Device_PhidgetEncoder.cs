@@ -2,6 +2,7 @@ using System;
 using System.Text;
 
 using TORLATIX.Core;
+using ValvaRia.VideoInterfaces;
 
 namespace TORLATIX.MiraRio
 {
@@ -174,25 +175,25 @@ namespace TORLATIX.MiraRio
         #endregion
         #region FUNCTIONS
 
-        internal override ReturnCodes CheckFunction_Instance(ValvaRia.VideoInterfaces.Functions functionID)
+        internal override ReturnCodes CheckFunction_Instance(global::ValvaRia.VideoInterfaces.Functions functionID)
         {
   
             switch (functionID)
             {
 
-                case ValvaRia.VideoInterfaces.Functions.SET_DISTANCE_UNIT:
+                case global::ValvaRia.VideoInterfaces.Functions.SET_DISTANCE_UNIT:
                     return ReturnCodes.RETURN_OK;
             }
             return ReturnCodes.UNKNOWN_CMD;
         }
 
-        internal override ReturnCodes ExecuteFunction_Instance(ValvaRia.VideoInterfaces.Functions functionID, int i1, int i2, int i3, string s)
+        internal override ReturnCodes ExecuteFunction_Instance(global::ValvaRia.VideoInterfaces.Functions functionID, int i1, int i2, int i3, string s)
         {
             ReturnCodes ret;
 
             switch (functionID)
             {
-                case ValvaRia.VideoInterfaces.Functions.SET_DISTANCE_UNIT:
+                case global::ValvaRia.VideoInterfaces.Functions.SET_DISTANCE_UNIT:
                     ret = SetAppDistanceUnit((ValvaRiaCOMM.DistanceUnits)i1);
                     break;
                 default:
@@ -207,39 +208,39 @@ namespace TORLATIX.MiraRio
 
         #region VALUES
         
-        internal override ReturnCodes CheckValue_Instance(ValvaRia.VideoInterfaces.Values valueID)
+        internal override ReturnCodes CheckValue_Instance(global::ValvaRia.VideoInterfaces.Values valueID)
         {
    
             switch (valueID)
             {
-                case ValvaRia.VideoInterfaces.Values.POSITION_DRIVE_ABS:
+                case global::ValvaRia.VideoInterfaces.Values.POSITION_DRIVE_ABS:
                     // Each instance serves exactly one channel: a lateral device reports only the
                     // side branch distance, any other device only the main distance.
                     return m_IsLateralDevice ? ReturnCodes.INTERNAL_ERROR_NO_VALUE : ReturnCodes.RETURN_OK;
 
-                case ValvaRia.VideoInterfaces.Values.POSITION_SAT_ABS:
+                case global::ValvaRia.VideoInterfaces.Values.POSITION_SAT_ABS:
                     return m_IsLateralDevice ? ReturnCodes.RETURN_OK : ReturnCodes.INTERNAL_ERROR_NO_VALUE;
             }
 
             return ReturnCodes.UNKNOWN_CMD;
         }
 
-        internal override ReturnCodes CheckValueSet_Instance(ValvaRia.VideoInterfaces.Values valueID)
+        internal override ReturnCodes CheckValueSet_Instance(global::ValvaRia.VideoInterfaces.Values valueID)
         {
 
             switch (valueID)
             {
-                case ValvaRia.VideoInterfaces.Values.POSITION_DRIVE_ABS:
+                case global::ValvaRia.VideoInterfaces.Values.POSITION_DRIVE_ABS:
                     return m_IsLateralDevice ? ReturnCodes.INTERNAL_ERROR_NO_VALUE : ReturnCodes.RETURN_OK;
 
-                case ValvaRia.VideoInterfaces.Values.POSITION_SAT_ABS:
+                case global::ValvaRia.VideoInterfaces.Values.POSITION_SAT_ABS:
                     return m_IsLateralDevice ? ReturnCodes.RETURN_OK : ReturnCodes.INTERNAL_ERROR_NO_VALUE;
             }
 
             return ReturnCodes.UNKNOWN_CMD;
         }
 
-        internal override double GetValue_Instance(ValvaRia.VideoInterfaces.Values valueID, out bool IsValid)
+        internal override double GetValue_Instance(global::ValvaRia.VideoInterfaces.Values valueID, out bool IsValid)
         {
             double value;
 
@@ -251,7 +252,7 @@ namespace TORLATIX.MiraRio
 
                 switch (valueID)
                 {
-                    case ValvaRia.VideoInterfaces.Values.POSITION_DRIVE_ABS:
+                    case global::ValvaRia.VideoInterfaces.Values.POSITION_DRIVE_ABS:
                         value = m_valDistanceMain;
 
                         if (m_IsLateralDevice)
@@ -263,7 +264,7 @@ namespace TORLATIX.MiraRio
                         }
 
                         break;
-                    case ValvaRia.VideoInterfaces.Values.POSITION_SAT_ABS:
+                    case global::ValvaRia.VideoInterfaces.Values.POSITION_SAT_ABS:
                         value = m_valDistanceSat;
 
                         if (!m_IsLateralDevice)
@@ -284,20 +285,20 @@ namespace TORLATIX.MiraRio
             return value;
         }
 
-        internal override ValvaRia.VideoInterfaces.MeasuringUnits GetValueUnit_Instance(ValvaRia.VideoInterfaces.Values valueID)
+        internal override global::ValvaRia.VideoInterfaces.MeasuringUnits GetValueUnit_Instance(global::ValvaRia.VideoInterfaces.Values valueID)
         {
             // The unit is always reported as meter, while the numbers themselves are converted to
             // the application's distance unit.
-            return ValvaRia.VideoInterfaces.MeasuringUnits.METER;
+            return global::ValvaRia.VideoInterfaces.MeasuringUnits.METER;
         }
 
-        internal override ReturnCodes SetValue_Instance(ValvaRia.VideoInterfaces.Values valueID, double value)
+        internal override ReturnCodes SetValue_Instance(global::ValvaRia.VideoInterfaces.Values valueID, double value)
         {
             switch (valueID)
             {
-                case ValvaRia.VideoInterfaces.Values.POSITION_DRIVE_ABS:
+                case global::ValvaRia.VideoInterfaces.Values.POSITION_DRIVE_ABS:
                     return SetDistance(value, false);
-                case ValvaRia.VideoInterfaces.Values.POSITION_SAT_ABS:
+                case global::ValvaRia.VideoInterfaces.Values.POSITION_SAT_ABS:
                     return SetDistance(value, true);
 
                 default:
@@ -307,27 +308,27 @@ namespace TORLATIX.MiraRio
         #endregion
 
         #region OSD OBJECTS
-        internal override ValvaRia.VideoInterfaces.ObjectTableEntry CheckObject_Instance(ValvaRia.VideoInterfaces.OSDObjects objectID)
+        internal override global::ValvaRia.VideoInterfaces.ObjectTableEntry CheckObject_Instance(global::ValvaRia.VideoInterfaces.OSDObjects objectID)
         {
-            ValvaRia.VideoInterfaces.ObjectTableEntry retVal = new ValvaRia.VideoInterfaces.ObjectTableEntry(objectID);
+            global::ValvaRia.VideoInterfaces.ObjectTableEntry retVal = new global::ValvaRia.VideoInterfaces.ObjectTableEntry(objectID);
             return retVal;
         }
         #endregion
 
         #region FEATURES
 
-        internal override int QueryFeature_Instance(ValvaRia.VideoInterfaces.Functions functionID, int i1)
+        internal override int QueryFeature_Instance(global::ValvaRia.VideoInterfaces.Functions functionID, int i1)
         {
             switch (functionID)
             {
-                case ValvaRia.VideoInterfaces.Functions.QUERY_FEATURE_DISTANCE_UNIT:
-                    return (int)ValvaRia.VideoInterfaces.DistanceUnits.FEATURE_AVAILABLE;
-                case ValvaRia.VideoInterfaces.Functions.QUERY_FEATURE_RESET_DISTANCE:
+                case global::ValvaRia.VideoInterfaces.Functions.QUERY_FEATURE_DISTANCE_UNIT:
+                    return (int)global::ValvaRia.VideoInterfaces.DistanceUnits.FEATURE_AVAILABLE;
+                case global::ValvaRia.VideoInterfaces.Functions.QUERY_FEATURE_RESET_DISTANCE:
                     // Resetting is not offered as a feature; the distance is changed by setting a
                     // value through SetValue_Instance.
-                    return (int)ValvaRia.VideoInterfaces.ResetDistance.NOT_AVAILABLE;
+                    return (int)global::ValvaRia.VideoInterfaces.ResetDistance.NOT_AVAILABLE;
                 default:
-                    return (int)ValvaRia.VideoInterfaces.FunctionValues.NOT_AVAILABLE;
+                    return (int)global::ValvaRia.VideoInterfaces.FunctionValues.NOT_AVAILABLE;
             }
         }
         #endregion

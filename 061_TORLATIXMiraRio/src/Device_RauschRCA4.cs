@@ -883,53 +883,53 @@ namespace TORLATIX.MiraRio
         }
 
 
-        internal override ReturnCodes CheckFunction_Instance(ValvaRia.VideoInterfaces.Functions functionID)
+        internal override ReturnCodes CheckFunction_Instance(global::ValvaRia.VideoInterfaces.Functions functionID)
         {
             switch (functionID)
             {
-                case ValvaRia.VideoInterfaces.Functions.ClearScreen:
-                case ValvaRia.VideoInterfaces.Functions.WriteTextXY:
-                case ValvaRia.VideoInterfaces.Functions.DeleteTextXY:
-                case ValvaRia.VideoInterfaces.Functions.WriteTextYTime:
-                case ValvaRia.VideoInterfaces.Functions.WriteCharset:
-                case ValvaRia.VideoInterfaces.Functions.WriteSpecials:
-                case ValvaRia.VideoInterfaces.Functions.WriteMask:
-                case ValvaRia.VideoInterfaces.Functions.ShowIDText:
-                case ValvaRia.VideoInterfaces.Functions.ObjcetToggle:
-                case ValvaRia.VideoInterfaces.Functions.ObjectOnOff:
-                case ValvaRia.VideoInterfaces.Functions.SetAppDistanceUnit:
-                case ValvaRia.VideoInterfaces.Functions.SetDateAndTime:
+                case global::ValvaRia.VideoInterfaces.Functions.ClearScreen:
+                case global::ValvaRia.VideoInterfaces.Functions.WriteTextXY:
+                case global::ValvaRia.VideoInterfaces.Functions.DeleteTextXY:
+                case global::ValvaRia.VideoInterfaces.Functions.WriteTextYTime:
+                case global::ValvaRia.VideoInterfaces.Functions.WriteCharset:
+                case global::ValvaRia.VideoInterfaces.Functions.WriteSpecials:
+                case global::ValvaRia.VideoInterfaces.Functions.WriteMask:
+                case global::ValvaRia.VideoInterfaces.Functions.ShowIDText:
+                case global::ValvaRia.VideoInterfaces.Functions.ObjcetToggle:
+                case global::ValvaRia.VideoInterfaces.Functions.ObjectOnOff:
+                case global::ValvaRia.VideoInterfaces.Functions.SetAppDistanceUnit:
+                case global::ValvaRia.VideoInterfaces.Functions.SetDateAndTime:
                     return ReturnCodes.OK;
 
-                case ValvaRia.VideoInterfaces.Functions.SetTextColor:
-                case ValvaRia.VideoInterfaces.Functions.SetTextBackColor:
-                case ValvaRia.VideoInterfaces.Functions.ToggleTextAllBWRausch:
-                case ValvaRia.VideoInterfaces.Functions.ToggleTextAllBgOnOffRausch:
+                case global::ValvaRia.VideoInterfaces.Functions.SetTextColor:
+                case global::ValvaRia.VideoInterfaces.Functions.SetTextBackColor:
+                case global::ValvaRia.VideoInterfaces.Functions.ToggleTextAllBWRausch:
+                case global::ValvaRia.VideoInterfaces.Functions.ToggleTextAllBgOnOffRausch:
                     return ReturnCodes.NotImplemented;
 
-                case ValvaRia.VideoInterfaces.Functions.SatOpOnOff:
+                case global::ValvaRia.VideoInterfaces.Functions.SatOpOnOff:
 
                     if (m_HasSatDistance)
                         return ReturnCodes.OK;
                     else
                         return ReturnCodes.NotImplemented;
 
-                case ValvaRia.VideoInterfaces.Functions.RauschEquipment:
+                case global::ValvaRia.VideoInterfaces.Functions.RauschEquipment:
 
                     if (m_RauschEquipment)
                         return ReturnCodes.OK;
                     else
                         return ReturnCodes.NotImplemented;
 
-                case ValvaRia.VideoInterfaces.Functions.test1: // Test only: adjust v4 initialisation time
-                case ValvaRia.VideoInterfaces.Functions.test2: // Test only: adjust v4 initialisation time
+                case global::ValvaRia.VideoInterfaces.Functions.test1: // Test only: adjust v4 initialisation time
+                case global::ValvaRia.VideoInterfaces.Functions.test2: // Test only: adjust v4 initialisation time
                     return ReturnCodes.OK;
 
 
             }
             return ReturnCodes.NotImplemented;
         }
-        internal override ReturnCodes ExecuteFunction_Instance(ValvaRia.VideoInterfaces.Functions functionID, int i1, int i2, int i3, string s)
+        internal override ReturnCodes ExecuteFunction_Instance(global::ValvaRia.VideoInterfaces.Functions functionID, int i1, int i2, int i3, string s)
         {
 
             if (m_VTGLogLocks) VTG2Logging($"ExecuteFunction_Instance: before lock {functionID}");
@@ -939,22 +939,22 @@ namespace TORLATIX.MiraRio
             {
                 switch (functionID)
                 {
-                    case ValvaRia.VideoInterfaces.Functions.ClearScreen:
+                    case global::ValvaRia.VideoInterfaces.Functions.ClearScreen:
                         return ClearScreen();
 
-                    case ValvaRia.VideoInterfaces.Functions.WriteTextXY:
+                    case global::ValvaRia.VideoInterfaces.Functions.WriteTextXY:
                         return WriteTextXY(i1, i2, i3, s, true);
 
-                    case ValvaRia.VideoInterfaces.Functions.DeleteTextXY:
+                    case global::ValvaRia.VideoInterfaces.Functions.DeleteTextXY:
                         return DeleteTextXY(i1, i2, i3);
 
-                    case ValvaRia.VideoInterfaces.Functions.WriteTextYTime:
+                    case global::ValvaRia.VideoInterfaces.Functions.WriteTextYTime:
                         return WriteTextYTime(i1, i2, s);
 
-                    case ValvaRia.VideoInterfaces.Functions.WriteMask:
+                    case global::ValvaRia.VideoInterfaces.Functions.WriteMask:
                         return WriteMask((ValvaRiaCOMM.MaskTypes)i1, s, i2, i3);
 
-                    case ValvaRia.VideoInterfaces.Functions.SetTextColor:
+                    case global::ValvaRia.VideoInterfaces.Functions.SetTextColor:
                         if (m_isPS)
                         {
                             return SetTextColor(i1);
@@ -963,7 +963,7 @@ namespace TORLATIX.MiraRio
                         {
                             return SetTextColorRausch(i1);
                         }
-                    case ValvaRia.VideoInterfaces.Functions.SetTextBackColor:
+                    case global::ValvaRia.VideoInterfaces.Functions.SetTextBackColor:
                         if (m_isPS)
                         {
                             return SetTextBackColor(i1);
@@ -972,74 +972,74 @@ namespace TORLATIX.MiraRio
                         {
                             return SetTextBackColorRausch(i1);
                         }
-                    case ValvaRia.VideoInterfaces.Functions.ToggleTextAllBWRausch:
+                    case global::ValvaRia.VideoInterfaces.Functions.ToggleTextAllBWRausch:
                         return ToggleTextAllBWRausch();
 
-                    case ValvaRia.VideoInterfaces.Functions.ToggleTextAllBgOnOffRausch:
+                    case global::ValvaRia.VideoInterfaces.Functions.ToggleTextAllBgOnOffRausch:
                         return ToggleTextAllBgOnOffRausch();
 
-                    case ValvaRia.VideoInterfaces.Functions.ShowIDText:
+                    case global::ValvaRia.VideoInterfaces.Functions.ShowIDText:
                         return ShowIDText();
 
-                    case ValvaRia.VideoInterfaces.Functions.ObjcetToggle:
+                    case global::ValvaRia.VideoInterfaces.Functions.ObjcetToggle:
                         return ObjectToggle((OSDObjects)i1);
 
-                    case ValvaRia.VideoInterfaces.Functions.ObjectOnOff:
+                    case global::ValvaRia.VideoInterfaces.Functions.ObjectOnOff:
                         return ObjectOnOff((OSDObjects)i1, (i2 != 0));
 
-                    case ValvaRia.VideoInterfaces.Functions.SetAppDistanceUnit:
+                    case global::ValvaRia.VideoInterfaces.Functions.SetAppDistanceUnit:
                         return SetAppDistanceUnit((ValvaRiaCOMM.DistanceUnits)i1);
 
-                    case ValvaRia.VideoInterfaces.Functions.SetDateAndTime:
+                    case global::ValvaRia.VideoInterfaces.Functions.SetDateAndTime:
                         return SetDateAndTime();
 
-                    case ValvaRia.VideoInterfaces.Functions.SatOpOnOff:
+                    case global::ValvaRia.VideoInterfaces.Functions.SatOpOnOff:
                         return SatOpOnOff(i1 != 0);
 
                     // WriteCharset is not shown in this class. Its result is not checked and the
                     // call always reports OK.
-                    case ValvaRia.VideoInterfaces.Functions.WriteCharset:
+                    case global::ValvaRia.VideoInterfaces.Functions.WriteCharset:
                         WriteCharset();
                         return ReturnCodes.OK;
 
-                    case ValvaRia.VideoInterfaces.Functions.WriteSpecials:
+                    case global::ValvaRia.VideoInterfaces.Functions.WriteSpecials:
                         WriteCharset(11, 5);
                         return ReturnCodes.OK;
 
-                    case ValvaRia.VideoInterfaces.Functions.RauschEquipment:
+                    case global::ValvaRia.VideoInterfaces.Functions.RauschEquipment:
                         return SetRauschDelta(i1 != 0);
 
-                    case ValvaRia.VideoInterfaces.Functions.test1: // Test only: adjust v4 initialisation time
+                    case global::ValvaRia.VideoInterfaces.Functions.test1: // Test only: adjust v4 initialisation time
                         return test1();
 
-                    case ValvaRia.VideoInterfaces.Functions.test2: // Test only: adjust v4 initialisation time
+                    case global::ValvaRia.VideoInterfaces.Functions.test2: // Test only: adjust v4 initialisation time
                         return test2();
                 }
             }
             return ReturnCodes.NotImplemented;
         }
-        internal override ReturnCodes CheckValue_Instance(ValvaRia.VideoInterfaces.Values valueID)
+        internal override ReturnCodes CheckValue_Instance(global::ValvaRia.VideoInterfaces.Values valueID)
         {
             switch (valueID)
             {
-                case ValvaRia.VideoInterfaces.Values.Distance:
-                case ValvaRia.VideoInterfaces.Values.Inclination:
-                case ValvaRia.VideoInterfaces.Values.Inclination_dev:
-                case ValvaRia.VideoInterfaces.Values.PanAngle:
-                case ValvaRia.VideoInterfaces.Values.RotaryAngle:
+                case global::ValvaRia.VideoInterfaces.Values.Distance:
+                case global::ValvaRia.VideoInterfaces.Values.Inclination:
+                case global::ValvaRia.VideoInterfaces.Values.Inclination_dev:
+                case global::ValvaRia.VideoInterfaces.Values.PanAngle:
+                case global::ValvaRia.VideoInterfaces.Values.RotaryAngle:
                     return ReturnCodes.OK;
 
-                case ValvaRia.VideoInterfaces.Values.SatDistance:
+                case global::ValvaRia.VideoInterfaces.Values.SatDistance:
                     if (m_HasSatDistance) return ReturnCodes.OK;
                     break;
 
-                case ValvaRia.VideoInterfaces.Values.Temperature:
+                case global::ValvaRia.VideoInterfaces.Values.Temperature:
                     if (m_HasTemperature) return ReturnCodes.OK;
                     break;
             }
             return ReturnCodes.NotImplemented;
         }
-        internal override double GetValue_Instance(ValvaRia.VideoInterfaces.Values valueID, out bool IsValid)
+        internal override double GetValue_Instance(global::ValvaRia.VideoInterfaces.Values valueID, out bool IsValid)
         {
             double v = 0;
             lock (m_lockerVal)
@@ -1050,7 +1050,7 @@ namespace TORLATIX.MiraRio
 
                 switch (valueID)
                 {
-                    case ValvaRia.VideoInterfaces.Values.Distance:
+                    case global::ValvaRia.VideoInterfaces.Values.Distance:
                         // In delta mode the two readings are swapped, matching the swap in
                         // SetValue_Instance.
                         if (m_RauschDeltaMode)
@@ -1059,7 +1059,7 @@ namespace TORLATIX.MiraRio
                             v = m_valDistanceMain; // normal its the main distace
                         break;
 
-                    case ValvaRia.VideoInterfaces.Values.SatDistance:
+                    case global::ValvaRia.VideoInterfaces.Values.SatDistance:
                         if (m_HasSatDistance)
                         {
                             if (m_RauschDeltaMode)
@@ -1073,19 +1073,19 @@ namespace TORLATIX.MiraRio
                         }
                         break;
 
-                    case ValvaRia.VideoInterfaces.Values.TotalDistance:
+                    case global::ValvaRia.VideoInterfaces.Values.TotalDistance:
                         v = m_valDistanceTotal;
                         break;
 
-                    case ValvaRia.VideoInterfaces.Values.Inclination:
+                    case global::ValvaRia.VideoInterfaces.Values.Inclination:
                         v = m_valInclination;
                         break;
 
-                    case ValvaRia.VideoInterfaces.Values.Inclination_dev:
+                    case global::ValvaRia.VideoInterfaces.Values.Inclination_dev:
                         v = m_valInclination_dev;
                         break;
 
-                    case ValvaRia.VideoInterfaces.Values.Temperature:
+                    case global::ValvaRia.VideoInterfaces.Values.Temperature:
 
                         if (m_HasTemperature)
                         {
@@ -1097,11 +1097,11 @@ namespace TORLATIX.MiraRio
                         }
                         break;
 
-                    case ValvaRia.VideoInterfaces.Values.PanAngle:
+                    case global::ValvaRia.VideoInterfaces.Values.PanAngle:
                         v = m_valPanPosition;
                         break;
 
-                    case ValvaRia.VideoInterfaces.Values.RotaryAngle:
+                    case global::ValvaRia.VideoInterfaces.Values.RotaryAngle:
                         v = m_valRotationPosition;
                         break;
                     default:
@@ -1114,44 +1114,44 @@ namespace TORLATIX.MiraRio
             }
             return v;
         }
-        internal override MeasuringUnits GetValueUnit_Instance(ValvaRia.VideoInterfaces.Values valueID)
+        internal override MeasuringUnits GetValueUnit_Instance(global::ValvaRia.VideoInterfaces.Values valueID)
         {
             switch (valueID)
             {
-                case ValvaRia.VideoInterfaces.Values.Inclination_dev: return MeasuringUnits.Gradient;
-                case ValvaRia.VideoInterfaces.Values.Temperature: return MeasuringUnits.Celsius;
-                case ValvaRia.VideoInterfaces.Values.MsgUnitDistance: return MeasuringUnits.Meter_cm;
-                case ValvaRia.VideoInterfaces.Values.MsgUnitLength: return MeasuringUnits.Meter_cm;
+                case global::ValvaRia.VideoInterfaces.Values.Inclination_dev: return MeasuringUnits.Gradient;
+                case global::ValvaRia.VideoInterfaces.Values.Temperature: return MeasuringUnits.Celsius;
+                case global::ValvaRia.VideoInterfaces.Values.MsgUnitDistance: return MeasuringUnits.Meter_cm;
+                case global::ValvaRia.VideoInterfaces.Values.MsgUnitLength: return MeasuringUnits.Meter_cm;
 
-                case ValvaRia.VideoInterfaces.Values.RotaryAngle:
-                case ValvaRia.VideoInterfaces.Values.PanAngle:
+                case global::ValvaRia.VideoInterfaces.Values.RotaryAngle:
+                case global::ValvaRia.VideoInterfaces.Values.PanAngle:
                     return MeasuringUnits.Gradient;
 
                 default: return MeasuringUnits.RawValue;
             }
         }
-        internal override ReturnCodes CheckValueSet_Instance(ValvaRia.VideoInterfaces.Values valueID)
+        internal override ReturnCodes CheckValueSet_Instance(global::ValvaRia.VideoInterfaces.Values valueID)
         {
             switch (valueID)
             {
-                case ValvaRia.VideoInterfaces.Values.Distance:
+                case global::ValvaRia.VideoInterfaces.Values.Distance:
                     return ReturnCodes.OK;
 
-                case ValvaRia.VideoInterfaces.Values.SatDistance:
+                case global::ValvaRia.VideoInterfaces.Values.SatDistance:
                     if (m_HasSatDistance) return ReturnCodes.OK;
                     break;
 
             }
             return ReturnCodes.NotImplemented;
         }
-        internal override ReturnCodes SetValue_Instance(ValvaRia.VideoInterfaces.Values valueID, double value)
+        internal override ReturnCodes SetValue_Instance(global::ValvaRia.VideoInterfaces.Values valueID, double value)
         {
             if (m_VTGLogLocks) VTG2Logging("SetValue_Instance: before lock");
             lock (m_locker)
             {
                 switch (valueID)
                 {
-                    case ValvaRia.VideoInterfaces.Values.Distance:
+                    case global::ValvaRia.VideoInterfaces.Values.Distance:
                         // In delta mode the main and satellite distances swap roles, so a write to
                         // Distance goes to the satellite counter and the other way round.
                         // GetValue_Instance applies the same swap when reading.
@@ -1160,13 +1160,13 @@ namespace TORLATIX.MiraRio
                         else
                             return SetDistance(value, false);
 
-                    case ValvaRia.VideoInterfaces.Values.SatDistance:
+                    case global::ValvaRia.VideoInterfaces.Values.SatDistance:
                         if (m_RauschDeltaMode)
                             return SetDistance(value, false);
                         else
                             return SetDistance(value, true);
 
-                    case ValvaRia.VideoInterfaces.Values.TotalDistance:
+                    case global::ValvaRia.VideoInterfaces.Values.TotalDistance:
                         return SetTotalDistance(value);
                 }
             }
@@ -1176,19 +1176,19 @@ namespace TORLATIX.MiraRio
         {
             return new ObjectTableEntry(objectID);
         }
-        internal override int QueryFeature_Instance(ValvaRia.VideoInterfaces.Functions functionID, int i1)
+        internal override int QueryFeature_Instance(global::ValvaRia.VideoInterfaces.Functions functionID, int i1)
         {
             switch (functionID)
             {
                 // The screen size reported to the application comes from GetScreenDim, or from the
                 // fallback layout set in Init_Instance.
-                case ValvaRia.VideoInterfaces.Functions.GetMaxTextLengthX:    //	the number of columns
+                case global::ValvaRia.VideoInterfaces.Functions.GetMaxTextLengthX:    //	the number of columns
                     return m_ScreenDim.Columns;
 
-                case ValvaRia.VideoInterfaces.Functions.GetMaxTextLengthY:    //	the number of lines
+                case global::ValvaRia.VideoInterfaces.Functions.GetMaxTextLengthY:    //	the number of lines
                     return m_ScreenDim.Lines;
 
-                case ValvaRia.VideoInterfaces.Functions.TestTextColor:        // FW3.5: SW only (key 15)    
+                case global::ValvaRia.VideoInterfaces.Functions.TestTextColor:        // FW3.5: SW only (key 15)    
 
                     if (m_isPS)
                     {
@@ -1199,7 +1199,7 @@ namespace TORLATIX.MiraRio
                         return TestTextColorRausch(i1);
                     }
 
-                case ValvaRia.VideoInterfaces.Functions.TestTextBackColor:    // FW3.5: SW only (key 17, 18)   
+                case global::ValvaRia.VideoInterfaces.Functions.TestTextBackColor:    // FW3.5: SW only (key 17, 18)   
 
                     if (m_isPS)
                     {
@@ -1210,27 +1210,27 @@ namespace TORLATIX.MiraRio
                         return TestTextBackColorRausch(i1);
                     }
 
-                case ValvaRia.VideoInterfaces.Functions.GetTextForeColor:
+                case global::ValvaRia.VideoInterfaces.Functions.GetTextForeColor:
                     return TestTextColor(i1);
 
-                case ValvaRia.VideoInterfaces.Functions.GetTextBackForeColor:
+                case global::ValvaRia.VideoInterfaces.Functions.GetTextBackForeColor:
                     return TestTextBackColor(i1);
 
-                case ValvaRia.VideoInterfaces.Functions.HardwareToggleSupport:  // RS  OBSOLETE
+                case global::ValvaRia.VideoInterfaces.Functions.HardwareToggleSupport:  // RS  OBSOLETE
                     return 0;
 
-                case ValvaRia.VideoInterfaces.Functions.SatDistancePresent:
+                case global::ValvaRia.VideoInterfaces.Functions.SatDistancePresent:
                     // Always reports a satellite distance. Init_Instance also sets
                     // m_HasSatDistance to true at the end of a successful init.
                     return 1;  //Wegen Satellitenabstand. Device prüft intern !
 
-                case ValvaRia.VideoInterfaces.Functions.PanTiltOffset:
+                case global::ValvaRia.VideoInterfaces.Functions.PanTiltOffset:
                     return m_PanTiltOffset;
 
-                case ValvaRia.VideoInterfaces.Functions.RotateOffset:
+                case global::ValvaRia.VideoInterfaces.Functions.RotateOffset:
                     return m_RotateOffset;
 
-                case ValvaRia.VideoInterfaces.Functions.RauschEquipment:
+                case global::ValvaRia.VideoInterfaces.Functions.RauschEquipment:
                     // Reports whether delta mode is currently on, not whether the equipment is
                     // present.
                     return (m_RauschDeltaMode) ? 1 : 0;
@@ -2058,7 +2058,7 @@ namespace TORLATIX.MiraRio
                     double VCRCounter;
                     bool ValueValid;
 
-                    VCRCounter = m_ValvaRiaCOMM.GetValue(ValvaRia.VideoInterfaces.Values.VideoCounter, out ValueValid);
+                    VCRCounter = m_ValvaRiaCOMM.GetValue(global::ValvaRia.VideoInterfaces.Values.VideoCounter, out ValueValid);
 
                     if (m_LastVCRCounter != VCRCounter)
                     {

@@ -98,7 +98,7 @@ namespace TORLATIX.MiraRio
         //---------------------------------------------------------------------------
         // PreInitialisation
         //---------------------------------------------------------------------------
-        internal override ValvaRia.VideoInterfaces.ReturnCodes PreInit_Instance()
+        internal override global::ValvaRia.VideoInterfaces.ReturnCodes PreInit_Instance()
         {
             // Code page 1252 maps each byte to one character, including bytes above 127.
             m_encoding = Encoding.GetEncoding(1252);                        // ANSI -> we use the extended 255 char ascii table so we cant use UTF-8
@@ -107,13 +107,13 @@ namespace TORLATIX.MiraRio
             // line for every answer byte.
             m_Logging = (bool)Settings.GetDeviceSetting(Settings.DevSettings.EnableLogging, m_DeviceInfo.InternalName);
             m_LoggingBK = (bool)Settings.GetDeviceSetting(Settings.DevSettings.EnableLoggingBK, m_DeviceInfo.InternalName);
-            return ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
+            return global::ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
         }
 
         //---------------------------------------------------------------------------
         // Initialisation
         //---------------------------------------------------------------------------
-        internal override ValvaRia.VideoInterfaces.ReturnCodes Init_Instance()
+        internal override global::ValvaRia.VideoInterfaces.ReturnCodes Init_Instance()
         {
             // A repeated Init first closes the open port, so two clsSerial instances never hold
             // the same port.
@@ -125,7 +125,7 @@ namespace TORLATIX.MiraRio
             // 4800 baud, 8 data bits, no parity, one stop bit, no handshake. The handlers are
             // attached only after Init succeeds, so a failed init leaves no subscriptions behind.
             if (cs.Init(m_DeviceInfo.Port, 4800, Parity.None, 8, StopBits.One, Handshake.None, "RobocanaRobot", cRetryCnt) == false)
-                return ValvaRia.VideoInterfaces.ReturnCodes.ZERO_RESULT_ERROR;    // init error
+                return global::ValvaRia.VideoInterfaces.ReturnCodes.ZERO_RESULT_ERROR;    // init error
 
             cs.evByteArrived += new clsSerial.ByteArrivedEvent(cs_evByteArrived);
             cs.evTelegramSent += new clsSerial.TelegramSentEvent(cs_evTelegramSent);
@@ -134,7 +134,7 @@ namespace TORLATIX.MiraRio
 
             // Logs the init when logging is enabled. Its return code is ignored.
             DEInit();
-            return ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
+            return global::ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
         }
 
         //---------------------------------------------------------------------------
@@ -151,64 +151,64 @@ namespace TORLATIX.MiraRio
         //---------------------------------------------------------------------------
         // Check function
         //---------------------------------------------------------------------------
-        internal override ValvaRia.VideoInterfaces.ReturnCodes CheckFunction_Instance(ValvaRia.VideoInterfaces.Functions functionID)
+        internal override global::ValvaRia.VideoInterfaces.ReturnCodes CheckFunction_Instance(global::ValvaRia.VideoInterfaces.Functions functionID)
         {
             // Only the distance-unit switch is supported, although this device reports no distance
             // value.
             switch (functionID)
             {
-                case ValvaRia.VideoInterfaces.Functions.functionDeviceDistanceUnit:
-                    return ValvaRia.VideoInterfaces.ReturnCodes.FUNCTION_SUPPORTED;
+                case global::ValvaRia.VideoInterfaces.Functions.functionDeviceDistanceUnit:
+                    return global::ValvaRia.VideoInterfaces.ReturnCodes.FUNCTION_SUPPORTED;
             }
-            return ValvaRia.VideoInterfaces.ReturnCodes.FUNCTION_NOT_SUPPORTED;
+            return global::ValvaRia.VideoInterfaces.ReturnCodes.FUNCTION_NOT_SUPPORTED;
         }
 
         //---------------------------------------------------------------------------
         // Execute function
         //---------------------------------------------------------------------------
-        internal override ValvaRia.VideoInterfaces.ReturnCodes ExecuteFunction_Instance(ValvaRia.VideoInterfaces.Functions functionID, int i1, int i2, int i3, string s)
+        internal override global::ValvaRia.VideoInterfaces.ReturnCodes ExecuteFunction_Instance(global::ValvaRia.VideoInterfaces.Functions functionID, int i1, int i2, int i3, string s)
         {
             switch (functionID)
             {
-                case ValvaRia.VideoInterfaces.Functions.functionDeviceDistanceUnit:
+                case global::ValvaRia.VideoInterfaces.Functions.functionDeviceDistanceUnit:
                     return SetAppDistanceUnit((ValvaRiaCOMM.DistanceUnits)i1);
                 default:
-                    return ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_NOT_IMPLEMENTED;
+                    return global::ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_NOT_IMPLEMENTED;
             }
         }
 
         //---------------------------------------------------------------------------
         // Check value
         //---------------------------------------------------------------------------
-        internal override ValvaRia.VideoInterfaces.ReturnCodes CheckValue_Instance(ValvaRia.VideoInterfaces.Values valueID)
+        internal override global::ValvaRia.VideoInterfaces.ReturnCodes CheckValue_Instance(global::ValvaRia.VideoInterfaces.Values valueID)
         {
             // Only the readings filled in by cs_evByteArrived are reported as available.
             switch (valueID)
             {
-                case ValvaRia.VideoInterfaces.Values.IncLGon:
-                case ValvaRia.VideoInterfaces.Values.IncLGonOrg:
-                case ValvaRia.VideoInterfaces.Values.IncTGon:
-                case ValvaRia.VideoInterfaces.Values.IncTGonOrg:
-                case ValvaRia.VideoInterfaces.Values.devPipeTemperature:
-                case ValvaRia.VideoInterfaces.Values.devVoltage:
+                case global::ValvaRia.VideoInterfaces.Values.IncLGon:
+                case global::ValvaRia.VideoInterfaces.Values.IncLGonOrg:
+                case global::ValvaRia.VideoInterfaces.Values.IncTGon:
+                case global::ValvaRia.VideoInterfaces.Values.IncTGonOrg:
+                case global::ValvaRia.VideoInterfaces.Values.devPipeTemperature:
+                case global::ValvaRia.VideoInterfaces.Values.devVoltage:
 
-                    return ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
+                    return global::ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
             }
-            return ValvaRia.VideoInterfaces.ReturnCodes.FUNCTION_NOT_SUPPORTED;
+            return global::ValvaRia.VideoInterfaces.ReturnCodes.FUNCTION_NOT_SUPPORTED;
         }
 
         //---------------------------------------------------------------------------
         // Check value set command
         //---------------------------------------------------------------------------
-        internal override ValvaRia.VideoInterfaces.ReturnCodes CheckValueSet_Instance(ValvaRia.VideoInterfaces.Values valueID)
+        internal override global::ValvaRia.VideoInterfaces.ReturnCodes CheckValueSet_Instance(global::ValvaRia.VideoInterfaces.Values valueID)
         {
-            return ValvaRia.VideoInterfaces.ReturnCodes.FUNCTION_NOT_SUPPORTED;
+            return global::ValvaRia.VideoInterfaces.ReturnCodes.FUNCTION_NOT_SUPPORTED;
         }
 
         //---------------------------------------------------------------------------
         // Get value
         //---------------------------------------------------------------------------
-        internal override double GetValue_Instance(ValvaRia.VideoInterfaces.Values valueID, out bool IsValid)
+        internal override double GetValue_Instance(global::ValvaRia.VideoInterfaces.Values valueID, out bool IsValid)
         {
             // Locked so a read never sees a reading half-written by cs_evByteArrived.
             lock (m_locker)
@@ -219,17 +219,17 @@ namespace TORLATIX.MiraRio
 
                 switch (valueID)
                 {
-                    case ValvaRia.VideoInterfaces.Values.IncLGon:
+                    case global::ValvaRia.VideoInterfaces.Values.IncLGon:
                         return m_valInclinationL;
-                    case ValvaRia.VideoInterfaces.Values.IncLGonOrg:
+                    case global::ValvaRia.VideoInterfaces.Values.IncLGonOrg:
                         return m_valInclinationL_DEV;
-                    case ValvaRia.VideoInterfaces.Values.IncTGon:
+                    case global::ValvaRia.VideoInterfaces.Values.IncTGon:
                         return m_valInclinationT;
-                    case ValvaRia.VideoInterfaces.Values.IncTGonOrg:
+                    case global::ValvaRia.VideoInterfaces.Values.IncTGonOrg:
                         return m_valInclinationT_DEV;
-                    case ValvaRia.VideoInterfaces.Values.devPipeTemperature:
+                    case global::ValvaRia.VideoInterfaces.Values.devPipeTemperature:
                         return m_valTemperature;
-                    case ValvaRia.VideoInterfaces.Values.devVoltage:
+                    case global::ValvaRia.VideoInterfaces.Values.devVoltage:
                         return m_valVoltage;
                   
                     default:
@@ -243,23 +243,23 @@ namespace TORLATIX.MiraRio
         //---------------------------------------------------------------------------
         // Get value unit
         //---------------------------------------------------------------------------
-        internal override ValvaRia.VideoInterfaces.MeasuringUnits GetValueUnit_Instance(ValvaRia.VideoInterfaces.Values valueID)
+        internal override global::ValvaRia.VideoInterfaces.MeasuringUnits GetValueUnit_Instance(global::ValvaRia.VideoInterfaces.Values valueID)
         {
             switch (valueID)
             {
                 // The raw inclination values are reported in degrees. Every ID not listed here
                 // falls through to the distance unit.
-                case ValvaRia.VideoInterfaces.Values.IncLGonOrg:
-                case ValvaRia.VideoInterfaces.Values.IncTGonOrg:
-                    return ValvaRia.VideoInterfaces.MeasuringUnits.unitDev_Degree;
+                case global::ValvaRia.VideoInterfaces.Values.IncLGonOrg:
+                case global::ValvaRia.VideoInterfaces.Values.IncTGonOrg:
+                    return global::ValvaRia.VideoInterfaces.MeasuringUnits.unitDev_Degree;
 
-                case ValvaRia.VideoInterfaces.Values.devPipeTemperature:
-                    return ValvaRia.VideoInterfaces.MeasuringUnits.unitDevTemperature;
+                case global::ValvaRia.VideoInterfaces.Values.devPipeTemperature:
+                    return global::ValvaRia.VideoInterfaces.MeasuringUnits.unitDevTemperature;
 
-                case ValvaRia.VideoInterfaces.Values.devVoltage:
-                    return ValvaRia.VideoInterfaces.MeasuringUnits.unitDevVoltage;
+                case global::ValvaRia.VideoInterfaces.Values.devVoltage:
+                    return global::ValvaRia.VideoInterfaces.MeasuringUnits.unitDevVoltage;
                 default:
-                    return ValvaRia.VideoInterfaces.MeasuringUnits.unitDevDistance;
+                    return global::ValvaRia.VideoInterfaces.MeasuringUnits.unitDevDistance;
             }
         }
 
@@ -269,33 +269,33 @@ namespace TORLATIX.MiraRio
         //---------------------------------------------------------------------------
         // Set value
         //---------------------------------------------------------------------------
-        internal override ValvaRia.VideoInterfaces.ReturnCodes SetValue_Instance(ValvaRia.VideoInterfaces.Values valueID, double value)
+        internal override global::ValvaRia.VideoInterfaces.ReturnCodes SetValue_Instance(global::ValvaRia.VideoInterfaces.Values valueID, double value)
         {
-            return ValvaRia.VideoInterfaces.ReturnCodes.FUNCTION_NOT_SUPPORTED;
+            return global::ValvaRia.VideoInterfaces.ReturnCodes.FUNCTION_NOT_SUPPORTED;
         }
 
         //---------------------------------------------------------------------------
         //CheckOSDObject
         //---------------------------------------------------------------------------
-        internal override ValvaRia.VideoInterfaces.ObjectTableEntry CheckObject_Instance(ValvaRia.VideoInterfaces.OSDObjects objectID)
+        internal override global::ValvaRia.VideoInterfaces.ObjectTableEntry CheckObject_Instance(global::ValvaRia.VideoInterfaces.OSDObjects objectID)
         {
-            return new ValvaRia.VideoInterfaces.ObjectTableEntry(objectID);
+            return new global::ValvaRia.VideoInterfaces.ObjectTableEntry(objectID);
         }
 
         //---------------------------------------------------------------------------
         // QueryFeature
         //---------------------------------------------------------------------------
-        internal override int QueryFeature_Instance(ValvaRia.VideoInterfaces.Functions functionID, int i1)
+        internal override int QueryFeature_Instance(global::ValvaRia.VideoInterfaces.Functions functionID, int i1)
         {
             // Every feature query returns DEVICE_OK, including unknown keys.
             switch (functionID)
             {
-                case ValvaRia.VideoInterfaces.Functions.queryKey_SupportsDeviceGeneratedDateTimeAndPrecision:
-                    return (int)ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
-                case ValvaRia.VideoInterfaces.Functions.queryKey_SupportsOsdLoadingDuringPost:
-                    return (int)ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
+                case global::ValvaRia.VideoInterfaces.Functions.queryKey_SupportsDeviceGeneratedDateTimeAndPrecision:
+                    return (int)global::ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
+                case global::ValvaRia.VideoInterfaces.Functions.queryKey_SupportsOsdLoadingDuringPost:
+                    return (int)global::ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
                 default:
-                    return (int)ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
+                    return (int)global::ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
             }
         }
 
@@ -303,21 +303,21 @@ namespace TORLATIX.MiraRio
         //---------------------------------------------------------------------------
         // Devinit
         //---------------------------------------------------------------------------
-        private ValvaRia.VideoInterfaces.ReturnCodes DEInit()
+        private global::ValvaRia.VideoInterfaces.ReturnCodes DEInit()
         {
             if (m_Logging)
                 clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.MsgTypeDebug, clsCore.enmClassTypes.cgCOMM, CLASS_NAME, "DEInit", "");
 
-            return ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
+            return global::ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
         }
 
         //---------------------------------------------------------------------------
         // SetDistance
         //---------------------------------------------------------------------------
 
-        private ValvaRia.VideoInterfaces.ReturnCodes SetDistance(double newDistance, bool isSatDistance)
+        private global::ValvaRia.VideoInterfaces.ReturnCodes SetDistance(double newDistance, bool isSatDistance)
         {
-            return ValvaRia.VideoInterfaces.ReturnCodes.FUNCTION_NOT_SUPPORTED;
+            return global::ValvaRia.VideoInterfaces.ReturnCodes.FUNCTION_NOT_SUPPORTED;
         }
 
         //---------------------------------------------------------------------------

@@ -72,7 +72,7 @@ namespace TORLATIX.MiraRio
         //---------------------------------------------------------------------------
         // PreInitialisation
         //---------------------------------------------------------------------------
-        internal override ValvaRia.VideoInterfaces.ReturnCodes PreInit_Instance()
+        internal override global::ValvaRia.VideoInterfaces.ReturnCodes PreInit_Instance()
         {
             // Code page 1252 gives one character per byte, so the byte count in m_RecDataIndex
             // equals the character count used by Substring.
@@ -80,13 +80,13 @@ namespace TORLATIX.MiraRio
             m_DevDistanceUnit = ValvaRiaCOMM.DistanceUnits.meter;
             m_Logging = (bool)Settings.GetDeviceSetting(Settings.DevSettings.EnableLogging, m_DeviceInfo.InternalName);
             m_LoggingBK = (bool)Settings.GetDeviceSetting(Settings.DevSettings.EnableLoggingBK, m_DeviceInfo.InternalName);
-            return ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
+            return global::ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
         }
 
         //---------------------------------------------------------------------------
         // Initialisation
         //---------------------------------------------------------------------------
-        internal override ValvaRia.VideoInterfaces.ReturnCodes Init_Instance()
+        internal override global::ValvaRia.VideoInterfaces.ReturnCodes Init_Instance()
         {
             // A repeated Init first closes the open connection before a new one is created.
             if (m_TCPComm != null)
@@ -100,7 +100,7 @@ namespace TORLATIX.MiraRio
             if (port <= 0) port = 20000;
 
             if(m_TCPComm.Init(IPAdr, port, "CISCREA Robot" ) == false)
-                return ValvaRia.VideoInterfaces.ReturnCodes.COMM_PORT_NOT_AVAILABLE;    // init error
+                return global::ValvaRia.VideoInterfaces.ReturnCodes.COMM_PORT_NOT_AVAILABLE;    // init error
 
             // Polling is allowed again after a reconnect. Only evConnectionLost clears this.
             m_ConnectionLost = false;
@@ -113,7 +113,7 @@ namespace TORLATIX.MiraRio
             // Logs the init when logging is enabled. The offset is not reset here.
             DEInit();
 
-            return ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
+            return global::ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
         }
 
         //---------------------------------------------------------------------------
@@ -130,29 +130,29 @@ namespace TORLATIX.MiraRio
         //---------------------------------------------------------------------------
         // CheckFunction - TORLATIX function to check if function is supported
         //---------------------------------------------------------------------------
-        internal override ValvaRia.VideoInterfaces.ReturnCodes CheckFunction_Instance(ValvaRia.VideoInterfaces.Functions functionID)
+        internal override global::ValvaRia.VideoInterfaces.ReturnCodes CheckFunction_Instance(global::ValvaRia.VideoInterfaces.Functions functionID)
         {
             switch (functionID)
             {
-                case ValvaRia.VideoInterfaces.Functions.functionResetSatDistance:
-                case ValvaRia.VideoInterfaces.Functions.functionDeviceDistanceUnit:
-                    return ValvaRia.VideoInterfaces.ReturnCodes.FUNCTION_SUPPORTED;
+                case global::ValvaRia.VideoInterfaces.Functions.functionResetSatDistance:
+                case global::ValvaRia.VideoInterfaces.Functions.functionDeviceDistanceUnit:
+                    return global::ValvaRia.VideoInterfaces.ReturnCodes.FUNCTION_SUPPORTED;
                 
             }
-            return ValvaRia.VideoInterfaces.ReturnCodes.FUNCTION_NOT_SUPPORTED;
+            return global::ValvaRia.VideoInterfaces.ReturnCodes.FUNCTION_NOT_SUPPORTED;
         }
 
         //---------------------------------------------------------------------------
         // Execute function
         //---------------------------------------------------------------------------
-        internal override ValvaRia.VideoInterfaces.ReturnCodes ExecuteFunction_Instance(ValvaRia.VideoInterfaces.Functions functionID, int i1, int i2, int i3, string s)
+        internal override global::ValvaRia.VideoInterfaces.ReturnCodes ExecuteFunction_Instance(global::ValvaRia.VideoInterfaces.Functions functionID, int i1, int i2, int i3, string s)
         {
             switch (functionID)
             {
-                case ValvaRia.VideoInterfaces.Functions.functionResetSatDistance:
+                case global::ValvaRia.VideoInterfaces.Functions.functionResetSatDistance:
                     // The reset returns OK but leaves the offset and the distance unchanged.
                     return DEInit();
-                case ValvaRia.VideoInterfaces.Functions.functionDeviceDistanceUnit:
+                case global::ValvaRia.VideoInterfaces.Functions.functionDeviceDistanceUnit:
                     // change in distance unit requires recalculation or back conversion of offset
                     var tmpAppDistUnit = m_AppDistanceUnit;
                     var retVal = SetAppDistanceUnit((ValvaRiaCOMM.DistanceUnits)i1);
@@ -173,40 +173,40 @@ namespace TORLATIX.MiraRio
                     return retVal;
 
                 default:
-                    return ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_NOT_IMPLEMENTED;
+                    return global::ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_NOT_IMPLEMENTED;
             }
         }
 
         //---------------------------------------------------------------------------
         // Check value
         //---------------------------------------------------------------------------
-        internal override ValvaRia.VideoInterfaces.ReturnCodes CheckValue_Instance(ValvaRia.VideoInterfaces.Values valueID)
+        internal override global::ValvaRia.VideoInterfaces.ReturnCodes CheckValue_Instance(global::ValvaRia.VideoInterfaces.Values valueID)
         {
             switch (valueID)
             {
-                case ValvaRia.VideoInterfaces.Values.MeasDistance:
-                    return ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
+                case global::ValvaRia.VideoInterfaces.Values.MeasDistance:
+                    return global::ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
             }
-            return ValvaRia.VideoInterfaces.ReturnCodes.FUNCTION_NOT_SUPPORTED;
+            return global::ValvaRia.VideoInterfaces.ReturnCodes.FUNCTION_NOT_SUPPORTED;
         }
 
         //---------------------------------------------------------------------------
         // Check value set command
         //---------------------------------------------------------------------------
-        internal override ValvaRia.VideoInterfaces.ReturnCodes CheckValueSet_Instance(ValvaRia.VideoInterfaces.Values valueID)
+        internal override global::ValvaRia.VideoInterfaces.ReturnCodes CheckValueSet_Instance(global::ValvaRia.VideoInterfaces.Values valueID)
         {
             switch (valueID)
             {
-                case ValvaRia.VideoInterfaces.Values.MeasDistance:
-                    return ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
+                case global::ValvaRia.VideoInterfaces.Values.MeasDistance:
+                    return global::ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
             }
-            return ValvaRia.VideoInterfaces.ReturnCodes.FUNCTION_NOT_SUPPORTED;
+            return global::ValvaRia.VideoInterfaces.ReturnCodes.FUNCTION_NOT_SUPPORTED;
         }
 
         //---------------------------------------------------------------------------
         // Get value
         //---------------------------------------------------------------------------
-        internal override double GetValue_Instance(ValvaRia.VideoInterfaces.Values valueID, out bool IsValid)
+        internal override double GetValue_Instance(global::ValvaRia.VideoInterfaces.Values valueID, out bool IsValid)
         {
 
             lock (m_locker)
@@ -216,7 +216,7 @@ namespace TORLATIX.MiraRio
                 switch (valueID)
                 {
 
-                    case ValvaRia.VideoInterfaces.Values.MeasDistance:
+                    case global::ValvaRia.VideoInterfaces.Values.MeasDistance:
                         // The distance shown is the raw device distance, already in the app unit,
                         // plus the user offset.
                         return (m_valDistanceMain + m_valDistanceMainOffset);
@@ -234,50 +234,50 @@ namespace TORLATIX.MiraRio
         //---------------------------------------------------------------------------
         // Get value unit
         //---------------------------------------------------------------------------
-        internal override ValvaRia.VideoInterfaces.MeasuringUnits GetValueUnit_Instance(ValvaRia.VideoInterfaces.Values valueID)
+        internal override global::ValvaRia.VideoInterfaces.MeasuringUnits GetValueUnit_Instance(global::ValvaRia.VideoInterfaces.Values valueID)
         {
             // Every value is reported in the distance unit, whatever the ID.
-            return ValvaRia.VideoInterfaces.MeasuringUnits.unitDevDistance;
+            return global::ValvaRia.VideoInterfaces.MeasuringUnits.unitDevDistance;
         }
 
         //---------------------------------------------------------------------------
         // Set value
         //---------------------------------------------------------------------------
-        internal override ValvaRia.VideoInterfaces.ReturnCodes SetValue_Instance(ValvaRia.VideoInterfaces.Values valueID, double value)
+        internal override global::ValvaRia.VideoInterfaces.ReturnCodes SetValue_Instance(global::ValvaRia.VideoInterfaces.Values valueID, double value)
         {
             switch (valueID)
             {
-                case ValvaRia.VideoInterfaces.Values.MeasDistance:
+                case global::ValvaRia.VideoInterfaces.Values.MeasDistance:
                     // A plain distance sets the offset. A satellite distance is rejected inside
                     // SetDistance.
                     return SetDistance(value, false);
-                case ValvaRia.VideoInterfaces.Values.SatMeasDistance:
+                case global::ValvaRia.VideoInterfaces.Values.SatMeasDistance:
                     return SetDistance(value, true);
             }
-            return ValvaRia.VideoInterfaces.ReturnCodes.FUNCTION_NOT_SUPPORTED;
+            return global::ValvaRia.VideoInterfaces.ReturnCodes.FUNCTION_NOT_SUPPORTED;
         }
 
         //---------------------------------------------------------------------------
         //CheckOSDObject
         //---------------------------------------------------------------------------
-        internal override ValvaRia.VideoInterfaces.ObjectTableEntry CheckObject_Instance(ValvaRia.VideoInterfaces.OSDObjects objectID)
+        internal override global::ValvaRia.VideoInterfaces.ObjectTableEntry CheckObject_Instance(global::ValvaRia.VideoInterfaces.OSDObjects objectID)
         {
-            return new ValvaRia.VideoInterfaces.ObjectTableEntry(objectID);
+            return new global::ValvaRia.VideoInterfaces.ObjectTableEntry(objectID);
         }
 
         //---------------------------------------------------------------------------
         // QueryFeature
         //---------------------------------------------------------------------------
-        internal override int QueryFeature_Instance(ValvaRia.VideoInterfaces.Functions functionID, int i1)
+        internal override int QueryFeature_Instance(global::ValvaRia.VideoInterfaces.Functions functionID, int i1)
         {
             switch (functionID)
             {
-                case ValvaRia.VideoInterfaces.Functions.queryKey_SupportsDeviceGeneratedDateTimeAndPrecision:
-                    return (int)ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
-                case ValvaRia.VideoInterfaces.Functions.queryKey_SupportsOsdLoadingDuringPost:
-                    return (int)ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
+                case global::ValvaRia.VideoInterfaces.Functions.queryKey_SupportsDeviceGeneratedDateTimeAndPrecision:
+                    return (int)global::ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
+                case global::ValvaRia.VideoInterfaces.Functions.queryKey_SupportsOsdLoadingDuringPost:
+                    return (int)global::ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
                 default:
-                    return (int)ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
+                    return (int)global::ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
             }
         }
 
@@ -298,29 +298,29 @@ namespace TORLATIX.MiraRio
         //---------------------------------------------------------------------------
         // Devinit
         //---------------------------------------------------------------------------
-        private ValvaRia.VideoInterfaces.ReturnCodes DEInit()
+        private global::ValvaRia.VideoInterfaces.ReturnCodes DEInit()
         {
             if (m_Logging)
                 clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.MsgTypeInfo, clsCore.enmClassTypes.cgCOMM, CLASS_NAME, "DEInit", "");
 
-            return ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
+            return global::ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
         }
 
         //---------------------------------------------------------------------------
         // SetDistance
         //---------------------------------------------------------------------------
 
-        private ValvaRia.VideoInterfaces.ReturnCodes SetDistance(double newDistance, bool isSatDistance)
+        private global::ValvaRia.VideoInterfaces.ReturnCodes SetDistance(double newDistance, bool isSatDistance)
         {
             // Only the main distance can be set. A satellite distance is refused.
-            if (isSatDistance) return ValvaRia.VideoInterfaces.ReturnCodes.FUNCTION_NOT_SUPPORTED;
+            if (isSatDistance) return global::ValvaRia.VideoInterfaces.ReturnCodes.FUNCTION_NOT_SUPPORTED;
             // The offset is chosen so the displayed sum equals the requested value right now. For
             // example, a device reading of 12.5 and a request of 20 give an offset of 7.5, which
             // then follows later device readings.
             m_valDistanceMainOffset = newDistance - m_valDistanceMain;
             if (m_Logging)
                 clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.MsgTypeInfo, clsCore.enmClassTypes.cgCOMM, CLASS_NAME, "SetDistance", "new distance : " + newDistance.ToString() + "  , device distance : " + m_valDistanceMain.ToString() + "  , Offset: " + m_valDistanceMainOffset.ToString());
-            return ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
+            return global::ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_OK;
         }
 
         //---------------------------------------------------------------------------

@@ -109,7 +109,7 @@ namespace TORLATIX.MiraRio
             m_tg09 = null;
         }
 
-        internal override ReturnCodes CheckFunction_Instance(ValvaRia.VideoInterfaces.Functions functionID)
+        internal override ReturnCodes CheckFunction_Instance(global::ValvaRia.VideoInterfaces.Functions functionID)
         {
             switch (functionID)
             {

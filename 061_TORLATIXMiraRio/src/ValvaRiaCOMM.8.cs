@@ -16,7 +16,7 @@ using static TORLATIX.Core.clsLogging;
 
 using TORLATIX.PhotoAssistant.Core;
 using TORLATIX.PhotoAssistant.Core.Lib;
-using Size = ValvaRia.VideoInterfaces.Size;
+using Size = global::ValvaRia.VideoInterfaces.Size;
 namespace TORLATIX.MiraRio
 {
   public partial class ValvaRiaCOMM : System.MarshalByRefObject, IControl
@@ -28,7 +28,7 @@ namespace TORLATIX.MiraRio
       public string command = "GetValue";
       public string valueType;
       public ValvaRiaCOMM.OSDCommands commandInt = ValvaRiaCOMM.OSDCommands.GetValue;
-      public ValvaRia.VideoInterfaces.Values valueTypeInt;
+      public global::ValvaRia.VideoInterfaces.Values valueTypeInt;
       public UInt32 uniqueID;
     }
     public class GetValueToClient
@@ -36,7 +36,7 @@ namespace TORLATIX.MiraRio
       public string command = "GetValue";
       public string valueType;
       public ValvaRiaCOMM.OSDCommands commandInt = ValvaRiaCOMM.OSDCommands.GetValue;
-      public ValvaRia.VideoInterfaces.Values valueTypeInt;
+      public global::ValvaRia.VideoInterfaces.Values valueTypeInt;
       public double value;
       public bool isValid;
       public UInt32 uniqueID;
@@ -46,9 +46,9 @@ namespace TORLATIX.MiraRio
       public string command = "CheckValue";
       public string valueType;
       public ValvaRiaCOMM.OSDCommands commandInt = ValvaRiaCOMM.OSDCommands.CheckValue;
-      public ValvaRia.VideoInterfaces.Values valueTypeInt;
+      public global::ValvaRia.VideoInterfaces.Values valueTypeInt;
       public string returnCode;
-      public ValvaRia.VideoInterfaces.ReturnCodes returnCodeInt;
+      public global::ValvaRia.VideoInterfaces.ReturnCodes returnCodeInt;
       public UInt32 uniqueID;
     }
     public class SetValueToServer
@@ -56,7 +56,7 @@ namespace TORLATIX.MiraRio
       public string command = "SetValue";
       public string valueType;
       public ValvaRiaCOMM.OSDCommands commandInt = ValvaRiaCOMM.OSDCommands.SetValue;
-      public ValvaRia.VideoInterfaces.Values valueTypeInt;
+      public global::ValvaRia.VideoInterfaces.Values valueTypeInt;
       public double newValue;
       public UInt32 uniqueID;
     }
@@ -65,9 +65,9 @@ namespace TORLATIX.MiraRio
       public string command = "SetValue";
       public string valueType;
       public ValvaRiaCOMM.OSDCommands commandInt = ValvaRiaCOMM.OSDCommands.SetValue;
-      public ValvaRia.VideoInterfaces.Values valueTypeInt;
+      public global::ValvaRia.VideoInterfaces.Values valueTypeInt;
       public string returnCode;
-      public ValvaRia.VideoInterfaces.ReturnCodes returnCodeInt;
+      public global::ValvaRia.VideoInterfaces.ReturnCodes returnCodeInt;
       public UInt32 uniqueID;
     }
     public class GetValueUnitToClient
@@ -75,9 +75,9 @@ namespace TORLATIX.MiraRio
       public string command = "GetValueUnit";
       public string valueType;
       public ValvaRiaCOMM.OSDCommands commandInt = ValvaRiaCOMM.OSDCommands.GetValueUnit;
-      public ValvaRia.VideoInterfaces.Values valueTypeInt;
+      public global::ValvaRia.VideoInterfaces.Values valueTypeInt;
       public string valueUnit;
-      public ValvaRia.VideoInterfaces.MeasuringUnits valueUnitInt;
+      public global::ValvaRia.VideoInterfaces.MeasuringUnits valueUnitInt;
       public UInt32 uniqueID;
     }
     public class ExecuteFunctionToServer
@@ -85,7 +85,7 @@ namespace TORLATIX.MiraRio
       public string command = "ExecuteFunction";
       public string function;
       public ValvaRiaCOMM.OSDCommands commandInt = ValvaRiaCOMM.OSDCommands.ExecuteFunction;
-      public ValvaRia.VideoInterfaces.Functions functionInt;
+      public global::ValvaRia.VideoInterfaces.Functions functionInt;
       public Int32 i1;
       public Int32 i2;
       public Int32 i3;
@@ -97,7 +97,7 @@ namespace TORLATIX.MiraRio
       public string command = "CheckFunction";
       public string function;
       public ValvaRiaCOMM.OSDCommands commandInt = ValvaRiaCOMM.OSDCommands.CheckFunction;
-      public ValvaRia.VideoInterfaces.Functions functionInt;
+      public global::ValvaRia.VideoInterfaces.Functions functionInt;
       public UInt32 uniqueID;
     }
     public class QueryFeatureToServer
@@ -105,7 +105,7 @@ namespace TORLATIX.MiraRio
       public string command = "QueryFeature";
       public string function;
       public ValvaRiaCOMM.OSDCommands commandInt = ValvaRiaCOMM.OSDCommands.QueryFeature;
-      public ValvaRia.VideoInterfaces.Functions functionInt;
+      public global::ValvaRia.VideoInterfaces.Functions functionInt;
       public Int32 i1;
       public UInt32 uniqueID;
     }
@@ -114,7 +114,7 @@ namespace TORLATIX.MiraRio
       public string command = "QueryFeature";
       public string function;
       public ValvaRiaCOMM.OSDCommands commandInt = ValvaRiaCOMM.OSDCommands.QueryFeature;
-      public ValvaRia.VideoInterfaces.Functions functionInt;
+      public global::ValvaRia.VideoInterfaces.Functions functionInt;
       public Int32 i1;
       public Int32 ret;
       public UInt32 uniqueID;
@@ -124,9 +124,9 @@ namespace TORLATIX.MiraRio
       public string command = "ExecuteFunction";
       public string function;
       public ValvaRiaCOMM.OSDCommands commandInt = ValvaRiaCOMM.OSDCommands.ExecuteFunction;
-      public ValvaRia.VideoInterfaces.Functions functionInt;
+      public global::ValvaRia.VideoInterfaces.Functions functionInt;
       public string returnCode;
-      public ValvaRia.VideoInterfaces.ReturnCodes returnCodeInt;
+      public global::ValvaRia.VideoInterfaces.ReturnCodes returnCodeInt;
       public UInt32 uniqueID;
     }
     public class CheckObjectToServer
@@ -134,7 +134,7 @@ namespace TORLATIX.MiraRio
       public string command = "CheckObject";
       public string OSDObject;
       public ValvaRiaCOMM.OSDCommands commandInt = ValvaRiaCOMM.OSDCommands.CheckObject;
-      public ValvaRia.VideoInterfaces.OSDObjects OSDObjectInt;
+      public global::ValvaRia.VideoInterfaces.OSDObjects OSDObjectInt;
       public UInt32 uniqueID;
     }
     public class CheckObjectToClient
@@ -142,7 +142,7 @@ namespace TORLATIX.MiraRio
       public string command = "CheckObject";
       public string OSDObject;
       public ValvaRiaCOMM.OSDCommands commandInt = ValvaRiaCOMM.OSDCommands.CheckObject;
-      public ValvaRia.VideoInterfaces.OSDObjects OSDObjectInt;
+      public global::ValvaRia.VideoInterfaces.OSDObjects OSDObjectInt;
       public bool Supported;
       public bool CanToggle;
       public bool CanOnOff;
@@ -162,7 +162,7 @@ namespace TORLATIX.MiraRio
       public string command;
       public ValvaRiaCOMM.OSDCommands commandInt;
       public string returnCode;
-      public ValvaRia.VideoInterfaces.ReturnCodes returnCodeInt;
+      public global::ValvaRia.VideoInterfaces.ReturnCodes returnCodeInt;
       public UInt32 uniqueID;
     }
     public class BoolToClient
@@ -246,7 +246,7 @@ namespace TORLATIX.MiraRio
       public ValvaRiaCOMM.OSDCommands commandInt;
       public string DeviceID;
       public ValvaRiaCOMM.Devices DeviceIDint;
-      public List<ValvaRia.VideoInterfaces.ObjectTableEntry> objects;
+      public List<global::ValvaRia.VideoInterfaces.ObjectTableEntry> objects;
       public UInt32 uniqueID;
     }
     public class FunctionAssignments
