@@ -649,6 +649,6 @@ namespace TORLATIX.MiraRio
 		/// <summary>
 		/// Internal, so only code in the same assembly can use this delegate.
 		/// </summary>
-		internal delegate void FreeTextVisibilityChangedEvent(Guid guid, bool onoff); //friend class need access
+		internal delegate void FreeTextVisibilityChangedEvent(Guid arg1, bool arg2); //friend class need access
 	}
 }

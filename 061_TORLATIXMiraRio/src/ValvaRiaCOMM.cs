@@ -299,21 +299,15 @@ namespace TORLATIX.MiraRio
         internal static int JalbelorPictureDelay = 0;
         #endregion Private and public consts
 
-        #region declaration of internal events
+        #region declaration of internal events (their delegates stand in ValvaRiaCOMM.9.cs)
 
-        public delegate void SomethingHappenedEvent(int value);
         public event SomethingHappenedEvent SomethingHappened;
 
-        internal delegate void FreeTextVisibilityChangedEvent(FreeTextObject ftObject, int newValue);
         internal event FreeTextVisibilityChangedEvent FreeTextVisibilityChanged;
 
-        public delegate void MeasurementResultEvent(string measResult);
         public event MeasurementResultEvent MeasurementResult;
 
-        public delegate void DisplayMessageEvent(string showText, int duration);
         public event DisplayMessageEvent DisplayMessage;
-
-        public delegate bool SubscriptionCheckEvent(int featureCode);
 
         public event SubscriptionCheckEvent SubscriptionCheck;
 
