@@ -480,6 +480,9 @@ namespace TORLATIX.ValvaRia.Database
                 get { return TORLATIX.Core.Core.CommandLine.CreateProtouchEnvironmentFileMode; }
             }
 
+            /// <summary>A run that only generates (catalogs, templates, the Protouch environment file) and opens no main window.</summary>
+            public static bool NoWindow => CatGenMode || TplGenMode || CreateProtouchEnvironmentFileMode;
+
             public static string ProtouchEnvironmentFilePath
             {
                 get { return TORLATIX.Core.Core.CommandLine.ProtouchEnvironmentFilePath; }

@@ -23,13 +23,13 @@ namespace TORLATIX.ValvaRia.Database.RpcImplementation
                 return null;
             }
 
-            // Any database type other than SQLite is sent as MSSQL.
-            var dbType = connectionInfo.DatabaseType == TORLATIX.Data.DatabaseType.SQLite ? CalveFen.Api.FeatureInterfaces.Types.DatabaseType.SQLITE : CalveFen.Api.FeatureInterfaces.Types.DatabaseType.MSSQL;
+            // Any database type other than SQLite is sent as SqlServer.
+            var dbType = connectionInfo.DatabaseType == TORLATIX.Data.DatabaseType.SQLite ? CalveFen.Api.FeatureInterfaces.Types.DatabaseType.SQLite : CalveFen.Api.FeatureInterfaces.Types.DatabaseType.SqlServer;
             string user = connectionInfo.UserName;
             string pass = connectionInfo.Password;
             // Credentials are dropped for integrated security and for SQLite, so no user name or
             // password is sent when they are not used.
-            if (connectionInfo.IntegratedSecurity || dbType == CalveFen.Api.FeatureInterfaces.Types.DatabaseType.SQLITE)
+            if (connectionInfo.IntegratedSecurity || dbType == CalveFen.Api.FeatureInterfaces.Types.DatabaseType.SQLite)
             {
                 user = null;
                 pass = null;

@@ -174,10 +174,10 @@ namespace TORLATIX.ValvaRia.Database.RpcImplementation
 
         static UniDataProviderConfig GetUniDataProviderConfig()
         {
-            // Both definition files come from the UniDataDefinitions app data folder and are
+            // Both definition files come from the CommonSchemas app data folder and are
             // rebuilt on every call.
-            var uniDbDefFile = VxFileReference.CreateAppDataFileRef(KnownAppDataPath.UniDataDefinitions, ["UniDbDefinitions.xml"]);
-            var uniSchemaIndexes = VxFileReference.CreateAppDataFileRef(KnownAppDataPath.UniDataDefinitions, ["UniSchemaIndexesWCX.xml"]);
+            var uniDbDefFile = VxFileReference.CreateAppDataFileRef(KnownAppDataPath.CommonSchemas, ["UniDbDefinitions.xml"]);
+            var uniSchemaIndexes = VxFileReference.CreateAppDataFileRef(KnownAppDataPath.CommonSchemas, ["UniSchemaIndexesWCX.xml"]);
 
             return new UniDataProviderConfig
             {
@@ -192,7 +192,7 @@ namespace TORLATIX.ValvaRia.Database.RpcImplementation
             var exportFileName = schemaType.ToString();
             // The path is Schemas/<database type>/<schema type>.csdl, e.g. SQLite with WCSYS gives
             // Schemas/SQLite/WCSYS.csdl.
-            return VxFileReference.CreateProgramFileRef(KnownProgramPath.Schemas, dbTypeFilePart, $"{exportFileName}.csdl");
+            return VxFileReference.CreateProgramFileRef(KnownProgramPath.MetaResources, dbTypeFilePart, $"{exportFileName}.csdl");
         }
         #endregion
 
