@@ -1,0 +1,405 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Entity;
+using System.Data.Entity.Core.Objects.DataClasses;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using TORLATIX.Core;
+using TORLATIX.Core.LOGIC;
+using TORLATIX.Data;
+using TORLATIX.Net.Enums;
+using TORLATIX.ValvaRia.Business;
+using TORLATIX.ValvaRia.CommonBase.Extensions;
+using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.Data.EFModelCreation;
+using TORLATIX.ValvaRia.Database;
+using TORLATIX.ValvaRia.LOGIC.EFModelCreation;
+using TORLATIX.ValvaRia.Standards;
+using TORLATIX.ValvaRia.Template;
+
+namespace TORLATIX.ValvaRia
+{
+    /// <summary>
+    /// The open project's system, user and meta databases, its PROJECT record and folders, the
+    /// templates and catalogs of its default job, its jobs and objects, its licence check and its
+    /// project.vx file.
+    /// </summary>
+    public partial class WCProject
+    {
+        /// <summary>Name of the project file in the project folder.</summary>
+        public const string PROJECT_FILE_NAME = "project.vx";
+
+        private readonly UserDatabase m_UserDatabase;
+        private WCTemplate m_templateSection;
+        private WCTemplate m_templateLateral;
+        private WCTemplate m_templateNode;
+        private V9FileStructure m_directory;
+        private ObjectCreator m_objectCreator;
+
+        #region Creation
+
+        /// <summary>
+        /// A project on the given databases. Without a project record the user database's first
+        /// project is taken. The auto naming is read from the project's project.vx file when there
+        /// is one.
+        /// </summary>
+        public WCProject(SystemDatabase systemDatabase, UserDatabase userDatabase, Project project = null)
+        {
+            SystemDatabase = systemDatabase;
+            m_UserDatabase = userDatabase;
+            ThisProject = (project ?? userDatabase?.CurrentProject())?.Data;
+            ReadProjectFile();
+        }
+
+        /// <summary>The project of a user database opened on the system database.</summary>
+        public static WCProject OpenUserDatabase(SystemDatabase systemDatabase, UserDatabase userDatabase)
+        {
+            return new WCProject(systemDatabase, userDatabase, userDatabase.CurrentProject());
+        }
+
+        /// <summary>
+        /// Writes the project.vx file of the user database's project with the auto naming of the
+        /// model (the new project wizard and the data exchange do this for a new database).
+        /// </summary>
+        public static void CreateProjectVxFile(UserDatabase userDatabase, AutoNamingFormatsModel autoNamingModel)
+        {
+            var project = new WCProject(TORLATIXCommon.Application.Environment.SystemDatabase, userDatabase);
+            if (autoNamingModel != null)
+            {
+                project.AutonamingAutoNameFormat = (AutoNaming.AutoNameFormat)autoNamingModel.AutoNamingFormat;
+                project.AutonamingCustomSectionFormat = autoNamingModel.GetSectionCustomKeyFormat();
+                project.AutonamingCustomSectionAssetNumberFormat = autoNamingModel.GetSectionCustomAssetNumberFormat();
+                project.AutonamingCustomLateralFormat = autoNamingModel.GetLateralCustomKeyFormat();
+                project.AutonamingCustomLateralAssetNumberFormat = autoNamingModel.GetLateralCustomAssetNumberFormat();
+                project.AutonamingCustomNodeFormat = autoNamingModel.GetNodeCustomKeyFormat();
+            }
+            project.CreateProjectFile();
+        }
+
+        /// <summary>
+        /// Starts loading the templates and catalogs of the project's default job in the background,
+        /// so that they are at hand when the project opens. A failure only costs the head start.
+        /// </summary>
+        public static void PreLoadCatalogAndTemplates(ConnectionInfo projectConnection)
+        {
+            if (projectConnection == null)
+                return;
+            Task.Run(() =>
+            {
+                try
+                {
+                    using (var userDatabase = new UserDatabase(new DataConnector(new DataConnector(projectConnection), "WCUSER", true), true))
+                    {
+                        var job = DefaultJobOf(userDatabase.Entity, null);
+                        foreach (var templateId in new[] { job?.JOB_DefSectionTpl_REF, job?.JOB_DefLateralTpl_REF, job?.JOB_DefNodeTpl_REF })
+                            if (templateId.HasValue)
+                                TemplateCatalogProvider.GetWCTemplate(templateId.Value);
+                        foreach (var catalogId in new[] { job?.JOB_DefSectionCat_REF, job?.JOB_DefLateralCat_REF, job?.JOB_DefNodeCat_REF })
+                            if (catalogId.HasValue)
+                                CatalogHelper.GetCatalogHelper(catalogId.Value);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Logger.Get(CLASS_NAME).Exception(ex, "Preloading the project's templates and catalogs failed.");
+                }
+            });
+        }
+
+        #endregion
+
+        #region Databases, record and folders
+
+        public SystemDatabase SystemDatabase { get; }
+
+        public UserDatabase UserDatabase => m_UserDatabase;
+
+        public MetaDatabase MetaDatabase => m_UserDatabase?.MetaDatabase;
+
+        /// <summary>The project's record in the user database.</summary>
+        public PROJECT ThisProject { get; private set; }
+
+        /// <summary>The project's folder (PRJ_Path).</summary>
+        public string ProjectPath => ThisProject?.PRJ_Path;
+
+        /// <summary>The folders below the project folder (DB, Picture, Video, Misc, Module).</summary>
+        public V9FileStructure Directory => m_directory ?? (m_directory = new V9FileStructure(ProjectPath));
+
+        /// <summary>Creates the project's objects with their template and catalog defaults.</summary>
+        public ObjectCreator ObjectCreator => m_objectCreator ?? (m_objectCreator = new ObjectCreator(new ObjectCreatrorWcProjectAdapter(this)));
+
+        /// <summary>The view model of the open project (VX's project model).</summary>
+        public ICurrentData ProjectModel { get; set; }
+
+        public override bool Equals(object obj)
+        {
+            var other = obj as WCProject;
+            return other != null && ReferenceEquals(other.m_UserDatabase, m_UserDatabase) && other.ThisProject?.PRJ_PK == ThisProject?.PRJ_PK;
+        }
+
+        public override int GetHashCode()
+        {
+            return ThisProject?.PRJ_PK.GetHashCode() ?? 0;
+        }
+
+        /// <summary>Closes the project's windows' hold on it: it is no longer the current project.</summary>
+        public void Close()
+        {
+            SectionForm = LSForm = NodeForm = ProjectForm = null;
+            m_CurrentObjects.Clear();
+            if (ReferenceEquals(CurrentProject, this))
+                CurrentProject = null;
+        }
+
+        #endregion
+
+        #region Templates and catalogs
+
+        public WCTemplate CurrentTemplateSection
+        {
+            get { return m_templateSection ?? (m_templateSection = DefaultTemplate(DefaultJob?.JOB_DefSectionTpl_REF)); }
+            set { m_templateSection = value; m_projectUnit = null; }
+        }
+
+        public WCTemplate CurrentTemplateLateral
+        {
+            get { return m_templateLateral ?? (m_templateLateral = DefaultTemplate(DefaultJob?.JOB_DefLateralTpl_REF)); }
+            set { m_templateLateral = value; }
+        }
+
+        public WCTemplate CurrentTemplateNode
+        {
+            get { return m_templateNode ?? (m_templateNode = DefaultTemplate(DefaultJob?.JOB_DefNodeTpl_REF)); }
+            set { m_templateNode = value; }
+        }
+
+        public CatalogHelper DefaultCatalogSection => DefaultCatalog(DefaultJob?.JOB_DefSectionCat_REF, CurrentTemplateSection, "SEC");
+
+        public CatalogHelper DefaultCatalogLateral => DefaultCatalog(DefaultJob?.JOB_DefLateralCat_REF, CurrentTemplateLateral, "LAT");
+
+        public CatalogHelper DefaultCatalogNode => DefaultCatalog(DefaultJob?.JOB_DefNodeCat_REF, CurrentTemplateNode, "NOD");
+
+        /// <summary>The template of a kind of object: nodes take the node template, laterals the lateral one, the rest the section one.</summary>
+        public Guid GetTemplateId(Type objectType, bool lateral)
+        {
+            if (objectType == typeof(NODE) || objectType == typeof(NODINSP) || objectType == typeof(NODOBS) || objectType == typeof(NODOBSMM))
+                return CurrentTemplateNode.Id();
+            return lateral ? CurrentTemplateLateral.Id() : CurrentTemplateSection.Id();
+        }
+
+        /// <summary>A job's template, else the project's default template (PRJ_DefTemplate_REF).</summary>
+        private WCTemplate DefaultTemplate(Guid? templateId)
+        {
+            Guid id = templateId ?? ThisProject?.PRJ_DefTemplate_REF ?? Guid.Empty;
+            return id == Guid.Empty ? null : TemplateCatalogProvider.GetWCTemplate(id);
+        }
+
+        /// <summary>
+        /// The default job's catalog, else the template's catalog of that kind of object in the
+        /// project's language and country.
+        /// </summary>
+        private CatalogHelper DefaultCatalog(Guid? catalogId, WCTemplate template, string objectType)
+        {
+            Guid id = catalogId ?? template?.AssignedCatalogs.FirstOrDefault(cat => cat.ObjectType == objectType
+                && cat.Language == ThisProject?.PRJ_Language && cat.Country == ThisProject?.PRJ_Country)?.Id ?? Guid.Empty;
+            return id == Guid.Empty ? null : CatalogHelper.GetCatalogHelper(id);
+        }
+
+        #endregion
+
+        #region Jobs
+
+        private JOB DefaultJob => m_UserDatabase == null ? null : DefaultJobOf(m_UserDatabase.Entity, null);
+
+        /// <summary>The job marked default among the undeleted jobs of the type (any type when null).</summary>
+        private static JOB DefaultJobOf(WCUSEREntities context, string jobType)
+        {
+            return context.JOB.Where(j => j.JOB_Deleted == null && j.JOB_IsDefault == true && (jobType == null || j.JOB_Type == jobType))
+                .OrderBy(j => j.JOB_Key).FirstOrDefault();
+        }
+
+        /// <summary>The default job of an inspection type (TVI: television, REI: cleaning).</summary>
+        public JOB GetDefaultJob(string jobType = "TVI")
+        {
+            return DefaultJobOf(m_UserDatabase.Entity, jobType);
+        }
+
+        /// <summary>The default job whatever its type.</summary>
+        public JOB GetDefaultJobIngoringType()
+        {
+            return DefaultJobOf(m_UserDatabase.Entity, null);
+        }
+
+        /// <summary>The default job of the type, else the first undeleted job of the type.</summary>
+        public JOB GetJobDefaultOrFirst(string jobType = "TVI")
+        {
+            return GetDefaultJob(jobType)
+                ?? m_UserDatabase.Entity.JOB.Where(j => j.JOB_Deleted == null && j.JOB_Type == jobType).OrderBy(j => j.JOB_Key).FirstOrDefault();
+        }
+
+        /// <summary>The job selected in the project, else the default job.</summary>
+        public JOB GetSelectedOrDefaultJob()
+        {
+            return m_CurrentObjects.Job ?? GetDefaultJobIngoringType();
+        }
+
+        /// <summary>The default cleaning job; one is created (key "1", type REI) when the project has none.</summary>
+        public JOB GetOrCreateDefaultCleaningJob()
+        {
+            JOB job = GetJobDefaultOrFirst("REI");
+            if (job != null)
+                return job;
+            Job newJob = m_UserDatabase.NewJob("1", "REI");
+            m_UserDatabase.Insert(newJob);
+            m_UserDatabase.Commit();
+            return newJob.Data;
+        }
+
+        #endregion
+
+        #region Objects
+
+        /// <summary>Attaches an object to the user database's main context; false when it could not be attached.</summary>
+        public bool AttachToMainContext(EntityObject entity)
+        {
+            if (entity == null)
+                return false;
+            if (entity.EntityState != EntityState.Detached)
+                return true;
+            try
+            {
+                m_UserDatabase.Entity.Attach(entity);
+                return true;
+            }
+            catch (InvalidOperationException)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>Detaches an object from the user database's main context.</summary>
+        public void DetachFromMainContext(EntityObject entity)
+        {
+            if (entity != null && entity.EntityState != EntityState.Detached)
+                m_UserDatabase.Entity.Detach(entity);
+        }
+
+        /// <summary>The section, node, inspection, observation, job or position with the key; null when there is none.</summary>
+        public EntityObject FindObjectByPk(Guid pk)
+        {
+            var context = m_UserDatabase.Entity;
+            return (EntityObject)context.SECTION.FirstOrDefault(t => t.OBJ_PK == pk)
+                ?? (EntityObject)context.NODE.FirstOrDefault(t => t.OBJ_PK == pk)
+                ?? (EntityObject)context.SECINSP.FirstOrDefault(t => t.INS_PK == pk)
+                ?? (EntityObject)context.NODINSP.FirstOrDefault(t => t.INS_PK == pk)
+                ?? (EntityObject)context.SECOBS.FirstOrDefault(t => t.OBS_PK == pk)
+                ?? (EntityObject)context.NODOBS.FirstOrDefault(t => t.OBS_PK == pk)
+                ?? (EntityObject)context.JOB.FirstOrDefault(t => t.JOB_PK == pk)
+                ?? (EntityObject)context.JOBPOS.FirstOrDefault(t => t.POS_PK == pk);
+        }
+
+        /// <summary>The keys of the undeleted sections (not laterals).</summary>
+        public IEnumerable<Guid> GetSectionIds()
+        {
+            return m_UserDatabase.Entity.SECTION.Where(t => t.OBJ_Deleted == null && t.OBJ_Type != "LAT").Select(t => t.OBJ_PK).ToList();
+        }
+
+        /// <summary>The keys of the undeleted laterals.</summary>
+        public IEnumerable<Guid> GetLateralIds()
+        {
+            return m_UserDatabase.Entity.SECTION.Where(t => t.OBJ_Deleted == null && t.OBJ_Type == "LAT").Select(t => t.OBJ_PK).ToList();
+        }
+
+        /// <summary>The keys of the undeleted nodes.</summary>
+        public IEnumerable<Guid> GetNodeIds()
+        {
+            return m_UserDatabase.Entity.NODE.Where(t => t.OBJ_Deleted == null).Select(t => t.OBJ_PK).ToList();
+        }
+
+        #endregion
+
+        #region Licence
+
+        /// <summary>
+        /// Whether the licence allows editing this project; false until CheckLicense finds a valid
+        /// licence.
+        /// </summary>
+        public bool IsLicenseValid { get; private set; }
+
+        /// <summary>
+        /// Asks the current licence whether it is valid and keeps the answer in IsLicenseValid. An
+        /// invalid licence is told to the user when showMessage is set.
+        /// </summary>
+        public bool CheckLicense(bool showMessage)
+        {
+            var license = ValvaRiaCommon.Application.Environment.CurrentLicense;
+            IsLicenseValid = license != null && !license.Disconnected && license.KeyMode == LicMode.Valid;
+            if (!IsLicenseValid && showMessage)
+            {
+                TORLATIX.Core.UI.MessageDialogs.VXMessageBox.Show(Translation.Msg(CLASS_NAME, "CheckLicense_Invalid",
+                    "No valid licence: the project is opened read-only."));
+            }
+            return IsLicenseValid;
+        }
+
+        #endregion
+
+        #region Project file
+
+        private string ProjectFilePath => string.IsNullOrEmpty(ProjectPath) ? null : Path.Combine(ProjectPath, PROJECT_FILE_NAME);
+
+        /// <summary>Reads the auto naming of the project file, when the project has one.</summary>
+        private void ReadProjectFile()
+        {
+            var path = ProjectFilePath;
+            if (path == null || !File.Exists(path))
+                return;
+            var project = WCFile.LoadFromFile(path).WCProject;
+            if (project == null)
+                return;
+            AutonamingAutoNameFormat = (AutoNaming.AutoNameFormat)project.AutonamingFormat;
+            AutonamingCustomSectionFormat = project.AutonamingCustomSectionFormat;
+            AutonamingCustomSectionAssetNumberFormat = project.AutonamingCustomSectionAssetNumberFormat;
+            AutonamingCustomLateralFormat = project.AutonamingCustomLateralFormat;
+            AutonamingCustomLateralAssetNumberFormat = project.AutonamingCustomLateralAssetNumberFormat;
+            AutonamingCustomNodeFormat = project.AutonamingCustomNodeFormat;
+        }
+
+        /// <summary>Writes a new project.vx file with the project's data and auto naming.</summary>
+        public void CreateProjectFile()
+        {
+            var file = WCFile.NewProjectFile();
+            file.WCProject.FillOrUpdateData(this);
+            file.Save(ProjectFilePath);
+        }
+
+        /// <summary>Writes the project's data and auto naming into its project.vx file (a new one when it has none).</summary>
+        public void UpdateProjectFile()
+        {
+            var path = ProjectFilePath;
+            if (path == null || !File.Exists(path))
+            {
+                CreateProjectFile();
+                return;
+            }
+            var file = WCFile.LoadFromFile(path);
+            file.WCProject.FillOrUpdateData(this);
+            file.Save(path);
+        }
+
+        /// <summary>
+        /// Makes the open project's auto naming the one used for new names. A project whose file
+        /// names no format takes the program's format for projects without one.
+        /// </summary>
+        public void DefaultAutoNaming()
+        {
+            if (AutonamingAutoNameFormat == AutoNaming.AutoNameFormat.None)
+                AutonamingAutoNameFormat = AutoNaming.DefaultInstance.GetDefaultIfEmptyAutonamingFormat();
+            AutoNaming.ProjectInstance = new ProjectAutonaming();
+        }
+
+        #endregion
+    }
+}
