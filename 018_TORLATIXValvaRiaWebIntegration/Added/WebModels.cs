@@ -32,6 +32,8 @@ namespace TORLATIX.ValvaRia.WebIntegration.Model
         VideoFile,
         DatabaseFile,
         XmlFile,
+        /// <summary>A file that goes to the web's file storage as it is: the other files.</summary>
+        S3File = Other,
     }
 
     /// <summary>Where a web notification is shown.</summary>
@@ -87,5 +89,37 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
     {
         All,
         OnlyDb,
+    }
+}
+
+namespace TORLATIX.ValvaRia.WebIntegration.Enterprise.EnterpriseApi.Model
+{
+    /// <summary>Where an enterprise work order was changed.</summary>
+    public enum EnterpriseSource
+    {
+        Web,
+        VXDesktop,
+    }
+
+    /// <summary>How a work order status change ended on the web.</summary>
+    public enum ChangeProjectStatusResult
+    {
+        Ok,
+        AlreadyInStatus,
+        Exception,
+    }
+
+    /// <summary>How assigning a work order to this truck (licence alias and hardware) ended.</summary>
+    public enum AssignTruckResult
+    {
+        Success,
+        HardwareIdIsEmpty,
+        WorkOrderDoesNotExist,
+        AliasIsEmpty,
+    }
+
+    /// <summary>The server job a work order's creation is at.</summary>
+    public enum ProjectJobType
+    {
     }
 }

@@ -1,7 +1,7 @@
 // The states of the web projects' transfers and records, as the web integration's code sets and
 // reads them, each in the namespace its readers import.
 
-namespace TORLATIX.ValvaRia.WebIntegration
+namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
 {
     /// <summary>Where a project stands on its way to the web.</summary>
     public enum UploadStatus

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using TORLATIX.Core.Logs;
 using TORLATIX.Core;
-using TORLATIX.ValvaRia.Common;
 using TORLATIX.ValvaRia.WebIntegration.Enterprise.EnterpriseApi;
 using TORLATIX.ValvaRia.WebIntegration.Enterprise.EnterpriseApi.Model;
 using TORLATIX.ValvaRia.WebIntegration.Enterprise.EnterprisePublish;

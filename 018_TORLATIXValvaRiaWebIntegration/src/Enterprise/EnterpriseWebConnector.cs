@@ -3,7 +3,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using RestSharp;
 using TORLATIX.Net.Enums;
-using TORLATIX.ValvaRia.Common;
 using TORLATIX.ValvaRia.WebIntegration.Enterprise.EnterprisePublish;
 using TORLATIX.ValvaRia.WebIntegration.Enterprise.Synchronization;
 using TORLATIX.ValvaRia.WebIntegration.Model;

@@ -119,7 +119,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebApi
 			foreach (var finallyResult in finalResultSet)
 			{
 				var item = filesLookup[finallyResult];
-				filesToUpload.Add(new FileData(item.FileKey, StringExtensions.GetWin32LongPath(item.FileInfo.FullName), item.FileInfo.Length));
+				filesToUpload.Add(new FileData(item.FileKey, TORLATIX.Core.StringExtensions.GetWin32LongPath(item.FileInfo.FullName), item.FileInfo.Length));
 			}
 
 			// Largest files come first.

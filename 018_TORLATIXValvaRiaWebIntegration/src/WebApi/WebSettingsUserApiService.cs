@@ -9,7 +9,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebApi
 		{
 			var model = PerformGetRequest<WebSettingsUserModel>("Users/current");
 			// Department line breaks are normalised after loading.
-			model.Department = TORLATIX.Core.StringExtensions.FixNewLineCharacters(model.Department);
+			model.Department = StringExtensions.FixNewLineCharacters(model.Department);
 
 			return model;
 		}

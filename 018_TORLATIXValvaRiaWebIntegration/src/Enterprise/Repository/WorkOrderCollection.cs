@@ -89,7 +89,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.Enterprise.Repository {
 				wo.ProjectInfo.ProjectName = wo.Name = wo.ProjectInfo.ProjectName ?? wo.Name;
 				wo.ProjectInfo.IsOnWeb = true;
 				wo.ProjectInfo.IsEnterprise = true;
-				wo.ProjectInfo.CompanyId = wo.CompanyId ?? 0;
+				wo.ProjectInfo.CompanyId = wo.CompanyId ?? Guid.Empty;
 				wo.ProjectInfo.WebProjectId = wo.Id;
 				wo.ProjectInfo.ProjectId = wo.ProjectId;
 				wo.ProjectInfo.ProgressStatusTextProvider = proj => {

@@ -10,7 +10,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.Enterprise.EnterpriseApi.Model
         public string UserName { get; set; }
         public DateTime Date { get; set; }
         public EnterpriseProjectStatus Status { get; set; }
-        public Source Source { get; set; }
+        public EnterpriseSource Source { get; set; }
         public string TruckName { get; set; }
 
     }
