@@ -662,10 +662,9 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 if (seekFirst)
                     leg = new Leg(Leg.FindByKey(m_entity, key));
-                // A leg built here always gets Guid.Empty as its second constructor argument,
-                // whatever key is given.
+                // A leg built here always gets the default type, whatever key is given.
                 if (!BaseObjects.IsValid(leg))
-                    leg = new Leg(key, Guid.Empty);
+                    leg = new Leg(key);
             }
             catch (Exception ex)
             {
