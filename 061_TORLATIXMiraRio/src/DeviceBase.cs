@@ -1,4 +1,3 @@
-using Phidget22;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -6,9 +5,6 @@ using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
 using TORLATIX.Core;
-using TORLATIX.Core.ValvaRia.Auxiliary;
-using TORLATIX.MiraRio.D2.DopplerSens;
-using TORLATIX.MiraRio.D2.Logger.LineLight;
 
 using ValvaRia.VideoInterfaces;
 using ValvaRia.VideoOverlay;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using ValvaRia.VideoInterfaces;
 using ValvaRia.VideoOverlay;
-using TORLATIX.MiraRio.Utils;
 using System.Diagnostics;
 
 namespace TORLATIX.MiraRio

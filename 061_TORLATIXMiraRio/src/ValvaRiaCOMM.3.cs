@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using ValvaRia.VideoInterfaces;
 using ValvaRia.VideoOverlay;
 using TORLATIX.Core;
-using TORLATIX.Core.Helper;
 
 
-using DeviceGroup = ValvaRia.VideoInterfaces.DeviceGroup;
 
 namespace TORLATIX.MiraRio
 {

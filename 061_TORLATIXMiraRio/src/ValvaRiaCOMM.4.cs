@@ -8,14 +8,10 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Windows.Forms.VisualStyles;
 using ValvaRia.VideoInterfaces;
-using TORLATIX.CORE_WinLib;
 using TORLATIX.PhotoAssistant.Core;
 using TORLATIX.Tech.CS;
 using TORLATIX.MiraRio.DevUI;
-using TORLATIX.MiraRio.TG09;
 using TORLATIX.MiraRio.UI;
-using static TORLATIX.MiraRio.EtronixSharedLib.DataStructures;
-using static TORLATIX.MiraRio.clsSerialPort;
 using Values = ValvaRia.VideoInterfaces.Values;
 
 namespace TORLATIX.MiraRio

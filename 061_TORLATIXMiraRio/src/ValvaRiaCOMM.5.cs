@@ -9,15 +9,12 @@ using System.Security.Principal;
 using System.Threading;
 using System.Windows.Forms;
 using TORLATIX.Core;
-using TORLATIX.Core.MaterialLedger;
 using TORLATIX.PhotoAssistant.Core;
 using TORLATIX.Tech.CS;
 using TORLATIX.Tech.CS.Interfaces;
 using TORLATIX.MiraRio.DevFt;
 using TORLATIX.MiraRio.UI;
 using Newtonsoft.Json.Linq;
-using Phidget22;
-using Phidget22.Events;
 using ValvaRia.VideoInterfaces;
 
 namespace TORLATIX.MiraRio;

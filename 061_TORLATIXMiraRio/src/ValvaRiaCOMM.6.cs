@@ -2,14 +2,11 @@ using System.Timers;
 using System.Security.Cryptography;
 
 using System.Windows.Forms;
-using Phidget22;
 using ValvaRia.VideoInterfaces;
 using ValvaRia.VideoOverlay;
 using TORLATIX.Core;
 
 
-using IBAKControlPanel.Controls;
-using USDQSB;
 
 
 namespace TORLATIX.MiraRio

@@ -15,8 +15,6 @@ using TORLATIX.Tech.Control;
 using static TORLATIX.Core.clsLogging;
 
 using TORLATIX.PhotoAssistant.Core;
-using TORLATIX.PhotoAssistant.Core.Lib;
-using Size = global::ValvaRia.VideoInterfaces.Size;
 namespace TORLATIX.MiraRio
 {
   public partial class ValvaRiaCOMM : System.MarshalByRefObject, IControl

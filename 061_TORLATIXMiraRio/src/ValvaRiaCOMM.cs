@@ -15,7 +15,6 @@ using ValvaRia.VideoOverlay;
 
 using TORLATIX.Core;
 
-using ValvaRiaTG09;
 using TORLATIX.PhotoAssistant.Core;
 
 
