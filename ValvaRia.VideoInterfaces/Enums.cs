@@ -3,7 +3,7 @@
 // the device drivers name many ids in their own words (the second group). Where a driver's name means the same result
 // as one of the COMM's (success, not supported), it is an alias of it, so that the COMM reads what the driver set.
 // Functions index a table of 5005 and Values one of 1009 (ValvaRiaCOMM.MakeTables), so both stay below those sizes;
-// Values 1 to 5 are the distances (ValvaRiaCOMM.ReadManualObjects formats them with two decimals).
+// Values 1 to 5 are the distances (ValvaRiaCOMM.ReadManualObjectsConfig formats them with two decimals).
 namespace ValvaRia.VideoInterfaces
 {
     /// <summary>Result of a device or COMM call; 0 (NoError) is success.</summary>
