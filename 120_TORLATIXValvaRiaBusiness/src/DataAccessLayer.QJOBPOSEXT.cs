@@ -30,7 +30,7 @@ namespace  TORLATIX.ValvaRia.Business
 			{
 				// In PREPARE mode the column is written bare, otherwise qualified as
 				// [JobPosition_EXT].[Deleted] so it stays unambiguous in joins.
-				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
+				if (m_queryBuilder.m_queryType == 2)
 					m_queryBuilder.m_sqlString += " [Deleted] ";
 				else
 					m_queryBuilder.m_sqlString += " [JobPosition_EXT].[Deleted] ";
@@ -50,7 +50,7 @@ namespace  TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
+				if (m_queryBuilder.m_queryType == 2)
 					m_queryBuilder.m_sqlString += " [VonMeter] ";
 				else
 					m_queryBuilder.m_sqlString += " [JobPosition_EXT].[VonMeter] ";
@@ -64,7 +64,7 @@ namespace  TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
+				if (m_queryBuilder.m_queryType == 2)
 					m_queryBuilder.m_sqlString += " [JobPosition_FK] ";
 				else
 					m_queryBuilder.m_sqlString += " [JobPosition_EXT].[JobPosition_FK] ";
@@ -78,7 +78,7 @@ namespace  TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
+				if (m_queryBuilder.m_queryType == 2)
 					m_queryBuilder.m_sqlString += " [ID] ";
 				else
 					m_queryBuilder.m_sqlString += " [JobPosition_EXT].[ID] ";
@@ -92,7 +92,7 @@ namespace  TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
+				if (m_queryBuilder.m_queryType == 2)
 					m_queryBuilder.m_sqlString += " [SortOrder] ";
 				else
 					m_queryBuilder.m_sqlString += " [JobPosition_EXT].[SortOrder] ";
@@ -106,7 +106,7 @@ namespace  TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
+				if (m_queryBuilder.m_queryType == 2)
 					m_queryBuilder.m_sqlString += " [SysData] ";
 				else
 					m_queryBuilder.m_sqlString += " [JobPosition_EXT].[SysData] ";
@@ -124,7 +124,7 @@ namespace  TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
+				if (m_queryBuilder.m_queryType == 2)
 					m_queryBuilder.m_sqlString += " [Matterial] ";
 				else
 					m_queryBuilder.m_sqlString += " [JobPosition_EXT].[Matterial] ";
@@ -138,7 +138,7 @@ namespace  TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
+				if (m_queryBuilder.m_queryType == 2)
 					m_queryBuilder.m_sqlString += " [Timestamp] ";
 				else
 					m_queryBuilder.m_sqlString += " [JobPosition_EXT].[Timestamp] ";
@@ -155,7 +155,7 @@ namespace  TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
+				if (m_queryBuilder.m_queryType == 2)
 					m_queryBuilder.m_sqlString += " [BisMeter] ";
 				else
 					m_queryBuilder.m_sqlString += " [JobPosition_EXT].[BisMeter] ";
@@ -169,7 +169,7 @@ namespace  TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
+				if (m_queryBuilder.m_queryType == 2)
 					m_queryBuilder.m_sqlString += " [Type] ";
 				else
 					m_queryBuilder.m_sqlString += " [JobPosition_EXT].[Type] ";

@@ -595,7 +595,7 @@ SELECT OBJ_PK, OBJ_Key, OBJ_Type, OBJ_Length FROM [LSINSP] INNER JOIN LS T0 ON T
         }
 
         //....................................................
-        public override LsUdf NewUdf(string caption = "New User Defined Field", string dataType = "UKN", LsUdc udc = null, bool seekFirst = false)
+        public LsUdf NewUdf(string caption = "New User Defined Field", string dataType = "UKN", LsUdc udc = null, bool seekFirst = false)
         {
             if (OnNewCallBack != null)
             {
@@ -628,7 +628,7 @@ SELECT OBJ_PK, OBJ_Key, OBJ_Type, OBJ_Length FROM [LSINSP] INNER JOIN LS T0 ON T
 		}
 
         //....................................................
-        public override LsUdv NewUdv(string value, LsUdf field, bool seekFirst = false)
+        public LsUdv NewUdv(string value, LsUdf field, bool seekFirst = false)
         {
             if (OnNewCallBack != null)
             {

@@ -643,7 +643,7 @@ namespace TORLATIX.ValvaRia.Business
 	// USER DEFINED FIELDS
 	// CAPTION, DATATYPE, UDC_FK
 	[MethodImplAttribute(MethodImplOptions.NoInlining)]
-	public override LsUdf NewUdf(string caption = "New User Defined Field", string dataType = "UKN", LsUdc udc = null,bool seekFirst = false)
+	public LsUdf NewUdf(string caption = "New User Defined Field", string dataType = "UKN", LsUdc udc = null,bool seekFirst = false)
 	   {
 		 if(OnNewCallBack != null)
 		   {
@@ -678,7 +678,7 @@ namespace TORLATIX.ValvaRia.Business
 	   }
 	// SPECIAL METHOD - UDVS
 	[MethodImplAttribute(MethodImplOptions.NoInlining)]
-	public override LsUdv NewUdv(string value,LsUdf field, bool seekFirst = false)
+	public LsUdv NewUdv(string value,LsUdf field, bool seekFirst = false)
 	   {
 	    if(OnNewCallBack != null)
 		  {

@@ -33,7 +33,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // The query type is checked on every read, so changing m_queryType partway through
                 // building mixes bracketed and bare names in one string.
-                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[DAT_Collective]";
+                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[DAT_Collective]";
                 else m_queryBuilder.m_sqlString += "DAT_Collective";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -45,7 +45,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[DAT_Deleted]";
+                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[DAT_Deleted]";
                 else m_queryBuilder.m_sqlString += "DAT_Deleted";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -54,7 +54,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[DAT_Description]";
+                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[DAT_Description]";
                 else m_queryBuilder.m_sqlString += "DAT_Description";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -63,7 +63,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[DAT_PK]";
+                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[DAT_PK]";
                 else m_queryBuilder.m_sqlString += "DAT_PK";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -72,7 +72,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[DAT_SortOrder]";
+                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[DAT_SortOrder]";
                 else m_queryBuilder.m_sqlString += "DAT_SortOrder";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -81,7 +81,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[DAT_SysData]";
+                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[DAT_SysData]";
                 else m_queryBuilder.m_sqlString += "DAT_SysData";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -94,7 +94,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[DAT_Table_ID]";
+                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[DAT_Table_ID]";
                 else m_queryBuilder.m_sqlString += "DAT_Table_ID";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -103,7 +103,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[DAT_TimeStamp]";
+                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[DAT_TimeStamp]";
                 else m_queryBuilder.m_sqlString += "DAT_TimeStamp";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -115,7 +115,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[DAT_Type]";
+                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[DAT_Type]";
                 else m_queryBuilder.m_sqlString += "DAT_Type";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }

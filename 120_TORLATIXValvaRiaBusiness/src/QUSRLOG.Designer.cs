@@ -24,7 +24,7 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_APPENDIX_REF;
+            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_APPENDIX_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_APPENDIX_NOREF; 
                  return new ComparisonOperator(m_queryBuilder);   
             }
@@ -41,7 +41,7 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_COUNT_REF;
+            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_COUNT_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_COUNT_NOREF; 
                  return new ComparisonOperator(m_queryBuilder);   
             }
@@ -58,7 +58,7 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_DATABASE_REF_REF;
+            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_DATABASE_REF_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_DATABASE_REF_NOREF; 
                  return new ComparisonOperator(m_queryBuilder);   
             }
@@ -75,7 +75,7 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_DATETIME_REF;
+            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_DATETIME_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_DATETIME_NOREF; 
                  return new ComparisonOperator(m_queryBuilder);   
             }
@@ -92,7 +92,7 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_DELETED_REF;
+            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_DELETED_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_DELETED_NOREF; 
                  return new ComparisonOperator(m_queryBuilder);   
             }
@@ -109,7 +109,7 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_KEY_REF;
+            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_KEY_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_KEY_NOREF; 
                  return new ComparisonOperator(m_queryBuilder);   
             }
@@ -126,7 +126,7 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_MEMO_REF;
+            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_MEMO_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_MEMO_NOREF; 
                  return new ComparisonOperator(m_queryBuilder);   
             }
@@ -143,7 +143,7 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_PK_REF;
+            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_PK_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_PK_NOREF; 
                  return new ComparisonOperator(m_queryBuilder);   
             }
@@ -160,7 +160,7 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_RECORD_REF_REF;
+            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_RECORD_REF_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_RECORD_REF_NOREF; 
                  return new ComparisonOperator(m_queryBuilder);   
             }
@@ -177,7 +177,7 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_REFERENCE_REF_REF;
+            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_REFERENCE_REF_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_REFERENCE_REF_NOREF; 
                  return new ComparisonOperator(m_queryBuilder);   
             }
@@ -194,7 +194,7 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_RESULT_REF;
+            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_RESULT_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_RESULT_NOREF; 
                  return new ComparisonOperator(m_queryBuilder);   
             }
@@ -211,7 +211,7 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_SORTORDER_REF;
+            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_SORTORDER_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_SORTORDER_NOREF; 
                  return new ComparisonOperator(m_queryBuilder);   
             }
@@ -228,7 +228,7 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_STATUS_REF;
+            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_STATUS_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_STATUS_NOREF; 
                  return new ComparisonOperator(m_queryBuilder);   
             }
@@ -245,7 +245,7 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_SYSDATA_REF;
+            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_SYSDATA_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_SYSDATA_NOREF; 
                  return new ComparisonOperator(m_queryBuilder);   
             }
@@ -262,7 +262,7 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_TABLEDIR_REF_REF;
+            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_TABLEDIR_REF_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_TABLEDIR_REF_NOREF; 
                  return new ComparisonOperator(m_queryBuilder);   
             }
@@ -279,7 +279,7 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_TIMESTAMP_REF;
+            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_TIMESTAMP_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_TIMESTAMP_NOREF; 
                  return new ComparisonOperator(m_queryBuilder);   
             }
@@ -296,7 +296,7 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_TYPE_REF;
+            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_TYPE_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_TYPE_NOREF; 
                  return new ComparisonOperator(m_queryBuilder);   
             }
@@ -313,7 +313,7 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_USER_REF;
+            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_USER_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_USER_NOREF; 
                  return new ComparisonOperator(m_queryBuilder);   
             }
@@ -330,7 +330,7 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_VERSION_REF;
+            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_VERSION_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_VERSION_NOREF; 
                  return new ComparisonOperator(m_queryBuilder);   
             }
@@ -347,7 +347,7 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_WORKSTATION_REF;
+            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_WORKSTATION_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_WORKSTATION_NOREF; 
                  return new ComparisonOperator(m_queryBuilder);   
             }

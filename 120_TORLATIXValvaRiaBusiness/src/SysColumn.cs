@@ -14,6 +14,20 @@ namespace TORLATIX.ValvaRia.Business
     [System.ComponentModel.DefaultProperty("Name")]
     public sealed class SysColumn : BaseObjects<SysColumn, SYSCOL>
     {
+        /// <summary>A new unsaved column with no template or program view yet.</summary>
+        public SysColumn(Guid? boundTableDir = null, string boundColumn = "Bound Column", string caption = "New Column")
+            : base(true)
+        {
+            m_object = new SYSCOL[1];
+            m_object[0] = new SYSCOL();
+            m_object[0].COL_PK = Guid.NewGuid();
+            m_object[0].COL_Bound_TableDir_REF = boundTableDir;
+            m_object[0].COL_Bound_Column = boundColumn;
+            m_object[0].COL_Caption = caption;
+            this.CreateEntityKey();
+            this.ObjectState = new ObjectState(true, 1);
+        }
+
         public SysColumn(Guid template, Guid programView, Guid? boundTableDir = null, string boundColumn = "Bound Column", string caption = "New Column")
             : base(true)
         {
@@ -47,6 +61,11 @@ namespace TORLATIX.ValvaRia.Business
         public SysColumn(Exception err)
             : base(err)
         {
+        }
+
+        public static SYSCOL[] SYSCOLS(WCSYSEntities ent, string criteria, string orderBy, int skip, int take)
+        {
+            return GetObjects(ent, criteria, orderBy, skip, take);
         }
 
         /// <summary>The first column bound to the table and column; either criterion is left out when it is empty.</summary>

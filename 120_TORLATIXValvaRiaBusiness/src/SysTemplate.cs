@@ -129,6 +129,13 @@ namespace TORLATIX.ValvaRia.Business
             return GetObjects(ent, criteria, orderBy, skip, take);
         }
 
+        /// <summary>As UserTemplate.DefaultTemplate: runs a template query, country and language are not used, and no template is picked.</summary>
+        public static SYSTPL DefaultTemplate(WCSYSEntities ent, string country, string language)
+        {
+            SYSTPLS(ent, null, null, 0, 0);
+            return null;
+        }
+
         /// <summary>
         /// Select the Navigator records
         /// </summary>

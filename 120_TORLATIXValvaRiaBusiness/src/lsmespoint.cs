@@ -1,5 +1,4 @@
 using System;
-using Variables = ValvaRiaBusiness.Variables;
 using System.Data;
 using System.Data.Entity.Core.Objects;
 using TORLATIX.ValvaRia.Data.EF;
@@ -498,7 +497,7 @@ namespace TORLATIX.ValvaRia.Business
 
 		public static LSMP[] LSMPS(WCUSEREntities ent, string criteria, string orderBy, int skip, int take)
 		{
-			if (string.IsNullOrEmpty(orderBy) && (skip > 0 || take > 0)) orderBy = Variables.PrimaryKeyField;	//Order-field is needed for skip- an take-operator!...
+			if (string.IsNullOrEmpty(orderBy) && (skip > 0 || take > 0)) orderBy = BaseObjects.PrimaryKeyField(typeof(LsMesPoint));	//Order-field is needed for skip- an take-operator!...
 			string s = "";
 			if (take < 0)
 			{

@@ -15,9 +15,7 @@ using System.Linq.Expressions;
 using TORLATIX.ValvaRia.Data.Descriptor;
 using TORLATIX.UniDataProvider.Schema;
 using TORLATIX.Core.Logs;
-using TORLATIX.ValvaRia.Data.Table;
 using System.Text.Json;
-using TORLATIX.ValvaRia.Data.Model;
 
 namespace TORLATIX.ValvaRia.Data.EF
 {

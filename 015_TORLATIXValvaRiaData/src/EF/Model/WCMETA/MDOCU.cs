@@ -304,7 +304,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String DOC_TestJournal
+        public Nullable<global::System.Int32> DOC_TestJournal
         {
             get { return _DOC_TestJournal; }
             set
@@ -312,12 +312,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("DOC_TestJournal");
-                    _DOC_TestJournal = StructuralObject.SetValidValue(value, true, "DOC_TestJournal");
+                    _DOC_TestJournal = StructuralObject.SetValidValue(value, "DOC_TestJournal");
                     ReportPropertyChanged("DOC_TestJournal");
                 }
             }
         }
-        private global::System.String _DOC_TestJournal;
+        private Nullable<global::System.Int32> _DOC_TestJournal;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -338,7 +338,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String DOC_Preview
+        public global::System.Byte[] DOC_Preview
         {
             get { return _DOC_Preview; }
             set
@@ -351,7 +351,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private global::System.String _DOC_Preview;
+        private global::System.Byte[] _DOC_Preview;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

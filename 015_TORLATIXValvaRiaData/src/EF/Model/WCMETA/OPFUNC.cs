@@ -134,7 +134,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String V_F_Marked
+        public Nullable<global::System.Boolean> V_F_Marked
         {
             get { return _V_F_Marked; }
             set
@@ -142,11 +142,11 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("V_F_Marked");
-                    _V_F_Marked = StructuralObject.SetValidValue(value, true, "V_F_Marked");
+                    _V_F_Marked = StructuralObject.SetValidValue(value, "V_F_Marked");
                     ReportPropertyChanged("V_F_Marked");
                 }
             }
         }
-        private global::System.String _V_F_Marked;
+        private Nullable<global::System.Boolean> _V_F_Marked;
     }
 }

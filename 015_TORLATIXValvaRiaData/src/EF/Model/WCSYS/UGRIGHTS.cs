@@ -83,7 +83,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String UGR_AllowView
+        public Nullable<global::System.Boolean> UGR_AllowView
         {
             get { return _UGR_AllowView; }
             set
@@ -91,16 +91,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("UGR_AllowView");
-                    _UGR_AllowView = StructuralObject.SetValidValue(value, true, "UGR_AllowView");
+                    _UGR_AllowView = StructuralObject.SetValidValue(value, "UGR_AllowView");
                     ReportPropertyChanged("UGR_AllowView");
                 }
             }
         }
-        private global::System.String _UGR_AllowView;
+        private Nullable<global::System.Boolean> _UGR_AllowView;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String UGR_AllowEdit
+        public Nullable<global::System.Boolean> UGR_AllowEdit
         {
             get { return _UGR_AllowEdit; }
             set
@@ -108,16 +108,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("UGR_AllowEdit");
-                    _UGR_AllowEdit = StructuralObject.SetValidValue(value, true, "UGR_AllowEdit");
+                    _UGR_AllowEdit = StructuralObject.SetValidValue(value, "UGR_AllowEdit");
                     ReportPropertyChanged("UGR_AllowEdit");
                 }
             }
         }
-        private global::System.String _UGR_AllowEdit;
+        private Nullable<global::System.Boolean> _UGR_AllowEdit;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String UGR_AllowAdd
+        public Nullable<global::System.Boolean> UGR_AllowAdd
         {
             get { return _UGR_AllowAdd; }
             set
@@ -125,16 +125,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("UGR_AllowAdd");
-                    _UGR_AllowAdd = StructuralObject.SetValidValue(value, true, "UGR_AllowAdd");
+                    _UGR_AllowAdd = StructuralObject.SetValidValue(value, "UGR_AllowAdd");
                     ReportPropertyChanged("UGR_AllowAdd");
                 }
             }
         }
-        private global::System.String _UGR_AllowAdd;
+        private Nullable<global::System.Boolean> _UGR_AllowAdd;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String UGR_AllowDelete
+        public Nullable<global::System.Boolean> UGR_AllowDelete
         {
             get { return _UGR_AllowDelete; }
             set
@@ -142,16 +142,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("UGR_AllowDelete");
-                    _UGR_AllowDelete = StructuralObject.SetValidValue(value, true, "UGR_AllowDelete");
+                    _UGR_AllowDelete = StructuralObject.SetValidValue(value, "UGR_AllowDelete");
                     ReportPropertyChanged("UGR_AllowDelete");
                 }
             }
         }
-        private global::System.String _UGR_AllowDelete;
+        private Nullable<global::System.Boolean> _UGR_AllowDelete;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String UGR_AllowExecute
+        public Nullable<global::System.Boolean> UGR_AllowExecute
         {
             get { return _UGR_AllowExecute; }
             set
@@ -159,16 +159,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("UGR_AllowExecute");
-                    _UGR_AllowExecute = StructuralObject.SetValidValue(value, true, "UGR_AllowExecute");
+                    _UGR_AllowExecute = StructuralObject.SetValidValue(value, "UGR_AllowExecute");
                     ReportPropertyChanged("UGR_AllowExecute");
                 }
             }
         }
-        private global::System.String _UGR_AllowExecute;
+        private Nullable<global::System.Boolean> _UGR_AllowExecute;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.Guid> UGR_Lang_REF
+        public global::System.String UGR_Lang_REF
         {
             get { return _UGR_Lang_REF; }
             set
@@ -176,12 +176,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("UGR_Lang_REF");
-                    _UGR_Lang_REF = StructuralObject.SetValidValue(value, "UGR_Lang_REF");
+                    _UGR_Lang_REF = StructuralObject.SetValidValue(value, true, "UGR_Lang_REF");
                     ReportPropertyChanged("UGR_Lang_REF");
                 }
             }
         }
-        private Nullable<global::System.Guid> _UGR_Lang_REF;
+        private global::System.String _UGR_Lang_REF;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -100,7 +100,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String WS_Session_ID
+        public Nullable<global::System.Guid> WS_Session_ID
         {
             get { return _WS_Session_ID; }
             set
@@ -108,12 +108,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("WS_Session_ID");
-                    _WS_Session_ID = StructuralObject.SetValidValue(value, true, "WS_Session_ID");
+                    _WS_Session_ID = StructuralObject.SetValidValue(value, "WS_Session_ID");
                     ReportPropertyChanged("WS_Session_ID");
                 }
             }
         }
-        private global::System.String _WS_Session_ID;
+        private Nullable<global::System.Guid> _WS_Session_ID;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

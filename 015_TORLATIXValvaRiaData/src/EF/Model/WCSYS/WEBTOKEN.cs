@@ -49,7 +49,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String WT_LastAccess
+        public Nullable<global::System.DateTime> WT_LastAccess
         {
             get { return _WT_LastAccess; }
             set
@@ -57,12 +57,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("WT_LastAccess");
-                    _WT_LastAccess = StructuralObject.SetValidValue(value, true, "WT_LastAccess");
+                    _WT_LastAccess = StructuralObject.SetValidValue(value, "WT_LastAccess");
                     ReportPropertyChanged("WT_LastAccess");
                 }
             }
         }
-        private global::System.String _WT_LastAccess;
+        private Nullable<global::System.DateTime> _WT_LastAccess;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

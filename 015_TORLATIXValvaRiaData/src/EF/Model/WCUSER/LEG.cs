@@ -66,7 +66,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String LEG_Length
+        public Nullable<global::System.Decimal> LEG_Length
         {
             get { return _LEG_Length; }
             set
@@ -74,12 +74,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("LEG_Length");
-                    _LEG_Length = StructuralObject.SetValidValue(value, true, "LEG_Length");
+                    _LEG_Length = StructuralObject.SetValidValue(value, "LEG_Length");
                     ReportPropertyChanged("LEG_Length");
                 }
             }
         }
-        private global::System.String _LEG_Length;
+        private Nullable<global::System.Decimal> _LEG_Length;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [DataMemberAttribute()]

@@ -47,9 +47,9 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private Nullable<global::System.Guid> _OBJ_Project_FK;
 
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.Guid OBJ_TechAsst_FK
+        public Nullable<global::System.Guid> OBJ_TechAsst_FK
         {
             get { return _OBJ_TechAsst_FK; }
             set
@@ -62,11 +62,11 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private global::System.Guid _OBJ_TechAsst_FK;
+        private Nullable<global::System.Guid> _OBJ_TechAsst_FK;
 
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.Guid OBJ_Leg_FK
+        public Nullable<global::System.Guid> OBJ_Leg_FK
         {
             get { return _OBJ_Leg_FK; }
             set
@@ -79,7 +79,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private global::System.Guid _OBJ_Leg_FK;
+        private Nullable<global::System.Guid> _OBJ_Leg_FK;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -98,9 +98,9 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private Nullable<global::System.Guid> _OBJ_Property_REF;
 
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.Guid OBJ_ObjectSubClass_FK
+        public Nullable<global::System.Guid> OBJ_ObjectSubClass_FK
         {
             get { return _OBJ_ObjectSubClass_FK; }
             set
@@ -113,7 +113,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private global::System.Guid _OBJ_ObjectSubClass_FK;
+        private Nullable<global::System.Guid> _OBJ_ObjectSubClass_FK;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -236,7 +236,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBJ_Length
+        public Nullable<global::System.Decimal> OBJ_Length
         {
             get { return _OBJ_Length; }
             set
@@ -244,16 +244,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBJ_Length");
-                    _OBJ_Length = StructuralObject.SetValidValue(value, true, "OBJ_Length");
+                    _OBJ_Length = StructuralObject.SetValidValue(value, "OBJ_Length");
                     ReportPropertyChanged("OBJ_Length");
                 }
             }
         }
-        private global::System.String _OBJ_Length;
+        private Nullable<global::System.Decimal> _OBJ_Length;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBJ_Offset
+        public Nullable<global::System.Decimal> OBJ_Offset
         {
             get { return _OBJ_Offset; }
             set
@@ -261,12 +261,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBJ_Offset");
-                    _OBJ_Offset = StructuralObject.SetValidValue(value, true, "OBJ_Offset");
+                    _OBJ_Offset = StructuralObject.SetValidValue(value, "OBJ_Offset");
                     ReportPropertyChanged("OBJ_Offset");
                 }
             }
         }
-        private global::System.String _OBJ_Offset;
+        private Nullable<global::System.Decimal> _OBJ_Offset;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -287,7 +287,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBJ_Distance
+        public Nullable<global::System.Decimal> OBJ_Distance
         {
             get { return _OBJ_Distance; }
             set
@@ -295,16 +295,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBJ_Distance");
-                    _OBJ_Distance = StructuralObject.SetValidValue(value, true, "OBJ_Distance");
+                    _OBJ_Distance = StructuralObject.SetValidValue(value, "OBJ_Distance");
                     ReportPropertyChanged("OBJ_Distance");
                 }
             }
         }
-        private global::System.String _OBJ_Distance;
+        private Nullable<global::System.Decimal> _OBJ_Distance;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBJ_ClockPos
+        public Nullable<global::System.Decimal> OBJ_ClockPos
         {
             get { return _OBJ_ClockPos; }
             set
@@ -312,16 +312,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBJ_ClockPos");
-                    _OBJ_ClockPos = StructuralObject.SetValidValue(value, true, "OBJ_ClockPos");
+                    _OBJ_ClockPos = StructuralObject.SetValidValue(value, "OBJ_ClockPos");
                     ReportPropertyChanged("OBJ_ClockPos");
                 }
             }
         }
-        private global::System.String _OBJ_ClockPos;
+        private Nullable<global::System.Decimal> _OBJ_ClockPos;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBJ_AxialAngle
+        public Nullable<global::System.Decimal> OBJ_AxialAngle
         {
             get { return _OBJ_AxialAngle; }
             set
@@ -329,16 +329,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBJ_AxialAngle");
-                    _OBJ_AxialAngle = StructuralObject.SetValidValue(value, true, "OBJ_AxialAngle");
+                    _OBJ_AxialAngle = StructuralObject.SetValidValue(value, "OBJ_AxialAngle");
                     ReportPropertyChanged("OBJ_AxialAngle");
                 }
             }
         }
-        private global::System.String _OBJ_AxialAngle;
+        private Nullable<global::System.Decimal> _OBJ_AxialAngle;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBJ_TangentAngle
+        public Nullable<global::System.Decimal> OBJ_TangentAngle
         {
             get { return _OBJ_TangentAngle; }
             set
@@ -346,16 +346,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBJ_TangentAngle");
-                    _OBJ_TangentAngle = StructuralObject.SetValidValue(value, true, "OBJ_TangentAngle");
+                    _OBJ_TangentAngle = StructuralObject.SetValidValue(value, "OBJ_TangentAngle");
                     ReportPropertyChanged("OBJ_TangentAngle");
                 }
             }
         }
-        private global::System.String _OBJ_TangentAngle;
+        private Nullable<global::System.Decimal> _OBJ_TangentAngle;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBJ_PropertyLine
+        public Nullable<global::System.Decimal> OBJ_PropertyLine
         {
             get { return _OBJ_PropertyLine; }
             set
@@ -363,12 +363,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBJ_PropertyLine");
-                    _OBJ_PropertyLine = StructuralObject.SetValidValue(value, true, "OBJ_PropertyLine");
+                    _OBJ_PropertyLine = StructuralObject.SetValidValue(value, "OBJ_PropertyLine");
                     ReportPropertyChanged("OBJ_PropertyLine");
                 }
             }
         }
-        private global::System.String _OBJ_PropertyLine;
+        private Nullable<global::System.Decimal> _OBJ_PropertyLine;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -389,7 +389,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBJ_CleanOutRimInvert
+        public Nullable<global::System.Decimal> OBJ_CleanOutRimInvert
         {
             get { return _OBJ_CleanOutRimInvert; }
             set
@@ -397,16 +397,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBJ_CleanOutRimInvert");
-                    _OBJ_CleanOutRimInvert = StructuralObject.SetValidValue(value, true, "OBJ_CleanOutRimInvert");
+                    _OBJ_CleanOutRimInvert = StructuralObject.SetValidValue(value, "OBJ_CleanOutRimInvert");
                     ReportPropertyChanged("OBJ_CleanOutRimInvert");
                 }
             }
         }
-        private global::System.String _OBJ_CleanOutRimInvert;
+        private Nullable<global::System.Decimal> _OBJ_CleanOutRimInvert;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBJ_TapLocation
+        public Nullable<global::System.Decimal> OBJ_TapLocation
         {
             get { return _OBJ_TapLocation; }
             set
@@ -414,16 +414,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBJ_TapLocation");
-                    _OBJ_TapLocation = StructuralObject.SetValidValue(value, true, "OBJ_TapLocation");
+                    _OBJ_TapLocation = StructuralObject.SetValidValue(value, "OBJ_TapLocation");
                     ReportPropertyChanged("OBJ_TapLocation");
                 }
             }
         }
-        private global::System.String _OBJ_TapLocation;
+        private Nullable<global::System.Decimal> _OBJ_TapLocation;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBJ_Declination
+        public Nullable<global::System.Decimal> OBJ_Declination
         {
             get { return _OBJ_Declination; }
             set
@@ -431,16 +431,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBJ_Declination");
-                    _OBJ_Declination = StructuralObject.SetValidValue(value, true, "OBJ_Declination");
+                    _OBJ_Declination = StructuralObject.SetValidValue(value, "OBJ_Declination");
                     ReportPropertyChanged("OBJ_Declination");
                 }
             }
         }
-        private global::System.String _OBJ_Declination;
+        private Nullable<global::System.Decimal> _OBJ_Declination;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBJ_FlowDir
+        public Nullable<global::System.Int32> OBJ_FlowDir
         {
             get { return _OBJ_FlowDir; }
             set
@@ -448,12 +448,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBJ_FlowDir");
-                    _OBJ_FlowDir = StructuralObject.SetValidValue(value, true, "OBJ_FlowDir");
+                    _OBJ_FlowDir = StructuralObject.SetValidValue(value, "OBJ_FlowDir");
                     ReportPropertyChanged("OBJ_FlowDir");
                 }
             }
         }
-        private global::System.String _OBJ_FlowDir;
+        private Nullable<global::System.Int32> _OBJ_FlowDir;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -474,7 +474,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBJ_Size1
+        public Nullable<global::System.Decimal> OBJ_Size1
         {
             get { return _OBJ_Size1; }
             set
@@ -482,16 +482,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBJ_Size1");
-                    _OBJ_Size1 = StructuralObject.SetValidValue(value, true, "OBJ_Size1");
+                    _OBJ_Size1 = StructuralObject.SetValidValue(value, "OBJ_Size1");
                     ReportPropertyChanged("OBJ_Size1");
                 }
             }
         }
-        private global::System.String _OBJ_Size1;
+        private Nullable<global::System.Decimal> _OBJ_Size1;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBJ_Size2
+        public Nullable<global::System.Decimal> OBJ_Size2
         {
             get { return _OBJ_Size2; }
             set
@@ -499,12 +499,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBJ_Size2");
-                    _OBJ_Size2 = StructuralObject.SetValidValue(value, true, "OBJ_Size2");
+                    _OBJ_Size2 = StructuralObject.SetValidValue(value, "OBJ_Size2");
                     ReportPropertyChanged("OBJ_Size2");
                 }
             }
         }
-        private global::System.String _OBJ_Size2;
+        private Nullable<global::System.Decimal> _OBJ_Size2;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -593,7 +593,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBJ_Control
+        public Nullable<global::System.Int64> OBJ_Control
         {
             get { return _OBJ_Control; }
             set
@@ -601,12 +601,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBJ_Control");
-                    _OBJ_Control = StructuralObject.SetValidValue(value, true, "OBJ_Control");
+                    _OBJ_Control = StructuralObject.SetValidValue(value, "OBJ_Control");
                     ReportPropertyChanged("OBJ_Control");
                 }
             }
         }
-        private global::System.String _OBJ_Control;
+        private Nullable<global::System.Int64> _OBJ_Control;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -712,7 +712,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBJ_FromNodeDepth
+        public Nullable<global::System.Decimal> OBJ_FromNodeDepth
         {
             get { return _OBJ_FromNodeDepth; }
             set
@@ -720,12 +720,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBJ_FromNodeDepth");
-                    _OBJ_FromNodeDepth = StructuralObject.SetValidValue(value, true, "OBJ_FromNodeDepth");
+                    _OBJ_FromNodeDepth = StructuralObject.SetValidValue(value, "OBJ_FromNodeDepth");
                     ReportPropertyChanged("OBJ_FromNodeDepth");
                 }
             }
         }
-        private global::System.String _OBJ_FromNodeDepth;
+        private Nullable<global::System.Decimal> _OBJ_FromNodeDepth;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -746,7 +746,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBJ_ToNodeDepth
+        public Nullable<global::System.Decimal> OBJ_ToNodeDepth
         {
             get { return _OBJ_ToNodeDepth; }
             set
@@ -754,16 +754,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBJ_ToNodeDepth");
-                    _OBJ_ToNodeDepth = StructuralObject.SetValidValue(value, true, "OBJ_ToNodeDepth");
+                    _OBJ_ToNodeDepth = StructuralObject.SetValidValue(value, "OBJ_ToNodeDepth");
                     ReportPropertyChanged("OBJ_ToNodeDepth");
                 }
             }
         }
-        private global::System.String _OBJ_ToNodeDepth;
+        private Nullable<global::System.Decimal> _OBJ_ToNodeDepth;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBJ_Rating
+        public Nullable<global::System.Decimal> OBJ_Rating
         {
             get { return _OBJ_Rating; }
             set
@@ -771,12 +771,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBJ_Rating");
-                    _OBJ_Rating = StructuralObject.SetValidValue(value, true, "OBJ_Rating");
+                    _OBJ_Rating = StructuralObject.SetValidValue(value, "OBJ_Rating");
                     ReportPropertyChanged("OBJ_Rating");
                 }
             }
         }
-        private global::System.String _OBJ_Rating;
+        private Nullable<global::System.Decimal> _OBJ_Rating;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -797,7 +797,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBJ_RatedPressure
+        public Nullable<global::System.Decimal> OBJ_RatedPressure
         {
             get { return _OBJ_RatedPressure; }
             set
@@ -805,16 +805,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBJ_RatedPressure");
-                    _OBJ_RatedPressure = StructuralObject.SetValidValue(value, true, "OBJ_RatedPressure");
+                    _OBJ_RatedPressure = StructuralObject.SetValidValue(value, "OBJ_RatedPressure");
                     ReportPropertyChanged("OBJ_RatedPressure");
                 }
             }
         }
-        private global::System.String _OBJ_RatedPressure;
+        private Nullable<global::System.Decimal> _OBJ_RatedPressure;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.Boolean> OBJ_System
+        public global::System.String OBJ_System
         {
             get { return _OBJ_System; }
             set
@@ -822,12 +822,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBJ_System");
-                    _OBJ_System = StructuralObject.SetValidValue(value, "OBJ_System");
+                    _OBJ_System = StructuralObject.SetValidValue(value, true, "OBJ_System");
                     ReportPropertyChanged("OBJ_System");
                 }
             }
         }
-        private Nullable<global::System.Boolean> _OBJ_System;
+        private global::System.String _OBJ_System;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -967,7 +967,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBJ_PipeLength
+        public Nullable<global::System.Decimal> OBJ_PipeLength
         {
             get { return _OBJ_PipeLength; }
             set
@@ -975,12 +975,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBJ_PipeLength");
-                    _OBJ_PipeLength = StructuralObject.SetValidValue(value, true, "OBJ_PipeLength");
+                    _OBJ_PipeLength = StructuralObject.SetValidValue(value, "OBJ_PipeLength");
                     ReportPropertyChanged("OBJ_PipeLength");
                 }
             }
         }
-        private global::System.String _OBJ_PipeLength;
+        private Nullable<global::System.Decimal> _OBJ_PipeLength;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -1120,7 +1120,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBJ_InspInterval
+        public Nullable<global::System.Int32> OBJ_InspInterval
         {
             get { return _OBJ_InspInterval; }
             set
@@ -1128,16 +1128,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBJ_InspInterval");
-                    _OBJ_InspInterval = StructuralObject.SetValidValue(value, true, "OBJ_InspInterval");
+                    _OBJ_InspInterval = StructuralObject.SetValidValue(value, "OBJ_InspInterval");
                     ReportPropertyChanged("OBJ_InspInterval");
                 }
             }
         }
-        private global::System.String _OBJ_InspInterval;
+        private Nullable<global::System.Int32> _OBJ_InspInterval;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBJ_FlushInterval
+        public Nullable<global::System.Int32> OBJ_FlushInterval
         {
             get { return _OBJ_FlushInterval; }
             set
@@ -1145,16 +1145,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBJ_FlushInterval");
-                    _OBJ_FlushInterval = StructuralObject.SetValidValue(value, true, "OBJ_FlushInterval");
+                    _OBJ_FlushInterval = StructuralObject.SetValidValue(value, "OBJ_FlushInterval");
                     ReportPropertyChanged("OBJ_FlushInterval");
                 }
             }
         }
-        private global::System.String _OBJ_FlushInterval;
+        private Nullable<global::System.Int32> _OBJ_FlushInterval;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBJ_HydraulicCoefficient
+        public Nullable<global::System.Decimal> OBJ_HydraulicCoefficient
         {
             get { return _OBJ_HydraulicCoefficient; }
             set
@@ -1162,16 +1162,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBJ_HydraulicCoefficient");
-                    _OBJ_HydraulicCoefficient = StructuralObject.SetValidValue(value, true, "OBJ_HydraulicCoefficient");
+                    _OBJ_HydraulicCoefficient = StructuralObject.SetValidValue(value, "OBJ_HydraulicCoefficient");
                     ReportPropertyChanged("OBJ_HydraulicCoefficient");
                 }
             }
         }
-        private global::System.String _OBJ_HydraulicCoefficient;
+        private Nullable<global::System.Decimal> _OBJ_HydraulicCoefficient;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBJ_FunctionMask
+        public Nullable<global::System.Int32> OBJ_FunctionMask
         {
             get { return _OBJ_FunctionMask; }
             set
@@ -1179,12 +1179,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBJ_FunctionMask");
-                    _OBJ_FunctionMask = StructuralObject.SetValidValue(value, true, "OBJ_FunctionMask");
+                    _OBJ_FunctionMask = StructuralObject.SetValidValue(value, "OBJ_FunctionMask");
                     ReportPropertyChanged("OBJ_FunctionMask");
                 }
             }
         }
-        private global::System.String _OBJ_FunctionMask;
+        private Nullable<global::System.Int32> _OBJ_FunctionMask;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -1239,7 +1239,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.Guid> OBJ_Foreign_REF
+        public global::System.String OBJ_Foreign_REF
         {
             get { return _OBJ_Foreign_REF; }
             set
@@ -1247,16 +1247,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBJ_Foreign_REF");
-                    _OBJ_Foreign_REF = StructuralObject.SetValidValue(value, "OBJ_Foreign_REF");
+                    _OBJ_Foreign_REF = StructuralObject.SetValidValue(value, true, "OBJ_Foreign_REF");
                     ReportPropertyChanged("OBJ_Foreign_REF");
                 }
             }
         }
-        private Nullable<global::System.Guid> _OBJ_Foreign_REF;
+        private global::System.String _OBJ_Foreign_REF;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBJ_SecOrder
+        public Nullable<global::System.Int32> OBJ_SecOrder
         {
             get { return _OBJ_SecOrder; }
             set
@@ -1264,12 +1264,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBJ_SecOrder");
-                    _OBJ_SecOrder = StructuralObject.SetValidValue(value, true, "OBJ_SecOrder");
+                    _OBJ_SecOrder = StructuralObject.SetValidValue(value, "OBJ_SecOrder");
                     ReportPropertyChanged("OBJ_SecOrder");
                 }
             }
         }
-        private global::System.String _OBJ_SecOrder;
+        private Nullable<global::System.Int32> _OBJ_SecOrder;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -1307,7 +1307,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBJ_SysControl
+        public Nullable<global::System.Int64> OBJ_SysControl
         {
             get { return _OBJ_SysControl; }
             set
@@ -1315,12 +1315,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBJ_SysControl");
-                    _OBJ_SysControl = StructuralObject.SetValidValue(value, true, "OBJ_SysControl");
+                    _OBJ_SysControl = StructuralObject.SetValidValue(value, "OBJ_SysControl");
                     ReportPropertyChanged("OBJ_SysControl");
                 }
             }
         }
-        private global::System.String _OBJ_SysControl;
+        private Nullable<global::System.Int64> _OBJ_SysControl;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

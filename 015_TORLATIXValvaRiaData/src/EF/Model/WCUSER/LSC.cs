@@ -83,7 +83,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.Boolean> CON_System
+        public global::System.String CON_System
         {
             get { return _CON_System; }
             set
@@ -91,12 +91,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("CON_System");
-                    _CON_System = StructuralObject.SetValidValue(value, "CON_System");
+                    _CON_System = StructuralObject.SetValidValue(value, true, "CON_System");
                     ReportPropertyChanged("CON_System");
                 }
             }
         }
-        private Nullable<global::System.Boolean> _CON_System;
+        private global::System.String _CON_System;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -151,7 +151,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String CON_AreaType
+        public Nullable<global::System.Decimal> CON_AreaType
         {
             get { return _CON_AreaType; }
             set
@@ -159,16 +159,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("CON_AreaType");
-                    _CON_AreaType = StructuralObject.SetValidValue(value, true, "CON_AreaType");
+                    _CON_AreaType = StructuralObject.SetValidValue(value, "CON_AreaType");
                     ReportPropertyChanged("CON_AreaType");
                 }
             }
         }
-        private global::System.String _CON_AreaType;
+        private Nullable<global::System.Decimal> _CON_AreaType;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String CON_OutflowCoefficient
+        public Nullable<global::System.Decimal> CON_OutflowCoefficient
         {
             get { return _CON_OutflowCoefficient; }
             set
@@ -176,16 +176,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("CON_OutflowCoefficient");
-                    _CON_OutflowCoefficient = StructuralObject.SetValidValue(value, true, "CON_OutflowCoefficient");
+                    _CON_OutflowCoefficient = StructuralObject.SetValidValue(value, "CON_OutflowCoefficient");
                     ReportPropertyChanged("CON_OutflowCoefficient");
                 }
             }
         }
-        private global::System.String _CON_OutflowCoefficient;
+        private Nullable<global::System.Decimal> _CON_OutflowCoefficient;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String CON_ForeignWater
+        public Nullable<global::System.Decimal> CON_ForeignWater
         {
             get { return _CON_ForeignWater; }
             set
@@ -193,12 +193,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("CON_ForeignWater");
-                    _CON_ForeignWater = StructuralObject.SetValidValue(value, true, "CON_ForeignWater");
+                    _CON_ForeignWater = StructuralObject.SetValidValue(value, "CON_ForeignWater");
                     ReportPropertyChanged("CON_ForeignWater");
                 }
             }
         }
-        private global::System.String _CON_ForeignWater;
+        private Nullable<global::System.Decimal> _CON_ForeignWater;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -287,7 +287,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String CON_BendClkH
+        public Nullable<global::System.Decimal> CON_BendClkH
         {
             get { return _CON_BendClkH; }
             set
@@ -295,16 +295,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("CON_BendClkH");
-                    _CON_BendClkH = StructuralObject.SetValidValue(value, true, "CON_BendClkH");
+                    _CON_BendClkH = StructuralObject.SetValidValue(value, "CON_BendClkH");
                     ReportPropertyChanged("CON_BendClkH");
                 }
             }
         }
-        private global::System.String _CON_BendClkH;
+        private Nullable<global::System.Decimal> _CON_BendClkH;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String CON_JointAngle
+        public Nullable<global::System.Decimal> CON_JointAngle
         {
             get { return _CON_JointAngle; }
             set
@@ -312,16 +312,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("CON_JointAngle");
-                    _CON_JointAngle = StructuralObject.SetValidValue(value, true, "CON_JointAngle");
+                    _CON_JointAngle = StructuralObject.SetValidValue(value, "CON_JointAngle");
                     ReportPropertyChanged("CON_JointAngle");
                 }
             }
         }
-        private global::System.String _CON_JointAngle;
+        private Nullable<global::System.Decimal> _CON_JointAngle;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String CON_Distance
+        public Nullable<global::System.Decimal> CON_Distance
         {
             get { return _CON_Distance; }
             set
@@ -329,12 +329,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("CON_Distance");
-                    _CON_Distance = StructuralObject.SetValidValue(value, true, "CON_Distance");
+                    _CON_Distance = StructuralObject.SetValidValue(value, "CON_Distance");
                     ReportPropertyChanged("CON_Distance");
                 }
             }
         }
-        private global::System.String _CON_Distance;
+        private Nullable<global::System.Decimal> _CON_Distance;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -202,7 +202,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String H_ValidThrough
+        public Nullable<global::System.DateTime> H_ValidThrough
         {
             get { return _H_ValidThrough; }
             set
@@ -210,12 +210,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("H_ValidThrough");
-                    _H_ValidThrough = StructuralObject.SetValidValue(value, true, "H_ValidThrough");
+                    _H_ValidThrough = StructuralObject.SetValidValue(value, "H_ValidThrough");
                     ReportPropertyChanged("H_ValidThrough");
                 }
             }
         }
-        private global::System.String _H_ValidThrough;
+        private Nullable<global::System.DateTime> _H_ValidThrough;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -83,7 +83,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INS_CameraPreset
+        public Nullable<global::System.Decimal> INS_CameraPreset
         {
             get { return _INS_CameraPreset; }
             set
@@ -91,12 +91,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_CameraPreset");
-                    _INS_CameraPreset = StructuralObject.SetValidValue(value, true, "INS_CameraPreset");
+                    _INS_CameraPreset = StructuralObject.SetValidValue(value, "INS_CameraPreset");
                     ReportPropertyChanged("INS_CameraPreset");
                 }
             }
         }
-        private global::System.String _INS_CameraPreset;
+        private Nullable<global::System.Decimal> _INS_CameraPreset;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -134,7 +134,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INS_Cleaned
+        public Nullable<global::System.Int32> INS_Cleaned
         {
             get { return _INS_Cleaned; }
             set
@@ -142,12 +142,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_Cleaned");
-                    _INS_Cleaned = StructuralObject.SetValidValue(value, true, "INS_Cleaned");
+                    _INS_Cleaned = StructuralObject.SetValidValue(value, "INS_Cleaned");
                     ReportPropertyChanged("INS_Cleaned");
                 }
             }
         }
-        private global::System.String _INS_Cleaned;
+        private Nullable<global::System.Int32> _INS_Cleaned;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -202,7 +202,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INS_Control
+        public Nullable<global::System.Int64> INS_Control
         {
             get { return _INS_Control; }
             set
@@ -210,12 +210,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_Control");
-                    _INS_Control = StructuralObject.SetValidValue(value, true, "INS_Control");
+                    _INS_Control = StructuralObject.SetValidValue(value, "INS_Control");
                     ReportPropertyChanged("INS_Control");
                 }
             }
         }
-        private global::System.String _INS_Control;
+        private Nullable<global::System.Int64> _INS_Control;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -423,7 +423,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INS_Flushed
+        public Nullable<global::System.Int32> INS_Flushed
         {
             get { return _INS_Flushed; }
             set
@@ -431,16 +431,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_Flushed");
-                    _INS_Flushed = StructuralObject.SetValidValue(value, true, "INS_Flushed");
+                    _INS_Flushed = StructuralObject.SetValidValue(value, "INS_Flushed");
                     ReportPropertyChanged("INS_Flushed");
                 }
             }
         }
-        private global::System.String _INS_Flushed;
+        private Nullable<global::System.Int32> _INS_Flushed;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.Guid> INS_Foreign_REF
+        public global::System.String INS_Foreign_REF
         {
             get { return _INS_Foreign_REF; }
             set
@@ -448,16 +448,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_Foreign_REF");
-                    _INS_Foreign_REF = StructuralObject.SetValidValue(value, "INS_Foreign_REF");
+                    _INS_Foreign_REF = StructuralObject.SetValidValue(value, true, "INS_Foreign_REF");
                     ReportPropertyChanged("INS_Foreign_REF");
                 }
             }
         }
-        private Nullable<global::System.Guid> _INS_Foreign_REF;
+        private global::System.String _INS_Foreign_REF;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INS_HighestGrade
+        public Nullable<global::System.Decimal> INS_HighestGrade
         {
             get { return _INS_HighestGrade; }
             set
@@ -465,16 +465,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_HighestGrade");
-                    _INS_HighestGrade = StructuralObject.SetValidValue(value, true, "INS_HighestGrade");
+                    _INS_HighestGrade = StructuralObject.SetValidValue(value, "INS_HighestGrade");
                     ReportPropertyChanged("INS_HighestGrade");
                 }
             }
         }
-        private global::System.String _INS_HighestGrade;
+        private Nullable<global::System.Decimal> _INS_HighestGrade;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INS_ImpExpCtrl
+        public Nullable<global::System.Int32> INS_ImpExpCtrl
         {
             get { return _INS_ImpExpCtrl; }
             set
@@ -482,16 +482,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_ImpExpCtrl");
-                    _INS_ImpExpCtrl = StructuralObject.SetValidValue(value, true, "INS_ImpExpCtrl");
+                    _INS_ImpExpCtrl = StructuralObject.SetValidValue(value, "INS_ImpExpCtrl");
                     ReportPropertyChanged("INS_ImpExpCtrl");
                 }
             }
         }
-        private global::System.String _INS_ImpExpCtrl;
+        private Nullable<global::System.Int32> _INS_ImpExpCtrl;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INS_InspectedLength
+        public Nullable<global::System.Decimal> INS_InspectedLength
         {
             get { return _INS_InspectedLength; }
             set
@@ -499,16 +499,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_InspectedLength");
-                    _INS_InspectedLength = StructuralObject.SetValidValue(value, true, "INS_InspectedLength");
+                    _INS_InspectedLength = StructuralObject.SetValidValue(value, "INS_InspectedLength");
                     ReportPropertyChanged("INS_InspectedLength");
                 }
             }
         }
-        private global::System.String _INS_InspectedLength;
+        private Nullable<global::System.Decimal> _INS_InspectedLength;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INS_InspectionDir
+        public Nullable<global::System.Int32> INS_InspectionDir
         {
             get { return _INS_InspectionDir; }
             set
@@ -516,16 +516,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_InspectionDir");
-                    _INS_InspectionDir = StructuralObject.SetValidValue(value, true, "INS_InspectionDir");
+                    _INS_InspectionDir = StructuralObject.SetValidValue(value, "INS_InspectionDir");
                     ReportPropertyChanged("INS_InspectionDir");
                 }
             }
         }
-        private global::System.String _INS_InspectionDir;
+        private Nullable<global::System.Int32> _INS_InspectionDir;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INS_IsImperial
+        public Nullable<global::System.Boolean> INS_IsImperial
         {
             get { return _INS_IsImperial; }
             set
@@ -533,16 +533,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_IsImperial");
-                    _INS_IsImperial = StructuralObject.SetValidValue(value, true, "INS_IsImperial");
+                    _INS_IsImperial = StructuralObject.SetValidValue(value, "INS_IsImperial");
                     ReportPropertyChanged("INS_IsImperial");
                 }
             }
         }
-        private global::System.String _INS_IsImperial;
+        private Nullable<global::System.Boolean> _INS_IsImperial;
 
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.Guid INS_Job_FK
+        public Nullable<global::System.Guid> INS_Job_FK
         {
             get { return _INS_Job_FK; }
             set
@@ -555,7 +555,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private global::System.Guid _INS_Job_FK;
+        private Nullable<global::System.Guid> _INS_Job_FK;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -610,7 +610,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INS_MaterialOrigin
+        public Nullable<global::System.Int32> INS_MaterialOrigin
         {
             get { return _INS_MaterialOrigin; }
             set
@@ -618,12 +618,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_MaterialOrigin");
-                    _INS_MaterialOrigin = StructuralObject.SetValidValue(value, true, "INS_MaterialOrigin");
+                    _INS_MaterialOrigin = StructuralObject.SetValidValue(value, "INS_MaterialOrigin");
                     ReportPropertyChanged("INS_MaterialOrigin");
                 }
             }
         }
-        private global::System.String _INS_MaterialOrigin;
+        private Nullable<global::System.Int32> _INS_MaterialOrigin;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -797,7 +797,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INS_Pressure
+        public Nullable<global::System.Decimal> INS_Pressure
         {
             get { return _INS_Pressure; }
             set
@@ -805,12 +805,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_Pressure");
-                    _INS_Pressure = StructuralObject.SetValidValue(value, true, "INS_Pressure");
+                    _INS_Pressure = StructuralObject.SetValidValue(value, "INS_Pressure");
                     ReportPropertyChanged("INS_Pressure");
                 }
             }
         }
-        private global::System.String _INS_Pressure;
+        private Nullable<global::System.Decimal> _INS_Pressure;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -933,7 +933,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INS_Rate
+        public Nullable<global::System.Decimal> INS_Rate
         {
             get { return _INS_Rate; }
             set
@@ -941,12 +941,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_Rate");
-                    _INS_Rate = StructuralObject.SetValidValue(value, true, "INS_Rate");
+                    _INS_Rate = StructuralObject.SetValidValue(value, "INS_Rate");
                     ReportPropertyChanged("INS_Rate");
                 }
             }
         }
-        private global::System.String _INS_Rate;
+        private Nullable<global::System.Decimal> _INS_Rate;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -1018,7 +1018,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INS_Rehab
+        public Nullable<global::System.Int32> INS_Rehab
         {
             get { return _INS_Rehab; }
             set
@@ -1026,12 +1026,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_Rehab");
-                    _INS_Rehab = StructuralObject.SetValidValue(value, true, "INS_Rehab");
+                    _INS_Rehab = StructuralObject.SetValidValue(value, "INS_Rehab");
                     ReportPropertyChanged("INS_Rehab");
                 }
             }
         }
-        private global::System.String _INS_Rehab;
+        private Nullable<global::System.Int32> _INS_Rehab;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -1069,7 +1069,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INS_ReverseSetup
+        public Nullable<global::System.Int32> INS_ReverseSetup
         {
             get { return _INS_ReverseSetup; }
             set
@@ -1077,16 +1077,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_ReverseSetup");
-                    _INS_ReverseSetup = StructuralObject.SetValidValue(value, true, "INS_ReverseSetup");
+                    _INS_ReverseSetup = StructuralObject.SetValidValue(value, "INS_ReverseSetup");
                     ReportPropertyChanged("INS_ReverseSetup");
                 }
             }
         }
-        private global::System.String _INS_ReverseSetup;
+        private Nullable<global::System.Int32> _INS_ReverseSetup;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INS_ShapeOrigin
+        public Nullable<global::System.Int32> INS_ShapeOrigin
         {
             get { return _INS_ShapeOrigin; }
             set
@@ -1094,16 +1094,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_ShapeOrigin");
-                    _INS_ShapeOrigin = StructuralObject.SetValidValue(value, true, "INS_ShapeOrigin");
+                    _INS_ShapeOrigin = StructuralObject.SetValidValue(value, "INS_ShapeOrigin");
                     ReportPropertyChanged("INS_ShapeOrigin");
                 }
             }
         }
-        private global::System.String _INS_ShapeOrigin;
+        private Nullable<global::System.Int32> _INS_ShapeOrigin;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INS_SheetNumber
+        public Nullable<global::System.Int32> INS_SheetNumber
         {
             get { return _INS_SheetNumber; }
             set
@@ -1111,12 +1111,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_SheetNumber");
-                    _INS_SheetNumber = StructuralObject.SetValidValue(value, true, "INS_SheetNumber");
+                    _INS_SheetNumber = StructuralObject.SetValidValue(value, "INS_SheetNumber");
                     ReportPropertyChanged("INS_SheetNumber");
                 }
             }
         }
-        private global::System.String _INS_SheetNumber;
+        private Nullable<global::System.Int32> _INS_SheetNumber;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -1256,7 +1256,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INS_StatConstrType
+        public Nullable<global::System.Int32> INS_StatConstrType
         {
             get { return _INS_StatConstrType; }
             set
@@ -1264,16 +1264,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_StatConstrType");
-                    _INS_StatConstrType = StructuralObject.SetValidValue(value, true, "INS_StatConstrType");
+                    _INS_StatConstrType = StructuralObject.SetValidValue(value, "INS_StatConstrType");
                     ReportPropertyChanged("INS_StatConstrType");
                 }
             }
         }
-        private global::System.String _INS_StatConstrType;
+        private Nullable<global::System.Int32> _INS_StatConstrType;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INS_StatDefectDensity
+        public Nullable<global::System.Boolean> INS_StatDefectDensity
         {
             get { return _INS_StatDefectDensity; }
             set
@@ -1281,16 +1281,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_StatDefectDensity");
-                    _INS_StatDefectDensity = StructuralObject.SetValidValue(value, true, "INS_StatDefectDensity");
+                    _INS_StatDefectDensity = StructuralObject.SetValidValue(value, "INS_StatDefectDensity");
                     ReportPropertyChanged("INS_StatDefectDensity");
                 }
             }
         }
-        private global::System.String _INS_StatDefectDensity;
+        private Nullable<global::System.Boolean> _INS_StatDefectDensity;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INS_StatDefectLength
+        public Nullable<global::System.Boolean> INS_StatDefectLength
         {
             get { return _INS_StatDefectLength; }
             set
@@ -1298,12 +1298,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_StatDefectLength");
-                    _INS_StatDefectLength = StructuralObject.SetValidValue(value, true, "INS_StatDefectLength");
+                    _INS_StatDefectLength = StructuralObject.SetValidValue(value, "INS_StatDefectLength");
                     ReportPropertyChanged("INS_StatDefectLength");
                 }
             }
         }
-        private global::System.String _INS_StatDefectLength;
+        private Nullable<global::System.Boolean> _INS_StatDefectLength;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -1324,7 +1324,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INS_StatDrainCoeff
+        public Nullable<global::System.Decimal> INS_StatDrainCoeff
         {
             get { return _INS_StatDrainCoeff; }
             set
@@ -1332,12 +1332,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_StatDrainCoeff");
-                    _INS_StatDrainCoeff = StructuralObject.SetValidValue(value, true, "INS_StatDrainCoeff");
+                    _INS_StatDrainCoeff = StructuralObject.SetValidValue(value, "INS_StatDrainCoeff");
                     ReportPropertyChanged("INS_StatDrainCoeff");
                 }
             }
         }
-        private global::System.String _INS_StatDrainCoeff;
+        private Nullable<global::System.Decimal> _INS_StatDrainCoeff;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -1358,7 +1358,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INS_StatHydraulicCoeff
+        public Nullable<global::System.Decimal> INS_StatHydraulicCoeff
         {
             get { return _INS_StatHydraulicCoeff; }
             set
@@ -1366,16 +1366,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_StatHydraulicCoeff");
-                    _INS_StatHydraulicCoeff = StructuralObject.SetValidValue(value, true, "INS_StatHydraulicCoeff");
+                    _INS_StatHydraulicCoeff = StructuralObject.SetValidValue(value, "INS_StatHydraulicCoeff");
                     ReportPropertyChanged("INS_StatHydraulicCoeff");
                 }
             }
         }
-        private global::System.String _INS_StatHydraulicCoeff;
+        private Nullable<global::System.Decimal> _INS_StatHydraulicCoeff;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INS_StatOverlapCoeff
+        public Nullable<global::System.Decimal> INS_StatOverlapCoeff
         {
             get { return _INS_StatOverlapCoeff; }
             set
@@ -1383,16 +1383,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_StatOverlapCoeff");
-                    _INS_StatOverlapCoeff = StructuralObject.SetValidValue(value, true, "INS_StatOverlapCoeff");
+                    _INS_StatOverlapCoeff = StructuralObject.SetValidValue(value, "INS_StatOverlapCoeff");
                     ReportPropertyChanged("INS_StatOverlapCoeff");
                 }
             }
         }
-        private global::System.String _INS_StatOverlapCoeff;
+        private Nullable<global::System.Decimal> _INS_StatOverlapCoeff;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INS_StatStatePoints
+        public Nullable<global::System.Int32> INS_StatStatePoints
         {
             get { return _INS_StatStatePoints; }
             set
@@ -1400,16 +1400,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_StatStatePoints");
-                    _INS_StatStatePoints = StructuralObject.SetValidValue(value, true, "INS_StatStatePoints");
+                    _INS_StatStatePoints = StructuralObject.SetValidValue(value, "INS_StatStatePoints");
                     ReportPropertyChanged("INS_StatStatePoints");
                 }
             }
         }
-        private global::System.String _INS_StatStatePoints;
+        private Nullable<global::System.Int32> _INS_StatStatePoints;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INS_StatWaterCoeff
+        public Nullable<global::System.Decimal> INS_StatWaterCoeff
         {
             get { return _INS_StatWaterCoeff; }
             set
@@ -1417,16 +1417,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_StatWaterCoeff");
-                    _INS_StatWaterCoeff = StructuralObject.SetValidValue(value, true, "INS_StatWaterCoeff");
+                    _INS_StatWaterCoeff = StructuralObject.SetValidValue(value, "INS_StatWaterCoeff");
                     ReportPropertyChanged("INS_StatWaterCoeff");
                 }
             }
         }
-        private global::System.String _INS_StatWaterCoeff;
+        private Nullable<global::System.Decimal> _INS_StatWaterCoeff;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.Int32> INS_StatWaterLevel
+        public Nullable<global::System.Decimal> INS_StatWaterLevel
         {
             get { return _INS_StatWaterLevel; }
             set
@@ -1439,11 +1439,11 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private Nullable<global::System.Int32> _INS_StatWaterLevel;
+        private Nullable<global::System.Decimal> _INS_StatWaterLevel;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INS_StatYearBuiltCoeff
+        public Nullable<global::System.Decimal> INS_StatYearBuiltCoeff
         {
             get { return _INS_StatYearBuiltCoeff; }
             set
@@ -1451,16 +1451,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_StatYearBuiltCoeff");
-                    _INS_StatYearBuiltCoeff = StructuralObject.SetValidValue(value, true, "INS_StatYearBuiltCoeff");
+                    _INS_StatYearBuiltCoeff = StructuralObject.SetValidValue(value, "INS_StatYearBuiltCoeff");
                     ReportPropertyChanged("INS_StatYearBuiltCoeff");
                 }
             }
         }
-        private global::System.String _INS_StatYearBuiltCoeff;
+        private Nullable<global::System.Decimal> _INS_StatYearBuiltCoeff;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INS_Sucked
+        public Nullable<global::System.Int32> INS_Sucked
         {
             get { return _INS_Sucked; }
             set
@@ -1468,12 +1468,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_Sucked");
-                    _INS_Sucked = StructuralObject.SetValidValue(value, true, "INS_Sucked");
+                    _INS_Sucked = StructuralObject.SetValidValue(value, "INS_Sucked");
                     ReportPropertyChanged("INS_Sucked");
                 }
             }
         }
-        private global::System.String _INS_Sucked;
+        private Nullable<global::System.Int32> _INS_Sucked;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -1579,7 +1579,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INS_Verified
+        public Nullable<global::System.Int32> INS_Verified
         {
             get { return _INS_Verified; }
             set
@@ -1587,12 +1587,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INS_Verified");
-                    _INS_Verified = StructuralObject.SetValidValue(value, true, "INS_Verified");
+                    _INS_Verified = StructuralObject.SetValidValue(value, "INS_Verified");
                     ReportPropertyChanged("INS_Verified");
                 }
             }
         }
-        private global::System.String _INS_Verified;
+        private Nullable<global::System.Int32> _INS_Verified;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -1664,7 +1664,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String V_INS_Abandoned
+        public Nullable<global::System.Boolean> V_INS_Abandoned
         {
             get { return _V_INS_Abandoned; }
             set
@@ -1672,16 +1672,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("V_INS_Abandoned");
-                    _V_INS_Abandoned = StructuralObject.SetValidValue(value, true, "V_INS_Abandoned");
+                    _V_INS_Abandoned = StructuralObject.SetValidValue(value, "V_INS_Abandoned");
                     ReportPropertyChanged("V_INS_Abandoned");
                 }
             }
         }
-        private global::System.String _V_INS_Abandoned;
+        private Nullable<global::System.Boolean> _V_INS_Abandoned;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String V_INS_Completed
+        public Nullable<global::System.Boolean> V_INS_Completed
         {
             get { return _V_INS_Completed; }
             set
@@ -1689,11 +1689,11 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("V_INS_Completed");
-                    _V_INS_Completed = StructuralObject.SetValidValue(value, true, "V_INS_Completed");
+                    _V_INS_Completed = StructuralObject.SetValidValue(value, "V_INS_Completed");
                     ReportPropertyChanged("V_INS_Completed");
                 }
             }
         }
-        private global::System.String _V_INS_Completed;
+        private Nullable<global::System.Boolean> _V_INS_Completed;
     }
 }

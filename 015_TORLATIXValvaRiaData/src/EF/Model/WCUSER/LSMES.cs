@@ -15,7 +15,7 @@ namespace TORLATIX.ValvaRia.Data.EF
     {
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_AllowedLoss
+        public Nullable<global::System.Decimal> MES_AllowedLoss
         {
             get { return _MES_AllowedLoss; }
             set
@@ -23,16 +23,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_AllowedLoss");
-                    _MES_AllowedLoss = StructuralObject.SetValidValue(value, true, "MES_AllowedLoss");
+                    _MES_AllowedLoss = StructuralObject.SetValidValue(value, "MES_AllowedLoss");
                     ReportPropertyChanged("MES_AllowedLoss");
                 }
             }
         }
-        private global::System.String _MES_AllowedLoss;
+        private Nullable<global::System.Decimal> _MES_AllowedLoss;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_Control
+        public Nullable<global::System.Int64> MES_Control
         {
             get { return _MES_Control; }
             set
@@ -40,16 +40,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_Control");
-                    _MES_Control = StructuralObject.SetValidValue(value, true, "MES_Control");
+                    _MES_Control = StructuralObject.SetValidValue(value, "MES_Control");
                     ReportPropertyChanged("MES_Control");
                 }
             }
         }
-        private global::System.String _MES_Control;
+        private Nullable<global::System.Int64> _MES_Control;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_CorrectionValue
+        public Nullable<global::System.Decimal> MES_CorrectionValue
         {
             get { return _MES_CorrectionValue; }
             set
@@ -57,12 +57,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_CorrectionValue");
-                    _MES_CorrectionValue = StructuralObject.SetValidValue(value, true, "MES_CorrectionValue");
+                    _MES_CorrectionValue = StructuralObject.SetValidValue(value, "MES_CorrectionValue");
                     ReportPropertyChanged("MES_CorrectionValue");
                 }
             }
         }
-        private global::System.String _MES_CorrectionValue;
+        private Nullable<global::System.Decimal> _MES_CorrectionValue;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -168,7 +168,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_GelAmount
+        public Nullable<global::System.Decimal> MES_GelAmount
         {
             get { return _MES_GelAmount; }
             set
@@ -176,16 +176,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_GelAmount");
-                    _MES_GelAmount = StructuralObject.SetValidValue(value, true, "MES_GelAmount");
+                    _MES_GelAmount = StructuralObject.SetValidValue(value, "MES_GelAmount");
                     ReportPropertyChanged("MES_GelAmount");
                 }
             }
         }
-        private global::System.String _MES_GelAmount;
+        private Nullable<global::System.Decimal> _MES_GelAmount;
 
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.Guid MES_Inspection_FK
+        public Nullable<global::System.Guid> MES_Inspection_FK
         {
             get { return _MES_Inspection_FK; }
             set
@@ -198,11 +198,11 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private global::System.Guid _MES_Inspection_FK;
+        private Nullable<global::System.Guid> _MES_Inspection_FK;
 
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.Guid MES_Job_FK
+        public Nullable<global::System.Guid> MES_Job_FK
         {
             get { return _MES_Job_FK; }
             set
@@ -215,7 +215,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private global::System.Guid _MES_Job_FK;
+        private Nullable<global::System.Guid> _MES_Job_FK;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -253,7 +253,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_MinAllowed
+        public Nullable<global::System.Decimal> MES_MinAllowed
         {
             get { return _MES_MinAllowed; }
             set
@@ -261,12 +261,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_MinAllowed");
-                    _MES_MinAllowed = StructuralObject.SetValidValue(value, true, "MES_MinAllowed");
+                    _MES_MinAllowed = StructuralObject.SetValidValue(value, "MES_MinAllowed");
                     ReportPropertyChanged("MES_MinAllowed");
                 }
             }
         }
-        private global::System.String _MES_MinAllowed;
+        private Nullable<global::System.Decimal> _MES_MinAllowed;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -287,7 +287,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_Number
+        public Nullable<global::System.Int32> MES_Number
         {
             get { return _MES_Number; }
             set
@@ -295,12 +295,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_Number");
-                    _MES_Number = StructuralObject.SetValidValue(value, true, "MES_Number");
+                    _MES_Number = StructuralObject.SetValidValue(value, "MES_Number");
                     ReportPropertyChanged("MES_Number");
                 }
             }
         }
-        private global::System.String _MES_Number;
+        private Nullable<global::System.Int32> _MES_Number;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [DataMemberAttribute()]
@@ -338,7 +338,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_Precision
+        public Nullable<global::System.Decimal> MES_Precision
         {
             get { return _MES_Precision; }
             set
@@ -346,16 +346,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_Precision");
-                    _MES_Precision = StructuralObject.SetValidValue(value, true, "MES_Precision");
+                    _MES_Precision = StructuralObject.SetValidValue(value, "MES_Precision");
                     ReportPropertyChanged("MES_Precision");
                 }
             }
         }
-        private global::System.String _MES_Precision;
+        private Nullable<global::System.Decimal> _MES_Precision;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_Procedure
+        public Nullable<global::System.Int32> MES_Procedure
         {
             get { return _MES_Procedure; }
             set
@@ -363,12 +363,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_Procedure");
-                    _MES_Procedure = StructuralObject.SetValidValue(value, true, "MES_Procedure");
+                    _MES_Procedure = StructuralObject.SetValidValue(value, "MES_Procedure");
                     ReportPropertyChanged("MES_Procedure");
                 }
             }
         }
-        private global::System.String _MES_Procedure;
+        private Nullable<global::System.Int32> _MES_Procedure;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -406,7 +406,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_SlowDownDuration
+        public Nullable<global::System.DateTime> MES_SlowDownDuration
         {
             get { return _MES_SlowDownDuration; }
             set
@@ -414,16 +414,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_SlowDownDuration");
-                    _MES_SlowDownDuration = StructuralObject.SetValidValue(value, true, "MES_SlowDownDuration");
+                    _MES_SlowDownDuration = StructuralObject.SetValidValue(value, "MES_SlowDownDuration");
                     ReportPropertyChanged("MES_SlowDownDuration");
                 }
             }
         }
-        private global::System.String _MES_SlowDownDuration;
+        private Nullable<global::System.DateTime> _MES_SlowDownDuration;
 
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.Guid MES_Socket_FK
+        public Nullable<global::System.Guid> MES_Socket_FK
         {
             get { return _MES_Socket_FK; }
             set
@@ -436,7 +436,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private global::System.Guid _MES_Socket_FK;
+        private Nullable<global::System.Guid> _MES_Socket_FK;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -491,7 +491,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_TestDuration
+        public Nullable<global::System.DateTime> MES_TestDuration
         {
             get { return _MES_TestDuration; }
             set
@@ -499,16 +499,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_TestDuration");
-                    _MES_TestDuration = StructuralObject.SetValidValue(value, true, "MES_TestDuration");
+                    _MES_TestDuration = StructuralObject.SetValidValue(value, "MES_TestDuration");
                     ReportPropertyChanged("MES_TestDuration");
                 }
             }
         }
-        private global::System.String _MES_TestDuration;
+        private Nullable<global::System.DateTime> _MES_TestDuration;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_TestValue
+        public Nullable<global::System.Decimal> MES_TestValue
         {
             get { return _MES_TestValue; }
             set
@@ -516,12 +516,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_TestValue");
-                    _MES_TestValue = StructuralObject.SetValidValue(value, true, "MES_TestValue");
+                    _MES_TestValue = StructuralObject.SetValidValue(value, "MES_TestValue");
                     ReportPropertyChanged("MES_TestValue");
                 }
             }
         }
-        private global::System.String _MES_TestValue;
+        private Nullable<global::System.Decimal> _MES_TestValue;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -542,7 +542,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_TimeSlowDown
+        public Nullable<global::System.DateTime> MES_TimeSlowDown
         {
             get { return _MES_TimeSlowDown; }
             set
@@ -550,12 +550,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_TimeSlowDown");
-                    _MES_TimeSlowDown = StructuralObject.SetValidValue(value, true, "MES_TimeSlowDown");
+                    _MES_TimeSlowDown = StructuralObject.SetValidValue(value, "MES_TimeSlowDown");
                     ReportPropertyChanged("MES_TimeSlowDown");
                 }
             }
         }
-        private global::System.String _MES_TimeSlowDown;
+        private Nullable<global::System.DateTime> _MES_TimeSlowDown;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -661,7 +661,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.Int32> MES_WaterLevel
+        public Nullable<global::System.Decimal> MES_WaterLevel
         {
             get { return _MES_WaterLevel; }
             set
@@ -674,7 +674,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private Nullable<global::System.Int32> _MES_WaterLevel;
+        private Nullable<global::System.Decimal> _MES_WaterLevel;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -712,7 +712,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_X_AxisFrom
+        public Nullable<global::System.Decimal> MES_X_AxisFrom
         {
             get { return _MES_X_AxisFrom; }
             set
@@ -720,16 +720,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_X_AxisFrom");
-                    _MES_X_AxisFrom = StructuralObject.SetValidValue(value, true, "MES_X_AxisFrom");
+                    _MES_X_AxisFrom = StructuralObject.SetValidValue(value, "MES_X_AxisFrom");
                     ReportPropertyChanged("MES_X_AxisFrom");
                 }
             }
         }
-        private global::System.String _MES_X_AxisFrom;
+        private Nullable<global::System.Decimal> _MES_X_AxisFrom;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_X_AxisTo
+        public Nullable<global::System.Decimal> MES_X_AxisTo
         {
             get { return _MES_X_AxisTo; }
             set
@@ -737,12 +737,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_X_AxisTo");
-                    _MES_X_AxisTo = StructuralObject.SetValidValue(value, true, "MES_X_AxisTo");
+                    _MES_X_AxisTo = StructuralObject.SetValidValue(value, "MES_X_AxisTo");
                     ReportPropertyChanged("MES_X_AxisTo");
                 }
             }
         }
-        private global::System.String _MES_X_AxisTo;
+        private Nullable<global::System.Decimal> _MES_X_AxisTo;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -763,7 +763,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_X_Color
+        public Nullable<global::System.Int32> MES_X_Color
         {
             get { return _MES_X_Color; }
             set
@@ -771,16 +771,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_X_Color");
-                    _MES_X_Color = StructuralObject.SetValidValue(value, true, "MES_X_Color");
+                    _MES_X_Color = StructuralObject.SetValidValue(value, "MES_X_Color");
                     ReportPropertyChanged("MES_X_Color");
                 }
             }
         }
-        private global::System.String _MES_X_Color;
+        private Nullable<global::System.Int32> _MES_X_Color;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_X_Dim
+        public Nullable<global::System.Decimal> MES_X_Dim
         {
             get { return _MES_X_Dim; }
             set
@@ -788,16 +788,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_X_Dim");
-                    _MES_X_Dim = StructuralObject.SetValidValue(value, true, "MES_X_Dim");
+                    _MES_X_Dim = StructuralObject.SetValidValue(value, "MES_X_Dim");
                     ReportPropertyChanged("MES_X_Dim");
                 }
             }
         }
-        private global::System.String _MES_X_Dim;
+        private Nullable<global::System.Decimal> _MES_X_Dim;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_X_EndRef
+        public Nullable<global::System.Decimal> MES_X_EndRef
         {
             get { return _MES_X_EndRef; }
             set
@@ -805,16 +805,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_X_EndRef");
-                    _MES_X_EndRef = StructuralObject.SetValidValue(value, true, "MES_X_EndRef");
+                    _MES_X_EndRef = StructuralObject.SetValidValue(value, "MES_X_EndRef");
                     ReportPropertyChanged("MES_X_EndRef");
                 }
             }
         }
-        private global::System.String _MES_X_EndRef;
+        private Nullable<global::System.Decimal> _MES_X_EndRef;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_X_StartRef
+        public Nullable<global::System.Decimal> MES_X_StartRef
         {
             get { return _MES_X_StartRef; }
             set
@@ -822,12 +822,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_X_StartRef");
-                    _MES_X_StartRef = StructuralObject.SetValidValue(value, true, "MES_X_StartRef");
+                    _MES_X_StartRef = StructuralObject.SetValidValue(value, "MES_X_StartRef");
                     ReportPropertyChanged("MES_X_StartRef");
                 }
             }
         }
-        private global::System.String _MES_X_StartRef;
+        private Nullable<global::System.Decimal> _MES_X_StartRef;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -848,7 +848,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_Y_AxisFrom
+        public Nullable<global::System.Decimal> MES_Y_AxisFrom
         {
             get { return _MES_Y_AxisFrom; }
             set
@@ -856,16 +856,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_Y_AxisFrom");
-                    _MES_Y_AxisFrom = StructuralObject.SetValidValue(value, true, "MES_Y_AxisFrom");
+                    _MES_Y_AxisFrom = StructuralObject.SetValidValue(value, "MES_Y_AxisFrom");
                     ReportPropertyChanged("MES_Y_AxisFrom");
                 }
             }
         }
-        private global::System.String _MES_Y_AxisFrom;
+        private Nullable<global::System.Decimal> _MES_Y_AxisFrom;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_Y_AxisTo
+        public Nullable<global::System.Decimal> MES_Y_AxisTo
         {
             get { return _MES_Y_AxisTo; }
             set
@@ -873,12 +873,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_Y_AxisTo");
-                    _MES_Y_AxisTo = StructuralObject.SetValidValue(value, true, "MES_Y_AxisTo");
+                    _MES_Y_AxisTo = StructuralObject.SetValidValue(value, "MES_Y_AxisTo");
                     ReportPropertyChanged("MES_Y_AxisTo");
                 }
             }
         }
-        private global::System.String _MES_Y_AxisTo;
+        private Nullable<global::System.Decimal> _MES_Y_AxisTo;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -899,7 +899,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_Y_Color
+        public Nullable<global::System.Int32> MES_Y_Color
         {
             get { return _MES_Y_Color; }
             set
@@ -907,16 +907,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_Y_Color");
-                    _MES_Y_Color = StructuralObject.SetValidValue(value, true, "MES_Y_Color");
+                    _MES_Y_Color = StructuralObject.SetValidValue(value, "MES_Y_Color");
                     ReportPropertyChanged("MES_Y_Color");
                 }
             }
         }
-        private global::System.String _MES_Y_Color;
+        private Nullable<global::System.Int32> _MES_Y_Color;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_Y_Dim
+        public Nullable<global::System.Decimal> MES_Y_Dim
         {
             get { return _MES_Y_Dim; }
             set
@@ -924,16 +924,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_Y_Dim");
-                    _MES_Y_Dim = StructuralObject.SetValidValue(value, true, "MES_Y_Dim");
+                    _MES_Y_Dim = StructuralObject.SetValidValue(value, "MES_Y_Dim");
                     ReportPropertyChanged("MES_Y_Dim");
                 }
             }
         }
-        private global::System.String _MES_Y_Dim;
+        private Nullable<global::System.Decimal> _MES_Y_Dim;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_Y_EndRef
+        public Nullable<global::System.Decimal> MES_Y_EndRef
         {
             get { return _MES_Y_EndRef; }
             set
@@ -941,16 +941,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_Y_EndRef");
-                    _MES_Y_EndRef = StructuralObject.SetValidValue(value, true, "MES_Y_EndRef");
+                    _MES_Y_EndRef = StructuralObject.SetValidValue(value, "MES_Y_EndRef");
                     ReportPropertyChanged("MES_Y_EndRef");
                 }
             }
         }
-        private global::System.String _MES_Y_EndRef;
+        private Nullable<global::System.Decimal> _MES_Y_EndRef;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_Y_StartRef
+        public Nullable<global::System.Decimal> MES_Y_StartRef
         {
             get { return _MES_Y_StartRef; }
             set
@@ -958,12 +958,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_Y_StartRef");
-                    _MES_Y_StartRef = StructuralObject.SetValidValue(value, true, "MES_Y_StartRef");
+                    _MES_Y_StartRef = StructuralObject.SetValidValue(value, "MES_Y_StartRef");
                     ReportPropertyChanged("MES_Y_StartRef");
                 }
             }
         }
-        private global::System.String _MES_Y_StartRef;
+        private Nullable<global::System.Decimal> _MES_Y_StartRef;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -984,7 +984,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_Z_AxisFrom
+        public Nullable<global::System.Decimal> MES_Z_AxisFrom
         {
             get { return _MES_Z_AxisFrom; }
             set
@@ -992,16 +992,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_Z_AxisFrom");
-                    _MES_Z_AxisFrom = StructuralObject.SetValidValue(value, true, "MES_Z_AxisFrom");
+                    _MES_Z_AxisFrom = StructuralObject.SetValidValue(value, "MES_Z_AxisFrom");
                     ReportPropertyChanged("MES_Z_AxisFrom");
                 }
             }
         }
-        private global::System.String _MES_Z_AxisFrom;
+        private Nullable<global::System.Decimal> _MES_Z_AxisFrom;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_Z_AxisTo
+        public Nullable<global::System.Decimal> MES_Z_AxisTo
         {
             get { return _MES_Z_AxisTo; }
             set
@@ -1009,12 +1009,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_Z_AxisTo");
-                    _MES_Z_AxisTo = StructuralObject.SetValidValue(value, true, "MES_Z_AxisTo");
+                    _MES_Z_AxisTo = StructuralObject.SetValidValue(value, "MES_Z_AxisTo");
                     ReportPropertyChanged("MES_Z_AxisTo");
                 }
             }
         }
-        private global::System.String _MES_Z_AxisTo;
+        private Nullable<global::System.Decimal> _MES_Z_AxisTo;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -1035,7 +1035,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_Z_Color
+        public Nullable<global::System.Int32> MES_Z_Color
         {
             get { return _MES_Z_Color; }
             set
@@ -1043,16 +1043,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_Z_Color");
-                    _MES_Z_Color = StructuralObject.SetValidValue(value, true, "MES_Z_Color");
+                    _MES_Z_Color = StructuralObject.SetValidValue(value, "MES_Z_Color");
                     ReportPropertyChanged("MES_Z_Color");
                 }
             }
         }
-        private global::System.String _MES_Z_Color;
+        private Nullable<global::System.Int32> _MES_Z_Color;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_Z_Dim
+        public Nullable<global::System.Decimal> MES_Z_Dim
         {
             get { return _MES_Z_Dim; }
             set
@@ -1060,16 +1060,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_Z_Dim");
-                    _MES_Z_Dim = StructuralObject.SetValidValue(value, true, "MES_Z_Dim");
+                    _MES_Z_Dim = StructuralObject.SetValidValue(value, "MES_Z_Dim");
                     ReportPropertyChanged("MES_Z_Dim");
                 }
             }
         }
-        private global::System.String _MES_Z_Dim;
+        private Nullable<global::System.Decimal> _MES_Z_Dim;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_Z_EndRef
+        public Nullable<global::System.Decimal> MES_Z_EndRef
         {
             get { return _MES_Z_EndRef; }
             set
@@ -1077,16 +1077,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_Z_EndRef");
-                    _MES_Z_EndRef = StructuralObject.SetValidValue(value, true, "MES_Z_EndRef");
+                    _MES_Z_EndRef = StructuralObject.SetValidValue(value, "MES_Z_EndRef");
                     ReportPropertyChanged("MES_Z_EndRef");
                 }
             }
         }
-        private global::System.String _MES_Z_EndRef;
+        private Nullable<global::System.Decimal> _MES_Z_EndRef;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MES_Z_StartRef
+        public Nullable<global::System.Decimal> MES_Z_StartRef
         {
             get { return _MES_Z_StartRef; }
             set
@@ -1094,16 +1094,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MES_Z_StartRef");
-                    _MES_Z_StartRef = StructuralObject.SetValidValue(value, true, "MES_Z_StartRef");
+                    _MES_Z_StartRef = StructuralObject.SetValidValue(value, "MES_Z_StartRef");
                     ReportPropertyChanged("MES_Z_StartRef");
                 }
             }
         }
-        private global::System.String _MES_Z_StartRef;
+        private Nullable<global::System.Decimal> _MES_Z_StartRef;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String V_MES_Cancelled
+        public Nullable<global::System.Boolean> V_MES_Cancelled
         {
             get { return _V_MES_Cancelled; }
             set
@@ -1111,16 +1111,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("V_MES_Cancelled");
-                    _V_MES_Cancelled = StructuralObject.SetValidValue(value, true, "V_MES_Cancelled");
+                    _V_MES_Cancelled = StructuralObject.SetValidValue(value, "V_MES_Cancelled");
                     ReportPropertyChanged("V_MES_Cancelled");
                 }
             }
         }
-        private global::System.String _V_MES_Cancelled;
+        private Nullable<global::System.Boolean> _V_MES_Cancelled;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String V_MES_Executed
+        public Nullable<global::System.Boolean> V_MES_Executed
         {
             get { return _V_MES_Executed; }
             set
@@ -1128,16 +1128,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("V_MES_Executed");
-                    _V_MES_Executed = StructuralObject.SetValidValue(value, true, "V_MES_Executed");
+                    _V_MES_Executed = StructuralObject.SetValidValue(value, "V_MES_Executed");
                     ReportPropertyChanged("V_MES_Executed");
                 }
             }
         }
-        private global::System.String _V_MES_Executed;
+        private Nullable<global::System.Boolean> _V_MES_Executed;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String V_MES_Initialized
+        public Nullable<global::System.Boolean> V_MES_Initialized
         {
             get { return _V_MES_Initialized; }
             set
@@ -1145,11 +1145,11 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("V_MES_Initialized");
-                    _V_MES_Initialized = StructuralObject.SetValidValue(value, true, "V_MES_Initialized");
+                    _V_MES_Initialized = StructuralObject.SetValidValue(value, "V_MES_Initialized");
                     ReportPropertyChanged("V_MES_Initialized");
                 }
             }
         }
-        private global::System.String _V_MES_Initialized;
+        private Nullable<global::System.Boolean> _V_MES_Initialized;
     }
 }

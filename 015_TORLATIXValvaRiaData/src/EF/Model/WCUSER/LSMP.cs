@@ -66,7 +66,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MP_State
+        public Nullable<global::System.Int32> MP_State
         {
             get { return _MP_State; }
             set
@@ -74,16 +74,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MP_State");
-                    _MP_State = StructuralObject.SetValidValue(value, true, "MP_State");
+                    _MP_State = StructuralObject.SetValidValue(value, "MP_State");
                     ReportPropertyChanged("MP_State");
                 }
             }
         }
-        private global::System.String _MP_State;
+        private Nullable<global::System.Int32> _MP_State;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MP_X_Value
+        public Nullable<global::System.Decimal> MP_X_Value
         {
             get { return _MP_X_Value; }
             set
@@ -91,16 +91,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MP_X_Value");
-                    _MP_X_Value = StructuralObject.SetValidValue(value, true, "MP_X_Value");
+                    _MP_X_Value = StructuralObject.SetValidValue(value, "MP_X_Value");
                     ReportPropertyChanged("MP_X_Value");
                 }
             }
         }
-        private global::System.String _MP_X_Value;
+        private Nullable<global::System.Decimal> _MP_X_Value;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MP_X_ValueSmoothed
+        public Nullable<global::System.Decimal> MP_X_ValueSmoothed
         {
             get { return _MP_X_ValueSmoothed; }
             set
@@ -108,16 +108,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MP_X_ValueSmoothed");
-                    _MP_X_ValueSmoothed = StructuralObject.SetValidValue(value, true, "MP_X_ValueSmoothed");
+                    _MP_X_ValueSmoothed = StructuralObject.SetValidValue(value, "MP_X_ValueSmoothed");
                     ReportPropertyChanged("MP_X_ValueSmoothed");
                 }
             }
         }
-        private global::System.String _MP_X_ValueSmoothed;
+        private Nullable<global::System.Decimal> _MP_X_ValueSmoothed;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MP_Y_Value
+        public Nullable<global::System.Decimal> MP_Y_Value
         {
             get { return _MP_Y_Value; }
             set
@@ -125,16 +125,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MP_Y_Value");
-                    _MP_Y_Value = StructuralObject.SetValidValue(value, true, "MP_Y_Value");
+                    _MP_Y_Value = StructuralObject.SetValidValue(value, "MP_Y_Value");
                     ReportPropertyChanged("MP_Y_Value");
                 }
             }
         }
-        private global::System.String _MP_Y_Value;
+        private Nullable<global::System.Decimal> _MP_Y_Value;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MP_Y_ValueSmoothed
+        public Nullable<global::System.Decimal> MP_Y_ValueSmoothed
         {
             get { return _MP_Y_ValueSmoothed; }
             set
@@ -142,16 +142,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MP_Y_ValueSmoothed");
-                    _MP_Y_ValueSmoothed = StructuralObject.SetValidValue(value, true, "MP_Y_ValueSmoothed");
+                    _MP_Y_ValueSmoothed = StructuralObject.SetValidValue(value, "MP_Y_ValueSmoothed");
                     ReportPropertyChanged("MP_Y_ValueSmoothed");
                 }
             }
         }
-        private global::System.String _MP_Y_ValueSmoothed;
+        private Nullable<global::System.Decimal> _MP_Y_ValueSmoothed;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MP_Z_Value
+        public Nullable<global::System.Decimal> MP_Z_Value
         {
             get { return _MP_Z_Value; }
             set
@@ -159,16 +159,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MP_Z_Value");
-                    _MP_Z_Value = StructuralObject.SetValidValue(value, true, "MP_Z_Value");
+                    _MP_Z_Value = StructuralObject.SetValidValue(value, "MP_Z_Value");
                     ReportPropertyChanged("MP_Z_Value");
                 }
             }
         }
-        private global::System.String _MP_Z_Value;
+        private Nullable<global::System.Decimal> _MP_Z_Value;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MP_Z_ValueSmoothed
+        public Nullable<global::System.Decimal> MP_Z_ValueSmoothed
         {
             get { return _MP_Z_ValueSmoothed; }
             set
@@ -176,16 +176,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MP_Z_ValueSmoothed");
-                    _MP_Z_ValueSmoothed = StructuralObject.SetValidValue(value, true, "MP_Z_ValueSmoothed");
+                    _MP_Z_ValueSmoothed = StructuralObject.SetValidValue(value, "MP_Z_ValueSmoothed");
                     ReportPropertyChanged("MP_Z_ValueSmoothed");
                 }
             }
         }
-        private global::System.String _MP_Z_ValueSmoothed;
+        private Nullable<global::System.Decimal> _MP_Z_ValueSmoothed;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MP_AddedValue
+        public Nullable<global::System.Decimal> MP_AddedValue
         {
             get { return _MP_AddedValue; }
             set
@@ -193,16 +193,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MP_AddedValue");
-                    _MP_AddedValue = StructuralObject.SetValidValue(value, true, "MP_AddedValue");
+                    _MP_AddedValue = StructuralObject.SetValidValue(value, "MP_AddedValue");
                     ReportPropertyChanged("MP_AddedValue");
                 }
             }
         }
-        private global::System.String _MP_AddedValue;
+        private Nullable<global::System.Decimal> _MP_AddedValue;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MP_GelCounter
+        public Nullable<global::System.Decimal> MP_GelCounter
         {
             get { return _MP_GelCounter; }
             set
@@ -210,12 +210,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MP_GelCounter");
-                    _MP_GelCounter = StructuralObject.SetValidValue(value, true, "MP_GelCounter");
+                    _MP_GelCounter = StructuralObject.SetValidValue(value, "MP_GelCounter");
                     ReportPropertyChanged("MP_GelCounter");
                 }
             }
         }
-        private global::System.String _MP_GelCounter;
+        private Nullable<global::System.Decimal> _MP_GelCounter;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -15,7 +15,7 @@ namespace TORLATIX.ValvaRia.Data.EF
     {
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBS_Altitude
+        public Nullable<global::System.Decimal> OBS_Altitude
         {
             get { return _OBS_Altitude; }
             set
@@ -23,16 +23,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBS_Altitude");
-                    _OBS_Altitude = StructuralObject.SetValidValue(value, true, "OBS_Altitude");
+                    _OBS_Altitude = StructuralObject.SetValidValue(value, "OBS_Altitude");
                     ReportPropertyChanged("OBS_Altitude");
                 }
             }
         }
-        private global::System.String _OBS_Altitude;
+        private Nullable<global::System.Decimal> _OBS_Altitude;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBS_AtJoint
+        public Nullable<global::System.Boolean> OBS_AtJoint
         {
             get { return _OBS_AtJoint; }
             set
@@ -40,16 +40,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBS_AtJoint");
-                    _OBS_AtJoint = StructuralObject.SetValidValue(value, true, "OBS_AtJoint");
+                    _OBS_AtJoint = StructuralObject.SetValidValue(value, "OBS_AtJoint");
                     ReportPropertyChanged("OBS_AtJoint");
                 }
             }
         }
-        private global::System.String _OBS_AtJoint;
+        private Nullable<global::System.Boolean> _OBS_AtJoint;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBS_AtLining
+        public Nullable<global::System.Boolean> OBS_AtLining
         {
             get { return _OBS_AtLining; }
             set
@@ -57,16 +57,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBS_AtLining");
-                    _OBS_AtLining = StructuralObject.SetValidValue(value, true, "OBS_AtLining");
+                    _OBS_AtLining = StructuralObject.SetValidValue(value, "OBS_AtLining");
                     ReportPropertyChanged("OBS_AtLining");
                 }
             }
         }
-        private global::System.String _OBS_AtLining;
+        private Nullable<global::System.Boolean> _OBS_AtLining;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBS_BendClkH
+        public Nullable<global::System.Decimal> OBS_BendClkH
         {
             get { return _OBS_BendClkH; }
             set
@@ -74,16 +74,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBS_BendClkH");
-                    _OBS_BendClkH = StructuralObject.SetValidValue(value, true, "OBS_BendClkH");
+                    _OBS_BendClkH = StructuralObject.SetValidValue(value, "OBS_BendClkH");
                     ReportPropertyChanged("OBS_BendClkH");
                 }
             }
         }
-        private global::System.String _OBS_BendClkH;
+        private Nullable<global::System.Decimal> _OBS_BendClkH;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBS_C1_Value
+        public Nullable<global::System.Decimal> OBS_C1_Value
         {
             get { return _OBS_C1_Value; }
             set
@@ -91,16 +91,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBS_C1_Value");
-                    _OBS_C1_Value = StructuralObject.SetValidValue(value, true, "OBS_C1_Value");
+                    _OBS_C1_Value = StructuralObject.SetValidValue(value, "OBS_C1_Value");
                     ReportPropertyChanged("OBS_C1_Value");
                 }
             }
         }
-        private global::System.String _OBS_C1_Value;
+        private Nullable<global::System.Decimal> _OBS_C1_Value;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBS_C2_Value
+        public Nullable<global::System.Decimal> OBS_C2_Value
         {
             get { return _OBS_C2_Value; }
             set
@@ -108,12 +108,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBS_C2_Value");
-                    _OBS_C2_Value = StructuralObject.SetValidValue(value, true, "OBS_C2_Value");
+                    _OBS_C2_Value = StructuralObject.SetValidValue(value, "OBS_C2_Value");
                     ReportPropertyChanged("OBS_C2_Value");
                 }
             }
         }
-        private global::System.String _OBS_C2_Value;
+        private Nullable<global::System.Decimal> _OBS_C2_Value;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -219,7 +219,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBS_ClockPos1
+        public Nullable<global::System.Int32> OBS_ClockPos1
         {
             get { return _OBS_ClockPos1; }
             set
@@ -227,16 +227,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBS_ClockPos1");
-                    _OBS_ClockPos1 = StructuralObject.SetValidValue(value, true, "OBS_ClockPos1");
+                    _OBS_ClockPos1 = StructuralObject.SetValidValue(value, "OBS_ClockPos1");
                     ReportPropertyChanged("OBS_ClockPos1");
                 }
             }
         }
-        private global::System.String _OBS_ClockPos1;
+        private Nullable<global::System.Int32> _OBS_ClockPos1;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBS_ClockPos2
+        public Nullable<global::System.Int32> OBS_ClockPos2
         {
             get { return _OBS_ClockPos2; }
             set
@@ -244,12 +244,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBS_ClockPos2");
-                    _OBS_ClockPos2 = StructuralObject.SetValidValue(value, true, "OBS_ClockPos2");
+                    _OBS_ClockPos2 = StructuralObject.SetValidValue(value, "OBS_ClockPos2");
                     ReportPropertyChanged("OBS_ClockPos2");
                 }
             }
         }
-        private global::System.String _OBS_ClockPos2;
+        private Nullable<global::System.Int32> _OBS_ClockPos2;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -270,7 +270,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.Int32> OBS_CodeTypeFlags
+        public Nullable<global::System.Int64> OBS_CodeTypeFlags
         {
             get { return _OBS_CodeTypeFlags; }
             set
@@ -283,11 +283,11 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private Nullable<global::System.Int32> _OBS_CodeTypeFlags;
+        private Nullable<global::System.Int64> _OBS_CodeTypeFlags;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBS_ContDefectLength
+        public Nullable<global::System.Decimal> OBS_ContDefectLength
         {
             get { return _OBS_ContDefectLength; }
             set
@@ -295,16 +295,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBS_ContDefectLength");
-                    _OBS_ContDefectLength = StructuralObject.SetValidValue(value, true, "OBS_ContDefectLength");
+                    _OBS_ContDefectLength = StructuralObject.SetValidValue(value, "OBS_ContDefectLength");
                     ReportPropertyChanged("OBS_ContDefectLength");
                 }
             }
         }
-        private global::System.String _OBS_ContDefectLength;
+        private Nullable<global::System.Decimal> _OBS_ContDefectLength;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBS_Control
+        public Nullable<global::System.Int64> OBS_Control
         {
             get { return _OBS_Control; }
             set
@@ -312,12 +312,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBS_Control");
-                    _OBS_Control = StructuralObject.SetValidValue(value, true, "OBS_Control");
+                    _OBS_Control = StructuralObject.SetValidValue(value, "OBS_Control");
                     ReportPropertyChanged("OBS_Control");
                 }
             }
         }
-        private global::System.String _OBS_Control;
+        private Nullable<global::System.Int64> _OBS_Control;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -389,7 +389,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBS_Distance
+        public Nullable<global::System.Decimal> OBS_Distance
         {
             get { return _OBS_Distance; }
             set
@@ -397,16 +397,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBS_Distance");
-                    _OBS_Distance = StructuralObject.SetValidValue(value, true, "OBS_Distance");
+                    _OBS_Distance = StructuralObject.SetValidValue(value, "OBS_Distance");
                     ReportPropertyChanged("OBS_Distance");
                 }
             }
         }
-        private global::System.String _OBS_Distance;
+        private Nullable<global::System.Decimal> _OBS_Distance;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBS_DistanceToGo
+        public Nullable<global::System.Decimal> OBS_DistanceToGo
         {
             get { return _OBS_DistanceToGo; }
             set
@@ -414,16 +414,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBS_DistanceToGo");
-                    _OBS_DistanceToGo = StructuralObject.SetValidValue(value, true, "OBS_DistanceToGo");
+                    _OBS_DistanceToGo = StructuralObject.SetValidValue(value, "OBS_DistanceToGo");
                     ReportPropertyChanged("OBS_DistanceToGo");
                 }
             }
         }
-        private global::System.String _OBS_DistanceToGo;
+        private Nullable<global::System.Decimal> _OBS_DistanceToGo;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.Guid> OBS_Foreign_REF
+        public global::System.String OBS_Foreign_REF
         {
             get { return _OBS_Foreign_REF; }
             set
@@ -431,16 +431,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBS_Foreign_REF");
-                    _OBS_Foreign_REF = StructuralObject.SetValidValue(value, "OBS_Foreign_REF");
+                    _OBS_Foreign_REF = StructuralObject.SetValidValue(value, true, "OBS_Foreign_REF");
                     ReportPropertyChanged("OBS_Foreign_REF");
                 }
             }
         }
-        private Nullable<global::System.Guid> _OBS_Foreign_REF;
+        private global::System.String _OBS_Foreign_REF;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBS_FrameRate
+        public Nullable<global::System.Int32> OBS_FrameRate
         {
             get { return _OBS_FrameRate; }
             set
@@ -448,16 +448,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBS_FrameRate");
-                    _OBS_FrameRate = StructuralObject.SetValidValue(value, true, "OBS_FrameRate");
+                    _OBS_FrameRate = StructuralObject.SetValidValue(value, "OBS_FrameRate");
                     ReportPropertyChanged("OBS_FrameRate");
                 }
             }
         }
-        private global::System.String _OBS_FrameRate;
+        private Nullable<global::System.Int32> _OBS_FrameRate;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBS_GradeH
+        public Nullable<global::System.Decimal> OBS_GradeH
         {
             get { return _OBS_GradeH; }
             set
@@ -465,16 +465,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBS_GradeH");
-                    _OBS_GradeH = StructuralObject.SetValidValue(value, true, "OBS_GradeH");
+                    _OBS_GradeH = StructuralObject.SetValidValue(value, "OBS_GradeH");
                     ReportPropertyChanged("OBS_GradeH");
                 }
             }
         }
-        private global::System.String _OBS_GradeH;
+        private Nullable<global::System.Decimal> _OBS_GradeH;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBS_GradeO
+        public Nullable<global::System.Decimal> OBS_GradeO
         {
             get { return _OBS_GradeO; }
             set
@@ -482,16 +482,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBS_GradeO");
-                    _OBS_GradeO = StructuralObject.SetValidValue(value, true, "OBS_GradeO");
+                    _OBS_GradeO = StructuralObject.SetValidValue(value, "OBS_GradeO");
                     ReportPropertyChanged("OBS_GradeO");
                 }
             }
         }
-        private global::System.String _OBS_GradeO;
+        private Nullable<global::System.Decimal> _OBS_GradeO;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBS_GradeS
+        public Nullable<global::System.Decimal> OBS_GradeS
         {
             get { return _OBS_GradeS; }
             set
@@ -499,12 +499,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBS_GradeS");
-                    _OBS_GradeS = StructuralObject.SetValidValue(value, true, "OBS_GradeS");
+                    _OBS_GradeS = StructuralObject.SetValidValue(value, "OBS_GradeS");
                     ReportPropertyChanged("OBS_GradeS");
                 }
             }
         }
-        private global::System.String _OBS_GradeS;
+        private Nullable<global::System.Decimal> _OBS_GradeS;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [DataMemberAttribute()]
@@ -525,7 +525,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBS_JointAngle
+        public Nullable<global::System.Decimal> OBS_JointAngle
         {
             get { return _OBS_JointAngle; }
             set
@@ -533,12 +533,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBS_JointAngle");
-                    _OBS_JointAngle = StructuralObject.SetValidValue(value, true, "OBS_JointAngle");
+                    _OBS_JointAngle = StructuralObject.SetValidValue(value, "OBS_JointAngle");
                     ReportPropertyChanged("OBS_JointAngle");
                 }
             }
         }
-        private global::System.String _OBS_JointAngle;
+        private Nullable<global::System.Decimal> _OBS_JointAngle;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -814,7 +814,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBS_RateValue
+        public Nullable<global::System.Decimal> OBS_RateValue
         {
             get { return _OBS_RateValue; }
             set
@@ -822,12 +822,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBS_RateValue");
-                    _OBS_RateValue = StructuralObject.SetValidValue(value, true, "OBS_RateValue");
+                    _OBS_RateValue = StructuralObject.SetValidValue(value, "OBS_RateValue");
                     ReportPropertyChanged("OBS_RateValue");
                 }
             }
         }
-        private global::System.String _OBS_RateValue;
+        private Nullable<global::System.Decimal> _OBS_RateValue;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -865,7 +865,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBS_ReverseInsp
+        public Nullable<global::System.Int32> OBS_ReverseInsp
         {
             get { return _OBS_ReverseInsp; }
             set
@@ -873,16 +873,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBS_ReverseInsp");
-                    _OBS_ReverseInsp = StructuralObject.SetValidValue(value, true, "OBS_ReverseInsp");
+                    _OBS_ReverseInsp = StructuralObject.SetValidValue(value, "OBS_ReverseInsp");
                     ReportPropertyChanged("OBS_ReverseInsp");
                 }
             }
         }
-        private global::System.String _OBS_ReverseInsp;
+        private Nullable<global::System.Int32> _OBS_ReverseInsp;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBS_ScoreH
+        public Nullable<global::System.Decimal> OBS_ScoreH
         {
             get { return _OBS_ScoreH; }
             set
@@ -890,16 +890,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBS_ScoreH");
-                    _OBS_ScoreH = StructuralObject.SetValidValue(value, true, "OBS_ScoreH");
+                    _OBS_ScoreH = StructuralObject.SetValidValue(value, "OBS_ScoreH");
                     ReportPropertyChanged("OBS_ScoreH");
                 }
             }
         }
-        private global::System.String _OBS_ScoreH;
+        private Nullable<global::System.Decimal> _OBS_ScoreH;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBS_ScoreO
+        public Nullable<global::System.Decimal> OBS_ScoreO
         {
             get { return _OBS_ScoreO; }
             set
@@ -907,16 +907,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBS_ScoreO");
-                    _OBS_ScoreO = StructuralObject.SetValidValue(value, true, "OBS_ScoreO");
+                    _OBS_ScoreO = StructuralObject.SetValidValue(value, "OBS_ScoreO");
                     ReportPropertyChanged("OBS_ScoreO");
                 }
             }
         }
-        private global::System.String _OBS_ScoreO;
+        private Nullable<global::System.Decimal> _OBS_ScoreO;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBS_ScoreS
+        public Nullable<global::System.Decimal> OBS_ScoreS
         {
             get { return _OBS_ScoreS; }
             set
@@ -924,12 +924,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBS_ScoreS");
-                    _OBS_ScoreS = StructuralObject.SetValidValue(value, true, "OBS_ScoreS");
+                    _OBS_ScoreS = StructuralObject.SetValidValue(value, "OBS_ScoreS");
                     ReportPropertyChanged("OBS_ScoreS");
                 }
             }
         }
-        private global::System.String _OBS_ScoreS;
+        private Nullable<global::System.Decimal> _OBS_ScoreS;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -1018,7 +1018,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBS_TangentAngle
+        public Nullable<global::System.Decimal> OBS_TangentAngle
         {
             get { return _OBS_TangentAngle; }
             set
@@ -1026,12 +1026,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBS_TangentAngle");
-                    _OBS_TangentAngle = StructuralObject.SetValidValue(value, true, "OBS_TangentAngle");
+                    _OBS_TangentAngle = StructuralObject.SetValidValue(value, "OBS_TangentAngle");
                     ReportPropertyChanged("OBS_TangentAngle");
                 }
             }
         }
-        private global::System.String _OBS_TangentAngle;
+        private Nullable<global::System.Decimal> _OBS_TangentAngle;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -1052,7 +1052,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBS_TimeFrame
+        public Nullable<global::System.Int32> OBS_TimeFrame
         {
             get { return _OBS_TimeFrame; }
             set
@@ -1060,12 +1060,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBS_TimeFrame");
-                    _OBS_TimeFrame = StructuralObject.SetValidValue(value, true, "OBS_TimeFrame");
+                    _OBS_TimeFrame = StructuralObject.SetValidValue(value, "OBS_TimeFrame");
                     ReportPropertyChanged("OBS_TimeFrame");
                 }
             }
         }
-        private global::System.String _OBS_TimeFrame;
+        private Nullable<global::System.Int32> _OBS_TimeFrame;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -1137,7 +1137,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OBS_VideoCtr
+        public Nullable<global::System.Int32> OBS_VideoCtr
         {
             get { return _OBS_VideoCtr; }
             set
@@ -1145,16 +1145,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OBS_VideoCtr");
-                    _OBS_VideoCtr = StructuralObject.SetValidValue(value, true, "OBS_VideoCtr");
+                    _OBS_VideoCtr = StructuralObject.SetValidValue(value, "OBS_VideoCtr");
                     ReportPropertyChanged("OBS_VideoCtr");
                 }
             }
         }
-        private global::System.String _OBS_VideoCtr;
+        private Nullable<global::System.Int32> _OBS_VideoCtr;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.Int32> OBS_WaterLevel
+        public Nullable<global::System.Decimal> OBS_WaterLevel
         {
             get { return _OBS_WaterLevel; }
             set
@@ -1167,11 +1167,11 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private Nullable<global::System.Int32> _OBS_WaterLevel;
+        private Nullable<global::System.Decimal> _OBS_WaterLevel;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String V_OBS_Clip
+        public Nullable<global::System.Boolean> V_OBS_Clip
         {
             get { return _V_OBS_Clip; }
             set
@@ -1179,12 +1179,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("V_OBS_Clip");
-                    _V_OBS_Clip = StructuralObject.SetValidValue(value, true, "V_OBS_Clip");
+                    _V_OBS_Clip = StructuralObject.SetValidValue(value, "V_OBS_Clip");
                     ReportPropertyChanged("V_OBS_Clip");
                 }
             }
         }
-        private global::System.String _V_OBS_Clip;
+        private Nullable<global::System.Boolean> _V_OBS_Clip;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -1205,7 +1205,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String V_OBS_OpenContDefect
+        public Nullable<global::System.Boolean> V_OBS_OpenContDefect
         {
             get { return _V_OBS_OpenContDefect; }
             set
@@ -1213,16 +1213,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("V_OBS_OpenContDefect");
-                    _V_OBS_OpenContDefect = StructuralObject.SetValidValue(value, true, "V_OBS_OpenContDefect");
+                    _V_OBS_OpenContDefect = StructuralObject.SetValidValue(value, "V_OBS_OpenContDefect");
                     ReportPropertyChanged("V_OBS_OpenContDefect");
                 }
             }
         }
-        private global::System.String _V_OBS_OpenContDefect;
+        private Nullable<global::System.Boolean> _V_OBS_OpenContDefect;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String V_OBS_Picture1
+        public Nullable<global::System.Boolean> V_OBS_Picture1
         {
             get { return _V_OBS_Picture1; }
             set
@@ -1230,16 +1230,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("V_OBS_Picture1");
-                    _V_OBS_Picture1 = StructuralObject.SetValidValue(value, true, "V_OBS_Picture1");
+                    _V_OBS_Picture1 = StructuralObject.SetValidValue(value, "V_OBS_Picture1");
                     ReportPropertyChanged("V_OBS_Picture1");
                 }
             }
         }
-        private global::System.String _V_OBS_Picture1;
+        private Nullable<global::System.Boolean> _V_OBS_Picture1;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String V_OBS_Picture2
+        public Nullable<global::System.Boolean> V_OBS_Picture2
         {
             get { return _V_OBS_Picture2; }
             set
@@ -1247,11 +1247,11 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("V_OBS_Picture2");
-                    _V_OBS_Picture2 = StructuralObject.SetValidValue(value, true, "V_OBS_Picture2");
+                    _V_OBS_Picture2 = StructuralObject.SetValidValue(value, "V_OBS_Picture2");
                     ReportPropertyChanged("V_OBS_Picture2");
                 }
             }
         }
-        private global::System.String _V_OBS_Picture2;
+        private Nullable<global::System.Boolean> _V_OBS_Picture2;
     }
 }

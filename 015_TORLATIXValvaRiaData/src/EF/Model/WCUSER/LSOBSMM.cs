@@ -83,7 +83,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OMM_FileNo
+        public Nullable<global::System.Int32> OMM_FileNo
         {
             get { return _OMM_FileNo; }
             set
@@ -91,12 +91,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OMM_FileNo");
-                    _OMM_FileNo = StructuralObject.SetValidValue(value, true, "OMM_FileNo");
+                    _OMM_FileNo = StructuralObject.SetValidValue(value, "OMM_FileNo");
                     ReportPropertyChanged("OMM_FileNo");
                 }
             }
         }
-        private global::System.String _OMM_FileNo;
+        private Nullable<global::System.Int32> _OMM_FileNo;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -100,7 +100,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OPX_Visibility
+        public Nullable<global::System.Int32> OPX_Visibility
         {
             get { return _OPX_Visibility; }
             set
@@ -108,12 +108,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OPX_Visibility");
-                    _OPX_Visibility = StructuralObject.SetValidValue(value, true, "OPX_Visibility");
+                    _OPX_Visibility = StructuralObject.SetValidValue(value, "OPX_Visibility");
                     ReportPropertyChanged("OPX_Visibility");
                 }
             }
         }
-        private global::System.String _OPX_Visibility;
+        private Nullable<global::System.Int32> _OPX_Visibility;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -168,7 +168,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.Boolean> REP_System
+        public global::System.String REP_System
         {
             get { return _REP_System; }
             set
@@ -176,12 +176,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("REP_System");
-                    _REP_System = StructuralObject.SetValidValue(value, "REP_System");
+                    _REP_System = StructuralObject.SetValidValue(value, true, "REP_System");
                     ReportPropertyChanged("REP_System");
                 }
             }
         }
-        private Nullable<global::System.Boolean> _REP_System;
+        private global::System.String _REP_System;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -253,7 +253,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String REP_Budget
+        public Nullable<global::System.Decimal> REP_Budget
         {
             get { return _REP_Budget; }
             set
@@ -261,12 +261,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("REP_Budget");
-                    _REP_Budget = StructuralObject.SetValidValue(value, true, "REP_Budget");
+                    _REP_Budget = StructuralObject.SetValidValue(value, "REP_Budget");
                     ReportPropertyChanged("REP_Budget");
                 }
             }
         }
-        private global::System.String _REP_Budget;
+        private Nullable<global::System.Decimal> _REP_Budget;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -338,7 +338,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String REP_TimeUsed
+        public Nullable<global::System.Decimal> REP_TimeUsed
         {
             get { return _REP_TimeUsed; }
             set
@@ -346,16 +346,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("REP_TimeUsed");
-                    _REP_TimeUsed = StructuralObject.SetValidValue(value, true, "REP_TimeUsed");
+                    _REP_TimeUsed = StructuralObject.SetValidValue(value, "REP_TimeUsed");
                     ReportPropertyChanged("REP_TimeUsed");
                 }
             }
         }
-        private global::System.String _REP_TimeUsed;
+        private Nullable<global::System.Decimal> _REP_TimeUsed;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String REP_WaterConsumption
+        public Nullable<global::System.Decimal> REP_WaterConsumption
         {
             get { return _REP_WaterConsumption; }
             set
@@ -363,16 +363,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("REP_WaterConsumption");
-                    _REP_WaterConsumption = StructuralObject.SetValidValue(value, true, "REP_WaterConsumption");
+                    _REP_WaterConsumption = StructuralObject.SetValidValue(value, "REP_WaterConsumption");
                     ReportPropertyChanged("REP_WaterConsumption");
                 }
             }
         }
-        private global::System.String _REP_WaterConsumption;
+        private Nullable<global::System.Decimal> _REP_WaterConsumption;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String REP_SludgeAmount
+        public Nullable<global::System.Decimal> REP_SludgeAmount
         {
             get { return _REP_SludgeAmount; }
             set
@@ -380,16 +380,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("REP_SludgeAmount");
-                    _REP_SludgeAmount = StructuralObject.SetValidValue(value, true, "REP_SludgeAmount");
+                    _REP_SludgeAmount = StructuralObject.SetValidValue(value, "REP_SludgeAmount");
                     ReportPropertyChanged("REP_SludgeAmount");
                 }
             }
         }
-        private global::System.String _REP_SludgeAmount;
+        private Nullable<global::System.Decimal> _REP_SludgeAmount;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String REP_Warranty
+        public Nullable<global::System.Decimal> REP_Warranty
         {
             get { return _REP_Warranty; }
             set
@@ -397,12 +397,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("REP_Warranty");
-                    _REP_Warranty = StructuralObject.SetValidValue(value, true, "REP_Warranty");
+                    _REP_Warranty = StructuralObject.SetValidValue(value, "REP_Warranty");
                     ReportPropertyChanged("REP_Warranty");
                 }
             }
         }
-        private global::System.String _REP_Warranty;
+        private Nullable<global::System.Decimal> _REP_Warranty;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -236,7 +236,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String STA_LeadingFactor
+        public Nullable<global::System.Decimal> STA_LeadingFactor
         {
             get { return _STA_LeadingFactor; }
             set
@@ -244,16 +244,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("STA_LeadingFactor");
-                    _STA_LeadingFactor = StructuralObject.SetValidValue(value, true, "STA_LeadingFactor");
+                    _STA_LeadingFactor = StructuralObject.SetValidValue(value, "STA_LeadingFactor");
                     ReportPropertyChanged("STA_LeadingFactor");
                 }
             }
         }
-        private global::System.String _STA_LeadingFactor;
+        private Nullable<global::System.Decimal> _STA_LeadingFactor;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String STA_SurveyLength
+        public Nullable<global::System.Decimal> STA_SurveyLength
         {
             get { return _STA_SurveyLength; }
             set
@@ -261,16 +261,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("STA_SurveyLength");
-                    _STA_SurveyLength = StructuralObject.SetValidValue(value, true, "STA_SurveyLength");
+                    _STA_SurveyLength = StructuralObject.SetValidValue(value, "STA_SurveyLength");
                     ReportPropertyChanged("STA_SurveyLength");
                 }
             }
         }
-        private global::System.String _STA_SurveyLength;
+        private Nullable<global::System.Decimal> _STA_SurveyLength;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String STA_SurveyLengthScore
+        public Nullable<global::System.Decimal> STA_SurveyLengthScore
         {
             get { return _STA_SurveyLengthScore; }
             set
@@ -278,16 +278,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("STA_SurveyLengthScore");
-                    _STA_SurveyLengthScore = StructuralObject.SetValidValue(value, true, "STA_SurveyLengthScore");
+                    _STA_SurveyLengthScore = StructuralObject.SetValidValue(value, "STA_SurveyLengthScore");
                     ReportPropertyChanged("STA_SurveyLengthScore");
                 }
             }
         }
-        private global::System.String _STA_SurveyLengthScore;
+        private Nullable<global::System.Decimal> _STA_SurveyLengthScore;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String STA_InterimScoreManu
+        public Nullable<global::System.Decimal> STA_InterimScoreManu
         {
             get { return _STA_InterimScoreManu; }
             set
@@ -295,16 +295,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("STA_InterimScoreManu");
-                    _STA_InterimScoreManu = StructuralObject.SetValidValue(value, true, "STA_InterimScoreManu");
+                    _STA_InterimScoreManu = StructuralObject.SetValidValue(value, "STA_InterimScoreManu");
                     ReportPropertyChanged("STA_InterimScoreManu");
                 }
             }
         }
-        private global::System.String _STA_InterimScoreManu;
+        private Nullable<global::System.Decimal> _STA_InterimScoreManu;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String STA_InterimScoreAuto
+        public Nullable<global::System.Decimal> STA_InterimScoreAuto
         {
             get { return _STA_InterimScoreAuto; }
             set
@@ -312,16 +312,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("STA_InterimScoreAuto");
-                    _STA_InterimScoreAuto = StructuralObject.SetValidValue(value, true, "STA_InterimScoreAuto");
+                    _STA_InterimScoreAuto = StructuralObject.SetValidValue(value, "STA_InterimScoreAuto");
                     ReportPropertyChanged("STA_InterimScoreAuto");
                 }
             }
         }
-        private global::System.String _STA_InterimScoreAuto;
+        private Nullable<global::System.Decimal> _STA_InterimScoreAuto;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String STA_InterimGradeManu
+        public Nullable<global::System.Decimal> STA_InterimGradeManu
         {
             get { return _STA_InterimGradeManu; }
             set
@@ -329,16 +329,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("STA_InterimGradeManu");
-                    _STA_InterimGradeManu = StructuralObject.SetValidValue(value, true, "STA_InterimGradeManu");
+                    _STA_InterimGradeManu = StructuralObject.SetValidValue(value, "STA_InterimGradeManu");
                     ReportPropertyChanged("STA_InterimGradeManu");
                 }
             }
         }
-        private global::System.String _STA_InterimGradeManu;
+        private Nullable<global::System.Decimal> _STA_InterimGradeManu;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String STA_InterimGradeAuto
+        public Nullable<global::System.Decimal> STA_InterimGradeAuto
         {
             get { return _STA_InterimGradeAuto; }
             set
@@ -346,16 +346,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("STA_InterimGradeAuto");
-                    _STA_InterimGradeAuto = StructuralObject.SetValidValue(value, true, "STA_InterimGradeAuto");
+                    _STA_InterimGradeAuto = StructuralObject.SetValidValue(value, "STA_InterimGradeAuto");
                     ReportPropertyChanged("STA_InterimGradeAuto");
                 }
             }
         }
-        private global::System.String _STA_InterimGradeAuto;
+        private Nullable<global::System.Decimal> _STA_InterimGradeAuto;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String STA_ScoreFactor
+        public Nullable<global::System.Decimal> STA_ScoreFactor
         {
             get { return _STA_ScoreFactor; }
             set
@@ -363,16 +363,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("STA_ScoreFactor");
-                    _STA_ScoreFactor = StructuralObject.SetValidValue(value, true, "STA_ScoreFactor");
+                    _STA_ScoreFactor = StructuralObject.SetValidValue(value, "STA_ScoreFactor");
                     ReportPropertyChanged("STA_ScoreFactor");
                 }
             }
         }
-        private global::System.String _STA_ScoreFactor;
+        private Nullable<global::System.Decimal> _STA_ScoreFactor;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String STA_ScoreFactorValue
+        public Nullable<global::System.Decimal> STA_ScoreFactorValue
         {
             get { return _STA_ScoreFactorValue; }
             set
@@ -380,16 +380,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("STA_ScoreFactorValue");
-                    _STA_ScoreFactorValue = StructuralObject.SetValidValue(value, true, "STA_ScoreFactorValue");
+                    _STA_ScoreFactorValue = StructuralObject.SetValidValue(value, "STA_ScoreFactorValue");
                     ReportPropertyChanged("STA_ScoreFactorValue");
                 }
             }
         }
-        private global::System.String _STA_ScoreFactorValue;
+        private Nullable<global::System.Decimal> _STA_ScoreFactorValue;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String STA_AdditionScore
+        public Nullable<global::System.Decimal> STA_AdditionScore
         {
             get { return _STA_AdditionScore; }
             set
@@ -397,16 +397,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("STA_AdditionScore");
-                    _STA_AdditionScore = StructuralObject.SetValidValue(value, true, "STA_AdditionScore");
+                    _STA_AdditionScore = StructuralObject.SetValidValue(value, "STA_AdditionScore");
                     ReportPropertyChanged("STA_AdditionScore");
                 }
             }
         }
-        private global::System.String _STA_AdditionScore;
+        private Nullable<global::System.Decimal> _STA_AdditionScore;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String STA_FinalScoreManu
+        public Nullable<global::System.Decimal> STA_FinalScoreManu
         {
             get { return _STA_FinalScoreManu; }
             set
@@ -414,16 +414,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("STA_FinalScoreManu");
-                    _STA_FinalScoreManu = StructuralObject.SetValidValue(value, true, "STA_FinalScoreManu");
+                    _STA_FinalScoreManu = StructuralObject.SetValidValue(value, "STA_FinalScoreManu");
                     ReportPropertyChanged("STA_FinalScoreManu");
                 }
             }
         }
-        private global::System.String _STA_FinalScoreManu;
+        private Nullable<global::System.Decimal> _STA_FinalScoreManu;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String STA_FinalScoreAuto
+        public Nullable<global::System.Decimal> STA_FinalScoreAuto
         {
             get { return _STA_FinalScoreAuto; }
             set
@@ -431,16 +431,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("STA_FinalScoreAuto");
-                    _STA_FinalScoreAuto = StructuralObject.SetValidValue(value, true, "STA_FinalScoreAuto");
+                    _STA_FinalScoreAuto = StructuralObject.SetValidValue(value, "STA_FinalScoreAuto");
                     ReportPropertyChanged("STA_FinalScoreAuto");
                 }
             }
         }
-        private global::System.String _STA_FinalScoreAuto;
+        private Nullable<global::System.Decimal> _STA_FinalScoreAuto;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String STA_FinalGradeManu
+        public Nullable<global::System.Decimal> STA_FinalGradeManu
         {
             get { return _STA_FinalGradeManu; }
             set
@@ -448,16 +448,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("STA_FinalGradeManu");
-                    _STA_FinalGradeManu = StructuralObject.SetValidValue(value, true, "STA_FinalGradeManu");
+                    _STA_FinalGradeManu = StructuralObject.SetValidValue(value, "STA_FinalGradeManu");
                     ReportPropertyChanged("STA_FinalGradeManu");
                 }
             }
         }
-        private global::System.String _STA_FinalGradeManu;
+        private Nullable<global::System.Decimal> _STA_FinalGradeManu;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String STA_FinalGradeAuto
+        public Nullable<global::System.Decimal> STA_FinalGradeAuto
         {
             get { return _STA_FinalGradeAuto; }
             set
@@ -465,12 +465,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("STA_FinalGradeAuto");
-                    _STA_FinalGradeAuto = StructuralObject.SetValidValue(value, true, "STA_FinalGradeAuto");
+                    _STA_FinalGradeAuto = StructuralObject.SetValidValue(value, "STA_FinalGradeAuto");
                     ReportPropertyChanged("STA_FinalGradeAuto");
                 }
             }
         }
-        private global::System.String _STA_FinalGradeAuto;
+        private Nullable<global::System.Decimal> _STA_FinalGradeAuto;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -491,7 +491,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String STA_DefectGrade
+        public Nullable<global::System.Decimal> STA_DefectGrade
         {
             get { return _STA_DefectGrade; }
             set
@@ -499,16 +499,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("STA_DefectGrade");
-                    _STA_DefectGrade = StructuralObject.SetValidValue(value, true, "STA_DefectGrade");
+                    _STA_DefectGrade = StructuralObject.SetValidValue(value, "STA_DefectGrade");
                     ReportPropertyChanged("STA_DefectGrade");
                 }
             }
         }
-        private global::System.String _STA_DefectGrade;
+        private Nullable<global::System.Decimal> _STA_DefectGrade;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String STA_HighestScore
+        public Nullable<global::System.Decimal> STA_HighestScore
         {
             get { return _STA_HighestScore; }
             set
@@ -516,16 +516,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("STA_HighestScore");
-                    _STA_HighestScore = StructuralObject.SetValidValue(value, true, "STA_HighestScore");
+                    _STA_HighestScore = StructuralObject.SetValidValue(value, "STA_HighestScore");
                     ReportPropertyChanged("STA_HighestScore");
                 }
             }
         }
-        private global::System.String _STA_HighestScore;
+        private Nullable<global::System.Decimal> _STA_HighestScore;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String STA_HighestGrade
+        public Nullable<global::System.Decimal> STA_HighestGrade
         {
             get { return _STA_HighestGrade; }
             set
@@ -533,16 +533,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("STA_HighestGrade");
-                    _STA_HighestGrade = StructuralObject.SetValidValue(value, true, "STA_HighestGrade");
+                    _STA_HighestGrade = StructuralObject.SetValidValue(value, "STA_HighestGrade");
                     ReportPropertyChanged("STA_HighestGrade");
                 }
             }
         }
-        private global::System.String _STA_HighestGrade;
+        private Nullable<global::System.Decimal> _STA_HighestGrade;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String STA_AverageGrade
+        public Nullable<global::System.Decimal> STA_AverageGrade
         {
             get { return _STA_AverageGrade; }
             set
@@ -550,16 +550,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("STA_AverageGrade");
-                    _STA_AverageGrade = StructuralObject.SetValidValue(value, true, "STA_AverageGrade");
+                    _STA_AverageGrade = StructuralObject.SetValidValue(value, "STA_AverageGrade");
                     ReportPropertyChanged("STA_AverageGrade");
                 }
             }
         }
-        private global::System.String _STA_AverageGrade;
+        private Nullable<global::System.Decimal> _STA_AverageGrade;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String STA_ManualGrade
+        public Nullable<global::System.Decimal> STA_ManualGrade
         {
             get { return _STA_ManualGrade; }
             set
@@ -567,16 +567,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("STA_ManualGrade");
-                    _STA_ManualGrade = StructuralObject.SetValidValue(value, true, "STA_ManualGrade");
+                    _STA_ManualGrade = StructuralObject.SetValidValue(value, "STA_ManualGrade");
                     ReportPropertyChanged("STA_ManualGrade");
                 }
             }
         }
-        private global::System.String _STA_ManualGrade;
+        private Nullable<global::System.Decimal> _STA_ManualGrade;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String STA_TotalScore
+        public Nullable<global::System.Decimal> STA_TotalScore
         {
             get { return _STA_TotalScore; }
             set
@@ -584,16 +584,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("STA_TotalScore");
-                    _STA_TotalScore = StructuralObject.SetValidValue(value, true, "STA_TotalScore");
+                    _STA_TotalScore = StructuralObject.SetValidValue(value, "STA_TotalScore");
                     ReportPropertyChanged("STA_TotalScore");
                 }
             }
         }
-        private global::System.String _STA_TotalScore;
+        private Nullable<global::System.Decimal> _STA_TotalScore;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String STA_PeakScore
+        public Nullable<global::System.Decimal> STA_PeakScore
         {
             get { return _STA_PeakScore; }
             set
@@ -601,16 +601,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("STA_PeakScore");
-                    _STA_PeakScore = StructuralObject.SetValidValue(value, true, "STA_PeakScore");
+                    _STA_PeakScore = StructuralObject.SetValidValue(value, "STA_PeakScore");
                     ReportPropertyChanged("STA_PeakScore");
                 }
             }
         }
-        private global::System.String _STA_PeakScore;
+        private Nullable<global::System.Decimal> _STA_PeakScore;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String STA_MeanScore
+        public Nullable<global::System.Decimal> STA_MeanScore
         {
             get { return _STA_MeanScore; }
             set
@@ -618,12 +618,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("STA_MeanScore");
-                    _STA_MeanScore = StructuralObject.SetValidValue(value, true, "STA_MeanScore");
+                    _STA_MeanScore = StructuralObject.SetValidValue(value, "STA_MeanScore");
                     ReportPropertyChanged("STA_MeanScore");
                 }
             }
         }
-        private global::System.String _STA_MeanScore;
+        private Nullable<global::System.Decimal> _STA_MeanScore;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -644,7 +644,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String STA_DefectLength
+        public Nullable<global::System.Decimal> STA_DefectLength
         {
             get { return _STA_DefectLength; }
             set
@@ -652,12 +652,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("STA_DefectLength");
-                    _STA_DefectLength = StructuralObject.SetValidValue(value, true, "STA_DefectLength");
+                    _STA_DefectLength = StructuralObject.SetValidValue(value, "STA_DefectLength");
                     ReportPropertyChanged("STA_DefectLength");
                 }
             }
         }
-        private global::System.String _STA_DefectLength;
+        private Nullable<global::System.Decimal> _STA_DefectLength;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -678,7 +678,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String STA_Control
+        public Nullable<global::System.Int64> STA_Control
         {
             get { return _STA_Control; }
             set
@@ -686,12 +686,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("STA_Control");
-                    _STA_Control = StructuralObject.SetValidValue(value, true, "STA_Control");
+                    _STA_Control = StructuralObject.SetValidValue(value, "STA_Control");
                     ReportPropertyChanged("STA_Control");
                 }
             }
         }
-        private global::System.String _STA_Control;
+        private Nullable<global::System.Int64> _STA_Control;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

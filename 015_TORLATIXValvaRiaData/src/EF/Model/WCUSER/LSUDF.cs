@@ -30,9 +30,9 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private global::System.String _UDF_Caption;
 
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.Guid UDF_Class_FK
+        public Nullable<global::System.Guid> UDF_Class_FK
         {
             get { return _UDF_Class_FK; }
             set
@@ -45,7 +45,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private global::System.Guid _UDF_Class_FK;
+        private Nullable<global::System.Guid> _UDF_Class_FK;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -100,7 +100,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.Boolean> UDF_Default
+        public global::System.String UDF_Default
         {
             get { return _UDF_Default; }
             set
@@ -108,12 +108,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("UDF_Default");
-                    _UDF_Default = StructuralObject.SetValidValue(value, "UDF_Default");
+                    _UDF_Default = StructuralObject.SetValidValue(value, true, "UDF_Default");
                     ReportPropertyChanged("UDF_Default");
                 }
             }
         }
-        private Nullable<global::System.Boolean> _UDF_Default;
+        private global::System.String _UDF_Default;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -151,7 +151,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String UDF_Length
+        public Nullable<global::System.Int32> UDF_Length
         {
             get { return _UDF_Length; }
             set
@@ -159,16 +159,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("UDF_Length");
-                    _UDF_Length = StructuralObject.SetValidValue(value, true, "UDF_Length");
+                    _UDF_Length = StructuralObject.SetValidValue(value, "UDF_Length");
                     ReportPropertyChanged("UDF_Length");
                 }
             }
         }
-        private global::System.String _UDF_Length;
+        private Nullable<global::System.Int32> _UDF_Length;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String UDF_Mandatory
+        public Nullable<global::System.Boolean> UDF_Mandatory
         {
             get { return _UDF_Mandatory; }
             set
@@ -176,12 +176,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("UDF_Mandatory");
-                    _UDF_Mandatory = StructuralObject.SetValidValue(value, true, "UDF_Mandatory");
+                    _UDF_Mandatory = StructuralObject.SetValidValue(value, "UDF_Mandatory");
                     ReportPropertyChanged("UDF_Mandatory");
                 }
             }
         }
-        private global::System.String _UDF_Mandatory;
+        private Nullable<global::System.Boolean> _UDF_Mandatory;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -219,7 +219,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String UDF_RangeFrom
+        public Nullable<global::System.Decimal> UDF_RangeFrom
         {
             get { return _UDF_RangeFrom; }
             set
@@ -227,16 +227,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("UDF_RangeFrom");
-                    _UDF_RangeFrom = StructuralObject.SetValidValue(value, true, "UDF_RangeFrom");
+                    _UDF_RangeFrom = StructuralObject.SetValidValue(value, "UDF_RangeFrom");
                     ReportPropertyChanged("UDF_RangeFrom");
                 }
             }
         }
-        private global::System.String _UDF_RangeFrom;
+        private Nullable<global::System.Decimal> _UDF_RangeFrom;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String UDF_RangeTo
+        public Nullable<global::System.Decimal> UDF_RangeTo
         {
             get { return _UDF_RangeTo; }
             set
@@ -244,12 +244,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("UDF_RangeTo");
-                    _UDF_RangeTo = StructuralObject.SetValidValue(value, true, "UDF_RangeTo");
+                    _UDF_RangeTo = StructuralObject.SetValidValue(value, "UDF_RangeTo");
                     ReportPropertyChanged("UDF_RangeTo");
                 }
             }
         }
-        private global::System.String _UDF_RangeTo;
+        private Nullable<global::System.Decimal> _UDF_RangeTo;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -287,7 +287,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String UDF_Steps
+        public Nullable<global::System.Int32> UDF_Steps
         {
             get { return _UDF_Steps; }
             set
@@ -295,12 +295,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("UDF_Steps");
-                    _UDF_Steps = StructuralObject.SetValidValue(value, true, "UDF_Steps");
+                    _UDF_Steps = StructuralObject.SetValidValue(value, "UDF_Steps");
                     ReportPropertyChanged("UDF_Steps");
                 }
             }
         }
-        private global::System.String _UDF_Steps;
+        private Nullable<global::System.Int32> _UDF_Steps;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -372,7 +372,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String V_UDF_Source
+        public Nullable<global::System.Int32> V_UDF_Source
         {
             get { return _V_UDF_Source; }
             set
@@ -380,11 +380,11 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("V_UDF_Source");
-                    _V_UDF_Source = StructuralObject.SetValidValue(value, true, "V_UDF_Source");
+                    _V_UDF_Source = StructuralObject.SetValidValue(value, "V_UDF_Source");
                     ReportPropertyChanged("V_UDF_Source");
                 }
             }
         }
-        private global::System.String _V_UDF_Source;
+        private Nullable<global::System.Int32> _V_UDF_Source;
     }
 }

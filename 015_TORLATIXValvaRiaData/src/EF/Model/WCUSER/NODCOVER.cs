@@ -117,7 +117,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String NOC_Size1
+        public Nullable<global::System.Decimal> NOC_Size1
         {
             get { return _NOC_Size1; }
             set
@@ -125,16 +125,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("NOC_Size1");
-                    _NOC_Size1 = StructuralObject.SetValidValue(value, true, "NOC_Size1");
+                    _NOC_Size1 = StructuralObject.SetValidValue(value, "NOC_Size1");
                     ReportPropertyChanged("NOC_Size1");
                 }
             }
         }
-        private global::System.String _NOC_Size1;
+        private Nullable<global::System.Decimal> _NOC_Size1;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String NOC_Size2
+        public Nullable<global::System.Decimal> NOC_Size2
         {
             get { return _NOC_Size2; }
             set
@@ -142,16 +142,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("NOC_Size2");
-                    _NOC_Size2 = StructuralObject.SetValidValue(value, true, "NOC_Size2");
+                    _NOC_Size2 = StructuralObject.SetValidValue(value, "NOC_Size2");
                     ReportPropertyChanged("NOC_Size2");
                 }
             }
         }
-        private global::System.String _NOC_Size2;
+        private Nullable<global::System.Decimal> _NOC_Size2;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String NOC_Thickness
+        public Nullable<global::System.Decimal> NOC_Thickness
         {
             get { return _NOC_Thickness; }
             set
@@ -159,12 +159,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("NOC_Thickness");
-                    _NOC_Thickness = StructuralObject.SetValidValue(value, true, "NOC_Thickness");
+                    _NOC_Thickness = StructuralObject.SetValidValue(value, "NOC_Thickness");
                     ReportPropertyChanged("NOC_Thickness");
                 }
             }
         }
-        private global::System.String _NOC_Thickness;
+        private Nullable<global::System.Decimal> _NOC_Thickness;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -253,7 +253,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String NOC_Measuring
+        public Nullable<global::System.Int32> NOC_Measuring
         {
             get { return _NOC_Measuring; }
             set
@@ -261,12 +261,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("NOC_Measuring");
-                    _NOC_Measuring = StructuralObject.SetValidValue(value, true, "NOC_Measuring");
+                    _NOC_Measuring = StructuralObject.SetValidValue(value, "NOC_Measuring");
                     ReportPropertyChanged("NOC_Measuring");
                 }
             }
         }
-        private global::System.String _NOC_Measuring;
+        private Nullable<global::System.Int32> _NOC_Measuring;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -321,7 +321,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String NOC_Picture
+        public global::System.Byte[] NOC_Picture
         {
             get { return _NOC_Picture; }
             set
@@ -334,7 +334,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private global::System.String _NOC_Picture;
+        private global::System.Byte[] _NOC_Picture;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -372,7 +372,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String NOC_Load
+        public Nullable<global::System.Decimal> NOC_Load
         {
             get { return _NOC_Load; }
             set
@@ -380,12 +380,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("NOC_Load");
-                    _NOC_Load = StructuralObject.SetValidValue(value, true, "NOC_Load");
+                    _NOC_Load = StructuralObject.SetValidValue(value, "NOC_Load");
                     ReportPropertyChanged("NOC_Load");
                 }
             }
         }
-        private global::System.String _NOC_Load;
+        private Nullable<global::System.Decimal> _NOC_Load;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -508,7 +508,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.Guid> NOC_Foreign_REF
+        public global::System.String NOC_Foreign_REF
         {
             get { return _NOC_Foreign_REF; }
             set
@@ -516,12 +516,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("NOC_Foreign_REF");
-                    _NOC_Foreign_REF = StructuralObject.SetValidValue(value, "NOC_Foreign_REF");
+                    _NOC_Foreign_REF = StructuralObject.SetValidValue(value, true, "NOC_Foreign_REF");
                     ReportPropertyChanged("NOC_Foreign_REF");
                 }
             }
         }
-        private Nullable<global::System.Guid> _NOC_Foreign_REF;
+        private global::System.String _NOC_Foreign_REF;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

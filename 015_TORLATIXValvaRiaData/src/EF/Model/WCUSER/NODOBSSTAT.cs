@@ -15,7 +15,7 @@ namespace TORLATIX.ValvaRia.Data.EF
     {
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OS_AtJointPoints
+        public Nullable<global::System.Decimal> OS_AtJointPoints
         {
             get { return _OS_AtJointPoints; }
             set
@@ -23,16 +23,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OS_AtJointPoints");
-                    _OS_AtJointPoints = StructuralObject.SetValidValue(value, true, "OS_AtJointPoints");
+                    _OS_AtJointPoints = StructuralObject.SetValidValue(value, "OS_AtJointPoints");
                     ReportPropertyChanged("OS_AtJointPoints");
                 }
             }
         }
-        private global::System.String _OS_AtJointPoints;
+        private Nullable<global::System.Decimal> _OS_AtJointPoints;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OS_ChannelFactorPoints
+        public Nullable<global::System.Decimal> OS_ChannelFactorPoints
         {
             get { return _OS_ChannelFactorPoints; }
             set
@@ -40,16 +40,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OS_ChannelFactorPoints");
-                    _OS_ChannelFactorPoints = StructuralObject.SetValidValue(value, true, "OS_ChannelFactorPoints");
+                    _OS_ChannelFactorPoints = StructuralObject.SetValidValue(value, "OS_ChannelFactorPoints");
                     ReportPropertyChanged("OS_ChannelFactorPoints");
                 }
             }
         }
-        private global::System.String _OS_ChannelFactorPoints;
+        private Nullable<global::System.Decimal> _OS_ChannelFactorPoints;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OS_ClockPositionPoints
+        public Nullable<global::System.Decimal> OS_ClockPositionPoints
         {
             get { return _OS_ClockPositionPoints; }
             set
@@ -57,16 +57,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OS_ClockPositionPoints");
-                    _OS_ClockPositionPoints = StructuralObject.SetValidValue(value, true, "OS_ClockPositionPoints");
+                    _OS_ClockPositionPoints = StructuralObject.SetValidValue(value, "OS_ClockPositionPoints");
                     ReportPropertyChanged("OS_ClockPositionPoints");
                 }
             }
         }
-        private global::System.String _OS_ClockPositionPoints;
+        private Nullable<global::System.Decimal> _OS_ClockPositionPoints;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OS_Control
+        public Nullable<global::System.Int64> OS_Control
         {
             get { return _OS_Control; }
             set
@@ -74,16 +74,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OS_Control");
-                    _OS_Control = StructuralObject.SetValidValue(value, true, "OS_Control");
+                    _OS_Control = StructuralObject.SetValidValue(value, "OS_Control");
                     ReportPropertyChanged("OS_Control");
                 }
             }
         }
-        private global::System.String _OS_Control;
+        private Nullable<global::System.Int64> _OS_Control;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OS_DefectDensity
+        public Nullable<global::System.Decimal> OS_DefectDensity
         {
             get { return _OS_DefectDensity; }
             set
@@ -91,16 +91,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OS_DefectDensity");
-                    _OS_DefectDensity = StructuralObject.SetValidValue(value, true, "OS_DefectDensity");
+                    _OS_DefectDensity = StructuralObject.SetValidValue(value, "OS_DefectDensity");
                     ReportPropertyChanged("OS_DefectDensity");
                 }
             }
         }
-        private global::System.String _OS_DefectDensity;
+        private Nullable<global::System.Decimal> _OS_DefectDensity;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OS_DefectLength
+        public Nullable<global::System.Decimal> OS_DefectLength
         {
             get { return _OS_DefectLength; }
             set
@@ -108,12 +108,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OS_DefectLength");
-                    _OS_DefectLength = StructuralObject.SetValidValue(value, true, "OS_DefectLength");
+                    _OS_DefectLength = StructuralObject.SetValidValue(value, "OS_DefectLength");
                     ReportPropertyChanged("OS_DefectLength");
                 }
             }
         }
-        private global::System.String _OS_DefectLength;
+        private Nullable<global::System.Decimal> _OS_DefectLength;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -134,7 +134,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OS_DrainagePoints
+        public Nullable<global::System.Decimal> OS_DrainagePoints
         {
             get { return _OS_DrainagePoints; }
             set
@@ -142,16 +142,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OS_DrainagePoints");
-                    _OS_DrainagePoints = StructuralObject.SetValidValue(value, true, "OS_DrainagePoints");
+                    _OS_DrainagePoints = StructuralObject.SetValidValue(value, "OS_DrainagePoints");
                     ReportPropertyChanged("OS_DrainagePoints");
                 }
             }
         }
-        private global::System.String _OS_DrainagePoints;
+        private Nullable<global::System.Decimal> _OS_DrainagePoints;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OS_FinalGradeAuto
+        public Nullable<global::System.Decimal> OS_FinalGradeAuto
         {
             get { return _OS_FinalGradeAuto; }
             set
@@ -159,16 +159,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OS_FinalGradeAuto");
-                    _OS_FinalGradeAuto = StructuralObject.SetValidValue(value, true, "OS_FinalGradeAuto");
+                    _OS_FinalGradeAuto = StructuralObject.SetValidValue(value, "OS_FinalGradeAuto");
                     ReportPropertyChanged("OS_FinalGradeAuto");
                 }
             }
         }
-        private global::System.String _OS_FinalGradeAuto;
+        private Nullable<global::System.Decimal> _OS_FinalGradeAuto;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OS_FinalGradeManu
+        public Nullable<global::System.Decimal> OS_FinalGradeManu
         {
             get { return _OS_FinalGradeManu; }
             set
@@ -176,16 +176,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OS_FinalGradeManu");
-                    _OS_FinalGradeManu = StructuralObject.SetValidValue(value, true, "OS_FinalGradeManu");
+                    _OS_FinalGradeManu = StructuralObject.SetValidValue(value, "OS_FinalGradeManu");
                     ReportPropertyChanged("OS_FinalGradeManu");
                 }
             }
         }
-        private global::System.String _OS_FinalGradeManu;
+        private Nullable<global::System.Decimal> _OS_FinalGradeManu;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OS_FinalScoreAuto
+        public Nullable<global::System.Decimal> OS_FinalScoreAuto
         {
             get { return _OS_FinalScoreAuto; }
             set
@@ -193,16 +193,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OS_FinalScoreAuto");
-                    _OS_FinalScoreAuto = StructuralObject.SetValidValue(value, true, "OS_FinalScoreAuto");
+                    _OS_FinalScoreAuto = StructuralObject.SetValidValue(value, "OS_FinalScoreAuto");
                     ReportPropertyChanged("OS_FinalScoreAuto");
                 }
             }
         }
-        private global::System.String _OS_FinalScoreAuto;
+        private Nullable<global::System.Decimal> _OS_FinalScoreAuto;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OS_FinalScoreManu
+        public Nullable<global::System.Decimal> OS_FinalScoreManu
         {
             get { return _OS_FinalScoreManu; }
             set
@@ -210,16 +210,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OS_FinalScoreManu");
-                    _OS_FinalScoreManu = StructuralObject.SetValidValue(value, true, "OS_FinalScoreManu");
+                    _OS_FinalScoreManu = StructuralObject.SetValidValue(value, "OS_FinalScoreManu");
                     ReportPropertyChanged("OS_FinalScoreManu");
                 }
             }
         }
-        private global::System.String _OS_FinalScoreManu;
+        private Nullable<global::System.Decimal> _OS_FinalScoreManu;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OS_GroundWaterPoints
+        public Nullable<global::System.Decimal> OS_GroundWaterPoints
         {
             get { return _OS_GroundWaterPoints; }
             set
@@ -227,16 +227,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OS_GroundWaterPoints");
-                    _OS_GroundWaterPoints = StructuralObject.SetValidValue(value, true, "OS_GroundWaterPoints");
+                    _OS_GroundWaterPoints = StructuralObject.SetValidValue(value, "OS_GroundWaterPoints");
                     ReportPropertyChanged("OS_GroundWaterPoints");
                 }
             }
         }
-        private global::System.String _OS_GroundWaterPoints;
+        private Nullable<global::System.Decimal> _OS_GroundWaterPoints;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OS_HydraulicsFactorPoints
+        public Nullable<global::System.Decimal> OS_HydraulicsFactorPoints
         {
             get { return _OS_HydraulicsFactorPoints; }
             set
@@ -244,16 +244,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OS_HydraulicsFactorPoints");
-                    _OS_HydraulicsFactorPoints = StructuralObject.SetValidValue(value, true, "OS_HydraulicsFactorPoints");
+                    _OS_HydraulicsFactorPoints = StructuralObject.SetValidValue(value, "OS_HydraulicsFactorPoints");
                     ReportPropertyChanged("OS_HydraulicsFactorPoints");
                 }
             }
         }
-        private global::System.String _OS_HydraulicsFactorPoints;
+        private Nullable<global::System.Decimal> _OS_HydraulicsFactorPoints;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OS_InterimGradeAuto
+        public Nullable<global::System.Decimal> OS_InterimGradeAuto
         {
             get { return _OS_InterimGradeAuto; }
             set
@@ -261,16 +261,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OS_InterimGradeAuto");
-                    _OS_InterimGradeAuto = StructuralObject.SetValidValue(value, true, "OS_InterimGradeAuto");
+                    _OS_InterimGradeAuto = StructuralObject.SetValidValue(value, "OS_InterimGradeAuto");
                     ReportPropertyChanged("OS_InterimGradeAuto");
                 }
             }
         }
-        private global::System.String _OS_InterimGradeAuto;
+        private Nullable<global::System.Decimal> _OS_InterimGradeAuto;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OS_InterimGradeManu
+        public Nullable<global::System.Decimal> OS_InterimGradeManu
         {
             get { return _OS_InterimGradeManu; }
             set
@@ -278,16 +278,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OS_InterimGradeManu");
-                    _OS_InterimGradeManu = StructuralObject.SetValidValue(value, true, "OS_InterimGradeManu");
+                    _OS_InterimGradeManu = StructuralObject.SetValidValue(value, "OS_InterimGradeManu");
                     ReportPropertyChanged("OS_InterimGradeManu");
                 }
             }
         }
-        private global::System.String _OS_InterimGradeManu;
+        private Nullable<global::System.Decimal> _OS_InterimGradeManu;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OS_InterimScoreAuto
+        public Nullable<global::System.Decimal> OS_InterimScoreAuto
         {
             get { return _OS_InterimScoreAuto; }
             set
@@ -295,16 +295,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OS_InterimScoreAuto");
-                    _OS_InterimScoreAuto = StructuralObject.SetValidValue(value, true, "OS_InterimScoreAuto");
+                    _OS_InterimScoreAuto = StructuralObject.SetValidValue(value, "OS_InterimScoreAuto");
                     ReportPropertyChanged("OS_InterimScoreAuto");
                 }
             }
         }
-        private global::System.String _OS_InterimScoreAuto;
+        private Nullable<global::System.Decimal> _OS_InterimScoreAuto;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OS_InterimScoreManu
+        public Nullable<global::System.Decimal> OS_InterimScoreManu
         {
             get { return _OS_InterimScoreManu; }
             set
@@ -312,12 +312,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OS_InterimScoreManu");
-                    _OS_InterimScoreManu = StructuralObject.SetValidValue(value, true, "OS_InterimScoreManu");
+                    _OS_InterimScoreManu = StructuralObject.SetValidValue(value, "OS_InterimScoreManu");
                     ReportPropertyChanged("OS_InterimScoreManu");
                 }
             }
         }
-        private global::System.String _OS_InterimScoreManu;
+        private Nullable<global::System.Decimal> _OS_InterimScoreManu;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -355,7 +355,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OS_OverlapFactorPoints
+        public Nullable<global::System.Decimal> OS_OverlapFactorPoints
         {
             get { return _OS_OverlapFactorPoints; }
             set
@@ -363,12 +363,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OS_OverlapFactorPoints");
-                    _OS_OverlapFactorPoints = StructuralObject.SetValidValue(value, true, "OS_OverlapFactorPoints");
+                    _OS_OverlapFactorPoints = StructuralObject.SetValidValue(value, "OS_OverlapFactorPoints");
                     ReportPropertyChanged("OS_OverlapFactorPoints");
                 }
             }
         }
-        private global::System.String _OS_OverlapFactorPoints;
+        private Nullable<global::System.Decimal> _OS_OverlapFactorPoints;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [DataMemberAttribute()]
@@ -406,7 +406,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OS_ProtAreaPoints
+        public Nullable<global::System.Decimal> OS_ProtAreaPoints
         {
             get { return _OS_ProtAreaPoints; }
             set
@@ -414,16 +414,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OS_ProtAreaPoints");
-                    _OS_ProtAreaPoints = StructuralObject.SetValidValue(value, true, "OS_ProtAreaPoints");
+                    _OS_ProtAreaPoints = StructuralObject.SetValidValue(value, "OS_ProtAreaPoints");
                     ReportPropertyChanged("OS_ProtAreaPoints");
                 }
             }
         }
-        private global::System.String _OS_ProtAreaPoints;
+        private Nullable<global::System.Decimal> _OS_ProtAreaPoints;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OS_SewageFactorPoints
+        public Nullable<global::System.Decimal> OS_SewageFactorPoints
         {
             get { return _OS_SewageFactorPoints; }
             set
@@ -431,16 +431,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OS_SewageFactorPoints");
-                    _OS_SewageFactorPoints = StructuralObject.SetValidValue(value, true, "OS_SewageFactorPoints");
+                    _OS_SewageFactorPoints = StructuralObject.SetValidValue(value, "OS_SewageFactorPoints");
                     ReportPropertyChanged("OS_SewageFactorPoints");
                 }
             }
         }
-        private global::System.String _OS_SewageFactorPoints;
+        private Nullable<global::System.Decimal> _OS_SewageFactorPoints;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OS_SoilTypePoints
+        public Nullable<global::System.Decimal> OS_SoilTypePoints
         {
             get { return _OS_SoilTypePoints; }
             set
@@ -448,12 +448,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OS_SoilTypePoints");
-                    _OS_SoilTypePoints = StructuralObject.SetValidValue(value, true, "OS_SoilTypePoints");
+                    _OS_SoilTypePoints = StructuralObject.SetValidValue(value, "OS_SoilTypePoints");
                     ReportPropertyChanged("OS_SoilTypePoints");
                 }
             }
         }
-        private global::System.String _OS_SoilTypePoints;
+        private Nullable<global::System.Decimal> _OS_SoilTypePoints;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -542,7 +542,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OS_ValuationData
+        public Nullable<global::System.DateTime> OS_ValuationData
         {
             get { return _OS_ValuationData; }
             set
@@ -550,12 +550,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OS_ValuationData");
-                    _OS_ValuationData = StructuralObject.SetValidValue(value, true, "OS_ValuationData");
+                    _OS_ValuationData = StructuralObject.SetValidValue(value, "OS_ValuationData");
                     ReportPropertyChanged("OS_ValuationData");
                 }
             }
         }
-        private global::System.String _OS_ValuationData;
+        private Nullable<global::System.DateTime> _OS_ValuationData;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -610,7 +610,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OS_WasteWaterPoints
+        public Nullable<global::System.Decimal> OS_WasteWaterPoints
         {
             get { return _OS_WasteWaterPoints; }
             set
@@ -618,16 +618,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OS_WasteWaterPoints");
-                    _OS_WasteWaterPoints = StructuralObject.SetValidValue(value, true, "OS_WasteWaterPoints");
+                    _OS_WasteWaterPoints = StructuralObject.SetValidValue(value, "OS_WasteWaterPoints");
                     ReportPropertyChanged("OS_WasteWaterPoints");
                 }
             }
         }
-        private global::System.String _OS_WasteWaterPoints;
+        private Nullable<global::System.Decimal> _OS_WasteWaterPoints;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OS_YearBuiltFactorPoints
+        public Nullable<global::System.Decimal> OS_YearBuiltFactorPoints
         {
             get { return _OS_YearBuiltFactorPoints; }
             set
@@ -635,16 +635,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OS_YearBuiltFactorPoints");
-                    _OS_YearBuiltFactorPoints = StructuralObject.SetValidValue(value, true, "OS_YearBuiltFactorPoints");
+                    _OS_YearBuiltFactorPoints = StructuralObject.SetValidValue(value, "OS_YearBuiltFactorPoints");
                     ReportPropertyChanged("OS_YearBuiltFactorPoints");
                 }
             }
         }
-        private global::System.String _OS_YearBuiltFactorPoints;
+        private Nullable<global::System.Decimal> _OS_YearBuiltFactorPoints;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String V_OS_DefectLengthScoreAuto
+        public Nullable<global::System.Decimal> V_OS_DefectLengthScoreAuto
         {
             get { return _V_OS_DefectLengthScoreAuto; }
             set
@@ -652,16 +652,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("V_OS_DefectLengthScoreAuto");
-                    _V_OS_DefectLengthScoreAuto = StructuralObject.SetValidValue(value, true, "V_OS_DefectLengthScoreAuto");
+                    _V_OS_DefectLengthScoreAuto = StructuralObject.SetValidValue(value, "V_OS_DefectLengthScoreAuto");
                     ReportPropertyChanged("V_OS_DefectLengthScoreAuto");
                 }
             }
         }
-        private global::System.String _V_OS_DefectLengthScoreAuto;
+        private Nullable<global::System.Decimal> _V_OS_DefectLengthScoreAuto;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String V_OS_DefectLengthScoreManu
+        public Nullable<global::System.Decimal> V_OS_DefectLengthScoreManu
         {
             get { return _V_OS_DefectLengthScoreManu; }
             set
@@ -669,11 +669,11 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("V_OS_DefectLengthScoreManu");
-                    _V_OS_DefectLengthScoreManu = StructuralObject.SetValidValue(value, true, "V_OS_DefectLengthScoreManu");
+                    _V_OS_DefectLengthScoreManu = StructuralObject.SetValidValue(value, "V_OS_DefectLengthScoreManu");
                     ReportPropertyChanged("V_OS_DefectLengthScoreManu");
                 }
             }
         }
-        private global::System.String _V_OS_DefectLengthScoreManu;
+        private Nullable<global::System.Decimal> _V_OS_DefectLengthScoreManu;
     }
 }

@@ -117,7 +117,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String V_UDC_Source
+        public Nullable<global::System.Int32> V_UDC_Source
         {
             get { return _V_UDC_Source; }
             set
@@ -125,11 +125,11 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("V_UDC_Source");
-                    _V_UDC_Source = StructuralObject.SetValidValue(value, true, "V_UDC_Source");
+                    _V_UDC_Source = StructuralObject.SetValidValue(value, "V_UDC_Source");
                     ReportPropertyChanged("V_UDC_Source");
                 }
             }
         }
-        private global::System.String _V_UDC_Source;
+        private Nullable<global::System.Int32> _V_UDC_Source;
     }
 }

@@ -83,7 +83,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OC_Area
+        public Nullable<global::System.Decimal> OC_Area
         {
             get { return _OC_Area; }
             set
@@ -91,12 +91,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OC_Area");
-                    _OC_Area = StructuralObject.SetValidValue(value, true, "OC_Area");
+                    _OC_Area = StructuralObject.SetValidValue(value, "OC_Area");
                     ReportPropertyChanged("OC_Area");
                 }
             }
         }
-        private global::System.String _OC_Area;
+        private Nullable<global::System.Decimal> _OC_Area;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -83,7 +83,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String OSC_Area
+        public Nullable<global::System.Decimal> OSC_Area
         {
             get { return _OSC_Area; }
             set
@@ -91,12 +91,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("OSC_Area");
-                    _OSC_Area = StructuralObject.SetValidValue(value, true, "OSC_Area");
+                    _OSC_Area = StructuralObject.SetValidValue(value, "OSC_Area");
                     ReportPropertyChanged("OSC_Area");
                 }
             }
         }
-        private global::System.String _OSC_Area;
+        private Nullable<global::System.Decimal> _OSC_Area;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

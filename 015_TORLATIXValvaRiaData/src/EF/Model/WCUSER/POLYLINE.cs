@@ -30,9 +30,9 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private global::System.Guid _POL_PK;
 
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.Guid POL_Leg_FK
+        public Nullable<global::System.Guid> POL_Leg_FK
         {
             get { return _POL_Leg_FK; }
             set
@@ -45,7 +45,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private global::System.Guid _POL_Leg_FK;
+        private Nullable<global::System.Guid> _POL_Leg_FK;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -100,7 +100,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String POL_AreaAmount
+        public Nullable<global::System.Decimal> POL_AreaAmount
         {
             get { return _POL_AreaAmount; }
             set
@@ -108,12 +108,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("POL_AreaAmount");
-                    _POL_AreaAmount = StructuralObject.SetValidValue(value, true, "POL_AreaAmount");
+                    _POL_AreaAmount = StructuralObject.SetValidValue(value, "POL_AreaAmount");
                     ReportPropertyChanged("POL_AreaAmount");
                 }
             }
         }
-        private global::System.String _POL_AreaAmount;
+        private Nullable<global::System.Decimal> _POL_AreaAmount;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

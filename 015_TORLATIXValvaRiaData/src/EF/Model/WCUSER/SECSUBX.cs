@@ -30,9 +30,9 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private global::System.Guid _OSX_PK;
 
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.Guid OSX_Subscription_FK
+        public Nullable<global::System.Guid> OSX_Subscription_FK
         {
             get { return _OSX_Subscription_FK; }
             set
@@ -45,7 +45,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private global::System.Guid _OSX_Subscription_FK;
+        private Nullable<global::System.Guid> _OSX_Subscription_FK;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [DataMemberAttribute()]

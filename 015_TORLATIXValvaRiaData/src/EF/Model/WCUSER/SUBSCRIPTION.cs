@@ -134,7 +134,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String SUB_ReleasedBy
+        public global::System.Byte[] SUB_ReleasedBy
         {
             get { return _SUB_ReleasedBy; }
             set
@@ -147,11 +147,11 @@ namespace TORLATIX.ValvaRia.Data.EF
                 }
             }
         }
-        private global::System.String _SUB_ReleasedBy;
+        private global::System.Byte[] _SUB_ReleasedBy;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String SUB_RenewedOn
+        public Nullable<global::System.DateTime> SUB_RenewedOn
         {
             get { return _SUB_RenewedOn; }
             set
@@ -159,12 +159,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("SUB_RenewedOn");
-                    _SUB_RenewedOn = StructuralObject.SetValidValue(value, true, "SUB_RenewedOn");
+                    _SUB_RenewedOn = StructuralObject.SetValidValue(value, "SUB_RenewedOn");
                     ReportPropertyChanged("SUB_RenewedOn");
                 }
             }
         }
-        private global::System.String _SUB_RenewedOn;
+        private Nullable<global::System.DateTime> _SUB_RenewedOn;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
