@@ -12,7 +12,8 @@ namespace TORLATIX.MiraRio
 		{
 			unknown,
 			meter,
-			feet
+			feet,
+			None = unknown // the name DeviceBase reads for a setting that chooses no unit
 		};
 		public enum InspectionObjects
 		{
