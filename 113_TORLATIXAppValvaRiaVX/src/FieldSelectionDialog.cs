@@ -8,7 +8,6 @@ using TORLATIX.App.ValvaRia.VX.Models;
 using TORLATIX.Core.UI;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using TORLATIX.ValvaRia.Template;
 using TORLATIX.ValvaRia.CommonBase.Extensions;
 using Infragistics.Win;

@@ -1,7 +1,6 @@
 using TORLATIX.App.ValvaRia.VX.LOGIC;
 using TORLATIX.App.ValvaRia.VX.LOGIC.TORLATIXExceptions;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Security;
-using TORLATIX.App.ValvaRia.VX.LOGIC.Settings;
 using TORLATIX.App.ValvaRia.VX.Models;
 using TORLATIX.App.ValvaRia.VX.Models.MeasuringIntervalCalculation;
 using TORLATIX.App.ValvaRia.VX.UI.GridPanel;
@@ -47,9 +46,6 @@ using TORLATIX.ValvaRia.Transfer.DB;
 using TORLATIX.ValvaRia.Transfer.UI;
 using TORLATIX.ValvaRia.Unfolding.UI;
 using TORLATIX.ValvaRia.Visual;
-using TORLATIX.ValvaRia.ValvaRiaCommon;
-using TORLATIX.ValvaRia.ValvaRiaCommon.Application;
-using TORLATIX.ValvaRia.ValvaRiaCommon.Storage;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinGrid;

@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Windows.Forms;
-using TORLATIX.App.ValvaRia.VX.Forms.DataExchange;
-using TORLATIX.Business.Database;
 using TORLATIX.Core;
-using TORLATIX.SDK.Database;
 using TORLATIX.Tech;
 
 using TORLATIX.ValvaRia;
-using TORLATIX.ValvaRia.Base;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.CommonBase;
 using TORLATIX.ValvaRia.Data.EF;

@@ -28,7 +28,6 @@ using TORLATIX.Core.UI;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.App.ValvaRia.VX.LOGIC;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model;
-using TORLATIX.ValvaRia.Api.Business;
 using static TORLATIX.Core.Translation;
 using EF = TORLATIX.ValvaRia.Data.EF;
 

@@ -21,7 +21,6 @@ using TORLATIX.ValvaRia.Plugin;
 using TORLATIX.ValvaRia.Reporting;
 using TORLATIX.ValvaRia.Reporting.UI;
 using TORLATIX.ValvaRia.ScanEx;
-using TORLATIX.ValvaRia.UniDataProvider;
 using TORLATIX.ValvaRia.VisualizationDP;
 using TORLATIX.ValvaRia.VisualizationDP.SchemaValvaRia;
 using ValvaRiaDatabase = TORLATIX.ValvaRia.Database.Database;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using TORLATIX.App.ValvaRia.VX.DataEditForm;
 using TORLATIX.App.ValvaRia.VX.Models.Override;
 using TORLATIX.App.ValvaRia.VX.Providers;
-using TORLATIX.App.ValvaRia.VX.Settings;
 using TORLATIX.Core;
 using TORLATIX.Core.Enumerations;
 using TORLATIX.Core.Extensions;

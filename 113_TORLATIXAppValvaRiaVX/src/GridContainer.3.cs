@@ -11,7 +11,6 @@ using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Template;
-using TORLATIX.ValvaRia.GridExtensions;
 using TORLATIX.ValvaRia.Transfer.UI;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.MiraRio;

@@ -38,8 +38,6 @@ using TORLATIX.App.ValvaRia.VX.LOGIC.WebIntegration.WebIntegration;
 using TORLATIX.WCDatabase.Logic.Export;
 using TORLATIX.ValvaRia.SetupScreen;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Extensions;
-using TORLATIX.ValvaRia.Interfaces;
 using TORLATIX.ValvaRia.WebIntegration.DAL;
 using TORLATIX.ValvaRia.WebIntegration.DAL.RequestObjects.WebForm;
 using ValvaRia.API.Shared.Extensions;

@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan;
 using TORLATIX.App.ValvaRia.VX.UI;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Interfaces;
-using TORLATIX.App.ValvaRia.VX.UI.Settings.BaseTemplate;
 using TORLATIX.Core;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.LaserScan.Reporting;

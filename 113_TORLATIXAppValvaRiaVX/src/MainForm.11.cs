@@ -11,7 +11,6 @@ using System.Xml.Linq;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Macro;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon;
-using TORLATIX.App.ValvaRia.VX.LOGIC.Tools;
 using TORLATIX.Core;
 using TORLATIX.Core.Logs;
 using TORLATIX.Core.UI;

@@ -75,7 +75,6 @@ using System.Net.NetworkInformation;
 using System.Security.Policy;
 using TORLATIX.ValvaRia.VX.Helpers;
 using TORLATIX.App.ValvaRia.VX.UI.ToolTipDialogs;
-using TORLATIX.App.ValvaRia.VX.LOGIC.Settings;
 using TORLATIX.ValvaRia.Business.SystemSettings;
 using Infragistics.Win.Layout;
 using TORLATIX.ValvaRia.VX.Models;

@@ -13,7 +13,6 @@ using TORLATIX.Net.Enums;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.ASCRecognizor.LOGIC.Vvb;
 using TORLATIX.ValvaRia.DatabaseUpdater;
-using TORLATIX.ValvaRia.Parameter.UI;
 using TORLATIX.ValvaRia.Plugin;
 using TORLATIX.ValvaRia.WebIntegration;
 using TORLATIX.ValvaRia.WebIntegration.UI;

@@ -45,7 +45,6 @@ using TORLATIX.ValvaRia.DataValidator;
 using TORLATIX.ValvaRia.Inclination.UI;
 using TORLATIX.ValvaRia.Monitoring;
 using TORLATIX.ValvaRia.Monitoring.LOGIC;
-using TORLATIX.ValvaRia.NodeInspection;
 using TORLATIX.ValvaRia.Reporting.Base;
 using TORLATIX.ValvaRia.Reporting.Base.DataSources;
 using TORLATIX.ValvaRia.Reporting.Base.Models;

@@ -14,7 +14,6 @@ using TORLATIX.App.ValvaRia.VX;
 
 using TORLATIX.App.ValvaRia.VX.LOGIC.ProjectExplorer.TreeViews;
 using TORLATIX.App.ValvaRia.VX.UI.Profiles;
-using TORLATIX.App.ValvaRia.VX.Tools;
 using TORLATIX.App.ValvaRia.VX.UI;
 using TORLATIX.App.ValvaRia.VX.UI.GIS;
 using TORLATIX.App.ValvaRia.VX.UI.Logs;
@@ -43,12 +42,10 @@ using TORLATIX.App.ValvaRia.VX.LOGIC.ExternalTools.DLLPorts;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Scanner;
 using TORLATIX.App.ValvaRia.VX.Properties;
 using TORLATIX.App.ValvaRia.VX.Services.ExternalTools;
-using TORLATIX.App.ValvaRia.VX.LOGIC.Standards.Navinum;
 using EFProject = TORLATIX.ValvaRia.Data.EF.PROJECT;
 using EFProjectDir = TORLATIX.ValvaRia.Data.EF.PROJDIR;
 using Visibility = System.Windows.Visibility;
 using TORLATIX.App.ValvaRia.VX.UI.CAD;
-using TORLATIX.App.ValvaRia.VX.UI.Publish;
 using TORLATIX.App.ValvaRia.VX.UI.PublishProject;
 using TORLATIX.App.ValvaRia.VX.UI.EnterpriseProjects;
 using TORLATIX.App.ValvaRia.VX.UI.ReportRepository;
@@ -73,7 +70,6 @@ using TORLATIX.ValvaRia.DataExchange.Providers.GeoPackage;
 using TORLATIX.ValvaRia.DataExchange.UI;
 using TORLATIX.ValvaRia.TallaDor.UI;
 using TORLATIX.ValvaRia.GIS;
-using TORLATIX.ValvaRia.GIS.Data;
 using TORLATIX.ValvaRia.GIS.GoogleAPI;
 using TORLATIX.ValvaRia.GIS.UI;
 using TORLATIX.ValvaRia.GIS.Utils;
@@ -105,7 +101,6 @@ using TORLATIX.ValvaRia.WebIntegration.WebPublish;
 using TORLATIX.ValvaRia.WebIntegration.Enterprise.Synchronization;
 using TORLATIX.ValvaRia.Standards;
 using TORLATIX.ValvaRia.ADS;
-using TORLATIX.ValvaRia.Update.UI;
 
 
 namespace TORLATIX.App.ValvaRia.VX

@@ -15,7 +15,6 @@ using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Inclination;
-using TORLATIX.ValvaRia.ValvaRiaCommon;
 using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinToolbars;
 using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;

@@ -1,9 +1,6 @@
 using TORLATIX.App.ValvaRia.VX.DIALOGS;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model;
 using TORLATIX.Business;
-using TORLATIX.Business.Tools;
-using TORLATIX.Config;
-using TORLATIX.Config.Enums;
 using TORLATIX.Core;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.Data;

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using TORLATIX.ValvaRia;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Data;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Transfer.UI;
 using TORLATIX.ValvaRia.WCImporter;

@@ -10,7 +10,6 @@ using TORLATIX.Core.Interfaces;
 
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.LOGIC.InspectionOperations;
-using TORLATIX.ValvaRia.ValvaRiaCommon.Data;
 
 using TORLATIX.Core.UI;
 using TORLATIX.Net.Enums;

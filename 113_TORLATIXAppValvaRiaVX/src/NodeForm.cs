@@ -21,7 +21,6 @@ namespace TORLATIX.App.ValvaRia.VX
     using TORLATIX.ValvaRia.Financial;
     using TORLATIX.ValvaRia.SplashScreen;
     using TORLATIX.ValvaRia.Template;
-    using TORLATIX.ValvaRia.ValvaRiaCommon.Application;
     using Infragistics.Win.UltraWinGrid;
     using TORLATIX.Core.UI.MessageDialogs;
     using TORLATIX.Core.UI.Infrastructure; using TORLATIX.App.ValvaRia.VX.ManholeControls;

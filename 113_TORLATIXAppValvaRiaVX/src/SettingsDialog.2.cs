@@ -1,7 +1,6 @@
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia;
 using TORLATIX.Core.UI;
-using TORLATIX.ValvaRia.ValvaRiaCommon;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinTabControl;
@@ -15,7 +14,6 @@ using TORLATIX.ValvaRia.Data;
 using Microsoft.Win32;
 using TORLATIX.Core;
 using TORLATIX.Core.Helper;
-using TORLATIX.ValvaRia.ValvaRiaCommon.UI;
 using TORLATIX.Core.UI.Interfaces;
 using System.IO;
 using TORLATIX.App.ValvaRia.VX.DIALOGS;

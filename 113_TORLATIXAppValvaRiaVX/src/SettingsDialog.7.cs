@@ -15,7 +15,6 @@ using TORLATIX.ValvaRia.DBUpdate;
 using TORLATIX.ValvaRia.TallaDor.UI;
 using TORLATIX.ValvaRia.Inclination;
 using TORLATIX.ValvaRia.OCR;
-using TORLATIX.ValvaRia.Survey;
 using TORLATIX.ValvaRia.Transfer.UI;
 using TORLATIX.ValvaRia.WebIntegration.UI;
 using Infragistics.Win;

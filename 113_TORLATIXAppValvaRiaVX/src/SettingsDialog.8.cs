@@ -12,7 +12,6 @@ using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.Net;
 using TORLATIX.Tech;
 using TORLATIX.ValvaRia;
-using TORLATIX.ValvaRia.Core.Models;
 using TORLATIX.ValvaRia.DataExchange;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Digibook;

@@ -24,7 +24,6 @@ using TORLATIX.ValvaRia.ExtendedUnfoldingAng.UI;
 using TORLATIX.ValvaRia.Inclination.UI;
 using TORLATIX.ValvaRia.Template;
 using TORLATIX.ValvaRia.Unfolding;
-using TORLATIX.ValvaRia.UpdateInfo;
 using TORLATIX.ValvaRia.Unfolding.UI;
 using TORLATIX.ValvaRia.WebIntegration;
 using TORLATIX.ValvaRia.Monitoring;

@@ -9,7 +9,6 @@ using TORLATIX.Core.Images;
 using TORLATIX.Core.Translations;
 using TORLATIX.Core.UI;
 using TORLATIX.Core.UI.MessageDialogs;
-using TORLATIX.DataExchange;
 using TORLATIX.Net.Enums;
 using TORLATIX.Tech;
 using TORLATIX.Tech.Multimedia;

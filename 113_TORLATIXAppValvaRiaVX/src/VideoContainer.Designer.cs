@@ -12,7 +12,6 @@ using TORLATIX.Infrastructure.Multimedia.VideoPlayback;
 using TORLATIX.ValvaRia.DataExchange.Db;
 using TORLATIX.ValvaRia.DataExchange.Factories;
 using TORLATIX.ValvaRia.WebIntegration.UI;
-using TORLATIX.ValvaRia.Subsystem.Data.EF;
 using TORLATIX.ValvaRia.Database.Providers;
 using TORLATIX.Core.UI.Geometry;
 using TORLATIX.ValvaRia.DataExchange.Core;

@@ -19,7 +19,6 @@ using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Transfer.UI;
 using TORLATIX.ValvaRia.Unfolding;
 using TORLATIX.ValvaRia.Unfolding.Simulation;
-using TORLATIX.ValvaRia.Utils.Extensions;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinToolTip;
 using ValvaRia.SharedResources;

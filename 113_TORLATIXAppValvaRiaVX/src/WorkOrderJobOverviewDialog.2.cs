@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using TORLATIX.App.ValvaRia.View;
 using TORLATIX.App.ValvaRia.VX.ArchiveExplorerVX;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia;

@@ -28,7 +28,6 @@ using System.Data.SqlClient;
 using System.IO;
 using TORLATIX.Core;
 using TORLATIX.Core.UI;
-using TORLATIX.ValvaRia.Project;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using TORLATIX.Core;
 using TORLATIX.Core.UI;
 using TORLATIX.ValvaRia.AppForms.VX.AddIn;
-using TORLATIX.ValvaRia.Base.VX;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
 using Infragistics.Win.UltraWinGrid;

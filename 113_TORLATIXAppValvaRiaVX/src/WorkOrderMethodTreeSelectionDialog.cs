@@ -1,5 +1,4 @@
 using TORLATIX.Core;
-using TORLATIX.ValvaRia.Base.VX.UI;
 using TORLATIX.ValvaRia.Database;
 using Infragistics.Win.UltraWinTree;
 using System;

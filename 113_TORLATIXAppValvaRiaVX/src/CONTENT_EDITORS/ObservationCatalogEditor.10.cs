@@ -18,7 +18,6 @@ using TORLATIX.ValvaRia.UI;
 using TORLATIX.ValvaRia.CONTENT_EDITORS;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.Data.UI.MessageDialogs;
-using TORLATIX.ValvaRia.GUID;
 using TORLATIX.ValvaRia.ELEMENTS;
 using TORLATIX.ValvaRia.XML;
 using TORLATIX.ValvaRia.DataExchange.Catalog;

@@ -1,6 +1,5 @@
 using TORLATIX.Core.Logic;
 using TORLATIX.Core.UI;
-using TORLATIX.ValvaRia.API.Infrastructure.Enums;
 using TORLATIX.ValvaRia.Data.EF;
 using Infragistics.Win.UltraWinTree;
 using System;

@@ -25,8 +25,6 @@ using TORLATIX.Core_WIN.RESOURCES;
 using TORLATIX.Net;
 using TORLATIX.Tech.CS;
 
-using TORLATIX.Tools;
-using TORLATIX.Tools.UI;
 
 using TORLATIX.Data;
 using TORLATIX.Data.ADO;
@@ -52,7 +50,6 @@ using TORLATIX.ValvaRia.Financial;
 using TORLATIX.ValvaRia.Financial.UI;
 using TORLATIX.ValvaRia.Inclination;
 using TORLATIX.ValvaRia.Inclination.UI;
-using TORLATIX.ValvaRia.Measurement;
 using TORLATIX.ValvaRia.Plugin;
 using TORLATIX.ValvaRia.Reporting;
 using TORLATIX.ValvaRia.Reporting.Base;

@@ -3,7 +3,6 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS;
 using TORLATIX.Core;
 using TORLATIX.Data;
 using TORLATIX.UniDataProvider.Schema;
-using TORLATIX.ValvaRia.Base;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.Descriptor;

@@ -10,7 +10,6 @@ using TORLATIX.ValvaRia.UI;
 using TORLATIX.ValvaRia.DialogHelper;
 using TORLATIX.ValvaRia.Unfolding.UI;
 using TORLATIX.Core.UI;
-using TORLATIX.ValvaRia.Resources;
 using TORLATIX.ValvaRia.Standards;
 using Monitoring = TORLATIX.ValvaRia.Monitoring.Monitoring;
 using System.Windows;

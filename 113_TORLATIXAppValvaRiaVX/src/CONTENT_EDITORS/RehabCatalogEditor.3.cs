@@ -8,7 +8,6 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
   using TORLATIX.ValvaRia;
   using TORLATIX.ValvaRia.CONTENT_EDITORS;
   using TORLATIX.ValvaRia.Database;
-  using TORLATIX.ValvaRia.Database.MetaDatabase;
   using TORLATIX.ValvaRia.UI;
   using TORLATIX.ValvaRia.XML;
   using Infragistics.Win.SupportDialogs.MessageDialog;

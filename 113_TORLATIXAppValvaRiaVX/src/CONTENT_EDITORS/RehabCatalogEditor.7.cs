@@ -12,7 +12,6 @@ using TORLATIX.Core;
 using TORLATIX.Core.UI;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ValvaRia;
-using TORLATIX.ValvaRia.Database.MetaDatabase;
 using TORLATIX.ValvaRia.Standards;
 using TORLATIX.ValvaRia.UI;
 

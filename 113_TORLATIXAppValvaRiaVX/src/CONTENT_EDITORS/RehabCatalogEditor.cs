@@ -6,7 +6,6 @@ using System.IO;
 using System.Windows.Forms;
 
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.MetaDatabase;
 
 using TORLATIX.ValvaRia.MainApp;
 using TORLATIX.ValvaRia.MainApp.Classes;

@@ -21,7 +21,6 @@ using TORLATIX.ValvaRia.API.Infrastructure.Models.RehabCatalog;
 using TORLATIX.Core.UI.Mvvm;
 using RestSharp;
 using Newtonsoft.Json;
-using TORLATIX.ValvaRia.Web.ApiClient;
 using TORLATIX.ValvaRia.Data.Providers;
 using TORLATIX.ValvaRia.Data.Logic.Data.Providers;
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using TORLATIX.Core;
 using TORLATIX.Core.UI;
 using TORLATIX.ValvaRia;
-using TORLATIX.ValvaRia.ValvaRiaCommon.Enums;
 using TORLATIX.ValvaRia.Reporting.Base;
 using TORLATIX.ValvaRia.Reporting;
 using TORLATIX.ValvaRia.Reporting.Helpers;

@@ -17,7 +17,6 @@ using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using TORLATIX.ValvaRia.Database.DAL;
 using TORLATIX.ValvaRia.Database.Filter;
 using TORLATIX.ValvaRia.Database.ValvaRiaProjects;

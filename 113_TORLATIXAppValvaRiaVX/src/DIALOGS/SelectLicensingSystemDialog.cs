@@ -8,7 +8,6 @@ using TORLATIX.Core;
 using TORLATIX.Core.UI;
 using TORLATIX.Net.Enums;
 using TORLATIX.ValvaRia;
-using TORLATIX.ValvaRia.ValvaRiaCommon;
 
 #endregion
 

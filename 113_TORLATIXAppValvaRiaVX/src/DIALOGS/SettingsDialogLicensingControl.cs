@@ -2,7 +2,6 @@ using TORLATIX.Core;
 using TORLATIX.Net;
 using TORLATIX.Net.Enums;
 using TORLATIX.Net.UI;
-using TORLATIX.ValvaRia.ValvaRiaCommon.Application;
 using System;
 using System.ComponentModel;
 using System.Linq;

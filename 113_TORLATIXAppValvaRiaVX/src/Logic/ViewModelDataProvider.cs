@@ -1,4 +1,3 @@
-using TORLATIX.App.ValvaRia.VX.UI.Extensions;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.History;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Job;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model;

@@ -23,7 +23,6 @@ using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Unfolding;
 using TORLATIX.App.ValvaRia.VX.Workflows.PipeMeasurements;
 using TORLATIX.App.ValvaRia.VX.Workflows.CableMeasurements;
-using TORLATIX.App.ValvaRia.VX.Controls;
 
 namespace TORLATIX.App.ValvaRia.VX.ManholeControls
 {

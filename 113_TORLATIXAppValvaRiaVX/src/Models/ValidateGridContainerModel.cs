@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Entity.Core.Objects.DataClasses;
 using System.Linq;
-using TORLATIX.Language;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange;

@@ -8,7 +8,6 @@ using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.LOGIC;
 using TORLATIX.ValvaRia.LOGIC.AutoCreateLateral;
 using TORLATIX.ValvaRia.LOGIC.ObjectAutoNaming;
-using TORLATIX.ValvaRia.ValvaRiaCommon;
 
 namespace TORLATIX.App.ValvaRia.VX.SpecialModules;
 

@@ -2,7 +2,6 @@ using TORLATIX.App.ValvaRia.VX.LOGIC.GroupBy;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Integration;
 using TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging;
 using TORLATIX.App.ValvaRia.VX.UI;
-using TORLATIX.App.ValvaRia.VX.UI.ProjectData;
 using TORLATIX.Core;
 using TORLATIX.Core.UI.Infrastructure;
 using TORLATIX.ValvaRia;

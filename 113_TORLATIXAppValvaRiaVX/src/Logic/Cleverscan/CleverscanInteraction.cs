@@ -10,7 +10,6 @@ using TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan.Messages;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan.Messages.ToCleverscan;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Helpers;
 using TORLATIX.App.ValvaRia.VX.LOGIC.ObservationWindow;
-using TORLATIX.App.ValvaRia.VX.UI.Dialogs.ObservationDialog;
 using TORLATIX.App.ValvaRia.VX.UI.Explorers.Tree;
 using TORLATIX.Core;
 using TORLATIX.Core.Logs;

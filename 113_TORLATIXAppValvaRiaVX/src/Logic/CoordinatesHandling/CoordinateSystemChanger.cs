@@ -3,7 +3,6 @@ using TORLATIX.Core.Logs;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using static TORLATIX.ValvaRia.WCProject;
 using System;
 using System.Collections.Generic;

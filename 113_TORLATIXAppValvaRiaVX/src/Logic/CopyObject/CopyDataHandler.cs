@@ -10,7 +10,6 @@ using TORLATIX.ValvaRia.LOGIC.ObjectAutoNaming;
 using System.Collections;
 using System.Reflection;
 using TORLATIX.Core.UI.MessageDialogs;
-using TORLATIX.ValvaRia.ObjectContextChangeHandlingExtensions;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.CopyObject
 {

@@ -4,7 +4,6 @@ using TORLATIX.Core;
 using TORLATIX.Core.UI.Infrastructure;
 using TORLATIX.ValvaRia.CommonBase.Helper;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon.Application;
 using TORLATIX.ValvaRia.Template;
 using System;
 using System.Collections.Generic;

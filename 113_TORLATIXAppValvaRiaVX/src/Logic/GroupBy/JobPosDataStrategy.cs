@@ -1,4 +1,3 @@
-using TORLATIX.App.ValvaRia.VX.UI.Controls.RehabUnit;
 using TORLATIX.Core;
 using TORLATIX.Core.UI;
 using TORLATIX.Core.UI.Infrastructure;

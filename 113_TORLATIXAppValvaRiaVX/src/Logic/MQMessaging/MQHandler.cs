@@ -34,7 +34,6 @@ using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.EFExtensions;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using TORLATIX.ValvaRia.Monitoring.Entities;
 using TORLATIX.ValvaRia.MQData;
 using TORLATIX.ValvaRia.MQ;

@@ -1,4 +1,3 @@
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

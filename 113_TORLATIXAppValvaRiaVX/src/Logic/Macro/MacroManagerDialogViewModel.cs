@@ -1,4 +1,3 @@
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 

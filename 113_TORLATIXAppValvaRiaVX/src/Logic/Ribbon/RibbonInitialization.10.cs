@@ -1,4 +1,3 @@
-using TORLATIX.App.Data.Commands;
 using TORLATIX.App.ValvaRia.VX.CLASS;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Flyouts;
 using TORLATIX.Core;
@@ -8,21 +7,18 @@ using TORLATIX.ValvaRia.TallaDor.UI;
 using TORLATIX.ValvaRia.Inclination.UI;
 using TORLATIX.ValvaRia.Transfer.Enums;
 using TORLATIX.ValvaRia.Transfer.UI;
-using TORLATIX.ValvaRia.Update;
 using Infragistics.Win.UltraWinToolbars;
 using System.Windows;
 using TORLATIX.ValvaRia.Reporting.UI;
 using TORLATIX.ValvaRia.WebIntegration.UI;
 using System.Windows.Forms;
 using TORLATIX.ValvaRia.Unfolding.UI;
-using TORLATIX.ValvaRia.Core;
 using ValvaRia.SharedResources;
 using TORLATIX.SDK.GIS.ArcGIS;
 using TORLATIX.SDK.GIS;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Standards;
 using TORLATIX.SDK.GIS.Geomapfish;
-using TORLATIX.ValvaRia.API.Shared.DtoModels;
 using MessageBoxButtons = TORLATIX.Core.UI.ComplexMessageBox.Button;
 using MessageBoxResult = TORLATIX.Core.UI.ComplexMessageBox.Result;
 

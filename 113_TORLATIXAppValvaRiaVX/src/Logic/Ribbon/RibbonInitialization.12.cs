@@ -12,7 +12,6 @@ using TORLATIX.ValvaRia.CommonBase.Extensions;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Filter;
 using TORLATIX.ValvaRia.Plugin.UI;
-using TORLATIX.ValvaRia.Service.Database.Transfer;
 using Infragistics.Win.UltraWinToolbars;
 
 using ValvaRia.Api.Contracts;

@@ -3,7 +3,6 @@ using TORLATIX.Core.Unfolding.Base.FileAccess;
 using TORLATIX.Core.Unfolding.Base.FileAccess.UnfolderFile;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,7 +1,6 @@
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.CommonBase.Extensions;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using TORLATIX.ValvaRia.Template;
 using System;
 using System.Collections.Generic;

@@ -18,7 +18,6 @@ using TORLATIX.ValvaRia.Business.Permissions;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Filter;
 using TORLATIX.ValvaRia.Database.Permissions;
-using TORLATIX.ValvaRia.Tool.Base.Logic;
 using TORLATIX.ValvaRia.UserInterface.GIS;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.SplashScreen;

@@ -1,7 +1,6 @@
 using TORLATIX.Core;
 using TORLATIX.ValvaRia;
 using TORLATIX.Core.UI;
-using TORLATIX.ValvaRia.Standards.CatalogHelper;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

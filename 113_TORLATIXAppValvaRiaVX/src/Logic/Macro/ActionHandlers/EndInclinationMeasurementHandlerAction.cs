@@ -1,6 +1,5 @@
 using TORLATIX.Net.Enums;
 using TORLATIX.ValvaRia;
-using TORLATIX.MiraRio.ValvaRiaCOMM;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers
 {

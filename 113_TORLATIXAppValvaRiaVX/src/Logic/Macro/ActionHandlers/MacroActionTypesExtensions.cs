@@ -1,4 +1,3 @@
-using TORLATIX.ValvaRia.Database.TORLATIXCommon.Data.DBComparers;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers
 {

@@ -1,4 +1,3 @@
-using TORLATIX.MiraRio.ValvaRiaCOMM;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers
 {

@@ -1,5 +1,4 @@
 using TORLATIX.ValvaRia;
-using TORLATIX.MiraRio.ValvaRiaCOMM;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers
 {

@@ -9,12 +9,10 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Job
     using TORLATIX.ValvaRia;
     using TORLATIX.ValvaRia.Business.Permissions;
     using TORLATIX.ValvaRia.Database;
-    using TORLATIX.ValvaRia.Dialogs;
     using TORLATIX.ValvaRia.Reporting;
     using TORLATIX.ValvaRia.Reporting.Base;
     using TORLATIX.ValvaRia.UI;
     using TORLATIX.ValvaRia.WebIntegration.UI;
-    using TORLATIX.ValvaRia.ValvaRiaCommon;
     using Infragistics.Win;
     using Infragistics.Win.UltraWinGrid;
     using System;

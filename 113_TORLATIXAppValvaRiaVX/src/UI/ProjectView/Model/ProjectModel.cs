@@ -9,7 +9,6 @@ using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Job;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Interfaces;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.NodeEntry;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section;
-using TORLATIX.App.ValvaRia.VX.UI.Section;
 using TORLATIX.Core;
 using TORLATIX.Core.UI;
 using TORLATIX.Core.UI.Infrastructure;

@@ -14,7 +14,6 @@ using TORLATIX.ValvaRia.Data.ViewModels;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.SplashScreen;
 using TORLATIX.ValvaRia.Template;
-using TORLATIX.ValvaRia.Types;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

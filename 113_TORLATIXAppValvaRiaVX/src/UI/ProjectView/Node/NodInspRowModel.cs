@@ -5,7 +5,6 @@ using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Observations;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.ViewModel;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.ValvaRiaCommon.Application;
 
 namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
 {

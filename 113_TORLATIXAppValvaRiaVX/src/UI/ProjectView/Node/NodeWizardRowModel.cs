@@ -4,7 +4,6 @@ using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model;
 using TORLATIX.Core.UI.Infrastructure;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.ViewModel;
-using TORLATIX.ValvaRia.ValvaRiaCommon.Application;
 using Enums = TORLATIX.Net.Enums;
 using SL = TORLATIX.ValvaRia.ValvaRiaCommon.Application;
 

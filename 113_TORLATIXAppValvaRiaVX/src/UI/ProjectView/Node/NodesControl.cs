@@ -26,7 +26,6 @@ using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Filter;
-using TORLATIX.ValvaRia.Extensions;
 using TORLATIX.ValvaRia.LOGIC.InspectionOperations;
 using TORLATIX.ValvaRia.SplashScreen;
 using ValvaRia.UIExtensions;
@@ -37,7 +36,6 @@ using TORLATIX.ValvaRia.Database.ProjectModel;
 using Infragistics.Win.UltraWinGrid;
 using Super = TORLATIX.App.ValvaRia.VX.Super;
 using System.Data.Entity;
-using TORLATIX.ValvaRia.Extensions.DB;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.SharedFeatures.CustomCellEditors;
 
 namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node

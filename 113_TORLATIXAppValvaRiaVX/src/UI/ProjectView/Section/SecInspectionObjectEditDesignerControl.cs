@@ -1,6 +1,5 @@
 using TORLATIX.App.ValvaRia.VX.LOGIC;
 using TORLATIX.App.ValvaRia.VX.LOGIC.UseCases;
-using TORLATIX.App.ValvaRia.VX.UI.Programs.Core;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.SharedFeatures;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.SharedFeatures.ViewModel;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.ViewModel;

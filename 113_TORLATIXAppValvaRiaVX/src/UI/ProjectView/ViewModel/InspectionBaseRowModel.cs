@@ -3,7 +3,6 @@ using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model;
 using TORLATIX.Core.UI.Infrastructure;
 using TORLATIX.Core.UI.Model;
 using TORLATIX.Utilities;
-using TORLATIX.Utilities.Data.Sorting.Entity;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Business.InspectionSettings;
 using TORLATIX.ValvaRia.Data.EF;

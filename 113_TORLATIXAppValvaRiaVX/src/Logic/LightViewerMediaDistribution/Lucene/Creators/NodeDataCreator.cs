@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using TORLATIX.App.ValvaRia.VX.LOGIC.LightViewerMediaDistribution.Lucene.Creators.ViewModels;
 using TORLATIX.App.ValvaRia.VX.LOGIC.LightViewerMediaDistribution.Lucene.Documents;
-using TORLATIX.App.ValvaRia.VX.LOGIC.LightViewerMediaDistribution.Lucene.Interfaces;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Business;

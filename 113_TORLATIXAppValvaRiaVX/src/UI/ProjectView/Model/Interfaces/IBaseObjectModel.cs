@@ -2,7 +2,6 @@ using Infragistics.Win;
 using System;
 using System.Collections.Generic;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Rehabilitation;
-using TORLATIX.ValvaRia.API.Infrastructure.Extensions;
 using TORLATIX.ValvaRia.API.Infrastructure.Models;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.Interfaces;
