@@ -11,7 +11,6 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebApi
     using System.Net;
     using System.Threading;
     using System.Threading.Tasks;
-    using AppEnvironment = global::TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment;
 
     /// <summary>
     /// Keeps at most MAX_BACKUPS user backups in the cloud under the VxBackup/ prefix, and restores
@@ -122,7 +121,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebApi
 
         private static string GetBackupFilePath(string fileName)
         {
-            var backupPath = AppEnvironment.BackupPath;
+            var backupPath = global::TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment.BackupPath;
             var filePath = Path.Combine(backupPath, fileName);
 
             // The base path ends with a separator, so a folder whose name merely begins with the

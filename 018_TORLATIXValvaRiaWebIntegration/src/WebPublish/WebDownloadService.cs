@@ -63,7 +63,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
         /// Blocks until the file finishes; on cancel Wait throws, which is caught here and returned
         /// as false.
         /// </summary>
-        public bool DownloadObject(string fileKey, string filePath, long fileSize, string presignedUrl, Action<FileTransferProgress> progressAction, CancellationToken cancellationToken)
+        public bool DownloadObject(string fileKey, string filePath, long fileSize, string presignedUrl = null, Action<FileTransferProgress> progressAction = null, CancellationToken cancellationToken = default)
         {
             try
             {

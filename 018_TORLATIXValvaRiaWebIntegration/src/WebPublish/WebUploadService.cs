@@ -9,6 +9,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using static TORLATIX.Core.Translation;
+using Web.CommonModels.Extensions;
 
 namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
 {
@@ -78,7 +79,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
         private void UploadManyFiles(Guid projectId, List<FileData> filesToUpload, Action<FileTransferProgress> progressAction, 
             UploadProjectFilesResponse response, int maxParallelFiles, int presignedPartSize, CancellationToken cancellationToken) {
             var parallelOptions = new ParallelOptions { CancellationToken = cancellationToken, MaxDegreeOfParallelism = maxParallelFiles };
-            foreach (List<TORLATIX.ValvaRia.WebIntegration.WebPublish.Models.FileData> files in filesToUpload.SplitIntoParts(presignedPartSize))
+            foreach (List<TORLATIX.ValvaRia.WebIntegration.WebPublish.Models.FileData> files in filesToUpload.SplitList(presignedPartSize))
             {
                 // With multipart enabled, files of 100 MiB (104857600 bytes) or more get no
                 // presigned URL and reach the upload call with a null URL.
