@@ -33,7 +33,7 @@ namespace TORLATIX.ValvaRia.Data
             string type = media.OMM_Type;
             string objType = "";
 
-            if (media.Type == ObjectType.Section)
+            if (media.Type == ObjectType.SectionOrLateral)
             {
                 objType = "Sec";
             }

@@ -1,5 +1,4 @@
 using TORLATIX.Core;
-using TORLATIX.Core.AutoNaming;
 using TORLATIX.ValvaRia.Data.Descriptor;
 using TORLATIX.ValvaRia.Data.EF;
 using System;

@@ -763,7 +763,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String CDIR_Status
+        public Nullable<global::System.Int32> CDIR_Status
         {
             get { return _CDIR_Status; }
             set
@@ -771,12 +771,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("CDIR_Status");
-                    _CDIR_Status = StructuralObject.SetValidValue(value, true, "CDIR_Status");
+                    _CDIR_Status = StructuralObject.SetValidValue(value, "CDIR_Status");
                     ReportPropertyChanged("CDIR_Status");
                 }
             }
         }
-        private global::System.String _CDIR_Status;
+        private Nullable<global::System.Int32> _CDIR_Status;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -814,7 +814,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String CDIR_Usage
+        public Nullable<global::System.Int32> CDIR_Usage
         {
             get { return _CDIR_Usage; }
             set
@@ -822,12 +822,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("CDIR_Usage");
-                    _CDIR_Usage = StructuralObject.SetValidValue(value, true, "CDIR_Usage");
+                    _CDIR_Usage = StructuralObject.SetValidValue(value, "CDIR_Usage");
                     ReportPropertyChanged("CDIR_Usage");
                 }
             }
         }
-        private global::System.String _CDIR_Usage;
+        private Nullable<global::System.Int32> _CDIR_Usage;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -474,7 +474,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String HDIR_Status
+        public Nullable<global::System.Int32> HDIR_Status
         {
             get { return _HDIR_Status; }
             set
@@ -482,12 +482,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("HDIR_Status");
-                    _HDIR_Status = StructuralObject.SetValidValue(value, true, "HDIR_Status");
+                    _HDIR_Status = StructuralObject.SetValidValue(value, "HDIR_Status");
                     ReportPropertyChanged("HDIR_Status");
                 }
             }
         }
-        private global::System.String _HDIR_Status;
+        private Nullable<global::System.Int32> _HDIR_Status;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -542,7 +542,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String HDIR_Usage
+        public Nullable<global::System.Int32> HDIR_Usage
         {
             get { return _HDIR_Usage; }
             set
@@ -550,12 +550,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("HDIR_Usage");
-                    _HDIR_Usage = StructuralObject.SetValidValue(value, true, "HDIR_Usage");
+                    _HDIR_Usage = StructuralObject.SetValidValue(value, "HDIR_Usage");
                     ReportPropertyChanged("HDIR_Usage");
                 }
             }
         }
-        private global::System.String _HDIR_Usage;
+        private Nullable<global::System.Int32> _HDIR_Usage;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

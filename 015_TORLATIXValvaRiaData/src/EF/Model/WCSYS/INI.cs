@@ -117,7 +117,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String INI_Control
+        public Nullable<global::System.Int32> INI_Control
         {
             get { return _INI_Control; }
             set
@@ -125,12 +125,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("INI_Control");
-                    _INI_Control = StructuralObject.SetValidValue(value, true, "INI_Control");
+                    _INI_Control = StructuralObject.SetValidValue(value, "INI_Control");
                     ReportPropertyChanged("INI_Control");
                 }
             }
         }
-        private global::System.String _INI_Control;
+        private Nullable<global::System.Int32> _INI_Control;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -627,7 +627,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MDIR_Status
+        public Nullable<global::System.Int32> MDIR_Status
         {
             get { return _MDIR_Status; }
             set
@@ -635,12 +635,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MDIR_Status");
-                    _MDIR_Status = StructuralObject.SetValidValue(value, true, "MDIR_Status");
+                    _MDIR_Status = StructuralObject.SetValidValue(value, "MDIR_Status");
                     ReportPropertyChanged("MDIR_Status");
                 }
             }
         }
-        private global::System.String _MDIR_Status;
+        private Nullable<global::System.Int32> _MDIR_Status;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -695,7 +695,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String MDIR_Usage
+        public Nullable<global::System.Int32> MDIR_Usage
         {
             get { return _MDIR_Usage; }
             set
@@ -703,12 +703,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("MDIR_Usage");
-                    _MDIR_Usage = StructuralObject.SetValidValue(value, true, "MDIR_Usage");
+                    _MDIR_Usage = StructuralObject.SetValidValue(value, "MDIR_Usage");
                     ReportPropertyChanged("MDIR_Usage");
                 }
             }
         }
-        private global::System.String _MDIR_Usage;
+        private Nullable<global::System.Int32> _MDIR_Usage;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -1135,6 +1135,23 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private global::System.String _COL_Unit;
 
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Boolean COL_Valid
+        {
+            get { return _COL_Valid; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("COL_Valid");
+                    _COL_Valid = StructuralObject.SetValidValue(value, "COL_Valid");
+                    ReportPropertyChanged("COL_Valid");
+                }
+            }
+        }
+        private global::System.Boolean _COL_Valid;
+
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
         public Nullable<global::System.Boolean> COL_ValueTransfer

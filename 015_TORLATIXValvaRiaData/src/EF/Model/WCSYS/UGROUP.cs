@@ -83,7 +83,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String UG_Disabled
+        public Nullable<global::System.Boolean> UG_Disabled
         {
             get { return _UG_Disabled; }
             set
@@ -91,12 +91,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("UG_Disabled");
-                    _UG_Disabled = StructuralObject.SetValidValue(value, true, "UG_Disabled");
+                    _UG_Disabled = StructuralObject.SetValidValue(value, "UG_Disabled");
                     ReportPropertyChanged("UG_Disabled");
                 }
             }
         }
-        private global::System.String _UG_Disabled;
+        private Nullable<global::System.Boolean> _UG_Disabled;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -185,7 +185,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String USER_Disabled
+        public Nullable<global::System.Boolean> USER_Disabled
         {
             get { return _USER_Disabled; }
             set
@@ -193,12 +193,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("USER_Disabled");
-                    _USER_Disabled = StructuralObject.SetValidValue(value, true, "USER_Disabled");
+                    _USER_Disabled = StructuralObject.SetValidValue(value, "USER_Disabled");
                     ReportPropertyChanged("USER_Disabled");
                 }
             }
         }
-        private global::System.String _USER_Disabled;
+        private Nullable<global::System.Boolean> _USER_Disabled;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
