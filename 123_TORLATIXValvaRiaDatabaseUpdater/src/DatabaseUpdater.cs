@@ -14,7 +14,7 @@ using TORLATIX.UniDataProvider.Schema.Index;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.RpcImplementation;
 using System.IO;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
+using static TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using System.Data.Entity;
 using TORLATIX.ValvaRia.Data.EFModelCreation;
 

@@ -5,7 +5,7 @@ using System.Linq;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.EFModelCreation;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
+using static TORLATIX.ValvaRia.Database.TORLATIXCommon;
 
 namespace TORLATIX.ValvaRia.DatabaseUpdater
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using TORLATIX.ValvaRia.CommonBase.Helpers;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
+using static TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using TORLATIX.ValvaRia.MediaRenaming;
 
 namespace TORLATIX.ValvaRia.CommonBase.AutoNamingSetup

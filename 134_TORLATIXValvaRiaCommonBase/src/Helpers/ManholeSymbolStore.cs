@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
+using MoreLinq;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Database;
 

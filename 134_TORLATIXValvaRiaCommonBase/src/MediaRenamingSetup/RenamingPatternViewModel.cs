@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using TORLATIX.ValvaRia.CommonBase.Helpers;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
+using static TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using System.Xml.Serialization;
 
 namespace TORLATIX.ValvaRia.CommonBase.MediaRenamingSetup
