@@ -4,7 +4,7 @@ using System.IO.Ports;
 using System.Drawing;
 using TORLATIX.Core;
 using TORLATIX.Tech.Multimedia;
-using ValvaRiaCOMM;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
 
 namespace TORLATIX.MiraRio
 {

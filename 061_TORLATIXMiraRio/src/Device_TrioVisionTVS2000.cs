@@ -2,7 +2,7 @@ using System;
 using System.IO.Ports;
 using System.Text;
 using ValvaRia.VideoInterfaces;
-using ValvaRiaCOMM;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
 using System.Diagnostics;
 using TORLATIX.Core;
 using TORLATIX.Tech;

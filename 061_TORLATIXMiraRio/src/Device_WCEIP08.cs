@@ -4,7 +4,7 @@ using System.IO.Ports;
 using System.Diagnostics;
 using TORLATIX.Core;
 using ValvaRia.VideoInterfaces;
-using ValvaRiaCOMM;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
 
 namespace TORLATIX.MiraRio
 {

@@ -1,6 +1,6 @@
 using System;
 using ValvaRia.VideoInterfaces;
-using ValvaRiaCOMM;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
 
 using Newtonsoft.Json;
 

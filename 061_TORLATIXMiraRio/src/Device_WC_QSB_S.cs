@@ -1,7 +1,7 @@
 using System;
 using TORLATIX.Core;
 using ValvaRia.VideoInterfaces;
-using ValvaRiaCOMM;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
 
 using Newtonsoft.Json;
 using IBAKGS.Interfaces.IBAK3DGreenSocket;

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using ValvaRiaCOMM;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
 using ValvaRia.VideoInterfaces;
 
 using TORLATIX.Core;

@@ -4,7 +4,7 @@ namespace TORLATIX.MiraRio.DevFt
   using System;
   using System.Collections.Generic;
   using ValvaRia.VideoInterfaces;
-  using ValvaRiaCOMM;
+  using static TORLATIX.MiraRio.ValvaRiaCOMM;
 
   //============================================================================================================================================
   internal partial class FtDevice_IpekVC : FtDevice_Base

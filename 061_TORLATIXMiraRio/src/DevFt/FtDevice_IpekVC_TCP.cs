@@ -6,7 +6,7 @@ namespace TORLATIX.MiraRio.DevFt
   using System.Linq;
   using System.Net;
   using ValvaRia.VideoInterfaces;
-  using ValvaRiaCOMM;
+  using static TORLATIX.MiraRio.ValvaRiaCOMM;
 
   //============================================================================================================================================
   internal partial class FtDevice_IpekVC_TCP : FtDevice_Base

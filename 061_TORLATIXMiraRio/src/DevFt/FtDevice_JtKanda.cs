@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using ValvaRiaCOMM;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
 using ValvaRia.VideoInterfaces;
 
 using TORLATIX.Core;

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 using System.Net;
 
-using ValvaRiaCOMM;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
 using ValvaRia.VideoInterfaces;
 
 using TORLATIX.Core;

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using TORLATIX.Core;
 using TORLATIX.Tech.CS;
-using ValvaRiaCOMM;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
 
 namespace TORLATIX.MiraRio.DevFt
 {

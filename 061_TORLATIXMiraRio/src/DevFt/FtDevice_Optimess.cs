@@ -7,7 +7,7 @@ using TORLATIX.Core;
 
 using ValvaRia.VideoInterfaces;
 
-using ValvaRiaCOMM;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
 using Settings = ValvaRiaCOMM.Settings;
 
 namespace TORLATIX.MiraRio.DevFt

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 using ValvaRia.VideoInterfaces;
 
-using ValvaRiaCOMM;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
 using Settings = ValvaRiaCOMM.Settings;
 
 using TORLATIX.Core;

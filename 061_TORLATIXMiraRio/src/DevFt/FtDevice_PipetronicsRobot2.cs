@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Net;
 using System.Net.Sockets;
-using ValvaRiaCOMM;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
 using TORLATIX.Core;
 using TORLATIX.Tech.Lib;
 using ValvaRia.VideoInterfaces;

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using TORLATIX.Core;
 using ValvaRia.Database.SettingsAccess;
 using ValvaRia.VideoInterfaces;
-using ValvaRiaCOMM;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
 
 namespace TORLATIX.MiraRio.DevFt
 {

@@ -1,7 +1,7 @@
 using ValvaRia.VideoOverlay;
 using ValvaRia.VideoInterfaces;
 using TORLATIX.Core;
-using ValvaRiaCOMM;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
 using System;
 using System.Drawing;
 using System.ComponentModel;

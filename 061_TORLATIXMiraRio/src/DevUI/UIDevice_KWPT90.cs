@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using TORLATIX.Core;
 using ValvaRia.VideoOverlay;
 using ValvaRia.VideoInterfaces;
-using ValvaRiaCOMM;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.ResourcesPool;
 using TORLATIX.MiraRio.UI;
