@@ -29,7 +29,7 @@ namespace TORLATIX.ValvaRia.Database
     /// </summary>
     [Serializable()]
     [DataContract(IsReference = true)]
-    public abstract class Database
+    public abstract partial class Database
     {
         #region Constants
         private const string CLASS_NAME = "TORLATIX.ValvaRia.Database.UserDatabase";

@@ -53,8 +53,8 @@ namespace TORLATIX.ValvaRia.Database.APPS
                 if (values.Length > 3) result.DatabaseName = values[3];
                 if (values.Length > 4) result.UserName = values[4];
                 if (values.Length > 5) result.Password = values[5];
-                if (values.Length > 6) result.Authentication = (AuthenticationType)ValvaRiaDatabase.CoreLib.ToInt(values[6], 0);
-                if (values.Length > 7) result.Encrypted = ValvaRiaDatabase.CoreLib.ToBool(values[7]);
+                if (values.Length > 6) result.Authentication = (AuthenticationType)TORLATIX.Core.CoreLib.ToInt(values[6], 0);
+                if (values.Length > 7) result.Encrypted = TORLATIX.Core.CoreLib.ToBool(values[7]);
                 if (values.Length > 8) result.Options = values[8];
             }
 
