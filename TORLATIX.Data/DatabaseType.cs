@@ -17,6 +17,8 @@ namespace TORLATIX.Data
         MySql = 8,
         /// <summary>No engine: the folder of the engine-neutral model files (CSDL).</summary>
         iFM = 9,
+        /// <summary>The mobile UltraLite engine, which has no batched updates (the location migration).</summary>
+        UltraLite = 10,
 
         // aliases used by the callers
         None = Unknown, NONE = Unknown, UNKNOWN = Unknown,
@@ -25,6 +27,7 @@ namespace TORLATIX.Data
         SqlServer = MSSQL, SQLServer = MSSQL, MsSql = MSSQL, MSSql = MSSQL, MsSQL = MSSQL, Mssql = MSSQL, MicrosoftSqlServer = MSSQL, MicrosoftSQLServer = MSSQL, SqlClient = MSSQL, MsSqlServer = MSSQL, MSSQLSERVER = MSSQL, MSSQLServer2012 = MSSQL, SqlServer2000 = MSSQL, SqlServer2005 = MSSQL, SqlServer2012 = MSSQL, SqlServer2014 = MSSQL, MsSQLExpress = MSSQL,
         MSAccess = MSACCESS, Access = MSACCESS, ACCESS = MSACCESS, MsAccess = MSACCESS, dbAccess = MSACCESS, MicrosoftAccess = MSACCESS, AccessDB4 = MSACCESS, AccessDB = MSACCESS, Access_2008 = MSACCESS,
         ORACLE = Oracle,
+        ULTRALITE = UltraLite,
         PostgreSQL = Postgres,
         CompactDBase = SqlCe,
     }

@@ -4,6 +4,5 @@ namespace TORLATIX.Data.MSAccess { internal static class NamespaceMarker { } }
 namespace TORLATIX.Data.SQLServer { internal static class NamespaceMarker { } }
 namespace TORLATIX.UniDataProvider.Extensions { internal static class NamespaceMarker { } }
 namespace TORLATIX.UniDataProvider.Schema.Index { internal static class NamespaceMarker { } }
-namespace TORLATIX.ValvaRia.Core { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.Data.MSAccess { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.Data.SQLite { internal static class NamespaceMarker { } }

@@ -162,7 +162,7 @@ namespace TORLATIX.ValvaRia.DatabaseUpdater
 			// The updater opens its own connection and may back up the file, so this one is closed
 			// beforehand.
 			connWCUSER.Close();
-			string error = DatabaseUpdater.Update(connWCUSER.InformationEx, WCSchemaType.IsUser, out var backupCreated, out previousVersion);
+			string error = DatabaseUpdater.Update(connWCUSER.InformationEx, WCSchemaType.WCUSER, out var backupCreated, out previousVersion);
 			if (!string.IsNullOrEmpty(error))
 				error = " with error [" + error + "]!";
 			else
@@ -258,7 +258,7 @@ namespace TORLATIX.ValvaRia.DatabaseUpdater
 		{
          ProgressNotification.ProgressSimple(formForProgress, 0, Translation.Msg(CLASS_NAME, "CheckForUpdateWCMETA_UpdateStartX", "Check meta database for update..."));
 			connWCMETA.Close();
-         string error = DatabaseUpdater.Update(connWCMETA.InformationEx, WCSchemaType.IsMeta, out var backup, out var _);
+         string error = DatabaseUpdater.Update(connWCMETA.InformationEx, WCSchemaType.WCMETA, out var backup, out var _);
          if (!string.IsNullOrEmpty(error))
 				error = " with error [" + error + "]!";
 			else
@@ -275,7 +275,7 @@ namespace TORLATIX.ValvaRia.DatabaseUpdater
 		{
 			ProgressNotification.ProgressSimple(formForProgress, 0, Translation.Msg(CLASS_NAME, "CheckForUpdateWCSYS_UpdateStartX", "Check system database for update..."));
 			connWCSYS.Close();
-			string error = DatabaseUpdater.Update(connWCSYS.InformationEx, WCSchemaType.IsSystem, out var backup, out var _);
+			string error = DatabaseUpdater.Update(connWCSYS.InformationEx, WCSchemaType.WCSYS, out var backup, out var _);
 			if (!string.IsNullOrEmpty(error))
 				error = " with error [" + error + "]!";
 			if (DatabaseUpdater.ProcessLine != 0)
@@ -287,7 +287,7 @@ namespace TORLATIX.ValvaRia.DatabaseUpdater
 		{
 			ProgressNotification.ProgressSimple(formForProgress, 0, Translation.Msg(CLASS_NAME, "CheckForUpdateWCCAT_UpdateStartX", "Check catalog database for update..."));
 			connWCCAT.Close();
-			string error = DatabaseUpdater.Update(connWCCAT.InformationEx, WCSchemaType.IsCatalog, out var backup, out var _);
+			string error = DatabaseUpdater.Update(connWCCAT.InformationEx, WCSchemaType.WCCAT, out var backup, out var _);
 			if (!string.IsNullOrEmpty(error))
 				error = " with error [" + error + "]!";
 			if (DatabaseUpdater.ProcessLine != 0)

@@ -5,7 +5,6 @@ using TORLATIX.Data;
 using TORLATIX.Data.MSAccess;
 using TORLATIX.Data.SQLServer;
 using TORLATIX.Core;
-using TORLATIX.ValvaRia.Core;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.MSAccess;
 using TORLATIX.ValvaRia.Data.SQLite;

@@ -298,7 +298,7 @@ namespace TORLATIX.ValvaRia.DatabaseUpdater
                             new UpdateUsrcolAfterNewGeoAndLocationMigration(version, connInfo).Run();
                             new FixRehabilitationPlanShowsDeletedSections(version, connInfo).Run();
                             break;
-                        case WCSchemaType.ValvaRiaDesign:
+                        case WCSchemaType.WCMETA:
                             new ContactToParticipantMigration(connInfo).Run();
                             break;
                     }

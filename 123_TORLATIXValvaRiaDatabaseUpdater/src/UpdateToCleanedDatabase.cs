@@ -28,7 +28,7 @@ namespace TORLATIX.ValvaRia.DatabaseUpdater
                 string fileName = null;
                 // Only the catalog and system schemas have a cleaning file. For any other schema
                 // fileName stays null, File.Exists returns false and nothing happens.
-                if (schemaType == WCSchemaType.wcsCatalog || schemaType == WCSchemaType.wcsSystem)
+                if (schemaType == WCSchemaType.WCCAT || schemaType == WCSchemaType.WCSYS)
                 {
                     fileName = Path.Combine(updatePath, $"{schemaType}_Cleaning.csv");
                 }
@@ -72,7 +72,7 @@ namespace TORLATIX.ValvaRia.DatabaseUpdater
                                 {
                                     command = $"DROP INDEX {startIdentifier}{tokens[4]}{endIdentifier}";
                                 }
-                                else if (dbType == DatabaseType.dbFirebird)
+                                else if (dbType == DatabaseType.FireBird)
                                 {
                                     command = $"DROP INDEX {startIdentifier}{tokens[1]}{endIdentifier}.{startIdentifier}{tokens[4]}{endIdentifier}";
                                 }
@@ -122,7 +122,7 @@ namespace TORLATIX.ValvaRia.DatabaseUpdater
                             foreach (string command in constraintList)
                             {
                                 Exception ex = null;
-                                if (connector.ExecuteCommand(command, ref ex) != 0)
+                                if (connector.ExecuteCommand(command, out ex) != 0)
                                 {
                                     // Errors saying the object does not exist or could not be
                                     // dropped are skipped. This lets a run be repeated on a
@@ -141,7 +141,7 @@ namespace TORLATIX.ValvaRia.DatabaseUpdater
                             foreach (string command in tableList)
                             {
                                 Exception ex = null;
-                                if (connector.ExecuteCommand(command, ref ex) != 0)
+                                if (connector.ExecuteCommand(command, out ex) != 0)
                                 {
                                     if (!ex.Message.ContainsCaseLess("NOT EXIST") && !ex.Message.ContainsCaseLess("COULD NOT DROP"))
                                     {
@@ -157,7 +157,7 @@ namespace TORLATIX.ValvaRia.DatabaseUpdater
                             foreach (string command in fieldList)
                             {
                                 Exception ex = null;
-                                if (connector.ExecuteCommand(command, ref ex) != 0)
+                                if (connector.ExecuteCommand(command, out ex) != 0)
                                 {
                                     // Column drops also accept "Invalid column ID" through
                                     // IsOmittedError. Constraint and table drops check only the

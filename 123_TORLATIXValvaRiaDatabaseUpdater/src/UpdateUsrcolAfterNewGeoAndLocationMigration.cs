@@ -51,7 +51,7 @@ namespace TORLATIX.ValvaRia.DatabaseUpdater
             {
                 // Both the skip check and the log entry go through this one context, so the log
                 // row is saved together with the column changes.
-                using (UserDatabase database = new UserDatabase(new DataConnector(new DataConnector(m_rawDbConnector), "WCUSER", isPrimary: true), false))
+                using (UserDatabase database = new UserDatabase(new DataConnector(new DataConnector(m_rawDbConnector), "WCUSER", newConnection: true), false))
                 {
                     // A migration that is already logged returns without changing any user
                     // columns.
