@@ -11,7 +11,7 @@ namespace CalveFen.Api.LegacyServices
     /// Represents a database service implementation that adheres to the IApiDatabaseService interface.
     /// This service handles database creation and schema update requests.
     /// </summary>
-    public class DatabaseService : IApiDatabaseService, IApiDatabaseCreateFeature, IApiDatabaseUpdateSchemaFeature
+    public class DatabaseService : IApiDatabaseService, IApiDatabaseCreateFeature, IApiDatabaseUpdateSchemaFeature, IApiDatabaseUpdateFeature
     {
         private readonly ILogger _logger;
         private readonly IApiFileSystemProvider _fileSystemProvider;
@@ -55,6 +55,20 @@ namespace CalveFen.Api.LegacyServices
             var response = await Task.FromResult(new Database.DatabaseUpdateSchema(_logger, _fileSystemProvider)
                 .Execute<DatabaseUpdateSchemaRequest, DatabaseUpdateSchemaResponse>(request));
             _logger.LogDebug("Executed database schema update request with ID: {RequestId}", request.ApiCall.Id);
+            return response;
+        }
+
+        /// <inheritdoc />
+        public async Task<DatabaseUpdateResponse> UpdateAsync(DatabaseUpdateRequest request)
+        {
+            if (request?.ApiCall == null)
+            {
+                throw new ArgumentNullException(nameof(request));
+            }
+
+            var response = await Task.FromResult(new Database.DatabaseUpdate(_logger, _fileSystemProvider)
+                .Execute<DatabaseUpdateRequest, DatabaseUpdateResponse>(request));
+            _logger.LogDebug("Executed database update request with ID: {RequestId}", request.ApiCall.Id);
             return response;
         }
     }

@@ -28,6 +28,7 @@ namespace CalveFen.Api.LegacyServices
 
             // Register the DatabaseService
             AddSingletonIfNotExists<IApiDatabaseService, DatabaseService>(services);
+            AddSingletonIfNotExists<FeatureInterfaces.Project.IApiProjectService, ProjectService>(services);
 
             return services;
         }

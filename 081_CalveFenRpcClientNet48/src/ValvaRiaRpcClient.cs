@@ -1,6 +1,7 @@
 using System;
 using CalveFen.Api.FeatureInterfaces;
 using ProtoBuf.Grpc.Client;
+using CalveFen.Api.FeatureInterfaces.Project;
 using CalveFen.Api.FeatureInterfaces.Services;
 using CalveFen.Rpc.Common;
 using Grpc.Core;
@@ -39,6 +40,11 @@ namespace CalveFen.Rpc.ClientNet48
         public IApiDatabaseService GetDatabaseService()
         {
             return GetServiceClient<IApiDatabaseService>();
+        }
+
+        public IApiProjectService GetProjectService()
+        {
+            return GetServiceClient<IApiProjectService>();
         }
 
         public T GetServiceClient<T>()

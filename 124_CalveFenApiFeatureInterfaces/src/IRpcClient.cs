@@ -1,3 +1,4 @@
+using CalveFen.Api.FeatureInterfaces.Project;
 using CalveFen.Api.FeatureInterfaces.Services;
 
 namespace CalveFen.Api.FeatureInterfaces;
@@ -11,5 +12,10 @@ public interface IRpcClient
     /// Gets the database service interface for making requests to the ValvaRia API application service via RPC.
     /// </summary>
     IApiDatabaseService GetDatabaseService();
+
+    /// <summary>
+    /// Gets the project service interface (project registry and new project setup) via RPC.
+    /// </summary>
+    IApiProjectService GetProjectService();
 
 }

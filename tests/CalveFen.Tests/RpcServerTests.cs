@@ -95,6 +95,24 @@ namespace CalveFen.Tests
                 Assert.True(updated.ApiCall.IsSuccess && updated.SchemaHasBeenUpdated, updated.ApiCall.Message);
                 Assert.Equal(1L, Query(dbFile, "SELECT COUNT(*) FROM pragma_table_info('SECTION') WHERE name = 'OBJ_PLRSuffix'"));
 
+                // The versioned update: a database of an older version row is brought to the master version, a current one is left alone.
+                var update = new DatabaseUpdateRequest { DbConnectionInfo = db, SchemaCsdlFile = VxFileReference.CreateProgramFileRef(KnownProgramPath.MetaResources, "SQLite", "WCUSER.csdl"), UniDataProviderConfig = config, MasterVersion = "8.0.0.0", MasterVersionDate = new DateTime(2026, 1, 1) };
+                var current = service.UpdateAsync(update).Result;
+                Assert.True(current.ApiCall.IsSuccess && !current.UpdatePerformed, current.ApiCall.Message);
+                update.MasterVersion = "8.1.0.0";
+                var versioned = service.UpdateAsync(update).Result;
+                Assert.True(versioned.ApiCall.IsSuccess && versioned.UpdatePerformed, versioned.ApiCall.Message);
+                Assert.Equal("8.0.0.0", versioned.PreviousVersion);
+                Assert.Equal("8.1.0.0", Query(dbFile, "SELECT VER_Version FROM USRVER"));
+
+                // The project registry: a project registered as opened is listed until its deletion is registered.
+                var projects = ValvaRiaRpcClient.Instance.GetProjectService();
+                var id = Guid.NewGuid();
+                projects.RegisterProjectOpenAsync(new CalveFen.Api.FeatureInterfaces.Project.ProjectRegisterOpenRequest { ProjectItem = new CalveFen.Api.FeatureInterfaces.Project.Model.ProjectItem { ProjectId = id, ProjectName = "P1", DbConnectionInfo = db } }).Wait();
+                Assert.Equal("P1", projects.GetProjectItemsAsync(new CalveFen.Api.FeatureInterfaces.Project.ProjectGetListRequest()).Result.ProjectItems.Single(t => t.ProjectId == id).ProjectName);
+                projects.RegisterDeletionAsync(new CalveFen.Api.FeatureInterfaces.Project.ProjectRegisterDeletionRequest { ProjectIds = { id } }).Wait();
+                Assert.DoesNotContain(projects.GetProjectItemsAsync(new CalveFen.Api.FeatureInterfaces.Project.ProjectGetListRequest()).Result.ProjectItems, t => t.ProjectId == id);
+
                 var refused = service.CreateAsync(new DatabaseCreateRequest { DbConnectionInfo = db, SchemaCsdlFile = VxFileReference.CreateProgramFileRef("none.csdl"), UniDataProviderConfig = config }).Result;
                 Assert.False(refused.ApiCall.IsSuccess);
                 Assert.StartsWith("Schema CSDL file path cannot be null or empty.", refused.ApiCall.Message);

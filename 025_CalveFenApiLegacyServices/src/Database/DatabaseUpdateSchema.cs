@@ -54,7 +54,7 @@ namespace CalveFen.Api.LegacyServices.Database
             return (TResponse)(object)response;
         }
 
-        private bool UpdateSchema(DatabaseUpdateSchemaRequest request)
+        internal bool UpdateSchema(DatabaseUpdateSchemaRequest request)
         {
             InitializeUniDataProviderEnvironment(request.UniDataProviderConfig.DbDefinitionsFile);
             var schema = UniSchemaConverter.ConvertEFCSDLDefinition(

@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Xml.Serialization;
+using Microsoft.Extensions.Logging;
+using CalveFen.Api.FeatureInterfaces.Project;
+using CalveFen.Api.FeatureInterfaces.Project.Model;
+
+namespace CalveFen.Api.LegacyServices
+{
+    /// <summary>
+    /// The project service: keeps the registry of the projects the program opens (Common/Config/ProjectRegistry.xml
+    /// in the documents root) and sets up the folder of a new project.
+    /// </summary>
+    public class ProjectService : IApiProjectService
+    {
+        private static readonly object RegistryLock = new object();
+        private readonly ILogger _logger;
+
+        public ProjectService(ILogger<ProjectService> logger)
+        {
+            _logger = logger ?? throw new ArgumentNullException(nameof(logger));
+        }
+
+        /// <inheritdoc />
+        public Task<ProjectGetListResponse> GetProjectItemsAsync(ProjectGetListRequest request)
+        {
+            var items = ReadRegistry().Where(t => (request.IncludeDeleted || !t.IsDeleted) && (request.Repository == null || t.Repository == request.Repository));
+            var response = new ProjectGetListResponse { ProjectItems = items.ToList() };
+            response.ApiCall.IsSuccess = true;
+            response.ApiCall.RequestId = request.ApiCall.Id;
+            return Task.FromResult(response);
+        }
+
+        /// <inheritdoc />
+        public Task RegisterDeletionAsync(ProjectRegisterDeletionRequest request)
+        {
+            ChangeRegistry(items => items.Where(t => request.ProjectIds.Contains(t.ProjectId)).ToList().ForEach(t => t.IsDeleted = true));
+            return Task.CompletedTask;
+        }
+
+        /// <inheritdoc />
+        public Task RegisterProjectOpenAsync(ProjectRegisterOpenRequest request)
+        {
+            if (request?.ProjectItem == null)
+                throw new ArgumentNullException(nameof(request));
+            ChangeRegistry(items =>
+            {
+                items.RemoveAll(t => t.ProjectId == request.ProjectItem.ProjectId);
+                items.Add(request.ProjectItem);
+            });
+            _logger.LogDebug("Registered project {ProjectName} ({ProjectId})", request.ProjectItem.ProjectName, request.ProjectItem.ProjectId);
+            return Task.CompletedTask;
+        }
+
+        /// <inheritdoc />
+        public Task<ProjectInitializeResponse> InitializeAsync(ProjectInitializeRequest request)
+        {
+            var response = new ProjectInitializeResponse();
+            response.ApiCall.RequestId = request.ApiCall.Id;
+            try
+            {
+                if (string.IsNullOrEmpty(request.ProjectPath))
+                    throw new ArgumentException("Project path cannot be null or empty.", nameof(request));
+                Directory.CreateDirectory(request.ProjectPath);
+                if (!string.IsNullOrEmpty(request.LogoSourcePath) && Directory.Exists(request.LogoSourcePath))
+                {
+                    var logoFolder = Directory.CreateDirectory(Path.Combine(request.ProjectPath, "Logo")).FullName;
+                    foreach (var file in Directory.GetFiles(request.LogoSourcePath))
+                        File.Copy(file, Path.Combine(logoFolder, Path.GetFileName(file)), true);
+                }
+                response.ProjectOriginId = Guid.NewGuid();
+                response.MetaOriginId = Guid.NewGuid();
+                response.ApiCall.IsSuccess = true;
+            }
+            catch (Exception ex)
+            {
+                response.ApiCall.Message = ex.Message;
+                _logger.LogError(ex, "Project initialization of {ProjectName} failed.", request.ProjectName);
+            }
+            return Task.FromResult(response);
+        }
+
+        private static string RegistryFile => Path.Combine(TORLATIX.Core.VXRootPathsProvider.DocumentsRootPath, "Common", "Config", "ProjectRegistry.xml");
+
+        private static List<ProjectItem> ReadRegistry()
+        {
+            lock (RegistryLock)
+            {
+                if (!File.Exists(RegistryFile))
+                    return new List<ProjectItem>();
+                using (var stream = File.OpenRead(RegistryFile))
+                    return (List<ProjectItem>)new XmlSerializer(typeof(List<ProjectItem>)).Deserialize(stream);
+            }
+        }
+
+        private static void ChangeRegistry(Action<List<ProjectItem>> change)
+        {
+            lock (RegistryLock)
+            {
+                var items = ReadRegistry();
+                change(items);
+                Directory.CreateDirectory(Path.GetDirectoryName(RegistryFile));
+                using (var stream = File.Create(RegistryFile))
+                    new XmlSerializer(typeof(List<ProjectItem>)).Serialize(stream, items);
+            }
+        }
+    }
+}
