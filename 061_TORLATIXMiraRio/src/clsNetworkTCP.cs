@@ -8,7 +8,6 @@ using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.IO.Ports;
 using TORLATIX.Core;
-using TORLATIX.Core.Protocols;
 
 namespace TORLATIX.MiraRio
 {

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace TORLATIX.MiraRio.DevFt
 {
-    internal class FtDevice_WCEIP08 : FtDevice_Base
+    internal partial class FtDevice_WCEIP08 : FtDevice_Base
     {
         public FtDevice_WCEIP08(DeviceBase dev, DeviceTableEntry dte, bool showInternalSettings)
            : base(dev, dte, showInternalSettings)
