@@ -465,7 +465,7 @@ namespace TORLATIX.ValvaRia.WebIntegration
         public void SaveUserCredentials()
         {
             string credentialsLine = GetCredentialsLine(UserCredentials);
-            ((BaseConfig)TORLATIXCommon.Application.Configuration).SetSetting("ValvaRiaWebUsers", ConfigControl.Encode, credentialsLine);
+            ((BaseConfig)TORLATIXCommon.Application.Configuration).SetSetting("ValvaRiaWebUsers", ConfigControl.Encrypt, credentialsLine);
             ((BaseConfig)TORLATIXCommon.Application.Configuration).Save();
         }
 
@@ -496,7 +496,7 @@ namespace TORLATIX.ValvaRia.WebIntegration
             }
 
             string logins = GetCredentialsLine(UserCredentials);
-            ((BaseConfig)TORLATIXCommon.Application.Configuration).SetSetting("ValvaRiaWebUsers", ConfigControl.Encode, logins);
+            ((BaseConfig)TORLATIXCommon.Application.Configuration).SetSetting("ValvaRiaWebUsers", ConfigControl.Encrypt, logins);
             ((BaseConfig)TORLATIXCommon.Application.Configuration).Save();
         }
 
@@ -514,8 +514,8 @@ namespace TORLATIX.ValvaRia.WebIntegration
                 storedPassword = BaseConfig.Encode(password, true);
             }
 
-            ((BaseConfig)TORLATIXCommon.Application.Configuration).SetSetting("ValvaRiaWebPassword", ConfigControl.Encode, storedPassword);
-            ((BaseConfig)TORLATIXCommon.Application.Configuration).SetSetting("ValvaRiaWebUser", ConfigControl.Encode, login);
+            ((BaseConfig)TORLATIXCommon.Application.Configuration).SetSetting("ValvaRiaWebPassword", ConfigControl.Encrypt, storedPassword);
+            ((BaseConfig)TORLATIXCommon.Application.Configuration).SetSetting("ValvaRiaWebUser", ConfigControl.Encrypt, login);
             ((BaseConfig)TORLATIXCommon.Application.Configuration).Save();
             return true;
         }

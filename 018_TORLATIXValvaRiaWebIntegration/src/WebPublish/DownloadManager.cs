@@ -30,7 +30,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
     {
         #region Fields and Constructor
 
-        private static ILogger _loggger = Logger.Get<DownloadManager>(VXComponent.TORLATIX_ValvaRia_WebIntegration_WebPublish_DownloadManager);
+        private static ILogger _loggger = Logger.Get<DownloadManager>(VXComponent.WebIntegration);
 
         private const int TerminateTaskTimeout = 3000;
         private static DownloadManager _instance;

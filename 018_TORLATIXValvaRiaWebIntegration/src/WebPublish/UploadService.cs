@@ -43,7 +43,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
             }
         }
         public ConcurrentDictionary<string, long> ProgressDictionary { get; } = new ConcurrentDictionary<string, long>();
-        private readonly TORLATIX.Core.Logs.ILogger _log = TORLATIX.Core.Logs.Logger.Get<UploadService>(TORLATIX.Core.Logs.VXComponent.WebUI_DesktopApp);
+        private readonly TORLATIX.Core.Logs.ILogger _log = TORLATIX.Core.Logs.Logger.Get<UploadService>(TORLATIX.Core.Logs.VXComponent.WebIntegration);
 
         /// <summary>
         /// When either argument is null every field stays unset, and any later call fails with a

@@ -18,7 +18,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
         private const string CLASS_NAME = "TORLATIX.ValvaRia.WebIntegration.WebPublish.StorageUploadHelper";
         private const string MiscDocuPath = "misc/docu";
         private StorageApiService _storageService;
-        private readonly TORLATIX.Core.Logs.ILogger _log = TORLATIX.Core.Logs.Logger.Get<WebUploadService>(TORLATIX.Core.Logs.VXComponent.WebUI_DesktopApp);
+        private readonly TORLATIX.Core.Logs.ILogger _log = TORLATIX.Core.Logs.Logger.Get<WebUploadService>(TORLATIX.Core.Logs.VXComponent.WebIntegration);
 
         public WebUploadService()
         {
