@@ -160,7 +160,7 @@ namespace TORLATIX.ValvaRia.DatabaseUpdater
 
             string uniSchemaIndexFileName = Path.Combine(SchemaPath, "UniSchemaIndexesWCX.xml");
             return UniSchemaConverter.ConvertEFCSDLDefinition(
-                Path.Combine(DataConnector.MetaResourcePath, databaseType.ToString(), string.Format("{0}.csdl", schemaType)), uniSchemaIndexFileName);
+                Path.Combine(DataConnector.MetaResourcePath, TORLATIX.Data.Data.GetDbTypeDisplay(databaseType), string.Format("{0}.csdl", schemaType.ToModelName())), uniSchemaIndexFileName);
         }
 
         /// <summary>

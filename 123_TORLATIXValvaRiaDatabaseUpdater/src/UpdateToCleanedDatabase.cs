@@ -30,7 +30,7 @@ namespace TORLATIX.ValvaRia.DatabaseUpdater
                 // fileName stays null, File.Exists returns false and nothing happens.
                 if (schemaType == WCSchemaType.WCCAT || schemaType == WCSchemaType.WCSYS)
                 {
-                    fileName = Path.Combine(updatePath, $"{schemaType}_Cleaning.csv");
+                    fileName = Path.Combine(updatePath, $"{schemaType.ToModelName()}_Cleaning.csv");
                 }
 
                 if (File.Exists(fileName))
