@@ -9,14 +9,11 @@ using System.Windows.Forms;
 using TORLATIX.Core;
 using TORLATIX.Core.LOGIC;
 using TORLATIX.Data;
-using TORLATIX.Net.Enums;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.CommonBase.Extensions;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.EFModelCreation;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.LOGIC.EFModelCreation;
-using TORLATIX.ValvaRia.Standards;
 using TORLATIX.ValvaRia.Template;
 
 namespace TORLATIX.ValvaRia
@@ -36,7 +33,6 @@ namespace TORLATIX.ValvaRia
         private WCTemplate m_templateLateral;
         private WCTemplate m_templateNode;
         private V9FileStructure m_directory;
-        private ObjectCreator m_objectCreator;
 
         #region Creation
 
@@ -78,36 +74,6 @@ namespace TORLATIX.ValvaRia
             project.CreateProjectFile();
         }
 
-        /// <summary>
-        /// Starts loading the templates and catalogs of the project's default job in the background,
-        /// so that they are at hand when the project opens. A failure only costs the head start.
-        /// </summary>
-        public static void PreLoadCatalogAndTemplates(ConnectionInfo projectConnection)
-        {
-            if (projectConnection == null)
-                return;
-            Task.Run(() =>
-            {
-                try
-                {
-                    using (var userDatabase = new UserDatabase(new DataConnector(new DataConnector(projectConnection), "WCUSER", true), true))
-                    {
-                        var job = DefaultJobOf(userDatabase.Entity, null);
-                        foreach (var templateId in new[] { job?.JOB_DefSectionTpl_REF, job?.JOB_DefLateralTpl_REF, job?.JOB_DefNodeTpl_REF })
-                            if (templateId.HasValue)
-                                TemplateCatalogProvider.GetWCTemplate(templateId.Value);
-                        foreach (var catalogId in new[] { job?.JOB_DefSectionCat_REF, job?.JOB_DefLateralCat_REF, job?.JOB_DefNodeCat_REF })
-                            if (catalogId.HasValue)
-                                CatalogHelper.GetCatalogHelper(catalogId.Value);
-                    }
-                }
-                catch (Exception ex)
-                {
-                    Logger.Get(CLASS_NAME).Exception(ex, "Preloading the project's templates and catalogs failed.");
-                }
-            });
-        }
-
         #endregion
 
         #region Databases, record and folders
@@ -126,9 +92,6 @@ namespace TORLATIX.ValvaRia
 
         /// <summary>The folders below the project folder (DB, Picture, Video, Misc, Module).</summary>
         public V9FileStructure Directory => m_directory ?? (m_directory = new V9FileStructure(ProjectPath));
-
-        /// <summary>Creates the project's objects with their template and catalog defaults.</summary>
-        public ObjectCreator ObjectCreator => m_objectCreator ?? (m_objectCreator = new ObjectCreator(new ObjectCreatrorWcProjectAdapter(this)));
 
         /// <summary>The view model of the open project (VX's project model).</summary>
         public ICurrentData ProjectModel { get; set; }
@@ -175,12 +138,6 @@ namespace TORLATIX.ValvaRia
             set { m_templateNode = value; }
         }
 
-        public CatalogHelper DefaultCatalogSection => DefaultCatalog(DefaultJob?.JOB_DefSectionCat_REF, CurrentTemplateSection, "SEC");
-
-        public CatalogHelper DefaultCatalogLateral => DefaultCatalog(DefaultJob?.JOB_DefLateralCat_REF, CurrentTemplateLateral, "LAT");
-
-        public CatalogHelper DefaultCatalogNode => DefaultCatalog(DefaultJob?.JOB_DefNodeCat_REF, CurrentTemplateNode, "NOD");
-
         /// <summary>The template of a kind of object: nodes take the node template, laterals the lateral one, the rest the section one.</summary>
         public Guid GetTemplateId(Type objectType, bool lateral)
         {
@@ -194,17 +151,6 @@ namespace TORLATIX.ValvaRia
         {
             Guid id = templateId ?? ThisProject?.PRJ_DefTemplate_REF ?? Guid.Empty;
             return id == Guid.Empty ? null : TemplateCatalogProvider.GetWCTemplate(id);
-        }
-
-        /// <summary>
-        /// The default job's catalog, else the template's catalog of that kind of object in the
-        /// project's language and country.
-        /// </summary>
-        private CatalogHelper DefaultCatalog(Guid? catalogId, WCTemplate template, string objectType)
-        {
-            Guid id = catalogId ?? template?.AssignedCatalogs.FirstOrDefault(cat => cat.ObjectType == objectType
-                && cat.Language == ThisProject?.PRJ_Language && cat.Country == ThisProject?.PRJ_Country)?.Id ?? Guid.Empty;
-            return id == Guid.Empty ? null : CatalogHelper.GetCatalogHelper(id);
         }
 
         #endregion
@@ -320,32 +266,6 @@ namespace TORLATIX.ValvaRia
 
         #endregion
 
-        #region Licence
-
-        /// <summary>
-        /// Whether the licence allows editing this project; false until CheckLicense finds a valid
-        /// licence.
-        /// </summary>
-        public bool IsLicenseValid { get; private set; }
-
-        /// <summary>
-        /// Asks the current licence whether it is valid and keeps the answer in IsLicenseValid. An
-        /// invalid licence is told to the user when showMessage is set.
-        /// </summary>
-        public bool CheckLicense(bool showMessage)
-        {
-            var license = ValvaRiaCommon.Application.Environment.CurrentLicense;
-            IsLicenseValid = license != null && !license.Disconnected && license.KeyMode == LicMode.Valid;
-            if (!IsLicenseValid && showMessage)
-            {
-                TORLATIX.Core.UI.MessageDialogs.VXMessageBox.Show(Translation.Msg(CLASS_NAME, "CheckLicense_Invalid",
-                    "No valid licence: the project is opened read-only."));
-            }
-            return IsLicenseValid;
-        }
-
-        #endregion
-
         #region Project file
 
         private string ProjectFilePath => string.IsNullOrEmpty(ProjectPath) ? null : Path.Combine(ProjectPath, PROJECT_FILE_NAME);
@@ -387,17 +307,6 @@ namespace TORLATIX.ValvaRia
             var file = WCFile.LoadFromFile(path);
             file.WCProject.FillOrUpdateData(this);
             file.Save(path);
-        }
-
-        /// <summary>
-        /// Makes the open project's auto naming the one used for new names. A project whose file
-        /// names no format takes the program's format for projects without one.
-        /// </summary>
-        public void DefaultAutoNaming()
-        {
-            if (AutonamingAutoNameFormat == AutoNaming.AutoNameFormat.None)
-                AutonamingAutoNameFormat = AutoNaming.DefaultInstance.GetDefaultIfEmptyAutonamingFormat();
-            AutoNaming.ProjectInstance = new ProjectAutonaming();
         }
 
         #endregion

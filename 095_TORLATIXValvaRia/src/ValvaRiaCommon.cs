@@ -625,7 +625,7 @@ namespace TORLATIX.ValvaRia
                 // These delegates give the licensing library access to configuration, translation,
                 // messaging and UI without it referencing them directly. They must be set before
                 // any Net instance is built.
-                Net.SaveParamFunc = (section, key, value) => { TORLATIXCommon.Application.Configuration.Set(section, key, ConfigControl.Value, value); };
+                Net.SaveParamFunc = (section, key, value) => { TORLATIXCommon.Application.Configuration.Set(section, key, ConfigControl.None, value); };
                 Net.SaveConfigurationFunc = () => { TORLATIXCommon.Application.Configuration.Save(); };
                 Net.GetConfigFunc = (section, key) => { return TORLATIXCommon.Application.Configuration.Get(section, key)?.FirstOrDefault()?.ToString(); };
                 Net.GetFirstSettingStringFunc = (key) => { return TORLATIXCommon.Application.Configuration.GetFirstSettingString(key); };
@@ -642,7 +642,7 @@ namespace TORLATIX.ValvaRia
                     VXMessageBox.Show(text);
                 };
 
-                Net.GetWorkstationId = () => TORLATIXCommon.WorkstationID();
+                Net.GetWorkstationId = () => TORLATIXCommon.WorkstationID() ?? Guid.Empty;
             }
 
             /// <summary>
@@ -685,7 +685,7 @@ namespace TORLATIX.ValvaRia
 
             public void SetLicensingSystemInConfiguration(LicensingSystem licensingSystem)
             {
-                TORLATIXCommon.Application.Configuration.SetSetting("Licensing_System", Core.ConfigControl.Value,
+                TORLATIXCommon.Application.Configuration.SetSetting("Licensing_System", Core.ConfigControl.None,
                     licensingSystem.ToString());
                 TORLATIXCommon.Application.Configuration.Save();
             }
@@ -732,7 +732,7 @@ namespace TORLATIX.ValvaRia
                     var s = countryItem.Key;
                     // CurrentLicense may block here while the license is loaded; it is only read
                     // when filtering by licensed countries.
-                    if (!licensedCountriesOnly || (licensedCountriesOnly && CurrentLicense.CheckCountry(s).Value == LicResult.Success))
+                    if (!licensedCountriesOnly || (licensedCountriesOnly && CurrentLicense.CheckCountry(s).Value == LicResult.Valid))
                     {
                         if (types != null)
                         {

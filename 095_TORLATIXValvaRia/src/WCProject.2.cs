@@ -19,7 +19,7 @@ using System.Data.OleDb;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.Core.LOGIC;
 using TORLATIX.ValvaRia.LOGIC.ObjectAutoNaming;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
+using static TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using System.Data.Entity.Core.Objects.DataClasses;
 using TORLATIX.ValvaRia.Data.Descriptor;
 

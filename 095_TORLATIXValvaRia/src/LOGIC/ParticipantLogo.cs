@@ -4,7 +4,7 @@ using System.Linq;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
+using static TORLATIX.ValvaRia.Database.TORLATIXCommon;
 
 namespace TORLATIX.ValvaRia.LOGIC
 {

@@ -2,7 +2,7 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using TORLATIX.App.ValvaRia.Logic.AutoCreateLateral.Infrastructure;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
+using static TORLATIX.ValvaRia.Database.TORLATIXCommon;
 
 namespace TORLATIX.ValvaRia.LOGIC.AutoCreateLateral
 {

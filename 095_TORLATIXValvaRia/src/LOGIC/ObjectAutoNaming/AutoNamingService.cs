@@ -197,7 +197,7 @@ namespace TORLATIX.ValvaRia.LOGIC.ObjectAutoNaming
         {
             // Renaming requires the licence feature as well as a selected pattern with at least
             // one matching pattern type.
-            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckFeature((int)LicenseFeature.ObjekteLiefernLaden).Value != TORLATIX.Net.Enums.LicResult.Success)
+            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckFeature((int)LicenseFeature.ObjekteLiefernLaden).Value != TORLATIX.Net.Enums.LicResult.Valid)
             {
                 return false;
             }
@@ -218,7 +218,7 @@ namespace TORLATIX.ValvaRia.LOGIC.ObjectAutoNaming
         /// </summary>
         public static bool CanRenameSectionInspections()
         {
-            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckFeature((int)LicenseFeature.ObjekteLiefernLaden).Value != TORLATIX.Net.Enums.LicResult.Success)
+            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckFeature((int)LicenseFeature.ObjekteLiefernLaden).Value != TORLATIX.Net.Enums.LicResult.Valid)
             {
                 return false;
             }

@@ -1,5 +1,5 @@
 using TORLATIX.ValvaRia.Business.Permissions;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
+using static TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using TORLATIX.ValvaRia.Database.Permissions;
 
 namespace TORLATIX.ValvaRia.LOGIC.Permissions

@@ -1,6 +1,6 @@
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Business.Permissions;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
+using static TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using System;
 
 namespace TORLATIX.ValvaRia.LOGIC.Permissions

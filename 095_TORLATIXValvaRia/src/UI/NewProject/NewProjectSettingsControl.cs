@@ -33,7 +33,7 @@ namespace TORLATIX.ValvaRia.UI.NewProject
     using CountryName = System.String;
     using LanguageName = System.String;
     using global::ValvaRia.SharedResources;
-    using global::TORLATIX.ValvaRia.Database.TORLATIXCommon;
+    using static global::TORLATIX.ValvaRia.Database.TORLATIXCommon;
     using global::ValvaRia.API.Data;
     using TORLATIX.Net.Enums;
 

@@ -4,7 +4,7 @@ using TORLATIX.ValvaRia.CommonBase;
 using TORLATIX.ValvaRia.CommonBase.Extensions;
 using TORLATIX.ValvaRia.CommonBase.MediaRenamingSetup;
 using TORLATIX.ValvaRia.Configuration.PlugIn.CommonModule;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
+using static TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.Entity;
