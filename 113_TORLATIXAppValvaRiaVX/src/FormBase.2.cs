@@ -19,8 +19,6 @@ using TORLATIX.Core.Extensions;
 using TORLATIX.Core.Loggers;
 using TORLATIX.Core.Logs;
 using static TORLATIX.Core.Messaging;
-using TORLATIX.Core.Messaging.Messages;
-using TORLATIX.Core.Messaging.Parameters;
 using TORLATIX.Core.MVVM;
 using TORLATIX.Core.Translate;
 using TORLATIX.Core.UI;

@@ -98,8 +98,6 @@ namespace TORLATIX.App.ValvaRia.VX
         }
         #endregion TEMPERATURE
 
-        private Dictionary<Type, GridContainer> m_GridContainers = new Dictionary<Type, GridContainer>();
-
         /// <summary>
         /// Gets the GridContainer of exact type. If not existing, it returns null
         /// </summary>

@@ -13,7 +13,7 @@ using TORLATIX.Core.UI;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.CommonBase.Extensions;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Database.Filter.VxFilterProvider;
+using static TORLATIX.ValvaRia.Database.Filter.VxFilterProvider;
 using TORLATIX.MiraRio;
 using TORLATIX.App.ValvaRia.VX.LOGIC;
 using TORLATIX.App.ValvaRia.VX.PIPEGRAPH;

@@ -25,6 +25,7 @@ using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Video;
 using TORLATIX.Core;
 using TORLATIX.Core.Data.Interfaces;
 using TORLATIX.Core.Helpers;
+using VisibleRowKeys = TORLATIX.App.ValvaRia.VX.LOGIC.VisibleRowKeys;
 using TORLATIX.Core.Logs;
 using TORLATIX.Core.UI.Infrastructure;
 using TORLATIX.Core_VX;

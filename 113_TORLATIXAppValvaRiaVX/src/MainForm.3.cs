@@ -59,7 +59,6 @@ using Miracliron.V3.UI.AppGui;
 using TORLATIX.ValvaRia.WebIntegration;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
-using static TORLATIX.Core.Globals.cProqua;
 using static TORLATIX.Core.LOGIC.V9FileStructure;
 using static TORLATIX.ValvaRia.WCProject;
 using Application = TORLATIX.ValvaRia.Database.TORLATIXCommon.Application;
