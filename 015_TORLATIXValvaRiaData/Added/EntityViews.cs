@@ -127,4 +127,38 @@ namespace TORLATIX.ValvaRia.Data.EF
         [global::System.ComponentModel.ReadOnly(true)]
         public string Display => TYP_Description;
     }
+
+    public partial class LSINSP
+    {
+        [global::System.ComponentModel.ReadOnly(true)]
+        public System.Guid Value => INS_PK;
+
+        [global::System.ComponentModel.ReadOnly(true)]
+        public string Display => ToString();
+    }
+
+    public partial class LSUDC
+    {
+        /// <summary>Where the class was read from, as SECUDC's and NODUDC's; set by the business layer, not stored.</summary>
+        public int? V_UDC_Source { get; set; }
+    }
+
+    public partial class EQFUNC
+    {
+        /// <summary>Whether the function is marked in a selection (EqFunc turns the marked ones into a bit mask); set by the business layer, not stored.</summary>
+        public bool? V_F_Marked { get; set; }
+    }
+
+    public partial class OBJFUNC
+    {
+        /// <summary>Whether the function is marked in a selection, as EQFUNC's; set by the business layer, not stored.</summary>
+        public bool? V_F_Marked { get; set; }
+    }
+
+    public partial class LSOBSSTAT
+    {
+        /// <summary>The defect length scores the scoring sets on an observation's statistics, as SECOBSSTAT's; not stored.</summary>
+        public decimal? V_OS_DefectLengthScoreManu { get; set; }
+        public decimal? V_OS_DefectLengthScoreAuto { get; set; }
+    }
 }

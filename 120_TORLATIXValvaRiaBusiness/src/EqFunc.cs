@@ -27,6 +27,8 @@ namespace TORLATIX.ValvaRia.Business
 	    public const string TABLE_NAME = "EQFUNC";
 	    
 	    public const string F_PK = "F_PK";
+	    /// <summary>The entity set a table is read from in the context's own container (the name without the container).</summary>
+	    private static string TableNameND(ObjectContext ent, string table) { return table; }
 	    public const string F_TYPEFLAG = "F_TypeFlag";
 	    public const string F_FUNCTION = "F_Function";
 	    public const string F_SORTORDER = "F_SortOrder";

@@ -2,6 +2,8 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Data.Entity.Core.Objects;
+using System.Data.Entity;
+using System.Data.Entity.Core;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
@@ -587,7 +589,7 @@ namespace TORLATIX.ValvaRia.Business
             EntityKey key = new EntityKey();
             key.EntityContainerName = typeof(WCUSEREntities).Name.ToString();
             key.EntitySetName = typeof(LSUDC).Name;
-            key.EntityKeyValues = new System.Data.EntityKeyMember[1] { new System.Data.EntityKeyMember(UDC_PK, PrimaryKey) };
+            key.EntityKeyValues = new System.Data.Entity.Core.EntityKeyMember[1] { new System.Data.Entity.Core.EntityKeyMember(UDC_PK, PrimaryKey) };
             EntityKey = key;
         }
         #endregion

@@ -232,7 +232,7 @@ SELECT OBJ_PK, OBJ_Key, OBJ_Type, OBJ_Length FROM [LSINSP] INNER JOIN LS T0 ON T
 		{
 			if(BaseObjects.IsValid(this))
 			{
-				var record = BaseObjects.OnFindCallBack(typeof(Project), this.Data.OBJ_Project_FK);
+				var record = OnFindCallBack(typeof(Project), this.Data.OBJ_Project_FK.Value);
 				if(record.Deleted == null) return (Project)record;
 			}
 			return null;
@@ -538,11 +538,11 @@ SELECT OBJ_PK, OBJ_Key, OBJ_Type, OBJ_Length FROM [LSINSP] INNER JOIN LS T0 ON T
 		//....................................................
 		public LSINSP[] LSINSPS(string criteria = null, string orderBy = null, int skip = 0, int take = 0)
 		{
-			if(BaseObjects.OnSelectCallBack != null)
+			if(OnSelectCallBack != null)
 			{
 				if(!string.IsNullOrEmpty(criteria)) criteria = criteria + " AND ";
 				criteria = criteria + "[LSINSP].[INS_LateralSection_FK] = '" + PrimaryKey + "'";
-				return (LSINSP[])BaseObjects.OnSelectCallBack(typeof(LsInspection), criteria, orderBy, skip, take);
+				return (LSINSP[])OnSelectCallBack(typeof(LsInspection), criteria, orderBy, skip, take);
 			}
 
 			return null;
@@ -568,11 +568,11 @@ SELECT OBJ_PK, OBJ_Key, OBJ_Type, OBJ_Length FROM [LSINSP] INNER JOIN LS T0 ON T
 		//....................................................
 		public LSREP[] LSREPS(string criteria = null, string orderBy = null, int skip = 0, int take = 0)
 		{
-			if(BaseObjects.OnSelectCallBack != null)
+			if(OnSelectCallBack != null)
 			{
 				if(!string.IsNullOrEmpty(criteria)) criteria = criteria + " AND ";
 				criteria = criteria + "[LSREP].[REP_LateralSection_REF] = '" + PrimaryKey + "'";
-				return (LSREP[])BaseObjects.OnSelectCallBack(typeof(LsReport), criteria, orderBy, skip, take);
+				return (LSREP[])OnSelectCallBack(typeof(LsReport), criteria, orderBy, skip, take);
 			}
 
 			return null;
@@ -617,11 +617,11 @@ SELECT OBJ_PK, OBJ_Key, OBJ_Type, OBJ_Length FROM [LSINSP] INNER JOIN LS T0 ON T
 		//....................................................
 		public LSUDV[] UDVS(string criteria = null, string orderBy = null, int skip = 0, int take = 0)
 		{
-			if(BaseObjects.OnSelectCallBack != null)
+			if(OnSelectCallBack != null)
 			{
 				if(!string.IsNullOrEmpty(criteria)) criteria = criteria + " AND ";
 				criteria = criteria + "[LSUDV].[UDV_Record_REF] = '" + PrimaryKey + "'";
-				return (LSUDV[])BaseObjects.OnSelectCallBack(typeof(LsUdv), criteria, orderBy, skip, take);
+				return (LSUDV[])OnSelectCallBack(typeof(LsUdv), criteria, orderBy, skip, take);
 			}
 
 			return null;

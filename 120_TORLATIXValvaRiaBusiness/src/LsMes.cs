@@ -473,7 +473,7 @@ namespace TORLATIX.ValvaRia.Business
             System.Data.Entity.Core.EntityKey ek = new System.Data.Entity.Core.EntityKey();
             ek.EntityContainerName = typeof(WCUSEREntities).Name.ToString();
             ek.EntitySetName = typeof(LSMES).Name;
-            ek.EntityKeyValues = new System.Data.EntityKeyMember[] { new System.Data.EntityKeyMember("MES_PK", PrimaryKey) };
+            ek.EntityKeyValues = new System.Data.Entity.Core.EntityKeyMember[] { new System.Data.Entity.Core.EntityKeyMember("MES_PK", PrimaryKey) };
             EntityKey = ek;
         }
 

@@ -39,6 +39,10 @@ namespace TORLATIX.ValvaRia.Business
         public const string OMM_SYSDATA = "OMM_SysData";
         public const string OMM_DELETED = "OMM_Deleted";
         public const string OMM_TIMESTAMP = "OMM_TimeStamp";
+        /// <summary>The time stamp under the name older records give it (the change time).</summary>
+        public const string OMM_CHANGEWHEN = "OMM_ChangeWhen";
+        /// <summary>Qualified entity set of the lateral observation media (container.set), as entity keys name it.</summary>
+        private const string LSOBSMM_TABLE = "WCUSEREntities." + TABLE_NAME;
         #endregion
 
         private LSOBSMM[] m_object;

@@ -568,7 +568,7 @@ namespace TORLATIX.ValvaRia.Business
 		}
 		public static new Data.EF.LSOBSSTAT[] LSOBSSTATS(Data.EF.WCUSEREntities ent, string criteria, string orderBy, int skip, int take)
 		{
-			if(string.IsNullOrEmpty(orderBy) && (skip > 0 || take > 0)) orderBy = LSOBSSTAT.OS_PK;
+			if(string.IsNullOrEmpty(orderBy) && (skip > 0 || take > 0)) orderBy = OS_PK;
 			string query = "";
 			if(take < 0)
 			{
@@ -646,7 +646,7 @@ namespace TORLATIX.ValvaRia.Business
 			System.Data.Entity.Core.EntityKey Key = new System.Data.Entity.Core.EntityKey();
 			Key.EntityContainerName = typeof(Data.EF.WCUSEREntities).Name.ToString();
 			Key.EntitySetName = typeof(Data.EF.LSOBSSTAT).Name;
-			Key.EntityKeyValues = new System.Data.EntityKeyMember[] {new System.Data.EntityKeyMember("OS_PK", PrimaryKey)};
+			Key.EntityKeyValues = new System.Data.Entity.Core.EntityKeyMember[] {new System.Data.Entity.Core.EntityKeyMember("OS_PK", PrimaryKey)};
 			EntityKey = Key;
 		}
 		#endregion

@@ -923,9 +923,9 @@ namespace TORLATIX.ValvaRia.Business
                 System.Data.Entity.Core.EntityKey Key = new System.Data.Entity.Core.EntityKey();
                 Key.EntityContainerName = typeof(TORLATIX.ValvaRia.Data.EF.WCUSEREntities).Name.ToString();
                 Key.EntitySetName = typeof(TORLATIX.ValvaRia.Data.EF.LSOBS).Name;
-                Key.EntityKeyValues = new System.Data.EntityKeyMember[]
+                Key.EntityKeyValues = new System.Data.Entity.Core.EntityKeyMember[]
                 {
-                    new System.Data.EntityKeyMember("OBS_PK",PrimaryKey)   
+                    new System.Data.Entity.Core.EntityKeyMember("OBS_PK",PrimaryKey)   
                 };
                 EntityKey = Key;
             }            

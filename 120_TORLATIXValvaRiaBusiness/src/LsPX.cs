@@ -734,7 +734,7 @@ namespace TORLATIX.ValvaRia.Business
             System.Data.Entity.Core.EntityKey xEntyityKey = new System.Data.Entity.Core.EntityKey();
             xEntyityKey.EntityContainerName = typeof(WCUSEREntities).Name.ToString();
             xEntyityKey.EntitySetName = typeof(LSPX).Name;
-            xEntyityKey.EntityKeyValues = new System.Data.EntityKeyMember[] { new System.Data.EntityKeyMember("OPX_PK", PrimaryKey) };
+            xEntyityKey.EntityKeyValues = new System.Data.Entity.Core.EntityKeyMember[] { new System.Data.Entity.Core.EntityKeyMember("OPX_PK", PrimaryKey) };
 
             this.EntityKey = xEntyityKey;
         }

@@ -821,7 +821,7 @@ namespace TORLATIX.ValvaRia.Business
             EntityKey key = new EntityKey();
             key.EntityContainerName = typeof(WCUSEREntities).Name.ToString();
             key.EntitySetName = typeof(LSREP).Name;
-            key.EntityKeyValues = new System.Data.EntityKeyMember[] { new EntityKeyMember("REP_PK", PrimaryKey) };
+            key.EntityKeyValues = new System.Data.Entity.Core.EntityKeyMember[] { new EntityKeyMember("REP_PK", PrimaryKey) };
             EntityKey = key;
         }
 

@@ -1043,7 +1043,7 @@ namespace TORLATIX.ValvaRia.Business
             System.Data.Entity.Core.EntityKey key = new EntityKey();
             key.EntityContainerName = typeof(WCUSEREntities).Name.ToString();
             key.EntitySetName = typeof(LSUDF).Name;
-            key.EntityKeyValues = new System.Data.EntityKeyMember[] { new System.Data.EntityKeyMember("UDF_PK", this.PrimaryKey) };
+            key.EntityKeyValues = new System.Data.Entity.Core.EntityKeyMember[] { new System.Data.Entity.Core.EntityKeyMember("UDF_PK", this.PrimaryKey) };
             this.EntityKey = key;
         }
         #endregion

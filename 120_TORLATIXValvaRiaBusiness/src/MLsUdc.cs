@@ -1,4 +1,5 @@
 using System;
+using TORLATIX.Core;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;

@@ -26,6 +26,17 @@ namespace TORLATIX.ValvaRia.Business {
     public const string OBJECT_NAME = "MNodUdc";
     public const string TABLE_NAME = "MNODUDC";
     public const string UDC_PK = "UDC_PK";
+    /// <summary>The Entity SQL pieces the static reads are put together from (the node class definitions, alias T0).</summary>
+    private static class QSystem {
+      public const string SQL_SELECT = "SELECT VALUE T0 FROM ";
+      public const string SQL_TOP = "WCMETAEntities." + TABLE_NAME + " AS T0";
+      public const string SQL_ALL = SQL_TOP;
+      public const string SQL_FROM = " FROM ";
+      public const string SQL_WHERE = " WHERE ";
+      public const string SQL_ORDERBY = " ORDER BY ";
+      public const string SQL_SELECT_STRING = "SELECT VALUE COUNT(0) FROM WCMETAEntities.";
+      public const string SQL_COUNT_END = "";
+    }
     public const string UDC_DESCRIPTION = "UDC_Description";
     public const string UDC_ISSYSTEM = "UDC_IsSystem";
     public const string UDC_SORTORDER = "UDC_SortOrder";
@@ -481,7 +492,7 @@ namespace TORLATIX.ValvaRia.Business {
       key.EntitySetName = typeof(MNODUDC).Name;
       // The key uses the current PrimaryKey, so a key set later requires this to run again, as the
       // PrimaryKey setter does.
-      key.EntityKeyValues = new System.Data.EntityKeyMember[] { new System.Data.EntityKeyMember(UDC_PK, PrimaryKey) };
+      key.EntityKeyValues = new System.Data.Entity.Core.EntityKeyMember[] { new System.Data.Entity.Core.EntityKeyMember(UDC_PK, PrimaryKey) };
       EntityKey = key;
     }
     #endregion

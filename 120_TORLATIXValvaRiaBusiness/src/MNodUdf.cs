@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Entity.Core.Objects;
+using System.Data.Entity;
+using System.Data.Entity.Core;
 using System.Reflection;
 using System.Linq;
 using System.Linq.Expressions;
@@ -129,6 +131,8 @@ namespace TORLATIX.ValvaRia.Business
 		/// Field constant for database use
 		/// </summary>
 		public const string UDF_TIMESTAMP = "UDF_TimeStamp";
+		/// <summary>The time stamp under its short name (entry time stamp).</summary>
+		public const string UDF_ETS = "UDF_ETS";
 		#endregion
 
 		#endregion
@@ -1060,7 +1064,7 @@ namespace TORLATIX.ValvaRia.Business
 			System.Data.Entity.Core.EntityKey entityKey = new System.Data.Entity.Core.EntityKey();
 			entityKey.EntityContainerName = typeof(WCMETAEntities).Name.ToString();
 			entityKey.EntitySetName = typeof(MNODUDF).Name;
-			entityKey.EntityKeyValues = new System.Data.EntityKeyMember[]{new System.Data.EntityKeyMember("UDF_PK", PrimaryKey)};
+			entityKey.EntityKeyValues = new System.Data.Entity.Core.EntityKeyMember[]{new System.Data.Entity.Core.EntityKeyMember("UDF_PK", PrimaryKey)};
 			EntityKey = entityKey;
 		}
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -169,7 +169,7 @@ namespace TORLATIX.ValvaRia.Business
             System.Data.Entity.Core.EntityKey key = new System.Data.Entity.Core.EntityKey();
             key.EntityContainerName = typeof(TORLATIX.ValvaRia.Data.EF.WCMETAEntities).Name.ToString();
             key.EntitySetName = typeof(TORLATIX.ValvaRia.Data.EF.MSECUDC).Name;
-            key.EntityKeyValues = new System.Data.EntityKeyMember[] { new System.Data.EntityKeyMember("UDC_PK", PrimaryKey) };
+            key.EntityKeyValues = new System.Data.Entity.Core.EntityKeyMember[] { new System.Data.Entity.Core.EntityKeyMember("UDC_PK", PrimaryKey) };
             EntityKey = key;
         }
 

@@ -8,6 +8,8 @@ using System.Runtime.Serialization;
 using System.Reflection;
 using System.ComponentModel;
 using System.Data.Entity.Core.Objects;
+using System.Data.Entity;
+using System.Data.Entity.Core;
 using System.Data.SqlServerCe;
 using System.IO;
 using System.ServiceModel;
@@ -30,6 +32,12 @@ namespace TORLATIX.ValvaRia.Business
         /// Entity name
         /// </summary>
         public const string OBJECT_NAME = "MSecUdf";
+        /// <summary>The Entity SQL pieces the static reads are put together from (the entity set is named by OBJECT_NAME; Entity SQL names are not case sensitive).</summary>
+        private const string USING_ = "";
+        private const string SELECT_ = "SELECT VALUE T0 FROM ";
+        private const string FROM_ = " FROM ";
+        private const string WHERE_ = " WHERE ";
+        private const string ORDER_BY_ = " ORDER BY ";
 
         /// <summary>
         /// Database table name

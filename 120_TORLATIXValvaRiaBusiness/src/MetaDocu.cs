@@ -1,4 +1,5 @@
 using System;
+using TORLATIX.Core;
 using System.Linq;
 using System.Data;
 using System.Data.Entity.Core.Objects;

@@ -107,7 +107,7 @@ namespace TORLATIX.ValvaRia.Business
                 if (!string.IsNullOrEmpty(criteria)) criteria += " AND ";
                 // The class key is appended so only fields of this class are returned, joined with
                 // AND to any caller criteria.
-                criteria += string.Format("{0}=\'{1}\'", EF.NODUDF.UDF_CLASS_FK, PrimaryKey);
+                criteria += string.Format("{0}=\'{1}\'", NodeUdf.UDF_CLASS_FK, PrimaryKey);
                 return (EF.NODUDF[])OnSelectCallBack(typeof(EF.NODUDF), new object[] { criteria, orderBy, skip, take });
             }
             return null;
@@ -462,7 +462,7 @@ namespace TORLATIX.ValvaRia.Business
                   +"T0." + UDC_DELETED  + ", "
                   +"T0." + V_UDC_SOURCE  + ", "
                   +"T0." + UDC_TIMESTAMP 
-                    + "  FROM " + EF.NODUDC.TABLE_NAME + " T0";
+                    + "  FROM " + TABLE_NAME + " T0";
               if (!string.IsNullOrEmpty(criteria)) cmd+= " WHERE " + criteria;
             }
             else
@@ -475,7 +475,7 @@ namespace TORLATIX.ValvaRia.Business
                 +"T0." + UDC_DELETED  + ", "
                 +"T0." + V_UDC_SOURCE  + ", "
                 +"T0." + UDC_TIMESTAMP 
-                  + "  FROM " + EF.NODUDC.TABLE_NAME + " T0";
+                  + "  FROM " + TABLE_NAME + " T0";
               if (!string.IsNullOrEmpty(criteria)) cmd+= " WHERE " + criteria;
               cmd += "";
             }
@@ -496,7 +496,7 @@ namespace TORLATIX.ValvaRia.Business
          {
              object e;
 
-             if (ent.TryGetObjectByKey(new System.Data.Entity.Core.EntityKey(EF.NODUDC.TABLE_NAME, UDC_PK, pk), out e)) return (EF.NODUDC)e;
+             if (ent.TryGetObjectByKey(new System.Data.Entity.Core.EntityKey(TABLE_NAME, UDC_PK, pk), out e)) return (EF.NODUDC)e;
              else return default(EF.NODUDC);
          }
 
@@ -520,7 +520,7 @@ namespace TORLATIX.ValvaRia.Business
                 string                            cmd;
 
               // The criteria text is appended as raw query text and must use the T0 alias.
-              cmd = "SELECT COUNT(" + UDC_PK + ")  FROM " + EF.NODUDC.TABLE_NAME + " T0" ;
+              cmd = "SELECT COUNT(" + UDC_PK + ")  FROM " + TABLE_NAME + " T0" ;
               if (!string.IsNullOrEmpty(criteria)) cmd+= " WHERE " + criteria;
               cmd += "";
 

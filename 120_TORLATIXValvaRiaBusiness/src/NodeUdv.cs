@@ -8,6 +8,8 @@ using TORLATIX.ValvaRia.Data.EF;
 using static TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
 using System.Collections;
 using System.Data.Entity.Core.Objects;
+using System.Data.Entity;
+using System.Data.Entity.Core;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Data;
 using System.Reflection;

@@ -32,6 +32,34 @@ namespace TORLATIX.ValvaRia.Business
 		public const string OBJECT_NAME = "ObjFunc";
 		public const string TABLE_NAME = "OBJFUNC";
 		public const string F_PK = "F_PK";
+
+		/// <summary>The Entity SQL pieces the static reads are put together from (the object functions, alias T0).</summary>
+		private static class SqlSelect
+		{
+			public const string NormalOrderWith = "SELECT VALUE T0 FROM ";
+			public const string ReverseOrderWith = NormalOrderWith;
+			public const string TopTABLE = SqlDataProvider.CONTAINER_NAME + TABLE_NAME + " AS T0";
+			public const string WhereBegin = " WHERE ";
+			public const string WhereEnd = " ";
+			public const string OrderByBegin = " ORDER BY ";
+			public const string ExecuteWith = NormalOrderWith + SqlDataProvider.CONTAINER_NAME;
+			public const string LongMaxRecordCount = "";
+			public const string ExecuteThrough = " AS T0";
+			public const string Long1Record = "1";
+			public const string CustomExecuteWith = "SELECT VALUE COUNT(0) FROM " + TopTABLE;
+		}
+
+		/// <summary>The container entity keys are qualified with, and the start of the names of the function's columns.</summary>
+		private static class SqlDataProvider
+		{
+			public const string CONTAINER_NAME = "WCMETAEntities.";
+			public const string FIELD_NAME_BEGIN = "";
+		}
+
+		private static class WCMETAColumn
+		{
+			public const string OBJFUNC_FPK = "F_";
+		}
 		public const string F_TYPEFLAG = "F_TypeFlag";
 		public const string F_FUNCTION = "F_Function";
 		public const string F_SORTORDER = "F_SortOrder";

@@ -18,6 +18,7 @@ namespace TORLATIX.ValvaRia.Business {
     using System.Data.Entity.Core.Objects;
     using System.Reflection;
     using System.Linq;
+    using static TORLATIX.ValvaRia.Data.ValvaRiaData;
     using System.ComponentModel;
     using System.Runtime.Serialization;
     using System.ServiceModel;
@@ -482,7 +483,7 @@ namespace TORLATIX.ValvaRia.Business {
 		    System.Data.Entity.Core.EntityKey key = new System.Data.Entity.Core.EntityKey();
             key.EntityContainerName = typeof(TORLATIX.ValvaRia.Data.EF.WCUSEREntities).Name.ToString();
             key.EntitySetName = typeof(TORLATIX.ValvaRia.Data.EF.OBJCLASS).Name;
-            key.EntityKeyValues = new System.Data.EntityKeyMember[]{new System.Data.EntityKeyMember("OC_PK", PrimaryKey)};
+            key.EntityKeyValues = new System.Data.Entity.Core.EntityKeyMember[]{new System.Data.Entity.Core.EntityKeyMember("OC_PK", PrimaryKey)};
             EntityKey = key;
         }
 		

@@ -1,4 +1,5 @@
 using System;
+using TORLATIX.Core;
 using System.ComponentModel;
 using System.Data.Entity.Core.Objects;
 using System.Linq;

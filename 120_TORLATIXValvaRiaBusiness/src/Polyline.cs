@@ -45,6 +45,8 @@ namespace TORLATIX.ValvaRia.Business {
 		/// TYPE
 		/// </summary>
 		public const string POL_TYPE = "POL_Type";
+		/// <summary>The type under the name of the generic object columns.</summary>
+		public const string OBJECT_SUBTYPE = "OBJECT_SubType";
 		/// <summary>
 		/// NAME
 		/// </summary>
@@ -689,7 +691,7 @@ namespace TORLATIX.ValvaRia.Business {
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		public static TORLATIX.ValvaRia.Data.EF.POLYLINE[] POLYLINES(WCUSEREntities ent, string criteria, string orderBy, int skip, int take) {
 
-			if (string.IsNullOrEmpty(orderBy) && (skip > 0 || take > 0)) { orderBy = "T0." + BaseObjects.OBJECT_PK; }
+			if (string.IsNullOrEmpty(orderBy) && (skip > 0 || take > 0)) { orderBy = "T0." + POL_PK; }
 
 			string commandText = "";
 			if (take < 0) {
@@ -801,7 +803,7 @@ namespace TORLATIX.ValvaRia.Business {
 			System.Data.Entity.Core.EntityKey k = new System.Data.Entity.Core.EntityKey();
 			k.EntityContainerName = typeof(WCUSEREntities).Name.ToString();
 			k.EntitySetName = typeof(TORLATIX.ValvaRia.Data.EF.POLYLINE).Name;
-			k.EntityKeyValues = new System.Data.EntityKeyMember[] { new System.Data.EntityKeyMember(POL_PK, this.PrimaryKey) };
+			k.EntityKeyValues = new System.Data.Entity.Core.EntityKeyMember[] { new System.Data.Entity.Core.EntityKeyMember(POL_PK, this.PrimaryKey) };
 			this.EntityKey = k;
 		}
 		#endregion

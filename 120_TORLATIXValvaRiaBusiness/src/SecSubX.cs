@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using System.Data;
 using System.Data.Entity.Core.Objects;
+using System.Data.Entity;
+using System.Data.Entity.Core;
 using System.Data.Entity.Core.Objects.DataClasses;
 
 using static TORLATIX.ValvaRia.Data.ValvaRiaData;
@@ -54,6 +56,8 @@ namespace TORLATIX.ValvaRia.Business
 
         // FIELDS
         public const string OSX_PK = "OSX_PK";
+        /// <summary>The column paged reads are ordered by when no order is given.</summary>
+        private const string COL_NAME = "T0." + OSX_PK;
         public const string OSX_SUBSCRIPTION_FK = "OSX_Subscription_FK";
         public const string OSX_SECTION_FK = "OSX_Section_FK";
         public const string OSX_USER_REF = "OSX_User_REF";

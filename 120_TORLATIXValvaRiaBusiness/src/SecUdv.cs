@@ -427,7 +427,7 @@ namespace TORLATIX.ValvaRia.Business {
             System.Data.Entity.Core.EntityKey ekey = new System.Data.Entity.Core.EntityKey();
             ekey.EntityContainerName = typeof(TORLATIX.ValvaRia.Data.EF.WCUSEREntities).Name.ToString();
             ekey.EntitySetName = typeof(TORLATIX.ValvaRia.Data.EF.SECUDV).Name;
-            ekey.EntityKeyValues = new System.Data.EntityKeyMember[] { new System.Data.EntityKeyMember("UDV_PK", PrimaryKey) };
+            ekey.EntityKeyValues = new System.Data.Entity.Core.EntityKeyMember[] { new System.Data.Entity.Core.EntityKeyMember("UDV_PK", PrimaryKey) };
             EntityKey = ekey;
         }
 

@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using System.Data;
 using System.Data.Entity.Core.Objects;
+using System.Data.Entity;
+using System.Data.Entity.Core;
 using System.Data.Entity.Core.Objects.DataClasses;
 using System.ComponentModel;
 using System.Collections.Generic;
@@ -33,6 +35,9 @@ namespace TORLATIX.ValvaRia.Business
 
 		public const string OBJECT_NAME				="UGRights";
 		public const string TABLE_NAME				="UGRIGHTS";
+		/// <summary>The Entity SQL pieces of the counting reads (the rights, alias T0).</summary>
+		private const string SELECT_COUNT = "SELECT VALUE ";
+		private const string SELECT_COUNT_1 = "SELECT VALUE COUNT(0) FROM WCSYSEntities." + TABLE_NAME + " AS T0";
 		public const string UGR_PK					="UGR_PK";
 		public const string UGR_USERGROUP_FK		="UGR_UserGroup_FK";
 		public const string UGR_KEY					="UGR_Key";
@@ -467,7 +472,7 @@ namespace TORLATIX.ValvaRia.Business
 			// When the caller asks for paging, Skip needs a defined order, so paged calls without
 			// an ORDER BY fall back to sort order.
 			if(string.IsNullOrEmpty(orderBy) && (skip>0 || take>0))
-				orderBy=(T0+ValvaRiaData.TABLES.WCSYS.UGRIGHTS.UGR_SORTORDER);
+				orderBy=(T0+"."+UGR_SORTORDER);
 
 			string query="";
 			// A negative take is a flag for the TOP 100 PERCENT form. If skip equals take, both
@@ -525,7 +530,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			// When the count query yields no rows, the plain row count is used as the maximum.
 			// Otherwise the largest UGR_SortOrder is taken.
-			if(new ObjectQuery<EF.UGRIGHTS>(SELECT_COUNT+T0+ValvaRiaData.TABLES.WCSYS.UGRIGHTS.UGR_NAME,ent,MergeOption.NoTracking).Top("500").Count()==0)
+			if(new ObjectQuery<EF.UGRIGHTS>(SELECT_COUNT+T0+"."+UGR_KEY+" FROM WCSYSEntities."+TABLE_NAME+" AS "+T0,ent,MergeOption.NoTracking).Top("500").Count()==0)
 				return ent.UGRIGHTS.Count();
 			else
 				return ent.UGRIGHTS.Select(r=>r.UGR_SortOrder).Max().Value;

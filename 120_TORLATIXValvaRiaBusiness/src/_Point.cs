@@ -23,6 +23,7 @@ namespace TORLATIX.ValvaRia.Business
 
         public const string POINT_PK = "POINT_PK";
         public const string POINT_GEOOBJECT_FK = "POINT_GeoObject_FK";
+        public const string POINT_POLYLINE_FK = "POINT_Polyline_FK";
         public const string POINT_TYPE = "POINT_Type";
         public const string POINT_GRIDSYSTEM = "POINT_GridSystem";
         public const string POINT_HEIGHTSYSTEM = "POINT_HeightSystem";

@@ -12,6 +12,7 @@ namespace TORLATIX.ValvaRia.Business
     using System.Data.Entity.Core.Objects;
     using System.Data.Entity.Core.Objects.DataClasses;
     using TORLATIX.ValvaRia.Data.EF;
+    using static TORLATIX.ValvaRia.Data.ValvaRiaData.TABLES;
 	
 	/// <summary>
 	/// Table Object Class for Subscriptions.

@@ -21,6 +21,12 @@ namespace TORLATIX.ValvaRia.Business
 
 		public const string OBJECT_NAME = "LsMesPoint";
 		public const string TABLE_NAME = "LSMP";
+		/// <summary>The Entity SQL pieces the static reads are put together from (the measuring points, alias T0).</summary>
+		private const string OBJECTQUERY = "SELECT VALUE T0 FROM WCUSEREntities.LSMP AS T0";
+		private const string OBJECTQUERYTOP = OBJECTQUERY;
+		private const string OBJECTQUERYWHERE = " WHERE ";
+		private const string OBJECTQUERYORDER = " ORDER BY ";
+		private const string OBJECTQUERYCOUNT = "SELECT VALUE COUNT(0) FROM WCUSEREntities.LSMP AS T0";
 		public const string MP_PK = "MP_PK";
 		public const string MP_MEASUREMENT_FK = "MP_Measurement_FK";
 		public const string MP_KEY = "MP_Key";
@@ -506,16 +512,16 @@ namespace TORLATIX.ValvaRia.Business
 					skip = take = 0;
 				}
 				else take = take * -1;
-				s = s + ObjectContext.OBJECTQUERYTOP;
-				if (!string.IsNullOrEmpty(criteria)) s = s + ObjectContext.OBJECTQUERYWHERE + criteria + " ";
+				s = s + OBJECTQUERYTOP;
+				if (!string.IsNullOrEmpty(criteria)) s = s + OBJECTQUERYWHERE + criteria + " ";
 			}
 			else
 			{
-				s += ObjectContext.OBJECTQUERY;
-				if (!string.IsNullOrEmpty(criteria)) s = s + ObjectContext.OBJECTQUERYWHERE + criteria + " ";
+				s += OBJECTQUERY;
+				if (!string.IsNullOrEmpty(criteria)) s = s + OBJECTQUERYWHERE + criteria + " ";
 				s += " ";
 			}
-			if (!string.IsNullOrEmpty(orderBy)) s = s + ObjectContext.OBJECTQUERYORDER + orderBy;
+			if (!string.IsNullOrEmpty(orderBy)) s = s + OBJECTQUERYORDER + orderBy;
 			ObjectQuery<LSMP> tables = new ObjectQuery<LSMP>(s, ent, MergeOption);
 			if (skip >= 0 && take > 0) return tables.Skip(skip).Take(take).ToArray();
 			else if (skip > 0) return tables.Skip(skip).ToArray();
@@ -534,7 +540,7 @@ namespace TORLATIX.ValvaRia.Business
 
 		public static int MaxSortOrder(WCUSEREntities ent)
 		{
-			if (new ObjectQuery<LSMP>(ObjectContext.OBJECTQUERY, ent, MergeOption.NoTracking).Top("1").Count() == 0)
+			if (new ObjectQuery<LSMP>(OBJECTQUERY, ent, MergeOption.NoTracking).Top("1").Count() == 0)
 			{
 				return ent.LSMP.Count();	//es gab noch keine Eintrge mit SortOrders
 			}
@@ -543,8 +549,8 @@ namespace TORLATIX.ValvaRia.Business
 
 		public static int Count(WCUSEREntities ent, string criteria)
 		{
-			string s = ObjectContext.OBJECTQUERYCOUNT;
-			if (!string.IsNullOrEmpty(criteria)) s = s + ObjectContext.OBJECTQUERYWHERE + criteria + " ";
+			string s = OBJECTQUERYCOUNT;
+			if (!string.IsNullOrEmpty(criteria)) s = s + OBJECTQUERYWHERE + criteria + " ";
 			s = s + " ";
 			ObjectQuery<int> tables = new ObjectQuery<int>(s, ent, MergeOption.NoTracking);
 			return tables.ToArray()[0];

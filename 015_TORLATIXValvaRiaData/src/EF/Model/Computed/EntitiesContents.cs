@@ -35,5 +35,9 @@ namespace TORLATIX.ValvaRia.Data.EF
     public partial class WCUSEREntities { public int Count() { return EntitiesContents.Count(this); } public int Clear() { return EntitiesContents.Clear(this); } }
     public partial class WCSYSEntities { public int Count() { return EntitiesContents.Count(this); } public int Clear() { return EntitiesContents.Clear(this); } }
     public partial class WCMETAEntities { public int Count() { return EntitiesContents.Count(this); } public int Clear() { return EntitiesContents.Clear(this); } }
+
+    // The container and entity set names entity keys are made with (container.set).
+    public partial class WCMETAEntities { public const string CONTAINER_ENTITIES_NAME = "WCMETAEntities"; }
+    public partial class WCUSEREntities { public const string EntitySetName_NODCOVER = "WCUSEREntities.NODCOVER"; }
     public partial class WCCATEntities { public int Count() { return EntitiesContents.Count(this); } public int Clear() { return EntitiesContents.Clear(this); } }
 }

@@ -372,7 +372,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public Nullable<global::System.Guid> DOC_Foreign_REF
+        public global::System.String DOC_Foreign_REF
         {
             get { return _DOC_Foreign_REF; }
             set
@@ -380,12 +380,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("DOC_Foreign_REF");
-                    _DOC_Foreign_REF = StructuralObject.SetValidValue(value, "DOC_Foreign_REF");
+                    _DOC_Foreign_REF = StructuralObject.SetValidValue(value, true, "DOC_Foreign_REF");
                     ReportPropertyChanged("DOC_Foreign_REF");
                 }
             }
         }
-        private Nullable<global::System.Guid> _DOC_Foreign_REF;
+        private global::System.String _DOC_Foreign_REF;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -48,6 +48,23 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
+        public Nullable<global::System.Guid> POINT_Polyline_FK
+        {
+            get { return _POINT_Polyline_FK; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("POINT_Polyline_FK");
+                    _POINT_Polyline_FK = StructuralObject.SetValidValue(value, "POINT_Polyline_FK");
+                    ReportPropertyChanged("POINT_Polyline_FK");
+                }
+            }
+        }
+        private Nullable<global::System.Guid> _POINT_Polyline_FK;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
         public global::System.String POINT_Type
         {
             get { return _POINT_Type; }
