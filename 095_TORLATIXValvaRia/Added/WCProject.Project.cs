@@ -246,6 +246,33 @@ namespace TORLATIX.ValvaRia
                 ?? (EntityObject)context.JOBPOS.FirstOrDefault(t => t.POS_PK == pk);
         }
 
+        /// <summary>
+        /// The job positions of the section window's current sections when it is open, else those
+        /// of all undeleted sections, in the sections' sort order (as GetCurrentNodeJobPosIds does
+        /// for nodes).
+        /// </summary>
+        public IEnumerable<Guid> GetCurrentSectionJobPosIds()
+        {
+            return SectionForm != null ? SectionForm.CurrentMainObjectJobPosIds().ToList() : SectionJobPosIds(false);
+        }
+
+        /// <summary>The job positions of the lateral window's current laterals, else those of all undeleted laterals.</summary>
+        public IEnumerable<Guid> GetCurrentLateralJobPosIds()
+        {
+            return LSForm != null ? LSForm.CurrentMainObjectJobPosIds().ToList() : SectionJobPosIds(true);
+        }
+
+        private List<Guid> SectionJobPosIds(bool laterals)
+        {
+            return m_UserDatabase.Entity.JOBPOS.Join(m_UserDatabase.Entity.SECTION,
+                    jobPos => jobPos.POS_Object_REF,
+                    section => section.OBJ_PK,
+                    (jobPos, section) => new { jobPos, section })
+                .Where(h => h.section.OBJ_Deleted == null && h.jobPos.POS_Deleted == null && (h.section.OBJ_Type == "LAT") == laterals)
+                .OrderBy(h => h.section.OBJ_SortOrder)
+                .Select(h => h.jobPos.POS_PK).ToList();
+        }
+
         /// <summary>The keys of the undeleted sections (not laterals).</summary>
         public IEnumerable<Guid> GetSectionIds()
         {

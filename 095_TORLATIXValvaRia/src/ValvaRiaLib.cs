@@ -10,7 +10,7 @@ namespace TORLATIX.ValvaRia
     /// Static helpers for catalog names and the default transfer-settings file of the configured
     /// plan.
     /// </summary>
-    public class ValvaRiaLib
+    public partial class ValvaRiaLib
     {
         /// <summary>
         /// Strips punctuation and separator characters from a catalog name; spaces are kept only

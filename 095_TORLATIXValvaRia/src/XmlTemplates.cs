@@ -394,13 +394,13 @@ namespace TORLATIX.ValvaRia
         {
             ProgramConfig programConfig = new ProgramConfig(Guid.Empty, Path.Combine(userDataRootPath, "ValvaRiaVX", "Config", "Program.config"));
             string workingDir = programConfig.GetFirstLoginString("LastDirectory", "");
-            TORLATIX.Data.ConnectionInfo connInfo = TORLATIX.ValvaRia.ValvaRia.GetLoginConnectionInfo(workingDir, programConfig);
+            TORLATIX.Data.ConnectionInfo connInfo = TORLATIX.ValvaRia.ValvaRiaLib.GetLoginConnectionInfo(workingDir, programConfig);
             if (connInfo.DatabaseType == TORLATIX.Data.DatabaseType.SQLite)
             {
                 // Only SQLite paths under the public TORLATIX folder are redirected to the user's
                 // own folder. Other paths and other database types stay unchanged.
                 connInfo.DataSource = connInfo.DataSource.Replace("C:\\Users\\Public\\Documents\\TORLATIX\\", "C:\\Users\\Public\\Documents\\TORLATIX-" + Environment.UserName + "\\");
-                TORLATIX.ValvaRia.ValvaRia.SaveLoginConnectionInfo(connInfo, workingDir, false, programConfig);
+                TORLATIX.ValvaRia.ValvaRiaLib.SaveLoginConnectionInfo(connInfo, workingDir, false, programConfig);
                 programConfig.Save();
             }
         }
