@@ -137,6 +137,7 @@ namespace TORLATIX.ValvaRia.Data
             public const string PACKER = "PACKER";
             public const string PARAM = "PARAM";
             public const string PARAMX = "PARAMX";
+            public const string PARTFUNC = "PARTFUNC";
             public const string PARTHIST = "PARTHIST";
             public const string PARTICIPANT = "PARTICIPANT";
             public const string PITSTD = "PITSTD";
@@ -389,6 +390,7 @@ namespace TORLATIX.ValvaRia.Data
                 public const string OPERATOR = "9417f334-6c38-58ba-adfd-24761149a685";
                 public const string OPFUNC = "52332fdf-4b20-50e3-8b8b-28934a7a2205";
                 public const string PACKER = "bd4eaa6b-402b-5810-94d7-c3e0c4c84573";
+                public const string PARTFUNC = "2ec97947-f31f-5bdb-9c04-52873b60059a";
                 public const string PARTHIST = "599f2b1c-1cd1-5799-8bb5-8dd617d85b2d";
                 public const string PARTICIPANT = "dcd1680e-43a2-51e5-973f-c25901d943c0";
                 public const string PITSTD = "34d912ba-8c0c-53fb-88a1-d61a00039901";

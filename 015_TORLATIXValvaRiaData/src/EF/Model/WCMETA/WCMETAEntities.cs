@@ -210,6 +210,12 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private ObjectSet<OPFUNC> _OPFUNC;
 
+        public ObjectSet<PARTFUNC> PARTFUNC
+        {
+            get { return _PARTFUNC ?? (_PARTFUNC = CreateObjectSet<PARTFUNC>("PARTFUNC")); }
+        }
+        private ObjectSet<PARTFUNC> _PARTFUNC;
+
         public ObjectSet<PACKER> PACKER
         {
             get { return _PACKER ?? (_PACKER = CreateObjectSet<PACKER>("PACKER")); }
@@ -472,6 +478,11 @@ namespace TORLATIX.ValvaRia.Data.EF
         public void AddToOPFUNC(OPFUNC entity)
         {
             AddObject("OPFUNC", entity);
+        }
+
+        public void AddToPARTFUNC(PARTFUNC entity)
+        {
+            AddObject("PARTFUNC", entity);
         }
 
         public void AddToPACKER(PACKER entity)
