@@ -161,4 +161,10 @@ namespace TORLATIX.ValvaRia.Data.EF
         public decimal? V_OS_DefectLengthScoreManu { get; set; }
         public decimal? V_OS_DefectLengthScoreAuto { get; set; }
     }
+
+    public partial class JOBPOS
+    {
+        /// <summary>Whether the position asks for an installation protocol (the work report flag of an imported work order position); set by the business layer, not stored.</summary>
+        public bool V_POS_IsInstallProtocolRequested { get; set; }
+    }
 }
