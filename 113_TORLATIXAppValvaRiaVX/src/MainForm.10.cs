@@ -62,6 +62,7 @@ using TORLATIX.ValvaRia.Annotation;
 using TORLATIX.ValvaRia.Annotation.WinForms;
 using TORLATIX.ValvaRia.Blackbox;
 using TORLATIX.ValvaRia.Business;
+using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DatabaseStructure;
 using TORLATIX.ValvaRia.DataExchange;
 using TORLATIX.ValvaRia.DataExchange.Model;
