@@ -1,6 +1,8 @@
 using System;
 using System.ComponentModel;
+using System.Data.Entity;
 using System.Data.Entity.Core.Objects;
+using System.Linq;
 using System.Runtime.Serialization;
 
 namespace TORLATIX.ValvaRia.Business
@@ -64,6 +66,41 @@ namespace TORLATIX.ValvaRia.Business
         public static Data.EF.CONTACT[] CONTACTS(Data.EF.WCMETAEntities ent, String criteria, String orderBy, int skip, int take)
         {
             return GetObjects(ent, criteria, orderBy, skip, take);
+        }
+
+        /// <summary>A new unsaved contact with its name, address and type.</summary>
+        public Contact(string name, string address, string type = "UKN")
+            : base(true)
+        {
+            m_object = new Data.EF.CONTACT[1];
+            m_object[0] = new Data.EF.CONTACT { C_PK = Guid.NewGuid(), C_Name1 = name, C_Address = address, C_Type = type };
+            CreateEntityKey();
+            ObjectState = new ObjectState(true, 1);
+        }
+
+        /// <summary>The contact with the name, address and type (without regard to case; an empty address or type matches any).</summary>
+        public static Data.EF.CONTACT FindByContact(Data.EF.WCMETAEntities ent, string name, string address, string type)
+        {
+            return Find(ent, null, name, address, type);
+        }
+
+        /// <summary>The participant's contact with the name, address and type, as FindByContact.</summary>
+        public static Data.EF.CONTACT FindByParticipantAndContact(Data.EF.WCMETAEntities ent, Guid participant, string name, string address, string type)
+        {
+            return Find(ent, participant, name, address, type);
+        }
+
+        private static Data.EF.CONTACT Find(Data.EF.WCMETAEntities ent, Guid? participant, string name, string address, string type)
+        {
+            if (string.IsNullOrEmpty(name)) return null;
+            Func<Data.EF.CONTACT, bool> match = c => (participant == null || c.C_Participant_FK == participant)
+                && name.Equals(c.C_Name1, StringComparison.OrdinalIgnoreCase)
+                && (string.IsNullOrEmpty(address) || address.Equals(c.C_Address, StringComparison.OrdinalIgnoreCase))
+                && (string.IsNullOrEmpty(type) || type.Equals(c.C_Type, StringComparison.OrdinalIgnoreCase));
+            foreach (var o in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Deleted)
+                         .Where(o => o.Entity is Data.EF.CONTACT && match((Data.EF.CONTACT)o.Entity)))
+                return o.State == EntityState.Deleted ? null : (Data.EF.CONTACT)o.Entity;
+            return ent.CONTACT.Where(c => participant == null || c.C_Participant_FK == participant).AsEnumerable().FirstOrDefault(match);
         }
         #endregion
     }

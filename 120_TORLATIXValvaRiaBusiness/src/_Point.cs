@@ -122,6 +122,18 @@ namespace TORLATIX.ValvaRia.Business
             return ent.POINT.FirstOrDefault(r => r.POINT_GeoObject_FK == geoObject && r.POINT_X == x && r.POINT_Y == y && r.POINT_Z == z);
         }
 
+        /// <summary>The point of a polyline and geographic object at the coordinates, looked up as FindByGeoObjectAndPoint.</summary>
+        public static POINT FindByPolylineAndGeoObjectAndPoint(WCUSEREntities ent, Guid polyline, Guid geoObject, decimal? x, decimal? y, decimal? z)
+        {
+            foreach (ObjectStateEntry oEntry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity is POINT))
+            {
+                var item = (POINT)oEntry.Entity;
+                if (item.POINT_Polyline_FK == polyline && item.POINT_GeoObject_FK == geoObject && item.POINT_X == x && item.POINT_Y == y && item.POINT_Z == z)
+                    return oEntry.State == EntityState.Deleted ? null : item;
+            }
+            return ent.POINT.FirstOrDefault(r => r.POINT_Polyline_FK == polyline && r.POINT_GeoObject_FK == geoObject && r.POINT_X == x && r.POINT_Y == y && r.POINT_Z == z);
+        }
+
         #endregion
 
         #region Persistence API
