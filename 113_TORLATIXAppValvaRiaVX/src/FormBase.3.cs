@@ -440,21 +440,21 @@ namespace TORLATIX.App.ValvaRia.VX
             return (object)null;
         }
 
-        private ValvaRiaCOMM.ReturnCodes OSD_PanelCallsApp(ValvaRiaCOMM.PanelFunctions type, object? o1, object? o2)
+        private global::ValvaRia.VideoInterfaces.ReturnCodes OSD_PanelCallsApp(ValvaRiaCOMM.PanelFunctions type, object? o1, object? o2)
         {
             // Two-point laser calls are passed on before the switch and bypass the return code
             // below.
             if (type == ValvaRiaCOMM.PanelFunctions.TwoPointLaser_PointA || type == ValvaRiaCOMM.PanelFunctions.TwoPointLaser_PointB)
                 return TwoPointLaser.OnOSDPanelCallsApp(type, o1, o2);
 
-            ValvaRiaCOMM.ReturnCodes returnCode = ValvaRiaCOMM.ReturnCodes.RC_ok;
+            global::ValvaRia.VideoInterfaces.ReturnCodes returnCode = global::ValvaRia.VideoInterfaces.ReturnCodes.RC_ok;
             switch (type)
             {
                 case ValvaRiaCOMM.PanelFunctions.Inclination_Measurement_Forward:
                 case ValvaRiaCOMM.PanelFunctions.Inclination_Measurement_Reverse:
                     returnCode = this.StartInclinationMeasurement(type);
                     // UI elements are disabled only when the measurement actually started.
-                    if (returnCode == ValvaRiaCOMM.ReturnCodes.RC_ok)
+                    if (returnCode == global::ValvaRia.VideoInterfaces.ReturnCodes.RC_ok)
                         this.DisableUiElements();
                     break;
                 case ValvaRiaCOMM.PanelFunctions.Inclination_Measurement_End:
@@ -466,11 +466,11 @@ namespace TORLATIX.App.ValvaRia.VX
                         this.EnableUiElements();
                     }
                     else
-                        returnCode = ValvaRiaCOMM.ReturnCodes.RC_notValidInCurrentState;
+                        returnCode = global::ValvaRia.VideoInterfaces.ReturnCodes.RC_notValidInCurrentState;
                     break;
                 case ValvaRiaCOMM.PanelFunctions.Temperature_Measurement_Start:
                     returnCode = this.StartTemperatureMeasurement(type);
-                    if (returnCode == ValvaRiaCOMM.ReturnCodes.RC_ok)
+                    if (returnCode == global::ValvaRia.VideoInterfaces.ReturnCodes.RC_ok)
                         this.DisableUiElements();
                     break;
                 case ValvaRiaCOMM.PanelFunctions.Temperature_Measurement_End:
@@ -484,13 +484,13 @@ namespace TORLATIX.App.ValvaRia.VX
                     // Focus is accepted only for the panel currently registered as the active
                     // overlay.
                     if (o1 == Super.CurrentOSDPanel)
-                        return ValvaRiaCOMM.ReturnCodes.RC_ok;
+                        return global::ValvaRia.VideoInterfaces.ReturnCodes.RC_ok;
                     else
-                        return ValvaRiaCOMM.ReturnCodes.RC_notHandled;
+                        return global::ValvaRia.VideoInterfaces.ReturnCodes.RC_notHandled;
                 case ValvaRiaCOMM.PanelFunctions.ReAttainZero:
                     // Without a current project the request fails with a general error.
                     if (WCProject.CurrentProject == null)
-                        return ValvaRiaCOMM.ReturnCodes.RC_generalError;
+                        return global::ValvaRia.VideoInterfaces.ReturnCodes.RC_generalError;
                     var inspection = WCProject.CurrentProject.ProjectModel.GetSectionInspection();
                     if (inspection != null)
                     {
@@ -531,12 +531,12 @@ namespace TORLATIX.App.ValvaRia.VX
             this.m_IsInclinationMeasuringStarted = false;
         }
 
-        public ValvaRiaCOMM.ReturnCodes StartInclinationMeasurement(ValvaRiaCOMM.PanelFunctions type)
+        public global::ValvaRia.VideoInterfaces.ReturnCodes StartInclinationMeasurement(ValvaRiaCOMM.PanelFunctions type)
         {
             if (Super.ValvaRiaCOMM == null)
-                return ValvaRiaCOMM.ReturnCodes.RC_COMMNotAvailable;
+                return global::ValvaRia.VideoInterfaces.ReturnCodes.RC_COMMNotAvailable;
             if (!(this.CurrentInspection is SECINSP))
-                return ValvaRiaCOMM.ReturnCodes.RC_MissingDataDescription;
+                return global::ValvaRia.VideoInterfaces.ReturnCodes.RC_MissingDataDescription;
             if (TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.IncTemp_Inclination).Value == LicResult.Licensed)
             {
                 // The direction flag is true for forward measurements and false for reverse.
@@ -548,17 +548,17 @@ namespace TORLATIX.App.ValvaRia.VX
                 {
                     _inclinationMeasurement.Dispose();
                     m_OSDPanel!.ExecutePanelFunction(ValvaRiaCOMM.PanelFunctions.Inclination_Measurement_End, null, null);
-                    return ValvaRiaCOMM.ReturnCodes.RC_notValidInCurrentState;
+                    return global::ValvaRia.VideoInterfaces.ReturnCodes.RC_notValidInCurrentState;
                 }
             }
             else
             {
                 // An unlicensed request shows a notice and returns a general error.
                 ProgressNotification.ProgressSimple(this, 0, Translation.Msg(CLASS_NAME, "InclinationMeasurement_NotLicensed", "The inclination measurement is not licensed"));
-                return ValvaRiaCOMM.ReturnCodes.RC_generalError;
+                return global::ValvaRia.VideoInterfaces.ReturnCodes.RC_generalError;
             }
             this.m_IsInclinationMeasuringStarted = true;
-            return ValvaRiaCOMM.ReturnCodes.RC_ok;
+            return global::ValvaRia.VideoInterfaces.ReturnCodes.RC_ok;
         }
 
         private void InclinationMeasurementInterrupted(object? sender, EventArgs e)
@@ -572,12 +572,12 @@ namespace TORLATIX.App.ValvaRia.VX
 
         #region OSD Temperature Measurement
 
-        public ValvaRiaCOMM.ReturnCodes StartTemperatureMeasurement(ValvaRiaCOMM.PanelFunctions type)
+        public global::ValvaRia.VideoInterfaces.ReturnCodes StartTemperatureMeasurement(ValvaRiaCOMM.PanelFunctions type)
         {
             if (Super.ValvaRiaCOMM == null)
-                return ValvaRiaCOMM.ReturnCodes.RC_COMMNotAvailable;
+                return global::ValvaRia.VideoInterfaces.ReturnCodes.RC_COMMNotAvailable;
             if (!(this.CurrentInspection is SECINSP))
-                return ValvaRiaCOMM.ReturnCodes.RC_MissingDataDescription;
+                return global::ValvaRia.VideoInterfaces.ReturnCodes.RC_MissingDataDescription;
             if (TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.IncTemp_Temperature).Value == LicResult.Licensed)
             {
                 // Called from the panel with the start function, the flag passed here is true.
@@ -589,16 +589,16 @@ namespace TORLATIX.App.ValvaRia.VX
                 {
                     _temperatureMeasurement.Dispose();
                     m_OSDPanel!.ExecutePanelFunction(ValvaRiaCOMM.PanelFunctions.Temperature_Measurement_End, null, null);
-                    return ValvaRiaCOMM.ReturnCodes.RC_notValidInCurrentState;
+                    return global::ValvaRia.VideoInterfaces.ReturnCodes.RC_notValidInCurrentState;
                 }
             }
             else
             {
                 ProgressNotification.ProgressSimple(this, 0, Translation.Msg(CLASS_NAME, "TemperatureMeasurement_NotLicensed", "The temperature measurement is not licensed"));
-                return ValvaRiaCOMM.ReturnCodes.RC_generalError;
+                return global::ValvaRia.VideoInterfaces.ReturnCodes.RC_generalError;
             }
             this.m_IsTemperatureMeasuringStarted = true;
-            return ValvaRiaCOMM.ReturnCodes.RC_ok;
+            return global::ValvaRia.VideoInterfaces.ReturnCodes.RC_ok;
         }
 
         private void TemperatureMeasurementInterrupted(object? sender, EventArgs e)

@@ -563,7 +563,7 @@ namespace TORLATIX.App.ValvaRia.VX
 			}
             var builder = new OsdTextBuilder(CurrentOsdOverlaySettingFile);
 			var text = builder.GetProjectBarText(m_SubFolderNameForPictureAndVideo, CurrentMainObject, CurrentInspection, secMaterialChange, secShapeChange, secDimChange);
-			Super.CurrentOSDPanel.COMMServer.ExecuteFunction(ValvaRiaCOMM.Functions.isDrawText_VX, (int)ValvaRiaCOMM.MaskTypes.DefaultConfigLine, 0, 0, text);
+			Super.CurrentOSDPanel.COMMServer.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.isDrawText_VX, (int)ValvaRiaCOMM.MaskTypes.DefaultConfigLine, 0, 0, text);
 		}
 
 
@@ -577,7 +577,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 if (osd.vcr != null && osd.vcr.DeviceName == "----" && Super.OSDInUseIsSoftwareOSD()) return; 
                 
                 string textOsd = OSD_GetDBData(ValvaRiaCOMM.MaskTypes.VideoObservation);
-                osd.ExecuteFunction(ValvaRiaCOMM.Functions.isDrawText_VX, (int)ValvaRiaCOMM.MaskTypes.VideoObservation, 0, 0, textOsd);
+                osd.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.isDrawText_VX, (int)ValvaRiaCOMM.MaskTypes.VideoObservation, 0, 0, textOsd);
 			}
 			catch (Exception ex)
 			{

@@ -152,11 +152,11 @@ namespace TORLATIX.App.ValvaRia.VX
 
         private void GrdList_LateralConnectionSelected(object sender, EventArgs e)
         {
-            var distance = Super.ValvaRiaCOMM.GetValue(ValvaRiaCOMM.Values.xDistance, out var success);
+            var distance = Super.ValvaRiaCOMM.GetValue(global::ValvaRia.VideoInterfaces.Values.xDistance, out var success);
             // The distance dialog opens only when the distance was read successfully and is not
             // zero.
             if (success && distance != 0)
-                Super.ValvaRiaCOMM.SetDistanceDlg(Super.TheMainForm, ValvaRiaCOMM.Values.xDistance);
+                Super.ValvaRiaCOMM.SetDistanceDlg(Super.TheMainForm, global::ValvaRia.VideoInterfaces.Values.xDistance);
         }
         #endregion
 

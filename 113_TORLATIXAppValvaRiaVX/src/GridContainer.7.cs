@@ -136,10 +136,10 @@ public partial class GridContainer : UserControl, IGridContainer
                 if (Super.CurrentOSDPanel != null && Super.ValvaRiaCOMM?.GetDeviceConnectionStatusCombined() == true)
                 {
                     bool isDistanceOffsetEnabled;
-                    Super.ValvaRiaCOMM.GetValue(ValvaRiaCOMM.Values.EnableDistanceOffset, out isDistanceOffsetEnabled);
+                    Super.ValvaRiaCOMM.GetValue(global::ValvaRia.VideoInterfaces.Values.EnableDistanceOffset, out isDistanceOffsetEnabled);
 
                     if (isDistanceOffsetEnabled)
-                        Super.ValvaRiaCOMM.SetDistanceDlg(Super.TheMainForm, ValvaRiaCOMM.Values.EnableDistanceOffset);
+                        Super.ValvaRiaCOMM.SetDistanceDlg(Super.TheMainForm, global::ValvaRia.VideoInterfaces.Values.EnableDistanceOffset);
                 }
             }
         }

@@ -23,7 +23,7 @@ namespace TORLATIX.App.ValvaRia.VX
         private clsVCR m_VCR;
         private bool m_MoveActive;
         private bool m_WheelActive;
-        private MiraRio.ValvaRiaCOMM.OSDObjects m_MouseObject;
+        private global::ValvaRia.VideoInterfaces.OSDObjects m_MouseObject;
         private bool m_NewMousePos;
         private Timer m_TimerMouseMove;
         private bool m_SendVideoMouseEvents;
@@ -163,7 +163,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 {
                     // A left release makes the dragged position final on the device; other buttons
                     // only end the drag state.
-                    m_ValvaRiaCOMM.ExecuteFunction(MiraRio.ValvaRiaCOMM.Functions.OSD_Set, 0, 0, 0, null);
+                    m_ValvaRiaCOMM.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.OSD_Set, 0, 0, 0, null);
                 }
                 m_MoveActive = false;
                 m_WheelActive = false;
@@ -191,7 +191,7 @@ namespace TORLATIX.App.ValvaRia.VX
             }
             else
             {
-                if (m_MouseObject == MiraRio.ValvaRiaCOMM.OSDObjects.None)
+                if (m_MouseObject == global::ValvaRia.VideoInterfaces.OSDObjects.None)
                 {
                     return;
                 }
@@ -201,16 +201,16 @@ namespace TORLATIX.App.ValvaRia.VX
                     return;
                 }
 
-                if (m_MouseObject == MiraRio.ValvaRiaCOMM.OSDObjects.Measure1
-                    || m_MouseObject == MiraRio.ValvaRiaCOMM.OSDObjects.Measure2
-                    || m_MouseObject == MiraRio.ValvaRiaCOMM.OSDObjects.JunctionStartPoint
-                    || m_MouseObject == MiraRio.ValvaRiaCOMM.OSDObjects.JunctionConnectionPoint)
+                if (m_MouseObject == global::ValvaRia.VideoInterfaces.OSDObjects.Measure1
+                    || m_MouseObject == global::ValvaRia.VideoInterfaces.OSDObjects.Measure2
+                    || m_MouseObject == global::ValvaRia.VideoInterfaces.OSDObjects.JunctionStartPoint
+                    || m_MouseObject == global::ValvaRia.VideoInterfaces.OSDObjects.JunctionConnectionPoint)
                 {
                     // Each full wheel notch reports a Delta of 120, and integer division runs
                     // first, so one notch gives 1 * 15 = 15 and two notches give 30. A partial
                     // Delta below 120 gives 0 and does not move the object.
                     m_ValvaRiaCOMM.GraObjExecuteFunction(
-                        MiraRio.ValvaRiaCOMM.Functions.GradObj_Move,
+                        global::ValvaRia.VideoInterfaces.Functions.GradObj_Move,
                         m_MouseObject,
                         ((float)(e.Delta / 120 * 15)),
                         null);
@@ -220,7 +220,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     // One notch gives a step of 1 here, against 15 for the measure and junction
                     // objects above; a Delta below 120 gives 0.
                     m_ValvaRiaCOMM.GraObjExecuteFunction(
-                        MiraRio.ValvaRiaCOMM.Functions.GradObj_Move,
+                        global::ValvaRia.VideoInterfaces.Functions.GradObj_Move,
                         m_MouseObject,
                         ((float)(e.Delta / 120)),
                         null);
@@ -237,7 +237,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 return;
             Point point = PointToClient(Control.MousePosition);
             m_ValvaRiaCOMM.GraObjExecuteFunction(
-                MiraRio.ValvaRiaCOMM.Functions.GradObj_MoveTo,
+                global::ValvaRia.VideoInterfaces.Functions.GradObj_MoveTo,
                 m_MouseObject,
                 ClientSize,
                 point);
@@ -278,7 +278,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // This decides at attach time whether every mouse event goes to the video device or
             // drives the overlays. It is not re-queried afterwards, and comm must not be null
             // here.
-            this.m_SendVideoMouseEvents = this.m_ValvaRiaCOMM.QueryFeature(MiraRio.ValvaRiaCOMM.Functions.CanEventMouse_Send, 0) != 0;
+            this.m_SendVideoMouseEvents = this.m_ValvaRiaCOMM.QueryFeature(global::ValvaRia.VideoInterfaces.Functions.CanEventMouse_Send, 0) != 0;
             this.m_IsWin10 = TORLATIX.Core.clsCore.GetWindowsVersion() >= new Version("10.0");
 
             // The timer is created only once, so calling this again with new objects does not add
@@ -294,7 +294,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
         // Properties
 
-        public MiraRio.ValvaRiaCOMM.OSDObjects OSDMouseObject
+        public global::ValvaRia.VideoInterfaces.OSDObjects OSDMouseObject
         {
             get
             {

@@ -264,7 +264,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 string user = TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Configuration.GetFirstLoginString("LastUser", "");
                 string pw = TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Configuration.GetFirstLoginString("LastPassword", "");
                 string masterdb = TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Configuration.GetFirstLoginString("LastDirectory", "");
-                ConnectionInfo ciLogin = TORLATIX.ValvaRia.ValvaRia.GetLoginConnectionInfo(masterdb);
+                ConnectionInfo ciLogin = TORLATIX.ValvaRia.ValvaRiaLib.GetLoginConnectionInfo(masterdb);
 
                 // If the configured SQLite file is missing but an .sdf file with the same base
                 // name sits next to it, that file is routed to the conversion branch below.
@@ -284,7 +284,7 @@ namespace TORLATIX.App.ValvaRia.VX
                         ciLogin = new TORLATIX.Data.ConnectionInfo(TORLATIX.Data.DatabaseType.SQLite);
                         ciLogin.DataSource = new FileInfo(newSqLiteDbPath).Directory.FullName;
                         ciLogin.DatabaseName = Path.GetFileName(newSqLiteDbPath);
-                        TORLATIX.ValvaRia.ValvaRia.SaveLoginConnectionInfo(ciLogin, masterdb, false, TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Configuration);
+                        TORLATIX.ValvaRia.ValvaRiaLib.SaveLoginConnectionInfo(ciLogin, masterdb, false, TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Configuration);
                     }
                 }
 

@@ -278,7 +278,7 @@ namespace TORLATIX.App.ValvaRia.VX
             catch (Exception ex)
             {
                 // A configuration load failure is reported, but login continues.
-                TORLATIX.ValvaRia.ValvaRia.GenerateError("ProgramConfig", "Load", 1, ex);
+                TORLATIX.ValvaRia.ValvaRiaLib.GenerateError("ProgramConfig", "Load", 1, ex);
             }
 
             // register program

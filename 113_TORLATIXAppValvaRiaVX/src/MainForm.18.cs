@@ -49,7 +49,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     DatabaseUpdater.Update(connInfo,
                                            /* SchemaType */
                                             WCSchemaType.WCUser,
-                                            out converted);
+                                            out converted, out _);
                 };
 
                 // The count is taken before the dialog so it can be compared with the list

@@ -416,8 +416,8 @@ namespace TORLATIX.App.ValvaRia.VX
 								wizard.UpdateDatabaseCallback = (connInfo) =>
 								{
 									bool doConvert;
-									DatabaseUpdater.Update(connInfo, TORLATIX.ValvaRia.Data.WCSchemaType.Input,
-										out doConvert);
+									DatabaseUpdater.Update(connInfo, TORLATIX.ValvaRia.Data.WCSchemaType.WCUSER,
+										out doConvert, out _);
 								};
 
 								// The project count is taken before the wizard runs, so a project

@@ -270,7 +270,7 @@ namespace TORLATIX.App.ValvaRia.VX
                         // The shutdown function is sent first, then after a 200 ms pause the
                         // connection is closed. Init at the end reopens the connection only in
                         // this case.
-                        Super.ValvaRiaCOMM.ExecuteFunction(TORLATIX.MiraRio.ValvaRiaCOMM.Functions.ValvaRiaShutdown, 1, 0, 0);
+                        Super.ValvaRiaCOMM.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.ValvaRiaShutdown, 1, 0, 0);
                         System.Threading.Thread.Sleep(200);
                         Super.ValvaRiaCOMM.Shutdown();
                     }
@@ -375,7 +375,7 @@ namespace TORLATIX.App.ValvaRia.VX
                         _ = (string)dcTest.ExecuteScalar("SELECT \"VER_Version\" FROM USRVER", out Exception e2);
 
                         //show old style projects from the ValvaRiaVX 5.0
-                        TORLATIX.ValvaRia.DatabaseUpdater.CheckForUpdate.CheckForUpdateWCUSER(dcTest, this);
+                        TORLATIX.ValvaRia.DatabaseUpdater.CheckForUpdate.CheckForUpdateWCUSER(dcTest, this, out _);
                         dcTest.Open();
                         userDbConverted = new UserDatabase(new DataConnector(dcTest, "WCUSER", true));
 
@@ -497,7 +497,7 @@ namespace TORLATIX.App.ValvaRia.VX
             if (exTrigger != null)
                 _logger.Exception(exTrigger, "");
 
-            CheckForUpdate.CheckForUpdateWCUSER(dcUser, this);
+            CheckForUpdate.CheckForUpdateWCUSER(dcUser, this, out _);
             CheckForUpdate.CheckForUpdateWCMETA(dcMeta, this);
 
             // Only the user database is checked for broken foreign keys.

@@ -301,7 +301,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // Schema updates are never run in viewer mode.
             if (!readOnlyMode)
             {
-                CheckForUpdate.CheckForUpdateWCUSER(connection, this);
+                CheckForUpdate.CheckForUpdateWCUSER(connection, this, out _);
             }
 
             DataConnector connectorForUserDatabase = new DataConnector(connection, "WCUSER", true);
@@ -430,7 +430,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 });
             // Each migration decides from the pre-update version whether it still has to run. This
             // runs after the NAS sync and after the project model exists.
-            foreach (IDataMigration dataMigration in DatabaseUpdater.DataMigrationsList.Where(x => !x.AlreadyExecuted(usrVersionBeforeUpdate)))
+            foreach (IDataMigration dataMigration in DatabaseUpdater.DataMigrationsList.Where(x => x.ShouldRun(new Version(usrVersionBeforeUpdate))))
             {
                 dataMigration.Run(theWCProject.UserDatabase);
             }

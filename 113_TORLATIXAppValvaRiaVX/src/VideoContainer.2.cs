@@ -701,7 +701,7 @@ namespace TORLATIX.App.ValvaRia.VX
 		// The duration is sent only when the communication object exists and is initialized.
 		if (valvaRiaComm is { IsInitialized: true })
 		{
-			valvaRiaComm.SetValue(ValvaRiaCOMM.Values.VideoDuration, recordedVideoPosition.TotalSeconds);
+			valvaRiaComm.SetValue(global::ValvaRia.VideoInterfaces.Values.VideoDuration, recordedVideoPosition.TotalSeconds);
 		}
 	}
 

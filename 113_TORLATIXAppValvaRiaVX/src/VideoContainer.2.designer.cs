@@ -509,7 +509,7 @@ namespace TORLATIX.App.ValvaRia.VX
 			this.picPhotoVideo.Location = new System.Drawing.Point(0, 0);
 			this.picPhotoVideo.Margin = new System.Windows.Forms.Padding(0);
 			this.picPhotoVideo.Name = "picPhotoVideo";
-			this.picPhotoVideo.OSDMouseObject = TORLATIX.MiraRio.ValvaRiaCOMM.OSDObjects.None;
+			this.picPhotoVideo.OSDMouseObject = global::ValvaRia.VideoInterfaces.OSDObjects.None;
 			this.picPhotoVideo.Size = new System.Drawing.Size(453, 285);
 			this.picPhotoVideo.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
 			this.picPhotoVideo.TabIndex = 24;

@@ -491,7 +491,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
       // The grab overlay is turned on only for the grab and turned off again before the result is
       // checked. A throw from GrabPicture would leave it on.
-      Super.ValvaRiaCOMMInstance?.ExecuteFunction(ValvaRiaCOMM.Functions.SetGrabOverlayActive, 1, 1, 0, null);
+      Super.ValvaRiaCOMMInstance?.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.SetGrabOverlayActive, 1, 1, 0, null);
 
       filepath += PopulatePictureFileInfo(out var picType);
 
@@ -499,7 +499,7 @@ namespace TORLATIX.App.ValvaRia.VX
       // stored. The value 75 is passed as given.
       var recorderResult = this._recorder.GrabPicture(ref filepath, picType, 75);
 
-      Super.ValvaRiaCOMMInstance?.ExecuteFunction(ValvaRiaCOMM.Functions.SetGrabOverlayActive, 1, 0, 0, null);
+      Super.ValvaRiaCOMMInstance?.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.SetGrabOverlayActive, 1, 0, 0, null);
 
       if (!recorderResult.IsSuccess)
       {

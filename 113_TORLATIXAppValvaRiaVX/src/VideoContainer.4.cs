@@ -704,7 +704,7 @@ namespace TORLATIX.App.ValvaRia.VX
 		private Double? GetDistanceCounter()
 		{
 			bool convertSuccessful;
-			var result = Super.ValvaRiaCOMM.GetValue(TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.Values.IncCounter, out convertSuccessful);
+			var result = Super.ValvaRiaCOMM.GetValue(global::ValvaRia.VideoInterfaces.Values.IncCounter, out convertSuccessful);
 
 			if (convertSuccessful)
 			{
@@ -1006,7 +1006,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
 		private void SetArrowClick()
 		{
-			if (Super.ValvaRiaCOMM.QueryFeature(ValvaRiaCOMM.Functions.ObjectsControlPanel, 0) != 0)
+			if (Super.ValvaRiaCOMM.QueryFeature(global::ValvaRia.VideoInterfaces.Functions.ObjectsControlPanel, 0) != 0)
 			{
 				Super.ValvaRiaCOMM.ObjectsControlPanelDlg(this);
 				return;

@@ -354,34 +354,34 @@ namespace TORLATIX.App.ValvaRia.VX
             MenuItem item = m_ContextMenuOSDMouseObjects.MenuItems.Add(Core.Translation.Txt(CLASS_NAME, "InitializeContextMenuOSDMouseObjects_Arrow", "Arrow"));
             item.Click += new EventHandler(MenuItemOSDMouseObjects_Click);
             item.Visible = true;
-            item.Tag = ValvaRiaCOMM.OSDObjects.Arrow;
+            item.Tag = global::ValvaRia.VideoInterfaces.OSDObjects.Arrow;
 
             item = m_ContextMenuOSDMouseObjects.MenuItems.Add(Core.Translation.Txt(CLASS_NAME, "InitializeContextMenuOSDMouseObjects_ViewDirection", "View direction"));
             item.Click += new EventHandler(MenuItemOSDMouseObjects_Click);
             item.Visible = true;
-            item.Tag = ValvaRiaCOMM.OSDObjects.ViewDirection;
+            item.Tag = global::ValvaRia.VideoInterfaces.OSDObjects.ViewDirection;
 
             item = m_ContextMenuOSDMouseObjects.MenuItems.Add(Core.Translation.Txt(CLASS_NAME, "InitializeContextMenuOSDMouseObjects_Crosshair", "Crosshair"));
             item.Click += new EventHandler(MenuItemOSDMouseObjects_Click);
             item.Visible = true;
-            item.Tag = ValvaRiaCOMM.OSDObjects.Crosshair;
+            item.Tag = global::ValvaRia.VideoInterfaces.OSDObjects.Crosshair;
 
             item = m_ContextMenuOSDMouseObjects.MenuItems.Add(Core.Translation.Txt(CLASS_NAME, "InitializeContextMenuOSDMouseObjects_Logo", "Logo"));
             item.Click += new EventHandler(MenuItemOSDMouseObjects_Click);
             item.Visible = true;
-            item.Tag = ValvaRiaCOMM.OSDObjects.Logo;
+            item.Tag = global::ValvaRia.VideoInterfaces.OSDObjects.Logo;
 
             item = m_ContextMenuOSDMouseObjects.MenuItems.Add(Core.Translation.Txt(CLASS_NAME, "InitializeContextMenuOSDMouseObjects_None", "None"));
             item.Click += new EventHandler(MenuItemOSDMouseObjects_Click);
             item.Visible = true;
-            item.Tag = ValvaRiaCOMM.OSDObjects.None;
+            item.Tag = global::ValvaRia.VideoInterfaces.OSDObjects.None;
         }
 
 
         private void MenuItemOSDMouseObjects_Click(object sender, EventArgs e)
         {
             var objSender = (MenuItem)sender;
-            ValvaRiaCOMM.OSDObjects mode;
+            global::ValvaRia.VideoInterfaces.OSDObjects mode;
 
             // A click on a checked item still sends that item's object to the device. The local
             // marker is then reset to None and the item is unchecked. A click on an unchecked item
@@ -389,15 +389,15 @@ namespace TORLATIX.App.ValvaRia.VX
             // left unchanged.
             if (objSender.Checked)
             {
-                mode = (ValvaRiaCOMM.OSDObjects)objSender.Tag;
-                Super.ValvaRiaCOMM.ExecuteFunction(ValvaRiaCOMM.Functions.CHANGE_OSD_MOUSE_OBJECT, (int)mode, 0, 0);
-                picPhotoVideo.OSDMouseObject = ValvaRiaCOMM.OSDObjects.None;
+                mode = (global::ValvaRia.VideoInterfaces.OSDObjects)objSender.Tag;
+                Super.ValvaRiaCOMM.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.CHANGE_OSD_MOUSE_OBJECT, (int)mode, 0, 0);
+                picPhotoVideo.OSDMouseObject = global::ValvaRia.VideoInterfaces.OSDObjects.None;
                 objSender.Checked = false;
             }
             else
             {
-                mode = (ValvaRiaCOMM.OSDObjects)objSender.Tag;
-                Super.ValvaRiaCOMM.ExecuteFunction(ValvaRiaCOMM.Functions.CHANGE_OSD_MOUSE_OBJECT, (int)mode, 0, 0);
+                mode = (global::ValvaRia.VideoInterfaces.OSDObjects)objSender.Tag;
+                Super.ValvaRiaCOMM.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.CHANGE_OSD_MOUSE_OBJECT, (int)mode, 0, 0);
                 picPhotoVideo.OSDMouseObject = mode;
                 objSender.Checked = true;
             }
@@ -410,11 +410,11 @@ namespace TORLATIX.App.ValvaRia.VX
                 case ValvaRiaCOMM.EventTypes.LIVE_STARTED:
                     // A nonzero answer means the device supports horizontal-line mouse events, and
                     // the arrow button is enabled only then.
-                    int enable = Super.ValvaRiaCOMM.QueryFeature(ValvaRiaCOMM.Functions.SUPPORT_HOR_LINE_MOUSE_EVENTS, 0);
+                    int enable = Super.ValvaRiaCOMM.QueryFeature(global::ValvaRia.VideoInterfaces.Functions.SUPPORT_HOR_LINE_MOUSE_EVENTS, 0);
                     videoCommandPanel[SetArrow].Enabled = (enable != 0);                      // Change button state
                     break;
                 case ValvaRiaCOMM.EventTypes.OSD_MOUSE_OBJECT_SELECTED:
-                    ValvaRiaCOMM.OSDObjects mode = (ValvaRiaCOMM.OSDObjects)value;
+                    global::ValvaRia.VideoInterfaces.OSDObjects mode = (global::ValvaRia.VideoInterfaces.OSDObjects)value;
                     picPhotoVideo.OSDMouseObject = mode;
                     break;
                 // These events are received but need no action here.

@@ -97,7 +97,7 @@ namespace TORLATIX.App.ValvaRia.VX.Helpers
 			if (Super.ValvaRiaCOMM != null && _owner.IsTextDisplayedToOSD)
 			{
 				// The user OSD layer is overwritten with an empty string, which hides the text.
-				Super.ValvaRiaCOMM.ExecuteFunction(ValvaRiaCOMM.Functions.ShowOSDInfo, (int)OSDInfoLayer.User, 0, 0, string.Empty);
+				Super.ValvaRiaCOMM.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.ShowOSDInfo, (int)OSDInfoLayer.User, 0, 0, string.Empty);
 				SetIsTextDisplayedToOSD(false);
 			}
 		}

@@ -2267,7 +2267,7 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS {
             if (m_EditObservation == null) {
                 if (m_CatalogHelper.Catalog.BaseType == "JSWA") {
                     if (Super.ValvaRiaCOMM != null) {
-                        double jointVal = Super.ValvaRiaCOMM.GetValue(ValvaRiaCOMM.Values.CurrentTransportPosition, out bool found);
+                        double jointVal = Super.ValvaRiaCOMM.GetValue(global::ValvaRia.VideoInterfaces.Values.CurrentTransportPosition, out bool found);
                         if (found) {
                             // A fractional transport position means the camera is between joints,
                             // e.g. 4.6 gives "J4-5" and 4.0 gives "J4".
@@ -2438,7 +2438,7 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS {
                     s = TheOpText;
                 }
 
-                Super.ValvaRiaCOMM.ExecuteFunction(ValvaRiaCOMM.Functions.ShowOSDObsText, 2, 0, 0, s);
+                Super.ValvaRiaCOMM.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.ShowOSDObsText, 2, 0, 0, s);
                 // Callers pass false to show text without marking it as displayed, so a later Save
                 // will show it again.
                 _isTextDisplayedToOSD = changeDisplayedFlag;

@@ -30,7 +30,7 @@ namespace TORLATIX.App.ValvaRia.VX.SpecialModules
 
             if (!isNotEdit || _catalog.Catalog.BaseType != "JSWA" || Super.ValvaRiaCOMM == null) return;
             bool valueIsValid;
-            var jointCount = Super.ValvaRiaCOMM.GetValue(TORLATIX.MiraRio.ValvaRiaCOMM.Values.JointCounter, out valueIsValid);
+            var jointCount = Super.ValvaRiaCOMM.GetValue(global::ValvaRia.VideoInterfaces.Values.JointCounter, out valueIsValid);
             if (valueIsValid)
             {
                 // A whole count names one joint, e.g. 12.0 gives "J12"; a fractional count names

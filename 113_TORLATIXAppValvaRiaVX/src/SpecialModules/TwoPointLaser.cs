@@ -25,7 +25,7 @@ public class TwoPointLaser
     /// <summary>
     /// The start function takes no arguments, so an empty parameter list is passed.
     /// </summary>
-    private static ValvaRiaCOMM.ReturnCodes OSDPanel_ExecuteStart(ctlOSDPanel osdPanel)
+    private static global::ValvaRia.VideoInterfaces.ReturnCodes OSDPanel_ExecuteStart(ctlOSDPanel osdPanel)
     {
         List<double> parameters = new List<double>();
         return osdPanel.ExecutePanelFunction(ValvaRiaCOMM.PanelFunctions.FuncDiameterMeasurementStart, parameters);
@@ -40,8 +40,8 @@ public class TwoPointLaser
         // false.
         try
         {
-            ValvaRiaCOMM.ReturnCodes localResult = OSDPanel_ExecuteStart(osdPanel);
-            if (localResult == ValvaRiaCOMM.ReturnCodes.Success)
+            global::ValvaRia.VideoInterfaces.ReturnCodes localResult = OSDPanel_ExecuteStart(osdPanel);
+            if (localResult == global::ValvaRia.VideoInterfaces.ReturnCodes.Success)
             {
                 ParallelLaserResult pR = new ParallelLaserResult();
                 using var laserScan = new dlgLaserScan(Super.ValvaRiaCOMM.vcr, Super.ValvaRiaCOMM);
@@ -93,7 +93,7 @@ public class TwoPointLaser
     /// <summary>
     /// Purpose: Every callback of the OSD panel is routed here, to be then distributed to the appropriate method.
     /// </summary>
-    public static ValvaRiaCOMM.ReturnCodes OnOSDPanelCallsApp(ValvaRiaCOMM.PanelFunctions type, object o1, object o2)
+    public static global::ValvaRia.VideoInterfaces.ReturnCodes OnOSDPanelCallsApp(ValvaRiaCOMM.PanelFunctions type, object o1, object o2)
     {
         // Only the two diameter measurement functions are handled; every other type is ignored but
         // still answered with Success.
@@ -107,7 +107,7 @@ public class TwoPointLaser
             OnDiameterMeasurementResult((ParallelLaserResult)o1);
         }
 
-        return ValvaRiaCOMM.ReturnCodes.Success;
+        return global::ValvaRia.VideoInterfaces.ReturnCodes.Success;
     }
 
     /// <summary>

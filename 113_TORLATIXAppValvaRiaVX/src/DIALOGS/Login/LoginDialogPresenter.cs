@@ -30,7 +30,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS.Login
             {
                 Super.TheMainForm.Logout();
             }
-            var connectionInfo = TORLATIX.ValvaRia.ValvaRia.GetLoginConnectionInfo(m_model.SelectedConnection.ConnectionName, (BaseConfig)null);
+            var connectionInfo = TORLATIX.ValvaRia.ValvaRiaLib.GetLoginConnectionInfo(m_model.SelectedConnection.ConnectionName, (BaseConfig)null);
             if (Super.TheMainForm.Login_WCSYS(m_model.SelectedConnection.ConnectionName, new DataConnector(connectionInfo), m_view.UserName, m_view.Password))
             {
                 m_view.SetDialogResult(DialogResult.OK);

@@ -277,7 +277,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Measurements
             else
             {
                 _currentValue = GetMeasuredValue();
-                _currentDistance = Super.ValvaRiaCOMM.GetValue(ValvaRiaCOMM_V4.ValvaRiaCOMM.Values.cvDistCounton1, out _distReadSuccess);
+                _currentDistance = Super.ValvaRiaCOMM.GetValue(global::ValvaRia.VideoInterfaces.Values.cvDistCounton1, out _distReadSuccess);
             }
         }
 
@@ -286,9 +286,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Measurements
             switch (_type)
             {
                 case "INC":
-                    return Super.ValvaRiaCOMM.GetValue(ValvaRiaCOMM_V4.ValvaRiaCOMM.Values.cvSlope, out _valueReadSuccess);
+                    return Super.ValvaRiaCOMM.GetValue(global::ValvaRia.VideoInterfaces.Values.cvSlope, out _valueReadSuccess);
                 case "TEM":
-                    return Super.ValvaRiaCOMM.GetValue(ValvaRiaCOMM_V4.ValvaRiaCOMM.Values.cvTemperature, out _valueReadSuccess);
+                    return Super.ValvaRiaCOMM.GetValue(global::ValvaRia.VideoInterfaces.Values.cvTemperature, out _valueReadSuccess);
                 default:
                     return 0;
             }

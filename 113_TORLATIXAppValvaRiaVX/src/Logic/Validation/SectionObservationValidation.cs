@@ -232,7 +232,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Validation
             // from the device start at 0.
             if (dr == DialogResult.OK)
             {
-                TORLATIX.App.ValvaRia.VX.Super.ValvaRiaCOMMInstance.SetValue(TORLATIX.MiraRio.ValvaRiaCOMM.Values.odo, 0);
+                TORLATIX.App.ValvaRia.VX.Super.ValvaRiaCOMMInstance.SetValue(global::ValvaRia.VideoInterfaces.Values.odo, 0);
                 secObs.OBS_Distance = 0;
                 return (true);
             }

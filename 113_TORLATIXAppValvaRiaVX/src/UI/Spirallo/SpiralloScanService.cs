@@ -56,12 +56,12 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Spirallo
             _tofDataReaderTimer.Elapsed -= TofDataReaderTimer_Tick;
             _tofDataReaderTimer.Elapsed += TofDataReaderTimer_Tick;
             _tofDataReaderTimer.Start();
-            Super.ValvaRiaCOMM.ExecuteFunction(ValvaRiaCOMM.Functions.ToFStartToF, 0, 0, 0, null);
+            Super.ValvaRiaCOMM.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.ToFStartToF, 0, 0, 0, null);
         }
 
         public void StopTofMeasurement()
         {
-            Super.ValvaRiaCOMM.ExecuteFunction(ValvaRiaCOMM.Functions.ToFFinish, 0, 0, 0, null);
+            Super.ValvaRiaCOMM.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.ToFFinish, 0, 0, 0, null);
             _tofDataReaderTimer.Stop();
             // The file is deleted only when nothing is buffered, the repository reports no unique
             // data and the file exists. Otherwise the remaining buffered points are appended to
@@ -120,7 +120,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Spirallo
         /// false.
         /// </summary>
         public bool IsDeviceConnected =>
-            _device?.CheckFunction(ValvaRiaCOMM.Functions.ToFStartToF) == ValvaRiaCOMM.ReturnCodes.rcOK;
+            _device?.CheckFunction(global::ValvaRia.VideoInterfaces.Functions.ToFStartToF) == global::ValvaRia.VideoInterfaces.ReturnCodes.rcOK;
 
         private void ValvaRiaCOMM_SomethingHappened(
             ValvaRiaCOMM.EventTypes evt,
@@ -141,16 +141,16 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Spirallo
         {
             var b_valid = false;
             var measurementsCount =
-                Super.ValvaRiaCOMM.GetValue(ValvaRiaCOMM.Values.ToFGetMesaurementCount, out b_valid, 0);
+                Super.ValvaRiaCOMM.GetValue(global::ValvaRia.VideoInterfaces.Values.ToFGetMesaurementCount, out b_valid, 0);
             // The list is cut to the count the device reports. The count is cast to int first.
-            return Super.ValvaRiaCOMM.GetValuesList<TofDataPoint>(ValvaRiaCOMM.Values.ToFGetMeasurementData, ref b_valid)
+            return Super.ValvaRiaCOMM.GetValuesList<TofDataPoint>(global::ValvaRia.VideoInterfaces.Values.ToFGetMeasurementData, ref b_valid)
                 .Take((int)measurementsCount);
         }
 
         internal void ResumeTofMeasurement(SpiralloScanModel model)
         {
             _tofDataReaderTimer.Start();
-            Super.ValvaRiaCOMM.ExecuteFunction(ValvaRiaCOMM.Functions.ToFResume, 0, 0, 0, null);
+            Super.ValvaRiaCOMM.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.ToFResume, 0, 0, 0, null);
         }
 
         internal void PauseTofMeasurement()
@@ -162,7 +162,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Spirallo
                 _measurementRepository?.FlushTofData(sw, _tofDataPoints);
             }
 
-            Super.ValvaRiaCOMM.ExecuteFunction(ValvaRiaCOMM.Functions.ToFPause, 0, 0, 0, null);
+            Super.ValvaRiaCOMM.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.ToFPause, 0, 0, 0, null);
         }
 
         /// <summary>

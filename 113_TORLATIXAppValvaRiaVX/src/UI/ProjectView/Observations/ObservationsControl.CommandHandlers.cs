@@ -334,7 +334,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Observations
 
                     // The live distance from the measuring device is proposed when it is valid.
                     // Otherwise the cell's current value is proposed.
-                    var distance = (decimal)Super.ValvaRiaCOMM.GetValue(TORLATIX.MiraRio.ValvaRiaCOMM.Values.Distance, out var isDistanceValid);
+                    var distance = (decimal)Super.ValvaRiaCOMM.GetValue(global::ValvaRia.VideoInterfaces.Values.Distance, out var isDistanceValid);
                     distance = isDistanceValid ? distance : (value as decimal?).GetValueOrDefault();
 
                     bool accepted;

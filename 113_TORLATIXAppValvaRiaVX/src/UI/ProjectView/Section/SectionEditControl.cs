@@ -37,7 +37,7 @@ using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Validation;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.SharedFeatures;
 using TORLATIX.App.ValvaRia.VX.SpecialModules;
 using TORLATIX.ValvaRia.LOGIC.ObjectAutoNaming;
-using Values = TORLATIX.MiraRio.ValvaRiaCOMM.Values;
+using Values = global::ValvaRia.VideoInterfaces.Values;
 using ValvaRia.SharedResources;
 using TORLATIX.ValvaRia.LOGIC;
 

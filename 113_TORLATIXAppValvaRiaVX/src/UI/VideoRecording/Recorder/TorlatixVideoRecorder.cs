@@ -372,8 +372,8 @@ internal class TorlatixVideoRecorder : IVideoRecorder
         {
             try
             {
-                double slope = valvaRiaCOMM.GetValue(ValvaRiaCOMM.Values.PipelineLaserSlope, out var slopeRetrieved);
-                double intercept = valvaRiaCOMM.GetValue(ValvaRiaCOMM.Values.PipelineLaserIntercept, out var interceptRetrieved);
+                double slope = valvaRiaCOMM.GetValue(global::ValvaRia.VideoInterfaces.Values.PipelineLaserSlope, out var slopeRetrieved);
+                double intercept = valvaRiaCOMM.GetValue(global::ValvaRia.VideoInterfaces.Values.PipelineLaserIntercept, out var interceptRetrieved);
                 // A slope of near zero is treated as uncalibrated, for example when both values
                 // read back as 0.
                 if (slopeRetrieved && interceptRetrieved && Math.Abs(slope) > 1e-15)
