@@ -30,6 +30,8 @@ namespace TORLATIX.Data
         ULTRALITE = UltraLite,
         PostgreSQL = Postgres,
         CompactDBase = SqlCe,
+        // the engine of the delivered project and meta databases (.db3)
+        VistaDBTable = SQLite,
     }
 
     /// <summary>How a connection signs in to its server.</summary>

@@ -1049,6 +1049,11 @@ namespace TORLATIX.ValvaRia.Database
                 ConfigPath = System.IO.Path.Combine(m_dataRoot, folder);
                 TORLATIX.Core.CoreLib.CreateDirectory(ConfigPath, true);
             }
+            /// <summary>The shared data folder under DataRoot (DataRoot\Common, where the workstation id is kept too).</summary>
+            public string DataPath
+            {
+                get { return System.IO.Path.Combine(DataRoot ?? "", "Common"); }
+            }
             public string UserTemplatesConfigPath
             {
                 get

@@ -188,10 +188,10 @@ namespace TORLATIX.ValvaRia.Database.RpcImplementation
 
         static VxFileReference GetEFSchemaCsdlApiFile(WCSchemaType schemaType, TORLATIX.Data.DatabaseType dbType)
         {
-            var dbTypeFilePart = dbType.ToString();
-            var exportFileName = schemaType.ToString();
-            // The path is Schemas/<database type>/<schema type>.csdl, e.g. SQLite with WCSYS gives
-            // Schemas/SQLite/WCSYS.csdl.
+            var dbTypeFilePart = TORLATIX.Data.Data.GetDbTypeDisplay(dbType);
+            var exportFileName = schemaType.ToModelName();
+            // The path is MetaResources/<database type>/<model>.csdl, e.g. SQLite with WCSYS gives
+            // MetaResources/SQLite/WCSYS.csdl (the one names, not an alias's ToString).
             return VxFileReference.CreateProgramFileRef(KnownProgramPath.MetaResources, dbTypeFilePart, $"{exportFileName}.csdl");
         }
         #endregion

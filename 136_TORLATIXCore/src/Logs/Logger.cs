@@ -6,7 +6,7 @@ using System.Diagnostics;
 
 namespace TORLATIX.Core.Logs
 {
-    public class Logger : ILogger
+    public partial class Logger : ILogger
     {
         private readonly VXComponent _component;
         private readonly NLog.Logger _logger;

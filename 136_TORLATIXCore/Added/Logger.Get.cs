@@ -1,0 +1,11 @@
+namespace TORLATIX.Core.Logs
+{
+    public partial class Logger
+    {
+        /// <summary>A logger of class <typeparamref name="T"/> whose caller names no component (logged as Unknown).</summary>
+        public static Logger Get<T>()
+        {
+            return Get<T>(VXComponent.Unknown);
+        }
+    }
+}
