@@ -497,7 +497,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
                 // PRJ_MetaAuthentication is written as the integer value of the enum. String
                 // values are escaped by doubling single quotes.
                 string query =
-                    $"UPDATE \"PROJECT\" SET \"PRJ_Path\" = '{EscapeSqlLiteral(project.ProjectPathAfterDownload)}', \"PRJ_MetaDatabaseType\" = '{dbType}', \"PRJ_MetaAuthentication\" = '{(int)AuthenticationType.Window}', \"PRJ_MetaDatabase\" = '{EscapeSqlLiteral(Path.GetFileName(metaDbPath))}', \"PRJ_MetaServerOrPath\" = '{EscapeSqlLiteral(Path.GetDirectoryName(metaDbPath))}'";
+                    $"UPDATE \"PROJECT\" SET \"PRJ_Path\" = '{EscapeSqlLiteral(project.ProjectPathAfterDownload)}', \"PRJ_MetaDatabaseType\" = '{dbType}', \"PRJ_MetaAuthentication\" = '{(int)AuthenticationType.Windows}', \"PRJ_MetaDatabase\" = '{EscapeSqlLiteral(Path.GetFileName(metaDbPath))}', \"PRJ_MetaServerOrPath\" = '{EscapeSqlLiteral(Path.GetDirectoryName(metaDbPath))}'";
                 dataConnector.Open();
                 dataConnector.ExecuteCommand(query, out _);
                 dataConnector.Close();
@@ -641,7 +641,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
                 DatabaseType = dbType,
                 DataSource = Path.GetDirectoryName(dbPath),
                 DatabaseName = Path.GetFileName(dbPath),
-                Authentication = AuthenticationType.Window,
+                Authentication = AuthenticationType.Windows,
                 UserName = string.Empty,
                 Password = string.Empty
             };

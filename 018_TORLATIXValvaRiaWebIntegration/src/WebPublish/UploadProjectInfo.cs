@@ -104,7 +104,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
             {
                 DatabaseType = DatabaseType.SQLite,
                 ServerOrPath = Path.GetTempPath(),
-                Authentication = AuthenticationType.DataBase
+                Authentication = AuthenticationType.Database
             };
 
             // Forces finalizers to run before the copy, so connections still held by earlier
