@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using TORLATIX.Data;
+using TORLATIX.UniDataProvider;
+using TORLATIX.UniDataProvider.Schema;
+using TORLATIX.UniDataProvider.UniDbTypeMapping;
+using TORLATIX.ValvaRia.Business;
+using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.DataService;
+using Xunit;
+
+namespace DataService.Tests
+{
+    public class UserServiceTests
+    {
+        static string Bin => AppDomain.CurrentDomain.BaseDirectory;
+
+        static UserServiceTests()
+        {
+            UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(Bin, "Schemas", "UniDbDefinitions.xml"));
+            DataConnector.SchemaResourcePath = Path.Combine(Bin, "Schemas");
+        }
+
+        /// <summary>A new SQLite project database made from the WCUSER model, the way the updater builds its schema.</summary>
+        static ConnectionInfo NewProject()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "vxservice-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            UniSchema uniSchema = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCUSER.csdl"), Path.Combine(Bin, "Schemas", "UniSchemaIndexesWCX.xml"));
+            UniDataProvider.CreateSQLiteDb(Path.Combine(folder, "Project.db3"), uniSchema);
+            return new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = "Project.db3" };
+        }
+
+        /// <summary>
+        /// The user service as its instance provider makes it for repository 1, the project database: a project and a
+        /// section made and inserted through the service's operations land in the database, and its query answers from it.
+        /// </summary>
+        [Fact]
+        public void AProjectAndSectionInsertedThroughTheUserServiceAreWrittenToTheProjectDatabase()
+        {
+            ConnectionInfo info = NewProject();
+            DataSources.EntityRepository = new List<VXDataRepository> { new VXDataRepository(1, "SQLite", info.DataSource, info.DatabaseName) };
+            var service = new UserService(1);
+
+            Project project = service.NewProject1("P1", "UKN", true);
+            Assert.True(service.InsertProject(project).Executed);
+            Guid projectPk = project.PrimaryKey;
+            Section section = service.NewSection3(projectPk, "S1", "UKN", true);
+            section.Data.OBJ_Project_FK = projectPk;
+            Assert.True(service.InsertSection(section).Executed);
+
+            Section found = service.SECTIONS("T0.OBJ_Project_FK = GUID '" + projectPk + "'", "T0.OBJ_Key", 0, 0);
+            Assert.Equal(new[] { "S1" }, found.DataSet.Select(s => s.OBJ_Key).ToArray());
+
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var ent = new WCUSEREntities(connector.ToString()))
+            {
+                SECTION stored = ent.SECTION.Single();
+                Assert.Equal("S1", stored.OBJ_Key);
+                Assert.Equal("P1", ent.PROJECT.Single(p => p.PRJ_PK == projectPk).PRJ_Key);
+                Assert.Equal(projectPk, stored.OBJ_Project_FK);
+            }
+        }
+
+        /// <summary>A session that holds the lock commits only with its own lock guid; another guid is told the session is busy.</summary>
+        [Fact]
+        public void CommitUnderALockNeedsTheLocksGuid()
+        {
+            ConnectionInfo info = NewProject();
+            DataSources.EntityRepository = new List<VXDataRepository> { new VXDataRepository(1, "SQLite", info.DataSource, info.DatabaseName) };
+            UserService.KeepAlive = true;
+            try
+            {
+                var service = new UserService(1);
+                Guid lockGuid = Guid.NewGuid();
+                Assert.Equal(1, service.Lock(lockGuid).Records);
+                Assert.Equal(-1, service.Lock(Guid.NewGuid()).Records);
+                Assert.True(service.InsertProject(service.NewProject1("P1", "UKN", false)).Executed);
+
+                ObjectState busy = service.Commit(0, "", Guid.NewGuid());
+                Assert.True(busy.BusyException);
+                Assert.False(busy.Executed);
+                ObjectState committed = service.Commit(0, "", lockGuid);
+                Assert.True(committed.Executed);
+                Assert.Equal(1, committed.Records);
+            }
+            finally
+            {
+                UserService.KeepAlive = false;
+            }
+
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var ent = new WCUSEREntities(connector.ToString()))
+            {
+                Assert.Equal("P1", ent.PROJECT.Single().PRJ_Key);
+            }
+        }
+    }
+}
