@@ -33,6 +33,9 @@ namespace TORLATIX.Core
 
         public string Display { get; set; }
 
+        /// <summary>The item's shown text: its first text.</summary>
+        public string Text => Texts.Length > 0 ? Texts[0] : Display;
+
         public object Value { get; set; }
 
         public object Tag { get; set; }

@@ -18,6 +18,8 @@ namespace TORLATIX.Core
             UpstreamNodeDashDownstreamNode = 3,
             PlrSuffixAuto = 4,
             PlrSuffix = 5,
+            /// <summary>The key is the value entered, no format (the fallback without a project).</summary>
+            Value = 6,
             Custom = 99,
         }
 
@@ -104,6 +106,16 @@ namespace TORLATIX.Core
             return Apply(isLateral ? GetLateralFormat(format) : GetSectionFormat(format), values);
         }
 
+        /// <summary>As GetDefaultSectionKey; where the configured format is empty, the key follows <paramref name="defaultIfEmpty"/>.</summary>
+        public string GetDefaultSectionKey(Dictionary<string, string> values, bool isLateral, AutoNaming.AutoNameFormat defaultIfEmpty)
+        {
+            var format = GetAutonamingFormat();
+            var text = isLateral ? GetLateralFormat(format) : GetSectionFormat(format);
+            if (string.IsNullOrEmpty(text))
+                text = isLateral ? GetLateralFormat(defaultIfEmpty) : GetSectionFormat(defaultIfEmpty);
+            return Apply(text, values);
+        }
+
         public string GetDefaultSectionAssetNumber(Dictionary<string, string> values, bool isLateral)
         {
             var format = GetAutonamingFormat();
@@ -113,6 +125,13 @@ namespace TORLATIX.Core
         public string GetDefaultNodeKey(Dictionary<string, string> values)
         {
             return Apply(GetNodeFormat(GetAutonamingFormat()), values);
+        }
+
+        /// <summary>As GetDefaultNodeKey; where the configured format is empty, the key follows <paramref name="defaultIfEmpty"/>.</summary>
+        public string GetDefaultNodeKey(Dictionary<string, string> values, AutoNaming.AutoNameFormat defaultIfEmpty)
+        {
+            var text = GetNodeFormat(GetAutonamingFormat());
+            return Apply(string.IsNullOrEmpty(text) ? GetNodeFormat(defaultIfEmpty) : text, values);
         }
 
         /// <summary>True when the key format names the start or end node of the inspection (START_NODE_KEY, END_NODE_KEY).</summary>

@@ -10,6 +10,7 @@ namespace TORLATIX.Core
     public static class CoreLibExtensions
     {
         public static bool DataField(this bool? value) { return CoreLib.DataField(value); }
+        public static T Scalar<T>(this object[] config, int position = 0) { return BaseConfig.Scalar<T>(config, position); }
         public static int DataField(this int? value) { return CoreLib.DataField(value); }
         public static long DataField(this long? value) { return CoreLib.DataField(value); }
         public static decimal DataField(this decimal? value) { return CoreLib.DataField(value); }

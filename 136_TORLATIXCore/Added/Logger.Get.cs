@@ -7,5 +7,11 @@ namespace TORLATIX.Core.Logs
         {
             return Get<T>(VXComponent.Unknown);
         }
+
+        /// <summary>A logger of the named class whose caller names no component (logged as Unknown).</summary>
+        public static Logger Get(string className)
+        {
+            return Get(className, VXComponent.Unknown);
+        }
     }
 }

@@ -838,7 +838,11 @@ namespace TORLATIX.Core
         msgOpenDatabaseStarted = 2265,
         msgRollingStarter3D_StartedWithoutDialog = 2266,
         msgRollingStarter3D_StoppedWithoutDialog = 2267,
-        msgSelectObject = 2268
+        msgSelectObject = 2268,
+        ValvaRiaWebIntegrationTrailVxStarted = 2269,
+        ValvaRiaWebIntegrationTrailVxEnded = 2270,
+        DatabaseRespositoryChanged = 2271,
+        ProjListUpdate = 2272
     }
 
      #endregion
@@ -961,6 +965,7 @@ namespace TORLATIX.Core
         /// Encrypt the settings-File
         /// </summary>
         Encrypt = 8,
+        Encode = Encrypt,
         #endregion
 
         #region type of file location

@@ -7,7 +7,7 @@ namespace TORLATIX.Core
     /// Application-wide message broadcast that delivers NewMessage handlers on the UI thread when
     /// that thread can be identified.
     /// </summary>
-    public class Messaging
+    public partial class Messaging
     {
         private static IntPtr _mainWindowHandle = IntPtr.Zero;
         /// <summary>

@@ -166,6 +166,7 @@ namespace TORLATIX.Core.Logs
         Win,
         eStandardImportEngine,
         reporting,
-        Win_CommonBase
+        Win_CommonBase,
+        TORLATIX_ValvaRia_WebIntegration_WebPublish_DownloadManager
     }
 }
