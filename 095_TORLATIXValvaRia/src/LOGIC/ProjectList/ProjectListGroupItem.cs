@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using TORLATIX.ValvaRia.Business.Project;
+using static TORLATIX.ValvaRia.Business.Project;
 
 namespace TORLATIX.ValvaRia.LOGIC.ProjectList
 {
