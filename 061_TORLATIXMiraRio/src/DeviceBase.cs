@@ -158,7 +158,7 @@ namespace TORLATIX.MiraRio
             return false;
         }
 
-        internal virtual ReturnCodes ExecuteCrawlerCommand(ValvaRiaCOMM.CrawlerUICommands cmd, int i1, int i2, object o1, object o2) // Crawler / camera control
+        internal virtual ReturnCodes ExecuteCrawlerCommand(ValvaRiaCOMM.CrawlerUICommands cmd, int i1, int i2, object o1 = null, object o2 = null) // Crawler / camera control
         {
             clsLogging.WriteForcedMsg(MSG_WARN, CLASS_TYPE, CLASS_NAME, "", "This device does not support crawler / camera control");
             return ReturnCodes.Unsupported;
@@ -343,7 +343,7 @@ namespace TORLATIX.MiraRio
             m_ValvaRiaCOMM = null;
         }
 
-        public ReturnCodes ExecuteFunction(Functions functionID, int i1, int i2, int i3, string s) // Execution of defined functions which are not predefined by the COMM (see IVDevice.h for information about defined functions)
+        public ReturnCodes ExecuteFunction(Functions functionID, int i1 = 0, int i2 = 0, int i3 = 0, string s = null) // Execution of defined functions which are not predefined by the COMM (see IVDevice.h for information about defined functions)
         {
             try
             {
@@ -373,7 +373,7 @@ namespace TORLATIX.MiraRio
             return CheckFunction_Instance(functionID);
         }
 
-        public int QueryFeature(Functions functionID, int i1) // Returns device specific information
+        public int QueryFeature(Functions functionID, int i1 = 0) // Returns device specific information
         {
             return QueryFeature_Instance(functionID, i1);
         }

@@ -1,6 +1,5 @@
 using TORLATIX.Core;
 using TORLATIX.PhotoAssistant.Core;
-using TORLATIX.PhotoAssistant.Core.Settings;
 using TORLATIX.Tech;
 using System;
 using System.Diagnostics;

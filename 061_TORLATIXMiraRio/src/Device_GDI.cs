@@ -4,6 +4,7 @@ using System.IO.Ports;
 using System.Drawing;
 using TORLATIX.Core;
 using TORLATIX.Tech.Multimedia;
+using ValvaRia.VideoOverlay;
 using static TORLATIX.MiraRio.ValvaRiaCOMM;
 
 namespace TORLATIX.MiraRio

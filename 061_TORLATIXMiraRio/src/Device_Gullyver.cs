@@ -4,7 +4,6 @@ using System.IO.Ports;
 using ValvaRia.VideoInterfaces;
 
 using TORLATIX.Core;
-using TORLATIX.Tech.CS;
 
 #pragma warning disable 162
 

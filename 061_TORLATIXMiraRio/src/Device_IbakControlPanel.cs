@@ -6,7 +6,6 @@ using TORLATIX.Tech;
 using IBAKControlPanel;
 using IBAKControlPanel.Commands;
 using TORLATIX.Tech.Multimedia;
-using TORLATIX.Tech.SimpleValueTypes;
 using System.Windows.Forms;
 using TORLATIX.MiraRio.DevUI;
 using TORLATIX.MiraRio;

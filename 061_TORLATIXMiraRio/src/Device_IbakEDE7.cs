@@ -1,7 +1,6 @@
 namespace TORLATIX.MiraRio
 {
    using TORLATIX.Core;
-   using TORLATIX.Tech.CS;
    using global::ValvaRia.VideoInterfaces;
    using System;
    using System.Diagnostics;
@@ -1232,7 +1231,7 @@ namespace TORLATIX.MiraRio
          return ReturnCodes.Success;
       }
 
-      private ReturnCodes SetDevDistanceUnit(DistanceUnits unit)
+      private ReturnCodes SetDevDistanceUnit(ValvaRiaCOMM.DistanceUnits unit)
       {
          // Feet is code 3 and every other unit is code 4. The same value is sent with both 0x25
          // and 0x26.

@@ -5,7 +5,7 @@ using System.IO.Ports;
 using TORLATIX.Core;
 using ValvaRia.VideoInterfaces;
 
-using Settings = TORLATIX.MiraRio.ValvaRiaCOMM.Settings;
+using Settings = TORLATIX.MiraRio.Settings;
 
 namespace TORLATIX.MiraRio
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using TORLATIX.Core;
-using TORLATIX.Tech.CS;
 using ValvaRia.VideoInterfaces;
 using System.Windows.Forms;
 using System.Diagnostics;

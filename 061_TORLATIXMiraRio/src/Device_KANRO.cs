@@ -3,7 +3,6 @@ using System.IO.Ports;
 using System.Text;
 using System.Diagnostics;
 using TORLATIX.Core;
-using TORLATIX.Tech.CS;
 using ValvaRia.VideoInterfaces;
 
 namespace TORLATIX.MiraRio

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using TORLATIX.Core;
 using ValvaRia.VideoInterfaces;
-using TORLATIX.Tech.CS;
 
 using TORLATIX.MiraRio.DevUI;
 using TORLATIX.MiraRio;

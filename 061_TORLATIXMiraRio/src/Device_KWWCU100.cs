@@ -10,7 +10,6 @@ using System.Diagnostics;
 using ValvaRia.VideoInterfaces;
 using ValvaRia.VideoOverlay;
 using TORLATIX.Core;
-using TORLATIX.Core.WinUtils;
 
 namespace TORLATIX.MiraRio
 {

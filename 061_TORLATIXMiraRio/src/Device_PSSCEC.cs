@@ -5,7 +5,6 @@ using System.IO.Ports;
 using System.Threading;
 using System;
 using TORLATIX.Core;
-using TORLATIX.Tech.CS;
 using ValvaRia.VideoInterfaces;
 
 namespace TORLATIX.MiraRio

@@ -1,5 +1,4 @@
 using System;
-using TORLATIX.Tech.CS;
 using ValvaRia.VideoInterfaces;
 using System.Text;
 using System.Collections.Generic;

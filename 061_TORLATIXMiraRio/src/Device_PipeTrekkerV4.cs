@@ -1,5 +1,4 @@
 using TORLATIX.Core;
-using TORLATIX.PhotoAssistant.Core.Settings;
 using System;
 using System.Diagnostics;
 using System.Linq;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Text;
 
 using TORLATIX.Core;
-using TORLATIX.Exceptions;
 
 using ValvaRia.VideoInterfaces;
 

@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Text;
 using System.Collections;
 
-using TORLATIX.Tech.CS.Protocols;
 using TORLATIX.Core;
 using ValvaRia.VideoInterfaces;
 

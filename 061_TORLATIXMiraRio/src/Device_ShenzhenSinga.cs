@@ -1,5 +1,4 @@
 using TORLATIX.Core;
-using TORLATIX.Core.Debug;
 using System;
 using System.Diagnostics;
 using System.Text;

@@ -11,8 +11,8 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Text;
 using System.Windows.Forms;
-using ValvaRia.VideoInterfaces;
-using ValvaRia.VideoOverlay;
+using global::ValvaRia.VideoInterfaces;
+using global::ValvaRia.VideoOverlay;
 
 
 namespace TORLATIX.MiraRio
@@ -757,7 +757,7 @@ namespace TORLATIX.MiraRio
         /// Returns the GDI object behind an overlay object, or null for objects that have none.
         /// objectNo is not used.
         /// </summary>
-        public override ValvaRia.VideoOverlay.GDIObject GraGetObject(OSDObjects GraObj, int objectNo)
+        public override global::ValvaRia.VideoOverlay.GDIObject GraGetObject(OSDObjects GraObj, int objectNo)
         {
             switch (GraObj)
             {

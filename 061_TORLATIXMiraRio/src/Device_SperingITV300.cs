@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using TORLATIX.Core;
-using TORLATIX.Tech.CS;
 using ValvaRia.VideoInterfaces;
 
 namespace TORLATIX.MiraRio

@@ -7,7 +7,6 @@ using System.Threading;
 
 using ValvaRia.VideoInterfaces;
 using TORLATIX.Core;
-using TORLATIX.ValvaRiaCOMM;
 
 using TORLATIX.MiraRio.UI;
 

@@ -4,14 +4,11 @@ using ValvaRia.VideoInterfaces;
 using static TORLATIX.MiraRio.ValvaRiaCOMM;
 
 using Newtonsoft.Json;
-using IBAKGS.Interfaces.IBAK3DGreenSocket;
-using IBAKControlPanelLib.Devices;
 
 using TORLATIX.MiraRio.Properties;
 
 using USDigital;
 
-using IBAKGS.Interfaces.IBAK3DGreenSocket.Enums;
 
 
 

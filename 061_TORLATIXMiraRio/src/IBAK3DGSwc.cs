@@ -9,11 +9,9 @@ using System.Threading;
 using ValvaRia.VideoInterfaces;
 using System.Runtime.Serialization.Json;
 using TORLATIX.Core;
-using TORLATIX.Core.Win32;
 using TORLATIX.Tech.Multimedia;
 using TORLATIX;
 using IBAK_3DGS;
-using Win32 = TORLATIX.Core.Win32;
 using TORLATIX.MiraRio.UI;
 using System.Runtime.InteropServices.ComTypes;
 

@@ -10,8 +10,6 @@ using System.Drawing;
 using System.Windows;
 using System.Timers;
 using TORLATIX.Core;
-using TORLATIX.Core.Devices;
-using TORLATIX.Tech.CS.Devices;
 using IBAKCONTROLPANELLib;
 using MiveZaLib;
 using USB4WrapperNS;

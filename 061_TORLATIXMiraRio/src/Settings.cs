@@ -242,7 +242,7 @@ namespace TORLATIX.MiraRio
 
         // Read or save a device setting
         internal static object GetDeviceSetting(
-            DevSettings Setting, string Section, int Par1)
+            DevSettings Setting, string Section = "", int Par1 = 0)
         {
 
             return GetSetDeviceSetting(Setting, false, null, Section, Par1);
@@ -253,7 +253,7 @@ namespace TORLATIX.MiraRio
         /// this cast then throws.
         /// </summary>
         internal static bool GetDeviceSettingBool(
-            DevSettings Setting, string Section, int Par1)
+            DevSettings Setting, string Section = "", int Par1 = 0)
         {
 
             return (bool)GetSetDeviceSetting(Setting, false, null, Section, Par1);
@@ -265,7 +265,7 @@ namespace TORLATIX.MiraRio
         /// cannot be read through this method.
         /// </summary>
         internal static int GetDeviceSettingInt(
-           DevSettings Setting, string Section, int Par1,
+           DevSettings Setting, string Section = "", int Par1 = 0,
             object defValue = null)
         {
 
@@ -276,7 +276,7 @@ namespace TORLATIX.MiraRio
         /// The return value of the underlying Set is discarded here.
         /// </summary>
         internal static void SetDeviceSetting(
-            DevSettings Setting, object Value, string Section, int Par1)
+            DevSettings Setting, object Value, string Section = "", int Par1 = 0)
         {
 
             GetSetDeviceSetting(Setting, true, Value, Section, Par1);
@@ -2177,12 +2177,12 @@ namespace TORLATIX.MiraRio
         /// ConfigSet is used directly as the section name, so each configuration set is its own
         /// section in the general store.
         /// </summary>
-        internal static object GetValvaRiaCOMMSettingCS(ConfigSetSettings Setting, string ConfigSet, int Par1)
+        internal static object GetValvaRiaCOMMSettingCS(ConfigSetSettings Setting, string ConfigSet, int Par1 = 0)
         {
             return GetSetValvaRiaCOMMSettingCS(Setting, false, null, ConfigSet, Par1);
         }
 
-        internal static void SetValvaRiaCOMMSettingCS(ConfigSetSettings Setting, object Value, string ConfigSet, int Par1)
+        internal static void SetValvaRiaCOMMSettingCS(ConfigSetSettings Setting, object Value, string ConfigSet, int Par1 = 0)
         {
             GetSetValvaRiaCOMMSettingCS(Setting, true, Value, ConfigSet, Par1);
         }

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 
 using ValvaRia.VideoInterfaces;
 using ValvaRia.VideoOverlay;
+using TORLATIX.Core;
 using System.Diagnostics;
 
 namespace TORLATIX.MiraRio

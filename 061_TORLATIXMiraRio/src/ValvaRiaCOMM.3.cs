@@ -12,7 +12,7 @@ namespace TORLATIX.MiraRio
 	public partial class ValvaRiaCOMM
 	{
 		#region Public Functions
-		public ReturnCodes ExecuteFunction(Functions functionID, int i1, int i2, int i3, string s)
+		public ReturnCodes ExecuteFunction(Functions functionID, int i1 = 0, int i2 = 0, int i3 = 0, string s = null)
 		{
 			try
 			{
@@ -396,7 +396,7 @@ namespace TORLATIX.MiraRio
 		}
 
 
-		public int QueryFeature(Functions functionID, int i1)
+		public int QueryFeature(Functions functionID, int i1 = 0)
 		{
 			// Internal functions have no feature data; 0 also means no device or no support.
 			if (m_AllFunctionArr[(int)functionID].IsInternal)

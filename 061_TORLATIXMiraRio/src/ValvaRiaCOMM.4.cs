@@ -9,7 +9,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms.VisualStyles;
 using ValvaRia.VideoInterfaces;
 using TORLATIX.PhotoAssistant.Core;
-using TORLATIX.Tech.CS;
 using TORLATIX.MiraRio.DevUI;
 using TORLATIX.MiraRio.UI;
 using Values = ValvaRia.VideoInterfaces.Values;

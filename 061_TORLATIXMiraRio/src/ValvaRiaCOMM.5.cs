@@ -10,8 +10,6 @@ using System.Threading;
 using System.Windows.Forms;
 using TORLATIX.Core;
 using TORLATIX.PhotoAssistant.Core;
-using TORLATIX.Tech.CS;
-using TORLATIX.Tech.CS.Interfaces;
 using TORLATIX.MiraRio.DevFt;
 using TORLATIX.MiraRio.UI;
 using Newtonsoft.Json.Linq;

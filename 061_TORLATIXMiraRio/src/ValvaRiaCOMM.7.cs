@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Forms;
 using TORLATIX.Core;
-using TORLATIX.Tech.CS;
 using ValvaRia.VideoInterfaces;
 using ValvaRia.VideoOverlay;
 

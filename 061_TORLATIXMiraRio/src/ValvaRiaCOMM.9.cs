@@ -223,7 +223,7 @@ namespace TORLATIX.MiraRio
 			/// identifier, e.g. tInt gives "tInt"; renaming an enum member changes what receivers
 			/// see.
 			/// </summary>
-			public XchgDeviceConfiguration(CfgDataPages Page, CfgDataTypes DataType, int CfgId, int ParentCfgId, object CurrentValue, object DefaultValue, string DisplayText, int Index, int GroupNo)
+			public XchgDeviceConfiguration(CfgDataPages Page, CfgDataTypes DataType, int CfgId, int ParentCfgId, object CurrentValue, object DefaultValue, string DisplayText, int Index = 0, int GroupNo = 0)
 			{
 				this.Page = Page;
 				this.DataTypeInt = DataType;
@@ -248,9 +248,9 @@ namespace TORLATIX.MiraRio
 		public class XchgDataTypeBool
 		{
 			public bool CurrentValue;
-			public XchgDataTypeBool(bool CurrentValue)
+			public XchgDataTypeBool(bool val)
 			{
-				this.CurrentValue = CurrentValue;
+				this.CurrentValue = val;
 			}
 		}
 		public class XchgDataTypeInt
@@ -289,7 +289,7 @@ namespace TORLATIX.MiraRio
 			/// CurrentValue against it.
 			/// </summary>
 			public int MaxLength;
-			public XchgDataTypeString(string CurrentValue, int MaxLength)
+			public XchgDataTypeString(string CurrentValue, int MaxLength = 0)
 			{
 				this.CurrentValue = CurrentValue;
 				this.MaxLength = MaxLength;

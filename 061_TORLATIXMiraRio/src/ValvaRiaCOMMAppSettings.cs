@@ -1,4 +1,3 @@
-using TORLATIX_Core.Settings;
 
 namespace TORLATIX.MiraRio
 {

@@ -1,5 +1,4 @@
 using System;
-using Config = TORLATIX.Core.clsConfig;
 using TORLATIX.Core;
 using ValvaRia.VideoInterfaces;
 

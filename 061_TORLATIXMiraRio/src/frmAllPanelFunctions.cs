@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using TORLATIX.Core;
-using TORLATIX.Tech.CS;
 using ValvaRia.VideoInterfaces;
-using static TORLATIX.MiraRio.frmMain;
 
 namespace TORLATIX.MiraRio
 {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using TORLATIX.Core;
-using TORLATIX.Tech.CS;
 using static TORLATIX.MiraRio.ValvaRiaCOMM;
 
 namespace TORLATIX.MiraRio.DevFt
@@ -66,22 +65,22 @@ namespace TORLATIX.MiraRio.DevFt
         private void btnNormNTSC_Click(object sender, EventArgs e)
         {
             // 0 selects NTSC and 1 selects PAL (see btnNormPAL_Click); the other arguments stay 0.
-            m_Device.ExecuteFunction(ValvaRia.VideoInterfaces.Functions.EDE_Menu, 0, 0, 0, null);
+            m_Device.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.EDE_Menu, 0, 0, 0, null);
         }
 
         private void btnNormPAL_Click(object sender, EventArgs e)
         {
-            m_Device.ExecuteFunction(ValvaRia.VideoInterfaces.Functions.EDE_Menu, 1, 0, 0, null);
+            m_Device.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.EDE_Menu, 1, 0, 0, null);
         }
 
         private void btnInputComposite_Click(object sender, EventArgs e)
         {
-            m_Device.ExecuteFunction(ValvaRia.VideoInterfaces.Functions.EDE_InputSelect, 0, 0, 0, null);
+            m_Device.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.EDE_InputSelect, 0, 0, 0, null);
         }
 
         private void btnInputSVideo_Click(object sender, EventArgs e)
         {
-            m_Device.ExecuteFunction(ValvaRia.VideoInterfaces.Functions.EDE_InputSelect, 1, 0, 0, null);
+            m_Device.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.EDE_InputSelect, 1, 0, 0, null);
         }
 
         /// <summary>
@@ -90,22 +89,22 @@ namespace TORLATIX.MiraRio.DevFt
         /// </summary>
         private void btnDistanceFeet_Click(object sender, EventArgs e)
         {
-            m_Device.ExecuteFunction(ValvaRia.VideoInterfaces.Functions.EDE_DistanceUnit, 2, 1, 0, null);
+            m_Device.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.EDE_DistanceUnit, 2, 1, 0, null);
         }
 
         private void btnDistanceMeter_Click(object sender, EventArgs e)
         {
-            m_Device.ExecuteFunction(ValvaRia.VideoInterfaces.Functions.EDE_DistanceUnit, 1, 1, 0, null);
+            m_Device.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.EDE_DistanceUnit, 1, 1, 0, null);
         }
 
         private void btnDateEN_Click(object sender, EventArgs e)
         {
-            m_Device.ExecuteFunction(ValvaRia.VideoInterfaces.Functions.EDE_DateFormat, 0, 0, 0, null);
+            m_Device.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.EDE_DateFormat, 0, 0, 0, null);
         }
 
         private void btnDateDE_Click(object sender, EventArgs e)
         {
-            m_Device.ExecuteFunction(ValvaRia.VideoInterfaces.Functions.EDE_DateFormat, 1, 0, 0, null);
+            m_Device.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.EDE_DateFormat, 1, 0, 0, null);
         }
 
         /// <summary>
@@ -115,7 +114,7 @@ namespace TORLATIX.MiraRio.DevFt
         /// </summary>
         private void cboLanguage_SelectedIndexChanged(object sender, EventArgs e)
         {
-            m_Device.ExecuteFunction(ValvaRia.VideoInterfaces.Functions.EDE_CharSet, cboLanguage.SelectedIndex + 1, 0, 0, null);
+            m_Device.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.EDE_CharSet, cboLanguage.SelectedIndex + 1, 0, 0, null);
         }
 
         #endregion
@@ -190,7 +189,7 @@ namespace TORLATIX.MiraRio.DevFt
         /// Only the eight flags this panel edits are accepted. Any other id is logged and returns
         /// SettingUnknown without being stored, so a new checkbox also needs a case here.
         /// </summary>
-        public override ValvaRia.VideoInterfaces.ReturnCodes SaveASetting(Settings.DevSettings CfgId, object value, int Par1)
+        public override global::ValvaRia.VideoInterfaces.ReturnCodes SaveASetting(Settings.DevSettings CfgId, object value, int Par1)
         {
             switch (CfgId)
             {
@@ -203,11 +202,11 @@ namespace TORLATIX.MiraRio.DevFt
                 case Settings.DevSettings.EnableLogging:
                 case Settings.DevSettings.EnableLoggingBK:
                     Settings.SetDeviceSetting(CfgId, value, m_dte.InternalName, Par1);
-                    return ValvaRia.VideoInterfaces.ReturnCodes.NoError;
+                    return global::ValvaRia.VideoInterfaces.ReturnCodes.NoError;
                 default:
                     clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.ErMe, clsCore.enmClassTypes.IbakEDE7V2, m_dte.InternalName, "SaveASetting",
                         string.Format("Device does not have setting {0}", CfgId));
-                    return ValvaRia.VideoInterfaces.ReturnCodes.SettingUnknown;
+                    return global::ValvaRia.VideoInterfaces.ReturnCodes.SettingUnknown;
             }
         }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
 
 namespace TORLATIX.MiraRio.DevFt {
     // 10.08.2023   original implementation
@@ -19,8 +20,8 @@ namespace TORLATIX.MiraRio.DevFt {
         #region Internal methods and functions
         // call the constructor of the base class DeviceBase and then read device specific
         // setting configuration files and set local variables
-        public FtDevice_IpekDE03(DeviceScanBase.DeviceBase dev, 
-                                 DeviceScanBase.Config.DeviceTableEntry dte, bool showInternalSettings) : base(dev, dte, showInternalSettings) {
+        public FtDevice_IpekDE03(DeviceBase dev, 
+                                 DeviceTableEntry dte, bool showInternalSettings) : base(dev, dte, showInternalSettings) {
             // Only the offline page carries settings on this model, so the other three setting
             // pages are flagged as absent.
             InitializeComponent();
@@ -83,7 +84,7 @@ namespace TORLATIX.MiraRio.DevFt {
             SaveASetting(Settings.DevSettings.EncodingCodePage, cboEncoding.SelectedIndex);
             return true;
         }
-        public override ValvaRia.VideoInterfaces.ReturnCodes SaveASetting(Settings.DevSettings CfgId, object value, int Par1) {
+        public override global::ValvaRia.VideoInterfaces.ReturnCodes SaveASetting(Settings.DevSettings CfgId, object value, int Par1) {
             switch (CfgId) {
                 case Settings.DevSettings.HasMHViewDirection:
                 case Settings.DevSettings.InclinationDigitalDef0:
@@ -98,9 +99,9 @@ namespace TORLATIX.MiraRio.DevFt {
                     // Setting ids this model does not handle are logged as a warning and reported
                     // as an unknown request rather than stored.
                     TORLATIX.Core.clsLogging.WriteForcedMsg(TORLATIX.Core.clsLogging.enmMsgTypes.Warning, TORLATIX.Core.clsCore.enmClassTypes.ExecEngine, m_dte.InternalName, "SaveASetting", $"Device does not have setting {CfgId}");
-                    return ValvaRia.VideoInterfaces.ReturnCodes.errUnknownRequest;
+                    return global::ValvaRia.VideoInterfaces.ReturnCodes.errUnknownRequest;
             }
-            return ValvaRia.VideoInterfaces.ReturnCodes.eOk;
+            return global::ValvaRia.VideoInterfaces.ReturnCodes.eOk;
         }
 
         protected override void Dispose(bool disposing) {

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using ValvaRia.VideoInterfaces;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
 
 
 
@@ -32,8 +33,8 @@ namespace TORLATIX.MiraRio.DevFt {
         #region Internal methods and functions
         // call the constructor of the base class DeviceBase and then read device specific
         // setting configuration files and set local variables
-        public FtDevice_IpekDE08(DeviceScanBase.DeviceBase dev, 
-                                 DeviceScanBase.Config.DeviceTableEntry dte, bool showInternalSettings) : base(dev, dte, showInternalSettings) {
+        public FtDevice_IpekDE08(DeviceBase dev, 
+                                 DeviceTableEntry dte, bool showInternalSettings) : base(dev, dte, showInternalSettings) {
             InitializeComponent();
             // Only the offline page carries settings on this model, so the other three setting
             // pages are flagged as absent.

@@ -3,7 +3,7 @@ namespace TORLATIX.MiraRio.DevFt
   using TORLATIX.Core;
   using System;
   using System.Collections.Generic;
-  using ValvaRia.VideoInterfaces;
+  using global::ValvaRia.VideoInterfaces;
   using static TORLATIX.MiraRio.ValvaRiaCOMM;
 
   //============================================================================================================================================

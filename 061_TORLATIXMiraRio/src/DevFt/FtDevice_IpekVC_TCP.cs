@@ -5,7 +5,7 @@ namespace TORLATIX.MiraRio.DevFt
   using System.Collections.Generic;
   using System.Linq;
   using System.Net;
-  using ValvaRia.VideoInterfaces;
+  using global::ValvaRia.VideoInterfaces;
   using static TORLATIX.MiraRio.ValvaRiaCOMM;
 
   //============================================================================================================================================

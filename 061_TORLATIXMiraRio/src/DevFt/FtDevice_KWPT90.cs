@@ -7,7 +7,6 @@ using static TORLATIX.MiraRio.ValvaRiaCOMM;
 using ValvaRia.VideoInterfaces;
 
 using TORLATIX.Core;
-using TORLATIX.CoreWIN;
 using TORLATIX.MiraRio.Properties;
 
 namespace TORLATIX.MiraRio.DevFt

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using ValvaRia.VideoInterfaces;
 
 using static TORLATIX.MiraRio.ValvaRiaCOMM;
-using Settings = ValvaRiaCOMM.Settings;
+using Settings = TORLATIX.MiraRio.Settings;
 
 using TORLATIX.Core;
 

@@ -8,7 +8,7 @@ using TORLATIX.Core;
 using ValvaRia.VideoInterfaces;
 
 using static TORLATIX.MiraRio.ValvaRiaCOMM;
-using Settings = ValvaRiaCOMM.Settings;
+using Settings = TORLATIX.MiraRio.Settings;
 
 namespace TORLATIX.MiraRio.DevFt
 {

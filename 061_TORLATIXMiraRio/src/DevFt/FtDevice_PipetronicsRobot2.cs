@@ -6,7 +6,6 @@ using System.Net;
 using System.Net.Sockets;
 using static TORLATIX.MiraRio.ValvaRiaCOMM;
 using TORLATIX.Core;
-using TORLATIX.Tech.Lib;
 using ValvaRia.VideoInterfaces;
 
 namespace TORLATIX.MiraRio.DevFt

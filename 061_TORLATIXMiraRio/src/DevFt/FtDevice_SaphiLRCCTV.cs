@@ -105,7 +105,7 @@ namespace TORLATIX.MiraRio.DevFt
         /// Only the four keys this panel owns are written; any other key is logged and reported as
         /// unknown, and nothing is stored.
         /// </summary>
-        public override ValvaRia.VideoInterfaces.ReturnCodes SaveASetting(Settings.DevSettings CfgId, object value, int Par1)
+        public override global::ValvaRia.VideoInterfaces.ReturnCodes SaveASetting(Settings.DevSettings CfgId, object value, int Par1)
         {
             switch (CfgId)
             {
@@ -117,9 +117,9 @@ namespace TORLATIX.MiraRio.DevFt
                     break;
                 default:
                     Core.clsLogging.WriteForcedMsg(Core.clsLogging.enmMsgTypes.FUNCTIONRESULT, Core.clsCore.enmClassTypes.DEVICE, this.m_dte.InternalName, "SaveASetting", string.Format("Device deos not have setting {0}", CfgId));
-                    return ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_SETTING_UNKNOWN;
+                    return global::ValvaRia.VideoInterfaces.ReturnCodes.DEVICE_SETTING_UNKNOWN;
             }
-            return ValvaRia.VideoInterfaces.ReturnCodes.OK;
+            return global::ValvaRia.VideoInterfaces.ReturnCodes.OK;
         }
 
         protected override void Dispose(bool disposing)

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using TORLATIX.Core;
-using ValvaRia.Database.SettingsAccess;
 using ValvaRia.VideoInterfaces;
 using static TORLATIX.MiraRio.ValvaRiaCOMM;
 

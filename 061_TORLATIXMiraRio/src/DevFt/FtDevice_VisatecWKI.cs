@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using TORLATIX.Tech.OverlaySupport;
 
 namespace TORLATIX.MiraRio.DevFt
 {

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using TORLATIX.Core;
-using ValvaRia.VideoInterfaces;
+using global::ValvaRia.VideoInterfaces;
 
 namespace TORLATIX.MiraRio.DevFt
 {
@@ -128,7 +128,7 @@ namespace TORLATIX.MiraRio.DevFt
 		/// <summary>
 		/// Konfigurationseinstellungen sichern
 		/// </summary>
-		public override ValvaRia.VideoInterfaces.ReturnCodes SaveASetting(Settings.DevSettings CfgId, object value, int Par1)
+		public override global::ValvaRia.VideoInterfaces.ReturnCodes SaveASetting(Settings.DevSettings CfgId, object value, int Par1)
 		{
 			switch (CfgId)
 			{

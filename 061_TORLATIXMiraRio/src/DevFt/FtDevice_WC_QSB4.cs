@@ -26,7 +26,7 @@ namespace TORLATIX.MiraRio.DevFt
         private TextBox txtPulsesPerUnitLateral;
         private GroupBox grpMainDistance;
 
-        public FtDevice_WC_QSB4(DevListEntry.DeviceBase dev, TORLATIX.Core.DeviceTableEntry dte, bool showInternalSettings)
+        public FtDevice_WC_QSB4(DeviceBase dev, DeviceTableEntry dte, bool showInternalSettings)
         : base(dev, dte, showInternalSettings)
         {
             // Controls must exist before the page flags are set and before Load fills them.

@@ -21,7 +21,7 @@ namespace TORLATIX.MiraRio.DevFt
         private CheckBox chkEnableLoggingBK;
         private CheckBox chkEnableLogging;
 
-        public FtDevice_WC_QSB_S(DevListEntry.DeviceBase dev, TORLATIX.Core.DeviceTableEntry dte, bool showInternalSettings)
+        public FtDevice_WC_QSB_S(DeviceBase dev, DeviceTableEntry dte, bool showInternalSettings)
         : base(dev, dte, showInternalSettings)
         {
             this.InitializeComponent();

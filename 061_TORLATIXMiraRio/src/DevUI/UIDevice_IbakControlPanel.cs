@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using TORLATIX.Core;
 using TORLATIX.MiraRio.UI;
-using TORLATIX.MiraRio.CommAdapter;
 using ValvaRia.VideoOverlay;
 using ValvaRia.VideoInterfaces;
 

@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using TORLATIX.MiraRio.Configuration;
 using TORLATIX.MiraRio.Properties;
 
 namespace TORLATIX.MiraRio.DevUI

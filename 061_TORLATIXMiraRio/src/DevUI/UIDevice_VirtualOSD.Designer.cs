@@ -1,4 +1,3 @@
-using TORLATIX.MiraRio.Jobs;
 using System;
 using System.Windows.Forms;
 

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using TORLATIX.Core;
-using TORLATIX.MiraRio.Jobs;
 using ValvaRia.VideoInterfaces;
 using ValvaRia.VideoOverlay;
 

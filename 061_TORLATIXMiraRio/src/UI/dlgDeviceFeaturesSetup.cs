@@ -1,5 +1,4 @@
 using TORLATIX.Core;
-using TORLATIX.Tech.CS;
 using TORLATIX.ValvaRia;
 using System;
 using System.ComponentModel;

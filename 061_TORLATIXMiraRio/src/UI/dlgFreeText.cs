@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using TORLATIX.Core;
-using TORLATIX.MiraRio.UI.Controls;
-using TORLATIX.MiraRio.Classes;
-using TORLATIX.Core.Windows.Controls.Panel;
 
 namespace TORLATIX.MiraRio.UI
 {

@@ -36,9 +36,9 @@ namespace TORLATIX.MiraRio.UI
 		}
 
 		// always returns an empty set, since no camera can be controlled
-		internal override List<TORLATIX.ValvaRia.VideoInterfaces.DeviceBase> GetDeviceInstances()
+		internal override List<DeviceBase> GetDeviceInstances()
 		{
-			return new List<TORLATIX.ValvaRia.VideoInterfaces.DeviceBase>();
+			return new List<DeviceBase>();
 		}
 		
 		protected override void FormLoad_FinalSetup(bool enableTimer)

@@ -9,7 +9,6 @@ using TORLATIX.ValvaRia.ResourcesPool;
 using ValvaRia.VideoInterfaces;
 using Settings = TORLATIX.MiraRio.Settings;
 using OSDSettingTranslations = TORLATIX.MiraRio.OSDSettingTranslations;
-using TORLATIX.MiraRio.Helper;
 
 namespace TORLATIX.MiraRio.UI {
     /// <summary>

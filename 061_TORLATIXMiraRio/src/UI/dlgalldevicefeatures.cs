@@ -112,7 +112,7 @@ namespace TORLATIX.MiraRio.UI
                 }                
             }
 
-            foreach(ValvaRia.VideoInterfaces.OSDObjects o in Enum.GetValues(typeof(ValvaRia.VideoInterfaces.OSDObjects)))
+            foreach(global::ValvaRia.VideoInterfaces.OSDObjects o in Enum.GetValues(typeof(global::ValvaRia.VideoInterfaces.OSDObjects)))
             {
                 if (IsValidObject(o))
                 {
@@ -183,14 +183,14 @@ namespace TORLATIX.MiraRio.UI
                         idx2 = 0;
                         // Enum.GetValues returns the same order on each call, so idx2 stays
                         // aligned with the rows built from the same enumeration.
-                        foreach (ValvaRia.VideoInterfaces.OSDObjects o in Enum.GetValues(typeof(ValvaRia.VideoInterfaces.OSDObjects)))
+                        foreach (global::ValvaRia.VideoInterfaces.OSDObjects o in Enum.GetValues(typeof(global::ValvaRia.VideoInterfaces.OSDObjects)))
                         {
                             if (IsValidObject(o))
                             {
                                 // Abbreviated capability flags, e.g. CanOnOff and CanPosition give
                                 // "On Pos ". The cell stays empty when CheckObject returns null.
                                 strValues = "";
-                                ValvaRia.VideoInterfaces.ObjectTableEntry ot = db.CheckObject(o);
+                                global::ValvaRia.VideoInterfaces.ObjectTableEntry ot = db.CheckObject(o);
                                 if (ot != null)
                                 {
                                     if (ot.CanOnOff)
@@ -211,26 +211,26 @@ namespace TORLATIX.MiraRio.UI
 
                         DataGridViewCell dgc;
                         idx2 = 0;
-                        // ValvaRia.VideoInterfaces.Functions.ScreenWidth
+                        // global::ValvaRia.VideoInterfaces.Functions.ScreenWidth
                         {
                             dgc = grdOtherFeatures.Rows[idx2].Cells[d.DeviceID.ToString()];
-                            int iRet = db.QueryFeature(ValvaRia.VideoInterfaces.Functions.ScreenWidth, 0);
+                            int iRet = db.QueryFeature(global::ValvaRia.VideoInterfaces.Functions.ScreenWidth, 0);
                             dgc.Value = iRet.ToString();
                             idx2++;
                         }
-                        // ValvaRia.VideoInterfaces.Functions.ScreenHeight
+                        // global::ValvaRia.VideoInterfaces.Functions.ScreenHeight
                         {
                             dgc = grdOtherFeatures.Rows[idx2].Cells[d.DeviceID.ToString()];
-                            int iRet = db.QueryFeature(ValvaRia.VideoInterfaces.Functions.ScreenHeight, 0);
+                            int iRet = db.QueryFeature(global::ValvaRia.VideoInterfaces.Functions.ScreenHeight, 0);
                             dgc.Value = iRet.ToString();
                             idx2++;
                         }
-                        // ValvaRia.VideoInterfaces.Functions.OSD_Needs_Update
+                        // global::ValvaRia.VideoInterfaces.Functions.OSD_Needs_Update
                         {
                             // This fills the "manual OSD objects" row: "X" only when the query
                             // returns exactly 1.
                             dgc = grdOtherFeatures.Rows[idx2].Cells[d.DeviceID.ToString()];
-                            int iRet = db.QueryFeature(ValvaRia.VideoInterfaces.Functions.OSD_Needs_Update, 0);
+                            int iRet = db.QueryFeature(global::ValvaRia.VideoInterfaces.Functions.OSD_Needs_Update, 0);
                             if (iRet == 1)
                                 dgc.Value = "X";
                             else
@@ -246,7 +246,7 @@ namespace TORLATIX.MiraRio.UI
                         // Pan/Tilt Mode
                         {
                             dgc = grdOtherFeatures.Rows[idx2].Cells[d.DeviceID.ToString()];
-                            int iRet = db.QueryFeature(ValvaRia.VideoInterfaces.Functions.GetPanTiltMode, 0);
+                            int iRet = db.QueryFeature(global::ValvaRia.VideoInterfaces.Functions.GetPanTiltMode, 0);
                             dgc.Value = iRet.ToString();
                             idx2++;
                         }
@@ -306,12 +306,12 @@ namespace TORLATIX.MiraRio.UI
             return true;
         }
 
-        private bool IsValidObject(ValvaRia.VideoInterfaces.OSDObjects obj)
+        private bool IsValidObject(global::ValvaRia.VideoInterfaces.OSDObjects obj)
         {
             switch (obj)
             {
                 // AllOsdObjects gets no row; every other enum member does.
-                case ValvaRia.VideoInterfaces.OSDObjects.AllOsdObjects:
+                case global::ValvaRia.VideoInterfaces.OSDObjects.AllOsdObjects:
                     return false;
             }
 
