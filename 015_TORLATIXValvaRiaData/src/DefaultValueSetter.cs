@@ -131,7 +131,7 @@ namespace TORLATIX.ValvaRia.Data
                 else
                 {
                     // Load the underlying type of the column to parse into
-                    columnType = view.Columns.FirstOrDefault(col => col.BoundProperty.PropertyName == item.BoundProperty.PropertyName)?.DataType.ToSystemType() ?? TemplateColumnDataType.String.ToSystemType();
+                    columnType = view.Columns.FirstOrDefault(col => col.BoundProperty.PropertyName == item.BoundProperty.PropertyName)?.DataType.ToSystemType() ?? TemplateColumnDataType.Text.ToSystemType();
                 }
 
                 _defaultValuesTypes.Add(key, columnType);

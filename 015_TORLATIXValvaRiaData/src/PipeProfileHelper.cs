@@ -22,9 +22,9 @@ namespace TORLATIX.ValvaRia.Data
             var templateSize2Col = detailTemplateView?.Columns.FirstOrDefault(col => col.BoundProperty.PropertyName == "OBJ_Size2");
 
             //Get WCTemplate values
-            var shapeText = template.GetTextForValue(templateShapeCol, section.OBJ_Shape);
-            var size1Text = template.GetTextForValue(templateSize1Col, section.OBJ_Size1);
-            var size2Text = template.GetTextForValue(templateSize2Col, section.OBJ_Size2);
+            var shapeText = BaseTemplateExtensions.GetTextForValue(template, templateShapeCol, section.OBJ_Shape);
+            var size1Text = BaseTemplateExtensions.GetTextForValue(template, templateSize1Col, section.OBJ_Size1);
+            var size2Text = BaseTemplateExtensions.GetTextForValue(template, templateSize2Col, section.OBJ_Size2);
 
             //Build profile from these
             var profile = FormatProfileText(shapeText, size1Text, size2Text, section.OBJ_Unit);

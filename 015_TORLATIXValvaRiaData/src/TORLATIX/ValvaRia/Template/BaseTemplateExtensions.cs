@@ -1,5 +1,4 @@
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.MQ;
 using TORLATIX.ValvaRia.Template;
 using System;
 using System.Collections.Generic;
@@ -39,7 +38,7 @@ namespace TORLATIX.ValvaRia.Template {
                     return typeof(Image);
                 default:
                     switch (typeString) {
-                        case TemplateColumnDataType.String:
+                        case TemplateColumnDataType.Text:
                             return typeof(string);
                         case TemplateColumnDataType.Integer:
                             return typeof(int);
@@ -142,11 +141,11 @@ namespace TORLATIX.ValvaRia.Template {
             Dictionary<string, string> list = null;
 
             // dictionary of Key/Value...
-            if (values.ListType == TemplateValueListType.Translateable) {
+            if (values.ListType == TemplateValueListType.UseInternal) {
                 // Each value takes the first item's text; an item with no texts throws.
                 list = values.Items.ToDictionary(item => item.InternalKey, item => item.Value.Items.FirstOrDefault().Value);
 
-            } else if (values.ListType == TemplateValueListType.Predefined) {
+            } else if (values.ListType == TemplateValueListType.UseKey) {
                 list = values.Items.ToDictionary(item => item.Key, item => item.Value.Items.FirstOrDefault().Value);
             } else {
                 // For lists of other types, the display text is both key and value.
