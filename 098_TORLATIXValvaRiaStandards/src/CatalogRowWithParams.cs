@@ -1,4 +1,5 @@
 using System;
+using TORLATIX.Core;
 using System.Data;
 using System.Collections.Generic;
 

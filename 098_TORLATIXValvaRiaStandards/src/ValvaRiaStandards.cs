@@ -11,7 +11,7 @@ using TORLATIX.Core;
 
 
 namespace TORLATIX.ValvaRia.Standards {
-    public static class ValvaRiaStandards {
+    public static partial class ValvaRiaStandards {
         public const string CLASS_NAME = "TORLATIX.Data.ValvaRiaStandards.ValvaRiaStandards";
         public const string DEFAULT_CATALOG_SCHEMA = "VX_Catalog_Version_3.xsd";
 

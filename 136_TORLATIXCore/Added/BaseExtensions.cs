@@ -12,5 +12,11 @@ namespace TORLATIX.Core
             if (string.IsNullOrEmpty(value)) return text;
             return text + prefix + value + suffix;
         }
+
+        /// <summary>The same with the parts given as { prefix, value, suffix }.</summary>
+        public static string AddWithoutNull(this string text, object[] parts)
+        {
+            return AddWithoutNull(text, parts[0]?.ToString(), parts[1]?.ToString(), parts.Length > 2 ? parts[2]?.ToString() : null);
+        }
     }
 }

@@ -11,6 +11,10 @@ namespace TORLATIX.Core
     {
         public static bool DataField(this bool? value) { return CoreLib.DataField(value); }
         public static T Scalar<T>(this object[] config, int position = 0) { return BaseConfig.Scalar<T>(config, position); }
+        public static Guid ToGuid_or_Empty(this object value) { return CoreLib.ToGuid_or_Empty(value); }
+        public static long ToLong(this object value, long defaultValue = 0) { return CoreLib.ToLong(value, defaultValue); }
+        public static int ToInt(this object value, int defaultValue = 0) { return CoreLib.ToInt(value, defaultValue); }
+        public static bool ToBool(this object value) { return CoreLib.ToBool(value); }
         public static int DataField(this int? value) { return CoreLib.DataField(value); }
         public static long DataField(this long? value) { return CoreLib.DataField(value); }
         public static decimal DataField(this decimal? value) { return CoreLib.DataField(value); }

@@ -924,7 +924,9 @@ namespace TORLATIX.Core
         VeryLow = Minor,
         Warning = Minor,
         Recoverable = Minor,
-        ReadOnly = Minor
+        ReadOnly = Minor,
+        UNSPECIFIED = None,
+        ERROR = Error
 
     }
 

@@ -13,7 +13,4 @@ namespace TORLATIX.ValvaRia.Standards.UI
         Graphic,
         Text
     }
-
-    [ComVisible(false)]
-    public delegate void ObsClockControl_TimeChanged(object sender, EventArgs e);
 }

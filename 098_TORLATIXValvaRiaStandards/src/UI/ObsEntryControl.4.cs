@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ValvaRiaStandards = TORLATIX.ValvaRia.Standards.BUS;
+using ValvaRiaStandards = TORLATIX.ValvaRia.Standards.ValvaRiaStandards;
 
 namespace TORLATIX.ValvaRia.Standards.UI {
   public partial class ObsEntryControl : UserControl {

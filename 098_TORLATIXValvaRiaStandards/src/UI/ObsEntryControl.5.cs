@@ -6,8 +6,6 @@ using System.Linq;
 using TORLATIX.ValvaRia.Business;
 
 using TORLATIX.ValvaRia.Database;
-using EC = TORLATIX.ValvaRia.Database.Catalog.ECatalogKey;
-using EX = TORLATIX.ValvaRia.Database.DataKey.EExtendedKey;
 using TORLATIX.ValvaRia.Database.DatabaseProxy;
 
 namespace TORLATIX.ValvaRia.Standards.UI

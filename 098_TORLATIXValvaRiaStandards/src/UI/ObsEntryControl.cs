@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using TORLATIX.Core.UI.TREEVIEW.Tree;
 using TORLATIX.Core.UI.TREEVIEW.Tree.NodeControls;
 using TORLATIX.ValvaRia.Business;
-using TORLATIX.ValvaRia.Standards.ValvaRiaStandards.Properties;
+using TORLATIX.ValvaRia.Standards.Resources;
 using TORLATIX.ValvaRia.Data;
 using System.ComponentModel;
 

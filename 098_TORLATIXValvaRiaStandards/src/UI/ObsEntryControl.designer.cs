@@ -9,9 +9,8 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using TORLATIX.Data;
 using TORLATIX.Core.UI.TREEVIEW.Tree;
-using CatalogCore;
-using ListItem = CatalogCore.ListItem;
-using ValvaRiaStandards;
+using ListItem = TORLATIX.ValvaRia.Standards.ListItem;
+using static TORLATIX.ValvaRia.Standards.ValvaRiaStandards;
 
 namespace TORLATIX.ValvaRia.Standards.UI
 {

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using ValvaRiaStandards;
+using static TORLATIX.ValvaRia.Standards.ValvaRiaStandards;
 
 namespace TORLATIX.ValvaRia.Standards.UI
 {
