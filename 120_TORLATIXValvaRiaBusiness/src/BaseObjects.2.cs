@@ -198,6 +198,8 @@ namespace TORLATIX.ValvaRia.Business
     /// The base class of all business framework classes
     /// </summary>
     /// <typeparam name="T">The EF entity type</typeparam>
+    [Serializable]
+    [DataContract]
     public class BaseObjects<TBC,T> : BaseObjects
         where TBC : BaseObjects
         where T : EntityObject
