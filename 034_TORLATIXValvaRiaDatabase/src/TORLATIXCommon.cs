@@ -1049,6 +1049,12 @@ namespace TORLATIX.ValvaRia.Database
                 ConfigPath = System.IO.Path.Combine(m_dataRoot, folder);
                 TORLATIX.Core.CoreLib.CreateDirectory(ConfigPath, true);
             }
+            /// <summary>The licence features' descriptions (names, aliases, groups by feature id), kept with the program's resources.</summary>
+            public string LicenseFeaturesAdditonalInfoPath
+            {
+                get { return System.IO.Path.Combine(ResourcesPath ?? "", "LicenseFeaturesAdditionalInfo.xml"); }
+            }
+
             /// <summary>The shared data folder under DataRoot (DataRoot\Common, where the workstation id is kept too).</summary>
             public string DataPath
             {
