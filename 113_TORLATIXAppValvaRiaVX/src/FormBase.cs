@@ -42,7 +42,6 @@ using TORLATIX.ValvaRia.Template;
 using TORLATIX.MiraRio.UI;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinDock;
-using static TORLATIX.App.ValvaRia.VX.LOGIC.Factory_Logic;
 
 namespace TORLATIX.App.ValvaRia.VX
 {

@@ -9,9 +9,6 @@ using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
-using Handlers = global::System.Collections.Generic.KeyValuePair<
-    global::TORLATIX.ValvaRia.Database.FieldEvents,
-    global::TORLATIX.ValvaRia.FieldEventHandler>;
 using TORLATIX.Core;
 using TORLATIX.Core.Extensions;
 using TORLATIX.Core.UI;
@@ -30,7 +27,6 @@ using TORLATIX.ValvaRia.WebIntegration.UI.StandardWebInspectionReport;
 using TORLATIX.ValvaRia.Database.Permissions;
 using TORLATIX.ValvaRia.UI;
 using TORLATIX.ValvaRia.Reporting.UI.Forms;
-using static TORLATIX.App.ValvaRia.VX.LOGIC.Measure.MeasuringHelpers;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Patching;
 using TORLATIX.App.ValvaRia.VX.LOGIC.WebIntegration;
 using TORLATIX.App.ValvaRia.VX.LOGIC.WebIntegration.JobGeoModels;

@@ -117,7 +117,6 @@ using System.Speech.Synthesis;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using ValvaRia.API.Shared;
-using static TORLATIX.ValvaRia.Core;
 using TORLATIX.ValvaRia.WCWebFormula.CrossRef;
 using TORLATIX.ValvaRia.CMS;
 using TORLATIX.ValvaRia.GAEB;
