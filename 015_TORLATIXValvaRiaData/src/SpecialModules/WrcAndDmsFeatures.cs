@@ -160,7 +160,7 @@ namespace TORLATIX.ValvaRia.Data.SpecialModules
             int sortOrder = 1;
             // Renumbers all observations from 1 in their current sort order, so START gets 1 and
             // END the highest number.
-            targetInspection.SECOBS.OrderBy(x => x.OBS_SortOrder).ForEach(x => x.OBS_SortOrder = sortOrder++);
+            targetInspection.SECOBS.OrderBy(x => x.OBS_SortOrder).ToList().ForEach(x => x.OBS_SortOrder = sortOrder++);
         }
 
         private static void CheckStartAndEndObservations(NODINSP targetInspection, NODE parentNode, IDdmsCatalogHelper catalogHelper,
@@ -230,7 +230,7 @@ namespace TORLATIX.ValvaRia.Data.SpecialModules
 
             // sort observation in chronological order and assign a local sort order number 
             int sortOrder = 1;
-            targetInspection.NODOBS.OrderBy(x => x.OBS_SortOrder).ForEach(x => x.OBS_SortOrder = sortOrder++);
+            targetInspection.NODOBS.OrderBy(x => x.OBS_SortOrder).ToList().ForEach(x => x.OBS_SortOrder = sortOrder++);
         }
 
         #region  WRC and DMS Observations
