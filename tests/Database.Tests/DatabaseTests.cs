@@ -1,11 +1,13 @@
 using System;
 using System.IO;
+using System.Linq;
 using TORLATIX.Core;
 using TORLATIX.Data;
 using TORLATIX.UniDataProvider;
 using TORLATIX.UniDataProvider.Schema;
 using TORLATIX.UniDataProvider.UniDbTypeMapping;
 using TORLATIX.ValvaRia.Business;
+using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
 using Xunit;
 
@@ -72,6 +74,39 @@ namespace Database.Tests
                 Assert.Equal("P1", project.CurrentProject().Data.PRJ_Key);
                 Assert.True(project.FindSectionByKey("S2").Found);
                 Assert.False(project.FindSectionByKey("S3").Found);
+            }
+        }
+
+        [Fact]
+        public void ARestoredLateralIsLinkedAgainFromTheObservationOfTheMainPipe()
+        {
+            ConnectionInfo info = NewDatabase("WCUSER", "Project.db3");
+            Guid lateralPk = Guid.NewGuid(), observationPk = Guid.NewGuid();
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var context = new WCUSEREntities(connector.ToString()))
+            {
+                var project = new PROJECT { PRJ_PK = Guid.NewGuid(), PRJ_Key = "P1" };
+                context.AddToPROJECT(project);
+                // the lateral as its deletion leaves it: marked deleted, and the main pipe's observation keeps its key as text
+                context.AddToSECTION(new SECTION { OBJ_PK = lateralPk, OBJ_Key = "L1", OBJ_Type = "LAT", PROJECT = project, OBJ_Deleted = DateTime.Now });
+                var main = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "S1", PROJECT = project };
+                var inspection = new SECINSP { INS_PK = Guid.NewGuid(), INS_Key = "I1", SECTION = main };
+                inspection.SECOBS.Add(new SECOBS { OBS_PK = observationPk, OBS_Distance = 3m, OBS_OpCode = "BCA", OBS_GradeSText = lateralPk.ToString() });
+                context.SaveChanges();
+            }
+
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var context = new WCUSEREntities(connector.ToString()))
+            {
+                UndoDeleteService.UndoDeleteStart(context, context.SECTION.Single(s => s.OBJ_PK == lateralPk));
+                context.SaveChanges();
+            }
+
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var context = new WCUSEREntities(connector.ToString()))
+            {
+                Assert.Null(context.SECTION.Single(s => s.OBJ_PK == lateralPk).OBJ_Deleted);
+                Assert.Equal(lateralPk, context.SECOBS.Single(o => o.OBS_PK == observationPk).OBS_LateralSection_REF);
             }
         }
     }
