@@ -1,6 +1,5 @@
 using System.Linq;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Data.Model;
 using ValvaRia.Core.Models;
 
 namespace TORLATIX.ValvaRia.Data
