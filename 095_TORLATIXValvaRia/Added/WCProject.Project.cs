@@ -273,21 +273,30 @@ namespace TORLATIX.ValvaRia
                 .Select(h => h.jobPos.POS_PK).ToList();
         }
 
-        /// <summary>The keys of the undeleted sections (not laterals).</summary>
-        public IEnumerable<Guid> GetSectionIds()
+        /// <summary>
+        /// The keys of the sections (not laterals): filtered, those the project view shows under
+        /// its active filter (VX's project model); else, or without a project view, all undeleted ones.
+        /// </summary>
+        public IEnumerable<Guid> GetSectionIds(bool filtered = true)
         {
+            if (filtered && ProjectModel != null)
+                return ProjectModel.GetSectionIds(false);
             return m_UserDatabase.Entity.SECTION.Where(t => t.OBJ_Deleted == null && t.OBJ_Type != "LAT").Select(t => t.OBJ_PK).ToList();
         }
 
-        /// <summary>The keys of the undeleted laterals.</summary>
-        public IEnumerable<Guid> GetLateralIds()
+        /// <summary>The keys of the laterals, filtered as GetSectionIds.</summary>
+        public IEnumerable<Guid> GetLateralIds(bool filtered = true)
         {
+            if (filtered && ProjectModel != null)
+                return ProjectModel.GetSectionIds(true);
             return m_UserDatabase.Entity.SECTION.Where(t => t.OBJ_Deleted == null && t.OBJ_Type == "LAT").Select(t => t.OBJ_PK).ToList();
         }
 
-        /// <summary>The keys of the undeleted nodes.</summary>
-        public IEnumerable<Guid> GetNodeIds()
+        /// <summary>The keys of the nodes, filtered as GetSectionIds.</summary>
+        public IEnumerable<Guid> GetNodeIds(bool filtered = true)
         {
+            if (filtered && ProjectModel != null)
+                return ProjectModel.GetNodeIds();
             return m_UserDatabase.Entity.NODE.Where(t => t.OBJ_Deleted == null).Select(t => t.OBJ_PK).ToList();
         }
 

@@ -1,5 +1,5 @@
 using TORLATIX.Net.Enums;
-using ValvaRiaCommon;
+using static TORLATIX.ValvaRia.ValvaRiaCommon;
 
 namespace TORLATIX.ValvaRia
 {
@@ -11,12 +11,12 @@ namespace TORLATIX.ValvaRia
         /// </summary>
         public static bool CheckSubscriptionValid(this Environment environment, TORLATIX.Net.Enums.Modules minimumSubscriptionNeeded)
         {
-            return environment.CurrentLicense.CheckFeature((int)minimumSubscriptionNeeded).Value == LicResult.OK;
+            return environment.CurrentLicense.CheckFeature((int)minimumSubscriptionNeeded).Value == LicResult.Valid;
         }
 
         public static bool CheckSubscriptionValid(this Environment environment, int minimumSubscriptionNeeded)
         {
-            return environment.CurrentLicense.CheckFeature(minimumSubscriptionNeeded).Value == LicResult.OK;
+            return environment.CurrentLicense.CheckFeature(minimumSubscriptionNeeded).Value == LicResult.Valid;
         }
     }
 }

@@ -6,7 +6,7 @@ using TORLATIX.ValvaRia.CommonBase.AutoNamingSetup;
 using TORLATIX.ValvaRia.CommonBase.MediaRenamingSetup;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.MediaRenaming;
-using ValvaRiaCommon;
+using static TORLATIX.ValvaRia.ValvaRiaCommon;
 
 namespace TORLATIX.ValvaRia.LOGIC.ObjectAutoNaming
 {
