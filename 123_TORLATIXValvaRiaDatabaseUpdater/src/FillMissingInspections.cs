@@ -44,7 +44,7 @@ namespace TORLATIX.ValvaRia.DatabaseUpdater
                 var count = 0;
                 foreach (var section in sections)
                 {
-                    secInsps.Add(objectCreator.NewInspection(section, unflag: true, inspectionType: "TVI"));
+                    secInsps.Add(objectCreator.NewInspection(section, type: "TVI"));
                     count++;
                     if (count % 100 == 0) progressCallback(currentProgress + 90 * count / progressMax);
                 }
@@ -90,7 +90,7 @@ namespace TORLATIX.ValvaRia.DatabaseUpdater
                 var count = 0;
                 foreach (var node in nodes)
                 {
-                    nodInsps.Add(objectCreator.NewInspection(node, unflag: true, inspectionType: "TVI"));
+                    nodInsps.Add(objectCreator.NewInspection(node, type: "TVI"));
                     count++;
                     if (count % 100 == 0) progressCallback(currentProgress + 90 * count / progressMax);
                 }
