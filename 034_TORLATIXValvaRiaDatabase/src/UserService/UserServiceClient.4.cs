@@ -1,6 +1,4 @@
 namespace TORLATIX.ValvaRia.Database.UserService {
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class UserServiceClient : System.ServiceModel.ClientBase<IUserService>, IUserService {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
