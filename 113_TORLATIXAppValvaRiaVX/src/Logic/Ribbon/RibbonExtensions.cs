@@ -105,16 +105,17 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon
         /// Replaces any earlier Tag on the tool, so calling WithTag or another SetLicense
         /// afterwards overwrites the license data.
         /// </summary>
-        public static void SetLicense(this ToolBase tool, int slot, bool enableOnlyWithProject = false)
+        public static T SetLicense<T>(this T tool, int slot, bool enableOnlyWithProject = false) where T : ToolBase
         {
             ((SubObjectBase)tool).Tag = (object)new VxButtonTag(slot, enableOnlyWithProject);
+            return tool;
         }
 
         /// <summary>
         /// Tags the tool with every slot from fromSlot to toSlot, both ends included. For example,
         /// 3 and 6 give slots 3, 4, 5 and 6.
         /// </summary>
-        public static void SetLicenseRange(this ToolBase tool, int fromSlot, int toSlot, bool enableOnlyWithProject = false)
+        public static T SetLicenseRange<T>(this T tool, int fromSlot, int toSlot, bool enableOnlyWithProject = false) where T : ToolBase
         {
             // If toSlot is one less than fromSlot, the array is empty and no slot is set. If
             // toSlot is lower still, the array length is negative and this line throws.
@@ -122,11 +123,13 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon
             for (int slot = fromSlot; slot <= toSlot; ++slot)
                 slots[slot - fromSlot] = slot;
             ((SubObjectBase)tool).Tag = (object)new VxButtonTag(slots, enableOnlyWithProject);
+            return tool;
         }
 
-        public static void SetLicense(this ToolBase tool, bool enableOnlyWithProject, params int[] slots)
+        public static T SetLicense<T>(this T tool, bool enableOnlyWithProject, params int[] slots) where T : ToolBase
         {
             ((SubObjectBase)tool).Tag = (object)new VxButtonTag(slots, enableOnlyWithProject);
+            return tool;
         }
 
         /// <summary>

@@ -19,8 +19,6 @@ using TORLATIX.SDK.GIS;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Standards;
 using TORLATIX.SDK.GIS.Geomapfish;
-using MessageBoxButtons = TORLATIX.Core.UI.ComplexMessageBox.Button;
-using MessageBoxResult = TORLATIX.Core.UI.ComplexMessageBox.Result;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon
 {

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon.RehabActivities;
 using TORLATIX.App.ValvaRia.VX.LOGIC.RehabCatalog;
-using TORLATIX.App.ValvaRia.VX.SpecialModules;
 using TORLATIX.Core;
 using TORLATIX.Core.UI;
 using TORLATIX.Core.UI.RibbonBar;

@@ -124,8 +124,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon
         private static PopupMenuTool CreateProjectPopup(UltraToolbarsManager tlbrManager)
         {
             PopupMenuTool ppMainMenu = CreateMenuTool<PopupMenuTool>(tlbrManager, "MENU_BACKUP_PROJECT",
-                () => Translation.Txt(CLASS_NAME, "RibbonTabToolsBackupProject", "Project"),
-                new VxButtonTag { EnabledOnlyWithProject = true });
+                () => Translation.Txt(CLASS_NAME, "RibbonTabToolsBackupProject", "Project"))
+                .WithTag(new VxButtonTag { EnabledOnlyWithProject = true });
 
             // Backup Active Project
             ToolBase wpcProjectBackup =

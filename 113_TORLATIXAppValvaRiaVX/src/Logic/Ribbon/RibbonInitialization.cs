@@ -42,7 +42,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon
         /// </summary>
         private const String CLASS_NAME = "TORLATIX.App.ValvaRia.VX.MainForm";
 
-        private static T CreateMenuTool<T>(UltraToolbarsManager tlbr, String key, Expression<Func<String>> getCaption) where T : ToolBase
+        private static T CreateMenuTool<T>(this UltraToolbarsManager tlbr, String key, Expression<Func<String>> getCaption) where T : ToolBase
         {
             // Only the caption and the Ranorex metadata are used from the expression. The metadata
             // is attached so UI automation can find the tool by its translated text.
@@ -52,7 +52,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon
             return tool;
         }
 
-        private static T CreateMenuTool<T>(UltraToolbarsManager tlbr, String key, String caption) where T : ToolBase
+        private static T CreateMenuTool<T>(this UltraToolbarsManager tlbr, String key, String caption) where T : ToolBase
         {
             // T must have a public constructor taking a single string, which is the tool key.
             T tool = ObjectActivator.GetActivator<T>(typeof(String)).Invoke(key);
@@ -124,7 +124,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon
             tool = CreateMenuTool<ButtonTool>(tlbrManager, "ADMIN_CLEAR_SECTIONS_LATERAL_COORDINATE", (() => Txt(CLASS_NAME, "RibbonTabClearSectionAndLateralCoordinate", "Clear section and lateral Coordinates"))).WithTag(new VxButtonTag { TagValue = Section | Lateral, EnabledOnlyWithProject = true }).WithImage("ClearSectionLateral", RibbonExtensions.RibbonIconSize._32x32);
             popUpCoordinateHandling.AddTool(tool);
 
-            tool = CreateMenuTool<ButtonTool>(tlbrManager, "ADMIN_CLEAR_OBSERVATIONS_COORDINATE", (() => Txt(CLASS_NAME, "RibbonTabClearObservationsCoordinate", "Clear observation coordinates"))).WithTag(new VxButtonTag { TagValue = Observations, EnabledOnlyWithProject = true }).WithImage("ClearObservations", RibbonExtensions.RibbonIconSize._32x32);
+            tool = CreateMenuTool<ButtonTool>(tlbrManager, "ADMIN_CLEAR_OBSERVATIONS_COORDINATE", (() => Txt(CLASS_NAME, "RibbonTabClearObservationsCoordinate", "Clear observation coordinates"))).WithTag(new VxButtonTag { TagValue = ClearCoordinateType.Observations, EnabledOnlyWithProject = true }).WithImage("ClearObservations", RibbonExtensions.RibbonIconSize._32x32);
             popUpCoordinateHandling.AddTool(tool);
             return popUpCoordinateHandling;
         }
