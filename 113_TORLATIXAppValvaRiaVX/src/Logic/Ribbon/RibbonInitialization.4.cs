@@ -33,7 +33,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon {
 
 			// The tag value tells the shared click handling which renaming level to run; it
 			// replaces any tag set on the button before.
-			btnRenamingSection.Tag = new VxButtonTag() { TagValue = RenamingAction.OnSectionLevel };
+			btnRenamingSection.Tag = new VxButtonTag() { TagValue = RenamingAction.Section };
 			popupMenuRenaming.AddTool(btnRenamingSection);
 
 			btnRenamingSection = CreateMenuTool<ButtonTool>(toolbarsManager,
@@ -41,7 +41,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon {
 					() => Translation.Txt(CLASS_NAME, "PopupMenuTool_LateralRenaming", "Lateral asset")
 					).WithImage("RenamingLateral", RibbonExtensions.RibbonIconSize._32x32);
 
-			btnRenamingSection.Tag = new VxButtonTag() { TagValue = RenamingAction.OnLateralLevel };
+			btnRenamingSection.Tag = new VxButtonTag() { TagValue = RenamingAction.Lateral };
 			popupMenuRenaming.AddTool(btnRenamingSection);
 
 			btnRenamingSection = CreateMenuTool<ButtonTool>(toolbarsManager,
@@ -49,7 +49,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon {
 					() => Translation.Txt(CLASS_NAME, "PopupMenuTool_NodeRenaming", "Node asset")
 					).WithImage("RenamingNode", RibbonExtensions.RibbonIconSize._32x32);
 
-			btnRenamingSection.Tag = new VxButtonTag() { TagValue = RenamingAction.OnNodeLevel };
+			btnRenamingSection.Tag = new VxButtonTag() { TagValue = RenamingAction.Node };
 			popupMenuRenaming.AddTool(btnRenamingSection);
 
 			btnRenamingSection = CreateMenuTool<ButtonTool>(toolbarsManager,
@@ -57,7 +57,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon {
 					() => Translation.Txt(CLASS_NAME, "PopupMenuTool_ProjectRenaming", "Whole project asset")
 					).WithImage("ProjectRename", RibbonExtensions.RibbonIconSize._32x32);
 
-			btnRenamingSection.Tag = new VxButtonTag() { TagValue = RenamingAction.OnProjectLevel };
+			btnRenamingSection.Tag = new VxButtonTag() { TagValue = RenamingAction.Project };
 			popupMenuRenaming.AddTool(btnRenamingSection);
 
 			btnRenamingSection = CreateMenuTool<ButtonTool>(toolbarsManager,
@@ -65,7 +65,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon {
 					() => Translation.Txt(CLASS_NAME, "PopupMenuTool_Simulation", "Simulation")
 					).WithImage("RenamingSimulator", RibbonExtensions.RibbonIconSize._32x32);
 
-			btnRenamingSection.Tag = new VxButtonTag() { TagValue = RenamingAction.OnSimulationLevel };
+			btnRenamingSection.Tag = new VxButtonTag() { TagValue = RenamingAction.Simulation };
 			popupMenuRenaming.AddTool(btnRenamingSection);
 		}
 
