@@ -1,21 +1,10 @@
 // Namespaces that files of the standards library import by `using` although they take no type from them (no folder declares them).
+// Only names that hide nothing: an import of TORLATIX.ValvaRia.Core or .Data.Data would make `Core.X`/`Data.X` bind to it in every project that references this one, so such dead imports are dropped in the file instead.
 namespace TORLATIX.ExtUtilities { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.Base { internal static class NamespaceMarker { } }
-namespace TORLATIX.ValvaRia.Business.DataBase { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.Business.Standards.Coding { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.Business.Standards.Norms { internal static class NamespaceMarker { } }
-namespace TORLATIX.ValvaRia.Core { internal static class NamespaceMarker { } }
-namespace TORLATIX.ValvaRia.Core.Manager { internal static class NamespaceMarker { } }
-namespace TORLATIX.ValvaRia.DB { internal static class NamespaceMarker { } }
-namespace TORLATIX.ValvaRia.Data.Data { internal static class NamespaceMarker { } }
-namespace TORLATIX.ValvaRia.Database.DataSet { internal static class NamespaceMarker { } }
-namespace TORLATIX.ValvaRia.Database.DataSets { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.Database.DatabaseProxy { internal static class NamespaceMarker { } }
-namespace TORLATIX.ValvaRia.Database.Tables { internal static class NamespaceMarker { } }
-namespace TORLATIX.ValvaRia.Documents { internal static class NamespaceMarker { } }
-namespace TORLATIX.ValvaRia.Documents.Excel { internal static class NamespaceMarker { } }
-namespace TORLATIX.ValvaRia.Documents.RTF { internal static class NamespaceMarker { } }
-namespace TORLATIX.ValvaRia.Examples { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.Standards.Sql { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.Store { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.UI { internal static class NamespaceMarker { } }

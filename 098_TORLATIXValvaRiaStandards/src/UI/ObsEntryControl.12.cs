@@ -2,7 +2,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using TORLATIX.Core.UI;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.DataSet;
 namespace TORLATIX.ValvaRia.Standards.UI
 {
 	public partial class ObsEntryControl : UserControl

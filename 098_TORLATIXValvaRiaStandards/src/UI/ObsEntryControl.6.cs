@@ -5,7 +5,6 @@ namespace TORLATIX.ValvaRia.Standards.UI
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
     using TORLATIX.ValvaRia.Business;
-    using TORLATIX.ValvaRia.Data.Data;
 
     public partial class ObsEntryControl : System.Windows.Forms.UserControl
     {
