@@ -315,10 +315,29 @@ namespace TORLATIX.Core
                 Logging.WriteMsg((Logging.enmMsgTypes)msgType, (CoreLib.enmClassTypes)msgClass, className, procName, message);
         }
 
-        public static void WriteForcedMsg(enmMsgTypes msgType, clsCore.enmClassTypes msgClass, string className, string procName, string message)
+        public static void WriteForcedMsg(enmMsgTypes msgType, clsCore.enmClassTypes msgClass, string className, string procName, string message = "")
         {
             if (Count(msgType))
                 Logging.WriteForcedMsg((Logging.enmMsgTypes)msgType, (CoreLib.enmClassTypes)msgClass, className, procName, message);
+        }
+
+        /// <summary>A message of a class that names no class type (logged as Undefined).</summary>
+        public static void WriteForcedMsg(enmMsgTypes msgType, string className, string procName, string message)
+        {
+            WriteForcedMsg(msgType, (clsCore.enmClassTypes)CoreLib.enmClassTypes.Undefined, className, procName, message);
+        }
+
+        /// <summary>An exception reported by its text alone (no exception object at hand).</summary>
+        public static void WriteException(clsCore.enmClassTypes msgClass, string className, string procName, string message)
+        {
+            cntExceptions++;
+            Logging.WriteMsg(Logging.enmMsgTypes.Exception, (CoreLib.enmClassTypes)msgClass, className, procName, message);
+        }
+
+        /// <summary>The private log flags a class keeps under its own name (0 when none are set).</summary>
+        public static int GetPrivateLogLevelFlags(string className)
+        {
+            return (int)Logging.GetPrivateLogFlags(className, false);
         }
 
         public static void WriteException(clsCore.enmClassTypes msgClass, string className, string procName, string message, Exception ex)

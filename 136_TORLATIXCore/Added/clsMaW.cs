@@ -16,6 +16,7 @@ namespace TORLATIX.Core
             Center = MaWLib.enmPositions.posCenter,
             Middle = MaWLib.enmPositions.posCenter,
             posTopLeft = MaWLib.enmPositions.posTopLeft,
+            Automatic = MaWLib.enmPositions.posTopLeft,
             TopLeft = MaWLib.enmPositions.posTopLeft,
             Left = MaWLib.enmPositions.posTopLeft,
             left = MaWLib.enmPositions.posTopLeft,
