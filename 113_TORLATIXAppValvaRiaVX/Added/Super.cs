@@ -47,6 +47,28 @@ namespace TORLATIX.App.ValvaRia.VX
                 TORLATIX.Core.Translation.Txt("TORLATIX.App.ValvaRia.VX.Super", "NotificationList_Caption", "Notifications"));
         }
 
+        /// <summary>Keeps one value of the program's window state (ribbon, module list, last project) in the user's settings file.</summary>
+        public static void ConfigSaveSingleString(TORLATIX.Core.BaseConfig config, string section, string key, string value)
+        {
+            config.Set(section, key, TORLATIX.Core.ConfigControl.SaveGlobal, value);
+        }
+
+        public static void ConfigSaveSingleFloat(TORLATIX.Core.BaseConfig config, string section, string key, float value)
+        {
+            config.Set(section, key, TORLATIX.Core.ConfigControl.SaveGlobal, value);
+        }
+
+        public static void ConfigSaveSingleBool(TORLATIX.Core.BaseConfig config, string section, string key, bool value)
+        {
+            config.Set(section, key, TORLATIX.Core.ConfigControl.SaveGlobal, value);
+        }
+
+        /// <summary>Shows again the docked windows the user has closed.</summary>
+        public static void DockmanagerShowHiddenWindows(Infragistics.Win.UltraWinDock.UltraDockManager dockManager)
+        {
+            dockManager?.ShowAll();
+        }
+
         public static DefaultableBoolean BoolToInfragistics(bool value)
         {
             return value ? DefaultableBoolean.True : DefaultableBoolean.False;
