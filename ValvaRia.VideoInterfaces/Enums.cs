@@ -255,6 +255,9 @@ namespace ValvaRia.VideoInterfaces
         retValueNotSettable,
         retValueNotSupported,
         wCmd_Err_Unknown,
+        DeviceNotReady,
+        OSDCannotMove,
+        OSDCannotToggle,
         API_FUNCTION_NOT_SUPPORTED = NotSupported,
         API_SUCCESSFUL = NoError,
         DEVICE_OK = NoError,
@@ -1737,6 +1740,12 @@ namespace ValvaRia.VideoInterfaces
         writemask,
         writextext,
         writextime,
+        Deinit,
+        Mask,
+        MaxVertMeasBlockSize,
+        ToggleStatusbgColor,
+        ToggleTextbgColor,
+        WriteOSDStatusLineText,
         NoFunctions = None,
         NonDefinedFunction = None,
     }
@@ -2511,6 +2520,7 @@ namespace ValvaRia.VideoInterfaces
         vlTemperature,
         vlTilt,
         vlTiltPosition,
+        InclinationRAW,
         NoValues = None,
     }
 
@@ -2908,6 +2918,9 @@ namespace ValvaRia.VideoInterfaces
         statline4,
         temperature,
         time,
+        DistanceRefX,
+        DistanceX,
+        Instrument,
     }
 
     /// <summary>Unit of a value.</summary>
@@ -3048,6 +3061,7 @@ namespace ValvaRia.VideoInterfaces
         unknown,
         voltage,
         w_o_Unit,
+        NotSet = Unknown,
     }
 
 }

@@ -38,6 +38,9 @@ namespace TORLATIX.MiraRio
 
         public string sDebugString => InternalName + " (" + (int)DeviceID + ")";
 
+        /// <summary>A copy of the entry: the configured devices are copies of the device table's entries, each with its own port and parameters.</summary>
+        public DeviceTableEntry Clone() => (DeviceTableEntry)MemberwiseClone();
+
         public override string ToString() => Manufacturer + " " + DeviceName;
     }
 

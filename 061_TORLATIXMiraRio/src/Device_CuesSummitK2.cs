@@ -259,7 +259,7 @@ namespace TORLATIX.MiraRio
                         v = m_valPressure;
                         break;
                     default:
-                        v = cErrorRetVal;
+                        v = ValvaRiaCOMM.ERR_RETVALUE;
                         IsValid = false;
                         break;
                 }

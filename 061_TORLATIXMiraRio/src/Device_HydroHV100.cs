@@ -7,6 +7,7 @@ using System.Threading;
 using System.Diagnostics;
 using System.Runtime;
 using System.Runtime.InteropServices;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
 
 namespace TORLATIX.MiraRio
 {

@@ -5,6 +5,7 @@ using System.Text;
 using System.Diagnostics;
 
 using ValvaRia.VideoInterfaces;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
 
 
 namespace TORLATIX.MiraRio

@@ -5,6 +5,9 @@ namespace TORLATIX.MiraRio
    using System;
    using System.Diagnostics;
    using System.Collections.Generic;
+   using static TORLATIX.MiraRio.ValvaRiaCOMM;
+   using static TORLATIX.Core.clsLogging;
+   using static TORLATIX.Core.clsCore;
 
    /// <summary>
    /// Drives the overlay unit over a serial line. Commands are queued as STX-framed telegrams, and

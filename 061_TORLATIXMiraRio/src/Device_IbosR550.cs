@@ -4,6 +4,7 @@ using System;
 using System.Diagnostics;
 using System.IO.Ports;
 using ValvaRia.VideoInterfaces;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
 
 namespace TORLATIX.MiraRio
 {

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using ValvaRia.VideoInterfaces;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
 
 
 namespace TORLATIX.MiraRio

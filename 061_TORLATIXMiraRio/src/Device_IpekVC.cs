@@ -2788,7 +2788,7 @@ namespace TORLATIX.MiraRio
                     // Video counter
                     // On change update the device
                     bool isvalid;
-                    var count = m_ValvaRiaCOMM.GetValue(ValvaRia.VideoInterfaces.Values.VRCCounter, out isvalid);
+                    var count = m_ValvaRiaCOMM.GetValue(global::ValvaRia.VideoInterfaces.Values.VRCCounter, out isvalid);
                     // The video counter is sent only when the value changes. The initial -9999999
                     // forces the first send.
                     if (m_LastVCRCounter != count)

@@ -13,6 +13,7 @@ using TORLATIX.MiraRio;
 
 
 using TORLATIX.PhotoAssistant.Core;
+using static TORLATIX.Core.clsCore;
 
 namespace TORLATIX.MiraRio
 {

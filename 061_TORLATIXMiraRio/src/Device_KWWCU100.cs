@@ -333,7 +333,7 @@ namespace TORLATIX.MiraRio
 
                     default:
                         IsValid = false;
-                        return ValueConstants.invalidValue;
+                        return ValvaRiaCOMM.ERR_RETVALUE;
                 }
             }
         }

@@ -5,6 +5,7 @@ using TORLATIX.Core;
 using System.IO.Ports;
 using ValvaRia.VideoInterfaces;
 using System.Diagnostics;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
 
 namespace TORLATIX.MiraRio
 {

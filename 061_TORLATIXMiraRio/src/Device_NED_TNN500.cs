@@ -220,7 +220,7 @@ namespace TORLATIX.MiraRio
                         break;
 
                     default:
-                        retValue = Constants.err_Constant;
+                        retValue = ValvaRiaCOMM.ERR_RETVALUE;
                         IsValid = false;
                         break;
                 }

@@ -78,7 +78,7 @@ namespace TORLATIX.MiraRio
         internal override double GetValue_Instance(Values valueID, out bool IsValid)
         {
             IsValid = false;
-            return Constants.err_Constant;
+            return ValvaRiaCOMM.ERR_RETVALUE;
         }
 
         //        ********************

@@ -213,7 +213,7 @@ namespace TORLATIX.MiraRio
                         retValue = m_valTemperaure;
                         break;
                     default:
-                        retValue = Constants.err_Constant;
+                        retValue = ValvaRiaCOMM.ERR_RETVALUE;
                         IsValid = false;
                         break;
                 }

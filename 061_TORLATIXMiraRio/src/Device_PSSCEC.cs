@@ -6,6 +6,7 @@ using System.Threading;
 using System;
 using TORLATIX.Core;
 using ValvaRia.VideoInterfaces;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
 
 namespace TORLATIX.MiraRio
 {

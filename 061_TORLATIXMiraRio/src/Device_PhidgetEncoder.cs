@@ -41,21 +41,21 @@ namespace TORLATIX.MiraRio
         {
             m_DevDistanceUnit = ValvaRiaCOMM.DistanceUnits.meter;
 
-            m_Logging = (bool)TORLATIXConfig.IBAK.Settings.GetDeviceSetting(TORLATIXConfig.IBAK.Settings.DevSettings.EnableLogging, m_DeviceInfo.InternalName);
-            m_LoggingBK = (bool)TORLATIXConfig.IBAK.Settings.GetDeviceSetting(TORLATIXConfig.IBAK.Settings.DevSettings.EnableLoggingBK, m_DeviceInfo.InternalName);
+            m_Logging = (bool)Settings.GetDeviceSetting(Settings.DevSettings.EnableLogging, m_DeviceInfo.InternalName);
+            m_LoggingBK = (bool)Settings.GetDeviceSetting(Settings.DevSettings.EnableLoggingBK, m_DeviceInfo.InternalName);
 
             // The cast assumes the setting is stored as a double; any other boxed type throws
             // here, before Init_Instance runs.
-            m_PulsesPerUnit = (double)TORLATIXConfig.IBAK.Settings.GetDeviceSetting(TORLATIXConfig.IBAK.Settings.DevSettings.PulsesPerUnit, m_DeviceInfo.InternalName);
+            m_PulsesPerUnit = (double)Settings.GetDeviceSetting(Settings.DevSettings.PulsesPerUnit, m_DeviceInfo.InternalName);
                                     
-            if (TORLATIXConfig.IBAK.Settings.GetDeviceSettingBool(TORLATIXConfig.IBAK.Settings.DevSettings.ReverseCounter, m_DeviceInfo.InternalName) == true)
+            if (Settings.GetDeviceSettingBool(Settings.DevSettings.ReverseCounter, m_DeviceInfo.InternalName) == true)
             {
                 // A negative pulse count reverses the direction of both reading and setting, since
                 // both scale by this same factor.
                 m_PulsesPerUnit = m_PulsesPerUnit * -1;
             }
 
-            m_IOMode = TORLATIXConfig.IBAK.Settings.GetDeviceSettingInt(TORLATIXConfig.IBAK.Settings.DevSettings.InputResistors, m_DeviceInfo.InternalName, 0);
+            m_IOMode = Settings.GetDeviceSettingInt(Settings.DevSettings.InputResistors, m_DeviceInfo.InternalName, 0);
 
             return ReturnCodes.RETURN_OK;
         }
@@ -86,7 +86,7 @@ namespace TORLATIX.MiraRio
                 if (clsFH.SearchFile("phidget22.dll", "", "", "", clsFH.enmSearchFlags.SRCH_CURRDIR_FIRST, out string path) == false)
                 {
                     clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.MSG_WARNING, clsCore.enmClassTypes.DEVIF_COUNTER, CLASS_NAME, "Init_Instance", "phidget22.dll not found in search path");
-                    if (TORLATIXConfig.IBAK.Settings.GetDeviceSettingBool(TORLATIXConfig.IBAK.Settings.DevSettings.TestFlag, m_DeviceInfo.InternalName) == false)
+                    if (Settings.GetDeviceSettingBool(Settings.DevSettings.TestFlag, m_DeviceInfo.InternalName) == false)
                     {
                         return ReturnCodes.INTERNAL_ERROR_EXEPTION;
                     }

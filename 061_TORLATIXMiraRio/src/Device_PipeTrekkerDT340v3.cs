@@ -5,6 +5,8 @@ using System.IO.Ports;
 using System.Text;
 using ValvaRia.VideoInterfaces;
 using static TORLATIX.Core.clsLogging;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
+using static TORLATIX.Core.clsCore;
 
 namespace TORLATIX.MiraRio
 {
@@ -208,7 +210,7 @@ namespace TORLATIX.MiraRio
                         }
                         else
                         {
-                            ret = ResponseValue_ValueUnknown;
+                            ret = ValvaRiaCOMM.ERR_RETVALUE;
                             IsValid = false;
                         }
                         break;
@@ -219,7 +221,7 @@ namespace TORLATIX.MiraRio
                         }
                         else
                         {
-                            ret = ResponseValue_ValueUnknown;
+                            ret = ValvaRiaCOMM.ERR_RETVALUE;
                             IsValid = false;
                         }
                         break;
@@ -230,7 +232,7 @@ namespace TORLATIX.MiraRio
                         }
                         else
                         {
-                            ret = ResponseValue_ValueUnknown;
+                            ret = ValvaRiaCOMM.ERR_RETVALUE;
                             IsValid = false;
                         }
                         break;
@@ -241,7 +243,7 @@ namespace TORLATIX.MiraRio
                         ret = m_valInclinationT;
                         break;
                     default:
-                        ret = ResponseValue_ValueUnknown;
+                        ret = ValvaRiaCOMM.ERR_RETVALUE;
                         IsValid = false;
                         break;
                 }

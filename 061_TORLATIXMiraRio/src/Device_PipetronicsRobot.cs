@@ -3,6 +3,7 @@ using System.Net;
 using TORLATIX.Core;
 using ValvaRia.VideoInterfaces;
 using System.IO.Ports;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
 
 namespace TORLATIX.MiraRio
 {

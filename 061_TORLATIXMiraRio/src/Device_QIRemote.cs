@@ -2,6 +2,7 @@ using TORLATIX.Core;
 using System;
 using System.Diagnostics;
 using ValvaRia.VideoInterfaces;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
 
 namespace TORLATIX.MiraRio
 {

@@ -11,6 +11,7 @@ using System.Diagnostics;
 using System.IO.Ports;
 
 using TORLATIX.MiraRio.DevUI;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
 
 
 

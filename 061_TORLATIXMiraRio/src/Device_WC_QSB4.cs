@@ -194,7 +194,7 @@ namespace TORLATIX.MiraRio
                         ret = m_valDistanceSat;
                         break;
                     default:
-                        ret = VAL_NOT_CONNECTED;
+                        ret = ValvaRiaCOMM.ERR_RETVALUE;
                         IsValid = false;
                         break;
                 }

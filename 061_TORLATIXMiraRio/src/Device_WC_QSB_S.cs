@@ -224,10 +224,10 @@ namespace TORLATIX.MiraRio
                     case Values.RET_VAL_DISTANCE_MAIN:
                         ret = m_valDistanceMain;
                         // Asking for the cable this device does not serve returns
-                        // VAL_NOT_CONNECTED marked invalid, even while the device is connected.
+                        // the error value marked invalid, even while the device is connected.
                         if (m_IsLateralDevice)
                         {
-                            ret = VAL_NOT_CONNECTED;
+                            ret = ValvaRiaCOMM.ERR_RETVALUE;
                             IsValid = false;
                         }
                         break;
@@ -236,12 +236,12 @@ namespace TORLATIX.MiraRio
                         ret = m_valDistanceSat;
                         if (!m_IsLateralDevice)
                         {
-                            ret = VAL_NOT_CONNECTED;
+                            ret = ValvaRiaCOMM.ERR_RETVALUE;
                             IsValid = false;
                         }
                         break;
                     default:
-                        ret = VAL_NOT_CONNECTED;
+                        ret = ValvaRiaCOMM.ERR_RETVALUE;
                         IsValid = false;
                         break;
                 }

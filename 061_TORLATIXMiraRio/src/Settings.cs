@@ -11,7 +11,7 @@ namespace TORLATIX.MiraRio
     /// Every access goes through a switch that maps an enum member to a key, a default and, for
     /// some members, a fixed section.
     /// </summary>
-    internal class Settings
+    internal partial class Settings
     {
         // Device settings
         private static clsConfiguration m_ConfigDevice = new clsConfiguration("ValvaRiaCOMMDevices_V4");

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using ValvaRia.VideoInterfaces;
 using ValvaRia.VideoOverlay;
 using TORLATIX.Core;
+using static TORLATIX.MiraRio.Utils;
 using System.Diagnostics;
 
 namespace TORLATIX.MiraRio

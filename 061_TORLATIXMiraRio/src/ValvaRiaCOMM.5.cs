@@ -139,7 +139,7 @@ public partial class ValvaRiaCOMM
 		}
 		if (deviceTableEntry != null)
 		{
-			FtDevice_Base deviceFt = new dlgDeviceFeaturesSetup(null, deviceTableEntry, softStart: true).GetDeviceFt();
+			FtDevice_Base deviceFt = new dlgDeviceFeaturesSetup(null, deviceTableEntry, showInternalsettings: true).GetDeviceFt();
 			if (deviceFt != null)
 			{
 				if (deviceFt.HasSettings)

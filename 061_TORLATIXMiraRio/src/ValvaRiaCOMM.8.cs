@@ -762,7 +762,7 @@ namespace TORLATIX.MiraRio
             clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.DebugMsg, clsCore.enmClassTypes.MiraRio, CLASS_NAME, "m_BackgroundTimer_Elapsed", "SetDistance sat: " + distValue.ToString());
           }
         }
-        pos = this.BackgroundTimerIntervalMin;
+        pos = BackgroundTimerIntervalMin;
         // get distance for video recorder
         if (this.vcr != null && currTick > this.m_LastDistanceToVCRTime)
         {

@@ -13,7 +13,13 @@ namespace TORLATIX.MiraRio
 			unknown,
 			meter,
 			feet,
-			None = unknown // the name DeviceBase reads for a setting that chooses no unit
+			None = unknown, // the name DeviceBase reads for a setting that chooses no unit
+			meters = meter,
+			metric = meter,
+			imperial = feet,
+			undefined = unknown,
+			none = unknown,
+			na = unknown,
 		};
 		public enum InspectionObjects
 		{
@@ -195,6 +201,7 @@ namespace TORLATIX.MiraRio
 			tIPAddress,
 			tList, // eg a string out of a list of available strings
 			tLabel, // no selectable item, eg titles like "Lighting"
+			tUnknown = unknown,
 		};
 		public class XchgDeviceConfiguration // used to exchange single items of a device configuration
 		{

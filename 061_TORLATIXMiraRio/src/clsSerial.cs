@@ -22,6 +22,8 @@ namespace TORLATIX.MiraRio
         const clsLogging.enmMsgTypes MSG_ERR=clsLogging.enmMsgTypes.ERR;
         const clsLogging.enmMsgTypes MSG_NOBLOCK=clsLogging.enmMsgTypes.NOBLOCK;
         const int MAX_QUEUED_TELEGRAMS=50;
+        /// <summary>Response wait time of a telegram sent without waiting for a response.</summary>
+        public const int RESPONSE_WAIT_IMMEDIATE = 0;
         /// <summary>
         /// Limit checked in AddTelegramToQueue. The MAX_QUEUED_TELEGRAMS constant is used
         /// separately, as a 50 ms margin added to the protocol waits.
@@ -203,14 +205,14 @@ namespace TORLATIX.MiraRio
         public clsSerial() {
         }
 
-        public bool Init(int ComPort, int BaudRate, Parity Parity, int DataBits, StopBits StopBits, Handshake Handshake, string DeviceName, int RepeatCount)
+        public bool Init(int ComPort, int BaudRate, Parity Parity, int DataBits, StopBits StopBits, Handshake Handshake, string DeviceName, int RepeatCount = 0)
         {
             m_DeviceName = DeviceName;
             m_sLogPrefix = m_DeviceName+": ";
             m_RepeatCount = RepeatCount;
 
             m_bLogDisabled = clsLogging.GetPrivateLogSetting("TORLATIX.clsSerial", "LogDisabled") > 0;
-            m_Debugflags = clsLogging.GetPrivateLogLevelFlags("TORLATIX.clsSerial");
+            m_Debugflags = (clsLogging.enmMsgTypes)clsLogging.GetPrivateLogFlags("TORLATIX.clsSerial", true);
             m_bLogSerialData = clsLogging.GetPrivateLogSetting("TORLATIX.clsSerial", "SerialProtocol") > 0;
             m_bLogPrefix = clsLogging.GetPrivateLogSetting("TORLATIX.clsSerial", "DeviceName") > 0;
             m_bLogThreadLock = clsLogging.GetPrivateLogSetting("TORLATIX.clsSerial", "ThreadLocks") > 0;

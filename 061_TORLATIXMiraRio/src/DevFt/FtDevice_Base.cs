@@ -99,7 +99,7 @@ namespace TORLATIX.MiraRio.DevFt
 		/// Wird von jedem Gerät aufgerufen, durch die write-Anweisung kommt die aktuelle config nach 'innen', je nach
 		/// gerät erfolgt die speicherung flash und aktivierung der Einstellung
 		/// </remarks>
-		public virtual ReturnCodes SaveASetting(Settings.DevSettings CfgId, object value, int Par1)
+		public virtual ReturnCodes SaveASetting(Settings.DevSettings CfgId, object value, int Par1 = 0)
 		{
 			clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.MSG_WARN, clsCore.enmClassTypes.clsWVDevice, CLASSNAME_LOG, MethodBase.GetCurrentMethod().Name, String.Format("Method is not implemented for device {0}, {1}", m_dte.InternalName, CfgId));
 			return ReturnCodes.eUnknownParameter;

@@ -84,7 +84,7 @@ namespace TORLATIX.MiraRio.DevFt {
             SaveASetting(Settings.DevSettings.EncodingCodePage, cboEncoding.SelectedIndex);
             return true;
         }
-        public override global::ValvaRia.VideoInterfaces.ReturnCodes SaveASetting(Settings.DevSettings CfgId, object value, int Par1) {
+        public override global::ValvaRia.VideoInterfaces.ReturnCodes SaveASetting(Settings.DevSettings CfgId, object value, int Par1 = 0) {
             switch (CfgId) {
                 case Settings.DevSettings.HasMHViewDirection:
                 case Settings.DevSettings.InclinationDigitalDef0:

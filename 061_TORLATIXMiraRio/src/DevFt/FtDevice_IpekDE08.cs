@@ -138,7 +138,7 @@ namespace TORLATIX.MiraRio.DevFt {
             return true;
         }
 
-        public override ReturnCodes SaveASetting(Settings.DevSettings CfgId, object value, int Par1) {
+        public override ReturnCodes SaveASetting(Settings.DevSettings CfgId, object value, int Par1 = 0) {
             switch (CfgId) {
                 // Boolean check box settings are stored exactly as passed.
                 case Settings.DevSettings.HasLatDistanceDef1:

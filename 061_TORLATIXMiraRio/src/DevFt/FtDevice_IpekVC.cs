@@ -79,7 +79,7 @@ namespace TORLATIX.MiraRio.DevFt
         [28605, 28606, 28592, 28595, 0],
         4, 0, out CfgList);
       ReturnList.Add(new XchgDeviceConfiguration
-        (CfgDataPages.Offline, CfgDataTypes.tList, Ident, 0, CfgList, null, lblEncoding.Text));
+        (CfgDataPages.Offline, CfgDataTypes.tList, (int)Ident, 0, CfgList, null, lblEncoding.Text));
 
       //=== distance unit
       Ident = LoadCombobox(Settings.DevSettings.DevDistanceUnit, cboDistanceUnit, lblDistanceUnit, null,
@@ -98,7 +98,7 @@ namespace TORLATIX.MiraRio.DevFt
       else
       {
         ReturnList.Add(new XchgDeviceConfiguration
-        (CfgDataPages.Offline, CfgDataTypes.tList, Ident, 0, CfgList, null, lblDistanceUnit.Text));
+        (CfgDataPages.Offline, CfgDataTypes.tList, (int)Ident, 0, CfgList, null, lblDistanceUnit.Text));
       }
 
       //=== show detected features
@@ -123,7 +123,7 @@ namespace TORLATIX.MiraRio.DevFt
 
       CfgString = new XchgDataTypeString(strOption);
       ReturnList.Add(new XchgDeviceConfiguration
-      (CfgDataPages.Offline, CfgDataTypes.tLabel, Ident, 0, CfgString, null, strCaption, -1, 1));
+      (CfgDataPages.Offline, CfgDataTypes.tLabel, (int)Ident, 0, CfgString, null, strCaption, -1, 1));
       
       //==========
       Ident = Settings.DevSettings.LastKnownDevVersionV;
@@ -136,7 +136,7 @@ namespace TORLATIX.MiraRio.DevFt
 
       CfgString = new XchgDataTypeString(strOption);
       Configuration = new XchgDeviceConfiguration
-        (CfgDataPages.Offline, CfgDataTypes.tLabel, Ident, 0, CfgString, null, strCaption, -1, 1);
+        (CfgDataPages.Offline, CfgDataTypes.tLabel, (int)Ident, 0, CfgString, null, strCaption, -1, 1);
       ReturnList.Add(Configuration);
 
       //=== internal settings
@@ -145,24 +145,24 @@ namespace TORLATIX.MiraRio.DevFt
         //=== overwrite detected settings
         Ident = LoadCheckbox(Settings.DevSettings.OverwriteDetectedFeatures, chkOverwriteFeatures, "overwrite detected features", 0, out CfgBool);
         ReturnList.Add(new XchgDeviceConfiguration
-              (CfgDataPages.Internal, CfgDataTypes.tBool, Ident, 0, CfgBool, null, chkOverwriteFeatures.Text));
+              (CfgDataPages.Internal, CfgDataTypes.tBool, (int)Ident, 0, CfgBool, null, chkOverwriteFeatures.Text));
 
         //=== use unicode
         Ident = LoadCheckbox(Settings.DevSettings.UseUnicode, chkUseUnicode, "use unicode (DCX)", 0, out CfgBool);
         // Unicode and the text write command both carry 133 and UTF-16 carries 134 in this slot;
         // the three must keep these values in step with whatever reads them.
         ReturnList.Add(new XchgDeviceConfiguration
-              (CfgDataPages.Internal, CfgDataTypes.tBool, Ident, 133, CfgBool, null, chkUseUnicode.Text));
+              (CfgDataPages.Internal, CfgDataTypes.tBool, (int)Ident, 133, CfgBool, null, chkUseUnicode.Text));
 
         //=== use utf16
         Ident = LoadCheckbox(Settings.DevSettings.UseUTF16, chkUseUTF16, "UTF-16 (DCX)", 0, out CfgBool);
         ReturnList.Add(new XchgDeviceConfiguration
-              (CfgDataPages.Internal, CfgDataTypes.tBool, Ident, 134, CfgBool, null, chkUseUTF16.Text));
+              (CfgDataPages.Internal, CfgDataTypes.tBool, (int)Ident, 134, CfgBool, null, chkUseUTF16.Text));
 
         //=== use unicode write command
         Ident = LoadCheckbox(Settings.DevSettings.UseWriteTextCommand, chkUseTextWriteCommand, "use text write command", 0, out CfgBool);
         ReturnList.Add(new XchgDeviceConfiguration
-              (CfgDataPages.Internal, CfgDataTypes.tBool, Ident, 133, CfgBool, null, chkUseTextWriteCommand.Text));
+              (CfgDataPages.Internal, CfgDataTypes.tBool, (int)Ident, 133, CfgBool, null, chkUseTextWriteCommand.Text));
 
         // Baudrate
         Ident = LoadCombobox(Settings.DevSettings.Baudrate, cboBaudrate, label3, null,
@@ -170,7 +170,7 @@ namespace TORLATIX.MiraRio.DevFt
           [9600, 19200, 38400, 57600, 115200],
           0, 0, out CfgList);
         ReturnList.Add(new XchgDeviceConfiguration
-          (CfgDataPages.Internal, CfgDataTypes.tList, Ident, 0, CfgList, null, label3.Text));
+          (CfgDataPages.Internal, CfgDataTypes.tList, (int)Ident, 0, CfgList, null, label3.Text));
       }
 
       return ReturnList;

@@ -104,7 +104,7 @@ namespace TORLATIX.MiraRio.DevFt
       CfgIPAddress = new XchgDataTypeIPAddress(IP.ToString());
       CfgIPAddressDef = new XchgDataTypeIPAddress(cDefIP);
       ReturnList.Add(new XchgDeviceConfiguration
-        (CfgDataPages.Offline, CfgDataTypes.tIPAddress, Ident, 0, CfgIPAddress, CfgIPAddressDef, Caption));
+        (CfgDataPages.Offline, CfgDataTypes.tIPAddress, (int)Ident, 0, CfgIPAddress, CfgIPAddressDef, Caption));
       lblIPAddress.Text = Caption;
       txtIPAddress.Text = IP.ToString();
 
@@ -122,7 +122,7 @@ namespace TORLATIX.MiraRio.DevFt
       CfgPort = new XchgDataTypeInt(Port, 0, 99999);
       CfgPortDef = new XchgDataTypeInt(cDefPort, 0, 99999);
       ReturnList.Add(new XchgDeviceConfiguration
-        (CfgDataPages.Offline, CfgDataTypes.tInt, Ident, 0, CfgPort, CfgPortDef, Caption));
+        (CfgDataPages.Offline, CfgDataTypes.tInt, (int)Ident, 0, CfgPort, CfgPortDef, Caption));
       lblNetworkPort.Text = Caption;
       txtNetworkPort.Text = Port.ToString();
 
@@ -130,11 +130,11 @@ namespace TORLATIX.MiraRio.DevFt
       // other-settings tab.
       Ident = LoadCheckbox(Settings.DevSettings.EnableLogging, chkEnableLogging, null, 0, out CfgBool);
       ReturnList.Add(new XchgDeviceConfiguration
-            (CfgDataPages.Internal, CfgDataTypes.tBool, Ident, 0, CfgBool, null, chkEnableLogging.Text));
+            (CfgDataPages.Internal, CfgDataTypes.tBool, (int)Ident, 0, CfgBool, null, chkEnableLogging.Text));
 
       Ident = LoadCheckbox(Settings.DevSettings.EnableLoggingBK, chkEnableLoggingBK, null, 0, out CfgBool);
       ReturnList.Add(new XchgDeviceConfiguration
-            (CfgDataPages.Internal, CfgDataTypes.tBool, Ident, 0, CfgBool, null, chkEnableLoggingBK.Text));
+            (CfgDataPages.Internal, CfgDataTypes.tBool, (int)Ident, 0, CfgBool, null, chkEnableLoggingBK.Text));
 
       return ReturnList;
     } // End GetSettings()

@@ -158,7 +158,7 @@ namespace TORLATIX.MiraRio.DevFt
                     break;
                 default:
                     Core.clsLogging.WriteForcedMsg(Core.clsLogging.enmMsgTypes.Warning, Core.clsCore.enmClassTypes.FtManager, m_dte.InternalName, "SaveASetting", string.Format("Device does not have setting {0}", CfgId));
-                    return ValvaRia.VideoInterfaces.ReturnCodes.Error_ParameterInvalid;
+                    return global::ValvaRia.VideoInterfaces.ReturnCodes.Error_ParameterInvalid;
             }
             return ReturnCodes.NoError;
         }

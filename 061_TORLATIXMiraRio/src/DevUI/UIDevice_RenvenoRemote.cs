@@ -103,13 +103,13 @@ namespace TORLATIX.MiraRio.DevUI
 
             //---------------------------------------------------------
             // Get measuring units for dynamic display
-            m_UnitBatteryCapacity = Utils.MeasuringUnitToStr(m_BaseDevice.GetValueUnit(ValvaRia.VideoInterfaces.Values.BatteryCapacity));
-            m_UnitPressure = Utils.MeasuringUnitToStr(m_BaseDevice.GetValueUnit(ValvaRia.VideoInterfaces.Values.Pressure));
-            m_UnitCameraRotating = Utils.MeasuringUnitToStr(m_BaseDevice.GetValueUnit(ValvaRia.VideoInterfaces.Values.LiftArmRotationAngle));
-            m_CameraPivoting = Utils.MeasuringUnitToStr(m_BaseDevice.GetValueUnit(ValvaRia.VideoInterfaces.Values.CrawlerTiltAngle));
-            m_UnitCameraClope = Utils.MeasuringUnitToStr(m_BaseDevice.GetValueUnit(ValvaRia.VideoInterfaces.Values.CrawlerSideSlopeAngle));
-            m_UnitCrawlerSlope = Utils.MeasuringUnitToStr(m_BaseDevice.GetValueUnit(ValvaRia.VideoInterfaces.Values.CrawlerLengthSlopeAngle));
-            m_UnitSpeed = Utils.MeasuringUnitToStr(m_BaseDevice.GetValueUnit(ValvaRia.VideoInterfaces.Values.CrawlerSpeed));
+            m_UnitBatteryCapacity = Utils.MeasuringUnitToStr(m_BaseDevice.GetValueUnit(global::ValvaRia.VideoInterfaces.Values.BatteryCapacity));
+            m_UnitPressure = Utils.MeasuringUnitToStr(m_BaseDevice.GetValueUnit(global::ValvaRia.VideoInterfaces.Values.Pressure));
+            m_UnitCameraRotating = Utils.MeasuringUnitToStr(m_BaseDevice.GetValueUnit(global::ValvaRia.VideoInterfaces.Values.LiftArmRotationAngle));
+            m_CameraPivoting = Utils.MeasuringUnitToStr(m_BaseDevice.GetValueUnit(global::ValvaRia.VideoInterfaces.Values.CrawlerTiltAngle));
+            m_UnitCameraClope = Utils.MeasuringUnitToStr(m_BaseDevice.GetValueUnit(global::ValvaRia.VideoInterfaces.Values.CrawlerSideSlopeAngle));
+            m_UnitCrawlerSlope = Utils.MeasuringUnitToStr(m_BaseDevice.GetValueUnit(global::ValvaRia.VideoInterfaces.Values.CrawlerLengthSlopeAngle));
+            m_UnitSpeed = Utils.MeasuringUnitToStr(m_BaseDevice.GetValueUnit(global::ValvaRia.VideoInterfaces.Values.CrawlerSpeed));
 
             //---------------------------------------------------------
             // Load form location
@@ -369,15 +369,15 @@ namespace TORLATIX.MiraRio.DevUI
             m_PipeDiameter = Settings.GetDeviceSettingInt(Settings.DevSettings.PipeDiameter, m_BaseDevice.m_DeviceInfo.InternalName);
             abtnPipeDiameter.TextBoxValueText = m_PipeDiameter.ToString();
 
-            dValue = m_BaseDevice.GetValue(ValvaRia.VideoInterfaces.Values.CameraFocus, out bIsOK);
+            dValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.CameraFocus, out bIsOK);
             // Sliders are only moved when the read succeeded. Otherwise they keep the start values
             // set in InitControls. Focus and light are truncated, so 42.7 becomes 42.
             if (bIsOK) { trkPnlFocus.TrackBarValue = (int)dValue; }
 
-            dValue = m_BaseDevice.GetValue (ValvaRia.VideoInterfaces.Values.CameraLight, out bIsOK);
+            dValue = m_BaseDevice.GetValue (global::ValvaRia.VideoInterfaces.Values.CameraLight, out bIsOK);
             if (bIsOK) {  trkPnlAdjustLight.TrackBarValue = (int)dValue; }
 
-            dValue = m_BaseDevice.GetValue(ValvaRia.VideoInterfaces.Values.CameraZoom, out bIsOK);
+            dValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.CameraZoom, out bIsOK);
             // The device reports zoom as a fractional factor, but the slider works in whole steps
             // of one tenth. A zoom of 2.5 sets the slider to 25, and the range 10..30 covers
             // factors 1.0 to 3.0. The cast truncates, so 2.57 becomes 25.
@@ -397,49 +397,49 @@ namespace TORLATIX.MiraRio.DevUI
         private void timer1_Tick(object sender, EventArgs e)
         {
             bool bIsOK = false;
-            double dValue = m_BaseDevice.GetValue(ValvaRia.VideoInterfaces.Values.Distance, out bIsOK);
+            double dValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.Distance, out bIsOK);
             // The Distance unit is looked up again on every tick, while the other readings use
             // units cached once at load.
-            lblPnlCurrentDistance.LabelValueText = dValue.ToString("0.00 ") + Utils.MeasuringUnitToStr(m_BaseDevice.GetValueUnit(ValvaRia.VideoInterfaces.Values.Distance));
+            lblPnlCurrentDistance.LabelValueText = dValue.ToString("0.00 ") + Utils.MeasuringUnitToStr(m_BaseDevice.GetValueUnit(global::ValvaRia.VideoInterfaces.Values.Distance));
 
-            dValue = m_BaseDevice.GetValue(ValvaRia.VideoInterfaces.Values.TotalDistance, out bIsOK);
+            dValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.TotalDistance, out bIsOK);
             // Total distance is shown with the unit of Distance, not a unit of its own.
-            lblPnlTotalDistance.LabelValueText = dValue.ToString("0.00 ") + Utils.MeasuringUnitToStr(m_BaseDevice.GetValueUnit(ValvaRia.VideoInterfaces.Values.Distance));
+            lblPnlTotalDistance.LabelValueText = dValue.ToString("0.00 ") + Utils.MeasuringUnitToStr(m_BaseDevice.GetValueUnit(global::ValvaRia.VideoInterfaces.Values.Distance));
 
-            dValue = m_BaseDevice.GetValue(ValvaRia.VideoInterfaces.Values.CrawlerLengthSlopeAngle, out bIsOK);
+            dValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.CrawlerLengthSlopeAngle, out bIsOK);
             // Distances and slopes are shown with two decimals, followed by a space and the unit.
             // 12.345 is shown as "12.35 " plus the unit text.
             lblPnlCrawlerSlope.LabelValueText = dValue.ToString("0.00 ") + m_UnitCrawlerSlope;
 
-            dValue = m_BaseDevice.GetValue(ValvaRia.VideoInterfaces.Values.CrawlerSideSlopeAngle, out bIsOK);
+            dValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.CrawlerSideSlopeAngle, out bIsOK);
             lblPnlCameraSlope.LabelValueText = dValue.ToString("0.00 ") + m_UnitCameraClope;
 
-            dValue = m_BaseDevice.GetValue(ValvaRia.VideoInterfaces.Values.Pressure, out bIsOK);
+            dValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.Pressure, out bIsOK);
             // Pressure, the angles and battery capacity are rounded to whole numbers. 12.6 is
             // shown as "13 " plus the unit text.
             lblPnlCameraPressure.LabelValueText = dValue.ToString("0 ") + m_UnitPressure;
 
-            dValue = m_BaseDevice.GetValue(ValvaRia.VideoInterfaces.Values.CrawlerTiltAngle, out bIsOK);
+            dValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.CrawlerTiltAngle, out bIsOK);
             lblPnlCameraPivoting.LabelValueText = dValue.ToString("0 ") + m_CameraPivoting;
 
-            dValue = m_BaseDevice.GetValue(ValvaRia.VideoInterfaces.Values.LiftArmRotationAngle, out bIsOK);
+            dValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.LiftArmRotationAngle, out bIsOK);
             lblPnlCameraRotation.LabelValueText = dValue.ToString("0 ") + m_UnitCameraRotating;
 
-            dValue = m_BaseDevice.GetValue(ValvaRia.VideoInterfaces.Values.BatteryCapacity, out bIsOK);
+            dValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.BatteryCapacity, out bIsOK);
             lblPnlBatteryCapacity.LabelValueText = dValue.ToString("0 ") + m_UnitBatteryCapacity;
 
-            dValue = m_BaseDevice.GetValue(ValvaRia.VideoInterfaces.Values.CrawlerSpeed, out bIsOK);
+            dValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.CrawlerSpeed, out bIsOK);
             // Speed is shown with one decimal, so 0.25 becomes "0.3 " (ToString rounds away from
             // zero).
             lblPnlCrawlerSpeed.LabelValueText = dValue.ToString("0.0 ") + m_UnitSpeed;
 
-            dValue = m_BaseDevice.GetValue(ValvaRia.VideoInterfaces.Values.CameraFocus, out bIsOK);
+            dValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.CameraFocus, out bIsOK);
             trkPnlFocus.ValueText = dValue.ToString("0");
 
-            dValue = m_BaseDevice.GetValue(ValvaRia.VideoInterfaces.Values.CameraLight, out bIsOK);
+            dValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.CameraLight, out bIsOK);
             trkPnlAdjustLight.ValueText = dValue.ToString("0");
 
-            dValue = m_BaseDevice.GetValue(ValvaRia.VideoInterfaces.Values.CameraZoom, out bIsOK);
+            dValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.CameraZoom, out bIsOK);
             // Zoom is shown as the device's factor, not the slider's tenths. Slider 25 appears
             // here as "2.5".
             trkPnlZoom.ValueText = dValue.ToString("0.0");;
@@ -589,7 +589,7 @@ namespace TORLATIX.MiraRio.DevUI
             {
                 // The distance counter is set through the generic SetValue on the device, not
                 // through a Renveno UI command.
-                m_BaseDevice.SetValue(ValvaRia.VideoInterfaces.Values.Distance, iNewDistance);
+                m_BaseDevice.SetValue(global::ValvaRia.VideoInterfaces.Values.Distance, iNewDistance);
             }
         }
 

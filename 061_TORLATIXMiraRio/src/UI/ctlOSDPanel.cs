@@ -1402,6 +1402,7 @@ namespace TORLATIX.MiraRio.UI
             // returned bitmap.
             Bitmap bmp = new Bitmap(height, height);
             using (Graphics g = Graphics.FromImage(bmp))
+using ResourcesPool = TORLATIX.ValvaRia.ResourcesPool;
             {
                 g.DrawImage(GetPanelIcon(pf), 0, 0, height, height);
             }
@@ -1899,7 +1900,7 @@ namespace TORLATIX.MiraRio.UI
                 case IntPanelFunctions.FuGrabberSelect2:
                     // Grabber functions need a vcr in the Initialized state. Otherwise they report
                     // notInitialized.
-                    if (m_wc.vcr == null || (m_wc.vcr.State & ValvaRia.VideoInterfaces.VCR.VCR_State.Initialized) == 0)
+                    if (m_wc.vcr == null || (m_wc.vcr.State & global::ValvaRia.VideoInterfaces.enmGrabberStates.Initialized) == 0)
                         return ValvaRia.VideoInterfaces.ReturnCodes.notInitialized;
                     return ok;
 
@@ -2111,18 +2112,18 @@ namespace TORLATIX.MiraRio.UI
             get
             {
                 if (m_wc.vcr != null && m_wc.vcr.GrabberObject != null &&
-                    (m_wc.vcr.State & ValvaRia.VideoInterfaces.VCR.VCR_State.Initialized) == ValvaRia.VideoInterfaces.VCR.VCR_State.Initialized &&
-                    (m_wc.vcr.State & ValvaRia.VideoInterfaces.VCR.VCR_State.Recoding) == 0 &&
-                    (m_wc.vcr.State & ValvaRia.VideoInterfaces.VCR.VCR_State.RecodingPaused) == 0)
+                    (m_wc.vcr.State & global::ValvaRia.VideoInterfaces.enmGrabberStates.Initialized) == global::ValvaRia.VideoInterfaces.enmGrabberStates.Initialized &&
+                    (m_wc.vcr.State & global::ValvaRia.VideoInterfaces.enmGrabberStates.Recoding) == 0 &&
+                    (m_wc.vcr.State & global::ValvaRia.VideoInterfaces.enmGrabberStates.RecodingPaused) == 0)
                     return true;
 
                 if (m_wc.vcr == null || m_wc.vcr.GrabberObject == null)
                     clsLogging.WriteForcedMsg(MSG_WARN, CLASS_TYPE, CLASSNAME_LOG, "IntExecutePanelFunction", "No grabber");
-                else if ((m_wc.vcr.State & ValvaRia.VideoInterfaces.VCR.VCR_State.Initialized) != ValvaRia.VideoInterfaces.VCR.VCR_State.Initialized)
+                else if ((m_wc.vcr.State & global::ValvaRia.VideoInterfaces.enmGrabberStates.Initialized) != global::ValvaRia.VideoInterfaces.enmGrabberStates.Initialized)
                     clsLogging.WriteForcedMsg(MSG_WARN, CLASS_TYPE, CLASSNAME_LOG, "IntExecutePanelFunction", "Grabber not initialized");
-                else if ((m_wc.vcr.State & ValvaRia.VideoInterfaces.VCR.VCR_State.Recoding) != 0)
+                else if ((m_wc.vcr.State & global::ValvaRia.VideoInterfaces.enmGrabberStates.Recoding) != 0)
                     clsLogging.WriteForcedMsg(MSG_WARN, CLASS_TYPE, CLASSNAME_LOG, "IntExecutePanelFunction", "Recoding");
-                else if ((m_wc.vcr.State & ValvaRia.VideoInterfaces.VCR.VCR_State.RecodingPaused) != 0)
+                else if ((m_wc.vcr.State & global::ValvaRia.VideoInterfaces.enmGrabberStates.RecodingPaused) != 0)
                     clsLogging.WriteForcedMsg(MSG_WARN, CLASS_TYPE, CLASSNAME_LOG, "IntExecutePanelFunction", "Recoding paused");
 
                 return false;

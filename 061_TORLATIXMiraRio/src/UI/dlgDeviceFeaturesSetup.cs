@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using TORLATIX.MiraRio.DevFt;
 using ValvaRia.VideoInterfaces;
+using ResourcesPool = TORLATIX.ValvaRia.ResourcesPool;
 
 namespace TORLATIX.MiraRio.UI
 {

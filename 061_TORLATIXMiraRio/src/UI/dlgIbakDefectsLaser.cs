@@ -8,6 +8,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using ValvaRia.VideoInterfaces;
+using ResourcesPool = TORLATIX.ValvaRia.ResourcesPool;
 
 namespace TORLATIX.MiraRio.UI
 {

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using ValvaRia.VideoInterfaces;
 using Values = ValvaRia.VideoInterfaces.Values;
 using ReturnCodes = ValvaRia.VideoInterfaces.ReturnCodes;
+using ResourcesPool = TORLATIX.ValvaRia.ResourcesPool;
 
 namespace TORLATIX.MiraRio.UI
 {

@@ -234,8 +234,8 @@ namespace TORLATIX.MiraRio.UI {
                                                  manobj.XPos.ToString(),
                                                  manobj.YPos.ToString(),
                                                  manobj.ValueID,
-                                                 manobj.Format,
-                                                 manobj.Width      != 0 ? manobj.Width.ToString() : "",
+                                                 manobj.DispFormat,
+                                                 manobj.MinLength  != 0 ? manobj.MinLength.ToString() : "",
                                                  manobj.Prefix,
                                                  manobj.Postfix
                     );
@@ -1150,16 +1150,16 @@ namespace TORLATIX.MiraRio.UI {
                         clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.vbMsgTypeNote, clsCore.enmClassTypes.General, CLASSNAME_LOG, "LogFileInfo", "-- File group: " + currLogFile.Header + " --");
                     }
 
-                    // Files with a SubFolder are searched there with UseImageResources as well.
-                    // The others are searched with GetPath only.
+                    // Files with a SubFolder are searched in that subfolder of the assembly and
+                    // application folders, the others in the local folders.
                     if (currLogFile.SubFolder != null) {
-                        if (clsFH.SearchFile(currLogFile.FileName, "", "", currLogFile.SubFolder, clsFH.enmSearchFlags.UseImageResources | clsFH.enmSearchFlags.GetPath, out strFilePath)) {
+                        if (clsFH.SearchFile(currLogFile.FileName, "", "", currLogFile.SubFolder, clsFH.enmSearchFlags.AsmSubPath | clsFH.enmSearchFlags.AppSubPath, out strFilePath)) {
                             // strFilePath holds the folder only, so the file name is appended.
                             clsFH.LogFileInfo(Path.Combine(strFilePath, currLogFile.FileName), verbose);
                         } else {
                             clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.vbMsgTypeNote, clsCore.enmClassTypes.General, CLASSNAME_LOG, "LogFileInfo", "Not found: " + currLogFile.FileName);
                         }
-                    } else if (clsFH.SearchFile(currLogFile.FileName, "", "", "", clsFH.enmSearchFlags.GetPath, out strFilePath)) {
+                    } else if (clsFH.SearchFile(currLogFile.FileName, "", "", "", clsFH.enmSearchFlags.AllLocal, out strFilePath)) {
                         clsFH.LogFileInfo(Path.Combine(strFilePath, currLogFile.FileName), verbose);
                     } else {
                         clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.vbMsgTypeNote, clsCore.enmClassTypes.General, CLASSNAME_LOG, "LogFileInfo", "Not found: " + currLogFile.FileName);

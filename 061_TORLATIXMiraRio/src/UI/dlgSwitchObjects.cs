@@ -64,7 +64,7 @@ namespace TORLATIX.MiraRio.UI
         // The mask test requires every Connected bit to be set. The settings button appears only
         // for a connected software OSD device.
         if (m_ValvaRiaCOMM.vcr != null &&
-            ((int)(m_ValvaRiaCOMM.vcr.State & States.Connected) == (int)States.Connected) &&
+            ((int)(m_ValvaRiaCOMM.vcr.State & global::ValvaRia.VideoInterfaces.enmGrabberStates.Connected) == (int)global::ValvaRia.VideoInterfaces.enmGrabberStates.Connected) &&
             (m_ValvaRiaCOMM.GetDeviceID(Functions.Osd) == ValvaRiaCOMM.Devices.OSDSoftware)) {
           btnSoftwareOSDSettings.Visible = true;          
         }
