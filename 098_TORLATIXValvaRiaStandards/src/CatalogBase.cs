@@ -848,9 +848,9 @@ namespace TORLATIX.ValvaRia.Standards
 
             ValvaRiaExtensions.FillDataTableFromEntityObject<LIST>(database.LISTITEMS("T0.LIST_Class_FK In (SELECT VALUE T1.LC_PK FROM WCCATEntities.LC AS T1 WHERE (T1.LC_Profile_FK In (SELECT VALUE T2.CPX_Profile_FK FROM WCCATEntities.CPX AS T2 WHERE (T2.CPX_Catalog_FK = GUID'" + catalog.PrimaryKey + "'))))", null, recordsAffected, recordsAffected), this, "LIST", new string[] { "LIST_" });
 
-            ValvaRiaExtensions.FillDataTableFromEntityObject<DAT>(database.DATAARRAYTYPES(null, null, recordsAffected, recordsAffected), this, "DAT", new string[] { "DAT_" });
+            ValvaRiaExtensions.FillDataTableFromEntityObject<Data.EF.DAT>(database.DATAARRAYTYPES(null, null, recordsAffected, recordsAffected), this, "DAT", new string[] { "DAT_" });
 
-            ValvaRiaExtensions.FillDataTableFromEntityObject<CLX>(database.CLXS("T0.CLX_Column_FK In (SELECT VALUE T1.COL_PK FROM WCCATEntities.COL AS T1 WHERE (T1.COL_Profile_FK In (SELECT VALUE T2.CPX_Profile_FK FROM WCCATEntities.CPX AS T2 WHERE (T2.CPX_Catalog_FK = GUID'" + catalog.PrimaryKey + "'))))", null, recordsAffected, recordsAffected), this, "CLX", new string[] { "CLX_" });
+            ValvaRiaExtensions.FillDataTableFromEntityObject<Data.EF.CLX>(database.CLXS("T0.CLX_Column_FK In (SELECT VALUE T1.COL_PK FROM WCCATEntities.COL AS T1 WHERE (T1.COL_Profile_FK In (SELECT VALUE T2.CPX_Profile_FK FROM WCCATEntities.CPX AS T2 WHERE (T2.CPX_Catalog_FK = GUID'" + catalog.PrimaryKey + "'))))", null, recordsAffected, recordsAffected), this, "CLX", new string[] { "CLX_" });
 
             ValvaRiaExtensions.FillDataTableFromEntityObject<RATOVR>(database.RATOVRS(TORLATIX.Core.ESQL.EqualGUID("RAV_Catalog_FK") + " '" + catalog.PrimaryKey + "'", null, recordsAffected, recordsAffected), this, "RATOVR", new string[] { "RAV_" });
 

@@ -32,9 +32,9 @@ namespace TORLATIX.ValvaRia.Standards {
     /// and C only. IsReady is set only after all codes and mappings are added.
     /// </summary>
     private static void FillCatalogHelper(CatalogHelper helper, Catalog cat) {
-      foreach (CodeClass cc in cat.CodeClasses(includeVirtual: false, CatalogSortOrder.Default)) {
-        foreach (BaseCode bc in cc.BaseCodes(includeVirtual: false, CatalogSortOrder.Default)) {
-          CharExt[] charExts = bc.CharExts(CatalogSortOrder.Default, includeVirtual: true, cat);
+      foreach (CodeClass cc in cat.CodeClasses(nonVirtual: true, CatalogSortOrder.Default)) {
+        foreach (BaseCode bc in cc.BaseCodes(nonVirtual: true, CatalogSortOrder.Default)) {
+          CharExt[] charExts = bc.CharExts(CatalogSortOrder.Default, true, cat);
           if (!bc.IsVirtual && charExts.Length == 0)
             helper.AddOpCode(new CatalogHelper.OpCode(cat, cc, bc, bc.MetaCode));
           foreach (CharExt ce1 in charExts) {
@@ -71,11 +71,11 @@ namespace TORLATIX.ValvaRia.Standards {
       if (CatalogHelper.LoadedCatalogs.TryGetValue(catalogId, out result))
         return result;
 
-      if (TemplateCatalogProvider.CatalogHeaders == null) {
-        TemplateCatalogProvider.CatalogHeadersLoadingTask?.Wait();
+      if (TemplateCatalogProvider.Instance.CatalogHeaders == null) {
+        TemplateCatalogProvider.Instance.CatalogHeadersLoadingTask?.Wait();
       }
 
-      var headerFilename = TemplateCatalogProvider.CatalogHeaders.FirstOrDefault(catHeader => catHeader.CAT_PK == catalogId)?.CatalogName;
+      var headerFilename = TemplateCatalogProvider.Instance.CatalogHeaders.FirstOrDefault(catHeader => catHeader.CAT_PK == catalogId)?.CatalogName;
       if (string.IsNullOrEmpty(headerFilename))
         return (CatalogHelper)null;
       

@@ -10,6 +10,7 @@ namespace TORLATIX.ValvaRia.Standards {
         ByItem = 2,
         ByCode = 3,
         Special = 4,
+        ByCustomText = 5,
     }
 
     /// <summary>
