@@ -1,0 +1,57 @@
+using System;
+using System.Linq;
+using TORLATIX.Data;
+using TORLATIX.ValvaRia.Business;
+using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.Data.Interfaces;
+using Xunit;
+
+namespace Data.Tests
+{
+    public class NodeTests
+    {
+        static NodeTests()
+        {
+            DataConnector.SchemaResourcePath = System.IO.Path.Combine(ProjectDatabaseTests.Bin, "Schemas");
+        }
+
+        [Fact]
+        public void AManholeWithItsInspectionAndObservationsIsReadBackThroughTheDataInterfaces()
+        {
+            ConnectionInfo info = ProjectDatabaseTests.NewProject();
+            Guid nodePk;
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var ent = new WCUSEREntities(connector.ToString()))
+            {
+                var project = new Project("P1");
+                Assert.True(Project.Insert(ent, project).Executed);
+                var node = new Node("MH1");
+                node.Data.OBJ_Project_FK = project.PrimaryKey;
+                Assert.True(BaseObjects.Insert(ent, node).Executed);
+                nodePk = node.PrimaryKey;
+                var inspection = new NodeInspection("I-MH1", "UKN", new DateTime(2026, 3, 4));
+                inspection.Data.INS_Node_FK = node.PrimaryKey;
+                Assert.True(BaseObjects.Insert(ent, inspection).Executed);
+                foreach (var (depth, code) in new[] { (0.5m, "DAB"), (1.2m, "DBA") })
+                {
+                    var observation = new NodeObservation(depth, code);
+                    observation.Data.OBS_Inspection_FK = inspection.PrimaryKey;
+                    Assert.True(BaseObjects.Insert(ent, observation).Executed);
+                }
+                ent.SaveChanges();
+            }
+
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var ent = new WCUSEREntities(connector.ToString()))
+            {
+                IMainSewerObject node = ent.NODE.Include("NODINSP.NODOBS").Single(n => n.OBJ_PK == nodePk);
+                Assert.Equal(MainObjectType.Node, node.ObjectType);
+                IObjectInspection inspection = node.Inspections.Single();
+                Assert.Equal(nodePk, inspection.MainObjectFk);
+                Assert.Same(node, inspection.ParentMainObject);
+                Assert.Equal(new[] { "DAB", "DBA" }, inspection.Observations.Cast<NODOBS>().OrderBy(o => o.OBS_Depth).Select(o => o.OBS_OpCode).ToArray());
+                Assert.All(inspection.Observations, o => Assert.Same(inspection, o.ParentInspection));
+            }
+        }
+    }
+}
