@@ -21,6 +21,8 @@ namespace Database.Tests
         {
             UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(Bin, "Schemas", "UniDbDefinitions.xml"));
             DataConnector.SchemaResourcePath = Path.Combine(Bin, "Schemas");
+            // the program's folder, as VX sets it at start (the translations are looked up there)
+            VXRootPathsProvider.ApplicationRootPath = Bin;
         }
 
         /// <summary>A new SQLite database of the schema shipped in MetaResources, made the way the API's database service creates one.</summary>
@@ -109,5 +111,6 @@ namespace Database.Tests
                 Assert.Equal(lateralPk, context.SECOBS.Single(o => o.OBS_PK == observationPk).OBS_LateralSection_REF);
             }
         }
+
     }
 }
