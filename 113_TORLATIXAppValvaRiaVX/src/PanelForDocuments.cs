@@ -77,7 +77,6 @@ namespace TORLATIX.App.ValvaRia.VX
 		private Dictionary<DocumentTab, Panel> _documentTabToPanel;
 		private IBaseObjectModel _model;
 
-		private IContainer components;
 		private UltraToolbarsManager tlbrManager;
 		private UltraToolbarsDockArea _PanelForDocuments_Toolbars_Dock_Area_Left;
 		private UltraToolbarsDockArea _PanelForDocuments_Toolbars_Dock_Area_Right;
