@@ -112,5 +112,23 @@ namespace Database.Tests
             }
         }
 
+
+        [Fact]
+        public void TheIntegrityCheckOfAProjectDatabaseFindsAnInspectionOfNoSection()
+        {
+            ConnectionInfo info = NewDatabase("WCUSER", "Project.db3");
+            string message;
+            Assert.True(TORLATIX.ValvaRia.Database.Database.CheckDbIntegrity(info, null, out message, false));
+
+            using (var connector = new DataConnector(info))
+            {
+                foreach (string sql in new[] { "PRAGMA foreign_keys = OFF", "INSERT INTO SECINSP (INS_PK, INS_Key, INS_Section_FK) VALUES ('" + Guid.NewGuid() + "', 'I1', '" + Guid.NewGuid() + "')" })
+                    using (var command = connector.CreateDbCommand(sql))
+                        command.ExecuteNonQuery();
+            }
+
+            Assert.False(TORLATIX.ValvaRia.Database.Database.CheckDbIntegrity(info, null, out message, false));
+            Assert.Contains("SECINSP", message);
+        }
     }
 }
