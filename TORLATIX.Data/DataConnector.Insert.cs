@@ -40,6 +40,17 @@ namespace TORLATIX.Data
             get { return IsFileDatabase ? Path.GetExtension(DatabaseName ?? "") : ""; }
         }
 
+        /// <summary>Whether the database exists: a file database's file, or a server database that can be connected to.</summary>
+        public bool Exists
+        {
+            get
+            {
+                if (IsFileDatabase) return FullName != null && File.Exists(FullName);
+                using (var connector = new DataConnector(this))
+                    return connector.TryConnect() == CheckStateType.Success;
+            }
+        }
+
         /// <summary>The connection without its password, one field a line, for the error logs.</summary>
         public string Dump(string newLine = "\r\n")
         {
