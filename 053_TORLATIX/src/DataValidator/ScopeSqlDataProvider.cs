@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using TORLATIX.ValvaRia.DataValidator.BelleRen.Scope;
+using static TORLATIX.ValvaRia.DataValidator.BelleRen.Scope;
 using CalveFen.Validation.Interfaces;
 
 namespace DataValidator
@@ -199,6 +199,12 @@ namespace DataValidator
         }
 
         public bool SupportsGeometryModelValidation { get { return false; } }
+
+        /// <summary>
+        /// The SQL scopes carry no geometry model (SupportsGeometryModelValidation is false), so there
+        /// are no geometry records to hand out.
+        /// </summary>
+        public IEnumerable<T> GetData<T>(IEnumerable<object> ids = null) { return Enumerable.Empty<T>(); }
 
         /// <summary>
         /// The main table is the first word of the table source, so "SECTION JOIN ..." yields

@@ -241,11 +241,11 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
                         // Add throws if the same inspection key turns up twice. The GROUP BY on
                         // INS_PK keeps keys unique within one pass, and passes 1 and 2 read
                         // different tables.
-                        perPrimDt.AsEnumerable().Select(item => new { insp = item[0], sb = new StringBuilder(",", 255) }).ForEach(t => { AllCodeSequences.Add(t.insp.ToGuid().Value, t.sb); });
+                        perPrimDt.AsEnumerable().Select(item => new { insp = item[0], sb = new StringBuilder(",", 255) }).ToList().ForEach(t => { AllCodeSequences.Add(t.insp.ToGuid().Value, t.sb); });
                     }
                     else
                     {
-                        perPrimDt.AsEnumerable().Select(item => new { insp = item[0], sb = new StringBuilder(",", 255) }).ForEach(t => { AllCodeSequences.Add((Guid)t.insp, t.sb); });
+                        perPrimDt.AsEnumerable().Select(item => new { insp = item[0], sb = new StringBuilder(",", 255) }).ToList().ForEach(t => { AllCodeSequences.Add((Guid)t.insp, t.sb); });
                     }
                     perPrimDt.Rows.Clear(); perPrimDt.Dispose(); perPrimDt = null;
                     DataTable obsDt = null;
