@@ -67,7 +67,7 @@ namespace TORLATIX.ValvaRia.DataValidator
             // Exceptions are logged and swallowed; the previous result stays when the call fails.
             try
             {
-                _lastValidationResult = _definition.DataFromDbConnection(_userDbConnection, sectionOnly: sectionOnly, lateralOnly: lateralOnly, nodeOnly: nodeOnly, inspectionId: inspectionId, metaDbConnection: _metaDbConnection, jobPosOnly: jobPosOnly);
+                _lastValidationResult = _definition.DataFromDbConnection(_userDbConnection, sectionOnly: sectionOnly, lateralOnly: lateralOnly, nodeOnly: nodeOnly, inspPk: inspectionId, metaConnection: _metaDbConnection, jobPosOnly: jobPosOnly);
             }
             catch (Exception ex)
             {
