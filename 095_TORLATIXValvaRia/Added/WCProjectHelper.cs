@@ -53,7 +53,7 @@ namespace TORLATIX.ValvaRia
                 return RENAME_NAME_IN_USE;
 
             string newFolder = null;
-            if (data.PDIR_DatabaseType == "SQLITE" || data.PDIR_DatabaseType == "SQLCE")
+            if (string.Equals(data.PDIR_DatabaseType, "SQLITE", StringComparison.OrdinalIgnoreCase) || string.Equals(data.PDIR_DatabaseType, "SQLCE", StringComparison.OrdinalIgnoreCase))
             {
                 var databaseFolder = new DirectoryInfo(data.PDIR_ServerOrPath);
                 bool inDbFolder = string.Equals(databaseFolder.Name, V9FileStructure.PROJECT_SUBDIR_DB, StringComparison.OrdinalIgnoreCase);

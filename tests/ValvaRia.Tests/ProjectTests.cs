@@ -6,6 +6,7 @@ using TORLATIX.UniDataProvider;
 using TORLATIX.UniDataProvider.Schema;
 using TORLATIX.UniDataProvider.UniDbTypeMapping;
 using TORLATIX.ValvaRia;
+using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
 using Xunit;
@@ -28,14 +29,20 @@ namespace ValvaRiaTests
             DataConnector.SchemaResourcePath = Path.Combine(Bin, "Schemas");
         }
 
+        /// <summary>A new empty SQLite database of the schema (WCUSER, WCSYS) in the folder.</summary>
+        internal static ConnectionInfo NewDatabase(string folder, string schemaName, string fileName)
+        {
+            Directory.CreateDirectory(folder);
+            UniSchema schema = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(DataConnector.MetaResourcePath, "SQLite", schemaName + ".csdl"), Path.Combine(Bin, "Schemas", "UniSchemaIndexesWCX.xml"));
+            UniDataProvider.CreateSQLiteDb(Path.Combine(folder, fileName), schema);
+            return new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = fileName };
+        }
+
         /// <summary>A new SQLite project database with a project, a section, a lateral and a television job.</summary>
         private static ConnectionInfo NewProject(out string folder)
         {
             folder = Path.Combine(Path.GetTempPath(), "vxproject-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            UniSchema schema = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCUSER.csdl"), Path.Combine(Bin, "Schemas", "UniSchemaIndexesWCX.xml"));
-            UniDataProvider.CreateSQLiteDb(Path.Combine(folder, "Project.db3"), schema);
-            var info = new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = "Project.db3" };
+            var info = NewDatabase(folder, "WCUSER", "Project.db3");
             using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
             using (var context = new WCUSEREntities((System.Data.Entity.Core.EntityClient.EntityConnection)connector.Connection))
             {
@@ -70,6 +77,63 @@ namespace ValvaRiaTests
             JOB cleaning = project.GetOrCreateDefaultCleaningJob();
             Assert.Equal("REI", cleaning.JOB_Type);
             Assert.Equal(cleaning.JOB_PK, project.GetOrCreateDefaultCleaningJob().JOB_PK);
+        }
+
+        /// <summary>A project registered in the system database, its database in the DB folder of its project folder.</summary>
+        private static Guid RegisterProject(ConnectionInfo system, string root, string name)
+        {
+            string folder = Path.Combine(root, name);
+            ConnectionInfo user = NewDatabase(Path.Combine(folder, "DB"), "WCUSER", "Project.db3");
+            using (var connector = new DataConnector(new DataConnector(user), "WCUSER", true))
+            using (var context = new WCUSEREntities(connector.ToString()))
+            {
+                context.AddToPROJECT(new PROJECT { PRJ_PK = Guid.NewGuid(), PRJ_Key = name, PRJ_Path = folder });
+                context.SaveChanges();
+            }
+            var pk = Guid.NewGuid();
+            using (var connector = new DataConnector(new DataConnector(system), "WCSYS", true))
+            using (var context = new WCSYSEntities(connector.ToString()))
+            {
+                context.AddToPROJDIR(new PROJDIR
+                {
+                    PDIR_PK = pk, PDIR_Key = name, PDIR_DatabaseType = "SQLITE",
+                    PDIR_ServerOrPath = user.DataSource, PDIR_Database = user.DatabaseName, PDIR_Authentication = 0
+                });
+                context.SaveChanges();
+            }
+            return pk;
+        }
+
+        [Fact(Skip = "Waits on 015's EntitiesContents.Clear: it empties the project database each time a pooled context is handed back (requests/015.md)")]
+        public void RenamedProjectMovesItsFolderAndRenamesItsEntryAndRecordButNotOntoAnotherProject()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "vxprojects-" + Guid.NewGuid().ToString("N"));
+            ConnectionInfo system = NewDatabase(Path.Combine(root, "System"), "WCSYS", "WCSYS.db3");
+            Guid north = RegisterProject(system, root, "North");
+            Guid west = RegisterProject(system, root, "West");
+            var systemDatabase = new SystemDatabase(new DataConnector(new DataConnector(system), "WCSYS", true), false);
+            var helper = new WCProjectHelper(systemDatabase);
+
+            Assert.Equal(WCProjectHelper.RENAME_OK, helper.RenameProjectFull("South", systemDatabase.FindProjectDirByPK(north)));
+
+            string south = Path.Combine(root, "South");
+            Assert.False(Directory.Exists(Path.Combine(root, "North")));
+            Assert.True(File.Exists(Path.Combine(south, "DB", "Project.db3")));
+            PROJDIR entry = systemDatabase.FindProjectDirByPK(north).Data;
+            Assert.Equal("South", entry.PDIR_Key);
+            Assert.Equal(Path.Combine(south, "DB"), entry.PDIR_ServerOrPath);
+            var user = new ConnectionInfo(DatabaseType.SQLite) { DataSource = Path.Combine(south, "DB"), DatabaseName = "Project.db3" };
+            using (var connector = new DataConnector(new DataConnector(user), "WCUSER", true))
+            using (var context = new WCUSEREntities(connector.ToString()))
+            {
+                PROJECT record = context.PROJECT.Single();
+                Assert.Equal("South", record.PRJ_Key);
+                Assert.Equal(south, record.PRJ_Path);
+            }
+
+            // Another project may not take the name, and nothing of it moves.
+            Assert.Equal(WCProjectHelper.RENAME_NAME_IN_USE, helper.RenameProjectFull("South", systemDatabase.FindProjectDirByPK(west)));
+            Assert.True(Directory.Exists(Path.Combine(root, "West")));
         }
     }
 }
