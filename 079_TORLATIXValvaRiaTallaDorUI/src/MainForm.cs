@@ -10,10 +10,10 @@ using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.Core.UI.TREEVIEW;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon.Application;
+using static TORLATIX.ValvaRia.Database.TORLATIXCommon.Application;
 using TORLATIX.ValvaRia.TallaDor;
 using ZedGraph;
-using Environment = TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment;
+using Environment = TORLATIX.ValvaRia.Database.TORLATIXCommon.Environment;
 using WCProject = TORLATIX.ValvaRia.WCProject;
 
 namespace TORLATIX.ValvaRia.TallaDor.UI
@@ -181,7 +181,7 @@ namespace TORLATIX.ValvaRia.TallaDor.UI
             txtStartDist.Text = Math.Round(m_TallaDor.GetMinDistance(), m_precision).ToString();
             txtEndDist.Text = Math.Round(m_TallaDor.GetMaxDistance(), m_precision).ToString();
 
-            m_listSelected.Add(TallaDorGraphSelection.MeasuredCurrent);
+            m_listSelected.Add(TallaDorGraphSelection.FinalCorrectedDefectCurrent);
 
             // Total current is added at load only if its checkbox is already ticked, so that
             // choice carries over between loads.
@@ -413,7 +413,7 @@ namespace TORLATIX.ValvaRia.TallaDor.UI
             // Show the FileDialog.
             // If the user clicked OK in the dialog
             // and image was selected, save it.
-            zedGraph.SaveFileDialog.InitialDirectory = Path.Combine(Environment.ProjectRoot, "Misc", "Report");
+            zedGraph.SaveFileDialog.InitialDirectory = Path.Combine(TORLATIXCommon.Application.Environment.ProjectRoot, "Misc", "Report");
             zedGraph.SaveAs((zedGraph.SaveFileDialog).FileName);
         }
 
