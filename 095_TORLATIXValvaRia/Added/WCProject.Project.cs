@@ -205,6 +205,13 @@ namespace TORLATIX.ValvaRia
 
         #endregion
 
+        /// <summary>
+        /// A project whose work orders carry itemized positions (a schedule of services: item number
+        /// and position set, no single method), as the work order overview tells them apart.
+        /// </summary>
+        public bool IsCybetorProject => m_UserDatabase != null && m_UserDatabase.Entity.JOBPOS.Any(t => t.POS_SingleMethod_REF == null
+            && t.POS_Deleted == null && t.POS_ItemNo != null && t.POS_Position != null);
+
         #region Objects
 
         /// <summary>Attaches an object to the user database's main context; false when it could not be attached.</summary>
