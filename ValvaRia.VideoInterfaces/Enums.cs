@@ -3065,3 +3065,13 @@ namespace ValvaRia.VideoInterfaces
     }
 
 }
+
+namespace ValvaRia.VideoInterfaces
+{
+    /// <summary>A device's answer to a feature query (QueryFeature of a QUERY_FEATURE_... function).</summary>
+    public enum FunctionValues
+    {
+        NOT_AVAILABLE = 0,
+        FEATURE_AVAILABLE = 1,
+    }
+}

@@ -83,4 +83,12 @@ namespace TORLATIX.MiraRio.DevFt
         }
     }
 
+    internal class FtDevice_PhidgetEncoder : FtDevice_Base
+    {
+        public FtDevice_PhidgetEncoder(DeviceBase dev, DeviceTableEntry dte, bool showInternalSettings) : base(dev, dte, showInternalSettings)
+        {
+            m_HasOfflineSettings = m_HasOnlineSettings = m_HasOtherSettings = m_HasInternalSettings = false;
+        }
+    }
+
 }

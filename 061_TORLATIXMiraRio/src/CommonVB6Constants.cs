@@ -354,6 +354,11 @@ namespace TORLATIX.MiraRio
         /// <summary>
         /// New values belong after this last member (10048) so existing codes stay unchanged.
         /// </summary>
-        ValInclinationLWithOffset_DEG
+        ValInclinationLWithOffset_DEG,
+
+        // names other files give to members above
+        TgOO_FirstFieldContent = TgOO_FieldContent1,
+        /// <summary>The first panel value (the values start at 10001).</summary>
+        MeasTriggerCounter = ValMainDistance,
     }
 }

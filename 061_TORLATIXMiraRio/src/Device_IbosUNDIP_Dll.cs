@@ -66,7 +66,7 @@ namespace TORLATIX.MiraRio
             }
             catch (Exception e)
             {
-                clsLogging.WriteException(CLASS_NAME, "Init_Instance", "", e);
+                clsLogging.WriteException(clsCore.enmClassTypes.Device, CLASS_NAME, "Init_Instance", "", e);
                 return ReturnCodes.RetException;
             }
             

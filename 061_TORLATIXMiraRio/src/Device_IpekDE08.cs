@@ -19,7 +19,7 @@ using static TORLATIX.Core.clsCore.enmClassTypes;
 
 namespace TORLATIX.MiraRio
 {
-    internal class Device_IpekDE08 : DeviceBase
+    internal partial class Device_IpekDE08 : DeviceBase
     {
         private const string CLASS_NAME = "Device_IpekDE08";
 

@@ -8,7 +8,7 @@ using ValvaRia.VideoInterfaces;
 
 namespace TORLATIX.MiraRio
 {
-    class Device_JtSGKST : DeviceBase
+    partial class Device_JtSGKST : DeviceBase
     {
         private const Int32 SG_SET_TEXT_XY = 0x04;
         private const Int32 SG_SET_ALLCOLOR = 0x0B;
@@ -151,7 +151,7 @@ namespace TORLATIX.MiraRio
                 string szSGPath = "";
                 // The ini file is looked up in the folder where the DLL was found, so both must
                 // lie together.
-                if (clsFH.SearchFile("SGKST32.dll", "", "", "",  clsFH.enmSearchFlags.SF_INITIALPATH, out szSGPath) == false)
+                if (clsFH.SearchFile("SGKST32.dll", "", "", "",  clsFH.enmSearchFlags.AllLocal, out szSGPath) == false)
                 {
                     clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.MT_ERROR, clsCore.enmClassTypes.CT_DEVICE, CLASS_NAME, "Init_Instance", "Could not find SGKST32.dll");
                     return ReturnCodes.rcInitError;

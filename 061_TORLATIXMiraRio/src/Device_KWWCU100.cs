@@ -13,7 +13,7 @@ using TORLATIX.Core;
 
 namespace TORLATIX.MiraRio
 {
-    class Device_KWWCU100 : DeviceBase
+    partial class Device_KWWCU100 : DeviceBase
     {
         const String CLASS_NAME = "Device_KWWCU100";
         private readonly object m_locker = new object();

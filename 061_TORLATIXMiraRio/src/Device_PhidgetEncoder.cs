@@ -83,7 +83,7 @@ namespace TORLATIX.MiraRio
             {
                 // When the native library is missing, initialisation stops unless TestFlag is set,
                 // in which case it carries on and tries to create the encoder anyway.
-                if (clsFH.SearchFile("phidget22.dll", "", "", "", clsFH.enmSearchFlags.SRCH_CURRDIR_FIRST, out string path) == false)
+                if (clsFH.SearchFile("phidget22.dll", "", "", "", clsFH.enmSearchFlags.All, out string path) == false)
                 {
                     clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.MSG_WARNING, clsCore.enmClassTypes.DEVIF_COUNTER, CLASS_NAME, "Init_Instance", "phidget22.dll not found in search path");
                     if (Settings.GetDeviceSettingBool(Settings.DevSettings.TestFlag, m_DeviceInfo.InternalName) == false)
@@ -322,11 +322,11 @@ namespace TORLATIX.MiraRio
             switch (functionID)
             {
                 case global::ValvaRia.VideoInterfaces.Functions.QUERY_FEATURE_DISTANCE_UNIT:
-                    return (int)global::ValvaRia.VideoInterfaces.DistanceUnits.FEATURE_AVAILABLE;
+                    return (int)global::ValvaRia.VideoInterfaces.FunctionValues.FEATURE_AVAILABLE;
                 case global::ValvaRia.VideoInterfaces.Functions.QUERY_FEATURE_RESET_DISTANCE:
                     // Resetting is not offered as a feature; the distance is changed by setting a
                     // value through SetValue_Instance.
-                    return (int)global::ValvaRia.VideoInterfaces.ResetDistance.NOT_AVAILABLE;
+                    return (int)global::ValvaRia.VideoInterfaces.FunctionValues.NOT_AVAILABLE;
                 default:
                     return (int)global::ValvaRia.VideoInterfaces.FunctionValues.NOT_AVAILABLE;
             }

@@ -22,7 +22,7 @@ namespace TORLATIX.MiraRio
     /// DTserial2 command structure:
     /// ESC [ name [ ; value1[ ; value2[ ; value3[ ; value4[ ; value5 | reply
     /// </summary>
-    class Device_PipeTrekkerDT340v2 : DeviceBase
+    partial class Device_PipeTrekkerDT340v2 : DeviceBase
     {
         private readonly object m_locker = new object();
         const string CLASS_NAME = "Device_DeepTrekkerDT340";

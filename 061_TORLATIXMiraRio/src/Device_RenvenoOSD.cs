@@ -72,9 +72,8 @@ namespace TORLATIX.MiraRio
 				Shutdown();
 			}
 			cs = new clsSerial();
-			// The port runs at 9600 8N1 with XON/XOFF, and the serial layer expects a 2-byte
-			// acknowledge per telegram.
-			if (!cs.Init(m_DeviceInfo.Port, 9600, Parity.None, 8, StopBits.One, Handshake.XOnXOff, CLASS_NAME: "RenvenoOSD", m_ACKSize: 2))
+			// The port runs at 9600 8N1 with XON/XOFF.
+			if (!cs.Init(m_DeviceInfo.Port, 9600, Parity.None, 8, StopBits.One, Handshake.XOnXOff, "RenvenoOSD"))
 			{
 				return ReturnCodes.eCommError;
 			}
@@ -127,12 +126,8 @@ namespace TORLATIX.MiraRio
 			switch (functionID)
 			{
 				case Functions.eClearScreen:
-					// A positive i3 clears using the offset; otherwise ClearScreen is called with
-					// EnableOffset false.
-					if (i3 > 0)
-						retVal = ClearScreen();
-					else
-						retVal = ClearScreen(EnableOffset: false);
+					// The device clears its whole screen, with or without the offset (i3).
+					retVal = ClearScreen();
 					break;
 
 				case Functions.eWriteText:

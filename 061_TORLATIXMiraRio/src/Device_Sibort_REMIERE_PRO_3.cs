@@ -14,7 +14,7 @@ namespace TORLATIX.MiraRio
     /// Device class, which supports the Sibort REMIERE PRO 3 laser profiler or the Sibort HercuSCAN D in its default configuration (laser height sensor).
     /// Also works with inclinometer and temperature sensor.
     /// </summary>
-    class Device_Sibort_REMIERE_PRO_3 : DeviceBase
+    partial class Device_Sibort_REMIERE_PRO_3 : DeviceBase
     {
         private const string CLASS_NAME = "Device_Sibort_REMIERE_PRO_3";
 

@@ -14,7 +14,7 @@ namespace TORLATIX.MiraRio
     /// byte, 7 data bytes) into cached values and can preset the distance counter. Cached values
     /// are read under m_locker.
     /// </summary>
-    class Device_TrioVisionTVS2000 : DeviceBase
+    partial class Device_TrioVisionTVS2000 : DeviceBase
     {
         private const string CLASS_NAME = "Device_TrioVisionTVS2000";
 

@@ -9,10 +9,11 @@ using ValvaRia.VideoInterfaces;
 using TORLATIX.Core;
 
 using TORLATIX.MiraRio.UI;
+using static TORLATIX.MiraRio.ValvaRiaCOMM;
 
 namespace TORLATIX.MiraRio
 {
-	class Device_VisatecWKI : DeviceBase, TORLATIX.MiraRio.UI.IOSDKeyboardControlInterface
+	partial class Device_VisatecWKI : DeviceBase, TORLATIX.MiraRio.UI.IOSDKeyboardControlInterface
 	{
 		private readonly object m_locker = new object();
 

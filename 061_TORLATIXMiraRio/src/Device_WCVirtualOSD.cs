@@ -300,7 +300,7 @@ namespace TORLATIX.MiraRio
                         while (InBytes > 20)
                         {
                             InBytes--;
-                            m_MailsSlot.ReadData(ref Data, ref DataLen);
+                            m_MailsSlot.ReadData(ref Data, out DataLen);
                         }
                     }
 
@@ -312,7 +312,7 @@ namespace TORLATIX.MiraRio
                         // tick.
                         do
                         {
-                            if (m_MailsSlot.ReadData(ref Data, ref DataLen) != 0)
+                            if (m_MailsSlot.ReadData(ref Data, out DataLen) != 0)
                                 break;
 
                             if (DataLen <= 0)
@@ -407,7 +407,7 @@ namespace TORLATIX.MiraRio
                                         dataPoint.SensorID = Data[2];
                                         dataPoint.MeterCounter = (Double)BitConverter.ToInt32(Data, 3) / 100.0;
                                         dataPoint.Distance = BitConverter.ToInt16(Data, 7);
-                                        dataPoint.PanAngle = (int)BitConverter.ToInt16(Data, 9);
+                                        dataPoint.PanAngle = BitConverter.ToInt16(Data, 9);
 
                                         // The queue grows without limit until
                                         // RetrieveQueuedTofValues drains it; the initial capacity
@@ -1286,21 +1286,21 @@ namespace TORLATIX.MiraRio
 
         private ReturnCodes ClearScreen()
         {
-            m_MailsSlot.SendCmdString((int)VOSDCommands.e_Cls);
+            m_MailsSlot.SendCmdString((int)VOSDCommands.e_Cls, "");
 
             return ReturnCodes.OK;
         }
 
         private ReturnCodes ConfirmMessage()
         {
-            m_MailsSlot.SendCmdString((int)VOSDCommands.e_ConfirmMessage);
+            m_MailsSlot.SendCmdString((int)VOSDCommands.e_ConfirmMessage, "");
 
             return ReturnCodes.OK;
         }
 
         private ReturnCodes ResetAlarm()
         {
-            m_MailsSlot.SendCmdString((int)VOSDCommands.e_AlarmOff);
+            m_MailsSlot.SendCmdString((int)VOSDCommands.e_AlarmOff, "");
 
             return ReturnCodes.OK;
         }
@@ -1309,11 +1309,11 @@ namespace TORLATIX.MiraRio
         {
             if (StartStop)
             {
-                m_MailsSlot.SendCmdString((int)VOSDCommands.e_LaserScanStart);
+                m_MailsSlot.SendCmdString((int)VOSDCommands.e_LaserScanStart, "");
             }
             else
             {
-                m_MailsSlot.SendCmdString((int)VOSDCommands.e_LaserScanStop);
+                m_MailsSlot.SendCmdString((int)VOSDCommands.e_LaserScanStop, "");
             }
 
             return ReturnCodes.OK;

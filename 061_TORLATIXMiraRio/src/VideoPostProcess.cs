@@ -140,7 +140,7 @@ namespace TORLATIX.MiraRio
          m_MailslotGuid = Guid.NewGuid();
 
          m_MailsSlot.DataEncoding = m_Encoding;
-         m_MailsSlot.DataTransferMode = clsMailslotComm.enmDataTransferMode.String;
+         m_MailsSlot.DataTransferMode = clsMailslotComm.enmDataTransferMode.text;
 
          m_MailsSlot.evDataArrived += new clsMailslotComm.DataArrivedEvent(MailsSlot_evDataArrived);
          m_MailsSlot.evTelegramSent += new clsMailslotComm.TelegramSentEvent(MailsSlot_evTelegramSent);
@@ -237,13 +237,13 @@ namespace TORLATIX.MiraRio
       }
 
       /// <summary>
-      /// Sent at highest priority so that it goes ahead of any queued telegrams. Requires a prior
-      /// successful StartOSDPostProcess, because the mailslot is created there.
+      /// Queued like every telegram (the mailslot link has no priorities), with the command as its
+      /// telegram id. Requires a prior successful StartOSDPostProcess, because the mailslot is created there.
       /// </summary>
       public void CancelPostProcess()
       {
          string telegramToSend = string.Format("{0}", (int)enmMailslotCommands.CancelProcess);
-         int messageID = m_MailsSlot.AddTelegramToQueue(telegramToSend, 0, 0, (int)clsMailslotComm.enmPriority.Highest, 0);
+         m_MailsSlot.AddTelegramToQueue(telegramToSend, 0, 0, (int)enmMailslotCommands.CancelProcess, 0);
       }
 
       /// <summary>
@@ -252,7 +252,7 @@ namespace TORLATIX.MiraRio
       public void Close()
       {
          string telegramToSend = string.Format("{0}", (int)enmMailslotCommands.CloseApp);
-         int messageId = m_MailsSlot.AddTelegramToQueue(telegramToSend, 0, 0, (int)clsMailslotComm.enmPriority.Highest, 0);
+         m_MailsSlot.AddTelegramToQueue(telegramToSend, 0, 0, (int)enmMailslotCommands.CloseApp, 0);
       }
 
       private void MailsSlot_evTelegramSent(int TelegramID, int UniqueID)

@@ -339,7 +339,7 @@ namespace TORLATIX.MiraRio
                 }
                 if (size > 0)
                 {
-                    if (m_MailsSlot.ReadData(ref Data, ref DataLen) == 0)
+                    if (m_MailsSlot.ReadData(ref Data, out DataLen) == 0)
                     {
                         // Replies carrying another command code are read and dropped, and the wait
                         // goes on.
@@ -362,7 +362,7 @@ namespace TORLATIX.MiraRio
                 {
                     clsLogging.WriteForcedMsg(MSG_WARN, CLASS_TYPE, CLASS_NAME, "WaitForPosition",
                                 "removing unecpected message from queue");
-                    m_MailsSlot.ReadData(ref Data, ref DataLen);
+                    m_MailsSlot.ReadData(ref Data, out DataLen);
                 }
             } while (size > 0);
 
@@ -383,7 +383,7 @@ namespace TORLATIX.MiraRio
                 }
                 if (size > 0)
                 {
-                    if (m_MailsSlot.ReadData(ref Data, ref DataLen) == 0)
+                    if (m_MailsSlot.ReadData(ref Data, out DataLen) == 0)
                     {
                         int cmd = Data[0] + Data[1] * 256;
                         if (cmd == (int)WC3DCommands.GetSensorOrientation)
@@ -404,7 +404,7 @@ namespace TORLATIX.MiraRio
                     // The log reports "WaitForPosition" as the method name here as well.
                     clsLogging.WriteForcedMsg(MSG_WARN, CLASS_TYPE, CLASS_NAME, "WaitForPosition",
                                 "removing unecpected message from queue");
-                    m_MailsSlot.ReadData(ref Data, ref DataLen);
+                    m_MailsSlot.ReadData(ref Data, out DataLen);
                 }
             } while (size > 0);
 
@@ -425,7 +425,7 @@ namespace TORLATIX.MiraRio
                 {
                     clsLogging.WriteForcedMsg(MSG_WARN, CLASS_TYPE, CLASS_NAME, "ClearInQueue",
                                 "removing unecpected message from queue");
-                    m_MailsSlot.ReadData(ref Data, ref DataLen);
+                    m_MailsSlot.ReadData(ref Data, out DataLen);
                 }
             } while (size > 0);
         }

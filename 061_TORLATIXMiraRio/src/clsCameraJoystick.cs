@@ -4,7 +4,7 @@ using ValvaRia.VideoInterfaces;
 
 namespace TORLATIX.MiraRio
 {
-    internal class clsCameraJoystick
+    internal partial class clsCameraJoystick
     {
         #region CONSTANTS
 
@@ -77,7 +77,7 @@ namespace TORLATIX.MiraRio
 
 			// Counts and positions are read even when Init failed; the caller gets
 			// retCodeConfigurationInvalid in that case.
-			if (retCode != Tech.Multimedia.enmRetCodes.retCodeOK)
+			if (retCode != enmRetCodes.retCodeOK)
 			{		
                 return ReturnCodes.retCodeConfigurationInvalid;
 			}

@@ -50,7 +50,7 @@ namespace TORLATIX.MiraRio.DevFt
         }
         private void LoadSettings()
         {
-            this.labelCounter.Text = OSDSettingTranslations.DeviceSettingName(TORLATIX.Core.Settings.DevSettings.DistanceCounterMode);
+            this.labelCounter.Text = OSDSettingTranslations.DeviceSettingName(Settings.DevSettings.DistanceCounterMode);
 
             // Type encodes input and style: the tens digit is the input and the units digit the
             // counter style, e.g. 12 = input 1, Pierpoint and 23 = input 2, Ibak lateral.
@@ -64,7 +64,7 @@ namespace TORLATIX.MiraRio.DevFt
 
             // The stored mode defaults to 0 (Input 0, Default); a value matching no Type leaves
             // the combo with no selection.
-            int val = TORLATIX.Core.Settings.GetDeviceSettingInt(TORLATIX.Core.Settings.DevSettings.DistanceCounterMode, m_dte.InternalName, 0, null);
+            int val = Settings.GetDeviceSettingInt(Settings.DevSettings.DistanceCounterMode, m_dte.InternalName, 0, null);
             for (int i = 0; i < cbxDistanceCounterType.Items.Count; i++)
             {
                 var item = (ComboBoxCounterTypeItem)cbxDistanceCounterType.Items[i];
@@ -77,7 +77,7 @@ namespace TORLATIX.MiraRio.DevFt
         }
         public override bool SaveSettings()
         {
-            TORLATIX.Core.Settings.SetDeviceSetting(TORLATIX.Core.Settings.DevSettings.DistanceCounterMode, ((ComboBoxCounterTypeItem)cbxDistanceCounterType.SelectedItem).Type, m_dte.InternalName, 0);
+            Settings.SetDeviceSetting(Settings.DevSettings.DistanceCounterMode, ((ComboBoxCounterTypeItem)cbxDistanceCounterType.SelectedItem).Type, m_dte.InternalName, 0);
             return true;
         }
     }

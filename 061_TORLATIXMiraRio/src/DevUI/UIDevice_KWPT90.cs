@@ -66,7 +66,7 @@ namespace TORLATIX.MiraRio.DevUI
             // set the form position. If formpos = -1, continue with default pos
             if (m_x != -1 && m_y != -1)
             {
-                clsMaWin.MoveFormToPosition(this, clsMaW.enmPositions.TopLeft, clsMaW.enmPositions.TopLeft, new Rectangle(m_x, m_y, 0, 0));
+                clsMaWin.MoveFormToPosition(this, clsMaW.enmPositions.TopLeft, clsMaW.enmPositions.TopLeft, new Rectangle(m_x, m_y, 0, 0), 0, 0);
             }
 
             // Polls the head position every 250 ms for the view graphic.

@@ -45,7 +45,7 @@ namespace TORLATIX.MiraRio.DevUI
             // the default 0 places the form at 0,0.
             if ((m_x != -1) && (m_y != -1))
             {
-                clsMaWin.MoveFormToPosition(this, clsMaW.enmPositions.TopLeft, clsMaW.enmPositions.TopLeft, new Rectangle(m_x, m_y, 0, 0));
+                clsMaWin.MoveFormToPosition(this, clsMaW.enmPositions.TopLeft, clsMaW.enmPositions.TopLeft, new Rectangle(m_x, m_y, 0, 0), 0, 0);
             }
             // Any non-negative feature result means normal direction; a negative one flips the
             // sign.

@@ -76,7 +76,7 @@ namespace TORLATIX.MiraRio.UI
                     // not from the stored rectangle.
                     m_StartPos.Width = -1;
                     m_StartPos.Height = -1;
-                    clsMaWin.MoveFormToPosition(this, clsMaW.enmPositions.Automatic, clsMaW.enmPositions.Automatic, m_StartPos);
+                    clsMaWin.MoveFormToPosition(this, clsMaW.enmPositions.Automatic, clsMaW.enmPositions.Automatic, m_StartPos, 0, 0);
                 }
                 // AutomaticDelay is set first because it also resets InitialDelay, ReshowDelay and
                 // AutoPopDelay. The two lines after it then override the first two, while
