@@ -47,6 +47,23 @@ namespace CalveFen.Rpc.ClientNet48
             return GetServiceClient<IApiProjectService>();
         }
 
+        public bool TryGetServiceClient<T>(out T client, out Exception exception)
+            where T : class
+        {
+            try
+            {
+                client = GetServiceClient<T>();
+                exception = null;
+                return true;
+            }
+            catch (Exception ex)
+            {
+                client = null;
+                exception = ex;
+                return false;
+            }
+        }
+
         public T GetServiceClient<T>()
             where T : class
         {

@@ -18,4 +18,9 @@ public interface IRpcClient
     /// </summary>
     IApiProjectService GetProjectService();
 
+    /// <summary>
+    /// Gets a client of any service contract over the same connection; false with the reason when there is none.
+    /// </summary>
+    Boolean TryGetServiceClient<T>(out T? client, out Exception? exception) where T : class;
+
 }
