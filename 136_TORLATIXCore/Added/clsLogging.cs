@@ -15,6 +15,7 @@ namespace TORLATIX.Core
         public enum enmMsgTypes : uint
         {
             API_Function = (uint)Logging.enmMsgTypes.FunctionExecute,
+            FuncCall = (uint)Logging.enmMsgTypes.FunctionExecute,
             Action = (uint)Logging.enmMsgTypes.Info,
             Alert = (uint)Logging.enmMsgTypes.Warn,
             Automatic = (uint)Logging.enmMsgTypes.Info,

@@ -842,7 +842,10 @@ namespace TORLATIX.Core
         ValvaRiaWebIntegrationTrailVxStarted = 2269,
         ValvaRiaWebIntegrationTrailVxEnded = 2270,
         DatabaseRespositoryChanged = 2271,
-        ProjListUpdate = 2272
+        ProjListUpdate = 2272,
+        DATABASE_ENTRY_ADDED = LogicDataInserted,
+        DATABASE_ENTRY_EDITED = LogicDataSaved,
+        DATABASE_ENTRY_DELETED = 2273
     }
 
      #endregion
