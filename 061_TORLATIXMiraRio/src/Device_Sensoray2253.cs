@@ -244,7 +244,7 @@ namespace TORLATIX.MiraRio
         //wert anfordern			
         internal override double GetValue_Instance(Values valueID, out bool IsValid)
         {
-            double dRet = cValueNoData;
+            double dRet = ValvaRiaCOMM.ERR_RETVALUE;
             IsValid = false;
             return dRet;
         }

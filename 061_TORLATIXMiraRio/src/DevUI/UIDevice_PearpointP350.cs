@@ -7,7 +7,6 @@ using TORLATIX.MiraRio.UI;
 using TORLATIX.MiraRio.Properties;
 using ValvaRia.VideoInterfaces;
 
-using PushspiderAPI;
 using TORLATIX.ValvaRia.ResourcesPool;
 
 namespace TORLATIX.MiraRio.DevUI
@@ -127,7 +126,7 @@ namespace TORLATIX.MiraRio.DevUI
 			// -1 in either coordinate keeps the placement Windows chose.
 			if (m_x != -1 && m_y != -1)
 			{
-				clsMaWin.MoveFormToPosition(this, clsMaW.enmPositions.TopLeft, clsMaW.enmPositions.TopLeft, new Rectangle(m_x, m_y, 0, 0));
+				clsMaWin.MoveFormToPosition(this, clsMaW.enmPositions.TopLeft, clsMaW.enmPositions.TopLeft, new Rectangle(m_x, m_y, 0, 0), 0, 0);
 			}
 
 			// A Windows Forms timer ticks on the UI thread, so each GetValue call in timer1_Tick
