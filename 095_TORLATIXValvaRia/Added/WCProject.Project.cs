@@ -146,6 +146,16 @@ namespace TORLATIX.ValvaRia
             return lateral ? CurrentTemplateLateral.Id() : CurrentTemplateSection.Id();
         }
 
+        /// <summary>
+        /// The template with the project's own modifications and value lists applied (as the new
+        /// project wizard reads it); null when the catalog has no such template.
+        /// </summary>
+        public WCTemplate GetMergedWCTemplate(WCTemplate template)
+        {
+            return TORLATIX.ValvaRia.Template.Conversion.TemplateConverter.GetMergedWcTemplate(
+                ((Database.Database)m_UserDatabase).Connector.Connector.Connection, template.Id());
+        }
+
         /// <summary>A job's template, else the project's default template (PRJ_DefTemplate_REF).</summary>
         private WCTemplate DefaultTemplate(Guid? templateId)
         {
