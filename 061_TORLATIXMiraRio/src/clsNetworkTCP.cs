@@ -263,7 +263,7 @@ namespace TORLATIX.MiraRio
         /// outside the lock, so concurrent callers can push the queue slightly past the limit. A
         /// null array is accepted; it is counted and waited on but nothing is written.
         /// </summary>
-        public bool AddTelegramToQueue(byte[] ba, int WaitForACKTime, int WaitForResponseTime, int TelegramID, int UniqueID)
+        public bool AddTelegramToQueue(byte[] ba, int WaitForACKTime = 0, int WaitForResponseTime = 0, int TelegramID = 0, int UniqueID = 0)
         {
             if (m_TelegramQueue.Count >= MaxQueuedTelegrams)
             {

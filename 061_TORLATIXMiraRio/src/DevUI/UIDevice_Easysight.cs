@@ -1,6 +1,4 @@
 using TORLATIX.Core;
-using IBAKComm;
-using IBAKHelper.Comm;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

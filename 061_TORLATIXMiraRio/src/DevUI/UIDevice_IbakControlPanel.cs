@@ -78,7 +78,7 @@ namespace TORLATIX.MiraRio.DevUI
             m_y = Settings.GetDeviceSettingInt(Settings.DevSettings.UIPosY, m_BaseDevice.m_DeviceInfo.InternalName);
             if ((m_x != -1) && (m_y != -1))
             {
-                clsMaWin.MoveFormToPosition(this, clsMaW.enmPositions.Left, clsMaW.enmPositions.Top, new Rectangle(m_x, m_y, 0, 0));
+                clsMaWin.MoveFormToPosition(this, clsMaW.enmPositions.Left, clsMaW.enmPositions.Top, new Rectangle(m_x, m_y, 0, 0), 0, 0);
             }
 
             // AutomaticDelay is set first because assigning it also resets the initial, reshow and
