@@ -489,18 +489,18 @@ namespace TORLATIX.ServiceHost
         private void buttonSaveConfig_Click(object sender, EventArgs e)
         {
             // +++++ Service host settings
-            ServiceHostHelper.Configuration.SetSetting("ServiceHostRemotePublisher", ConfigControl.ForceCreate, new object[] { textRemotePublisher.Text });
-            ServiceHostHelper.Configuration.SetSetting("ServiceHostRemoteSubscriber", ConfigControl.ForceCreate, new object[] { textRemoteSubscriber.Text });
+            ServiceHostHelper.Configuration.SetSetting("ServiceHostRemotePublisher", ConfigControl.None, new object[] { textRemotePublisher.Text });
+            ServiceHostHelper.Configuration.SetSetting("ServiceHostRemoteSubscriber", ConfigControl.None, new object[] { textRemoteSubscriber.Text });
 
             // +++++ Maintenance
-            ServiceHostHelper.Configuration.SetSetting("ServiceHostMaintenanceName", ConfigControl.ForceCreate, new object[] { textMaintenance.Text });
+            ServiceHostHelper.Configuration.SetSetting("ServiceHostMaintenanceName", ConfigControl.None, new object[] { textMaintenance.Text });
 
             // +++++ Job filter
-            ServiceHostHelper.Configuration.SetSetting("ServiceHostShowJobsDone", ConfigControl.ForceCreate, new object[] { checkShowJobsDone.Checked });
-            ServiceHostHelper.Configuration.SetSetting("ServiceHostShowJobsFailed", ConfigControl.ForceCreate, new object[] { checkShowJobsFailed.Checked });
-            ServiceHostHelper.Configuration.SetSetting("ServiceHostShowAllSender", ConfigControl.ForceCreate, new object[] { checkShowAllSender.Checked });
-            ServiceHostHelper.Configuration.SetSetting("ServiceHostShowAllTypes", ConfigControl.ForceCreate, new object[] { checkShowAllTypes.Checked });
-            ServiceHostHelper.Configuration.SetSetting("ServiceHostSignalizeStatusChange", ConfigControl.ForceCreate, new object[] { checkSigStatusChange.Checked });
+            ServiceHostHelper.Configuration.SetSetting("ServiceHostShowJobsDone", ConfigControl.None, new object[] { checkShowJobsDone.Checked });
+            ServiceHostHelper.Configuration.SetSetting("ServiceHostShowJobsFailed", ConfigControl.None, new object[] { checkShowJobsFailed.Checked });
+            ServiceHostHelper.Configuration.SetSetting("ServiceHostShowAllSender", ConfigControl.None, new object[] { checkShowAllSender.Checked });
+            ServiceHostHelper.Configuration.SetSetting("ServiceHostShowAllTypes", ConfigControl.None, new object[] { checkShowAllTypes.Checked });
+            ServiceHostHelper.Configuration.SetSetting("ServiceHostSignalizeStatusChange", ConfigControl.None, new object[] { checkSigStatusChange.Checked });
 
             // The settings are saved before reconnecting, so the new addresses persist even if
             // reconnecting fails.
