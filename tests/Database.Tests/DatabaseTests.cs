@@ -8,7 +8,9 @@ using TORLATIX.UniDataProvider.Schema;
 using TORLATIX.UniDataProvider.UniDbTypeMapping;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Database;
+using TORLATIX.ValvaRia.Database.RpcImplementation;
 using Xunit;
 
 namespace Database.Tests
@@ -23,6 +25,12 @@ namespace Database.Tests
             DataConnector.SchemaResourcePath = Path.Combine(Bin, "Schemas");
             // the program's folder, as VX sets it at start (the translations are looked up there)
             VXRootPathsProvider.ApplicationRootPath = Bin;
+            // the documents root with the shared schema definitions (Common/Schemas), where the API's services read them
+            string documents = Path.Combine(Path.GetTempPath(), "vxdocs-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(documents, "Common", "Schemas"));
+            foreach (string file in Directory.GetFiles(Path.Combine(Bin, "Schemas")))
+                File.Copy(file, Path.Combine(documents, "Common", "Schemas", Path.GetFileName(file)));
+            VXRootPathsProvider.DocumentsRootPath = documents;
         }
 
         /// <summary>A new SQLite database of the schema shipped in MetaResources, made the way the API's database service creates one.</summary>
@@ -60,9 +68,14 @@ namespace Database.Tests
         }
 
         [Fact]
-        public void ANewProjectDatabaseIsOpenedAndHoldsTheSectionsAddedThroughIt()
+        public void ANewProjectDatabaseIsCreatedWithItsSchemaAndOpenedWithTheSectionsAddedThroughIt()
         {
-            ConnectionInfo info = NewDatabase("WCUSER", "Project.db3");
+            // the API's database creation, as VX asks it through its RPC client (here the services in process)
+            string folder = Path.Combine(Path.GetTempPath(), "vxdb-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var info = new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = "Project.db3" };
+            Assert.True(new RpcFeatures(new InProcessRpcClient()).TryCreateDatabase(WCSchemaType.User, info));
+
             using (var project = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER")))
             {
                 project.SetProject(null, "P1", "VX", "DE", "de", 7, 0, info.DataSource, "Test project", null, "tester", null, null, null);
