@@ -20,6 +20,8 @@ using TORLATIX.ValvaRia.Reporting;
 using TORLATIX.ValvaRia.SDK;
 using TORLATIX.ValvaRia.SDK.Grid.ValvaRia;
 using TORLATIX.ValvaRia.Standards;
+using Catalog = TORLATIX.ValvaRia.Standards.Catalog;
+using Param = TORLATIX.ValvaRia.Standards.Param;
 using TORLATIX.ValvaRia.Standards.Commands;
 using TORLATIX.ValvaRia.Template;
 using TORLATIX.ValvaRia.UI;

@@ -87,7 +87,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.NamedPipe
                 {
                     if (!String.IsNullOrEmpty(file))
                     {
-                        Core.Messaging.SpreadMessage(null, Core.Messages.OpenFile, new Object[] { null, TORLATIX.ValvaRia.WCFile.LoadFromFile(file) });
+                        Core.Messaging.SpreadMessage(null, Core.Messages.OpenProject, new Object[] { null, TORLATIX.ValvaRia.WCFile.LoadFromFile(file) });
                     }
 
                     // Selection runs after any file open so the id is looked up in the newly
@@ -97,14 +97,14 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.NamedPipe
                         TORLATIX.ValvaRia.Data.EF.SECTION section = TORLATIX.ValvaRia.WCProject.CurrentProject.UserDatabase.ExecuteFunc(context => context.SECTION.FirstOrDefault(t => t.OBJ_Key == selectId));
                         if (section != null)
                         {
-                            Core.Messaging.SpreadMessage(null, Core.Messages.ValvaRiaOpenWinVXObject, new Object[] { section });
+                            Core.Messaging.SpreadMessage(null, Core.Messages.SelectBusinessObject, new Object[] { section });
                         }
                         else
                         {
                             TORLATIX.ValvaRia.Data.EF.NODE node = TORLATIX.ValvaRia.WCProject.CurrentProject.UserDatabase.ExecuteFunc(context => context.NODE.FirstOrDefault(t => t.OBJ_Key == selectId));
                             if (node != null)
                             {
-                                Core.Messaging.SpreadMessage(null, Core.Messages.ValvaRiaOpenWinVXObject, new Object[] { node });
+                                Core.Messaging.SpreadMessage(null, Core.Messages.SelectBusinessObject, new Object[] { node });
                             }
                         }
                     }
