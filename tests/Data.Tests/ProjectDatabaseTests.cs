@@ -57,6 +57,25 @@ namespace Data.Tests
         }
     
         [Fact]
+        public void ClearDiscardsThePendingChangesAndKeepsTheStoredRows()
+        {
+            ConnectionInfo info = NewProject();
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var context = new WCUSEREntities(connector.ToString()))
+            {
+                context.AddToPROJECT(new PROJECT { PRJ_PK = Guid.NewGuid(), PRJ_Key = "Stored" });
+                context.SaveChanges();
+                context.AddToPROJECT(new PROJECT { PRJ_PK = Guid.NewGuid(), PRJ_Key = "Pending" });
+                context.PROJECT.Single(p => p.PRJ_Key == "Stored").PRJ_Key = "Changed";
+                Assert.Equal(2, context.Count());
+
+                Assert.Equal(2, context.Clear());
+                Assert.Equal(0, context.Count());
+                Assert.Equal(new[] { "Stored" }, context.PROJECT.Select(p => p.PRJ_Key).ToArray());
+            }
+        }
+
+        [Fact]
         public void TryConnectTellsAMissingProjectFileFromAnOpenableOne()
         {
             ConnectionInfo info = NewProject();

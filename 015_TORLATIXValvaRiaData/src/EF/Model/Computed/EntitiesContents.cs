@@ -1,34 +1,32 @@
+using System.Data.Entity;
 using System.Data.Entity.Core.Objects;
 using System.Linq;
-using System.Reflection;
 
 namespace TORLATIX.ValvaRia.Data.EF
 {
     /// <summary>
-    /// Count and Clear of the databases (Database.Count/Clear): all objects of every object set of a context.
+    /// Count and Clear of the databases (Database.Count/Clear): the pending changes of a context.
     /// </summary>
     internal static class EntitiesContents
     {
-        private static readonly MethodInfo m_count = typeof(Queryable).GetMethods().First(m => m.Name == "Count" && m.GetParameters().Length == 1);
-
-        private static System.Collections.Generic.IEnumerable<PropertyInfo> ObjectSets(ObjectContext context)
+        private static System.Collections.Generic.IEnumerable<ObjectStateEntry> Entries(ObjectContext context, EntityState states)
         {
-            return context.GetType().GetProperties().Where(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericTypeDefinition() == typeof(ObjectSet<>));
+            return context.ObjectStateManager.GetObjectStateEntries(states).Where(e => !e.IsRelationship && e.Entity != null);
         }
 
-        /// <summary>Count of all objects of the context's database.</summary>
+        /// <summary>Count of the pending modifications (objects added, modified or deleted and not yet saved).</summary>
         public static int Count(ObjectContext context)
         {
-            return ObjectSets(context).Sum(p => (int)m_count.MakeGenericMethod(p.PropertyType.GetGenericArguments()[0]).Invoke(null, new[] { p.GetValue(context) }));
+            return Entries(context, EntityState.Added | EntityState.Modified | EntityState.Deleted).Count();
         }
 
-        /// <summary>Removes all objects of the context's database and commits; returns the count of objects written.</summary>
+        /// <summary>Discards the pending changes without committing: every object the context tracks is detached; returns how many.</summary>
         public static int Clear(ObjectContext context)
         {
-            foreach (var p in ObjectSets(context))
-                foreach (var o in ((System.Collections.IEnumerable)p.GetValue(context)).Cast<object>().ToList())
-                    context.DeleteObject(o);
-            return context.SaveChanges();
+            var entities = Entries(context, EntityState.Added | EntityState.Modified | EntityState.Deleted | EntityState.Unchanged).Select(e => e.Entity).ToList();
+            foreach (var entity in entities)
+                context.Detach(entity);
+            return entities.Count;
         }
     }
 
