@@ -81,9 +81,20 @@ namespace TORLATIX.ValvaRia.Data
                     TDIR_PK = new Guid((string)f.GetValue(null)),
                     TDIR_Key = f.Name,
                     TDIR_Schema = c.Name.Substring(0, c.Name.Length - "Guid".Length),
-                    TDIR_CreationOrder = i
+                    TDIR_CreationOrder = i,
+                    TDIR_OriginalPrefix = ColumnPrefix(f.Name),
+                    TDIR_TargetPrefix = ColumnPrefix(f.Name)
                 }))
                 .ToArray();
+
+            /// <summary>The prefix of a table's columns (SECTION: "OBJ_", PROJECT: "PRJ_"), read from its entity class's key column.</summary>
+            private static string ColumnPrefix(string table)
+            {
+                var key = typeof(TABLEDIR).Assembly.GetType(typeof(TABLEDIR).Namespace + "." + table)?.GetProperties()
+                    .FirstOrDefault(p => p.GetCustomAttributes(typeof(System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute), false)
+                        .Cast<System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute>().Any(a => a.EntityKeyProperty));
+                return key == null || key.Name.IndexOf('_') < 0 ? null : key.Name.Substring(0, key.Name.LastIndexOf('_') + 1);
+            }
         }
 
         public static partial class CC
