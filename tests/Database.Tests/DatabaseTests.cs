@@ -21,7 +21,6 @@ namespace Database.Tests
 
         static DatabaseTests()
         {
-            UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(Bin, "Schemas", "UniDbDefinitions.xml"));
             DataConnector.SchemaResourcePath = Path.Combine(Bin, "Schemas");
             // the program's folder, as VX sets it at start (the translations are looked up there)
             VXRootPathsProvider.ApplicationRootPath = Bin;
@@ -33,20 +32,34 @@ namespace Database.Tests
             VXRootPathsProvider.DocumentsRootPath = documents;
         }
 
-        /// <summary>A new SQLite database of the schema shipped in MetaResources, made the way the API's database service creates one.</summary>
-        static ConnectionInfo NewDatabase(string schema, string file)
+        /// <summary>A new SQLite database of a schema shipped in MetaResources, made by the API's database creation that RpcFeatures asks for.</summary>
+        static ConnectionInfo NewDatabase(WCSchemaType schema, string file)
         {
             string folder = Path.Combine(Path.GetTempPath(), "vxdb-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            UniSchema uniSchema = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(DataConnector.MetaResourcePath, "SQLite", schema + ".csdl"), Path.Combine(Bin, "Schemas", "UniSchemaIndexesWCX.xml"));
-            UniDataProvider.CreateSQLiteDb(Path.Combine(folder, file), uniSchema);
-            return new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = file };
+            var info = new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = file };
+            Assert.True(new RpcFeatures(new InProcessRpcClient()).TryCreateDatabase(schema, info));
+            return info;
+        }
+
+        /// <summary>
+        /// A new system database (it ships with the program; the API creates only project and meta databases): its
+        /// shipped schema made into SQLite the way the API's creation does it.
+        /// </summary>
+        static ConnectionInfo NewSystemDatabase()
+        {
+            UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(Bin, "Schemas", "UniDbDefinitions.xml"));
+            string folder = Path.Combine(Path.GetTempPath(), "vxdb-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            UniSchema schema = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCSYS.csdl"), Path.Combine(Bin, "Schemas", "UniSchemaIndexesWCX.xml"));
+            UniDataProvider.CreateSQLiteDb(Path.Combine(folder, "WCSYS.DB3"), schema);
+            return new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = "WCSYS.DB3" };
         }
 
         [Fact]
         public void AUserOfTheSystemDatabaseLogsInWithItsPasswordOnly()
         {
-            ConnectionInfo info = NewDatabase("WCSYS", "WCSYS.DB3");
+            ConnectionInfo info = NewSystemDatabase();
             using (var system = new SystemDatabase(new DataConnector(new DataConnector(info), "WCSYS")))
             {
                 UserGroup group = system.NewUserGroup("Inspectors", 5);
@@ -70,11 +83,7 @@ namespace Database.Tests
         [Fact]
         public void ANewProjectDatabaseIsCreatedWithItsSchemaAndOpenedWithTheSectionsAddedThroughIt()
         {
-            // the API's database creation, as VX asks it through its RPC client (here the services in process)
-            string folder = Path.Combine(Path.GetTempPath(), "vxdb-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            var info = new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = "Project.db3" };
-            Assert.True(new RpcFeatures(new InProcessRpcClient()).TryCreateDatabase(WCSchemaType.User, info));
+            ConnectionInfo info = NewDatabase(WCSchemaType.User, "Project.db3");
 
             using (var project = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER")))
             {
@@ -95,7 +104,7 @@ namespace Database.Tests
         [Fact]
         public void ARestoredLateralIsLinkedAgainFromTheObservationOfTheMainPipe()
         {
-            ConnectionInfo info = NewDatabase("WCUSER", "Project.db3");
+            ConnectionInfo info = NewDatabase(WCSchemaType.WCUSER, "Project.db3");
             Guid lateralPk = Guid.NewGuid(), observationPk = Guid.NewGuid();
             using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
             using (var context = new WCUSEREntities(connector.ToString()))
@@ -129,7 +138,7 @@ namespace Database.Tests
         [Fact]
         public void TheIntegrityCheckOfAProjectDatabaseFindsAnInspectionOfNoSection()
         {
-            ConnectionInfo info = NewDatabase("WCUSER", "Project.db3");
+            ConnectionInfo info = NewDatabase(WCSchemaType.WCUSER, "Project.db3");
             string message;
             Assert.True(TORLATIX.ValvaRia.Database.Database.CheckDbIntegrity(info, null, out message, false));
 
