@@ -1,11 +1,16 @@
 // The web projects manager that the main window and the project graph open (Manage web projects):
-// it waits for the web sign-in, lists the signed-in user's web projects and selects the project
-// the main window names. Written from its callers in 113.
+// it waits for the web sign-in, lists the signed-in user's web projects beside this program's
+// projects, selects the project the main window names and queues a Miraculix project for upload.
+// Written from its callers in 113.
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using TORLATIX.Core;
+using TORLATIX.ValvaRia.WebIntegration.Model;
+using TORLATIX.ValvaRia.WebIntegration.WebApi;
+using TORLATIX.ValvaRia.WebIntegration.WebPublish;
 
 namespace TORLATIX.ValvaRia.WebIntegration.UI
 {
@@ -15,6 +20,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.UI
         private readonly DataGridView projectsGrid = new DataGridView();
         private readonly Label statusLabel = new Label();
         private readonly TaskCompletionSource<bool> _loggedIn = new TaskCompletionSource<bool>();
+        private readonly WebProjectApiService _projectApiService = new WebProjectApiService();
         private Guid _projectId;
 
         public WebProjectManageForm() : this(Guid.Empty)
@@ -33,14 +39,38 @@ namespace TORLATIX.ValvaRia.WebIntegration.UI
             projectsGrid.ReadOnly = true;
             projectsGrid.AllowUserToAddRows = false;
             projectsGrid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            projectsGrid.AutoGenerateColumns = false;
+            AddColumn(nameof(ProjectInfo.ProjectName), "Project");
+            AddColumn(nameof(ProjectInfo.CompanyName), "Company");
+            AddColumn(nameof(ProjectInfo.IsOnVX), "On VX");
+            AddColumn(nameof(ProjectInfo.IsOnWeb), "On web");
+            AddColumn(nameof(ProjectInfo.ProgressStatusText), "Status");
             Controls.Add(projectsGrid);
             Controls.Add(statusLabel);
-            FormClosed += (s, e) => _loggedIn.TrySetCanceled();
+
+            WebConnector.Instance.LoggedIn += OnLoggedIn;
+            FormClosed += (s, e) =>
+            {
+                WebConnector.Instance.LoggedIn -= OnLoggedIn;
+                _loggedIn.TrySetCanceled();
+            };
+            Load += (s, e) =>
+            {
+                if (WebConnector.Instance.IsLogged)
+                    OnLoggedIn(this, EventArgs.Empty);
+                else
+                    statusLabel.Text = Translation.Txt(CLASS_NAME, "NotLoggedIn", "Sign in to ValvaRia Web to see the web projects.");
+            };
         }
+
+        /// <summary>The projects the list shows.</summary>
+        public BindingListInvoked<ProjectInfo> Projects { get; private set; }
 
         /// <summary>Completes once the user is signed in to the web; cancelled when the window closes first.</summary>
         public Task UntilLoggedIn()
         {
+            if (WebConnector.Instance.IsLogged)
+                _loggedIn.TrySetResult(true);
             return _loggedIn.Task;
         }
 
@@ -48,16 +78,72 @@ namespace TORLATIX.ValvaRia.WebIntegration.UI
         public void UpdateUiUsingProjectId(Guid projectId)
         {
             _projectId = projectId;
+            SelectProject();
         }
 
-        /// <summary>Queues the open project for upload to the web.</summary>
+        /// <summary>Asks for a Miraculix project file and queues that project for upload to the web.</summary>
         public void UploadMiraculixProject()
         {
+            using (var dialog = new OpenFileDialog { Filter = "Miraculix (*.xml)|*.xml" })
+            {
+                if (dialog.ShowDialog() != DialogResult.OK)
+                    return;
+
+                var uploadInfo = new UploadProjectInfoMiraculix(dialog.FileName);
+                var project = new ProjectInfo
+                {
+                    ProjectId = new MiraculixProjectGuidCreator().Create(uploadInfo.ProjectName),
+                    ProjectName = uploadInfo.ProjectName,
+                    MiraculixUpload = true,
+                };
+                uploadInfo.ProjectInfo = project;
+                UploadManager.Instance.AddMiraculixProjectToUpload(project, uploadInfo);
+            }
+            UpdateProjectsOverviewControl();
         }
 
-        /// <summary>Reads the project list again, after local projects were changed.</summary>
+        /// <summary>Reads the project list again: the web projects of the signed-in user beside this program's projects.</summary>
         public void UpdateProjectsOverviewControl()
         {
+            if (!WebConnector.Instance.IsLogged)
+                return;
+
+            Projects = _projectApiService.GetUserProjects();
+            Projects.SetInvokedItem(this);
+            projectsGrid.DataSource = Projects;
+            statusLabel.Text = Translation.Txt(CLASS_NAME, "ProjectCount", "{0} projects", Projects.Count);
+            SelectProject();
+        }
+
+        private void OnLoggedIn(object sender, EventArgs e)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke((Action)(() => OnLoggedIn(sender, e)));
+                return;
+            }
+            UpdateProjectsOverviewControl();
+            _loggedIn.TrySetResult(true);
+        }
+
+        private void SelectProject()
+        {
+            int index = Projects?.ToList().FindIndex(p => p.ProjectId == _projectId) ?? -1;
+            if (index >= 0 && index < projectsGrid.Rows.Count)
+            {
+                projectsGrid.ClearSelection();
+                projectsGrid.Rows[index].Selected = true;
+            }
+        }
+
+        private void AddColumn(string property, string header)
+        {
+            projectsGrid.Columns.Add(new DataGridViewTextBoxColumn
+            {
+                DataPropertyName = property,
+                HeaderText = Translation.Txt(CLASS_NAME, "Column_" + property, header),
+                AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill,
+            });
         }
     }
 }
