@@ -5,7 +5,8 @@
 // details, the company licence, notifications, the project search and the sign-out.
 // Users and web projects come from users.json and projects.json in the data folder; a company's
 // licence is the one users.json gives it (none by default), nothing here grants one.
-// Start: mono ValvaRiaWeb.exe [port] [data folder]   (default 5702 and the current folder;
+// Start: mono ValvaRiaWeb.exe [port] [data folder]   (default 5702 and the current folder; a sample
+// data folder is stubs/ValvaRiaWeb/sample;
 // WebIntegrationConfig.conf's ValvaRiaWebPath points at http://127.0.0.1:<port>/)
 using System;
 using System.Collections.Concurrent;
