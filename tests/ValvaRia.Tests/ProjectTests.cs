@@ -104,7 +104,7 @@ namespace ValvaRiaTests
             return pk;
         }
 
-        [Fact(Skip = "Waits on 015's EntitiesContents.Clear: it empties the project database each time a pooled context is handed back (requests/015.md)")]
+        [Fact]
         public void RenamedProjectMovesItsFolderAndRenamesItsEntryAndRecordButNotOntoAnotherProject()
         {
             string root = Path.Combine(Path.GetTempPath(), "vxprojects-" + Guid.NewGuid().ToString("N"));
