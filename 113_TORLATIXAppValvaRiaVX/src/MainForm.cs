@@ -626,7 +626,7 @@ namespace TORLATIX.App.ValvaRia.VX {
                 switch (tabDocument.ActiveTab.Key) {
                 case "SECTION":
                     using (RehabWorkOrderQueryBuilder queryBuilder = new RehabWorkOrderQueryBuilder(
-                        WCProject.CurrentProject, SewerItemType.SECTION, catalog)) {
+                        WCProject.CurrentProject, SewerItemType.Section, catalog)) {
                         dialogResult = queryBuilder.ShowDialog(this);
                     }
 
@@ -634,7 +634,7 @@ namespace TORLATIX.App.ValvaRia.VX {
 
                 case "MANHOLE":
                     using (RehabWorkOrderQueryBuilder queryBuilder = new RehabWorkOrderQueryBuilder(
-                        WCProject.CurrentProject, SewerItemType.NODE, catalog)) {
+                        WCProject.CurrentProject, SewerItemType.Node, catalog)) {
                         dialogResult = queryBuilder.ShowDialog(this);
                     }
 
@@ -642,7 +642,7 @@ namespace TORLATIX.App.ValvaRia.VX {
 
                 case "LATERAL":
                     using (RehabWorkOrderQueryBuilder queryBuilder = new RehabWorkOrderQueryBuilder(
-                        WCProject.CurrentProject, SewerItemType.LATERAL, catalog)) {
+                        WCProject.CurrentProject, SewerItemType.Lateral, catalog)) {
                         dialogResult = queryBuilder.ShowDialog(this);
                     }
 

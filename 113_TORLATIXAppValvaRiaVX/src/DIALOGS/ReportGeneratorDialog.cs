@@ -103,7 +103,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
                 rbManholes.Enabled = true;
                 rbManholes.Checked = true;
                 mainObjectsTabControl.SelectedTab = manholesTabPageControl.Tab;
-                m_reportGenerator.TypeOfSelection = SewerItemType.NODE;
+                m_reportGenerator.TypeOfSelection = SewerItemType.Node;
             }
 
             if (dgvSection.RowCount > 0)
@@ -114,7 +114,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
                 // Laterals share the section grids, so only the project's active "LAT" mode tells
                 // them apart from sections.
                 m_reportGenerator.TypeOfSelection = _wcProject.ActiveSecLatNod == "LAT" ?
-                                                    SewerItemType.LATERAL : SewerItemType.SECTION;
+                                                    SewerItemType.Lateral : SewerItemType.Section;
             }
 
             // An empty setting falls back to a folder under the data root. The folder is created
@@ -717,11 +717,11 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
             if (rbSections.Checked)
             {
                 mainObjectsTabControl.SelectedTab = sectionsTabPageControl.Tab;
-                m_reportGenerator.TypeOfSelection = _wcProject.ActiveSecLatNod == "LAT" ? SewerItemType.LATERAL : SewerItemType.SECTION;
+                m_reportGenerator.TypeOfSelection = _wcProject.ActiveSecLatNod == "LAT" ? SewerItemType.Lateral : SewerItemType.Section;
                 return;
             }
             mainObjectsTabControl.SelectedTab = manholesTabPageControl.Tab;
-            m_reportGenerator.TypeOfSelection = SewerItemType.NODE;
+            m_reportGenerator.TypeOfSelection = SewerItemType.Node;
         }
 
         /// <summary>
@@ -760,13 +760,13 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
             switch (WCProject.CurrentProject.ActiveSecLatNod)
             {
                 case "SEC":
-                    m_filter.SetTabFilter(SewerItemType.SECTION, m_query);
+                    m_filter.SetTabFilter(SewerItemType.Section, m_query);
                     break;
                 case "LAT":
-                    m_filter.SetTabFilter(SewerItemType.LATERAL, m_query);
+                    m_filter.SetTabFilter(SewerItemType.Lateral, m_query);
                     break;
                 case "NOD":
-                    m_filter.SetTabFilter(SewerItemType.NODE, m_query);
+                    m_filter.SetTabFilter(SewerItemType.Node, m_query);
                     break;
             }
 

@@ -263,7 +263,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
 
             lblMatchRecordsMessage.Text = string.Empty;
 
-            if (m_filter.ActiveTab == SewerItemType.None)
+            if (m_filter.ActiveTab == SewerItemType.NotDefined)
             {
                 return;
             }
@@ -298,7 +298,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
         {
             // Despite its name, this is true for any active tab except None. Section, lateral and
             // node tabs all enable the controls.
-            var isNodeTab = m_filter.ActiveTab != SewerItemType.None;
+            var isNodeTab = m_filter.ActiveTab != SewerItemType.NotDefined;
 
             btnApplyFilter.Enabled = isNodeTab;
             btnDelete.Enabled = isNodeTab;
@@ -942,7 +942,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
         /// This also seeds the three default queries into the shared filter when they are missing.
         /// Each gets a single empty condition, so SaveChanges does not remove it as empty.
         /// </summary>
-        public static VXFilterQueryDefinition[] PrepareListFromFilter(VxFilter filter, SewerItemType type = SewerItemType.None)
+        public static VXFilterQueryDefinition[] PrepareListFromFilter(VxFilter filter, SewerItemType type = SewerItemType.NotDefined)
         {
             bool takenodes = false;
 
@@ -991,7 +991,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
             return filter.Queries.Where(x =>
                  !x.Predefined &&
                  x.NodeQuery == takenodes &&
-                 (x.FilterType == type || x.FilterType == SewerItemType.None)).ToArray();
+                 (x.FilterType == type || x.FilterType == SewerItemType.NotDefined)).ToArray();
         }
 
         #endregion

@@ -434,11 +434,11 @@ namespace TORLATIX.App.ValvaRia.VX.UI
         {
             switch (_queryBuilderType)
             {
-                case SewerItemType.SECTION:
+                case SewerItemType.Section:
                     return _project.CurrentTemplateSection;
-                case SewerItemType.LATERAL:
+                case SewerItemType.Lateral:
                     return _project.CurrentTemplateLateral;
-                case SewerItemType.NODE:
+                case SewerItemType.Node:
                     return _project.CurrentTemplateNode;
                 default:
                     // Any other object type falls back to the section template.
@@ -452,11 +452,11 @@ namespace TORLATIX.App.ValvaRia.VX.UI
             ifLabel.Text = Translation.Txt(CLASS_NAME, "RehabWorkOrderQueryBuilderIfLabelText", "If");
             thenLabel.Text = Translation.Txt(CLASS_NAME, "RehabWorkOrderQueryBuilderThenLabelText", "Then");
             elseLabel.Text = Translation.Txt(CLASS_NAME, "RehabWorkOrderQueryBuilderElseLabelText", "Else");
-            if (_queryBuilderType == SewerItemType.SECTION)
+            if (_queryBuilderType == SewerItemType.Section)
             {
                 forAllSectionsCheckBox.Text = Translation.Txt(CLASS_NAME, "RehabWorkOrderQueryBuilderAllSectionsCheckText", "Run for all sections");
             }
-            else if (_queryBuilderType == SewerItemType.LATERAL)
+            else if (_queryBuilderType == SewerItemType.Lateral)
             {
                 forAllSectionsCheckBox.Text = Translation.Txt(CLASS_NAME, "RehabWorkOrderQueryBuilderAllLateralsCheckText", "Run for all laterals");
             }
@@ -807,8 +807,8 @@ namespace TORLATIX.App.ValvaRia.VX.UI
         private IEnumerable<QueryConditionField> GetComboFieldsFromTemplate()
         {
             var template = GetTemplateType();
-            string detailsName = (_queryBuilderType == SewerItemType.NODE ? "detail_n" : "detail_s");
-            string statisticsNameName = (_queryBuilderType == SewerItemType.NODE ? "grid_n_statistics" : "grid_s_statistics");
+            string detailsName = (_queryBuilderType == SewerItemType.Node ? "detail_n" : "detail_s");
+            string statisticsNameName = (_queryBuilderType == SewerItemType.Node ? "grid_n_statistics" : "grid_s_statistics");
             var view = template.Views.FirstOrDefault(v => v.Name == detailsName);
             // Returns null when the template has no detail view. Callers that call ToArray on the
             // result will then throw.

@@ -350,9 +350,9 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS.Settings
             {
                 new NameValuePair<string, string>(string.Empty, string.Empty)
             };
-            // The filter names are listed for SewerItemType.None. The blank first entry means no
+            // The filter names are listed for SewerItemType.NotDefined. The blank first entry means no
             // user filter, and the stored value is the untranslated name.
-            var availableFilters = VXFilterDialog.PrepareListFromFilter((TORLATIX.App.ValvaRia.VX.LOGIC.Filter.VxFilter)(object)VxFilterProvider.VxFilter, SewerItemType.None);
+            var availableFilters = VXFilterDialog.PrepareListFromFilter((TORLATIX.App.ValvaRia.VX.LOGIC.Filter.VxFilter)(object)VxFilterProvider.VxFilter, SewerItemType.NotDefined);
             foreach (var filter in availableFilters)
             {
                 // If there is no translation, the raw name is shown instead.

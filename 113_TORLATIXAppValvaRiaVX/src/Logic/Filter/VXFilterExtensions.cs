@@ -30,9 +30,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
         private static Dictionary<SewerItemType, string> connectedFilterDescriptions =
             new Dictionary<SewerItemType, string>
             {
-                { SewerItemType.SECTION, sectionConnectedFilter},
-                { SewerItemType.LATERAL, lateralConnectedFilter},
-                { SewerItemType.NODE, nodeConnectedFilter},
+                { SewerItemType.Section, sectionConnectedFilter},
+                { SewerItemType.Lateral, lateralConnectedFilter},
+                { SewerItemType.Node, nodeConnectedFilter},
             };
 
         /// <summary>

@@ -26,7 +26,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
 
                 switch (tab)
                 {
-                    case SewerItemType.NODE:
+                    case SewerItemType.Node:
                         {
                             // Get node IDs for the selected nodes
                             var nodeQuery = new VxFilterQuery<NODE>(
@@ -60,7 +60,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
 
                             break;
                         }
-                    case SewerItemType.SECTION:
+                    case SewerItemType.Section:
                         {
                             var sectionQuery = new VxFilterQuery<SECTION>(
                                 userEntities.SECTION.Where(x => ids.Contains(x.OBJ_PK)));
@@ -94,7 +94,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                                 .Select(ns => ns.nodeInsp));
                             break;
                         }
-                    case SewerItemType.LATERAL:
+                    case SewerItemType.Lateral:
                         {
                             var latQuery = new VxFilterQuery<SECTION>(
                                 userEntities.SECTION.Where(x => ids.Contains(x.OBJ_PK)));

@@ -115,12 +115,12 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                 case "LAT":
                     queryDefinintion.Name = MAP_FILTER_SECTION;
                     queryDefinintion.TranslatedName = mapFilterSectionName;
-                    queryDefinintion.FilterType = Core.SewerItemType.LATERAL;
+                    queryDefinintion.FilterType = Core.SewerItemType.Lateral;
                     break;
                 case "SEC":
                     queryDefinintion.Name = MAP_FILTER_SECTION;
                     queryDefinintion.TranslatedName = mapFilterSectionName;
-                    queryDefinintion.FilterType = Core.SewerItemType.SECTION;
+                    queryDefinintion.FilterType = Core.SewerItemType.Section;
                     break;
                 case "NOD":
                     queryDefinintion.Name = MAP_FILTER_NODE;

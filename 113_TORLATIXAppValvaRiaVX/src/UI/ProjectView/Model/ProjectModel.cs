@@ -64,7 +64,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
         public event EventHandler SettingsSaved;
 
         /// <inheritdoc/>
-        public SewerItemType BaseObjectType => SewerItemType.None;
+        public SewerItemType BaseObjectType => SewerItemType.NotDefined;
 
         /// <inheritdoc/>
         public int PageSize { get; private set; }

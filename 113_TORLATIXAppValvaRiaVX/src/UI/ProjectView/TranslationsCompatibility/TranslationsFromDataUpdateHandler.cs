@@ -17,11 +17,11 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.TranslationsCompatibility
         {
             switch (type)
             {
-                case SewerItemType.SECTION:
-                case SewerItemType.LATERAL:
+                case SewerItemType.Section:
+                case SewerItemType.Lateral:
                     return SectionDuplicatesMessage();
 
-                case SewerItemType.NODE:
+                case SewerItemType.Node:
                     return NodeDuplicatesMessage();
             }
 
@@ -36,11 +36,11 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.TranslationsCompatibility
         {
             switch (type)
             {
-                case SewerItemType.SECTION:
-                case SewerItemType.LATERAL:
+                case SewerItemType.Section:
+                case SewerItemType.Lateral:
                     return SectionDuplicatesConfirmationMessage();
 
-                case SewerItemType.NODE:
+                case SewerItemType.Node:
                     return NodeDuplicatesConfirmationMessage();
             }
 
