@@ -7,6 +7,9 @@ namespace TORLATIX.ValvaRia.Data.EF
 
     public partial class SECINSP { public bool V_INS_Completed { get; set; } public bool V_INS_Abandoned { get; set; } public bool V_INS_Combined { get; set; } }
 
+    // An inspection whose key the auto naming leaves alone (the user gave it its own); not stored, so queries on it run on loaded inspections.
+    public partial class SECINSP { public bool V_INS_DontApplyAutonaming { get; set; } }
+
     public partial class NODINSP { public bool V_INS_Completed { get; set; } public bool V_INS_Abandoned { get; set; } public bool V_INS_Combined { get; set; } }
 
     public partial class SECOBS

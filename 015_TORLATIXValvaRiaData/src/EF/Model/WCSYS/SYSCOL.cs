@@ -729,6 +729,23 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
+        public Nullable<global::System.Int32> COL_MinLength
+        {
+            get { return _COL_MinLength; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("COL_MinLength");
+                    _COL_MinLength = StructuralObject.SetValidValue(value, "COL_MinLength");
+                    ReportPropertyChanged("COL_MinLength");
+                }
+            }
+        }
+        private Nullable<global::System.Int32> _COL_MinLength;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
         public Nullable<global::System.Decimal> COL_Multiplier
         {
             get { return _COL_Multiplier; }
