@@ -1,0 +1,89 @@
+using System;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using TORLATIX.ValvaRia.DataValidator.BelleRen;
+using Xunit;
+
+namespace Standards.Tests
+{
+    public class ValidationTests
+    {
+        public ValidationTests()
+        {
+            // The program folder as an installation gives it (the Windows default does not exist here).
+            TORLATIX.Core.VXRootPathsProvider.ApplicationRootPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
+            // A language chosen as the program does at its start (a texts file with English only).
+            string texts = Path.Combine(Path.GetTempPath(), "StandardsTests_VXTranslation.lng");
+            File.WriteAllText(texts, "KEY;ENG\n");
+            TORLATIX.Core.Translation.Initialize(texts);
+            TORLATIX.Core.Translation.ChangeLanguage("ENG");
+        }
+
+        private static void Execute(SQLiteConnection connection, string sql, params object[] values)
+        {
+            using (var command = connection.CreateCommand())
+            {
+                command.CommandText = sql;
+                for (int i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
+                command.ExecuteNonQuery();
+            }
+        }
+
+        private static Guid AddSection(SQLiteConnection connection, string key, int sortOrder, out Guid inspection)
+        {
+            var section = Guid.NewGuid();
+            inspection = Guid.NewGuid();
+            Execute(connection, "INSERT INTO SECTION VALUES (@p0, 'SEC', @p1, @p2, NULL)", section, key, sortOrder);
+            Execute(connection, "INSERT INTO SECINSP VALUES (@p0, @p1, 'INS', 1, @p2, NULL)", inspection, section, new DateTime(2024, 5, sortOrder));
+            return section;
+        }
+
+        [Fact]
+        public void DefinitionReportsTheInspectedSectionsThatFailARule()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "ValidationTests_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string rulesFile = Path.Combine(folder, "Test_SEC.xml");
+                File.WriteAllText(rulesFile,
+                    "<wcvalidation><rules scope=\"sec\" infoexpr=\"{OBJ_Key}/{INS_SortOrder}\">" +
+                    "<rule id=\"101\" description=\"Section key\"><check field=\"OBJ_Key\" compare=\"NOTEMPTY\"/><fail level=\"error\">Section without a key</fail></rule>" +
+                    "</rules></wcvalidation>");
+                using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(folder, "project.db")))
+                using (var metaConnection = new SQLiteConnection("Data Source=" + Path.Combine(folder, "meta.db")))
+                {
+                    connection.Open();
+                    Execute(connection, "CREATE TABLE PROJECT (PRJ_Path TEXT, PRJ_Deleted DATETIME)");
+                    Execute(connection, "CREATE TABLE SECTION (OBJ_PK GUID, OBJ_Type TEXT, OBJ_Key TEXT, OBJ_SortOrder INT, OBJ_Deleted DATETIME)");
+                    Execute(connection, "CREATE TABLE SECINSP (INS_PK GUID, INS_Section_FK GUID, INS_Type TEXT, INS_SortOrder INT, INS_StartDate DATETIME, INS_Deleted DATETIME)");
+                    Execute(connection, "CREATE TABLE SECOBS (OBS_PK GUID, OBS_Inspection_FK GUID, OBS_OpCode TEXT, OBS_SortOrder INT, OBS_Distance NUMERIC, OBS_Deleted DATETIME)");
+                    Execute(connection, "CREATE TABLE NODINSP (INS_PK GUID, INS_Deleted DATETIME)");
+                    Execute(connection, "CREATE TABLE NODOBS (OBS_Inspection_FK GUID, OBS_OpCode TEXT, OBS_SortOrder INT, OBS_Deleted DATETIME)");
+                    Execute(connection, "INSERT INTO PROJECT VALUES (@p0, NULL)", folder);
+                    AddSection(connection, "S1", 1, out _);
+                    var unnamed = AddSection(connection, "", 2, out var unnamedInspection);
+
+                    var result = new Definition(rulesFile).DataFromDbConnection(connection, sectionOnly: true, metaConnection: metaConnection);
+
+                    var failure = Assert.Single(result.Failures);
+                    Assert.Equal(unnamedInspection, failure.MainObjectId);
+                    Assert.Equal(unnamed, failure.SecLatNodId);
+                    Assert.True(failure.RulesRow.IsError);
+                    Assert.Equal("Section without a key", failure.RulesRow.FailureText);
+                    var inspection = Assert.Single(result.MainObjects);
+                    Assert.Equal(unnamedInspection, inspection.Id);
+                    Assert.Equal("/1", inspection.Text);
+                    Assert.Equal(1, inspection.ErrorsCount);
+                }
+            }
+            finally
+            {
+                SQLiteConnection.ClearAllPools();
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
