@@ -3,25 +3,17 @@ using System.Linq;
 using System.Threading.Tasks;
 using TORLATIX.Core.Logs;
 using TORLATIX.Data;
-using TORLATIX.ValvaRia.Data.EFModelCreation;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.LOGIC.EFModelCreation;
 using TORLATIX.ValvaRia.Standards;
 using TORLATIX.ValvaRia.Template;
 
 namespace TORLATIX.ValvaRia
 {
     /// <summary>
-    /// The open project's default catalogs and its object creator (they wait on the standards'
-    /// CatalogHelper and the data model's ObjectCreator).
+    /// The open project's default catalogs and the preloading of its templates and catalogs.
     /// </summary>
     public partial class WCProject
     {
-        private ObjectCreator m_objectCreator;
-
-        /// <summary>Creates the project's objects with their template and catalog defaults.</summary>
-        public ObjectCreator ObjectCreator => m_objectCreator ?? (m_objectCreator = new ObjectCreator(new ObjectCreatrorWcProjectAdapter(this)));
-
         public CatalogHelper DefaultCatalogSection => DefaultCatalog(DefaultJob?.JOB_DefSectionCat_REF, CurrentTemplateSection, "SEC");
 
         public CatalogHelper DefaultCatalogLateral => DefaultCatalog(DefaultJob?.JOB_DefLateralCat_REF, CurrentTemplateLateral, "LAT");
