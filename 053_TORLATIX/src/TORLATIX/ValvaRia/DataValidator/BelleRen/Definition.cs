@@ -4,6 +4,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Xml;
 using TORLATIX.Core;
 using TORLATIX.Data;
@@ -162,7 +163,9 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
             IDbConnection metaConnection = null, 
             bool jobPosOnly = false,
             IEnumerable<Guid> currentMainObjectIds = null,
-            bool includeUniversalRules = false)
+            bool includeUniversalRules = false,
+            bool skipMediaValidation = false,
+            CancellationToken cancelToken = default(CancellationToken))
         {
             Result = new DatasetResult();
             // Primary keys are needed on these tables so that rows can be looked up and duplicate
@@ -298,7 +301,7 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
                     obsDt.Rows.Clear(); obsDt.Dispose(); obsDt = null;
                 }
             }
-            Validate(sectionOnly, lateralOnly, nodeOnly, inspPk, metaConnection, jobPosOnly, isOracle, currentMainObjectIds);
+            Validate(sectionOnly, lateralOnly, nodeOnly, inspPk, metaConnection, jobPosOnly, isOracle, currentMainObjectIds, skipMediaValidation, cancelToken);
             if (connection == null)
             {
                 Connection.Close();
@@ -371,13 +374,15 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
         /// rules to each one. Then sub-scope rows are read and passed to the rules in groups of
         /// consecutive rows that share the same group field value.
         /// </summary>
-        private void Validate(bool sectionOnly, bool lateralOnly, bool nodeOnly, Guid? inspPk, IDbConnection metaConnection, bool jobPosOnly, bool isOracle, IEnumerable<Guid> currentMainObjectIds)
+        private void Validate(bool sectionOnly, bool lateralOnly, bool nodeOnly, Guid? inspPk, IDbConnection metaConnection, bool jobPosOnly, bool isOracle, IEnumerable<Guid> currentMainObjectIds,
+            bool skipMediaValidation = false, CancellationToken cancelToken = default(CancellationToken))
         {
             int fieldCount = 0;
             object[] values = new object[1];
             IDataReader rdr = null;
             foreach (var scope in _scopes.Values)
             {
+                cancelToken.ThrowIfCancellationRequested();
                 bool check = false;
                 // In job position mode a scope is checked whenever it or any nested scope holds
                 // job positions, whatever the other flags say. With no flags set, all three
@@ -458,6 +463,7 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
                 var observations = new List<object[]>();
                 foreach (var subscope in scope.SubScopes)
                 {
+                    cancelToken.ThrowIfCancellationRequested();
                     if (jobPosOnly && !ScopeContainsJobPositions(subscope)) { continue; };
                     if (subscope.Rules.Count > 0)
                     {
@@ -515,7 +521,10 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
                     var mainObs = Result.MainObjects;
                     foreach (var subscope2 in subscope.SubScopes)
                     {
+                        cancelToken.ThrowIfCancellationRequested();
                         if (jobPosOnly && !ScopeContainsJobPositions(subscope2)) { continue; };
+                        // The observation media are left out when the caller skips them (export without media).
+                        if (skipMediaValidation && subscope2.NamedScope.ToString().EndsWith("Medias")) { continue; }
                         if (subscope2.Rules.Count > 0)
                         {
                             subscope2.Definition = this;
