@@ -63,6 +63,31 @@ namespace DatabaseUpdater.Tests
             Assert.Equal(1.5m, Convert.ToDecimal(RpcServerFixture.Query(info, "SELECT OBJ_FromHorizontalOffset FROM SECTION")));
         }
 
+        /// <summary>
+        /// An older meta database: the update brings its version row up and then moves each participant's
+        /// contact into the participant's own fields, deleting the contacts.
+        /// </summary>
+        [Fact]
+        public void AnOlderMetaDatabaseGetsItsContactsMovedIntoTheParticipants()
+        {
+            var info = _rpc.NewProjectDatabase(WCSchemaType.WCMETA);
+            var participantPk = Guid.NewGuid();
+            using (var connector = new DataConnector(new DataConnector(info), "WCMETA", true))
+            using (var context = new WCMETAEntities((System.Data.Entity.Core.EntityClient.EntityConnection)connector.Connection))
+            {
+                context.AddToPARTICIPANT(new PARTICIPANT { P_PK = participantPk, P_Key = "OWNER" });
+                context.AddToCONTACT(new CONTACT { C_PK = Guid.NewGuid(), C_Participant_FK = participantPk, C_Name1 = "Miller", C_Phone = "555-1" });
+                context.SaveChanges();
+            }
+            RpcServerFixture.Query(info, "UPDATE METAVER SET VER_Version = '7.9.0.0'");
+
+            Assert.True(CheckForUpdate.CheckForUpdateWCMETA(new DataConnector(info), null));
+
+            Assert.Equal(ValvaRiaData.SCHEMAS.SCHEMAList.Single(v => v.VER_Type == "WCMETA").VER_Version, RpcServerFixture.Query(info, "SELECT VER_Version FROM METAVER"));
+            Assert.Equal("Miller|555-1", RpcServerFixture.Query(info, "SELECT P_Responsible || '|' || P_Phone FROM PARTICIPANT"));
+            Assert.Equal(0L, RpcServerFixture.Query(info, "SELECT COUNT(*) FROM CONTACT"));
+        }
+
         /// <summary>A database of the current version is left as it is; a database that is not there gives the error.</summary>
         [Fact]
         public void ACurrentDatabaseIsLeftAsItIsAndAMissingOneReportsTheError()

@@ -63,11 +63,11 @@ namespace DatabaseUpdater.Tests
         }
 
         /// <summary>A new SQLite project database of the current schema, made as VX makes one (through the RPC features).</summary>
-        public ConnectionInfo NewProjectDatabase()
+        public ConnectionInfo NewProjectDatabase(WCSchemaType schema = WCSchemaType.WCUSER)
         {
             var folder = Directory.CreateDirectory(Path.Combine(Root, Path.GetRandomFileName())).FullName;
             var info = new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = "Project.db3" };
-            Assert.True(new RpcFeatures().TryCreateDatabase(WCSchemaType.WCUSER, info));
+            Assert.True(new RpcFeatures().TryCreateDatabase(schema, info));
             return info;
         }
 
