@@ -88,6 +88,24 @@ namespace DatabaseUpdater.Tests
             Assert.Equal(0L, RpcServerFixture.Query(info, "SELECT COUNT(*) FROM CONTACT"));
         }
 
+        /// <summary>On opening a project, section usages stored as text become the Interlis keys the scoring reads.</summary>
+        [Fact]
+        public void UsageTextsOfAProjectBecomeInterlisKeys()
+        {
+            var info = _rpc.NewProjectDatabase();
+            using (var database = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true), false))
+            {
+                database.Entity.AddToSECTION(new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "S1", OBJ_Usage = "Mischabwasser", PROJECT = new PROJECT { PRJ_PK = Guid.NewGuid(), PRJ_Key = "P1" } });
+                database.Entity.SaveChanges();
+                Assert.True(UpdateInterlisKeysForScoring.IsUpdateRequired(database));
+
+                UpdateInterlisKeysForScoring.PerformUpdate(database);
+
+                Assert.Equal("E", RpcServerFixture.Query(info, "SELECT OBJ_Usage FROM SECTION"));
+                Assert.False(UpdateInterlisKeysForScoring.IsUpdateRequired(database));
+            }
+        }
+
         /// <summary>A database of the current version is left as it is; a database that is not there gives the error.</summary>
         [Fact]
         public void ACurrentDatabaseIsLeftAsItIsAndAMissingOneReportsTheError()
