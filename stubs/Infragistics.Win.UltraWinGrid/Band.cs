@@ -313,7 +313,7 @@ namespace Infragistics.Win.UltraWinGrid
 
         public void Clear() => InternalClear();
 
-        protected override void OnChanged() => _owner.Column.Band.Layout?.Grid.ApplyFilters();
+        protected override void OnChanged() => _owner.Column.Band.Layout?.Grid.ApplyFilters(_owner);
 
         public new IEnumerator<FilterCondition> GetEnumerator() => InnerList.Cast<FilterCondition>().ToList().GetEnumerator();
     }

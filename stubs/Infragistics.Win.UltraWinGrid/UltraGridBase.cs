@@ -60,7 +60,7 @@ namespace Infragistics.Win.UltraWinGrid
         public event AfterSelectChangeEventHandler AfterSelectChange;
         public event BeforeRowsDeletedEventHandler BeforeRowsDeleted;
         public event EventHandler AfterRowsDeleted;
-        public event EventHandler AfterRowFilterChanged;
+        public event AfterRowFilterChangedEventHandler AfterRowFilterChanged;
 
         public UltraGridLayout DisplayLayout { get; }
 
@@ -376,10 +376,11 @@ namespace Infragistics.Win.UltraWinGrid
             return cell.Column.ValueList != null ? (object)cell.Text : value;
         }
 
-        internal void ApplyFilters()
+        internal void ApplyFilters(ColumnFilter changed = null)
         {
             ApplyFiltersCore();
-            AfterRowFilterChanged?.Invoke(this, EventArgs.Empty);
+            if (changed != null)
+                AfterRowFilterChanged?.Invoke(this, new AfterRowFilterChangedEventArgs(changed.Column, changed));
             RefreshView();
         }
 
