@@ -24,3 +24,4 @@ namespace TORLATIX.ValvaRia.Database.Extensions { internal static class Namespac
 namespace TORLATIX.ValvaRia.APPS.ContractorSettings { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.APPS.GAEB { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.APPS.Transfer { internal static class NamespaceMarker { } }
+namespace TORLATIX.ValvaRia.Data.EFExtensions { internal static class NamespaceMarker { } }
