@@ -29,5 +29,21 @@ namespace Standards.Tests
                 Assert.Same(helper, CatalogHelper.GetCatalogHelper(file.Key));
             }
         }
+
+        [Fact]
+        public void CatalogHelperOfAMissingCatalogFileStaysEmptyAndUncached()
+        {
+            using (var file = new TestCatalog("UK_ENG_TEST_PRESENT", (long)CatalogStyleFlag.WellFormatted))
+            {
+                string folder = file.Save();
+
+                var helper = new CatalogHelper("UK_ENG_TEST_MISSING", folder, TestCatalog.SchemaFolder, folder, backgroundLoad: false);
+
+                Assert.False(helper.IsReady);
+                Assert.Equal(System.Guid.Empty, helper.Id);
+                Assert.Empty(helper.OpCodes);
+                Assert.False(CatalogHelper.LoadedCatalogsFileName.Keys.Any(k => k.Contains("UK_ENG_TEST_MISSING")));
+            }
+        }
     }
 }
