@@ -15,6 +15,8 @@ namespace TORLATIX.Core
         public static long ToLong(this object value, long defaultValue = 0) { return CoreLib.ToLong(value, defaultValue); }
         public static int ToInt(this object value, int defaultValue = 0) { return CoreLib.ToInt(value, defaultValue); }
         public static bool ToBool(this object value) { return CoreLib.ToBool(value); }
+        /// <summary>The translation of the text by its key ("key".Txt("default text")), the default text without one.</summary>
+        public static string Txt(this string key, string defaultText) { return Translation.Txt(string.Empty, key, defaultText); }
         public static int DataField(this int? value) { return CoreLib.DataField(value); }
         public static long DataField(this long? value) { return CoreLib.DataField(value); }
         public static decimal DataField(this decimal? value) { return CoreLib.DataField(value); }

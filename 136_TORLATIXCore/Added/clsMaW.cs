@@ -20,6 +20,7 @@ namespace TORLATIX.Core
             TopLeft = MaWLib.enmPositions.posTopLeft,
             Left = MaWLib.enmPositions.posTopLeft,
             left = MaWLib.enmPositions.posTopLeft,
+            LEFT = MaWLib.enmPositions.posTopLeft,
             Top = MaWLib.enmPositions.posTopLeft,
             top = MaWLib.enmPositions.posTopLeft,
             posRightBottom = MaWLib.enmPositions.posRightBottom,

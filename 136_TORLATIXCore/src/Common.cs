@@ -971,6 +971,11 @@ namespace TORLATIX.Core
         /// </summary>
         Encrypt = 8,
         Encode = Encrypt,
+        ReadWrite = None,
+        Save = None,
+        REPLACE = None,
+        String = None,
+        CheckBox = None,
         #endregion
 
         #region type of file location
@@ -989,6 +994,8 @@ namespace TORLATIX.Core
         /// read/write files in program and user directory
         /// </summary>
         BothKey = ProgramKey | UserKey,
+        MachineOnly = ProgramKey,
+        ALL = BothKey,
         #endregion
 
         #region internal variables

@@ -15,6 +15,7 @@ intptr_t MonitorFromWindow(intptr_t hwnd, uint32_t flags) { return 0; }
 intptr_t MonitorFromRect(const void *rect, uint32_t flags) { return 0; }
 int GetMonitorInfo(intptr_t monitor, void *info) { return 0; }
 int IsWindow(intptr_t hwnd) { return 0; }
+int RedrawWindow(intptr_t hwnd, void *rect, intptr_t region, unsigned int flags) { return 0; }
 int IsWindowVisible(intptr_t hwnd) { return 0; }
 int IsIconic(intptr_t hwnd) { return 0; }
 int SetWindowPos(intptr_t hwnd, intptr_t after, int x, int y, int cx, int cy, uint32_t flags) { return 0; }
