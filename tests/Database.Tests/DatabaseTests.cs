@@ -43,23 +43,23 @@ namespace Database.Tests
         }
 
         /// <summary>
-        /// A new system database (it ships with the program; the API creates only project and meta databases): its
-        /// shipped schema made into SQLite the way the API's creation does it.
+        /// A new database of a shipped model with no rows (a system database ships with the program, and the API creates
+        /// only project and meta databases, with their version row): the schema made into SQLite the way the API does it.
         /// </summary>
-        static ConnectionInfo NewSystemDatabase()
+        static ConnectionInfo NewEmptyDatabase(string model = "WCSYS")
         {
             UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(Bin, "Schemas", "UniDbDefinitions.xml"));
             string folder = Path.Combine(Path.GetTempPath(), "vxdb-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            UniSchema schema = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCSYS.csdl"), Path.Combine(Bin, "Schemas", "UniSchemaIndexesWCX.xml"));
-            UniDataProvider.CreateSQLiteDb(Path.Combine(folder, "WCSYS.DB3"), schema);
-            return new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = "WCSYS.DB3" };
+            UniSchema schema = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(DataConnector.MetaResourcePath, "SQLite", model + ".csdl"), Path.Combine(Bin, "Schemas", "UniSchemaIndexesWCX.xml"));
+            UniDataProvider.CreateSQLiteDb(Path.Combine(folder, model + ".DB3"), schema);
+            return new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = model + ".DB3" };
         }
 
         [Fact]
         public void AUserOfTheSystemDatabaseLogsInWithItsPasswordOnly()
         {
-            ConnectionInfo info = NewSystemDatabase();
+            ConnectionInfo info = NewEmptyDatabase();
             using (var system = new SystemDatabase(new DataConnector(new DataConnector(info), "WCSYS")))
             {
                 UserGroup group = system.NewUserGroup("Inspectors", 5);
@@ -151,6 +151,33 @@ namespace Database.Tests
 
             Assert.False(TORLATIX.ValvaRia.Database.Database.CheckDbIntegrity(info, null, out message, false));
             Assert.Contains("SECINSP", message);
+        }
+
+        [Fact]
+        public void AProjectExportCopiesTheProjectAndItsSectionsIntoAnEmptyProjectDatabase()
+        {
+            ConnectionInfo source = NewDatabase(WCSchemaType.WCUSER, "Project.db3"), target = NewEmptyDatabase("WCUSER");
+            using (var project = new UserDatabase(new DataConnector(new DataConnector(source), "WCUSER")))
+            {
+                project.SetProject(null, "P1", "VX", "DE", "de", 7, 0, source.DataSource, "Test project", null, "tester", null, null, null);
+                foreach (string key in new[] { "S1", "S2" })
+                    project.Insert(project.NewSection(key));
+                project.Commit();
+            }
+
+            using (var system = new SystemDatabase(new DataConnector(new DataConnector(NewEmptyDatabase()), "WCSYS")))
+            {
+                var transfer = new DatabaseTransfer(system, "WCUSER") { SrcConnector = new DataConnector(source), DstConnector = new DataConnector(target) };
+                // the project, its two sections and its version row
+                Assert.Equal(4, transfer.CopyFast(1));
+            }
+
+            using (var project = new UserDatabase(new DataConnector(new DataConnector(target), "WCUSER")))
+            {
+                Assert.Equal("P1", project.CurrentProject().Data.PRJ_Key);
+                Assert.True(project.FindSectionByKey("S1").Found);
+                Assert.True(project.FindSectionByKey("S2").Found);
+            }
         }
     }
 }
