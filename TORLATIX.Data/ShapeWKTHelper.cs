@@ -93,16 +93,15 @@ namespace TORLATIX.Data
             return result;
         }
 
-        private static double? Coordinate(string wkt, Func<WktPoint, decimal?> select)
+        private static decimal? Coordinate(string wkt, Func<WktPoint, decimal?> select)
         {
             WktPoint first = GetPoints(wkt).FirstOrDefault();
-            decimal? value = first == null ? null : select(first);
-            return value.HasValue ? (double)value.Value : (double?)null;
+            return first == null ? null : select(first);
         }
 
-        public static double? GetX(string wkt) { return Coordinate(wkt, p => p.X); }
-        public static double? GetY(string wkt) { return Coordinate(wkt, p => p.Y); }
-        public static double? GetZ(string wkt) { return Coordinate(wkt, p => p.Z); }
+        public static decimal? GetX(string wkt) { return Coordinate(wkt, p => p.X); }
+        public static decimal? GetY(string wkt) { return Coordinate(wkt, p => p.Y); }
+        public static decimal? GetZ(string wkt) { return Coordinate(wkt, p => p.Z); }
 
         /// <summary>X, Y and Z of the first vertex; all null when the text holds none.</summary>
         public static decimal?[] FromWKTPoint(string wkt)
@@ -166,10 +165,9 @@ namespace TORLATIX.Data
             return ToMultiPoint(points.All(p => p.Z.HasValue) ? "LINESTRING Z" : "LINESTRING", points);
         }
 
-        private static double? Length(string wkt, bool withZ)
+        private static double Length(string wkt, bool withZ)
         {
             List<WktPoint> points = GetPoints(wkt);
-            if (points.Count == 0) return null;
             double length = 0;
             for (int i = 1; i < points.Count; i++)
             {
@@ -181,10 +179,10 @@ namespace TORLATIX.Data
             return length;
         }
 
-        /// <summary>The length of a line in the plane; null for empty text.</summary>
-        public static double? Get2DLength(string wkt) { return Length(wkt, false); }
+        /// <summary>The length of a line in the plane; 0 for empty text.</summary>
+        public static double Get2DLength(string wkt) { return Length(wkt, false); }
 
         /// <summary>The length of a line in space (Z counted where present).</summary>
-        public static double? Get3DLength(string wkt) { return Length(wkt, true); }
+        public static double Get3DLength(string wkt) { return Length(wkt, true); }
     }
 }
