@@ -56,7 +56,7 @@ namespace TORLATIX.ValvaRia.Database
 								// A null return from Create is taken as success; only then is the
 								// data transferred.
 								if (MetaDatabase.Create(0x1000, destInfo, "") == null) {
-									DatabaseTransfer transfer = new DatabaseTransfer(m_systemDatabase, schemaType.ToString()) {
+									DatabaseTransfer transfer = new DatabaseTransfer(m_systemDatabase, schemaType.ToModelName()) {
 										SrcConnector = sourceConn,
 										DstConnector = new DataConnector(destInfo)
 									};
@@ -65,7 +65,7 @@ namespace TORLATIX.ValvaRia.Database
 								break;
 							case WCSchemaType.User:
 								if (UserDatabase.Create(0x1000, destInfo, "") == null) {
-									DatabaseTransfer transfer = new DatabaseTransfer(m_systemDatabase, schemaType.ToString()) {
+									DatabaseTransfer transfer = new DatabaseTransfer(m_systemDatabase, schemaType.ToModelName()) {
 										SrcConnector = sourceConn,
 										DstConnector = new DataConnector(destInfo)
 									};
