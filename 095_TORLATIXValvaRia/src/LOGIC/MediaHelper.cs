@@ -152,7 +152,7 @@ namespace TORLATIX.ValvaRia.LOGIC
         private static string GetMediaFile(ObservationMedia observationMedia, string subFolder)
         {
             // Only viewer mode checks disks; every other licence mode resolves the path directly.
-            if (TORLATIX.Net.Net.VXKeyMode != LicMode.VIEWER)
+            if (TORLATIX.Net.Net.VXKeyMode != LicMode.Viewer)
             {
                 return GetMediaFilePath(observationMedia, subFolder);
             }

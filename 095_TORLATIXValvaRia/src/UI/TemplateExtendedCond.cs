@@ -16,7 +16,7 @@ namespace TORLATIX.ValvaRia.UI {
     /// <summary>
     /// Dialog for editing the extended conditions of a template column.
     /// </summary>
-    public class TemplateExtendedCond : BaseDialog {
+    public partial class TemplateExtendedCond : BaseDialog {
 
         #region constants
         /// <summary>

@@ -28,13 +28,13 @@ namespace TORLATIX.ValvaRia.LOGIC.ObjectAutoNaming
             if (ProjectInstance.GetNodeFormat(renamingContext.AutonamingFormat) != string.Empty)
             {
                 RegenerateAutonamingKeys_Node(autonamingService, renamingContext);
-                Messaging.SpreadMessage(Messages.NODE_AUTONAMING_COMPLETED);
+                Messaging.SpreadMessage(null, Messages.NODE_AUTONAMING_COMPLETED);
             }
 
             RegenerateAutonamingKeys_Section(autonamingService, renamingContext, null, out _);
-            Messaging.SpreadMessage(Messages.SECTION_AUTONAMING_COMPLETED);
+            Messaging.SpreadMessage(null, Messages.SECTION_AUTONAMING_COMPLETED);
 
-            Messaging.SpreadMessage(Messages.AUTONAMING_DONE);
+            Messaging.SpreadMessage(null, Messages.AUTONAMING_DONE);
         }
 
         private static void RunForInspections_Section(WCUSEREntities context)
@@ -179,8 +179,8 @@ namespace TORLATIX.ValvaRia.LOGIC.ObjectAutoNaming
             {
                 RegenerateAutonamingKeys_Section(autonamingService, renamingContext, section, out newKey);
 
-                Messaging.SpreadMessage(Messages.SECTION_AUTONAMING_COMPLETED);
-                Messaging.SpreadMessage(Messages.AUTONAMING_DONE);
+                Messaging.SpreadMessage(null, Messages.SECTION_AUTONAMING_COMPLETED);
+                Messaging.SpreadMessage(null, Messages.AUTONAMING_DONE);
 
                 return !string.IsNullOrEmpty(newKey);
             }
