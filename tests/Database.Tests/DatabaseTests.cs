@@ -6,6 +6,7 @@ using TORLATIX.Data;
 using TORLATIX.UniDataProvider;
 using TORLATIX.UniDataProvider.Schema;
 using TORLATIX.UniDataProvider.UniDbTypeMapping;
+using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data;
@@ -177,6 +178,32 @@ namespace Database.Tests
                 Assert.Equal("P1", project.CurrentProject().Data.PRJ_Key);
                 Assert.True(project.FindSectionByKey("S1").Found);
                 Assert.True(project.FindSectionByKey("S2").Found);
+            }
+        }
+
+        [Fact]
+        public void ASettingSavedByOneProgramConfigurationIsReadFromTheSystemDatabaseByAnother()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "vxcfg-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Guid program = Guid.NewGuid();
+            using (var system = new SystemDatabase(new DataConnector(new DataConnector(NewEmptyDatabase()), "WCSYS")))
+            {
+                ProgramConfig.GlobalConfig = system;
+                try
+                {
+                    var first = new ProgramConfig(program, Path.Combine(folder, "First.config"));
+                    first.Set("[Setting]", "Presets_Database", ConfigControl.SaveLocal, "SQLite");
+                    first.Save();
+                    // another workstation: its own settings file, the same system database
+                    var second = new ProgramConfig(program, Path.Combine(folder, "Second.config"));
+                    Assert.Equal("SQLite", second.Get("[Setting]", "Presets_Database", null).Scalar<string>());
+                    Assert.Equal(1, system.Entity.INI.Count(i => i.INI_Key == "Presets_Database"));
+                }
+                finally
+                {
+                    ProgramConfig.GlobalConfig = null;
+                }
             }
         }
     }
