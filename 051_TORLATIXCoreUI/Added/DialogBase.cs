@@ -19,9 +19,12 @@ namespace TORLATIX.Core.UI
         protected ButtonBase cmdHelp;
         protected ButtonBase cmdOpenFile;
         protected ButtonBase cmdSave;
+        /// <summary>Shows the derived dialogs' input errors beside their fields.</summary>
+        protected ErrorProvider errorProvider;
 
         public DialogBase()
         {
+            errorProvider = new ErrorProvider { ContainerControl = this };
             InitializeComponent();
         }
 
