@@ -10,6 +10,7 @@ using System.Threading;
 
 using TORLATIX.Core;
 using ResManager = TORLATIX.MiraRio.Properties.Resources;
+using ResourcesPool = TORLATIX.ValvaRia.ResourcesPool;
 
 namespace TORLATIX.MiraRio.UI
 {
@@ -1402,7 +1403,6 @@ namespace TORLATIX.MiraRio.UI
             // returned bitmap.
             Bitmap bmp = new Bitmap(height, height);
             using (Graphics g = Graphics.FromImage(bmp))
-using ResourcesPool = TORLATIX.ValvaRia.ResourcesPool;
             {
                 g.DrawImage(GetPanelIcon(pf), 0, 0, height, height);
             }
