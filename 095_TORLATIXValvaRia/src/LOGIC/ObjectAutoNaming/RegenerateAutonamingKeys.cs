@@ -72,7 +72,7 @@ namespace TORLATIX.ValvaRia.LOGIC.ObjectAutoNaming
                     int counter = 0;
                     DateTime timeStamp = DateTime.Now;
 
-                    var results = AutoNamingService.PerformInspectionAutoNaming(inspCollection);
+                    var results = AutoNamingService.PerformInspectionAutoNaming(inspCollection, null);
 
                     foreach (var result in results)
                     {
@@ -137,7 +137,7 @@ namespace TORLATIX.ValvaRia.LOGIC.ObjectAutoNaming
                     int counter = 0;
                     DateTime timeStamp = DateTime.Now;
 
-                    var results = AutoNamingService.PerformInspectionAutoNaming(inspCollection);
+                    var results = AutoNamingService.PerformInspectionAutoNaming(inspCollection, null);
 
                     foreach (var result in results)
                     {
