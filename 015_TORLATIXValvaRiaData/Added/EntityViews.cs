@@ -166,5 +166,16 @@ namespace TORLATIX.ValvaRia.Data.EF
     {
         /// <summary>Whether the position asks for an installation protocol (the work report flag of an imported work order position); set by the business layer, not stored.</summary>
         public bool V_POS_IsInstallProtocolRequested { get; set; }
+
+        /// <summary>The media a position has (its pictures and clips), as an observation's V_OBS_Picture/V_OBS_Clip flags; set by the program, not stored.</summary>
+        public bool V_POS_Picture1 { get; set; }
+        public bool V_POS_Picture2 { get; set; }
+        public bool V_POS_Picture3 { get; set; }
+        public bool V_POS_Picture4 { get; set; }
+        public bool V_POS_Picture5 { get; set; }
+        public bool V_POS_Picture6 { get; set; }
+        public bool V_POS_Clip { get; set; }
+        public bool V_POS_Clip2 { get; set; }
+        public bool V_POS_Clip3 { get; set; }
     }
 }

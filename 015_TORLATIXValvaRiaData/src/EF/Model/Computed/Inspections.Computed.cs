@@ -9,6 +9,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
     // An inspection whose key the auto naming leaves alone (the user gave it its own); not stored, so queries on it run on loaded inspections.
     public partial class SECINSP { public bool V_INS_DontApplyAutonaming { get; set; } }
+    public partial class NODINSP { public bool V_INS_DontApplyAutonaming { get; set; } }
 
     public partial class NODINSP { public bool V_INS_Completed { get; set; } public bool V_INS_Abandoned { get; set; } public bool V_INS_Combined { get; set; } }
 
