@@ -38,6 +38,18 @@ namespace MiveZa.Params
         HardwareReady = LengthCounter2Available+ 1
     }
 
+    /// <summary>
+    /// The image positions 074's grabber sets through ImageOnScreenLocation_*: the bar positions under the
+    /// names the grabber uses (Up is the top bar, Down the bottom bar).
+    /// </summary>
+    public enum EISCImagePosition
+    {
+        Left = EISCBarPosition.Left,
+        Right = EISCBarPosition.Right,
+        Down = EISCBarPosition.Bottom,
+        Up = EISCBarPosition.Top
+    }
+
     public enum EISCCallbackValue
     {
         /// <summary>
@@ -50,6 +62,8 @@ namespace MiveZa.Params
         LowBattery = LengthCounter2 + 1,
         EexShutdown = 7,
         VideoCounter = EexShutdown + 1,
+        /// <summary>The name 074's grabber uses for ShutdownRequest.</summary>
+        SYSTEM_SHUTDOWN_REQUEST = ShutdownRequest,
 
         /// <summary>
         /// Measurement callbacks start at 100, apart from the device callbacks, so
@@ -151,6 +165,12 @@ namespace MiveZa.Params
         MakePicture = UpdateVideoWindowSize + 1,
         LicenseInfo = MakePicture + 1,
         Free = LicenseInfo + 1,
+        /// <summary>The names 074's grabber uses for the recording commands and the picture command.</summary>
+        StartRecording = RecordVideo,
+        PauseRecording = PauseVideo,
+        ContinueRecording = ResumeVideo,
+        StopRecording = StopVideo,
+        MeassurementPicture = MakePicture,
 
         /// <summary>
         /// Measurement commands start at 100, separate from the general commands 1 to 13.
@@ -191,7 +211,18 @@ namespace MiveZa.Params
         /// <summary>
         /// With the gap above, this is 25; appending keeps all earlier codes stable.
         /// </summary>
-        LengthCounterAccuracyLevel = VideoInput + 1
+        LengthCounterAccuracyLevel = VideoInput + 1,
+        /// <summary>The names 074's grabber uses for the same values.</summary>
+        CameraType = CameraDevice,
+        ParentVideoHandle = VideoPreviewHandle,
+        TextOnScreen_MaxRowCount = NumTextRows,
+        TextOnScreen_MaxRowCharCount = NumTextCols,
+        Brightness = VideoBrightness,
+        Contrast = VideoContrast,
+        Saturation = VideoSaturation,
+        IsInputSource = VideoInput,
+        ImageOnScreenLocation_HorizontalPosition = HorizontalBarPosition,
+        ImageOnScreenLocation_VerticalPosition = VerticalBarPosition
     }
 
     public enum EISCLengthCounterAccuracyLevel
@@ -269,7 +300,10 @@ namespace MiveZa.Params
         /// CommandNotYetImplemented is -1000 and InvalidCommand is -1001.
         /// </summary>
         CommandNotYetImplemented = -1000,
-        InvalidCommand = CommandNotYetImplemented -1
+        InvalidCommand = CommandNotYetImplemented -1,
+        /// <summary>The names 074's grabber uses for Ok and LicenseError.</summary>
+        OK = Ok,
+        NoLicense = LicenseError
     }
 
     public enum EISCStringValue
@@ -287,7 +321,10 @@ namespace MiveZa.Params
         /// Measurement picture strings start at 100, apart from the general strings 1 to 9.
         /// </summary>
         MeasurementPicturePath = 100,
-        MeasurementPictureFileName = MeasurementPicturePath + 1
+        MeasurementPictureFileName = MeasurementPicturePath + 1,
+        /// <summary>The names 074's grabber uses: the working path, and the file the next recording goes to.</summary>
+        LocalFilePath = WorkingPath,
+        MeasurementfileName = VideoFilePath
     }
 
     public enum EISCSystemType

@@ -273,7 +273,7 @@ namespace TORLATIX.Tech.Multimedia
 
       // search for this file on system to show current location
 
-      if (clsFH.SearchFile(SoftControlDllName, "", "", "", clsFH.enmSearchFlags.searchAllDrives, out Sourcefbf))
+      if (clsFH.SearchFile(SoftControlDllName, "", "", "", clsFH.enmSearchFlags.All, out Sourcefbf))
       {
         DllFullPath = Path.Combine(Sourcefbf, SoftControlDllName);
         clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.ferr, clsCore.enmClassTypes.cTechMultimedia, CLASSNAME_LOG, "FindMiveZaDLL", "MiveZa.dll found in WRONG folder: " + Sourcefbf);
