@@ -4,9 +4,62 @@
 // features are bit flags (the grabbers test them with &).
 namespace ValvaRia.VideoInterfaces
 {
-    /// <summary>A video grabber the recorder drives (the recorder holds it as its GrabberObject).</summary>
+    /// <summary>
+    /// A video grabber the recorder drives (the recorder holds it as its GrabberObject): the members the recorder
+    /// (TORLATIX.Tech.Multimedia.clsVCR) hands on to it, as the grabbers (074 clsOSDRenderer) spell them.
+    /// </summary>
     public interface IVideoGrabber
     {
+        string DeviceName { get; set; }
+        enmVideoLicenses EnabledLicenses { set; }
+        enmGrabberStates State { get; }
+        enmRetCodes Init(System.IntPtr hWnd);
+        void Close();
+        enmRetCodes StartDevice();
+        enmRetCodes StopDevice();
+        enmRetCodes StartLiveVideo(System.IntPtr hwnd);
+        enmRetCodes StopLiveVideo();
+        void Repaint();
+        enmRetCodes StartRecord(ref string Filename);
+        enmRetCodes StopRecord();
+        enmRetCodes PauseRecord();
+        enmRetCodes ResumeRecord();
+        string RecordingFileExtension { get; }
+        System.TimeSpan RecordingTime { get; }
+        double RecordingFileSize { get; }
+        bool RecordingFileSizeAvailable { get; }
+        enmPictureTypes GetPictureTypes();
+        enmRetCodes GrabPicture(ref string Filename, enmPictureTypes PictureType, int Quality);
+        System.Drawing.Bitmap GetFrame();
+        System.Drawing.Size ImageSize { get; }
+        System.Drawing.Size LiveDisplaySize { get; }
+        double AspectRatio { get; }
+        double DisplayAspectRatio { get; }
+        string Framerate { get; set; }
+        bool AudioSampleGrabberEnabled { get; set; }
+        void AudioGetRecLevels(out int peekL, out int peekR, out int avgL, out int avgR);
+        string InputChannel { get; set; }
+        string[] GetInputChannelNames();
+        enmRetCodes ExecuteFunction(enmGrabberFunctions f, object o1, object o2);
+
+        bool ovlEnable { get; set; }
+        bool ovlAutoUpdate { get; set; }
+        bool ovlGDIAvailable { get; }
+        bool ovlTextBackIntensityAvailable { get; }
+        int ovlTextBackIntensity { get; set; }
+        int ovlCols { get; }
+        int ovlRows { get; }
+        float ovlColToPixel { get; }
+        float ovlRowToPixel { get; }
+        System.Drawing.Color TransparentColor { get; }
+        void ovlCls();
+        void ovlSetDefaultColor(System.Drawing.Color textColor, System.Drawing.Color textBackColor);
+        void ovlWriteText(int col, int row, string Text);
+        void ovlWriteTextWithColor(System.Drawing.Color textColor, System.Drawing.Color textBackColor, int col, int row, string Text);
+        void GDIObjectDraw(ValvaRia.VideoOverlay.GDIObject go);
+        void GDIObjectRemove(ValvaRia.VideoOverlay.GDIObject go);
+        void GDIObjectMove(ValvaRia.VideoOverlay.GDIObject go, System.Drawing.Size ContainerSize, System.Drawing.Point Pos);
+        void GDIObjectSetValue(ValvaRia.VideoOverlay.GDIObject go, int valIndex, float value);
     }
 
     /// <summary>The basic grabber settings a grabber offers (norms, input channels, codecs, colour corrections).</summary>
