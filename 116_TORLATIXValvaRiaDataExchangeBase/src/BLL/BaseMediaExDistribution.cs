@@ -1,5 +1,6 @@
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Database;
+using TORLATIX.ValvaRia.MediaDistribution.Entities;
 using System;
 using System.ComponentModel;
 using System.Drawing;
