@@ -1,0 +1,113 @@
+using System;
+using System.Drawing;
+using System.IO;
+using TORLATIX.Tech.Multimedia;
+using ValvaRia.VideoInterfaces;
+using ValvaRia.VideoOverlay;
+using Xunit;
+
+namespace MiraRio.Tests
+{
+    public class VcrTests
+    {
+        /// <summary>A grabber that keeps its state bits as a capture device would set them.</summary>
+        class FakeGrabber : IVideoGrabber
+        {
+            public enmGrabberStates St;
+            public string Recorded;
+            public string DeviceName { get; set; }
+            public enmVideoLicenses EnabledLicenses { set { } }
+            public enmGrabberStates State => St;
+            public enmRetCodes Init(IntPtr hWnd) { St |= enmGrabberStates.Initialized; return enmRetCodes.OK; }
+            public void Close() => St = enmGrabberStates.None;
+            public enmRetCodes StartDevice() { St |= enmGrabberStates.DeviceOpened; return enmRetCodes.OK; }
+            public enmRetCodes StopDevice() { St &= ~enmGrabberStates.DeviceOpened; return enmRetCodes.OK; }
+            public enmRetCodes StartLiveVideo(IntPtr hwnd) { St |= enmGrabberStates.LiveVideo; return enmRetCodes.OK; }
+            public enmRetCodes StopLiveVideo() { St &= ~enmGrabberStates.LiveVideo; return enmRetCodes.OK; }
+            public void Repaint() { }
+            public enmRetCodes StartRecord(ref string f) { Recorded = f; File.WriteAllText(f, ""); St |= enmGrabberStates.Recording; return enmRetCodes.OK; }
+            public enmRetCodes StopRecord() { St &= ~(enmGrabberStates.Recording | enmGrabberStates.RecordingPaused); return enmRetCodes.OK; }
+            public enmRetCodes PauseRecord() { St = (St & ~enmGrabberStates.Recording) | enmGrabberStates.RecordingPaused; return enmRetCodes.OK; }
+            public enmRetCodes ResumeRecord() { St = (St & ~enmGrabberStates.RecordingPaused) | enmGrabberStates.Recording; return enmRetCodes.OK; }
+            public string RecordingFileExtension => ".mp4";
+            public TimeSpan RecordingTime => TimeSpan.Zero;
+            public double RecordingFileSize => 0;
+            public bool RecordingFileSizeAvailable => false;
+            public enmPictureTypes GetPictureTypes() => enmPictureTypes.pctJPEG;
+            public enmRetCodes GrabPicture(ref string f, enmPictureTypes t, int q) => enmRetCodes.OK;
+            public Bitmap GetFrame() => null;
+            public Size ImageSize => new Size(720, 576);
+            public Size LiveDisplaySize => ImageSize;
+            public double AspectRatio => 1.25;
+            public double DisplayAspectRatio => 4.0 / 3;
+            public string Framerate { get; set; }
+            public bool AudioSampleGrabberEnabled { get; set; }
+            public void AudioGetRecLevels(out int a, out int b, out int c, out int d) { a = b = c = d = 0; }
+            public string InputChannel { get; set; }
+            public string[] GetInputChannelNames() => new string[0];
+            public enmRetCodes ExecuteFunction(enmGrabberFunctions f, object o1, object o2) => enmRetCodes.OK;
+            public bool ovlEnable { get; set; }
+            public bool ovlAutoUpdate { get; set; }
+            public bool ovlGDIAvailable => false;
+            public bool ovlTextBackIntensityAvailable => false;
+            public int ovlTextBackIntensity { get; set; }
+            public int ovlCols => 40;
+            public int ovlRows => 16;
+            public float ovlColToPixel => 1;
+            public float ovlRowToPixel => 1;
+            public Color TransparentColor => Color.Transparent;
+            public void ovlCls() { }
+            public void ovlSetDefaultColor(Color a, Color b) { }
+            public void ovlWriteText(int c, int r, string t) { }
+            public void ovlWriteTextWithColor(Color a, Color b, int c, int r, string t) { }
+            public void GDIObjectDraw(GDIObject go) { }
+            public void GDIObjectRemove(GDIObject go) { }
+            public void GDIObjectMove(GDIObject go, Size s, Point p) { }
+            public void GDIObjectSetValue(GDIObject go, int i, float v) { }
+        }
+
+        class VcrOnFake : clsVCR
+        {
+            public readonly FakeGrabber Grabber = new FakeGrabber();
+            protected override IVideoGrabber CreateGrabber(string deviceName) => Grabber;
+        }
+
+        [Fact]
+        public void Recorder_without_a_device_reports_none_and_refuses_to_record()
+        {
+            var vcr = new clsVCR { DeviceName = "Camera" };
+            Assert.Equal(enmRetCodes.ERR_NODEVICES, vcr.Init(IntPtr.Zero));
+            string name = Path.Combine(Path.GetTempPath(), "rec");
+            Assert.Equal(enmRetCodes.ret_NotInitialized, vcr.StartRecord(ref name));
+            Assert.Equal(enmGrabberStates.None, vcr.State);
+        }
+
+        [Fact]
+        public void Recording_follows_the_state_rules_names_the_file_and_writes_the_index()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "vcrtest" + Guid.NewGuid().ToString("N"));
+            var vcr = new VcrOnFake { EnableVideoIndexFile = true };
+            Assert.Equal(enmRetCodes.OK, vcr.Init(IntPtr.Zero));
+            string name = Path.Combine(dir, "sec1.avi");
+            Assert.Equal(enmRetCodes.ret_FunctionNotAllowed, vcr.StartRecord(ref name));   // not live yet
+            Assert.Equal(enmRetCodes.OK, vcr.StartDevice());
+            Assert.Equal(enmRetCodes.OK, vcr.StartRecord(ref name));
+            Assert.Equal(Path.Combine(dir, "sec1.mp4"), name);
+            Assert.Equal(name, vcr.Grabber.Recorded);
+            Assert.Equal(enmRetCodes.ret_FunctionNotAllowed, vcr.StartRecord(ref name));   // already recording
+            Assert.Equal(enmRetCodes.ret_FunctionNotAllowed, vcr.ResumeRecord());          // not paused
+            Assert.Equal(enmRetCodes.OK, vcr.PauseRecord());
+            Assert.Equal(enmGrabberStates.RecordingPaused, vcr.RecordingLineState(0));
+            Assert.Equal(enmRetCodes.ret_FunctionNotAllowed, vcr.PauseRecord());
+            Assert.Equal(enmRetCodes.OK, vcr.ResumeRecord());
+            vcr.WriteToIndexFile(0.5, 12.25);
+            Assert.Equal(enmRetCodes.OK, vcr.StopRecord());
+            Assert.Equal(enmRetCodes.ret_FunctionNotAllowed, vcr.StopRecord());
+            string[] idx = File.ReadAllLines(Path.Combine(dir, "sec1.idx"));
+            Assert.Single(idx);
+            Assert.StartsWith("D;", idx[0]);
+            Assert.EndsWith(";12.25;0.5", idx[0]);
+            Directory.Delete(dir, true);
+        }
+    }
+}
