@@ -622,7 +622,7 @@ namespace TORLATIX.ValvaRia
                 // ObjectCreator must be assigned before any deletion of a type handled here, since
                 // it is a static property that nothing in this class sets.
                 PROJHIST history = ObjectCreator.NewHistory<PROJHIST>(projHistPresetSectionCreatedType, "MEM", "CLO");
-                history.H_Project_FK = s.OBJ_Project_FK;
+                history.H_Project_FK = s.OBJ_Project_FK.GetValueOrDefault();
                 history.H_PersonEntering = TORLATIXCommon.Application.CurrentUser.UserName;
                 history.H_Concerning = createString;
                 history.H_Memo = string.Format("{0} OBJ_PK={1}, OBJ_Key='{2}'", createMemoString, s.OBJ_PK, s.OBJ_Key);
@@ -695,7 +695,7 @@ namespace TORLATIX.ValvaRia
             if (s2 != null)
             {
                 PROJHIST history = ObjectCreator.NewHistory<PROJHIST>("Node deleted", "MEM", "CLO");
-                history.H_Project_FK = s2.OBJ_Project_FK;
+                history.H_Project_FK = s2.OBJ_Project_FK.GetValueOrDefault();
                 history.H_PersonEntering = TORLATIXCommon.Application.CurrentUser.UserName;
                 history.H_Concerning = createString;
                 history.H_Memo = string.Format("{0} OBJ_PK={1}, OBJ_Key='{2}'", createMemoString, s2.OBJ_PK, s2.OBJ_Key);
