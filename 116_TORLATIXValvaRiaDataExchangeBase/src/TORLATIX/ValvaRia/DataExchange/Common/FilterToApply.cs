@@ -11,6 +11,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Common
         None = 0,
         Section = 1,
         Lateral = 2,
-        Node = 4
+        Node = 4,
+        // The whole filtered project, as VX's media distribution asks for it (113 MainForm.3.cs:176).
+        FilterProject = Section | Lateral | Node
     }
 }
