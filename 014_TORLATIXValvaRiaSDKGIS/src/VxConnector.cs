@@ -105,13 +105,13 @@ namespace TORLATIX.ValvaRia.SDK.GIS
 
         #region API
 
-        public VxConnector(string applicationID, ConnectedApplicationType connectedApplication = ConnectedApplicationType.Unknown)
+        public VxConnector(string applicationID, ConnectedApplicationType connectedApplication = ConnectedApplicationType.NotDefined)
             : this(MessageCommunicationFactory.Create(), applicationID, connectedApplication)
         {
 
         }
 
-        public VxConnector(string applicationID, ICoordinateSystemConverter coordinateConverter, ConnectedApplicationType connectedApplication = ConnectedApplicationType.Unknown)
+        public VxConnector(string applicationID, ICoordinateSystemConverter coordinateConverter, ConnectedApplicationType connectedApplication = ConnectedApplicationType.NotDefined)
             : this(new MessageCommunicationServiceWithConverter(MessageCommunicationFactory.Create(), coordinateConverter), applicationID, connectedApplication)
         {
 
@@ -129,7 +129,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS
         private bool _initializing;
         private bool _isReceivedWorkProcessorRunning;
 
-        public VxConnector(IMessageCommunicationService communicationService, string applicationID, ConnectedApplicationType connectedApplication = ConnectedApplicationType.Unknown)
+        public VxConnector(IMessageCommunicationService communicationService, string applicationID, ConnectedApplicationType connectedApplication = ConnectedApplicationType.NotDefined)
         {
             _communicationService = communicationService;
             if (string.IsNullOrWhiteSpace(TemplateCatalogProvider.TemplateDirectory))
@@ -206,7 +206,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS
                     eventData = new SelectedEntityEventArgs
                     {
                         EntityId = inspectionId,
-                        EntityType = EntityType.Inspection,
+                        EntityType = EntityType.SectionInspection,
                         Distance = distance
                     };
                 }
@@ -940,7 +940,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS
 
         private Task ProcessApplyMeasurementShapeToSectionAsync(
             ApplyMeasurementAsSectionShapeCommand applyMeasurementAsSectionCommand,
-            ApplyMeasurementShapeToSectionEventArgs e,
+            TORLATIX.ValvaRia.MQ.Model.ApplyMeasurementShapeToSectionEventArgs e,
             int communicationGeneration)
         {
             if (!IsCommunicationSessionActive(communicationGeneration))

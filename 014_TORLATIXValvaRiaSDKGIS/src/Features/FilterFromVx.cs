@@ -84,7 +84,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
             // A HashSet keeps key lookups constant time and ignores duplicate keys.
             var sectionKeys = new HashSet<string>(keys);
 
-            var sections = gisData.GetGisObjects(EntityType.Lines)
+            var sections = gisData.GetGisObjects(EntityType.Section)
             .Where(x => sectionKeys.Contains(x.Key) && ((Section)x).IsSectionType)
             .Cast<Section>();
             foreach (var section in sections)
@@ -102,7 +102,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
             var filtered = new HashSet<IGisObject>();
             var lateralKeys = new HashSet<string>(keys);
 
-            var laterals = gisData.GetGisObjects(EntityType.Lines)
+            var laterals = gisData.GetGisObjects(EntityType.Section)
                 .Where(x => lateralKeys.Contains(x.Key) && ((Section)x).IsLateralType)
                 .Cast<Section>();
             foreach (var lateral in laterals)
@@ -129,7 +129,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
             var filtered = new HashSet<IGisObject>();
             var nodeKeys = new HashSet<string>(keys);
 
-            var nodes = gisData.GetGisObjects(EntityType.Nodes)
+            var nodes = gisData.GetGisObjects(EntityType.Node)
             .Where(x => nodeKeys.Contains(x.Key))
             .Cast<Node>();
             foreach (var node in nodes)
@@ -146,12 +146,12 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
         /// </summary>
         private static void AddConnectedNodes(Section pipe, GisData gisData, HashSet<IGisObject> filtered)
         {
-            if ((gisData.GetGisObject(pipe.FromNodeReference, EntityType.Nodes) as Node) is Node fromNode)
+            if ((gisData.GetGisObject(pipe.FromNodeReference, EntityType.Node) as Node) is Node fromNode)
             {
                 filtered.Add(fromNode);
                 AddNodeInspectionsData(fromNode, gisData, filtered);
             }
-            if ((gisData.GetGisObject(pipe.ToNodeReference, EntityType.Nodes) as Node) is Node toNode)
+            if ((gisData.GetGisObject(pipe.ToNodeReference, EntityType.Node) as Node) is Node toNode)
             {
                 filtered.Add(toNode);
                 AddNodeInspectionsData(toNode, gisData, filtered);

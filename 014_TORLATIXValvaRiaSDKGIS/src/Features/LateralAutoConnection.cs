@@ -25,9 +25,9 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
             {
                 // Casts assume the inspection and its section exist; a missing one throws rather
                 // than returning false.
-                var inspection = (SectionInspection)_gisData.GetGisObject(observation.InspectionId, EntityType.Inspections);
+                var inspection = (SectionInspection)_gisData.GetGisObject(observation.InspectionId, EntityType.SectionInspection);
                 var lateralSection =
-                    (Section)_gisData.GetGisObject(inspection.SectionId, EntityType.Lines);
+                    (Section)_gisData.GetGisObject(inspection.SectionId, EntityType.Section);
                 // Links the lateral to the section that owns the observation's inspection, and the
                 // observation back to the lateral.
                 section.ParentSection = lateralSection;
@@ -42,7 +42,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
                 // A node not yet saved has an empty Id, so its stored copy is looked up by Key
                 // instead.
                 var nodeId = node.Id == Guid.Empty
-                    ? _gisData.GetGisObject(node.Key, EntityType.Nodes).Id
+                    ? _gisData.GetGisObject(node.Key, EntityType.Node).Id
                     : node.Id;
 
                 var nodeSections = _gisData.GetNodeSections(nodeId)

@@ -20,21 +20,21 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
         /// </summary>
         private readonly Dictionary<EntityType, string> _pkFields = new Dictionary<EntityType, string>
         {
-            [EntityType.Nodes] = "OBJ_PK",
+            [EntityType.Node] = "OBJ_PK",
             [EntityType.NodeObservations] = "OBS_PK",
-            [EntityType.Lines] = "OBJ_PK",
-            [EntityType.Inspections] = "INS_PK",
+            [EntityType.Section] = "OBJ_PK",
+            [EntityType.SectionInspection] = "INS_PK",
             [EntityType.PipeObservations] = "OBS_PK",
-            [EntityType.PipeMeasurements] = "MES_PK"
+            [EntityType.SectionMeasurement] = "MES_PK"
         };
         private readonly Dictionary<EntityType, string> _shapeField = new Dictionary<EntityType, string>
         {
-            [EntityType.Nodes] = "OBJ_Shape_WKT",
+            [EntityType.Node] = "OBJ_Shape_WKT",
             [EntityType.NodeObservations] = "OBS_Shape_WKT",
-            [EntityType.Lines] = "OBJ_Shape_WKT",
-            [EntityType.Inspections] = "INS_Shape_WKT",
+            [EntityType.Section] = "OBJ_Shape_WKT",
+            [EntityType.SectionInspection] = "INS_Shape_WKT",
             [EntityType.PipeObservations] = "OBS_Shape_WKT",
-            [EntityType.PipeMeasurements] = "MES_TxtValues"
+            [EntityType.SectionMeasurement] = "MES_TxtValues"
         };
         public ModifyAllShapes(VxConnector connector, GisData gisData)
         {
@@ -51,7 +51,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
             // A missing GeneratorOptions counts as no protection.
             var protectImportedNodeGeometry =
                 _connector.GeneratorOptions?.ProtectImportedNodeGeometry == true;
-            return _gisData.GetGisObjects(EntityType.Nodes)
+            return _gisData.GetGisObjects(EntityType.Node)
                 .OfType<Node>()
                 .Count(n => n.Shape != null && n.IsCoordinatesProtected(protectImportedNodeGeometry));
         }
@@ -103,7 +103,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
 
             var dataDict = new Dictionary<string, object> { [pkField] = gisObject.Id, [shapeField] = modifiedWkt };
             // The change source is only recorded for nodes, and only when given.
-            if (gisObject.EntityType == EntityType.Nodes && !string.IsNullOrEmpty(changeSource))
+            if (gisObject.EntityType == EntityType.Node && !string.IsNullOrEmpty(changeSource))
             {
                 dataDict["ProtectedGeometryChangeSource"] = changeSource;
             }

@@ -123,7 +123,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
                 case WCNode wcNode:
                     return _data.GetGisObject(wcNode.m_id, EntityType.Node) is Node node ? node.Entity : null;
                 case WCSectionObservation wcSectionObservation:
-                    return _data.GetGisObject(wcSectionObservation.m_id, EntityType.Observation) is Observation observation ? observation.Entity : null;
+                    return _data.GetGisObject(wcSectionObservation.m_id, EntityType.SectionObservation) is Observation observation ? observation.Entity : null;
                 case WCSectionInspection wcSectionInspection:
                     return _data.GetGisObject(wcSectionInspection.m_id, EntityType.SectionInspection) is SectionInspection sectionInspection ? sectionInspection.Entity : null;
                 case MQSectionMeasurement mqSectionMeasurement:

@@ -36,7 +36,7 @@ public static class Calculations
         if (inspectionShape is null || inspectionShape.Points.Count() == 0)
         {
             inspectionShape = (data.GetGisObject(parentInspection.SectionId) as Section)?.ShapeDirty?.DeepCopy();
-            if (parentInspection.Direction == TORLATIX.ValvaRia.MQData.InspectionDirection.Downstream && inspectionShape is not null)
+            if (parentInspection.Direction == TORLATIX.ValvaRia.MQData.InspectionDirection.DownStream && inspectionShape is not null)
             {
                 inspectionShape.ReverseShape();
             }

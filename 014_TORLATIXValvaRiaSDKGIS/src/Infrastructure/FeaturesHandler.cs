@@ -3,7 +3,7 @@ using TORLATIX.ValvaRia.MQ.Abstraction;
 using TORLATIX.ValvaRia.MQData;
 using TORLATIX.ValvaRia.SDK.GIS.Features;
 using TORLATIX.ValvaRia.SDK.GIS.Features.CoordinateSystem;
-using TORLATIX.ValvaRia.SDK.GIS.Features.Transform3DGSInspections;
+using static TORLATIX.ValvaRia.SDK.GIS.Features.Transform3DGSInspections;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Shapes;
 using TORLATIX.ValvaRia.SDK.GIS.Model;
@@ -189,7 +189,7 @@ internal class FeaturesHandler
         updateBatch.AddItem(EntityType.Section, updatedObject);
 
         // update measurement shape but only for 3DGS
-        foreach (var measurement in _gisData.GetGisObjects(EntityType.Observation, lateral.Id)
+        foreach (var measurement in _gisData.GetGisObjects(EntityType.SectionObservation, lateral.Id)
             .Where(x => !string.IsNullOrEmpty(x.ShapeWKT) && x.Shape?.Measurement == MeasurementType.Geosensor))
         {
             measurement.Shape?.TranslateShapeToPointWithOffset(connectionObsv.Shape.Points.First());
@@ -199,7 +199,7 @@ internal class FeaturesHandler
                 { "INS_Shape_WKT" , measurement.Shape?.ToWKTString(lateral.Shape?.Measurement ?? MeasurementType.Unknown) },
             };
             // update lateral measurements so it attaches to the main section/pipe
-            updateBatch.AddItem(EntityType.Observation, updatedInspectionObject);
+            updateBatch.AddItem(EntityType.SectionObservation, updatedInspectionObject);
         }
 
         var toNodeObject = _gisData.GetGisObject(lateral.ToNodeReference, EntityType.Node);

@@ -204,7 +204,7 @@ internal class ShapeGenerator
                 node.SetDirty((WCNode)entity);
                 MarkConnectedForRecalculation(node);
                 break;
-            case EntityType.Observation:
+            case EntityType.SectionObservation:
                 var observation = (gisObj as Observation);
                 observation.SetDirty((WCSectionObservation)entity);
                 MarkConnectedForRecalculation(observation);
@@ -331,7 +331,7 @@ internal class ShapeGenerator
         WCSectionObservation mqObs;
         if (shape != observation.ShapeWKT)
         {
-            mqObs = DTOFactory.PrepareEntity(EntityType.Observation, null) as WCSectionObservation;
+            mqObs = DTOFactory.PrepareEntity(EntityType.SectionObservation, null) as WCSectionObservation;
             mqObs.m_id = observation.Id;
             mqObs.OBS_Shape_WKT = shape;
             _modifiedData[observation.Id] = mqObs;
@@ -499,7 +499,7 @@ internal class ShapeGenerator
         IGisObject parent = _data.GetGisObject(gisObject.ParentId, gisObject.ParentType);
         switch (parent?.EntityType)
         {
-            case EntityType.Observation:
+            case EntityType.SectionObservation:
             case EntityType.JobPosition:
                 // Cannot add ConnectionPointPart or latter left part correctly without full refresh
                 return;
@@ -1246,7 +1246,7 @@ internal class ShapeGenerator
         {
             // A CON node is first moved to the point of the observation referencing it, and the
             // pipe is then rotated onto that point instead of the stale chamber.
-            var obs = _data.GetGisObjects(EntityType.Observation).OfType<Observation>().FirstOrDefault(x => x.CONNodeReference == nodeToRotateTo.Id);
+            var obs = _data.GetGisObjects(EntityType.SectionObservation).OfType<Observation>().FirstOrDefault(x => x.CONNodeReference == nodeToRotateTo.Id);
             var obsLocation = obs?.ShapeDirty?.Points?.First();
             if (obsLocation.HasValue && nodeToRotateTo.ShapeDirty is not null && !Calculations.ArePointsSimilar(nodeToRotateTo.ShapeDirty?.Points?.First() ?? new Point3D(), obsLocation.Value))
             {

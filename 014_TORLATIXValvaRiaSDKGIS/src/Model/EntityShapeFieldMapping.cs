@@ -10,10 +10,10 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
     {
         public static readonly Dictionary<EntityType, string> ShapeFields = new()
         {
-            { EntityType.WC_Pipeline, "OBJ_Shape_WKT" },
-            { EntityType.WC_Inspection, "INS_Shape_WKT" },
-            { EntityType.WC_Observation, "OBS_Shape_WKT" },
-            { EntityType.WC_PipelineNode, "OBJ_Shape_WKT" }
+            { EntityType.Section, "OBJ_Shape_WKT" },
+            { EntityType.SectionInspection, "INS_Shape_WKT" },
+            { EntityType.SectionObservation, "OBS_Shape_WKT" },
+            { EntityType.Node, "OBJ_Shape_WKT" }
         };
     }
 }

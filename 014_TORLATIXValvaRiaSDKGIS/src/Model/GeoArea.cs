@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using TORLATIX.ValvaRia.MQ;
+using TORLATIX.ValvaRia.MQ.MQData;
 using TORLATIX.ValvaRia.MQData;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Shapes;
@@ -42,9 +43,9 @@ public class GeoArea : IGisObject, INotifyPropertyChanged
     public event PropertyChangedEventHandler PropertyChanged;
 
 
-    public EntityType EntityType => EntityType.WC_GeoArea;
+    public EntityType EntityType => EntityType.GeoArea;
 
-    public EntityType ParentType => EntityType.WC_Project;
+    public EntityType ParentType => EntityType.Project;
 
     /// <summary>
     /// A parcel hangs off the project directly, so it has no parent id.

@@ -1,5 +1,6 @@
 using TORLATIX.ValvaRia.MQ;
 using TORLATIX.ValvaRia.MQ.Helpers;
+using TORLATIX.ValvaRia.MQ.MQData;
 using TORLATIX.ValvaRia.MQData;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 using TORLATIX.ValvaRia.SDK.GIS.Logging;
@@ -580,10 +581,10 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
                 case EntityType.Node:
                     _nodes.TryGetValue(entityId, out Node node);
                     return node;
-                case EntityType.Inspection:
+                case EntityType.SectionInspection:
                     _sectionInspections.TryGetValue(entityId, out SectionInspection inspection);
                     return inspection;
-                case EntityType.Observation:
+                case EntityType.SectionObservation:
                     _observations.TryGetValue(entityId, out Observation observation);
                     return observation;
                 case EntityType.NodeInspection:
@@ -592,7 +593,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
                 case EntityType.NodeObservation:
                     _nodeObservations.TryGetValue(entityId, out NodeObservation nodeObservation);
                     return nodeObservation;
-                case EntityType.Geoarea:
+                case EntityType.GeoArea:
                     _geoAreas.TryGetValue(entityId, out GeoArea geoArea);
                     return geoArea;
                 case EntityType.SectionMeasurement:
@@ -633,9 +634,9 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
                     return _sections.Values;
                 case EntityType.Node:
                     return _nodes.Values;
-                case EntityType.Inspection:
+                case EntityType.SectionInspection:
                     return _sectionInspections.Values;
-                case EntityType.Observation:
+                case EntityType.SectionObservation:
                     return _observations.Values;
                 case EntityType.SectionMeasurement:
                     return _sectionMeasurements.Values;
@@ -646,9 +647,9 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
                 case EntityType.NodePart:
                     // Node parts have no flat map, so every per-node list is flattened.
                     return _nodeParts.SelectMany(x => x.Value);
-                case EntityType.JobPositions:
+                case EntityType.JobPosition:
                     return _jobPositions.Values;
-                case EntityType.Geoarea:
+                case EntityType.GeoArea:
                     return _geoAreas.Values;
                 default:
                     return null;
@@ -670,10 +671,10 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
                 case EntityType.NodePart:
                     _nodeParts.TryGetValue(parentId, out List<NodePart> nodeParts);
                     return (nodeParts ?? new List<NodePart>()).OrderBy(x => x.SortOrder).ToList();
-                case EntityType.Inspection:
+                case EntityType.SectionInspection:
                     _sectionInspectionsList.TryGetValue(parentId, out List<SectionInspection> sectionInspections);
                     return (sectionInspections ?? new List<SectionInspection>()).OrderBy(x => x.SortOrder).ToList();
-                case EntityType.Observation:
+                case EntityType.SectionObservation:
                     _inspectionObservations.TryGetValue(parentId, out List<Observation> inspectionObservations);
                     return (inspectionObservations ?? new List<Observation>()).OrderBy(x => x.SortOrder).ToList();
                 case EntityType.NodeInspection:
@@ -682,7 +683,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
                 case EntityType.NodeObservation:
                     _nodeInspectionObservations.TryGetValue(parentId, out List<NodeObservation> nodeInspectionObservations);
                     return (nodeInspectionObservations ?? new List<NodeObservation>()).OrderBy(x => x.SortOrder).ToList();
-                case EntityType.JobPositions:
+                case EntityType.JobPosition:
                     _sectionJobPositions.TryGetValue(parentId, out HashSet<JobPosition> sectionJobPositions);
                     // The HashSet has no order, so it is copied to a list before being sorted.
                     return (sectionJobPositions == null ? new List<JobPosition>() : sectionJobPositions.ToList()).OrderBy(x => x.SortOrder).ToList();

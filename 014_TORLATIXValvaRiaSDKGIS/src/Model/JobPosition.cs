@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using TORLATIX.ValvaRia.MQ;
+using TORLATIX.ValvaRia.MQ.MQData;
 using TORLATIX.ValvaRia.MQData;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 
@@ -43,7 +44,7 @@ public class JobPosition : IGisObject, INotifyPropertyChanged
         set => _jobPosition.POS_Shape_WKT = value;
     }
 
-    public EntityType EntityType => EntityType.PositionCommon;
+    public EntityType EntityType => EntityType.JobPosition;
     public EntityType ParentType => EntityType.Job;
     /// <summary>
     /// A missing reference becomes Guid.Empty rather than null, so callers must test against

@@ -72,7 +72,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
             // Every missing link (inspection, section, either end node) returns null instead of
             // partial data, so callers must handle a null result.
             if (data == null || measurement == null) return null;
-            var inspection = data.GetGisObject(measurement.InspectionId, EntityType.Inspection) as SectionInspection;
+            var inspection = data.GetGisObject(measurement.InspectionId, EntityType.SectionInspection) as SectionInspection;
             if (inspection == null) return null;
             var section = data.GetGisObject(inspection.ParentId, EntityType.Section) as Section;
             if (section == null) return null;
@@ -108,7 +108,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
                 // Only observations whose parent is an inspection of the parent section are
                 // considered, so observations on this section itself never count as lateral
                 // connections.
-                var inspectionsPksOfCurrentSection = new HashSet<Guid>(data.GetGisObjects(EntityType.Inspection, parentSection.Id).Select(x => x.Id));
+                var inspectionsPksOfCurrentSection = new HashSet<Guid>(data.GetGisObjects(EntityType.SectionInspection, parentSection.Id).Select(x => x.Id));
                 // FirstOrDefault takes the first match in the order the data source returns, so a
                 // node referenced by several observations yields only one of them.
                 upstreamLateralConnectionObservation = data.GetGisObjects(EntityType.SectionObservation).FirstOrDefault(x => inspectionsPksOfCurrentSection.Contains(x.ParentId) && (x as Observation)?.CONNodeReference == upstreamNode.Id) as Observation;

@@ -10,7 +10,7 @@ using TORLATIX.ValvaRia.SDK.GIS.Features.NodePoint;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Shapes;
-using TORLATIX.ValvaRia.SDK.GIS.Tools;
+using static TORLATIX.ValvaRia.SDK.GIS.Tools;
 
 namespace TORLATIX.ValvaRia.SDK.GIS.Model
 {

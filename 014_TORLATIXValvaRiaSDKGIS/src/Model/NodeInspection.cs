@@ -49,7 +49,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
             get => _shapeDirty ?? Shape; set => _shapeDirty = value;
         }
         public Guid NodeId => _mqNodeInspection.node_ref;
-        public EntityType EntityType => EntityType.Inspection;
+        public EntityType EntityType => EntityType.NodeInspection;
         public EntityType ParentType => EntityType.Node;
         public Guid ParentId => _mqNodeInspection.INS_Node_FK;
         public DateTime? InspectionDate => _mqNodeInspection.INS_StartDate;

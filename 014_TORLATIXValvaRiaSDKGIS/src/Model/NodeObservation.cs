@@ -35,8 +35,8 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
         /// With no pending shape this returns the stored Shape.
         /// </summary>
         public Infrastructure.ShapeWKT ShapeDirty { get => _shapesDirty ?? Shape; set => _shapesDirty = value; }
-        public EntityType EntityType => EntityType.Observation;
-        public EntityType ParentType => EntityType.Inspection;
+        public EntityType EntityType => EntityType.NodeObservation;
+        public EntityType ParentType => EntityType.NodeInspection;
         public Guid ParentId => _mqObservation.inspection_ref;
         public Guid InspectionId => _mqObservation.inspection_ref;
         public CodeTypeFlag CodeTypeFlags => (CodeTypeFlag)_mqObservation.codeTypeFlags;

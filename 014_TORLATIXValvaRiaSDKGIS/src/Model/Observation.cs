@@ -5,7 +5,7 @@ using TORLATIX.ValvaRia.MQData;
 using TORLATIX.ValvaRia.SDK.GIS.App.Services;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
-using TORLATIX.ValvaRia.SDK.GIS.Tools;
+using static TORLATIX.ValvaRia.SDK.GIS.Tools;
 using System.ComponentModel;
 
 namespace TORLATIX.ValvaRia.SDK.GIS.Model

@@ -92,8 +92,8 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
         #endregion
 
         #region Interface Properties
-        public EntityType EntityType => EntityType.SECTION;
-        public EntityType ParentType => EntityType.PROJECT;
+        public EntityType EntityType => EntityType.Section;
+        public EntityType ParentType => EntityType.Project;
         public Guid ParentId => _wcSection.project_ref;
         public bool IsSectionType => _wcSection.isTypeSEC;
         public bool IsLateralType => _wcSection.isTypeLAT;
@@ -194,7 +194,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
 
         internal MQEntity PrepareShapeResetChanges()
         {
-            return MQ.MQData.DTOFactory.PrepareEntity(EntityType.SECTION, new Dictionary<string, object?>()
+            return MQ.MQData.DTOFactory.PrepareEntity(EntityType.Section, new Dictionary<string, object?>()
             {
                 [nameof(WCSection.OBJ_PK)] = Id,
                 [nameof(WCSection.OBJ_Shape_WKT)] = null,

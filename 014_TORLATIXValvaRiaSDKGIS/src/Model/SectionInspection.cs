@@ -65,8 +65,8 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
         #region Interface Properties
         public Guid SectionId => _wcSectionInspection.section_ref;
         public InspectionDirection Direction { get => (InspectionDirection)_wcSectionInspection.inspectionDir; set => _wcSectionInspection.inspectionDir = (int)value; }
-        public EntityType EntityType => EntityType.SECTION_INSPECTION;
-        public EntityType ParentType => EntityType.SECTION;
+        public EntityType EntityType => EntityType.SectionInspection;
+        public EntityType ParentType => EntityType.Section;
         public Guid ParentId => _wcSectionInspection.INS_Section_FK;
         public DateTime? InspectionDate => _wcSectionInspection.INS_StartDate;
         /// <summary>
@@ -213,7 +213,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
 
         internal MQEntity PrepareShapeResetChanges()
         {
-            return MQ.MQData.DTOFactory.PrepareEntity(EntityType.SECTION_INSPECTION, new Dictionary<string, object?>()
+            return MQ.MQData.DTOFactory.PrepareEntity(EntityType.SectionInspection, new Dictionary<string, object?>()
             {
                 ["INS_PK"] = Id,
                 [nameof(WCSectionInspection.INS_Shape_WKT)] = null,

@@ -63,9 +63,9 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
         }
 
         public string? ShapeWKT { get => _sectionMeasurement.txtValue; set => _sectionMeasurement.txtValue = value; }
-        public EntityType EntityType => EntityType.MQSectionMeasurement;
+        public EntityType EntityType => EntityType.SectionMeasurement;
 
-        public EntityType ParentType => EntityType.MQInspection;
+        public EntityType ParentType => EntityType.SectionInspection;
         public Guid ParentId => _sectionMeasurement.MES_Inspection_FK ?? Guid.Empty;
         public int SortOrder => _sectionMeasurement.MES_SortOrder ?? 0;
 

@@ -145,7 +145,7 @@ public class MessageCommunicationServiceWithConverter : IMessageCommunicationSer
         remove => _innerService.MessageReceivingPhaseCompleted -= value;
     }
 
-    public event EventHandler<ApplyMeasurementShapeToSectionEventArgs>? ApplyMeasurementShapeToSection
+    public event EventHandler<TORLATIX.ValvaRia.MQ.Model.ApplyMeasurementShapeToSectionEventArgs>? ApplyMeasurementShapeToSection
     {
         add => _innerService.ApplyMeasurementShapeToSection += value;
         remove => _innerService.ApplyMeasurementShapeToSection -= value;

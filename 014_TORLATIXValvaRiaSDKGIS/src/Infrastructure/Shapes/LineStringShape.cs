@@ -21,8 +21,8 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Shapes
             // also show in PartLists.
             _parts = new List<List<Point3D>> { _points };
 
-            // A null or empty list marks the shape Empty; otherwise the inherited state is kept.
-            ShapeState = points?.Count > 0 ? ShapeState : ShapeState.Empty;
+            // A null or empty list marks the shape Unprocessed; otherwise the inherited state is kept.
+            ShapeState = points?.Count > 0 ? ShapeState : ShapeState.Unprocessed;
         }
 
         public override IEnumerable<Point3D> Points => _points;

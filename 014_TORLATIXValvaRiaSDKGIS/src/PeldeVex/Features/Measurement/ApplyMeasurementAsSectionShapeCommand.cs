@@ -49,7 +49,7 @@ namespace PeldeVex.Features.Measurement
         {
             // Any parameter that is not ApplyMeasurementShapeToSectionEventArgs is silently
             // ignored.
-            if (!(parameter is ApplyMeasurementShapeToSectionEventArgs eventArgs))
+            if (!(parameter is TORLATIX.ValvaRia.MQ.Model.ApplyMeasurementShapeToSectionEventArgs eventArgs))
                 return;
 
             var measurementId = eventArgs.SectionMeasurementPk;
