@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using ZeroMQ;
 using TORLATIX.Core;
 using TORLATIX.Core.UI;
+using MessageDialogs = TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.Data;
 
 namespace TORLATIX.ServiceHost {
