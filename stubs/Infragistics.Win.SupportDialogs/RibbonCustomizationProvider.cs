@@ -49,3 +49,19 @@ namespace Infragistics.Win.SupportDialogs.RibbonCustomizationProvider
 
 namespace Infragistics.Win.SupportDialogs.MsgBoxEx { internal static class NamespaceMarker { } }
 namespace Infragistics.Win.SupportDialogs.MessageDialog { internal static class NamespaceMarker { } }
+
+namespace Infragistics.Win.SupportDialogs.RibbonCustomizationProvider
+{
+    // The stand-in shows no customization dialog: AfterCustomizationDialogClosed is declared for its handlers
+    // and raised by nothing here.
+    public partial class AfterCustomizationDialogClosedEventArgs : EventArgs
+    {
+    }
+
+    public delegate void AfterCustomizationDialogClosedEventHandler(object sender, AfterCustomizationDialogClosedEventArgs e);
+
+    public partial class UltraRibbonCustomizationProvider
+    {
+        public event AfterCustomizationDialogClosedEventHandler AfterCustomizationDialogClosed;
+    }
+}

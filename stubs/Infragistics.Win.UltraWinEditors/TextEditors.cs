@@ -46,7 +46,7 @@ namespace Infragistics.Win.UltraWinEditors
 
     public delegate void EditorButtonEventHandler(object sender, EditorButtonEventArgs e);
 
-    public partial class UltraTextEditor : UltraWinEditorMaskedControlBase, IProvidesEmbeddableEditor
+    public partial class UltraTextEditor : EditorButtonControlBase, IProvidesEmbeddableEditor
     {
         private readonly TextBox _box = new TextBox { Dock = DockStyle.Fill, BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle };
         private readonly EditorWithText _editor = new EditorWithText();
@@ -90,7 +90,7 @@ namespace Infragistics.Win.UltraWinEditors
         public new bool Focus() => _box.Focus();
     }
 
-    public partial class UltraComboEditor : UltraWinEditorMaskedControlBase, IProvidesEmbeddableEditor
+    public partial class UltraComboEditor : EditorButtonControlBase, IProvidesEmbeddableEditor
     {
         private readonly ComboBox _combo = new ComboBox { Dock = DockStyle.Fill, FormattingEnabled = true };
         private readonly EditorWithCombo _editor = new EditorWithCombo();

@@ -274,6 +274,11 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
         public event GroupClickEventHandler GroupClick;
         public event GroupEventHandler SelectedGroupChanged;
+        /// <summary>Raised before a group becomes the selected (active) one; a handler may cancel it.</summary>
+        public event CancelableGroupEventHandler ActiveGroupChanging;
+
+        /// <summary>The group shown (the stand-in's selected group).</summary>
+        public UltraExplorerBarGroup ActiveGroup { get => SelectedGroup; set => SelectedGroup = value; }
         public event ItemClickEventHandler ItemClick;
 
         public UltraExplorerBarGroupsCollection Groups { get; }
@@ -300,6 +305,12 @@ namespace Infragistics.Win.UltraWinExplorerBar
             set
             {
                 if (_selected == value) return;
+                if (value != null && ActiveGroupChanging != null)
+                {
+                    var args = new CancelableGroupEventArgs(value);
+                    ActiveGroupChanging(this, args);
+                    if (args.Cancel) return;
+                }
                 _selected = value;
                 RefreshView();
                 SelectedGroupChanged?.Invoke(this, new GroupEventArgs(value));
@@ -353,6 +364,16 @@ namespace Infragistics.Win.UltraWinExplorerBar
             finally { _refreshing = false; }
         }
     }
+}
+
+namespace Infragistics.Win.UltraWinExplorerBar
+{
+    public partial class CancelableGroupEventArgs : System.ComponentModel.CancelEventArgs
+    {
+        public CancelableGroupEventArgs(UltraExplorerBarGroup group) { Group = group; }
+        public UltraExplorerBarGroup Group { get; }
+    }
+    public delegate void CancelableGroupEventHandler(object sender, CancelableGroupEventArgs e);
 }
 
 namespace Infragistics.Win.UltraWinExplorerBar.Resources

@@ -189,7 +189,10 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         /// <summary>The text shown in the cell.</summary>
-        public string Text => Column.GetDisplayText(Value);
+        public string Text => EditText ?? Column.GetDisplayText(Value);
+
+        /// <summary>The text typed into the cell while its edit is being closed.</summary>
+        internal string EditText { get; set; }
 
         public void Activate() => Row.Band.Layout.Grid.ActiveCell = this;
 
@@ -327,6 +330,9 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridCell this[int index] => (UltraGridCell)GetItem(index);
 
         public void Clear() => InternalClear();
+
+        /// <summary>The number of rows the cells lie in.</summary>
+        public int RowCount => InnerList.Cast<UltraGridCell>().Select(c => c.Row).Distinct().Count();
 
         public new IEnumerator<UltraGridCell> GetEnumerator() => InnerList.Cast<UltraGridCell>().ToList().GetEnumerator();
 

@@ -45,6 +45,7 @@ namespace Infragistics.Win.UltraWinGrid
             _view.RowPostPaint += OnRowPostPaint;
             _view.DataError += (s, e) => e.ThrowException = false;
             _view.CellBeginEdit += (s, e) => e.Cancel = !OnBeforeEnterEditMode();
+            _view.CellValidating += OnViewCellValidating;
             _view.CellEndEdit += (s, e) => OnAfterExitEditMode();
             _view.CurrentCellDirtyStateChanged += (s, e) => { if (_view.IsCurrentCellDirty && _view.CurrentCell is DataGridViewCheckBoxCell) _view.CommitEdit(DataGridViewDataErrorContexts.Commit); };
             _view.KeyDown += (s, e) => OnKeyDown(e);
@@ -58,7 +59,11 @@ namespace Infragistics.Win.UltraWinGrid
             _view.Enter += (s, e) => OnEnter(e);
             _view.Leave += (s, e) => OnLeave(e);
             Controls.Add(_view);
+            _footer = new Label { Dock = DockStyle.Bottom, Visible = false, TextAlign = ContentAlignment.MiddleRight };
+            Controls.Add(_footer);
         }
+
+        private readonly Label _footer;
 
         public override bool IsInEditMode => _view.IsCurrentCellInEditMode;
 
@@ -128,6 +133,7 @@ namespace Infragistics.Win.UltraWinGrid
                 }
                 ShowSelectionCore();
                 ShowActiveCore();
+                ShowSummaries(band);
                 _view.Invalidate();
             }
             finally { _syncing = false; }
@@ -206,16 +212,51 @@ namespace Infragistics.Win.UltraWinGrid
         private void OnCellValuePushed(object sender, DataGridViewCellValueEventArgs e)
         {
             var cell = CellAt(e.RowIndex, e.ColumnIndex);
-            if (cell == null) return;
-            object value = e.Value;
-            if (cell.Column.ValueList is ValueList list && value is string text)
+            if (cell != null && TryConvert(cell, e.Value, out var value)) SetCellValue(cell, value);
+        }
+
+        /// <summary>The value an entry stands for in the cell's column: the data value of a value list's text, else the entry converted to the column's type.</summary>
+        private static bool TryConvert(UltraGridCell cell, object entry, out object value)
+        {
+            value = entry;
+            if (cell.Column.ValueList is ValueList list && entry is string text)
             {
                 var item = list.FindByDisplayText(text);
                 if (item != null) value = item.DataValue;
             }
-            try { value = UltraGridCell.ConvertTo(value, cell.Column.DataType); }
-            catch (Exception) { return; }
-            SetCellValue(cell, value);
+            try { value = UltraGridCell.ConvertTo(value, cell.Column.DataType); return true; }
+            catch (Exception) { return false; }
+        }
+
+        /// <summary>Before an edited cell takes its text: BeforeExitEditMode, then CellDataError for text the column cannot take.</summary>
+        private void OnViewCellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        {
+            var cell = _view.IsCurrentCellInEditMode ? CellAt(e.RowIndex, e.ColumnIndex) : null;
+            if (cell == null || !(e.FormattedValue is string text)) return;
+            cell.EditText = text;
+            try
+            {
+                if (!OnBeforeExitEditMode(cell, false)) { e.Cancel = true; return; }
+                if (TryConvert(cell, text, out _)) return;
+                var args = OnCellDataError(false);
+                if (args.StayInEditMode) e.Cancel = true;
+                else if (args.RestoreOriginalValue) _view.CancelEdit();
+            }
+            finally { cell.EditText = null; }
+        }
+
+        /// <summary>Shows the band's summaries in the footer line under the rows.</summary>
+        private void ShowSummaries(UltraGridBand band)
+        {
+            var summaries = band.Summaries.Where(s => s.SummaryDisplayArea != SummaryDisplayAreas.None).ToList();
+            _footer.Visible = summaries.Count > 0;
+            if (summaries.Count == 0) return;
+            _footer.Text = string.Join("    ", summaries.Select(s => s.SummaryText));
+            var back = DisplayLayout.Override.SummaryFooterAppearance.BackColor;
+            _footer.BackColor = back.IsEmpty ? SystemColors.Control : back;
+            var appearance = summaries[0].Appearance;
+            if (!appearance.ForeColor.IsEmpty) _footer.ForeColor = appearance.ForeColor;
+            if (appearance.HasFontData) _footer.Font = appearance.GetFont(Font);
         }
 
         private void OnCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
@@ -247,7 +288,15 @@ namespace Infragistics.Win.UltraWinGrid
             if (row == null) return;
             int number = DisplayLayout.Override.RowSelectorNumberStyle == RowSelectorNumberStyle.ListIndex ? row.ListIndex + 1 : e.RowIndex + 1;
             var bounds = new Rectangle(e.RowBounds.Left, e.RowBounds.Top, _view.RowHeadersWidth - 4, e.RowBounds.Height);
-            TextRenderer.DrawText(e.Graphics, number.ToString(), _view.Font, bounds, SystemColors.ControlText,
+            var text = new TextUIElement(_view, number.ToString());
+            if (CreationFilter != null)
+            {
+                // The row selector is handed to the creation filter, which may rewrite its number.
+                var selector = new RowSelectorUIElement(_view, row);
+                if (!CreationFilter.BeforeCreateChildElements(selector)) selector.AddChild(text);
+                CreationFilter.AfterCreateChildElements(selector);
+            }
+            TextRenderer.DrawText(e.Graphics, text.Text, _view.Font, bounds, SystemColors.ControlText,
                 TextFormatFlags.Right | TextFormatFlags.VerticalCenter);
         }
 

@@ -162,6 +162,14 @@ namespace Infragistics.Win.UltraWinTabControl
     }
     public delegate void ActiveTabChangedEventHandler(object sender, ActiveTabChangedEventArgs e);
 
+    /// <summary>Raised before a tab becomes the active one; a handler may cancel the change.</summary>
+    public partial class ActiveTabChangingEventArgs : CancelEventArgs
+    {
+        public ActiveTabChangingEventArgs(UltraTab tab) { Tab = tab; }
+        public UltraTab Tab { get; }
+    }
+    public delegate void ActiveTabChangingEventHandler(object sender, ActiveTabChangingEventArgs e);
+
     /// <summary>Tabs with a header of tab buttons; the derived controls show the selected tab's page.</summary>
     public abstract partial class UltraTabControlBase : UltraControlBase
     {
@@ -186,6 +194,7 @@ namespace Infragistics.Win.UltraWinTabControl
         public event SelectedTabChangedEventHandler SelectedTabChanged;
         public event SelectedTabChangingEventHandler SelectedTabChanging;
         public event ActiveTabChangedEventHandler ActiveTabChanged;
+        public event ActiveTabChangingEventHandler ActiveTabChanging;
 
         public UltraTabsCollection Tabs { get; }
 
@@ -227,9 +236,10 @@ namespace Infragistics.Win.UltraWinTabControl
                     SelectedTabChanging(this, args);
                     if (args.Cancel) { RefreshTabs(); return; }
                 }
+                if (!ActiveTabMayChange(value)) { RefreshTabs(); return; }
                 var previous = _selected;
                 _selected = value;
-                ActiveTab = value;
+                SetActiveTab(value);
                 RefreshTabs();
                 SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(previous, value));
             }
@@ -238,7 +248,20 @@ namespace Infragistics.Win.UltraWinTabControl
         public UltraTab ActiveTab
         {
             get => _active;
-            set
+            set { if (ActiveTabMayChange(value)) SetActiveTab(value); }
+        }
+
+        /// <summary>Raises ActiveTabChanging for a tab about to become active; false when a handler cancels.</summary>
+        private bool ActiveTabMayChange(UltraTab tab)
+        {
+            if (_active == tab || tab == null || ActiveTabChanging == null) return true;
+            var args = new ActiveTabChangingEventArgs(tab);
+            ActiveTabChanging(this, args);
+            return !args.Cancel;
+        }
+
+        private void SetActiveTab(UltraTab value)
+        {
             {
                 if (_active == value) return;
                 var previous = _active;

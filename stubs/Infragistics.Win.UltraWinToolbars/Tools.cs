@@ -173,6 +173,21 @@ namespace Infragistics.Win.UltraWinToolbars
     public partial class ButtonTool : ToolBase
     {
         public ButtonTool(string key) : base(key) { }
+
+        private ToolClickEventHandler _toolClick;
+
+        /// <summary>Raised when the tool (any instance of it) is clicked, before the manager's ToolClick.</summary>
+        public event ToolClickEventHandler ToolClick
+        {
+            add => ((ButtonTool)RootTool)._toolClick += value;
+            remove => ((ButtonTool)RootTool)._toolClick -= value;
+        }
+
+        internal override void Click()
+        {
+            ((ButtonTool)RootTool)._toolClick?.Invoke(this, new ToolClickEventArgs(this, null));
+            base.Click();
+        }
     }
 
     public partial class StateButtonTool : ButtonTool
@@ -286,6 +301,7 @@ namespace Infragistics.Win.UltraWinToolbars
             get => _value;
             set
             {
+                _text = null;
                 if (Equals(_value, value)) return;
                 _value = value;
                 SharedProps.Changed();
@@ -309,9 +325,44 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public int SelectionLength { get; set; }
 
-        public string SelectedText => Text.Substring(Math.Min(SelectionStart, Text.Length), Math.Max(0, Math.Min(SelectionLength, Text.Length - Math.Min(SelectionStart, Text.Length))));
+        /// <summary>The selected part of the text; setting it replaces that part and puts the caret after it.</summary>
+        public string SelectedText
+        {
+            get => Text.Substring(SelectionStartClamped, SelectionLengthClamped);
+            set
+            {
+                int start = SelectionStartClamped;
+                Text = Text.Remove(start, SelectionLengthClamped).Insert(start, value ?? string.Empty);
+                SelectionStart = start + (value ?? string.Empty).Length;
+                SelectionLength = 0;
+            }
+        }
 
-        public string Text => SelectedItem?.DisplayText ?? _value?.ToString() ?? string.Empty;
+        private int SelectionStartClamped => Math.Max(0, Math.Min(SelectionStart, Text.Length));
+
+        private int SelectionLengthClamped => Math.Max(0, Math.Min(SelectionLength, Text.Length - SelectionStartClamped));
+
+        /// <summary>The text in the box: what was typed or set, else the selected item's text.</summary>
+        public string Text
+        {
+            get => _text ?? SelectedItem?.DisplayText ?? _value?.ToString() ?? string.Empty;
+            set { _text = value; SharedProps.Changed(); }
+        }
+        private string _text;
+
+        /// <summary>Raised for each key typed into the combo box, before the box takes it.</summary>
+        public event ToolKeyPressEventHandler ToolKeyPress
+        {
+            add => ((ComboBoxTool)RootTool)._toolKeyPress += value;
+            remove => ((ComboBoxTool)RootTool)._toolKeyPress -= value;
+        }
+        private ToolKeyPressEventHandler _toolKeyPress;
+
+        internal void OnToolKeyPress(ToolKeyPressEventArgs e)
+        {
+            ((ComboBoxTool)RootTool)._toolKeyPress?.Invoke(this, e);
+            ToolbarsManager?.OnToolKeyPress(e);
+        }
     }
 
     public partial class FontListTool : ComboBoxTool

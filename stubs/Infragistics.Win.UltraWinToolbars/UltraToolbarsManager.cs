@@ -186,6 +186,8 @@ namespace Infragistics.Win.UltraWinToolbars
 
         internal void OnToolClick(ToolBase tool, ListToolItem item) => ToolClick?.Invoke(this, new ToolClickEventArgs(tool, item));
 
+        internal void OnToolKeyPress(ToolKeyPressEventArgs e) => ToolKeyPress?.Invoke(this, e);
+
         internal void OnToolValueChanged(ToolBase tool) => ToolValueChanged?.Invoke(this, new ToolEventArgs(tool));
 
         /// <summary>Writes the tools, tabs and groups (keys, captions, visibility, instances) to a file.</summary>
@@ -343,6 +345,23 @@ namespace Infragistics.Win.UltraWinToolbars
                     box.Items.AddRange(combo.ValueList.ValueListItems.Cast<object>().ToArray());
                     box.SelectedItem = combo.SelectedItem;
                     box.SelectedIndexChanged += (s, e) => combo.Value = (box.SelectedItem as ValueListItem)?.DataValue;
+                    if (combo.Text != box.Text) box.Text = combo.Text;
+                    box.Enter += (s, e) => combo.IsInEditMode = true;
+                    box.Leave += (s, e) => combo.IsInEditMode = false;
+                    box.KeyPress += (s, e) =>
+                    {
+                        // The tool sees the box's text and selection; what its handlers leave there goes back into the box.
+                        combo.Text = box.Text;
+                        combo.SelectionStart = box.SelectionStart;
+                        combo.SelectionLength = box.SelectionLength;
+                        var args = new ToolKeyPressEventArgs(combo, e.KeyChar);
+                        combo.OnToolKeyPress(args);
+                        if (!args.Handled) return;
+                        e.Handled = true;
+                        box.Text = combo.Text;
+                        box.SelectionStart = Math.Min(combo.SelectionStart, box.Text.Length);
+                        box.SelectionLength = Math.Max(0, Math.Min(combo.SelectionLength, box.Text.Length - box.SelectionStart));
+                    };
                     item = box;
                     break;
                 case TextBoxTool text:

@@ -51,7 +51,20 @@ namespace Infragistics.Win
 
         public T GetAncestor<T>() where T : UIElement => null;
 
-        public UIElement GetDescendant(Type type) => null;
+        private System.Collections.Generic.List<UIElement> _children;
+
+        /// <summary>Adds an element shown inside this one (what GetDescendant finds).</summary>
+        internal void AddChild(UIElement child) => (_children ??= new System.Collections.Generic.List<UIElement>()).Add(child);
+
+        public UIElement GetDescendant(Type type)
+        {
+            if (_children == null) return null;
+            foreach (var child in _children)
+                if (type.IsInstanceOfType(child)) return child;
+            foreach (var child in _children)
+                if (child.GetDescendant(type) is UIElement found) return found;
+            return null;
+        }
 
         public bool HitTest(int x, int y) => Control != null && Control.ClientRectangle.Contains(x, y);
     }

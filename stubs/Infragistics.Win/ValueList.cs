@@ -129,8 +129,9 @@ namespace Infragistics.Win
         public ValueListItem FindByDisplayText(string text) =>
             ValueListItems.FirstOrDefault(i => string.Equals(i.DisplayText, text, StringComparison.CurrentCultureIgnoreCase));
 
-        /// <summary>Index of the item whose display text equals text (ignoring case), or -1.</summary>
-        public int FindString(string text) => ValueListItems.IndexOf(FindByDisplayText(text));
+        /// <summary>Index of the first item whose display text starts with text (ignoring case), or -1: what a typed prefix completes to.</summary>
+        public int FindString(string text) =>
+            ValueListItems.IndexOf(ValueListItems.FirstOrDefault(i => (i.DisplayText ?? string.Empty).StartsWith(text ?? string.Empty, StringComparison.CurrentCultureIgnoreCase)));
 
         public ValueListItem FindByDataValue(object dataValue) => ValueListItems.FirstOrDefault(i => Equals(i.DataValue, dataValue));
     }

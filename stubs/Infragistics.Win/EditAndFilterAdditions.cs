@@ -1,0 +1,66 @@
+// Stand-in for Infragistics.Win (not served by any registry): what VX's grid editing and its draw and
+// creation filters name. An editor's BeforeExitEditMode is raised by the grid stand-in when a cell of the
+// editor's column leaves edit mode. A grid calls its creation filter for each row selector it numbers
+// (a RowSelectorUIElement holding the number as a TextUIElement); the other stand-in controls draw with
+// WinForms and build no element tree, so they keep a draw or creation filter without calling it.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win
+{
+    public partial class BeforeExitEditModeEventArgs : CancelEventArgs
+    {
+        public BeforeExitEditModeEventArgs(bool forceExit) { IsForcingExit = forceExit; }
+        /// <summary>Whether the exit happens whatever the handlers answer (the grid is closing the edit itself).</summary>
+        public bool IsForcingExit { get; }
+    }
+    public delegate void BeforeExitEditModeEventHandler(object sender, BeforeExitEditModeEventArgs e);
+
+    public partial class EmbeddableEditorBase
+    {
+        public event BeforeExitEditModeEventHandler BeforeExitEditMode;
+
+        internal void OnBeforeExitEditMode(BeforeExitEditModeEventArgs e) => BeforeExitEditMode?.Invoke(this, e);
+    }
+
+    [Flags]
+    public enum DrawPhase { None = 0, BeforeDrawBorders = 1, BeforeDrawFocus = 2, AfterDrawFocus = 4 }
+
+    public struct UIElementDrawParams
+    {
+        public UIElementDrawParams(UIElement element) { Element = element; }
+        public UIElement Element { get; }
+    }
+
+    public interface IUIElementDrawFilter
+    {
+        DrawPhase GetPhasesToFilter(ref UIElementDrawParams drawParams);
+        bool DrawElement(DrawPhase drawPhase, ref UIElementDrawParams drawParams);
+    }
+
+    public interface IUIElementCreationFilter
+    {
+        bool BeforeCreateChildElements(UIElement parent);
+        void AfterCreateChildElements(UIElement parent);
+    }
+
+    public partial class UltraControlBase
+    {
+        public IUIElementDrawFilter DrawFilter { get; set; }
+        public IUIElementCreationFilter CreationFilter { get; set; }
+    }
+
+    public partial class ImageUIElement : UIElement
+    {
+        public ImageUIElement(Control control, Func<Point, Type, object> resolve, Point point) : base(control, resolve, point) { }
+    }
+
+    /// <summary>An element that shows a text, such as the number of a row selector.</summary>
+    public partial class TextUIElement : UIElement
+    {
+        public TextUIElement(Control control, string text) : base(control) { Text = text; }
+        public string Text { get; set; }
+    }
+}
