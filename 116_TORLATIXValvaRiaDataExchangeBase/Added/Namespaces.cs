@@ -4,3 +4,4 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.Extensions { internal stati
 namespace TORLATIX.ValvaRia.DataExchange.Base.Common.StateServices { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.DataExchange.Base.Dialogs { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.DataExchange.Base.Communal { internal static class NamespaceMarker { } }
+namespace TORLATIX.ValvaRia.Database.DbConfigFile { internal static class NamespaceMarker { } }

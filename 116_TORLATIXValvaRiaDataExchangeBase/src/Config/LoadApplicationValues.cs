@@ -1,5 +1,5 @@
 using System.Text;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon.Application;
+using static TORLATIX.ValvaRia.Database.TORLATIXCommon.Application;
 using TORLATIX.ValvaRia.Database.Model;
 
 

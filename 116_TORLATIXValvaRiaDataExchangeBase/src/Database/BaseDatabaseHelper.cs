@@ -5,7 +5,7 @@ using TORLATIX.ValvaRia.Database.Model;
 using TORLATIX.ValvaRia.Database.DbConfigFile;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.Data.DataExchange;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
+using static TORLATIX.ValvaRia.Database.TORLATIXCommon;
 
 namespace TORLATIX.ValvaRia.DataExchange.Base.Database
 {

@@ -4,7 +4,7 @@ using TORLATIX.Core;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon.Application;
+using static TORLATIX.ValvaRia.Database.TORLATIXCommon.Application;
 using TORLATIX.ValvaRia.Database.Model;
 using TORLATIX.ValvaRia.DataExchange.Base.Database;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
