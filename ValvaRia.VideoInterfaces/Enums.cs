@@ -3074,4 +3074,26 @@ namespace ValvaRia.VideoInterfaces
         NOT_AVAILABLE = 0,
         FEATURE_AVAILABLE = 1,
     }
+    /// <summary>
+    /// The mask a panel's DAMask call writes (ctlOSDPanel): the same numbers as the COMM's mask types
+    /// (ValvaRiaCOMM.MaskTypes), which the drivers' WriteMask reads.
+    /// </summary>
+    public enum DAIndex
+    {
+        none = 0,
+        ProjectBar = 1,
+        Observation = 2,
+        SectionData = 3,
+        ProjectManager = 4,
+        Contractor = 5,
+        Client = 6
+    }
+
+    /// <summary>The exchange of main and lateral distance (the COMM's SetXchgMainLat: 0 main, 1 lateral, 2 toggles).</summary>
+    public enum XchgDistModes
+    {
+        MainDist = 0,
+        SatDist = 1,
+        ToggleMainOrSatDist = 2
+    }
 }
