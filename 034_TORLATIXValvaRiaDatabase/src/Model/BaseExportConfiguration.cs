@@ -45,6 +45,16 @@ namespace TORLATIX.ValvaRia.Database.Model
         ExportSectionsAndLaterals = ExportSections | ExportLaterals,
         ExportSectionsAndNodes = ExportSections | ExportNodes,
         ExportLateralsAndNodes = ExportLaterals | ExportNodes,
-        ExportAll = ExportSections | ExportLaterals | ExportNodes
+        ExportAll = ExportSections | ExportLaterals | ExportNodes,
+
+        // the names the copy and export callers pass: no limit, the kinds, and every kind when the
+        // export queries' filter decides what goes; the project itself goes with any selection
+        Nothing = None,
+        Projects = None,
+        Sections = ExportSections,
+        Laterals = ExportLaterals,
+        Nodes = ExportNodes,
+        All = ExportAll,
+        onlyFilteredDataChecked = ExportAll
     }
 }
