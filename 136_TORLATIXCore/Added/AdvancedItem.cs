@@ -21,6 +21,14 @@ namespace TORLATIX.Core
         {
         }
 
+        /// <summary>An entry with an image index (lists that show one) and its check mark set.</summary>
+        public AdvancedItem(string[] texts, object value, int imageIndex, object tag, object display, bool @checked)
+            : this(texts, display, value, tag)
+        {
+            ImageIndex = imageIndex;
+            Checked = @checked;
+        }
+
         public AdvancedItem(string[] texts, object display, object value, object tag)
         {
             Texts = texts ?? new string[0];
@@ -41,6 +49,8 @@ namespace TORLATIX.Core
         public object Tag { get; set; }
 
         public bool Checked { get; set; }
+
+        public int ImageIndex { get; set; } = -1;
 
         public override string ToString()
         {
