@@ -57,13 +57,13 @@ namespace TORLATIX.MiraRio
                 m_RepeatCount = RepeatCount;
                 m_Device = new IPEndPoint(address, sendPort);
                 m_Sender = new UdpClient(address.AddressFamily);
+                m_StopThreads = false;
                 if (receive)
                 {
                     m_Receiver = new UdpClient(new IPEndPoint(address.AddressFamily == AddressFamily.InterNetworkV6 ? IPAddress.IPv6Any : IPAddress.Any, receivePort));
                     m_ReceiveThread = new Thread(ReceiveThread) { Name = DeviceName + " receive", IsBackground = true };
                     m_ReceiveThread.Start();
                 }
-                m_StopThreads = false;
                 m_SendThread = new Thread(SendThread) { Name = DeviceName, IsBackground = true };
                 m_SendThread.Start();
                 return true;
