@@ -417,7 +417,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS
                 }
             }
 
-            var serializer = MessageSerializerFactory.Create(MessageSerializerFactory.SerializationType.XML);
+            var serializer = MessageSerializerFactory.Create(MessageSerializerFactory.SerializationType.Xml);
             var distinctEntities = new List<MQEntity>();
             var distinctPayloads = new HashSet<string>();
 

@@ -190,7 +190,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
             foreach (var inspection in inspections)
             {
                 filtered.Add(inspection);
-                var observations = gisData.GetGisObjects(EntityType.NodeObservations, inspection.Id);
+                var observations = gisData.GetGisObjects(EntityType.NodeObservation, inspection.Id);
                 foreach (var observation in observations)
                 {
                     filtered.Add(observation);
@@ -203,7 +203,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
             foreach (var inspection in inspections)
             {
                 filtered.Add(inspection);
-                var observations = gisData.GetGisObjects(EntityType.PipeObservations, inspection.Id);
+                var observations = gisData.GetGisObjects(EntityType.SectionObservation, inspection.Id);
                 foreach (var observation in observations)
                 {
                     filtered.Add(observation);

@@ -1,3 +1,4 @@
+using TORLATIX.ValvaRia.MQ;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 using TORLATIX.ValvaRia.SDK.GIS.Model;
 using TORLATIX.ValvaRia.Template;

@@ -3,6 +3,7 @@ using TORLATIX.ValvaRia.MQ.MQData;
 using TORLATIX.ValvaRia.MQ.Model.EntityAttributes;
 using TORLATIX.ValvaRia.MQData;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
+using TORLATIX.ValvaRia.SDK.GIS.Extensions;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using TORLATIX.ValvaRia.SDK.GIS.Model;
 using System;
@@ -21,19 +22,19 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
         private readonly Dictionary<EntityType, string> _pkFields = new Dictionary<EntityType, string>
         {
             [EntityType.Node] = "OBJ_PK",
-            [EntityType.NodeObservations] = "OBS_PK",
+            [EntityType.NodeObservation] = "OBS_PK",
             [EntityType.Section] = "OBJ_PK",
             [EntityType.SectionInspection] = "INS_PK",
-            [EntityType.PipeObservations] = "OBS_PK",
+            [EntityType.SectionObservation] = "OBS_PK",
             [EntityType.SectionMeasurement] = "MES_PK"
         };
         private readonly Dictionary<EntityType, string> _shapeField = new Dictionary<EntityType, string>
         {
             [EntityType.Node] = "OBJ_Shape_WKT",
-            [EntityType.NodeObservations] = "OBS_Shape_WKT",
+            [EntityType.NodeObservation] = "OBS_Shape_WKT",
             [EntityType.Section] = "OBJ_Shape_WKT",
             [EntityType.SectionInspection] = "INS_Shape_WKT",
-            [EntityType.PipeObservations] = "OBS_Shape_WKT",
+            [EntityType.SectionObservation] = "OBS_Shape_WKT",
             [EntityType.SectionMeasurement] = "MES_TxtValues"
         };
         public ModifyAllShapes(VxConnector connector, GisData gisData)

@@ -29,7 +29,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
 
             // The measurement runs from the node where the camera started, so a reverse inspection
             // starts at the to-node.
-            var isForward = inspection.Direction == InspectionDirection.Forward;
+            var isForward = inspection.Direction == InspectionDirection.DownStream;
             var startNode = isForward ? fromNode : toNode;
             var endNode = isForward ? toNode : fromNode;
 

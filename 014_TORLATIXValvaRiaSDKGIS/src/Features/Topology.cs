@@ -53,7 +53,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
     public Topology(GisData gisData, bool ignoreConnections = false)
     {
       _gisData = gisData;
-      var gisNodes = (IEnumerable<Node>)_gisData.GetGisObjects(EntityType.SiNodeDetails);
+      var gisNodes = (IEnumerable<Node>)_gisData.GetGisObjects(EntityType.Node);
       if (ignoreConnections)
       {
         // Nodes of type CON are dropped from layout but still count in SetTopologyStartPoint,
@@ -76,7 +76,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
       // Finds the node furthest from x = 0 among those that have a shape, so new layouts start 20
       // units to its right and do not overlap existing drawings. Absolute values are compared, so
       // a node at x = -50 wins over one at x = 30.
-      foreach (IGisObject obs in _gisData.GetGisObjects(EntityType.SiNodeDetails))
+      foreach (IGisObject obs in _gisData.GetGisObjects(EntityType.Node))
       {
         var node = obs as Node;
 
@@ -109,7 +109,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
     public void PlaceLooseSections()
     {
       // Get all sections where from and to nodes are empty, and the sections length is greater than 0.
-      var looseSections = _gisData.GetGisObjects(EntityType.SiSectionDetails)
+      var looseSections = _gisData.GetGisObjects(EntityType.Section)
         .Where(sec => ((Section)sec).FromNodeReference == Guid.Empty && ((Section)sec).ToNodeReference == Guid.Empty && ((Section)sec).Length > 0);
       foreach (Section currentSection in looseSections)
       {
@@ -132,7 +132,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
               endPoint
             });
           currentSection.ShapeWKT = currentSection.ShapeDirty.ToWKTString(MeasurementType.Unknown);
-          var section = DTOFactory.PrepareEntity(EntityType.SiSectionDetails) as WCSection;
+          var section = DTOFactory.PrepareEntity(EntityType.Section) as WCSection;
           section.m_id = currentSection.Id;
           section.OBJ_Shape_WKT = currentSection.ShapeWKT;
           section.OBJ_Type = currentSection.Type;
@@ -412,7 +412,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
       calculatedNode.ShapeDirty = newShape;
       calculatedNode.ShapeWKT = newShape?.ToWKTString(MeasurementType.Unknown);
 
-      var node = DTOFactory.PrepareEntity(EntityType.SiNodeDetails) as WCNode;
+      var node = DTOFactory.PrepareEntity(EntityType.Node) as WCNode;
       node.m_id = calculatedNode.Id;
       node.OBJ_Shape_WKT = calculatedNode.ShapeWKT;
       node.OBJ_Type = calculatedNode.Type;
@@ -503,7 +503,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
       }
       root.Node.ShapeWKT = root.Node.ShapeDirty.ToWKTString(MeasurementType.Unknown);
 
-      var node = DTOFactory.PrepareEntity(EntityType.SiNodeDetails) as WCNode;
+      var node = DTOFactory.PrepareEntity(EntityType.Node) as WCNode;
       node.m_id = root.Node.Id;
       node.OBJ_Shape_WKT = root.Node.ShapeWKT;
       node.OBJ_Type = root.Node.Type;
@@ -573,7 +573,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
         {
           connectedEntities.AddRange(GetEntitiesFromLaterals(section));
 
-          Node node = _gisData.GetGisObject(connectedUpstream ? section.FromNodeReference : section.ToNodeReference, EntityType.SiNodeDetails) as Node;
+          Node node = _gisData.GetGisObject(connectedUpstream ? section.FromNodeReference : section.ToNodeReference, EntityType.Node) as Node;
           nodesToProcess.Add(node);
         }
       }

@@ -361,7 +361,7 @@ public static class Calculations
     /// <param name="shape"></param>
     /// <param name="destinationPoint"></param>
     /// <param name="offset"></param>
-    public static List<Point3D> TranslateShapeToPointWithOffset(List<Point3D> shape, Point3D destinationPoint, double offset)
+    public static List<Point3D> TranslateShapeToPointWithOffset(List<Point3D> shape, Point3D destinationPoint, double offset = 0)
     {
         if (shape == null || shape.Count == 0)
         {
@@ -817,9 +817,9 @@ public static class Calculations
         var parentSectionHeight = (rapCalculationData.ParentSectionHeight / 1000.0) / 2.0;
 
         if (!(parentSectionWidth > 0 || parentSectionHeight > 0) || double.IsInfinity(parentSectionWidth) ||
-            double.IsInfinity(parentSectionHeight) || rapCalculationData.ParentSectionDirection.Length < 1e-6)
+            double.IsInfinity(parentSectionHeight) || rapCalculationData.ParentSectionDirection.GetValueOrDefault().Length < 1e-6)
         {
-            return rapCalculationData.ObservationPoint;
+            return rapCalculationData.ObservationPoint.GetValueOrDefault();
         }
 
         //convert argument so that the pipes are first calculated from 12 o'clock 
@@ -833,7 +833,7 @@ public static class Calculations
 
         if (Math.Abs(denominator) <= 0 || double.IsNaN(denominator) || double.IsInfinity(denominator))
         {
-            return rapCalculationData.ObservationPoint;
+            return rapCalculationData.ObservationPoint.GetValueOrDefault();
         }
 
         // r = ab/√(a²sin²θ + b²cos²θ) is the ellipse's polar radius at that angle. For a circular
@@ -845,10 +845,10 @@ public static class Calculations
         // at the crown and is rotated by clock angle about Y and by the pipe heading about Z.
         var observationPoint = rapCalculationData.ObservationPoint + new Vector3D(0, 0, rapCalculationData.ParentSectionHeight / 1000.0 / 2);// up by radius value
         newVector = newVector.Rotate(-toSubtract, new Vector3D(0, 1, 0));
-        var angleXY = Vector3DTools.GetAngleXY(rapCalculationData.ParentSectionDirection);
+        var angleXY = Vector3DTools.GetAngleXY(rapCalculationData.ParentSectionDirection.GetValueOrDefault());
         newVector = newVector.Rotate(angleXY, new Vector3D(0, 0, 1));
 
-        return observationPoint + newVector;
+        return (observationPoint + newVector).GetValueOrDefault();
     }
 
     /// <summary>

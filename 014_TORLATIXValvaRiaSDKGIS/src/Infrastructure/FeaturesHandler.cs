@@ -80,7 +80,7 @@ internal class FeaturesHandler
                         return FilterFromVx.GetFilteredData(_vxConnector, _communicationService, _gisData);
 
                     case FeatureType.JoinSections:
-                        return JoinSections.JoinSections.Join(_vxConnector, (List<Section>)featureParams[0]);
+                        return Features.JoinSections.JoinSections.Join(_vxConnector, (List<Section>)featureParams[0]);
 
                     case FeatureType.RecalculateCoordinates:
                         // Only the validity flag of the recalculation result goes back to the

@@ -127,7 +127,7 @@ internal static class RelativeShapeHandler
         if (connectionObsv?.ShapeDirty is not null && connectionObsv.ShapeDirty.Points.Count() > 0)
         {
             endNodePoint = connectionObsv.ShapeDirty.Points.First();
-            obsvTrend = connectionObsv.LateralDirection.Length > 0 ? connectionObsv.LateralDirection : null;
+            obsvTrend = connectionObsv.LateralDirection.GetValueOrDefault().Length > 0 ? connectionObsv.LateralDirection : null;
         }
         else
         {

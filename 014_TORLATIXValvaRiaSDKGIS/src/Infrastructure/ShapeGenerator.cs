@@ -1,6 +1,7 @@
 using TORLATIX.ValvaRia.MQ;
 using TORLATIX.ValvaRia.MQData;
 using TORLATIX.ValvaRia.SDK.GIS.Features.NodePoint;
+using TORLATIX.ValvaRia.SDK.GIS.Extensions;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Measurement3D;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Shapes;
@@ -868,7 +869,7 @@ internal class ShapeGenerator
 
             // Normal inspections run against the stored vertex order, so a reversed copy is used
             // and the section shape remains untouched.
-            if (sInspection.Direction == InspectionDirection.Normal)
+            if (sInspection.Direction == InspectionDirection.DownStream)
             {
                 fullShape = fullShape?.DeepCopy();
                 fullShape?.ReverseShape();
@@ -878,7 +879,7 @@ internal class ShapeGenerator
             {
                 if (fullShape is ILineShape shape)
                 {
-                    double? offset = (double?)(sInspection.Direction == InspectionDirection.Normal ? pipe.FromOffset : pipe.ToOffset);
+                    double? offset = (double?)(sInspection.Direction == InspectionDirection.DownStream ? pipe.FromOffset : pipe.ToOffset);
                     offset = offset.HasValue ? offset : pipe.Offset;
                     // With a positive offset the inspection starts that far along the pipe; for
                     // example offset 2 and length 30 covers 2 to 32. Without one the full shape is
@@ -936,7 +937,7 @@ internal class ShapeGenerator
         if (lineShape == null)
         {
             lineShape = (_data.GetGisObject(inspection.SectionId) as Section)?.ShapeDirty?.DeepCopy() as ILineShape;
-            if (inspection.Direction == InspectionDirection.Normal)
+            if (inspection.Direction == InspectionDirection.DownStream)
             {
                 // The section fallback is reversed only for Normal inspections, as at the start of
                 // CalculateInspectionsAndObservationsShapePoints; with no section shape lineShape
@@ -1234,7 +1235,7 @@ internal class ShapeGenerator
             if (nodeAltitudes.NodeCoverAltitude != null)
             {
                 var center = new Point3D(node.ShapeDirty.Points.First().X, node.ShapeDirty.Points.First().Y, (double)nodeAltitudes.NodeCoverAltitude.Value);
-                ModifyNodeShape(node, NodeShapePointHelper.Cover.CreateNewShape(center, 0).ToWKTString());
+                ModifyNodeShape(node, NodeShapePointHelper.Cover.CreateNewShape(center, 0.0).ToWKTString());
             }
         }
     }
@@ -1347,7 +1348,7 @@ internal class ShapeGenerator
 
         // For the Normal direction the node is at the first vertex of the section shape, otherwise
         // at the last.
-        Point3D actualNodeEndPointOnSection = dir == InspectionDirection.Normal ? section.ShapeDirty.Points.First() : section.ShapeDirty.Points.Last();
+        Point3D actualNodeEndPointOnSection = dir == InspectionDirection.DownStream ? section.ShapeDirty.Points.First() : section.ShapeDirty.Points.Last();
         // At a disconnected end the section's own end point is used instead of the manhole, so the
         // pipe is not drawn into a node it is not attached to.
         if (IsSectionRefNodeDisconnected(section, dir.Value))
@@ -1381,8 +1382,8 @@ internal class ShapeGenerator
             // From-node maps to Reversed and to-node to Normal; a node matching neither reference
             // yields null, which callers treat as disconnected.
             return new[] {
-                    new { Direction = InspectionDirection.Reversed, NodeId = section.FromNodeReference },
-                    new { Direction = InspectionDirection.Normal, NodeId = section.ToNodeReference }
+                    new { Direction = InspectionDirection.UpStream, NodeId = section.FromNodeReference },
+                    new { Direction = InspectionDirection.DownStream, NodeId = section.ToNodeReference }
                 }.FirstOrDefault(x => x.NodeId == node.Id)?.Direction;
         }
 
@@ -1670,7 +1671,7 @@ internal class ShapeGenerator
             // is no end point to aim at.
             if (!connectionObservation.JointAngleDefaulted || !endPoint.HasValue)
             {
-                direction = connectionObservation.LateralDirection.Length > 0 ? connectionObservation.LateralDirection : null;
+                direction = connectionObservation.LateralDirection.GetValueOrDefault().Length > 0 ? connectionObservation.LateralDirection : null;
             }
             startPoint = connectionObservation.ShapeDirty?.Points.First();
             // added point from to distance to connection point

@@ -141,7 +141,7 @@ public abstract class ShapeWKT
         return ToWKTString([points], type, measurement);
     }
 
-    public static string ToWKTString(List<Point3D> points, WKTType type, MeasurementType measurement)
+    public static string ToWKTString(List<Point3D> points, WKTType type = WKTType.LINESTRING, MeasurementType measurement = MeasurementType.Manual)
     {
         return ToWKTString([points], type, measurement);
     }
@@ -458,7 +458,7 @@ public abstract class ShapeWKT
         PerformUpdateOnAllPoints(point => point + moveVector);
     }
 
-    public void TranslateShapeToPointWithOffset(Point3D destinationPoint, double offset)
+    public void TranslateShapeToPointWithOffset(Point3D destinationPoint, double offset = 0)
     {
         if (Parts.Count() == 0)
         {

@@ -14,6 +14,9 @@ using System.Linq;
 
 namespace TORLATIX.ValvaRia.SDK.GIS.Model
 {
+    // the message-queue project record, not TORLATIX.ValvaRia's project of the same name
+    using WCProject = TORLATIX.ValvaRia.MQData.WCProject;
+
     /// <summary>
     /// In-memory index of one project's network data, keyed by entity Guid, with parent-to-children
     /// lookups alongside the flat maps. Incoming entity batches are merged in through

@@ -52,8 +52,8 @@ public class JobPosition : IGisObject, INotifyPropertyChanged
     /// </summary>
     public Guid ParentId => _jobPosition.POS_JobVariant_FK ?? Guid.Empty;
     public Guid InspectionId => _jobPosition.POS_Inspection_REF ?? Guid.Empty;
-    public double Length => _jobPosition.POS_Length ?? 0;
-    public double Distance => _jobPosition.POS_Distance ?? 0;
+    public double Length => (double)(_jobPosition.POS_Length ?? 0);
+    public double Distance => (double)(_jobPosition.POS_Distance ?? 0);
     public string? RehabVariants => _jobPosition.RehabVariants;
     public string? Text1 => _jobPosition.POS_Text1;
     public int? Color => _jobPosition.POS_Color;

@@ -798,7 +798,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
                     // INS_InspectionDir. Those two fall through to the last branch and key on
                     // InternalKey instead. Their shape fields are integers, so the stored value
                     // has to match the internal key rather than the display key.
-                    if (vList.ListType == TemplateValueListType.Lookup 
+                    if (vList.ListType == TemplateValueListType.UseKey 
                         && shapeField.DBKey != "INS_Cleaned"
                         && shapeField.DBKey != "INS_InspectionDir")
                     {
@@ -806,7 +806,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
                         // item has no localized values.
                         lookup.Add(new KeyValuePair<string, string>(item.Key ?? string.Empty, item.Value.Items.FirstOrDefault()?.Value!));
                     }
-                    else if (vList.ListType == TemplateValueListType.FreeWithList)
+                    else if (vList.ListType == TemplateValueListType.Simple)
                     {
                         string s = item.Value.Items.FirstOrDefault()?.Value ?? string.Empty;
                         lookup.Add(new KeyValuePair<string, string>(s, s));
@@ -817,23 +817,22 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
                     }
                 }
                 shapeField.Lookup = lookup;
-                // A grouped fixed combo box allows the same display value to repeat across groups,
-                // so the lookup is marked Repeated. Every other control type is treated as Unique.
-                shapeField.LookupType = col.ControlType == TemplateColumnControlType.ComboBoxFixedGrouped ? ShapeFieldDefinition.LookupTypes.Repeated : ShapeFieldDefinition.LookupTypes.Unique;
+                // The lookup type follows the column control: a combo box that also takes text, or a fixed list.
+                shapeField.LookupType = col.ControlType == TemplateColumnControlType.ComboTextBox ? ShapeFieldDefinition.LookupTypes.ComboTextBox : ShapeFieldDefinition.LookupTypes.ComboList;
             }
         }
 
         /// <summary>
-        /// Int and Decimal map to Integer and Double; Date and DateTime both map to DateTime.
+        /// Integer and Decimal map to Integer and Double; Date and Time both map to DateTime.
         /// Unlisted types become String.
         /// </summary>
         private ShapeFieldDefinition.FieldType GetFieldTypeFromTemplateColumnType(TemplateColumnDataType templateColumnDataType)
         {
             return templateColumnDataType switch
             {
-                TemplateColumnDataType.Int => ShapeFieldDefinition.FieldType.Integer,
+                TemplateColumnDataType.Integer => ShapeFieldDefinition.FieldType.Integer,
                 TemplateColumnDataType.Decimal => ShapeFieldDefinition.FieldType.Double,
-                TemplateColumnDataType.DateTime or TemplateColumnDataType.Date => ShapeFieldDefinition.FieldType.DateTime,
+                TemplateColumnDataType.Time or TemplateColumnDataType.Date => ShapeFieldDefinition.FieldType.DateTime,
                 TemplateColumnDataType.Boolean => ShapeFieldDefinition.FieldType.Boolean,
                 TemplateColumnDataType.Guid => ShapeFieldDefinition.FieldType.Guid,
                 _ => ShapeFieldDefinition.FieldType.String,

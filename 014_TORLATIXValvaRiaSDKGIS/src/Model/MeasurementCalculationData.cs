@@ -93,7 +93,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
                 // Without a start node key, orientation comes from the measurement method and the
                 // inspection direction: "forward" on a forward inspection, or any other method on
                 // a backward inspection, runs upstream to downstream.
-                isOrientedUpstreamToDownstreamNode = measurement.Method == "forward" ^ inspection.Direction == InspectionDirection.Backward;
+                isOrientedUpstreamToDownstreamNode = measurement.Method == "forward" ^ inspection.Direction == InspectionDirection.UpStream;
             }
             var startNode = isOrientedUpstreamToDownstreamNode ? upstreamNode : downstreamNode;
             var endNode = isOrientedUpstreamToDownstreamNode ? downstreamNode : upstreamNode;

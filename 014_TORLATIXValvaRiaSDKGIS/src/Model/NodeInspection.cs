@@ -70,13 +70,13 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
                 {
                     // ABANDON is one bit among the control flags; other bits set alongside it do
                     // not change the result.
-                    return (_mqNodeInspection.INS_Control.Value & InspectionControlFlag.ABANDON) == InspectionControlFlag.ABANDON;
+                    return (_mqNodeInspection.INS_Control.Value & (long)InspectionControlEnum.Abandoned) == (long)InspectionControlEnum.Abandoned;
                 }
                 return false;
             }
         }
 
-        public double InspectedLength => _mqNodeInspection.INS_InspectedLength == null ? 0.0 : _mqNodeInspection.INS_InspectedLength.GetValueOrDefault();
+        public double InspectedLength => _mqNodeInspection.INS_InspectedLength == null ? 0.0 : (double)_mqNodeInspection.INS_InspectedLength.GetValueOrDefault();
 
 
         public int? NorthRef

@@ -91,7 +91,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
         {
             get
             {
-                var textValue = FieldCodeTextMapper.Instance.Map(FieldCodeTextMapper.FieldMap.NodePart, _nodePartEntity.NOP_Shape);
+                var textValue = FieldCodeTextMapper.Instance.Map(FieldCodeTextMapper.FieldMap.NodePartShape, _nodePartEntity.NOP_Shape);
                 if (int.TryParse(textValue, out int shapeTypeInt))
                 {
                     // Values above 15 give NotDefined; text that is not a number does too.
@@ -108,7 +108,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
         {
             get
             {
-                var textValue = FieldCodeTextMapper.Instance.Map(FieldCodeTextMapper.FieldMap.NodePart, _nodePartEntity.NOP_HoleShape);
+                var textValue = FieldCodeTextMapper.Instance.Map(FieldCodeTextMapper.FieldMap.NodePartShape, _nodePartEntity.NOP_HoleShape);
                 if (int.TryParse(textValue, out int shapeTypeInt))
                 {
                     if (shapeTypeInt > 15)
@@ -141,7 +141,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
             // one part converts the same way; a null PartType throws here.
             var unitKey = "detail_n_part_" + PartType.ToLower();
             // A null value converts as 0.
-            return ValvaRia.Tools.UnitConverter.ToTemplateUnit((double)(val ?? 0), unitKey);
+            return Tools.UnitConverter.ToTemplateUnit((double)(val ?? 0), unitKey);
         }
 
         private void UpdateValidationItems()

@@ -193,7 +193,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
         {
             if (!string.IsNullOrEmpty(_wcObservation.OBS_Shape_WKT))
             {
-                Shape = ShapeWKT.Parse(_wcObservation.OBS_Shape_WKT);
+                Shape = Infrastructure.ShapeWKT.Parse(_wcObservation.OBS_Shape_WKT);
                 Updated = true;
             }
             else
@@ -204,7 +204,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
         {
             if (!string.IsNullOrEmpty(_wcObservationDirty!.OBS_Shape_WKT))
             {
-                ShapeDirty = ShapeWKT.Parse(_wcObservationDirty.OBS_Shape_WKT);
+                ShapeDirty = Infrastructure.ShapeWKT.Parse(_wcObservationDirty.OBS_Shape_WKT);
             }
             else
                 ShapeDirty?.ClearShape();

@@ -7,6 +7,9 @@ using System.ComponentModel;
 
 namespace TORLATIX.ValvaRia.SDK.GIS.Model
 {
+    // the message-queue project record, not TORLATIX.ValvaRia's project of the same name
+    using WCProject = TORLATIX.ValvaRia.MQData.WCProject;
+
     /// <summary>
     /// Wraps the project settings entity. It has no geometry, so the shape members always return
     /// empty or null and ignore writes.
@@ -88,7 +91,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
         /// <summary>
         /// Autonaming counts as set for any format except NONE and DIY.
         /// </summary>
-        public bool IsAutonamingSet => _wcProject.AutonamingFormat != Autonaming.Format.NONE && _wcProject.AutonamingFormat != Autonaming.Format.DIY;
+        public bool IsAutonamingSet => _wcProject.AutonamingFormat != (int)TORLATIX.Core.AutoNaming.AutoNameFormat.None && _wcProject.AutonamingFormat != (int)TORLATIX.Core.AutoNaming.AutoNameFormat.Custom;
 
         List<GisObjectValidationItem>? _validationItems = null;
         /// <summary>

@@ -104,7 +104,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
                 var inspection = LatestInspection;
                 if (inspection == null)
                     return false;
-                return inspection.Direction == InspectionDirection.DOWNSTREAM;
+                return inspection.Direction == InspectionDirection.DownStream;
             }
         }
         public double Length => _wcSection.length;

@@ -78,9 +78,9 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
         /// <summary>
         /// INS_Control is treated as bit flags. A null value means neither abandoned nor completed.
         /// </summary>
-        public bool IsAbandoned => _wcSectionInspection.INS_Control != null && ((int)_wcSectionInspection.INS_Control & (int)WCINS_Control.Abandoned) == (int)WCINS_Control.Abandoned;
-        public bool IsCompleted => _wcSectionInspection.INS_Control != null && ((int)_wcSectionInspection.INS_Control & (int)WCINS_Control.Completed) == (int)WCINS_Control.Completed;
-        public bool IsUpstream => _wcSectionInspection.INS_InspectionDir == (int)WCINS_InspectionDir.Upstream;
+        public bool IsAbandoned => _wcSectionInspection.INS_Control != null && ((int)_wcSectionInspection.INS_Control & (int)InspectionControlEnum.Abandoned) == (int)InspectionControlEnum.Abandoned;
+        public bool IsCompleted => _wcSectionInspection.INS_Control != null && ((int)_wcSectionInspection.INS_Control & (int)InspectionControlEnum.Completed) == (int)InspectionControlEnum.Completed;
+        public bool IsUpstream => _wcSectionInspection.INS_InspectionDir == (int)InspectionDirection.UpStream;
         public double InspectedLength => (double)_wcSectionInspection.INS_InspectedLength.GetValueOrDefault();
         public List<GisObjectValidationItem> ValidationResult
         {

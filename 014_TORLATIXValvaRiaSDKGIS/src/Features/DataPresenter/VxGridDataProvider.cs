@@ -31,7 +31,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features.DataPresenter
             {
                 case "ValvaRia_Sections":
                     {
-                        IEnumerable<IGisObject> sections = _gisData.GetGisObjects(EntityType.eSection);
+                        IEnumerable<IGisObject> sections = _gisData.GetGisObjects(EntityType.Section);
                         sections = ApplyFilter(sections, filter);
                         // Top-level lists are ordered by SortOrder, while the parent-scoped
                         // overload keeps the order GisData returns.
@@ -39,43 +39,43 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features.DataPresenter
                     }
                 case "ValvaRia_Inspections":
                     {
-                        IEnumerable<IGisObject> inspections = _gisData.GetGisObjects(EntityType.eInspection);
+                        IEnumerable<IGisObject> inspections = _gisData.GetGisObjects(EntityType.SectionInspection);
                         inspections = ApplyFilter(inspections, filter);
                         return new SectionInspectionList(inspections.OrderBy(x => x.SortOrder).Select(x => new SectionInspectionViewModel(x, this)));
                     }
                 case "ValvaRia_Observations":
                     {
-                        IEnumerable<IGisObject> observations = _gisData.GetGisObjects(EntityType.eObservation);
+                        IEnumerable<IGisObject> observations = _gisData.GetGisObjects(EntityType.SectionObservation);
                         observations = ApplyFilter(observations, filter);
                         return new SectionObservationList(observations.OrderBy(x => x.SortOrder).Select(x => new SectionObservationViewModel(x, this)));
                     }
                 case "ValvaRia_Manholes":
                     {
-                        IEnumerable<IGisObject> nodes = _gisData.GetGisObjects(EntityType.eNode);
+                        IEnumerable<IGisObject> nodes = _gisData.GetGisObjects(EntityType.Node);
                         nodes = ApplyFilter(nodes, filter);
                         return new NodeList(nodes.OrderBy(x => x.SortOrder).Select(x => new NodeViewModel(x, this)));
                     }
                 case "ValvaRia_Manhole_Inspections":
                     {
-                        IEnumerable<IGisObject> inspections = _gisData.GetGisObjects(EntityType.eNodeInspection);
+                        IEnumerable<IGisObject> inspections = _gisData.GetGisObjects(EntityType.NodeInspection);
                         inspections = ApplyFilter(inspections, filter);
                         return new NodeInspectionList(inspections.OrderBy(x => x.SortOrder).Select(x => new NodeInspectionViewModel(x, this)));
                     }
                 case "ValvaRia_Manhole_Observations":
                     {
-                        IEnumerable<IGisObject> observations = _gisData.GetGisObjects(EntityType.eNodeObservation);
+                        IEnumerable<IGisObject> observations = _gisData.GetGisObjects(EntityType.NodeObservation);
                         observations = ApplyFilter(observations, filter);
                         return new NodeObservationList(observations.OrderBy(x => x.SortOrder).Select(x => new NodeObservationViewModel(x, this)));
                     }
                 case "ValvaRia_Manhole_Parts":
                     {
-                        IEnumerable<IGisObject> parts = _gisData.GetGisObjects(EntityType.eNodePart);
+                        IEnumerable<IGisObject> parts = _gisData.GetGisObjects(EntityType.NodePart);
                         parts = ApplyFilter(parts, filter);
                         return new NodePartList(parts.OrderBy(x => x.SortOrder).Select(x => new NodePartViewModel(x, this))); ;
                     }
                 case "ValvaRia_Remediations":
                     {
-                        IEnumerable<IGisObject> remediations = _gisData.GetGisObjects(EntityType.eRemediation);
+                        IEnumerable<IGisObject> remediations = _gisData.GetGisObjects(EntityType.JobPosition);
                         remediations = ApplyFilter(remediations, filter);
                         return new RemediationList(remediations.OrderBy(x => x.SortOrder).Select(x => new RemediationViewModel(x, this))); ;
                     }
@@ -84,7 +84,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features.DataPresenter
                 // data or no columns.
                 case "ValvaRia_WorkOders":
                     {
-                        var result = _gisData.GetGisObjects(EntityType.eGeoarea);
+                        var result = _gisData.GetGisObjects(EntityType.GeoArea);
                         result = ApplyFilter(result, filter);
                         return new WorkOrderList(result.OrderBy(x => x.SortOrder).Select(x => new WorkOrderViewModel(x, this)));
 
@@ -173,45 +173,45 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features.DataPresenter
             {
                 case "ValvaRia_Inspections":
                     {
-                        IEnumerable<IGisObject> inspections = _gisData.GetGisObjects(EntityType.eInspection, parentId);
+                        IEnumerable<IGisObject> inspections = _gisData.GetGisObjects(EntityType.SectionInspection, parentId);
                         var result = new SectionInspectionList(inspections.Select(x => new SectionInspectionViewModel(x, this)));
                         return result;
                     }
 
                 case "ValvaRia_Observations":
                     {
-                        IEnumerable<IGisObject> observations = _gisData.GetGisObjects(EntityType.eObservation, parentId);
+                        IEnumerable<IGisObject> observations = _gisData.GetGisObjects(EntityType.SectionObservation, parentId);
                         var result = new SectionObservationList(observations.Select(x => new SectionObservationViewModel(x, this)));
                         return result;
                     }
 
                 case "ValvaRia_Manholes":
                     {
-                        IEnumerable<IGisObject> nodes = _gisData.GetGisObjects(EntityType.eNode, parentId);
+                        IEnumerable<IGisObject> nodes = _gisData.GetGisObjects(EntityType.Node, parentId);
                         var result = new NodeList(nodes.Select(x => new NodeViewModel(x, this)));
                         return result;
                     }
                 case "ValvaRia_Manhole_Inspections":
                     {
-                        IEnumerable<IGisObject> inspections = _gisData.GetGisObjects(EntityType.eNodeInspection, parentId);
+                        IEnumerable<IGisObject> inspections = _gisData.GetGisObjects(EntityType.NodeInspection, parentId);
                         var result = new NodeInspectionList(inspections.Select(x => new NodeInspectionViewModel(x, this)));
                         return result;
                     }
                 case "ValvaRia_Manhole_Observations":
                     {
-                        IEnumerable<IGisObject> observations = _gisData.GetGisObjects(EntityType.eNodeObservation, parentId);
+                        IEnumerable<IGisObject> observations = _gisData.GetGisObjects(EntityType.NodeObservation, parentId);
                         var result = new NodeObservationList(observations.Select(x => new NodeObservationViewModel(x, this)));
                         return result;
                     }
                 case "ValvaRia_Manhole_Parts":
                     {
-                        IEnumerable<IGisObject> parts = _gisData.GetGisObjects(EntityType.eNodePart, parentId);
+                        IEnumerable<IGisObject> parts = _gisData.GetGisObjects(EntityType.NodePart, parentId);
                         var result = new NodePartList(parts.Select(x => new NodePartViewModel(x, this)));
                         return result;
                     }
                 case "ValvaRia_Remediations":
                     {
-                        IEnumerable<IGisObject> remediations = _gisData.GetGisObjects(EntityType.eRemediation, parentId);
+                        IEnumerable<IGisObject> remediations = _gisData.GetGisObjects(EntityType.JobPosition, parentId);
                         var result = new RemediationList(remediations.Select(x => new RemediationViewModel(x, this)));
                         return result;
                     }
@@ -228,13 +228,13 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features.DataPresenter
         {
             NodeList result = new NodeList();
 
-            IGisObject item = _gisData.GetGisObject(section.FromNodeReference, EntityType.eNode);
+            IGisObject item = _gisData.GetGisObject(section.FromNodeReference, EntityType.Node);
             if (item != null)
             {
                 result.Add(new NodeViewModel(item, this));
             }
 
-            item = _gisData.GetGisObject(section.ToNodeReference, EntityType.eNode);
+            item = _gisData.GetGisObject(section.ToNodeReference, EntityType.Node);
             if (item != null)
             {
                 result.Add(new NodeViewModel(item, this));

@@ -322,7 +322,7 @@ internal class Measurement3DCalculations
         return inspectionStartNode.Id == section.FromNodeReference ? inspectionStartNode : measurementCalculationData!.EndNode;
     }
 
-    public static MeasurementApRapData CalculateApAndRapPoints(MeasurementCalculationData measurementCalculationData, LineStringShape upstreamMeasurementShapeCopy, bool? upperNodeConfirmed)
+    public static MeasurementApRapData CalculateApAndRapPoints(MeasurementCalculationData measurementCalculationData, LineStringShape upstreamMeasurementShapeCopy, bool? upperNodeConfirmed = null)
     {
         // StartNode is held as inspEndNode and EndNode as inspFarNode. The branches below, the
         // abandonment test and GetApPoint all use these names, so keep that mapping when editing.
@@ -437,7 +437,7 @@ internal class Measurement3DCalculations
         // the parent pipe and any offset is ignored.
         if (skipsConnectionEnd && upstreamLateralConnectionObservation != null && section.ParentSection?.Shape != null)
         {
-            measurementApRapData.UpstreamRAP = GetRap(section, upstreamLateralConnectionObservation, measurementApRapData.UpstreamParentInspectionDirection);
+            measurementApRapData.UpstreamRAP = GetRap(section, upstreamLateralConnectionObservation, measurementApRapData.UpstreamParentInspectionDirection.GetValueOrDefault());
         }
         else if (measurementApRapData.UpstreamOffset > 0 && measurementApRapData.UpstreamAP != null)
         {
@@ -463,7 +463,7 @@ internal class Measurement3DCalculations
 
         if (skipsConnectionFar && downstreamLateralConnectionObservation != null && section.ParentSection?.Shape != null)
         {
-            measurementApRapData.DownstreamRAP = GetRap(section, downstreamLateralConnectionObservation, measurementApRapData.DownstreamParentInspectionDirection);
+            measurementApRapData.DownstreamRAP = GetRap(section, downstreamLateralConnectionObservation, measurementApRapData.DownstreamParentInspectionDirection.GetValueOrDefault());
         }
         else if (measurementApRapData.DownstreamOffset > 0 && measurementApRapData.DownstreamAP != null)
         {

@@ -105,11 +105,11 @@ namespace PeldeVex.Features.Measurement
                 measurementCalculationData.Section.Id,
                 measurementCalculationData.StartNode?.Id,
                 measurementCalculationData.EndNode?.Id,
-                batch.Any(type => type == TORLATIX.ValvaRia.MQ.EntityType.machine_sewerspot)
-                    ? batch[TORLATIX.ValvaRia.MQ.EntityType.machine_sewerspot].Count
+                batch.Any(type => type == TORLATIX.ValvaRia.MQ.EntityType.Node)
+                    ? batch[TORLATIX.ValvaRia.MQ.EntityType.Node].Count
                     : 0,
-                batch.Any(type => type == TORLATIX.ValvaRia.MQ.EntityType.machine_sewersection)
-                    ? batch[TORLATIX.ValvaRia.MQ.EntityType.machine_sewersection].Count
+                batch.Any(type => type == TORLATIX.ValvaRia.MQ.EntityType.Section)
+                    ? batch[TORLATIX.ValvaRia.MQ.EntityType.Section].Count
                     : 0,
                 TORLATIX.ValvaRia.MQ.Helpers.ShapeTraceFormatter.GetHash(
                     measurementCalculationData.Section.ShapeDirty?.ToWKTString()));
@@ -140,7 +140,7 @@ namespace PeldeVex.Features.Measurement
                 if (changeSource != null && measurementCalculationData.StartNode.Id == upstreamNodeId)
                     dict["ProtectedGeometryChangeSource"] = changeSource;
 
-                updateBatch.AddItem(TORLATIX.ValvaRia.MQ.EntityType.machine_sewerspot, dict);
+                updateBatch.AddItem(TORLATIX.ValvaRia.MQ.EntityType.Node, dict);
             }
 
             // When the inspection was abandoned (null counts as not abandoned), the end node is
@@ -158,13 +158,13 @@ namespace PeldeVex.Features.Measurement
                     if (changeSource != null && measurementCalculationData.EndNode.Id == upstreamNodeId)
                         dict["ProtectedGeometryChangeSource"] = changeSource;
 
-                    updateBatch.AddItem(TORLATIX.ValvaRia.MQ.EntityType.machine_sewerspot, dict);
+                    updateBatch.AddItem(TORLATIX.ValvaRia.MQ.EntityType.Node, dict);
                 }
             }
 
             var sectionData = PrepareSectionData(measurementCalculationData.Section);
             if (sectionData != null)
-                updateBatch.AddItem(TORLATIX.ValvaRia.MQ.EntityType.machine_sewersection, sectionData);
+                updateBatch.AddItem(TORLATIX.ValvaRia.MQ.EntityType.Section, sectionData);
 
             return updateBatch;
         }
