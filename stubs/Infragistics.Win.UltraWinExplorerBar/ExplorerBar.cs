@@ -162,6 +162,14 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
         public bool Expanded { get; set; } = true;
 
+        /// <summary>Whether the group's header can be clicked.</summary>
+        public bool Enabled
+        {
+            get => _enabled;
+            set { _enabled = value; ExplorerBar?.RefreshView(); }
+        }
+        private bool _enabled = true;
+
         public bool Selected
         {
             get => ExplorerBar?.SelectedGroup == this;
@@ -338,7 +346,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
                 _headers.Controls.Clear();
                 foreach (var group in Groups.Where(g => g.Visible))
                 {
-                    var header = new Button { Text = group.Text, Tag = group, Width = Math.Max(50, ClientSize.Width - 6), FlatStyle = FlatStyle.Flat, TextAlign = ContentAlignment.MiddleLeft };
+                    var header = new Button { Text = group.Text, Tag = group, Enabled = group.Enabled, Width = Math.Max(50, ClientSize.Width - 6), FlatStyle = FlatStyle.Flat, TextAlign = ContentAlignment.MiddleLeft };
                     if (group == selected) header.Font = new Font(header.Font, FontStyle.Bold);
                     var g = group;
                     header.Click += (s, e) =>

@@ -387,6 +387,20 @@ namespace Infragistics.Win.UltraWinGrid
             return null;
         }
 
+        internal override void ScrollRows(RowScrollAction action)
+        {
+            if (_view.RowCount == 0) return;
+            int first = Math.Max(0, _view.FirstDisplayedScrollingRowIndex), shown = Math.Max(1, _view.DisplayedRowCount(false));
+            int target =
+                action == RowScrollAction.LineUp ? first - 1
+                : action == RowScrollAction.LineDown ? first + 1
+                : action == RowScrollAction.PageUp ? first - shown
+                : action == RowScrollAction.PageDown || action == RowScrollAction.LastVisibleRow ? first + shown
+                : action == RowScrollAction.Top || action == RowScrollAction.ScrollToBeginning ? 0
+                : _view.RowCount - 1;
+            _view.FirstDisplayedScrollingRowIndex = Math.Max(0, Math.Min(target, _view.RowCount - 1));
+        }
+
         internal override void ScrollRowIntoView(UltraGridRow row)
         {
             int index = _shown.IndexOf(row);

@@ -386,9 +386,9 @@ namespace Infragistics.Win.UltraWinGrid
 
         private void ApplyFiltersCore()
         {
-            var filters = DisplayLayout.Bands[0].ColumnFilters.ToList();
+            var filters = DisplayLayout.Bands[0].ColumnFilters;
             foreach (var row in Rows.List)
-                row.IsFilteredOut = !filters.All(f => f.Passes(row));
+                row.IsFilteredOut = !filters.Passes(row);
         }
 
         internal bool DeleteRows(UltraGridRow[] rows)

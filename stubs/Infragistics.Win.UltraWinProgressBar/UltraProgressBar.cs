@@ -34,3 +34,12 @@ namespace Infragistics.Win.UltraWinProgressBar
         private ProgressBarStyle m_style;
     }
 }
+
+namespace Infragistics.Win.UltraWinProgressBar
+{
+    public partial class UltraProgressBar
+    {
+        /// <summary>Moves the bar on by an amount, stopping at its maximum.</summary>
+        public void IncrementValue(int amount) => Value = System.Math.Min(Maximum, System.Math.Max(Minimum, Value + amount));
+    }
+}

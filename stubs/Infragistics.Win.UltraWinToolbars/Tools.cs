@@ -296,12 +296,14 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public DropDownStyle DropDownStyle { get; set; }
 
+        /// <summary>The selected item's value; the value list's SelectedIndex follows it, and a list selected by its index gives it.</summary>
         public object Value
         {
-            get => _value;
+            get => _value ?? ValueList.SelectedItem?.DataValue;
             set
             {
                 _text = null;
+                ValueList.SelectedIndex = ValueList.ValueListItems.IndexOf(ValueList.FindByDataValue(value));
                 if (Equals(_value, value)) return;
                 _value = value;
                 SharedProps.Changed();
@@ -315,7 +317,7 @@ namespace Infragistics.Win.UltraWinToolbars
             set => Value = value >= 0 && value < ValueList.ValueListItems.Count ? ValueList.ValueListItems[value].DataValue : null;
         }
 
-        public ValueListItem SelectedItem => ValueList.FindByDataValue(_value);
+        public ValueListItem SelectedItem => ValueList.FindByDataValue(Value);
 
         public bool AutoComplete { get; set; }
 
@@ -345,7 +347,7 @@ namespace Infragistics.Win.UltraWinToolbars
         /// <summary>The text in the box: what was typed or set, else the selected item's text.</summary>
         public string Text
         {
-            get => _text ?? SelectedItem?.DisplayText ?? _value?.ToString() ?? string.Empty;
+            get => _text ?? SelectedItem?.DisplayText ?? Value?.ToString() ?? string.Empty;
             set { _text = value; SharedProps.Changed(); }
         }
         private string _text;

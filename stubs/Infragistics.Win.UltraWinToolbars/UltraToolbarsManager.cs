@@ -369,6 +369,29 @@ namespace Infragistics.Win.UltraWinToolbars
                     tb.TextChanged += (s, e) => { text.Text = tb.Text; OnToolValueChanged(text); };
                     item = tb;
                     break;
+                case PopupGalleryTool gallery:
+                    var list = new ToolStripMenuItem(tool.CaptionResolved);
+                    foreach (var galleryItem in gallery.Items.Items)
+                    {
+                        var entry = new ToolStripMenuItem(galleryItem.Title ?? galleryItem.Key, galleryItem.Settings.Appearance.Image as System.Drawing.Image) { ToolTipText = galleryItem.ToolTipText };
+                        var clicked = galleryItem;
+                        entry.Click += (s, e) => gallery.PerformItemClick(clicked);
+                        list.DropDownItems.Add(entry);
+                    }
+                    item = list;
+                    break;
+                case PopupControlContainerTool container when container.Control != null:
+                    var holder = new ToolStripDropDownButton(tool.CaptionResolved);
+                    holder.DropDown = new ToolStripDropDown();
+                    holder.DropDownOpening += (s, e) =>
+                    {
+                        // The control is hosted when the drop-down opens, so a control the tool gets later is shown.
+                        holder.DropDown.Items.Clear();
+                        holder.DropDown.Items.Add(new ToolStripControlHost(container.Control) { AutoSize = false, Size = container.Control.Size });
+                    };
+                    holder.DropDownOpened += (s, e) => container.OnAfterToolDropdown();
+                    item = holder;
+                    break;
                 case LabelTool _:
                     item = new ToolStripLabel(tool.CaptionResolved);
                     break;

@@ -64,3 +64,47 @@ namespace Infragistics.Win
         public string Text { get; set; }
     }
 }
+
+namespace Infragistics.Win
+{
+    public enum CheckStyle { None, CheckBox, TriStateCheckBox }
+
+    public partial interface IValueList
+    {
+        int ItemCount { get; }
+        int SelectedItemIndex { get; }
+    }
+
+    public partial class ValueListItemsCollection
+    {
+        /// <summary>The value list that holds these items.</summary>
+        internal ValueList Owner { get; set; }
+    }
+
+    public partial class ValueListItem
+    {
+        /// <summary>The value list the item was added to.</summary>
+        public ValueList ValueList { get; internal set; }
+
+        /// <summary>The item's check box state when its list shows check boxes.</summary>
+        public System.Windows.Forms.CheckState CheckState { get; set; }
+    }
+
+    public partial class ValueList
+    {
+        /// <summary>Whether the items show check boxes.</summary>
+        public CheckStyle CheckBoxStyle { get; set; }
+
+        /// <summary>The index of the selected item, -1 for none.</summary>
+        public int SelectedIndex { get; set; } = -1;
+
+        public ValueListItem SelectedItem => SelectedIndex >= 0 && SelectedIndex < ValueListItems.Count ? ValueListItems[SelectedIndex] : null;
+
+        public int ItemCount => ValueListItems.Count;
+
+        public int SelectedItemIndex => SelectedIndex;
+
+        /// <summary>Index of the item whose display text equals text (ignoring case), or -1.</summary>
+        public int FindStringExact(string text) => ValueListItems.IndexOf(FindByDisplayText(text));
+    }
+}

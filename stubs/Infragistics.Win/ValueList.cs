@@ -56,6 +56,7 @@ namespace Infragistics.Win
 
         public ValueListItem Add(ValueListItem item)
         {
+            item.ValueList = Owner;
             InternalAdd(item);
             return item;
         }
@@ -66,15 +67,15 @@ namespace Infragistics.Win
 
         public void AddRange(ValueListItem[] items)
         {
-            foreach (var item in items) InnerList.Add(item);
+            foreach (var item in items) { item.ValueList = Owner; InnerList.Add(item); }
             OnChanged();
         }
 
-        public void Insert(int index, ValueListItem item) => InternalInsert(index, item);
+        public void Insert(int index, ValueListItem item) { item.ValueList = Owner; InternalInsert(index, item); }
 
         public ValueListItem Insert(int index, object dataValue, string displayText)
         {
-            var item = new ValueListItem(dataValue, displayText);
+            var item = new ValueListItem(dataValue, displayText) { ValueList = Owner };
             InternalInsert(index, item);
             return item;
         }
@@ -90,9 +91,9 @@ namespace Infragistics.Win
 
     public partial class ValueList : Infragistics.Shared.KeyedSubObjectBase, IValueList
     {
-        public ValueList() { }
+        public ValueList() { ValueListItems.Owner = this; }
 
-        public ValueList(string key) { Key = key; }
+        public ValueList(string key) : this() { Key = key; }
 
         public ValueListItemsCollection ValueListItems { get; } = new ValueListItemsCollection();
 
