@@ -18,6 +18,7 @@ namespace TORLATIX.Core
             posTopLeft = MaWLib.enmPositions.posTopLeft,
             Automatic = MaWLib.enmPositions.posTopLeft,
             TopLeft = MaWLib.enmPositions.posTopLeft,
+            TL = MaWLib.enmPositions.posTopLeft,
             Left = MaWLib.enmPositions.posTopLeft,
             left = MaWLib.enmPositions.posTopLeft,
             LEFT = MaWLib.enmPositions.posTopLeft,

@@ -17,7 +17,7 @@ namespace TORLATIX.Core
         public enum NeedleColorEnum { Gray, Red, Green, Blue, Yellow, Violet, Magenta }
 
         private const int SLOTS = 5;
-        private float m_value, m_markerValue;
+        private float m_value;
         private byte m_capIdx, m_rangeIdx;
 
         public ctlAGauge()
@@ -88,9 +88,14 @@ namespace TORLATIX.Core
         public int NeedleType { get; set; }
         public int NeedleWidth { get; set; } = 2;
 
-        public bool MarkerEnabled { get; set; }
-        public Color MarkerColor { get; set; } = Color.Magenta;
-        public float MarkerValue { get { return m_markerValue; } set { m_markerValue = value; Invalidate(); } }
+        private readonly bool[] m_markerEnabled = new bool[2];
+        private readonly Color[] m_markerColor = { Color.Magenta, Color.Magenta };
+        private readonly float[] m_markerValues = new float[2];
+
+        /// <summary>Shows or hides marker <paramref name="index"/> (0: the start direction, 1: the user's marker).</summary>
+        public void MarkerEnabled(int index, bool enabled) { m_markerEnabled[index] = enabled; Invalidate(); }
+        public void MarkerColor(int index, Color color) { m_markerColor[index] = color; Invalidate(); }
+        public void MarkerValue(int index, float value) { m_markerValues[index] = value; Invalidate(); }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -142,8 +147,9 @@ namespace TORLATIX.Core
                     DrawText(g, caption, At(CapColors, i), new PointF(at.X, at.Y), false);
                 }
             }
-            if (MarkerEnabled)
-                Line(g, MarkerColor, 3, MarkerValue, NeedleRadius * 0.8f, NeedleRadius + 4);
+            for (int i = 0; i < m_markerValues.Length; i++)
+                if (m_markerEnabled[i])
+                    Line(g, m_markerColor[i], 3, m_markerValues[i], NeedleRadius * 0.8f, NeedleRadius + 4);
             using (var pen = new Pen(NeedleColor(NeedleColor1), NeedleWidth) { EndCap = LineCap.Triangle })
                 g.DrawLine(pen, Center, PointAt(m_value, NeedleRadius));
             using (var brush = new SolidBrush(NeedleColor2))
