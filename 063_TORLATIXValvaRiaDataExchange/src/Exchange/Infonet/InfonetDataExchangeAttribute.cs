@@ -1,6 +1,6 @@
 using System;
 
-using TORLATIX.ValvaRia.DataExchange.Models;
+using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 
 namespace TORLATIX.ValvaRia.DataExchange.Exchange.Infonet
 {

@@ -1,5 +1,5 @@
 using TORLATIX.Core;
-using TORLATIX.ValvaRia.DataExchange.Models;
+using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using TORLATIX.Core;
-using TORLATIX.ValvaRia.DataExchange.Models;
+using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 
 namespace TORLATIX.ValvaRia.DataExchange.Exchange.SufX.Entities
 {

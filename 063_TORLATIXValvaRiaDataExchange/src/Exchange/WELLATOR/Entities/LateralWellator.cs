@@ -1,4 +1,4 @@
-using TORLATIX.ValvaRia.DataExchange.Models;
+using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using System.Collections.Generic;
 
 namespace TORLATIX.ValvaRia.DataExchange.Exchange.WELLATOR.Entities

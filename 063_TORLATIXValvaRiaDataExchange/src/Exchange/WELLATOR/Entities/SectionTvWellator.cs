@@ -1,5 +1,5 @@
 using System;
-using TORLATIX.ValvaRia.DataExchange.Models;
+using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 
 namespace TORLATIX.ValvaRia.DataExchange.Exchange.WELLATOR.Entities
 {

@@ -1,4 +1,4 @@
-using TORLATIX.ValvaRia.DataExchange.Models;
+using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using System;
 using System.Collections.Generic;
 
