@@ -227,8 +227,8 @@ namespace TORLATIX.ValvaRia
         {
             return m_UserDatabase.ExecuteFunc(db =>
             {
-                return (from s in db.SECOBSMMS
-                        where s.OMM_OBS_REF == observation.OBS_PK && (s.OMM_Type == "CLI")
+                return (from s in db.SECOBSMM
+                        where s.OMM_Observation_FK == observation.OBS_PK && (s.OMM_Type == "CLI")
                         select s).FirstOrDefault();
             });
         }
@@ -236,8 +236,8 @@ namespace TORLATIX.ValvaRia
         {
             return m_UserDatabase.ExecuteFunc(db =>
             {
-                return (from s in db.NODOBSMMS
-                        where s.OMM_OBS_REF == observation.OBS_PK && (s.OMM_Type == "CLI")
+                return (from s in db.NODOBSMM
+                        where s.OMM_Observation_FK == observation.OBS_PK && (s.OMM_Type == "CLI")
                         select s).FirstOrDefault();
             });
         }
@@ -253,10 +253,11 @@ namespace TORLATIX.ValvaRia
                 {
                     // The clip is looked up again inside this action, so the deleted object
                     // belongs to the context that deletes it.
-                    var clip = (from s in db.SECOBSMMS
-                                where s.OMM_OBS_REF == observation.OBS_PK && (s.OMM_Type == "CLI")
+                    var clip = (from s in db.SECOBSMM
+                                where s.OMM_Observation_FK == observation.OBS_PK && (s.OMM_Type == "CLI")
                                 select s).FirstOrDefault();
                     if (clip != null) { db.DeleteObject(clip); }
+                    db.SaveChanges();
                 });
             }
             // An observation without a clip always receives the new file as its clip, whatever
@@ -267,13 +268,14 @@ namespace TORLATIX.ValvaRia
             }
             m_UserDatabase.ExecuteAction(db =>
             {
-                var obsMulti = SECOBSMM.CreateSECOBSMM(DateTime.UtcNow, 0, Guid.NewGuid(), multimediaType, videoFileName, videoFile.Name,
-                    ".wcv", observation.OBS_PK, ProjectConfigurations.getInstance().GetNextRecNo());
-                // The day component is always zero. The hour, minute and second values come from
-                // the integer timestamp.
-                obsMulti.OMM_VIDEOTIME = new TimeSpan(0, 0, ((int)observation.OBS_TimeStamp).GetHours(), ((int)observation.OBS_TimeStamp).GetMinutes(), ((int)observation.OBS_TimeStamp).GetSeconds());
-                obsMulti.MarkForSync(this);
-                db.AddToSECOBSMMS(obsMulti);
+                db.SECOBS.Attach(observation);
+                var obsMulti = observation.NewSecOBSMM(multimediaType);
+                obsMulti.OMM_CreationDate = DateTime.Now;
+                obsMulti.OMM_FilePath = videoFileName;
+                obsMulti.OMM_FileType = Path.GetExtension(videoFileName).ToUpper().Replace(".", "");
+                db.SECOBSMM.AddObject(obsMulti);
+                UpdateInspectionStartDateTime(observation.SECINSP, db, obsMulti.OMM_CreationDate);
+                db.SaveChanges();
             });
             // The returned path is the file's current location; it is not copied or moved here.
             return Path.Combine(videoFile.DirectoryName, videoFileName);

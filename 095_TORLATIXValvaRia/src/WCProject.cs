@@ -87,13 +87,14 @@ namespace TORLATIX.ValvaRia
                     var newMedia = observation.NewNodOBSMM(ommType);
                     // Creation and report dates share one timestamp, which is also what may move
                     // the inspection start back.
-                    newMedia.OMM_CreationDate = newMedia.OMM_Report_Date = DateTime.Now;
+                    newMedia.OMM_CreationDate = DateTime.Now;
                     newMedia.OMM_FilePath = videoFileName;
                     // Extension without the dot, upper-cased, e.g. "clip.mp4" gives "MP4"; a name
                     // without an extension gives an empty type.
                     newMedia.OMM_FileType = Path.GetExtension(videoFileName).ToUpper().Replace(".", "");
                     context.NODOBSMM.AddObject(newMedia);
                     UpdateInspectionStartDateTime(observation.NODINSP, context, newMedia.OMM_CreationDate);
+                    context.SaveChanges();
                 });
             // Only the file name is stored on the media record; the full path is rebuilt for the
             // caller.
@@ -132,10 +133,11 @@ namespace TORLATIX.ValvaRia
                 {
                     context.JOBPOS.Attach(jobPosition);
                     var newMedia = jobPosition.NewJOBPOSMM(multimediaType);
-                    newMedia.JMO_CreationDate = newMedia.JMO_Report_Date = DateTime.Now;
-                    newMedia.JMO_FilePath = videoFileName;
-                    newMedia.JMO_FileType = Path.GetExtension(videoFileName).ToUpper().Replace(".", "");
+                    newMedia.OMM_CreationDate = DateTime.Now;
+                    newMedia.OMM_FilePath = videoFileName;
+                    newMedia.OMM_FileType = Path.GetExtension(videoFileName).ToUpper().Replace(".", "");
                     context.JOBPOSMM.AddObject(newMedia);
+                    context.SaveChanges();
                 });
             return Path.Combine(videoFile.DirectoryName, videoFileName);
         }

@@ -79,6 +79,37 @@ namespace ValvaRiaTests
             Assert.Equal(cleaning.JOB_PK, project.GetOrCreateDefaultCleaningJob().JOB_PK);
         }
 
+        [Fact]
+        public void AVideoSavedToAnObservationBecomesItsClip()
+        {
+            ConnectionInfo info = NewProject(out string folder);
+            Guid observationPk = Guid.NewGuid();
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var context = new WCUSEREntities(connector.ToString()))
+            {
+                SECTION section = context.SECTION.Single(s => s.OBJ_Key == "S1");
+                var inspection = new SECINSP { INS_PK = Guid.NewGuid(), INS_Key = "I1", SECTION = section };
+                inspection.SECOBS.Add(new SECOBS { OBS_PK = observationPk, OBS_Distance = 2m, OBS_OpCode = "BAB" });
+                context.SaveChanges();
+            }
+            var userDatabase = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true), false);
+            WCProject project = WCProject.OpenUserDatabase(null, userDatabase);
+            SECOBS observation = userDatabase.ExecuteFunc(c => c.SECOBS.Single(o => o.OBS_PK == observationPk));
+            string clip = Path.Combine(folder, "Video", "Section", "clip.mp4");
+
+            Assert.Equal(clip, project.SaveNewVideo(observation, clip, "PI1"));
+
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var context = new WCUSEREntities(connector.ToString()))
+            {
+                // An observation without a clip gets the new file as its clip, whatever type was asked for.
+                SECOBSMM media = context.SECOBSMM.Single(m => m.OMM_Observation_FK == observationPk);
+                Assert.Equal("CLI", media.OMM_Type);
+                Assert.Equal("clip.mp4", media.OMM_FilePath);
+                Assert.Equal("MP4", media.OMM_FileType);
+            }
+        }
+
         /// <summary>A project registered in the system database, its database in the DB folder of its project folder.</summary>
         private static Guid RegisterProject(ConnectionInfo system, string root, string name)
         {
