@@ -37,6 +37,11 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
             [EntityType.SectionObservation] = "OBS_Shape_WKT",
             [EntityType.SectionMeasurement] = "MES_TxtValues"
         };
+        /// <summary>
+        /// The entity types whose shapes are moved: those the key and shape maps name.
+        /// </summary>
+        private IEnumerable<EntityType> GetEntityTypesToModify() => _pkFields.Keys.Where(_shapeField.ContainsKey);
+
         public ModifyAllShapes(VxConnector connector, GisData gisData)
         {
             _connector = connector;
