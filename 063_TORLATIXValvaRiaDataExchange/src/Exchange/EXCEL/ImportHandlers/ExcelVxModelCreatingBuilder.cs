@@ -4,7 +4,7 @@ using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Exchange.EXCEL.Entities;
 using TORLATIX.ValvaRia.Standards;
-using TORLATIX.ValvaRia.Standards.Catalog;
+using static TORLATIX.ValvaRia.Standards.Catalog;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,6 +1,6 @@
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.Standards.Catalog;
+using static TORLATIX.ValvaRia.Standards.Catalog;
 using System;
 
 namespace TORLATIX.ValvaRia.DataExchange.Exchange.EXCEL.ImportHandlers

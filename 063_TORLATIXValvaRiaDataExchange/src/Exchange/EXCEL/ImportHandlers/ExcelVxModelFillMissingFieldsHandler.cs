@@ -2,7 +2,7 @@ using System.Linq;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.Standards.Catalog;
+using static TORLATIX.ValvaRia.Standards.Catalog;
 
 namespace TORLATIX.ValvaRia.DataExchange.Exchange.EXCEL.ImportHandlers
 {
