@@ -6,3 +6,12 @@ namespace Infragistics.Win.UltraWinEditors
     {
     }
 }
+
+namespace Infragistics.Win.UltraWinEditors
+{
+    public abstract partial class UltraWinEditorMaskedControlBase
+    {
+        /// <summary>The character a mask shows for an empty position; the stand-in editors show no mask and keep it only.</summary>
+        public char PromptChar { get; set; } = '_';
+    }
+}

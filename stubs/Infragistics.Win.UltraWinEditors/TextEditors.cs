@@ -106,7 +106,7 @@ namespace Infragistics.Win.UltraWinEditors
         {
             Height = _combo.PreferredHeight;
             Controls.Add(_combo);
-            ValueList.ValueListItems.Changed += (s, e) => { if (_dataSource == null) FillCombo(); };
+            ValueList.ValueListItems.Changed += OnItemsChanged;
             _combo.TextChanged += (s, e) => { if (!_syncing) { OnTextChanged(e); } };
             _combo.SelectedIndexChanged += (s, e) =>
             {
@@ -133,7 +133,21 @@ namespace Infragistics.Win.UltraWinEditors
         public EditorWithCombo EditorWithComboCopy => _editor;
 
         /// <summary>The control's own list of items (used when no DataSource is set).</summary>
-        public ValueList ValueList { get; } = new ValueList();
+        public ValueList ValueList
+        {
+            get => _valueList;
+            set
+            {
+                // A list handed in replaces the control's own; its items are shown from then on.
+                _valueList.ValueListItems.Changed -= OnItemsChanged;
+                _valueList = value ?? new ValueList();
+                _valueList.ValueListItems.Changed += OnItemsChanged;
+                OnItemsChanged(this, EventArgs.Empty);
+            }
+        }
+        private ValueList _valueList = new ValueList();
+
+        private void OnItemsChanged(object sender, EventArgs e) { if (_dataSource == null) FillCombo(); }
 
         public ValueListItemsCollection Items => ValueList.ValueListItems;
 

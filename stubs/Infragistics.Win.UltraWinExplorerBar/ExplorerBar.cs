@@ -11,7 +11,7 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinExplorerBar
 {
-    public enum UltraExplorerBarStyle { Default, ExplorerBar, Listbar, OutlookNavigationPane, Toolbox, VisualStudio2005Toolbox, Office }
+    public enum UltraExplorerBarStyle { Default, ExplorerBar, Listbar, OutlookNavigationPane, Toolbox, VisualStudio2005Toolbox, Office, Office2007 }
 
     public enum UltraExplorerBarViewStyle { Default, Standard, XP, Office2000, Office2003, Office2007, VisualStudio2005, Office }
 
@@ -58,8 +58,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
         public DefaultableBoolean HotTracking { get; set; }
         public ItemHotTrackStyle HotTrackStyle { get; set; }
         public UIElementBorderStyle HotTrackBorderStyle { get; set; }
-        public DefaultableBoolean AllowDragCopy { get; set; }
-        public DefaultableBoolean AllowDragMove { get; set; }
+        public ItemDragStyle AllowDragCopy { get; set; }
+        public ItemDragStyle AllowDragMove { get; set; }
         public DefaultableBoolean AllowEdit { get; set; }
         public ItemDragStyle ItemDragStyle { get; set; }
     }

@@ -66,7 +66,7 @@ namespace Infragistics.Win.UltraWinTree
 
         public object DataKey { get; set; }
 
-        public Override Override { get; } = new Override();
+        public Override Override { get; set; } = new Override();
 
         public List<object> LeftImages { get; } = new List<object>();
 

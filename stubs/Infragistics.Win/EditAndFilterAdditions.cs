@@ -50,6 +50,9 @@ namespace Infragistics.Win
     {
         public IUIElementDrawFilter DrawFilter { get; set; }
         public IUIElementCreationFilter CreationFilter { get; set; }
+
+        /// <summary>Whether the controls expose their elements to UI automation; the stand-in keeps the setting only.</summary>
+        public static bool UIAutomationForCodedUITestingEnabled { get; set; }
     }
 
     public partial class ImageUIElement : UIElement

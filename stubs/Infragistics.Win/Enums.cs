@@ -26,7 +26,7 @@ namespace Infragistics.Win
 
     public enum EmbeddableElementDisplayStyle { Default, Standard, Office2007, Office2010, Office2013, WindowsVista }
 
-    public enum UIElementButtonStyle { Default, Button, Flat, PopupBorderless, Button3D, Borderless, WindowsVistaButton, Office2010Button, FlatBorderless }
+    public enum UIElementButtonStyle { Default, Button, Flat, PopupBorderless, Button3D, Borderless, WindowsVistaButton, Office2010Button, FlatBorderless, WindowsVista }
 }
 
 namespace Infragistics.Win
