@@ -19,6 +19,9 @@ namespace TORLATIX.Data
         iFM = 9,
         /// <summary>The mobile UltraLite engine, which has no batched updates (the location migration).</summary>
         UltraLite = 10,
+        /// <summary>The Pervasive (PSQL) engine and an Esri geodatabase, sources of the data exchange imports.</summary>
+        Pervasive = 11,
+        Esri = 12,
 
         // aliases used by the callers
         None = Unknown, NONE = Unknown, UNKNOWN = Unknown,
@@ -46,6 +49,11 @@ namespace TORLATIX.Data
         // a service account and the schema owner's account (the service host's merger jobs)
         SERVICE = 6,
         SCHEMA = 7,
+        // the data exchange's sign-ins to external databases
+        Username = 8,
+        NTLM = 9,
+        DistributedNetworkWorkstation = 10,
+        Host = 11,
 
         Unknown = None, Windows = Integrated, WindowsSSPI = Integrated, TrustedConnection = Integrated,
         UserAndPassword = Provider, ServerUserAndPassword = Provider, Database = Provider, SQL = Provider, Mixed = Provider, SqlServer = Provider,
