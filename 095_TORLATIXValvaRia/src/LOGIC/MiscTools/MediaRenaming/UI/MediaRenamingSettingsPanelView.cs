@@ -1,5 +1,4 @@
 using TORLATIX.Core;
-using TORLATIX.Core.Logger;
 using TORLATIX.Core.UI.Interfaces;
 using TORLATIX.ValvaRia.CommonBase;
 using TORLATIX.ValvaRia.CommonBase.MediaRenamingSetup;
