@@ -55,6 +55,12 @@ namespace TORLATIX.ValvaRia.Database.Model
         Laterals = ExportLaterals,
         Nodes = ExportNodes,
         All = ExportAll,
-        onlyFilteredDataChecked = ExportAll
+        onlyFilteredDataChecked = ExportAll,
+        SectionObjects = ExportSections,
+        LateralObjects = ExportLaterals,
+        NodeObjectsOnly = ExportNodes,
+        SectionAndLateralObjects = ExportSectionsAndLaterals,
+        NodeObjects = ExportSectionsAndNodes,
+        LateralAndNodeObject = ExportLateralsAndNodes
     }
 }
