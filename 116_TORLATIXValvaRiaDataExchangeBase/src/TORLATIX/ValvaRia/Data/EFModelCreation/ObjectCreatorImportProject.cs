@@ -120,6 +120,27 @@ namespace TORLATIX.ValvaRia.Data.EFModelCreation
             return new List<string>();
         }
 
+        /// <summary>
+        /// As GetColumnsForValueTransfer: an import transfers no column values.
+        /// </summary>
+        public bool IsValueTransferSetFor(string boundColumn, string entityTypeName, WCTemplate template)
+        {
+            return false;
+        }
+
+        public List<string> GetColumnsForValueTransfer(string entityTypeName, ObjectCreatorTemplates templates)
+        {
+            return new List<string>();
+        }
+
+        /// <summary>
+        /// The import's one job when its type is the asked one; null otherwise.
+        /// </summary>
+        public ObjectCreatorJob GetDefaultJobOfGivenType(string jobType)
+        {
+            return _job != null && string.Equals(_job.JobType, jobType, StringComparison.OrdinalIgnoreCase) ? _job : null;
+        }
+
         public List<ObjectCreatorTransferToDTO> GetColumnsForTransferTo(EntityObject sourceObject,
             EntityObject destObject, ObjectCreatorTemplates templates)
         {
