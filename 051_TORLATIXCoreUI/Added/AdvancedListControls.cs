@@ -66,9 +66,13 @@ namespace TORLATIX.Core.UI
         public string SelectedDisplay { get; set; }
 
         /// <summary>
-        /// The display text of the selected item.
+        /// The display text of the selected item; setting it selects the first item showing that text.
         /// </summary>
-        public new string SelectedText => SelectedItem == null ? string.Empty : GetItemText(SelectedItem);
+        public new string SelectedText
+        {
+            get { return SelectedItem == null ? string.Empty : GetItemText(SelectedItem); }
+            set { SelectedIndex = FindStringExact(value ?? string.Empty); }
+        }
 
         public int Columns
         {

@@ -137,6 +137,7 @@ namespace TORLATIX.Core.UI.TREEVIEW.Tree
     {
         public string Header { get; set; }
         public int Width { get; set; } = 100;
+        public System.Windows.Forms.SortOrder SortOrder { get; set; }
     }
 
     public enum TreeSelectionMode

@@ -20,6 +20,8 @@ namespace TORLATIX.Core
             PlrSuffix = 5,
             /// <summary>The key is the value entered, no format (the fallback without a project).</summary>
             Value = 6,
+            /// <summary>Section keys are a running number, regenerated section by section.</summary>
+            FormatContNumber = 7,
             Custom = 99,
         }
 
