@@ -51,7 +51,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Export
             if (validatorData != null)
             {
                 validationFunc = (sec, lat, nod, ids) =>
-                                 validationDef.DataFromDbConnection(con.Connection, validatorData, sec, lat, nod, conMeta.Connection, ids: ids);
+                                 validationDef.DataFromDbConnection(con.Connection, validatorData, sec, lat, nod, conMeta.Connection, currentMainObjectIds: ids);
             }
             else
             {

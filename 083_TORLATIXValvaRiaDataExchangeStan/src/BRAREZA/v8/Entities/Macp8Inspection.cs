@@ -1,7 +1,7 @@
 namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Entities
 {
     using System;
-    using Infrastructure;
+    using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Infrastructure;
 
     /// <summary>
     /// Flat record for one manhole inspection: every property maps one-to-one to an exchange column
