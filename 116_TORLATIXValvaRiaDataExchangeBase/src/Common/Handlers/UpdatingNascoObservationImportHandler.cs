@@ -253,7 +253,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.Handlers
                 }
 
                 var generatedObsText =
-                    catalogHelper.Catalog.GenerateObservationText(nodeObservation.OBS_OpCode, nodeObservation);
+                    catalogHelper.Catalog.GenerateObservationText(nodeObservation.OBS_OpCode, nodeObservation, null);
                 if (!string.IsNullOrWhiteSpace(generatedObsText))
                     nodeObservation.OBS_Observation = generatedObsText;
             }
