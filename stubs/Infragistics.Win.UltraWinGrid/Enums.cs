@@ -24,12 +24,12 @@ namespace Infragistics.Win.UltraWinGrid
 
     public enum AllowAddNew { Default, No, Yes, TemplateOnBottom, TemplateOnTop, TemplateOnTopWithTabRepeat, FixedAddRowOnTop, FixedAddRowOnBottom }
 
-    public enum ColumnAutoSizeMode { Default, None, VisibleRows, SiblingRowsOnly, AllRowsInBand }
+    public enum ColumnAutoSizeMode { Default, None, VisibleRows, SiblingRowsOnly, AllRowsInBand, AllRows }
 
     public enum ColumnStyle
     {
         Default, Edit, EditButton, CheckBox, TriStateCheckBox, DropDown, DropDownList, DropDownValidate,
-        Button, DropDownCalendar, Date, DateWithoutDropDown, Image, Integer, Double, Currency, TimeWithSpin, Color, Font, URL, FormattedText
+        Button, DropDownCalendar, Date, DateWithoutDropDown, Image, Integer, Double, Currency, TimeWithSpin, Color, Font, URL, FormattedText, Time
     }
 
     public enum ButtonDisplayStyle { Always, OnMouseEnter, OnMouseEnterOrFocus, Never, OnCellActivate, OnRowActivate, OnFocus }

@@ -46,7 +46,17 @@ namespace Infragistics.Win.UltraWinGrid
             _view.DataError += (s, e) => e.ThrowException = false;
             _view.CellBeginEdit += (s, e) => e.Cancel = !OnBeforeEnterEditMode();
             _view.CellValidating += OnViewCellValidating;
-            _view.CellEndEdit += (s, e) => OnAfterExitEditMode();
+            _view.EditingControlShowing += (s, e) =>
+            {
+                var edited = _view.CurrentCell == null ? null : CellAt(_view.CurrentCell.RowIndex, _view.CurrentCell.ColumnIndex);
+                if (edited != null) (_editingEditor = edited.Column.Editor).EditingControl = e.Control;
+            };
+            _view.CellEndEdit += (s, e) =>
+            {
+                if (_editingEditor != null) _editingEditor.EditingControl = null;
+                _editingEditor = null;
+                OnAfterExitEditMode();
+            };
             _view.CurrentCellDirtyStateChanged += (s, e) => { if (_view.IsCurrentCellDirty && _view.CurrentCell is DataGridViewCheckBoxCell) _view.CommitEdit(DataGridViewDataErrorContexts.Commit); };
             _view.KeyDown += (s, e) => OnKeyDown(e);
             _view.KeyUp += (s, e) => OnKeyUp(e);
@@ -64,6 +74,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         private readonly Label _footer;
+        private EmbeddableEditorBase _editingEditor;
 
         public override bool IsInEditMode => _view.IsCurrentCellInEditMode;
 

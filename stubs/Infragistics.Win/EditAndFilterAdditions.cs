@@ -111,3 +111,38 @@ namespace Infragistics.Win
         public int FindStringExact(string text) => ValueListItems.IndexOf(FindByDisplayText(text));
     }
 }
+
+namespace Infragistics.Win
+{
+    public partial class EmbeddableEditorBase
+    {
+        /// <summary>The control the text is typed into while a grid cell of this editor is edited (null otherwise).</summary>
+        internal Control EditingControl { get; set; }
+    }
+
+    public partial class EditorWithText
+    {
+        private TextBox _detached;
+
+        /// <summary>The box the text is typed into: the grid's editing box while a cell is edited.</summary>
+        public TextBox TextBox => EditingControl as TextBox ?? (_detached ??= new TextBox());
+
+        /// <summary>The text typed so far.</summary>
+        public string CurrentEditText => EditingControl?.Text ?? string.Empty;
+
+        /// <summary>The value the typed text stands for: a value list item's data value, else the text; setting it shows its text.</summary>
+        public object Value
+        {
+            get
+            {
+                var text = CurrentEditText;
+                return (ValueList as ValueList)?.FindByDisplayText(text)?.DataValue ?? text;
+            }
+            set
+            {
+                var text = (ValueList as ValueList)?.FindByDataValue(value)?.DisplayText ?? value?.ToString() ?? string.Empty;
+                if (EditingControl != null) EditingControl.Text = text;
+            }
+        }
+    }
+}
