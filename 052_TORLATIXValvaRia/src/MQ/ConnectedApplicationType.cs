@@ -23,4 +23,6 @@ public enum ConnectedApplicationType
 	ValvaRiaArc = 2,      // Named VXDATA internaly, renamed to ValvaRia because it was BIG
 	AlnoLor = 3,       // Named VX3D internaly
     ValvaRiaArcPro = 4,   // A JS application
+	Map = ValvaRiaMap,
+	MapViewer = 5,        // the map opened as a viewer
 }

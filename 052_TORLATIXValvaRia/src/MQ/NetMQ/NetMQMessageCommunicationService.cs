@@ -14,6 +14,7 @@ using TORLATIX.ValvaRia.MQ.Helpers;
 using TORLATIX.ValvaRia.MQ.Model;
 using TORLATIX.ValvaRia.MQ.Serialization;
 using TORLATIX.ValvaRia.MQData;
+using TORLATIX.ValvaRia.MQ.MQData;
 using TORLATIX.ValvaRia.SDK.GIS.Logging;
 using Timer = System.Timers.Timer;
 
@@ -858,7 +859,7 @@ namespace TORLATIX.ValvaRia.MQ.NetMQ
             _vxMessageHandlers.Add("delete", DeleteHandler);
             _vxMessageHandlers.Add("valuelist", ValueListHandler);
             _vxMessageHandlers.Add("templatecaption", TemplateCaptionHandler);
-            _vxMessageHandlers.Add(MQProject.sXMLTag, reader => ParseAndProcess(reader, new WCProject()));
+            _vxMessageHandlers.Add(MQProject.sXMLTag, reader => ParseAndProcess(reader, new TORLATIX.ValvaRia.MQData.WCProject()));
             _vxMessageHandlers.Add(MQNode.sXMLTag, reader => ParseAndProcess(reader, new WCNode()));
             _vxMessageHandlers.Add(MQNodeEntry.sXMLTag, reader => ParseAndProcess(reader, new WCNodeEntry()));
             _vxMessageHandlers.Add(MQNodePart.sXMLTag, reader => ParseAndProcess(reader, new WCNodePart()));
