@@ -132,7 +132,6 @@ using TORLATIX.ValvaRia.Business.Permissions;
 using TORLATIX.Net.Enums;
 using TORLATIX.ValvaRia.LOGIC;
 using TORLATIX.Core.Units;
-using Project = TORLATIX.ValvaRia.DataExchange.Base.BLL.Project;
 
 namespace TORLATIX.App.ValvaRia.VX
 {

@@ -467,7 +467,7 @@ namespace TORLATIX.App.ValvaRia.VX
 			if (!m_JogShuttleActivate || m_JogShuttleInitialised) return;
 
 			clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.EnterMethodMsg, clsCore.enmClassTypes.Multimedia, CLASS_NAME, nameof(JogShuttleInit), "Initialising JogShuttle");
-			if (clsJogShuttle.Init() == clsTech.enmRetCodes.Ok)
+			if (clsJogShuttle.Init() == global::ValvaRia.VideoInterfaces.enmRetCodes.Ok)
 			{
 				m_JogShuttleInitialised = true;
 				clsJogShuttle.evVideoButton += clsJogShuttle_evVideoButton;

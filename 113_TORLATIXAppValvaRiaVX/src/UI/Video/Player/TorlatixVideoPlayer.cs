@@ -103,7 +103,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Video.Player
 
             // If the player fails to start, no picture box events are registered, even though
             // _pictureBox has already been replaced.
-            if (result != clsTech.enmRetCodes.ReturnSuccess)
+            if (result != global::ValvaRia.VideoInterfaces.enmRetCodes.ReturnSuccess)
             {
                 return false;
             }
@@ -160,7 +160,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Video.Player
         {
             ThrowIfDisposed();
 
-            clsTech.enmRetCodes result = clsTech.enmRetCodes.ReturnSuccess;
+            global::ValvaRia.VideoInterfaces.enmRetCodes result = global::ValvaRia.VideoInterfaces.enmRetCodes.ReturnSuccess;
 
             if (_playerType != null)
             {
@@ -176,13 +176,13 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Video.Player
             _state = GetInternalPlayerState();
             EnsureStateChangedIsRaised();
 
-            if (result != clsTech.enmRetCodes.ReturnSuccess)
+            if (result != global::ValvaRia.VideoInterfaces.enmRetCodes.ReturnSuccess)
             {
                 // Player return codes are mapped to the result type. Any code other than the two
                 // known ones is reported as OtherError.
-                if (result == clsTech.enmRetCodes.CantFindSpecifiedMedia)
+                if (result == global::ValvaRia.VideoInterfaces.enmRetCodes.CantFindSpecifiedMedia)
                     return VideoLoadResultType.FileNotFound;
-                else if (result == clsTech.enmRetCodes.CantCreateFilterGraph)
+                else if (result == global::ValvaRia.VideoInterfaces.enmRetCodes.CantCreateFilterGraph)
                     return VideoLoadResultType.FileNotSupported;
                 else
                     return VideoLoadResultType.OtherError;
@@ -482,7 +482,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Video.Player
             ThrowIfDisposed();
             var result = _player.ExecuteFunction(clsVideoPlayback.enmVPFuncID.UnlockLicense);
 
-            return result == clsTech.enmRetCodes.ReturnSuccess;
+            return result == global::ValvaRia.VideoInterfaces.enmRetCodes.ReturnSuccess;
         }
 
         public System.Drawing.Bitmap GetFrame()
@@ -501,7 +501,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Video.Player
             {
                 var result = _player.ExecuteFunction(clsVideoPlayback.enmVPFuncID.GrabPitcture, targetFilePath);
 
-                return result == clsTech.enmRetCodes.ReturnSuccess;
+                return result == global::ValvaRia.VideoInterfaces.enmRetCodes.ReturnSuccess;
 
             }
             catch (Exception ex)

@@ -132,7 +132,7 @@ internal class TorlatixVideoRecorder : IVideoRecorder
         {
             _vcr.DeviceName = deviceName;
             var result = _vcr.Init(_pictureBox.Handle);
-            if (result != clsTech.enmRetCodes.rcOkay)
+            if (result != global::ValvaRia.VideoInterfaces.enmRetCodes.rcOkay)
             {
                 _vcr = null;
                 Super.StartValvaRiaCOMM(null, true);
@@ -249,7 +249,7 @@ internal class TorlatixVideoRecorder : IVideoRecorder
     public RecorderResult StartDevice()
     {
         var result = _vcr.StartDevice();
-        if (result != clsTech.enmRetCodes.rcOkay)
+        if (result != global::ValvaRia.VideoInterfaces.enmRetCodes.rcOkay)
         {
             return RecorderResult.Failure(result.ToString());
         }
@@ -265,7 +265,7 @@ internal class TorlatixVideoRecorder : IVideoRecorder
     {
         var result = _vcr.StartRecord(ref fileName);
         var net = TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense;
-        if (result != clsTech.enmRetCodes.rcOkay)
+        if (result != global::ValvaRia.VideoInterfaces.enmRetCodes.rcOkay)
         {
             return RecorderResult.Failure(result.ToString());
         }
@@ -285,7 +285,7 @@ internal class TorlatixVideoRecorder : IVideoRecorder
     public RecorderResult StopRecording()
     {
         var result = _vcr.StopRecord();
-        if (result != clsTech.enmRetCodes.rcOkay)
+        if (result != global::ValvaRia.VideoInterfaces.enmRetCodes.rcOkay)
         {
             return RecorderResult.Failure(result.ToString());
         }
@@ -297,7 +297,7 @@ internal class TorlatixVideoRecorder : IVideoRecorder
     public RecorderResult PauseRecording()
     {
         var result =_vcr.PauseRecord();
-        if (result != clsTech.enmRetCodes.rcOkay)
+        if (result != global::ValvaRia.VideoInterfaces.enmRetCodes.rcOkay)
         {
             return RecorderResult.Failure(result.ToString());
         }
@@ -309,7 +309,7 @@ internal class TorlatixVideoRecorder : IVideoRecorder
     public RecorderResult ResumeRecording()
     {
         var result = _vcr.ResumeRecord();
-        if (result != clsTech.enmRetCodes.rcOkay)
+        if (result != global::ValvaRia.VideoInterfaces.enmRetCodes.rcOkay)
         {
             return RecorderResult.Failure(result.ToString());
         }
@@ -328,7 +328,7 @@ internal class TorlatixVideoRecorder : IVideoRecorder
     public RecorderResult GrabPicture(ref string path, PictureType pictureType, int quality)
     {
         var result = _vcr.GrabPicture(ref path, pictureType.ToClsPictureType(), quality);
-        if (result != clsTech.enmRetCodes.rcOkay)
+        if (result != global::ValvaRia.VideoInterfaces.enmRetCodes.rcOkay)
         {
             return RecorderResult.Failure(result.ToString());
         }
