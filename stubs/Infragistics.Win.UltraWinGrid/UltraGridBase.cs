@@ -51,7 +51,8 @@ namespace Infragistics.Win.UltraWinGrid
         public event EventHandler AfterRowActivate;
         public event EventHandler AfterCellActivate;
         public event CancelableCellEventHandler BeforeCellActivate;
-        public event CancelableCellEventHandler BeforeCellDeactivate;
+        /// <summary>Raised with the leaving cell's CancelableCellEventArgs; a handler may keep the cell active.</summary>
+        public event CancelEventHandler BeforeCellDeactivate;
         public event RowEventHandler AfterRowUpdate;
         public event CancelableRowEventHandler BeforeRowUpdate;
         public event RowEventHandler AfterRowExpanded;

@@ -14,7 +14,7 @@ namespace Infragistics.Win.UltraWinTabControl
 {
     public enum UltraTabControlStyle { Default, Office, VisualStudio, Flat, Excel, Wizard, StateButtons, PropertyPage, Office2007Ribbon, VisualStudio2005, Office2013 }
 
-    public enum ViewStyle { Default, Standard, Office2003, Office2007, VisualStudio, VisualStudio2005, Office }
+    public enum ViewStyle { Default, Standard, Office2003, Office2007, VisualStudio, VisualStudio2005, Office, Office2007Ribbon }
 
     /// <summary>The element of a tab control's header area.</summary>
     public partial class TabHeaderAreaUIElement : UIElement

@@ -18,7 +18,7 @@ namespace Infragistics.Win.UltraWinTree
 
     public enum ExpandAllType { Always, OnlyNodesWithChildren }
 
-    public enum UltraTreeAction { None, ExpandNode, CollapseNode, FirstNode, LastNode, NextNode, PrevNode, EnterEditMode, ExitEditMode, SelectActiveNode, ToggleCheckbox }
+    public enum UltraTreeAction { None, ExpandNode, CollapseNode, FirstNode, LastNode, NextNode, PrevNode, EnterEditMode, ExitEditMode, SelectActiveNode, ToggleCheckbox, ClearSelection, FirstActive }
 
     public partial class Override
     {
@@ -304,8 +304,19 @@ namespace Infragistics.Win.UltraWinTree
 
         public void CollapseAll() { foreach (var n in AllNodes(Nodes)) n.Expanded = false; }
 
+        public bool PerformAction(UltraTreeAction action, bool shift, bool ctrl) => PerformAction(action);
+
         public bool PerformAction(UltraTreeAction action)
         {
+            if (action == UltraTreeAction.ClearSelection) { foreach (var n in SelectedNodes.ToList()) SetSelected(n, false); return true; }
+            if (action == UltraTreeAction.FirstActive)
+            {
+                // The first visible node becomes the active one.
+                var first = Nodes.Cast<UltraTreeNode>().FirstOrDefault(n => n.Visible);
+                if (first == null) return false;
+                ActiveNode = first;
+                return true;
+            }
             if (_active == null) return false;
             switch (action)
             {

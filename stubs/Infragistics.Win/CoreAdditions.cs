@@ -7,6 +7,8 @@ namespace Infragistics.Win
     public partial class AppearanceBase
     {
         public Alpha ForegroundAlpha { get; set; }
+        public Alpha BorderAlpha { get; set; }
+        public System.Drawing.Color BorderColor2 { get; set; }
 
         public string TextHAlignAsString
         {

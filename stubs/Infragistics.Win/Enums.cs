@@ -8,7 +8,7 @@ namespace Infragistics.Win
 
     public enum VAlign { Default, Top, Middle, Bottom }
 
-    public enum UIElementBorderStyle { Default, None, Solid, Dashed, Dotted, Inset, Raised, InsetSoft, RaisedSoft, Etched, Rounded1, Rounded4, TwoColor, WindowsVista, SolidAlphaBlend, RaisedSoftCompact }
+    public enum UIElementBorderStyle { Default, None, Solid, Dashed, Dotted, Inset, Raised, InsetSoft, RaisedSoft, Etched, Rounded1, Rounded4, TwoColor, WindowsVista, SolidAlphaBlend, RaisedSoftCompact, LowSouthEastLowNorthWest }
 
     public enum TextTrimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
 
