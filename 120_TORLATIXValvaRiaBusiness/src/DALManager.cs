@@ -29,7 +29,7 @@ namespace TORLATIX.ValvaRia.Business
         /// The column name is written in square brackets so that it is read as an identifier. The
         /// brackets also hold if a name collides with a SQL keyword.
         /// </summary>
-        public ComparisonOperator JPX_Job_FK
+        public TORLATIX.Data.ComparisonOperator JPX_Job_FK
         {
             get
             {
@@ -54,7 +54,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator JPX_Participant_REF
+        public TORLATIX.Data.ComparisonOperator JPX_Participant_REF
         {
             get
             {
@@ -70,7 +70,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator JPX_PK
+        public TORLATIX.Data.ComparisonOperator JPX_PK
         {
             get
             {
@@ -86,7 +86,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator JPX_TimeStamp
+        public TORLATIX.Data.ComparisonOperator JPX_TimeStamp
         {
             get
             {
@@ -102,7 +102,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator JPX_Type
+        public TORLATIX.Data.ComparisonOperator JPX_Type
         {
             get
             {
@@ -142,7 +142,7 @@ namespace TORLATIX.ValvaRia.Business
         /// Each read appends the column once. Reading SOC_Deleted twice for one condition puts the
         /// name into the SQL twice.
         /// </summary>
-        public ComparisonOperator SOC_Deleted
+        public TORLATIX.Data.ComparisonOperator SOC_Deleted
         {
             get
             {
@@ -161,7 +161,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator SOC_InletBranches
+        public TORLATIX.Data.ComparisonOperator SOC_InletBranches
         {
             get
             {
@@ -177,7 +177,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator SOC_InletLists
+        public TORLATIX.Data.ComparisonOperator SOC_InletLists
         {
             get
             {
@@ -193,7 +193,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator SOC_InnerDiameter
+        public TORLATIX.Data.ComparisonOperator SOC_InnerDiameter
         {
             get
             {
@@ -209,7 +209,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator SOC_Material
+        public TORLATIX.Data.ComparisonOperator SOC_Material
         {
             get
             {
@@ -225,7 +225,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator SOC_Memo
+        public TORLATIX.Data.ComparisonOperator SOC_Memo
         {
             get
             {
@@ -241,7 +241,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator SOC_Node_FK
+        public TORLATIX.Data.ComparisonOperator SOC_Node_FK
         {
             get
             {
@@ -257,7 +257,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator SOC_OuterDiameter
+        public TORLATIX.Data.ComparisonOperator SOC_OuterDiameter
         {
             get
             {
@@ -273,7 +273,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator SOC_PackerLength
+        public TORLATIX.Data.ComparisonOperator SOC_PackerLength
         {
             get
             {
@@ -289,7 +289,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator SOC_Picture
+        public TORLATIX.Data.ComparisonOperator SOC_Picture
         {
             get
             {
@@ -305,7 +305,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator SOC_PK
+        public TORLATIX.Data.ComparisonOperator SOC_PK
         {
             get
             {
@@ -321,7 +321,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator SOC_Point_REF
+        public TORLATIX.Data.ComparisonOperator SOC_Point_REF
         {
             get
             {
@@ -337,7 +337,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator SOC_Position
+        public TORLATIX.Data.ComparisonOperator SOC_Position
         {
             get
             {
@@ -353,7 +353,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator SOC_Shape
+        public TORLATIX.Data.ComparisonOperator SOC_Shape
         {
             get
             {
@@ -369,7 +369,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator SOC_SortOrder
+        public TORLATIX.Data.ComparisonOperator SOC_SortOrder
         {
             get
             {
@@ -385,7 +385,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator SOC_Surface
+        public TORLATIX.Data.ComparisonOperator SOC_Surface
         {
             get
             {
@@ -401,7 +401,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator SOC_SurfaceExtra
+        public TORLATIX.Data.ComparisonOperator SOC_SurfaceExtra
         {
             get
             {
@@ -417,7 +417,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator SOC_SurfaceOther
+        public TORLATIX.Data.ComparisonOperator SOC_SurfaceOther
         {
             get
             {
@@ -433,7 +433,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator SOC_SurfaceSensor
+        public TORLATIX.Data.ComparisonOperator SOC_SurfaceSensor
         {
             get
             {
@@ -449,7 +449,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator SOC_SurfaceTank
+        public TORLATIX.Data.ComparisonOperator SOC_SurfaceTank
         {
             get
             {
@@ -465,7 +465,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator SOC_SysData
+        public TORLATIX.Data.ComparisonOperator SOC_SysData
         {
             get
             {
@@ -481,7 +481,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator SOC_TimeStamp
+        public TORLATIX.Data.ComparisonOperator SOC_TimeStamp
         {
             get
             {
@@ -497,7 +497,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator SOC_TubeInnerDiameter
+        public TORLATIX.Data.ComparisonOperator SOC_TubeInnerDiameter
         {
             get
             {
@@ -513,7 +513,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator SOC_TubeLength
+        public TORLATIX.Data.ComparisonOperator SOC_TubeLength
         {
             get
             {
@@ -529,7 +529,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator SOC_Type
+        public TORLATIX.Data.ComparisonOperator SOC_Type
         {
             get
             {
@@ -545,7 +545,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator SOC_Volume
+        public TORLATIX.Data.ComparisonOperator SOC_Volume
         {
             get
             {
@@ -561,7 +561,7 @@ namespace TORLATIX.ValvaRia.Business
             }
         }
 
-        public ComparisonOperator SOC_VolumeExtra
+        public TORLATIX.Data.ComparisonOperator SOC_VolumeExtra
         {
             get
             {
@@ -582,7 +582,7 @@ namespace TORLATIX.ValvaRia.Business
         /// must match the column name in the table exactly, so the two must be changed together or
         /// not at all.
         /// </summary>
-        public ComparisonOperator SOC_VolumnOther
+        public TORLATIX.Data.ComparisonOperator SOC_VolumnOther
         {
             get
             {

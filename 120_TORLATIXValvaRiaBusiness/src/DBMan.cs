@@ -42,7 +42,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // The type is compared as an int, so m_queryType has to hold the integer value of
                 // SQLQueryType.Select for the select form to be chosen.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QPARAM.PX_BaseCode_FK;
                 else
                     m_queryBuilder.m_sqlString += QPARAM_MOD.PX_BaseCode_FK;
@@ -61,7 +61,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QPARAM.PX_CharExt_FK;
                 else
                     m_queryBuilder.m_sqlString += QPARAM_MOD.PX_CharExt_FK;
@@ -74,7 +74,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QPARAM.PX_ClockType;
                 else
                     m_queryBuilder.m_sqlString += QPARAM_MOD.PX_ClockType;
@@ -93,7 +93,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QPARAM.PX_Column_ID;
                 else
                     m_queryBuilder.m_sqlString += QPARAM_MOD.PX_Column_ID;
@@ -106,7 +106,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QPARAM.PX_Default;
                 else
                     m_queryBuilder.m_sqlString += QPARAM_MOD.PX_Default;
@@ -119,7 +119,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QPARAM.PX_Deleted;
                 else
                     m_queryBuilder.m_sqlString += QPARAM_MOD.PX_Deleted;
@@ -132,7 +132,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QPARAM.PX_DisplayFmt;
                 else
                     m_queryBuilder.m_sqlString += QPARAM_MOD.PX_DisplayFmt;
@@ -145,7 +145,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QPARAM.PX_InputFmt;
                 else
                     m_queryBuilder.m_sqlString += QPARAM_MOD.PX_InputFmt;
@@ -158,7 +158,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QPARAM.PX_Length;
                 else
                     m_queryBuilder.m_sqlString += QPARAM_MOD.PX_Length;
@@ -171,7 +171,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QPARAM.PX_LinkedTo_REF;
                 else
                     m_queryBuilder.m_sqlString += QPARAM_MOD.PX_LinkedTo_REF;
@@ -184,7 +184,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QPARAM.PX_ListClass_ID;
                 else
                     m_queryBuilder.m_sqlString += QPARAM_MOD.PX_ListClass_ID;
@@ -197,7 +197,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QPARAM.PX_Mandatory;
                 else
                     m_queryBuilder.m_sqlString += QPARAM_MOD.PX_Mandatory;
@@ -210,7 +210,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QPARAM.PX_Param_FK;
                 else
                     m_queryBuilder.m_sqlString += QPARAM_MOD.PX_Param_FK;
@@ -227,7 +227,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QPARAM.PX_PK;
                 else
                     m_queryBuilder.m_sqlString += QPARAM_MOD.PX_PK;
@@ -240,7 +240,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QPARAM.PX_Precision;
                 else
                     m_queryBuilder.m_sqlString += QPARAM_MOD.PX_Precision;
@@ -253,7 +253,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QPARAM.PX_RangeFrom;
                 else
                     m_queryBuilder.m_sqlString += QPARAM_MOD.PX_RangeFrom;
@@ -266,7 +266,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QPARAM.PX_RangeTo;
                 else
                     m_queryBuilder.m_sqlString += QPARAM_MOD.PX_RangeTo;
@@ -279,7 +279,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QPARAM.PX_Steps;
                 else
                     m_queryBuilder.m_sqlString += QPARAM_MOD.PX_Steps;
@@ -292,7 +292,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QPARAM.PX_SysData;
                 else
                     m_queryBuilder.m_sqlString += QPARAM_MOD.PX_SysData;
@@ -305,7 +305,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QPARAM.PX_TimeStamp;
                 else
                     m_queryBuilder.m_sqlString += QPARAM_MOD.PX_TimeStamp;
@@ -318,7 +318,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QPARAM.PX_Visible;
                 else
                     m_queryBuilder.m_sqlString += QPARAM_MOD.PX_Visible;
@@ -359,7 +359,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QDAT_SELECT.DAT_Collective;
                 else
                     m_queryBuilder.m_sqlString += QDAT_MOD.DAT_Collective;
@@ -373,7 +373,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QDAT_SELECT.DAT_Deleted;
                 else
                     m_queryBuilder.m_sqlString += QDAT_MOD.DAT_Deleted;
@@ -386,7 +386,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QDAT_SELECT.DAT_Description;
                 else
                     m_queryBuilder.m_sqlString += QDAT_MOD.DAT_Description;
@@ -403,7 +403,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QDAT_SELECT.DAT_PK;
                 else
                     m_queryBuilder.m_sqlString += QDAT_MOD.DAT_PK;
@@ -416,7 +416,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QDAT_SELECT.DAT_Profile_FK;
                 else
                     m_queryBuilder.m_sqlString += QDAT_MOD.DAT_Profile_FK;
@@ -429,7 +429,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QDAT_SELECT.DAT_SortOrder;
                 else
                     m_queryBuilder.m_sqlString += QDAT_MOD.DAT_SortOrder;
@@ -442,7 +442,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QDAT_SELECT.DAT_SysData;
                 else
                     m_queryBuilder.m_sqlString += QDAT_MOD.DAT_SysData;
@@ -455,7 +455,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QDAT_SELECT.DAT_Table_ID;
                 else
                     m_queryBuilder.m_sqlString += QDAT_MOD.DAT_Table_ID;
@@ -468,7 +468,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QDAT_SELECT.DAT_TimeStamp;
                 else
                     m_queryBuilder.m_sqlString += QDAT_MOD.DAT_TimeStamp;
@@ -485,7 +485,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)SQLQueryType.Select)
                     m_queryBuilder.m_sqlString += QDAT_SELECT.DAT_Type;
                 else
                     m_queryBuilder.m_sqlString += QDAT_MOD.DAT_Type;

@@ -3,6 +3,9 @@ using System.Data.SqlTypes;
 using System.Xml.Serialization;
 
 
+using TORLATIX.ValvaRia.Business.Collections;
+using TORLATIX.ValvaRia.Business.DBConnector;
+using TORLATIX.Spatial;
 
 
 namespace  TORLATIX.ValvaRia.Business
@@ -30,7 +33,7 @@ namespace  TORLATIX.ValvaRia.Business
 			{
 				// In PREPARE mode the column is written bare, otherwise qualified as
 				// [JobPosition_EXT].[Deleted] so it stays unambiguous in joins.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
 					m_queryBuilder.m_sqlString += " [Deleted] ";
 				else
 					m_queryBuilder.m_sqlString += " [JobPosition_EXT].[Deleted] ";
@@ -50,7 +53,7 @@ namespace  TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
 					m_queryBuilder.m_sqlString += " [VonMeter] ";
 				else
 					m_queryBuilder.m_sqlString += " [JobPosition_EXT].[VonMeter] ";
@@ -64,7 +67,7 @@ namespace  TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
 					m_queryBuilder.m_sqlString += " [JobPosition_FK] ";
 				else
 					m_queryBuilder.m_sqlString += " [JobPosition_EXT].[JobPosition_FK] ";
@@ -78,7 +81,7 @@ namespace  TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
 					m_queryBuilder.m_sqlString += " [ID] ";
 				else
 					m_queryBuilder.m_sqlString += " [JobPosition_EXT].[ID] ";
@@ -92,7 +95,7 @@ namespace  TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
 					m_queryBuilder.m_sqlString += " [SortOrder] ";
 				else
 					m_queryBuilder.m_sqlString += " [JobPosition_EXT].[SortOrder] ";
@@ -106,7 +109,7 @@ namespace  TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
 					m_queryBuilder.m_sqlString += " [SysData] ";
 				else
 					m_queryBuilder.m_sqlString += " [JobPosition_EXT].[SysData] ";
@@ -124,7 +127,7 @@ namespace  TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
 					m_queryBuilder.m_sqlString += " [Matterial] ";
 				else
 					m_queryBuilder.m_sqlString += " [JobPosition_EXT].[Matterial] ";
@@ -138,7 +141,7 @@ namespace  TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
 					m_queryBuilder.m_sqlString += " [Timestamp] ";
 				else
 					m_queryBuilder.m_sqlString += " [JobPosition_EXT].[Timestamp] ";
@@ -155,7 +158,7 @@ namespace  TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
 					m_queryBuilder.m_sqlString += " [BisMeter] ";
 				else
 					m_queryBuilder.m_sqlString += " [JobPosition_EXT].[BisMeter] ";
@@ -169,7 +172,7 @@ namespace  TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
 					m_queryBuilder.m_sqlString += " [Type] ";
 				else
 					m_queryBuilder.m_sqlString += " [JobPosition_EXT].[Type] ";

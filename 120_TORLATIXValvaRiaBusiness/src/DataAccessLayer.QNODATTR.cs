@@ -2,6 +2,9 @@ using System.Data.SqlTypes;
 using System.Xml.Serialization;
 
 
+using TORLATIX.ValvaRia.Business.Collections;
+using TORLATIX.ValvaRia.Business.DBConnector;
+using TORLATIX.Spatial;
 
 
 namespace  TORLATIX.ValvaRia.Business
@@ -25,7 +28,7 @@ namespace  TORLATIX.ValvaRia.Business
 			{
 				// PREPARE mode writes the bare column name; every other query type prefixes
 				// [NodAttr].
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
 					m_queryBuilder.m_sqlString += " [AttributeID] ";
 				else
 					m_queryBuilder.m_sqlString += " [NodAttr].[AttributeID] ";
@@ -40,7 +43,7 @@ namespace  TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
 					m_queryBuilder.m_sqlString += " [Deleted] ";
 				else
 					m_queryBuilder.m_sqlString += " [NodAttr].[Deleted] ";
@@ -54,7 +57,7 @@ namespace  TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
 					m_queryBuilder.m_sqlString += " [Description] ";
 				else
 					m_queryBuilder.m_sqlString += " [NodAttr].[Description] ";
@@ -68,7 +71,7 @@ namespace  TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
 					m_queryBuilder.m_sqlString += " [Node_FK] ";
 				else
 					m_queryBuilder.m_sqlString += " [NodAttr].[Node_FK] ";
@@ -85,7 +88,7 @@ namespace  TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
 					m_queryBuilder.m_sqlString += " [ID] ";
 				else
 					m_queryBuilder.m_sqlString += " [NodAttr].[ID] ";
@@ -100,7 +103,7 @@ namespace  TORLATIX.ValvaRia.Business
 			get
 			{
 				// Adds the Shape_WKT column, the same way as the other columns.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
 					m_queryBuilder.m_sqlString += " [Shape_WKT] ";
 				else
 					m_queryBuilder.m_sqlString += " [NodAttr].[Shape_WKT] ";
@@ -114,7 +117,7 @@ namespace  TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
 					m_queryBuilder.m_sqlString += " [SortOrder] ";
 				else
 					m_queryBuilder.m_sqlString += " [NodAttr].[SortOrder] ";
@@ -128,7 +131,7 @@ namespace  TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
 					m_queryBuilder.m_sqlString += " [SysData] ";
 				else
 					m_queryBuilder.m_sqlString += " [NodAttr].[SysData] ";
@@ -142,7 +145,7 @@ namespace  TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)QueryType.PREPARE)
 					m_queryBuilder.m_sqlString += " [Timestamp] ";
 				else
 					m_queryBuilder.m_sqlString += " [NodAttr].[Timestamp] ";

@@ -31,7 +31,7 @@ namespace TORLATIX.ValvaRia.Business
                // to the shared SQL text. Reading it twice, or evaluating it in a debugger watch,
                // writes the column into the query twice.
                if (this.m_queryBuilder.m_queryType ==
-                  2)
+                  TORLATIX.ValvaRia.Business.SQLQueryTypes.QueryTypeAlias)
                   m_queryBuilder.m_sqlString += "OMM.Deleted ";
                else
                   m_queryBuilder.m_sqlString += "Deleted ";
@@ -57,7 +57,7 @@ namespace TORLATIX.ValvaRia.Business
          get
          {
                if (this.m_queryBuilder.m_queryType ==
-                  2)
+                  TORLATIX.ValvaRia.Business.SQLQueryTypes.QueryTypeAlias)
                   m_queryBuilder.m_sqlString += "OMM.FileName ";
                else
                   m_queryBuilder.m_sqlString += "FileName ";
@@ -80,7 +80,7 @@ namespace TORLATIX.ValvaRia.Business
          get
          {
                if (this.m_queryBuilder.m_queryType ==
-                  2)
+                  TORLATIX.ValvaRia.Business.SQLQueryTypes.QueryTypeAlias)
                   m_queryBuilder.m_sqlString += "OMM.FileNo ";
                else
                   m_queryBuilder.m_sqlString += "FileNo ";
@@ -103,7 +103,7 @@ namespace TORLATIX.ValvaRia.Business
          get
          {
                if (this.m_queryBuilder.m_queryType ==
-                  2)
+                  TORLATIX.ValvaRia.Business.SQLQueryTypes.QueryTypeAlias)
                   m_queryBuilder.m_sqlString += "OMM.FilePath ";
                else
                   m_queryBuilder.m_sqlString += "FilePath ";
@@ -126,7 +126,7 @@ namespace TORLATIX.ValvaRia.Business
          get
          {
                if (this.m_queryBuilder.m_queryType ==
-                  2)
+                  TORLATIX.ValvaRia.Business.SQLQueryTypes.QueryTypeAlias)
                   m_queryBuilder.m_sqlString += "OMM.FileType ";
                else
                   m_queryBuilder.m_sqlString += "FileType ";
@@ -149,7 +149,7 @@ namespace TORLATIX.ValvaRia.Business
          get
          {
                if (this.m_queryBuilder.m_queryType ==
-                  2)
+                  TORLATIX.ValvaRia.Business.SQLQueryTypes.QueryTypeAlias)
                   m_queryBuilder.m_sqlString += "OMM.HostDir_REF ";
                else
                   m_queryBuilder.m_sqlString += "HostDir_REF ";
@@ -175,7 +175,7 @@ namespace TORLATIX.ValvaRia.Business
                // rather than a keyword. Dropping the brackets would change how the statement
                // parses.
                if (this.m_queryBuilder.m_queryType ==
-                  2)
+                  TORLATIX.ValvaRia.Business.SQLQueryTypes.QueryTypeAlias)
                   m_queryBuilder.m_sqlString += "OMM.[Key] ";
                else
                   m_queryBuilder.m_sqlString += "[Key] ";
@@ -198,7 +198,7 @@ namespace TORLATIX.ValvaRia.Business
          get
          {
                if (this.m_queryBuilder.m_queryType ==
-                  2)
+                  TORLATIX.ValvaRia.Business.SQLQueryTypes.QueryTypeAlias)
                   m_queryBuilder.m_sqlString += "OMM.Observation_FK ";
                else
                   m_queryBuilder.m_sqlString += "Observation_FK ";
@@ -223,7 +223,7 @@ namespace TORLATIX.ValvaRia.Business
                // Bare "PK" is shared by OMM, UDC and GOX. Only the aliased query type tells these
                // apart.
                if (this.m_queryBuilder.m_queryType ==
-                  2)
+                  TORLATIX.ValvaRia.Business.SQLQueryTypes.QueryTypeAlias)
                   m_queryBuilder.m_sqlString += "OMM.PK ";
                else
                   m_queryBuilder.m_sqlString += "PK ";
@@ -246,7 +246,7 @@ namespace TORLATIX.ValvaRia.Business
          get
          {
                if (this.m_queryBuilder.m_queryType ==
-                  2)
+                  TORLATIX.ValvaRia.Business.SQLQueryTypes.QueryTypeAlias)
                   m_queryBuilder.m_sqlString += "OMM.SortOrder ";
                else
                   m_queryBuilder.m_sqlString += "SortOrder ";
@@ -269,7 +269,7 @@ namespace TORLATIX.ValvaRia.Business
          get
          {
                if (this.m_queryBuilder.m_queryType ==
-                  2)
+                  TORLATIX.ValvaRia.Business.SQLQueryTypes.QueryTypeAlias)
                   m_queryBuilder.m_sqlString += "OMM.SysData ";
                else
                   m_queryBuilder.m_sqlString += "SysData ";
@@ -292,7 +292,7 @@ namespace TORLATIX.ValvaRia.Business
          get
          {
                if (this.m_queryBuilder.m_queryType ==
-                  2)
+                  TORLATIX.ValvaRia.Business.SQLQueryTypes.QueryTypeAlias)
                   m_queryBuilder.m_sqlString += "OMM.TargetDisk ";
                else
                   m_queryBuilder.m_sqlString += "TargetDisk ";
@@ -315,7 +315,7 @@ namespace TORLATIX.ValvaRia.Business
          get
          {
                if (this.m_queryBuilder.m_queryType ==
-                  2)
+                  TORLATIX.ValvaRia.Business.SQLQueryTypes.QueryTypeAlias)
                   m_queryBuilder.m_sqlString += "OMM.TargetName ";
                else
                   m_queryBuilder.m_sqlString += "TargetName ";
@@ -340,7 +340,7 @@ namespace TORLATIX.ValvaRia.Business
                // TimeStamp exists in all three tables. The unaliased form names no table, so any
                // join needs QueryTypeAlias to keep it distinct.
                if (this.m_queryBuilder.m_queryType ==
-                  2)
+                  TORLATIX.ValvaRia.Business.SQLQueryTypes.QueryTypeAlias)
                   m_queryBuilder.m_sqlString += "OMM.TimeStamp ";
                else
                   m_queryBuilder.m_sqlString += "TimeStamp ";
@@ -364,7 +364,7 @@ namespace TORLATIX.ValvaRia.Business
          {
                // Type is written unbracketed in both branches, unlike [Key] and [Source].
                if (this.m_queryBuilder.m_queryType ==
-                  2)
+                  TORLATIX.ValvaRia.Business.SQLQueryTypes.QueryTypeAlias)
                   m_queryBuilder.m_sqlString += "OMM.Type ";
                else
                   m_queryBuilder.m_sqlString += "Type ";
@@ -409,7 +409,7 @@ namespace TORLATIX.ValvaRia.Business
                // Uses the UDC alias in aliased queries. Deleted, PK, SortOrder, SysData and
                // TimeStamp have the same bare names here as in QNODOBSMM.
                if (this.m_queryBuilder.m_queryType ==
-                  2)
+                  TORLATIX.ValvaRia.Business.SQLQueryTypes.QueryTypeAlias)
                   m_queryBuilder.m_sqlString += "UDC.Deleted ";
                else
                   m_queryBuilder.m_sqlString += "Deleted ";
@@ -432,7 +432,7 @@ namespace TORLATIX.ValvaRia.Business
          get
          {
                if (this.m_queryBuilder.m_queryType ==
-                  2)
+                  TORLATIX.ValvaRia.Business.SQLQueryTypes.QueryTypeAlias)
                   m_queryBuilder.m_sqlString += "UDC.Description ";
                else
                   m_queryBuilder.m_sqlString += "Description ";
@@ -455,7 +455,7 @@ namespace TORLATIX.ValvaRia.Business
          get
          {
                if (this.m_queryBuilder.m_queryType ==
-                  2)
+                  TORLATIX.ValvaRia.Business.SQLQueryTypes.QueryTypeAlias)
                   m_queryBuilder.m_sqlString += "UDC.PK ";
                else
                   m_queryBuilder.m_sqlString += "PK ";
@@ -478,7 +478,7 @@ namespace TORLATIX.ValvaRia.Business
          get
          {
                if (this.m_queryBuilder.m_queryType ==
-                  2)
+                  TORLATIX.ValvaRia.Business.SQLQueryTypes.QueryTypeAlias)
                   m_queryBuilder.m_sqlString += "UDC.SortOrder ";
                else
                   m_queryBuilder.m_sqlString += "SortOrder ";
@@ -501,7 +501,7 @@ namespace TORLATIX.ValvaRia.Business
          get
          {
                if (this.m_queryBuilder.m_queryType ==
-                  2)
+                  TORLATIX.ValvaRia.Business.SQLQueryTypes.QueryTypeAlias)
                   m_queryBuilder.m_sqlString += "UDC.SysData ";
                else
                   m_queryBuilder.m_sqlString += "SysData ";
@@ -524,7 +524,7 @@ namespace TORLATIX.ValvaRia.Business
          get
          {
                if (this.m_queryBuilder.m_queryType ==
-                  2)
+                  TORLATIX.ValvaRia.Business.SQLQueryTypes.QueryTypeAlias)
                   m_queryBuilder.m_sqlString += "UDC.TimeStamp ";
                else
                   m_queryBuilder.m_sqlString += "TimeStamp ";
@@ -551,7 +551,7 @@ namespace TORLATIX.ValvaRia.Business
          get
          {
                if (this.m_queryBuilder.m_queryType ==
-                  2)
+                  TORLATIX.ValvaRia.Business.SQLQueryTypes.QueryTypeAlias)
                   m_queryBuilder.m_sqlString += "View_UDC.[Source] ";
                else
                   m_queryBuilder.m_sqlString += "[Source] ";
@@ -592,7 +592,7 @@ namespace TORLATIX.ValvaRia.Business
          {
                // Aliased queries get the GOX prefix. Otherwise the column is written bare.
                if (this.m_queryBuilder.m_queryType ==
-                  2)
+                  TORLATIX.ValvaRia.Business.SQLQueryTypes.QueryTypeAlias)
                   m_queryBuilder.m_sqlString += "GOX.GeoObject_FK ";
                else
                   m_queryBuilder.m_sqlString += "GeoObject_FK ";
@@ -615,7 +615,7 @@ namespace TORLATIX.ValvaRia.Business
          get
          {
                if (this.m_queryBuilder.m_queryType ==
-                  2)
+                  TORLATIX.ValvaRia.Business.SQLQueryTypes.QueryTypeAlias)
                   m_queryBuilder.m_sqlString += "GOX.PK ";
                else
                   m_queryBuilder.m_sqlString += "PK ";
@@ -638,7 +638,7 @@ namespace TORLATIX.ValvaRia.Business
          get
          {
                if (this.m_queryBuilder.m_queryType ==
-                  2)
+                  TORLATIX.ValvaRia.Business.SQLQueryTypes.QueryTypeAlias)
                   m_queryBuilder.m_sqlString += "GOX.Record_REF ";
                else
                   m_queryBuilder.m_sqlString += "Record_REF ";
@@ -661,7 +661,7 @@ namespace TORLATIX.ValvaRia.Business
          get
          {
                if (this.m_queryBuilder.m_queryType ==
-                  2)
+                  TORLATIX.ValvaRia.Business.SQLQueryTypes.QueryTypeAlias)
                   m_queryBuilder.m_sqlString += "GOX.TableDir_REF ";
                else
                   m_queryBuilder.m_sqlString += "TableDir_REF ";
@@ -686,7 +686,7 @@ namespace TORLATIX.ValvaRia.Business
                // TimeStamp and PK overlap with the other two tables. Use the aliased query type
                // whenever GOX is joined with them.
                if (this.m_queryBuilder.m_queryType ==
-                  2)
+                  TORLATIX.ValvaRia.Business.SQLQueryTypes.QueryTypeAlias)
                   m_queryBuilder.m_sqlString += "GOX.TimeStamp ";
                else
                   m_queryBuilder.m_sqlString += "TimeStamp ";

@@ -25,7 +25,7 @@ namespace TORLATIX.ValvaRia.Business
                 // Only TYP_SELECT gets the "metaobj." alias; every other query type gets the bare
                 // column name. A select built through this class therefore relies on the table
                 // being aliased metaobj in its FROM clause.
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "metaobj.OBJ_Deleted";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "metaobj.OBJ_Deleted";
                 else m_queryBuilder.m_sqlString += "OBJ_Deleted";
                 // A new ComparisonOperator is returned on every read; it holds no column state of
                 // its own, only the shared builder, so the column name must already be in
@@ -33,37 +33,37 @@ namespace TORLATIX.ValvaRia.Business
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator OBJ_Foreign_REF { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "metaobj.OBJ_Foreign_REF";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "metaobj.OBJ_Foreign_REF";
                 else m_queryBuilder.m_sqlString += "OBJ_Foreign_REF";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator OBJ_Key { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "metaobj.OBJ_Key";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "metaobj.OBJ_Key";
                 else m_queryBuilder.m_sqlString += "OBJ_Key";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator OBJ_PK { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "metaobj.OBJ_PK";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "metaobj.OBJ_PK";
                 else m_queryBuilder.m_sqlString += "OBJ_PK";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator OBJ_ProjDir_REF { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "metaobj.OBJ_ProjDir_REF";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "metaobj.OBJ_ProjDir_REF";
                 else m_queryBuilder.m_sqlString += "OBJ_ProjDir_REF";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator OBJ_SortOrder { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "metaobj.OBJ_SortOrder";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "metaobj.OBJ_SortOrder";
                 else m_queryBuilder.m_sqlString += "OBJ_SortOrder";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator OBJ_SysData { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "metaobj.OBJ_SysData";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "metaobj.OBJ_SysData";
                 else m_queryBuilder.m_sqlString += "OBJ_SysData";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator OBJ_TimeStamp { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "metaobj.OBJ_TimeStamp";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "metaobj.OBJ_TimeStamp";
                 else m_queryBuilder.m_sqlString += "OBJ_TimeStamp";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
     }
@@ -85,37 +85,37 @@ namespace TORLATIX.ValvaRia.Business
                 // The prefix here must match the alias the select uses for this table; renaming
                 // the alias means changing every accessor in this class, since each holds its own
                 // copy of the prefix text.
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "eqfunc.F_Deleted";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "eqfunc.F_Deleted";
                 else m_queryBuilder.m_sqlString += "F_Deleted";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator F_Function { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "eqfunc.F_Function";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "eqfunc.F_Function";
                 else m_queryBuilder.m_sqlString += "F_Function";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator F_PK { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "eqfunc.F_PK";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "eqfunc.F_PK";
                 else m_queryBuilder.m_sqlString += "F_PK";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator F_SortOrder { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "eqfunc.F_SortOrder";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "eqfunc.F_SortOrder";
                 else m_queryBuilder.m_sqlString += "F_SortOrder";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator F_SysData { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "eqfunc.F_SysData";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "eqfunc.F_SysData";
                 else m_queryBuilder.m_sqlString += "F_SysData";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator F_TimeStamp { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "eqfunc.F_TimeStamp";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "eqfunc.F_TimeStamp";
                 else m_queryBuilder.m_sqlString += "F_TimeStamp";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator F_TypeFlag { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "eqfunc.F_TypeFlag";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "eqfunc.F_TypeFlag";
                 else m_queryBuilder.m_sqlString += "F_TypeFlag";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         /// <summary>
@@ -125,7 +125,7 @@ namespace TORLATIX.ValvaRia.Business
         /// </summary>
         public ComparisonOperator V_F_Marked { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "eqfunc.V_F_Marked";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "eqfunc.V_F_Marked";
                 else m_queryBuilder.m_sqlString += "V_F_Marked";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
     }
@@ -143,62 +143,62 @@ namespace TORLATIX.ValvaRia.Business
                 // A select that reads from mlsudf without giving it the alias mlsudf fails on the
                 // first column read here, because the prefix is fixed text and not taken from the
                 // query.
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "mlsudf.UDF_Caption";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "mlsudf.UDF_Caption";
                 else m_queryBuilder.m_sqlString += "UDF_Caption";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator UDF_Class_FK { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "mlsudf.UDF_Class_FK";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "mlsudf.UDF_Class_FK";
                 else m_queryBuilder.m_sqlString += "UDF_Class_FK";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator UDF_Column_ID { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "mlsudf.UDF_Column_ID";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "mlsudf.UDF_Column_ID";
                 else m_queryBuilder.m_sqlString += "UDF_Column_ID";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator UDF_DataSource { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "mlsudf.UDF_DataSource";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "mlsudf.UDF_DataSource";
                 else m_queryBuilder.m_sqlString += "UDF_DataSource";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator UDF_DataType { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "mlsudf.UDF_DataType";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "mlsudf.UDF_DataType";
                 else m_queryBuilder.m_sqlString += "UDF_DataType";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator UDF_Default { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "mlsudf.UDF_Default";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "mlsudf.UDF_Default";
                 else m_queryBuilder.m_sqlString += "UDF_Default";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator UDF_Deleted { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "mlsudf.UDF_Deleted";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "mlsudf.UDF_Deleted";
                 else m_queryBuilder.m_sqlString += "UDF_Deleted";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator UDF_Format { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "mlsudf.UDF_Format";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "mlsudf.UDF_Format";
                 else m_queryBuilder.m_sqlString += "UDF_Format";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator UDF_IsSystem { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "mlsudf.UDF_IsSystem";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "mlsudf.UDF_IsSystem";
                 else m_queryBuilder.m_sqlString += "UDF_IsSystem";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator UDF_Length { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "mlsudf.UDF_Length";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "mlsudf.UDF_Length";
                 else m_queryBuilder.m_sqlString += "UDF_Length";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator UDF_Mandatory { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "mlsudf.UDF_Mandatory";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "mlsudf.UDF_Mandatory";
                 else m_queryBuilder.m_sqlString += "UDF_Mandatory";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator UDF_Mask { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "mlsudf.UDF_Mask";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "mlsudf.UDF_Mask";
                 else m_queryBuilder.m_sqlString += "UDF_Mask";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         /// <summary>
@@ -207,7 +207,7 @@ namespace TORLATIX.ValvaRia.Business
         /// </summary>
         public ComparisonOperator UDF_PK { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "mlsudf.UDF_PK";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "mlsudf.UDF_PK";
                 else m_queryBuilder.m_sqlString += "UDF_PK";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         /// <summary>
@@ -216,47 +216,47 @@ namespace TORLATIX.ValvaRia.Business
         /// </summary>
         public ComparisonOperator UDF_RangeFrom { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "mlsudf.UDF_RangeFrom";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "mlsudf.UDF_RangeFrom";
                 else m_queryBuilder.m_sqlString += "UDF_RangeFrom";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator UDF_RangeTo { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "mlsudf.UDF_RangeTo";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "mlsudf.UDF_RangeTo";
                 else m_queryBuilder.m_sqlString += "UDF_RangeTo";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator UDF_ReadOnly { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "mlsudf.UDF_ReadOnly";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "mlsudf.UDF_ReadOnly";
                 else m_queryBuilder.m_sqlString += "UDF_ReadOnly";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator UDF_SortOrder { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "mlsudf.UDF_SortOrder";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "mlsudf.UDF_SortOrder";
                 else m_queryBuilder.m_sqlString += "UDF_SortOrder";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator UDF_Steps { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "mlsudf.UDF_Steps";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "mlsudf.UDF_Steps";
                 else m_queryBuilder.m_sqlString += "UDF_Steps";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator UDF_SysData { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "mlsudf.UDF_SysData";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "mlsudf.UDF_SysData";
                 else m_queryBuilder.m_sqlString += "UDF_SysData";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator UDF_TableDir_REF { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "mlsudf.UDF_TableDir_REF";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "mlsudf.UDF_TableDir_REF";
                 else m_queryBuilder.m_sqlString += "UDF_TableDir_REF";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator UDF_TimeStamp { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "mlsudf.UDF_TimeStamp";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "mlsudf.UDF_TimeStamp";
                 else m_queryBuilder.m_sqlString += "UDF_TimeStamp";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
         public ComparisonOperator UDF_Visible { 
             get {
-                if(m_queryBuilder.m_queryType==2) m_queryBuilder.m_sqlString += "mlsudf.UDF_Visible";
+                if(m_queryBuilder.m_queryType==wCQuery.TYP_SELECT) m_queryBuilder.m_sqlString += "mlsudf.UDF_Visible";
                 else m_queryBuilder.m_sqlString += "UDF_Visible";
                 return new ComparisonOperator(m_queryBuilder); } set { } }
     }

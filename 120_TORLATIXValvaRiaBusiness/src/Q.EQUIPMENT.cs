@@ -33,7 +33,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_Brand";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_Brand";
@@ -60,7 +60,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_ChassisNumber";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_ChassisNumber";
@@ -84,7 +84,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_Color";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_Color";
@@ -106,7 +106,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_ContactMail";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_ContactMail";
@@ -130,7 +130,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_ContactVia";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_ContactVia";
@@ -150,7 +150,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_CostUnit";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_CostUnit";
@@ -172,7 +172,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_DateOfPurchase";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_DateOfPurchase";
@@ -194,7 +194,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_Deleted";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_Deleted";
@@ -214,7 +214,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_Description";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_Description";
@@ -234,7 +234,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_Display";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_Display";
@@ -254,7 +254,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_EnrollingNumber";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_EnrollingNumber";
@@ -276,7 +276,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_Equipment_REF";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_Equipment_REF";
@@ -296,7 +296,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_Foreign_REF";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_Foreign_REF";
@@ -316,7 +316,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_FunctionMask";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_FunctionMask";
@@ -336,7 +336,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_HourlyRate1";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_HourlyRate1";
@@ -356,7 +356,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_HourlyRate2";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_HourlyRate2";
@@ -376,7 +376,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_IncomeAccount";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_IncomeAccount";
@@ -396,7 +396,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_Interface_REF";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_Interface_REF";
@@ -416,7 +416,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_InterfaceType";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_InterfaceType";
@@ -437,7 +437,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_Key";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_Key";
@@ -457,7 +457,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_LicenseTag";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_LicenseTag";
@@ -477,7 +477,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_MaintInterval";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_MaintInterval";
@@ -497,7 +497,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_Model";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_Model";
@@ -517,7 +517,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_NumberOfCrew";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_NumberOfCrew";
@@ -537,7 +537,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_OperatingHours";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_OperatingHours";
@@ -557,7 +557,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_OperatingState";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_OperatingState";
@@ -577,7 +577,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_Participant_REF";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_Participant_REF";
@@ -597,7 +597,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_PictureFile";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_PictureFile";
@@ -617,7 +617,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_PictureImage";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_PictureImage";
@@ -639,7 +639,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_PK";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_PK";
@@ -659,7 +659,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_PurchasePrice";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_PurchasePrice";
@@ -679,7 +679,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_Responsible_REF";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_Responsible_REF";
@@ -699,7 +699,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_SerialNumber";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_SerialNumber";
@@ -719,7 +719,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_ServiceTime";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_ServiceTime";
@@ -739,7 +739,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_SortOrder";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_SortOrder";
@@ -759,7 +759,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_SysData";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_SysData";
@@ -780,7 +780,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_TimeStamp";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_TimeStamp";
@@ -800,7 +800,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_Tracking_ID";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_Tracking_ID";
@@ -820,7 +820,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_Type";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_Type";
@@ -841,7 +841,7 @@ namespace TORLATIX.ValvaRia.Business
           get
           {
             // This function appends the database column name to the query string.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "EQ_Weight";
             else
               m_queryBuilder.m_sqlString += "P1.EQ_Weight";
@@ -864,7 +864,7 @@ namespace TORLATIX.ValvaRia.Business
           {
             // Both branches append the same text, so the result does not depend on m_queryType
             // here.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "AsType";
             else
               m_queryBuilder.m_sqlString += "AsType";
@@ -889,7 +889,7 @@ namespace TORLATIX.ValvaRia.Business
           {
             // Both branches append the same text, so the query type does not change what is
             // written.
-            if (m_queryBuilder.m_queryType == 2)
+            if (m_queryBuilder.m_queryType == QueryType.SQL_UPDATE)
               m_queryBuilder.m_sqlString += "Control";
             else
               m_queryBuilder.m_sqlString += "Control";

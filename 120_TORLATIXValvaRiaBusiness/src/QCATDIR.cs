@@ -51,7 +51,7 @@ namespace TORLATIX.ValvaRia.Business
                 // Only the exact SQLSERVER value chooses bracket quoting. Any other or new
                 // QueryTyp value falls through to double quotes, so adding a dialect that needs a
                 // different form means changing every accessor.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_AltAuthentication]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_AltAuthentication\"";
@@ -70,7 +70,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_AltDatabase]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_AltDatabase\"";
@@ -86,7 +86,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_AltDatabaseOption]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_AltDatabaseOption\"";
@@ -102,7 +102,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_AltDatabaseType]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_AltDatabaseType\"";
@@ -118,7 +118,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_AltEncrypted]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_AltEncrypted\"";
@@ -138,7 +138,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_AltHostDir_REF]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_AltHostDir_REF\"";
@@ -154,7 +154,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_AltPassword]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_AltPassword\"";
@@ -170,7 +170,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_AltPort]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_AltPort\"";
@@ -186,7 +186,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_AltServerOrPath]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_AltServerOrPath\"";
@@ -202,7 +202,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_AltService]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_AltService\"";
@@ -218,7 +218,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_AltUser]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_AltUser\"";
@@ -234,7 +234,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_Authentication]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_Authentication\"";
@@ -250,7 +250,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_BaseType]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_BaseType\"";
@@ -266,7 +266,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_Country]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_Country\"";
@@ -282,7 +282,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_CreationDate]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_CreationDate\"";
@@ -298,7 +298,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_CustomType]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_CustomType\"";
@@ -314,7 +314,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_Database]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_Database\"";
@@ -330,7 +330,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_DatabaseOption]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_DatabaseOption\"";
@@ -346,7 +346,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_DatabaseType]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_DatabaseType\"";
@@ -362,7 +362,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_Deleted]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_Deleted\"";
@@ -378,7 +378,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_Description]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_Description\"";
@@ -394,7 +394,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_Encrypted]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_Encrypted\"";
@@ -415,7 +415,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_GUID_REF]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_GUID_REF\"";
@@ -431,7 +431,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_HostDir_REF]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_HostDir_REF\"";
@@ -447,7 +447,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_Installed]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_Installed\"";
@@ -463,7 +463,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_Key]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_Key\"";
@@ -479,7 +479,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_Lang_REF]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_Lang_REF\"";
@@ -495,7 +495,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_Language]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_Language\"";
@@ -511,7 +511,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_LastDate]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_LastDate\"";
@@ -531,7 +531,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_LastProcess]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_LastProcess\"";
@@ -547,7 +547,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_LastUsed]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_LastUsed\"";
@@ -563,7 +563,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_LastUsedBy]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_LastUsedBy\"";
@@ -579,7 +579,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_Mandator_FK]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_Mandator_FK\"";
@@ -595,7 +595,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_ObjectType]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_ObjectType\"";
@@ -615,7 +615,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_Ordinal_ID]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_Ordinal_ID\"";
@@ -631,7 +631,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_Owner]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_Owner\"";
@@ -647,7 +647,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_Password]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_Password\"";
@@ -663,7 +663,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_PK]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_PK\"";
@@ -679,7 +679,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_Port]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_Port\"";
@@ -695,7 +695,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_Profile_REF]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_Profile_REF\"";
@@ -711,7 +711,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_ServerOrPath]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_ServerOrPath\"";
@@ -727,7 +727,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_Service]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_Service\"";
@@ -743,7 +743,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_ShowInSidebar]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_ShowInSidebar\"";
@@ -759,7 +759,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_SortOrder]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_SortOrder\"";
@@ -775,7 +775,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_Status]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_Status\"";
@@ -791,7 +791,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_SysData]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_SysData\"";
@@ -807,7 +807,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_TimeStamp]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_TimeStamp\"";
@@ -823,7 +823,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_Usage]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_Usage\"";
@@ -839,7 +839,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_User]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_User\"";
@@ -855,7 +855,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_Version]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_Version\"";
@@ -871,7 +871,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_Visible]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_Visible\"";
@@ -887,7 +887,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_WebVisible]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_WebVisible\"";
@@ -903,7 +903,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[CDIR_Workstation_ID]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"CDIR_Workstation_ID\"";
@@ -927,7 +927,7 @@ namespace TORLATIX.ValvaRia.Business
                 // The property name and the appended text differ here. Queries using this accessor
                 // depend on a column or alias named exactly Alternate DB Source, and renaming the
                 // property does not change that.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[Alternate DB Source]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"Alternate DB Source\"";
@@ -950,7 +950,7 @@ namespace TORLATIX.ValvaRia.Business
                 // The text must match the source column or alias character for character,
                 // including the space and capitals, in both the bracket and the double-quote
                 // forms.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryTyp.SQLSERVER)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "[DB Source]";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "\"DB Source\"";

@@ -42,7 +42,7 @@ namespace TORLATIX.ValvaRia.Business
 		// Only QueryTypes.Search gets the bare table prefix. Every other query type falls through
 		// to the Ref-prefixed alias, e.g. "CLASS.PK" for a search and "RefCLASS.PK" for any other
 		// type.
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "CLASS.Catalog_FK"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefCLASS.Catalog_FK"; 
@@ -57,7 +57,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator CLASS_ChildCaption
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "CLASS.ChildCaption"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefCLASS.ChildCaption"; 
@@ -68,7 +68,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator CLASS_Deleted
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "CLASS.Deleted"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefCLASS.Deleted"; 
@@ -79,7 +79,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator CLASS_Icon_ID
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "CLASS.Icon_ID"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefCLASS.Icon_ID"; 
@@ -90,7 +90,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator CLASS_IsVirtual
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "CLASS.IsVirtual"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefCLASS.IsVirtual"; 
@@ -101,7 +101,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator CLASS_Item
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "CLASS.Item"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefCLASS.Item"; 
@@ -112,7 +112,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator CLASS_Level
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "CLASS.Level"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefCLASS.Level"; 
@@ -123,7 +123,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator CLASS_PK
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "CLASS.PK"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefCLASS.PK"; 
@@ -134,7 +134,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator CLASS_Remarks
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "CLASS.Remarks"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefCLASS.Remarks"; 
@@ -145,7 +145,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator CLASS_SortOrder
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "CLASS.SortOrder"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefCLASS.SortOrder"; 
@@ -156,7 +156,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator CLASS_SysData
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "CLASS.SysData"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefCLASS.SysData"; 
@@ -167,7 +167,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator CLASS_TimeStamp
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "CLASS.TimeStamp"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefCLASS.TimeStamp"; 
@@ -178,7 +178,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator CLASS_Translation_ID
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "CLASS.Translation_ID"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefCLASS.Translation_ID"; 

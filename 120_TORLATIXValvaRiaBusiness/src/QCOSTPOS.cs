@@ -37,7 +37,7 @@ namespace TORLATIX.ValvaRia.Business
                 // ones that are not selects, gets a SELECT prefix. Reading two accessors in a row
                 // on a non-update query therefore yields text like "SELECT COSTPOS.PKSELECT
                 // COSTPOS.Position", with no separator added here.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.Deleted";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.Deleted";
@@ -60,7 +60,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.Equipment_REF";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.Equipment_REF";
@@ -74,7 +74,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.FixedPrice";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.FixedPrice";
@@ -88,7 +88,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.GoverningPosition";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.GoverningPosition";
@@ -103,7 +103,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.ItemNo";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.ItemNo";
@@ -123,7 +123,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Appends "COSTPOS.[Key]" for updates and "SELECT COSTPOS.[Key]" otherwise,
                 // matching the bracketed form used for Type.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.[Key]";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.[Key]";
@@ -138,7 +138,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.Memo";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.Memo";
@@ -152,7 +152,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.Operator_REF";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.Operator_REF";
@@ -170,7 +170,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.PK";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.PK";
@@ -184,7 +184,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.Position";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.Position";
@@ -202,7 +202,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.Price1";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.Price1";
@@ -216,7 +216,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.Price2";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.Price2";
@@ -230,7 +230,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.ProductGroup";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.ProductGroup";
@@ -244,7 +244,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.PurchasePrice";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.PurchasePrice";
@@ -261,7 +261,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.Quantity1";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.Quantity1";
@@ -275,7 +275,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.Quantity2";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.Quantity2";
@@ -289,7 +289,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.SortOrder";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.SortOrder";
@@ -303,7 +303,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.Status";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.Status";
@@ -317,7 +317,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.Supplier_REF";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.Supplier_REF";
@@ -331,7 +331,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.SupplierReference";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.SupplierReference";
@@ -345,7 +345,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.SysData";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.SysData";
@@ -363,7 +363,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.Text1";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.Text1";
@@ -377,7 +377,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.Text2";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.Text2";
@@ -391,7 +391,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.Text3";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.Text3";
@@ -409,7 +409,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.TimeStamp";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.TimeStamp";
@@ -427,7 +427,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.[Type]";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.[Type]";
@@ -441,7 +441,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.Unit";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.Unit";
@@ -455,7 +455,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QUERY_TYPE_ENUM.CMD_UPDATE)
                     m_queryBuilder.m_sqlString += "COSTPOS.VATRate";
                 else
                     m_queryBuilder.m_sqlString += "SELECT COSTPOS.VATRate";

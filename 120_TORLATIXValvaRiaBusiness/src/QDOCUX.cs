@@ -25,7 +25,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Only the MSSQL query type gets square brackets around the name. Every other type
                 // gets the bare column name.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.MSSQL)
                     m_queryBuilder.m_sqlString += "[Doc_Code]";
                 else
                     m_queryBuilder.m_sqlString += "Doc_Code";	
@@ -40,7 +40,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.MSSQL)
                     m_queryBuilder.m_sqlString += "[Doc_ID]";
                 else
                     m_queryBuilder.m_sqlString += "Doc_ID";
@@ -53,7 +53,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.MSSQL)
                     m_queryBuilder.m_sqlString += "[Doc_RecordNo]";
                 else
                     m_queryBuilder.m_sqlString += "Doc_RecordNo";
@@ -66,7 +66,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.MSSQL)
                     m_queryBuilder.m_sqlString += "[Doc_TableDirNo]";
                 else
                     m_queryBuilder.m_sqlString += "Doc_TableDirNo";
@@ -79,7 +79,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.MSSQL)
                     m_queryBuilder.m_sqlString += "[Doc_Datum]";
                 else
                     m_queryBuilder.m_sqlString += "Doc_Datum";
@@ -95,7 +95,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                 if (m_queryBuilder.m_queryType == 2)
+                 if (m_queryBuilder.m_queryType == (int)QueryType.MSSQL)
                     m_queryBuilder.m_sqlString += "[RecordVisibility]";
                 else
                     m_queryBuilder.m_sqlString += "RecordVisibility";

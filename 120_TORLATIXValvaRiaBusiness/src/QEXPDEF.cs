@@ -36,7 +36,7 @@ namespace TORLATIX.ValvaRia.Business
 	{
 		// Any query type other than Search takes the Ref alias, e.g. "RefEXPDEF.Deleted" for a
 		// reference lookup.
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "EXPDEF.Deleted"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefEXPDEF.Deleted"; 
@@ -50,7 +50,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator ED_NameFmt
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "EXPDEF.NameFmt"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefEXPDEF.NameFmt"; 
@@ -61,7 +61,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator ED_PK
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "EXPDEF.PK"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefEXPDEF.PK"; 
@@ -72,7 +72,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator ED_Profile_FK
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "EXPDEF.Profile_FK"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefEXPDEF.Profile_FK"; 
@@ -83,7 +83,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator ED_SortOrder
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "EXPDEF.SortOrder"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefEXPDEF.SortOrder"; 
@@ -94,7 +94,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator ED_SysData
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "EXPDEF.SysData"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefEXPDEF.SysData"; 
@@ -105,7 +105,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator ED_TextFmt
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "EXPDEF.TextFmt"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefEXPDEF.TextFmt"; 
@@ -116,7 +116,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator ED_TimeStamp
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "EXPDEF.TimeStamp"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefEXPDEF.TimeStamp"; 

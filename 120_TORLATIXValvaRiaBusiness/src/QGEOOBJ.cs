@@ -43,7 +43,7 @@ namespace TORLATIX.ValvaRia.Business
                 // [GEO_KM]; every other query type, including any value not in the enum, falls
                 // through to [GEO_OBJ]. The FROM/JOIN part must name the table matching this
                 // choice, or the column reference will not resolve.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int) ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[AreaType]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[AreaType]";
@@ -63,7 +63,7 @@ namespace TORLATIX.ValvaRia.Business
 
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int) ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[Control]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[Control]";
@@ -82,7 +82,7 @@ namespace TORLATIX.ValvaRia.Business
                 // Compared as an int, so m_queryType must hold the enum's numeric value; the check
                 // runs again on every property read, so a query type changed between reads
                 // switches the table alias within one SQL string.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[Date]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[Date]";
@@ -101,7 +101,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[Deleted]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[Deleted]";
@@ -116,7 +116,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[FloodArea]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[FloodArea]";
@@ -136,7 +136,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[Foreign_REF]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[Foreign_REF]";
@@ -151,7 +151,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[GeometryType]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[GeometryType]";
@@ -166,7 +166,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[GEOSoftware]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[GEOSoftware]";
@@ -183,7 +183,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[GPSAccuracy]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[GPSAccuracy]";
@@ -200,7 +200,7 @@ namespace TORLATIX.ValvaRia.Business
 
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[GridSystem]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[GridSystem]";
@@ -220,7 +220,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[Key]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[Key]";
@@ -237,7 +237,7 @@ namespace TORLATIX.ValvaRia.Business
 
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[Memo]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[Memo]";
@@ -254,7 +254,7 @@ namespace TORLATIX.ValvaRia.Business
 
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[ObjectType]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[ObjectType]";
@@ -270,7 +270,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[Owner]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[Owner]";
@@ -290,7 +290,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[PK]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[PK]";
@@ -310,7 +310,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[ProtectionArea]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[ProtectionArea]";
@@ -326,7 +326,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[Record_REF]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[Record_REF]";
@@ -343,7 +343,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[RegisterNumber]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[RegisterNumber]";
@@ -364,7 +364,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[Shape_WKT]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[Shape_WKT]";
@@ -380,7 +380,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[SortOrder]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[SortOrder]";
@@ -396,7 +396,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[SysData]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[SysData]";
@@ -413,7 +413,7 @@ namespace TORLATIX.ValvaRia.Business
 
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[TableDir_REF]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[TableDir_REF]";
@@ -430,7 +430,7 @@ namespace TORLATIX.ValvaRia.Business
 
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[TechAsst_REF]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[TechAsst_REF]";
@@ -451,7 +451,7 @@ namespace TORLATIX.ValvaRia.Business
 
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[TimeStamp]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[TimeStamp]";
@@ -468,7 +468,7 @@ namespace TORLATIX.ValvaRia.Business
 
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[Type]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[Type]";
@@ -485,7 +485,7 @@ namespace TORLATIX.ValvaRia.Business
 
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[X_Reference]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[X_Reference]";
@@ -502,7 +502,7 @@ namespace TORLATIX.ValvaRia.Business
 
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[XY_Acc]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[XY_Acc]";
@@ -519,7 +519,7 @@ namespace TORLATIX.ValvaRia.Business
 
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[Y_Reference]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[Y_Reference]";
@@ -536,7 +536,7 @@ namespace TORLATIX.ValvaRia.Business
 
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[Z_Acc]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[Z_Acc]";
@@ -554,7 +554,7 @@ namespace TORLATIX.ValvaRia.Business
 
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)ValvaRiaDataObjects.e_geo_km_queryType.query_records)
                     m_queryBuilder.m_sqlString += "[GEO_KM].[Z_Reference]";
                 else
                     m_queryBuilder.m_sqlString += "[GEO_OBJ].[Z_Reference]";

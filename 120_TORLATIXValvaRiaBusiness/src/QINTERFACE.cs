@@ -29,7 +29,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // The check compares against the READER member cast to int, because the builder
                 // stores its query type as an int. Only an exact match gives the " o.[...]" form.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[INT_Deleted]";
                 else
                     m_queryBuilder.m_sqlString += " INT_Deleted";
@@ -46,7 +46,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[INT_Description]";
                 else
                     m_queryBuilder.m_sqlString += " INT_Description";
@@ -59,7 +59,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[INT_Key]";
                 else
                     m_queryBuilder.m_sqlString += " INT_Key";
@@ -72,7 +72,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[INT_PK]";
                 else
                     m_queryBuilder.m_sqlString += " INT_PK";
@@ -85,7 +85,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[INT_SortOrder]";
                 else
                     m_queryBuilder.m_sqlString += " INT_SortOrder";
@@ -98,7 +98,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[INT_SysData]";
                 else
                     m_queryBuilder.m_sqlString += " INT_SysData";
@@ -111,7 +111,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[INT_TimeStamp]";
                 else
                     m_queryBuilder.m_sqlString += " INT_TimeStamp";
@@ -127,7 +127,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[INT_Type]";
                 else
                     m_queryBuilder.m_sqlString += " INT_Type";

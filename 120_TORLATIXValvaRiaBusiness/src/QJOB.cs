@@ -47,7 +47,7 @@ namespace TORLATIX.ValvaRia.Business
                 // The compact database uses the mixed-case names and every other query type uses
                 // the upper-case, underscore-separated names. Any value of m_queryType other than
                 // SQLServerCE takes the else branch.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_AmountPaid]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_AMOUNT_PAID]";
@@ -68,7 +68,7 @@ namespace TORLATIX.ValvaRia.Business
                 // Same mapping rule: the compact name keeps the property's casing, and the server
                 // name is upper-case with an underscore before each former word boundary. For
                 // example, "Camera_REF" becomes "CAMERA_REF".
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Camera_REF]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_CAMERA_REF]";
@@ -84,7 +84,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Condition]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_CONDITION]";
@@ -100,7 +100,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // The server name splits words at each capital letter. "ContractNumber" becomes
                 // "CONTRACT_NUMBER".
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_ContractNumber]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_CONTRACT_NUMBER]";
@@ -114,7 +114,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_CostUnit]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_COST_UNIT]";
@@ -128,7 +128,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Date]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DATE]";
@@ -142,7 +142,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_DatePaid]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DATE_PAID]";
@@ -158,7 +158,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Abbreviated words are split the same way. "DefGridSystem" becomes
                 // "DEF_GRID_SYSTEM".
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_DefGridSystem]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DEF_GRID_SYSTEM]";
@@ -172,7 +172,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_DefInspName]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DEF_INSP_NAME]";
@@ -188,7 +188,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // The "_REF" suffix is kept as it is. Only the part before it is split, so
                 // "DefLateralCat_REF" becomes "DEF_LATERAL_CAT_REF".
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_DefLateralCat_REF]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DEF_LATERAL_CAT_REF]";
@@ -202,7 +202,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_DefLateralTpl_REF]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DEF_LATERAL_TPL_REF]";
@@ -216,7 +216,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_DefLateralVar_REF]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DEF_LATERAL_VAR_REF]";
@@ -230,7 +230,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_DefNodeCat_REF]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DEF_NODE_CAT_REF]";
@@ -244,7 +244,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_DefNodeTpl_REF]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DEF_NODE_TPL_REF]";
@@ -258,7 +258,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_DefNodeVar_REF]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DEF_NODE_VAR_REF]";
@@ -272,7 +272,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_DefSectionCat_REF]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DEF_SECTION_CAT_REF]";
@@ -286,7 +286,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_DefSectionTpl_REF]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DEF_SECTION_TPL_REF]";
@@ -300,7 +300,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_DefSectionVar_REF]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DEF_SECTION_VAR_REF]";
@@ -314,7 +314,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_DefStandard]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DEF_STANDARD]";
@@ -328,7 +328,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_DefTestType]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DEF_TEST_TYPE]";
@@ -342,7 +342,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_DefUnit]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DEF_UNIT]";
@@ -356,7 +356,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Deleted]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DELETED]";
@@ -370,7 +370,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Demand]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DEMAND]";
@@ -384,7 +384,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_DemandDate]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DEMAND_DATE]";
@@ -398,7 +398,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Description]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DESCRIPTION]";
@@ -414,7 +414,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Digits get their own segment in the server name. "Discount1Amount" becomes
                 // "DISCOUNT_1_AMOUNT", not "DISCOUNT1_AMOUNT".
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Discount1Amount]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DISCOUNT_1_AMOUNT]";
@@ -428,7 +428,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Discount1Code]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DISCOUNT_1_CODE]";
@@ -442,7 +442,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Discount1Rate]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DISCOUNT_1_RATE]";
@@ -456,7 +456,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Discount1Ref]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DISCOUNT_1_REF]";
@@ -470,7 +470,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Discount1Text]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DISCOUNT_1_TEXT]";
@@ -484,7 +484,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Discount2Amount]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DISCOUNT_2_AMOUNT]";
@@ -498,7 +498,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Discount2Code]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DISCOUNT_2_CODE]";
@@ -512,7 +512,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Discount2Rate]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DISCOUNT_2_RATE]";
@@ -526,7 +526,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Discount2Ref]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DISCOUNT_2_REF]";
@@ -540,7 +540,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Discount2Text]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DISCOUNT_2_TEXT]";
@@ -554,7 +554,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Discount3Amount]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DISCOUNT_3_AMOUNT]";
@@ -568,7 +568,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Discount3Code]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DISCOUNT_3_CODE]";
@@ -582,7 +582,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Discount3Rate]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DISCOUNT_3_RATE]";
@@ -596,7 +596,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Discount3Ref]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DISCOUNT_3_REF]";
@@ -610,7 +610,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Discount3Text]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DISCOUNT_3_TEXT]";
@@ -624,7 +624,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_DisposalMemo]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DISPOSAL_MEMO]";
@@ -638,7 +638,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_DisposalNo]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_DISPOSAL_NO]";
@@ -652,7 +652,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_EndDate]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_END_DATE]";
@@ -666,7 +666,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_EndTime]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_END_TIME]";
@@ -680,7 +680,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_EnteredBy]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_ENTERED_BY]";
@@ -694,7 +694,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Equipment_REF]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_EQUIPMENT_REF]";
@@ -708,7 +708,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_EstimHours]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_ESTIM_HOURS]";
@@ -722,7 +722,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_EstimInspLength]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_ESTIM_INSP_LENGTH]";
@@ -736,7 +736,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_EstimWater]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_ESTIM_WATER]";
@@ -750,7 +750,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_ExecutionDate]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_EXECUTION_DATE]";
@@ -764,7 +764,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_ExecutionTime]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_EXECUTION_TIME]";
@@ -778,7 +778,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Foreign_REF]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_FOREIGN_REF]";
@@ -792,7 +792,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_GrossAmount]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_GROSS_AMOUNT]";
@@ -806,7 +806,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_GroundWater]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_GROUND_WATER]";
@@ -820,7 +820,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_HostDir_REF]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_HOST_DIR_REF]";
@@ -834,7 +834,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_IncomeAccount]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_INCOME_ACCOUNT]";
@@ -848,7 +848,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Invoice]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_INVOICE]";
@@ -862,7 +862,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_IsDefault]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_IS_DEFAULT]";
@@ -878,7 +878,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // The word "Job" inside the name is also upper-cased, which gives "JOB_JOB_REF" on
                 // the server side.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Job_REF]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_JOB_REF]";
@@ -893,7 +893,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 // "JobId" splits into "JOB_ID", so the server column is "JOB_JOB_ID".
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_JobId]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_JOB_ID]";
@@ -907,7 +907,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Key]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_KEY]";
@@ -921,7 +921,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_LastExecution]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_LAST_EXECUTION]";
@@ -935,7 +935,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_LastInvoiceNumber]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_LAST_INVOICE_NUMBER]";
@@ -949,7 +949,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Location_REF]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_LOCATION_REF]";
@@ -963,7 +963,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Memo]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_MEMO]";
@@ -977,7 +977,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_NetAmount]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_NET_AMOUNT]";
@@ -991,7 +991,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_NodeEntryZeroPoint]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_NODE_ENTRY_ZERO_POINT]";
@@ -1005,7 +1005,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_NodeObsZeroPoint]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_NODE_OBS_ZERO_POINT]";
@@ -1019,7 +1019,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Number]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_NUMBER]";
@@ -1033,7 +1033,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Observer]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_OBSERVER]";
@@ -1047,7 +1047,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Operator_REF]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_OPERATOR_REF]";
@@ -1063,7 +1063,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Both branches append the same text, because "JOB_PK" has no lower-case letters
                 // to convert. The result does not depend on the query type.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_PK]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_PK]";
@@ -1077,7 +1077,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_PlanData]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_PLAN_DATA]";
@@ -1091,7 +1091,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Point_REF]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_POINT_REF]";
@@ -1105,7 +1105,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_ProcessingMemo]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_PROCESSING_MEMO]";
@@ -1119,7 +1119,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_ProcessingState]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_PROCESSING_STATE]";
@@ -1133,7 +1133,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_ProtectionArea]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_PROTECTION_AREA]";
@@ -1147,7 +1147,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Purpose]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_PURPOSE]";
@@ -1161,7 +1161,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_RootPath]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_ROOT_PATH]";
@@ -1175,7 +1175,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_SortOrder]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_SORT_ORDER]";
@@ -1189,7 +1189,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_SubscriptionPeriod]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_SUBSCRIPTION_PERIOD]";
@@ -1203,7 +1203,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_SysData]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_SYS_DATA]";
@@ -1217,7 +1217,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_SystemName]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_SYSTEM_NAME]";
@@ -1231,7 +1231,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_TechAsst_REF]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_TECH_ASST_REF]";
@@ -1248,7 +1248,7 @@ namespace TORLATIX.ValvaRia.Business
                 // The spelling in the compact name carries over to the server name,
                 // "JOB_TERMS_OF_PAYMANT_2_RATE". Both must match the columns that actually exist,
                 // so change neither one alone.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_TermsOfPaymant2Rate]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_TERMS_OF_PAYMANT_2_RATE]";
@@ -1262,7 +1262,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_TermsOfPayment1Amount]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_TERMS_OF_PAYMENT_1_AMOUNT]";
@@ -1276,7 +1276,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_TermsOfPayment1Days]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_TERMS_OF_PAYMENT_1_DAYS]";
@@ -1290,7 +1290,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_TermsOfPayment1Rate]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_TERMS_OF_PAYMENT_1_RATE]";
@@ -1304,7 +1304,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_TermsOfPayment1Text]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_TERMS_OF_PAYMENT_1_TEXT]";
@@ -1318,7 +1318,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_TermsOfPayment2Amount]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_TERMS_OF_PAYMENT_2_AMOUNT]";
@@ -1332,7 +1332,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_TermsOfPayment2Days]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_TERMS_OF_PAYMENT_2_DAYS]";
@@ -1346,7 +1346,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_TermsOfPayment2Text]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_TERMS_OF_PAYMENT_2_TEXT]";
@@ -1360,7 +1360,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_TermsOfPayment3Amount]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_TERMS_OF_PAYMENT_3_AMOUNT]";
@@ -1374,7 +1374,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_TermsOfPayment3Days]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_TERMS_OF_PAYMENT_3_DAYS]";
@@ -1388,7 +1388,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_TermsOfPayment3Rate]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_TERMS_OF_PAYMENT_3_RATE]";
@@ -1402,7 +1402,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_TermsOfPayment3Text]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_TERMS_OF_PAYMENT_3_TEXT]";
@@ -1418,7 +1418,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // "TimeStamp" is split at its inner capital, which gives "TIME_STAMP" and not
                 // "TIMESTAMP".
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_TimeStamp]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_TIME_STAMP]";
@@ -1432,7 +1432,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Type]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_TYPE]";
@@ -1446,7 +1446,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_ValidVariant_REF]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_VALID_VARIANT_REF]";
@@ -1462,7 +1462,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // An acronym stays one segment. "VATAmount" becomes "VAT_AMOUNT", so the split
                 // happens only where the acronym meets the next word.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_VATAmount]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_VAT_AMOUNT]";
@@ -1476,7 +1476,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_VATIncluded]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_VAT_INCLUDED]";
@@ -1490,7 +1490,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_VATRate]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_VAT_RATE]";
@@ -1504,7 +1504,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Version]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_VERSION]";
@@ -1518,7 +1518,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_Warranty]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_WARRANTY]";
@@ -1532,7 +1532,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_YourMemo]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_YOUR_MEMO]";
@@ -1546,7 +1546,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_YourReference]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_YOUR_REFERENCE]";
@@ -1560,7 +1560,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [JOB_YourSign]";
                 else
                     m_queryBuilder.m_sqlString += " [JOB_YOUR_SIGN]";
@@ -1578,7 +1578,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [V_JOB_Clean]";
                 else
                     m_queryBuilder.m_sqlString += " [V_JOB_CLEAN]";
@@ -1592,7 +1592,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [V_JOB_Complete]";
                 else
                     m_queryBuilder.m_sqlString += " [V_JOB_COMPLETE]";
@@ -1606,7 +1606,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [V_JOB_Fixation]";
                 else
                     m_queryBuilder.m_sqlString += " [V_JOB_FIXATION]";
@@ -1620,7 +1620,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [V_JOB_Flush]";
                 else
                     m_queryBuilder.m_sqlString += " [V_JOB_FLUSH]";
@@ -1634,7 +1634,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [V_JOB_IsSubscription]";
                 else
                     m_queryBuilder.m_sqlString += " [V_JOB_IS_SUBSCRIPTION]";
@@ -1648,7 +1648,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [V_JOB_Rehab]";
                 else
                     m_queryBuilder.m_sqlString += " [V_JOB_REHAB]";
@@ -1664,7 +1664,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // "SeparateInvoice" becomes "SEPARATE_INVOICE", following the same capital-letter
                 // rule as the "JOB_" columns.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [V_JOB_SeparateInvoice]";
                 else
                     m_queryBuilder.m_sqlString += " [V_JOB_SEPARATE_INVOICE]";
@@ -1678,7 +1678,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [V_JOB_Suction]";
                 else
                     m_queryBuilder.m_sqlString += " [V_JOB_SUCTION]";
@@ -1692,7 +1692,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryTypeEnum.EnumType.SQLServerCE)
                     m_queryBuilder.m_sqlString += " [V_JOB_Verify]";
                 else
                     m_queryBuilder.m_sqlString += " [V_JOB_VERIFY]";

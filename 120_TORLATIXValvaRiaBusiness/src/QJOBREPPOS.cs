@@ -1,6 +1,9 @@
 using System.Data.Odbc;
 using System.Data.SqlServerCe;
 using TORLATIX.ValvaRia.Data;
+using TORLATIX.ValvaRia.Data.Model;
+using TORLATIX.ValvaRia.Business.Buildingblocks;
+using Data;
 
 namespace TORLATIX.ValvaRia.Business
 {

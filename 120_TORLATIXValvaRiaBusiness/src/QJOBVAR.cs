@@ -21,7 +21,7 @@ namespace TORLATIX.ValvaRia.Business {
 		/// </summary>
 		public ComparisonOperator JV_Budget {
 			get {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qSelect)
                     m_queryBuilder.m_sqlString += "Budget";
                 else
                     m_queryBuilder.m_sqlString += "JV_Budget";
@@ -36,7 +36,7 @@ namespace TORLATIX.ValvaRia.Business {
 		}
 		public ComparisonOperator JV_Cost {
 			get {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qSelect)
                     m_queryBuilder.m_sqlString += "Cost";
                 else
                     m_queryBuilder.m_sqlString += "JV_Cost";
@@ -48,7 +48,7 @@ namespace TORLATIX.ValvaRia.Business {
 		}
 		public ComparisonOperator JV_Date {
 			get {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qSelect)
                     m_queryBuilder.m_sqlString += "Date";
                 else
                     m_queryBuilder.m_sqlString += "JV_Date";
@@ -60,7 +60,7 @@ namespace TORLATIX.ValvaRia.Business {
 		}
 		public ComparisonOperator JV_Deleted {
 			get {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qSelect)
                     m_queryBuilder.m_sqlString += "Deleted";
                 else
                     m_queryBuilder.m_sqlString += "JV_Deleted";
@@ -72,7 +72,7 @@ namespace TORLATIX.ValvaRia.Business {
 		}
 		public ComparisonOperator JV_Description {
 			get {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qSelect)
                     m_queryBuilder.m_sqlString += "Description";
                 else
                     m_queryBuilder.m_sqlString += "JV_Description";
@@ -84,7 +84,7 @@ namespace TORLATIX.ValvaRia.Business {
 		}
 		public ComparisonOperator JV_Job_FK {
 			get {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qSelect)
                     m_queryBuilder.m_sqlString += "Job_FK";
                 else
                     m_queryBuilder.m_sqlString += "JV_Job_FK";
@@ -100,7 +100,7 @@ namespace TORLATIX.ValvaRia.Business {
 		/// </summary>
 		public ComparisonOperator JV_Key {
 			get {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qSelect)
                     m_queryBuilder.m_sqlString += "Key";
                 else
                     m_queryBuilder.m_sqlString += "JV_Key";
@@ -112,7 +112,7 @@ namespace TORLATIX.ValvaRia.Business {
 		}
 		public ComparisonOperator JV_PK {
 			get {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qSelect)
                     m_queryBuilder.m_sqlString += "PK";
                 else
                     m_queryBuilder.m_sqlString += "JV_PK";
@@ -124,7 +124,7 @@ namespace TORLATIX.ValvaRia.Business {
 		}
 		public ComparisonOperator JV_SortOrder {
 			get {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qSelect)
                     m_queryBuilder.m_sqlString += "SortOrder";
                 else
                     m_queryBuilder.m_sqlString += "JV_SortOrder";
@@ -136,7 +136,7 @@ namespace TORLATIX.ValvaRia.Business {
 		}
 		public ComparisonOperator JV_SysData {
 			get {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qSelect)
                     m_queryBuilder.m_sqlString += "SysData";
                 else
                     m_queryBuilder.m_sqlString += "JV_SysData";
@@ -148,7 +148,7 @@ namespace TORLATIX.ValvaRia.Business {
 		}
 		public ComparisonOperator JV_TimeStamp {
 			get {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qSelect)
                     m_queryBuilder.m_sqlString += "TimeStamp";
                 else
                     m_queryBuilder.m_sqlString += "JV_TimeStamp";
@@ -160,7 +160,7 @@ namespace TORLATIX.ValvaRia.Business {
 		}
 		public ComparisonOperator JV_Type {
 			get {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qSelect)
                     m_queryBuilder.m_sqlString += "Type";
                 else
                     m_queryBuilder.m_sqlString += "JV_Type";

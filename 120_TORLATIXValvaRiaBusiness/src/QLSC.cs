@@ -31,7 +31,7 @@ namespace TORLATIX.ValvaRia.Business
                 // SeeQuery maps each attribute to its own table; every other query type maps it to
                 // a column of the same name on RoadInfo. Here the name differs as well: AreaType
                 // becomes RoadInfo.RoadType.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryType.SeeQuery)
                     m_queryBuilder.m_sqlString += "Swimming.AreaType";
                 else
                     m_queryBuilder.m_sqlString += "RoadInfo.RoadType";
@@ -48,7 +48,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryType.SeeQuery)
                     m_queryBuilder.m_sqlString += "BendInfo.BendClkH";
                 else
                     m_queryBuilder.m_sqlString += "RoadInfo.BendClkH";
@@ -60,7 +60,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryType.SeeQuery)
                     m_queryBuilder.m_sqlString += "Basin.Building";
                 else
                     m_queryBuilder.m_sqlString += "RoadInfo.Building";
@@ -73,7 +73,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryType.SeeQuery)
                     m_queryBuilder.m_sqlString += "ChemSpill.DangerousMat";
                 else
                     m_queryBuilder.m_sqlString += "RoadInfo.DangerousMat";
@@ -87,7 +87,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryType.SeeQuery)
                     m_queryBuilder.m_sqlString += "ChemSpill.DangerousSource";
                 else
                     m_queryBuilder.m_sqlString += "RoadInfo.DangerousSource";
@@ -105,7 +105,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryType.SeeQuery)
                     m_queryBuilder.m_sqlString += "Photo.Deleted";
                 else
                     m_queryBuilder.m_sqlString += "RoadInfo.Deleted";
@@ -123,7 +123,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryType.SeeQuery)
                     m_queryBuilder.m_sqlString += "BranchInfo.Distance";
                 else
                     m_queryBuilder.m_sqlString += "NodeInfo.Distance";
@@ -138,7 +138,7 @@ namespace TORLATIX.ValvaRia.Business
 
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryType.SeeQuery)
                     m_queryBuilder.m_sqlString += "InFlow.ForeignWater";
                 else
                     m_queryBuilder.m_sqlString += "RoadInfo.ForeignWater";
@@ -152,7 +152,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryType.SeeQuery)
                     m_queryBuilder.m_sqlString += "JointInfo.JointAngle";
                 else
                     m_queryBuilder.m_sqlString += "RoadInfo.JointAngle";
@@ -169,7 +169,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryType.SeeQuery)
                     m_queryBuilder.m_sqlString += "JointInfo.jabbr";
                 else
                     m_queryBuilder.m_sqlString += "RoadInfo.jabbr";
@@ -187,7 +187,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryType.SeeQuery)
                     m_queryBuilder.m_sqlString += "InFlow.Location";
                 else
                     m_queryBuilder.m_sqlString += "RoadInfo.Location";
@@ -201,7 +201,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryType.SeeQuery)
                     m_queryBuilder.m_sqlString += "JointInfo.Memo";
                 else
                     m_queryBuilder.m_sqlString += "RoadInfo.Memo";
@@ -216,7 +216,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryType.SeeQuery)
                     m_queryBuilder.m_sqlString += "Basin.OutflowCoefficient";
                 else
                     m_queryBuilder.m_sqlString += "RoadInfo.OutflowCoefficient";
@@ -230,7 +230,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryType.SeeQuery)
                     m_queryBuilder.m_sqlString += "ProjectInfo.Owner";
                 else
                     m_queryBuilder.m_sqlString += "RoadInfo.Owner";
@@ -244,7 +244,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryType.SeeQuery)
                     m_queryBuilder.m_sqlString += "Swimming.Perimeter";
                 else
                     m_queryBuilder.m_sqlString += "RoadInfo.Perimeter";
@@ -261,7 +261,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryType.SeeQuery)
                     m_queryBuilder.m_sqlString += "Photo.PK";
                 else
                     m_queryBuilder.m_sqlString += "RoadInfo.PK";
@@ -279,7 +279,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryType.SeeQuery)
                     m_queryBuilder.m_sqlString += "EntryInfo.Point";
                 else
                     m_queryBuilder.m_sqlString += "RoadInfo.Point";
@@ -296,7 +296,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryType.SeeQuery)
                     m_queryBuilder.m_sqlString += "InFlow.Polyline";
                 else
                     m_queryBuilder.m_sqlString += "RoadInfo.Polyline";
@@ -310,7 +310,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryType.SeeQuery)
                     m_queryBuilder.m_sqlString += "GSInfo.SortOrder";
                 else
                     m_queryBuilder.m_sqlString += "RoadInfo.SortOrder";
@@ -325,7 +325,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryType.SeeQuery)
                     m_queryBuilder.m_sqlString += "ProjectInfo.State";
                 else
                     m_queryBuilder.m_sqlString += "RoadInfo.State";
@@ -343,7 +343,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryType.SeeQuery)
                     m_queryBuilder.m_sqlString += "BranchInfo.Time";
                 else
                     m_queryBuilder.m_sqlString += "RoadInfo.Time";
@@ -357,7 +357,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryType.SeeQuery)
                     m_queryBuilder.m_sqlString += "ProjectInfo.System";
                 else
                     m_queryBuilder.m_sqlString += "RoadInfo.System";
@@ -374,7 +374,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryType.SeeQuery)
                     m_queryBuilder.m_sqlString += "BranchInfo.Time";
                 else
                     m_queryBuilder.m_sqlString += "RoadInfo.Time";
@@ -391,7 +391,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryType.SeeQuery)
                     m_queryBuilder.m_sqlString += "BranchInfo.jType";
                 else
                     m_queryBuilder.m_sqlString += "RoadInfo.jType";

@@ -49,7 +49,7 @@ namespace TORLATIX.ValvaRia.Business
 				// gets the name with the "INS." prefix and nothing after it, so the next step
 				// supplies the operator. With an empty string and an update query, the result is
 				// "INS_AbortReason = ". With any other type it is "INS.INS_AbortReason".
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_AbortReason = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_AbortReason";
@@ -69,7 +69,7 @@ namespace TORLATIX.ValvaRia.Business
 			{ 
 				// m_queryType is compared as an int against the cast enum value. Only an exact
 				// match with UpdateStatement selects the unprefixed "name = " form.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Atmosphere = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Atmosphere";
@@ -82,7 +82,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_AxialRef = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_AxialRef";
@@ -95,7 +95,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Camera_REF = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Camera_REF";
@@ -108,7 +108,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_CameraPreset = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_CameraPreset";
@@ -121,7 +121,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Catalog_REF = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Catalog_REF";
@@ -134,7 +134,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Certificate = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Certificate";
@@ -147,7 +147,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Cleaned = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Cleaned";
@@ -165,7 +165,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_CleanedDate = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_CleanedDate";
@@ -178,7 +178,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_CleanedMethod = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_CleanedMethod";
@@ -191,7 +191,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_ContractNumber = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_ContractNumber";
@@ -204,7 +204,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Control = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Control";
@@ -222,7 +222,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Deleted = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Deleted";
@@ -235,7 +235,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Demand = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Demand";
@@ -251,7 +251,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_DemandDate = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_DemandDate";
@@ -264,7 +264,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Drainage = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Drainage";
@@ -281,7 +281,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_EndDate = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_EndDate";
@@ -294,7 +294,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_EndObject = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_EndObject";
@@ -307,7 +307,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_EndObject_REF = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_EndObject_REF";
@@ -320,7 +320,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_EndObjectType = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_EndObjectType";
@@ -336,7 +336,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_EndTime = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_EndTime";
@@ -349,7 +349,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Equipment_REF = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Equipment_REF";
@@ -362,7 +362,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_EvalDate = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_EvalDate";
@@ -375,7 +375,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_EvalType = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_EvalType";
@@ -388,7 +388,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Flushed = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Flushed";
@@ -404,7 +404,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Foreign_REF = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Foreign_REF";
@@ -417,7 +417,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_HighestGrade = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_HighestGrade";
@@ -433,7 +433,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_ImpExpCtrl = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_ImpExpCtrl";
@@ -449,7 +449,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_InspectedLength = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_InspectedLength";
@@ -462,7 +462,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_InspectionDir = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_InspectionDir";
@@ -478,7 +478,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_IsImperial = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_IsImperial";
@@ -495,7 +495,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Job_FK = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Job_FK";
@@ -512,7 +512,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Key = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Key";
@@ -528,7 +528,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_LateralSection_FK = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_LateralSection_FK";
@@ -541,7 +541,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_MapNumber = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_MapNumber";
@@ -554,7 +554,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_MaterialOrigin = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_MaterialOrigin";
@@ -571,7 +571,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Memo = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Memo";
@@ -584,7 +584,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Method = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Method";
@@ -597,7 +597,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Observer = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Observer";
@@ -610,7 +610,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Operating = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Operating";
@@ -626,7 +626,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Operator_REF = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Operator_REF";
@@ -639,7 +639,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_OrigStandard = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_OrigStandard";
@@ -652,7 +652,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_PhotoMedia = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_PhotoMedia";
@@ -665,7 +665,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_PhotoRef = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_PhotoRef";
@@ -684,7 +684,7 @@ namespace TORLATIX.ValvaRia.Business
 			{ 
 				// In a filter, reading this and then supplying the comparison yields text that
 				// starts with "INS.INS_PK", followed by whatever the ComparisonOperator appends.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_PK = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_PK";
@@ -697,7 +697,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Present_REF = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Present_REF";
@@ -710,7 +710,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Pressure = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Pressure";
@@ -723,7 +723,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Priority = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Priority";
@@ -739,7 +739,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_ProcessingMemo = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_ProcessingMemo";
@@ -755,7 +755,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_ProcessingState = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_ProcessingState";
@@ -768,7 +768,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Purpose = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Purpose";
@@ -781,7 +781,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_RadialRef = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_RadialRef";
@@ -794,7 +794,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_RapportNumber = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_RapportNumber";
@@ -807,7 +807,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_RapportType = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_RapportType";
@@ -823,7 +823,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Rate = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Rate";
@@ -836,7 +836,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_RateDate = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_RateDate";
@@ -849,7 +849,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_RateManual = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_RateManual";
@@ -862,7 +862,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_RateText = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_RateText";
@@ -875,7 +875,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_RateVisa = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_RateVisa";
@@ -888,7 +888,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Rehab = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Rehab";
@@ -901,7 +901,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_RehabDate = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_RehabDate";
@@ -914,7 +914,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_RehabMethod = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_RehabMethod";
@@ -927,7 +927,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_ReverseSetup = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_ReverseSetup";
@@ -940,7 +940,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_ShapeOrigin = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_ShapeOrigin";
@@ -953,7 +953,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_SheetNumber = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_SheetNumber";
@@ -966,7 +966,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_SoftwareName = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_SoftwareName";
@@ -979,7 +979,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_SoftwareVersion = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_SoftwareVersion";
@@ -997,7 +997,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_SortOrder = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_SortOrder";
@@ -1010,7 +1010,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Standard = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Standard";
@@ -1023,7 +1023,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_StandardVersion = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_StandardVersion";
@@ -1040,7 +1040,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_StartDate = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_StartDate";
@@ -1053,7 +1053,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_StartObject_REF = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_StartObject_REF";
@@ -1069,7 +1069,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_StartTime = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_StartTime";
@@ -1082,7 +1082,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_StatConstrType = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_StatConstrType";
@@ -1095,7 +1095,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_StatDefectDensity = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_StatDefectDensity";
@@ -1108,7 +1108,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_StatDefectLength = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_StatDefectLength";
@@ -1121,7 +1121,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_StatDrainage = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_StatDrainage";
@@ -1134,7 +1134,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_StatDrainCoeff = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_StatDrainCoeff";
@@ -1150,7 +1150,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_State = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_State";
@@ -1163,7 +1163,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_StatHydraulicCoeff = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_StatHydraulicCoeff";
@@ -1176,7 +1176,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_StatOverlapCoeff = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_StatOverlapCoeff";
@@ -1189,7 +1189,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_StatStatePoints = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_StatStatePoints";
@@ -1202,7 +1202,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_StatWaterCoeff = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_StatWaterCoeff";
@@ -1215,7 +1215,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_StatWaterLevel = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_StatWaterLevel";
@@ -1228,7 +1228,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_StatYearBuiltCoeff = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_StatYearBuiltCoeff";
@@ -1241,7 +1241,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Sucked = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Sucked";
@@ -1257,7 +1257,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_SysData = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_SysData";
@@ -1270,7 +1270,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Temperature = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Temperature";
@@ -1286,7 +1286,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Template_REF = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Template_REF";
@@ -1303,7 +1303,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_TimeStamp = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_TimeStamp";
@@ -1316,7 +1316,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Type = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Type";
@@ -1332,7 +1332,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Variant_REF = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Variant_REF";
@@ -1348,7 +1348,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Verified = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Verified";
@@ -1361,7 +1361,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_VideoMedia = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_VideoMedia";
@@ -1374,7 +1374,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_VideoRef = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_VideoRef";
@@ -1387,7 +1387,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_VideoType = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_VideoType";
@@ -1400,7 +1400,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS_Weather = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.INS_Weather";
@@ -1419,7 +1419,7 @@ namespace TORLATIX.ValvaRia.Business
 			{ 
 				// Same rule as the other fields. In an update query the result is "V_INS_Abandoned
 				// = ". Otherwise it is "INS.V_INS_Abandoned".
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "V_INS_Abandoned = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.V_INS_Abandoned";
@@ -1436,7 +1436,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{ 
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)eQueryType.UpdateStatement)
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "V_INS_Completed = ";
 				else
 					m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "INS.V_INS_Completed";

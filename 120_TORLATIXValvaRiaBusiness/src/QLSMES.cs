@@ -1,4 +1,5 @@
 using System.Data.SqlServerCe;
+using TORLATIX.CORE;
 
 namespace TORLATIX.ValvaRia.Business
 {

@@ -30,7 +30,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
                 // The query type is read at the moment of access, so a column read before the
                 // builder's type is set follows whatever type is current then.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QT_SELECT)
             		m_queryBuilder.m_sqlString += "[OMM_Deleted]";
 		        else 
 			        m_queryBuilder.m_sqlString += "OMM_Deleted";
@@ -48,7 +48,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
                 // Bracketed only for select, for example "[OMM_FileName]"; any other query type
                 // gets the bare "OMM_FileName".
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QT_SELECT)
 					m_queryBuilder.m_sqlString += "[OMM_FileName]";
 				else 
 					m_queryBuilder.m_sqlString += "OMM_FileName";
@@ -61,7 +61,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QT_SELECT)
 					m_queryBuilder.m_sqlString += "[OMM_FileNo]";
 				else 
 					m_queryBuilder.m_sqlString += "OMM_FileNo";
@@ -74,7 +74,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QT_SELECT)
 					m_queryBuilder.m_sqlString += "[OMM_FilePath]";
 				else 
 					m_queryBuilder.m_sqlString += "OMM_FilePath";
@@ -87,7 +87,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QT_SELECT)
 					m_queryBuilder.m_sqlString += "[OMM_FileType]";
 				else 
 					m_queryBuilder.m_sqlString += "OMM_FileType";
@@ -100,7 +100,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QT_SELECT)
 					m_queryBuilder.m_sqlString += "[OMM_HostDir_REF]";
 				else 
 					m_queryBuilder.m_sqlString += "OMM_HostDir_REF";
@@ -118,7 +118,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QT_SELECT)
 					m_queryBuilder.m_sqlString += "[OMM_Key]";
 				else 
 					m_queryBuilder.m_sqlString += "OMM_Key";
@@ -131,7 +131,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QT_SELECT)
 					m_queryBuilder.m_sqlString += "[OMM_Observation_FK]";
 				else 
 					m_queryBuilder.m_sqlString += "OMM_Observation_FK";
@@ -144,7 +144,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QT_SELECT)
 					m_queryBuilder.m_sqlString += "[OMM_PK]";
 				else 
 					m_queryBuilder.m_sqlString += "OMM_PK";
@@ -157,7 +157,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QT_SELECT)
 					m_queryBuilder.m_sqlString += "[OMM_SortOrder]";
 				else 
 					m_queryBuilder.m_sqlString += "OMM_SortOrder";
@@ -170,7 +170,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QT_SELECT)
 					m_queryBuilder.m_sqlString += "[OMM_SysData]";
 				else 
 					m_queryBuilder.m_sqlString += "OMM_SysData";
@@ -183,7 +183,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QT_SELECT)
 					m_queryBuilder.m_sqlString += "[OMM_TargetDisk]";
 				else 
 					m_queryBuilder.m_sqlString += "OMM_TargetDisk";
@@ -196,7 +196,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QT_SELECT)
 					m_queryBuilder.m_sqlString += "[OMM_TargetName]";
 				else 
 					m_queryBuilder.m_sqlString += "OMM_TargetName";
@@ -209,7 +209,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QT_SELECT)
 					m_queryBuilder.m_sqlString += "[OMM_TimeStamp]";
 				else 
 					m_queryBuilder.m_sqlString += "OMM_TimeStamp";
@@ -222,7 +222,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QT_SELECT)
 					m_queryBuilder.m_sqlString += "[OMM_Type]";
 				else 
 					m_queryBuilder.m_sqlString += "OMM_Type";

@@ -33,7 +33,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // Combined queries can involve several tables, so the name is prefixed with
                     // the table name to keep it unambiguous; any other query type gets the bare
@@ -65,7 +65,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // The table prefix "QLSREP." must match the table name the combined query
                     // uses, or the qualified column will not resolve.
@@ -95,7 +95,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // Qualified with the table name only in combined queries.
                     m_queryBuilder.m_sqlString += @"QLSREP.REP_Deleted";
@@ -123,7 +123,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // Combined queries get the table-qualified form.
                     m_queryBuilder.m_sqlString += @"QLSREP.REP_Equipment_REF";
@@ -151,7 +151,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // Qualified form for combined queries only.
                     m_queryBuilder.m_sqlString += @"QLSREP.REP_Job_REF";
@@ -179,7 +179,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // Table prefix added only for CQuery.
                     m_queryBuilder.m_sqlString += @"QLSREP.REP_Key";
@@ -206,7 +206,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // Qualified form for combined queries.
                     m_queryBuilder.m_sqlString += @"QLSREP.REP_LateralSection_REF";
@@ -233,7 +233,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // Qualified form for combined queries.
                     m_queryBuilder.m_sqlString += @"QLSREP.REP_Material";
@@ -260,7 +260,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // Qualified form for combined queries.
                     m_queryBuilder.m_sqlString += @"QLSREP.REP_MaterialGroup";
@@ -287,7 +287,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // Qualified form for combined queries.
                     m_queryBuilder.m_sqlString += @"QLSREP.REP_Memo";
@@ -314,7 +314,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // Qualified form for combined queries.
                     m_queryBuilder.m_sqlString += @"QLSREP.REP_Method";
@@ -341,7 +341,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // Qualified form for combined queries.
                     m_queryBuilder.m_sqlString += @"QLSREP.REP_MethodCode";
@@ -368,7 +368,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // Qualified form for combined queries.
                     m_queryBuilder.m_sqlString += @"QLSREP.REP_MethodGroup";
@@ -395,7 +395,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // Qualified form for combined queries.
                     m_queryBuilder.m_sqlString += @"QLSREP.REP_Operator_REF";
@@ -424,7 +424,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // Qualified form for combined queries.
                     m_queryBuilder.m_sqlString += @"QLSREP.REP_PK";
@@ -451,7 +451,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // Qualified form for combined queries.
                     m_queryBuilder.m_sqlString += @"QLSREP.REP_SludgeAmount";
@@ -478,7 +478,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // Qualified form for combined queries.
                     m_queryBuilder.m_sqlString += @"QLSREP.REP_SortOrder";
@@ -505,7 +505,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // Qualified form for combined queries.
                     m_queryBuilder.m_sqlString += @"QLSREP.REP_State";
@@ -532,7 +532,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // Qualified form for combined queries.
                     m_queryBuilder.m_sqlString += @"QLSREP.REP_StateDate";
@@ -559,7 +559,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // Qualified form for combined queries.
                     m_queryBuilder.m_sqlString += @"QLSREP.REP_SysData";
@@ -586,7 +586,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // Qualified form for combined queries.
                     m_queryBuilder.m_sqlString += @"QLSREP.REP_System";
@@ -613,7 +613,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // Qualified form for combined queries.
                     m_queryBuilder.m_sqlString += @"QLSREP.REP_TechAsst_REF";
@@ -640,7 +640,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // Qualified form for combined queries.
                     m_queryBuilder.m_sqlString += @"QLSREP.REP_Time";
@@ -667,7 +667,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // Qualified form for combined queries.
                     m_queryBuilder.m_sqlString += @"QLSREP.REP_TimeStamp";
@@ -694,7 +694,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // Qualified form for combined queries.
                     m_queryBuilder.m_sqlString += @"QLSREP.REP_TimeUsed";
@@ -721,7 +721,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // Qualified form for combined queries.
                     m_queryBuilder.m_sqlString += @"QLSREP.REP_Type";
@@ -748,7 +748,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // Qualified form for combined queries.
                     m_queryBuilder.m_sqlString += @"QLSREP.REP_Warranty";
@@ -775,7 +775,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 //Create Query String
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == TORLATIXVariables.QueryType.CQuery)
                 {
                     // Qualified form for combined queries.
                     m_queryBuilder.m_sqlString += @"QLSREP.REP_WaterConsumption";

@@ -23,7 +23,7 @@ namespace TORLATIX.ValvaRia.Business
                 // Reading this getter appends to the shared query text, so each read adds the
                 // column once more, including reads from a debugger watch. Read each property
                 // exactly once per condition.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.UPDATE)
                     m_queryBuilder.m_sqlString += TblKeyField_UserDefinedValues.UDV_Deleted;
                 else
                     m_queryBuilder.m_sqlString += TblKeyField_UserDefinedValues.TABLE_NAME + "." + TblKeyField_UserDefinedValues.UDV_Deleted;
@@ -42,7 +42,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Only UPDATE queries get the bare column name. Every other query type gets
                 // TABLE_NAME + "." + column.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.UPDATE)
                     m_queryBuilder.m_sqlString += TblKeyField_UserDefinedValues.UDV_Field_FK;
                 else
                     m_queryBuilder.m_sqlString += TblKeyField_UserDefinedValues.TABLE_NAME + "." + TblKeyField_UserDefinedValues.UDV_Field_FK;
@@ -58,7 +58,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.UPDATE)
                     m_queryBuilder.m_sqlString += TblKeyField_UserDefinedValues.UDV_PK;
                 else
                     m_queryBuilder.m_sqlString += TblKeyField_UserDefinedValues.TABLE_NAME + "." + TblKeyField_UserDefinedValues.UDV_PK;
@@ -72,7 +72,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.UPDATE)
                     m_queryBuilder.m_sqlString += TblKeyField_UserDefinedValues.UDV_Record_REF;
                 else
                     m_queryBuilder.m_sqlString += TblKeyField_UserDefinedValues.TABLE_NAME + "." + TblKeyField_UserDefinedValues.UDV_Record_REF;
@@ -86,7 +86,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.UPDATE)
                     m_queryBuilder.m_sqlString += TblKeyField_UserDefinedValues.UDV_SysData;
                 else
                     m_queryBuilder.m_sqlString += TblKeyField_UserDefinedValues.TABLE_NAME + "." + TblKeyField_UserDefinedValues.UDV_SysData;
@@ -100,7 +100,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.UPDATE)
                     m_queryBuilder.m_sqlString += TblKeyField_UserDefinedValues.UDV_TimeStamp;
                 else
                     m_queryBuilder.m_sqlString += TblKeyField_UserDefinedValues.TABLE_NAME + "." + TblKeyField_UserDefinedValues.UDV_TimeStamp;
@@ -114,7 +114,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.UPDATE)
                     m_queryBuilder.m_sqlString += TblKeyField_UserDefinedValues.UDV_Value;
                 else
                     m_queryBuilder.m_sqlString += TblKeyField_UserDefinedValues.TABLE_NAME + "." + TblKeyField_UserDefinedValues.UDV_Value;

@@ -31,7 +31,7 @@ namespace TORLATIX.ValvaRia.Business
             {
             	// The query type is checked on every read, not cached. Changing the builder's type
             	// between reads changes how later columns are written.
-            	if (m_queryBuilder.m_queryType == 2)
+            	if (m_queryBuilder.m_queryType == (int)SQLStatementType.Select)
 			    {
                     m_queryBuilder.m_sqlString += "LOC_CityKey";
 			    }
@@ -58,7 +58,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-            	if (m_queryBuilder.m_queryType == 2)
+            	if (m_queryBuilder.m_queryType == (int)SQLStatementType.Select)
 			    {
                     m_queryBuilder.m_sqlString += "LOC_CityName";
 			    }
@@ -77,7 +77,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-            	if (m_queryBuilder.m_queryType == 2)
+            	if (m_queryBuilder.m_queryType == (int)SQLStatementType.Select)
 			    {
                     m_queryBuilder.m_sqlString += "LOC_Community";
 			    }
@@ -96,7 +96,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-            	if (m_queryBuilder.m_queryType == 2)
+            	if (m_queryBuilder.m_queryType == (int)SQLStatementType.Select)
 			    {
                     m_queryBuilder.m_sqlString += "LOC_CommunityKey";
 			    }
@@ -115,7 +115,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-            	if (m_queryBuilder.m_queryType == 2)
+            	if (m_queryBuilder.m_queryType == (int)SQLStatementType.Select)
 			    {
                     m_queryBuilder.m_sqlString += "LOC_CountryKey";
 			    }
@@ -134,7 +134,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-            	if (m_queryBuilder.m_queryType == 2)
+            	if (m_queryBuilder.m_queryType == (int)SQLStatementType.Select)
 			    {
                     m_queryBuilder.m_sqlString += "LOC_CountryName";
 			    }
@@ -153,7 +153,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-            	if (m_queryBuilder.m_queryType == 2)
+            	if (m_queryBuilder.m_queryType == (int)SQLStatementType.Select)
 			    {
                     m_queryBuilder.m_sqlString += "LOC_Deleted";
 			    }
@@ -172,7 +172,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-            	if (m_queryBuilder.m_queryType == 2)
+            	if (m_queryBuilder.m_queryType == (int)SQLStatementType.Select)
 			    {
                     m_queryBuilder.m_sqlString += "LOC_District";
 			    }
@@ -191,7 +191,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-            	if (m_queryBuilder.m_queryType == 2)
+            	if (m_queryBuilder.m_queryType == (int)SQLStatementType.Select)
 			    {
                     m_queryBuilder.m_sqlString += "LOC_DistrictKey";
 			    }
@@ -210,7 +210,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-            	if (m_queryBuilder.m_queryType == 2)
+            	if (m_queryBuilder.m_queryType == (int)SQLStatementType.Select)
 			    {
                     m_queryBuilder.m_sqlString += "LOC_Division";
 			    }
@@ -233,7 +233,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-            	if (m_queryBuilder.m_queryType == 2)
+            	if (m_queryBuilder.m_queryType == (int)SQLStatementType.Select)
 			    {
                     m_queryBuilder.m_sqlString += "LOC_Key";
 			    }
@@ -252,7 +252,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-            	if (m_queryBuilder.m_queryType == 2)
+            	if (m_queryBuilder.m_queryType == (int)SQLStatementType.Select)
 			    {
                     m_queryBuilder.m_sqlString += "LOC_Memo";
 			    }
@@ -271,7 +271,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-            	if (m_queryBuilder.m_queryType == 2)
+            	if (m_queryBuilder.m_queryType == (int)SQLStatementType.Select)
 			    {
                     m_queryBuilder.m_sqlString += "LOC_Ownership";
 			    }
@@ -294,7 +294,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-            	if (m_queryBuilder.m_queryType == 2)
+            	if (m_queryBuilder.m_queryType == (int)SQLStatementType.Select)
 			    {
                     m_queryBuilder.m_sqlString += "LOC_PK";
 			    }
@@ -313,7 +313,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-            	if (m_queryBuilder.m_queryType == 2)
+            	if (m_queryBuilder.m_queryType == (int)SQLStatementType.Select)
 			    {
                     m_queryBuilder.m_sqlString += "LOC_SortOrder";
 			    }
@@ -332,7 +332,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-            	if (m_queryBuilder.m_queryType == 2)
+            	if (m_queryBuilder.m_queryType == (int)SQLStatementType.Select)
 			    {
                     m_queryBuilder.m_sqlString += "LOC_StreetKey";
 			    }
@@ -351,7 +351,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-            	if (m_queryBuilder.m_queryType == 2)
+            	if (m_queryBuilder.m_queryType == (int)SQLStatementType.Select)
 			    {
                     m_queryBuilder.m_sqlString += "LOC_StreetName";
 			    }
@@ -370,7 +370,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             {
-            	if (m_queryBuilder.m_queryType == 2)
+            	if (m_queryBuilder.m_queryType == (int)SQLStatementType.Select)
 			    {
                     m_queryBuilder.m_sqlString += "LOC_SysData";
 			    }
@@ -393,7 +393,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             {
-    			if (m_queryBuilder.m_queryType == 2)
+    			if (m_queryBuilder.m_queryType == (int)SQLStatementType.Select)
 			    {
                     m_queryBuilder.m_sqlString += "LOC_TimeStamp";
 			    }
@@ -412,7 +412,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-    			if (m_queryBuilder.m_queryType == 2)
+    			if (m_queryBuilder.m_queryType == (int)SQLStatementType.Select)
 			    {
                     m_queryBuilder.m_sqlString += "LOC_Type";
 			    }

@@ -30,7 +30,7 @@ namespace TORLATIX.ValvaRia.Business
             {
     			// Only plain selects get the bare name. Every other statement type gets the
     			// CN-qualified form, so the table must carry that alias there.
-    			if (m_queryBuilder.m_queryType == 2)
+    			if (m_queryBuilder.m_queryType == (int)SQLStatementType.Select)
 			    {
                     m_queryBuilder.m_sqlString += "OSX_LateralSection_FK";
 			    }
@@ -51,7 +51,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-    			if (m_queryBuilder.m_queryType == 2)
+    			if (m_queryBuilder.m_queryType == (int)SQLStatementType.Select)
 			    {
                     m_queryBuilder.m_sqlString += "OSX_PK";
 			    }
@@ -74,7 +74,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-    			if (m_queryBuilder.m_queryType == 2)
+    			if (m_queryBuilder.m_queryType == (int)SQLStatementType.Select)
 			    {
                     m_queryBuilder.m_sqlString += "OSX_Subscription_FK";
 			    }
@@ -93,7 +93,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-    			if (m_queryBuilder.m_queryType == 2)
+    			if (m_queryBuilder.m_queryType == (int)SQLStatementType.Select)
 			    {
                     m_queryBuilder.m_sqlString += "OSX_TimeStamp";
 			    }
@@ -116,7 +116,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-    			if (m_queryBuilder.m_queryType == 2)
+    			if (m_queryBuilder.m_queryType == (int)SQLStatementType.Select)
 			    {
                     m_queryBuilder.m_sqlString += "OSX_User_REF";
 			    }

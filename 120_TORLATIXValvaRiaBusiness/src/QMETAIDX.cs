@@ -42,7 +42,7 @@ namespace TORLATIX.ValvaRia.Business
                 // The query type is checked at the moment of the read, not when the SQL is run.
                 // Text already appended is never rewritten, so the builder's query type must be
                 // set before any column of this table is read.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_Deleted]";
                 else
                     m_queryBuilder.m_sqlString += " MI_Deleted";
@@ -69,7 +69,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_Foreign_REF]";
                 else
                     m_queryBuilder.m_sqlString += " MI_Foreign_REF";
@@ -88,7 +88,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_Insp_REF]";
                 else
                     m_queryBuilder.m_sqlString += " MI_Insp_REF";
@@ -112,7 +112,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_InspIdx1]";
                 else
                     m_queryBuilder.m_sqlString += " MI_InspIdx1";
@@ -131,7 +131,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_InspIdx2]";
                 else
                     m_queryBuilder.m_sqlString += " MI_InspIdx2";
@@ -150,7 +150,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_InspIdx3]";
                 else
                     m_queryBuilder.m_sqlString += " MI_InspIdx3";
@@ -169,7 +169,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_InspIdx4]";
                 else
                     m_queryBuilder.m_sqlString += " MI_InspIdx4";
@@ -188,7 +188,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_InspIdx5]";
                 else
                     m_queryBuilder.m_sqlString += " MI_InspIdx5";
@@ -207,7 +207,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_InspIdx6]";
                 else
                     m_queryBuilder.m_sqlString += " MI_InspIdx6";
@@ -226,7 +226,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_InspIdx7]";
                 else
                     m_queryBuilder.m_sqlString += " MI_InspIdx7";
@@ -245,7 +245,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_InspIdx8]";
                 else
                     m_queryBuilder.m_sqlString += " MI_InspIdx8";
@@ -264,7 +264,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_InspIdx9]";
                 else
                     m_queryBuilder.m_sqlString += " MI_InspIdx9";
@@ -287,7 +287,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_InspTableDir_REF]";
                 else
                     m_queryBuilder.m_sqlString += " MI_InspTableDir_REF";
@@ -306,7 +306,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_Object_REF]";
                 else
                     m_queryBuilder.m_sqlString += " MI_Object_REF";
@@ -329,7 +329,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_ObjectIdx1]";
                 else
                     m_queryBuilder.m_sqlString += " MI_ObjectIdx1";
@@ -348,7 +348,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_ObjectIdx2]";
                 else
                     m_queryBuilder.m_sqlString += " MI_ObjectIdx2";
@@ -367,7 +367,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_ObjectIdx3]";
                 else
                     m_queryBuilder.m_sqlString += " MI_ObjectIdx3";
@@ -386,7 +386,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_ObjectIdx4]";
                 else
                     m_queryBuilder.m_sqlString += " MI_ObjectIdx4";
@@ -405,7 +405,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_ObjectIdx5]";
                 else
                     m_queryBuilder.m_sqlString += " MI_ObjectIdx5";
@@ -424,7 +424,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_ObjectIdx6]";
                 else
                     m_queryBuilder.m_sqlString += " MI_ObjectIdx6";
@@ -443,7 +443,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_ObjectIdx7]";
                 else
                     m_queryBuilder.m_sqlString += " MI_ObjectIdx7";
@@ -462,7 +462,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_ObjectIdx8]";
                 else
                     m_queryBuilder.m_sqlString += " MI_ObjectIdx8";
@@ -481,7 +481,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_ObjectIdx9]";
                 else
                     m_queryBuilder.m_sqlString += " MI_ObjectIdx9";
@@ -500,7 +500,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_ObjectTableDir_REF]";
                 else
                     m_queryBuilder.m_sqlString += " MI_ObjectTableDir_REF";
@@ -519,7 +519,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_Obs_REF]";
                 else
                     m_queryBuilder.m_sqlString += " MI_Obs_REF";
@@ -543,7 +543,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_ObsIdx1]";
                 else
                     m_queryBuilder.m_sqlString += " MI_ObsIdx1";
@@ -562,7 +562,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_ObsIdx2]";
                 else
                     m_queryBuilder.m_sqlString += " MI_ObsIdx2";
@@ -581,7 +581,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_ObsIdx3]";
                 else
                     m_queryBuilder.m_sqlString += " MI_ObsIdx3";
@@ -600,7 +600,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_ObsIdx4]";
                 else
                     m_queryBuilder.m_sqlString += " MI_ObsIdx4";
@@ -619,7 +619,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_ObsIdx5]";
                 else
                     m_queryBuilder.m_sqlString += " MI_ObsIdx5";
@@ -638,7 +638,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_ObsIdx6]";
                 else
                     m_queryBuilder.m_sqlString += " MI_ObsIdx6";
@@ -657,7 +657,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_ObsIdx7]";
                 else
                     m_queryBuilder.m_sqlString += " MI_ObsIdx7";
@@ -676,7 +676,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_ObsIdx8]";
                 else
                     m_queryBuilder.m_sqlString += " MI_ObsIdx8";
@@ -695,7 +695,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_ObsIdx9]";
                 else
                     m_queryBuilder.m_sqlString += " MI_ObsIdx9";
@@ -714,7 +714,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_ObsTableDir_REF]";
                 else
                     m_queryBuilder.m_sqlString += " MI_ObsTableDir_REF";
@@ -736,7 +736,7 @@ namespace TORLATIX.ValvaRia.Business
                 // For a SELECT the result is " [METAIDX].[MI_PK]", and for any other type it is "
                 // pk_REF". For example, a DELETE filter reading MI_PK then comparing to 5 yields
                 // text ending in "pk_REF" followed by whatever the comparison step appends.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_PK]";
                 else
                     m_queryBuilder.m_sqlString += " pk_REF";
@@ -759,7 +759,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_ProjDir_REF]";
                 else
                     m_queryBuilder.m_sqlString += " MI_ProjDir_REF";
@@ -780,7 +780,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // For a SELECT the result is " [METAIDX].[MI_SortOrder]", and for any other type
                 // it is " SortOrder".
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_SortOrder]";
                 else
                     m_queryBuilder.m_sqlString += " SortOrder";
@@ -802,7 +802,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_SysData]";
                 else
                     m_queryBuilder.m_sqlString += " MI_SysData";
@@ -825,7 +825,7 @@ namespace TORLATIX.ValvaRia.Business
             //Getter method
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT)
                     m_queryBuilder.m_sqlString += " [METAIDX].[MI_TimeStamp]";
                 else
                     m_queryBuilder.m_sqlString += " MI_TimeStamp";

@@ -29,7 +29,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Only READER queries get the qualified form " o.[VER_Creator]". All other query
                 // types receive the bare " VER_Creator".
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[VER_Creator]";
                 else
                     m_queryBuilder.m_sqlString += " VER_Creator";
@@ -48,7 +48,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[VER_Date]";
                 else
                     m_queryBuilder.m_sqlString += " VER_Date";
@@ -65,7 +65,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[VER_GUID]";
                 else
                     m_queryBuilder.m_sqlString += " VER_GUID";
@@ -78,7 +78,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[VER_Memo]";
                 else
                     m_queryBuilder.m_sqlString += " VER_Memo";
@@ -91,7 +91,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[VER_PK]";
                 else
                     m_queryBuilder.m_sqlString += " VER_PK";
@@ -104,7 +104,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[VER_Security]";
                 else
                     m_queryBuilder.m_sqlString += " VER_Security";
@@ -117,7 +117,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[VER_TimeStamp]";
                 else
                     m_queryBuilder.m_sqlString += " VER_TimeStamp";
@@ -134,7 +134,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[VER_Type]";
                 else
                     m_queryBuilder.m_sqlString += " VER_Type";
@@ -147,7 +147,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[VER_Update]";
                 else
                     m_queryBuilder.m_sqlString += " VER_Update";
@@ -164,7 +164,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[VER_Version]";
                 else
                     m_queryBuilder.m_sqlString += " VER_Version";

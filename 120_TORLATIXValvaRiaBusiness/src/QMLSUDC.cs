@@ -25,7 +25,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				// Only INSERT omits the alias. Other statements expect this table to be aliased
 				// "a".
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "UDC_Deleted";
 				else
 					m_queryBuilder.m_sqlString += "a.UDC_Deleted";
@@ -41,7 +41,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "UDC_Description";
 				else
 					m_queryBuilder.m_sqlString += "a.UDC_Description";
@@ -55,7 +55,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "UDC_IsSystem";
 				else
 					m_queryBuilder.m_sqlString += "a.UDC_IsSystem";
@@ -69,7 +69,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "UDC_PK";
 				else
 					m_queryBuilder.m_sqlString += "a.UDC_PK";
@@ -83,7 +83,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "UDC_SortOrder";
 				else
 					m_queryBuilder.m_sqlString += "a.UDC_SortOrder";
@@ -97,7 +97,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "UDC_SysData";
 				else
 					m_queryBuilder.m_sqlString += "a.UDC_SysData";
@@ -111,7 +111,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "UDC_TimeStamp";
 				else
 					m_queryBuilder.m_sqlString += "a.UDC_TimeStamp";

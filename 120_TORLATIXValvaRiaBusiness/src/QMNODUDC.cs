@@ -27,7 +27,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Reader queries qualify with alias "o" and bracket the name, e.g. "
                 // o.[UDC_Deleted]". Other types emit " UDC_Deleted".
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[UDC_Deleted]";
                 else
                     m_queryBuilder.m_sqlString += " UDC_Deleted";
@@ -43,7 +43,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[UDC_Description]";
                 else
                     m_queryBuilder.m_sqlString += " UDC_Description";
@@ -59,7 +59,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[UDC_IsSystem]";
                 else
                     m_queryBuilder.m_sqlString += " UDC_IsSystem";
@@ -72,7 +72,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[UDC_PK]";
                 else
                     m_queryBuilder.m_sqlString += " UDC_PK";
@@ -85,7 +85,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[UDC_SortOrder]";
                 else
                     m_queryBuilder.m_sqlString += " UDC_SortOrder";
@@ -98,7 +98,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[UDC_SysData]";
                 else
                     m_queryBuilder.m_sqlString += " UDC_SysData";
@@ -111,7 +111,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[UDC_TimeStamp]";
                 else
                     m_queryBuilder.m_sqlString += " UDC_TimeStamp";

@@ -32,7 +32,7 @@ namespace TORLATIX.ValvaRia.Business
                 // m_queryType, so under SelectAll every read emits its own WHERE. When the type is
                 // not SelectAll, the caller must already have written WHERE, AND or OR before
                 // reading.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_BottomCoverHeight]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_BottomCoverHeight]";
@@ -54,7 +54,7 @@ namespace TORLATIX.ValvaRia.Business
                 // The same SelectAll rule applies to every column: only the prefix differs, and
                 // the bracketed name must match the table column exactly, because it goes into the
                 // SQL unchanged.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_BottomCoverSize1]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_BottomCoverSize1]";
@@ -73,7 +73,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // The square brackets quote the identifier, so the column name is passed as is and
                 // is not parsed as a keyword.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_BottomCoverSize2]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_BottomCoverSize2]";
@@ -90,7 +90,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Text is only ever added to m_sqlString here, never removed, so a read made by
                 // mistake can only be undone by rebuilding the query.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_BottomHeight]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_BottomHeight]";
@@ -107,7 +107,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Under SelectAll this gives "WHERE [NOB_BottomSize1]"; otherwise it gives only
                 // "[NOB_BottomSize1]", added after whatever the builder already holds.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_BottomSize1]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_BottomSize1]";
@@ -124,7 +124,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // The WHERE prefix depends only on the query type, not on whether a condition has
                 // already been written.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_BottomSize2]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_BottomSize2]";
@@ -141,7 +141,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // The column name is spelled inside the string literal as well as in the property
                 // name; renaming one without the other changes the SQL that is produced.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_Building_REF]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_Building_REF]";
@@ -158,7 +158,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // The column is added with no leading space, so the text already in the builder
                 // must end with a separator.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_BuildingClass]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_BuildingClass]";
@@ -175,7 +175,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Reading this property under SelectAll starts the condition; under any other type
                 // it continues a condition that is already open.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_BuildingType]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_BuildingType]";
@@ -192,7 +192,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Every selector shares m_queryBuilder, so mixing selectors from two builders is
                 // not possible through one instance.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_Bypass]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_Bypass]";
@@ -209,7 +209,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // The literal is written exactly as the property name, and the SQL depends on that
                 // spelling matching the column.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_Certifiacte]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_Certifiacte]";
@@ -226,7 +226,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // The date column is only named here; how its value is formatted is left to the
                 // comparison step that follows.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_ConstructionDate]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_ConstructionDate]";
@@ -242,7 +242,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 // Same prefix rule: WHERE only for SelectAll, otherwise the bare bracketed name.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_Cover_REF]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_Cover_REF]";
@@ -259,7 +259,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Each read appends once, so the number of reads equals the number of times the
                 // column appears in the SQL.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_DataState]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_DataState]";
@@ -276,7 +276,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Any condition on this column follows the same pattern: read the property, then
                 // pick the operator from the returned object.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_Deleted]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_Deleted]";
@@ -293,7 +293,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // For a non-SelectAll query the caller is responsible for the joining keyword
                 // before this name.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_Entry_REF]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_Entry_REF]";
@@ -310,7 +310,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // The bracketed name is added at the current end of m_sqlString, so the order in
                 // which selectors are read is the order the SQL comes out in.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_Foreign_REF]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_Foreign_REF]";
@@ -327,7 +327,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // The WHERE prefix is chosen by the same int comparison as every other selector,
                 // so all of them must stay consistent with the QueryType values.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_Function]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_Function]";
@@ -344,7 +344,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // The column text is added before the operator object is created, so the operator
                 // always follows the name.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_InflowHeight]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_InflowHeight]";
@@ -361,7 +361,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Under SelectAll this emits "WHERE [NOB_InletBranches]"; otherwise only the
                 // bracketed name.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_InletBranches]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_InletBranches]";
@@ -376,7 +376,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_InletLists]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_InletLists]";
@@ -393,7 +393,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Reading this property is not free of effects; avoid reading it just to inspect
                 // it.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_InventoryNumber]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_InventoryNumber]";
@@ -410,7 +410,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // The same append-then-return pattern; the key column gets no special handling
                 // here.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_Key]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_Key]";
@@ -425,7 +425,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_Manufacturer_REF]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_Manufacturer_REF]";
@@ -440,7 +440,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_Material]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_Material]";
@@ -455,7 +455,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_Memo]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_Memo]";
@@ -472,7 +472,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // The foreign-key column is handled like any other: only its name is added, and
                 // the value is supplied by the comparison step.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_Node_FK]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_Node_FK]";
@@ -488,7 +488,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 // The prefix rule is identical for every column in this table.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_Number]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_Number]";
@@ -503,7 +503,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_NumberOfCones]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_NumberOfCones]";
@@ -518,7 +518,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_Object]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_Object]";
@@ -533,7 +533,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_ObjectType]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_ObjectType]";
@@ -548,7 +548,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_OutflowHeight]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_OutflowHeight]";
@@ -565,7 +565,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // The primary-key column gets the same treatment as the other columns, and its
                 // value is supplied by the comparison step.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_PK]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_PK]";
@@ -580,7 +580,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_Point_REF]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_Point_REF]";
@@ -595,7 +595,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_Protection]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_Protection]";
@@ -610,7 +610,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_RenewDate]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_RenewDate]";
@@ -625,7 +625,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_Sealing]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_Sealing]";
@@ -640,7 +640,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_SensorPosition]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_SensorPosition]";
@@ -657,7 +657,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // A second read under SelectAll would add a second WHERE, because the query type
                 // stays the same.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_SortOrder]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_SortOrder]";
@@ -672,7 +672,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_StartupDate]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_StartupDate]";
@@ -687,7 +687,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_Surface]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_Surface]";
@@ -702,7 +702,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_SurfaceExtra]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_SurfaceExtra]";
@@ -717,7 +717,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_SurfaceOther]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_SurfaceOther]";
@@ -732,7 +732,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_SurfaceSensor]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_SurfaceSensor]";
@@ -747,7 +747,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_SurfaceTank]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_SurfaceTank]";
@@ -762,7 +762,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_SysData]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_SysData]";
@@ -779,7 +779,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // The name goes into the SQL unchanged; how the timestamp value is compared is
                 // left to the ComparisonOperator.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_TimeStamp]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_TimeStamp]";
@@ -794,7 +794,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_TopCoverHeight]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_TopCoverHeight]";
@@ -809,7 +809,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_TopCoverSize1]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_TopCoverSize1]";
@@ -824,7 +824,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_TopCoverSize2]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_TopCoverSize2]";
@@ -839,7 +839,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_TopHeight]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_TopHeight]";
@@ -854,7 +854,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_TopSize1]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_TopSize1]";
@@ -869,7 +869,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_TopSize2]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_TopSize2]";
@@ -884,7 +884,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_Type]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_Type]";
@@ -899,7 +899,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_Volume]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_Volume]";
@@ -914,7 +914,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_VolumeExtra]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_VolumeExtra]";
@@ -931,7 +931,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // The column name is used exactly as written, in both the property and the
                 // literal, and the SQL depends on that exact spelling.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.SelectAll)
                     m_queryBuilder.m_sqlString += "WHERE [NOB_VolumnOther]";
                 else
                     m_queryBuilder.m_sqlString += "[NOB_VolumnOther]";

@@ -36,7 +36,7 @@ namespace TORLATIX.ValvaRia.Business
                 // Update statements get the bracketed form, "[NODCover].[Brand]"; all other query
                 // types get the dotted form, "NODCover.Brand". The choice follows m_queryType at
                 // the moment of reading, so the query type must be set before any column is read.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[Brand]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.Brand";
@@ -53,7 +53,7 @@ namespace TORLATIX.ValvaRia.Business
                 // The column name is spelled Certifiacte in both forms and in the property name.
                 // It is appended exactly as written, so the text must match the database column,
                 // not the English word.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[Certifiacte]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.Certifiacte";
@@ -65,7 +65,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[Class]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.Class";
@@ -77,7 +77,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[ConstructionDate]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.ConstructionDate";
@@ -89,7 +89,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[DataState]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.DataState";
@@ -101,7 +101,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[Deleted]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.Deleted";
@@ -113,7 +113,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[Fender]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.Fender";
@@ -130,7 +130,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[Foreign_REF]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.Foreign_REF";
@@ -144,7 +144,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Key is a reserved word in some SQL dialects. Only the update form puts it in
                 // brackets; the dotted form appends it bare.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[Key]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.Key";
@@ -158,7 +158,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Load is appended bare in the dotted form and bracketed only in the update form,
                 // as with every other column here.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[Load]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.Load";
@@ -170,7 +170,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[Manufacturer_REF]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.Manufacturer_REF";
@@ -182,7 +182,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[Material]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.Material";
@@ -194,7 +194,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[Measuring]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.Measuring";
@@ -206,7 +206,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[Memo]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.Memo";
@@ -218,7 +218,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[Mounting]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.Mounting";
@@ -234,7 +234,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[Node_FK]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.Node_FK";
@@ -247,7 +247,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 // Number is bracketed only in the update form.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[Number]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.Number";
@@ -259,7 +259,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[Picture]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.Picture";
@@ -275,7 +275,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[PK]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.PK";
@@ -287,7 +287,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[Plate]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.Plate";
@@ -299,7 +299,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[Point_REF]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.Point_REF";
@@ -311,7 +311,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[RenewDate]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.RenewDate";
@@ -323,7 +323,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[RingCount]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.RingCount";
@@ -335,7 +335,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[SerialNo]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.SerialNo";
@@ -347,7 +347,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[Shape]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.Shape";
@@ -362,7 +362,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[Size1]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.Size1";
@@ -374,7 +374,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[Size2]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.Size2";
@@ -386,7 +386,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[SortOrder]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.SortOrder";
@@ -398,7 +398,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[StartupDate]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.StartupDate";
@@ -414,7 +414,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[SysData]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.SysData";
@@ -426,7 +426,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[Thickness]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.Thickness";
@@ -440,7 +440,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // TimeStamp is bracketed only in the update form; the dotted form appends
                 // "NODCover.TimeStamp" as it stands.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[TimeStamp]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.TimeStamp";
@@ -453,7 +453,7 @@ namespace TORLATIX.ValvaRia.Business
             get
             {
                 // Type is bracketed only in the update form.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[Type]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.Type";
@@ -465,7 +465,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.qtUpdate)
                     m_queryBuilder.m_sqlString += "[NODCover].[Ventilation]";
                 else
                     m_queryBuilder.m_sqlString += "NODCover.Ventilation";

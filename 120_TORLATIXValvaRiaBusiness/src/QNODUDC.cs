@@ -25,7 +25,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // The query type is stored as an int and compared against the enum cast to int.
                 // Only MSSQL gets the bracketed name.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.MSSQL)
                     m_queryBuilder.m_sqlString += "[WcUDC_Deleted]";
                 else
                     m_queryBuilder.m_sqlString += "WcUDC_Deleted";
@@ -38,7 +38,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.MSSQL)
                     m_queryBuilder.m_sqlString += "[WcUDC_Description]";
                 else
                     m_queryBuilder.m_sqlString += "WcUDC_Description";
@@ -50,7 +50,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.MSSQL)
                     m_queryBuilder.m_sqlString += "[WcUDC_ID]";
                 else
                     m_queryBuilder.m_sqlString += "WcUDC_ID";
@@ -62,7 +62,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.MSSQL)
                     m_queryBuilder.m_sqlString += "[WcUDC_SortOrder]";
                 else
                     m_queryBuilder.m_sqlString += "WcUDC_SortOrder";
@@ -74,7 +74,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.MSSQL)
                     m_queryBuilder.m_sqlString += "[WcUDC_SysData]";
                 else
                     m_queryBuilder.m_sqlString += "WcUDC_SysData";
@@ -88,7 +88,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Here the name is spelled with a lowercase "stamp", while the property name uses
                 // TimeStamp.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.MSSQL)
                     m_queryBuilder.m_sqlString += "[WcUDC_Timestamp]";
                 else
                     m_queryBuilder.m_sqlString += "WcUDC_Timestamp";
@@ -105,7 +105,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.MSSQL)
                     m_queryBuilder.m_sqlString += "[V_UDC_Src]";
                 else
                     m_queryBuilder.m_sqlString += "V_UDC_Src";

@@ -30,7 +30,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
                 // Only select queries get bracketed names; any other query type gets the bare
                 // name.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QT_SELECT)
             		m_queryBuilder.m_sqlString += "[UDV_Deleted]";
 		        else 
 			        m_queryBuilder.m_sqlString += "UDV_Deleted";
@@ -44,7 +44,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QT_SELECT)
 					m_queryBuilder.m_sqlString += "[UDV_Field_FK]";
 				else 
 					m_queryBuilder.m_sqlString += "UDV_Field_FK";
@@ -57,7 +57,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QT_SELECT)
 					m_queryBuilder.m_sqlString += "[UDV_PK]";
 				else 
 					m_queryBuilder.m_sqlString += "UDV_PK";
@@ -70,7 +70,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QT_SELECT)
 					m_queryBuilder.m_sqlString += "[UDV_Record_REF]";
 				else 
 					m_queryBuilder.m_sqlString += "UDV_Record_REF";
@@ -83,7 +83,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QT_SELECT)
 					m_queryBuilder.m_sqlString += "[UDV_SysData]";
 				else 
 					m_queryBuilder.m_sqlString += "UDV_SysData";
@@ -96,7 +96,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QT_SELECT)
 					m_queryBuilder.m_sqlString += "[UDV_TimeStamp]";
 				else 
 					m_queryBuilder.m_sqlString += "UDV_TimeStamp";
@@ -109,7 +109,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QT_SELECT)
 					m_queryBuilder.m_sqlString += "[UDV_Value]";
 				else 
 					m_queryBuilder.m_sqlString += "UDV_Value";

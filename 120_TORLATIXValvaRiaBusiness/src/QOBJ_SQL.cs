@@ -34,7 +34,7 @@ namespace TORLATIX.ValvaRia.Business
                 // Visible mode appends the bare column name. Every other query type appends the
                 // name qualified with the OC alias, so the query must bring the object class table
                 // in under that alias.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryTypeDefinition.QUERY_TYPE_VISIBLE)
                     m_queryBuilder.m_sqlString += "OC_Area";
                 else
                     m_queryBuilder.m_sqlString += "OC.OC_Area";
@@ -55,7 +55,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryTypeDefinition.QUERY_TYPE_VISIBLE)
                     m_queryBuilder.m_sqlString += "OC_Class";
                 else
                     m_queryBuilder.m_sqlString += "OC.OC_Class";
@@ -73,7 +73,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryTypeDefinition.QUERY_TYPE_VISIBLE)
                     m_queryBuilder.m_sqlString += "OC_Deleted";
                 else
                     m_queryBuilder.m_sqlString += "(CASE OC.OC_Deleted WHEN 'y' THEN 'true' ELSE 'false' END)";
@@ -91,7 +91,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryTypeDefinition.QUERY_TYPE_VISIBLE)
                     m_queryBuilder.m_sqlString += "OC_Key";
                 else
                     m_queryBuilder.m_sqlString += "(CASE OC.OC_Key WHEN 'y' THEN 'true' ELSE 'false' END)";
@@ -109,7 +109,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryTypeDefinition.QUERY_TYPE_VISIBLE)
                     m_queryBuilder.m_sqlString += "OC_PK";
                 else
                     m_queryBuilder.m_sqlString += "OC.OC_PK";
@@ -127,7 +127,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryTypeDefinition.QUERY_TYPE_VISIBLE)
                     m_queryBuilder.m_sqlString += "OC_SortOrder";
                 else
                     m_queryBuilder.m_sqlString += "OC.OC_SortOrder";
@@ -145,7 +145,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryTypeDefinition.QUERY_TYPE_VISIBLE)
                     m_queryBuilder.m_sqlString += "OC_SysData";
                 else
                     m_queryBuilder.m_sqlString += "(CASE OC.OC_SysData WHEN 'y' THEN 'true' ELSE 'false' END)";
@@ -163,7 +163,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryTypeDefinition.QUERY_TYPE_VISIBLE)
                     m_queryBuilder.m_sqlString += "OC_TimeStamp";
                 else
                     m_queryBuilder.m_sqlString += "OC.timestamp";
@@ -181,7 +181,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryTypeDefinition.QUERY_TYPE_VISIBLE)
                     m_queryBuilder.m_sqlString += "OC_Type";
                 else
                     m_queryBuilder.m_sqlString += "OC.OC_Type";
@@ -219,7 +219,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Visible mode appends the property name; other modes append the H-qualified
                 // column, so the query must alias the history table as H.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryTypeDefinition.QUERY_TYPE_VISIBLE)
                     m_queryBuilder.m_sqlString += "H_Concerning";
                 else
                     m_queryBuilder.m_sqlString += "H.H_Content_History";
@@ -240,7 +240,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryTypeDefinition.QUERY_TYPE_VISIBLE)
                     m_queryBuilder.m_sqlString += "H_Contact_REF";
                 else
                     m_queryBuilder.m_sqlString += "H.H_Contact_REF";
@@ -258,7 +258,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryTypeDefinition.QUERY_TYPE_VISIBLE)
                     m_queryBuilder.m_sqlString += "H_Deleted";
                 else
                     m_queryBuilder.m_sqlString += "(CASE H.H_Deleted WHEN 'y' THEN 'true' ELSE 'false' END)";
@@ -276,7 +276,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryTypeDefinition.QUERY_TYPE_VISIBLE)
                     m_queryBuilder.m_sqlString += "H_EnteringDate";
                 else
                     m_queryBuilder.m_sqlString += "H.H_Entering_Date";
@@ -294,7 +294,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryTypeDefinition.QUERY_TYPE_VISIBLE)
                     m_queryBuilder.m_sqlString += "H_LateralSection_FK";
                 else
                     m_queryBuilder.m_sqlString += "H.H_LateralSection_FK";
@@ -312,7 +312,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryTypeDefinition.QUERY_TYPE_VISIBLE)
                     m_queryBuilder.m_sqlString += "H_Memo";
                 else
                     m_queryBuilder.m_sqlString += "H.H_Memo";
@@ -330,7 +330,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryTypeDefinition.QUERY_TYPE_VISIBLE)
                     m_queryBuilder.m_sqlString += "H_PersonEntering";
                 else
                     m_queryBuilder.m_sqlString += "H.H_Person_Entering";
@@ -348,7 +348,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryTypeDefinition.QUERY_TYPE_VISIBLE)
                     m_queryBuilder.m_sqlString += "H_PK";
                 else
                     m_queryBuilder.m_sqlString += "H.H_PK";
@@ -366,7 +366,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryTypeDefinition.QUERY_TYPE_VISIBLE)
                     m_queryBuilder.m_sqlString += "H_Responsible";
                 else
                     m_queryBuilder.m_sqlString += "H.H_Responsible";
@@ -384,7 +384,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryTypeDefinition.QUERY_TYPE_VISIBLE)
                     m_queryBuilder.m_sqlString += "H_ShortText";
                 else
                     m_queryBuilder.m_sqlString += "H.H_ShortText";
@@ -402,7 +402,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryTypeDefinition.QUERY_TYPE_VISIBLE)
                     m_queryBuilder.m_sqlString += "H_SortOrder";
                 else
                     m_queryBuilder.m_sqlString += "H.H_SortOrder";
@@ -420,7 +420,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryTypeDefinition.QUERY_TYPE_VISIBLE)
                     m_queryBuilder.m_sqlString += "H_Status";
                 else
                     m_queryBuilder.m_sqlString += "H.H_Status";
@@ -438,7 +438,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryTypeDefinition.QUERY_TYPE_VISIBLE)
                     m_queryBuilder.m_sqlString += "H_SysData";
                 else
                     m_queryBuilder.m_sqlString += "(CASE H.H_SysData WHEN 'y' THEN 'true' ELSE 'false' END)";
@@ -456,7 +456,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryTypeDefinition.QUERY_TYPE_VISIBLE)
                     m_queryBuilder.m_sqlString += "H_TimeStamp";
                 else
                     m_queryBuilder.m_sqlString += "H.H_TimeStamp";
@@ -474,7 +474,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryTypeDefinition.QUERY_TYPE_VISIBLE)
                     m_queryBuilder.m_sqlString += "H_Type";
                 else
                     m_queryBuilder.m_sqlString += "H.H_Type";
@@ -492,7 +492,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.QueryTypeDefinition.QUERY_TYPE_VISIBLE)
                     m_queryBuilder.m_sqlString += "H_ValidThrough";
                 else
                     m_queryBuilder.m_sqlString += "H.H_Valid_Through";

@@ -41,7 +41,7 @@ namespace TORLATIX.ValvaRia.Business
                 // comes from the enum name through ToString: when m_queryType equals
                 // (int)QueryBuilder.BASETABLES.SEWER the text gets "SEWERREPORTS.Address1", and
                 // for any other value it gets "SEWERS.Address1".
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "Address1";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "Address1";
@@ -64,7 +64,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "Address2";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "Address2";
@@ -82,7 +82,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "Age";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "Age";
@@ -101,7 +101,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "Birthday";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "Birthday";
@@ -116,7 +116,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "CallSign";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "CallSign";
@@ -130,7 +130,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "CertificateNo";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "CertificateNo";
@@ -144,7 +144,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "City";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "City";
@@ -160,7 +160,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "CostCenterNo";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "CostCenterNo";
@@ -174,7 +174,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "Country";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "Country";
@@ -193,7 +193,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "Deleted";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "Deleted";
@@ -207,7 +207,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "Display";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "Display";
@@ -221,7 +221,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "Disposability";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "Disposability";
@@ -238,7 +238,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "Foreign_REF";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "Foreign_REF";
@@ -255,7 +255,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "Function";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "Function";
@@ -273,7 +273,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "FunctionMask";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "FunctionMask";
@@ -287,7 +287,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "Home";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "Home";
@@ -301,7 +301,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "HomeMail";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "HomeMail";
@@ -319,7 +319,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "HourlyRate1";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "HourlyRate1";
@@ -336,7 +336,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "HourlyRate2";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "HourlyRate2";
@@ -350,7 +350,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "Internal";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "Internal";
@@ -364,7 +364,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "InternalMail";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "InternalMail";
@@ -382,7 +382,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "Key";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "Key";
@@ -399,7 +399,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "Language";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "Language";
@@ -413,7 +413,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "Memo";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "Memo";
@@ -427,7 +427,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "Mobile";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "Mobile";
@@ -441,7 +441,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "MobileMail";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "MobileMail";
@@ -455,7 +455,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "Name1";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "Name1";
@@ -469,7 +469,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "Name2";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "Name2";
@@ -483,7 +483,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "OperatingState";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "OperatingState";
@@ -500,7 +500,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "Operator_REF";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "Operator_REF";
@@ -515,7 +515,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "PayrollAccount";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "PayrollAccount";
@@ -530,7 +530,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "PictureFile";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "PictureFile";
@@ -548,7 +548,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "PictureImage";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "PictureImage";
@@ -566,7 +566,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "PK";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "PK";
@@ -580,7 +580,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "Profession";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "Profession";
@@ -594,7 +594,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "ServiceTime";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "ServiceTime";
@@ -608,7 +608,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "SocialSecurityNo";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "SocialSecurityNo";
@@ -625,7 +625,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "SortOrder";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "SortOrder";
@@ -642,7 +642,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "SysData";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "SysData";
@@ -659,7 +659,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "TimeStamp";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "TimeStamp";
@@ -673,7 +673,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "Title";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "Title";
@@ -691,7 +691,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "Type";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "Type";
@@ -706,7 +706,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "ZipCode";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "ZipCode";
@@ -724,7 +724,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "AsType";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "AsType";
@@ -743,7 +743,7 @@ namespace TORLATIX.ValvaRia.Business
             set { }
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryBuilder.BASETABLES.SEWER)
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERREPORTS.ToString() + "." + "Control";
                 else
                     m_queryBuilder.m_sqlString += EBaseTables.SEWERS.ToString() + "." + "Control";

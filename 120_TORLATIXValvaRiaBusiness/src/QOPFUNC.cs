@@ -25,7 +25,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				// Unqualified names are used only for INSERT. Every other query type, including
 				// updates and deletes, gets the "a." prefix.
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "F_deleted";
 				else
 					m_queryBuilder.m_sqlString += "a.F_deleted";
@@ -42,7 +42,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "F_Function";
 				else
 					m_queryBuilder.m_sqlString += "a.F_Function";
@@ -56,7 +56,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "F_PK";
 				else
 					m_queryBuilder.m_sqlString += "a.F_PK";
@@ -70,7 +70,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "F_SortOrder";
 				else
 					m_queryBuilder.m_sqlString += "a.F_SortOrder";
@@ -84,7 +84,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "F_SysData";
 				else
 					m_queryBuilder.m_sqlString += "a.F_SysData";
@@ -98,7 +98,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "F_TimeStamp";
 				else
 					m_queryBuilder.m_sqlString += "a.F_TimeStamp";
@@ -112,7 +112,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "F_TypeFlag";
 				else
 					m_queryBuilder.m_sqlString += "a.F_TypeFlag";
@@ -129,7 +129,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "V_F_Marked";
 				else
 					m_queryBuilder.m_sqlString += "a.V_F_Marked";

@@ -34,7 +34,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Reader queries use the table alias "o" and bracketed names, e.g. "
                 // o.[PAC_Deleted]". Every other query type gets the bare name " PAC_Deleted".
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[PAC_Deleted]";
                 else
                     m_queryBuilder.m_sqlString += " PAC_Deleted";
@@ -54,7 +54,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[PAC_Description]";
                 else
                     m_queryBuilder.m_sqlString += " PAC_Description";
@@ -67,7 +67,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[PAC_InnerDiameter]";
                 else
                     m_queryBuilder.m_sqlString += " PAC_InnerDiameter";
@@ -80,7 +80,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[PAC_Key]";
                 else
                     m_queryBuilder.m_sqlString += " PAC_Key";
@@ -93,7 +93,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[PAC_Length]";
                 else
                     m_queryBuilder.m_sqlString += " PAC_Length";
@@ -110,7 +110,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[PAC_Manufacturer_FK]";
                 else
                     m_queryBuilder.m_sqlString += " PAC_Manufacturer_FK";
@@ -123,7 +123,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[PAC_OuterDiameter]";
                 else
                     m_queryBuilder.m_sqlString += " PAC_OuterDiameter";
@@ -140,7 +140,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[PAC_PK]";
                 else
                     m_queryBuilder.m_sqlString += " PAC_PK";
@@ -153,7 +153,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[PAC_SortOrder]";
                 else
                     m_queryBuilder.m_sqlString += " PAC_SortOrder";
@@ -166,7 +166,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[PAC_SysData]";
                 else
                     m_queryBuilder.m_sqlString += " PAC_SysData";
@@ -179,7 +179,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.READER)
                     m_queryBuilder.m_sqlString += " o.[PAC_TimeStamp]";
                 else
                     m_queryBuilder.m_sqlString += " PAC_TimeStamp";

@@ -31,7 +31,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				// INSERT lists plain column names. For all other query types the name is prefixed
 				// with the alias "a", which the surrounding statement must define for this table.
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "H_Concerning";
 				else
 					m_queryBuilder.m_sqlString += "a.H_Concerning";
@@ -49,7 +49,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "H_Contact_REF";
 				else
 					m_queryBuilder.m_sqlString += "a.H_Contact_REF";
@@ -63,7 +63,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "H_Deleted";
 				else
 					m_queryBuilder.m_sqlString += "a.H_Deleted";
@@ -77,7 +77,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "H_EnteringDate";
 				else
 					m_queryBuilder.m_sqlString += "a.H_EnteringDate";
@@ -91,7 +91,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "H_Memo";
 				else
 					m_queryBuilder.m_sqlString += "a.H_Memo";
@@ -105,7 +105,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "H_Participant_FK";
 				else
 					m_queryBuilder.m_sqlString += "a.H_Participant_FK";
@@ -119,7 +119,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "H_PersonEntering";
 				else
 					m_queryBuilder.m_sqlString += "a.H_PersonEntering";
@@ -133,7 +133,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "H_PK";
 				else
 					m_queryBuilder.m_sqlString += "a.H_PK";
@@ -147,7 +147,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "H_Responsible";
 				else
 					m_queryBuilder.m_sqlString += "a.H_Responsible";
@@ -161,7 +161,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "H_ShortText";
 				else
 					m_queryBuilder.m_sqlString += "a.H_ShortText";
@@ -175,7 +175,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "H_SortOrder";
 				else
 					m_queryBuilder.m_sqlString += "a.H_SortOrder";
@@ -189,7 +189,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "H_Status";
 				else
 					m_queryBuilder.m_sqlString += "a.H_Status";
@@ -203,7 +203,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "H_SysData";
 				else
 					m_queryBuilder.m_sqlString += "a.H_SysData";
@@ -217,7 +217,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "H_TimeStamp";
 				else
 					m_queryBuilder.m_sqlString += "a.H_TimeStamp";
@@ -231,7 +231,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "H_Type";
 				else
 					m_queryBuilder.m_sqlString += "a.H_Type";
@@ -245,7 +245,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "H_ValidThrough";
 				else
 					m_queryBuilder.m_sqlString += "a.H_ValidThrough";

@@ -44,7 +44,7 @@ namespace TORLATIX.ValvaRia.Business
                 // Reading this property has a side effect: the getter appends to the builder's
                 // shared SQL text, so each read adds the column again, and so does evaluating the
                 // property in a debugger watch window.
-                if (m_queryBuilder.m_queryType == 2) 
+                if (m_queryBuilder.m_queryType == QueryType.QueryDefinitionOnly) 
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "PS_Active";
                 else 
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "PI-TS-DATEIBESCHREIBUNG.PS_Active";
@@ -61,7 +61,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) 
+                if (m_queryBuilder.m_queryType == QueryType.QueryDefinitionOnly) 
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "PS_Deleted";
                 else 
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "PI-TS-DATEIBESCHREIBUNG.PS_Deleted";
@@ -74,7 +74,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QueryDefinitionOnly)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "PS_Description";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "PI-TS-DATEIBESCHREIBUNG.PS_Description";
@@ -87,7 +87,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) 
+                if (m_queryBuilder.m_queryType == QueryType.QueryDefinitionOnly) 
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "PS_Key";
                 else 
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "PI-TS-DATEIBESCHREIBUNG.PS_Key";
@@ -100,7 +100,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) 
+                if (m_queryBuilder.m_queryType == QueryType.QueryDefinitionOnly) 
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "PS_PK";
                 else 
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "PI-TS-DATEIBESCHREIBUNG.PS_PK";
@@ -113,7 +113,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) 
+                if (m_queryBuilder.m_queryType == QueryType.QueryDefinitionOnly) 
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "PS_SortOrder";
                 else 
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "PI-TS-DATEIBESCHREIBUNG.PS_SortOrder";
@@ -126,7 +126,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) 
+                if (m_queryBuilder.m_queryType == QueryType.QueryDefinitionOnly) 
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "PS_SysData";
                 else 
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "PI-TS-DATEIBESCHREIBUNG.PS_SysData";
@@ -139,7 +139,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) 
+                if (m_queryBuilder.m_queryType == QueryType.QueryDefinitionOnly) 
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "PS_TimeStamp";
                 else 
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "PI-TS-DATEIBESCHREIBUNG.PS_TimeStamp";
@@ -180,7 +180,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QueryDefinitionOnly)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "C_Address";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "CONTACT-DATEI.C_Address";
@@ -196,7 +196,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QueryDefinitionOnly)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "C_Appendix";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "CONTACT-DATEI.C_Appendix";
@@ -211,7 +211,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QueryDefinitionOnly)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "C_Deleted";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "CONTACT-DATEI.C_Deleted";
@@ -225,7 +225,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QueryDefinitionOnly)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "C_Email";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "CONTACT-DATEI.C_Email";
@@ -240,7 +240,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QueryDefinitionOnly)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "C_Fax";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "CONTACT-DATEI.C_Fax";
@@ -256,7 +256,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QueryDefinitionOnly)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "C_Function";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "CONTACT-DATEI.C_Function";
@@ -272,7 +272,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QueryDefinitionOnly)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "C_Mobile";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "CONTACT-DATEI.C_Mobile";
@@ -288,7 +288,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QueryDefinitionOnly)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "C_Name1";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "CONTACT-DATEI.C_Name1";
@@ -304,7 +304,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QueryDefinitionOnly)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "C_Name2";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "CONTACT-DATEI.C_Name2";
@@ -323,7 +323,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QueryDefinitionOnly)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "C_Participant_FK";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "CONTACT-DATEI.C_Participant_FK";
@@ -339,7 +339,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QueryDefinitionOnly)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "C_Phone";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "CONTACT-DATEI.C_Phone";
@@ -355,7 +355,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QueryDefinitionOnly)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "C_PK";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "CONTACT-DATEI.C_PK";
@@ -371,7 +371,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QueryDefinitionOnly)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "C_Selected";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "CONTACT-DATEI.C_Selected";
@@ -387,7 +387,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QueryDefinitionOnly)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "C_SortOrder";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "CONTACT-DATEI.C_SortOrder";
@@ -402,7 +402,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QueryDefinitionOnly)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "C_SysData";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "CONTACT-DATEI.C_SysData";
@@ -417,7 +417,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QueryDefinitionOnly)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "C_TimeStamp";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "CONTACT-DATEI.C_TimeStamp";
@@ -433,7 +433,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QueryDefinitionOnly)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "C_Type";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "CONTACT-DATEI.C_Type";
@@ -448,7 +448,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.QueryDefinitionOnly)
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "C_WebLink";
                 else
                     m_queryBuilder.m_sqlString = m_queryBuilder.m_sqlString + "CONTACT-DATEI.C_WebLink";

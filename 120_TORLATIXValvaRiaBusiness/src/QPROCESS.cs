@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Data;
+using TORLATIX.ValvaRia.Business.BusinessObjects;
 namespace TORLATIX.ValvaRia.Business
 {
 	#region Datenbank-Objektmapping
@@ -49,7 +50,7 @@ namespace TORLATIX.ValvaRia.Business
                     // table-qualified form. For example, Select appends PROC_AbortReason, while
                     // any other type appends PROCESS.PROC_AbortReason. The qualified form keeps
                     // the name unambiguous where another table's columns may share the statement.
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_AbortReason";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_AbortReason";
@@ -72,7 +73,7 @@ namespace TORLATIX.ValvaRia.Business
                 // query type appends PROCESS.PROC_CreationDate.
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_CreationDate";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_CreationDate";
@@ -88,7 +89,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_Deleted";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_Deleted";
@@ -104,7 +105,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_Description";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_Description";
@@ -120,7 +121,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_EndTime";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_EndTime";
@@ -136,7 +137,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_ExecTime";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_ExecTime";
@@ -152,7 +153,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_GlobalVisible";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_GlobalVisible";
@@ -168,7 +169,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_Key1";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_Key1";
@@ -184,7 +185,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_Key2";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_Key2";
@@ -203,7 +204,7 @@ namespace TORLATIX.ValvaRia.Business
                 // table.
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_Mandator_FK";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_Mandator_FK";
@@ -219,7 +220,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_NotifyAborted";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_NotifyAborted";
@@ -235,7 +236,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_NotifyFinished";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_NotifyFinished";
@@ -251,7 +252,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_Number";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_Number";
@@ -269,7 +270,7 @@ namespace TORLATIX.ValvaRia.Business
                 // appends PROC_PK and any other query type appends PROCESS.PROC_PK.
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_PK";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_PK";
@@ -285,7 +286,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_Priority";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_Priority";
@@ -301,7 +302,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_Recipient_REF";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_Recipient_REF";
@@ -317,7 +318,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_RetryOnAbort";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_RetryOnAbort";
@@ -333,7 +334,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_RuleName";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_RuleName";
@@ -349,7 +350,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_Sender";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_Sender";
@@ -365,7 +366,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_SentTime";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_SentTime";
@@ -381,7 +382,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_SortOrder";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_SortOrder";
@@ -397,7 +398,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_StartTime";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_StartTime";
@@ -413,7 +414,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_Status";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_Status";
@@ -429,7 +430,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_SysData";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_SysData";
@@ -445,7 +446,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_TimeStamp";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_TimeStamp";
@@ -461,7 +462,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_Type";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_Type";
@@ -479,7 +480,7 @@ namespace TORLATIX.ValvaRia.Business
                 // appends PROCESS.PROC_UserGroup_FK.
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_UserGroup_FK";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_UserGroup_FK";
@@ -495,7 +496,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "PROC_WebVisible";
                     else
                         m_queryBuilder.m_sqlString += "PROCESS.PROC_WebVisible";

@@ -42,7 +42,7 @@ namespace TORLATIX.ValvaRia.Business
                 // Both branches append the same text, so a select and a filter produce the same
                 // column fragment. If one kind of query ever needs a different form, only one
                 // branch must change.
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Alt_Msg_Authentification";
                 }
@@ -70,7 +70,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Alt_Msg_Database";
                 }
@@ -90,7 +90,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Alt_Msg_Db_Option";
                 }
@@ -110,7 +110,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Alt_Msg_Database_Type";
                 }
@@ -130,7 +130,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Alt_Msg_Encrypted";
                 }
@@ -154,7 +154,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Alt_Msg_HostDir_REF";
                 }
@@ -178,7 +178,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Alt_Msg_Password";
                 }
@@ -198,7 +198,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Alt_Msg_Port";
                 }
@@ -218,7 +218,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Alt_Msg_Server_Or_Path";
                 }
@@ -238,7 +238,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Alt_Msg_Service";
                 }
@@ -258,7 +258,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Alt_Msg_User";
                 }
@@ -282,7 +282,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Proj_Dir_Authentification";
                 }
@@ -302,7 +302,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Proj_Dir_Creation_Date";
                 }
@@ -322,7 +322,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Proj_Dir_Database";
                 }
@@ -342,7 +342,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Proj_Dir_Db_Option";
                 }
@@ -362,7 +362,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Proj_Dir_Database_Type";
                 }
@@ -382,7 +382,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Proj_Dir_Deleted";
                 }
@@ -402,7 +402,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Proj_Dir_Description";
                 }
@@ -422,7 +422,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Proj_Dir_Encrypted";
                 }
@@ -442,7 +442,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Proj_Dir_GlobalVisible";
                 }
@@ -466,7 +466,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Projekt_GUID_REF";
                 }
@@ -486,7 +486,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Proj_Dir_HostDir_REF";
                 }
@@ -510,7 +510,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     // Keep the brackets if this text is ever changed or reused elsewhere.
                     m_queryBuilder.m_sqlString += "[Key]";
@@ -531,7 +531,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Proj_Dir_LastDate";
                 }
@@ -551,7 +551,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Proj_Dir_LastProcess";
                 }
@@ -571,7 +571,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Proj_Dir_LastUsed";
                 }
@@ -591,7 +591,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Proj_Dir_LastUsedBy";
                 }
@@ -611,7 +611,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Proj_Dir_Mandator_FK";
                 }
@@ -636,7 +636,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Memo";
                 }
@@ -656,7 +656,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Order_Number";
                 }
@@ -676,7 +676,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Proj_Dir_Ordinal_ID";
                 }
@@ -696,7 +696,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Proj_Dir_Owner";
                 }
@@ -720,7 +720,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Proj_Dir_Password";
                 }
@@ -744,7 +744,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Proj_Dir_PK";
                 }
@@ -764,7 +764,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Proj_Dir_Port";
                 }
@@ -784,7 +784,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "RecKey1";
                 }
@@ -804,7 +804,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "RecKey2";
                 }
@@ -824,7 +824,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "RecKey3";
                 }
@@ -844,7 +844,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Proj_Dir_Server_Or_Path";
                 }
@@ -864,7 +864,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Proj_Dir_Service";
                 }
@@ -884,7 +884,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Proj_Dir_ShowInSidebar";
                 }
@@ -904,7 +904,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Sort_Order";
                 }
@@ -924,7 +924,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Status";
                 }
@@ -944,7 +944,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Sys_Data";
                 }
@@ -964,7 +964,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Time_Stamp";
                 }
@@ -988,7 +988,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Type";
                 }
@@ -1011,7 +1011,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Usage";
                 }
@@ -1031,7 +1031,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Proj_Dir_User";
                 }
@@ -1051,7 +1051,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Proj_Dir_WebVisible";
                 }
@@ -1074,7 +1074,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Proj_Dir_Workstation_ID";
                 }
@@ -1099,7 +1099,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Calc_Alt_Data_Source";
                 }
@@ -1123,7 +1123,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (((QueryType)m_queryBuilder.m_queryType) == QueryType.Select)
                 {
                     m_queryBuilder.m_sqlString += "Calc_Data_Source";
                 }

@@ -44,7 +44,7 @@ namespace TORLATIX.ValvaRia.Business
                 // second read in the same expression produces a duplicated column in the SQL.
                 // Nothing is inserted before the name, so the caller must already have written any
                 // space, comma or keyword that has to come before it.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.ACCESSIBILITY";
                 else
                     m_queryBuilder.m_sqlString += "ACCESSIBILITY";
@@ -67,7 +67,7 @@ namespace TORLATIX.ValvaRia.Business
                 // the alias Q_PROP, while other query types name them without it. For example,
                 // after "WHERE " a select gets "WHERE Q_PROP.ADDRESS1", and any other type gets
                 // "WHERE ADDRESS1".
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.ADDRESS1";
                 else
                     m_queryBuilder.m_sqlString += "ADDRESS1";
@@ -80,7 +80,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.ADDRESS2";
                 else
                     m_queryBuilder.m_sqlString += "ADDRESS2";
@@ -93,7 +93,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.ADDRESS3";
                 else
                     m_queryBuilder.m_sqlString += "ADDRESS3";
@@ -106,7 +106,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.ADDRESS4";
                 else
                     m_queryBuilder.m_sqlString += "ADDRESS4";
@@ -119,7 +119,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.ADDRESSKEY";
                 else
                     m_queryBuilder.m_sqlString += "ADDRESSKEY";
@@ -134,7 +134,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // The select branch and the other branch must name the same column. A typo in only
                 // one of the two literals breaks just one query type and can go unnoticed.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.CADASTRENUMBER";
                 else
                     m_queryBuilder.m_sqlString += "CADASTRENUMBER";
@@ -147,7 +147,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.CITYKEY";
                 else
                     m_queryBuilder.m_sqlString += "CITYKEY";
@@ -160,7 +160,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.CITYNAME";
                 else
                     m_queryBuilder.m_sqlString += "CITYNAME";
@@ -173,7 +173,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.COUNTRYKEY";
                 else
                     m_queryBuilder.m_sqlString += "COUNTRYKEY";
@@ -186,7 +186,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.COUNTRYNAME";
                 else
                     m_queryBuilder.m_sqlString += "COUNTRYNAME";
@@ -199,7 +199,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.DATESENDLETTER";
                 else
                     m_queryBuilder.m_sqlString += "DATESENDLETTER";
@@ -216,7 +216,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.DELETED";
                 else
                     m_queryBuilder.m_sqlString += "DELETED";
@@ -229,7 +229,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.DISCOUNT";
                 else
                     m_queryBuilder.m_sqlString += "DISCOUNT";
@@ -242,7 +242,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.DISPLAY";
                 else
                     m_queryBuilder.m_sqlString += "DISPLAY";
@@ -257,7 +257,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // In a select the name is qualified, as "Q_PROP.KEY". For any other query type the
                 // bare name "KEY" is appended. The text is not quoted or bracketed in either case.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.KEY";
                 else
                     m_queryBuilder.m_sqlString += "KEY";
@@ -270,7 +270,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.LOGOFILE";
                 else
                     m_queryBuilder.m_sqlString += "LOGOFILE";
@@ -283,7 +283,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.LOGOIMAGE";
                 else
                     m_queryBuilder.m_sqlString += "LOGOIMAGE";
@@ -296,7 +296,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.MAP";
                 else
                     m_queryBuilder.m_sqlString += "MAP";
@@ -309,7 +309,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.MEMO1";
                 else
                     m_queryBuilder.m_sqlString += "MEMO1";
@@ -322,7 +322,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.MEMO2";
                 else
                     m_queryBuilder.m_sqlString += "MEMO2";
@@ -335,7 +335,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.MEMO3";
                 else
                     m_queryBuilder.m_sqlString += "MEMO3";
@@ -348,7 +348,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.MEMODISPO";
                 else
                     m_queryBuilder.m_sqlString += "MEMODISPO";
@@ -361,7 +361,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.MEMOEXT";
                 else
                     m_queryBuilder.m_sqlString += "MEMOEXT";
@@ -374,7 +374,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.MEMOINT";
                 else
                     m_queryBuilder.m_sqlString += "MEMOINT";
@@ -387,7 +387,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.NAME1";
                 else
                     m_queryBuilder.m_sqlString += "NAME1";
@@ -400,7 +400,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.NAME2";
                 else
                     m_queryBuilder.m_sqlString += "NAME2";
@@ -413,7 +413,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.NAME3";
                 else
                     m_queryBuilder.m_sqlString += "NAME3";
@@ -426,7 +426,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.NAME4";
                 else
                     m_queryBuilder.m_sqlString += "NAME4";
@@ -439,7 +439,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.NOOFFLOORS";
                 else
                     m_queryBuilder.m_sqlString += "NOOFFLOORS";
@@ -452,7 +452,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.NOOFTENANTS";
                 else
                     m_queryBuilder.m_sqlString += "NOOFTENANTS";
@@ -465,7 +465,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.OBJECTDESCRIPTION";
                 else
                     m_queryBuilder.m_sqlString += "OBJECTDESCRIPTION";
@@ -478,7 +478,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.OBJECTNUMBER";
                 else
                     m_queryBuilder.m_sqlString += "OBJECTNUMBER";
@@ -491,7 +491,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.OBJECTTYPE";
                 else
                     m_queryBuilder.m_sqlString += "OBJECTTYPE";
@@ -506,7 +506,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // PK is written exactly like the other columns, with no special handling for the
                 // key column. In a select it becomes "Q_PROP.PK".
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.PK";
                 else
                     m_queryBuilder.m_sqlString += "PK";
@@ -519,7 +519,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.PLANEXISTS";
                 else
                     m_queryBuilder.m_sqlString += "PLANEXISTS";
@@ -532,7 +532,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.POBOX";
                 else
                     m_queryBuilder.m_sqlString += "POBOX";
@@ -547,7 +547,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // The column name keeps its underscore and mixed source casing is upper-cased
                 // here. A select appends "Q_PROP.PROPERTY_REF".
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.PROPERTY_REF";
                 else
                     m_queryBuilder.m_sqlString += "PROPERTY_REF";
@@ -560,7 +560,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.RESPONSIBLE";
                 else
                     m_queryBuilder.m_sqlString += "RESPONSIBLE";
@@ -573,7 +573,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.SECURED";
                 else
                     m_queryBuilder.m_sqlString += "SECURED";
@@ -586,7 +586,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.SENDLETTER";
                 else
                     m_queryBuilder.m_sqlString += "SENDLETTER";
@@ -599,7 +599,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.SENDSTATE";
                 else
                     m_queryBuilder.m_sqlString += "SENDSTATE";
@@ -612,7 +612,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.SORTORDER";
                 else
                     m_queryBuilder.m_sqlString += "SORTORDER";
@@ -625,7 +625,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.SYSDATA";
                 else
                     m_queryBuilder.m_sqlString += "SYSDATA";
@@ -640,7 +640,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // The column name is appended as plain text and not escaped. Whether a bare
                 // "TIMESTAMP" is accepted outside a select depends on the database.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.TIMESTAMP";
                 else
                     m_queryBuilder.m_sqlString += "TIMESTAMP";
@@ -655,7 +655,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // As with TIMESTAMP and KEY, the non-select branch appends the bare name "TYPE"
                 // with nothing around it.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.TYPE";
                 else
                     m_queryBuilder.m_sqlString += "TYPE";
@@ -668,7 +668,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.VVSNUMBER";
                 else
                     m_queryBuilder.m_sqlString += "VVSNUMBER";
@@ -681,7 +681,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.WATERFLOW";
                 else
                     m_queryBuilder.m_sqlString += "WATERFLOW";
@@ -694,7 +694,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.X_COORDINATE";
                 else
                     m_queryBuilder.m_sqlString += "X_COORDINATE";
@@ -707,7 +707,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.Y_COORDINATE";
                 else
                     m_queryBuilder.m_sqlString += "Y_COORDINATE";
@@ -720,7 +720,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.YEAROFCONSTRUCTION";
                 else
                     m_queryBuilder.m_sqlString += "YEAROFCONSTRUCTION";
@@ -733,7 +733,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.Z_COORDINATE";
                 else
                     m_queryBuilder.m_sqlString += "Z_COORDINATE";
@@ -746,7 +746,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.SELECT)
                     m_queryBuilder.m_sqlString += "Q_PROP.ZIPCODE";
                 else
                     m_queryBuilder.m_sqlString += "ZIPCODE";

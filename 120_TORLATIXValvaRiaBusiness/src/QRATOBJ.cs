@@ -37,7 +37,7 @@ namespace TORLATIX.ValvaRia.Business
 	{
 		// Search queries use "RATOBJ." and every other query type uses "RefRATOBJ.". The query
 		// text must therefore bring in the table under whichever alias matches the query type.
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "RATOBJ.Catalog_FK"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefRATOBJ.Catalog_FK"; 
@@ -51,7 +51,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator RAO_Deleted
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "RATOBJ.Deleted"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefRATOBJ.Deleted"; 
@@ -62,7 +62,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator RAO_Formula
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "RATOBJ.Formula"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefRATOBJ.Formula"; 
@@ -73,7 +73,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator RAO_PK
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "RATOBJ.PK"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefRATOBJ.PK"; 
@@ -84,7 +84,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator RAO_Reference_ID
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "RATOBJ.Reference_ID"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefRATOBJ.Reference_ID"; 
@@ -95,7 +95,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator RAO_SortOrder
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "RATOBJ.SortOrder"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefRATOBJ.SortOrder"; 
@@ -106,7 +106,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator RAO_SysData
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "RATOBJ.SysData"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefRATOBJ.SysData"; 
@@ -117,7 +117,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator RAO_Target_ID
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "RATOBJ.Target_ID"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefRATOBJ.Target_ID"; 
@@ -128,7 +128,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator RAO_TargetType
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "RATOBJ.TargetType"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefRATOBJ.TargetType"; 
@@ -139,7 +139,7 @@ namespace TORLATIX.ValvaRia.Business
 
 	public ComparisonOperator RAO_TimeStamp
 	{
-		get { if (m_queryBuilder.m_queryType == 2)
+		get { if (m_queryBuilder.m_queryType == QueryTypes.Search)
 			  m_queryBuilder.m_sqlString += "RATOBJ.TimeStamp"; 
 		      else
 			  m_queryBuilder.m_sqlString += "RefRATOBJ.TimeStamp"; 

@@ -33,7 +33,7 @@ namespace TORLATIX.ValvaRia.Business
 				// Each read of this getter appends text to the shared SQL string. Reading it
 				// twice, or evaluating it in a debugger watch, writes the column twice, so read
 				// each accessor exactly once for each place it belongs in the statement.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"AllowedLoss ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.AllowedLoss ";
@@ -53,7 +53,7 @@ namespace TORLATIX.ValvaRia.Business
 				// In update mode the name is written bare and without a leading comma, so any
 				// separator between assignments has to come from the chained step. In every other
 				// mode the leading comma is already written here.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Control ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Control ";
@@ -66,7 +66,7 @@ namespace TORLATIX.ValvaRia.Business
 			get{
 				// The trailing space in both forms keeps the next token from fusing with the
 				// column name. For example, "CorrectionValue " followed by "=" stays two tokens.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"CorrectionValue ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.CorrectionValue ";
@@ -79,7 +79,7 @@ namespace TORLATIX.ValvaRia.Business
 			get{
 				// The name is appended exactly as written, with no brackets or quoting added. The
 				// same holds for Procedure, Type, Name and the other columns below.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Date ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Date ";
@@ -90,7 +90,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Deleted { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Deleted ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Deleted ";
@@ -101,7 +101,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Description { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Description ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Description ";
@@ -112,7 +112,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_EndPoint { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"EndPoint ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.EndPoint ";
@@ -125,7 +125,7 @@ namespace TORLATIX.ValvaRia.Business
 			get{
 				// The _REF and _FK columns follow the same rule as every other accessor, and
 				// nothing here checks what they refer to.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Equipment_REF ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Equipment_REF ";
@@ -136,7 +136,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_GelActive { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"GelActive ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.GelActive ";
@@ -147,7 +147,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_GelAmount { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"GelAmount ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.GelAmount ";
@@ -158,7 +158,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Inspection_FK { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Inspection_FK ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Inspection_FK ";
@@ -169,7 +169,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Job_FK { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Job_FK ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Job_FK ";
@@ -180,7 +180,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Memo { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Memo ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Memo ";
@@ -191,7 +191,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Method { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Method ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Method ";
@@ -202,7 +202,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_MinAllowed { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"MinAllowed ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.MinAllowed ";
@@ -213,7 +213,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Name { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Name ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Name ";
@@ -224,7 +224,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Number { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Number ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Number ";
@@ -237,7 +237,7 @@ namespace TORLATIX.ValvaRia.Business
 			// PK is written like any other column. Nothing here keeps it out of an update's
 			// assignment list.
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"PK ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.PK ";
@@ -248,7 +248,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Point_REF { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Point_REF ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Point_REF ";
@@ -259,7 +259,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Precision { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Precision ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Precision ";
@@ -270,7 +270,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Procedure { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Procedure ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Procedure ";
@@ -281,7 +281,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Quality { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Quality ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Quality ";
@@ -292,7 +292,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Reason { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Reason ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Reason ";
@@ -305,7 +305,7 @@ namespace TORLATIX.ValvaRia.Business
 			// SlowDownDuration and TestDuration are appended as plain column names. Nothing here
 			// computes or formats any value.
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"SlowDownDuration ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.SlowDownDuration ";
@@ -316,7 +316,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Socket_FK { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Socket_FK ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Socket_FK ";
@@ -327,7 +327,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_SortOrder { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"SortOrder ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.SortOrder ";
@@ -338,7 +338,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_StartPoint { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"StartPoint ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.StartPoint ";
@@ -349,7 +349,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_SysData { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"SysData ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.SysData ";
@@ -360,7 +360,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_TestDuration { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"TestDuration ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.TestDuration ";
@@ -371,7 +371,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_TestValue { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"TestValue ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.TestValue ";
@@ -382,7 +382,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_TimeEnd { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"TimeEnd ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.TimeEnd ";
@@ -393,7 +393,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_TimeSlowDown { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"TimeSlowDown ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.TimeSlowDown ";
@@ -406,7 +406,7 @@ namespace TORLATIX.ValvaRia.Business
 			get{
 				// In update mode TimeStamp is written bare, like the rest, so nothing here
 				// distinguishes it from ordinary columns.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"TimeStamp ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.TimeStamp ";
@@ -417,7 +417,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_TimeStart { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"TimeStart ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.TimeStart ";
@@ -428,7 +428,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_TimeTestEnd { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"TimeTestEnd ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.TimeTestEnd ";
@@ -439,7 +439,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_TimeTestStart { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"TimeTestStart ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.TimeTestStart ";
@@ -450,7 +450,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Type { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Type ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Type ";
@@ -461,7 +461,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Visa { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Visa ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Visa ";
@@ -472,7 +472,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_WaterLevel { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"WaterLevel ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.WaterLevel ";
@@ -483,7 +483,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Weather { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Weather ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Weather ";
@@ -497,7 +497,7 @@ namespace TORLATIX.ValvaRia.Business
 			// StartRef and EndRef accessors. All of them append in the order they are read, not in
 			// the order declared here.
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"X_Axis ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.X_Axis ";
@@ -508,7 +508,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_X_AxisFrom { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"X_AxisFrom ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.X_AxisFrom ";
@@ -519,7 +519,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_X_AxisTo { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"X_AxisTo ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.X_AxisTo ";
@@ -530,7 +530,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_X_AxisUnit { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"X_AxisUnit ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.X_AxisUnit ";
@@ -541,7 +541,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_X_Color { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"X_Color ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.X_Color ";
@@ -552,7 +552,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_X_Dim { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"X_Dim ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.X_Dim ";
@@ -563,7 +563,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_X_EndRef { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"X_EndRef ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.X_EndRef ";
@@ -574,7 +574,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_X_StartRef { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"X_StartRef ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.X_StartRef ";
@@ -585,7 +585,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Y_Axis { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Y_Axis ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Y_Axis ";
@@ -596,7 +596,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Y_AxisFrom { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Y_AxisFrom ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Y_AxisFrom ";
@@ -607,7 +607,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Y_AxisTo { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Y_AxisTo ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Y_AxisTo ";
@@ -618,7 +618,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Y_AxisUnit { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Y_AxisUnit ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Y_AxisUnit ";
@@ -629,7 +629,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Y_Color { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Y_Color ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Y_Color ";
@@ -640,7 +640,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Y_Dim { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Y_Dim ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Y_Dim ";
@@ -651,7 +651,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Y_EndRef { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Y_EndRef ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Y_EndRef ";
@@ -662,7 +662,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Y_StartRef { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Y_StartRef ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Y_StartRef ";
@@ -673,7 +673,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Z_Axis { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Z_Axis ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Z_Axis ";
@@ -684,7 +684,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Z_AxisFrom { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Z_AxisFrom ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Z_AxisFrom ";
@@ -695,7 +695,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Z_AxisTo { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Z_AxisTo ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Z_AxisTo ";
@@ -706,7 +706,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Z_AxisUnit { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Z_AxisUnit ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Z_AxisUnit ";
@@ -717,7 +717,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Z_Color { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Z_Color ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Z_Color ";
@@ -728,7 +728,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Z_Dim { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Z_Dim ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Z_Dim ";
@@ -739,7 +739,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Z_EndRef { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Z_EndRef ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Z_EndRef ";
@@ -750,7 +750,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public ComparisonOperator MES_Z_StartRef { 
 			get{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"Z_StartRef ";
 				else 
 					m_queryBuilder.m_sqlString += @",ECMES.Z_StartRef ";
@@ -764,7 +764,7 @@ namespace TORLATIX.ValvaRia.Business
 				// In update mode this writes MES_Cancelled. In other modes it writes
 				// ECMES.Cancelled, preceded by a comma and a space instead of the bare comma the
 				// MES_ accessors use.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"MES_Cancelled ";
 				else 
 					m_queryBuilder.m_sqlString += @", ECMES.Cancelled ";
@@ -777,7 +777,7 @@ namespace TORLATIX.ValvaRia.Business
 			get{
 				// In update mode this writes MES_Executed. In other modes it writes ",
 				// ECMES.Executed".
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"MES_Executed ";
 				else 
 					m_queryBuilder.m_sqlString += @", ECMES.Executed ";
@@ -790,7 +790,7 @@ namespace TORLATIX.ValvaRia.Business
 			get{
 				// In update mode this writes MES_Initialized. In other modes it writes ",
 				// ECMES.Initialized".
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (int)(ENUM_QUERYTYPE.UPDATE))
 					m_queryBuilder.m_sqlString += @"MES_Initialized ";
 				else 
 					m_queryBuilder.m_sqlString += @", ECMES.Initialized ";

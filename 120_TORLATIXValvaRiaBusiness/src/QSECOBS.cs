@@ -41,7 +41,7 @@ namespace TORLATIX.ValvaRia.Business
                 // type falls to the bare name. For example, with m_sqlString "WHERE " a NORMAL
                 // read gives "WHERE stObservation.OBS_Altitude", and any other type gives "WHERE
                 // OBS_Altitude".
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Altitude";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Altitude";
@@ -62,7 +62,7 @@ namespace TORLATIX.ValvaRia.Business
                 // The same NORMAL-only rule applies to every column in this class. Changing the
                 // prefix here without changing it in the other getters would mix qualified and
                 // bare names within one query.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_AtJoint";
                 else
                     m_queryBuilder.m_sqlString += "OBS_AtJoint";
@@ -80,7 +80,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Nothing is removed or replaced before appending. If a previous read left a
                 // column name in m_sqlString, this name is added right after it.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_AtLining";
                 else
                     m_queryBuilder.m_sqlString += "OBS_AtLining";
@@ -96,7 +96,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_BendClkH";
                 else
                     m_queryBuilder.m_sqlString += "OBS_BendClkH";
@@ -112,7 +112,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_C1_Value";
                 else
                     m_queryBuilder.m_sqlString += "OBS_C1_Value";
@@ -128,7 +128,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_C2_Value";
                 else
                     m_queryBuilder.m_sqlString += "OBS_C2_Value";
@@ -144,7 +144,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_CD_Code1";
                 else
                     m_queryBuilder.m_sqlString += "OBS_CD_Code1";
@@ -160,7 +160,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_CD_Code2";
                 else
                     m_queryBuilder.m_sqlString += "OBS_CD_Code2";
@@ -176,7 +176,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Char1";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Char1";
@@ -192,7 +192,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Char2";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Char2";
@@ -208,7 +208,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Class";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Class";
@@ -224,7 +224,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Class_REF";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Class_REF";
@@ -240,7 +240,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_ClockPos1";
                 else
                     m_queryBuilder.m_sqlString += "OBS_ClockPos1";
@@ -256,7 +256,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_ClockPos2";
                 else
                     m_queryBuilder.m_sqlString += "OBS_ClockPos2";
@@ -272,7 +272,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Code_REF";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Code_REF";
@@ -288,7 +288,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_CodeTypeFlags";
                 else
                     m_queryBuilder.m_sqlString += "OBS_CodeTypeFlags";
@@ -304,7 +304,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_ContDefectLength";
                 else
                     m_queryBuilder.m_sqlString += "OBS_ContDefectLength";
@@ -320,7 +320,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Control";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Control";
@@ -336,7 +336,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Deleted";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Deleted";
@@ -352,7 +352,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Demand";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Demand";
@@ -368,7 +368,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_DemandDate";
                 else
                     m_queryBuilder.m_sqlString += "OBS_DemandDate";
@@ -384,7 +384,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_DimChange";
                 else
                     m_queryBuilder.m_sqlString += "OBS_DimChange";
@@ -400,7 +400,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Distance";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Distance";
@@ -416,7 +416,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_DistanceToGo";
                 else
                     m_queryBuilder.m_sqlString += "OBS_DistanceToGo";
@@ -432,7 +432,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_EndPoint_REF";
                 else
                     m_queryBuilder.m_sqlString += "OBS_EndPoint_REF";
@@ -448,7 +448,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Entry_REF";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Entry_REF";
@@ -464,7 +464,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Foreign_REF";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Foreign_REF";
@@ -480,7 +480,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_FrameRate";
                 else
                     m_queryBuilder.m_sqlString += "OBS_FrameRate";
@@ -496,7 +496,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_GradeH";
                 else
                     m_queryBuilder.m_sqlString += "OBS_GradeH";
@@ -512,7 +512,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_GradeO";
                 else
                     m_queryBuilder.m_sqlString += "OBS_GradeO";
@@ -528,7 +528,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_GradeS";
                 else
                     m_queryBuilder.m_sqlString += "OBS_GradeS";
@@ -544,7 +544,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Inspection_FK";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Inspection_FK";
@@ -560,7 +560,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_JointAngle";
                 else
                     m_queryBuilder.m_sqlString += "OBS_JointAngle";
@@ -576,7 +576,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_LateralSection_REF";
                 else
                     m_queryBuilder.m_sqlString += "OBS_LateralSection_REF";
@@ -592,7 +592,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_MaterialChange";
                 else
                     m_queryBuilder.m_sqlString += "OBS_MaterialChange";
@@ -608,7 +608,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Memo";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Memo";
@@ -624,7 +624,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_O1_Value";
                 else
                     m_queryBuilder.m_sqlString += "OBS_O1_Value";
@@ -640,7 +640,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_O2_Value";
                 else
                     m_queryBuilder.m_sqlString += "OBS_O2_Value";
@@ -656,7 +656,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_O3_Value";
                 else
                     m_queryBuilder.m_sqlString += "OBS_O3_Value";
@@ -672,7 +672,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Observation";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Observation";
@@ -688,7 +688,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Observer";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Observer";
@@ -704,7 +704,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_OpCode";
                 else
                     m_queryBuilder.m_sqlString += "OBS_OpCode";
@@ -724,7 +724,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_PK";
                 else
                     m_queryBuilder.m_sqlString += "OBS_PK";
@@ -740,7 +740,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Priority";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Priority";
@@ -756,7 +756,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Q1_Value";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Q1_Value";
@@ -772,7 +772,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Q2_Value";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Q2_Value";
@@ -788,7 +788,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Q3_Value";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Q3_Value";
@@ -804,7 +804,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_RateDate";
                 else
                     m_queryBuilder.m_sqlString += "OBS_RateDate";
@@ -820,7 +820,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_RateText";
                 else
                     m_queryBuilder.m_sqlString += "OBS_RateText";
@@ -836,7 +836,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_RateValue";
                 else
                     m_queryBuilder.m_sqlString += "OBS_RateValue";
@@ -852,7 +852,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_RateVisa";
                 else
                     m_queryBuilder.m_sqlString += "OBS_RateVisa";
@@ -868,7 +868,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Report_REF";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Report_REF";
@@ -884,7 +884,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_ReverseInsp";
                 else
                     m_queryBuilder.m_sqlString += "OBS_ReverseInsp";
@@ -900,7 +900,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_ScoreH";
                 else
                     m_queryBuilder.m_sqlString += "OBS_ScoreH";
@@ -916,7 +916,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_ScoreO";
                 else
                     m_queryBuilder.m_sqlString += "OBS_ScoreO";
@@ -932,7 +932,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_ScoreS";
                 else
                     m_queryBuilder.m_sqlString += "OBS_ScoreS";
@@ -948,7 +948,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Severity";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Severity";
@@ -964,7 +964,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_ShapeChange";
                 else
                     m_queryBuilder.m_sqlString += "OBS_ShapeChange";
@@ -980,7 +980,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_SortOrder";
                 else
                     m_queryBuilder.m_sqlString += "OBS_SortOrder";
@@ -1000,7 +1000,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Spare1";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Spare1";
@@ -1016,7 +1016,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Spare10";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Spare10";
@@ -1032,7 +1032,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Spare2";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Spare2";
@@ -1048,7 +1048,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Spare3";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Spare3";
@@ -1064,7 +1064,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Spare4";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Spare4";
@@ -1080,7 +1080,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Spare5";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Spare5";
@@ -1096,7 +1096,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Spare6";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Spare6";
@@ -1112,7 +1112,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Spare7";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Spare7";
@@ -1128,7 +1128,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Spare8";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Spare8";
@@ -1144,7 +1144,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_Spare9";
                 else
                     m_queryBuilder.m_sqlString += "OBS_Spare9";
@@ -1160,7 +1160,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_StartPoint_REF";
                 else
                     m_queryBuilder.m_sqlString += "OBS_StartPoint_REF";
@@ -1176,7 +1176,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_SysData";
                 else
                     m_queryBuilder.m_sqlString += "OBS_SysData";
@@ -1192,7 +1192,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_TangentAngle";
                 else
                     m_queryBuilder.m_sqlString += "OBS_TangentAngle";
@@ -1208,7 +1208,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_TimeCtr";
                 else
                     m_queryBuilder.m_sqlString += "OBS_TimeCtr";
@@ -1224,7 +1224,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_TimeFrame";
                 else
                     m_queryBuilder.m_sqlString += "OBS_TimeFrame";
@@ -1244,7 +1244,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_TimeStamp";
                 else
                     m_queryBuilder.m_sqlString += "OBS_TimeStamp";
@@ -1260,7 +1260,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_U1_Value";
                 else
                     m_queryBuilder.m_sqlString += "OBS_U1_Value";
@@ -1276,7 +1276,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_U2_Value";
                 else
                     m_queryBuilder.m_sqlString += "OBS_U2_Value";
@@ -1292,7 +1292,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_U3_Value";
                 else
                     m_queryBuilder.m_sqlString += "OBS_U3_Value";
@@ -1308,7 +1308,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_VideoCtr";
                 else
                     m_queryBuilder.m_sqlString += "OBS_VideoCtr";
@@ -1324,7 +1324,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.OBS_WaterLevel";
                 else
                     m_queryBuilder.m_sqlString += "OBS_WaterLevel";
@@ -1348,7 +1348,7 @@ namespace TORLATIX.ValvaRia.Business
                 // Worked example: with m_sqlString "SELECT * WHERE " and a NORMAL query, this read
                 // leaves "SELECT * WHERE stObservation.V_OBS_Clip". With any other query type it
                 // leaves "SELECT * WHERE V_OBS_Clip".
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.V_OBS_Clip";
                 else
                     m_queryBuilder.m_sqlString += "V_OBS_Clip";
@@ -1366,7 +1366,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.V_OBS_Component";
                 else
                     m_queryBuilder.m_sqlString += "V_OBS_Component";
@@ -1382,7 +1382,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.V_OBS_LaserScan";
                 else
                     m_queryBuilder.m_sqlString += "V_OBS_LaserScan";
@@ -1398,7 +1398,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.V_OBS_OpenContDefect";
                 else
                     m_queryBuilder.m_sqlString += "V_OBS_OpenContDefect";
@@ -1414,7 +1414,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.V_OBS_Picture1";
                 else
                     m_queryBuilder.m_sqlString += "V_OBS_Picture1";
@@ -1430,7 +1430,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.V_OBS_Picture2";
                 else
                     m_queryBuilder.m_sqlString += "V_OBS_Picture2";
@@ -1450,7 +1450,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == CQueryType.NORMAL)
                     m_queryBuilder.m_sqlString += "stObservation.V_OBS_Scan";
                 else
                     m_queryBuilder.m_sqlString += "V_OBS_Scan";

@@ -43,7 +43,7 @@ namespace TORLATIX.ValvaRia.Business
                 // Reading this getter changes the builder, so each read appends the column again.
                 // A second read in the same expression, a debugger watch, or a property grid that
                 // evaluates getters will add "STA_AdditionScore" twice and corrupt the SQL.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_AdditionScore ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_AdditionScore] ";
@@ -67,7 +67,7 @@ namespace TORLATIX.ValvaRia.Business
                 // The query type is checked on every read, not once at construction. If the
                 // builder changes its query type between reads, the same instance produces the
                 // qualified form for some columns and the bracketed form for others.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_AverageGrade ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_AverageGrade] ";
@@ -84,7 +84,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_Catalog_REF ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_Catalog_REF] ";
@@ -101,7 +101,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_Control ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_Control] ";
@@ -118,7 +118,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_DefectCount ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_DefectCount] ";
@@ -135,7 +135,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_DefectGrade ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_DefectGrade] ";
@@ -152,7 +152,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_DefectLength ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_DefectLength] ";
@@ -174,7 +174,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_Deleted ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_Deleted] ";
@@ -191,7 +191,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_FinalGradeAuto ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_FinalGradeAuto] ";
@@ -208,7 +208,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_FinalGradeManu ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_FinalGradeManu] ";
@@ -225,7 +225,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_FinalQuickScore ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_FinalQuickScore] ";
@@ -242,7 +242,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_FinalScoreAuto ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_FinalScoreAuto] ";
@@ -259,7 +259,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_FinalScoreManu ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_FinalScoreManu] ";
@@ -276,7 +276,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_HighestGrade ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_HighestGrade] ";
@@ -293,7 +293,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_HighestScore ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_HighestScore] ";
@@ -314,7 +314,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_Inspection_FK ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_Inspection_FK] ";
@@ -331,7 +331,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_InterimGradeAuto ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_InterimGradeAuto] ";
@@ -348,7 +348,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_InterimGradeManu ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_InterimGradeManu] ";
@@ -365,7 +365,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_InterimScoreAuto ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_InterimScoreAuto] ";
@@ -382,7 +382,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_InterimScoreManu ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_InterimScoreManu] ";
@@ -399,7 +399,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_LeadingDefect ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_LeadingDefect] ";
@@ -416,7 +416,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_LeadingFactor ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_LeadingFactor] ";
@@ -433,7 +433,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_ManualGrade ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_ManualGrade] ";
@@ -450,7 +450,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_MeanScore ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_MeanScore] ";
@@ -472,7 +472,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_Memo ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_Memo] ";
@@ -489,7 +489,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_PeakScore ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_PeakScore] ";
@@ -510,7 +510,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_PK ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_PK] ";
@@ -527,7 +527,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_Profile_REF ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_Profile_REF] ";
@@ -544,7 +544,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_QuickScore ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_QuickScore] ";
@@ -561,7 +561,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_ScoreFactor ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_ScoreFactor] ";
@@ -578,7 +578,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_ScoreFactorValue ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_ScoreFactorValue] ";
@@ -595,7 +595,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_Section_REF ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_Section_REF] ";
@@ -612,7 +612,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_SortOrder ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_SortOrder] ";
@@ -629,7 +629,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_SurveyLength ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_SurveyLength] ";
@@ -646,7 +646,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_SurveyLengthScore ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_SurveyLengthScore] ";
@@ -667,7 +667,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_SysData ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_SysData] ";
@@ -684,7 +684,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_TechAsst_REF ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_TechAsst_REF] ";
@@ -701,7 +701,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_Template_REF ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_Template_REF] ";
@@ -723,7 +723,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_TimeStamp ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_TimeStamp] ";
@@ -740,7 +740,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_TotalScore ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_TotalScore] ";
@@ -757,7 +757,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_Type ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_Type] ";
@@ -778,7 +778,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_ValuationDate ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_ValuationDate] ";
@@ -795,7 +795,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_ValuationMethod ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_ValuationMethod] ";
@@ -812,7 +812,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_ValuationText ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_ValuationText] ";
@@ -834,7 +834,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryBuilder.QueryType.m_selectType)
                     m_queryBuilder.m_sqlString += "SECSTAT.STA_Valuator_REF ";
                 else
                     m_queryBuilder.m_sqlString += "[STA_Valuator_REF] ";

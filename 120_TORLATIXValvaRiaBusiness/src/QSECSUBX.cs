@@ -28,7 +28,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Select queries get the table prefix so the column stays unambiguous when other
                 // tables are joined; other query types take the bare name.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.Select)
                     m_queryBuilder.m_sqlString += "CDLABX_Qsecx.OSX_PK";
                 else
                     m_queryBuilder.m_sqlString += "OSX_PK";
@@ -46,7 +46,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.Select)
                     m_queryBuilder.m_sqlString += "CDLABX_Qsecx.OSX_Section_FK";
                 else
                     m_queryBuilder.m_sqlString += "OSX_Section_FK";
@@ -61,7 +61,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.Select)
                     m_queryBuilder.m_sqlString += "CDLABX_Qsecx.OSX_Subscription_FK";
                 else
                     m_queryBuilder.m_sqlString += "OSX_Subscription_FK";
@@ -76,7 +76,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.Select)
                     m_queryBuilder.m_sqlString += "CDLABX_Qsecx.OSX_TimeStamp";
                 else
                     m_queryBuilder.m_sqlString += "OSX_TimeStamp";
@@ -93,7 +93,7 @@ namespace TORLATIX.ValvaRia.Business
             {
 
                 // Same rule as the other columns: prefix only for Select.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.Select)
                     m_queryBuilder.m_sqlString += "CDLABX_Qsecx.OSX_User_REF";
                 else
                     m_queryBuilder.m_sqlString += "OSX_User_REF";

@@ -1,3 +1,4 @@
+using TORLATIX.ValvaRia.Business.DataSet;
 
 namespace TORLATIX.ValvaRia.Business
 {

@@ -26,7 +26,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				// Insert column lists use the bare column name. Every other query type gets the
 				// "a." alias prefix, so the table must be aliased as "a" in those statements.
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "SCX_CostPosition_FK";
 				else
 					m_queryBuilder.m_sqlString += "a.SCX_CostPosition_FK";
@@ -43,7 +43,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "SCX_PK";
 				else
 					m_queryBuilder.m_sqlString += "a.SCX_PK";
@@ -57,7 +57,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "SCX_SingleMethod_FK";
 				else
 					m_queryBuilder.m_sqlString += "a.SCX_SingleMethod_FK";
@@ -71,7 +71,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "SCX_SortOrder";
 				else
 					m_queryBuilder.m_sqlString += "a.SCX_SortOrder";
@@ -85,7 +85,7 @@ namespace TORLATIX.ValvaRia.Business
 		{	
 			get
 			{
-				if(m_queryBuilder.m_queryType == 2)
+				if(m_queryBuilder.m_queryType == QueryBuilder.QueryTypes.INSERT)
 					m_queryBuilder.m_sqlString += "SCX_TimeStamp";
 				else
 					m_queryBuilder.m_sqlString += "a.SCX_TimeStamp";

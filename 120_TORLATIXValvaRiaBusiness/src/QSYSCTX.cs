@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Data;
+using TORLATIX.ValvaRia.Business.BusinessObjects;
 namespace TORLATIX.ValvaRia.Business
 {
 	#region Datenbank-Objektmapping
@@ -42,7 +43,7 @@ namespace TORLATIX.ValvaRia.Business
                     // Select appends the bare name, CTX_CatalogDir_FK. Every other query type
                     // appends SYS_CTX.CTX_CatalogDir_FK, the qualifier being the table name, which
                     // differs from the CTX_ column prefix.
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "CTX_CatalogDir_FK";
                     else
                         m_queryBuilder.m_sqlString += "SYS_CTX.CTX_CatalogDir_FK";
@@ -60,7 +61,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "CTX_Deleted";
                     else
                         m_queryBuilder.m_sqlString += "SYS_CTX.CTX_Deleted";
@@ -76,7 +77,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "CTX_IsStart";
                     else
                         m_queryBuilder.m_sqlString += "SYS_CTX.CTX_IsStart";
@@ -92,7 +93,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "CTX_PK";
                     else
                         m_queryBuilder.m_sqlString += "SYS_CTX.CTX_PK";
@@ -108,7 +109,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "CTX_SysData";
                     else
                         m_queryBuilder.m_sqlString += "SYS_CTX.CTX_SysData";
@@ -124,7 +125,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "CTX_Template_FK";
                     else
                         m_queryBuilder.m_sqlString += "SYS_CTX.CTX_Template_FK";
@@ -140,7 +141,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 get
                 {
-                    if (m_queryBuilder.m_queryType == 2)
+                    if (m_queryBuilder.m_queryType == QueryBuilder.QueryTypeEnum.Select)
                         m_queryBuilder.m_sqlString += "CTX_TimeStamp";
                     else
                         m_queryBuilder.m_sqlString += "SYS_CTX.CTX_TimeStamp";

@@ -1,4 +1,7 @@
+using TORLATIX.Data.ValvaRia;
+using TORLATIX.Data.ValvaRiaSDB;
 using TORLATIX.Core;
+using TORLATIX.Core.Logger;
 using TORLATIX.Core.Serialization;
 
 namespace TORLATIX.ValvaRia.Business
@@ -33,7 +36,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // The query type is checked on every read, so changing m_queryType partway through
                 // building mixes bracketed and bare names in one string.
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[DAT_Collective]";
+                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[DAT_Collective]";
                 else m_queryBuilder.m_sqlString += "DAT_Collective";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -45,7 +48,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[DAT_Deleted]";
+                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[DAT_Deleted]";
                 else m_queryBuilder.m_sqlString += "DAT_Deleted";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -54,7 +57,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[DAT_Description]";
+                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[DAT_Description]";
                 else m_queryBuilder.m_sqlString += "DAT_Description";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -63,7 +66,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[DAT_PK]";
+                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[DAT_PK]";
                 else m_queryBuilder.m_sqlString += "DAT_PK";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -72,7 +75,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[DAT_SortOrder]";
+                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[DAT_SortOrder]";
                 else m_queryBuilder.m_sqlString += "DAT_SortOrder";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -81,7 +84,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[DAT_SysData]";
+                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[DAT_SysData]";
                 else m_queryBuilder.m_sqlString += "DAT_SysData";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -94,7 +97,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[DAT_Table_ID]";
+                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[DAT_Table_ID]";
                 else m_queryBuilder.m_sqlString += "DAT_Table_ID";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -103,7 +106,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[DAT_TimeStamp]";
+                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[DAT_TimeStamp]";
                 else m_queryBuilder.m_sqlString += "DAT_TimeStamp";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -115,7 +118,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[DAT_Type]";
+                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[DAT_Type]";
                 else m_queryBuilder.m_sqlString += "DAT_Type";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }

@@ -1,4 +1,7 @@
+using TORLATIX.Data.ValvaRia;
+using TORLATIX.Data.ValvaRiaSDB;
 using TORLATIX.Core;
+using TORLATIX.Core.Logger;
 using TORLATIX.Core.Serialization;
 
 namespace TORLATIX.ValvaRia.Business
@@ -35,7 +38,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Only the build_sdb_query type gets the name wrapped in square brackets; any
                 // other m_queryType value, known or not, gets the bare name.
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[SYM_Bound_Column]";
+                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[SYM_Bound_Column]";
                 else m_queryBuilder.m_sqlString += "SYM_Bound_Column";
                 // The returned step wraps the same builder, so the comparison it adds lands right
                 // after this column name.
@@ -50,7 +53,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[SYM_Bound_Value]";
+                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[SYM_Bound_Value]";
                 else m_queryBuilder.m_sqlString += "SYM_Bound_Value";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -59,7 +62,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[SYM_Color]";
+                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[SYM_Color]";
                 else m_queryBuilder.m_sqlString += "SYM_Color";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -68,7 +71,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[SYM_Deleted]";
+                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[SYM_Deleted]";
                 else m_queryBuilder.m_sqlString += "SYM_Deleted";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -77,7 +80,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[SYM_Icon_ID]";
+                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[SYM_Icon_ID]";
                 else m_queryBuilder.m_sqlString += "SYM_Icon_ID";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -90,7 +93,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[SYM_Icon_Image]";
+                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[SYM_Icon_Image]";
                 else m_queryBuilder.m_sqlString += "SYM_Icon_Image";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -99,7 +102,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[SYM_Key]";
+                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[SYM_Key]";
                 else m_queryBuilder.m_sqlString += "SYM_Key";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -108,7 +111,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[SYM_ObsCode_Value]";
+                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[SYM_ObsCode_Value]";
                 else m_queryBuilder.m_sqlString += "SYM_ObsCode_Value";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -121,7 +124,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[SYM_PK]";
+                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[SYM_PK]";
                 else m_queryBuilder.m_sqlString += "SYM_PK";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -134,7 +137,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[SYM_SortOrder]";
+                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[SYM_SortOrder]";
                 else m_queryBuilder.m_sqlString += "SYM_SortOrder";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -143,7 +146,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[SYM_State]";
+                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[SYM_State]";
                 else m_queryBuilder.m_sqlString += "SYM_State";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -156,7 +159,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[SYM_SysData]";
+                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[SYM_SysData]";
                 else m_queryBuilder.m_sqlString += "SYM_SysData";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -165,7 +168,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[SYM_Template_FK]";
+                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[SYM_Template_FK]";
                 else m_queryBuilder.m_sqlString += "SYM_Template_FK";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -174,7 +177,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[SYM_TimeStamp]";
+                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[SYM_TimeStamp]";
                 else m_queryBuilder.m_sqlString += "SYM_TimeStamp";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }
@@ -187,7 +190,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += "[SYM_Type]";
+                if (m_queryBuilder.m_queryType == (int)msr.ql.enum_query_type.query_type_build_sdb_query) m_queryBuilder.m_sqlString += "[SYM_Type]";
                 else m_queryBuilder.m_sqlString += "SYM_Type";
                 return new ComparisonOperator(m_queryBuilder);
             } set { }

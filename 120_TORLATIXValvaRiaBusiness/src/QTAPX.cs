@@ -29,7 +29,7 @@ namespace TORLATIX.ValvaRia.Business
                 // Only Select gets the table name in front, for example
                 // "CDLABX_Tapx.TAPX_Participant_REF"; other query types get
                 // "TAPX_Participant_REF".
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.Select)
                     m_queryBuilder.m_sqlString += "CDLABX_Tapx.TAPX_Participant_REF";
                 else
                     m_queryBuilder.m_sqlString += "TAPX_Participant_REF";
@@ -47,7 +47,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.Select)
                     m_queryBuilder.m_sqlString += "CDLABX_Tapx.TAPX_PK";
                 else
                     m_queryBuilder.m_sqlString += "TAPX_PK";
@@ -62,7 +62,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.Select)
                     m_queryBuilder.m_sqlString += "CDLABX_Tapx.TAPX_TechAsst_FK";
                 else
                     m_queryBuilder.m_sqlString += "TAPX_TechAsst_FK";
@@ -77,7 +77,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.Select)
                     m_queryBuilder.m_sqlString += "CDLABX_Tapx.TAPX_TimeStamp";
                 else
                     m_queryBuilder.m_sqlString += "TAPX_TimeStamp";
@@ -92,7 +92,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.Select)
                     m_queryBuilder.m_sqlString += "CDLABX_Tapx.TAPX_Type";
                 else
                     m_queryBuilder.m_sqlString += "TAPX_Type";

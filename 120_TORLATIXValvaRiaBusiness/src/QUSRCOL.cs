@@ -36,7 +36,7 @@ namespace TORLATIX.ValvaRia.Business
                 // m_queryType is compared as an int, so the enum value is cast. Only the
                 // ACTIVITYLOG type gets the "A." prefix, because those queries refer to this table
                 // through that alias. Every other query type gets the bare column name.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_AccessLevel";
                 else
                     m_queryBuilder.m_sqlString += "COL_AccessLevel";
@@ -60,7 +60,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // With an activity-log query and an empty m_sqlString, the text becomes exactly
                 // "A.COL_BackColor"; with any other type it becomes "COL_BackColor".
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_BackColor";
                 else
                     m_queryBuilder.m_sqlString += "COL_BackColor";
@@ -78,7 +78,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_BasedOn_REF";
                 else
                     m_queryBuilder.m_sqlString += "COL_BasedOn_REF";
@@ -96,7 +96,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_Bound_Column";
                 else
                     m_queryBuilder.m_sqlString += "COL_Bound_Column";
@@ -114,7 +114,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_Bound_TableDir_REF";
                 else
                     m_queryBuilder.m_sqlString += "COL_Bound_TableDir_REF";
@@ -133,7 +133,7 @@ namespace TORLATIX.ValvaRia.Business
             get 
             { 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_Caption";
                 else
                     m_queryBuilder.m_sqlString += "COL_Caption";
@@ -151,7 +151,7 @@ namespace TORLATIX.ValvaRia.Business
             get 
             { 
 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_Category";
                 else
                     m_queryBuilder.m_sqlString += "COL_Category";
@@ -169,7 +169,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_ColIndex";
                 else
                     m_queryBuilder.m_sqlString += "COL_ColIndex";
@@ -183,7 +183,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_ColorCondition";
                 else
                     m_queryBuilder.m_sqlString += "COL_ColorCondition";
@@ -200,7 +200,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_Column_REF";
                 else
                     m_queryBuilder.m_sqlString += "COL_Column_REF";
@@ -214,7 +214,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_Condition";
                 else
                     m_queryBuilder.m_sqlString += "COL_Condition";
@@ -232,7 +232,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_ControlInitValue1";
                 else
                     m_queryBuilder.m_sqlString += "COL_ControlInitValue1";
@@ -246,7 +246,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_ControlInitValue2";
                 else
                     m_queryBuilder.m_sqlString += "COL_ControlInitValue2";
@@ -260,7 +260,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_ControlInitValue3";
                 else
                     m_queryBuilder.m_sqlString += "COL_ControlInitValue3";
@@ -277,7 +277,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_ControlType";
                 else
                     m_queryBuilder.m_sqlString += "COL_ControlType";
@@ -295,7 +295,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_DataSource";
                 else
                     m_queryBuilder.m_sqlString += "COL_DataSource";
@@ -309,7 +309,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_DataSourceDisplay";
                 else
                     m_queryBuilder.m_sqlString += "COL_DataSourceDisplay";
@@ -323,7 +323,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_DataSourceField";
                 else
                     m_queryBuilder.m_sqlString += "COL_DataSourceField";
@@ -337,7 +337,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_DataSourceFilter";
                 else
                     m_queryBuilder.m_sqlString += "COL_DataSourceFilter";
@@ -351,7 +351,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_DataSourceSortField";
                 else
                     m_queryBuilder.m_sqlString += "COL_DataSourceSortField";
@@ -365,7 +365,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_DataSourceType";
                 else
                     m_queryBuilder.m_sqlString += "COL_DataSourceType";
@@ -379,7 +379,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_DataSourceVariant";
                 else
                     m_queryBuilder.m_sqlString += "COL_DataSourceVariant";
@@ -397,7 +397,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_DataType";
                 else
                     m_queryBuilder.m_sqlString += "COL_DataType";
@@ -411,7 +411,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_Default";
                 else
                     m_queryBuilder.m_sqlString += "COL_Default";
@@ -429,7 +429,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_Deleted";
                 else
                     m_queryBuilder.m_sqlString += "COL_Deleted";
@@ -443,7 +443,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_DisplayFmt";
                 else
                     m_queryBuilder.m_sqlString += "COL_DisplayFmt";
@@ -457,7 +457,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_EvalObjColor";
                 else
                     m_queryBuilder.m_sqlString += "COL_EvalObjColor";
@@ -471,7 +471,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_EvalObjSymbol";
                 else
                     m_queryBuilder.m_sqlString += "COL_EvalObjSymbol";
@@ -488,7 +488,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_Export_ID";
                 else
                     m_queryBuilder.m_sqlString += "COL_Export_ID";
@@ -502,7 +502,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_ExportMap";
                 else
                     m_queryBuilder.m_sqlString += "COL_ExportMap";
@@ -519,7 +519,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_Font1";
                 else
                     m_queryBuilder.m_sqlString += "COL_Font1";
@@ -533,7 +533,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_Font2";
                 else
                     m_queryBuilder.m_sqlString += "COL_Font2";
@@ -547,7 +547,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_Font3";
                 else
                     m_queryBuilder.m_sqlString += "COL_Font3";
@@ -561,7 +561,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_ForeColor";
                 else
                     m_queryBuilder.m_sqlString += "COL_ForeColor";
@@ -575,7 +575,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_GroupLevel";
                 else
                     m_queryBuilder.m_sqlString += "COL_GroupLevel";
@@ -593,7 +593,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_Height";
                 else
                     m_queryBuilder.m_sqlString += "COL_Height";
@@ -607,7 +607,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_ImportMap";
                 else
                     m_queryBuilder.m_sqlString += "COL_ImportMap";
@@ -621,7 +621,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_InputFmt";
                 else
                     m_queryBuilder.m_sqlString += "COL_InputFmt";
@@ -639,7 +639,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_Left";
                 else
                     m_queryBuilder.m_sqlString += "COL_Left";
@@ -653,7 +653,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_Length";
                 else
                     m_queryBuilder.m_sqlString += "COL_Length";
@@ -667,7 +667,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_Mandatory";
                 else
                     m_queryBuilder.m_sqlString += "COL_Mandatory";
@@ -684,7 +684,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_Mapping_ID";
                 else
                     m_queryBuilder.m_sqlString += "COL_Mapping_ID";
@@ -701,7 +701,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_Modified";
                 else
                     m_queryBuilder.m_sqlString += "COL_Modified";
@@ -716,7 +716,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_Multiplier";
                 else
                     m_queryBuilder.m_sqlString += "COL_Multiplier";
@@ -733,7 +733,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_PasswordChar";
                 else
                     m_queryBuilder.m_sqlString += "COL_PasswordChar";
@@ -751,7 +751,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_PK";
                 else
                     m_queryBuilder.m_sqlString += "COL_PK";
@@ -765,7 +765,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_Precision";
                 else
                     m_queryBuilder.m_sqlString += "COL_Precision";
@@ -782,7 +782,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_ProgView_FK";
                 else
                     m_queryBuilder.m_sqlString += "COL_ProgView_FK";
@@ -800,7 +800,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_RangeFrom";
                 else
                     m_queryBuilder.m_sqlString += "COL_RangeFrom";
@@ -814,7 +814,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_RangeTo";
                 else
                     m_queryBuilder.m_sqlString += "COL_RangeTo";
@@ -828,7 +828,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_ReadOnly";
                 else
                     m_queryBuilder.m_sqlString += "COL_ReadOnly";
@@ -842,7 +842,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_RowIndex";
                 else
                     m_queryBuilder.m_sqlString += "COL_RowIndex";
@@ -860,7 +860,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_SortOrder";
                 else
                     m_queryBuilder.m_sqlString += "COL_SortOrder";
@@ -877,7 +877,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_StateBits";
                 else
                     m_queryBuilder.m_sqlString += "COL_StateBits";
@@ -891,7 +891,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_Steps";
                 else
                     m_queryBuilder.m_sqlString += "COL_Steps";
@@ -905,7 +905,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_SubViewOrField";
                 else
                     m_queryBuilder.m_sqlString += "COL_SubViewOrField";
@@ -919,7 +919,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_SysData";
                 else
                     m_queryBuilder.m_sqlString += "COL_SysData";
@@ -933,7 +933,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_TabIndex";
                 else
                     m_queryBuilder.m_sqlString += "COL_TabIndex";
@@ -950,7 +950,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_Template_FK";
                 else
                     m_queryBuilder.m_sqlString += "COL_Template_FK";
@@ -964,7 +964,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_TextAlign";
                 else
                     m_queryBuilder.m_sqlString += "COL_TextAlign";
@@ -978,7 +978,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_TextRange";
                 else
                     m_queryBuilder.m_sqlString += "COL_TextRange";
@@ -995,7 +995,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_TimeStamp";
                 else
                     m_queryBuilder.m_sqlString += "COL_TimeStamp";
@@ -1009,7 +1009,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_ToolTip";
                 else
                     m_queryBuilder.m_sqlString += "COL_ToolTip";
@@ -1023,7 +1023,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_Top";
                 else
                     m_queryBuilder.m_sqlString += "COL_Top";
@@ -1037,7 +1037,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_TransferTo";
                 else
                     m_queryBuilder.m_sqlString += "COL_TransferTo";
@@ -1051,7 +1051,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_Unit";
                 else
                     m_queryBuilder.m_sqlString += "COL_Unit";
@@ -1065,7 +1065,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_ValueTransfer";
                 else
                     m_queryBuilder.m_sqlString += "COL_ValueTransfer";
@@ -1082,7 +1082,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_Virtual";
                 else
                     m_queryBuilder.m_sqlString += "COL_Virtual";
@@ -1096,7 +1096,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_VirtualExpression";
                 else
                     m_queryBuilder.m_sqlString += "COL_VirtualExpression";
@@ -1110,7 +1110,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_Visible";
                 else
                     m_queryBuilder.m_sqlString += "COL_Visible";
@@ -1127,7 +1127,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.COL_Width";
                 else
                     m_queryBuilder.m_sqlString += "COL_Width";
@@ -1148,7 +1148,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // For an activity-log query this gives "A.V_COL_HasValueList"; the prefix goes
                 // before the whole name, including "V_".
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.V_COL_HasValueList";
                 else
                     m_queryBuilder.m_sqlString += "V_COL_HasValueList";
@@ -1165,7 +1165,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.V_COL_IsStandalone";
                 else
                     m_queryBuilder.m_sqlString += "V_COL_IsStandalone";
@@ -1182,7 +1182,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.V_COL_ProgViewType";
                 else
                     m_queryBuilder.m_sqlString += "V_COL_ProgViewType";
@@ -1200,7 +1200,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get 
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QUERYTYPE.ACTIVITYLOG)
                     m_queryBuilder.m_sqlString += "A.V_COL_Source";
                 else
                     m_queryBuilder.m_sqlString += "V_COL_Source";

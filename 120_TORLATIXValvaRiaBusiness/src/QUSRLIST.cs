@@ -38,7 +38,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				// Only select queries get the "LT." alias. Any other query type gets the bare
 				// quoted name, so the alias must match the one the select text gives the table.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.QUTYPSELECT)
 				{
 					// Reading any column getter has a side effect: it appends text to the shared
 					// builder. Each read adds the column again, so a debugger watch or a second
@@ -69,7 +69,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.QUTYPSELECT)
 				{
 					// Names are double-quoted so their mixed case is kept as written and reserved
 					// words such as "Comment" or "TimeStamp" are accepted as identifiers.
@@ -95,7 +95,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.QUTYPSELECT)
 				{
 					m_queryBuilder.m_sqlString += " LT.\"Color\" ";
 				}
@@ -119,7 +119,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.QUTYPSELECT)
 				{
 					// The leading and trailing spaces keep this name apart from the text before
 					// and after it when fragments are concatenated.
@@ -145,7 +145,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.QUTYPSELECT)
 				{
 					m_queryBuilder.m_sqlString += " LT.\"Deleted\" ";
 				}
@@ -169,7 +169,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.QUTYPSELECT)
 				{
 					m_queryBuilder.m_sqlString += " LT.\"Description\" ";
 				}
@@ -193,7 +193,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.QUTYPSELECT)
 				{
 					m_queryBuilder.m_sqlString += " LT.\"Icon_ID\" ";
 				}
@@ -217,7 +217,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.QUTYPSELECT)
 				{
 					m_queryBuilder.m_sqlString += " LT.\"Icon_Image\" ";
 				}
@@ -241,7 +241,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.QUTYPSELECT)
 				{
 					m_queryBuilder.m_sqlString += " LT.\"Internal\" ";
 				}
@@ -265,7 +265,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.QUTYPSELECT)
 				{
 					m_queryBuilder.m_sqlString += " LT.\"Item\" ";
 				}
@@ -289,7 +289,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.QUTYPSELECT)
 				{
 					m_queryBuilder.m_sqlString += " LT.\"Name\" ";
 				}
@@ -313,7 +313,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.QUTYPSELECT)
 				{
 					m_queryBuilder.m_sqlString += " LT.\"PK\" ";
 				}
@@ -337,7 +337,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.QUTYPSELECT)
 				{
 					m_queryBuilder.m_sqlString += " LT.\"SortOrder\" ";
 				}
@@ -361,7 +361,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.QUTYPSELECT)
 				{
 					m_queryBuilder.m_sqlString += " LT.\"SysData\" ";
 				}
@@ -385,7 +385,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.QUTYPSELECT)
 				{
 					m_queryBuilder.m_sqlString += " LT.\"TimeStamp\" ";
 				}
@@ -409,7 +409,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get
 			{
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == QueryBuilder.QUERY_TYPE.QUTYPSELECT)
 				{
 					m_queryBuilder.m_sqlString += " LT.\"Variant_REF\" ";
 				}

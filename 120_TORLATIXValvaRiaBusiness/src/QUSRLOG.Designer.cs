@@ -5,7 +5,7 @@ namespace TORLATIX.ValvaRia.Business
 {
     public  class QUSRLOG
     {
-        private QueryBuilder m_queryBuilder;
+        private TORLATIX.Data.QueryBuilder m_queryBuilder;
 
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -24,9 +24,9 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_APPENDIX_REF;
+            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_APPENDIX_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_APPENDIX_NOREF; 
-                 return new ComparisonOperator(m_queryBuilder);   
+                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -41,9 +41,9 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_COUNT_REF;
+            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_COUNT_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_COUNT_NOREF; 
-                 return new ComparisonOperator(m_queryBuilder);   
+                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -58,9 +58,9 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_DATABASE_REF_REF;
+            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_DATABASE_REF_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_DATABASE_REF_NOREF; 
-                 return new ComparisonOperator(m_queryBuilder);   
+                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -75,9 +75,9 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_DATETIME_REF;
+            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_DATETIME_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_DATETIME_NOREF; 
-                 return new ComparisonOperator(m_queryBuilder);   
+                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -92,9 +92,9 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_DELETED_REF;
+            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_DELETED_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_DELETED_NOREF; 
-                 return new ComparisonOperator(m_queryBuilder);   
+                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -109,9 +109,9 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_KEY_REF;
+            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_KEY_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_KEY_NOREF; 
-                 return new ComparisonOperator(m_queryBuilder);   
+                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -126,9 +126,9 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_MEMO_REF;
+            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_MEMO_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_MEMO_NOREF; 
-                 return new ComparisonOperator(m_queryBuilder);   
+                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -143,9 +143,9 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_PK_REF;
+            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_PK_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_PK_NOREF; 
-                 return new ComparisonOperator(m_queryBuilder);   
+                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -160,9 +160,9 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_RECORD_REF_REF;
+            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_RECORD_REF_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_RECORD_REF_NOREF; 
-                 return new ComparisonOperator(m_queryBuilder);   
+                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -177,9 +177,9 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_REFERENCE_REF_REF;
+            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_REFERENCE_REF_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_REFERENCE_REF_NOREF; 
-                 return new ComparisonOperator(m_queryBuilder);   
+                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -194,9 +194,9 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_RESULT_REF;
+            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_RESULT_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_RESULT_NOREF; 
-                 return new ComparisonOperator(m_queryBuilder);   
+                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -211,9 +211,9 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_SORTORDER_REF;
+            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_SORTORDER_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_SORTORDER_NOREF; 
-                 return new ComparisonOperator(m_queryBuilder);   
+                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -228,9 +228,9 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_STATUS_REF;
+            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_STATUS_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_STATUS_NOREF; 
-                 return new ComparisonOperator(m_queryBuilder);   
+                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -245,9 +245,9 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_SYSDATA_REF;
+            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_SYSDATA_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_SYSDATA_NOREF; 
-                 return new ComparisonOperator(m_queryBuilder);   
+                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -262,9 +262,9 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_TABLEDIR_REF_REF;
+            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_TABLEDIR_REF_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_TABLEDIR_REF_NOREF; 
-                 return new ComparisonOperator(m_queryBuilder);   
+                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -279,9 +279,9 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_TIMESTAMP_REF;
+            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_TIMESTAMP_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_TIMESTAMP_NOREF; 
-                 return new ComparisonOperator(m_queryBuilder);   
+                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -296,9 +296,9 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_TYPE_REF;
+            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_TYPE_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_TYPE_NOREF; 
-                 return new ComparisonOperator(m_queryBuilder);   
+                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -313,9 +313,9 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_USER_REF;
+            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_USER_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_USER_NOREF; 
-                 return new ComparisonOperator(m_queryBuilder);   
+                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -330,9 +330,9 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_VERSION_REF;
+            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_VERSION_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_VERSION_NOREF; 
-                 return new ComparisonOperator(m_queryBuilder);   
+                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
@@ -347,9 +347,9 @@ namespace TORLATIX.ValvaRia.Business
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-            	if(m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_WORKSTATION_REF;
+            	if(m_queryBuilder.m_queryType == QueryBuilder.QueryType.SELECT) m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_WORKSTATION_REF;
                  else                m_queryBuilder.m_sqlString += ValvaRia.Business.Parameters.BEZ_QUSRLOG_L_WORKSTATION_NOREF; 
-                 return new ComparisonOperator(m_queryBuilder);   
+                 return new TORLATIX.Data.ComparisonOperator(m_queryBuilder);   
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set

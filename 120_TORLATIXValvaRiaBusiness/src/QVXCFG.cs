@@ -1,6 +1,11 @@
 using System.ServiceModel;
 using TORLATIX.Data;
+using TORLATIX.General;
+using TORLATIX.General.Utils;
 using TORLATIX.ValvaRia.Data;
+using TORLATIX.ValvaRia.Data.WorkDB;
+using TORLATIX.ValvaRia.Data.DBConfiguration;
+using TORLATIX.ValvaRia.Business.Vault;
 using System.Data.Entity;
 
 namespace TORLATIX.ValvaRia.Business
@@ -37,7 +42,7 @@ namespace TORLATIX.ValvaRia.Business
             get {  
                 // Reading this property appends to the shared builder text, so every read adds one
                 // more token. A debugger watch or a second access in the same chain repeats it.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.SqlServerCe)
                     m_queryBuilder.m_sqlString += "SUPPORTS_ADD_DEFAULTS;";
                 else
                     m_queryBuilder.m_sqlString += "SUPPORTS_ADD_DEFAULTS;";; 
@@ -58,7 +63,7 @@ namespace TORLATIX.ValvaRia.Business
             // For example, reading the defaults option and then this one yields
             // "SUPPORTS_ADD_DEFAULTS;SUPPORTS_ADD_DROPSTMNT;".
             get {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.SqlServerCe)
                     m_queryBuilder.m_sqlString += "SUPPORTS_ADD_DROPSTMNT;";
                 else
                     m_queryBuilder.m_sqlString += "SUPPORTS_ADD_DROPSTMNT;"; 
@@ -77,7 +82,7 @@ namespace TORLATIX.ValvaRia.Business
             // The token is appended after any existing text, with nothing inserted before it. Any
             // separator the previous fragment needs must already be in place.
             get {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.SqlServerCe)
                     m_queryBuilder.m_sqlString += "SUPPORTS_ADD_FIELDCMNT;";
                 else
                     m_queryBuilder.m_sqlString += "SUPPORTS_ADD_FIELDCMNT;"; 
@@ -94,7 +99,7 @@ namespace TORLATIX.ValvaRia.Business
             // The builder's text grows with each read. Nothing here trims, resets or checks it for
             // duplicates.
             get { 
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.SqlServerCe)
                     m_queryBuilder.m_sqlString += "SUPPORTS_ADD_FKEYCONSTR;";
                 else
                     m_queryBuilder.m_sqlString += "SUPPORTS_ADD_FKEYCONSTR;"; 
@@ -111,7 +116,7 @@ namespace TORLATIX.ValvaRia.Business
             get {
                 // The query type is read on every access, so changing it on the builder between
                 // reads affects later options.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.SqlServerCe)
                     m_queryBuilder.m_sqlString += "SUPPORTS_ADD_GOSTMNT;";
                 else
                     m_queryBuilder.m_sqlString += "SUPPORTS_ADD_GOSTMNT;"; 
@@ -129,7 +134,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Tokens are appended in the order the options are read, and the chain order
                 // decides their order in the text.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.SqlServerCe)
                     m_queryBuilder.m_sqlString += "SUPPORTS_ADD_PKEYCONSTR;";
                 else
                     m_queryBuilder.m_sqlString += "SUPPORTS_ADD_PKEYCONSTR;"; 
@@ -146,7 +151,7 @@ namespace TORLATIX.ValvaRia.Business
             get {
                 // The same pattern as the other options. This appends the table comment token and
                 // returns a comparison step.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.SqlServerCe)
                     m_queryBuilder.m_sqlString += "SUPPORTS_ADD_TABLECMNT;";
                 else
                     m_queryBuilder.m_sqlString += "SUPPORTS_ADD_TABLECMNT;"; 
@@ -163,7 +168,7 @@ namespace TORLATIX.ValvaRia.Business
             get {
                 // Only the token name is added. No values or identifiers are taken from input, so
                 // the text added here is fixed.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.SqlServerCe)
                     m_queryBuilder.m_sqlString += "SUPPORTS_ALL_UPPERCASE;";
                 else
                     m_queryBuilder.m_sqlString += "SUPPORTS_ALL_UPPERCASE;"; 
@@ -180,7 +185,7 @@ namespace TORLATIX.ValvaRia.Business
             get {
                 // Appends the collation order token. A later condition in the chain follows it
                 // directly.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.SqlServerCe)
                     m_queryBuilder.m_sqlString += "SUPPORTS_DB_COLLATEORDER;";
                 else
                     m_queryBuilder.m_sqlString += "SUPPORTS_DB_COLLATEORDER;"; 
@@ -196,7 +201,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get {
                 // Appends the owner token to the shared text.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.SqlServerCe)
                     m_queryBuilder.m_sqlString += "SUPPORTS_DB_OWNER;";
                 else
                     m_queryBuilder.m_sqlString += "SUPPORTS_DB_OWNER;"; 
@@ -213,7 +218,7 @@ namespace TORLATIX.ValvaRia.Business
             get {  
                 // Appends the type token. It is distinct from the integer type token of the next
                 // option, and both can appear if both are read.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.SqlServerCe)
                     m_queryBuilder.m_sqlString += "SUPPORTS_DB_TYPE;";
                 else
                     m_queryBuilder.m_sqlString += "SUPPORTS_DB_TYPE;"; 
@@ -229,7 +234,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             // Appends the integer type token. Reading this and the plain type option gives two
             // separate tokens.
-            get { if (m_queryBuilder.m_queryType == 2)
+            get { if (m_queryBuilder.m_queryType == QueryType.SqlServerCe)
                     m_queryBuilder.m_sqlString += "SUPPORTS_DB_TYPEINT;";
                 else
                     m_queryBuilder.m_sqlString += "SUPPORTS_DB_TYPEINT;";
@@ -245,7 +250,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get {
                 // Appends the description token.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.SqlServerCe)
                     m_queryBuilder.m_sqlString += "SUPPORTS_DESCRIPTION;";
                 else
                     m_queryBuilder.m_sqlString += "SUPPORTS_DESCRIPTION;";
@@ -261,7 +266,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get {
                 // Appends the identifier enclosure token.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.SqlServerCe)
                     m_queryBuilder.m_sqlString += "SUPPORTS_ENCLOSE_IDENTIFIER;";
                 else
                     m_queryBuilder.m_sqlString += "SUPPORTS_ENCLOSE_IDENTIFIER;";
@@ -277,7 +282,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get {
                 // Appends the file group token. The text file group option adds a different token.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.SqlServerCe)
                     m_queryBuilder.m_sqlString += "SUPPORTS_FILEGROUP;";
                 else
                     m_queryBuilder.m_sqlString += "SUPPORTS_FILEGROUP;";
@@ -293,7 +298,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get { 
                 // Appends the framework token.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.SqlServerCe)
                     m_queryBuilder.m_sqlString += "SUPPORTS_FRAMEWORK;";
                 else
                     m_queryBuilder.m_sqlString += "SUPPORTS_FRAMEWORK;"; 
@@ -310,7 +315,7 @@ namespace TORLATIX.ValvaRia.Business
             get {
                 // Appends the clustered index token. The clustered primary key option adds a
                 // separate token.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.SqlServerCe)
                     m_queryBuilder.m_sqlString += "SUPPORTS_INDEX_CLUSTERED;";
                 else
                     m_queryBuilder.m_sqlString += "SUPPORTS_INDEX_CLUSTERED;"; 
@@ -326,7 +331,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get { 
                 // Appends the key sort order token.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.SqlServerCe)
                     m_queryBuilder.m_sqlString += "SUPPORTS_KEY_SORTORDER;";
                 else
                     m_queryBuilder.m_sqlString += "SUPPORTS_KEY_SORTORDER;";
@@ -343,7 +348,7 @@ namespace TORLATIX.ValvaRia.Business
             get { 
                 // Appends the primary key token. It is distinct from the primary key constraint
                 // and clustered primary key tokens.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.SqlServerCe)
                     m_queryBuilder.m_sqlString += "SUPPORTS_PK;";
                 else
                     m_queryBuilder.m_sqlString += "SUPPORTS_PK;"; 
@@ -359,7 +364,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get {  
                 // Appends the clustered primary key token.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.SqlServerCe)
                     m_queryBuilder.m_sqlString += "SUPPORTS_PKEY_CLUSTERED;";
                 else
                     m_queryBuilder.m_sqlString += "SUPPORTS_PKEY_CLUSTERED;"; 
@@ -375,7 +380,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get {  
                 // Appends the record id identity token.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.SqlServerCe)
                     m_queryBuilder.m_sqlString += "SUPPORTS_RECORDID_IDENTITY;";
                 else
                     m_queryBuilder.m_sqlString += "SUPPORTS_RECORDID_IDENTITY;"; 
@@ -391,7 +396,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get {
                 // Appends the record id type token.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.SqlServerCe)
                     m_queryBuilder.m_sqlString += "SUPPORTS_RECORDID_TYPE;";
                 else
                     m_queryBuilder.m_sqlString += "SUPPORTS_RECORDID_TYPE;";
@@ -408,7 +413,7 @@ namespace TORLATIX.ValvaRia.Business
             get {
                 // Unlike the other options, this token has no "SUPPORTS_" prefix. Text matched
                 // against the tokens must allow for "SUPPORTED;".
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.SqlServerCe)
                     m_queryBuilder.m_sqlString += "SUPPORTED;";
                 else
                     m_queryBuilder.m_sqlString += "SUPPORTED;";
@@ -424,7 +429,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get {
                 // Appends the text file group token.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.SqlServerCe)
                     m_queryBuilder.m_sqlString += "SUPPORTS_TEXTFILEGROUP;";
                 else
                     m_queryBuilder.m_sqlString += "SUPPORTS_TEXTFILEGROUP;"; 
@@ -441,7 +446,7 @@ namespace TORLATIX.ValvaRia.Business
             get {  
                 // Appends the timestamp token. This is the last option, and it follows the same
                 // append-then-return order as all the others.
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == QueryType.SqlServerCe)
                     m_queryBuilder.m_sqlString += "SUPPORTS_TIMESTAMP;";
                 else
                     m_queryBuilder.m_sqlString += "SUPPORTS_TIMESTAMP;"; 

@@ -34,7 +34,7 @@ namespace TORLATIX.ValvaRia.Business
                 // before the name, so the text already built must end where a column name can
                 // follow. Example: an update with m_sqlString "SET " becomes "SET [VX_AllowNull]",
                 // and under any other type "WHERE " becomes "WHERE VX_AllowNull".
-                if(m_queryBuilder.m_queryType == 2)
+                if(m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_AllowNull]";
                 else
                     m_queryBuilder.m_sqlString += "VX_AllowNull"; 
@@ -55,7 +55,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator VX_Category {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_Category]";
                 else
                     m_queryBuilder.m_sqlString += "VX_Category"; 
@@ -67,7 +67,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator VX_Column {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_Column]";
                 else
                     m_queryBuilder.m_sqlString += "VX_Column"; 
@@ -79,7 +79,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator VX_CreationOrder {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_CreationOrder]";
                 else
                     m_queryBuilder.m_sqlString += "VX_CreationOrder"; 
@@ -91,7 +91,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator VX_Default {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_Default]";
                 else
                     m_queryBuilder.m_sqlString += "VX_Default"; 
@@ -103,7 +103,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator VX_Description {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_Description]";
                 else
                     m_queryBuilder.m_sqlString += "VX_Description"; 
@@ -115,7 +115,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator VX_GetExpression {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_GetExpression]";
                 else
                     m_queryBuilder.m_sqlString += "VX_GetExpression"; 
@@ -126,7 +126,7 @@ namespace TORLATIX.ValvaRia.Business
 
         public ComparisonOperator VX_IsGUID {
             get {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_IsGUID]";
                 else
                     m_queryBuilder.m_sqlString += "VX_IsGUID"; 
@@ -138,7 +138,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator VX_IsIdentity {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_IsIdentity]";
                 else
                     m_queryBuilder.m_sqlString += "VX_IsIdentity"; 
@@ -150,7 +150,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator VX_IsPersistent {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_IsPersistent]";
                 else
                     m_queryBuilder.m_sqlString += "VX_IsPersistent"; 
@@ -162,7 +162,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator VX_IsPrimaryKey {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_IsPrimaryKey]";
                 else
                     m_queryBuilder.m_sqlString += "VX_IsPrimaryKey"; 
@@ -174,7 +174,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator VX_Mapping_ID {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_Mapping_ID]";
                 else
                     m_queryBuilder.m_sqlString += "VX_Mapping_ID"; 
@@ -186,7 +186,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator VX_Norm_ATV {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_Norm_ATV]";
                 else
                     m_queryBuilder.m_sqlString += "VX_Norm_ATV"; 
@@ -198,7 +198,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator VX_Norm_DAS {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_Norm_DAS]";
                 else
                     m_queryBuilder.m_sqlString += "VX_Norm_DAS"; 
@@ -210,7 +210,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator VX_Norm_Digikan {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_Norm_Digikan]";
                 else
                     m_queryBuilder.m_sqlString += "VX_Norm_Digikan"; 
@@ -222,7 +222,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator VX_Norm_EN13508 {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_Norm_EN13508]";
                 else
                     m_queryBuilder.m_sqlString += "VX_Norm_EN13508"; 
@@ -234,7 +234,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator VX_Norm_Isybau {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_Norm_Isybau]";
                 else
                     m_queryBuilder.m_sqlString += "VX_Norm_Isybau"; 
@@ -246,7 +246,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator VX_Norm_IsybauXML {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_Norm_IsybauXML]";
                 else
                     m_queryBuilder.m_sqlString += "VX_Norm_IsybauXML"; 
@@ -258,7 +258,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator VX_Norm_PACP {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_Norm_PACP]";
                 else
                     m_queryBuilder.m_sqlString += "VX_Norm_PACP"; 
@@ -270,7 +270,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator VX_Norm_VSA_CH {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_Norm_VSA_CH]";
                 else
                     m_queryBuilder.m_sqlString += "VX_Norm_VSA_CH"; 
@@ -282,7 +282,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator VX_Norm_WRC {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_Norm_WRC]";
                 else
                     m_queryBuilder.m_sqlString += "VX_Norm_WRC"; 
@@ -293,7 +293,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator VX_Norm_WSA {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_Norm_WSA]";
                 else
                     m_queryBuilder.m_sqlString += "VX_Norm_WSA"; 
@@ -305,7 +305,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator VX_PK  {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_PK]";
                 else
                     m_queryBuilder.m_sqlString += "VX_PK"; 
@@ -317,7 +317,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator VX_Prefix {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_Prefix]";
                 else
                     m_queryBuilder.m_sqlString += "VX_Prefix"; 
@@ -329,7 +329,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator VX_SetExpression {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_SetExpression]";
                 else
                     m_queryBuilder.m_sqlString += "VX_SetExpression"; 
@@ -341,7 +341,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator VX_Size {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_Size]";
                 else
                     m_queryBuilder.m_sqlString += "VX_Size"; 
@@ -353,7 +353,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator VX_Table_FK {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_Table_FK]";
                 else
                     m_queryBuilder.m_sqlString += "VX_Table_FK"; 
@@ -365,7 +365,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator VX_TimeStamp {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_TimeStamp]";
                 else
                     m_queryBuilder.m_sqlString += "VX_TimeStamp"; 
@@ -377,7 +377,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator VX_Type {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[VX_Type]";
                 else
                     m_queryBuilder.m_sqlString += "VX_Type"; 

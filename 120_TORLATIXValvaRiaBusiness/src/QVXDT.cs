@@ -20,7 +20,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator DT_Config_FK {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[DT_Config_FK]";
                 else
                     m_queryBuilder.m_sqlString += "DT_Config_FK";
@@ -33,7 +33,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator DT_Origin {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[DT_Origin]";
                 else
                     m_queryBuilder.m_sqlString += "DT_Origin";
@@ -45,7 +45,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator DT_PK {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[DT_PK]";
                 else
                     m_queryBuilder.m_sqlString += "DT_PK";
@@ -57,7 +57,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator DT_Target {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[DT_Target]";
                 else
                     m_queryBuilder.m_sqlString += "DT_Target";
@@ -69,7 +69,7 @@ namespace TORLATIX.ValvaRia.Business
         public ComparisonOperator DT_TimeStamp {
             get
             {
-                if (m_queryBuilder.m_queryType == 2)
+                if (m_queryBuilder.m_queryType == (int)QueryType.QTYPE_UPDATE)
                     m_queryBuilder.m_sqlString += "[DT_TimeStamp]";
                 else
                     m_queryBuilder.m_sqlString += "DT_TimeStamp";

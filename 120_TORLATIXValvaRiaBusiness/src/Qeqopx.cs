@@ -30,7 +30,7 @@ namespace TORLATIX.ValvaRia.Business
 			 // each read adds it once more.
 			 get 
 			 {
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " EOX_Equipment_FK"; 
 				 else m_queryBuilder.m_sqlString += " QEQOPX.EOX_Equipment_FK";
 				 // The comparison step shares the builder, so it continues right after this
@@ -48,7 +48,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			 get 
 			 {
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " EOX_Operator_FK"; 
 				 else m_queryBuilder.m_sqlString += " QEQOPX.EOX_Operator_FK";
 				 return new ComparisonOperator(m_queryBuilder);
@@ -63,7 +63,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			 get 
 			 {
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " EOX_PK"; 
 				 else m_queryBuilder.m_sqlString += " QEQOPX.EOX_PK";
 				 return new ComparisonOperator(m_queryBuilder);
@@ -78,7 +78,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			 get 
 			 {
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " EOX_TimeStamp"; 
 				 else m_queryBuilder.m_sqlString += " QEQOPX.EOX_TimeStamp";
 				 return new ComparisonOperator(m_queryBuilder);
@@ -93,7 +93,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			 get 
 			 {
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " EOX_Type"; 
 				 else m_queryBuilder.m_sqlString += " QEQOPX.EOX_Type";
 				 return new ComparisonOperator(m_queryBuilder);

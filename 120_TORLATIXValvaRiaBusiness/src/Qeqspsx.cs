@@ -34,7 +34,7 @@ namespace TORLATIX.ValvaRia.Business
 			 {
 				 // For UPDATE the bare name is written, e.g. " EPX_Active"; for any other type it
 				 // is " QEQSPSX.EPX_Active".
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " EPX_Active"; 
 				 else m_queryBuilder.m_sqlString += " QEQSPSX.EPX_Active";
 				 // The returned step continues on this same builder, so the comparison follows
@@ -52,7 +52,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			 get 
 			 {
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " EPX_ObjectType"; 
 				 else m_queryBuilder.m_sqlString += " QEQSPSX.EPX_ObjectType";
 				 return new ComparisonOperator(m_queryBuilder);
@@ -67,7 +67,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			 get 
 			 {
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " EPX_PK"; 
 				 else m_queryBuilder.m_sqlString += " QEQSPSX.EPX_PK";
 				 return new ComparisonOperator(m_queryBuilder);
@@ -82,7 +82,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			 get 
 			 {
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " EPX_Sensor_FK"; 
 				 else m_queryBuilder.m_sqlString += " QEQSPSX.EPX_Sensor_FK";
 				 return new ComparisonOperator(m_queryBuilder);
@@ -97,7 +97,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			 get 
 			 {
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " EPX_Standard_FK"; 
 				 else m_queryBuilder.m_sqlString += " QEQSPSX.EPX_Standard_FK";
 				 return new ComparisonOperator(m_queryBuilder);
@@ -112,7 +112,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			 get 
 			 {
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " EPX_TestType"; 
 				 else m_queryBuilder.m_sqlString += " QEQSPSX.EPX_TestType";
 				 return new ComparisonOperator(m_queryBuilder);
@@ -127,7 +127,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			 get 
 			 {
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " EPX_TimeStamp"; 
 				 else m_queryBuilder.m_sqlString += " QEQSPSX.EPX_TimeStamp";
 				 return new ComparisonOperator(m_queryBuilder);

@@ -34,7 +34,7 @@ namespace TORLATIX.ValvaRia.Business
 			 {
 				 // UPDATE gets the bare column name; every other query type gets it qualified as
 				 // QOBJFUNC.F_Deleted.
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " F_Deleted"; 
 				 else m_queryBuilder.m_sqlString += " QOBJFUNC.F_Deleted";
 				 // A new comparison step is created on each read, but it works on the same
@@ -52,7 +52,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			 get 
 			 {
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " F_Function"; 
 				 else m_queryBuilder.m_sqlString += " QOBJFUNC.F_Function";
 				 return new ComparisonOperator(m_queryBuilder);
@@ -67,7 +67,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			 get 
 			 {
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " F_PK"; 
 				 else m_queryBuilder.m_sqlString += " QOBJFUNC.F_PK";
 				 return new ComparisonOperator(m_queryBuilder);
@@ -82,7 +82,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			 get 
 			 {
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " F_SortOrder"; 
 				 else m_queryBuilder.m_sqlString += " QOBJFUNC.F_SortOrder";
 				 return new ComparisonOperator(m_queryBuilder);
@@ -97,7 +97,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			 get 
 			 {
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " F_SysData"; 
 				 else m_queryBuilder.m_sqlString += " QOBJFUNC.F_SysData";
 				 return new ComparisonOperator(m_queryBuilder);
@@ -112,7 +112,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			 get 
 			 {
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " F_TimeStamp"; 
 				 else m_queryBuilder.m_sqlString += " QOBJFUNC.F_TimeStamp";
 				 return new ComparisonOperator(m_queryBuilder);
@@ -127,7 +127,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			 get 
 			 {
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " F_TypeFlag"; 
 				 else m_queryBuilder.m_sqlString += " QOBJFUNC.F_TypeFlag";
 				 return new ComparisonOperator(m_queryBuilder);
@@ -144,7 +144,7 @@ namespace TORLATIX.ValvaRia.Business
 			 {
 				 // The leading space keeps the name apart from whatever the builder already holds,
 				 // e.g. "WHERE" followed by " QOBJFUNC.V_F_Marked".
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " V_F_Marked"; 
 				 else m_queryBuilder.m_sqlString += " QOBJFUNC.V_F_Marked";
 				 return new ComparisonOperator(m_queryBuilder);

@@ -34,7 +34,7 @@ namespace TORLATIX.ValvaRia.Business
 			 {
 				 // Only the UPDATE query type gets the bare name " SDX_BaseCode_REF"; every other
 				 // type gets " QSMDGX.SDX_BaseCode_REF".
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " SDX_BaseCode_REF"; 
 				 else m_queryBuilder.m_sqlString += " QSMDGX.SDX_BaseCode_REF";
 				 // A fresh comparison step on each read, all bound to the same builder.
@@ -51,7 +51,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			 get 
 			 {
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " SDX_Catalog_REF"; 
 				 else m_queryBuilder.m_sqlString += " QSMDGX.SDX_Catalog_REF";
 				 return new ComparisonOperator(m_queryBuilder);
@@ -66,7 +66,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			 get 
 			 {
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " SDX_CharExt_REF"; 
 				 else m_queryBuilder.m_sqlString += " QSMDGX.SDX_CharExt_REF";
 				 return new ComparisonOperator(m_queryBuilder);
@@ -81,7 +81,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			 get 
 			 {
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " SDX_DefectGroup"; 
 				 else m_queryBuilder.m_sqlString += " QSMDGX.SDX_DefectGroup";
 				 return new ComparisonOperator(m_queryBuilder);
@@ -98,7 +98,7 @@ namespace TORLATIX.ValvaRia.Business
 			 // QSMDGX.SDX_PK".
 			 get 
 			 {
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " SDX_PK"; 
 				 else m_queryBuilder.m_sqlString += " QSMDGX.SDX_PK";
 				 return new ComparisonOperator(m_queryBuilder);
@@ -113,7 +113,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			 get 
 			 {
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " SDX_SingleMethod_FK"; 
 				 else m_queryBuilder.m_sqlString += " QSMDGX.SDX_SingleMethod_FK";
 				 return new ComparisonOperator(m_queryBuilder);
@@ -128,7 +128,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			 get 
 			 {
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " SDX_SortOrder"; 
 				 else m_queryBuilder.m_sqlString += " QSMDGX.SDX_SortOrder";
 				 return new ComparisonOperator(m_queryBuilder);
@@ -143,7 +143,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			 get 
 			 {
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " SDX_SysData"; 
 				 else m_queryBuilder.m_sqlString += " QSMDGX.SDX_SysData";
 				 return new ComparisonOperator(m_queryBuilder);
@@ -159,7 +159,7 @@ namespace TORLATIX.ValvaRia.Business
 			 get 
 			 {
 				 // The leading space separates this name from the text already in the builder.
-				 if (m_queryBuilder.m_queryType == 2) 
+				 if (m_queryBuilder.m_queryType == QueryType.qtUPDATE) 
 					 m_queryBuilder.m_sqlString += " SDX_TimeStamp"; 
 				 else m_queryBuilder.m_sqlString += " QSMDGX.SDX_TimeStamp";
 				 return new ComparisonOperator(m_queryBuilder);

@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.Windows;
 using System.ServiceModel;
 using TORLATIX.ValvaRia.Data;
+using TORLATIX.Core.General.Utilities;
 
 namespace TORLATIX.ValvaRia.Business
 
@@ -40,7 +41,7 @@ namespace TORLATIX.ValvaRia.Business
                 // Both branches append the same ConstPool value, so the appended text is the same
                 // for every m_queryType. This code adds no space or separator of its own around
                 // the name.
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ConstPool.PUX_ExpirationDate;
+                if (m_queryBuilder.m_queryType == QueryBuilder.QT_UPDATE) m_queryBuilder.m_sqlString += ConstPool.PUX_ExpirationDate;
                 else m_queryBuilder.m_sqlString += ConstPool.PUX_ExpirationDate;
                 //Rückgabe einer Instanz des Vergleichsoperators
                 return new ComparisonOperator(m_queryBuilder);
@@ -55,7 +56,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ConstPool.PUX_PK;
+                if (m_queryBuilder.m_queryType == QueryBuilder.QT_UPDATE) m_queryBuilder.m_sqlString += ConstPool.PUX_PK;
                 else m_queryBuilder.m_sqlString += ConstPool.PUX_PK;
                 //Rückgabe einer Instanz des Vergleichsoperators
                 return new ComparisonOperator(m_queryBuilder);
@@ -69,7 +70,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ConstPool.PUX_ProjectDir_FK;
+                if (m_queryBuilder.m_queryType == QueryBuilder.QT_UPDATE) m_queryBuilder.m_sqlString += ConstPool.PUX_ProjectDir_FK;
                 else m_queryBuilder.m_sqlString += ConstPool.PUX_ProjectDir_FK;
                 //Rückgabe einer Instanz des Vergleichsoperators
                 return new ComparisonOperator(m_queryBuilder);
@@ -83,7 +84,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ConstPool.PUX_StartDate;
+                if (m_queryBuilder.m_queryType == QueryBuilder.QT_UPDATE) m_queryBuilder.m_sqlString += ConstPool.PUX_StartDate;
                 else m_queryBuilder.m_sqlString += ConstPool.PUX_StartDate;
                 //Rückgabe einer Instanz des Vergleichsoperators
                 return new ComparisonOperator(m_queryBuilder);
@@ -97,7 +98,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ConstPool.PUX_TimeStamp;
+                if (m_queryBuilder.m_queryType == QueryBuilder.QT_UPDATE) m_queryBuilder.m_sqlString += ConstPool.PUX_TimeStamp;
                 else m_queryBuilder.m_sqlString += ConstPool.PUX_TimeStamp;
                 //Rückgabe einer Instanz des Vergleichsoperators
                 return new ComparisonOperator(m_queryBuilder);
@@ -111,7 +112,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ConstPool.PUX_User_FK;
+                if (m_queryBuilder.m_queryType == QueryBuilder.QT_UPDATE) m_queryBuilder.m_sqlString += ConstPool.PUX_User_FK;
                 else m_queryBuilder.m_sqlString += ConstPool.PUX_User_FK;
                 //Rückgabe einer Instanz des Vergleichsoperators
                 return new ComparisonOperator(m_queryBuilder);
@@ -151,7 +152,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ConstPool.TDIR_ClassName;
+                if (m_queryBuilder.m_queryType == QueryBuilder.QT_UPDATE) m_queryBuilder.m_sqlString += ConstPool.TDIR_ClassName;
                 else m_queryBuilder.m_sqlString += ConstPool.TDIR_ClassName;
                 //Rückgabe einer Instanz des Vergleichsoperators
                 return new ComparisonOperator(m_queryBuilder);
@@ -165,7 +166,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ConstPool.TDIR_CreationOrder;
+                if (m_queryBuilder.m_queryType == QueryBuilder.QT_UPDATE) m_queryBuilder.m_sqlString += ConstPool.TDIR_CreationOrder;
                 else m_queryBuilder.m_sqlString += ConstPool.TDIR_CreationOrder;
                 //Rückgabe einer Instanz des Vergleichsoperators
                 return new ComparisonOperator(m_queryBuilder);
@@ -179,7 +180,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ConstPool.TDIR_DAT_Flags;
+                if (m_queryBuilder.m_queryType == QueryBuilder.QT_UPDATE) m_queryBuilder.m_sqlString += ConstPool.TDIR_DAT_Flags;
                 else m_queryBuilder.m_sqlString += ConstPool.TDIR_DAT_Flags;
                 //Rückgabe einer Instanz des Vergleichsoperators
                 return new ComparisonOperator(m_queryBuilder);
@@ -193,7 +194,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ConstPool.TDIR_Description;
+                if (m_queryBuilder.m_queryType == QueryBuilder.QT_UPDATE) m_queryBuilder.m_sqlString += ConstPool.TDIR_Description;
                 else m_queryBuilder.m_sqlString += ConstPool.TDIR_Description;
                 //Rückgabe einer Instanz des Vergleichsoperators
                 return new ComparisonOperator(m_queryBuilder);
@@ -207,7 +208,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ConstPool.TDIR_Key;
+                if (m_queryBuilder.m_queryType == QueryBuilder.QT_UPDATE) m_queryBuilder.m_sqlString += ConstPool.TDIR_Key;
                 else m_queryBuilder.m_sqlString += ConstPool.TDIR_Key;
                 //Rückgabe einer Instanz des Vergleichsoperators
                 return new ComparisonOperator(m_queryBuilder);
@@ -221,7 +222,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ConstPool.TDIR_Ordinal_REF;
+                if (m_queryBuilder.m_queryType == QueryBuilder.QT_UPDATE) m_queryBuilder.m_sqlString += ConstPool.TDIR_Ordinal_REF;
                 else m_queryBuilder.m_sqlString += ConstPool.TDIR_Ordinal_REF;
                 //Rückgabe einer Instanz des Vergleichsoperators
                 return new ComparisonOperator(m_queryBuilder);
@@ -235,7 +236,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ConstPool.TDIR_OriginalPrefix;
+                if (m_queryBuilder.m_queryType == QueryBuilder.QT_UPDATE) m_queryBuilder.m_sqlString += ConstPool.TDIR_OriginalPrefix;
                 else m_queryBuilder.m_sqlString += ConstPool.TDIR_OriginalPrefix;
                 //Rückgabe einer Instanz des Vergleichsoperators
                 return new ComparisonOperator(m_queryBuilder);
@@ -249,7 +250,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ConstPool.TDIR_PK;
+                if (m_queryBuilder.m_queryType == QueryBuilder.QT_UPDATE) m_queryBuilder.m_sqlString += ConstPool.TDIR_PK;
                 else m_queryBuilder.m_sqlString += ConstPool.TDIR_PK;
                 //Rückgabe einer Instanz des Vergleichsoperators
                 return new ComparisonOperator(m_queryBuilder);
@@ -263,7 +264,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ConstPool.TDIR_Schema;
+                if (m_queryBuilder.m_queryType == QueryBuilder.QT_UPDATE) m_queryBuilder.m_sqlString += ConstPool.TDIR_Schema;
                 else m_queryBuilder.m_sqlString += ConstPool.TDIR_Schema;
                 //Rückgabe einer Instanz des Vergleichsoperators
                 return new ComparisonOperator(m_queryBuilder);
@@ -277,7 +278,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ConstPool.TDIR_TargetPrefix;
+                if (m_queryBuilder.m_queryType == QueryBuilder.QT_UPDATE) m_queryBuilder.m_sqlString += ConstPool.TDIR_TargetPrefix;
                 else m_queryBuilder.m_sqlString += ConstPool.TDIR_TargetPrefix;
                 //Rückgabe einer Instanz des Vergleichsoperators
                 return new ComparisonOperator(m_queryBuilder);
@@ -291,7 +292,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ConstPool.TDIR_TimeStamp;
+                if (m_queryBuilder.m_queryType == QueryBuilder.QT_UPDATE) m_queryBuilder.m_sqlString += ConstPool.TDIR_TimeStamp;
                 else m_queryBuilder.m_sqlString += ConstPool.TDIR_TimeStamp;
                 //Rückgabe einer Instanz des Vergleichsoperators
                 return new ComparisonOperator(m_queryBuilder);
@@ -330,7 +331,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ConstPool.HUX_ExpirationDate;
+                if (m_queryBuilder.m_queryType == QueryBuilder.QT_UPDATE) m_queryBuilder.m_sqlString += ConstPool.HUX_ExpirationDate;
                 else m_queryBuilder.m_sqlString += ConstPool.HUX_ExpirationDate;
                 //Rückgabe einer Instanz des Vergleichsoperators
                 return new ComparisonOperator(m_queryBuilder);
@@ -344,7 +345,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ConstPool.HUX_HostDir_FK;
+                if (m_queryBuilder.m_queryType == QueryBuilder.QT_UPDATE) m_queryBuilder.m_sqlString += ConstPool.HUX_HostDir_FK;
                 else m_queryBuilder.m_sqlString += ConstPool.HUX_HostDir_FK;
                 //Rückgabe einer Instanz des Vergleichsoperators
                 return new ComparisonOperator(m_queryBuilder);
@@ -358,7 +359,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ConstPool.HUX_PK;
+                if (m_queryBuilder.m_queryType == QueryBuilder.QT_UPDATE) m_queryBuilder.m_sqlString += ConstPool.HUX_PK;
                 else m_queryBuilder.m_sqlString += ConstPool.HUX_PK;
                 //Rückgabe einer Instanz des Vergleichsoperators
                 return new ComparisonOperator(m_queryBuilder);
@@ -372,7 +373,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ConstPool.HUX_StartDate;
+                if (m_queryBuilder.m_queryType == QueryBuilder.QT_UPDATE) m_queryBuilder.m_sqlString += ConstPool.HUX_StartDate;
                 else m_queryBuilder.m_sqlString += ConstPool.HUX_StartDate;
                 //Rückgabe einer Instanz des Vergleichsoperators
                 return new ComparisonOperator(m_queryBuilder);
@@ -386,7 +387,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ConstPool.HUX_TimeStamp;
+                if (m_queryBuilder.m_queryType == QueryBuilder.QT_UPDATE) m_queryBuilder.m_sqlString += ConstPool.HUX_TimeStamp;
                 else m_queryBuilder.m_sqlString += ConstPool.HUX_TimeStamp;
                 //Rückgabe einer Instanz des Vergleichsoperators
                 return new ComparisonOperator(m_queryBuilder);
@@ -400,7 +401,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (m_queryBuilder.m_queryType == 2) m_queryBuilder.m_sqlString += ConstPool.HUX_User_FK;
+                if (m_queryBuilder.m_queryType == QueryBuilder.QT_UPDATE) m_queryBuilder.m_sqlString += ConstPool.HUX_User_FK;
                 else m_queryBuilder.m_sqlString += ConstPool.HUX_User_FK;
                 //Rückgabe einer Instanz des Vergleichsoperators
                 return new ComparisonOperator(m_queryBuilder);

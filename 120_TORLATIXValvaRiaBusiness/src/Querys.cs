@@ -1,3 +1,4 @@
+using TORLATIX.Core.DB;
 using TORLATIX.ValvaRia.Data;
 
 namespace TORLATIX.ValvaRia.Business

@@ -1,3 +1,4 @@
+using TORLATIX.Data.DddotNetInvocation;
 using TORLATIX.Core_VX;
 using System.Data.SqlServerCe;
 namespace TORLATIX.ValvaRia.Business

@@ -1,6 +1,7 @@
 using TORLATIX.Core_VX;
 using System.Data.SqlClient;
 using System.ServiceModel.Security;
+using TORLATIX.ValvaRia.Data.ClassObjects;
 
 namespace TORLATIX.ValvaRia.Business
 {
@@ -45,7 +46,7 @@ namespace TORLATIX.ValvaRia.Business
 				// Any other query type, including an unset or unknown one, falls to the key-only
 				// expression. The QueryType value is cast to byte because m_queryType is compared
 				// as a byte.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_Appendix_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_Appendix_PK;
@@ -80,7 +81,7 @@ namespace TORLATIX.ValvaRia.Business
 				// Same rule as L_Appendix: the full column expression is appended only for
 				// queryFull, otherwise the key-only one. The text is appended on every read, so
 				// read this selector once per condition.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_Count_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_Count_PK;
@@ -110,7 +111,7 @@ namespace TORLATIX.ValvaRia.Business
 				// The full or key-only expression is picked from the builder's m_queryType at the
 				// moment of reading. If the query type changes between reads, different parts of
 				// one query can use different forms.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_Database_REF_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_Database_REF_PK;
@@ -139,7 +140,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				// The expression is appended before the ComparisonOperator is returned. A
 				// comparison chained on the result therefore always follows this column text.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_DateTime_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_DateTime_PK;
@@ -168,7 +169,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				// Appends the full or key-only Deleted expression. Each read appends again, so
 				// read it once per condition.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_Deleted_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_Deleted_PK;
@@ -197,7 +198,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				// The GUID expression follows the same full-or-key rule. Any query type other than
 				// queryFull gets the _PK variant.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_GUID_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_GUID_PK;
@@ -226,7 +227,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				// Appends the Key expression once per read. The returned ComparisonOperator writes
 				// into the same shared builder.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_Key_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_Key_PK;
@@ -255,7 +256,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				// The full or key-only Memo expression is chosen from m_queryType. Each read
 				// changes m_sqlString.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_Memo_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_Memo_PK;
@@ -284,7 +285,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				// The PK column follows the same pattern. In key-only mode it appends
 				// Globals.QMETALOG_PK_PK, the key-only form of the PK field itself.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_PK_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_PK_PK;
@@ -313,7 +314,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				// Appends the Record_REF expression, full form only for queryFull. Each read
 				// appends it again.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_Record_REF_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_Record_REF_PK;
@@ -342,7 +343,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				// Appends the Reference_REF expression, full form only for queryFull, before the
 				// comparison step is returned.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_Reference_REF_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_Reference_REF_PK;
@@ -371,7 +372,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				// Appends the Result expression. A second read adds a second copy to the query
 				// string.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_Result_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_Result_PK;
@@ -400,7 +401,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				// Appends the SortOrder expression, full or key-only. It must be read right before
 				// the comparison that uses it.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_SortOrder_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_SortOrder_PK;
@@ -429,7 +430,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				// Appends the Status expression, chosen from m_queryType when the property is
 				// read.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_Status_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_Status_PK;
@@ -458,7 +459,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				// Appends the SysData expression. Any type other than queryFull gets the _PK
 				// variant.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_SysData_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_SysData_PK;
@@ -486,7 +487,7 @@ namespace TORLATIX.ValvaRia.Business
 			get
 			{
 				// Appends the TableDir_REF expression once per read into the shared builder.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_TableDir_REF_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_TableDir_REF_PK;
@@ -514,7 +515,7 @@ namespace TORLATIX.ValvaRia.Business
 			get
 			{
 				// Appends the TimeStamp expression, full form only for queryFull.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_TimeStamp_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_TimeStamp_PK;
@@ -542,7 +543,7 @@ namespace TORLATIX.ValvaRia.Business
 			get
 			{
 				// Appends the Type expression. Each read changes m_sqlString.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_Type_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_Type_PK;
@@ -571,7 +572,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				// Appends the User expression, full or key-only depending on the current
 				// m_queryType.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_User_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_User_PK;
@@ -599,7 +600,7 @@ namespace TORLATIX.ValvaRia.Business
 			get
 			{
 				// Appends the Version expression before the comparison step is returned.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_Version_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_Version_PK;
@@ -627,7 +628,7 @@ namespace TORLATIX.ValvaRia.Business
 			get
 			{
 				// Appends the Workstation expression. A second read appends a second copy.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_Workstation_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.QMETALOG_Workstation_PK;
@@ -686,7 +687,7 @@ namespace TORLATIX.ValvaRia.Business
 				// Catalogue fields use the METACLASS_ constants, not a QMETACLASS_ prefix. The
 				// full form is used only for queryFull, and every other query type gets the _PK
 				// form. Each read appends, so read once per condition.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.METACLASS_ButtonCaption_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.METACLASS_ButtonCaption_PK;
@@ -715,7 +716,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				// Appends the ButtonColor expression before the ComparisonOperator on the same
 				// builder is returned.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.METACLASS_ButtonColor_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.METACLASS_ButtonColor_PK;
@@ -743,7 +744,7 @@ namespace TORLATIX.ValvaRia.Business
 			get
 			{
 				// Appends the Color expression, chosen from m_queryType at read time.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.METACLASS_Color_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.METACLASS_Color_PK;
@@ -772,7 +773,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				// Appends the Deleted expression from the METACLASS constants. Each read appends
 				// again.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.METACLASS_Deleted_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.METACLASS_Deleted_PK;
@@ -800,7 +801,7 @@ namespace TORLATIX.ValvaRia.Business
 			get
 			{
 				// Appends the Description expression, full form only for queryFull.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.METACLASS_Description_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.METACLASS_Description_PK;
@@ -829,7 +830,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				// Appends the Key expression. The returned comparison step writes into the same
 				// shared builder.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.METACLASS_Key_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.METACLASS_Key_PK;
@@ -857,7 +858,7 @@ namespace TORLATIX.ValvaRia.Business
 			get
 			{
 				// Appends the NumberFrom expression once per read.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.METACLASS_NumberFrom_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.METACLASS_NumberFrom_PK;
@@ -885,7 +886,7 @@ namespace TORLATIX.ValvaRia.Business
 			get
 			{
 				// Appends the NumberTo expression once per read, full or key-only.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.METACLASS_NumberTo_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.METACLASS_NumberTo_PK;
@@ -914,7 +915,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				// Appends the catalogue's PK field. In key-only mode the text comes from
 				// METACLASS_PK_PK.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.METACLASS_PK_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.METACLASS_PK_PK;
@@ -942,7 +943,7 @@ namespace TORLATIX.ValvaRia.Business
 			get
 			{
 				// Appends the SortOrder expression. Read it right before its comparison.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.METACLASS_SortOrder_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.METACLASS_SortOrder_PK;
@@ -971,7 +972,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				// Appends the SysData expression. Any type other than queryFull gets the _PK
 				// variant.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.METACLASS_SysData_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.METACLASS_SysData_PK;
@@ -999,7 +1000,7 @@ namespace TORLATIX.ValvaRia.Business
 			get
 			{
 				// Appends the Template_FK expression, full form only for queryFull.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.METACLASS_Template_FK_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.METACLASS_Template_FK_PK;
@@ -1027,7 +1028,7 @@ namespace TORLATIX.ValvaRia.Business
 			get
 			{
 				// Appends the TextA expression. Each read changes m_sqlString.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.METACLASS_TextA_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.METACLASS_TextA_PK;
@@ -1055,7 +1056,7 @@ namespace TORLATIX.ValvaRia.Business
 			get
 			{
 				// Appends the TextB expression. A second read appends a second copy.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.METACLASS_TextB_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.METACLASS_TextB_PK;
@@ -1083,7 +1084,7 @@ namespace TORLATIX.ValvaRia.Business
 			get
 			{
 				// Appends the TimeStamp expression, chosen from the current m_queryType.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.METACLASS_TimeStamp_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.METACLASS_TimeStamp_PK;
@@ -1111,7 +1112,7 @@ namespace TORLATIX.ValvaRia.Business
 			get
 			{
 				// Appends the Type expression before the comparison step is returned.
-				if (m_queryBuilder.m_queryType == 2)
+				if (m_queryBuilder.m_queryType == (byte)QueryType.queryFull)
 					m_queryBuilder.m_sqlString += Globals.METACLASS_Type_FULL;
 				else
 					m_queryBuilder.m_sqlString += Globals.METACLASS_Type_PK;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using TORLATIX.ValvaRia.Data;
-using System.Data.Entity.Core.Objects.DataClasses;
+using System.Data.Objects.DataClasses;
 
 using TORLATIX.Core_VX;
 
