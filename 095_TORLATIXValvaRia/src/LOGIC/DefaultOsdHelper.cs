@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ValvaRia.Database;
-using ValvaRiaCommon = ValvaRia.SharedResources.CommonBase;
+using ValvaRiaCommon = TORLATIX.ValvaRia.ValvaRiaCommon;
 
 namespace TORLATIX.ValvaRia.LOGIC
 {

@@ -7,6 +7,7 @@ using TORLATIX.ValvaRia.Data.Extensions;
 using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.Core.UI;
+using ButtonBase = TORLATIX.Core.UI.ButtonBase;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Template;
 using System;

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Data.Entity.Core.Objects.DataClasses;
-using ValvaRia.SharedResources.Data;
 
 namespace TORLATIX.ValvaRia.LOGIC.AutoCreateLateral
 {

@@ -16,7 +16,7 @@ namespace TORLATIX.ValvaRia.LOGIC.CommonFeatures
     {
         private const string CLASS_NAME = "TORLATIX.ValvaRia.LOGIC.InvertLevels.InvertLevelsCalculator";
 
-        private TORLATIX.Core.ProgressBox _progressBox;
+        private TORLATIX.Core.frmProgressBox _progressBox;
         private Form _parent;
         private CancellationTokenSource _cancelTokenSource;
 
@@ -387,7 +387,7 @@ namespace TORLATIX.ValvaRia.LOGIC.CommonFeatures
 
         private void PrepareProgressBox()
         {
-            _progressBox = new TORLATIX.Core.ProgressBox
+            _progressBox = new TORLATIX.Core.frmProgressBox
             {
                 Owner = _parent,
                 ShowTime = false,

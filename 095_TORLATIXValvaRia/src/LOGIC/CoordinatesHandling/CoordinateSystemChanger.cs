@@ -28,7 +28,7 @@ namespace TORLATIX.ValvaRia.LOGIC.CoordinatesHandling
 
         private int _entitiesProcessed;
 
-        private ProgressBox _progressBox;
+        private frmProgressBox _progressBox;
 
         //purposely field and not property
         private int _skippedBaselineNodeCount;
@@ -74,7 +74,7 @@ namespace TORLATIX.ValvaRia.LOGIC.CoordinatesHandling
 
                 _skippedBaselineNodeCount = 0;
 
-                using (_progressBox = new ProgressBox())
+                using (_progressBox = new frmProgressBox())
                 {
                     _progressBox.StartPosition = FormStartPosition.CenterScreen;
                     _progressBox.Text = Translation.Txt(CLASS_NAME, "ChangeCoordinateSystemTitile", "Converting projection system");
