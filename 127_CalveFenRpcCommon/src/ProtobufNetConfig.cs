@@ -25,7 +25,8 @@ public static class ProtobufNetConfig
     }
     public static void ConfigureDataContractType(Type type, Dictionary<int, string>? mappings)
     {
-        if (type == null || mappings == null)
+        // A type the model already holds keeps its mapping (a client made again after a dispose registers once more).
+        if (type == null || mappings == null || RuntimeTypeModel.Default.IsDefined(type))
         {
             return;
         }
