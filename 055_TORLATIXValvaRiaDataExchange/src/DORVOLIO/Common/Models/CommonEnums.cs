@@ -9,6 +9,8 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common.Models
         {
             ConnectionError = -1,
             Ok = 0,
+            // the name the GIS token check gives the same result
+            Success = Ok,
             Error = 1,
             Unauthorized = 2,
             InvalidCredentials = 3,

@@ -1,4 +1,3 @@
-using TORLATIX.Core.Errors;
 using TORLATIX.Core.Logs;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common.GIS.Interfaces;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common.GIS.Models;
