@@ -184,11 +184,26 @@ namespace Infragistics.Win.UltraWinGrid
             get
             {
                 if (_editor != null) return _editor;
-                if (_editorComponent is IProvidesEmbeddableEditor p) return _editor = p.Editor;
-                if (ValueList != null) return _editor = new EditorWithCombo { ValueList = ValueList };
-                return _editor = new EditorWithText();
+                if (_editorComponent is IProvidesEmbeddableEditor p) return Own(p.Editor);
+                if (ValueList != null) return Own(new EditorWithCombo { ValueList = ValueList });
+                return Own(new EditorWithText());
             }
-            set => _editor = value;
+            set => Own(value);
+        }
+
+        /// <summary>Makes the editor this column's: its value is the active cell's of this column, a typed text fits when it converts to the column's type.</summary>
+        private EmbeddableEditorBase Own(EmbeddableEditorBase editor)
+        {
+            _editor = editor;
+            if (editor == null) return null;
+            editor.CellValue = () => Band?.Layout?.Grid.ActiveCell is UltraGridCell cell && cell.Column == this ? cell.Value : null;
+            editor.TextFits = text =>
+            {
+                if ((ValueList as ValueList)?.FindByDisplayText(text) != null) return true;
+                try { UltraGridCell.ConvertTo(text, DataType); return true; }
+                catch (Exception) { return false; }
+            };
+            return editor;
         }
 
         /// <summary>Whether a user may change the cells of this column.</summary>

@@ -118,6 +118,32 @@ namespace Infragistics.Win
     {
         /// <summary>The control the text is typed into while a grid cell of this editor is edited (null otherwise).</summary>
         internal Control EditingControl { get; set; }
+
+        /// <summary>The value of the cell the editor stands on (set by the grid column that owns the editor).</summary>
+        internal Func<object> CellValue { get; set; }
+
+        /// <summary>Whether a typed text fits the owning column's type (set by the grid column).</summary>
+        internal Func<string, bool> TextFits { get; set; }
+
+        /// <summary>The value edited: while typing, what the typed text stands for (a value list item's data value, else the
+        /// text); otherwise the value of the cell the editor stands on. Setting it shows its text in the editing box.</summary>
+        public object Value
+        {
+            get
+            {
+                if (EditingControl == null) return CellValue?.Invoke();
+                var text = EditingControl.Text;
+                return ((this as EditorWithText)?.ValueList as ValueList)?.FindByDisplayText(text)?.DataValue ?? text;
+            }
+            set
+            {
+                var text = ((this as EditorWithText)?.ValueList as ValueList)?.FindByDataValue(value)?.DisplayText ?? value?.ToString() ?? string.Empty;
+                if (EditingControl != null) EditingControl.Text = text;
+            }
+        }
+
+        /// <summary>Whether the value being edited fits the cell (a typed text that converts to the column's type).</summary>
+        public bool IsValid => EditingControl == null || TextFits == null || TextFits(EditingControl.Text);
     }
 
     public partial class EditorWithText
@@ -129,20 +155,5 @@ namespace Infragistics.Win
 
         /// <summary>The text typed so far.</summary>
         public string CurrentEditText => EditingControl?.Text ?? string.Empty;
-
-        /// <summary>The value the typed text stands for: a value list item's data value, else the text; setting it shows its text.</summary>
-        public object Value
-        {
-            get
-            {
-                var text = CurrentEditText;
-                return (ValueList as ValueList)?.FindByDisplayText(text)?.DataValue ?? text;
-            }
-            set
-            {
-                var text = (ValueList as ValueList)?.FindByDataValue(value)?.DisplayText ?? value?.ToString() ?? string.Empty;
-                if (EditingControl != null) EditingControl.Text = text;
-            }
-        }
     }
 }
