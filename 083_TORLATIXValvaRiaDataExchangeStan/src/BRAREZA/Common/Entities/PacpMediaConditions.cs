@@ -1,4 +1,3 @@
-using TORLATIX.ValvaRia.Data.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Infrastructure;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Entities 
