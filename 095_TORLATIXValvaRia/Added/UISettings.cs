@@ -83,6 +83,7 @@ namespace TORLATIX.ValvaRia
         public bool Measurement3DSettings_PipeSmoothingAfterMeasurement { get; set; }
         public string GeneralSettings_ReportGeneratorDataPath { get; set; }
         public bool GeneralSettings_AddCurrDateToProjName { get; set; }
+        public bool GeneralSettings_ProtectImportedNodeGeometry { get; set; }
         public bool GeneralSettings_AlwaysUpdateSectionLength { get; set; }
         public bool GeneralSettings_AutoAddCsPhotosForStartEndObservations { get; set; }
         public bool GeneralSettings_DisconnectNodeFromSectionForAbandonedInspection { get; set; }

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using ValvaRia.SharedResources;
 
 namespace TORLATIX.Core
