@@ -82,6 +82,8 @@ namespace Infragistics.Win
     {
         /// <summary>The value list that holds these items.</summary>
         internal ValueList Owner { get; set; }
+
+        public ValueList ValueList => Owner;
     }
 
     public partial class ValueListItem
