@@ -28,7 +28,7 @@ namespace TORLATIX.Data
         SQLITE = SQLite, Sqlite = SQLite, SqLite = SQLite, SQLITE3 = SQLite, SQLLITE = SQLite, LocalSQLite = SQLite, dbSQLite = SQLite, IsSQLite = SQLite,
         SQLCE = SqlCe, MS_SQL_Compact = SqlCe, SqlCE = SqlCe, SQLCe = SqlCe, MsSqlCe = SqlCe, SqlCe40 = SqlCe, SQLCe40 = SqlCe, SqlCE_4 = SqlCe, SQLCE3 = SqlCe, SqlServerCe = SqlCe, SQLServerCE = SqlCe, SQLSERVERCE = SqlCe, SqlCe35 = SqlCe, SQLCE35 = SqlCe, MSCE = SqlCe, IsSqlCe = SqlCe, sqlce = SqlCe,
         SqlServer = MSSQL, SQLServer = MSSQL, MSSql2000 = MSSQL, MS_SQL_Server = MSSQL, MsSql = MSSQL, MSSql = MSSQL, MsSQL = MSSQL, Mssql = MSSQL, MicrosoftSqlServer = MSSQL, MicrosoftSQLServer = MSSQL, SqlClient = MSSQL, MsSqlServer = MSSQL, MSSQLSERVER = MSSQL, MSSQLServer2012 = MSSQL, SqlServer2000 = MSSQL, SqlServer2005 = MSSQL, SqlServer2012 = MSSQL, SqlServer2014 = MSSQL, MsSQLExpress = MSSQL,
-        MSAccess = MSACCESS, AccessDb = MSACCESS, Access = MSACCESS, ACCESS = MSACCESS, MsAccess = MSACCESS, dbAccess = MSACCESS, MicrosoftAccess = MSACCESS, AccessDB4 = MSACCESS, AccessDB = MSACCESS, Access_2008 = MSACCESS,
+        MSAccess = MSACCESS, AccessDb = MSACCESS, OLEDB = MSACCESS, OleDB = MSACCESS, OleDb = MSACCESS, Access = MSACCESS, ACCESS = MSACCESS, MsAccess = MSACCESS, dbAccess = MSACCESS, MicrosoftAccess = MSACCESS, AccessDB4 = MSACCESS, AccessDB = MSACCESS, Access_2008 = MSACCESS,
         ORACLE = Oracle,
         ULTRALITE = UltraLite,
         PostgreSQL = Postgres,
