@@ -36,6 +36,7 @@ namespace TORLATIX.App.ValvaRia.VX.LIST_EDITORS { internal static class Namespac
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.BaseData.Manholes { internal static class NamespaceMarker { } }
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.CommandBrowsers { internal static class NamespaceMarker { } }
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.DataImport { internal static class NamespaceMarker { } }
+namespace TORLATIX.App.ValvaRia.VX.LOGIC.Setting { internal static class NamespaceMarker { } }
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.ECor { internal static class NamespaceMarker { } }
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.ECor.MessageHandlers { internal static class NamespaceMarker { } }
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.ECor.Network.REST { internal static class NamespaceMarker { } }

@@ -487,6 +487,17 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
             return Task.CompletedTask;
         }
 
+        // The wizard's rows are set by SetNodeData, so the list models' loading calls reach the Async forms above.
+        void INodeEntryObjectModel.GetNodeEntries(bool reorder) => GetNodeEntriesAsync(reorder);
+
+        void INodePartObjectModel.GetNodeParts(bool reorder) => GetNodePartsAsync(reorder);
+
+        void INodeObjectModel.GetInspections() => GetInspectionsAsync();
+
+        public NODENTRY CurrentNodeEntry => NodeEntries?.FirstOrDefault(row => row.Id == NodeEntryId)?.DataObject as NODENTRY;
+
+        public NODPART CurrentNodePart => NodeParts?.FirstOrDefault(row => row.Id == NodePartId)?.DataObject as NODPART;
+
         public IEnumerable<GridColumnInfo> GetNodeEntryColumnsInfo(bool edit)
         {
             return new List<GridColumnInfo>();

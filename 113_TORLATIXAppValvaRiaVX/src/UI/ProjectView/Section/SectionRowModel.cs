@@ -1,5 +1,5 @@
 using TORLATIX.App.Utils;
-using TORLATIX.App.ValvaRia.VX.DIALOGS.NodeIDChangeDialog;
+using static TORLATIX.App.ValvaRia.VX.DIALOGS.NodeIDChangeDialog;
 using TORLATIX.App.ValvaRia.VX.LOGIC;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Interfaces;
@@ -259,16 +259,16 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
             // the base behaviour.
             if (TORLATIXProApplication.Environment.CurrentLicense.CheckModule(Modules.BauwerkeAutomk).Value == LicResult.OK)
             {
-                Func<NodeIDChangeDialogResult> getDialogResult = () => NodeIDChangeDialog.AskToChangeNodeID(Super.TheMainForm,
+                Func<NodeIDChangeDialogResult> getDialogResult = () => DIALOGS.NodeIDChangeDialog.AskToChangeNodeID(Super.TheMainForm,
                     (key,value) => TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Configuration.SetCommon(key, TORLATIX.Core.ConfigControl.APPLICATION, value),
-                    key => TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Configuration.GetCommon(key)?.FirstOrDefault() as string);
+                    key => TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Configuration.GetCommon(key)?.FirstOrDefault() as string, false);
 
                 if (refFieldName == SECTION.OBJ_FromNode_REF_FIELD_NAME && HasFromNodeIDChanged() && _fromNode != null)
                 {
                     NodeIDChangeDialogResult result = getDialogResult();
                     switch (result)
                     {
-                        case NodeIDChangeDialogResult.ChangeID:
+                        case NodeIDChangeDialogResult.ChangeNodeID:
                             _fromNode.SetValue(propertyNameInReferencedObject, newKey);
                             // In strang mode, renaming the node also rebuilds its key from its
                             // group, group number and asset number.
@@ -278,7 +278,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
                             }
                             newReference = _fromNode.OBJ_PK;
                             return true;
-                        case NodeIDChangeDialogResult.AddNode:
+                        case NodeIDChangeDialogResult.CreateNewNode:
                             //target node must be set to new
                             return base.TrySetOrUpdateReference(refFieldName, propertyNameInReferencedObject, newKey, out newReference);
                         case NodeIDChangeDialogResult.Cancel:
@@ -294,7 +294,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
                     NodeIDChangeDialogResult result = getDialogResult();
                     switch (result)
                     {
-                        case NodeIDChangeDialogResult.ChangeID:
+                        case NodeIDChangeDialogResult.ChangeNodeID:
                             _toNode.SetValue(propertyNameInReferencedObject, newKey);
                             if (IsStrang)
                             {
@@ -302,7 +302,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
                             }
                             newReference = _toNode.OBJ_PK;
                             return true;
-                        case NodeIDChangeDialogResult.AddNode:
+                        case NodeIDChangeDialogResult.CreateNewNode:
                             //target node must be set to new
                             return base.TrySetOrUpdateReference(refFieldName, propertyNameInReferencedObject, newKey, out newReference);
                         case NodeIDChangeDialogResult.Cancel:
