@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using TORLATIX.ValvaRia.SDK.GIS.Extensions;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Standards;
 using TORLATIX.Core;

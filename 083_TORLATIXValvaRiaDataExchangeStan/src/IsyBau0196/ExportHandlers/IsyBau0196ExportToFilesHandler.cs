@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using TORLATIX.ValvaRia.SDK.GIS.Extensions;
 using System.Text;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;

@@ -1,6 +1,7 @@
 using TORLATIX.Core;
 using System.Collections.Generic;
 using System.Linq;
+using TORLATIX.ValvaRia.SDK.GIS.Extensions;
 using System;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.Data.EF;

@@ -10,6 +10,7 @@ using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using TORLATIX.ValvaRia.SDK.GIS.Extensions;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDasCommon.ImportHandlers
 {
