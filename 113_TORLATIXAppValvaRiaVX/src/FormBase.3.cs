@@ -139,8 +139,8 @@ namespace TORLATIX.App.ValvaRia.VX
             // True only when the catalog has at least one op code flagged as inspection end or as
             // cancelled termination. A null catalog gives false.
             return this.CurrentCatalog != null &&
-                ((CurrentCatalog.OpCodesPerCodeTypeFlag.ContainsKey(CodeTypeFlag.InspectionEnd) &&
-                    CurrentCatalog.OpCodesPerCodeTypeFlag[CodeTypeFlag.InspectionEnd].Count > 0) ||
+                ((CurrentCatalog.OpCodesPerCodeTypeFlag.ContainsKey(CodeTypeFlag.InspectionEndType) &&
+                    CurrentCatalog.OpCodesPerCodeTypeFlag[CodeTypeFlag.InspectionEndType].Count > 0) ||
                 (CurrentCatalog.OpCodesPerCodeTypeFlag.ContainsKey(CodeTypeFlag.TerminationCancelled) &&
                     CurrentCatalog.OpCodesPerCodeTypeFlag[CodeTypeFlag.TerminationCancelled].Count > 0));
         }
@@ -159,10 +159,10 @@ namespace TORLATIX.App.ValvaRia.VX
         /// flags as well still count.
         /// </summary>
         public bool InspectionHasStartCodeTypeFlag(IEnumerable<IObservation> observations)
-            => observations.Any(obs => obs.OBS_Deleted == null && obs.OBS_CodeTypeFlags.BitMaskTest((long)CodeTypeFlag.InspectionBegin));
+            => observations.Any(obs => obs.OBS_Deleted == null && obs.OBS_CodeTypeFlags.BitMaskTest((long)CodeTypeFlag.InspectionStartType));
 
         public bool InspectionHasTerminationCodeTypeFlag(IEnumerable<IObservation> observations)
-            => observations.Any(item => item.OBS_Deleted == null && (item.OBS_CodeTypeFlags.BitMaskTest((long)CodeTypeFlag.InspectionEnd) ||
+            => observations.Any(item => item.OBS_Deleted == null && (item.OBS_CodeTypeFlags.BitMaskTest((long)CodeTypeFlag.InspectionEndType) ||
                     item.OBS_CodeTypeFlags.BitMaskTest((long)CodeTypeFlag.TerminationCancelled)));
 
         private IEnumerable<IObservation> GetInspectionObservations(IObjectInspection insp)

@@ -36,7 +36,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon
             tool = CreateMenuTool<PopupMenuTool>(manager, "STATISTICS_GIS", () => Translation.Txt(CLASS_NAME, "RibbonTabStatisticsAnalysisGIS", "GIS queries"));
             // Only the GIS queries menu and the statistic reports button are gated by license in
             // this tab; rating and removing ratings depend on project state instead.
-            tool.SetLicense(Features.GIS_MODULE, true);
+            tool.SetLicense((int)global::TORLATIX.Net.Enums.Modules.GISAnalysis, true);
             group.AddTool(tool,
                           Resources.VXRibbonIcon32x32("GISQueries"), RibbonToolSize.Large);
 
@@ -44,7 +44,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon
             // into Analysis.
             group = tab.NewGroup("STATISTICS", () => Translation.Txt(CLASS_NAME, "RibbonTabStatisticsGroupStatistics", "Statistics"));
             tool = CreateMenuTool<ButtonTool>(manager, "STATISTICS_REPORTS", () => Translation.Txt(CLASS_NAME, "RibbonTabStatisticsAnalysisReports", "Statistic Reports"));
-            tool.SetLicense(Features.STATISTIC_REPORT_MODULE, true);
+            tool.SetLicense((int)global::TORLATIX.Net.Enums.Modules.Statistics, true);
             group.AddTool(tool,
                           Resources.VXRibbonIcon32x32("Print"), RibbonToolSize.Large);
         }
