@@ -108,7 +108,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS
         {
             // A missing flags value counts as no flags, so only the BLOS code can mark such an
             // observation abandoned.
-            return obs.OBS_OpCode == "BLOS" || obs.OBS_CodeTypeFlags.GetValueOrDefault().HasFlag(CodeTypeFlag.Abandoned);
+            return obs.OBS_OpCode == "BLOS" || obs.OBS_CodeTypeFlags.GetValueOrDefault().HasFlag(CodeTypeFlag.AbandonedType);
         }
 
         public static string GetStartNodeCode(this SECOBS obs)
