@@ -32,8 +32,8 @@ namespace TORLATIX.ValvaRia.LOGIC.Permissions
         {
             switch (type)
             {
-                case PermissionType.NotSpecified:
-                    // NotSpecified gets an empty text instead of a translation.
+                case PermissionType.None:
+                    // None gets an empty text instead of a translation.
                     return "";
                 case PermissionType.CanSearchAndReplace:
                     return Translation.Txt(CLASS_NAME
@@ -55,7 +55,7 @@ namespace TORLATIX.ValvaRia.LOGIC.Permissions
                     return Translation.Txt(CLASS_NAME
                         , "PermissionType_CanOpenTemplateEditor_DisplayDescription"
                         , "Can user use template editor functionality");
-                case PermissionType.CanOpenCatalogueEditor:
+                case PermissionType.CanOpenCatalogEditor:
                     // The translation key uses PermissionType_CatalogueEditor, not the enum member
                     // name. Renaming it would lose the existing translations.
                     return Translation.Txt(CLASS_NAME
@@ -77,10 +77,8 @@ namespace TORLATIX.ValvaRia.LOGIC.Permissions
                         , "PermissionType_CanCreateLaterals_DisplayDescription"
                         , "Can user auto create laterals");
                 
-                case PermissionType.CanOpenNewStandardWizard:
-                    // The translation key says CanCreateNewStandard while the member is
-                    // CanOpenNewStandardWizard. The key and the display name switch must stay in
-                    // step.
+                case PermissionType.CanCreateNewStandard:
+                    // The key and the display name switch must stay in step.
                     return Translation.Txt(CLASS_NAME
                         , "PermissionType_CanCreateNewStandard_DisplayDescription"
                         , "New project wizard: Function to create new project standards");
@@ -129,7 +127,7 @@ namespace TORLATIX.ValvaRia.LOGIC.Permissions
         {
             switch (type)
             {
-                case PermissionType.NotSpecified:
+                case PermissionType.None:
                     return "";
                 case PermissionType.CanSearchAndReplace:
                     return Translation.Txt(CLASS_NAME
@@ -152,7 +150,7 @@ namespace TORLATIX.ValvaRia.LOGIC.Permissions
                     return Translation.Txt(CLASS_NAME
                         , "PermissionType_CanOpenTemplateEditor_DisplayName"
                         , "Template Editor");
-                case PermissionType.CanOpenCatalogueEditor:
+                case PermissionType.CanOpenCatalogEditor:
                     return Translation.Txt(CLASS_NAME
                         , "PermissionType_CatalogueEditor_DisplayName"
                         , "Catalogue Editor");
@@ -170,7 +168,7 @@ namespace TORLATIX.ValvaRia.LOGIC.Permissions
                         , "PermissionType_CanCreateLaterals_DisplayName"
                         , "Auto create laterals");
                 
-                case PermissionType.CanOpenNewStandardWizard:
+                case PermissionType.CanCreateNewStandard:
                     return Translation.Txt(CLASS_NAME
                         , "PermissionType_CanCreateNewStandard_DisplayName"
                         , "New project wizard");
