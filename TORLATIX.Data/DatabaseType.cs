@@ -55,7 +55,7 @@ namespace TORLATIX.Data
         DistributedNetworkWorkstation = 10,
         Host = 11,
 
-        Unknown = None, Windows = Integrated, WindowsSSPI = Integrated, TrustedConnection = Integrated,
+        Unknown = None, NoAuthentication = None, Trusted = Integrated, SQLServer = Provider, SQLServerAccount = Provider, SimplePassword = FileAccess, Windows = Integrated, WindowsSSPI = Integrated, TrustedConnection = Integrated,
         UserAndPassword = Provider, ServerUserAndPassword = Provider, Database = Provider, SQL = Provider, Mixed = Provider, SqlServer = Provider,
         System = Integrated, WinNT = Integrated, NT = Integrated, ActiveDirectory_Password = ActiveDirectory,
     }
