@@ -138,6 +138,7 @@ namespace TORLATIX.Core.UI.TREEVIEW.Tree
         public string Header { get; set; }
         public int Width { get; set; } = 100;
         public System.Windows.Forms.SortOrder SortOrder { get; set; }
+        public string TooltipText { get; set; }
     }
 
     public enum TreeSelectionMode
@@ -310,6 +311,9 @@ namespace TORLATIX.Core.UI.TREEVIEW.Tree.NodeControls
 
     public class NodeTextBox : NodeControl
     {
+        public bool IncrementalSearchEnabled { get; set; }
+        public int LeftMargin { get; set; }
+        public TreeColumn ParentColumn { get; set; }
     }
 
     public class NodeStateIcon : NodeControl
