@@ -5,7 +5,7 @@ import os, re, sys, glob, subprocess
 ROOT = subprocess.run(['git', 'rev-parse', '--show-toplevel'], capture_output=True, text=True, cwd=os.path.dirname(os.path.abspath(__file__))).stdout.strip()
 os.chdir(ROOT)
 G = {'proj': {os.path.dirname(p)[:3]: p for p in sorted(glob.glob('[0-9][0-9][0-9]_*/*.csproj'))}}
-providers = sorted(glob.glob('stubs/*/*.csproj')) + [p for p in ['TORLATIX.Data/TORLATIX.Data.csproj', 'ValvaRia.Core/ValvaRia.Core.csproj', 'TORLATIX.ValvaRia.SDK.GIS.Dimension/TORLATIX.ValvaRia.SDK.GIS.Dimension.csproj'] if os.path.exists(p)]
+providers = [p for p in sorted(glob.glob('stubs/*/*.csproj')) if '<OutputType>Exe' not in open(p).read()] + [p for p in ['TORLATIX.Data/TORLATIX.Data.csproj', 'ValvaRia.Core/ValvaRia.Core.csproj', 'TORLATIX.ValvaRia.SDK.GIS.Dimension/TORLATIX.ValvaRia.SDK.GIS.Dimension.csproj', 'ValvaRia.VideoInterfaces/ValvaRia.VideoInterfaces.csproj', 'ValvaRia.VideoOverlay/ValvaRia.VideoOverlay.csproj', 'TORLATIX.ValvaRia.MediaDistribution/TORLATIX.ValvaRia.MediaDistribution.csproj'] if os.path.exists(p)]
 def refs(p):
     s = open(p).read()
     return [os.path.normpath(os.path.join(os.path.dirname(p), r)) for r in re.findall(r'<ProjectReference Include="([^"]+)"', s)]

@@ -19,7 +19,9 @@ using TORLATIX.Core.Hosting;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ServiceHost;
 using TORLATIX.ValvaRia;
+using TORLATIX.ValvaRia.Database.RpcImplementation;
 using TORLATIX.ValvaRia.Plugin;
+using CalveFen.Rpc.ClientNet48;
 using TORLATIX.ValvaRia.SDK.GIS.LoggingExtensions;
 using TORLATIX.ValvaRia.SplashScreen;
 using static TORLATIX.Core.VXToV8Translation;
@@ -249,6 +251,7 @@ namespace TORLATIX.App.ValvaRia.VX
         public static void Start()
         {
             StartRpcServer();
+            RpcFeatures.SetDefaultRpcClient(() => ValvaRiaRpcClient.Instance);
         }
 
         private static void StartRpcServer()
