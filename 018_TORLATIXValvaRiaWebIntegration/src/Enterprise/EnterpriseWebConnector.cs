@@ -65,9 +65,9 @@ namespace TORLATIX.ValvaRia.WebIntegration.Enterprise
         public bool IsLogged => WebConnector.IsLogged;
 
         /// <summary>
-        /// Needs both portal enterprise access and a valid Repository_Sync subscription.
+        /// Needs both portal enterprise access and a valid Enterprise (repository sync) subscription.
         /// </summary>
-        public bool HasEnterpriseAccess => WebConnector.HasEnterpriseAccess && ValvaRiaCommon.Application.Environment.CheckSubscriptionValid(Modules.Repository_Sync);
+        public bool HasEnterpriseAccess => WebConnector.HasEnterpriseAccess && ValvaRiaCommon.Application.Environment.CheckSubscriptionValid(Modules.Enterprise);
 
         public string LastUsedLogin => WebConnector.LastUsedLogin;
 

@@ -200,7 +200,6 @@ namespace TORLATIX.Net.Enums
         CityworksExport = 3531,
         Cartegraph = 4004,
         Enterprise = 4005,
-        Repository_Sync = Enterprise,
         EntryDomesticUk = 1526,
         LFD = 1935,
         DDMS = 1936,
