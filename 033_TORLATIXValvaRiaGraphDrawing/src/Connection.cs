@@ -1,4 +1,3 @@
-using TORLATIX.ValvaRia.GraphDrawing.Extend;
 using TORLATIX.ValvaRia.GraphDrawing.Model;
 using System;
 using System.Collections.Generic;

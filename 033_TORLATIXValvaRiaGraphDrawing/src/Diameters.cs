@@ -1,8 +1,5 @@
 using System;
 using TORLATIX.ValvaRia.CommonBase;
-using TORLATIX.ValvaRia.Data.Model;
-using TORLATIX.ValvaRia.Data.Common;
-using TORLATIX.ValvaRia.Database.Database;
 
 namespace TORLATIX.ValvaRia.GraphDrawing
 {

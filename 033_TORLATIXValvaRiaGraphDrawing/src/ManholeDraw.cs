@@ -1,6 +1,5 @@
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.AdditionalModel;
 using TORLATIX.ValvaRia.GraphDrawing.Model;
 using TORLATIX.ValvaRia.GraphDrawing.Properties;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
