@@ -103,7 +103,7 @@ namespace TORLATIX.ValvaRia.GraphDrawing
                 (float)(sectionEntity.OBJ_PipeLength ?? 0),
                 size1,
                 size2,
-                pipeLenghtIsUnknown: true);
+                createPipes: true);
 
             return sec;
         }

@@ -102,7 +102,7 @@ namespace TORLATIX.ValvaRia.GraphDrawing {
             double scaleX = _DrawRectangle.Width / ((double)(maxX - minX));
             double scaleY = _DrawRectangle.Height / ((double)(maxY - minY));
             double scale = scaleX < scaleY ? scaleX : scaleY;
-            Point3D center = node.ShapeWkt.GetCentroid();
+            Point3D center = node.ShapeWkt.GetCentroid().GetValueOrDefault();
 
             IEnumerable<PointF> drawPoints = node.ShapeWkt.Points.Select(point => new PointF((float)((point.X - minX) * scale), (float)(_DrawRectangle.Height - ((point.Y - minY) * scale))));
 

@@ -135,7 +135,7 @@ namespace TORLATIX.ValvaRia.GraphDrawing.GraphExtensions
         {
             //determine pipe length unit set on the used template
             var systemOfUnits = TemplateCatalogProvider.GetWCTemplate(section.TemplateId).SupportedIdentifiers.Select(identifier => identifier.SystemOfUnits).First();
-            var pipeUnit = systemOfUnits == TemplateSystemOfUnits.USUnits ? "ft" : "m";
+            var pipeUnit = systemOfUnits == TemplateSystemOfUnits.Imperial ? "ft" : "m";
 
 	        double templateUnitToMeterFactor = InclinationSummary.GetUnitConversionFactor(pipeUnit);
 
