@@ -1,0 +1,146 @@
+// The catalog editors' column description (declared nowhere; written from its callers in VX's catalog
+// and rehabilitation editors, TORLATIX.ValvaRia's catalog dialogs and the MetaDB index editor).
+using System.Collections.Generic;
+using TORLATIX.Core;
+using TORLATIX.Core.UI;
+
+namespace TORLATIX.ValvaRia.CONTENT_EDITORS
+{
+    /// <summary>Which applications a column is enabled in.</summary>
+    public enum ID_ENABLED_BITS
+    {
+        APP_ALL = -1
+    }
+
+    /// <summary>
+    /// One column of a catalog table as an editor shows it: its field name and caption, its visibility bits, its
+    /// state bits (1 = not bound to the data, 2 = read-only), its input kind (low byte: the BaseInputType, second
+    /// byte: a group panel), the grid width, the text length and the default value of a new row; Input is the
+    /// input control the editor made for it.
+    /// </summary>
+    public class CatalogColumn
+    {
+        [System.Flags]
+        public enum ColType
+        {
+            None = 0,
+            DataCode = 1,
+            DataItem = 2,
+            DataType = 4,
+            DataMemo = 8,
+            DataExtra = 16,
+            DataArea = 32
+        }
+
+        public enum ColMode
+        {
+            Hidden = 0,
+            Default = 1,
+            ReadOnly = 2,
+            Custom = 3
+        }
+
+        public enum FlagsLayout
+        {
+            Simple = 1,
+            Alt = 2,
+            DD_Combo = 3,
+            Color = 4,
+            DateTime = 5,
+            Integer = 6,
+            CheckBox = 7,
+            FilePath = 8,
+            ToolTip = 9,
+            BitMask = 10,
+            Unit = 11
+        }
+
+        public CatalogColumn(string name, string caption, int visibility, int state, int type, int width, int textLength, object defaultValue)
+            : this(name, caption, visibility, state, type, width, textLength, defaultValue, ID_ENABLED_BITS.APP_ALL)
+        {
+        }
+
+        public CatalogColumn(string name, string caption, int visibility, int state, int type, int width, int textLength, object defaultValue, ID_ENABLED_BITS enabled)
+        {
+            Name = name;
+            Caption = caption;
+            Visibility = visibility;
+            State = state;
+            Type = type;
+            Width = width;
+            TextLength = textLength;
+            Default = defaultValue;
+            Enabled = enabled;
+        }
+
+        public CatalogColumn(string name, string caption, ColType visibility, ColMode state, FlagsLayout type, int width, int textLength, object defaultValue)
+            : this(name, caption, (int)visibility, (int)state, (int)type, width, textLength, defaultValue)
+        {
+        }
+
+        public string Name { get; set; }
+
+        public string Caption { get; set; }
+
+        public int Visibility { get; set; }
+
+        public int State { get; set; }
+
+        public int Type { get; set; }
+
+        public int Width { get; set; }
+
+        public int TextLength { get; set; }
+
+        public object Default { get; set; }
+
+        public ID_ENABLED_BITS Enabled { get; set; }
+
+        /// <summary>The input control the editor made for this column (null before CreateControls).</summary>
+        public BaseInput Input { get; set; }
+
+        /// <summary>The entries of a combo or bit mask column.</summary>
+        public List<AdvancedItem> ListItems { get; set; }
+
+        /// <summary>The input's value, or the default while no input exists.</summary>
+        public object Value
+        {
+            get { return Input != null ? Input.Value : Default; }
+            set { if (Input != null) Input.Value = value; else Default = value; }
+        }
+
+        /// <summary>Gives the input its combo entries from ListItems.</summary>
+        public void SetComboList()
+        {
+            if (Input != null) Input.SetComboList(ListItems);
+        }
+
+        /// <summary>Gives the input its bit mask entries from ListItems.</summary>
+        public void SetBitMask()
+        {
+            if (Input != null) Input.SetBitMask(ListItems);
+        }
+
+        public CatalogColumn Clone()
+        {
+            var clone = (CatalogColumn)MemberwiseClone();
+            clone.Input = null;
+            clone.ListItems = ListItems == null ? null : new List<AdvancedItem>(ListItems);
+            return clone;
+        }
+
+        public override string ToString()
+        {
+            return Name;
+        }
+    }
+
+    public static class CatalogColumnExtensions
+    {
+        /// <summary>A copy of the column list with fresh columns (no inputs), for another editor.</summary>
+        public static List<CatalogColumn> Clone(this List<CatalogColumn> columns)
+        {
+            return columns?.ConvertAll(c => c.Clone());
+        }
+    }
+}
