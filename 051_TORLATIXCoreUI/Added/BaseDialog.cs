@@ -59,15 +59,15 @@ namespace TORLATIX.Core.UI
     }
 
     /// <summary>
-    /// Title strip of a BaseDialog: a bold title, the remarks below it and a logo at the right.
+    /// Title strip (of a BaseDialog, or placed on its own): a bold title, the remarks below it and a logo at the right.
     /// </summary>
-    public class BaseDialogTopPanel : UserControl
+    public class TopPanel : UserControl
     {
         private readonly Label _title = new Label { Dock = DockStyle.Top, Height = 28, Font = new Font(SystemFonts.DialogFont.FontFamily, 11f, FontStyle.Bold) };
         private readonly Label _remarks = new Label { Dock = DockStyle.Fill };
         private readonly PictureBox _logo = new PictureBox { Dock = DockStyle.Right, Width = 56, SizeMode = PictureBoxSizeMode.CenterImage };
 
-        public BaseDialogTopPanel()
+        public TopPanel()
         {
             BackColor = Color.White;
             Controls.Add(_remarks);
@@ -120,7 +120,7 @@ namespace TORLATIX.Core.UI
     /// </summary>
     public class BaseDialog : Form
     {
-        protected BaseDialogTopPanel topPanel;
+        protected TopPanel topPanel;
         protected Panel midPanel;
         protected BaseDialogBottomPanel bottomPanel;
         protected Timer timer;
@@ -130,7 +130,7 @@ namespace TORLATIX.Core.UI
 
         public BaseDialog()
         {
-            topPanel = new BaseDialogTopPanel { Name = "topPanel", Dock = DockStyle.Top, Height = 80 };
+            topPanel = new TopPanel { Name = "topPanel", Dock = DockStyle.Top, Height = 80 };
             midPanel = new Panel { Name = "midPanel", Dock = DockStyle.Fill };
             bottomPanel = new BaseDialogBottomPanel { Name = "bottomPanel", Dock = DockStyle.Bottom };
             timer = new Timer();
@@ -168,6 +168,7 @@ namespace TORLATIX.Core.UI
         public bool ButtonCancelVisible { get { return bottomPanel.CancelButton.Visible; } set { bottomPanel.CancelButton.Visible = value; } }
         public bool ButtonHelpVisible { get { return bottomPanel.HelpButton.Visible; } set { bottomPanel.HelpButton.Visible = value; } }
         public string ButtonOKText { get { return bottomPanel.OKButton.Text; } set { bottomPanel.OKButton.Text = value; } }
+        public string ButtonCancelText { get { return bottomPanel.CancelButton.Text; } set { bottomPanel.CancelButton.Text = value; } }
         public Image ButtonOKImage { get { return bottomPanel.OKButton.Image; } set { bottomPanel.OKButton.Image = value; } }
         public Image ButtonCancelImage { get { return bottomPanel.CancelButton.Image; } set { bottomPanel.CancelButton.Image = value; } }
         public Image ButtonHelpImage { get { return bottomPanel.HelpButton.Image; } set { bottomPanel.HelpButton.Image = value; } }

@@ -26,6 +26,13 @@ namespace TORLATIX.Core.UI
     }
 
     /// <summary>
+    /// Button of the observation entry that puts the observation text on the video's OSD (the dialog handles its click).
+    /// </summary>
+    public class ButtonTextToOSD : Button
+    {
+    }
+
+    /// <summary>
     /// Split container whose splitter bar is drawn in SplitterColor.
     /// </summary>
     public class AdvancedSplitter : SplitContainer
