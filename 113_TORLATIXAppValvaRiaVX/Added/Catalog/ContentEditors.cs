@@ -1,0 +1,123 @@
+// The document window's content editors (declared nowhere; written from their callers: VX's Document window
+// (500.Document.cs) hosts a BaseContentEditor, a TemplateContentEditor for template documents, and
+// APIValidationCaller validates the template editor's current template).
+using System;
+using System.Collections.Generic;
+using System.Data.Entity.Core.Objects;
+using System.Linq;
+using System.Windows.Forms;
+using TORLATIX.ValvaRia.Business;
+using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.Database;
+
+namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
+{
+    /// <summary>Asks the document which field and key are selected in its navigator.</summary>
+    public delegate void Document_OnGetSelected(object sender, out string selectedField, out Guid? selectedKey);
+
+    /// <summary>What the main window sees of a document's editor.</summary>
+    public interface IDocumentEditor
+    {
+        void MakeGeometry();
+        void NotifyInactivity();
+        void PerformAction(string action);
+        void PerformKey(object sender, KeyEventArgs e);
+    }
+
+    /// <summary>The editor in a document window: it knows the databases, the project and the navigator's objects.</summary>
+    public class BaseContentEditor : UserControl, IDocumentEditor
+    {
+        private List<NavigatorObjects> m_navigatorSource;
+
+        public event Document_OnGetSelected OnGetSelected;
+
+        public SystemDatabase SystemDatabase { get; set; }
+        public UserDatabase UserDatabase { get; set; }
+        public Project CurrentProject { get; set; }
+        public TORLATIX.ValvaRia.UI.NavigatorTree NavigatorTree { get; set; }
+
+        /// <summary>The objects the navigator lists; a new list is shown at once.</summary>
+        public List<NavigatorObjects> NavigatorSource
+        {
+            get { return m_navigatorSource; }
+            set { m_navigatorSource = value; OnNavigatorSourceChanged(); }
+        }
+
+        protected virtual void OnNavigatorSourceChanged()
+        {
+        }
+
+        /// <summary>Lays the editor's parts out for its current size.</summary>
+        public virtual void MakeGeometry()
+        {
+            PerformLayout();
+        }
+
+        /// <summary>Called when the program has been idle: pending input is committed.</summary>
+        public virtual void NotifyInactivity()
+        {
+            Validate();
+        }
+
+        /// <summary>Runs a named command of the editor (e.g. "AddNewItem").</summary>
+        public virtual void PerformAction(string action)
+        {
+        }
+
+        /// <summary>A key pressed anywhere in the document window.</summary>
+        public virtual void PerformKey(object sender, KeyEventArgs e)
+        {
+        }
+    }
+
+    /// <summary>
+    /// The template document's editor: the templates of the system database in a list and the columns of the
+    /// current template in an editable grid; changes are saved through the system database's entities.
+    /// </summary>
+    public class TemplateContentEditor : BaseContentEditor
+    {
+        private readonly ListBox m_templates = new ListBox { Dock = DockStyle.Left, Width = 250 };
+        private readonly DataGridView m_columns = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, AutoGenerateColumns = true };
+
+        public TemplateContentEditor()
+        {
+            m_templates.DisplayMember = "TPL_Key";
+            m_templates.SelectedIndexChanged += (s, e) => ShowColumns();
+            Controls.Add(m_columns);
+            Controls.Add(m_templates);
+        }
+
+        /// <summary>Set while the document window disposes the editor: nothing is saved or asked any more.</summary>
+        public bool OnDisposing { get; set; }
+
+        public WCSYSEntities GetCurrentObjectContext()
+        {
+            return SystemDatabase?.Entity;
+        }
+
+        public SYSTPL GetCurrentTemplate()
+        {
+            return m_templates.SelectedItem as SYSTPL;
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            WCSYSEntities context = GetCurrentObjectContext();
+            if (context != null)
+                m_templates.DataSource = context.SYSTPL.OrderBy(t => t.TPL_Key).ToList();
+        }
+
+        private void ShowColumns()
+        {
+            SYSTPL template = GetCurrentTemplate();
+            m_columns.DataSource = template?.SYSCOL.ToList();
+        }
+
+        public override void PerformAction(string action)
+        {
+            if (action == "Save" && !OnDisposing)
+                GetCurrentObjectContext()?.SaveChanges(SaveOptions.DetectChangesBeforeSave);
+        }
+    }
+}
