@@ -700,7 +700,6 @@ namespace TORLATIX.ValvaRia.UI.Video.VideoRoI { internal static class NamespaceM
 namespace TORLATIX.ValvaRia.UI.Video.VideoTagging { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.UI.Wizards.AutoProcessing { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.UIExtensions { internal static class NamespaceMarker { } }
-namespace TORLATIX.ValvaRia.UISettings { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.UISharedResources.Toolbox { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.Unfolding.Components.JsonDataManager { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.Unfolding.Defects { internal static class NamespaceMarker { } }

@@ -54,7 +54,7 @@ using TORLATIX.ValvaRia.Reporting.UI.Dialogs;
 using TORLATIX.ValvaRia.Standards;
 using TORLATIX.ValvaRia.Transfer.Shared;
 using TORLATIX.ValvaRia.UI;
-using TORLATIX.ValvaRia.UISettings;
+using static TORLATIX.ValvaRia.UISettings;
 using TORLATIX.ValvaRia.UnmanagedLib;
 using TORLATIX.ValvaRia.Workorders;
 using Infragistics.Win;

@@ -13,6 +13,7 @@ using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.ValvaRia.DataExchange.Exchange.EXCEL;
 using TORLATIX.ValvaRia.Database.Model;
 using TORLATIX.ValvaRia.Template;
+using TORLATIX.ValvaRia.SDK.GIS.Extensions;
 
 #endregion
 
@@ -167,7 +168,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 case ExcelConsts.MainTables.NODE:
                     return this.CreateDataForNode(result, type);
                 case ExcelConsts.MainTables.GENERAL:
-                    if (type.Type == ExcelConsts.Types.PROJECT)
+                    if (type.Type == ExcelConsts.Types.PRJ)
                     {
                         return this.CreateDataForProject(result);
                     }

@@ -1,5 +1,5 @@
 using TORLATIX.ValvaRia;
-using TORLATIX.ValvaRia.UISettings;
+using static TORLATIX.ValvaRia.UISettings;
 using TORLATIX.MiraRio;
 
 namespace TORLATIX.App.ValvaRia.VX.Helpers;

@@ -7,7 +7,6 @@ using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange;
 using TORLATIX.ValvaRia.DataExchange.Base.Validation;
 using Infragistics.Win.UltraWinDataSource;
-using MetaDatabaseEntitiesExtenstion = TORLATIX.ValvaRia.Data.MetaDatabaseEntitiesExtenstion;
 
 namespace TORLATIX.App.ValvaRia.VX.Models
 {

@@ -7,6 +7,7 @@ using TORLATIX.Core;
 using TORLATIX.Core.UI;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Database;
+using Template = TORLATIX.ValvaRia.Template;
 
 namespace TORLATIX.App.ValvaRia.VX.UI
 {

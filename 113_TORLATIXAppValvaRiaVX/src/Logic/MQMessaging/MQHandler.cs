@@ -53,6 +53,7 @@ using TORLATIX.ValvaRia.CommonBase.Extensions;
 using TORLATIX.Core.Helpers;
 using TORLATIX.ValvaRia;
 using global::ValvaRia.Measurement3D.UI;
+using WCProject = TORLATIX.ValvaRia.WCProject;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
 {
@@ -75,6 +76,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
         public          string      DefaultSectionUnit { get; private set; }
         public          string      DefaultNodeUnit { get; private set; }
         public          MQHandlerJobHelper JobHelper { get; set; }
+        public          MQHandlerTickStatus TickStatus { get; set; }
         private PropertyInfo[]   m_secStatProperties;
         private List<TemplateColumn>   m_statisticColumns = null;
         private List<MQRequestCallback> m_requestCallbacks = new List<MQRequestCallback>();
@@ -311,7 +313,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
 		private IMessageSerializer GetSerializer()
 		{
             return _messagingService?.GetSerializer() 
-                ?? MessageSerializerFactory.Create(MessageSerializerFactory.SerializationType.JSON);
+                ?? MessageSerializerFactory.Create(MessageSerializerFactory.SerializationType.Json);
 		}
 
 		private IMessageFactory GetMessageFactory()

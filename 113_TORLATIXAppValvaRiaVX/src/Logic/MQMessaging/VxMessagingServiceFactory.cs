@@ -35,7 +35,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
         /// <exception cref="NotSupportedException">Thrown when an unsupported implementation type is requested</exception>
         public static IVxMessagingService Create(
             MessageImplementationType implementationType = MessageImplementationType.NetMQ,
-            MessageSerializerFactory.SerializationType serializationType = MessageSerializerFactory.SerializationType.Fast)
+            MessageSerializerFactory.SerializationType serializationType = MessageSerializerFactory.SerializationType.Json)
         {
             // The serializer is built before the transport type is checked, so an unsupported
             // serialization value fails here even when the transport would have thrown later.

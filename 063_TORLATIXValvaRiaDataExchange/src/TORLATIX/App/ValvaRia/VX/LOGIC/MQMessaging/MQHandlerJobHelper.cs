@@ -1,5 +1,5 @@
 using TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging.MQEntities;
-using TORLATIX.ValvaRia.WCProject;
+using static TORLATIX.ValvaRia.WCProject;
 using System;
 using System.Collections.Generic;
 using System.Linq;
