@@ -29,7 +29,7 @@ namespace TORLATIX.Core
 	/// Progress dialog for work that runs on the UI thread. The caller sets Progesss repeatedly,
 	/// and each set repaints the dialog and pumps messages.
 	/// </summary>
-	public class frmProgressBox : System.Windows.Forms.Form
+	public partial class frmProgressBox : System.Windows.Forms.Form
 	{
 		private struct API_RECT
 		{
