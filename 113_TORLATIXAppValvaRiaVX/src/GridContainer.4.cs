@@ -150,7 +150,7 @@ namespace TORLATIX.App.ValvaRia.VX
 				ClickCell(this, e);
 		}
 
-		private void grdEdit_AfterSave(EditRecordEventArgs e)
+		private void grdEdit_AfterSave(GridEdit.EditRecordEventArgs e)
 		{
 			if (e.Record.GetType() == typeof(SECTION))
 			{
@@ -261,7 +261,7 @@ namespace TORLATIX.App.ValvaRia.VX
 			}
 		}
 
-		private void grdEdit_BeforeSave(EditRecordEventArgs e)
+		private void grdEdit_BeforeSave(GridEdit.EditRecordEventArgs e)
 		{
 			// Nothing is validated when an earlier handler has already cancelled the save or when
 			// validation failures are set to be ignored.
