@@ -270,6 +270,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
             Groups = new UltraExplorerBarGroupsCollection(this);
             Controls.Add(_items);
             Controls.Add(_headers);
+            ForwardEvents(_items);
             _items.Click += (s, e) =>
             {
                 if (_items.SelectedItem is UltraExplorerBarItem item)
@@ -325,7 +326,14 @@ namespace Infragistics.Win.UltraWinExplorerBar
             }
         }
 
-        public UltraExplorerBarGroup GroupFromPoint(Point point) => SelectedGroup;
+        /// <summary>The group whose header is at the point (bar coordinates), else the selected group (its item list fills the rest).</summary>
+        public UltraExplorerBarGroup GroupFromPoint(Point point)
+        {
+            foreach (Control header in _headers.Controls)
+                if (header.Tag is UltraExplorerBarGroup group && header.RectangleToScreen(header.ClientRectangle).Contains(PointToScreen(point)))
+                    return group;
+            return SelectedGroup;
+        }
 
         public UltraExplorerBarItem ItemFromPoint(Point point)
         {
@@ -349,6 +357,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
                     var header = new Button { Text = group.Text, Tag = group, Enabled = group.Enabled, Width = Math.Max(50, ClientSize.Width - 6), FlatStyle = FlatStyle.Flat, TextAlign = ContentAlignment.MiddleLeft };
                     if (group == selected) header.Font = new Font(header.Font, FontStyle.Bold);
                     var g = group;
+                    ForwardEvents(header);
                     header.Click += (s, e) =>
                     {
                         SelectedGroup = g;
