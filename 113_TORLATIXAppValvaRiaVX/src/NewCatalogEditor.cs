@@ -24,7 +24,6 @@ using TORLATIX.ValvaRia.UI;
 using global::ValvaRia.API.Validations;
 using DataColumn = System.Data.DataColumn;
 using DataTable = System.Data.DataTable;
-using Message = TORLATIX.ValvaRia.Messages.Message;
 
 namespace TORLATIX.App.ValvaRia.VX
 {

@@ -243,9 +243,9 @@ namespace TORLATIX.ValvaRia.CONTENT_EDITORS
                 for (int i = 0; i < childKeys.Length && i < parentKeys.Length; i++)
                 {
                     DataRow parent = parents != null && i < parents.Length ? parents[i] : null;
-                    string parentKey = parentKeys[i].TrimStart('\'');
+                    string parentKey = parentKeys[i].Trim().TrimStart('\'');
                     if (parent == null || !parent.Table.Columns.Contains(parentKey)) { parts.Add("(1 = 0)"); continue; }
-                    parts.Add("(" + childKeys[i].TrimStart('\'') + " = '" + Convert.ToString(parent[parentKey]).Replace("'", "''") + "')");
+                    parts.Add("(" + childKeys[i].Trim().TrimStart('\'') + " = '" + Convert.ToString(parent[parentKey]).Replace("'", "''") + "')");
                 }
             }
             return string.Join(" AND ", parts);
@@ -372,7 +372,8 @@ namespace TORLATIX.ValvaRia.CONTENT_EDITORS
                 {
                     case "=PrimaryKey": value = m_table.Columns[column.Name].DataType == typeof(Guid) ? (object)Guid.NewGuid() : Guid.NewGuid().ToString(); break;
                     case "=Now": value = DateTime.Now; break;
-                    case "=MaxOrder": value = MaxInt(column.Name); break;
+                    case "=MaxOrder":
+                    case "=MaxInt": value = MaxInt(column.Name); break;
                     case "=SysData": value = SysData(); break;
                     case "=TimeStamp": value = TimeStamp(); break;
                 }
@@ -384,7 +385,7 @@ namespace TORLATIX.ValvaRia.CONTENT_EDITORS
                 // The child keys take the values the filter holds them to.
                 foreach (string child in ChildKeyName.Split(';'))
                 {
-                    string key = child.TrimStart('\'');
+                    string key = child.Trim().TrimStart('\'');
                     int at = view.RowFilter.IndexOf("(" + key + " = '", StringComparison.Ordinal);
                     if (at < 0) continue;
                     int start = at + key.Length + 5;

@@ -15,6 +15,8 @@ using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Standards;
 using TORLATIX.ValvaRia.UI;
 
+using RehabOpCodes = TORLATIX.ValvaRia.Database.MetaDatabase.RehabOpCodes;
+
 namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
 {
 	public partial class RehabCatalogEditor : UserControl

@@ -15,7 +15,6 @@ using TORLATIX.ValvaRia.Data.Models;
 using TORLATIX.ValvaRia.Reporting.UI.States;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
-using Microsoft.Office.Interop.Excel;
 using RestSharp;
 using System;
 using System.Data.Entity;

@@ -24,7 +24,8 @@ using Infragistics.Win.Misc;
 using TORLATIX.Core.UI;
 using Infragistics.Win.UltraWinGrid;
 using ReoGridColumn = unvell.ReoGrid.Column;
-using WBFunc = TORLATIX.Core.WorkbookFunctions;
+
+using RehabOpCodes = TORLATIX.ValvaRia.Database.MetaDatabase.RehabOpCodes;
 
 namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS {
 public partial class RehabCatalogEditor : UserControl

@@ -1,6 +1,5 @@
 using Infragistics.Win;
 using System.Windows.Forms;
-using Microsoft.Office.Interop.Excel;
 using System.Data.Entity.Core.Objects;
 using System.Data.Entity;
 using System.Data.Entity.Core.Objects.DataClasses;
