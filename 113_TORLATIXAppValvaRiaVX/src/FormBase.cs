@@ -550,6 +550,17 @@ namespace TORLATIX.App.ValvaRia.VX
 			return new VisibleRowKeys();
 		}
 
+		/// <summary>The selected main object with its newest inspection (the target of a data transfer); windows without one answer null.</summary>
+		internal virtual Models.TransferModel GetSelectedObject() => null;
+
+		/// <summary>The main object before the selected one with its newest inspection (the source of a data transfer).</summary>
+		internal virtual Models.TransferModel GetPreviousObject() => null;
+
+		internal virtual Models.TransferModel GetSelectedObjectFromGrid(Func<object, object> inspection, int selectedShiftIndex = 0) => null;
+
+		/// <summary>Shows the main object of that key (windows with a main object list override it).</summary>
+		protected virtual void ShowMainObject(Guid? guid) { }
+
         public virtual void DisableSorting()
         {
 

@@ -22,6 +22,7 @@ using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section.Dto;
 using TORLATIX.Core;
 using TORLATIX.Core.Helpers;
+using VisibleRowKeys = TORLATIX.App.ValvaRia.VX.LOGIC.VisibleRowKeys;
 using TORLATIX.Core.Ini;
 using TORLATIX.Core.Logs;
 using TORLATIX.Core.Logs.Extensions;

@@ -39,6 +39,7 @@ namespace TORLATIX.App.ValvaRia.VX
     using TORLATIX.App.ValvaRia.VX.Models;
     using TORLATIX.Core.Helpers;
     using TORLATIX.App.ValvaRia.VX.LOGIC;
+    using VisibleRowKeys = TORLATIX.App.ValvaRia.VX.LOGIC.VisibleRowKeys;
     using TORLATIX.ValvaRia.Unfolding;
 
     /// <summary>

@@ -16,6 +16,7 @@ using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Rehabilitation;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section;
 using TORLATIX.Core;
 using TORLATIX.Core.Helpers;
+using VisibleRowKeys = TORLATIX.App.ValvaRia.VX.LOGIC.VisibleRowKeys;
 using TORLATIX.Core.UI.Infrastructure;
 using TORLATIX.Net.Enums;
 using TORLATIX.ValvaRia;

@@ -347,8 +347,8 @@ namespace TORLATIX.ValvaRia.Validator {
         /// </summary>
         private static string CompareTypeToString(Condition.CompareTypes compare) {
             switch (compare) {
-                case Condition.CompareTypes.Greater: return ">";
-                case Condition.CompareTypes.GreaterEquals: return ">=";
+                case Condition.CompareTypes.Grater: return ">";
+                case Condition.CompareTypes.GraterEquals: return ">=";
                 case Condition.CompareTypes.Lower: return "<";
                 case Condition.CompareTypes.LowerEquals: return "<=";
                 default: return Convert.ToString(compare);
@@ -367,7 +367,7 @@ namespace TORLATIX.ValvaRia.Validator {
 
         private static Condition CreateConditionFromXml(XmlElement eleCond, Scope scope) {
             Condition.CompareTypes compare = Condition.CompareTypes.Equals;
-            Condition.ValuePart part = Condition.ValuePart.All;
+            Condition.ValuePart part = Condition.ValuePart.Full;
             object value = eleCond.GetAttribute("value");
             string valueScope = "";
             // Compare is lower-cased, so names match case-insensitively; an unknown compare keeps
@@ -423,12 +423,12 @@ namespace TORLATIX.ValvaRia.Validator {
                 case "grater":
                 case "&gt;":
                 case ">":
-                    compare = Condition.CompareTypes.Greater;
+                    compare = Condition.CompareTypes.Grater;
                     break;
                 case "&gt;=":
                 case ">=":
                 case "graterequals":
-                    compare = Condition.CompareTypes.GreaterEquals;
+                    compare = Condition.CompareTypes.GraterEquals;
                     break;
                 case "startswith":
                     compare = Condition.CompareTypes.StartsWith;
@@ -467,7 +467,7 @@ namespace TORLATIX.ValvaRia.Validator {
 
                 case "textlength":
                 case "len":
-                    compare = Condition.CompareTypes.TextLength;
+                    compare = Condition.CompareTypes.Len;
                     valueScope = CheckAtribute(scope, eleCond, "from");
                     if (valueScope != "") {
                         from = Convert.ToDecimal(valueScope, Core.USCulture);

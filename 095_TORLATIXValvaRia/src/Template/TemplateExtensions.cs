@@ -77,16 +77,16 @@ public static class TemplateExtensions
             RefIdPropertyName = col.BoundProperty.RefersTo?.PropertyName,
             Caption = col.GetCaption(),
             ToolTip = col.GetToolTip(),
-            TemplateType = col.DataType.GetType(col.BoundProperty.PropertyName),
+            TemplateType = BaseTemplateExtensions.GetType(col.DataType, col.BoundProperty.PropertyName),
             RangeFrom = col.NumericRangeRestriction?.From,
             RangeTo = col.NumericRangeRestriction?.To,
             Precision = col.NumericRangeRestriction?.Precision,
             MinLength = col.TextLengthRestriction?.Min,
             MaxLength = col.TextLengthRestriction?.Max,
-            ControlType = col.ControlType,
+            ControlType = col.ControlType.ToInputType(),
             Visible = col.IsVisible(),
             Modified = col.IsModified,
-            GroupLevel = (col.VisibilityRestriction?.GroupLevel).GetGroupLevel(),
+            GroupLevel = col.GetGroupLevel(),
             ReadOnly = col.IsReadonly(),
             Mandatory = col.IsMandatory(),
             Width = col.Width,
@@ -434,20 +434,20 @@ public static class TemplateExtensions
         templateCol.Caption.Add(userCol.COL_Caption);
         templateCol.ControlType = userCol.COL_ControlType.HasValue
             ? (TemplateColumnControlType)userCol.COL_ControlType.Value
-            : TemplateColumnControlType.TextControl;
+            : TemplateColumnControlType.SimpleTextbox;
         templateCol.Align = userCol.COL_TextAlign.HasValue
             ? (TemplateColumnAlignment)userCol.COL_TextAlign.Value
             : TemplateColumnAlignment.Left;
         templateCol.TransferTo = userCol.COL_TransferTo;
-        userCol.ConditionalValueSet(t => t.COL_ValueTransfer.HasValue, t => templateCol.ValueTransfer = t.COL_ValueTransfer.Value);
-        userCol.ConditionalValueSet(t => t.COL_Export_ID != null, t => templateCol.ExportID = t.COL_Export_ID);
-        userCol.ConditionalValueSet(t => t.COL_ToolTip != null, t => templateCol.ToolTip.Add(t.COL_ToolTip));
-        userCol.ConditionalValueSet(t => t.COL_Width.HasValue, t => templateCol.Width = t.COL_Width.Value);
-        userCol.ConditionalValueSet(t => t.COL_SortOrder.HasValue, t => templateCol.Ordinal = t.COL_SortOrder.Value);
+        XToolsMisc.ConditionalValueSet(userCol, t => t.COL_ValueTransfer.HasValue, t => templateCol.ValueTransfer = t.COL_ValueTransfer.Value);
+        XToolsMisc.ConditionalValueSet(userCol, t => t.COL_Export_ID != null, t => templateCol.ExportID = t.COL_Export_ID);
+        XToolsMisc.ConditionalValueSet(userCol, t => t.COL_ToolTip != null, t => templateCol.ToolTip.Add(t.COL_ToolTip));
+        XToolsMisc.ConditionalValueSet(userCol, t => t.COL_Width.HasValue, t => templateCol.Width = t.COL_Width.Value);
+        XToolsMisc.ConditionalValueSet(userCol, t => t.COL_SortOrder.HasValue, t => templateCol.Ordinal = t.COL_SortOrder.Value);
         templateCol.Unit =
             string.IsNullOrEmpty(userCol.COL_Unit) ||
             !Enum.TryParse(userCol.COL_Unit, out TemplateUnits units)
-                ? TemplateUnits.None
+                ? TemplateUnits.Unspecified
                 : units;
         templateCol.DataType = ToTemplateColumnDataType(userCol.COL_DataType);
         templateCol.TextLengthRestriction = new TemplateRestrictionTextLength
@@ -465,11 +465,11 @@ public static class TemplateExtensions
             : null;
         templateCol.VisibilityRestriction =
             CreateVisibilityRestriction(userCol.COL_Visible.GetValueOrDefault(), userCol.COL_GroupLevel);
-        userCol.ConditionalValueSet(t => t.COL_DisplayFmt != null, t => templateCol.DisplayFormat.Add(t.COL_DisplayFmt));
-        userCol.ConditionalValueSet(t => t.COL_InputFmt != null, t => templateCol.InputFormat.Add(t.COL_InputFmt));
-        userCol.ConditionalValueSet(t => t.COL_ForeColor is not null and not 0,
+        XToolsMisc.ConditionalValueSet(userCol, t => t.COL_DisplayFmt != null, t => templateCol.DisplayFormat.Add(t.COL_DisplayFmt));
+        XToolsMisc.ConditionalValueSet(userCol, t => t.COL_InputFmt != null, t => templateCol.InputFormat.Add(t.COL_InputFmt));
+        XToolsMisc.ConditionalValueSet(userCol, t => t.COL_ForeColor is not null and not 0,
             t => templateCol.ForeColor = (TemplateColor)t.COL_ForeColor);
-        userCol.ConditionalValueSet(t => t.COL_BackColor is not null and not 0,
+        XToolsMisc.ConditionalValueSet(userCol, t => t.COL_BackColor is not null and not 0,
             t => templateCol.BackColor = (TemplateColor)t.COL_BackColor);
 
         templateCol.ValueListName = userCol.COL_DataSource;
@@ -626,12 +626,47 @@ public static class TemplateExtensions
         return ret;
     }
 
+    /// <summary>The input control the grids and editors use for a template column's control type.</summary>
+    public static BaseInputType ToInputType(this TemplateColumnControlType controlType)
+    {
+        switch (controlType)
+        {
+            case TemplateColumnControlType.MaskedTextbox:
+                return BaseInputType.MaskButton;
+            case TemplateColumnControlType.ComboList:
+                return BaseInputType.ComboList;
+            case TemplateColumnControlType.DateOnlyPicker:
+            case TemplateColumnControlType.TimeOnlyPicker:
+                return BaseInputType.DateButton;
+            case TemplateColumnControlType.TextButton:
+                return BaseInputType.TextButton;
+            case TemplateColumnControlType.ComboTextBox:
+                return BaseInputType.ComboText;
+            case TemplateColumnControlType.BitMask:
+            case TemplateColumnControlType.MultiChoiceList:
+                return BaseInputType.CheckCombo;
+            case TemplateColumnControlType.DirectoryPicker:
+            case TemplateColumnControlType.FilePicker:
+                return BaseInputType.FilePicker;
+            case TemplateColumnControlType.PictureBox:
+                return BaseInputType.LogoPicker;
+            case TemplateColumnControlType.ColorPicker:
+            case TemplateColumnControlType.FontPicker:
+            case TemplateColumnControlType.CommandButton:
+                return BaseInputType.Button;
+            case TemplateColumnControlType.MultiLineTextbox:
+                return BaseInputType.MultiLineTextBox;
+            default:
+                return BaseInputType.TextBox;
+        }
+    }
+
     public static TemplateColumnDataType ToTemplateColumnDataType(string dataType)
     {
         switch (dataType)
         {
             case "TXT":
-                return TemplateColumnDataType.String;
+                return TemplateColumnDataType.Text;
             case "INT":
                 return TemplateColumnDataType.Integer;
             case "BOL":
@@ -639,13 +674,13 @@ public static class TemplateExtensions
             case "DEC":
                 return TemplateColumnDataType.Decimal;
             case "DAT":
-                return TemplateColumnDataType.Datetime;
+                return TemplateColumnDataType.Date;
             case "TIM":
                 return TemplateColumnDataType.Time;
             case "GUI":
                 return TemplateColumnDataType.Guid;
             default:
-                return TemplateColumnDataType.String;
+                return TemplateColumnDataType.Text;
         }
     }
 

@@ -451,7 +451,7 @@ namespace TORLATIX.ValvaRia.Validator.Forms
             // used.
             if (m_saved == false && m_currentValidation != null)
             {
-                var result = MessageDialogs.VXMessageBox.Show(Translation.Txt(CLASS_NAME, "SaveBeforeExit", "Do you want to save changes before exit?"),
+                var result = TORLATIX.Core.UI.MessageDialogs.VXMessageBox.Show(Translation.Txt(CLASS_NAME, "SaveBeforeExit", "Do you want to save changes before exit?"),
                                                               Application.ProductName,
                                                               MessageBoxButtons.YesNoCancel,
                                                               MessageBoxIcon.Warning);
@@ -982,7 +982,7 @@ namespace TORLATIX.ValvaRia.Validator.Forms
                     }
                     else
                     {
-                        type = TORLATIX.Core.Condition.CompareTypes.OneOf;
+                        type = TORLATIX.Core.Condition.CompareTypes.In;
 
                         List<String> items = new List<String>();
 
@@ -1013,7 +1013,7 @@ namespace TORLATIX.ValvaRia.Validator.Forms
                         value = items.ToArray();
                     }
 
-                    TORLATIX.Core.Condition conditionCheck = new TORLATIX.Core.Condition(type, value);
+                    TORLATIX.Core.Condition conditionCheck = new TORLATIX.Core.Condition(type, value, TORLATIX.Core.Condition.ValuePart.Full);
 
                     conditionCheck.Key = row.Field<string>("Field");
 
@@ -1105,7 +1105,7 @@ namespace TORLATIX.ValvaRia.Validator.Forms
                         }
                     }
 
-                    TORLATIX.Core.Condition conditionCheck = new TORLATIX.Core.Condition(type, value);
+                    TORLATIX.Core.Condition conditionCheck = new TORLATIX.Core.Condition(type, value, TORLATIX.Core.Condition.ValuePart.Full);
 
                     conditionCheck.Key = row.Field<string>("Field");
 

@@ -176,7 +176,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Job
         /// Gets the selected job in the grid.
         /// </summary>
         /// <returns>The selected job or null if no job is selected.</returns>
-        public Data.EF.JOB SelectedJob
+        public JOB SelectedJob
         {
             // With nothing selected, this returns the first job of the model list, not the first
             // row shown in the grid, so it can be a job the filter hides. It returns null only
@@ -198,7 +198,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Job
                 }
 
                 // map to model
-                return (Data.EF.JOB)selectedJobModel?.DataObject;
+                return (JOB)selectedJobModel?.DataObject;
             }
         }
 
@@ -320,7 +320,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Job
         {
             base.ShowEdit();
 
-            Messaging.SpreadMessage(this, Messages.TABLE_EDIT_STARTED, typeof(Data.EF.JOB));
+            Messaging.SpreadMessage(this, Messages.TABLE_EDIT_STARTED, typeof(JOB));
         }
 
         protected override void OnEditClick()
@@ -435,7 +435,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Job
             {
                 // The type is read from the grid column when it exists, so a type changed in the
                 // editor is respected. Otherwise the entity's type is used.
-                var jobType = typeColumn != null ? jobRow.GetValue(typeColumn) as string : ((Data.EF.JOB)jobRow.DataObject).JOB_Type;
+                var jobType = typeColumn != null ? jobRow.GetValue(typeColumn) as string : ((JOB)jobRow.DataObject).JOB_Type;
                 if ("TVI" != jobType)
                 {
                     var message = Translation.Txt(CLASS_NAME, "DefaultFlagForNonTviJobMsg", "Default flag can be set only for TV inspection jobs.");
@@ -589,7 +589,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Job
             }
 
             // The remaining jobs of the same type are given to the deletion dialog.
-            var allJobs = _model.Jobs.Select(x => (Data.EF.JOB)x.DataObject).Where(x => x.JOB_PK != jobRow.JOB_PK && x.JOB_Type == jobRow.JOB_Type).ToList();
+            var allJobs = _model.Jobs.Select(x => (JOB)x.DataObject).Where(x => x.JOB_PK != jobRow.JOB_PK && x.JOB_Type == jobRow.JOB_Type).ToList();
 
             if (JobDeletionDialog.ExecuteDeletion(jobRow, WCProject.CurrentProject, allJobs))
             {

@@ -51,7 +51,6 @@ using ValvaRia.Validation.DataEntry.BRAREZA;
 using Resources = global::ValvaRia.SharedResources.Resources;
 using TORLATIX.Net.Enums;
 using ValvaRia.UIExtensions;
-using DataExchanger = TORLATIX.ValvaRia.DataExchange.UI.DataExchanger;
 
 namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Observations
 {
