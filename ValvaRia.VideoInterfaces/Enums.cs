@@ -3096,4 +3096,15 @@ namespace ValvaRia.VideoInterfaces
         SatDist = 1,
         ToggleMainOrSatDist = 2
     }
+
+    /// <summary>
+    /// A camera head's movement axes, the answer to QueryFeature(mi_Function_QueryPanTiltAvailability) (a device
+    /// without a movable head answers -1); the software OSD's view direction reads its two angles from them.
+    /// </summary>
+    public enum enmMovementModes
+    {
+        mi_PanTilt = 1,
+        mi_PanRotate = 2,
+        mi_TiltRotate = 3
+    }
 }

@@ -17,6 +17,11 @@ namespace ValvaRia.VideoOverlay
         public bool Visible = true;
         public bool Outline;
 
+        /// <summary>The position and foreground colour under the names the software OSD uses.</summary>
+        public float PosX { get => X; set => X = value; }
+        public float PosY { get => Y; set => Y = value; }
+        public Color DrawColor { get => ForeColor; set => ForeColor = value; }
+
         readonly Dictionary<int, float> m_Values = new Dictionary<int, float>();
 
         public GDIObject(float x, float y, Color foreColor, Color backColor, Color transparentColor)

@@ -39,7 +39,13 @@ namespace TORLATIX.PhotoAssistant.Core
             CrossSection,
             Waterlevel,
             CrackLength,
-            PipeDeform             
+            PipeDeform,
+            // the names the software OSD's measuring assistant uses
+            MeasurePipeSurface = PipeSurface,
+            MeasureCrossSection = CrossSection,
+            MeasureWaterlevel = Waterlevel,
+            MeasureCrackLength = CrackLength,
+            MeasureDeformation = PipeDeform
         }
 
 
@@ -87,7 +93,10 @@ namespace TORLATIX.PhotoAssistant.Core
         {
             None,
             Min,
-            Max
+            Max,
+            // the names the software OSD's measuring assistant uses
+            Minimal = Min,
+            Maximal = Max
         }
 
     }

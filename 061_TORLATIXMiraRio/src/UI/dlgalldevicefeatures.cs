@@ -2,8 +2,9 @@ namespace TORLATIX.MiraRio.UI
 {
     using System;
     using System.Windows.Forms;
+    using global::ValvaRia.VideoInterfaces;
     //-------------------------------------------------------------------------
-    using Tables;
+
 
     partial class dlgAllDeviceFeatures : Form
     {
@@ -95,7 +96,7 @@ namespace TORLATIX.MiraRio.UI
 
             foreach (FunctionTableEntry f in fkt)
             {
-                if (f.FunctionID == ValvaRiaCOMM.Functions.AllErrors)
+                if (f.FunctionID == Functions.AllErrors)
                     break;
                 if (IsValidFunction(f))
                 {
@@ -146,7 +147,7 @@ namespace TORLATIX.MiraRio.UI
                         // break there.
                         foreach (FunctionTableEntry f in fkt)
                         {
-                            if (f.FunctionID == ValvaRiaCOMM.Functions.AllErrors)
+                            if (f.FunctionID == Functions.AllErrors)
                                 break;
                             if (IsValidFunction(f))
                             {
@@ -262,15 +263,7 @@ namespace TORLATIX.MiraRio.UI
 
         private bool IsValidDevice(DeviceTableEntry dte)
         {
-            // Excludes the AllDevices, BCamNeutral and LastDevice entries, which are never shown
-            // as columns, and also every disabled device.
-            switch (dte.DeviceID)
-            {
-                case ValvaRiaCOMM.Devices.AllDevices:
-                case ValvaRiaCOMM.Devices.BCamNeutral:
-                case ValvaRiaCOMM.Devices.LastDevice:
-                    return false;
-            }
+            // Every disabled device is left out.
             if (dte.Enabled == true)
                 return true;
             return false;
@@ -282,10 +275,10 @@ namespace TORLATIX.MiraRio.UI
             // Leaves out AllFunctions and the error and logging switches, so they get no row.
             switch (fkt.FunctionID)
             {
-                case ValvaRiaCOMM.Functions.AllFunctions:
-                case ValvaRiaCOMM.Functions.ErrorReset:
-                case ValvaRiaCOMM.Functions.SwitchErrors:
-                case ValvaRiaCOMM.Functions.SwitchLogging:
+                case Functions.AllFunctions:
+                case Functions.ErrorReset:
+                case Functions.SwitchErrors:
+                case Functions.SwitchLogging:
                     return false;
             }
             return true;
@@ -296,8 +289,8 @@ namespace TORLATIX.MiraRio.UI
             // AllValues, Link_Active and every value flagged IsInternal get no row.
             switch (val.ValueID)
             {
-                case ValvaRiaCOMM.Values.AllValues:
-                case ValvaRiaCOMM.Values.Link_Active:
+                case Values.AllValues:
+                case Values.Link_Active:
                     return false;
             }
             if (val.IsInternal == true)

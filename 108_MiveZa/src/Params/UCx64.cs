@@ -35,7 +35,22 @@ namespace MiveZa.Params
         Pressure2DeimosAvailable = Pressure1DeimosAvailable+ 1,
         LengthCounter2Available = Pressure2DeimosAvailable+ 1,
 
-        HardwareReady = LengthCounter2Available+ 1
+        HardwareReady = LengthCounter2Available+ 1,
+        /// <summary>The names 061's SoftControl driver (Device_MiveZa) uses for the same values.</summary>
+        Hardware_Status_IsReady = HardwareReady,
+        /// <summary>Device stand-in values named by Device_MiveZa, placeholders (see SoftControlStandIns.cs).</summary>
+        Hardware_Disable_Battery1 = SoftControlStandIns.First,
+        Hardware_Disable_Battery2 = Hardware_Disable_Battery1 + 1,
+        Hardware_Disable_LengthCounter2 = Hardware_Disable_Battery2 + 1,
+        HasBatteryAlarmVoltage1 = Hardware_Disable_LengthCounter2 + 1,
+        HasBatteryAlarmVoltage2 = HasBatteryAlarmVoltage1 + 1,
+        Manipulator_IsSight = HasBatteryAlarmVoltage2 + 1,
+        Sensor_PressureIsReady = Manipulator_IsSight + 1,
+        Sensor_TempInsideIsReady = Sensor_PressureIsReady + 1,
+        Trafo_IsCameraTemperature1Enabled = Sensor_TempInsideIsReady + 1,
+        Trafo_IsCameraTemperature2Enabled = Trafo_IsCameraTemperature1Enabled + 1,
+        Trafo_IsTemperatureEnabled = Trafo_IsCameraTemperature2Enabled + 1
+
     }
 
     /// <summary>
@@ -75,7 +90,25 @@ namespace MiveZa.Params
         MeasurementDeformationCompleted = MeasurementDefectProjectingCompleted + 1,
         MeasurementPictureCreated = MeasurementDeformationCompleted + 1,
         MeasurementDisplacedJointCompleted = MeasurementPictureCreated + 1,
-        MeasurementBranchDefinitionCompleted = MeasurementDisplacedJointCompleted + 1
+        MeasurementBranchDefinitionCompleted = MeasurementDisplacedJointCompleted + 1,
+        /// <summary>Device stand-in values, placeholders (see SoftControlStandIns.cs).</summary>
+        TEMP_CHANGED = SoftControlStandIns.First,
+        SYSTEM_ERROR = TEMP_CHANGED + 1,
+        BATTERYSTATUS_CHANGED = SYSTEM_ERROR + 1,
+        POWERSUPPLY_CHANGED = BATTERYSTATUS_CHANGED + 1,
+        LIGHT_CHANGED = POWERSUPPLY_CHANGED + 1,
+        CAMERACRADLE_CHANGED = LIGHT_CHANGED + 1,
+        /// <summary>Device stand-in values named by Device_MiveZa, placeholders (see SoftControlStandIns.cs).</summary>
+        Connection_Established = CAMERACRADLE_CHANGED + 1,
+        Connection_Lost = Connection_Established + 1,
+        MeasurementResult_DefectOverhangProtrude = Connection_Lost + 1,
+        MeasurementResult_DefectRecessed = MeasurementResult_DefectOverhangProtrude + 1,
+        MeasurementResult_Deformation = MeasurementResult_DefectRecessed + 1,
+        MeasurementResult_DiameterChanged = MeasurementResult_Deformation + 1,
+        MeasurementResult_PictureTaken = MeasurementResult_DiameterChanged + 1,
+        Picture_Taken = MeasurementResult_PictureTaken + 1,
+        Recorder_StateChanged = Picture_Taken + 1
+
     }
 
     /// <summary>
@@ -147,7 +180,23 @@ namespace MiveZa.Params
         DiameterReductionPercent = Ovality + 1,
         CrossSectionAreaReductionPercent = DiameterReductionPercent + 1,
         DiameterReduction = CrossSectionAreaReductionPercent + 1,
-        DamageValue = DiameterReduction + 1
+        DamageValue = DiameterReduction + 1,
+        /// <summary>The names 061's SoftControl driver (Device_MiveZa) uses for the same values.</summary>
+        Measurement_LengthCounter = LengthCounter,
+        Measurement_LengthCounter2 = LengthCounter2,
+        Measurement_PanPosition = PanAngle,
+        Measurement_Inclination = Tilt,
+        /// <summary>Device stand-in values named by Device_MiveZa, placeholders (see SoftControlStandIns.cs).</summary>
+        Controlunit_Pressure = SoftControlStandIns.First,
+        Controlunit_Temp_Inside = Controlunit_Pressure + 1,
+        Measurement_DeformationAverage = Controlunit_Temp_Inside + 1,
+        Measurement_DeformationImage = Measurement_DeformationAverage + 1,
+        Measurement_DeformationMax = Measurement_DeformationImage + 1,
+        Measurement_DeformationText = Measurement_DeformationMax + 1,
+        Measurement_DiameterChange = Measurement_DeformationText + 1,
+        Measurement_InclinationPosition = Measurement_DiameterChange + 1,
+        Measurement_MeasuringResult = Measurement_InclinationPosition + 1
+
     }
 
     public enum EISCExecuteCommand
@@ -178,6 +227,13 @@ namespace MiveZa.Params
         StartMeasurementDiameter = 100,
         StartMeasurementDeformation = StartMeasurementDiameter + 1,
         StartMeasurementDamage = StartMeasurementDeformation + 1,
+        /// <summary>Device stand-in values, placeholders (see SoftControlStandIns.cs).</summary>
+        Open = SoftControlStandIns.First,
+        ShutdownSystem = Open + 1,
+        /// <summary>Device stand-in values named by Device_MiveZa, placeholders (see SoftControlStandIns.cs).</summary>
+        Init = ShutdownSystem + 1,
+        EnableOverlays = Init + 1,
+        DisableOverlays = EnableOverlays + 1
 
     }
 
@@ -222,7 +278,17 @@ namespace MiveZa.Params
         Saturation = VideoSaturation,
         IsInputSource = VideoInput,
         ImageOnScreenLocation_HorizontalPosition = HorizontalBarPosition,
-        ImageOnScreenLocation_VerticalPosition = VerticalBarPosition
+        ImageOnScreenLocation_VerticalPosition = VerticalBarPosition,
+        /// <summary>Device stand-in value, a placeholder (see SoftControlStandIns.cs).</summary>
+        InputMode = SoftControlStandIns.First,
+        /// <summary>Device stand-in values named by Device_MiveZa, placeholders (see SoftControlStandIns.cs).</summary>
+        ControlUnit_Additional_Counter2OperationOnOff = InputMode + 1,
+        Controlunit_Alarm_Voltage1 = ControlUnit_Additional_Counter2OperationOnOff + 1,
+        Controlunit_Alarm_Voltage2 = Controlunit_Alarm_Voltage1 + 1,
+        VideoDevice = Controlunit_Alarm_Voltage2 + 1,
+        VideoHeight = VideoDevice + 1,
+        VideoWidth = VideoHeight + 1
+
     }
 
     public enum EISCLengthCounterAccuracyLevel
@@ -303,7 +369,10 @@ namespace MiveZa.Params
         InvalidCommand = CommandNotYetImplemented -1,
         /// <summary>The names 074's grabber uses for Ok and LicenseError.</summary>
         OK = Ok,
-        NoLicense = LicenseError
+        NoLicense = LicenseError,
+        /// <summary>The names 061's SoftControl driver (Device_MiveZa) uses for the same values.</summary>
+        SoftControlOk = Ok
+
     }
 
     public enum EISCStringValue
@@ -324,7 +393,19 @@ namespace MiveZa.Params
         MeasurementPictureFileName = MeasurementPicturePath + 1,
         /// <summary>The names 074's grabber uses: the working path, and the file the next recording goes to.</summary>
         LocalFilePath = WorkingPath,
-        MeasurementfileName = VideoFilePath
+        MeasurementfileName = VideoFilePath,
+        /// <summary>The names 061's SoftControl driver (Device_MiveZa) uses for the same values.</summary>
+        VersionServer = ServerVersion,
+        VersionApi = APIVersion,
+        VersionPowerSupply = PowerSupplyVersion,
+        VersionCamera = CameraVersion,
+        LangIso639 = LanguageCode,
+        Picture_OutputPath = PictureFilePath,
+        /// <summary>Device stand-in values named by Device_MiveZa, placeholders (see SoftControlStandIns.cs).</summary>
+        Picture_OutputName = SoftControlStandIns.First,
+        ValLocOpenCollabPath = Picture_OutputName + 1,
+        VersionManipulator = ValLocOpenCollabPath + 1
+
     }
 
     public enum EISCSystemType
@@ -338,7 +419,10 @@ namespace MiveZa.Params
     public enum EISCUnitsSystem
     {
         Metric = 0,
-        Imperial = 1
+        Imperial = 1,
+        /// <summary>The names 061's SoftControl driver (Device_MiveZa) uses for the same values.</summary>
+        USImperial = Imperial
+
     }
 
     public enum EISCVideoDevice

@@ -306,6 +306,18 @@ namespace TORLATIX.Tech.Multimedia
     }
 
     /// <summary>
+    /// Initialises the SoftControl with the recorder settings; the video goes to hWnd when StartDevice runs.
+    /// </summary>
+    public enmRetCodes Init(IntPtr hWnd)
+    {
+      enmRetCodes ret = InitMiveZa(new clsConfiguration("RecorderSettings"), hWnd);
+      if (ret != enmRetCodes.ret_OK) return ret;
+      if (hWnd != IntPtr.Zero) m_HWndVideo = hWnd;
+      m_bInitialized = true;
+      return ret;
+    }
+
+    /// <summary>
     /// Creates or reuses the static SoftControl, checks the server version, parks video in the
     /// hidden dummy form, opens the system once per process, waits for hardware ready and registers
     /// the callback. Any exception becomes a return code.
@@ -517,7 +529,7 @@ namespace TORLATIX.Tech.Multimedia
 
     #region Live video
 
-    public enmRetCodes StartLiveVideo()
+    public enmRetCodes StartLiveVideo(IntPtr hwnd)
     {
       return enmRetCodes.ret_OK;
     }

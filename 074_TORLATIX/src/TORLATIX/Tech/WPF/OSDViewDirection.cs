@@ -160,7 +160,7 @@ namespace TORLATIX.Tech.WPF
 
 
                     // resize outline for spot
-                    obInitShapeOutline(m_SpotOutline, m_Spot, isCircle: true);
+                    obInitShapeOutline(m_SpotOutline, m_Spot, true);
 
                     // Only the top is set here. The left position and the rotation centre are set
                     // again by SetPanTiltRotate, which SetSize calls below.
@@ -529,7 +529,7 @@ namespace TORLATIX.Tech.WPF
             obMoveCenterToHotSpot(m_PipeCircle);
 
             m_PipeCircleOutline = new Ellipse();
-            obInitShapeOutline(m_PipeCircleOutline, m_PipeCircle, isCircle: true);
+            obInitShapeOutline(m_PipeCircleOutline, m_PipeCircle, true);
             obMoveCenterToHotSpot(m_PipeCircleOutline);
 
             
@@ -550,7 +550,7 @@ namespace TORLATIX.Tech.WPF
 
             // spot outline
             m_SpotOutline = new Ellipse();
-            obInitShapeOutline(m_SpotOutline, m_Spot, isCircle:true);
+            obInitShapeOutline(m_SpotOutline, m_Spot, true);
             obMoveCenterToHotSpot(m_SpotOutline);
 
             m_RotateSpotOutline = new RotateTransform();
@@ -589,7 +589,7 @@ namespace TORLATIX.Tech.WPF
             m_TViewDirection.FontFamily = new FontFamily("Courier New");
             m_TViewDirection.Foreground = m_DrawBrush;
             
-            var boo      = new SolidColorBrush(Colors.Black);
+            var boo      = new SolidColorBrush(System.Windows.Media.Colors.Black);
             boo.Opacity  = 1.0;
             // Foreground is overwritten with black, replacing the draw brush, until DrawColor is
             // next set.

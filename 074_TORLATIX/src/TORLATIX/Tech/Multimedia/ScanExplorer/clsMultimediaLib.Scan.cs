@@ -198,7 +198,20 @@ namespace TORLATIX.Tech.WPF
         Text = 113,
 
         SetBitmap = 114,
-        UpdateBitmap = 115
+        UpdateBitmap = 115,
+
+        // the names 061's software OSD uses for the same properties
+        mi_Property_ObjectState = Visible,
+        mi_Property_ForeColor = DrawColor,
+        mi_Property_GDIBitmap = SetBitmap,
+        mi_Property_GDIBitmapRedraw = UpdateBitmap,
+        mi_Property_ObjectSize = Size,
+        mi_Property_Rotation = Rotate,
+        mi_Property_Scale = CrMarkerScale,
+        mi_Property_ObjectSubIndex = Value1,
+        mi_Property_SpecialType = CamPanTiltMode,
+        mi_Property_ViewDirectionX = CamRotateAngle,
+        mi_Property_ViewDirectionY = CamPanTiltAngle
     }
 
 
