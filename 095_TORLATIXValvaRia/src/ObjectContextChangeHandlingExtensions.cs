@@ -44,6 +44,12 @@ namespace TORLATIX.ValvaRia
 			return success;
 		}
 
+		/// <summary>Sends change messages prepared on this context before its save.</summary>
+		public static void SpreadMessages(this ObjectContext dbContext, List<ChangeMessage> changeMessages, object sender)
+		{
+			changeMessages.SpreadMessages(sender);
+		}
+
 		public static void SpreadMessages(this List<ChangeMessage> changeMessages, object sender, Func<ChangeMessage, bool> shouldSendMessage = null)
 		{
 			// More than two messages, for example three, are wrapped in begin and end markers so
