@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.Linq;
 using ValvaRia.Measurement3D.VX.Helper;
 using Observation = TORLATIX.ValvaRia.SDK.GIS.Model.Observation;
+using Node = TORLATIX.ValvaRia.SDK.GIS.Model.Node;
 
 namespace ValvaRia.Measurement3D.VX
 {

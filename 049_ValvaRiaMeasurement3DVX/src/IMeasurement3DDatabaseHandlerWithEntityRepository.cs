@@ -2,7 +2,6 @@ using TORLATIX.ValvaRia.Data.EF;
 using ValvaRia.Measurement3D.Interfaces;
 using ValvaRia.Measurement3D.Models;
 using System;
-using ValvaRia.Models;
 
 namespace ValvaRia.Measurement3D.VX
 {

@@ -4,7 +4,6 @@ using TORLATIX.Core.Logs;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Interfaces;
 using TORLATIX.ValvaRia.LOGIC;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;

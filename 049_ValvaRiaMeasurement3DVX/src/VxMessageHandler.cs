@@ -2,7 +2,6 @@ using TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor;
 using TORLATIX.Core;
 using TORLATIX.Core.Helpers;
 using TORLATIX.Core.Logs;
-using TORLATIX.Core.Messaging;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.MQ;

@@ -3,7 +3,6 @@ using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using ValvaRia.Core.Models;
 using ValvaRia.Measurement3D.Models;
-using ValvaRia.Models;
 
 namespace ValvaRia.Measurement3D.VX.Helper
 {

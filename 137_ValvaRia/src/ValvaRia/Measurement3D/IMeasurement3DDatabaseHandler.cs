@@ -45,7 +45,7 @@ namespace ValvaRia.Measurement3D
         /// Without a connection type, null is passed on.
         /// </summary>
         void UpdateNodeNamesAndTypes(Guid nodePk, string key, string type, string connectionType = null);
-        (string connectionType, string nodeType) GetUpdatedLateralNodes(Guid lateralPk, Guid nodePk, string type, string connectionType = null);
+        (string upperNodeName, string lowerNodeName) GetUpdatedLateralNodes(Guid lateralPk, Guid nodePk, string type, string connectionType = null);
 
         void SetNodeZValue(Guid nodePk, double valueToSet);
         ShapeWKT GetSectionShape(Guid pK);

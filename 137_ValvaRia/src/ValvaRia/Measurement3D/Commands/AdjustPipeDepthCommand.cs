@@ -1,4 +1,3 @@
-using TORLATIX.App.ValvaRia.LOGIC.Features.Measurement;
 using TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor;
 using TORLATIX.Core.Logs;
 using System;

@@ -5,7 +5,6 @@ using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ValvaRia.Measurement3D.DB;
 using ValvaRia.Measurement3D.Interfaces;
 using ValvaRia.Measurement3D.Models;
 

@@ -1,9 +1,7 @@
 using TORLATIX.Core.Logs;
-using TORLATIX.ValvaRia.SDK.COMM;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Shapes;
 using System;
-using ValvaRia.Measurement3D.DB;
 using ValvaRia.Measurement3D.Interfaces;
 using ValvaRia.Measurement3D.Models;
 

@@ -11,7 +11,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.Misc;
-using TORLATIX.ValvaRia.GIS;
 using ValvaRia.Measurement3D.Interfaces;
 using ValvaRia.Measurement3D.ViewModel;
 

@@ -1,7 +1,6 @@
 using TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using System.ComponentModel;
-using ValvaRia.Measurement3D.Exceptions;
 
 namespace ValvaRia.Measurement3D.ViewModel
 {

@@ -3,7 +3,6 @@ using TORLATIX.Core;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using System;
 using System.ComponentModel;
-using ValvaRia.Measurement3D.Controls;
 using ValvaRia.Measurement3D.Interfaces;
 using ValvaRia.Measurement3D.Models;
 

@@ -1,7 +1,5 @@
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
-using TORLATIX.ValvaRia.SDK.GIS.Models.Utility;
 using System.ComponentModel;
-using ValvaRia.Measurement3D.Controls;
 using ValvaRia.Measurement3D.Models;
 
 namespace ValvaRia.Measurement3D.ViewModel

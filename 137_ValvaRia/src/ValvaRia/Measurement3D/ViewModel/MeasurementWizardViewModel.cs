@@ -16,7 +16,6 @@ using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Shapes;
 using ValvaRia.Measurement3D.Commands;
 using ValvaRia.Measurement3D.Interfaces;
 using ValvaRia.Measurement3D.LoggingDecorators;
-using ValvaRia.Measurement3D.Manager;
 using ValvaRia.Measurement3D.Models;
 
 namespace ValvaRia.Measurement3D.ViewModel

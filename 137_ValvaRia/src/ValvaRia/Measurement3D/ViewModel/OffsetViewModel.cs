@@ -1,7 +1,4 @@
 using TORLATIX.ValvaRia.SDK;
-using TORLATIX.ValvaRia.SDK.GIS.Helper;
-using TORLATIX.ValvaRia.SDK.Presentation;
-using TORLATIX.ValvaRia.SDK.Presentation.Base.Commands;
 using System;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;

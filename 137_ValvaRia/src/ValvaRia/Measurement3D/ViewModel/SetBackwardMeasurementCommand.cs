@@ -1,14 +1,7 @@
 using System;
 using System.Windows;
 using TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor;
-using TORLATIX.ValvaRia.Core.Interfaces;
 using TORLATIX.ValvaRia.MapAnd3DSharedUI;
-using TORLATIX.ValvaRia.SDK.GIS.Interfaces;
-using TORLATIX.ValvaRia.SDK.GIS.Models;
-using TORLATIX.ValvaRia.SDK.GIS.Models.Interfaces;
-using ValvaRia.Measurement3D.Controls;
-using ValvaRia.Measurement3D.Enums;
-using ValvaRia.Measurement3D.Exceptions;
 using ValvaRia.Measurement3D.Interfaces;
 using ValvaRia.Measurement3D.Models;
 using ValvaRia.Measurement3D.ViewModel;

@@ -9,7 +9,6 @@ namespace ValvaRia.Measurement3D.ViewModel
     using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
     using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
     using TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor.Configuration;
-    using Database;
 
     /// <summary>
     /// This command will start the measurement and save the model in the database.

@@ -7,7 +7,7 @@ using TORLATIX.MiraRio;
 using System;
 using ValvaRia.Measurement3D.Interfaces;
 using ValvaRia.Measurement3D.Models;
-using static TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM;
+using ValvaRia.VideoInterfaces;
 using Section = ValvaRia.Measurement3D.Models.Section;
 
 namespace ValvaRia.Measurement3D.GeoSensor.Communication;

@@ -193,7 +193,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor
 
         public bool TryUpdateCoordinates(ref double currentDistance, out Point3D currentPoint)
         {
-            return GetPoint(ref currentDistance, out currentPoint) == ValvaRiaCOMM.ReturnCodes.Success;
+            return GetPoint(ref currentDistance, out currentPoint) == global::ValvaRia.VideoInterfaces.ReturnCodes.Success;
         }
 
         /// <summary>
@@ -202,14 +202,14 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor
         /// </summary>
         private void UpdateDistance()
         {
-            var distance = ValvaRiaCOMM.GetValue(ValvaRiaCOMM.Values.DistanceCounter, out var success);
+            var distance = ValvaRiaCOMM.GetValue(global::ValvaRia.VideoInterfaces.Values.DistanceCounter, out var success);
             if (success)
             {
                 OnDistanceUpdatedCallback?.Invoke(distance);
             }
         }
 
-        private ValvaRiaCOMM.ReturnCodes GetPoint(ref double distance, out Point3D point)
+        private global::ValvaRia.VideoInterfaces.ReturnCodes GetPoint(ref double distance, out Point3D point)
         {
             var err = _deviceInterface.Update(ref distance, out var xCoord, out var yCoord, out var zCoord);
             point = new Point3D(xCoord, yCoord, zCoord);
@@ -222,7 +222,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor
             return deviceIsNotTrackingItsPath;
         }
 
-        private ValvaRiaCOMM.Values _currentDistCounterType;
+        private global::ValvaRia.VideoInterfaces.Values _currentDistCounterType;
         private bool _ignoreManualDistanceUpdate;
 
         /// <summary>
@@ -233,7 +233,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor
         {
             if (interfaceEvent == ValvaRiaCOMM.EventTypes.SelectionChanged)
             {
-                _currentDistCounterType = (ValvaRiaCOMM.Values)value;
+                _currentDistCounterType = (global::ValvaRia.VideoInterfaces.Values)value;
                 _logger.Debug($"OnInterfaceAction. Current distance counter set to {_currentDistCounterType}");
                 return;
             }
@@ -265,7 +265,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor
 
         public bool TryGetInclination(out double inclination)
         {
-            inclination = ValvaRiaCOMM.GetValue(ValvaRiaCOMM.Values.InclinationAngleX, out var success);
+            inclination = ValvaRiaCOMM.GetValue(global::ValvaRia.VideoInterfaces.Values.InclinationAngleX, out var success);
             return success;
         }
 
@@ -292,8 +292,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor
         /// </summary>
         private void SetDeviceDistanceAndWaitForChange(double distanceToSet)
         {
-            double currentDistance = ValvaRiaCOMM.GetValue(ValvaRiaCOMM.Values.DistanceCounter, out var success);
-            ValvaRiaCOMM.SetValue(ValvaRiaCOMM.Values.DistanceCounter, distanceToSet);
+            double currentDistance = ValvaRiaCOMM.GetValue(global::ValvaRia.VideoInterfaces.Values.DistanceCounter, out var success);
+            ValvaRiaCOMM.SetValue(global::ValvaRia.VideoInterfaces.Values.DistanceCounter, distanceToSet);
             if (currentDistance == distanceToSet)
             {
                 _logger.Debug($"SetDeviceDistanceAndWaitForChange. Can't wait for change; current distance == distance to set");
@@ -312,7 +312,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor
             {
                 counter++;
                 System.Threading.Thread.Sleep(waitTimePerIteration);
-                newDistance = ValvaRiaCOMM.GetValue(ValvaRiaCOMM.Values.DistanceCounter, out var changeSuccess);
+                newDistance = ValvaRiaCOMM.GetValue(global::ValvaRia.VideoInterfaces.Values.DistanceCounter, out var changeSuccess);
             }
 
             if (newDistance == currentDistance)
@@ -352,7 +352,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor
         {
             get
             {
-                var res = ValvaRiaCOMM.GetValue(ValvaRiaCOMM.Values.DistanceCounter, out var ok);
+                var res = ValvaRiaCOMM.GetValue(global::ValvaRia.VideoInterfaces.Values.DistanceCounter, out var ok);
                 return ok;
             }
         }

@@ -38,19 +38,19 @@ internal class DefaultInterface : DeviceInterface
         }
 
         if (_device.SetStartPosition(startPosition.X, startPosition.Y, startPosition.Z) !=
-            ValvaRiaCOMM.ReturnCodes.errNone)
+            global::ValvaRia.VideoInterfaces.ReturnCodes.errNone)
         {
             error = _devSetupFailedMsg;
             return false;
         }
 
-        if (_device.SetStartDirection(startDirection.X, startDirection.Y) != ValvaRiaCOMM.ReturnCodes.errNone)
+        if (_device.SetStartDirection(startDirection.X, startDirection.Y) != global::ValvaRia.VideoInterfaces.ReturnCodes.errNone)
         {
             error = _devSetupFailedMsg;
             return false;
         }
 
-        if (_device.StartMeasurement(ref distance) != ValvaRiaCOMM.ReturnCodes.errNone)
+        if (_device.StartMeasurement(ref distance) != global::ValvaRia.VideoInterfaces.ReturnCodes.errNone)
         {
             error = _devStartMesFailedMsg;
             return false;

@@ -47,24 +47,24 @@ internal abstract class DeviceInterface : IDisposable
     /// <summary>
     /// Hands back the device return code unchanged, so callers must check it themselves.
     /// </summary>
-    public virtual ValvaRiaCOMM.ReturnCodes Update(ref double length, out double x, out double y, out double z)
+    public virtual global::ValvaRia.VideoInterfaces.ReturnCodes Update(ref double length, out double x, out double y, out double z)
     {
         return _device.Update(ref length, out x, out y, out z);
     }
 
     public virtual bool StopMeasurement()
     {
-        return _device.StopMeasurement() == ValvaRiaCOMM.ReturnCodes.errNone;
+        return _device.StopMeasurement() == global::ValvaRia.VideoInterfaces.ReturnCodes.errNone;
     }
 
     public virtual bool SensorOrientationAvailable()
     {
-        return _device.SensorOrientationAvailable() == ValvaRiaCOMM.ReturnCodes.errNone;
+        return _device.SensorOrientationAvailable() == global::ValvaRia.VideoInterfaces.ReturnCodes.errNone;
     }
 
     public virtual bool GetSensorOrientation(out double angleXY, out double angleZ)
     {
-        return _device.GetSensorOrientation(out angleXY, out angleZ) == ValvaRiaCOMM.ReturnCodes.errNone;
+        return _device.GetSensorOrientation(out angleXY, out angleZ) == global::ValvaRia.VideoInterfaces.ReturnCodes.errNone;
     }
 
     public void LogStart(string sectionKey, string upstreamNodeKey, string downstreamNodeKey)

@@ -13,11 +13,11 @@ internal static class DeviceInterfaceFactory
     /// Returns null, with result set to the Init code, when Init fails. In that case the device has
     /// already been closed.
     /// </summary>
-    public static DeviceInterface? Create(out ValvaRiaCOMM.ReturnCodes result, IVxMessageHandler messageHandler, IMeasurement3DDatabaseHandler dbHandler, IGisDataProvider gisDataProvider)
+    public static DeviceInterface? Create(out global::ValvaRia.VideoInterfaces.ReturnCodes result, IVxMessageHandler messageHandler, IMeasurement3DDatabaseHandler dbHandler, IGisDataProvider gisDataProvider)
     {
         var device = new IBAK3DGSwc();
         result = device.Init();
-        if (result != ValvaRiaCOMM.ReturnCodes.errNone)
+        if (result != global::ValvaRia.VideoInterfaces.ReturnCodes.errNone)
         {
             // Closes the handle on failure so a device that failed to initialise is not left open.
             device.Close();

@@ -30,7 +30,7 @@ internal class IBAKInterface : DeviceInterface
         }
 
         if (_device.SetStartPosition(startPosition.X, startPosition.Y, startPosition.Z) !=
-            ValvaRiaCOMM.ReturnCodes.errNone)
+            global::ValvaRia.VideoInterfaces.ReturnCodes.errNone)
         {
             error = _devSetupFailedMsg;
             return false;
@@ -43,13 +43,13 @@ internal class IBAKInterface : DeviceInterface
             return false;
         }
 
-        if ((_device.SetStartDirection(startDirection.Value.X, startDirection.Value.Y)) != ValvaRiaCOMM.ReturnCodes.errNone)
+        if ((_device.SetStartDirection(startDirection.Value.X, startDirection.Value.Y)) != global::ValvaRia.VideoInterfaces.ReturnCodes.errNone)
         {
             error = _devSetupFailedMsg;
             return false;
         }
 
-        if (_device.StartMeasurement(ref distance) != ValvaRiaCOMM.ReturnCodes.errNone)
+        if (_device.StartMeasurement(ref distance) != global::ValvaRia.VideoInterfaces.ReturnCodes.errNone)
         {
             error = _devStartMesFailedMsg;
             return false;

@@ -54,7 +54,7 @@ internal class RauschInterface : DefaultInterface
             }
         }
 
-        if (_device.SetStartPosition(startPosition.X, startPosition.Y, startPosition.Z) != ValvaRiaCOMM.ReturnCodes.errNone)
+        if (_device.SetStartPosition(startPosition.X, startPosition.Y, startPosition.Z) != global::ValvaRia.VideoInterfaces.ReturnCodes.errNone)
         {
             error = _devSetupFailedMsg;
             return false;
@@ -63,13 +63,13 @@ internal class RauschInterface : DefaultInterface
         // When no direction was supplied, the angle comes from the default (-1234, -1234, -1234)
         // vector.
         var angle = startDirection.GetAngleXY();
-        if (_device.SetStartDirection(angle, -1234) != ValvaRiaCOMM.ReturnCodes.errNone)
+        if (_device.SetStartDirection(angle, -1234) != global::ValvaRia.VideoInterfaces.ReturnCodes.errNone)
         {
             error = _devSetupFailedMsg;
             return false;
         }
 
-        if (_device.StartMeasurement(ref distance) != ValvaRiaCOMM.ReturnCodes.errNone)
+        if (_device.StartMeasurement(ref distance) != global::ValvaRia.VideoInterfaces.ReturnCodes.errNone)
         {
             error = _devStartMesFailedMsg;
             return false;
@@ -77,12 +77,12 @@ internal class RauschInterface : DefaultInterface
 
         // Stop, then start again, so the measurement runs with the direction just set. A failure
         // in either step gives the start-failed message.
-        if (_device.StopMeasurement() != ValvaRiaCOMM.ReturnCodes.errNone)
+        if (_device.StopMeasurement() != global::ValvaRia.VideoInterfaces.ReturnCodes.errNone)
         {
             error = _devStartMesFailedMsg;
             return false;
         }
-        if (_device.StartMeasurement(ref distance) != ValvaRiaCOMM.ReturnCodes.errNone)
+        if (_device.StartMeasurement(ref distance) != global::ValvaRia.VideoInterfaces.ReturnCodes.errNone)
         {
             error = _devStartMesFailedMsg;
             return false;

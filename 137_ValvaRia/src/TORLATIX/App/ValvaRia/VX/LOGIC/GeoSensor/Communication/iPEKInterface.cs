@@ -37,7 +37,7 @@ internal class iPEKInterface : DeviceInterface
 
         // Z is always sent as 0; only the X and Y of the start position reach this device.
         if (_device.SetStartPosition(startPosition.X, startPosition.Y, 0) !=
-            ValvaRiaCOMM.ReturnCodes.errNone)
+            global::ValvaRia.VideoInterfaces.ReturnCodes.errNone)
         {
             error = _devSetupFailedMsg;
             return false;
@@ -57,14 +57,14 @@ internal class iPEKInterface : DeviceInterface
                 return false;
             }
 
-            if ((_device.SetStartDirection(startAngle, angleZ)) != ValvaRiaCOMM.ReturnCodes.errNone)
+            if ((_device.SetStartDirection(startAngle, angleZ)) != global::ValvaRia.VideoInterfaces.ReturnCodes.errNone)
             {
                 error = _devSetupFailedMsg;
                 return false;
             }
         }
 
-        if (_device.StartMeasurement(ref distance) != ValvaRiaCOMM.ReturnCodes.errNone)
+        if (_device.StartMeasurement(ref distance) != global::ValvaRia.VideoInterfaces.ReturnCodes.errNone)
         {
             error = _devStartMesFailedMsg;
             return false;
