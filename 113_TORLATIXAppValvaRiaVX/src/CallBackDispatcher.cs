@@ -1,6 +1,9 @@
 using TORLATIX.App.ValvaRia.VX.LOGIC.LightViewerMediaDistribution.Lucene;
 using TORLATIX.Core;
+using TORLATIX.Data;
+using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Database;
+using TORLATIX.ValvaRia.Database.RpcImplementation;
 using TORLATIX.ValvaRia.MediaDistribution;
 
 namespace TORLATIX.App.ValvaRia.VX
@@ -12,6 +15,24 @@ namespace TORLATIX.App.ValvaRia.VX
         public static void Init()
         {
             MediaDistribution.OnDispatcher += OnDistributeLightViewer;
+            Database.OnDispatcher += OnCreateDatabase;
+        }
+
+        /// <summary>
+        /// Creates the database that Database.Create asks for ("DATABASE.CREATE", arguments schema,
+        /// connection and root) through the API over RPC. Answers null on success, as the callers of
+        /// Database.Create read it, else an error text; other dispatcher names answer null.
+        /// </summary>
+        private static object OnCreateDatabase(object sender, string type, int mode, params object[] paramArray)
+        {
+            if (type != "DATABASE.CREATE")
+            {
+                return null;
+            }
+
+            return new RpcFeatures().TryCreateDatabase((WCSchemaType)paramArray[0], (ConnectionInfo)paramArray[1])
+                ? null
+                : "The database could not be created.";
         }
 
         /// <summary>

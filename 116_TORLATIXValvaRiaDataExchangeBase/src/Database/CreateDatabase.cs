@@ -125,7 +125,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Database
             // once per observation.
             var observations = userDb.Entity.SECOBS.OrderBy(x => x.OBS_Inspection_FK).ToList();
 
-            var dataProvider = new ObservationTextDataProvider(userDb.Entity);
+            var dataProvider = new TORLATIX.ValvaRia.Data.ObservationTextDataProvider(userDb.Entity);
 
             CatalogHelper catalogHelper = null;
             Guid inspectionPK = Guid.Empty;
@@ -407,7 +407,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Database
             tblCatalogs.Columns.Add("CDIR_Language");
 
             // Catalog headers can repeat per key. Only the first entry for each CAT_PK is kept.
-            var catalogHeaders = TemplateCatalogProvider.CatalogHeaders.GroupBy(t => t.CAT_PK).Select(t => t.First()).Select(t => new object[]{ t.CAT_PK, t.CatalogName, t.CAT_CustomType, t.CAT_Country,t.CAT_Language });
+            var catalogHeaders = TemplateCatalogProvider.Instance.CatalogHeaders.GroupBy(t => t.CAT_PK).Select(t => t.First()).Select(t => new object[]{ t.CAT_PK, t.CatalogName, t.CAT_CustomType, t.CAT_Country,t.CAT_Language });
 
             foreach (var chs in catalogHeaders)
             {
@@ -684,7 +684,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Database
             // Only the returned info is needed; the method fills the passed object in place.
             this.SetUserDataConnectorInfo(info, dbSettings);
 
-            var cn = new DataConnector(DatabaseType.SqlCe38, System.IO.Path.GetDirectoryName(dbFile), System.IO.Path.GetFileName(dbFile));
+            var cn = new DataConnector(DatabaseType.SqlCe, System.IO.Path.GetDirectoryName(dbFile), System.IO.Path.GetFileName(dbFile));
             using (var userDb = new UserDatabase(new DataConnector(cn, "WCUSER", true), false))
             {
                 var selection = new System.Collections.Generic.List<AdvancedItem>();
