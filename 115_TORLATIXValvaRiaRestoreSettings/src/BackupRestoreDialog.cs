@@ -39,7 +39,7 @@ namespace TORLATIX.ValvaRia.RestoreSettings
         }
     }
 
-    public partial class BackupRestoreDialog : TORLATIX.ValvaRia.UI.DialogBase
+    public partial class BackupRestoreDialog : TORLATIX.Core.UI.DialogBase
     {
         public List<string> CheckedItems { get; set; }
 

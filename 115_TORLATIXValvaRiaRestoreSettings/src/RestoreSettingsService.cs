@@ -248,7 +248,7 @@ namespace TORLATIX.ValvaRia.RestoreSettings
 			var isDb3 = extension.EqualsCaseLess(".db3");
 			var connectionInfo = new ConnectionInfo()
 			{
-				DatabaseType = isDb3 ? DatabaseType.ErgoMDB : DatabaseType.MSAccess,
+				DatabaseType = isDb3 ? DatabaseType.SQLite : DatabaseType.MSAccess,
 				DataSource = Path.GetDirectoryName(_mergeParticipantsFile),
 				DatabaseName = Path.GetFileNameWithoutExtension(_mergeParticipantsFile)
 			};
@@ -269,11 +269,11 @@ namespace TORLATIX.ValvaRia.RestoreSettings
 						{
 							synch.GlobalMetaDatabase = globalmeta;
 
-							synch.Synchronize<PARTICIPANT>(SynchronizeDirection.ImportFromGlobalMeta);
-							synch.Synchronize<EQUIPMENT>(SynchronizeDirection.ImportFromGlobalMeta);
-							synch.Synchronize<OPERATOR>(SynchronizeDirection.ImportFromGlobalMeta);
-							synch.Synchronize<WORKGROUP>(SynchronizeDirection.ImportFromGlobalMeta);
-							synch.Synchronize<WORKPROC>(SynchronizeDirection.ImportFromGlobalMeta);
+							synch.Synchronize<PARTICIPANT>(SynchronizeDirection.GlobalToLocal);
+							synch.Synchronize<EQUIPMENT>(SynchronizeDirection.GlobalToLocal);
+							synch.Synchronize<OPERATOR>(SynchronizeDirection.GlobalToLocal);
+							synch.Synchronize<WORKGROUP>(SynchronizeDirection.GlobalToLocal);
+							synch.Synchronize<WORKPROC>(SynchronizeDirection.GlobalToLocal);
 						}
 					}
 				}
@@ -383,7 +383,7 @@ namespace TORLATIX.ValvaRia.RestoreSettings
 		{
 			// Every existing PROJDIR row is deleted before the backed-up rows are inserted, so the
 			// result is a full replacement, not a merge. An empty array leaves the table empty.
-			var wcsysDatabase = new SystemDatabase(new DataConnector(new DataConnector(ValvaRia.GetLoginConnectionInfo(configuration.GetFirstLoginString("LastDirectory", ""), configuration)), "WCSYS", true), false);
+			var wcsysDatabase = new SystemDatabase(new DataConnector(new DataConnector(ValvaRia.ValvaRiaLib.GetLoginConnectionInfo(configuration.GetFirstLoginString("LastDirectory", ""), configuration)), "WCSYS", true), false);
 
 			// cleanup project list from wcsys
 			wcsysDatabase.Entity.ExecuteStoreCommand("DELETE FROM PROJDIR");
