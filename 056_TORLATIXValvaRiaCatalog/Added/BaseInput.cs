@@ -216,6 +216,7 @@ namespace TORLATIX.Core.UI
         public void SetComboList(List<AdvancedItem> items)
         {
             m_items = items ?? new List<AdvancedItem>();
+            if (m_bitMask != null && items == null) m_bitMask.Items.Clear();
             if (m_input is ComboBox combo)
             {
                 combo.Items.Clear();

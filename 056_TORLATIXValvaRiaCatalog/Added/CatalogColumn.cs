@@ -9,7 +9,7 @@ namespace TORLATIX.ValvaRia.CONTENT_EDITORS
     /// <summary>Which applications a column is enabled in.</summary>
     public enum ID_ENABLED_BITS
     {
-        APP_ALL = -1
+        APP_ALL = 999
     }
 
     /// <summary>
@@ -55,8 +55,8 @@ namespace TORLATIX.ValvaRia.CONTENT_EDITORS
             Unit = 11
         }
 
-        public CatalogColumn(string name, string caption, int visibility, int state, int type, int width, int textLength, object defaultValue)
-            : this(name, caption, visibility, state, type, width, textLength, defaultValue, ID_ENABLED_BITS.APP_ALL)
+        public CatalogColumn(string name, string caption, int visibility, int state, int type, int width, int textLength, object defaultValue = null, int enabled = (int)ID_ENABLED_BITS.APP_ALL)
+            : this(name, caption, visibility, state, type, width, textLength, defaultValue, (ID_ENABLED_BITS)enabled)
         {
         }
 
@@ -119,6 +119,13 @@ namespace TORLATIX.ValvaRia.CONTENT_EDITORS
         public void SetBitMask()
         {
             if (Input != null) Input.SetBitMask(ListItems);
+        }
+
+        /// <summary>Drops the cached entries and empties the input's list (they are built again from new ListItems).</summary>
+        public void Clear()
+        {
+            ListItems = null;
+            if (Input != null) Input.SetComboList(null);
         }
 
         public CatalogColumn Clone()
