@@ -389,7 +389,7 @@ namespace TORLATIX.App.ValvaRia.VX
         {
             // Show some progress 
             var sectionIds = new List<Guid>();
-            var progressBox = new ProgressBox
+            var progressBox = new frmProgressBox
             {
                 Owner = this,
                 ShowTime = false,
