@@ -41,7 +41,7 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinTabControl;
 using ValvaRia.SharedResources;
 using VX.Domain.Services;
-using NullSpace = TORLATIX.App.ValvaRia.VX.UI.Panels.Forms.NullSpace;
+using enmGrabberStates = global::ValvaRia.VideoInterfaces.enmGrabberStates;
 
 namespace TORLATIX.App.ValvaRia.VX
 {

@@ -22,6 +22,7 @@ using TORLATIX.ValvaRia.UI;
 using TORLATIX.ValvaRia.Unfolding;
 using TORLATIX.MiraRio;
 using Infragistics.Win.Misc;
+using Recorder = TORLATIX.App.ValvaRia.VX.UI.VideoRecording.Recorder;
 
 namespace TORLATIX.App.ValvaRia.VX
 {

@@ -5,6 +5,7 @@ using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.Core.UI.MessageDialogs;
+using enmGrabberStates = global::ValvaRia.VideoInterfaces.enmGrabberStates;
 
 namespace TORLATIX.App.ValvaRia.VX
 {

@@ -1,4 +1,5 @@
 using System;
+using JetBrains.Annotations;
 // ReSharper disable UnusedParameter.Local
 #pragma warning disable 1591
 #pragma warning disable 1570

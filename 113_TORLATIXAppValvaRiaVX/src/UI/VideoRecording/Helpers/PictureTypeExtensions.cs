@@ -1,5 +1,6 @@
 using TORLATIX.App.ValvaRia.VX.UI.VideoRecording.Recorder;
 using TORLATIX.Tech.Multimedia;
+using enmPictureTypes = global::ValvaRia.VideoInterfaces.enmPictureTypes;
 
 namespace TORLATIX.App.ValvaRia.VX.UI.VideoRecording.Helpers;
 

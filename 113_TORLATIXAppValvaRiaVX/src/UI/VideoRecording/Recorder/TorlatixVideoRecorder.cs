@@ -9,6 +9,8 @@ using TORLATIX.Net;
 using TORLATIX.Tech;
 using TORLATIX.Tech.Multimedia;
 using TORLATIX.MiraRio;
+using enmVideoLicenses = global::ValvaRia.VideoInterfaces.enmVideoLicenses;
+using enmGrabberStates = global::ValvaRia.VideoInterfaces.enmGrabberStates;
 
 namespace TORLATIX.App.ValvaRia.VX.UI.VideoRecording.Recorder;
 
