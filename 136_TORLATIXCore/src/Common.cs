@@ -845,7 +845,30 @@ namespace TORLATIX.Core
         ProjListUpdate = 2272,
         DATABASE_ENTRY_ADDED = LogicDataInserted,
         DATABASE_ENTRY_EDITED = LogicDataSaved,
-        DATABASE_ENTRY_DELETED = 2273
+        DATABASE_ENTRY_DELETED = 2273,
+        BUS_NEW = BusinessObjectNew,
+        BUS_CHANGED = BusinessObjectChanged,
+        BUS_DELETED = BusinessObjectDeleted,
+        BUS_INSPECTION_CHANGED = InspectionChanged,
+        VIDEO_RECORDING_STARTED = VideoRecordingStarted,
+        VIDEO_RECORDING_STOPPED = VideoRecordingStopped,
+        VIEW_FILTER_CHANGED = VxFilterChanged,
+        WORKORDER_MODUL_ON = ValvaRiaWorkOrderModuleOn,
+        WORKORDER_MODUL_OFF = ValvaRiaWorkOrderModuleOff,
+        MacroManager_Execute = ExecuteMacro,
+        MetaDataChanged = 2274,
+        SECTION_BEFOREELEMENTCHANGE = 2275,
+        PARTCREATED = 2276,
+        PARTUPDATED = 2277,
+        PARTDELETED = 2278,
+        PARTSELECTED = 2279,
+        SectionUpdated = 2280,
+        SectionRefreshed = 2281,
+        PointToSection = 2282,
+        ClockPositionChanged = 2283,
+        DataEntityJustInsertedInMemory = 2284,
+        WCProjectReceveidUpdatedData = 2285,
+        EditorObjectCreated = 2286
     }
 
      #endregion
@@ -976,6 +999,15 @@ namespace TORLATIX.Core
         REPLACE = None,
         String = None,
         CheckBox = None,
+        Checkbox = None,
+        Value = None,
+        Main = None,
+        CUSTOM = None,
+        UpdateIfExist = None,
+        HighValue = None,
+        AlwaysWeb = None,
+        UpdateLocal = SaveLocal,
+        ValueTypeRemoteConfigurableSaveLocal = SaveLocal,
         #endregion
 
         #region type of file location
@@ -996,6 +1028,10 @@ namespace TORLATIX.Core
         BothKey = ProgramKey | UserKey,
         MachineOnly = ProgramKey,
         ALL = BothKey,
+        APPLICATION = ProgramKey,
+        AllUser = ProgramKey,
+        User = BothKey,
+        HideThis_doNotSetToOtherPerson = BothKey,
         #endregion
 
         #region internal variables

@@ -81,7 +81,10 @@ namespace TORLATIX.Core
         public enum ThemeImageType
         {
             Background = 1,
-            VideoControl = 2
+            VideoControl = 2,
+            BackgroundImage = Background,
+            VideoControlImage = VideoControl,
+            VideoImageControl = VideoControl
         }
 
 

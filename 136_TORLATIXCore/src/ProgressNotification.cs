@@ -41,6 +41,11 @@ namespace TORLATIX.Core
             }
         }
 
+        public static void ProgressSimple(object sender, Logging.enmMsgTypes code, string text, params string[] parameters)
+        {
+            ProgressSimple(sender, (int)code, text, parameters);
+        }
+
         public static void ProgressException(object sender, TORLATIXGeneralException ex)
         {
             Logger.Get(VXComponent.Unknown, sender).Exception(ex, "");

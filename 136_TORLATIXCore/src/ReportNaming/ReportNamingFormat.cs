@@ -9,7 +9,16 @@ namespace TORLATIX.Core.ReportNaming
         DateAndContNumber = 1,
         UpstreamManhole = 2,
         NodesAndDate = 3,
-        NodesAndInspectionDate = 4
+        NodesAndInspectionDate = 4,
+        USER = None,
+        DateContNumber = DateAndContNumber,
+        CombinedDateAndCounter = DateAndContNumber,
+        UpstreamMH = UpstreamManhole,
+        UpstreamManholeWithInspectionSortOrder = UpstreamManhole,
+        MHMHDate = NodesAndDate,
+        ManholesAndCombinedDateAndCounter = NodesAndDate,
+        MHMHInspectionDate = NodesAndInspectionDate,
+        ManholesAndCombinedInspectionDateAndCounter = NodesAndInspectionDate
     }
         
 }
