@@ -136,7 +136,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base
 
             // A null list is treated as empty, so the returned table still has its columns but no
             // rows, and callers can test Rows.Count.
-            return participantList.CopyEntityObjectToDataTable(headerName, ValvaRiaExtensions.ExportContext.Database, "P_");
+            return participantList.CopyEntityObjectToDataTable(headerName, ValvaRiaExtensions.ExportContext.None, "P_");
         }
 
         protected DataTable GetSectionInspectionTable(string tblName, MainObjectType seclatType, ReportObjectAndInspection objectAndInspection)
@@ -145,7 +145,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base
 
             var dts = new[] { new { Project = project, Section = objectAndInspection.m_section, SectionInspection = objectAndInspection.m_sectionInspection } };
 
-            return dts.CopyEntityObjectToDataTable(tblName, ValvaRiaExtensions.ExportContext.Database, "PRJ_", "OBJ_", "INS_", "V_");
+            return dts.CopyEntityObjectToDataTable(tblName, ValvaRiaExtensions.ExportContext.None, "PRJ_", "OBJ_", "INS_", "V_");
         }
 
         protected DataTable GetParticipantsSection(string cType, string tblName)

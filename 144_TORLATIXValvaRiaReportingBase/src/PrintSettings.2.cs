@@ -10,7 +10,6 @@ using TORLATIX.ValvaRia.Database;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.CommonBase.Extensions;
 using TORLATIX.ValvaRia.Data.Descriptor;
-using TORLATIX.ValvaRia.Database.Models;
 using TORLATIX.ValvaRia.Reporting.Base.Models;
 using TORLATIX.ValvaRia.Template;
 using TORLATIX.ValvaRia.Template.Conversion;

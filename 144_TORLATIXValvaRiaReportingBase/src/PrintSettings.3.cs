@@ -1,53 +1,18 @@
-using combit.ListLabel31;
 using combit.Reporting;
-using TORLATIX.Business;
 using TORLATIX.Core;
 using TORLATIX.Core_VX;
 using TORLATIX.Data;
-using TORLATIX.Tech.CS;
-using TORLATIX.ValvaRia.Business.Assessment.Entities;
-using TORLATIX.ValvaRia.Business.CleaningAssessment;
-using TORLATIX.ValvaRia.Business.ExportData.Base;
-using TORLATIX.ValvaRia.Catalog.Post.Name.Checker;
 using TORLATIX.ValvaRia.CommonBase.Helpers;
-using TORLATIX.ValvaRia.CommonBase.IoHelpers;
-using TORLATIX.ValvaRia.CommonBase.Mvvm.View;
-using TORLATIX.ValvaRia.CommonBase.Service;
+using TORLATIX.ValvaRia.CommonBase;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.Interfaces;
 using TORLATIX.ValvaRia.Draw.Common;
-using TORLATIX.ValvaRia.GSD.Reporting.ReportViewer.GSD.ReportViewer.Config;
-using TORLATIX.ValvaRia.Inclination;
-using TORLATIX.ValvaRia.LegendOfUserClass.Interfaces;
-using TORLATIX.ValvaRia.MQ.Services;
-using TORLATIX.ValvaRia.Plugin.Models;
-using TORLATIX.ValvaRia.Reporting.Base.DataSets;
 using TORLATIX.ValvaRia.Reporting.Base.Helpers;
-using TORLATIX.ValvaRia.Reporting.Base.PrintingHelpers;
-using TORLATIX.ValvaRia.Reporting.Base.PrintingHelpers.CodeArithmetics;
-using TORLATIX.ValvaRia.Reporting.Base.PrintingHelpers.ConditionalFormating;
-using TORLATIX.ValvaRia.Reporting.Base.PrintingHelpers.TrpTemplates;
 using TORLATIX.ValvaRia.Reporting.Base.PrintSettingsOptions;
 using TORLATIX.ValvaRia.Reporting.Base.ReportHelpers;
-using TORLATIX.ValvaRia.Reporting.Base.ReportHelpers.PictureKeyHelper;
-using TORLATIX.ValvaRia.Reporting.Base.Statistics.StatisticsBases;
-using TORLATIX.ValvaRia.Reporting.Base.Statistics.StatisticsModels;
-using TORLATIX.ValvaRia.Rules.Business.Constants;
-using TORLATIX.ValvaRia.Rules.Business.KanBon.Entities;
-using TORLATIX.ValvaRia.SDK.GIS.DataModels;
-using TORLATIX.ValvaRia.SDK.MapAndModelviewerUI;
-using TORLATIX.ValvaRia.SDK.SoftGISWrapper;
 using TORLATIX.ValvaRia.Standards;
 using TORLATIX.ValvaRia.Template;
 using TORLATIX.ValvaRia.Template.Conversion;
-using TORLATIX.ValvaRia.Template.Extensions;
-using TORLATIX.ValvaRia.Template.LegendOfClass;
-using TORLATIX.ValvaRia.Template.Pictures;
-using TORLATIX.ValvaRia.Template.Scoring;
-using o2s.pdf.util;
-using o2s.util.xls;
-using ScottPlot;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -61,7 +26,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
-using static TORLATIX.ValvaRia.Reporting.Base.DataSets.SecObsTableAdapters.PR_GETSECOBSTableAdapter;
 using TORLATIX.ValvaRia.Reporting.Base.Helpers;
 using TORLATIX.ValvaRia.CommonBase.Extensions;
 
@@ -508,7 +472,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base
                 ConvertToFile(firstFile, destFile);
             }
 
-            if (!Core.Application.ViewerMode)
+            if (!Core.Core.Application.ViewerMode)
             {
                 // SaveChanges runs before the notify call, so the notification sees the new
                 // document row.

@@ -1,15 +1,9 @@
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.CommonBase.Extensions;
-using TORLATIX.ValvaRia.Data.Dtos;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Reporting.Base.AbpProjectAttachment;
-using TORLATIX.ValvaRia.Reporting.Base.Apriori;
-using TORLATIX.ValvaRia.Reporting.Base.Dtos;
-using TORLATIX.ValvaRia.Reporting.Base.Enums;
 using TORLATIX.ValvaRia.Reporting.Base.Models;
 using TORLATIX.ValvaRia.Standards;
 using TORLATIX.ValvaRia.Template;
-using TORLATIX.ValvaRia.Template.Extensions;
 using TORLATIX.ValvaRia.Template.Model;
 using System;
 using System.Collections.Generic;
@@ -17,7 +11,6 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Xml;
-using AbpEntities = TORLATIX.ValvaRia.Database.Entities;
 
 namespace TORLATIX.ValvaRia.Reporting.Base
 {

@@ -9,13 +9,11 @@ using TORLATIX.Core;
 using TORLATIX.ValvaRia.Base;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Data.Settings;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Plugin;
 using TORLATIX.ValvaRia.Template;
 using TORLATIX.ValvaRia.Template.Conversion;
 
-using TORLATIX.ValvaRia.Reporting.Common;
 using System.Globalization;
 using ValvaRia.Core.Models.Conditions;
 using TORLATIX.ValvaRia.CommonBase.Extensions;

@@ -5,22 +5,14 @@ using System.Data.SqlClient;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using TORLATIX.AppInfo;
 using TORLATIX.Core;
-using TORLATIX.Core.CoreSecurity;
 using TORLATIX.Core.LOGIC;
-using TORLATIX.Core.TECHNICS.FileAccess;
 using TORLATIX.Core.UI;
 using TORLATIX.Data;
-using TORLATIX.Data.Settings;
-using TORLATIX.Logging;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Catalog;
-using TORLATIX.ValvaRia.Common.Config;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.EF;
-using TORLATIX.ValvaRia.Model;
 using TORLATIX.ValvaRia.Reporting.Base.Models;
 using TORLATIX.ValvaRia.Reporting.Base.PrintSettingsOptions;
 using TORLATIX.ValvaRia.Standards;
@@ -674,7 +666,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base
         public void GetListOfStandards()
         {
             // Does nothing when no project database is set.
-            ProjectDatabase?.ExecuteAction(LoadListOfStandards);
+            ProjectDatabase?.ExecuteAction(InitializeStandardLists);
         }
 
         /// <summary>

@@ -11,6 +11,7 @@ public enum PictureNumberFormat
     Full,
     Sequence,
     Filename,
+    None,
 }
 
 /// <summary>

@@ -25,14 +25,14 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Helpers
         /// </summary>
         public IEnumerable<UsrClassExt> GetClasses(MainObjectType mainObjectType)
         {
-            if (mainObjectType == MainObjectType.invalid)
+            if (mainObjectType == MainObjectType.Unknown)
                 return null;
             // Any type other than manhole or section, including values added later, uses the
             // lateral template.
             Guid? templatePK = mainObjectType switch 
             {
-                MainObjectType.manhole => PrintSettings.TemplateNodPk,
-                MainObjectType.section => PrintSettings.TemplateSecPk,
+                MainObjectType.Node => PrintSettings.TemplateNodPk,
+                MainObjectType.Section => PrintSettings.TemplateSecPk,
                 _ => PrintSettings.TemplateLatPk,
             };
 
@@ -58,13 +58,13 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Helpers
                 // rather than an error.
                 switch (mainObjectType)
                 {
-                    case MainObjectType.section:
+                    case MainObjectType.Section:
                         uclasses = PrintSettings.OptLegendOfClassificationSection.CatalogLegends.LegendOfUserClassList;
                         break;
-                    case MainObjectType.lateral:
+                    case MainObjectType.Lateral:
                         uclasses = PrintSettings.OptLegendOfClassificationLateral.CatalogLegends.LegendOfUserClassList;
                         break;
-                    case MainObjectType.manhole:
+                    case MainObjectType.Node:
                         uclasses = PrintSettings.OptLegendOfClassificationNode.CatalogLegends.LegendOfUserClassList;
                         break;
                 }
@@ -130,11 +130,11 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Helpers
         {
             switch (mainObjectType)
             {
-                case MainObjectType.section:
+                case MainObjectType.Section:
                     return "SEC";
-                case MainObjectType.lateral:
+                case MainObjectType.Lateral:
                     return "LAT";
-                case MainObjectType.manhole:
+                case MainObjectType.Node:
                     return "NOD";
                 default:
                     return String.Empty;
@@ -182,9 +182,9 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Helpers
         {
             return mainObjectType switch
             {
-                MainObjectType.section => printSettings.OptSectionInspection.ObservationColors,
-                MainObjectType.lateral => printSettings.OptLateralInspection.ObservationColors,
-                MainObjectType.manhole => printSettings.OptNodeInspection.PrintObservationColors,
+                MainObjectType.Section => printSettings.OptSectionInspection.ObservationColors,
+                MainObjectType.Lateral => printSettings.OptLateralInspection.ObservationColors,
+                MainObjectType.Node => printSettings.OptNodeInspection.PrintObservationColors,
                 _ => ObservationColors.GradedColors
             };
         }

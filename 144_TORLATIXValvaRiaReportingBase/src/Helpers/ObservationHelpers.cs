@@ -5,11 +5,11 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Helpers
     public static class ObservationHelpers
     {
         /// <summary>
-        /// True when the SHOW_ON_NODE bit is set, even alongside other flags.
+        /// True when the PrintAtManholeCenter bit is set, even alongside other flags.
         /// </summary>
         public static bool ShouldPrintAtManholeCenter(CodeTypeFlag codeTypeFlags)
         {
-            return codeTypeFlags.HasFlag(CodeTypeFlag.SHOW_ON_NODE);
+            return codeTypeFlags.HasFlag(CodeTypeFlag.PrintAtManholeCenter);
         }
     }
 }

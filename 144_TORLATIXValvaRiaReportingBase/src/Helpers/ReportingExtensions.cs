@@ -96,7 +96,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Helpers
             list.Sort();
         }
 
-        public static DataTable CopyProjectToDataTable(this PROJECT proj, string tableName = "NewTable", ExportContext exportContext = ExportContext.Default, params string[] prefixes)
+        public static DataTable CopyProjectToDataTable(this PROJECT proj, string tableName = "NewTable", ExportContext exportContext = ExportContext.None, params string[] prefixes)
         {
             return new List<PROJECT> { proj}.CopyEntityObjectToDataTable(tableName, exportContext, prefixes);
         }

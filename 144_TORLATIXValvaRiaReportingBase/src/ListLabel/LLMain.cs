@@ -1,8 +1,6 @@
 using TORLATIX.ValvaRia.Data.Interfaces;
 using combit.Reporting;
 using combit.Reporting.Dom;
-using combit.Reporting.DesignerExtensions;
-using combit.Reporting.Rendering;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -14,12 +12,10 @@ using System.Security.Principal;
 using System.Drawing.Imaging;
 
 using TORLATIX.Core.LOGIC;
-using TORLATIX.Core.LOGIC.Extensions;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.Core;
 using TORLATIX.Core.Logs;
-using TORLATIX.ValvaRia.Plugin.Controls.Map;
 using TORLATIX.ValvaRia.Template;
 using ValvaRia.Core.Models.Conditions;
 using TORLATIX.ValvaRia.Reporting.Base.Helpers;

@@ -1,11 +1,10 @@
-using TORLATIX.ValvaRia.Common;
 using TORLATIX.ValvaRia.CommonBase.Helpers;
+using TORLATIX.ValvaRia.CommonBase;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.Descriptor;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.DB;
 using TORLATIX.ValvaRia.Reporting.Base.Reports;
 using System;
 using System.Collections.Generic;

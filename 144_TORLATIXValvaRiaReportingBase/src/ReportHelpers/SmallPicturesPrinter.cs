@@ -8,14 +8,10 @@ using TORLATIX.ValvaRia.Inclination;
 using System.Runtime.CompilerServices;
 using System.Drawing;
 using System.Drawing.Imaging;
-using TORLATIX.ValvaRia.Plugin.StandardData;
 using System.Data.Common;
 using System.Data;
-using TORLATIX.ValvaRia.Plugin.Communication;
-using TORLATIX.ValvaRia.Plugin.Database;
 using System.Windows.Forms;
 using TORLATIX.Core;
-using TORLATIX.Data.Helpers;
 
 namespace TORLATIX.ValvaRia.Reporting.Base.ReportHelpers
 {

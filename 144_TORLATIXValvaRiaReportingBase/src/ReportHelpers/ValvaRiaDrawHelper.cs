@@ -1,6 +1,5 @@
 using TORLATIX.Core;
 using TORLATIX.Core.Models.ValvaRiaDraw;
-using TORLATIX.ValvaRia.Draw.Common.Utils;
 using System;
 using System.IO;
 using System.Linq;

@@ -1,8 +1,6 @@
-using TORLATIX.Core.Log;
 using TORLATIX.ValvaRia.Reporting.Base.Helpers;
 using TORLATIX.ValvaRia.Reporting.Base.Interfaces;
 using System.Data;
-using TORLATIX.Core.Extensions;
 using combit.Reporting;
 
 namespace TORLATIX.ValvaRia.Reporting.Base.Reports

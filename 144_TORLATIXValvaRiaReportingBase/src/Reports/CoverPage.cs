@@ -4,7 +4,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using TORLATIX.Core;
-using TORLATIX.ValvaRia.Business.Reporting.Templates.PartsList;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Reporting.Base.Helpers;

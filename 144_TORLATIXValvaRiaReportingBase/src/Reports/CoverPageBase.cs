@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Data.WCJOB;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Reporting.Base.Helpers;
 using TORLATIX.ValvaRia.Reporting.Base.ReportHelpers;

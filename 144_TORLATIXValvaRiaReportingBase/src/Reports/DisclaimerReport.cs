@@ -54,7 +54,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
         {
             // The project table must come first because the template lookup below reads its first
             // row.
-            m_tblProject = GetProject().CopyProjectToDataTable( m_LLDataBindingDataMember, ValvaRiaExtensions.ExportContext.Default, "PRJ_", "V_" );
+            m_tblProject = GetProject().CopyProjectToDataTable( m_LLDataBindingDataMember, ValvaRiaExtensions.ExportContext.None, "PRJ_", "V_" );
             m_dataset.Tables.Add( m_tblProject );
 
             // Assumes the project copy yields at least one row with a non-null template reference;

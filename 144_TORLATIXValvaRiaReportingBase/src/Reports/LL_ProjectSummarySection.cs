@@ -7,6 +7,7 @@ using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.Core;
 using System.Reflection;
 using TORLATIX.ValvaRia.Reporting.Base.ReportHelpers;
+using Range = TORLATIX.ValvaRia.Reporting.Base.ReportHelpers.Range;
 
 namespace TORLATIX.ValvaRia.Reporting.Base.Reports
 {

@@ -7,7 +7,6 @@ using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Data.Interfaces;
-using TORLATIX.ValvaRia.Plugin.PreviewCarrier;
 using TORLATIX.ValvaRia.Reporting.Base.Models;
 using TORLATIX.ValvaRia.Reporting.Base.Helpers;
 using combit.Reporting.Dom;
@@ -52,7 +51,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
 
             // The project table is filled by one of the two calls above and the classes by the
             // same call, so both exist here.
-            var dataTableClasses = m_usrClasses.CopyEntityObjectToDataTable( "Class", ValvaRiaExtensions.ExportContext.Default, "CLASS_" );
+            var dataTableClasses = m_usrClasses.CopyEntityObjectToDataTable( "Class", ValvaRiaExtensions.ExportContext.None, "CLASS_" );
             m_dataset.Tables.Add( m_tblProject );
             m_dataset.Tables.Add( dataTableClasses );
 
@@ -125,7 +124,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
                     }
                 };
 
-            m_tblProject = items.CopyEntityObjectToDataTable( m_LLDataBindingDataMember, ValvaRiaExtensions.ExportContext.Default, "PRJ_", "OBJ_", "INS_", "V_" );
+            m_tblProject = items.CopyEntityObjectToDataTable( m_LLDataBindingDataMember, ValvaRiaExtensions.ExportContext.None, "PRJ_", "OBJ_", "INS_", "V_" );
 
             ObservationColorHelper observationColorHelper = new ObservationColorHelper( m_printSettings );
 

@@ -13,10 +13,6 @@ using TORLATIX.ValvaRia.GraphDrawing.Model;
 using TORLATIX.ValvaRia.Reporting.Base.Helpers;
 using TORLATIX.ValvaRia.Reporting.Base.Models;
 using TORLATIX.ValvaRia.Reporting.Models;
-using FontStyle = combit.Reporting.Dom.FontStyle;
-using LineStyle = combit.Reporting.Dom.LineStyle;
-using PageOrientation = combit.Reporting.Dom.PageOrientation;
-using ValvaRia.Core.Models.ValvaRiaDraw;
 using Node = TORLATIX.ValvaRia.GraphDrawing.Model.Node;
 
 namespace TORLATIX.ValvaRia.Reporting.Base.Reports
@@ -36,7 +32,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
             PrepareDataSet_tblNodeHeader(m_LLDataBindingDataMember);
 
             m_tblNodeObs = m_objectAndInspection.m_nodeObservationList.CopyEntityObjectToDataTable("NODOBS",
-                ValvaRiaExtensions.ExportContext.eReport, new[] { "OBS_", "V_" });
+                ValvaRiaExtensions.ExportContext.ReportGenerator, new[] { "OBS_", "V_" });
             ExtendNodeObservationDataTable(m_tblNodeObs);
             UpdateGradeValue(m_tblNodeObs, TORLATIX.ValvaRia.Data.Interfaces.MainObjectType.NodInsp);
 
@@ -56,7 +52,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
 
 
             m_tblNodeEntry = nodeEntryList.CopyEntityObjectToDataTable("NODENTRY",
-              ValvaRiaExtensions.ExportContext.eReport, new[] { "NOE_" });
+              ValvaRiaExtensions.ExportContext.ReportGenerator, new[] { "NOE_" });
             // NOE_PK becomes the primary key. A duplicate NOE_PK in the list would make this
             // assignment throw.
             m_tblNodeEntry.PrimaryKey = new DataColumn[] { m_tblNodeEntry.Columns["NOE_PK"] };
@@ -88,7 +84,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
             // NOP_SortOrder. A type with no parts still gives an empty table with its relation.
             Func<string, string, DataTable> AddPartTable = (t, tblName) => nodePartList
                 .Where(p => p.NOP_Type == t)
-                .CopyEntityObjectToDataTable(tblName, ValvaRiaExtensions.ExportContext.eReport, new[] { "NOP_", "V_NOP_" });
+                .CopyEntityObjectToDataTable(tblName, ValvaRiaExtensions.ExportContext.ReportGenerator, new[] { "NOP_", "V_NOP_" });
 
             // The table is added before its relation, because a DataRelation needs both tables in
             // the same dataset.

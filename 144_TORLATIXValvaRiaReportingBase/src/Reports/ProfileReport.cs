@@ -1,6 +1,5 @@
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Data.Enums;
 using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Reporting.Base.Helpers;
@@ -119,7 +118,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
 
         protected override void PrepareDataSet()
         {
-            m_tblProject = GetProject().CopyProjectToDataTable(m_LLDataBindingDataMember, ValvaRiaExtensions.ExportContext.Report, "PRJ_");
+            m_tblProject = GetProject().CopyProjectToDataTable(m_LLDataBindingDataMember, ValvaRiaExtensions.ExportContext.ReportGenerator, "PRJ_");
 
             // If no jobIndex passed from WebServices
             if (GetDefaultJobId() == Guid.Empty)
@@ -222,7 +221,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
 
         private void PrepareDataSetSection()
         {
-            m_tblInspection = m_sectionProfileList.CopyEntityObjectToDataTable("SectionInspection", ValvaRiaExtensions.ExportContext.Report, "OBJ_", "INS_", "V_");
+            m_tblInspection = m_sectionProfileList.CopyEntityObjectToDataTable("SectionInspection", ValvaRiaExtensions.ExportContext.ReportGenerator, "OBJ_", "INS_", "V_");
             m_PRJ2OBJ_relation = "PRJ2SEC";
 
             if (m_profileType == MainObjectType.Lateral)
@@ -239,7 +238,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
 
         private void PrepareDataSetNode()
         {
-            m_tblInspection = m_nodeProfileList.CopyEntityObjectToDataTable("NodeInspection", ValvaRiaExtensions.ExportContext.Report, "OBJ_", "INS_", "V_");
+            m_tblInspection = m_nodeProfileList.CopyEntityObjectToDataTable("NodeInspection", ValvaRiaExtensions.ExportContext.ReportGenerator, "OBJ_", "INS_", "V_");
             m_PRJ2OBJ_relation = "PRJ2NOD";
 
             // Node template columns are loaded only when a node template key is set; otherwise the

@@ -1,6 +1,4 @@
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.Resources;
-using TORLATIX.ValvaRia.Database.Settings;
 using TORLATIX.ValvaRia.Reporting.Base.Models;
 using TORLATIX.Core.Models.ValvaRiaDraw;
 using System;

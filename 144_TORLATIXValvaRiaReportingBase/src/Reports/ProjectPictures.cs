@@ -1,5 +1,4 @@
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Data.Enums;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Reporting.Base.Helpers;
 using System;
@@ -65,7 +64,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
 			DataTable tblPictures = (docs ?? new DOCU[0]).CopyEntityObjectToDataTable("Pictures", columnPrefix: "DOC_");
 
 			// This local project table, not the base one, goes into the replaced data set below.
-			DataTable tblProject = GetProject().CopyProjectToDataTable(m_LLDataBindingDataMember, ValvaRiaExtensions.ExportContext.Report, "PRJ_", "V_");
+			DataTable tblProject = GetProject().CopyProjectToDataTable(m_LLDataBindingDataMember, ValvaRiaExtensions.ExportContext.ReportGenerator, "PRJ_", "V_");
 
 			// Only layouts with 4 or 6 pictures per page are reordered; any other count keeps the
 			// sort order from the database.

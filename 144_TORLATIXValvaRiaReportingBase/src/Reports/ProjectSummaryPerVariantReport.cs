@@ -4,8 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Linq.Expressions;
 using TORLATIX.Core;
-using TORLATIX.System;
-using TORLATIX.ValvaRia.Core;
 using TORLATIX.ValvaRia.Data.EF;
 using static TORLATIX.ValvaRia.Reporting.Base.Reports.WorkOrderReports.WorkOrderHelper;
 using combit.Reporting.DataProviders;

@@ -5,7 +5,6 @@ using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.CommonBase;
 using TORLATIX.ValvaRia.CommonBase.Helpers;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Data.Filters;
 using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Reporting.Base.Helpers;

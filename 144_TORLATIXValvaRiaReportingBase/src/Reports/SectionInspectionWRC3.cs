@@ -2,7 +2,6 @@ using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Reporting.Base.Generic;
 using TORLATIX.ValvaRia.Standards;
 using TORLATIX.ValvaRia.Standards.Catalog.Lookups;
 using combit.ListLabel31.View.ActiveX;

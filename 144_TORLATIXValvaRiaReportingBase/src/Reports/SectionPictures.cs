@@ -59,7 +59,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
         protected void PrepareDataSet_tblSectionInspection(string tableName)
         {
             var records = new[] { new  { project = GetProject(), section = m_objectAndInspection.m_section, secInsp = m_objectAndInspection.m_sectionInspection }};
-            m_tblSectionInspection = records.CopyEntityObjectToDataTable(tableName: tableName, contexts: ValvaRiaExtensions.ExportContext.Report, prefixes: new[] { "PRJ_", "OBJ_", "INS_", "V_" });
+            m_tblSectionInspection = records.CopyEntityObjectToDataTable(tableName: tableName, contexts: ValvaRiaExtensions.ExportContext.ReportGenerator, prefixes: new[] { "PRJ_", "OBJ_", "INS_", "V_" });
         }
         
         protected void PrepareDataSet_Pictures(string relationName)
@@ -81,7 +81,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
                                                                                           MediaFile = obsmm
                                                                                       });
 
-            m_tblSec_Picture_Drawing = observationAndMediaFiles.CopyEntityObjectToDataTable(tableName: "ObservationMM", contexts: ValvaRiaExtensions.ExportContext.Report, prefixes: new[] { "OBS_", "OMM_" });
+            m_tblSec_Picture_Drawing = observationAndMediaFiles.CopyEntityObjectToDataTable(tableName: "ObservationMM", contexts: ValvaRiaExtensions.ExportContext.ReportGenerator, prefixes: new[] { "OBS_", "OMM_" });
 
             // The OMM_Key update reads the inspection table, so that table must already be built.
             if (CanUpdateOMM_Key(m_printOptions.PrintPictureFormat))
@@ -151,7 +151,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
                                                     d.doc
                                     });
 
-            m_tblSec_Picture_Drawing = records.CopyEntityObjectToDataTable(tableName: "Drawing", contexts: ValvaRiaExtensions.ExportContext.Report, prefixes: new[] { "DX_", "DOC_" });
+            m_tblSec_Picture_Drawing = records.CopyEntityObjectToDataTable(tableName: "Drawing", contexts: ValvaRiaExtensions.ExportContext.ReportGenerator, prefixes: new[] { "DX_", "DOC_" });
             
             m_pictureCount = m_tblSec_Picture_Drawing.Rows.Count;
 

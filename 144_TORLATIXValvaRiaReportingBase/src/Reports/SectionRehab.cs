@@ -1,5 +1,4 @@
 using TORLATIX.Core;
-using TORLATIX.ValvaRia.Reporting.Base.Generic;
 using TORLATIX.ValvaRia.Standards;
 using TORLATIX.ValvaRia.Standards.Catalog.Lookups;
 using combit.Reporting.Dom;

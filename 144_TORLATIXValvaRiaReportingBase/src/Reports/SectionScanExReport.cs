@@ -6,11 +6,9 @@ using System.Data;
 
 using combit.Reporting;
 
-using TORLATIX.ValvaRia.Data.Enums;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Reporting.Base.ReportHelpers.ScanEx;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Reporting.Base.Components;
 using TORLATIX.ValvaRia.Database;
 using combit.Reporting.DataProviders;
 

@@ -14,7 +14,6 @@ using TORLATIX.ValvaRia.Reporting.Base.PrintSettingsOptions;
 using TORLATIX.ValvaRia.Reporting.Base;
 using TORLATIX.ValvaRia.Reporting.Base.Helpers;
 using TORLATIX.ValvaRia.Reporting.Base.ReportHelpers;
-using TORLATIX.ValvaRia.Data.Enums;
 
 
 namespace TORLATIX.ValvaRia.Reporting.Base.Reports

@@ -11,7 +11,6 @@ using combit.Reporting.DataProviders;
 
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Data.Enums;
 using TORLATIX.ValvaRia.Reporting.Base.PrintSettingsOptions;
 using TORLATIX.ValvaRia.Reporting.Base.Helpers;
 using TORLATIX.ValvaRia.Reporting.Base;

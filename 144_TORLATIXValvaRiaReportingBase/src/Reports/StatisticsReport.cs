@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Data;
-using TORLATIX.ValvaRia.CommonBase.Constants;
 using TORLATIX.ValvaRia.CommonBase.Extensions;
 using TORLATIX.ValvaRia.Reporting.Base.Helpers;
 

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using TORLATIX.ValvaRia.CommonBase.Constants;
 using TORLATIX.ValvaRia.CommonBase.Extensions;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.Enums;
 using TORLATIX.ValvaRia.Reporting.Base.Helpers;
 using combit.Reporting;
 using static TORLATIX.ValvaRia.Reporting.Base.PrintSettings;

@@ -3,12 +3,8 @@ using System.Collections.Generic;
 
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.Interfaces;
-using combit.Reporting.ListLabel.Extensions;
-using TORLATIX.ValvaRia.Views;
 using TORLATIX.ValvaRia.Data;
-using TORLATIX.ValvaRia.Interfaces;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Reporting.Base.Reports.Lists;
 using TORLATIX.ValvaRia.Reporting.Models;
 
 namespace TORLATIX.ValvaRia.Reporting.Base.Reports {

@@ -1,6 +1,5 @@
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Templates.Model.DB;
 using System;
 using System.Collections.Generic;
 using System.Linq;

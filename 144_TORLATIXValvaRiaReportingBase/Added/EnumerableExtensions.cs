@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+
+namespace TORLATIX.ValvaRia.Reporting
+{
+    /// <summary>
+    /// The ForEach the reports call on any sequence (List has its own).
+    /// </summary>
+    internal static class EnumerableExtensions
+    {
+        public static void ForEach<T>(this IEnumerable<T> items, Action<T> action)
+        {
+            foreach (var item in items)
+                action(item);
+        }
+    }
+}
