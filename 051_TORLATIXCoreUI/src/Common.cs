@@ -46,6 +46,7 @@ namespace TORLATIX.Core.UI
     public enum Alignment
     {
         Left,
-        Right
+        Right,
+        Center
     }
 }
