@@ -68,11 +68,11 @@ namespace TORLATIX.App.ValvaRia.VX
 
 		private bool m_isRefreshingData;
 
-		private TORLATIX.ValvaRia.Function m_funcNew;
+		private Function m_funcNew;
 
-		private TORLATIX.ValvaRia.Function m_funcEdit;
+		private Function m_funcEdit;
 
-		private TORLATIX.ValvaRia.Function m_funcDelete;
+		private Function m_funcDelete;
 
 		private static Color _invalidColor = Color.FromArgb(255, 128, 128);
 
@@ -663,13 +663,13 @@ namespace TORLATIX.App.ValvaRia.VX
 
 		private void InitializeGrid()
 		{
-			m_funcNew = new TORLATIX.ValvaRia.Function(-1, "", "", NamedGeneralFunctions.DataObjectNew);
+			m_funcNew = new Function(-1, "", "", NamedGeneralFunctions.DataObjectNew);
 			GridMain.RegisterFunction(m_funcNew);
 			m_funcNew.Hide();
-			m_funcEdit = new TORLATIX.ValvaRia.Function(-2, "", "", NamedGeneralFunctions.DataObjectEdit);
+			m_funcEdit = new Function(-2, "", "", NamedGeneralFunctions.DataObjectEdit);
 			GridMain.RegisterFunction(m_funcEdit);
 			m_funcEdit.Activate();
-			m_funcDelete = new TORLATIX.ValvaRia.Function(-3, "", "", NamedGeneralFunctions.DataObjectDelete);
+			m_funcDelete = new Function(-3, "", "", NamedGeneralFunctions.DataObjectDelete);
 			GridMain.RegisterFunction(m_funcDelete);
 			m_funcDelete.Activate();
 		}

@@ -19,7 +19,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Linq;
-using static TORLATIX.App.ValvaRia.VX.LOGIC.DatabaseConnection;
 using static TORLATIX.ValvaRia.DataExchange.DbToXml.CityWorksBaseInformationLoader;
 
 namespace TORLATIX.App.ValvaRia.VX

@@ -25,13 +25,9 @@ using TORLATIX.ValvaRia.Run;
 using TORLATIX.ValvaRia.SDK.GIS;
 using TORLATIX.ValvaRia.WebIntegration.UI;
 using Infragistics.Win.UltraWinGrid;
-using Resources = TORLATIX.ValvaRia.Properties.Resources;
 using static System.Windows.Forms.TableLayoutPanelCellBorderStyle;
 using static TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using static TORLATIX.Core.Translation;
-using static TORLATIX.ValvaRia.Post_Processing.FMEDXFPostProcessing;
-using static TORLATIX.ValvaRia.Run.RunSettings;
-using static ValvaRia.API.Shared.Constants.Constants;
 
 namespace TORLATIX.App.ValvaRia.VX
 {

@@ -38,8 +38,6 @@ using TORLATIX.ValvaRia.Database.Models.Base;
 using TORLATIX.ValvaRia.FileBrowseCtrl;
 using TORLATIX.ValvaRia.TallaDor.UI;
 using Panel = System.Windows.Forms.Panel;
-using ResetPassword = TORLATIX.ValvaRia.WebIntegration.UI.ResetPassword;
-using ChangeUser = TORLATIX.ValvaRia.WebIntegration.UI.ChangeUser;
 using DataTable = System.Data.DataTable;
 using Group = Infragistics.Win.Misc.UltraGroupBox;
 using SolidBrush = System.Drawing.SolidBrush;

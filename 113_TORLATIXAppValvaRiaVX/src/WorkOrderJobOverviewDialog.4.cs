@@ -11,7 +11,6 @@ using TORLATIX.Core;
 using TORLATIX.Data.UI;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
-using global::TORLATIX.ValvaRia.Business.WPF.Components;
 using global::TORLATIX.ValvaRia.Database;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinDock;

@@ -37,9 +37,6 @@ namespace TORLATIX.App.ValvaRia.VX
 {
     public partial class WorkOrderJobOverviewDialog : Form
     {
-        private bool m_isDisposed;
-        private WOMJobOverview.JobVariantOverview m_overview;
-        private DataTable m_tblAddOn2;
 
         /// <summary>
         /// The wizard is modal and is disposed once it closes. The invoice table is built fresh on
@@ -312,22 +309,5 @@ namespace TORLATIX.App.ValvaRia.VX
                 base.Dispose(disposing);
             }
         }
-        private System.ComponentModel.IContainer components;
-        private TORLATIX.Core.UI.ButtonOK buttonOK1;
-        private System.Windows.Forms.Timer timFocusAfterCallSelectObject;
-        private Infragistics.Win.Misc.UltraButton cmdExportToExcel;
-        private System.Windows.Forms.TabControl tabControl1;
-        private Infragistics.Win.UltraWinGrid.UltraGrid grdMain;
-        private Infragistics.Win.UltraWinGrid.UltraGrid grdAddOn1;
-        private Infragistics.Win.UltraWinGrid.UltraGrid grdAddOn2;
-        private Infragistics.Win.UltraWinGrid.UltraGrid grdAddOn3;
-        private Infragistics.Win.UltraWinGrid.UltraGrid grdAddOn4;
-        private Infragistics.Win.UltraWinGrid.UltraGrid grdAddOn5;
-        private System.Windows.Forms.CheckBox chkAddOn2InvoiceOnly;
-        private System.Windows.Forms.TreeView treInvoices;
-        private System.Windows.Forms.CheckBox chkAddOn2Uninvoiced;
-        private System.Windows.Forms.Button buttonExportGAEB;
-
-        private List<TreeNode> m_AddOn2InvoiceButtons;
     }
 }

@@ -48,7 +48,6 @@ public partial class WorkOrderJobOverviewDialog : Form
     private Guid m_lastSyncSelectObjectPk = Guid.Empty;
     private bool m_returnFocusAfterCallSelectObject = false;
 
-    private System.ComponentModel.IContainer components;
     private Panel pnlTop;
     private Panel pnlBottom;
     private Panel pnlContent;

@@ -8,7 +8,6 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
     using TORLATIX.ValvaRia.Database;
     using TORLATIX.ValvaRia.Database.Filter;
     using WCProject = TORLATIX.ValvaRia.WCProject;
-    using global::ValvaRia.Core.ClientLogicExtensions;
     using global::ValvaRia.Core.Models.Conditions;
     using global::ValvaRia.SharedResources;
     using Infragistics.Win;
@@ -24,7 +23,6 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
     using System.Xml.Serialization;
     using TORLATIX.Core.UI.MessageDialogs;
     using TORLATIX.ValvaRia.Database.Interfaces;
-    using Name = TORLATIX.Core.Name;
 
 
     /// <summary>
