@@ -128,7 +128,14 @@ namespace TORLATIX.Core.UI
 
         public string SelectedDisplay { get; set; }
 
-        public new string SelectedText => SelectedItem == null ? string.Empty : GetItemText(SelectedItem);
+        /// <summary>
+        /// The display text of the selected item; setting it selects the first item showing that text.
+        /// </summary>
+        public new string SelectedText
+        {
+            get { return SelectedItem == null ? string.Empty : GetItemText(SelectedItem); }
+            set { SelectedIndex = FindStringExact(value ?? string.Empty); }
+        }
 
         /// <summary>
         /// The user cannot change check states.

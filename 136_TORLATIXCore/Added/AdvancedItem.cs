@@ -11,6 +11,12 @@ namespace TORLATIX.Core
         {
         }
 
+        /// <summary>An entry of texts only; its value stays null.</summary>
+        public AdvancedItem(string[] texts)
+            : this(texts, null, null)
+        {
+        }
+
         public AdvancedItem(string[] texts, object value)
             : this(texts, value, null)
         {
