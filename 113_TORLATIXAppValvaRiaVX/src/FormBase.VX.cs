@@ -29,7 +29,6 @@ using TORLATIX.ValvaRia.UI.Basic;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ValvaRia.UI.Report;
 using Infragistics.Win.UltraWinDock;
-using static TORLATIX.ValvaRia.LOGIC.AutoScoringCommon;
 using TORLATIX.ValvaRia.VX.UI.ProjectView.GIS_Snapshot;
 using TORLATIX.ValvaRia.UI.Grid;
 using TORLATIX.ValvaRia.GuardReport.LOGIC;

@@ -149,7 +149,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
         #region Properties
 
-        public override ScoringControl ScoringGrid => scoringControl;
+        public override UI.ProjectView.ScoringControl ScoringGrid => scoringControl;
         public override bool HasCustomGroupingDefined => CustomGroupBy != null && CustomGroupBy.LateralsGrouping.Count() > 0;
 
         internal new SectionModel Model

@@ -35,16 +35,14 @@ using TORLATIX.ValvaRia.Standards;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinDock.Internal;
 using Infragistics.Win.UltraWinGrid;
-using UI;
 using static TORLATIX.App.ValvaRia.VX.LOGIC.ValvaRiaCOMMShortcutRelay;
+using TORLATIX.App.ValvaRia.VX.OBS_CONTROLS;
 using static TORLATIX.App.ValvaRia.VX.OBS_CONTROLS.StoredField;
 using static TORLATIX.Core.CoreLib;
 using static TORLATIX.Core.Translation;
 using static TORLATIX.ValvaRia.UISettings;
 using CDLABCOMMSYS = TORLATIX.MiraRio.ValvaRiaCOMM;
-using ClockPosition = TORLATIX.ValvaRia.Data.EF.ClockPosition;
 using CodeTypeFlag = TORLATIX.ValvaRia.Standards.CodeTypeFlag;
-using INamedObject = TORLATIX.ValvaRia.Data.Interfaces.INamedObject;
 using ToolTip = System.Windows.Forms.ToolTip;
 
 namespace TORLATIX.App.ValvaRia.VX

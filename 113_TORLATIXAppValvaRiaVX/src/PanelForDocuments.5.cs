@@ -29,8 +29,6 @@ using TORLATIX.ValvaRia.Unfolding.Models.Document.Arguments;
 using TORLATIX.ValvaRia.Unfolding.Models.Document.Services;
 using TORLATIX.ValvaRia.Unfolding.Models.Document.Options;
 using TORLATIX.ValvaRia.Reporting.UI;
-using static TORLATIX.ValvaRia.Files.FilesEnums;
-using static TORLATIX.ValvaRia.Unfolding.Models.Unfolding.Services.UnfoldingService;
 
 namespace TORLATIX.App.ValvaRia.VX
 {
