@@ -30,7 +30,7 @@ namespace TORLATIX.Data.UI
         /// </summary>
         void InitializeResources()
         {
-            this.TopLogo = ValvaRia.SharedResources.Resources.DialogIcon48x48("DatabaseBrowser");
+            this.TopLogo = global::ValvaRia.SharedResources.Resources.DialogIcon48x48("DatabaseBrowser");
             this.TopTitle = Translation.Txt(CLASS_NAME, "TxtTopTitle", "Available SQL Server Databases");
             this.TopRemarks = Translation.Txt(CLASS_NAME, "TxtTopRemarks", "Show all SQL-Servers datbases found on the server.");
 

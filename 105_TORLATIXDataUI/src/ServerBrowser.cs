@@ -25,7 +25,7 @@ namespace TORLATIX.Data.UI
 
 		void InitializeResources()
 		{
-			this.TopLogo		= ValvaRia.SharedResources.Resources.Icon48x48("database_search");
+			this.TopLogo		= global::ValvaRia.SharedResources.Resources.Icon48x48("database_search");
 			this.TopTitle		= Translation.Txt(CLASS_NAME, "TxtTopTitle", "Available SQL Servers");
 			this.TopRemarks		= Translation.Txt(CLASS_NAME, "TxtTopRemarks", "Show all SQL-Servers found on the network.");
 		}
