@@ -81,6 +81,12 @@ namespace TORLATIX.Tech.Multimedia
 
         public enmGrabberStates State => m_Grabber == null ? enmGrabberStates.None : m_Grabber.State;
 
+        /// <summary>The recorder records on one line (0).</summary>
+        public int RecordingLineCount => 1;
+
+        /// <summary>The line the recording goes to.</summary>
+        public int RecordingLine { get; set; }
+
         /// <summary>The state of a recording line: the recorder records on one line, the one it was started on (0).</summary>
         public enmGrabberStates RecordingLineState(int line)
             => line == 0 ? State & (enmGrabberStates.Recording | enmGrabberStates.RecordingPaused) : enmGrabberStates.eIdle;

@@ -103,6 +103,8 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Video.Player
         Playing,
         PlayingBackwards,
         Paused,
-        Error
+        Error,
+        NotInitialized,
+        Buffering
     }
 }

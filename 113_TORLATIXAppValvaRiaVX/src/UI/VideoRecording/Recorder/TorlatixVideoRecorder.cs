@@ -160,17 +160,17 @@ internal class TorlatixVideoRecorder : IVideoRecorder
     {
         TORLATIX.Net.Net net = TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense;
         enmVideoLicenses licenses = enmVideoLicenses.vlDefault;
-        if (net.CheckModule(TORLATIX.Net.Enums.Modules.VX_VIDEO_MEASURING).Value == TORLATIX.Net.Enums.LicResult.Granted)
+        if (net.CheckModule(TORLATIX.Net.Enums.Modules.Measurement3D).Value == TORLATIX.Net.Enums.LicResult.Valid)
         {
             licenses |= enmVideoLicenses.vl3DMeasurement;
         }
 
-        if (net.CheckModule(TORLATIX.Net.Enums.Modules.VX_VIDEO_STABILIZATION).Value == TORLATIX.Net.Enums.LicResult.Granted)
+        if (net.CheckModule(TORLATIX.Net.Enums.Modules.VX_VIDEO_STABILIZATION).Value == TORLATIX.Net.Enums.LicResult.Valid)
         {
             licenses |= enmVideoLicenses.vlVideoStabilization;
         }
 
-        if (net.CheckModule(TORLATIX.Net.Enums.Modules.VX_VIDEO_ENHANCED).Value == TORLATIX.Net.Enums.LicResult.Granted)
+        if (net.CheckModule(TORLATIX.Net.Enums.Modules.VX_VIDEO_ENHANCED).Value == TORLATIX.Net.Enums.LicResult.Valid)
         {
             licenses |= enmVideoLicenses.vlEnhanced;
         }
@@ -274,7 +274,7 @@ internal class TorlatixVideoRecorder : IVideoRecorder
 
         // Calibration is written only after recording starts successfully, and only when the
         // measuring module is granted.
-        if (net.CheckModule(TORLATIX.Net.Enums.Modules.VX_VIDEO_MEASURING_SPIRALLO).Value == TORLATIX.Net.Enums.LicResult.Granted)
+        if (net.CheckModule(TORLATIX.Net.Enums.Modules.Spirallo).Value == TORLATIX.Net.Enums.LicResult.Valid)
         {
             AddLaserCalibrationToIndexFile(_vcr, Super.ValvaRiaCOMM, _logger);
         }
