@@ -175,8 +175,8 @@ namespace TORLATIX.ValvaRia.Core3d.Model
             {
                 case ShapeType.Circle:
                 case ShapeType.Ellipse:
-                // None is punched as a round hole.
-                case ShapeType.None:
+                // NotDefined is punched as a round hole.
+                case ShapeType.NotDefined:
                     slabMesh = NodePartMesh.PunchHoleRound(slabMesh, nodePart.HoleSizeWidth, nodePart.HoleSizeDepth,
                         nodePart.Height,
                         holeShift);

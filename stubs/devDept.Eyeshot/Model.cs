@@ -1,0 +1,126 @@
+// Stand-in for devDept Eyeshot's viewport control and its collections (devDept.Eyeshot; the 3D
+// renderer is not rebuilt): a plain WinForms control that keeps the entities, blocks and labels
+// the code adds and raises SelectionChanged when the selection is cleared; it draws nothing and
+// ZoomFit only repaints. Blocks, hits and labels keep their data. Only the members the project's
+// code calls.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using devDept.Eyeshot.Entities;
+using devDept.Eyeshot.Labels;
+using devDept.Geometry;
+
+namespace devDept.Eyeshot
+{
+    public enum actionType { None, SelectByPick, SelectVisibleByPick, SelectVisibleByPickDynamic, Rotate, Pan, Zoom }
+
+    /// <summary>A named group of entities that block references place.</summary>
+    public class Block
+    {
+        public string Name { get; }
+        public List<Entity> Entities { get; } = new List<Entity>();
+
+        public Block(string name)
+        {
+            Name = name;
+        }
+    }
+
+    /// <summary>A triangle a segment crosses and the crossing point.</summary>
+    public class HitTriangle
+    {
+        public Point3D IntersectionPoint { get; }
+        public IndexTriangle Triangle { get; }
+
+        public HitTriangle(Point3D intersectionPoint, IndexTriangle triangle)
+        {
+            IntersectionPoint = intersectionPoint;
+            Triangle = triangle;
+        }
+    }
+
+    public class EntityList : List<Entity>
+    {
+        private readonly Model owner;
+        private readonly Dictionary<Entity, int> layers = new Dictionary<Entity, int>();
+
+        internal EntityList(Model owner)
+        {
+            this.owner = owner;
+        }
+
+        public void Add(Entity entity, int layerIndex)
+        {
+            Add(entity);
+            layers[entity] = layerIndex;
+        }
+
+        public int LayerIndexOf(Entity entity) => layers.TryGetValue(entity, out var index) ? index : 0;
+
+        public void ClearSelection()
+        {
+            bool changed = false;
+            foreach (var entity in this.Where(e => e.Selected))
+            {
+                entity.Selected = false;
+                changed = true;
+            }
+            if (changed) owner.OnSelectionChanged(EventArgs.Empty);
+        }
+    }
+
+    public class BlockKeyedCollection
+    {
+        private readonly Dictionary<string, Block> blocks = new Dictionary<string, Block>();
+
+        public bool Contains(string name) => blocks.ContainsKey(name);
+
+        public bool Remove(string name) => blocks.Remove(name);
+
+        public void Add(string name, Block block) => blocks.Add(name, block);
+
+        public Block this[string name] => blocks[name];
+    }
+
+    /// <summary>The 3D viewport control.</summary>
+    public class Model : UserControl
+    {
+        public Model()
+        {
+            Entities = new EntityList(this);
+        }
+
+        public EntityList Entities { get; }
+        public BlockKeyedCollection Blocks { get; } = new BlockKeyedCollection();
+        public List<Labels.Label> Labels { get; } = new List<Labels.Label>();
+        public actionType ActionMode { get; set; }
+
+        public event EventHandler SelectionChanged;
+
+        protected internal virtual void OnSelectionChanged(EventArgs e) => SelectionChanged?.Invoke(this, e);
+
+        public void ZoomFit() => Invalidate();
+    }
+}
+
+namespace devDept.Eyeshot.Labels
+{
+    public abstract class Label
+    {
+        public Point3D AnchorPoint { get; set; }
+        public bool Visible { get; set; } = true;
+    }
+
+    /// <summary>A text with a leader line to an anchor point.</summary>
+    public class LeaderAndText : Label
+    {
+        public string Text { get; set; }
+
+        public LeaderAndText(Point3D anchorPoint, string text)
+        {
+            AnchorPoint = anchorPoint;
+            Text = text;
+        }
+    }
+}
