@@ -76,6 +76,14 @@ namespace Infragistics.Shared
 
         public bool Exists(string key) => IndexOf(key) >= 0;
 
+        /// <summary>The item of that key, if there is one.</summary>
+        public bool TryGetItem(string key, out KeyedSubObjectBase item)
+        {
+            int i = IndexOf(key);
+            item = i >= 0 ? InnerList[i] as KeyedSubObjectBase : null;
+            return i >= 0;
+        }
+
         protected object GetItem(string key)
         {
             int i = IndexOf(key);

@@ -12,7 +12,7 @@ using Infragistics.Win.UltraWinTabs;
 
 namespace Infragistics.Win.UltraWinTabControl
 {
-    public enum UltraTabControlStyle { Default, Office, VisualStudio, Flat, Excel, Wizard, StateButtons, PropertyPage, Office2007Ribbon, VisualStudio2005, Office2013 }
+    public enum UltraTabControlStyle { Default, Office, VisualStudio, Flat, Excel, Wizard, StateButtons, PropertyPage, Office2007Ribbon, VisualStudio2005, Office2013, PropertyPage2003 }
 
     public enum ViewStyle { Default, Standard, Office2003, Office2007, VisualStudio, VisualStudio2005, Office, Office2007Ribbon }
 
@@ -297,6 +297,7 @@ namespace Infragistics.Win.UltraWinTabControl
             finally { _syncing = false; }
             ShowPages();
             PerformLayout();
+            ApplyCreationFilter();
         }
 
         protected virtual void ShowPages() { }

@@ -11,6 +11,7 @@ namespace Infragistics.Win.UltraWinToolbars
         public void SetContextMenuUltra(Control control, string popupMenuToolKey)
         {
             if (control == null) return;
+            RememberContextMenu(control, popupMenuToolKey);
             if (string.IsNullOrEmpty(popupMenuToolKey)) { control.ContextMenuStrip = null; return; }
             var menu = new ContextMenuStrip();
             menu.Opening += (s, e) =>

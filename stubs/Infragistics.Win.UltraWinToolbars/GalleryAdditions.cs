@@ -56,10 +56,4 @@ namespace Infragistics.Win.UltraWinToolbars
         public GalleryToolItemGroupCollection Groups { get; } = new GalleryToolItemGroupCollection();
     }
 
-    public partial class PopupControlContainerTool
-    {
-        public event ToolDropdownEventHandler AfterToolDropdown;
-
-        internal void OnAfterToolDropdown() => AfterToolDropdown?.Invoke(this, new ToolDropdownEventArgs(this));
-    }
 }

@@ -267,16 +267,12 @@ namespace Infragistics.Win.UltraWinToolbars
     {
         public PopupControlContainerTool(string key) : base(key) { }
 
-        public Control Control { get; set; }
-
         public Control PopupControl { get; set; }
     }
 
     public partial class ControlContainerTool : ToolBase
     {
         public ControlContainerTool(string key) : base(key) { }
-
-        public Control Control { get; set; }
     }
 
     public partial class TextBoxTool : ToolBase

@@ -290,7 +290,7 @@ namespace Infragistics.Win.UltraWinToolbars
                     }
                     foreach (var tab in Ribbon.Tabs.Where(t => t.Visible))
                     {
-                        var tabItem = new ToolStripMenuItem(tab.Caption) { Name = tab.Key, Tag = tab };
+                        var tabItem = new ToolStripMenuItem(tab.Caption) { Name = tab.Key, Tag = tab, Enabled = tab.Enabled };
                         var selectedTab = tab;
                         tabItem.DropDownOpened += (s, e) =>
                         {

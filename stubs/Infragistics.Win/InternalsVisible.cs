@@ -6,3 +6,4 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("Infragistics.Win.UltraWinGrid")]
 [assembly: InternalsVisibleTo("Infragistics.Win.UltraWinToolbars")]
 [assembly: InternalsVisibleTo("Infragistics.Win.Misc")]
+[assembly: InternalsVisibleTo("Infragistics.Win.UltraWinTabControl")]

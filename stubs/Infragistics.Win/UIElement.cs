@@ -21,6 +21,17 @@ namespace Infragistics.Win
             _point = point;
         }
 
+        /// <summary>An element that stands for a part of a control that is no control of its own (a ribbon tab): its
+        /// enabled state is read and written through the part.</summary>
+        internal UIElement(Func<bool> getEnabled, Action<bool> setEnabled) : this(null)
+        {
+            _getEnabled = getEnabled;
+            _setEnabled = setEnabled;
+        }
+
+        private readonly Func<bool> _getEnabled;
+        private readonly Action<bool> _setEnabled;
+
         public Control Control { get; }
 
         public UIElement Parent => null;
@@ -29,8 +40,12 @@ namespace Infragistics.Win
 
         public bool Enabled
         {
-            get => Control?.Enabled ?? false;
-            set { if (Control != null) Control.Enabled = value; }
+            get => _getEnabled?.Invoke() ?? Control?.Enabled ?? false;
+            set
+            {
+                if (_setEnabled != null) _setEnabled(value);
+                else if (Control != null) Control.Enabled = value;
+            }
         }
 
         public AccessibleObject AccessibilityInstance => Control?.AccessibilityObject;
@@ -40,7 +55,16 @@ namespace Infragistics.Win
         /// <summary>The element at a point of the control.</summary>
         public UIElement ElementFromPoint(Point point) => new UIElement(Control, _resolve, point);
 
-        public UIElement ElementWithMouseCapture => null;
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<Control, UIElement> s_mouseCaptures = new System.Runtime.CompilerServices.ConditionalWeakTable<Control, UIElement>();
+
+        /// <summary>The element of the control that is being clicked (a header button), while its click is handled.</summary>
+        public UIElement ElementWithMouseCapture => Control != null && s_mouseCaptures.TryGetValue(Control, out var element) ? element : null;
+
+        internal static void SetMouseCapture(Control control, UIElement element)
+        {
+            s_mouseCaptures.Remove(control);
+            if (element != null) s_mouseCaptures.Add(control, element);
+        }
 
         /// <summary>The object of the given type shown at this element's point (a row, a cell...), or null.</summary>
         public object GetContext(Type type) => _resolve?.Invoke(_point, type);
@@ -72,6 +96,12 @@ namespace Infragistics.Win
     public partial class ButtonUIElement : UIElement
     {
         public ButtonUIElement(Control control) : base(control) { }
+
+        /// <summary>A button shown inside another element (on the same control).</summary>
+        public ButtonUIElement(UIElement parent) : base(parent?.Control) { }
+
+        /// <summary>Where the button is shown, in its control's coordinates.</summary>
+        public new Rectangle Rect { get; set; }
     }
 }
 
