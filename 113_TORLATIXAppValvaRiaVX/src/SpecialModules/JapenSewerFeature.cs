@@ -219,7 +219,7 @@ internal class WrcAndDmsFeatures
 			return;
 
 		//check if all entries made after abandoned obs should be removed
-		var obsAbandoned = inspection.SECOBS.FirstOrDefault(item => item.OBS_Deleted == null && item.OBS_CodeTypeFlags.DataField().BitMaskTest(1L));
+		var obsAbandoned = inspection.SECOBS.FirstOrDefault(item => item.OBS_Deleted == null && TORLATIX.Core.CoreLib.BitMaskTest(item.OBS_CodeTypeFlags.DataField(), 1L));
 		if (obsAbandoned != null)
 			inspection.SECOBS.Where(o => o.OBS_Deleted == null && (o.OBS_Distance > obsAbandoned.OBS_Distance || o.OBS_OpCode == "END")).ForEach(o => ctx.MarkDeleted(o));
 	}

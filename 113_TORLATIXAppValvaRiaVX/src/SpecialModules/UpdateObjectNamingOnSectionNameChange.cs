@@ -26,8 +26,8 @@ public class UpdateObjectNamingOnSectionNameChange
     public static bool ShouldUpdate(Guid sectionId)
     {
         // Without license feature 1514 no renaming is offered.
-        if (Application.Environment.CurrentLicense.CheckFeature(1514)
-                .Value != LicResult.Allowed)
+        if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckFeature(1514)
+                .Value != LicResult.Valid)
         {
             return false;
         }
