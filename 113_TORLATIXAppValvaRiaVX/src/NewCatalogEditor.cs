@@ -110,7 +110,7 @@ namespace TORLATIX.App.ValvaRia.VX
             catalogEditor.RemoveScoreClassMenuItem = menuItemEditRemoveScoreClass;
 
             // Set last position and size of the window from file
-            clsScreenSettingsHelper.RestoreScreenSettings(this, TORLATIXCommon.Application.Environment.CatalogEditorScreenSettingsPath, clsScreenSettingsHelper.ScreenRestoreOptions.SIZE_FORM, null);
+            clsScreenSettingsHelper.RestoreScreenSettings(this, TORLATIXCommon.Application.Environment.CatalogEditorScreenSettingsPath, clsScreenSettingsHelper.ScreenRestoreOptions.All, null);
         }
 
         /// <summary>

@@ -293,7 +293,7 @@ namespace TORLATIX.App.ValvaRia.VX
             clsScreenSettingsHelper.RestoreScreenSettings(
                 this,
                 TORLATIXCommon.Application.Environment.RehabCatalogEditorScreenSettingsPath,
-                clsScreenSettingsHelper.ScreenRestoreOptions.RESTORE_RESIZABLE);
+                clsScreenSettingsHelper.ScreenRestoreOptions.All);
         }
 
         #endregion

@@ -17,7 +17,7 @@ namespace TORLATIX.App.ValvaRia.VX
 {
     public class ReoGridWrapper : IDisposable
     {
-        private ILogger _logger = Logger.Get<ReoGridWrapper>(VXComponent.ValvaRia_App_VX);
+        private ILogger _logger = Logger.Get<ReoGridWrapper>(VXComponent.ValvaRiaVX);
 
         private CultureInfo _currentCulture = CultureInfo.CurrentCulture;
         private ReoGridControl _control;

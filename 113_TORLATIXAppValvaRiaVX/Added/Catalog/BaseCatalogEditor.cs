@@ -336,7 +336,11 @@ namespace TORLATIX.ValvaRia.CONTENT_EDITORS
             if (m_showing) return;
             IsDirty = true;
             OnDirty?.Invoke(this, 1);
-            OnInputValueChanged?.Invoke(this, (BaseInput)sender, CurrentRow, true);
+            var input = (BaseInput)sender;
+            OnInputValueChanged?.Invoke(this, input, CurrentRow, true);
+            // A parameter's column ID decides its data type: the owner sets the type inputs from it.
+            if (input.Name.EndsWith("_Column_ID", StringComparison.Ordinal))
+                OnPX_ColumnID?.Invoke(this, input.Name, input.Value);
         }
 
         /// <summary>The next free number of the column (its largest value plus one).</summary>

@@ -125,7 +125,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
 			string columnId = editorObsParam.Columns[PX_COLUMN_ID]?.Input?.Value?.ToString();
 			if (!string.IsNullOrEmpty(columnId))
 			{
-				CatalogColumnIdHelper.ColumnIdTypeSpec columnIdTypeSpec = _columnIdSpecs.FirstOrDefault((CatalogColumnIdHelper.ColumnIdTypeSpec t) => t.Id == columnId);
+				CatalogColumnIdHelper.ColumnIdTypeSpec columnIdTypeSpec = _columnIdSpecs.FirstOrDefault((CatalogColumnIdHelper.ColumnIdTypeSpec t) => t.ColumnId == columnId);
 				if (columnIdTypeSpec != null)
 				{
 					BaseInput inputField_ObsParam = GetInputField_ObsParam("PARAM_DataType");

@@ -106,12 +106,12 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                     // Each query is keyed on the profile's primary key, and the rows are filled
                     // into the CatalogBase table named by the second argument, with the third
                     // argument as the column prefix.
-                    catalogDatabase.PROFILES(@"T0.PRO_PK = GUID'" + profilePk + @"'").FillDataTableFromEntityObject(CatalogBase, "CATPRO", "PRO_");
-                    catalogDatabase.COLUMNS(@"T0.COL_Profile_FK = GUID'" + profilePk + @"'").FillDataTableFromEntityObject(CatalogBase, "COL", "COL_");
-                    catalogDatabase.LISTCLASSES(@"T0.LC_Profile_FK = GUID'" + profilePk + @"'").FillDataTableFromEntityObject(CatalogBase, "LC", "LC_");
+                    catalogDatabase.PROFILES(@"T0.PRO_PK = GUID'" + profilePk + @"'").FillDataTableFromEntityObject(CatalogBase, "CATPRO", new string[] { "PRO_" });
+                    catalogDatabase.COLUMNS(@"T0.COL_Profile_FK = GUID'" + profilePk + @"'").FillDataTableFromEntityObject(CatalogBase, "COL", new string[] { "COL_" });
+                    catalogDatabase.LISTCLASSES(@"T0.LC_Profile_FK = GUID'" + profilePk + @"'").FillDataTableFromEntityObject(CatalogBase, "LC", new string[] { "LC_" });
                     // List items have no profile key of their own, so they are selected through a
                     // subquery over the list classes that belong to this profile.
-                    catalogDatabase.LISTITEMS(@"T0.LIST_Class_FK In (SELECT VALUE T1.LC_PK FROM WCCATEntities.LC AS T1 WHERE (T1.LC_Profile_FK = GUID'" + profilePk + @"'))").FillDataTableFromEntityObject(CatalogBase, "LIST", "LIST_");
+                    catalogDatabase.LISTITEMS(@"T0.LIST_Class_FK In (SELECT VALUE T1.LC_PK FROM WCCATEntities.LC AS T1 WHERE (T1.LC_Profile_FK = GUID'" + profilePk + @"'))").FillDataTableFromEntityObject(CatalogBase, "LIST", new string[] { "LIST_" });
                     // One CPX link row is created per catalog row, so a CATALOG table with three
                     // rows gives three new CPX rows for this profile. An empty CATALOG table adds
                     // no link at all.
@@ -378,7 +378,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                         // for example Check_<catalog>_<format>.txt. Both names are made safe for
                         // use as a file name, and an existing report with the same name is
                         // overwritten.
-                        string path = Path.Combine(Path.GetDirectoryName(ProtocolFilePath), "Check_" + CatalogName.GetValidFolderAndFilename() + "_" + catPro["PRO_Format"].ToString().GetValidFolderAndFilename() + ".txt");
+                        string path = Path.Combine(Path.GetDirectoryName(ProtocolFilePath), "Check_" + V9FileStructure.GetValidFolderAndFilename(CatalogName) + "_" + V9FileStructure.GetValidFolderAndFilename(catPro["PRO_Format"].ToString()) + ".txt");
                         m_textWriter = File.CreateText(path);
                         WriteProtocoll("CHECK CATALOG '" + CatalogName + "', VERSION " + m_currentCatalog["CAT_Version"]);
                         WriteProtocoll("CHECK FILE '" + checkFile + "'");

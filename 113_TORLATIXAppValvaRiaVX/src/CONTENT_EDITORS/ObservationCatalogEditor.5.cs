@@ -763,7 +763,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                 // Only a Yes answer changes the version text; No leaves it as it is and the save
                 // still goes on.
                 if (VXMessageBox.Show("Increase the version number?", "Catalog Editor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-                    m_catalogCols[CAT_VERSION].Input.Text = CoreLib.IncVersion(m_catalogCols[CAT_VERSION].Input.Text);
+                    m_catalogCols[CAT_VERSION].Input.Text = CoreLib.IncVersion(m_catalogCols[CAT_VERSION].Input.Text, 0, 0, 1, 0);
             }
 
             // Update content

@@ -28,6 +28,21 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinStatusBar;
+using Catalog = TORLATIX.ValvaRia.Business.Catalog;
+using ParamType = TORLATIX.ValvaRia.Business.ParamType;
+using CodeType = TORLATIX.ValvaRia.Business.CodeType;
+using ColumnType = TORLATIX.ValvaRia.Business.ColumnType;
+using DataArrayType = TORLATIX.ValvaRia.Business.DataArrayType;
+using BaseCode = TORLATIX.ValvaRia.Business.BaseCode;
+using CharExt = TORLATIX.ValvaRia.Business.CharExt;
+using Param = TORLATIX.ValvaRia.Business.Param;
+using ListClass = TORLATIX.ValvaRia.Business.ListClass;
+using ListItem = TORLATIX.ValvaRia.Business.ListItem;
+using Column = TORLATIX.ValvaRia.Business.Column;
+using Rating = TORLATIX.ValvaRia.Business.Rating;
+using RatingObject = TORLATIX.ValvaRia.Business.RatingObject;
+using RatingOverall = TORLATIX.ValvaRia.Business.RatingOverall;
+using RatingParam = TORLATIX.ValvaRia.Business.RatingParam;
 
 
 public partial class ObservationCatalogEditor : UserControl
@@ -50,7 +65,7 @@ public partial class ObservationCatalogEditor : UserControl
         // returned.
         if ((this.CatalogBase != null) && (targetDatabase != null))
         {
-            this.UpdateEditor();
+            this.UpdateEditor(false);
 
             if (fromExport)
             {
@@ -108,7 +123,7 @@ public partial class ObservationCatalogEditor : UserControl
             // Listeners are told the catalog is saved even when some tables failed.
             if (this.OnDirty != null)
             {
-                this.OnDirty(this, SaveStatusFlags.Saved);
+                this.OnDirty(this, 0);
             }
         }
 

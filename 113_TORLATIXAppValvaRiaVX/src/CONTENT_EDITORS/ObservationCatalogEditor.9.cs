@@ -418,7 +418,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                     // the list offered.
                     List<string> usedPlaceholder = ((System.Data.DataSet)CatalogBase).Tables["PARAMX"].Select(filterExpr).Select(x => x.Field<string>("PARAM_Placeholder")).ToList();
 
-                    paramX = CatalogBase.Tables["PARAM"].CloneEx();
+                    paramX = CatalogBase.Tables["PARAM"].Clone();
 
                     foreach (DataRow row in CatalogBase.Tables["PARAM"].Select("PARAM_Deleted Is Null"))
                     {

@@ -16,6 +16,7 @@ using System.IO;
 using System.Linq;
 using System.Security;
 using System.Windows.Forms;
+using Catalog = TORLATIX.ValvaRia.Business.Catalog;
 
 
 
