@@ -29,7 +29,12 @@ namespace TORLATIX.Tech.Multimedia
             Elecard = PlayerElecard,
             DShow = PlayerDirectShow,
             GStreamer = PlayerGStreamer,
-            VLC = PlayerVLC
+            VLC = PlayerVLC,
+            // the names of the player fallback policy
+            UNKNOWN = PlayerUNKNOWN,
+            ELECARD = PlayerElecard,
+            DIRECT_SHOW = PlayerDirectShow,
+            GSTREAMER = PlayerGStreamer
         }
 
         public enum enmVPGraphState
@@ -82,26 +87,11 @@ namespace TORLATIX.Tech.Multimedia
         public enmVPPlayerType? CurrentPlayerType { get; private set; }
         public enmVPPlayerType ApplicationPlayerType { get; set; }
 
-        /// <summary>The configured player when it is enabled, else the first enabled one; PlayerUNKNOWN when none is.</summary>
+        /// <summary>The wanted (else the configured) player when it is enabled, else the policy's fallback; PlayerUNKNOWN when none is.</summary>
         private enmVPPlayerType ChoosePlayer(enmVPPlayerType wanted)
         {
             if (wanted == enmVPPlayerType.PlayerUNKNOWN) wanted = ApplicationPlayerType;
-            if (wanted != enmVPPlayerType.PlayerUNKNOWN && IsEnabled(wanted)) return wanted;
-            foreach (enmVPPlayerType t in new[] { enmVPPlayerType.PlayerElecard, enmVPPlayerType.PlayerDirectShow, enmVPPlayerType.PlayerGStreamer, enmVPPlayerType.PlayerVLC })
-                if (IsEnabled(t)) return t;
-            return enmVPPlayerType.PlayerUNKNOWN;
-        }
-
-        private static bool IsEnabled(enmVPPlayerType t)
-        {
-            switch (t)
-            {
-                case enmVPPlayerType.PlayerElecard: return EnablePlayerElecard;
-                case enmVPPlayerType.PlayerDirectShow: return EnablePlayerDirectShow;
-                case enmVPPlayerType.PlayerGStreamer: return EnablePlayerGStreamer;
-                case enmVPPlayerType.PlayerVLC: return EnablePlayerVLC;
-                default: return false;
-            }
+            return PlayerFallbackPolicy.Resolve(wanted, new PlayerAvailability(EnablePlayerElecard, EnablePlayerDirectShow, EnablePlayerGStreamer, EnablePlayerVLC));
         }
 
         public enmRetCodes OpenMediaFile(string path, enmVPPlayerType playerType)

@@ -1,4 +1,5 @@
 using ValvaRia.VideoInterfaces;
+using enmVPPlayerType = TORLATIX.Tech.Multimedia.clsVideoPlayback.enmVPPlayerType;
 
 namespace TORLATIX.Tech.Multimedia
 {
