@@ -12,6 +12,8 @@ using TORLATIX.Core.UI;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.CONTENT_EDITORS;
+using TORLATIX.UniDataProvider.Schema;
+using TORLATIX.ValvaRia.Data.Descriptor;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
 
@@ -233,7 +235,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
         }
     }
 
-    /// <summary>The column IDs an observation catalog can map its parameters to, with their field and type, for section and node observations.</summary>
+    /// <summary>The fields of the section and node observations (the columns a catalog's parameters are stored in), with their type and length.</summary>
     public class CatalogEditorTest : Form
     {
         public CatalogEditorTest()
@@ -241,13 +243,13 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
             Text = "Catalog Editor - Check Columns";
             Size = new Size(700, 500);
             var list = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true };
-            list.Columns.Add("Column-ID", 250);
             list.Columns.Add("Table", 80);
-            list.Columns.Add("Field", 200);
+            list.Columns.Add("Field", 250);
             list.Columns.Add("Type", 120);
-            foreach (string objectType in new[] { "SEC", "NOD" })
-                foreach (var spec in CatalogColumnIdHelper.GenerateColumnIdsForObservationFields(objectType))
-                    list.Items.Add(new ListViewItem(new[] { spec.ColumnId, spec.Table, spec.Field, spec.TypeName + (spec.MaxLength > 0 ? "(" + spec.MaxLength + ")" : "") }));
+            list.Columns.Add("Length", 80);
+            foreach (string table in new[] { "SECOBS", "NODOBS" })
+                foreach (UniSchemaProperty prop in DataDescriptor.SchemaWCUSER.GetSchemaObject(table).SchemaProperties.OrderBy(p => p.Name))
+                    list.Items.Add(new ListViewItem(new[] { table, prop.Name, prop.DataTypeName, prop.TextMaxLength > 0 ? prop.TextMaxLength.ToString() : string.Empty }));
             Controls.Add(list);
         }
     }
