@@ -91,6 +91,7 @@ namespace TORLATIX.ValvaRia
         public bool GeneralSettings_GridEnterDontMoveToNextField { get; set; }
         public bool GeneralSettings_GridShowRowNumbers { get; set; }
         public bool GeneralSettings_KeepObsDialogOpenOnSave { get; set; }
+        public bool GeneralSettings_LateralSelectionFilterByParentSectionName { get; set; }
         public bool GeneralSettings_ObsEnableWOMMethodSelection { get; set; }
         public bool GeneralSettings_ObsSaveOSDFirst { get; set; }
         public bool GeneralSettings_OpenLastProject { get; set; }
@@ -225,7 +226,7 @@ namespace TORLATIX.ValvaRia
         /// Marks the key event as handled (or not); a handled key is not handled again by the
         /// windows it reaches next (SkipShortcut).
         /// </summary>
-        public static void SetKeyEventAsHandled(KeyEventArgs e, bool handled)
+        public static void SetKeyEventAsHandled(KeyEventArgs e, bool handled = true)
         {
             e.Handled = handled;
             e.SuppressKeyPress = handled;

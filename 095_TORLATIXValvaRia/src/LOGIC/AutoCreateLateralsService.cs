@@ -33,7 +33,7 @@ namespace TORLATIX.ValvaRia.LOGIC
     public class AutoCreateLateralsService
     {
         private static readonly ILogger _logger = Logger.Get<AutoCreateLateralsService>();
-        private static bool _isContNumberFormat => ProjectInstance.GetAutonamingFormat() == AutoNameFormat.ContNumber;
+        private static bool _isContNumberFormat => ProjectInstance.GetAutonamingFormat() == AutoNameFormat.FormatContNumber;
 
         public static List<SECTION> AutoCreateLateralsOnInspection(WCUSEREntities context, PROJECT currentProject, UserDatabase userDataBase, SECINSP insp, SECOBS obsToAttach = null)
         {

@@ -9,7 +9,6 @@ using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.Functions;
 using TORLATIX.ValvaRia.Inclination;
 using TORLATIX.ValvaRia.Standards;
 using TORLATIX.ValvaRia.SummaryEditor.Business;

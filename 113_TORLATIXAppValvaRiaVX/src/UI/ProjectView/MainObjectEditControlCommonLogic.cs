@@ -606,7 +606,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView
 			{
 				var view = GetViewBasedOnSender(sender);
 
-				PermissionExtensionsUI.ExecuteIfHasPermission(TORLATIXCommon.Application.CurrentUser, PermissionType.TemplateEditor,
+				TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.ExecuteIfHasPermission(TORLATIXCommon.Application.CurrentUser, PermissionType.TemplateEditor,
 					() => OpenLightTemplateEditor(e.Cell.Column.Key, view), true);
 
 				return;

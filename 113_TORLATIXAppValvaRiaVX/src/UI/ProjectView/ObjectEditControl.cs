@@ -411,7 +411,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView
         private bool HasValidPermissions()
         {
             return WCProject.CurrentProject.IsLicenseValid &&
-                   PermissionExtensionsUI.HasRequiredPermissionWithNotification(TORLATIXCommon.Application.CurrentUser, PermissionType.UpdateAndDelete);
+                   TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.HasRequiredPermissionWithNotification(TORLATIXCommon.Application.CurrentUser, PermissionType.UpdateAndDelete);
         }
 
         private void AttachEventHandlers()

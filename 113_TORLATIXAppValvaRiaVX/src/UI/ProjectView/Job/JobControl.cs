@@ -113,7 +113,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Job
         /// <value>
         ///   <c>true</c> if this instance can edit; otherwise, <c>false</c>.
         /// </value>
-        public bool CanEdit => WCProject.CurrentProject.IsLicenseValid && ValvaRia.UI.PermissionExtensionsUI.HasRequiredPermissionWithNotification(TORLATIXCommon.Application.CurrentUser, PermissionType.MaintainProjectData);
+        public bool CanEdit => WCProject.CurrentProject.IsLicenseValid && TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.HasRequiredPermissionWithNotification(TORLATIXCommon.Application.CurrentUser, PermissionType.MaintainProjectData);
 
         /// <summary>
         /// Prepares the grid used for displaying job information.
@@ -176,7 +176,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Job
         /// Gets the selected job in the grid.
         /// </summary>
         /// <returns>The selected job or null if no job is selected.</returns>
-        public JOB SelectedJob
+        public TORLATIX.ValvaRia.Data.EF.JOB SelectedJob
         {
             // With nothing selected, this returns the first job of the model list, not the first
             // row shown in the grid, so it can be a job the filter hides. It returns null only
@@ -198,7 +198,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Job
                 }
 
                 // map to model
-                return (JOB)selectedJobModel?.DataObject;
+                return (TORLATIX.ValvaRia.Data.EF.JOB)selectedJobModel?.DataObject;
             }
         }
 
@@ -320,7 +320,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Job
         {
             base.ShowEdit();
 
-            Messaging.SpreadMessage(this, Messages.TABLE_EDIT_STARTED, typeof(JOB));
+            Messaging.SpreadMessage(this, Messages.TABLE_EDIT_STARTED, typeof(TORLATIX.ValvaRia.Data.EF.JOB));
         }
 
         protected override void OnEditClick()
@@ -435,7 +435,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Job
             {
                 // The type is read from the grid column when it exists, so a type changed in the
                 // editor is respected. Otherwise the entity's type is used.
-                var jobType = typeColumn != null ? jobRow.GetValue(typeColumn) as string : ((JOB)jobRow.DataObject).JOB_Type;
+                var jobType = typeColumn != null ? jobRow.GetValue(typeColumn) as string : ((TORLATIX.ValvaRia.Data.EF.JOB)jobRow.DataObject).JOB_Type;
                 if ("TVI" != jobType)
                 {
                     var message = Translation.Txt(CLASS_NAME, "DefaultFlagForNonTviJobMsg", "Default flag can be set only for TV inspection jobs.");
@@ -589,7 +589,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Job
             }
 
             // The remaining jobs of the same type are given to the deletion dialog.
-            var allJobs = _model.Jobs.Select(x => (JOB)x.DataObject).Where(x => x.JOB_PK != jobRow.JOB_PK && x.JOB_Type == jobRow.JOB_Type).ToList();
+            var allJobs = _model.Jobs.Select(x => (TORLATIX.ValvaRia.Data.EF.JOB)x.DataObject).Where(x => x.JOB_PK != jobRow.JOB_PK && x.JOB_Type == jobRow.JOB_Type).ToList();
 
             if (JobDeletionDialog.ExecuteDeletion(jobRow, WCProject.CurrentProject, allJobs))
             {

@@ -9,6 +9,7 @@ using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.GraphDrawing;
 using TORLATIX.ValvaRia.GraphDrawing.Model;
 using GraphNode = TORLATIX.ValvaRia.GraphDrawing.Model.Node;
+using GraphSection = TORLATIX.ValvaRia.GraphDrawing.Model.Section;
 
 using static TORLATIX.ValvaRia.Data.EF.ModelExtensions;
 
@@ -133,7 +134,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
             });
         }
         
-        protected override Section PrepareSectionForEntry(SECTION sectionEntity, object entryObject, GraphNode graphNode)
+        protected override GraphSection PrepareSectionForEntry(SECTION sectionEntity, object entryObject, GraphNode graphNode)
         {
             // Returns null when there is no live section for the entry or the entry is not a
             // NodeEntryRowModel.
@@ -145,7 +146,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
             // An inlet pipe ends at this node and an outlet pipe starts at it, so only the
             // matching end is linked and the other stays open.
             var entryIsInlet = "INL".Equals(nodeEntry.GetValue("NOE_Type"));
-            var graphSection = new Section
+            var graphSection = new GraphSection
             {
                 Key = sectionEntity.OBJ_PK,
                 Name = WCProject.CurrentProject.HasGroup ? sectionEntity.OBJ_AssetNumber : sectionEntity.OBJ_Key,

@@ -653,7 +653,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Observations
                     UISettings.SetKeyEventAsHandled(e);
                     break;
                 case UISettings.RegisteredKeyActions.Edit:
-                    if (!actionGrid.ActionPanel[MultiActionItem.ACTION_EDIT].Enabled) return;
+                    if (!actionGrid.ActionPanel[ActionCode.Edit].Enabled) return;
                     OnEditClick();
                     UISettings.SetKeyEventAsHandled(e);
                     break;

@@ -103,7 +103,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Observations
         /// notification, so each evaluation may show it again.
         /// </summary>
         public bool CanEdit 
-            => !Super.ViewerMode && IsLicenseValid && PermissionExtensionsUI.HasRequiredPermissionWithNotification(TORLATIXCommon.Application.CurrentUser, PermissionType.EditPipeData) 
+            => !Super.ViewerMode && IsLicenseValid && TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.HasRequiredPermissionWithNotification(TORLATIXCommon.Application.CurrentUser, PermissionType.EditPipeData) 
                && ((_model.IsPipe && !_model.IsLateral) || (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckFeature(FeatureDefinitions.FI11_VideoRecording).Value == LicResult.Valid) 
                || (_model.IsPipe && _model.IsLateral && ValvaRiaCommon.Application.Environment.CurrentLicense?.CheckModule(Modules.ModuleDefinitions.MO1_Inspection).Value == LicResult.Valid));
         
@@ -111,7 +111,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Observations
 
         public string GridName => "Observations";
 
-        public bool IsMultiselectChecked => actionGrid.ActionPanel[MultiActionItem.ACTION_MULTIPLE].Checked;
+        public bool IsMultiselectChecked => actionGrid.ActionPanel[ActionCode.Multiple].Checked;
 
         /// <summary>
         /// Falls back to the first grid row when nothing is selected. Returns null only when the
@@ -726,10 +726,10 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Observations
 
             UpdateControlState(_model.InspectionId);
 
-            actionGrid.ActionPanel[MultiActionItem.ACTION_ADD].Enabled = CanEdit;
-            actionGrid.ActionPanel[MultiActionItem.ACTION_EDIT].Enabled = CanEdit;
-            actionGrid.ActionPanel[MultiActionItem.ACTION_DEL].Enabled = CanEdit;
-            actionGrid.ActionPanel[MultiActionItem.ACTION_MULTIPLE].Enabled = CanEdit;
+            actionGrid.ActionPanel[ActionCode.Add].Enabled = CanEdit;
+            actionGrid.ActionPanel[ActionCode.Edit].Enabled = CanEdit;
+            actionGrid.ActionPanel[ActionCode.Delete].Enabled = CanEdit;
+            actionGrid.ActionPanel[ActionCode.Multiple].Enabled = CanEdit;
 
             Grid.SetupGridAccessibility();
             _gridPrepared = true;
@@ -1647,7 +1647,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Observations
                 return;
 
             List<Guid> toDelete;
-            if (actionGrid.ActionPanel[MultiActionItem.ACTION_MULTIPLE].Checked)
+            if (actionGrid.ActionPanel[ActionCode.Multiple].Checked)
                 toDelete = actionGrid.Grid.GetMultipleSelected<ObservationRowModel>().Select(rowModel => rowModel.Id).ToList();
             else
                 toDelete = new List<Guid> { ((ObservationRowModel)actionGrid.Grid.Selected.Rows[0].ListObject).Id };
@@ -1660,18 +1660,18 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Observations
         /// </summary>
         private void OnMultipleActionClick()
         {
-            actionGrid.ActionPanel[MultiActionItem.ACTION_MULTIPLE].Checked = !actionGrid.ActionPanel[MultiActionItem.ACTION_MULTIPLE].Checked;
-            if (actionGrid.ActionPanel[MultiActionItem.ACTION_MULTIPLE].Checked)
+            actionGrid.ActionPanel[ActionCode.Multiple].Checked = !actionGrid.ActionPanel[ActionCode.Multiple].Checked;
+            if (actionGrid.ActionPanel[ActionCode.Multiple].Checked)
             {
-                actionGrid.ActionPanel[MultiActionItem.ACTION_EDIT].Enabled = false;
-                actionGrid.ActionPanel[MultiActionItem.ACTION_ADD].Enabled = false;
+                actionGrid.ActionPanel[ActionCode.Edit].Enabled = false;
+                actionGrid.ActionPanel[ActionCode.Add].Enabled = false;
             }
             else
             {
-                actionGrid.ActionPanel[MultiActionItem.ACTION_EDIT].Enabled = true;
-                actionGrid.ActionPanel[MultiActionItem.ACTION_ADD].Enabled = true;
+                actionGrid.ActionPanel[ActionCode.Edit].Enabled = true;
+                actionGrid.ActionPanel[ActionCode.Add].Enabled = true;
             }
-            actionGrid.Grid.SwitchMultipleActionColumn(actionGrid.ActionPanel[MultiActionItem.ACTION_MULTIPLE].Checked);
+            actionGrid.Grid.SwitchMultipleActionColumn(actionGrid.ActionPanel[ActionCode.Multiple].Checked);
         }
 
         /// <summary>
