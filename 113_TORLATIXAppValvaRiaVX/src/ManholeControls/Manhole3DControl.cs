@@ -27,6 +27,9 @@ using Region = devDept.Eyeshot.Entities.Region;
 
 namespace TORLATIX.App.ValvaRia.VX.ManholeControls
 {
+    // inside the namespace, so that it is found before the namespace TORLATIX.Entity
+    using Entity = devDept.Eyeshot.Entities.Entity;
+
     /// <summary>
     /// 3D Manhole control for the new architecture.
     /// Visualizes sewer manhole 3D geometry using the Eyeshot viewport.

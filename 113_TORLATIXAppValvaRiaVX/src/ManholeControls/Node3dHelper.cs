@@ -9,6 +9,7 @@ using TORLATIX.ValvaRia.GraphDrawing.Model;
 using TORLATIX.ValvaRia.MQData;
 using TORLATIX.ValvaRia.ObjectLists;
 using TORLATIX.ValvaRia.Reporting.Model;
+using Node = TORLATIX.ValvaRia.GraphDrawing.Model.Node;
 
 namespace TORLATIX.App.ValvaRia.VX.ManholeControls
 {

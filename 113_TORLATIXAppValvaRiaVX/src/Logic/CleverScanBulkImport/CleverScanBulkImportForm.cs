@@ -27,7 +27,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.CleverScanBulkImport
         private readonly ILogger _logger = Logger.Get<Cleverscan.AttachScanService>(VXComponent.NOZZLE);
         private CleverScanFileService _fileService = new CleverScanFileService();
         private BindingList<ImportScansRowViewModel> _importScansList;
-        private ProgressBox _progressDialog;
+        private frmProgressBox _progressDialog;
         private int _scansToImport;
         private int _scansImported;
 
@@ -277,7 +277,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.CleverScanBulkImport
 
         private void PrepareProgressDialog()
         {
-            _progressDialog = new ProgressBox()
+            _progressDialog = new frmProgressBox()
             {
                 Owner = Super.TheMainForm,
                 ShowTime = false,

@@ -28,7 +28,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.CoordinatesHandling
         private int _entitiesToUpdate;
         private int _entitiesProcessed;
 
-        private ProgressBox _progressBox;
+        private frmProgressBox _progressBox;
 
         private readonly ILogger _logger = Logger.Get<CoordinateSystemChanger>(VXComponent.ValvaRiaProjectOverview);
 
@@ -138,7 +138,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.CoordinatesHandling
             // The background task reports through _progressBox, so the field is assigned before
             // the task starts; progress writes use BeginInvoke because only the UI thread may
             // touch the form.
-            using (var progressBox = _progressBox = new ProgressBox())
+            using (var progressBox = _progressBox = new frmProgressBox())
             {
                 progressBox.StartPosition = FormStartPosition.CenterScreen;
                 progressBox.Text = Translation.Txt(CLASS_NAME, "ChangeCoordinateSystemTitile", "Converting projection system");

@@ -1,5 +1,6 @@
 using TORLATIX.Core;
 using TORLATIX.ValvaRia;
+using static TORLATIX.ValvaRia.Standards.CatalogHelper;
 using TORLATIX.Core.UI;
 using System;
 using System.Collections.Generic;
