@@ -416,7 +416,7 @@ namespace Infragistics.Win.UltraWinDock
             var area = pane as DockAreaPane ?? (pane.Parent as DockAreaPane);
             foreach (var cp in pane.Descendants().OfType<DockableControlPane>().Where(c => c.Control != null && c.Control.Parent == null))
             {
-                var window = new DockableWindow { Owner = this, Dock = DockStyle.Fill, Text = cp.Text };
+                var window = new DockableWindow { Owner = this, Dock = DockStyle.Fill, Text = cp.Text, Pane = cp };
                 window.Controls.Add(cp.Control);
                 cp.Control.Dock = DockStyle.Fill;
                 var dockingArea = new WindowDockingArea { Owner = this, Dock = ToDock(area?.DockedLocation ?? DockedLocation.DockedRight), Size = new Size(250, 200) };
@@ -464,6 +464,15 @@ namespace Infragistics.Win.UltraWinDock
     public partial class DockableWindow : Panel
     {
         public UltraDockManager Owner { get; set; }
+
+        private DockableControlPane _pane;
+
+        /// <summary>The pane whose control the window holds.</summary>
+        public DockableControlPane Pane
+        {
+            get => _pane ?? Owner?.ControlPanes.FirstOrDefault(p => p.Control != null && p.Control.Parent == this);
+            internal set => _pane = value;
+        }
     }
 
     /// <summary>The strip of tabs of unpinned panes; the stand-in keeps every pane pinned, so it stays empty.</summary>
@@ -478,8 +487,11 @@ namespace Infragistics.Win.UltraWinDock
         public UltraDockManager Owner { get; set; }
     }
 
+    /// <summary>The form a floating pane is shown in (the stand-in keeps panes docked and makes none).</summary>
     public partial class FloatingWindowContainer : Form
     {
+        /// <summary>The dock manager the floating panes belong to.</summary>
+        public UltraDockManager Manager { get; internal set; }
     }
 }
 

@@ -226,7 +226,7 @@ namespace Infragistics.Win.UltraWinEditors
             get
             {
                 if (_dataSource == null) return Items.ToArray();
-                var list = ListResolver.GetList(_dataSource, null);
+                var list = ListResolver.GetList(_dataSource, DataMember);
                 if (list == null) return new ValueListItem[0];
                 return list.Cast<object>().Select(o => new ValueListItem(Member(o, _valueMember), Convert.ToString(Member(o, _displayMember))) { ListObject = o }).ToArray();
             }

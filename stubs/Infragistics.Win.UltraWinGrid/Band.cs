@@ -53,7 +53,9 @@ namespace Infragistics.Win.UltraWinGrid
 
         public string Caption { get; set; }
 
-        public HeaderBase Header { get; } = new HeaderBase();
+        private HeaderBase _header;
+
+        public HeaderBase Header => _header ??= new HeaderBase { OwnerBand = this };
 
         /// <summary>Removes every sort column and clears the columns' sort indicators.</summary>
         public void ResetSortedColumns()

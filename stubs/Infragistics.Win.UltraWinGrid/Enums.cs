@@ -29,7 +29,7 @@ namespace Infragistics.Win.UltraWinGrid
     public enum ColumnStyle
     {
         Default, Edit, EditButton, CheckBox, TriStateCheckBox, DropDown, DropDownList, DropDownValidate,
-        Button, DropDownCalendar, Date, DateWithoutDropDown, Image, Integer, Double, Currency, TimeWithSpin, Color, Font, URL, FormattedText, Time
+        Button, DropDownCalendar, Date, DateWithoutDropDown, Image, Integer, Double, Currency, TimeWithSpin, Color, Font, URL, FormattedText, Time, DateTime
     }
 
     public enum ButtonDisplayStyle { Always, OnMouseEnter, OnMouseEnterOrFocus, Never, OnCellActivate, OnRowActivate, OnFocus }

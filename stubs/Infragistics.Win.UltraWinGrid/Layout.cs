@@ -167,7 +167,7 @@ namespace Infragistics.Win.UltraWinGrid
     {
         public string Prompt { get; set; }
         public bool Hidden { get; set; } = true;
-        public Appearance Appearance { get; } = new Appearance();
+        public Appearance Appearance { get; set; } = new Appearance();
         public Appearance BandLabelAppearance { get; set; } = new Appearance();
         public Appearance PromptAppearance { get; set; } = new Appearance();
         public UIElementBorderStyle BorderStyle { get; set; }

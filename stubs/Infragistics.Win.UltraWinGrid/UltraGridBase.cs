@@ -358,9 +358,10 @@ namespace Infragistics.Win.UltraWinGrid
                 foreach (var col in sorted)
                 {
                     var c = col;
-                    var cmp = Comparer<object>.Create(FilterCondition.CompareValues);
+                    // A column's own comparer compares the cells; otherwise the values (value lists: their texts).
+                    var cmp = c.SortComparer != null ? Comparer<object>.Create(c.SortComparer.Compare) : Comparer<object>.Create(FilterCondition.CompareValues);
                     bool desc = c.SortIndicator == SortIndicator.Descending;
-                    Func<UltraGridRow, object> key = r => SortValue(r.Cells[c]);
+                    Func<UltraGridRow, object> key = c.SortComparer != null ? (Func<UltraGridRow, object>)(r => r.Cells[c]) : r => SortValue(r.Cells[c]);
                     ordered = ordered == null
                         ? (desc ? rows.OrderByDescending(key, cmp) : rows.OrderBy(key, cmp))
                         : (desc ? ordered.ThenByDescending(key, cmp) : ordered.ThenBy(key, cmp));

@@ -118,8 +118,27 @@ namespace Infragistics.Win
 {
     public partial class EmbeddableEditorBase
     {
+        private Control _editingControl;
+
         /// <summary>The control the text is typed into while a grid cell of this editor is edited (null otherwise).</summary>
-        internal Control EditingControl { get; set; }
+        internal Control EditingControl
+        {
+            get => _editingControl;
+            set
+            {
+                if (_editingControl != null)
+                {
+                    _editingControl.KeyUp -= OnEditingSelectionMoved;
+                    _editingControl.MouseUp -= OnEditingSelectionMoved;
+                }
+                _editingControl = value;
+                if (_editingControl != null)
+                {
+                    _editingControl.KeyUp += OnEditingSelectionMoved;
+                    _editingControl.MouseUp += OnEditingSelectionMoved;
+                }
+            }
+        }
 
         /// <summary>The value of the cell the editor stands on (set by the grid column that owns the editor).</summary>
         internal Func<object> CellValue { get; set; }

@@ -1,0 +1,106 @@
+// Stand-in for Infragistics.Win (not served by any registry): what VX's object edit grids ask of a cell's editor
+// while it is edited: the selected text, the caret, the drop-down of a combo box editor (with its events) and
+// leaving edit mode. The editor works on the grid's editing control; SelectionChanged is raised when a key or a
+// click in it may have moved the selection.
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace Infragistics.Win
+{
+    public partial class EmbeddableEditorBase
+    {
+        public event CancelEventHandler BeforeDropDown;
+        public event EventHandler AfterDropDown;
+        public event EventHandler AfterCloseUp;
+        public event EventHandler SelectionChanged;
+
+        private void OnEditingSelectionMoved(object sender, EventArgs e) => SelectionChanged?.Invoke(this, EventArgs.Empty);
+
+        /// <summary>Whether the editor shows selectable text (a text box or combo box is being edited).</summary>
+        public bool SupportsSelectableText => EditingControl is TextBoxBase || EditingControl is ComboBox;
+
+        /// <summary>The selected part of the text being edited; setting it replaces that part.</summary>
+        public string SelectedText
+        {
+            get => (EditingControl as TextBoxBase)?.SelectedText ?? (EditingControl as ComboBox)?.SelectedText ?? string.Empty;
+            set
+            {
+                if (EditingControl is TextBoxBase box) box.SelectedText = value ?? string.Empty;
+                else if (EditingControl is ComboBox combo) combo.SelectedText = value ?? string.Empty;
+            }
+        }
+
+        public bool IsDroppedDown => EditingControl is ComboBox combo && combo.DroppedDown;
+
+        /// <summary>Opens the list of a combo box being edited (BeforeDropDown may cancel; AfterDropDown follows).</summary>
+        public bool DropDown()
+        {
+            if (!(EditingControl is ComboBox combo) || combo.DroppedDown) return false;
+            var args = new CancelEventArgs();
+            BeforeDropDown?.Invoke(this, args);
+            if (args.Cancel) return false;
+            combo.DropDownClosed -= OnEditingCloseUp;
+            combo.DropDownClosed += OnEditingCloseUp;
+            combo.DroppedDown = true;
+            AfterDropDown?.Invoke(this, EventArgs.Empty);
+            return true;
+        }
+
+        private void OnEditingCloseUp(object sender, EventArgs e) => AfterCloseUp?.Invoke(this, EventArgs.Empty);
+
+        /// <summary>Ends the editing of the grid cell: the typed value is kept, or dropped with cancel.</summary>
+        public bool ExitEditMode(bool cancel, bool forceExit)
+        {
+            if (!(EditingControl is IDataGridViewEditingControl editing) || editing.EditingControlDataGridView == null) return false;
+            var grid = editing.EditingControlDataGridView;
+            return cancel ? grid.CancelEdit() && grid.EndEdit() : grid.EndEdit();
+        }
+    }
+
+    public partial class EditorWithText
+    {
+        public bool IsInEditMode => EditingControl != null;
+
+        public int SelectionStart
+        {
+            get => (EditingControl as TextBoxBase)?.SelectionStart ?? 0;
+            set { if (EditingControl is TextBoxBase box) box.SelectionStart = Math.Max(0, Math.Min(value, box.TextLength)); }
+        }
+
+        public int SelectionLength
+        {
+            get => (EditingControl as TextBoxBase)?.SelectionLength ?? 0;
+            set { if (EditingControl is TextBoxBase box) box.SelectionLength = Math.Max(0, Math.Min(value, box.TextLength - box.SelectionStart)); }
+        }
+    }
+
+    public partial class EditorWithCombo
+    {
+        /// <summary>The index in the editor's value list of the item the edited text names, or -1.</summary>
+        public int SelectedIndex
+        {
+            get
+            {
+                var list = ValueList as ValueList;
+                var text = EditingControl?.Text;
+                return list == null || text == null ? -1 : list.FindStringExact(text);
+            }
+        }
+    }
+}
+
+namespace Infragistics.Win
+{
+    public partial class ValueList
+    {
+        /// <summary>A copy of the list and its items (data values, texts, tags), so changing one leaves the other as it is.</summary>
+        public ValueList Clone()
+        {
+            var copy = new ValueList(Key) { DisplayStyle = DisplayStyle, SortStyle = SortStyle, MaxDropDownItems = MaxDropDownItems };
+            foreach (ValueListItem item in ValueListItems)
+                copy.ValueListItems.Add(new ValueListItem(item.DataValue, item.DisplayText) { Tag = item.Tag });
+            return copy;
+        }
+    }
+}
