@@ -109,5 +109,34 @@ namespace MiraRio.Tests
             Assert.EndsWith(";12.25;0.5", idx[0]);
             Directory.Delete(dir, true);
         }
+
+        [Fact]
+        public void Played_clip_maps_its_playing_time_to_the_distance_the_recorder_indexed()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "vcrtest" + Guid.NewGuid().ToString("N"));
+            var vcr = new VcrOnFake { EnableVideoIndexFile = true };
+            vcr.Init(IntPtr.Zero);
+            vcr.StartDevice();
+            string name = Path.Combine(dir, "sec2.avi");
+            Assert.Equal(enmRetCodes.OK, vcr.StartRecord(ref name));
+            vcr.WriteToIndexFile(0, 10);
+            System.Threading.Thread.Sleep(200);
+            vcr.WriteToIndexFile(0, 14);
+            System.Threading.Thread.Sleep(50);
+            vcr.WriteToIndexFile(-999888, -999888);          // no distance at that moment
+            vcr.StopRecord();
+            string[] lines = File.ReadAllLines(Path.ChangeExtension(name, ".idx"));
+            float t0 = long.Parse(lines[0].Split(';')[1]) / 1000f, t1 = long.Parse(lines[1].Split(';')[1]) / 1000f;
+
+            var index = new clsClipIndexData(name);
+            Assert.True(index.ReadDataForVideoPlayer(TORLATIX.Core.clsUC.enmMeasureUnit.Meter));
+            Assert.Equal(10f, index.VideoTimeToDistance(0));
+            Assert.Equal(12f, index.VideoTimeToDistance((t0 + t1) / 2), 3);
+            Assert.Equal(14f, index.VideoTimeToDistance(t1 + 5));    // after the last valid point
+            Assert.True(index.ReadDataForVideoPlayer(TORLATIX.Core.clsUC.enmMeasureUnit.Feet));
+            Assert.Equal(14 / 0.3048f, index.VideoTimeToDistance(t1), 3);
+            Assert.False(new clsClipIndexData(Path.Combine(dir, "none.avi")).ReadDataForVideoPlayer(TORLATIX.Core.clsUC.enmMeasureUnit.Meter));
+            Directory.Delete(dir, true);
+        }
     }
 }
