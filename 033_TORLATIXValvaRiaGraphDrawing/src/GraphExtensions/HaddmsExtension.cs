@@ -110,7 +110,7 @@ namespace TORLATIX.ValvaRia.GraphDrawing.GraphExtensions
                     {
                         Code = "SOUND"
                     };
-                    soundObs.Observation = helper?.Catalog.GenerateObservationText(soundObs.Code, soundObs);
+                    soundObs.Observation = helper?.Catalog.GenerateObservationText(soundObs.Code, soundObs, null);
 
                     // Both inserts go to index 2, so CLEAN ends up ahead of SOUND when both are
                     // added.
@@ -124,7 +124,7 @@ namespace TORLATIX.ValvaRia.GraphDrawing.GraphExtensions
                     {
                         Code = "CLEAN"
                     };
-                    cleanObs.Observation = helper?.Catalog.GenerateObservationText(cleanObs.Code, cleanObs);
+                    cleanObs.Observation = helper?.Catalog.GenerateObservationText(cleanObs.Code, cleanObs, null);
 
                     observations.Insert(2, cleanObs);
                 }
@@ -160,7 +160,7 @@ namespace TORLATIX.ValvaRia.GraphDrawing.GraphExtensions
 						// The length is converted to meters before comparing, so the 5 m limit
 						// holds for feet templates too. For example, 15 ft at about 0.3048 gives
 						// roughly 4.6 m, which gets the warning.
-						o.Observation = helper?.Catalog.GenerateObservationText(o.Code, o) + (section.Length * templateUnitToMeterFactor < 5 ? " Warning: Short pipe - inclination data may be unreliable" : "");
+						o.Observation = helper?.Catalog.GenerateObservationText(o.Code, o, null) + (section.Length * templateUnitToMeterFactor < 5 ? " Warning: Short pipe - inclination data may be unreliable" : "");
 					});
 
 	                // The entries go straight after "WL". The loop stops here because the list has
