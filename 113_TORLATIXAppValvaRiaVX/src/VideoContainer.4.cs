@@ -1023,7 +1023,7 @@ namespace TORLATIX.App.ValvaRia.VX
 			}
 
 			string photoFile = PhotoFromLiveVideo(false);
-			PermissionExtensionsUI.ExecuteIfHasPermission(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser, PermissionType.PictureEdit, () => RunFunction_PhotoAssistant(photoFile));
+			TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.ExecuteIfHasPermission(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser, PermissionType.PictureEdit, () => RunFunction_PhotoAssistant(photoFile));
 		}
 
 		/// <summary>
