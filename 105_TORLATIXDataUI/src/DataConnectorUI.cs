@@ -14,7 +14,7 @@ namespace TORLATIX.Data.UI
     /// <see cref="DataConnector"/> class extended with UI features
     /// </summary>
     [DefaultProperty("ToString")]
-    public class DataConnectorUI : DataConnector, IConnector, IDisposable
+    public class DataConnectorUI : DataConnector, IDisposable
     {
         #region Private constants
 
