@@ -217,7 +217,7 @@ namespace TORLATIX.Core
 
         private void PerformRegeneration()
         {
-            using ProgressBox progressBox = new ProgressBox
+            using frmProgressBox progressBox = new frmProgressBox
             {
                 Owner = ParentForm,
                 ShowTime = false,
@@ -247,7 +247,7 @@ namespace TORLATIX.Core
             _ = progressBox.ShowDialog();
         }
 
-        private void HandleRegenerationFinished(Task<System.Collections.Generic.List<TruncatedKeyData>> task, ProgressBox progressBox)
+        private void HandleRegenerationFinished(Task<System.Collections.Generic.List<TruncatedKeyData>> task, frmProgressBox progressBox)
         {
             // Return before reading Result, because Result on a faulted task would throw again.
             if (task.IsFaulted)
