@@ -156,7 +156,15 @@ namespace TORLATIX.ValvaRia.Template
         Date,       //Datum, datetime
         Time,       //Zeit, datetime
         Boolean,    //Wahrheitswert, varchar
-        Guid        //Guid
+        Guid,       //Guid
+        // The database column types the rehabilitation query builder and the report field lists name.
+        Int,
+        BigInt,
+        Float,
+        Double,
+        Numeric,
+        VarChar,
+        DateTime
     }
 
     /// <summary>

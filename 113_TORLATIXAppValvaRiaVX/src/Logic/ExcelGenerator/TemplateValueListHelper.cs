@@ -199,7 +199,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.ExcelGenerator
             }
             else
             {
-                Type underlyingType = Nullable.GetUnderlyingType(dataType);
+                Type underlyingType = System.Nullable.GetUnderlyingType(dataType);
                 if (underlyingType != null)
                 {
                     dataType = underlyingType;

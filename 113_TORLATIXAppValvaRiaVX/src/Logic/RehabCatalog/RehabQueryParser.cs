@@ -538,7 +538,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.RehabCatalog
 
                 int start = this.ContainsWords(activityCombination, conStr, ref wordIndex);
                 if (start > -1)
-                    activity = (activityCombination[start] == RehabQueryParser.AddText) ? ERehabActivity.Add : ERehabActivity.Remove;
+                    activity = (activityCombination[start] == RehabQueryParser.AddText) ? ERehabActivity.ADD : ERehabActivity.REMOVE;
 
                 this.SkipChars(delimiters, conStr, ref wordIndex);
                 start = this.ContainsWords(activityFields, conStr, ref wordIndex);

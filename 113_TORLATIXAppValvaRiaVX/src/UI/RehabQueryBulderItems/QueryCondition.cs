@@ -201,7 +201,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.RehabQueryBulderItems
                 // Node values come from the project database: only rows with no OBJ_Deleted mark,
                 // keyed by OBJ_Key with the primary key as text. ToDictionary throws if two such
                 // nodes share an OBJ_Key.
-                _valueList = WCProject.CurrentProject.UserDatabase.ExecuteFunc<Dictionary<string, string>>((context) =>
+                _valueList = TORLATIX.ValvaRia.WCProject.CurrentProject.UserDatabase.ExecuteFunc<Dictionary<string, string>>((context) =>
                 {
                     return context.NODE.Where((n) => n.OBJ_Deleted == null).ToDictionary((k) => k.OBJ_Key, 
                         (v)=> v.OBJ_PK.ToString());
