@@ -10,6 +10,7 @@ using TORLATIX.ValvaRia.MQData;
 using TORLATIX.ValvaRia.ObjectLists;
 using TORLATIX.ValvaRia.Reporting.Model;
 using Node = TORLATIX.ValvaRia.GraphDrawing.Model.Node;
+using TemplateUnit = TORLATIX.ValvaRia.TemplateUnit;
 
 namespace TORLATIX.App.ValvaRia.VX.ManholeControls
 {
@@ -40,14 +41,14 @@ namespace TORLATIX.App.ValvaRia.VX.ManholeControls
                     Id = part.NOP_PK,
                     ClockPosition = part.NOP_ClockPosition ?? 0,
                     Height = ConvertToTemplateUnit((double)part.Height, nameof(NODPART.NOP_Height), part.NOP_Type),
-                    HoleShape = part.HoleShapeInternal,
+                    HoleShape = (TORLATIX.ValvaRia.Core3d.Infrastructure.ShapeType)part.HoleShapeInternal,
                     HoleSizeDepth = ConvertToTemplateUnit((double)(part.NOP_HoleDia ?? 0), nameof(NODPART.NOP_HoleDia), part.NOP_Type),
                     HoleSizeWidth = ConvertToTemplateUnit((double)(part.NOP_HoleWidth ?? 0), nameof(NODPART.NOP_HoleWidth), part.NOP_Type),
-                    Shape = part.ShapeInternal,
+                    Shape = (TORLATIX.ValvaRia.Core3d.Infrastructure.ShapeType)part.ShapeInternal,
                     PartType = part.TypePart,
                     IsTopOnCenter = part.Concentricity != "CO" && part.NOP_InsertType != "CO",
-                    SizeDepth = ConvertToTemplateUnit((part.NOP_Size1 ?? 0), nameof(NODPART.NOP_Size1), part.NOP_Type),
-                    SizeWidth = ConvertToTemplateUnit((part.NOP_Size2 ?? 0), nameof(NODPART.NOP_Size2), part.NOP_Type),
+                    SizeDepth = ConvertToTemplateUnit((double)(part.NOP_Size1 ?? 0), nameof(NODPART.NOP_Size1), part.NOP_Type),
+                    SizeWidth = ConvertToTemplateUnit((double)(part.NOP_Size2 ?? 0), nameof(NODPART.NOP_Size2), part.NOP_Type),
                     SortOrder = part.sortOrder
                 });
 
