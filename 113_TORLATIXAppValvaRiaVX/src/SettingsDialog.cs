@@ -28,7 +28,6 @@ using TORLATIX.ValvaRia.Database.Permissions;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI;
 using TORLATIX.ValvaRia.DataExchange.ACI.Azteq_CAISY;
 using ValvaRiaVX.ObservationAutoFill;
-using TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Lucity;
 using TORLATIX.ValvaRia.DIALOGS;
 using TORLATIX.ValvaRia.DataExchange.BanDami.UI;
 using TORLATIX.Core.UI;
