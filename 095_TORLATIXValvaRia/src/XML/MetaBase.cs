@@ -183,31 +183,57 @@ namespace TORLATIX.ValvaRia.XML
             return _success;
         }
 
+        /// <summary>The whole meta catalog: the rows of every rehabilitation catalog (false when the load throws).</summary>
+        public bool LoadFromDatabase()
+        {
+            if (string.IsNullOrEmpty(m_schemaPath))
+                throw new Exception("Schema directory not set!");
+            if (m_metaDatabase == null)
+                throw new Exception("Database not set!");
+
+            this.LoadSchema(Path.Combine(m_schemaPath, m_defaultSchema));
+            this.AcceptChanges();
+            try
+            {
+                this.EnforceConstraints = false;
+                this.MergeFromDatabase(m_metaDatabase, null);
+                this.AcceptChanges();
+                return true;
+            }
+            catch (Exception)
+            {
+                this.RejectChanges();
+                return false;
+            }
+        }
+
         /// <summary>
         /// Copies all rows tied to one rehabilitation catalog into the matching tables. The
         /// version, log and trash tables are read without a catalog filter.
         /// </summary>
         private void MergeFromDatabase(MetaDatabase database, Rehabilitation catalog)
         {
+            // Without a catalog every rehabilitation catalog's rows are read.
+            bool all = catalog == null;
             // -1 is passed as both paging arguments to the catalog-scoped queries, whereas
             // METAVERS and METATRASHS get 0 and 0.
             int start = -1;
             var metaVer = database.METAVERS("", "", 0, 0);
             var workProc = database.WORKPROCS(null, null, start, start);
-            var rehabilitation = new REHABILITATION[] { catalog.Data };
+            var rehabilitation = all ? database.REHABILITATIONS(null, null, start, start) : new REHABILITATION[] { catalog.Data };
             var metaLog = database.METALOGS(null, null, start, start);
             var metaTrash = database.METATRASHS("", "", 0, 0);
-            var methodGroup = database.METHODGROUPS(TORLATIX.Core.ESQL.EqualGUID("MG_Rehab_FK") + " '" + catalog.PrimaryKey.ToString() + "'", null, start, start);
+            var methodGroup = database.METHODGROUPS(all ? null : TORLATIX.Core.ESQL.EqualGUID("MG_Rehab_FK") + " '" + catalog.PrimaryKey.ToString() + "'", null, start, start);
             // Link rows have no catalog key of their own, so they are selected through a subquery
             // on their parent's catalog key. The same holds for MGSMX, SMCPX and REATX below.
-            var mgmgX = database.MGMGXS("T0.MMX_Parent_FK In (SELECT VALUE T1.MG_PK FROM WCMETAEntities.METHODGROUP AS T1 WHERE (T1.MG_Rehab_FK = GUID'" + catalog.PrimaryKey.ToString() + "'))", null, start, start);
-            var singleMethod = database.SINGLEMETHODS(TORLATIX.Core.ESQL.EqualGUID("SM_Rehab_FK") + " '" + catalog.PrimaryKey.ToString() + "'", null, start, start);
-            var mgsmX = database.MGSMXS("T0.MSX_MethodGroup_FK In (SELECT VALUE T1.MG_PK FROM WCMETAEntities.METHODGROUP AS T1 WHERE (T1.MG_Rehab_FK = GUID'" + catalog.PrimaryKey.ToString() + "'))", null, start, start);
-            var smdgX = database.SMDGXS(TORLATIX.Core.ESQL.EqualGUID("SDX_Rehab_FK") + " '" + catalog.PrimaryKey.ToString() + "'", null, start, start);
-            var costpos = database.COSTPOSS(TORLATIX.Core.ESQL.EqualGUID("CP_Rehab_FK") + " '" + catalog.PrimaryKey.ToString() + "'", null, start, start);
-            var smcpX = database.SMCPXS("T0.SCX_SingleMethod_FK In (SELECT VALUE T1.SM_PK FROM WCMETAEntities.SINGLEMETHOD AS T1 WHERE (T1.SM_Rehab_FK = GUID'" + catalog.PrimaryKey.ToString() + "'))", null, start, start);
-            var rehabAttr = database.REHABATTRS(TORLATIX.Core.ESQL.EqualGUID("RA_Rehab_FK") + " '" + catalog.PrimaryKey.ToString() + "'", null, start, start);
-            var reatX = database.REATXS("T0.RAX_Attribute_FK In (SELECT VALUE T1.RA_PK FROM WCMETAEntities.REHABATTR AS T1 WHERE (T1.RA_Rehab_FK = GUID'" + catalog.PrimaryKey.ToString() + "'))", null, start, start);
+            var mgmgX = database.MGMGXS(all ? null : "T0.MMX_Parent_FK In (SELECT VALUE T1.MG_PK FROM WCMETAEntities.METHODGROUP AS T1 WHERE (T1.MG_Rehab_FK = GUID'" + catalog.PrimaryKey.ToString() + "'))", null, start, start);
+            var singleMethod = database.SINGLEMETHODS(all ? null : TORLATIX.Core.ESQL.EqualGUID("SM_Rehab_FK") + " '" + catalog.PrimaryKey.ToString() + "'", null, start, start);
+            var mgsmX = database.MGSMXS(all ? null : "T0.MSX_MethodGroup_FK In (SELECT VALUE T1.MG_PK FROM WCMETAEntities.METHODGROUP AS T1 WHERE (T1.MG_Rehab_FK = GUID'" + catalog.PrimaryKey.ToString() + "'))", null, start, start);
+            var smdgX = database.SMDGXS(all ? null : TORLATIX.Core.ESQL.EqualGUID("SDX_Rehab_FK") + " '" + catalog.PrimaryKey.ToString() + "'", null, start, start);
+            var costpos = database.COSTPOSS(all ? null : TORLATIX.Core.ESQL.EqualGUID("CP_Rehab_FK") + " '" + catalog.PrimaryKey.ToString() + "'", null, start, start);
+            var smcpX = database.SMCPXS(all ? null : "T0.SCX_SingleMethod_FK In (SELECT VALUE T1.SM_PK FROM WCMETAEntities.SINGLEMETHOD AS T1 WHERE (T1.SM_Rehab_FK = GUID'" + catalog.PrimaryKey.ToString() + "'))", null, start, start);
+            var rehabAttr = database.REHABATTRS(all ? null : TORLATIX.Core.ESQL.EqualGUID("RA_Rehab_FK") + " '" + catalog.PrimaryKey.ToString() + "'", null, start, start);
+            var reatX = database.REATXS(all ? null : "T0.RAX_Attribute_FK In (SELECT VALUE T1.RA_PK FROM WCMETAEntities.REHABATTR AS T1 WHERE (T1.RA_Rehab_FK = GUID'" + catalog.PrimaryKey.ToString() + "'))", null, start, start);
 
             // Each prefix names the column prefix of the target table's fields, e.g. "MG_" for
             // METHODGROUP.
