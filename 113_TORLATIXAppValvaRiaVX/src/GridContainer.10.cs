@@ -34,6 +34,7 @@ using TORLATIX.App.ValvaRia.VX.UI.ProjectView.ViewModel;
 using TORLATIX.ValvaRia.Template.Database;
 using TORLATIX.ValvaRia.Template;
 using TORLATIX.ValvaRia.WebIntegration;
+using MessageDialogs = TORLATIX.Core.UI.MessageDialogs;
 
 namespace TORLATIX.App.ValvaRia.VX
 {

@@ -35,6 +35,9 @@ namespace TORLATIX.App.ValvaRia.VX
 {
     public partial class GridContainer : UserControl, IGridContainer
     {
+        /// <summary>The log the media copy writes its source and target files to.</summary>
+        private static readonly TORLATIX.Core.Logs.Logger m_Log = TORLATIX.Core.Logs.Logger.Get<GridContainer>(TORLATIX.Core.Logs.VXComponent.ProjectView);
+
         /// <summary>
         /// Collects the "PI…" photos of every position that shares the object of insp, skipping
         /// deleted media. They are ordered by position sort order, then by media type, so playback

@@ -24,6 +24,7 @@ using TORLATIX.ValvaRia.WebIntegration.UI;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
+using MessageDialogs = TORLATIX.Core.UI.MessageDialogs;
 
 namespace TORLATIX.App.ValvaRia.VX;
 

@@ -91,10 +91,10 @@ namespace TORLATIX.App.ValvaRia.VX
                 // mandatory view.
                 var mandatoryFields = new List<string>()
                     { "OBJ_Key", "OBJ_City", "OBJ_Street", "INS_Key", "INS_State", "INS_Operator_REF", "INS_Operator_REF.OP_CertificateNo", "INS_StartDate", "INS_InspectionDir" };
-                // GetUserColumn maps each template column to its user column, so that COL_Table
-                // and COL_Bound_Column can be matched.
-                var newMandatoryColumns = m_Template.Views.FirstOrDefault(x => x.View_Template_FK == TemplateViewType.Mandatory)?.Columns.Where(x=>x.COL_Table=="SECTION").Select(x => GetUserColumn(x));
-                var requiredColumns = newMandatoryColumns.Where(x => x.COL_Table == "SECTION" && mandatoryFields.Any(a => a == x.COL_Bound_Column));
+                // The section columns of the template's MANDATORY view, each as its user column so
+                // that COL_Bound_Column can be matched.
+                var newMandatoryColumns = m_Template.Views.FirstOrDefault(x => x.Name == "MANDATORY")?.Columns.Where(x => x.BoundProperty?.ObjectName == "SECTION").Select(x => getUserColumn(x));
+                var requiredColumns = newMandatoryColumns.Where(x => mandatoryFields.Any(a => a == x.COL_Bound_Column));
                 // Order matters here. First every section column of the mandatory view is cleared,
                 // then the listed subset is set back to mandatory. Swapping the two calls would
                 // leave all of them optional.
@@ -105,7 +105,7 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 // For "CI", the columns of the OPTIONAL_MANDATORY view get their template's own
                 // COL_Mandatory setting back.
-                var optionalMandatoryColumns = m_Template.Views.FirstOrDefault(x => x.View_ID == "OPTIONAL_MANDATORY")?.Columns.Select(x => GetUserColumn(x));
+                var optionalMandatoryColumns = m_Template.Views.FirstOrDefault(x => x.Name == "OPTIONAL_MANDATORY")?.Columns.Select(x => getUserColumn(x));
                 SetMandatory(optionalMandatoryColumns, allColumns);
             }
             return true;

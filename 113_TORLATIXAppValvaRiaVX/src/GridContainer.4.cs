@@ -33,6 +33,7 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using ValvaRia.SharedResources;
+using Resources = ValvaRia.SharedResources.Resources;
 
 namespace TORLATIX.App.ValvaRia.VX
 {

@@ -52,6 +52,7 @@ using TORLATIX.ValvaRia.Control.Export;
 using TORLATIX.ValvaRia.Data.EF.CommonContext.EFQuery;
 using TORLATIX.ValvaRia.LOGIC.ObjectCodingOperations.ObjectPictureOperations;
 using TORLATIX.ValvaRia.Reporting.Base.Objects;
+using MessageDialogs = TORLATIX.Core.UI.MessageDialogs;
 
 namespace TORLATIX.App.ValvaRia.VX
 {
@@ -629,7 +630,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 this.ActiveControl = null;
                 // The warning is shown only if this grid holds changes. Without changes the answer
                 // is false, so nothing is saved.
-                if (ExecuteCancel(suppressWarningMessage: !grdEdit.DataModified, saveChangesValueIfNoWarningMessageIsShown: false) == true)
+                if (ExecuteCancel(suppressWarningMessage: !grdEdit.DataModified, saveChanges: false) == true)
                 {
                     this.ExecuteSave(false, true, true);
                 }

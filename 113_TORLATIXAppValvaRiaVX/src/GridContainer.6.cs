@@ -33,6 +33,7 @@ using TORLATIX.App.ValvaRia.VX.LOGIC.WebIntegration.JobGeoModels;
 using TORLATIX.App.ValvaRia.VX.LOGIC.WebIntegration.WebIntegration;
 using TORLATIX.WCDatabase.Logic.Export;
 using TORLATIX.ValvaRia.SetupScreen;
+using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.WebIntegration.DAL;
 using TORLATIX.ValvaRia.WebIntegration.DAL.RequestObjects.WebForm;
@@ -194,7 +195,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // for new observations.
             if (codeTypeInfo.HasValue && CoreLib.BitMaskTestAny(codeTypeInfo, 2L))
             {
-                this.SpreadMessage(TORLATIX.Core.Messages.MacroManager_Execute,
+                Messaging.SpreadMessage(this, TORLATIX.Core.Messages.MacroManager_Execute,
                                                                             TORLATIX.App.ValvaRia.VX.LOGIC.Macro.MacroConst.ExecuteMacroFrom.NewObservation);
             }
         }
@@ -521,7 +522,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 // owner.
                 if (inspection != null)
                 {                    
-                    (ParentForm is FormBase ? ParentForm : ParentForm.Owner).As<FormBase>().DoAutoScoring(inspection);
+                    ((ParentForm is FormBase ? ParentForm : ParentForm.Owner) as FormBase).DoAutoScoring(inspection);
                 }                
                 
             }
@@ -717,7 +718,7 @@ namespace TORLATIX.App.ValvaRia.VX
                         FunctionCall(this, parameters);
                     }
                     // Consume SWITCH statement for Macro execution
-                    this.SpreadMessage(TORLATIX.Core.Messages.MacroManager_Execute, deletedObjects, deletedObjects[0].GetType());
+                    Messaging.SpreadMessage(this, TORLATIX.Core.Messages.MacroManager_Execute, deletedObjects, deletedObjects[0].GetType());
 
                 }
             }

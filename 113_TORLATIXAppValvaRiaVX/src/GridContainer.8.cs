@@ -344,7 +344,7 @@ namespace TORLATIX.App.ValvaRia.VX
             }
 
             // The change is broadcast and committed even when neither value changed.
-            this.SpreadMessage(Messages.SectionChanged, section);
+            Messaging.SpreadMessage(this, Messages.SectionChanged, section);
             WCProject.CurrentProject.UserDatabase.Commit(inform: true, reorganize: false);
 
             return true;
@@ -433,7 +433,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 // its plain text, so the stored value stays unchanged.
                 if (value.StartsWith("{\\rtf"))
                 {
-                    string plainText = value.ToPlainText();
+                    string plainText = CoreLib.ToPlainText(value);
                     ValueList list = new ValueList();
                     list.ValueListItems.Add(value, plainText);
                     cell.ValueList = list;

@@ -100,6 +100,7 @@ namespace TORLATIX.ValvaRia
                 var list = c.CreateValueList();
                 if (list != null) gc.ValueList = list;
                 if (!color.IsEmpty) gc.Header.Appearance.BackColor = color;
+                c.HeaderColor = gc.Header.Appearance.BackColor;
                 c.SetMandatory();
             }
         }

@@ -39,7 +39,7 @@ namespace TORLATIX.ValvaRia
         /// <summary>The lookup of a column whose values come from a list (COL_DataSource), else null.</summary>
         public GridColumnLookUp GridColLookUp { get; }
 
-        public bool Mandatory { get; set; }
+        public bool? Mandatory { get; set; }
 
         public object ValueOriginal { get; private set; }
 
@@ -72,13 +72,19 @@ namespace TORLATIX.ValvaRia
         public void SetMandatory()
         {
             if (GridCol == null) return;
-            GridCol.Header.Appearance.FontData.Bold = Mandatory ? DefaultableBoolean.True : DefaultableBoolean.Default;
+            GridCol.Header.Appearance.FontData.Bold = Mandatory == true ? DefaultableBoolean.True : DefaultableBoolean.Default;
         }
 
-        public void SetHeaderColor(Color color)
+        /// <summary>Colours the header "r;g;b" (a blinking mark); null gives it its own colour back.</summary>
+        public void SetHeaderColor(string color)
         {
-            if (GridCol != null) GridCol.Header.Appearance.BackColor = color;
+            if (GridCol == null) return;
+            var rgb = color?.Split(';').Select(int.Parse).ToArray();
+            GridCol.Header.Appearance.BackColor = rgb == null ? HeaderColor : Color.FromArgb(rgb[0], rgb[1], rgb[2]);
         }
+
+        /// <summary>The header colour the view gave the column.</summary>
+        internal Color HeaderColor { get; set; }
 
         /// <summary>Takes the template's default (COL_Default) as the new value where it has one.</summary>
         public void ApplyDefaultValuesFromTemplateIfNotNull()

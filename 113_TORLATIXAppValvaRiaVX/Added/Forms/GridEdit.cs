@@ -96,7 +96,7 @@ namespace TORLATIX.ValvaRia
 
         /// <summary>The captions of the visible mandatory columns that have no value.</summary>
         public IEnumerable<string> GetMissingMandatoryFields() =>
-            AllColumns.Where(c => c.Mandatory && c.IsEmpty && !(c.GridCol?.Hidden ?? false)).Select(c => c.Caption).ToList();
+            AllColumns.Where(c => c.Mandatory == true && c.IsEmpty && !(c.GridCol?.Hidden ?? false)).Select(c => c.Caption).ToList();
 
         /// <summary>Saves the typed values into the record and the database; false when BeforeSave cancelled.</summary>
         public bool UpdateData()
