@@ -7,6 +7,7 @@ using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
 using Infragistics.Win.UltraWinGrid;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -23,6 +23,7 @@ using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using TORLATIX.ValvaRia.Standards;
 using static TORLATIX.ValvaRia.Standards.CatalogHelper;
+using CodeTypeFlag = TORLATIX.ValvaRia.Standards.CodeTypeFlag;
 using TORLATIX.ValvaRia.Template;
 using System.IO;
 using System.IO.Compression;

@@ -3,6 +3,7 @@ using TORLATIX.Core.Logs;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia;
 using static TORLATIX.ValvaRia.WCProject;
 using System;
 using System.Collections.Generic;

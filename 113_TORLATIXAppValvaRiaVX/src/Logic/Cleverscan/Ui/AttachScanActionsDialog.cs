@@ -81,7 +81,7 @@ internal class AttachScanActionsDialog : DialogBase
 	private void FinishWithResult(AttachScanDialogResult result)
 	{
 		// The first result wins; any later call only closes the form again.
-		if (_result == AttachScanDialogResult.Undefined)
+		if (_result == AttachScanDialogResult.Unknown)
 			_result = result;
 		Close();
 	}
@@ -92,7 +92,7 @@ internal class AttachScanActionsDialog : DialogBase
 		UnsubscribeFromEvents();
 		// Closing by the title bar or Escape never reaches FinishWithResult, so an unset result
 		// becomes Cancelled here.
-		if (_result == AttachScanDialogResult.Undefined) _result = AttachScanDialogResult.Cancelled;
+		if (_result == AttachScanDialogResult.Unknown) _result = AttachScanDialogResult.Cancelled;
 	}
 
 	protected override void Dispose(bool disposing)
