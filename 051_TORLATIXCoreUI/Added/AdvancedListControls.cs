@@ -137,6 +137,27 @@ namespace TORLATIX.Core.UI
             set { SelectedIndex = FindStringExact(value ?? string.Empty); }
         }
 
+        /// <summary>Unchecks every item.</summary>
+        public void UncheckAllItems()
+        {
+            foreach (int i in CheckedIndices.Cast<int>().ToList())
+                SetItemChecked(i, false);
+        }
+
+        /// <summary>Checks the item whose value (ValueMember, else an AdvancedItem's Value) is the given key (a Guid or its text).</summary>
+        public void CheckItemGuid(object key)
+        {
+            if (key == null || key is DBNull)
+                return;
+            for (int i = 0; i < Items.Count; i++)
+            {
+                var itemValue = !string.IsNullOrEmpty(ValueMember) ? FilterItemOnProperty(Items[i], ValueMember)
+                    : Items[i] is AdvancedItem advanced ? advanced.Value : Items[i];
+                if (Equals(itemValue, key) || (itemValue != null && string.Equals(itemValue.ToString(), key.ToString(), StringComparison.OrdinalIgnoreCase)))
+                    SetItemChecked(i, true);
+            }
+        }
+
         /// <summary>
         /// The user cannot change check states.
         /// </summary>

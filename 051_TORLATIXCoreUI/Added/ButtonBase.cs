@@ -21,6 +21,11 @@ namespace TORLATIX.Core.UI
             DeleteButton,
             OpenButton,
             NoButton,
+            Undefined = Unknown,
+            ok = OkButton,
+            Yes = OkButton,
+            Confirm = OkButton,
+            close = CancelButton,
         }
 
         private const string CLASS_NAME = "TORLATIX.Core.UI.ButtonBase";

@@ -37,6 +37,51 @@ namespace TORLATIX.Core.UI
             set { Text = value; }
         }
 
+        private bool _movingEnabled;
+        private Point _moveStart;
+
+        /// <summary>
+        /// The dialog can be moved by dragging its content or button bar with the left mouse button.
+        /// </summary>
+        public bool MovingEnabled
+        {
+            get { return _movingEnabled; }
+            set
+            {
+                if (_movingEnabled == value)
+                    return;
+                _movingEnabled = value;
+                foreach (var part in new Control[] { this, panelContent, panelBottom })
+                {
+                    if (value)
+                    {
+                        part.MouseDown += OnMoveMouseDown;
+                        part.MouseMove += OnMoveMouseMove;
+                    }
+                    else
+                    {
+                        part.MouseDown -= OnMoveMouseDown;
+                        part.MouseMove -= OnMoveMouseMove;
+                    }
+                }
+            }
+        }
+
+        private void OnMoveMouseDown(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+                _moveStart = Cursor.Position;
+        }
+
+        private void OnMoveMouseMove(object sender, MouseEventArgs e)
+        {
+            if (e.Button != MouseButtons.Left)
+                return;
+            var now = Cursor.Position;
+            Location = new Point(Location.X + now.X - _moveStart.X, Location.Y + now.Y - _moveStart.Y);
+            _moveStart = now;
+        }
+
         /// <summary>
         /// Hides (true) or shows (false) the Delete, Help, Open file and Save buttons, leaving OK and Cancel.
         /// </summary>

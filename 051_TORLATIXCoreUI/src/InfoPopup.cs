@@ -16,7 +16,8 @@ namespace TORLATIX.Core.UI
         {
             Info,
             Warning,
-            Error
+            Error,
+            Simple
         }
 
         UltraDesktopAlertWindowInfo _windowHandle;
@@ -68,6 +69,9 @@ namespace TORLATIX.Core.UI
                     break;
                 case Type.Error:
                     _window.Appearance.Image = SystemIcons.Error.ToBitmap();
+                    break;
+                case Type.Simple:
+                    _window.Appearance.Image = null;
                     break;
                 // Catches values cast outside the enum and falls back to the warning icon.
                 default:

@@ -13,6 +13,12 @@ namespace TORLATIX.Core
     /// </summary>
     public partial class clsCore
     {
+        /// <summary>The version of the operating system the program runs on.</summary>
+        public static Version GetWindowsVersion()
+        {
+            return Environment.OSVersion.Version;
+        }
+
         public enum enmClassTypes : uint
         {
             ActiveListener = (uint)CoreLib.enmClassTypes.CommNetwork,

@@ -868,7 +868,13 @@ namespace TORLATIX.Core
         ClockPositionChanged = 2283,
         DataEntityJustInsertedInMemory = 2284,
         WCProjectReceveidUpdatedData = 2285,
-        EditorObjectCreated = 2286
+        EditorObjectCreated = 2286,
+        clsCore_VideoPlaybackStarted = PlaybackVideoStarted,
+        clsCore_VideoPlaybackPaused = PlaybackVideoPaused,
+        clsCore_VideoPlaybackResumed = PlaybackVideoResumed,
+        clsCore_VideoPlaybackStopped = PlaybackVideoStopped,
+        OBSERVATION_MEDIA_ATTACHED_SCAN_DATA = 2287,
+        VIDEO_COPIED_ATTACH_SCAN_VIDEO = 2288
     }
 
      #endregion
@@ -1007,6 +1013,11 @@ namespace TORLATIX.Core
         HighValue = None,
         AlwaysWeb = None,
         UpdateLocal = SaveLocal,
+        Local = SaveLocal,
+        CTRL_PLAINTEXT = None,
+        CTRL_WCSHIFT = None,
+        CTRL_COLOR_STANDARD = None,
+        CTRL_COLOR_TABLE = None,
         ValueTypeRemoteConfigurableSaveLocal = SaveLocal,
         #endregion
 
@@ -1032,6 +1043,7 @@ namespace TORLATIX.Core
         AllUser = ProgramKey,
         User = BothKey,
         HideThis_doNotSetToOtherPerson = BothKey,
+        UserSetting = BothKey,
         #endregion
 
         #region internal variables

@@ -168,6 +168,7 @@ namespace Infragistics.Win.UltraWinDock
         public void ToggleDockState()
         {
             DockedState = DockedState == DockedState.Docked ? DockedState.Floating : DockedState.Docked;
+            MoveForDockedState();
             Manager?.OnToggleDockState(this);
         }
     }

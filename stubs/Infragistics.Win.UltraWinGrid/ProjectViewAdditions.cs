@@ -187,3 +187,18 @@ namespace Infragistics.Win.UltraWinGrid
         public EditAreaDisplayStyle EditAreaDisplayStyle { get; set; }
     }
 }
+
+namespace Infragistics.Win.UltraWinGrid
+{
+    public partial class UltraGridCell
+    {
+        /// <summary>How the cell looks while its row is selected (over the band's selected row appearance).</summary>
+        public Appearance SelectedAppearance { get; set; } = new Appearance();
+    }
+
+    public partial class UltraGridRow
+    {
+        /// <summary>Whether the row is not shown: hidden itself or filtered out.</summary>
+        public bool HiddenResolved => Hidden || IsFilteredOut;
+    }
+}

@@ -284,6 +284,8 @@ namespace Infragistics.Win.UltraWinGrid
             var selected = DisplayLayout.Bands[0].Override.SelectedRowAppearance;
             if (!selected.BackColor.IsEmpty) e.CellStyle.SelectionBackColor = selected.BackColor;
             if (!selected.ForeColor.IsEmpty) e.CellStyle.SelectionForeColor = selected.ForeColor;
+            if (!cell.SelectedAppearance.BackColor.IsEmpty) e.CellStyle.SelectionBackColor = cell.SelectedAppearance.BackColor;
+            if (!cell.SelectedAppearance.ForeColor.IsEmpty) e.CellStyle.SelectionForeColor = cell.SelectedAppearance.ForeColor;
         }
 
         private void OnCellToolTipTextNeeded(object sender, DataGridViewCellToolTipTextNeededEventArgs e)

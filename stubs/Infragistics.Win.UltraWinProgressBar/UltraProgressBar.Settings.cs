@@ -7,3 +7,14 @@ namespace Infragistics.Win.UltraWinProgressBar
         public UIElementBorderStyle BorderStyle { get; set; }
     }
 }
+
+namespace Infragistics.Win.UltraWinProgressBar
+{
+    public partial class UltraProgressBar
+    {
+        /// <summary>Whether the percentage is written on the bar (the WinForms bar writes none).</summary>
+        public bool TextVisible { get; set; } = true;
+
+        public DefaultableBoolean UseFlatMode { get; set; }
+    }
+}

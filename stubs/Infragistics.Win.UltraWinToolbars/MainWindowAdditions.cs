@@ -81,3 +81,16 @@ namespace Infragistics.Win.UltraWinToolbars
         public int InitialResizeAreaExtent { get; set; }
     }
 }
+
+namespace Infragistics.Win.UltraWinToolbars
+{
+    public partial class StateButtonTool
+    {
+        /// <summary>Unchecks the tool without raising its click (as InitializeChecked does).</summary>
+        public void ResetChecked()
+        {
+            InitializeChecked(false);
+            ToolbarsManager?.MarkChanged();
+        }
+    }
+}

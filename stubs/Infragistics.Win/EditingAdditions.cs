@@ -104,3 +104,14 @@ namespace Infragistics.Win
         }
     }
 }
+
+namespace Infragistics.Win
+{
+    public partial class ButtonUIElement : IDisposable
+    {
+        /// <summary>The element holds no resources; a control showing it drops it when its creation filter is taken away.</summary>
+        public void Dispose()
+        {
+        }
+    }
+}

@@ -167,6 +167,7 @@ namespace TORLATIX.Core.Logs
         eStandardImportEngine,
         reporting,
         Win_CommonBase,
-        TORLATIX_ValvaRia_WebIntegration_WebPublish_DownloadManager
+        TORLATIX_ValvaRia_WebIntegration_WebPublish_DownloadManager,
+        UI_ProjectView
     }
 }

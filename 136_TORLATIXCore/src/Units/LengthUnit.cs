@@ -21,6 +21,9 @@ namespace TORLATIX.Core.Units
 
     public static class LengthUnitHelpers
     {
+        /// <summary>The unit taken where none is given (as TryParse answers for no text).</summary>
+        public static LengthUnit DefaultLengthUnit => LengthUnit.Meter;
+
         private static Dictionary<string, LengthUnit> StringToUnitDictionary = new Dictionary<string, LengthUnit>
         {
             { "m", LengthUnit.Meter },
