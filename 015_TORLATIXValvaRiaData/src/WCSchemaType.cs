@@ -22,6 +22,8 @@ namespace TORLATIX.ValvaRia.Data
         LOG = 128,
         Project = 256,
         Unmanaged = 512,
+        /// <summary>A tree level whose rows come from the tree's source object (its method names them).</summary>
+        SourceObject = 1024,
 
         User = WCUSER, WCUser = WCUSER, ValvaRiaUser = WCUSER, UserDb = WCUSER, UserSchema = WCUSER,
         Meta = WCMETA, METADB = WCMETA, MetaDb = WCMETA,

@@ -862,7 +862,7 @@ namespace TORLATIX.ValvaRia.Standards
         /// and the implementation is intended to be "abstracted away" via fetch methods defined in the passed interface value
         /// </param>
         /// <returns>Observation text</returns>
-        public string GenerateObservationText(string opCode, object obsRecord, IObservationTextDataProvider dataProvider)
+        public string GenerateObservationText(string opCode, object obsRecord, IObservationTextDataProvider dataProvider = null)
         {
             string result = "";
             if (obsRecord == null)

@@ -43,5 +43,8 @@ namespace TORLATIX.ValvaRia.Standards
         OutgoingType = 0x00010000,
 
         ScanType = 0x00020000,
+
+        /// <summary>A code that opens a game (HADDMS: BLOS observations follow it); a free bit, no catalog here sets it.</summary>
+        IsGame = 0x00040000,
     }
 }

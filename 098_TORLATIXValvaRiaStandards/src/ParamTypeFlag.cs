@@ -80,6 +80,11 @@ namespace TORLATIX.ValvaRia.Standards
 
         PA_CrackWidth = 0x200000000,
 
-        PA_JointDisplaced = 0x400000000
+        PA_JointDisplaced = 0x400000000,
+
+        /// <summary>A parameter that may stand twice in PARAMX (CD box IDs 13-14); two free bits.</summary>
+        FilterExtra_1 = 0x800000000,
+
+        FilterExtra_2 = 0x1000000000
     }
 }

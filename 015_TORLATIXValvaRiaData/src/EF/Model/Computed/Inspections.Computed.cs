@@ -26,4 +26,47 @@ namespace TORLATIX.ValvaRia.Data.EF
         public bool V_OBS_Scan { get; set; } public bool V_OBS_LaserScan { get; set; } public bool V_OBS_CleverScan { get; set; }
         public bool V_OBS_SonarScan { get; set; } public bool V_OBS_TallaDor { get; set; } public bool V_OBS_OpenContDefect { get; set; }
     }
+
+    // Virtual columns read from the stored text columns: the manhole inspection's clock references
+    // as numbers (a text that is no number reads 0, no north direction null), the observation
+    // point's coordinates from its shape (POINT (x y [z]); none when there is no point).
+    public partial class NODINSP
+    {
+        public int V_INS_LongSideRef => int.TryParse(INS_LongsideRef, out int value) ? value : 0;
+        public int V_INS_RadialRef => int.TryParse(INS_RadialRef, out int value) ? value : 0;
+        public int? V_INS_NorthDirection => int.TryParse(INS_NorthRef, out int value) ? value : (int?)null;
+    }
+
+    // An inspection coded by the AI; set when the AI's results are loaded, not stored.
+    public partial class SECINSP { public bool V_INS_AI { get; set; } }
+
+    public partial class SECOBS
+    {
+        public decimal? V_OBS_Shape_WKT_X => ShapePoint.Coordinate(OBS_Shape_WKT, 0);
+        public decimal? V_OBS_Shape_WKT_Y => ShapePoint.Coordinate(OBS_Shape_WKT, 1);
+        public decimal? V_OBS_Shape_WKT_Z => ShapePoint.Coordinate(OBS_Shape_WKT, 2);
+    }
+
+    public partial class NODOBS
+    {
+        public decimal? V_OBS_Shape_WKT_X => ShapePoint.Coordinate(OBS_Shape_WKT, 0);
+        public decimal? V_OBS_Shape_WKT_Y => ShapePoint.Coordinate(OBS_Shape_WKT, 1);
+        public decimal? V_OBS_Shape_WKT_Z => ShapePoint.Coordinate(OBS_Shape_WKT, 2);
+    }
+
+    internal static class ShapePoint
+    {
+        /// <summary>The index-th coordinate of a WKT point ("POINT (x y)", "POINT Z (x y z)"), or null.</summary>
+        internal static decimal? Coordinate(string wkt, int index)
+        {
+            if (string.IsNullOrWhiteSpace(wkt) || !wkt.TrimStart().StartsWith("POINT", System.StringComparison.OrdinalIgnoreCase))
+                return null;
+            int open = wkt.IndexOf('('), close = wkt.IndexOf(')');
+            if (open < 0 || close < open)
+                return null;
+            string[] parts = wkt.Substring(open + 1, close - open - 1).Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries);
+            return index < parts.Length && decimal.TryParse(parts[index], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out decimal value)
+                ? value : (decimal?)null;
+        }
+    }
 }
