@@ -76,7 +76,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
 		private static Color _invalidColor = Color.FromArgb(255, 128, 128);
 
-		private Infragistics.Win.ToolTip m_ttGridWorkOrders;
+		private System.Windows.Forms.ToolTip m_ttGridWorkOrders;
 
 		private DataRow m_singleMethodToBeDropped;
 
@@ -1226,7 +1226,7 @@ namespace TORLATIX.App.ValvaRia.VX
 				m_singleMethodToBeDropped = dataRow;
 				if (m_ttGridWorkOrders == null)
 				{
-					m_ttGridWorkOrders = new Infragistics.Win.ToolTip(GridWorkOrders);
+					m_ttGridWorkOrders = new System.Windows.Forms.ToolTip();
 				}
 				JOBVAR jOBVAR = cboJobVariant.SelectedItem as JOBVAR;
 				string text = "";
@@ -1236,7 +1236,7 @@ namespace TORLATIX.App.ValvaRia.VX
 				}
 				// The tooltip text wraps at 95% of the grid width, for example 380 px for a 400 px
 				// grid.
-				m_ttGridWorkOrders.ToolTipText = Super.ToolTipLineBreak(Translation.Tip("TORLATIX.App.ValvaRia.VX.PanelForWorkOrderPositions", "GridWorkOrders_CreateJobGeneralMethods", "Drag & drop method \"{0}\" here, will apply it on the whole work order job \"{1}\" instead of the current object only", dataRow.Field<string>("SM_Key"), text), GridWorkOrders.Font, (int)((float)GridWorkOrders.Width * 0.95f));
+				m_ttGridWorkOrders.SetToolTip(GridWorkOrders, Super.ToolTipLineBreak(Translation.Tip("TORLATIX.App.ValvaRia.VX.PanelForWorkOrderPositions", "GridWorkOrders_CreateJobGeneralMethods", "Drag & drop method \"{0}\" here, will apply it on the whole work order job \"{1}\" instead of the current object only", dataRow.Field<string>("SM_Key"), text), GridWorkOrders.Font, (int)((float)GridWorkOrders.Width * 0.95f)));
 			}
 		}
 
@@ -1265,7 +1265,7 @@ namespace TORLATIX.App.ValvaRia.VX
 			{
 				// The tooltip exists only after an accepted DragEnter, and that is the only time
 				// Effect is not None.
-				m_ttGridWorkOrders.Show();
+				m_ttGridWorkOrders.Show(m_ttGridWorkOrders.GetToolTip(GridWorkOrders), GridWorkOrders, GridWorkOrders.PointToClient(Cursor.Position));
 			}
 		}
 

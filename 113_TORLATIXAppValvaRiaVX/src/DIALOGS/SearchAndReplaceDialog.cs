@@ -555,7 +555,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
 			this.cmdSave.Enabled = false;
 			this.cmdOk.Visible = false;
 			this.cmdCancel.Visible = false;
-			PermissionExtensionsUI.ExecuteIfHasPermission(TORLATIXCommon.Application.CurrentUser, PermissionType.Edit, () =>
+			TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.ExecuteIfHasPermission(TORLATIXCommon.Application.CurrentUser, PermissionType.Edit, () =>
 			{
 				var replacements = m_searchAndReplaceModel.GetReplacementsToExecute();
 
