@@ -652,7 +652,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     msg2 = Translation.Msg(CLASS_NAME, "MsgFileSaveNC1", "Cannot connect to [{0}]. Catalog not saved!", new Object[] { targetDbConnector.ToString() });
                     // Only the LEFT_CHECKmask result counts as a successful connection. Any other
                     // result shows the "cannot connect" message and saves nothing.
-                    if (targetDbConnector.TryConnect(false, 5, true, ConnectionControl.ConNone) == CheckStateType.LEFT_CHECKmask)
+                    if (targetDbConnector.TryConnect(false, 5, true) == CheckStateType.Succeeded)
                     {
                         Cursor.Current = Cursors.WaitCursor;
                         MetaDatabase targetMetaDb = new MetaDatabase(
@@ -689,7 +689,7 @@ namespace TORLATIX.App.ValvaRia.VX
                             dlg.radioOther.Checked = true;
                             // Time stamps are ignored by default only when the catalog was loaded
                             // from an XML file.
-                            dlg.checkIgnoreTimeStamps.Checked = (catalogEditor.LoadedFrom == LoadSource.XML_FILE);
+                            dlg.checkIgnoreTimeStamps.Checked = (catalogEditor.LoadedFrom == 2);
                             if (dlg.ShowDialog(ShowMode.DATABASE, PresetMode.NONE, TORLATIXCommon.Application.Configuration) == DialogResult.OK)
                             {
                                 if (dlg.radioOther.Checked)
@@ -700,7 +700,7 @@ namespace TORLATIX.App.ValvaRia.VX
                                         DataConnectorUI dbConnector = new DataConnectorUI(dlg.ExportCatalogInfo);
                                         msg2 = Translation.Msg(CLASS_NAME, "MsgFileSaveNC2", "Cannot connect to [{0}]. Catalog not saved!", new Object[] { dbConnector.ToString() });
                                         msg3 = Translation.Msg(CLASS_NAME, "MsgFileSaveInvalid", "Invalid connection info [{0}]. Catalog not saved!", new Object[] { dlg.ExportCatalogInfo.ToString() });
-                                        if (dbConnector.TryConnect(false, 5, true, ConnectionControl.ConNone) == CheckStateType.LEFT_CHECKmask)
+                                        if (dbConnector.TryConnect(false, 5, true) == CheckStateType.Succeeded)
                                         {
                                             Cursor.Current = Cursors.WaitCursor;
                                             MetaDatabase targetMetaDb = new MetaDatabase(
@@ -862,7 +862,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 {
                     dlg.ExportCatalogInfo = null;
                     dlg.CatalogPath = m_catalogPath;
-                    dlg.checkIgnoreTimeStamps.Checked = (catalogEditor.LoadedFrom == LoadSource.XML_FILE);
+                    dlg.checkIgnoreTimeStamps.Checked = (catalogEditor.LoadedFrom == 2);
                     if (dlg.ShowDialog(ShowMode.DATABASE, PresetMode.NONE, TORLATIXCommon.Application.Configuration) == DialogResult.OK)
                     {
                         if (dlg.radioOther.Checked)
@@ -871,7 +871,7 @@ namespace TORLATIX.App.ValvaRia.VX
                             if (ConnectionInfo.IsValid(dlg.ExportCatalogInfo))
                             {
                                 DataConnectorUI dbConnector = new DataConnectorUI(dlg.ExportCatalogInfo);
-                                if (dbConnector.TryConnect(false, 5, true, ConnectionControl.ConNone) == CheckStateType.LEFT_CHECKmask)
+                                if (dbConnector.TryConnect(false, 5, true) == CheckStateType.Succeeded)
                                 {
                                     Cursor.Current = Cursors.WaitCursor;
                                     MetaDatabase targetMetaDb = new MetaDatabase(
@@ -2404,7 +2404,7 @@ namespace TORLATIX.App.ValvaRia.VX
             this.catalogEditor.Dock = DockStyle.Fill;
             this.catalogEditor.EditorText = "Work order method editor";
             this.catalogEditor.LoadedCatalogInfo = null;
-            this.catalogEditor.LoadedFrom = LoadSource.UNKNOWN;
+            this.catalogEditor.LoadedFrom = 0;
             this.catalogEditor.Location = new Point(0, 63);
             this.catalogEditor.Margin = new Padding(0);
             this.catalogEditor.MemoPath = "C:\\Users\\Public\\Documents\\TORLATIX\\Common\\Memos";

@@ -48,6 +48,7 @@ namespace TORLATIX.ValvaRia.CONTENT_EDITORS
         {
             public void HideColumn(string name) { if (Columns.Contains(name)) Columns[name].Visible = false; }
             public void ShowColumn(string name) { if (Columns.Contains(name)) Columns[name].Visible = true; }
+            public void ChangeHeaderText(string name, string caption) { if (Columns.Contains(name)) Columns[name].HeaderText = caption; }
         }
 
         private const string CLASS_NAME = "TORLATIX.ValvaRia.CONTENT_EDITORS.BaseCatalogEditor";

@@ -142,12 +142,12 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
         }
     }
 
-    public static class AdvancedItemListExtensions
+    public static class ListCloneExtensions
     {
         /// <summary>A copy of the list (the same items), so a column's entries can change without touching the source list.</summary>
-        public static List<AdvancedItem> Clone(this List<AdvancedItem> items)
+        public static List<T> Clone<T>(this List<T> items)
         {
-            return items == null ? null : new List<AdvancedItem>(items);
+            return items == null ? null : new List<T>(items);
         }
     }
 }

@@ -467,7 +467,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
             // Reset order: tree and selection first, then the editors' leaving state is cleared,
             // then the data is cleared. The editors are cleared only after the current rows are
             // dropped.
-            LoadedFrom = LoadedFromDepth.None;
+            LoadedFrom = 0;
 
             methodTree.ClearTree();
             TreeButtonHandler(0);

@@ -1,3 +1,5 @@
+using RehabSubGroups = TORLATIX.ValvaRia.Database.MetaDatabase.RehabSubGroups;
+
 namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
 {
   using TORLATIX.App.ValvaRia.VX;

@@ -29,6 +29,8 @@ using TORLATIX.ValvaRia.Data.EF;
 using DataTable = System.Data.DataTable;
 using DataRow = System.Data.DataRow;
 
+using RehabSubGroups = TORLATIX.ValvaRia.Database.MetaDatabase.RehabSubGroups;
+
 namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
 {
     public partial class RehabCatalogEditor : UserControl

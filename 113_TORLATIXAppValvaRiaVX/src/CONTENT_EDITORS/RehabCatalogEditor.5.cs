@@ -98,7 +98,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS {
 				// return value.
 				SaveTable<TORLATIX.ValvaRia.Business.MetaLog>(targetDatabase, ValvaRiaData.TT.METALOG, "L_", "FindMetaLogByPK", null); // System defined table, will be saved all the time...
 				ShowProgress("", -1);
-				OnDirty?.Invoke(this, DirtyType.SAVED);
+				OnDirty?.Invoke(this, 0);
 			}
 			return (errCode == 0);
 		}

@@ -37,6 +37,8 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
+using RehabSubGroups = TORLATIX.ValvaRia.Database.MetaDatabase.RehabSubGroups;
+
 namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
 {
     public partial class RehabCatalogEditor : UserControl
@@ -263,7 +265,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
         /// </summary>
         private void tabMain_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (CatalogBase != null && LoadedFrom != TORLATIX_CONTENT_EDITOR_FROM.NONE)
+            if (CatalogBase != null && LoadedFrom != 0)
             {
                 // Each editor's columns are set up only once, guarded by its flag. The attribute
                 // checklists are rebuilt only after the single-method setup or when
@@ -377,7 +379,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
 
         private void tabCatalog_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (CatalogBase != null && LoadedFrom != TORLATIX_CONTENT_EDITOR_FROM.NONE)
+            if (CatalogBase != null && LoadedFrom != 0)
             {
                 switch (tabCatalog.SelectedIndex)
                 {

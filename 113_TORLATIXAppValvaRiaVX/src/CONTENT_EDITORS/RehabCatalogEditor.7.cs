@@ -17,6 +17,8 @@ using TORLATIX.ValvaRia.UI;
 
 using RehabOpCodes = TORLATIX.ValvaRia.Database.MetaDatabase.RehabOpCodes;
 
+using RehabSubGroups = TORLATIX.ValvaRia.Database.MetaDatabase.RehabSubGroups;
+
 namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
 {
 	public partial class RehabCatalogEditor : UserControl
