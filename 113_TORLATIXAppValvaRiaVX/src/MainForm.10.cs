@@ -241,7 +241,7 @@ namespace TORLATIX.App.ValvaRia.VX {
 
             var message = Translation.Txt("TORLATIX.App.ValvaRia.VX.MainForm", "NodeShapeUpdateMessage", "Point node items will be converted to Multipoint.  This may stop other important features in ValvaRia VX from working in versions prior to v15.0.  Would you like to proceed?");
             var title = Translation.Txt("TORLATIX.App.ValvaRia.VX.MainForm", "NodeShapeUpdateCaption", "Point node conversion");
-            if (MessageDialogs.VXMessageBox.Show(message, title, MessageBoxButtons.OKCancel) != DialogResult.OK) {
+            if (TORLATIX.Core.UI.MessageDialogs.VXMessageBox.Show(message, title, MessageBoxButtons.OKCancel) != DialogResult.OK) {
                 return false;
             }
 

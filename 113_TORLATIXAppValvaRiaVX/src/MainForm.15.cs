@@ -122,7 +122,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
         private void RunFunction_MacroManager()
         {
-            TORLATIX.ValvaRia.UI.PermissionExtensionsUI.ExecuteIfHasPermission(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser, PermissionType.ExecuteMacroManager, new System.Action(() =>
+            TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.ExecuteIfHasPermission(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser, PermissionType.ExecuteMacroManager, new System.Action(() =>
             {
                 var macroFilePath = VX.LOGIC.Macro.MacroManagerDataService.GetDefaultMacroFile();
                 // A missing macro file opens the dialog on an empty document. The file is written

@@ -509,14 +509,14 @@ namespace TORLATIX.App.ValvaRia.VX
                     // Usage is recorded before the permission check, so it is counted even when
                     // access is denied. The rehab and thesaurus editors below have no permission
                     // check.
-                    PermissionExtensionsUI.ExecuteIfHasPermission(TORLATIXCommon.Application.CurrentUser, TORLATIX.ValvaRia.Business.Permissions.PermissionType.TemplateEditor, RunFunction_TemplateEditor, true);
+                    TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.ExecuteIfHasPermission(TORLATIXCommon.Application.CurrentUser, TORLATIX.ValvaRia.Business.Permissions.PermissionType.TemplateEditor, RunFunction_TemplateEditor, true);
                     break;
                 }
 
                 case UISettings.RegisteredKeyActions.RunFunctionCatalogEditor:
                 {
                     VXMonitoringGateway.UseModule(Module.Menu__Program____Catalogue_Editor_Pipes);
-                    PermissionExtensionsUI.ExecuteIfHasPermission(TORLATIXCommon.Application.CurrentUser, TORLATIX.ValvaRia.Business.Permissions.PermissionType.CatalogueEditor_Pipes, RunFunction_CatalogEditor, true);
+                    TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.ExecuteIfHasPermission(TORLATIXCommon.Application.CurrentUser, TORLATIX.ValvaRia.Business.Permissions.PermissionType.CatalogueEditor_Pipes, RunFunction_CatalogEditor, true);
                     break;
                 }
 

@@ -506,7 +506,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
         public void RunFunction_MergeProjects()
         {
-            TORLATIX.ValvaRia.UI.PermissionExtensionsUI.ExecuteIfHasPermission(TORLATIXCommon.Application.CurrentUser, TORLATIX.ValvaRia.Business.Permissions.PermissionType.MERGE_PROJECTS, () =>
+            TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.ExecuteIfHasPermission(TORLATIXCommon.Application.CurrentUser, TORLATIX.ValvaRia.Business.Permissions.PermissionType.MERGE_PROJECTS, () =>
             {
                 // This is true only when a project is open and its NAS sync is active. With sync
                 // inactive, the project stays open and the filtered export below may run.

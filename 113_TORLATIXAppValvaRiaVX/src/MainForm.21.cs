@@ -188,7 +188,7 @@ namespace TORLATIX.App.ValvaRia.VX
 					// MON_STAT
 					VXMonitoringGateway.UseModule(Module.STAT_Statistics_DocCenter);
 
-					whenLicenseAllows(Modules.MODULE___ANALYTICS_OVERVIEW, () =>
+					whenLicenseAllows(Modules.Statistics, () =>
 					{
 						RunFunction_DocCenter(true);
 					});
@@ -263,7 +263,7 @@ namespace TORLATIX.App.ValvaRia.VX
 					// MON_STAT
 					VXMonitoringGateway.UseModule(Module.PLUGIN_TALLADOR);
 
-					whenLicenseAllows(Modules.MODULE___TALLADOR, () =>
+					whenLicenseAllows(Modules.TallaDor, () =>
 					{
 						// open tallador
 						// collect initialize data
@@ -375,7 +375,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
 				case "DRONE_IMPORT":
 
-					TORLATIX.ValvaRia.UI.PermissionExtensionsUI.ExecuteIfHasPermission(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser, TORLATIX.ValvaRia.Business.Permissions.PermissionType.Importer,
+					TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.ExecuteIfHasPermission(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser, TORLATIX.ValvaRia.Business.Permissions.PermissionType.Importer,
 					() =>
 					{
 						using (var dialog = new DroneImporterWizard())
@@ -400,7 +400,7 @@ namespace TORLATIX.App.ValvaRia.VX
 					// MON_STAT
 					VXMonitoringGateway.UseModule(Module.DX_IMPORT);
 
-					TORLATIX.ValvaRia.UI.PermissionExtensionsUI.ExecuteIfHasPermission(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser, TORLATIX.ValvaRia.Business.Permissions.PermissionType.Importer,
+					TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.ExecuteIfHasPermission(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser, TORLATIX.ValvaRia.Business.Permissions.PermissionType.Importer,
 						() =>
 						{
 							// call import data exchange function
@@ -455,7 +455,7 @@ namespace TORLATIX.App.ValvaRia.VX
 					// MON_STAT
 					VXMonitoringGateway.UseModule(Module.DX_IMPORT_SHAPE);
 
-					TORLATIX.ValvaRia.UI.PermissionExtensionsUI.ExecuteIfHasPermission(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser,
+					TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.ExecuteIfHasPermission(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser,
 						PermissionType.Create,
 						() =>
 						{
@@ -482,7 +482,7 @@ namespace TORLATIX.App.ValvaRia.VX
 					// MON_STAT
 					VXMonitoringGateway.UseModule(Module.DX_IMPORT_FROM_GDB);
 
-					TORLATIX.ValvaRia.UI.PermissionExtensionsUI.ExecuteIfHasPermission(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser,
+					TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.ExecuteIfHasPermission(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser,
 						PermissionType.Create,
 						() =>
 						{
@@ -530,20 +530,20 @@ namespace TORLATIX.App.ValvaRia.VX
 
 						// These are the defaults when no setting is stored. Only CreateLocalCopy
 						// starts checked; the other four start unchecked.
-						copyDialog.CheckCopyInspectionData = Application.Configuration.GetFirstBool("ProjectExport", "CopyInspectionData", false);
-						copyDialog.CheckCopyMedia = Application.Configuration.GetFirstBool("ProjectExport", "CopyMedia", false);
-						copyDialog.CheckAddToProjectList = Application.Configuration.GetFirstBool("ProjectExport", "AddToProjectList", false);
-						copyDialog.CheckIncludeAllDocuments = Application.Configuration.GetFirstBool("ProjectExport", "IncludeAllDocuments", false);
-						copyDialog.CheckCreateLocalCopy = Application.Configuration.GetFirstBool("ProjectExport", "CreateLocalCopy", true);
+						copyDialog.CheckCopyInspectionData = TORLATIXCommon.Application.Configuration.GetFirstBool("ProjectExport", "CopyInspectionData", false);
+						copyDialog.CheckCopyMedia = TORLATIXCommon.Application.Configuration.GetFirstBool("ProjectExport", "CopyMedia", false);
+						copyDialog.CheckAddToProjectList = TORLATIXCommon.Application.Configuration.GetFirstBool("ProjectExport", "AddToProjectList", false);
+						copyDialog.CheckIncludeAllDocuments = TORLATIXCommon.Application.Configuration.GetFirstBool("ProjectExport", "IncludeAllDocuments", false);
+						copyDialog.CheckCreateLocalCopy = TORLATIXCommon.Application.Configuration.GetFirstBool("ProjectExport", "CreateLocalCopy", true);
 						copyDialog.ShowDialog();
 						// The choices are written back whatever the dialog result, so a cancelled
 						// dialog still keeps its last checkbox states. SaveConfiguration below
 						// persists them.
-						Application.Configuration.Set("ProjectExport", "CopyInspectionData", control.extended, copyDialog.CheckCopyInspectionData);
-						Application.Configuration.Set("ProjectExport", "CopyMedia", control.extended, copyDialog.CheckCopyMedia);
-						Application.Configuration.Set("ProjectExport", "AddToProjectList", control.extended, copyDialog.CheckAddToProjectList);
-						Application.Configuration.Set("ProjectExport", "CreateLocalCopy", control.extended, copyDialog.CheckCreateLocalCopy);
-						Application.Configuration.Set("ProjectExport", "IncludeAllDocuments", control.extended, copyDialog.CheckIncludeAllDocuments);
+						TORLATIXCommon.Application.Configuration.Set("ProjectExport", "CopyInspectionData", ConfigControl.CheckBox, copyDialog.CheckCopyInspectionData);
+						TORLATIXCommon.Application.Configuration.Set("ProjectExport", "CopyMedia", ConfigControl.CheckBox, copyDialog.CheckCopyMedia);
+						TORLATIXCommon.Application.Configuration.Set("ProjectExport", "AddToProjectList", ConfigControl.CheckBox, copyDialog.CheckAddToProjectList);
+						TORLATIXCommon.Application.Configuration.Set("ProjectExport", "CreateLocalCopy", ConfigControl.CheckBox, copyDialog.CheckCreateLocalCopy);
+						TORLATIXCommon.Application.Configuration.Set("ProjectExport", "IncludeAllDocuments", ConfigControl.CheckBox, copyDialog.CheckIncludeAllDocuments);
 
 						SaveConfiguration();
 					}
@@ -626,7 +626,7 @@ namespace TORLATIX.App.ValvaRia.VX
 					// MON_STAT
 					VXMonitoringGateway.UseModule(Module.DX_TRANSFER);
 
-					whenLicenseAllows(Modules.MODULE___JAKQ_DATA_EXCHANGE, () =>
+					whenLicenseAllows(Modules.WCDataTransfer, () =>
 					{
 						using (var transferUI = new TransferUI())
 						{
@@ -712,7 +712,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
 				case "PROJECT_NEW":
 
-					TORLATIX.ValvaRia.UI.PermissionExtensionsUI.ExecuteIfHasPermission(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser,
+					TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.ExecuteIfHasPermission(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser,
 						PermissionType.Create,
 						() =>
 						{
@@ -737,7 +737,7 @@ namespace TORLATIX.App.ValvaRia.VX
 					break;
 
 				case "PROJECT_OPEN":
-					TORLATIX.ValvaRia.UI.PermissionExtensionsUI.ExecuteIfHasPermission(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser,
+					TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.ExecuteIfHasPermission(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser,
 						PermissionType.Create,
 						() =>
 						{
@@ -952,7 +952,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
 					if (WCProject.CurrentProject == null) return;
 
-					TORLATIX.ValvaRia.UI.PermissionExtensionsUI.ExecuteIfHasPermission(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser, PermissionType.BulkEditing,
+					TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.ExecuteIfHasPermission(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser, PermissionType.BulkEditing,
 						() =>
 						{
 							ShowSearchAndReplaceDialog();
@@ -1006,7 +1006,7 @@ namespace TORLATIX.App.ValvaRia.VX
 					// MON_STAT
 					VXMonitoringGateway.UseModule(Module.MAIN_TemplateDesigner);
 
-					TORLATIX.ValvaRia.UI.PermissionExtensionsUI.ExecuteIfHasPermission(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser, PermissionType.ManageTemplates, RunFunction_TemplateEditor);
+					TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.ExecuteIfHasPermission(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser, PermissionType.ManageTemplates, RunFunction_TemplateEditor);
 					break;
 
 				#endregion
@@ -1029,7 +1029,7 @@ namespace TORLATIX.App.ValvaRia.VX
 					// MON_STAT
 					VXMonitoringGateway.UseModule(Module.REPORT_DESIGNER);
 
-					TORLATIX.ValvaRia.UI.PermissionExtensionsUI.ExecuteIfHasPermission(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser, PermissionType.ReportDesigner,
+					TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.ExecuteIfHasPermission(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser, PermissionType.ReportDesigner,
 						() =>
 						{
 							if (WCProject.CurrentProject != null)
@@ -1277,7 +1277,7 @@ namespace TORLATIX.App.ValvaRia.VX
 						{
 							VXMessageBox.Show(Core.Translation.Txt("TORLATIX.App.ValvaRia.VX.MainForm",
 								"IncExpToExcExceedAm", "Please filter out data, 1000 sections is the export limit."),
-								Application.Name, MessageBoxButtons.OK);
+								TORLATIXCommon.Application.Name, MessageBoxButtons.OK);
 							return;
 						}
 
@@ -1392,7 +1392,7 @@ namespace TORLATIX.App.ValvaRia.VX
 					// MON_STAT
 					VXMonitoringGateway.UseModule(Module.MAIN_CatalogEditor);
 
-					TORLATIX.ValvaRia.UI.PermissionExtensionsUI.ExecuteIfHasPermission(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser, PermissionType.ManageCatalogs, RunFunction_CatalogEditor);
+					TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.ExecuteIfHasPermission(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser, PermissionType.ManageCatalogs, RunFunction_CatalogEditor);
 					break;
 
 				case "MAIN_REHABCATALOGS":
@@ -1681,7 +1681,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
 					// Reached only when no candidate executable exists.
 					VXMessageBox.Show(Core.Translation.Msg("TORLATIX.App.ValvaRia.VX.MainForm", "CallDownloadMan", "The download manager is not installed correctly"),
-						Application.Title,
+						TORLATIXCommon.Application.Title,
 						MessageBoxButtons.OK,
 						MessageBoxIcon.Warning);
 
@@ -1696,7 +1696,7 @@ namespace TORLATIX.App.ValvaRia.VX
 					// MON_STAT
 					VXMonitoringGateway.UseModule(Module.AUTO_LATERALS);
 					// The command needs both an open MDI child and the AutoLateral permission.
-					if (ActiveMdiChild != null && PermissionExtensionsUI.HasRequiredPermissionWithNotification(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser, PermissionType.AutoLateral))
+					if (ActiveMdiChild != null && TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.HasRequiredPermissionWithNotification(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser, PermissionType.AutoLateral))
 						FormBase.ActiveForm.AutoLaterals(true);
 					break;
 

@@ -34,7 +34,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // session handle is obtained. Otherwise nothing is shown.
             if (ValvaRiaCommon.Application.Environment.CurrentLicense.KeyMode == LicMode.KeyLocked)
             {
-                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.ScoringModule) == LicResult.ModuleEnabled)
+                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.ScoringModule) == LicResult.Valid)
                 {
                     int moduleHandle = ValvaRiaCommon.Application.Environment.CurrentLicense.LoginModule(Modules.ScoringModule);
                     if (moduleHandle > 0)
@@ -161,17 +161,17 @@ namespace TORLATIX.App.ValvaRia.VX
             bool sendStopCommand;
             bool liveVideoNecessary;
             var unfoldingTypeList = new List<KeyValuePair<string, int>>();
-            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.DigiSewerModule) == LicResult.ModuleEnabled)
+            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.DigiSewerModule) == LicResult.Valid)
             {
                 unfoldingTypeList.Add(new KeyValuePair<string, int>("DigiSewer", (int)(ValvaRiaUnfolding.enmUnfolding.DigiSewer)));
                 unfType = ValvaRiaUnfolding.enmUnfolding.DigiSewer;
             }
-            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.PanoramoModule) == LicResult.ModuleEnabled)
+            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.PanoramoModule) == LicResult.Valid)
             {
                 unfoldingTypeList.Add(new KeyValuePair<string, int>("Panoramo", (int)(ValvaRiaUnfolding.enmUnfolding.Panoramo)));
                 unfType = ValvaRiaUnfolding.enmUnfolding.Panoramo;
             }
-            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.RPPModule) == LicResult.ModuleEnabled)
+            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.RPPModule) == LicResult.Valid)
             {
                 unfoldingTypeList.Add(new KeyValuePair<string, int>("RPP", (int)(ValvaRiaUnfolding.enmUnfolding.RPP)));
                 unfType = ValvaRiaUnfolding.enmUnfolding.RPP;
@@ -254,7 +254,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // Unfolding starts only in KeyLocked mode with the chosen module enabled.
             if (ValvaRiaCommon.Application.Environment.CurrentLicense.KeyMode == LicMode.KeyLocked)
             {
-                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(unfMod) == LicResult.ModuleEnabled)
+                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(unfMod) == LicResult.Valid)
                 {
                     int moduleHandle = ValvaRiaCommon.Application.Environment.CurrentLicense.LoginModule(unfMod);
                     if (moduleHandle <= 0)

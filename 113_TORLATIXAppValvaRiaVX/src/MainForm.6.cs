@@ -575,7 +575,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
             // Designer and generator additionally require that viewer mode is off and that feature
             // 1103 is licensed.
-            var enable = (isProjectView) && !Super.ViewerMode && TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckFeature(1103).Value == LicResult.Licensed;
+            var enable = (isProjectView) && !Super.ViewerMode && TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckFeature(1103).Value == LicResult.Valid;
 
             tlbrManager.Tools["REPORT_DESIGNER"].SharedProps.Enabled = enable;
             tlbrManager.Tools["REPORT_GENERATOR"].SharedProps.Enabled = enable;

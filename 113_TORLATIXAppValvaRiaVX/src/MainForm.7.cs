@@ -220,16 +220,16 @@ namespace TORLATIX.App.ValvaRia.VX
             // These groups are shown only for an Unlimited result; any other licence result hides
             // them. These and the following visibility settings apply whatever the value of
             // visible.
-            tlbrManager.Ribbon.Tabs["DATAEXCHANGE"].Groups["DATAEXCHANGE_LUCITY"].Visible = (currentLicense.CheckModule(Modules.DATAEXCHANGE_LUCITY).Value == LicResult.Unlimited);
-            tlbrManager.Ribbon.Tabs["DATAEXCHANGE"].Groups["DATAEXCHANGE_CITYWORKS"].Visible = (currentLicense.CheckModule(Modules.DATAEXCHANGE_CITYWORKS).Value == LicResult.Unlimited);
-            tlbrManager.Ribbon.Tabs["DATAEXCHANGE"].Groups["DATAEXCHANGE_CARTEGRAPH"].Visible = (currentLicense.CheckModule(Modules.DATAEXCHANGE_CARTEGRAPH).Value == LicResult.Unlimited);
+            tlbrManager.Ribbon.Tabs["DATAEXCHANGE"].Groups["DATAEXCHANGE_LUCITY"].Visible = (currentLicense.CheckModule(Modules.Lucity).Value == LicResult.Valid);
+            tlbrManager.Ribbon.Tabs["DATAEXCHANGE"].Groups["DATAEXCHANGE_CITYWORKS"].Visible = (currentLicense.CheckModule(Modules.Cityworks).Value == LicResult.Valid);
+            tlbrManager.Ribbon.Tabs["DATAEXCHANGE"].Groups["DATAEXCHANGE_CARTEGRAPH"].Visible = (currentLicense.CheckModule(Modules.Cartegraph).Value == LicResult.Valid);
 
-            tlbrManager.Ribbon.ApplicationMenu2010.NavigationMenu.Tools["MAIN_CATALOGS"].SharedProps.Visible = (currentLicense.CheckModule(Modules.DESIGNER).Value == LicResult.Unlimited);
-            tlbrManager.Tools["REPORT_DESIGNER"].SharedProps.Visible = (currentLicense.CheckModule(Modules.DESIGNER).Value == LicResult.Unlimited);
+            tlbrManager.Ribbon.ApplicationMenu2010.NavigationMenu.Tools["MAIN_CATALOGS"].SharedProps.Visible = (currentLicense.CheckModule(Modules.DESIGNER).Value == LicResult.Valid);
+            tlbrManager.Tools["REPORT_DESIGNER"].SharedProps.Visible = (currentLicense.CheckModule(Modules.DESIGNER).Value == LicResult.Valid);
 
             // WORKORDER
 
-            tlbrManager.Tools["WORKORDER_GAEBIMPORT"].SharedProps.Visible = currentLicense.CheckImport(Imports.GAEB).Value == LicResult.Unlimited;
+            tlbrManager.Tools["WORKORDER_GAEBIMPORT"].SharedProps.Visible = currentLicense.CheckImport(Imports.GAEB).Value == LicResult.Valid;
 
             // These three tools are always hidden here, whatever the licence or mode.
             tlbrManager.Tools["TALLADOR"].SharedProps.Visible = false;
@@ -391,14 +391,14 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 {VALVARIA, true},
                 {VALVARIA_MAP, true},
-                {VALVARIA_3D, projectOpen && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.WC3D).Value == LicResult.Unlimited},
+                {VALVARIA_3D, projectOpen && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.WC3D).Value == LicResult.Valid},
                 {VALVARIA_WEB, true},
                 {VALVARIA_INCLINATION, IsInclinationAvailable},
-                {VALVARIA_CLEVERSCAN, ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.LABELTECHNIQUE_LICENSE).Value == LicResult.Unlimited},
+                {VALVARIA_CLEVERSCAN, ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.LABELTECHNIQUE_LICENSE).Value == LicResult.Valid},
                 {VALVARIA_DRAW, projectOpen},
                 {VALVARIA_PRINTING, projectOpen},
                 {VALVARIA_EXPORT, projectOpen},
-                {VALVARIA_VALIDATION, projectOpen && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.DATAEXCHANGE_VALIDATION).Value == LicResult.Unlimited},
+                {VALVARIA_VALIDATION, projectOpen && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.WCValidator).Value == LicResult.Valid},
             };
 
             SetModulesEnableAttribute(modulesToShowForModuleLicenseMigration);

@@ -64,7 +64,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // The loading box is closed first so the modal question is not covered by it.
             LoadingBoxGateway.Close(false);
             var result =
-                MessageDialogs.VXMessageBox.Show(Translation.Msg("TORLATIX.App.ValvaRia.VX.MainForm", "ValvaRia_RemoveNonExistingProject","Project does not exist anymore. Do you want to remove the entry ?"),
+                TORLATIX.Core.UI.MessageDialogs.VXMessageBox.Show(Translation.Msg("TORLATIX.App.ValvaRia.VX.MainForm", "ValvaRia_RemoveNonExistingProject","Project does not exist anymore. Do you want to remove the entry ?"),
                 TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
             if (result != DialogResult.Yes)
@@ -215,7 +215,7 @@ namespace TORLATIX.App.ValvaRia.VX
             if (file.Length > 160)
             {
                 LoadingBoxGateway.Close(false);
-                MessageDialogs.VXMessageBox.Show(Translation.Msg("TORLATIX.App.ValvaRia.VX.MainForm", "ToLongProjectPath",
+                TORLATIX.Core.UI.MessageDialogs.VXMessageBox.Show(Translation.Msg("TORLATIX.App.ValvaRia.VX.MainForm", "ToLongProjectPath",
                 "Path to ValvaRia project is too long please shorten it and open project again."));
                 return;
             }
@@ -297,7 +297,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
             if (!TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser.HasRequiredPermission(PermissionType.ProjektOeffnen))
             {
-                MessageDialogs.VXMessageBox.Show(Translation.Msg("TORLATIX.App.ValvaRia.VX.MainForm", "PermissionExtensions_DontHaveOperProjectPermission_Message",
+                TORLATIX.Core.UI.MessageDialogs.VXMessageBox.Show(Translation.Msg("TORLATIX.App.ValvaRia.VX.MainForm", "PermissionExtensions_DontHaveOperProjectPermission_Message",
                                                 "You don't have sufficient privileges to open projects."), Translation.Msg("TORLATIX.App.ValvaRia.VX.MainForm", "PermissionExtensions_DontHavePermission_Caption",
                                                     "Access denied"),
                                 MessageBoxButtons.OK,
@@ -421,7 +421,7 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 LoadingBoxGateway.Close(false);
                 var message = Translation.Msg("TORLATIX.App.ValvaRia.VX.MainForm", "ValvaRia_OpenProject_CantOpenProject", "Failed to open project.");
-                MessageDialogs.VXMessageBox.Show(message + "\n\n" + ex.Message, TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                TORLATIX.Core.UI.MessageDialogs.VXMessageBox.Show(message + "\n\n" + ex.Message, TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 ProgressNotification.ProgressException(this, ExceptionHandling.CreateException("TORLATIX.App.ValvaRia.VX.MainForm", nameof(ValvaRia_OpenProject), 0, message, ex));
                 this.tlbrModules.Enabled = true;
                 this.tlbrModules.NavigationPaneExpandedState = NavigationPaneExpandedState.Expanded;

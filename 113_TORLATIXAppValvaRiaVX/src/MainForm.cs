@@ -663,7 +663,7 @@ namespace TORLATIX.App.ValvaRia.VX {
         public void RunFunction_WorkOrderTransfer() {
             // The whole upload, validation included, runs only when the license allows work order
             // upload.
-            whenLicenseAllows(Modules.UPLOAD_WORKORDERS, () => {
+            whenLicenseAllows(Modules.WorkOrder, () => {
                 bool continueOperation = true;
 
                 // Validation runs only with the work order module on and a project loaded.

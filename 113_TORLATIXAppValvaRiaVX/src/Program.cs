@@ -58,7 +58,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 // follows Turkish rules. The UI text still switches to Turkish through
                 // ChangeLanguage.
                 Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-                TORLATIX.Core.Translation.ChangeLanguage(LanguageType.TUR_TR);
+                TORLATIX.Core.Translation.ChangeLanguage("TUR_TR");
                 isTurkishCulture = true;
             }
 
@@ -374,7 +374,7 @@ namespace TORLATIX.App.ValvaRia.VX
             Logger.Get(VXComponent.DevSupport, sender).Exception(e.Exception, "");
             // Exceptions whose text mentions PdfSharp are logged but not shown to the user.
             if (!e.Exception.ToString().Contains("PdfSharp"))
-                TORLATIX.Core.ProgressNotification.ProgressSimple(null, clsCore.enmMsgTypes.Error, "Applicaton thread exception: " + e.Exception.ToString());
+                TORLATIX.Core.ProgressNotification.ProgressSimple(null, Logging.enmMsgTypes.Error, "Applicaton thread exception: " + e.Exception.ToString());
 
         }
 
@@ -386,7 +386,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // so the logger always gets one.
             var ex = e.ExceptionObject as Exception ?? new Exception();
             Logger.Get(VXComponent.DevSupport, sender).Exception(ex, "CurrentDomain_UnhandledException");
-            TORLATIX.Core.ProgressNotification.ProgressSimple(null, clsCore.enmMsgTypes.Error, "Domain unhandled exception: " + e.ToString());
+            TORLATIX.Core.ProgressNotification.ProgressSimple(null, Logging.enmMsgTypes.Error, "Domain unhandled exception: " + e.ToString());
         }
 
         public static void Maintenance()

@@ -50,7 +50,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers
             bool isPacp = catalogCustomType == "PACP-4" || catalogCustomType == "PACP-6" || catalogCustomType == "PACP-6M" || catalogCustomType == "PACP-7" || catalogCustomType == "PACP-7M";
             if (!isPacp)
             {
-                MessageDialogs.VXMessageBox.Show(Core.Translation.Txt(CLASS_NAME, "AddAmhOnlyForPacp_ErrorMessage", "Adding AMH through macro is available only for PACP"), TORLATIXCommon.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                TORLATIX.Core.UI.MessageDialogs.VXMessageBox.Show(Core.Translation.Txt(CLASS_NAME, "AddAmhOnlyForPacp_ErrorMessage", "Adding AMH through macro is available only for PACP"), TORLATIXCommon.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return HandlerActionResult.Error;
             }
 

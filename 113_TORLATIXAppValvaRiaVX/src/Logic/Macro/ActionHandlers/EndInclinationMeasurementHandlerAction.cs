@@ -20,7 +20,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers
         {
             var currentForm = m_mainForm.ActiveMdiChild as FormBase;
             var currentLicense = ValvaRiaCommon.Application.Environment.CurrentLicense;
-            bool isLicensed = currentLicense.CheckModule(Modules.Inclination).Value == LicResult.Ok;
+            bool isLicensed = currentLicense.CheckModule(Modules.Inclination).Value == LicResult.Valid;
 
             if (currentForm != null && isLicensed)
             {

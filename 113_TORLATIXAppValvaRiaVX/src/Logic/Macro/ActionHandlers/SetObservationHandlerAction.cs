@@ -45,7 +45,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers
             if (availableStartCodes != null && availableStartCodes.Count() == 0)
             {
                 // error
-                MessageDialogs.VXMessageBox.Show(Translation.Msg(CLASS_NAME, "NoAvailableStartCodes", "No starting codes available for observation!"), string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                TORLATIX.Core.UI.MessageDialogs.VXMessageBox.Show(Translation.Msg(CLASS_NAME, "NoAvailableStartCodes", "No starting codes available for observation!"), string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return HandlerActionResult.Error;
             }
 
@@ -59,7 +59,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers
                 operationCode = availableStartCodes.FirstOrDefault(i => i.Code == m_preselectedOpCode);
                 if (operationCode == null)
                 {
-                    MessageDialogs.VXMessageBox.Show(Translation.Msg(CLASS_NAME, "PreselectedOpCodeIsWrong", "The preselected observation code ({0}) is wrong. Change it with the Manage Macros tool.", m_preselectedOpCode), string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    TORLATIX.Core.UI.MessageDialogs.VXMessageBox.Show(Translation.Msg(CLASS_NAME, "PreselectedOpCodeIsWrong", "The preselected observation code ({0}) is wrong. Change it with the Manage Macros tool.", m_preselectedOpCode), string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return HandlerActionResult.Error;
                 }
             }

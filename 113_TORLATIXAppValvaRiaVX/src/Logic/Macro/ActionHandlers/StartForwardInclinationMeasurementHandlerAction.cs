@@ -19,7 +19,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers
         public HandlerActionResult HandleAction()
         {
             FormBase _FormBase = m_mainForm.ActiveMdiChild as FormBase;
-            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.Inclination).Value == LicResult.Ok && _FormBase != null && Super.CurrentOSDPanel != null)
+            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.Inclination).Value == LicResult.Valid && _FormBase != null && Super.CurrentOSDPanel != null)
             {
                 Super.CurrentOSDPanel.ExecutePanelFunction(PanelFunctions.ForwardMeasurementStart, null, null);
                 // A start that does not return IO_Ok still gives Done, but the UI elements stay

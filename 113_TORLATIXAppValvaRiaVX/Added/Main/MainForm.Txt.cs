@@ -1,0 +1,13 @@
+using TORLATIX.Core;
+
+namespace TORLATIX.App.ValvaRia.VX
+{
+    public partial class MainForm
+    {
+        /// <summary>The main window's translated text for the key (the given text where no translation is found).</summary>
+        private static string Txt(string key, string text)
+        {
+            return Translation.Txt(CLASS_NAME, key, text);
+        }
+    }
+}
