@@ -185,7 +185,7 @@ namespace TORLATIX.Data
         }
 
         /// <summary>Opens and closes the database once; a missing database file answers FileNotFound.</summary>
-        public CheckStateType TryConnect(bool showMessage = false, int timeout = 5, bool keepOpen = false, int retries = 0)
+        public virtual CheckStateType TryConnect(bool showMessage = false, int timeout = 5, bool keepOpen = false, int retries = 0)
         {
             ConnectionInfo info = InformationEx;
             if (info.IsFileDatabase && (info.FullName == null || !File.Exists(info.FullName))) return CheckStateType.FileNotFound;
