@@ -141,8 +141,8 @@ namespace TORLATIX.App.ValvaRia.VX
             return this.CurrentCatalog != null &&
                 ((CurrentCatalog.OpCodesPerCodeTypeFlag.ContainsKey(CodeTypeFlag.InspectionEndType) &&
                     CurrentCatalog.OpCodesPerCodeTypeFlag[CodeTypeFlag.InspectionEndType].Count > 0) ||
-                (CurrentCatalog.OpCodesPerCodeTypeFlag.ContainsKey(CodeTypeFlag.TerminationCancelled) &&
-                    CurrentCatalog.OpCodesPerCodeTypeFlag[CodeTypeFlag.TerminationCancelled].Count > 0));
+                (CurrentCatalog.OpCodesPerCodeTypeFlag.ContainsKey(CodeTypeFlag.AbandonedType) &&
+                    CurrentCatalog.OpCodesPerCodeTypeFlag[CodeTypeFlag.AbandonedType].Count > 0));
         }
 
         /// <summary>
@@ -159,11 +159,11 @@ namespace TORLATIX.App.ValvaRia.VX
         /// flags as well still count.
         /// </summary>
         public bool InspectionHasStartCodeTypeFlag(IEnumerable<IObservation> observations)
-            => observations.Any(obs => obs.OBS_Deleted == null && obs.OBS_CodeTypeFlags.BitMaskTest((long)CodeTypeFlag.InspectionStartType));
+            => observations.Any(obs => obs.OBS_Deleted == null && CoreLib.BitMaskTest(obs.OBS_CodeTypeFlags, (long)CodeTypeFlag.InspectionStartType));
 
         public bool InspectionHasTerminationCodeTypeFlag(IEnumerable<IObservation> observations)
-            => observations.Any(item => item.OBS_Deleted == null && (item.OBS_CodeTypeFlags.BitMaskTest((long)CodeTypeFlag.InspectionEndType) ||
-                    item.OBS_CodeTypeFlags.BitMaskTest((long)CodeTypeFlag.TerminationCancelled)));
+            => observations.Any(item => item.OBS_Deleted == null && (CoreLib.BitMaskTest(item.OBS_CodeTypeFlags, (long)CodeTypeFlag.InspectionEndType) ||
+                    CoreLib.BitMaskTest(item.OBS_CodeTypeFlags, (long)CodeTypeFlag.AbandonedType)));
 
         private IEnumerable<IObservation> GetInspectionObservations(IObjectInspection insp)
         {
@@ -436,7 +436,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 return (object)asDiameter;
             }
             // A main object without a size shows a warning and returns null.
-            int num = (int)VXMessageBox.Show(Translation.Msg(this.CLASS_NAME, "OSD_PanelRequestsAppData_DiameterInvalid", "The diameter of the inspected object is inavlid"), TORLATIXCommon.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            int num = (int)VXMessageBox.Show(Translation.Msg(CLASS_NAME, "OSD_PanelRequestsAppData_DiameterInvalid", "The diameter of the inspected object is inavlid"), TORLATIXCommon.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             return (object)null;
         }
 
@@ -460,7 +460,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 case ValvaRiaCOMM.PanelFunctions.Inclination_Measurement_End:
                     // The default button is No. Declining returns notValidInCurrentState and
                     // leaves the measurement running.
-                    if (VXMessageBox.Show(Translation.Msg(this.CLASS_NAME, "OSD_StopCurrentInclinationMeasurement", "Would you like to stop the inclination measurement?"), "ValvaRia VX", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+                    if (VXMessageBox.Show(Translation.Msg(CLASS_NAME, "OSD_StopCurrentInclinationMeasurement", "Would you like to stop the inclination measurement?"), "ValvaRia VX", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                     {
                         this.StopCurrentInclinationMeasurement();
                         this.EnableUiElements();

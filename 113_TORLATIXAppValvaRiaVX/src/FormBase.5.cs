@@ -388,13 +388,13 @@ namespace TORLATIX.App.ValvaRia.VX
 			if (objType.Equals(typeof (SECINSP)))
 			{
 				var sectionInspection = (SECINSP)obj;
-				TrySelectSection(sectionInspection.SECTION,insId:sectionInspection.INS_PK);
+				TrySelectSection(sectionInspection.SECTION,inspId:sectionInspection.INS_PK);
 				return IsSetCurrent;
 			}
 			if (objType.Equals(typeof (SECOBS)))
 			{
 				var observation = (SECOBS)obj;
-				TrySelectSection(observation.SECINSP.SECTION,insId:observation.OBS_Inspection_FK,obsId:observation.OBS_PK);
+				TrySelectSection(observation.SECINSP.SECTION,inspId:observation.OBS_Inspection_FK,obsId:observation.OBS_PK);
 				return IsSetCurrent;
 			}
 
@@ -433,13 +433,13 @@ namespace TORLATIX.App.ValvaRia.VX
 			else if (objType.Equals(typeof (NODINSP)))
 			{
 				var nodeInspection = (NODINSP)obj;
-				TrySelectNode(nodeInspection.NODE,insId:nodeInspection.INS_PK);
+				TrySelectNode(nodeInspection.NODE,inspId:nodeInspection.INS_PK);
 				IsSetCurrent = true;
 			}
 			else if (objType.Equals(typeof (NODOBS)))
 			{
 				var observation = (NODOBS)obj;
-				TrySelectNode(observation.NODINSP.NODE,insId:observation.OBS_Inspection_FK,obsId:observation.OBS_PK);
+				TrySelectNode(observation.NODINSP.NODE,inspId:observation.OBS_Inspection_FK,obsId:observation.OBS_PK);
 				IsSetCurrent = true;
 			}
 

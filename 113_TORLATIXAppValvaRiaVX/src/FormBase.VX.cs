@@ -169,7 +169,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
             // Only the columns of the NODE view, for node forms, or the LINE view, for section
             // forms, produce template rules.
-            foreach (USRCOL tplCol in CurrentTemplate.Views.Where(v => (isNode && v.ID == "NODE") || (!isNode && v.ID == "LINE")).SelectMany(v => v.Columns).Select(tplCol => tplCol.TemplateColumn))
+            foreach (USRCOL tplCol in CurrentTemplate.Views.Where(v => (isNode && v.Name == "NODE") || (!isNode && v.Name == "LINE")).SelectMany(v => v.Columns).Select(tplCol => tplCol.ToUserColumn(CurrentTemplate)))
             {
                 // Operator, POINT_ and inspection direction columns get no rules at all.
                 if (!tplCol.COL_Bound_Column.Contains("INS_Operator_REF") && 
@@ -407,7 +407,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
         internal virtual void SetColumnSettings(LayoutProfile profile)
         {
-            FormBase.Super.SetColumnSettings(this, profile, this.GetGridContainer());
+            Super.SetColumnSettings(this, profile, this.GetGridContainer());
         }
 
         /// <summary>
@@ -626,7 +626,7 @@ namespace TORLATIX.App.ValvaRia.VX
         public void UpdateWindowText()
         {
             string text = GetTemplateText(this.CurrentCatalog?.Catalog, this.CurrentTemplateName);
-            FormBase.Super.TheMainForm.MdiChildTitleChanged(text);
+            Super.TheMainForm.MdiChildTitleChanged(text);
         }
 
         /// <summary>
@@ -657,7 +657,7 @@ namespace TORLATIX.App.ValvaRia.VX
         /// </summary>
         public void ActivateThisForm()
         {
-            FormBase.Super.TheMainForm.FormSwitchInProgress = true;
+            Super.TheMainForm.FormSwitchInProgress = true;
 
             FormBase lastActiveForm = FormBase.ActiveForm;
 
@@ -665,7 +665,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // return.
             if (this.m_WCProject == null)
             {
-                FormBase.Super.TheMainForm.FormSwitchInProgress = false;
+                Super.TheMainForm.FormSwitchInProgress = false;
                 return;
             }
 
@@ -718,7 +718,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 this.UpdateProjectBarOsd(null, null, null);
             }
 
-            FormBase.Super.SetOSDInspectionObject(this.m_WCProject.ActiveSecLatNod);
+            Super.SetOSDInspectionObject(this.m_WCProject.ActiveSecLatNod);
             Messaging.SpreadMessage(this, Messages.OldStyleMessage, this.m_WCProject.ActiveSecLatNod);
 
             if (this.WindowState != FormWindowState.Maximized) //refresh the graphics if not maximized
@@ -731,7 +731,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
             this.ActivatePhotoVideoPanel();
             this.Activate3DMeasurementPanel();
-            FormBase.Super.SetOSDDistanceUnit(m_CurrentTemplate.Unit());
+            Super.SetOSDDistanceUnit(m_CurrentTemplate.Unit());
 
             //reset cached values (e.g., OBS_Pos)
             foreach (var gc in this.m_GridContainers.Values)
@@ -756,7 +756,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
             this.UpdateWindowText();
 
-            FormBase.Super.TheMainForm.FormSwitchInProgress = false;
+            Super.TheMainForm.FormSwitchInProgress = false;
         }
 
         private void FormBase_Activated(object sender, EventArgs e) 
@@ -769,7 +769,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
         private void FormBase_Load(object sender, EventArgs e)
         {
-            this.SetFonts();
+            SetFonts();
         }
 
         public virtual VX.UI.ProjectView.ScoringControl ScoringGrid => null;
@@ -823,7 +823,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     if (newSectionPk.HasValue)
                     {
                         GridSelectionHelper.SelectSection(newSectionPk.Value);
-                        this.SectionSelected?.Invoke(null, newSectionPk.Value);
+                        SectionSelected?.Invoke(null, newSectionPk.Value);
                     }
                 }
             }

@@ -319,7 +319,7 @@ namespace TORLATIX.App.ValvaRia.VX
             this.manhole2DControl.SetModel(theNodeModel);
             this.manhole2DControl.WorkOrderPanel = panelForWorkOrderPlanning1;
 
-            FormBase.InstancingForm = this;
+            InstancingForm = this;
 
             // "Nod" identifies this form's object type to SetWCProject.
             this.SetWCProject(this.m_WCProject, "Nod");

@@ -38,6 +38,7 @@ using Infragistics.Win.UltraWinGrid;
 using static TORLATIX.App.ValvaRia.VX.LOGIC.ValvaRiaCOMMShortcutRelay;
 using TORLATIX.App.ValvaRia.VX.OBS_CONTROLS;
 using static TORLATIX.App.ValvaRia.VX.OBS_CONTROLS.StoredField;
+using FieldType = TORLATIX.App.ValvaRia.VX.OBS_CONTROLS.StoredField.FieldType;
 using static TORLATIX.Core.CoreLib;
 using static TORLATIX.Core.Translation;
 using static TORLATIX.ValvaRia.UISettings;
@@ -994,8 +995,8 @@ namespace TORLATIX.App.ValvaRia.VX
         private bool CheckIsCompletedOrAbandoned()
         {
             var o = (CodeTypeFlag)m_ObsControl.CurrentOpCode.TypeFlags;
-            return ((CodeTypeFlag)o & CodeTypeFlag.INPECTION_FINISH) == CodeTypeFlag.INPECTION_FINISH ||
-                   ((CodeTypeFlag)o & CodeTypeFlag.INPECTION_INTERRUPT) == CodeTypeFlag.INPECTION_INTERRUPT;
+            return ((CodeTypeFlag)o & CodeTypeFlag.InspectionEndType) == CodeTypeFlag.InspectionEndType ||
+                   ((CodeTypeFlag)o & CodeTypeFlag.AbandonedType) == CodeTypeFlag.AbandonedType;
         }
 
         /// <summary>
@@ -1250,7 +1251,7 @@ namespace TORLATIX.App.ValvaRia.VX
             observation.OBS_Distance == 0 && Distance != observation.OBS_Distance;
 
         // OBS_CodeTypeFlags indicates if the observation is a type that 'starts' an inspection, which would update the inspection start time in DB.
-        private bool IsStartTypeFlag(long? codeTypeFlag) => CoreLib.BitMaskTest(codeTypeFlag, (long)CodeTypeFlag.INPECTION_START);
+        private bool IsStartTypeFlag(long? codeTypeFlag) => CoreLib.BitMaskTest(codeTypeFlag, (long)CodeTypeFlag.InspectionStartType);
 
         /// <summary>
         /// Only a new start-type observation recorded from live video sets the inspection's start
@@ -2122,7 +2123,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // A node inspection counts as abandoned if any undeleted observation carries the
             // interrupt flag; otherwise it counts as completed.
             NODOBS abortedCode = inspection.NODOBS.Find(item => item.OBS_Deleted == null &&
-                                                                    (((CodeTypeFlag)CoreLib.DataField(item.OBS_CodeTypeFlags) & CodeTypeFlag.INPECTION_INTERRUPT) == CodeTypeFlag.INPECTION_INTERRUPT));
+                                                                    (((CodeTypeFlag)CoreLib.DataField(item.OBS_CodeTypeFlags) & CodeTypeFlag.AbandonedType) == CodeTypeFlag.AbandonedType));
             inspection.V_INS_Abandoned = abortedCode != null;
             inspection.V_INS_Completed = false;
             if (inspection.V_INS_Abandoned == false)

@@ -28,7 +28,7 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS
             }
 
             ClockDisplayType type = (ClockDisplayType)clockType;
-            if (type == ClockDisplayType.SixToSixUpper || type == ClockDisplayType.SixToSixLower)
+            if (type == ClockDisplayType.Upper || type == ClockDisplayType.Lower)
             {
                 List<int> positions = _clockStyleAllowedPositions[type].ToList();
 
@@ -58,10 +58,10 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS
             _clockStyleAllowedPositions.Add(ClockDisplayType.East, new[]{ 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12 });
             _clockStyleAllowedPositions.Add(ClockDisplayType.South, new[]{ 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12 });
             _clockStyleAllowedPositions.Add(ClockDisplayType.Cardinal, new[] { 3, 6, 9, 12 });
-            _clockStyleAllowedPositions.Add(ClockDisplayType.SixToSixLower, new[]{ 3, 4, 5, 6, 7, 8, 9 });
+            _clockStyleAllowedPositions.Add(ClockDisplayType.Lower, new[]{ 3, 4, 5, 6, 7, 8, 9 });
             // Order matters. IndexOf on these arrays defines the start-before-end rule, so the
             // upper half runs 9 through 12 and on to 3.
-            _clockStyleAllowedPositions.Add(ClockDisplayType.SixToSixUpper, new[]{ 9, 10, 11, 12, 1, 2, 3 });
+            _clockStyleAllowedPositions.Add(ClockDisplayType.Upper, new[]{ 9, 10, 11, 12, 1, 2, 3 });
         }
 
         Pen m_rangePen = new Pen(Color.FromArgb(255, 98, 22), 10);
@@ -87,11 +87,11 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS
             {
                 obj = rm.GetObject("clock-axis-cardinal");
             }
-            else if (m_clockType == ClockDisplayType.SixToSixUpper)
+            else if (m_clockType == ClockDisplayType.Upper)
             {
                 obj = rm.GetObject("clock-axis-upper");
             }
-            else if (m_clockType == ClockDisplayType.SixToSixLower)
+            else if (m_clockType == ClockDisplayType.Lower)
             {
                 obj = rm.GetObject("clock-axis-lower");
             }
@@ -128,8 +128,8 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS
         {
             return HasMark_12_12 && 
                 m_clockType != ClockDisplayType.Cardinal && 
-                m_clockType != ClockDisplayType.SixToSixUpper && 
-                m_clockType != ClockDisplayType.SixToSixLower;
+                m_clockType != ClockDisplayType.Upper && 
+                m_clockType != ClockDisplayType.Lower;
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -491,7 +491,7 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS
             // The six-to-six styles list their hours in dial order across the wrap, so 9 to 3 goes
             // through 12. The pair is swapped so that Clock1 comes first in that list, which is
             // the order AreClockPositionsValid requires.
-            if (m_clockType == ClockDisplayType.SixToSixUpper || m_clockType == ClockDisplayType.SixToSixLower)
+            if (m_clockType == ClockDisplayType.Upper || m_clockType == ClockDisplayType.Lower)
             {
                 if (Clock1 >= 1 && Clock2 >= 1)
                 {

@@ -845,7 +845,7 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS {
             ListClass codeParamListClass = codeParam.ListClass(m_Profile);
             // Clock columns with a list class still drop through to the clock or numeric controls.
             if (codeParamListClass != null && !codeParam.Column_ID.ToUpperInvariant().Equals("COL_ID_CLK1") && !codeParam.Column_ID.ToUpperInvariant().Equals("COL_ID_CLK2")) {
-                var listItems = CatalogTemplateUserListModifier.CheckAndReplaceListItems(m_Catalog.Key, codeParamListClass, () => codeParamListClass.ListItems(CatalogSortOrder.ByOrderNr));
+                var listItems = CatalogTemplateUserListModifier.CheckAndReplaceListItems(m_Catalog.Key, codeParamListClass, () => codeParamListClass.ListItems(CatalogSortOrder.BySortOrder));
 
                 // A hidden parameter with a default gets a plain text box holding the default
                 // instead of a list.
@@ -2056,7 +2056,7 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS {
         /// </summary>
         private void CreateCatalogEntries() {
 
-            var codeClasses = m_Catalog.CodeClasses(true, CatalogSortOrder.ByOrderNr);
+            var codeClasses = m_Catalog.CodeClasses(true, CatalogSortOrder.BySortOrder);
             m_catalogCache = new List<CatalogEntry>();
 
             for (int i = 0; i < codeClasses.Length; i++) {
@@ -2068,7 +2068,7 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS {
 
                 AddCatalogEntry(codeClassCatEntry);
 
-                var baseCodes = codeClass.BaseCodes(false, CatalogSortOrder.ByOrderNr);
+                var baseCodes = codeClass.BaseCodes(false, CatalogSortOrder.BySortOrder);
                 for (int j = 0; j < baseCodes.Length; j++) {
                     var baseCode = baseCodes[j];
                     var baseCodeCatEntry = new CatalogEntry(baseCode, j, tooltipFont);
@@ -2077,11 +2077,11 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS {
                     codeClassCatEntry.AddSubEntry(baseCodeCatEntry);
 
                     //// Param-DataRows in ein sauberes Object packen, weil sonst bei jedem Aufruf (und Filterung) eine Transaktion zur DB geöffnet wird!
-                    var charExts = baseCode.CharExts(CatalogSortOrder.ByOrderNr, true, m_Catalog);
+                    var charExts = baseCode.CharExts(CatalogSortOrder.BySortOrder, true, m_Catalog);
                     // Parameters are read only at the leaf level: a code with sub-levels has none
                     // of its own.
                     if (charExts.Length < 1) {
-                        ReadParameters(baseCodeCatEntry, baseCode.Params(CatalogSortOrder.ByOrderNr, m_Catalog));
+                        ReadParameters(baseCodeCatEntry, baseCode.Params(CatalogSortOrder.BySortOrder, m_Catalog));
                     }
 
                     for (int k = 0; k < charExts.Length; k++) {
@@ -2091,9 +2091,9 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS {
                         AddCatalogEntry(charExt1CatEntry);
                         baseCodeCatEntry.AddSubEntry(charExt1CatEntry);
 
-                        var charExt2s = charExt1.CharExts(CatalogSortOrder.ByOrderNr, m_Catalog);
+                        var charExt2s = charExt1.CharExts(CatalogSortOrder.BySortOrder, m_Catalog);
                         if (charExt2s.Length < 1) {
-                            ReadParameters(charExt1CatEntry, charExt1.Params(CatalogSortOrder.ByOrderNr, m_Catalog));
+                            ReadParameters(charExt1CatEntry, charExt1.Params(CatalogSortOrder.BySortOrder, m_Catalog));
                         }
                         for (int l = 0; l < charExt2s.Length; l++) {
 
@@ -2103,9 +2103,9 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS {
                             AddCatalogEntry(charExt2CatEntry);
                             charExt1CatEntry.AddSubEntry(charExt2CatEntry);
 
-                            var charExt3s = charExt2.CharExts(CatalogSortOrder.ByOrderNr, m_Catalog);
+                            var charExt3s = charExt2.CharExts(CatalogSortOrder.BySortOrder, m_Catalog);
                             if (charExt3s.Length < 1) {
-                                ReadParameters(charExt2CatEntry, charExt2.Params(CatalogSortOrder.ByOrderNr, m_Catalog));
+                                ReadParameters(charExt2CatEntry, charExt2.Params(CatalogSortOrder.BySortOrder, m_Catalog));
                             }
 
                             for (int m = 0; m < charExt3s.Length; m++) {
@@ -2117,7 +2117,7 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS {
                                 charExt3CatEntry.SetChainCatalogEntries(codeClassCatEntry, baseCodeCatEntry, charExt1CatEntry, charExt2CatEntry, charExt3CatEntry);
                                 AddCatalogEntry(charExt3CatEntry);
                                 charExt2CatEntry.AddSubEntry(charExt3CatEntry);
-                                ReadParameters(charExt3CatEntry, charExt3.Params(CatalogSortOrder.ByOrderNr, m_Catalog));
+                                ReadParameters(charExt3CatEntry, charExt3.Params(CatalogSortOrder.BySortOrder, m_Catalog));
                             }
                         } // foreach(charExt2)
                     } //  foreach (charExt1)
@@ -2184,7 +2184,7 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS {
             if (codeParamListClass == null) {
                 return;
             }
-            ObsParamListItem[] listItems = CatalogTemplateUserListModifier.CheckAndReplaceListItems(m_Catalog.Key, codeParamListClass, () => codeParamListClass.ListItems(CatalogSortOrder.ByOrderNr));
+            ObsParamListItem[] listItems = CatalogTemplateUserListModifier.CheckAndReplaceListItems(m_Catalog.Key, codeParamListClass, () => codeParamListClass.ListItems(CatalogSortOrder.BySortOrder));
 
             if (listItems != null && listItems.Length != 0) {   
                 // The continuous-defect kinds come from the first COL_ID_CD list found in the
