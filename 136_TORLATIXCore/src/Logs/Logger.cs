@@ -156,6 +156,11 @@ namespace TORLATIX.Core.Logs
                     _logger.Trace(text);
                     break;
             }
+
+            if (level == LogLevel.Exception)
+                s_remoteLogger?.Exception(entry);
+            else if (level == LogLevel.Error)
+                s_remoteLogger?.Error(entry);
         }
 
 
