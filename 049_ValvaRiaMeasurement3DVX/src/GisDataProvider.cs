@@ -14,6 +14,7 @@ using System.Linq;
 using ValvaRia.Measurement3D.VX.Helper;
 using Observation = TORLATIX.ValvaRia.SDK.GIS.Model.Observation;
 using Node = TORLATIX.ValvaRia.SDK.GIS.Model.Node;
+using SectionInspection = ValvaRia.Measurement3D.Models.SectionInspection;
 
 namespace ValvaRia.Measurement3D.VX
 {

@@ -151,7 +151,7 @@ namespace ValvaRia.Measurement3D.VX
             // points never wipes the earlier trace.
             if (points != null && points.Any())
             {
-                measurementDBEntityFound.MES_TxtValues = points.ToList().ToWKTString();
+                measurementDBEntityFound.MES_TxtValues = points.ToList().ToWKTString(WKTType.LINESTRING, MeasurementType.Manual);
             }
 
             // MES_TimeEnd is stamped only when the run ends; intermediate saves leave it
@@ -417,7 +417,7 @@ namespace ValvaRia.Measurement3D.VX
                 var measurements = measurement3D.GetCurrentMeasurementPoints().Values;
                 if (measurements != null && measurements.Any())
                 {
-                    currentMeasurement.MES_TxtValues = measurements.ToList().ToWKTString();
+                    currentMeasurement.MES_TxtValues = measurements.ToList().ToWKTString(WKTType.LINESTRING, MeasurementType.Manual);
                 }
 
                 dbcontext.SaveAndSendMessages();
@@ -644,7 +644,7 @@ namespace ValvaRia.Measurement3D.VX
 
                 // The template decides which column holds the connection type; the other one is
                 // cleared so only one field is ever set.
-                if (this.templateProvider.ConnectionTypeField == ConnectionTypeField.TipDest)
+                if (this.templateProvider.ConnectionTypeField == ConnectionTypeField.OBJ_ConnectionType)
                 {
                     node.OBJ_ConnectionType = connectionType;
                     node.OBJ_NodeType = null;

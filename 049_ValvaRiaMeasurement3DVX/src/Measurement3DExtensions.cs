@@ -8,7 +8,7 @@ namespace ValvaRia.Measurement3D.VX
 {
     public static class Measurement3DExtensions
     {
-        public static Section ToSection3DMeasurement(this TORLATIX.ValvaRia.Data.EF.SECTION section, TORLATIX.ValvaRia.Data.EF.NODE downstreamNode)
+        public static Section ToSection3DMeasurement(this TORLATIX.ValvaRia.Data.EF.SECTION section, TORLATIX.ValvaRia.Data.EF.NODE downstreamNode = null)
         {
             if (section == null)
             {
@@ -108,7 +108,7 @@ namespace ValvaRia.Measurement3D.VX
             // empty string, and anything that is not a valid Guid gives Guid.Empty.
             var parseResult = Guid.TryParse(secmes.MES_StartPoint ?? "", out var result);
 
-            var measurement3D = new TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor.Measurement3D(TORLATIX.Core.Logs.Logger.Get<TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor.Measurement3D>(TORLATIX.Core.Logs.VXComponent.Measurement3D), isForward: secmes.MES_Method == "forward", startNodePk: parseResult ? result : Guid.Empty, combined: secmes.MES_Method == "combined")
+            var measurement3D = new TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor.Measurement3D(TORLATIX.Core.Logs.Logger.Get<TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor.Measurement3D>(TORLATIX.Core.Logs.VXComponent.Measurement3D), isForward: secmes.MES_Method == "forward", startNodePK: parseResult ? result : Guid.Empty, isCombined: secmes.MES_Method == "combined")
             {
                 Date = secmes.MES_Date,
                 PK = secmes.MES_PK,
@@ -127,15 +127,15 @@ namespace ValvaRia.Measurement3D.VX
                 // that index 0 is the point at its own start.
                 if (measurement3D.IsBackward)
                 {
-                    points = points.Reverse().ToArray();
+                    points = Enumerable.Reverse(points).ToArray();
                 }
 
                 // Each point is written at its position in the array, so with three points index 2
-                // is always the last one after any reversal; force pushes the write through
+                // is always the last one after any reversal; ignoreOppositeDirection pushes the write through
                 // whatever checks Update makes.
                 foreach (var point in points.Select((point, index) => (point, index)))
                 {
-                    measurement3D.Update(point.index, point.point, force: true);
+                    measurement3D.Update(point.index, point.point, ignoreOppositeDirection: true);
                 }
             }
 

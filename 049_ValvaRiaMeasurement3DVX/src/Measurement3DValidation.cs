@@ -93,19 +93,11 @@ namespace ValvaRia.Measurement3D.VX
             // Invert levels are recalculated before the rule file is read, so the checks see the
             // current levels and not the stored ones.
             CalculateInvertLevels(userCon, sectionPk);
-            // Only the one inspection is checked. Stale messages are cleared first so that earlier
-            // runs do not count toward the error and warning totals.
+            // Only the one inspection is checked.
             var validationData = new Definition(validationFileFullPath).DataFromDbConnection(
                 userCon,
-                includeLookups: false,
-                includeObjects: false,
-                subObjectsFilterByParent: false,
-                inspFilterByPk: inspPk,
-                connMetaData: metaCon,
-                includeMissingObjects: false,
-                requiredPks: null,
-                clearMessages: true,
-                doExportReferenceTables: false,
+                inspPk: inspPk,
+                metaConnection: metaCon,
                 cancelToken: default(CancellationToken));
 
             // A single error on any main object or sub object is enough to set the flag.

@@ -59,16 +59,16 @@ namespace ValvaRia.Measurement3D.VX
         {
             _templateUnit = templateUnit;
 
-            TemplateValueList nodeObjTypeValueList = WCProject.CurrentProject?.CurrentTemplateNode?.ValueLists.FirstOrDefault(valueList => valueList.Name == WCProject.CurrentProject?.CurrentTemplateNode?.GetView(TemplateViewType.Node)?.Columns.FirstOrDefault(x => x.BoundProperty.PropertyName == "OBJ_Type")?.ValueListName);
-            TemplateValueList nodeConnectionTypeValueList = WCProject.CurrentProject?.CurrentTemplateNode?.ValueLists.FirstOrDefault(valueList => valueList.Name == WCProject.CurrentProject?.CurrentTemplateNode?.GetView(TemplateViewType.Node)?.Columns.FirstOrDefault(x => x.BoundProperty.PropertyName == "OBJ_ConnectionType")?.ValueListName);
-            TemplateValueList nodeConnectionTypeVLForNodesValueList = WCProject.CurrentProject?.CurrentTemplateNode?.ValueLists.FirstOrDefault(valueList => valueList.Name == WCProject.CurrentProject?.CurrentTemplateNode?.GetView(TemplateViewType.Node)?.Columns.FirstOrDefault(x => x.BoundProperty.PropertyName == "OBJ_NodeType")?.ValueListName);
+            TemplateValueList nodeObjTypeValueList = WCProject.CurrentProject?.CurrentTemplateNode?.ValueLists.FirstOrDefault(valueList => valueList.Name == WCProject.CurrentProject?.CurrentTemplateNode?.GetView(TemplateViewType.detail_n)?.Columns.FirstOrDefault(x => x.BoundProperty.PropertyName == "OBJ_Type")?.ValueListName);
+            TemplateValueList nodeConnectionTypeValueList = WCProject.CurrentProject?.CurrentTemplateNode?.ValueLists.FirstOrDefault(valueList => valueList.Name == WCProject.CurrentProject?.CurrentTemplateNode?.GetView(TemplateViewType.detail_n)?.Columns.FirstOrDefault(x => x.BoundProperty.PropertyName == "OBJ_ConnectionType")?.ValueListName);
+            TemplateValueList nodeConnectionTypeVLForNodesValueList = WCProject.CurrentProject?.CurrentTemplateNode?.ValueLists.FirstOrDefault(valueList => valueList.Name == WCProject.CurrentProject?.CurrentTemplateNode?.GetView(TemplateViewType.detail_n)?.Columns.FirstOrDefault(x => x.BoundProperty.PropertyName == "OBJ_NodeType")?.ValueListName);
 
             // With no OBJ_ConnectionType value list in the node view, the node-type column is used
             // instead for connection labels, options and codes.
-            this.connectionTypeField = nodeConnectionTypeValueList == null ? ConnectionTypeField.NOD_NodeType : ConnectionTypeField.OBJ_ConnectionType;
+            this.connectionTypeField = nodeConnectionTypeValueList == null ? ConnectionTypeField.OBJ_NodeType : ConnectionTypeField.OBJ_ConnectionType;
 
-            this.nodeObjTypeFieldLabel = WCProject.CurrentProject?.CurrentTemplateNode?.GetView(TemplateViewType.Node)?.Columns.FirstOrDefault(x => x.BoundProperty.PropertyName == "OBJ_Type")?.Caption.Items.FirstOrDefault()?.Value;
-            this.nodeConnectionTypeFieldLabel = WCProject.CurrentProject?.CurrentTemplateNode?.GetView(TemplateViewType.Node)?.Columns.FirstOrDefault(x => x.BoundProperty.PropertyName == (ConnectionTypeField == ConnectionTypeField.NOD_NodeType ? "OBJ_NodeType" : "OBJ_ConnectionType"))?.Caption.Items.FirstOrDefault()?.Value;
+            this.nodeObjTypeFieldLabel = WCProject.CurrentProject?.CurrentTemplateNode?.GetView(TemplateViewType.detail_n)?.Columns.FirstOrDefault(x => x.BoundProperty.PropertyName == "OBJ_Type")?.Caption.Items.FirstOrDefault()?.Value;
+            this.nodeConnectionTypeFieldLabel = WCProject.CurrentProject?.CurrentTemplateNode?.GetView(TemplateViewType.detail_n)?.Columns.FirstOrDefault(x => x.BoundProperty.PropertyName == (ConnectionTypeField == ConnectionTypeField.OBJ_NodeType ? "OBJ_NodeType" : "OBJ_ConnectionType"))?.Caption.Items.FirstOrDefault()?.Value;
 
             this.nodeObjTypeValueList = nodeObjTypeValueList?.Items?.ToDictionary(x => x.Value.Items.FirstOrDefault()?.Value, x => x.Key);
 

@@ -3,6 +3,7 @@ using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using ValvaRia.Core.Models;
 using ValvaRia.Measurement3D.Models;
+using TORLATIX.ValvaRia.LOGIC.InspectionOperations;
 
 namespace ValvaRia.Measurement3D.VX.Helper
 {
