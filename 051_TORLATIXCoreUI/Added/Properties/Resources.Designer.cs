@@ -6,7 +6,7 @@ namespace TORLATIX.Core.UI.Properties
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class Resources
+    public class Resources
     {
         private static global::System.Resources.ResourceManager resourceMan;
 
@@ -17,7 +17,7 @@ namespace TORLATIX.Core.UI.Properties
         }
 
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Resources.ResourceManager ResourceManager
+        public static global::System.Resources.ResourceManager ResourceManager
         {
             get
             {
@@ -30,25 +30,76 @@ namespace TORLATIX.Core.UI.Properties
         }
 
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Globalization.CultureInfo Culture
+        public static global::System.Globalization.CultureInfo Culture
         {
             get { return resourceCulture; }
             set { resourceCulture = value; }
         }
 
-        internal static global::System.Drawing.Bitmap ButtonIcons_32x32_About
+        public static global::System.Drawing.Bitmap ButtonIcons_32x32_About
         {
             get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("ButtonIcons_32x32_About", resourceCulture); }
         }
 
-        internal static global::System.Drawing.Icon ValvaRia_VX
+        public static global::System.Drawing.Icon ValvaRia_VX
         {
             get { return (global::System.Drawing.Icon)ResourceManager.GetObject("ValvaRia_VX", resourceCulture); }
         }
 
-        internal static global::System.Drawing.Icon VX_Viewer
+        public static global::System.Drawing.Icon VX_Viewer
         {
             get { return (global::System.Drawing.Icon)ResourceManager.GetObject("VX_Viewer", resourceCulture); }
+        }
+    
+
+        public static global::System.Drawing.Bitmap ButtonIcons_16x16_Edit
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("ButtonIcons_16x16_Edit", resourceCulture); }
+        }
+
+        public static global::System.Drawing.Bitmap ButtonIcons_32x32_Cancel
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("ButtonIcons_32x32_Cancel", resourceCulture); }
+        }
+
+        public static global::System.Drawing.Bitmap general_add_32x32
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("general_add_32x32", resourceCulture); }
+        }
+
+        public static global::System.Drawing.Bitmap general_cancel_32x32
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("general_cancel_32x32", resourceCulture); }
+        }
+
+        public static global::System.Drawing.Bitmap general_delete_16x16
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("general_delete_16x16", resourceCulture); }
+        }
+
+        public static global::System.Drawing.Bitmap general_ok_32x32
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("general_ok_32x32", resourceCulture); }
+        }
+
+        public static global::System.Drawing.Bitmap general_refresh_list_32x32
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("general_refresh_list_32x32", resourceCulture); }
+        }
+
+        public static global::System.Drawing.Bitmap icon_no_32x32
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("icon_no_32x32", resourceCulture); }
+        }
+
+        public static global::System.Drawing.Bitmap icon_ok_32x32
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("icon_ok_32x32", resourceCulture); }
+        }
+
+        public static global::System.Drawing.Bitmap icon_position_0_32x32
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("icon_position_0_32x32", resourceCulture); }
         }
     }
 }
