@@ -127,9 +127,12 @@ namespace TORLATIX.Core.UI
         protected ShowMode m_showMode;
         protected PresetMode m_presetMode;
         protected BaseConfig m_config;
+        /// <summary>Shows the derived dialogs' input errors beside their fields.</summary>
+        protected ErrorProvider errorProvider;
 
         public BaseDialog()
         {
+            errorProvider = new ErrorProvider { ContainerControl = this };
             topPanel = new TopPanel { Name = "topPanel", Dock = DockStyle.Top, Height = 80 };
             midPanel = new Panel { Name = "midPanel", Dock = DockStyle.Fill };
             bottomPanel = new BaseDialogBottomPanel { Name = "bottomPanel", Dock = DockStyle.Bottom };

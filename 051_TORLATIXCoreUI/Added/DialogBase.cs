@@ -21,6 +21,8 @@ namespace TORLATIX.Core.UI
         protected ButtonBase cmdSave;
         /// <summary>Shows the derived dialogs' input errors beside their fields.</summary>
         protected ErrorProvider errorProvider;
+        /// <summary>A description the dialog shows in the button bar, beside the buttons (empty and hidden unless set).</summary>
+        protected Label lblDsc;
 
         public DialogBase()
         {
@@ -103,7 +105,8 @@ namespace TORLATIX.Core.UI
             cmdHelp = NewButton("cmdHelp", ButtonBase.FunctionType.HelpButton, AnchorStyles.Bottom | AnchorStyles.Left);
             cmdOpenFile = NewButton("cmdOpenFile", ButtonBase.FunctionType.OpenButton, AnchorStyles.Bottom | AnchorStyles.Left);
             cmdSave = NewButton("cmdSave", ButtonBase.FunctionType.SaveButton, AnchorStyles.Bottom | AnchorStyles.Left);
-            panelBottom.Controls.AddRange(new Control[] { cmdOpenFile, cmdSave, cmdDelete, cmdHelp, cmdOk, cmdCancel });
+            lblDsc = new Label { Name = "lblDsc", AutoSize = false, Visible = false, TextAlign = ContentAlignment.MiddleLeft, Anchor = AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Bottom, Location = new Point(8, 4), Size = new Size(240, 42) };
+            panelBottom.Controls.AddRange(new Control[] { cmdOpenFile, cmdSave, cmdDelete, cmdHelp, cmdOk, cmdCancel, lblDsc });
             SuspendLayout();
             ClientSize = new Size(400, 300);
             Controls.Add(panelContent);
