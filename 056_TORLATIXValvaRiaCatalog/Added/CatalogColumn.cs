@@ -99,6 +99,9 @@ namespace TORLATIX.ValvaRia.CONTENT_EDITORS
         /// <summary>The input control the editor made for this column (null before CreateControls).</summary>
         public BaseInput Input { get; set; }
 
+        /// <summary>The group panel the input shares one row in with other inputs (type's second byte), if any.</summary>
+        public System.Windows.Forms.Control StaticInput { get; set; }
+
         /// <summary>The entries of a combo or bit mask column.</summary>
         public List<AdvancedItem> ListItems { get; set; }
 

@@ -131,7 +131,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS {
 
 				Guid? metaLogFK = null;
 				if (m_currentCatalog != null)
-					metaLogFK = (Guid?)m_currentCatalog[ValvaRiaData.REHA_PK];
+					metaLogFK = (Guid?)m_currentCatalog["REHA_PK"];
 
 				// For the log table, 8 is OR-ed into the delete flags. Every other table passes 0.
 				Int32 fromLog = table == ValvaRiaData.TT.METALOG ? 8 : 0;

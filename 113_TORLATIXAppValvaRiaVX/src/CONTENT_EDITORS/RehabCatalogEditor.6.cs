@@ -395,9 +395,9 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                             editorCatalog.Bind(CatalogBase, "REHABILITATION", null, "REHA_SortOrder");
                             editorCatalog.IsInitialized = true;
                             // Listen nachfüllen
-                            m_catalogCols[4].ListItems = SystemDatabase.CreateTypeSource("CTRYTYPE", true);
-                            m_catalogCols[5].ListItems = SystemDatabase.CreateTypeSource("LANGTYPE", true);
-                            m_catalogCols[14].ListItems = SystemDatabase.CreateTypeSource("CURRTYPE", true);
+                            m_catalogCols[4].ListItems = SystemDatabase.CreateTypeSource("CTRYTYPE", true, null);
+                            m_catalogCols[5].ListItems = SystemDatabase.CreateTypeSource("LANGTYPE", true, null);
+                            m_catalogCols[14].ListItems = SystemDatabase.CreateTypeSource("CURRTYPE", true, null);
                             m_catalogCols[15].ListItems = m_listLengthUnit.Clone<AdvancedItem>();
                             m_catalogCols[8].ListItems = m_maskStyleFlag;
                             m_catalogCols[4].SetComboList();

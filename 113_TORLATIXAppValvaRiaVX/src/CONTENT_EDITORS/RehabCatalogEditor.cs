@@ -1426,7 +1426,7 @@ public partial class RehabCatalogEditor : UserControl
 		// Method property panels
 		panelMethodGroup.Dock = DockStyle.Fill;
 		panelSingleMethod.Dock = DockStyle.Fill;
-		SwitchMethodsPanel(0);
+		SwitchMethodsPanel(0, null);
 		// The method group editor is built on panelMethodGroup directly, but the single method
 		// editor is built on panelSingleMethod1, not on panelSingleMethod.
 		CreateBaseInputTypeEditor(panelMethodGroup, m_methodGroupCols);
