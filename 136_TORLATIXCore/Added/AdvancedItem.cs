@@ -35,6 +35,15 @@ namespace TORLATIX.Core
             Checked = @checked;
         }
 
+        /// <summary>An entry with a tag of any kind; an image given as a number is the item's image index.</summary>
+        public AdvancedItem(string[] texts, object value, object tag, object display, object image, bool @checked)
+            : this(texts, display, value, tag)
+        {
+            if (image is int imageIndex)
+                ImageIndex = imageIndex;
+            Checked = @checked;
+        }
+
         public AdvancedItem(string[] texts, object display, object value, object tag)
         {
             Texts = texts ?? new string[0];
@@ -47,8 +56,20 @@ namespace TORLATIX.Core
 
         public string Display { get; set; }
 
-        /// <summary>The item's shown text: its first text.</summary>
-        public string Text => Texts.Length > 0 ? Texts[0] : Display;
+        /// <summary>The item's shown text: its first text. Setting it replaces the first text (and the display text
+        /// when that was the first text).</summary>
+        public string Text
+        {
+            get { return Texts.Length > 0 ? Texts[0] : Display; }
+            set
+            {
+                if (Display == Text)
+                    Display = value;
+                var texts = Texts.Length > 0 ? (string[])Texts.Clone() : new string[1];
+                texts[0] = value;
+                Texts = texts;
+            }
+        }
 
         public object Value { get; set; }
 

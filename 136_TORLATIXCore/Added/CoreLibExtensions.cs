@@ -22,6 +22,8 @@ namespace TORLATIX.Core
         public static decimal DataField(this decimal? value) { return CoreLib.DataField(value); }
         public static Guid DataField(this Guid? value) { return CoreLib.DataField(value); }
         public static DateTime DataField(this DateTime? value) { return CoreLib.DataField(value); }
+        public static string DataField(this string value) { return CoreLib.DataField(value); }
+        public static string DataFieldToString(this object value) { return CoreLib.DataFieldToString(value); }
 
         /// <summary>The Entity SQL "T0.field = " of ESQL.EqualSTRING.</summary>
         public static string EqualSTRING(this string field) { return ESQL.EqualSTRING(field); }
