@@ -202,7 +202,7 @@ namespace TORLATIX.App.ValvaRia.VX {
                 return;
             }
 
-            if (!DatabaseUpdater.UpdateInterlisKeysForScoring.IsUpdateRequired(wcProject.UserDatabase)) {
+            if (!TORLATIX.ValvaRia.DatabaseUpdater.UpdateInterlisKeysForScoring.IsUpdateRequired(wcProject.UserDatabase)) {
                 return;
             }
 
@@ -225,7 +225,7 @@ namespace TORLATIX.App.ValvaRia.VX {
             }
 
             if (found) {
-                DatabaseUpdater.UpdateInterlisKeysForScoring.PerformUpdate(wcProject.UserDatabase);
+                TORLATIX.ValvaRia.DatabaseUpdater.UpdateInterlisKeysForScoring.PerformUpdate(wcProject.UserDatabase);
             }
         }
 
@@ -235,7 +235,7 @@ namespace TORLATIX.App.ValvaRia.VX {
         /// or aborted there.
         /// </summary>
         private bool EnsureNodeShapesUpdated(WCProject wcProject) {
-            if (Super.ViewerMode || !DatabaseUpdater.NodeShapeUpdater.RequiresNodeShapeUpdate(wcProject.UserDatabase)) {
+            if (Super.ViewerMode || !TORLATIX.ValvaRia.DatabaseUpdater.NodeShapeUpdater.RequiresNodeShapeUpdate(wcProject.UserDatabase)) {
                 return true;
             }
 
@@ -252,8 +252,8 @@ namespace TORLATIX.App.ValvaRia.VX {
             using (var progressBarDialog = new ProgressBarDialog(dialogHandler)) {
                 // Assigned before ShowDialog so the dialog has the work to run.
                 dialogHandler.ProcessToPerform = () => {
-                    using (DatabaseUpdater.NodeShapeUpdater updater = new DatabaseUpdater.NodeShapeUpdater(wcProject)) {
-                        DatabaseUpdater.NodeShapeUpdater.UpdaterReturn updaterReturn =
+                    using (TORLATIX.ValvaRia.DatabaseUpdater.NodeShapeUpdater updater = new TORLATIX.ValvaRia.DatabaseUpdater.NodeShapeUpdater(wcProject)) {
+                        TORLATIX.ValvaRia.DatabaseUpdater.NodeShapeUpdater.UpdaterReturn updaterReturn =
                             updater.PerformUpdate(dialogHandler.ProgressUpdate, null,
                                 dialogHandler.ProcessPaused, dialogHandler.ProcessAborted);
 

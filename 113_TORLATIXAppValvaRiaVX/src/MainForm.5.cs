@@ -270,7 +270,7 @@ namespace TORLATIX.App.ValvaRia.VX
     private void InitializeEyeshotEnvironment()
     {
       // Created only for the side effects of construction and dropped immediately.
-      WCViewportLayout warmUp = new WCViewportLayout();
+      ManholeControls.WCViewportLayout warmUp = new ManholeControls.WCViewportLayout();
     }
 
     private void InitializeProjectList()

@@ -206,8 +206,8 @@ namespace TORLATIX.App.ValvaRia.VX
         {
             SplashScreenGateway.UpdateProgress(Txt("SplashScreen_UpdateMeta", "Update meta database.."));
 
-            DatabaseUpdater.CheckForUpdate.UpdateGlobalMeta(formForNotifications);
-            DatabaseUpdater.CheckForUpdate.UpdateGlobalUser(formForNotifications);
+            TORLATIX.ValvaRia.DatabaseUpdater.CheckForUpdate.UpdateGlobalMeta(formForNotifications);
+            TORLATIX.ValvaRia.DatabaseUpdater.CheckForUpdate.UpdateGlobalUser(formForNotifications);
         }
 
         private void UpdateButtonStates()

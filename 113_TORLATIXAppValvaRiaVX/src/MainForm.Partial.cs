@@ -130,13 +130,13 @@ namespace TORLATIX.App.ValvaRia.VX
                         }
                         else
                         {
-                            IQueryable<PROJUX> projUx = WCProject.CurrentProject.SystemDatabase.Entity.PROJUX.Where(item => item.PUX_ProjectDir_FK.Equals(WCProject.CurrentProject.ThisProject.PRJ_PK) &&
+                            IQueryable<TORLATIX.ValvaRia.Data.EF.PROJUX> projUx = WCProject.CurrentProject.SystemDatabase.Entity.PROJUX.Where(item => item.PUX_ProjectDir_FK.Equals(WCProject.CurrentProject.ThisProject.PRJ_PK) &&
                                                                                                                               item.PUX_User_FK.Equals(TORLATIXCommon.Application.CurrentUser.Data.USER_PK));
                             // Each project and user pair gets one PROJUX row, and its key goes
                             // into the portal link. If several rows match, the first one is used.
                             if (projUx.Count() > 0)
                             {
-                                PROJUX projectUX = projUx.First();
+                                TORLATIX.ValvaRia.Data.EF.PROJUX projectUX = projUx.First();
                                 System.Diagnostics.Process.Start("http://web.portal.example/pages/wcmain.aspx?tid=" + projectUX.PUX_PK.ToString());
                             }
                             else
@@ -177,7 +177,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     {
                         e.Cancel = true;
 
-                        RunFunction_Draw(sender: true);
+                        RunFunction_Draw(openForProjectDrawing: true);
 
                         // Switch, wenn die Funktion aufgerufen wird (Effect bei "lange Laden")
                         ActivateModuleValvaRia();
@@ -488,7 +488,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     file.AddParameter("select", selected);
                 }
 
-                if (file.Type == WCFile.FileType.Project)
+                if (file.Type == WCFile.FileType.ValvaRiaVXProjectfile)
                 {
                     // we do no longer need to load the last project, because we do load it right now!
                     Core.Core.CommandLine.Shell = false;
@@ -573,7 +573,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     // instead. If the list is empty, firstProjId stays Guid.Empty and that value
                     // is what gets opened.
                     var firstProjId = Guid.Empty;
-                    foreach (PROJDIR element in TORLATIXCommon.Application.Environment.SystemDatabase.PROJDIRS(""))
+                    foreach (TORLATIX.ValvaRia.Data.EF.PROJDIR element in TORLATIXCommon.Application.Environment.SystemDatabase.PROJDIRS(""))
                     {
                         if (firstProjId == Guid.Empty)
                             firstProjId = element.PDIR_PK;
@@ -600,7 +600,7 @@ namespace TORLATIX.App.ValvaRia.VX
             SplashScreenGateway.Close();
 
             // check if license is valid
-            if (this.ShouldLicenseDialogBeDisplayed())
+            if (ShouldLicenseDialogBeDisplayed())
             {
                 using (var configForm = new TORLATIX.Net.UI.LicenseManagementForm())
                 {

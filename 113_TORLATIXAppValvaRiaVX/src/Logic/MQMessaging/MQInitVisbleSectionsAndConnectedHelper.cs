@@ -257,8 +257,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
                 // Nodes without a matching inspection also fall back to the defaults.
                 if (dictJobs.Count == 0 || !dictNodinsp.TryGetValue(mqNode.OBJ_PK, out var nodeinsp))
                 {
-                    mqNode.NodeEntryZeroPointBottom = ManholeDraw.ZeroPointBottom_Default();
-                    mqNode.NodeObsZeroPointBottom = ManholeDraw.ZeroPointBottom_Default();
+                    mqNode.NodeEntryZeroPointBottom = ManholeDraw.ZeroPointBottom_Default(null);
+                    mqNode.NodeObsZeroPointBottom = ManholeDraw.ZeroPointBottom_Default(null);
                 }
                 else
                 {

@@ -126,7 +126,7 @@ namespace TORLATIX.App.ValvaRia.SHARED
             TORLATIXCommon.Application.WorkstationName = CoreLib.ComputerName();
 
             TORLATIXCommon.Application.Environment.SetProgramRoot(VXRootPathsProvider.ApplicationRootPath);
-            TORLATIXCommon.Application.WorkstationID = new Guid?(TORLATIXCommon.WorkstationID());
+            TORLATIXCommon.Application.WorkstationID = TORLATIXCommon.WorkstationID();
 
             // An empty setting falls back to the default projects folder. That value is then
             // written with OverwriteOnce so it is kept in later starts.

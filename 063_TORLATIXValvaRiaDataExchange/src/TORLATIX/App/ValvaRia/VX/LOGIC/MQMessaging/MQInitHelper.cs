@@ -4,7 +4,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging.MQEntities;
 using TORLATIX.Core;
-using TORLATIX.Tech;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.CommonBase.Extensions;
 using TORLATIX.ValvaRia.Data.EF;
@@ -12,7 +11,6 @@ using TORLATIX.ValvaRia.Data.EF.DataV2;
 using TORLATIX.ValvaRia.Data.Helpers;
 using TORLATIX.ValvaRia.MQData;
 using TORLATIX.ValvaRia.Template;
-using CalveFen.Data.Model.EF;
 using CalveFen.Data.Model.MetaData.Geometry;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
@@ -54,7 +52,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
                 yield return new WCNode
                 {
                     OBJ_PK = item.OBJ_PK,
-                    OBJ_Project_FK = item.OBJ_Project_FK,
+                    OBJ_Project_FK = item.OBJ_Project_FK.GetValueOrDefault(),
                     OBJ_Key = item.OBJ_Key,
                     OBJ_Type = item.OBJ_Type,
                     OBJ_DepthToInvert = item.OBJ_DepthToInvert,
@@ -339,7 +337,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
                 .Select(sec => new WCSection
                 {
                     OBJ_PK = sec.OBJ_PK,
-                    OBJ_Project_FK = sec.OBJ_Project_FK,
+                    OBJ_Project_FK = sec.OBJ_Project_FK.GetValueOrDefault(),
                     OBJ_Key = sec.OBJ_Key,
                     OBJ_Type = sec.OBJ_Type,
                     OBJ_System = sec.OBJ_System,
@@ -749,7 +747,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
                     RehabVariants = entry.jobVar.JV_Key,
                     RecalculationNeeded = true,
                 })
-                .Select(i => new MQJobPosition
+                .Select(i => new TORLATIX.ValvaRia.MQ.MQData.MQJobPosition
                 {
                     POS_PK = i.POS_PK,
                     POS_Type = i.POS_Type,
@@ -791,10 +789,10 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
                     PRJ_SystemCoordinate = proj.PRJ_SystemCoordinate,
                     PRJ_Country = proj.PRJ_Country,
                     PRJ_WebLink = proj.PRJ_WebLink,
-                    AutonamingFormat = (int)WCProject.CurrentProject.AutonamingAutoNameFormat,
+                    AutonamingFormat = (int)TORLATIX.ValvaRia.WCProject.CurrentProject.AutonamingAutoNameFormat,
                     RecalculationNeeded = false
                 }).FirstOrDefault();
-            var currentProject = WCProject.CurrentProject;
+            var currentProject = TORLATIX.ValvaRia.WCProject.CurrentProject;
             item.TemplateId = currentProject.CurrentTemplateSection.Id();
             // Guid.Empty marks a project that has no default catalog.
             item.CatalogId = currentProject.DefaultCatalogSection?.Id ?? Guid.Empty;
@@ -869,8 +867,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
             }
             else
             {
-                node.NodeEntryZeroPointBottom = ZeroPointBottomHelper.ZeroPointBottom_Default();
-                node.NodeObsZeroPointBottom = ZeroPointBottomHelper.ZeroPointBottom_Default();
+                node.NodeEntryZeroPointBottom = ZeroPointBottomHelper.ZeroPointBottom_Default(null);
+                node.NodeObsZeroPointBottom = ZeroPointBottomHelper.ZeroPointBottom_Default(null);
             }
         }
 
