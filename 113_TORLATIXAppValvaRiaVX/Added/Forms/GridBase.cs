@@ -77,7 +77,7 @@ namespace TORLATIX.ValvaRia
             foreach (var col in (columns ?? new USRCOL[0]).Where(c => c != null && !string.IsNullOrEmpty(c.COL_Bound_Column))
                                                           .OrderBy(c => c.COL_SortOrder ?? int.MaxValue))
                 if (!AllColumns.Any(c => string.Equals(c.Key, col.COL_Bound_Column, StringComparison.OrdinalIgnoreCase)))
-                    AllColumns.Add(new GridColumn(col, m_DataType, template));
+                    AllColumns.Add(new GridColumn(col, m_DataType, template) { FindReferenced = FindReferenced });
 
             m_Records.Properties = new PropertyDescriptorCollection(AllColumns.Select(CreateDescriptor).ToArray());
             UltraGrid.DataSource = m_Records;
@@ -103,6 +103,26 @@ namespace TORLATIX.ValvaRia
                 c.HeaderColor = gc.Header.Appearance.BackColor;
                 c.SetMandatory();
             }
+        }
+
+        /// <summary>
+        /// The record a reference column of the template points to: the template names the referenced
+        /// table and key column (BoundProperty.RefersTo, from the database's constraints); the record is
+        /// looked up by key in the project's user database, else in its meta database.
+        /// </summary>
+        private object FindReferenced(string referenceColumn, Guid key)
+        {
+            var refersTo = m_Template?.Views.SelectMany(v => v.Columns).Select(c => c.BoundProperty)
+                .FirstOrDefault(b => b?.RefersTo != null && string.Equals(b.PropertyName, referenceColumn, StringComparison.OrdinalIgnoreCase))?.RefersTo;
+            if (refersTo == null || m_Project == null) return null;
+            foreach (var context in new System.Data.Entity.Core.Objects.ObjectContext[] { m_Project.UserDatabase.Entity, m_Project.UserDatabase.MetaDatabase?.Entity })
+            {
+                if (context == null || !context.MetadataWorkspace.GetEntityContainer(context.DefaultContainerName, System.Data.Entity.Core.Metadata.Edm.DataSpace.CSpace)
+                                                               .BaseEntitySets.Contains(refersTo.ObjectName)) continue;
+                var entityKey = new System.Data.Entity.Core.EntityKey(context.DefaultContainerName + "." + refersTo.ObjectName, refersTo.PropertyName, key);
+                if (context.TryGetObjectByKey(entityKey, out var found)) return found;
+            }
+            return null;
         }
 
         /// <summary>SetView with the named template view's columns (the view named ProgView when viewName is empty).</summary>

@@ -108,7 +108,7 @@ namespace TORLATIX.ValvaRia
         /// <summary>The bound value of a record, null where a related record on the way is missing.</summary>
         internal object GetValue(object record)
         {
-            if (m_Path == null) return null;
+            if (m_Path == null) return ReadReferenced(record);
             object value = record;
             foreach (var p in m_Path)
             {
@@ -116,6 +116,22 @@ namespace TORLATIX.ValvaRia
                 value = p.GetValue(value, null);
             }
             return value;
+        }
+
+        /// <summary>
+        /// Finds the record a reference column ("Reference.DisplayColumn", e.g. INS_Operator_REF.OP_CertificateNo)
+        /// points to; set by the grid for such columns.
+        /// </summary>
+        internal Func<string, Guid, object> FindReferenced { get; set; }
+
+        /// <summary>The display column of the record the reference column points to, null where none.</summary>
+        private object ReadReferenced(object record)
+        {
+            var parts = Key?.Split('.');
+            if (record == null || FindReferenced == null || parts.Length != 2) return null;
+            var fk = record.GetType().GetProperty(parts[0], BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase)?.GetValue(record, null) as Guid?;
+            var referenced = fk == null ? null : FindReferenced(parts[0], fk.Value);
+            return referenced?.GetType().GetProperty(parts[1], BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase)?.GetValue(referenced, null);
         }
 
         internal void SetValue(object record, object value)
