@@ -593,7 +593,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
       {
         if (current.Index >= 0)
         {
-          for (TORLATIX.Core.UI.TREEVIEW.Tree.SimpleNode node = current; ; node = node.Parent)
+          for (TreeNode node = current; ; node = node.Parent)
           {
             // A parent with a negative Index marks the top of the tree and is not counted.
             if (node.Parent == null || node.Parent.Index < 0)

@@ -648,14 +648,14 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                 // Rebuild tree
                 if (refresh)
                 {
-                    SimpleNode nextTreeNode = null;
+                    NavigatorTreeNode nextTreeNode = null;
                     if (m_currentTreeDataItem.Node.NextNode == null)
                     {
-                        nextTreeNode = m_currentTreeDataItem.Node.Parent;
+                        nextTreeNode = (NavigatorTreeNode)m_currentTreeDataItem.Node.Parent;
                     }
                     else
                     {
-                        nextTreeNode = m_currentTreeDataItem.Node.NextNode;
+                        nextTreeNode = (NavigatorTreeNode)m_currentTreeDataItem.Node.NextNode;
                     }
 
                     // A sibling or parent with an Index below zero is treated the same as having

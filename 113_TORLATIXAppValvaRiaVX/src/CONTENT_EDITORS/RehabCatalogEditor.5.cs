@@ -244,7 +244,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS {
 											// copied. DBNull becomes null for the business object.
 											// A failing column marks the table as failed but does
 											// not stop the row from being saved.
-											if (!c.VX_IsPrimaryKey.Value)
+											if (!TORLATIX.Core.CoreLib.ToBool(c.VX_IsPrimaryKey))
 											{
 												try
 												{
