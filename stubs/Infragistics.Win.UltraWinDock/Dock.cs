@@ -274,7 +274,27 @@ namespace Infragistics.Win.UltraWinDock
 
         internal DockableControlPanesCollection(UltraDockManager manager) { _manager = manager; }
 
-        private List<DockableControlPane> All => _manager.DockAreas.SelectMany(a => a.Descendants()).OfType<DockableControlPane>().ToList();
+        private readonly List<DockableControlPane> _added = new List<DockableControlPane>();
+
+        private List<DockableControlPane> All
+        {
+            get
+            {
+                var placed = _manager.DockAreas.SelectMany(a => a.Descendants()).OfType<DockableControlPane>().ToList();
+                _added.RemoveAll(placed.Contains);
+                return placed.Concat(_added).ToList();
+            }
+        }
+
+        /// <summary>The pane of the control, or null.</summary>
+        public DockableControlPane this[Control control] => All.FirstOrDefault(p => p.Control == control);
+
+        /// <summary>Makes a pane the manager's before it is placed in a group.</summary>
+        public void Add(DockableControlPane pane)
+        {
+            pane.Manager = _manager;
+            if (!All.Contains(pane)) _added.Add(pane);
+        }
 
         public int Count => All.Count;
 
@@ -373,7 +393,7 @@ namespace Infragistics.Win.UltraWinDock
 
         public PaneSettings DefaultGroupSettings { get; } = new PaneSettings();
 
-        public Control HostControl { get; set; }
+        public ContainerControl HostControl { get; set; }
 
         public bool Visible { get; set; } = true;
 

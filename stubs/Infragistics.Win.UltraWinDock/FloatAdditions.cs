@@ -75,3 +75,50 @@ namespace Infragistics.Win.UltraWinDock
         public DockAreaPane DockAreaPane { get; internal set; }
     }
 }
+
+namespace Infragistics.Win.UltraWinDock
+{
+    public partial class UltraDockManager
+    {
+        /// <summary>Docks the controls in a new dock area at that edge, as panes of one group, and returns the area.</summary>
+        public DockAreaPane DockControls(System.Windows.Forms.Control[] controls, DockedLocation location, ChildPaneStyle childPaneStyle)
+        {
+            var area = new DockAreaPane(location) { ChildPaneStyle = childPaneStyle, Manager = this };
+            foreach (var control in controls)
+                area.Panes.Add(new DockableControlPane(control));
+            DockAreas.Add(area);
+            return area;
+        }
+    }
+
+    public partial class DockAreaPane
+    {
+        /// <summary>Floats the area's panes, each in a window of its own.</summary>
+        public void Float()
+        {
+            foreach (var pane in System.Linq.Enumerable.OfType<DockableControlPane>(Descendants()))
+                pane.Float();
+        }
+    }
+
+    public partial class DockableControlPane
+    {
+        /// <summary>The dock area the pane is in.</summary>
+        public DockAreaPane DockAreaPane
+        {
+            get
+            {
+                DockablePaneBase pane = this;
+                while (pane != null && !(pane is DockAreaPane)) pane = pane.Parent;
+                return pane as DockAreaPane;
+            }
+        }
+
+        /// <summary>Whether the pane is closed (not shown); setting it closes or shows the pane.</summary>
+        public bool Closed
+        {
+            get => !IsVisible;
+            set { if (value) Close(); else Show(); }
+        }
+    }
+}

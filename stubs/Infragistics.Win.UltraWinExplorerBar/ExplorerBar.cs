@@ -42,7 +42,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
         public AppearancesHolder AppearancesLarge { get; } = new AppearancesHolder();
         public string NavigationPaneCollapsedGroupAreaText { get; set; }
         public DefaultableBoolean UseMnemonics { get; set; }
-        public DefaultableBoolean ShowInkButton { get; set; }
+        public ShowInkButton ShowInkButton { get; set; }
         public UIElementButtonStyle HeaderButtonStyle { get; set; }
         public UIElementBorderStyle BorderStyleItemArea { get; set; }
         public DefaultableBoolean AllowItemDrop { get; set; }

@@ -115,3 +115,9 @@ namespace Infragistics.Win
         }
     }
 }
+
+namespace Infragistics.Win
+{
+    /// <summary>When a control offers its ink (pen input) button; the stand-in shows none.</summary>
+    public enum ShowInkButton { Default, Always, Never, WhenInkAvailable }
+}
