@@ -195,11 +195,11 @@ namespace TORLATIX.App.ValvaRia.VX.UI
             }
 
             boundColumnColumn.ValueList = dataValue;
-            boundColumnColumn.Style = ColumnStyle.DropDownList;
+            boundColumnColumn.Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
             
             deleteColumn.CellButtonAppearance.Image = global::ValvaRia.SharedResources.Resources.ButtonIcon16x16("Delete");
             deleteColumn.ButtonDisplayStyle = ButtonDisplayStyle.Always;
-            deleteColumn.Style = ColumnStyle.Button;
+            deleteColumn.Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Button;
             deleteColumn.Width = 20;
             deleteColumn.MaxWidth = 20;
             deleteColumn.MinWidth = 20;

@@ -13,7 +13,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.GroupBy
   {
     List<GroupByItem> GroupingItems { get; set; }
 
-    void LoadData(IEnumerable<Guid> mainObjectIds, ObjectContext objectContext, CustomGroupByData groupByData, bool isLateral);
+    void LoadData(IEnumerable<Guid> mainObjectIds, ObjectContext objectContext, CustomGroupByData groupByData, bool isLateral = false);
 
     /// <summary>
     /// Fills grouping data for rehab rows; T must derive from EditModelBase.

@@ -8,7 +8,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Observations
 {
     public static class ObservationOrderHelpers
     {
-        public static void UpdateSortOrder(IEnumerable<IObservation> observations, IObjectInspection inspection)
+        public static void UpdateSortOrder(this IEnumerable<IObservation> observations, IObjectInspection inspection)
         {
             // An empty sequence, or one whose first item is null, leaves every sort order
             // unchanged.

@@ -16,6 +16,7 @@ using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.SplashScreen;
 using TORLATIX.ValvaRia.UI;
 using TORLATIX.ValvaRia.Database;
+using TORLATIX.ValvaRia.Database.Permissions;
 using ValvaRia.UIExtensions;
 
 namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.NodeEntry

@@ -2,6 +2,7 @@ using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Interfaces;
 using TORLATIX.ValvaRia.Business.Permissions;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
+using TORLATIX.ValvaRia.Database.Permissions;
 using TORLATIX.ValvaRia.EFExtensions;
 using TORLATIX.Core.Logs;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model;

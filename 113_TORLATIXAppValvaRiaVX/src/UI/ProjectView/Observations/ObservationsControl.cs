@@ -795,10 +795,10 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Observations
             for (var i = 0; i < observationBand.Columns.Count; i++)
             {
                 var column = observationBand.Columns[i];
-                if (column.Style != ColumnStyle.Image)
+                if (column.Style != Infragistics.Win.UltraWinGrid.ColumnStyle.Image)
                     continue;
 
-                column.Style = ColumnStyle.DropDown;
+                column.Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDown;
                 column.ValueList = _cellImages;
             }
         }
@@ -815,7 +815,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Observations
             column.Header.Appearance.TextHAlign = HAlign.Center;
             column.AllowRowFiltering = DefaultableBoolean.False;
             column.Width = 40;
-            column.Style = ColumnStyle.Button;
+            column.Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Button;
             column.ButtonDisplayStyle = ButtonDisplayStyle.Always;
             column.CellButtonAppearance.BackColor = Color.LightGray;
             column.CellButtonAppearance.Image = Resources.ButtonIcon16x16("ISTCutting");

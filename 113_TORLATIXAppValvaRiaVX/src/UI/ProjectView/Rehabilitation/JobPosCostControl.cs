@@ -6,6 +6,7 @@ using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Business.Permissions;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
+using TORLATIX.ValvaRia.Database.Permissions;
 using TORLATIX.ValvaRia.UI;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;

@@ -717,14 +717,14 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
       {
         if (column.Key == "OBJ_FromNode_REF|OBJ_Group" || column.Key == "OBJ_ToNode_REF|OBJ_Group")
         {
-          column.Style = ColumnStyle.DropDown;
+          column.Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDown;
           ValueList valueListGroup = new ValueList();
           valueListGroup.ValueListItems.AddRange(_strangGroups.Select(group => new ValueListItem(group)).ToArray());
           column.ValueList = valueListGroup;
         }
         else if(column.Key == "OBJ_FromNode_REF|OBJ_AssetNumber" ||  column.Key == "OBJ_ToNode_REF|OBJ_AssetNumber")
         {
-          column.Style = ColumnStyle.DropDown;
+          column.Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDown;
           ValueList valueListAssetNumber = new ValueList();
           valueListAssetNumber.ValueListItems.AddRange(_strangAssetNumbers.Select(assetNumber => new ValueListItem(assetNumber)).ToArray());
           column.ValueList = valueListAssetNumber;
@@ -1352,7 +1352,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
       SectionRowModel sectionModel = sectionEdit.GetObject();
       using (var dlgNewInspection = new NewInspectionDialog(((SECINSP)sectionModel.GetCurrentInspectionRowModel().DataObject).INS_PK,
                                                         sectionModel.Id,
-                                                        ObjectType.Section))
+                                                        ObjectType.SectionOrLateral))
       {
         if (dlgNewInspection.ShowDialog() != DialogResult.OK)
         {

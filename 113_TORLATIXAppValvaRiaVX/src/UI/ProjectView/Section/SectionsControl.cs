@@ -29,6 +29,7 @@ using TORLATIX.ValvaRia.Data.EFModelCreation;
 using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.ValvaRia.Data.ValueTypes;
 using TORLATIX.ValvaRia.Database;
+using TORLATIX.ValvaRia.Database.Permissions;
 using TORLATIX.ValvaRia.Database.Filter;
 using TORLATIX.ValvaRia.LOGIC;
 using TORLATIX.ValvaRia.LOGIC.InspectionOperations;
@@ -965,7 +966,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
             }
 
             var insp = (this.SelectedSection.GetCurrentInspectionRowModel()).DataObject as SECINSP;
-            using (var newInspDialog = new NewInspectionDialog(insp.INS_PK, this.SelectedSection.Id, ObjectType.Section))
+            using (var newInspDialog = new NewInspectionDialog(insp.INS_PK, this.SelectedSection.Id, ObjectType.SectionOrLateral))
             {
                 CurrentProject.UserDatabase.ExecuteAction(context =>
                 {
