@@ -191,7 +191,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
             {
                 Dock = DockStyle.Fill,
                 TextAlign = ContentAlignment.MiddleCenter,
-                Text = TORLATIXCommon.Application.Title + Environment.NewLine + "Catalog Editor " + assembly.GetName().Version + Environment.NewLine + copyright
+                Text = TORLATIXCommon.Application.Title + Environment.NewLine + title + Environment.NewLine + assembly.GetName().Version + Environment.NewLine + copyright
             });
             ButtonCancelVisible = false;
         }
@@ -200,15 +200,23 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
     /// <summary>The catalog editor's settings (section [CatalogEditor]: Delete, Logging, View, Parameter, Load, Save), one ';' list each.</summary>
     public class CatalogEditorProperties : BaseDialog
     {
-        private static readonly string[] Keys = { "Delete", "Logging", "View", "Parameter", "Load", "Save" };
+        private readonly string m_section;
+        private readonly string[] m_keys;
         private readonly Dictionary<string, TextBox> m_values = new Dictionary<string, TextBox>();
         private BaseConfig m_config;
 
         public CatalogEditorProperties(string title)
+            : this(title, "[CatalogEditor]", "Delete", "Logging", "View", "Parameter", "Load", "Save")
+        {
+        }
+
+        protected CatalogEditorProperties(string title, string section, params string[] keys)
             : base(title)
         {
+            m_section = section;
+            m_keys = keys;
             var table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2 };
-            foreach (string key in Keys)
+            foreach (string key in keys)
             {
                 table.Controls.Add(new Label { Text = key, AutoSize = true });
                 var box = new TextBox { Width = 400 };
@@ -222,16 +230,52 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
         {
             m_config = config;
             if (config != null)
-                foreach (string key in Keys)
-                    m_values[key].Text = string.Join(";", config.Get("[CatalogEditor]", key, null, true, true).Select(v => Convert.ToString(v)));
+                foreach (string key in m_keys)
+                    m_values[key].Text = string.Join(";", config.Get(m_section, key, null, true, true).Select(v => Convert.ToString(v)));
             return base.ShowDialog(showMode, presetMode, config);
         }
 
         protected override void bottomPanel_ButtonOK_Click(object sender, EventArgs e)
         {
             if (m_config == null) return;
-            foreach (string key in Keys)
-                m_config.Set("[CatalogEditor]", key, ConfigControl.None, m_values[key].Text.Split(';').Cast<object>().ToArray());
+            foreach (string key in m_keys)
+                m_config.Set(m_section, key, ConfigControl.None, m_values[key].Text.Split(';').Cast<object>().ToArray());
+        }
+    }
+
+    /// <summary>The work order method (rehabilitation catalog) editor's settings, section [RehabEditor].</summary>
+    public class RehabEditorProperties : CatalogEditorProperties
+    {
+        public RehabEditorProperties(string title)
+            : base(title, "[RehabEditor]", "Delete", "Logging", "View", "MethodTree", "Load", "Save")
+        {
+        }
+    }
+
+    /// <summary>Where a method catalog is exported to; WCMETA.xsd is its schema, CatalogPath the folder it starts in.</summary>
+    public class RehabEditorExport : CatalogEditorExport
+    {
+        public RadioButton radioWCMETA = new RadioButton { Text = "WCMETA.xsd", AutoSize = true };
+
+        public RehabEditorExport(string title)
+            : base(title)
+        {
+            radioWCCAT.Parent.Controls.Add(radioWCMETA);
+            radioWCCAT.Visible = false;
+        }
+
+        public string CatalogPath
+        {
+            get { return textTargetFolder.Text; }
+            set { textTargetFolder.Text = value; }
+        }
+    }
+
+    public class RehabEditorAbout : CatalogEditorAbout
+    {
+        public RehabEditorAbout(string title)
+            : base(title)
+        {
         }
     }
 
