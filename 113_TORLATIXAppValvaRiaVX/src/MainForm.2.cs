@@ -290,7 +290,7 @@ namespace TORLATIX.App.ValvaRia.VX
             }
             UpdateGroupingOptions(formAlreadyExists);
             // The manhole form is activated only when the project has an active sewer type.
-            if (p.ActiveTabSewerType != TORLATIX.Core.SewerItemType.NONE)
+            if (p.ActiveTabSewerType != TORLATIX.Core.SewerItemType.NotDefined)
             {
                 OpenOrActivateMdiChild((Form)p.NodeForm);
             }

@@ -110,13 +110,13 @@ namespace TORLATIX.App.ValvaRia.VX
               switch (CurrentProject.ActiveSecLatNod)
               {
                 case "SEC":
-                  type = SewerItemType.section;
+                  type = SewerItemType.Section;
                   break;
                 case "LAT":
-                  type = SewerItemType.lateral;
+                  type = SewerItemType.Lateral;
                   break;
                 case "NOD":
-                  type = SewerItemType.node;
+                  type = SewerItemType.Node;
                   break;
                 default:
                   type = 0;

@@ -32,11 +32,11 @@ namespace TORLATIX.App.ValvaRia.VX
         {
             // Scoring runs only in KeyLocked mode, when the module is enabled and a positive
             // session handle is obtained. Otherwise nothing is shown.
-            if (ValvaRiaCommon.Application.Environment.CurrentLicense.KeyMode == LicMode.KeyLocked)
+            if (ValvaRiaCommon.Application.Environment.CurrentLicense.KeyMode == LicMode.Valid)
             {
-                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.ScoringModule) == LicResult.Valid)
+                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.RatingGrading).Value == LicResult.Valid)
                 {
-                    int moduleHandle = ValvaRiaCommon.Application.Environment.CurrentLicense.LoginModule(Modules.ScoringModule);
+                    int moduleHandle = ValvaRiaCommon.Application.Environment.CurrentLicense.LoginModule(Modules.RatingGrading);
                     if (moduleHandle > 0)
                     {
                         using (RatingDialog dlg = new RatingDialog())
@@ -46,7 +46,7 @@ namespace TORLATIX.App.ValvaRia.VX
                             // the sets whose own filter is active are passed, and the rest stay
                             // unset.
                             if (filter.IsSectionFilterActive || filter.IsAnyConnectedFilterActive())
-                                dlg.SectionFilter = new HashSet<Guid>(WCProject.CurrentProject.ProjectModel.GetSectionIds());
+                                dlg.SectionFilter = new HashSet<Guid>(WCProject.CurrentProject.ProjectModel.GetSectionIds(false));
                             if (filter.IsLateralFilterActive || filter.IsAnyConnectedFilterActive())
                                 dlg.LateralFilter = new HashSet<Guid> (WCProject.CurrentProject.ProjectModel.GetSectionIds(true));
                             if (filter.IsNodeFilterActive || filter.IsAnyConnectedFilterActive())
@@ -161,17 +161,17 @@ namespace TORLATIX.App.ValvaRia.VX
             bool sendStopCommand;
             bool liveVideoNecessary;
             var unfoldingTypeList = new List<KeyValuePair<string, int>>();
-            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.DigiSewerModule) == LicResult.Valid)
+            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.DigiSewer) == LicResult.Valid)
             {
                 unfoldingTypeList.Add(new KeyValuePair<string, int>("DigiSewer", (int)(ValvaRiaUnfolding.enmUnfolding.DigiSewer)));
                 unfType = ValvaRiaUnfolding.enmUnfolding.DigiSewer;
             }
-            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.PanoramoModule) == LicResult.Valid)
+            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.IBAKPanoramo) == LicResult.Valid)
             {
                 unfoldingTypeList.Add(new KeyValuePair<string, int>("Panoramo", (int)(ValvaRiaUnfolding.enmUnfolding.Panoramo)));
                 unfType = ValvaRiaUnfolding.enmUnfolding.Panoramo;
             }
-            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.RPPModule) == LicResult.Valid)
+            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.RPP) == LicResult.Valid)
             {
                 unfoldingTypeList.Add(new KeyValuePair<string, int>("RPP", (int)(ValvaRiaUnfolding.enmUnfolding.RPP)));
                 unfType = ValvaRiaUnfolding.enmUnfolding.RPP;
@@ -233,17 +233,17 @@ namespace TORLATIX.App.ValvaRia.VX
                         ProgressNotification.ProgressSimple(this, 0, Translation.Msg("TORLATIX.App.ValvaRia.VX.MainForm", "ValvaRiaUnfolding_OnlyForSections", "DigiSewer can be used in sections only."));
                         return;
                     }
-                    unfMod = Modules.DigiSewerModule;
+                    unfMod = Modules.DigiSewer;
                     sendStopCommand = true;
                     liveVideoNecessary = true;
                     break;
                 case ValvaRiaUnfolding.enmUnfolding.Panoramo:
-                    unfMod = Modules.PanoramoModule;
+                    unfMod = Modules.IBAKPanoramo;
                     sendStopCommand = true;
                     liveVideoNecessary = true;
                     break;
                 case ValvaRiaUnfolding.enmUnfolding.RPP:
-                    unfMod = Modules.RPPModule;
+                    unfMod = Modules.RPP;
                     sendStopCommand = false;
                     liveVideoNecessary = false;
                     break;
@@ -252,9 +252,9 @@ namespace TORLATIX.App.ValvaRia.VX
             }
 
             // Unfolding starts only in KeyLocked mode with the chosen module enabled.
-            if (ValvaRiaCommon.Application.Environment.CurrentLicense.KeyMode == LicMode.KeyLocked)
+            if (ValvaRiaCommon.Application.Environment.CurrentLicense.KeyMode == LicMode.Valid)
             {
-                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(unfMod) == LicResult.Valid)
+                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(unfMod).Value == LicResult.Valid)
                 {
                     int moduleHandle = ValvaRiaCommon.Application.Environment.CurrentLicense.LoginModule(unfMod);
                     if (moduleHandle <= 0)
@@ -434,8 +434,8 @@ namespace TORLATIX.App.ValvaRia.VX
                         // Database errors are ignored only while both databases are registered.
                         // The flag is set back right afterwards.
                         Super.IgnoreDatabaseError = true;
-                        TORLATIXCommon.Application.Environment.SystemDatabase.RegisterUserDb(ciInfo, "ValvaRia VX open project wizard", registerGlobalVisibility: registerGlobalVisibility);
-                        TORLATIXCommon.Application.Environment.SystemDatabase.RegisterMetaDb(miInfoMeta, "ValvaRia VX open project wizard", registerGlobalVisibility: registerGlobalVisibility);
+                        TORLATIXCommon.Application.Environment.SystemDatabase.RegisterUserDb(ciInfo, "ValvaRia VX open project wizard", globalVisible: registerGlobalVisibility);
+                        TORLATIXCommon.Application.Environment.SystemDatabase.RegisterMetaDb(miInfoMeta, "ValvaRia VX open project wizard", globalVisible: registerGlobalVisibility);
                         Super.IgnoreDatabaseError = false;
                     }
                 }
@@ -504,8 +504,8 @@ namespace TORLATIX.App.ValvaRia.VX
             FixDatabaseForeignKeysErrorsRecursively(dcUser.Connection);
 
             // After a full successful database check register the sqlite databases in the environment table.
-            TORLATIXCommon.Application.Environment.SystemDatabase.RegisterUserDb(ciInfo, TORLATIXCommon.Application.Title + " open project wizard", registerGlobalVisibility: registerGlobalVisibility);
-            TORLATIXCommon.Application.Environment.SystemDatabase.RegisterMetaDb(ciInfoMeta, TORLATIXCommon.Application.Title + " open project wizard", registerGlobalVisibility: registerGlobalVisibility);
+            TORLATIXCommon.Application.Environment.SystemDatabase.RegisterUserDb(ciInfo, TORLATIXCommon.Application.Title + " open project wizard", globalVisible: registerGlobalVisibility);
+            TORLATIXCommon.Application.Environment.SystemDatabase.RegisterMetaDb(ciInfoMeta, TORLATIXCommon.Application.Title + " open project wizard", globalVisible: registerGlobalVisibility);
             using (UserDatabase WCUSER = new UserDatabase(new DataConnector(dcUser, "WCUSER", true)))
             {
                 string parentOfProjDb = new FileInfo(dcUser.InformationEx.FullName).Directory.Parent.FullName;

@@ -13,15 +13,15 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
     {
         private VXFilterRelation FindRelation(VxFilterCondition condition)
         {
-            var source = GetFilter();
+            var source = FilterConfig;
             // If several relations share the same child, only the first one found is returned.
-            return source.Relations.FirstOrDefault(x => x.Child == condition.TableName);
+            return source.VXRelations.FirstOrDefault(x => x.Child == condition.TableName);
         }
 
         private VXFilterTable FindTable(string prefix)
         {
-            var source = GetFilter();
-            return source.Tables.SingleOrDefault(x => x.Prefix == prefix);
+            var source = FilterConfig;
+            return source.VXFilterTables.SingleOrDefault(x => x.Prefix == prefix);
         }
 
         /// <summary>
@@ -30,9 +30,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
         /// </summary>
         private VXFilterTable FindTableByName(string target, Func<VXFilterTable, bool> predicate)
         {
-            var source = GetFilter();
+            var source = FilterConfig;
 
-            var table = source.Tables.FirstOrDefault();
+            var table = source.VXFilterTables.FirstOrDefault();
 
             while (table != null)
             {
@@ -43,13 +43,13 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
 
                 // SingleOrDefault throws if two relations name this table as child. If there is no
                 // relation, the chain ends and null is returned.
-                var rel = source.Relations.SingleOrDefault(x => x.Child == table.Name);
+                var rel = source.VXRelations.SingleOrDefault(x => x.Child == table.Name);
                 if (rel == null)
                 {
                     return null;
                 }
 
-                table = source.Tables.FirstOrDefault(x => x.Name == rel.Parent);
+                table = source.VXFilterTables.FirstOrDefault(x => x.Name == rel.Parent);
             }
 
             return null;

@@ -130,7 +130,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
 			case TORLATIX.ValvaRia.Database.Filter.VXFilterDatabaseType.User:
 				dictionary = m_columnTableDictionary;
 				break;
-			case TORLATIX.ValvaRia.Database.Filter.VXFilterDatabaseType.Metadata:
+			case TORLATIX.ValvaRia.Database.Filter.VXFilterDatabaseType.Meta:
 				dictionary = m_columnMetaTableDictionary;
 				break;
 			}
@@ -414,7 +414,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
 			switch (GetDatabaseType())
 			{
 			case DatabaseType.Oracle:
-				if (condition.VxColumnType == TORLATIX.ValvaRia.Database.Filter.VXColumnType.DataTime)
+				if (condition.VxColumnType == TORLATIX.ValvaRia.Database.Filter.VXColumnType.Date)
 				{
 					// Dates are truncated to the day so one option covers all times within that
 					// day.
@@ -425,7 +425,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
 				// SQLite columns are used unquoted and without date truncation.
 				return condition.Column;
 			default:
-				if (condition.VxColumnType == TORLATIX.ValvaRia.Database.Filter.VXColumnType.DataTime)
+				if (condition.VxColumnType == TORLATIX.ValvaRia.Database.Filter.VXColumnType.Date)
 				{
 					// This converts the column to whole days since the base date and back,
 					// dropping the time part, so values group by day.
@@ -461,7 +461,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
 			List<string> availableFilterOptions = GetAvaliableFilterOptions(query, list2.Select((TORLATIX.ValvaRia.Database.Filter.VXFilterTableBasic x) => x.Database).FirstOrDefault());
 			// A single date column shows only the date part, but the full stored value is kept so
 			// the filter condition can still be built from it.
-			if (list.Count == 1 && vxquery.Conditions.Count == 1 && vxquery.Conditions[0].VxColumnType == TORLATIX.ValvaRia.Database.Filter.VXColumnType.DataTime)
+			if (list.Count == 1 && vxquery.Conditions.Count == 1 && vxquery.Conditions[0].VxColumnType == TORLATIX.ValvaRia.Database.Filter.VXColumnType.Date)
 			{
 				foreach (string item in availableFilterOptions)
 				{

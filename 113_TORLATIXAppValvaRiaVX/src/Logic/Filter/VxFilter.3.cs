@@ -252,7 +252,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
         {
             // SectionPlus queries are accepted for the SECTION root table even though the type
             // name differs from the table name.
-            if (itemType == SewerItemType.SectionPlus && string.Equals(rootTable, "SECTION", StringComparison.CurrentCultureIgnoreCase))
+            if (itemType == SewerItemType.Section && string.Equals(rootTable, "SECTION", StringComparison.CurrentCultureIgnoreCase))
             {
                 return true;
             }
@@ -692,16 +692,16 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
 
             switch (databaseType)
             {
-                case VXFilterDatabaseType.SYS:
+                case VXFilterDatabaseType.Wcsys:
                     // Null or blank results become "", trailing spaces are trimmed, and the list
                     // is deduplicated again after trimming, because the UNION can still return
                     // values that differ only in trailing spaces. The list is sorted.
                     return WCSYSEntity.ExecuteStoreQuery<string>(query).Select(x => string.IsNullOrWhiteSpace(x) ? string.Empty : x.TrimEnd().ToString()).Distinct().OrderBy(x => x).ToList();
 
-                case VXFilterDatabaseType.USER:
+                case VXFilterDatabaseType.User:
                     return UserEntity.ExecuteStoreQuery<string>(query).Select(x => string.IsNullOrWhiteSpace(x) ? string.Empty : x.TrimEnd().ToString()).Distinct().OrderBy(x => x).ToList();
 
-                case VXFilterDatabaseType.META_DATABASE:
+                case VXFilterDatabaseType.Meta:
                    return MetaDatabase.ExecuteStoreQuery<string>(query).Select(x => string.IsNullOrWhiteSpace(x) ? string.Empty : x.TrimEnd().ToString()).Distinct().OrderBy(x => x).ToList();
             }
 
@@ -784,7 +784,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                             }
 
                             // Only tables of the user database are joined
-                            if (relation.ChildDatabase == VXFilterDatabaseType.USER)
+                            if (relation.ChildDatabase == VXFilterDatabaseType.User)
                             {
                                 queryData.Relations.Add(relation);
                                 usedTables.Add(relation.ChildQueryName);
@@ -811,8 +811,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                                 // SYS and meta tables cannot be joined with user data. Their
                                 // matching keys are looked up first, and the condition becomes an
                                 // IN test on the parent's reference column.
-                                if (filterTable.Database == VXFilterDatabaseType.META_DATABASE ||
-                                    filterTable.Database == VXFilterDatabaseType.SYS)
+                                if (filterTable.Database == VXFilterDatabaseType.Meta ||
+                                    filterTable.Database == VXFilterDatabaseType.Wcsys)
                                 {
                                     List<string> primaryKeys = GetPrimaryKeys(relation.Child, relation.ChildColumn, condition, filterTable.Database);
                                     condition.TableName = relation.Parent;

@@ -88,7 +88,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
             // Postgres
             if (GetDatabaseType() == DatabaseType.PostgreSQL)
             {
-                if (dbType == VXFilterDatabaseType.MetaDatabase)
+                if (dbType == VXFilterDatabaseType.Meta)
                 {
                     list = MetaDatabase.ExecuteStoreQuery<byte[]>(queryStr).Select(x => x.ToGuid().ToString()).ToList();
                 }
@@ -102,7 +102,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
             // For SQLite
             else
             {
-                if (dbType == VXFilterDatabaseType.MetaDatabase)
+                if (dbType == VXFilterDatabaseType.Meta)
                 {
                     list = MetaDatabase.ExecuteStoreQuery<Guid>(queryStr).Select(x => x.ToString()).ToList();
                 }

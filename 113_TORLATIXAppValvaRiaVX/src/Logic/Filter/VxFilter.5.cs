@@ -137,7 +137,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                             .Where(_sectionInspPredicate) as IQueryable<T>;
                     return this.PrepareQueryWithSorting<SECTION>("SECTION", sortingItems)
                         .Where(_sectionPredicate) as IQueryable<T>;
-                case SewerItemType.LateralSection:
+                case SewerItemType.Lateral:
                     if (inspectionQuery)
                         return this.PrepareQueryWithSorting<SECINSP>("SECTION", sortingItems)
                             .Where(_lateralInspPredicate) as IQueryable<T>;
@@ -192,7 +192,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                     }
                     // Only user-database tables are joined, and each child query name is joined
                     // once, even when several sort columns use it.
-                    foreach (var relation in relations.Where(relation => !usedTables.Contains(relation.ChildQueryName) && relation.ChildDatabase == VXFilterDatabaseType.USER))
+                    foreach (var relation in relations.Where(relation => !usedTables.Contains(relation.ChildQueryName) && relation.ChildDatabase == VXFilterDatabaseType.User))
                     {
                         queryData.Relations.Add(relation);
                         usedTables.Add(relation.ChildQueryName);
@@ -494,7 +494,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                 condition.Column = "TPL_Key";
                 condition.PrimaryKeyColumn = "TPL_PK";
                 condition.TableName = "SYSTPL";
-                condition.RefColumnDatabase = WCSchemaType.TemplateSchema.ToString();
+                condition.RefColumnDatabase = WCSchemaType.Templates.ToString();
                 return;
             }
 
@@ -567,7 +567,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
             else if (condition.Operator == "<>")
                 condition.Operator = "!=";
 
-            if (this.AppendEfColumnCompareCondition(query, condition, queryPrefix, queryTableName))
+            if (AppendEfColumnCompareCondition(query, condition, queryPrefix, queryTableName))
                 return;
 
             var conditionString = ConditionToQueryString(condition, queryTableName);

@@ -24,7 +24,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
             {
                 // Without any filter the whole export is prepared through the overload taking an
                 // item type.
-                return this.PrepareExportQueries(SewerItemType.UNDEFINED, userEntities, metaEntities, null);
+                return this.PrepareExportQueries(SewerItemType.NotDefined, userEntities, metaEntities, null);
             }
 
             VXFilterQueryDefinition jobPositionFilter = null;

@@ -356,7 +356,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
             SECTION => SewerItemType.Section,
             LATERAL => SewerItemType.Lateral,
             NODE => SewerItemType.Node,
-            _ => SewerItemType.Unknown
+            _ => SewerItemType.NotDefined
         };
 
         public VXFilterQueryDefinition ActiveTabLastUserQuery
@@ -524,7 +524,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
             // Only the first Infragistics condition is translated. Any further conditions on the
             // same column are ignored, and the operator is always EQUAL whatever Infragistics
             // used.
-            var filter = (FilterCondition)columnConditions.NewColumnFilter.FilterConditions.GetItem(0);
+            var filter = columnConditions.NewColumnFilter.FilterConditions[0];
             AddCondition(filterDefinition, columnInfo, _ =>
                 {
                     _.Operator = EQUAL;

@@ -102,7 +102,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Synchronization
 			userDbContext.SpreadMessages(messages.Where(x => !(x.Object is NODE)).ToList(), this);
 
 			nodeModel.Nodes.AddRange(messages
-				.Where(x => x.MessageType == Core.Messaging.MessageType.Inserted && x.Object is NODE)
+				.Where(x => x.MessageType == Core.Messages.DATABASE_ENTRY_ADDED && x.Object is NODE)
 				.Select(x => nodeModel.GetNodeRowModel((NODE)x.Object)));
 		}
 
