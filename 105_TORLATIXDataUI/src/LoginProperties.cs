@@ -46,11 +46,11 @@ namespace TORLATIX.Data.UI
             // BeforePreset runs.
             m_option = 15;
             InitializeComponent();
-            comboServerOrFileType.ImageList = ValvaRia.SharedResources.Resources.ServerOrFileTypeIconsList_16x16;
-            comboAuthentication.ImageList = ValvaRia.SharedResources.Resources.AuthenticationTypeIconsList_16x16;
-            buttonServerOrPath.Image = ValvaRia.SharedResources.Resources.ButtonIcon32x32("OpenFolder");
-            buttonDatabase.Image = ValvaRia.SharedResources.Resources.ButtonIcon32x32("FileAndFolder");
-            buttonLocalFolder.Image = ValvaRia.SharedResources.Resources.ButtonIcon32x32("OpenFolder");
+            comboServerOrFileType.ImageList = global::ValvaRia.SharedResources.Resources.ServerOrFileTypeIconsList_16x16;
+            comboAuthentication.ImageList = global::ValvaRia.SharedResources.Resources.AuthenticationTypeIconsList_16x16;
+            buttonServerOrPath.Image = global::ValvaRia.SharedResources.Resources.ButtonIcon32x32("OpenFolder");
+            buttonDatabase.Image = global::ValvaRia.SharedResources.Resources.ButtonIcon32x32("FileAndFolder");
+            buttonLocalFolder.Image = global::ValvaRia.SharedResources.Resources.ButtonIcon32x32("OpenFolder");
             buttonSaveProperties.Image = Properties.Resources.Save_32x32;
             labelServerOrFileType.Text = Core.Translation.Txt(CLASS_NAME, "lblServerOrFileType", "Server or file type:");
             labelAuthentication.Text = Core.Translation.Txt(CLASS_NAME, "lblAuthentication", "Authentication:");
@@ -66,9 +66,9 @@ namespace TORLATIX.Data.UI
             checkMultiDB.Text = Core.Translation.Txt(CLASS_NAME, "chkMultiDB", "Multi DB (ORACLE only)");
             checkAttachFile.Text = Core.Translation.Txt(CLASS_NAME, "chkAttachFile", "ATTACH file (SQL-Server only)");
             checkReadOnly.Text = Core.Translation.Txt(CLASS_NAME, "chkReadOnly", "Read Only Database File");
-            buttonServerOrPath.Image = ValvaRia.SharedResources.Resources.ButtonIcon32x32("SelectFiles");
-            buttonDatabase.Image = ValvaRia.SharedResources.Resources.ButtonIcon32x32("SelectFiles");
-            buttonLocalFolder.Image = ValvaRia.SharedResources.Resources.ButtonIcon32x32("SelectFiles");
+            buttonServerOrPath.Image = global::ValvaRia.SharedResources.Resources.ButtonIcon32x32("SelectFiles");
+            buttonDatabase.Image = global::ValvaRia.SharedResources.Resources.ButtonIcon32x32("SelectFiles");
+            buttonLocalFolder.Image = global::ValvaRia.SharedResources.Resources.ButtonIcon32x32("SelectFiles");
         }
 
         #region Overrides
