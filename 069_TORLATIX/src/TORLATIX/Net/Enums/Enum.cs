@@ -207,7 +207,14 @@ namespace TORLATIX.Net.Enums
         PACP_LACP_MACP_V8 = 1940,
         CANAL_DE_ISABEL = 1941,
         GAEBRehabFeature = 3052,
-        VX_V2 = 3060
+        VX_V2 = 3060,
+        /// <summary>
+        /// This build's own numbers for the recorder's video stabilisation and enhanced video slots, which VX names
+        /// and no source declares. They are not in the resolver's module table, so CheckModule answers Unknown for
+        /// them and the recorder hands the grabber neither licence.
+        /// </summary>
+        VX_VIDEO_STABILIZATION = 9821,
+        VX_VIDEO_ENHANCED = 9822
     }
 
     #endregion

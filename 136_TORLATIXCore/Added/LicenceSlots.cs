@@ -1,0 +1,28 @@
+namespace TORLATIX.Core
+{
+    // This build's own numbers for licence slots that VX's ribbon names and no source declares (no other name of an
+    // existing slot means them). No licence grants these numbers, so the licence client refuses them and the tools
+    // they gate stay locked; they are distinct from every id the licence client knows (its modules, standards,
+    // imports and exports), never aliases.
+
+    /// <summary>Licence slots of the window user profile tools (load, save, save as).</summary>
+    public static class Features
+    {
+        public const int WindowUserProfile = 9801;
+        public const int WindowUserProfileSave = 9802;
+        public const int WindowUserProfileSaveAs = 9803;
+    }
+
+    /// <summary>Licence slots of single editors (the work order invoice).</summary>
+    public static class LicenseItemPermissionsFlag
+    {
+        public const int EDITOR_INVOICE = 9804;
+    }
+
+    /// <summary>Licence slots of the editions above the ones TORLATIX.Net.Enums.Modules lists (a range from MANAGER to ENTERPRISE).</summary>
+    public static class LicenseEditions
+    {
+        public const int MANAGER = 9811;
+        public const int ENTERPRISE = 9812;
+    }
+}
