@@ -444,7 +444,7 @@ namespace TORLATIX.App.ValvaRia.VX
         public string AddObservationPhotoFromLiveVideo(string photoFile, WCUSEREntities userDbContext, IObservation observation = null)
         {
 
-            if (!PermissionExtensionsUI.HasRequiredPermissionWithNotification(TORLATIXCommon.Application.CurrentUser, Permissions.PermissionType.DataCollection))
+            if (!TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.HasRequiredPermissionWithNotification(TORLATIXCommon.Application.CurrentUser, Permissions.PermissionType.DataCollection))
             {
                 return null; //user does not have required permission -> the action will not execute
             }

@@ -352,7 +352,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
 		private void contextMenuList_Edit_Click(object sender, EventArgs e)
 		{
-			TORLATIX.ValvaRia.UI.PermissionExtensionsUI.ExecuteIfHasPermission(TORLATIXCommon.Application.CurrentUser, PermissionType.EditItemsInLists, () =>
+			TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.ExecuteIfHasPermission(TORLATIXCommon.Application.CurrentUser, PermissionType.CanEditData, () =>
 			{
 				ExecuteEdit();
 			}, true);

@@ -20,6 +20,7 @@ using TORLATIX.ValvaRia.Data.EF.MDB;
 using TORLATIX.ValvaRia.Data.EFModelCreation;
 using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.ValvaRia.Database;
+using TORLATIX.ValvaRia.Database.Permissions;
 using TORLATIX.ValvaRia.Database.Options;
 using TORLATIX.ValvaRia.DataExchange.Base;
 using TORLATIX.ValvaRia.DataExchange.Base.Messages;

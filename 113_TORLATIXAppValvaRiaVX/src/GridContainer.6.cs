@@ -52,8 +52,8 @@ namespace TORLATIX.App.ValvaRia.VX
         /// </summary>
         public void ExecuteNew()
         {
-            if (!PermissionExtensionsUI.HasRequiredPermissionWithNotification(TORLATIXCommon.Application.CurrentUser,
-                    TORLATIX.ValvaRia.Business.Permissions.PermissionType.ObjectInsert))
+            if (!TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.HasRequiredPermissionWithNotification(TORLATIXCommon.Application.CurrentUser,
+                    TORLATIX.ValvaRia.Business.Permissions.PermissionType.CanAddData))
             {
                 return;
             }//if
@@ -287,8 +287,8 @@ namespace TORLATIX.App.ValvaRia.VX
         /// </summary>
         public void ExecuteCopy()
         {
-            if (!PermissionExtensionsUI.HasRequiredPermissionWithNotification(TORLATIXCommon.Application.CurrentUser,
-                           TORLATIX.ValvaRia.Business.Permissions.PermissionType.ObjectModify))
+            if (!TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.HasRequiredPermissionWithNotification(TORLATIXCommon.Application.CurrentUser,
+                           TORLATIX.ValvaRia.Business.Permissions.PermissionType.CanEditData))
             {
                 return;
             }
@@ -329,8 +329,8 @@ namespace TORLATIX.App.ValvaRia.VX
         /// </summary>
         public void ExecutePaste()
         {
-            if (!PermissionExtensionsUI.HasRequiredPermissionWithNotification(TORLATIXCommon.Application.CurrentUser,
-                          TORLATIX.ValvaRia.Business.Permissions.PermissionType.ObjectModify))
+            if (!TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.HasRequiredPermissionWithNotification(TORLATIXCommon.Application.CurrentUser,
+                          TORLATIX.ValvaRia.Business.Permissions.PermissionType.CanEditData))
             {
                 return;
             }
@@ -367,7 +367,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
             // The delete needs both the delete permission and a current row; the empty if block is
             // there only so the else can return.
-            if (PermissionExtensionsUI.HasRequiredPermissionWithNotification(TORLATIXCommon.Application.CurrentUser, TORLATIX.ValvaRia.Business.Permissions.PermissionType.ObjectDelete)
+            if (TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.HasRequiredPermissionWithNotification(TORLATIXCommon.Application.CurrentUser, TORLATIX.ValvaRia.Business.Permissions.PermissionType.CanDelete)
                     && ((theObject = grdList.CurrentObject) != null))
             { // nothing..
             }
@@ -623,7 +623,7 @@ namespace TORLATIX.App.ValvaRia.VX
         {
             //  Check permissions. If permissions is not set, permissions failure is triggered
             //                     & execution path returns without any processing
-            if (!PermissionExtensionsUI.HasRequiredPermissionWithNotification(TORLATIXCommon.Application.CurrentUser, TORLATIX.ValvaRia.Business.Permissions.PermissionType.ObjectDelete))
+            if (!TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.HasRequiredPermissionWithNotification(TORLATIXCommon.Application.CurrentUser, TORLATIX.ValvaRia.Business.Permissions.PermissionType.CanDelete))
             {
                 return;
             }

@@ -8,6 +8,7 @@ using TORLATIX.ValvaRia.Business.Permissions;
 using TORLATIX.ValvaRia.Data.Descriptor;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
+using TORLATIX.ValvaRia.Database.Permissions;
 using TORLATIX.ValvaRia.LOGIC;
 using TORLATIX.ValvaRia.LOGIC.ObjectAutoNaming;
 using TORLATIX.ValvaRia.UI;

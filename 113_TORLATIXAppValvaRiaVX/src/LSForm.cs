@@ -843,7 +843,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     // in-progress inspection is cleared in every case.
                     bool dontAutoCreateLaterals = TORLATIXCommon.Application.Configuration.GetFirstSettingBool("GeneralSettings_DontAutoCreateLaterals");
                     var selectedPattern = AutoCreateConnections.GetStringSettingValue("SelectedPatternName");
-                    if (!dontAutoCreateLaterals && TORLATIXCommon.Application.CurrentUser.HasRequiredPermission(PermissionType.AutomaticCreateLaterals) && !string.IsNullOrEmpty(selectedPattern))
+                    if (!dontAutoCreateLaterals && TORLATIXCommon.Application.CurrentUser.HasRequiredPermission(PermissionType.CanCreateLaterals) && !string.IsNullOrEmpty(selectedPattern))
                     {
                         AutoLaterals();
                     }
