@@ -207,7 +207,7 @@ namespace TORLATIX.App.ValvaRia.VX
         {
             if (!PermissionExtensions.HasRequiredPermission(TORLATIXCommon.Application.CurrentUser,
                                                             TORLATIX.ValvaRia.Business.Permissions.PermissionType.
-                    ObjectModify))
+                    CanEditData))
             {
                 return;
             }
