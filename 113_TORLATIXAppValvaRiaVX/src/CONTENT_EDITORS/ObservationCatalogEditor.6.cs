@@ -31,7 +31,6 @@ using Infragistics.Win.UltraWinStatusBar;
 using Catalog = TORLATIX.ValvaRia.Business.Catalog;
 using ParamType = TORLATIX.ValvaRia.Business.ParamType;
 using CodeType = TORLATIX.ValvaRia.Business.CodeType;
-using ColumnType = TORLATIX.ValvaRia.Business.ColumnType;
 using DataArrayType = TORLATIX.ValvaRia.Business.DataArrayType;
 using BaseCode = TORLATIX.ValvaRia.Business.BaseCode;
 using CharExt = TORLATIX.ValvaRia.Business.CharExt;
@@ -89,7 +88,7 @@ public partial class ObservationCatalogEditor : UserControl
             if (!this.SaveTable<CodeType>(targetDatabase, "CT", "CT_", "FindCodeTypeByPK", null, ignoreTimeStamps)) result |= 16;
             if (!this.SaveTable<CatPro>(targetDatabase, "CATPRO", "PRO_", "FindCatProByPK", null, ignoreTimeStamps)) result |= 32;
             if (!this.SaveTable<CpX>(targetDatabase, "CPX", "CPX_", "FindCpXByPK", null, ignoreTimeStamps)) result |= 64;
-            if (!this.SaveTable<ColumnType>(targetDatabase, "COLT", "COLT_", "FindColumnTypeByPK", null, ignoreTimeStamps)) result |= 128;
+            if (!this.SaveTable<TORLATIX.ValvaRia.Business.ColumnType>(targetDatabase, "COLT", "COLT_", "FindColumnTypeByPK", null, ignoreTimeStamps)) result |= 128;
             if (!this.SaveTable<DataArrayType>(targetDatabase, "DAT", "DAT_", "FindDataArrayTypeByPK", null, ignoreTimeStamps)) result |= 256;
             if (!this.SaveTable<Class>(targetDatabase, "CLASS", "CLASS_", "FindClassByPK", null, ignoreTimeStamps)) result |= 512;
             if (!this.SaveTable<BaseCode>(targetDatabase, "BASECODE", "BC_", "FindBaseCodeByPK", null, ignoreTimeStamps)) result |= 1024;
