@@ -258,6 +258,8 @@ namespace ValvaRia.VideoInterfaces
         DeviceNotReady,
         OSDCannotMove,
         OSDCannotToggle,
+        /// <summary>A feature (as against a function) the device does not have; the COMM translates the two apart.</summary>
+        FeatureNotSupported,
         API_FUNCTION_NOT_SUPPORTED = NotSupported,
         API_SUCCESSFUL = NoError,
         DEVICE_OK = NoError,
@@ -267,7 +269,6 @@ namespace ValvaRia.VideoInterfaces
         E_func_not_supp = NotSupported,
         FUNCTION_NOT_SUPPORTED = NotSupported,
         FUNCTION_SUPPORTED = NoError,
-        FeatureNotSupported = NotSupported,
         FuncNotSupported = NotSupported,
         FunctionNotSupported = NotSupported,
         GENERAL_ERROR_NOT_SUPPORTED = NotSupported,
