@@ -54,6 +54,13 @@ namespace TORLATIX.ValvaRia.Data.EF
         public decimal? V_OBS_Shape_WKT_Z => ShapePoint.Coordinate(OBS_Shape_WKT, 2);
     }
 
+    // A section measurement's inclination state: reprocessed, and its length left out of the
+    // measured length; no column holds them, so they are kept while the measurement is loaded.
+    public partial class SECMES { public bool? V_MES_Reprocessed { get; set; } public bool V_MES_LengthIgnored { get; set; } }
+
+    // The node's level: the Z of its shape point (none without a 3D point).
+    public partial class NODE { public decimal? V_OBJ_Shape_WKT_Z => ShapePoint.Coordinate(OBJ_Shape_WKT, 2); }
+
     internal static class ShapePoint
     {
         /// <summary>The index-th coordinate of a WKT point ("POINT (x y)", "POINT Z (x y z)"), or null.</summary>
