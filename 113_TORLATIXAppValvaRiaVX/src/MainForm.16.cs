@@ -127,7 +127,7 @@ namespace TORLATIX.App.ValvaRia.VX
                         wcsysConnectorInformationEx.Password,
                         wcsysConnectorInformationEx.IntegratedSecurity,
                         wcsysConnectorInformationEx.Encrypted,
-                        customConnectOptions: null
+                        options: null
                     );
 
                 }
@@ -237,7 +237,7 @@ namespace TORLATIX.App.ValvaRia.VX
                         wcsysConnectorInformationEx.Password,
                         wcsysConnectorInformationEx.IntegratedSecurity,
                         wcsysConnectorInformationEx.Encrypted,
-                        customConnectOptions: "READONLY"
+                        options: "READONLY"
                     );
                 }
             }

@@ -254,7 +254,7 @@ namespace TORLATIX.App.ValvaRia.VX
             LoadingBoxGateway.Show(this, Translation.Msg("TORLATIX.App.ValvaRia.VX.MainForm", "msgConvertingProjDB", "Converting project database"), 0);
 
             if (makeBackup)
-                BackupDatabase.MakeBackup(connectionInfo.DataSource.Replace("\\DB", ""), out resultDbName, appendText: "Converted");
+                BackupDatabase.MakeBackup(connectionInfo.DataSource.Replace("\\DB", ""), out resultDbName, backupType: "Converted");
 
             try
             {
@@ -313,7 +313,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
                         var newProjSQLite = Path.ChangeExtension(ProjPath, ".db3");
 
-                        convertOk = DatabaseConverter.SqlCeToSQLite(ProjPath, newProjSQLite);
+                        convertOk = DatabaseConverter.SqlCeToSQLite(ProjPath, newProjSQLite, WCSchemaType.WCUSER);
                         if(convertOk)
                         {
                             using (DbConnection con = new DataConnector(connectionInfo).Connection)
@@ -488,7 +488,7 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 case UISettings.RegisteredKeyActions.ShortcutMonitoring:
                     VXMonitoringGateway.UseModule(Module.Menu__Info____ValvaRia_Monitor);
-                    RunFunction_DocCenter(useEverythingExceptActiveProject: false);
+                    RunFunction_DocCenter(isStatistics: false);
                     break;
 
                 case UISettings.RegisteredKeyActions.RunFunctionLogin:

@@ -138,8 +138,7 @@ namespace TORLATIX.App.ValvaRia.VX
             if (newProjectGuid != Guid.Empty)
             {
                 ValvaRia_OpenProject(newProjectGuid,
-                                   activatingAfterCreation: true,
-                                   timeToExecuteAction: null);
+                                   isNew: true);
             }
         }
 

@@ -282,7 +282,7 @@ namespace TORLATIX.App.ValvaRia.VX
           if (sectionModel.CurrentSecInsp == null)
           {
             clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.INFO, clsCore.enmClassTypes.COMPONENT,
-              typeof(MainForm).FullName);
+              typeof(MainForm).FullName, nameof(RunFunction_Inclination));
             return;
           }
 
@@ -349,7 +349,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
     private void RunFunction_Export()
     {
-      Func<bool, DatasetResult> validationForExport = null;
+      Func<bool, TORLATIX.ValvaRia.DataValidator.BelleRen.DatasetResult> validationForExport = null;
 
       if (FormBase.ActiveForm.CurrentValidationPanel != null)
       {

@@ -161,17 +161,17 @@ namespace TORLATIX.App.ValvaRia.VX
             bool sendStopCommand;
             bool liveVideoNecessary;
             var unfoldingTypeList = new List<KeyValuePair<string, int>>();
-            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.DigiSewer) == LicResult.Valid)
+            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.DigiSewer).Value == LicResult.Valid)
             {
                 unfoldingTypeList.Add(new KeyValuePair<string, int>("DigiSewer", (int)(ValvaRiaUnfolding.enmUnfolding.DigiSewer)));
                 unfType = ValvaRiaUnfolding.enmUnfolding.DigiSewer;
             }
-            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.IBAKPanoramo) == LicResult.Valid)
+            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.IBAKPanoramo).Value == LicResult.Valid)
             {
                 unfoldingTypeList.Add(new KeyValuePair<string, int>("Panoramo", (int)(ValvaRiaUnfolding.enmUnfolding.Panoramo)));
                 unfType = ValvaRiaUnfolding.enmUnfolding.Panoramo;
             }
-            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.RPP) == LicResult.Valid)
+            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.RPP).Value == LicResult.Valid)
             {
                 unfoldingTypeList.Add(new KeyValuePair<string, int>("RPP", (int)(ValvaRiaUnfolding.enmUnfolding.RPP)));
                 unfType = ValvaRiaUnfolding.enmUnfolding.RPP;

@@ -253,7 +253,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 var model = FormBase.ActiveForm?.Model;
                 if (model is SectionModel secModel && secModel.CurrentSecInsp != null)
                 {
-                    WCProject.CurrentProject.UserDatabase.ExecuteAction<WCUSEREntities>(context =>
+                    WCProject.CurrentProject.UserDatabase.ExecuteAction(context =>
                     {
                         isAvailable = ValvaRiaMeasurement.CheckExistence(secModel.CurrentSecInsp.INS_PK, context, "INC");
                     });

@@ -822,7 +822,7 @@ namespace TORLATIX.App.ValvaRia.VX
             LOGIC.OnOpenProjectValidation.ProjectSettingsValidator.Validate(this);
 
             // The section catalog name may be null when no default section catalog is set.
-            StandardSpecificLogic.Register(TORLATIX.ValvaRia.WCProject.CurrentProject.DefaultCatalogSection?.Catalog.Name, TORLATIX.ValvaRia.WCProject.CurrentProject.UserDatabase);
+            TORLATIX.ValvaRia.Helpers.StandardSpecificLogic.Register(TORLATIX.ValvaRia.WCProject.CurrentProject.DefaultCatalogSection?.Catalog.Name, TORLATIX.ValvaRia.WCProject.CurrentProject.UserDatabase);
 
             return true;
         }

@@ -38,14 +38,20 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
             Shown += (s, e) => new Thread(Run) { IsBackground = true }.Start();
         }
 
-        /// <summary>Sets the bar to percent (0..100) from any thread.</summary>
-        public void SetProgressThreadSafe(int percent)
+        /// <summary>Sets the bar to percent (0..100) from any thread; a text given replaces the label's.</summary>
+        public void SetProgressThreadSafe(int percent, string text = null)
         {
             int value = Math.Max(0, Math.Min(100, percent));
-            if (IsHandleCreated && InvokeRequired)
-                BeginInvoke(new Action(() => _progressBar.Value = value));
-            else
+            Action update = () =>
+            {
                 _progressBar.Value = value;
+                if (text != null)
+                    _label.Text = text;
+            };
+            if (IsHandleCreated && InvokeRequired)
+                BeginInvoke(update);
+            else
+                update();
         }
 
         private void Run()

@@ -44,7 +44,7 @@ public class AutoBackupSettingsService
     {
         // Auto backup is on unless the setting explicitly disables it; when off, the method
         // reports success.
-        if (TORLATIXCommon.Application.Configuration.GetFirstSettingBool("GeneralSettings_AutoBackup", defaultValue: true))
+        if (TORLATIXCommon.Application.Configuration.GetFirstSettingBool("GeneralSettings_AutoBackup", def: true))
         {
             if (string.IsNullOrEmpty(_path))
             {

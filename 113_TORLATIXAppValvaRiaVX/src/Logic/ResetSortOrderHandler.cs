@@ -161,7 +161,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 
                                // DO NOT USE ASYNC SAVING !!!!
                                // It can - and will - update section but it will mess sort-order and it will repeat again and again!!!
-                               context.SaveChanges(doValidate: false);
+                               context.SaveChanges(false);
 
                                // return number of processed sections to know whether to repeat it again.
                                return sectionsCount;
@@ -240,7 +240,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 
                                // DO NOT USE ASYNC SAVING !!!!
                                // It can - and will - update node but it will mess sort-order and it will repeat again and again!!!
-                               context.SaveChanges(doValidate: false);
+                               context.SaveChanges(false);
 
                                // return number of processed nodes to know whether to repeat it again.
                                return nodesCount;

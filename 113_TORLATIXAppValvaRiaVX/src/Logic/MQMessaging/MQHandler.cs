@@ -461,7 +461,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
             {
 				MQEntity mqEntity = null;
                 string payloadType = string.Empty;
-                string operation = entity.EntityState == EntityState.Added ? "create" : "modify";
+                string operation = entity.EntityState == System.Data.Entity.EntityState.Added ? "create" : "modify";
 				var secton = entity as SECTION;
                 if (secton != null)
                 {
@@ -608,9 +608,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
                         {
                             GetNodeInspJobs(WCProject.CurrentProject, out Dictionary<Guid, MQNodInsp> dictNodinsp, out Dictionary<Guid, MQJob> dictJobs);
 
-                            TemplateUnit.LoadUnits(WCProject.CurrentProject.CurrentTemplateNode.Id(), WCProject.CurrentProject.CurrentTemplateSection.Id(), WCProject.CurrentProject.ProjectUnit());
+                            TORLATIX.ValvaRia.TemplateUnit.LoadUnits(WCProject.CurrentProject.CurrentTemplateNode.Id(), WCProject.CurrentProject.CurrentTemplateSection.Id(), WCProject.CurrentProject.ProjectUnit());
 
-                            SendTemplateValueList(TemplateUnit.FieldUnits.Select(kvp => new ValueListItem { Key = kvp.Key, Val = kvp.Value }), "template", "fieldUnit", valuelistPath, identity);
+                            SendTemplateValueList(TORLATIX.ValvaRia.TemplateUnit.FieldUnits.Select(kvp => new ValueListItem { Key = kvp.Key, Val = kvp.Value }), "template", "fieldUnit", valuelistPath, identity);
 
                             foreach (var node in MQInitHelper.GetNodeMqEntities(dbContext))
                             {
@@ -744,7 +744,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
                     case "GETTEMPLATEDATA":
                         {
                             var node = WCProject.CurrentProject.CurrentTemplateNode;
-                            TemplateUnit.LoadUnits(WCProject.CurrentProject.CurrentTemplateNode.Id(), WCProject.CurrentProject.CurrentTemplateSection.Id(), WCProject.CurrentProject.ProjectUnit());
+                            TORLATIX.ValvaRia.TemplateUnit.LoadUnits(WCProject.CurrentProject.CurrentTemplateNode.Id(), WCProject.CurrentProject.CurrentTemplateSection.Id(), WCProject.CurrentProject.ProjectUnit());
 
                             setupNodeEntryShapeTranslation(WCProject.CurrentProject);
                             SendTemplateValueList(WCNodeEntry.ShapeTranslation.Select(kvp => new ValueListItem { Key = kvp.Key, Val = ((int)kvp.Value).ToString() }), "NODENTRY", "NOE_Shape", valuelistPath, identity);
@@ -752,7 +752,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
                             setupNodePartShapeTranslation(WCProject.CurrentProject);
                             SendTemplateValueList(WCNodePart.ShapeTranslation.Select(kvp => new ValueListItem { Key = kvp.Key, Val = ((int)kvp.Value).ToString() }), "NODPART", "NOP_Shape", valuelistPath, identity);
 
-                            SendTemplateValueList(TemplateUnit.FieldUnits.Select(kvp => new ValueListItem { Key = kvp.Key, Val = kvp.Value }), "template", "fieldUnit", valuelistPath, identity);
+                            SendTemplateValueList(TORLATIX.ValvaRia.TemplateUnit.FieldUnits.Select(kvp => new ValueListItem { Key = kvp.Key, Val = kvp.Value }), "template", "fieldUnit", valuelistPath, identity);
 
                             PrintSettings printSett = VxPrintSettings.Setup(null, true, Guid.Empty, WCProject.CurrentProject);
                             SendTemplateValueList("SEC", table: "SECTION", "OBJ_Material", printSett, valuelistPath, identity);
@@ -927,7 +927,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
             // https://msdn.microsoft.com/en-us/library/a7f8w0b3.aspx
             // http://stackoverflow.com/questions/16929777/implicit-new-t-usage-from-msdn
             XDocument document = new XDocument(xElements);
-            xmlMessage.Write(((XNode) document).ToString(SaveOptions.DisableFormatting));
+            xmlMessage.Write(((XNode) document).ToString(System.Xml.Linq.SaveOptions.DisableFormatting));
             xmlMessage.EndMessage();
 
             return xmlMessage;

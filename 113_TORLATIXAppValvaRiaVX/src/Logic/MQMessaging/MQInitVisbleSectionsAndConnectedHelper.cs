@@ -29,7 +29,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
         {
             var nodeIds = new HashSet<Guid>();
             var sectionsIds = new HashSet<Guid>();
-            var projectModel = (ProjectModel)WCProject.CurrentProject.ProjectModel;
+            var projectModel = (ProjectModel)TORLATIX.ValvaRia.WCProject.CurrentProject.ProjectModel;
             foreach (var mqEntity in ReadSections(context, nodeIds, sectionsIds, projectModel))
                 yield return mqEntity;
 
@@ -94,7 +94,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
                 var mqSection = new WCSection()
                 {
                     OBJ_PK = mainProjSection.OBJ_PK,
-                    OBJ_Project_FK = mainProjSection.OBJ_Project_FK,
+                    OBJ_Project_FK = mainProjSection.OBJ_Project_FK.GetValueOrDefault(),
                     OBJ_Key = mainProjSection.OBJ_Key,
                     OBJ_Type = mainProjSection.OBJ_Type,
                     OBJ_Shape = mainProjSection.OBJ_Shape,

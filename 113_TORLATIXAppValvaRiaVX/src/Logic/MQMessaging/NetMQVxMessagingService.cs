@@ -120,7 +120,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
                 return false;
             }
 
-            return WCMQ.ReceiveMessage(ref message, _routerSocket);
+            return WCMQ.ReceiveMessage(out message, _routerSocket);
         }
 
         public bool PublishMessage(MQMessage message)

@@ -233,7 +233,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.ProjectList
 
 		private void RenameMenuOnClick(object sender, EventArgs eventArgs)
 		{
-			var menu = sender as Menu;
+			var menu = sender as System.Windows.Forms.Menu;
 			var group = menu?.Tag as UltraExplorerBarGroup;
 			if (group == null)
 			{
@@ -278,7 +278,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.ProjectList
 		
 		private void DeleteGroupMenuOnClick(object sender, EventArgs eventArgs)
 		{
-			var menu = sender as Menu;
+			var menu = sender as System.Windows.Forms.Menu;
 			var groupKey = menu?.Tag as string;
 			if (string.IsNullOrEmpty(groupKey))
 			{
@@ -358,8 +358,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.ProjectList
 		{
 			// Sender is both the Menu carrying the item in Tag and the MenuItem whose caption is
 			// the target group name, so the group name shown in the menu doubles as the group key.
-			var item = (UltraExplorerBarItem)((Menu)sender).Tag;
-			var currentGroup = ((UltraExplorerBarItem)((Menu)sender).Tag).Group.Key;
+			var item = (UltraExplorerBarItem)((System.Windows.Forms.Menu)sender).Tag;
+			var currentGroup = ((UltraExplorerBarItem)((System.Windows.Forms.Menu)sender).Tag).Group.Key;
 			var targetGroup = ((MenuItem)sender).Text;
 
 			// The old group key is read before the item is removed and re-added, so the service
@@ -598,10 +598,10 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.ProjectList
 		{
 			switch (item.Database)
 			{
-				case DataBaseType.MSSQL: return Resources.icon_db_mssql;
-				case DataBaseType.ORACLE: return Resources.icon_db_oracle;
-				case DataBaseType.SQLCE: return Resources.icon_db_sqlce;
-				case DataBaseType.SQLITE: return Resources.icon_db_sqlite;
+				case DataBaseType.MsSql: return Resources.icon_db_mssql;
+				case DataBaseType.Oracle: return Resources.icon_db_oracle;
+				case DataBaseType.SqlCe: return Resources.icon_db_sqlce;
+				case DataBaseType.SQLite: return Resources.icon_db_sqlite;
 				default: return Resources.icon_db_default;
 			}
 		}

@@ -126,7 +126,7 @@ public class ProjectListService
 	{
 		// File-based databases (SQLCE, SQLITE) show the folder holding the file; server databases
 		// show the data source.
-		var projectPath = new[] { DataBaseType.SQLCE, DataBaseType.SQLITE }.Select(t => t.ToString().ToUpper())
+		var projectPath = new[] { DataBaseType.SqlCe, DataBaseType.SQLite }.Select(t => t.ToString().ToUpper())
 		                                                                  .Any(type => String.Equals(projDir.PDIR_DatabaseType, type, StringComparison.InvariantCultureIgnoreCase))
 				? Directory.GetParent(projDir.PDIR_ServerOrPath).FullName
 				: projDir.V_PDIR_DataSource;
@@ -157,15 +157,15 @@ public class ProjectListService
 	private DataBaseType RecognizeDatabase(string database)
 	{
 		if (string.IsNullOrEmpty(database))
-			return DataBaseType.None;
+			return DataBaseType.Default;
 
 		switch (database.ToUpper())
 		{
-			case "SQLCE": return DataBaseType.SQLCE;
-			case "MSSQL": return DataBaseType.MSSQL;
-			case "ORACLE": return DataBaseType.ORACLE;
-			case "SQLITE": return DataBaseType.SQLITE;
-			default: return DataBaseType.None;
+			case "SQLCE": return DataBaseType.SqlCe;
+			case "MSSQL": return DataBaseType.MsSql;
+			case "ORACLE": return DataBaseType.Oracle;
+			case "SQLITE": return DataBaseType.SQLite;
+			default: return DataBaseType.Default;
 		}
 	}
 
