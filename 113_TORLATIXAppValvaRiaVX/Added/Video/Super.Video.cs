@@ -1,0 +1,90 @@
+using System.Windows.Forms;
+using TORLATIX.MiraRio;
+
+namespace TORLATIX.App.ValvaRia.VX
+{
+    /// <summary>
+    /// The program's one video panel and its device layer: the video container moves between the windows that show
+    /// video (object windows, the observation entry), and the device layer (ValvaRiaCOMM) runs on the recorder's VCR.
+    /// </summary>
+    public static partial class Super
+    {
+        private static VideoContainer s_MainVideoContainer;
+        private static Control s_LastVideoContainerPanel;
+
+        /// <summary>The device layer, started by StartValvaRiaCOMM; null while none runs.</summary>
+        public static ValvaRiaCOMM ValvaRiaCOMM { get; private set; }
+
+        public static ValvaRiaCOMM ValvaRiaCOMMInstance => ValvaRiaCOMM;
+
+        /// <summary>The video panel, made on first use.</summary>
+        public static VideoContainer MainVideoContainer
+        {
+            get
+            {
+                if (s_MainVideoContainer == null || s_MainVideoContainer.IsDisposed)
+                    s_MainVideoContainer = new VideoContainer { Dock = DockStyle.Fill };
+                return s_MainVideoContainer;
+            }
+        }
+
+        public static bool HasActiveVideoContainer => s_MainVideoContainer != null && !s_MainVideoContainer.IsDisposed;
+
+        /// <summary>
+        /// Starts the device layer on a recorder's VCR (null: without video). A running one is kept unless restart
+        /// is set; then it is shut down and started again on the VCR given.
+        /// </summary>
+        public static void StartValvaRiaCOMM(global::ValvaRia.VideoInterfaces.IclsVCR vcr, bool restart = false)
+        {
+            if (ValvaRiaCOMM != null && !restart) return;
+            StopValvaRiaCOMM();
+            ValvaRiaCOMM wc = new ValvaRiaCOMM();
+            wc.vcr = vcr;
+            wc.Init();
+            ValvaRiaCOMM = wc;
+        }
+
+        public static void StopValvaRiaCOMM()
+        {
+            if (ValvaRiaCOMM == null) return;
+            ValvaRiaCOMM.Shutdown();
+            ValvaRiaCOMM = null;
+        }
+
+        /// <summary>
+        /// Moves the video panel into a window's panel, remembering where it was so ChangeBackMainVideoContainerLocation
+        /// can return it; force moves it even when that panel holds it already.
+        /// </summary>
+        public static void ChangeMainVideoContainerLocation(Control panel, bool force)
+        {
+            if (panel == null) return;
+            VideoContainer vc = MainVideoContainer;
+            if (vc.Parent == panel && !force) return;
+            if (vc.Parent != null && vc.Parent != panel) s_LastVideoContainerPanel = vc.Parent;
+            vc.Parent?.Controls.Remove(vc);
+            panel.Controls.Add(vc);
+            vc.BringToFront();
+        }
+
+        /// <summary>Returns the video panel to the window panel it was in before the last move (if that one still stands).</summary>
+        public static void ChangeBackMainVideoContainerLocation(bool force)
+        {
+            if (s_LastVideoContainerPanel == null || s_LastVideoContainerPanel.IsDisposed) return;
+            Control panel = s_LastVideoContainerPanel;
+            s_LastVideoContainerPanel = null;
+            ChangeMainVideoContainerLocation(panel, force);
+        }
+
+        /// <summary>Forgets the panel to return to (its window closes).</summary>
+        public static void ResetLastVideoContainerPanel() => s_LastVideoContainerPanel = null;
+
+        /// <summary>Stops what the video panel runs and disposes it (the program ends).</summary>
+        public static void MainVideoContainerShutDown()
+        {
+            if (!HasActiveVideoContainer) return;
+            s_MainVideoContainer.ShutDownFromExtern();
+            s_MainVideoContainer.Dispose();
+            s_MainVideoContainer = null;
+        }
+    }
+}
