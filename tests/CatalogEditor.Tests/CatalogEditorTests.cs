@@ -4,7 +4,7 @@ using System.Data;
 using TORLATIX.ValvaRia.CONTENT_EDITORS;
 using Xunit;
 
-namespace Catalog.Tests
+namespace CatalogEditor.Tests
 {
     /// <summary>The catalog editor's table editor, as the observation catalog editor joins it: a catalog's code classes.</summary>
     public class CatalogEditorTests
