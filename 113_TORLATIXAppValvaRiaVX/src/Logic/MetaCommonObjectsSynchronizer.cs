@@ -44,21 +44,21 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                 sync.GlobalMetaDatabase = m_globalMeta;
       
                 EQUIPMENT[] _equipmentsCopied;
-                sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.FromGlobalToLocal, (equipment, equipments) => equipments.Any(f => (f.EQ_Key == equipment.EQ_Key)), out _equipmentsCopied);
+                sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.GlobalToLocal, (equipment, equipments) => equipments.Any(f => (f.EQ_Key == equipment.EQ_Key)), out _equipmentsCopied);
 
                 OPERATOR[] _operatorsCopied;
-                sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.FromGlobalToLocal, (op, ops) => ops.Any(f => (f.OP_Key == op.OP_Key)), out _operatorsCopied);
+                sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.GlobalToLocal, (op, ops) => ops.Any(f => (f.OP_Key == op.OP_Key)), out _operatorsCopied);
 
                 WORKPROC[] _wpsCopied;
-                sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.FromGlobalToLocal, (wp, wps) => wps.Any(f => (f.WP_Key == wp.WP_Key)), out _wpsCopied);
+                sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.GlobalToLocal, (wp, wps) => wps.Any(f => (f.WP_Key == wp.WP_Key)), out _wpsCopied);
 
                 WORKGROUP[] _wgsCopied;
-                sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.FromGlobalToLocal, (wg, wgs) => wgs.Any(f => (f.WG_Key == wg.WG_Key)), out _wgsCopied);
+                sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.GlobalToLocal, (wg, wgs) => wgs.Any(f => (f.WG_Key == wg.WG_Key)), out _wgsCopied);
 
                 WGWPX[] _wgwpsCopied;
                 // This reads the arrays filled by the work procedure and work group calls above,
                 // so those must run first. A link whose reference is null makes .Value throw.
-                sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.FromGlobalToLocal, (x, xs) => xs.Any(f => ((!_wpsCopied.Select(r => r.WP_PK).Contains(f.WWX_WorkProc_REF.Value)) || (!_wgsCopied.Select(r => r.WG_PK).Contains(f.WWX_WorkGroup_REF.Value)))), out _wgwpsCopied);
+                sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.GlobalToLocal, (x, xs) => xs.Any(f => ((!_wpsCopied.Select(r => r.WP_PK).Contains(f.WWX_WorkProc_REF.Value)) || (!_wgsCopied.Select(r => r.WG_PK).Contains(f.WWX_WorkGroup_REF.Value)))), out _wgwpsCopied);
 
             }
         }
@@ -153,28 +153,28 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                 PARTICIPANT[] _participantsCopied;
                 // Participants are matched on name and responsible person rather than a key. Two
                 // participants with equal values for both count as one.
-                sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.FromLocalToGlobal, (participant, participants) => participants.Any(f => (f.P_Name1 == participant.P_Name1 && f.P_Responsible == participant.P_Responsible)), out _participantsCopied);
+                sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.LocalToGlobal, (participant, participants) => participants.Any(f => (f.P_Name1 == participant.P_Name1 && f.P_Responsible == participant.P_Responsible)), out _participantsCopied);
                 
                 EQUIPMENT[] _equipmentsCopied;
-                sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.FromLocalToGlobal, (equipment, equipments) => equipments.Any(f => (f.EQ_Key == equipment.EQ_Key)), out _equipmentsCopied);
+                sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.LocalToGlobal, (equipment, equipments) => equipments.Any(f => (f.EQ_Key == equipment.EQ_Key)), out _equipmentsCopied);
 
                 OPERATOR[] _operatorsCopied;
-                sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.FromLocalToGlobal, (op, ops) => ops.Any(f => (f.OP_Key == op.OP_Key)), out _operatorsCopied);
+                sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.LocalToGlobal, (op, ops) => ops.Any(f => (f.OP_Key == op.OP_Key)), out _operatorsCopied);
 
                 WORKPROC[] _wpsCopied;
-                sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.FromLocalToGlobal, (wp, wps) => wps.Any(f => (f.WP_Key == wp.WP_Key)), out _wpsCopied);
+                sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.LocalToGlobal, (wp, wps) => wps.Any(f => (f.WP_Key == wp.WP_Key)), out _wpsCopied);
 
                 WORKGROUP[] _wgsCopied;
-                sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.FromLocalToGlobal, (wg, wgs) => wgs.Any(f => (f.WG_Key == wg.WG_Key)), out _wgsCopied);
+                sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.LocalToGlobal, (wg, wgs) => wgs.Any(f => (f.WG_Key == wg.WG_Key)), out _wgsCopied);
 
                WGWPX[] _wgwpsCopied;
-                sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.FromLocalToGlobal, (x, xs) => xs.Any(f => ((!_wpsCopied.Select(r => r.WP_PK).Contains(f.WWX_WorkProc_REF.Value)) || (!_wgsCopied.Select(r => r.WG_PK).Contains(f.WWX_WorkGroup_REF.Value)))), out _wgwpsCopied);
+                sync.Synchronize(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.LocalToGlobal, (x, xs) => xs.Any(f => ((!_wpsCopied.Select(r => r.WP_PK).Contains(f.WWX_WorkProc_REF.Value)) || (!_wgsCopied.Select(r => r.WG_PK).Contains(f.WWX_WorkGroup_REF.Value)))), out _wgwpsCopied);
 
                 WGOPX[] _wgopsCopied;
-                sync.Synchronize<WGOPX>(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.FromLocalToGlobal, null, out _wgopsCopied);
+                sync.Synchronize<WGOPX>(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.LocalToGlobal, null, out _wgopsCopied);
 
                 WGEQX[] _wgeqCopied;
-                sync.Synchronize<WGEQX>(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.FromLocalToGlobal, null, out _wgeqCopied);
+                sync.Synchronize<WGEQX>(TORLATIX.ValvaRia.LOGIC.SynchronizeDirection.LocalToGlobal, null, out _wgeqCopied);
 
                 new TORLATIX.ValvaRia.LOGIC.ParticipantLogo(sync.LocalMetaDatabase).CopyLocalParticipantsLogosToMiscLogoFolder(m_localWCProject.Directory.MiscLogoPath, false);
                 new TORLATIX.ValvaRia.LOGIC.ParticipantLogo(sync.LocalMetaDatabase).CopyLocalParticipantsLogosToMiscLogoFolder(m_localWCProject.Directory.MiscLogoPath, true);

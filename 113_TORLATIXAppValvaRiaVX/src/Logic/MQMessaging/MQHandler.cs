@@ -1260,16 +1260,16 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
                     MetaDBInteraction.MsgFromMetaDB(cmdSplit[0], mqmessage.frames[2].ToString());
                     break;
                 case "alive3D":
-                    SetApplicationAlive(projectGuid, ApplicationEnum.AlnoLor);
+                    SetApplicationAlive(projectGuid, ApplicationEnum.VX3D);
                     break;
                 case "closed3D":
-                    RemoveApplicationAlive(projectGuid, ApplicationEnum.AlnoLor);
+                    RemoveApplicationAlive(projectGuid, ApplicationEnum.VX3D);
                     break;
                 case "aliveMap":
-                    SetApplicationAlive(projectGuid, ApplicationEnum.WinMap);
+                    SetApplicationAlive(projectGuid, ApplicationEnum.VXMAP);
                     break;
                 case "closedMap":
-                    RemoveApplicationAlive(projectGuid, ApplicationEnum.WinMap);
+                    RemoveApplicationAlive(projectGuid, ApplicationEnum.VXMAP);
                     break;
                 case "filter":  //filters through a map selection
                     string entity = cmdSplit[2];
@@ -1488,11 +1488,11 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
         private void CMD_handler(MQFrame frame)
         {
             string XMLContent = frame.ToString();
-            m_operation = CMD_op.NONE;
+            m_operation = CMD_op.unknown;
             XMLMessageParser parser = new XMLMessageParser();
             parser.StartTagAction = CMD_StartTagAction;
             parser.Parse(XMLContent);
-            m_operation = CMD_op.NONE;
+            m_operation = CMD_op.unknown;
         }
 
         private void CMD_StartTagAction(XmlReader reader)
@@ -1942,7 +1942,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
                 return false;
 
 			bool shouldUpdateWkt = ((BaseConfig)TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Configuration).GetFirstSettingBool("UpdateWktWhenWinMapIsNotRunning", false);
-			bool isWinMapRunning = IsApplicationAlive(WCProject.CurrentProject.ThisProject.PRJ_PK, ApplicationEnum.WinMap);
+			bool isWinMapRunning = IsApplicationAlive(WCProject.CurrentProject.ThisProject.PRJ_PK, ApplicationEnum.VXMAP);
 			return shouldUpdateWkt && !isWinMapRunning;
         }
 
