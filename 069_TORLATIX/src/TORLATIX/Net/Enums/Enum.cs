@@ -64,7 +64,14 @@ namespace TORLATIX.Net.Enums
     /// </summary>
     public enum LicMode
     {
-        InvalidExpired, Invalid, Valid, Viewer
+        InvalidExpired, Invalid, Valid, Viewer,
+        /// <summary>Other versions' names of the valid and the missing licence, as VX's windows compare with them.</summary>
+        Full = Valid, Ok = Valid, STANDARD = Valid, Unlicensed = Invalid,
+        /// <summary>
+        /// Licence kinds VX's windows name and this licence client does not have (trial, demo, frame, network, online,
+        /// web API and dongle licences): this build's own numbers, which the client never sets as its key mode.
+        /// </summary>
+        Trial = 101, Demo = 102, Frame = 103, NET = 104, Online = 105, WEBAPI = 106, LIC_DONGLE = 107
     }
 
     #endregion
@@ -83,7 +90,11 @@ namespace TORLATIX.Net.Enums
         /// <summary>
         /// Unknown is first and therefore 0, the value a default LicResult holds.
         /// </summary>
-        Unknown, Invalid, Valid, Expired
+        Unknown, Invalid, Valid, Expired,
+        /// <summary>Other versions' names of a valid check result, as VX's windows compare with them.</summary>
+        OK = Valid, Ok = Valid, OK2 = Valid, LIC_OK = Valid, IsValid = Valid, licValid = Valid, Licensed = Valid,
+        Granted = Valid, Enabled = Valid, On = Valid, Full = Valid, FeatureAvailable = Valid, LicensePresent = Valid,
+        ModuleEnabled = Valid, LIC_PERMIT = Valid
     }
 
     #endregion
