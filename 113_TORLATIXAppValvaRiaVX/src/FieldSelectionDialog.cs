@@ -8,6 +8,7 @@ using TORLATIX.App.ValvaRia.VX.Models;
 using TORLATIX.Core.UI;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Template;
 using TORLATIX.ValvaRia.CommonBase.Extensions;
 using Infragistics.Win;
@@ -226,7 +227,7 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 // PRJ_Key is looked up in the project's "detail_p" view. If the view or column is
                 // missing, no key field is added.
-                var detailView = TemplateCatalogProvider.GetWCTemplate(WCProject.CurrentProject.GetTemplateId(prjType)).Views.FirstOrDefault(x => x.Name == "detail_p");
+                var detailView = TemplateCatalogProvider.GetWCTemplate(WCProject.CurrentProject.GetTemplateId(prjType, false)).Views.FirstOrDefault(x => x.Name == "detail_p");
                 prjKeyModel = detailView?.Columns.Where(x => x.GetBoundColumn() == "PRJ_Key").Select(i => new FieldSelectionModel()
                 {
                     Column = i.GetBoundColumn(),

@@ -176,7 +176,7 @@ namespace TORLATIX.App.ValvaRia.VX
 			IsShowingJobGeneralPositions = false;
 			cmdGAEBCheckBySupervisor.Visible = false;
 			cmdGAEBCheckByEngineer.Visible = false;
-			if (TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckFeature(ValvaRiaModul.REQ3052_REHABGAEB_EXT.ToInt()).Value == LicResult.Enabled)
+			if (TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckFeature((int)Modules.GAEBRehabFeature).Value == LicResult.Valid)
 			{
 				// Any level above operator sees the supervisor check. Only engineer and leader
 				// levels see the engineer approval.
@@ -412,7 +412,7 @@ namespace TORLATIX.App.ValvaRia.VX
 		{
 			// Everything below is skipped without the extended GAEB license module, so no work
 			// group is ever assigned in that case.
-			if (TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule((Modules)ValvaRiaModul.REQ3052_REHABGAEB_EXT.ToInt()).Value != LicResult.Enabled)
+			if (TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.GAEBRehabFeature).Value != LicResult.Valid)
 			{
 				return;
 			}
@@ -665,7 +665,7 @@ namespace TORLATIX.App.ValvaRia.VX
 		{
 			m_funcNew = new Function(-1, "", "", NamedGeneralFunctions.DataObjectNew);
 			GridMain.RegisterFunction(m_funcNew);
-			m_funcNew.Hide();
+			Function.Hide(m_funcNew);
 			m_funcEdit = new Function(-2, "", "", NamedGeneralFunctions.DataObjectEdit);
 			GridMain.RegisterFunction(m_funcEdit);
 			m_funcEdit.Activate();

@@ -20,6 +20,7 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace TORLATIX.App.ValvaRia.VX;
 
@@ -431,15 +432,15 @@ public partial class SettingsDialog : DialogBase
 		setLiveVideo_UseDevice.Items.Clear();
 		// Starts with no license flags; each module that checks Ok adds its flag.
 		enmVideoLicenses videoLicenses = 0;
-		if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.VideoFile).Value == LicResult.Ok)
+		if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.VideoFile).Value == LicResult.Valid)
 		{
 			videoLicenses |= enmVideoLicenses.VIDEO_FILE;
 		}
-		if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.LiveVideo).Value == LicResult.Ok)
+		if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.LiveVideo).Value == LicResult.Valid)
 		{
 			videoLicenses |= enmVideoLicenses.LIVE_VIDEO;
 		}
-		if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.VideoCamera).Value == LicResult.Ok)
+		if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.VideoCamera).Value == LicResult.Valid)
 		{
 			videoLicenses |= enmVideoLicenses.VIDEO_CAMERA;
 		}

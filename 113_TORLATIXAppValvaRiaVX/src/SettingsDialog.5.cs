@@ -19,6 +19,7 @@ using TORLATIX.Core;
 using TORLATIX.Core.LOGIC;
 using TORLATIX.Core.UI;
 using TORLATIX.ValvaRia.LOGIC;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace TORLATIX.App.ValvaRia.VX
 {

@@ -218,13 +218,13 @@ namespace TORLATIX.App.ValvaRia.VX
             // normalised output of the Get...Format methods.
             if (model.HaveChanges)
             {
-                TORLATIXCommon.Application.Configuration.SetSetting("GeneralAutoNaming_Format", ConfigSave.File, model.AutoNamingFormat);
-                TORLATIXCommon.Application.Configuration.SetSetting("GeneralAutoNaming_DefaultIfEmpty", ConfigSave.File, model.DefaultIfEmptyAutoNamingFormat);
-                TORLATIXCommon.Application.Configuration.SetSetting("GeneralAutoNaming_SectionDefaultKeyFormat", ConfigSave.File, model.GetSectionCustomKeyFormat());
-                TORLATIXCommon.Application.Configuration.SetSetting("GeneralAutoNaming_SectionDefaultAssetNumberFormat", ConfigSave.File, model.GetSectionCustomAssetNumberFormat());
-                TORLATIXCommon.Application.Configuration.SetSetting("GeneralAutoNaming_LateralDefaultKeyFormat", ConfigSave.File, model.GetLateralCustomKeyFormat());
-                TORLATIXCommon.Application.Configuration.SetSetting("GeneralAutoNaming_LateralDefaultAssetNumberFormat", ConfigSave.File, model.GetLateralCustomAssetNumberFormat());
-                TORLATIXCommon.Application.Configuration.SetSetting("GeneralAutoNaming_NodeDefaultKeyFormat", ConfigSave.File, model.GetNodeCustomKeyFormat());                
+                TORLATIXCommon.Application.Configuration.SetSetting("GeneralAutoNaming_Format", ConfigControl.SaveLocal, model.AutoNamingFormat);
+                TORLATIXCommon.Application.Configuration.SetSetting("GeneralAutoNaming_DefaultIfEmpty", ConfigControl.SaveLocal, model.DefaultIfEmptyAutoNamingFormat);
+                TORLATIXCommon.Application.Configuration.SetSetting("GeneralAutoNaming_SectionDefaultKeyFormat", ConfigControl.SaveLocal, model.GetSectionCustomKeyFormat());
+                TORLATIXCommon.Application.Configuration.SetSetting("GeneralAutoNaming_SectionDefaultAssetNumberFormat", ConfigControl.SaveLocal, model.GetSectionCustomAssetNumberFormat());
+                TORLATIXCommon.Application.Configuration.SetSetting("GeneralAutoNaming_LateralDefaultKeyFormat", ConfigControl.SaveLocal, model.GetLateralCustomKeyFormat());
+                TORLATIXCommon.Application.Configuration.SetSetting("GeneralAutoNaming_LateralDefaultAssetNumberFormat", ConfigControl.SaveLocal, model.GetLateralCustomAssetNumberFormat());
+                TORLATIXCommon.Application.Configuration.SetSetting("GeneralAutoNaming_NodeDefaultKeyFormat", ConfigControl.SaveLocal, model.GetNodeCustomKeyFormat());                
             }
         }
         private void LoadSaveSettingsControl(Control ctrl, bool save = false)
@@ -254,32 +254,32 @@ namespace TORLATIX.App.ValvaRia.VX
                             // Names ending in "acpUSValidation" drop their first 16 characters
                             // after the prefix, so several such checkboxes can map onto one shared
                             // setting key. Renaming these controls changes which key is written.
-                            config.SetSetting(name.Substring(16), ConfigSave.File, chk.Checked);
+                            config.SetSetting(name.Substring(16), ConfigControl.SaveLocal, chk.Checked);
                         }
                         else
                         {
-                            config.SetSetting(name, ConfigSave.File, chk.Checked);
+                            config.SetSetting(name, ConfigControl.SaveLocal, chk.Checked);
                         }
                     }
                     else if (ctrl is ComboBox cmb)
                     {
-                        config.SetSetting(name, ConfigSave.File, cmb.SelectedValue);
+                        config.SetSetting(name, ConfigControl.SaveLocal, cmb.SelectedValue);
                     }
                     else if (ctrl is RadioButton rdb)
                     {
-                        config.SetSetting(name, ConfigSave.File, rdb.Checked);
+                        config.SetSetting(name, ConfigControl.SaveLocal, rdb.Checked);
                     }
                     else if (ctrl is Infragistics.Win.UltraWinEditors.UltraNumericEditor une)
                     {
-                        config.SetSetting(name, ConfigSave.File, une.Value);
+                        config.SetSetting(name, ConfigControl.SaveLocal, une.Value);
                     }
                     else if (ctrl is NumericUpDown nRud)
                     {
-                        config.SetSetting(name, ConfigSave.File, nRud.Value);
+                        config.SetSetting(name, ConfigControl.SaveLocal, nRud.Value);
                     }
                     else
                     {
-                        config.SetSetting(name, ConfigSave.File, ctrl.Text);
+                        config.SetSetting(name, ConfigControl.SaveLocal, ctrl.Text);
                     }
                 }
                 else
@@ -290,7 +290,7 @@ namespace TORLATIX.App.ValvaRia.VX
                         {
                             var licInfo = ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.LiveStream_VideoAudio);
 
-                            if (licInfo.Value != LicResult.Licensed)
+                            if (licInfo.Value != LicResult.Valid)
                             {
                                 // Without the live audio/video license module the checkbox is left
                                 // at its designer state rather than loaded. Save still writes

@@ -1,5 +1,6 @@
 using TORLATIX.Core;
 using TORLATIX.Core.UI;
+using MessageDialogs = TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.Data;
 using TORLATIX.Tech;
 using TORLATIX.Tech.CS;
@@ -65,16 +66,16 @@ namespace TORLATIX.App.ValvaRia.VX
 			{
 				if (TORLATIX.ValvaRia.DataExchange.DbToXml.CitiDatabaseImporter.TryConnectToDatabase(this.setDatabaseConnectionCiti_Server.Text, this.setDatabaseConnectionCiti_User.Text, this.DatabaseConnectionCiti_Password.Text))
 				{
-					MessageDialogs.VXMessageBox.Show(this, Translation.Msg(CLASS_NAME, "MsgConnectionOk", "Connection OK!"), Core.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+					MessageDialogs.VXMessageBox.Show(this, Translation.Msg(CLASS_NAME, "MsgConnectionOk", "Connection OK!"), Core.Core.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
 				}
 				else
 				{
-					MessageDialogs.VXMessageBox.Show(this, Translation.Msg(CLASS_NAME, "MsgCannotConnect", "Cannot connect to DB!"), Core.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					MessageDialogs.VXMessageBox.Show(this, Translation.Msg(CLASS_NAME, "MsgCannotConnect", "Cannot connect to DB!"), Core.Core.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				}
 			}
 			else
 			{
-				MessageDialogs.VXMessageBox.Show(this, Translation.Msg(CLASS_NAME, "MsgServerNameCitiCannotBeEmpty", "Server name cannot be empty!"), Core.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				MessageDialogs.VXMessageBox.Show(this, Translation.Msg(CLASS_NAME, "MsgServerNameCitiCannotBeEmpty", "Server name cannot be empty!"), Core.Core.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 		}
 

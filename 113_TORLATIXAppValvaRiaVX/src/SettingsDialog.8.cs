@@ -28,6 +28,8 @@ using Infragistics.Win.UltraWinGrid;
 using static System.Windows.Forms.TableLayoutPanelCellBorderStyle;
 using static TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using static TORLATIX.Core.Translation;
+using Application = TORLATIX.ValvaRia.Database.TORLATIXCommon.Application;
+using Environment = System.Environment;
 
 namespace TORLATIX.App.ValvaRia.VX
 {

@@ -469,7 +469,7 @@ namespace TORLATIX.App.ValvaRia.VX
     /// </summary>
     void SetAudioMeterCheckboxState()
     {
-      bool supported = TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Net.Enums.Modules.AppAudioChecker) == Net.Enums.LicResult.IsValid;
+      bool supported = TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Net.Enums.Modules.AppAudioChecker) == Net.Enums.LicResult.Valid;
 
       if (supported)
       {
@@ -538,7 +538,7 @@ namespace TORLATIX.App.ValvaRia.VX
       var net = TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense;
 
       //LucityConnectionSettings
-      if (net.CheckModule(Net.Enums.Modules.Connection_DORVOLIO_Lucity) == Net.Enums.LicResult.IsValid)
+      if (net.CheckModule(Net.Enums.Modules.Lucity) == Net.Enums.LicResult.Valid)
       {
         sc = new TORLATIX.ValvaRia.DataExchange.Lucity.UI.LucitySettings();
         _customSettingsControls.Add(sc);
@@ -546,7 +546,7 @@ namespace TORLATIX.App.ValvaRia.VX
       }
 
       //Cityworks2 Connection Settings
-      if (net.CheckImport(Net.Enums.Imports.Append0010010011Import) == Net.Enums.LicResult.IsValid)
+      if (net.CheckImport(Net.Enums.Imports.Cityworks) == Net.Enums.LicResult.Valid)
       {
         var cwSettings = new TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cityworks.CityworksSettings();
 
@@ -554,7 +554,7 @@ namespace TORLATIX.App.ValvaRia.VX
         AttachToTabControl(cwSettings);
       }
 
-      if (net.CheckModule(Net.Enums.Modules.Connection_DORVOLIO_Cartegraph) == Net.Enums.LicResult.IsValid)
+      if (net.CheckModule(Net.Enums.Modules.Cartegraph) == Net.Enums.LicResult.Valid)
       {
         var cwSettings = new TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cartegraph.CartegraphSettings();
 

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 
 using TORLATIX.Core;
 using TORLATIX.Core.UI;
+using MessageDialogs = TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Reporting.Base;
 using TORLATIX.ValvaRia.Reporting;

@@ -12,6 +12,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
     using TORLATIX.ValvaRia;
 using TORLATIX.Core.UI;
     using Infragistics.Win.UltraWinGrid;
+    using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
     /// <summary>
     /// Settings dialog view for user macros. It forwards user actions to

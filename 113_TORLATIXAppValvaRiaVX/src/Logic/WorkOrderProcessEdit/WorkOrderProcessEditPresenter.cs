@@ -3,6 +3,7 @@ using TORLATIX.Core.Unfolding.Base.FileAccess;
 using TORLATIX.Core.Unfolding.Base.FileAccess.UnfolderFile;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.Database;
 using System;
 using System.Collections.Generic;
 using System.Data;
