@@ -329,7 +329,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 {
                     // Embedded databases show as "local\<database name>".
                     case DatabaseType.SQLCE:
-                    case DatabaseType.SQLiteCE:
+                    case DatabaseType.SQLite:
                         barStatus.Panels["WCSYS"].Text = string.Format("local\\{0}", TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment.SystemConnector.InformationEx.DatabaseName);
                         break;
 

@@ -67,7 +67,7 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 // Every registered project directory whose database cannot be reached is dropped
                 // from the system database.
-                if (new DataConnector(dir.GetConnection()).TryConnect() != CheckStateType.Okay)
+                if (new DataConnector(dir.GetConnection()).TryConnect() != CheckStateType.Ok)
                 {
                     TORLATIXCommon.Application.Environment.SystemDatabase.Delete(dir);
                     isRelevantRemoval = true;
@@ -157,12 +157,12 @@ namespace TORLATIX.App.ValvaRia.VX
             }
 
             ScanExInteraction.StopInterface();
-            CleverscanInteraction.EnsureCleverScanStopped();
-            CleverscanInteraction.Dispose();
+            LOGIC.Cleverscan.CleverscanInteraction.EnsureCleverScanStopped();
+            LOGIC.Cleverscan.CleverscanInteraction.Dispose();
             ObservationWindowService.Instance.Dispose();
             PhotoAssistantInteraction.StopInterface();
             RuleMachineInteraction.StopInterface();
-            MQHandler.GetInstance().Dispose();
+            LOGIC.MQMessaging.MQHandler.GetInstance().Dispose();
             Super.StopValvaRiaCOMM();
 
             FormSettingsApplySave(true);
@@ -256,7 +256,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 new RehabLogicQueriesProvider().CheckExistenceOfCatalogPk(selectedCatalog.Pk, WCProject.CurrentProject.ActiveTabSewerType);
             // The button needs both queries for the catalog and license feature 1514 returning
             // OK2.
-            var hasFeature = ValvaRiaCommon.Application.Environment.CurrentLicense.CheckFeature(1514).Value == TORLATIX.Net.Enums.LicResult.OK2;
+            var hasFeature = ValvaRiaCommon.Application.Environment.CurrentLicense.CheckFeature(1514).Value == TORLATIX.Net.Enums.LicResult.Valid;
 
             tlbrManager.Tools["WORK_ORDER_LOGIC_QUERIES_EXECUTE"].SharedProps.Enabled = catalogHasQueries && hasFeature;
         }

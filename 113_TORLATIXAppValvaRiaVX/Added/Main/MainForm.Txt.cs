@@ -1,4 +1,6 @@
+using System;
 using TORLATIX.Core;
+using TORLATIX.ValvaRia.SplashScreen;
 
 namespace TORLATIX.App.ValvaRia.VX
 {
@@ -8,6 +10,26 @@ namespace TORLATIX.App.ValvaRia.VX
         private static string Txt(string key, string text)
         {
             return Translation.Txt(CLASS_NAME, key, text);
+        }
+
+        /// <summary>The main window's translated message for the key (the given text where no translation is found).</summary>
+        private static string Msg(string key, string text)
+        {
+            return Translation.Msg(CLASS_NAME, key, text);
+        }
+
+        /// <summary>Runs a lengthy action with the loading box showing the text over the main window.</summary>
+        private void LongAction(Action action, string text)
+        {
+            LoadingBoxGateway.Show(this, text);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                LoadingBoxGateway.Close(true);
+            }
         }
     }
 }

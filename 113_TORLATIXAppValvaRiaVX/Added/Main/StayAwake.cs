@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace TORLATIX.App.ValvaRia.VX.LOGIC
+namespace TORLATIX.App.ValvaRia.VX
 {
     /// <summary>
     /// Keeps the computer from going to sleep while ValvaRia VX runs (the StayAwake setting,
