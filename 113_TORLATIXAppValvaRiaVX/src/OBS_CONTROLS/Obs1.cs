@@ -2219,6 +2219,19 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS {
             return string.Empty;
         }
 
+        /// <summary>
+        /// Shows the observation text of the chosen code with the parameters entered so far, as the
+        /// catalog words it (the text the observation is saved with, TheOpText).
+        /// </summary>
+        private void SetOpText() {
+            if (m_CurrentOpCode == null || m_Catalog == null || ObsDialog?.ParentInspection == null) {
+                lblOpCodeText.Text = string.Empty;
+                return;
+            }
+            var previewObs = CreateOSDPreviewObs(ObsDialog.ParentInspection is NODINSP);
+            lblOpCodeText.Text = m_Catalog.GenerateObservationText(TheOpCode, previewObs);
+        }
+
         // Create Preview obs to replace empty text with current observation text
         private EntityObject CreateOSDPreviewObs(bool isNode) {
            
