@@ -181,13 +181,13 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS.Settings
             Enum.TryParse(str, out ReportNamingFormat result);
             // Each entry pairs translated display text with the enum name that is stored, so
             // translations never affect the saved value.
-            var list = new List<Pair<string, string>>(
+            var list = new List<NameValuePair<string, string>>(
                 new[] {
-                        new Pair<string, string>(Translation.Txt(CLASS_NAME, "None", "None"), ReportNamingFormat.None.ToString()),
-                        new Pair<string, string>(Translation.Txt(CLASS_NAME, "DateContNumber", "Date + cont. number"), ReportNamingFormat.DateContNumber.ToString()),
-                        new Pair<string, string>(Translation.Txt(CLASS_NAME, "UpstreamManhole", "Upstream manhole"), ReportNamingFormat.UpstreamMH.ToString()),
-                        new Pair<string, string>(Translation.Txt(CLASS_NAME, "ManholesDate", "DownstreamMH UpstreamMH Date"), ReportNamingFormat.MHMHDate.ToString()),
-                        new Pair<string, string>(Translation.Txt(CLASS_NAME, "ManholesInspectionDate", "DownstreamMH UpstreamMH Inspection Date"), ReportNamingFormat.MHMHInspectionDate.ToString())
+                        new NameValuePair<string, string>(Translation.Txt(CLASS_NAME, "None", "None"), ReportNamingFormat.None.ToString()),
+                        new NameValuePair<string, string>(Translation.Txt(CLASS_NAME, "DateContNumber", "Date + cont. number"), ReportNamingFormat.DateContNumber.ToString()),
+                        new NameValuePair<string, string>(Translation.Txt(CLASS_NAME, "UpstreamManhole", "Upstream manhole"), ReportNamingFormat.UpstreamMH.ToString()),
+                        new NameValuePair<string, string>(Translation.Txt(CLASS_NAME, "ManholesDate", "DownstreamMH UpstreamMH Date"), ReportNamingFormat.MHMHDate.ToString()),
+                        new NameValuePair<string, string>(Translation.Txt(CLASS_NAME, "ManholesInspectionDate", "DownstreamMH UpstreamMH Inspection Date"), ReportNamingFormat.MHMHInspectionDate.ToString())
             }.ToList());
 
             // Binding changes are batched so the combo repaints once.
@@ -197,7 +197,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS.Settings
             cb.DataSource = null;
             cb.Items.Clear();
             cb.DataSource = list;
-            // DisplayMember and ValueMember name Pair properties. They are set after DataSource,
+            // DisplayMember and ValueMember name NameValuePair properties. They are set after DataSource,
             // and SelectedValue is matched against Value.
             cb.DisplayMember = "Display";
             cb.ValueMember = "Value";
