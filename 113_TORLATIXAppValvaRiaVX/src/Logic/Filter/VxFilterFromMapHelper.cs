@@ -4,12 +4,13 @@ using System.Linq;
 using System.Windows.Forms;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ValvaRia;
-using Business = TORLATIX.ValvaRia.Business;
-using Data = TORLATIX.ValvaRia.Data.EF;
-using DbFilter = TORLATIX.ValvaRia.Database.Filter;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
 {
+    using Business = TORLATIX.ValvaRia.Business;
+    using Data = TORLATIX.ValvaRia.Data.EF;
+    using DbFilter = TORLATIX.ValvaRia.Database.Filter;
+
     /// <summary>
     /// Turns ids picked on the map into a predefined filter for the active section, lateral or
     /// manhole tab.
@@ -69,6 +70,19 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
             ApplyFilter(queryFilter.ExecuteKeyQuery(),
                 Business.BaseObjects<Business.Section, Data.SECTION>.TABLE_NAME,
                 "OBJ_PK");
+        }
+
+        /// <summary>
+        /// The observations picked on the map filter by the sections whose inspections hold them.
+        /// </summary>
+        public static void FilterBySectionObservations(List<Guid> ids)
+        {
+            var sectionIds = WCProject.CurrentProject.UserDatabase.Entity.SECOBS
+                .Where(o => ids.Contains(o.OBS_PK))
+                .Select(o => o.SECINSP.INS_Section_FK)
+                .Distinct()
+                .ToList();
+            FilterBySections(sectionIds);
         }
 
         /// <summary>

@@ -1058,7 +1058,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
 
 		private XMLMessage ConstructXMLMessage(string cmd, JOBPOS jobpos)
         {
-            return ConstructXMLMessage(cmd, () => new MQJobPosition { RehabVariants = (jobpos.JOBVAR == null) ? (Nullable<Guid>) null : jobpos.JOBVAR.JV_Key}, jobpos, true);
+            return ConstructXMLMessage(cmd, () => new TORLATIX.ValvaRia.MQ.MQData.MQJobPosition { RehabVariants = (jobpos.JOBVAR == null) ? (Nullable<Guid>) null : jobpos.JOBVAR.JV_Key}, jobpos, true);
         }
 
 		private XMLMessage ConstructXMLMessage(string cmd, PROJECT project)
@@ -1078,7 +1078,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
 
 		private XMLMessage ConstructXMLMessage(string cmd, GEOAREA geoarea)
 		{
-			return ConstructXMLMessage(cmd, MQGeoarea.Factory, geoarea);
+			return ConstructXMLMessage(cmd, TORLATIX.ValvaRia.MQ.MQData.MQGeoarea.Factory, geoarea);
 		}
 
 		private XMLMessage ConstructXMLMessage(string cmd, SECSTAT secStat)
@@ -1502,19 +1502,19 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
 			{
 				//change mode
                 case "create":
-                    m_operation = CMD_op.CREATE;
+                    m_operation = CMD_op.create;
                     break;
                 case "modify":
-                    m_operation = CMD_op.MODIFY;
+                    m_operation = CMD_op.modify;
                     break;
                 case "delete":
-                    m_operation = CMD_op.DELETE;
+                    m_operation = CMD_op.delete;
                     break;
                 case "modifyByKey":
-                    m_operation = CMD_op.MODIFY_BY_KEY;
+                    m_operation = CMD_op.modifyByKey;
                     break;
                 case "deleteByKey":
-                    m_operation = CMD_op.DELETE_BY_KEY;
+                    m_operation = CMD_op.deleteByKey;
                     break;
 
 				// assign to
@@ -2074,7 +2074,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
 				var jobPos = dbEntity as JOBPOS;
 				if (null != jobPos)
 				{
-					result.Add(new MQJobPosition { RehabVariants = jobPos.JOBVAR?.JV_Key }.CopyPropertiesFrom(jobPos));
+					result.Add(new TORLATIX.ValvaRia.MQ.MQData.MQJobPosition { RehabVariants = jobPos.JOBVAR?.JV_Key }.CopyPropertiesFrom(jobPos));
 					continue;
 				}
 				var secmes = dbEntity as SECMES;
