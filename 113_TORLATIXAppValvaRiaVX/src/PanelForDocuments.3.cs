@@ -30,6 +30,7 @@ using static TORLATIX.Core.Translation;
 using TORLATIX.Core.UI;
 
 using TORLATIX.ValvaRia.Data.Descriptor;
+using TORLATIX.ValvaRia.CommonBase;
 
 // ReSharper disable RedundantToStringCall
 

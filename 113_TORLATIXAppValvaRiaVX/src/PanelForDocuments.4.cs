@@ -27,6 +27,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinToolTip;
+using TORLATIX.ValvaRia.CommonBase;
 
 namespace TORLATIX.App.ValvaRia.VX
 {
