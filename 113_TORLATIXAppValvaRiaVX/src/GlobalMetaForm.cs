@@ -1017,7 +1017,7 @@ namespace TORLATIX.App.ValvaRia.VX
 			{
 				m_localWCProject.SetCurrent();
 				var projectModel = m_localWCProject.ProjectModel as ProjectModel;
-				projectModel?.SetDefaultProjectParticipants((Client)null);
+				projectModel?.SetDefaultProjectParticipants((JOB)null);
 			}
 		}
 
