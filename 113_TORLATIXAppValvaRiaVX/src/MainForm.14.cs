@@ -332,7 +332,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
         private void ExportRehabCatalogToCsv()
         {
-            RehabCatalogProvider catalogProvider = new RehabCatalogProvider(ValvaRia.WCProject.CurrentProject.ProjectPath);
+            RehabCatalogProvider catalogProvider = new RehabCatalogProvider(TORLATIX.ValvaRia.WCProject.CurrentProject.ProjectPath);
 
             // The current work order job's Tag must hold a JOBVAR, or the cast throws.
             JOBVAR currentVariant = (JOBVAR)Super.TheMainForm.WorkOrderCurrentJob.Tag;
@@ -349,7 +349,7 @@ namespace TORLATIX.App.ValvaRia.VX
             RehabCatalogCsvExport export = new RehabCatalogCsvExport();
 
             // The CSV goes into the Misc\Docu folder under the project path.
-            string fileLocation = Path.Combine(ValvaRia.WCProject.CurrentProject.ProjectPath, "Misc\\Docu");
+            string fileLocation = Path.Combine(TORLATIX.ValvaRia.WCProject.CurrentProject.ProjectPath, "Misc\\Docu");
 
             export.Export(selectedCatalog, fileLocation);
         }
@@ -421,7 +421,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // painting.
             Task.Run(() =>
             {
-                ValvaRia.WCProject.CurrentProject.UserDatabase.ExecuteAction(userDatabase =>
+                TORLATIX.ValvaRia.WCProject.CurrentProject.UserDatabase.ExecuteAction(userDatabase =>
                 {
                     SnapSectionsToNodesHandler.SnapSectionsToNodes(userDatabase);
                 });
@@ -536,7 +536,7 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 // A merge into the project already open only refreshes it. With no current
                 // project, the comparison is false.
-                if (mergedProjectGuid == ValvaRia.WCProject.CurrentProject?.ThisProject.PRJ_PK)
+                if (mergedProjectGuid == TORLATIX.ValvaRia.WCProject.CurrentProject?.ThisProject.PRJ_PK)
                 {
                     RunFunction_ProjectRefresh();
                 }
@@ -566,7 +566,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 return;
             }
 
-            ClearCoordinateService.Create(ValvaRia.WCProject.CurrentProject.UserDatabase).Execute(coordinateType);
+            ClearCoordinateService.Create(TORLATIX.ValvaRia.WCProject.CurrentProject.UserDatabase).Execute(coordinateType);
 
             title = Translation.Txt("TORLATIX.App.ValvaRia.VX.MainForm", "HandleClearCoordinateDone_Title", "Done");
             message = Translation.Txt("TORLATIX.App.ValvaRia.VX.MainForm", "HandleClearCoordinateDone_Message", "Coordinates have been erased");
@@ -574,7 +574,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // The project is refreshed after the done message, and the message queue is then told
             // to reinitialize this project by its key.
             RunFunction_ProjectRefresh();
-            MQHandler.GetInstance().ReinitializeRequired(ValvaRia.WCProject.CurrentProject.ThisProject.PRJ_PK.ToString());
+            MQHandler.GetInstance().ReinitializeRequired(TORLATIX.ValvaRia.WCProject.CurrentProject.ThisProject.PRJ_PK.ToString());
         }
 
         #region Materials

@@ -130,12 +130,12 @@ namespace TORLATIX.App.ValvaRia.VX
             // A SQLite connection without a database file name falls back to the user name as
             // origin.
             if ((string.IsNullOrEmpty(origin)) &&
-                conFilteredJob.DatabaseType == DatabaseType.valvaria_sqlite)
+                conFilteredJob.DatabaseType == DatabaseType.SQLite)
               origin = m_currUserInfo.UserName;
             // SQL CE and SQLite projects are always distributed as an exported copy. Other
             // database types are exported only when an active tab filter set a type.
             if ((m_currUserInfo.DatabaseType == DatabaseType.sqlce) ||
-                (m_currUserInfo.DatabaseType == DatabaseType.valvaria_sqlite))
+                (m_currUserInfo.DatabaseType == DatabaseType.SQLite))
               isFiltered = true;
             else if (type != 0) //have filter
               isFiltered = true;

@@ -208,7 +208,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 String userDbFile = Path.Combine(theCurrentWcsfProject.Data.PDIR_ServerOrPath, theCurrentWcsfProject.Data.PDIR_Database);
                 TORLATIX.Data.SQLITE.ConnectionProvider.ConvertVC500Db(userDbFile, (message) =>
                 {
-                    SplashScreenGateway.SetInitInfo(message);
+                    SplashScreenGateway.SetInfo(message);
                 });
                 FileInfo userDbFileInfo = new FileInfo(userDbFile);
                 // The meta file sits next to the user file with "_Meta" before the extension. For
@@ -218,7 +218,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 {
                     TORLATIX.Data.SQLITE.ConnectionProvider.ConvertVC500Db(metaDbFile, (message) =>
                     {
-                        SplashScreenGateway.SetInitInfo(message);
+                        SplashScreenGateway.SetInfo(message);
                     });
                 }
                 SplashScreenGateway.Close();
@@ -426,7 +426,7 @@ namespace TORLATIX.App.ValvaRia.VX
             if (theWCProject.UserDatabase.NasSync != null && theWCProject.UserDatabase.NasSync.IsActive)
                 theWCProject.UserDatabase.NasSync.Run((message) =>
                 {
-                    SplashScreenGateway.SetInitInfo(message);
+                    SplashScreenGateway.SetInfo(message);
                 });
             // Each migration decides from the pre-update version whether it still has to run. This
             // runs after the NAS sync and after the project model exists.
@@ -685,7 +685,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     progParamsFillMissingInspections.Text = Translation.Txt(GetType().FullName, "FillingMissingInspectionsProgress", "Filling missing inspections");
                     progParamsFillMissingInspections.Title = Translation.Txt(GetType().FullName, "MigratingDatabaseTitle", "Migrating database");
 
-                    FillMissingInspections.GetObjectsWithoutInspections(ref sectionPks, ref nodePks);
+                    FillMissingInspections.GetObjectsWithoutInspections(out sectionPks, out nodePks);
 
                     // The progress dialog only appears when some section or node has no
                     // inspection.

@@ -50,7 +50,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 				var type = typeof(T).GetProperty(orderBy[index].RefColumn).PropertyType;
 				// String, Guid? and decimal? keys get natural ordering, so "A10" sorts after "A2";
 				// other types fall back to the default comparer.
-				AlphanumComparatorFast<string> alphanumSorting = type == typeof(string) || type == typeof(Guid?) || type == typeof(decimal?) ? new AlphanumComparatorFast<string>() : null;
+				AlphanumComparatorFast<object> alphanumSorting = type == typeof(string) || type == typeof(Guid?) || type == typeof(decimal?) ? new AlphanumComparatorFast<object>() : null;
 				// Any OrderType other than exactly "ascending" sorts descending.
 				if (orderBy[index].OrderType == "ascending")
 				{
@@ -78,7 +78,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 		/// </summary>
 		public static IOrderedEnumerable<T> AppendOrderBy<T>(this IOrderedEnumerable<T> orderedQuery, VxFilterSorting sorting, Func<T, object> expression, Type type)
 		{
-			var alphanumSorting = type == typeof(string) || type == typeof(Guid?) || type == typeof(decimal?) ? new AlphanumComparatorFast<string>() : null;
+			var alphanumSorting = type == typeof(string) || type == typeof(Guid?) || type == typeof(decimal?) ? new AlphanumComparatorFast<object>() : null;
 
 			return sorting.OrderType == "ascending"
 				? orderedQuery.ThenBy(expression, alphanumSorting)
@@ -96,7 +96,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 				return AppendOrderBy(orderedQuery, sorting, expression, type);
 			}
 
-			var alphanumSorting = type == typeof(string) || type == typeof(Guid?) || type == typeof(decimal?) ? new AlphanumComparatorFast<string>() : null;
+			var alphanumSorting = type == typeof(string) || type == typeof(Guid?) || type == typeof(decimal?) ? new AlphanumComparatorFast<object>() : null;
 
 			return sorting.OrderType == "ascending"
 				? query.OrderBy(expression, alphanumSorting)
@@ -269,14 +269,14 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 					return GetValueByRefEntityAndProperty(sorting.TableName, sorting.Column, sorting.PrimaryKeyColumn, pkValue, entityContext);
 				}
 
-				return WCProject.CurrentProject.UserDatabase.ExecuteFunc(userContext =>
+				return TORLATIX.ValvaRia.WCProject.CurrentProject.UserDatabase.ExecuteFunc(userContext =>
 				{
 					return GetValueByRefEntityAndProperty(sorting.TableName, sorting.Column, sorting.PrimaryKeyColumn, pkValue, userContext);
 				});
 			}
 			else if (schemaObject.Schema.Name.StartsWith("WCMETA"))
 			{
-				return WCProject.CurrentProject.UserDatabase.MetaDatabase.ExecuteFunc(metaContext =>
+				return TORLATIX.ValvaRia.WCProject.CurrentProject.UserDatabase.MetaDatabase.ExecuteFunc(metaContext =>
 				{
 					if (TryLinqGetValueByRefEntityAndProperty(sorting.TableName, sorting.Column, sorting.PrimaryKeyColumn, pkValue, metaContext, out var result))
 					{

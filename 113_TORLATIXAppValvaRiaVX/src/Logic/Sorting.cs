@@ -151,7 +151,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                             // lambda re-checks PrimaryKeyColumn per row to decide between a direct
                             // value and a lookup through a referenced table.
                             extendedOrder = DynamicMultiSorting.AppendOrderBy(
-                                extendedOrder ?? tmp,
+                                extendedOrder ?? tmp.AsEnumerable(),
                                 orderByItem, 
                                 (t =>   (orderByItem.PrimaryKeyColumn == null) ? 
                                             DynamicMultiSorting.GetValueByColumn<SECINSP>(orderByItem.Column, t.Inspection) : 
@@ -162,7 +162,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                         {
                             Type propertyType = Core.PropertyCallAdapterProvider<SECTION>.GetInstance(orderByItem.RefColumn ?? orderByItem.Column).DataType;
                             extendedOrder = DynamicMultiSorting.AppendOrderBy(
-                                extendedOrder ?? tmp,
+                                extendedOrder ?? tmp.AsEnumerable(),
                                 orderByItem,
                                 (t => (orderByItem.PrimaryKeyColumn == null) ?
                                             DynamicMultiSorting.GetValueByColumn<SECTION>(orderByItem.Column, t.MainObject) :
@@ -233,7 +233,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                         {
                             Type propertyType = Core.PropertyCallAdapterProvider<NODINSP>.GetInstance(orderByItem.RefColumn ?? orderByItem.Column).DataType;
                             extendedOrder = DynamicMultiSorting.AppendOrderBy(
-                                extendedOrder ?? tmp,
+                                extendedOrder ?? tmp.AsEnumerable(),
                                 orderByItem,
                                 (t => (orderByItem.PrimaryKeyColumn == null) ?
                                             DynamicMultiSorting.GetValueByColumn<NODINSP>(orderByItem.Column, t.Inspection) :
@@ -244,7 +244,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                         {
                             Type propertyType = Core.PropertyCallAdapterProvider<NODE>.GetInstance(orderByItem.RefColumn ?? orderByItem.Column).DataType;
                             extendedOrder = DynamicMultiSorting.AppendOrderBy(
-                                extendedOrder ?? tmp,
+                                extendedOrder ?? tmp.AsEnumerable(),
                                 orderByItem,
                                 (t => (orderByItem.PrimaryKeyColumn == null) ?
                                             DynamicMultiSorting.GetValueByColumn<NODE>(orderByItem.Column, t.MainObject) :
