@@ -1240,8 +1240,8 @@ namespace TORLATIX.App.ValvaRia.VX
 
 		private void ApplyUserPermissions()
 		{
-			this.SetDockWindowVisibility(this.GridWORKORDERPROC, TORLATIXCommon.Application.CurrentUser.HasRequiredPermission(PermissionType.MAN_WgpRead));
-			this.SetDockWindowVisibility(this.GridWORKORDERGROUP, TORLATIXCommon.Application.CurrentUser.HasRequiredPermission(PermissionType.MAN_WkgRead));
+			this.SetDockWindowVisibility(this.GridWORKORDERPROC, TORLATIXCommon.Application.CurrentUser.HasRequiredPermission(PermissionType.CanSeeWorkOrderProcess));
+			this.SetDockWindowVisibility(this.GridWORKORDERGROUP, TORLATIXCommon.Application.CurrentUser.HasRequiredPermission(PermissionType.CanSeeWorkOrderGroup));
 		}
 
 		protected override void Dispose(bool disposing)
