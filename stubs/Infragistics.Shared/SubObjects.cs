@@ -28,11 +28,17 @@ namespace Infragistics.Shared
     }
 
     /// <summary>Ordered collection of sub-objects.</summary>
-    public partial class SubObjectsCollectionBase : ICollection
+    /// <summary>A collection whose items are disposed with it (the base the callers count items through).</summary>
+    public abstract partial class DisposableObjectCollectionBase
+    {
+        public abstract int Count { get; }
+    }
+
+    public partial class SubObjectsCollectionBase : DisposableObjectCollectionBase, ICollection
     {
         protected readonly List<object> InnerList = new List<object>();
 
-        public int Count => InnerList.Count;
+        public override int Count => InnerList.Count;
 
         public object[] All => InnerList.ToArray();
 

@@ -91,7 +91,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
         public override string ToString() => Text;
 
         /// <summary>Moves the item to a position of a group.</summary>
-        public void Reposition(UltraExplorerBarGroup group, int index)
+        public void Reposition(UltraExplorerBarGroup group, int index = int.MaxValue)
         {
             Group?.Items.Remove(this);
             group.Items.Insert(Math.Min(index, group.Items.Count), this);

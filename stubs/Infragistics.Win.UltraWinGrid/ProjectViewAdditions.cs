@@ -202,3 +202,12 @@ namespace Infragistics.Win.UltraWinGrid
         public bool HiddenResolved => Hidden || IsFilteredOut;
     }
 }
+
+namespace Infragistics.Win.UltraWinGrid
+{
+    /// <summary>A row that heads a group of rows; the stand-in groups no rows, so no row is one.</summary>
+    public class UltraGridGroupByRow : UltraGridRow
+    {
+        private UltraGridGroupByRow(UltraGridBand band) : base(band, null, -1) { }
+    }
+}

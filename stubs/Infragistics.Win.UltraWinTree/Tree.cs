@@ -257,7 +257,7 @@ namespace Infragistics.Win.UltraWinTree
 
         public SelectedNodesCollection SelectedNodes { get; } = new SelectedNodesCollection();
 
-        public Override Override { get; } = new Override();
+        public Override Override { get; set; } = new Override();
 
         public UltraTreeDisplayStyle DisplayStyle { get; set; }
 

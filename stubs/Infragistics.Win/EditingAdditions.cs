@@ -121,3 +121,24 @@ namespace Infragistics.Win
     /// <summary>When a control offers its ink (pen input) button; the stand-in shows none.</summary>
     public enum ShowInkButton { Default, Always, Never, WhenInkAvailable }
 }
+
+namespace Infragistics.Win.UltraMessageBox
+{
+    /// <summary>What a message box shows: caption, text, buttons and icon.</summary>
+    public class UltraMessageBoxInfo
+    {
+        public string Caption { get; set; }
+        public string Text { get; set; }
+        public System.Windows.Forms.MessageBoxButtons Buttons { get; set; } = System.Windows.Forms.MessageBoxButtons.OK;
+        public System.Windows.Forms.MessageBoxIcon Icon { get; set; } = System.Windows.Forms.MessageBoxIcon.None;
+    }
+
+    /// <summary>Shows message boxes (as WinForms message boxes) and answers the button pressed.</summary>
+    public static class UltraMessageBoxManager
+    {
+        public static System.Windows.Forms.DialogResult Show(UltraMessageBoxInfo info)
+        {
+            return System.Windows.Forms.MessageBox.Show(info.Text, info.Caption, info.Buttons, info.Icon);
+        }
+    }
+}
