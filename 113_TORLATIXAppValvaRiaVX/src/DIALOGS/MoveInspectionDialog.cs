@@ -104,15 +104,15 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
         /// </summary>
         private string GetElementTypeName()
         {
-            if (_objectType == SewerItemType.VXSECTION)
+            if (_objectType == SewerItemType.Section)
             {
                 return Translation.Txt(CLASS_NAME, "Section", "Section");
             }
-            else if (_objectType == SewerItemType.VXLATERAL)
+            else if (_objectType == SewerItemType.Lateral)
             {
                 return Translation.Txt(CLASS_NAME, "Lateral", "Lateral");
             }
-            else if (_objectType == SewerItemType.VXNODE)
+            else if (_objectType == SewerItemType.Node)
             {
                 return Translation.Txt(CLASS_NAME, "Node", "Node");
             }
@@ -131,7 +131,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
             // Laterals are stored in SECTION with OBJ_Type "LAT", so sections must exclude them
             // and laterals must select only them. Soft-deleted rows, those with OBJ_Deleted set,
             // are skipped in every branch.
-            if (_objectType == SewerItemType.VXSECTION) {
+            if (_objectType == SewerItemType.Section) {
                 m_items.AddRange(TORLATIX.ValvaRia.WCProject.CurrentProject.UserDatabase.ExecuteFunc<IQueryable<Item>>(context =>
                 context.SECTION.Where(t => t.OBJ_Type != "LAT" && t.OBJ_Deleted == null).Select(t => new Item()
                 {
@@ -139,7 +139,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
                     Key = t.OBJ_Key,
                     InspectionCount = t.SECINSP.Where(f => f.INS_Deleted == null).Count()
                 })));
-            } else if (_objectType == SewerItemType.VXLATERAL)
+            } else if (_objectType == SewerItemType.Lateral)
             {
                 m_items.AddRange(TORLATIX.ValvaRia.WCProject.CurrentProject.UserDatabase.ExecuteFunc<IQueryable<Item>>(context =>
                     context.SECTION.Where(t => t.OBJ_Type == "LAT" && t.OBJ_Deleted == null).Select(t => new Item()
@@ -220,7 +220,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
 
                     TORLATIX.ValvaRia.WCProject.CurrentProject.UserDatabase.ExecuteAction(context =>
                     {
-                        if (_objectType == SewerItemType.VXNODE)
+                        if (_objectType == SewerItemType.Node)
                         {
                             var nod = context.NODINSP.FirstOrDefault(insp => insp.INS_PK == _currentInspId);
                             MoveNodInsp(nod, item.Id);
@@ -313,7 +313,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
             TORLATIX.ValvaRia.WCProject.CurrentProject.UserDatabase.ExecuteAction(context =>
             {
                 // Laterals and sections both live in SECTION, so only nodes take the NODE branch.
-                var mainObject = _objectType == SewerItemType.VXNODE ? (EntityObject)context.NODE.FirstOrDefault(nod => nod.OBJ_PK == mainObjectItem.Id)
+                var mainObject = _objectType == SewerItemType.Node ? (EntityObject)context.NODE.FirstOrDefault(nod => nod.OBJ_PK == mainObjectItem.Id)
                     : context.SECTION.FirstOrDefault(sec => sec.OBJ_PK == mainObjectItem.Id);
 
                 FillInspectionsList(context, mainObject);               
