@@ -254,8 +254,8 @@ namespace TORLATIX.App.ValvaRia.VX.APIValidations
             {
                 var xRow = sysColDataTable.NewRow();
 
-                // load the required stuff
-                ((RelatedEnd)col.PROGVIEWReference).Load();
+                // the column's view, from the system database (the model has no SYSCOL-PROGVIEW relation)
+                var progView = TORLATIXCommon.Application.Environment.SystemDatabase.Entity.PROGVIEW.First(pv => pv.PV_PK == col.COL_ProgView_FK);
 
                 // The order of these values must match the order in which the columns were added
                 // above. ItemArray assigns values by position, not by name.
@@ -264,7 +264,7 @@ namespace TORLATIX.App.ValvaRia.VX.APIValidations
                     {
                         col.COL_PK,
                         col.COL_ProgView_FK,
-                        col.PROGVIEW.PV_Key,
+                        progView.PV_Key,
                         col.COL_Bound_Column,
                         col.COL_DataType,
                         col.COL_RangeFrom,
