@@ -149,7 +149,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
         private async Task FillUpCitiSettings()
         {
-            var isLicenseValid = await ValvariaLicensing.CityWorksLicenseStatusCache.IsCityWorksLicenseValidAsync();
+            var isLicenseValid = await TORLATIX.Net.ValvariaLicensing.CityWorksLicenseStatusCache.IsCityWorksLicenseValidAsync();
             if (isLicenseValid)
             {
                 string cryptoPwd = TORLATIXCommon.Application.Configuration.GetFirstSettingString("DatabaseConnectionCityWorks_Password", string.Empty);
@@ -180,7 +180,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 // check.
                 group0801.Visible = false; //group CityWorks
             }
-            var isCitiLicenseValid = await ValvariaLicensing.CitiLicenseStatusCache.IsCitiLicenseValid();
+            var isCitiLicenseValid = await TORLATIX.Net.ValvariaLicensing.CityWorksLicenseStatusCache.IsCityWorksLicenseValidAsync();
             if (isCitiLicenseValid)
             {
                 group0901.Visible = true;

@@ -91,7 +91,7 @@ namespace TORLATIX.App.ValvaRia.VX
 			Stopwatch sw = Stopwatch.StartNew();
 			// The CityWorks and Citi groups are shown only while their license checks pass.
 			cmdGroup8.Visible = await TORLATIX.Net.ValvariaLicensing.CityWorksLicenseStatusCache.IsCityWorksLicenseValidAsync();
-			cmdGroup9.Visible = await TORLATIX.Net.ValvariaLicensing.CitiLicenseStatusCache.IsCitiLicenseValid();
+			cmdGroup9.Visible = await TORLATIX.Net.ValvariaLicensing.CityWorksLicenseStatusCache.IsCityWorksLicenseValidAsync();
 			sw.Stop();
 
 			TimeSpan executionTime = sw.Elapsed;

@@ -538,7 +538,7 @@ namespace TORLATIX.App.ValvaRia.VX
       var net = TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense;
 
       //LucityConnectionSettings
-      if (net.CheckModule(Net.Enums.Modules.Lucity) == Net.Enums.LicResult.Valid)
+      if (net.CheckModule(Net.Enums.Modules.Lucity).Value == Net.Enums.LicResult.Valid)
       {
         sc = new TORLATIX.ValvaRia.DataExchange.Lucity.UI.LucitySettings();
         _customSettingsControls.Add(sc);
@@ -546,7 +546,7 @@ namespace TORLATIX.App.ValvaRia.VX
       }
 
       //Cityworks2 Connection Settings
-      if (net.CheckImport(Net.Enums.Imports.Cityworks) == Net.Enums.LicResult.Valid)
+      if (net.CheckImport(Net.Enums.Imports.Cityworks).Value == Net.Enums.LicResult.Valid)
       {
         var cwSettings = new TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cityworks.CityworksSettings();
 
@@ -554,7 +554,7 @@ namespace TORLATIX.App.ValvaRia.VX
         AttachToTabControl(cwSettings);
       }
 
-      if (net.CheckModule(Net.Enums.Modules.Cartegraph) == Net.Enums.LicResult.Valid)
+      if (net.CheckModule(Net.Enums.Modules.Cartegraph).Value == Net.Enums.LicResult.Valid)
       {
         var cwSettings = new TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cartegraph.CartegraphSettings();
 
