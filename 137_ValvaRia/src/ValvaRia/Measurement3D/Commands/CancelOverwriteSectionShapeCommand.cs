@@ -35,7 +35,7 @@ namespace ValvaRia.Measurement3D.Commands
                 // question.
                 viewModel.CurrentStep = viewModel.IsForward.HasValue && viewModel.IsForward.Value
                     ? MeasurementWizardViewModel.WizardStep.InsertionPreview
-                    : MeasurementWizardViewModel.WizardStep.MeasurementOrientationQuestion;
+                    : MeasurementWizardViewModel.WizardStep.MakeBackwardsMeasurementQuestion;
 
             }
         }

@@ -57,10 +57,10 @@ namespace ValvaRia.Measurement3D.Commands
                 }
 
                 // 2D angle calculation with rotation
-                double angle = Vector3D.AngleBetween(parentDirection, Vector3DTools.Vector3DFromAngles(startXY));
+                double angle = Vector3D.AngleBetween(parentDirection, Vector3DTools.Vector3DFromAngles(startXY, 0));
                 // AngleBetween has no sign; the sign of the cross product's Z gives the turn
                 // direction, so clockwise and counter-clockwise offsets are told apart.
-                angle *= Math.Sign(Vector3D.CrossProduct(parentDirection, Vector3DTools.Vector3DFromAngles(startXY)).Z);
+                angle *= Math.Sign(Vector3D.CrossProduct(parentDirection, Vector3DTools.Vector3DFromAngles(startXY, 0)).Z);
 
 
                 //Rotate old measurements by that angle

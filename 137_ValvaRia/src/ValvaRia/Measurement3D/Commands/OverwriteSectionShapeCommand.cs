@@ -119,7 +119,7 @@ namespace ValvaRia.Measurement3D.Commands
             }
             viewModel.CurrentStep = viewModel.IsForward.HasValue && viewModel.IsForward.Value
                 ? MeasurementWizardViewModel.WizardStep.InsertionPreview
-                : MeasurementWizardViewModel.WizardStep.MeasurementOrientationQuestion;
+                : MeasurementWizardViewModel.WizardStep.MakeBackwardsMeasurementQuestion;
             return;
         }
 

@@ -241,7 +241,7 @@ namespace ValvaRia.Measurement3D.UI
                 // 300 that gives 280 px.
                 var backgroundWidth = panelPicturesBefore.Width - 20;
                 var backgroundHeight = renderer.DrawBackground( graphics, backgroundWidth );
-                var nodeBounds = renderer.DrawNodeObject( graphics, backgroundWidth, backgroundHeight );
+                var nodeBounds = renderer.DrawNodeObject( graphics, backgroundWidth, backgroundHeight, false );
                 var position = CalculateBeforeDrawingParameters( nodeBounds, backgroundHeight );
                 var pipeBounds = renderer.DrawPipe( graphics, backgroundWidth, position.pipeY, panelPicturesBefore.Width );
                 var cameraBounds = renderer.DrawCamera( graphics, backgroundWidth, position.cameraY );

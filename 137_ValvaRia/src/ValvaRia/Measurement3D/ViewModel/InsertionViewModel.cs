@@ -1,3 +1,4 @@
+using TORLATIX.ValvaRia.MQData;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using System.ComponentModel;
 using ValvaRia.Measurement3D.Models;
@@ -30,11 +31,11 @@ namespace ValvaRia.Measurement3D.ViewModel
                     // undecided, so a user choice is kept. Other direction values leave it unset.
                     if (!IsInsertedAtDownstreamNode.HasValue)
                     {
-                        if (viewModel.Inspection?.InspectionDirection == (byte)InspectionDirection.Downstream)
+                        if (viewModel.Inspection?.InspectionDirection == (byte)InspectionDirection.DownStream)
                         {
                             this.IsInsertedAtDownstreamNode = true;
                         }
-                        else if (viewModel.Inspection?.InspectionDirection == (byte)InspectionDirection.Upstream)
+                        else if (viewModel.Inspection?.InspectionDirection == (byte)InspectionDirection.UpStream)
                         {
                             this.IsInsertedAtDownstreamNode = false;
                         }

@@ -512,7 +512,7 @@ namespace ValvaRia.Measurement3D.ViewModel
                 var distance = CurrentDistance;
                 geoSensorWrapper.TryUpdateCoordinates(ref distance, out var position);
                 measurement3D.Update(distance, position);
-                dbHandler.SaveMeasurement(null, measurement3D.PK, measurement3D.GetCurrentMeasurementPoints().Values);
+                dbHandler.SaveMeasurement(null, measurement3D.PK, measurement3D.GetCurrentMeasurementPoints().Values, false);
             }
         }
 
@@ -572,7 +572,7 @@ namespace ValvaRia.Measurement3D.ViewModel
                     if (measurement3D is not null)
                     {
                         measurement3D.Update(distance, position);
-                        dbHandler.SaveMeasurement(null, measurement3D.PK, measurement3D.GetCurrentMeasurementPoints().Values);
+                        dbHandler.SaveMeasurement(null, measurement3D.PK, measurement3D.GetCurrentMeasurementPoints().Values, false);
                     }
                 }
                 // A backward run stops by itself once the reported distance reaches zero or below,

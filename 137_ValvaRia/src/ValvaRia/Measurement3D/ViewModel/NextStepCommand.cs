@@ -123,7 +123,7 @@ namespace ValvaRia.Measurement3D.ViewModel
                         var newStartNodeSize = (decimal)viewModel.StartOffsetAndCameraPresetModel.Offset * 2m;
                         // The node size is twice the offset, so an offset of 0.4 is stored as 0.8,
                         // in its own transaction.
-                        dbHandler.SetNodeSize(viewModel.StartNode.PK, newStartNodeSize, withTransaction: true);
+                        dbHandler.SetNodeSize(viewModel.StartNode.PK, newStartNodeSize);
 
                         viewModel.CurrentStep = MeasurementWizardViewModel.WizardStep.DirectionClock;
                     } else

@@ -185,14 +185,14 @@ namespace ValvaRia.Measurement3D.ViewModel
                 // Backward runs lock the camera preset.
                 CameraPresetEditable = false;
                 if (externalViewModel.CurrentStep == MeasurementWizardViewModel.WizardStep.OffsetAndPresetAtEndNode)
-                    PositionInPipe = node.PK == externalViewModel.UpstreamNode?.PK ? PositionInPipeEnum.UpstreamEndLastPictureBeforeA0 : PositionInPipeEnum.DownstreamEndLastPictureBeforeA0;
+                    PositionInPipe = node.PK == externalViewModel.UpstreamNode?.PK ? PositionInPipeEnum.UpstreamManholeOfSectionBackwardEnd : PositionInPipeEnum.DownstreamManholeBackwardEnd;
                 else
-                    PositionInPipe = node.PK == externalViewModel.UpstreamNode?.PK ? PositionInPipeEnum.UpstreamStartLastPictureAfterLast : PositionInPipeEnum.UpstreamEndLastPictureAfterLast;
+                    PositionInPipe = node.PK == externalViewModel.UpstreamNode?.PK ? PositionInPipeEnum.UpstreamManholeOfSectionBackward : PositionInPipeEnum.DownstreamManholeBackward;
             }
             else if (externalViewModel.CurrentStep == MeasurementWizardViewModel.WizardStep.OffsetAndPresetAtEndNode)
-                PositionInPipe = node.PK == externalViewModel.UpstreamNode?.PK ? PositionInPipeEnum.UpstreamEndFirstPictureAfterLast : PositionInPipeEnum.DownstreamEndFirstPictureAfterLast;
+                PositionInPipe = node.PK == externalViewModel.UpstreamNode?.PK ? PositionInPipeEnum.UpstreamManholeOfSectionForwardEnd : PositionInPipeEnum.DownstreamManholeForwardEnd;
             else
-                PositionInPipe = node.PK == externalViewModel.UpstreamNode?.PK ? PositionInPipeEnum.UpstreamStartFirstPicture : PositionInPipeEnum.UpstreamEndFirstPicture;
+                PositionInPipe = node.PK == externalViewModel.UpstreamNode?.PK ? PositionInPipeEnum.UpstreamManholeOfSectionForward : PositionInPipeEnum.DownstreamManholeForward;
         }
         private void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {

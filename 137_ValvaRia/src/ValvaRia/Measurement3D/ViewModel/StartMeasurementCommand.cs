@@ -9,6 +9,7 @@ namespace ValvaRia.Measurement3D.ViewModel
     using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
     using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
     using TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor.Configuration;
+    using InspectionDirection = TORLATIX.ValvaRia.MQData.InspectionDirection;
 
     /// <summary>
     /// This command will start the measurement and save the model in the database.
@@ -130,7 +131,7 @@ namespace ValvaRia.Measurement3D.ViewModel
             {
                 // == binds tighter than ^. The section offset is saved when exactly one holds: the
                 // start node is upstream, or the inspection is BackwardsPlus.
-                if (viewModel.StartNode.Key == viewModel.UpstreamNode.Key ^ viewModel.Inspection.InspectionDirection == (int)InspectionDirection.BackwardsPlus)
+                if (viewModel.StartNode.Key == viewModel.UpstreamNode.Key ^ viewModel.Inspection.InspectionDirection == (int)InspectionDirection.UpStream)
                 {
                     dbHandler.SetOffset(viewModel.Section.PK, isDeviceInsertedInUpstreamNode ^ viewModel.InsertionModel.IsForward.Value ? viewModel.Section.DownstreamNodeFK.Value : viewModel.Section.UpstreamNodeFK.Value, startOffsetAndCameraPreset.Offset);
                 }

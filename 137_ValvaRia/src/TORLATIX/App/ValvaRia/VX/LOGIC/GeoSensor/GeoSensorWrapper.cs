@@ -134,7 +134,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor
         public void StopMeasurement()
         {
             _deviceInterface.StopMeasurement();
-            ValvaRiaCOMM.ExecuteFunction(ValvaRiaCOMM.Functions.Act3DMeasurement, enableDistanceButtons);
+            ValvaRiaCOMM.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.Act3DMeasurement, enableDistanceButtons);
         }
 
         /// <summary>
@@ -160,7 +160,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor
             SetDeviceDistanceAndWaitForChange(currentDistance);
             var success = _deviceInterface.StartMeasurement(out error, ref currentDistance, startParams);
             UpdateDistance();
-            ValvaRiaCOMM.ExecuteFunction(ValvaRiaCOMM.Functions.Act3DMeasurement, 0);
+            ValvaRiaCOMM.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.Act3DMeasurement, 0);
             return success;
         }
 
@@ -340,7 +340,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor
         /// <summary>
         /// Also true when there is no device interface.
         /// </summary>
-        public bool DeviceSelected => _deviceInterface == null || _deviceInterface.DeviceType != ValvaRiaCOMM.Devices.Undefined;
+        public bool DeviceSelected => _deviceInterface == null || _deviceInterface.DeviceType != ValvaRiaCOMM.Devices.NoDevice;
 
         public string LateralNearbyMessage => _lateralNearbyMsg;
 

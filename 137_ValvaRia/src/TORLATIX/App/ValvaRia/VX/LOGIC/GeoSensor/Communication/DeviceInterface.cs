@@ -17,7 +17,7 @@ internal abstract class DeviceInterface : IDisposable
     /// Gives 0 once the device has been disposed, instead of throwing.
     /// </summary>
     public double HydrostaticHeight => _device?.HydrostaticHeight ?? 0;
-    public ValvaRiaCOMM.Devices DeviceType => _device?.DeviceType ?? ValvaRiaCOMM.Devices.dtNone;
+    public ValvaRiaCOMM.Devices DeviceType => _device?.DeviceType ?? ValvaRiaCOMM.Devices.NoDevice;
 
     protected readonly string _devSetupFailedMsg = Translation.Txt(CLASS_NAME, "DevStartPosFailedMsg", "3D device set up failed. Measurement not started");
     protected readonly string _devStartMesFailedMsg = Translation.Txt(CLASS_NAME, "DevStartMesFailedMsg", "3D device failed to start measurement. Measurement not started.");

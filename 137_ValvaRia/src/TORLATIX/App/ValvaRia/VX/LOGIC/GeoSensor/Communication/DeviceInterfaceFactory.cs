@@ -27,18 +27,17 @@ internal static class DeviceInterfaceFactory
         switch (device.DeviceType)
         {
             //3D-MAChine III from IBAK 
-            case ValvaRiaCOMM.Devices.dt3DMAC_WITHGYRO:
-            //3D-MAChine basic & 3D-MAChine basic mini from IBAK
-            case ValvaRiaCOMM.Devices.dt3DMAC:
+            //3D-MAChine basic & 3D-MAChine basic mini from IBAK (one device type in the COMM)
+            case ValvaRiaCOMM.Devices.Ibak3DGS:
                 return new IBAKInterface(device);
             //Tube Navigator from Rausch
-            case ValvaRiaCOMM.Devices.dtRausch:
+            case ValvaRiaCOMM.Devices.RauschLatras:
                 return new RauschInterface(device);
             //2D-Sanysur T3 from iPEK
-            case ValvaRiaCOMM.Devices.dtiPEKsanysurT3:
+            case ValvaRiaCOMM.Devices.iPEK3D:
                 return new iPEKInterface(device);
             //Simple 3D internal measurement
-            case ValvaRiaCOMM.Devices.dtSimple3D:
+            case ValvaRiaCOMM.Devices.ValvaRiaSimple3D:
                 // Simple3D measures internally, so the hardware handle is closed before it is
                 // passed on.
                 device.Close();

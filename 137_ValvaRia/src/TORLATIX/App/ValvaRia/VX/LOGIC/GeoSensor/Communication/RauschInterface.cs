@@ -62,7 +62,7 @@ internal class RauschInterface : DefaultInterface
 
         // When no direction was supplied, the angle comes from the default (-1234, -1234, -1234)
         // vector.
-        var angle = startDirection.GetAngleXY();
+        var angle = Vector3DTools.GetAngleXY(startDirection);
         if (_device.SetStartDirection(angle, -1234) != global::ValvaRia.VideoInterfaces.ReturnCodes.errNone)
         {
             error = _devSetupFailedMsg;

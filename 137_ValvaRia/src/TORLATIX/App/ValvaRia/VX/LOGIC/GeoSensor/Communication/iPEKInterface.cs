@@ -49,7 +49,7 @@ internal class iPEKInterface : DeviceInterface
         {
             // Rounded to 4 decimals before sending. A NaN angle, which the next check catches,
             // aborts the start.
-            var startAngle = Math.Round(startDirection.Value.VectorXYAngle(), 4);
+            var startAngle = Math.Round(Vector3DTools.VectorXYAngle(startDirection.Value), 4);
             if (double.IsNaN(startAngle))
             {
                 clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.ERR, CLASS_NAME, nameof(StartMeasurement), "XY angle for start direction could not be calculated.");
