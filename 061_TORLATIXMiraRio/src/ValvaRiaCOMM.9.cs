@@ -593,6 +593,15 @@ namespace TORLATIX.MiraRio
 			DisplayObs = 500,
 
 			SelectObject = 1000,
+
+			// the events VX's video container handles (live video, recording, OSD mouse object, distance)
+			LIVE_STARTED = 1500,
+			LIVE_CLOSED,
+			RECORD_STARTED,
+			RECORD_PAUSED,
+			RECORD_RESUMED,
+			OSD_MOUSE_OBJECT_SELECTED,
+			DISTANCE_CHANGED = CurrentDistanceSet,
 		};
 
 		public enum PanelFunctions

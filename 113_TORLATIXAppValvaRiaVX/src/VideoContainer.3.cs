@@ -59,17 +59,17 @@ namespace TORLATIX.App.ValvaRia.VX
       var provider = new UI.VideoRecording.RecordingControlsStateProvider();
       var enabledControls = provider.GetEnabledControls(recorderState);
 
-      videoCommandPanel[this.RecordLiveVideo].Enabled = enabledControls.IsControlEnabled(VX.UI.VideoRecording.RecordingControlType.Record)
+      videoCommandPanel[RecordLiveVideo].Enabled = enabledControls.IsControlEnabled(VX.UI.VideoRecording.RecordingControlType.Record)
                                                         && !this.m_VideoRecordingDisabled;
-      videoCommandPanel[this.PauseLiveVideo].Enabled = enabledControls.IsControlEnabled(VX.UI.VideoRecording.RecordingControlType.Pause);
-      videoCommandPanel[this.StopLiveVideo].Enabled = enabledControls.IsControlEnabled(VX.UI.VideoRecording.RecordingControlType.Stop);
-      videoCommandPanel[this.CloseLiveVideo].Enabled = !(recorderState == VX.UI.VideoRecording.Recorder.VideoRecorderState.Recording);
+      videoCommandPanel[PauseLiveVideo].Enabled = enabledControls.IsControlEnabled(VX.UI.VideoRecording.RecordingControlType.Pause);
+      videoCommandPanel[StopLiveVideo].Enabled = enabledControls.IsControlEnabled(VX.UI.VideoRecording.RecordingControlType.Stop);
+      videoCommandPanel[CloseLiveVideo].Enabled = !(recorderState == VX.UI.VideoRecording.Recorder.VideoRecorderState.Recording);
       if (recorderState == VX.UI.VideoRecording.Recorder.VideoRecorderState.Paused)
       {
         // It is strictly forbidden to enable this button if there are multi recordings,
         // because it should be possible to pause at any time while recording.
         if (VideoRecording.HasMultiLineRecording())
-          videoCommandPanel[this.StopLiveVideo].Enabled = false;
+          videoCommandPanel[StopLiveVideo].Enabled = false;
       }
 
       this.UpdateTimeAndSize();
@@ -77,13 +77,13 @@ namespace TORLATIX.App.ValvaRia.VX
       switch (recorderState)
       {
         case VX.UI.VideoRecording.Recorder.VideoRecorderState.Recording:
-          videoCommandPanel[this.RecordingStatus].Image = Resources.MultimediaIcon24x24("RecordingAnimation");
+          videoCommandPanel[RecordingStatus].Image = Resources.MultimediaIcon24x24("RecordingAnimation");
           break;
         case VX.UI.VideoRecording.Recorder.VideoRecorderState.Paused:
-          videoCommandPanel[this.RecordingStatus].Image = Resources.MultimediaIcon24x24("RecordingPaused");
+          videoCommandPanel[RecordingStatus].Image = Resources.MultimediaIcon24x24("RecordingPaused");
           break;
         default:
-          videoCommandPanel[this.RecordingStatus].Image = Resources.MultimediaIcon24x24("NoRecording");
+          videoCommandPanel[RecordingStatus].Image = Resources.MultimediaIcon24x24("NoRecording");
           break;
       }
     }
@@ -421,7 +421,7 @@ namespace TORLATIX.App.ValvaRia.VX
       if (this._currentMode == ContainerMode.LiveVideo)
       {
         this.videoCommandPanel[OpenPhotoAssistant].Enabled = false;
-        this.videoCommandPanel[this.RecordLiveVideo].Enabled = false;
+        this.videoCommandPanel[RecordLiveVideo].Enabled = false;
       }
       // The flag is checked when the recorder state changes, so recording stays disabled after the
       // mode or state changes.
@@ -433,7 +433,7 @@ namespace TORLATIX.App.ValvaRia.VX
       if (this._currentMode == ContainerMode.LiveVideo)
       {
         this.videoCommandPanel[OpenPhotoAssistant].Enabled = true;
-        this.videoCommandPanel[this.RecordLiveVideo].Enabled = true;
+        this.videoCommandPanel[RecordLiveVideo].Enabled = true;
       }
 
       this.m_VideoRecordingDisabled = false;

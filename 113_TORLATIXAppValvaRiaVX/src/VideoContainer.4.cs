@@ -23,6 +23,7 @@ using TORLATIX.ValvaRia.Unfolding;
 using TORLATIX.MiraRio;
 using Infragistics.Win.Misc;
 using Recorder = TORLATIX.App.ValvaRia.VX.UI.VideoRecording.Recorder;
+using enmGrabberStates = global::ValvaRia.VideoInterfaces.enmGrabberStates;
 
 namespace TORLATIX.App.ValvaRia.VX
 {

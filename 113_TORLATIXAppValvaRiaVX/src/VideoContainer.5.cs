@@ -40,7 +40,10 @@ namespace TORLATIX.App.ValvaRia.VX
       {
          None,
          DelayedUpdate,
-         ImmediateUpdate
+         ImmediateUpdate,
+         // the names the track bar's handlers use: no update while the player moves the track bar, else the normal one
+         PassiveDontUpdatePlayer = None,
+         UpdateFromFirstMessage = DelayedUpdate
       }
 
       #endregion

@@ -87,7 +87,13 @@ namespace TORLATIX.Tech.Multimedia
       none = 0,
       w1, w2, w3, w4, w5, w6, w7,
       rev, fwd, stop, play, record,
-      stick_up, stick_right, stick_down, stick_left
+      stick_up, stick_right, stick_down, stick_left,
+      // the names VX's video container gives the buttons in playback: the seven top keys jump to the start, to
+      // 1/7 ... 6/7 of the clip and to its end; rev/fwd play backwards/forwards (and change speed), stop pauses,
+      // play plays at normal speed, record takes a snapshot
+      GotoStart = w1, GotoA = w2, GotoB = w3, GotoCenter = w4, GotoC = w5, GotoD = w6, GotoEnd = w7,
+      Play_Reverse_SpeedUp = rev, Play_Forward_SpeedDown = fwd, Pause = stop, ReferencePlayback = play, Snapshot = record,
+      Stick_Up = stick_up, Stick_Right = stick_right, Stick_Down = stick_down, Stick_Left = stick_left
     };
     public enum AppButtons
     {

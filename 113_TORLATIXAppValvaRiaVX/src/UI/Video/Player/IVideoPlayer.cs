@@ -90,7 +90,9 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Video.Player
         Success,
         FileNotFound,
         FileNotSupported,
-        OtherError
+        OtherError,
+        // the video container's name for Success
+        Ok = Success
     }
 
     /// <summary>
