@@ -375,7 +375,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
         {
             var node = context.Node;
 
-            var depth = UnitConverter.Convert<decimal>(depthInMeters, LengthUnit.Metre, context.NodeDepthUnit);
+            var depth = UnitConverter.Convert(depthInMeters, LengthUnit.Meter, context.NodeDepthUnit);
 
             var rounding = TORLATIXCommon.Application.Configuration.GetFirstSettingInt("GeneralSettings_RoundMeasurementValues", 3);
             depth = Math.Round(depth, rounding);
