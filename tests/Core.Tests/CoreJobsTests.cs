@@ -37,6 +37,34 @@ namespace CoreLibraryTests
             Assert.DoesNotContain("not written", text);
         }
 
+        private sealed class CollectingRemoteLogger : IRemoteLogger
+        {
+            public readonly List<string> Sent = new List<string>();
+            public void Exception(LogEntry logEntry, Exception ex = null) => Sent.Add("exception: " + logEntry.Content);
+            public void Error(LogEntry logEntry) => Sent.Add("error: " + logEntry.Content);
+            public void PlayerInfo(string playerTypeStr) => Sent.Add("player: " + playerTypeStr);
+        }
+
+        [Fact]
+        public void LoggedErrorsAndExceptionsReachTheMonitoringsRemoteLogger()
+        {
+            var remote = new CollectingRemoteLogger();
+            Logger.SetRemoteLogger(remote);
+            try
+            {
+                var logger = Logger.Get("CoreJobsTests", VXComponent.VXDatabase);
+                logger.Info("only local");
+                logger.Error("database locked");
+                logger.Exception(new InvalidOperationException("boom"), "save");
+            }
+            finally { Logger.SetRemoteLogger(null); }
+            Logger.Get("CoreJobsTests", VXComponent.VXDatabase).Error("after the monitoring stopped");
+
+            Assert.Equal(2, remote.Sent.Count);
+            Assert.Equal("error: database locked", remote.Sent[0]);
+            Assert.StartsWith("exception: save: System.InvalidOperationException: boom", remote.Sent[1]);
+        }
+
         [Fact]
         public void SettingsAreSavedAndReadBack()
         {
