@@ -1505,7 +1505,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 				}
 				else
 				{
-					m_configInfo.ExportDataFilter = TORLATIX.Core.SewerItemType.All;
+					m_configInfo.ExportDataFilter = TORLATIX.Core.SewerItemType.NotDefined;
 				}
 			}
 		}

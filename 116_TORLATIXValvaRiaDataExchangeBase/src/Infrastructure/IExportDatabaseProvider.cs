@@ -1,9 +1,6 @@
 using TORLATIX.Core;
-using TORLATIX.Core.Files;
-using TORLATIX.Library;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.DataObjects.Internals;
 using TORLATIX.ValvaRia.Database.Model;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Common.Extensions;

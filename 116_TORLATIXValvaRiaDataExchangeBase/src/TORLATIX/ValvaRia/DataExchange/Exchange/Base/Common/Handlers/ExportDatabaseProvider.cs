@@ -23,10 +23,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Base.Common.Handlers
             var metaDatabase = CreateMetaDatabase(dbConnectionProperties);
             var sysDatabase = CreateSysDatabase(dbConnectionProperties);
 
-            // SewerItemType.Either means no filtering. Any other value turns on the section,
+            // SewerItemType.NotDefined (no kind chosen) means no filtering. Any other value turns on the section,
             // lateral and node filters together, not only the chosen type.
             var filterToApply = DataExchange.Common.FilterToApply.None;
-            if (exportDataFilter != SewerItemType.Either)
+            if (exportDataFilter != SewerItemType.NotDefined)
             {
                 filterToApply = DataExchange.Common.FilterToApply.Section | DataExchange.Common.FilterToApply.Lateral | DataExchange.Common.FilterToApply.Node;
             }
@@ -49,17 +49,17 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Base.Common.Handlers
         {
             // The connector is named "WCUSER"; the meta and system databases use "WCMETA" and
             // "WCSYS".
-            return new UserDatabase(new DataConnector(CreateConnectorForUserDatabase(dbConnectionProperties, new ConnectionInfo()), connectorName: "WCUSER"), false);
+            return new UserDatabase(new DataConnector(CreateConnectorForUserDatabase(dbConnectionProperties, new ConnectionInfo()), metaResourceName: "WCUSER"), false);
         }
 
         private MetaDatabase CreateMetaDatabase(DbConnectionProperties dbConnectionProperties)
         {
-            return new MetaDatabase(new DataConnector(CreateConnectorForMetaDatabase(dbConnectionProperties, new ConnectionInfo()), connectorName: "WCMETA"), false);
+            return new MetaDatabase(new DataConnector(CreateConnectorForMetaDatabase(dbConnectionProperties, new ConnectionInfo()), metaResourceName: "WCMETA"), false);
         }
 
         private SystemDatabase CreateSysDatabase(DbConnectionProperties dbConnectionProperties)
         {
-            return new SystemDatabase(new DataConnector(CreateConnectorForSysDatabase(dbConnectionProperties, new ConnectionInfo()), connectorName: "WCSYS"), false);
+            return new SystemDatabase(new DataConnector(CreateConnectorForSysDatabase(dbConnectionProperties, new ConnectionInfo()), metaResourceName: "WCSYS"), false);
         }
 
         /// <summary>
