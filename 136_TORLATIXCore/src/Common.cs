@@ -874,7 +874,8 @@ namespace TORLATIX.Core
         clsCore_VideoPlaybackResumed = PlaybackVideoResumed,
         clsCore_VideoPlaybackStopped = PlaybackVideoStopped,
         OBSERVATION_MEDIA_ATTACHED_SCAN_DATA = 2287,
-        VIDEO_COPIED_ATTACH_SCAN_VIDEO = 2288
+        VIDEO_COPIED_ATTACH_SCAN_VIDEO = 2288,
+        SET_LOGIN_USER = LoginSuccessful
     }
 
      #endregion
@@ -1014,6 +1015,11 @@ namespace TORLATIX.Core
         AlwaysWeb = None,
         UpdateLocal = SaveLocal,
         Local = SaveLocal,
+        OverwriteOnce = None,
+        OverwriteNever = None,
+        TextBox = None,
+        CalullationStorage = None,
+        Password = Encrypt,
         CTRL_PLAINTEXT = None,
         CTRL_WCSHIFT = None,
         CTRL_COLOR_STANDARD = None,

@@ -66,7 +66,7 @@ namespace Infragistics.Shared
 
         protected void InternalClear() { InnerList.Clear(); OnChanged(); }
 
-        protected object GetItem(int index) => InnerList[index];
+        public object GetItem(int index) => InnerList[index];
     }
 
     /// <summary>Ordered collection of keyed sub-objects; keys compare ignoring case.</summary>

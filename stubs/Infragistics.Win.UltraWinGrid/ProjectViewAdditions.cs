@@ -211,3 +211,18 @@ namespace Infragistics.Win.UltraWinGrid
         private UltraGridGroupByRow(UltraGridBand band) : base(band, null, -1) { }
     }
 }
+
+namespace Infragistics.Win.UltraWinGrid
+{
+    public abstract partial class UltraGridBase
+    {
+        /// <summary>When edits are written to the data source (the stand-in writes each cell's value when it is stored).</summary>
+        public UpdateMode UpdateMode { get; set; }
+    }
+
+    public partial class UltraGridBand
+    {
+        /// <summary>Sizes the band's columns to their content (the grid lays its columns out again).</summary>
+        public void PerformAutoResizeColumns(bool sizeColumnsToFitRowCellContent, PerformAutoSizeType autoSizeType) => Layout?.Grid?.RefreshView();
+    }
+}

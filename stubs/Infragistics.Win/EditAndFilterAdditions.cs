@@ -76,6 +76,8 @@ namespace Infragistics.Win
     {
         int ItemCount { get; }
         int SelectedItemIndex { get; }
+        /// <summary>The data value of the item at the index.</summary>
+        object GetValue(int index);
     }
 
     public partial class ValueListItemsCollection

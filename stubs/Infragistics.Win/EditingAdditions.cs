@@ -142,3 +142,12 @@ namespace Infragistics.Win.UltraMessageBox
         }
     }
 }
+
+namespace Infragistics.Win
+{
+    public partial class ValueList
+    {
+        /// <summary>The data value of the item at the index (null outside the list).</summary>
+        public object GetValue(int index) => index >= 0 && index < ValueListItems.Count ? ValueListItems[index].DataValue : null;
+    }
+}

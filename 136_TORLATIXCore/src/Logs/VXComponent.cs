@@ -168,6 +168,13 @@ namespace TORLATIX.Core.Logs
         reporting,
         Win_CommonBase,
         TORLATIX_ValvaRia_WebIntegration_WebPublish_DownloadManager,
-        UI_ProjectView
+        UI_ProjectView,
+        VX_GUI,
+        Measurement3D,
+        MEASUREMENT3D,
+        MEASUREMENT_3D,
+        Measurement3D_Control,
+        GEO_SENSOR,
+        Map3D
     }
 }

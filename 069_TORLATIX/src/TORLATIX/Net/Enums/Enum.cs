@@ -225,7 +225,11 @@ namespace TORLATIX.Net.Enums
         /// them and the recorder hands the grabber neither licence.
         /// </summary>
         VX_VIDEO_STABILIZATION = 9821,
-        VX_VIDEO_ENHANCED = 9822
+        VX_VIDEO_ENHANCED = 9822,
+        /// <summary>Own numbers likewise for the network catalogue, report designer and unfolding slots VX names.</summary>
+        CATALOGPLUS = 9823,
+        DESIGNER = 9824,
+        Unfolding = 9825
     }
 
     #endregion
