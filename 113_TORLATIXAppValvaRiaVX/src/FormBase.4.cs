@@ -462,7 +462,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
             if (IsWorkOrderPositionsPanelFocused())
             {
-                JOBPOS pos = WCProject.CurrentProject.GetCurrentObject(typeof(JOBPOS)) as JOBPOS;
+                JOBPOS pos = WCProject.CurrentProject.GetCurrentObject<JOBPOS>();
                 // Photo slot 1 is used first, then slot 2. When both are full, the user is asked
                 // whether to overwrite slot 1, and its "PI1" record is marked deleted.
                 if (!pos.V_POS_Picture1)

@@ -689,17 +689,17 @@ namespace TORLATIX.App.ValvaRia.VX
                 {
                     if (this.m_WCProject.SectionForm != null)
                     {
-                        this.m_WCProject.SectionForm.SetProfile();
+                        ((FormBase)this.m_WCProject.SectionForm).SetProfile();
                     }
 
                     if (this.m_WCProject.LSForm != null)
                     {
-                        this.m_WCProject.LSForm.SetProfile();
+                        ((FormBase)this.m_WCProject.LSForm).SetProfile();
                     }
 
                     if (this.m_WCProject.NodeForm != null)
                     {
-                        this.m_WCProject.NodeForm.SetProfile();
+                        ((FormBase)this.m_WCProject.NodeForm).SetProfile();
                     }
                 }
             }

@@ -54,8 +54,8 @@ namespace ValvaRiaTests
                 form.CreateControl();
                 tree.Levels = new[]
                 {
-                    new NavigatorTreeDataSource { Level = 0, DataOrigin = "MethodGroup", MethodName = "Groups", KeyFieldName = "PrimaryKey", TextFieldName = "Text", IconFieldName = "Type", NextLevel = 1 },
-                    new NavigatorTreeDataSource { Level = 1, DataOrigin = "MethodGroup", MethodName = "SubGroups", KeyFieldName = "PrimaryKey", TextFieldName = "Text", IconFieldName = "Type", ParentKeyField = "PrimaryKey", NextLevel = 2 },
+                    new NavigatorTreeDataSource { Level = 0, DataOrigin = "MethodGroup", DataSourceType = TORLATIX.ValvaRia.Data.WCSchemaType.SourceObject, MethodName = "Groups", KeyFieldName = "PrimaryKey", TextFieldName = "Text", IconFieldName = "Type", NextLevel = 1 },
+                    new NavigatorTreeDataSource { Level = 1, DataOrigin = "MethodGroup", DataSourceType = TORLATIX.ValvaRia.Data.WCSchemaType.SourceObject, MethodName = "SubGroups", KeyFieldName = "PrimaryKey", TextFieldName = "Text", IconFieldName = "Type", ParentKeyField = "PrimaryKey", NextLevel = 2 },
                 };
                 NavigatorTreeNode selected = null;
                 tree.DataNodeSelected += (s, e) => selected = e.Node;

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
-using System.Data.Common;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -14,9 +13,11 @@ using TORLATIX.ValvaRia.Database;
 namespace TORLATIX.ValvaRia.UI
 {
     /// <summary>
-    /// One level of a <see cref="NavigatorTree"/>: where its rows come from (a table of one of the
-    /// tree's databases, or the method MethodName of the tree's SourceObject), which fields give a
-    /// node's key, text and icon, and how a child level is joined to its parent node.
+    /// One level of a <see cref="NavigatorTree"/>: where its rows come from (the query method
+    /// MethodName, TableName + "S" by default, of one of the tree's databases, or of its
+    /// SourceObject when DataSourceType is SourceObject; every such method takes an entity SQL
+    /// criteria, an order, skip and take), which fields give a node's key, text and icon, and how a
+    /// child level is joined to its parent node.
     /// </summary>
     public class NavigatorTreeDataSource
     {
@@ -41,6 +42,19 @@ namespace TORLATIX.ValvaRia.UI
         public Font Font { get; set; }
         public ImageList ImageList { get; set; }
         public Dictionary<string, Color> ColorList { get; set; }
+        public bool Visible { get; set; } = true;
+        /// <summary>Fixed heading nodes shown on this level instead of its rows.</summary>
+        public NavigatorParagraph[] Paragraphs { get; set; }
+        /// <summary>The field that holds a paragraph's name, for the rows below a paragraph of the level above.</summary>
+        public string ParagraphFieldName { get; set; }
+    }
+
+    /// <summary>A fixed heading node of a level (instead of data rows); its children come from the level NextLevel.</summary>
+    public class NavigatorParagraph
+    {
+        public string Name { get; set; }
+        public string IconName { get; set; }
+        public int NextLevel { get; set; } = -1;
         public bool Visible { get; set; } = true;
     }
 
@@ -132,6 +146,9 @@ namespace TORLATIX.ValvaRia.UI
                     DoDragDrop(node, DragDropEffects.Move | DragDropEffects.Copy);
                 }
             };
+            m_tree.DragEnter += (s, e) => NodeDragEnter?.Invoke(this, e);
+            m_tree.DragOver += (s, e) => NodeDragOver?.Invoke(this, e);
+            m_tree.DragDrop += (s, e) => NodeDragDrop?.Invoke(this, e);
             Controls.Add(m_tree);
             Controls.Add(m_toolStrip);
         }
@@ -142,6 +159,9 @@ namespace TORLATIX.ValvaRia.UI
         public event EventHandler<NavigatorTreeEventArgs> NodeError;
         public event EventHandler<NavigatorTreeEventArgs> NodeDrag;
         public event EventHandler<NavigatorTreeCmdArgs> ToolStripItemClicked;
+        public event DragEventHandler NodeDragEnter;
+        public event DragEventHandler NodeDragOver;
+        public event DragEventHandler NodeDragDrop;
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public EventHandler AdvancedList_SelectedIndexChanged { get; set; }
@@ -161,6 +181,12 @@ namespace TORLATIX.ValvaRia.UI
 
         public Orientation Orientation { get; set; }
         public bool AllowDrag { get; set; }
+
+        public override bool AllowDrop
+        {
+            get { return m_tree.AllowDrop; }
+            set { m_tree.AllowDrop = value; }
+        }
         public bool TreeUseColumns { get; set; }
         public string Title { get; private set; }
 
@@ -329,7 +355,7 @@ namespace TORLATIX.ValvaRia.UI
             if (node == null)
                 return;
             NavigatorTreeEventArgs args = new NavigatorTreeEventArgs(node);
-            if (node.DataItem == null && node.Key == Guid.Empty)
+            if (node.DataItem is NavigatorParagraph || (node.DataItem == null && node.Key == Guid.Empty))
                 ParagraphNodeSelected?.Invoke(this, args);
             else
                 DataNodeSelected?.Invoke(this, args);
@@ -341,7 +367,8 @@ namespace TORLATIX.ValvaRia.UI
             if (node == null || node.Tag != null || Levels == null)
                 return;
             NavigatorTreeDataSource level = Levels.ElementAtOrDefault(node.Level);
-            int next = level == null ? -1 : (level.NextLevel >= 0 ? level.NextLevel : node.Level + 1);
+            int next = node.DataItem is NavigatorParagraph paragraph ? paragraph.NextLevel
+                : level == null ? -1 : (level.NextLevel >= 0 ? level.NextLevel : node.Level + 1);
             node.Tag = next;
             node.Nodes.Clear();
             if (next < 0 || next >= Levels.Length || Levels[next] == null)
@@ -355,6 +382,17 @@ namespace TORLATIX.ValvaRia.UI
             List<NavigatorTreeNode> nodes = new List<NavigatorTreeNode>();
             if (!level.Visible)
                 return nodes;
+            if (level.Paragraphs != null)
+            {
+                foreach (NavigatorParagraph paragraph in level.Paragraphs.Where(p => p != null && p.Visible))
+                {
+                    var node = new NavigatorTreeNode(paragraph.Name, paragraph.IconName, Guid.Empty) { DataItem = paragraph, DataOrigin = level.DataOrigin ?? level.Name, Level = level.Level };
+                    if (paragraph.NextLevel >= 0 && paragraph.NextLevel < Levels.Length && Levels[paragraph.NextLevel] != null)
+                        node.Nodes.Add(new TreeNode());
+                    nodes.Add(node);
+                }
+                return nodes;
+            }
             try
             {
                 foreach (object item in ReadItems(level, parent))
@@ -389,44 +427,27 @@ namespace TORLATIX.ValvaRia.UI
 
         private IEnumerable ReadItems(NavigatorTreeDataSource level, NavigatorTreeNode parent)
         {
-            string criteria = level.Criteria;
-            if (!string.IsNullOrEmpty(level.MethodName) && SourceObject != null)
+            // The parent's key (a GUID, as the source methods read it) or a paragraph's name narrows
+            // the level's own criteria.
+            List<string> criteria = new List<string>();
+            if (!string.IsNullOrEmpty(level.Criteria))
+                criteria.Add("(" + level.Criteria + ")");
+            if (parent?.DataItem is NavigatorParagraph paragraph)
             {
-                // The source object's method takes (criteria, orderBy, skip, take); the parent's key
-                // is handed in the criteria as a quoted GUID.
-                if (parent != null && !string.IsNullOrEmpty(level.ParentKeyField))
-                    criteria = "(" + level.ParentKeyField + " = '" + parent.Key + "')" + (string.IsNullOrEmpty(criteria) ? "" : " AND (" + criteria + ")");
-                MethodInfo method = SourceObject.GetType().GetMethod(level.MethodName, new[] { typeof(string), typeof(string), typeof(int), typeof(int) });
-                if (method == null)
-                    throw new MissingMethodException(SourceObject.GetType().Name, level.MethodName);
-                return (IEnumerable)method.Invoke(SourceObject, new object[] { criteria ?? "", level.OrderFieldName, 0, int.MaxValue }) ?? new object[0];
+                if (!string.IsNullOrEmpty(level.ParagraphFieldName))
+                    criteria.Add("(T0." + level.ParagraphFieldName + " = '" + paragraph.Name.Replace("'", "''") + "')");
             }
-            Database.Database database = DatabaseOf(level.DataSourceType);
-            if (database?.Connector == null || string.IsNullOrEmpty(level.TableName))
+            else if (parent != null && !string.IsNullOrEmpty(level.ParentKeyField))
+                criteria.Add("(T0." + level.ParentKeyField + " = GUID '" + parent.Key + "')");
+            object source = level.DataSourceType == WCSchemaType.SourceObject ? SourceObject : DatabaseOf(level.DataSourceType);
+            string methodName = level.MethodName ?? (level.TableName == null ? null : level.TableName + "S");
+            if (source == null || methodName == null)
                 return new object[0];
-            using (DbCommand command = database.Connector.CreateDbCommand())
-            {
-                List<string> where = new List<string>();
-                if (!string.IsNullOrEmpty(criteria))
-                    where.Add("(" + criteria + ")");
-                if (parent != null && !string.IsNullOrEmpty(level.ParentKeyField))
-                {
-                    DbParameter parameter = command.CreateParameter();
-                    parameter.ParameterName = "@parent";
-                    parameter.Value = parent.Key;
-                    command.Parameters.Add(parameter);
-                    where.Add("(" + level.ParentKeyField + " = @parent)");
-                }
-                command.CommandText = "SELECT * FROM " + level.TableName
-                    + (where.Count > 0 ? " WHERE " + string.Join(" AND ", where) : "")
-                    + (string.IsNullOrEmpty(level.OrderFieldName) ? "" : " ORDER BY " + level.OrderFieldName);
-                DataTable table = new DataTable(level.TableName);
-                if (command.Connection.State != ConnectionState.Open)
-                    command.Connection.Open();
-                using (DbDataReader reader = command.ExecuteReader())
-                    table.Load(reader);
-                return table.Rows;
-            }
+            MethodInfo method = source.GetType().GetMethod(methodName, new[] { typeof(string), typeof(string), typeof(int), typeof(int) });
+            if (method == null)
+                throw new MissingMethodException(source.GetType().Name, methodName);
+            string order = string.IsNullOrEmpty(level.OrderFieldName) || level.DataSourceType == WCSchemaType.SourceObject ? level.OrderFieldName : "T0." + level.OrderFieldName;
+            return (IEnumerable)method.Invoke(source, new object[] { string.Join(" AND ", criteria), order, 0, 0 }) ?? new object[0];
         }
 
         private Database.Database DatabaseOf(WCSchemaType schema)

@@ -5,12 +5,12 @@ using TORLATIX.ValvaRia.Data;
 namespace TORLATIX.ValvaRia.UI
 {
     /// <summary>
-    /// The level definitions of the program's navigator trees: which table of which database
-    /// each level reads, and how a level hangs below the one above it.
+    /// The level definitions of the program's navigator trees: which query of which database (or
+    /// of the tree's source object) each level reads, and how a level hangs below the one above it.
     /// </summary>
     public static class NavigatorTreeToolBox
     {
-        private static NavigatorTreeDataSource Level(int level, string origin, WCSchemaType schema, string table, string prefix, string parentKey = null, string criteria = null)
+        private static NavigatorTreeDataSource Level(int level, string origin, WCSchemaType schema, string table, string prefix, string criteria = null)
         {
             return new NavigatorTreeDataSource
             {
@@ -21,22 +21,17 @@ namespace TORLATIX.ValvaRia.UI
                 TableName = table,
                 KeyFieldName = prefix + "_PK",
                 TextFieldName = prefix + "_Key",
-                OrderFieldName = prefix + "_SortOrder",
-                ParentKeyField = parentKey,
-                Criteria = prefix + "_Deleted IS NULL" + (string.IsNullOrEmpty(criteria) ? "" : " AND (" + criteria + ")"),
+                OrderFieldName = prefix + "_Key",
+                Criteria = "T0." + prefix + "_Deleted IS NULL" + (string.IsNullOrEmpty(criteria) ? "" : " AND " + criteria),
                 Font = new Font("Tahoma", 9.75f, level == 0 ? FontStyle.Bold : FontStyle.Regular),
-                NextLevel = level + 1,
+                NextLevel = -1,
             };
         }
 
-        /// <summary>Nodes of the project, each with its node inspections.</summary>
+        /// <summary>The sections of the project (the document's section tree).</summary>
         public static NavigatorTreeDataSource[] ModelMainNodeNavigator(DatabaseType databaseType)
         {
-            return new[]
-            {
-                Level(0, "Node", WCSchemaType.WCUSER, "NODE", "OBJ"),
-                Level(1, "NodeInspection", WCSchemaType.WCUSER, "NODINSP", "INS", "INS_Node_FK"),
-            };
+            return new[] { Level(0, "Section", WCSchemaType.WCUSER, "SECTION", "OBJ") };
         }
 
         /// <summary>The jobs of the project.</summary>
@@ -45,40 +40,49 @@ namespace TORLATIX.ValvaRia.UI
             return new[] { Level(0, "Job", WCSchemaType.WCUSER, "JOB", "JOB") };
         }
 
-        /// <summary>The system templates, each with the catalog directories; criteria[i] narrows level i.</summary>
+        /// <summary>
+        /// The catalog directories: level 0 holds the caller's paragraphs (one per catalog base
+        /// type), level 1 the directories of a paragraph's base type, level 3 those of no base type;
+        /// criteria[1] narrows the directories.
+        /// </summary>
         public static NavigatorTreeDataSource[] ModelTemplateDirectory(DatabaseType databaseType, string[] criteria)
         {
+            string directories = criteria?.Length > 1 ? criteria[1] : null;
+            NavigatorTreeDataSource byType = Level(1, "CatalogDir", WCSchemaType.WCSYS, "CATDIR", "CDIR", directories);
+            byType.ParagraphFieldName = "CDIR_BaseType";
+            NavigatorTreeDataSource unassigned = Level(3, "CatalogDir", WCSchemaType.WCSYS, "CATDIR", "CDIR",
+                "T0.CDIR_BaseType IS NULL" + (string.IsNullOrEmpty(directories) ? "" : " AND " + directories));
             return new[]
             {
-                Level(0, "SysTemplate", WCSchemaType.WCSYS, "SYSTPL", "TPL", null, criteria?.Length > 0 ? criteria[0] : null),
-                Level(1, "CatalogDir", WCSchemaType.WCSYS, "CATDIR", "CDIR", null, criteria?.Length > 1 ? criteria[1] : null),
+                new NavigatorTreeDataSource { Level = 0, Name = "Paragraphs", Paragraphs = new NavigatorParagraph[0], NextLevel = 1 },
+                byType,
+                null,
+                unassigned,
             };
         }
 
         /// <summary>
-        /// The method groups of a rehabilitation catalog: the top groups (MG1, SG1) and one level
-        /// of sub groups; deeper levels are added by the caller.
+        /// The method groups of a rehabilitation catalog, read from the editor's own data (its
+        /// TreeTopGroups and TreeSubGroups): the top groups and one level of sub groups; deeper
+        /// levels are added by the caller.
         /// </summary>
         public static NavigatorTreeDataSource[] ModelRehabMethods(DatabaseType databaseType)
         {
-            NavigatorTreeDataSource groups = Level(0, "MethodGroup", WCSchemaType.WCSYS, "METHODGROUP", "MG", null, "MG_Type IN ('MG1', 'SG1')");
-            groups.IconFieldName = "MG_Type";
-            NavigatorTreeDataSource subGroups = new NavigatorTreeDataSource
+            return new[]
             {
-                Level = 1,
-                Name = "Group1",
-                DataOrigin = "MethodGroup",
-                KeyFieldName = "PrimaryKey",
-                TextFieldName = "Text",
-                IconFieldName = "Type",
-                OrderFieldName = "Text",
-                ParentKeyField = "PrimaryKey",
-                ChildFieldName = "*",
-                MethodName = "TreeSubGroups",
-                Font = new Font("Tahoma", 9.75f, FontStyle.Regular),
-                NextLevel = 2,
+                new NavigatorTreeDataSource
+                {
+                    Level = 0, Name = "Group0", DataOrigin = "MethodGroup", DataSourceType = WCSchemaType.SourceObject, MethodName = "TreeTopGroups",
+                    KeyFieldName = "MG_PK", TextFieldName = "MG_Key", IconFieldName = "MG_Type", OrderFieldName = "MG_Key",
+                    Font = new Font("Tahoma", 9.75f, FontStyle.Bold), NextLevel = 1,
+                },
+                new NavigatorTreeDataSource
+                {
+                    Level = 1, Name = "Group1", DataOrigin = "MethodGroup", DataSourceType = WCSchemaType.SourceObject, MethodName = "TreeSubGroups",
+                    KeyFieldName = "PrimaryKey", TextFieldName = "Text", IconFieldName = "Type", OrderFieldName = "Text",
+                    ParentKeyField = "PrimaryKey", ChildFieldName = "*", Font = new Font("Tahoma", 9.75f, FontStyle.Regular), NextLevel = 2,
+                },
             };
-            return new[] { groups, subGroups };
         }
     }
 }
