@@ -619,7 +619,9 @@ namespace TORLATIX.MiraRio
 			JointCounterReset = 10,
 			JointCounterIncrement = 11,
 			JointCounterDecrement = 12,
-			
+			// the two-point laser module's names of the diameter measurement's start and result
+			FuncDiameterMeasurementStart = DiameterMeasurementStart,
+			FuncDiameterMeasurementFinish = DiameterMeasurementResult,
 
 			/// <summary>
 			/// Functions from 500 on sit apart from the panel actions numbered 1 to 12.

@@ -25,6 +25,7 @@ using ValvaRia.SharedResources;
 using static TORLATIX.App.ValvaRia.VX.VideoContainer;
 using static System.Windows.Forms.DataFormats;
 using UltraButton = Infragistics.Win.Misc.UltraButton;
+using UISettings = TORLATIX.ValvaRia.UISettings;
 
 namespace TORLATIX.App.ValvaRia.VX;
 
