@@ -34,7 +34,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.LightViewerMediaDistribution.Lucene.Cre
                     continue;
                 }
 
-                if (col.DataType == TemplateColumnDataType.DecimalNumber)
+                if (col.DataType == TemplateColumnDataType.Decimal)
                 {
                     // Unparsable or empty text becomes "0". Parsing follows the current culture,
                     // but output always uses the invariant culture. For example, "3.50" becomes

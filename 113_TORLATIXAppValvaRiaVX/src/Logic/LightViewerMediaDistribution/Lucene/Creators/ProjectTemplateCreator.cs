@@ -147,7 +147,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.LightViewerMediaDistribution.Lucene.Cre
         {
             switch (col.DataType)
             {
-                case TemplateColumnDataType.Int32:
+                case TemplateColumnDataType.Integer:
                 return typeof(int);
                 case TemplateColumnDataType.Boolean:
                     return typeof(bool);
