@@ -4,6 +4,7 @@ using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia;
+using TORLATIX.ValvaRia.Database;
 using static TORLATIX.ValvaRia.WCProject;
 using System;
 using System.Collections.Generic;
