@@ -328,7 +328,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     optionsComboBox.SharedProps.Enabled = true;
                     // Calendar options are sorted by the date parsed in the current culture; text
                     // that does not parse sorts as the current time, after past dates.
-                    if (query.Conditions != null && query.Conditions.Count > 0 && query.Conditions[0].VxColumnType == VXColumnType.Calendar)
+                    if (query.Conditions != null && query.Conditions.Count > 0 && query.Conditions[0].VxColumnType == VXColumnType.Date)
                     {
                         optionsComboBox.ValueList.ValueListItems.AddRange(
                                 filter.GetOptionsForFilter(query, (int)TORLATIXCommon.Application.Environment.UserDatabase.GetDatabaseType(), forceRefresh)

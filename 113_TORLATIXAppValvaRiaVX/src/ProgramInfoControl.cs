@@ -14,14 +14,14 @@ namespace TORLATIX.App.ValvaRia.VX
             switch (TORLATIX.Net.Net.CurrentLicensingSystem)
             {
 
-                case LicensingSystem.FileBased:
+                case LicensingSystem.ValvaRia:
                     m_targetImplementation = new ProgramInfoControlValvaria();
                     break;
-                case LicensingSystem.ServerBased:
+                case LicensingSystem.DistributedLicense:
                     m_targetImplementation = new ProgramInfoControlValvaria();
                     break;
                 default:
-                    // Any licensing mode other than file-based or server-based fails construction,
+                    // Any licensing system other than the file-based (ValvaRia) or server-based (distributed) one fails construction,
                     // so no panel exists without a display.
                     throw new ArgumentOutOfRangeException();
             }

@@ -133,8 +133,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 			{
 				return new List<TemplateColumn>()
 				{
-					GetTemplateColumn(Txt(CLASS_NAME, "ObsFieldClock1", "Clock 1")                , "OBS_ClockPos1" , TemplateColumnDataType.Number),
-					GetTemplateColumn(Txt(CLASS_NAME, "ObsFieldClock2", "Clock 2"                ), "OBS_ClockPos2" , TemplateColumnDataType.Number),
+					GetTemplateColumn(Txt(CLASS_NAME, "ObsFieldClock1", "Clock 1")                , "OBS_ClockPos1" , TemplateColumnDataType.Integer),
+					GetTemplateColumn(Txt(CLASS_NAME, "ObsFieldClock2", "Clock 2"                ), "OBS_ClockPos2" , TemplateColumnDataType.Integer),
 					GetTemplateColumn(Txt(CLASS_NAME, "ObsFieldChar1" , "Char 1"                 ), "OBS_Char1"     , TemplateColumnDataType.Text  ),
 					GetTemplateColumn(Txt(CLASS_NAME, "ObsFieldChar2" , "Char 2"                 ), "OBS_Char2"     , TemplateColumnDataType.Text  ),
 					GetTemplateColumn(Txt(CLASS_NAME, "ObsFieldQuant1", "Quant 1"                ), "OBS_Q1_Value"  , TemplateColumnDataType.Text  ),
