@@ -553,9 +553,9 @@ namespace TORLATIX.App.ValvaRia.VX
                                     isFilterActive = currentObjectIds == true;
                                 }
 
-                                // A WinSQL connection with no database file name falls back to the
+                                // A SQLite connection with no database file name falls back to the
                                 // user name as origin.
-                                if (string.IsNullOrEmpty(originName) && userInfo.DatabaseType == DatabaseType.WinSQL)
+                                if (string.IsNullOrEmpty(originName) && userInfo.DatabaseType == DatabaseType.SQLite)
                                     originName = m_currUserInfo.UserName;
 
                                 if (isFilterActive)
@@ -652,7 +652,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // "C:\Projects\Main". A WinSQL connection with an empty segment uses the user name
             // instead.
             originName = userFile = Path.GetFileName(source.Data.PRJ_Path);
-            if (string.IsNullOrEmpty(originName) && m_currUserInfo.DatabaseType == DatabaseType.WinSQL)
+            if (string.IsNullOrEmpty(originName) && m_currUserInfo.DatabaseType == DatabaseType.SQLite)
                 userFile = originName = m_currUserInfo.UserName;
 
             // The temporary SQLite database goes inside the project folder: for "C:\Projects\Main"
@@ -664,7 +664,7 @@ namespace TORLATIX.App.ValvaRia.VX
             userInfo.DatabaseType = DatabaseType.SQLite;
             userInfo.ServerOrPath = projPath;
             userInfo.DatabaseName = userFile + ".db3";
-            userInfo.Authentication = AuthenticationType.SQLite_Database;
+            userInfo.Authentication = AuthenticationType.FileAccess;
             userInfo.Options = "";
 
             var metaConn = source.GetMetaConnection();
