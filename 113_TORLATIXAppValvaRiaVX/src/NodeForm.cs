@@ -776,7 +776,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
         public void TryOpenNodeWizardWithRowId(Guid id)
         {
-            NodeWizard.ShowDialog(Super.TheMainForm, this.Model.PrepareWizardModel(), this.nodesControl.Grid, id);
+            NodeWizard.ShowDialog(Super.TheMainForm, this.Model.PrepareWizardModel(false), this.nodesControl.Grid, id);
         }
 
         internal void TrySelectNode(Guid nodeId, int pageNumber, Guid? inspectionId = null, Guid? observationId = null)

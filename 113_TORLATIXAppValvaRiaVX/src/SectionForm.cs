@@ -1196,7 +1196,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 if (selectedSec.Count() > 0)
                     return selectedSec;
             }
-            return ((ProjectModel)WCProject.CurrentProject.ProjectModel).DataProvider.GetSectionIds();
+            return ((ProjectModel)WCProject.CurrentProject.ProjectModel).DataProvider.GetSectionIds(false);
         }
 
         public bool ContainsId(Guid id)
@@ -1215,7 +1215,7 @@ namespace TORLATIX.App.ValvaRia.VX
             }
             else if (VxFilterProvider.VxFilter.IsSectionFilterActive || VxFilterProvider.VxFilter.IsAnyConnectedFilterActive())
             {
-                res.Keys = getPks ? ((ProjectModel)WCProject.CurrentProject.ProjectModel).DataProvider.GetSectionIds().Select(id => id.ToString()) : ((ProjectModel)WCProject.CurrentProject.ProjectModel).DataProvider.GetSectionKeys();
+                res.Keys = getPks ? ((ProjectModel)WCProject.CurrentProject.ProjectModel).DataProvider.GetSectionIds(false).Select(id => id.ToString()) : ((ProjectModel)WCProject.CurrentProject.ProjectModel).DataProvider.GetSectionKeys(false);
             }
             else
             {
