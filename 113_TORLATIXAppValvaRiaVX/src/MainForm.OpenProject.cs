@@ -678,8 +678,8 @@ namespace TORLATIX.App.ValvaRia.VX
 
                     TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment.UserDatabase.Entity.SaveChanges();
 
-                    Guid[] sectionPks = null;
-                    Guid[] nodePks = null;
+                    List<Guid> sectionPks = null;
+                    List<Guid> nodePks = null;
 
                     LOGIC.GenericProgressBarDialogHandler progParamsFillMissingInspections = new LOGIC.GenericProgressBarDialogHandler();
                     progParamsFillMissingInspections.Text = Translation.Txt(GetType().FullName, "FillingMissingInspectionsProgress", "Filling missing inspections");
@@ -695,7 +695,7 @@ namespace TORLATIX.App.ValvaRia.VX
                         {
                             progParamsFillMissingInspections.ProcessToPerform = delegate
                             {
-                                FillMissingInspections.Run(sectionPks, nodePks, theWCProject.SystemDatabase, theWCProject.UserDatabase, CurrentData, (prog, text) => { return formProgressbar.SetProgressAsync(prog, text); });
+                                FillMissingInspections.AddMissingInspections(prog => formProgressbar.SetProgressThreadSafe(prog), theWCProject.ObjectCreator, sectionPks, nodePks);
                             };
                             formProgressbar.ShowDialog(this);
                         };
