@@ -664,7 +664,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
             {
                 query.Add(new VXFilterQueryCondition()
                 {
-                    TableName = WCProject.CurrentProject.ActiveSecLatNod == NODE ? "NODE" : "SECTION",
+                    TableName = TORLATIX.ValvaRia.WCProject.CurrentProject.ActiveSecLatNod == NODE ? "NODE" : "SECTION",
                     Column = "OBJ_PK",
                     ColumnType = "Guid",
                     LogicOperator = OR,
@@ -682,7 +682,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                 Conditions = query,
                 Name = null,
                 FilterEmptyValues = false,
-                FilterType = WCProject.CurrentProject.ActiveTabSewerType
+                FilterType = TORLATIX.ValvaRia.WCProject.CurrentProject.ActiveTabSewerType
             };
         }
 
