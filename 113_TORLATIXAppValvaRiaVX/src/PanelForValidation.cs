@@ -778,7 +778,7 @@ namespace TORLATIX.App.ValvaRia.VX
             var validationFiles = Directory.EnumerateFileSystemEntries(rootFolder, "Validation_*.xml")
                 .Where(filePath => all || filePath.ContainsCaseLess(limitToStandard))
                 .Select(filePath => new ValidationFile(filePath));
-            _validationFiles.AddRange(validationFiles);
+            foreach (var validationFile in validationFiles) _validationFiles.Add(validationFile);
 
             AddExternalValidationFiles(rootFolder, limitToStandard);
 
