@@ -27,6 +27,7 @@ using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.LOGIC;
 using TORLATIX.ValvaRia.LOGIC.AutoCreateLateral;
+using InspectionDirection = TORLATIX.ValvaRia.LOGIC.InspectionOperations.InspectionDirection;
 using TORLATIX.ValvaRia.OCR;
 using TORLATIX.ValvaRia.Standards;
 using TORLATIX.ValvaRia.UI;
@@ -1202,23 +1203,23 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS {
 
                 if (paramValue.Contains("#StartNodeInspection")) {
                     // In a reverse inspection the to-node is the start and the from-node the end.
-                    if (sectionInspection.INS_InspectionDir == (int)InspectionDirection.Reverse && sectionInspection.SECTION.OBJ_ToNode_REF != null) {
+                    if (sectionInspection.INS_InspectionDir == (int)InspectionDirection.Upstream && sectionInspection.SECTION.OBJ_ToNode_REF != null) {
                         // reverse inspection --> use to node as start
                         var nodeKeyOfToNode = UserDbContext.NODE.Where(n => n.OBJ_PK == section.OBJ_ToNode_REF).Select(n => n.OBJ_Key).FirstOrDefault() ?? string.Empty;
                         paramValue = paramValue.Replace("#StartNodeInspection", nodeKeyOfToNode);
                     }
-                    else if (sectionInspection.INS_InspectionDir != (int)InspectionDirection.Reverse && sectionInspection.SECTION.OBJ_FromNode_REF != null) {
+                    else if (sectionInspection.INS_InspectionDir != (int)InspectionDirection.Upstream && sectionInspection.SECTION.OBJ_FromNode_REF != null) {
                         var nodeKeyOfFromNode = UserDbContext.NODE.Where(n => n.OBJ_PK == section.OBJ_FromNode_REF).Select(n => n.OBJ_Key).FirstOrDefault() ?? string.Empty;
                         paramValue = paramValue.Replace("#StartNodeInspection", nodeKeyOfFromNode);
                     }
                 }
                 else if (paramValue.Contains("#EndNodeInspection")) {
-                    if (sectionInspection.INS_InspectionDir == (int)InspectionDirection.Reverse && sectionInspection.SECTION.OBJ_FromNode_REF != null) {
+                    if (sectionInspection.INS_InspectionDir == (int)InspectionDirection.Upstream && sectionInspection.SECTION.OBJ_FromNode_REF != null) {
                         // reverse inspection --> use from node as end
                         var nodeKeyOfFromNode = UserDbContext.NODE.Where(n => n.OBJ_PK == section.OBJ_FromNode_REF).Select(n => n.OBJ_Key).FirstOrDefault() ?? string.Empty;
                         paramValue = paramValue.Replace("#EndNodeInspection", nodeKeyOfFromNode);
                     }
-                    else if (sectionInspection.INS_InspectionDir != (int)InspectionDirection.Reverse && sectionInspection.SECTION.OBJ_ToNode_REF != null) {
+                    else if (sectionInspection.INS_InspectionDir != (int)InspectionDirection.Upstream && sectionInspection.SECTION.OBJ_ToNode_REF != null) {
                         var nodeKeyOfToNode = UserDbContext.NODE.Where(n => n.OBJ_PK == section.OBJ_ToNode_REF).Select(n => n.OBJ_Key).FirstOrDefault() ?? string.Empty;
                         paramValue = paramValue.Replace("#EndNodeInspection", nodeKeyOfToNode);
                     }
@@ -2305,17 +2306,17 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS {
                         // inspection direction.
                         if (!sectionInspection.SECOBS.Where(o => !o.OBS_Deleted.HasValue && o.OBS_OpCode == "MH").Any()) {
                             // it is the upstream mh                       
-                            if (sectionInspection.INS_InspectionDir == (int)InspectionDirection.Reverse && sectionInspection.SECTION.OBJ_ToNode_REF != null) {
+                            if (sectionInspection.INS_InspectionDir == (int)InspectionDirection.Upstream && sectionInspection.SECTION.OBJ_ToNode_REF != null) {
                                 OBS_Memo = nodeKeyOfToNode;
-                            } else if (sectionInspection.INS_InspectionDir != (int)InspectionDirection.Reverse && sectionInspection.SECTION.OBJ_FromNode_REF != null) {
+                            } else if (sectionInspection.INS_InspectionDir != (int)InspectionDirection.Upstream && sectionInspection.SECTION.OBJ_FromNode_REF != null) {
                                 OBS_Memo = nodeKeyOfFromNode;
                             }
                             
                         } else {
                             // it is the downstream mh               
-                            if (sectionInspection.INS_InspectionDir == (int)InspectionDirection.Reverse && sectionInspection.SECTION.OBJ_FromNode_REF != null) {
+                            if (sectionInspection.INS_InspectionDir == (int)InspectionDirection.Upstream && sectionInspection.SECTION.OBJ_FromNode_REF != null) {
                                 OBS_Memo = nodeKeyOfFromNode;
-                            } else if (sectionInspection.INS_InspectionDir != (int)InspectionDirection.Reverse && sectionInspection.SECTION.OBJ_ToNode_REF != null) {
+                            } else if (sectionInspection.INS_InspectionDir != (int)InspectionDirection.Upstream && sectionInspection.SECTION.OBJ_ToNode_REF != null) {
                                 OBS_Memo = nodeKeyOfToNode;
                             }
                         }
@@ -2476,7 +2477,7 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS {
             // For forward node inspections the CleverScan depth is measured from the other end, so
             // it is converted as depth-to-invert minus depth, e.g. 3.20 − 0.70 = 2.50; without a
             // depth-to-invert the result is 0.
-            if (nodeInspection.INS_InspectionDir == (int)InspectionDirection.Forward) {
+            if (nodeInspection.INS_InspectionDir == (int)InspectionDirection.Downstream) {
                 // The node is loaded on demand because the navigation property may not be
                 // populated yet.
                 if (!nodeInspection.NODEReference.IsLoaded)
