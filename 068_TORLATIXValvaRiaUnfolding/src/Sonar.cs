@@ -9,6 +9,7 @@ using System.Data.Entity.Core.Objects.DataClasses;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using InspectionObject = TORLATIX.MiraRio.ValvaRiaCOMM.InspectionObjects;
 
 namespace TORLATIX.ValvaRia.Unfolding
 {
@@ -163,7 +164,7 @@ namespace TORLATIX.ValvaRia.Unfolding
           m_InspObjectRecorder = InspectionObject.Lateral;
           break;
         case "NOD":
-          m_InspObjectRecorder = InspectionObject.Node;
+          m_InspObjectRecorder = InspectionObject.Manhole;
           break;
         default:
           m_InspObjectRecorder = InspectionObject.none;
@@ -181,7 +182,7 @@ namespace TORLATIX.ValvaRia.Unfolding
         secinsp = cp.GetSectionInspection();
       else if (m_InspObjectRecorder == InspectionObject.Lateral)
         secinsp = cp.GetLateralInspection();
-      else if (m_InspObjectRecorder == InspectionObject.Node)
+      else if (m_InspObjectRecorder == InspectionObject.Manhole)
         nodinsp = WCProject.CurrentProject.ProjectModel.GetNodeInspection();
 
       switch (m_InspObjectRecorder)
@@ -242,7 +243,7 @@ namespace TORLATIX.ValvaRia.Unfolding
           }
           break;
 
-        case InspectionObject.Node:
+        case InspectionObject.Manhole:
           if (nodinsp == null)
           {
             clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Error, clsCore.enmClassTypes.UC, CLASSNAME_LOG, "StartRecorder", "nodInspObject == null");
@@ -438,7 +439,7 @@ namespace TORLATIX.ValvaRia.Unfolding
           folder = "Sec";
           OBJ_Key_Self = cp.GetLateral()?.OBJ_Key ?? string.Empty;
           break;
-        case InspectionObject.Node:
+        case InspectionObject.Manhole:
           nodobs = WCProject.CurrentProject.ProjectModel.GetNodeObservation();
           folder = "Nod";
           OBJ_Key_Self = WCProject.CurrentProject.ProjectModel.GetNode().OBJ_Key;
@@ -454,7 +455,7 @@ namespace TORLATIX.ValvaRia.Unfolding
           if (secobsMM != null && secobsMM.Count > 0)
             takeSnapshot = true;
           break;
-        case InspectionObject.Node:
+        case InspectionObject.Manhole:
           List<NODOBSMM> nodobsMM = _context.NODOBSMM.Where(media => media.OMM_Observation_FK == nodobs.OBS_PK && media.OMM_Type == ommType).ToList();
           if (nodobsMM != null && nodobsMM.Count > 0)
             takeSnapshot = true;
@@ -477,7 +478,7 @@ namespace TORLATIX.ValvaRia.Unfolding
           // observation chosen for the sonar recording when it started.
           WCProject.CurrentProject.SaveNewPhoto(secobs, fullName, ommType);
           break;
-        case InspectionObject.Node:
+        case InspectionObject.Manhole:
           WCProject.CurrentProject.SaveNewPhoto(nodobs, fullName, ommType);
           break;
       }
@@ -512,7 +513,7 @@ namespace TORLATIX.ValvaRia.Unfolding
             // long as the project's ModuleSonarPath resolves to the same base folder.
             WCProject.CurrentProject.SaveNewSonarScan(m_secobsRecorder, m_RelDataPathRecorder);
             break;
-          case InspectionObject.Node:
+          case InspectionObject.Manhole:
             WCProject.CurrentProject.SaveNewSonarScan(m_nodobsRecorder, m_RelDataPathRecorder);
             break;
         }
@@ -683,7 +684,7 @@ namespace TORLATIX.ValvaRia.Unfolding
           inspObject = InspectionObject.Lateral;
           break;
         case "NOD":
-          inspObject = InspectionObject.Node;
+          inspObject = InspectionObject.Manhole;
           break;
         default:
           inspObject = InspectionObject.none;
@@ -704,7 +705,7 @@ namespace TORLATIX.ValvaRia.Unfolding
         case InspectionObject.Lateral:
           secInspObject = cp.GetLateralInspection();
           break;
-        case InspectionObject.Node:
+        case InspectionObject.Manhole:
           nodInspObject = cp.GetNodeInspection();
           break;
       }
@@ -751,7 +752,7 @@ namespace TORLATIX.ValvaRia.Unfolding
           }
           break;
 
-        case InspectionObject.Node:
+        case InspectionObject.Manhole:
           if (nodInspObject != null)
           {
             NODOBS observation = FindSonarNodObs(nodInspObject);

@@ -19,7 +19,7 @@ namespace TORLATIX.ValvaRia.Unfolding
         public TORLATIX.MiraRio.UI.ctlSonar ctlSonar1;
         private System.ComponentModel.IContainer components;
 
-        public frmSonar(TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM wcc, bool IsViewer, string DataPath)
+        public frmSonar(TORLATIX.MiraRio.ValvaRiaCOMM wcc, bool IsViewer, string DataPath)
         {
             InitializeComponent();
 
