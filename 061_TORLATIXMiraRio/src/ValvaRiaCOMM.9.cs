@@ -602,6 +602,10 @@ namespace TORLATIX.MiraRio
 			RECORD_RESUMED,
 			OSD_MOUSE_OBJECT_SELECTED,
 			DISTANCE_CHANGED = CurrentDistanceSet,
+			// a device's connection came or went (the Spirallo scan service listens)
+			Event_DeviceActiveChanged,
+			// the 3D measurement's name of the current distance counter's choice (the value a Values member)
+			SelectionChanged = CurrentDistanceSet,
 		};
 
 		public enum PanelFunctions
