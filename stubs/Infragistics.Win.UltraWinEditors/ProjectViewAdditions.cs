@@ -15,6 +15,12 @@ namespace Infragistics.Win.UltraWinEditors
 
         /// <summary>Index of the item whose text is text (ignoring case), or -1.</summary>
         public int FindStringExact(string text) => _combo.FindStringExact(text);
+
+        /// <summary>The caret in the typed text.</summary>
+        public int SelectionStart { get => _combo.SelectionStart; set => _combo.SelectionStart = System.Math.Max(0, value); }
+
+        /// <summary>The length of the selected part of the typed text.</summary>
+        public int SelectionLength { get => _combo.SelectionLength; set => _combo.SelectionLength = System.Math.Max(0, value); }
     }
 
     public partial class UltraDateTimeEditor

@@ -209,6 +209,10 @@ namespace Infragistics.Win.UltraWinGrid
 
         public int Add(string key, bool descending) => Add(_band.Columns[key], descending);
 
+        /// <summary>A group-by column sorts the rows like any sort column (the stand-in shows no group rows; the rows of
+        /// one group stand together).</summary>
+        public int Add(UltraGridColumn column, bool descending, bool groupBy) => Add(column, descending);
+
         public void Remove(UltraGridColumn column)
         {
             InnerList.Remove(column);

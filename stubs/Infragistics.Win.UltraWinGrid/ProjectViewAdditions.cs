@@ -34,8 +34,8 @@ namespace Infragistics.Win.UltraWinGrid
     public partial class UltraGridBand
     {
         public bool CardView { get; set; }
-        public DefaultableBoolean ExcludeFromColumnChooser { get; set; }
-        public DefaultableBoolean Expandable { get; set; }
+        public ExcludeFromColumnChooser ExcludeFromColumnChooser { get; set; }
+        public bool Expandable { get; set; } = true;
     }
 
     public partial class UltraGridOverride

@@ -140,7 +140,7 @@ namespace Infragistics.Win.UltraWinGrid
 
         public IValueList ValueList { get; set; }
 
-        public AccessibleObject AccessibilityObject => _accessibilityObject ??= new CellAccessibleObject();
+        public AccessibleObject AccessibilityObject => _accessibilityObject ??= new CellAccessibleObject(this);
 
         public object OriginalValue { get; private set; }
 
@@ -200,8 +200,13 @@ namespace Infragistics.Win.UltraWinGrid
 
         public void CancelUpdate() { }
 
-        private sealed class CellAccessibleObject : AccessibleObject
+        /// <summary>The accessible object of a cell, which names the cell it stands for.</summary>
+        public sealed class CellAccessibleObject : AccessibleObject
         {
+            internal CellAccessibleObject(UltraGridCell cell) { Cell = cell; }
+
+            public UltraGridCell Cell { get; }
+
             private string _name;
 
             public override string Name { get => _name; set => _name = value; }

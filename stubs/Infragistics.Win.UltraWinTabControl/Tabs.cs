@@ -77,7 +77,17 @@ namespace Infragistics.Win.UltraWinTabControl
             set { if (value && TabControl != null) TabControl.SelectedTab = this; }
         }
 
-        public bool Active => TabControl?.ActiveTab == this;
+        /// <summary>Whether the tab is the active one; setting it makes it the active and shown tab.</summary>
+        public bool Active
+        {
+            get => TabControl?.ActiveTab == this;
+            set
+            {
+                if (!value || TabControl == null) return;
+                TabControl.ActiveTab = this;
+                TabControl.SelectedTab = this;
+            }
+        }
 
         public AccessibleObject AccessibilityObject => _accessibilityObject ??= new TabAccessibleObject(this);
 
