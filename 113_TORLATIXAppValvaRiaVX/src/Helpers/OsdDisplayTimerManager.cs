@@ -19,7 +19,7 @@ namespace TORLATIX.App.ValvaRia.VX.Helpers
 		public EventHandler<bool> OSDTextVisibilityChanged;
 		private readonly ILogger _logger = Logger.Get<OsdDisplayTimerManager>(VXComponent.FastAPIManager);
 		private readonly Obs1 _owner;
-		private Timer _timer;
+		private System.Windows.Forms.Timer _timer;
 		private DateTime? _startTime;
 		private int? _displayTimeSeconds;
 		private bool _textDisplayedTooLong;
@@ -34,7 +34,7 @@ namespace TORLATIX.App.ValvaRia.VX.Helpers
 		{
 			_displayTimeSeconds = displayTimeSeconds;
 			_displayRefreshThresholdMs = displayRefreshThresholdMs;
-			_timer = new Timer();
+			_timer = new System.Windows.Forms.Timer();
 			_textDisplayedTooLong = false;
 			// Ticks are limited to one every 50 ms or slower, so a zero or tiny interval cannot
 			// flood the UI thread.

@@ -1,17 +1,13 @@
 using System;
 using System.Linq;
-using TORLATIX.App.ValvaRia.VX.LOGIC.Database.Export;
 using TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging;
 using TORLATIX.Core;
 using TORLATIX.Data.DataExchange;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Service;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.MQData;
 using TORLATIX.ValvaRia.SDK.GIS;
-using TORLATIX.ValvaRia.TransferData;
-using TORLATIX.ValvaRia.TransferData.Standards.HADDMS;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
 
 namespace TORLATIX.ValvaRia.DataExchange.Exchange.HADDMS.ImportHandlers
