@@ -67,9 +67,15 @@ namespace TORLATIX.Data
         Success = 1,
         Failed = 2,
         FileNotFound = 3,
+        /// <summary>The server answers, but the database cannot be read.</summary>
+        Can_Connect_But_NoRead = 4,
 
         SUCCESS = Success, Succeeded = Success, Connected = Success, CONNECTED = Success, oConnectSucceeded = Success, OpenOk = Success, SucessfulConnected = Success, OK = Success, Ok = Success,
         CannotConnect = Failed,
+        NOT_CHECKED = NotChecked,
+        // the other versions' names for a database that opens (the file exists and holds its tables)
+        Filled = Success, FileExists = Success, Correct = Success, AreOK = Success, CanConnect = Success, Open = Success, Working = Success,
+        CheckStateTypeDone = Success, Match = Success, Done = Success, ConnectedOK = Success,
     }
 
     /// <summary>How a <see cref="DataConnector"/> takes over another connector.</summary>

@@ -13,6 +13,7 @@ using TORLATIX.ValvaRia.Inclination;
 using TORLATIX.ValvaRia.Reporting.Base.Models;
 using TORLATIX.ValvaRia.Reporting.Base.PrintSettingsOptions;
 using TORLATIX.ValvaRia.Reporting.Base.ReportHelpers;
+using Range = TORLATIX.ValvaRia.Reporting.Base.ReportHelpers.Range;
 using TORLATIX.ValvaRia.Standards;
 using TORLATIX.ValvaRia.Template;
 
@@ -540,11 +541,11 @@ namespace TORLATIX.ValvaRia.Reporting.Base
             // Tolerances are entered in the project unit but always stored in millimetres. They
             // are converted through decimal and back to double.
             OptSectionInclination.ClassATolerance =
-                (double)UnitConverter.Convert((decimal)valueClassA, projectUnit, LengthUnit.Millimeters);
+                (double)UnitConverter.Convert((decimal)valueClassA, projectUnit, LengthUnit.Millimeter);
             OptSectionInclination.ClassBTolerance =
-                (double)UnitConverter.Convert((decimal)valueClassB, projectUnit, LengthUnit.Millimeters);
+                (double)UnitConverter.Convert((decimal)valueClassB, projectUnit, LengthUnit.Millimeter);
             OptSectionInclination.ClassCTolerance =
-                (double)UnitConverter.Convert((decimal)valueClassC, projectUnit, LengthUnit.Millimeters);
+                (double)UnitConverter.Convert((decimal)valueClassC, projectUnit, LengthUnit.Millimeter);
         }
 
         /// <summary>
@@ -555,11 +556,11 @@ namespace TORLATIX.ValvaRia.Reporting.Base
             // Same conversion as the overload above, but the unit comes from the inclination
             // object itself.
             OptSectionInclination.ClassATolerance = (double)UnitConverter.Convert(
-                (decimal)inclination.ClassATolerance, inclination.ProjectUnit, LengthUnit.Millimeters);
+                (decimal)inclination.ClassATolerance, inclination.ProjectUnit, LengthUnit.Millimeter);
             OptSectionInclination.ClassBTolerance = (double)UnitConverter.Convert(
-                (decimal)inclination.ClassBTolerance, inclination.ProjectUnit, LengthUnit.Millimeters);
+                (decimal)inclination.ClassBTolerance, inclination.ProjectUnit, LengthUnit.Millimeter);
             OptSectionInclination.ClassCTolerance = (double)UnitConverter.Convert(
-                (decimal)inclination.ClassCTolerance, inclination.ProjectUnit, LengthUnit.Millimeters);
+                (decimal)inclination.ClassCTolerance, inclination.ProjectUnit, LengthUnit.Millimeter);
         }
 
         /// <summary>
