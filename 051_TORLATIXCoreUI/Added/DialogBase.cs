@@ -39,6 +39,7 @@ namespace TORLATIX.Core.UI
             set { Text = value; }
         }
 
+        private int _addedFunctionButtonsRight = 8;
         private bool _movingEnabled;
         private Point _moveStart;
 
@@ -82,6 +83,22 @@ namespace TORLATIX.Core.UI
             var now = Cursor.Position;
             Location = new Point(Location.X + now.X - _moveStart.X, Location.Y + now.Y - _moveStart.Y);
             _moveStart = now;
+        }
+
+        /// <summary>
+        /// Puts one of the dialog's own buttons into the button bar, at the left, after the ones added before.
+        /// </summary>
+        protected void AddFunctionButton(Control button)
+        {
+            if (button == null)
+                return;
+            int left = _addedFunctionButtonsRight;
+            _addedFunctionButtonsRight = left + button.Width + 6;
+            button.Parent?.Controls.Remove(button);
+            button.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            button.Location = new Point(left, Math.Max(0, panelBottom.ClientSize.Height - button.Height - 4));
+            panelBottom.Controls.Add(button);
+            button.BringToFront();
         }
 
         /// <summary>
