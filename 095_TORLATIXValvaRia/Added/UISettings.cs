@@ -141,6 +141,13 @@ namespace TORLATIX.ValvaRia
             }
         }
 
+        /// <summary>Keeps a setting's new value under its name in the settings and in the program configuration.</summary>
+        public void SaveSetting<T>(string name, T value)
+        {
+            GetType().GetProperty(name)?.SetValue(this, value, null);
+            m_configuration?.SetSetting(name, ConfigControl.None, value);
+        }
+
         /// <summary>Drops the user filter chosen at start (Presets_UserFilter) from the settings.</summary>
         public void Presets_ClearUserFilters()
         {

@@ -1,6 +1,7 @@
 using TORLATIX.App.ValvaRia.VX.LOGIC.Filter;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database.Filter;
+using TORLATIX.ValvaRia;
 using static TORLATIX.ValvaRia.WCProject;
 using System;
 using System.Collections.Generic;

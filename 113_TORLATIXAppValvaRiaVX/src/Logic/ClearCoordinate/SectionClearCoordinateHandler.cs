@@ -1,5 +1,6 @@
 using TORLATIX.App.ValvaRia.VX.LOGIC.Filter;
 using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia;
 using static TORLATIX.ValvaRia.WCProject;
 using System;
 

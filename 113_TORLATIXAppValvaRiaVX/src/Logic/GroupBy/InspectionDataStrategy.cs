@@ -45,12 +45,12 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.GroupBy
             Dictionary<Guid, EntityObject> insps = new Dictionary<Guid, EntityObject>();
             if (_type == SewerItemType.Node)
             {
-                Database.Filter.VXFilterQueryDefinition filter = ViewModelDataProvider.GetActiveFilterOrNull(SewerItemType.Node);
+                TORLATIX.ValvaRia.Database.Filter.VXFilterQueryDefinition filter = ViewModelDataProvider.GetActiveFilterOrNull(SewerItemType.Node);
 
                 // Sorted newest first by start date, then start time, so First() in each group is
                 // the latest inspection of that node.
                 var nodeInsps =
-                     Database.Filter.VxFilterProvider.VxFilter.PrepareQuery<NODINSP>("NODE", filter, _context)
+                     TORLATIX.ValvaRia.Database.Filter.VxFilterProvider.VxFilter.PrepareQuery<NODINSP>("NODE", filter, _context)
                             .AppendQuery(query => query.Where(insp => mainObjectIds.Contains(insp.INS_Node_FK) && insp.INS_Deleted == null))
                             .ExecuteQuery()
                             .OrderByDescending(insp => insp.INS_StartDate)
@@ -66,8 +66,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.GroupBy
             else
             {
                 // Laterals and sections both read SECINSP; only the active filter differs.
-                Database.Filter.VXFilterQueryDefinition filter = ViewModelDataProvider.GetActiveFilterOrNull(isLateral ? SewerItemType.Lateral : SewerItemType.Section);
-                var sectionInsps = Database.Filter.VxFilterProvider.VxFilter.PrepareQuery<SECINSP>("SECTION", filter, _context)
+                TORLATIX.ValvaRia.Database.Filter.VXFilterQueryDefinition filter = ViewModelDataProvider.GetActiveFilterOrNull(isLateral ? SewerItemType.Lateral : SewerItemType.Section);
+                var sectionInsps = TORLATIX.ValvaRia.Database.Filter.VxFilterProvider.VxFilter.PrepareQuery<SECINSP>("SECTION", filter, _context)
                             .AppendQuery(query => query.Where(insp => mainObjectIds.Contains(insp.INS_Section_FK) && insp.INS_Deleted == null))
                             .ExecuteQuery()
                             .OrderByDescending(insp => insp.INS_StartDate)

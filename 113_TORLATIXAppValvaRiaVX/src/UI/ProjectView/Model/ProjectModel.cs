@@ -263,9 +263,9 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
         {
             JOB job = WCProject.CurrentProject.ObjectCreator.New<JOB>(true);
             // A new job gets the default TVI job key from the data provider. The row model is
-            // created read-only.
+            // created as a new row.
             job.JOB_Key = _dataProvider.GetTVIJobDefaultKey();
-            return new JobRowModel(job, _dataProvider, readOnly: true);
+            return new JobRowModel(job, _dataProvider, isNew: true);
         }
 
         public void SetDefaultTVIJob(Guid jobId)

@@ -326,7 +326,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
 
         private void InitializeProperties()
         {
-            _objectValidation = new ObjectEditValidation(Template, new List<GridColumnInfo>());
+            _objectValidation = new ObjectEditValidation(Template, new List<GridColumnInfo>(), null);
             _partTypeList = Template.GetValueList("NODPART", "NOP_Type", "detail_n_part_ukn");
             _isMACP = Template.Name.Contains("MACP");
             // _isMACP matches any name containing "MACP". _isMACP7 also trims and upper-cases the
@@ -2690,7 +2690,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
             // tableLayoutContent
             //
             tableLayoutContent.ColumnCount = 1;
-            tableLayoutContent.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
+            tableLayoutContent.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(SizeType.Percent, 100F));
             tableLayoutContent.Controls.Add(tableLayoutBottomPanel, 0, 1);
             tableLayoutContent.Controls.Add(splitContainerDetails, 0, 0);
             tableLayoutContent.Dock = DockStyle.Fill;
@@ -2705,7 +2705,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
             // tableLayoutBottomPanel
             //
             tableLayoutBottomPanel.ColumnCount = 1;
-            tableLayoutBottomPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 20F));
+            tableLayoutBottomPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(SizeType.Absolute, 20F));
             tableLayoutBottomPanel.Controls.Add(tableLayoutPresets, 0, 0);
             tableLayoutBottomPanel.Controls.Add(tableLayoutBottomButtons, 1, 0);
             tableLayoutBottomPanel.Dock = DockStyle.Fill;
@@ -2720,8 +2720,8 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
             // tableLayoutPresets
             //
             tableLayoutPresets.ColumnCount = 1;
-            tableLayoutPresets.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 60F));
-            tableLayoutPresets.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 40F));
+            tableLayoutPresets.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(SizeType.Percent, 60F));
+            tableLayoutPresets.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(SizeType.Percent, 40F));
             tableLayoutPresets.Controls.Add(flowLayoutBottomSavePreset, 0, 0);
             tableLayoutPresets.Controls.Add(flowLayoutBottomPresetStatus, 0, 1);
             tableLayoutPresets.Dock = DockStyle.Fill;
@@ -2810,7 +2810,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
             flowLayoutBottomButtons.Controls.Add(buttonCancel);
             flowLayoutBottomButtons.Controls.Add(buttonOK);
             flowLayoutBottomButtons.Dock = DockStyle.Fill;
-            flowLayoutBottomButtons.FlowDirection = FlowDirection.RightToLeft;
+            flowLayoutBottomButtons.FlowDirection = System.Windows.Forms.FlowDirection.RightToLeft;
             flowLayoutBottomButtons.Location = new Point(3, 23);
             flowLayoutBottomButtons.Name = "flowLayoutBottomButtons";
             flowLayoutBottomButtons.Size = new Size(445, 34);
@@ -2820,7 +2820,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
             //
             flowLayoutProfileButtons.Controls.Add(buttonShowHiddenWindows);
             flowLayoutProfileButtons.Dock = DockStyle.Fill;
-            flowLayoutProfileButtons.FlowDirection = FlowDirection.LeftToRight;
+            flowLayoutProfileButtons.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
             flowLayoutProfileButtons.Location = new Point(3, 23);
             flowLayoutProfileButtons.Name = "flowLayoutProfileButtons";
             flowLayoutProfileButtons.Size = new Size(445, 34);
@@ -2829,8 +2829,8 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
             // tableLayoutBottomButtons
             //
             tableLayoutBottomButtons.ColumnCount = 2;
-            tableLayoutBottomButtons.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
-            tableLayoutBottomButtons.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
+            tableLayoutBottomButtons.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(SizeType.Percent, 50F));
+            tableLayoutBottomButtons.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(SizeType.Percent, 50F));
             tableLayoutBottomButtons.RowCount = 1;
             tableLayoutBottomButtons.Controls.Add(flowLayoutProfileButtons, 0, 0);
             tableLayoutBottomButtons.Controls.Add(flowLayoutBottomButtons, 1, 0);

@@ -601,7 +601,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
 
             _dontDelaySelection = true;
 
-            if (NodeWizard.ShowDialog(Super.TheMainForm, ((NodeModel)_model).PrepareWizardModel(), Grid) == DialogResult.Cancel)
+            if (NodeWizard.ShowDialog(Super.TheMainForm, ((NodeModel)_model).PrepareWizardModel(false), Grid) == DialogResult.Cancel)
             {
                 ((NodeModel)_model).Reset();
             }

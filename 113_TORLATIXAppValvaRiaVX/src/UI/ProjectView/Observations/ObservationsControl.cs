@@ -559,7 +559,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Observations
 
                 if (dropTargetedObservation != null && draggedObservation != null)
                 {
-                    var propertyToBeChecked = dropTargetedObservation.DataObject.GetType() == typeof(SECOBS) ? nameof(OBSCommon.OBS_Distance) : nameof(OBSCommon.OBS_Depth);
+                    var propertyToBeChecked = dropTargetedObservation.DataObject.GetType() == typeof(SECOBS) ? nameof(SECOBS.OBS_Distance) : nameof(NODOBS.OBS_Depth);
                     var dropTargetDistance = (decimal?)((EntityObject)dropTargetedObservation.DataObject).GetValue(propertyToBeChecked) ?? -1;
                     var draggedObservationDistance = (decimal?)((EntityObject)draggedObservation.DataObject).GetValue(propertyToBeChecked) ?? -1;
                     canDragDrop = dropTargetDistance > -1 && draggedObservationDistance > -1 && (Math.Round(dropTargetDistance, 2) == Math.Round(draggedObservationDistance, 2));

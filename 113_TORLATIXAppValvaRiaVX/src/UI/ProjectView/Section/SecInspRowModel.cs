@@ -72,10 +72,10 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
             var date = (DataObject as SECINSP)?.V_INS_DateOfStart;
             var time = (DataObject as SECINSP)?.V_INS_TimeOfStart;
 
-            if (_fieldsModified.TryGetValue(SECINSPFields.V_INS_TimeOfStart, out var modifiedTime) && modifiedTime is DateTime modifiedStart)
+            if (_fieldsModified.TryGetValue(nameof(SECINSP.V_INS_TimeOfStart), out var modifiedTime) && modifiedTime is DateTime modifiedStart)
                 time = modifiedStart.GetTimeComponent();
 
-            if (_fieldsModified.TryGetValue(SECINSPFields.V_INS_DateOfStart, out var modifiedDate) && modifiedDate is DateTime modifiedDateOfStart)
+            if (_fieldsModified.TryGetValue(nameof(SECINSP.V_INS_DateOfStart), out var modifiedDate) && modifiedDate is DateTime modifiedDateOfStart)
                 date = modifiedDateOfStart.GetDateComponent();
 
             return date.HasValue && time.HasValue ? date.Value.ComposeDateTime(time.Value) : (DateTime?)null;

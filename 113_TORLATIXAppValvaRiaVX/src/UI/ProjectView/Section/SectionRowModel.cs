@@ -180,7 +180,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
                 secInsp = WCProject.CurrentProject.ObjectCreator.NewInspection(_section, true);
                 return new SecInspRowModel(secInsp, _dataProvider, true);
             }
-            return new SecInspRowModel(secInsp, _dataProvider);
+            return new SecInspRowModel(secInsp, _dataProvider, false);
         }
 
         public int GetInspectionsCount()
@@ -863,7 +863,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
             // autonaming is skipped.
             if (DataObject is SECTION section && RegenerateAutonamingKeys.RunForContNumber(context, autoNamingService, section, out var newKey))
             {
-                SetValue(OBJ_Key, newKey);
+                SetValue(nameof(SECTION.OBJ_Key), newKey);
                 return;
             }
 
@@ -901,7 +901,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
 
             if (result.NewKey != null)
             {
-                SetValue(OBJ_Key, result.NewKey);
+                SetValue(nameof(SECTION.OBJ_Key), result.NewKey);
             }
         }
 
@@ -974,12 +974,12 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
 
             if (_createdReferences.TryGetValue(SECTION.OBJ_FromNode_REF_FIELD_NAME, out ObjectReference fromNodeCreatedReference))
             {
-                fromNodeCreatedReference.Object.SetValue(OBJ_SortOrder, sortOrder++);
+                fromNodeCreatedReference.Object.SetValue(nameof(NODE.OBJ_SortOrder), sortOrder++);
             }
 
             if (_createdReferences.TryGetValue(SECTION.OBJ_ToNode_REF_FIELD_NAME, out ObjectReference toNodeCreatedReference))
             {
-                toNodeCreatedReference.Object.SetValue(OBJ_SortOrder, sortOrder); //last use of sortOrder, increment not needed
+                toNodeCreatedReference.Object.SetValue(nameof(NODE.OBJ_SortOrder), sortOrder); //last use of sortOrder, increment not needed
             }
         }
 

@@ -372,8 +372,8 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
             var headerColor = IsLateral ? UISettings.Current.GeneralColors_Laterals : UISettings.Current.GeneralColors_Sections;
 
             this.Grid.DataSource = _model.Sections;
-            this.Grid.AppendInspectionCountColumn(color: headerColor);
-            this.Grid.AppendDocumentCountColumn(color: headerColor);
+            this.Grid.AppendInspectionCountColumn(backColor: headerColor);
+            this.Grid.AppendDocumentCountColumn(backColor: headerColor);
 
             this.Grid.UpdateGridLayout(_model.GridListFont, Color.LightSteelBlue);
 
