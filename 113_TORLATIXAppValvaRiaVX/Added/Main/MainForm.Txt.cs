@@ -1,6 +1,4 @@
-using System;
 using TORLATIX.Core;
-using TORLATIX.ValvaRia.SplashScreen;
 
 namespace TORLATIX.App.ValvaRia.VX
 {
@@ -16,20 +14,6 @@ namespace TORLATIX.App.ValvaRia.VX
         private static string Msg(string key, string text)
         {
             return Translation.Msg(CLASS_NAME, key, text);
-        }
-
-        /// <summary>Runs a lengthy action with the loading box showing the text over the main window.</summary>
-        private void LongAction(Action action, string text)
-        {
-            LoadingBoxGateway.Show(this, text);
-            try
-            {
-                action();
-            }
-            finally
-            {
-                LoadingBoxGateway.Close(true);
-            }
         }
     }
 }

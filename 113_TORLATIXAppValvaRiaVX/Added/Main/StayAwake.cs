@@ -20,5 +20,12 @@ namespace TORLATIX.App.ValvaRia.VX
             if (Environment.OSVersion.Platform == PlatformID.Win32NT)
                 SetThreadExecutionState(ES_CONTINUOUS | ES_SYSTEM_REQUIRED);
         }
+
+        /// <summary>Lets the computer sleep again (the main window closing).</summary>
+        public static void Stop()
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                SetThreadExecutionState(ES_CONTINUOUS);
+        }
     }
 }

@@ -225,7 +225,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 
         private string ToFilterType(TemplateColumnDataType dataType) => dataType switch
         {
-            TemplateColumnDataType.String => "TXT",
+            TemplateColumnDataType.Text => "TXT",
             TemplateColumnDataType.Integer => "INT",
             TemplateColumnDataType.Decimal => "DEC",
             TemplateColumnDataType.Date => "DAT",

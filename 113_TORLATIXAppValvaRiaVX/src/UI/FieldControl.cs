@@ -190,7 +190,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI
             Label.Text = string.Empty;
             StoredObject = null;
             FieldType = FieldType.None;
-            DataType = Template.TemplateColumnDataType.undefined;
+            DataType = Template.TemplateColumnDataType.Unknown;
             // set the tool-tip text.
             toolTip.Show(string.Empty, Label);
         }

@@ -41,7 +41,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Integration
             if (WCProject.CurrentProject != null)
                 prjPk = WCProject.CurrentProject.ThisProject.PRJ_PK;
 
-            return MQHandler.GetInstance().IsApplicationAlive(prjPk, ApplicationEnum.Map);
+            return MQHandler.GetInstance().IsApplicationAlive(prjPk, ApplicationEnum.VXMAP);
         }
 
         public static void StartValvaRiaMap()

@@ -110,9 +110,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro
         public static List<TORLATIX.ValvaRia.Standards.CatalogHelper.OpCode> GetAvailableStartingOpCodes()
         {
             // With no active form, or no current catalog, the list is empty; a catalog lacking the
-            // Beginning flag key throws instead.
+            // inspection start flag key throws instead.
             return App.ValvaRia.VX.FormBase.ActiveForm?.CurrentCatalog
-                .OpCodesPerCodeTypeFlag[TORLATIX.ValvaRia.Standards.CodeTypeFlag.Beginning]
+                .OpCodesPerCodeTypeFlag[TORLATIX.ValvaRia.Standards.CodeTypeFlag.InspectionStartType]
                     ?? new List<TORLATIX.ValvaRia.Standards.CatalogHelper.OpCode>();
         }
     }

@@ -20,10 +20,10 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro
         public static string GetDefaultMacroFile()
         {
             // Must stay in step with _configDirectory; both resolve to the same Macros folder.
-            string folder = Path.Combine(Application.Environment.ConfigPath, "Macros");
+            string folder = Path.Combine(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment.ConfigPath, "Macros");
             return Path.Combine(folder, "MacrosDefinitions.xml");
         }
-        private readonly string _configDirectory = Path.Combine(Application.Environment.ConfigPath, "Macros");
+        private readonly string _configDirectory = Path.Combine(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment.ConfigPath, "Macros");
         public MacroManagerDataService()
         {
             xmlSerializer = new XmlSerializer(typeof(MacroManagerDialogViewModel));

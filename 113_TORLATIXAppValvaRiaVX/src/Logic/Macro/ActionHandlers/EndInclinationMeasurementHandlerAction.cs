@@ -26,7 +26,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers
             {
                 // The panel is told to stop before the form ends its measurement, and the UI is
                 // unlocked again only after that.
-                Super.CurrentOSDPanel.ExecutePanelFunction(PanelFunctions.ForwardAndBackwardMeasurementStop, null, null);
+                Super.CurrentOSDPanel.ExecutePanelFunction(TORLATIX.MiraRio.ValvaRiaCOMM.PanelFunctions.ForwardAndBackwardMeasurementStop, null, null);
                 currentForm.StopCurrentInclinationMeasurement();
                 currentForm.EnableUiElements();
             }

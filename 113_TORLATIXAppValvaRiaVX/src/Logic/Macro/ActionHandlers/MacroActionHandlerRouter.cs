@@ -6,6 +6,7 @@ using TORLATIX.Core;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Business.Permissions;
 using TORLATIX.ValvaRia.Database;
+using TORLATIX.ValvaRia.Database.Permissions;
 using TORLATIX.ValvaRia.UI;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers

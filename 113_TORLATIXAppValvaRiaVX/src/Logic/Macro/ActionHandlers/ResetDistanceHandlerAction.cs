@@ -19,7 +19,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers
             if (Super.ValvaRiaCOMM == null)
                 return HandlerActionResult.Error;
 
-            Super.ValvaRiaCOMM.SetValue(Values.Distance, m_distance);
+            Super.ValvaRiaCOMM.SetValue(global::ValvaRia.VideoInterfaces.Values.Distance, m_distance);
 
             return HandlerActionResult.Done;
         }

@@ -18,7 +18,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers
             string textToShow = SectionText(activeMdiChild);
             // When no project or overlay settings exist, an empty text is sent, which still counts
             // as Done.
-            Super.ValvaRiaCOMM.ExecuteFunction(Functions.OSDSetText, 3, 0, 0, textToShow);
+            Super.ValvaRiaCOMM.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.isDrawText_VX, 3, 0, 0, textToShow);
 
             return HandlerActionResult.Done;
         }

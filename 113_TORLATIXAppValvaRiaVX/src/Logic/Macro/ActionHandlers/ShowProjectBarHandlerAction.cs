@@ -19,7 +19,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers
             if (Super.CurrentOSDPanel == null || Super.CurrentOSDPanel.COMMServer == null)
                 return HandlerActionResult.Error;
 
-            Super.CurrentOSDPanel.COMMServer.ExecuteFunction(Functions.OSDSetText, 1, 0, 0, GetProjectBarText());
+            Super.CurrentOSDPanel.COMMServer.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.isDrawText_VX, 1, 0, 0, GetProjectBarText());
             return HandlerActionResult.Done;
         }
 

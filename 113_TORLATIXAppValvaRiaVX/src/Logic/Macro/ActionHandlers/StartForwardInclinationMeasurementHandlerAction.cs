@@ -21,10 +21,10 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers
             FormBase _FormBase = m_mainForm.ActiveMdiChild as FormBase;
             if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.Inclination).Value == LicResult.Valid && _FormBase != null && Super.CurrentOSDPanel != null)
             {
-                Super.CurrentOSDPanel.ExecutePanelFunction(PanelFunctions.ForwardMeasurementStart, null, null);
+                Super.CurrentOSDPanel.ExecutePanelFunction(TORLATIX.MiraRio.ValvaRiaCOMM.PanelFunctions.ForwardMeasurementStart, null, null);
                 // A start that does not return IO_Ok still gives Done, but the UI elements stay
                 // enabled.
-                if (_FormBase.StartInclinationMeasurement(PanelFunctions.ForwardMeasurementStart) == ReturnCodes.IO_Ok)
+                if (_FormBase.StartInclinationMeasurement(TORLATIX.MiraRio.ValvaRiaCOMM.PanelFunctions.ForwardMeasurementStart) == global::ValvaRia.VideoInterfaces.ReturnCodes.NoError)
                 {
                     _FormBase.DisableUiElements();
                 }

@@ -1,6 +1,7 @@
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Business.Permissions;
 using TORLATIX.ValvaRia.Database;
+using TORLATIX.ValvaRia.Database.Permissions;
 using TORLATIX.ValvaRia.UI;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.Macro.ActionHandlers
