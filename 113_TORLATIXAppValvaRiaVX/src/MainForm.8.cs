@@ -224,7 +224,7 @@ namespace TORLATIX.App.ValvaRia.VX
             tlbrManager.Tools["PROJECT_TEMPLATE_CONTROL"].SharedProps.Visible = changeTemplateAvailable;
             tlbrManager.Tools["PROJECT_TEMPLATE_CONTROL"].SharedProps.Enabled = changeTemplateAvailable && ChangeTemplateHelper.CanChangeTemplatetoLFD();
 
-            var toolsEnabledByFeatureList = tlbrManager.Tools.All.OfType<ToolBase>().Where(x => x.Tag is VxButtonTag);
+            var toolsEnabledByFeatureList = tlbrManager.Tools.All.OfType<ToolBase>().Where(x => x.Tag is TORLATIX.Core.UI.VxButtonTag);
             toolsEnabledByFeatureList.ForEach(t => EnableRibbonBarByFeatureList_Tool(t));
 
             // Runs asynchronously; the enterprise buttons are updated after this method has

@@ -1058,7 +1058,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
 
 		private XMLMessage ConstructXMLMessage(string cmd, JOBPOS jobpos)
         {
-            return ConstructXMLMessage(cmd, () => new TORLATIX.ValvaRia.MQ.MQData.MQJobPosition { RehabVariants = (jobpos.JOBVAR == null) ? (Nullable<Guid>) null : jobpos.JOBVAR.JV_Key}, jobpos, true);
+            return ConstructXMLMessage(cmd, () => new TORLATIX.ValvaRia.MQ.MQData.MQJobPosition { RehabVariants = (jobpos.JOBVAR == null) ? (string) null : jobpos.JOBVAR.JV_Key}, jobpos, true);
         }
 
 		private XMLMessage ConstructXMLMessage(string cmd, PROJECT project)
