@@ -172,7 +172,10 @@ namespace combit.Reporting.Dom
         public Rect ReservedSpace { get; } = new Rect();
     }
 
-    public class CollectionTableLines<T> : List<T> where T : TableLineBase { }
+    public class CollectionTableLines<T> : List<T> where T : TableLineBase
+    {
+        public T this[string name] { get { return this.FirstOrDefault(l => l.Name == name); } }
+    }
 
     public class TableLineData : TableLineBase
     {

@@ -16,7 +16,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
     public class DanProjectSummaryReport : ProjectSummary
     {
         public DanProjectSummaryReport(string reportFile, ReportObjectAndInspection objectAndInspection)
-            : base(reportFile, objectAndInspection, MainObjectType.SectionObject)
+            : base(reportFile, objectAndInspection, MainObjectType.Section)
         {
         }
 

@@ -40,7 +40,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
                 return;
             }
 
-            if( m_legendType == MainObjectType.MH )
+            if( m_legendType == MainObjectType.Node )
             {
                 PrepareNodeDataSet();
             }
@@ -71,11 +71,11 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
         {
             // A manhole legend needs a node inspection; a section or lateral legend needs a
             // section inspection.
-            if( m_legendType == MainObjectType.MH && m_objectAndInspection.NodeInspectionID == Guid.Empty ) // Draw manhole inspection in manhole report only
+            if( m_legendType == MainObjectType.Node && m_objectAndInspection.NodeInspectionID == Guid.Empty ) // Draw manhole inspection in manhole report only
             {
                 return false;
             }
-            if( ( m_legendType == MainObjectType.Main || m_legendType == MainObjectType.LAT )
+            if( ( m_legendType == MainObjectType.Section || m_legendType == MainObjectType.Lateral )
                 && m_objectAndInspection.SectionInspectionID == Guid.Empty )
             {
                 return false;
@@ -100,7 +100,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
 
             var templateColumns = m_printSettings.GetTemplateUSRCOL( m_objectAndInspection.SectionInspectionTemplatePK );
 
-            if( m_legendType == MainObjectType.LAT )
+            if( m_legendType == MainObjectType.Lateral )
             {
                 m_printSettings.LateralTemplateColumns = templateColumns;
             }
@@ -129,7 +129,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
             ObservationColorHelper observationColorHelper = new ObservationColorHelper( m_printSettings );
 
             m_usrClasses = observationColorHelper.GetClasses( m_objectAndInspection.NodeInspectionTemplatePK,
-                                                              MainObjectType.MH );
+                                                              MainObjectType.Node );
 
             PrepareClassificationTitle();
 
@@ -181,7 +181,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
         {
             switch( m_legendType )
             {
-                case MainObjectType.MH:
+                case MainObjectType.Node:
                     return m_printSettings.GetStandardName( m_objectAndInspection.NodeInspectionTemplatePK,
                                                              m_objectAndInspection.NodeInspectionCatalogPK );
                 default:
@@ -197,11 +197,11 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
             // Main sections and any other type fall to the default name.
             switch( m_legendType )
             {
-                case MainObjectType.LAT:
+                case MainObjectType.Lateral:
                     return "PreviewLateralLegendClass";
                 default:
                     return "PreviewLegendClass"; // Also for Main Sections
-                case MainObjectType.MH:
+                case MainObjectType.Node:
                     return "PreviewNodeLegendClass";
             }
         }

@@ -58,7 +58,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
                 select new { obs = inspection, obsmm = obsMM_el };
             // The OBS_ and OMM_ prefixes are stripped from the column names, but the relation
             // below still expects a column named OBS_Inspection_FK.
-            m_tblNodeOBSMM = tblContactResults.CopyEntityObjectToDataTable("ObservationMM", prefixesToOmit: new[]{"OBS_", "OMM_"});
+            m_tblNodeOBSMM = tblContactResults.CopyEntityObjectToDataTable("ObservationMM", prefixes: new[]{"OBS_", "OMM_"});
             // The key and path fields are filled in before any reordering so that the rows carry
             // them into the new order.
             UpdatePicture_OMM_Key_Field(m_tblNodeHeader, m_tblNodeOBSMM, m_printSettings.OptNodePictures.PrintPictureFormat);

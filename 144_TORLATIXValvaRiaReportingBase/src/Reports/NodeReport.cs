@@ -34,7 +34,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
             m_tblNodeObs = m_objectAndInspection.m_nodeObservationList.CopyEntityObjectToDataTable("NODOBS",
                 ValvaRiaExtensions.ExportContext.ReportGenerator, new[] { "OBS_", "V_" });
             ExtendNodeObservationDataTable(m_tblNodeObs);
-            UpdateGradeValue(m_tblNodeObs, TORLATIX.ValvaRia.Data.Interfaces.MainObjectType.NodInsp);
+            UpdateGradeValue(m_tblNodeObs, TORLATIX.ValvaRia.Data.Interfaces.MainObjectType.Node);
 
 
             var nodeID = m_objectAndInspection.NodeID;

@@ -1,6 +1,7 @@
 using System.Data;
 using System.Data.Entity;
 using System.Data.Entity.Core.Objects.DataClasses;
+using EntityState = System.Data.Entity.EntityState;
 using TORLATIX.ValvaRia.Reporting.Base.Helpers;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Data.EF;
@@ -47,7 +48,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
 
                 // The header table has exactly one row, and the PRJ_, OBJ_, INS_ and V_ prefixes
                 // are stripped from its column names.
-                this.m_tblNodeHeader = recordset.CopyEntityObjectToDataTable(tableName, prefixesToOmit: new[]{"PRJ_", "OBJ_", "INS_", "V_"});
+                this.m_tblNodeHeader = recordset.CopyEntityObjectToDataTable(tableName, prefixes: new[]{"PRJ_", "OBJ_", "INS_", "V_"});
             });
         }
 

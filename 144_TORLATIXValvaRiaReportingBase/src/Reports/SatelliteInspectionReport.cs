@@ -43,7 +43,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
 		protected override void PrepareDataSet()
 		{
 			PrepareDataSet_part1();
-			PrepareDataSet_part2(m_objectAndInspection.SectionInspectionID, MainObjectType.LateralInspection);
+			PrepareDataSet_part2(m_objectAndInspection.SectionInspectionID, MainObjectType.Lateral);
 
 			SECTION curLat = m_printSettings.ProjectDatabase.Entity.SECTION.FirstOrDefault(x => x.OBJ_PK == m_objectAndInspection.SectionID);
 			// curLat is dereferenced without a null check, so the lateral section must exist in

@@ -111,7 +111,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
 
 		protected CultureInfo m_cultureInfo = new CultureInfo("en-US");
 
-		protected MainObjectType m_sectionType = MainObjectType.INS_SECT;
+		protected MainObjectType m_sectionType = MainObjectType.Section;
 
 		// cached properties
 		protected string m_lightGrey = "RGB(191,191,191)";
@@ -138,7 +138,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
 		protected override void PrepareDataSet()
 		{
 			PrepareDataSet_part1();
-			PrepareDataSet_part2(m_objectAndInspection.SectionInspectionID, MainObjectType.INS_SECT);
+			PrepareDataSet_part2(m_objectAndInspection.SectionInspectionID, MainObjectType.Section);
 			// Pass Order Nr
 			int pageForSectionNr = m_printSettings.MainObjectIDs.FindIndex(f => f.ID == m_objectAndInspection.SectionID) + 1;
 			// The order number is 1-based. A section not found in the list still gets 1.
@@ -169,7 +169,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
             // The property is read only for its side effect. The value is discarded.
             _ = m_objectAndInspection.m_sectionInspection.V_INS_Distance1stAbandonedCode;
             GetObservationsAndPictures(secInspHeader);
-            UpdateGradeValue(secInspHeader.Observations, MainObjectType.INS_SECT);
+            UpdateGradeValue(secInspHeader.Observations, MainObjectType.Section);
 
             string videoFileName = GetFirstMediaFilename(m_objectAndInspection.m_sectionInspection.INS_PK);
             if (videoFileName != null)
