@@ -1,5 +1,7 @@
 using System.Windows.Forms;
+using TORLATIX.App.ValvaRia.VX.DIALOGS;
 using TORLATIX.MiraRio;
+using TORLATIX.MiraRio.UI;
 
 namespace TORLATIX.App.ValvaRia.VX
 {
@@ -77,6 +79,49 @@ namespace TORLATIX.App.ValvaRia.VX
 
         /// <summary>Forgets the panel to return to (its window closes).</summary>
         public static void ResetLastVideoContainerPanel() => s_LastVideoContainerPanel = null;
+
+        /// <summary>The OSD panel of the object window in front (FormBase sets it), through which the windows run panel functions.</summary>
+        public static ctlOSDPanel CurrentOSDPanel { get; set; }
+
+        /// <summary>Whether observation distances come from the OSD device (the object window's setting).</summary>
+        public static bool OSDAutoDistance { get; set; }
+
+        /// <summary>Whether the OSD distance unit last set is metres (else feet).</summary>
+        public static bool OSDDistanceUnitIsMeter { get; private set; } = true;
+
+        public static bool OSDInUseIsSoftwareOSD() => ValvaRiaCOMM != null && ValvaRiaCOMM.UseSoftwareOSD;
+
+        /// <summary>Sets the OSD devices' distance unit to a project's unit ("ft": feet, else metres) for this session.</summary>
+        public static void SetOSDDistanceUnit(string unit)
+        {
+            OSDDistanceUnitIsMeter = unit != "ft";
+            ValvaRiaCOMM?.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.SetDistUnitGlobally,
+                (int)(OSDDistanceUnitIsMeter ? ValvaRiaCOMM.DistanceUnits.meter : ValvaRiaCOMM.DistanceUnits.feet), 1);
+        }
+
+        /// <summary>
+        /// The distance for an observation: the OSD device's when distances come from it and it has a valid one, else the
+        /// one the user enters (proposed: defaultDistance); null when the user cancels. isJWA is passed as the callers do.
+        /// </summary>
+        public static decimal? GetOSDDistanceOrEnterDistance(decimal? defaultDistance, bool isJWA = false, IWin32Window owner = null)
+        {
+            if (OSDAutoDistance && ValvaRiaCOMM != null && ValvaRiaCOMM.IsInitialized)
+            {
+                double d = ValvaRiaCOMM.GetValue(global::ValvaRia.VideoInterfaces.Values.Distance, out bool valid);
+                if (valid) return (decimal)d;
+            }
+            using (DistanceDialog dlg = new DistanceDialog(defaultDistance ?? 0))
+                return dlg.ShowDialog(owner) == DialogResult.OK ? dlg.Distance : null;
+        }
+
+        /// <summary>Tells the device layer which kind of object is inspected ("SEC", "LAT", "NOD": the active window's).</summary>
+        public static void SetOSDInspectionObject(string secLatNod)
+        {
+            ValvaRiaCOMM.InspectionObjects o = secLatNod == "LAT" ? ValvaRiaCOMM.InspectionObjects.Lateral
+                : secLatNod == "NOD" ? ValvaRiaCOMM.InspectionObjects.Manhole
+                : secLatNod == "SEC" ? ValvaRiaCOMM.InspectionObjects.Section : ValvaRiaCOMM.InspectionObjects.none;
+            ValvaRiaCOMM?.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.SetInspectionObject, (int)o);
+        }
 
         /// <summary>Stops what the video panel runs and disposes it (the program ends).</summary>
         public static void MainVideoContainerShutDown()
