@@ -51,6 +51,9 @@ namespace Infragistics.Documents.Excel
             Book.SaveAs(fileName, new SaveOptions { ValidatePackage = false });
         }
 
+        /// <summary>Saves as xlsx; the options (null: the defaults) add nothing the stand-in's writer uses.</summary>
+        public void Save(string fileName, WorkbookSaveOptions saveOptions) => Save(fileName);
+
         public void Save(Stream stream)
         {
             if (Book.Worksheets.Count == 0) Book.AddWorksheet("Sheet1");
@@ -415,5 +418,22 @@ namespace Infragistics.Documents.Excel
         int IWorkbookFont.Height { get => (int)(_style.Font.FontSize * 20); set => _style.Font.FontSize = value / 20.0; }
         string IWorkbookFont.Name { get => _style.Font.FontName; set => _style.Font.FontName = value; }
         WorkbookColorInfo IWorkbookFont.ColorInfo { get => Kept<WorkbookColorInfo>("FontColor"); set { _kept["FontColor"] = value; _style.Font.FontColor = value.ToXL(); } }
+    }
+}
+
+namespace Infragistics.Documents.Excel
+{
+    /// <summary>Options of saving a workbook (none the stand-in's writer uses).</summary>
+    public class WorkbookSaveOptions
+    {
+    }
+
+    public partial class WorksheetCell
+    {
+        /// <summary>Gives the cell a formula ("=SUM(A1:A3)"; the leading '=' may be left out); Excel computes it when the file is opened.</summary>
+        public void ApplyFormula(string formula)
+        {
+            Cell.FormulaA1 = formula != null && formula.StartsWith("=") ? formula.Substring(1) : formula;
+        }
     }
 }

@@ -226,3 +226,19 @@ namespace Infragistics.Win.UltraWinGrid
         public void PerformAutoResizeColumns(bool sizeColumnsToFitRowCellContent, PerformAutoSizeType autoSizeType) => Layout?.Grid?.RefreshView();
     }
 }
+
+namespace Infragistics.Win.UltraWinGrid
+{
+    public enum HeaderPlacement { Default, RepeatOnBreak, FixedOnTop, OncePerGroupedRowIsland, OncePerRowIsland }
+
+    public partial class UltraGridBand
+    {
+        /// <summary>Whether the band's caption header is shown (kept; the stand-in shows the column headers only).</summary>
+        public bool HeaderVisible { get; set; }
+    }
+
+    public partial class UltraGridOverride
+    {
+        public HeaderPlacement HeaderPlacement { get; set; }
+    }
+}

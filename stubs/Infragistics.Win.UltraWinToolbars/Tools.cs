@@ -218,9 +218,13 @@ namespace Infragistics.Win.UltraWinToolbars
                     foreach (var other in ToolbarsManager.Tools.OfType<StateButtonTool>())
                         if (other != root && other.OptionSetKey == OptionSetKey) other.Checked = false;
                 SharedProps.Changed();
+                ToolValueChanged?.Invoke(this, new ToolEventArgs(this));
                 ToolbarsManager?.OnToolValueChanged(this);
             }
         }
+
+        /// <summary>Raised on the tool when its value changed (before the manager's ToolValueChanged).</summary>
+        public event ToolEventHandler ToolValueChanged;
 
         internal override void Click()
         {

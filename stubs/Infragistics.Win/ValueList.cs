@@ -95,6 +95,9 @@ namespace Infragistics.Win
 
         public ValueList(string key) : this() { Key = key; }
 
+        /// <summary>A list the designer makes with its own id (the id names nothing the callers look up).</summary>
+        public ValueList(int designerId) : this() { }
+
         public ValueListItemsCollection ValueListItems { get; } = new ValueListItemsCollection();
 
         public ValueListDisplayStyle DisplayStyle { get; set; }
