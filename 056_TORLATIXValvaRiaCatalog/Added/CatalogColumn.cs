@@ -12,6 +12,54 @@ namespace TORLATIX.ValvaRia.CONTENT_EDITORS
         APP_ALL = 999
     }
 
+    /// <summary>How a column's input is edited (the dialogs' column lists name it in the state place).</summary>
+    public enum ColumnEditStyle
+    {
+        None = 0,
+        Text = 1,
+        TextLabel = 2,
+        Combo = 3
+    }
+
+    /// <summary>The role of a column in its table (the dialogs' rehabilitation column lists).</summary>
+    public enum CatalogField
+    {
+        None,
+        PrimaryKey,
+        Ordinal,
+        ViewKey,
+        Caption,
+        CatalogColumns
+    }
+
+    [System.Flags]
+    public enum CatalogFlag
+    {
+        None = 0,
+        Hidden = 1,
+        ReadOnly = 2,
+        Mandatory = 4,
+        AllowNull = 8,
+        CalculatedAdd = 16,
+        CalculatedReadOnly = 32
+    }
+
+    /// <summary>The value type of a column.</summary>
+    public enum CatalogType
+    {
+        String,
+        Integer,
+        DateTime,
+        GUID,
+        Enum
+    }
+
+    /// <summary>The column groups of a column list.</summary>
+    public enum CatalogGroups
+    {
+        System = 1
+    }
+
     /// <summary>
     /// One column of a catalog table as an editor shows it: its field name and caption, its visibility bits, its
     /// state bits (1 = not bound to the data, 2 = read-only), its input kind (low byte: the BaseInputType, second
@@ -73,6 +121,24 @@ namespace TORLATIX.ValvaRia.CONTENT_EDITORS
             Enabled = enabled;
         }
 
+        public CatalogColumn(string name, string caption, int visibility, ColumnEditStyle style, int type, int width, int textLength, object defaultValue, int enabled)
+            : this(name, caption, visibility, (int)style, type, width, textLength, defaultValue, enabled)
+        {
+        }
+
+        /// <summary>A column described by its role, flags and value type: hidden columns get no visibility bit, read-only ones the read-only state, the type its input kind.</summary>
+        public CatalogColumn(string name, string caption, CatalogField field, CatalogFlag flags, CatalogType dataType, int width, int textLength, object defaultValue, int groups)
+            : this(name, caption,
+                  (flags & CatalogFlag.Hidden) != 0 ? 0 : (int)ColType.DataItem,
+                  (flags & (CatalogFlag.ReadOnly | CatalogFlag.CalculatedReadOnly)) != 0 ? (int)ColMode.ReadOnly : (int)ColMode.Default,
+                  dataType == CatalogType.DateTime ? (int)FlagsLayout.DateTime : dataType == CatalogType.Integer ? (int)FlagsLayout.Integer : dataType == CatalogType.Enum ? (int)FlagsLayout.DD_Combo : (int)FlagsLayout.Simple,
+                  width, textLength, defaultValue, groups)
+        {
+            Field = field;
+            Flags = flags;
+            DataType = dataType;
+        }
+
         public CatalogColumn(string name, string caption, ColType visibility, ColMode state, FlagsLayout type, int width, int textLength, object defaultValue)
             : this(name, caption, (int)visibility, (int)state, (int)type, width, textLength, defaultValue)
         {
@@ -95,6 +161,12 @@ namespace TORLATIX.ValvaRia.CONTENT_EDITORS
         public object Default { get; set; }
 
         public ID_ENABLED_BITS Enabled { get; set; }
+
+        public CatalogField Field { get; set; }
+
+        public CatalogFlag Flags { get; set; }
+
+        public CatalogType DataType { get; set; }
 
         /// <summary>The input control the editor made for this column (null before CreateControls).</summary>
         public BaseInput Input { get; set; }

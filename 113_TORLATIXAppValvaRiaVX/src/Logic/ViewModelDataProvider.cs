@@ -784,7 +784,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                 .ThenByDescending(insp => insp.INS_StartTime)
                 .ThenByDescending(insp => insp.INS_SortOrder)
                 .AsEnumerable()
-                .DistinctBy(insp => insp.INS_Type);
+                .GroupBy(insp => insp.INS_Type).Select(types => types.First());
 
             if (filter != null)
             {

@@ -216,7 +216,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI
             _grouping = CustomGrouping.Read();
             // Saved columns for this record type are loaded before the grid is bound, so they
             // appear as the initial rows.
-            _groupByColumns.AddRange(_grouping[_type]);
+            foreach (var groupByItem in _grouping[_type]) _groupByColumns.Add(groupByItem);
         }
 
         /// <summary>

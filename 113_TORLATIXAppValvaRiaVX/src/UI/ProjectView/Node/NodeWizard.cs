@@ -2934,7 +2934,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
             navigationBox.Name = "navigationBox";
             navigationBox.Size = new Size(314, 21);
             navigationBox.TabIndex = 1;
-            navigationBox.AutoCompleteMode = AutoCompleteMode.None;
+            navigationBox.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.None;
             //
             // navigationPanel
             //

@@ -18,6 +18,7 @@ using TORLATIX.App.ValvaRia.VX.LOGIC.ScanEx;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Synchronization;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Workaround;
 using static TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Enums;
+using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Interfaces;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.NodeEntry;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.SectionLateral;

@@ -78,7 +78,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
             if (_fieldsModified.TryGetValue(nameof(SECINSP.V_INS_DateOfStart), out var modifiedDate) && modifiedDate is DateTime modifiedDateOfStart)
                 date = modifiedDateOfStart.GetDateComponent();
 
-            return date.HasValue && time.HasValue ? date.Value.ComposeDateTime(time.Value) : (DateTime?)null;
+            return date.HasValue && time.HasValue ? TORLATIX.Core.Core.ComposeDateTime(date.Value, time.Value) : (DateTime?)null;
         }
 
         /// <summary>

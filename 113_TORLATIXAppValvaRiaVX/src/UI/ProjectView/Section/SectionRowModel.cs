@@ -445,14 +445,14 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
         private void UpdateStrangKey(NODE node)
         {
             //get new object keys
-            string nodeGroup = node.OBJ_Group ?? GetStringValue(OBJ_Group);
-            string nodeGroupNo = node.OBJ_GroupNo ?? GetStringValue(OBJ_GroupNo);
+            string nodeGroup = node.OBJ_Group ?? GetStringValue(nameof(SECTION.OBJ_Group));
+            string nodeGroupNo = node.OBJ_GroupNo ?? GetStringValue(nameof(SECTION.OBJ_GroupNo));
 
             var specialFields = new Dictionary<string, string>
             {
-                {OBJ_Group, nodeGroup},
-                {OBJ_AssetNumber, node.OBJ_AssetNumber},
-                {OBJ_GroupNo, nodeGroupNo}
+                {nameof(SECTION.OBJ_Group), nodeGroup},
+                {nameof(SECTION.OBJ_AssetNumber), node.OBJ_AssetNumber},
+                {nameof(SECTION.OBJ_GroupNo), nodeGroupNo}
             };
             // If the key is empty, set the strang key before we are saving the node 
             node.OBJ_Group = nodeGroup;

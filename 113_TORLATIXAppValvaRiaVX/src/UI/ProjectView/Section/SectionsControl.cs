@@ -1170,7 +1170,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
         /// </summary>
         protected override void OnDeleteClick()
         {
-            if (TORLATIXCommon.Application.CurrentUser.HasRequiredPermissionWithNotification(Permissions.PermissionType.Delete) == false)
+            if (TORLATIXCommon.Application.CurrentUser.HasRequiredPermissionWithNotification(TORLATIX.ValvaRia.Business.Permissions.PermissionType.Delete) == false)
             {
                 return;
             }
