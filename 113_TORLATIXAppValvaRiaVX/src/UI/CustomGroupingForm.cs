@@ -91,7 +91,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI
         {
             // Manhole records use the manhole inspection view, and every other type uses the pipe
             // view.
-            var inspectionView = FormBase.ActiveForm.Model.BaseObjectType == SewerItemType.Manhole ? "detail_n_inspection" : "detail_s_inspection";
+            var inspectionView = FormBase.ActiveForm.Model.BaseObjectType == SewerItemType.Node ? "detail_n_inspection" : "detail_s_inspection";
             var inspectionTemplateFields = FormBase.ActiveForm.Model.Template.Views.FirstOrDefault(view => view.Name == inspectionView).ToColumnInfo(FormBase.ActiveForm.Model.Template);
 
             // Only these inspection fields are offered for grouping, matched by exact bound column

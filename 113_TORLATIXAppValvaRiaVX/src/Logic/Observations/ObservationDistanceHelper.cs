@@ -263,7 +263,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Observations
             if (relatedObs.Count > 1)
             {
                 var unit = obsModel.Template.Unit();
-                if (obsModel.BaseObjectType == TORLATIX.Core.SewerItemType.MANHOLE)
+                if (obsModel.BaseObjectType == TORLATIX.Core.SewerItemType.Node)
                 {
                     currentResult = BrarezaDataEntryValidation.ValidateDistanceForContinuousDefectMacp(currentResult, modifiedObs, distance, oldDistance, relatedObs, tpl_Key, unit);
                 }

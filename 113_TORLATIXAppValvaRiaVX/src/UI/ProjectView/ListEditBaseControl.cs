@@ -141,7 +141,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView
         return;
       }
 
-      SewerItemType type = SewerItemType.Manhole;
+      SewerItemType type = SewerItemType.Node;
 
       // Types other than section controls are filtered as manholes; laterals and sections share
       // the SECTION table.
@@ -179,7 +179,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView
     {
       var condition = new VXFilterQueryCondition
       {
-        TableName = sewerItemType == SewerItemType.Manhole ? "NODE" : "SECTION",
+        TableName = sewerItemType == SewerItemType.Node ? "NODE" : "SECTION",
         Column = "OBJ_PK",
         ColumnType = "Guid",
         Operator = "in",

@@ -296,7 +296,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView
 					groupingStrategies.ForEach(
 						delegate (IGroupByDataStrategy groupingStrategy)
 						{
-							groupingStrategy.LoadData(mainObjectId, context, groupByData, isSewer: MainObjectType == SewerItemType.Sewer);
+							groupingStrategy.LoadData(mainObjectId, context, groupByData, isLateral: MainObjectType == SewerItemType.Lateral);
 						});
 				});
 				// If a strategy produced nothing for this id, the row's reference cells stay

@@ -73,7 +73,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
         {
             _dataProvider = dataProvider;
             IsLateral = isLateral;
-            BaseObjectType = IsLateral ? SewerItemType.Lateral : SewerItemType.Pipe;
+            BaseObjectType = IsLateral ? SewerItemType.Lateral : SewerItemType.Section;
             PageSize = pageSize;
             _rehab = new RehabModel(dataProvider);
             Messaging.NewMessage += OnNewMessage;

@@ -2847,7 +2847,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
             buttonCancel.ImageSize = new Size(32, 32);
             buttonCancel.Appearance = cancelAppearance;
             buttonCancel.DialogResult = DialogResult.Cancel;
-            buttonCancel.Function = TORLATIX.Core.UI.ButtonBase.FunctionType.Cancel;
+            buttonCancel.Function = TORLATIX.Core.UI.ButtonBase.FunctionType.CancelButton;
             buttonCancel.Location = new Point(788, 3);
             buttonCancel.Name = "buttonCancel";
             buttonCancel.Size = new Size(100, 44);
@@ -2863,7 +2863,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
             buttonOK.ImageSize = new Size(32, 32);
             buttonOK.Appearance = okAppearance;
             buttonOK.DialogResult = DialogResult.OK;
-            buttonOK.Function = TORLATIX.Core.UI.ButtonBase.FunctionType.Ok;
+            buttonOK.Function = TORLATIX.Core.UI.ButtonBase.FunctionType.OkButton;
             buttonOK.Location = new Point(682, 3);
             buttonOK.Name = "buttonOK";
             buttonOK.Size = new Size(100, 44);

@@ -727,7 +727,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
         /// </summary>
         private Dictionary<Guid, SectionInfo> GetSectionsInfo(WCUSEREntities context, IEnumerable<Guid> sectionIds)
         {
-            var activeQuery = ViewModelDataProvider.GetActiveFilterOrNull(this._model.IsLateral ? SewerItemType.Lateral : SewerItemType.MainLine);
+            var activeQuery = ViewModelDataProvider.GetActiveFilterOrNull(this._model.IsLateral ? SewerItemType.Lateral : SewerItemType.Section);
             var inspections = VxFilterProvider.VxFilter.PrepareQuery<SECINSP>("SECTION", activeQuery, context)
               .AppendQuery(query => query.Where(insp => sectionIds.Contains(insp.INS_Section_FK) && insp.INS_Deleted == null))
               .ExecuteQuery(withNoTrackingOnly: true)
