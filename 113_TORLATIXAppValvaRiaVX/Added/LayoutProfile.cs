@@ -132,6 +132,19 @@ namespace TORLATIX.App.ValvaRia.VX
         }
 
         /// <summary>The size of the continuous defect field the observation entry window named formName had, or "".</summary>
+        /// <summary>
+        /// Keeps in the profile the font the window's grids show (the counterpart of
+        /// ApplyLayoutToGrids); a locked profile stays as it is.
+        /// </summary>
+        public void SaveLayoutForGrids(Form form, List<Control> controls, Guid templateId)
+        {
+            var shown = controls.FirstOrDefault(c => c != null)?.Font ?? form?.Font;
+            if (IsLocked || shown == null) return;
+            m_Fontname = shown.Name;
+            m_Fontsize = shown.Size;
+            Save();
+        }
+
         public string GetFormContDefectSize(string formName)
         {
             return Configuration.GetFirstString(BaseConfig.SEC_LAYOUT, Name + "." + formName + ".ContDefectSize", "");

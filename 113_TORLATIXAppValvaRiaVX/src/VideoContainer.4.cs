@@ -670,10 +670,10 @@ namespace TORLATIX.App.ValvaRia.VX
 
 			//to prevent multiple prompts
 			IsVideoPromptEnabled = UISettings.Current.LiveVideo_ShowVideoPrompts;
-			CodeTypeFlag flags = observation.OBS_CodeTypeFlags.HasValue ? (CodeTypeFlag)observation.OBS_CodeTypeFlags.Value : CodeTypeFlag.None;
-			bool isBegin = flags.HasFlag(CodeTypeFlag.BeginOfInspection);
-			bool isEnd = flags.HasFlag(CodeTypeFlag.EndOfInspection);
-			bool isFinished = flags.HasFlag(CodeTypeFlag.InspectionFinished);
+			CodeTypeFlag flags = observation.OBS_CodeTypeFlags.HasValue ? (CodeTypeFlag)observation.OBS_CodeTypeFlags.Value : CodeTypeFlag.Undefined;
+			bool isBegin = flags.HasFlag(CodeTypeFlag.InspectionStartType);
+			bool isEnd = flags.HasFlag(CodeTypeFlag.InspectionEndType);
+			bool isFinished = flags.HasFlag(CodeTypeFlag.AbandonedType);
 			//The original "Begin of Section" might be deleted, and there may be existing codes added to the section dialog
 			int notDeletedObservationCount = observation.ParentInspection.Observations.Count(x => !x.OBS_Deleted.HasValue);
 			// Start when this is a begin code that is not also an end code, or when it is the only

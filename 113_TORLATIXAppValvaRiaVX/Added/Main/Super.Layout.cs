@@ -30,6 +30,12 @@ namespace TORLATIX.App.ValvaRia.VX
             profile.Fontsize = form.Font.Size;
         }
 
+        /// <summary>Keeps an object window's grid layout in the profile.</summary>
+        public static void SetColumnSettings(Form form, LayoutProfile profile, IEnumerable<GridContainer> grids)
+        {
+            profile?.SaveLayoutForGrids(form, grids?.Cast<Control>().ToList() ?? new List<Control>(), System.Guid.Empty);
+        }
+
         /// <summary>Keeps the main window's layout in the named layout profile.</summary>
         public static void SaveDockmanagerSettings(string profileName)
         {

@@ -28,7 +28,7 @@ public class TwoPointLaser
     private static global::ValvaRia.VideoInterfaces.ReturnCodes OSDPanel_ExecuteStart(ctlOSDPanel osdPanel)
     {
         List<double> parameters = new List<double>();
-        return osdPanel.ExecutePanelFunction(ValvaRiaCOMM.PanelFunctions.FuncDiameterMeasurementStart, parameters);
+        return osdPanel.ExecutePanelFunction(ValvaRiaCOMM.PanelFunctions.FuncDiameterMeasurementStart, parameters, null);
     }
 
     /// <summary>
@@ -125,7 +125,7 @@ public class TwoPointLaser
             Super.MainVideoContainer.InvokeIf(delegate
             {
                 // Overlay output is suppressed while paused.
-                Super.MainVideoContainer.Pause(allowOverlayOutput: false);
+                Super.MainVideoContainer.Pause(false);
             });
         }
     }
@@ -139,17 +139,17 @@ public class TwoPointLaser
         VideoContainer mainContainer = Super.MainVideoContainer;
         if (result.MeasurementSuccessful)
         {
-            VXMessageBox.Show(CLASS_NAME.Msg("TwoPointLaserResultOK", "Diameter = ") +
+            VXMessageBox.Show(Translation.Msg(CLASS_NAME, "TwoPointLaserResultOK", "Diameter = ") +
                               result.CalculatedDiameter + "mm"
                 , TORLATIXCommon.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
             // The photo is taken after the message box is closed and carries the scan image.
             mainContainer.InvokeIf(() =>
-                mainContainer.PhotoFromLiveVideo(bSkipNotes: false, imgLaserScan: result.ScanImage));
+                mainContainer.PhotoFromLiveVideo(suppressMessagingAndEventRaise: false, photo: result.ScanImage));
         }
         else
         {
-            VXMessageBox.Show(CLASS_NAME.Msg("TwoPointLaserResultFailure",
+            VXMessageBox.Show(Translation.Msg(CLASS_NAME, "TwoPointLaserResultFailure",
                     "2 point laser measurement was unsuccessful"), TORLATIXCommon.Application.Title, MessageBoxButtons.OK,
                 MessageBoxIcon.Asterisk);
         }
