@@ -626,6 +626,9 @@ namespace TORLATIX.MiraRio
 			// the two-point laser module's names of the diameter measurement's start and result
 			FuncDiameterMeasurementStart = DiameterMeasurementStart,
 			FuncDiameterMeasurementFinish = DiameterMeasurementResult,
+			// the object windows' names of the same two calls (the laser's first and second point)
+			TwoPointLaser_PointA = DiameterMeasurementStart,
+			TwoPointLaser_PointB = DiameterMeasurementResult,
 
 			/// <summary>
 			/// Functions from 500 on sit apart from the panel actions numbered 1 to 12.
