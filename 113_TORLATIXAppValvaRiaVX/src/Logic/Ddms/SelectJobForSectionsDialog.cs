@@ -157,7 +157,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ddms
             _jobsBinddingList = new GridModelBindingList<SelectAssetJobRow>(gridColumnInfo);
 
             // Converto la lista di sections in una lista di Row della griglia
-            _jobsBinddingList.AddRange(sectionsToFix.Select(x => new SelectAssetJobRow(x)));
+            _jobsBinddingList.AddRange(sectionsToFix.Select(x => new SelectAssetJobRow(x)).ToList());
 
             jobsGrid.DataSource = _jobsBinddingList;
 

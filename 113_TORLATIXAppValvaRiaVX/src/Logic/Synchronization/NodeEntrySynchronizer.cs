@@ -103,7 +103,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Synchronization
 
 			nodeModel.Nodes.AddRange(messages
 				.Where(x => x.MessageType == Core.Messages.DATABASE_ENTRY_ADDED && x.Object is NODE)
-				.Select(x => nodeModel.GetNodeRowModel((NODE)x.Object)));
+				.Select(x => nodeModel.GetNodeRowModel((NODE)x.Object)).ToList());
 		}
 
 		internal void UpdateSection(WCUSEREntities context, NODENTRY entry, EditModelChanges changes)
