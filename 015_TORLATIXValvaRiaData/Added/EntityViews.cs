@@ -107,6 +107,9 @@ namespace TORLATIX.ValvaRia.Data.EF
         {
             return CAT_BaseType + "_" + CAT_CustomType + "_" + CAT_Country + "_" + CAT_Language;
         }
+
+        /// <summary>The catalog's key (view column), as BuildKey gives it.</summary>
+        public string V_CAT_Key => BuildKey();
     }
 
     public partial class USRTPL

@@ -21,6 +21,9 @@ namespace TORLATIX.ValvaRia.Data
         public const string MSX = "MSX_";
         public const string MMX = "MMX_";
 
+        /// <summary>The ending of the control columns' names (e.g. REHA_Control), which a copy of a table's rows leaves out.</summary>
+        public const string CONTROL_SUFIX = "_Control";
+
         /// <summary>The name a schema is shown and stored under (WCUSER, WCMETA, WCSYS, WCCAT).</summary>
         public static string GetSchemaTypeDisplayByType(WCSchemaType schemaType)
         {

@@ -43,6 +43,8 @@ namespace TORLATIX.ValvaRia
 
         public IFormBase NodeForm { get; set; }
 
+        public IFormBase MetaForm { get; set; }
+
         /// <summary>The project window that is active in the main window, null when none of them is.</summary>
         public IFormBase GetActiveForm()
         {

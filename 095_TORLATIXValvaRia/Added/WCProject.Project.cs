@@ -156,6 +156,13 @@ namespace TORLATIX.ValvaRia
                 ((Database.Database)m_UserDatabase).Connector.Connector.Connection, template.Id());
         }
 
+        /// <summary>The template of the id, merged as GetMergedWCTemplate(WCTemplate) merges it.</summary>
+        public WCTemplate GetMergedWCTemplate(Guid templateId)
+        {
+            return TORLATIX.ValvaRia.Template.Conversion.TemplateConverter.GetMergedWcTemplate(
+                ((Database.Database)m_UserDatabase).Connector.Connector.Connection, templateId);
+        }
+
         /// <summary>A job's template, else the project's default template (PRJ_DefTemplate_REF).</summary>
         private WCTemplate DefaultTemplate(Guid? templateId)
         {

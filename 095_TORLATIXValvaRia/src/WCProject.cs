@@ -202,7 +202,7 @@ namespace TORLATIX.ValvaRia
         [Obsolete("Developer should know context on which object was loaded " +
             "and work directly on it. This method is added for backward compatibility " +
             "and should be removed in future.")]
-        public void SafeMarkDeleted(EntityObject entity, bool commit)
+        public void SafeMarkDeleted(EntityObject entity, bool commit = true)
         {
             // Entities from the meta database are deleted and committed there and never reach the
             // user database.

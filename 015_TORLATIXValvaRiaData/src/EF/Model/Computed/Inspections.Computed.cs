@@ -58,11 +58,53 @@ namespace TORLATIX.ValvaRia.Data.EF
     // measured length; no column holds them, so they are kept while the measurement is loaded.
     public partial class SECMES { public bool? V_MES_Reprocessed { get; set; } public bool V_MES_LengthIgnored { get; set; } }
 
-    // The node's level: the Z of its shape point (none without a 3D point).
-    public partial class NODE { public decimal? V_OBJ_Shape_WKT_Z => ShapePoint.Coordinate(OBJ_Shape_WKT, 2); }
+    // The node's level: the Z of its shape's cover point (the point of a connection's POINT, the first of
+    // a manhole's MULTIPOINT (cover, chamber)); the chamber (sump) point is the second (none without it).
+    public partial class NODE
+    {
+        public decimal? V_OBJ_Shape_WKT_Z => ShapePoint.Vertex(OBJ_Shape_WKT, 0, 2);
+        public decimal? V_OBJ_Shape_WKT_SMP_X => ShapePoint.Vertex(OBJ_Shape_WKT, 1, 0);
+        public decimal? V_OBJ_Shape_WKT_SMP_Y => ShapePoint.Vertex(OBJ_Shape_WKT, 1, 1);
+        public decimal? V_OBJ_Shape_WKT_SMP_Z => ShapePoint.Vertex(OBJ_Shape_WKT, 1, 2);
+    }
+
+    // The pipe's level at its from and to node: the Z of the first and the last point of the section's line.
+    public partial class SECTION
+    {
+        public decimal? V_OBJ_FromNodePipe_Z => ShapePoint.Vertex(OBJ_Shape_WKT, 0, 2);
+        public decimal? V_OBJ_ToNodePipe_Z => ShapePoint.Vertex(OBJ_Shape_WKT, -1, 2);
+    }
+
+    // The lateral type (the code type flags of the lateral a node observation records) chosen in the
+    // observation entry; no column holds it, so it is kept while the observation is edited.
+    public partial class NODOBS { public int? V_OBS_LateralType { get; set; } }
+
+    // Whether the inspection direction of the inspection is approved; no column holds it, so it is kept
+    // while the inspection is loaded (the MQ messages carry it).
+    public partial class SECINSP { public bool V_INS_InspDir_Approved { get; set; } }
+
+    // Whether the project's participants (PROJECTPX) stand for every job's; no column holds it, so it
+    // is false (the job participants) unless set while the project is loaded.
+    public partial class PROJECT { public bool V_PRJ_UseProjectParticipants { get; set; } }
 
     internal static class ShapePoint
     {
+        /// <summary>The index-th coordinate of the point-th point (counted from the end when negative) of a WKT geometry, or null.</summary>
+        internal static decimal? Vertex(string wkt, int point, int index)
+        {
+            int open = wkt == null ? -1 : wkt.IndexOf('('), close = wkt == null ? -1 : wkt.LastIndexOf(')');
+            if (open < 0 || close < open)
+                return null;
+            string[] points = wkt.Substring(open + 1, close - open - 1).Replace("(", "").Replace(")", "").Split(',');
+            if (point < 0)
+                point += points.Length;
+            if (point < 0 || point >= points.Length)
+                return null;
+            string[] parts = points[point].Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries);
+            return index < parts.Length && decimal.TryParse(parts[index], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out decimal value)
+                ? value : (decimal?)null;
+        }
+
         /// <summary>The index-th coordinate of a WKT point ("POINT (x y)", "POINT Z (x y z)"), or null.</summary>
         internal static decimal? Coordinate(string wkt, int index)
         {
