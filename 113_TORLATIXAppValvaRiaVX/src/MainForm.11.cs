@@ -248,7 +248,7 @@ namespace TORLATIX.App.ValvaRia.VX
     {
       ConnectionInfo con1 = new ConnectionInfo(DatabaseType.Oracle);
       con1.DataSource = "oracle-host.example";
-      con1.Authentication = AuthenticationType.SQLPassthrough;
+      con1.Authentication = AuthenticationType.Provider;
       con1.UserName = "ORA_SAMPLE_META";
       con1.Password = "<META_DB_PASSWORD>";
       DataConnector dataCon1 = new DataConnector(con1);
@@ -258,7 +258,7 @@ namespace TORLATIX.App.ValvaRia.VX
       TORLATIX.ValvaRia.Database.MetaDatabase metaDatabase = new TORLATIX.ValvaRia.Database.MetaDatabase(dataCon2, false);
       ConnectionInfo con2 = new ConnectionInfo(DatabaseType.Oracle);
       con2.DataSource = "oracle-host.example";
-      con2.Authentication = AuthenticationType.SQLPassthrough;
+      con2.Authentication = AuthenticationType.Provider;
       con2.UserName = "ORA_SAMPLE";
       con2.Password = "<USER_DB_PASSWORD>";
       DataConnector dataCon3 = new DataConnector(con2);
