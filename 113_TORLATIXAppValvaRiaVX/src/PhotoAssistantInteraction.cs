@@ -233,34 +233,34 @@ namespace TORLATIX.App.ValvaRia.VX
             switch (measureTokens[0])
             {
                 case "Waterlevel":
-					addParameter(updateParameters, measureTokens[1], "WaterlevelPC", ParamTypeFlag.WaterlevelPC);
+					addParameter(updateParameters, measureTokens[1], "WaterlevelPC", ParamTypeFlag.PA_Waterlevel);
                     break;
 
                 case "PipeSurface":
                 case "CrackLength":
-                    addParameter(updateParameters, measureTokens[1], "Distance", ParamTypeFlag.Distance);
+                    addParameter(updateParameters, measureTokens[1], "Distance", ParamTypeFlag.PA_CrackWidth);
                     break;
 
                 case "PipeDeform":
-                    addParameter(updateParameters, measureTokens[1], "AreaLossPC", ParamTypeFlag.AreaLossPC);
+                    addParameter(updateParameters, measureTokens[1], "AreaLossPC", ParamTypeFlag.PA_Deformation);
                     break;
 
                 case "CrossSection":
-                    addParameter(updateParameters, measureTokens[1], "AreaPC", ParamTypeFlag.AreaPC);
+                    addParameter(updateParameters, measureTokens[1], "AreaPC", ParamTypeFlag.PA_CrossSectionAreaLoss);
                     break;
 
                 case "Lateral":
-                    addParameter(updateParameters, measureTokens[1], "AngleDeg", ParamTypeFlag.AngleDeg);
+                    addParameter(updateParameters, measureTokens[1], "AngleDeg", ParamTypeFlag.PA_ConnectionAngle);
                     break;
 
                 // Lateral, Bend and Joint all read the AngleDeg field but fill different parameter
                 // flags.
                 case "Bend":
-                    addParameter(updateParameters, measureTokens[1], "AngleDeg", ParamTypeFlag.AngleDeg1);
+                    addParameter(updateParameters, measureTokens[1], "AngleDeg", ParamTypeFlag.PA_BendAngle);
                     break;
 
                 case "Joint":
-                    addParameter(updateParameters, measureTokens[1], "AngleDeg", ParamTypeFlag.AngleDeg2);
+                    addParameter(updateParameters, measureTokens[1], "AngleDeg", ParamTypeFlag.PA_JointDisplaced);
                     break;
             }
             if (updateParameters.Count == 0)
@@ -358,37 +358,37 @@ namespace TORLATIX.App.ValvaRia.VX
 
             foreach (ParamTypeFlag paramTypeFlag in paramTypeFlags)
             {
-                if (paramTypeFlag.HasFlag(ParamTypeFlag.WaterlevelPC))
+                if (paramTypeFlag.HasFlag(ParamTypeFlag.PA_Waterlevel))
                 {
                     m_Request = "WATERLEVEL_PC";
                     break; // break the loop
                 }
-                if (paramTypeFlag.HasFlag(ParamTypeFlag.AreaLossPC))
+                if (paramTypeFlag.HasFlag(ParamTypeFlag.PA_Deformation))
                 {
                     m_Request = "DEFORMATIONAREALOSS_PC";
                     break; // break the loop
                 }
-                if (paramTypeFlag.HasFlag(ParamTypeFlag.AreaPC))
+                if (paramTypeFlag.HasFlag(ParamTypeFlag.PA_CrossSectionAreaLoss))
                 {
                     m_Request = "CROSSSECTAREA_MM2";
                     break; // break the loop
                 }
-                if (paramTypeFlag.HasFlag(ParamTypeFlag.AngleDeg1))
+                if (paramTypeFlag.HasFlag(ParamTypeFlag.PA_BendAngle))
                 {
                     m_Request = "BENDANGLE_DEG";
                     break; // break the loop
                 }
-                if (paramTypeFlag.HasFlag(ParamTypeFlag.AngleDeg))
+                if (paramTypeFlag.HasFlag(ParamTypeFlag.PA_ConnectionAngle))
                 {
                     m_Request = "LATERALANGLE_DEG";
                     break; // break the loop
                 }
-                if (paramTypeFlag.HasFlag(ParamTypeFlag.Distance))
+                if (paramTypeFlag.HasFlag(ParamTypeFlag.PA_CrackWidth))
                 {
                     m_Request = "DISTANCE_MM";
                     break; // break the loop
                 }
-                if (paramTypeFlag.HasFlag(ParamTypeFlag.AngleDeg2))
+                if (paramTypeFlag.HasFlag(ParamTypeFlag.PA_JointDisplaced))
                 {
                     m_Request = "JOINTDISPLACED_DEG";
                     break; // break the loop
