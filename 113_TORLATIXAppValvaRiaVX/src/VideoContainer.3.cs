@@ -191,7 +191,7 @@ namespace TORLATIX.App.ValvaRia.VX
         return true;
       }
 
-      if (Messaging.RequestExecution(this, ExecutionTopic.SomethingElse))
+      if (Messaging.RequestExecution(this, ExecutionTopic.PlaybackVideo))
       {
         if (LoadVideofile(videoFile, entityObject))
         {
@@ -782,7 +782,7 @@ namespace TORLATIX.App.ValvaRia.VX
       }
 
       //Check Shutdown guard
-      if (!Messaging.RequestExecution(this, ExecutionTopic.VideoRecord))
+      if (!Messaging.RequestExecution(this, ExecutionTopic.VideoRecording))
       {
         return false;
       }
