@@ -4,6 +4,7 @@ using System.Data.Entity.Core.Objects.DataClasses;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.MQ;
 using System.Xml;
+using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Database;
 using System.Data.Entity.Core.Objects;
 using System.Data.Entity;
@@ -93,11 +94,11 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging.MQEntities
         /// </summary>
         protected override void fieldParsingEnd()
         {
-            WCProject.CurrentProject.UserDatabase.ExecuteAction((context) =>
+            TORLATIX.ValvaRia.WCProject.CurrentProject.UserDatabase.ExecuteAction((context) =>
             {
-                if (m_operation == CMD_op.key_update)
+                if (m_operation == CMD_op.modifyByKey)
                     ModifyByKey(context);
-                else if (m_operation == CMD_op.update)
+                else if (m_operation == CMD_op.modify)
                 {
                     // An update for a record that is not in the database turns into a create.
                     // m_operation is switched to create, so later steps and callers see the
@@ -121,7 +122,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging.MQEntities
                     // Delete may leave theObject() null, for example when nothing matched; then
                     // nothing is marked and no deletion date is set.
                     if(theObject()!=null)
-                       context.MarkDeleted(theObject(), deletionDate: null);
+                       context.MarkDeleted(theObject(), parentDeleteTime: null);
                 }
 
                 // Only derived classes that report needCommit copy properties and save. The base

@@ -4,7 +4,6 @@ using System.Data.Entity.Core.Objects.DataClasses;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging.MQEntities{
     using TORLATIX.ValvaRia.MQ;
-    using TORLATIX.ValvaRia.WCInterface;
 
     #region MQEFGeoarea
     /// <summary>
