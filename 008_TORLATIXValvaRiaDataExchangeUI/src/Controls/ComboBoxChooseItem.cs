@@ -4,7 +4,6 @@ using Esri.FileGDBAPI;
 using Infragistics.Win.UltraWinEditors;
 using TORLATIX.Core;
 using System.Data.Odbc;
-using TORLATIX.ValvaRia.DataExchange.Base.Import;
 
 namespace TORLATIX.ValvaRia.DataExchange.UI.Controls
 {

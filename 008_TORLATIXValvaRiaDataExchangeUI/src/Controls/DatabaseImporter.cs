@@ -2,7 +2,6 @@ using System;
 using System.Data.Odbc;
 using System.Windows.Forms;
 using TORLATIX.Core;
-using TORLATIX.ValvaRia.DataExchange.Base.Import;
 
 
 namespace TORLATIX.ValvaRia.DataExchange.UI.Controls

@@ -1,6 +1,4 @@
-using TORLATIX.UniDataProvider.Core.DataAccess;
 using TORLATIX.ValvaRia.DataExchange.Base;
-using TORLATIX.ValvaRia.DataExchange.Database.DataExchangeDB;
 using TORLATIX.ValvaRia.Database;
 using System.Windows.Forms;
 using static TORLATIX.ValvaRia.Database.DataExchangeSchemaDefinition;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using TORLATIX.Core;
 using TORLATIX.Core.UI;
-using TORLATIX.Core.UI.RESOURCEPOOL;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.UI;
 

@@ -13,7 +13,6 @@ using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Model;
-using TORLATIX.ValvaRia.Database.Model.Util;
 using TORLATIX.ValvaRia.DataExchange.BLL;
 using TORLATIX.ValvaRia.DataExchange.BLL.Pipelogix;
 using TORLATIX.ValvaRia.DataExchange.Database;

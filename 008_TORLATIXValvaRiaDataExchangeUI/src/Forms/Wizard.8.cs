@@ -13,14 +13,11 @@ using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.DataExchange.BLL;
 using TORLATIX.UniDataProvider;
 using NodeXmlSpace;
-using TORLATIX.ValvaRia.Data.Windows;
 using TORLATIX.ValvaRia.DataExchange.Base.Database;
 using TORLATIX.ValvaRia.DataExchange.Database;
 using System.Threading.Tasks;
 using Infragistics.Win.UltraWinEditors;
 using TORLATIX.ValvaRia.DataExchange.DbToXml;
-using TORLATIX.ValvaRia.Business.ProjectProtocol;
-using TORLATIX.ValvaRia.Business.ProjectProtocol.Plugins;
 using TORLATIX.ValvaRia.Database.Model;
 using TORLATIX.ValvaRia.DataExchange.config;
 

@@ -4,13 +4,10 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using TORLATIX.Core;
-using TORLATIX.UniDataProvider.OutputFormats;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Model;
-using TORLATIX.ValvaRia.DataExchange.Interlis.Templates;
 using TORLATIX.ValvaRia.DataExchange.UI.Forms;
 using ValvaRia.SharedResources;
-using ValvaRiaCommon.Application.Environment;
 
 namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 {

@@ -1,6 +1,5 @@
 using TORLATIX.Core;
 using TORLATIX.Core.UI;
-using TORLATIX.ValvaRia.Business.Extensions;
 using TORLATIX.ValvaRia.DataExchange.MiraculixEditor;
 using TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Mappings.Entities;
 using Infragistics.Win;

@@ -15,7 +15,6 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.MiraculixEditor
 
     using Core;
     using Core.UI;
-    using ValvaRia.DataExchange.UI.Common;
 
     public partial class MiraculixEditorCustomFieldView : Form, IMiraculixEditorCustomFieldView
     {

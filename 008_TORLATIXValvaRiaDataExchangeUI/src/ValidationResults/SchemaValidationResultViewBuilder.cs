@@ -1,5 +1,4 @@
 using TORLATIX.Core;
-using TORLATIX.ValvaRia.DataExchange.Standards.SchemaValidationResult;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using System.Collections.Generic;

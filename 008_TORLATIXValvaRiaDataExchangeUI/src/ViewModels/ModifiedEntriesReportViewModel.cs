@@ -11,9 +11,6 @@ using TORLATIX.Core;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon;
 using TORLATIX.ValvaRia.DataExchange.UI.Forms;
-using TORLATIX.ValvaRia.Data.Connection;
-using TORLATIX.ValvaRia.Data.Repositories;
-using TORLATIX.ValvaRia.SharedResources;
 using TORLATIX.Core.LOGIC;
 using System.Collections.Concurrent;
 

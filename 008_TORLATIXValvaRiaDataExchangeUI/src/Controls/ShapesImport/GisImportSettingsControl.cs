@@ -1,7 +1,6 @@
 using TORLATIX.Core;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.Model.ChangeTracking;
 using TORLATIX.ValvaRia.UI.NewProject;
 using General_ShapeImport;
 using Infragistics.Win.UltraWinEditors;

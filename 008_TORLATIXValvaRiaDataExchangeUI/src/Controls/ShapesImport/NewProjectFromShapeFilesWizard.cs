@@ -5,7 +5,6 @@ using TORLATIX.Core.Logs;
 using TORLATIX.Core.UI;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.Data;
-using TORLATIX.ValvaRia.Data.UI.NewProject;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Model;
 using TORLATIX.ValvaRia.DataExchange.Base.Config;

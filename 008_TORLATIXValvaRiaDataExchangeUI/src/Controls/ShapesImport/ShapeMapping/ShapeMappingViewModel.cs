@@ -1,4 +1,3 @@
-using TORLATIX.ValvaRia.DataExchange.UI.Annotations;
 using TORLATIX.Core;
 using System;
 using System.Collections.Generic;

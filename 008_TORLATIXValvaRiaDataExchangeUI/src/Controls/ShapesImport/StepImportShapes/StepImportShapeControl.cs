@@ -1,10 +1,6 @@
 using TORLATIX.Core;
-using TORLATIX.Core.Drawings;
-using TORLATIX.Core.Enumerations.ValvaRia;
 using TORLATIX.Core.UI;
-using TORLATIX.Core.UI.Controls;
 using TORLATIX.GISValidator;
-using TORLATIX.UniDataProvider.ShapeProvider;
 using TORLATIX.ValvaRia.UI.NewProject;
 using Infragistics.Win.UltraWinGrid;
 using System;
