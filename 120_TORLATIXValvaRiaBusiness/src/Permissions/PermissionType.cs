@@ -93,6 +93,16 @@ namespace TORLATIX.ValvaRia.Business.Permissions
         /// <summary>
         ///     The user can see the work order process view in the Project Manager
         /// </summary>
-        CanSeeWorkOrderProcess = 17
+        CanSeeWorkOrderProcess = 17,
+
+        // the names other versions' callers give these permissions
+        Edit = CanEditData, EditData = CanEditData, DataEdit = CanEditData, EditPipeData = CanEditData, Write = CanEditData,
+        ObjectModify = CanEditData, EditInspectionObservations = CanEditData, InspectionEdit = CanEditData,
+        Delete = CanDelete, ObjectDelete = CanDelete, DeletePipeData = CanDelete,
+        Create = CanAddData, ObjectInsert = CanAddData, CreatePipeData = CanAddData,
+        TemplateEditor = CanOpenTemplateEditor, ManageTemplates = CanOpenTemplateEditor,
+        ManageCatalogs = CanOpenCatalogEditor, CatalogueEditor_Pipes = CanOpenCatalogEditor,
+        MERGE_PROJECTS = CanMergeProject, Importer = CanImportProject, ReportDesigner = CanOpenReportDesigner,
+        ExecuteMacroManager = CanUseMacros, AutoLateral = CanCreateLaterals, AutomaticCreateLaterals = CanCreateLaterals
     }
 }
