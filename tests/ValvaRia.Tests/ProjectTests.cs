@@ -110,6 +110,41 @@ namespace ValvaRiaTests
             }
         }
 
+        [Fact]
+        public void APhotoTakesItsSlotOfTheObservation()
+        {
+            ConnectionInfo info = NewProject(out string folder);
+            Guid observationPk = Guid.NewGuid();
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var context = new WCUSEREntities(connector.ToString()))
+            {
+                var inspection = new SECINSP { INS_PK = Guid.NewGuid(), INS_Key = "I1", SECTION = context.SECTION.Single(s => s.OBJ_Key == "S1") };
+                inspection.SECOBS.Add(new SECOBS { OBS_PK = observationPk, OBS_Distance = 2m, OBS_OpCode = "BAB" });
+                context.SaveChanges();
+            }
+            var userDatabase = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true), false);
+            WCProject project = WCProject.OpenUserDatabase(null, userDatabase);
+            string pictures = Path.Combine(folder, "Picture");
+
+            // As the object windows do: the observation attached to a context, the photo saved, the context saved.
+            foreach (var photo in new[] { ("first.jpg", "PI1"), ("second.jpg", "PI1"), ("third.png", "PI2") })
+                userDatabase.ExecuteAction(context =>
+                {
+                    SECOBS observation = context.SECOBS.Single(o => o.OBS_PK == observationPk);
+                    Assert.Equal(Path.Combine(pictures, photo.Item1), project.SaveNewPhoto(observation, Path.Combine(pictures, photo.Item1), photo.Item2));
+                    context.SaveChanges();
+                });
+
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var context = new WCUSEREntities(connector.ToString()))
+            {
+                var media = context.SECOBSMM.Where(m => m.OMM_Observation_FK == observationPk).OrderBy(m => m.OMM_Type).ToList();
+                Assert.Equal(new[] { "PI1", "PI2" }, media.Select(m => m.OMM_Type));
+                Assert.Equal(new[] { "second.jpg", "third.png" }, media.Select(m => m.OMM_FilePath));
+                Assert.Equal(new[] { "JPG", "PNG" }, media.Select(m => m.OMM_FileType));
+            }
+        }
+
         /// <summary>A project registered in the system database, its database in the DB folder of its project folder.</summary>
         private static Guid RegisterProject(ConnectionInfo system, string root, string name)
         {

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using TORLATIX.Core;
-using TORLATIX.Core.Types;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Common;

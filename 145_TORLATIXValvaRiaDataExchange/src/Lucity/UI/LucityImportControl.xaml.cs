@@ -4,8 +4,6 @@ using System.Windows.Controls;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Common;
-using TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.PDU;
-using TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.XSD;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure;
 

@@ -13,8 +13,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
-using ValvaRia.SharedResources.Data;
-using ValvaRia.SharedResources.UI;
 
 namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cartegraph
 {

@@ -13,7 +13,6 @@ using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Model;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cityworks;
-using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Lucity;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Database;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;

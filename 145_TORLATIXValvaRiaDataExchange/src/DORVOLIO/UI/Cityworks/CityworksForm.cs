@@ -1,22 +1,16 @@
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cityworks;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cityworks.Model;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cityworks.Services;
-using TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cityworks.Settings;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Common;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Database.Config.Service;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common.GIS.Services;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.Data;
-using TORLATIX.ValvaRia.Common;
-using TORLATIX.ValvaRia.Data.DAO.Config.Organization;
-using TORLATIX.ValvaRia.Data.DAO.Config.User;
-using TORLATIX.ValvaRia.Data.DAO.Config.Filter;
 
 namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cityworks
 {

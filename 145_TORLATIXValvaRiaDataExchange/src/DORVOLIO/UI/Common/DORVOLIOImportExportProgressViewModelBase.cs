@@ -3,15 +3,12 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using TORLATIX.ValvaRia.Data.Configuration;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Model;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.BLL;
 using TORLATIX.ValvaRia.DataExchange.Base.Database;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Base.ViewModal.ViewModels;
-using TORLATIX.ValvaRia.Templates;
 
 namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Common;
 

@@ -1,4 +1,3 @@
-using TORLATIX.Core.UI.Gui;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common;

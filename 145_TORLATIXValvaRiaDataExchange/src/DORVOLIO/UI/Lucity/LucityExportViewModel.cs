@@ -1,5 +1,4 @@
 using TORLATIX.Core;
-using TORLATIX.ValvaRia.Data.Settings.Context.DataExchange.DORVOLIO;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;

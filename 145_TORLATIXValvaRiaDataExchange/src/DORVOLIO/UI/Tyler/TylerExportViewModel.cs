@@ -4,17 +4,14 @@ using System.Threading.Tasks;
 using TORLATIX.Core;
 using TORLATIX.Core.Logs;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Data.Services;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Tyler;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Common;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Tyler;
-using TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Tyler.Api;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Model;
-using TORLATIX.ValvaRia.Project;
 
 namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Tyler
 {

@@ -2,7 +2,6 @@ using TORLATIX.Core;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Tyler;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Common;
-using TORLATIX.ValvaRia.DataExchange.Base.Extensions;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure;
 using System;

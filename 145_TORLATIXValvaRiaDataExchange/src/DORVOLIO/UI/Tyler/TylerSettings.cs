@@ -1,7 +1,5 @@
 using TORLATIX.Core;
-using TORLATIX.Core.Constants;
 using TORLATIX.Core.Logs;
-using TORLATIX.Core.UI.Components;
 using TORLATIX.Core.UI.Interfaces;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Tyler.Model;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Tyler.Services;

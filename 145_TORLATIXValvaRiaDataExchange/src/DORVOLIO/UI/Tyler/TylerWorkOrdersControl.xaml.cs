@@ -1,7 +1,5 @@
 using TORLATIX.Core;
 using TORLATIX.Core.Logs;
-using TORLATIX.Core.UI.Native;
-using TORLATIX.ValvaRia.Data.Settings.Context.DataExchange.DORVOLIO;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Tyler;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Tyler.Model;

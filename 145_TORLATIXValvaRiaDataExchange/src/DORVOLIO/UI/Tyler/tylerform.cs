@@ -4,8 +4,6 @@ using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Tyler;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Tyler.Model;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Tyler.Services;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Common;
-using TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Messages;
-using TORLATIX.ValvaRia.DataExchange.Base.Extensions;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using System.ComponentModel;
 using System.Windows.Forms;
