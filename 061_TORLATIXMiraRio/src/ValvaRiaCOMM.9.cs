@@ -629,6 +629,14 @@ namespace TORLATIX.MiraRio
 			// the object windows' names of the same two calls (the laser's first and second point)
 			TwoPointLaser_PointA = DiameterMeasurementStart,
 			TwoPointLaser_PointB = DiameterMeasurementResult,
+			// the inclination measurement's names in VX's macros and object windows
+			ForwardMeasurementStart = InclinationFWD,
+			BackwardMeasurementStart = InclinationREV,
+			ForwardAndBackwardMeasurementStop = InclinationStop,
+			// VX's shortcuts for a new note, nanotech rate or annotation of the section (nothing in the panel handles them)
+			ActivateSectionNewNote = 600,
+			ActivateSectionNanotechRateNew,
+			ActivateSectionNewAnnotation,
 
 			/// <summary>
 			/// Functions from 500 on sit apart from the panel actions numbered 1 to 12.

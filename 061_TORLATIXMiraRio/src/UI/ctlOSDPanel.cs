@@ -163,7 +163,7 @@ namespace TORLATIX.MiraRio.UI
         /// buttons; they do not call back into the app. Unknown functions are ignored, and the
         /// method returns successful in every case.
         /// </summary>
-        public ValvaRia.VideoInterfaces.ReturnCodes ExecutePanelFunction(ValvaRiaCOMM.PanelFunctions fu, object o1, object o2)
+        public ValvaRia.VideoInterfaces.ReturnCodes ExecutePanelFunction(ValvaRiaCOMM.PanelFunctions fu, object o1 = null, object o2 = null)
         {
             if (m_LogFunctionExecute) clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.PUBLIC_MSG, CLASS_TYPE, CLASSNAME_LOG, "ExecutePanelFunction", String.Format("From App: Executing panel function {0}", fu));
 
