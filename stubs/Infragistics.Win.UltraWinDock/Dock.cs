@@ -26,7 +26,7 @@ namespace Infragistics.Win.UltraWinDock
 
     public enum CaptionGrabHandleStyle { Default, None, ResizingGrip, Bars }
 
-    public enum DragWindowStyle { Standard, Layered, LayeredWindowWithIndicators, OutlineWithIndicators, VisualStudio }
+    public enum DragWindowStyle { Standard, Layered, LayeredWindowWithIndicators, OutlineWithIndicators, VisualStudio, LayeredIfSupported }
 
     public enum DragIndicatorStyle { Default, VisualStudio, VisualStudio2008, VisualStudio2010 }
 

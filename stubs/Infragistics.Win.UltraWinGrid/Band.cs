@@ -213,6 +213,8 @@ namespace Infragistics.Win.UltraWinGrid
         /// one group stand together).</summary>
         public int Add(UltraGridColumn column, bool descending, bool groupBy) => Add(column, descending);
 
+        public int Add(string key, bool descending, bool groupBy) => Add(_band.Columns[key], descending);
+
         public void Remove(UltraGridColumn column)
         {
             InnerList.Remove(column);

@@ -206,7 +206,7 @@ namespace Infragistics.Win.UltraWinGrid
 namespace Infragistics.Win.UltraWinGrid
 {
     /// <summary>A row that heads a group of rows; the stand-in groups no rows, so no row is one.</summary>
-    public class UltraGridGroupByRow : UltraGridRow
+    public partial class UltraGridGroupByRow : UltraGridRow
     {
         private UltraGridGroupByRow(UltraGridBand band) : base(band, null, -1) { }
     }
@@ -240,5 +240,14 @@ namespace Infragistics.Win.UltraWinGrid
     public partial class UltraGridOverride
     {
         public HeaderPlacement HeaderPlacement { get; set; }
+    }
+}
+
+namespace Infragistics.Win.UltraWinGrid
+{
+    public partial class UltraGridGroupByRow
+    {
+        /// <summary>The rows of the group (the grid's rows: the stand-in makes no group rows).</summary>
+        public RowsCollection Rows => ParentCollection;
     }
 }

@@ -166,7 +166,7 @@ namespace Infragistics.Win.UltraWinGrid
                 else if (col.Style == ColumnStyle.Button)
                     vc = new DataGridViewButtonColumn();
                 else
-                    vc = new DataGridViewTextBoxColumn();
+                    vc = new DataGridViewTextBoxColumn { CellTemplate = new EmbeddableTextBoxCell() };
                 vc.Name = col.Key;
                 vc.HeaderText = col.Header.Caption;
                 vc.ToolTipText = col.Header.ToolTipText ?? string.Empty;

@@ -151,3 +151,17 @@ namespace Infragistics.Win
         public object GetValue(int index) => index >= 0 && index < ValueListItems.Count ? ValueListItems[index].DataValue : null;
     }
 }
+
+namespace Infragistics.Win
+{
+    /// <summary>The box a grid cell's text is typed into while it is edited (the grid's editing control).</summary>
+    public class EmbeddableTextBox : DataGridViewTextBoxEditingControl
+    {
+    }
+
+    /// <summary>A text cell of the grid whose editing control is an EmbeddableTextBox.</summary>
+    public class EmbeddableTextBoxCell : DataGridViewTextBoxCell
+    {
+        public override Type EditType => typeof(EmbeddableTextBox);
+    }
+}

@@ -157,6 +157,9 @@ namespace Infragistics.Win
 
         public ValueList Add(string key) => Add(new ValueList(key));
 
+        /// <summary>Adds a new list without a key.</summary>
+        public ValueList Add() => Add(new ValueList());
+
         public void Clear() => InternalClear();
 
         public new IEnumerator<ValueList> GetEnumerator() => InnerList.Cast<ValueList>().ToList().GetEnumerator();

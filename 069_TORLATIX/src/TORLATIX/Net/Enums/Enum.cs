@@ -71,7 +71,7 @@ namespace TORLATIX.Net.Enums
         /// Licence kinds VX's windows name and this licence client does not have (trial, demo, frame, network, online,
         /// web API and dongle licences): this build's own numbers, which the client never sets as its key mode.
         /// </summary>
-        Trial = 101, Demo = 102, Frame = 103, NET = 104, Online = 105, WEBAPI = 106, LIC_DONGLE = 107
+        Trial = 101, Demo = 102, Frame = 103, NET = 104, Online = 105, WEBAPI = 106, LIC_DONGLE = 107, VX_Base_Key = 108
     }
 
     #endregion
@@ -229,7 +229,9 @@ namespace TORLATIX.Net.Enums
         /// <summary>Own numbers likewise for the network catalogue, report designer and unfolding slots VX names.</summary>
         CATALOGPLUS = 9823,
         DESIGNER = 9824,
-        Unfolding = 9825
+        Unfolding = 9825,
+        VXImageEditor = 9826,
+        LiveVideoAudioProgressPanel = 9827
     }
 
     #endregion
