@@ -25,11 +25,10 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
         public static IEnumerable<MQNode> GetNodeMqEntities(
             WCUSEREntities context, IEnumerable<Guid> nodeIds = null)
         {
-            // Imported geometry is loaded once into a dictionary keyed by node id, so the per-node
-            // lookup below costs no extra query. Rows with a null or empty WKT are dropped first,
-            // so such nodes get a null ImportedShapeWkt. ToDictionary throws if the provider
-            // returns the same id twice among the remaining rows.
-            var nodeGeometries = LegacyEFWCv2DataProvider.GetNodesImportedGeometryData(context, nodeIds)
+            // Imported geometry (the nodes' imported baselines) is loaded once into a dictionary
+            // keyed by node id, so the per-node lookup below costs no extra query. Rows with a null
+            // or empty WKT are dropped first, so such nodes get a null ImportedShapeWkt.
+            var nodeGeometries = ImportedGeometryMetadataStore.GetBaselines(context, ImportedGeometryMetadataStore.GetImportedNodeIds(context, nodeIds)).Values
                 .Where(t => !string.IsNullOrEmpty(t.ShapeWkt))
                 .ToDictionary(t => t.Id, t => t.ShapeWkt);
             // The set of imported node ids is also read up front; together with the activity type
