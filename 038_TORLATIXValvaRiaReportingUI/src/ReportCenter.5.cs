@@ -2,38 +2,8 @@
 
 namespace TORLATIX.ValvaRia.Reporting.UI
 {
-    using TORLATIX.Core_VX.Common;
-    using TORLATIX.Database.UDTSettingsHandling;
-    using TORLATIX.ValvaRia.BLL;
-    using TORLATIX.ValvaRia.Common;
     using TORLATIX.ValvaRia.Data;
-    using TORLATIX.ValvaRia.DatabaseHelper;
-    using TORLATIX.ValvaRia.DBCommon;
-    using TORLATIX.ValvaRia.Entities;
-    using TORLATIX.ValvaRia.MAHelper;
-    using TORLATIX.ValvaRia.Reporting.Base.BLL;
-    using TORLATIX.ValvaRia.Reporting.Base.Common;
-    using TORLATIX.ValvaRia.Reporting.Base.Common.Helper;
-    using TORLATIX.ValvaRia.Reporting.Base.Common.ReportData.ManholeGraphic;
-    using TORLATIX.ValvaRia.Reporting.Base.Common.ReportData.Pic2Win;
-    using TORLATIX.ValvaRia.Reporting.Base.Common.ReportData.SimpleGraphic;
-    using TORLATIX.ValvaRia.Reporting.Base.Data;
-    using TORLATIX.ValvaRia.Reporting.Base.Helper;
-    using TORLATIX.ValvaRia.Reporting.Base.Renderer;
-    using TORLATIX.ValvaRia.Reporting.Base.Renderer.Manhole;
-    using TORLATIX.ValvaRia.Reporting.Common.Dialog;
-    using TORLATIX.ValvaRia.Reporting.Data;
-    using TORLATIX.ValvaRia.Reporting.Helper;
-    using TORLATIX.ValvaRia.Reporting.UI.CustomUIControls;
-    using TORLATIX.ValvaRia.Reporting.WinForm;
     using TORLATIX.ValvaRia.Standards;
-    using TORLATIX.ValvaRia.UI.GraphicControls.Common;
-    using TORLATIX.ValvaRia.UI.GraphicControls.Common.Controls;
-    using TORLATIX.ValvaRia.UI.GraphicControls.UDT.Renderer;
-    using TORLATIX.ValvaRia.UI.GraphicControls.UDT.Renderer.UDTSMA;
-    using TORLATIX.ValvaRia.UI.UDT;
-    using TORLATIX.ValvaRia.UI.UDT.Common;
-    using TORLATIX.ValvaRia.UI.UDT.Dialog;
     using Infragistics.Win;
     using Infragistics.Win.Misc;
     using Infragistics.Win.UltraWinEditors;
@@ -50,7 +20,6 @@ namespace TORLATIX.ValvaRia.Reporting.UI
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
     using System.Xml.Serialization;
-    using TORLATIX.ValvaRia.CommonBase.ObjectModel;
 
     /// <summary>
     /// Implements the report center form

@@ -5,24 +5,16 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using TORLATIX.Core;
-using TORLATIX.Core.ProjectSession;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ValvaRia;
-using TORLATIX.ValvaRia.Constants;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.Extension;
 using TORLATIX.ValvaRia.Data.Interfaces;
-using TORLATIX.ValvaRia.Database.Channel.Entity;
-using TORLATIX.ValvaRia.Database.Queries.Section;
-using TORLATIX.ValvaRia.Database.Queries.UserSettings.ReportSettings;
-using TORLATIX.ValvaRia.MapAnd3DSharedUi.Channel;
 using TORLATIX.ValvaRia.Reporting.Base;
 using TORLATIX.ValvaRia.Reporting.Base.Helpers;
 using TORLATIX.ValvaRia.Reporting.Base.Models;
-using TORLATIX.ValvaRia.Reporting.Base.Nodes;
 using TORLATIX.ValvaRia.Reporting.Base.Reports;
 using TORLATIX.ValvaRia.Reporting.FormServices;
-using TORLATIX.ValvaRia.Reporting.MergeMedia;
 
 namespace TORLATIX.ValvaRia.Reporting.UI
 {

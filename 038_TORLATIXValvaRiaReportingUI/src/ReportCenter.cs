@@ -9,19 +9,10 @@ using TORLATIX.ValvaRia.Business;
 using ObjBase = TORLATIX.ValvaRia.Reporting.Base.Models;
 
 
-using TORLATIX.Common.Export;
-using TORLATIX.Common.Export.Word;
-using TORLATIX.Common.Export.HTML;
-using TORLATIX.ValvaRia.Reporting.DataAccess;
 
-using TORLATIX.ValvaRia.Reporting.Base.Report;
-using TORLATIX.ValvaRia.LOGIC.MiscTools.Debug;
 using TORLATIX.Core.UI;
-using TORLATIX.Core.Basis;
-using TORLATIX.ValvaRia.Business.RECS;
 using TORLATIX.ValvaRia.Reporting.Base;
 using TORLATIX.ValvaRia.Reporting.Base.Models;
-using TORLATIX.ValvaRia.Reporting.Base.Globals;
 using TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming;
 
 namespace TORLATIX.ValvaRia.Reporting.UI {

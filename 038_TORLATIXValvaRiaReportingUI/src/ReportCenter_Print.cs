@@ -1,7 +1,6 @@
 using TORLATIX.ValvaRia.MapAnd3DSharedUI;
 using TORLATIX.ValvaRia.Reporting.Base;
 using TORLATIX.ValvaRia.Reporting.Base.Reports;
-using TORLATIX.ValvaRia.Reporting.Base.Reports.DrainageCalculations;
 using TORLATIX.ValvaRia.Reporting.Base.Reports.Measurements;
 using TORLATIX.ValvaRia.Reporting.Base.Reports.WorkOrderReports;
 using System;

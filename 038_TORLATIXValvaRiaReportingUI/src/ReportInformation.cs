@@ -6,7 +6,6 @@ using TORLATIX.ValvaRia.Reporting;
 
 using TORLATIX.Core;
 using TORLATIX.Core.UI;
-using TORLATIX.ValvaRia.Data.Base;
 
 namespace TORLATIX.ValvaRia.Reporting.UI
 {

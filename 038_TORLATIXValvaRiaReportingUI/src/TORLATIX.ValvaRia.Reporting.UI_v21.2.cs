@@ -15,19 +15,14 @@ namespace TORLATIX.ValvaRia.Reporting.UI
     using TORLATIX.Core.UI;
     using TORLATIX.ValvaRia.Reporting.Base;
     using TORLATIX.ValvaRia.Database;
-    using TORLATIX.Core_Win;
     using TORLATIX.ValvaRia.Template;
     using Infragistics.Shared;
     using TORLATIX.ValvaRia.Standards;
     using TORLATIX.Net;
     using Infragistics.Win;
-    using TORLATIX.ValvaRia.Business.Theme.Common;
     using System.Linq;
-    using TORLATIX.ValvaRia.Business.DocumentDesigner.Data;
     using Infragistics.Win.UltraWinTabControl;
     using Infragistics.Win.UltraWinEditors;
-    using TORLATIX.LocaCentral.Company.Business.Models;
-    using TORLATIX.Core_Win.Data;
     using Infragistics.Win.Misc;
 
     public partial class ReportCenter : System.Windows.Forms.Form

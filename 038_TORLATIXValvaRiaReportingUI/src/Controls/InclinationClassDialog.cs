@@ -1,6 +1,5 @@
 using TORLATIX.Core;
 using TORLATIX.Core.Units;
-using TORLATIX.ValvaRia.Reporting.UI.Properties;
 using System;
 using System.Drawing;
 using System.Linq;

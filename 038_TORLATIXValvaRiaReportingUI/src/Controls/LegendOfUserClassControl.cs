@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using TORLATIX.ValvaRia.Reporting.Base.Models;
 using Infragistics.Win.UltraWinEditors;
-using TORLATIX.ValvaRia.Reporting.UI.Properties;
 using System.Drawing;
 using TORLATIX.Core;
 
