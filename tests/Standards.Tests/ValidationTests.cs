@@ -85,5 +85,27 @@ namespace Standards.Tests
                 Directory.Delete(folder, true);
             }
         }
+
+        [Fact]
+        public void DefinitionOfSeveralFilesHoldsTheRulesOfEach()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "ValidationTests_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string sectionFile = Path.Combine(folder, "Validation_T_SEC.xml"), nodeFile = Path.Combine(folder, "Validation_T_NOD.xml");
+                File.WriteAllText(sectionFile, "<wcvalidation><rules scope=\"sec\"><rule id=\"101\" description=\"Section key\"><check field=\"OBJ_Key\" compare=\"NOTEMPTY\"/><fail level=\"error\">no key</fail></rule></rules></wcvalidation>");
+                File.WriteAllText(nodeFile, "<wcvalidation><rules><rule id=\"201\" description=\"Node key\"><check field=\"OBJ_Key\" compare=\"NOTEMPTY\"/><fail level=\"error\">no key</fail></rule></rules></wcvalidation>");
+
+                var definition = new Definition(new[] { sectionFile, nodeFile });
+
+                Assert.Equal(new[] { 101, 201 }, definition.AllRules().Select(r => r.Id).OrderBy(id => id));
+                Assert.Equal(sectionFile, definition.ValidationFile);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }

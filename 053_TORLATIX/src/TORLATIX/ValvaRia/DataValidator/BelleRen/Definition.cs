@@ -25,7 +25,9 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
         public IDbConnection Connection { get; private set; }
         public string CurrentProjectRootFolder { get; set; }
         public Dictionary<Guid, StringBuilder> AllCodeSequences { get; set; }
-        public string ValidationFile { get; } = "";
+        public string ValidationFile { get; private set; } = "";
+        /// <summary>The last write time (UTC) of <see cref="ValidationFile"/> when the definition was read.</summary>
+        public DateTime ValidationFileLastWriteDate { get; private set; }
         private string CriticalErrorTxt;
         private XmlDocument _xmlDoc;
         private XmlDocument _xmlDocBasedOn;
@@ -38,9 +40,31 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
         {
             _universalValidationProcessor = new UniversalValidationProcessor();
             ValidationFile = xmlFile;
+            ValidationFileLastWriteDate = File.GetLastWriteTimeUtc(xmlFile);
             _xmlDoc = new XmlDocument();
             _xmlDoc.Load(ValidationFile);
             ReadXml();
+            InitializeTranslations();
+        }
+
+        /// <summary>
+        /// One definition of the rules of several files (e.g. a standard's section and node files),
+        /// each read as the one-file definition reads it; ValidationFile is then the first of them.
+        /// </summary>
+        public Definition(IEnumerable<string> xmlFiles)
+        {
+            _universalValidationProcessor = new UniversalValidationProcessor();
+            List<string> files = xmlFiles.ToList();
+            foreach (string xmlFile in files)
+            {
+                ValidationFile = xmlFile;
+                _xmlDoc = new XmlDocument();
+                _xmlDoc.Load(ValidationFile);
+                ReadXml();
+            }
+            ValidationFile = files.FirstOrDefault() ?? "";
+            if (files.Count > 0)
+                ValidationFileLastWriteDate = File.GetLastWriteTimeUtc(ValidationFile);
             InitializeTranslations();
         }
 
