@@ -18,6 +18,9 @@ namespace TORLATIX.Tech.Multimedia
         private const double FeetPerMeter = 1 / 0.3048;
 
         private readonly string m_IndexFile;
+
+        /// <summary>The index file read (the clip's name with ".idx").</summary>
+        public string IndexFileName => m_IndexFile;
         private readonly List<KeyValuePair<float, float>> m_Points = new List<KeyValuePair<float, float>>();   // seconds, distance
 
         public clsClipIndexData(string videoFile)

@@ -444,7 +444,7 @@ namespace TORLATIX.MiraRio.UI
 		{
 			m_Sonar = new SonarMarineETH(m_ValvaRiaComm);
 			clsConfiguration config = new clsConfiguration(clsCore.RunningAppName);
-			if (config.GetBool("SonarViewer", "LogSyncEvents", defaultValue: false))
+			if (config.GetBool("SonarViewer", "LogSyncEvents", false))
 			{
 				m_ViewerLogSync = true;
 			}
