@@ -263,9 +263,9 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS {
 										data.BypassSortOrder = true;
 
 										if (alreadyExists)
-											targetDatabase.Update(data, TORLATIX.ValvaRia.Database.BaseObject.dfForced);
+											targetDatabase.Update(data, TORLATIX.ValvaRia.Database.Database.dfForced);
 										else
-											targetDatabase.Insert(data, TORLATIX.ValvaRia.Database.BaseObject.dfForced);
+											targetDatabase.Insert(data, TORLATIX.ValvaRia.Database.Database.dfForced);
 									}
 								}
 								// Every row is committed on its own, so an earlier row stays saved
