@@ -13,7 +13,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
     {
         private static readonly ILogger _logger = Logger.Get(
             $"{nameof(ProtectedNodeMqUpdatePolicy)}",
-            VXComponent.Database_185);
+            VXComponent.Database);
 
         internal static ProtectedNodeAudit.Snapshot CaptureSnapshot(NODE node)
         {

@@ -1,15 +1,9 @@
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging.MQEntities{
-    using TORLATIX.Tools;
-    using TORLATIX.ValvaRia.Business.Measurements;
-    using TORLATIX.ValvaRia.ComplexTasks;
     using TORLATIX.ValvaRia.Data;
     using TORLATIX.ValvaRia.Data.EF;
     using TORLATIX.ValvaRia.DataExchange;
     using TORLATIX.ValvaRia.DataExchange.MQMessaging;
-    using TORLATIX.ValvaRia.DataExchange.MQMessaging.LogicServices.AddressedSorting;
-    using TORLATIX.ValvaRia.Entities;
     using TORLATIX.ValvaRia.LOGIC;
-    using TORLATIX.ValvaRia.LOGIC.AssessmentSystem.CorrectionAndOverride;
     using TORLATIX.ValvaRia.MQData;
     using System;
     using System.Collections.Generic;
@@ -42,7 +36,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging.MQEntities{
             return null != geoarea;
         }
         protected override MQData.MQEntity getMQEntity() {
-            return new MQData.MQGeoarea();
+            return new TORLATIX.ValvaRia.MQ.MQData.MQGeoarea();
         }
     }
     partial class MQEFJobPosition : MQEFEntity {
@@ -65,7 +59,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging.MQEntities{
             return null != jobpos;
         }
         protected override MQData.MQEntity getMQEntity() {
-            return new MQData.MQJobPosition();
+            return new TORLATIX.ValvaRia.MQ.MQData.MQJobPosition();
         }
     }
     partial class MQEFMeasurement<Tef, Tmq> : MQEFEntity where Tef : EntityObject, new()
@@ -147,7 +141,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging.MQEntities{
             // If the lookup finds nothing, node stays null and the key-based path below decides.
             if (checkInDb && mqnode.m_id != Guid.Empty) {
                 this.node = queryNode(context, m_id).FirstOrDefault();
-                this.m_operation = MQ.CMD_op.MODIFY;
+                this.m_operation = MQ.CMD_op.modify;
             }
 
             // With no key in the message, a default key is derived from group, asset number and
@@ -163,7 +157,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging.MQEntities{
                 node = GetOrCreateNodeByKey(context, mqnode.OBJ_Key, mqnode.OBJ_PK, defaultUnit, mqHandler, mqnode.OBJ_Type);
                 // Reports ADD only when the node was newly attached by GetOrCreateNodeByKey; a
                 // node found by key is handled as a modify.
-                this.m_operation = node.EntityState != EntityState.Added ? MQ.CMD_op.MODIFY : MQ.CMD_op.ADD;
+                this.m_operation = node.EntityState != EntityState.Added ? MQ.CMD_op.modify : MQ.CMD_op.create;
             }
 
             // Must run after the node is resolved, and it skips newly added nodes, so only nodes
