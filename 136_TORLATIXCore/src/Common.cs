@@ -875,7 +875,10 @@ namespace TORLATIX.Core
         clsCore_VideoPlaybackStopped = PlaybackVideoStopped,
         OBSERVATION_MEDIA_ATTACHED_SCAN_DATA = 2287,
         VIDEO_COPIED_ATTACH_SCAN_VIDEO = 2288,
-        SET_LOGIN_USER = LoginSuccessful
+        SET_LOGIN_USER = LoginSuccessful,
+        CreateObs = ObservationCreated,
+        ObsChanged = ObservationChanged,
+        DeleteObs = ObservationDeleted
     }
 
      #endregion
@@ -1018,6 +1021,7 @@ namespace TORLATIX.Core
         OverwriteOnce = None,
         OverwriteNever = None,
         TextBox = None,
+        CheckBox_Default = None,
         CalullationStorage = None,
         Password = Encrypt,
         CTRL_PLAINTEXT = None,

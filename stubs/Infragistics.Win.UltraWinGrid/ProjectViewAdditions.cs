@@ -251,3 +251,12 @@ namespace Infragistics.Win.UltraWinGrid
         public RowsCollection Rows => ParentCollection;
     }
 }
+
+namespace Infragistics.Win.UltraWinGrid
+{
+    public partial class UltraGridRow
+    {
+        /// <summary>Whether the row shows its child rows (kept: the stand-in's rows have none).</summary>
+        public bool Expanded { get; set; }
+    }
+}
