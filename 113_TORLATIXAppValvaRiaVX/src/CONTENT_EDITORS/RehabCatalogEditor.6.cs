@@ -573,7 +573,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
             methodTree.BeforePreset("");
             methodTree.Preset(SystemDatabase, false);
             methodTree.AfterPreset();
-            NavigatorTreeDataSource[] neededLevels= NavigatorTreeToolBox .ModelRehabMethods(DatabaseType.ValvaRia_Model);
+            NavigatorTreeDataSource[] neededLevels= NavigatorTreeToolBox .ModelRehabMethods(SystemDatabase.GetDatabaseType());
             if (neededLevels.Length>0)
             {
                 neededLevels[0].ColorList = m_colorList;
