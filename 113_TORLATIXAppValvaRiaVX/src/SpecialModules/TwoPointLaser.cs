@@ -85,7 +85,7 @@ public class TwoPointLaser
         catch (Exception ex)
         {
             _logger.Exception(ex, "Error while trying to start 2 point laser measurement");
-            ProgressNotification.ProgressException(null, ex.ToTORLATIXGeneralException("Error while trying to start 2 point laser"));
+            ProgressNotification.ProgressException(null, new TORLATIXGeneralException("Error while trying to start 2 point laser", ex));
             return false;
         }
     }
