@@ -180,7 +180,7 @@ namespace TORLATIX.ValvaRia.Inclination {
 					againstTargetDirectionPoints, withTargetDirectionPoints, withIsMostRecent);
 			}
 
-			combinedMeasurement.SECMP.AddRange(combinedPoints);
+			combinedPoints.ForEach(combinedMeasurement.SECMP.Add);
 			dbContext.SECMES.AddObject(combinedMeasurement);
 		}
 
@@ -267,6 +267,20 @@ namespace TORLATIX.ValvaRia.Inclination {
 			combinedPoints.ForEach(mp => mp.MP_SortOrder = sortOrder++);
 
 			return combinedPoints;
+		}
+
+		/// <summary>
+		/// The kept points of the inspection's inclination measurement in sort order; empty when it has none.
+		/// </summary>
+		private static List<SECMP> GetInclinationPointsForInspection(Guid inspPK, WCUSEREntities dbContext) {
+			SECMES measurement = dbContext.SECMES.FirstOrDefault(meas =>
+				meas.MES_Inspection_FK == inspPK && meas.MES_Deleted == null && meas.MES_Type == "INC");
+			if (measurement == null) {
+				return new List<SECMP>();
+			}
+
+			return dbContext.SECMP.Where(mp => mp.MP_Measurement_FK == measurement.MES_PK && mp.MP_Deleted == null)
+				.OrderBy(mp => mp.MP_SortOrder).ToList();
 		}
 
 		public static void ReprocessData(WCUSEREntities dbContext) {

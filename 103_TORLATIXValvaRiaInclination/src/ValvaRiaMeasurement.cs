@@ -5,6 +5,7 @@ using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.SDK.GIS;
 using TORLATIX.ValvaRia.SDK.GIS.Model;
+using TORLATIX.ValvaRia.SDK.GIS.Extensions;
 using System.Data;
 using System.Data.Entity;
 using TORLATIX.Core.Inclination;
@@ -187,7 +188,7 @@ namespace TORLATIX.ValvaRia.Inclination
 
             this.SecMesObj.V_MES_LengthIgnored = true;
 
-            var ptIdLists = points.Select(mp => mp.Id).ToList().SplitIntoParts(1000);
+            var ptIdLists = points.Select(mp => mp.Id).ToList().Chunk(1000);
             foreach (var pointIds in ptIdLists)
             {
                 foreach (var secMp in _dbContext.SECMP.Where(secmp => pointIds.Contains(secmp.MP_PK)))
@@ -255,7 +256,7 @@ namespace TORLATIX.ValvaRia.Inclination
         /// sections, grouped in parts of 10. When ignored is true, only measurements whose
         /// MES_Control has bit 16 set are included.
         /// </summary>
-        private static List<List<Guid>> GetMeasurementIds(TORLATIX.ValvaRia.Data.EF.WCUSEREntities context, IEnumerable<Guid> sectionIds, string type, bool ignored)
+        private static List<Guid[]> GetMeasurementIds(TORLATIX.ValvaRia.Data.EF.WCUSEREntities context, IEnumerable<Guid> sectionIds, string type, bool ignored)
         {
             return (from mes in context.SECMES
                     join insp in context.SECINSP
@@ -264,7 +265,7 @@ namespace TORLATIX.ValvaRia.Inclination
                     && mes.MES_Type == type
                     && mes.MES_Deleted == null
                     && (ignored ? (mes.MES_Control & 16) == 16 : true)
-                    select mes.MES_PK).ToList().SplitIntoParts(10);
+                    select mes.MES_PK).ToList().Chunk(10).ToList();
         }
 
         protected bool ReadMeasurement()
@@ -336,7 +337,7 @@ namespace TORLATIX.ValvaRia.Inclination
                     // invert together. Only the values that are non-null afterwards overwrite the
                     // current ones, except the invert, which is always assigned and may become
                     // null.
-                    Tools.CalculateAltitudes(totalHeight);
+                    SDK.GIS.Tools.CalculateAltitudes(totalHeight);
                     
                     if (totalHeight.NodeCoverAltitude.HasValue) FromNodeAlt = (double)totalHeight.NodeCoverAltitude.Value;
                     if (totalHeight.NodeCoverToPipeDepth.HasValue) FromNodeDepth = (double)totalHeight.NodeCoverToPipeDepth.Value;
@@ -357,7 +358,7 @@ namespace TORLATIX.ValvaRia.Inclination
                         NodeCoverToPipeDepth = _section.OBJ_ToNodeDepth,
                         SectionAltitude = _section.OBJ_ToNodeInvert
                     };
-                    Tools.CalculateAltitudes(totalHeightEnd);
+                    SDK.GIS.Tools.CalculateAltitudes(totalHeightEnd);
                     if (totalHeightEnd.NodeCoverAltitude.HasValue) ToNodeAlt = (double)totalHeightEnd.NodeCoverAltitude.Value;
                     if (totalHeightEnd.NodeCoverToPipeDepth.HasValue) ToNodeDepth = (double)totalHeightEnd.NodeCoverToPipeDepth.Value;
                     ToNodeInvert = totalHeightEnd.SectionAltitude != null ? (double?)totalHeightEnd.SectionAltitude.Value : default(double?);
