@@ -1205,7 +1205,12 @@ namespace TORLATIX.Core
         /// <summary>
         /// Meassurement point is combined after position calculation
         /// </summary>
-        CombiningPosition = 2
+        CombiningPosition = 2,
+
+        /// <summary>
+        /// The point has no valid value (a graph breaks its line there)
+        /// </summary>
+        NaN = 4
     }
 
     #region Defined VX file context

@@ -94,3 +94,18 @@ namespace Infragistics.Win.UltraWinToolbars
         }
     }
 }
+
+namespace Infragistics.Win.UltraWinToolbars
+{
+    /// <summary>What the shared and the instance properties of a tool have in common (the caption).</summary>
+    public abstract class ToolPropsBase
+    {
+        public abstract string Caption { get; set; }
+    }
+
+    public abstract partial class ToolBase
+    {
+        /// <summary>Whether the tool is placed directly in a ribbon group.</summary>
+        public bool OwnerIsRibbonGroup => OwningRibbonGroup != null;
+    }
+}

@@ -24,7 +24,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
     public enum StateButtonMenuDisplayStyle { Default, DisplayCheckmark, DisplayToolImage }
 
-    public partial class SharedProps
+    public partial class SharedProps : ToolPropsBase
     {
         private readonly ToolBase _root;
         private string _caption;
@@ -35,7 +35,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public ToolBase RootTool => _root;
 
-        public string Caption { get => _caption; set { _caption = value; Changed(); } }
+        public override string Caption { get => _caption; set { _caption = value; Changed(); } }
         public bool Enabled { get => _enabled; set { _enabled = value; Changed(); } }
         public bool Visible { get => _visible; set { _visible = value; Changed(); } }
         public string ToolTipText { get; set; }
@@ -70,7 +70,7 @@ namespace Infragistics.Win.UltraWinToolbars
         public Appearance HotTrackAppearance { get; set; } = new Appearance();
     }
 
-    public partial class InstanceProps
+    public partial class InstanceProps : ToolPropsBase
     {
         private readonly ToolBase _tool;
         private DefaultableBoolean _visible;
@@ -81,7 +81,7 @@ namespace Infragistics.Win.UltraWinToolbars
         public RibbonToolSize MinimumSizeOnRibbon { get; set; }
         public DefaultableBoolean Visible { get => _visible; set { _visible = value; _tool.ToolbarsManager?.MarkChanged(); } }
         public bool IsFirstInGroup { get; set; }
-        public string Caption { get; set; }
+        public override string Caption { get; set; }
         public int Width { get; set; }
         public ToolDisplayStyle DisplayStyle { get; set; }
         public AppearancesSmall AppearancesSmall { get; } = new AppearancesSmall();
