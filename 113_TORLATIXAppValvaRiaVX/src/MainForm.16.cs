@@ -348,7 +348,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 // The type sync runs before the login message is broadcast to listeners.
                 UpdateWCSYSTYPE(connectionName);
 
-                Core.Messaging.SpreadMessage(this, MESSAGES.SET_LOGIN_USER, TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser);
+                Core.Messaging.SpreadMessage(this, Core.Messages.SET_LOGIN_USER, TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser);
             }
             return loginSuccessfull;
         }
