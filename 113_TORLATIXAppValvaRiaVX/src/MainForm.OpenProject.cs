@@ -421,13 +421,10 @@ namespace TORLATIX.App.ValvaRia.VX
                 return false;
             }
 
-            // NAS sync runs only when a synchronizer is attached and active. It reports its
-            // progress on the splash screen.
+            // NAS sync runs only when a synchronizer is attached and active (it synchronizes on
+            // its own timer from here on).
             if (theWCProject.UserDatabase.NasSync != null && theWCProject.UserDatabase.NasSync.IsActive)
-                theWCProject.UserDatabase.NasSync.Run((message) =>
-                {
-                    SplashScreenGateway.SetInfo(message);
-                });
+                theWCProject.UserDatabase.NasSync.Run();
             // Each migration decides from the pre-update version whether it still has to run. This
             // runs after the NAS sync and after the project model exists.
             foreach (IDataMigration dataMigration in DatabaseUpdater.DataMigrationsList.Where(x => x.ShouldRun(new Version(usrVersionBeforeUpdate))))
@@ -538,9 +535,9 @@ namespace TORLATIX.App.ValvaRia.VX
 
                                 // Work processes and work groups are synchronized before WGWPX,
                                 // the table that links them.
-                                metaLinker.Synchronize<WORKPROC>();
-                                metaLinker.Synchronize<WORKGROUP>();
-                                metaLinker.Synchronize<WGWPX>();
+                                metaLinker.Synchronize<WORKPROC>(SynchronizeDirection.GlobalToLocal);
+                                metaLinker.Synchronize<WORKGROUP>(SynchronizeDirection.GlobalToLocal);
+                                metaLinker.Synchronize<WGWPX>(SynchronizeDirection.GlobalToLocal);
                             }
                         }
 
