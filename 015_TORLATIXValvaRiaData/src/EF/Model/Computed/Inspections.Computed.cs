@@ -47,11 +47,12 @@ namespace TORLATIX.ValvaRia.Data.EF
         public decimal? V_OBS_Shape_WKT_Z => ShapePoint.Coordinate(OBS_Shape_WKT, 2);
     }
 
+    // A node observation's point is moved with its node, so its coordinates are set too (a null value leaves the shape).
     public partial class NODOBS
     {
-        public decimal? V_OBS_Shape_WKT_X => ShapePoint.Coordinate(OBS_Shape_WKT, 0);
-        public decimal? V_OBS_Shape_WKT_Y => ShapePoint.Coordinate(OBS_Shape_WKT, 1);
-        public decimal? V_OBS_Shape_WKT_Z => ShapePoint.Coordinate(OBS_Shape_WKT, 2);
+        public decimal? V_OBS_Shape_WKT_X { get => ShapePoint.Coordinate(OBS_Shape_WKT, 0); set => OBS_Shape_WKT = ShapePoint.WithCoordinate(OBS_Shape_WKT, 0, value); }
+        public decimal? V_OBS_Shape_WKT_Y { get => ShapePoint.Coordinate(OBS_Shape_WKT, 1); set => OBS_Shape_WKT = ShapePoint.WithCoordinate(OBS_Shape_WKT, 1, value); }
+        public decimal? V_OBS_Shape_WKT_Z { get => ShapePoint.Coordinate(OBS_Shape_WKT, 2); set => OBS_Shape_WKT = ShapePoint.WithCoordinate(OBS_Shape_WKT, 2, value); }
     }
 
     // A section measurement's inclination state: reprocessed, and its length left out of the
@@ -62,10 +63,10 @@ namespace TORLATIX.ValvaRia.Data.EF
     // a manhole's MULTIPOINT (cover, chamber)); the chamber (sump) point is the second (none without it).
     public partial class NODE
     {
-        public decimal? V_OBJ_Shape_WKT_Z => ShapePoint.Vertex(OBJ_Shape_WKT, 0, 2);
-        public decimal? V_OBJ_Shape_WKT_SMP_X => ShapePoint.Vertex(OBJ_Shape_WKT, 1, 0);
-        public decimal? V_OBJ_Shape_WKT_SMP_Y => ShapePoint.Vertex(OBJ_Shape_WKT, 1, 1);
-        public decimal? V_OBJ_Shape_WKT_SMP_Z => ShapePoint.Vertex(OBJ_Shape_WKT, 1, 2);
+        public decimal? V_OBJ_Shape_WKT_Z => ShapePoint.NodeVertex(OBJ_Shape_WKT, 0, 2);
+        public decimal? V_OBJ_Shape_WKT_SMP_X => ShapePoint.NodeVertex(OBJ_Shape_WKT, 1, 0);
+        public decimal? V_OBJ_Shape_WKT_SMP_Y => ShapePoint.NodeVertex(OBJ_Shape_WKT, 1, 1);
+        public decimal? V_OBJ_Shape_WKT_SMP_Z => ShapePoint.NodeVertex(OBJ_Shape_WKT, 1, 2);
     }
 
     // The pipe's level at its from and to node: the Z of the first and the last point of the section's line.
@@ -87,8 +88,34 @@ namespace TORLATIX.ValvaRia.Data.EF
     // is false (the job participants) unless set while the project is loaded.
     public partial class PROJECT { public bool V_PRJ_UseProjectParticipants { get; set; } }
 
+    // The key of the invoice a work order position is billed on (JOBINVOICE.JI_Key through JOBINVPOS);
+    // no column of the position holds it, so it is set when the positions are read with their invoices.
+    public partial class JOBPOS { public string V_POS_InvoiceName { get; set; } }
+
     internal static class ShapePoint
     {
+        /// <summary>A node shape's point: only a POINT or MULTIPOINT has its points as vertices (a polygon's cover is its centre).</summary>
+        internal static decimal? NodeVertex(string wkt, int point, int index)
+        {
+            return wkt != null && (wkt.TrimStart().StartsWith("POINT", System.StringComparison.OrdinalIgnoreCase) || wkt.TrimStart().StartsWith("MULTIPOINT", System.StringComparison.OrdinalIgnoreCase))
+                ? Vertex(wkt, point, index) : null;
+        }
+
+        /// <summary>The WKT point with its index-th coordinate set; without a point, a manual point "POINT ZM (0 0 0 4)" is given the value. A null value leaves the shape.</summary>
+        internal static string WithCoordinate(string wkt, int index, decimal? value)
+        {
+            if (value == null)
+                return wkt;
+            if (Coordinate(wkt, 0) == null)
+                wkt = "POINT ZM (0 0 0 4)";
+            int open = wkt.IndexOf('('), close = wkt.IndexOf(')');
+            string[] parts = wkt.Substring(open + 1, close - open - 1).Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries);
+            if (index >= parts.Length)
+                return wkt;
+            parts[index] = value.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            return wkt.Substring(0, open + 1) + string.Join(" ", parts) + wkt.Substring(close);
+        }
+
         /// <summary>The index-th coordinate of the point-th point (counted from the end when negative) of a WKT geometry, or null.</summary>
         internal static decimal? Vertex(string wkt, int point, int index)
         {
