@@ -653,6 +653,7 @@ namespace TORLATIX.MiraRio
           }
 
           m_bFTManualObjects = (QueryFeature(Functions.ManualTextObject, 0) != 0);
+          ReportDevicesActiveChange();
         }
         pos = 3;
 
