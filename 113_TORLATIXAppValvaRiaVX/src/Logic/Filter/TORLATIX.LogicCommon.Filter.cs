@@ -590,14 +590,14 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                 // When combined inspections are ignored, each inspection query is held to its own
                 // set of section or node type codes.
                 vxFilterExportQueries.SectionInspectionQuery.AppendQuery(q =>
-                    q.Where(x => x.SECTION.SECTION_TYPE == "" || x.SECTION.SECTION_TYPE == "5" || x.SECTION.SECTION_TYPE == "6" || x.SECTION.SECTION_TYPE == "E" || x.SECTION.SECTION_TYPE == "O"));
+                    q.Where(x => x.SECTION.OBJ_SectionType == "" || x.SECTION.OBJ_SectionType == "5" || x.SECTION.OBJ_SectionType == "6" || x.SECTION.OBJ_SectionType == "E" || x.SECTION.OBJ_SectionType == "O"));
 
                 vxFilterExportQueries.LateralInspectionQuery.AppendQuery(q =>
-                    q.Where(x => x.SECTION.SECTION_TYPE == "L" || x.SECTION.SECTION_TYPE == "A" || x.SECTION.SECTION_TYPE == "G" || x.SECTION.SECTION_TYPE == "4" ||
-                                 x.SECTION.SECTION_TYPE == "9" || x.SECTION.SECTION_TYPE == "8" || x.SECTION.SECTION_TYPE == "7"));
+                    q.Where(x => x.SECTION.OBJ_SectionType == "L" || x.SECTION.OBJ_SectionType == "A" || x.SECTION.OBJ_SectionType == "G" || x.SECTION.OBJ_SectionType == "4" ||
+                                 x.SECTION.OBJ_SectionType == "9" || x.SECTION.OBJ_SectionType == "8" || x.SECTION.OBJ_SectionType == "7"));
 
                 vxFilterExportQueries.NodeInspectionQuery.AppendQuery(q =>
-                    q.Where(x => x.NODE.NODE_TYPE == "" || x.NODE.NODE_TYPE == "5" || x.NODE.NODE_TYPE == "6"));
+                    q.Where(x => x.NODE.OBJ_NodeType == "" || x.NODE.OBJ_NodeType == "5" || x.NODE.OBJ_NodeType == "6"));
             }
 
             return vxFilterExportQueries;
@@ -711,10 +711,10 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                 .AppendQuery(q => q.Where(_lateralInspPredicate));
 
             vxFilterExportQueries.NodeQuery = this.PrepareQuery<NODE>("NODE", NodeActiveFilter)
-                .AppendQuery(q => q.Where(n => n.NODE_TYPE == "" || n.NODE_TYPE == "5" || n.NODE_TYPE == "6"));
+                .AppendQuery(q => q.Where(n => n.OBJ_NodeType == "" || n.OBJ_NodeType == "5" || n.OBJ_NodeType == "6"));
 
             vxFilterExportQueries.NodeInspectionQuery = this.PrepareQuery<NODINSP>("NODE", NodeActiveFilter)
-                .AppendQuery(q => q.Where(n => n.NODE.NODE_TYPE == "" || n.NODE.NODE_TYPE == "5" || n.NODE.NODE_TYPE == "6"));
+                .AppendQuery(q => q.Where(n => n.NODE.OBJ_NodeType == "" || n.NODE.OBJ_NodeType == "5" || n.NODE.OBJ_NodeType == "6"));
         }
 
         public object PrepareExportQueries(SewerItemType tab, object userEntities, object metaEntities, VXFilterQueryDefinition queryDef = null)
