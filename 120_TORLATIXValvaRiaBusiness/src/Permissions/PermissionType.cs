@@ -95,6 +95,16 @@ namespace TORLATIX.ValvaRia.Business.Permissions
         /// </summary>
         CanSeeWorkOrderProcess = 17,
 
+        /// <summary>
+        ///     The user can have a recorded video inserted into the active observation or work order while recording
+        /// </summary>
+        DynamicInsert = 18,
+
+        /// <summary>
+        ///     The user can edit a photo in the photo assistant
+        /// </summary>
+        PictureEdit = 19,
+
         // the names other versions' callers give these permissions
         Edit = CanEditData, EditData = CanEditData, DataEdit = CanEditData, EditPipeData = CanEditData, Write = CanEditData,
         ObjectModify = CanEditData, EditInspectionObservations = CanEditData, InspectionEdit = CanEditData,

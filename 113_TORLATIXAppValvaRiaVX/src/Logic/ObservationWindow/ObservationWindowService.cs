@@ -1,3 +1,4 @@
+using System.Data.Entity.Core.Objects.DataClasses;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -69,13 +70,13 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.ObservationWindow
         // Attach observations that are already in memory
         observationObjectModel.Observations.ForEach(rowModel =>
         {
-          dbContext.Attach(rowModel.DataObject);
+          dbContext.Attach((IEntityWithKey)rowModel.DataObject);
         });
 
         // The base object is attached only for pipes.
         if (observationObjectModel.IsPipe)
         {
-          dbContext.Attach(observationObjectModel.BaseObject);
+          dbContext.Attach((IEntityWithKey)observationObjectModel.BaseObject);
         }
         
         ObservationDialogResult result = ObservationDialogNewAndEdit(dbContext, observationObjectModel, dbInspection, null, isScanExObservation, cleverScanObservationInfo, parameters, obsCode, distance);
@@ -106,19 +107,19 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.ObservationWindow
         // Attach observations that are already in memory
         observationObjectModel.Observations.Where(rowModel => rowModel.Id != observationToEdit.OBS_PK).ForEach(rowModel =>
         {
-          dbContext.Attach(rowModel.DataObject);
+          dbContext.Attach((IEntityWithKey)rowModel.DataObject);
         });
 
         //Attach the observation, its base object and the inspection
-        dbContext.Attach(observationToEdit);
-        dbContext.Attach(observationObjectModel.BaseObject);
-        dbContext.Attach(observationObjectModel.CurrentInspection);
+        dbContext.Attach((IEntityWithKey)observationToEdit);
+        dbContext.Attach((IEntityWithKey)observationObjectModel.BaseObject);
+        dbContext.Attach((IEntityWithKey)observationObjectModel.CurrentInspection);
 
         // For CleverScan edits, depth, clock positions and time are copied onto the observation
         // before the dialog opens, so the dialog shows them.
         if (cleverScanObservationInfo != null)
         {
-          observationToEdit.SetValue("OBS_Depth", cleverScanObservationInfo.DepthInProjectUnit);
+          ((EntityObject)observationToEdit).SetValue("OBS_Depth", cleverScanObservationInfo.DepthInProjectUnit);
           observationToEdit.OBS_ClockPos1 = cleverScanObservationInfo.ClockPositionFrom;
           observationToEdit.OBS_ClockPos2 = cleverScanObservationInfo.ClockPositionTo;
           observationToEdit.OBS_TimeCtr = cleverScanObservationInfo.ObservationTime;

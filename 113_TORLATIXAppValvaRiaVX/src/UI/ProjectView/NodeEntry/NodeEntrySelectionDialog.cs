@@ -163,7 +163,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.NodeEntry
                 .ContinueWith(x =>
                 {
                     // x.Result rethrows any exception from the loader here, on the UI thread.
-                    _nodeEntries.AddRange(x.Result);
+                    _nodeEntries.AddRange(x.Result.ToList());
                     NodeEntryGrid.Refresh();
                 }, TaskScheduler.FromCurrentSynchronizationContext());
         }

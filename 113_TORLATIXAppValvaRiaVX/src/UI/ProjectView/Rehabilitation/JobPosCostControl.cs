@@ -137,7 +137,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Rehabilitation
         {
             base.ShowEdit();
             // Tells other views to lock while a JOBPOSCOST is being edited.
-            this.SpreadMessage(CustomMessages.CRUST_SHOW_LOCK, typeof(JOBPOSCOST));
+            Messaging.SpreadMessage(this, Messages.TABLE_EDIT_STARTED, typeof(JOBPOSCOST));
         }
 
         private void OnModelJobPositionChanged(object sender, Guid jobPosId)
