@@ -269,7 +269,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
                 SetRowCustomGroupByData(groupByData, row);
             }
 
-            Close(showFaded: false);
+            Close();
         }
 
         /// <summary>
@@ -432,7 +432,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
 
                     _multiSelectionGridCache.RefreshSelections();
 
-                    Close(showFaded: false);
+                    Close();
                     Messaging.SpreadMessage(this, Messages.EndProcessing);
                 }, TaskScheduler.FromCurrentSynchronizationContext());
         }
@@ -653,7 +653,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
                 // rather than stale ones.
                 UpdateGridWithLoadedData(ancestor.Result);
 
-                Close(showFaded: false);
+                Close();
                 ValidationHelper.StartBackgroundValidation();
             }), TaskScheduler.FromCurrentSynchronizationContext());
         }
