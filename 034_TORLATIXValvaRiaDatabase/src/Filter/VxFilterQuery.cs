@@ -102,6 +102,19 @@ namespace TORLATIX.ValvaRia.Database.Filter
             }
             return result;
         }
+        /// <summary>
+        /// The rows as ExecuteQuery() reads them; with withNoTrackingOnly the context does not track
+        /// them (read-only rows, e.g. for counting).
+        /// </summary>
+        public List<T> ExecuteQuery(bool withNoTrackingOnly)
+        {
+            if (withNoTrackingOnly)
+            {
+                _query = (IQueryable<T>)System.Data.Entity.QueryableExtensions.AsNoTracking((IQueryable)_query);
+            }
+            return ExecuteQuery(true, -1, -1);
+        }
+
         #region 自定义union查询
         /// <summary>
         /// Only valid while this filter wraps a SECTION query; otherwise null is returned and the
