@@ -88,7 +88,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.ReportHelpers
                     templateType = TemplateObjectType.Node;
                     break;
                 default:
-                    templateType = TemplateObjectType.Global;
+                    templateType = TemplateObjectType.All;
                     break;
             }
 
@@ -96,7 +96,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.ReportHelpers
             // key then matches no system class rows.
             return template.ClassificationColorPresets
                                                     .FirstOrDefault(preset =>
-                                                            preset.Chapter == TemplateClassificationColorChapter.ClassificationColor &&
+                                                            preset.Chapter == TemplateClassificationColorChapter.Classification &&
                                                             preset.Scope == templateType)?.ClassificationColorName;
         }
 
@@ -125,7 +125,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.ReportHelpers
                     templateType = TemplateObjectType.Node;
                     break;
                 default:
-                    templateType = TemplateObjectType.Global;
+                    templateType = TemplateObjectType.All;
                     break;
             }
 
@@ -133,7 +133,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.ReportHelpers
             // chapter and returns its bound properties, or null.
             return template.ClassificationColorPresets
                                                     .FirstOrDefault(preset =>
-                                                            preset.Chapter == TemplateClassificationColorChapter.ObjectProperty &&
+                                                            preset.Chapter == TemplateClassificationColorChapter.Color &&
                                                             preset.Scope == templateType)?.ObjectProperties;
         }
 
