@@ -21,7 +21,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Database
             CreateDatabase cd = new CreateDatabase();
             string sDbGuid = string.Empty;
             string sRootDb = string.Empty;
-            Data.DatabaseType dbDatabaseType = new Data.DatabaseType();
+            TORLATIX.Data.DatabaseType dbDatabaseType = new TORLATIX.Data.DatabaseType();
             string sServer = string.Empty;
             string sService = string.Empty;
             string sUser = string.Empty;
@@ -58,7 +58,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Database
                 sPassword = row["PDIR_Password"].ToString();
                 sAuthentication = row["PDIR_Authentication"].ToString();
                 sProjectOptions = row["PDIR_DatabaseOption"].ToString();
-                if (dbDatabaseType == Data.DatabaseType.UseAccessByOLEDB && string.IsNullOrEmpty(sSelectedDatabase))
+                if (dbDatabaseType == TORLATIX.Data.DatabaseType.MSACCESS && string.IsNullOrEmpty(sSelectedDatabase))
                 {
                     //If use access is true, but the database name is empty
                     sSelectedDatabase = sUser;
