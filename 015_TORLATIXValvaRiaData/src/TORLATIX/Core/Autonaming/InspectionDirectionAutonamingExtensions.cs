@@ -1,23 +1,20 @@
-using AutoNaming;
 using TORLATIX.Core.Autonaming;
 using TORLATIX.Core.Logs;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.MQData;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
-using ValvaRia.Data.Model;
 namespace TORLATIX.Core.Autonaming
 {
-    public static class InspectionDirectionAutonamingExtensions
+    public static partial class InspectionDirectionAutonamingExtensions
     {
         private const int UpstreamInspectionDir = 2;
 
         public static bool HasStartEndNodeReference(this AutoNamingBase autoNaming, bool isLateral)
         {
-            string format = (isLateral ? autoNaming.GetLateralFormat() : null)
-                ?? autoNaming.GetSectionFormat();
+            string format = (isLateral ? autoNaming.GetLateralFormat(autoNaming.GetAutonamingFormat()) : null)
+                ?? autoNaming.GetSectionFormat(autoNaming.GetAutonamingFormat());
             return format.Contains("START_NODE_KEY")
                 || format.Contains("END_NODE_KEY");
         }
@@ -36,12 +33,6 @@ namespace TORLATIX.Core.Autonaming
                 values.Add("START_NODE_KEY", fromNodeKey);
                 values.Add("END_NODE_KEY", toNodeKey);
             }
-        }
-
-        public static void AddStartEndNodeReferencesFromMqSection(this Dictionary<string, string> values, MQSection section, string fromNodeKey, string toNodeKey)
-        {
-            values.Add("START_NODE_KEY", fromNodeKey);
-            values.Add("END_NODE_KEY", toNodeKey);
         }
     }
 }
