@@ -129,9 +129,12 @@ namespace TORLATIX.Core.UI
         protected BaseConfig m_config;
         /// <summary>Shows the derived dialogs' input errors beside their fields.</summary>
         protected ErrorProvider errorProvider;
+        /// <summary>The program's sound setting ([Program] PlaySound): not 0 plays the dialogs' notices.</summary>
+        protected int m_playSound;
 
         public BaseDialog()
         {
+            m_playSound = BaseConfig.Instance?.GetFirstInt(BaseConfig.SEC_PROGRAM, "PlaySound", 0) ?? 0;
             errorProvider = new ErrorProvider { ContainerControl = this };
             topPanel = new TopPanel { Name = "topPanel", Dock = DockStyle.Top, Height = 80 };
             midPanel = new Panel { Name = "midPanel", Dock = DockStyle.Fill };

@@ -878,7 +878,10 @@ namespace TORLATIX.Core
         SET_LOGIN_USER = LoginSuccessful,
         CreateObs = ObservationCreated,
         ObsChanged = ObservationChanged,
-        DeleteObs = ObservationDeleted
+        DeleteObs = ObservationDeleted,
+        UPDATE_NOT_ALLOWED_LOGIN_STATES = 2289,
+        CloseAllProjects = ProjectClosed,
+        DataLoadRequest = 2290
     }
 
      #endregion

@@ -34,7 +34,9 @@ namespace TORLATIX.Net.Enums
         PACP_6, MACP_6, LACP_6, WRC_3, WRC_4, WRC_5, STC_25, HD4304,
         IBM_Maximo, Cityworks, Hansen, Renveno,
         ACP22, ACP42, ACP44, ACP6, ACP7,
-        WELLATOR, RibX, Infonet, PACP_7, LACP_7, MACP_7
+        WELLATOR, RibX, Infonet, PACP_7, LACP_7, MACP_7,
+        /// <summary>An export VX names (the Japanese DDMS/GDMS drawing) that the resolver's export table does not list: it stays locked.</summary>
+        HOA_DMS
     }
 
     #endregion
