@@ -28,7 +28,7 @@ namespace TORLATIX.ValvaRia
             RunFunctionRehabCatalogEditor, RunFunctionShowServiceHost, RunFunctionTemplateEditor, SWeepBlockageStatus, SWeepCleanStatus,
             SWeepDamagedStatus, Save, SaveDataForEdit, ShortcutCorrections, ShortcutCreateObservation, ShortcutEditSection,
             ShortcutModuleSwitch, ShortcutMonitoring, ShortcutRatingsCoding, ShortcutSettings, ShortcutUsers, StopVideo, TakePhoto,
-            TransferData, Undo,
+            TransferData, Undo, AddNoteSection, AddNanotechRate, AddAnnotationSection,
         }
 
         /// <summary>The key settings and the actions their key starts.</summary>
