@@ -30,7 +30,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                     var camType = row["incType"].ToString();
                     var incInsFk = row["incInsFk"].ToString();
 
-                    var inc = new Inclination();
+                    var inc = new TORLATIX.Core.LOGIC.Inclination();
                     // A missing file is logged to both loggers and skipped, so no measurement row
                     // is created for it.
                     if (!File.Exists(Path.Combine(oldMediaPath, incFilePath)))
