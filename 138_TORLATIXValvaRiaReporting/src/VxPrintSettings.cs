@@ -12,8 +12,6 @@ using TORLATIX.ValvaRia.Reporting.Base;
 
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Reporting.Base.Models;
-using TORLATIX.ValvaRia.ValvaRiaCommon.Application;
-using Environment = TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment;
 
 namespace TORLATIX.ValvaRia.Reporting
 {
@@ -39,7 +37,7 @@ namespace TORLATIX.ValvaRia.Reporting
         public override void HandleErrorBox(string key, string msg, Exception ex = null)
         {
             VXMessageBox.Show(Translation.Txt(CLASS_NAME, key, msg), "", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            Logger.Get(Logs.VXComponent.reporting, this).Exception(ex, "");
+            Logger.Get(VXComponent.reporting, this).Exception(ex, "");
         }
 
         public static PrintSettings Setup(PrintSettings currentPrintSettings, bool isSection, Guid templatePk, TORLATIX.ValvaRia.WCProject wcProject)
@@ -55,7 +53,7 @@ namespace TORLATIX.ValvaRia.Reporting
             var prjPath = wcProject.UserDatabase.ExecuteFunc(ctx => ctx.PROJECT.First().PRJ_Path);
 
             return PrintSettings.Setup(currentPrintSettings, isSection, templatePk, wcProject.ThisProject.PRJ_PK, wcProject.UserDatabase, wcProject.SystemDatabase, wcProject.MetaDatabase, wcProject.ProjectPath, wcProject.IsStrang, wcProject.HasGroup, wcProject.ProjectUnit(), wcProject.Directory
-                , sectionDataTemplatePk, sectionInitTemplatePk, nodeDataTemplatePk, Environment.CurrentLicense.HasLicenseForFeature);
+                , sectionDataTemplatePk, sectionInitTemplatePk, nodeDataTemplatePk, ValvaRiaCommon.Application.Environment.CurrentLicense.HasLicenseForFeature);
         }
 
         public override List<MainObjectID> GetCurrentObject()
@@ -72,7 +70,7 @@ namespace TORLATIX.ValvaRia.Reporting
         public override bool IsDemoMode()
         {
             // Demo mode applies if either the base settings or the current licence says demo.
-            return base.IsDemoMode() || Environment.CurrentLicense.IsDemo;
+            return base.IsDemoMode() || ValvaRiaCommon.Application.Environment.CurrentLicense.IsDemo;
         }
 
     }
