@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Xml;
@@ -51,7 +52,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common
             {
                 sb.Append(" VALIDATION ERRORS \n");
 
-                context.GetErrorList().ForEach((error) =>
+                context.GetErrorList().ToList().ForEach((error) =>
                 {
                     sb.Append(error + "\n");
                 });
