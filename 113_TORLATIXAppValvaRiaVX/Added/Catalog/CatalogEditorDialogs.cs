@@ -243,34 +243,6 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
         }
     }
 
-    /// <summary>The work order method (rehabilitation catalog) editor's settings, section [RehabEditor].</summary>
-    public class RehabEditorProperties : CatalogEditorProperties
-    {
-        public RehabEditorProperties(string title)
-            : base(title, "[RehabEditor]", "Delete", "Logging", "View", "MethodTree", "Load", "Save")
-        {
-        }
-    }
-
-    /// <summary>Where a method catalog is exported to; WCMETA.xsd is its schema, CatalogPath the folder it starts in.</summary>
-    public class RehabEditorExport : CatalogEditorExport
-    {
-        public RadioButton radioWCMETA = new RadioButton { Text = "WCMETA.xsd", AutoSize = true };
-
-        public RehabEditorExport(string title)
-            : base(title)
-        {
-            radioWCCAT.Parent.Controls.Add(radioWCMETA);
-            radioWCCAT.Visible = false;
-        }
-
-        public string CatalogPath
-        {
-            get { return textTargetFolder.Text; }
-            set { textTargetFolder.Text = value; }
-        }
-    }
-
     public class RehabEditorAbout : CatalogEditorAbout
     {
         public RehabEditorAbout(string title)
