@@ -23,6 +23,7 @@ using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Unfolding;
 using TORLATIX.App.ValvaRia.VX.Workflows.PipeMeasurements;
 using TORLATIX.App.ValvaRia.VX.Workflows.CableMeasurements;
+using Node = TORLATIX.ValvaRia.GraphDrawing.Model.Node;
 
 namespace TORLATIX.App.ValvaRia.VX.ManholeControls
 {

@@ -700,7 +700,7 @@ namespace TORLATIX.App.ValvaRia.VX.ManholeControls
                 connection.Position = i > 11 ? 2 : 1;
                 // The first NumberOfInlets connections are inflows and the rest are outflows, so
                 // the preset's inlet count fixes the colour split.
-                connection.FlowDirection = i < preset.NumberOfInlets ? FlowDirection.Inflow : FlowDirection.Outflow;
+                connection.FlowDirection = i < preset.NumberOfInlets ? FlowDirection.ToNode : FlowDirection.FromNode;
                 InOutLet(_graphNode, connection, drawEntriesFromBottom);
             }
 
@@ -797,9 +797,9 @@ namespace TORLATIX.App.ValvaRia.VX.ManholeControls
             // assignment is always valid.
             pipe = AddBackDrop(radius, pipePositionZ, offsetRatio, offset, position, pipeStartPoint, pipeEndPoint, pipeInner, pipe, connection);
             pipe.Color = Color.Gray;
-            if (connection.FlowDirection != FlowDirection.Undefined)
+            if (connection.FlowDirection != FlowDirection.Unknown)
             {
-                pipe.Color = connection.FlowDirection == FlowDirection.Inflow
+                pipe.Color = connection.FlowDirection == FlowDirection.ToNode
                    ? Color.SkyBlue
                    : Color.Tomato;
             }

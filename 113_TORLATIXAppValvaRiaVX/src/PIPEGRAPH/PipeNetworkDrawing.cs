@@ -393,12 +393,12 @@ namespace TORLATIX.App.ValvaRia.VX.PIPEGRAPH
 
         private GraphShape CreateShape_Lateral_SymbolOther(Model.Node n, Model.Section section)
         {
-            return CreateShape_Lateral_SymbolOther(n, section, new LateralOtherSymbolShape(abort: false));
+            return CreateShape_Lateral_SymbolOther(n, section, new LateralOtherSymbolShape(abortSymbol: false));
         }
 
         private GraphShape CreateShape_Lateral_SymbolOther_Abort(Model.Node n, Model.Section section)
         {
-            return CreateShape_Lateral_SymbolOther(n, section, new LateralOtherSymbolShape(abort: true));
+            return CreateShape_Lateral_SymbolOther(n, section, new LateralOtherSymbolShape(abortSymbol: true));
         }
 
         private GraphShape CreateShape_Lateral_SymbolOther(Model.Node n, Model.Section section, GraphShape shape)
@@ -1236,7 +1236,7 @@ namespace TORLATIX.App.ValvaRia.VX.PIPEGRAPH
 
             // When no observation has to sit on a manhole centre, the whole section length is
             // drawn and start stays 0.
-            if (!m_observationList.Any(o => o.TypeFlags.ShouldPrintAtManholeCenter()))
+            if (!m_observationList.Any(o => ObservationHelpers.ShouldPrintAtManholeCenter(o.TypeFlags)))
             {
                 // Do not limit the distance when obserations are at beginning/end of pipes
                 return;
@@ -1248,7 +1248,7 @@ namespace TORLATIX.App.ValvaRia.VX.PIPEGRAPH
             // The list is assumed sorted by distance, so First and Last give the lowest and
             // highest distance among the observations that stay on the pipe.
             var importantObservations = m_observationList
-                .Where(o => !o.TypeFlags.ShouldPrintAtManholeCenter())
+                .Where(o => !ObservationHelpers.ShouldPrintAtManholeCenter(o.TypeFlags))
                 .ToList();
             if (importantObservations.Count > 0)
             {
@@ -1754,7 +1754,7 @@ namespace TORLATIX.App.ValvaRia.VX.PIPEGRAPH
             // Codes printed at a manhole centre are moved by half a symbol height past the drawn
             // start or end. This puts their label line on the middle of the manhole symbol, not on
             // the pipe end.
-            if (codeTypeFlags.ShouldPrintAtManholeCenter())
+            if (ObservationHelpers.ShouldPrintAtManholeCenter(codeTypeFlags))
             {
                 // Displaying Aborts at manholes
                 // see IVX bug #17648: GRAPH - OBSERVATION ABORT POSITION

@@ -27,7 +27,7 @@ if ((e.ColumnIndex == 1) && e.RowIndex < this.m_workOrderList.Count) {
 		e.CellStyle.BackColor = cD;
 		// Picks the text colour from the lightness of the back colour so the name stays readable
 		// on any work-order colour.
-		e.CellStyle.ForeColor = TORLATIX.ValvaRia.GraphDrawing.ColorExtentions.LabCIE_L_ContrastColor(cD);
+		e.CellStyle.ForeColor = ColorExtentions.LabCIE_L_ContrastColor(cD);
 	}
 
 

@@ -24,7 +24,7 @@ namespace TORLATIX.App.ValvaRia.VX.PIPEGRAPH.GraphShapes
 
         public bool DoneLineCrossRemoval;
 
-        public WorkOrderLabelShape(Point point, string text, Color drawColor, Graphics g, Font font, WorkOrder workOrder, bool endLabel)
+        public WorkOrderLabelShape(Point point, string text, Color drawColor, Graphics g, Font font, WorkOrder workOrder, bool endLabel = false)
         {
             var size = g.MeasureString(text, font);
             m_textWidth = (int)size.Width;
