@@ -274,7 +274,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
             message.ObservationDescription = obs.OBS_Observation;
             // Depth is stored in the observation unit and sent in metres, e.g. 150 in centimetres
             // becomes 1.5.
-            message.DepthInMeters = UnitConverter.Convert(GetObservationRealDepth(obs), cleverScanContext.ObsDepthUnit, LengthUnit.Metre);
+            message.DepthInMeters = UnitConverter.Convert(GetObservationRealDepth(obs), cleverScanContext.ObsDepthUnit, LengthUnit.Meter);
             // Clock positions are sent only when the user changed them; the clock type is always
             // sent.
             if (observationResult.WasClockPositionModified)
@@ -325,7 +325,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
             var templateUnit = GetColumnUnitFromTemplate("grid_n", "OBJ_DepthToInvert");
             var unitFromTemplate = templateUnit.FromTemplateUnit();
 
-            return unitFromTemplate ?? LengthUnitHelpers.ParseOrNull(node.OBJ_Unit) ?? LengthUnitHelpers.ParseOrNull(WCProject.CurrentProject.ProjectUnit()) ?? LengthUnit.Metre;
+            return unitFromTemplate ?? LengthUnitHelpers.ParseOrNull(node.OBJ_Unit) ?? LengthUnitHelpers.ParseOrNull(WCProject.CurrentProject.ProjectUnit()) ?? LengthUnit.Meter;
         }
 
         public static LengthUnit GetObsDepthUnit(NODE node)
@@ -333,7 +333,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
             var templateUnit = GetColumnUnitFromTemplate("grid_no", "OBS_Depth");
             var unitFromTemplate = templateUnit.FromTemplateUnit();
 
-            return unitFromTemplate ?? LengthUnitHelpers.ParseOrNull(node.OBJ_Unit) ?? LengthUnitHelpers.ParseOrNull(WCProject.CurrentProject.ProjectUnit()) ?? LengthUnit.Metre;
+            return unitFromTemplate ?? LengthUnitHelpers.ParseOrNull(node.OBJ_Unit) ?? LengthUnitHelpers.ParseOrNull(WCProject.CurrentProject.ProjectUnit()) ?? LengthUnit.Meter;
         }
 
         /// <summary>

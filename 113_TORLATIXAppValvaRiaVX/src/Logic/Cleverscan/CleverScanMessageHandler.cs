@@ -338,7 +338,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
                 dbContext.Attach(node);
                 
                 // Saving and the notification happen only when the update reports a change.
-                if (AttachScanService.UpdateCoordinatesMessage(new Point3D(message.X, message.Y, message.Z), node))
+                if (AttachScanService.UpdateCoordinatesMessage(new Point3D((double)message.X, (double)message.Y, (double)message.Z), node))
                 {
                     dbContext.SaveAndSendMessages();
                     _notificationService.Show(CsTranslations.UpdateCoordiantesReceived(message.ToString()));
