@@ -462,7 +462,7 @@ namespace TORLATIX.App.ValvaRia.VX
             if (TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser == null)
             {
                 // switch back to "not logged in" mode
-                TORLATIX.Core.Messaging.SpreadMessage(this, MESSAGES.UPDATE_NOT_ALLOWED_LOGIN_STATES);
+                TORLATIX.Core.Messaging.SpreadMessage(this, TORLATIX.Core.Messages.UPDATE_NOT_ALLOWED_LOGIN_STATES);
             }
             else
             {
@@ -517,7 +517,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.GlobalConfig = null;
 
                 // switch back to "not logged in" mode
-                TORLATIX.Core.Messaging.SpreadMessage(this, MESSAGES.UPDATE_NOT_ALLOWED_LOGIN_STATES);
+                TORLATIX.Core.Messaging.SpreadMessage(this, TORLATIX.Core.Messages.UPDATE_NOT_ALLOWED_LOGIN_STATES);
             }
 
             tlbrModules.NavigationPaneExpandedState = NavigationPaneExpandedState.Expanded;
