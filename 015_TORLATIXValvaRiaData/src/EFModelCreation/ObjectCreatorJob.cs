@@ -4,16 +4,17 @@ namespace TORLATIX.ValvaRia.Data.EFModelCreation {
 
     /// <summary>
     /// Default template and catalog ids used when new sections, laterals and nodes are created.
-    /// Every field is readonly, so the values are fixed at construction.
+    /// The template and catalog ids are set by a constructor or an object initializer; the job
+    /// fields are fixed at construction.
     /// </summary>
     public class ObjectCreatorJob {
         public readonly Guid? DefaultJobId;
-        public readonly Guid? SectionTemplateId;
-        public readonly Guid? SectionCatalogId;
-        public readonly Guid? LateralTemplateId;
-        public readonly Guid? LateralCatalogId;
-        public readonly Guid? NodeTemplateId;
-        public readonly Guid? NodeCatalogId;
+        public Guid? SectionTemplateId;
+        public Guid? SectionCatalogId;
+        public Guid? LateralTemplateId;
+        public Guid? LateralCatalogId;
+        public Guid? NodeTemplateId;
+        public Guid? NodeCatalogId;
         public readonly string JobType;
 
         /// <summary>

@@ -59,6 +59,9 @@ namespace TORLATIX.ValvaRia.Data.EF
     // measured length; no column holds them, so they are kept while the measurement is loaded.
     public partial class SECMES { public bool? V_MES_Reprocessed { get; set; } public bool V_MES_LengthIgnored { get; set; } }
 
+    // The node a section measurement starts at: MES_StartPoint holds its key (none when it holds no key).
+    public partial class SECMES { public System.Guid? V_MES_StartNode_REF => System.Guid.TryParse(MES_StartPoint, out System.Guid node) ? node : (System.Guid?)null; }
+
     // The node's level: the Z of its shape's cover point (the point of a connection's POINT, the first of
     // a manhole's MULTIPOINT (cover, chamber)); the chamber (sump) point is the second (none without it).
     public partial class NODE

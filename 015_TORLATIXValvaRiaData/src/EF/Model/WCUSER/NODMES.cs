@@ -1070,6 +1070,57 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
         private Nullable<global::System.DateTime> _MES_TimeStamp;
 
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public Nullable<global::System.Boolean> V_MES_Cancelled
+        {
+            get { return _V_MES_Cancelled; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("V_MES_Cancelled");
+                    _V_MES_Cancelled = StructuralObject.SetValidValue(value, "V_MES_Cancelled");
+                    ReportPropertyChanged("V_MES_Cancelled");
+                }
+            }
+        }
+        private Nullable<global::System.Boolean> _V_MES_Cancelled;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public Nullable<global::System.Boolean> V_MES_Executed
+        {
+            get { return _V_MES_Executed; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("V_MES_Executed");
+                    _V_MES_Executed = StructuralObject.SetValidValue(value, "V_MES_Executed");
+                    ReportPropertyChanged("V_MES_Executed");
+                }
+            }
+        }
+        private Nullable<global::System.Boolean> _V_MES_Executed;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public Nullable<global::System.Boolean> V_MES_Initialized
+        {
+            get { return _V_MES_Initialized; }
+            set
+            {
+                
+                {
+                    ReportPropertyChanging("V_MES_Initialized");
+                    _V_MES_Initialized = StructuralObject.SetValidValue(value, "V_MES_Initialized");
+                    ReportPropertyChanged("V_MES_Initialized");
+                }
+            }
+        }
+        private Nullable<global::System.Boolean> _V_MES_Initialized;
+
         [XmlIgnoreAttribute()]
         [SoapIgnoreAttribute()]
         [DataMemberAttribute()]
