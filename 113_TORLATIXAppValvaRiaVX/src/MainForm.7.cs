@@ -141,7 +141,7 @@ namespace TORLATIX.App.ValvaRia.VX
         private static bool IsCurrentUserAdmin()
         {
             // False when nobody is logged in or the user group has no level.
-            return (TORLATIXCommon.Application.CurrentUser != null) && (TORLATIXCommon.Application.CurrentUser.UserGroup.Data.UG_Level.HasValue && TORLATIXCommon.Application.CurrentUser.UserGroup.Data.UG_Level.Value == (Int32)UG_Level.Administrator);
+            return (TORLATIXCommon.Application.CurrentUser != null) && (TORLATIXCommon.Application.CurrentUser.UserGroup.Data.UG_Level.HasValue && TORLATIXCommon.Application.CurrentUser.UserGroup.Data.UG_Level.Value == (Int32)TORLATIX.ValvaRia.LOGIC.EFModelCreation.TORLATIXUserRights.Administrator);
         }
 
         private void SetModulesEnableAttribute(Dictionary<string, bool> modulesEnableAttribute, bool setRestore = false)
