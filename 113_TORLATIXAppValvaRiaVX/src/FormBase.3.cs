@@ -419,7 +419,7 @@ namespace TORLATIX.App.ValvaRia.VX
             ValvaRiaCOMM.PanelDataRequests type)
         {
             // Only pipe size requests are answered; every other request gets null.
-            if (type != ValvaRiaCOMM.PanelDataRequests.Pipe_Size)
+            if (type != ValvaRiaCOMM.PanelDataRequests.GetObjectDiameter)
                 return (object)null;
             EntityObject currentMainObject = ActiveForm!.CurrentMainObject;
             object obj = (object)null;
@@ -450,14 +450,14 @@ namespace TORLATIX.App.ValvaRia.VX
             global::ValvaRia.VideoInterfaces.ReturnCodes returnCode = global::ValvaRia.VideoInterfaces.ReturnCodes.RC_ok;
             switch (type)
             {
-                case ValvaRiaCOMM.PanelFunctions.Inclination_Measurement_Forward:
-                case ValvaRiaCOMM.PanelFunctions.Inclination_Measurement_Reverse:
+                case ValvaRiaCOMM.PanelFunctions.InclinationFWD:
+                case ValvaRiaCOMM.PanelFunctions.InclinationREV:
                     returnCode = this.StartInclinationMeasurement(type);
                     // UI elements are disabled only when the measurement actually started.
                     if (returnCode == global::ValvaRia.VideoInterfaces.ReturnCodes.RC_ok)
                         this.DisableUiElements();
                     break;
-                case ValvaRiaCOMM.PanelFunctions.Inclination_Measurement_End:
+                case ValvaRiaCOMM.PanelFunctions.InclinationStop:
                     // The default button is No. Declining returns notValidInCurrentState and
                     // leaves the measurement running.
                     if (VXMessageBox.Show(Translation.Msg(CLASS_NAME, "OSD_StopCurrentInclinationMeasurement", "Would you like to stop the inclination measurement?"), "ValvaRia VX", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
@@ -468,16 +468,16 @@ namespace TORLATIX.App.ValvaRia.VX
                     else
                         returnCode = global::ValvaRia.VideoInterfaces.ReturnCodes.RC_notValidInCurrentState;
                     break;
-                case ValvaRiaCOMM.PanelFunctions.Temperature_Measurement_Start:
+                case ValvaRiaCOMM.PanelFunctions.TemperatureFWD:
                     returnCode = this.StartTemperatureMeasurement(type);
                     if (returnCode == global::ValvaRia.VideoInterfaces.ReturnCodes.RC_ok)
                         this.DisableUiElements();
                     break;
-                case ValvaRiaCOMM.PanelFunctions.Temperature_Measurement_End:
+                case ValvaRiaCOMM.PanelFunctions.TemperatureStop:
                     this.StopCurrentTemperatureMeasurement();
                     this.EnableUiElements();
                     break;
-                case ValvaRiaCOMM.PanelFunctions.AutomaticDistance_State_Set:
+                case ValvaRiaCOMM.PanelFunctions.ObsAutoDistance:
                     Super.OSDAutoDistance = (bool)o1!;
                     break;
                 case ValvaRiaCOMM.PanelFunctions.OSD_EnterFocus:
@@ -518,7 +518,7 @@ namespace TORLATIX.App.ValvaRia.VX
         public void StopCurrentInclinationMeasurement()
         {
             // Without a license, stopping returns without touching the measurement.
-            if (TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.IncTemp_Inclination).Value != LicResult.Licensed)
+            if (TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.Inclination).Value != LicResult.Licensed)
                 return;
 
             // The handler is removed before stopping, so an Interrupted event raised while
@@ -527,7 +527,7 @@ namespace TORLATIX.App.ValvaRia.VX
             this._inclinationMeasurement.StopAndDispose();
             this._inclinationMeasurement = null;
             // The panel is told the measurement ended so its display matches.
-            m_OSDPanel!.ExecutePanelFunction(ValvaRiaCOMM.PanelFunctions.Inclination_Measurement_End, null, null);
+            m_OSDPanel!.ExecutePanelFunction(ValvaRiaCOMM.PanelFunctions.InclinationStop, null, null);
             this.m_IsInclinationMeasuringStarted = false;
         }
 
@@ -537,17 +537,17 @@ namespace TORLATIX.App.ValvaRia.VX
                 return global::ValvaRia.VideoInterfaces.ReturnCodes.RC_COMMNotAvailable;
             if (!(this.CurrentInspection is SECINSP))
                 return global::ValvaRia.VideoInterfaces.ReturnCodes.RC_MissingDataDescription;
-            if (TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.IncTemp_Inclination).Value == LicResult.Licensed)
+            if (TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.Inclination).Value == LicResult.Licensed)
             {
                 // The direction flag is true for forward measurements and false for reverse.
-                _inclinationMeasurement = new LOGIC.Measurements.Measurement((SECINSP)this.CurrentInspection, "INC", type == ValvaRiaCOMM.PanelFunctions.Inclination_Measurement_Forward);
+                _inclinationMeasurement = new LOGIC.Measurements.Measurement((SECINSP)this.CurrentInspection, "INC", type == ValvaRiaCOMM.PanelFunctions.InclinationFWD);
                 _inclinationMeasurement.Interrupted += this.InclinationMeasurementInterrupted;
                 // If starting fails, the instance is disposed, the panel is reset to ended, and
                 // the started flag is not set.
                 if (!_inclinationMeasurement.Start())
                 {
                     _inclinationMeasurement.Dispose();
-                    m_OSDPanel!.ExecutePanelFunction(ValvaRiaCOMM.PanelFunctions.Inclination_Measurement_End, null, null);
+                    m_OSDPanel!.ExecutePanelFunction(ValvaRiaCOMM.PanelFunctions.InclinationStop, null, null);
                     return global::ValvaRia.VideoInterfaces.ReturnCodes.RC_notValidInCurrentState;
                 }
             }
@@ -578,17 +578,17 @@ namespace TORLATIX.App.ValvaRia.VX
                 return global::ValvaRia.VideoInterfaces.ReturnCodes.RC_COMMNotAvailable;
             if (!(this.CurrentInspection is SECINSP))
                 return global::ValvaRia.VideoInterfaces.ReturnCodes.RC_MissingDataDescription;
-            if (TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.IncTemp_Temperature).Value == LicResult.Licensed)
+            if (TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.Temperature).Value == LicResult.Licensed)
             {
                 // Called from the panel with the start function, the flag passed here is true.
-                _temperatureMeasurement = new LOGIC.Measurements.Measurement((SECINSP)this.CurrentInspection, "TEM", type == ValvaRiaCOMM.PanelFunctions.Temperature_Measurement_Start);
+                _temperatureMeasurement = new LOGIC.Measurements.Measurement((SECINSP)this.CurrentInspection, "TEM", type == ValvaRiaCOMM.PanelFunctions.TemperatureFWD);
                 _temperatureMeasurement.Interrupted += this.TemperatureMeasurementInterrupted;
                 // If starting fails, the panel is reset to ended and the started flag stays
                 // unchanged.
                 if (!_temperatureMeasurement.Start())
                 {
                     _temperatureMeasurement.Dispose();
-                    m_OSDPanel!.ExecutePanelFunction(ValvaRiaCOMM.PanelFunctions.Temperature_Measurement_End, null, null);
+                    m_OSDPanel!.ExecutePanelFunction(ValvaRiaCOMM.PanelFunctions.TemperatureStop, null, null);
                     return global::ValvaRia.VideoInterfaces.ReturnCodes.RC_notValidInCurrentState;
                 }
             }

@@ -92,7 +92,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 _temperatureMeasurement.StopAndDispose();
                 // The field is cleared so that a later start creates a new measurement.
                 _temperatureMeasurement = null;
-                m_OSDPanel.ExecutePanelFunction(WCCOM.PanelFunctions.PF_TemperatureStop);
+                m_OSDPanel.ExecutePanelFunction(WCCOM.PanelFunctions.TemperatureStop);
                 m_IsTemperatureMeasuringStarted = false;
             }
         }
@@ -137,22 +137,22 @@ namespace TORLATIX.App.ValvaRia.VX
             var textBuilder = new OsdTextBuilder(CurrentOsdOverlaySettingFile);
             switch (type)
             {
-                case WCCOM.MaskTypes.MT_ProjectHeader:
+                case WCCOM.MaskTypes.ProjectBar:
                     // Header masks need an active overlay config; when there is none, the user is
                     // told and an empty text is shown.
                     if (!OsdActiveConfigExists()) { ProgressNotification.ProgressSimple(this, 0, m_textNoActiveConfig); return ""; }
                     return textBuilder.GetProjectBarText(m_SubFolderNameForPictureAndVideo, CurrentMainObject, CurrentInspection);
-                case WCCOM.MaskTypes.MT_ObservationHeader:
+                case WCCOM.MaskTypes.SectionData:
                     if (!OsdActiveConfigExists()) { ProgressNotification.ProgressSimple(this, 0, m_textNoActiveConfig); return ""; }
                     return textBuilder.GetSectionText(m_SubFolderNameForPictureAndVideo, CurrentMainObject, CurrentInspection);
-                case WCCOM.MaskTypes.MT_CodeHeader:
+                case WCCOM.MaskTypes.Observation:
                     // Code and participant masks do not check the active config.
                     return textBuilder.GetObservationText(CurrentObservation, IsLateralForOSD);
-                case WCCOM.MaskTypes.MT_Client:
+                case WCCOM.MaskTypes.Client:
                     return OsdTextBuilder.GetParticipantText(CurrentInspection, "CLI");
-                case WCCOM.MaskTypes.MT_Contractor:
+                case WCCOM.MaskTypes.Contractor:
                     return OsdTextBuilder.GetParticipantText(CurrentInspection, "CON");
-                case WCCOM.MaskTypes.MT_Editor:
+                case WCCOM.MaskTypes.ProjectManager:
                     return OsdTextBuilder.GetParticipantText(CurrentInspection, "MAN");
                 default:
                     return "";

@@ -563,7 +563,7 @@ namespace TORLATIX.App.ValvaRia.VX
 			}
             var builder = new OsdTextBuilder(CurrentOsdOverlaySettingFile);
 			var text = builder.GetProjectBarText(m_SubFolderNameForPictureAndVideo, CurrentMainObject, CurrentInspection, secMaterialChange, secShapeChange, secDimChange);
-			Super.CurrentOSDPanel.COMMServer.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.isDrawText_VX, (int)ValvaRiaCOMM.MaskTypes.DefaultConfigLine, 0, 0, text);
+			Super.CurrentOSDPanel.COMMServer.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.isDrawText_VX, (int)ValvaRiaCOMM.MaskTypes.ProjectBar, 0, 0, text);
 		}
 
 
@@ -576,8 +576,8 @@ namespace TORLATIX.App.ValvaRia.VX
                 //OSD and no vcr -> software OSD selected and VCR not yet adjusted 
                 if (osd.vcr != null && osd.vcr.DeviceName == "----" && Super.OSDInUseIsSoftwareOSD()) return; 
                 
-                string textOsd = OSD_GetDBData(ValvaRiaCOMM.MaskTypes.VideoObservation);
-                osd.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.isDrawText_VX, (int)ValvaRiaCOMM.MaskTypes.VideoObservation, 0, 0, textOsd);
+                string textOsd = OSD_GetDBData(ValvaRiaCOMM.MaskTypes.Observation);
+                osd.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.isDrawText_VX, (int)ValvaRiaCOMM.MaskTypes.Observation, 0, 0, textOsd);
 			}
 			catch (Exception ex)
 			{
@@ -759,7 +759,7 @@ namespace TORLATIX.App.ValvaRia.VX
 		{
 			// The property is true only when the license check for the 3D pipe measurement module
 			// returns available.
-			get { return TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Net.Enums.Modules.PipeChecker3D).Value == Net.Enums.LicResult.available; }
+			get { return TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Net.Enums.Modules.Measurement3D).Value == Net.Enums.LicResult.Valid; }
 		}
 	}
 }

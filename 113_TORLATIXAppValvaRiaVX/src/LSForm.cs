@@ -246,7 +246,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // The 3D measurement singletons are built only once, on the first form with a full
             // license, and are reused by every later instance. Only the host panels are configured
             // again for each form.
-            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.ValvaRiaMapFunction3).Value == LicResult.FullLicense)
+            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.Measurement3D).Value == LicResult.Valid)
             {
                 if (GeoSensorWrapper.Instance == null)
                 {

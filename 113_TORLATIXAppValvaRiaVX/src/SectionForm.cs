@@ -198,7 +198,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // The 3D measurement singletons are set up once per process: if GeoSensorWrapper
             // already exists, the handlers and controls built by an earlier form are reused and
             // only the host panels are configured.
-            if (TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.Ext_3DMeasurement).Value == LicResult.OK)
+            if (TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.Measurement3D).Value == LicResult.OK)
             {
                 if (GeoSensorWrapper.Instance == null)
                 {
