@@ -881,7 +881,8 @@ namespace TORLATIX.Core
         DeleteObs = ObservationDeleted,
         UPDATE_NOT_ALLOWED_LOGIN_STATES = 2289,
         CloseAllProjects = ProjectClosed,
-        DataLoadRequest = 2290
+        DataLoadRequest = 2290,
+        ReLoadRequired = 2291
     }
 
      #endregion

@@ -233,7 +233,13 @@ namespace TORLATIX.Net.Enums
         DESIGNER = 9824,
         Unfolding = 9825,
         VXImageEditor = 9826,
-        LiveVideoAudioProgressPanel = 9827
+        LiveVideoAudioProgressPanel = 9827,
+        LIVEVIDEOINTERFACE = 9828,
+        WEBINTEGRATION = 9829,
+        WC_FUNCTION_VA = 9830,
+        Survey_OutsideInspect_Sections = 9831,
+        LateralSurvey = 9832,
+        Survey_OutsideInspect_Nodes = 9833
     }
 
     #endregion
