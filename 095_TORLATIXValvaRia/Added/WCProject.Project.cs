@@ -146,6 +146,12 @@ namespace TORLATIX.ValvaRia
             return lateral ? CurrentTemplateLateral.Id() : CurrentTemplateSection.Id();
         }
 
+        /// <summary>The name of the grid view that shows a kind of object (grid_s for sections, grid_n for nodes ...).</summary>
+        public string GetProgViewPkByType(Type objectType)
+        {
+            return TORLATIX.ValvaRia.Template.ReverseCompatibilityHelper.GetViews(v => v.Table == objectType.Name && v.Kind == "GRD").FirstOrDefault()?.View;
+        }
+
         /// <summary>
         /// The template with the project's own modifications and value lists applied (as the new
         /// project wizard reads it); null when the catalog has no such template.
