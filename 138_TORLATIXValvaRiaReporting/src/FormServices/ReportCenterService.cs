@@ -25,7 +25,7 @@ namespace TORLATIX.ValvaRia.Reporting.FormServices
     /// UI-free business logic extracted from ReportCenter for testability.
     /// Handles license checks, title formatting, filtering, naming, and merge logic.
     /// </summary>
-    internal class ReportCenterService
+    public class ReportCenterService
     {
         #region Variables
 

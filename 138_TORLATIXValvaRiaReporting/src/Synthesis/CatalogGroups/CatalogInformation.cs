@@ -147,7 +147,7 @@ namespace TORLATIX.ValvaRia.Reporting.Synthesis.CatalogGroups
 
         #region Fields
         readonly CatalogHelper m_catalogHelper;
-        readonly Catalog m_catalog;
+        readonly Standards.Catalog m_catalog;
         #endregion
     }
 }
