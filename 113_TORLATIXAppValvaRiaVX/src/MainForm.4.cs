@@ -213,7 +213,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // only if it was live.
             var grabberState = Super.MainVideoContainer.GetVCRState();
 
-            if ((grabberState & enmGrabberStates.Grab_Processing) == enmGrabberStates.Grab_Processing)
+            if ((grabberState & global::ValvaRia.VideoInterfaces.enmGrabberStates.Grab_Processing) == global::ValvaRia.VideoInterfaces.enmGrabberStates.Grab_Processing)
             {
                 if (VXMessageBox.Show(Translation.Msg("TORLATIX.App.ValvaRia.VX.MainForm", "ValvaRiaUnfolding_AskStopRecording", "Video recording is running. Do you want to stop it?"), "ValvaRia VX", 
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
@@ -294,7 +294,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     FormBase.RefreshDataGridsOnCurrentForm();
                     ((IObservationObjectModel)FormBase.ActiveForm?.Model).GetObservations();
 
-                    if (liveVideoNecessary && ((grabberState & enmGrabberStates.Grab_Live) == enmGrabberStates.Grab_Live))
+                    if (liveVideoNecessary && ((grabberState & global::ValvaRia.VideoInterfaces.enmGrabberStates.Grab_Live) == global::ValvaRia.VideoInterfaces.enmGrabberStates.Grab_Live))
                     {
                         Super.MainVideoContainer.ShowLiveVideo();
                     }
