@@ -37,6 +37,9 @@ namespace TORLATIX.Data
             Encrypted = source.Encrypted;
             Options = source.Options;
             ReadOnly = source.ReadOnly;
+            AsSYSDBA = source.AsSYSDBA;
+            MultiDB = source.MultiDB;
+            ATTACHFile = source.ATTACHFile;
         }
 
         /// <summary>A copy of <paramref name="source"/> naming another database on the same server or folder; a null name keeps the source's.</summary>
@@ -71,6 +74,30 @@ namespace TORLATIX.Data
         public bool Encrypted { get; set; }
         public string Options { get; set; }
         public bool ReadOnly { get; set; }
+
+        /// <summary>Sign in with the administrator role (an Oracle SYSDBA login).</summary>
+        public bool AsSYSDBA { get; set; }
+        /// <summary>The server holds several databases of the program (a database is chosen on it).</summary>
+        public bool MultiDB { get; set; }
+        /// <summary>The database file is attached to the server when connecting.</summary>
+        public bool ATTACHFile { get; set; }
+
+        // What the server reported at the last connection check (DataConnector.Provider.CheckConnection).
+        public string ServerVersion { get; set; }
+        public string ServerDataFolder { get; set; }
+        public string Workstation { get; set; }
+        public Exception ServerError { get; set; }
+
+        /// <summary>Forgets every value, as a new info.</summary>
+        public void Clear()
+        {
+            DatabaseType = DatabaseType.Unknown;
+            ServerOrPath = Service = DatabaseName = UserName = Password = Options = null;
+            Authentication = AuthenticationType.None;
+            Encrypted = ReadOnly = AsSYSDBA = MultiDB = ATTACHFile = false;
+            ServerVersion = ServerDataFolder = Workstation = null;
+            ServerError = null;
+        }
 
         public bool IntegratedSecurity
         {
@@ -200,6 +227,24 @@ namespace TORLATIX.Data
     /// <summary>Display names of the database engines.</summary>
     public static partial class Data
     {
+        /// <summary>Name, file location and version of this assembly, in that order.</summary>
+        public static string[] AssemblyInfo
+        {
+            get
+            {
+                var assembly = System.Reflection.Assembly.GetExecutingAssembly();
+                return new[] { assembly.GetName().Name, assembly.Location, assembly.GetName().Version.ToString() };
+            }
+        }
+
+        /// <summary>Reports an error of <paramref name="function"/>.<paramref name="method"/> to the trace and gives it as an exception (the caller may throw it).</summary>
+        public static Exception GenerateError(string function, string method, int code, Exception e)
+        {
+            var error = new Exception(function + "." + method + " #" + code + ": " + (e != null ? e.Message : ""), e);
+            System.Diagnostics.Trace.TraceError(error.Message);
+            return error;
+        }
+
         /// <summary>The engine named by a stored or displayed text; Unknown when none matches.</summary>
         public static DatabaseType GetTypeByDbTypeDisplay(string text)
         {

@@ -21,7 +21,8 @@ namespace TORLATIX.Data
         private static readonly ConcurrentDictionary<string, MetadataWorkspace> s_workspaces = new ConcurrentDictionary<string, MetadataWorkspace>();
 
         private readonly ConnectionInfo m_information;
-        private readonly DataConnector m_connector;
+        /// <summary>The plain connector under an entity connector; null for a plain one.</summary>
+        protected readonly DataConnector m_connector;
         private readonly string m_metaResourceName;
         private DbConnection m_connection;
         private bool m_ownsConnection = true;

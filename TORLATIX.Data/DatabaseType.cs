@@ -22,9 +22,11 @@ namespace TORLATIX.Data
         /// <summary>The Pervasive (PSQL) engine and an Esri geodatabase, sources of the data exchange imports.</summary>
         Pervasive = 11,
         Esri = 12,
+        /// <summary>A database behind a web service (the login dialog's web service choice); no engine of its own here.</summary>
+        MicrosoftWEBService = 13,
 
         // aliases used by the callers
-        None = Unknown, NONE = Unknown, UNKNOWN = Unknown,
+        None = Unknown, NONE = Unknown, UNKNOWN = Unknown, Empty = Unknown, MicrosoftSQLCompact = SqlCe,
         SQLITE = SQLite, Sqlite = SQLite, SqLite = SQLite, SQLITE3 = SQLite, SQLLITE = SQLite, LocalSQLite = SQLite, dbSQLite = SQLite, IsSQLite = SQLite,
         SQLCE = SqlCe, MS_SQL_Compact = SqlCe, SqlCE = SqlCe, SQLCe = SqlCe, MsSqlCe = SqlCe, SqlCe40 = SqlCe, SQLCe40 = SqlCe, SqlCE_4 = SqlCe, SQLCE3 = SqlCe, SqlServerCe = SqlCe, SQLServerCE = SqlCe, SQLSERVERCE = SqlCe, SqlCe35 = SqlCe, SQLCE35 = SqlCe, MSCE = SqlCe, IsSqlCe = SqlCe, sqlce = SqlCe,
         SqlServer = MSSQL, SQLServer = MSSQL, MSSql2000 = MSSQL, MS_SQL_Server = MSSQL, MsSql = MSSQL, MSSql = MSSQL, MsSQL = MSSQL, Mssql = MSSQL, MicrosoftSqlServer = MSSQL, MicrosoftSQLServer = MSSQL, SqlClient = MSSQL, MsSqlServer = MSSQL, MSSQLSERVER = MSSQL, MSSQLServer2012 = MSSQL, SqlServer2000 = MSSQL, SqlServer2005 = MSSQL, SqlServer2012 = MSSQL, SqlServer2014 = MSSQL, MsSQLExpress = MSSQL,
