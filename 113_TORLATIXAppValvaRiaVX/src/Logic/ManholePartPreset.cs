@@ -97,7 +97,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                 NOP_Size2  = dim,
                 NOP_Height = dim,
 
-                NOP_Shape  = ((int)ManholeShapeTypes.Square).ToString(),
+                NOP_Shape  = ((int)TORLATIX.ValvaRia.Core3d.Infrastructure.ShapeType.Square).ToString(),
             };
             // Shape fields are filled in before these calls, so the derived shape and the
             // validation both see the square shape code and the 4/4/4 dimensions.

@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Linq;
+using TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model;
 using TORLATIX.Core;
 using TORLATIX.Core.Logs;

@@ -628,8 +628,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
             VxFilterExportQueries vxFilterExportQueries = exportQueries as VxFilterExportQueries;
             PrepareVxFilterExportQueries(ref vxFilterExportQueries, config);
 
-            vxFilterExportQueries.SectionQuery.AppendQuery(x => x.Where(s => s.SECINSPs.Any(i => i.OBJ_TYPE == config.MainObjectType)));
-            vxFilterExportQueries.LateralQuery.AppendQuery(x => x.Where(l => l.SECINSPs.Any(i => i.OBJ_TYPE == config.MainObjectType)));
+            vxFilterExportQueries.SectionQuery.AppendQuery(x => x.Where(s => s.SECINSP.Any(i => i.OBJ_TYPE == config.MainObjectType)));
+            vxFilterExportQueries.LateralQuery.AppendQuery(x => x.Where(l => l.SECINSP.Any(i => i.OBJ_TYPE == config.MainObjectType)));
 
             List<Guid> objectIds = new List<Guid>();
             objectIds.AddRange(vxFilterExportQueries.SectionQuery.ExecuteKeyQuery());

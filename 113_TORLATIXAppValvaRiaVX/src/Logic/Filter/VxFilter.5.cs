@@ -30,7 +30,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                 var customQuery = VxFilterCustomQueryProvider.GetFilterCustomQueryByName<T>(entity, rootTable, queryDef, this.ActiveTabQuickFilterOption);
                 if (customQuery != null && VerifyCompatibility(rootTable, customQuery.Type))
                 {
-                    return new VxFilterQuery<T>(customQuery.Query, "");
+                    return new VxFilterQuery<T>((IQueryable<T>)customQuery.Query, "");
                 }
             }
 

@@ -57,7 +57,7 @@ using WCProject = TORLATIX.ValvaRia.WCProject;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
 {
-    public class MQHandler : IMQHandler, IDisposable
+    public class MQHandler : IMQHandler, TORLATIX.ValvaRia.DataExchange.MQMessaging.IMQHandler, IDisposable
     {
         private const  string CLASS_NAME                     = "TORLATIX.App.ValvaRia.VX.MQHandler";
         private static readonly MQHandler m_instance         = new MQHandler();
@@ -2132,6 +2132,12 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
             xmlMessage.Write(string.Join("||", visibleRows.Keys));
             xmlMessage.WriteEndTag("Keys");
             Publish(projectId.ToString(), "VISIBLE_ROW_KEYS", "VISIBLE_ROW_KEYS", xmlMessage.ToString());
+        }
+
+        // the data exchange's handler interface names Core's copy of the visible row keys
+        void TORLATIX.ValvaRia.DataExchange.MQMessaging.IMQHandler.SendVisibleRowKeys(string projectId, TORLATIX.Core.Helpers.VisibleRowKeys visibleRows)
+        {
+            SendVisibleRowKeys(projectId, new VisibleRowKeys { Keys = visibleRows.Keys, IsFilterActive = visibleRows.IsFilterActive, ActiveTab = visibleRows.ActiveTab });
         }
 
         #region Properties
