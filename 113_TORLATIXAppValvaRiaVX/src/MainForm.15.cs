@@ -28,7 +28,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // Only runs while the section view is the active MDI child, so the selection read
             // below belongs to the window the user is looking at.
             if (ActiveMdiChild != TORLATIX.ValvaRia.WCProject.CurrentProject.SectionForm) return;
-            TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section.SectionForm sectionForm = (TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section.SectionForm)TORLATIX.ValvaRia.WCProject.CurrentProject.SectionForm;
+            TORLATIX.App.ValvaRia.VX.SectionForm sectionForm = (TORLATIX.App.ValvaRia.VX.SectionForm)TORLATIX.ValvaRia.WCProject.CurrentProject.SectionForm;
             if (sectionForm is null) return;
             List<Guid> iNS_PKs = new List<Guid>();
 
