@@ -214,7 +214,7 @@ namespace TORLATIX.ValvaRia.LOGIC.ObjectAutoNaming
                 // apply only when it is unknown.
                 var maxLenAsset = context.GetPropertyMaxLength(typeof(NODE), "OBJ_AssetNumber") ?? AssetMaxLength;
                 var maxLenKey = context.GetPropertyMaxLength(typeof(NODE), "OBJ_Key") ?? KeyMaxLength;
-                nodeAutonamingResults = nodeAutonamingResults.Select(r => new { r.Parameters, Result = GetTruncatedResult(r.Result, regenerateContext, SewerItemType.NODE, maxLenKey, maxLenAsset) });
+                nodeAutonamingResults = nodeAutonamingResults.Select(r => new { r.Parameters, Result = GetTruncatedResult(r.Result, regenerateContext, SewerItemType.Node, maxLenKey, maxLenAsset) });
             }
 
             // Nodes whose key and asset number are already current are dropped, so nothing is
@@ -495,7 +495,7 @@ namespace TORLATIX.ValvaRia.LOGIC.ObjectAutoNaming
                 {
                     var maxLenAsset = context.GetPropertyMaxLength(typeof(SECTION), "OBJ_AssetNumber") ?? AssetMaxLength;
                     var maxLenKey = context.GetPropertyMaxLength(typeof(SECTION), "OBJ_Key") ?? KeyMaxLength;
-                    sections = sections.Select(r => new { r.Parameters, Result = GetTruncatedResult(r.Result, regenerateContext, r.Parameters.IsLateral? SewerItemType.LATERAL: SewerItemType.SECTION, maxLenKey, maxLenAsset) });
+                    sections = sections.Select(r => new { r.Parameters, Result = GetTruncatedResult(r.Result, regenerateContext, r.Parameters.IsLateral? SewerItemType.Lateral: SewerItemType.Section, maxLenKey, maxLenAsset) });
                 }
 
                 var sectionAutonamingResultsDict = sections.ToDictionary(t => t.Parameters.SectionPk, t => new { t.Parameters, t.Result });
