@@ -605,10 +605,10 @@ namespace TORLATIX.App.ValvaRia.VX
         {
             // Background validation starts only when both the validator module and the automated
             // validation module have full licenses.
-            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.ValvaRiaVX_ValidatorModule).Value ==
-                LicResult.FullLicense &&
-                ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.AutomatedValidation).Value ==
-                LicResult.FullLicense)
+            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.WCValidator).Value ==
+                LicResult.Valid &&
+                ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.WC_FUNCTION_VA).Value ==
+                LicResult.Valid)
             {
                 ValidationHelper.RefreshValidationQueue(Grid.Rows);
                 ValidationHelper.StartBackgroundValidation();

@@ -496,13 +496,13 @@ namespace TORLATIX.App.ValvaRia.VX
             string validatorSettingKey = GetValidatorSettingKey();
 
             // Save validation settings
-            TORLATIXCommon.Application.Configuration.Set("[Validator]", validatorSettingKey, TORLATIX.Core.ConfigControl.Set, validationFileName);
+            TORLATIXCommon.Application.Configuration.Set("[Validator]", validatorSettingKey, TORLATIX.Core.ConfigControl.Save, validationFileName);
 
             // Background validation is refreshed and restarted only when both the
-            // Background_Validator and the Validator modules are licensed.
-            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.Background_Validator).Value == LicResult.Available)
+            // automatic validation (WC_FUNCTION_VA) and the validator modules are licensed.
+            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.WC_FUNCTION_VA).Value == LicResult.Valid)
             {
-                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.Validator).Value == LicResult.Available)
+                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.WCValidator).Value == LicResult.Valid)
                 {
                     ValidationHelper.RefreshValidationQueueOnAllTabs();
                     ValidationHelper.StartBackgroundValidation();

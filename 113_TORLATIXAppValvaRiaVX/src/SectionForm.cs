@@ -1169,8 +1169,8 @@ namespace TORLATIX.App.ValvaRia.VX
         public override void RefreshObjectsGrid()
         {
             // The validation queue is refreshed only when both validation modules are licensed.
-            if (TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.ValidationQueueResetPerProject).Value == LicResult.OK &&
-                TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.Ext_Validation).Value == LicResult.OK)
+            if (TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.WC_FUNCTION_VA).Value == LicResult.OK &&
+                TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.WCValidator).Value == LicResult.OK)
             {
                 TORLATIX.App.ValvaRia.VX.Helpers.ValidationHelper.RefreshValidationQueue(Grid.Rows);
                 TORLATIX.App.ValvaRia.VX.Helpers.ValidationHelper.StartBackgroundValidation();
