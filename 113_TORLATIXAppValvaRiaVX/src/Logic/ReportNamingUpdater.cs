@@ -84,5 +84,52 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 
             context.SaveChanges(false);
         }
+
+        // "DownstreamMH UpstreamMH Date" + counter: the section's end nodes (from node upstream,
+        // to node downstream) and the combined date and counter of UpdateReportNumberWithDate
+        private void UpdateReportNumberWithManholesAndDate(WCUSEREntities context, Guid[]? sectionIds, DateTime dateTime)
+        {
+            UpdateReportNumberWithManholes(context, sectionIds, (down, up, insp, counter) =>
+                down + " " + up + " " + dateTime.ToString("ddMMyy", System.Globalization.CultureInfo.InvariantCulture) + counter.ToString("#00"));
+        }
+
+        // "DownstreamMH UpstreamMH Inspection Date" + counter: as above with the inspection's own
+        // start date; an inspection without a date keeps its number
+        private void UpdateReportNumberWithManholesAndInspectionDate(WCUSEREntities context, Guid[]? sectionIds)
+        {
+            UpdateReportNumberWithManholes(context, sectionIds, (down, up, insp, counter) => insp.INS_StartDate.HasValue
+                ? down + " " + up + " " + insp.INS_StartDate.Value.ToString("ddMMyy", System.Globalization.CultureInfo.InvariantCulture) + counter.ToString("#00")
+                : insp.INS_RapportNumber);
+        }
+
+        // "Upstream manhole" with the inspection's sort order
+        private void UpdateReportNumberWithUpstreamManhole(WCUSEREntities context, Guid[]? sectionIds)
+        {
+            UpdateReportNumberWithManholes(context, sectionIds, (down, up, insp, counter) => up + " " + insp.INS_SortOrder);
+        }
+
+        private void UpdateReportNumberWithManholes(WCUSEREntities context, Guid[]? sectionIds, Func<string, string, SECINSP, int, string> reportNumber)
+        {
+            var query = context.SECINSP
+                .Join(context.SECTION, secinsp => secinsp.INS_Section_FK, section => section.OBJ_PK, (secinsp, section) => new { secinsp, section })
+                .Where(i => i.secinsp.INS_Deleted == null && i.section.OBJ_Deleted == null);
+            if (sectionIds != null)
+            {
+                query = query.Where(i => sectionIds.Contains(i.secinsp.INS_Section_FK));
+            }
+            var rows = query.OrderByDescending(i => i.section.OBJ_Type).ThenBy(i => i.section.OBJ_SortOrder).ThenBy(i => i.secinsp.INS_SortOrder).ToList();
+            var nodeIds = rows.SelectMany(i => new[] { i.section.OBJ_FromNode_REF, i.section.OBJ_ToNode_REF }).Where(id => id.HasValue).Select(id => id.Value).Distinct().ToList();
+            var nodeKeys = context.NODE.Where(n => nodeIds.Contains(n.OBJ_PK)).ToDictionary(n => n.OBJ_PK, n => n.OBJ_Key);
+            string Key(Guid? id) => id.HasValue && nodeKeys.TryGetValue(id.Value, out var key) ? key : string.Empty;
+
+            int counter = 1;
+            foreach (var row in rows)
+            {
+                row.secinsp.INS_RapportNumber = reportNumber(Key(row.section.OBJ_ToNode_REF), Key(row.section.OBJ_FromNode_REF), row.secinsp, counter);
+                counter++;
+            }
+
+            context.SaveChanges(false);
+        }
     }
 }

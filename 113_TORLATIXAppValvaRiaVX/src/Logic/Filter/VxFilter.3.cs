@@ -723,7 +723,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
             {
                 // Filter for another table, might use relations
                 // Check if all tables exist, if not, the root table is used
-                if (tables.All(toCheck => m_Tables.Contains(toCheck, Tuple.Create<Func<VXFilterTable, string>, Func<VXFilterTable, string>>(x => x.Name, y => y.Name))))
+                if (tables.All(toCheck => m_Tables.Any(x => x.Name == toCheck.Name)))
                 {
                     List<VXFilterRelation> relations = null;
                     foreach (VXFilterTableBasic table in tables)

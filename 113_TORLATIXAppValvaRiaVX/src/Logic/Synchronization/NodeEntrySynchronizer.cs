@@ -241,7 +241,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Synchronization
 					case "OBJ_FromNode_REF":
 						if (!isInlet)
 						{
-							sectionParameters.FromNodeKey = observationChangedData.Observation.NODINSP.NODE.OBJ_Key;
+							sectionParameters.FromNodeKey = ((NODOBS)observationChangedData.Observation).NODINSP.NODE.OBJ_Key;
 						}
 						else if (nodeEntryValues.TryGetValue("NOE_FlowFrom", out var flowFromNode))
 						{
@@ -260,7 +260,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Synchronization
 					case "OBJ_ToNode_REF":
 						if (isInlet)
 						{
-							sectionParameters.ToNodeKey = observationChangedData.Observation.NODINSP.NODE.OBJ_Key;
+							sectionParameters.ToNodeKey = ((NODOBS)observationChangedData.Observation).NODINSP.NODE.OBJ_Key;
 						}
 						else if (nodeEntryValues.TryGetValue("NOE_FlowFrom", out var flowToNode))
 						{
@@ -416,14 +416,14 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Synchronization
 			var result = -1;
 			WCTemplate template = XmlTemplates.GetWCTemplate(inspection.INS_Template_REF.Value);
 
-			TemplateView templateView = template.GetViewbyName("detail_n_inspection");
+			TemplateView templateView = template.Views.FirstOrDefault(v => v.Name == "detail_n_inspection");
 
 			TemplateColumn tplCol = templateView?.Columns.FirstOrDefault(m => ((global::ValvaRia.Core.Models.Conditions.BoundProperty)m.BoundProperty).
 				PropertyName.Equals("INS_AxialRef", StringComparison.OrdinalIgnoreCase));
 
 			if (tplCol != null && !string.IsNullOrEmpty(tplCol.ValueListName))
 			{
-				TemplateValueList templateValueList = template.GetValueListbyName(tplCol.ValueListName);
+				TemplateValueList templateValueList = template.ValueLists.FirstOrDefault(v => v.Name == tplCol.ValueListName);
 				if (templateValueList != null)
 				{
 					TemplateValueListItem tag = templateValueList.Items.FirstOrDefault(t => t.Key == inspection.INS_AxialRef); // ".Equals()" doesnt work on doubles
@@ -439,7 +439,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Synchronization
 
 		private NODENTRY GetNodeEntry(WCUSEREntities userDbContext, NodeModel nodeModel, ObservationChangedData observationChangedData, string noeType)
 		{
-			var obs = observationChangedData.Observation;
+			var obs = (NODOBS)observationChangedData.Observation;
 			var node = obs.NODINSP.NODE;
 
 			// list of all node entries of the same type
