@@ -60,5 +60,8 @@ namespace TORLATIX.ValvaRia
     /// </summary>
     void RefreshObjectsGrid();
 
+    /// <summary>Reloads every grid of the window (the project view's job list calls it after a job is deleted).</summary>
+    void RefreshDataGrids();
+
   }
 }

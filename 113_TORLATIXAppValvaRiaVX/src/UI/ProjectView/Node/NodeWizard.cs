@@ -545,7 +545,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
             Text = Translation.Txt(CLASS_NAME, "NodeWizardTitle", "ValvaRia VX Node Wizard");
             deleteToolStripMenuItem.Text = Translation.Txt(CLASS_NAME, "DeleteMenuItem", "Delete");
 
-            ToolTipManager toolTipManager = new ToolTipManager();
+            TORLATIX.Net.UI.ToolTipManager toolTipManager = new TORLATIX.Net.UI.ToolTipManager();
             toolTipManager.Set(buttonShowHiddenWindows, Translation.Txt(CLASS_NAME, "ShowHiddenWindows", "Show Hidden Windows"));
         }
 

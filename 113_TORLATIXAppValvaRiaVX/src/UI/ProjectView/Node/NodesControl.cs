@@ -12,6 +12,7 @@ using TORLATIX.App.ValvaRia.VX.Helpers;
 using TORLATIX.App.ValvaRia.VX.LOGIC;
 using TORLATIX.App.ValvaRia.VX.LOGIC.CopyObject;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Filter;
+using TORLATIX.ValvaRia.Data.EFModelCreation;
 using TORLATIX.App.ValvaRia.VX.LOGIC.GroupBy;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Interfaces;
@@ -941,7 +942,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
             bool connectedFiltersAreActive = isFilterActive || (connectedFilterQueries != null && connectedFilterQueries.Count() > 0);
             objectList.UpdateFilterInfo(
                 isFilterActive ? filterQuery.GetDescription(_model.Template) : null
-                , connectedFilterQueries.GetConnectedFiltersDescription()
+                , VXFilterExtensions.GetConnectedFiltersDescription(connectedFilterQueries)
                 , LayoutProfile.Current?.Font
                 , UISettings.Current.GeneralColors_ActiveFilterInformation);
 

@@ -906,7 +906,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Observations
                     {
                         SECTION section = context.SECTION.FirstOrDefault(sec =>
                             sec.OBJ_PK == lateralDialog.NewlyCreatedLateral.OBJ_Section_REF && sec.OBJ_Deleted == null);
-                        VideoRecording.ProceedCreateNewLateral(section, lateralDialog.NewlyCreatedLateral);
+                        VX.VideoRecording.ProceedCreateNewLateral(section, lateralDialog.NewlyCreatedLateral);
                         ShowEditFormForNewLateral(lateralDialog.NewlyCreatedLateral);
                     }
                 });

@@ -948,7 +948,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
 
             GridSelectionHelper.SelectSection(refToMain.Value, inspectionId, observationId);
 
-            if (VideoRecording.ProceedSwitchToMainSection(refToMain.Value))
+            if (VX.VideoRecording.ProceedSwitchToMainSection(refToMain.Value))
             {
                 Super.MainVideoContainer.Record();
             }
@@ -1001,7 +1001,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
 
             objectList.UpdateFilterInfo(
               isFilterActive ? filterQuery.GetDescription(_model.Template) : null,
-              connectedFilterQueries.GetConnectedFiltersDescription(),
+              VXFilterExtensions.GetConnectedFiltersDescription(connectedFilterQueries),
               LayoutProfile.Current?.Font,
               UISettings.Current.GeneralColors_ActiveFilterInformation);
 
