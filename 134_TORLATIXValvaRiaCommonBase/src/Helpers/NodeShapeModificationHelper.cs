@@ -1,7 +1,5 @@
-using TORLATIX.ValvaRia.MQ.Templates.SubMission;
 using TORLATIX.ValvaRia.MQData;
 using System.Collections.Generic;
-using ValvaRiaDataClasses.Model;
 
 namespace TORLATIX.ValvaRia.CommonBase.Helpers
 {
