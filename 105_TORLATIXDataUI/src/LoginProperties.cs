@@ -561,7 +561,7 @@ namespace TORLATIX.Data.UI
         {
             // Only SQL Server has a browsable server list. Every other type gets an empty list,
             // never null.
-            if (dbType == DatabaseType.MicrosoftSQLServer) return TORLATIX.Data.MSSQL.ServerBrowser.BrowseServers();
+            if (dbType == DatabaseType.MicrosoftSQLServer) return TORLATIX.Data.MSSQL.ServerBrowser.BrowseServers().ConvertAll(server => new Core.AdvancedItem(server, server));
             return new System.Collections.Generic.List<Core.AdvancedItem>();
         }
         #endregion
