@@ -735,9 +735,9 @@ namespace TORLATIX.App.ValvaRia.VX
                 // Rehab grouping for a single row is refreshed only when custom grouping is on and
                 // it includes network rehab grouping; a null CustomGroupBy counts as no rehab
                 // grouping.
-                if (CustomGroupBy?.HasRehabGrouping(SewerItemType.Network) ?? false)
+                if (CustomGroupBy?.HasRehabGrouping(SewerItemType.Node) ?? false)
                 {
-                    nodesControl.RefreshRehabGroupingForRow(nodeId, SewerItemType.Network);
+                    nodesControl.RefreshRehabGroupingForRow(nodeId, SewerItemType.Node);
                 }
             }
         }
@@ -752,7 +752,7 @@ namespace TORLATIX.App.ValvaRia.VX
         }
         public override void ToggleCustomGrouping(bool enabled)
         {
-            nodesControl.ToggleCustomGrouping(enabled, CustomGroupBy,SewerItemType.Network);
+            nodesControl.ToggleCustomGrouping(enabled, CustomGroupBy,SewerItemType.Node);
         }
 
         public override bool IsCustomGroupingEnabled()
@@ -1158,14 +1158,14 @@ namespace TORLATIX.App.ValvaRia.VX
                 var filter = (VxFilter)VxFilterProvider.VxFilter;
                 // Only related filters that include connected objects and whose tab filter is
                 // active are passed on; a null list from GetRelatedFilters stays null.
-                var nodeLinkedFilters = filter.GetRelatedFilters(SewerItemType.Network)
+                var nodeLinkedFilters = filter.GetRelatedFilters(SewerItemType.Node)
                    ?.Where(f => f?.IncludeConnected == true && filter.IsTabFilterActive(f.FilterType));
 
                 nodesControl.UpdateFilterInfo(VxFilterProvider.VxFilter.NodeActiveFilter, nodeLinkedFilters, VxFilterProvider.VxFilter.IsNodeFilterActive);
 
                 // When the filter leaves no nodes, the documents panel is cleared and refilled
                 // with the selected job's documents instead of a node's.
-                this.Model.GetNodesAsync<NodeRowModel>(nodesControl.MultiSelectionGridCache, withSelecting: true).ContinueWith((ancestor) =>
+                this.Model.GetNodesAsync<NodeRowModel>(nodesControl.MultiSelectionGridCache).ContinueWith((ancestor) =>
                 {
                     if(Model.Nodes.Count == 0)
                     {

@@ -53,10 +53,10 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS
         static ClockRange()
         {
             _clockStyleAllowedPositions = new Dictionary<ClockDisplayType, int[]>();
-            _clockStyleAllowedPositions.Add(ClockDisplayType.Whole, new[]{ 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12 });
-            _clockStyleAllowedPositions.Add(ClockDisplayType.North, new[]{ 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12 });
-            _clockStyleAllowedPositions.Add(ClockDisplayType.East, new[]{ 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12 });
-            _clockStyleAllowedPositions.Add(ClockDisplayType.South, new[]{ 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12 });
+            _clockStyleAllowedPositions.Add(ClockDisplayType.Unknown, new[]{ 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12 });
+            _clockStyleAllowedPositions.Add(ClockDisplayType.Text, new[]{ 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12 });
+            _clockStyleAllowedPositions.Add(ClockDisplayType.Graphical, new[]{ 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12 });
+            _clockStyleAllowedPositions.Add(ClockDisplayType.Slider, new[]{ 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12 });
             _clockStyleAllowedPositions.Add(ClockDisplayType.Cardinal, new[] { 3, 6, 9, 12 });
             _clockStyleAllowedPositions.Add(ClockDisplayType.Lower, new[]{ 3, 4, 5, 6, 7, 8, 9 });
             // Order matters. IndexOf on these arrays defines the start-before-end rule, so the

@@ -191,7 +191,7 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS {
 
         WCUSEREntities UserDbContext => m_ObsDialog.UserDbContext;
 
-        private readonly ILogger _logger = Logger.Get<Obs1>(VXComponent.OBS_CONTROLS);
+        private readonly ILogger _logger = Logger.Get<Obs1>(VXComponent.Observation);
 
         private bool m_checkContDefectChange = true;
 
@@ -517,16 +517,16 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS {
                         var clockRange = new ClockRange(nodeControlSystem);
                         clockRange.HasMark_12_12 = (catalogEntry.Clock1 != null && catalogEntry.Clock2 != null);
                         clockRange.NextPreviousControl = ParamControl_KeyDown;                     
-                        var paramControlEH = new ParamControlEventHandlers(clockRange);
-                        paramControlEH.TextChanged = ParamControlText_TextChanged;
+                        var clockControlEH = new ParamControlEventHandlers(clockRange);
+                        clockControlEH.TextChanged = ParamControlText_TextChanged;
                         // Assumes Clock1 is set whenever a clock column exists; a catalog with
                         // only CLK2 throws here.
-                        paramControlEH = ModifyParamControl(paramControlEH, catalogEntry.Clock1.Mandatory, clockVisible, currentY, tabIndex, false, paramControlEH.ParamControl.Width);
+                        clockControlEH = ModifyParamControl(clockControlEH, catalogEntry.Clock1.Mandatory, clockVisible, currentY, tabIndex, false, clockControlEH.ParamControl.Width);
 
                         var storedFieldGraphicClock1 = new StoredFieldGraphicClock();
                         storedFieldGraphicClock1.CatalogParam = catalogEntry.Clock1;
                         storedFieldGraphicClock1.GuiControl = clockRange;
-                        AddStoredField(storedFieldGraphicClock1, paramControlEH);
+                        AddStoredField(storedFieldGraphicClock1, clockControlEH);
 
                         if (catalogEntry.Clock2 != null) {
                             var storedFieldGraphicClock2 = new StoredFieldGraphicClock();
@@ -534,7 +534,7 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS {
                             storedFieldGraphicClock2.GuiControl = clockRange;
                             AddStoredField(storedFieldGraphicClock2, null); // add only Catalog Param (and not Control)
                         }
-                        currentY += (paramControlEH.ParamControl.Height + paddingY);
+                        currentY += (clockControlEH.ParamControl.Height + paddingY);
                         clockAdded = true;
                     }
                     continue;
@@ -2732,7 +2732,7 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS {
 
                 // Logic to find stored field that has ParamTypeFlag.JointAngle or ParamTypeFlag.BendAngle
                 var angleStoredField = m_storedFields.FirstOrDefault(t => t.CatalogParam != null && ((t.CatalogParam.TypeFlags & (long)ParamTypeFlag.JointAngle) == (long)ParamTypeFlag.JointAngle))
-                                        ?? m_storedFields.FirstOrDefault(t => t.CatalogParam != null && ((t.CatalogParam.TypeFlags & (long)ParamTypeFlag.BendAngle) == (long)ParamTypeFlag.BendAngle));
+                                        ?? m_storedFields.FirstOrDefault(t => t.CatalogParam != null && ((t.CatalogParam.TypeFlags & (long)ParamTypeFlag.PA_BendAngle) == (long)ParamTypeFlag.PA_BendAngle));
 
                 if (angleStoredField != null) {
                     decimal? angle = angleStoredField.GetValueDecimal;

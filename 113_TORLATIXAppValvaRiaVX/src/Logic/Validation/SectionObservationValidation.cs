@@ -248,7 +248,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Validation
             string code = secObs.OBS_OpCode.Trim().ToUpperInvariant();
 
             // Start codes come from the catalog's Start flag rather than a fixed list.
-            List<string> startCodes = catHelper.OpCodesPerCodeTypeFlag[CodeTypeFlag.Start].Select(c => c.Code).ToList();
+            List<string> startCodes = catHelper.OpCodesPerCodeTypeFlag[CodeTypeFlag.InspectionStartType].Select(c => c.Code).ToList();
             string waterLevelCodePrefix = "WL";
 
             bool isStartCode = startCodes.Contains(code);
