@@ -27,12 +27,9 @@ using TORLATIX.ValvaRia.Reporting.Base.Reports;
 using TORLATIX.ValvaRia.Reporting.FormServices;
 using TORLATIX.ValvaRia.Standards;
 using Infragistics.Win.UltraWinGrid;
-using Template.UI.Interfaces;
-using Template.Tools.DependencyInjection;
 using TORLATIX.ValvaRia.CommonBase;
 using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;
-using Socket = TORLATIX.ValvaRia.Data.Socket.Socket;
 using TORLATIX.ValvaRia.Database;
 namespace TORLATIX.ValvaRia.Reporting.UI
 {

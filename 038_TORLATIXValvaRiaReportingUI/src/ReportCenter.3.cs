@@ -6,16 +6,12 @@ using Infragistics.Win.UltraWinTree;
 using TORLATIX.ValvaRia.Reporting.Base.PrintSettingsOptions;
 using TORLATIX.ValvaRia.Reporting.Base.Helpers;
 using TORLATIX.ValvaRia.Data;
-using static TORLATIX.ValvaRia.Database.ContentDB.InChargeDB;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win;
 using System.Drawing.Drawing2D;
 using Infragistics.Documents.Report.Document;
-using DBinfo = TORLATIX.ValvaRia.Database.ValvaRiaDB.v2026_1.DatabaseConnectionParameter;
-using DBcurrObj = TORLATIX.ValvaRia.Database.ValvaRiaDB.v2026_1.CurrentObject;
-using IndItemN = TORLATIX.ValvaRia.Reporting.Base.IndexItemNode;
 
 namespace TORLATIX.ValvaRia.Reporting.UI
 {

@@ -3,10 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 
 using System.Windows.Forms;
-using CDLABcw = TORLATIX.Core.WinBase;
-using WcApp_Bs = TORLATIX.ValvaRia.Business.App_Basis;
 using TORLATIX.ValvaRia.Business;
-using ObjBase = TORLATIX.ValvaRia.Reporting.Base.Models;
 
 
 

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using TORLATIX.Core;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using Translation = TORLATIX.Core.Translation;
 
 namespace TORLATIX.ValvaRia.Reporting.UI.Controls

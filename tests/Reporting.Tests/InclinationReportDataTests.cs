@@ -1,0 +1,67 @@
+using System;
+using System.IO;
+using System.Linq;
+using TORLATIX.Data;
+using TORLATIX.UniDataProvider;
+using TORLATIX.UniDataProvider.Schema;
+using TORLATIX.UniDataProvider.UniDbTypeMapping;
+using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.Inclination;
+using Xunit;
+
+namespace Reporting.Tests
+{
+    /// <summary>The inclination report's data (ValvaRiaInclination, as InclinationReport.CreateMeasurement reads it) from a SQLite project database.</summary>
+    public class InclinationReportDataTests
+    {
+        [Fact]
+        public void SectionInclinationIsReadFilteredAndClassifiedFromTheProject()
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(bin, "Schemas", "UniDbDefinitions.xml"));
+            string folder = Path.Combine(Path.GetTempPath(), "vxinc-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            UniDataProvider.CreateSQLiteDb(Path.Combine(folder, "Project.db3"), UniSchemaConverter.ConvertEFCSDLDefinition(
+                Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCUSER.csdl"), Path.Combine(bin, "Schemas", "UniSchemaIndexesWCX.xml")));
+            var info = new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = "Project.db3" };
+            Guid inspPk = Guid.NewGuid();
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var context = new WCUSEREntities(connector.ToString()))
+            {
+                var project = new PROJECT { PRJ_PK = Guid.NewGuid(), PRJ_Key = "P1" };
+                context.AddToPROJECT(project);
+                // a 10 m pipe of 300 mm, inspected downstream; the probe ran backwards (10 m -> 0 m) at a constant 0.4 %
+                var section = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "SEC-1", OBJ_Length = 10m, OBJ_Size1 = 0.3m, OBJ_Unit = "m", PROJECT = project };
+                var inspection = new SECINSP { INS_PK = inspPk, INS_Key = "I1", INS_InspectionDir = 1, SECTION = section };
+                var mes = new SECMES { MES_PK = Guid.NewGuid(), MES_Type = "INC", MES_Name = "INC", MES_X_AxisUnit = "m", SECINSP = inspection };
+                for (int i = 0; i <= 100; i++)
+                    mes.SECMP.Add(new SECMP { MP_PK = Guid.NewGuid(), MP_X_Value = 10m - i * 0.1m, MP_Y_Value = 0.4m, MP_SortOrder = i + 1 });
+                // a point beyond the section's length is not read
+                mes.SECMP.Add(new SECMP { MP_PK = Guid.NewGuid(), MP_X_Value = 12m, MP_Y_Value = 9m, MP_SortOrder = 200 });
+                context.SaveChanges();
+            }
+
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var context = new WCUSEREntities(connector.ToString()))
+            {
+                var inclination = new ValvaRiaInclination(inspPk, context, "m");
+                Assert.True(inclination.CheckExistence());
+                Assert.True(inclination.ReadDataFromDB());
+                inclination.Filter(false);
+
+                Assert.Equal(101, inclination.Measurement.Count);
+                Assert.Equal("SEC-1, I1", inclination.SecMesName);
+                Assert.False(inclination.IsForward);
+                // a backward run flips the readings' sign
+                Assert.All(inclination.Measurement, m => Assert.Equal(-1, m.InclinationFactor));
+                Assert.InRange(Math.Abs(inclination.MeasurementInc), 0.35, 0.45);
+                // required slope of a 300 mm pipe: 0.66 - 1.2 * 0.3 = 0.30 %, with the measured slope's sign
+                Assert.Equal(0.30 * Math.Sign(inclination.MeasurementInc), inclination.ReqInc, 3);
+                // below 6 per mille, a pipe of 226-400 mm gets the classes 40 / 60 / 80 mm
+                Assert.Equal(0.040, inclination.ClassATolerance, 6);
+                Assert.Equal(0.060, inclination.ClassBTolerance, 6);
+                Assert.Equal(0.080, inclination.ClassCTolerance, 6);
+            }
+        }
+    }
+}
