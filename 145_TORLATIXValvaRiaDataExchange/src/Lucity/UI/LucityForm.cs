@@ -58,7 +58,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Lucity.UI
                 UISettings.Initialize();
                 UISettings.Current.ReadFromConfiguration(TORLATIXCommon.Application.Configuration);
                 
-                var cinfo = ValvaRia.GetLoginConnectionInfo(TORLATIXCommon.Application.Configuration.GetFirstLoginString("LastDirectory", ""));
+                var cinfo = ValvaRiaLib.GetLoginConnectionInfo(TORLATIXCommon.Application.Configuration.GetFirstLoginString("LastDirectory", ""));
                 
                 // Set database connector
                 var connector = new DataConnector(cinfo.DatabaseType, cinfo.DataSource, cinfo.DatabaseName, cinfo.UserName,

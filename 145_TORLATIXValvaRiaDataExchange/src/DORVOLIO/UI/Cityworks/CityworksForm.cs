@@ -72,7 +72,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cityworks
                 UISettings.Initialize();
                 UISettings.Current.ReadFromConfiguration(TORLATIXCommon.Application.Configuration);
 
-                ConnectionInfo connInfo = TORLATIX.ValvaRia.ValvaRia.GetLoginConnectionInfo(TORLATIXCommon.Application.Configuration.GetFirstLoginString("LastDirectory", ""), null);
+                ConnectionInfo connInfo = TORLATIX.ValvaRia.ValvaRiaLib.GetLoginConnectionInfo(TORLATIXCommon.Application.Configuration.GetFirstLoginString("LastDirectory", ""), null);
                 DataConnector MainConnector = new DataConnector(connInfo.DatabaseType, connInfo.DataSource, connInfo.DatabaseName, connInfo.UserName, connInfo.Password, connInfo.IntegratedSecurity, connInfo.Encrypted, "READONLY");
                 TORLATIXCommon.Application.Environment.SystemConnector = MainConnector;
             }

@@ -66,7 +66,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Tyler
                 System.IO.Path.Combine(TORLATIX.Core.VXRootPathsProvider.DocumentsRootPath, "ValvaRiaVX", "Config", "Program.config");
                 UISettings.Initialize();
                 UISettings.Current.ReadFromConfiguration(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Configuration);
-                TORLATIX.Data.ConnectionInfo connection = ValvaRia.GetLoginConnectionInfo(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Configuration.GetFirstLoginString("LastDirectory", ""));
+                TORLATIX.Data.ConnectionInfo connection = ValvaRiaLib.GetLoginConnectionInfo(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Configuration.GetFirstLoginString("LastDirectory", ""));
                 // The connector is opened with the "READONLY" tag.
                 TORLATIX.Data.DataConnector dataBaseConnection = new TORLATIX.Data.DataConnector(connection.DatabaseType, connection.DataSource, connection.DatabaseName, connection.UserName, connection.Password, connection.IntegratedSecurity, connection.Encrypted, "READONLY");
                 TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment.SystemConnector = dataBaseConnection;
