@@ -65,7 +65,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
             }
             else
             {
-                LoadingBoxGateway.Show(Super.TheMainForm, _progressMessage, LoadingBoxVersion.rotationSimple);
+                LoadingBoxGateway.Show(Super.TheMainForm, _progressMessage);
                 ApplyPresetToNodes();
                 LoadingBoxGateway.Close();
             }

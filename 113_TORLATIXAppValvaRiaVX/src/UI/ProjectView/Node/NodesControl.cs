@@ -719,7 +719,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
             .ExecuteQuery()
             .Select(insp => new { NodId = insp.INS_Node_FK, Control = insp.INS_Control })
             .GroupBy(insp => insp.NodId)
-            .ToDictionary(group => group.Key, group => new NodeInfo { InspectionsCount = group.Count(), Inspected = group.Any(secinsp => (secinsp.Control & (long)InspectionControl.ControlFlags.Done) > 0) });
+            .ToDictionary(group => group.Key, group => new NodeInfo { InspectionsCount = group.Count(), Inspected = group.Any(secinsp => (secinsp.Control & 2L) > 0) });
 
             // Documents are counted only for nodes that have at least one counted inspection. A
             // node with documents but no matching inspections keeps DocumentsCount 0, and the

@@ -41,6 +41,7 @@ using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Helper;
 using TORLATIX.ValvaRia.Inclination;
 using TORLATIX.ValvaRia.LOGIC;
+using TORLATIX.ValvaRia.Plugin;
 using TORLATIX.ValvaRia.CommonBase.Extensions;
 using TORLATIX.ValvaRia.Standards;
 using TORLATIX.ValvaRia.Template;
