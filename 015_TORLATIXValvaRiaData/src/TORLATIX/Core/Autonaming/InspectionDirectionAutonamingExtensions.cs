@@ -1,13 +1,14 @@
 using TORLATIX.Core.Autonaming;
 using TORLATIX.Core.Logs;
 using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.MQData;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
 namespace TORLATIX.Core.Autonaming
 {
-    public static partial class InspectionDirectionAutonamingExtensions
+    public static class InspectionDirectionAutonamingExtensions
     {
         private const int UpstreamInspectionDir = 2;
 
@@ -33,6 +34,12 @@ namespace TORLATIX.Core.Autonaming
                 values.Add("START_NODE_KEY", fromNodeKey);
                 values.Add("END_NODE_KEY", toNodeKey);
             }
+        }
+
+        public static void AddStartEndNodeReferencesFromMqSection(this Dictionary<string, string> values, MQSection section, string fromNodeKey, string toNodeKey)
+        {
+            values.Add("START_NODE_KEY", fromNodeKey);
+            values.Add("END_NODE_KEY", toNodeKey);
         }
     }
 }
