@@ -255,7 +255,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // Keep-open is used only for new observations outside CleverScan and only when the
             // setting is on. The Save and Add button also forces it.
             _keepObsDialogOpenOnSave = (_observationToEdit == null && UISettings.Current.GeneralSettings_KeepObsDialogOpenOnSave && _cleverScanObservationInfo == null);
-            ToolTipManager tt = new ToolTipManager();
+            TORLATIX.Net.UI.ToolTipManager tt = new TORLATIX.Net.UI.ToolTipManager();
             tt.Set(buttonSaveLayout, Translation.Txt(CLASS_NAME, "SaveLayout", "Save Layout"), "");
             tt.Set(buttonShowHiddenWindows, Translation.Txt(CLASS_NAME, "ShowHiddenWindows", "Show Hidden Windows"), "");
             tt.Set(cmdDisplayObsTextOnOSD, Translation.Txt(CLASS_NAME, "DisplayObsTextOnOSD", "Display Observation Text On OSD"), "");
@@ -313,12 +313,12 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 return true;
             }
-            Super.ValvaRiaCOMMInstance.GetValue(CDLABCOMMSYS.Values.OSDRESET, out bool supported);
+            Super.ValvaRiaCOMMInstance.GetValue(global::ValvaRia.VideoInterfaces.Values.OSDRESET, out bool supported);
             if (supported == false)
             {
                 return true;
             }
-            if (Super.ValvaRiaCOMMInstance.CheckValue(CDLABCOMMSYS.Values.OSDRESET) != CDLABCOMMSYS.ReturnCodes.Ok)
+            if (Super.ValvaRiaCOMMInstance.CheckValue(global::ValvaRia.VideoInterfaces.Values.OSDRESET) != global::ValvaRia.VideoInterfaces.ReturnCodes.Ok)
             {
                 return true;
             }
@@ -452,7 +452,7 @@ namespace TORLATIX.App.ValvaRia.VX
         private void datagridMarkRow(DataGridView sender, int rowIndex)
         {
             Guid itemKey = (Guid)sender.Rows[rowIndex].Cells["Key"].Value;
-            m_ObsControl.OpenCode(opCodePK: itemKey);
+            m_ObsControl.OpenCode(null, itemKey);
         }
 
         private void dataGrid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
@@ -671,7 +671,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
             switch (UISettings.Current.CheckKeyboardEntryMapping(e))
             {
-                case RegisteredKeyActions.RecObsTakePicture:
+                case RegisteredKeyActions.TakePhoto:
                     Super.MainVideoContainer.PhotoFromLiveVideo(false);
                     SetKeyEventAsHandled(e, true);
                     Focus();
@@ -978,7 +978,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
         private void buttonOSDResetDist_Click(object sender, EventArgs e)
         {
-            Super.ValvaRiaCOMMInstance.SetValue(CDLABCOMMSYS.Values.OSDRESET, 0);
+            Super.ValvaRiaCOMMInstance.SetValue(global::ValvaRia.VideoInterfaces.Values.OSDRESET, 0);
         }
 
         private void cmdDisplayObsTextOnOSD_Click(object sender, EventArgs e)
@@ -1168,7 +1168,7 @@ namespace TORLATIX.App.ValvaRia.VX
             if (_parentInspection is SECINSP inspection)
             {
                 // INS_SatNo is the count of undeleted lateral observations, stored as text.
-                inspection.INS_SatNo = inspection.SECOBS.Count(obs => obs.OBS_Deleted == null && obs.IsLateralOpCodeType()).ToString();
+                inspection.INS_SatNo = inspection.SECOBS.Count(obs => obs.OBS_Deleted == null && LOGIC.ResetSortOrderHandler.IsLateralOpCodeType(obs)).ToString();
             }
         }
 
@@ -1407,7 +1407,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
             foreach (StoredField o in allFields)
             {
-                Parameter param = o.CatalogParam;
+                Param param = o.CatalogParam;
                 value = o.GetValue();
 
                 // An image selection with empty text counts as no value, and no node type is
@@ -2178,7 +2178,7 @@ namespace TORLATIX.App.ValvaRia.VX
         /// </summary>
         private List<NODE> UpdateNodeSortOrder()
         {
-            var nodesToAdd = _userDbContext.ObjectStateManager.GetObjectStateEntries(EntityState.Added)
+            var nodesToAdd = _userDbContext.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added)
                 .Where(x => x.Entity is NODE)
                 .Select(x => (NODE)x.Entity)
                 .ToList();
