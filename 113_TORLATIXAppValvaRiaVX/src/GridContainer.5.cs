@@ -424,7 +424,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     // For a section, the combine option is offered only when the merge dialog
                     // reports inspections that can be merged. Both dialogs share one database
                     // action scope.
-                    using (var newInspDialog = new NewInspectionDialog(insp.INS_PK, sec.OBJ_PK, ObjectType.Section))
+                    using (var newInspDialog = new NewInspectionDialog(insp.INS_PK, sec.OBJ_PK, ObjectType.SectionOrLateral))
                     {
                         m_WCProject.UserDatabase.ExecuteAction(dbContext =>
                         {

@@ -637,7 +637,7 @@ namespace TORLATIX.App.ValvaRia.VX
         private bool IsPanelForSection()
         {
             var currentMainObject = CurrentMainObject;
-            return currentMainObject?.Type == ObjectType.Section;
+            return currentMainObject?.Type == ObjectType.SectionOrLateral;
         }
 
         #region Event handling 
