@@ -55,9 +55,18 @@ namespace TORLATIX.ValvaRia.Data.EF
         public decimal? V_OBS_Shape_WKT_Z { get => ShapePoint.Coordinate(OBS_Shape_WKT, 2); set => OBS_Shape_WKT = ShapePoint.WithCoordinate(OBS_Shape_WKT, 2, value); }
     }
 
-    // A section measurement's inclination state: reprocessed, and its length left out of the
-    // measured length; no column holds them, so they are kept while the measurement is loaded.
-    public partial class SECMES { public bool? V_MES_Reprocessed { get; set; } public bool V_MES_LengthIgnored { get; set; } }
+    // A section measurement's inclination state: reprocessed (no column holds it, so it is kept while
+    // the measurement is loaded), and its length left out of the measured length: bit 16 of MES_Control,
+    // which the inclination reads back (ValvaRiaMeasurement.GetMeasurementIds).
+    public partial class SECMES
+    {
+        public bool? V_MES_Reprocessed { get; set; }
+        public bool V_MES_LengthIgnored
+        {
+            get { return (MES_Control & 16) == 16; }
+            set { if (value) MES_Control = (MES_Control ?? 0) | 16; else if (MES_Control != null) MES_Control &= ~16L; }
+        }
+    }
 
     // The node a section measurement starts at: MES_StartPoint holds its key (none when it holds no key).
     public partial class SECMES { public System.Guid? V_MES_StartNode_REF => System.Guid.TryParse(MES_StartPoint, out System.Guid node) ? node : (System.Guid?)null; }
