@@ -691,7 +691,7 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 if (jobPos.POS_GAEBStatus == null || jobPos.POS_GAEBStatus == "0")
                 {
-                    m_PanelForWorkOrderPositions.OnGAEBStatusChangeSelectRehabGroup(jobPos.POS_GAEBStatus, "1", jobPos);
+                    m_PanelForWorkOrderPositions.OnGAEBStatusChangeSelectRehabGroup(jobPos.POS_GAEBStatus, "1", jobPos, refresh: true);
                 }
             }
             var docu = UI.Documents.DocumentHelper.CreateJobPosDocu(mediaPath, jobPos, mediaType);

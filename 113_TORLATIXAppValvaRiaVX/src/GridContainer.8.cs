@@ -346,7 +346,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
             // The change is broadcast and committed even when neither value changed.
             Messaging.SpreadMessage(this, Messages.SectionChanged, section);
-            WCProject.CurrentProject.UserDatabase.Commit(inform: true, reorganize: false);
+            WCProject.CurrentProject.UserDatabase.Commit();
 
             return true;
         }
