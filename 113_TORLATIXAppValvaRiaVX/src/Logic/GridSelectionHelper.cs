@@ -86,20 +86,15 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
             bool isLateral = false;
             WCProject.CurrentProject.UserDatabase.ExecuteAction(context =>
             {
-                var insp = context.OBSRVTN.FirstOrDefault(obs => obs.OBJ_PK == obsId && obs.OBJ_Deleted == null)?.INSP;
-                // Observations of section inspections and of lateral inspections both lead to
-                // their parent section. Any other inspection, or a deleted or missing observation,
-                // leaves the id empty and the method returns false.
-                if(insp is SECINSP secInsp)
+                var insp = context.SECOBS.FirstOrDefault(obs => obs.OBS_PK == obsId && obs.OBS_Deleted == null)?.SECINSP;
+                // Observations of section inspections and of lateral inspections (laterals are
+                // sections of type LAT) both lead to their parent section. A deleted or missing
+                // observation leaves the id empty and the method returns false.
+                if(insp != null)
                 {
-                    sectionId = secInsp.SEC_Id;
-                    inspectionId = insp.OBJ_PK;
-                }
-                else if(insp is LINSP lInsp)
-                {
-                    isLateral = true;
-                    sectionId = lInsp.SEC_FK;
-                    inspectionId = insp.OBJ_PK;
+                    isLateral = insp.SECTION?.OBJ_Type == "LAT";
+                    sectionId = insp.INS_Section_FK;
+                    inspectionId = insp.INS_PK;
                 }
             });
             if(sectionId == Guid.Empty)
