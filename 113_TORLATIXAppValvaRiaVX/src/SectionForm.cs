@@ -821,8 +821,8 @@ namespace TORLATIX.App.ValvaRia.VX
 
                     // Lateral auto-creation runs only when the setting does not disable it, the
                     // user may reconstruct the netgraph and a lateral pattern is selected.
-                    if (!disableNetgraphAutoGeneration && TORLATIXCommon.Application.CurrentUser.HasRequiredPermission(PermissionType.Reconstruct_Netgraph) && !string.IsNullOrEmpty(patternName))
-                        AutoLaterals(createMissingLaterals: true, warnOnCountDifference: true);
+                    if (!disableNetgraphAutoGeneration && TORLATIXCommon.Application.CurrentUser.HasRequiredPermission(PermissionType.CanCreateLaterals) && !string.IsNullOrEmpty(patternName))
+                        AutoLaterals();
 
                     m_CurrentInspectionInProgress = null;
                     break;
