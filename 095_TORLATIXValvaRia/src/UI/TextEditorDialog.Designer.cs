@@ -57,7 +57,7 @@ namespace TORLATIX.ValvaRia.UI
             appearance1.ImageHAlign = Infragistics.Win.HAlign.Center;
             appearance1.ImageVAlign = Infragistics.Win.VAlign.Middle;
             this.cmdOk.Appearance = appearance1;
-            this.cmdOk.Function = TORLATIX.Core.UI.ButtonBase.FunctionType.ACCEPT;
+            this.cmdOk.Function = TORLATIX.Core.UI.ButtonBase.FunctionType.OkButton;
             this.cmdOk.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.cmdOk.ImageSize = new System.Drawing.Size(32, 32);
             this.cmdOk.Location = new System.Drawing.Point(302, 4);
@@ -75,7 +75,7 @@ namespace TORLATIX.ValvaRia.UI
             appearance2.ImageHAlign = Infragistics.Win.HAlign.Center;
             appearance2.ImageVAlign = Infragistics.Win.VAlign.Middle;
             this.cmdCancel.Appearance = appearance2;
-            this.cmdCancel.Function = TORLATIX.Core.UI.ButtonBase.FunctionType.CANCEL;
+            this.cmdCancel.Function = TORLATIX.Core.UI.ButtonBase.FunctionType.CancelButton;
             this.cmdCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.cmdCancel.ImageSize = new System.Drawing.Size(32, 32);
             this.cmdCancel.Location = new System.Drawing.Point(402, 4);

@@ -1208,7 +1208,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
 
                 int val = -1;
                 // INS_Template_REF must have a value here. Value throws on a null nullable.
-                var template = Global.LOCAL_STATE.XmlTemplates.GetWCTemplate(CurrentNodInsp.INS_Template_REF.Value);
+                var template = TemplateCatalogProvider.GetWCTemplate(CurrentNodInsp.INS_Template_REF.Value);
                 var tplCol = template.Views.FirstOrDefault(t => t.Name == "detail_n_inspection")?.Columns.FirstOrDefault(t => t.BoundProperty.PropertyName.ToUpperInvariant() == "INS_AXIALREF");
                 if (tplCol != null && !String.IsNullOrEmpty(tplCol.ValueListName))
                 {

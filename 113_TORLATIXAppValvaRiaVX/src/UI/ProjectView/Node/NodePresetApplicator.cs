@@ -103,7 +103,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
                     CreateNodeEntries(nodeId);
                     // Changes are saved once per node, so nodes handled before a failure stay
                     // saved.
-                    _context.SaveChanges(save: false);
+                    _context.SaveChanges(false);
                     if (_useProgressDialog)
                     {
                         // Percent done, e.g. the 3rd of 12 nodes gives 3 * 100 / 12 = 25.
@@ -189,7 +189,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
             // A node without a live inspection gets a new one so inspection values have a target.
             if (nodInsp == null)
             {
-                nodInsp = WCProject.CurrentProject.ObjectCreator.NewInspection(nodeEntity, createdByApp: true, type: "TVI");
+                nodInsp = WCProject.CurrentProject.ObjectCreator.NewInspection(nodeEntity, type: "TVI");
                 _context.NODINSP.AddObject(nodInsp);
             }
             

@@ -1058,7 +1058,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
                                         _model.CurrentSecInsp,
                                         _model.CurrentSection,
                                         true,
-                                        InspectionDirection.Forward,
+                                        InspectionDirection.Blank,
                                         false) as SECINSP;
 
                 context.SaveChanges();
