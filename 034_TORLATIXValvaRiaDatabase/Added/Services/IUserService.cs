@@ -1858,5 +1858,281 @@ namespace TORLATIX.ValvaRia.Database.UserService {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/UpdateUserVariant", ReplyAction="http://tempuri.org/IUserService/UpdateUserVariantResponse")]
         TORLATIX.ValvaRia.Business.ObjectState UpdateUserVariant(TORLATIX.ValvaRia.Business.UserVariant sysVariant);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/LSHISTS", ReplyAction="http://tempuri.org/IUserService/LSHISTSResponse")]
+        LsHistory LSHISTS(string criteria, string orderBy, int skip, int take);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/FindLsHistoryByPK", ReplyAction="http://tempuri.org/IUserService/FindLsHistoryByPKResponse")]
+        LsHistory FindLsHistoryByPK(System.Guid pk);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/FindLsHistoryByTypeAndDate", ReplyAction="http://tempuri.org/IUserService/FindLsHistoryByTypeAndDateResponse")]
+        LsHistory FindLsHistoryByTypeAndDate(string type, System.Nullable<System.DateTime> enteringDate);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/FindLsHistoryByLateralAndTypeAndDate", ReplyAction="http://tempuri.org/IUserService/FindLsHistoryByLateralAndTypeAndDateResponse")]
+        LsHistory FindLsHistoryByLateralAndTypeAndDate(System.Guid lateral, string type, System.Nullable<System.DateTime> enteringDate);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewLsHistory1", ReplyAction="http://tempuri.org/IUserService/NewLsHistory1Response")]
+        LsHistory NewLsHistory1(string shortText, string type, string status, System.Nullable<System.DateTime> enteringDate);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewLsHistory2", ReplyAction="http://tempuri.org/IUserService/NewLsHistory2Response")]
+        LsHistory NewLsHistory2(TORLATIX.ValvaRia.Data.EF.LSHIST _object);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewLsHistory3", ReplyAction="http://tempuri.org/IUserService/NewLsHistory3Response")]
+        LsHistory NewLsHistory3(System.Guid lateral, string shortText, string type, string status, System.Nullable<System.DateTime> enteringDate, bool seekFirst);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/InsertLsHistory", ReplyAction="http://tempuri.org/IUserService/InsertLsHistoryResponse")]
+        ObjectState InsertLsHistory(LsHistory lsHistory);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/UpdateLsHistory", ReplyAction="http://tempuri.org/IUserService/UpdateLsHistoryResponse")]
+        ObjectState UpdateLsHistory(LsHistory lsHistory);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/DeleteLsHistory", ReplyAction="http://tempuri.org/IUserService/DeleteLsHistoryResponse")]
+        ObjectState DeleteLsHistory(LsHistory lsHistory, System.DateTime undoPoint, string user, string workstation, int options);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/LSPXS", ReplyAction="http://tempuri.org/IUserService/LSPXSResponse")]
+        LsPX LSPXS(string criteria, string orderBy, int skip, int take);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/FindLsPXByPK", ReplyAction="http://tempuri.org/IUserService/FindLsPXByPKResponse")]
+        LsPX FindLsPXByPK(System.Guid pk);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/FindLsPXByObjectAndParticipant", ReplyAction="http://tempuri.org/IUserService/FindLsPXByObjectAndParticipantResponse")]
+        LsPX FindLsPXByObjectAndParticipant(System.Guid tableDir, System.Guid @record, System.Guid participant, string asType);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewLsPX1", ReplyAction="http://tempuri.org/IUserService/NewLsPX1Response")]
+        LsPX NewLsPX1(System.Guid tableDir, System.Guid @record, System.Guid participant, string asType, bool seekFirst);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewLsPX2", ReplyAction="http://tempuri.org/IUserService/NewLsPX2Response")]
+        LsPX NewLsPX2(TORLATIX.ValvaRia.Data.EF.LSPX _object);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/InsertLsPX", ReplyAction="http://tempuri.org/IUserService/InsertLsPXResponse")]
+        ObjectState InsertLsPX(LsPX lsPX);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/UpdateLsPX", ReplyAction="http://tempuri.org/IUserService/UpdateLsPXResponse")]
+        ObjectState UpdateLsPX(LsPX lsPX);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/DeleteLsPX", ReplyAction="http://tempuri.org/IUserService/DeleteLsPXResponse")]
+        ObjectState DeleteLsPX(LsPX lsPX, System.DateTime undoPoint, string user, string workstation, int options);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/LSSTATS", ReplyAction="http://tempuri.org/IUserService/LSSTATSResponse")]
+        LsStatistics LSSTATS(string criteria, string orderBy, int skip, int take);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/FindLsStatisticsByPK", ReplyAction="http://tempuri.org/IUserService/FindLsStatisticsByPKResponse")]
+        LsStatistics FindLsStatisticsByPK(System.Guid pk);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/FindLsStatisticsByType", ReplyAction="http://tempuri.org/IUserService/FindLsStatisticsByTypeResponse")]
+        LsStatistics FindLsStatisticsByType(string type);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewLsStatistics1", ReplyAction="http://tempuri.org/IUserService/NewLsStatistics1Response")]
+        LsStatistics NewLsStatistics1(string type);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewLsStatistics2", ReplyAction="http://tempuri.org/IUserService/NewLsStatistics2Response")]
+        LsStatistics NewLsStatistics2(TORLATIX.ValvaRia.Data.EF.LSSTAT _object);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewLsStatistics3", ReplyAction="http://tempuri.org/IUserService/NewLsStatistics3Response")]
+        LsStatistics NewLsStatistics3(System.Guid inspection, string type, bool seekFirst);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/InsertLsStatistics", ReplyAction="http://tempuri.org/IUserService/InsertLsStatisticsResponse")]
+        ObjectState InsertLsStatistics(LsStatistics lsStatistics);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/UpdateLsStatistics", ReplyAction="http://tempuri.org/IUserService/UpdateLsStatisticsResponse")]
+        ObjectState UpdateLsStatistics(LsStatistics lsStatistics);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/DeleteLsStatistics", ReplyAction="http://tempuri.org/IUserService/DeleteLsStatisticsResponse")]
+        ObjectState DeleteLsStatistics(LsStatistics lsStatistics, System.DateTime undoPoint, string user, string workstation, int options);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/LSREPS", ReplyAction="http://tempuri.org/IUserService/LSREPSResponse")]
+        LsReport LSREPS(string criteria, string orderBy, int skip, int take);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/FindLsReportByPK", ReplyAction="http://tempuri.org/IUserService/FindLsReportByPKResponse")]
+        LsReport FindLsReportByPK(System.Guid pk);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/FindLsReportByMethodAndTypeAndDate", ReplyAction="http://tempuri.org/IUserService/FindLsReportByMethodAndTypeAndDateResponse")]
+        LsReport FindLsReportByMethodAndTypeAndDate(string method, string type, System.Nullable<System.DateTime> date);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewLsReport1", ReplyAction="http://tempuri.org/IUserService/NewLsReport1Response")]
+        LsReport NewLsReport1(string method, string type, System.Nullable<System.DateTime> date);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewLsReport2", ReplyAction="http://tempuri.org/IUserService/NewLsReport2Response")]
+        LsReport NewLsReport2(TORLATIX.ValvaRia.Data.EF.LSREP _object);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewLsReport3", ReplyAction="http://tempuri.org/IUserService/NewLsReport3Response")]
+        LsReport NewLsReport3(System.Guid section, string method, string type, System.Nullable<System.DateTime> date, bool seekFirst);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewLsReport4", ReplyAction="http://tempuri.org/IUserService/NewLsReport4Response")]
+        LsReport NewLsReport4(System.Guid techAsset, string method, string type, System.Nullable<System.DateTime> date, bool seekFirst);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewLsReport5", ReplyAction="http://tempuri.org/IUserService/NewLsReport5Response")]
+        LsReport NewLsReport5(System.Guid job, string method, string type, System.Nullable<System.DateTime> date, bool seekFirst);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/InsertLsReport", ReplyAction="http://tempuri.org/IUserService/InsertLsReportResponse")]
+        ObjectState InsertLsReport(LsReport lsReport);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/UpdateLsReport", ReplyAction="http://tempuri.org/IUserService/UpdateLsReportResponse")]
+        ObjectState UpdateLsReport(LsReport lsReport);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/DeleteLsReport", ReplyAction="http://tempuri.org/IUserService/DeleteLsReportResponse")]
+        ObjectState DeleteLsReport(LsReport lsReport, System.DateTime undoPoint, string user, string workstation, int options);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/LSINSPS", ReplyAction="http://tempuri.org/IUserService/LSINSPSResponse")]
+        LsInspection LSINSPS(string criteria, string orderBy, int skip, int take);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/LSINSPNavigatorShortList", ReplyAction="http://tempuri.org/IUserService/LSINSPNavigatorShortListResponse")]
+        NavigatorObjects[] LSINSPNavigatorShortList(string criteria, string orderBy, int skip, int take);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/LSINSPTreeViewShortList", ReplyAction="http://tempuri.org/IUserService/LSINSPTreeViewShortListResponse")]
+        TreeViewObjects[] LSINSPTreeViewShortList(string criteria, string orderBy, int skip, int take);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/FindLsInspectionByPK", ReplyAction="http://tempuri.org/IUserService/FindLsInspectionByPKResponse")]
+        LsInspection FindLsInspectionByPK(System.Guid pk);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/FindLsInspectionByLateralAndKeyAndTypeAndDate", ReplyAction="http://tempuri.org/IUserService/FindLsInspectionByLateralAndKeyAndTypeAndDateResponse")]
+        LsInspection FindLsInspectionByLateralAndKeyAndTypeAndDate(System.Guid lateral, string key, string type, System.Nullable<System.DateTime> date);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/FindLsInspectionByKeyAndTypeAndDate", ReplyAction="http://tempuri.org/IUserService/FindLsInspectionByKeyAndTypeAndDateResponse")]
+        LsInspection FindLsInspectionByKeyAndTypeAndDate(string key, string type, System.Nullable<System.DateTime> date);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewLsInspection1", ReplyAction="http://tempuri.org/IUserService/NewLsInspection1Response")]
+        LsInspection NewLsInspection1(string key, string type, System.Nullable<System.DateTime> date);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewLsInspection2", ReplyAction="http://tempuri.org/IUserService/NewLsInspection2Response")]
+        LsInspection NewLsInspection2(TORLATIX.ValvaRia.Data.EF.LSINSP _object);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewLsInspection3", ReplyAction="http://tempuri.org/IUserService/NewLsInspection3Response")]
+        LsInspection NewLsInspection3(System.Guid lateralSection, string key, string type, System.Nullable<System.DateTime> date, bool seekFirst);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/InsertLsInspection", ReplyAction="http://tempuri.org/IUserService/InsertLsInspectionResponse")]
+        ObjectState InsertLsInspection(LsInspection lsInspection);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/UpdateLsInspection", ReplyAction="http://tempuri.org/IUserService/UpdateLsInspectionResponse")]
+        ObjectState UpdateLsInspection(LsInspection lsInspection);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/DeleteLsInspection", ReplyAction="http://tempuri.org/IUserService/DeleteLsInspectionResponse")]
+        ObjectState DeleteLsInspection(LsInspection lsInspection, System.DateTime undoPoint, string user, string workstation, int options);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/LSOBSS", ReplyAction="http://tempuri.org/IUserService/LSOBSSResponse")]
+        LsObservation LSOBSS(string criteria, string orderBy, int skip, int take);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/FindLsObservationByPK", ReplyAction="http://tempuri.org/IUserService/FindLsObservationByPKResponse")]
+        LsObservation FindLsObservationByPK(System.Guid pk);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/FindLsObservationByDistanceAndOrOpCode", ReplyAction="http://tempuri.org/IUserService/FindLsObservationByDistanceAndOrOpCodeResponse")]
+        LsObservation FindLsObservationByDistanceAndOrOpCode(System.Nullable<decimal> distance, string opCode);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewLsObservation1", ReplyAction="http://tempuri.org/IUserService/NewLsObservation1Response")]
+        LsObservation NewLsObservation1(System.Nullable<decimal> distance, string opCode);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewLsObservation2", ReplyAction="http://tempuri.org/IUserService/NewLsObservation2Response")]
+        LsObservation NewLsObservation2(TORLATIX.ValvaRia.Data.EF.LSOBS _object);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewLsObservation3", ReplyAction="http://tempuri.org/IUserService/NewLsObservation3Response")]
+        LsObservation NewLsObservation3(System.Guid inspection, System.Nullable<decimal> distance, string opCode, bool seekFirst);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/InsertLsObservation", ReplyAction="http://tempuri.org/IUserService/InsertLsObservationResponse")]
+        ObjectState InsertLsObservation(LsObservation lsObservation);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/UpdateLsObservation", ReplyAction="http://tempuri.org/IUserService/UpdateLsObservationResponse")]
+        ObjectState UpdateLsObservation(LsObservation lsObservation);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/DeleteLsObservation", ReplyAction="http://tempuri.org/IUserService/DeleteLsObservationResponse")]
+        ObjectState DeleteLsObservation(LsObservation lsObservation, System.DateTime undoPoint, string user, string workstation, int options);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/LSOBSMMS", ReplyAction="http://tempuri.org/IUserService/LSOBSMMSResponse")]
+        LsObsMM LSOBSMMS(string criteria, string orderBy, int skip, int take);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/FindLsObsMMByPK", ReplyAction="http://tempuri.org/IUserService/FindLsObsMMByPKResponse")]
+        LsObsMM FindLsObsMMByPK(System.Guid pk);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/FindLsObsMMByFileName", ReplyAction="http://tempuri.org/IUserService/FindLsObsMMByFileNameResponse")]
+        LsObsMM FindLsObsMMByFileName(string fileName);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/FindLsObsMMByObservationAndFileName", ReplyAction="http://tempuri.org/IUserService/FindLsObsMMByObservationAndFileNameResponse")]
+        LsObsMM FindLsObsMMByObservationAndFileName(System.Guid observation, string fileName);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewLsObsMM1", ReplyAction="http://tempuri.org/IUserService/NewLsObsMM1Response")]
+        LsObsMM NewLsObsMM1(string fileName, string type);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewLsObsMM2", ReplyAction="http://tempuri.org/IUserService/NewLsObsMM2Response")]
+        LsObsMM NewLsObsMM2(TORLATIX.ValvaRia.Data.EF.LSOBSMM _object);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewLsObsMM3", ReplyAction="http://tempuri.org/IUserService/NewLsObsMM3Response")]
+        LsObsMM NewLsObsMM3(System.Guid observation, string fileName, string type, bool seekFirst);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/InsertLsObsMM", ReplyAction="http://tempuri.org/IUserService/InsertLsObsMMResponse")]
+        ObjectState InsertLsObsMM(LsObsMM lsObsMM);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/UpdateLsObsMM", ReplyAction="http://tempuri.org/IUserService/UpdateLsObsMMResponse")]
+        ObjectState UpdateLsObsMM(LsObsMM lsObsMM);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/DeleteLsObsMM", ReplyAction="http://tempuri.org/IUserService/DeleteLsObsMMResponse")]
+        ObjectState DeleteLsObsMM(LsObsMM lsObsMM, System.DateTime undoPoint, string user, string workstation, int options);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/LSOBSSTATS", ReplyAction="http://tempuri.org/IUserService/LSOBSSTATSResponse")]
+        LsObsStat LSOBSSTATS(string criteria, string orderBy, int skip, int take);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/FindLsObsStatByPK", ReplyAction="http://tempuri.org/IUserService/FindLsObsStatByPKResponse")]
+        LsObsStat FindLsObsStatByPK(System.Guid pk);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/FindLsObsStatByType", ReplyAction="http://tempuri.org/IUserService/FindLsObsStatByTypeResponse")]
+        LsObsStat FindLsObsStatByType(string type);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/FindLsObsStatByObservationAndType", ReplyAction="http://tempuri.org/IUserService/FindLsObsStatByObservationAndTypeResponse")]
+        LsObsStat FindLsObsStatByObservationAndType(System.Guid observation, string type);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewLsObsStat1", ReplyAction="http://tempuri.org/IUserService/NewLsObsStat1Response")]
+        LsObsStat NewLsObsStat1(string type);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewLsObsStat2", ReplyAction="http://tempuri.org/IUserService/NewLsObsStat2Response")]
+        LsObsStat NewLsObsStat2(TORLATIX.ValvaRia.Data.EF.LSOBSSTAT _object);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewLsObsStat3", ReplyAction="http://tempuri.org/IUserService/NewLsObsStat3Response")]
+        LsObsStat NewLsObsStat3(System.Guid observation, string type, bool seekFirst);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/InsertLsObsStat", ReplyAction="http://tempuri.org/IUserService/InsertLsObsStatResponse")]
+        ObjectState InsertLsObsStat(LsObsStat lsObsStat);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/UpdateLsObsStat", ReplyAction="http://tempuri.org/IUserService/UpdateLsObsStatResponse")]
+        ObjectState UpdateLsObsStat(LsObsStat lsObsStat);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/DeleteLsObsStat", ReplyAction="http://tempuri.org/IUserService/DeleteLsObsStatResponse")]
+        ObjectState DeleteLsObsStat(LsObsStat lsObsStat, System.DateTime undoPoint, string user, string workstation, int options);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/LSMESS", ReplyAction="http://tempuri.org/IUserService/LSMESSResponse")]
+        LsMes LSMESS(string criteria, string orderBy, int skip, int take);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/FindLsMesByPK", ReplyAction="http://tempuri.org/IUserService/FindLsMesByPKResponse")]
+        LsMes FindLsMesByPK(System.Guid pk);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/FindLsMesByNameAndOrTypeAndOrDate", ReplyAction="http://tempuri.org/IUserService/FindLsMesByNameAndOrTypeAndOrDateResponse")]
+        LsMes FindLsMesByNameAndOrTypeAndOrDate(string name, string type, System.Nullable<System.DateTime> date);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/FindLsMesByInspectionAndNameAndOrTypeAndOrDate", ReplyAction="http://tempuri.org/IUserService/FindLsMesByInspectionAndNameAndOrTypeAndOrDateResponse")]
+        LsMes FindLsMesByInspectionAndNameAndOrTypeAndOrDate(System.Guid inspection, string name, string type, System.Nullable<System.DateTime> date);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewDocu1", ReplyAction="http://tempuri.org/IUserService/NewDocu1Response")]
+        Docu NewDocu1(string fileName, string filePath, string type, bool seekFirst);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewDocu2", ReplyAction="http://tempuri.org/IUserService/NewDocu2Response")]
+        Docu NewDocu2(TORLATIX.ValvaRia.Data.EF.DOCU _object);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/InsertDocu", ReplyAction="http://tempuri.org/IUserService/InsertDocuResponse")]
+        ObjectState InsertDocu(Docu docu);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/UpdateDocu", ReplyAction="http://tempuri.org/IUserService/UpdateDocuResponse")]
+        ObjectState UpdateDocu(Docu docu);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/DeleteDocu", ReplyAction="http://tempuri.org/IUserService/DeleteDocuResponse")]
+        ObjectState DeleteDocu(Docu docu, System.DateTime undoPoint, string user, string workstation, int options);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/DOCUXS", ReplyAction="http://tempuri.org/IUserService/DOCUXSResponse")]
+        DocuX DOCUXS(string criteria, string orderBy, int skip, int take);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/FindDocuXByPK", ReplyAction="http://tempuri.org/IUserService/FindDocuXByPKResponse")]
+        DocuX FindDocuXByPK(System.Guid pk);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/FindDocuXByObjectAndDocument", ReplyAction="http://tempuri.org/IUserService/FindDocuXByObjectAndDocumentResponse")]
+        DocuX FindDocuXByObjectAndDocument(System.Guid tableDir, System.Guid @record, System.Guid document);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IUserService/NewDocuX1", ReplyAction="http://tempuri.org/IUserService/NewDocuX1Response")]
+        DocuX NewDocuX1(System.Guid tableDir, System.Guid @record, System.Guid document, bool seekFirst);
     }
 }
