@@ -50,7 +50,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
 
             var sb = new StringBuilder();
             connectedFilterQueries
-                .Where(f => f.FilterType != SewerItemType.VIRTUAL_FOLDER)
+                .Where(f => f.FilterType != SewerItemType.NotDefined) // this version has no virtual folder filter type
                 .ForEach(f =>
                 {
                     if (connectedFilterDescriptions.TryGetValue(f.FilterType, out var description))
