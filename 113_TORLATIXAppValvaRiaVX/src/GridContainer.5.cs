@@ -343,7 +343,7 @@ namespace TORLATIX.App.ValvaRia.VX
         
         private void cmdAddNewRevertInspection_Click(object sender, EventArgs e)
         {
-            TORLATIXCommon.Application.CurrentUser.ExecuteIfHasPermission(PermissionType.OperatorLevel, ExecuteAddNewRevertInspection, true);
+            TORLATIXCommon.Application.CurrentUser.ExecuteIfHasPermission(PermissionType.CanAddData, ExecuteAddNewRevertInspection, true);
         }
 
         private void ExecuteAddNewRevertInspection()
@@ -409,7 +409,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
         private void cmdAddInspection_Click(object sender, EventArgs e)
         {
-            TORLATIXCommon.Application.CurrentUser.ExecuteIfHasPermission(PermissionType.OperatorLevel, delegate
+            TORLATIXCommon.Application.CurrentUser.ExecuteIfHasPermission(PermissionType.CanAddData, delegate
             {
                 var form = ParentForm as FormBase;
                 if (form == null)

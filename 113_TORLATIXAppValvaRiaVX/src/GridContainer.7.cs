@@ -645,7 +645,7 @@ public partial class GridContainer : UserControl, IGridContainer
         // Only Ctrl alone opens the editor; Ctrl+Shift and other combinations fall through.
         if(ModifierKeys == Keys.Control)
         {
-            TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.ExecuteIfHasPermission(TORLATIXCommon.Application.CurrentUser, PermissionType.Admin,
+            TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.ExecuteIfHasPermission(TORLATIXCommon.Application.CurrentUser, PermissionType.CanOpenTemplateEditor,
                                                           () =>
                                                           {
                                                               OpenLightTemplateEditor(e.Cell.Column.Key, ProgViewEditName);

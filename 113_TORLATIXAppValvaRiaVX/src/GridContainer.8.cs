@@ -43,7 +43,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // Ctrl+double-click lets an admin edit the list template; the "#CANCEL#" tag is set
             // only when the permission check succeeds, and otherwise the normal handling
             // continues.
-            if (ModifierKeys == Keys.Control && TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser.ExecuteIfHasPermission(PermissionType.Admin, delegate { OpenLightTemplateEditor(columnKey, ProgViewListName); }, true))
+            if (ModifierKeys == Keys.Control && TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser.ExecuteIfHasPermission(PermissionType.CanOpenTemplateEditor, delegate { OpenLightTemplateEditor(columnKey, ProgViewListName); }, true))
             {
                 e.Cell.Tag = "#CANCEL#";
                 return;
