@@ -533,7 +533,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
 
             IVxFilter vxFilter = VxFilterProvider.VxFilter;
 
-            if (config.LimitExportedData == LimitExportedData.SectionOrLateralChainage)
+            if (config.LimitExportedData == LimitExportedData.ExportSectionsAndNodes) // sections with their nodes, no laterals
             {
                 if (vxFilterExportQueries == null)
                 {
@@ -550,7 +550,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                 return vxFilterExportQueries;
             }
 
-            if (config.LimitExportedData == LimitExportedData.LateralStartAndEnd)
+            if (config.LimitExportedData == LimitExportedData.ExportLateralsAndNodes) // laterals with their start and end nodes, no sections
             {
                 if (vxFilterExportQueries == null)
                 {

@@ -748,7 +748,7 @@ namespace TORLATIX.App.ValvaRia.SHARED
 
                 CopyMediaFiles = true,
                 CopyInspectionData = true,
-                LimitExportedData = LimitExportedData.Custom,
+                LimitExportedData = LimitExportedData.onlyFilteredDataChecked, // the export queries' definition decides what goes
                 ExportQueriesDefinition = new VxFilterExportQueriesDefinition(),
 
                 AttachToProjectList = false,
