@@ -71,9 +71,9 @@ namespace TORLATIX.ValvaRia.Reporting.UI.Controls
             // Example: 2.5 cm becomes 25 mm, or about 0.98 in. The box has a maximum of 1000 and
             // takes one decimal until HideDecimalPlaces runs.
             if (IsMetric)
-                control.Value = (decimal)Convert.ToDecimal(val).Convert(LengthUnit.Centimetre, LengthUnit.Millimetre);
+                control.Value = UnitConverter.Convert(Convert.ToDecimal(val), LengthUnit.Centimeter, LengthUnit.Millimeter);
             else
-                control.Value = (decimal)Convert.ToDecimal(val).Convert(LengthUnit.Centimetre, LengthUnit.Inch);
+                control.Value = UnitConverter.Convert(Convert.ToDecimal(val), LengthUnit.Centimeter, LengthUnit.Inch);
         }
 
         private double GetValue(NumericUpDown control)
@@ -81,9 +81,9 @@ namespace TORLATIX.ValvaRia.Reporting.UI.Controls
             double value;
 
             if (IsMetric)
-                value = (double)control.Value.Convert(LengthUnit.Millimetre, LengthUnit.Centimetre);
+                value = (double)UnitConverter.Convert(control.Value, LengthUnit.Millimeter, LengthUnit.Centimeter);
             else
-                value = (double)control.Value.Convert(LengthUnit.Inch, LengthUnit.Centimetre);
+                value = (double)UnitConverter.Convert(control.Value, LengthUnit.Inch, LengthUnit.Centimeter);
 
             return value;
         }
