@@ -35,7 +35,7 @@ internal static class ObservationWindowHelpers
         // Abandon wins over every other flag.
         if (isNowCancelledFromObservation)
         {
-            inspection.AbandonedNew(dbContext);
+            inspection.AbandonedNew();
             return true;
         }
 
@@ -44,7 +44,7 @@ internal static class ObservationWindowHelpers
         if ((isNowBoxClosingFromObservation && !isNowCompletedFromObservation) ||
             (isNowBoxClosingFromObservation && activeObservationCount > 1))
         {
-            inspection.FinishNew(dbContext);
+            inspection.FinishNew();
             return true;
         }
         

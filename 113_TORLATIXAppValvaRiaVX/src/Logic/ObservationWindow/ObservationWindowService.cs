@@ -59,7 +59,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.ObservationWindow
           return ObservationDialogResult.Error;
 
         var dbInspection =
-          (inspection.Type != ObjectType.SectionInspection)
+          (inspection.Type != ObjectType.SectionOrLateral)
             ? dbContext.NODINSP.FirstOrDefault(ins => ins.INS_PK == inspection.INS_PK)
             : (IObjectInspection) dbContext.SECINSP.FirstOrDefault(ins => ins.INS_PK == inspection.INS_PK);
         if (dbInspection == null)
@@ -224,7 +224,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.ObservationWindow
         if ((observationToEdit == null || observationToEdit != null && (inspection.Observations?.Any(o => o.V_IsDummyObservation) ?? false)) && TORLATIX.ValvaRia.UISettings.Current.GeneralSettings_PauseRecObsEntry)
         {
           _logger.Debug("Pausing video");
-          Super.MainVideoContainer.Pause(releaseLastFrame: false);
+          Super.MainVideoContainer.Pause();
         }
 
         bool alreadyInUnUpdating = updateParameters != null;
@@ -533,7 +533,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.ObservationWindow
       string status = string.Empty;
       // Only section inspections carry a status here. Node inspections keep an empty status and
       // always pass.
-      if (inspection.Type == ObjectType.SectionInspection)
+      if (inspection.Type == ObjectType.SectionOrLateral)
         status = inspection.INS_State;
 
       // An empty status or "CI" allows observations. Any other status blocks entry and shows a

@@ -580,7 +580,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView
                 textEditor.ShowDialog();
                 if (textEditor.IsRtf)
                 {
-                    var plain = textEditor.NewText.ToPlainText();
+                    var plain = CoreLib.ToPlainText(textEditor.NewText);
                     var vl = new ValueList();
                     vl.ValueListItems.Add(textEditor.NewText, plain);
                     Grid.ActiveCell.ValueList = vl;

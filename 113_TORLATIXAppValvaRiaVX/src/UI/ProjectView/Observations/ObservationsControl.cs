@@ -684,7 +684,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Observations
             // A missing distance or clock position is sent to ScanEx as 0.
             var distance = observation.V_OBS_Distance ?? 0;
             var clockPos = observation.OBS_ClockPos1 ?? 0;
-            ScanExInteraction.SetPosition((float)distance, clockPos);
+            ScanExInteraction.SetPosition((float)distance, clockPos, -1);
         }
 
         /// <summary>
@@ -937,7 +937,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Observations
             var lsForm = (LSForm)WCProject.CurrentProject.LSForm;
 
             lsForm.TrySelectSection(newlyCreatedLateral);
-            lsForm.Edit(newlyCreatedLateral.OBJ_PK, insertAllowed: true);
+            lsForm.Edit(newlyCreatedLateral.OBJ_PK);
         }
 
         private void ShowEditFormForNewNodeEntry(NODENTRY newlyCreatedNodeEntry)
