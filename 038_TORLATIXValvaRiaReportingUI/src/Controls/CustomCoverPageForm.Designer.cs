@@ -71,7 +71,7 @@ namespace TORLATIX.ValvaRia.Reporting.UI.Controls
             appearance2.ImageVAlign = Infragistics.Win.VAlign.Middle;
             this.btnOK.Appearance = appearance2;
             this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.btnOK.Function = TORLATIX.Core.UI.ButtonBase.FunctionType.Accept;
+            this.btnOK.Function = TORLATIX.Core.UI.ButtonBase.FunctionType.OkButton;
             this.btnOK.ImageSize = new System.Drawing.Size(32, 32);
             this.btnOK.Location = new System.Drawing.Point(281, 1);
             this.btnOK.Name = "btnOK";
