@@ -17,7 +17,6 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
         public static Image Resize(this Image image, int width, int height, bool highQuality)
         {
             var result = new Bitmap(width, height);
-            result.SetResolution(image.HorizontalResolution, image.VerticalResolution);
             using (var graphics = Graphics.FromImage(result))
             {
                 if (highQuality)
