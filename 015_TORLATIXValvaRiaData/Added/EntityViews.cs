@@ -170,6 +170,10 @@ namespace TORLATIX.ValvaRia.Data.EF
         /// <summary>Whether the position asks for an installation protocol (the work report flag of an imported work order position); set by the business layer, not stored.</summary>
         public bool V_POS_IsInstallProtocolRequested { get; set; }
 
+        /// <summary>The installation protocol's outcome (free of defects, defective), as the work report editor sets it; set by the program, not stored.</summary>
+        public bool V_POS_IsInstallProtocolFreeOfDefects { get; set; }
+        public bool V_POS_IsInstallProtocolDefective { get; set; }
+
         /// <summary>The media a position has (its pictures and clips), as an observation's V_OBS_Picture/V_OBS_Clip flags; set by the program, not stored.</summary>
         public bool V_POS_Picture1 { get; set; }
         public bool V_POS_Picture2 { get; set; }

@@ -105,6 +105,11 @@ namespace TORLATIX.ValvaRia.Business.Permissions
         /// </summary>
         PictureEdit = 19,
 
+        /// <summary>
+        ///     The user can record video (checked before a macro runs, as macros start recordings)
+        /// </summary>
+        VideoRecording = 20,
+
         // the names other versions' callers give these permissions
         Edit = CanEditData, EditData = CanEditData, DataEdit = CanEditData, EditPipeData = CanEditData, Write = CanEditData,
         ObjectModify = CanEditData, EditInspectionObservations = CanEditData, InspectionEdit = CanEditData,

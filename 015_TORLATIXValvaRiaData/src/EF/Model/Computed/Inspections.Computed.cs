@@ -92,6 +92,11 @@ namespace TORLATIX.ValvaRia.Data.EF
     // observation entry; no column holds it, so it is kept while the observation is edited.
     public partial class NODOBS { public int? V_OBS_LateralType { get; set; } }
 
+    // The section (PLR) and node an observation's other values 1 and 2 name by key, resolved by the
+    // observation entry; and the node part a node's pipe is depicted with. No column holds them.
+    public partial class NODOBS { public System.Guid? V_OBS_PLR_PK { get; set; } public System.Guid? V_OBS_ConnectedNode_PK { get; set; } }
+    public partial class NODE { public System.Guid? V_OBJ_NODPART_COV_REF { get; set; } }
+
     // Whether the inspection direction of the inspection is approved; no column holds it, so it is kept
     // while the inspection is loaded (the MQ messages carry it).
     public partial class SECINSP { public bool V_INS_InspDir_Approved { get; set; } }
