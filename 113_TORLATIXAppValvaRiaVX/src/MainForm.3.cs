@@ -393,7 +393,7 @@ namespace TORLATIX.App.ValvaRia.VX
         return;
 
 
-      using (var clean = new CleanInspectionsHandler())
+      using (var clean = new LOGIC.CleanInspectionsHandler())
       {
         if (clean.Show() == DialogResult.OK)
         {
