@@ -51,7 +51,7 @@ namespace TORLATIX.ValvaRia.Reporting.UI.Controls
         /// NotSet means no observation colours are used. This is passed on when classifications are
         /// built.
         /// </summary>
-        private bool NoColor => ObservationColors == ObservationColors.NotSet;
+        private bool NoColor => ObservationColors == ObservationColors.NoColors;
 
         private bool UseCatalogEntry
         {
