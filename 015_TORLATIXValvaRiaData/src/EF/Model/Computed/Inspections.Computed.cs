@@ -97,6 +97,17 @@ namespace TORLATIX.ValvaRia.Data.EF
     public partial class NODOBS { public System.Guid? V_OBS_PLR_PK { get; set; } public System.Guid? V_OBS_ConnectedNode_PK { get; set; } }
     public partial class NODE { public System.Guid? V_OBJ_NODPART_COV_REF { get; set; } }
 
+    // A node whose shape differs from its imported geometry: bit 0x200 of OBJ_Control (the imported
+    // geometry check clears and sets that bit, LegacyEFWCv2DataProvider.UpdateNodeImportedGeometryModifiedFlag).
+    public partial class NODE
+    {
+        public bool V_OBJ_ImportedShapeModified
+        {
+            get { return (OBJ_Control & 0x200) == 0x200; }
+            set { if (value) OBJ_Control = (OBJ_Control ?? 0) | 0x200; else if (OBJ_Control != null) OBJ_Control &= ~0x200L; }
+        }
+    }
+
     // Whether the inspection direction of the inspection is approved; no column holds it, so it is kept
     // while the inspection is loaded (the MQ messages carry it).
     public partial class SECINSP { public bool V_INS_InspDir_Approved { get; set; } }
