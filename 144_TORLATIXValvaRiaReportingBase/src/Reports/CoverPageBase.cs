@@ -9,8 +9,6 @@ using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Reporting.Base.Helpers;
 using TORLATIX.ValvaRia.Reporting.Base.ReportHelpers;
 using combit.Reporting;
-using JobOverview = TORLATIX.ValvaRia.Business.Reporting.Templates.PartsList.JobOverview;
-using Environment = TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment;
 
 namespace TORLATIX.ValvaRia.Reporting.Base.Reports
 {
@@ -212,7 +210,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
 
             // Next preference is a cover page logo in the environment logo folder; failing that,
             // the client header logo is used.
-            var fileName = Path.Combine(Environment.LogoPath, "CoverPageLogo.jpg");
+            var fileName = Path.Combine(TORLATIXCommon.Application.Environment.LogoPath, "CoverPageLogo.jpg");
             if (File.Exists(fileName))
             {
                 return fileName;

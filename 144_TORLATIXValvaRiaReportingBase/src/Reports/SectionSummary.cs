@@ -67,7 +67,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
         {
             // empty results in the list must not crash the report
             // so the datesbutton does not crash when used with this report
-            m_summarySection.ForEach(x => TORLATIX.ValvaRia.Reporting.Base.ReportHelpers.DatesClearingHelper.ClearDatesInCollection<SummarySectionInspection>(x.Inspection));
+            m_summarySection.ForEach(x => TORLATIX.ValvaRia.Reporting.Base.ReportHelpers.DatesClearingHelper.ClearDatesInCollection(x.Inspection));
             TORLATIX.ValvaRia.Reporting.Base.ReportHelpers.DatesClearingHelper.ClearDatesInCollection(m_summarySection);
         }
 
