@@ -107,7 +107,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     }
                     else
                     { // create a new job record
-                        m_NewJob = ((TORLATIX.ValvaRia.Business.Job)m_WCProject.UserDatabase.Cast(m_Job).Clone("JOB_")).Data;
+                        m_NewJob = ((TORLATIX.ValvaRia.Business.Job)TORLATIX.ValvaRia.Business.BsinessExtensions.Clone(m_WCProject.UserDatabase.Cast(m_Job), "JOB_")).Data;
                         // The clone is given a new primary key and a key built from the current
                         // time to the second, so two jobs created within the same second get the
                         // same key.
