@@ -19,15 +19,11 @@ internal static class ObservationWindowHelpers
         WCUSEREntities dbContext
     )
     {
-        // Only plain observations affect the inspection status.
-        if (obs.Type != ObjectType.Observation)
-            return false;
-        
         var inspection = obs.ParentInspection;
         
-        var isNowCancelledFromObservation = ((CodeTypeFlag)obs.OBS_CodeTypeFlags.GetValueOrDefault()).HasFlag(CodeTypeFlag.Cancelled);
-        var isNowCompletedFromObservation = ((CodeTypeFlag)obs.OBS_CodeTypeFlags.GetValueOrDefault()).HasFlag(CodeTypeFlag.Completed);
-        var isNowBoxClosingFromObservation = ((CodeTypeFlag)obs.OBS_CodeTypeFlags.GetValueOrDefault()).HasFlag(CodeTypeFlag.BoxClosing);
+        var isNowCancelledFromObservation = ((CodeTypeFlag)obs.OBS_CodeTypeFlags.GetValueOrDefault()).HasFlag(CodeTypeFlag.AbandonedType);
+        var isNowCompletedFromObservation = ((CodeTypeFlag)obs.OBS_CodeTypeFlags.GetValueOrDefault()).HasFlag(CodeTypeFlag.InspectionStartType);
+        var isNowBoxClosingFromObservation = ((CodeTypeFlag)obs.OBS_CodeTypeFlags.GetValueOrDefault()).HasFlag(CodeTypeFlag.InspectionEndType);
         
         // do not count deleted observations
         var activeObservationCount = inspection.Observations.Count(t => !t.OBS_Deleted.HasValue);
@@ -75,13 +71,13 @@ internal static class ObservationWindowHelpers
         }
 
         // Removing an abandon or box closing flag reopens the inspection.
-        if (prevObsTypeFlags.HasFlag(CodeTypeFlag.Cancelled))
+        if (prevObsTypeFlags.HasFlag(CodeTypeFlag.AbandonedType))
         {
             inspection.StartNew();
             return true;
         }
 
-        if (prevObsTypeFlags.HasFlag(CodeTypeFlag.BoxClosing))
+        if (prevObsTypeFlags.HasFlag(CodeTypeFlag.InspectionEndType))
         {
             inspection.StartNew();
             return true;
@@ -97,10 +93,10 @@ internal static class ObservationWindowHelpers
     /// Throws when OBS_CodeTypeFlags is null.
     /// </summary>
     public static bool IsCompletedObservation(IObservation obs) =>
-        (obs.OBS_CodeTypeFlags!.Value & (long)CodeTypeFlag.BoxClosing) == (long)CodeTypeFlag.BoxClosing;
+        (obs.OBS_CodeTypeFlags!.Value & (long)CodeTypeFlag.InspectionEndType) == (long)CodeTypeFlag.InspectionEndType;
         
     public static bool IsAbandonedObservation(IObservation obs) =>
-        (obs.OBS_CodeTypeFlags!.Value & (long)CodeTypeFlag.Cancelled) == (long)CodeTypeFlag.Cancelled;
+        (obs.OBS_CodeTypeFlags!.Value & (long)CodeTypeFlag.AbandonedType) == (long)CodeTypeFlag.AbandonedType;
 
     /// <summary>
     /// Carries the water level of the SI and VN observations over to the observations that follow them.
