@@ -406,8 +406,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 
 			// Sections and laterals are merged into one sequence. Union removes duplicates
 			// according to the element's equality.
-			model.FilteredSections = exportDatabase.FilteredSections.ExecuteQuery(loadForeignKeys: true).Union(exportDatabase.FilteredLaterals.ExecuteQuery(loadForeignKeys: true));
-			model.FilteredNodes = exportDatabase.FilteredNodes.ExecuteQuery(loadForeignKeys: true);
+			model.FilteredSections = exportDatabase.FilteredSections.ExecuteQuery().Union(exportDatabase.FilteredLaterals.ExecuteQuery());
+			model.FilteredNodes = exportDatabase.FilteredNodes.ExecuteQuery();
 
 			model.Projects = exportDatabase.Projects;
 			model.Jobs = exportDatabase.Jobs;

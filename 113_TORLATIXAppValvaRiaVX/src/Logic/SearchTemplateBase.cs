@@ -175,7 +175,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                         continue;
                     }
 
-                    if (DataDescriptor.Instance.GetSchemaOfObject(col.BoundProperty.ObjectName) == WCSchemaType.Core.ToString())
+                    if (DataDescriptor.Instance.GetSchemaOfObject(col.BoundProperty.ObjectName) == WCSchemaType.WCUSER.ToModelName())
                     {
                         var parentColumnName = (string)null;
                         var propertyName = (string)null;

@@ -538,9 +538,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Synchronization
 		private string GetNodeEntryType(CodeTypeFlag lateralType)
 		{
 			// OU is checked first, so a flag set containing both OU and IN gives an outlet.
-			if (lateralType.HasFlag(CodeTypeFlag.OU))
+			if (lateralType.HasFlag(CodeTypeFlag.OutgoingType))
 				return "OUL";
-			if (lateralType.HasFlag(CodeTypeFlag.IN))
+			if (lateralType.HasFlag(CodeTypeFlag.ConnectionType))
 				return "INL";
 
 			return "UKN";
