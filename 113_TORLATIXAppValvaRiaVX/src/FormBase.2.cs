@@ -369,9 +369,9 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 CatalogHelper catalogRow = CatalogHelper.GetCatalogHelper(catalogGUID);
                 // Rating and statistics removal stay available when the catalogue carries the
-                // ThireCondition style flag, or when no catalogue row can be loaded. They are
+                // HasRatings style flag, or when no catalogue row can be loaded. They are
                 // disabled only for a loaded catalogue without that flag.
-                if (catalogRow?.Catalog != null && !((CatalogStyleFlag)catalogRow.Catalog.Style).HasFlag(CatalogStyleFlag.ThireCondition))
+                if (catalogRow?.Catalog != null && !((CatalogStyleFlag)catalogRow.Catalog.Style).HasFlag(CatalogStyleFlag.HasRatings))
                 {
                     Super.TheMainForm.EnableDisableRibbonMenuItem("STATISTICS_RATING", false);
                     Super.TheMainForm.EnableDisableRibbonMenuItem("STATISTICS_REMOVE", false);

@@ -328,14 +328,14 @@ namespace TORLATIX.App.ValvaRia.VX
                                     Guid sinspGUID = sinsp.INS_PK;
                                     Guid sectGUID = sect.OBJ_PK;
                                     // Insert or Update data into ES DB
-                                    MainForm eiForm = MainForm.GetInstance();
+                                    var eiForm = TORLATIX.ValvaRia.TallaDor.UI.MainForm.GetInstance();
                                     if (eiForm.LoadTallaDor(sinspGUID, sectGUID, FormBase.ActiveForm.CurrentTemplate.Unit()))
                                     {
                                         eiForm.Show();
                                     }
                                     // This pushes the current pipe distance to the TallaDor
                                     // form even when loading it did not show the form.
-                                    MainForm.DistanceChanged(sectGUID, ((SectionForm)WCProject.CurrentProject.SectionForm).GetVisualPipe().GetCurrentDistance());
+                                    TORLATIX.ValvaRia.TallaDor.UI.MainForm.DistanceChanged(sectGUID, ((SectionForm)WCProject.CurrentProject.SectionForm).GetVisualPipe().GetCurrentDistance());
                                 }
                                 // This closes the module session opened by LoginModule above.
                                 ValvaRiaCommon.Application.Environment.CurrentLicense.LogoutSession(module);

@@ -1297,7 +1297,7 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS {
                 StoredField storedFieldJointAngle = new StoredField();                
                 storedFieldJointAngle.CatalogColumnID = "#JOINTANGLE#";                
                 storedFieldJointAngle.GuiControl = paramControlEH.ParamControl;
-                storedFieldJointAngle.ParamType = ParamTypeFlag.JointDeflection;
+                storedFieldJointAngle.ParamType = ParamTypeFlag.PA_JointDisplaced;
                 AddStoredField(storedFieldJointAngle, paramControlEH);
                 currentY += (paramControlEH.ParamControl.Height + paddingY);
 
@@ -2730,8 +2730,8 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS {
             var jointAngleStoredField = m_storedFields.FirstOrDefault(t => t.DatabaseColumnID == "OBS_JointAngle");
             if (jointAngleStoredField != null && string.IsNullOrEmpty(jointAngleStoredField.GuiControl.Text)) {
 
-                // Logic to find stored field that has ParamTypeFlag.JointAngle or ParamTypeFlag.BendAngle
-                var angleStoredField = m_storedFields.FirstOrDefault(t => t.CatalogParam != null && ((t.CatalogParam.TypeFlags & (long)ParamTypeFlag.JointAngle) == (long)ParamTypeFlag.JointAngle))
+                // Logic to find stored field that has ParamTypeFlag.PA_JointDisplaced or ParamTypeFlag.PA_BendAngle
+                var angleStoredField = m_storedFields.FirstOrDefault(t => t.CatalogParam != null && ((t.CatalogParam.TypeFlags & (long)ParamTypeFlag.PA_JointDisplaced) == (long)ParamTypeFlag.PA_JointDisplaced))
                                         ?? m_storedFields.FirstOrDefault(t => t.CatalogParam != null && ((t.CatalogParam.TypeFlags & (long)ParamTypeFlag.PA_BendAngle) == (long)ParamTypeFlag.PA_BendAngle));
 
                 if (angleStoredField != null) {
