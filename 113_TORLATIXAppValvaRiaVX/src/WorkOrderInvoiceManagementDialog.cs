@@ -551,7 +551,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 // Any object type other than "NOD" is reported as a section, using the first
                 // inspection found for the section when none is referenced.
                 var inspPk = invoiceJobPos.JobPos.POS_Inspection_REF ?? WCProject.CurrentProject.UserDatabase.ExecuteFunc(context => context.SECINSP.FirstOrDefault(t => t.INS_Section_FK == invoiceJobPos.JobPos.POS_Object_REF.Value).INS_PK);
-                reportData.ForSection(printSettings, MainObjectType.SECTION, inspPk, null);
+                reportData.ForSection(printSettings, MainObjectType.Section, inspPk, null);
 
                 report = new WorkOrderPlannedMethodsReport("SEC-WorkOrderPlannedMethods.lst", reportData, websiteWorkGroupPk);
             }
@@ -559,7 +559,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
             // The preview files are merged into the output PDF only when report generation
             // succeeds.
-            if (report.GenerateReport(false, true, printSettings.ReportTitle_WorkOrderPlannedMethod) == GenerateStatus.SUCCESS)
+            if (report.GenerateReport(false, true, printSettings.ReportTitle_WorkOrderPlannedMethod) == GenerateStatus.Success)
                 printSettings.MergePreviewFiles(outputFilename);
         }
 

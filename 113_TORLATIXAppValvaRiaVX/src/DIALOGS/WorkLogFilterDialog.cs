@@ -9,6 +9,7 @@ using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Reporting;
+using TORLATIX.ValvaRia.Reporting.Base;
 using TORLATIX.ValvaRia.Reporting.Base.Reports;
 using TORLATIX.ValvaRia.Reporting.UI;
 using Infragistics.Win.Misc;
@@ -45,7 +46,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
             InitializeTranslations();
             dtPickerDateStart.DateTime = DateTime.Today;
             dtPickerDateEnd.DateTime = DateTime.Today;
-            comboBoxShift.SelectedItem = ShiftEnum.DAY;
+            comboBoxShift.SelectedItem = ShiftEnum.Day;
             // A missing stored value defaults to checked. These keys must match the nameof() keys
             // written in SaveSettings, or saved choices are never read back.
             chkIncludeSections.Checked = TORLATIXCommon.Application.Configuration.GetFirstBool(PROGRAMCONFIG_WORKLOG, "chkIncludeSections", true);
@@ -71,9 +72,9 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
         {
             comboBoxShift.DataSource = new List<ShiftItem>
             {
-                new ShiftItem { Type = ShiftEnum.DAY, DisplayText = Translation.Txt(CLASS_NAME, "comboBoxShiftDay", "Day") },
-                new ShiftItem { Type = ShiftEnum.NIGHT, DisplayText = Translation.Txt(CLASS_NAME, "comboBoxShiftNight", "Night") },
-                new ShiftItem { Type = ShiftEnum.CUSTOM, DisplayText = Translation.Txt(CLASS_NAME, "comboBixShiftCustom", "Custom") },
+                new ShiftItem { Type = ShiftEnum.Day, DisplayText = Translation.Txt(CLASS_NAME, "comboBoxShiftDay", "Day") },
+                new ShiftItem { Type = ShiftEnum.Night, DisplayText = Translation.Txt(CLASS_NAME, "comboBoxShiftNight", "Night") },
+                new ShiftItem { Type = ShiftEnum.Custom, DisplayText = Translation.Txt(CLASS_NAME, "comboBixShiftCustom", "Custom") },
             };
         }
 
@@ -82,15 +83,15 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
         /// </summary>
         private PrintOptionsEnum GetPrintOptions()
         {
-            PrintOptionsEnum retVal = PrintOptionsEnum.Nothing;
-            if (chkIncludeSections.Checked) retVal |= PrintOptionsEnum.Sections;
-            if (chkIncludeLaterals.Checked) retVal |= PrintOptionsEnum.Laterals;
-            if (chkIncludeNodes.Checked) retVal |= PrintOptionsEnum.Nodes;
+            PrintOptionsEnum retVal = PrintOptionsEnum.None;
+            if (chkIncludeSections.Checked) retVal |= PrintOptionsEnum.IncludeSections;
+            if (chkIncludeLaterals.Checked) retVal |= PrintOptionsEnum.IncludeLaterals;
+            if (chkIncludeNodes.Checked) retVal |= PrintOptionsEnum.IncludeNodes;
 
             // If nothing is checked, all three types are included, so the report is never built
             // with an empty selection.
-            if (retVal == PrintOptionsEnum.Nothing)
-                retVal = PrintOptionsEnum.Sections | PrintOptionsEnum.Laterals | PrintOptionsEnum.Nodes;
+            if (retVal == PrintOptionsEnum.None)
+                retVal = PrintOptionsEnum.IncludeSections | PrintOptionsEnum.IncludeLaterals | PrintOptionsEnum.IncludeNodes;
 
             return retVal;
         }
@@ -127,7 +128,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
             // A night shift runs past midnight, so the end is pushed one day later. With both
             // times at 12:00 on 3 Mar, the range becomes 3 Mar 12:00 to 4 Mar 12:00.
             if (comboBoxShift.SelectedValue is ShiftEnum shift)
-                if (shift == ShiftEnum.NIGHT)
+                if (shift == ShiftEnum.Night)
                     end = end.AddDays(1);
 
             // Print settings are rebuilt on every run from the project, licence-filtered XML
@@ -146,13 +147,13 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
             cmdCancel.Enabled = true;
             cmdOk.Enabled = true;
 
-            if (status == GenerateStatus.Failure_ContentError)
+            if (status == GenerateStatus.FailNoContent)
             {
                 VXMessageBox.Show(Translation.Txt(CLASS_NAME, "FailNoContent", "Printing failed - no inspections in given time range"), "Error", MessageBoxButtons.OK);
                 Close();
             }
 
-            if (status == GenerateStatus.Failure_Template)
+            if (status == GenerateStatus.FailNoTemplate)
             {
                 VXMessageBox.Show(Translation.Txt(CLASS_NAME, "FailNotemplate", "Printing failed - no template for Work Log report"), "Error", MessageBoxButtons.OK);
                 Close();
@@ -198,7 +199,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
                 {
                     // Day and night use fixed times with the pickers locked. Only Custom lets the
                     // user edit the times.
-                    case ShiftEnum.DAY:
+                    case ShiftEnum.Day:
                         dtPickerTimeStart.Enabled = false;
                         dtPickerTimeEnd.Enabled = false;
                         dtPickerTimeStart.DateTime = DateTime.Parse("00:00");
@@ -206,13 +207,13 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
                         // range.
                         dtPickerTimeEnd.DateTime = DateTime.Parse("23:59");
                         break;
-                    case ShiftEnum.NIGHT:
+                    case ShiftEnum.Night:
                         dtPickerTimeStart.Enabled = false;
                         dtPickerTimeEnd.Enabled = false;
                         dtPickerTimeStart.DateTime = DateTime.Parse("12:00");
                         dtPickerTimeEnd.DateTime = DateTime.Parse("12:00");
                         break;
-                    case ShiftEnum.CUSTOM:
+                    case ShiftEnum.Custom:
                         // Custom keeps whatever times the pickers already show.
                         dtPickerTimeStart.Enabled = true;
                         dtPickerTimeEnd.Enabled = true;

@@ -307,7 +307,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.LightViewerMediaDistribution.Lucene.Cre
             // starts again in every merged report.
             m_printSettings.OptGeneral.PreviewPageNumber = 0;
 
-            var generateNodeInspectionPdfPreview = new NodeReport("NOD-Inspection.lst", objectAndInspection);
+            var generateNodeInspectionPdfPreview = new TORLATIX.ValvaRia.Reporting.Base.Reports.NodeReport("NOD-Inspection.lst", objectAndInspection);
             generateNodeInspectionPdfPreview.m_printSettings = m_printSettings;
 
             var generateNodePdfPreview = new Node2DSketchReport("NOD-2DSketch.lst", objectAndInspection);
@@ -330,8 +330,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.LightViewerMediaDistribution.Lucene.Cre
 
             // One merged PDF is made if at least one of the four reports generated. If all of them
             // fail, no REPORT document is added for this inspection.
-            if (nodeInspectionPdfPreviewStatus == GenerateStatus.Ok || nodePicturesPdfPreviewStatus == GenerateStatus.Ok ||
-                 generateCleverScanPdfPreviewStatus == GenerateStatus.Ok || nodePdfPreviewStatus == GenerateStatus.Ok)
+            if (nodeInspectionPdfPreviewStatus == GenerateStatus.Success || nodePicturesPdfPreviewStatus == GenerateStatus.Success ||
+                 generateCleverScanPdfPreviewStatus == GenerateStatus.Success || nodePdfPreviewStatus == GenerateStatus.Success)
             {
                 // A new GUID file name keeps each inspection's merged PDF from overwriting another
                 // one in the distribution folder.

@@ -305,9 +305,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.LightViewerMediaDistribution.Lucene.Cre
 
             // A media document is created if any one report generated; when all of them fail, no
             // PDF is merged and the inspection has no REPORT entry.
-            if (reportStatus == GenerateStatus.Ok ||
-                photoStatus == GenerateStatus.Ok ||
-                measurementStatus == GenerateStatus.Ok)
+            if (reportStatus == GenerateStatus.Success ||
+                photoStatus == GenerateStatus.Success ||
+                measurementStatus == GenerateStatus.Success)
             {
                 // The merged PDF gets a fresh random name, so reports from different inspections
                 // never overwrite each other in the distribution folder; only the bare file name
