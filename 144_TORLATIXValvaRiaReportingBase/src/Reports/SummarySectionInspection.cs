@@ -78,7 +78,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
             // INS_SortOrder on this object was already overwritten. The picture keys are built
             // after the observations are numbered, so they can refer to the new numbers.
             baseReport.UpdatePicture_PICx_Key_Field(section.OBJ_SortOrder, currentInspection.INS_SortOrder,
-                    Observation);
+                    Observation, false);
         }
     }
 
