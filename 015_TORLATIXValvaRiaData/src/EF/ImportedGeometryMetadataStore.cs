@@ -12,7 +12,7 @@ namespace TORLATIX.ValvaRia.Data.EF
     /// with MD_Type 3. The baseline remains historical and stays immutable once
     /// saved; EF/NetSQL restore foreign metadata only by explicit entity load.
     /// </summary>
-    public static class ImportedGeometryMetadataStore
+    public static partial class ImportedGeometryMetadataStore
     {
         // SQL Server accepts far more parameters, but one fixed fan-out button
         // must never generate a three-thousand-term IN clause for a large 3D
