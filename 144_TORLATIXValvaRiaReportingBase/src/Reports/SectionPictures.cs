@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Data;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.Tech;
 using combit.Reporting.Dom;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Database;
@@ -59,7 +58,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
         protected void PrepareDataSet_tblSectionInspection(string tableName)
         {
             var records = new[] { new  { project = GetProject(), section = m_objectAndInspection.m_section, secInsp = m_objectAndInspection.m_sectionInspection }};
-            m_tblSectionInspection = records.CopyEntityObjectToDataTable(tableName: tableName, contexts: ValvaRiaExtensions.ExportContext.ReportGenerator, prefixes: new[] { "PRJ_", "OBJ_", "INS_", "V_" });
+            m_tblSectionInspection = records.CopyEntityObjectToDataTable(tableName: tableName, exportContext: ValvaRiaExtensions.ExportContext.ReportGenerator, prefixes: new[] { "PRJ_", "OBJ_", "INS_", "V_" });
         }
         
         protected void PrepareDataSet_Pictures(string relationName)
@@ -81,29 +80,29 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
                                                                                           MediaFile = obsmm
                                                                                       });
 
-            m_tblSec_Picture_Drawing = observationAndMediaFiles.CopyEntityObjectToDataTable(tableName: "ObservationMM", contexts: ValvaRiaExtensions.ExportContext.ReportGenerator, prefixes: new[] { "OBS_", "OMM_" });
+            m_tblSec_Picture_Drawing = observationAndMediaFiles.CopyEntityObjectToDataTable(tableName: "ObservationMM", exportContext: ValvaRiaExtensions.ExportContext.ReportGenerator, prefixes: new[] { "OBS_", "OMM_" });
 
             // The OMM_Key update reads the inspection table, so that table must already be built.
             if (CanUpdateOMM_Key(m_printOptions.PrintPictureFormat))
-                UpdatePicture_OMM_Key_Field(tblLateralInspection: m_tblSectionInspection, tblLateralObservationMM: m_tblSec_Picture_Drawing, imageFormat: m_printOptions.PrintPictureFormat);
+                UpdatePicture_OMM_Key_Field(tblInspection: m_tblSectionInspection, tblOBSMM: m_tblSec_Picture_Drawing, format: m_printOptions.PrintPictureFormat);
 
 
             // also to get picture in report
-            UpdatePicture_OMM_FilePath_Field(tblLateralObservationMM: m_tblSec_Picture_Drawing);
+            UpdatePicture_OMM_FilePath_Field(tblOBSMM: m_tblSec_Picture_Drawing);
 
 
             // Reordering runs after the key and path updates because it replaces the table. The
             // layouts expect rows ordered for 4 or 6 pictures per page, and the 6-picture order
             // depends on whether the report file name contains "_Landscape".
             if (m_printOptions.PicturesPerPage == 4)
-                m_tblSec_Picture_Drawing = ReorderPicturesForReport(dataTable: m_tblSec_Picture_Drawing);
+                m_tblSec_Picture_Drawing = ReorderPicturesForReport(picturesTable: m_tblSec_Picture_Drawing);
 
             if (m_printOptions.PicturesPerPage == 6)
             {
                 if (m_reportFile.Contains("_Landscape"))
-                    m_tblSec_Picture_Drawing = Reorder6PicturesForReport_Landscape(dataTable: m_tblSec_Picture_Drawing);
+                    m_tblSec_Picture_Drawing = Reorder6PicturesForReport_Landscape(picturesTable: m_tblSec_Picture_Drawing);
                 else
-                    m_tblSec_Picture_Drawing = Reorder6PicturesForReport(dataTable: m_tblSec_Picture_Drawing);
+                    m_tblSec_Picture_Drawing = Reorder6PicturesForReport(picturesTable: m_tblSec_Picture_Drawing);
             }
 
             // This count is taken after reordering so that HasContent sees the final row count.
@@ -151,7 +150,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
                                                     d.doc
                                     });
 
-            m_tblSec_Picture_Drawing = records.CopyEntityObjectToDataTable(tableName: "Drawing", contexts: ValvaRiaExtensions.ExportContext.ReportGenerator, prefixes: new[] { "DX_", "DOC_" });
+            m_tblSec_Picture_Drawing = records.CopyEntityObjectToDataTable(tableName: "Drawing", exportContext: ValvaRiaExtensions.ExportContext.ReportGenerator, prefixes: new[] { "DX_", "DOC_" });
             
             m_pictureCount = m_tblSec_Picture_Drawing.Rows.Count;
 
@@ -200,7 +199,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
 
         protected override void ClearDates()
         {
-            ReportHelpers.DatesClearingHelper.ClearDatesInDataSet(dataSet: m_dataset);
+            ReportHelpers.DatesClearingHelper.ClearDatesInDataSet(dataset: m_dataset);
         }
 
         #endregion

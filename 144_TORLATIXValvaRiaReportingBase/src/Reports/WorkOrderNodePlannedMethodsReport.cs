@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 
 using TORLATIX.Data;
-using TORLATIX.Tech;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
