@@ -333,7 +333,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
             // This updates the stored modified flag before the query reads bit 512 of OBJ_Control,
             // so the query sees current state; moving it below the query definition would still
             // work only because the query runs lazily, not when it is built.
-            LegacyEFWCv2DataProvider.UpdateNodeImportedGeometryModifiedFlag(entity);
+            ImportedGeometryMetadataStore.UpdateNodeImportedGeometryModifiedFlag(entity);
             // Bit 512 of OBJ_Control marks a node whose geometry differs from the imported one; a
             // null OBJ_Control counts as not modified. Example: a control value of 514 has the bit
             // set, 2 does not.
