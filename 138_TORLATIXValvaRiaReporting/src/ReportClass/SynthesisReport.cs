@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 
-using combit.ListLabel31;
 using TORLATIX.Core;
-using TORLATIX.Core.Forms;
 using combit.Reporting;
 
 using TORLATIX.ValvaRia.Database;
