@@ -1,7 +1,6 @@
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Reporting.Base;
-using TORLATIX.ValvaRia.Reporting.Base.Enums;
 using TORLATIX.ValvaRia.Reporting.Base.Models;
 using TORLATIX.ValvaRia.Reporting.Synthesis.CatalogGroups;
 using System;
