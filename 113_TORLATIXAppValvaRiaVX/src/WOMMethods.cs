@@ -662,7 +662,7 @@ namespace TORLATIX.App.ValvaRia.VX
         {
             if (insp == null)
             {
-                if (obs.EntityState == EntityState.Detached)
+                if (obs.EntityState == System.Data.Entity.EntityState.Detached)
                 {
                     throw new Exception("Observation not attached to context and inspection/object data not passed-in");
                 }
@@ -677,7 +677,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
             if (obj == null)
             {
-                if (insp.EntityState == EntityState.Detached)
+                if (insp.EntityState == System.Data.Entity.EntityState.Detached)
                 {
                     throw new Exception("Inspection not attached to context and object data not passed-in");
                 }
@@ -757,7 +757,7 @@ namespace TORLATIX.App.ValvaRia.VX
         {
             if (insp == null)
             {
-                if (obs.EntityState == EntityState.Detached)
+                if (obs.EntityState == System.Data.Entity.EntityState.Detached)
                 {
                     throw new Exception("Observation not attached to context and inspection/object data not passed-in");
                 }
@@ -772,7 +772,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
             if (obj == null)
             {
-                if (insp.EntityState == EntityState.Detached)
+                if (insp.EntityState == System.Data.Entity.EntityState.Detached)
                 {
                     throw new Exception("Inspection not attached to context and object data not passed-in");
                 }

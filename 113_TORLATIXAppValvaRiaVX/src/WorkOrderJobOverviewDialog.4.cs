@@ -569,17 +569,17 @@ namespace TORLATIX.App.ValvaRia.VX
         /// </summary>
         private void Form_Load(object sender, EventArgs e)
         {
-            var state = (int)Database.TORLATIXCommon.Application.Configuration.GetFirstInt("WorkOrderJobOverviewDialog", "WindowState", -99);
+            var state = (int)TORLATIXCommon.Application.Configuration.GetFirstInt("WorkOrderJobOverviewDialog", "WindowState", -99);
 
             // -99 is the default returned when no WindowState was saved. In that case nothing is
             // restored and all four bounds are ignored.
             if (state == -99)
                 return;
 
-            var top = Database.TORLATIXCommon.Application.Configuration.GetFirstInt("WorkOrderJobOverviewDialog", "Top", 0);
-            var left = Database.TORLATIXCommon.Application.Configuration.GetFirstInt("WorkOrderJobOverviewDialog", "Left", 0);
-            var width = Database.TORLATIXCommon.Application.Configuration.GetFirstInt("WorkOrderJobOverviewDialog", "Width", 0);
-            var height = Database.TORLATIXCommon.Application.Configuration.GetFirstInt("WorkOrderJobOverviewDialog", "Height", 0);
+            var top = TORLATIXCommon.Application.Configuration.GetFirstInt("WorkOrderJobOverviewDialog", "Top", 0);
+            var left = TORLATIXCommon.Application.Configuration.GetFirstInt("WorkOrderJobOverviewDialog", "Left", 0);
+            var width = TORLATIXCommon.Application.Configuration.GetFirstInt("WorkOrderJobOverviewDialog", "Width", 0);
+            var height = TORLATIXCommon.Application.Configuration.GetFirstInt("WorkOrderJobOverviewDialog", "Height", 0);
 
             var r = new Rectangle(left, top, width, height);
             
