@@ -79,12 +79,12 @@ namespace TORLATIX.App.ValvaRia.VX
 
         private void FindInspectionsToMerge(Guid? sectionID = null)
         {
-            SplashScreen.LoadingBoxGateway.Show(this);
+            TORLATIX.ValvaRia.SplashScreen.LoadingBoxGateway.Show(this);
             if (cbShowModified.Checked)
                 _mergableInspections = GetModifiedAbandonedInspections(sectionID);
             else
                 _mergableInspections = GetUncombinedAbandonedInspections(sectionID);
-            SplashScreen.LoadingBoxGateway.Close(false);
+            TORLATIX.ValvaRia.SplashScreen.LoadingBoxGateway.Close(false);
             RefreshShownData();
         }
 

@@ -397,7 +397,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
                 // The finally block closes the loading box even when sorting throws. Settings are
                 // saved only after Sort returns, so a failed sort leaves the last saved sort
                 // unchanged.
-                SplashScreen.LoadingBoxGateway.Show(this, null, 0);
+                TORLATIX.ValvaRia.SplashScreen.LoadingBoxGateway.Show(this, null, 0);
 
                 var toExecute = m_sortingModel.GetSortingToExecute();
                 m_sorting.Sort(toExecute);
@@ -408,7 +408,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
             }
             finally
             {
-                SplashScreen.LoadingBoxGateway.Close(false);
+                TORLATIX.ValvaRia.SplashScreen.LoadingBoxGateway.Close(false);
             }
         }
 
