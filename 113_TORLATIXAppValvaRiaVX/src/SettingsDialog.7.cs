@@ -372,7 +372,7 @@ namespace TORLATIX.App.ValvaRia.VX
 				var input = new BaseInputBox();
 				if (input.ShowDialog("Enter new naming configuration:", "Naming Convention", "", "") == DialogResult.OK)
 				{
-					string newName = input.Input.GenKey();
+					string newName = CoreLib.GenKey(input.Input);
 					if (!string.IsNullOrEmpty(newName))
 					{
 						m_configCount++;
@@ -394,7 +394,7 @@ namespace TORLATIX.App.ValvaRia.VX
 				var input = new BaseInputBox();
 				if (input.ShowDialog("Enter new naming class:", "Naming Convention", "", "") == DialogResult.OK)
 				{
-					string newName = input.Input.GenKey();
+					string newName = CoreLib.GenKey(input.Input);
 					if (!string.IsNullOrEmpty(newName))
 					{
 						m_classCount++;
