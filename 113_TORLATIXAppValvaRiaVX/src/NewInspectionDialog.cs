@@ -66,7 +66,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // NullReferenceException.
             WCProject.CurrentProject.UserDatabase.ExecuteAction((context) =>
             {
-                if (type == TORLATIX.ValvaRia.Data.Interfaces.ObjectType.SecInsp)
+                if (type == TORLATIX.ValvaRia.Data.Interfaces.ObjectType.SectionOrLateral)
                 {
                     _sourceInspection = context.SECINSP.FirstOrDefault(secinsp => secinsp.INS_Deleted == null && secinsp.INS_PK == inspectionId);
                     _sourceParent = ((SECINSP)_sourceInspection).SECTION;
@@ -126,7 +126,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
             // Section inspections use downstream and upstream wording; manhole inspections reuse
             // the same buttons for top and bottom.
-            if (_inspectionType == TORLATIX.ValvaRia.Data.Interfaces.ObjectType.SecInsp)
+            if (_inspectionType == TORLATIX.ValvaRia.Data.Interfaces.ObjectType.SectionOrLateral)
             {
                 optNewDownstreamInspection.Text = Translation.Txt(NewInspectionDialog.CLASS_NAME, "optNewDownstreamInspection", "Create new downstream inspection");
                 optNewUpstreamInspection.Text = Translation.Txt(NewInspectionDialog.CLASS_NAME, "optNewUpstreamInspection", "Create new upstream inspection");
@@ -168,24 +168,24 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 InspectionDirection mode;
 
-                if (_inspectionType == TORLATIX.ValvaRia.Data.Interfaces.ObjectType.SecInsp)
+                if (_inspectionType == TORLATIX.ValvaRia.Data.Interfaces.ObjectType.SectionOrLateral)
                 {
                     // Any option not blank and not downstream maps to FlowToManhole, so the
                     // upstream and upstream cleaning options both land here; a new radio button
                     // must be added to these checks or it falls into that last branch.
                     mode =  (optNewBlankInspection.Checked || optNewBlankCleaningInspection.Checked )?
-                        InspectionDirection.EmptyInspection : 
+                        InspectionDirection.Blank : 
                         (optNewDownstreamInspection.Checked || optNewDownstreamCleaningInspection.Checked) ? 
-                        InspectionDirection.FlowFromManhole : InspectionDirection.FlowToManhole;
+                        InspectionDirection.Downstream : InspectionDirection.Upstream;
                 }
                 else
                 {
                     // Same mapping for manhole inspections: downstream options mean TopDown, and
                     // any other non-blank option means BottomUp.
                     mode =  (optNewBlankInspection.Checked || optNewBlankCleaningInspection.Checked ) ?
-                        InspectionDirection.EmptyInspection :
+                        InspectionDirection.Blank :
                         (optNewDownstreamInspection.Checked || optNewDownstreamCleaningInspection.Checked) ?
-                        InspectionDirection.TopDown : InspectionDirection.BottomUp;
+                        InspectionDirection.TopToBottom : InspectionDirection.BottomToTop;
                 }
 
                 // Cleaning is independent of direction: each cleaning option sets both the
