@@ -110,8 +110,6 @@ namespace TORLATIX.App.ValvaRia.VX
 
         private bool DoUpdateProjectBarOnNewObservation(IObservation observation)
         {
-            if (observation.Type != ObjectType.Observation)
-                return false;
 
             // Only projects with country "DK" update the project bar.
             if (WCProject.CurrentProject.ThisProject.PRJ_Country != "DK")
