@@ -319,7 +319,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS.Settings
             {
                 new NameValuePair<string, string>(USE_THE_SAME_AS_WCSYS, string.Empty),
             };
-            databases.Add(new NameValuePair<string, string>("SQL Compact", Convert.ToString(DatabaseType.SQLCompact)));
+            databases.Add(new NameValuePair<string, string>("SQL Compact", Convert.ToString(DatabaseType.SqlCe)));
             databases.Add(new NameValuePair<string, string>("MS SQL Server", Convert.ToString(DatabaseType.SQLServer)));
             this.setPresets_Database.DataSource = databases;
 
