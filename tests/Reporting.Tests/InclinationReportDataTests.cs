@@ -54,7 +54,7 @@ namespace Reporting.Tests
                 Assert.False(inclination.IsForward);
                 // a backward run flips the readings' sign
                 Assert.All(inclination.Measurement, m => Assert.Equal(-1, m.InclinationFactor));
-                Assert.InRange(Math.Abs(inclination.MeasurementInc), 0.35, 0.45);
+                Assert.Equal(0.4, Math.Abs(inclination.MeasurementInc), 3);
                 // required slope of a 300 mm pipe: 0.66 - 1.2 * 0.3 = 0.30 %, with the measured slope's sign
                 Assert.Equal(0.30 * Math.Sign(inclination.MeasurementInc), inclination.ReqInc, 3);
                 // below 6 per mille, a pipe of 226-400 mm gets the classes 40 / 60 / 80 mm

@@ -218,7 +218,7 @@ namespace TORLATIX.Core.Inclination
 
                 double altitudeDif = _measurement[i - 1].PointState == MeasurementPointState.CombiningPosition 
                     ? _measurement[i - 1].Inclination * 0.01 * _measurement[i - 1].InclinationFactor * distanceDif
-                    : (_measurement[i].Inclination * _measurement[i].InclinationFactor * Math.Pow(distanceDif, 2) * 0.01 * 0.5) + (_measurement[i - 1].Inclination * _measurement[i].InclinationFactor * 0.01 * distanceDif);
+                    : (_measurement[i].Inclination + _measurement[i - 1].Inclination) * 0.5 * _measurement[i].InclinationFactor * 0.01 * distanceDif;
 
                 _measurement[i].Altitude = _measurement[i - 1].Altitude + altitudeDif;
                 _measurement[i].ChangeInAltitude = altitudeDif;
