@@ -174,6 +174,12 @@ namespace TORLATIX.ValvaRia.Data.EF
         public bool V_POS_IsInstallProtocolFreeOfDefects { get; set; }
         public bool V_POS_IsInstallProtocolDefective { get; set; }
 
+        /// <summary>Whether the position has its installation protocol (descriptor column V_POS_InstallProtocol); set by the program, not stored.</summary>
+        public bool V_POS_InstallProtocol { get; set; }
+
+        /// <summary>Whether the work-order mass planning created the position (descriptor column V_POS_IsFromMassplanning); set by the program, not stored.</summary>
+        public bool V_POS_IsFromMassplanning { get; set; }
+
         /// <summary>The media a position has (its pictures and clips), as an observation's V_OBS_Picture/V_OBS_Clip flags; set by the program, not stored.</summary>
         public bool V_POS_Picture1 { get; set; }
         public bool V_POS_Picture2 { get; set; }

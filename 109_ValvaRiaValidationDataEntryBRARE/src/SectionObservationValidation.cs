@@ -360,7 +360,7 @@ namespace ValvaRia.Validation.DataEntry.BRAREZA
             // observations below.
             var code = secObs.OBS_OpCode.Trim().ToUpperInvariant();
             var defect = catHelper.OpCodes.FirstOrDefault(c => c.Code.Equals(code));
-            var startCodes = catHelper.OpCodesPerCodeTypeFlag[CodeTypeFlag.AccessPoint].Select(c => c.Code).ToList();
+            var startCodes = catHelper.OpCodesPerCodeTypeFlag[CodeTypeFlag.InspectionStartType].Select(c => c.Code).ToList();
             var waterLevelCodePrefix = "WL";
             var isStartCode = startCodes.Contains(code);
             var isWaterLevelCode = code.StartsWith(waterLevelCodePrefix);

@@ -39,6 +39,8 @@ namespace TORLATIX.ValvaRia.Data.EF
 
     // An inspection coded by the AI; set when the AI's results are loaded, not stored.
     public partial class SECINSP { public bool V_INS_AI { get; set; } }
+    /// <summary>A combined inspection whose not inspected length is unknown (descriptor column V_INS_UnknownLength): set when two inspections are combined, drawn by the graph and the report; not stored.</summary>
+    public partial class SECINSP { public bool V_INS_UnknownLength { get; set; } }
 
     public partial class SECOBS
     {
