@@ -2522,6 +2522,9 @@ namespace ValvaRia.VideoInterfaces
         vlTilt,
         vlTiltPosition,
         InclinationRAW,
+        // the program's names: whether a camera is connected, the reset of the overlay's distance
+        camera,
+        OSDRESET,
         NoValues = None,
     }
 

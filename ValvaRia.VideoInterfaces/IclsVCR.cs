@@ -14,6 +14,8 @@ namespace ValvaRia.VideoInterfaces
         enmGrabberStates State { get; }
         /// <summary>The grabber the recorder drives (null when none could be opened).</summary>
         object GrabberObject { get; }
+        /// <summary>Name of the grabber device chosen ("----" while none is).</summary>
+        string DeviceName { get; }
         event VCREventHandler SomethingHappened;
 
         /// <summary>Unit of the overlay distance (the COMM's SetDistanceUnit argument).</summary>

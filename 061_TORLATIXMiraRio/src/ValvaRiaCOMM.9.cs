@@ -637,6 +637,11 @@ namespace TORLATIX.MiraRio
 			ActivateSectionNewNote = 600,
 			ActivateSectionNanotechRateNew,
 			ActivateSectionNewAnnotation,
+			// VX's calls from the OSD panel: a panel asks for the focus (o1 the panel), the temperature sensor's zero is to be
+			// set again (VX opens its temperature form), the inclination/temperature laser reports its status (o1 a double)
+			OSD_EnterFocus = 610,
+			ReAttainZero,
+			InclinationTemperatureLaserStatus,
 
 			/// <summary>
 			/// Functions from 500 on sit apart from the panel actions numbered 1 to 12.

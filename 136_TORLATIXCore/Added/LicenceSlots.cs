@@ -11,6 +11,26 @@ namespace TORLATIX.Core
         public const int WindowUserProfile = 9801;
         public const int WindowUserProfileSave = 9802;
         public const int WindowUserProfileSaveAs = 9803;
+        /// <summary>Editing several relined inspections at once (the project view's multi-edit actions).</summary>
+        public const int EditMultipleRelinedInspections = 9846;
+    }
+
+    /// <summary>Licence slot of the key, group and asset number generator (the object windows check the generated keys' lengths under it).</summary>
+    public static class FeatureCode
+    {
+        public const int eCDLicenseFeature_AutoKeyGenerator = 9834;
+    }
+
+    /// <summary>Licence slot of video recording for a lateral's observations (the project view's observation list).</summary>
+    public static class FeatureDefinitions
+    {
+        public const int FI11_VideoRecording = 9843;
+    }
+
+    /// <summary>Licence slot of editing a node's entries (the project view's node entry list).</summary>
+    public static class ValvaRiaLicFeatures
+    {
+        public const int PROJECT_ENTRIES = 9844;
     }
 
     /// <summary>Licence slots of single editors (the work order invoice).</summary>

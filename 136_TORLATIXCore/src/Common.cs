@@ -882,7 +882,14 @@ namespace TORLATIX.Core
         UPDATE_NOT_ALLOWED_LOGIN_STATES = 2289,
         CloseAllProjects = ProjectClosed,
         DataLoadRequest = 2290,
-        ReLoadRequired = 2291
+        ReLoadRequired = 2291,
+        // a job position's observation state, unit, recording data or hindrances changed (the GAEB status of its object follows)
+        msgObsEditorStatusChanged = 2292,
+        msgObsUnitChanged = 2293,
+        msgObsRecordingMetaChanged = 2294,
+        msgHindrancesChanged = 2295,
+        ChildInspectionCreated = InspectionAdded,
+        InspectionListRefreshRequired = 2296
     }
 
      #endregion
@@ -1033,6 +1040,12 @@ namespace TORLATIX.Core
         CTRL_COLOR_STANDARD = None,
         CTRL_COLOR_TABLE = None,
         ValueTypeRemoteConfigurableSaveLocal = SaveLocal,
+        Language = None,
+        SaveOnClose = None,
+        OnApply = None,
+        Set = None,
+        Show = None,
+        UPDATE = None,
         #endregion
 
         #region type of file location

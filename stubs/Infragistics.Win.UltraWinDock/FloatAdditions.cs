@@ -120,5 +120,8 @@ namespace Infragistics.Win.UltraWinDock
             get => !IsVisible;
             set { if (value) Close(); else Show(); }
         }
+
+        /// <summary>Whether the pane is shown now.</summary>
+        public bool IsInView => IsVisible;
     }
 }

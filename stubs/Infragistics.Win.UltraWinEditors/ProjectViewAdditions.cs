@@ -21,6 +21,9 @@ namespace Infragistics.Win.UltraWinEditors
 
         /// <summary>The length of the selected part of the typed text.</summary>
         public int SelectionLength { get => _combo.SelectionLength; set => _combo.SelectionLength = System.Math.Max(0, value); }
+
+        /// <summary>The most characters the text may hold (0: no limit).</summary>
+        public int MaxLength { get => _combo.MaxLength; set => _combo.MaxLength = value; }
     }
 
     public partial class UltraDateTimeEditor

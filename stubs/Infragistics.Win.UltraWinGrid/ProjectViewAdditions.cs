@@ -258,5 +258,8 @@ namespace Infragistics.Win.UltraWinGrid
     {
         /// <summary>Whether the row shows its child rows (kept: the stand-in's rows have none).</summary>
         public bool Expanded { get; set; }
+
+        /// <summary>Expands the row and its descendants (the stand-in's rows have none: the row itself).</summary>
+        public void ExpandAll() { Expanded = true; }
     }
 }

@@ -32,15 +32,6 @@ namespace Infragistics.Win
         public int Width { get; set; }
     }
 
-    public partial class EditorButton : EditorButtonBase
-    {
-        public EditorButton() { }
-
-        public EditorButton(string key) { Key = key; }
-
-        public string Text { get; set; }
-    }
-
     public partial class EditorButtonsCollection : Infragistics.Shared.KeyedSubObjectsCollectionBase
     {
         public EditorButtonBase this[int index] => (EditorButtonBase)GetItem(index);
@@ -127,5 +118,18 @@ namespace Infragistics.Win.UltraWinTabs
         System.Windows.Forms.AccessibleObject AccessibilityObject { get; }
 
         string Text { get; }
+    }
+}
+
+namespace Infragistics.Win.UltraWinEditors
+{
+    /// <summary>A button of an editor (its caption), in the namespace the callers import.</summary>
+    public partial class EditorButton : EditorButtonBase
+    {
+        public EditorButton() { }
+
+        public EditorButton(string key) { Key = key; }
+
+        public string Text { get; set; }
     }
 }

@@ -239,11 +239,27 @@ namespace TORLATIX.Net.Enums
         WC_FUNCTION_VA = 9830,
         Survey_OutsideInspect_Sections = 9831,
         LateralSurvey = 9832,
-        Survey_OutsideInspect_Nodes = 9833
+        Survey_OutsideInspect_Nodes = 9833,
+        /// <summary>Own numbers likewise for the project view's GIS view, import, validation plug-in, location and node rename slots.</summary>
+        GISViewCommon = 9835,
+        GISViewValvaRia = 9836,
+        INFOQ_VI_IMPORT = 9837,
+        GENERIC_DEFECTS = 9838,
+        Face = 9839,
+        Assessment = 9840,
+        LocationConfiguration = 9841,
+        BauwerkeAutomk = 9842
     }
 
     #endregion
 
+
+    /// <summary>Licence feature slots VX's windows name in this namespace: this build's own numbers, which no licence grants.</summary>
+    public static class LicFeatures
+    {
+        /// <summary>Editing the rehabilitation data of a node's parts (the node wizard).</summary>
+        public const int Rehab = 9845;
+    }
 
     #region NetMessages
 
