@@ -93,7 +93,12 @@ namespace TORLATIX.ValvaRia.Template
         detail_s,
         grid_s_hist,
         grid_n_hist,
-        grid_p_hist
+        grid_p_hist,
+        // the object views of a standard's section (Leitung) and node (Knoten) specification, current and old
+        mainLeitungsSpezifikation,
+        mainLeitungsSpezifikationOld,
+        mainKontenSpezifikation,
+        mainKontenSpezifikationOld
     }
 
     /// <summary>
