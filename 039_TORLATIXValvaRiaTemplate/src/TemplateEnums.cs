@@ -93,12 +93,7 @@ namespace TORLATIX.ValvaRia.Template
         detail_s,
         grid_s_hist,
         grid_n_hist,
-        grid_p_hist,
-        // the object views of a standard's section (Leitung) and node (Knoten) specification, current and old
-        mainLeitungsSpezifikation,
-        mainLeitungsSpezifikationOld,
-        mainKontenSpezifikation,
-        mainKontenSpezifikationOld
+        grid_p_hist
     }
 
     /// <summary>
