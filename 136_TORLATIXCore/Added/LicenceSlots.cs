@@ -21,6 +21,12 @@ namespace TORLATIX.Core
         public const int eCDLicenseFeature_AutoKeyGenerator = 9834;
     }
 
+    /// <summary>Licence slot of the rehabilitation logic queries (the work order positions panel runs them with it).</summary>
+    public static class LicFeature
+    {
+        public const int DLL_CANALYSIS = 9847;
+    }
+
     /// <summary>Licence slot of video recording for a lateral's observations (the project view's observation list).</summary>
     public static class FeatureDefinitions
     {

@@ -307,9 +307,18 @@ namespace Infragistics.Win.UltraWinToolbars
                 if (Equals(_value, value)) return;
                 _value = value;
                 SharedProps.Changed();
+                ((ComboBoxTool)RootTool)._toolValueChanged?.Invoke(this, new ToolEventArgs(this));
                 ToolbarsManager?.OnToolValueChanged(this);
             }
         }
+
+        /// <summary>Raised on the tool when its value changed (a picked item or a set Value), before the manager's ToolValueChanged.</summary>
+        public event ToolEventHandler ToolValueChanged
+        {
+            add => ((ComboBoxTool)RootTool)._toolValueChanged += value;
+            remove => ((ComboBoxTool)RootTool)._toolValueChanged -= value;
+        }
+        private ToolEventHandler _toolValueChanged;
 
         public int SelectedIndex
         {

@@ -110,7 +110,10 @@ namespace TORLATIX.Net.Enums
     public enum LicensingSystem
     {
         ValvaRia = 1,
-        DistributedLicense = 2
+        DistributedLicense = 2,
+        /// <summary>Unlocked licensing systems VX's main window names: this build's own numbers, which the client never sets.</summary>
+        WinCANII_Unlocked = 101,
+        ValvaRia_VX_Unlocked = 102
     }
 
     #endregion
@@ -248,7 +251,9 @@ namespace TORLATIX.Net.Enums
         Face = 9839,
         Assessment = 9840,
         LocationConfiguration = 9841,
-        BauwerkeAutomk = 9842
+        BauwerkeAutomk = 9842,
+        /// <summary>Own number of the mobile app slot, which sets up the work orders when a project opens.</summary>
+        ValvaRia_MobileApp = 9848
     }
 
     #endregion
