@@ -155,7 +155,9 @@ namespace Infragistics.Win.UltraWinGrid
 
         public IFormatProvider FormatInfo { get; set; }
 
-        public string MaskInput { get; set; }
+        /// <summary>The input mask; a column with one edits its cells in an EditorWithMask.</summary>
+        public string MaskInput { get => _maskInput; set { _maskInput = value; if (_editor?.GetType() == typeof(EditorWithText) || _editor is EditorWithMask) _editor = null; } }
+        private string _maskInput;
 
         public int MaxLength { get; set; }
 
@@ -186,6 +188,7 @@ namespace Infragistics.Win.UltraWinGrid
                 if (_editor != null) return _editor;
                 if (_editorComponent is IProvidesEmbeddableEditor p) return Own(p.Editor);
                 if (ValueList != null) return Own(new EditorWithCombo { ValueList = ValueList });
+                if (!string.IsNullOrEmpty(MaskInput)) return Own(new EditorWithMask());
                 return Own(new EditorWithText());
             }
             set => Own(value);

@@ -397,6 +397,7 @@ namespace Infragistics.Win.UltraWinGrid
             if (type == typeof(UltraGridCell)) return cell;
             if (type == typeof(UltraGridRow)) return cell?.Row ?? RowFromPoint(point);
             if (type == typeof(UltraGridColumn)) return cell?.Column;
+            if (type == typeof(System.Windows.Forms.AccessibleObject)) return cell?.AccessibilityObject;
             return null;
         }
 

@@ -21,6 +21,11 @@ namespace Infragistics.Win
     {
     }
 
+    /// <summary>The editor of a column with an input mask (the stand-in shows the text as typed).</summary>
+    public partial class EditorWithMask : EmbeddableEditorBase
+    {
+    }
+
     public partial class EditorButtonBase : Infragistics.Shared.KeyedSubObjectBase
     {
         public Appearance Appearance { get; } = new Appearance();

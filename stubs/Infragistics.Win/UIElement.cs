@@ -90,7 +90,19 @@ namespace Infragistics.Win
             return null;
         }
 
-        public bool HitTest(int x, int y) => Control != null && Control.ClientRectangle.Contains(x, y);
+        /// <summary>The element at a point of the screen (as drag and drop events give it), or null outside the control.</summary>
+        public UIElement HitTest(int x, int y)
+        {
+            if (Control == null) return null;
+            var point = Control.PointToClient(new Point(x, y));
+            return Control.ClientRectangle.Contains(point) ? ElementFromPoint(point) : null;
+        }
+    }
+
+    /// <summary>The accessible object of what an element shows (a grid's cell at the element's point).</summary>
+    public static partial class AccessibleObjectWrapper
+    {
+        public static AccessibleObject FromAccessibleObject(UIElement element) => element?.GetContext(typeof(AccessibleObject)) as AccessibleObject;
     }
 
     public partial class ButtonUIElement : UIElement
