@@ -152,6 +152,16 @@ namespace Database.Tests
 
             Assert.False(TORLATIX.ValvaRia.Database.Database.CheckDbIntegrity(info, null, out message, false));
             Assert.Contains("SECINSP", message);
+
+            // the project open's repair: the broken rows are found by table and deleted, and the database is whole again
+            using (var connector = new DataConnector(info))
+            {
+                var broken = TORLATIX.ValvaRia.Database.Database.GetBrokenForeignKeys(connector.Connection);
+                Assert.Equal("SECINSP", Assert.Single(broken).table);
+                TORLATIX.ValvaRia.Database.Database.DeleteBrokenForeignKeys(broken, connector.Connection);
+                Assert.Empty(TORLATIX.ValvaRia.Database.Database.GetBrokenForeignKeys(connector.Connection));
+            }
+            Assert.True(TORLATIX.ValvaRia.Database.Database.CheckDbIntegrity(info, null, out message, false));
         }
 
         [Fact]
