@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
 
 namespace TORLATIX.Core
@@ -22,6 +24,14 @@ namespace TORLATIX.Core
             Value = 6,
             /// <summary>Section keys are a running number, regenerated section by section.</summary>
             FormatContNumber = 7,
+            /// <summary>Keys are the time of creation, to the second ("{{DATETIME}}").</summary>
+            DateTime = 8,
+            /// <summary>Keys are the time of creation, to the millisecond ("{{DATETIMEV2}}").</summary>
+            DateTimeV2 = 9,
+            /// <summary>Keys are random letters and digits ("{{RANDOM}}"), for several objects made at one moment.</summary>
+            RandomString = 10,
+            /// <summary>The preset of templates whose objects are named by their Strang (group) and name; no format text.</summary>
+            Strang = 11,
             Custom = 99,
         }
 
@@ -67,6 +77,12 @@ namespace TORLATIX.Core
             return (AutoNaming.AutoNameFormat)BaseConfig.Instance.GetFirstSettingInt("GeneralAutoNaming_DefaultIfEmpty", 0);
         }
 
+        /// <summary>Stores the format used where a project has none (setting GeneralAutoNaming_DefaultIfEmpty).</summary>
+        public virtual void SetDefaultIfEmptyAutonamingFormat(AutoNaming.AutoNameFormat format)
+        {
+            BaseConfig.Instance.SetSetting("GeneralAutoNaming_DefaultIfEmpty", ConfigControl.SaveLocal, (int)format);
+        }
+
         /// <summary>Section key format of a preset; Custom gives the stored custom format.</summary>
         public string GetSectionFormat(AutoNaming.AutoNameFormat format)
         {
@@ -78,9 +94,15 @@ namespace TORLATIX.Core
                 case AutoNaming.AutoNameFormat.PlrSuffix:
                 case AutoNaming.AutoNameFormat.PlrSuffixAuto: return "{OBJ_FromNode_REF}{OBJ_PLRSuffix}";
                 case AutoNaming.AutoNameFormat.Custom: return GetSectionCustomFormat();
+                case AutoNaming.AutoNameFormat.DateTime: return DateTimeToken;
+                case AutoNaming.AutoNameFormat.DateTimeV2: return DateTimeV2Token;
+                case AutoNaming.AutoNameFormat.RandomString: return RandomToken;
                 default: return "";
             }
         }
+
+        /// <summary>Lateral key format of the configured format.</summary>
+        public string GetLateralFormat() => GetLateralFormat(GetAutonamingFormat());
 
         public string GetLateralFormat(AutoNaming.AutoNameFormat format)
         {
@@ -99,7 +121,14 @@ namespace TORLATIX.Core
 
         public string GetNodeFormat(AutoNaming.AutoNameFormat format)
         {
-            return format == AutoNaming.AutoNameFormat.Custom ? GetNodeCustomFormat() : "";
+            switch (format)
+            {
+                case AutoNaming.AutoNameFormat.Custom: return GetNodeCustomFormat();
+                case AutoNaming.AutoNameFormat.DateTime:
+                case AutoNaming.AutoNameFormat.DateTimeV2:
+                case AutoNaming.AutoNameFormat.RandomString: return GetSectionFormat(format);
+                default: return "";
+            }
         }
 
         public string GetDefaultSectionKey(Dictionary<string, string> values, bool isLateral)
@@ -170,13 +199,31 @@ namespace TORLATIX.Core
         {
             if (string.IsNullOrEmpty(format))
                 return "";
+            var now = System.DateTime.Now;
+            format = format.Replace(DateTimeToken, now.ToString("yyyyMMddHHmmss"))
+                .Replace(DateTimeV2Token, now.ToString("yyyyMMddHHmmssfff"))
+                .Replace(RandomToken, RandomText(8));
             return FieldPattern.Replace(format, m => values != null && values.TryGetValue(m.Groups[1].Value, out string v) ? v ?? "" : "");
+        }
+
+        // Format texts of the time and random formats; they need no data field.
+        private const string DateTimeToken = "{{DATETIME}}";
+        private const string DateTimeV2Token = "{{DATETIMEV2}}";
+        private const string RandomToken = "{{RANDOM}}";
+        private static readonly Random Random = new Random();
+
+        private static string RandomText(int length)
+        {
+            const string chars = "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789";
+            lock (Random)
+                return new string(Enumerable.Range(0, length).Select(i => chars[Random.Next(chars.Length)]).ToArray());
         }
 
         private static List<string> FieldsOf(string format)
         {
             var fields = new List<string>();
-            foreach (Match m in FieldPattern.Matches(format ?? ""))
+            format = (format ?? "").Replace(DateTimeToken, "").Replace(DateTimeV2Token, "").Replace(RandomToken, "");
+            foreach (Match m in FieldPattern.Matches(format))
                 fields.Add(m.Groups[1].Value);
             return fields;
         }
