@@ -127,56 +127,44 @@ using Microsoft.Win32.SafeHandles;
 
 
 using ValvaRia.Core.Extentions;
+using TORLATIX.ValvaRia.CommonBase.Extensions;
 
 namespace TORLATIX.App.ValvaRia.VX {
     public partial class MainForm : Form, IMainForm {
 
         /// <summary>
-        /// Resets a job's template, text, code, map and catalog references to the project defaults
-        /// when they are not among the project's own references that exist in TMP. A job reference
-        /// outside the project's nine references is replaced even if that template exists.
+        /// Resets a job's template and catalog references to the project defaults (the project's
+        /// current section, lateral and node templates and their assigned catalogs, as the default
+        /// job gets them) when they are not among those references. Catalog references are
+        /// replaced only when the project has a default; a null job reference counts as missing.
         /// </summary>
         private static void FillTemplatesAndCatalogsInJobs(WCProject wcProject) {
             TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment.UserDatabase.ExecuteAction((ent) => {
-                List<Guid?> relevantDb = new List<Guid?>() {
-                    wcProject.ThisProject.PRJ_Template_REF, wcProject.ThisProject.PRJ_DefTemplate_REF,
-                    wcProject.ThisProject.PRJ_DefTextLib1_REF, wcProject.ThisProject.PRJ_DefTextLib2_REF,
-                    wcProject.ThisProject.PRJ_DefCodeLib_REF, wcProject.ThisProject.PRJ_DefMapLib_REF,
-                    wcProject.ThisProject.PRJ_DefSectionCat_REF, wcProject.ThisProject.PRJ_DefLateralCat_REF,
-                    wcProject.ThisProject.PRJ_DefNodeCat_REF
-                };
-                // Only the project's references that exist in TMP end up in found. Nulls in
-                // relevantDb never match a TMP_PK.
-                var found = ent.TMP.Where(t => relevantDb.Contains(t.TMP_PK)).Select(t => t.TMP_PK).ToList();
+                Guid? secTpl = wcProject.CurrentTemplateSection.Id(), latTpl = wcProject.CurrentTemplateLateral.Id(), nodTpl = wcProject.CurrentTemplateNode.Id();
+                Guid? secCat = wcProject.CurrentTemplateSection.AssignedCatalogs.FirstOrDefault(c => c.ObjectType == "SEC")?.Id;
+                Guid? latCat = wcProject.CurrentTemplateLateral.AssignedCatalogs.FirstOrDefault(c => c.ObjectType == "LAT")?.Id;
+                Guid? nodCat = wcProject.CurrentTemplateNode.AssignedCatalogs.FirstOrDefault(c => c.ObjectType == "NOD")?.Id;
+                var found = new List<Guid?>() { secTpl, latTpl, nodTpl, secCat, latCat, nodCat };
 
                 wcProject.UserDatabase.Entity.JOB.ForEach(t => {
-                    // Template and library references are replaced with the project default even
-                    // when that default is null.
-                    if (!found.Contains(t.JOB_Template_REF.Value)) {
-                        t.JOB_Template_REF = wcProject.ThisProject.PRJ_DefTemplate_REF;
+                    // Template references are replaced with the project default.
+                    if (!found.Contains(t.JOB_DefSectionTpl_REF)) {
+                        t.JOB_DefSectionTpl_REF = secTpl;
                     }
-                    if (!found.Contains(t.JOB_TextLib1_REF.Value)) {
-                        t.JOB_TextLib1_REF = wcProject.ThisProject.PRJ_DefTextLib1_REF;
+                    if (!found.Contains(t.JOB_DefLateralTpl_REF)) {
+                        t.JOB_DefLateralTpl_REF = latTpl;
                     }
-                    if (!found.Contains(t.JOB_TextLib2_REF.Value)) {
-                        t.JOB_TextLib2_REF = wcProject.ThisProject.PRJ_DefTextLib2_REF;
+                    if (!found.Contains(t.JOB_DefNodeTpl_REF)) {
+                        t.JOB_DefNodeTpl_REF = nodTpl;
                     }
-                    if (!found.Contains(t.JOB_CodeLib_REF.Value)) {
-                        t.JOB_CodeLib_REF = wcProject.ThisProject.PRJ_DefCodeLib_REF;
+                    if (secCat != null && (t.JOB_DefSectionCat_REF == null || !found.Contains(t.JOB_DefSectionCat_REF))) {
+                        t.JOB_DefSectionCat_REF = secCat;
                     }
-                    if (!found.Contains(t.JOB_MapLib_REF.Value)) {
-                        t.JOB_MapLib_REF = wcProject.ThisProject.PRJ_DefMapLib_REF;
+                    if (latCat != null && (t.JOB_DefLateralCat_REF == null || !found.Contains(t.JOB_DefLateralCat_REF))) {
+                        t.JOB_DefLateralCat_REF = latCat;
                     }
-                    // Catalog references are replaced only when the project has a default. A null
-                    // job catalog reference counts as missing.
-                    if (wcProject.ThisProject.PRJ_DefSectionCat_REF != null && (t.JOB_DefSectionCat_REF == null || !found.Contains(t.JOB_DefSectionCat_REF.Value))) {
-                        t.JOB_DefSectionCat_REF = wcProject.ThisProject.PRJ_DefSectionCat_REF;
-                    }
-                    if (wcProject.ThisProject.PRJ_DefLateralCat_REF != null && (t.JOB_DefLateralCat_REF == null || !found.Contains(t.JOB_DefLateralCat_REF.Value))) {
-                        t.JOB_DefLateralCat_REF = wcProject.ThisProject.PRJ_DefLateralCat_REF;
-                    }
-                    if (wcProject.ThisProject.PRJ_DefNodeCat_REF != null && (t.JOB_DefNodeCat_REF == null || !found.Contains(t.JOB_DefNodeCat_REF.Value))) {
-                        t.JOB_DefNodeCat_REF = wcProject.ThisProject.PRJ_DefNodeCat_REF;
+                    if (nodCat != null && (t.JOB_DefNodeCat_REF == null || !found.Contains(t.JOB_DefNodeCat_REF))) {
+                        t.JOB_DefNodeCat_REF = nodCat;
                     }
                 });
             });
@@ -252,15 +240,9 @@ namespace TORLATIX.App.ValvaRia.VX {
             using (var progressBarDialog = new ProgressBarDialog(dialogHandler)) {
                 // Assigned before ShowDialog so the dialog has the work to run.
                 dialogHandler.ProcessToPerform = () => {
-                    using (TORLATIX.ValvaRia.DatabaseUpdater.NodeShapeUpdater updater = new TORLATIX.ValvaRia.DatabaseUpdater.NodeShapeUpdater(wcProject)) {
-                        TORLATIX.ValvaRia.DatabaseUpdater.NodeShapeUpdater.UpdaterReturn updaterReturn =
-                            updater.PerformUpdate(dialogHandler.ProgressUpdate, null,
-                                dialogHandler.ProcessPaused, dialogHandler.ProcessAborted);
-
-                        // Mappings are rebuilt after the conversion, while the updater is still in
-                        // scope.
-                        Super.WCProject.MappingWrapper.UpdateMappings(false);
-                    }
+                    var updater = new TORLATIX.ValvaRia.DatabaseUpdater.NodeShapeUpdater();
+                    updater.ProgressCallback += (sender, percent) => progressBarDialog.SetProgressThreadSafe(percent);
+                    updater.Update(wcProject.UserDatabase);
                 };
 
                 progressBarDialog.ShowDialog(this);

@@ -115,16 +115,17 @@ namespace TORLATIX.App.ValvaRia.VX
         if (jobpx1 != null && jobpx1.JPX_Participant_REF.HasValue && !(jobpx1.JPX_Participant_REF.Value == Guid.Empty))
         {
           JOBPX jobpx2 = job.JOBPX.FirstOrDefault<JOBPX> (t => t.JPX_Type == "C" && t.JPX_Job_FK == job.JOB_PK);
-          // The reference counts only if the participant already exists in the project database.
-          if (dc.PARTICIPANT.Any<PARTICIPANT> (t => t.P_PK == jobpx2.JPX_Participant_REF))
+          // The reference counts only if the participant already exists in the project's meta
+          // database (where this version keeps the project's participants).
+          if (WCProject.CurrentProject.UserDatabase.MetaDatabase.Entity.PARTICIPANT.Any<PARTICIPANT> (t => t.P_PK == jobpx2.JPX_Participant_REF))
             contractorAssigned = true;
           if (contractorAssigned)
             return;
           try
           {
-            // The meta database to read from is chosen by the project's PRV_MetaCopy property.
-            TORLATIX.ValvaRia.Database.MetaDatabase metaDatabase = new TORLATIX.ValvaRia.Database.MetaDatabase(new ConnectionInfo(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment.SystemDatabase.GetMetaConnectionInfo(WCProject.CurrentProject.UserDatabase.MSysPropToString (MSysProp.PRV_MetaCopy))));
-            PARTICIPANT participant = metaDatabase.WCMETAEntities.PARTICIPANT.FirstOrDefault<PARTICIPANT> (t => t.P_PK == jobpx2.JPX_Participant_REF.Value);
+            // The default contractor is read from the global meta database.
+            TORLATIX.ValvaRia.Database.MetaDatabase metaDatabase = TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment.GlobalMetaDatabase;
+            PARTICIPANT participant = metaDatabase.Entity.PARTICIPANT.FirstOrDefault<PARTICIPANT> (t => t.P_PK == jobpx2.JPX_Participant_REF.Value);
             if (participant == null)
               return;
             this.CopyDefaultParticipantToProject (participant, metaDatabase);
@@ -141,7 +142,7 @@ namespace TORLATIX.App.ValvaRia.VX
         {
           this._logger.Info ("Default participant PK isn't defined");
           // Falls back to whatever participant the project database returns first.
-          PARTICIPANT participant = dc.PARTICIPANT.FirstOrDefault<PARTICIPANT>();
+          PARTICIPANT participant = WCProject.CurrentProject.UserDatabase.MetaDatabase.Entity.PARTICIPANT.FirstOrDefault<PARTICIPANT>();
           if (participant == null)
             return;
           this.SaveSelectedParticipant (participant);
@@ -312,12 +313,18 @@ namespace TORLATIX.App.ValvaRia.VX
         if (loadingBoxHideNow)
           LoadingBoxGateway.Show (this, (string) null);
       }
-      foreach (var sectionFlag in wcProject.UserDatabase.ExecuteFunc (dc => dc.SECTFL.Select (t => new
+      // The catalog and template pairs the project's section and node inspections use.
+      foreach (var sectionFlag in wcProject.UserDatabase.ExecuteFunc (dc => dc.SECINSP.Where (t => t.INS_Catalog_REF != null && t.INS_Template_REF != null).Select (t => new
       {
-        TheObjectType = t.SFL_ObjectType,
-        CatalogPk = t.SFL_DefCatalog_FK,
-        TemplatePk = t.SFL_DefTemplate_FK
-      }).Distinct().ToArray()))
+        TheObjectType = "SEC",
+        CatalogPk = t.INS_Catalog_REF.Value,
+        TemplatePk = t.INS_Template_REF.Value
+      }).Distinct().ToArray().Concat (dc.NODINSP.Where (t => t.INS_Catalog_REF != null && t.INS_Template_REF != null).Select (t => new
+      {
+        TheObjectType = "NOD",
+        CatalogPk = t.INS_Catalog_REF.Value,
+        TemplatePk = t.INS_Template_REF.Value
+      }).Distinct().ToArray()).ToArray()))
       {
         string key = string.Format ("{0}|{1}", (object) sectionFlag.CatalogPk, (object) sectionFlag.TemplatePk);
         // The key format must match the one used for the job defaults, or pairs already updated

@@ -382,7 +382,7 @@ namespace TORLATIX.App.ValvaRia.VX
 						{
 							// The project's unit is parsed, and a unit that cannot be parsed falls
 							// back to meters.
-							dialog.TargetUnit = WCProject.CurrentProject.ProjectUnit().ParseOrNull().GetValueOrDefault(LengthUnit.Meter);
+							dialog.TargetUnit = LengthUnitHelpers.ParseOrNull(WCProject.CurrentProject.ProjectUnit()).GetValueOrDefault(LengthUnit.Meter);
 							// The wizard refreshes the open project through this callback.
 							dialog.RefreshProject = () =>
 							{
@@ -952,7 +952,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
 					if (WCProject.CurrentProject == null) return;
 
-					TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.ExecuteIfHasPermission(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser, PermissionType.BulkEditing,
+					TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.ExecuteIfHasPermission(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser, PermissionType.CanSearchAndReplace,
 						() =>
 						{
 							ShowSearchAndReplaceDialog();

@@ -32,6 +32,7 @@ using TORLATIX.ValvaRia.APPS.MediaDistribution;
 using TORLATIX.ValvaRia.APPS.UpdateDBVX1;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.CommonBase.Extensions;
+using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Filter;
@@ -694,9 +695,9 @@ namespace TORLATIX.App.ValvaRia.VX
 
       if (ValvaRiaApplication.Environment.CurrentLicense.KeyMode == Net.Enums.LicMode.NET)
       {
-        if (ValvaRiaApplication.Environment.CurrentLicense.CheckModule(Net.Enums.Modules.DOCS).Value == Net.Enums.LicResult.Valid)
+        if (ValvaRiaApplication.Environment.CurrentLicense.CheckModule(Net.Enums.Modules.DocumentManagement).Value == Net.Enums.LicResult.Valid)
         {
-          int id = ValvaRiaApplication.Environment.CurrentLicense.LoginModule(Net.Enums.Modules.DOCS);
+          int id = ValvaRiaApplication.Environment.CurrentLicense.LoginModule(Net.Enums.Modules.DocumentManagement);
           if (id > 0)
           {
             using (var dlgDocs = new ReportDesign(new List<MainObjectID>(), string.Empty))

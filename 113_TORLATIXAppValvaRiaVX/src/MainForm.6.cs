@@ -150,7 +150,7 @@ namespace TORLATIX.App.ValvaRia.VX
                         break;
                     }
 
-                    var command = (MetaDBCommand)args[0];
+                    var command = (MetaDBInteraction.MetaDBCommand)args[0];
                     // Only "open" commands are handled; every other command is ignored.
                     if (command.Command != "open")
                     {
@@ -242,7 +242,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     var text = Translation.Msg("TORLATIX.App.ValvaRia.VX.MainForm", "MsgMetaDBHasUpdated", "MetaDB index has updated!");
                     if (args != null && args.Length != 0)
                     {
-                        var command = (MetaDBCommand)args[0];
+                        var command = (MetaDBInteraction.MetaDBCommand)args[0];
                         // Only "metadb_updated" commands name the source in the popup; any other
                         // payload keeps the generic text.
                         if (command.Command == "metadb_updated")

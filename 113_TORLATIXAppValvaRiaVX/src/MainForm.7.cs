@@ -394,7 +394,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 {VALVARIA_3D, projectOpen && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.WC3D).Value == LicResult.Valid},
                 {VALVARIA_WEB, true},
                 {VALVARIA_INCLINATION, IsInclinationAvailable},
-                {VALVARIA_CLEVERSCAN, ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.LABELTECHNIQUE_LICENSE).Value == LicResult.Valid},
+                {VALVARIA_CLEVERSCAN, ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.CleverScan).Value == LicResult.Valid},
                 {VALVARIA_DRAW, projectOpen},
                 {VALVARIA_PRINTING, projectOpen},
                 {VALVARIA_EXPORT, projectOpen},

@@ -29,6 +29,7 @@ using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.DataExchange.ConvertAssets.ConvertAssetsDataExchange;
 using TORLATIX.ValvaRia.Reporting.Base;
 using TORLATIX.ValvaRia.WebIntegration;
+using TORLATIX.ValvaRia.WebIntegration.Enterprise;
 using TORLATIX.ValvaRia.WebIntegration.UI;
 using TORLATIX.ValvaRia.WebIntegration.UI.Enterprise;
 using TORLATIX.ValvaRia.WebIntegration.UI.Extensions;

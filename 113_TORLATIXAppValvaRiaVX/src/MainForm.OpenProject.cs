@@ -88,7 +88,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // the new file when the conversion returns a file name.
             if (ProjectDir.IsValid(theCurrentWcsfProject) && theCurrentWcsfProject.Data.PDIR_DatabaseType == "SQLCE")
             {
-                String converted = this.DoSqlCeToSQLiteConversion(theCurrentWcsfProject.GetConnection(), WCSchemaType.WCSF, true);
+                String converted = this.DoSqlCeToSQLiteConversion(theCurrentWcsfProject.GetConnection(), WCSchemaType.Project, true);
                 if (!string.IsNullOrEmpty(converted))
                 {
                     theCurrentWcsfProject.Data.PDIR_DatabaseType = "SQLITE";
@@ -146,13 +146,8 @@ namespace TORLATIX.App.ValvaRia.VX
             // The database type has to be known to the multi-user management before it locks the
             // project.
             TORLATIX.ValvaRia.MultiUserManagement.databaseType = theCurrentWcsfProject.Data.PDIR_DatabaseType;
-            // A sync entry for this machine only counts as active while this machine also holds
-            // the project lock.
-            String nasSync = TORLATIX.ValvaRia.Database.NasSynchronizer.IsActiveForProject(theCurrentWcsfProject.GetConnection(), computerName =>
-            {
-                // check if nas sync is still active for see if it lock automatic
-                return (computerName == Environment.MachineName) && TORLATIX.ValvaRia.Database.NasSynchronizer.IsProjectLocked();
-            });
+            // The sync entry names the machine that holds the project (the marker's first line).
+            String nasSync = TORLATIX.ValvaRia.Database.NasSynchronizer.IsActiveForProject(theCurrentWcsfProject.GetConnection());
             // The NAS sync flag is set whenever any sync entry is returned, whether or not it
             // belongs to this machine.
             TORLATIX.ValvaRia.MultiUserManagement.NasSync = (nasSync != String.Empty);
@@ -352,7 +347,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // The check only applies to file-based meta databases. When the dialog is cancelled,
             // metaConnInfo stays as it was. projectInfo is set here, because metaConnInfo is only
             // filled when projectInfo was valid.
-            if (ConnectionInfo.IsValid(metaConnInfo) && !metaConnInfo.IsServer && 
+            if (ConnectionInfo.IsValid(metaConnInfo) && metaConnInfo.IsFileDatabase && 
                 (new DataConnector(metaConnInfo).TryConnect(false, 5, false) !=  CheckStateType.OpenOk) )
             {
                 using (OpenFileDialog findMetaFile = new OpenFileDialog())
@@ -606,8 +601,8 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 if (TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment.UserDatabase != null)
                 {
-                    // Sections with no flow direction get "U" as the default.
-                    TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment.UserDatabase.Entity.SECTION.Where(t => t.OBJ_FlowDir == null).ToList().ForEach(t => t.OBJ_FlowDir = "U");
+                    // Sections with no flow direction get 0 (unknown) as the default.
+                    TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment.UserDatabase.Entity.SECTION.Where(t => t.OBJ_FlowDir == null).ToList().ForEach(t => t.OBJ_FlowDir = 0);
                     TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment.UserDatabase.Entity.SaveChanges(true);
                 }
 
@@ -635,13 +630,13 @@ namespace TORLATIX.App.ValvaRia.VX
                     jobDefault.JOB_PK = Guid.NewGuid();
                     jobDefault.JOB_DefSectionTpl_REF = theWCProject.CurrentTemplateSection.Id();
                     // Guid.Empty is used when the template has no catalog of that group assigned.
-                    jobDefault.JOB_DefSectionCat_REF = theWCProject.CurrentTemplateSection.AssignedCatalogs.FirstOrDefault(t => t.CatalogGroupType == CatalogCollectionType.SectionPipe)?.Id ?? Guid.Empty;
+                    jobDefault.JOB_DefSectionCat_REF = theWCProject.CurrentTemplateSection.AssignedCatalogs.FirstOrDefault(t => t.ObjectType == "SEC")?.Id ?? Guid.Empty;
 
                     jobDefault.JOB_DefLateralTpl_REF = theWCProject.CurrentTemplateLateral.Id();
-                    jobDefault.JOB_DefLateralCat_REF = theWCProject.CurrentTemplateLateral.AssignedCatalogs.FirstOrDefault(t => t.CatalogGroupType == CatalogCollectionType.LateralPipe)?.Id ?? Guid.Empty;
+                    jobDefault.JOB_DefLateralCat_REF = theWCProject.CurrentTemplateLateral.AssignedCatalogs.FirstOrDefault(t => t.ObjectType == "LAT")?.Id ?? Guid.Empty;
 
                     jobDefault.JOB_DefNodeTpl_REF = theWCProject.CurrentTemplateNode.Id();
-                    jobDefault.JOB_DefNodeCat_REF = theWCProject.CurrentTemplateNode.AssignedCatalogs.FirstOrDefault(t => t.CatalogGroupType == CatalogCollectionType.Node)?.Id ?? Guid.Empty;
+                    jobDefault.JOB_DefNodeCat_REF = theWCProject.CurrentTemplateNode.AssignedCatalogs.FirstOrDefault(t => t.ObjectType == "NOD")?.Id ?? Guid.Empty;
                     TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment.UserDatabase.Entity.JOB.AddObject(jobDefault);
                     TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment.UserDatabase.Entity.SaveChanges();
 
@@ -655,7 +650,7 @@ namespace TORLATIX.App.ValvaRia.VX
             }
 
             // The project's country is saved as the last country used.
-            TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Configuration.SetCommon("LastCountryUsed", ProgramCache.Countries, new object[] { theWCProject.ThisProject.PRJ_Country });
+            TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Configuration.SetCommon("LastCountryUsed", ConfigControl.Value, new object[] { theWCProject.ThisProject.PRJ_Country });
 
             this.ResetTabDocumentTitles();
             // openSuccess is set to true above and never changed, so this block always runs.

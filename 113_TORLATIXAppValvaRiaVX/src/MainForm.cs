@@ -563,7 +563,7 @@ namespace TORLATIX.App.ValvaRia.VX {
                     sourceName = Path.GetFileNameWithoutExtension(m_currUserInfo.DatabaseName);
                 }
 
-                using (ExportWizard wizard = new ExportWizard()) {
+                using (TORLATIX.ValvaRia.UI.ExportWizard wizard = new TORLATIX.ValvaRia.UI.ExportWizard()) {
                     wizard.SystemDatabase = TORLATIXCommon.Application.Environment.SystemDatabase;
                     wizard.Configuration = TORLATIXCommon.Application.Configuration;
                     wizard.CurrentProject = WCProject.CurrentProject;
