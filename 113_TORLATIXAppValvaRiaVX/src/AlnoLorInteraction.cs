@@ -43,7 +43,7 @@ namespace TORLATIX.App.ValvaRia.VX
 			Guid projectPK = WCProject.CurrentProject.ThisProject.PRJ_PK;
 			// Sending a "alive3d" message should understand if any AlnoLor instance is running, in that case show and bring it to front.
 			// Otherwise, start a new process and do it after waiting few seconds.
-			MQHandler.GetInstance().RemoveApplicationAlive(projectPK, ApplicationEnum.AlnoLor);
+			MQHandler.GetInstance().RemoveApplicationAlive(projectPK, ApplicationEnum.VX3D);
 			MQHandler.GetInstance().Publish(projectPK.ToString(), "alive3D");
 
 			var argsList = new List<string>
@@ -72,7 +72,7 @@ namespace TORLATIX.App.ValvaRia.VX
 			foundAlive.IsResultReceived = () =>
 			{
 				// Check if ValvaRia 3D was found as alive
-				if (MQHandler.GetInstance().IsApplicationAlive(projectPK, ApplicationEnum.AlnoLor))
+				if (MQHandler.GetInstance().IsApplicationAlive(projectPK, ApplicationEnum.VX3D))
 				{
 					MQHandler.GetInstance().Publish(projectPK.ToString(), "show3D");
 					return true;

@@ -181,7 +181,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // all.
             if (DetectSpiralloIndex(clsFile))
             {
-                if(TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.M_1415).Value != LicResult.Valid)
+                if(TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.Spirallo).Value != LicResult.Valid)
                 {
                     VXMessageBox.Show(spiralloInvalidLicense, TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
@@ -233,11 +233,11 @@ namespace TORLATIX.App.ValvaRia.VX
                 var inspection = (myObjectModel as ISectionObjectModel).CurrentInspection;
                 string mhStart;
                 string mhEnd;
-                // For a section whose flow direction is not ownWays and an inspection that is not
-                // inverse, the start manhole is the from-node. In every other case the two nodes
+                // For a section whose flow does not run from the to-node to the from-node and an inspection that is not
+                // upstream, the start manhole is the from-node. In every other case the two nodes
                 // are swapped.
-                var flowDirection = sec.OBJ_FlowDir.GetValueOrDefault() != (int) FlowDirection.ownWays;
-                if ((flowDirection && inspection.INS_InspectionDir.GetValueOrDefault() != (int) InspectionDirection.invers))
+                var flowDirection = sec.OBJ_FlowDir.GetValueOrDefault() != (int) TORLATIX.ValvaRia.MQData.FlowDirection.ToNode_FromNode;
+                if ((flowDirection && inspection.INS_InspectionDir.GetValueOrDefault() != (int) TORLATIX.ValvaRia.MQData.InspectionDirection.UpStream))
                 {
                     mhStart = TORLATIX.ValvaRia.WCProject.CurrentProject.UserDatabase.ExecuteFunc<string>(ctx => ctx.NODE.Where(t => t.OBJ_PK == sec.OBJ_FromNode_REF).Select(t => t.OBJ_Key).FirstOrDefault());
                     mhEnd = TORLATIX.ValvaRia.WCProject.CurrentProject.UserDatabase.ExecuteFunc<string>(ctx => ctx.NODE.Where(t => t.OBJ_PK == sec.OBJ_ToNode_REF).Select(t => t.OBJ_Key).FirstOrDefault());

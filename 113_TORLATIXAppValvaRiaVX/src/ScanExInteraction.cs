@@ -442,7 +442,7 @@ namespace TORLATIX.App.ValvaRia.VX
                         File.Delete(valvaRiaPictureFileName);
                         File.Copy(pictureFileName, valvaRiaPictureFileName);
                         WCProject.CurrentProject.SaveNewPhoto(observation, valvaRiaPictureFileName, picNum);
-                        context.SaveChanges(saveReport: false);
+                        context.SaveChanges();
 
                         Messaging.SpreadMessage(WCProject.CurrentProject, Core.Messages.SectionUpdated, observation, observation.GetType());
                     }
@@ -462,7 +462,7 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 return true;
             }
-            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.WITH_SCANEX).Value == LicResult.ModuleEnabled)
+            if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.WCScanExplorer).Value == LicResult.ModuleEnabled)
             {
                 return false;
             }

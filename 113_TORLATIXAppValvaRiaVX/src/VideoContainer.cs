@@ -479,68 +479,44 @@ public partial class VideoContainer : UserControl
         var buttonSize = new Size(24, 24);
 
         videoCommandPanel.Add(
-            new ActionItem(ActionId: CloseLiveVideo, 
-                ToolTip: Translation.Tip(CLASS_NAME, "cmdLiveVideoClose", "Close video"),
-                AlgnRight: false, IsEnabled: true, Image: Resources.StatusIcon16x16("deactivate-live-video"), Clicked: CloseLiveVideoClick) 
-                { Options = new ItemOptions() { Size = buttonSize, AcceptFocus = false } });
+            new ActionItem(CloseLiveVideo, Translation.Tip(CLASS_NAME, "cmdLiveVideoClose", "Close video"), true, true, Resources.StatusIcon16x16("deactivate-live-video"), CloseLiveVideoClick) 
+            { Options = new ItemOptions() { Size = buttonSize, AcceptFocus = false } });
 
         videoCommandPanel.Add(
-            new ActionItem(ActionId: RecordLiveVideo, 
-            ToolTip: Translation.Tip(CLASS_NAME, "cmdLiveVideoRecord", "Start recording"),
-            AlgnRight: false, IsEnabled: true, Image: Resources.MultimediaIcon16x16("Record"), Clicked: RecordLiveVideoClick)
+            new ActionItem(RecordLiveVideo, Translation.Tip(CLASS_NAME, "cmdLiveVideoRecord", "Start recording"), true, true, Resources.MultimediaIcon16x16("Record"), RecordLiveVideoClick) 
             { Options = new ItemOptions() { Margin = new Padding(10, 0, 0, 0), Size = buttonSize, AcceptFocus = false } });
         videoCommandPanel.Add(
-            new ActionItem(ActionId: PauseLiveVideo, 
-                ToolTip: Translation.Tip(CLASS_NAME, "cmdLiveVideoPause", "Pause"),
-                AlgnRight: false, IsEnabled: true, Image: Resources.MultimediaIcon16x16("Pause"), Clicked: PauseLiveVideoClick) 
-                { Options = new ItemOptions() { Size = buttonSize, AcceptFocus = false } });
+            new ActionItem(PauseLiveVideo, Translation.Tip(CLASS_NAME, "cmdLiveVideoPause", "Pause"), true, true, Resources.MultimediaIcon16x16("Pause"), PauseLiveVideoClick) 
+            { Options = new ItemOptions() { Size = buttonSize, AcceptFocus = false } });
         videoCommandPanel.Add(
-            new ActionItem(ActionId: StopLiveVideo, 
-                ToolTip: Translation.Tip(CLASS_NAME, "cmdLiveVideoStop", "Stop recording"),
-                AlgnRight: false, IsEnabled: true, Image: Resources.MultimediaIcon16x16("Stop"), Clicked: StopLiveVideoClick) 
-                { Options = new ItemOptions() { Size = buttonSize, AcceptFocus = false } });
+            new ActionItem(StopLiveVideo, Translation.Tip(CLASS_NAME, "cmdLiveVideoStop", "Stop recording"), true, true, Resources.MultimediaIcon16x16("Stop"), StopLiveVideoClick) 
+            { Options = new ItemOptions() { Size = buttonSize, AcceptFocus = false } });
 
         videoCommandPanel.Add(
-            new ActionItem(ActionId: TakeVideoPhoto, 
-            ToolTip: Translation.Tip(CLASS_NAME, "cmdLiveVideoPhoto", "Get photo from video"),
-            AlgnRight: true, IsEnabled: true, Image: Resources.MultimediaIcon16x16("Camera"),  Clicked: TakeVideoPhotoClick) 
-                { Options = new ItemOptions() { Margin = new Padding(10, 0, 0, 0), Size = buttonSize, AcceptFocus = false } });
+            new ActionItem(TakeVideoPhoto, Translation.Tip(CLASS_NAME, "cmdLiveVideoPhoto", "Get photo from video"), true, true, Resources.MultimediaIcon16x16("Camera"), TakeVideoPhotoClick) 
+            { Options = new ItemOptions() { Margin = new Padding(10, 0, 0, 0), Size = buttonSize, AcceptFocus = false } });
         videoCommandPanel.Add(
-        new ActionItem(ActionId: OpenPhotoAssistant, 
-                ToolTip:Translation.Tip(CLASS_NAME, "cmdLiveVideoPA", "Open Photo Assistant"),
-                AlgnRight: true, IsEnabled: true, Image: Resources.MultimediaIcon16x16("PhotoAssistant"), Clicked: OpenPhotoAssistantClick) 
-                { Options = new ItemOptions() {Size = buttonSize, AcceptFocus = false } });
+        new ActionItem(OpenPhotoAssistant, Translation.Tip(CLASS_NAME, "cmdLiveVideoPA", "Open Photo Assistant"), true, true, Resources.MultimediaIcon16x16("PhotoAssistant"), OpenPhotoAssistantClick) 
+            { Options = new ItemOptions() {Size = buttonSize, AcceptFocus = false } });
         videoCommandPanel.Add(
-            new ActionItem(ActionId: OpenDrawingTool, 
-                ToolTip: Translation.Tip(CLASS_NAME, "cmdLivePictureDrawing", "Open drawing tool"),
-                AlgnRight: true, IsEnabled: true, Image: Properties.Resources.icon_switch_to_edit_mode, Clicked: OpenDrawingToolClick) 
-                { Options = new ItemOptions() {Size = buttonSize, AcceptFocus = false } });
+            new ActionItem(OpenDrawingTool, Translation.Tip(CLASS_NAME, "cmdLivePictureDrawing", "Open drawing tool"), true, true, Properties.Resources.icon_switch_to_edit_mode, OpenDrawingToolClick) 
+            { Options = new ItemOptions() {Size = buttonSize, AcceptFocus = false } });
         
         videoCommandPanel.Add(
-            new ActionItem(ActionId: SetArrow, 
-                ToolTip: Translation.Tip(CLASS_NAME, "cmdLiveVideoSetArrow", "Set arrow"),
-                AlgnRight: false, IsEnabled: true, Image: null, Clicked: SetArrowClick) 
-                { Options = new ItemOptions() {ButtonText = "+", Size = buttonSize, AcceptFocus = false } });
-        videoCommandPanel.Add(new ActionItem(ActionId: RecordingStatus, ToolTip: "",
-            AlgnRight: true, IsEnabled: true, Image: Resources.MultimediaIcon24x24("NoRecording"), UsageMode: true)
-        { Options = new ItemOptions() { Margin = new Padding(10, 0, 0, 0), Size = buttonSize } });
+            new ActionItem(SetArrow, Translation.Tip(CLASS_NAME, "cmdLiveVideoSetArrow", "Set arrow"), true, true, null, SetArrowClick) 
+            { Options = new ItemOptions() {ButtonText = "+", Size = buttonSize, AcceptFocus = false } });
+        videoCommandPanel.Add(new ActionItem(RecordingStatus, "", true, true, Resources.MultimediaIcon24x24("NoRecording"), true) 
+            { Options = new ItemOptions() { Margin = new Padding(10, 0, 0, 0), Size = buttonSize } });
 
         videoCommandPanel.Add(
-            new ActionItem(ActionId: ColorCorrection, 
-                ToolTip: Translation.Tip(CLASS_NAME, "cmdLiveVideoColorCorrection", "Open color correction tool"),
-                AlgnRight: true, IsEnabled: true, Image: Resources.MultimediaIcon16x16("ColorAdjust"), Clicked: ColorCorrectionClick) 
-                { Options = new ItemOptions() { Margin = new Padding(10, 0, 0, 0), Size = buttonSize, AcceptFocus = false } });
+            new ActionItem(ColorCorrection, Translation.Tip(CLASS_NAME, "cmdLiveVideoColorCorrection", "Open color correction tool"), true, true, Resources.MultimediaIcon16x16("ColorAdjust"), ColorCorrectionClick) 
+            { Options = new ItemOptions() { Margin = new Padding(10, 0, 0, 0), Size = buttonSize, AcceptFocus = false } });
 
-        videoCommandPanel.Add(new ActionItem(ActionId: MaximizeMinimize,
-                ToolTip: Translation.Tip(CLASS_NAME, "cmdSwitchMaximize", "Switch to maximize"),
-                AlgnRight: true, IsEnabled: true, Image: Resources.ButtonIcon16x16("VideoWindowMaximize"), Clicked:() => MaximizeMinimizeClick(null, null))
-        { Options = new ItemOptions() { Align = Alignment.Right, Size = buttonSize, AcceptFocus = false } });
+        videoCommandPanel.Add(new ActionItem(MaximizeMinimize, Translation.Tip(CLASS_NAME, "cmdSwitchMaximize", "Switch to maximize"), true, true, Resources.ButtonIcon16x16("VideoWindowMaximize"), () => MaximizeMinimizeClick(null, null)) 
+            { Options = new ItemOptions() { Align = Alignment.Right, Size = buttonSize, AcceptFocus = false } });
 
-        videoCommandPanel.Add(new ActionItem(ActionId: FullScreenRecording,
-                ToolTip: Translation.Tip(CLASSNAME_VideoRecordingFullscreenHandler, "cmdSwitchFullscreenRecording", "Switch to fullscreen mode"),
-                AlgnRight: false, IsEnabled: false, Image: Resources.ButtonIcon16x16("VideoFullscreen"),
-                Clicked: FullScreenRecordingClick)
-        { Options = new ItemOptions() { Align = Alignment.Right, Size = buttonSize, AcceptFocus = false } });
+        videoCommandPanel.Add(new ActionItem(FullScreenRecording, Translation.Tip(CLASSNAME_VideoRecordingFullscreenHandler, "cmdSwitchFullscreenRecording", "Switch to fullscreen mode"), false, true, Resources.ButtonIcon16x16("VideoFullscreen"), FullScreenRecordingClick) 
+            { Options = new ItemOptions() { Align = Alignment.Right, Size = buttonSize, AcceptFocus = false } });
     }
 
     private void ChangePlayPauseButtonState()

@@ -1894,7 +1894,7 @@ namespace TORLATIX.App.ValvaRia.VX.PIPEGRAPH
 
             var relevantFlags = m_observationList.
                 Select((x, index) => new { Index = index, x.TypeFlags }).
-                Where(x => x.TypeFlags.HasFlag(CodeTypeFlag.Abort)).ToList();
+                Where(x => x.TypeFlags.HasFlag(CodeTypeFlag.AbandonedType)).ToList();
             // The pipe counts as aborted only if exactly one abort exists and it is the last
             // observation.
             var isAbortPipe = relevantFlags.Count == 1 && relevantFlags[0].Index == m_observationList.Count - 1;
@@ -2250,7 +2250,7 @@ namespace TORLATIX.App.ValvaRia.VX.PIPEGRAPH
         private Uninspected GetAbortDistances()
         {
             // With no abort observation, no part is marked uninspected and no label is added.
-            var abortObservation = m_observationList.FirstOrDefault(o => o.TypeFlags.HasFlag(CodeTypeFlag.Abort));
+            var abortObservation = m_observationList.FirstOrDefault(o => o.TypeFlags.HasFlag(CodeTypeFlag.AbandonedType));
             if (abortObservation == null)
             {
                 return null;
@@ -2295,7 +2295,7 @@ namespace TORLATIX.App.ValvaRia.VX.PIPEGRAPH
                 abortDistances.StartDistnace = abortObservation.Distance;
                 // A second abort closes the span. Any other following observation makes the span
                 // zero-length, so it is flagged as overlapping below.
-                if (afterAbortionObservation.TypeFlags.HasFlag(CodeTypeFlag.Abort))
+                if (afterAbortionObservation.TypeFlags.HasFlag(CodeTypeFlag.AbandonedType))
                 {
                     abortDistances.EndDistnace = afterAbortionObservation.Distance;
                 }

@@ -395,7 +395,7 @@ namespace TORLATIX.App.ValvaRia.VX.PIPEGRAPH {
         }
 
         public void NotiFyWorkOrderPanel_New(WorkOrder workOrder, bool isSectionGeneralMethod = false) {
-            WOMMethods.WOMMethodType womMethodType = isSectionGeneralMethod ? WOMMethods.WOMMethodType.SectionGeneralMethod : WOMMethods.WOMMethodType.None;
+            WOMMethods.WOMMethodType womMethodType = isSectionGeneralMethod ? WOMMethods.WOMMethodType.SectionGeneral : WOMMethods.WOMMethodType.SectionPosition;
             workOrder.JobPos = this.WorkOrderPanel.New(workOrder.SM_PK, workOrder.Distance, workOrder.Length, womMethodType);
         }
 
@@ -576,6 +576,21 @@ namespace TORLATIX.App.ValvaRia.VX.PIPEGRAPH {
 
         public void RefreshPipeGraph() {
             pipeGraph.RefreshDrawData();
+        }
+
+        /// <summary>
+        /// Redraws the graph of the given section after the section list was refreshed (for
+        /// example by a new filter), then runs <paramref name="refreshed"/>, and
+        /// <paramref name="selectRow"/> too when <paramref name="selectRowAfterwards"/> is set.
+        /// The graph shows the section whatever page of the list it stands on.
+        /// </summary>
+        public void ForceRefresh(Guid sectionId, Action refreshed, Action selectRow, bool selectRowAfterwards, int pageNumber) {
+            RefreshPipeGraph();
+            ShowSection(sectionId);
+            refreshed?.Invoke();
+            if (selectRowAfterwards) {
+                selectRow?.Invoke();
+            }
         }
 
         /// <summary>

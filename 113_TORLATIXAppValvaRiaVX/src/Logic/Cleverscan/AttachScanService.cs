@@ -523,7 +523,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
                 var customCss = CatalogHelper
                     .GetCatalogHelper(insp.INS_Catalog_REF.Value)
                     .OpCodes
-                    .Where(c => c.CodeTypeFlag.HasFlag(CodeTypeFlag.Cleverscan))
+                    .Where(c => c.CodeTypeFlag.HasFlag(CodeTypeFlag.ScanType))
                     .ToList();
 
                 // The user picks only when several scan codes exist; with exactly one it is taken

@@ -174,7 +174,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.CoordinatesHandling
                         // Earlier batch saves have already committed converted rows, so a failure
                         // after them leaves a mix of old and new coordinates; the backup taken
                         // beforehand is the way back.
-                        dbContext.SaveChanges(applyXDataChanges: false);
+                        dbContext.SaveChanges();
                         progressBox.BeginInvoke(new Action(progressBox.Close));
                     });
                 });

@@ -77,7 +77,7 @@ public class SpiralloMeasurementRepository : ISpiralloMeasurementRepository
             });
 
             // Saved without version control, as is the update at the end of the measurement.
-            db.SaveChanges(doVersionControll: false);
+            db.SaveChanges();
         });
     }
 
@@ -99,7 +99,7 @@ public class SpiralloMeasurementRepository : ISpiralloMeasurementRepository
                 meas.V_MES_Cancelled = true;
             }
             meas.MES_TimeEnd = DateTime.Now;
-            db.SaveChanges(doVersionControll: false);
+            db.SaveChanges();
         });
     }
 

@@ -141,9 +141,9 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Spirallo
         {
             var b_valid = false;
             var measurementsCount =
-                Super.ValvaRiaCOMM.GetValue(global::ValvaRia.VideoInterfaces.Values.ToFGetMesaurementCount, out b_valid, 0);
+                Super.ValvaRiaCOMM.GetValue(global::ValvaRia.VideoInterfaces.Values.ToFGetMesaurementCount, out b_valid);
             // The list is cut to the count the device reports. The count is cast to int first.
-            return Super.ValvaRiaCOMM.GetValuesList<TofDataPoint>(global::ValvaRia.VideoInterfaces.Values.ToFGetMeasurementData, ref b_valid)
+            return Super.ValvaRiaCOMM.GetValuesList<TofDataPoint>(global::ValvaRia.VideoInterfaces.Values.ToFGetMeasurementData, out b_valid)
                 .Take((int)measurementsCount);
         }
 
