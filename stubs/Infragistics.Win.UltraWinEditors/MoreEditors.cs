@@ -34,8 +34,12 @@ namespace Infragistics.Win.UltraWinEditors
                 _swatch.BackColor = value.IsEmpty ? SystemColors.Control : value;
                 _swatch.Text = value.IsEmpty ? string.Empty : value.Name;
                 OnValueChanged();
+                ColorChanged?.Invoke(this, System.EventArgs.Empty);
             }
         }
+
+        /// <summary>Raised when the colour changed (picked in the dialog or set).</summary>
+        public event EventHandler ColorChanged;
 
         public Color DefaultColor { get; set; }
 

@@ -336,6 +336,9 @@ namespace Infragistics.Win.UltraWinEditors
 
         public object MinValue { get => _box.Minimum; set => _box.Minimum = Convert.ToDecimal(value); }
 
+        /// <summary>Appearances the editor keeps (the designers add them by key).</summary>
+        public AppearancesCollection Appearances { get; } = new AppearancesCollection();
+
         public object MaxValue { get => _box.Maximum; set => _box.Maximum = Convert.ToDecimal(value); }
 
         public NumericType NumericType { get; set; }

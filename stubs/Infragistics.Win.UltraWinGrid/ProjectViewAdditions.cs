@@ -261,5 +261,8 @@ namespace Infragistics.Win.UltraWinGrid
 
         /// <summary>Expands the row and its descendants (the stand-in's rows have none: the row itself).</summary>
         public void ExpandAll() { Expanded = true; }
+
+        /// <summary>Whether the row's cells may be edited (a cell takes the strictest of its own, its row's and its column's).</summary>
+        public Activation Activation { get; set; }
     }
 }

@@ -129,8 +129,8 @@ namespace Infragistics.Win.UltraWinGrid
 
         public Activation Activation { get; set; }
 
-        /// <summary>The stricter of the cell's and the column's activation.</summary>
-        public Activation ActivationResolved => (Activation)System.Math.Max((int)Activation, (int)Column.CellActivation);
+        /// <summary>The strictest of the cell's, its row's and the column's activation.</summary>
+        public Activation ActivationResolved => (Activation)System.Math.Max(System.Math.Max((int)Activation, (int)Row.Activation), (int)Column.CellActivation);
 
         public ColumnStyle Style { get; set; }
 

@@ -97,6 +97,9 @@ namespace Infragistics.Win.UltraWinGrid
         private object RowValue(UltraGridRow row) =>
             !string.IsNullOrEmpty(_valueMember) && row.Band.Columns.Exists(_valueMember) ? row.Cells[_valueMember].Value : row.ListObject;
 
+        /// <summary>The rows whose check state (CheckedListSettings.CheckStateMember) is set.</summary>
+        public System.Collections.Generic.IEnumerable<UltraGridRow> CheckedRows => Rows.Where(IsChecked).ToList();
+
         private bool IsChecked(UltraGridRow row) =>
             !string.IsNullOrEmpty(CheckedListSettings.CheckStateMember) && row.Band.Columns.Exists(CheckedListSettings.CheckStateMember)
             && row.Cells[CheckedListSettings.CheckStateMember].Value is bool b && b;

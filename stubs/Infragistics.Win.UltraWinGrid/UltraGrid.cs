@@ -44,7 +44,7 @@ namespace Infragistics.Win.UltraWinGrid
             _view.CellToolTipTextNeeded += OnCellToolTipTextNeeded;
             _view.RowPostPaint += OnRowPostPaint;
             _view.DataError += (s, e) => e.ThrowException = false;
-            _view.CellBeginEdit += (s, e) => e.Cancel = !OnBeforeEnterEditMode();
+            _view.CellBeginEdit += (s, e) => e.Cancel = CellAt(e.RowIndex, e.ColumnIndex)?.ActivationResolved > Activation.AllowEdit || !OnBeforeEnterEditMode();
             _view.CellValidating += OnViewCellValidating;
             _view.EditingControlShowing += (s, e) =>
             {

@@ -87,7 +87,7 @@ namespace Infragistics.Win.UltraWinTree
         public bool Selected
         {
             get => Control != null && Control.SelectedNodes.Contains(this);
-            set { if (Control != null) Control.SetSelected(this, value); }
+            set { if (Control != null) Control.SetSelected(this, value, Control.SelectionBehavior == SelectionBehavior.Multiple); }
         }
 
         public bool IsActive => Control?.ActiveNode == this;
@@ -225,7 +225,7 @@ namespace Infragistics.Win.UltraWinTree
                 if (_syncing) return;
                 var node = e.Node?.Tag as UltraTreeNode;
                 ActiveNode = node;
-                SetSelected(node, true);
+                SetSelected(node, true, SelectionBehavior == SelectionBehavior.Multiple && (ModifierKeys & Keys.Control) != 0);
             };
             _view.AfterLabelEdit += (s, e) =>
             {
@@ -328,13 +328,15 @@ namespace Infragistics.Win.UltraWinTree
             }
         }
 
-        internal void SetSelected(UltraTreeNode node, bool selected)
+        /// <summary>Selects or unselects a node; a selected node replaces the selection unless added to it (a multiple selection).</summary>
+        internal void SetSelected(UltraTreeNode node, bool selected, bool add = false)
         {
             var list = SelectedNodes.ToList();
             if (selected)
             {
-                if (node == null || (list.Count == 1 && list[0] == node)) return;
-                list = new List<UltraTreeNode> { node };
+                if (node == null || (list.Contains(node) && (add || list.Count == 1))) return;
+                if (add) list.Add(node);
+                else list = new List<UltraTreeNode> { node };
             }
             else if (!list.Remove(node)) return;
             SelectedNodes.Set(list);
