@@ -178,6 +178,9 @@ namespace TORLATIX.Core.UI
         public Image ButtonOKImage { get { return bottomPanel.OKButton.Image; } set { bottomPanel.OKButton.Image = value; } }
         public Image ButtonCancelImage { get { return bottomPanel.CancelButton.Image; } set { bottomPanel.CancelButton.Image = value; } }
         public Image ButtonHelpImage { get { return bottomPanel.HelpButton.Image; } set { bottomPanel.HelpButton.Image = value; } }
+        public string Button2Text { get { return bottomPanel.S2Button.Text; } set { bottomPanel.S2Button.Text = value; } }
+        public Image Button2Image { get { return bottomPanel.S2Button.Image; } set { bottomPanel.S2Button.Image = value; } }
+        public bool Button2Visible { get { return bottomPanel.S2Button.Visible; } set { bottomPanel.S2Button.Visible = value; } }
 
         /// <summary>
         /// Keeps the modes and settings for the derived dialog, maximizes for PresetMode.MAXIMIZE and shows the dialog modally.
