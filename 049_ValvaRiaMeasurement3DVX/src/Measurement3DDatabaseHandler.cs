@@ -1,3 +1,4 @@
+using TORLATIX.ValvaRia.SDK.GIS.Features.NodePoint;
 using TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor;
 using TORLATIX.Core;
 using TORLATIX.Core.Logs;
@@ -521,10 +522,8 @@ namespace ValvaRia.Measurement3D.VX
                 {
                     // Only the Z of the chamber point changes; X and Y are carried over as they
                     // were.
-                    node.UpdateChamberPoint(chamber =>
-                    {
-                        return new Point3D(chamber.X, chamber.Y, newChamberZ);
-                    });
+                    var chamber = NodeShapePointHelper.Chamber.GetPoint(node.OBJ_Shape_WKT).GetValueOrDefault();
+                    node.OBJ_Shape_WKT = NodeShapePointHelper.Chamber.UpdatePoint(node.OBJ_Shape_WKT, new Point3D(chamber.X, chamber.Y, newChamberZ), node.OBJ_DepthToInvert);
                     context.SaveAndSendMessages();
                 }
             });
@@ -608,10 +607,10 @@ namespace ValvaRia.Measurement3D.VX
                             var mainPipeInsp = GetDefaultInspection(mainPipe.OBJ_PK);
                             if (mainPipeInsp != null)
                             {
-                                // Counts only connection-start or connection-end observations on
+                                // Counts only connection observations on
                                 // the main pipe's newest inspection, ordered by OBS_SortOrder; the
                                 // lateral's position among them becomes its number, starting at 1.
-                                var observationIndex = context.SECOBS.Where(o => o.OBS_Inspection_FK == mainPipeInsp.PK && o.OBS_Deleted == null && o.OBS_CodeTypeFlags != null && ((o.OBS_CodeTypeFlags & CodeTypeFlag.StartAppendixConnection) == CodeTypeFlag.StartAppendixConnection || (o.OBS_CodeTypeFlags & CodeTypeFlag.EndAppendixConnection) == CodeTypeFlag.EndAppendixConnection))
+                                var observationIndex = context.SECOBS.Where(o => o.OBS_Inspection_FK == mainPipeInsp.PK && o.OBS_Deleted == null && o.OBS_CodeTypeFlags != null && ((o.OBS_CodeTypeFlags & (long)CodeTypeFlag.ConnectionType) == (long)CodeTypeFlag.ConnectionType))
                                     .OrderBy(x => x.OBS_SortOrder).ToList().FindIndex(x => x.OBS_LateralSection_REF == lateralPk);
                                 // If the lateral is not found among those observations, numbering
                                 // falls back to 1.

@@ -1,3 +1,4 @@
+using TORLATIX.ValvaRia.SDK.GIS.Features.NodePoint;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using System.Linq;
@@ -30,7 +31,7 @@ namespace ValvaRia.Measurement3D.VX
                 Size1 = (double?)section.OBJ_Size1,
                 Shape = section.OBJ_Shape,
                 Shape_WKT = section.OBJ_Shape_WKT,
-                ParentSectionId = section.V_OBJ_MainLine?.OBJ_PK
+                ParentSectionId = section.OBJ_Section_REF
             };
 
             return section3DMeasurement;
@@ -70,7 +71,7 @@ namespace ValvaRia.Measurement3D.VX
                 PK = observation.OBS_PK,
                 InspectionId = observation.OBS_Inspection_FK,
                 IsLateralObservation = observation.OBS_LateralSection_REF != null ||
-                                       observationFlags.HasFlag(CodeTypeFlag.ConnectsLateralLine) ||
+                                       observationFlags.HasFlag(CodeTypeFlag.LateralType) ||
                                        observationFlags.HasFlag(CodeTypeFlag.OffsetLateralLine) ||
                                        observationFlags.HasFlag(CodeTypeFlag.OffsetMainLine),
                 Distance = (double)(observation.OBS_Distance ?? 0),
@@ -90,10 +91,10 @@ namespace ValvaRia.Measurement3D.VX
                 Key = node.OBJ_Key,
                 IsVirtualNode = isVirtualNode,
                 IsConnectorNode = isConnectorNode,
-                HasShape = node.V_OBJ_Shape_WKT_Chamber != null || node.V_OBJ_Shape_WKT_Cover != null, // not OBJ_Shape_WKT!
+                HasShape = NodeShapePointHelper.Chamber.GetPoint(node.OBJ_Shape_WKT) != null || NodeShapePointHelper.Cover.GetPoint(node.OBJ_Shape_WKT) != null, // not OBJ_Shape_WKT!
                 Size1 = node.OBJ_Size1 == null ? null : (double?)templateProvider.ConvertToTemplateUnit((double)node.OBJ_Size1, nameof(node.OBJ_Size1)),
-                CoverZ = node.V_OBJ_Shape_WKT_Cover?.Z,
-                ChamberZ = node.V_OBJ_Shape_WKT_Chamber?.Z,
+                CoverZ = NodeShapePointHelper.Cover.GetPoint(node.OBJ_Shape_WKT)?.Z,
+                ChamberZ = NodeShapePointHelper.Chamber.GetPoint(node.OBJ_Shape_WKT)?.Z,
                 InvertLevel = node.OBJ_DepthToInvert == null ? null : (double?)node.OBJ_DepthToInvert,
                 Shape = node.OBJ_Shape_WKT,
                 Type = node.OBJ_Type
