@@ -160,11 +160,9 @@ namespace TORLATIX.App.ValvaRia.VX
 
         private void InitializeFilterEvents()
         {
+            // The filter loads its configuration, tables and relations in its constructor, when the
+            // provider first hands it out.
             var filter = (VxFilter)VxFilterProvider.VxFilter;
-            // The filter is initialized on a background task that is not awaited, so form start-up
-            // does not wait for it.
-            var filterInitialization = new Task(() => filter.Initialize());
-            filterInitialization.Start();
 
             // Both tools must exist in the ribbon as combo boxes; the handlers are attached while
             // the filter may still be initializing.

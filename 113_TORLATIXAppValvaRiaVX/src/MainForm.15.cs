@@ -37,7 +37,7 @@ namespace TORLATIX.App.ValvaRia.VX
             if (sectionForm.IsMultiSelectActive())
             {
                 var selectedSectionIds = sectionForm.CurrentMainObjectIds();
-                foreach (var model in sectionForm.Model.Sections.Where(x => selectedSectionIds.Contains(x.SEC_PK)))
+                foreach (var model in sectionForm.Model.Sections.Where(x => selectedSectionIds.Contains(x.Id)))
                 {
                     var rehabilitationId = model.GetLatestInspectionWithRehab();
                     if (rehabilitationId is object)

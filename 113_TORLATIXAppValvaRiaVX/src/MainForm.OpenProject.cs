@@ -792,24 +792,9 @@ namespace TORLATIX.App.ValvaRia.VX
                     "Error encountered during trying to check/assign default contractor");
             }
 
-            if (!IsDatabaseReadOnlyMode(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment.UserDatabase))
-            {
-                String dbVersion;
-                // The WCUSER schema version from the bundled schema list is written into the
-                // USRVER row.
-                dbVersion = ValvaRiaData.SCHEMAS.SCHEMAList.FirstOrDefault(t => t.VER_Database == WCSchemaType.WCUSER).VER_Version;
-                TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment.UserDatabase.ExecuteAction(delegate (WCUSEREntities db)
-                {
-                    // The SYSVER, PROJECT and USRVER rows are reset to their default values, and
-                    // each previous value is kept in VER_Old_Value.
-                    db.VERADM.Where(t => t.VER_Database == "SYSVER").ToList().ForEach(t => { t.VER_Old_Value = t.VER_Value; t.VER_Value = t.VER_DefaultValue; });
-                    db.VERADM.Where(t => t.VER_Database == "PROJECT").ToList().ForEach(t => { t.VER_Old_Value = t.VER_Value; t.VER_Value = t.VER_DefaultValue; });
-                    db.VERADM.Where(t => t.VER_Database == "USRVER").ToList().ForEach(t => { t.VER_Old_Value = t.VER_Value; t.VER_Value = t.VER_DefaultValue; });
-                    // This overrides the default just set for USRVER, while its old value stays
-                    // kept.
-                    db.VERADM.Where(t => t.VER_Database == "USRVER").ToList().ForEach(t => { t.VER_Value = dbVersion; });
-                });
-            }
+            // The version admin values (VERADM: value, default and old value per database) are
+            // another version's schema; here the USRVER/SYSVER rows carry only the versions the
+            // database updater writes, so nothing is reset on open.
 
             LOGIC.OnOpenProjectValidation.ProjectSettingsValidator.Validate(this);
 
