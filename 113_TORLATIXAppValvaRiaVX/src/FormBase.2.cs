@@ -76,26 +76,26 @@ namespace TORLATIX.App.ValvaRia.VX
 
             // get length restrictions from standard tables
             var maxSectionObjKeyLength = 
-                (int?)TemplateHelper.GetMaximumObjectFieldLength(TemplateViewType.mainLeitungsSpezifikation, "OBJ_Key")
-                ?? (int?)TemplateHelper.GetMaximumObjectFieldLength(TemplateViewType.mainLeitungsSpezifikationOld, "OBJ_Key");
-            // Each limit is read from the current template first. The older template is used only
-            // when the current one yields no value.
+                (int?)TemplateHelper.GetMaximumObjectFieldLength(TemplateViewType.detail_s, "OBJ_Key")
+                ?? (int?)TemplateHelper.GetMaximumObjectFieldLength(TemplateViewType.grid_s, "OBJ_Key");
+            // Each limit is read from the detail view first. The grid view is used only
+            // when the detail view yields no value.
             var maxSectionObjGroup =
-                (int?)TemplateHelper.GetMaximumObjectFieldLength(TemplateViewType.mainLeitungsSpezifikation, "OBJ_Group")
-                ?? (int?)TemplateHelper.GetMaximumObjectFieldLength(TemplateViewType.mainLeitungsSpezifikationOld, "OBJ_Group");
+                (int?)TemplateHelper.GetMaximumObjectFieldLength(TemplateViewType.detail_s, "OBJ_Group")
+                ?? (int?)TemplateHelper.GetMaximumObjectFieldLength(TemplateViewType.grid_s, "OBJ_Group");
             var maxSectionObjAssetNumber =
-                (int?)TemplateHelper.GetMaximumObjectFieldLength(TemplateViewType.mainLeitungsSpezifikation, "OBJ_AssetNumber")
-                ?? (int?)TemplateHelper.GetMaximumObjectFieldLength(TemplateViewType.mainLeitungsSpezifikationOld, "OBJ_AssetNumber");
+                (int?)TemplateHelper.GetMaximumObjectFieldLength(TemplateViewType.detail_s, "OBJ_AssetNumber")
+                ?? (int?)TemplateHelper.GetMaximumObjectFieldLength(TemplateViewType.grid_s, "OBJ_AssetNumber");
 
             var maxNodeObjKeyLength =
-                (int?)TemplateHelper.GetMaximumObjectFieldLength(TemplateViewType.mainKontenSpezifikation, "OBJ_Key")
-                ?? (int?)TemplateHelper.GetMaximumObjectFieldLength(TemplateViewType.mainKontenSpezifikationOld, "OBJ_Key");
+                (int?)TemplateHelper.GetMaximumObjectFieldLength(TemplateViewType.detail_n, "OBJ_Key")
+                ?? (int?)TemplateHelper.GetMaximumObjectFieldLength(TemplateViewType.grid_n, "OBJ_Key");
             var maxNodeObjGroup =
-                (int?)TemplateHelper.GetMaximumObjectFieldLength(TemplateViewType.mainKontenSpezifikation, "OBJ_Group")
-                ?? (int?)TemplateHelper.GetMaximumObjectFieldLength(TemplateViewType.mainKontenSpezifikationOld, "OBJ_Group");
+                (int?)TemplateHelper.GetMaximumObjectFieldLength(TemplateViewType.detail_n, "OBJ_Group")
+                ?? (int?)TemplateHelper.GetMaximumObjectFieldLength(TemplateViewType.grid_n, "OBJ_Group");
             var maxNodeObjAssetNumber =
-                (int?)TemplateHelper.GetMaximumObjectFieldLength(TemplateViewType.mainKontenSpezifikation, "OBJ_AssetNumber")
-                ?? (int?)TemplateHelper.GetMaximumObjectFieldLength(TemplateViewType.mainKontenSpezifikationOld, "OBJ_AssetNumber");
+                (int?)TemplateHelper.GetMaximumObjectFieldLength(TemplateViewType.detail_n, "OBJ_AssetNumber")
+                ?? (int?)TemplateHelper.GetMaximumObjectFieldLength(TemplateViewType.grid_n, "OBJ_AssetNumber");
 
             // Both end nodes of every created lateral are collected. The set removes duplicates,
             // so a node shared by several laterals is loaded and reported once. A null reference

@@ -144,13 +144,14 @@ namespace TORLATIX.App.ValvaRia.VX
         }
 
         /// <summary>
-        /// This runs in the database. It matches deleted-free observations whose code starts with
-        /// the single-character missing branch code.
+        /// This runs in the database. It matches deleted-free lateral observations (intruding pipe
+        /// or connection codes) that no lateral is assigned to yet.
         /// </summary>
-        public bool InspectionHasMissingLaterals(SECINSP insp) => WCProject.CurrentProject.UserDatabase.ExecuteFunc<bool>(context => context.mViewSectionObservations.Any(o =>
+        public bool InspectionHasMissingLaterals(SECINSP insp) => WCProject.CurrentProject.UserDatabase.ExecuteFunc<bool>(context => context.SECOBS.Any(o =>
                             o.OBS_Deleted == null
-                            && o.INS_PK == insp.INS_PK
-                            && DbFunctions.Left(o.OBS_Code, 1) == CatalogHelper.MissingBranchCode));
+                            && o.OBS_Inspection_FK == insp.INS_PK
+                            && o.OBS_LateralSection_REF == null
+                            && (o.OBS_CodeTypeFlags & (long)(CodeTypeFlag.IntrudingPipeType | CodeTypeFlag.ConnectionType)) != 0));
 
         /// <summary>
         /// Deleted observations are ignored. The flag is tested as a bit, so codes that carry other
@@ -168,12 +169,12 @@ namespace TORLATIX.App.ValvaRia.VX
             // The list is built inside ExecuteFunc so it no longer depends on the context. Other
             // inspection types give an empty list.
             if (insp is SECINSP)
-                return WCProject.CurrentProject.UserDatabase.ExecuteFunc(context => context.mViewSectionObservations
-                    .Where(x => x.OBS_Deleted == null && x.INS_PK == insp.INS_PK)
+                return WCProject.CurrentProject.UserDatabase.ExecuteFunc(context => context.SECOBS
+                    .Where(x => x.OBS_Deleted == null && x.OBS_Inspection_FK == insp.INS_PK)
                     .ToList());
             else if (insp is NODINSP)
-                return WCProject.CurrentProject.UserDatabase.ExecuteFunc(context => context.mViewNodeObservations
-                    .Where(x => x.OBS_Deleted == null && x.INS_PK == insp.INS_PK)
+                return WCProject.CurrentProject.UserDatabase.ExecuteFunc(context => context.NODOBS
+                    .Where(x => x.OBS_Deleted == null && x.OBS_Inspection_FK == insp.INS_PK)
                     .ToList());
             else
                 return [];

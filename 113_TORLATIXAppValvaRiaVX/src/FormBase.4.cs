@@ -235,7 +235,7 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 // Recordings for work order positions attach the clip to the current position
                 // instead of an inspection.
-                WorkOrderPositionModel workOrderPositionModel = ((IRehabProvider)Model).Rehab;
+                var workOrderPositionModel = ((IRehabProvider)Model).Rehab;
                 var pos = (JOBPOS)workOrderPositionModel.CurrentJobPos;
 
                 AddMediaToJobPos(pos, Super.MainVideoContainer.CurrentRecordedVideo, recordMediaType);
@@ -254,56 +254,30 @@ namespace TORLATIX.App.ValvaRia.VX
         private void CreateDummyObservation()
         {
             var obsModel = (IObservationObjectModel)Model;
+            var inspection = obsModel.CurrentInspection;
+            if (inspection == null)
+                return;
+
+            // The recording's placeholder is an observation of the current inspection flagged as
+            // dummy (V_IsDummyObservation, as the scan attachment makes one); the observation
+            // window finds it by that flag and the recording stop resets it.
+            EntityObject obs = inspection is NODINSP
+                ? WCProject.CurrentProject.ObjectCreator.New<NODOBS>()
+                : WCProject.CurrentProject.ObjectCreator.New<SECOBS>();
+            var observation = (IObservation)obs;
+            observation.OBS_Inspection_FK = inspection.INS_PK;
+            observation.OBS_OpCode = "";
+            observation.V_IsDummyObservation = true;
 
             WCProject.CurrentProject.UserDatabase.ExecuteAction(context =>
             {
-                string code;
-                StartCode startCode;
-                CreateDummySectionAndObservation(out code, out startCode);
-
-                DateTime startDateTime = Core.UI.VXSystem.UTCDateTimeNow;
-                long startTickCount = Stopwatch.GetTimestamp();
-
-                // The newest section by SEC_Time is taken as the key for the extra section; with
-                // no sections at all, SingleOrDefault yields an empty Guid rather than throwing.
-                Guid section_PK = (Guid)m_WCProject.UserDatabase.ExecuteActionGetValue(function: ctx =>
-                    ctx.Database.SqlQuery<Guid>("SELECT TOP 1 SEC_PK FROM SEC ORDER BY SEC_Time DESC").SingleOrDefault());
-
-                // create the extra section without length and without surveyor
-                var sec = m_WCProject.CurrentInspection.NewSection(context, section_PK);
-                sec.SEC_ExtPosition = string.Empty;
-                sec.SEC_Code = code;
-                // Null is set explicitly so the database default does not fill in a surveyor for
-                // this extra section.
-                sec.SEC_Surveyor_FK = null; // to override database default value
-                // Null is set explicitly so no default length is stored, as the extra section has
-                // no measured length.
-                sec.SEC_Length = null;      // to override ValvaRia4 default value
-                sec.SEC_StartTime = startDateTime;
-                sec.V_SEC_LengthFromPipe = false;
-
-                // create the extra observation with section key and without surveyor
-                var obs = sec.NewSecObs(context, CurrentTemplate.Views[0].CreateEntity);
-                obs.OBS_Observer_FK = null; // to override database default value
-                obs.OBS_Section_FK = section_PK;
-                obs.OBS_StartCode = startCode.Code;
-                obs.OBS_StartCodeType = startCode.CodeType;
-                obs.OBS_StartTickCount = startTickCount;
-                obs.OBS_StartTime = startDateTime;
-                obs.OBS_MeterCounter = 0;
-                // The observation is marked as a dummy so that ResetObservationDummyFlag can clear
-                // the flag when the recording stops.
-                obs.V_IsDummyObservation = true;
-
-                // create project message, so other clients updates get project data
-                context.HISSIT.AddObject(HISSIT.CreateHISSIT_ChangeMessage(section_PK, PROJ.Const.DB.Project.MESSAGE_CONTENT_INSITUADMIN,
-                    Net.Models.Enums.DbMessageType.Inserted, Net.Models.Enums.DbAdminContent.Section, Environment.MachineName, section_PK));
-
-                // The grid is filtered to the new section only after the save, so that it shows
-                // stored data.
+                if (obs is NODOBS nodObs)
+                    context.NODOBS.AddObject(nodObs);
+                else
+                    context.SECOBS.AddObject((SECOBS)obs);
                 context.SaveChanges();
-                m_WCProject.FilterDataGrid(sec);
             });
+            obsModel.InsertObservation(obs);
         }
 
         public void StartOfInspectionForRecording()
@@ -444,7 +418,7 @@ namespace TORLATIX.App.ValvaRia.VX
         public string AddObservationPhotoFromLiveVideo(string photoFile, WCUSEREntities userDbContext, IObservation observation = null)
         {
 
-            if (!TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.HasRequiredPermissionWithNotification(TORLATIXCommon.Application.CurrentUser, Permissions.PermissionType.DataCollection))
+            if (!TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.HasRequiredPermissionWithNotification(TORLATIXCommon.Application.CurrentUser, TORLATIX.ValvaRia.Business.Permissions.PermissionType.CanAddData))
             {
                 return null; //user does not have required permission -> the action will not execute
             }

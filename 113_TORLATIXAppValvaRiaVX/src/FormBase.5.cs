@@ -629,19 +629,11 @@ namespace TORLATIX.App.ValvaRia.VX
             if (VxFilter.IsFilterActive)
             {
                 // When the active filter tab has a condition on JOBPOS or the WP_Key column, the
-                // ids come from the filter query with WORKPOS joined on its JOBPOS key.
+                // ids come from the filter query on JOBPOS (its work process key conditions
+                // included, as the work item grouping queries them).
                 if (VxFilter.ActiveTabQuery.Conditions.Any(t => t.TableName == "JOBPOS" || t.Column == "WP_Key"))
                 {
-                    string joinTable = null;
-                    string joinLeft = null;
-                    string joinRight = null;
-
-                    joinTable = "WORKPOS";
-                    joinLeft = WORKPOS.KEY_JOBPOS; // join JOBPOS and WORKPOS first
-                    joinRight = JOBPOS.KEY_PK;
-
-                    return VxFilter.PrepareQuery<JOBPOS>("JOBPOS", VxFilter.ActiveTabQuery, joinTable,
-                        joinLeft, joinRight).ExecuteKeyQuery();
+                    return VxFilter.PrepareQuery<JOBPOS>("JOBPOS", VxFilter.ActiveTabQuery).ExecuteKeyQuery();
                 }
             }
 
@@ -711,7 +703,7 @@ namespace TORLATIX.App.ValvaRia.VX
                             }
                             // value has been changed by filter update
                             // we have assign inspection to new section which and move to it
-                            sectionsControl.SelectRow(false);
+                            sectionsControl.TrySelectRowWithId(Model.SectionId);
                         }
                         else
                         {
@@ -730,7 +722,7 @@ namespace TORLATIX.App.ValvaRia.VX
                                     Model.InspectionId = Guid.Empty;
                                     Model.ObservationId = Guid.Empty;
                                 }
-                                sectionsControl.SelectRow(false);
+                                sectionsControl.TrySelectRowWithId(Model.SectionId);
                             }
                         }
                         return;
@@ -738,19 +730,20 @@ namespace TORLATIX.App.ValvaRia.VX
                     visualPipeNetwork.ForceRefresh(Model.SectionId, () =>
                     {
                         panelForDocuments.InitJobs(Model.SectionId);
-                        EntityObject sectionObject = TORLATIX.ValvaRia.Database.PK.FindObjectMainByPkMM(Model.SectionId);
+                        EntityObject sectionObject = WCProject.CurrentProject.UserDatabase.ExecuteFunc(ctx => ctx.SECTION.FirstOrDefault(s => s.OBJ_PK == Model.SectionId));
 
-                        var panelRight = this.PanelRightOfMain;
+                        var panelRight = this.CurrentValidationPanel;
 
                         //give a chance for other events that also afffect SelectObject 
                         Task.Factory.StartNew(() => this.Invoke(new Action(() => this.SelectObject(sectionObject, null, false))));
 
-                        if (validateChangedObject && panelRight != null && panelRight.IsInitialized)
-                            TORLATIX.ValvaRia.Database.PK.ValidateObjectAddToPanelMM(Super.TheMainForm, sectionObject, false);
+                        // An open validation panel validates again, so the changed object's results show.
+                        if (validateChangedObject && panelRight != null && panelRight.Created)
+                            panelRight.RunValidation(true);
 
                     }, () =>
                     {
-                        sectionsControl.SelectRow(false);
+                        sectionsControl.TrySelectRowWithId(Model.SectionId);
                     }, false, pageNumber); //selectRowAfterwards=false, so we can change the inspection if currently not any is selected
                 }, TaskScheduler.FromCurrentSynchronizationContext()); //This is needed, as during inport photos, we it the db from photo data, and we then get a legal error for transactions with async querys on the same context (u)
 		}

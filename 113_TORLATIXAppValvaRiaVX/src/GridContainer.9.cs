@@ -495,9 +495,6 @@ namespace TORLATIX.App.ValvaRia.VX {
         }
 
         private void GridList_AfterRecordChange(object record, out bool cancelRecordChange) {
-            // The entity cache is cleared before and after handling, so neither the old nor the
-            // new record's lookups are reused across the change.
-            m_WCProject.EntityObjectCache.ClearCache();
             this.lblNoRecords.Visible = false;
             cancelRecordChange = false;
 
@@ -536,7 +533,6 @@ namespace TORLATIX.App.ValvaRia.VX {
                 AfterRecordChange(record, out cancelRecordChange);
 
             UpdateFunctionState();
-            m_WCProject.EntityObjectCache.ClearCache();
         }
 
         private void GridList_GridRowPopulate(EntityObject record, UltraGridRow ultraGridRow, Infragistics.Win.UltraWinDataSource.UltraDataRow ultraDataRow) {

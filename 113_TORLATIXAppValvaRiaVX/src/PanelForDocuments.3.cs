@@ -103,36 +103,8 @@ namespace TORLATIX.App.ValvaRia.VX
                 return;
             }
 
-            //check db
-            WCProject.CurrentProject.UserDatabase.ExecuteAction(context =>
-            {
-                // Looks up the position by the main object's key; First throws if no position has
-                // that key.
-                var dbjpos = context.JOBPOS.First(x => x.POS_PK == _model.BaseObject.OBJ_PK);
-
-                switch (mediaType)
-                {
-                    case DocType.TYP_DOC_Photo:
-                        dbjpos.POS_Media_Photo1 = false;
-                        break;
-                    case DocType.TYP_DOC_Video:
-                        dbjpos.POS_Media_Video = false;
-                        break;
-                    case DocType.TYP_DOC_Sound:
-                        dbjpos.POS_Media_Sound = false;
-                        break;
-                    case DocType.TYP_DOC_Sketch:
-                        dbjpos.POS_Media_Sketch = false;
-                        break;
-                    default:
-                        // Any other type leaves the flags as they are and skips the save.
-                        Debug.Assert(false);
-                        return;
-                }
-
-                context.SaveChanges();
-            });
-
+            // The positions' media flags are not stored here (no JOBPOS column holds them): the
+            // work order grid reads them anew.
             //refresh
             (FormBase.ActiveForm)?.CurrentWorkOrderPositionsPanel?.GridContainer.ResetCachedValues();
         }
@@ -176,9 +148,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     {
                         var doc = context.DOCU.First(x => x.DOC_PK == docuObject.DOC_PK);
                         doc.DOC_Description = dlg.Input;
-                        // Saves without changing dataset flag visibility, since a caption edit is
-                        // not a data change worth flagging.
-                        context.SaveChanges(blnDatasetFlagVisibility: false);
+                        context.SaveChanges();
                     });
                     UpdateTab(_tabs.SelectedTab);
                 }
@@ -302,8 +272,9 @@ namespace TORLATIX.App.ValvaRia.VX
 
             // Counts existing clips so the first clip of an observation is stored as "CLI" and
             // every later one as "CLIX".
-            var iCLI = WCProject.CurrentProject.UserDatabase.ExecuteFunc(context => context.OMM.Where(x => x.OBSOMM == observation.OBS_PK && (x.OMM_Type == "CLI" || x.OMM_Type == "CLIX"))
-                .Count());
+            var iCLI = WCProject.CurrentProject.UserDatabase.ExecuteFunc(context => observation.Type == ObjectType.Node
+                ? context.NODOBSMM.Count(x => x.OMM_Observation_FK == observation.OBS_PK && (x.OMM_Type == "CLI" || x.OMM_Type == "CLIX"))
+                : context.SECOBSMM.Count(x => x.OMM_Observation_FK == observation.OBS_PK && (x.OMM_Type == "CLI" || x.OMM_Type == "CLIX")));
             foreach (var source in sources)
             {
                 if (File.Exists(source))
@@ -346,8 +317,9 @@ namespace TORLATIX.App.ValvaRia.VX
 
             // Only PI3 and PIX rows are counted, so PI1 and PI2 already held by an observation do
             // not move new photos to "PIX".
-            var iPicX = WCProject.CurrentProject.UserDatabase.ExecuteFunc(context => context.OMM.Where(x => x.OBSOMM == observation.OBS_PK && (x.OMM_Type == "PI3" || x.OMM_Type == "PIX"))
-                .Count());
+            var iPicX = WCProject.CurrentProject.UserDatabase.ExecuteFunc(context => observation.Type == ObjectType.Node
+                ? context.NODOBSMM.Count(x => x.OMM_Observation_FK == observation.OBS_PK && (x.OMM_Type == "PI3" || x.OMM_Type == "PIX"))
+                : context.SECOBSMM.Count(x => x.OMM_Observation_FK == observation.OBS_PK && (x.OMM_Type == "PI3" || x.OMM_Type == "PIX")));
             foreach (var source in sources)
             {
                 // Files that are missing or have an extension not in the allowed image list are
@@ -588,8 +560,8 @@ namespace TORLATIX.App.ValvaRia.VX
             var tablePk = DataDescriptor.Instance.GetTableId(tableName);
             var ids = objectIds.ToList();
             var docus =  WCProject.CurrentProject.UserDatabase
-                .ExecuteFunc(context => context.DOCU.Where(t => t.DOC_TableDir_REF == tablePk && ids.Contains(t.DOC_DataID_REF))
-                .OrderByDescending(x => x.DOC_Timestamp)
+                .ExecuteFunc(context => context.DOCU.Where(t => t.DOC_TableDir_REF == tablePk && t.DOC_Record_REF.HasValue && ids.Contains(t.DOC_Record_REF.Value))
+                .OrderByDescending(x => x.DOC_TimeStamp)
                 .ToArray());
             return docus;
         }
@@ -645,14 +617,14 @@ namespace TORLATIX.App.ValvaRia.VX
                 // only looked up in NODINSP.
                 if (CurrentMainObject.Type == ObjectType.Node)
                 {
-                    return WCProject.CurrentProject.UserDatabase.ExecuteFunc(context => context.NODINSP.Where(t => objectPks.Contains(t.NIN_Node_REF))
-                        .Select(t => t.NIN_PK)
+                    return WCProject.CurrentProject.UserDatabase.ExecuteFunc(context => context.NODINSP.Where(t => objectPks.Contains(t.INS_Node_FK))
+                        .Select(t => t.INS_PK)
                         .ToList());
                 }
                 else
                 {
-                    return WCProject.CurrentProject.UserDatabase.ExecuteFunc(context => context.SECINSP.Where(t => objectPks.Contains(t.SIN_Section_REF))
-                        .Select(t => t.SIN_PK)
+                    return WCProject.CurrentProject.UserDatabase.ExecuteFunc(context => context.SECINSP.Where(t => objectPks.Contains(t.INS_Section_FK))
+                        .Select(t => t.INS_PK)
                         .ToList());
                 }
             }
@@ -669,14 +641,14 @@ namespace TORLATIX.App.ValvaRia.VX
                 var inspectionPks = GetInspectionPks().ToList();
                 if (CurrentMainObject.Type == ObjectType.Node)
                 {
-                    return WCProject.CurrentProject.UserDatabase.ExecuteFunc(context => context.NODOBS.Where(t => inspectionPks.Contains(t.NOB_INS_REF))
-                        .Select(t => t.NOB_PK)
+                    return WCProject.CurrentProject.UserDatabase.ExecuteFunc(context => context.NODOBS.Where(t => inspectionPks.Contains(t.OBS_Inspection_FK))
+                        .Select(t => t.OBS_PK)
                         .ToList());
                 }
                 else
                 {
-                    return WCProject.CurrentProject.UserDatabase.ExecuteFunc(context => context.SECOBS.Where(t => inspectionPks.Contains(t.SOB_INS_REF))
-                        .Select(t => t.SOB_PK)
+                    return WCProject.CurrentProject.UserDatabase.ExecuteFunc(context => context.SECOBS.Where(t => inspectionPks.Contains(t.OBS_Inspection_FK))
+                        .Select(t => t.OBS_PK)
                         .ToList());
                 }
             }
@@ -691,7 +663,7 @@ namespace TORLATIX.App.ValvaRia.VX
             if (_modeShowAllDocuments)
             {
                 var objectPks = GetObjectPks().ToList();
-                return WCProject.CurrentProject.UserDatabase.ExecuteFunc(context => context.JOBPOS.Where(t => objectPks.Contains(t.POS_OBJ_REF))
+                return WCProject.CurrentProject.UserDatabase.ExecuteFunc(context => context.JOBPOS.Where(t => t.POS_Object_REF.HasValue && objectPks.Contains(t.POS_Object_REF.Value))
                     .Select(t => t.POS_PK)
                     .ToList());
             }
@@ -769,9 +741,11 @@ namespace TORLATIX.App.ValvaRia.VX
             // Observation photos are loaded as media rows in addition to document rows and are
             // added after them in the same panel.
             var omms = WCProject.CurrentProject.UserDatabase
-                .ExecuteFunc(context => context.OMM.Where(t => t.OBSOMM.HasValue && listObservationPks.Contains(t.OBSOMM.Value) && t.OMM_Type == MediaType.Photo)
-                 .OrderByDescending(x => x.OMM_Timestamp)
-                 .ToArray());
+                .ExecuteFunc(context => observation.Type == ObjectType.Node
+                 ? context.NODOBSMM.Where(t => listObservationPks.Contains(t.OMM_Observation_FK) && t.OMM_Type.StartsWith("PI"))
+                    .OrderByDescending(x => x.OMM_TimeStamp).ToArray<IObservationMedia>()
+                 : context.SECOBSMM.Where(t => listObservationPks.Contains(t.OMM_Observation_FK) && t.OMM_Type.StartsWith("PI"))
+                    .OrderByDescending(x => x.OMM_TimeStamp).ToArray<IObservationMedia>());
             int i = 0;
             foreach (var omm in omms)
             {

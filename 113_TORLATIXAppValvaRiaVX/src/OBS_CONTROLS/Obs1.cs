@@ -2533,7 +2533,7 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS {
                     DisplayOSDInfo(true);
                     _osdDisplayTimerManager = new OsdDisplayTimerManager(this);
                     _osdDisplayTimerManager.OSDTextVisibilityChanged += OnOSDTextVisibilityChanged;
-                    _osdDisplayTimerManager.Start(50, VideoPostProcess.GetVPPSetting(VideoPostProcess.enmVPPSettings.ValvaRiaOsdDelayMilliseconds) as int?, 50);
+                    _osdDisplayTimerManager.Start(50, VideoPostProcess.GetVPPSetting(VideoPostProcess.enmVPPSettings.ObservationDisplayTime) as int?, 50);
 
                     if (TORLATIX.ValvaRia.UISettings.Current.GeneralSettings_ObsSaveOSDFirst) {                        
                         return;
