@@ -1,8 +1,9 @@
-// Part of the missing TORLATIX.ValvaRia.MediaDistribution assembly, written from its callers (see Entities/ShowInfoFlags.cs).
+// Part of the missing TORLATIX.ValvaRia.MediaDistribution assembly, written from its callers (see Entities/ShowInfoFlags.cs);
+// in the namespace its caller imports (113 MainForm.3.cs: TORLATIX.ValvaRia.APPS.MediaDistribution).
 using System;
 using System.Windows.Forms;
 
-namespace TORLATIX.ValvaRia.MediaDistribution
+namespace TORLATIX.ValvaRia.APPS.MediaDistribution
 {
     /// <summary>
     /// The media distribution dialog ValvaRia VX opens from its ribbon, with the project, origin and templates the main

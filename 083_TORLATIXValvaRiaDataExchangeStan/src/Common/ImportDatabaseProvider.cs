@@ -5,7 +5,7 @@ using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Model;
 using TORLATIX.Data;
 
-namespace TORLATIX.ValvaRia.DataExchange.Standards.Common
+namespace TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers
 {
     /// <summary>
     /// This class provides a few information from the database, in order to solve the problem with databe access in tests.
