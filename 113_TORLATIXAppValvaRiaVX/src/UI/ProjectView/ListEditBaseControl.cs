@@ -338,7 +338,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView
         this.objectList.ActionPanel.Enable("ACTION_EDIT");
       }
       else
-        this.objectList.ApplyUserPermission(!TORLATIXCommon.Application.CurrentUser.HasRequiredPermission(PermissionType.BasicData), !TORLATIXCommon.Application.CurrentUser.HasRequiredPermission(PermissionType.Write), !TORLATIXCommon.Application.CurrentUser.HasRequiredPermission(PermissionType.Read));
+        this.objectList.ApplyUserPermission(!TORLATIXCommon.Application.CurrentUser.HasRequiredPermission(PermissionType.CanAddData), !TORLATIXCommon.Application.CurrentUser.HasRequiredPermission(PermissionType.Write), !TORLATIXCommon.Application.CurrentUser.HasRequiredPermission(PermissionType.CanDelete));
     }
     protected void OnAfterSortChange(object sender, BandEventArgs e)
     {

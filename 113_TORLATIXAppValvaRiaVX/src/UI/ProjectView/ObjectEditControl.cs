@@ -411,7 +411,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView
         private bool HasValidPermissions()
         {
             return WCProject.CurrentProject.IsLicenseValid &&
-                   TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.HasRequiredPermissionWithNotification(TORLATIXCommon.Application.CurrentUser, PermissionType.UpdateAndDelete);
+                   TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.HasRequiredPermissionWithNotification(TORLATIXCommon.Application.CurrentUser, PermissionType.CanEditData);
         }
 
         private void AttachEventHandlers()
@@ -1140,7 +1140,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView
 
         internal void PrepareHiddenFieldsButton(Guid viewId)
         {           
-            if (TORLATIXCommon.Application.CurrentUser.HasRequiredPermission(PermissionType.Configure) &&
+            if (TORLATIXCommon.Application.CurrentUser.HasRequiredPermission(PermissionType.CanOpenTemplateEditor) &&
                 Columns.Any(IsHiddenColumn))
             {
                 string label = Translation.Txt(CLASS_NAME, "ShowHiddenFields", "Show hidden fields");

@@ -113,7 +113,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Job
         /// <value>
         ///   <c>true</c> if this instance can edit; otherwise, <c>false</c>.
         /// </value>
-        public bool CanEdit => WCProject.CurrentProject.IsLicenseValid && TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.HasRequiredPermissionWithNotification(TORLATIXCommon.Application.CurrentUser, PermissionType.MaintainProjectData);
+        public bool CanEdit => WCProject.CurrentProject.IsLicenseValid && TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.HasRequiredPermissionWithNotification(TORLATIXCommon.Application.CurrentUser, PermissionType.CanEditData);
 
         /// <summary>
         /// Prepares the grid used for displaying job information.

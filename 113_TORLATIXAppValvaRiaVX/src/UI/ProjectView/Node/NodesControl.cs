@@ -143,7 +143,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
             var actionItemOptions = new ItemOptions { Align = Alignment.Right, Size = new Size(24, 24), AcceptFocus = false, Margin = new Padding(0, 0, 6, 0) };
             // Multi-edit actions need an editing session, not viewer mode, and the license feature
             // for editing several relined inspections.
-            bool multipleActionsEnabled = !Super.ViewerMode && (TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckFeature((int)TORLATIX.Net.Enums.Features.EditMultipleRelinedInspections).Value == TORLATIX.Net.Enums.LicResult.Granted);
+            bool multipleActionsEnabled = !Super.ViewerMode && (TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckFeature(TORLATIX.Core.Features.EditMultipleRelinedInspections).Value == TORLATIX.Net.Enums.LicResult.Granted);
 
             ActionItem revertInspection = ActionItem.CreateNewInspectionRevertItem(
                 Translation.Txt(CLASS_NAME, "ContextMenuList_RevertInspection", "Create new inspection from other side"), OnRevertInspectionClick);

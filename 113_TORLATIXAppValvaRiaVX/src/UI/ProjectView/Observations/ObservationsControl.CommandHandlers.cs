@@ -293,7 +293,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Observations
                     NotifyPropertyChanged(e.Cell.Column.Key);
                     break;
                 case DCObservation.V_OBS_TallaDor:
-                    if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.ModuleDefinitions.MO54_TallaDor).Value != LicResult.Valid)
+                    if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.TallaDor).Value != LicResult.Valid)
                         break;
                     HandleTallaDorClick(observation, (bool)value);
                     break;

@@ -107,7 +107,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Observations
         public bool CanEdit 
             => !Super.ViewerMode && IsLicenseValid && TORLATIX.ValvaRia.Database.Permissions.PermissionExtensions.HasRequiredPermissionWithNotification(TORLATIXCommon.Application.CurrentUser, PermissionType.EditPipeData) 
                && ((_model.IsPipe && !_model.IsLateral) || (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckFeature(FeatureDefinitions.FI11_VideoRecording).Value == LicResult.Valid) 
-               || (_model.IsPipe && _model.IsLateral && ValvaRiaCommon.Application.Environment.CurrentLicense?.CheckModule(Modules.ModuleDefinitions.MO1_Inspection).Value == LicResult.Valid));
+               || (_model.IsPipe && _model.IsLateral && ValvaRiaCommon.Application.Environment.CurrentLicense?.CheckModule(Modules.SectionEntry).Value == LicResult.Valid));
         
         public UltraGrid Grid => actionGrid.Grid;
 
@@ -1011,7 +1011,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Observations
         /// </summary>
         private void OpenTallaDor(Guid observationId, string scanFileName = null)
         {
-            var moduleHandle = ValvaRiaCommon.Application.Environment.CurrentLicense.LoginModule(Modules.ModuleDefinitions.MO54_TallaDor);
+            var moduleHandle = ValvaRiaCommon.Application.Environment.CurrentLicense.LoginModule(Modules.TallaDor);
             if (moduleHandle > 0)
             {
                 var tallador = TORLATIX.ValvaRia.TallaDor.UI.MainForm.GetInstance();

@@ -337,9 +337,9 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
         inspectionsList.ActionPanel.Add(inspectioMultipleAction, null, true);
 
         inspectionsList.ApplyUserPermission(
-          !TORLATIXCommon.Application.CurrentUser.HasRequiredPermission(PermissionType.EventsView),
-          !TORLATIXCommon.Application.CurrentUser.HasRequiredPermission(PermissionType.EventsAdd),
-          !TORLATIXCommon.Application.CurrentUser.HasRequiredPermission(PermissionType.EventsDetails)
+          !TORLATIXCommon.Application.CurrentUser.HasRequiredPermission(PermissionType.CanAddData),
+          !TORLATIXCommon.Application.CurrentUser.HasRequiredPermission(PermissionType.CanEditData),
+          !TORLATIXCommon.Application.CurrentUser.HasRequiredPermission(PermissionType.CanDelete)
           );
       }
       inspectionsList.ActionPanel.AssignContextMenu(inspectionsList.Grid);

@@ -147,12 +147,11 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
 
         /// <summary>
         /// Starts again on page 1 and reloads sections, page count and inspections. Revalidation is
-        /// requested only when both validation modules are licensed.
+        /// requested only when the validator module is licensed.
         /// </summary>
         public override void ResetControl()
         {
-            if (ValvaRiaApplication.Environment.CurrentLicense.CheckModule(Modules.ValvaRiaPluginSectionValidation).Value == LicResult.Valid
-             && ValvaRiaApplication.Environment.CurrentLicense.CheckModule(Modules.ValvaRiaVXPluginDataValidation).Value == LicResult.Valid)
+            if (ValvaRiaApplication.Environment.CurrentLicense.CheckModule(Modules.WCValidator).Value == LicResult.Valid)
             {
                 ValidationHelper.MarkToRevalidateAll();
             }

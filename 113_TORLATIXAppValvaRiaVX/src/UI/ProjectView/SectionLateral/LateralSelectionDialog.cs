@@ -394,7 +394,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.SectionLateral
         private List<Guid> GetFilteredIdsByParentSectionSectionName(string parentSectionName)
         {
             return CurrentProject.UserDatabase.ExecuteFunc<List<Guid>>(context =>
-                LegacyEFWCv2DataProvider.SearchSectionsWithName(context, parentSectionName).ToList());
+                context.SECTION.Where(t => t.OBJ_Deleted == null && t.OBJ_Key.Contains(parentSectionName)).Select(t => t.OBJ_PK).ToList());
         }
 
         #region chkFilterLikeSectionName
