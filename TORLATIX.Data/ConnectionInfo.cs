@@ -40,6 +40,7 @@ namespace TORLATIX.Data
             AsSYSDBA = source.AsSYSDBA;
             MultiDB = source.MultiDB;
             ATTACHFile = source.ATTACHFile;
+            OraPassword = source.OraPassword;
         }
 
         /// <summary>A copy of <paramref name="source"/> naming another database on the same server or folder; a null name keeps the source's.</summary>
@@ -81,6 +82,8 @@ namespace TORLATIX.Data
         public bool MultiDB { get; set; }
         /// <summary>The database file is attached to the server when connecting.</summary>
         public bool ATTACHFile { get; set; }
+        /// <summary>The password an Oracle database created for this info gets for its user (the database is a user schema there); none: the name in lower case.</summary>
+        public string OraPassword { get; set; }
 
         // What the server reported at the last connection check (DataConnector.Provider.CheckConnection).
         public string ServerVersion { get; set; }
@@ -92,7 +95,7 @@ namespace TORLATIX.Data
         public void Clear()
         {
             DatabaseType = DatabaseType.Unknown;
-            ServerOrPath = Service = DatabaseName = UserName = Password = Options = null;
+            ServerOrPath = Service = DatabaseName = UserName = Password = Options = OraPassword = null;
             Authentication = AuthenticationType.None;
             Encrypted = ReadOnly = AsSYSDBA = MultiDB = ATTACHFile = false;
             ServerVersion = ServerDataFolder = Workstation = null;

@@ -8,7 +8,6 @@ using System.Linq;
 using System.IO;
 using System.Text;
 using Path = System.IO.Path;
-using TORLATIX.ValvaRia.Template.Definitions.Clevercall;
 using TORLATIX.ValvaRia.Data.EF;
 using System.Data.Entity;
 using TORLATIX.Core.LOGIC;
@@ -41,9 +40,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.Handlers
             if (mediaModel != null)
             {
                 var filesToExport = mediaModel.Files;
-                // Without a config, or unless pipe and node media are both requested,
+                // Without a config, or unless the media files are exported (pipe and node media),
                 // MediaFileModel entries are dropped and only the other file kinds are copied.
-                if (config == null || config.ConfigInfo.MediaFilesSettings != MediaFilesOptions.PipeMediaFilesAndNodeMediaFiles)
+                if (config == null || config.ConfigInfo.MediaFilesSettings != MediaFilesOptions.ExportImportMediaFiles)
                 {
                     filesToExport =
                         filesToExport.Where(file => !(file is MediaFileModel))

@@ -115,7 +115,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.Handlers
             {
                 filePath = Path.Combine(Environment.ResourcesPath, "sqlCE", "WCUSER.sdf");
                 if (!File.Exists(filePath)) return null;
-                type = DatabaseType.EMFCE;
+                type = DatabaseType.SqlCe;
             }
 
             return new UserDatabase(

@@ -51,7 +51,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.Handlers
         private void SetSecObservationText(DataExchangeImportConfig configInfo, UserDatabase userDb, CatalogHelperRelation chr, string catalogChanged, bool overwriteExistingObservationText = true)
         {
             var obss = userDb.SECOBSS(null, null, 0, 0);
-            var observationDataSource = new ObservationTextDataProvider(userDb.Entity);
+            var observationDataSource = new TORLATIX.ValvaRia.Data.ObservationTextDataProvider(userDb.Entity);
             CatalogHelper catalogHelper = null;
             foreach (var obs in obss)
             {

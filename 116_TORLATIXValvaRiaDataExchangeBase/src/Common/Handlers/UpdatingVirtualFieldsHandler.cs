@@ -1,5 +1,4 @@
 using TORLATIX.Core;
-using TORLATIX.ValvaRia.Business.Core.Database;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Database;

@@ -73,20 +73,21 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.Handlers
             // connection properties.
             userDataConnectorInfo.OraPassword = config.OracleNewProjectPassword;
 
-             // Default mode creates a full user database; copy-project config can switch this to
-             // creating only the database file.
-             var createUserDbMode = (UserDatabase.CreateMode.UserDatabase | UserDatabase.CreateMode.Oradb);
+             // Default mode creates a full user database (schema 4 and initial data 16, as a new
+             // project gets); copy-project config can switch this to creating only the database
+             // file (0x1000, as the export and the SQLite conversion create the database they copy into).
+             var createUserDbMode = 4 | 16;
 
             // Null-conditional because the copy-project config may be absent on a plain import;
             // absence keeps the default mode.
             if (m_context.GetConfig<DataExchangeCopyProjectConfig>()?.CreateDatabaseFileOnly == true)
             {
-                createUserDbMode = (UserDatabase.CreateMode.UserDatabaseFile | UserDatabase.CreateMode.Oradb);
+                createUserDbMode = 0x1000;
             }
 
             // SQL Compact keeps its database in the DataSource folder, which must exist before
             // Create runs.
-            if (userDataConnectorInfo.DatabaseType == TORLATIX.Data.DatabaseType.SqlCompact)
+            if (userDataConnectorInfo.DatabaseType == TORLATIX.Data.DatabaseType.SqlCe)
             {
                 if (!Directory.Exists(userDataConnectorInfo.DataSource))
                 {

@@ -1,4 +1,3 @@
-using TORLATIX.ValvaRia.Business.Core.Import.Infrastructure;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Common.Entities;
 using TORLATIX.ValvaRia.DataExchange.Base.Communal;

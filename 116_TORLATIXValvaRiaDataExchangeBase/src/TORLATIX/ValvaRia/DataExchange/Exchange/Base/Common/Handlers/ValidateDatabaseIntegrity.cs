@@ -21,8 +21,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Base.Common.Handlers
             // The database is disposed as soon as the check ends, whatever the result.
             using (var db = _databaseProvider.CreateUserDatabase(context.GetConfig<DataExchangeExportConfig>().DatabaseConnection))
             {
-                // An empty database counts as a failure because ignoreEmptyDb is false.
-                if (!db.CheckDbIntegrity(out var errMsg, ignoreEmptyDb: false, loadErrorEntities: true))
+                // The findings (broken constraints, a failed integrity check) are logged, not thrown.
+                if (!db.CheckDbIntegrity(out var errMsg, throwError: false))
                 {
                     context.LogWarning(errMsg);
                 }
