@@ -74,7 +74,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // that are not deleted and allow invoicing. MAX picks a single item number, quantity
             // and object number per group. A group whose quantities are all NULL gets quantity 1,
             // so a listed position is never exported without an amount.
-            var si = WCProject.CurrentProject.UserDatabase.ExecuteFunc(c => c.Database.SqlQuery<QueryResult_QuantityPosListWithPosition>(
+            var si = WCProject.CurrentProject.UserDatabase.ExecuteFunc(c => c.ExecuteStoreQuery<QueryResult_QuantityPosListWithPosition>(
                 "SELECT  INCLUDEGROUP_ID, MAX(POS_ItemNo) as ItemNo, isNUll(MAX(POS_Quantity2),1) as Quantity2, MAX(OBJ_NUMBER) as OBJ_Number FROM ( " +
                 "SELECT REG.* from REGULATION REG join OBJECT OBJ on  REG_OBJ_FK = OBJ.obj_pk join INVOICELINES INV on INV.IL_REG_FK = REG.REG_PK LEFT JOIN VIEW_Q2 Q2 on Q2.REG_FK = REG_PK  LEFT JOIN VIEW_QM QM on QM.REG_FK = REG_PK join JOBPOS POS on POS.POS_PK = INV.IL_JOBPOSITION_FK where (REG.REG_Job_FK = @JobPk )  and REG_Deleted is null and OBJ.OBJ_Deleted is null and REG_AllowInvoicing = 1 and POS_Deleted is null " +
                 "and REG.REG_PK not in " +
