@@ -259,7 +259,7 @@ namespace TORLATIX.App.ValvaRia.VX.ManholeControls
             // false.
             var isNorthUp = this._nodeModel.CurrentNodInsp?.INS_InspectionDir == 1;
 
-            bool hasUnlRot = ValvaRiaCommon.Application.Environment.CurrentLicense.HasLicenseForFeature(License.HostGrandOpen);
+            bool hasUnlRot = ValvaRiaCommon.Application.Environment.CurrentLicense.HasLicenseForFeature(LicenseFeature.HostGrandOpen);
 
             // Rotate buttons call back into UpdateCurrentInspectionLongSideRef, which saves the
             // rotation to the database.
@@ -269,7 +269,9 @@ namespace TORLATIX.App.ValvaRia.VX.ManholeControls
                 UpdateCurrentInspectionLongSideRef = this.UpdateCurrentInspectionLongSideRef,
                 ShowSelectedSection = this.ShowSelectedObject
             };
-            manholeGraph.DrawManhole(this._graphNode, isDrawBackground: true, isCurrentSector: true, areNodeEntriesPositionsFromBottom, isNorthUp);
+            // The top and the front view, node entries counted from the bottom where the model says so;
+            // this ManholeDraw draws the top view in one orientation, so isNorthUp has no parameter here.
+            manholeGraph.DrawManhole(this._graphNode, true, true, areNodeEntriesPositionsFromBottom);
         }
 
         private void ShowSelectedObject(Guid id)

@@ -507,7 +507,7 @@ namespace TORLATIX.App.ValvaRia.VX.ManholeControls
                 _viewport.Invalidate();
                 return;
             }
-            _graphNode = DataProvider.PrepareGraphNode();
+            _graphNode = DataProvider.PrepareGraphNode(_nodeModel.CurrentNode, _nodeModel.InspectionId);
             
             if (_nodeModel is IObservationObjectModel observationModel)
             {

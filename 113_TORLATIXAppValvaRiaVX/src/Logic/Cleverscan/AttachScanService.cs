@@ -119,7 +119,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
         }
 
 
-        internal bool UpdateCoordinatesMessage(CleverScanScanInfo scanInfo, NODE node, bool? overwritteScanCoordinates)
+        internal bool UpdateCoordinatesMessage(CleverScanScanInfo scanInfo, NODE node, bool? overwritteScanCoordinates = null)
         {
             var dataFromLocationTxt = GetLocationString(scanInfo);
             if (string.IsNullOrWhiteSpace(dataFromLocationTxt))
@@ -213,7 +213,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
             // The node shape is always replaced by a single Z-valued point, so any earlier points
             // are lost.
             node.OBJ_Shape_WKT = ShapeWKT.ToWKTString(
-                new List<Point3D> { position }, WKTType.MultiPointWKT, MeasurementType.ZType);
+                new List<Point3D> { position }, WKTType.MULTIPOINT, MeasurementType.ZType);
    
             return true;
         }
@@ -413,7 +413,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
         private NODE CreateOrGetNode(WCUSEREntities dbContext, string objKey, out bool wasNodeAdded)
         {
             string nodeObjKey = objKey;
-            if (WCProject.CurrentProject.AutonamingAutoNameFormat == AutoNameFormat.CrankStrangGroupNode)
+            if (WCProject.CurrentProject.AutonamingAutoNameFormat == AutoNameFormat.Strang)
             {
                 // The group is asked once and reused for later scans until a dialog reset; a
                 // cancel returns null and stops the attach.
@@ -443,7 +443,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
             _logger.Info("Node with OBJ_Key = {0}, does not exist, creating new", objKey);
             var node =  WCProject.CurrentProject.ObjectCreator.NewNode("NOD", true);
             node.OBJ_Key = nodeObjKey;
-            if (WCProject.CurrentProject.AutonamingAutoNameFormat == AutoNameFormat.CrankStrangGroupNode)
+            if (WCProject.CurrentProject.AutonamingAutoNameFormat == AutoNameFormat.Strang)
             {
                 node.OBJ_Group = _strangGroup;
                 node.OBJ_AssetNumber = objKey;

@@ -1,6 +1,7 @@
 using TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan.Messages;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan.Messages.FromCleverscan;
 using TORLATIX.App.ValvaRia.VX.LOGIC.ObservationWindow;
+using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model;
 using TORLATIX.Core;
 using TORLATIX.Core.Units;
 using TORLATIX.ValvaRia;
@@ -214,7 +215,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
             // True when the operation code carries a start or end marker flag; a missing catalog
             // or unknown code gives false.
             long typeFlag = (long)opCode.CodeTypeFlag;
-            return typeFlag.BitMaskTest((long)ECodeType.START_MARKER) || typeFlag.BitMaskTest((long)ECodeType.END_MARKER);
+            return CoreLib.BitMaskTest(typeFlag, (long)CodeTypeFlag.InspectionStartType) || CoreLib.BitMaskTest(typeFlag, (long)CodeTypeFlag.InspectionEndType);
         }
 
         /// <summary>
@@ -323,7 +324,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
         {
             // Unit priority: template column unit, then node unit, then project unit, then metres.
             var templateUnit = GetColumnUnitFromTemplate("grid_n", "OBJ_DepthToInvert");
-            var unitFromTemplate = templateUnit.FromTemplateUnit();
+            var unitFromTemplate = UnitHelpers.FromTemplateUnit(templateUnit);
 
             return unitFromTemplate ?? LengthUnitHelpers.ParseOrNull(node.OBJ_Unit) ?? LengthUnitHelpers.ParseOrNull(WCProject.CurrentProject.ProjectUnit()) ?? LengthUnit.Meter;
         }
@@ -331,7 +332,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
         public static LengthUnit GetObsDepthUnit(NODE node)
         {
             var templateUnit = GetColumnUnitFromTemplate("grid_no", "OBS_Depth");
-            var unitFromTemplate = templateUnit.FromTemplateUnit();
+            var unitFromTemplate = UnitHelpers.FromTemplateUnit(templateUnit);
 
             return unitFromTemplate ?? LengthUnitHelpers.ParseOrNull(node.OBJ_Unit) ?? LengthUnitHelpers.ParseOrNull(WCProject.CurrentProject.ProjectUnit()) ?? LengthUnit.Meter;
         }

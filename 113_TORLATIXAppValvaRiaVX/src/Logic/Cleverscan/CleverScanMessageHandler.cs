@@ -129,7 +129,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
                 var obs = dbContext.NODOBS.FirstOrDefault(o => o.OBS_PK == message.ObsPk && o.OBS_Deleted == null);
 
                 // Check if observation is existing and currently has picture --> prompt the user for asking what to do
-                if (obs?.OBS_PartType is PartType part && ((part.V_OBS_Picture1 && message.Photo1Path != null) ||
+                if (obs is NODOBS part && ((part.V_OBS_Picture1 && message.Photo1Path != null) ||
                                                           (part.V_OBS_Picture2 && message.Photo2Path != null)))
                 {
                     // The prompt runs only when the observation exists, its part type already

@@ -270,11 +270,11 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
 
             switch (templateType)
             {
-                case TemplateColumnDataType.TEXT: return "TXT";
-                case TemplateColumnDataType.INT: return "INT";
-                case TemplateColumnDataType.DEC: return "DEC";
-                case TemplateColumnDataType.BOOLEAN: return "BOL";
-                // Types such as PK, DATE and Undefined are not sent to the assistant.
+                case TemplateColumnDataType.Text: return "TXT";
+                case TemplateColumnDataType.Integer: return "INT";
+                case TemplateColumnDataType.Decimal: return "DEC";
+                case TemplateColumnDataType.Boolean: return "BOL";
+                // Types such as Guid, Date and Unknown are not sent to the assistant.
                 default:
                     _logger.Warning("Unsupported property type {0} for column {1}", templateType, propertyName);
                     return null;
@@ -406,51 +406,51 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
         }
 
         /// <summary>
-        /// Nullable and plain forms map to the same type, and long is treated as INT.
+        /// Nullable and plain forms map to the same type, and long is treated as Integer.
         /// </summary>
         private TemplateColumnDataType GetTypeFromEfPropertyType(Type propertyType)
         {
             if (propertyType == null)
             {
-                return TemplateColumnDataType.Undefined;
+                return TemplateColumnDataType.Unknown;
             }
 
             if (propertyType == typeof(string))
             {
-                return TemplateColumnDataType.TEXT;
+                return TemplateColumnDataType.Text;
             }
 
             if (propertyType == typeof(int) || propertyType == typeof(int?))
             {
-                return TemplateColumnDataType.INT;
+                return TemplateColumnDataType.Integer;
             }
 
             if (propertyType == typeof(decimal) || propertyType == typeof(decimal?))
             {
-                return TemplateColumnDataType.DEC;
+                return TemplateColumnDataType.Decimal;
             }
 
             if (propertyType == typeof(Guid) || propertyType == typeof(Guid?))
             {
-                return TemplateColumnDataType.PK;
+                return TemplateColumnDataType.Guid;
             }
 
             if (propertyType == typeof(bool) || propertyType == typeof(bool?))
             {
-                return TemplateColumnDataType.BOOLEAN;
+                return TemplateColumnDataType.Boolean;
             }
 
             if (propertyType == typeof(long) || propertyType == typeof(long?))
             {
-                return TemplateColumnDataType.INT;
+                return TemplateColumnDataType.Integer;
             }
 
             if (propertyType == typeof(DateTime) || propertyType == typeof(DateTime?))
             {
-                return TemplateColumnDataType.DATE;
+                return TemplateColumnDataType.Date;
             }
 
-            return TemplateColumnDataType.Undefined;
+            return TemplateColumnDataType.Unknown;
         }
     }
 }

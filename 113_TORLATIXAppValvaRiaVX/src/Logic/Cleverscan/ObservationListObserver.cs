@@ -98,9 +98,10 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
                 case TORLATIX.Core.Messages.DeleteObs:
                     RaiseObservationRemoved(nodeObservation);    
                     break;
-                case TORLATIX.Core.Messages.MarkObsSelected:
-                case TORLATIX.Core.Messages.SelectObsToMark:
-                case TORLATIX.Core.Messages.ObsSelectionChanged:
+                // An observation shown, picked or reported as selected anywhere in the program.
+                case TORLATIX.Core.Messages.MSG_SHOW_SELECTED:
+                case TORLATIX.Core.Messages.msgSelectObject:
+                case TORLATIX.Core.Messages.BUSINESSOBJECT_SELECTED:
                     RaiseObservationSelected(nodeObservation);
                     break;
             }

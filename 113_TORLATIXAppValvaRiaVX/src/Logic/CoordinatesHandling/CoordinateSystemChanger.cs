@@ -65,7 +65,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.CoordinatesHandling
                     // No systems stored for the project's country, so every projected system the
                     // library knows is offered instead.
                     TGIS_CSProjectedCoordinateSystemList gcsList = new TGIS_CSProjectedCoordinateSystemList();
-                    int gcsListCount = gcsList.Count();
+                    int gcsListCount = (int)gcsList.Count();
                     var projectedCoordinateSystems = new List<TGIS_CSAbstract>(gcsListCount);
                     for (int p = 0; p < gcsListCount; p++)
                     {
