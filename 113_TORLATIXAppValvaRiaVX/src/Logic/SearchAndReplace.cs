@@ -236,8 +236,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
         }
 
         /// <summary>
-        /// Free text is allowed when the column's list type includes any of the three flags; a null
-        /// column is treated as not allowing it.
+        /// Free text is allowed when the column's list is not limited to its values; a null column is
+        /// treated as not allowing it.
         /// </summary>
         public bool AllowUserToTypeInFreeText(SearchColumn searchColumn)
         {
@@ -246,17 +246,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                 return false;
             }
 
-            if ((searchColumn.COL_DataSourceType & ListClassTypeFlag.ListOfValues) == ListClassTypeFlag.ListOfValues)
-            {
-                return true;
-            }
-
-            if ((searchColumn.COL_DataSourceType & ListClassTypeFlag.ListOfStandardValuesAllowFreeText) == ListClassTypeFlag.ListOfStandardValuesAllowFreeText)
-            {
-                return true;
-            }
-
-            if ((searchColumn.COL_DataSourceType & ListClassTypeFlag.DataSource) == ListClassTypeFlag.DataSource)
+            // A list that is not limited to its values takes free text (this version's list flags have
+            // no separate value-list or data-source kinds).
+            if ((searchColumn.COL_DataSourceType & ListClassTypeFlag.NotLimited) == ListClassTypeFlag.NotLimited)
             {
                 return true;
             }

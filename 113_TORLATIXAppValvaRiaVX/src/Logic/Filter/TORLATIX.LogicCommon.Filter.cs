@@ -628,8 +628,10 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
             VxFilterExportQueries vxFilterExportQueries = exportQueries as VxFilterExportQueries;
             PrepareVxFilterExportQueries(ref vxFilterExportQueries, config);
 
-            vxFilterExportQueries.SectionQuery.AppendQuery(x => x.Where(s => s.SECINSP.Any(i => i.OBJ_TYPE == config.MainObjectType)));
-            vxFilterExportQueries.LateralQuery.AppendQuery(x => x.Where(l => l.SECINSP.Any(i => i.OBJ_TYPE == config.MainObjectType)));
+            // Inspected: the section or lateral has an inspection that is not deleted (this version's
+            // inspections carry no object type of their own).
+            vxFilterExportQueries.SectionQuery.AppendQuery(x => x.Where(s => s.SECINSP.Any(i => i.INS_Deleted == null)));
+            vxFilterExportQueries.LateralQuery.AppendQuery(x => x.Where(l => l.SECINSP.Any(i => i.INS_Deleted == null)));
 
             List<Guid> objectIds = new List<Guid>();
             objectIds.AddRange(vxFilterExportQueries.SectionQuery.ExecuteKeyQuery());
