@@ -25,6 +25,7 @@ namespace TORLATIX.Core.UI
             ok = OkButton,
             Yes = OkButton,
             Confirm = OkButton,
+            OK = OkButton,
             close = CancelButton,
         }
 
