@@ -254,7 +254,7 @@ namespace TORLATIX.ValvaRia.Inclination.UI
                 var report = new TemperatureReport("SEC-Temperature.lst", reportData);
                 report.m_printSettings = m_printSettings;
                 report.Temperature = m_temperature;
-                report.GenerateReport(showDialog: false, printAsPreview: true, reportTitle: m_printSettings.ReportTitle_Temperature);
+                report.GenerateReport(designTemplate: false, createPreview: true, reportTitle: m_printSettings.ReportTitle_Temperature);
 
                 /**
                  * Merge Preview files and show Report

@@ -17,7 +17,7 @@ namespace TORLATIX.ValvaRia.Inclination.UI
     public partial class PointViewForm : Form
     {
         private const string CLASS_NAME = "TORLATIX.ValvaRia.Inclination.UI.PointViewForm";
-        private readonly ILogger _logger = Logger.Get<MainForm>(VXComponent.INCL);
+        private readonly ILogger _logger = Logger.Get<PointViewForm>(VXComponent.INCL);
 
         private readonly ToolTip _tooltip = new ToolTip();
         private readonly Form _parentForm;
