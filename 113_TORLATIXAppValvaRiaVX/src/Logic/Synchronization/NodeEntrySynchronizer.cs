@@ -215,9 +215,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Synchronization
 				}
 			}
 
-			// In the Normal naming format no section name can be derived, so the entry stays
+			// Without a naming format (None) no section name can be derived, so the entry stays
 			// without a section.
-			if (WCProject.CurrentProject.AutonamingAutoNameFormat == AutoNaming.AutoNameFormat.Normal)
+			if (WCProject.CurrentProject.AutonamingAutoNameFormat == AutoNaming.AutoNameFormat.None)
 				return null;
 
 
