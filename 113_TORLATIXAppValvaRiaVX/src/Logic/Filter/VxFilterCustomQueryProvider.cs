@@ -85,6 +85,51 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
         }
 
         /// <summary>
+        /// Selects the inspections whose completed flag (INS_Control bit 2) is as the condition value
+        /// says ("True" or "1": completed, anything else: not completed), and at item level the
+        /// non-deleted sections (rootTable "SECTION") or nodes that have such an inspection.
+        /// </summary>
+        private static VxFilterCustomQuery InspectionComplededQuery<T>(WCUSEREntities entity, string rootTable, string value)
+        {
+            const long completedFlag = 2;
+            bool completed = string.Equals(value, VxFilter.TRUE, StringComparison.OrdinalIgnoreCase) || value == "1";
+            long wanted = completed ? completedFlag : 0;
+            string flagCondition = string.Format(" (COALESCE(\"INSP\".\"INS_Control\", 0) & {0}) = {1} ", completedFlag, wanted);
+
+            if (typeof(T) == typeof(SECINSP))
+                return new VxFilterCustomQuery()
+                {
+                    Type = SewerItemType.Section,
+                    Name = "InspectionComplededQuery",
+                    Query = entity.SECINSP.Where(x => x.INS_Deleted == null && ((x.INS_Control ?? 0) & completedFlag) == wanted)
+                };
+            if (typeof(T) == typeof(NODINSP))
+                return new VxFilterCustomQuery()
+                {
+                    Type = SewerItemType.Node,
+                    Name = "InspectionComplededQuery",
+                    Query = entity.NODINSP.Where(x => x.INS_Deleted == null && ((x.INS_Control ?? 0) & completedFlag) == wanted)
+                };
+
+            if (rootTable == "SECTION")
+                return new VxFilterCustomQuery()
+                {
+                    Type = SewerItemType.Section,
+                    Name = "InspectionComplededQuery",
+                    Query = entity.SECTION.Where(section => section.OBJ_Deleted == null && section.SECINSP.Any(x => x.INS_Deleted == null && ((x.INS_Control ?? 0) & completedFlag) == wanted)),
+                    ConditionsString = " EXISTS(SELECT NULL FROM SECINSP INSP WHERE \"SECTION\".\"OBJ_PK\" = \"INSP\".\"INS_Section_FK\" AND \"INSP\".\"INS_Deleted\" IS NULL AND" + flagCondition + ") "
+                };
+
+            return new VxFilterCustomQuery()
+            {
+                Type = SewerItemType.Node,
+                Name = "InspectionComplededQuery",
+                Query = entity.NODE.Where(node => node.OBJ_Deleted == null && entity.NODINSP.Any(x => x.INS_Node_FK == node.OBJ_PK && x.INS_Deleted == null && ((x.INS_Control ?? 0) & completedFlag) == wanted)),
+                ConditionsString = " EXISTS(SELECT NULL FROM NODINSP INSP WHERE \"NODE\".\"OBJ_PK\" = \"INSP\".\"INS_Node_FK\" AND \"INSP\".\"INS_Deleted\" IS NULL AND" + flagCondition + ") "
+            };
+        }
+
+        /// <summary>
         /// Selects non-deleted nodes that have a qualifying inspection, or, under the DDMS_CD535
         /// node template, a data state of "1".
         /// </summary>
