@@ -46,5 +46,10 @@ namespace TORLATIX.ValvaRia.Standards
 
         /// <summary>A code that opens a game (HADDMS: BLOS observations follow it); a free bit, no catalog here sets it.</summary>
         IsGame = 0x00040000,
+
+        /// <summary>A code that records an offset of the lateral line, or of the main line, at a lateral (the 3D measurement counts it as a lateral observation); free bits, no catalog here sets them.</summary>
+        OffsetLateralLine = 0x00080000,
+
+        OffsetMainLine = 0x00100000,
     }
 }

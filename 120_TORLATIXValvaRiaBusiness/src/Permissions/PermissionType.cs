@@ -110,6 +110,11 @@ namespace TORLATIX.ValvaRia.Business.Permissions
         /// </summary>
         VideoRecording = 20,
 
+        /// <summary>
+        ///     The user can open a project (checked by the project list before it opens one)
+        /// </summary>
+        ProjektOeffnen = 21,
+
         // the names other versions' callers give these permissions
         Edit = CanEditData, EditData = CanEditData, DataEdit = CanEditData, EditPipeData = CanEditData, Write = CanEditData,
         ObjectModify = CanEditData, EditInspectionObservations = CanEditData, InspectionEdit = CanEditData,
