@@ -53,7 +53,7 @@ namespace TORLATIX.Data
             ReadInformation(m_information, m_connection);
         }
 
-        public DataConnector(DatabaseType databaseType, string dataSource, string databaseName, string userName, string password, bool integratedSecurity, bool encrypted, string options)
+        public DataConnector(DatabaseType databaseType, string dataSource, string databaseName, string userName, string password, bool integratedSecurity, bool encrypted = false, string options = null)
         {
             m_information = new ConnectionInfo(databaseType)
             {
