@@ -4,6 +4,7 @@ using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using System.Linq;
 using System;
 using ValvaRia.Measurement3D.Models;
+using CodeTypeFlag = TORLATIX.ValvaRia.Standards.CodeTypeFlag;
 
 namespace ValvaRia.Measurement3D.VX
 {
