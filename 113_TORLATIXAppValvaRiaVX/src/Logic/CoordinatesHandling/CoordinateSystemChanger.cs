@@ -348,7 +348,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.CoordinatesHandling
         /// </summary>
         private string ConvertShape(string shapeWkt)
         {
-            var shape = ShapeWKTHelper.GetShapeFromWKT(shapeWkt);
+            var shape = TGIS_Utils.GisCreateShapeFromWKT(shapeWkt);
             if (shape == null)
             {
                 return null;
