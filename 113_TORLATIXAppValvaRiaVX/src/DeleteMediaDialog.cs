@@ -2,6 +2,7 @@ using TORLATIX.App.ValvaRia.VX.Models;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.CommonBase.Extensions;
 using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.ValvaRia.SDK.GIS;
 using System;

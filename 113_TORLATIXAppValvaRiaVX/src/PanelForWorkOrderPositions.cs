@@ -5,6 +5,7 @@ using TORLATIX.App.ValvaRia.VX.LOGIC.RehabCatalog;
 using TORLATIX.App.ValvaRia.VX.Main;
 using TORLATIX.App.ValvaRia.VX.Models;
 using TORLATIX.App.ValvaRia.VX.Models.View;
+using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Interfaces;
 using TORLATIX.Core;
 using TORLATIX.Core.Helpers;
@@ -327,7 +328,7 @@ namespace TORLATIX.App.ValvaRia.VX
 							if (!(value == pOS_Quantity.GetValueOrDefault() && value.HasValue == pOS_Quantity.HasValue))
 							{
 								jobPos.POS_Total1 = num;
-								m_WCProject.UserDatabase.Entity.SaveChanges(throwsEx: false);
+								m_WCProject.UserDatabase.Entity.SaveChanges();
 							}
 						}
 					}
@@ -348,7 +349,7 @@ namespace TORLATIX.App.ValvaRia.VX
 							if (!(value2 == pOS_Quantity2.GetValueOrDefault() && value2.HasValue == pOS_Quantity2.HasValue))
 							{
 								jobPos2.POS_Total2 = num2;
-								m_WCProject.UserDatabase.Entity.SaveChanges(throwsEx: false);
+								m_WCProject.UserDatabase.Entity.SaveChanges();
 							}
 						}
 					}
@@ -464,7 +465,7 @@ namespace TORLATIX.App.ValvaRia.VX
 			{
 				OnGAEBStatusChangeSelectRehabGroup(jOBPOS.POS_GAEBStatus, "1", jOBPOS, refresh: false);
 				jOBPOS.POS_GAEBStatus = "1";
-				WCProject.CurrentProject.UserDatabase.Entity.SaveChanges(throwsEx: false);
+				WCProject.CurrentProject.UserDatabase.Entity.SaveChanges();
 			}
 			if (activeCell.Column.Key == "POS_Distance")
 			{
@@ -709,10 +710,10 @@ namespace TORLATIX.App.ValvaRia.VX
 					// New positions are added per inspection that the query returned, and all of
 					// them are saved once. Removals match on inspection, object and Text1 before
 					// being marked deleted.
-					JOBPOS result = (JOBPOS)m_WCProject.NewObject(typeof(JOBPOS), null, m_WCProject.ActiveTabSewerType == SewerItemType.PipeCurve);
+					JOBPOS result = (JOBPOS)m_WCProject.NewObject(typeof(JOBPOS), null, m_WCProject.ActiveTabSewerType == SewerItemType.Lateral);
 					GridMain.CallWorkOrderJobPosEditAfterNew(result, item);
 				}
-				m_WCProject.UserDatabase.Entity.SaveChanges(throwsEx: false);
+				m_WCProject.UserDatabase.Entity.SaveChanges();
 				List<JOBPOS> list = new List<JOBPOS>();
 				foreach (QueryResultActionItem item2 in queryConditionExecutionResult.InspectionsToRemoveAJob)
 				{
@@ -722,7 +723,7 @@ namespace TORLATIX.App.ValvaRia.VX
 					list.AddRange(collection);
 				}
 				m_WCProject.MarkDeletedAndSave(list);
-				m_WCProject.UserDatabase.Entity.SaveChanges(throwsEx: false);
+				m_WCProject.UserDatabase.Entity.SaveChanges();
 				RefreshData();
 			}
 		}
@@ -796,7 +797,7 @@ namespace TORLATIX.App.ValvaRia.VX
 			// row change does not recompute Quantity1 again.
 			_posLengthBeforeEdit = jobPos.POS_Length;
 			_posTotal1BeforeEdit = jobPos.POS_Total1;
-			m_WCProject.UserDatabase.Entity.SaveChanges(throwsEx: false);
+			m_WCProject.UserDatabase.Entity.SaveChanges();
 			this.WorkOrderPositionsChanged?.Invoke(this, m_currentJobPositions);
 			m_jobGeneralMethods = GetJobGeneralMethods();
 			Guid value4 = jobPos.POS_PK;
@@ -1060,7 +1061,7 @@ namespace TORLATIX.App.ValvaRia.VX
 			// Binds an empty array first so the grid drops its rows before the new array is bound.
 			// This keeps the summary and cell colors from being applied to stale rows.
 			GridMain.SetDataSource(new JOBPOS[0]);
-			List<JOBPOS> list = _workOrderPositionsModel.GetJobPositions(_inspectionId).ToList();
+			List<JOBPOS> list = _workOrderPositionsModel.GetJobPositions(_inspectionId, (cboJobVariant.SelectedItem as JOBVAR)?.JV_PK, (cboJob.SelectedItem as JOB)?.JOB_PK).ToList();
 			List<Guid> pkList = list.Select((JOBPOS t) => t.POS_PK).ToList();
 			// Adds manual positions of the current inspection that are not deleted and not already
 			// listed, so no position appears twice.
@@ -1571,7 +1572,7 @@ namespace TORLATIX.App.ValvaRia.VX
 						}
 					}
 				}
-				m_WCProject.UserDatabase.Entity.SaveChanges(throwsEx: false);
+				m_WCProject.UserDatabase.Entity.SaveChanges();
 				RefreshData();
 				GridMain.ApplyFilter();
 				FormBase.ActiveForm.OnRehabChanged(WCProject.CurrentProject.ProjectModel.GetSection().OBJ_PK);

@@ -431,18 +431,18 @@ public partial class SettingsDialog : DialogBase
 		}
 		setLiveVideo_UseDevice.Items.Clear();
 		// Starts with no license flags; each module that checks Ok adds its flag.
-		enmVideoLicenses videoLicenses = 0;
+		global::ValvaRia.VideoInterfaces.enmVideoLicenses videoLicenses = 0;
 		if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.VideoFile).Value == LicResult.Valid)
 		{
-			videoLicenses |= enmVideoLicenses.VIDEO_FILE;
+			videoLicenses |= global::ValvaRia.VideoInterfaces.enmVideoLicenses.VIDEO_FILE;
 		}
 		if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.LiveVideo).Value == LicResult.Valid)
 		{
-			videoLicenses |= enmVideoLicenses.LIVE_VIDEO;
+			videoLicenses |= global::ValvaRia.VideoInterfaces.enmVideoLicenses.LIVE_VIDEO;
 		}
 		if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.VideoCamera).Value == LicResult.Valid)
 		{
-			videoLicenses |= enmVideoLicenses.VIDEO_CAMERA;
+			videoLicenses |= global::ValvaRia.VideoInterfaces.enmVideoLicenses.VIDEO_CAMERA;
 		}
 		m_VCR.EnabledLicenses = videoLicenses;
 		foreach (object item in m_VCR.DeviceNames)

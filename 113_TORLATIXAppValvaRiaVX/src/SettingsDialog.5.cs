@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-
+using System.Data;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 

@@ -310,7 +310,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     }
                     else if (ctrl is Infragistics.Win.UltraWinEditors.UltraColorPicker uce)
                     {
-                        uce.Color = config.GetFirstSettingString(name, "").ToColor();
+                        uce.Color = CoreLib.ToColor(config.GetFirstSettingString(name, ""));
                     }
                     else if (ctrl is Infragistics.Win.UltraWinEditors.UltraNumericEditor une)
                     {

@@ -793,7 +793,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 grdOverview.DisplayLayout.Bands[0].Columns["Amount"].Width = 10;
                 grdOverview.DisplayLayout.Bands[0].Columns["Amount"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Right;
                 var deleteColumn = grdOverview.DisplayLayout.Bands[0].Columns.Add("Delete");
-                deleteColumn.Style = ColumnStyle.Button;
+                deleteColumn.Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Button;
                 deleteColumn.Header.Caption = Translation.Txt(CLASS_NAME, "CmdOverviewDeleteColumn", "Delete");
                 deleteColumn.CellAppearance.Image = global::ValvaRia.SharedResources.Resources.ButtonIcon16x16("Delete");
                 deleteColumn.CellAppearance.ImageHAlign = Infragistics.Win.HAlign.Center;

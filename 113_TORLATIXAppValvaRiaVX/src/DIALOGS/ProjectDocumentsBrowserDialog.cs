@@ -266,7 +266,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
         {
             // Directories all share the folder icon added in SetupListView, which must run before
             // the first refresh.
-            if (fileSystemItem.ItemType == ItemType.Directory)
+            if (fileSystemItem.ItemType == FileSystemItemType.Directory)
             {
                 return IMAGE_KEY_DIR;
             }

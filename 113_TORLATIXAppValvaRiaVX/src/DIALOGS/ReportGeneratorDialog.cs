@@ -540,7 +540,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
                 SaveSettings(saveReportTemplateDialog.FileName);
 
                 // Save the template also into an xml file for fetching it into preview generator
-                XDocument xmlReportGenerator = m_reportGenerator.CreateXml(AllFields);
+                System.Xml.XmlDocument xmlReportGenerator = m_reportGenerator.CreateXml(AllFields);
                 xmlReportGenerator.Save(Path.ChangeExtension(saveReportTemplateDialog.FileName, ".xml"));
             }
         }

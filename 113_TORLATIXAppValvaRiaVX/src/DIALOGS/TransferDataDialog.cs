@@ -68,16 +68,16 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
             switch (currentProject.ActiveSecLatNod)
             {
                 case "LAT":
-                    currentForm = currentProject.LSForm;
+                    currentForm = (FormBase)currentProject.LSForm;
                     // ExcludedProperties is kept on the shared TransferData instance, so pressing
                     // OK again in the same dialog adds the names once more.
                     m_transferData.ExcludedProperties.AddRange(propertiesToExclude);
                     break;
                 case "NOD":
-                    currentForm = currentProject.NodeForm;
+                    currentForm = (FormBase)currentProject.NodeForm;
                     break;
                 case "SEC":
-                    currentForm = currentProject.SectionForm;
+                    currentForm = (FormBase)currentProject.SectionForm;
                     m_transferData.ExcludedProperties.AddRange(propertiesToExclude);
                     break;
             }

@@ -1280,7 +1280,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
             m_isQueryModified = true;
 
             // Date cells return early so the date editor's drop-down and options stay untouched.
-            if (e.Cell.Style == ColumnStyle.Date)
+            if (e.Cell.Style == Infragistics.Win.UltraWinGrid.ColumnStyle.Date)
             {
                 // specifically, do not touch cell options
                 return;
@@ -1430,7 +1430,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
             var ignoredColumns = new List<string>()
             {
                 // Duplicates OBS_NodeDownSection_REF and not used by OBS node model.
-                nameof(OBS.OBS_LateralSection_REF)
+                nameof(SECOBS.OBS_LateralSection_REF)
             };
 
             columns = columns.Where(x => !ignoredColumns.Contains(x.BoundColumn));
