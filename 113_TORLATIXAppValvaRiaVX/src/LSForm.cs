@@ -258,7 +258,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     var geoSensorProvider = new GisDataProvider(Measurement3DDatabaseHandler.Instance);
                     var settingsProvider = new Measurement3dSettingsProvider();
                     var licenseProvider =
-                      new LicenseProvider(ValvaRiaCommon.Application.Environment.CurrentLicense.HasLicenseForFeature);
+                      new global::ValvaRia.Measurement3D.VX.LicenseProvider(ValvaRiaCommon.Application.Environment.CurrentLicense.HasLicenseForFeature);
                     // GeoSensorWrapper is created before MeasurementWizardViewModel because the
                     // view model takes GeoSensorWrapper.Instance. Measurement3DDatabaseHandler and
                     // VxMessageHandler must be reinitialized before both of them.

@@ -42,6 +42,9 @@ namespace PluginJalbelor
             }
         }
 
+        // The plug-in keeps no settings of its own: it answers none, as the host does for an unknown plug-in.
+        public override string GetStringSetting(string settingName) => null;
+
         protected override bool ShouldRun(PluginExecutionType pluginType)
         {
             return (pluginType == PluginExecutionType.NewProjectInitialization);

@@ -27,6 +27,9 @@ namespace PluginJalbelor
             }
         }
 
+        // The plug-in keeps no settings of its own: it answers none, as the host does for an unknown plug-in.
+        public override string GetStringSetting(string settingName) => null;
+
         protected override bool ShouldRun(PluginExecutionType pluginType)
         {
             return (pluginType == PluginExecutionType.AfterDataInput);
@@ -59,7 +62,7 @@ namespace PluginJalbelor
 
             SetProjectStudyAndSummaryFields(model.CurrentProjectReaderV8, firstProject);
 
-            database.Commit(commitUserDb: true, commitReferenceRepo: false);
+            database.Commit();
 
             // A commit that did not execute is rolled back so no partial change stays in the user
             // database.
