@@ -1121,7 +1121,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 obj = col.Substring(dotIndex + 1);
             }
 
-            return FormatExportedText(op.GetValue(obj), obj, inspection.Type == ObjectType.SECTION ? typeof(SECTION) : typeof(NODE));
+            return FormatExportedText(op.GetValue(obj), obj, inspection.Type == ObjectType.SectionOrLateral ? typeof(SECTION) : typeof(NODE));
         }
 
         private object? GetJobValue(IObjectInspection inspection, string col)
@@ -1140,7 +1140,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
 
             var dotIndex = col.IndexOf(".");
             var obj = dotIndex > 0 ? col.Substring(dotIndex + 1) : "JOB_Key";
-            return FormatExportedText(job.GetValue(obj), obj, inspection.Type == ObjectType.SECTION ? typeof(SECTION) : typeof(NODE));
+            return FormatExportedText(job.GetValue(obj), obj, inspection.Type == ObjectType.SectionOrLateral ? typeof(SECTION) : typeof(NODE));
         }
 
         private object? GetEquipmentValue(IObjectInspection inspection, string col)
@@ -1163,7 +1163,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
 
             var dotIndex = col.IndexOf(".");
             var obj = dotIndex > 0 ? col.Substring(dotIndex + 1) : "EQ_Key";
-            return FormatExportedText(equip.GetValue(obj), obj, inspection.Type == ObjectType.SECTION ? typeof(SECTION) : typeof(NODE));
+            return FormatExportedText(equip.GetValue(obj), obj, inspection.Type == ObjectType.SectionOrLateral ? typeof(SECTION) : typeof(NODE));
         }
 
         private object? GetSectionValue(SECOBS observation, string col)
@@ -1422,9 +1422,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
             var template = TemplateCatalogProvider.GetWCTemplate(WCProject.CurrentProject.GetTemplateId(type, false));
             var isObservation = type == typeof(SECOBS) || type == typeof(NODOBS);
 
-            // Observation tables use the template's observation view, and every other type uses
-            // its normal view.
-            var tw = template.Views.FirstOrDefault(view => view.BoundObject.ObjectName == type.Name && (int)view.Kind == (isObservation ? (int)TemplateViewKinds.Observation : (int)TemplateViewKinds.Normal));
+            // Observation tables use the template's observation view (the grid, List), and every
+            // other type uses its normal view (Detail).
+            var tw = template.Views.FirstOrDefault(view => view.BoundObject.ObjectName == type.Name && view.Kind == (isObservation ? TemplateViewKind.List : TemplateViewKind.Detail));
             if (tw == null)
             {
                 return null;
@@ -1550,16 +1550,22 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
             if (dataRow["dataType"] == DBNull.Value)
             {
                 //Set to string
-                return TemplateColumnDataType.String;
+                return TemplateColumnDataType.Text;
             }
 
-            var dataType = (TemplateColumnDataType)Enum.Parse(typeof(TemplateColumnDataType), dataRow["dataType"].ToString(), true);
-
             // Image, picture and date columns are typed as string, because FormatExportedText
-            // returns those values as text, for example ToShortDateString for dates.
-            if (dataType == TemplateColumnDataType.Image || dataType == TemplateColumnDataType.Picture || dataType == TemplateColumnDataType.Date)
+            // returns those values as text, for example ToShortDateString for dates. The template
+            // model has no image or picture data type, so those names are caught before parsing.
+            var typeName = dataRow["dataType"].ToString();
+            if (typeName.Equals("Image", StringComparison.OrdinalIgnoreCase) || typeName.Equals("Picture", StringComparison.OrdinalIgnoreCase))
             {
-                dataType = TemplateColumnDataType.String;
+                return TemplateColumnDataType.Text;
+            }
+
+            var dataType = (TemplateColumnDataType)Enum.Parse(typeof(TemplateColumnDataType), typeName, true);
+            if (dataType == TemplateColumnDataType.Date)
+            {
+                dataType = TemplateColumnDataType.Text;
             }
 
             return dataType;

@@ -71,7 +71,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.HADDMS.ImportHandlers
 
 			// Keys are section, inspection, observation and node ids alike; the loop below only
 			// writes back rows whose primary key appears here, so ids of other kinds are ignored.
-			var snapped = Tools.CalculateGisDataChanges(sections, vertexes, isSnapToMainVertexOnly).ToDictionary(x => x.m_id, x => x);
+			var snapped = SDK.GIS.Tools.CalculateGisDataChanges(sections, vertexes, isSnapToMainVertexOnly).ToDictionary(x => x.m_id, x => x);
 
 			int inChunkSize = 500;
 			// Keys are sent in parts of 500 so each Contains becomes a bounded IN list; 1,234

@@ -21,9 +21,11 @@ using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.DataExchange.MQMessaging;
 using TORLATIX.ValvaRia.MQ;
 using TORLATIX.ValvaRia.MQData;
+using TORLATIX.ValvaRia.MQ.MQData;
 using static TORLATIX.Core.AutoNaming;
 using Environment = System.Environment;
 using Timer = System.Windows.Forms.Timer;
+using WCProject = TORLATIX.ValvaRia.WCProject;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
 {
@@ -86,7 +88,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
         private HashSet<Type> _typesInBatch = new HashSet<Type>();
         private Dictionary<string, string> _errors = new Dictionary<string, string>();
 
-        private ProgressBox _progressDialog;
+        private frmProgressBox _progressDialog;
         private readonly Form _ownerForm;
         private int _itemsProcessed = 0;
         private int _totalToProcess = 0;
@@ -143,7 +145,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
 
         private void PrepareProgressDialog(Form form)
         {
-            _progressDialog = new ProgressBox
+            _progressDialog = new frmProgressBox
             {
                 Owner = form,
                 ShowTime = false,
@@ -468,7 +470,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
                     UpdateDbObject(dbSection, modifiedSection);
 
                     // check missing node references
-                    if (_batchOperation == BatchOperation.Update)
+                    if (_batchOperation == BatchOperation.ModifyOrInsert)
                     {
                         SetNodesRefsOrMarkAsMissing(modifiedSection, out MQNode fromNode, out MQNode toNode);
                         MarkSectionForNodeRefUpdate(modifiedSection, dbSection);
@@ -786,7 +788,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
                 _progressDialog.EnableMarquee();
             });
 
-            var batchOperation = _batchOperation == BatchOperation.Update ? "batch" : "batchdelete";
+            var batchOperation = _batchOperation == BatchOperation.ModifyOrInsert ? "batch" : "batchdelete";
             _logger.Debug(
                 "MQ batch spreading. BatchId={0}, Operation={1}, Updated={2}, Inserted={3}, Relative={4}, Deleted={5}",
                 _batchId,
@@ -798,7 +800,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
 
             Messaging.SpreadMessage(
                 this,
-                Messages.BatchMqttReceived,
+                Messages.BusinessObjectsBatchReceived,
                 new object[]
                 { _batchId,
                     _typesInBatch.ToList(),
