@@ -106,7 +106,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
                 // The three cleaning options are shown only when the license enables cleaning, so
                 // without it cleaning can never be true in cmdOk_Click.
-                bool cleaningEnabled = (TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckFeature((int)LicensedFunctions.CleaningEnabled).Value == LicResult.Enabled);
+                bool cleaningEnabled = (TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckFeature((int)Modules.CleaningJobs).Value == LicResult.Enabled);
                 optNewBlankCleaningInspection.Visible = cleaningEnabled;
                 optNewDownstreamCleaningInspection.Visible = cleaningEnabled;
                 optNewUpstreamCleaningInspection.Visible = cleaningEnabled;
@@ -215,8 +215,8 @@ namespace TORLATIX.App.ValvaRia.VX
 
                 // Messages go out only after the save, so listeners that reload from the database
                 // see the new inspection.
-                Messaging.SpreadMessage(this, WCMessages.ChildInspectionCreated, this.CreatedInspection);
-                Messaging.SpreadMessage(this, WCMessages.InspectionListRefreshRequired, _sourceParent);
+                Messaging.SpreadMessage(this, Messages.ChildInspectionCreated, this.CreatedInspection);
+                Messaging.SpreadMessage(this, Messages.InspectionListRefreshRequired, _sourceParent);
             });
         }
 
