@@ -53,15 +53,7 @@ namespace ScottPlot.WinForms
         public void ShowContextMenu(Pixel position) => Interaction.Actions.ShowContextMenu?.Invoke(this, position);
 
         /// <summary>The plot rendered at the control's size, as a bitmap.</summary>
-        internal Bitmap Render()
-        {
-            byte[] png = Plot.GetImage(Math.Max(1, Width), Math.Max(1, Height)).GetImageBytes(ImageFormat.Png);
-            using (var stream = new MemoryStream(png))
-            using (var image = System.Drawing.Image.FromStream(stream))
-            {
-                return new Bitmap(image);
-            }
-        }
+        internal Bitmap Render() => Plot.GetImage(Math.Max(1, Width), Math.Max(1, Height)).GetBitmap();
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -201,6 +193,20 @@ namespace ScottPlot.WinForms
             using (var bitmap = ((FormsPlot)control).Render())
             {
                 Clipboard.SetImage(bitmap);
+            }
+        }
+    }
+
+    public static class ImageExtensions
+    {
+        /// <summary>The image as a bitmap (made from its PNG bytes).</summary>
+        public static Bitmap GetBitmap(this ScottPlot.Image image)
+        {
+            byte[] png = image.GetImageBytes(ImageFormat.Png);
+            using (var stream = new MemoryStream(png))
+            using (var bitmap = System.Drawing.Image.FromStream(stream))
+            {
+                return new Bitmap(bitmap);
             }
         }
     }
