@@ -130,11 +130,11 @@ namespace TORLATIX.ValvaRia.DatabaseUpdater
 
         private static bool GetNodesWithIncorrectShapeType(NODE node)
         {
-            // Nodes that are not CON must not be stored as points, and CON nodes must not be
-            // stored as polylines. A null shape never matches.
-            bool result = ((node.OBJ_Shape_WKT?.StartsWith(WKTType.Points.ToString())) ?? false) && node.OBJ_Type != "CON";
+            // Nodes that are not CON must not be stored as a POINT, and CON nodes must not be
+            // stored as a MULTIPOINT (cover, chamber). A null shape never matches.
+            bool result = ((node.OBJ_Shape_WKT?.StartsWith(WKTType.POINT.ToString())) ?? false) && node.OBJ_Type != "CON";
 
-            result |= ((node.OBJ_Shape_WKT?.StartsWith(WKTType.Polyline.ToString())) ?? false) && node.OBJ_Type == "CON";
+            result |= ((node.OBJ_Shape_WKT?.StartsWith(WKTType.MULTIPOINT.ToString())) ?? false) && node.OBJ_Type == "CON";
 
             return result;
         }
