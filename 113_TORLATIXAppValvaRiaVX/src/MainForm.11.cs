@@ -124,7 +124,7 @@ namespace TORLATIX.App.ValvaRia.VX
           try
           {
             // The default contractor is read from the global meta database.
-            TORLATIX.ValvaRia.Database.MetaDatabase metaDatabase = TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment.GlobalMetaDatabase;
+            TORLATIX.ValvaRia.Database.MetaDatabase metaDatabase = new TORLATIX.ValvaRia.Database.MetaDatabase(LOGIC.DataConnectorProvider.GetGlobalMetaConnector(), false);
             PARTICIPANT participant = metaDatabase.Entity.PARTICIPANT.FirstOrDefault<PARTICIPANT> (t => t.P_PK == jobpx2.JPX_Participant_REF.Value);
             if (participant == null)
               return;

@@ -236,8 +236,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
         }
 
         /// <summary>
-        /// Free text is allowed when the column's list is not limited to its values; a null column is
-        /// treated as not allowing it.
+        /// Free text is allowed when the column's list is a simple list (the value is the text), not
+        /// limited to its values, or read from an external file; a null column is treated as not
+        /// allowing it.
         /// </summary>
         public bool AllowUserToTypeInFreeText(SearchColumn searchColumn)
         {
@@ -246,9 +247,17 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                 return false;
             }
 
-            // A list that is not limited to its values takes free text (this version's list flags have
-            // no separate value-list or data-source kinds).
+            if ((searchColumn.COL_DataSourceType & ListClassTypeFlag.SimpleList) == ListClassTypeFlag.SimpleList)
+            {
+                return true;
+            }
+
             if ((searchColumn.COL_DataSourceType & ListClassTypeFlag.NotLimited) == ListClassTypeFlag.NotLimited)
+            {
+                return true;
+            }
+
+            if ((searchColumn.COL_DataSourceType & ListClassTypeFlag.ExternalTypes) == ListClassTypeFlag.ExternalTypes)
             {
                 return true;
             }
