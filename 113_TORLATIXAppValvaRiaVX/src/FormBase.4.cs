@@ -235,7 +235,7 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 // Recordings for work order positions attach the clip to the current position
                 // instead of an inspection.
-                var workOrderPositionModel = ((IRehabProvider)Model).Rehab;
+                IRehabObjectModel workOrderPositionModel = ((IRehabProvider)Model).Rehab;
                 var pos = (JOBPOS)workOrderPositionModel.CurrentJobPos;
 
                 AddMediaToJobPos(pos, Super.MainVideoContainer.CurrentRecordedVideo, recordMediaType);
