@@ -14,10 +14,16 @@ namespace TORLATIX.ValvaRia.Data.EF
             return context.ObjectStateManager.GetObjectStateEntries(states).Where(e => !e.IsRelationship && e.Entity != null);
         }
 
+        /// <summary>The pending modifications: the entries of the objects added, modified or deleted and not yet saved.</summary>
+        public static System.Collections.Generic.IEnumerable<ObjectStateEntry> Changed(ObjectContext context)
+        {
+            return Entries(context, EntityState.Added | EntityState.Modified | EntityState.Deleted);
+        }
+
         /// <summary>Count of the pending modifications (objects added, modified or deleted and not yet saved).</summary>
         public static int Count(ObjectContext context)
         {
-            return Entries(context, EntityState.Added | EntityState.Modified | EntityState.Deleted).Count();
+            return Changed(context).Count();
         }
 
         /// <summary>Discards the pending changes without committing: every object the context tracks is detached; returns how many.</summary>
@@ -31,6 +37,7 @@ namespace TORLATIX.ValvaRia.Data.EF
     }
 
     public partial class WCUSEREntities { public int Count() { return EntitiesContents.Count(this); } public int Clear() { return EntitiesContents.Clear(this); } }
+    public partial class WCUSEREntities { public System.Collections.Generic.IEnumerable<ObjectStateEntry> GetChangedEntities() { return EntitiesContents.Changed(this); } }
     public partial class WCSYSEntities { public int Count() { return EntitiesContents.Count(this); } public int Clear() { return EntitiesContents.Clear(this); } }
     public partial class WCMETAEntities { public int Count() { return EntitiesContents.Count(this); } public int Clear() { return EntitiesContents.Clear(this); } }
 
