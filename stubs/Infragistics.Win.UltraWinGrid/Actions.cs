@@ -19,6 +19,9 @@ namespace Infragistics.Win.UltraWinGrid
 
     public partial class UltraGridBase
     {
+        /// <summary>Performs an action as the keyboard does with those modifier keys (the stand-in's actions do not depend on them).</summary>
+        public bool PerformAction(UltraGridAction action, bool shift, bool ctrl) => PerformAction(action);
+
         /// <summary>Performs an action as the keyboard does; returns whether it applied.</summary>
         public bool PerformAction(UltraGridAction action)
         {

@@ -165,6 +165,9 @@ namespace Infragistics.Win.UltraWinGrid
             Row.Band.Layout.Grid.SetCellValue(this, value);
         }
 
+        /// <summary>As SetValue(value, storeInUndo); the stand-in formats the shown cell anew in any case.</summary>
+        public void SetValue(object value, bool storeInUndo = false, bool refreshFormatting = true) => SetValue(value, storeInUndo);
+
         /// <summary>The selected part of the text while the cell is edited; setting it replaces that part (the whole
         /// text when the cell is not being edited).</summary>
         public string SelText
@@ -261,6 +264,8 @@ namespace Infragistics.Win.UltraWinGrid
 
         /// <summary>Expands the row and its descendants (the stand-in's rows have none: the row itself).</summary>
         public void ExpandAll() { Expanded = true; }
+
+        public object GetCellValue(string columnKey) => Cells[columnKey].Value;
 
         /// <summary>Whether the row's cells may be edited (a cell takes the strictest of its own, its row's and its column's).</summary>
         public Activation Activation { get; set; }

@@ -50,6 +50,7 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 var edited = _view.CurrentCell == null ? null : CellAt(_view.CurrentCell.RowIndex, _view.CurrentCell.ColumnIndex);
                 if (edited != null) (_editingEditor = edited.Column.Editor).EditingControl = e.Control;
+                HookCellList(e.Control);
             };
             _view.CellEndEdit += (s, e) =>
             {

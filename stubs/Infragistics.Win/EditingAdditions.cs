@@ -33,6 +33,9 @@ namespace Infragistics.Win
 
         public bool IsDroppedDown => EditingControl is ComboBox combo && combo.DroppedDown;
 
+        /// <summary>Whether the editor offers a drop-down list (a combo editor).</summary>
+        public bool SupportsDropDown => this is EditorWithCombo;
+
         /// <summary>Opens the list of a combo box being edited (BeforeDropDown may cancel; AfterDropDown follows).</summary>
         public bool DropDown()
         {
