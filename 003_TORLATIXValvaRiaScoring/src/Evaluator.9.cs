@@ -3,9 +3,6 @@ using TORLATIX.ValvaRia.Catalog;
 using TORLATIX.ValvaRia.Models.RatingModels;
 using TORLATIX.ValvaRia.Scoring.RatingClasses;
 using TORLATIX.ValvaRia.Scoring.Interfaces;
-using CatalogQuery = TORLATIX.ValvaRia.Catalog.Queries.CatalogQuery;
-using CatalogQueryFactory = TORLATIX.ValvaRia.Catalog.Queries.CatalogQueryFactory;
-using CatalogQueryType = TORLATIX.ValvaRia.Catalog.Queries.CatalogQueryType;
 
 namespace TORLATIX.ValvaRia.Scoring
 {

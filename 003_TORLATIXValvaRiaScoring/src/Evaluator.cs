@@ -10,9 +10,7 @@ using System.Threading;
 
 namespace TORLATIX.ValvaRia.Scoring
 {
-    [System.Runtime.InteropServices.ComVisible(true)]
-    [Guid("333EA5A0-D0DB-46d3-8122-2BDCAEB0756E")]
-    [System.Runtime.InteropServices.ComSourceInterfaces("TORLATIX.ValvaRia.Standards.IEvaluatorEvents")]
+    // The class's COM attributes stand once, in Evaluator.4.cs.
     public partial class Evaluator : IEvaluator
     {
         private const string SCORE_TYPE = "S";

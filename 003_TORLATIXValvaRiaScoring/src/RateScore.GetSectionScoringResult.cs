@@ -8,6 +8,7 @@ using TORLATIX.ValvaRia.Catalog;
 using TORLATIX.ValvaRia.Scoring.RatingClasses;
 using TORLATIX.ValvaRia.Scoring.ScoringObjects;
 using Microsoft.Win32;
+using TORLATIX.ValvaRia.Business;
 
 namespace TORLATIX.ValvaRia.Scoring
 {

@@ -3,7 +3,6 @@ using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Scoring.Database;
 using TORLATIX.ValvaRia.Scoring.RatingClasses;
 using TORLATIX.ValvaRia.Scoring.ScoringObjects;
-using static TORLATIX.ValvaRia.Util.clsConstants;
 
 namespace TORLATIX.ValvaRia.Scoring
 {
@@ -14,7 +13,7 @@ namespace TORLATIX.ValvaRia.Scoring
         /// chain applies, so a standard with several flags set is handled by whichever branch comes
         /// first.
         /// </summary>
-        private static ScoringDefectResult GetSectionScoringResult(Guid catalogPk, Guid profilePk, Guid? UnderlayingTemplate, string m_scoringStandard, ValvaRia.Catalog.CatalogStyleFlags m_styleFlags, DefectRecord defRec, DateTime valuationDate)
+        private static ScoringDefectResult GetSectionScoringResult(Guid catalogPk, Guid profilePk, Guid? UnderlayingTemplate, string m_scoringStandard, ValvaRia.Business.CatalogStyleFlags m_styleFlags, DefectRecord defRec, DateTime valuationDate)
         {
             ScoringDefectResult resDef = new ScoringDefectResult(defRec);
 

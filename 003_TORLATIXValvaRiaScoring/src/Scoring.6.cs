@@ -4,6 +4,7 @@ using TORLATIX.ValvaRia.Scoring.NodeScoring;
 using TORLATIX.ValvaRia.Scoring.RatingClasses;
 using TORLATIX.ValvaRia.Scoring.SectionScoring;
 using System;
+using TORLATIX.ValvaRia.Business;
 
 namespace TORLATIX.ValvaRia.Scoring
 {

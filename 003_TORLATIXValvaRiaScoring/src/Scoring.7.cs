@@ -3,6 +3,7 @@ using TORLATIX.ValvaRia.Scoring.RatingClasses;
 using TORLATIX.ValvaRia.Scoring.RatingSelectors;
 using TORLATIX.ValvaRia.Scoring.ScoringObjects;
 using System;
+using TORLATIX.ValvaRia.Business;
 
 
 namespace TORLATIX.ValvaRia.Scoring

@@ -5,6 +5,7 @@ using TORLATIX.ValvaRia.VX.LOGIC;
 using TORLATIX.ValvaRia.VX.Configuration;
 using System.Collections.Generic;
 using TORLATIX.ValvaRia.Catalog;
+using TORLATIX.ValvaRia.Business;
 
 namespace TORLATIX.ValvaRia.Scoring
 {

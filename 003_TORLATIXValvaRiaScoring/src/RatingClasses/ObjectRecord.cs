@@ -14,7 +14,7 @@ namespace TORLATIX.ValvaRia.Scoring.RatingClasses
     /// through the string-keyed indexer. Several properties and column keys are aliases of the same
     /// field, so keep the two access paths in step when adding a column.
     /// </summary>
-    public class ObjectRecord : TORLATIX.ValvaRia.Scoring.RatingRecord, IObjectRecord
+    public class ObjectRecord : RatingRecord, IObjectRecord
     {
         string m_ObjectName;
         int m_StatePoints;

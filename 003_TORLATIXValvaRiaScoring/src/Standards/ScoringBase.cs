@@ -14,7 +14,7 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
         internal TORLATIX.ValvaRia.Catalog.CatalogIdentifier m_catalogIdentifier;
         internal TORLATIX.ValvaRia.Catalog.CatalogProfile m_profile;
         internal TORLATIX.ValvaRia.Catalog.WCCatalog m_catalog;
-        internal RatingClasses.SystemRecord m_System;
+        internal SystemRecord m_System;
         internal RatingClasses.ScoringSegmentCollection _segments;
         internal Dictionary<decimal, RatingClasses.PointDefect> m_segmentedSection;
 
@@ -128,7 +128,7 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
             // selector Select creates.
             result.m_catalogIdentifier = catalog.SupportedIdentifiers.FirstOrDefault();
             result.m_profile = catalogProfile;
-            result.m_System = new RatingClasses.SystemRecord();
+            result.m_System = new SystemRecord();
             return result;
         }
 

@@ -1,10 +1,9 @@
-using TORLATIX.ValvaRia.Core;
+using TORLATIX.Core;
 using TORLATIX.ValvaRia.Scoring.RatingClasses;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using static TORLATIX.Core.CoreLib;
-using static TORLATIX.ValvaRia.Catalog.CatalogHelper;
 
 namespace TORLATIX.ValvaRia.Scoring.Standards
 {

@@ -5,7 +5,6 @@ using TORLATIX.ValvaRia.Scoring.ScoringObjects;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static TORLATIX.ValvaRia.Scoring.TextDefinitions;
 
 namespace TORLATIX.ValvaRia.Scoring.Standards
 {

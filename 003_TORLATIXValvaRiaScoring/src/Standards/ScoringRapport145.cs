@@ -2,7 +2,6 @@ using TORLATIX.Core;
 using TORLATIX.ValvaRia.Catalog;
 using TORLATIX.ValvaRia.Scoring.RatingClasses;
 using System;
-using static TORLATIX.ValvaRia.Scoring.TextDefinitions;
 
 namespace TORLATIX.ValvaRia.Scoring.Standards
 {

@@ -153,7 +153,7 @@ namespace TORLATIX.ValvaRia.LOGIC
             // Camera transfer follows the template column bound to INS_Camera_REF, matched by a
             // name prefix; without such a column, or with transfer turned off, the inspection
             // keeps its camera.
-            var shouldTransferCameraFromLast = template.GetView(TemplateViewType.Lateral).Columns
+            var shouldTransferCameraFromLast = template.GetView(TemplateViewType.detail_s_inspection).Columns
                 .FirstOrDefault(t => t.BoundProperty.PropertyName.StartsWith(nameof(SECINSP.INS_Camera_REF)))
                 ?.ValueTransfer ?? false;
 
@@ -202,17 +202,10 @@ namespace TORLATIX.ValvaRia.LOGIC
             // connection node.
             var latToNode = GetLateralToNodeEntry(context, mainlineObs, lateral);
             var latFromNode = GetLateralFromNodeEntry(userDataBase, context, mainlineObs, lateral, latToNode);
-            // Both node and observation WKT points are read as four numbers, and the first four
-            // values of each are used to draw the lateral from its from node to the observation
-            // position.
+            // The lateral is drawn from its from node's point to the observation's point.
             if (latFromNode != null)
             {
-                var latFromWktPoint = latFromNode.OBJ_Shape_WKT.FromWKTPoint();
-                var latObsWktPoint = mainlineObs.OBS_Shape_WKT.FromWKTPoint();
-
-                var lineFromMainObs = ShapeWKTHelper.ToWKTLine(
-                    latFromWktPoint[0], latFromWktPoint[1], latFromWktPoint[2], latFromWktPoint[3],
-                    latObsWktPoint[0], latObsWktPoint[1], latObsWktPoint[2], latObsWktPoint[3]);
+                var lineFromMainObs = ShapeWKTHelper.ToWKTLine(latFromNode.OBJ_Shape_WKT, mainlineObs.OBS_Shape_WKT);
                 lateral.OBJ_Shape_WKT = lineFromMainObs;
             }
 
@@ -416,7 +409,7 @@ namespace TORLATIX.ValvaRia.LOGIC
             // account.
             if (catHelper?.Catalog.Country == "D" && catHelper.Catalog.BaseType == "EN13508" && catHelper.Catalog.CustomType.IsOneOfCaseLess("ISYBAU-2006", "ISYBAU-2013", "ISYBAU-2017"))
             {
-                invertTransferData = inspection.INS_InspectionDir == (short)InspectionDirection.Reverse;
+                invertTransferData = inspection.INS_InspectionDir == InspectionConstants.DIRECTION_BACKWARD;
             }
 
             // Set Connection-type if CatHelper is set to DK-format

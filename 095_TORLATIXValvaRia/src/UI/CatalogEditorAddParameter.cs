@@ -154,18 +154,18 @@ namespace TORLATIX.ValvaRia.UI
                     try
                     {
                         // The flag checks form a priority chain where only the first matching
-                        // branch applies. ItemLength100 or ItemLength256 wins over DateWithTime,
-                        // which wins over Time, then Remarks, then the "@NP" placeholder. A value
+                        // branch applies. FromClock or ToClock wins over AtJoint,
+                        // which wins over ContinuousDefect, then Remarks, then the "@NP" placeholder. A value
                         // with several flags set gets only the settings of the earliest branch.
                         ParamTypeFlag flags = (ParamTypeFlag)(newCols.Where((r) => (r.Name == "PARAM_TypeFlags")).FirstOrDefault().Value.ToLong());
-                        if (flags.HasFlag(ParamTypeFlag.ItemLength100) || flags.HasFlag(ParamTypeFlag.ItemLength256))
+                        if (flags.HasFlag(ParamTypeFlag.FromClock) || flags.HasFlag(ParamTypeFlag.ToClock))
                         {
-                            // Both ItemLength sizes share the range 1 to 12 and clock type 1. Only
+                            // Both clock positions share the range 1 to 12 and clock type 1. Only
                             // the column id differs between the two.
                             newCols.Where((r) => (r.Name == "PX_RangeFrom")).FirstOrDefault().Value = 1;
                             newCols.Where((r) => (r.Name == "PX_RangeTo")).FirstOrDefault().Value = 12;
                             newCols.Where((r) => (r.Name == "PX_ClockType")).FirstOrDefault().Value = 1;
-                            if (flags.HasFlag(ParamTypeFlag.ItemLength256))
+                            if (flags.HasFlag(ParamTypeFlag.ToClock))
                             {
                                 newCols.Where((r) => (r.Name == "PX_Column_ID")).FirstOrDefault().Value = "COL_ID_CLK2";
                             }
@@ -175,7 +175,7 @@ namespace TORLATIX.ValvaRia.UI
                             }
                             newCols.Where((r) => (r.Name == "PX_ListClass_ID")).FirstOrDefault().Value = "LC_ID_CLK";
                         }
-                        else if (flags.HasFlag(ParamTypeFlag.DateWithTime))
+                        else if (flags.HasFlag(ParamTypeFlag.AtJoint))
                         {
                             newCols.Where((r) => (r.Name == "PX_RangeFrom")).FirstOrDefault().Value = 0;
                             newCols.Where((r) => (r.Name == "PX_RangeTo")).FirstOrDefault().Value = 1;
@@ -183,7 +183,7 @@ namespace TORLATIX.ValvaRia.UI
                             newCols.Where((r) => (r.Name == "PX_Column_ID")).FirstOrDefault().Value = "COL_ID_AJ";
                             newCols.Where((r) => (r.Name == "PX_ListClass_ID")).FirstOrDefault().Value = "LC_ID_AJ";
                         }
-                        else if (flags.HasFlag(ParamTypeFlag.Time))
+                        else if (flags.HasFlag(ParamTypeFlag.ContinuousDefect))
                         {
                             newCols.Where((r) => (r.Name == "PX_Length")).FirstOrDefault().Value = 50;
                             newCols.Where((r) => (r.Name == "PX_Column_ID")).FirstOrDefault().Value = "COL_ID_CD";

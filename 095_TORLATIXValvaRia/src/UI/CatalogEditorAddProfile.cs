@@ -1,5 +1,6 @@
 using TORLATIX.Core;
 using TORLATIX.Core.UI;
+using MessageDialogs = TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.CONTENT_EDITORS;
 using TORLATIX.ValvaRia.Data.EF;
@@ -224,7 +225,7 @@ namespace TORLATIX.ValvaRia.UI
 								// The list class is deleted directly although it still points at
 								// the profile, so validation is bypassed for it.
 								list.BypassValidation = true; // catpro_list has a Profile_FK relation
-								catdb.Delete(list, DatabaseCommitEntityFlags.Subobjects);
+								catdb.Delete(list);
 							}
 
 							// Each of the three stages commits on its own. A failure here is
@@ -242,7 +243,7 @@ namespace TORLATIX.ValvaRia.UI
 							{
 								var col = catdb.Cast(catpro_col);
 								col.BypassValidation = true; // catpro_col has a Profile_FK relation
-								catdb.Delete(col, DatabaseCommitEntityFlags.Subobjects);
+								catdb.Delete(col);
 							}
 
 							catdb.Commit();
@@ -257,7 +258,7 @@ namespace TORLATIX.ValvaRia.UI
 							// this one.
 							var catpro = catdb.FindCatProByPK(classPRO.PRO_PK);
 							catpro.BypassValidation = true; // catpro has a Profile_FK relation
-							catdb.Delete(catpro, DatabaseCommitEntityFlags.Subobjects);
+							catdb.Delete(catpro);
 
 							catdb.Commit();
 							if (!catdb.CurrentState.Executed)

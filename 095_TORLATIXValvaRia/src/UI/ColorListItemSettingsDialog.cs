@@ -184,7 +184,7 @@ namespace TORLATIX.ValvaRia.UI
             Guid typeGuid = CoreLib.IntToGuid((int)objectType);
             USRLIST valueListItem = usrList.FirstOrDefault(item =>
                 item.LIST_Caption == sectionColor.Key && (item.LIST_Variant_REF == typeGuid ||
-                item.LIST_Variant_REF == null && objectType == MainObjectType.Inspection));
+                item.LIST_Variant_REF == null && objectType == MainObjectType.Section));
 
             // An unparsable saved type falls back to variant 1.
             if (!int.TryParse(sectionColor.Type, out int intVariant))
@@ -377,8 +377,8 @@ namespace TORLATIX.ValvaRia.UI
             foreach (string s in datasource)
             {
                 TemplateColumn templateColumn = GetTemplateColumn(s);
-                FillListItemGrid(templateColumn, MainObjectType.Inspection);
-                FillListItemGrid(templateColumn, MainObjectType.Watercourse);
+                FillListItemGrid(templateColumn, MainObjectType.Section);
+                FillListItemGrid(templateColumn, MainObjectType.Lateral);
             }
         }
 
