@@ -51,5 +51,12 @@ namespace TORLATIX.ValvaRia.Standards
         OffsetLateralLine = 0x00080000,
 
         OffsetMainLine = 0x00100000,
+
+        /// <summary>The codes the import's observation order puts first at distance 0 (a main junction) and last at their distance (a single object, a junction's connection); free bits, no catalog here sets them.</summary>
+        JunctionMain = 0x00200000,
+
+        SingleObject = 0x00400000,
+
+        JunctionConnection = 0x00800000,
     }
 }

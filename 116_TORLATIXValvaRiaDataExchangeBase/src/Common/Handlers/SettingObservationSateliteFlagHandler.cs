@@ -61,12 +61,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.Handlers
                 // once matched so two observations never share it.
                 var mainSec = lstLatParentSec.Where(t => t.OBJ_Section_REF == mainSection).OrderBy(t => t.OBJ_Distance).ToList();
 
-                // Only observations not yet linked and flagged as one of the three lateral code
-                // types take part, processed in distance order.
+                // Only observations not yet linked and flagged as a lateral's code (an intruding
+                // pipe or a connection, as the lateral creation finds them) take part, processed
+                // in distance order.
                 var lstTmpObsWithoutLat = mainSectionInspections.Where(t => t.itemSec.OBJ_PK == mainSection &&
                     t.itemObs.OBS_LateralSection_REF == null &&
                     t.itemObs.OBS_CodeTypeFlags != null &&
-                    (((CodeTypeFlag)t.itemObs.OBS_CodeTypeFlags.Value).HasFlag(CodeTypeFlag.LateralInsp) || ((CodeTypeFlag)t.itemObs.OBS_CodeTypeFlags.Value).HasFlag(CodeTypeFlag.LateralReconnectedInsp) || ((CodeTypeFlag)t.itemObs.OBS_CodeTypeFlags.Value).HasFlag(CodeTypeFlag.LateralMainReconnectedInsp))).OrderBy(t => t.itemObs.OBS_Distance).ToList();
+                    (((CodeTypeFlag)t.itemObs.OBS_CodeTypeFlags.Value).HasFlag(CodeTypeFlag.IntrudingPipeType) || ((CodeTypeFlag)t.itemObs.OBS_CodeTypeFlags.Value).HasFlag(CodeTypeFlag.ConnectionType))).OrderBy(t => t.itemObs.OBS_Distance).ToList();
 
                 foreach (var tmpObjWithoutCodet in lstTmpObsWithoutLat)
                 {
