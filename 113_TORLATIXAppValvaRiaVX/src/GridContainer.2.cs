@@ -338,7 +338,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 && new RehabLogicQueriesProvider().CheckExistenceOfCatalogPk(workOrderPlanningPanelPk.Value, WCProject.CurrentProject.ActiveTabSewerType);
             // The feature must come back as exactly licValid. Any other licence result counts as
             // no subscription.
-            bool studyHasRelevantSubscription = ValvaRiaCommon.Application.Environment.CurrentLicense.CheckFeature(KnownUsageFeature.EXCL_Function_Katalogabfrage).Value == LicResult.licValid;
+            bool studyHasRelevantSubscription = ValvaRiaCommon.Application.Environment.CurrentLicense.CheckFeature(TORLATIX.Core.LicFeature.DLL_CANALYSIS).Value == LicResult.licValid;
 
             ActivateLogicQueries(hasQueryAsscociation, studyHasRelevantSubscription);
         }
