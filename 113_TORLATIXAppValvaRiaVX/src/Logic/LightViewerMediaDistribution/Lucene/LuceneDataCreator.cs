@@ -96,7 +96,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.LightViewerMediaDistribution.Lucene
             {
                 // Each creator runs in order and passes its result to the next; templates,
                 // sections and nodes rely on the project information written first.
-                new ProjectInformationCreator(m_context)
+                new ProjectInformationCreator(m_context, 0)
                     .Execute(i => new ProjectTemplateCreator(m_context, i))
                     .Execute(i => new SectionDataCreator(m_context, i))
                     .Execute(i => new NodeDataCreator(m_context, i))

@@ -273,7 +273,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.LightViewerMediaDistribution.Lucene.Cre
                     m_printSettings = m_printSettings
                 };
 
-                photoReport = new SatellitePictures("LAT-Pictures.lst", objectAndInspection)
+                photoReport = new SatellitePictures("LAT-Pictures.lst", objectAndInspection, false)
                 {
                     m_printSettings = m_printSettings
                 };
@@ -288,7 +288,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.LightViewerMediaDistribution.Lucene.Cre
                     m_printSettings = m_printSettings
                 };
     
-                photoReport = new SectionPictures("SEC-Pictures.lst", objectAndInspection)
+                photoReport = new SectionPictures("SEC-Pictures.lst", objectAndInspection, false)
                 {
                     m_printSettings = m_printSettings
                 };
