@@ -370,5 +370,12 @@ namespace Infragistics.Win.UltraWinEditors
         public string MaskInput { get; set; }
 
         public string FormatString { get => _picker.CustomFormat; set { _picker.CustomFormat = value; _picker.Format = DateTimePickerFormat.Custom; } }
+
+        /// <summary>Whether the calendar drop-down button shows; without it the value is changed with spin buttons.</summary>
+        public ButtonDisplayStyle DropDownButtonDisplayStyle
+        {
+            get => _picker.ShowUpDown ? ButtonDisplayStyle.Never : ButtonDisplayStyle.Always;
+            set => _picker.ShowUpDown = value == ButtonDisplayStyle.Never;
+        }
     }
 }

@@ -2,6 +2,9 @@
 // controls of the other stand-in assemblies take.
 namespace Infragistics.Win
 {
+    /// <summary>When an editor shows its button (the grid's columns have their own ButtonDisplayStyle in UltraWinGrid).</summary>
+    public enum ButtonDisplayStyle { Always, Never }
+
     public enum DefaultableBoolean { Default, True, False }
 
     public enum HAlign { Default, Left, Center, Right }

@@ -382,7 +382,7 @@ namespace TORLATIX.Core.UI.Infrastructure
                             // it, and the value comes only from the edit button.
                             column.CellActivation = Activation.Disabled;
                             column.Style = ColumnStyle.EditButton;
-                            column.ButtonDisplayStyle = ButtonDisplayStyle.Always;
+                            column.ButtonDisplayStyle = Infragistics.Win.UltraWinGrid.ButtonDisplayStyle.Always;
                         }
                         break;
 
