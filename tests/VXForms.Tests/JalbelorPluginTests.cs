@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using TORLATIX.ValvaRia.Plugin;
 using Xunit;
 using static TORLATIX.ValvaRia.Plugin.PluginModelNewProjectWizard;
@@ -6,18 +8,27 @@ namespace VXForms.Tests
 {
     public class JalbelorPluginTests
     {
-        // The new project wizard's model as the plug-in host hands it over at project initialisation.
-        private static PluginModelNewProjectWizard RunOnNewProject()
+        // The plug-in is found as VX finds it: its dll in a Plugins folder the host scans (MainForm.5).
+        static JalbelorPluginTests()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "VXPlugins" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.Copy(typeof(PluginJalbelor.PluginJalbelor).Assembly.Location, Path.Combine(folder, "PluginJalbelor.dll"));
+            PluginRunner.LoadPlugins(folder, folder);
+        }
+
+        // The new project wizard's model as the host hands it to the plug-ins on a hook.
+        private static PluginModelNewProjectWizard RunOn(PluginExecutionType hook)
         {
             var model = new PluginModelNewProjectWizard();
-            new PluginJalbelor.PluginJalbelor().Run(new PluginContext(model, PluginExecutionType.NewProjectInitialization));
+            PluginRunner.RunPlugins(new PluginContext(model, hook));
             return model;
         }
 
         [Fact]
         public void A_jalbelor_template_gets_the_long_project_name_rules()
         {
-            var model = RunOnNewProject();
+            var model = RunOn(PluginExecutionType.NewProjectInitialization);
             var data = new NewProjectData { CurrentTemplateKey = "jalbelor_2", CurrentProjectName = "P1" };
 
             Assert.Equal("Feld1_Jalbelor_Projektname", model.GenerateNewProjectName(data));
@@ -30,7 +41,7 @@ namespace VXForms.Tests
         [Fact]
         public void Another_template_keeps_the_wizards_defaults()
         {
-            var model = RunOnNewProject();
+            var model = RunOn(PluginExecutionType.NewProjectInitialization);
             var data = new NewProjectData { CurrentTemplateKey = "DWA_M150", CurrentProjectName = "P1" };
 
             Assert.Equal("P1", model.GenerateNewProjectName(data));
@@ -39,11 +50,9 @@ namespace VXForms.Tests
         }
 
         [Fact]
-        public void The_plugin_does_not_run_on_other_hooks()
+        public void Other_hooks_leave_the_wizard_alone()
         {
-            var model = new PluginModelNewProjectWizard();
-            new PluginJalbelor.PluginJalbelor().Run(new PluginContext(model, PluginExecutionType.OnProjectOpen));
-            Assert.Null(model.GenerateNewProjectNameFunc);
+            Assert.Null(RunOn(PluginExecutionType.OnProjectOpen).GenerateNewProjectNameFunc);
         }
     }
 }
