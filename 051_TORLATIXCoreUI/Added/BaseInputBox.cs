@@ -4,7 +4,8 @@ using System.Windows.Forms;
 namespace TORLATIX.Core.UI
 {
     /// <summary>
-    /// Asks one line of text: the prompt above a text box, an optional hint below it, OK and Cancel; Input is the text entered.
+    /// Asks one line of text: the prompt above a text box, an optional hint below it, OK and Cancel, and a special
+    /// button (hidden unless a caller shows it) at the left; Input is the text entered.
     /// </summary>
     public class BaseInputBox : Form
     {
@@ -17,12 +18,17 @@ namespace TORLATIX.Core.UI
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 40, FlowDirection = FlowDirection.RightToLeft, Padding = new Padding(4) };
             var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
             var ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
+            buttonSpecial = new Button { Name = "buttonSpecial", AutoSize = true, Visible = false, Dock = DockStyle.Left };
             buttons.Controls.Add(cancel);
             buttons.Controls.Add(ok);
+            var bar = new Panel { Dock = DockStyle.Bottom, Height = 40, Padding = new Padding(4) };
+            bar.Controls.Add(buttons);
+            bar.Controls.Add(buttonSpecial);
+            buttons.Dock = DockStyle.Fill;
             Controls.Add(_tip);
             Controls.Add(_input);
             Controls.Add(_prompt);
-            Controls.Add(buttons);
+            Controls.Add(bar);
             AcceptButton = ok;
             CancelButton = cancel;
             FormBorderStyle = FormBorderStyle.FixedDialog;
@@ -30,6 +36,12 @@ namespace TORLATIX.Core.UI
             StartPosition = FormStartPosition.CenterParent;
             ClientSize = new Size(380, 140);
         }
+
+        /// <summary>A button of the caller's at the left of the button bar (hidden until the caller shows it).</summary>
+        public readonly Button buttonSpecial;
+
+        /// <summary>The special button's caption.</summary>
+        public string ButtonSpecialText { get => buttonSpecial.Text; set => buttonSpecial.Text = value; }
 
         /// <summary>The text entered.</summary>
         public string Input => _input.Text;

@@ -39,7 +39,13 @@ namespace TORLATIX.Core.UI
             set { Text = value; }
         }
 
-        private int _addedFunctionButtonsRight = 8;
+        /// <summary>
+        /// The buttons of the button bar in their order: those anchored left stand from the left edge, those anchored
+        /// right from the right edge, each group in this order; inserting a button puts it at that place in the bar.
+        /// </summary>
+        protected System.Collections.ObjectModel.Collection<Control> AllDialogButtons => _allDialogButtons;
+        private DialogButtonList _allDialogButtons;
+        private int _gripPadding;
         private bool _movingEnabled;
         private Point _moveStart;
 
@@ -92,14 +98,82 @@ namespace TORLATIX.Core.UI
         {
             if (button == null)
                 return;
-            int left = _addedFunctionButtonsRight;
-            _addedFunctionButtonsRight = left + button.Width + 6;
-            button.Parent?.Controls.Remove(button);
+            _allDialogButtons.Remove(button);
             button.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            button.Location = new Point(left, Math.Max(0, panelBottom.ClientSize.Height - button.Height - 4));
-            panelBottom.Controls.Add(button);
-            button.BringToFront();
+            int index = 0;
+            while (index < _allDialogButtons.Count && (_allDialogButtons[index].Anchor & AnchorStyles.Left) != 0)
+                index++;
+            _allDialogButtons.Insert(index, button);
         }
+
+        /// <summary>
+        /// For a sizable dialog: the content's error icons are drawn inside their controls' right edge, so that
+        /// controls stretched to the dialog's border keep them visible, and the button bar leaves room for the size grip.
+        /// </summary>
+        protected void SetIconPaddingForSizableDialog()
+        {
+            if (FormBorderStyle != FormBorderStyle.Sizable && FormBorderStyle != FormBorderStyle.SizableToolWindow)
+                return;
+            foreach (Control control in panelContent.Controls)
+                errorProvider.SetIconPadding(control, -errorProvider.Icon.Width - 2);
+            _gripPadding = SystemInformation.VerticalScrollBarWidth;
+            LayoutButtons();
+        }
+
+        /// <summary>Places the visible buttons of the bar in the order of AllDialogButtons.</summary>
+        private void LayoutButtons()
+        {
+            int left = 8, right = panelBottom.ClientSize.Width - 8 - _gripPadding;
+            foreach (var button in _allDialogButtons)
+            {
+                if (!button.Visible && button.Parent == panelBottom && panelBottom.Visible)
+                    continue;
+                int top = Math.Max(0, panelBottom.ClientSize.Height - button.Height - 4);
+                if ((button.Anchor & AnchorStyles.Right) != 0 && (button.Anchor & AnchorStyles.Left) == 0)
+                    continue;
+                button.Location = new Point(left, top);
+                left += button.Width + 6;
+            }
+            for (int i = _allDialogButtons.Count - 1; i >= 0; i--)
+            {
+                var button = _allDialogButtons[i];
+                if ((!button.Visible && panelBottom.Visible) || (button.Anchor & AnchorStyles.Right) == 0 || (button.Anchor & AnchorStyles.Left) != 0)
+                    continue;
+                right -= button.Width;
+                button.Location = new Point(right, Math.Max(0, panelBottom.ClientSize.Height - button.Height - 4));
+                right -= 6;
+            }
+        }
+
+        /// <summary>The bar's buttons; adding one puts it into the bar, and the bar is laid out anew.</summary>
+        private class DialogButtonList : System.Collections.ObjectModel.Collection<Control>
+        {
+            private readonly DialogBase _dialog;
+
+            public DialogButtonList(DialogBase dialog) { _dialog = dialog; }
+
+            protected override void InsertItem(int index, Control item)
+            {
+                base.InsertItem(index, item);
+                if (item.Parent != _dialog.panelBottom)
+                {
+                    item.Parent?.Controls.Remove(item);
+                    _dialog.panelBottom.Controls.Add(item);
+                }
+                item.VisibleChanged -= _dialog.OnButtonVisibleChanged;
+                item.VisibleChanged += _dialog.OnButtonVisibleChanged;
+                _dialog.LayoutButtons();
+            }
+
+            protected override void RemoveItem(int index)
+            {
+                this[index].VisibleChanged -= _dialog.OnButtonVisibleChanged;
+                base.RemoveItem(index);
+                _dialog.LayoutButtons();
+            }
+        }
+
+        private void OnButtonVisibleChanged(object sender, EventArgs e) => LayoutButtons();
 
         /// <summary>
         /// Hides (true) or shows (false) the Delete, Help, Open file and Save buttons, leaving OK and Cancel.
@@ -123,7 +197,11 @@ namespace TORLATIX.Core.UI
             cmdOpenFile = NewButton("cmdOpenFile", ButtonBase.FunctionType.OpenButton, AnchorStyles.Bottom | AnchorStyles.Left);
             cmdSave = NewButton("cmdSave", ButtonBase.FunctionType.SaveButton, AnchorStyles.Bottom | AnchorStyles.Left);
             lblDsc = new Label { Name = "lblDsc", AutoSize = false, Visible = false, TextAlign = ContentAlignment.MiddleLeft, Anchor = AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Bottom, Location = new Point(8, 4), Size = new Size(240, 42) };
-            panelBottom.Controls.AddRange(new Control[] { cmdOpenFile, cmdSave, cmdDelete, cmdHelp, cmdOk, cmdCancel, lblDsc });
+            panelBottom.Controls.Add(lblDsc);
+            _allDialogButtons = new DialogButtonList(this);
+            foreach (var button in new Control[] { cmdOpenFile, cmdSave, cmdDelete, cmdHelp, cmdOk, cmdCancel })
+                _allDialogButtons.Add(button);
+            panelBottom.Layout += (s, e) => LayoutButtons();
             SuspendLayout();
             ClientSize = new Size(400, 300);
             Controls.Add(panelContent);
