@@ -68,7 +68,7 @@ namespace TORLATIX.Net.Enums
     {
         InvalidExpired, Invalid, Valid, Viewer,
         /// <summary>Other versions' names of the valid and the missing licence, as VX's windows compare with them.</summary>
-        Full = Valid, Ok = Valid, STANDARD = Valid, Unlicensed = Invalid,
+        Full = Valid, Ok = Valid, STANDARD = Valid, Commercial = Valid, Unlicensed = Invalid,
         /// <summary>
         /// Licence kinds VX's windows name and this licence client does not have (trial, demo, frame, network, online,
         /// web API and dongle licences): this build's own numbers, which the client never sets as its key mode.
@@ -253,7 +253,12 @@ namespace TORLATIX.Net.Enums
         LocationConfiguration = 9841,
         BauwerkeAutomk = 9842,
         /// <summary>Own number of the mobile app slot, which sets up the work orders when a project opens.</summary>
-        ValvaRia_MobileApp = 9848
+        ValvaRia_MobileApp = 9848,
+        /// <summary>Own numbers of the settings dialog's lateral option slot and the recorder's video file, live video and camera licences.</summary>
+        PriceEstimator_I_I_I_Concurrent = 9849,
+        VideoFile = 9850,
+        LiveVideo = 9851,
+        VideoCamera = 9852
     }
 
     #endregion
