@@ -368,18 +368,20 @@ namespace TORLATIX.Core
             Logging.SetPrivateLogSetting(idString, key, value);
         }
 
-        /// <summary>Connects to the debug monitor (DebugMonitorNET) and opens the given log file there, when one is given.</summary>
-        public static void StartDebugMonitor(string logFileName)
+        /// <summary>Connects to the debug monitor (DebugMonitorNET) and opens the given log file there, when one is given; true when logging runs.</summary>
+        public static bool StartDebugMonitor(string logFileName = null)
         {
             IsLogging = true;
             if (!string.IsNullOrEmpty(logFileName))
                 Logging.OpenLogFile(logFileName);
+            return IsLogging;
         }
 
-        public static void CloseDebugMonitor()
+        /// <summary>Stops logging to the debug monitor and closes it; true when the monitor closed.</summary>
+        public static bool CloseDebugMonitor()
         {
             IsLogging = false;
-            Logging.m_myOutputInstanceOrNew.CloseDebugMonitor();
+            return Logging.m_myOutputInstanceOrNew.CloseDebugMonitor();
         }
 
         private static bool Count(enmMsgTypes msgType)
