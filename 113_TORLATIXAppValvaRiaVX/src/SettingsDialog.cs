@@ -426,7 +426,7 @@ namespace TORLATIX.App.ValvaRia.VX
         // The overlay group is enabled only when the current user holds the overlaySettings
         // permission. Disabling the group box disables every child control in it, so the overlay
         // grids and buttons cannot be edited without that permission.
-        group0302.Enabled = TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser.HasRequiredPermission(TORLATIX.ValvaRia.Business.Permissions.PermissionType.overlaySettings);
+        group0302.Enabled = TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.CurrentUser.HasRequiredPermission(TORLATIX.ValvaRia.Business.Permissions.PermissionType.CanConfigureOsd);
 
         InitializeLanguage();
         InitializeEventHandlers();
