@@ -82,6 +82,13 @@ namespace TORLATIX.Core.UI
         public Image Logo { get { return _logo.Image; } set { _logo.Image = value; } }
     }
 
+    /// <summary>Whether the dialogs play their notice sounds (the [Program] PlaySound setting; any value but No plays).</summary>
+    public enum PlaySound
+    {
+        No = 0,
+        Yes = 1
+    }
+
     /// <summary>
     /// Button strip of a BaseDialog: two free buttons (S1, S2) at the left, Help, OK and Cancel at the right.
     /// </summary>
@@ -129,12 +136,16 @@ namespace TORLATIX.Core.UI
         protected BaseConfig m_config;
         /// <summary>Shows the derived dialogs' input errors beside their fields.</summary>
         protected ErrorProvider errorProvider;
-        /// <summary>The program's sound setting ([Program] PlaySound): not 0 plays the dialogs' notices.</summary>
-        protected int m_playSound;
+        /// <summary>The program's sound setting ([Program] PlaySound): not No plays the dialogs' notices.</summary>
+        protected PlaySound m_playSound;
+        /// <summary>The folder, file and colour choosers the derived dialogs open.</summary>
+        protected FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
+        protected OpenFileDialog openFileDialog = new OpenFileDialog();
+        protected ColorDialog colorDialog = new ColorDialog();
 
         public BaseDialog()
         {
-            m_playSound = BaseConfig.Instance?.GetFirstInt(BaseConfig.SEC_PROGRAM, "PlaySound", 0) ?? 0;
+            m_playSound = (PlaySound)(BaseConfig.Instance?.GetFirstInt(BaseConfig.SEC_PROGRAM, "PlaySound", 0) ?? 0);
             errorProvider = new ErrorProvider { ContainerControl = this };
             topPanel = new TopPanel { Name = "topPanel", Dock = DockStyle.Top, Height = 80 };
             midPanel = new Panel { Name = "midPanel", Dock = DockStyle.Fill };
@@ -219,7 +230,12 @@ namespace TORLATIX.Core.UI
         protected override void Dispose(bool disposing)
         {
             if (disposing)
+            {
                 timer.Dispose();
+                folderBrowserDialog.Dispose();
+                openFileDialog.Dispose();
+                colorDialog.Dispose();
+            }
             base.Dispose(disposing);
         }
     }
