@@ -117,6 +117,21 @@ namespace TORLATIX.Data
             get { return DatabaseType == DatabaseType.SQLite || DatabaseType == DatabaseType.SqlCe || DatabaseType == DatabaseType.MSACCESS; }
         }
 
+        /// <summary>A server database whose server runs on this machine ('.', '(local)', 'localhost', 127.0.0.1 or the machine's name, with or without an instance): its data folder is a local folder too.</summary>
+        public bool IsLocalServer
+        {
+            get
+            {
+                if (IsFileDatabase || string.IsNullOrWhiteSpace(ServerOrPath)) return false;
+                string host = ServerOrPath.Trim().Split('\\', ',')[0].Trim();
+                if (host.StartsWith("tcp:", StringComparison.OrdinalIgnoreCase)) host = host.Substring(4);
+                return host == "." || host == "127.0.0.1"
+                    || string.Equals(host, "(local)", StringComparison.OrdinalIgnoreCase)
+                    || string.Equals(host, "localhost", StringComparison.OrdinalIgnoreCase)
+                    || string.Equals(host, Environment.MachineName, StringComparison.OrdinalIgnoreCase);
+            }
+        }
+
         /// <summary>Folder and file name of a file database, or null for a server database.</summary>
         public string FullName
         {

@@ -58,5 +58,12 @@ namespace TORLATIX.ValvaRia.Standards
         SingleObject = 0x00400000,
 
         JunctionConnection = 0x00800000,
+
+        /// <summary>The codes the inspection report draws a crack, deformation or joint symbol for; free bits, no catalog here sets them.</summary>
+        DEF_CRACK = 0x01000000,
+
+        DEF_DEFORMATION = 0x02000000,
+
+        OBS_JOINT = 0x04000000,
     }
 }

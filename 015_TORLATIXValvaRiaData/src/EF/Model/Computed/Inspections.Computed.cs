@@ -1,3 +1,5 @@
+using System.Linq;
+
 namespace TORLATIX.ValvaRia.Data.EF
 {
     // Virtual columns (V_, not stored) of the section and node inspections and observations: the
@@ -41,6 +43,15 @@ namespace TORLATIX.ValvaRia.Data.EF
     public partial class SECINSP { public bool V_INS_AI { get; set; } }
     /// <summary>A combined inspection whose not inspected length is unknown (descriptor column V_INS_UnknownLength): set when two inspections are combined, drawn by the graph and the report; not stored.</summary>
     public partial class SECINSP { public bool V_INS_UnknownLength { get; set; } }
+    /// <summary>The distance of the inspection's first observation (along the pipe) with an abandon code (CodeTypeFlag.AbandonedType, bit 1), deleted ones aside; null without one. Read from the observations (loaded on first use).</summary>
+    public partial class SECINSP
+    {
+        public decimal? V_INS_Distance1stAbandonedCode => SECOBS
+            .Where(o => o.OBS_Deleted == null && ((o.OBS_CodeTypeFlags ?? 0) & 1L) == 1L)
+            .OrderBy(o => o.OBS_Distance)
+            .Select(o => o.OBS_Distance)
+            .FirstOrDefault();
+    }
 
     public partial class SECOBS
     {
@@ -81,6 +92,18 @@ namespace TORLATIX.ValvaRia.Data.EF
         public decimal? V_OBJ_Shape_WKT_SMP_X => ShapePoint.NodeVertex(OBJ_Shape_WKT, 1, 0);
         public decimal? V_OBJ_Shape_WKT_SMP_Y => ShapePoint.NodeVertex(OBJ_Shape_WKT, 1, 1);
         public decimal? V_OBJ_Shape_WKT_SMP_Z => ShapePoint.NodeVertex(OBJ_Shape_WKT, 1, 2);
+
+        // The cover and the chamber point themselves (null without X and Y; a missing Z is 0).
+        public TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension.Point3D? V_OBJ_Shape_WKT_Cover => NodePoint(0);
+        public TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension.Point3D? V_OBJ_Shape_WKT_Chamber => NodePoint(1);
+
+        private TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension.Point3D? NodePoint(int point)
+        {
+            decimal? x = ShapePoint.NodeVertex(OBJ_Shape_WKT, point, 0), y = ShapePoint.NodeVertex(OBJ_Shape_WKT, point, 1);
+            if (x == null || y == null)
+                return null;
+            return new TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension.Point3D((double)x, (double)y, (double)(ShapePoint.NodeVertex(OBJ_Shape_WKT, point, 2) ?? 0));
+        }
     }
 
     // The pipe's level at its from and to node: the Z of the first and the last point of the section's line.
