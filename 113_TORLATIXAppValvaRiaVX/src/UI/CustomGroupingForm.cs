@@ -198,7 +198,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI
             boundColumnColumn.Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
             
             deleteColumn.CellButtonAppearance.Image = global::ValvaRia.SharedResources.Resources.ButtonIcon16x16("Delete");
-            deleteColumn.ButtonDisplayStyle = ButtonDisplayStyle.Always;
+            deleteColumn.ButtonDisplayStyle = Infragistics.Win.UltraWinGrid.ButtonDisplayStyle.Always;
             deleteColumn.Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Button;
             deleteColumn.Width = 20;
             deleteColumn.MaxWidth = 20;

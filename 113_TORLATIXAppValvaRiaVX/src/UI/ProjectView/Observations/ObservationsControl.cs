@@ -818,7 +818,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Observations
             column.AllowRowFiltering = DefaultableBoolean.False;
             column.Width = 40;
             column.Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Button;
-            column.ButtonDisplayStyle = ButtonDisplayStyle.Always;
+            column.ButtonDisplayStyle = Infragistics.Win.UltraWinGrid.ButtonDisplayStyle.Always;
             column.CellButtonAppearance.BackColor = Color.LightGray;
             column.CellButtonAppearance.Image = Resources.ButtonIcon16x16("ISTCutting");
             column.CellButtonAppearance.ImageHAlign = HAlign.Center;
