@@ -372,10 +372,13 @@ namespace Infragistics.Win.UltraWinEditors
         public string FormatString { get => _picker.CustomFormat; set { _picker.CustomFormat = value; _picker.Format = DateTimePickerFormat.Custom; } }
 
         /// <summary>Whether the calendar drop-down button shows; without it the value is changed with spin buttons.</summary>
-        public ButtonDisplayStyle DropDownButtonDisplayStyle
-        {
-            get => _picker.ShowUpDown ? ButtonDisplayStyle.Never : ButtonDisplayStyle.Always;
-            set => _picker.ShowUpDown = value == ButtonDisplayStyle.Never;
-        }
+        public ButtonDisplayStyle DropDownButtonDisplayStyle { get => _dropDownButton; set { _dropDownButton = value; ShowButtons(); } }
+        private ButtonDisplayStyle _dropDownButton = ButtonDisplayStyle.Always;
+
+        /// <summary>Whether spin buttons show (they replace the calendar button: the picker has one or the other).</summary>
+        public ButtonDisplayStyle SpinButtonDisplayStyle { get => _spinButton; set { _spinButton = value; ShowButtons(); } }
+        private ButtonDisplayStyle _spinButton = ButtonDisplayStyle.Never;
+
+        private void ShowButtons() => _picker.ShowUpDown = _spinButton == ButtonDisplayStyle.Always || _dropDownButton == ButtonDisplayStyle.Never;
     }
 }
