@@ -235,16 +235,8 @@ namespace TORLATIX.App.ValvaRia.VX
                         gisDataProvider
                     );
 
-                    if (global::ValvaRia.Core.Models.Unit.TVVisImperial == WCProject.CurrentProject.CurrentTemplateSection.Unit())
-                    {
-                        // 3D-Code expects the inspection unit to be one of SI-Units. If imperial, notify Measurement3D that a unit change is necessary.
-                        // This function must be called before Reinitialize, since reinitialize is called on UI-Control startup
-                        global::ValvaRia.Measurement3D.ViewModel.MeasurementWizardViewModel.SetForceUnitChange(
-                            TORLATIX.Core.Physics.Unit.Meter);
-                    }
-
-                    // Must run after SetForceUnitChange above, since the imperial case has to be
-                    // flagged before the wizard view model is reinitialized.
+                    // The wizard works in the template's unit: the TemplateProvider it gets converts
+                    // between the columns' and the template's units.
                     global::ValvaRia.Measurement3D.ViewModel.MeasurementWizardViewModel.Reinitialize
                     (
                         global::ValvaRia.Measurement3D.VX.Measurement3DDatabaseHandler.Instance,
