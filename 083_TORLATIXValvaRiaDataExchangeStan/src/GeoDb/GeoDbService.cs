@@ -5,11 +5,8 @@ using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.Database.Model;
 using Esri.FileGDB;
 using System.Xml.Linq;
-using TORLATIX.Base.Enums;
-using ValvaRia.Core.Models.Association;
 using System.Linq;
 using TORLATIX.Data;
-using TORLATIX.ValvaRia.Database.Model.Customisation;
 using System.IO;
 using static TORLATIX.ValvaRia.DataExchange.Base.Infrastructure.DataExchangeCommon;
 

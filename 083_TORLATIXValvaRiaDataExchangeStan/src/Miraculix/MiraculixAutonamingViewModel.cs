@@ -1,4 +1,4 @@
-using TORLATIX.Core.AutoNaming;
+using static TORLATIX.Core.AutoNaming;
 using System.ComponentModel;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.Miraculix

@@ -13,7 +13,6 @@ using TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.EntitiesV2;
 using TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
-using TORLATIX.ValvaRia.DataExchange.Standards.Common.Services;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Export
 {

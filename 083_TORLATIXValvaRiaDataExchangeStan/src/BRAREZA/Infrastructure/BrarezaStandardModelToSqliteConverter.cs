@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
-using TORLATIX.ValvaRia.DataExchange.Models;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Infrastructure.Providers.Sqlite;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Infrastructure

@@ -1,10 +1,8 @@
 using TORLATIX.Data;
-using TORLATIX.Data.Sql;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.DataExchange.Base.Common.Entities;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.Standards;
-using TORLATIX.ValvaRia.Standards.Models;
 using TORLATIX.ValvaRia.Template;
 using TORLATIX.ValvaRia.Template.Conversion;
 using System;

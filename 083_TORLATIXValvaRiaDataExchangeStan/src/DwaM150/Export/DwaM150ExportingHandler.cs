@@ -7,7 +7,6 @@ using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon;
 using System.IO;
 using System.Xml;
 using System.Xml.Linq;
-using TORLATIX.ValvaRia.DataExchange.Base.Enums;
 using TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Entities;
 using System.Xml.Serialization;
 using System.Collections.Generic;

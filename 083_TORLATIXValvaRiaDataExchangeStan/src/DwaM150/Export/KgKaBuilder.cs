@@ -3,7 +3,6 @@ using System.Linq;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Entities;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Standards.Repositories;
 
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export

@@ -1,7 +1,6 @@
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Entities;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Standards.Repositories;
 using System;
 using System.Collections.Generic;
 using System.Linq;

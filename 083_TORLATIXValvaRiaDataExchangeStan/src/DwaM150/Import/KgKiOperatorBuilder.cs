@@ -1,4 +1,3 @@
-using TORLATIX.ValvaRia.Business.Logic.ReferenceLogic;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Entities;

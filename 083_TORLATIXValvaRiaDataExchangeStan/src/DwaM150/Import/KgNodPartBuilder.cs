@@ -1,6 +1,5 @@
 using TORLATIX.Data;
 using static TORLATIX.Data.ShapeWKTHelper;
-using TORLATIX.ValvaRia.Business.Logic.ReferenceLogic;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Entities;

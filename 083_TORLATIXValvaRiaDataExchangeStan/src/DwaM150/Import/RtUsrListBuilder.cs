@@ -1,10 +1,8 @@
 using TORLATIX.Core;
-using TORLATIX.ValvaRia.Business.Logic.ReferenceLogic;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Entities;
-using TORLATIX.ValvaRia.Standards.DwaM150;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Text;
-using TORLATIX.ValvaRia.DataExchange.Standards.BLL.DBF;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Entities;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export

@@ -8,7 +8,6 @@ using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Common.Entities;
 using TORLATIX.ValvaRia.DataExchange.Base.Config;
-using TORLATIX.ValvaRia.DataExchange.Base.Importing;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Entities;

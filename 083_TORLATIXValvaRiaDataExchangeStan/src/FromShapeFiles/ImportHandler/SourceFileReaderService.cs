@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using TORLATIX.ValvaRia.DataExchange.Standards.BLL.DBF;
 using TORLATIX.ValvaRia.DataExchange.Tatuk;
 using Microsoft.VisualBasic.FileIO;
 

@@ -3,7 +3,6 @@ using TORLATIX.Core.Autonaming;
 using TORLATIX.Core.LOGIC;
 using TORLATIX.ValvaRia.DataExchange.Base;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
-using TORLATIX.ValvaRia.DataExchange.Base.Export.Entities;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Entities;

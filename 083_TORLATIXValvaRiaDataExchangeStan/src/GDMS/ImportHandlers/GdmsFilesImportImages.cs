@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TORLATIX.ValvaRia.Business.WMD_Manager;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.Extensions;
 using TORLATIX.ValvaRia.Data.Interfaces;

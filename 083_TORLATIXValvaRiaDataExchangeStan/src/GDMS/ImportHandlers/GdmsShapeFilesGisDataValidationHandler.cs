@@ -4,7 +4,6 @@ using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.Entities;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common;
 using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers;
-using ValvaRia.DBF;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.GDMS.ImportHandlers
 {

@@ -1,14 +1,10 @@
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Data.EF.Tools;
 using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Models.Regions;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Entities;
-using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Helpers;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler;
-using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Models;
 using TORLATIX.ValvaRia.DataExchange.Standards.GDMS.Helpers;
 using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers;

@@ -18,11 +18,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Gemini.Gemini2020
         public bool Optional;
         public string Name;
 
-        public Gemini2020ExportOptions(Gemini2020Type type, int lengthIntegral, bool optional = false, string name = null, int lengthDecimal = 0)
+        public Gemini2020ExportOptions(Gemini2020Type type, int lengthIntegral, bool optional = false, string name = null, int numberOfDecimals = 0)
         {
             this.Type = type;
             this.LengthIntegral = lengthIntegral;
-            this.LengthDecimal = lengthDecimal;
+            this.LengthDecimal = numberOfDecimals;
             Optional = optional;
             Name = name;
         }

@@ -1,10 +1,8 @@
-using TORLATIX.ValvaRia.DataExchange.Standards.VSA;
 using TORLATIX.ValvaRia.DataExchange.Standards;
 
 using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.Entities;
 
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Entities;
-using ValvaRia.DBF;
 
 
 

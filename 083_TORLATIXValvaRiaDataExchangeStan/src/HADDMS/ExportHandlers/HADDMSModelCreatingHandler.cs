@@ -8,24 +8,17 @@ using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.ValvaRia.DataExchange.Base.Common.Entities;
-using TORLATIX.ValvaRia.DataExchange.Base.Common.Helpers;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.MediaFilesModel;
-using TORLATIX.ValvaRia.DataExchange.MediaFilesModel.DataProviders.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export;
-using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.Helpers;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Shapes;
 using TORLATIX.ValvaRia.Standards;
 using TORLATIX.ValvaRia.Template;
-using TORLATIX.ValvaRia.Template.Conversion.Conversions;
 using TORLATIX.Core;
 using TORLATIX.Core.Inclination;
-using TORLATIX.ValvaRia.Data.EF.Helpers;
-using TORLATIX.ValvaRia.Business.Infrastructure;
 using TORLATIX.Data;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers

@@ -2,22 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using TORLATIX.ValvaRia.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.QueryConditions;
-using TORLATIX.ValvaRia.Database.QueryExecutables;
-using TORLATIX.ValvaRia.Database.QueryFilters;
-using TORLATIX.ValvaRia.Database.Repositories;
-using TORLATIX.ValvaRia.Database.SqlBuilder;
-using TORLATIX.ValvaRia.Database.SqlBuilder.Clauses;
-using TORLATIX.ValvaRia.Database.SqlBuilder.Components;
-using TORLATIX.ValvaRia.Database.SqlBuilder.Operands;
-using TORLATIX.ValvaRia.Database.SqlBuilder.Tokens;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Mediadocs;
 using TORLATIX.ValvaRia.SDK.GIS;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers

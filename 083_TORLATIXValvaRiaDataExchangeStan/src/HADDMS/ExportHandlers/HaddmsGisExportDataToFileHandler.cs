@@ -1,6 +1,5 @@
 using TORLATIX.ValvaRia.DataExchange.Base;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure.StandardSpecifics;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers

@@ -3,11 +3,8 @@ using TORLATIX.Core.Inclination;
 using TORLATIX.Core.Units;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.Entities;
-using TORLATIX.ValvaRia.DataExchange.Standards.VSA;
-using TORLATIX.ValvaRia.DataExchange.Standards.VSA.Extensions;
 using TORLATIX.ValvaRia.Standards;
 
-using DataValidator.Helpers;
 
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using TORLATIX.ValvaRia.Data.EF;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TORLATIX.DataExchange.Common;
 using TORLATIX.ValvaRia.MQData;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export;

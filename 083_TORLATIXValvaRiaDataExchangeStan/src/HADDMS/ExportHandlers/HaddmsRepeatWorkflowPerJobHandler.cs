@@ -8,7 +8,6 @@ using TORLATIX.Core;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Template.Valvaria;
 using Newtonsoft.Json;
 using System.Linq;
 using System.Runtime.Serialization.Json;

@@ -1,10 +1,7 @@
-using ValvaRia.DBF;
 
 using System.Collections.Generic;
 using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.Entities;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Standards.VSA;
-using TORLATIX.ValvaRia.DataExchange.Standards.VSA.Extensions;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
 {

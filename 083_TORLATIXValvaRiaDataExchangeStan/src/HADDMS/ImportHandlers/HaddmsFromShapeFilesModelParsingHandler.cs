@@ -1,7 +1,6 @@
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler;
-using ValvaRia.Core.Models.Data;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Standards.BLL.DBF;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles;
 using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.Entities;
 

@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Entities;

@@ -1,7 +1,6 @@
 using System;
 using System.Data.Entity.Spatial;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
-using TORLATIX.ValvaRia.Data.Infrastructures;
+using static TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;

@@ -1,6 +1,5 @@
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Data;
-using TORLATIX.ValvaRia.Data.Common;
 using TORLATIX.ValvaRia.Data.Descriptor;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;

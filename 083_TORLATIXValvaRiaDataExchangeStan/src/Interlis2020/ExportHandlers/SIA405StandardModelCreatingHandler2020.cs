@@ -5,8 +5,7 @@ using TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.Entities.InterlisTra
 using TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.Entities.SIA405;
 using TORLATIX.ValvaRia.DataExchange.Standards.InterlisCommon.Infrastructure;
 
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
-using TORLATIX.ValvaRia.Database.CodesAndLabels;
+using static TORLATIX.ValvaRia.Database.TORLATIXCommon;
 
 using TORLATIX.ValvaRia.SDK.GIS;
 

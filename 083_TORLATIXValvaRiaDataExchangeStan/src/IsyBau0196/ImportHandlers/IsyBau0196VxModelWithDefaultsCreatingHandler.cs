@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Common.Entities;
-using TORLATIX.ValvaRia.DataExchange.Base.Common.Exceptions;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
 using TORLATIX.ValvaRia.Template;

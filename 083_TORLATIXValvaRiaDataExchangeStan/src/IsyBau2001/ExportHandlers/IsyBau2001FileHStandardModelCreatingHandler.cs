@@ -1,7 +1,6 @@
 using System.Linq;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export;
-using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export.HandlerModel.SData;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2001.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2001.ExportHandlers.Creators;
 

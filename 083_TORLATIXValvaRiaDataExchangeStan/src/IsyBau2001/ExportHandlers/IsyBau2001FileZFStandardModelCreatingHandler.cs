@@ -1,4 +1,3 @@
-using TORLATIX.ValvaRia.Business.Template;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;

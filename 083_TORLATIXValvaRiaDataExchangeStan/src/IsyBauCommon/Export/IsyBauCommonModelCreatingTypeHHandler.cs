@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Standards.Common.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities.FileH;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export.Creators.Interfaces;

@@ -7,7 +7,6 @@ using System.Xml.Linq;
 using System.Xml.Serialization;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
-using TORLATIX.ValvaRia.DataExchange.Base.File;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities.IdentifikationXml;
 using TORLATIX.ValvaRia.Database.Model;

@@ -1,7 +1,6 @@
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Standards.Common.AbstractFactories;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBau0196.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities.FileH;

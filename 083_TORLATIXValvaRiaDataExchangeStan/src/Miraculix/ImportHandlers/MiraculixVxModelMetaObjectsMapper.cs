@@ -6,7 +6,6 @@ using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Common;
-using TORLATIX.ValvaRia.DataExchange.Common.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Infrastructure;
 

@@ -1,16 +1,11 @@
 using System;
 using System.Linq;
-using TORLATIX.ValvaRia.Data.DataManagement;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Common.Entities;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Common;
-using TORLATIX.ValvaRia.DataExchange.Common.Entities;
-using TORLATIX.ValvaRia.DataExchange.Standards.Common.Entities;
-using TORLATIX.ValvaRia.DataExchange.Standards.Common.EntityMapping.Models;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
-using TORLATIX.ValvaRia.DataExchange.Standards.Common.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Infrastructure;
 using Newtonsoft.Json;

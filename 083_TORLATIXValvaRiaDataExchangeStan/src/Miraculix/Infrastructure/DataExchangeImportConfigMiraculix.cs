@@ -1,5 +1,5 @@
 using System;
-using TORLATIX.Core.AutoNaming;
+using static TORLATIX.Core.AutoNaming;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Mappings.Entities;
 using TORLATIX.ValvaRia.Database.Model;

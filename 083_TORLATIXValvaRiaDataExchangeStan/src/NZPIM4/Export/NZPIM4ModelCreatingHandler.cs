@@ -3,7 +3,6 @@ using System.Globalization;
 using System.IO;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.DataExchange.Base.Common.Entities;
-using TORLATIX.ValvaRia.DataExchange.Base.Extensions;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.NZPIM3.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.NZPIM3.Export;

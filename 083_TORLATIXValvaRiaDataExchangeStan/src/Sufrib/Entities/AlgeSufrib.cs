@@ -1,5 +1,4 @@
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.Datatypes;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.Entities
 {

@@ -1,7 +1,5 @@
 using System;
-using TORLATIX.ValvaRia.DataExchange.Base.FieldHelpers;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.Datatypes;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.Entities
 {

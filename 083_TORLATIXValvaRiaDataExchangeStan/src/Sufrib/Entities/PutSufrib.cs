@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using TORLATIX.ValvaRia.DataExchange.Base.FieldHelpers;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Standards.Common.Helpers;
-using TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.Datatypes;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.Entities
 {

@@ -1,7 +1,5 @@
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
-using TORLATIX.ValvaRia.DataExchange.Base.File;
-using TORLATIX.ValvaRia.DataExchange.Base.ImportExport;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers;

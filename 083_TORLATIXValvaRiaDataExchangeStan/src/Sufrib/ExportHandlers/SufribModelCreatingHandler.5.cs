@@ -5,28 +5,12 @@ using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Base.Models;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
-using TORLATIX.ValvaRia.DataExchange.Standards.Common.Helpers;
-using TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.Datatypes;
 using TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.Models;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.ComplexModel;
-using TORLATIX.ValvaRia.DataClient;
-using ValvaRia.Core.Models.Complex;
 using SufribDataType = TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.Datatypes.SufribDataType;
-using TORLATIX.ValvaRia.Data.Entities.Carriers;
-using TORLATIX.ValvaRia.Data.EF.ViewContexts;
-using TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.Helpers;
-using TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.Validation;
 using System.Data.SqlTypes;
-using TORLATIX.ValvaRia.Database.Carriers;
-using TORLATIX.ValvaRia.DataExchange.Standards.Common.Helpers.ModelMappers;
-using TORLATIX.ValvaRia.DataExchange.Standards.Common.Datatypes;
-using TORLATIX.ValvaRia.DataExchange.Standards.Common.Interfaces;
-using TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.Conversion;
 using TORLATIX.ValvaRia.Database.Models;
-using TORLATIX.ValvaRia.Template.Configurator.Models;
-using TORLATIX.ValvaRia.Template.Configurator.Services;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers
 {

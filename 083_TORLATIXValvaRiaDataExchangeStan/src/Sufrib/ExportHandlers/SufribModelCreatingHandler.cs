@@ -2,7 +2,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers
 {
 	using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 	using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
-	using TORLATIX.ValvaRia.DataExchange.Standards.GDE.Models;
 	using Entities;
 	using System;
 	using System.Collections.Generic;

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Data;
-using TORLATIX.ValvaRia.Data.DB;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;

@@ -5,12 +5,8 @@ using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Common.BRAREZA;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Entities;
-using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Entities.Data;
-using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Entities.Extensions;
-using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Models;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Entities;
-using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Infrastructure.Import;
 using System;
 using System.Linq;
 

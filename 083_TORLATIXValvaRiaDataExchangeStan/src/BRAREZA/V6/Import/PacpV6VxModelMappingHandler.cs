@@ -6,8 +6,6 @@ using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Common.BRAREZA;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Common;
-using TORLATIX.ValvaRia.DataExchange.Common.Model;
-using TORLATIX.ValvaRia.DataExchange.Common.Snippets;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Infrastructure;

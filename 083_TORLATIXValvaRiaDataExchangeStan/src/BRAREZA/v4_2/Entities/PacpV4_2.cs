@@ -1,5 +1,4 @@
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Entities;
-using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Entities.Interfaces;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Infrastructure;
 using System.Collections.Generic;
 

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.DataExchange.Base.Common.Entities;
-using TORLATIX.ValvaRia.DataExchange.Base.Health;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Creators;

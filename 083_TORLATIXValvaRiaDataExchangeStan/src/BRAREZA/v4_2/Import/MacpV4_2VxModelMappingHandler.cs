@@ -11,7 +11,6 @@ using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v4_2.Entities;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
-using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Extensions;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v4_2.Import
 {

@@ -1,4 +1,3 @@
-using TORLATIX.ValvaRia.Base.Infrastructure;
 using TORLATIX.ValvaRia.CommonBase;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base;
@@ -9,10 +8,8 @@ using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Infrastructure;
-using TORLATIX.ValvaRia.ModelValidation.Helpers;
 using TORLATIX.ValvaRia.Template;
 using TORLATIX.ValvaRia.Template.Conversion;
-using DataValidator.v10;
 using EvteVik;
 using System;
 using System.Data.Entity;

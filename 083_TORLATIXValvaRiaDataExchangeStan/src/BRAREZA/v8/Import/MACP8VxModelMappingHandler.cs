@@ -1,13 +1,10 @@
 using TORLATIX.Core;
 using TORLATIX.Core.Logs;
-using TORLATIX.ValvaRia.Core.Models.Common.Customer;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Common.BRAREZA;
-using TORLATIX.ValvaRia.DataExchange.Base.Common.ValvaRia;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
-using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Export;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Entities;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;

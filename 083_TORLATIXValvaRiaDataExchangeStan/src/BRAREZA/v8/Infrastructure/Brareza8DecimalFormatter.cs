@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.Linq;
 using TORLATIX.ValvaRia.Template;
-using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Infrastructure;
 using TORLATIX.ValvaRia.Template.Conversion;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Infrastructure

@@ -9,7 +9,6 @@ using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDas246.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDasCommon.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDasCommon.ExportHandlers;
-using TORLATIX.ValvaRia.Standards.DanDas;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDas246.ExportHandlers
 {

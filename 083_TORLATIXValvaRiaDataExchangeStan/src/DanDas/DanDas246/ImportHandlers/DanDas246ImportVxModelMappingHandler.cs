@@ -1,6 +1,4 @@
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Base.Mapping;
-using TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDasCommon.Common;
 using TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDasCommon.ImportHandlers;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDas246.ImportHandlers

@@ -8,13 +8,9 @@ using TORLATIX.ValvaRia.Data.Extension;
 using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.ValvaRia.DataExchange.Base.Common.Entities;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Standards.Common.Extensions;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
-using TORLATIX.ValvaRia.DataExchange.Standards.Common.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDasCommon.Entities;
-using TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDasCommon.Extensions;
 using TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDasCommon.Infrastructure;
-using TORLATIX.ValvaRia.Formulas;
 using EF = TORLATIX.ValvaRia.Data.EF;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDasCommon.ExportHandlers

@@ -1,5 +1,4 @@
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.Enums.SIA405;
 
 using System;
 using System.Xml.Serialization;

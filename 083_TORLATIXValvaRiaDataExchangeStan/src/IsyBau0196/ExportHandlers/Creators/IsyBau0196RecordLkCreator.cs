@@ -6,7 +6,6 @@ using TORLATIX.Core;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Standards.ExportHandlers.Creators;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities.FileLk;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export.Creators.Interfaces;
 

@@ -5,7 +5,6 @@ using TORLATIX.Core;
 
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Standards.ExportHandlers.Creators;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities.FileS;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export.Creators.Interfaces;
 

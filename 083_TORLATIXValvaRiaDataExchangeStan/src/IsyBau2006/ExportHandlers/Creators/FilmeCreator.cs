@@ -1,6 +1,5 @@
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Base.Resx;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities.IdentifikationXml;
 using System;

@@ -1,8 +1,6 @@
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ImportHandlers.Converters;
-using TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ImportHandlers.Images;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities.IdentifikationXml;
 using System.Globalization;
 using System.Linq;

@@ -3,7 +3,6 @@ using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities;
 using System.Data.Entity;
 using System.Linq;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.DataExchange.Base.DataSets.Bases;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export.Creators
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
-using TORLATIX.ValvaRia.DataExchange.Base.DataSets;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export.Creators
 {

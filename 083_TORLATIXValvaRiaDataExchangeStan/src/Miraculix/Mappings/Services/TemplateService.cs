@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TORLATIX.Core;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
+using static TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Mappings.Entities;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Template;

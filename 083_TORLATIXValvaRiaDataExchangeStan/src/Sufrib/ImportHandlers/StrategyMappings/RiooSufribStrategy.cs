@@ -1,6 +1,5 @@
 using System;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
-using TORLATIX.ValvaRia.DataExchange.Standards.Abstracts;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.Entities;
 

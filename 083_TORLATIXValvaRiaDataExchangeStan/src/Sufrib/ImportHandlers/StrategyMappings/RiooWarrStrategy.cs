@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
-using TORLATIX.ValvaRia.DataExchange.Standards.Abstracts;
 using TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.Entities;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers.StrategyMappings

@@ -5,7 +5,6 @@ using System.Linq;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Entities;
-using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Creators;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Entities;

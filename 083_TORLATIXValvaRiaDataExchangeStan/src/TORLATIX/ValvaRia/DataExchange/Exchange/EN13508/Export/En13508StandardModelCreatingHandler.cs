@@ -9,7 +9,6 @@ using TORLATIX.ValvaRia.Database.Model;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Common.Entities;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Interfaces;
 using TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Models;
 using TORLATIX.Core;
 using System.IO;

@@ -1,12 +1,10 @@
 using TORLATIX.Core;
-using TORLATIX.Core.Context;
 using TORLATIX.Core.LOGIC;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Models;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
-using TORLATIX.ValvaRia.DataExchange.Standards.Common.Models;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using DataValidator;
 using System;
