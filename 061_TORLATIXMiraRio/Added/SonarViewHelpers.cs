@@ -6,19 +6,6 @@ using TORLATIX.Core;
 
 namespace TORLATIX.MiraRio
 {
-    /// <summary>A bitmap the sonar view draws its sweeps and scans into.</summary>
-    public class clsBMP
-    {
-        public Bitmap bitmap;
-
-        public clsBMP(int width, int height)
-        {
-            bitmap = new Bitmap(Math.Max(1, width), Math.Max(1, height), PixelFormat.Format32bppArgb);
-        }
-
-        public void SavePNG(string fileName) => bitmap.Save(fileName, ImageFormat.Png);
-    }
-
     /// <summary>
     /// The sonar view's progress over its scan files: Core's progress box counting files (Init: how many, SetCurrent:
     /// how many are done, shown as a percentage), shown over the view and closed when all are done.

@@ -1030,6 +1030,7 @@ namespace TORLATIX.Core
         UpdateLocal = SaveLocal,
         Local = SaveLocal,
         OverwriteOnce = None,
+        Overwrite = None,
         OverwriteNever = None,
         TextBox = None,
         CheckBox_Default = None,

@@ -98,7 +98,7 @@ namespace TORLATIX.MiraRio
         }
 
         public void DisplaySweepDataBMP(byte[][] sweepData, float range, int centreAngle, int sectorAngle, float rollAngle, float pitchAngle,
-            float distance, string distanceUnit, Image target, clsBMP bmp, float scale) { }
+            float distance, string distanceUnit, Image target, TORLATIX.Core.clsBMP bmp, float scale) { }
 
         public static void SaveScanDataToFile(string fileName, SonarDataHeader h, byte[][] data)
         {
