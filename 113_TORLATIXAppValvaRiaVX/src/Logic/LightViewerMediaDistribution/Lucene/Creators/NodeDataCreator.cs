@@ -496,4 +496,21 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.LightViewerMediaDistribution.Lucene.Cre
 
         #endregion
     }
+
+    /// <summary>The node creator's inspections per node, each with its job (CreateInspectionDocument looks them up).</summary>
+    internal partial class NodeDataCreator
+    {
+        private void ReadInspectionData()
+        {
+            var jobs = Context.UserDatabase.Entity.JOB.ToList().ToDictionary(job => job.JOB_PK);
+            _nodeInspections = Context.UserDatabase.Entity.NODINSP
+                .Where(insp => insp.INS_Deleted == null)
+                .OrderBy(insp => insp.INS_SortOrder)
+                .ToList()
+                .GroupBy(insp => insp.INS_Node_FK)
+                .ToDictionary(group => group.Key, group => group
+                    .Select(insp => new NodeInspectionViewModel(insp, insp.INS_Job_FK.HasValue && jobs.TryGetValue(insp.INS_Job_FK.Value, out var job) ? job : null))
+                    .ToList());
+        }
+    }
 }
