@@ -32,7 +32,7 @@ namespace TORLATIX.ValvaRia.Inclination
             foreach (var inspectionId in inspectionIds)
             {
                 var inclination = new ValvaRiaInclination(inspectionId, context, "m");
-                if (!inclination.ReadDataFromDB())
+                if (!inclination.CheckExistence() || !inclination.ReadDataFromDB())
                     continue;
                 inclination.Filter(false);
 
