@@ -106,6 +106,46 @@ namespace DatabaseUpdater.Tests
             }
         }
 
+        /// <summary>
+        /// The node shape update VX runs when it opens a project: a manhole stored as a POINT gets the MULTIPOINT of its cover
+        /// and its chamber (the depth to invert below it), a connection stored as a MULTIPOINT gets a POINT; after it no node
+        /// needs the update.
+        /// </summary>
+        [Fact]
+        public void NodeShapesOfTheWrongTypeAreRebuiltForTheirNodeType()
+        {
+            var info = _rpc.NewProjectDatabase();
+            Guid manhole = Guid.NewGuid(), connection = Guid.NewGuid();
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var context = new WCUSEREntities((System.Data.Entity.Core.EntityClient.EntityConnection)connector.Connection))
+            {
+                var project = new PROJECT { PRJ_PK = Guid.NewGuid(), PRJ_Key = "P1" };
+                context.AddToNODE(new NODE { OBJ_PK = manhole, OBJ_Key = "MH1", OBJ_Type = "MAN", OBJ_DepthToInvert = 2.5m, OBJ_Shape_WKT = "POINT ZM (10 20 100 4)", PROJECT = project });
+                context.AddToNODE(new NODE { OBJ_PK = connection, OBJ_Key = "C1", OBJ_Type = "CON", OBJ_Shape_WKT = "MULTIPOINT ZM ((30 40 99 4), (30 40 97 4))", PROJECT = project });
+                context.SaveChanges();
+            }
+
+            using (var database = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true), false))
+            {
+                Assert.True(NodeShapeUpdater.RequiresNodeShapeUpdate(database));
+                new NodeShapeUpdater().Update(database);
+                Assert.False(NodeShapeUpdater.RequiresNodeShapeUpdate(database));
+            }
+
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var context = new WCUSEREntities((System.Data.Entity.Core.EntityClient.EntityConnection)connector.Connection))
+            {
+                NODE man = context.NODE.Single(n => n.OBJ_PK == manhole), con = context.NODE.Single(n => n.OBJ_PK == connection);
+                Assert.StartsWith("MULTIPOINT", man.OBJ_Shape_WKT);
+                Assert.Equal(100.0, man.V_OBJ_Shape_WKT_Cover.Value.Z, 6);
+                Assert.Equal(97.5, man.V_OBJ_Shape_WKT_Chamber.Value.Z, 6);
+                Assert.Equal(10.0, man.V_OBJ_Shape_WKT_Chamber.Value.X, 6);
+                Assert.StartsWith("POINT", con.OBJ_Shape_WKT);
+                Assert.Equal(30.0, con.V_OBJ_Shape_WKT_Cover.Value.X, 6);
+                Assert.Null(con.V_OBJ_Shape_WKT_Chamber);
+            }
+        }
+
         /// <summary>A database of the current version is left as it is; a database that is not there gives the error.</summary>
         [Fact]
         public void ACurrentDatabaseIsLeftAsItIsAndAMissingOneReportsTheError()
