@@ -70,10 +70,10 @@ namespace TORLATIX.ValvaRia.Scoring
 					// Scoring defects
 					switch (iCatalogType)
 					{
-						case (int)ScoreClassType.DIN:
+						case (int)CatalogFamily.DIN:
 							RateDIN31051Type(objRec, isATV);
 							break;
-						case (int)ScoreClassType.EN13508:
+						case (int)CatalogFamily.EN13508:
 							RateEN13508Type(objRec, isEN, isEN13508, isEN13508_UK, isMH_UKWIRReport, isCanada);
 							if (!(isEN13508_UK || isCanada) && isEN)
 							{
@@ -101,7 +101,7 @@ namespace TORLATIX.ValvaRia.Scoring
 									objRec.OperatingMean = 0.0m;
 							}
 							break;
-						case (int)ScoreClassType.MACP:
+						case (int)CatalogFamily.MACP:
 							if (isHADDMS)
 								RateENGLISH_HADDMSType(objRec);
 							else if (isWRCDomestic)
@@ -121,16 +121,16 @@ namespace TORLATIX.ValvaRia.Scoring
 							else
 								RateENGLISH_WRCType(objRec);
 							break;
-						case (int)ScoreClassType.RAPPORT201:
+						case (int)CatalogFamily.RAPPORT201:
 							if (isDanDas || is145DK)
 								RateDanDasType(objRec);
 							else
 								RateDASType(objRec);
 							break;
-						case (int)ScoreClassType.JSWA:
+						case (int)CatalogFamily.JSWA:
 							RateJSWAType(objRec);
 							break;
-						case (int)ScoreClassType.MEDELLIN:
+						case (int)CatalogFamily.MEDELLIN:
 							RateMEDELLINType(objRec);
 							// Index 0 to 2 hold grades 1 to 3. Defects graded outside 1 to 3 count
 							// in no bucket.
@@ -213,10 +213,10 @@ namespace TORLATIX.ValvaRia.Scoring
 							else
 								objRec.HydraulicTotal = objRec.StructuralTotal = objRec.OperatingTotal = 0.0m;
 							break;
-						case (int)ScoreClassType.RAPPORT145:
+						case (int)CatalogFamily.RAPPORT145:
 							RateRAPPORT145Type(objRec, is145DK);
 							break;
-						case (int)ScoreClassType.CUSTOM:
+						case (int)CatalogFamily.CUSTOM:
 							RateCUSTOMType(objRec);
 							break;
 						default:
@@ -237,12 +237,12 @@ namespace TORLATIX.ValvaRia.Scoring
 
 							switch (iCatalogType)
 							{
-								case (int)ScoreClassType.RAPPORT145:
+								case (int)CatalogFamily.RAPPORT145:
 									// For these catalogs, continue skips straight to the next
 									// rating object. Only the default branch falls out of the
 									// switch.
 									continue;
-								case (int)ScoreClassType.DIN:
+								case (int)CatalogFamily.DIN:
 									if (isATV == false && objRec.SysDefCount > 0)
 									{
 										// Non-ATV DIN: add-on points are added to the formula
@@ -253,7 +253,7 @@ namespace TORLATIX.ValvaRia.Scoring
 											objRec.StatePoints = (int)sg.m_addOnPoints;
 									}
 									continue;
-								case (int)ScoreClassType.EN13508:
+								case (int)CatalogFamily.EN13508:
 									if (!(isEN13508_UK || isCanada || isEN))
 									{
 										// SysDefLength is reset before use, and stays 0 when peak
@@ -267,7 +267,7 @@ namespace TORLATIX.ValvaRia.Scoring
 									continue;
 								default:
 									break;
-								case (int)ScoreClassType.MEDELLIN:
+								case (int)CatalogFamily.MEDELLIN:
 									if (m_objScore.m_Param1 == "COL_ID_SCORE_SEGMENT")
 									{
 										// Medellin keeps five segments, and each segment score is
@@ -285,12 +285,12 @@ namespace TORLATIX.ValvaRia.Scoring
 					if (!isWRCDomestic)
 						switch (iCatalogType)
 						{
-							case (int)ScoreClassType.RAPPORT145:
-							case (int)ScoreClassType.CUSTOM:
-							case (int)ScoreClassType.MEDELLIN:
-							case (int)ScoreClassType.DIN:
+							case (int)CatalogFamily.RAPPORT145:
+							case (int)CatalogFamily.CUSTOM:
+							case (int)CatalogFamily.MEDELLIN:
+							case (int)CatalogFamily.DIN:
 								break;
-							case (int)ScoreClassType.EN13508:
+							case (int)CatalogFamily.EN13508:
 								if (isEN13508_UK || isCanada)
 									break;
 								if (isEN)
@@ -328,7 +328,7 @@ namespace TORLATIX.ValvaRia.Scoring
 								}
 
 								break;
-							case (int)ScoreClassType.MACP:
+							case (int)CatalogFamily.MACP:
 								if (isHADDMS)
 								{
 									// Peaks are rebuilt from the segmented sections, and an empty
@@ -418,7 +418,7 @@ namespace TORLATIX.ValvaRia.Scoring
 									objRec.OperatingGrade = WRCGrade(objRec.OperatingPeak, objRec.OperatingMean);
 								}
 								break;
-							case (int)ScoreClassType.RAPPORT201:
+							case (int)CatalogFamily.RAPPORT201:
 							default:
 								break;
 						}
@@ -430,7 +430,7 @@ namespace TORLATIX.ValvaRia.Scoring
 				}
 
 				// Overall scoring
-				if ((iCatalogType == (int)ScoreClassType.DIN || iCatalogType == (int)ScoreClassType.EN13508))
+				if ((iCatalogType == (int)CatalogFamily.DIN || iCatalogType == (int)CatalogFamily.EN13508))
 				{
 					// Overall formulas run only for DIN and for EN13508 variants that are not UK,
 					// Canada or EN, because the EN path builds the system sums itself.

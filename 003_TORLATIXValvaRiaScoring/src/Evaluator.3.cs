@@ -33,7 +33,7 @@ namespace TORLATIX.ValvaRia.Scoring
                 // VA, S1 and S2 records are collected in sorted order, so their scores can be
                 // stretched over the length they cover.
                 if (dr.Code == "VA" || dr.Code == "S1" || dr.Code == "S2") propEnd.Add(dr);
-                Valvaria.CatalogRating drt = Evaluator.Select(m_ratDefects, dr, or.ConstructionType, 0);
+                Valvaria.CatalogRating drt = Select(m_ratDefects, dr, or.ConstructionType, 0);
                 if (drt != null && (!string.IsNullOrEmpty(drt.Grade) || !string.IsNullOrEmpty(drt.Score)))
                 {
                     switch (dr.Code.Length < 3 ? "" : dr.Code.Substring(0, 3))
@@ -212,7 +212,7 @@ namespace TORLATIX.ValvaRia.Scoring
                 //Q00111445
                 dr.ScoreClass = ScoreClassType.Undefined;
                 int constype = or.ConstructionType;
-                Valvaria.CatalogRating drt = Evaluator.Select(m_ratDefects, dr, constype, decDistance, objusage, true);
+                Valvaria.CatalogRating drt = Select(m_ratDefects, dr, constype, decDistance, objusage, true);
                 if (drt != null && (!string.IsNullOrEmpty(drt.Grade) || !string.IsNullOrEmpty(drt.Score)))
                 {
                     decLength = 1m;
@@ -316,7 +316,7 @@ namespace TORLATIX.ValvaRia.Scoring
                                             dr.ScoreClass |= ScoreClassType.Structural;
                                             break;
                                         case 2:
-                                            dr.ScoreClass |= ScoreClassType.Operation;
+                                            dr.ScoreClass |= ScoreClassType.Operating;
                                             break;
                                     }
                                     decGrade = decScore = CoreLib.ToDecimal(crt.m_grade, 4, 0);

@@ -87,7 +87,7 @@ namespace TORLATIX.ValvaRia.Scoring
 
                 if (isBasicConditionProtectionAreaM && (dr.Code == "D" || dr.Code == "DH" || dr.Code == "DV"))
                 {
-                    or_ConstructionType = (int)ConstructionTypes.OvalR;
+                    or_ConstructionType = (int)ConstructionType.WRCBrickwork;
                 }
                 else
                 {
@@ -128,7 +128,7 @@ namespace TORLATIX.ValvaRia.Scoring
                     // but it is still marked as calculated.
                     if (!(string.IsNullOrEmpty(calrat.Grade) && string.IsNullOrEmpty(calrat.Score)))
                     {
-                        bool isSummaryDefect = (dr.TypeFlags & (long)DefectOptions.DefectCounter) == (long)DefectOptions.DefectCounter;
+                        bool isSummaryDefect = (dr.TypeFlags & (long)CodeTypeFlag.LongitudinalType) == (long)CodeTypeFlag.LongitudinalType;
                         bool isJoined = dr.AtJoint;
 
                         bool rateAsStructural = false;
@@ -138,24 +138,24 @@ namespace TORLATIX.ValvaRia.Scoring
                         if (isBasicConditionProtectionAreaM)
                         {
                             rateAsStructural = true;
-                            if (dr.Code == "D" && or_ConstructionType != ((int)ConstructionTypes.CircularR))
+                            if (dr.Code == "D" && or_ConstructionType != ((int)ConstructionType.WRCConcretePipe))
                             {
                                 rateAsStructural = false;
                             }
-                            if ((dr.Code == "DH" || dr.Code == "DV") && or_ConstructionType == ((int)ConstructionTypes.CircularR))
+                            if ((dr.Code == "DH" || dr.Code == "DV") && or_ConstructionType == ((int)ConstructionType.WRCConcretePipe))
                             {
                                 rateAsStructural = false;
                             }
                         }
                         else
                         {
-                            if (dr.Code == "D" && or_ConstructionType == ((int)ConstructionTypes.CircularR))
+                            if (dr.Code == "D" && or_ConstructionType == ((int)ConstructionType.WRCConcretePipe))
                             {
                                 rateAsStructural = true;
                             }
                             if (dr.Code == "DH" || dr.Code == "DV")
                             {
-                                if (or_ConstructionType != ((int)ConstructionTypes.CircularR))
+                                if (or_ConstructionType != ((int)ConstructionType.WRCConcretePipe))
                                 {
                                     rateAsStructural = true;
                                 }

@@ -455,7 +455,7 @@ namespace TORLATIX.ValvaRia.Scoring
         /// <summary>
         /// Select the CatalogRating for the given DefectRecord using the rating selector of the catalog's style
         /// </summary>
-        private CatalogRating Select(CatalogRating[] all, DefectRecord defectRecord, int constructionType, decimal quantification, string usage, bool isPACP)
+        private CatalogRating Select(CatalogRating[] all, DefectRecord defectRecord, int constructionType, decimal quantification = 0m, string usage = null, bool isPACP = false)
         {
             CatalogRating defReturnValue = TORLATIX.ValvaRia.Scoring.RatingSelectors.DefaultRatingSelector
                            .GetRatingSelector(m_catalogIdentifier.Style)
@@ -463,32 +463,6 @@ namespace TORLATIX.ValvaRia.Scoring
 
 
             return defReturnValue;
-        }
-
-        /// <summary>
-        /// First test for matching condition code, then occurrence and mature if any exist
-        /// </summary>
-        private CatalogRating[] SelectEx(CatalogRating[] all, DefectRecord dr)
-        {
-            List<CatalogRating> lst = new List<CatalogRating>();
-            if (!string.IsNullOrEmpty(dr.Code))
-            {
-                // Each empty attribute on the defect acts as a wildcard. A set attribute must
-                // match the rating exactly. The code mask is tested last, as a case-insensitive
-                // regex.
-                foreach (CatalogRating rat in Array.FindAll(all, r => (string.IsNullOrEmpty(dr.Occurance) || r.Occurance == dr.Occurance) &&
-                                                                      (string.IsNullOrEmpty(dr.Maturation) || r.Maturation == dr.Maturation) &&
-                                                                      (string.IsNullOrEmpty(dr.Criticality) || r.Criticality == dr.Criticality) &&
-                                                                      (string.IsNullOrEmpty(dr.DimDependency?.LargeDiameter) || r.LargeDiameter == dr.DimDependency.LargeDiameter) &&
-                                                                      (string.IsNullOrEmpty(dr.DimDependency?.SmallDiameter) || r.SmallDiameter == dr.DimDependency.SmallDiameter) &&
-                                                                      (string.IsNullOrEmpty(dr.DimDependency?.Height) || r.Height == dr.DimDependency.Height) &&
-                                                                      (string.IsNullOrEmpty(dr.DimDependency?.Width) || r.Width == dr.DimDependency.Width)
-                                       ))
-                    if (Regex.IsMatch(dr.Code, rat.CodeMask, RegexOptions.IgnoreCase))
-                        lst.Add(rat);
-
-            }
-            return lst.ToArray();
         }
 
         private CatalogRating SelectMACP7(CatalogRating[] all, string code, string traffic = null)

@@ -10,11 +10,11 @@ namespace TORLATIX.ValvaRia.Scoring
 {
     public partial class Evaluator : IEvaluator
     {
-        private ScoreAndGrade Evaluate(ScoreClassType scType, FormulaParameter parameters, RatingRecord record, decimal addPoints)
+        private ScoreAndGrade Evaluate(ScoreClassType scType, FormulaParameter parameters, RatingRecord record, decimal addPoints = 0m)
         {
             ScoreAndGrade rating = new ScoreAndGrade();
 
-            if (scType != ScoreClassType.None && !string.IsNullOrEmpty(parameters.m_Formula))
+            if (scType != ScoreClassType.Undefined && !string.IsNullOrEmpty(parameters.m_Formula))
             {
                 decimal pResult = 0;
                 decimal val1, val2, diameter;

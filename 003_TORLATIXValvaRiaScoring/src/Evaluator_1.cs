@@ -477,7 +477,7 @@ namespace TORLATIX.ValvaRia.Scoring
                 {
                     // Histogram-flagged defects are spread through ScoreSegments even when they
                     // are single points.
-                    len = (dr.TypeFlags & (long)DefTypeFlags.Histogram) != 0;
+                    len = (dr.TypeFlags & (long)CodeTypeFlag.LongitudinalType) != 0;
                     isJoint = dr.AtJoint;
                     counter = 1;
                     bool isContinuous = false,

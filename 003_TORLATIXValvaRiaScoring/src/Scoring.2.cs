@@ -6,6 +6,7 @@ using TORLATIX.ValvaRia.Catalog;
 using TORLATIX.ValvaRia.Scoring.RatingClasses;
 using TORLATIX.ValvaRia.Scoring.ScoringObjects;
 using static TORLATIX.Core.Translation;
+using TORLATIX.ValvaRia.Business;
 
 namespace TORLATIX.ValvaRia.Scoring
 {

@@ -6,6 +6,7 @@ using TORLATIX.ValvaRia.Scoring.Standards;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using TORLATIX.ValvaRia.Business;
 
 namespace TORLATIX.ValvaRia.Scoring
 {
@@ -59,7 +60,7 @@ namespace TORLATIX.ValvaRia.Scoring
         private void GetConstructionType(string material, out ConstructionType construction, out string caption)
         {
             // Initialize output parameters.
-            construction = ConstructionType.Undefined;
+            construction = ConstructionType.Unknown;
             caption = "unknown";
 
             // Ensure relevant objects and parameters are available.
@@ -104,9 +105,9 @@ namespace TORLATIX.ValvaRia.Scoring
                         // LeftBracket is replaced by ValueError.
                         construction = (ConstructionType)materialItem.Construction;
                         // Adjust the construction type if necessary
-                        if (construction != ConstructionType.LeftBracket)
+                        if (construction != ConstructionType.ENFlexBendMaterial)
                         {
-                            construction = ConstructionType.ValueError;
+                            construction = ConstructionType.ENInflexBendMaterial;
                         }
                         // The caption is localized by the scoring catalog's Id, so
                         // m_scoringCatalog must be set whenever a material item is found.
@@ -121,7 +122,7 @@ namespace TORLATIX.ValvaRia.Scoring
                     {
                         // DIN-based and WELLATOR standards ignore the item's construction and keep
                         // Undefined; only the caption is taken.
-                        construction = ConstructionType.Undefined;
+                        construction = ConstructionType.Unknown;
                         caption = materialItem.Value.Get(m_scoringCatalog.Id);
                     }
                     break;
@@ -410,7 +411,7 @@ namespace TORLATIX.ValvaRia.Scoring
             }
 
             // Node inspections get node results; every other object type is treated as a section.
-            if (wCCatalog.ObjectType == ObjectType.NodeInspection)
+            if (wCCatalog.ObjectType == ObjectType.Node)
             {
                 objectRecords.ForEach(objectRecord => ret.Add(GetNodeScoringResult(methodSelector.CatalogPk, profile.Id, null, scoringStandard, styleFlags, objectRecord, valuationDate)));
             }

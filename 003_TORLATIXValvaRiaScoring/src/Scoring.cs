@@ -34,7 +34,7 @@ namespace TORLATIX.ValvaRia.Scoring
         /// <summary>
         /// flags, to decide what kind of standard to use...
         /// </summary>
-        private CatalogStyleFlags m_styleFlags = CatalogStyleFlags.Unknown;
+        private CatalogStyleFlags m_styleFlags = new CatalogStyleFlags();
 
         private bool m_calcDefectDensity = false;
         private bool m_calcDefectLength = false;
@@ -45,7 +45,7 @@ namespace TORLATIX.ValvaRia.Scoring
         private Evaluator m_evaluator = null;
 
         private string m_fullCatalogName;
-        private ConstructionType m_construction = ConstructionType.Any;
+        private ConstructionType m_construction = ConstructionType.Unknown;
         private string m_caption;
         private string m_drainage;
         private string m_wasteWater;

@@ -24,7 +24,7 @@ namespace TORLATIX.ValvaRia.Scoring
         /// means no range and gives 0; equal positions mean the full circle, 12. Wraparound adds
         /// 12, so 10 to 2 gives 2 + 12 - 10 = 4.
         /// </summary>
-        internal static decimal GetClockPositionRange(decimal clockPos1, decimal clockPos2)
+        internal static decimal GetClockPositionRange(this decimal clockPos1, decimal clockPos2)
         {
             if (clockPos2 == 0)
             {

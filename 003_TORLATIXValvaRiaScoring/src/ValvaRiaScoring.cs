@@ -19,7 +19,7 @@ namespace TORLATIX.ValvaRia.Scoring
             // the name.
             string sAssemblyName = AssemblyInfo[0];
             string sMessage = "#UNSPECIFIED";
-            Core.ExceptionSeverity iSeverity = Core.ExceptionSeverity.eNone;
+            Core.ExceptionSeverity iSeverity = Core.ExceptionSeverity.None;
             // Numbers outside 1 to 6 keep the "#UNSPECIFIED" message and severity eNone, yet still
             // produce an exception.
             switch (number)
@@ -30,27 +30,27 @@ namespace TORLATIX.ValvaRia.Scoring
                     sMessage = (textParams != null && textParams.Length > 0)
                         ? string.Format(Core.Translation.Msg(CLASS_NAME, "ErrGeneralExceptionDetailed", "General exception in assembly") + ": {0}", textParams)
                         : Core.Translation.Msg(CLASS_NAME, "ErrGeneralException", "General exception in assembly:method!");
-                    iSeverity = Core.ExceptionSeverity.eError;
+                    iSeverity = Core.ExceptionSeverity.Error;
                     break;
                 case 2:
                     sMessage = Core.Translation.Msg(CLASS_NAME, "ErrCatalogDirNotSet", "Catalog directory not set!");
-                    iSeverity = Core.ExceptionSeverity.eError;
+                    iSeverity = Core.ExceptionSeverity.Error;
                     break;
                 case 3:
                     sMessage = Core.Translation.Msg(CLASS_NAME, "ErrSchemaDirNotSet", "Schema directory not set!");
-                    iSeverity = Core.ExceptionSeverity.eError;
+                    iSeverity = Core.ExceptionSeverity.Error;
                     break;
                 case 4:
                     sMessage = Core.Translation.Msg(CLASS_NAME, "ErrServerUrlNotSet", "Server url (connection string) not set!");
-                    iSeverity = Core.ExceptionSeverity.eError;
+                    iSeverity = Core.ExceptionSeverity.Error;
                     break;
                 case 5:
                     sMessage = Core.Translation.Msg(CLASS_NAME, "ErrCatalogDatabaseNotSet", "Catalog database (entity connection) not set!!");
-                    iSeverity = Core.ExceptionSeverity.eError;
+                    iSeverity = Core.ExceptionSeverity.Error;
                     break;
                 case 6:
                     sMessage = Core.Translation.Msg(CLASS_NAME, "ErrNoRatingCaps", "This catalog has no rating capabilities!");
-                    iSeverity = Core.ExceptionSeverity.eError;
+                    iSeverity = Core.ExceptionSeverity.Error;
                     break;
             }
             // The source is qualified by this assembly's name, e.g. an assembly "X" and class

@@ -32,7 +32,7 @@ namespace TORLATIX.ValvaRia.Scoring.Formulas
         {
             // Produces an invalid, empty result rather than throwing for records without a
             // classification or formula.
-            if (scType == ScoreClassType.None || string.IsNullOrEmpty(parameters.m_Formula))
+            if (scType == ScoreClassType.Undefined || string.IsNullOrEmpty(parameters.m_Formula))
             {
                 return new ScoreAndGrade();
             }
@@ -219,7 +219,7 @@ namespace TORLATIX.ValvaRia.Scoring.Formulas
         /// <returns>The calculated score and grade.</returns>
         public ScoreAndGrade Evaluate(List<CatalogValueList> valueLists, ScoreClassType scType, FormulaParameter parameters, RatingRecord record, decimal addPoints, Dictionary<string, object> additionalParameters)
         {
-            if (scType == ScoreClassType.None || String.IsNullOrEmpty(parameters.m_Formula))
+            if (scType == ScoreClassType.Undefined || String.IsNullOrEmpty(parameters.m_Formula))
             {
                 return new ScoreAndGrade();
             }

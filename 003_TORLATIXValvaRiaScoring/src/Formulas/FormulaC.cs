@@ -21,7 +21,7 @@ namespace TORLATIX.ValvaRia.Scoring.Formulas
             // unchanged; it is marked valid only when that text is numeric.
             result[parameters.m_Type] = cValues[sct];
                         
-            if (cValues[sct].IsNumeric())
+            if (CoreLib.IsNumeric(cValues[sct]))
                 result.m_isValid = true;
             
             return result;

@@ -23,9 +23,9 @@ namespace TORLATIX.ValvaRia.Scoring.Formulas
             var sCls = Scoring.ConvertToInt(classIDs[sct].Substring(1,1), 0);
 
             // BusinessConnection is counted under the GroundWater flag.
-            if (sCls == (int)ScoreClass.BusinessConnection)
+            if (sCls == (int)ScoreClassType.Operating)
             {
-                sCls = (int)ScoreClass.GroundWater;
+                sCls = (int)ScoreClassType.Hydraulics;
             }
 
             decimal number;

@@ -26,9 +26,9 @@ namespace TORLATIX.ValvaRia.Scoring.Formulas
 
 			// A numeric class ID is used directly as the value for the parameter type, skipping
 			// any catalog lookup.
-			if (classIDs[sct].IsNumeric())
+			if (CoreLib.IsNumeric(classIDs[sct]))
 			{
-				result[parameters.m_Type] = classIDs[sct].ConvertToInt(0);
+				result[parameters.m_Type] = Scoring.ConvertToInt(classIDs[sct], 0);
 				result.m_isValid = true;
 			}
 			else if (!String.IsNullOrEmpty(classIDs[sct]))

@@ -35,7 +35,7 @@ namespace TORLATIX.ValvaRia.Scoring.Formulas
 					decimal durLen = record.GetDecimalValue(paramList[0]);
 					postparTranslation = Translate(paramList[1], durLen, parameters, valueLists);
 					// A non-numeric score converts to 0.
-					postpar = postparTranslation.m_score.ConvertToInt(0);
+					postpar = Scoring.ConvertToInt(postparTranslation.m_score, 0);
 				}
 			}
 

@@ -56,23 +56,23 @@ namespace TORLATIX.ValvaRia.Scoring.RatingSelectors
         {
             // The flags are tested in this order, so a catalog with several style flags gets the
             // selector of the first one set.
-            if (IsCatalogStyleFlagSet(catalogStyleFlags, CatalogStyleFlag.PACPSolution))
+            if (IsCatalogStyleFlagSet(catalogStyleFlags, CatalogStyleFlag.PACPType))
             {
                 return PACPRatingSelector.Instance;
             }
-            else if (IsCatalogStyleFlagSet(catalogStyleFlags, CatalogStyleFlag.BR_SABESP_2018))
+            else if (IsCatalogStyleFlagSet(catalogStyleFlags, CatalogStyleFlag.MedellinType))
             {
                 return MedellinRatingSelector.Instance;
             }
-            else if (IsCatalogStyleFlagSet(catalogStyleFlags, CatalogStyleFlag.PACPSolution2024))
+            else if (IsCatalogStyleFlagSet(catalogStyleFlags, CatalogStyleFlag.DanDasType))
             {
                 return DanDasRatingSelector.Instance;
             }
-            else if (IsCatalogStyleFlagSet(catalogStyleFlags, CatalogStyleFlag.IN_TRACS))
+            else if (IsCatalogStyleFlagSet(catalogStyleFlags, CatalogStyleFlag.AustraliaType))
             {
                 return AustraliaRatingSelector.Instance;
             }
-            else if (IsCatalogStyleFlagSet(catalogStyleFlags, CatalogStyleFlag.UK_WRC_WRAS))
+            else if (IsCatalogStyleFlagSet(catalogStyleFlags, CatalogStyleFlag.EnglishType))
             {
                 return EnglishRatingSelector.Instance;
             }
@@ -291,7 +291,7 @@ namespace TORLATIX.ValvaRia.Scoring.RatingSelectors
             bool ret = false;
             // Any character other than a letter, digit, '-' or '_' turns the mask into a regex;
             // "BAA" stays literal while "BA." becomes a pattern.
-            pattern.ForEach(character =>
+            pattern.ToList().ForEach(character =>
             {
                 if (!char.IsLetterOrDigit(character) && character!='-' && character != '_')
                 {

@@ -211,7 +211,7 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
             // completed only if it is completed and not abandoned.
             RatingClasses.ObjectRecord or = new RatingClasses.ObjectRecord(inspectionData.PK, assetData.Length ?? 0M, assetData.Size1 ?? 0M, (assetData.Length ?? assetData.DepthToInvert ?? 0M), assetData.SortOrder ?? 0, assetData.Drainage, assetData.WasteWaterType, assetData.ProtectionArea, assetData.SoilType, assetData.GroundWater, calculateDefectDensity, calculateDefectLength, inspectionData.StatHydraulicCoeff ?? 0M, inspectionData.StatWaterCoeff ?? 0M, GetConstructionType(assetData.Material), decimal.Zero, decimal.Zero) {
                 IsImperial = inspectionData.IsImperial, ObjectName = assetData.Key, ObjectType = assetData.Type, InspectionCompleted = (inspectionData.Completed & !inspectionData.Abandoned), StatePoints = inspectionData.StatStatePoints ?? 0, Material = assetData.Material, Shape = assetData.Shape, ObjectUsage = assetData.Usage, ObjectCoF = assetData.CoF, DataState = assetData.DataState,
-                InspectedLength = inspectionData.InspectedLength ?? 0M, ControlFlag = inspectionData.Control ?? false, DrainCoeff = inspectionData.StatDrainCoeff ?? 0M
+                InspectedLength = inspectionData.InspectedLength ?? 0M, ControlFlag = inspectionData.Control ?? 0, DrainCoeff = inspectionData.StatDrainCoeff ?? 0M
             };
 
             // Defects are added in SortOrder. Material normalisation reorders them by distance
@@ -321,7 +321,7 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
         /// <param name="quantification">Quantification applied to the defect</param>
         /// <param name="usage">Usage for the object of the defect</param>
         /// <returns>The CatalogRating matching the defect</returns>
-        internal CatalogRating Select(CatalogRating[] all, RatingClasses.DefectRecord defectRecord, int constructionType, decimal quantification, string usage)
+        internal CatalogRating Select(CatalogRating[] all, RatingClasses.DefectRecord defectRecord, int constructionType, decimal quantification, string usage = null)
         {
             // The selector is created once, on first use. MergeMultipleRatings is copied only at
             // that moment, so changing it afterwards has no effect on an existing selector.
@@ -350,11 +350,11 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
             return tempRes.m_isValid;
         }
 
-        internal RatingClasses.ScoreAndGrade Evaluate(ScoreClassType scType, RatingClasses.FormulaParameter parameters, RatingClasses.RatingRecord record, decimal addPoints)
+        internal RatingClasses.ScoreAndGrade Evaluate(ScoreClassType scType, RatingClasses.FormulaParameter parameters, RatingClasses.RatingRecord record, decimal addPoints = 0m)
         {
             // An unspecified score class or an empty formula returns the default result without
             // evaluating anything.
-            if (scType == ScoreClassType.Unspecified || string.IsNullOrEmpty(parameters.m_Formula))
+            if (scType == ScoreClassType.Undefined || string.IsNullOrEmpty(parameters.m_Formula))
             {
                 return default(RatingClasses.ScoreAndGrade);
             }

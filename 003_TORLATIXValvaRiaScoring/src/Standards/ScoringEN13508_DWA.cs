@@ -64,7 +64,7 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
             // defect do not leak in.
             m_defGrade.Clear();
 
-            CatalogRating ratingForCode = ScoringBase.Select(m_ratDefects, dr, or.ConstructionType, or.ObjectDiameter, null);
+            CatalogRating ratingForCode = Select(m_ratDefects, dr, or.ConstructionType, or.ObjectDiameter, null);
 
             // When the catalogue gives neither a grade nor a score, the defect stays flagged
             // IsCalculated but never gets HasScoring or a DefectCalculated event.

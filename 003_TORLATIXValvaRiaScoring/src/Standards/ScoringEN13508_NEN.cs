@@ -65,23 +65,23 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
             if (sag.m_isValid)
             {
               decimal score;
-              dr[GRADE_COLS[i]] = sag.m_grade.ToDecimal();
+              dr[GRADE_COLS[i]] = sag.m_grade.ToDecimal(4);
               ScoreAndGrade scoreSag = Evaluate((ScoreClassType)(i + 1), m_defScore, dr);
               // When the catalogue gives no score for this class, the score is derived from the
               // grade through the interim score list.
               if (string.IsNullOrEmpty(scoreSag.m_score?.ToString() ?? ""))
               {
-                scoreSag = TranslateByList(dr[GRADE_COLS[i]].ToDecimal(), INTERIM_SCORE[i]);
+                scoreSag = TranslateByList(dr[GRADE_COLS[i]].ToDecimal(4), INTERIM_SCORE[i]);
               }
-              score = scoreSag.m_score.ToDecimal();
-              dr[INTERIM_GRADE_COLS[i]] = sag.m_grade.ToDecimal();
+              score = scoreSag.m_score.ToDecimal(4);
+              dr[INTERIM_GRADE_COLS[i]] = sag.m_grade.ToDecimal(4);
               dr[INTERIM_SCORE_COLS[i]] = score;
               // The hydraulic peak takes the highest grade of any class, since it is compared for
               // every valid class.
-              or.HydraulicPeak = Math.Max(or.HydraulicPeak, sag.m_grade.ToDecimal());
+              or.HydraulicPeak = Math.Max(or.HydraulicPeak, sag.m_grade.ToDecimal(4));
 
               dr[SCORE_COLS[i]] = score;
-              dr[GRADE_COLS[i]] = sag.m_grade.ToDecimal();
+              dr[GRADE_COLS[i]] = sag.m_grade.ToDecimal(4);
             }
           }
           // Continuous defects do not add to the object total.

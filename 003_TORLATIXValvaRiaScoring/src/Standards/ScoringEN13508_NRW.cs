@@ -110,7 +110,7 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
         {
             // The manhole flag selects the weight factor and skips the clock-position bonus for
             // defects.
-            bool bIsManhole = (m_catalog.ObjectType == ObjectType.Manhole);
+            bool bIsManhole = (m_catalog.ObjectType == ObjectType.Node);
             // perform the scoring for all defects attached to the ObjectRecord
             ProceedScoring(or, bIsManhole);
 
@@ -123,7 +123,7 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
 
         public override void Rate(ObjectRecord or, DefectRecord dr)
         {
-            bool bIsManhole = (m_catalog.ObjectType == ObjectType.Manhole);
+            bool bIsManhole = (m_catalog.ObjectType == ObjectType.Node);
 
             // always show the value 33 - konstruktions art Sonstige (other) in EN 13508 - Catalog
             if (or.ConstructionType != 17)
@@ -704,7 +704,7 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
                                         // The item is taken only when the quantity satisfies the
                                         // item's key under its operator. Otherwise the search
                                         // continues with the next item.
-                                        if (quant.EvaluateDecimal(cvl.Key, cvl.Operator))
+                                        if (CoreLib.EvaluateDecimal(quant, cvl.Key, cvl.Operator))
                                         {
                                             return cvl.InternalKey;
                                         }

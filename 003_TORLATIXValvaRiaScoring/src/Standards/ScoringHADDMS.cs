@@ -226,7 +226,7 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
                                     switch (colScore)
                                     {
                                         case 1: dr.ScoreClass |= ScoreClassType.Structural; break;
-                                        case 2: dr.ScoreClass |= ScoreClassType.HydraulicOrEnvironment; break;
+                                        case 2: dr.ScoreClass |= ScoreClassType.Hydraulics; break;
                                     }
                                     decimal interimScore = CoreLib.ToDecimal(ebm.m_score, 4, 0m);
                                     dr[SCORE_COLS[colScore]] = interimScore;
@@ -328,7 +328,7 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
             bool soundEncountered = or.Defects.Any(t => t.Code == "SOUND");
             bool cleanEncountered = or.Defects.Any(t => t.Code == "CLEAN");
             bool structuralEncountered = or.Defects.Any(t => t.ScoreClass.HasFlag(ScoreClassType.Structural));
-            bool operatingEncountered = or.Defects.Any(t => t.ScoreClass.HasFlag(ScoreClassType.HydraulicOrEnvironment) || t.ScoreClass.HasFlag(ScoreClassType.Operating));
+            bool operatingEncountered = or.Defects.Any(t => t.ScoreClass.HasFlag(ScoreClassType.Hydraulics) || t.ScoreClass.HasFlag(ScoreClassType.Operating));
             if (soundEncountered && !structuralEncountered)
             {
                 or.DDMSStructuralScore = 1.0M;

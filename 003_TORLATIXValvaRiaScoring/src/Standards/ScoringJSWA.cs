@@ -71,7 +71,7 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
 			//количество сумм дефектов
 			int isAs = 0, isBS = 0, isCS = 0;
 			string strVar, strRes;
-			int drainage = or.BasicConditionDrainSystem.ConvertToInt(0);
+			int drainage = Scoring.ConvertToInt(or.BasicConditionDrainSystem, 0);
 			bool isDef = false, isGap = false;
 			string isCom = "";
 			string isLev = "";

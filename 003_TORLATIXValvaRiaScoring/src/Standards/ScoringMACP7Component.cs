@@ -74,7 +74,7 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
                         var validScore = Evaluate(ScoreClassType.Structural, m_defGrade, null, 0);
                         if (validScore.m_isValid)
                         {
-                            int structural = validScore.m_grade.ConvertToInt(0);
+                            int structural = Scoring.ConvertToInt(validScore.m_grade, 0);
                             if (structural > structuralResult)
                             {
                                 structuralResult = structural;
@@ -83,7 +83,7 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
                         validScore = Evaluate(ScoreClassType.Operating, m_defGrade, null, 0);
                         if (validScore.m_isValid)
                         {
-                            int operational = validScore.m_grade.ConvertToInt(0);
+                            int operational = Scoring.ConvertToInt(validScore.m_grade, 0);
                             if (operational > operatingResult)
                             {
                                 operatingResult = operational;
@@ -161,14 +161,14 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
 							// component, from 0 to 10. Slots whose input is absent are left as
 							// they were.
 							or.component.StructuralResult[0] =
-								validScore.m_grade.ConvertToInt(0);
+								Scoring.ConvertToInt(validScore.m_grade, 0);
 						}
 
 						validScore = Evaluate(ScoreClassType.Operating, m_defGrade, null, 0);
 						if (validScore.m_isValid)
 						{
 							or.component.OperatingResult[0] =
-								validScore.m_grade.ConvertToInt(0);
+								Scoring.ConvertToInt(validScore.m_grade, 0);
 						}
 					}
 				}
@@ -186,14 +186,14 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
 						if (validScore.m_isValid)
 						{
 							or.component.StructuralResult[1] =
-								validScore.m_grade.ConvertToInt(0);
+								Scoring.ConvertToInt(validScore.m_grade, 0);
 						}
 
 						validScore = Evaluate(ScoreClassType.Operating, m_defGrade, null, 0);
 						if (validScore.m_isValid)
 						{
 							or.component.OperatingResult[1] =
-								validScore.m_grade.ConvertToInt(0);
+								Scoring.ConvertToInt(validScore.m_grade, 0);
 						}
 					}
 				}
@@ -293,14 +293,14 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
 						if (validScore.m_isValid)
 						{
 							or.component.StructuralResult[8] =
-								validScore.m_grade.ConvertToInt(0);
+								Scoring.ConvertToInt(validScore.m_grade, 0);
 						}
 
 						validScore = Evaluate(ScoreClassType.Operating, m_defGrade, null, 0);
 						if (validScore.m_isValid)
 						{
 							or.component.OperatingResult[8] =
-								validScore.m_grade.ConvertToInt(0);
+								Scoring.ConvertToInt(validScore.m_grade, 0);
 						}
 					}
 				}
@@ -318,14 +318,14 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
 						if (validScore.m_isValid)
 						{
 							or.component.StructuralResult[9] =
-								validScore.m_grade.ConvertToInt(0);
+								Scoring.ConvertToInt(validScore.m_grade, 0);
 						}
 
 						validScore = Evaluate(ScoreClassType.Operating, m_defGrade, null, 0);
 						if (validScore.m_isValid)
 						{
 							or.component.OperatingResult[9] =
-								validScore.m_grade.ConvertToInt(0);
+								Scoring.ConvertToInt(validScore.m_grade, 0);
 						}
 					}
 				}
@@ -343,14 +343,14 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
 						if (validScore.m_isValid)
 						{
 							or.component.StructuralResult[10] =
-								validScore.m_grade.ConvertToInt(0);
+								Scoring.ConvertToInt(validScore.m_grade, 0);
 						}
 
 						validScore = Evaluate(ScoreClassType.Operating, m_defGrade, null, 0);
 						if (validScore.m_isValid)
 						{
 							or.component.OperatingResult[10] =
-								validScore.m_grade.ConvertToInt(0);
+								Scoring.ConvertToInt(validScore.m_grade, 0);
 						}
 					}
 				}

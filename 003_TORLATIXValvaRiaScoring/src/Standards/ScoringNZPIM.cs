@@ -39,23 +39,23 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
       if (use_NZPA2019_4)
       {
         ScoreAndGrade ig = TranslateByList(or.StructuralPeak, "LC_ID_STRUCT_GRADE", false);
-        or.StructuralGrade = ig.m_grade.ToDecimal();
+        or.StructuralGrade = ig.m_grade.ToDecimal(4);
 
         ig = TranslateByList(or.StructuralMean, "LC_ID_STRUCT_GRADE_MEAN", false);
-        or.StructuralOveral = ig.m_grade.ToDecimal();
+        or.StructuralOveral = ig.m_grade.ToDecimal(4);
 
         ig = TranslateByList(or.OperatingPeak, "LC_ID_SERVICE_GRADE", false);
-        or.OperatingGrade = ig.m_grade.ToDecimal();
+        or.OperatingGrade = ig.m_grade.ToDecimal(4);
 
         ig = TranslateByList(or.OperatingMean, "LC_ID_SERVICE_GRADE_MEAN", false);
-        or.OperatingOveral = ig.m_grade.ToDecimal();
+        or.OperatingOveral = ig.m_grade.ToDecimal(4);
       }
       else
       {
         ScoreAndGrade ig = TranslateByList(or.StructuralPeak, "LC_ID_STRUCT_GRADE", false);
-        decimal x1 = ig.m_grade.ToDecimal();
+        decimal x1 = ig.m_grade.ToDecimal(4);
         ig = TranslateByList(or.StructuralMean, "LC_ID_STRUCT_GRADE_MEAN", false);
-        decimal x2 = ig.m_grade.ToDecimal();
+        decimal x2 = ig.m_grade.ToDecimal(4);
         // Without 2019-4, the condition grade is the worse of the peak and mean grades, rounded
         // down, while the overall grade stays the mean grade.
         if (x1 > x2)
@@ -65,9 +65,9 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
         or.StructuralOveral = x2;
 
         ig = TranslateByList(or.OperatingPeak, "LC_ID_SERVICE_GRADE", false);
-        x1 = ig.m_grade.ToDecimal();
+        x1 = ig.m_grade.ToDecimal(4);
         ig = TranslateByList(or.OperatingMean, "LC_ID_SERVICE_GRADE_MEAN", false);
-        x2 = ig.m_grade.ToDecimal();
+        x2 = ig.m_grade.ToDecimal(4);
         if (x1 > x2)
           or.OperatingGrade = Math.Floor(x1);
         else
@@ -192,7 +192,7 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
             if (dr.ScoreS > 0)
             {
               ScoreAndGrade ig0 = TranslateByList(dr.ScoreS, INTERIM_SCORE[1], false);
-              dr[GRADE_COLS[1]] = ig0.m_grade.ToDecimal();
+              dr[GRADE_COLS[1]] = ig0.m_grade.ToDecimal(4);
             }
             if (deltaDist > 1)
             {
@@ -232,7 +232,7 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
             if (dr.ScoreO > 0)
             {
               ScoreAndGrade ig1 = TranslateByList(dr.ScoreO, INTERIM_SCORE[2], false);
-              dr[GRADE_COLS[2]] = ig1.m_grade.ToDecimal();
+              dr[GRADE_COLS[2]] = ig1.m_grade.ToDecimal(4);
             }
 
             // At joints the segments are scored even for short runs and need a positive pipe
@@ -294,9 +294,9 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
             ScoreAndGrade ig = Evaluate((ScoreClassType)(i + 1), m_defScore, dr);
             if (ig.m_isValid)
             {
-              decimal x = ig.m_score.ToDecimal();
+              decimal x = ig.m_score.ToDecimal(4);
               dr[SCORE_COLS[i]] = x;
-              decimal y = TranslateByList(dr[SCORE_COLS[i]].ToDecimal(), INTERIM_SCORE[i], false).m_grade.ToDecimal();
+              decimal y = TranslateByList(dr[SCORE_COLS[i]].ToDecimal(4), INTERIM_SCORE[i], false).m_grade.ToDecimal(4);
               dr[GRADE_COLS[i]] = y;
               dr[SCORE_CNT_COLS[i]] = x;
               dr[GRADE_CNT_COLS[i]] = y;

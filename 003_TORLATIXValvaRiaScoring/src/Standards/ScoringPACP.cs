@@ -264,14 +264,14 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
                                             dr.ScoreClass |= ScoreClassType.Structural;
                                             break;
                                         case 2:
-                                            dr.ScoreClass |= ScoreClassType.Operational;
+                                            dr.ScoreClass |= ScoreClassType.Operating;
                                             break;
                                     }
 
-                                    var g = res.m_grade.ToDecimal();
+                                    var g = res.m_grade.ToDecimal(4);
                                     // The score starts out equal to the grade. It becomes the
                                     // running sum only for point defects.
-                                    var sc = res.m_grade.ToDecimal();
+                                    var sc = res.m_grade.ToDecimal(4);
 
                                     // Start records of continuous defects keep their own grade and
                                     // are not added to the totals here. They are counted by length
@@ -504,12 +504,12 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
                 or.StructuralLoF = 1m;
             else if (lenS != 0)
             {
-                var val = or.StructuralQuick.Substring(0, 2).ToDecimal();
+                var val = or.StructuralQuick.Substring(0, 2).ToDecimal(4);
                 if (val != decimal.Zero)
                     or.StructuralLoF = val / 10m;
                 else
                 {
-                    val = (or.StructuralQuick.Substring(0, 1) + "0").ToDecimal();
+                    val = (or.StructuralQuick.Substring(0, 1) + "0").ToDecimal(4);
                     or.StructuralLoF = (val / 10m) + 1;
                 }
             }
@@ -518,12 +518,12 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
                 or.OperatingLoF = 1m;
             else if (lenO != 0)
             {
-                var val = or.OperatingQuick.Substring(0, 2).ToDecimal();
+                var val = or.OperatingQuick.Substring(0, 2).ToDecimal(4);
                 if (val != decimal.Zero)
                     or.OperatingLoF = val / 10m;
                 else
                 {
-                    val = (or.OperatingQuick.Substring(0, 1) + "0").ToDecimal();
+                    val = (or.OperatingQuick.Substring(0, 1) + "0").ToDecimal(4);
                     or.OperatingLoF = (val / 10m) + 1;
                 }
             }
@@ -532,12 +532,12 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
                 or.OverallLoF = 1M;
             else if (lenS != 0 || lenO != 0)
             {
-                var val = or.HydraulicQuick.Substring(0, 2).ToDecimal();
+                var val = or.HydraulicQuick.Substring(0, 2).ToDecimal(4);
                 if (val != decimal.Zero)
                     or.OverallLoF = val / 10m;
                 else
                 {
-                    val = (or.HydraulicQuick.Substring(0, 1) + "0").ToDecimal();
+                    val = (or.HydraulicQuick.Substring(0, 1) + "0").ToDecimal(4);
                     or.OverallLoF = (val / 10m) + 1;
                 }
             }

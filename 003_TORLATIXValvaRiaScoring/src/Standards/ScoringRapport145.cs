@@ -73,8 +73,8 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
                         res = Evaluate(ScoreClassType.Structural, m_defGrade, dr);
                         res2 = Evaluate(ScoreClassType.Structural, m_defScore, dr);
 
-                        dr.GradeS = res.m_grade.ToDecimal();
-                        dr.ScoreS = res2.m_score.ToDecimal();
+                        dr.GradeS = res.m_grade.ToDecimal(4);
+                        dr.ScoreS = res2.m_score.ToDecimal(4);
 
                         // Interim score    
                         or.SysDefCount += 1;

@@ -257,7 +257,7 @@ using TORLATIX.Core; namespace TORLATIX.ValvaRia.Scoring
                                             dr.ScoreClass |= ScoreClassType.Structural;
                                             break;
                                         case 2:
-                                            dr.ScoreClass |= ScoreClassType.Operation;
+                                            dr.ScoreClass |= ScoreClassType.Operating;
                                             break;
                                     }
                                     decimal value = CoreLib.ToDecimal(ssc.m_score);

@@ -121,7 +121,7 @@ using TORLATIX.Core; namespace TORLATIX.ValvaRia.Scoring
                                             dr.ScoreClass |= ScoreClassType.Structural;
                                             break;
                                         case 2:
-                                            dr.ScoreClass |= ScoreClassType.Operation;
+                                            dr.ScoreClass |= ScoreClassType.Operating;
                                             break;
                                     }
                                     decimal grade = CoreLib.ToDecimal(ssc.m_grade);

@@ -136,7 +136,7 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
 
         public override void Rate(RatingClasses.ObjectRecord or)
         {
-            var isManhole = m_catalog.ObjectType == ObjectType.Manhole;
+            var isManhole = m_catalog.ObjectType == ObjectType.Node;
             ProceedScoring(or, isManhole);
             FinalizeObjectScoring(or);
             RaiseEvent_ObjectCalculated(or);
@@ -144,7 +144,7 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
 
         public override void Rate(RatingClasses.ObjectRecord or, RatingClasses.DefectRecord dr)
         {
-            var isManhole = m_catalog.ObjectType == ObjectType.Manhole;
+            var isManhole = m_catalog.ObjectType == ObjectType.Node;
             // Every construction type other than 17 is forced to 33 before the catalog lookup, so
             // the defect table is only ever searched with these two values.
             if (or.ConstructionType != 17) //17 - Construction type with manhole like features 

@@ -582,7 +582,7 @@ namespace TORLATIX.ValvaRia.LOGIC
                     {
                         // Detached inspections are attached so SECTION and SECOBS can be loaded
                         // through this context.
-                        if (secinspParent.EntityState == EntityState.Detached)
+                        if (secinspParent.EntityState == System.Data.Entity.EntityState.Detached)
                         {
                             dbContext.Attach(secinspParent);
                         }
@@ -646,7 +646,7 @@ namespace TORLATIX.ValvaRia.LOGIC
         {
             foreach (var parent in parents)
             {
-                if (parent.EntityState == EntityState.Detached)
+                if (parent.EntityState == System.Data.Entity.EntityState.Detached)
                 {
                     dbContext.Attach(parent);
                 }

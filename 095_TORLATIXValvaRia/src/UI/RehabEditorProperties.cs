@@ -259,7 +259,7 @@ namespace TORLATIX.ValvaRia.UI
                     {
                         // File databases report no server folder. For local databases the server
                         // folder is also shown as the local folder.
-                        if (dbCon.InformationEx.DatabaseType != DatabaseType.File)
+                        if (!dbCon.InformationEx.IsFileDatabase)
                         {
                             login.textServerDataFolder.Text = dbCon.InformationEx.ServerDataFolder;
                             if (dbCon.InformationEx.DatabaseType == DatabaseType.Local)
