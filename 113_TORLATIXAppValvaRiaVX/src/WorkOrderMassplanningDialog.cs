@@ -146,6 +146,108 @@ namespace TORLATIX.App.ValvaRia.VX
         }
 
 
+        /// <summary>
+        /// Builds the tables the grid switches between (its DataMember): the observation codes of the
+        /// latest inspections of the chosen objects (Damages, with their characterisation and base code
+        /// in the catalog), their base codes (DamageGroups), their structural and service grades, and
+        /// the methods for the whole section (SectionGeneral, one empty row to choose a method in). A
+        /// row gets the method chosen for it (SingleMethodId, from the methods the planning panel
+        /// offers); a code with a job position of these inspections is marked as planned before.
+        /// </summary>
+        private void CreateInternalDataset()
+        {
+            m_damageDS = new DataSet("Massplanning");
+            foreach (var name in new[] { "Damages", "DamageGroups", "ByStructuralGrades", "ByServiceGrades", "SectionGeneral" })
+            {
+                var table = m_damageDS.Tables.Add(name);
+                table.Columns.Add("OpCode", typeof(String));
+                table.Columns.Add("Text", typeof(String));
+                table.Columns.Add("AmountObs", typeof(int));
+                table.Columns.Add("SingleMethodId", typeof(Guid));
+                table.Columns.Add("IsAlreadyPlanned", typeof(Boolean)).DefaultValue = false;
+                table.Columns.Add("BaseCodeId", typeof(Guid));
+                table.Columns.Add("CharExtId", typeof(Guid));
+            }
+            m_damageDS.Tables["SectionGeneral"].Rows.Add(m_damageDS.Tables["SectionGeneral"].NewRow());
+
+            bool isNode = m_scope == "NOD";
+            var inspectionIds = GetLatestInspectionsFromMainObjects(isNode);
+            var entity = m_WCProject.UserDatabase.Entity;
+            var observations = isNode
+                ? entity.NODOBS.Where(o => o.OBS_Deleted == null && inspectionIds.Contains(o.OBS_Inspection_FK))
+                    .Select(o => new { o.OBS_OpCode, o.OBS_Observation, o.OBS_Code_REF, o.OBS_GradeS, o.OBS_GradeO }).ToList()
+                : entity.SECOBS.Where(o => o.OBS_Deleted == null && inspectionIds.Contains(o.OBS_Inspection_FK))
+                    .Select(o => new { o.OBS_OpCode, o.OBS_Observation, o.OBS_Code_REF, o.OBS_GradeS, o.OBS_GradeO }).ToList();
+            var plannedCodes = new HashSet<String>(entity.JOBPOS
+                .Where(p => p.POS_Deleted == null && p.POS_Inspection_REF != null && inspectionIds.Contains(p.POS_Inspection_REF.Value) && p.POS_DefectCode != null)
+                .Select(p => p.POS_DefectCode).ToList());
+            var catalog = (isNode ? m_WCProject.DefaultCatalogNode : m_WCProject.DefaultCatalogSection)?.Catalog;
+
+            var damages = m_damageDS.Tables["Damages"];
+            foreach (var code in observations.Where(o => !String.IsNullOrEmpty(o.OBS_OpCode)).GroupBy(o => o.OBS_OpCode).OrderBy(g => g.Key))
+            {
+                var row = damages.NewRow();
+                Guid? codeRef = code.Select(o => o.OBS_Code_REF).FirstOrDefault(r => r.HasValue);
+                var charExt = codeRef.HasValue ? catalog?.CharExtByKey(codeRef.Value) : null;
+                row["OpCode"] = code.Key;
+                row["Text"] = code.Select(o => o.OBS_Observation).FirstOrDefault(t => !String.IsNullOrEmpty(t)) ?? code.Key;
+                row["AmountObs"] = code.Count();
+                row["IsAlreadyPlanned"] = plannedCodes.Contains(code.Key);
+                if (charExt != null)
+                {
+                    row["CharExtId"] = charExt.Key;
+                    row["BaseCodeId"] = charExt.BaseCode_FK;
+                }
+                else if (codeRef.HasValue)
+                {
+                    row["BaseCodeId"] = codeRef.Value;
+                }
+                damages.Rows.Add(row);
+            }
+
+            var groups = m_damageDS.Tables["DamageGroups"];
+            foreach (var group in damages.AsEnumerable().Where(r => !r.IsNull("BaseCodeId")).GroupBy(r => r.Field<Guid>("BaseCodeId")))
+            {
+                var row = groups.NewRow();
+                row["BaseCodeId"] = group.Key;
+                row["OpCode"] = catalog?.BaseCodeByKey(group.Key)?.Code ?? group.First().Field<String>("OpCode");
+                row["Text"] = group.First().Field<String>("Text");
+                row["AmountObs"] = group.Sum(r => r.Field<int>("AmountObs"));
+                row["IsAlreadyPlanned"] = group.Any(r => r.Field<Boolean>("IsAlreadyPlanned"));
+                groups.Rows.Add(row);
+            }
+
+            void AddGrades(String tableName, IEnumerable<decimal?> grades)
+            {
+                var table = m_damageDS.Tables[tableName];
+                foreach (var grade in grades.Where(g => g.HasValue).GroupBy(g => g.Value).OrderBy(g => g.Key))
+                {
+                    var row = table.NewRow();
+                    row["OpCode"] = grade.Key.ToString(System.Globalization.CultureInfo.CurrentCulture);
+                    row["Text"] = grade.Key.ToString(System.Globalization.CultureInfo.CurrentCulture);
+                    row["AmountObs"] = grade.Count();
+                    table.Rows.Add(row);
+                }
+            }
+            AddGrades("ByStructuralGrades", observations.Select(o => o.OBS_GradeS));
+            AddGrades("ByServiceGrades", observations.Select(o => o.OBS_GradeO));
+
+            PrepareMethods();
+            var methods = grdMain.DisplayLayout.ValueLists.Add("Methods");
+            foreach (DataRow method in m_tblMethods.Rows)
+                methods.ValueListItems.Add(method.Field<Guid>("SM_PK"), method.Field<String>("Text"));
+            grdMain.InitializeLayout += (sender, e) =>
+            {
+                var columns = e.Layout.Bands[0].Columns;
+                columns["SingleMethodId"].ValueList = methods;
+                columns["IsAlreadyPlanned"].Hidden = true;
+                columns["BaseCodeId"].Hidden = true;
+                columns["CharExtId"].Hidden = true;
+            };
+            grdMain.DataSource = m_damageDS;
+            grdMain.DataMember = "Damages";
+        }
+
         private void PrepareMethods()
         {
             List<Guid> allSubMethodPks = new List<Guid>();
