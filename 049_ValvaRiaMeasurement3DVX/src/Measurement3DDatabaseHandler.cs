@@ -1,4 +1,3 @@
-using TORLATIX.ValvaRia.SDK.GIS.Features.NodePoint;
 using TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor;
 using TORLATIX.Core;
 using TORLATIX.Core.Logs;
@@ -522,8 +521,10 @@ namespace ValvaRia.Measurement3D.VX
                 {
                     // Only the Z of the chamber point changes; X and Y are carried over as they
                     // were.
-                    var chamber = NodeShapePointHelper.Chamber.GetPoint(node.OBJ_Shape_WKT).GetValueOrDefault();
-                    node.OBJ_Shape_WKT = NodeShapePointHelper.Chamber.UpdatePoint(node.OBJ_Shape_WKT, new Point3D(chamber.X, chamber.Y, newChamberZ), node.OBJ_DepthToInvert);
+                    node.UpdateChamberPoint(chamber =>
+                    {
+                        return new Point3D(chamber.X, chamber.Y, newChamberZ);
+                    });
                     context.SaveAndSendMessages();
                 }
             });

@@ -1,4 +1,3 @@
-using TORLATIX.ValvaRia.SDK.GIS.Features.NodePoint;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using System.Linq;
@@ -92,10 +91,10 @@ namespace ValvaRia.Measurement3D.VX
                 Key = node.OBJ_Key,
                 IsVirtualNode = isVirtualNode,
                 IsConnectorNode = isConnectorNode,
-                HasShape = NodeShapePointHelper.Chamber.GetPoint(node.OBJ_Shape_WKT) != null || NodeShapePointHelper.Cover.GetPoint(node.OBJ_Shape_WKT) != null, // not OBJ_Shape_WKT!
+                HasShape = node.V_OBJ_Shape_WKT_Chamber != null || node.V_OBJ_Shape_WKT_Cover != null, // not OBJ_Shape_WKT!
                 Size1 = node.OBJ_Size1 == null ? null : (double?)templateProvider.ConvertToTemplateUnit((double)node.OBJ_Size1, nameof(node.OBJ_Size1)),
-                CoverZ = NodeShapePointHelper.Cover.GetPoint(node.OBJ_Shape_WKT)?.Z,
-                ChamberZ = NodeShapePointHelper.Chamber.GetPoint(node.OBJ_Shape_WKT)?.Z,
+                CoverZ = node.V_OBJ_Shape_WKT_Cover?.Z,
+                ChamberZ = node.V_OBJ_Shape_WKT_Chamber?.Z,
                 InvertLevel = node.OBJ_DepthToInvert == null ? null : (double?)node.OBJ_DepthToInvert,
                 Shape = node.OBJ_Shape_WKT,
                 Type = node.OBJ_Type
