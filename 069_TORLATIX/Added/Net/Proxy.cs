@@ -1,7 +1,7 @@
 // The proxy settings of the program's web connections (namespace TORLATIX.Net.Proxy, declared by no
 // folder): read from and written to the "ProxySettings" setting, and turned into the proxy that a
-// web client uses. The web connector reads them; the VX proxy settings page writes them.
-// It belongs with TORLATIX.Net (069), whose other users (019, 091, 113) name it too.
+// web client uses. The web connector (018) reads them; the VX proxy settings page writes them; the tile
+// cache (019) and the map providers (091) use the proxy.
 using System;
 using System.Net;
 
