@@ -15,6 +15,7 @@ namespace TORLATIX.ValvaRia
     public static class LicenseFeature
     {
         public static int ObjekteLiefernLaden => IdOf(nameof(ObjekteLiefernLaden));
+        public static int HostGrandOpen => IdOf(nameof(HostGrandOpen));
 
         private static int IdOf(string name)
         {

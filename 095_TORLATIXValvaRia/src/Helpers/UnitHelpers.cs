@@ -21,25 +21,23 @@ namespace TORLATIX.ValvaRia.Helpers
         {
             switch (unit)
             {
-                case TemplateUnits.CM:
+                case TemplateUnits.cm:
                     return LengthUnit.Centimeter;
-                case TemplateUnits.Decimeters:
+                case TemplateUnits.dm:
                     return LengthUnit.Decimeter;
-                case TemplateUnits.Feet:
+                case TemplateUnits.ft:
                     return LengthUnit.Feet;
-                case TemplateUnits.Inches:
+                case TemplateUnits.inch:
                     return LengthUnit.Inch;
 
-                case TemplateUnits.Yard:
+                case TemplateUnits.yard:
                     return LengthUnit.Yard;
-                case TemplateUnits.Meters:
+                case TemplateUnits.m:
                     return LengthUnit.Meter;
-                case TemplateUnits.Millimeter:
+                case TemplateUnits.mm:
                     return LengthUnit.Millimeter;
-                case TemplateUnits.Decimilli:
-                    return LengthUnit.Market_Inches;
-                case TemplateUnits.Mikrometer:
-                    return LengthUnit.Micrometre;
+                // Tenths of a millimetre and micrometres are units of another version: neither the
+                // templates nor Core's lengths have them here.
 
 
 

@@ -413,7 +413,7 @@ namespace TORLATIX.ValvaRia.LOGIC
             }
 
             // Set Connection-type if CatHelper is set to DK-format
-            if (specialNaming == SpecialNamingType.DK)
+            if (specialNaming == SpecialNamingType.DanDas)
             {
                 // The connection type is the first two characters of the operation code, so a code
                 // shorter than two characters makes Substring throw.
@@ -545,15 +545,15 @@ namespace TORLATIX.ValvaRia.LOGIC
             CatalogHelper catHelper = null;
             if (insp.INS_Catalog_REF.HasValue)
                 catHelper = CatalogHelper.LoadedCatalogs[insp.INS_Catalog_REF.Value];
-            // German EN13508 and DIN31051 catalogs give DTWO naming, Danish DAS catalogs give DK
-            // naming, and everything else, including no catalog, is Normal.
+            // German EN13508 and DIN31051 catalogs give German naming, Danish DAS catalogs give DanDas
+            // naming, and everything else, including no catalog, is the default.
             if ((catHelper?.Catalog.Country == "D") && ((catHelper?.Catalog.BaseType == "EN13508") || (catHelper?.Catalog.BaseType == "DIN31051")))
-                return SpecialNamingType.DTWO;
+                return SpecialNamingType.Germany;
 
             if (catHelper?.Catalog.Country == "DK" && catHelper?.Catalog.BaseType == "DAS")
-                return SpecialNamingType.DK;
+                return SpecialNamingType.DanDas;
 
-            return SpecialNamingType.Normal;
+            return SpecialNamingType.Default;
         }
     }
 }
