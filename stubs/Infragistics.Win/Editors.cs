@@ -49,6 +49,11 @@ namespace Infragistics.Win
             return button;
         }
 
+        /// <summary>Raised when buttons are added or removed (the editor shows them anew).</summary>
+        internal event EventHandler Changed;
+
+        protected override void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
+
         public void Clear() => InternalClear();
     }
 
