@@ -347,7 +347,8 @@ namespace Infragistics.Win.UltraWinEditors
 
         public string FormatString { get; set; }
 
-        public bool SpinButtonDisplayStyle { get; set; }
+        /// <summary>Whether the spin buttons show (the hosted up-down box always has them: kept).</summary>
+        public ButtonDisplayStyle SpinButtonDisplayStyle { get; set; } = ButtonDisplayStyle.Always;
     }
 
     public enum NumericType { Integer, Double, Decimal }
