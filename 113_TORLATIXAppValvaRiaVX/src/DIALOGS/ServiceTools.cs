@@ -250,6 +250,22 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
             LogFileInfo(true);
         }
 
+
+        /// <summary>
+        /// The first folder at or beneath folder that holds fileName (Core's SearchFile looks into
+        /// one folder only); path stays as it was when there is none.
+        /// </summary>
+        private static bool SearchFileRecursively(string fileName, string folder, ref string path)
+        {
+            if (!System.IO.Directory.Exists(folder))
+                return false;
+            string found = System.Linq.Enumerable.FirstOrDefault(System.IO.Directory.EnumerateFiles(folder, fileName, System.IO.SearchOption.AllDirectories));
+            if (found == null)
+                return false;
+            path = System.IO.Path.GetDirectoryName(found);
+            return true;
+        }
+
         /// <summary>
         /// Writes version details for the running executable, then for every entry of m_AllLogFiles
         /// in array order. The verbose flag is passed on unchanged to every clsFH.LogFileInfo call.
@@ -277,8 +293,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
                     // searched under Elecard\Components.
                     if (LogFile.SubFolder != null)
                     {
-                        if (clsFH.SearchFile(LogFile.FileName, "", m_AssembliesFolder, LogFile.SubFolder,
-                                                        clsFH.enmSearchFlags.SearchRecursively | clsFH.enmSearchFlags.IgnoreCnt | clsFH.enmSearchFlags.ReturnFirstPath, ref Path))
+                        if (SearchFileRecursively(LogFile.FileName, System.IO.Path.Combine(m_AssembliesFolder, LogFile.SubFolder), ref Path))
                         {
                             string FileName = System.IO.Path.Combine(Path, LogFile.FileName);
                             clsFH.LogFileInfo(FileName, verbose);
@@ -291,7 +306,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
                         // Entries without a SubFolder get only the ReturnFirstPath flag. They are
                         // looked up in the assemblies folder itself, with no recursive search.
                         if (clsFH.SearchFile(LogFile.FileName, "", m_AssembliesFolder, "",
-                                                       clsFH.enmSearchFlags.ReturnFirstPath, ref Path))
+                                                       clsFH.enmSearchFlags.AsmPath, out Path))
                         {
                             string FileName = System.IO.Path.Combine(Path, LogFile.FileName);
                             clsFH.LogFileInfo(FileName, verbose);
