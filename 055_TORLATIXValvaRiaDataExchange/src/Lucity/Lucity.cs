@@ -1,26 +1,12 @@
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common;
-using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common.Services;
-using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Node;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure.Logging;
-using TORLATIX.ValvaRia.DataExchange.Base.Services.ExportServiceProvider;
-using TORLATIX.ValvaRia.DataExchange.Base.Services.ExportServices;
-using TORLATIX.ValvaRia.DataExchange.Base.Services.ImportServiceProvider;
-using TORLATIX.ValvaRia.DataExchange.Base.Services.ImportServices;
-using TORLATIX.ValvaRia.DataExchange.Lucity.Interfaces;
 using TORLATIX.ValvaRia.DataExchange.Lucity.Model;
-using TORLATIX.ValvaRia.DataExchange.Lucity.Model.Mapping;
 using TORLATIX.ValvaRia.DataExchange.Lucity.Services;
-using TORLATIX.ValvaRia.DataExchange.Lucity.Services.ExportServices;
-using TORLATIX.ValvaRia.DataExchange.Lucity.Services.ImportServices;
-using TORLATIX.ValvaRia.DataExchange.Lucity.Services.Logging;
 using TORLATIX.ValvaRia.Database.Database.Common.Interfaces;
 using TORLATIX.ValvaRia.Database.Database.Database.Services;
 using TORLATIX.ValvaRia.Database.Database.DatabaseServices.Services;
 using TORLATIX.ValvaRia.Database.Database.ViewServices;
 using TORLATIX.ValvaRia.Database.Database.ViewServices.ModuleConfig.Export;
-using TORLATIX.ValvaRia.SDK.GIS.Services;
-using TORLATIX.ValvaRiaGlobals;
 
 namespace TORLATIX.ValvaRia.DataExchange.Lucity
 {

@@ -1,14 +1,8 @@
 using TORLATIX.Core;
-using TORLATIX.Interfaces;
-using TORLATIX.Utils.Extensions;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common.Helpers;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.SDK.Entities;
-using TORLATIX.ValvaRia.SDK.Enums;
-using TORLATIX.ValvaRia.SDK.Utils;
 using TORLATIX.ValvaRia.Standards;
-using TORLATIX.ValvaRia.Standards.Entities;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Data.Entity;

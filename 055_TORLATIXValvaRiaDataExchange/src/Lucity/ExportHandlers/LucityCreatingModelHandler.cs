@@ -1,7 +1,5 @@
 using TORLATIX.Core;
-using TORLATIX.ValvaRia.DataExchange.Base.Exceptions;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Lucity.Config;
 using TORLATIX.ValvaRia.DataExchange.Lucity.Model;
 using System;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common.Helpers;

@@ -1,4 +1,3 @@
-using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Lucity;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

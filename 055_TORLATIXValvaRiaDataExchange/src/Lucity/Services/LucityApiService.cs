@@ -1,4 +1,3 @@
-using TORLATIX.ValvaRia.DataExchange.Lucity.Interfaces;
 using TORLATIX.ValvaRia.DataExchange.Lucity.Model;
 using Newtonsoft.Json;
 using System.Net.Http;

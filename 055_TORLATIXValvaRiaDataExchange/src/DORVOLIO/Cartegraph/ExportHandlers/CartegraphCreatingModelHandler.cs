@@ -1,6 +1,5 @@
 using TORLATIX.Core.Logs;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph.Interfaces;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph.Model;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;

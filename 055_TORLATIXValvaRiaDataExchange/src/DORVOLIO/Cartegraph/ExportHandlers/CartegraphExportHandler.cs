@@ -4,7 +4,6 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph.ExportHandlers
     using TORLATIX.Core.Logs;
     using TORLATIX.ValvaRia.Data.EF;
     using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph.Helpers;
-    using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph.Interfaces;
     using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph.Model;
     using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common.GIS.Interfaces;
     using TORLATIX.ValvaRia.DataExchange.Base.Common;

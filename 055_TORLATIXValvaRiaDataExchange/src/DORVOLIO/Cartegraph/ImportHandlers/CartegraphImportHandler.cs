@@ -3,14 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph.Extensions;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph.Model;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph.Services;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common.GIS.Helpers;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common.GIS.Interfaces;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.Standards.Routines;
 using Newtonsoft.Json;
 
 namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph.ImportHandlers

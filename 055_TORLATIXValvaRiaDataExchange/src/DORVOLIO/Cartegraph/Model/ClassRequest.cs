@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph.Interfaces;
 using Newtonsoft.Json;
 
 namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph.Model

@@ -1,5 +1,4 @@
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph.Interfaces;
 
 namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph.Model
 {

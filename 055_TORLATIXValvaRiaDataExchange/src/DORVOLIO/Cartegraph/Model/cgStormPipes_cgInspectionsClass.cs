@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph.Interfaces;
 using Newtonsoft.Json;
 
 namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph.Model

@@ -1,6 +1,5 @@
 using TORLATIX.Core;
 using TORLATIX.Core.Logs;
-using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph.Interfaces;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph.Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -1,11 +1,9 @@
 using TORLATIX.Core;
-using TORLATIX.Core.Automation;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cityworks.Model;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Common.BRAREZA;
-using TORLATIX.ValvaRia.DataExchange.Base.Helpers.BRAREZA;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.Standards;
 using System;

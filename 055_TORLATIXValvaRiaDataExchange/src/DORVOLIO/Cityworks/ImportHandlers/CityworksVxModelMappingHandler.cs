@@ -9,10 +9,8 @@ using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common.GIS.Helpers;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common.GIS.Interfaces;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common.GIS.Services;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common.Helpers;
-using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Base.Common.BRAREZA;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Base.Services;
 using Newtonsoft.Json;
 
 namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cityworks.ImportHandlers
