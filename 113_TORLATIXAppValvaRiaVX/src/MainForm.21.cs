@@ -1283,7 +1283,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
 						WCProject.CurrentProject.UserDatabase.ExecuteAction(context =>
 						{
-							var path = context.INCLINATION.GetExportData(sectionIds.ToArray());
+							var path = context.SECMES.GetExportData(sectionIds.ToArray());
 
 							// GetExportData returns a file path, and the panel is given that
 							// file's folder.
