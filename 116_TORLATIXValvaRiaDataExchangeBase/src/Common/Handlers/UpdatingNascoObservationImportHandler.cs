@@ -275,13 +275,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.Handlers
         }
 
         /// <summary>
-        /// Returns the catalog name rather than its id; a new template provider is created on each
-        /// call.
+        /// Returns the catalog name rather than its id; the template comes from the template
+        /// catalog (null when it is not among the available templates).
         /// </summary>
         private string GetCatalogKey(System.Guid templatePk, System.Guid catalogPk)
         {
-            UnitTemplateProvider unitTemplateProvider = new UnitTemplateProvider();
-            var wcTemplate = unitTemplateProvider.AvailableTemplates().FirstOrDefault(x => x.Id == templatePk);
+            var wcTemplate = TemplateCatalogProvider.Instance.GetWCTemplate(templatePk);
 
             if (wcTemplate == null)
                 return null;
