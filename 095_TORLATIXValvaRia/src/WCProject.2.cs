@@ -227,7 +227,7 @@ namespace TORLATIX.ValvaRia
             if (string.IsNullOrWhiteSpace(filePath) || !File.Exists(filePath))
                 return;
 
-            Inclination inclination = new Inclination();
+            TORLATIX.Core.LOGIC.Inclination inclination = new TORLATIX.Core.LOGIC.Inclination();
             inclination.Load(filePath);
 
             SECMES secMes = new SECMES();
@@ -257,7 +257,7 @@ namespace TORLATIX.ValvaRia
             // Sort order is 1-based and follows the order of the points in the file.
             int i = 1;
 
-            foreach (Inclination.Point point in inclination.Points)
+            foreach (TORLATIX.Core.LOGIC.Inclination.Point point in inclination.Points)
             {
                 SECMP secMp = new SECMP();
                 secMp.MP_PK = Guid.NewGuid();

@@ -58,9 +58,9 @@ namespace TORLATIX.ValvaRia.LOGIC.InspectionOperations
             CopyObservations(inspWithTargetDirection, inspAgainstTargetDirection, newSectionLength, catHelper, retVal, dbContext);
             UpdateMeasurements(inspWithTargetDirection, inspAgainstTargetDirection, retVal, dbContext);
             
-            // Stays abandoned only while more than one FrozenForShortTerm observation survives the
+            // Stays abandoned only while more than one abandonment observation survives the
             // merge.
-            retVal.V_INS_Abandoned = retVal.SECOBS.Count(x => x.OBS_CodeTypeFlags.HasValue && ((CodeTypeFlag)x.OBS_CodeTypeFlags.Value).HasFlag(CodeTypeFlag.FrozenForShortTerm)) > 1;
+            retVal.V_INS_Abandoned = retVal.SECOBS.Count(x => x.OBS_CodeTypeFlags.HasValue && ((CodeTypeFlag)x.OBS_CodeTypeFlags.Value).HasFlag(CodeTypeFlag.AbandonedType)) > 1;
             retVal.V_INS_Completed = !retVal.V_INS_Abandoned;
            
             // Scoring runs last, after observations, defect codes and measurements are final.
@@ -145,8 +145,8 @@ namespace TORLATIX.ValvaRia.LOGIC.InspectionOperations
                 {
                     if (o.OBS_ClockPos1 == obs.OBS_ClockPos1 && o.OBS_ClockPos2 == obs.OBS_ClockPos2 && o.OBS_OpCode == obs.OBS_OpCode)
                         return true;
-                    return obsTypeFlags.HasFlag(CodeTypeFlag.FrozenForShortTerm) &&
-                           ((CodeTypeFlag) (o.OBS_CodeTypeFlags ?? 0)).HasFlag(CodeTypeFlag.FrozenForShortTerm);
+                    return obsTypeFlags.HasFlag(CodeTypeFlag.AbandonedType) &&
+                           ((CodeTypeFlag) (o.OBS_CodeTypeFlags ?? 0)).HasFlag(CodeTypeFlag.AbandonedType);
                 });
 
                 if (duplicated == null)
@@ -318,7 +318,7 @@ namespace TORLATIX.ValvaRia.LOGIC.InspectionOperations
                 retVal.INS_StartTime = tm == DateTime.MinValue ? (DateTime?) null : tm;
             }
 
-            retVal.TimeStamp = DateTime.Now;
+            retVal.INS_TimeStamp = DateTime.Now;
 
             return retVal;
         }
