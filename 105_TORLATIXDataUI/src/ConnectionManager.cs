@@ -49,7 +49,7 @@ namespace TORLATIX.Data.UI
             this.TopRemarks     = Translation.Txt(CLASS_NAME, "TxtTopRemarks", "Allows you to establish a connection to a database server or local database file.");
             this.TopLogo        = TORLATIX.Data.UI.Properties.Resources.SelectSourceServerDatabase48;
             this.Button2Text    = Translation.Txt(CLASS_NAME, "cmdTryConnect", "Try connect and save");
-            this.Button2Image   = ValvaRia.SharedResources.Resources.ButtonIcon32x32("TryToConnectToDatabase");
+            this.Button2Image   = global::ValvaRia.SharedResources.Resources.ButtonIcon32x32("TryToConnectToDatabase");
 
             // With DialogResult.None the OK button does not close the dialog on its own;
             // bottomPanel_ButtonOK_Click sets DialogResult.OK only when TryConnect succeeds.

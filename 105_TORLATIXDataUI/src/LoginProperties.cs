@@ -8,7 +8,7 @@ using TORLATIX.Core;
 
 namespace TORLATIX.Data.UI
 {
-    public class LoginProperties : TORLATIX.Core.UI.BaseControl
+    public partial class LoginProperties : TORLATIX.Core.UI.BaseControl
     {
         /// <summary>
         /// The handler receives the folder the user picked and returns through newPathName the text
