@@ -535,10 +535,10 @@ namespace TORLATIX.App.ValvaRia.VX.PROJECTGRAPH
                     return;
                 }
 
-                if (pdir.Data.PDIR_DatabaseType != TORLATIX.Data.DatabaseType.LOCAL_MDB.ToString())
+                if (pdir.Data.PDIR_DatabaseType != TORLATIX.Data.DatabaseType.MSACCESS.ToString())
                 {
                     //MS-SQL Server database
-                    if (pdir.Data.PDIR_DatabaseType != TORLATIX.Data.DatabaseType.LOCAL_SQLEXPRESS.ToString() &&
+                    if (pdir.Data.PDIR_DatabaseType != TORLATIX.Data.DatabaseType.MsSQLExpress.ToString() &&
                         VXMessageBox.Show(Trans.Txt(CLASS_NAME, "txtErrMSSQL", "You want to rename " +
                                                     "an SQL-Server database. " +
                                                     "This is only possible," +
