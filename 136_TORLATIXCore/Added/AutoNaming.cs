@@ -32,6 +32,8 @@ namespace TORLATIX.Core
             RandomString = 10,
             /// <summary>The preset of templates whose objects are named by their Strang (group) and name; no format text.</summary>
             Strang = 11,
+            /// <summary>The preset of templates whose keys are new UUIDs ("{{UUID}}"), fixed so that they are never regenerated.</summary>
+            FixPreset_UUID = 12,
             Custom = 99,
         }
 
@@ -97,6 +99,7 @@ namespace TORLATIX.Core
                 case AutoNaming.AutoNameFormat.DateTime: return DateTimeToken;
                 case AutoNaming.AutoNameFormat.DateTimeV2: return DateTimeV2Token;
                 case AutoNaming.AutoNameFormat.RandomString: return RandomToken;
+                case AutoNaming.AutoNameFormat.FixPreset_UUID: return UuidToken;
                 default: return "";
             }
         }
@@ -126,7 +129,8 @@ namespace TORLATIX.Core
                 case AutoNaming.AutoNameFormat.Custom: return GetNodeCustomFormat();
                 case AutoNaming.AutoNameFormat.DateTime:
                 case AutoNaming.AutoNameFormat.DateTimeV2:
-                case AutoNaming.AutoNameFormat.RandomString: return GetSectionFormat(format);
+                case AutoNaming.AutoNameFormat.RandomString:
+                case AutoNaming.AutoNameFormat.FixPreset_UUID: return GetSectionFormat(format);
                 default: return "";
             }
         }
@@ -202,7 +206,8 @@ namespace TORLATIX.Core
             var now = System.DateTime.Now;
             format = format.Replace(DateTimeToken, now.ToString("yyyyMMddHHmmss"))
                 .Replace(DateTimeV2Token, now.ToString("yyyyMMddHHmmssfff"))
-                .Replace(RandomToken, RandomText(8));
+                .Replace(RandomToken, RandomText(8))
+                .Replace(UuidToken, Guid.NewGuid().ToString());
             return FieldPattern.Replace(format, m => values != null && values.TryGetValue(m.Groups[1].Value, out string v) ? v ?? "" : "");
         }
 
@@ -210,6 +215,7 @@ namespace TORLATIX.Core
         private const string DateTimeToken = "{{DATETIME}}";
         private const string DateTimeV2Token = "{{DATETIMEV2}}";
         private const string RandomToken = "{{RANDOM}}";
+        private const string UuidToken = "{{UUID}}";
         private static readonly Random Random = new Random();
 
         private static string RandomText(int length)
@@ -222,7 +228,7 @@ namespace TORLATIX.Core
         private static List<string> FieldsOf(string format)
         {
             var fields = new List<string>();
-            format = (format ?? "").Replace(DateTimeToken, "").Replace(DateTimeV2Token, "").Replace(RandomToken, "");
+            format = (format ?? "").Replace(DateTimeToken, "").Replace(DateTimeV2Token, "").Replace(RandomToken, "").Replace(UuidToken, "");
             foreach (Match m in FieldPattern.Matches(format))
                 fields.Add(m.Groups[1].Value);
             return fields;
