@@ -24,6 +24,7 @@ namespace TORLATIX.Core
             LEFT = MaWLib.enmPositions.posTopLeft,
             Top = MaWLib.enmPositions.posTopLeft,
             top = MaWLib.enmPositions.posTopLeft,
+            TOP = MaWLib.enmPositions.posTopLeft,
             posRightBottom = MaWLib.enmPositions.posRightBottom,
             posCenterIfMoved = MaWLib.enmPositions.posCenterIfMoved,
             posTopLeftIfMoved = MaWLib.enmPositions.posTopLeftIfMoved,

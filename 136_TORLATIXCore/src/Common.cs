@@ -889,7 +889,8 @@ namespace TORLATIX.Core
         msgObsRecordingMetaChanged = 2294,
         msgHindrancesChanged = 2295,
         ChildInspectionCreated = InspectionAdded,
-        InspectionListRefreshRequired = 2296
+        InspectionListRefreshRequired = 2296,
+        ProjectRelationshipsOrLocationChanged = 2297
     }
 
      #endregion
@@ -1031,6 +1032,8 @@ namespace TORLATIX.Core
         Local = SaveLocal,
         OverwriteOnce = None,
         Overwrite = None,
+        OVERWRITE = None,
+        Create = None,
         OverwriteNever = None,
         TextBox = None,
         CheckBox_Default = None,

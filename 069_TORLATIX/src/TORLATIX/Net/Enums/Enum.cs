@@ -96,7 +96,8 @@ namespace TORLATIX.Net.Enums
         /// <summary>Other versions' names of a valid check result, as VX's windows compare with them.</summary>
         OK = Valid, Ok = Valid, OK2 = Valid, LIC_OK = Valid, IsValid = Valid, licValid = Valid, Licensed = Valid,
         Granted = Valid, Enabled = Valid, On = Valid, Full = Valid, FeatureAvailable = Valid, LicensePresent = Valid,
-        ModuleEnabled = Valid, LIC_PERMIT = Valid
+        ModuleEnabled = Valid, LIC_PERMIT = Valid,
+        Allowed = Valid, Accepted = Valid, Activated = Valid, GrantedSoftlocal = Valid, LicensesAvailable = Valid
     }
 
     #endregion
@@ -258,7 +259,12 @@ namespace TORLATIX.Net.Enums
         PriceEstimator_I_I_I_Concurrent = 9849,
         VideoFile = 9850,
         LiveVideo = 9851,
-        VideoCamera = 9852
+        VideoCamera = 9852,
+        /// <summary>Own numbers of the GEMINI data exchange, the SQL Server project database choice, the ACP 8 configuration and WSA 2025 standards.</summary>
+        GEMINI = 9853,
+        OD40 = 9854,
+        PACP_8_CONFIG = 9855,
+        WSA_2025 = 9856
     }
 
     #endregion
