@@ -93,17 +93,6 @@ namespace TORLATIX.ValvaRia.Data.EF
         public decimal? V_OBJ_Shape_WKT_SMP_Y => ShapePoint.NodeVertex(OBJ_Shape_WKT, 1, 1);
         public decimal? V_OBJ_Shape_WKT_SMP_Z => ShapePoint.NodeVertex(OBJ_Shape_WKT, 1, 2);
 
-        // The cover and the chamber point themselves (null without X and Y; a missing Z is 0).
-        public TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension.Point3D? V_OBJ_Shape_WKT_Cover => NodePoint(0);
-        public TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension.Point3D? V_OBJ_Shape_WKT_Chamber => NodePoint(1);
-
-        private TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension.Point3D? NodePoint(int point)
-        {
-            decimal? x = ShapePoint.NodeVertex(OBJ_Shape_WKT, point, 0), y = ShapePoint.NodeVertex(OBJ_Shape_WKT, point, 1);
-            if (x == null || y == null)
-                return null;
-            return new TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension.Point3D((double)x, (double)y, (double)(ShapePoint.NodeVertex(OBJ_Shape_WKT, point, 2) ?? 0));
-        }
     }
 
     // The pipe's level at its from and to node: the Z of the first and the last point of the section's line.
