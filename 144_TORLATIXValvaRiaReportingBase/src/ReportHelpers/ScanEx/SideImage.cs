@@ -1,3 +1,5 @@
+using TORLATIX.Core;
+
 namespace TORLATIX.ValvaRia.Reporting.Base.ReportHelpers.ScanEx
 {
     /// <summary>
