@@ -1,6 +1,6 @@
 // Stand-in for TatukGIS NDK's layers and shapes (the GIS engine is not rebuilt): a vector layer keeps the
-// coordinate system it is given, a shape keeps the WKT text it was made from and gives it back; a shape is
-// "reprojected" as it is, since no projection engine stands behind the stand-in.
+// coordinate system it is given, a shape keeps the WKT text it was made from and the attribute fields set on it
+// and gives them back; a shape is "reprojected" as it is, since no projection engine stands behind the stand-in.
 using System.Text.RegularExpressions;
 
 namespace TatukGIS.NDK
@@ -18,9 +18,22 @@ namespace TatukGIS.NDK
     {
         private readonly string _wkt;
 
+        private readonly System.Collections.Generic.Dictionary<string, object> _fields =
+            new System.Collections.Generic.Dictionary<string, object>(System.StringComparer.OrdinalIgnoreCase);
+
         internal TGIS_Shape(string wkt) { _wkt = wkt; }
 
         public string ExportToWKT() => _wkt;
+
+        /// <summary>Whether the shape has no geometry (an "EMPTY" WKT).</summary>
+        public bool IsEmpty => _wkt == null || _wkt.IndexOf("EMPTY", System.StringComparison.OrdinalIgnoreCase) >= 0;
+
+        /// <summary>The attribute fields the code sets on the shape and reads back (null where none is set).</summary>
+        public void SetField(string name, object value) => _fields[name] = value;
+
+        public object GetField(string name) => _fields.TryGetValue(name, out var value) ? value : null;
+
+        public object GetFieldEx(string name) => GetField(name);
     }
 
     public static partial class TGIS_Utils
