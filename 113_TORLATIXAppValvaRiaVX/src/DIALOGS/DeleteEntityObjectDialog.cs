@@ -189,7 +189,7 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
                 // Metadata records are deleted and committed immediately, one commit per record.
                 if (entityObject.EntityKey.EntityContainerName.StartsWith("WCMETA"))
                 {
-                    TORLATIX.ValvaRia.WCProject.CurrentProject.MetaDatabase.Delete(entityObject, TORLATIX.ValvaRia.MetaDBChangeReason.UserAction);
+                    TORLATIX.ValvaRia.WCProject.CurrentProject.MetaDatabase.Delete(entityObject);
                     ((TORLATIX.ValvaRia.Database.Database)TORLATIX.ValvaRia.WCProject.CurrentProject.MetaDatabase).Commit(true, false);
                     return;
                 }
