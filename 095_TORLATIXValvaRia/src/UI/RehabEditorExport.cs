@@ -131,10 +131,9 @@ namespace TORLATIX.ValvaRia.UI
                 // them empty rather than showing stale values from an earlier server.
                 loginProperties.textServerDataFolder.Text = "";
                 loginProperties.textLocalDataFolder.Text = "";
-                // noDialog: false lets the connector show its own prompts. allowCreateDatabase:
-                // true means a missing target database may be created during the test. The test
-                // gives up after a timeout of 5.
-                if (dataConnector.TryConnect(noDialog: false, timeout:5, allowCreateDatabase:true) == CheckStateType.Correct)
+                // The connector shows its progress while it tries; the test gives up after a
+                // timeout of 5.
+                if (dataConnector.TryConnect(timeoutSeconds: 5, showProgress: true) == CheckStateType.Correct)
                 {
                     // SQLite is file based, so it reports no server data folder and both fields
                     // stay empty.
