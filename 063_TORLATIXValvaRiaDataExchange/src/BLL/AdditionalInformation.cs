@@ -4,13 +4,9 @@ using System.Data;
 using System.Xml;
 using System.IO;
 using System.Windows.Forms;
-using TORLATIX.ValvaRia.Standards.Dwh;
 using TORLATIX.ValvaRia.Database.Model;
-using TORLATIX.ValvaRia.StandardRecognizers;
-using TORLATIX.ValvaRia.Data.Addons.Pipe;
 using TORLATIX.ValvaRia.Template;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Import;
-using TORLATIX.ValvaRia.DataExchange.Standards.Tv31Common.Import;
 
 using TORLATIX.Core;
 using StringExtensions = TORLATIX.Core.StringExtensions;

@@ -5,9 +5,7 @@ using TORLATIX.Core;
 using TORLATIX.Core.UI;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Business;
-using TORLATIX.ValvaRia.Merger;
 using TORLATIX.ValvaRia.MediaDistribution.Entities;
-using TORLATIX.ValvaRia.DataExchange.Entities;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Standards;
 

@@ -8,13 +8,10 @@ using TORLATIX.Data;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Database;
-using TORLATIX.ValvaRia.DataExchange.Exception;
 using TORLATIX.ValvaRia.DataExchange.Model;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.MediaDistribution;
-using TORLATIX.Core.Entity;
 using TORLATIX.Core;
-using TORLATIX.ValvaRia.Merger;
 
 #endregion
 

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using TORLATIX.Core.CodeContracts;
 using TORLATIX.Core;
 
 namespace TORLATIX.ValvaRia.DataExchange.BLL

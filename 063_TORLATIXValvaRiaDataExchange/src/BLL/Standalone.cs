@@ -1,4 +1,3 @@
-using TORLATIX.ValvaRia.DataExchange.Properties;
 using System;
 using System.Data;
 using System.IO;

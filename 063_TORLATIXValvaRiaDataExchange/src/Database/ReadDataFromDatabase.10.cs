@@ -14,7 +14,6 @@ using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Model;
 using TORLATIX.ValvaRia.DataExchange.Base.Database;
 using TORLATIX.ValvaRia.DataExchange.Interface;
-using TORLATIX.ValvaRia.SDK.GIS.Interface;
 using TatukGIS.NDK;
 
 namespace TORLATIX.ValvaRia.DataExchange.Database;

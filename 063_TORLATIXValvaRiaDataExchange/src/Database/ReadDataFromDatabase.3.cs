@@ -1,11 +1,4 @@
-using Base.UserInterface;
-using TORLATIX.Core_VX._Enums;
-using TORLATIX.Core_VX.MetaData;
-using TORLATIX.Core_VX.MetaData.Translation;
-using TORLATIX.Core_VX.Translation;
-using TORLATIX.Core_VX.Utils.Extensions;
 using TORLATIX.Data;
-using TORLATIX.Geometric;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.DataExchange.Base;
 using TORLATIX.ValvaRia.DataExchange.Base.Database;
@@ -13,12 +6,10 @@ using TORLATIX.ValvaRia.DataExchange.Base.Filter;
 using TORLATIX.ValvaRia.DataExchange.Interface;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Model;
-using ValvaRia.Interfaces.Filter;
 using System.Data;
 using System.Data.Entity.Core;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using TORLATIX.Tech.CS.Win32.PlacementApi;
 
 namespace TORLATIX.ValvaRia.DataExchange.Database
 {

@@ -1,7 +1,6 @@
 using TORLATIX.Tech.CS;
 using TORLATIX.ValvaRia.CommonBase;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Data.EF.Internal;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Filter;
 using TORLATIX.ValvaRia.Database.Model;

@@ -1,5 +1,4 @@
 using TORLATIX.Data;
-using TORLATIX.ValvaRia.Business.Extensions;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Model;
 using TORLATIX.ValvaRia.DataExchange.Interface;
@@ -8,8 +7,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using System;
-using ValvaRia.Api.Common.Extensions;
-using TORLATIX.ValvaRia.Database.EntityFramework;
 
 namespace TORLATIX.ValvaRia.DataExchange.Database
 {

@@ -6,7 +6,6 @@ using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Model;
 using TORLATIX.ValvaRia.DataExchange.Base.Filter;
 using TORLATIX.ValvaRia.DataExchange.Interface;
-using TORLATIX.ValvaRia.DataExchange.Models;
 using System.Linq;
 using Filter = TORLATIX.ValvaRia.Database.Filter;
 

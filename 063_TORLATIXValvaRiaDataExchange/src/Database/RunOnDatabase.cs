@@ -1,7 +1,6 @@
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Model;
-using TORLATIX.ValvaRia.Database.Properties;
 using TORLATIX.ValvaRia.LOGIC;
 using TORLATIX.ValvaRia.DataExchange.Base.Database;
 using System.Linq;

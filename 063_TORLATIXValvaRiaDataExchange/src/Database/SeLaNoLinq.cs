@@ -1,5 +1,4 @@
 using TORLATIX.ValvaRia.DataExchange.Model;
-using TORLATIX.ValvaRia.Database.Data;
 using System;
 using System.Collections.Generic;
 using System.Data;

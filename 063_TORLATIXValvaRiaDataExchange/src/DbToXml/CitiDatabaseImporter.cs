@@ -1,8 +1,6 @@
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.Database;
-using DTOLib2;
-using Pervasive.Data.SqlClient;
 using System;
 using System.Collections.Generic;
 using System.Data;

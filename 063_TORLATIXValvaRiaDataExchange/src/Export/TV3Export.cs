@@ -1,12 +1,8 @@
 using TORLATIX.Core.VX.LOGIC;
-using TORLATIX.Core.VX.LOGIC.Tools;
 using TORLATIX.Core.VX.LOGIC.VXFilter;
-using TORLATIX.Core.VX.LOGIC.VXFilter.FilterValues.Enums;
 using TORLATIX.Data;
-using TORLATIX.ValvaRia.Common.Application;
 using TORLATIX.ValvaRia.DataExchange.BLL;
 using TORLATIX.ValvaRia.DataExchange.Database;
-using TORLATIX.ValvaRia.DataExchange.Helper;
 using TORLATIX.ValvaRia.DataExchange.Model;
 using TORLATIX.ValvaRia.Database;
 using System;

@@ -1,9 +1,5 @@
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.Core.Logs;
-using TORLATIX.ValvaRia.Rest;
-using TORLATIX.ValvaRia.Rest.DTO;
-using TORLATIX.ValvaRia.Rest.MQMessages;
-using GisImport;
 using TatukGIS.NDK;
 
 namespace TORLATIX.ValvaRia.DataExchange.MQMessaging

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using TORLATIX.ValvaRia.DataExchange.Interfaces;
 using TORLATIX.ValvaRia.DataExchange.MiraculixEditor.ParticipantMapping;
 using TORLATIX.ValvaRia.DataExchange.MiraculixEditor.MiraculixEditorNewFields;
 using TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Mappings.Entities;

@@ -2,9 +2,6 @@ using System.Collections.Generic;
 using System.Data;
 
 using TORLATIX.ValvaRia.Data;
-using TORLATIX.ValvaRia.Data.Commands;
-using TORLATIX.ValvaRia.Data.Commands.Selects;
-using TORLATIX.ValvaRia.Data.Commands.Updates;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Model;
 using TORLATIX.ValvaRia.DataExchange.Base;

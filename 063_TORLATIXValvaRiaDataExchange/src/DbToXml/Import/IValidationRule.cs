@@ -3,7 +3,6 @@ using TORLATIX.ValvaRia.DataExchange.Base.BLL;
 using TORLATIX.ValvaRia.DataExchange.Base;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Model;
-using TORLATIX.ValvaRia.Model;
 
 namespace TORLATIX.ValvaRia.DataExchange.DbToXml.Import
 {

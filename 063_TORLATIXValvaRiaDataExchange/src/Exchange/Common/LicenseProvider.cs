@@ -7,7 +7,6 @@ using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Template;
-using TORLATIX.ValvaRia.Template.Dbf;
 using System;
 using System.Collections.Generic;
 

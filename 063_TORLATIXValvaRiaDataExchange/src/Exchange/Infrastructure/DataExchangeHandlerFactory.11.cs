@@ -1,29 +1,8 @@
 using TORLATIX.ValvaRia.DataExchange.Base.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Common.Handlers;
-using TORLATIX.ValvaRia.DataExchange.Models.Xml.Coscan;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
-using TORLATIX.ValvaRia.DataExchange.Standards.Coscan.CoscanOption.ImportHandlers;
-using TORLATIX.ValvaRia.DataExchange.Standards.Coscan.CoscanOption.TableImportMappings;
-using TORLATIX.ValvaRia.DataExchange.Standards.Coscan.CoscanOption.Xml;
 using TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDas260.ImportHandlers;
-using TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDas260.Models;
-using TORLATIX.ValvaRia.DataExchange.Standards.DanDas.Sewer50.ImportHandlers;
-using TORLATIX.ValvaRia.DataExchange.Standards.DanDas.Sewer50.Models;
-using TORLATIX.ValvaRia.DataExchange.Standards.DanDas.Sewer51;
-using TORLATIX.ValvaRia.DataExchange.Standards.DanDas.Sewer51.ImportHandlers;
-using TORLATIX.ValvaRia.DataExchange.Standards.DanDas.Sewer51.Models;
-using TORLATIX.ValvaRia.DataExchange.Standards.Kana.KanaXml20.ImportLinqs;
-using TORLATIX.ValvaRia.DataExchange.Standards.Kana.KanaXml20.ImportMappers.Base;
-using TORLATIX.ValvaRia.DataExchange.Standards.Kana.KanaXml20.ImportTableMappers;
-using TORLATIX.ValvaRia.DataExchange.Standards.Kana.KanaXml20.Models.Base;
-using TORLATIX.ValvaRia.DataExchange.Standards.Kana.KanaXml20.TableImportMappings;
-using TORLATIX.ValvaRia.DataExchange.Standards.Kana.KanaXmlOption.ImportHandlers;
-using TORLATIX.ValvaRia.DataExchange.Standards.Kana.KanaXmlOption.TableImportMappings;
-using TORLATIX.ValvaRia.DataExchange.Standards.UniBest.ImportHandlers;
-using TORLATIX.ValvaRia.DataExchange.Standards.UniBest.ImportMappers;
-using TORLATIX.ValvaRia.DataExchange.Standards.UniBest.ImportMappers.TableImportMappings;
-using TORLATIX.ValvaRia.DataExchange.Standards.UniBest.Models;
 
 namespace TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure
 {

@@ -5,7 +5,6 @@ using TORLATIX.ValvaRia.DataExchange.Base.Scoring;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Base.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Infonet.ExportHandlers;
-using TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure.ExportHandlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export;
 using TORLATIX.ValvaRia.DataExchange.Standards.FormShapeFiles.Export;

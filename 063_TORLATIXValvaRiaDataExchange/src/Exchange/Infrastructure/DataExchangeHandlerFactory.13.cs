@@ -15,12 +15,8 @@ using TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Exchange.SufX.ExportHandlers;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Infonet.ExportHandlers;
-using TORLATIX.ValvaRia.DataExchange.Tools.Common.Handlers;
-using TORLATIX.ValvaRia.DataExchange.Tools.PreExportUiChecks.Export;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Common.Handlers;
-using TORLATIX.ValvaRia.DataExchange.Monitoring.ExportHandlers;
-using TORLATIX.ValvaRia.DataExchange.Monitoring.ImportHandlers;
 
 namespace TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure
 {

@@ -8,7 +8,6 @@ using TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.ExportHandlers;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Hansen.ExportHandlers;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Lucity.ExportHandlers;
-using TORLATIX.ValvaRia.DataExchange.Models.Hansen.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.Gemini.ExportHandlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common;
 using TORLATIX.ValvaRia.DataExchange.Standards.NZPIM3.Export;

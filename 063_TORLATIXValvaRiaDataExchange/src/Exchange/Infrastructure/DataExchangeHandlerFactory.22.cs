@@ -1,7 +1,5 @@
-using TORLATIX.ValvaRia.CommonBase.Files;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Common.Handlers;
-using TORLATIX.ValvaRia.DataExchange.Base.Data;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.ImportHandlers;

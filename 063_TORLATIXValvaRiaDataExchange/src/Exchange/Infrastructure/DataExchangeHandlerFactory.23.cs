@@ -4,7 +4,6 @@ using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.ImportHandlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
-using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers.UpdateHandlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.UpdateHandlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.Gemini.ImportHandlers;

@@ -1,8 +1,6 @@
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
-using TORLATIX.ValvaRia.DataExchange.Standards.Exchange;
-using NZPIM3_MOATA_XMLExport.ImportExportHandlers;
 
 namespace TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure
 {

@@ -1,7 +1,6 @@
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Models.File;
 using System;
 
 namespace TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using TORLATIX.ValvaRia.DataExchange.Models;
 
 namespace TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure
 {

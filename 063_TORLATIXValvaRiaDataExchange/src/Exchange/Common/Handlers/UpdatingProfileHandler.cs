@@ -7,7 +7,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Common.Handlers
     using TORLATIX.ValvaRia.Database;
     using TORLATIX.ValvaRia.DataExchange.Base.Common;
     using TORLATIX.ValvaRia.DataExchange.Base.Database;
-    using TORLATIX.ValvaRia.DataExchange.Base.Extensions;
     using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
     using System;
     using System.Collections.Generic;

@@ -3,7 +3,6 @@ using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Daltarel.ExportHandlers.Creators;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBau0196.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBau0196.ExportHandlers.Creators;
-using TORLATIX.ValvaRia.DataExchange.Standards.IsyBau0196.ExportHandlers.Creators.Interfaces;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export.Creators.Interfaces;
 

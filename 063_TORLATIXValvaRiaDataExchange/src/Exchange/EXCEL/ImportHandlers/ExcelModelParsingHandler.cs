@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TORLATIX.ValvaRia.Business;
-using TORLATIX.ValvaRia.Core.Mapping;
-using TORLATIX.ValvaRia.DataExchange.Base.Exceptions;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Exchange.EXCEL.Entities;
 using TORLATIX.ValvaRia.DataExchange.Exchange.EXCEL.Infrastructure;

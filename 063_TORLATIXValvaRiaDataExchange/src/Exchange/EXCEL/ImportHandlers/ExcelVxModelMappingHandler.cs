@@ -1,9 +1,7 @@
 using System;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.DataExchange.Base.Files;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Exchange.EXCEL.Entities;
-using TORLATIX.ValvaRia.DataExchange.Models.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
 
 

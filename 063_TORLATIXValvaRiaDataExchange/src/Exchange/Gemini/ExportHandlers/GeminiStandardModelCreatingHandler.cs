@@ -7,7 +7,6 @@ using TORLATIX.ValvaRia.DataExchange.Base.Common.Entities;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.Entities;
 using System.IO;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.Helpers;
-using TORLATIX.ValvaRia.DataExchange.Base.Extensions;
 using TORLATIX.Core;
 
 namespace TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.ExportHandlers

@@ -9,13 +9,10 @@ using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using System.Collections.Generic;
-using TORLATIX.ValvaRia.DataExchange.Models.Hansen.Entities;
-using ValvaRia.Core.Models.Service.Common;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Infrastructure.Providers;
 using TORLATIX.ValvaRia.DataExchange.Base.Common.Entities;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.DataExchange.Models.Hansen.Entities;
 
 namespace TORLATIX.ValvaRia.DataExchange.Exchange.Hansen.ExportHandlers
 {

@@ -1,5 +1,4 @@
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Models.Hansen.Entities;
 using System.IO;
 using CalveFen.Api.FeatureInterfaces.Database;
 using CalveFen.Api.FeatureInterfaces.Services;

@@ -1,6 +1,5 @@
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Models.Hansen.Entities;
 
 namespace TORLATIX.ValvaRia.DataExchange.Exchange.Hansen.ImportHandlers
 {

@@ -7,7 +7,6 @@ using TORLATIX.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Models.Hansen.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
 
 

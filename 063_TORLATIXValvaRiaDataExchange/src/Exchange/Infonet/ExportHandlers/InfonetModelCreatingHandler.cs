@@ -5,7 +5,6 @@ using TORLATIX.ValvaRia.DataExchange.Exchange.Infonet.Entities;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Infonet.Infrastructure;
 using System.IO;
 using System.Linq;
-using ValvaRia.Core.Extensions;
 
 namespace TORLATIX.ValvaRia.DataExchange.Exchange.Infonet.ExportHandlers
 {

@@ -1,5 +1,4 @@
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
-using TORLATIX.ValvaRia.DataExchange.Base.Common.Logging;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Exchange.WELLATOR.Entities;
 using TORLATIX.ValvaRia.DataExchange.Exchange.WELLATOR.Infrastructure;

@@ -23,8 +23,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Mappings.Entities
             // A value that is not a MiraculixField clears CatalogField instead of throwing.
             set
             {
-                var field = value as MiraculixField;
-                CatalogField = field;
+                var @field = value as MiraculixField;
+                CatalogField = @field;
             }
         }
 

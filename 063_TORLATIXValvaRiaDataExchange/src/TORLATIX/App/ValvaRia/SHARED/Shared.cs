@@ -6,10 +6,8 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Drawing;
 using TORLATIX.ValvaRia;
-using TORLATIX.ValvaRia.Database.APPS.CommandModels;
 using TORLATIX.ValvaRia.APPS;
 using TORLATIX.ValvaRia.APPS.Converter;
-using TORLATIX.ValvaRia.APPS.Master;
 using Application = TORLATIX.ValvaRia.Common.Application;
 
 namespace TORLATIX.App.ValvaRia.SHARED

@@ -1,6 +1,5 @@
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Data.EF.Exceptions;
 using TORLATIX.ValvaRia.MQ;
 using JetBrains.Annotations;
 using System.Collections.Generic;
@@ -12,10 +11,8 @@ using TORLATIX.ValvaRia.SDK.GIS.Features.JoinSections;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 using TORLATIX.ValvaRia.Standards;
 using System;
-using TORLATIX.ValvaRia.MQ.Management;
 using System.Data.Entity.Infrastructure;
 using TORLATIX.Core.Helpers;
-using TORLATIX.ValvaRia.DataExchange.Models;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
 {

@@ -7,8 +7,6 @@ using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.Interfaces;
-using TORLATIX.ValvaRia.Data.Model;
-using TORLATIX.ValvaRia.Interfaces;
 using TORLATIX.ValvaRia.LOGIC;
 using TORLATIX.ValvaRia.MQ;
 using TORLATIX.ValvaRia.SDK.GIS.Features;
@@ -16,7 +14,6 @@ using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Shapes;
 using TORLATIX.ValvaRia.Standards;
-using ValvaRia.API.Shared.Plugin;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
 {

@@ -3,7 +3,6 @@ using TORLATIX.ValvaRia.MQ;
 using System;
 using System.Linq;
 using System.Data.Entity.Core.Objects.DataClasses;
-using TORLATIX.ValvaRia.MQTools.Tools;
 using TORLATIX.ValvaRia.MQData;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging.MQEntities

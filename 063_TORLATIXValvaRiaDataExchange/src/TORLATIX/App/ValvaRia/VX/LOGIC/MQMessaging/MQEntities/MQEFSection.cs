@@ -2,7 +2,6 @@ using TORLATIX.Core;
 using TORLATIX.Core.AutoNaming;
 using TORLATIX.Core.Autonaming;
 using TORLATIX.ValvaRia;
-using TORLATIX.ValvaRia.AssetXpertRemote.DataProcessing.DataTools;
 using TORLATIX.ValvaRia.CommonBase.Extensions;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.MQMessaging;
