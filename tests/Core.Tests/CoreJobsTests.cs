@@ -141,6 +141,25 @@ namespace CoreLibraryTests
         }
 
         [Fact]
+        public void TimeRandomAndUuidFormatsMakeKeysWithoutDataFields()
+        {
+            var model = new AutoNamingFormatsModel { AutoNamingFormat = (int)AutoNaming.AutoNameFormat.DateTime };
+            var naming = new CustomAutonaming(model);
+            var none = new Dictionary<string, string>();
+
+            Assert.Matches(@"^\d{14}$", naming.GetDefaultSectionKey(none, false));
+            Assert.Empty(naming.GetSectionAutonamingParameters());
+            model.AutoNamingFormat = (int)AutoNaming.AutoNameFormat.RandomString;
+            Assert.NotEqual(naming.GetDefaultSectionKey(none, true), naming.GetDefaultSectionKey(none, true));
+            model.AutoNamingFormat = (int)AutoNaming.AutoNameFormat.FixPreset_UUID;
+            Assert.True(Guid.TryParse(naming.GetDefaultNodeKey(none), out _));
+
+            // A project without a format takes the fallback format given.
+            model.AutoNamingFormat = (int)AutoNaming.AutoNameFormat.None;
+            Assert.Matches(@"^\d{17}$", naming.GetDefaultSectionKey(none, false, AutoNaming.AutoNameFormat.DateTimeV2));
+        }
+
+        [Fact]
         public void CommandRulesAreSavedAndRead()
         {
             string file = Path.Combine(NewFolder(), "master.cmd");
