@@ -184,5 +184,42 @@ namespace TORLATIX.Data
 
         /// <summary>The length of a line in space (Z counted where present).</summary>
         public static double Get3DLength(string wkt) { return Length(wkt, true); }
+
+        /// <summary>The kind of geometry a well-known text holds, as the exchange formats tell points, lines and areas apart.</summary>
+        public enum WktShapeType
+        {
+            Unknown, Point, Line, Polygon
+        }
+
+        private static string Head(string wkt)
+        {
+            if (string.IsNullOrWhiteSpace(wkt)) return string.Empty;
+            string body = wkt.Contains(";") ? wkt.Substring(wkt.IndexOf(';') + 1) : wkt;
+            int open = body.IndexOf('(');
+            return (open < 0 ? body : body.Substring(0, open)).Trim().ToUpperInvariant();
+        }
+
+        /// <summary>POINT and MULTIPOINT are points, LINESTRING and MULTILINESTRING lines, POLYGON and MULTIPOLYGON areas; anything else is unknown.</summary>
+        public static WktShapeType GetShapeTypeFromString(this string wkt)
+        {
+            string head = Head(wkt);
+            if (head.StartsWith("POINT") || head.StartsWith("MULTIPOINT")) return WktShapeType.Point;
+            if (head.StartsWith("LINESTRING") || head.StartsWith("MULTILINESTRING")) return WktShapeType.Line;
+            if (head.StartsWith("POLYGON") || head.StartsWith("MULTIPOLYGON")) return WktShapeType.Polygon;
+            return WktShapeType.Unknown;
+        }
+
+        private static readonly Regex s_ring = new Regex(@"\(([^()]*)\)", RegexOptions.Compiled);
+
+        /// <summary>The rings of a polygon (every polygon's rings of a multipolygon), each a sequence of vertices rounded as <paramref name="format"/> says.</summary>
+        public static List<IEnumerable<WktPoint>> FromWktPolygon(this string wkt, string format = null)
+        {
+            var rings = new List<IEnumerable<WktPoint>>();
+            if (string.IsNullOrWhiteSpace(wkt)) return rings;
+            string head = Head(wkt).Replace("MULTIPOLYGON", "POLYGON");
+            foreach (Match ring in s_ring.Matches(wkt))
+                rings.Add(FromWktLineToPointWkt(head + " (" + ring.Groups[1].Value + ")", format));
+            return rings;
+        }
     }
 }
