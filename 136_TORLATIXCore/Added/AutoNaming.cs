@@ -141,13 +141,13 @@ namespace TORLATIX.Core
             return Apply(isLateral ? GetLateralFormat(format) : GetSectionFormat(format), values);
         }
 
-        /// <summary>As GetDefaultSectionKey; where the configured format is empty, the key follows <paramref name="defaultIfEmpty"/>.</summary>
-        public string GetDefaultSectionKey(Dictionary<string, string> values, bool isLateral, AutoNaming.AutoNameFormat defaultIfEmpty)
+        /// <summary>As GetDefaultSectionKey; where the configured format is empty, the key follows <paramref name="format"/> when one is given.</summary>
+        public string GetDefaultSectionKey(Dictionary<string, string> values, bool isLateral, AutoNaming.AutoNameFormat? format)
         {
-            var format = GetAutonamingFormat();
-            var text = isLateral ? GetLateralFormat(format) : GetSectionFormat(format);
-            if (string.IsNullOrEmpty(text))
-                text = isLateral ? GetLateralFormat(defaultIfEmpty) : GetSectionFormat(defaultIfEmpty);
+            var configured = GetAutonamingFormat();
+            var text = isLateral ? GetLateralFormat(configured) : GetSectionFormat(configured);
+            if (string.IsNullOrEmpty(text) && format.HasValue)
+                text = isLateral ? GetLateralFormat(format.Value) : GetSectionFormat(format.Value);
             return Apply(text, values);
         }
 
