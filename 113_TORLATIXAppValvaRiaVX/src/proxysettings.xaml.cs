@@ -53,7 +53,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
             // Written as a single string built by ProxyCredentialsParser, which LoadSettings reads
             // back through Parse, so both sides must use the same format.
-            TORLATIXCommon.Application.Configuration.SetSetting("ProxySettings", ProxySettingsControl.SECTION, proxyCredentialsSettings);
+            TORLATIXCommon.Application.Configuration.SetSetting("ProxySettings", ConfigControl.None, proxyCredentialsSettings);
             TORLATIXCommon.Application.Configuration.Save();
         }
 
