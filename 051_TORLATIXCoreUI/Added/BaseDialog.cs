@@ -90,7 +90,7 @@ namespace TORLATIX.Core.UI
     }
 
     /// <summary>
-    /// Button strip of a BaseDialog: two free buttons (S1, S2) at the left, Help, OK and Cancel at the right.
+    /// Button strip of a BaseDialog: two free buttons (S1, S2, hidden until shown) at the left, Help, OK and Cancel at the right.
     /// </summary>
     public class BaseDialogBottomPanel : UserControl
     {
@@ -101,6 +101,9 @@ namespace TORLATIX.Core.UI
             HelpButton = NewButton("Help", AnchorStyles.Bottom | AnchorStyles.Right, -270);
             OKButton = NewButton("OK", AnchorStyles.Bottom | AnchorStyles.Right, -180);
             CancelButton = NewButton("Cancel", AnchorStyles.Bottom | AnchorStyles.Right, -90);
+            // The free buttons show only when a dialog shows them (Button2Visible).
+            S1Button.Visible = false;
+            S2Button.Visible = false;
             OKButton.DialogResult = DialogResult.OK;
             CancelButton.DialogResult = DialogResult.Cancel;
             Height = 50;
