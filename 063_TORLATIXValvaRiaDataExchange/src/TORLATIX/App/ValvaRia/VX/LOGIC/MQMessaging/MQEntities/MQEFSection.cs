@@ -1,5 +1,5 @@
 using TORLATIX.Core;
-using TORLATIX.Core.AutoNaming;
+using static TORLATIX.Core.AutoNaming;
 using TORLATIX.Core.Autonaming;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.CommonBase.Extensions;
@@ -8,12 +8,11 @@ using TORLATIX.ValvaRia.DataExchange.MQMessaging;
 using TORLATIX.ValvaRia.MQ;
 using TORLATIX.ValvaRia.MQData;
 using TORLATIX.ValvaRia.SDK.GIS;
-using TORLATIX.ValvaRia.Standards.Catalog;
+using static TORLATIX.ValvaRia.Standards.Catalog;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity.Core.Objects.DataClasses;
 using System.Linq;
-using WCUTools = TORLATIX.ValvaRia.Utility.GeneralTools;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging.MQEntities
 {
