@@ -37,6 +37,9 @@ namespace TORLATIX.Data
         CompactDBase = SqlCe,
         // the engine of the delivered project and meta databases (.db3)
         VistaDBTable = SQLite,
+        SqliteEf6 = SQLite, MSqlServer = MSSQL, MSSQLSERVER2005 = MSSQL, SqlAzure = MSSQL,
+        // no engine could be told (the connection check's failed type)
+        ERROR = Unknown,
     }
 
     /// <summary>How a connection signs in to its server.</summary>
@@ -60,6 +63,7 @@ namespace TORLATIX.Data
         Unknown = None, NoAuthentication = None, Trusted = Integrated, SQLServer = Provider, SQLServerAccount = Provider, SimplePassword = FileAccess, Windows = Integrated, WindowsSSPI = Integrated, TrustedConnection = Integrated,
         UserAndPassword = Provider, ServerUserAndPassword = Provider, Database = Provider, SQL = Provider, Mixed = Provider, SqlServer = Provider,
         System = Integrated, WinNT = Integrated, NT = Integrated, ActiveDirectory_Password = ActiveDirectory,
+        Server = Provider, NONSECURE = None,
     }
 
     /// <summary>The outcome of <see cref="DataConnector.TryConnect"/>.</summary>
