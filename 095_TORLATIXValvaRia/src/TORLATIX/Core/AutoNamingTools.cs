@@ -16,7 +16,7 @@ namespace TORLATIX.Core
         /// "OBJ_Key" (DbSchema unique index) so they are added with one of the suffixes [X,Y,Z] if there are less than 3
         /// connections existing already for this node.
         /// </summary>
-        public static string DefaultPlrSuffix(string fromNodeKey, WCUSEREntities dbContext)
+        public static string DefaultPlrSuffix(this string fromNodeKey, WCUSEREntities dbContext)
         {
             string plrSuffix = null;
             // A null or whitespace node key yields null.
