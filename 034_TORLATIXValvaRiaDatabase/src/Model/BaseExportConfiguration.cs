@@ -61,6 +61,11 @@ namespace TORLATIX.ValvaRia.Database.Model
         NodeObjectsOnly = ExportNodes,
         SectionAndLateralObjects = ExportSectionsAndLaterals,
         NodeObjects = ExportSectionsAndNodes,
-        LateralAndNodeObject = ExportLateralsAndNodes
+        LateralAndNodeObject = ExportLateralsAndNodes,
+        Section = ExportSections, Lateral = ExportLaterals, Node = ExportNodes,
+        OnlySections = ExportSections, SectionsOnly = ExportSections, OnlyLaterals = ExportLaterals, OnlyLateral = ExportLaterals,
+        NodesOnly = ExportNodes, OnlyNode = ExportNodes, OnlyManholes = ExportNodes,
+        SectionsAndLaterals = ExportSectionsAndLaterals, SectionsAndNodes = ExportSectionsAndNodes, LateralsAndNodes = ExportLateralsAndNodes,
+        SectionsLateralsAndNodes = ExportAll
     }
 }

@@ -122,6 +122,26 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
     }
 
+    // The node's surface types (MACP: asphalt, concrete pavement, concrete collar, grass/dirt, gravel, other;
+    // several may hold): bits of OBJ_SurfaceType in the descriptor's order of these columns (1, 2, 4, 8, 16, 32).
+    public partial class NODE
+    {
+        public bool V_OBJ_SurfaceTypeAsphalt { get { return SurfaceBit(1); } set { SetSurfaceBit(1, value); } }
+        public bool V_OBJ_SurfaceTypeCPavement { get { return SurfaceBit(2); } set { SetSurfaceBit(2, value); } }
+        public bool V_OBJ_SurfaceTypeCCollar { get { return SurfaceBit(4); } set { SetSurfaceBit(4, value); } }
+        public bool V_OBJ_SurfaceTypeGrassDirt { get { return SurfaceBit(8); } set { SetSurfaceBit(8, value); } }
+        public bool V_OBJ_SurfaceTypeGravel { get { return SurfaceBit(16); } set { SetSurfaceBit(16, value); } }
+        public bool V_OBJ_SurfaceTypeOther { get { return SurfaceBit(32); } set { SetSurfaceBit(32, value); } }
+
+        private bool SurfaceBit(long bit) { return (OBJ_SurfaceType & bit) == bit; }
+
+        private void SetSurfaceBit(long bit, bool value)
+        {
+            if (value) OBJ_SurfaceType = (OBJ_SurfaceType ?? 0) | bit;
+            else if (OBJ_SurfaceType != null) OBJ_SurfaceType &= ~bit;
+        }
+    }
+
     // Whether the inspection direction of the inspection is approved; no column holds it, so it is kept
     // while the inspection is loaded (the MQ messages carry it).
     public partial class SECINSP { public bool V_INS_InspDir_Approved { get; set; } }
