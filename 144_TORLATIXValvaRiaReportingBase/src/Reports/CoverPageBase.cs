@@ -52,7 +52,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
             var participants = GetParticipants_JOBPXS(jobId, cType);
             // Every column gets a "P_" prefix so the participant tables share column names for the
             // report designer.
-            tblPart = participants.CopyEntityObjectToDataTable(partName, tableNamePrefix: "P_");
+            tblPart = participants.CopyEntityObjectToDataTable(partName, ValvaRiaExtensions.ExportContext.None, "P_");
             tblPart.Columns.Add("P_Project_FK", typeof(Guid));
             foreach (DataRow row in tblPart.Rows)
             {
@@ -144,7 +144,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
         {
             var participant = new PARTICIPANT();
             var p = new[] {participant};
-            tblPart = p.CopyEntityObjectToDataTable(partName, tableNamePrefix: "P_");
+            tblPart = p.CopyEntityObjectToDataTable(partName, ValvaRiaExtensions.ExportContext.None, "P_");
             tblPart.Columns.Add("P_Project_FK", typeof(Guid));
             foreach (DataRow row in tblPart.Rows)
             {

@@ -61,7 +61,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
 
 			// A null result becomes an empty table, so the data set and relation are still built
 			// and HasContent returns false.
-			DataTable tblPictures = (docs ?? new DOCU[0]).CopyEntityObjectToDataTable("Pictures", columnPrefix: "DOC_");
+			DataTable tblPictures = (docs ?? new DOCU[0]).CopyEntityObjectToDataTable("Pictures", ValvaRiaExtensions.ExportContext.None, "DOC_");
 
 			// This local project table, not the base one, goes into the replaced data set below.
 			DataTable tblProject = GetProject().CopyProjectToDataTable(m_LLDataBindingDataMember, ValvaRiaExtensions.ExportContext.ReportGenerator, "PRJ_", "V_");
