@@ -262,7 +262,7 @@ namespace TORLATIX.ValvaRia.UI
                         if (!dbCon.InformationEx.IsFileDatabase)
                         {
                             login.textServerDataFolder.Text = dbCon.InformationEx.ServerDataFolder;
-                            if (dbCon.InformationEx.DatabaseType == DatabaseType.Local)
+                            if (dbCon.InformationEx.IsLocalServer)
                                 login.textLocalDataFolder.Text = dbCon.InformationEx.ServerDataFolder;
                         }
 

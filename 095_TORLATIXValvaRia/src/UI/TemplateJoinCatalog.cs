@@ -210,7 +210,7 @@ namespace TORLATIX.ValvaRia.UI
 
         public Type GetType()
         {
-            return typeof(TemplateAssignCatalog);
+            return typeof(TemplateJoinCatalog);
         }
 
 	}

@@ -70,7 +70,7 @@ namespace TORLATIX.ValvaRia.UI.NewProject
         public static Dictionary<string, Modules[]> LicenseDisabledStandards = new Dictionary<string, Modules[]>
         {
             //disable ACP-8 standard if PACP 8 license is not activated
-            ["[PLM]ACP-?8"] = new Modules[] { Modules.PACP_8_CONFIG, Modules.PACP_8 },
+            ["[PLM]ACP-?8"] = new Modules[] { Modules.PACP_8_CONFIG, Modules.PACP_LACP_MACP_V8 },
             // disable file from WSA folder if WSA 2025 license is not activated
             [WSA2025.Replace("-", "_")] = new Modules[] { Modules.WSA_2025 }
         };
@@ -84,7 +84,7 @@ namespace TORLATIX.ValvaRia.UI.NewProject
             [DDMS] = new[] { (int)Modules.DDMS },
             [LFD] = new[] { (int)Modules.LANES_FOR_DRAINS },
             [TFL] = new[] { (int)Modules.TfL_EXTENDED_SCORING },
-            [GDMS] = new[] { (int)Modules.GDMS, (int)Modules.PACP_8 },
+            [GDMS] = new[] { (int)Modules.GDMS, (int)Modules.PACP_LACP_MACP_V8 },
             [SPAIN_CDI] = new[] { (int)Modules.SPAIN_CDI },
             [WSA2025] = new[] { (int)Modules.WSA_2025 }
         };
