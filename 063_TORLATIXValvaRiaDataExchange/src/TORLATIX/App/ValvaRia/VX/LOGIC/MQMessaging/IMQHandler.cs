@@ -59,7 +59,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
             return m_dictJobs;
         }
     }
-    public interface IMQHandler
+    public interface IMQHandler : TORLATIX.ValvaRia.DataExchange.MQMessaging.IMQHandler
     {
         void Lock(bool setLock = true);
         void Publish(string projectPK, string command, string subcommand = null, string payload = null);

@@ -105,7 +105,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
             var projectInstance = AutoNaming.ProjectInstance;
             {
 
-                if (projectInstance.GetAutonamingFormat() == AutoNaming.AutoNameFormat.PLRBased)
+                if (projectInstance.GetAutonamingFormat() == AutoNaming.AutoNameFormat.PlrSuffix)
                 {
                     // Under PLR-based naming the suffix is recomputed from the from-node key; a
                     // null result keeps the copied suffix.

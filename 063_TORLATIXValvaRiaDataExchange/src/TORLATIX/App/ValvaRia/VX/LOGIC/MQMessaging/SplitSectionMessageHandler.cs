@@ -14,6 +14,7 @@ using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Shapes;
 using TORLATIX.ValvaRia.Standards;
+using CodeTypeFlag = TORLATIX.ValvaRia.Standards.CodeTypeFlag;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
 {
@@ -77,7 +78,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
         /// <param name="message">Serialized split section message containing PK of section to be used and a value for split distance</param>
         public void Handle(string message)
         {
-            var splitMessage = MQTools.Deserialize<SplitSectionFeature.SplitSectionMessage>(message);
+            var splitMessage = MQTools.Deserialize<TORLATIX.ValvaRia.SDK.GIS.Features.SplitSectionFeature.SplitSectionMessage>(message);
 
             // All reads and writes run on the database thread through this action, using the
             // context it supplies.
@@ -375,7 +376,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
             var copy = new SECOBS();
             // Fields are copied including the PK, then a new PK is assigned so that the copy is a
             // separate row.
-            copy.CopyFrom(obs, "OBS_", copyPK: true);
+            copy.CopyFrom(obs, "OBS_", copyAll: true);
             copy.OBS_PK = Guid.NewGuid();
             copy.OBS_Distance = distance;
             copy.OBS_SortOrder = sortOrder;
@@ -396,7 +397,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
 
             // The latest copied start or water-level observation becomes the template that
             // PrepareNewPart puts at distance 0 of each following part.
-            if (((CodeTypeFlag)copy.OBS_CodeTypeFlags.GetValueOrDefault()).HasFlag(CodeTypeFlag.Start))
+            if (((CodeTypeFlag)copy.OBS_CodeTypeFlags.GetValueOrDefault()).HasFlag(CodeTypeFlag.InspectionStartType))
             {
                 _startObs = copy;
             }
@@ -414,7 +415,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
             if (observations.Count > 0)
             {
                 var lastObservation = observations.Last();
-                if (((CodeTypeFlag)lastObservation.OBS_CodeTypeFlags.GetValueOrDefault()).HasFlag(CodeTypeFlag.End))
+                if (((CodeTypeFlag)lastObservation.OBS_CodeTypeFlags.GetValueOrDefault()).HasFlag(CodeTypeFlag.InspectionEndType))
                 {
                     _endObs = (SECOBS)lastObservation;
                 }
@@ -439,7 +440,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
             if (baseNodeInsp != null)
             {
                 var insp = new NODINSP();
-                insp.CopyFrom(baseNodeInsp, "INS_", copyPK: true);
+                insp.CopyFrom(baseNodeInsp, "INS_", copyAll: true);
                 insp.INS_PK = Guid.NewGuid();
                 // The node inspection is attached through its NODE reference, so it is added
                 // together with the node.
@@ -549,7 +550,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
             newSection.OBJ_ProfileState = "New";
 
             var newInspection = new SECINSP();
-            newInspection.CopyFrom(oldInsp, "INS_", copyPK: true);
+            newInspection.CopyFrom(oldInsp, "INS_", copyAll: true);
             newInspection.INS_PK = Guid.NewGuid();
             // The copied control value is reset to 0 for the new part.
             newInspection.INS_Control = 0;
@@ -565,7 +566,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
                 if (_inspectionVideo != null)
                 {
                     var videoCopy = new SECOBSMM();
-                    videoCopy.CopyFrom(_inspectionVideo, "OMM_", copyPK: true);
+                    videoCopy.CopyFrom(_inspectionVideo, "OMM_", copyAll: true);
                     videoCopy.OMM_PK = Guid.NewGuid();
                     videoCopy.OMM_Observation_FK = startObsCopy.OBS_PK;
                     startObsCopy.SECOBSMM.Add(videoCopy);

@@ -8,11 +8,13 @@ using TORLATIX.ValvaRia.DataExchange.MQMessaging;
 using TORLATIX.ValvaRia.MQ;
 using TORLATIX.ValvaRia.MQData;
 using TORLATIX.ValvaRia.SDK.GIS;
+using TORLATIX.ValvaRia.SDK.GIS.Extensions;
 using static TORLATIX.ValvaRia.Standards.Catalog;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity.Core.Objects.DataClasses;
 using System.Linq;
+using WCProject = TORLATIX.ValvaRia.WCProject;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging.MQEntities
 {
@@ -74,7 +76,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging.MQEntities
             if (checkInDb && m_id != Guid.Empty)
             {
                 mSection = querySection(context, m_id).FirstOrDefault();
-                m_operation = CMD_op.OverWrite;
+                m_operation = CMD_op.modify;
             }
 
             if (mSection == null)
@@ -115,7 +117,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging.MQEntities
                     // None and the PLR-suffix best-practice format fall back to the default
                     // instance's format for key generation; any other project format is used
                     // directly.
-                    var format = (ProjectInstance.GetAutonamingFormat() != AutoNameFormat.None && ProjectInstance.GetAutonamingFormat() != AutoNameFormat.SectionXpertNameWithPLRSuffixBestPractice)
+                    var format = (ProjectInstance.GetAutonamingFormat() != AutoNameFormat.None && ProjectInstance.GetAutonamingFormat() != AutoNameFormat.PlrSuffixAuto)
                     ? ProjectInstance.GetAutonamingFormat()
                     : DefaultInstance.GetDefaultIfEmptyAutonamingFormat();
 
@@ -133,7 +135,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging.MQEntities
                     mSection = GetOrCreateSectionByKey(context, mqSectionModel);
                     // The operation follows the entity state: Added means a new row was made,
                     // anything else means an existing keyed section is overwritten.
-                    m_operation = mSection.EntityState == System.Data.Entity.EntityState.Added ? CMD_op.Create : CMD_op.OverWrite;
+                    m_operation = mSection.EntityState == System.Data.Entity.EntityState.Added ? CMD_op.create : CMD_op.modify;
                 }
 
                 //remove nodes eventually cached in context
@@ -171,7 +173,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging.MQEntities
             if (nodeFrom != null && string.IsNullOrWhiteSpace(nodeFrom.OBJ_Shape_WKT))
             {
                 var firstPoint = lineString.pointList[0];
-                var nodePoint = new WKTPoint(WKTCoordType.Point, new WKTCoord(firstPoint.X, firstPoint.Y, firstPoint.Z, (double)confidence));
+                var nodePoint = new WKTPoint(WKTCoordType.XYZM, new WKTCoord(firstPoint.X, firstPoint.Y, firstPoint.Z, (double)confidence));
                 nodeFrom.OBJ_Shape_WKT = nodePoint.ToString();
             }
 
@@ -179,7 +181,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging.MQEntities
             if (nodeTo != null && string.IsNullOrWhiteSpace(nodeTo.OBJ_Shape_WKT))
             {
                 var lastPoint = lineString.pointList[lineString.pointList.Count - 1];
-                var nodePoint = new WKTPoint(WKTCoordType.Point, new WKTCoord(lastPoint.X, lastPoint.Y, lastPoint.Z, (double)confidence));
+                var nodePoint = new WKTPoint(WKTCoordType.XYZM, new WKTCoord(lastPoint.X, lastPoint.Y, lastPoint.Z, (double)confidence));
                 nodeTo.OBJ_Shape_WKT = nodePoint.ToString();
             }
         }
@@ -248,7 +250,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging.MQEntities
         {
             // In the PLR-suffix format the suffix comes from the start node key, and the incoming
             // suffix is kept only when no default exists.
-            if (ProjectInstance.GetAutonamingFormat() == AutoNameFormat.SectionXpertNameWithPLRSuffixBestPractice)
+            if (ProjectInstance.GetAutonamingFormat() == AutoNameFormat.PlrSuffixAuto)
             {
                 section.OBJ_PLRSuffix = section.nodeFromKey.DefaultPlrSuffix(context) ?? section.OBJ_PLRSuffix;
             }
@@ -292,9 +294,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging.MQEntities
             // After the properties are copied, the profile is recalculated from the first live
             // inspection's template, or from the project's current lateral or section template
             // when none is set.
-            if (mqentity?.IsUpdateProfileRequired() == true)
+            if ((mqentity as MQSection)?.IsUpdateProfileRequired() == true)
             {
-                if (m_operation == CMD_op.Create || m_operation == CMD_op.Delete || m_operation == CMD_op.OverWrite)
+                if (m_operation == CMD_op.create || m_operation == CMD_op.delete || m_operation == CMD_op.modify)
                 {
                     Guid tempId = mSection.SECINSP
                     .Where(item => item.INS_Template_REF != null && item.INS_Deleted == null)
