@@ -1,3 +1,4 @@
+using Base.UserInterface;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.DataExchange.Base;

@@ -6,6 +6,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
 using System.Linq;
+using Pervasive.Data.SqlClient;
+using DTOLib2;
 
 namespace TORLATIX.ValvaRia.DataExchange.DbToXml
 {

@@ -1,3 +1,4 @@
+using GisImport;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.Core.Logs;
 using TatukGIS.NDK;

@@ -1,3 +1,4 @@
+using NZPIM3_MOATA_XMLExport.ImportExportHandlers;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Entities;
+using TORLATIX.ValvaRia.DataExchange.Standards.BLL.DBF;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export
 {

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using TORLATIX.ValvaRia.DataExchange.Tatuk;
 using Microsoft.VisualBasic.FileIO;
+using TORLATIX.ValvaRia.DataExchange.Standards.BLL.DBF;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
 {

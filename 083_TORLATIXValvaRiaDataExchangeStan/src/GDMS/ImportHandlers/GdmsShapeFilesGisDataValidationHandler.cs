@@ -4,6 +4,7 @@ using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.Entities;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common;
 using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers;
+using TORLATIX.ValvaRia.DataExchange.Standards.BLL.DBF;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.GDMS.ImportHandlers
 {

@@ -3,6 +3,7 @@ using TORLATIX.ValvaRia.DataExchange.Standards;
 using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.Entities;
 
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Entities;
+using TORLATIX.ValvaRia.DataExchange.Standards.BLL.DBF;
 
 
 

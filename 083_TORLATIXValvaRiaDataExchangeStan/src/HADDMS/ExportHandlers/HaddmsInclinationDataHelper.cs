@@ -5,6 +5,7 @@ using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.Entities;
 using TORLATIX.ValvaRia.Standards;
 
+using DataValidator.Helpers;
 
 using System;
 using System.Collections.Generic;

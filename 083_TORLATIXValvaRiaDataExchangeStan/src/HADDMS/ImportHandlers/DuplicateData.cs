@@ -2,6 +2,7 @@
 using System.Collections.Generic;
 using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.Entities;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
+using TORLATIX.ValvaRia.DataExchange.Standards.BLL.DBF;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
 {

@@ -7,6 +7,7 @@ using TORLATIX.Core;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles;
 using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.Entities;
+using TORLATIX.ValvaRia.DataExchange.Standards.BLL.DBF;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
 {

@@ -4,6 +4,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Import
     using Base.Common;
     using TORLATIX.Core;
     using Entities;
+    using Infrastructure.Providers.Sqlite;
 
     /// <summary>
     /// The pipeline assessment standard model creating handler.
