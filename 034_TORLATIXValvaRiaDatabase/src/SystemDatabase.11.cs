@@ -233,7 +233,7 @@ namespace TORLATIX.ValvaRia.Database
         /// Builds a pick list of type codes for typeName. Each item uses the code as both value and
         /// key, and shows the description column. A type name with no entries gives an empty list.
         /// </summary>
-        public List<AdvancedItem> CreateTypeSource(string typeName, bool sort, TypeCombo_OnExclude exclude)
+        public List<AdvancedItem> CreateTypeSource(string typeName, bool sort, TypeCombo_OnExclude exclude = null)
         {
             List<AdvancedItem> result = new List<AdvancedItem>();
             foreach (TYPE type in this.TYPESByName(typeName))
