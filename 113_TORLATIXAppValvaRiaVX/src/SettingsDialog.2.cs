@@ -134,7 +134,7 @@ namespace TORLATIX.App.ValvaRia.VX
         private void UpdateMode()
         {
             // Only a Valid result enables the device button; any other license result disables it.
-            bool lcRes = TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(TORLATIX.Net.Enums.Modules.IBAK_3DGS).Value == TORLATIX.Net.Enums.LicResult.Valid;
+            bool lcRes = TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(TORLATIX.Net.Enums.Modules.Measurement3D).Value == TORLATIX.Net.Enums.LicResult.Valid;
             cmdIBAK3DGS_SelectDevice.Enabled = lcRes;
         }
 

@@ -288,7 +288,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     {
                         if (chk.Name == setLiveVideo_LiveAudioMeter.Name)
                         {
-                            var licInfo = ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.LiveStream_VideoAudio);
+                            var licInfo = ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.LiveVideoAudioProgressPanel);
 
                             if (licInfo.Value != LicResult.Valid)
                             {

@@ -469,7 +469,7 @@ namespace TORLATIX.App.ValvaRia.VX
     /// </summary>
     void SetAudioMeterCheckboxState()
     {
-      bool supported = TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Net.Enums.Modules.AppAudioChecker) == Net.Enums.LicResult.Valid;
+      bool supported = TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Net.Enums.Modules.LiveVideoAudioProgressPanel).Value == Net.Enums.LicResult.Valid;
 
       if (supported)
       {

@@ -1870,7 +1870,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
 			int.TryParse(clockpos1, out int clock1);
 			int.TryParse(clockpos2, out int clock2);
 
-			if (obsCodeType.CheckCodeType(CodeTypeFlag.OBS_CONNECTION_LATERAL))		// Connection lateral			OBS_CONNECTION_LATERAL = 1
+			if (obsCodeType.CheckCodeType(CodeTypeFlag.ConnectionType))		// Connection lateral			OBS_CONNECTION_LATERAL = 1
 				number = 13;
 			else if (obsCodeType.CheckCodeType(CodeTypeFlag.DEF_CRACK))		// Cracks						DEF_CRACK = 8
 				ValueByClockPos(ref number, clock1, clock2, 5, 1, 3);
@@ -2112,7 +2112,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
             var currentObservation = m_observationList[obsIndex];
 			// If a connection lateral lies before this observation, only the diagonal marker is
 			// drawn.
-			if (m_observationList.Any(o => o.Distance < currentObservation.Distance && o.CodeTypeFlag.CheckCodeType(CodeTypeFlag.OBS_CONNECTION_LATERAL)))
+			if (m_observationList.Any(o => o.Distance < currentObservation.Distance && o.CodeTypeFlag.CheckCodeType(CodeTypeFlag.ConnectionType)))
 			{// draw from right-bottom to left-top (from filled-circle-symbol to open-circle-symbol) 
 				DrawDiagonalLineForAbandoned(x1, printY);
 				return;
@@ -2129,7 +2129,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
 			else
 			{
 				height[0] = currentObservation.Distance;
-				if (nextNotAbortObs.CodeTypeFlag.CheckCodeType(CodeTypeFlag.OBS_CONNECTION_LATERAL))
+				if (nextNotAbortObs.CodeTypeFlag.CheckCodeType(CodeTypeFlag.ConnectionType))
 				{// have normal line
 					height[1] = nextNotAbortObs.Distance;
 				}
@@ -2605,10 +2605,10 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
             if (uSRCOLs.Length > 0)
             {
                 ListClassTypeFlag type = (ListClassTypeFlag)uSRCOLs[0].COL_DataSourceType.Value;
-                if ((type & ListClassTypeFlag.LIST_CAPTION) == ListClassTypeFlag.LIST_CAPTION || (type & ListClassTypeFlag.LIST_ITEM) == ListClassTypeFlag.LIST_ITEM)
+                if ((type & ListClassTypeFlag.SimpleList) == ListClassTypeFlag.SimpleList || (type & ListClassTypeFlag.TranslatedList) == ListClassTypeFlag.TranslatedList)
                 {
-                    bool typeIsInternal = (type & ListClassTypeFlag.LIST_INTERNAL) == ListClassTypeFlag.LIST_INTERNAL;
-                    bool typeIsItem = (type & ListClassTypeFlag.LIST_ITEM) == ListClassTypeFlag.LIST_ITEM;
+                    bool typeIsInternal = (type & ListClassTypeFlag.HasInternals) == ListClassTypeFlag.HasInternals;
+                    bool typeIsItem = (type & ListClassTypeFlag.TranslatedList) == ListClassTypeFlag.TranslatedList;
                     string inspection = GetPipeColourItemType();
                     string classNum = uSRCOLs[0].COL_DataSource;
                     var usrlistWorking = m_printSettings.SystemDatabase.GetWorkingList(classNum, m_printSettings.ProjectDatabase, listVariantRef);
