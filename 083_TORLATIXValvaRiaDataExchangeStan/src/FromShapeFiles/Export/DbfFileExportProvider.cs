@@ -3,6 +3,7 @@ using System.IO;
 using System.Text;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.BLL.DBF;
+using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.Entities;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export
 {
@@ -41,7 +42,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export
                     // OverflowException.
                     if (dbfRecord.Column(nerColIndex).ColumnType == DbfColumn.DbfColumnType.Integer)
                     {
-                        dbfRecord[nerColIndex] = kvp.Value == null ? null : (Convert.ToInt32(kvp.Value)).ToString();
+                        dbfRecord[nerColIndex] = kvp.Value == null ? null : (System.Convert.ToInt32(kvp.Value)).ToString();
                     }
                     else
                     {
