@@ -99,7 +99,7 @@ namespace TORLATIX.ValvaRia.Template
 
         #region Output Methods
 
-        internal bool HasUserCustomTemplateFile()
+        public bool HasUserCustomTemplateFile()
         {
             return File.Exists(this.GetCustomTemplateFileName());
         }
@@ -109,7 +109,7 @@ namespace TORLATIX.ValvaRia.Template
         /// file name, e.g. C:\Cat\Pipe.xml gives C:\Cat\Custom\Pipe.xml. Throws if XmlFile is null
         /// or has no directory part.
         /// </summary>
-        internal string GetCustomTemplateFileName()
+        public string GetCustomTemplateFileName()
         {
             return Path.Combine(Path.GetDirectoryName(XmlFile), @"Custom", Path.GetFileName(XmlFile));
         }

@@ -42,6 +42,9 @@ namespace TORLATIX.Core.UI
             DisplayMember = nameof(AdvancedItem.Display);
             ValueMember = nameof(AdvancedItem.Value);
         }
+
+        /// <summary>The images of the items (by their ImageIndex; kept: the cells show the items' texts).</summary>
+        public ImageList ImageList { get; set; }
     }
 
     /// <summary>
