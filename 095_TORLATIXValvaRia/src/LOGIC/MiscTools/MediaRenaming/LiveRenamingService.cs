@@ -287,12 +287,12 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming
                 var mediaObject = renamingDataProperties.Create(currentMediaEntity);
 
                 var filters = new string[] { };
-                if (mediaType == MediaType.NodeVideo || mediaType == MediaType.SectionVideo || mediaType == MediaType.Section360Video)
+                if (mediaType == MediaType.NodeVideo || mediaType == MediaType.SectionVideo || mediaType == MediaType.LateralVideo)
                 {
                     const string filterString = "*.mpg;*.mpeg;*.avi;*.mp2;*.mp4;*.wmv;*.asf";
                     filters = filterString.Split(';').Select(filter => filter.Remove(0, 2)).ToArray();
                 }
-                if (mediaType == MediaType.NodePhoto || mediaType == MediaType.SectionPhoto || mediaType == MediaType.Section360Photo)
+                if (mediaType == MediaType.NodePhoto || mediaType == MediaType.SectionPhoto || mediaType == MediaType.LateralPhoto)
                 {
                     const string filterString = "*.bmp;*.gif;*.jpg;*.jpeg;*.png";
                     filters = filterString.Split(';').Select(filter => filter.Remove(0, 2)).ToArray();

@@ -513,7 +513,7 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming
             {
                 // LAT marks a lateral, which uses the lateral template and media type. Every other
                 // object type falls back to section.
-                mediaType = currentSec.OBJ_Type == "LAT" ? MediaType.PdfLat : MediaType.PdfSection;
+                mediaType = currentSec.OBJ_Type == "LAT" ? MediaType.LateralPDF : MediaType.SectionPDF;
 
                 templateGuid = currentSec.OBJ_Type == "LAT"
                     ? WCProject.CurrentProject.CurrentTemplateLateral.Id()
@@ -521,14 +521,14 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming
             }
             else if (entity is NODE)
             {
-                mediaType = MediaType.PdfNode;
+                mediaType = MediaType.NodePDF;
                 templateGuid = WCProject.CurrentProject.CurrentTemplateNode.Id();
             }
             else if (entity is SECINSP secInsp)
             {
                 // The parent section is looked up by key and used without a null check.
                 var parentSec = dbContext.SECTION.FirstOrDefault(sec => sec.OBJ_PK == secInsp.INS_Section_FK);
-                mediaType = parentSec.OBJ_Type == "LAT" ? MediaType.SecInspectionLat : MediaType.SecInspection;
+                mediaType = parentSec.OBJ_Type == "LAT" ? MediaType.LateralInspectionPDF : MediaType.SectionInspectionPDF;
 
                 templateGuid = parentSec.OBJ_Type == "LAT"
                     ? WCProject.CurrentProject.CurrentTemplateLateral.Id()
@@ -538,7 +538,7 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming
             else if (entity is NODINSP nodInsp)
             {
                 var node = dbContext.NODE.FirstOrDefault(nod => nod.OBJ_PK == nodInsp.INS_Node_FK);
-                mediaType = MediaType.NodeInspection;
+                mediaType = MediaType.NodeInspectionPDF;
                 templateGuid = WCProject.CurrentProject.CurrentTemplateNode.Id();
                 pdfParent = node;
             }
@@ -876,11 +876,17 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming
         {
             switch (type)
             {
-                case MediaType.PictureWithExternKanalID:
-                    return MediaType.Picture;
+                case MediaType.CustomPipePhoto:
+                    return MediaType.SectionPhoto;
 
-                case MediaType.VideoWithExternKanalID:
-                    return MediaType.Video;
+                case MediaType.CustomPipeVideo:
+                    return MediaType.SectionVideo;
+
+                case MediaType.CustomNodePhoto:
+                    return MediaType.NodePhoto;
+
+                case MediaType.CustomNodeVideo:
+                    return MediaType.NodeVideo;
 
                 default:
                     break;
@@ -916,7 +922,7 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming
         /// <param name="filePath">file path</param>
         /// <param name="newFilePath">new file path</param>
         /// <returns></returns>
-        public static List<string> CheckIfFileCanBeRenamed(string filePath, string newFilePath, List<string> newPaths)
+        public static List<string> CheckIfFileCanBeRenamed(string filePath, string newFilePath, List<string> newPaths = null)
         {
             var resultErrors = new List<string>();
 

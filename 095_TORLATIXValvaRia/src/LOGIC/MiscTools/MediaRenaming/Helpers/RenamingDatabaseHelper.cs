@@ -36,11 +36,12 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming.Helpers
         {
             // add fields from pattern config
             _fields = _fields
-                     .Union(mediaNameProvider.GetPatternRequiredFieldsForType(MediaType.CCTVPicture))
-                     .Union(mediaNameProvider.GetPatternRequiredFieldsForType(MediaType.CCTVVideo))
-                     .Union(mediaNameProvider.GetPatternRequiredFieldsForType(MediaType.LegacyCCTVPicture))
-                     .Union(mediaNameProvider.GetPatternRequiredFieldsForType(MediaType.LegacyCCTVVideo))
-                     .Union(mediaNameProvider.GetPatternRequiredFieldsForType(MediaType.LegacyCCTVSnapshot))
+                     .Union(mediaNameProvider.GetPatternRequiredFieldsForType(MediaType.SectionPhoto))
+                     .Union(mediaNameProvider.GetPatternRequiredFieldsForType(MediaType.SectionVideo))
+                     .Union(mediaNameProvider.GetPatternRequiredFieldsForType(MediaType.LateralPhoto))
+                     .Union(mediaNameProvider.GetPatternRequiredFieldsForType(MediaType.LateralVideo))
+                     .Union(mediaNameProvider.GetPatternRequiredFieldsForType(MediaType.NodePhoto))
+                     .Union(mediaNameProvider.GetPatternRequiredFieldsForType(MediaType.NodeVideo))
                      .ToList();
         }
 
