@@ -21,4 +21,5 @@ public enum MeasurementType
     PipeShape = 1 << 6,    // 64
     Upstream = 1 << 7,     // 128
     Downstream = 1 << 8,   // 256
+    ZType = 1 << 9,        // 512: a Z-valued point from a 3D scanner position (CleverScan's node attach); no source gives its value: this build's own
 }

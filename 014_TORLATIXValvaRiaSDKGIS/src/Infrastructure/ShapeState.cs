@@ -19,5 +19,8 @@ public enum ShapeState
     MissingZ = 34,  // Missing Z coordinate in 3D
 
     // Full valid shape with all coordinates
-    Valid = 64
+    Valid = 64,
+
+    // A shape marked deleted (CleverScan's node attach compares it); no source gives its value: this build's own
+    Deleted = 128
 }
