@@ -1034,6 +1034,7 @@ namespace TORLATIX.Core
         Overwrite = None,
         OVERWRITE = None,
         Create = None,
+        MANUAL = None,
         OverwriteNever = None,
         TextBox = None,
         CheckBox_Default = None,
