@@ -40,7 +40,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ImportHandlers
         {
             // Any lookup that finds no match falls back to Guid.Empty instead of throwing, so a
             // missing template or catalog only shows up later.
-            var templateId = TemplateCatalogProvider.TemplateFiles
+            var templateId = TemplateCatalogProvider.Instance.TemplateFiles
                 .FirstOrDefault(catTpl => catTpl.TemplateKey == "VSA-2019")?.TemplateId
                              ?? Guid.Empty;
 

@@ -41,7 +41,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau0196.ImportHandlers
             string catalogNodKey = "DIN31051_ISYBAU-96_D_DEU_NOD";
 
             // If no template has this key, the id falls back to Guid.Empty.
-            Guid templateId = TemplateCatalogProvider.TemplateFiles
+            Guid templateId = TemplateCatalogProvider.Instance.TemplateFiles
                 .Where(x => x.TemplateKey == templateKey)
                 .Select(x => x.TemplateId)
                 .FirstOrDefault();

@@ -57,7 +57,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2001.ImportHandlers
         {
             // If no template has this key, FirstOrDefault yields the default id and all three
             // template defaults get that value.
-            var templateId = TemplateCatalogProvider.TemplateFiles
+            var templateId = TemplateCatalogProvider.Instance.TemplateFiles
                 .Where(x => x.TemplateKey == template)
                 .Select(x => x.TemplateId)
                 .FirstOrDefault();

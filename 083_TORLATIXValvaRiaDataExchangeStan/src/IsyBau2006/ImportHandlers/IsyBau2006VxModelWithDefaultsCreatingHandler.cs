@@ -77,7 +77,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ImportHandlers
         {
             // An unknown template key leaves Guid.Empty, and all three object kinds then share
             // that id.
-            Guid templateId = TemplateCatalogProvider.TemplateFiles.Where(x => x.TemplateKey == template).Select(x => x.TemplateId).FirstOrDefault();
+            Guid templateId = TemplateCatalogProvider.Instance.TemplateFiles.Where(x => x.TemplateKey == template).Select(x => x.TemplateId).FirstOrDefault();
             model.DefaultSecTemplateId = templateId;
             model.DefaultLatTemplateId = templateId;
             model.DefaultNodTemplateId = templateId;

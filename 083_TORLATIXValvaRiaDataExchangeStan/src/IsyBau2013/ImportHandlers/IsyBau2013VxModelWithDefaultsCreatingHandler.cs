@@ -145,7 +145,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2013.ImportHandlers
             // Resolves the template id once and uses it for sections, laterals and nodes alike. If
             // the key is unknown this yields the default id, and that default id is then passed to
             // GetWCTemplate.
-            var secTemplateId = TemplateCatalogProvider.TemplateFiles.Where(x => x.TemplateKey == template).
+            var secTemplateId = TemplateCatalogProvider.Instance.TemplateFiles.Where(x => x.TemplateKey == template).
                 Select(x => x.TemplateId).
                 FirstOrDefault(); // ISYBAU
 

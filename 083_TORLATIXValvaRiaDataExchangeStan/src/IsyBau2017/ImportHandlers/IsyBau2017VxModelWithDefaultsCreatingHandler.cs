@@ -109,7 +109,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2017.ImportHandlers
             // An unknown template key yields the default ID, which is then passed to GetWCTemplate
             // unchanged.
             var templateId =
-                TemplateCatalogProvider.TemplateFiles.Where(x => x.TemplateKey == template)
+                TemplateCatalogProvider.Instance.TemplateFiles.Where(x => x.TemplateKey == template)
                     .Select(x => x.TemplateId).FirstOrDefault();
 
             model.DefaultSecTemplateId = templateId;

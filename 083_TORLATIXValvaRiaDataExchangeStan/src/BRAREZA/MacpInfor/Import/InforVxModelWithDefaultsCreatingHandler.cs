@@ -67,17 +67,17 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.MacpInfor.Import
             // A key with no matching template or catalog leaves Guid.Empty rather than throwing,
             // so callers must treat Guid.Empty as no default.
             model.DefaultSecTemplateId =
-                TemplateCatalogProvider.TemplateFiles.FirstOrDefault(
+                TemplateCatalogProvider.Instance.TemplateFiles.FirstOrDefault(
                     catTpl => catTpl.TemplateKey == templateSecKey)?.TemplateId ?? Guid.Empty;
             model.DefaultSecCatalogId =
                 TemplateCatalogProvider.CatalogHeaders.FirstOrDefault(header => header.CatalogName == catalogSecKey)?.CAT_PK ?? Guid.Empty;
             model.DefaultLatTemplateId =
-                TemplateCatalogProvider.TemplateFiles.FirstOrDefault(
+                TemplateCatalogProvider.Instance.TemplateFiles.FirstOrDefault(
                     catTpl => catTpl.TemplateKey == templateLatKey)?.TemplateId ?? Guid.Empty;
             model.DefaultLatCatalogId =
                 TemplateCatalogProvider.CatalogHeaders.FirstOrDefault(header => header.CatalogName == catalogLatKey)?.CAT_PK ?? Guid.Empty;
             model.DefaultNodTemplateId =
-               TemplateCatalogProvider.TemplateFiles.FirstOrDefault(
+               TemplateCatalogProvider.Instance.TemplateFiles.FirstOrDefault(
                    catTpl => catTpl.TemplateKey == templateNodKey)?.TemplateId ?? Guid.Empty;
             model.DefaultNodCatalogId =
                 TemplateCatalogProvider.CatalogHeaders.FirstOrDefault(header => header.CatalogName == catalogNodKey)?.CAT_PK ?? Guid.Empty;
