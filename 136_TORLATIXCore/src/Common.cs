@@ -1035,6 +1035,19 @@ namespace TORLATIX.Core
         OVERWRITE = None,
         Create = None,
         MANUAL = None,
+        Boolean = None,
+        Integer = None,
+        NumericInteger = None,
+        Text = None,
+        List = None,
+        MultiScalar = None,
+        Premanent = None,
+        SaveUntilSet = None,
+        Writeable = None,
+        WriteAndRead = None,
+        Update = None,
+        NoControlSave = None,
+        DoNotSave = ReadOnly,
         OverwriteNever = None,
         TextBox = None,
         CheckBox_Default = None,
@@ -1076,6 +1089,7 @@ namespace TORLATIX.Core
         User = BothKey,
         HideThis_doNotSetToOtherPerson = BothKey,
         UserSetting = BothKey,
+        CONFIG_USER = UserKey,
         #endregion
 
         #region internal variables

@@ -175,6 +175,13 @@ namespace TORLATIX.Core.Logs
         MEASUREMENT_3D,
         Measurement3D_Control,
         GEO_SENSOR,
-        Map3D
+        Map3D,
+        // the loggers of the NASSCO v8 exchange, the drawing program, the map, the 3D viewer and the data exchange UI
+        DataExchangeStandardsNASSCOv8,
+        WC_Draw,
+        VX_MAP,
+        VALVARIA_3D,
+        _3D,
+        _VX_ValvaRiaDataExchangeUI
     }
 }

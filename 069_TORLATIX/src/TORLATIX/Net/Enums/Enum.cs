@@ -73,7 +73,7 @@ namespace TORLATIX.Net.Enums
         /// Licence kinds VX's windows name and this licence client does not have (trial, demo, frame, network, online,
         /// web API and dongle licences): this build's own numbers, which the client never sets as its key mode.
         /// </summary>
-        Trial = 101, Demo = 102, Frame = 103, NET = 104, Online = 105, WEBAPI = 106, LIC_DONGLE = 107, VX_Base_Key = 108
+        Trial = 101, Demo = 102, DEMO = Demo, Frame = 103, NET = 104, Online = 105, WEBAPI = 106, LIC_DONGLE = 107, VX_Base_Key = 108
     }
 
     #endregion
@@ -264,7 +264,54 @@ namespace TORLATIX.Net.Enums
         GEMINI = 9853,
         OD40 = 9854,
         PACP_8_CONFIG = 9855,
-        WSA_2025 = 9856
+        WSA_2025 = 9856,
+        /// <summary>
+        /// Own numbers of the data exchange's administration and subscription slots, the drawing program's editions, the
+        /// report centre's synthesis and rehabilitation planning, and the standards the project wizard gates; no licence grants them.
+        /// </summary>
+        ADMINESRIEXPORT = 9857,
+        ADMINESRIIMPORT = 9858,
+        ADMINFREXPORT = 9859,
+        ADMINIMPORTLATERAL = 9860,
+        ADMINIMPORTNODE = 9861,
+        ADMINIMPORTPUMP = 9862,
+        ADMINIMPORTSECTION = 9863,
+        ADMINSHAPEEXPORT = 9864,
+        ADMINSYNCHRONISATION = 9865,
+        ADMINSYNCHRONISATIONEX = 9866,
+        ADMINWINCANEXPORT = 9867,
+        AUTONUMB_WIN = 9868,
+        COMMONDATA = 9869,
+        AlnoLor = 9870,
+        ExpertEditing = 9871,
+        DORVOLIO_COMPLETE_PACP_VERSIONS = 9872,
+        DORVOLIO_SELECTIVE_PACP_VERSIONS = 9873,
+        IMPORT_ManholesVisualInspect = 9874,
+        PrintSynthesisReport = 9875,
+        RehabilitationPlanningBasic = 9876,
+        SHP_CONNECTOR = 9877,
+        ShapeConversion = 9878,
+        SPAIN_CDI = 9879,
+        SPAIN_METRESA = 9880,
+        TfL_EXTENDED_SCORING = 9881,
+        UK_FULL_VERSION = 9882,
+        VXMobile = 9883,
+        VXNet = 9884,
+        VXPipeExtensionMind = 9885,
+        VXPro = 9886,
+        VXSectionExtensionMind = 9887,
+        VXSectionReportDorvodor = 9888,
+        VXSewerExtensionMind = 9889,
+        ValvaRia = 9890,
+        ValvaRiaDraw = 9891,
+        /// <summary>Other versions' names of existing slots: the Lanes For Drains standard, the scan explorer, Panoramo, its 3D
+        /// measurement, rating and grading (scoring), and the shape conversion.</summary>
+        LANES_FOR_DRAINS = LFD,
+        ValvaRia_ScanEx = WCScanExplorer,
+        Panoramo = IBAKPanoramo,
+        Panoramo3D = PanoramoSIBiDi3DMeasure,
+        Scoring = RatingGrading,
+        ShapeFileConversion = ShapeConversion
     }
 
     #endregion
