@@ -16,8 +16,6 @@ using static TORLATIX.Core.CoreLib;
 using static TORLATIX.Core.Translation;
 using static TORLATIX.Core.UI.MessageDialogs.VXMessageBox;
 using static TORLATIX.ValvaRia.APPS.GAEB.WorkOrderControl;
-using static TORLATIX.ValvaRia.CONTENT_EDITORS.PlugInDelegates;
-using static TORLATIX.ValvaRia.Data.DataExtensions;
 using static Infragistics.Win.UltraWinGrid.UltraGridAction;
 
 namespace TORLATIX.ValvaRia.APPS.GAEB
@@ -130,22 +128,22 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
       ultraGridMethods.MakeEditorGrid(null);
       ultraGridMethods.CreateColumns(m_methodCols, 0);
 
-      this.ultraGridMethods.DisplayLayout.Bands[0].Columns["M_Process"].Style = ColumnStyle.DropDown;
+      this.ultraGridMethods.DisplayLayout.Bands[0].Columns["M_Process"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDown;
 
-      this.ultraGridMethods.DisplayLayout.Bands[0].Columns["M_GoverningPosition"].Style = ColumnStyle.CheckBox;
+      this.ultraGridMethods.DisplayLayout.Bands[0].Columns["M_GoverningPosition"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.CheckBox;
 
       this.ultraGridMethods.DisplayLayout.Bands[0].Columns["M_Color"].DataType = typeof(Color);
-      this.ultraGridMethods.DisplayLayout.Bands[0].Columns["M_Color"].Style = ColumnStyle.Color;
+      this.ultraGridMethods.DisplayLayout.Bands[0].Columns["M_Color"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Color;
 
-      this.ultraGridMethods.DisplayLayout.Bands[0].Columns["M_Length"].Style = ColumnStyle.DropDown;
+      this.ultraGridMethods.DisplayLayout.Bands[0].Columns["M_Length"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDown;
 
-      this.ultraGridMethods.DisplayLayout.Bands[0].Columns["M_Quantity"].Style = ColumnStyle.Double;
+      this.ultraGridMethods.DisplayLayout.Bands[0].Columns["M_Quantity"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Double;
       this.ultraGridMethods.DisplayLayout.Bands[0].Columns["M_Quantity"].Format = "0.00";
       this.ultraGridMethods.DisplayLayout.Bands[0].Columns["M_Quantity"].CellAppearance.TextHAlign = HAlign.Right;
 
-      this.ultraGridMethods.DisplayLayout.Bands[0].Columns["M_Unit"].Style = ColumnStyle.DropDown;
+      this.ultraGridMethods.DisplayLayout.Bands[0].Columns["M_Unit"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDown;
 
-      this.ultraGridMethods.DisplayLayout.Bands[0].Columns["M_Price"].Style = ColumnStyle.Double;
+      this.ultraGridMethods.DisplayLayout.Bands[0].Columns["M_Price"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Double;
       this.ultraGridMethods.DisplayLayout.Bands[0].Columns["M_Price"].Format = "0.00";
       this.ultraGridMethods.DisplayLayout.Bands[0].Columns["M_Price"].CellAppearance.TextHAlign = HAlign.Right;
 

@@ -12,11 +12,7 @@ using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.Core;
 using static TORLATIX.Core.Translation;
 using static TORLATIX.Core.CoreLib;
-using static TORLATIX.ValvaRia.Data.DataExtensions;
-using static TORLATIX.ValvaRia.ConnectionSettings;
 using TORLATIX.ValvaRia.CONTENT_EDITORS;
-using static TORLATIX.ValvaRia.ApiProject;
-using static TORLATIX.ValvaRia.CONTENT_EDITORS.PlugInDelegates;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.WinController;
 using Infragistics.Shared;
@@ -28,11 +24,8 @@ using TORLATIX.ValvaRia.XML;
 using TORLATIX.ValvaRia.CONTENT_EDITORS.Grids;
 using static Infragistics.Win.UltraWinGrid.UltraGridAction;
 using TORLATIX.ValvaRia.PLUG_IN;
-using static TORLATIX.ValvaRia.VisualModel.UiColorManager;
 using TORLATIX.Core.UI.Panels;
 using static TORLATIX.Core.UI.MessageDialogs.VXMessageBox;
-using static TORLATIX.ValvaRia.Database.Models.MessageErrorLogEntryExtensions;
-using static TORLATIX.ValvaRia.GridColPrefixes;
 using System.Xml.Serialization;
 using TORLATIX.ValvaRia.APPS.GAEB;
 using TORLATIX.ValvaRia.Business;
@@ -207,7 +200,7 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
             if ((row.Cells["M_Method"].Value?.ToString() ?? "") != "*")
             {
               groupRow["MG_Text1"] = row.Cells["M_Method"].Value;
-              var rowColor = row.Cells["M_Color"].Value.FromColor();
+              var rowColor = FromColor(row.Cells["M_Color"].Value);
               // A missing or zero colour is stored as DBNull, matching ToColor, which reads 0 back
               // as Color.Empty.
               groupRow["MG_Color"] = (rowColor == null || rowColor.ToInt() == 0) ? DBNull.Value : rowColor;
@@ -222,7 +215,7 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
               methodRow["SM_Key"] = row.Cells["M_Method"].Value;
               methodRow["SM_Text2"] = row.Cells["M_Method"].Value;
               methodRow["SM_WorkProc"] = row.Cells["M_Process"].Value;
-              var rowColor = row.Cells["M_Color"].Value.FromColor();
+              var rowColor = FromColor(row.Cells["M_Color"].Value);
               methodRow["SM_Color"] = (rowColor == null || rowColor.ToInt() == 0) ? DBNull.Value : rowColor;
               
               string methodLength = row.Cells["M_Length"].Value?.ToString() ?? "";
@@ -397,7 +390,7 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
           try
           {
             // Text that cannot be turned into a colour clears the colour on all affected rows.
-            color = e.Cell.Text.ToColor();
+            color = ToColor(e.Cell.Text);
           }
           catch
           {
@@ -470,13 +463,13 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
       {
         m_gaeb90 = new GAEB90();
         m_gaeb90.ProtocolPath = m_protocolPath;
-        result = !m_gaeb90.ImportText(gaebFile, fromText: false);
+        result = !m_gaeb90.ImportText(gaebFile);
       }
       else if (gaebFile.ContainsCaseLess(".X8"))
       {
         m_gaeb90 = new GAEB90();
         m_gaeb90.ProtocolPath = m_protocolPath;
-        result = !m_gaeb90.ImportXML(gaebFile, fromText: false);
+        result = !m_gaeb90.ImportXML(gaebFile);
       }
       m_fromCatalog = false;
       if (result && m_gaeb90 != null)
@@ -505,7 +498,7 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
         m_catalogBase.DefaultSchema = "WCMETA.xsd";
         m_catalogBase.DisableEmptyRows = true;
         m_catalogBase.LoadSchema();
-        m_catalogBase.LoadXML(catalogFile);
+        m_catalogBase.ReadXml(catalogFile);
 
         var catalogRehabPk = (Guid)m_catalogBase.Tables["REHABILITATION"].Rows[0]["REHA_PK"];
         DataRow[] groupNodes = m_catalogBase.Tables["METHODGROUP"]
@@ -670,7 +663,7 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
       {
         // With UpdateMode OnUpdate, a pending cell edit is committed first. Without this step, the
         // value being typed would be missed.
-        ultraGridMethods.PerformAction(UpdateData);
+        ultraGridMethods.UpdateData();
         UpdateCatalogFromGrid();
 
         if (m_catalogBase != null && !string.IsNullOrEmpty(catalogFile))
@@ -690,7 +683,7 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
     {
       try
       {
-        ultraGridMethods.PerformAction(UpdateData);
+        ultraGridMethods.UpdateData();
         UpdateGAEBFromGrid();
         return true;
       }
@@ -753,7 +746,7 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
       {
         textBoxProject.Text = m_gaeb90.ProjectInfo;
         textBoxOffer.Text = m_gaeb90.OfferInfo;
-        textBoxDate.Text = m_gaeb90.OfferDate.ToShortDate();
+        textBoxDate.Text = ToShortDate(m_gaeb90.OfferDate);
         textBoxCurrency.Text = m_gaeb90.CurrencyText;
         textBoxCustomer.Text = m_gaeb90.CustomerInfo;
         textBoxPosMask.Text = m_gaeb90.OZMask;

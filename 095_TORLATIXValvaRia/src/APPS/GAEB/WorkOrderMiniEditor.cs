@@ -5,11 +5,9 @@ using System.ComponentModel;
 using TORLATIX.Core;
 using TORLATIX.Core.UI;
 using TORLATIX.Core.UI.MessageDialogs;
-using TORLATIX.Core.Database;
 using TORLATIX.Net.Enums;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Properties;
-using TORLATIX.ValvaRia.GAEB;
 using TORLATIX.ValvaRia.Business;
 using ConfigControl = TORLATIX.Core.ConfigControl;
 
