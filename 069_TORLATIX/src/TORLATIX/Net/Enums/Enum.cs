@@ -303,15 +303,7 @@ namespace TORLATIX.Net.Enums
         VXSectionReportDorvodor = 9888,
         VXSewerExtensionMind = 9889,
         ValvaRia = 9890,
-        ValvaRiaDraw = 9891,
-        /// <summary>Other versions' names of existing slots: the Lanes For Drains standard, the scan explorer, Panoramo, its 3D
-        /// measurement, rating and grading (scoring), and the shape conversion.</summary>
-        LANES_FOR_DRAINS = LFD,
-        ValvaRia_ScanEx = WCScanExplorer,
-        Panoramo = IBAKPanoramo,
-        Panoramo3D = PanoramoSIBiDi3DMeasure,
-        Scoring = RatingGrading,
-        ShapeFileConversion = ShapeConversion
+        ValvaRiaDraw = 9891
     }
 
     #endregion
