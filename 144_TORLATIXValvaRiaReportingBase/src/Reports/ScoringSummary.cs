@@ -103,6 +103,57 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
         }
 
         /// <summary>
+        /// The sections whose structural grading (SECSTAT of type STR) has observations graded at
+        /// least MINIMUM_GRADE_VALUE, each section with its highest structural grade.
+        /// </summary>
+        private System.Collections.Generic.List<ScoringSummaryDefect> GetStructuralDefectedSections(WCUSEREntities context, IQueryable<SECSTAT> secstats)
+        {
+            return GetDefectedSections(context, secstats, "STR", obs => obs.OBS_GradeS);
+        }
+
+        /// <summary>The same for the service grading (SECSTAT of type OPE) and the service grade.</summary>
+        private System.Collections.Generic.List<ScoringSummaryDefect> GetServiceDefectedSections(WCUSEREntities context, IQueryable<SECSTAT> secstats)
+        {
+            return GetDefectedSections(context, secstats, "OPE", obs => obs.OBS_GradeO);
+        }
+
+        private System.Collections.Generic.List<ScoringSummaryDefect> GetDefectedSections(WCUSEREntities context, IQueryable<SECSTAT> secstats, string statType, Func<SECOBS, decimal?> grade)
+        {
+            var inspectionIds = secstats.Where(stat => stat.STA_Deleted == null && stat.STA_Type == statType)
+                .Select(stat => stat.STA_Inspection_FK).Distinct().ToList();
+            var defects = (from obs in context.SECOBS
+                           where obs.OBS_Deleted == null && inspectionIds.Contains(obs.OBS_Inspection_FK)
+                           join insp in context.SECINSP on obs.OBS_Inspection_FK equals insp.INS_PK
+                           join sec in context.SECTION on insp.INS_Section_FK equals sec.OBJ_PK
+                           where insp.INS_Deleted == null && sec.OBJ_Deleted == null
+                           select new { obs, sec.OBJ_Key, sec.OBJ_SortOrder }).ToList()
+                .Where(x => grade(x.obs) >= MINIMUM_GRADE_VALUE)
+                .Select(x => new ScoringSummaryDefect { SectionKey = x.OBJ_Key, SectionNumber = x.OBJ_SortOrder, Grade = grade(x.obs).Value, Description = x.obs.OBS_Observation })
+                .ToList();
+            return GetHighestGradedObservationsGroupedBySection(defects, FindHighestObservationGradePerSection(defects));
+        }
+
+        /// <summary>
+        /// The surveys of the sections that were abandoned: the observations with an abandon code
+        /// (CodeTypeFlag.AbandonedType), one row per section with the abandon observation's text.
+        /// </summary>
+        private System.Collections.Generic.List<ScoringSummaryDefect> GetAbandonedSurveys(WCUSEREntities context, IQueryable<SECTION> sections)
+        {
+            long abandoned = (long)TORLATIX.ValvaRia.Standards.CodeTypeFlag.AbandonedType;
+            return (from sec in sections
+                    where sec.OBJ_Deleted == null
+                    join insp in context.SECINSP on sec.OBJ_PK equals insp.INS_Section_FK
+                    where insp.INS_Deleted == null
+                    join obs in context.SECOBS on insp.INS_PK equals obs.OBS_Inspection_FK
+                    where obs.OBS_Deleted == null && obs.OBS_CodeTypeFlags != null
+                    select new { obs.OBS_CodeTypeFlags, obs.OBS_Observation, obs.OBS_OpCode, sec.OBJ_Key, sec.OBJ_SortOrder }).ToList()
+                .Where(x => (x.OBS_CodeTypeFlags.Value & abandoned) != 0)
+                .GroupBy(x => x.OBJ_Key)
+                .Select(g => new ScoringSummaryDefect { SectionKey = g.Key, SectionNumber = g.First().OBJ_SortOrder, Description = g.First().OBS_Observation ?? g.First().OBS_OpCode })
+                .ToList();
+        }
+
+        /// <summary>
         /// Returns the maximum grade per section key; for grades 2, 4 and 3 on one section the
         /// value is 4.
         /// </summary>

@@ -57,13 +57,13 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
         {
             // Copies only the project columns with the PRJ_ and V_ prefixes into a single project
             // table.
-            m_tblProject = GetProject().CopyProjectToDataTable(m_LLDataBindingDataMember, TORLATIX.ValvaRia.Database.ValvaRiaExtensions.ExportContext.AskObjDependendStuff, new string[]
+            m_tblProject = GetProject().CopyProjectToDataTable(m_LLDataBindingDataMember, TORLATIX.ValvaRia.Database.ValvaRiaExtensions.ExportContext.None, new string[]
             {
                 "PRJ_",
                 "V_"
             });
 
-            m_tblContentItem = m_contentItemList.CopyEntityObjectToDataTable("ContentItem", TORLATIX.ValvaRia.Database.ValvaRiaExtensions.ExportContext.AskObjDependendStuff);
+            m_tblContentItem = m_contentItemList.CopyEntityObjectToDataTable("ContentItem", TORLATIX.ValvaRia.Database.ValvaRiaExtensions.ExportContext.None);
             // Every entry gets the current project ID so that the PROJECT2CONTENT relation links
             // all of them to the project row.
             m_tblContentItem.Columns.Add("ProjPK", typeof(Guid));
