@@ -328,12 +328,15 @@ namespace TORLATIX.Net {
 
             InitDistributedLicenseSettings();
             // The licensing system has to be read before the switch, because the switch throws
-            // when the value is not one of the two known systems.
+            // when the value is not one of the known systems.
             InitCurrentLicensingSystem();
 
             switch (CurrentLicensingSystem) {
                 case LicensingSystem.ValvaRia:
                 case LicensingSystem.DistributedLicense:
+                // the unlocked systems VX's settings list: the same licence manager, with the same checks
+                case LicensingSystem.WinCANII_Unlocked:
+                case LicensingSystem.ValvaRia_VX_Unlocked:
                     // Both licensing systems use the same LicenseManager, so the difference
                     // between them is handled inside it.
                     _instance = new LicenseManager(notification, null, null, null, null, productVersion, null);
@@ -360,6 +363,9 @@ namespace TORLATIX.Net {
             switch (CurrentLicensingSystem) {
                 case LicensingSystem.ValvaRia:
                 case LicensingSystem.DistributedLicense:
+                // the unlocked systems VX's settings list: the same licence manager, with the same checks
+                case LicensingSystem.WinCANII_Unlocked:
+                case LicensingSystem.ValvaRia_VX_Unlocked:
                     _instance = new LicenseManager(keyId, notification, null, null, null, null, productVersion);
                     break;
                 default:
