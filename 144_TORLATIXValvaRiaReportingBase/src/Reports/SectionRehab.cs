@@ -1,6 +1,5 @@
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Standards;
-using TORLATIX.ValvaRia.Standards.Catalog.Lookups;
 using combit.Reporting.Dom;
 using System;
 using System.Data;
@@ -84,7 +83,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
             if (opCode == null)
                 return false;
 
-            return CoreLib.BitMaskTestAny(opCode.CodeTypeFlag, flags);
+            return CoreLib.BitMaskTestAny((long)opCode.CodeTypeFlag, flags);
         }
 
         protected override bool HasContent()
