@@ -191,4 +191,73 @@ namespace TORLATIX.ValvaRia.Data.EF
         public bool V_POS_Clip2 { get; set; }
         public bool V_POS_Clip3 { get; set; }
     }
+
+    public partial class NODPART
+    {
+        // A part's child parts (cone, plate) and its cover types and the conditions of cover, insert, ring,
+        // frame and seal as the manhole formats (MACP, ISYBAU) exchange them: set by the import, read by the
+        // export; no column holds them, so they are kept while the model is loaded.
+        public bool? V_NOP_CoverConditionBoltsMissing { get; set; }
+        public bool? V_NOP_CoverConditionBroken { get; set; }
+        public bool? V_NOP_CoverConditionCorroded { get; set; }
+        public bool? V_NOP_CoverConditionCracked { get; set; }
+        public bool? V_NOP_CoverConditionMissing { get; set; }
+        public bool? V_NOP_CoverConditionRestraintDefective { get; set; }
+        public bool? V_NOP_CoverConditionRestraintMissing { get; set; }
+        public bool? V_NOP_CoverConditionSound { get; set; }
+        public bool? V_NOP_CoverTypeBolted { get; set; }
+        public bool? V_NOP_CoverTypeGasketed { get; set; }
+        public bool? V_NOP_CoverTypeHatchDouble { get; set; }
+        public bool? V_NOP_CoverTypeHatchSingle { get; set; }
+        public bool? V_NOP_CoverTypeInnerCover { get; set; }
+        public bool? V_NOP_CoverTypeLamphole { get; set; }
+        public bool? V_NOP_CoverTypeLocking { get; set; }
+        public bool? V_NOP_CoverTypeRemovableCenter { get; set; }
+        public bool? V_NOP_CoverTypeSolid { get; set; }
+        public bool? V_NOP_CoverTypeVented { get; set; }
+        public bool? V_NOP_CoverTypeVentedGrate { get; set; }
+        public bool? V_NOP_CoverTypeVentedHoles { get; set; }
+        public bool? V_NOP_FrameConditionBroken { get; set; }
+        public bool? V_NOP_FrameConditionCoated { get; set; }
+        public bool? V_NOP_FrameConditionCorroded { get; set; }
+        public bool? V_NOP_FrameConditionCracked { get; set; }
+        public bool? V_NOP_FrameConditionLoose { get; set; }
+        public bool? V_NOP_FrameConditionMissing { get; set; }
+        public bool? V_NOP_FrameConditionSound { get; set; }
+        public bool? V_NOP_HasCone { get; set; }
+        public bool? V_NOP_HasPlate { get; set; }
+        public bool? V_NOP_InsertConditionCorroded { get; set; }
+        public bool? V_NOP_InsertConditionCracked { get; set; }
+        public bool? V_NOP_InsertConditionInsertFell { get; set; }
+        public bool? V_NOP_InsertConditionLeaking { get; set; }
+        public bool? V_NOP_InsertConditionPoorlyFitting { get; set; }
+        public bool? V_NOP_InsertConditionSound { get; set; }
+        public bool? V_NOP_RingConditionBroken { get; set; }
+        public bool? V_NOP_RingConditionCorroded { get; set; }
+        public bool? V_NOP_RingConditionCracked { get; set; }
+        public bool? V_NOP_RingConditionLeaking { get; set; }
+        public bool? V_NOP_RingConditionPoorInstall { get; set; }
+        public bool? V_NOP_RingConditionSound { get; set; }
+        public bool? V_NOP_SealConditionCracked { get; set; }
+        public bool? V_NOP_SealConditionLoose { get; set; }
+        public bool? V_NOP_SealConditionMissing { get; set; }
+        public bool? V_NOP_SealConditionOffset { get; set; }
+        public bool? V_NOP_SealConditionSound { get; set; }
+        public bool? V_NOP_SealConditionUnknown { get; set; }
+    }
+
+    public partial class NODINSP
+    {
+        /// <summary>The customer and the contractor (participant keys) of the inspection, as the exchange formats carry them; set by the program, not stored.</summary>
+        public System.Guid? V_INS_Customer { get; set; }
+        public System.Guid? V_INS_Contractor { get; set; }
+    }
+
+    public partial class SECINSP
+    {
+        /// <summary>The customer and the contractor (participant keys) of the inspection, and whether CCTV was used (PACP's inspection technology), as the exchange formats carry them; set by the program, not stored.</summary>
+        public System.Guid? V_INS_Customer { get; set; }
+        public System.Guid? V_INS_Contractor { get; set; }
+        public bool V_INS_CCTV { get; set; }
+    }
 }

@@ -88,11 +88,21 @@ namespace TORLATIX.ValvaRia.Data.EF
     // a manhole's MULTIPOINT (cover, chamber)); the chamber (sump) point is the second (none without it).
     public partial class NODE
     {
+        public decimal? V_OBJ_Shape_WKT_X => ShapePoint.NodeVertex(OBJ_Shape_WKT, 0, 0);
+        public decimal? V_OBJ_Shape_WKT_Y => ShapePoint.NodeVertex(OBJ_Shape_WKT, 0, 1);
         public decimal? V_OBJ_Shape_WKT_Z => ShapePoint.NodeVertex(OBJ_Shape_WKT, 0, 2);
         public decimal? V_OBJ_Shape_WKT_SMP_X => ShapePoint.NodeVertex(OBJ_Shape_WKT, 1, 0);
         public decimal? V_OBJ_Shape_WKT_SMP_Y => ShapePoint.NodeVertex(OBJ_Shape_WKT, 1, 1);
         public decimal? V_OBJ_Shape_WKT_SMP_Z => ShapePoint.NodeVertex(OBJ_Shape_WKT, 1, 2);
 
+    }
+
+    // A node part's position (a cover's point): the first point of its shape.
+    public partial class NODPART
+    {
+        public decimal? V_NOP_Shape_WKT_X => ShapePoint.NodeVertex(NOP_Shape_WKT, 0, 0);
+        public decimal? V_NOP_Shape_WKT_Y => ShapePoint.NodeVertex(NOP_Shape_WKT, 0, 1);
+        public decimal? V_NOP_Shape_WKT_Z => ShapePoint.NodeVertex(NOP_Shape_WKT, 0, 2);
     }
 
     // The pipe's level at its from and to node: the Z of the first and the last point of the section's line.
