@@ -419,7 +419,7 @@ namespace TORLATIX.ValvaRia.UI
                                     GroupProcessRelation grProc = new GroupProcessRelation();
                                     grProc.GP_GroupName = wg.WG_Key;
 
-                                    grProc.Type = ServiceHostTransferType.FTP;
+                                    grProc.Type = ServiceHostTransferType.FTPTransfer;
                                     grProc.UserName = wg.WG_ExportUser;
                                     grProc.Password = wg.WG_ExportPassword;
                                     grProc.RemoteDir = wg.WG_ExportFolder;
@@ -918,21 +918,21 @@ namespace TORLATIX.ValvaRia.UI
                 if (remDir.StartsWith(@"\\"))
                 {
                     remHost = remDir.Substring(0, remDir.IndexOf(@"\", 3));
-                    type = ServiceHostTransferType.Host;
+                    type = ServiceHostTransferType.NetTransfer;
                 }
                 else
                 {
                     // Any other path is treated as FTP. The host is the drive root with its
                     // backslashes removed, for example "C:\Exports" gives "C:".
                     remHost = Path.GetPathRoot(remDir).Replace(@"\", "");
-                    type = ServiceHostTransferType.FTP;
+                    type = ServiceHostTransferType.FTPTransfer;
                 }
 
                 this.UpdateProgressBar(0);
                 ShowProgress(this, Translation.Txt(CLASS_NAME, "txtStartExport", "Starting export to remote directory [{0}]...", remDir), Color.Black, FontStyle.Regular, 0);
                 WriteErrorText("Starting export to remote directory [" + remDir + "]...\n");
 
-                ServiceHostTransfer transfer = new ServiceHostTransfer(type, TransferMode.Backup);
+                ServiceHostTransfer transfer = new ServiceHostTransfer(type);
                 try
                 {
                     transfer.ProgressHandler += ShowProgress;
@@ -1263,7 +1263,7 @@ namespace TORLATIX.ValvaRia.UI
             srcInfo.DatabaseType = DatabaseType.SQLite;
             srcInfo.ServerOrPath = Path.GetDirectoryName(targetProject);
             srcInfo.DatabaseName = Path.GetFileName(targetProject);
-            srcInfo.Authentication = AuthenticationType.SQLite;
+            srcInfo.Authentication = AuthenticationType.FileAccess;
 
             // A leftover intermediate file with the same name is removed first, so Create starts
             // from an empty database.
@@ -1495,7 +1495,7 @@ namespace TORLATIX.ValvaRia.UI
 					tarMetaInfo.DatabaseType = DatabaseType.SQLite;
 					tarMetaInfo.ServerOrPath = Path.GetDirectoryName(targetMeta);
 					tarMetaInfo.DatabaseName = Path.GetFileName(targetMeta);
-					tarMetaInfo.Authentication = AuthenticationType.SQLite;
+					tarMetaInfo.Authentication = AuthenticationType.FileAccess;
 
 					CoreLib.DeleteFile(tarMetaInfo.FullName);
 
