@@ -7,6 +7,7 @@ using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Entities;
 using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler;
 using TORLATIX.ValvaRia.SDK.GIS;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
