@@ -119,7 +119,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 				return;
 			}
 
-			LicResult? licResult = ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.Scoring);
+			LicResult? licResult = ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.RatingGrading);
 			if (licResult.Value != LicResult.OK)
 			{
 				return;
@@ -127,7 +127,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 
 			// Takes a Scoring license session. A value of zero or less means none was granted. The
 			// session is released by LogoutSession at the end of this method.
-			int num = ValvaRiaCommon.Application.Environment.CurrentLicense.LoginModule(Modules.Scoring);
+			int num = ValvaRiaCommon.Application.Environment.CurrentLicense.LoginModule(Modules.RatingGrading);
 			if (num <= 0)
 			{
 				return;

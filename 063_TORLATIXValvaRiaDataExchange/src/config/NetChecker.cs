@@ -74,7 +74,7 @@ namespace TORLATIX.ValvaRia.DataExchange.config
                         switch (standard)
                         {
                             case "PACP 6.0":
-                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.PACP_V60_Import).Value == LicResult.Allowed)
+                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.PACP_6).Value == LicResult.Allowed)
                                 {
                                     return true;
                                 }
@@ -138,7 +138,7 @@ namespace TORLATIX.ValvaRia.DataExchange.config
                         switch (standard)
                         {
                             case "PACP 6.0":
-                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.PACP_V60_Import).Value == LicResult.Allowed
+                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.PACP_6).Value == LicResult.Allowed
                                     && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.LACP_V60_Import).Value == LicResult.Allowed)
                                 {
                                     return true;
@@ -202,7 +202,7 @@ namespace TORLATIX.ValvaRia.DataExchange.config
                         switch (standard)
                         {
                             case "ACP 6.0":
-                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.PACP_V60_Import).Value == LicResult.Allowed
+                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.PACP_6).Value == LicResult.Allowed
                                     && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.MACP_V60_Import).Value == LicResult.Allowed)
                                 {
                                     return true;
@@ -268,7 +268,7 @@ namespace TORLATIX.ValvaRia.DataExchange.config
                         switch (standard)
                         {
                             case "ACP 6.0":
-                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.PACP_V60_Import).Value == LicResult.Allowed
+                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.PACP_6).Value == LicResult.Allowed
                                     && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.LACP_V60_Import).Value == LicResult.Allowed
                                     && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.MACP_V60_Import).Value == LicResult.Allowed)
                                 {

@@ -115,9 +115,9 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Controls.ShapesImport.ShapeMapping
                 col.Style                 = ColumnStyle.Button;
                 col.ButtonDisplayStyle    = ButtonDisplayStyle.Always;
             }
-            // The convert button stays hidden unless the ShapeFileConversion module subscription
+            // The convert button stays hidden unless the ShapeConversion module subscription
             // is valid, and this is checked again on every call.
-            mappedGridView.DisplayLayout.Bands[0].Columns["ConvertButton"].Hidden = !ValvaRiaCommon.Application.Environment.CheckSubscriptionValid(Net.Enums.Modules.ShapeFileConversion);
+            mappedGridView.DisplayLayout.Bands[0].Columns["ConvertButton"].Hidden = !ValvaRiaCommon.Application.Environment.CheckSubscriptionValid(Net.Enums.Modules.ShapeConversion);
         }
 
         private IValueList PrepareRestrictionsValueList()
