@@ -207,7 +207,7 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
 			}
 			m_globalMeta = GlobalMetaDatabase;
 			List<AdvancedItem> dataSource = (from r in SystemDatabase.PROJDIRS("", "", 0, 0)
-				select new AdvancedItem(new string[1] { r.Display }, r.Value)).ToList();
+				select new AdvancedItem(new string[1] { r.PDIR_Key }, r.PDIR_PK)).ToList();
 			comboExistingProjects.DataSource = dataSource;
 			ultraGridJobs.MakeSimpleGrid();
 			ultraGridJobs.CreateColumns(m_jobCols);
@@ -244,7 +244,7 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
 			m_onLoad = true;
 			checkToExistingProject.Checked = true;
 			m_onLoad = false;
-			SetPropertiesBtnNext(value: true, visible: false);
+			SetPropertiesBtnNext(visible: false, enabled: true);
 			SetPropertiesBtnFinish(value: true);
 			if (CurrentProject != null && CurrentProject.ThisProject != null)
 			{
@@ -311,7 +311,7 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
 				break;
 			}
 			case "panSummary":
-				SetPropertiesBtnNext(value: true, visible: true);
+				SetPropertiesBtnNext(visible: true, enabled: true);
 				base.ShowPanel();
 				SetSummary();
 				break;
@@ -336,12 +336,12 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
 				// has either "new job" ticked or a job row selected. Finish is always enabled.
 				if (!checkToExistingProject.Checked || (checkToExistingProject.Checked && (checkCreateNewJob.Checked || ultraGridJobs.Selected.Rows.Count > 0)))
 				{
-					SetPropertiesBtnNext(value: true, visible: true);
+					SetPropertiesBtnNext(visible: true, enabled: true);
 					SetPropertiesBtnFinish(value: true);
 				}
 				else
 				{
-					SetPropertiesBtnNext(value: true, visible: false);
+					SetPropertiesBtnNext(visible: false, enabled: true);
 					SetPropertiesBtnFinish(value: true);
 				}
 			}
@@ -351,12 +351,12 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
 				// value, including the ones hidden behind "More Options".
 				if (comboNewSecCatalog.SelectedValue != null && comboNewSecTemplate.SelectedValue != null && comboNewNodCatalog.SelectedValue != null && comboNewNodTemplate.SelectedValue != null && comboNewLatCatalog.SelectedValue != null && comboNewLatTemplate.SelectedValue != null)
 				{
-					SetPropertiesBtnNext(value: true, visible: true);
+					SetPropertiesBtnNext(visible: true, enabled: true);
 					SetPropertiesBtnFinish(value: true);
 				}
 				else
 				{
-					SetPropertiesBtnNext(value: true, visible: false);
+					SetPropertiesBtnNext(visible: false, enabled: true);
 					SetPropertiesBtnFinish(value: true);
 				}
 			}
@@ -535,7 +535,7 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
 			{
 				if (secDir.CDIR_BaseType + "~" + secDir.CDIR_CustomType == (comboBaseStandard.SelectedValue?.ToString() ?? ""))
 				{
-					secCatalogs.Add(new AdvancedItem(new string[1] { secDir.Display }, secDir.Value));
+					secCatalogs.Add(new AdvancedItem(new string[1] { secDir.CDIR_Key }, secDir.CDIR_PK));
 					// When several catalogs match, the last matching key becomes the preselected
 					// one.
 					secPK = secDir.CDIR_PK;
@@ -551,7 +551,7 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
 			{
 				if (nodDir.CDIR_BaseType + "~" + nodDir.CDIR_CustomType == (comboBaseStandard.SelectedValue?.ToString() ?? ""))
 				{
-					nodCatalogs.Add(new AdvancedItem(new string[1] { nodDir.Display }, nodDir.Value));
+					nodCatalogs.Add(new AdvancedItem(new string[1] { nodDir.CDIR_Key }, nodDir.CDIR_PK));
 					nodPK = nodDir.CDIR_PK;
 				}
 			}
@@ -566,7 +566,7 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
 			{
 				if (latDir.CDIR_BaseType + "~" + latDir.CDIR_CustomType == (comboBaseStandard.SelectedValue?.ToString() ?? ""))
 				{
-					latCatalogs.Add(new AdvancedItem(new string[1] { latDir.Display }, latDir.Value));
+					latCatalogs.Add(new AdvancedItem(new string[1] { latDir.CDIR_Key }, latDir.CDIR_PK));
 					latPK = latDir.CDIR_PK;
 				}
 			}
@@ -756,7 +756,7 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
 				V9FileStructure v9FileStructure = new V9FileStructure(projectPath);
 				v9FileStructure.Create();
 				ConnectionInfo connectionInfo = new ConnectionInfo();
-				connectionInfo.DatabaseType = DatabaseType.SQL_CE4;
+				connectionInfo.DatabaseType = DatabaseType.SqlCe;
 				connectionInfo.ServerOrPath = v9FileStructure.DatabasePath;
 				connectionInfo.DatabaseName = baseName + ".sdf";
 				connectionInfo.Authentication = AuthenticationType.Windows;
@@ -764,10 +764,10 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
 				ShowProgress(this, Translation.Txt("TORLATIX.ValvaRia.APPS.GAEB.WorkOrderImportWizard", "txtCreateUserDb", "Creating User Database..."), System.Drawing.Color.Black, System.Drawing.FontStyle.Regular, 0);
 				// The user database is created as SQL CE 4 with Windows authentication. If
 				// creation fails, an exception is thrown and nothing else is created.
-				DatabaseException error = UserDatabase.Create(20, connectionInfo, v9FileStructure.DatabasePath);
+				object error = UserDatabase.Create(20, connectionInfo, v9FileStructure.DatabasePath);
 				if (error == null)
 				{
-					userDatabase = new UserDatabase(new DataConnector(new DataConnector(connectionInfo), "WCUSER"), create: false);
+					userDatabase = new UserDatabase(new DataConnector(new DataConnector(connectionInfo), "WCUSER"));
 				}
 				else
 				{
@@ -783,7 +783,7 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
 				if (error == null)
 				{
 					metaConnector = new DataConnector(ci);
-					metaDatabase = new MetaDatabase(new DataConnector(metaConnector, "WCMETA"), create: false);
+					metaDatabase = new MetaDatabase(new DataConnector(metaConnector, "WCMETA"));
 				}
 				else
 				{
@@ -838,9 +838,9 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
 					bool isPublic = ValvaRiaCommon.Application.PresetProjectIsPublic();
 					UpdateProgressBar(600);
 					ShowProgress(this, Translation.Txt("TORLATIX.ValvaRia.APPS.GAEB.WorkOrderImportWizard", "txtCreatingDir", "Creating Directory..."), System.Drawing.Color.Black, System.Drawing.FontStyle.Regular, 0);
-					TORLATIXCommon.Application.Environment.SystemDatabase.SetProjectDir(project, isPublic, set_current: true, connectionInfo, userOriginGuid, Translation.Txt("TORLATIX.ValvaRia.APPS.GAEB.WorkOrderImportWizard", "TxtCreateDatabase", "Create database"));
-					TORLATIXCommon.Application.Environment.SystemDatabase.SetMetaDir(ci.FullName, is_public: true, set_current: true, ci, metaOriginGuid, Translation.Txt("TORLATIX.ValvaRia.APPS.GAEB.WorkOrderImportWizard", "MsgCreateUpdataDatabase", "Create/update database"));
-					TORLATIXCommon.LoadTemplate(connectionInfo);
+					TORLATIXCommon.Application.Environment.SystemDatabase.SetProjectDir(project, isPublic, true, connectionInfo, userOriginGuid, Translation.Txt("TORLATIX.ValvaRia.APPS.GAEB.WorkOrderImportWizard", "TxtCreateDatabase", "Create database"));
+					TORLATIXCommon.Application.Environment.SystemDatabase.SetMetaDir(ci.FullName, true, true, ci, metaOriginGuid, Translation.Txt("TORLATIX.ValvaRia.APPS.GAEB.WorkOrderImportWizard", "MsgCreateUpdataDatabase", "Create/update database"));
+					UserDatabase.LoadTemplate(connectionInfo);
 					UpdateProgressBar(800);
 					ShowProgress(this, Translation.Txt("TORLATIX.ValvaRia.APPS.GAEB.WorkOrderImportWizard", "txtCopyMetaInfo", "Copy Meta Info..."), System.Drawing.Color.Black, System.Drawing.FontStyle.Regular, 0);
 					if (metaDatabase != null)
@@ -869,10 +869,10 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
 							metaDatabase.Entity.PARTICIPANT.AddObject(participant);
 						}
 						// The save is not undoable, because it fills a freshly created database.
-						metaDatabase.Entity.SaveChanges(isUndoable: false);
+						metaDatabase.Entity.SaveChanges();
 						UpdateProgressBar(900);
 						ShowProgress(this, Translation.Txt("TORLATIX.ValvaRia.APPS.GAEB.WorkOrderImportWizard", "txtCopyParticipants", "Copy Participants..."), System.Drawing.Color.Black, System.Drawing.FontStyle.Regular, 0);
-						new ParticipantLogo(metaDatabase).CopyLocalParticipantsLogosToMiscLogoFolder(v9FileStructure.MiscLogoPath, fastCopy: false);
+						new ParticipantLogo(metaDatabase).CopyLocalParticipantsLogosToMiscLogoFolder(v9FileStructure.MiscLogoPath);
 						// Participants copied from the global meta database do not carry a default
 						// flag into the new project.
 						new ParticipantDefault(metaDatabase).ClearDefaultForAllParticipants();
@@ -999,7 +999,7 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
 					{
 						try
 						{
-							metaBase.LoadXML(catalogFile);
+							metaBase.ReadXml(catalogFile);
 							// The catalog's key is read from the first REHABILITATION row. If
 							// loading fails, rehabPK stays empty and a new catalog is started
 							// instead.
