@@ -18,6 +18,8 @@ namespace Data.Tests
         static ProjectDatabaseTests()
         {
             UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(Bin, "Schemas", "UniDbDefinitions.xml"));
+            // the shipped schema folder, where the data descriptor (the tables' column prefixes) is read from, as VX sets it at start
+            DataConnector.SchemaResourcePath = Path.Combine(Bin, "Schemas");
         }
 
         internal static ConnectionInfo NewProject(string schema = "WCUSER")
@@ -41,7 +43,10 @@ namespace Data.Tests
                 context.AddToPROJECT(project);
                 var section = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "S1", PROJECT = project };
                 var inspection = new SECINSP { INS_PK = Guid.NewGuid(), INS_Key = "I1", SECTION = section };
-                inspection.SECOBS.Add(new SECOBS { OBS_PK = Guid.NewGuid(), OBS_Distance = 1.5m, OBS_OpCode = "BAB" });
+                var added = new SECOBS { OBS_PK = Guid.NewGuid(), OBS_Distance = 1.5m, OBS_OpCode = "BAB" };
+                inspection.SECOBS.Add(added);
+                // a value of an exchange format that no column holds (GDMS's component name) goes to the observation's metadata
+                added.SetMetadataValue("PUMP", "V_GDMS_ComponentName");
                 context.SaveChanges();
                 sectionPk = section.OBJ_PK;
             }
@@ -53,6 +58,7 @@ namespace Data.Tests
                 Assert.Equal("P1", section.PROJECT.PRJ_Key);
                 SECOBS observation = section.SECINSP.Single().SECOBS.Single();
                 Assert.Equal(1.5m, observation.OBS_Distance);
+                Assert.Equal("PUMP", observation.GetMetadataValue<string>("V_GDMS_ComponentName"));
             }
         }
     
