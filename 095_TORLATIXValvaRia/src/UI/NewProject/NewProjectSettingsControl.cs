@@ -175,7 +175,7 @@ namespace TORLATIX.ValvaRia.UI.NewProject
                 comboProjectLanguage_SelectedIndexChanged(comboProjectLanguage, new System.EventArgs());
                 comboBaseStandard.SelectedValue = selectedStandard;
                 catalogTemplateControl.ShowAllUKCatalogs = value || btnNewProjectStandard.Checked;
-                var mode = btnMoreOptions.Checked ? CatalogTemplateControlMode.All : CatalogTemplateControlMode.SelectTemplate;
+                var mode = btnMoreOptions.Checked ? CatalogTemplateControlMode.SelectTemplate : CatalogTemplateControlMode.SelectTemplate;
                 catalogTemplateControl.Mode = mode;
 
                 ExpertModeChanged?.Invoke(this, new EventArgs());
@@ -283,7 +283,7 @@ namespace TORLATIX.ValvaRia.UI.NewProject
             // passed through the same cleanup and uniqueness check as a typed name.
             Model.TemplateModel.PropertyChanged += (s, e) =>
             {
-                if (e.PropertyName == nameof(NewProjectModelViewModel.TemplateModelViewModel.SectionTemplate))
+                if (e.PropertyName == nameof(CatalogTemplateModelViewModel.SectionTemplate))
                 {
                     InitializeProjectName();
                     TextProjectName_Validated(textProjectName, new EventArgs());
@@ -423,12 +423,12 @@ namespace TORLATIX.ValvaRia.UI.NewProject
         {
             // A change of custom standard only toggles the remove button. A change of template
             // resets the auto-naming choice.
-            if (e.PropertyName == nameof(NewProjectModelViewModel.TemplateModelViewModel.IsCustomStandard))
+            if (e.PropertyName == nameof(CatalogTemplateModelViewModel.IsCustomStandard))
             {
                 UpdateRemoveProjectStandartButton();
                 return;
             }
-            else if (e.PropertyName == nameof(NewProjectModelViewModel.TemplateModelViewModel.SectionTemplate))
+            else if (e.PropertyName == nameof(CatalogTemplateModelViewModel.SectionTemplate))
             {
                 UpdateAutoNamingPresetChoice();
             }
@@ -439,7 +439,7 @@ namespace TORLATIX.ValvaRia.UI.NewProject
             autoNamingControl.EnableChoice();
 
             var restrictAutoNamingOnCatalog = catalogTemplateControl.GetAutoNamingFormatRestriction();
-            var autoNamingRule = AutoNameFormat.NONE;
+            var autoNamingRule = AutoNameFormat.None;
 
             if (restrictAutoNamingOnCatalog != null)
             {
@@ -448,14 +448,14 @@ namespace TORLATIX.ValvaRia.UI.NewProject
 
             // Any restriction from the catalog, even NONE, fixes the format and locks the choice.
             // Only when there is no restriction does the user default apply.
-            if (autoNamingRule != AutoNameFormat.NONE || restrictAutoNamingOnCatalog != null)
+            if (autoNamingRule != AutoNameFormat.None || restrictAutoNamingOnCatalog != null)
             {
                 autoNamingControl.SetAutonamingFormat(autoNamingRule);
                 autoNamingControl.DisableChoice();
             }
             else
             {
-                autoNamingControl.SetAutonamingFormat(AutoNaming.DefaultInstance.GetAutonamingFormat());
+                autoNamingControl.SetAutonamingFormat(TORLATIX.Core.AutoNaming.DefaultInstance.GetAutonamingFormat());
             }
         }
 
@@ -850,7 +850,7 @@ namespace TORLATIX.ValvaRia.UI.NewProject
             if (Path.GetFileNameWithoutExtension(projName).Length <= PROJECT_NAME_MAX_LENGTH)
             {
 
-                if (Model.DatabaseType == DatabaseType.OracleSQL)
+                if (Model.DatabaseType == DatabaseType.Oracle)
                 {
                     projName = TORLATIX.Core.CoreLib.GenProjectName(projName, false).Trim();
 

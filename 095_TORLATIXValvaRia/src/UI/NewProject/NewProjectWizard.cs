@@ -61,7 +61,7 @@ namespace TORLATIX.ValvaRia.UI.NewProject
 
             SuspendLayout();
 
-            m_mainTitle = Translation.Txt (CLASS_NAME, "txtFormTitleNew", "Create new project ({0})", ValvaRiaCommon.Application.Version);
+            m_mainTitle = Translation.Txt (CLASS_NAME, "txtFormTitleNew", "Create new project ({0})", TORLATIXCommon.Application.Version);
             m_wizardTitle = Translation.Txt (CLASS_NAME, "txtTopTitle", "ValvaRia VX Project creation wizard");
             m_wizardSubtitle = Translation.Txt (CLASS_NAME, "txtTopRemarks", "This wizard guides You through the project creation.");
 
@@ -197,7 +197,7 @@ namespace TORLATIX.ValvaRia.UI.NewProject
             AddInfoToSummaryTable (Translation.Txt (CLASS_NAME, "txtSummary01", "Project name"), _model.ProjectName);
             AddInfoToSummaryTable (Translation.Txt (CLASS_NAME, "txtSummary02", "Project path"), _model.ProjectPath);
 
-            if (_model.DatabaseType == DatabaseType.MsSqlCompact)
+            if (_model.DatabaseType == DatabaseType.SqlCe)
             {
                 AddInfoToSummaryTable(Translation.Txt(CLASS_NAME, "txtSummary03", "Project type"), "SQL Server Compact (CE)");
             }
@@ -254,21 +254,21 @@ namespace TORLATIX.ValvaRia.UI.NewProject
 
         private void SaveLastUsed()
         {
-            if (ValvaRiaCommon.Application.Configuration != null)
+            if (TORLATIXCommon.Application.Configuration != null)
             {
                 // Saved per database type: server, service/SID, authentication as int, user name.
                 // The password is never saved. ReadLastUsed relies on this value order.
-                ValvaRiaCommon.Application.Configuration.Set("ProjectNewWizard", _model.DatabaseType.ToString(), ConfigControl.CONFIG_USER, _model.ServerName, _model.ServiceNameOrSid, (int)_model.Authentication, _model.ServerUserName);
-                ValvaRiaCommon.Application.Configuration.Save();
+                TORLATIXCommon.Application.Configuration.Set("ProjectNewWizard", _model.DatabaseType.ToString(), ConfigControl.CONFIG_USER, _model.ServerName, _model.ServiceNameOrSid, (int)_model.Authentication, _model.ServerUserName);
+                TORLATIXCommon.Application.Configuration.Save();
             }
         }
 
         private void ReadLastUsed()
         {
-            if (ValvaRiaCommon.Application.Configuration != null)
+            if (TORLATIXCommon.Application.Configuration != null)
             {
                 // An empty or missing entry leaves the model values unchanged.
-                var values = ValvaRiaCommon.Application.Configuration.Get("ProjectNewWizard", _model.DatabaseType.ToString(), null, true, true);
+                var values = TORLATIXCommon.Application.Configuration.Get("ProjectNewWizard", _model.DatabaseType.ToString(), null, true, true);
                 if (values != null && values.Length > 0)
                 {
                     if (values.Length > 0) _model.ServerName = values[0] as string;
@@ -393,7 +393,7 @@ namespace TORLATIX.ValvaRia.UI.NewProject
 
                     // The system database origin GUID is required before the project can be
                     // registered.
-                    Guid? systemId = ValvaRiaCommon.Application.Environment.SystemDatabase.OriginGUID();
+                    Guid? systemId = TORLATIXCommon.Application.Environment.SystemDatabase.OriginGUID();
 
                     if (systemId == null)
                         throw new Exception(Translation.Msg(CLASS_NAME, "MsgSystemOriginGuidEmpty", "System database origin guid must not be null!"));
@@ -421,20 +421,20 @@ namespace TORLATIX.ValvaRia.UI.NewProject
                     UpdateProgressBar(500);
                     var isPublic = ValvaRiaCommon.Application.PresetProjectIsPublic();
 
-                    NewProjectDir = ValvaRiaCommon.Application.Environment.SystemDatabase.SetProjectDir(cProject, isPublic, true, targetServer, createdProjectOriginId, Translation.Txt(CLASS_NAME, "TxtCreateDatabase", "Create database"));
+                    NewProjectDir = TORLATIXCommon.Application.Environment.SystemDatabase.SetProjectDir(cProject, isPublic, true, targetServer, createdProjectOriginId, Translation.Txt(CLASS_NAME, "TxtCreateDatabase", "Create database"));
 
                     UpdateProgressBar(600);
                     ShowProgress(this, Translation.Txt(CLASS_NAME, "txtSetUpMeta", "Setting-up meta directory...")); // SET META DIR
                     // The meta path joins the data folder and the file name with a backslash.
                     var metaPath = metaInfo.DataSource + "\\" + metaInfo.DatabaseName;
-                    ValvaRiaCommon.Application.Environment.SystemDatabase.SetMetaDir(metaPath, true, true, metaInfo, createdMetaProjectOriginId, Translation.Txt(CLASS_NAME, "MsgCreateUpdataDatabase", "Create/update database"));
+                    TORLATIXCommon.Application.Environment.SystemDatabase.SetMetaDir(metaPath, true, true, metaInfo, createdMetaProjectOriginId, Translation.Txt(CLASS_NAME, "MsgCreateUpdataDatabase", "Create/update database"));
 
                     UpdateProgressBar (700);
                     ShowProgress (this, Translation.Txt (CLASS_NAME, "txtSetUpTemplates", "Setting-up project templates...")); // LOAD PROJECT TEMPLATE
 
                     // Templates are loaded only after the project and meta directories are
                     // registered.
-                    TORLATIXCommon.LoadTemplate(targetServer);
+                    UserDatabase.LoadTemplate(targetServer);
 
                     UpdateProgressBar (800);
                     ProgressMaximum();
@@ -502,8 +502,8 @@ namespace TORLATIX.ValvaRia.UI.NewProject
                 ProjectPath = _model.ProjectPath,
                 ProjectionSystemWkt = _model.CoordinateSystem.WktString,
                 ProjectionSystemEpsg = _model.CoordinateSystem.EpsgNumber.ToString(),
-                OwnerUserName = ValvaRiaCommon.Application.CurrentUser.UserName,
-                LogoSourcePath = Path.Combine(ValvaRiaCommon.Application.Environment.DataRoot, "Common\\Logo")
+                OwnerUserName = TORLATIXCommon.Application.CurrentUser.UserName,
+                LogoSourcePath = Path.Combine(TORLATIXCommon.Application.Environment.DataRoot, "Common\\Logo")
             };
         }
         #endregion
