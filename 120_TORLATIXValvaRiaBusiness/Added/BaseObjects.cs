@@ -44,18 +44,6 @@ namespace TORLATIX.ValvaRia.Business
             return null;
         }
 
-        /// <summary>IsFound of this object (obj.IsFound() as the databases call it).</summary>
-        public bool IsFound()
-        {
-            return IsFound(this);
-        }
-
-        /// <summary>IsValid of this object.</summary>
-        public bool IsValid()
-        {
-            return IsValid(this);
-        }
-
         /// <summary>Bits of the options of Delete (the values BaseCode.Delete tests: 1 force the undo path, 2 recurse, 8 called from the parent).</summary>
         [System.Flags]
         public enum DeleteOptions
@@ -88,5 +76,22 @@ namespace TORLATIX.ValvaRia.Business
             ParentContext = 0x0001,
             Independent = 0x0002
         }
+    }
+}
+
+namespace TORLATIX.ValvaRia
+{
+    /// <summary>
+    /// obj.IsFound() and obj.IsValid() as the program calls them on business objects: extension methods, so a
+    /// null object (a record not read) is neither found nor valid instead of throwing. In the namespace that the
+    /// callers' namespaces enclose or import.
+    /// </summary>
+    public static class BusinessObjectChecks
+    {
+#pragma warning disable CS0618 // the program's own checks, as the static ones are
+        public static bool IsFound(this Business.BaseObjects obj) => Business.BaseObjects.IsFound(obj);
+#pragma warning restore CS0618
+
+        public static bool IsValid(this Business.BaseObjects obj) => Business.BaseObjects.IsValid(obj);
     }
 }
