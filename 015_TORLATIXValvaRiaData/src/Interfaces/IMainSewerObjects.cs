@@ -8,7 +8,9 @@ namespace TORLATIX.ValvaRia.Data.Interfaces
         Unknown,
         Section,
         Lateral,
-        Node
+        Node,
+        /// <summary>The cleaning jobs' objects, as the cleaning summary report names its kind.</summary>
+        Cleaning
     }
     /// <summary>
     /// Here sections and laterals share one value; only nodes are told apart.
