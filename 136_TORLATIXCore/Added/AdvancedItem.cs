@@ -77,6 +77,9 @@ namespace TORLATIX.Core
 
         public bool Checked { get; set; }
 
+        /// <summary>Listed but not to be chosen (e.g. a standard the licence does not grant).</summary>
+        public bool Disabled { get; set; }
+
         public int ImageIndex { get; set; } = -1;
 
         public override string ToString()

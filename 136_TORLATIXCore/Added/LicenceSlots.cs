@@ -15,6 +15,18 @@ namespace TORLATIX.Core
         public const int EditMultipleRelinedInspections = 9846;
     }
 
+    /// <summary>
+    /// Feature ids of the new project wizard's catalog licences: the module slots of the licence client (TORLATIX.Net's
+    /// Modules DDMS 1936, GDMS 1939, LFD 1935 and TFL 1621) under the names the wizard uses.
+    /// </summary>
+    public static class VXFeatures
+    {
+        public const int DDMSExport = 1936;
+        public const int GDMSExport = 1939;
+        public const int TryLanesForDrains = 1935;
+        public const int FeatureTfLImports = 1621;
+    }
+
     /// <summary>Licence slot of the key, group and asset number generator (the object windows check the generated keys' lengths under it).</summary>
     public static class FeatureCode
     {

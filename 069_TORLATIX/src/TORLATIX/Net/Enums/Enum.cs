@@ -53,7 +53,9 @@ namespace TORLATIX.Net.Enums
         BEFDSS, TV_31, T_T25, Gemini, Dandas_Graf_252, EN13508_Standard, PACP_22, PACP_42, MACP_42, PACP_44, MACP_44,
         LACP_44, PACP_6, MACP_6, LACP_6, WRC_3, WRC_4, WRC_5, STC_25, HD4304, Miraculix, MiraculixEncrypted,
         IBM_Maximo, Cityworks, Hansen, Renveno, 
-        ACP22, ACP42, ACP44, ACP6, ACP7, PipeLogix, WELLATOR, ExcelImport, RibX, Infonet, PACP_7, LACP_7, MACP_7, GAEB 
+        ACP22, ACP42, ACP44, ACP6, ACP7, PipeLogix, WELLATOR, ExcelImport, RibX, Infonet, PACP_7, LACP_7, MACP_7, GAEB,
+        /// <summary>The DDMS import the new project wizard names; the resolver does not list it, so it stays locked.</summary>
+        DDMS 
     }
 
     #endregion
