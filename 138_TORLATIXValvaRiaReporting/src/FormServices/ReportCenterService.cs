@@ -406,7 +406,7 @@ namespace TORLATIX.ValvaRia.Reporting.FormServices
         /// <param name="legendType">The section type (section or lateral)</param>
         public void SwitchObservationColorOnTemplate(ObservationColors colors, MainObjectType legendType)
         {
-            if (colors == ObservationColors.None)
+            if (colors == ObservationColors.NoColors)
                 return;
 
             // Any type other than Section uses the lateral template.
@@ -431,7 +431,7 @@ namespace TORLATIX.ValvaRia.Reporting.FormServices
             // Only the last semicolon-separated entry is overwritten, with "true" for ObsColors
             // and "false" for any other non-None value. Example: "a;b;false" becomes "a;b;true". A
             // value without a semicolon is replaced entirely.
-            values[values.Length - 1] = (colors == ObservationColors.ObsColors).ToString().ToLower();
+            values[values.Length - 1] = (colors == ObservationColors.GradedColors).ToString().ToLower();
 
             if (legendType == MainObjectType.Section)
                 template.TPL_DefaultSecColorField = string.Join(";", values);
@@ -536,7 +536,7 @@ namespace TORLATIX.ValvaRia.Reporting.FormServices
         {
             // None has no report type; other unlisted values get an empty type prefix in
             // BuildDefaultReportName.
-            if (sectionType == MainObjectType.None)
+            if (sectionType == MainObjectType.Unknown)
                 throw new ArgumentOutOfRangeException(nameof(sectionType), sectionType, null);
 
             // media renaming settings enabled
@@ -874,7 +874,7 @@ namespace TORLATIX.ValvaRia.Reporting.FormServices
         public static MainObjectType GetSectionType(SECTION section)
         {
             if (section == null)
-                return MainObjectType.None;
+                return MainObjectType.Unknown;
 
             return GetSectionType(section.OBJ_Type);
         }
@@ -891,7 +891,7 @@ namespace TORLATIX.ValvaRia.Reporting.FormServices
             if (sectionType == "LAT")
                 return MainObjectType.Lateral;
 
-            return MainObjectType.None;
+            return MainObjectType.Unknown;
         }
 
         /// <summary>
