@@ -91,6 +91,16 @@ namespace TORLATIX.Data
         public string Workstation { get; set; }
         public Exception ServerError { get; set; }
 
+        /// <summary>Appends the lines that describe the connection (engine, server or folder, database, user; never the password), as a log writes them.</summary>
+        public void ToTextLines(System.Collections.Generic.List<string> lines)
+        {
+            lines.Add("Database type: " + DatabaseTypeText);
+            lines.Add((IsFileDatabase ? "Folder: " : "Server: ") + ServerOrPath + (string.IsNullOrEmpty(Service) ? "" : "\\" + Service));
+            lines.Add("Database: " + DatabaseName);
+            if (!IsFileDatabase)
+                lines.Add("Authentication: " + Authentication + (string.IsNullOrEmpty(UserName) ? "" : ", user: " + UserName));
+        }
+
         /// <summary>Forgets every value, as a new info.</summary>
         public void Clear()
         {
