@@ -82,7 +82,7 @@ namespace TORLATIX.ValvaRia.UI.NewProject
         private static Dictionary<string, IEnumerable<int>> LicensedTemplates = new Dictionary<string, IEnumerable<int>>
         {
             [DDMS] = new[] { (int)Modules.DDMS },
-            [LFD] = new[] { (int)Modules.LANES_FOR_DRAINS },
+            [LFD] = new[] { (int)Modules.LFD },
             [TFL] = new[] { (int)Modules.TfL_EXTENDED_SCORING },
             [GDMS] = new[] { (int)Modules.GDMS, (int)Modules.PACP_LACP_MACP_V8 },
             [SPAIN_CDI] = new[] { (int)Modules.SPAIN_CDI },
@@ -690,7 +690,7 @@ namespace TORLATIX.ValvaRia.UI.NewProject
         {
             // disable LFD if license for lanes for drain is not activated
 
-            if (userFilteredStandard.Display == "Lanes For Drains" && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckFeature((int)Modules.LANES_FOR_DRAINS).Value != LicResult.Accepted)
+            if (userFilteredStandard.Display == "Lanes For Drains" && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckFeature((int)Modules.LFD).Value != LicResult.Accepted)
             {
                 return;
             }
