@@ -5,8 +5,10 @@ using System.Text.RegularExpressions;
 
 namespace TatukGIS.NDK
 {
-    public partial class TGIS_LayerVector
+    public partial class TGIS_LayerVector : System.IDisposable
     {
+        public void Dispose() { }
+
         public TGIS_CSCoordinateSystem CS { get; set; } = TGIS_CSFactory.ByEPSG(0);
 
         public void SetCSByEPSG(int epsg) => CS = TGIS_CSFactory.ByEPSG(epsg);
