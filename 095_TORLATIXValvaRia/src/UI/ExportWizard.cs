@@ -621,7 +621,7 @@ namespace TORLATIX.ValvaRia.UI
                 transfer.TransferPath = textTargetFolder.Text;
                 transfer.TransferPlanName = null;
 
-                transfer.ShowDialog(this, ConnectMode.Open);
+                transfer.ShowDialog(this, 2);
             }
         }
 
@@ -845,12 +845,12 @@ namespace TORLATIX.ValvaRia.UI
             // Create Error Logger
             m_startTime = DateTime.Now;
             ErrorLogger errLogger = OpenErrorLogger(Path.Combine(TORLATIXCommon.Application.Environment.ProtocolPath, ErrorLogger.CreateFileName(textTargetFile.Text, "Work_Group_Export")));
-            errLogger.WriteProcessInfo("TORLATIX.ValvaRia[.APPS.Transfer.ExportWizard]", ValvaRia.AssemblyInfo[1], ValvaRia.AssemblyInfo[2], "UploadProject(ExportProject())");
+            errLogger.WriteProcessInfo("TORLATIX.ValvaRia[.APPS.Transfer.ExportWizard]", ValvaRiaLib.AssemblyInfo[1], ValvaRiaLib.AssemblyInfo[2], "UploadProject(ExportProject())");
 
             errLogger.SourceInfo[1] = "Source folder      = ";
             errLogger.DestinationInfo[1] = "Destination folder = ";
 
-            errLogger.WriteSourceInfo(Path.GetDirectoryName(this.SourcePath));
+            errLogger.WriteSourceInfo(Path.GetDirectoryName(this.SourcePath), null, null);
             errLogger.WriteDestinationInfo(Path.Combine(textTargetFolder.Text, textTargetFile.Text));
 
             errLogger.WriteLine();

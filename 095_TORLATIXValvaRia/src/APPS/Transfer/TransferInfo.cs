@@ -287,7 +287,7 @@ namespace TORLATIX.ValvaRia.APPS.Transfer
             // have been written by EncryptString with the same null second argument.
             if (!string.IsNullOrEmpty(enctDatei))
             {
-                enctDatei = global::ValvaRia.CryptoLib.DecryptString(enctDatei, null);
+                enctDatei = TORLATIX.Core.Core.CryptoLib.DecryptString(enctDatei, null);
             }
 
             textFtpPassword.Text = enctDatei;
@@ -300,7 +300,7 @@ namespace TORLATIX.ValvaRia.APPS.Transfer
 
             if (!string.IsNullOrEmpty(enctDatei))
             {
-                enctDatei = global::ValvaRia.CryptoLib.DecryptString(enctDatei, null);
+                enctDatei = TORLATIX.Core.Core.CryptoLib.DecryptString(enctDatei, null);
             }
 
             textNetPassword.Text = enctDatei;
@@ -346,12 +346,12 @@ namespace TORLATIX.ValvaRia.APPS.Transfer
             newRow["T_FtpUserName"]    = textFtpUserName.Text;
             // An empty password is stored as empty text rather than encrypted, which matches the
             // empty check in ShowTransfer.
-            newRow["T_FtpPassword"]    = string.IsNullOrEmpty(textFtpPassword.Text)    ? ""  : global::ValvaRia.CryptoLib.EncryptString(textFtpPassword.Text, null);
+            newRow["T_FtpPassword"]    = string.IsNullOrEmpty(textFtpPassword.Text)    ? ""  : TORLATIX.Core.Core.CryptoLib.EncryptString(textFtpPassword.Text, null);
             newRow["T_FtpRemoteDir"]   = textFtpRemoteDir.Text;
 
             newRow["T_NetHostName"]    = textNetHostName.Text;
             newRow["T_NetUserName"]    = textNetUserName.Text;
-            newRow["T_NetPassword"]    = string.IsNullOrEmpty(textNetPassword.Text)    ? ""  : global::ValvaRia.CryptoLib.EncryptString(textNetPassword.Text, null);
+            newRow["T_NetPassword"]    = string.IsNullOrEmpty(textNetPassword.Text)    ? ""  : TORLATIX.Core.Core.CryptoLib.EncryptString(textNetPassword.Text, null);
             newRow["T_NetRemoteDir"]   = textNetRemoteDir.Text;
 
             newRow["T_FileHostName"]   = textFileHostName.Text;
@@ -482,7 +482,7 @@ namespace TORLATIX.ValvaRia.APPS.Transfer
                 {
                     picFtpHostStatus.Image = global::ValvaRia.SharedResources.Resources.StatusIcon16x16("OK");
 
-                    using (ServiceHostTransfer cn = new ServiceHostTransfer(ServiceHostTransferType.FTP, 0))
+                    using (ServiceHostTransfer cn = new ServiceHostTransfer(ServiceHostTransferType.FTPTransfer, 0))
                     {
                         if (cn.Open(textFtpHostName.Text, textFtpUserName.Text, textFtpPassword.Text, 3000))
                         {
@@ -533,7 +533,7 @@ namespace TORLATIX.ValvaRia.APPS.Transfer
                 {
                     picNetHostStatus.Image = global::ValvaRia.SharedResources.Resources.StatusIcon16x16("OK");
 
-                    using (ServiceHostTransfer cn = new ServiceHostTransfer(ServiceHostTransferType.UNCLogin, 0))
+                    using (ServiceHostTransfer cn = new ServiceHostTransfer(ServiceHostTransferType.NetTransfer, 0))
                     {
                         if (cn.Open(textNetHostName.Text, textNetUserName.Text, textNetPassword.Text, 3000))
                         {
@@ -579,7 +579,7 @@ namespace TORLATIX.ValvaRia.APPS.Transfer
             // password.
             if (!string.IsNullOrEmpty(textFileHostName.Text))
             {
-                using (ServiceHostTransfer cn = new ServiceHostTransfer(ServiceHostTransferType.MAPPED, 0))
+                using (ServiceHostTransfer cn = new ServiceHostTransfer(ServiceHostTransferType.FileTransfer, 0))
                 {
                     if (cn.Open(textFileHostName.Text, "anonymous", null, 3000))
                     {
@@ -661,7 +661,7 @@ namespace TORLATIX.ValvaRia.APPS.Transfer
                                 // Messages that do not deserialize to a job are skipped.
                                 if (!object.ReferenceEquals(job, null))
                                 {
-                                    if (job.Type == ServiceHostJobType.MergerCopyV9Project)
+                                    if (job.JobParams?.Exists(p => p is MergerJobParams) == true)
                                     {
                                         comboTransferPlan.Items.Add(job.Name);
 
