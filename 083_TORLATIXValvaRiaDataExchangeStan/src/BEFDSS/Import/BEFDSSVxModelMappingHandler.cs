@@ -491,7 +491,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Import
             }
 
             var project = m_importModel.Projects.First();
-            var section = SECTION.CreateSection(Guid.NewGuid(), project.PRJ_PK, type);
+            var section = SECTION.CreateSECTION(Guid.NewGuid(), project.PRJ_PK, type);
             section.OBJ_Key = key;
             m_importModel.Sections.Add(section);
 

@@ -669,7 +669,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.UpdateHandlers
 					opOperator = _userDatabase.MetaDatabase.Entity.OPERATOR.FirstOrDefault(f => f.OP_Key == opKey && f.OP_Type == opType);
 					if (opOperator != null)
 					{
-						if (!opOperator.TimeStamp.HasValue) opOperator.TimeStamp = DateTime.Now;
+						if (!opOperator.OP_TimeStamp.HasValue) opOperator.OP_TimeStamp = DateTime.Now;
 						_userDatabase.MetaDatabase.Entity.Detach(opOperator);
 					}
 				}
@@ -1066,8 +1066,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.UpdateHandlers
 			{
 				// A timestamp marks the node as existing. MapNodeInspection relies on it to add a
 				// new inspection instead of reusing the default one.
-				if (node.TimeStamp == null)
-					node.TimeStamp = DateTime.Now;
+				if (node.OBJ_TimeStamp == null)
+					node.OBJ_TimeStamp = DateTime.Now;
 				if (node.EntityState != EntityState.Detached)
 					_userDatabase.Entity.Detach(node);
 				AddNodeToDictionaries(node);

@@ -867,7 +867,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers
             }
 
             var project = model.Projects.First();
-            var newSection = SECTION.CreateSection(Guid.NewGuid(), project.PRJ_PK, "SEC");
+            var newSection = SECTION.CreateSECTION(Guid.NewGuid(), project.PRJ_PK, "SEC");
             newSection.OBJ_Key = key;
             model.Sections.Add(newSection);
             return newSection;

@@ -225,7 +225,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.TV31.ImportHandlers
             var inspectionsByExternalId = new Dictionary<string, SECINSP>();
             foreach (var tvAdm in _standardModel.TvAdms)
             {
-                section = SECTION.CreateSection(Guid.NewGuid(), _projectId, "SEC");
+                section = SECTION.CreateSECTION(Guid.NewGuid(), _projectId, "SEC");
                 _model.Sections.Add(section);
                 section.OBJ_FromNode_REF = GetNodeId(tvAdm.FromNodeKey);
                 section.OBJ_ToNode_REF = GetNodeId(tvAdm.ToNodeKey);
@@ -389,7 +389,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.TV31.ImportHandlers
             {
                 if (!_sectionsByExternalId.TryGetValue(dmlAdm.InspectionId, out var section))
                 {
-                    section = SECTION.CreateSection(Guid.NewGuid(), _projectId, "SEC");
+                    section = SECTION.CreateSECTION(Guid.NewGuid(), _projectId, "SEC");
                     _model.Sections.Add(section);
                     section.OBJ_FromNode_REF = GetNodeId(dmlAdm.FromNodeKey);
                     section.OBJ_ToNode_REF = GetNodeId(dmlAdm.ToNodeKey);

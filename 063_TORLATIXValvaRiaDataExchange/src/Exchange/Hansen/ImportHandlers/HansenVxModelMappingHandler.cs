@@ -172,7 +172,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Hansen.ImportHandlers
 
         private static SECTION CreateEFSECTION(Guid prjPk, bool isLateral)
         {
-            return SECTION.CreateSection(Guid.NewGuid(), prjPk, isLateral ? "LAT" : "SEC");
+            return SECTION.CreateSECTION(Guid.NewGuid(), prjPk, isLateral ? "LAT" : "SEC");
         }
 
         private static NODE CreateEFNODE(Guid prjPk)

@@ -583,7 +583,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.SufX.ImportHandler
                 if (section != null) return section;
             }
             var project = m_model.Projects.First();
-            var result = SECTION.CreateSection(Guid.NewGuid(), project.PRJ_PK, "SEC");
+            var result = SECTION.CreateSECTION(Guid.NewGuid(), project.PRJ_PK, "SEC");
             result.OBJ_Key = key;
             m_model.Sections.Add(result);
 

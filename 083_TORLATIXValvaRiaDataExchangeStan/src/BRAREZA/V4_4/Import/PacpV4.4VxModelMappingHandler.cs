@@ -823,7 +823,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V4_4.Import
             // Needs MapProject to have run already. Otherwise First() throws.
             var project = m_model.Projects.First();
             var sectionId = KeyMappingSection[typeof(SECTION), pacpInspection.InspectionId];
-            section = SECTION.CreateSection(sectionId, project.PRJ_PK, "SEC");
+            section = SECTION.CreateSECTION(sectionId, project.PRJ_PK, "SEC");
 
             section.OBJ_Key = pacpInspection.PipeSegmentReference;
             section.OBJ_Length = pacpInspection.TotalLength;
@@ -893,7 +893,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V4_4.Import
 
             var project = m_model.Projects.First();
             var sectionId = KeyMappingLateral[typeof(SECTION), lacpInspection.InspectionId];
-            lateral = SECTION.CreateSection(sectionId, project.PRJ_PK, "LAT");
+            lateral = SECTION.CreateSECTION(sectionId, project.PRJ_PK, "LAT");
 
             lateral.OBJ_Key = lacpInspection.LateralSegmentReference;
             // The main segment reference is also kept as the lateral number, so the link survives

@@ -783,7 +783,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Import
             // PipeSegmentReference cannot be found again by later inspections.
             var pk = KeyMappingSection[typeof(SECTION), pacpInspection.InspectionId];
 
-            section = SECTION.CreateSection(pk, project.PRJ_PK, "SEC");
+            section = SECTION.CreateSECTION(pk, project.PRJ_PK, "SEC");
             section.OBJ_Key = pacpInspection.PipeSegmentReference;
             section.OBJ_Length = pacpInspection.TotalLength;
             section.OBJ_Shape = ImportConverter.MapShapeToValue(pacpInspection.Shape);
@@ -850,7 +850,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Import
 
             var pk = KeyMappingLateral[typeof(SECTION), lacpInspection.InspectionId];
 
-            lateral = SECTION.CreateSection(pk, project.PRJ_PK, "LAT");
+            lateral = SECTION.CreateSECTION(pk, project.PRJ_PK, "LAT");
             lateral.OBJ_Key = lacpInspection.LateralSegmentReference;
             lateral.OBJ_Number = lacpInspection.PipeSegmentReference;
             if (parentSection != null)

@@ -484,7 +484,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v4_2.Import
             // The section key comes from the id of the first inspection that creates it, but under
             // the SECTION type, so it is kept apart from the inspection key.
             var sectionId = KeyMapping[typeof(SECTION), pacpInspection.InspectionId];
-            result = SECTION.CreateSection(sectionId, project.PRJ_PK, "SEC");
+            result = SECTION.CreateSECTION(sectionId, project.PRJ_PK, "SEC");
             result.OBJ_Key = pacpInspection.PipeSegmentReference;
             result.OBJ_Length = pacpInspection.TotalLength;
             result.OBJ_Shape = ImportConverter.MapShapeToValue(pacpInspection.Shape);

@@ -1341,7 +1341,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v7.Import
             //create new one
             var selsecPk = KeyMappingSection[typeof(SECTION), pacpInspection.InspectionId];
 
-            existingEntity = SECTION.CreateSection(selsecPk, project.PRJ_PK, "SEC");
+            existingEntity = SECTION.CreateSECTION(selsecPk, project.PRJ_PK, "SEC");
             existingEntity.OBJ_Key = pacpInspection.PipeSegmentReference;
             existingEntity.OBJ_Length = pacpInspection.TotalLength.ToDecimal();
             existingEntity.OBJ_Shape = pacpInspection.Shape;
@@ -1414,7 +1414,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v7.Import
             //create new one
             var selsecPk = KeyMappingLateral[typeof(SECTION), lacpInspection.InspectionId];
 
-            existingEntity = SECTION.CreateSection(selsecPk, project.PRJ_PK, "LAT");
+            existingEntity = SECTION.CreateSECTION(selsecPk, project.PRJ_PK, "LAT");
             existingEntity.OBJ_Key = lacpInspection.LateralSegmentReference;
             // The main pipe reference is also kept as the lateral's number, even when no main line
             // section is found.

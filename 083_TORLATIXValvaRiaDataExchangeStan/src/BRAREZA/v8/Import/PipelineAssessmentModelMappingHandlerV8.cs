@@ -1011,7 +1011,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Import
 
             var project = m_model.Projects.First();
 
-            section = SECTION.CreateSection(pacpInspection.InspectionId, project.PRJ_PK, "SEC");
+            section = SECTION.CreateSECTION(pacpInspection.InspectionId, project.PRJ_PK, "SEC");
             section.OBJ_Key = pacpInspection.PipeSegmentReference;
 
             section.OBJ_Length = pacpInspection.TotalLength.ToDecimal();
@@ -1123,7 +1123,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Import
 
             var project = m_model.Projects[0];
 
-            section = SECTION.CreateSection(lacpInspection.InspectionId, project.PRJ_PK, "LAT");
+            section = SECTION.CreateSECTION(lacpInspection.InspectionId, project.PRJ_PK, "LAT");
 
             section.OBJ_Key = lacpInspection.LateralSegmentReference;
             section.OBJ_Number = lacpInspection.PipeSegmentReference;

@@ -68,7 +68,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ExportHandlers.Cre
 
 				kennung.Regelwerk = GetRegelwerk();
 				// A job without a timestamp is stamped with the current date.
-				kennung.Bearbeitungsstand = job.TimeStamp ?? System.DateTime.Today;
+				kennung.Bearbeitungsstand = job.JOB_TimeStamp ?? System.DateTime.Today;
 				kennung.Kommentar = job.JOB_Memo;
 			}
 
@@ -100,7 +100,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ExportHandlers.Cre
 				                               };
 
 				kennung.Regelwerk = GetRegelwerk();
-				kennung.Bearbeitungsstand = job.TimeStamp ?? System.DateTime.Today;
+				kennung.Bearbeitungsstand = job.JOB_TimeStamp ?? System.DateTime.Today;
 				kennung.Kommentar = job.JOB_Memo;
 			}
 

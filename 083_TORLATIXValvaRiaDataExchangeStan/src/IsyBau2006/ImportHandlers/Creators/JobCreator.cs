@@ -63,9 +63,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ImportHandlers.Cre
             {
                 // The timestamp is set only while it is empty, so a re-import keeps the first
                 // processing state.
-                if (!job.TimeStamp.HasValue)
+                if (!job.JOB_TimeStamp.HasValue)
                 {
-                    job.TimeStamp = kolletiveType.Kennungen.Where(x => x.Kennung == stammdatenkollektiv.Kennung).Select(x => x.Bearbeitungsstand).FirstOrDefault();
+                    job.JOB_TimeStamp = kolletiveType.Kennungen.Where(x => x.Kennung == stammdatenkollektiv.Kennung).Select(x => x.Bearbeitungsstand).FirstOrDefault();
                 }
                 // This replaces the Beschreibung memo set above. If no Kennungen entry matches,
                 // the memo becomes null.
@@ -126,9 +126,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ImportHandlers.Cre
 
             if (kolletiveType.Kennungen != null)
             {
-                if (!job.TimeStamp.HasValue)
+                if (!job.JOB_TimeStamp.HasValue)
                 {
-                    job.TimeStamp = kolletiveType.Kennungen.Where(x => x.Kennung == zustandsdatenType.Kennung).Select(x => x.Bearbeitungsstand).FirstOrDefault();
+                    job.JOB_TimeStamp = kolletiveType.Kennungen.Where(x => x.Kennung == zustandsdatenType.Kennung).Select(x => x.Bearbeitungsstand).FirstOrDefault();
                 }
                 job.JOB_Memo = kolletiveType.Kennungen.Where(x => x.Kennung == zustandsdatenType.Kennung).Select(x => x.Kommentar).FirstOrDefault();
             }

@@ -421,7 +421,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Import
                     return section.OBJ_PK;
             }
 
-            var section1 = SECTION.CreateSection(Guid.NewGuid(), projectPk, "SEC");
+            var section1 = SECTION.CreateSECTION(Guid.NewGuid(), projectPk, "SEC");
             section1.OBJ_Length = inspection.GetValue<decimal?>("ABQ");
             section1.OBJ_FromNode_REF = CreateNodeRef(model, projectPk, inspection.GetValue<string>("AAD"), inspection.GetValue<decimal?>("ACH"), inspection.GetValue<string>("AAE"));
             section1.OBJ_ToNode_REF = CreateNodeRef(model, projectPk, inspection.GetValue<string>("AAF"), inspection.GetValue<decimal?>("ACI"), inspection.GetValue<string>("AAG"));

@@ -351,7 +351,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.ImportHandlers
             {
                 return section;
             }
-            section = SECTION.CreateSection(Guid.NewGuid(), project.PRJ_PK, "SEC");
+            section = SECTION.CreateSECTION(Guid.NewGuid(), project.PRJ_PK, "SEC");
             // Flow direction is always set to 1 for imported sections.
             section.OBJ_FlowDir = 1;
             section.OBJ_Key = sectionKey;

@@ -173,7 +173,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.ImportHandlers
 
         private SECTION MapSection(PROJECT project, InspectionData sectionInspectionData, ValvariaModelImport model)
         {
-            var section = SECTION.CreateSection(Guid.NewGuid(), project.PRJ_PK, "SEC");
+            var section = SECTION.CreateSECTION(Guid.NewGuid(), project.PRJ_PK, "SEC");
             // Every imported section is given flow direction 1.
             section.OBJ_FlowDir = 1;
             section.OBJ_Key = sectionInspectionData["PipeID"];
