@@ -24,6 +24,7 @@ namespace TORLATIX.Core.Logs.Extensions { internal static class NamespaceMarker 
 namespace TORLATIX.ValvaRia.LOGIC.Extensions { internal static class NamespaceMarker { } }
 namespace WCF.CodecatalogDatabase.Entity { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.DataManager { internal static class NamespaceMarker { } }
+namespace TORLATIX.Data.Interfaces { internal static class NamespaceMarker { } }
 // Declared by files of this folder that are not in the build yet; VX imports them.
 namespace TORLATIX.ValvaRia.APPS.ContractorSettings { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.APPS.GAEB { internal static class NamespaceMarker { } }
