@@ -16,9 +16,6 @@ namespace TORLATIX.Core
                     yield return item;
         }
 
-        /// <summary>A new list with the same items.</summary>
-        public static List<T> Clone<T>(this List<T> items) => new List<T>(items);
-
         /// <summary>Splits the items into consecutive lists of at most partSize items.</summary>
         public static IEnumerable<List<T>> SplitIntoParts<T>(this IEnumerable<T> items, int partSize)
         {
