@@ -91,14 +91,10 @@ namespace TORLATIX.Data
         public string Workstation { get; set; }
         public Exception ServerError { get; set; }
 
-        /// <summary>Appends the lines that describe the connection (engine, server or folder, database, user; never the password), as a log writes them.</summary>
+        /// <summary>Appends the lines that describe the connection (its <see cref="Dump"/>, without the password), as a log writes them.</summary>
         public void ToTextLines(System.Collections.Generic.List<string> lines)
         {
-            lines.Add("Database type: " + DatabaseTypeText);
-            lines.Add((IsFileDatabase ? "Folder: " : "Server: ") + ServerOrPath + (string.IsNullOrEmpty(Service) ? "" : "\\" + Service));
-            lines.Add("Database: " + DatabaseName);
-            if (!IsFileDatabase)
-                lines.Add("Authentication: " + Authentication + (string.IsNullOrEmpty(UserName) ? "" : ", user: " + UserName));
+            lines.AddRange(Dump("\n").TrimEnd('\n').Split('\n'));
         }
 
         /// <summary>Forgets every value, as a new info.</summary>

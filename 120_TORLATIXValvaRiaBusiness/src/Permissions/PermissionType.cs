@@ -123,6 +123,7 @@ namespace TORLATIX.ValvaRia.Business.Permissions
         TemplateEditor = CanOpenTemplateEditor, ManageTemplates = CanOpenTemplateEditor,
         ManageCatalogs = CanOpenCatalogEditor, CatalogueEditor_Pipes = CanOpenCatalogEditor,
         MERGE_PROJECTS = CanMergeProject, Importer = CanImportProject, ReportDesigner = CanOpenReportDesigner,
-        ExecuteMacroManager = CanUseMacros, AutoLateral = CanCreateLaterals, AutomaticCreateLaterals = CanCreateLaterals
+        ExecuteMacroManager = CanUseMacros, AutoLateral = CanCreateLaterals, AutomaticCreateLaterals = CanCreateLaterals,
+        PROJECTSTANDARD = CanCreateNewStandard
     }
 }
