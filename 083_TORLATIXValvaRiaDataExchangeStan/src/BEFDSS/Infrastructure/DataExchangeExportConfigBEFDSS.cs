@@ -9,7 +9,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Infrastructure
     /// </summary>
     public class DataExchangeExportConfigBEFDSS : DataExchangeExportConfig
     {
-        public Standards.BEFDSS.BefdssFileType InspectionExportType { get; set; }
+        public BefdssFileType InspectionExportType { get; set; }
 
         /// <summary>
         /// Copies the shared settings from baseConfig.
