@@ -564,12 +564,12 @@ namespace TORLATIX.ValvaRia.UI.NewProject
                 // is taken so the three combos do not share a single list.
                 if (lat.Count <= 0)
                 {
-                    lat = sec.Clone<AdvancedItem>();
+                    lat = new List<AdvancedItem>(sec);
                 }
 
                 if (nod.Count <= 0)
                 {
-                    nod = sec.Clone<AdvancedItem>();
+                    nod = new List<AdvancedItem>(sec);
                 }
 
                 // The combos are bound to Text through the binding source, so the default is set
@@ -793,11 +793,11 @@ namespace TORLATIX.ValvaRia.UI.NewProject
             }
             if (lat.Count <= 0)
             {
-                lat = sec.Clone<AdvancedItem>();
+                lat = new List<AdvancedItem>(sec);
             }
             if (nod.Count <= 0)
             {
-                nod = sec.Clone<AdvancedItem>();
+                nod = new List<AdvancedItem>(sec);
             }
 
             // Disabling happens after the fallback copies are made, so copied lists are marked the
