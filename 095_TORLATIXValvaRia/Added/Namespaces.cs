@@ -30,3 +30,4 @@ namespace TORLATIX.ValvaRia.APPS.ContractorSettings { internal static class Name
 namespace TORLATIX.ValvaRia.APPS.GAEB { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.APPS.Transfer { internal static class NamespaceMarker { } }
 namespace TORLATIX.ValvaRia.Data.EFExtensions { internal static class NamespaceMarker { } }
+namespace TORLATIX.ValvaRia.FormServices { internal static class NamespaceMarker { } }

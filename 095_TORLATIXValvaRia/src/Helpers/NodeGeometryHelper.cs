@@ -99,13 +99,13 @@ namespace TORLATIX.ValvaRia.Helpers
 
             ShapeWKT currentNodePointDimensionsShapeWKT = ShapeWKT.Parse(currentShapeWkt);
             var updatedNodePointDimensionsShape = NodePointHelper.CreateUpdatedShape(
-                        shape: currentNodePointDimensionsShapeWKT,
+                        currentShape: currentNodePointDimensionsShapeWKT,
                         depth: depth,
-                        modifiedCoverPoint: modifiedCoverPoint,
-                        modifiedChamberPoint: modifiedChamberPoint,
+                        newCover: modifiedCoverPoint,
+                        newChamber: modifiedChamberPoint,
                         nodeType: nodeType,
-                        maxNodePipeDepth: (double?)lowestConnectedPipeDepth?.mainLevel,
-                        maxNodePipeDepthZ: (double?)lowestConnectedPipeDepth?.ZLevel,
+                        depthOfHighestConnectedPipe: (double?)lowestConnectedPipeDepth?.mainLevel,
+                        zLevelOfHighestConnectedPipe: (double?)lowestConnectedPipeDepth?.ZLevel,
                         nodeTypeChanged: nodeTypeChanged);
 
 
