@@ -192,6 +192,8 @@ namespace TORLATIX.Core.UI
         public Image ButtonOKImage { get { return bottomPanel.OKButton.Image; } set { bottomPanel.OKButton.Image = value; } }
         public Image ButtonCancelImage { get { return bottomPanel.CancelButton.Image; } set { bottomPanel.CancelButton.Image = value; } }
         public Image ButtonHelpImage { get { return bottomPanel.HelpButton.Image; } set { bottomPanel.HelpButton.Image = value; } }
+        public string Button1Text { get { return bottomPanel.S1Button.Text; } set { bottomPanel.S1Button.Text = value; } }
+        public Image Button1Image { get { return bottomPanel.S1Button.Image; } set { bottomPanel.S1Button.Image = value; } }
         public string Button2Text { get { return bottomPanel.S2Button.Text; } set { bottomPanel.S2Button.Text = value; } }
         public Image Button2Image { get { return bottomPanel.S2Button.Image; } set { bottomPanel.S2Button.Image = value; } }
         public bool Button2Visible { get { return bottomPanel.S2Button.Visible; } set { bottomPanel.S2Button.Visible = value; } }

@@ -57,6 +57,11 @@ namespace combit.Reporting.Dom
 
     public class Paragraph
     {
+        public Paragraph() { }
+
+        /// <summary>A paragraph added to a text object's paragraphs.</summary>
+        public Paragraph(CollectionParagraphs parent) { parent.Add(this); }
+
         public string Contents { get; set; }
         public PropertyFont Font { get; } = new PropertyFont();
         public string Format { get; set; }
@@ -78,6 +83,7 @@ namespace combit.Reporting.Dom
         public ObjectText() { }
         public ObjectText(CollectionObjectBases parent) : base(parent) { }
         public CollectionParagraphs Paragraphs { get; } = new CollectionParagraphs();
+        public PropertyFilling Filling { get; } = new PropertyFilling();
     }
 
     public class ObjectRectangle : ObjectBase
