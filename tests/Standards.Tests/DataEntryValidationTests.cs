@@ -10,6 +10,12 @@ namespace Standards.Tests
     /// <summary>The PACP/LACP survey rules the BRAREZA data entry checks an observation against before it is saved.</summary>
     public class DataEntryValidationTests
     {
+        public DataEntryValidationTests()
+        {
+            // the program's folder, as VX sets it at start (the translations the rules' messages go through are looked up there)
+            TORLATIX.Core.VXRootPathsProvider.ApplicationRootPath = System.AppDomain.CurrentDomain.BaseDirectory.TrimEnd(System.IO.Path.DirectorySeparatorChar);
+        }
+
         static SECOBS Obs(string code, decimal distance) => new SECOBS { OBS_OpCode = code, OBS_Distance = distance };
 
         static List<string> Check(List<IObservation> survey, IObservation entered)
