@@ -86,7 +86,7 @@ namespace TORLATIX.TatukWrapper.CoordinateSystem
                 var dataSource = new List<KeyValuePair<CoordinateSystemDialogDestination, string>>();
                 dataSource.Add(new KeyValuePair<CoordinateSystemDialogDestination, string>(CoordinateSystemDialogDestination.MainView, Translation.Txt(CLASS_NAME, "cdApplyToMainView", "Apply to main view (not directly to layers)")));
                 dataSource.Add(new KeyValuePair<CoordinateSystemDialogDestination, string>(CoordinateSystemDialogDestination.VxLayers, Translation.Txt(CLASS_NAME, "cdApplyToVxLayers", "Apply to ValvaRia VX layers")));
-                dataSource.Add(new KeyValuePair<CoordinateSystemDialogDestination, string>(CoordinateSystemDialogDestination.NonVxLayers, Translation.Txt(CLASS_NAME, "cdApplyToNonVxLayers", "Apply to non ValvaRia VX layers")));
+                dataSource.Add(new KeyValuePair<CoordinateSystemDialogDestination, string>(CoordinateSystemDialogDestination.NotVxLayers, Translation.Txt(CLASS_NAME, "cdApplyToNonVxLayers", "Apply to non ValvaRia VX layers")));
                 dataSource.Add(new KeyValuePair<CoordinateSystemDialogDestination, string>(CoordinateSystemDialogDestination.All, Translation.Txt(CLASS_NAME, "cdApplyToAll", "Apply to All")));
 
                 var combobox = new ComboBox();
