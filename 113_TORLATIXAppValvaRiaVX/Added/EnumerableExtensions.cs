@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace TORLATIX.App.ValvaRia.VX
 {
     /// <summary>
-    /// The ForEach of the program's windows on any sequence (List has its own), and DistinctBy.
+    /// The ForEach of the program's windows on any sequence (List has its own).
     /// </summary>
     internal static class EnumerableExtensions
     {
@@ -12,15 +12,6 @@ namespace TORLATIX.App.ValvaRia.VX
         {
             foreach (var item in items)
                 action(item);
-        }
-
-        /// <summary>The first item of each key, in order.</summary>
-        public static IEnumerable<T> DistinctBy<T, TKey>(this IEnumerable<T> items, Func<T, TKey> key)
-        {
-            var seen = new HashSet<TKey>();
-            foreach (var item in items)
-                if (seen.Add(key(item)))
-                    yield return item;
         }
     }
 }

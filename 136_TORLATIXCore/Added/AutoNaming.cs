@@ -137,8 +137,7 @@ namespace TORLATIX.Core
 
         public string GetDefaultSectionKey(Dictionary<string, string> values, bool isLateral)
         {
-            var format = GetAutonamingFormat();
-            return Apply(isLateral ? GetLateralFormat(format) : GetSectionFormat(format), values);
+            return GetDefaultSectionKey(values, isLateral, null);
         }
 
         /// <summary>As GetDefaultSectionKey; where the configured format is empty, the key follows <paramref name="format"/> when one is given.</summary>
