@@ -8,6 +8,7 @@ using System.Data.OleDb;
 using System.Linq;
 using Pervasive.Data.SqlClient;
 using DTOLib2;
+using TORLATIX.ValvaRia.SDK.GIS.Extensions;
 
 namespace TORLATIX.ValvaRia.DataExchange.DbToXml
 {
