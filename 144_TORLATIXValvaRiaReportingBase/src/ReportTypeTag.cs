@@ -72,5 +72,14 @@ public enum ReportTypeTag
     SettingsRenaming,
     SettingsCatColors,
     SettingsWatermark,
-    WorkLog
+    WorkLog,
+    // The work order prints of the rehabilitation reports that ReportCenter.IsAnyWorkOrderReportSelected
+    // asks for; no report tree of this version offers them.
+    TAG_WorkorderPreAcceptedPrint,
+    TAG_WorkorderPreAccepted2,
+    TAG_WorkorderPreRefusedPrint,
+    TAG_WorkorderPreRefused2,
+    TAG_QuotationRequestEvaluationPrint,
+    TAG_OfferEvaluationPrint,
+    TAG_WorkorderAccepted
 }

@@ -921,7 +921,7 @@ namespace TORLATIX.ValvaRia.Reporting.FormServices
             /// Creates new filter.
             /// </summary>
             /// <param name="filter"></param>
-            public GuidFilter(bool filter)
+            public GuidFilter(bool filter = false)
             {
                 m_filter = filter;
             }

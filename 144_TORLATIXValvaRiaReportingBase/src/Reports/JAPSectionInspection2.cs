@@ -384,11 +384,11 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
 
             // Copy joints to data table
             var obsTable = lSectionObservations.CopyEntityObjectToDataTable( tblName,
-                                                                             ValvaRiaExtensions.ExportContext.Default,
+                                                                             ValvaRiaExtensions.ExportContext.None,
                                                                              "OBS_" );
 
             // Set correct picture number
-            UpdatePicture_PICx_Key_Field( tblInspection, obsTable, populateMapTextAsWell: false );
+            UpdatePicture_PICx_Key_Field( tblInspection, obsTable, false );
 
             return obsTable;
         }
@@ -459,7 +459,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
 
             var txtPar = new ObjectText( parent );
             txtPar.Position.Set( posLeft, posTop, iRight, iBottom );
-            PlacedParagraph( obsText, txtPar, sColor, fSquezzeFour: "6" );
+            PlacedParagraph( obsText, txtPar, sColor, fontSize: "6" );
         }
     }
 }

@@ -74,7 +74,7 @@ namespace TORLATIX.ValvaRia.Reporting
         /// </summary>
         protected override void PrepareDataSet()
         {
-            m_tblSectionInspection = GetSectionInspectionTable(m_LLDataBindingDataMember, MainObjectType.Tubes, m_objectAndInspection);
+            m_tblSectionInspection = GetSectionInspectionTable(m_LLDataBindingDataMember, MainObjectType.Section, m_objectAndInspection);
 
             // pipe length from section header (m)
             m_sectionLength = CoreLib.DataField((decimal?)m_tblSectionInspection.Rows[0]["OBJ_Length"]);
@@ -241,7 +241,7 @@ namespace TORLATIX.ValvaRia.Reporting
             int i = 0;
             for (; i < rowCount; i++)
             {
-                if ((Convert.ToInt64(m_tblObservationsMain.Rows[i]["OBS_CodeTypeFlags"]) & (long)ObsCodeTypeFlags.TerminatedResultFlag) == (long)ObsCodeTypeFlags.TerminatedResultFlag)
+                if ((Convert.ToInt64(m_tblObservationsMain.Rows[i]["OBS_CodeTypeFlags"]) & (long)TORLATIX.ValvaRia.Standards.CodeTypeFlag.AbandonedType) == (long)TORLATIX.ValvaRia.Standards.CodeTypeFlag.AbandonedType)
                 {
                     m_endObsIndex = i;
                     m_abandonedIndex = i;
@@ -756,7 +756,7 @@ namespace TORLATIX.ValvaRia.Reporting
                 // a small circle to the node.
                 var obs = m_objectAndInspection.m_sectionObservationList.LastOrDefault();
                 var obsOpCode = (obs != null) ? CoreLib.DataField(obs.OBS_OpCode).ToUpperInvariant() : "";
-                bool isTerminated = (obs != null) && CoreLib.BitMaskTest(CoreLib.DataField(obs.OBS_CodeTypeFlags), (long)ObsCodeTypeFlags.TerminatedResultFlag);
+                bool isTerminated = (obs != null) && CoreLib.BitMaskTest(CoreLib.DataField(obs.OBS_CodeTypeFlags), (long)TORLATIX.ValvaRia.Standards.CodeTypeFlag.AbandonedType);
                 if (isTerminated)
                 {
                     // pipe is terminated: print horizontal cross after pipe end
@@ -966,7 +966,7 @@ namespace TORLATIX.ValvaRia.Reporting
                     case "LRP":                     // Inspection Position
                         return "IP.png";
                     default:
-                        if (CoreLib.BitMaskTest(obs.CodeTypeFlag, (long)ObsCodeTypeFlags.TerminatedResultFlag))
+                        if (CoreLib.BitMaskTest(obs.CodeTypeFlag, (long)TORLATIX.ValvaRia.Standards.CodeTypeFlag.AbandonedType))
                             return "13";
                         return "";
                 }
