@@ -402,7 +402,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
             var selectedDatabase = cmbProjectDatabase.SelectedItem as DbConnectionProperties;
             if (selectedDatabase != null)
             {
-                chbCreateLocalCopy.Enabled = selectedDatabase.WcuserDbType != TORLATIX.Data.DatabaseType.SQLite && selectedDatabase.WcuserDbType != TORLATIX.Data.DatabaseType.EF_Sqlite;
+                chbCreateLocalCopy.Enabled = selectedDatabase.WcuserDbType != TORLATIX.Data.DatabaseType.SQLite && selectedDatabase.WcuserDbType != TORLATIX.Data.DatabaseType.SqliteEf6;
             }
         }
 
@@ -442,7 +442,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
             if (!rbtnExportOnlySections.Checked)
                 return;
 
-            _limitExportedData = LimitExportedData.OnlySection;
+            _limitExportedData = LimitExportedData.OnlySections;
         }
         private void rbtnExportOnlyLaterals_CheckedChanged(object sender, EventArgs e)
         {
@@ -461,7 +461,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
         }
 
         /// <summary>
-        /// _limitExportedData starts at the enum default; ByFilter is only set when this event
+        /// _limitExportedData starts at the enum default; ExportAll (every kind, as the filter gives it) is only set when this event
         /// fires, and the designer sets this button as checked.
         /// </summary>
         private void rbtnExportAllByFilter_CheckedChanged(object sender, EventArgs e)
@@ -469,7 +469,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
             if (!rbtnExportAllByFilter.Checked)
                 return;
 
-            _limitExportedData = LimitExportedData.ByFilter;
+            _limitExportedData = LimitExportedData.ExportAll;
         }
 
         /// <summary>
