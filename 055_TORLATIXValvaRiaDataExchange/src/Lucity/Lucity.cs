@@ -2,11 +2,6 @@ using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Lucity.Model;
 using TORLATIX.ValvaRia.DataExchange.Lucity.Services;
-using TORLATIX.ValvaRia.Database.Database.Common.Interfaces;
-using TORLATIX.ValvaRia.Database.Database.Database.Services;
-using TORLATIX.ValvaRia.Database.Database.DatabaseServices.Services;
-using TORLATIX.ValvaRia.Database.Database.ViewServices;
-using TORLATIX.ValvaRia.Database.Database.ViewServices.ModuleConfig.Export;
 
 namespace TORLATIX.ValvaRia.DataExchange.Lucity
 {

@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using Environment = TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment;
+using TORLATIX.ValvaRia.Database;
 
 namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common
 {
@@ -22,8 +22,8 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common
         /// Falls back to a config folder under the application base directory when DataExchangePath
         /// is null or empty. The path is evaluated once, at type initialisation.
         /// </summary>
-        public static readonly string MappingFileDirectory = !string.IsNullOrEmpty(Environment.DataExchangePath) ?
-            Path.Combine(Environment.DataExchangePath, "config") :
+        public static readonly string MappingFileDirectory = !string.IsNullOrEmpty(TORLATIXCommon.Application.Environment.DataExchangePath) ?
+            Path.Combine(TORLATIXCommon.Application.Environment.DataExchangePath, "config") :
             Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config");
         /// <summary>
         /// This is the shared legacy file. Service files are derived from it, e.g.

@@ -17,6 +17,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Lucity.Services
     {
         public int ResponseCode { get; }
         public LucityError Error { get; }
+
+        public LucityApiException(HttpStatusCode statusCode, LucityError error)
+            : base("Lucity API returned HTTP " + (int)statusCode + (string.IsNullOrEmpty(error?.Description) ? "" : ": " + error.Description))
+        {
+            ResponseCode = (int)statusCode;
+            Error = error;
+        }
     }
     /// <summary>Typed HTTP client for the Lucity REST API with scope-aware OAuth and secure HTTPS redirect handling.</summary>
     public class LucityApiService : ILucityApiService, IDisposable

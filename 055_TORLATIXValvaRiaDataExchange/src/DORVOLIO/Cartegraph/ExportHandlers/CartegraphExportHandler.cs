@@ -84,14 +84,14 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph.ExportHandlers
 
         private void ExportSewerMain(cgSewerMainsClass cgSewerMain)
         {
-            ExportPipe(cgSewerMain, _standardModel.InspectionsByAssetId, "cgSewerMainsClass", "asset",
+            ExportPipe<cgSewerMainsClass, cgSewerMains_cgInspectionsClass, SewerMainInspectionExportItem>(cgSewerMain, _standardModel.InspectionsByAssetId, "cgSewerMainsClass", "asset",
                 (local, existing) => CartegraphAttachmentsHelper.RemoveExistingAttachments(local, existing),
                 inspection => inspection.cgSewerMains_cgInspections_cgAttachmentsClass = null);
         }
 
         private void ExportStormPipe(cgStormPipesClass cgStormPipe)
         {
-            ExportPipe(cgStormPipe, _standardModel.StormPipeInspectionsByAssetId, "cgStormPipesClass", "storm pipe asset",
+            ExportPipe<cgStormPipesClass, cgStormPipes_cgInspectionsClass, StormPipeInspectionExportItem>(cgStormPipe, _standardModel.StormPipeInspectionsByAssetId, "cgStormPipesClass", "storm pipe asset",
                 (local, existing) => CartegraphAttachmentsHelper.RemoveExistingAttachments(local, existing),
                 inspection => inspection.cgStormPipes_cgInspections_cgAttachmentsClass = null);
         }

@@ -10,5 +10,8 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph.Model
             get;
             set;
         }
+
+        // the record's ID, by which the export finds records again
+        string IDField { get; set; }
     }
 }

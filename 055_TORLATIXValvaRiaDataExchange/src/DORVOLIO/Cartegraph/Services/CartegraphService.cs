@@ -67,8 +67,8 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph.Services
             using (StreamReader sr = new StreamReader(path))
             {
                 var config = (CartegraphCredentialConfig)serializer.Deserialize(sr);
-                config.Password = BaseConfig.Decode(config.Password);
-                config.WebLink = BaseConfig.Decode(config.WebLink);
+                config.Password = BaseConfig.Decode(config.Password, true);
+                config.WebLink = BaseConfig.Decode(config.WebLink, true);
                 Credentials = config;
             }
             _serviceUrl = Credentials.ServerUrl;
@@ -116,9 +116,9 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph.Services
                     var config = (CartegraphCredentialConfig)serializer.Deserialize(sr);
                     // Password, WebLink and GISToken are stored encoded and are decoded here.
                     // Login, ServerUrl and the GIS URLs are stored as plain text.
-                    config.Password = BaseConfig.Decode(config.Password);
-                    config.WebLink = BaseConfig.Decode(config.WebLink);
-                    config.GISToken = BaseConfig.Decode(config.GISToken);
+                    config.Password = BaseConfig.Decode(config.Password, true);
+                    config.WebLink = BaseConfig.Decode(config.WebLink, true);
+                    config.GISToken = BaseConfig.Decode(config.GISToken, true);
                     
                     return config;
                 }
@@ -149,12 +149,12 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph.Services
                     serializer.Serialize(sw, new CartegraphCredentialConfig
                     {
                         Login = config.Login, 
-                        Password = BaseConfig.Encode(config.Password), 
+                        Password = BaseConfig.Encode(config.Password, true), 
                         ServerUrl = config.ServerUrl, 
-                        WebLink = BaseConfig.Encode(config.WebLink),
+                        WebLink = BaseConfig.Encode(config.WebLink, true),
                         GISServerUrl = config.GISServerUrl,
                         GISPortalUrl = config.GISPortalUrl,
-                        GISToken = BaseConfig.Encode(config.GISToken)
+                        GISToken = BaseConfig.Encode(config.GISToken, true)
                     });
                     
                 }

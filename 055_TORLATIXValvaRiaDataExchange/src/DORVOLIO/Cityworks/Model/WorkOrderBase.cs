@@ -2,7 +2,7 @@ using System;
 using TORLATIX.ValvaRia.Data.EF;
 using Newtonsoft.Json;
 
-using static TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cityworks.CityworksEnums;
+using static TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cityworks.Model.CityworksEnums;
 
 namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cityworks.Model
 {

@@ -4,6 +4,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cityworks.Interfaces;
+using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cityworks.Model;
 using Microsoft.Extensions.Caching.Distributed;
 using Microsoft.Extensions.Caching.Memory;
 using Microsoft.Extensions.Options;

@@ -166,7 +166,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cityworks.Services
                 try
                 {
                     var response = wc.DownloadString($"{serviceUrl}/services/General/Authentication/ApiVersion");
-                    var version = JsonConvert.DeserializeObject<Version>(response);
+                    var version = JsonConvert.DeserializeObject<Model.Version>(response);
 
                     // A null version value is reported as "0"; a download or parse failure returns
                     // an empty string instead.
@@ -208,7 +208,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cityworks.Services
                 try
                 {
                     var response = wc.DownloadString($"{serviceUrl}/services/General/Authentication/Version");
-                    var version = JsonConvert.DeserializeObject<Version>(response);
+                    var version = JsonConvert.DeserializeObject<Model.Version>(response);
 
                     return version.Value ?? "0";
                 }

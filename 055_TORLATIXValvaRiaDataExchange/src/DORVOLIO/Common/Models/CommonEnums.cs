@@ -11,9 +11,13 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common.Models
             Ok = 0,
             // the name the GIS token check gives the same result
             Success = Ok,
+            // the name the Cityworks sign-in check gives it
+            OK = Ok,
             Error = 1,
             Unauthorized = 2,
             InvalidCredentials = 3,
+            // the server address does not answer as the service
+            ServerAddressError = 4,
         }
     }
 }

@@ -42,7 +42,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Tyler.ExportHandlers
             ))
             {
                 UpdateForeignIds(exportDatabase.UserDatabase.Entity);
-                exportDatabase.UserDatabase.Entity.SaveChanges(dontSaveLinkedMedia: false);
+                exportDatabase.UserDatabase.Entity.SaveChanges(false);
             }
         }
 

@@ -255,7 +255,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common.GIS.Helpers
 				geom.Add(new Point3D(lat, lon, elev));
 			}
 
-			return ShapeWKT.ToWKTString(geom, geometryType, MeasurementType.WKMeters);
+			return ShapeWKT.ToWKTString(geom, geometryType, MeasurementType.GIS);
 		}
 	}
 }
