@@ -97,7 +97,7 @@ namespace TORLATIX.ValvaRia.Reporting
         public bool Print_SectionInspection(Guid inspID)
         {
             var plist = new ReportObjectAndInspection();
-            plist.ForSection(m_printSettings, TORLATIX.ValvaRia.Data.Interfaces.MainObjectType.SECTION, inspID);
+            plist.ForSection(m_printSettings, TORLATIX.ValvaRia.Data.Interfaces.MainObjectType.Section, inspID);
             
             // Projects whose country code is "J", in any letter case, use the landscape section
             // template instead of the standard one. Equals is called on PRJ_Country, so it must
@@ -133,7 +133,7 @@ namespace TORLATIX.ValvaRia.Reporting
             var plist = new ReportObjectAndInspection();
             // Laterals are loaded through the section path, told apart only by the LATERAL object
             // type. They then get their own satellite report template.
-            plist.ForSection(m_printSettings, TORLATIX.ValvaRia.Data.Interfaces.MainObjectType.LATERAL, inspID);
+            plist.ForSection(m_printSettings, TORLATIX.ValvaRia.Data.Interfaces.MainObjectType.Lateral, inspID);
             return GenerateReport(new SatelliteInspectionReport("LAT-Inspection.lst", plist), m_printSettings.ReportTitle_LateralInspection);
         }
 
