@@ -669,7 +669,8 @@ namespace TORLATIX.ValvaRia.Transfer
                     Dictionary<String, BaseReader.FieldProperty> fieldMap = p.CreateReaderMapping();
                     String sql = "SELECT * FROM {0}";
 
-                    if (reader.PrepareMapping("PROJECT", sql, fieldMap, out Exception error))
+                    Exception error = null;
+                    if (reader.PrepareMapping("PROJECT", sql, fieldMap, ref error))
                     {
                         while (reader.Read())
                         {

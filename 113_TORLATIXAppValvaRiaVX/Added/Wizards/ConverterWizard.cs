@@ -1,0 +1,228 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using TORLATIX.Core;
+using TORLATIX.Core.LOGIC;
+using TORLATIX.Core.UI;
+using TORLATIX.Data;
+using TORLATIX.ValvaRia.Database;
+using Application = TORLATIX.ValvaRia.Database.TORLATIXCommon.Application;
+
+namespace TORLATIX.ValvaRia.APPS.Converter
+{
+    /// <summary>
+    /// Converts a ValvaRia V8 project (its MS Access .mdb under the project's DB folder) into a VX
+    /// project, as the batch converter does for one row: the source step takes the .mdb, the target
+    /// step the folder the VX project is made in, and the summary step opens the V8 database, makes
+    /// the VX folders and project database, runs the V8 converter (TORLATIX.ValvaRia.Converter's
+    /// Converter.Convert) and registers the new project. The converter is reached by name: its
+    /// class is not in a build yet (see the README), and MS Access does not run here, so here the
+    /// run ends with the message of the step that fails.
+    /// </summary>
+    public class ConverterWizard : WizardUI
+    {
+        private const string CLASS_NAME = "TORLATIX.ValvaRia.APPS.Converter.ConverterWizard";
+        private const string PAN_SOURCE = "panSource";
+        private const string PAN_TARGET = "panTarget";
+        private const string CONVERTER_TYPE = "TORLATIX.ValvaRia.Converter.Converter, TORLATIX.ValvaRia.Converter";
+
+        private readonly TableLayoutPanel panSource = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 3, Padding = new Padding(8) };
+        private readonly TableLayoutPanel panTarget = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 3, Padding = new Padding(8) };
+        private readonly TextBox txtSource = new TextBox { Width = 420 };
+        private readonly TextBox txtTarget = new TextBox { Width = 420 };
+        private bool m_converted;
+
+        public ConverterWizard()
+        {
+            SuspendLayout();
+            m_mainTitle = Translation.Txt(CLASS_NAME, "txtFormTitle", "Convert V8 project");
+            m_wizardTitle = Translation.Txt(CLASS_NAME, "txtTopTitle", "ValvaRia V8 project converter");
+            m_wizardSubtitle = Translation.Txt(CLASS_NAME, "txtTopRemarks", "This wizard converts a ValvaRia V8 project into a VX project.");
+
+            AddRow(panSource, Translation.Txt(CLASS_NAME, "lblSource", "V8 project database (.mdb):"), txtSource, true);
+            AddRow(panTarget, Translation.Txt(CLASS_NAME, "lblTarget", "VX project folder:"), txtTarget, false);
+            panContent.Controls.Add(panSource);
+            panContent.Controls.Add(panTarget);
+            txtSource.TextChanged += (s, e) => ShowPanel();
+            txtTarget.TextChanged += (s, e) => ShowPanel();
+            txtTarget.Text = Application.Environment?.DataRoot;
+
+            Init();
+            ResumeLayout(false);
+        }
+
+        /// <summary>Presets the V8 project database to convert.</summary>
+        public void SetSourceProject(string mdbFileName)
+        {
+            txtSource.Text = mdbFileName;
+        }
+
+        public string SourceProject => txtSource.Text;
+        public string TargetFolder => txtTarget.Text;
+
+        private void AddRow(TableLayoutPanel panel, string caption, TextBox box, bool file)
+        {
+            var browse = new Button { Text = "...", Width = 32 };
+            browse.Click += (s, e) =>
+            {
+                if (file)
+                {
+                    using (var dialog = new OpenFileDialog { Filter = "MS Access (*.mdb)|*.mdb", CheckFileExists = true })
+                        if (dialog.ShowDialog(this) == DialogResult.OK) box.Text = dialog.FileName;
+                }
+                else
+                {
+                    using (var dialog = new FolderBrowserDialog { SelectedPath = box.Text })
+                        if (dialog.ShowDialog(this) == DialogResult.OK) box.Text = dialog.SelectedPath;
+                }
+            };
+            panel.Controls.Add(new Label { Text = caption, AutoSize = true, Anchor = AnchorStyles.Left });
+            panel.Controls.Add(box);
+            panel.Controls.Add(browse);
+        }
+
+        protected override void FillStepsTable()
+        {
+            base.FillStepsTable();
+            AddPanel(0, 1, Translation.Txt(CLASS_NAME, "panSource", "V8 project"), PAN_SOURCE, true);
+            AddPanel(1, 1, Translation.Txt(CLASS_NAME, "panTarget", "VX project folder"), PAN_TARGET);
+            AddPanel(2, 1, Translation.Txt(CLASS_NAME, "panSummary", "Summary"), "panSummary");
+        }
+
+        protected override void HideAllPanels()
+        {
+            base.HideAllPanels();
+            panSource.Visible = panTarget.Visible = false;
+        }
+
+        protected override void ShowPanel()
+        {
+            if (m_converted)
+                return;
+            switch (m_currentPanel)
+            {
+                case PAN_SOURCE:
+                    panSource.Visible = true;
+                    panSource.BringToFront();
+                    SetPropertiesBtnNext(true, File.Exists(SourceProject));
+                    break;
+                case PAN_TARGET:
+                    panTarget.Visible = true;
+                    panTarget.BringToFront();
+                    SetPropertiesBtnNext(true, !string.IsNullOrWhiteSpace(TargetFolder));
+                    break;
+                default:
+                    m_summary.Rows.Clear();
+                    AddInfoToSummaryTable(Translation.Txt(CLASS_NAME, "sumSource", "V8 project database"), SourceProject);
+                    AddInfoToSummaryTable(Translation.Txt(CLASS_NAME, "sumTarget", "VX project"), VxProjectPath(SourceProject, TargetFolder));
+                    SetPropertiesBtnNext(true, true, true);
+                    break;
+            }
+            base.ShowPanel();
+        }
+
+        /// <summary>The VX project made from a V8 database: a folder named as the .mdb under the target folder.</summary>
+        public static string VxProjectPath(string mdbFileName, string targetFolder)
+        {
+            return Path.Combine(targetFolder, Path.GetFileNameWithoutExtension(mdbFileName));
+        }
+
+        /// <summary>On the summary step Next runs the conversion; otherwise it moves to the next step.</summary>
+        protected override void btnNext_Click(object sender, EventArgs e)
+        {
+            if (!m_panSummaryOnLoaded || m_converted)
+            {
+                base.btnNext_Click(sender, e);
+                return;
+            }
+            SetAllPanelLoadPermissionToFalse();
+            SetAllButtonEnable();
+            SetProgressBarValues(new ProgressBarOptions { Style = ProgressBarStyle.Marquee });
+            var worker = new BackgroundWorker();
+            worker.DoWork += (s, args) => args.Result = Convert(SourceProject, TargetFolder);
+            worker.RunWorkerCompleted += (s, args) =>
+            {
+                m_converted = true;
+                ProgressMaximum();
+                if (args.Error == null)
+                {
+                    m_finishText = Translation.Txt(CLASS_NAME, "txtFinished", "The project was converted, see {0}", args.Result);
+                    LinkFilePath = (string)args.Result;
+                    SetSuccessfulMessage();
+                }
+                else
+                {
+                    m_finishText = Translation.Txt(CLASS_NAME, "txtFailed", "The project was not converted:") + Environment.NewLine + args.Error.Message;
+                    SetErrorsMessage();
+                }
+            };
+            worker.RunWorkerAsync();
+        }
+
+        /// <summary>
+        /// The batch converter's steps for one V8 database, with VX's own database type: the V8
+        /// folders are those around the .mdb's DB folder, the VX project gets its folders and its
+        /// user and meta databases, the converter fills them and the project is registered. Returns
+        /// the converter's process log; throws with the reason when a step fails.
+        /// </summary>
+        private static string Convert(string mdbFileName, string targetFolder)
+        {
+            string mdbPath = Path.GetDirectoryName(mdbFileName);
+            string v8Path = Path.GetDirectoryName(mdbPath);
+            string v8mdb = Path.GetFileName(mdbFileName);
+            var conV8 = new DataConnector(DatabaseType.AccessDB, mdbPath, v8mdb);
+            if (!conV8.Open())
+                throw new InvalidOperationException(Translation.Txt(CLASS_NAME, "errOpenV8", "The V8 database {0} cannot be opened (MS Access).", mdbFileName));
+            try
+            {
+                Type converterType = Type.GetType(CONVERTER_TYPE, false);
+                MethodInfo convert = converterType?.GetMethod("Convert", new[] { typeof(string), typeof(string) });
+                if (convert == null)
+                    throw new InvalidOperationException(Translation.Txt(CLASS_NAME, "errConverter", "The V8 converter ({0}.Convert) is not part of this installation.", CONVERTER_TYPE));
+
+                string vxPath = VxProjectPath(mdbFileName, targetFolder);
+                string prjPath = Path.Combine(vxPath, "DB");
+                string name = Path.GetFileNameWithoutExtension(v8mdb);
+                var v8Files = new V8FileStructure(v8Path);
+                var v9Files = new V9FileStructure(vxPath);
+                v9Files.Create();
+                var userInfo = new ConnectionInfo(DatabaseType.SQLite) { ServerOrPath = prjPath, DatabaseName = name + ".db3" };
+                var metaInfo = new ConnectionInfo(DatabaseType.SQLite) { ServerOrPath = prjPath, DatabaseName = name + "_Meta.db3" };
+                UserDatabase.Create(20, userInfo, prjPath);
+                MetaDatabase.Create(20, metaInfo, prjPath);
+
+                using (var converter = (IDisposable)Activator.CreateInstance(converterType))
+                {
+                    void Set(string property, object value) => converterType.GetProperty(property)?.SetValue(converter, value);
+                    Set("ProtocolRoot", Application.Environment.ProtocolPath);
+                    Set("V8Connector", conV8);
+                    Set("V8ProjectPath", v8Path);
+                    Set("V8DatabasePath", mdbPath);
+                    Set("V8PicturePath", v8Files.PicturePath);
+                    Set("V8VideoPath", v8Files.VideoPath);
+                    Set("V8DocumentPath", v8Files.DocumentPath);
+                    Set("V9FileStructure", v9Files);
+                    Set("SystemDatabase", Application.Environment.SystemDatabase);
+                    Set("UserDatabase", new UserDatabase(new DataConnector(new DataConnector(userInfo), "WCUSER")));
+                    Set("MetaDatabase", new MetaDatabase(new DataConnector(new DataConnector(metaInfo), "WCMETA")));
+                    Set("WorkstationID", Application.WorkstationID);
+                    Set("CatalogFilePath", Application.Environment.CatalogPath);
+                    Set("SchemaFilePath", Application.Environment.SchemaPath);
+                    Set("OriginMarker", v8Path.Substring(Path.GetPathRoot(v8Path).Length));
+                    Set("CreateJob", true);
+                    // Convert returns false on success.
+                    if ((bool)convert.Invoke(converter, new object[] { v8mdb, null }))
+                        throw new InvalidOperationException(Translation.Txt(CLASS_NAME, "errConvert", "The conversion failed, see {0}", converterType.GetProperty("ErrorLogFile")?.GetValue(converter)));
+                    Application.Environment.SystemDatabase.RegisterUserDb(userInfo, "Converter", true, true);
+                    return (string)converterType.GetProperty("ProcessLogFile")?.GetValue(converter);
+                }
+            }
+            finally
+            {
+                conV8.Close();
+            }
+        }
+    }
+}
