@@ -1,10 +1,10 @@
 using System;
-using System.ComponentModel;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using TORLATIX.Core;
 using TORLATIX.Core.LOGIC;
+using TORLATIX.App.ValvaRia.VX;
 using TORLATIX.Core.UI;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Database;
@@ -21,18 +21,13 @@ namespace TORLATIX.ValvaRia.APPS.Converter
     /// class is not in a build yet (see the README), and MS Access does not run here, so here the
     /// run ends with the message of the step that fails.
     /// </summary>
-    public class ConverterWizard : WizardUI
+    public class ConverterWizard : StepWizard
     {
         private const string CLASS_NAME = "TORLATIX.ValvaRia.APPS.Converter.ConverterWizard";
-        private const string PAN_SOURCE = "panSource";
-        private const string PAN_TARGET = "panTarget";
         private const string CONVERTER_TYPE = "TORLATIX.ValvaRia.Converter.Converter, TORLATIX.ValvaRia.Converter";
 
-        private readonly TableLayoutPanel panSource = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 3, Padding = new Padding(8) };
-        private readonly TableLayoutPanel panTarget = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 3, Padding = new Padding(8) };
         private readonly TextBox txtSource = new TextBox { Width = 420 };
         private readonly TextBox txtTarget = new TextBox { Width = 420 };
-        private bool m_converted;
 
         public ConverterWizard()
         {
@@ -40,13 +35,14 @@ namespace TORLATIX.ValvaRia.APPS.Converter
             m_mainTitle = Translation.Txt(CLASS_NAME, "txtFormTitle", "Convert V8 project");
             m_wizardTitle = Translation.Txt(CLASS_NAME, "txtTopTitle", "ValvaRia V8 project converter");
             m_wizardSubtitle = Translation.Txt(CLASS_NAME, "txtTopRemarks", "This wizard converts a ValvaRia V8 project into a VX project.");
+            JobProgress = new ProgressBarOptions { Style = ProgressBarStyle.Marquee };
 
-            AddRow(panSource, Translation.Txt(CLASS_NAME, "lblSource", "V8 project database (.mdb):"), txtSource, true);
-            AddRow(panTarget, Translation.Txt(CLASS_NAME, "lblTarget", "VX project folder:"), txtTarget, false);
-            panContent.Controls.Add(panSource);
-            panContent.Controls.Add(panTarget);
-            txtSource.TextChanged += (s, e) => ShowPanel();
-            txtTarget.TextChanged += (s, e) => ShowPanel();
+            var source = AddStep("panSource", Translation.Txt(CLASS_NAME, "panSource", "V8 project"), () => File.Exists(SourceProject));
+            AddField(source, Translation.Txt(CLASS_NAME, "lblSource", "V8 project database (.mdb):"), txtSource, current => BrowseFile("MS Access (*.mdb)|*.mdb", current));
+            var target = AddStep("panTarget", Translation.Txt(CLASS_NAME, "panTarget", "VX project folder"), () => !string.IsNullOrWhiteSpace(TargetFolder));
+            AddField(target, Translation.Txt(CLASS_NAME, "lblTarget", "VX project folder:"), txtTarget, BrowseFolder);
+            txtSource.TextChanged += (s, e) => RefreshStep();
+            txtTarget.TextChanged += (s, e) => RefreshStep();
             txtTarget.Text = Application.Environment?.DataRoot;
 
             Init();
@@ -62,103 +58,36 @@ namespace TORLATIX.ValvaRia.APPS.Converter
         public string SourceProject => txtSource.Text;
         public string TargetFolder => txtTarget.Text;
 
-        private void AddRow(TableLayoutPanel panel, string caption, TextBox box, bool file)
-        {
-            var browse = new Button { Text = "...", Width = 32 };
-            browse.Click += (s, e) =>
-            {
-                if (file)
-                {
-                    using (var dialog = new OpenFileDialog { Filter = "MS Access (*.mdb)|*.mdb", CheckFileExists = true })
-                        if (dialog.ShowDialog(this) == DialogResult.OK) box.Text = dialog.FileName;
-                }
-                else
-                {
-                    using (var dialog = new FolderBrowserDialog { SelectedPath = box.Text })
-                        if (dialog.ShowDialog(this) == DialogResult.OK) box.Text = dialog.SelectedPath;
-                }
-            };
-            panel.Controls.Add(new Label { Text = caption, AutoSize = true, Anchor = AnchorStyles.Left });
-            panel.Controls.Add(box);
-            panel.Controls.Add(browse);
-        }
-
-        protected override void FillStepsTable()
-        {
-            base.FillStepsTable();
-            AddPanel(0, 1, Translation.Txt(CLASS_NAME, "panSource", "V8 project"), PAN_SOURCE, true);
-            AddPanel(1, 1, Translation.Txt(CLASS_NAME, "panTarget", "VX project folder"), PAN_TARGET);
-            AddPanel(2, 1, Translation.Txt(CLASS_NAME, "panSummary", "Summary"), "panSummary");
-        }
-
-        protected override void HideAllPanels()
-        {
-            base.HideAllPanels();
-            panSource.Visible = panTarget.Visible = false;
-        }
-
-        protected override void ShowPanel()
-        {
-            if (m_converted)
-                return;
-            switch (m_currentPanel)
-            {
-                case PAN_SOURCE:
-                    panSource.Visible = true;
-                    panSource.BringToFront();
-                    SetPropertiesBtnNext(true, File.Exists(SourceProject));
-                    break;
-                case PAN_TARGET:
-                    panTarget.Visible = true;
-                    panTarget.BringToFront();
-                    SetPropertiesBtnNext(true, !string.IsNullOrWhiteSpace(TargetFolder));
-                    break;
-                default:
-                    m_summary.Rows.Clear();
-                    AddInfoToSummaryTable(Translation.Txt(CLASS_NAME, "sumSource", "V8 project database"), SourceProject);
-                    AddInfoToSummaryTable(Translation.Txt(CLASS_NAME, "sumTarget", "VX project"), VxProjectPath(SourceProject, TargetFolder));
-                    SetPropertiesBtnNext(true, true, true);
-                    break;
-            }
-            base.ShowPanel();
-        }
-
         /// <summary>The VX project made from a V8 database: a folder named as the .mdb under the target folder.</summary>
         public static string VxProjectPath(string mdbFileName, string targetFolder)
         {
             return Path.Combine(targetFolder, Path.GetFileNameWithoutExtension(mdbFileName));
         }
 
-        /// <summary>On the summary step Next runs the conversion; otherwise it moves to the next step.</summary>
-        protected override void btnNext_Click(object sender, EventArgs e)
+        protected override void FillSummary()
         {
-            if (!m_panSummaryOnLoaded || m_converted)
+            AddInfoToSummaryTable(Translation.Txt(CLASS_NAME, "sumSource", "V8 project database"), SourceProject);
+            AddInfoToSummaryTable(Translation.Txt(CLASS_NAME, "sumTarget", "VX project"), VxProjectPath(SourceProject, TargetFolder));
+        }
+
+        protected override object RunJob()
+        {
+            return Convert(SourceProject, TargetFolder);
+        }
+
+        protected override void JobDone(object result, Exception error)
+        {
+            if (error == null)
             {
-                base.btnNext_Click(sender, e);
-                return;
+                m_finishText = Translation.Txt(CLASS_NAME, "txtFinished", "The project was converted, see {0}", result);
+                LinkFilePath = (string)result;
+                SetSuccessfulMessage();
             }
-            SetAllPanelLoadPermissionToFalse();
-            SetAllButtonEnable();
-            SetProgressBarValues(new ProgressBarOptions { Style = ProgressBarStyle.Marquee });
-            var worker = new BackgroundWorker();
-            worker.DoWork += (s, args) => args.Result = Convert(SourceProject, TargetFolder);
-            worker.RunWorkerCompleted += (s, args) =>
+            else
             {
-                m_converted = true;
-                ProgressMaximum();
-                if (args.Error == null)
-                {
-                    m_finishText = Translation.Txt(CLASS_NAME, "txtFinished", "The project was converted, see {0}", args.Result);
-                    LinkFilePath = (string)args.Result;
-                    SetSuccessfulMessage();
-                }
-                else
-                {
-                    m_finishText = Translation.Txt(CLASS_NAME, "txtFailed", "The project was not converted:") + Environment.NewLine + args.Error.Message;
-                    SetErrorsMessage();
-                }
-            };
-            worker.RunWorkerAsync();
+                m_finishText = Translation.Txt(CLASS_NAME, "txtFailed", "The project was not converted:") + Environment.NewLine + error.Message;
+                SetErrorsMessage();
+            }
         }
 
         /// <summary>
