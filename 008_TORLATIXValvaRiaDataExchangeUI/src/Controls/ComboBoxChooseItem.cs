@@ -1,6 +1,5 @@
 using System.Data.OleDb;
 using System.Windows.Forms;
-using Esri.FileGDBAPI;
 using Infragistics.Win.UltraWinEditors;
 using TORLATIX.Core;
 using System.Data.Odbc;

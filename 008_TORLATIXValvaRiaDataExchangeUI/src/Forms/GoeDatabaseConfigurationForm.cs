@@ -221,7 +221,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
         {
             var factory = new GeodatabaseLoaderFactory(null);
 
-            if (factory.GetConfigType(m_dataBase) == GeodatabaseLoaderFactory.ConfigFileType.Geodatabase)
+            if (factory.GetConfigType(m_dataBase) == GeodatabaseLoaderFactory.ConfigFileType.FileGeodatabaseConfiguration)
             {
                 var featureClass = m_featureClass;
 

@@ -29,7 +29,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.MiraculixEditor
         /// </summary>
         private Func<MiraculixField> MiraculixField { get; set; }
 
-        public AdvancedMappingView(string catalogName, string title, Guid? templateId)
+        public AdvancedMappingView(string catalogName, string title, Guid? templateId = null)
         {
             InitializeComponent();
 

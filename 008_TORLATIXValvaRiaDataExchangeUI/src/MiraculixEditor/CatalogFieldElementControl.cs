@@ -35,7 +35,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.MiraculixEditor
         private readonly Dictionary<MappingElementType, CatalogFieldElementType> m_mappindTypeDictionary = new Dictionary<MappingElementType, CatalogFieldElementType>()
         {
             { MappingElementType.CatalogField, CatalogFieldElementType.CatalogField },
-            { MappingElementType.String, CatalogFieldElementType.String }
+            { MappingElementType.StringTypedInByUser, CatalogFieldElementType.String }
         };
 
         public CatalogFieldElementControl()

@@ -56,7 +56,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.MiraculixEditor
                     Catalog_Column_ID = dialog.MappingElement.Catalog_Column_ID,
                     Catalog_Export_ID = dialog.MappingElement.Catalog_Export_ID,
                     Catalog_Key = dialog.MappingElement.Catalog_Key,
-                    ElementType = MappingElementType.CatalogInternalValueList,
+                    ElementType = MappingElementType.InternalListField,
                     ValueListName = dialog.SelectedValueList
                 };
             }
@@ -100,7 +100,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.MiraculixEditor
             return new MappingElement()
             {
                 FieldNameTypedInByUser = dialog.InputString,
-                ElementType = MappingElementType.CatalogCustomField
+                ElementType = MappingElementType.FieldNameTypedInByUser
             };
         }
 
@@ -114,7 +114,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.MiraculixEditor
 
             return new MappingElement()
             {
-                ElementType = MappingElementType.String,
+                ElementType = MappingElementType.StringTypedInByUser,
                 StringTypedInByUser = dialog.InputString
             };
         }

@@ -1,5 +1,6 @@
 using TORLATIX.Core;
 using TORLATIX.Core.UI;
+using MessageDialogs = TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ValvaRia.DataExchange.Standards.Miraculix;
 using TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Mappings.Entities;
 using TORLATIX.ValvaRia.DataExchange.UI.Properties;
