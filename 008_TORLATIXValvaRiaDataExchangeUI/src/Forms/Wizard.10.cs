@@ -14,6 +14,9 @@ using TORLATIX.ValvaRia.DataExchange.Standards;
 using TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming;
 using TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming.UI;
 using TORLATIX.ValvaRia.MediaRenaming;
+using ConfigInfo = TORLATIX.ValvaRia.Database.Model.ConfigInfo;
+using DbConnectionProperties = TORLATIX.ValvaRia.Database.Model.DbConnectionProperties;
+using FileName = TORLATIX.ValvaRia.Database.Model.FileName;
 
 namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 {

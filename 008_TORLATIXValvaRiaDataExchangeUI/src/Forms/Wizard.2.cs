@@ -16,7 +16,10 @@ using TORLATIX.ValvaRia.DataExchange.Base.Database;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Model;
 using TORLATIX.Core.UI.MessageDialogs;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
+using static TORLATIX.ValvaRia.Database.TORLATIXCommon;
+using ConfigInfo = TORLATIX.ValvaRia.Database.Model.ConfigInfo;
+using DbConnectionProperties = TORLATIX.ValvaRia.Database.Model.DbConnectionProperties;
+using FileName = TORLATIX.ValvaRia.Database.Model.FileName;
 
 namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 {

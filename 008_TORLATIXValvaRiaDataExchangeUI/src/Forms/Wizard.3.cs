@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using TORLATIX.Core;
+using TORLATIX.Core.UI;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.Data;
 using TORLATIX.Data.UI;
@@ -21,6 +22,9 @@ using TORLATIX.ValvaRia.DataExchange.Standards;
 using TORLATIX.ValvaRia.DataExchange.UI.Controls;
 using TORLATIX.ValvaRia.DataExchange.UI.Properties;
 using TORLATIX.ValvaRia.SplashScreen;
+using ConfigInfo = TORLATIX.ValvaRia.Database.Model.ConfigInfo;
+using DbConnectionProperties = TORLATIX.ValvaRia.Database.Model.DbConnectionProperties;
+using FileName = TORLATIX.ValvaRia.Database.Model.FileName;
 using WCS = ValvaRia.SharedResources;
 
 namespace TORLATIX.ValvaRia.DataExchange.UI.Forms

@@ -9,7 +9,7 @@ using TORLATIX.Core;
 using TORLATIX.Core.LOGIC;
 using TORLATIX.Core.UI;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure.ValvariaModelExport;
+using static TORLATIX.ValvaRia.DataExchange.Base.Infrastructure.ValvariaModelExport;
 using TORLATIX.ValvaRia.DataExchange.Exchange.WELLATOR.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Infonet.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure;

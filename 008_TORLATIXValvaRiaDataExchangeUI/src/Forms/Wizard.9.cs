@@ -1,4 +1,5 @@
 using TORLATIX.Core;
+using TORLATIX.Core.UI;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.Data.UI;
 using TORLATIX.ValvaRia.Data.EF;
@@ -23,7 +24,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using ValvaRia.SharedResources;
 using Infragistics.Win.UltraWinListView;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
+using static TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using System.Runtime.Serialization;
 
 namespace TORLATIX.ValvaRia.DataExchange.UI.Forms

@@ -35,6 +35,9 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Microsoft.Win32;
 using static TORLATIX.Core.Translation;
+using ConfigInfo = TORLATIX.ValvaRia.Database.Model.ConfigInfo;
+using DbConnectionProperties = TORLATIX.ValvaRia.Database.Model.DbConnectionProperties;
+using FileName = TORLATIX.ValvaRia.Database.Model.FileName;
 using ButtonSupport = TORLATIX.Core.UI.ButtonSupport;
 
 namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
