@@ -12,7 +12,6 @@ using Infragistics.Win;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.DataExchange.BLL;
 using TORLATIX.UniDataProvider;
-using NodeXmlSpace;
 using TORLATIX.ValvaRia.DataExchange.Base.Database;
 using TORLATIX.ValvaRia.DataExchange.Database;
 using System.Threading.Tasks;
