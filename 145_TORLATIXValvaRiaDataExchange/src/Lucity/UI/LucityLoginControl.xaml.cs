@@ -86,7 +86,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Lucity.UI
                 _logger.Exception(ex, "Cannot authenticate with Lucity.");
                 if (!cancellation.IsCancellationRequested)
                 {
-                    StatusLbl.Text = LucityConnectionMessages.GetFailureMessage();
+                    StatusLbl.Text = LucityConnectionMessages.GetFailureMessage(null, null);
                 }
             }
             finally

@@ -1,10 +1,12 @@
+using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common.GIS.Interfaces;
+
 namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cityworks.Model
 {
     /// <summary>
     /// Only ServerUrl, GISServerUrl and GISAssetType can be set through this interface; the other
     /// values are read-only here.
     /// </summary>
-    public interface ICityworksCredentials 
+    public interface ICityworksCredentials : IGISCredentials
     {
         string ServerUrl { get; set; }
         string GISServerUrl { get; set; }

@@ -18,6 +18,8 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common.Models
             InvalidCredentials = 3,
             // the server address does not answer as the service
             ServerAddressError = 4,
+            // the GIS sign-in check's start value, until a check succeeds
+            ErrorInternalError = Error,
         }
     }
 }

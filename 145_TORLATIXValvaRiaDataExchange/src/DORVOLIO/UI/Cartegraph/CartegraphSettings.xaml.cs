@@ -267,7 +267,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cartegraph
 
                 // Validate the credentials against the server
                 var credCheckResult = await _cartegraphService.CheckCredentials(serverURL, userName, password);
-                if (credCheckResult.IsSuccess == true)
+                if (credCheckResult.isValid == true)
                 {
                     this.Dispatcher.Invoke(() =>
                     {
@@ -282,9 +282,9 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cartegraph
                         // A failed check that still carries an error message is shown with the
                         // success icon as "login OK with error"; only an empty message counts as a
                         // real failure.
-                        if (credCheckResult.ErrorMessage != string.Empty)
+                        if (credCheckResult.reason != string.Empty)
                         {
-                            lblValidationResult.Content = TORLATIX.Core.Translation.Txt(CLASS_NAME, "CartegraphUserLoginOkWithError", "User Login OK with error\n{0}", credCheckResult.ErrorMessage);
+                            lblValidationResult.Content = TORLATIX.Core.Translation.Txt(CLASS_NAME, "CartegraphUserLoginOkWithError", "User Login OK with error\n{0}", credCheckResult.reason);
                             imgValidationResult.Source = _validationSuccessImg;
                         }
                         else

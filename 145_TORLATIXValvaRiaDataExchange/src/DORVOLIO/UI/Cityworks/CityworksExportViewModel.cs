@@ -6,7 +6,6 @@ using TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon.Application;
 using TORLATIX.ValvaRia.Database.Model;
 using System;
 using System.Linq;

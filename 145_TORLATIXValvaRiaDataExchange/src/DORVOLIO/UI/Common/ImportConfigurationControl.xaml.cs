@@ -3,7 +3,6 @@ using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Config;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon.Application;
 using TORLATIX.ValvaRia.Database.Model;
 using System;
 using System.IO;
@@ -180,7 +179,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Common
             ComboProjectName.ItemsSource = project;
             SetProjectNameSection();
 
-            _dorvolioForm.SetVisibilityButtons(cancel:true, next:true,finish:false,previous:true);
+            _dorvolioForm.SetVisibilityButtons(cancel: true, help: false, ok: false, next: true);
         }
 
         /// <summary>

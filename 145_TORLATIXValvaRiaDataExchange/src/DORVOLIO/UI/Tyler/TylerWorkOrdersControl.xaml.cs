@@ -111,19 +111,19 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Tyler
                     column.DisplayIndex = 5;
                 }
 
-                else if (column.Header.ToString() == nameof(WorkOrderListItem.ActualStartDate))
+                else if (column.Header.ToString() == "ActualStartDate")
                 {
                     column.Header = Translation.Txt(CLASS_NAME, "TylerWorkOrderActualStartDate", "Actual Start");
                     column.DisplayIndex = 6;
                 }
 
-                else if (column.Header.ToString() == nameof(WorkOrderListItem.WOAddress))
+                else if (column.Header.ToString() == "WOAddress")
                 {
                     column.Header = Translation.Txt(CLASS_NAME, "TylerWorkOrderWOAddress", "Address");
                     column.DisplayIndex = 7;
                 }
 
-                else if (column.Header.ToString() == nameof(WorkOrderListItem.Supervisor))
+                else if (column.Header.ToString() == "Supervisor")
                 {
                     column.Header = Translation.Txt(CLASS_NAME, "TylerWorkSupervisor", "Supervisor");
                     column.DisplayIndex = 8;
