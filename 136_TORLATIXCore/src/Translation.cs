@@ -235,9 +235,9 @@ namespace TORLATIX.Core
             return m_translateTxt.translate(className, element, defaultText, Guid.Empty, args);
         }
 
-        public static string Txt(string className, string element, string defaultText, Guid userID, params object[] args)
+        public static string Txt(string className, string element, string defaultText, Guid languageId, params object[] args)
         {
-            return m_translateTxt.translate(className, element, defaultText, userID, args);
+            return m_translateTxt.translate(className, element, defaultText, languageId, args);
         }
 
 

@@ -316,6 +316,8 @@ namespace Infragistics.Win.UltraWinEditors
     {
         public Appearance Appearance { get; set; } = new Appearance();
 
+        public Appearance IndeterminateAppearance { get; set; } = new Appearance();
+
         public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
 
         public bool Value { get => Checked; set => Checked = value; }

@@ -39,3 +39,20 @@ namespace TatukGIS.NDK
         }
     }
 }
+
+namespace TatukGIS.NDK
+{
+    /// <summary>A planar point as the engine's calls take and give it.</summary>
+    public struct TGIS_Point
+    {
+        public double X, Y;
+
+        public TGIS_Point(double x, double y) { X = x; Y = y; }
+    }
+
+    public partial class TGIS_CSCoordinateSystem
+    {
+        /// <summary>The stand-in has no projection engine: the point comes back as it was handed in.</summary>
+        public TGIS_Point FromCS(TGIS_CSCoordinateSystem cs, TGIS_Point ptg) => ptg;
+    }
+}
