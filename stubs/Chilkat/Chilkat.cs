@@ -63,21 +63,23 @@ namespace Chilkat
 
         public event EventHandler<FtpTreeEventArgs> OnBeginUploadFile;
         public event EventHandler<FtpTreeEventArgs> OnEndUploadFile;
-        public event EventHandler<FtpTreeEventArgs> OnBeginDownloadFile;
-        public event EventHandler<FtpTreeEventArgs> OnEndDownloadFile;
-        public event EventHandler<AbortCheckEventArgs> OnAbortCheck;
+        public event BeginDownloadFileEventHandler OnBeginDownloadFile;
+        public event EndDownloadFileEventHandler OnEndDownloadFile;
+        public event AbortCheckEventHandler OnAbortCheck;
         public event EventHandler<FtpTreeEventArgs> OnVerifyUploadDir;
-        public event EventHandler<FtpTreeEventArgs> OnVerifyDownloadDir;
-        public event EventHandler<ProgressInfoEventArgs> OnProgressInfo;
+        public event VerifyDownloadDirEventHandler OnVerifyDownloadDir;
+        public event ProgressInfoEventHandler OnProgressInfo;
 
         /// <summary>The stand-in needs no unlock code.</summary>
         public bool UnlockComponent(string code) => true;
 
         public void ClearSessionLog() { }
 
+        /// <summary>Sets ConnectFailReason as Chilkat does: 1 empty host name, 2 host not found, 6 timeout, 7 refused, 301 login failed, 5 other.</summary>
         public bool Connect()
         {
-            return Try(nameof(Connect), () =>
+            ConnectFailReason = string.IsNullOrEmpty(Hostname) ? 1 : 0;
+            bool connected = ConnectFailReason == 0 && Try(nameof(Connect), () =>
             {
                 _client?.Dispose();
                 _client = new FtpClient(Hostname, Username, Password, Port);
@@ -87,8 +89,17 @@ namespace Chilkat
                 _client.Config.ValidateAnyCertificate = true;
                 if (!string.IsNullOrEmpty(DirListingCharset))
                     _client.Encoding = Encoding.GetEncoding(DirListingCharset);
-                _client.Connect();
+                try
+                {
+                    _client.Connect();
+                }
+                catch (FtpAuthenticationException) { ConnectFailReason = 301; throw; }
+                catch (SocketException ex) { ConnectFailReason = ex.SocketErrorCode == SocketError.HostNotFound ? 2 : ex.SocketErrorCode == SocketError.TimedOut ? 6 : 7; throw; }
+                catch (TimeoutException) { ConnectFailReason = 6; throw; }
             });
+            if (!connected && ConnectFailReason == 0)
+                ConnectFailReason = 5;
+            return connected;
         }
 
         public bool Disconnect()
@@ -224,26 +235,38 @@ namespace Chilkat
             }
         }
 
+        /// <summary>A handler of the begin event may skip the file (Skip) or have it resumed (RestartNext).</summary>
         private void Upload(string localFile, string remoteFile)
         {
-            Raise(OnBeginUploadFile, localFile);
-            if (_client.UploadFile(localFile, remoteFile, FtpRemoteExists.Overwrite, true) == FtpStatus.Failed)
+            if (Raise(OnBeginUploadFile, localFile).Skip)
+                return;
+            var exists = RestartNext ? FtpRemoteExists.Resume : FtpRemoteExists.Overwrite;
+            RestartNext = false;
+            if (_client.UploadFile(localFile, remoteFile, exists, true) == FtpStatus.Failed)
                 throw new IOException("Failed to upload " + localFile);
-            Raise(OnEndUploadFile, localFile);
+            AsyncBytesSent64 = new FileInfo(localFile).Length;
+            Raise(OnEndUploadFile, localFile, AsyncBytesSent64);
+            if (EnableEvents)
+                OnProgressInfo?.Invoke(this, new ProgressInfoEventArgs { Name = "SendOnSocketFromSource", Value = "Finished, success=1" });
         }
 
         private void Download(string remoteFile, string localFile)
         {
-            Raise(OnBeginDownloadFile, localFile);
-            if (_client.DownloadFile(localFile, remoteFile, FtpLocalExists.Overwrite) == FtpStatus.Failed)
+            if (Raise(OnBeginDownloadFile, localFile).Skip)
+                return;
+            var exists = RestartNext ? FtpLocalExists.Resume : FtpLocalExists.Overwrite;
+            RestartNext = false;
+            if (_client.DownloadFile(localFile, remoteFile, exists) == FtpStatus.Failed)
                 throw new IOException("Failed to download " + remoteFile);
-            Raise(OnEndDownloadFile, localFile);
+            Raise(OnEndDownloadFile, localFile, new FileInfo(localFile).Length);
         }
 
-        private void Raise(EventHandler<FtpTreeEventArgs> handler, string path)
+        private FtpTreeEventArgs Raise(Delegate handler, string path, long numBytes = 0)
         {
+            var args = new FtpTreeEventArgs { Path = path, NumBytes = numBytes };
             if (EnableEvents)
-                handler?.Invoke(this, new FtpTreeEventArgs { Path = path });
+                handler?.DynamicInvoke(this, args);
+            return args;
         }
 
         private bool Try(string method, Action action)
