@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using TORLATIX.Core;
+using TORLATIX.ValvaRia.SDK.GIS.Extensions;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.Database;

@@ -4,6 +4,7 @@ using System.Data.Entity.Core;
 using System.Data.Entity.Core.Objects.DataClasses;
 using System.Linq;
 using TORLATIX.Core;
+using TORLATIX.ValvaRia.SDK.GIS.Extensions;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data.EF;
@@ -75,7 +76,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers
             // and the connection used to open the targets.
             var generalConfig = context.GetConfig<DataExchangeImportConfig>();
             // DatabaseType Valvaria - Acces wird niemals Doppelbelegung unterstützen
-            if (generalConfig.DatabaseConnection.WcuserDbType == DatabaseType.Valvaria)
+            if (generalConfig.DatabaseConnection.WcuserDbType == DatabaseType.MSACCESS)
             {
                 return;
             }

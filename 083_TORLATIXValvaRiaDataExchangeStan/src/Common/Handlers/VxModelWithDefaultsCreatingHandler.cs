@@ -8,7 +8,6 @@ using TORLATIX.ValvaRia.Template.Conversion;
 using System;
 using System.Data;
 using System.Linq;
-using static TORLATIX.ValvaRia.Standards.Internal.WCStandardsModels;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers
 {

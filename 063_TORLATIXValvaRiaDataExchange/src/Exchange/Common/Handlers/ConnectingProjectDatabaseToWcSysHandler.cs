@@ -69,13 +69,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Common.Handlers
 
             // When no system database is set, the null-conditional call skips both registrations
             // silently and the handler still goes on to write history.
-            ValvaRiaCommon.Application.Environment.SystemDatabase?.RegisterUserDb(userInfo, "Importing");
+            TORLATIXCommon.Application.Environment.SystemDatabase?.RegisterUserDb(userInfo, "Importing");
 
             //Meta database
             ConnectionInfo metadataInfo = new ConnectionInfo();
             metadataInfo = SetMetaDataConnectorInfo(metadataInfo, m_context.GetConfig<DataExchangeImportConfig>().DatabaseConnection);
 
-            ValvaRiaCommon.Application.Environment.SystemDatabase?.RegisterMetaDb(metadataInfo, "Importing");
+            TORLATIXCommon.Application.Environment.SystemDatabase?.RegisterMetaDb(metadataInfo, "Importing");
         }
 
 

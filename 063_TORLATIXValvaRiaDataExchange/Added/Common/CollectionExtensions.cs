@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+
+namespace TORLATIX.Core
+{
+    /// <summary>
+    /// AddRange for the collections the exchange handlers fill (the standards' entity collections,
+    /// the key sets), where their files call it with TORLATIX.Core imported.
+    /// </summary>
+    internal static class CollectionExtensions
+    {
+        public static void AddRange<T>(this ICollection<T> collection, IEnumerable<T> items)
+        {
+            foreach (T item in items)
+            {
+                collection.Add(item);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The handlers' status texts: CLASS_NAME.Txt("key", "default text"), the translation of the key
+    /// in the class's section.
+    /// </summary>
+    internal static class TranslationExtensions
+    {
+        public static string Txt(this string className, string key, string defaultText)
+        {
+            return Translation.Txt(className, key, defaultText);
+        }
+    }
+}
