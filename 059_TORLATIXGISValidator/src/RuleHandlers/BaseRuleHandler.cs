@@ -99,7 +99,7 @@ internal abstract class BaseRuleHandler
 
     protected bool IsPoint(ShapeWKT shape)
     {
-        return shape != null && shape.WKTType == WKTType.Point;
+        return shape != null && shape.WKTType == WKTType.POINT;
     }
 
     protected string GetFieldValueFromRow(ValidationContext validationContext, List<dynamic> currentRow)
