@@ -2,7 +2,6 @@ using TORLATIX.Core;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.UI.NewProject;
-using General_ShapeImport;
 using Infragistics.Win.UltraWinEditors;
 using System;
 using System.Drawing;

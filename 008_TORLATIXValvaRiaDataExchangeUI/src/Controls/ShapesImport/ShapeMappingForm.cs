@@ -1,5 +1,6 @@
 using TORLATIX.Core;
 using TORLATIX.Core.UI;
+using BottomPanel = TORLATIX.Core.UI.BaseDialogBottomPanel;
 using TORLATIX.ValvaRia.DataExchange.UI.Controls.ShapesImport.ShapeMapping;
 using TORLATIX.ValvaRia.DataExchange.UI.Controls.ShapesImport.StepImportShapes;
 using TORLATIX.ValvaRia.Template;

@@ -1,7 +1,9 @@
 using TORLATIX.Core;
+using TORLATIX.Core.UI;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles;
 using Infragistics.Win.UltraWinGrid;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
