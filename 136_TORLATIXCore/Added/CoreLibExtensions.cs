@@ -17,6 +17,8 @@ namespace TORLATIX.Core
         public static bool ToBool(this object value) { return CoreLib.ToBool(value); }
         /// <summary>The translation of the text by its key ("key".Txt("default text")), the default text without one.</summary>
         public static string Txt(this string key, string defaultText) { return Translation.Txt(string.Empty, key, defaultText); }
+        /// <summary>The translation of the element in the class's section (CLASS_NAME.Txt("key", "default text", args)).</summary>
+        public static string Txt(this string className, string element, string defaultText, params object[] args) { return Translation.Txt(className, element, defaultText, args); }
         public static int DataField(this int? value) { return CoreLib.DataField(value); }
         public static long DataField(this long? value) { return CoreLib.DataField(value); }
         public static decimal DataField(this decimal? value) { return CoreLib.DataField(value); }

@@ -55,6 +55,11 @@ namespace TORLATIX.Core
             {
                 return text;
             }
+            catch (ArgumentException)
+            {
+                // Mono's decryptor throws this, not CryptographicException, for a text shorter than a block.
+                return text;
+            }
         }
 
         private static Aes CreateAes(string key)

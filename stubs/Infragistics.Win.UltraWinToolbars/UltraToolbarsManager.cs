@@ -274,7 +274,8 @@ namespace Infragistics.Win.UltraWinToolbars
                     _container.Controls.Add(_menu);
                     if (_container is Form form && form.MainMenuStrip == null) form.MainMenuStrip = _menu;
                 }
-                _menu.Items.Clear();
+                // Mono's Items.Clear() takes items out while it walks them ('Collection was modified').
+                while (_menu.Items.Count > 0) _menu.Items.RemoveAt(_menu.Items.Count - 1);
                 _menu.Visible = Ribbon.Visible;
                 if (Ribbon.Visible)
                 {

@@ -16,16 +16,4 @@ namespace TORLATIX.Core
             }
         }
     }
-
-    /// <summary>
-    /// The handlers' status texts: CLASS_NAME.Txt("key", "default text"), the translation of the key
-    /// in the class's section.
-    /// </summary>
-    internal static class TranslationExtensions
-    {
-        public static string Txt(this string className, string key, string defaultText)
-        {
-            return Translation.Txt(className, key, defaultText);
-        }
-    }
 }
