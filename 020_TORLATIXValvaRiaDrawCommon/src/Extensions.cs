@@ -9,7 +9,7 @@ namespace TORLATIX.ValvaRia.Draw.Common
     public static class Extensions
     {
         public static string GetValvariaDrawProjectDirectory(
-            string projectPath,
+            this string projectPath,
             string objectType = null,
             string objectName = null,
             Guid objectKey = default(Guid))

@@ -128,7 +128,7 @@ public class GoogleMapsTileUrlProvider : ITileUrlProvider
         }
         catch (Exception ex)
         {
-            _ = logger.Exception(ex, "Failed to check the availablity of current Google API");
+            logger.Exception(ex, "Failed to check the availablity of current Google API");
             return false;
         }
     }
@@ -204,7 +204,7 @@ public class GoogleMapsTileUrlProvider : ITileUrlProvider
         }
         catch (Exception exp)
         {
-            _ = logger.Exception(exp, "Failed to load the copyright data for google map");
+            logger.Exception(exp, "Failed to load the copyright data for google map");
         }
         // Reached only after a logged failure; callers receive null.
         return null;
@@ -399,7 +399,7 @@ public class GoogleMapsTileUrlProvider : ITileUrlProvider
         catch (Exception ex)
         {
             // On failure the previous session entry, if any, is left unchanged.
-            _ = logger.Exception(ex, "Failed to load the session data for google map");
+            logger.Exception(ex, "Failed to load the session data for google map");
         }
     }
 

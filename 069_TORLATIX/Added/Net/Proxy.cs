@@ -47,7 +47,7 @@ namespace TORLATIX.Net.Proxy
         }
 
         /// <summary>The proxy the settings name, or null (the system's default) when none is to be used.</summary>
-        public static IWebProxy GetWebProxy(ProxyCredentialsSettings settings)
+        public static IWebProxy GetWebProxy(ProxyCredentialsSettings settings = null)
         {
             if (settings == null || !settings.UseProxy || !IsValidURL(settings.Url))
                 return null;

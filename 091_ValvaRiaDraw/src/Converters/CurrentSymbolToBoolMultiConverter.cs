@@ -26,7 +26,7 @@ namespace ValvaRia.Draw.Converters
 
         public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
         {
-            throw new NotSupportedException(GetType().Name + Settings.Default.ConvertBackNotSupported);
+            throw new NotSupportedException(GetType().Name + Properties.Settings.Default.ConvertBackNotSupported);
         }
     }
 }

@@ -20,7 +20,7 @@ namespace ValvaRia.Draw.Converters
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            return new NotSupportedException(GetType().Name + Settings.Default.ConvertBackNotSupported);
+            return new NotSupportedException(GetType().Name + Properties.Settings.Default.ConvertBackNotSupported);
         }
         
     }

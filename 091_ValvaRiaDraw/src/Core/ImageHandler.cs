@@ -78,7 +78,7 @@ namespace ValvaRia.Draw.Core
             // ProjectPath is swapped so Save writes to the temp file; it is restored further down,
             // but not if Save or Process.Start throws.
             ViewModelData.SettingsProjectSettings.ProjectPath = tempProjectPath;
-            ProjectManager.Save(grid, currentPage, saveAsImage: false, currentPageOnly: false, autoSave: false);
+            ProjectManager.Save(grid, currentPage, saveAs: false, saveCurrentPageAsImage: false);
 
             //show spinning wheel and check after 10 seconds, if process still working
             ProcessStartInfo startinfo = new ProcessStartInfo();

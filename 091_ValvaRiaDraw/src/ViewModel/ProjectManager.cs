@@ -644,7 +644,7 @@ namespace ValvaRia.Draw.ViewModel
         /// </summary>
         public static async Task ChangeBackgroundAsync(Image imageToChange, DrawingCanvas canvas)
         {
-            if (ViewModelData.SettingsProjectSettings.ProjectWorkingMode == ProjectWorkingMode.VectorGraphics)
+            if (ViewModelData.SettingsProjectSettings.ProjectWorkingMode == ProjectWorkingMode.BackgroundImage)
             {
                 ImageSource imageSource = await LoadImageAsync(ViewModelData.SettingsProjectSettings.ProjectBackgroundImagePath, CancellationToken.None);
                 SetBackgroundImage(imageSource, imageToChange);
@@ -741,7 +741,7 @@ namespace ValvaRia.Draw.ViewModel
         /// </summary>
         public static async Task<TransformedBitmap> LoadImageAsync(string imageFile, CancellationToken ct)
         {
-            LoadingBoxGateway.Show();
+            LoadingBoxGateway.Show(System.Drawing.Point.Empty);
             string backgroundTempPath = GetTempPath();
             BitmapImage image = await ImageHandler.GetImageAsync(imageFile, ct);
 

@@ -35,8 +35,8 @@ namespace ValvaRia.Draw.ViewModel
     /// </summary>
     private static readonly Dictionary<ProjectCalibrationUnit, string> UnitTypeTranslations = new Dictionary<ProjectCalibrationUnit, string>
         {
-            { ProjectCalibrationUnit.m, Translations.ProjectDistanceUnitM },
-            { ProjectCalibrationUnit.inch, Translations.ProjectDistanceUnitInch }
+            { ProjectCalibrationUnit.Meter, Translations.ProjectDistanceUnitM },
+            { ProjectCalibrationUnit.Inch, Translations.ProjectDistanceUnitInch }
         };
 
     /// <summary>

@@ -203,7 +203,7 @@ namespace ValvaRia.Draw.ViewModel
             // Rejects an orientation that contradicts the entered size. Portrait needs Width ≤
             // Height and landscape needs Width ≥ Height, so a square passes either. For example,
             // portrait with 297×210 is refused, and the dialog stays open after the warning.
-            if (SettingsProjectSettings.LayoutType == PageLayout.PORTRAIT)
+            if (SettingsProjectSettings.LayoutType == PageLayout.Portrait)
             {
                 if (SettingsProjectSettings.Width > SettingsProjectSettings.Height)
                 {
@@ -211,7 +211,7 @@ namespace ValvaRia.Draw.ViewModel
                     return;
                 }
             }
-            else if (SettingsProjectSettings.LayoutType == PageLayout.LANDSCAPE)
+            else if (SettingsProjectSettings.LayoutType == PageLayout.Landscape)
             {
                 if (SettingsProjectSettings.Width < SettingsProjectSettings.Height)
                 {

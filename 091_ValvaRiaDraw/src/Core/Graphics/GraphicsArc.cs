@@ -9,7 +9,7 @@ namespace ValvaRia.Draw.Core.Graphics
     /// </summary>
     public class GraphicsArc : GraphicsBaseArc
     {
-        public GraphicsArc(Point[] points, double lineWidth, Color objectColor, FillStyles.PropertiesFillBrush propertiesFillBrush, Color fillColor, double actualScale, DashStyle dashStyle, double rotationAngle, Point rotationCenter) 
+        public GraphicsArc(Point[] points, double lineWidth, Color objectColor, FillStyles.PropertiesFillBrush propertiesFillBrush, Color fillColor, double actualScale, DashStyle dashStyle, double rotationAngle = 0, Point rotationCenter = default(Point)) 
             : base(points,  lineWidth, objectColor, propertiesFillBrush, fillColor, actualScale, dashStyle, rotationAngle, rotationCenter) 
         {
             _type = ArcType.Arc;

@@ -12,7 +12,7 @@ namespace ValvaRia.Draw.Core.Graphics
     {        
         #region Constructors
 
-        public GraphicsFreehandPolygon(Point[] points, double lineWidth, Color objectColor, PropertiesFillBrush propertiesFillBrush, Color fillColor, double actualScale, DashStyle dashStyle, double rotationAngle, Point rotationCenter)
+        public GraphicsFreehandPolygon(Point[] points, double lineWidth, Color objectColor, PropertiesFillBrush propertiesFillBrush, Color fillColor, double actualScale, DashStyle dashStyle, double rotationAngle = 0, Point rotationCenter = default(Point))
             :base(points, lineWidth, objectColor, propertiesFillBrush, fillColor, actualScale, dashStyle, rotationAngle, rotationCenter)
         {
         }

@@ -13,7 +13,7 @@ namespace ValvaRia.Draw.Core.Graphics
     /// <summary>
     /// A base class used to create polyline and polygon objects.
     /// </summary>
-    public class GraphicsPoly : GraphicsBase
+    public abstract class GraphicsPoly : GraphicsBase
     {
         #region Private variables
 

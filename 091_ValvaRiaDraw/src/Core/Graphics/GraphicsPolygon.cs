@@ -18,8 +18,8 @@ namespace ValvaRia.Draw.Core.Graphics
                               Color fillColor,
                               double actualScale,
                               DashStyle dashStyle,
-                              double rotationAngle,
-                              Point rotationCenter) : base(points, lineWidth, objectColor, actualScale, dashStyle, rotationAngle, rotationCenter)
+                              double rotationAngle = 0,
+                              Point rotationCenter = default(Point)) : base(points, lineWidth, objectColor, actualScale, dashStyle, rotationAngle, rotationCenter)
     {
       // Runs after the base constructor. It rebuilds the geometry as a closed figure and stores
       // the style and fill settings.

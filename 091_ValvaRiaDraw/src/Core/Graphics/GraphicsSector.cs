@@ -9,7 +9,7 @@ namespace ValvaRia.Draw.Core.Graphics
     /// </summary>
     public class GraphicsSector : GraphicsBaseArc
     {
-        public GraphicsSector(Point[] points, double lineWidth, Color objectColor, FillStyles.PropertiesFillBrush propertiesFillBrush, Color fillColor, double actualScale, DashStyle dashStyle, double rotationAngle, Point rotationCenter) 
+        public GraphicsSector(Point[] points, double lineWidth, Color objectColor, FillStyles.PropertiesFillBrush propertiesFillBrush, Color fillColor, double actualScale, DashStyle dashStyle, double rotationAngle = 0, Point rotationCenter = default(Point)) 
             : base(points,  lineWidth, objectColor, propertiesFillBrush, fillColor, actualScale, dashStyle, rotationAngle, rotationCenter) 
         {
             _type = ArcType.Sector;

@@ -75,7 +75,9 @@ namespace TORLATIX.Net.Enums
         /// Licence kinds VX's windows name and this licence client does not have (trial, demo, frame, network, online,
         /// web API and dongle licences): this build's own numbers, which the client never sets as its key mode.
         /// </summary>
-        Trial = 101, Demo = 102, DEMO = Demo, Frame = 103, NET = 104, Online = 105, WEBAPI = 106, LIC_DONGLE = 107, VX_Base_Key = 108
+        Trial = 101, Demo = 102, DEMO = Demo, Frame = 103, NET = 104, Online = 105, WEBAPI = 106, LIC_DONGLE = 107, VX_Base_Key = 108,
+        /// <summary>A metered licence (ValvaRia Draw counts only this kind), which this client never sets as its key mode.</summary>
+        Metered = 109
     }
 
     #endregion
