@@ -40,6 +40,8 @@ namespace TORLATIX.Data
         SqliteEf6 = SQLite, MSqlServer = MSSQL, MSSQLSERVER2005 = MSSQL, SqlAzure = MSSQL,
         // no engine could be told (the connection check's failed type)
         ERROR = Unknown,
+        // the start value of an export target no database was chosen for yet
+        NOTSUPPORTED = Unknown, _Null = Unknown,
     }
 
     /// <summary>How a connection signs in to its server.</summary>
@@ -64,6 +66,8 @@ namespace TORLATIX.Data
         UserAndPassword = Provider, ServerUserAndPassword = Provider, Database = Provider, SQL = Provider, Mixed = Provider, SqlServer = Provider,
         System = Integrated, WinNT = Integrated, NT = Integrated, ActiveDirectory_Password = ActiveDirectory,
         Server = Provider, NONSECURE = None,
+        // a project database file under its own password (the file cipher RC2), as VX writes for a new file project
+        RC2 = FileAccess,
     }
 
     /// <summary>The outcome of <see cref="DataConnector.TryConnect"/>.</summary>
