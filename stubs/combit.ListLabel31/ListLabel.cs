@@ -104,7 +104,7 @@ namespace combit.Reporting
     {
         public DesignerFunctionParameter() { }
         public DesignerFunctionParameter(string description, LlParamType type) { Description = description; Type = type; }
-        public string Description { get; set; }
+        public string Description { get; set; } = string.Empty;
         public LlParamType Type { get; set; }
     }
 

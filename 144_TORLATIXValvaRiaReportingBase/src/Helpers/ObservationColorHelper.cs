@@ -54,18 +54,19 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Helpers
             }
             else
             {
-                // An object type not listed here leaves the list empty, giving an empty result
+                // An object type not listed here, or one with no legend saved yet (no report
+                // options written), leaves the list empty, giving an empty result
                 // rather than an error.
                 switch (mainObjectType)
                 {
                     case MainObjectType.Section:
-                        uclasses = PrintSettings.OptLegendOfClassificationSection.CatalogLegends.LegendOfUserClassList;
+                        uclasses = PrintSettings.OptLegendOfClassificationSection.CatalogLegends?.LegendOfUserClassList ?? uclasses;
                         break;
                     case MainObjectType.Lateral:
-                        uclasses = PrintSettings.OptLegendOfClassificationLateral.CatalogLegends.LegendOfUserClassList;
+                        uclasses = PrintSettings.OptLegendOfClassificationLateral.CatalogLegends?.LegendOfUserClassList ?? uclasses;
                         break;
                     case MainObjectType.Node:
-                        uclasses = PrintSettings.OptLegendOfClassificationNode.CatalogLegends.LegendOfUserClassList;
+                        uclasses = PrintSettings.OptLegendOfClassificationNode.CatalogLegends?.LegendOfUserClassList ?? uclasses;
                         break;
                 }
             }
