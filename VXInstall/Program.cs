@@ -1,0 +1,109 @@
+// Makes the installed layout ValvaRia VX starts from, out of the build output (README, "ValvaRia VX"):
+//   <dir>/TORLATIX/ValvaRiaVX       the program (113's build output); VX takes the folder above it, named
+//                                    TORLATIX, as its program root
+//   <dir>/TORLATIX/MetaResources    the data models the system database is opened with
+//   <dir>/TORLATIX/RpcServer        the RPC server VX starts from its program root
+//   <dir>/TORLATIX/dataroot.vx      names the documents root
+//   <dir>/docs                      the documents root: Common/Schemas, Common/Config/WebIntegrationConfig.conf
+//                                    (web stand-in), ServiceConfig.xml (licence server stand-in), the system
+//                                    database sys/WCSYS.DB3 and ValvaRiaVX/Config/Program.config naming it
+// The system database holds one user group and the user the login dialog's "Operator" choice signs in with
+// (its password is the dialog's: the user name in lower case), stored encrypted as the login reads it.
+// Usage: mono VXInstall.exe <dir> [licence port] [web port] [VX build folder]
+using System;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using TORLATIX.Core;
+using TORLATIX.Data;
+using TORLATIX.UniDataProvider;
+using TORLATIX.UniDataProvider.Schema;
+using TORLATIX.UniDataProvider.UniDbTypeMapping;
+using TORLATIX.ValvaRia.Business;
+using TORLATIX.ValvaRia.Database;
+
+namespace VXInstall
+{
+    public static class Program
+    {
+        public const string UserName = "Operator";
+
+        public static int Main(string[] args)
+        {
+            if (args.Length < 1)
+            {
+                Console.Error.WriteLine("usage: VXInstall <dir> [licence port] [web port] [VX build folder]");
+                return 2;
+            }
+            string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
+            string exe = Make(Path.GetFullPath(args[0]),
+                args.Length > 1 ? int.Parse(args[1]) : 5701,
+                args.Length > 2 ? int.Parse(args[2]) : 5702,
+                args.Length > 3 ? args[3] : Path.Combine(root, "113_TORLATIXAppValvaRiaVX", "bin", "Debug", "net48"),
+                Path.Combine(root, "CalveFen.Rpc.Server", "bin", "Debug", "net10.0"));
+            Console.WriteLine(exe);
+            return 0;
+        }
+
+        /// <summary>Makes the layout in dir and answers the path of the program to start.</summary>
+        public static string Make(string dir, int licencePort, int webPort, string build, string rpcServer)
+        {
+            string program = Path.Combine(dir, "TORLATIX"), docs = Path.Combine(dir, "docs"), sys = Path.Combine(docs, "sys");
+            Copy(build, Path.Combine(program, "ValvaRiaVX"));
+            Copy(Path.Combine(build, "MetaResources"), Path.Combine(program, "MetaResources"));
+            Copy(rpcServer, Path.Combine(program, "RpcServer"));
+            Directory.CreateDirectory(Path.Combine(program, "Modules"));
+            File.WriteAllText(Path.Combine(program, "dataroot.vx"), docs);
+
+            Copy(Path.Combine(build, "Schemas"), Path.Combine(docs, "Common", "Schemas"));
+            Copy(Path.Combine(build, "Schema"), Path.Combine(docs, "Common", "Schemas"));
+            Directory.CreateDirectory(Path.Combine(docs, "Common", "Config"));
+            new XElement("WebIntegrationConfig", new XElement("ValvaRiaWebPath", $"http://127.0.0.1:{webPort}/"))
+                .Save(Path.Combine(docs, "Common", "Config", "WebIntegrationConfig.conf"));
+            new XElement("WebIntegrationConfig", new XElement("LicensingServerUrl", $"http://127.0.0.1:{licencePort}/"))
+                .Save(Path.Combine(docs, "ServiceConfig.xml"));
+
+            Directory.CreateDirectory(sys);
+            var connection = new ConnectionInfo(DatabaseType.SQLite) { DataSource = sys, DatabaseName = "WCSYS.DB3" };
+            MakeSystemDatabase(connection, Path.Combine(build, "Schemas"), Path.Combine(build, "MetaResources"));
+            Directory.CreateDirectory(Path.Combine(docs, "ValvaRiaVX", "Config"));
+            new XDocument(new XElement("wcconfig",
+                new XElement("Connection", new XAttribute("name", "[Connection]"),
+                    new XElement("item", new XAttribute("key", "Local"), new XAttribute("Control", "3"), ConnectionInfo.Serialize(connection))),
+                new XElement("Login", new XAttribute("name", "[Login]"),
+                    new XElement("item", new XAttribute("key", "LastDirectory"), new XAttribute("Control", "3"), "Local"),
+                    new XElement("item", new XAttribute("key", "LastUser"), new XAttribute("Control", "3"), UserName))))
+                .Save(Path.Combine(docs, "ValvaRiaVX", "Config", "Program.config"));
+            return Path.Combine(program, "ValvaRiaVX", "TORLATIX.App.ValvaRia.VX.exe");
+        }
+
+        /// <summary>A new SQLite system database (the WCSYS model VX ships) with a user group and the operator.</summary>
+        private static void MakeSystemDatabase(ConnectionInfo connection, string schemas, string metaResources)
+        {
+            UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(schemas, "UniDbDefinitions.xml"));
+            DataConnector.SchemaResourcePath = schemas;
+            DataConnector.MetaResourcePath = metaResources;
+            UniSchema schema = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(metaResources, "SQLite", "WCSYS.csdl"), Path.Combine(schemas, "UniSchemaIndexesWCX.xml"));
+            File.Delete(connection.FullName);
+            UniDataProvider.CreateSQLiteDb(connection.FullName, schema);
+            var system = new SystemDatabase(new DataConnector(new DataConnector(connection), "WCSYS"));
+            UserGroup group = system.NewUserGroup("Administrators", 9);
+            system.Insert(group);
+            User user = system.NewUser(UserName, new CryptoCoder().EncryptString(UserName.ToLowerInvariant()));
+            user.Data.USER_UserGroup_FK = group.PrimaryKey;
+            system.Insert(user);
+            system.Commit();
+        }
+
+        private static void Copy(string from, string to)
+        {
+            Directory.CreateDirectory(to);
+            foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            {
+                string target = Path.Combine(to, file.Substring(from.Length).TrimStart(Path.DirectorySeparatorChar));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target, true);
+            }
+        }
+    }
+}
