@@ -339,9 +339,9 @@ namespace TORLATIX.ValvaRia.DataExchange.MiraculixEditor
                 if (ShowAllMiraculixFields == false && m_catalogFields.Any() && Model.Fields != null)
                 {
                     var catalogColumns = new List<Guid>();
-                    foreach (var field in Model.Fields.Where(x => x.CatalogField != null && x.CatalogField.CatalogColumns != null))
+                    foreach (var @field in Model.Fields.Where(x => x.CatalogField != null && x.CatalogField.CatalogColumns != null))
                     {
-                        catalogColumns.AddRange(field.CatalogField.CatalogColumns.Select(x => x.Catalog_Key));
+                        catalogColumns.AddRange(@field.CatalogField.CatalogColumns.Select(x => x.Catalog_Key));
                     }
 
                     // The filtered result is a new list, so edits made to it do not reach the

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using TORLATIX.Core;
+using TORLATIX.ValvaRia.SDK.GIS.Extensions;
 using TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Mappings.Entities;
 
 namespace TORLATIX.ValvaRia.DataExchange.MiraculixEditor.MiraculixEditorNewFields

@@ -17,7 +17,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
     /// OBS_CD_Code2 holds the Guid of its end observation, then rewrites both ends into catalog
     /// start and finish codes.
     /// </summary>
-    public class FromShapeFilesUpdatecontinuousDefectCodes : DataExchangeHandler
+    public class FromShapeFilesUpdateContinuousDefectCodes : DataExchangeHandler
     {
         private DataExchangeContext m_context;
         private FromShapeFilesStandardModel m_standardModel;
@@ -26,10 +26,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
         private string m_endCDFlag;
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="FromShapeFilesUpdatecontinuousDefectCodes" /> class.
+        /// Initializes a new instance of the <see cref="FromShapeFilesUpdateContinuousDefectCodes" /> class.
         /// </summary>
         /// <param name="successor">The successor.</param>
-        public FromShapeFilesUpdatecontinuousDefectCodes(DataExchangeHandler successor)
+        public FromShapeFilesUpdateContinuousDefectCodes(DataExchangeHandler successor)
             : base(successor)
         {
         }
