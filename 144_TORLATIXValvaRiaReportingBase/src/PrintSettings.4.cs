@@ -356,9 +356,10 @@ namespace TORLATIX.ValvaRia.Reporting.Base
             var range = Range.Parse(OptGeneral.RangeInput);
 
             // Range positions are 1-based, while LINQ indexes are 0-based. For example, the range
-            // "2-3" keeps the second and third objects. The filter is deferred, so it runs when
-            // the caller enumerates.
-            return startIDs.Where((_, index) => range.Contains(index + 1));
+            // "2-3" keeps the second and third objects (with PrintRangeUseRowNumber, the grid's row
+            // numbers), else those whose sort order is 2 or 3. The filter is deferred, so it runs
+            // when the caller enumerates.
+            return startIDs.Where((id, index) => range.Contains(PrintRangeUseRowNumber ? index + 1 : id.SortOrder));
         }
         /// <summary>
         /// Gets a value indicating whether this instance is demo mode or not 【是否是演示】
