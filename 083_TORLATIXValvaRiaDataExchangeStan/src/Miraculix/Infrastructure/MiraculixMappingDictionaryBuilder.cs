@@ -170,7 +170,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Infrastructure
 
         private Func<string, string> CreateCustomFunction(MappingElement column)
         {
-            if (column.Function.FunctionType != MappingElementFunctionType.SubstringParameters)
+            if (column.Function.FunctionType != MappingElementFunctionType.Substring)
             {
                 throw new NotImplementedException("FunctionType was not implemented");
             }

@@ -27,5 +27,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Mappings.Entities
         /// External list, e.g. linec list, EN14510 list, WRc old list...
         /// </summary>
         InternalListField = 3,
+
+        /// <summary>
+        /// Kinds the Miraculix editor colours: several fields, a function over several fields, a
+        /// user function. Nothing in this version creates elements of these kinds.
+        /// </summary>
+        MultipleMappingField = 4,
+        MultipleMappingFunction = 5,
+        UserFunction = 6,
     }
 }

@@ -19,11 +19,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Mappings.Services
             // Only catalogs with no deletion mark are returned, sorted by their display key.
             return TORLATIXCommon.Application.Environment.SystemDatabase.CATDIRS("", "", 0, 0)
             .Where(x => !x.CDIR_Deleted.HasValue)
-            .OrderBy(x => x.DisplayKey)
+            .OrderBy(x => x.CDIR_Key)
             .Select(x => new CatalogInfo()
             {
-                Name = x.DisplayKey,
-                Pk = x.Value  
+                Name = x.CDIR_Key,
+                Pk = x.CDIR_PK
             }
             ).ToList();
             
@@ -48,9 +48,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Mappings.Services
 
             // Columns of all profiles are joined into one list, in key order by profile and then
             // by column.
-            foreach (var profile in catalogHelper.Catalog.Profiles(CatalogSortOrder.Key))
+            foreach (var profile in catalogHelper.Catalog.Profiles(CatalogSortOrder.ByItem))
             {
-                result.AddRange(profile.Columns(CatalogSortOrder.Key).Select(x => new CatalogColumnInfo()
+                result.AddRange(profile.Columns(CatalogSortOrder.ByItem).Select(x => new CatalogColumnInfo()
                 {
                     Column_ID = x.Column_ID,
                     Export_ID = x.Export_ID,

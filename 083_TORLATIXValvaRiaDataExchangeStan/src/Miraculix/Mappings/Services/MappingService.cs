@@ -97,7 +97,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Mappings.Services
                             // name.
                             if (tableId == Guid.Empty)
                             {
-                                tableId = table.GetTableId();
+                                tableId = TORLATIX.ValvaRia.Template.ReverseCompatibilityHelper.GetTableId(table);
                             }
 
                             return tableId.ToString();
