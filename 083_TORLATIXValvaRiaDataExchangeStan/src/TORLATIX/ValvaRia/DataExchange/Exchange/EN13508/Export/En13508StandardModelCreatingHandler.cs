@@ -142,15 +142,15 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Export
             var exportInsps = m_config.ConfigInfo.LimitExportDataIntoSeparateData;
             var insps = standardModel.Inspections;
 
-            if (sewerItemType == SewerItemType.Section && exportInsps.HasFlag(LimitExportDataIntoSeparateData.Sections))
+            if (sewerItemType == SewerItemType.Section && exportInsps.HasFlag(LimitExportDataIntoSeparateData.ExportSectionsIntoSeparateData))
             {
                 insps = standardModel.SectionInspections;
             }
-            else if (sewerItemType == SewerItemType.Lateral && exportInsps.HasFlag(LimitExportDataIntoSeparateData.Laterals))
+            else if (sewerItemType == SewerItemType.Lateral && exportInsps.HasFlag(LimitExportDataIntoSeparateData.ExportLateralsIntoSeparateData))
             {
                 insps = standardModel.LateralInspections;
             }
-            else if (sewerItemType == SewerItemType.Node && exportInsps.HasFlag(LimitExportDataIntoSeparateData.Nodes))
+            else if (sewerItemType == SewerItemType.Node && exportInsps.HasFlag(LimitExportDataIntoSeparateData.ExportNodesIntoSeparateData))
             {
                 insps = standardModel.NodeInspections;
             }
@@ -336,7 +336,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Export
 
             // The observation's own type chooses the media list, so section and node observations
             // share this method.
-            var medias = observation.Type == ObjectType.Section
+            IEnumerable<IObservationMedia> medias = observation.Type == ObjectType.SectionOrLateral
                 ? m_model.SectionObservationMedias
                 : m_model.NodeObservationMedias;
 
@@ -357,7 +357,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Export
             var mediaFilePath = media.OMM_FilePath;
             var mediaFileName = media.OMM_FileName;
 
-            var folderPath = media.Type == ObjectType.Section
+            var folderPath = media.Type == ObjectType.SectionOrLateral
                 ? "CLI" == media.OMM_Type ? @"Video\Sec" : @"Picture\Sec"
                 : "CLI" == media.OMM_Type ? @"Video\Nod" : @"Picture\Nod";
 
