@@ -764,6 +764,9 @@ namespace TORLATIX.Core
             return false;
         }
 
+		/// <summary>The values of the key in the section, as <see cref="Get"/> finds them with its defaults.</summary>
+		public object[] this[string section, string key] => Get(section, key);
+
 		/// <summary>
 		/// Diese Methode sucht Sektion und Key Werte in der Konfigurationstabelle.
 		/// Für den Schlüssel werden Wildcards wie % unterstützt!

@@ -79,7 +79,7 @@ namespace TORLATIX.Core.UI.DialogsV2
         /// Invoke runs the modal dialog on the owner's UI thread and blocks the caller until it
         /// closes. The cast unboxes the result returned by Invoke.
         /// </summary>
-        public static DialogResult OnThreadOwner(Form form, Form owner)
+        public static DialogResult OnThreadOwner(this Form form, Form owner)
         {
             return (DialogResult)owner.Invoke(new Func<DialogResult>(() => form.ShowDialog(owner)));
         }

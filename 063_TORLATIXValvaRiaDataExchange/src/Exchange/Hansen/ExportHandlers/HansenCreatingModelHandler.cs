@@ -14,6 +14,8 @@ using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Infrastructure.Providers;
 using TORLATIX.ValvaRia.DataExchange.Base.Common.Entities;
 using TORLATIX.ValvaRia.Data.EF;
 
+using TORLATIX.ValvaRia.DataExchange.Exchange.Hansen.Entities;
+
 namespace TORLATIX.ValvaRia.DataExchange.Exchange.Hansen.ExportHandlers
 {
     internal class HansenCreatingModelHandler : ModelCreatingHandler

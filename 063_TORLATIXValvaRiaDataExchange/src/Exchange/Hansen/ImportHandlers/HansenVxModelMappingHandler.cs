@@ -10,6 +10,8 @@ using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
 
 
+using TORLATIX.ValvaRia.DataExchange.Exchange.Hansen.Entities;
+
 namespace TORLATIX.ValvaRia.DataExchange.Exchange.Hansen.ImportHandlers
 {
     public class HansenVxModelMappingHandler : VxModelMappingHandler

@@ -1,6 +1,8 @@
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 
+using TORLATIX.ValvaRia.DataExchange.Exchange.Hansen.Entities;
+
 namespace TORLATIX.ValvaRia.DataExchange.Exchange.Hansen.ImportHandlers
 {
     /// <summary>

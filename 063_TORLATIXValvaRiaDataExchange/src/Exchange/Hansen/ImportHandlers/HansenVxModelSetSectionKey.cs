@@ -5,6 +5,8 @@ using CalveFen.Api.FeatureInterfaces.Services;
 using CalveFen.Api.FeatureInterfaces.Types;
 using TORLATIX.ValvaRia.Database.RpcImplementation;
 
+using TORLATIX.ValvaRia.DataExchange.Exchange.Hansen.Entities;
+
 namespace TORLATIX.ValvaRia.DataExchange.Exchange.Hansen.ImportHandlers
 {
     /// <summary>

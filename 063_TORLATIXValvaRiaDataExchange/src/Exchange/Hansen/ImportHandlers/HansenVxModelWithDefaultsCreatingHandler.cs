@@ -6,6 +6,8 @@ using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
 using TORLATIX.ValvaRia.Template;
 
+using TORLATIX.ValvaRia.DataExchange.Exchange.Hansen.Entities;
+
 namespace TORLATIX.ValvaRia.DataExchange.Exchange.Hansen.ImportHandlers
 {
     /// <summary>
