@@ -40,19 +40,7 @@ namespace Reporting.Tests
         public void SectionInspectionReportIsMadeFromTheInspectionAndItsObservations()
         {
             string root = Path.Combine(Path.GetTempPath(), "vxreport-" + Guid.NewGuid().ToString("N"));
-            // the program's install layout (...\TORLATIX\<program folder>); the texts are looked up from there
-            TORLATIX.Core.VXRootPathsProvider.ApplicationRootPath = Path.Combine(root, "Install", "TORLATIX");
-            TORLATIXCommon.Application.Environment = new TORLATIXCommon.Environment
-            {
-                DataRoot = Path.Combine(root, "Data"),
-                ConfigPath = Path.Combine(root, "Config"),
-                ReportsPath = Path.Combine(root, "Reports"),
-                ResourcesPath = Path.Combine(root, "Resources"),
-            };
-            // the program's template and catalog folders, none installed, read as at the program's start
-            TemplateCatalogProvider.TemplateDirectory = Directory.CreateDirectory(Path.Combine(root, "Templates")).FullName;
-            TemplateCatalogProvider.CatalogDirectory = Path.Combine(root, "Catalogs");
-            TemplateCatalogProvider.Instance.LoadCatalogHeadersAsync().Wait();
+            SetUpProgram(root);
             var info = CreateProject(root, out Guid projectPk, out Guid sectionPk, out Guid inspPk);
             var userDatabase = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true), false);
 
@@ -78,6 +66,43 @@ namespace Reporting.Tests
             string preview = printSettings.MergePreviewFiles();
             Assert.True(File.Exists(preview));
             Assert.True(File.Exists(printSettings.OptGeneral.OutputFilePath));
+        }
+
+        /// <summary>The program's folders and the template catalog, as at its start, under root.</summary>
+        private static void SetUpProgram(string root)
+        {
+            // the program's install layout (...\TORLATIX\<program folder>); the texts are looked up from there
+            TORLATIX.Core.VXRootPathsProvider.ApplicationRootPath = Path.Combine(root, "Install", "TORLATIX");
+            TORLATIXCommon.Application.Environment = new TORLATIXCommon.Environment
+            {
+                DataRoot = Path.Combine(root, "Data"),
+                ConfigPath = Path.Combine(root, "Config"),
+                ReportsPath = Path.Combine(root, "Reports"),
+                ResourcesPath = Path.Combine(root, "Resources"),
+            };
+            // the program's template and catalog folders, none installed, read as at the program's start
+            TemplateCatalogProvider.TemplateDirectory = Directory.CreateDirectory(Path.Combine(root, "Templates")).FullName;
+            TemplateCatalogProvider.CatalogDirectory = Path.Combine(root, "Catalogs");
+            TemplateCatalogProvider.Instance.LoadCatalogHeadersAsync().Wait();
+        }
+
+        /// <summary>A print range names the objects' sort orders, or the grid's row numbers when VX shows them.</summary>
+        [Fact]
+        public void PrintRangeTakesSortOrdersOrRowNumbers()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "vxrange-" + Guid.NewGuid().ToString("N"));
+            SetUpProgram(root);
+            var info = CreateProject(root, out Guid projectPk, out _, out _);
+            var userDatabase = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true), false);
+            var ids = new List<MainObjectID> { new MainObjectID(Guid.NewGuid(), MainObjectType.Section, 10), new MainObjectID(Guid.NewGuid(), MainObjectType.Section, 2), new MainObjectID(Guid.NewGuid(), MainObjectType.Section, 1) };
+            var printSettings = new PrintSettings(ids, "SEC", projectPk, userDatabase, NewSystemDatabase(root), null, root);
+            printSettings.OptGeneral.PrintAll = printSettings.OptGeneral.PrintCurrent = false;
+            printSettings.OptGeneral.PrintRange = true;
+            printSettings.OptGeneral.RangeInput = "1-2";
+
+            Assert.Equal(new[] { ids[1], ids[2] }, printSettings.GetIdsToPrint().ToArray());
+            printSettings.PrintRangeUseRowNumber = true;
+            Assert.Equal(new[] { ids[0], ids[1] }, printSettings.GetIdsToPrint().ToArray());
         }
 
         /// <summary>The program's system database (symbols, standards), empty.</summary>
