@@ -416,6 +416,8 @@ namespace TORLATIX.ValvaRia.UI.NewProject
                     // The inner connector is wrapped with "WCUSER" to reach the project user data
                     // for CurrentProject.
                     userDatabase = new UserDatabase (new DataConnector (new DataConnector (targetServer), "WCUSER"));
+                    userDatabase.Insert (CreateDefaultJob (userDatabase, catalogTemplate));
+                    userDatabase.Commit();
                     Project cProject = userDatabase.CurrentProject();
 
                     UpdateProgressBar(500);
