@@ -41,9 +41,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau0196.ExportHandlers.Cre
                     // When the node shape is a line with several vertices, the vertex with the
                     // highest Z is taken as the access point position.
                     var point = points.OrderByDescending(t => t.Z).FirstOrDefault();
-                    record.PointX = point.X.ToDecimal();
-                    record.PointY = point.Y.ToDecimal();
-                    record.PointZ = point.Z.ToDecimal();
+                    record.PointX = point.X;
+                    record.PointY = point.Y;
+                    record.PointZ = point.Z;
                 } else {
                     record.PointX = ShapeWKTHelper.GetX(node.OBJ_Shape_WKT);
                     record.PointY = ShapeWKTHelper.GetY(node.OBJ_Shape_WKT);
