@@ -106,7 +106,7 @@ namespace TORLATIX.ValvaRia.Transfer.UI
 
         private static void AddField(TableLayoutPanel panel, string caption, Control control)
         {
-            panel.Controls.Add(new Label { Text = caption, AutoSize = true, Anchor = AnchorStyles.Left });
+            panel.Controls.Add(new Label { Text = caption, AutoSize = true, Anchor = AnchorStyles.Left | AnchorStyles.Top, Margin = new Padding(3, 6, 3, 0) });
             panel.Controls.Add(control);
         }
 

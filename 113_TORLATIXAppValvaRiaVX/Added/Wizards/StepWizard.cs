@@ -49,7 +49,7 @@ namespace TORLATIX.App.ValvaRia.VX
         /// <summary>Adds a row: caption, field and, with browse, a "..." button whose answer (unless null) becomes the field's text.</summary>
         protected void AddField(TableLayoutPanel panel, string caption, Control field, Func<string, string> browse = null)
         {
-            panel.Controls.Add(new Label { Text = caption, AutoSize = true, Anchor = AnchorStyles.Left });
+            panel.Controls.Add(new Label { Text = caption, AutoSize = true, Anchor = AnchorStyles.Left | AnchorStyles.Top, Margin = new Padding(3, 6, 3, 0) });
             panel.Controls.Add(field);
             if (browse == null)
             {
