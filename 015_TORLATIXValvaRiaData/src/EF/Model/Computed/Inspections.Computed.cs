@@ -110,6 +110,11 @@ namespace TORLATIX.ValvaRia.Data.EF
     {
         public decimal? V_OBJ_FromNodePipe_Z => ShapePoint.Vertex(OBJ_Shape_WKT, 0, 2);
         public decimal? V_OBJ_ToNodePipe_Z => ShapePoint.Vertex(OBJ_Shape_WKT, -1, 2);
+
+        // The section's position: the first point of its shape (descriptor fields 228-230).
+        public decimal? V_OBJ_Shape_WKT_X => ShapePoint.Vertex(OBJ_Shape_WKT, 0, 0);
+        public decimal? V_OBJ_Shape_WKT_Y => ShapePoint.Vertex(OBJ_Shape_WKT, 0, 1);
+        public decimal? V_OBJ_Shape_WKT_Z => ShapePoint.Vertex(OBJ_Shape_WKT, 0, 2);
     }
 
     // The lateral type (the code type flags of the lateral a node observation records) chosen in the

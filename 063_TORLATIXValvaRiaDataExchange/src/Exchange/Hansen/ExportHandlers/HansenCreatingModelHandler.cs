@@ -76,7 +76,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Hansen.ExportHandlers
 
         private static void ClearExportTables(string dbImportFile)
         {
-            using (IMdbAccessProvider mdbProvider = MdbAccessProviderFactory.GetProvider(dbImportFile))
+            using (IMdbAccessProvider mdbProvider = MdbAccessProviderFactory.GetProvider(MdbAccessProviderFactory.DefaultAccessConnection, dbImportFile))
             {
                 // Runs on the copied file, so every export starts with empty SRCESCTV and SRCESMFO
                 // tables.
@@ -144,7 +144,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Hansen.ExportHandlers
         /// </summary>
         private void ReadExistingValues(string dbImportFile)
         {
-            using (IMdbAccessProvider mdbProvider = MdbAccessProviderFactory.GetProvider(dbImportFile))
+            using (IMdbAccessProvider mdbProvider = MdbAccessProviderFactory.GetProvider(MdbAccessProviderFactory.DefaultAccessConnection, dbImportFile))
             {
                 //COMPKEY Unique id !=""
                 m_existingCCTVFlexAssetNumbers = mdbProvider.ReadSingleTable("CCTVFLEX").AsEnumerable().Where(t => !string.IsNullOrEmpty(Convert.ToString(t["COMPKEY"])))
