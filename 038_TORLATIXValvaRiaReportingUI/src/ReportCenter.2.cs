@@ -126,7 +126,7 @@ namespace TORLATIX.ValvaRia.Reporting.UI
                     // IgnoreReadOnlyAssets is set.
                     if (!IgnoreReadOnlyAssets || !insp.m_sectionInspection.V_INS_Old)
                     {
-                        new SectionSummary("", null, insp, null, MainObjectType.Section)
+                        new Base.Reports.SectionSummary("", null, insp, null, MainObjectType.Section)
                             .m_printSettings = m_printSettings;
                         if (m_printSettings.OptProjectSummary.Selected && !alreadyInserted)
                         {
@@ -301,7 +301,7 @@ namespace TORLATIX.ValvaRia.Reporting.UI
                 string nameForTOC = sectionType == MainObjectType.Section
                     ? m_printSettings.Report_Section
                     : m_printSettings.Report_Lateral;
-                var contentItem = new ContentPageItem(tocType, nameForTOC, offsetPage, reportObject, BaseReport.PageNrPrefixInspections() );
+                var contentItem = new Base.Reports.ContentPageItem(tocType, nameForTOC, offsetPage, reportObject, BaseReport.PageNrPrefixInspections() );
                 m_contentItemList.Add(contentItem);
                 if (sectionType == MainObjectType.Section)
                     m_printedSectionList.AddWithSequenceNumber(sectionPK);
@@ -632,7 +632,7 @@ namespace TORLATIX.ValvaRia.Reporting.UI
 
 					    if (inspectionPrinted)
 					    {
-						    var contentItem = new ContentPageItem(TOCType.Node, m_lblNode, offsetPage2
+						    var contentItem = new Base.Reports.ContentPageItem(TOCType.Node, m_lblNode, offsetPage2
 							    , new ReportObjectAndInspection() { m_node = node }, BaseReport.PageNrPrefixInspections());
 						    m_contentItemList.Add(contentItem);
 						    m_printedNodeList.AddWithSequenceNumber(nodePK);

@@ -77,19 +77,19 @@ namespace TORLATIX.ValvaRia.Reporting.UI
             this.categoryColorSettings.SaveFields();
 
             m_printSettings.OptCoverPage.ReportFile = cmbReportFileCoverPage.Text;
-            m_printSettings.OptCoverPage.Selected = this.newtreeValvaRia[WINID.COVER_PAGE].Checked;
+            m_printSettings.OptCoverPage.Selected = this.newtreeValvaRia[WINID.CoverPage].Checked;
             m_printSettings.OptCoverPage.IsDisclaimerEnabled = cbxPrintDisclaimer.Checked;
             m_printSettings.OptCoverPage.CurrentBackPage = cbxBackPageList.Text;
 
             m_printSettings.OptTableOfContents.ReportFile = cmbReportFileTOC.Text;
-            m_printSettings.OptTableOfContents.Selected = this.newtreeValvaRia[WINID.TABLE_OF_CONTENTS].Checked;
+            m_printSettings.OptTableOfContents.Selected = this.newtreeValvaRia[WINID.TOC].Checked;
 
             m_printSettings.OptProjectInformation.ReportFile = cmbReportFileProject.Text;
-            m_printSettings.OptProjectInformation.Selected = this.newtreeValvaRia[WINID.PROJECT_INFORMATION].Checked;
+            m_printSettings.OptProjectInformation.Selected = this.newtreeValvaRia[WINID.ProjectInformation].Checked;
             m_printSettings.OptProjectInformation.PrintDrawSymbolsLegend = chkPrintDrawSymbolsLegend.Checked;
 
             m_printSettings.OptProjectPictures.ReportFile = cmbReportFileProjectPictures.Text;
-            m_printSettings.OptProjectPictures.Selected = this.newtreeValvaRia[WINID.PROJECT_PICTURES].Checked;
+            m_printSettings.OptProjectPictures.Selected = this.newtreeValvaRia[WINID.ProjectPictures].Checked;
             // The radio buttons are tested in order 1, 2, 4. If none of them is checked, 6
             // pictures per page is stored, so 6 also covers the case where the 6-per-page button
             // is checked.
@@ -99,42 +99,42 @@ namespace TORLATIX.ValvaRia.Reporting.UI
             // The null-conditional lookup means a tree without a SCORING_SUMMARY node saves false
             // instead of throwing. Lookups written without ?. here assume their node always exists
             // in the tree, and they throw if it is missing.
-            m_printSettings.OptScoringSummary.Selected = this.newtreeValvaRia[WINID.SCORING_SUMMARY]?.Checked ?? false;
+            m_printSettings.OptScoringSummary.Selected = this.newtreeValvaRia[WINID.ScoringSummary]?.Checked ?? false;
             m_printSettings.OptScoringSummary.StructuralDefects = this.chkDetailsStructuralDefectsScoringSummary.Checked;
             m_printSettings.OptScoringSummary.ServiceDefects = this.chkDetailsServiceDefectsScoringSummary.Checked;
             m_printSettings.OptScoringSummary.AbandonedSurveys = this.chkDetailsAbandonedSurveysScoringSummary.Checked;
 
             m_printSettings.OptLegendOfClassificationSection.ReportFile = cmbReportFileLegendSection.Text;
-            m_printSettings.OptLegendOfClassificationSection.Selected = this.newtreeValvaRia[WINID.LEGEND_OF_CLASSIFICATION_SECTIONS].Checked;
+            m_printSettings.OptLegendOfClassificationSection.Selected = this.newtreeValvaRia[WINID.LegendSection].Checked;
 
             m_printSettings.OptLegendOfClassificationNode.ReportFile = cmbReportFileLegendNode.Text;
-            m_printSettings.OptLegendOfClassificationNode.Selected = this.newtreeValvaRia[WINID.LEGEND_OF_CLASSIFICATION_NODES].Checked;
+            m_printSettings.OptLegendOfClassificationNode.Selected = this.newtreeValvaRia[WINID.LegendNode].Checked;
 
             m_printSettings.OptLegendOfClassificationLateral.ReportFile = cmbReportFileLegendLateral.Text;
-            m_printSettings.OptLegendOfClassificationLateral.Selected = this.newtreeValvaRia[WINID.LEGEND_OF_CLASSIFICATION_LATERALS].Checked;
+            m_printSettings.OptLegendOfClassificationLateral.Selected = this.newtreeValvaRia[WINID.LegendLateral].Checked;
 
             m_printSettings.OptProfileSection.ReportFile = cmbReportFileProfileSection.Text;
-            m_printSettings.OptProfileSection.Selected = this.newtreeValvaRia[WINID.PROFILE_SECTIONS].Checked;
+            m_printSettings.OptProfileSection.Selected = this.newtreeValvaRia[WINID.ProfileSection].Checked;
             m_printSettings.OptProfileSection.ShowAbandoned = this.chkDetailsAbandonedProfileSection.Checked;
             m_printSettings.OptProfileSection.IncludeNotInspected = this.chkDetailsIncludeNotInspectedProfileSection.Checked;
 
             m_printSettings.OptProfileLateral.ReportFile = cmbReportFileProfileLateral.Text;
-            m_printSettings.OptProfileLateral.Selected = this.newtreeValvaRia[WINID.PROFILE_LATERALS].Checked;
+            m_printSettings.OptProfileLateral.Selected = this.newtreeValvaRia[WINID.ProfileLateral].Checked;
             m_printSettings.OptProfileLateral.ShowAbandoned = this.chkDetailsAbandonedProfileLateral.Checked;
             m_printSettings.OptProfileLateral.IncludeNotInspected = this.chkDetailsIncludeNotInspectedProfileLateral.Checked;
 
             m_printSettings.OptProfileNode.ReportFile = cmbReportFileProfileNode.Text;
-            m_printSettings.OptProfileNode.Selected = this.newtreeValvaRia[WINID.PROFILE_NODES].Checked;
+            m_printSettings.OptProfileNode.Selected = this.newtreeValvaRia[WINID.ProfileNode].Checked;
             m_printSettings.OptProfileNode.IncludeNotInspected = this.chkDetailsIncludeNotInspectedProfileNode.Checked;
 
             m_printSettings.OptSectionSummary.ReportFile = cmbReportFileSummarySection.Text;
-            m_printSettings.OptSectionSummary.Selected = this.newtreeValvaRia[WINID.SUMMARY_SECTIONS].Checked;
+            m_printSettings.OptSectionSummary.Selected = this.newtreeValvaRia[WINID.SummarySection].Checked;
             m_printSettings.OptSectionSummary.ShowObsRemarks = this.chkDetailsObsremarksSummarySection.Checked;
             m_printSettings.OptSectionSummary.ShowAbandoned = this.chkDetailsAbandonedSummarySection.Checked;
             m_printSettings.OptSectionSummary.ShowInspections = this.chkDetailsShowInspectionsSummarySection.Checked;           
 
             m_printSettings.OptProjectSummary.ReportFile = cmbReportFileSummaryProject.Text;
-            m_printSettings.OptProjectSummary.Selected = this.newtreeValvaRia[WINID.SUMMARY_PROJECT]?.Checked ?? false;
+            m_printSettings.OptProjectSummary.Selected = this.newtreeValvaRia[WINID.SummaryProject]?.Checked ?? false;
             m_printSettings.OptProjectSummary.SectionSummary = this.chkDetailsSectionSummaryProjectSummary.Checked;
             m_printSettings.OptProjectSummary.SectionLevels = this.chkDetailsSectionLevelsProjectSummary.Checked;
             m_printSettings.OptProjectSummary.SectionSummaryByProfile = this.chkDetailsSectionSummaryByProfileProjectSummary.Checked;
@@ -144,7 +144,7 @@ namespace TORLATIX.ValvaRia.Reporting.UI
             m_printSettings.OptProjectSummary.DefectSummary = this.chkDetailsDefectSummaryProjectSummary.Checked;
 
             m_printSettings.OptCleaningSummary.ReportFile = cmbReportFileSummaryCleaning.Text;
-            m_printSettings.OptCleaningSummary.Selected = this.newtreeValvaRia[WINID.SUMMARY_CLEANING]?.Checked ?? false;
+            m_printSettings.OptCleaningSummary.Selected = this.newtreeValvaRia[WINID.SummaryCleaning]?.Checked ?? false;
             m_printSettings.OptCleaningSummary.SectionSummary = this.chkDetailsSectionSummaryCleaningSummary.Checked;
             m_printSettings.OptCleaningSummary.SectionLevels = this.chkDetailsSectionLevelsCleaningSummary.Checked;
             m_printSettings.OptCleaningSummary.SectionSummaryByProfile = this.chkDetailsSectionSummaryByProfileCleaningSummary.Checked;
@@ -154,13 +154,13 @@ namespace TORLATIX.ValvaRia.Reporting.UI
             m_printSettings.OptCleaningSummary.DefectSummary = this.chkDetailsDefectSummaryCleaningSummary.Checked;
 
             m_printSettings.OptLateralSummary.ReportFile = cmbReportFileSummaryLateral.Text;
-            m_printSettings.OptLateralSummary.Selected = this.newtreeValvaRia[WINID.SUMMARY_LATERALS].Checked;
+            m_printSettings.OptLateralSummary.Selected = this.newtreeValvaRia[WINID.SummaryLateral].Checked;
             m_printSettings.OptLateralSummary.ShowObsRemarks = this.chkDetailsObsremarksSummaryLateral.Checked;
             m_printSettings.OptLateralSummary.ShowAbandoned = this.chkDetailsAbandonedSummaryLateral.Checked;
             m_printSettings.OptLateralSummary.ShowInspections = this.chkDetailsShowInspectionsSummaryLateral.Checked;
 
             m_printSettings.OptSectionInspection.ReportFile = cmbReportFileSectionInspection.Text;
-            m_printSettings.OptSectionInspection.Selected = this.newtreeValvaRia[WINID.INSPECTION_SECTION].Checked;
+            m_printSettings.OptSectionInspection.Selected = this.newtreeValvaRia[WINID.SectionInspection].Checked;
             // A scale of 0 stands for the non-customised option. A custom scale is stored only
             // when the customised radio button is checked, and Convert.ToInt32 rounds a fractional
             // spinner value to the nearest whole number.
@@ -203,20 +203,20 @@ namespace TORLATIX.ValvaRia.Reporting.UI
             // PrintPictureName is derived from the format combo rather than set by its own
             // control. It is true exactly when the chosen format is Name, so it always agrees with
             // PrintPictureFormat.
-            m_printSettings.OptSectionInspection.PrintPictureName = (this.cmbPictureNrFormatSectionInspection.SelectedItem as PictureNumberFormat_KV).Key == PictureNumberFormat.Name ? true : false;
+            m_printSettings.OptSectionInspection.PrintPictureName = (this.cmbPictureNrFormatSectionInspection.SelectedItem as PictureNumberFormat_KV).Key == PictureNumberFormat.Filename ? true : false;
             m_printSettings.OptSectionInspection.ProjectSummaryPerVariant = this.chkWorkorderVariantSecIns.Checked;
 
             m_printSettings.OptSectionPictures.ReportFile = cmbReportFileSectionPictures.Text;
-            m_printSettings.OptSectionPictures.Selected = this.newtreeValvaRia[WINID.PICTURES_SECTION].Checked;
+            m_printSettings.OptSectionPictures.Selected = this.newtreeValvaRia[WINID.SectionPictures].Checked;
             // Unlike project pictures, this layout offers no 1-per-page option. Anything other
             // than 2 or 4 falls through to 6.
             m_printSettings.OptSectionPictures.PicturesPerPage = optLayout2PerPageSectionPictures.Checked ? 2 : optLayout4PerPageSectionPictures.Checked ? 4 : 6;
-            m_printSettings.OptSectionPictures.PrintPictureName = (this.cmbPictureNrFormatSectionPictures.SelectedItem as PictureNumberFormat_KV).Key == PictureNumberFormat.Name ? true : false;
+            m_printSettings.OptSectionPictures.PrintPictureName = (this.cmbPictureNrFormatSectionPictures.SelectedItem as PictureNumberFormat_KV).Key == PictureNumberFormat.Filename ? true : false;
             m_printSettings.OptSectionPictures.PrintPictureFormat = (this.cmbPictureNrFormatSectionPictures.SelectedItem as PictureNumberFormat_KV).Key;
             m_printSettings.OptSectionPictures.ShowObsRemarks = this.chkDetailsObsremarksSectionPictures.Checked;
 
             m_printSettings.OptSectionRehab.ReportFile = cmbReportFileSectionRehab.Text;
-            m_printSettings.OptSectionRehab.Selected = this.newtreeValvaRia[WINID.REHABILITATION_SECTION].Checked;
+            m_printSettings.OptSectionRehab.Selected = this.newtreeValvaRia[WINID.SectionRehab].Checked;
             m_printSettings.OptSectionRehab.HideCost = this.chkWorkorderSectionRehabHideCost.Checked;
             m_printSettings.OptSectionRehab.PlannedMethods = this.chkWorkorderSectionRehabPlannedMethods.Checked;
             m_printSettings.OptSectionRehab.ShowWOVariant = this.cmbWOVariantSectionRehab.SelectedValue != null ? Guid.Parse(this.cmbWOVariantSectionRehab.SelectedValue.ToString()) : Guid.Empty;
@@ -224,10 +224,10 @@ namespace TORLATIX.ValvaRia.Reporting.UI
             m_printSettings.OptSectionRehab.RecentInspection = this.chkRecentInspectionSectionRehab.Checked;
 
             m_printSettings.OptSectionDrawings.ReportFile = cmbReportFileSectionDrawing.Text;
-            m_printSettings.OptSectionDrawings.Selected = this.newtreeValvaRia[WINID.DRAWINGS_SECTION]?.Checked ?? false;
+            m_printSettings.OptSectionDrawings.Selected = this.newtreeValvaRia[WINID.SectionDrawings]?.Checked ?? false;
 
             m_printSettings.OptSectionInclination.ReportFile = cmbReportFileSectionInclination.Text;
-            m_printSettings.OptSectionInclination.Selected = this.newtreeValvaRia[WINID.INCLINATION_SECTION].Checked;
+            m_printSettings.OptSectionInclination.Selected = this.newtreeValvaRia[WINID.SectionInclination].Checked;
             m_printSettings.OptSectionInclination.ModeVAV = this.optDetailsModeVAVInclination.Checked;
             m_printSettings.OptSectionInclination.ModeFixedClasses = this.optDetailsModeFixedInclination.Checked;
             m_printSettings.OptSectionInclination.ShowInclination = this.chkDetailsShowIncSectionInclination.Checked;
@@ -243,10 +243,10 @@ namespace TORLATIX.ValvaRia.Reporting.UI
                 : null;
 
             m_printSettings.OptSectionZProfile.ReportFile = cmbReportFileSectionZProfile.Text;
-            m_printSettings.OptSectionZProfile.Selected = this.newtreeValvaRia[WINID.ZPROFILE_SECTION].Checked;
+            m_printSettings.OptSectionZProfile.Selected = this.newtreeValvaRia[WINID.SectionZProfile].Checked;
 
             m_printSettings.OptSectionTemperature.ReportFile = cmbReportFileSectionTemperature.Text;
-            m_printSettings.OptSectionTemperature.Selected = this.newtreeValvaRia[WINID.TEMPERATURE_SECTION].Checked;
+            m_printSettings.OptSectionTemperature.Selected = this.newtreeValvaRia[WINID.SectionTemperature].Checked;
             m_printSettings.OptSectionTemperature.FixedYAxis = this.chkDetailsFixedYAxisSectionTemperature.Checked;
             // The temperature axis limits are stored as raw text with no parsing or validation
             // here. Any checks on these values must happen wherever they are read back.
@@ -256,7 +256,7 @@ namespace TORLATIX.ValvaRia.Reporting.UI
             m_printSettings.OptSectionTemperature.ShowGrid = this.chkDetailsShowGridSectionTemperature.Checked;
 
             m_printSettings.OptSectionScanEx.ReportFile = cmbReportFileSectionScanEx.Text;
-            m_printSettings.OptSectionScanEx.Selected = this.newtreeValvaRia[WINID.SCANNER_SECTION].Checked;
+            m_printSettings.OptSectionScanEx.Selected = this.newtreeValvaRia[WINID.SectionScanEx].Checked;
             m_printSettings.OptSectionScanEx.ShowGrid = this.chkDetailsShowGridSectionScanEx.Checked;
             m_printSettings.OptSectionScanEx.ShowRuler = this.chkDetailsShowRulerSectionScanEx.Checked;
             m_printSettings.OptSectionScanEx.ShowLegend = this.chkDetailsShowLegendSectionScanEx.Checked;
@@ -267,7 +267,7 @@ namespace TORLATIX.ValvaRia.Reporting.UI
             m_printSettings.OptSectionScanEx.RulerHeight = Convert.ToInt32(this.numericRulerHeightSectionScanEx.Value);
 
             m_printSettings.OptSectionSonarPictures.ReportFile = cmbReportFileSectionSonarPictures.Text;
-            m_printSettings.OptSectionSonarPictures.Selected = this.newtreeValvaRia[WINID.SONAR_PICTURES_SECTION].Checked;
+            m_printSettings.OptSectionSonarPictures.Selected = this.newtreeValvaRia[WINID.SectionSonarPictures].Checked;
             // Sonar pictures offer only 2 or 6 per page. Any state other than the 2-per-page
             // button checked is stored as 6.
             m_printSettings.OptSectionSonarPictures.PicturesPerPage = optLayout2PerPageSectionSonarPictures.Checked ? 2 : 6;
@@ -275,7 +275,7 @@ namespace TORLATIX.ValvaRia.Reporting.UI
 
             // The linked-documents groups store only Selected and the document-type checkboxes.
             // They carry no ReportFile.
-            m_printSettings.OptSectionDocuments.Selected = this.newtreeValvaRia[WINID.ALL_LINKED_DOCUMENT].Checked;
+            m_printSettings.OptSectionDocuments.Selected = this.newtreeValvaRia[WINID.SectionDocuments].Checked;
             m_printSettings.OptSectionDocuments.MainObjDocuments = this.chkSecDocMain.Checked;
             m_printSettings.OptSectionDocuments.InspectionDocuments = this.chkSecDocInsp.Checked;
             m_printSettings.OptSectionDocuments.ObservationsDocuments = this.chkSecDocObs.Checked;
@@ -283,30 +283,30 @@ namespace TORLATIX.ValvaRia.Reporting.UI
             m_printSettings.OptSectionDocuments.JobPosDocuments = this.chkSecDocJobPos.Checked;
 
             m_printSettings.OptNodeInspection.ReportFile = cmbReportFileNodeInspection.Text;
-            m_printSettings.OptNodeInspection.Selected = this.newtreeValvaRia[WINID.INSPECTION_NODE].Checked;
+            m_printSettings.OptNodeInspection.Selected = this.newtreeValvaRia[WINID.NodeInspection].Checked;
             // Portrait is stored as the negation of the landscape button, so any state other than
             // landscape counts as portrait.
             m_printSettings.OptNodeInspection.PortraitLayout = !this.optLayoutLandscapeNodeInspection.Checked;
             m_printSettings.OptNodeInspection.ProjectSummaryPerVariant = this.chkWorkorderVariantNodIns.Checked;
 
             m_printSettings.OptNode2DSketch.ReportFile = cmbReportFileNode2DSketch.Text;
-            m_printSettings.OptNode2DSketch.Selected = this.newtreeValvaRia[WINID.SKETCH_NODE].Checked;
+            m_printSettings.OptNode2DSketch.Selected = this.newtreeValvaRia[WINID.Node2DSketch].Checked;
             m_printSettings.OptNode2DSketch.ForceSketchDraw = chkDetailsForceSketchDrawNode2DSketch.Checked;
 
             m_printSettings.OptNodePictures.ReportFile = cmbReportFileNodePictures.Text;
-            m_printSettings.OptNodePictures.Selected = this.newtreeValvaRia[WINID.PICTURES_NODE].Checked;
+            m_printSettings.OptNodePictures.Selected = this.newtreeValvaRia[WINID.NodePictures].Checked;
             m_printSettings.OptNodePictures.PicturesPerPage = optLayout2PerPageNodePictures.Checked ? 2 : optLayout4PerPageNodePictures.Checked ? 4 : 6;
-            m_printSettings.OptNodePictures.PrintPictureName = (this.cmbPictureNrFormatNodePictures.SelectedItem as PictureNumberFormat_KV).Key == PictureNumberFormat.Name ? true : false;
+            m_printSettings.OptNodePictures.PrintPictureName = (this.cmbPictureNrFormatNodePictures.SelectedItem as PictureNumberFormat_KV).Key == PictureNumberFormat.Filename ? true : false;
             m_printSettings.OptNodePictures.PrintPictureFormat = (this.cmbPictureNrFormatNodePictures.SelectedItem as PictureNumberFormat_KV).Key;
             m_printSettings.OptNodePictures.ShowObsRemarks = this.chkDetailsObsremarksNodePictures.Checked;
 
             m_printSettings.OptNodeDrawings.ReportFile = cmbReportFileNodeDrawings.Text;
-            m_printSettings.OptNodeDrawings.Selected = this.newtreeValvaRia[WINID.DRAWINGS_NODE].Checked;
+            m_printSettings.OptNodeDrawings.Selected = this.newtreeValvaRia[WINID.NodeDrawings].Checked;
 
             m_printSettings.OptNodeCleverScan.ReportFile = cmbReportFileCleverScan.Text;
-            m_printSettings.OptNodeCleverScan.Selected = this.newtreeValvaRia[WINID.CLEVERSCAN_NODE].Checked;
+            m_printSettings.OptNodeCleverScan.Selected = this.newtreeValvaRia[WINID.UnfoldedView].Checked;
 
-            m_printSettings.OptNodeDocuments.Selected = this.newtreeValvaRia[WINID.ALL_LINKED_DOCUMENT_NODE].Checked;
+            m_printSettings.OptNodeDocuments.Selected = this.newtreeValvaRia[WINID.NodeDocuments].Checked;
             m_printSettings.OptNodeDocuments.MainObjDocuments = this.chkNodDocMain.Checked;
             m_printSettings.OptNodeDocuments.InspectionDocuments = this.chkNodDocInsp.Checked;
             m_printSettings.OptNodeDocuments.ObservationsDocuments = this.chkNodDocObs.Checked;
@@ -314,7 +314,7 @@ namespace TORLATIX.ValvaRia.Reporting.UI
             m_printSettings.OptNodeDocuments.JobPosDocuments = this.chkNodDocJobPos.Checked;
 
             m_printSettings.OptLateralInspection.ReportFile = cmbReportFileLateralInspection.Text;
-            m_printSettings.OptLateralInspection.Selected = this.newtreeValvaRia[WINID.INSPECTION_LATERAL].Checked;
+            m_printSettings.OptLateralInspection.Selected = this.newtreeValvaRia[WINID.LateralInspection].Checked;
             m_printSettings.OptLateralInspection.Scale = this.optScaleCustomisedLateralInspection.Checked ? Convert.ToInt32(this.numericScaleLateralInspection.Value) : 0;
             m_printSettings.OptLateralInspection.PipeStartAtNodeCenter = this.optStartManholeCenterLateralInspection.Checked;
             m_printSettings.OptLateralInspection.GraphicalLayout = this.optLayoutGraphicalLateralInspection.Checked;
@@ -337,18 +337,18 @@ namespace TORLATIX.ValvaRia.Reporting.UI
             m_printSettings.OptLateralInspection.ShowCombinedInspections = this.chkShowCombinedInspectionsLateralInspection.Checked;
             m_printSettings.OptLateralInspection.ShowContinuousDefects = this.chkShowContinuousDefectsLateralInspection.Checked;
             m_printSettings.OptLateralInspection.ShowContinuousDefectsMerged = this.chkShowContinuousDefectsMergedLateralInspection.Checked;
-            m_printSettings.OptLateralInspection.PrintPictureName = (this.cmbPictureNrFormatLateralInspection.SelectedItem as PictureNumberFormat_KV).Key == PictureNumberFormat.Name ? true : false;
+            m_printSettings.OptLateralInspection.PrintPictureName = (this.cmbPictureNrFormatLateralInspection.SelectedItem as PictureNumberFormat_KV).Key == PictureNumberFormat.Filename ? true : false;
             m_printSettings.OptLateralInspection.ProjectSummaryPerVariant = this.chkWorkorderVariantLatIns.Checked;
 
             m_printSettings.OptLateralPictures.ReportFile = cmbReportFileLateralPictures.Text;
-            m_printSettings.OptLateralPictures.Selected = this.newtreeValvaRia[WINID.PICTURES_LATERAL].Checked;
+            m_printSettings.OptLateralPictures.Selected = this.newtreeValvaRia[WINID.LateralPictures].Checked;
             m_printSettings.OptLateralPictures.PicturesPerPage = optLayout2PerPageLateralPictures.Checked ? 2 : optLayout4PerPageLateralPictures.Checked ? 4 : 6;
-            m_printSettings.OptLateralPictures.PrintPictureName = (this.cmbPictureNrFormatLateralPictures.SelectedItem as PictureNumberFormat_KV).Key == PictureNumberFormat.Name ? true : false;
+            m_printSettings.OptLateralPictures.PrintPictureName = (this.cmbPictureNrFormatLateralPictures.SelectedItem as PictureNumberFormat_KV).Key == PictureNumberFormat.Filename ? true : false;
             m_printSettings.OptLateralPictures.PrintPictureFormat = (this.cmbPictureNrFormatLateralPictures.SelectedItem as PictureNumberFormat_KV).Key;
             m_printSettings.OptLateralPictures.ShowObsRemarks = this.chkDetailsObsremarksLateralPictures.Checked;
 
             m_printSettings.OptLateralRehab.ReportFile = cmbReportFileLateralRehab.Text;
-            m_printSettings.OptLateralRehab.Selected = this.newtreeValvaRia[WINID.REHABILITATION_LATERAL].Checked;
+            m_printSettings.OptLateralRehab.Selected = this.newtreeValvaRia[WINID.LateralRehab].Checked;
             m_printSettings.OptLateralRehab.HideCost = this.chkWorkorderLateralRehabHideCost.Checked;
             m_printSettings.OptLateralRehab.PlannedMethods = this.chkWorkorderLateralRehabPlannedMethods.Checked;
             m_printSettings.OptLateralRehab.ShowWOVariant = this.cmbWOVariantLateralRehab.SelectedValue != null ? Guid.Parse(this.cmbWOVariantLateralRehab.SelectedValue.ToString()) : Guid.Empty;
@@ -356,7 +356,7 @@ namespace TORLATIX.ValvaRia.Reporting.UI
             m_printSettings.OptLateralRehab.RecentInspection = this.chkRecentInspectionLateralRehab.Checked;
 
             m_printSettings.OptLateralInclination.ReportFile = cmbReportFileLateralInclination.Text;
-            m_printSettings.OptLateralInclination.Selected = this.newtreeValvaRia[WINID.INCLINATION_LATERAL].Checked;
+            m_printSettings.OptLateralInclination.Selected = this.newtreeValvaRia[WINID.LateralInclination].Checked;
             m_printSettings.OptLateralInclination.ModeVAV = this.optDetailsModeVAVLateralInclination.Checked;
             m_printSettings.OptLateralInclination.ModeFixedClasses = this.optDetailsModeFixedLateralInclination.Checked;
             m_printSettings.OptLateralInclination.ShowInclination = this.chkDetailsShowIncLateralInclination.Checked;
@@ -371,9 +371,9 @@ namespace TORLATIX.ValvaRia.Reporting.UI
                 : null;
 
             m_printSettings.OptLateralZProfile.ReportFile = cmbReportFileLateralZProfile.Text;
-            m_printSettings.OptLateralZProfile.Selected = this.newtreeValvaRia[WINID.ZPROFILE_LATERAL].Checked;
+            m_printSettings.OptLateralZProfile.Selected = this.newtreeValvaRia[WINID.LateralZProfile].Checked;
 
-            m_printSettings.OptLateralDocuments.Selected = this.newtreeValvaRia[WINID.ALL_LINKED_DOCUMENT_PIPE].Checked;
+            m_printSettings.OptLateralDocuments.Selected = this.newtreeValvaRia[WINID.LateralDocuments].Checked;
             m_printSettings.OptLateralDocuments.MainObjDocuments = this.chkLatDocMain.Checked;
             m_printSettings.OptLateralDocuments.InspectionDocuments = this.chkLatDocInsp.Checked;
             m_printSettings.OptLateralDocuments.ObservationsDocuments = this.chkLatDocObs.Checked;
@@ -384,58 +384,58 @@ namespace TORLATIX.ValvaRia.Reporting.UI
             // The work-order reports come from a second tree, newtreeValvaRiaRehabReports, and the
             // statistics reports come from newtreeValvaRiaAnalyst. Each key has to be looked up in
             // the tree that owns it.
-            m_printSettings.OptOverviewWorkOrder.Selected = this.newtreeValvaRiaRehabReports[WINID.OVERVIEW].Checked;
+            m_printSettings.OptOverviewWorkOrder.Selected = this.newtreeValvaRiaRehabReports[WINID.OverviewWorkOrder].Checked;
 
             m_printSettings.OptSummaryPerMethodWorkOrder.ReportFile = cmbReportFileSummaryPerMethodWorkOrder.Text;
-            m_printSettings.OptSummaryPerMethodWorkOrder.Selected = this.newtreeValvaRiaRehabReports[WINID.SUMMARY_PER_CONSTR_METHOD].Checked;
+            m_printSettings.OptSummaryPerMethodWorkOrder.Selected = this.newtreeValvaRiaRehabReports[WINID.SummaryPerMethodWorkOrder].Checked;
 
             m_printSettings.OptScheduleOfServicesWorkOrder.ReportFile = cmbReportFileScheduleOfServicesWorkOrder.Text;
-            m_printSettings.OptScheduleOfServicesWorkOrder.Selected = this.newtreeValvaRiaRehabReports[WINID.SCHEDULE_OF_SERVICES].Checked;
+            m_printSettings.OptScheduleOfServicesWorkOrder.Selected = this.newtreeValvaRiaRehabReports[WINID.ScheduleOfServicesWorkOrder].Checked;
 
             m_printSettings.OptGroupsPerObjectWorkOrder.ReportFile = cmbReportFileGroupsPerObjectWorkOrder.Text;
-            m_printSettings.OptGroupsPerObjectWorkOrder.Selected = this.newtreeValvaRiaRehabReports[WINID.SERVICES_PER_OBJECT].Checked;
+            m_printSettings.OptGroupsPerObjectWorkOrder.Selected = this.newtreeValvaRiaRehabReports[WINID.GroupsPerObjectWorkOrder].Checked;
 
             m_printSettings.OptProcessesPerObjectWorkOrder.ReportFile = cmbReportFileProcessesPerObjectWorkOrder.Text;
-            m_printSettings.OptProcessesPerObjectWorkOrder.Selected = this.newtreeValvaRiaRehabReports[WINID.PROCESSES_PER_OBJECT].Checked;
+            m_printSettings.OptProcessesPerObjectWorkOrder.Selected = this.newtreeValvaRiaRehabReports[WINID.ProcessesPerObjectWorkOrder].Checked;
 
             m_printSettings.OptVariantComparisonWorkOrder.ReportFile = cmbReportFileVariantComparisonWorkOrder.Text;
-            m_printSettings.OptVariantComparisonWorkOrder.Selected = this.newtreeValvaRiaRehabReports[WINID.VARIANT_COMPARISON].Checked;
+            m_printSettings.OptVariantComparisonWorkOrder.Selected = this.newtreeValvaRiaRehabReports[WINID.VariantComparisonWorkOrder].Checked;
 
             m_printSettings.OptVerfahrenWorkOrder.ReportFile = cmbReportFileVerfahrenWorkOrder.Text;
-            m_printSettings.OptVerfahrenWorkOrder.Selected = this.newtreeValvaRiaRehabReports[WINID.PROCEDURES].Checked;
+            m_printSettings.OptVerfahrenWorkOrder.Selected = this.newtreeValvaRiaRehabReports[WINID.VerfahrenWorkOrder].Checked;
 
             // Lateral drawings store only Selected, not a report file. The null-conditional lookup
             // saves false when the tree has no DRAWINGS_LATERAL node.
-            m_printSettings.OptLateralDrawings.Selected = this.newtreeValvaRia[WINID.DRAWINGS_LATERAL]?.Checked ?? false;
+            m_printSettings.OptLateralDrawings.Selected = this.newtreeValvaRia[WINID.LateralDrawings]?.Checked ?? false;
 
             m_printSettings.OptStatisticsMaterial.ReportFile = cmbReportFile_StatMaterial.Text;
-            m_printSettings.OptStatisticsMaterial.Selected = this.newtreeValvaRiaAnalyst[WINID.STATS_BY_MATERIAL].Checked;
+            m_printSettings.OptStatisticsMaterial.Selected = this.newtreeValvaRiaAnalyst[WINID.StatMaterial].Checked;
             m_printSettings.OptStatisticsInspected.ReportFile = cmbReportFile_StatInspected.Text;
-            m_printSettings.OptStatisticsInspected.Selected = this.newtreeValvaRiaAnalyst[WINID.STATS_IS_INSPECTED].Checked;
+            m_printSettings.OptStatisticsInspected.Selected = this.newtreeValvaRiaAnalyst[WINID.StatInspected].Checked;
             m_printSettings.OptStatisticsWaterProtectionZone.ReportFile = cmbReportFile_StatWaterProtectionZone.Text;
-            m_printSettings.OptStatisticsWaterProtectionZone.Selected = this.newtreeValvaRiaAnalyst[WINID.STATS_BY_WATER_PROTECTION_ZONE]?.Checked ?? false;
+            m_printSettings.OptStatisticsWaterProtectionZone.Selected = this.newtreeValvaRiaAnalyst[WINID.StatWaterProtectionZone]?.Checked ?? false;
             m_printSettings.OptStatisticsProfile.ReportFile = cmbReportFile_StatProfile.Text;
-            m_printSettings.OptStatisticsProfile.Selected = this.newtreeValvaRiaAnalyst[WINID.STATS_BY_PROFILE].Checked;
+            m_printSettings.OptStatisticsProfile.Selected = this.newtreeValvaRiaAnalyst[WINID.StatProfile].Checked;
             m_printSettings.OptStatisticsClassification.ReportFile = cmbReportFile_StatClassification.Text;
-            m_printSettings.OptStatisticsClassification.Selected = this.newtreeValvaRiaAnalyst[WINID.STATS_BY_CLASSIFICATION].Checked;
+            m_printSettings.OptStatisticsClassification.Selected = this.newtreeValvaRiaAnalyst[WINID.StatClassification].Checked;
             // The field name the classification statistics group by is picked by radio button.
             // STA_HighestGrade is the fallback when neither of the other two buttons is checked.
             // These strings must match field names known to the reporting side.
             m_printSettings.OptStatisticsClassification.FieldValue = rbFinalGradeAutoStatClassification.Checked ? "STA_FinalGradeAuto" : rbFinalScoreAutoStatClassification.Checked ? "STA_FinalScoreAuto" : "STA_HighestGrade";
             m_printSettings.OptStatisticsSectionType.ReportFile = cmbReportFile_StatSectionType.Text;
-            m_printSettings.OptStatisticsSectionType.Selected = this.newtreeValvaRiaAnalyst[WINID.STATS_BY_ASSESSMENT_GROUPS]?.Checked ?? false;
+            m_printSettings.OptStatisticsSectionType.Selected = this.newtreeValvaRiaAnalyst[WINID.StatSectionType]?.Checked ?? false;
             // OBJ_SectionType is the fallback when neither the usage button nor the system button
             // is checked.
             m_printSettings.OptStatisticsSectionType.FieldValue = rbUsageStatSectionType.Checked ? "OBJ_Usage" : rbSystemStatSectionType.Checked ? "OBJ_System" : "OBJ_SectionType";
             m_printSettings.OptStatisticsWasteWaterType.ReportFile = cmbReportFile_StatWasteWaterType.Text;
-            m_printSettings.OptStatisticsWasteWaterType.Selected = this.newtreeValvaRiaAnalyst[WINID.STATS_BY_WASTE_WATER_TYPE].Checked;
+            m_printSettings.OptStatisticsWasteWaterType.Selected = this.newtreeValvaRiaAnalyst[WINID.StatWasteWaterType].Checked;
             // Only two choices exist here. Anything other than the usage button stores
             // OBJ_WasteWaterType.
             m_printSettings.OptStatisticsWasteWaterType.FieldValue = rbUsageStatWasteWaterType.Checked ? "OBJ_Usage" : "OBJ_WasteWaterType";
             m_printSettings.OptStatisticsConstructionYear.ReportFile = cmbReportFile_StatConstructionYear.Text;
-            m_printSettings.OptStatisticsConstructionYear.Selected = this.newtreeValvaRiaAnalyst[WINID.STATS_BY_CONSTRUCTION_YEAR].Checked;
+            m_printSettings.OptStatisticsConstructionYear.Selected = this.newtreeValvaRiaAnalyst[WINID.StatConstructionYear].Checked;
             m_printSettings.OptStatisticsInfiltration.ReportFile = cmbReportFile_StatInfiltration.Text;
-            m_printSettings.OptStatisticsInfiltration.Selected = this.newtreeValvaRiaAnalyst[WINID.STATS_BY_INFILTRATION]?.Checked ?? false;
+            m_printSettings.OptStatisticsInfiltration.Selected = this.newtreeValvaRiaAnalyst[WINID.StatInfiltration]?.Checked ?? false;
 
             // Persisting comes last so that every assignment above is included in what is written.
             // Any exception thrown earlier in the method skips both save calls.

@@ -979,7 +979,7 @@ namespace TORLATIX.ValvaRia.Reporting.UI
       legendUserClassSec.IsWrcApplied = false;
       legendUserClassSec.Location = new System.Drawing.Point(0, 0);
       legendUserClassSec.Name = "legendUserClassSec";
-      legendUserClassSec.ObservationColors = ObservationColors.ByCompanyAndMaterial;
+      legendUserClassSec.ObservationColors = ObservationColors.CategoryColors;
       legendUserClassSec.Padding = new System.Windows.Forms.Padding(0, 50, 0, 0);
       legendUserClassSec.Size = new System.Drawing.Size(1357, 1458);
       legendUserClassSec.TabIndex = 8;
@@ -991,7 +991,7 @@ namespace TORLATIX.ValvaRia.Reporting.UI
       legendUserClassNod.IsWrcApplied = false;
       legendUserClassNod.Location = new System.Drawing.Point(0, 0);
       legendUserClassNod.Name = "legendUserClassNod";
-      legendUserClassNod.ObservationColors = ObservationColors.ByCompanyAndMaterial;
+      legendUserClassNod.ObservationColors = ObservationColors.CategoryColors;
       legendUserClassNod.Padding = new System.Windows.Forms.Padding(0, 50, 0, 0);
       legendUserClassNod.Size = new System.Drawing.Size(1357, 1458);
       legendUserClassNod.TabIndex = 10;
@@ -1003,7 +1003,7 @@ namespace TORLATIX.ValvaRia.Reporting.UI
       legendUserClassLat.IsWrcApplied = false;
       legendUserClassLat.Location = new System.Drawing.Point(0, 0);
       legendUserClassLat.Name = "legendUserClassLat";
-      legendUserClassLat.ObservationColors = ObservationColors.ByCompanyAndMaterial;
+      legendUserClassLat.ObservationColors = ObservationColors.CategoryColors;
       legendUserClassLat.Padding = new System.Windows.Forms.Padding(0, 50, 0, 0);
       legendUserClassLat.Size = new System.Drawing.Size(1357, 1458);
       legendUserClassLat.TabIndex = 10;

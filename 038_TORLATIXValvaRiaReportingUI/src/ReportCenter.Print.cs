@@ -224,21 +224,21 @@ namespace TORLATIX.ValvaRia.Reporting.UI
             int pageInDocument = m_printSettings.OptGeneral.PreviewPageNumber + 1;
 
             GenerateStatus status = baseReport.GenerateReport(false, true, progressReportParts[progressReportParts.Length - 1]);
-            if (status == GenerateStatus.Generated)
+            if (status == GenerateStatus.Success)
             {
                 m_printSettings.NumberOfReportsCreated++;
                 if (tocItem)
                 {
                     // Only reports with tocItem set appear in the table of contents. The contents
                     // report itself and the cover page do not.
-                    m_contentItemList.Add(new ContentPageItem(TOCType.Section, progressReportParts[1], pageInDocument,
+                    m_contentItemList.Add(new Base.Reports.ContentPageItem(TOCType.Section, progressReportParts[1], pageInDocument,
                         new ReportObjectAndInspection(), baseReport.PageNrPrefix()));
                 }
                 return true;
             }
 
-            // A cancelled generation ends quietly, without the "template not found" message.
-            if (status == GenerateStatus.CanceledGeneration)
+            // A report with nothing to print ends quietly, without the "template not found" message.
+            if (status == GenerateStatus.FailNoContent)
             {
                 return false;
             }
@@ -408,7 +408,7 @@ namespace TORLATIX.ValvaRia.Reporting.UI
             Print_Report(m_printSettings.OptSectionSummary.Selected, true,
                 worker, e,
                 m_printSettings.OptSectionSummary.ReportFile,
-                f => new SectionSummary(f, useInspections, objectAndInspection, m_sectionSummaryValues, MainObjectType.Section),
+                f => new Base.Reports.SectionSummary(f, useInspections, objectAndInspection, m_sectionSummaryValues, MainObjectType.Section),
                 ref progress, partProgress,
                 m_statusPrinting, m_printSettings.ReportTitle_SectionSummary);
         }
@@ -456,7 +456,7 @@ namespace TORLATIX.ValvaRia.Reporting.UI
             Print_Report(m_printSettings.OptLateralSummary.Selected, true,
                 worker, e,
                 m_printSettings.OptLateralSummary.ReportFile,
-                f => new SectionSummary(f, useInspections, objectAndInspection, m_sectionSummaryValues, MainObjectType.Lateral),
+                f => new Base.Reports.SectionSummary(f, useInspections, objectAndInspection, m_sectionSummaryValues, MainObjectType.Lateral),
                 ref progress, partProgress,
                 m_statusPrinting, m_printSettings.ReportTitle_LateralSummary);
         }

@@ -15,7 +15,7 @@ namespace TORLATIX.ValvaRia.Reporting.UI
         /// country, the report file name and the default inspection standard. Returns the result of
         /// the main inspection print.
         /// </summary>
-        private bool Print_SectionInspection(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress)
+        private bool Print_SectionInspection(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress = 0)
         {
             // Default factory; the branches below replace it, and the last matching branch decides
             // which report class is built.
@@ -68,7 +68,7 @@ namespace TORLATIX.ValvaRia.Reporting.UI
                 this.m_statusPrinting, m_lblSection, objectNo.ToString(), sectionCPart);
         }
 
-        private bool Print_SectionPictures(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress)
+        private bool Print_SectionPictures(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress = 0)
         {
             string sectionCPart = GetSectionReportTitle(this.m_printSettings.ReportTitle_SectionPictures, objectAndInspection, "");
             return this.Print_Report(this.m_printSettings.OptSectionPictures.Selected, false, worker, e, this.m_printSettings.OptSectionPictures.ReportFile, f => new SectionPictures(f, objectAndInspection, false), ref progress, partProgress,
@@ -97,7 +97,7 @@ namespace TORLATIX.ValvaRia.Reporting.UI
                this.m_statusPrinting, m_lblSection, objectNo.ToString(), sectionCPart);
         }
 
-        private bool Print_SectionDrawings(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress)
+        private bool Print_SectionDrawings(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress = 0)
         {
             string sectionCPart = GetSectionReportTitle(this.m_printSettings.ReportTitle_SectionDrawings, objectAndInspection, "");
             // Drawings reuse SectionPictures with the flag set to true; pictures pass false.
@@ -105,7 +105,7 @@ namespace TORLATIX.ValvaRia.Reporting.UI
                this.m_statusPrinting, m_lblSection, objectNo.ToString(), sectionCPart);
         }
 
-        private bool Print_SectionInclination(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress)
+        private bool Print_SectionInclination(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress = 0)
         {
             string sectionCPart = GetSectionReportTitle(this.m_printSettings.ReportTitle_Inclination, objectAndInspection, "");
             return this.Print_Report(this.m_printSettings.OptSectionInclination.Selected, false, worker, e, this.m_printSettings.OptSectionInclination.ReportFile, f => new InclinationReport(f, objectAndInspection, false), ref progress, partProgress,
@@ -126,59 +126,59 @@ namespace TORLATIX.ValvaRia.Reporting.UI
                this.m_statusPrinting, m_lblSection, objectNo.ToString(), sectionCPart);
         }
 
-        private bool Print_SectionTemperature(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress)
+        private bool Print_SectionTemperature(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress = 0)
         {
             string sectionCPart = GetSectionReportTitle(this.m_printSettings.ReportTitle_Temperature, objectAndInspection, "");
             return this.Print_Report(this.m_printSettings.OptSectionTemperature.Selected, false, worker, e, this.m_printSettings.OptSectionTemperature.ReportFile, f => new TemperatureReport(f, objectAndInspection), ref progress, partProgress,
                this.m_statusPrinting, m_lblSection, objectNo.ToString(), sectionCPart);
         }
 
-        private bool Print_SectionScanEx(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress)
+        private bool Print_SectionScanEx(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress = 0)
         {
             string sectionCPart = GetSectionReportTitle(this.m_printSettings.ReportTitle_SectionScanEx, objectAndInspection, "");
             return this.Print_Report(this.m_printSettings.OptSectionScanEx.Selected, false, worker, e, this.m_printSettings.OptSectionScanEx.ReportFile, f => new SectionScanExReport(f, objectAndInspection), ref progress, partProgress,
                this.m_statusPrinting, m_lblSection, objectNo.ToString(), sectionCPart);
         }
 
-        private bool Print_SectionSonarPictures(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress)
+        private bool Print_SectionSonarPictures(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress = 0)
         {
             string sectionCPart = GetSectionReportTitle(this.m_printSettings.ReportTitle_SectionSonarPictures, objectAndInspection, "");
             return this.Print_Report(this.m_printSettings.OptSectionSonarPictures.Selected, false, worker, e, this.m_printSettings.OptSectionSonarPictures.ReportFile, f => new SectionSonarPictures(f, objectAndInspection), ref progress, partProgress,
                this.m_statusPrinting, m_lblSection, objectNo.ToString(), sectionCPart);
         }
 
-        private bool Print_SectionDocuments(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress)
+        private bool Print_SectionDocuments(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress = 0)
         {
             string sectionCPart = GetSectionReportTitle(this.m_printSettings.ReportTitle_SectionDocuments, objectAndInspection, "");
             // Document printing is delegated to DocumentsPrinter, which calls back into
             // Print_Report so progress and status are handled the same way as for other reports.
-            var docPrinter = new ReportHelpers.DocumentsPrinter(Data.Interfaces.MainObjectType.Section, this.m_printSettings.OptSectionDocuments, objectAndInspection);
+            var docPrinter = new Base.ReportHelpers.DocumentsPrinter(Data.Interfaces.MainObjectType.Section, this.m_printSettings.OptSectionDocuments, objectAndInspection);
             docPrinter.PrintReportMethod = Print_Report;
             return docPrinter.Print(worker, e, objectNo, ref progress, partProgress,
                 objectAndInspection.SectionID, "SECTION", this.m_printSettings, "PRJ-AdditionalPDF", this.m_statusPrinting, m_lblSection, objectNo.ToString(), sectionCPart);
         }
 
-        private bool Print_LateralDocuments(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress)
+        private bool Print_LateralDocuments(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress = 0)
         {
             string sectionCPart = GetSectionReportTitle(this.m_printSettings.ReportTitle_LateralDocuments, objectAndInspection, "");
             // Lateral documents are still looked up by SectionID under the "SECTION" key, but the
             // status goes to the lateral label.
-            var docPrinter = new ReportHelpers.DocumentsPrinter(Data.Interfaces.MainObjectType.Lateral, this.m_printSettings.OptLateralDocuments, objectAndInspection);
+            var docPrinter = new Base.ReportHelpers.DocumentsPrinter(Data.Interfaces.MainObjectType.Lateral, this.m_printSettings.OptLateralDocuments, objectAndInspection);
             docPrinter.PrintReportMethod = Print_Report;
             return docPrinter.Print(worker, e, objectNo, ref progress, partProgress,
                 objectAndInspection.SectionID, "SECTION", this.m_printSettings, "PRJ-AdditionalPDF", this.m_statusPrinting, m_lblLateral, objectNo.ToString(), sectionCPart);
         }
  
-        private bool Print_NodeDocuments(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress)
+        private bool Print_NodeDocuments(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress = 0)
         {
             string sectionCPart = GetNodeReportTitle(this.m_printSettings.ReportTitle_NodeDocuments, objectAndInspection, "");
-            var docPrinter = new ReportHelpers.DocumentsPrinter(Data.Interfaces.MainObjectType.Node, this.m_printSettings.OptNodeDocuments, objectAndInspection);
+            var docPrinter = new Base.ReportHelpers.DocumentsPrinter(Data.Interfaces.MainObjectType.Node, this.m_printSettings.OptNodeDocuments, objectAndInspection);
             docPrinter.PrintReportMethod = Print_Report;
             return docPrinter.Print(worker, e, objectNo, ref progress, partProgress,
                 objectAndInspection.NodeID, "NODE", this.m_printSettings, "PRJ-AdditionalPDF", this.m_statusPrinting, m_lblNode, objectNo.ToString(), sectionCPart);
         }
 
-        private bool Print_NodeInspection(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress)
+        private bool Print_NodeInspection(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress = 0)
         {
             // Node titles come from GetNodeReportTitle; the inspection status is taken from the
             // node inspection.
@@ -187,35 +187,35 @@ namespace TORLATIX.ValvaRia.Reporting.UI
                this.m_statusPrinting, m_lblNode, objectNo.ToString(), sectionCPart);
         }
 
-        private bool Print_Node2DSketch(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress)
+        private bool Print_Node2DSketch(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress = 0)
         {
             string sectionCPart = GetNodeReportTitle(this.m_printSettings.ReportTitle_Node2DSketch, objectAndInspection, "");
             return this.Print_Report(this.m_printSettings.OptNode2DSketch.Selected, false, worker, e, this.m_printSettings.OptNode2DSketch.ReportFile, f => new Node2DSketchReport(f, objectAndInspection), ref progress, partProgress,
                this.m_statusPrinting, m_lblNode, objectNo.ToString(), sectionCPart);
         }
 
-        private bool Print_NodePictures(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress)
+        private bool Print_NodePictures(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress = 0)
         {
             string sectionCPart = GetNodeReportTitle(this.m_printSettings.ReportTitle_NodePictures, objectAndInspection, "");
             return this.Print_Report(this.m_printSettings.OptNodePictures.Selected, false, worker, e, this.m_printSettings.OptNodePictures.ReportFile, f => new NodePictures(f, objectAndInspection, false), ref progress, partProgress,
                this.m_statusPrinting, m_lblNode, objectNo.ToString(), sectionCPart);
         }
 
-        private bool Print_NodeDrawings(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress)
+        private bool Print_NodeDrawings(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress = 0)
         {
             string sectionCPart = GetNodeReportTitle(this.m_printSettings.ReportTitle_NodeDrawings, objectAndInspection, "");
             return this.Print_Report(this.m_printSettings.OptNodeDrawings.Selected, false, worker, e, this.m_printSettings.OptNodeDrawings.ReportFile, f => new NodePictures(f, objectAndInspection, true), ref progress, partProgress,
                this.m_statusPrinting, m_lblNode, objectNo.ToString(), sectionCPart);
         }
 
-        private bool Print_CleverScan(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress)
+        private bool Print_CleverScan(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress = 0)
         {
             string sectionCPart = GetNodeReportTitle(this.m_printSettings.ReportTitle_NodeUnfoldedView, objectAndInspection, "");
             return this.Print_Report(this.m_printSettings.OptNodeCleverScan.Selected, false, worker, e, this.m_printSettings.OptNodeCleverScan.ReportFile, f => new CleverScan(f, objectAndInspection), ref progress, partProgress,
                this.m_statusPrinting, m_lblNode, objectNo.ToString(), sectionCPart);
         }
 
-        private bool Print_LateralInspection(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress)
+        private bool Print_LateralInspection(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress = 0)
         {
             // Laterals use the section title builder and the section inspection, with the flag
             // true to get the lateral variant of the status.
@@ -224,7 +224,7 @@ namespace TORLATIX.ValvaRia.Reporting.UI
                 this.m_statusPrinting, m_lblLateral, objectNo.ToString(), lateralCPart);
         }
 
-        private bool Print_LateralPictures(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress)
+        private bool Print_LateralPictures(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress = 0)
         {
             string sectionCPart = GetSectionReportTitle(this.m_printSettings.ReportTitle_LateralPictues, objectAndInspection, "");
             return this.Print_Report(this.m_printSettings.OptLateralPictures.Selected, false, worker, e, this.m_printSettings.OptLateralPictures.ReportFile, f => new SatellitePictures(f, objectAndInspection, false), ref progress, partProgress,
@@ -251,7 +251,7 @@ namespace TORLATIX.ValvaRia.Reporting.UI
                this.m_statusPrinting, m_lblSection, objectNo.ToString(), sectionCPart);
         }
 
-        private bool Print_LateralInclination(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress)
+        private bool Print_LateralInclination(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress = 0)
         {
             string sectionCPart = GetSectionReportTitle(this.m_printSettings.ReportTitle_LateralInclination, objectAndInspection, "");
             // Lateral inclination reuses InclinationReport with the flag true.
@@ -273,7 +273,7 @@ namespace TORLATIX.ValvaRia.Reporting.UI
                this.m_statusPrinting, m_lblSection, objectNo.ToString(), sectionCPart);
         }
 
-        private bool Print_LateralDrawings(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress)
+        private bool Print_LateralDrawings(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, ReportObjectAndInspection objectAndInspection, int objectNo, ref int progress, int partProgress = 0)
         {
             string sectionCPart = GetSectionReportTitle(this.m_printSettings.ReportTitle_LateralDrawings, objectAndInspection, "");
             // Lateral drawings reuse SatellitePictures with the flag true; lateral pictures pass
