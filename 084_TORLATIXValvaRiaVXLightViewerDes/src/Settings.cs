@@ -1,6 +1,7 @@
 using System.Collections.Specialized;
 using System.Configuration;
 using System.IO;
+using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture;
 
 namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop
 {

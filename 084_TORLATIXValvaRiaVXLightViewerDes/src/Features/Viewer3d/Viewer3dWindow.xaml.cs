@@ -16,7 +16,7 @@ using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture;
 using devDept.Eyeshot.Labels;
 using devDept.Eyeshot;
 using devDept.Graphics;
-using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.Event;
+using static TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.Event;
 using Block = devDept.Eyeshot.Block;
 
 namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.Viewer3d

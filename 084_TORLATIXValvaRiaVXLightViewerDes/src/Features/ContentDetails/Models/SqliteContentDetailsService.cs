@@ -2,7 +2,7 @@
 
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.GridBaseModule.Models;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture;
-using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.SqliteProjectEntityModels;
+using static TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.SqliteProjectEntityModels;
 
 using System;
 using System.Collections.Generic;

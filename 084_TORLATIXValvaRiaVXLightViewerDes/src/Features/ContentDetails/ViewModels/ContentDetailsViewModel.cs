@@ -8,7 +8,7 @@ using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Annotations;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.ContentDetails.Models;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.GridBaseModule.Models;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture;
-using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.Event;
+using static TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.Event;
 using Prism.Events;
 
 namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.ContentDetails.ViewModels;

@@ -6,8 +6,8 @@ using System.Windows;
 using System.Windows.Controls;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.GridBaseModule.Models;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture;
-using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.SqliteProjectEntityModels;
-using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.WellKnownConst;
+using static TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.SqliteProjectEntityModels;
+using static TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.WellKnownConst;
 using PROJECT = TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.SqliteProjectEntityModels.PROJECT;
 
 namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.ObservationModule.Models;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.ProjectModule.Models;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture;
-using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.SqliteProjectEntityModels;
+using static TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.SqliteProjectEntityModels;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.ObservationModule.Models;
 using System.IO;
 

@@ -2,7 +2,7 @@ using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Annotations;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.PhotoModule.Models;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.PhotoModule.Views;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture;
-using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.Event;
+using static TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.Event;
 using Prism.Commands;
 using Prism.Events;
 using System.Collections.Generic;

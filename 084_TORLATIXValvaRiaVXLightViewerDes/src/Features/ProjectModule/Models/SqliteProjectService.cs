@@ -7,7 +7,7 @@ using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.GridBaseModule.Models;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.SimpleProject.Services;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.LightDb;
-using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.SqliteProjectEntityModels;
+using static TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.SqliteProjectEntityModels;
 using LightDbEntity = TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.SqliteProjectEntityModels;
 
 

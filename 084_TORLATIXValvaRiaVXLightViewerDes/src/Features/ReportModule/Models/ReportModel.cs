@@ -3,7 +3,7 @@ using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Documents;
 using SQLite;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.ProjectModule.Models;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture;
-using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.SqliteProjectEntityModels;
+using static TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.SqliteProjectEntityModels;
 
 namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.ReportModule.Models
 {

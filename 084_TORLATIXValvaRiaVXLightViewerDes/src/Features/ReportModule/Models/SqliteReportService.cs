@@ -1,6 +1,6 @@
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.ProjectModule.Models;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture;
-using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.SqliteProjectEntityModels;
+using static TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.SqliteProjectEntityModels;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.Utils;
 using SQLite;
 using System;

@@ -9,7 +9,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture;
-using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.Event;
+using static TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.Event;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.Utils;
 using MessageBox = System.Windows.MessageBox;
 

@@ -1,6 +1,6 @@
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.SimpleProject.Models;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture;
-using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.SqliteProjectEntityModels;
+using static TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.SqliteProjectEntityModels;
 using System;
 using System.Collections.Generic;
 using System.IO;

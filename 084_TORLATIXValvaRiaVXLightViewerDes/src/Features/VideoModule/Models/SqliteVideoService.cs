@@ -1,7 +1,7 @@
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.ProjectModule.Models;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.VideoModule.ViewModels;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture;
-using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.SqliteProjectEntityModels;
+using static TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.SqliteProjectEntityModels;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -5,7 +5,7 @@ using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Common.ViewModels;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Extensions;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.VideoModule.Models;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture;
-using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.Event;
+using static TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.Event;
 
 
 namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.VideoModule.ViewModels

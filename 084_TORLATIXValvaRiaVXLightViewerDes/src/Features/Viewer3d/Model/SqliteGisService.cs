@@ -1,6 +1,6 @@
 using TORLATIX.ValvaRia.Template;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture;
-using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.SqliteProjectEntityModels;
+using static TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.SqliteProjectEntityModels;
 using SQLite;
 using System;
 using System.Collections.Generic;
