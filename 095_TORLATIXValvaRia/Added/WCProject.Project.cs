@@ -4,10 +4,12 @@ using System.Data.Entity;
 using System.Data.Entity.Core.Objects.DataClasses;
 using System.IO;
 using System.Linq;
+using System.Linq.Expressions;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using TORLATIX.Core;
 using TORLATIX.Core.LOGIC;
+using TORLATIX.Core.Logs;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.CommonBase.Extensions;
@@ -328,6 +330,33 @@ namespace TORLATIX.ValvaRia
             if (filtered && ProjectModel != null)
                 return ProjectModel.GetNodeIds();
             return m_UserDatabase.Entity.NODE.Where(t => t.OBJ_Deleted == null).Select(t => t.OBJ_PK).ToList();
+        }
+
+        /// <summary>The sections of GetSectionIds(filtered), each projected by the selector.</summary>
+        public IEnumerable<T> GetSections<T>(Expression<Func<SECTION, T>> selector, bool filtered = true)
+        {
+            var ids = GetSectionIds(filtered).ToList();
+            return UserDatabase.ExecuteFunc(ctx => ctx.SECTION.Where(t => ids.Contains(t.OBJ_PK)).Select(selector).ToList());
+        }
+
+        /// <summary>The laterals of GetLateralIds(filtered), each projected by the selector.</summary>
+        public IEnumerable<T> GetLaterals<T>(Expression<Func<SECTION, T>> selector, bool filtered = true)
+        {
+            var ids = GetLateralIds(filtered).ToList();
+            return UserDatabase.ExecuteFunc(ctx => ctx.SECTION.Where(t => ids.Contains(t.OBJ_PK)).Select(selector).ToList());
+        }
+
+        /// <summary>The nodes of GetNodeIds(filtered), each projected by the selector.</summary>
+        public IEnumerable<T> GetNodes<T>(Expression<Func<NODE, T>> selector, bool filtered = true)
+        {
+            var ids = GetNodeIds(filtered).ToList();
+            return UserDatabase.ExecuteFunc(ctx => ctx.NODE.Where(t => ids.Contains(t.OBJ_PK)).Select(selector).ToList());
+        }
+
+        /// <summary>Logs that the project is exported although its validation found errors.</summary>
+        public void ExportWithErrors()
+        {
+            Logger.Get(CLASS_NAME, VXComponent.VXDataExchange).Warning("Project {0} is exported with validation errors.", ThisProject?.PRJ_Key);
         }
 
         #endregion
