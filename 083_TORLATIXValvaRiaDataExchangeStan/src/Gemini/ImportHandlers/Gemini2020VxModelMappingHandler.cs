@@ -342,8 +342,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Gemini.ImportHandlers
             inspection.INS_Method = sectionInspectionData["InspectionMethod"];
             // The date and time are parsed separately with the same patterns that
             // Gemini2020FormatHelper writes on export.
-            inspection.V_INS_DateOfStart = sectionInspectionData["InspectedDate"].ToDateTime("yyyy.MM.dd");
-            inspection.V_INS_TimeOfStart = sectionInspectionData["InspectedTime"].ToDateTime("HH:mm:ss");
+            inspection.INS_StartDate = sectionInspectionData["InspectedDate"].ToDateTime("yyyy.MM.dd");
+            inspection.INS_StartTime = sectionInspectionData["InspectedTime"].ToDateTime("HH:mm:ss");
             inspection.INS_Operator_REF = MapOperator(sectionInspectionData["OperatorName"], model);
             inspection.INS_Observer = sectionInspectionData["OperatorWorkorder"];
             inspection.INS_ContractNumber = sectionInspectionData["Workorder"];

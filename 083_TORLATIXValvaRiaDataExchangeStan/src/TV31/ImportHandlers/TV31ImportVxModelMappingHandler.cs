@@ -253,11 +253,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.TV31.ImportHandlers
                 inspection.INS_InspectionDir = GetInspectionDirection(tvAdm.InspectionDirection);
                 if (DateTime.TryParseExact(tvAdm.InspectionStartDate, TV31Consts.DATE_FORMAT, null, DateTimeStyles.None, out var startDate))
                 {
-                    inspection.V_INS_DateOfStart = startDate;
+                    inspection.INS_StartDate = startDate;
                 }
                 if (DateTime.TryParseExact(tvAdm.InspectionStartTime, TV31Consts.TIME_FORMAT, null, DateTimeStyles.None, out var startTime))
                 {
-                    inspection.V_INS_TimeOfStart = startTime;
+                    inspection.INS_StartTime = startTime;
                 }
                 inspection.INS_VideoType = tvAdm.VideoType;
                 inspection.INS_VideoRef = tvAdm.VideoRef;
@@ -423,11 +423,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.TV31.ImportHandlers
                 inspection.INS_InspectionDir = GetInspectionDirection(IsTrueDirection);
                 if (DateTime.TryParseExact(dmlAdm.InspectionStartDate, TV31Consts.DATE_FORMAT, null, DateTimeStyles.None, out var startDate))
                 {
-                    inspection.V_INS_DateOfStart = startDate;
+                    inspection.INS_StartDate = startDate;
                 }
                 if (DateTime.TryParseExact(dmlAdm.InspectionStartTime, TV31Consts.TIME_FORMAT, null, DateTimeStyles.None, out var startTime))
                 {
-                    inspection.V_INS_TimeOfStart = startTime;
+                    inspection.INS_StartTime = startTime;
                 }
                 inspection.INS_Method = dmlAdm.InspectionMethod;
                 inspection.INS_FromNodeDepthCust = dmlAdm.CustomersFromNodeDepth.ToDecimal();

@@ -119,7 +119,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers
 
             // Open the user database.
             using (DataConnector connector = new DataConnector(this.config.DatabaseConnection.GetUserConnectorInfo()))
-            using (UserDatabase database = new UserDatabase(new DataConnector(connector, "WCUSER"), showExceptionMessage: false))
+            using (UserDatabase database = new UserDatabase(new DataConnector(connector, "WCUSER")))
             {
                 // Get a new PRJ_PK
                 Guid newProjectId = Guid.NewGuid();
@@ -152,7 +152,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers
                 database.Entity.PROJECT.AddObject(project);
 
                 // Save project.
-                database.Entity.SaveChanges(captureTables: false);
+                database.Entity.SaveChanges();
 
                 // Update the PRJ_PK reference for each entity.
                 if (this.config.DatabaseConnection.WcuserDbType == DatabaseType.Oracle)
@@ -160,8 +160,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers
                     // On Oracle the Guid is written as a RAW string literal. Every SECTION and
                     // NODE row is repointed without a WHERE clause, which relies on the copied
                     // database holding exactly one project.
-                    database.Entity.ExecuteStoreCommand("UPDATE \"SECTION\" SET \"OBJ_Project_FK\" = '" + newProjectId.ToRAWString() + "'");
-                    database.Entity.ExecuteStoreCommand("UPDATE \"NODE\" SET \"OBJ_Project_FK\" = '" + newProjectId.ToRAWString() + "'");
+                    database.Entity.ExecuteStoreCommand("UPDATE \"SECTION\" SET \"OBJ_Project_FK\" = '" + CoreLib.ToRAWString(newProjectId) + "'");
+                    database.Entity.ExecuteStoreCommand("UPDATE \"NODE\" SET \"OBJ_Project_FK\" = '" + CoreLib.ToRAWString(newProjectId) + "'");
                 }
                 else
                 {
@@ -175,7 +175,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers
                 database.Entity.PROJECT.DeleteObject(database.Entity.PROJECT.FirstOrDefault(x => x.PRJ_PK != newProjectId));
 
                 // Save project.
-                database.Entity.SaveChanges(captureTables: false);
+                database.Entity.SaveChanges();
 
                 // Update the PRJ_Key
                 if (this.config.DatabaseConnection.WcuserDbType == DatabaseType.Oracle)
@@ -190,7 +190,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers
                 }
 
                 // Final save.
-                database.Entity.SaveChanges(captureTables: false);
+                database.Entity.SaveChanges();
             }
         }
 
@@ -202,7 +202,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers
             // This replaces the destination meta database with a copy of the original, using the
             // system database given by the application environment.
             using (DataConnector connector = new DataConnector(this.config.DatabaseConnection.GetMetaConnectorInfo()))
-            using (MetaDatabase database = new MetaDatabase(new DataConnector(connector, "WCMETA"), showExceptionMessage: false))
+            using (MetaDatabase database = new MetaDatabase(new DataConnector(connector, "WCMETA")))
             {
                 // Copy the files from the existing database to the new one.
                 database.CopyFrom(new DataConnector(this.config.OriginalDatabaseConnection.GetMetaConnectorInfo()), TORLATIXCommon.Application.Environment.SystemDatabase);
@@ -219,7 +219,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers
             // included, and no per-record callback is set; any of these forces the slower
             // entity-by-entity copy.
             using (DataConnector connector = new DataConnector(this.config.DatabaseConnection.GetUserConnectorInfo()))
-            using (UserDatabase destDatabase = new UserDatabase(new DataConnector(connector, "WCUSER"), showExceptionMessage: false))
+            using (UserDatabase destDatabase = new UserDatabase(new DataConnector(connector, "WCUSER")))
             {
                 // If there are no filter or empty export definition, and all objects, and everything is copied, do not take long road through reading, just copy.
                 if (!this.config.ExportQueriesDefinition.HasFilter &&
@@ -242,14 +242,14 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers
 
                 // Open the source database.
                 using (DataConnector srcConnector = new DataConnector(this.config.OriginalDatabaseConnection.GetUserConnectorInfo()))
-                using (UserDatabase srcDatabase = new UserDatabase(new DataConnector(srcConnector, "WCUSER"), showExceptionMessage: false))
+                using (UserDatabase srcDatabase = new UserDatabase(new DataConnector(srcConnector, "WCUSER")))
                 {
                     // Disable variable track changes.
                     srcDatabase.ChangeTracking(true);
 
                     // Open the Meta database from the source.
                     using (DataConnector metaConnector = new DataConnector(this.config.OriginalDatabaseConnection.GetMetaConnectorInfo()))
-                    using (MetaDatabase metaDatabase = new MetaDatabase(new DataConnector(metaConnector, "WCMETA"), showExceptionMessage: false))
+                    using (MetaDatabase metaDatabase = new MetaDatabase(new DataConnector(metaConnector, "WCMETA")))
                     {
                         // Get query definitions.
                         VxFilterExportQueries filterQueries = this.PrepareExportQueries(srcDatabase.Entity, metaDatabase.Entity);
@@ -304,7 +304,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers
         {
             // Open the user database.
             using (DataConnector connector = new DataConnector(this.config.DatabaseConnection.GetUserConnectorInfo()))
-            using (UserDatabase database = new UserDatabase(new DataConnector(connector, "WCUSER"), showExceptionMessage: false))
+            using (UserDatabase database = new UserDatabase(new DataConnector(connector, "WCUSER")))
             {
                 // Get the project.
                 Guid prjPk = database.Entity.PROJECT.FirstOrDefault()?.PRJ_PK ?? Guid.Empty;
@@ -322,7 +322,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers
                         // key, which UpdateProjectMetaDbRelation replaced with a new Guid.
                         docu.DOC_Record_REF = prjPk;
                     }
-                    database.Entity.SaveChanges(captureTables: false);
+                    database.Entity.SaveChanges();
 
                 }
             }
@@ -349,7 +349,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers
             this.ChangeContext(destEntity: destDatabase.Entity, srcEntity: srcDatabase.Entity, tableName: "PROJECT", entityObject: project);
 
             // Commit the project first.
-            destDatabase.Commit(updateApplication: true, tableNames: false);
+            destDatabase.Commit();
 
             // Copy the USR tables
             this.CopyUSRTables(destDatabase, srcDatabase);
@@ -586,7 +586,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers
                 ct++;
                 if (ct >= SAVE_AFTER_N_OBJECTS)
                 {
-                    destDatabase.Commit(updateApplication: true, tableNames: false);
+                    destDatabase.Commit();
                     if (!destDatabase.CurrentState.Executed)
                     {
                         destDatabase.Rollback();
@@ -598,7 +598,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers
             }
             // This final commit flushes the remainder of the batch. Example: 2500 nodes give
             // commits at 1000, at 2000 and here for the last 500.
-            destDatabase.Commit(updateApplication: true, tableNames: false);
+            destDatabase.Commit();
             if (!destDatabase.CurrentState.Executed)
             {
                 destDatabase.Rollback();
@@ -763,7 +763,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers
                 ct++;
                 if (ct >= SAVE_AFTER_N_OBJECTS)
                 {
-                    destDatabase.Commit(updateApplication: true, tableNames: false);
+                    destDatabase.Commit();
                     if (!destDatabase.CurrentState.Executed)
                     {
                         destDatabase.Rollback();
@@ -774,7 +774,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers
             }
             // Unlike the node path, this final commit has no rollback or clear, so the tracked
             // entities remain in the destination context for the lateral pass and for CopyDocu.
-            destDatabase.Commit(updateApplication: true, tableNames: false);
+            destDatabase.Commit();
         }
 
         /// <summary>
@@ -996,7 +996,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers
             }
 
             // Commit
-            destDatabase.Commit(updateApplication: true, tableNames: false);
+            destDatabase.Commit();
             // Everything added since the project commit is committed here in one save: the USR
             // tables and all job tables.
             if (!destDatabase.CurrentState.Executed)
@@ -1180,7 +1180,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers
             {
                 // Add a copy of vat.
                 JOBINVPOS vatAdd = new JOBINVPOS();
-                vatAdd.CopyFrom(vat, "POS_");
+                vatAdd.CopyFrom(vat, "POS_", true);
                 
                 // Add the VAT as main object.
                 entityObject = vatAdd;
@@ -1234,7 +1234,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers
             VxFilterExportQueries queries = vxFilter.PrepareExportQueries(this.config.ExportQueriesDefinition, userEntities, metaEntities) as VxFilterExportQueries;
 
             // Main track only
-            if (this.config.LimitExportedData == LimitExportedData.OnlyMainTrack)
+            if (this.config.LimitExportedData == LimitExportedData.SectionsAndNodes)
             {
                 if (queries == null)
                 {

@@ -1,6 +1,7 @@
 using TORLATIX.ValvaRia.DataExchange.Base.Common.Entities;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Infonet.Infrastructure;
+using TORLATIX.ValvaRia.DataExchange.Standards.Common;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
 using System.Linq;
 

@@ -202,12 +202,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.Helpers
 
 		public static string GetSecobsPhotoName(this ValvariaModelExport exportModel, Guid obsPk)
 		{
-			return exportModel.SectionObservationMedias.FirstOrDefault(f => f.OMM_Observation_FK == obsPk && f.OMM_Type == SECTIONOBSERVATIONMEDIATYPE.PI1.ToString())?.OMM_FileName ?? string.Empty;
+			return exportModel.SectionObservationMedias.FirstOrDefault(f => f.OMM_Observation_FK == obsPk && f.OMM_Type == "PI1")?.OMM_FileName ?? string.Empty;
 		}
 
 		public static string GetNodobsPhotoName(this ValvariaModelExport exportModel, Guid obsPk)
 		{
-			return exportModel.NodeObservationMedias.FirstOrDefault(f => f.OMM_Observation_FK == obsPk && f.OMM_Type == NODEOBSERVATIONMEDIATYPE.PI1.ToString())?.OMM_FileName ?? string.Empty;
+			return exportModel.NodeObservationMedias.FirstOrDefault(f => f.OMM_Observation_FK == obsPk && f.OMM_Type == "PI1")?.OMM_FileName ?? string.Empty;
 		}
 
 		public static string AttachPhotoMedia(MediaModel mediaModel, ValvariaModelExport exportModel, DataExchangeExportConfig config, SECOBS observation)
