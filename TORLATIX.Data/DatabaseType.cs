@@ -24,6 +24,8 @@ namespace TORLATIX.Data
         Esri = 12,
         /// <summary>A database behind a web service (the login dialog's web service choice); no engine of its own here.</summary>
         MicrosoftWEBService = 13,
+        /// <summary>A database reached through an ODBC data source address (a project copy clears its meta service, as for SQLite); no engine of its own here.</summary>
+        ODBC_Address = 14,
 
         // aliases used by the callers
         None = Unknown, NONE = Unknown, UNKNOWN = Unknown, Empty = Unknown, MicrosoftSQLCompact = SqlCe,

@@ -34,8 +34,9 @@ namespace TORLATIX.ValvaRia.Data.EF
         public bool V_INS_Old { get; set; }
         public bool NewInspectionStarted { get; private set; }
         public bool V_INS_Started { get; private set; }
-        public DateTime? V_INS_DateOfStart { get; private set; }
-        public DateTime? V_INS_TimeOfStart { get; private set; }
+        // The inspection's stored start (INS_StartDate / INS_StartTime).
+        public DateTime? V_INS_DateOfStart { get => INS_StartDate; set => INS_StartDate = value; }
+        public DateTime? V_INS_TimeOfStart { get => INS_StartTime; set => INS_StartTime = value; }
 
         /// <summary>A new inspection is being recorded from now on.</summary>
         public void StartNew()
@@ -70,8 +71,9 @@ namespace TORLATIX.ValvaRia.Data.EF
         public bool V_INS_Old { get; set; }
         public bool NewInspectionStarted { get; private set; }
         public bool V_INS_Started { get; private set; }
-        public DateTime? V_INS_DateOfStart { get; private set; }
-        public DateTime? V_INS_TimeOfStart { get; private set; }
+        // The inspection's stored start (INS_StartDate / INS_StartTime).
+        public DateTime? V_INS_DateOfStart { get => INS_StartDate; set => INS_StartDate = value; }
+        public DateTime? V_INS_TimeOfStart { get => INS_StartTime; set => INS_StartTime = value; }
 
         /// <summary>A new inspection is being recorded from now on.</summary>
         public void StartNew()
