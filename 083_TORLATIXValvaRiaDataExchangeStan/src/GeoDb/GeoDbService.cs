@@ -8,7 +8,6 @@ using System.Xml.Linq;
 using System.Linq;
 using TORLATIX.Data;
 using System.IO;
-using static TORLATIX.ValvaRia.DataExchange.Base.Infrastructure.DataExchangeCommon;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.GeoDb
 {
@@ -622,17 +621,16 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.GeoDb
                 case ShapeType.Point:
                 case ShapeType.PointM:
                     {
-                        // Plain Point also passes M, so the M value read for it is whatever the
-                        // buffer returns.
-                        return ShapeWKTHelper.ToWKTPoint(x: pointShape.point.x, y: pointShape.point.y, m: pointShape.M);
+                        // This version's WKT points carry no measure, so M is not written.
+                        return ShapeWKTHelper.ToWKTPoint(x: pointShape.point.x, y: pointShape.point.y);
                     }
                 case ShapeType.PointZ:
                     {
-                        return ShapeWKTHelper.ToWKTPoint(x: pointShape.point.x, y: pointShape.point.y, z: pointShape.Z, m: 0d); 
+                        return ShapeWKTHelper.ToWKTPoint(x: pointShape.point.x, y: pointShape.point.y, z: pointShape.Z); 
                     }
                 case ShapeType.PointZM:
                     {
-                       return ShapeWKTHelper.ToWKTPoint(x: pointShape.point.x, y: pointShape.point.y, z: pointShape.Z, m: pointShape.M);
+                       return ShapeWKTHelper.ToWKTPoint(x: pointShape.point.x, y: pointShape.point.y, z: pointShape.Z);
                     }
                 default:
                     break;
@@ -672,10 +670,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.GeoDb
 
                 _points[i] = _points[i] = new ShapeWKTHelper.WktPoint()
                 {
-                    X = pointShape.Points[i].x.ToString(),
-                    Y = pointShape.Points[i].y.ToString(),
-                    M = mValues.ToString(),
-                    Z = zValues.ToString()
+                    X = (decimal)pointShape.Points[i].x,
+                    Y = (decimal)pointShape.Points[i].y,
+                    M = (decimal)mValues,
+                    Z = (decimal)zValues
                 };
             }
 
@@ -732,10 +730,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.GeoDb
 
                 points.Add (new ShapeWKTHelper.WktPoint()
                 {
-                    X = multiPartShape.Points[i].x.ToString(),
-                    Y = multiPartShape.Points[i].y.ToString(),
-                    Z = zValues.ToString(),
-                    M = mValues.ToString()
+                    X = (decimal)multiPartShape.Points[i].x,
+                    Y = (decimal)multiPartShape.Points[i].y,
+                    Z = (decimal)zValues,
+                    M = (decimal)mValues
                 });
             }
         
