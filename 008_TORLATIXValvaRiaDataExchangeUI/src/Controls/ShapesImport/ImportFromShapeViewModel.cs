@@ -20,7 +20,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Controls.ShapesImport {
         private Guid? _existingProjectForImport;
         public static string MappingConfigPath {
             get {
-                return Path.Combine(Database.TORLATIXCommon.Application.Environment.DataExchangePath, "ShapeMappings");
+                return Path.Combine(ValvaRia.Database.TORLATIXCommon.Application.Environment.DataExchangePath, "ShapeMappings");
             }
         }
 
