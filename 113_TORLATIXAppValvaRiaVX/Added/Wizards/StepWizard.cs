@@ -82,6 +82,13 @@ namespace TORLATIX.App.ValvaRia.VX
                 ShowPanel();
         }
 
+        /// <summary>What the caller set between the constructor and ShowDialog counts for the first step.</summary>
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            RefreshStep();
+        }
+
         /// <summary>Adds the job's lines to the summary.</summary>
         protected abstract void FillSummary();
 
