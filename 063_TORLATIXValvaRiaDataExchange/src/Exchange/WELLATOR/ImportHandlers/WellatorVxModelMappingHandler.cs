@@ -79,7 +79,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.WELLATOR.ImportHandlers
         section.OBJ_ToNode_REF = toNode.OBJ_PK;
         // The line is built from the downstream point to the upstream point. How a null point is
         // handled is up to GetWKTStringFromPoints.
-        section.OBJ_Shape_WKT = downstreamWktPoint.GetWKTStringFromPoints(upstreamWktPoint, WKTType.LINESTRING, MeasurementType.TYPE1);
+        section.OBJ_Shape_WKT = ShapeWKT.GetWKTStringFromPoints(downstreamWktPoint, upstreamWktPoint, WKTType.LINESTRING, MeasurementType.Observations);
         valvariaModel.Sections.Add(section);
 
         // The inspection is linked to the section and the job, not to the project directly.
