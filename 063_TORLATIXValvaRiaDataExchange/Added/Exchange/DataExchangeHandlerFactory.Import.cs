@@ -34,6 +34,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure
                 case DataExchangeStandardConsts.TV_31: return CreateDataExchangeHandlersChainForTV31().Build();
                 case DataExchangeStandardConsts.TV_40: return CreateDataExchangeHandlersChainForTV40().Build();
                 case DataExchangeStandardConsts.SUFRIB_STANDARD_CODE: return CreateDataExchangeHandlersChainForSufrib().Build();
+                case DataExchangeStandardConsts.WELLATOR_STANDARD_CODE: return CreateWellatorHandlerForImport(DataExchangeFormat.Wellator);
                 default: return null;
             }
         }
