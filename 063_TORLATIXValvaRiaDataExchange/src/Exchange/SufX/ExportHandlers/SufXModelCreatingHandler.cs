@@ -670,7 +670,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.SufX.ExportHandlers
 
                 // Dictionary-backed lists are matched on the internal value. All others are
                 // matched on the item value.
-                if (classType.HasFlag(ListClassTypeFlag.Dictionary))
+                if (classType.HasFlag(ListClassTypeFlag.HasInternals))
                 {
                     return m_model.SysList
                                   .Where(x => x.LIST_Name == sysCol.COL_DataSource && x.LIST_Internal == fieldValue)

@@ -1,3 +1,4 @@
+using TORLATIX.Core;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data;
@@ -548,7 +549,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.SufX.ImportHandler
             // item text. In both cases the match is on the caption.
             if (fieldDefinition.COL_DataSourceType != null)
             {
-                if (((ListClassTypeFlag)fieldDefinition.COL_DataSourceType).HasFlag(ListClassTypeFlag.UseCaption))
+                if (((ListClassTypeFlag)fieldDefinition.COL_DataSourceType).HasFlag(ListClassTypeFlag.HasInternals))
                 {
                     return m_systemDatabase.Entity.SYSLIST.Where(x => x.LIST_Name == fieldDefinition.COL_DataSource && x.LIST_Caption == fieldCaption).Select(x => x.LIST_Internal).FirstOrDefault();
                 }
