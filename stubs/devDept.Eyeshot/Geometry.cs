@@ -23,6 +23,16 @@ namespace devDept.Geometry
         public override string ToString() => $"{X}, {Y}";
     }
 
+    /// <summary>A direction in the plane.</summary>
+    public class Vector2D : Point2D
+    {
+        public Vector2D() { }
+
+        public Vector2D(double x, double y) : base(x, y) { }
+
+        public double Length => Math.Sqrt(X * X + Y * Y);
+    }
+
     /// <summary>A point in space; equal when its coordinates are equal.</summary>
     public class Point3D
     {

@@ -117,10 +117,23 @@ namespace devDept.Eyeshot.Labels
     {
         public string Text { get; set; }
 
+        public System.Drawing.Font TextFont { get; set; }
+        public System.Drawing.Color FillColor { get; set; }
+        /// <summary>Where the text stands from the anchor point, in screen pixels.</summary>
+        public Vector2D Offset { get; set; }
+
         public LeaderAndText(Point3D anchorPoint, string text)
         {
             AnchorPoint = anchorPoint;
             Text = text;
+        }
+
+        public LeaderAndText(Point3D anchorPoint, string text, System.Drawing.Font textFont, System.Drawing.Color fillColor, Vector2D offset)
+            : this(anchorPoint, text)
+        {
+            TextFont = textFont;
+            FillColor = fillColor;
+            Offset = offset;
         }
     }
 }

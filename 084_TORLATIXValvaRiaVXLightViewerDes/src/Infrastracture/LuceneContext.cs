@@ -94,7 +94,7 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture
             // NoLockFactory takes no lock file; a stale write lock left by an earlier writer is
             // then cleared, so opening never fails on it. Concurrent writers are not guarded
             // against.
-            directory = FSDirectory.Open(new DirectoryInfo(dataPath), new NoLockFactory());
+            directory = FSDirectory.Open(new DirectoryInfo(dataPath), NoLockFactory.GetNoLockFactory());
             if (IndexWriter.IsLocked(directory))
                 IndexWriter.Unlock(directory);
         }
