@@ -45,6 +45,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.Entities.VSA_DSS
 
         public string FunktionHierarchisch { get; set; }
 
+        public TORLATIX.ValvaRia.DataExchange.Standards.InterlisCommon.Entities.ReferenceNode DatenherrRef { get; set; }
+
+        public TORLATIX.ValvaRia.DataExchange.Standards.InterlisCommon.Entities.ReferenceNode DatenlieferantRef { get; set; }
+
+        public string GetObjId() => ObjId;
+
         #endregion
     }
 }

@@ -63,5 +63,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.Entities.VSA_DSS
 
         [XmlElement("Knoten_nachRef")]
         public InterlisRef KnotenNachRef { get; set; }
+
+        public TORLATIX.ValvaRia.DataExchange.Standards.InterlisCommon.Entities.ReferenceNode DatenherrRef { get; set; }
+
+        public TORLATIX.ValvaRia.DataExchange.Standards.InterlisCommon.Entities.ReferenceNode DatenlieferantRef { get; set; }
+
+        public string GetObjId() => ObjId;
     }
 }
