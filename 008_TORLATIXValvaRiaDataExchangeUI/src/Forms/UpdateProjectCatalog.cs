@@ -13,6 +13,7 @@ using TORLATIX.ValvaRia.DataExchange.Base;
 using TORLATIX.ValvaRia.DataExchange.Base.Database;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure;
 using TORLATIX.ValvaRia.Template;
+using TORLATIX.ValvaRia.SDK.GIS.Extensions;
 
 namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 {
@@ -243,7 +244,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
         {
             // The key rewrite applies only when the chosen pair is a known template-to-catalog
             // assignment. With no match, object keys are left as they are.
-            AssignedTemplateCatalog template = TORLATIX.ValvaRia.Template.TemplateCatalogProvider.TemplateFiles.FirstOrDefault(t => t.TemplateId == templatePk && t.CatalogId == catalogPk);
+            AssignedTemplateCatalog template = TORLATIX.ValvaRia.Template.TemplateCatalogProvider.Instance.TemplateFiles.FirstOrDefault(t => t.TemplateId == templatePk && t.CatalogId == catalogPk);
             if (template == null) return;
 
             if (template.BaseType == "EN13508" && template.CustomType.StartsWith("ISYBAU"))
@@ -329,7 +330,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 
                     // new Guid throws on a malformed value, so a bad config entry aborts loading.
                     // Entries whose guid is not a known catalog header are ignored.
-                    var catHeader = TORLATIX.ValvaRia.Template.TemplateCatalogProvider.CatalogHeaders.FirstOrDefault(header => header.CAT_PK == new Guid(catalog));
+                    var catHeader = TORLATIX.ValvaRia.Template.TemplateCatalogProvider.Instance.CatalogHeaders.FirstOrDefault(header => header.CAT_PK == new Guid(catalog));
 
                     if (catHeader != null)
                     {
@@ -900,7 +901,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
             appearance1.ImageHAlign = Infragistics.Win.HAlign.Center;
             this.m_buttonCancel.Appearance = appearance1;
             this.m_buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.m_buttonCancel.Function = TORLATIX.Core.UI.ButtonBase.FunctionType.CANCEL;
+            this.m_buttonCancel.Function = TORLATIX.Core.UI.ButtonBase.FunctionType.CancelButton;
             this.m_buttonCancel.ImageSize = new System.Drawing.Size(32, 32);
             this.m_buttonCancel.Location = new System.Drawing.Point(585, 258);
             this.m_buttonCancel.Name = "m_buttonCancel";

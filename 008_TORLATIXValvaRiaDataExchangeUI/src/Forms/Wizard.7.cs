@@ -64,7 +64,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms {
 		 // Every template whose key contains AUSTRIA in any letter case is registered before the
 		 // config is built, so that the model export can treat those templates separately.
 		 ValvariaModelExport.SetAustriaTemplatePks(
-			 TemplateCatalogProvider.TemplateFiles.Where(t => t.TemplateKey.ToUpperInvariant().Contains("AUSTRIA"))
+			 TemplateCatalogProvider.Instance.TemplateFiles.Where(t => t.TemplateKey.ToUpperInvariant().Contains("AUSTRIA"))
 				 .Select(t => t.TemplateId));
 
 			var config = new DataExchangeExportConfig(m_fileName, m_configInfo, m_dbConnectionProperties,
