@@ -8,11 +8,11 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
 {
     public class ImportMergerWrapper
     {
-        public readonly Func<ImportMergerParameters, Action<string, string>, string> ExecuteExternalMerger;
+        public readonly Func<DataExchange.Base.BLL.ImportMergerParameters, Action<string, string>, string> ExecuteExternalMerger;
         public readonly ConnectionInfo SourceConInfo;
         public readonly ConnectionInfo TargetConInfo;
 
-        public ImportMergerWrapper(Func<ImportMergerParameters, Action<string, string>, string> externalMerger, ConnectionInfo sourceConInfo, ConnectionInfo targetConInfo)
+        public ImportMergerWrapper(Func<DataExchange.Base.BLL.ImportMergerParameters, Action<string, string>, string> externalMerger, ConnectionInfo sourceConInfo, ConnectionInfo targetConInfo)
         {
             this.ExecuteExternalMerger = externalMerger;
             this.SourceConInfo = sourceConInfo;
@@ -29,7 +29,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
             {
                 var mergerPath = Path.Combine(VXRootPathsProvider.ApplicationRootPath, "ValvaRiaMerger", "Valvaria.Merger.App.exe");
 
-                var mergerParameters = new ImportMergerParameters(mergerPath, this.GetDatabasePath(this.SourceConInfo), this.GetDatabasePath(this.TargetConInfo), statusCallback);
+                var mergerParameters = new DataExchange.Base.BLL.ImportMergerParameters(mergerPath, this.GetDatabasePath(this.SourceConInfo), this.GetDatabasePath(this.TargetConInfo), statusCallback);
 
                 var executionResult = this.ExecuteExternalMerger(mergerParameters, messageLog);
 

@@ -472,7 +472,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Database
             configInfo.SysCtx = tblSysCtx;
         }
 
-        public void DeleteDatabase(DbConnectionProperties dbConnectionProperties, ErrorLogger errorLogger)
+        public void DeleteDatabase(DbConnectionProperties dbConnectionProperties, ErrorLogger errorLogger = null)
         {
             var info = new ConnectionInfo();
 

@@ -144,6 +144,50 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Infrastructure
         /// </summary>
         public IExchangeLogger ProcessLogger { get; set; }
 
+        private Delegate m_externalAppFunc;
+
+        /// <summary>
+        /// The host's runner of an external program for the chain (VX hands the merger's start to a
+        /// merging import).
+        /// </summary>
+        public void SetExternalAppFunc<T1, T2, TResult>(Func<T1, T2, TResult> externalAppFunc)
+        {
+            m_externalAppFunc = externalAppFunc;
+        }
+
+        /// <summary>
+        /// The runner the host set, or null when none of that signature was set.
+        /// </summary>
+        public Func<T1, T2, TResult> GetExternalAppFunc<T1, T2, TResult>()
+        {
+            return m_externalAppFunc as Func<T1, T2, TResult>;
+        }
+
+        /// <summary>
+        /// Called with the merge target's connection before a merging import writes into it.
+        /// </summary>
+        public Action<TORLATIX.Data.ConnectionInfo> UpdateProjectCallback { get; set; }
+
+        /// <summary>
+        /// A message of an external program by its kind ("ERROR", "WARNING", anything else is
+        /// information) into the logs.
+        /// </summary>
+        public void LogMessage(string kind, string message)
+        {
+            if (string.Equals(kind, LOGG_MESSAGE_TITLE_ERROR, StringComparison.OrdinalIgnoreCase))
+            {
+                LogError(message);
+            }
+            else if (kind != null && kind.StartsWith("WARNING", StringComparison.OrdinalIgnoreCase))
+            {
+                LogWarning(message);
+            }
+            else
+            {
+                LogInfo(message);
+            }
+        }
+
         public void LogInfo(string message)
         {
             if (Logger != null)

@@ -76,7 +76,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Common.Handlers
                 // The callback receives the target connection before the merge starts.
                 m_context.UpdateProjectCallback?.Invoke(pdir.GetConnection());
                 DataExchangeImportConfig exchangeConfig = m_context.GetConfig<DataExchangeImportConfig>();
-                ImportMergerWrapper merger = new ImportMergerWrapper(m_context.GetExternalAppFunc<ImportMergerParameters, Action<string, string>, string>(), exchangeConfig.DatabaseConnection.GetUserConnectorInfo(), pdir.GetConnection());
+                ImportMergerWrapper merger = new ImportMergerWrapper(m_context.GetExternalAppFunc<TORLATIX.ValvaRia.DataExchange.Base.BLL.ImportMergerParameters, Action<string, string>, string>(), exchangeConfig.DatabaseConnection.GetUserConnectorInfo(), pdir.GetConnection());
                 merger.MergeProjects(m_context.ProgressInfo.Increment, m_context.LogMessage);
             }
             catch (Exception e)
