@@ -6,7 +6,6 @@ using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Shapes;
 using Newtonsoft.Json;
-using Shape = TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Shape;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
 {
