@@ -85,7 +85,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Export
 
                 var serializationProvider = new XmlSerializationProvider<T>();
                 serializationProvider.SerializeModelToStream(model, m_fileStreamProvider, m_config.ExportFileName,
-                    xmlSettings);
+                    xmlSettings, null);
             }
             catch (Exception e)
             {

@@ -864,7 +864,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Export
 
             // Lateral data is added only for sections hanging off a main line. It must run after
             // PositioningFinding is assigned, since it writes into that object.
-            var parentSection = section.V_OBJ_MainLine;
+            var parentSection = m_model.Sections.FirstOrDefault(s => s.OBJ_PK == section.OBJ_Section_REF);
             if (parentSection != null)
             {
                 MapLateralInformations(section, parentSection, dopi);
@@ -1043,7 +1043,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Export
 
             dopi.PositioningFinding = MapPositioningFinding(section, inspection, dopi);
 
-            var parentSection = section.V_OBJ_MainLine;
+            var parentSection = m_model.Sections.FirstOrDefault(s => s.OBJ_PK == section.OBJ_Section_REF);
             if (parentSection != null)
             {
                 MapLateralInformations(section, parentSection, dopi);

@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using static TORLATIX.Core.Translation;
-using static TORLATIX.ValvaRia.Common.Extensions.ReflectionExtension;
 using ProtoTypes = TORLATIX.ValvaRia.Data.EF;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Import

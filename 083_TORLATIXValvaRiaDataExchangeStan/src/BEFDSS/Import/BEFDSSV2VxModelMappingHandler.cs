@@ -4,7 +4,6 @@ using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Common.Entities;
-using static TORLATIX.ValvaRia.DataExchange.Base.Common.DataExchangeEmitter;
 using TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities.v2;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Import
