@@ -2,6 +2,5 @@
 namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.Data.Entities { }
 namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.MediaManagement { }
 namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.Utils { }
-namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.LightDb { }
 namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.Inspections { }
 namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Utils { }

@@ -61,6 +61,9 @@ namespace devDept.Geometry
 
         public static Point3D operator -(Point3D p, Vector3D v) => new Point3D(p.X - v.X, p.Y - v.Y, p.Z - v.Z);
 
+        /// <summary>The vector from b to a.</summary>
+        public static Vector3D operator -(Point3D a, Point3D b) => new Vector3D(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
+
         public static bool operator ==(Point3D a, Point3D b) =>
             ReferenceEquals(a, b) || (!(a is null) && !(b is null) && a.X == b.X && a.Y == b.Y && a.Z == b.Z);
 
