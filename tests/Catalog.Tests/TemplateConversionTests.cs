@@ -60,6 +60,9 @@ namespace Catalog.Tests
             Assert.Equal("Type", typeRow.COL_Caption);
             Assert.Equal("NodeTypes", typeRow.COL_DataSource);
             Assert.Equal("Manhole", rows.SYSLIST.Single(l => l.LIST_Name == "NodeTypes" && l.LIST_Item == "MH").LIST_Caption);
+            // A stored column whose list is a system type (the project types) takes that type's items.
+            rows.SYSCOL.Single(c => c.COL_Bound_Column == "NOD_Cover").COL_DataSource = "PROJTYPE";
+            TemplateConversionEx.InitConversionOnUpgrade();
 
             using (var con = new SQLiteConnection("Data Source=:memory:"))
             {
@@ -90,6 +93,7 @@ namespace Catalog.Tests
                 Assert.Equal(new[] { "NOD_Type", "NOD_Depth", "NOD_Cover" }, view.Columns.Select(c => c.BoundProperty.PropertyName));
                 Assert.Equal(TemplateColumnDataType.Decimal, view.Columns[1].DataType);
                 Assert.Equal("Manhole", back.GetTemplateValue("NODE", "NOD_Type", "MH"));
+                Assert.Equal("Public-TVI (TV-Inspection for the public sector)", back.GetTemplateValue("NODE", "NOD_Cover", "PUB"));
 
                 var action = view.Columns[1].ColumnActions.Actions.Single();
                 Assert.True(action.Actions.Single().Mandatory);
