@@ -57,6 +57,8 @@ namespace devDept.Geometry
 
         public static double Distance(Point3D a, Point3D b) => Math.Sqrt(DistanceSquared(a, b));
 
+        public double DistanceTo(Point3D other) => Distance(this, other);
+
         public static Point3D operator +(Point3D p, Vector3D v) => new Point3D(p.X + v.X, p.Y + v.Y, p.Z + v.Z);
 
         public static Point3D operator -(Point3D p, Vector3D v) => new Point3D(p.X - v.X, p.Y - v.Y, p.Z - v.Z);
