@@ -7,6 +7,8 @@ using TORLATIX.UniDataProvider.Schema;
 using TORLATIX.UniDataProvider.UniDbTypeMapping;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
+using TORLATIX.ValvaRia.DataExchange.MiraculixEditor.MiraculixEditorNewFields;
+using TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Mappings.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Mappings.Services;
 using Xunit;
 
@@ -48,6 +50,23 @@ namespace DataExchange.Tests
 
             Assert.Equal(new[] { "MANHOLES", "PIPES" }, catalogs.Select(c => c.Name).ToArray());
             Assert.Equal(pipes, catalogs[1].Pk);
+        }
+
+        [Fact]
+        public void CustomFieldsTheEditorSavesBecomeMappingFieldsOnlyWithTargetTableAndColumn()
+        {
+            var complete = new MiraculixEditorCustomFieldModel
+            {
+                TargetTable = new VxObject { Name = "SECTION", Pk = Guid.NewGuid() },
+                TargetColumn = new VxObject { Name = "OBJ_Material", Pk = Guid.NewGuid() }
+            };
+            var withoutColumn = new MiraculixEditorCustomFieldModel { TargetTable = new VxObject { Name = "SECTION", Pk = Guid.NewGuid() } };
+
+            var fields = new MiraculixEditorCustomeFieldsMappingFieldCreator().CreateList(new[] { withoutColumn, complete });
+
+            var field = Assert.Single(fields);
+            Assert.Same(complete, field.CustomField);
+            Assert.Null(field.CatalogField);
         }
     }
 }
