@@ -11,7 +11,9 @@ using System.Threading.Tasks;
 using System.Web;
 using System.Net.Http;
 using Newtonsoft.Json.Linq;
+using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
+using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph;
 using TORLATIX.ValvaRia.DataExchange.Lucity;
 using TORLATIX.ValvaRia.DataExchange.Lucity.ExportHandlers;
 using TORLATIX.ValvaRia.DataExchange.Lucity.Model;
@@ -141,6 +143,57 @@ namespace DataExchange.Tests
                 var attachment = (JObject)sent["cgSewerMains_cgInspections_cgAttachmentsClass"][0];
                 Assert.Null(attachment["Oid"]);
                 Assert.Equal("http://127.0.0.1/section", (string)attachment["AttachmentField"]);
+            }
+        }
+
+        [Fact]
+        public void CartegraphExportCreatesTheInspectionUnderItsPipeAndWritesItsIdBackAndDatesItsTask()
+        {
+            TORLATIX.Core.VXRootPathsProvider.ApplicationRootPath = Path.Combine(Path.GetTempPath(), "DataExchangeTests_Install", "TORLATIX");
+            using (var server = new LocalServer(request =>
+            {
+                switch (request.Method + " " + request.Path)
+                {
+                    case "POST /api/v1/authenticate": return Answer(200, "{\"LogOnStatus\":0}", "Set-Cookie", "CGSESSION=s1; path=/");
+                    case "GET /api/v1/Classes/cgSewerMainsClass": return Answer(200, "{\"cgSewerMainsClass\":[{\"Oid\":\"100\",\"IDField\":\"S1\"}]}");
+                    // the server gives the new inspection its ID and Oid and keeps the notes as sent
+                    case "POST /api/v1/Classes/cgSewerMains_cgInspectionsClass":
+                        var sent = (JObject)JObject.Parse(request.Body)["cgSewerMains_cgInspectionsClass"][0];
+                        sent["Oid"] = "500";
+                        sent["IDField"] = "INS-1";
+                        return Answer(200, new JObject { ["cgSewerMains_cgInspectionsClass"] = new JArray(sent) }.ToString());
+                    case "PUT /api/v1/Classes/cgSewerMains_cgInspectionsClass": return Answer(200, request.Body);
+                    case "GET /api/v1/Classes/cgTasksClass": return Answer(200, "{\"cgTasksClass\":[{\"Oid\":\"77\",\"IDField\":\"T9\"}]}");
+                    case "PUT /api/v1/Classes/cgTasksClass/77": return Answer(200, "{\"cgTasksClass\":[{\"Oid\":\"77\",\"IDField\":\"T9\"}]}");
+                    default: return Answer(404, "{\"Message\":\"unknown\"}");
+                }
+            }))
+            {
+                var inspection = new SECINSP { INS_PK = Guid.NewGuid() };
+                var model = new CartegraphStandardModel();
+                model.cgSections.Add(new cgSewerMainsClass { IDField = "S1" });
+                model.InspectionsByAssetId["S1"] = new List<SewerMainInspectionExportItem>
+                {
+                    new SewerMainInspectionExportItem { SecInsp = inspection, CgInspection = new cgSewerMains_cgInspectionsClass { NotesField = "roots at 12 m", TaskIDField = "T9", InspectionDateField = new DateTime(2024, 5, 1) } },
+                };
+                var context = new DataExchangeContext("CARTEGRAPH");
+                context.SetConfig(new CartegraphExportConfig { CartegraphService = new CartegraphService(new CartegraphCredentialConfig { ServerUrl = server.Url, Login = "user", Password = "secret" }) });
+                context.SetStandardModel(model);
+
+                new TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph.ExportHandlers.CartegraphExportHandler(null).HandleRequest(context);
+
+                Assert.Empty(context.GetErrorList());
+                Assert.Equal("INS-1", inspection.INS_Foreign_REF);
+                var created = (JObject)JObject.Parse(server.Requests.Single(r => r.Method == "POST" && r.Path.EndsWith("cgSewerMains_cgInspectionsClass")).Body)["cgSewerMains_cgInspectionsClass"][0];
+                Assert.Equal("100", (string)created["ParentOid"]);
+                Assert.Equal("VALVARIA_INS_PK:" + inspection.INS_PK + "|roots at 12 m", (string)created["NotesField"]);
+                // the marker that matched the answer to its inspection is taken out again
+                var updated = (JObject)JObject.Parse(server.Requests.Single(r => r.Method == "PUT" && r.Path.EndsWith("cgSewerMains_cgInspectionsClass")).Body)["cgSewerMains_cgInspectionsClass"][0];
+                Assert.Equal("500", (string)updated["Oid"]);
+                Assert.Equal("roots at 12 m", (string)updated["NotesField"]);
+                var task = (JObject)JObject.Parse(server.Requests.Single(r => r.Path == "/api/v1/Classes/cgTasksClass/77").Body)["cgTasksClass"][0];
+                Assert.Equal("Medium", (string)task["PriorityField"]);
+                Assert.Equal(new DateTime(2024, 5, 1), (DateTime)task["StartDateField"]);
             }
         }
 
