@@ -324,7 +324,7 @@ public class BaseTrashObjects<TBC, T> : TrashObjects where TBC : BaseObjects whe
     {
         get
         {
-            return (object[])base.Object;
+            return m_object;
         }
         set
         {

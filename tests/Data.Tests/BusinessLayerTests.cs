@@ -59,5 +59,45 @@ namespace Data.Tests
                 }
             }
         }
+
+        [Fact]
+        public void ASectionRenamedAndAnObservationDeletedThroughTheBusinessClassesAreStoredSoWithTheDeletionInTheTrash()
+        {
+            ConnectionInfo info = ProjectDatabaseTests.NewProject();
+            Guid observationPk;
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var ent = new WCUSEREntities(connector.ToString()))
+            {
+                var section = new Section("S1");
+                Assert.True(Section.Insert(ent, section).Executed);
+                var inspection = new SecInspection("I1", "UKN", new DateTime(2026, 3, 4));
+                inspection.Data.INS_Section_FK = section.PrimaryKey;
+                Assert.True(BaseObjects.Insert(ent, inspection).Executed);
+                var observation = new SecObservation(2m, "BAB");
+                observation.Data.OBS_Inspection_FK = inspection.PrimaryKey;
+                Assert.True(BaseObjects.Insert(ent, observation).Executed);
+                observationPk = observation.PrimaryKey;
+                ent.SaveChanges();
+            }
+
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var ent = new WCUSEREntities(connector.ToString()))
+            {
+                var section = new Section(Section.FindByKey(ent, "S1"));
+                section.Data.OBJ_Key = "S1a";
+                Assert.True(Section.Update(ent, section).Executed);
+                var observation = new SecObservation(ent.SECOBS.Single(o => o.OBS_PK == observationPk));
+                Assert.True(BaseObjects.Delete(ent, observation, DateTime.Now, "tester", "ws", 0).Executed);
+                ent.SaveChanges();
+            }
+
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var ent = new WCUSEREntities(connector.ToString()))
+            {
+                Assert.Equal("S1a", ent.SECTION.Single().OBJ_Key);
+                Assert.False(ent.SECOBS.Any());
+                Assert.Equal(observationPk, ent.USRTRASH.Single().T_Record_REF);
+            }
+        }
     }
 }
