@@ -66,7 +66,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
                     // For polygon outlines, the reference point is the start of the first polygon
                     // edge rather than the first node point.
                     var firstPoint = complexShape.GeometryData.Polygone.Polygon.Edges.First().Start;
-                    firstComplexShapePoint = new Point3D(firstPoint.X, firstPoint.Y, firstPoint.Z);
+                    firstComplexShapePoint = new Point3D((double)firstPoint.X, (double)firstPoint.Y, (double)firstPoint.Z);
                     break;
                 }
                 // Multipolygon outlines abort the whole export, not just this node.
@@ -79,7 +79,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
                 default:
                 {
                     var firstPoint = complexShape.GeometryData.Node.Points.First();
-                    firstComplexShapePoint = new Point3D(firstPoint.X, firstPoint.Y, firstPoint.Z);
+                    firstComplexShapePoint = new Point3D((double)firstPoint.X, (double)firstPoint.Y, (double)firstPoint.Z);
                     break;
                 }
             }

@@ -59,7 +59,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
                     // DistinctBy on Objektbezeichnung keeps a manhole shared by several sections
                     // only once. Example: two sections meeting at the same node add one node, not
                     // two.
-                    var sectionNodes = ListExtensions.DistinctBy(from node in nodes
+                    var sectionNodes = SequenceExtensions.DistinctBy(from node in nodes
                                                                  from section in sections
                                                                  where node.Objektbezeichnung == section.Kante.KnotenZulauf ||
                                                                        node.Objektbezeichnung == section.Kante.KnotenAblauf
@@ -69,7 +69,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
                     // its sections refer to.
                     sections.AddRange(sectionNodes);
 
-                    var lateralNodes = ListExtensions.DistinctBy(from node in nodes
+                    var lateralNodes = SequenceExtensions.DistinctBy(from node in nodes
                                                                  from lateral in laterals
                                                                  where node.Objektbezeichnung == lateral.Kante.KnotenZulauf ||
                                                                        node.Objektbezeichnung == lateral.Kante.KnotenAblauf
@@ -113,7 +113,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
                     case LimitExportedData.Sections | LimitExportedData.Laterals:
                         switch (config.ConfigInfo.LimitExportDataIntoSeparateData)
                         {
-                            case LimitExportDataIntoSeparateData.Sections:
+                            case LimitExportDataIntoSeparateData.ExportSectionsIntoSeparateData:
                                 PrepareInspizierteAbwassertechnischeAnlage(model, sectionInspections, sectionFilmTypes);
 
                                 ExportData(Path.Combine(singleFileDirectoryName, "sections" + singleFileFileExtension), model, sections);
@@ -124,7 +124,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
                                 // absolute path, so the rest goes to the configured file itself.
                                 ExportData(Path.Combine(singleFileDirectoryName, config.ExportFileName), model, laterals);
                                 break;
-                            case LimitExportDataIntoSeparateData.Laterals:
+                            case LimitExportDataIntoSeparateData.ExportLateralsIntoSeparateData:
                                 PrepareInspizierteAbwassertechnischeAnlage(model, lateralInspections, lateralFilmTypes);
 
                                 ExportData(Path.Combine(singleFileDirectoryName, "laterals" + singleFileFileExtension), model, laterals);
@@ -133,7 +133,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
 
                                 ExportData(Path.Combine(singleFileDirectoryName, config.ExportFileName), model, sections);
                                 break;
-                            case LimitExportDataIntoSeparateData.SectionsAndLaterals:
+                            case LimitExportDataIntoSeparateData.ExportSectionsAndLateralsIntoSeparateData:
                                 PrepareInspizierteAbwassertechnischeAnlage(model, sectionInspections, sectionFilmTypes);
 
                                 ExportData(Path.Combine(singleFileDirectoryName, "sections" + singleFileFileExtension), model, sections);
@@ -154,7 +154,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
                     case LimitExportedData.Sections | LimitExportedData.Nodes:
                         switch (config.ConfigInfo.LimitExportDataIntoSeparateData)
                         {
-                            case LimitExportDataIntoSeparateData.Sections:
+                            case LimitExportDataIntoSeparateData.ExportSectionsIntoSeparateData:
                                 PrepareInspizierteAbwassertechnischeAnlage(model, sectionInspections, sectionFilmTypes);
 
                                 ExportData(Path.Combine(singleFileDirectoryName, "sections" + singleFileFileExtension), model, sections);
@@ -163,7 +163,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
 
                                 ExportData(Path.Combine(singleFileDirectoryName, config.ExportFileName), model, nodes);
                                 break;
-                            case LimitExportDataIntoSeparateData.Nodes:
+                            case LimitExportDataIntoSeparateData.ExportNodesIntoSeparateData:
                                 PrepareInspizierteAbwassertechnischeAnlage(model, nodeInspections, nodeFilmTypes);
 
                                 ExportData(Path.Combine(singleFileDirectoryName, "nodes" + singleFileFileExtension), model, nodes);
@@ -172,7 +172,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
 
                                 ExportData(Path.Combine(singleFileDirectoryName, config.ExportFileName), model, sections);
                                 break;
-                            case LimitExportDataIntoSeparateData.SectionsAndNodes:
+                            case LimitExportDataIntoSeparateData.ExportSectionsAndNodesIntoSeparateData:
                                 PrepareInspizierteAbwassertechnischeAnlage(model, sectionInspections, sectionFilmTypes);
 
                                 ExportData(Path.Combine(singleFileDirectoryName, "sections" + singleFileFileExtension), model, sections);
@@ -191,7 +191,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
                     case LimitExportedData.Laterals | LimitExportedData.Nodes:
                         switch (config.ConfigInfo.LimitExportDataIntoSeparateData)
                         {
-                            case LimitExportDataIntoSeparateData.Laterals:
+                            case LimitExportDataIntoSeparateData.ExportLateralsIntoSeparateData:
                                 PrepareInspizierteAbwassertechnischeAnlage(model, lateralInspections, lateralFilmTypes);
 
                                 ExportData(Path.Combine(singleFileDirectoryName, "laterals" + singleFileFileExtension), model, laterals);
@@ -200,7 +200,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
 
                                 ExportData(Path.Combine(singleFileDirectoryName, config.ExportFileName), model, nodes);
                                 break;
-                            case LimitExportDataIntoSeparateData.Nodes:
+                            case LimitExportDataIntoSeparateData.ExportNodesIntoSeparateData:
                                 PrepareInspizierteAbwassertechnischeAnlage(model, nodeInspections, nodeFilmTypes);
 
                                 ExportData(Path.Combine(singleFileDirectoryName, "nodes" + singleFileFileExtension), model, nodes);
@@ -209,7 +209,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
 
                                 ExportData(Path.Combine(singleFileDirectoryName, config.ExportFileName), model, laterals);
                                 break;
-                            case LimitExportDataIntoSeparateData.LateralsAndNodes:
+                            case LimitExportDataIntoSeparateData.ExportLateralsAndNodesIntoSeparateData:
                                 PrepareInspizierteAbwassertechnischeAnlage(model, lateralInspections, lateralFilmTypes);
 
                                 ExportData(Path.Combine(singleFileDirectoryName, "laterals" + singleFileFileExtension), model, laterals);
@@ -228,7 +228,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
                     case LimitExportedData.Sections | LimitExportedData.Laterals | LimitExportedData.Nodes:
                         switch (config.ConfigInfo.LimitExportDataIntoSeparateData)
                         {
-                            case LimitExportDataIntoSeparateData.Sections:
+                            case LimitExportDataIntoSeparateData.ExportSectionsIntoSeparateData:
                                 PrepareInspizierteAbwassertechnischeAnlage(model, sectionInspections, sectionFilmTypes);
 
                                 ExportData(Path.Combine(singleFileDirectoryName, "sections" + singleFileFileExtension), model, sections);
@@ -239,7 +239,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
                                 // the other two share a file named after both.
                                 ExportData(Path.Combine(singleFileDirectoryName, "laterals_nodes" + singleFileFileExtension), model, laterals.Union(nodes).ToList());
                                 break;
-                            case LimitExportDataIntoSeparateData.Laterals:
+                            case LimitExportDataIntoSeparateData.ExportLateralsIntoSeparateData:
                                 PrepareInspizierteAbwassertechnischeAnlage(model, lateralInspections, lateralFilmTypes);
 
                                 ExportData(Path.Combine(singleFileDirectoryName, "laterals" + singleFileFileExtension), model, laterals);
@@ -248,7 +248,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
 
                                 ExportData(Path.Combine(singleFileDirectoryName, "sections_nodes" + singleFileFileExtension), model, sections.Union(nodes).ToList());
                                 break;
-                            case LimitExportDataIntoSeparateData.Nodes:
+                            case LimitExportDataIntoSeparateData.ExportNodesIntoSeparateData:
                                 PrepareInspizierteAbwassertechnischeAnlage(model, nodeInspections, nodeFilmTypes);
 
                                 ExportData(Path.Combine(singleFileDirectoryName, "nodes" + singleFileFileExtension), model, nodes);
@@ -257,7 +257,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
 
                                 ExportData(Path.Combine(singleFileDirectoryName, "sections_laterals" + singleFileFileExtension), model, sections.Union(laterals).ToList());
                                 break;
-                            case LimitExportDataIntoSeparateData.SectionsAndLaterals:
+                            case LimitExportDataIntoSeparateData.ExportSectionsAndLateralsIntoSeparateData:
                                 PrepareInspizierteAbwassertechnischeAnlage(model, sectionInspections, sectionFilmTypes);
 
                                 ExportData(Path.Combine(singleFileDirectoryName, "sections" + singleFileFileExtension), model, sections);
@@ -270,7 +270,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
 
                                 ExportData(Path.Combine(singleFileDirectoryName, config.ExportFileName), model, nodes);
                                 break;
-                            case LimitExportDataIntoSeparateData.SectionsAndNodes:
+                            case LimitExportDataIntoSeparateData.ExportSectionsAndNodesIntoSeparateData:
                                 PrepareInspizierteAbwassertechnischeAnlage(model, sectionInspections, sectionFilmTypes);
 
                                 ExportData(Path.Combine(singleFileDirectoryName, "sections" + singleFileFileExtension), model, sections);
@@ -283,7 +283,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
 
                                 ExportData(Path.Combine(singleFileDirectoryName, config.ExportFileName), model, laterals);
                                 break;
-                            case LimitExportDataIntoSeparateData.LateralsAndNodes:
+                            case LimitExportDataIntoSeparateData.ExportLateralsAndNodesIntoSeparateData:
                                 PrepareInspizierteAbwassertechnischeAnlage(model, lateralInspections, lateralFilmTypes);
 
                                 ExportData(Path.Combine(singleFileDirectoryName, "laterals" + singleFileFileExtension), model, laterals);
@@ -296,7 +296,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
 
                                 ExportData(Path.Combine(singleFileDirectoryName, config.ExportFileName), model, sections);
                                 break;
-                            case LimitExportDataIntoSeparateData.All:
+                            case LimitExportDataIntoSeparateData.ExportSectionsAndLateralsAndNodesIntoSeparateData:
                                 PrepareInspizierteAbwassertechnischeAnlage(model, sectionInspections, sectionFilmTypes);
 
                                 ExportData(Path.Combine(singleFileDirectoryName, "sections" + singleFileFileExtension), model, sections);
@@ -319,7 +319,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
                         }
                         break;
                     // Same as None above: one file, no narrowing of inspections or films.
-                    case LimitExportedData.All:
+                    case LimitExportedData.None:
                         // exports everything into one file
                         ExportData(Path.Combine(singleFileDirectoryName, config.ExportFileName), model, sections.Union(laterals).Union(nodes).ToList());
                         break;

@@ -69,7 +69,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
 
                 // Pipe photos are listed only when export is not limited; manhole photos and
                 // videos have no such check.
-                if (m_config.ConfigInfo.LimitExportDataIntoSeparateData == LimitExportDataIntoSeparateData.NotLimited)
+                if (m_config.ConfigInfo.LimitExportDataIntoSeparateData == LimitExportDataIntoSeparateData.None)
                 {
                     mediaModel.Files.Add(new MediaFileModel
                     {

@@ -345,18 +345,15 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
             // section film is then skipped.
             switch (m_config.ConfigInfo.LimitExportedData)
             {
-                case Database.Model.LimitExportedData.SectionVideoMedia:
-                case Database.Model.LimitExportedData.SectionVideoAndImageMedia:
+                case Database.Model.LimitExportedData.ExportSections:
                     if (isSection)
                         fileLocation = PrepareFileName(SECTIONS, VIDEO);
                     break;
-                case Database.Model.LimitExportedData.LateralsVideoMedia:
-                case Database.Model.LimitExportedData.LateralsVideoAndImageMedia:
+                case Database.Model.LimitExportedData.ExportLaterals:
                     if (!isSection)
                         fileLocation = PrepareFileName(LATERALS, VIDEO);
                     break;
-                case Database.Model.LimitExportedData.SectionAndLateralsVideoMedia:
-                case Database.Model.LimitExportedData.SectionAndLateralsVideoAndImageMedia:
+                case Database.Model.LimitExportedData.ExportSectionsAndLaterals:
                     fileLocation = PrepareFileName(isSection ? SECTIONS : LATERALS, VIDEO);
                     break;
                 case Database.Model.LimitExportedData.None:
@@ -433,10 +430,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
                 case Database.Model.LimitExportedData.None:
                     fileLocation = PrepareFileName(VIDEO);
                     break;
-                case Database.Model.LimitExportedData.NodesVideoMedia:
-                case Database.Model.LimitExportedData.NodesVideoAndImageMedia:
-                case Database.Model.LimitExportedData.SectionAndNodesVideoMedia:
-                case Database.Model.LimitExportedData.SectionAndNodesVideoAndImageMedia:
+                case Database.Model.LimitExportedData.ExportNodes:
+                case Database.Model.LimitExportedData.ExportSectionsAndNodes:
                     if (isNode)
                         fileLocation = PrepareFileName(NODES, VIDEO);
                     break;

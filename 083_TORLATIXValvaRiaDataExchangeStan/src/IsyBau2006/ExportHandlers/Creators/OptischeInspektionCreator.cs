@@ -677,7 +677,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ExportHandlers.Cre
                     // export file.
                     fileLocation = PrepareFileName(isSection ? SECTIONS : LATERALS, FOTO);
                     break;
-                case LimitExportedData.All:
+                case LimitExportedData.None:
                     // With everything exported, photos go straight into the photo folder next to
                     // the export file.
                     fileLocation = PrepareFileName(FOTO);
@@ -952,7 +952,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ExportHandlers.Cre
 
             var limit = m_config.ConfigInfo.LimitExportedData;
             // Node photos are written only when the export limit includes nodes.
-            if (limit == LimitExportedData.All || limit == LimitExportedData.Nodes
+            if (limit == LimitExportedData.None || limit == LimitExportedData.Nodes
                 || limit == LimitExportedData.SectionsAndNodes || limit == LimitExportedData.LateralsAndNodes
                 || limit == LimitExportedData.SectionsLateralsAndNodes)
             {
@@ -991,7 +991,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ExportHandlers.Cre
             // Outside the listed limits no node photo location is set.
             switch (m_config.ConfigInfo.LimitExportedData)
             {
-                case LimitExportedData.All:
+                case LimitExportedData.None:
                     if (isNodes && isPhotoOrVideo)
                         fileLocation = PrepareFileName(FOTO);
                     break;
