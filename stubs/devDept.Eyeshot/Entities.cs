@@ -98,6 +98,39 @@ namespace devDept.Eyeshot.Entities
         public Solid ConvertToSolid() => CopyTo(new Solid());
 
         /// <summary>
+        /// A cone (or frustum) along Z from the origin: the base circle of baseRadius at z = 0, the
+        /// top circle of topRadius at z = height, each circle of slices points, caps closed.
+        /// </summary>
+        public static Mesh CreateCone(double baseRadius, double topRadius, double height, int slices)
+        {
+            var vertices = new List<Point3D>();
+            for (int ring = 0; ring < 2; ring++)
+            {
+                double radius = ring == 0 ? baseRadius : topRadius;
+                for (int i = 0; i < slices; i++)
+                {
+                    double angle = 2 * Math.PI * i / slices;
+                    vertices.Add(new Point3D(radius * Math.Cos(angle), radius * Math.Sin(angle), ring * height));
+                }
+            }
+            int bottomCenter = vertices.Count;
+            vertices.Add(new Point3D(0, 0, 0));
+            int topCenter = vertices.Count;
+            vertices.Add(new Point3D(0, 0, height));
+
+            var triangles = new List<IndexTriangle>();
+            for (int i = 0; i < slices; i++)
+            {
+                int next = (i + 1) % slices;
+                triangles.Add(new IndexTriangle(i, next, slices + next));
+                triangles.Add(new IndexTriangle(i, slices + next, slices + i));
+                triangles.Add(new IndexTriangle(bottomCenter, next, i));
+                triangles.Add(new IndexTriangle(topCenter, slices + i, slices + next));
+            }
+            return new Mesh { Vertices = vertices.ToArray(), Triangles = triangles.ToArray() };
+        }
+
+        /// <summary>
         /// The triangles the segment crosses, with the crossing points (the segment is taken in
         /// the mesh's own coordinates after the given transformation).
         /// </summary>
