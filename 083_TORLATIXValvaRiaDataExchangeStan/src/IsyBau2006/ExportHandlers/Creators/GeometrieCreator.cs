@@ -326,7 +326,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ExportHandlers.Cre
                 // The helper only trims at the start of an array. So the points are reversed,
                 // trimmed at the downstream node and reversed back, and their order stays
                 // from-node first.
-                result = GetPointsWithRAPAtTheBeginning(result.Reverse().ToArray(), downstreamDistance).Reverse().ToArray();
+                result = Enumerable.Reverse(GetPointsWithRAPAtTheBeginning(Enumerable.Reverse(result).ToArray(), downstreamDistance)).ToArray();
             }
             return result;
         }
@@ -906,18 +906,18 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ExportHandlers.Cre
                        item.Value?.Items[0].Value == parentSectionEntity.OBJ_Shape
                  select int.TryParse(item.InternalKey, out var internalKey) is var isValid &&
                         !Enum.IsDefined(typeof(EShape), internalKey)
-                     ? EShape.EShape_Oval
+                     ? EShape.Circle
                      : (EShape)internalKey).FirstOrDefault();
             // Only egg and rectangular shapes keep their own type. Every other shape, and a
             // missing shape, is computed as oval.
             if (parentSectionEntity.OBJ_Shape is null ||
-                (pipe_shape != EShape.EShape_Egg && pipe_shape != EShape.EShape_Rect))
+                (pipe_shape != EShape.Egg && pipe_shape != EShape.Rectangle))
             {
-                pipe_shape = EShape.EShape_Oval;
+                pipe_shape = EShape.Circle;
             }
             // Egg and rectangular shapes need a width in OBJ_Size2. Without it there is no RAP
             // data.
-            if (pipe_shape != EShape.EShape_Oval)
+            if (pipe_shape != EShape.Circle)
             {
                 if (parentSectionEntity.OBJ_Size2.HasValue == false)
                 {
@@ -930,14 +930,14 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ExportHandlers.Cre
             // The parent shape is reversed to the same orientation as the section points, so
             // OBJ_Distance is measured along it in that direction.
             pipeShape.Reverse();
-            var direction = Tools.GetShapeDirectionAtGivenPoint(pipeShape, (double)section.OBJ_Distance.Value);
-            var pointOnLine = Tools.GetPointOnShape(pipeShape, (double)section.OBJ_Distance.Value, false);
+            var direction = TORLATIX.ValvaRia.SDK.GIS.Tools.GetShapeDirectionAtGivenPoint(pipeShape, (double)section.OBJ_Distance.Value);
+            var pointOnLine = TORLATIX.ValvaRia.SDK.GIS.Tools.GetPointOnShape(pipeShape, (double)section.OBJ_Distance.Value, false);
 
             RapCalculationData result = new RapCalculationData();
             result.ClockPosition = (int)section.OBJ_ClockPos.Value;
             result.ParentSectionHeight = (double)parentSectionEntity.OBJ_Size1.Value;
             // For an oval, the width is taken to equal the height.
-            result.ParentSectionWidth = pipe_shape == EShape.EShape_Oval ? result.ParentSectionHeight : (double)parentSectionEntity.OBJ_Size2.Value;
+            result.ParentSectionWidth = pipe_shape == EShape.Circle ? result.ParentSectionHeight : (double)parentSectionEntity.OBJ_Size2.Value;
             result.ObservationPoint = pointOnLine;
             result.ParentSectionDirection = direction;
 
