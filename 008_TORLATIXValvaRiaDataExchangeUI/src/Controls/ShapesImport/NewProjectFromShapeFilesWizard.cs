@@ -16,6 +16,7 @@ using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.Entities;
 using TORLATIX.ValvaRia.DataExchange.UI.Controls.ShapesImport.StepImportShapes;
 using TORLATIX.ValvaRia.DataExchange.UI.Forms;
 using TORLATIX.ValvaRia.Template;
+using TORLATIX.ValvaRia.SDK.GIS.Extensions;
 using TORLATIX.ValvaRia.UI.NewProject;
 using System;
 using System.Collections.Generic;
@@ -153,7 +154,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Controls.ShapesImport
         private bool CheckAndConfirmDirectoryOverwrite()
         {
             if (!_viewModel.ExistingProjectForImport.HasValue
-                    && _viewModel.ProjectModel.ProjectPath.HasFiles(true)
+                    && DirectoryExtensions.HasFiles(_viewModel.ProjectModel.ProjectPath, true)
                     && VXMessageBox.Show(
                             Translation.Msg(
                                 CLASS_NAME, 
@@ -304,7 +305,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Controls.ShapesImport
             AddInfoToSummaryTable(Translation.Txt(CLASS_NAME, "txtSummary01", "Project name"), _viewModel.ProjectModel.ProjectName);
             AddInfoToSummaryTable(Translation.Txt(CLASS_NAME, "txtSummary02", "Project path"), _viewModel.ProjectModel.ProjectPath);
 
-            if (_viewModel.ProjectModel.DatabaseType == DatabaseType.SqlServerLocalDBFile)
+            if (_viewModel.ProjectModel.DatabaseType == DatabaseType.SqlCe)
             {
                 AddInfoToSummaryTable(Translation.Txt(CLASS_NAME, "txtSummary03", "Project type"), "SQL Server Compact (CE)");
             }
@@ -644,7 +645,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Controls.ShapesImport
                 WcmetaPassword = _viewModel.ProjectModel.UserPassword,
             };
 
-            if (connectionProps.WcuserDbType == DatabaseType.SqlServerLocalDBFile)
+            if (connectionProps.WcuserDbType == DatabaseType.SqlCe)
             {
                 // File-based databases live in a DB subfolder of the project path, which is
                 // written into the server field.

@@ -10,6 +10,8 @@ using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles;
 using TORLATIX.ValvaRia.Database.Model;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
+using ButtonDisplayStyle = Infragistics.Win.UltraWinGrid.ButtonDisplayStyle;
 using Convert = TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Convert;
 using CoreResources = TORLATIX.Core.UI.Properties.Resources;
  

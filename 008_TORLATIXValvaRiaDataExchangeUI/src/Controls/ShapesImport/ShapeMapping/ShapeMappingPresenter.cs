@@ -277,7 +277,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Controls.ShapesImport.ShapeMapping
             HasChange = true;
         }
 
-        public void SaveMapping(Func<bool> confirmAction, byte[] settings)
+        public void SaveMapping(Func<bool> confirmAction = null, byte[] settings = null)
         {
             if (HasChange)
             {
