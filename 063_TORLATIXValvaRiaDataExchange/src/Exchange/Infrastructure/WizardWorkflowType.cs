@@ -57,6 +57,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure
         ToInterlis2020,
         ToSIA405_2020,
         ToGdms,
-        ToPacpLacpMacp8
+        ToPacpLacpMacp8,
+
+        /// <summary>
+        /// Migrating a project of another ValvaRia edition (the catalog dialog then lists every
+        /// catalog); no wizard of this version starts it.
+        /// </summary>
+        MigratePro
     }
 }
