@@ -1,3 +1,4 @@
+using TORLATIX.Core;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
@@ -6,6 +7,7 @@ using TORLATIX.ValvaRia.DataExchange.Standards.Interlis.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ExportHandlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.Interlis.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.InterlisCommon.Entities.KEK;
+using InspectionType = TORLATIX.ValvaRia.DataExchange.Standards.InterlisCommon.Entities.InspectionType;
 using TORLATIX.ValvaRia.DataExchange.Standards.InterlisCommon.Infrastructure;
 using TORLATIX.ValvaRia.Database;
 using static TORLATIX.ValvaRia.Database.TORLATIXCommon;
@@ -401,8 +403,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ExportHandlers
             var sectionInspections = m_model.SectionInspections;
             // For main-section and inlet filters, only inspections whose section is in the
             // filtered set are kept.
-            if (m_config.ExportDataFilter == SewerItemType.MainSections
-                                      || m_config.ExportDataFilter == SewerItemType.Inlets)
+            if (m_config.ExportDataFilter == SewerItemType.Section
+                                      || m_config.ExportDataFilter == SewerItemType.Lateral)
             {
                 sectionInspections = sectionInspections.Where(insp => m_model.FilteredSections.Any(sec => sec.OBJ_PK == insp.INS_Section_FK));
             }
@@ -416,7 +418,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ExportHandlers
                     continue;
                 }
 
-                if (m_config.ConfigInfo.LimitExportedData == LimitExportedData.MainSections
+                if (m_config.ConfigInfo.LimitExportedData == LimitExportedData.SectionsOnly
                     && inspection.SECTION.OBJ_Type == "SEC")
                 {
                     continue;
@@ -477,7 +479,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ExportHandlers
                 // relative paths is configured, in which case the project path is used.
                 if (datentraeger != null)
                 {
-                    if (m_config.ConfigInfo.MediaFilesSettings == MediaFilesOptions.SpecifiedLocation)
+                    if (m_config.ConfigInfo.MediaFilesSettings == MediaFilesOptions.ExportImportMediaFiles)
                     {
                         if (m_config.ConfigInfo.UseRelativeMediaFilesPath)
                         {
@@ -694,14 +696,14 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ExportHandlers
         private void CreateDataSectionModelForNodes()
         {
             // Nodes are exported only for the NodesOnly and SectionsAndNodesAndLatZero limits.
-            if ((m_config.ConfigInfo.LimitExportedData != LimitExportedData.NodesOnly && m_config.ConfigInfo.LimitExportedData != LimitExportedData.SectionsAndNodesAndLatZero)
+            if ((m_config.ConfigInfo.LimitExportedData != LimitExportedData.NodesOnly && m_config.ConfigInfo.LimitExportedData != LimitExportedData.SectionsLateralsAndNodes)
                || m_config.ConfigInfo.ExportOnlyInspectedObjects && m_model.NodeObservations == null)
             {
                 return;
             }
 
             var nodInspections = m_model.NodeInspections;
-            if (m_config.ExportDataFilter == SewerItemType.Manholes)
+            if (m_config.ExportDataFilter == SewerItemType.Node)
             {
                 nodInspections = nodInspections.Where(insp => m_model.FilteredNodes.Any(nod => nod.OBJ_PK == insp.INS_Node_FK));
             }
@@ -878,14 +880,14 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ExportHandlers
 
             // For relative media settings, or a specified location with relative paths, no file
             // path is written.
-            if (m_config.ConfigInfo.MediaFilesSettings == MediaFilesOptions.SpecifiedLocation)
+            if (m_config.ConfigInfo.MediaFilesSettings == MediaFilesOptions.ExportImportMediaFiles)
             {
                 if (m_config.ConfigInfo.UseRelativeMediaFilesPath)
                 {
                     fileData.FilePath = null;
                 }
             }
-            else if (m_config.ConfigInfo.MediaFilesSettings == MediaFilesOptions.Relative)
+            else if (m_config.ConfigInfo.MediaFilesSettings == MediaFilesOptions.DoNotCopyMediaFiles)
             {
                 fileData.FilePath = null;
             }

@@ -15,6 +15,7 @@ using TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.InterlisCommon.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.InterlisCommon.Entities.KEK;
 using TORLATIX.ValvaRia.DataExchange.Standards.InterlisCommon.Infrastructure;
+using ReferenceNode = TORLATIX.ValvaRia.DataExchange.Standards.InterlisCommon.Entities.KEK.ReferenceNode;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ExportHandlers
 {
@@ -342,15 +343,15 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ExportHandlers
             var today = DateTime.Today.ToString("yyyyMMdd");
             IEnumerable<SECINSP> inspections = m_model.SectionInspections;
 
-            if (m_config.ExportDataFilter == SewerItemType.Sections
-                || m_config.ExportDataFilter == SewerItemType.Laterals)
+            if (m_config.ExportDataFilter == SewerItemType.Section
+                || m_config.ExportDataFilter == SewerItemType.Lateral)
                 inspections = inspections.Where(insp => m_model.FilteredSections.Any(sec => sec.OBJ_PK == insp.INS_Section_FK));
 
             foreach (var inspection in inspections)
             {
                 // The names suggest the reverse, but LateralsOnly skips laterals and SectionsOnly
                 // skips sections. Keep this by the code when changing the filter.
-                if (m_config.ConfigInfo.LimitExportedData == LimitExportedData.LateralsOnly && inspection.SECTION.OBJ_Type == "LAT")
+                if (m_config.ConfigInfo.LimitExportedData == LimitExportedData.OnlyLaterals && inspection.SECTION.OBJ_Type == "LAT")
                     continue;
 
                 if (m_config.ConfigInfo.LimitExportedData == LimitExportedData.SectionsOnly && inspection.SECTION.OBJ_Type == "SEC")
@@ -407,7 +408,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ExportHandlers
                 //videopath id defined only if medias are exported too
                 if (datentraeger != null)
                 {
-                    if (m_config.ConfigInfo.MediaFilesSettings == MediaFilesOptions.MediaRelativeToProject)
+                    if (m_config.ConfigInfo.MediaFilesSettings == MediaFilesOptions.ExportImportMediaFiles)
                     {
                         if (m_config.ConfigInfo.UseRelativeMediaFilesPath)
                         {
@@ -606,7 +607,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ExportHandlers
                 return;
             IEnumerable<NODINSP> inspections = m_model.NodeInspections;
 
-            if (m_config.ExportDataFilter == SewerItemType.Nodes)
+            if (m_config.ExportDataFilter == SewerItemType.Node)
                 inspections = inspections.Where(insp => m_model.FilteredNodes.Any(nod => nod.OBJ_PK == insp.INS_Node_FK));
 
             foreach (var inspection in inspections)
@@ -769,14 +770,14 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ExportHandlers
             file.SetObjId(GetFileObjId(fileInfo.Pk, isSection));
 
             {
-                if (m_config.ConfigInfo.MediaFilesSettings == MediaFilesOptions.MediaRelativeToProject)
+                if (m_config.ConfigInfo.MediaFilesSettings == MediaFilesOptions.ExportImportMediaFiles)
                 {
                     if (m_config.ConfigInfo.UseRelativeMediaFilesPath)
                     {
                         file.FilePath = null;
                     }
                 }
-                else if (m_config.ConfigInfo.MediaFilesSettings == MediaFilesOptions.NoMedias)
+                else if (m_config.ConfigInfo.MediaFilesSettings == MediaFilesOptions.SkipMediaFiles)
                 {
                     file.FilePath = null;
                 }
