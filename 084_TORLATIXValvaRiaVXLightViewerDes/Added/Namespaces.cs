@@ -4,3 +4,6 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.MediaManagemen
 namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture.Utils { }
 namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.Inspections { }
 namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Utils { }
+namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.Inspections.Models { }
+namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.Inspections.Services { }
+namespace TORLATIX.ValvaRia.Template.CommonTypes { }
