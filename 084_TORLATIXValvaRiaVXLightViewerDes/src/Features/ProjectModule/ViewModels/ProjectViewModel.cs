@@ -245,7 +245,7 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.ProjectModule.ViewMo
                 // The argument name is passed as the message, not as the parameter name.
                 throw new ArgumentException("dataService");
             }
-            eventAggregator = EventInstance.EventAggregator;
+            eventAggregator = Event.EventInstance.EventAggregator;
             m_dataService = dataService;
             ChangeProjectDataType = new DelegateCommand<int?>(OnChangeProjectDataType);
             PrepareEachDataTypeCount();
