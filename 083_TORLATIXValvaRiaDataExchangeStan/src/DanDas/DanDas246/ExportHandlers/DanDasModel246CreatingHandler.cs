@@ -4,9 +4,11 @@ using System.IO;
 using System.Linq;
 using TORLATIX.Core;
 using TORLATIX.Data;
+using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDas246.Entities;
+using TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDasCommon;
 using TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDasCommon.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDasCommon.ExportHandlers;
 
