@@ -53,5 +53,30 @@ namespace Data.Tests
                 Assert.All(inspection.Observations, o => Assert.Same(inspection, o.ParentInspection));
             }
         }
+
+        [Fact]
+        public void NodesAreListedThroughTheBusinessClassesWithoutTheOnesMarkedDeleted()
+        {
+            ConnectionInfo info = ProjectDatabaseTests.NewProject();
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var ent = new WCUSEREntities(connector.ToString()))
+            {
+                foreach (string key in new[] { "MH3", "MH1", "MH2" })
+                    Assert.True(BaseObjects.Insert(ent, new Node(key)).Executed);
+                ent.SaveChanges();
+                var marked = new Node(ent.NODE.Single(n => n.OBJ_Key == "MH2"));
+                Assert.True(BaseObjects.DeleteUndo(ent, marked, DateTime.Now, "tester", "ws", 0).Executed);
+                ent.SaveChanges();
+            }
+
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var ent = new WCUSEREntities(connector.ToString()))
+            {
+                Assert.Equal(new[] { "MH1", "MH3" }, Node.NODES(ent, null, Node.SortOrderBy.NameType, 0, 0).Select(n => n.OBJ_Key).ToArray());
+                // A negative count takes the marked ones too.
+                Assert.Equal(new[] { "MH2", "MH3" }, Node.NODES(ent, null, Node.SortOrderBy.NameType, 1, -2).Select(n => n.OBJ_Key).ToArray());
+                Assert.Equal("MH3", Node.NODES(ent, "T0.OBJ_Key LIKE '%3'", null, 0, 0).Single().OBJ_Key);
+            }
+        }
     }
 }
