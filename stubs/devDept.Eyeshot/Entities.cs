@@ -251,6 +251,11 @@ namespace devDept.Eyeshot.Entities
             this.end = end;
         }
 
+        public Line(double x1, double y1, double z1, double x2, double y2, double z2)
+            : this(new Point3D(x1, y1, z1), new Point3D(x2, y2, z2))
+        {
+        }
+
         public override Point3D StartPoint => start;
         public override Point3D EndPoint => end;
 

@@ -780,7 +780,7 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture
             /// Here the deleted marker is a DateTime, while the inspection and node tables use a
             /// string. A filter written for one does not carry over to the other.
             /// </summary>
-            public DateTime OBS_Deleted { get; set; }
+            public DateTime? OBS_Deleted { get; set; }
             /// <summary>
             /// This gives the order of observations within one inspection. Equal values leave their
             /// relative order undefined unless a second sort key is added.
@@ -836,7 +836,7 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture
             /// The casing differs from the deleted columns in other tables. The name must still
             /// match this table's column, since sqlite-net binds by name and not by position.
             /// </summary>
-            public DateTime OMM_deleted { get; set; }
+            public DateTime? OMM_deleted { get; set; }
             /// <summary>
             /// Within one observation, media appear in this order when sorted by it.
             /// </summary>
@@ -853,7 +853,7 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture
             [SQLite.PrimaryKey]
             public Guid OBS_PK { get; set; }
             public Guid OBS_Inspection_FK { get; set; }
-            public DateTime OBS_Deleted { get; set; }
+            public DateTime? OBS_Deleted { get; set; }
             public int OBS_SortOrder { get; set; }
             public double OBS_Distance { get; set; }
             public double OBS_DistanceToGo { get; set; }
@@ -884,7 +884,7 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture
             public string OMM_FileType { get; set; }
             public string OMM_FileName { get; set; }
             public Guid OMM_Observation_FK { get; set; }
-            public DateTime OMM_deleted { get; set; }
+            public DateTime? OMM_deleted { get; set; }
             public int OMM_SortOrder { get; set; }
         }
 
