@@ -149,7 +149,16 @@ namespace TORLATIX.ValvaRia.Transfer.UI
             {
                 if (string.IsNullOrEmpty(m_settings.FtpHostname))
                     return;
-                foreach (string entry in m_settings.GetFTPDirectoryListing())
+                // The listing reads the remote folder of an open session.
+                if (m_settings.CheckFTPConnection(m_settings.FtpUsername, m_settings.FtpPassword, m_settings.FtpHostname) != 0
+                    || (m_settings.FtpRemoteDir != "" && !m_settings.FTPChangeRemoteDir(m_settings.FtpRemoteDir)))
+                {
+                    lblStatus.Text = Translation.Txt(CLASS_NAME, "txtNoFtp", "The FTP folder cannot be read.");
+                    return;
+                }
+                List<string> listing = m_settings.GetFTPDirectoryListing();
+                m_settings.DisconnectFTP();
+                foreach (string entry in listing)
                 {
                     // An entry is "type;name;size;date".
                     string[] parts = entry.Split(';');
