@@ -14,7 +14,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS
         /// Node types that become connection nodes. Their node parts are marked deleted and
         /// removed, so such a node never keeps parts.
         /// </summary>
-        private static readonly string[] _connectionTyCoCodes = { "CN", "GN", "PN", "RN" };
+        internal static readonly string[] _connectionTyCoCodes = { "CN", "GN", "PN", "RN" };
         /// <summary>
         /// Node types that become region nodes. The same codes serve as point suffixes in the
         /// mapping handler, so keep the two lists in step.
@@ -108,7 +108,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS
         {
             // A missing flags value counts as no flags, so only the BLOS code can mark such an
             // observation abandoned.
-            return obs.OBS_OpCode == "BLOS" || obs.OBS_CodeTypeFlags.GetValueOrDefault().HasFlag(CodeTypeFlag.AbandonedType);
+            return obs.OBS_OpCode == "BLOS" || ((CodeTypeFlag)obs.OBS_CodeTypeFlags.GetValueOrDefault()).HasFlag(CodeTypeFlag.AbandonedType);
         }
 
         public static string GetStartNodeCode(this SECOBS obs)

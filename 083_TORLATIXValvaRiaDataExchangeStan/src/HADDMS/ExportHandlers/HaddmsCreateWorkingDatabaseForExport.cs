@@ -22,7 +22,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
             _configInfo = context.GetConfig<DataExchangeExportConfig>();
             // Only Mdb and SqlCe file databases are copied. For any other type, later handlers
             // change the original database.
-            if ((_configInfo.DatabaseConnection.WcuserDbType != DatabaseType.Mdb) && (_configInfo.DatabaseConnection.WcuserDbType != DatabaseType.SqlCe))
+            if ((_configInfo.DatabaseConnection.WcuserDbType != DatabaseType.MSACCESS) && (_configInfo.DatabaseConnection.WcuserDbType != DatabaseType.SqlCe))
             {
                 _context.LogWarning(Translation.Txt(CLASS_NAME, "DbNotBackuped", "Export changes are done on original database. Please use file database to not modify original data."));
                 return;
