@@ -95,13 +95,15 @@ namespace devDept.Geometry
         public double Length => Math.Sqrt(X * X + Y * Y + Z * Z);
 
         /// <summary>Makes the vector one unit long; a zero vector stays zero.</summary>
-        public void Normalize()
+        /// <summary>Makes the length 1; false (and unchanged) for a zero vector.</summary>
+        public bool Normalize()
         {
             double length = Length;
-            if (length == 0) return;
+            if (length == 0) return false;
             X /= length;
             Y /= length;
             Z /= length;
+            return true;
         }
 
         public static Vector3D Cross(Vector3D a, Vector3D b) =>
@@ -167,6 +169,26 @@ namespace devDept.Geometry
         protected double[,] M = Unit();
 
         private static double[,] Unit() => new double[,] { { 1, 0, 0, 0 }, { 0, 1, 0, 0 }, { 0, 0, 1, 0 }, { 0, 0, 0, 1 } };
+
+        public Transformation() { }
+
+        /// <summary>A transformation with the given 4x4 matrix (row, column).</summary>
+        public Transformation(double[,] matrix)
+        {
+            M = (double[,])matrix.Clone();
+        }
+
+        /// <summary>The 16 matrix values column by column: element k is row k % 4 of column k / 4.</summary>
+        public double[] MatrixAsVector
+        {
+            get
+            {
+                var vector = new double[16];
+                for (int k = 0; k < 16; k++)
+                    vector[k] = M[k % 4, k / 4];
+                return vector;
+            }
+        }
 
         public void Identity() => M = Unit();
 
