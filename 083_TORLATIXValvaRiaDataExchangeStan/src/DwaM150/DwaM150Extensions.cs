@@ -7,6 +7,7 @@ using CalveFen.Data.Model.MetaData.Geometry;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Entities;
+using PointData = CalveFen.Data.Model.MetaData.Geometry.PointData;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150
 {

@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+
+namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Entities
+{
+    /// <summary>
+    /// One geometry object (GO record) of a node's or section's complex shape as DwaM150ShapeWktCreator
+    /// stores it in OBJ_Complex_Shape (JSON) and reads it back into the GO/GP records.
+    /// </summary>
+    public class GeometryObject
+    {
+        public string Name { get; set; }
+        public string Identification { get; set; }
+        public string Type { get; set; }
+        public string SurfacePattern { get; set; }
+        public string Document { get; set; }
+        public string Comment { get; set; }
+        public List<PointData> PointData { get; set; }
+    }
+
+    /// <summary>
+    /// One point (GP record) of a geometry object, the record's values as given.
+    /// </summary>
+    public class PointData
+    {
+        public string Name { get; set; }
+        public string CoordinateSystemIndication { get; set; }
+        public string X { get; set; }
+        public string Y { get; set; }
+        public string Z { get; set; }
+        public string LocationAccuracy { get; set; }
+        public string HeightAccuracy { get; set; }
+        public string AltitudeSystemIndication { get; set; }
+        public string Type { get; set; }
+        public string NextPointArcOrientation { get; set; }
+        public string Comment { get; set; }
+    }
+}
