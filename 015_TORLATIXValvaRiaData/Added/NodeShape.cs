@@ -12,6 +12,17 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         public Point3D? V_OBJ_Shape_WKT_Chamber => NodeShapePointHelper.Chamber.GetPoint(OBJ_Shape_WKT);
 
+        /// <summary>The chamber point of the shape, else the cover point lowered by the depth to invert (none without a cover or depth).</summary>
+        public Point3D? GetChamberFromWktOrCalculatedFromCover()
+        {
+            if (V_OBJ_Shape_WKT_Chamber is Point3D chamber)
+                return chamber;
+            if (!(V_OBJ_Shape_WKT_Cover is Point3D cover) || OBJ_DepthToInvert == null)
+                return null;
+            cover.Z -= (double)OBJ_DepthToInvert.Value;
+            return cover;
+        }
+
         public void UpdateCoverPoint(Point3D coverPoint)
         {
             OBJ_Shape_WKT = NodeShapePointHelper.Cover.UpdatePoint(OBJ_Shape_WKT, coverPoint, OBJ_DepthToInvert);

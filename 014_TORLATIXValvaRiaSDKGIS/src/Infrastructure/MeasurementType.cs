@@ -22,4 +22,5 @@ public enum MeasurementType
     Upstream = 1 << 7,     // 128
     Downstream = 1 << 8,   // 256
     ZType = 1 << 9,        // 512: a Z-valued point from a 3D scanner position (CleverScan's node attach); no source gives its value: this build's own
+    ThreeDimensional = 1 << 10, // 1024: a line measured in 3D (the IsyBau 2006 export asks for it); no source gives its value: this build's own
 }

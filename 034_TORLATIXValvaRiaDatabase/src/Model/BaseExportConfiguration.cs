@@ -66,6 +66,9 @@ namespace TORLATIX.ValvaRia.Database.Model
         OnlySections = ExportSections, SectionsOnly = ExportSections, OnlyLaterals = ExportLaterals, OnlyLateral = ExportLaterals,
         NodesOnly = ExportNodes, OnlyNode = ExportNodes, OnlyManholes = ExportNodes,
         SectionsAndLaterals = ExportSectionsAndLaterals, SectionsAndNodes = ExportSectionsAndNodes, LateralsAndNodes = ExportLateralsAndNodes,
-        SectionsLateralsAndNodes = ExportAll
+        SectionsLateralsAndNodes = ExportAll,
+
+        // the IsyBau 2006 export mode that leaves out the laterals' connection data; no caller selects it
+        LimitedPostCanal2006Data = 8
     }
 }
