@@ -37,6 +37,9 @@ namespace TORLATIX.ValvaRia.Data.EF
         public int V_INS_LongSideRef => int.TryParse(INS_LongsideRef, out int value) ? value : 0;
         public int V_INS_RadialRef => int.TryParse(INS_RadialRef, out int value) ? value : 0;
         public int? V_INS_NorthDirection => int.TryParse(INS_NorthRef, out int value) ? value : (int?)null;
+
+        // The media files of the inspection's observations (the DanDas manhole reports' number of documents).
+        public int? V_INS_MediaCount => NODOBS.Sum(o => o.NODOBSMM.Count);
     }
 
     // An inspection coded by the AI; set when the AI's results are loaded, not stored.
