@@ -65,7 +65,7 @@ namespace Infragistics.Win
 
         public ValueListItem Add(object dataValue, string displayText) => Add(new ValueListItem(dataValue, displayText));
 
-        public void AddRange(ValueListItem[] items)
+        public void AddRange(params ValueListItem[] items)
         {
             foreach (var item in items) { item.ValueList = Owner; InnerList.Add(item); }
             OnChanged();
