@@ -27,6 +27,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Infrastructure
 
         public List<string> ImportFilesNames { get; set; }
 
+        /// <summary>
+        /// The folder the import reads its files from when set; a step that chooses the folder writes it
+        /// here for the later steps.
+        /// </summary>
+        public string ImportDirectory { get; set; }
+
         public string OriginalImportFileName
         {
             get
