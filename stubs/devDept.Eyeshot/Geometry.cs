@@ -40,6 +40,10 @@ namespace devDept.Geometry
         public double Y { get; set; }
         public double Z { get; set; }
 
+        public static Point3D Origin => new Point3D(0, 0, 0);
+        public static Point3D MinValue => new Point3D(double.MinValue, double.MinValue, double.MinValue);
+        public static Point3D MaxValue => new Point3D(double.MaxValue, double.MaxValue, double.MaxValue);
+
         public Point3D() { }
 
         public Point3D(double x, double y, double z = 0)

@@ -16,6 +16,23 @@ namespace devDept.Eyeshot
     public enum actionType { None, SelectByPick, SelectVisibleByPick, SelectVisibleByPickDynamic, Rotate, Pan, Zoom }
 
     /// <summary>A named group of entities that block references place.</summary>
+    /// <summary>An axis-aligned box given by its smallest and largest corner.</summary>
+    public class BoundingBox
+    {
+        public BoundingBox() { }
+
+        public BoundingBox(Point3D min, Point3D max)
+        {
+            Min = min;
+            Max = max;
+        }
+
+        public Point3D Min { get; set; }
+        public Point3D Max { get; set; }
+        public Point3D Center => new Point3D((Min.X + Max.X) / 2, (Min.Y + Max.Y) / 2, (Min.Z + Max.Z) / 2);
+        public Vector3D Size => new Vector3D(Max.X - Min.X, Max.Y - Min.Y, Max.Z - Min.Z);
+    }
+
     public class Block
     {
         public string Name { get; }
