@@ -55,7 +55,7 @@ namespace Data.Tests
         }
 
         [Fact]
-        public void NodesAreListedThroughTheBusinessClassesWithoutTheOnesMarkedDeleted()
+        public void NodesAreListedThroughTheBusinessClassesWithoutTheOnesMarkedDeletedUntilTheMarkIsUndone()
         {
             ConnectionInfo info = ProjectDatabaseTests.NewProject();
             using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
@@ -76,6 +76,14 @@ namespace Data.Tests
                 // A negative count takes the marked ones too.
                 Assert.Equal(new[] { "MH2", "MH3" }, Node.NODES(ent, null, Node.SortOrderBy.NameType, 1, -2).Select(n => n.OBJ_Key).ToArray());
                 Assert.Equal("MH3", Node.NODES(ent, "T0.OBJ_Key LIKE '%3'", null, 0, 0).Single().OBJ_Key);
+                Assert.Equal("MRK", ent.USRTRASH.Single().T_State);
+
+                // Undoing the mark lists the node again and clears its trash entry.
+                var marked = new Node(ent.NODE.Single(n => n.OBJ_Key == "MH2"));
+                Assert.True(UserTrash.UndoDelete(ent, marked, DateTime.Now, "tester", "ws", 0).Executed);
+                ent.SaveChanges();
+                Assert.Equal(3, Node.NODES(ent, null, null, 0, 0).Length);
+                Assert.False(ent.USRTRASH.Any());
             }
         }
     }
