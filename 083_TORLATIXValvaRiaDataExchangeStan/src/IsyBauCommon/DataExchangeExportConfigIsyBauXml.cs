@@ -21,6 +21,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon
 
         public bool ExportPdfFiles { get; set; }
 
+        /// <summary>The assets the export leaves unchanged, marked by IsyBauMarkUnchangedAssetsHandler.</summary>
+        public IsyBauUnchangedElements UnchangedAssets { get; set; }
+
 
 
         public DataExchangeExportConfigIsyBauXml()
