@@ -7,6 +7,7 @@ using TORLATIX.Core.LOGIC;
 using TORLATIX.App.ValvaRia.VX;
 using TORLATIX.Core.UI;
 using TORLATIX.Data;
+using TORLATIX.ValvaRia.Converter;
 using TORLATIX.ValvaRia.Database;
 using Application = TORLATIX.ValvaRia.Database.TORLATIXCommon.Application;
 
@@ -17,9 +18,10 @@ namespace TORLATIX.ValvaRia.APPS.Converter
     /// project, as the batch converter does for one row: the source step takes the .mdb, the target
     /// step the folder the VX project is made in, and the summary step opens the V8 database, makes
     /// the VX folders and project database, runs the V8 converter (TORLATIX.ValvaRia.Converter's
-    /// Converter.Convert) and registers the new project. The converter is reached by name: its
-    /// class is not in a build yet (see the README), and MS Access does not run here, so here the
-    /// run ends with the message of the step that fails.
+    /// Converter.Convert) and registers the new project. The converter is set up through its
+    /// BaseConverter; the Converter class itself and its Convert are found by name, as they are in
+    /// no build yet (see the README), and MS Access does not run here, so here the run ends with the
+    /// message of the step that fails.
     /// </summary>
     public class ConverterWizard : StepWizard
     {
@@ -122,30 +124,40 @@ namespace TORLATIX.ValvaRia.APPS.Converter
                 UserDatabase.Create(20, userInfo, prjPath);
                 MetaDatabase.Create(20, metaInfo, prjPath);
 
-                using (var converter = (IDisposable)Activator.CreateInstance(converterType))
+                using (var converter = (BaseConverter)Activator.CreateInstance(converterType))
                 {
+                    converter.ProtocolRoot = Application.Environment.ProtocolPath;
+                    converter.V8Connector = conV8;
+                    converter.V8ProjectPath = v8Path;
+                    converter.V8DatabasePath = mdbPath;
+                    converter.V8PicturePath = v8Files.PicturePath;
+                    converter.V8VideoPath = v8Files.VideoPath;
+                    converter.V8InclinationPath = v8Files.InclinationPath;
+                    converter.V8DocumentPath = v8Files.DocumentPath;
+                    converter.V8DrawingPath = v8Files.DrawingPath;
+                    converter.V8SketchPath = v8Files.SketchPath;
+                    converter.V8DiscLabelPath = v8Files.DiscLabelPath;
+                    converter.V8LogoPath = v8Files.LogoPath;
+                    converter.V8PdfPath = v8Files.PdfPath;
+                    converter.V8ScanExplorer = v8Files.ScanExplorer;
+                    converter.V8TextPath = v8Files.TextPath;
+                    converter.V9FileStructure = v9Files;
+                    converter.SystemDatabase = Application.Environment.SystemDatabase;
+                    converter.UserDatabase = new UserDatabase(new DataConnector(new DataConnector(userInfo), "WCUSER"));
+                    converter.MetaDatabase = new MetaDatabase(new DataConnector(new DataConnector(metaInfo), "WCMETA"));
+                    converter.WorkstationID = Application.WorkstationID;
+                    converter.LogDuplicates = true;
+                    // The members of the Converter class itself, which is in no build yet.
                     void Set(string property, object value) => converterType.GetProperty(property)?.SetValue(converter, value);
-                    Set("ProtocolRoot", Application.Environment.ProtocolPath);
-                    Set("V8Connector", conV8);
-                    Set("V8ProjectPath", v8Path);
-                    Set("V8DatabasePath", mdbPath);
-                    Set("V8PicturePath", v8Files.PicturePath);
-                    Set("V8VideoPath", v8Files.VideoPath);
-                    Set("V8DocumentPath", v8Files.DocumentPath);
-                    Set("V9FileStructure", v9Files);
-                    Set("SystemDatabase", Application.Environment.SystemDatabase);
-                    Set("UserDatabase", new UserDatabase(new DataConnector(new DataConnector(userInfo), "WCUSER")));
-                    Set("MetaDatabase", new MetaDatabase(new DataConnector(new DataConnector(metaInfo), "WCMETA")));
-                    Set("WorkstationID", Application.WorkstationID);
                     Set("CatalogFilePath", Application.Environment.CatalogPath);
                     Set("SchemaFilePath", Application.Environment.SchemaPath);
                     Set("OriginMarker", v8Path.Substring(Path.GetPathRoot(v8Path).Length));
                     Set("CreateJob", true);
                     // Convert returns false on success.
                     if ((bool)convert.Invoke(converter, new object[] { v8mdb, null }))
-                        throw new InvalidOperationException(Translation.Txt(CLASS_NAME, "errConvert", "The conversion failed, see {0}", converterType.GetProperty("ErrorLogFile")?.GetValue(converter)));
+                        throw new InvalidOperationException(Translation.Txt(CLASS_NAME, "errConvert", "The conversion failed, see {0}", converter.ErrorLogFile));
                     Application.Environment.SystemDatabase.RegisterUserDb(userInfo, "Converter", true, true);
-                    return (string)converterType.GetProperty("ProcessLogFile")?.GetValue(converter);
+                    return converter.ProcessLogFile;
                 }
             }
             finally
