@@ -10,6 +10,30 @@ namespace devDept.Graphics
     public enum realisticShadowQualityType { Low, Medium, High }
     public enum backgroundStyleType { Solid, LinearGradient, CubicGradient, Image }
 
+    /// <summary>A named surface material: its ambient, diffuse and specular colours and its shininess.</summary>
+    public class Material
+    {
+        public Material(string name, Color diffuse) : this(name, diffuse, diffuse, Color.Black, 0f)
+        {
+        }
+
+        public Material(string name, Color ambient, Color diffuse, Color specular, float shininess)
+        {
+            Name = name;
+            Ambient = ambient;
+            Diffuse = diffuse;
+            Specular = specular;
+            Shininess = shininess;
+        }
+
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public Color Ambient { get; set; }
+        public Color Diffuse { get; set; }
+        public Color Specular { get; set; }
+        public float Shininess { get; set; }
+    }
+
     /// <summary>The viewport background: style, colours and gradient position.</summary>
     public class BackgroundSettings
     {
