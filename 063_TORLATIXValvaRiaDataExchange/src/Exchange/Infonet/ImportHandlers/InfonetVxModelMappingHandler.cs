@@ -189,7 +189,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Infonet.ImportHandlers
 
 			// The observation row is added even when media import is off; only its photo record is
 			// skipped.
-			if (m_config.ImportingMediaFilesType != ImportingMediaFilesType.DoNotImport)
+			if (m_config.ImportingMediaFilesType != ImportingMediaFilesType.ExcludeMediaFiles)
 			{
 				CreateMultimedia(import, model, secObsModel.OBS_PK);
 			}
