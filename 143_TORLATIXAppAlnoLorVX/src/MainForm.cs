@@ -42,6 +42,7 @@ using Section = TORLATIX.ValvaRia.SDK.GIS.Model.Section;
 using ToolBar = devDept.Eyeshot.ToolBar;
 using ToolBarButton = devDept.Eyeshot.ToolBarButton;
 using Translation = TORLATIX.Core.Translation;
+using ProgressBox = TORLATIX.Core.frmProgressBox;
 
 namespace TORLATIX.App.AlnoLor.VX
 {

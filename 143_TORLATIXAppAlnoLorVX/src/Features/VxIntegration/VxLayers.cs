@@ -18,6 +18,7 @@ using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 using TORLATIX.ValvaRia.SDK.GIS.Model;
 using Project = TORLATIX.ValvaRia.SDK.GIS.Model.Project;
 using Point3D = TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension.Point3D;
+using ProgressBox = TORLATIX.Core.frmProgressBox;
 
 namespace TORLATIX.App.AlnoLor.VX.Features.VxIntegration
 {
