@@ -11,10 +11,13 @@ namespace ValvaRia.Draw.Core.Tools
     {
         protected Cursor ToolCursor { get; set; }
 
-        /// <summary>The newest shape is normalized and recorded for undo; the mouse is released.</summary>
+        /// <summary>
+        /// The shape added on mouse down (the newest one; the mouse is still captured then) is
+        /// normalized and recorded for undo; the mouse is released.
+        /// </summary>
         public override void OnMouseUp(DrawingCanvas drawingCanvas, MouseButtonEventArgs e)
         {
-            if (drawingCanvas.Count > 0)
+            if (drawingCanvas.IsMouseCaptured && drawingCanvas.Count > 0)
             {
                 drawingCanvas[drawingCanvas.Count - 1].Normalize();
                 drawingCanvas.AddCommandToHistory(new CommandAdd(drawingCanvas[drawingCanvas.Count - 1]));

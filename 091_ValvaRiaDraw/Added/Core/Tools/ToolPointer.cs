@@ -104,8 +104,10 @@ namespace ValvaRia.Draw.Core.Tools
                     m_wasMove = true;
                     break;
                 case SelectionMode.Move:
-                    // The move snaps the distance from the press point, so shapes jump by whole grid cells.
-                    Point snapped = drawingCanvas.GetNearestGridPointPosition(m_startPoint + (point - m_startPoint));
+                    // The distance from the press point is snapped, so shapes jump by whole grid cells.
+                    Vector moved = point - m_startPoint;
+                    Point snappedMove = drawingCanvas.GetNearestGridPointPosition(new Point(moved.X, moved.Y));
+                    Point snapped = m_startPoint + new Vector(snappedMove.X, snappedMove.Y);
                     Vector delta = snapped - m_lastPoint;
                     if (delta.X != 0 || delta.Y != 0)
                     {

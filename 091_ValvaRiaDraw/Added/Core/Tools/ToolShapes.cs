@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Input;
+using ValvaRia.Draw.Core.Commands;
 using ValvaRia.Draw.Core.Graphics;
 
 namespace ValvaRia.Draw.Core.Tools
@@ -55,21 +56,20 @@ namespace ValvaRia.Draw.Core.Tools
         /// <summary>A text box left empty (input cancelled) is taken off the canvas again.</summary>
         public override void OnMouseUp(DrawingCanvas drawingCanvas, MouseButtonEventArgs e)
         {
-            if (drawingCanvas.Count > 0 && drawingCanvas[drawingCanvas.Count - 1] is GraphicsText text)
+            if (!drawingCanvas.IsMouseCaptured || drawingCanvas.Count == 0 || !(drawingCanvas[drawingCanvas.Count - 1] is GraphicsText text))
+                return;
+
+            drawingCanvas.ReleaseMouseCapture();
+            text.Normalize();
+            string entered = drawingCanvas.EditText(text.Text);
+            if (string.IsNullOrEmpty(entered))
             {
-                drawingCanvas.ReleaseMouseCapture();
-                text.Normalize();
-                string entered = drawingCanvas.EditText(text.Text);
-                if (string.IsNullOrEmpty(entered))
-                {
-                    drawingCanvas.GraphicsList.Remove(text);
-                    drawingCanvas.Tool = ToolType.ToolPointer;
-                    return;
-                }
-                text.Text = entered;
+                drawingCanvas.GraphicsList.Remove(text);
+                return;
             }
 
-            base.OnMouseUp(drawingCanvas, e);
+            text.Text = entered;
+            drawingCanvas.AddCommandToHistory(new CommandAdd(text));
         }
     }
 
