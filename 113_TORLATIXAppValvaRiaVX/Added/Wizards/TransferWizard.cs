@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
+using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using TORLATIX.App.ValvaRia.VX;
 using TORLATIX.Core;
+using TORLATIX.Core.LOGIC;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Transfer;
 
@@ -59,8 +60,36 @@ namespace TORLATIX.ValvaRia.APPS.Transfer
             ResumeLayout(false);
         }
 
+        private PROJECT m_project;
+
         /// <summary>The project to upload; unset when no project is open.</summary>
-        public PROJECT CurrentProject { get; set; }
+        public PROJECT CurrentProject
+        {
+            get { return m_project; }
+            set { m_project = value; PresetFromTransferPlan(); }
+        }
+
+        /// <summary>
+        /// The project's transfer plan (Misc\Transfer\transfer.xml, kept by VX's transfer plan
+        /// dialog) presets the FTP server it is uploaded to.
+        /// </summary>
+        private void PresetFromTransferPlan()
+        {
+            string planFile = m_project == null ? null : Path.Combine(new V9FileStructure(m_project.PRJ_Path).MiscTransferPath, "transfer.xml");
+            if (planFile == null || !File.Exists(planFile))
+                return;
+            var plan = new TransferInfoFile();
+            plan.ReadXml(planFile);
+            DataRow row = plan.Tables["Transfer"].Rows[0];
+            string password = row["T_FtpPassword"].ToString();
+            txtHost.Text = row["T_FtpHostName"].ToString();
+            txtUser.Text = row["T_FtpUserName"].ToString();
+            txtPassword.Text = string.IsNullOrEmpty(password) ? "" : TORLATIX.Core.Core.CryptoLib.DecryptString(password, null);
+            txtRemoteDir.Text = row["T_FtpRemoteDir"].ToString();
+            // The plan's method 2 is a network folder; any other is the FTP server.
+            optNetwork.Checked = CoreLib.ToInt(row["T_Method"], 0) == 2;
+            optFtp.Checked = !optNetwork.Checked;
+        }
 
         /// <summary>The settings the upload runs with, from the target step.</summary>
         public ValvaRiaTransferSettings TransferSettings
