@@ -256,6 +256,12 @@ namespace devDept.Geometry
 
         public static Point3D operator *(Transformation t, Point3D p) => t.Apply(p);
 
+        /// <summary>A direction is turned and scaled but not moved: the translation part is left out.</summary>
+        public static Vector3D operator *(Transformation t, Vector3D v) => new Vector3D(
+            t.M[0, 0] * v.X + t.M[0, 1] * v.Y + t.M[0, 2] * v.Z,
+            t.M[1, 0] * v.X + t.M[1, 1] * v.Y + t.M[1, 2] * v.Z,
+            t.M[2, 0] * v.X + t.M[2, 1] * v.Y + t.M[2, 2] * v.Z);
+
         public Point3D Apply(Point3D p) => new Point3D(
             M[0, 0] * p.X + M[0, 1] * p.Y + M[0, 2] * p.Z + M[0, 3],
             M[1, 0] * p.X + M[1, 1] * p.Y + M[1, 2] * p.Z + M[1, 3],
