@@ -125,8 +125,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
         {
             if (currentRow.ContainsKey(xFieldName) && currentRow.ContainsKey(yFieldName))
             {
-                point.X = Convert.ToDouble(currentRow[xFieldName], CultureInfo.InvariantCulture);
-                point.Y = Convert.ToDouble(currentRow[yFieldName], CultureInfo.InvariantCulture);
+                point.X = System.Convert.ToDouble(currentRow[xFieldName], CultureInfo.InvariantCulture);
+                point.Y = System.Convert.ToDouble(currentRow[yFieldName], CultureInfo.InvariantCulture);
             }
 
             // Z is applied only when it is a string that parses. Otherwise the previous Z remains.

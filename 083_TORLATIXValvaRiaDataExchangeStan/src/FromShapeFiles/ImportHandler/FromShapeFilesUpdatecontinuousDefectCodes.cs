@@ -249,9 +249,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
         {
             // Returns the items of the first COL_ID_CD column found in column order, or an empty
             // array, which leaves the default flags unchanged.
-            foreach (var profile in catalogHelper.Catalog.Profiles(CatalogSortOrder.Column))
+            foreach (var profile in catalogHelper.Catalog.Profiles(CatalogSortOrder.BySortOrder))
             {
-                foreach (var column in profile.Columns(CatalogSortOrder.Column))
+                foreach (var column in profile.Columns(CatalogSortOrder.BySortOrder))
                 {
                     if (column.Column_ID == "COL_ID_CD") // Defecttype
                     {
