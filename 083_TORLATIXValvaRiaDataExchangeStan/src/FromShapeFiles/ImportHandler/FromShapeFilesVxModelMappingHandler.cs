@@ -1603,7 +1603,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
 
                 section.OBJ_Key = _autoNaming.GetDefaultSectionKey(PrepareSectionDataForDefault(section), section.V_OBJ_IsLateral);
             }
-            else if (_autoNaming.GetAutonamingFormat() == AutoNaming.AutoNameFormat.XxxxPxxYyyyyy)
+            else if (_autoNaming.GetAutonamingFormat() == AutoNaming.AutoNameFormat.PlrSuffix)
             {
                 SetPlrSuffix(section);
             }
@@ -1846,7 +1846,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
                 return true;
             }
 
-            return node.OBJ_Shape_WKT?.StartsWith(WKTType.Point.ToString()) ?? false;
+            return node.OBJ_Shape_WKT?.StartsWith(WKTType.POINT.ToString()) ?? false;
         }
 
         /// <summary>
@@ -1938,7 +1938,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
 
             // Values that cannot be read as a number come back as double.MinValue and are dropped,
             // but the field is still reported as handled so it is never set on the entity.
-            var doubleValue = value.ToDouble(4, double.MinValue);
+            var doubleValue = CoreLib.ToDouble(value, 4, double.MinValue);
 
             if (doubleValue != double.MinValue) shapeValues[mappingField.VxColumnName] = doubleValue;
 
@@ -2042,7 +2042,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
             _nodesById.TryGetValue(section.OBJ_FromNode_REF ?? Guid.Empty, out NODE fromNode);
             _nodesById.TryGetValue(section.OBJ_ToNode_REF ?? Guid.Empty, out NODE toNode);
 
-            if (_autoNaming.GetAutonamingFormat() == AutoNaming.AutoNameFormat.XxxxPxxYyyyyy && string.IsNullOrWhiteSpace(section.OBJ_PLRSuffix))
+            if (_autoNaming.GetAutonamingFormat() == AutoNaming.AutoNameFormat.PlrSuffix && string.IsNullOrWhiteSpace(section.OBJ_PLRSuffix))
             {
                 if (!string.IsNullOrWhiteSpace(section.OBJ_Key))
                 {
