@@ -12,12 +12,14 @@ using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler;
 using TORLATIX.ValvaRia.SDK.GIS;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
+using TORLATIX.ValvaRia.SDK.GIS.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Entity;
 using System.Data.Entity.Core.Objects;
 using System.Data.Entity.Core.Objects.DataClasses;
+using EntityState = System.Data.Entity.EntityState;
 using System.Globalization;
 using System.Linq;
 using System.Linq.Expressions;
@@ -1429,7 +1431,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.UpdateHandlers
 			nameof(NODE.V_OBJ_Shape_WKT_X), nameof(NODE.V_OBJ_Shape_WKT_Y), nameof(NODE.V_OBJ_Shape_WKT_Z)
 		};
 		private bool ShouldUpdateNodeShape(NODE node, Dictionary<string, double?> virtualShapeFieldsValues)
-			=> virtualShapeFieldsValues?.Count > 0 || (node.OBJ_Shape_WKT?.StartsWith(WKTType.Node.ToString()) ?? false);
+			=> virtualShapeFieldsValues?.Count > 0 || (node.OBJ_Shape_WKT?.StartsWith(WKTType.POINT.ToString()) ?? false);
 
 		protected virtual bool HandleNodeShapeMappingValue(MappedField mappingField, object value, Dictionary<string, double?> shapeValues)
 		{
@@ -1438,7 +1440,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.UpdateHandlers
 
 			// A value that cannot be parsed is returned as double.MinValue and ignored, while the
 			// field still counts as handled.
-			var doubleValue = value.ToDouble(4, double.MinValue);
+			var doubleValue = CoreLib.ToDouble(value, 4, double.MinValue);
 			if (doubleValue != double.MinValue)
 			{
 				shapeValues[mappingField.VxColumnName] = doubleValue;
@@ -1571,7 +1573,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.UpdateHandlers
 			_nodesById.TryGetValue(section.OBJ_ToNode_REF ?? Guid.Empty, out NODE toNode);
 
 			// try to set default value for OBJ_PLRSuffix
-			if (_autoNaming.GetAutonamingFormat() == AutoNaming.AutoNameFormat.NodeBased
+			if (_autoNaming.GetAutonamingFormat() == AutoNaming.AutoNameFormat.PlrSuffix
 				&& string.IsNullOrWhiteSpace(section.OBJ_PLRSuffix))
 			{
 				if (!string.IsNullOrWhiteSpace(section.OBJ_Key))
