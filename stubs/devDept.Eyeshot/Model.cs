@@ -16,6 +16,32 @@ namespace devDept.Eyeshot
     public enum actionType { None, SelectByPick, SelectVisibleByPick, SelectVisibleByPickDynamic, Rotate, Pan, Zoom }
 
     /// <summary>A named group of entities that block references place.</summary>
+    /// <summary>A named layer of the viewport: its colour, material and whether it is shown.</summary>
+    public class Layer
+    {
+        public Layer(string name, System.Drawing.Color color)
+        {
+            Name = name;
+            Color = color;
+        }
+
+        public string Name { get; set; }
+        public System.Drawing.Color Color { get; set; }
+        public string MaterialName { get; set; }
+        public bool Visible { get; set; } = true;
+    }
+
+    /// <summary>The viewport's layers, found by name.</summary>
+    public class LayerKeyedCollection : System.Collections.ObjectModel.KeyedCollection<string, Layer>
+    {
+        protected override string GetKeyForItem(Layer item) => item.Name;
+    }
+
+    /// <summary>The viewport's labels.</summary>
+    public class LabelList : List<Labels.Label>
+    {
+    }
+
     /// <summary>An axis-aligned box given by its smallest and largest corner.</summary>
     public class BoundingBox
     {
@@ -127,28 +153,47 @@ namespace devDept.Eyeshot.Labels
     {
         public Point3D AnchorPoint { get; set; }
         public bool Visible { get; set; } = true;
+        public bool Selectable { get; set; } = true;
+        public object Tag { get; set; }
+
+        /// <summary>Moves the anchor point.</summary>
+        public void Translate(double dx, double dy, double dz = 0)
+        {
+            AnchorPoint = new Point3D(AnchorPoint.X + dx, AnchorPoint.Y + dy, AnchorPoint.Z + dz);
+        }
+
+        public void Translate(Vector3D delta) => Translate(delta.X, delta.Y, delta.Z);
     }
 
-    /// <summary>A text with a leader line to an anchor point.</summary>
-    public class LeaderAndText : Label
+    /// <summary>A text at an anchor point.</summary>
+    public class TextOnly : Label
     {
-        public string Text { get; set; }
-
-        public System.Drawing.Font TextFont { get; set; }
-        public System.Drawing.Color FillColor { get; set; }
-        /// <summary>Where the text stands from the anchor point, in screen pixels.</summary>
-        public Vector2D Offset { get; set; }
-
-        public LeaderAndText(Point3D anchorPoint, string text)
+        public TextOnly(Point3D anchorPoint, string text)
         {
             AnchorPoint = anchorPoint;
             Text = text;
         }
 
+        public string Text { get; set; }
+        public System.Drawing.Font Font { get; set; }
+        public System.Drawing.Color Color { get; set; }
+        public System.Drawing.Color FillColor { get; set; }
+    }
+
+    /// <summary>A text with a leader line to an anchor point.</summary>
+    public class LeaderAndText : TextOnly
+    {
+        /// <summary>Where the text stands from the anchor point, in screen pixels.</summary>
+        public Vector2D Offset { get; set; }
+
+        public LeaderAndText(Point3D anchorPoint, string text) : base(anchorPoint, text)
+        {
+        }
+
         public LeaderAndText(Point3D anchorPoint, string text, System.Drawing.Font textFont, System.Drawing.Color fillColor, Vector2D offset)
             : this(anchorPoint, text)
         {
-            TextFont = textFont;
+            Font = textFont;
             FillColor = fillColor;
             Offset = offset;
         }
