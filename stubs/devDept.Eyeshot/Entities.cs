@@ -19,8 +19,13 @@ namespace devDept.Eyeshot.Entities
 
     public enum normalAveragingType { None, Averaged }
 
-    public abstract class Entity
+    public abstract class Entity : IDisposable
     {
+        /// <summary>Frees what the entity holds for drawing; the stand-in holds nothing.</summary>
+        public virtual void Dispose()
+        {
+        }
+
         public Color Color { get; set; } = Color.Black;
         public colorMethodType ColorMethod { get; set; }
         public colorMethodType LineWeightMethod { get; set; }
@@ -377,6 +382,21 @@ namespace devDept.Eyeshot.Entities
             InsertionPoint = new Point3D(x, y, z);
             BlockName = blockName;
         }
+
+        /// <summary>An insertion of a block at a point, scaled along X, Y and Z and turned about Z (radians).</summary>
+        public BlockReference(Point3D insertionPoint, string blockName, double scaleX, double scaleY, double scaleZ, double rotation)
+            : this(insertionPoint.X, insertionPoint.Y, insertionPoint.Z, blockName)
+        {
+            ScaleX = scaleX;
+            ScaleY = scaleY;
+            ScaleZ = scaleZ;
+            Rotation = rotation;
+        }
+
+        public double ScaleX { get; set; } = 1;
+        public double ScaleY { get; set; } = 1;
+        public double ScaleZ { get; set; } = 1;
+        public double Rotation { get; set; }
 
         protected override IEnumerable<Point3D> Points => new[] { InsertionPoint };
 
