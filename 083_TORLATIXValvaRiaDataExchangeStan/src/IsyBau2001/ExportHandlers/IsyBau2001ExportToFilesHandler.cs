@@ -9,6 +9,7 @@ using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2001.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities.FileH;
+using TORLATIX.ValvaRia.SDK.GIS.Extensions;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2001.ExportHandlers
 {
