@@ -9,13 +9,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2001.Entities
     [System.Serializable]
     public class FrameType
     {
-        [XmlElement("fps", DataType = "integer")]
+        [XmlElement("fps", Form = System.Xml.Schema.XmlSchemaForm.Unqualified, DataType = "integer")]
         public string Fps { get; set; }
 
-        [XmlElement(DataType = "integer")]
+        [XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, DataType = "integer")]
         public string Start { get; set; }
 
-        [XmlElement(DataType = "integer")]
+        [XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified, DataType = "integer")]
         public string Ende { get; set; }
     }
 }
