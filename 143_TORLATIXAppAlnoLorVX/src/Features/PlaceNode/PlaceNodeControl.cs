@@ -7,6 +7,7 @@ using TORLATIX.Core;
 using TORLATIX.ValvaRia.SDK.GIS;
 using TORLATIX.ValvaRia.SDK.GIS.Model;
 using devDept.Geometry;
+using Translation = TORLATIX.Core.Translation;
 
 namespace TORLATIX.App.AlnoLor.VX.Features.PlaceNode
 {
