@@ -357,7 +357,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers
             // "###0.00" always shows two decimals. For example, 45.5 becomes "45.50",
             // right-aligned in 7 characters.
             riooHeaderBuilder.AppendWithSymbol(
-                section.SectionLength.ToStringWithSpecificSize(7, "###0.00", alignment: CommonExtensions.Align.Right), "|");
+                section.SectionLength.ToStringWithSpecificSize(7, "###0.00", align: CommonExtensions.Align.Right), "|");
 
             riooHeaderBuilder.AppendWithSymbol(
                 section.SectionShape.ToStringWithSpecificSize(2), "|");
@@ -365,10 +365,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers
             // With the "####" format, a value of 0 renders as an empty string, so a zero size
             // comes out as a blank field.
             riooHeaderBuilder.AppendWithSymbol(
-                section.SectionSize1.ToStringWithSpecificSize(4, "####", alignment: CommonExtensions.Align.Right), "|");
+                section.SectionSize1.ToStringWithSpecificSize(4, "####", align: CommonExtensions.Align.Right), "|");
 
             riooHeaderBuilder.AppendWithSymbol(
-                section.SectionSize2.ToStringWithSpecificSize(4, "####", alignment: CommonExtensions.Align.Right), "|");
+                section.SectionSize2.ToStringWithSpecificSize(4, "####", align: CommonExtensions.Align.Right), "|");
 
             riooHeaderBuilder.AppendWithSymbol(
                 section.SectionMaterial.ToStringWithSpecificSize(2), "|");
@@ -380,13 +380,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers
                 section.LiningMaterial.ToStringWithSpecificSize(2), "|");
 
             riooHeaderBuilder.AppendWithSymbol(
-                section.PipeLength.ToStringWithSpecificSize(5, "#0.00", alignment: CommonExtensions.Align.Right), "|");
+                section.PipeLength.ToStringWithSpecificSize(5, "#0.00", align: CommonExtensions.Align.Right), "|");
 
             riooHeaderBuilder.AppendWithSymbol(
-                section.StartInvertAlt.ToStringWithSpecificSize(6, "#0.00", alignment: CommonExtensions.Align.Right), "|");
+                section.StartInvertAlt.ToStringWithSpecificSize(6, "#0.00", align: CommonExtensions.Align.Right), "|");
 
             riooHeaderBuilder.AppendWithSymbol(
-                section.EndInvertAlt.ToStringWithSpecificSize(6, "#0.00", alignment: CommonExtensions.Align.Right), "|");
+                section.EndInvertAlt.ToStringWithSpecificSize(6, "#0.00", align: CommonExtensions.Align.Right), "|");
 
             riooHeaderBuilder.AppendWithSymbol(
                 section.SectionType.ToStringWithSpecificSize(1), "|");
@@ -426,10 +426,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers
                 section.Comment.ToStringWithSpecificSize(120), "|");
 
             riooHeaderBuilder.AppendWithSymbol(
-             section.PipeStartZ.ToStringWithSpecificSize(6, "##0.00", alignment: CommonExtensions.Align.Right), "|");
+             section.PipeStartZ.ToStringWithSpecificSize(6, "##0.00", align: CommonExtensions.Align.Right), "|");
 
             riooHeaderBuilder.AppendWithSymbol(
-                section.PipeEndZ.ToStringWithSpecificSize(6, "##0.00", alignment: CommonExtensions.Align.Right), "|");
+                section.PipeEndZ.ToStringWithSpecificSize(6, "##0.00", align: CommonExtensions.Align.Right), "|");
 
             return riooHeaderBuilder.ToString();
         }
@@ -504,16 +504,16 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers
 
             // A zero diameter or width with "####" yields an empty field, as for section sizes.
             nodeLineBuilder.AppendWithSymbol(
-                node.ShaftDia.ToStringWithSpecificSize(4, "####", alignment: CommonExtensions.Align.Right), "|");
+                node.ShaftDia.ToStringWithSpecificSize(4, "####", align: CommonExtensions.Align.Right), "|");
 
             nodeLineBuilder.AppendWithSymbol(
-                node.ShaftWidth.ToStringWithSpecificSize(4, "####", alignment: CommonExtensions.Align.Right), "|");
+                node.ShaftWidth.ToStringWithSpecificSize(4, "####", align: CommonExtensions.Align.Right), "|");
 
             nodeLineBuilder.AppendWithSymbol(
                 node.ChamberMaterial.ToStringWithSpecificSize(2), "|");
 
             nodeLineBuilder.AppendWithSymbol(
-                node.ShaftHeigth.ToStringWithSpecificSize(4, "####", alignment: CommonExtensions.Align.Right), "|");
+                node.ShaftHeigth.ToStringWithSpecificSize(4, "####", align: CommonExtensions.Align.Right), "|");
 
             nodeLineBuilder.AppendWithSymbol(
                 node.Use.ToStringWithSpecificSize(1), "|");
@@ -534,10 +534,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers
                 node.CoverMaterial.ToStringWithSpecificSize(2), "|");
 
             nodeLineBuilder.AppendWithSymbol(
-                node.CoverLength.ToStringWithSpecificSize(4, "####", alignment: CommonExtensions.Align.Right), "|");
+                node.CoverLength.ToStringWithSpecificSize(4, "####", align: CommonExtensions.Align.Right), "|");
 
             nodeLineBuilder.AppendWithSymbol(
-              node.CoverWidth.ToStringWithSpecificSize(4, "####", alignment: CommonExtensions.Align.Right), "|");
+              node.CoverWidth.ToStringWithSpecificSize(4, "####", align: CommonExtensions.Align.Right), "|");
 
             nodeLineBuilder.AppendWithSymbol(
                 node.AccessAid.ToStringWithSpecificSize(1), "|");
@@ -561,7 +561,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers
                 node.Comment.ToStringWithSpecificSize(120), "|");
 
             nodeLineBuilder.AppendWithSymbol(
-                node.NodeCoordinateZ.ToStringWithSpecificSize(6, "##0.00", alignment: CommonExtensions.Align.Right), "|");
+                node.NodeCoordinateZ.ToStringWithSpecificSize(6, "##0.00", align: CommonExtensions.Align.Right), "|");
 
             return nodeLineBuilder.ToString();
         }
@@ -577,7 +577,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers
             observationLine.Append(
                 observation.RecordType.ToStringWithSpecificSize(5));
             observationLine.AppendWithSymbol(
-                    observation.Position.ToStringWithSpecificSize(6, "##0.00", alignment: CommonExtensions.Align.Right), "|");
+                    observation.Position.ToStringWithSpecificSize(6, "##0.00", align: CommonExtensions.Align.Right), "|");
             observationLine.AppendWithSymbol(
                     observation.InspectionDir.ToStringWithSpecificSize(1), "|");
             observationLine.AppendWithSymbol(
@@ -598,9 +598,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers
                     observation.Quantification2.ToStringWithSpecificSize(15), "|");
             // Clock positions are right-aligned in 2 characters, so 3 becomes " 3".
             observationLine.AppendWithSymbol(
-                    observation.ClockPosition1.ToStringWithSpecificSize(2, alignment: CommonExtensions.Align.Right), "|");
+                    observation.ClockPosition1.ToStringWithSpecificSize(2, align: CommonExtensions.Align.Right), "|");
             observationLine.AppendWithSymbol(
-                    observation.ClockPosition2.ToStringWithSpecificSize(2, alignment: CommonExtensions.Align.Right), "|");
+                    observation.ClockPosition2.ToStringWithSpecificSize(2, align: CommonExtensions.Align.Right), "|");
             observationLine.AppendWithSymbol(
                     observation.Joint.ToStringWithSpecificSize(1), "|");
             observationLine.AppendWithSymbol(
@@ -636,7 +636,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers
             // "####0.00" shows two decimals. For example, 12.3 becomes "12.30", right-aligned in 8
             // characters.
             inclinationLine.AppendWithSymbol(
-                    inclination.Position.ToStringWithSpecificSize(8, "####0.00", alignment: CommonExtensions.Align.Right), "|");
+                    inclination.Position.ToStringWithSpecificSize(8, "####0.00", align: CommonExtensions.Align.Right), "|");
             inclinationLine.AppendWithSymbol(
                     inclination.Reference.ToStringWithSpecificSize(1), "|");
             inclinationLine.AppendWithSymbol(
@@ -662,7 +662,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers
             // "#####0.000" keeps three decimals. For example, 1.5 becomes "1.500", right-aligned
             // in 10 characters.
             inclinationLine.AppendWithSymbol(
-                    inclination.Measurement.ToStringWithSpecificSize(10, "#####0.000", alignment: CommonExtensions.Align.Right), "|");
+                    inclination.Measurement.ToStringWithSpecificSize(10, "#####0.000", align: CommonExtensions.Align.Right), "|");
             inclinationLine.AppendWithSymbol(
                     inclination.PowerMultiplier.ToStringWithSpecificSize(3), "|");
             inclinationLine.AppendWithSymbol(

@@ -29,7 +29,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers
             EnsureStandardIsValid(context, "SUFRIB_21");
             m_context = context;
             m_config = m_context.GetConfig<DataExchangeImportConfig>();
-            if (m_config.ImportingMediaFilesType != ImportingMediaFilesType.Copy)
+            if (m_config.ImportingMediaFilesType != ImportingMediaFilesType.ExportAll)
             {
                 return;
             }
@@ -74,7 +74,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers
             // file.
             Ensure.Required(
                 Directory.Exists(importDirPath),
-                "Source directory not exist".Translate(CLASS_NAME, "SourceDirectoryExists"));
+                Translation.Txt(CLASS_NAME, "SourceDirectoryExists", "Source directory not exist"));
 
             foreach (var fileName in items)
             {
@@ -85,7 +85,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers
                 // is refused with a warning instead of copied.
                 if (!IsInsideDirectory(importDirPath, sourceFilePath) || !IsInsideDirectory(projectDirPath, destinationFilePath))
                 {
-                    m_context.LogWarning($"Unable to copy file: '{fileName}'".Translate(CLASS_NAME, "ImportMediaFileNotExists"));
+                    m_context.LogWarning(Translation.Txt(CLASS_NAME, "ImportMediaFileNotExists", $"Unable to copy file: '{fileName}'"));
                     continue;
                 }
 
@@ -96,7 +96,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers
                 }
                 else
                 {
-                    m_context.LogWarning($"Unable to copy file: '{sourceFilePath}'".Translate(CLASS_NAME, "ImportMediaFileNotExists"));
+                    m_context.LogWarning(Translation.Txt(CLASS_NAME, "ImportMediaFileNotExists", $"Unable to copy file: '{sourceFilePath}'"));
                 }
             }
         }

@@ -16,7 +16,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers
 
         public SufribModelParsingHandler(DataExchangeHandler successor, PlainTextFileReader file) : base(successor)
         {
-            Ensure.Required<System.IO.FileNotFoundException>(file, "File not exist or is empty".Translate(CLASS_NAME, "FileNotFoundException"));
+            Ensure.Required<System.IO.FileNotFoundException>(file, Translation.Txt(CLASS_NAME, "FileNotFoundException", "File not exist or is empty"));
             m_file = file;
         }
 
@@ -31,7 +31,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers
 
             var standardModel = model;
             // Only checks that ImportFileName is set; the loop below reads ImportFilesNames.
-            Ensure.StringIsNotNullOrEmpty(m_config.ImportFileName, "Import file is not specified".Translate(CLASS_NAME, "ImportFileIsNotNullOrEmpty"));
+            Ensure.StringIsNotNullOrEmpty(m_config.ImportFileName, Translation.Txt(CLASS_NAME, "ImportFileIsNotNullOrEmpty", "Import file is not specified"));
 
             // Each file becomes one group, in the order the names are listed.
             foreach (string filename in m_config.ImportFilesNames)

@@ -66,7 +66,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers
                     Strategy = new MputStrategy(line);
                     break;
                 default:
-                    throw new ArgumentException("Can't determinate data type based on file".Translate(CLASS_NAME, "ResolveStrategyNotRecognized"));
+                    throw new ArgumentException(Translation.Txt(CLASS_NAME, "ResolveStrategyNotRecognized", "Can't determinate data type based on file"));
             }
         }
 
