@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using TORLATIX.ValvaRia.Plugin;
+
+namespace VX.Tests
+{
+    /// <summary>
+    /// Lives in VX's process as a plug-in (VX creates it while its main window loads) and acts as its user: it presses the default button of every dialog
+    /// that opens (the login dialog's preset operator signs in; message boxes are acknowledged), writing down
+    /// what each said. When the main window is up with a user logged in and no dialog has opened for a while,
+    /// it writes down what the window shows behind the licence check (key = value lines in the file named by
+    /// VX_DRIVER_OUT) and closes it. It reads VX's classes by name, as the program loaded them.
+    /// </summary>
+    public sealed class VxDriver : BasePlugin
+    {
+        public override string Name => "VxDriver";
+        public override string Title => "VX.Tests driver";
+        protected override bool ShouldRun(PluginExecutionType pluginType) => false;
+        public override void Run(PluginContext context) { }
+        public override string GetStringSetting(string settingName) => null;
+
+        private readonly HashSet<Form> answered = new HashSet<Form>();
+        private bool stopped;
+        private DateTime quietSince = DateTime.Now;
+        private int count;
+
+        /// <summary>The driver looks at VX's windows twice a second, on VX's UI thread, as a user's clicks would come.</summary>
+        public VxDriver()
+        {
+            if (Environment.GetEnvironmentVariable("VX_DRIVER_OUT") == null)
+                return;
+            new System.Threading.Thread(() =>
+            {
+                while (!stopped)
+                {
+                    System.Threading.Thread.Sleep(500);
+                    // every look at the windows is made on the program's UI thread
+                    Form any = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.IsHandleCreated);
+                    any?.BeginInvoke(new Action(() =>
+                    {
+                        try { Step(); }
+                        catch (Exception ex) { Note("driver", ex.ToString()); }
+                    }));
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        private void Step()
+        {
+            Form[] forms = Application.OpenForms.Cast<Form>().ToArray();
+            Form[] dialogs = forms.Where(f => f.Modal && f.Visible && !answered.Contains(f)).Reverse().ToArray();
+            foreach (Form dialog in dialogs)
+            {
+                quietSince = DateTime.Now;
+                answered.Add(dialog);
+                Note("dialog " + ++count, dialog.GetType().Name + ": " + dialog.Text + " " + string.Join(" ", Texts(dialog)));
+                // the login dialog signs in through its OK button; any other dialog is acknowledged
+                dialog.BeginInvoke(new Action(() =>
+                {
+                    if (dialog.GetType().Name == "LoginDialogView") dialog.AcceptButton.PerformClick();
+                    else dialog.DialogResult = DialogResult.OK;
+                }));
+            }
+            Form main = forms.FirstOrDefault(f => f.GetType().FullName == "TORLATIX.App.ValvaRia.VX.MainForm");
+            if (stopped || dialogs.Length > 0 || main == null || DateTime.Now - quietSince < TimeSpan.FromSeconds(8)
+                || Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "CurrentUser") == null)
+                return;
+            stopped = true;
+            try { Observe(main); }
+            finally { Note("settled", "yes"); }
+            main.BeginInvoke(new Action(main.Close));
+        }
+
+        /// <summary>What the main window shows behind the licence check.</summary>
+        private void Observe(Form main)
+        {
+            object environment = Static("TORLATIX.ValvaRia.ValvaRiaCommon+Application, TORLATIX.ValvaRia", "Environment");
+            object license = environment.GetType().GetProperty("CurrentLicense").GetValue(environment);
+            Note("licence mode", license.GetType().GetProperty("KeyMode").GetValue(license).ToString());
+            Note("licence valid", Static("TORLATIX.Core.Core+Application, TORLATIX.Core", "LicenseIsValid").ToString());
+            dynamic status = Field(main, "barStatus");
+            Note("status licence", (string)status.Panels["LICENSE"].Text);
+            Note("status system database", (string)status.Panels["WCSYS"].Text);
+            var projects = new List<string>();
+            foreach (dynamic group in ((dynamic)Field(main, "tlbrProjectGroups")).Groups)
+                foreach (dynamic item in group.Items)
+                    projects.Add((string)item.Text);
+            Note("projects", string.Join("|", projects));
+            Note("title", main.Text);
+            Note("visible", main.Visible.ToString());
+        }
+
+        private void Note(string key, string value)
+        {
+            System.IO.File.AppendAllText(Environment.GetEnvironmentVariable("VX_DRIVER_OUT"), key + " = " + value.Replace("\n", " ") + "\n");
+        }
+
+        private static IEnumerable<string> Texts(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                if (!string.IsNullOrWhiteSpace(child.Text) && !(child is TextBoxBase)) yield return child.Text.Trim();
+                foreach (string text in Texts(child)) yield return text;
+            }
+        }
+
+        private static object Field(object owner, string name) =>
+            owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+
+        /// <summary>A static member of one of VX's classes, named with its assembly as VX loaded it.</summary>
+        private static object Static(string typeName, string member)
+        {
+            Type type = Type.GetType(typeName, true);
+            const BindingFlags flags = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+            PropertyInfo property = type.GetProperty(member, flags);
+            return property != null ? property.GetValue(null) : type.GetField(member, flags).GetValue(null);
+        }
+    }
+}

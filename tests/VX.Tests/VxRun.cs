@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using TORLATIX.Data;
+using TORLATIX.ValvaRia.Database;
+
+namespace VX.Tests
+{
+    /// <summary>
+    /// ValvaRia VX started as installed: VXInstall's layout from the build output, the licence server stand-in
+    /// and the RPC server running first, then the program, on the display the tests run on. A project is listed
+    /// in the system database. The driver plug-in (VX.Driver) answers the dialogs as a user would (the login
+    /// dialog with its preset operator, message boxes with their default button) and, once the start has
+    /// settled behind the licence check, writes down what the main window shows and closes it.
+    /// </summary>
+    public sealed class VxRun : IDisposable
+    {
+        public const string ProjectName = "Sewer survey 1";
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "vxrun-" + Guid.NewGuid().ToString("N"));
+        private readonly Process licence;
+        private readonly StringBuilder licenceLog = new StringBuilder();
+        private readonly StringBuilder output = new StringBuilder();
+
+        public VxRun()
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            string root = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "..", ".."));
+            string build = Environment.GetEnvironmentVariable("VX_BUILD") ?? Path.Combine(root, "113_TORLATIXAppValvaRiaVX", "bin", "Debug", "net48");
+            int licencePort = FreePort();
+            string exe = VXInstall.Program.Make(dir, licencePort, FreePort(), build, Path.Combine(root, "CalveFen.Rpc.Server", "bin", "Debug", "net10.0"));
+            ListProject(Path.Combine(dir, "docs", "sys"));
+
+            licence = Start(Path.Combine(bin, "LicensingServer.exe"), licencePort.ToString(), licenceLog, true);
+            var rpcLog = new StringBuilder();
+            Start(Path.Combine(dir, "TORLATIX", "RpcServer", "CalveFen.Rpc.Server.exe"), "", rpcLog, false);
+            WaitFor(rpcLog, "ValvaRiaVX_Api_Url");
+
+            // the driver, a plug-in of the program's own plug-in folder (see VX.Driver)
+            Directory.CreateDirectory(Path.Combine(dir, "TORLATIX", "Plugins"));
+            File.Copy(Path.Combine(bin, "PluginVxDriver.dll"), Path.Combine(dir, "TORLATIX", "Plugins", "PluginVxDriver.dll"));
+            string seenFile = Path.Combine(dir, "seen.txt");
+            var start = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(exe), RedirectStandardOutput = true, RedirectStandardError = true };
+            start.EnvironmentVariables["VX_DRIVER_OUT"] = seenFile;
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            // the plug-in loader loads Plugin*.dll by name: Mono finds it through its search path
+            start.EnvironmentVariables["MONO_PATH"] = Path.Combine(dir, "TORLATIX", "Plugins");
+            var vx = Process.Start(start);
+            vx.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+            vx.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+            vx.BeginOutputReadLine();
+            vx.BeginErrorReadLine();
+            Ended = vx.WaitForExit(5 * 60 * 1000);
+            if (!Ended) vx.Kill();
+            Seen = File.Exists(seenFile) ? File.ReadAllLines(seenFile).Select(l => l.Split(new[] { " = " }, 2, StringSplitOptions.None))
+                .GroupBy(p => p[0]).ToDictionary(g => g.Key, g => g.Last()[1]) : new Dictionary<string, string>();
+        }
+
+        /// <summary>What the driver wrote down: dialogs answered, the licence, the main window's parts.</summary>
+        public Dictionary<string, string> Seen { get; }
+
+        /// <summary>What the program printed (an unhandled exception ends it with its stack trace).</summary>
+        public string Output
+        {
+            get { lock (output) return output.ToString(); }
+        }
+
+        /// <summary>Whether the program ended by itself after the main window was closed.</summary>
+        public bool Ended { get; }
+
+        /// <summary>What the licence server stand-in printed: one "refused" line per request.</summary>
+        public string LicenceLog
+        {
+            get { lock (licenceLog) return licenceLog.ToString(); }
+        }
+
+        private static void ListProject(string sys)
+        {
+            var system = new SystemDatabase(new DataConnector(new DataConnector(new ConnectionInfo(DatabaseType.SQLite) { DataSource = sys, DatabaseName = "WCSYS.DB3" }), "WCSYS"));
+            var project = system.NewProjectDir(ProjectName, "SQLite");
+            project.Data.PDIR_ServerOrPath = sys;
+            project.Data.PDIR_Database = "PROJECT1.DB3";
+            system.Insert(project);
+            system.Commit();
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        private static Process Start(string file, string arguments, StringBuilder log, bool managed)
+        {
+            var process = Process.Start(new ProcessStartInfo(managed ? "mono" : file, managed ? file + " " + arguments : arguments)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            });
+            process.OutputDataReceived += (s, e) => { lock (log) log.AppendLine(e.Data); };
+            process.BeginOutputReadLine();
+            return process;
+        }
+
+        private static void WaitFor(StringBuilder log, string text)
+        {
+            var until = DateTime.Now.AddSeconds(30);
+            while (DateTime.Now < until)
+            {
+                lock (log)
+                    if (log.ToString().Contains(text))
+                        return;
+                Thread.Sleep(100);
+            }
+        }
+
+        public void Dispose()
+        {
+            licence.Kill();
+            // the RPC servers started from the layout: the one started above and the one VX starts itself
+            foreach (string proc in Directory.GetDirectories("/proc"))
+            {
+                try
+                {
+                    if (int.TryParse(Path.GetFileName(proc), out int id) && File.ReadAllText(Path.Combine(proc, "cmdline")).Contains(dir))
+                        Process.GetProcessById(id).Kill();
+                }
+                catch (Exception) { }
+            }
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+    }
+}
