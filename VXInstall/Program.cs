@@ -36,7 +36,12 @@ namespace VXInstall
                 return 2;
             }
             string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
-            string exe = Make(Path.GetFullPath(args[0]),
+            string dir = Path.GetFullPath(args[0]);
+            // the data classes log under a program root they take from the working folder when this program
+            // stands outside a TORLATIX folder: that is the layout's folder, not the caller's
+            Directory.CreateDirectory(dir);
+            Environment.CurrentDirectory = dir;
+            string exe = Make(dir,
                 args.Length > 1 ? int.Parse(args[1]) : 5701,
                 args.Length > 2 ? int.Parse(args[2]) : 5702,
                 args.Length > 3 ? args[3] : Path.Combine(root, "113_TORLATIXAppValvaRiaVX", "bin", "Debug", "net48"),
