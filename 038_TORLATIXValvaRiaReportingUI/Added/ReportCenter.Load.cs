@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.ValvaRia.Reporting.Base;
 using TORLATIX.ValvaRia.Reporting.Base.Helpers;
 using TORLATIX.ValvaRia.Reporting.UI.Controls;
@@ -89,6 +90,14 @@ namespace TORLATIX.ValvaRia.Reporting.UI
         private void FillDialogFromPrintSettings()
         {
             FillLists();
+            // the pages' own controls take the settings they edit
+            categoryColorSettings.PrepareRows(m_printSettings);
+            commonInspectionOptionsFormSection.AttachOptions(m_printSettings.OptInspectionCommon);
+            commonInspectionOptionsFormNode.AttachOptions(m_printSettings.OptInspectionCommon);
+            commonInspectionOptionsFormLateral.AttachOptions(m_printSettings.OptInspectionCommon);
+            legendUserClassSec.InitUserClassificationPanel(MainObjectType.Section, m_printSettings, m_printSettings.OptLegendOfClassificationSection);
+            legendUserClassNod.InitUserClassificationPanel(MainObjectType.Node, m_printSettings, m_printSettings.OptLegendOfClassificationNode);
+            legendUserClassLat.InitUserClassificationPanel(MainObjectType.Lateral, m_printSettings, m_printSettings.OptLegendOfClassificationLateral);
             m_File = m_printSettings.OptGeneral.OutputFilePath ?? string.Empty;
             m_Folder = m_printSettings.OptGeneral.OutputFolderPath ?? string.Empty;
             optPaperA4.Checked = m_printSettings.PaperA4;

@@ -79,7 +79,8 @@ namespace TORLATIX.ValvaRia.Reporting.UI
         /// <summary>
         /// Joins each report tree to its tab control: a tree node and a tab page stand for the
         /// same report when their tags name it (the older short tags "S", "SP", "LegendS" ... as
-        /// well); a report with a tab page and no node gets one. Wires the print worker.
+        /// well, and a page without a tag by its name); a report with a tab page and no node gets
+        /// one. Wires the print worker.
         /// </summary>
         private void InitializeClass()
         {
@@ -106,6 +107,10 @@ namespace TORLATIX.ValvaRia.Reporting.UI
             { "N", ReportTypeTag.NodeInspection }, { "NP", ReportTypeTag.NodePictures }, { "NI", ReportTypeTag.NodePictures }, { "ND", ReportTypeTag.NodeDrawings },
             { "L", ReportTypeTag.LateralInspection }, { "LP", ReportTypeTag.LateralPictures }, { "LD", ReportTypeTag.LateralDrawings },
             { "StrInfiltration", ReportTypeTag.StatInfiltration },
+            // the pages without a tag, by their page's name
+            { "ProfileReportNode", ReportTypeTag.ProfileNode }, { "ProjectSummary", ReportTypeTag.SummaryProject },
+            { "CleaningSummary", ReportTypeTag.SummaryCleaning }, { "CleverScan", ReportTypeTag.UnfoldedView },
+            { "GlobalSettings", ReportTypeTag.SettingsGeneral }, { "SettingsDocRenaming", ReportTypeTag.SettingsRenaming },
         };
 
         private static ReportTypeTag? ToReportTypeTag(object tag)
@@ -123,7 +128,7 @@ namespace TORLATIX.ValvaRia.Reporting.UI
                 node.Tag = ToReportTypeTag(node.Tag) ?? node.Tag;
             foreach (UltraTab tab in tabs.Tabs)
             {
-                var tag = ToReportTypeTag(tab.Tag);
+                var tag = ToReportTypeTag(tab.Tag) ?? ToReportTypeTag(tab.TabPage?.Name.Replace("uTabPage", ""));
                 if (tag == null) continue;
                 m_treeNode2Tabpage[tag.Value] = tab;
                 if (tree[tag.Value] == null)

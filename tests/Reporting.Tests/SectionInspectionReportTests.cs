@@ -24,8 +24,11 @@ namespace Reporting.Tests
     /// SQLite project: the print settings of the project, the report object the report center
     /// builds, the report's data, its preview page and the merge of the run's pages.
     /// </summary>
+    [Collection("The program's folders")]
     public class SectionInspectionReportTests
     {
+        internal static readonly Guid Template = Guid.Parse("bbbbbbbb-0000-0000-0000-0000000000b1");
+
         /// <summary>The report with the data it hands to the renderer.</summary>
         private class SectionInspectionReportProbe : SectionInspectionReport
         {
@@ -69,7 +72,7 @@ namespace Reporting.Tests
         }
 
         /// <summary>The program's folders and the template catalog, as at its start, under root.</summary>
-        private static void SetUpProgram(string root)
+        internal static void SetUpProgram(string root)
         {
             // the program's install layout (...\TORLATIX\<program folder>); the texts are looked up from there
             TORLATIX.Core.VXRootPathsProvider.ApplicationRootPath = Path.Combine(root, "Install", "TORLATIX");
@@ -82,8 +85,23 @@ namespace Reporting.Tests
             };
             // the program's template and catalog folders, none installed, read as at the program's start
             TemplateCatalogProvider.TemplateDirectory = Directory.CreateDirectory(Path.Combine(root, "Templates")).FullName;
+            // one template for sections, laterals and nodes
+            File.WriteAllText(Path.Combine(root, "Templates", "template.xml"), $@"<?xml version=""1.0"" encoding=""utf-8""?>
+<Template ModelVersion=""3.0"">
+  <SupportedIdentifiers><TemplateIdentifier Id=""{Template}"" Language=""en"" SystemOfUnits=""Metric"" /></SupportedIdentifiers>
+  <Name>Template</Name>
+</Template>");
+            File.WriteAllText(Path.Combine(root, "Templates", "WCTemplate.toc"), $@"<WCTemplateTOC>
+  <IdNameRelation TemplateId=""{Template}"" FileXml=""template.xml"" Key=""Template"" Version=""1"" SystemOfUnits=""Metric"">
+    <AssignedCatalog CatalogId=""11111111-0000-0000-0000-0000000000b1"" OrdinalIndex=""1"" Country=""GB"" Language=""en"" />
+  </IdNameRelation>
+</WCTemplateTOC>");
             TemplateCatalogProvider.CatalogDirectory = Path.Combine(root, "Catalogs");
             TemplateCatalogProvider.Instance.LoadCatalogHeadersAsync().Wait();
+            // the program's media renaming patterns
+            string renaming = Path.Combine(root, "MediaRenaming.xml");
+            File.WriteAllText(renaming, "<Settings><AvailablePatternList><AvailablePatternElement><Name>Custom</Name></AvailablePatternElement></AvailablePatternList></Settings>");
+            TORLATIX.ValvaRia.MediaRenaming.MediaNameProvider.ReloadRenamingConfigXml(renaming);
         }
 
         /// <summary>A print range names the objects' sort orders, or the grid's row numbers when VX shows them.</summary>
@@ -106,7 +124,7 @@ namespace Reporting.Tests
         }
 
         /// <summary>The program's system database (symbols, standards), empty.</summary>
-        private static SystemDatabase NewSystemDatabase(string root)
+        internal static SystemDatabase NewSystemDatabase(string root)
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             UniDataProvider.CreateSQLiteDb(Path.Combine(root, "WCSYS.DB3"), UniSchemaConverter.ConvertEFCSDLDefinition(
@@ -114,7 +132,7 @@ namespace Reporting.Tests
             return new SystemDatabase(new DataConnector(new DataConnector(new ConnectionInfo(DatabaseType.SQLite) { DataSource = root, DatabaseName = "WCSYS.DB3" }), "WCSYS"));
         }
 
-        private static ConnectionInfo CreateProject(string folder, out Guid projectPk, out Guid sectionPk, out Guid inspPk)
+        internal static ConnectionInfo CreateProject(string folder, out Guid projectPk, out Guid sectionPk, out Guid inspPk)
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             DataConnector.SchemaResourcePath = Path.Combine(bin, "Schemas");
@@ -141,7 +159,7 @@ namespace Reporting.Tests
                 inspection.SECOBS.Add(new SECOBS { OBS_PK = Guid.NewGuid(), OBS_OpCode = "BAB", OBS_Distance = 3.2m, OBS_SortOrder = 1 });
                 // an inspection without observations, which the report center leaves out by default
                 context.AddToSECINSP(new SECINSP { INS_PK = Guid.NewGuid(), INS_Key = "I0", INS_Type = "TVI", INS_StartDate = new DateTime(2023, 1, 1), SECTION = section });
-                context.AddToJOB(new JOB { JOB_PK = Guid.NewGuid(), JOB_Key = "TV", JOB_Type = "TVI", JOB_IsDefault = true });
+                context.AddToJOB(new JOB { JOB_PK = Guid.NewGuid(), JOB_Key = "TV", JOB_Type = "TVI", JOB_IsDefault = true, JOB_DefSectionTpl_REF = Template, JOB_DefLateralTpl_REF = Template, JOB_DefNodeTpl_REF = Template });
                 context.SaveChanges();
             }
             return info;
