@@ -23,6 +23,25 @@ namespace devDept.Geometry
         public override string ToString() => $"{X}, {Y}";
     }
 
+    /// <summary>A rotation as a unit quaternion (X, Y, Z the axis part, W the angle part); no rotation by default.</summary>
+    public class Quaternion
+    {
+        public Quaternion() : this(0, 0, 0, 1) { }
+
+        public Quaternion(double x, double y, double z, double w)
+        {
+            X = x;
+            Y = y;
+            Z = z;
+            W = w;
+        }
+
+        public double X { get; set; }
+        public double Y { get; set; }
+        public double Z { get; set; }
+        public double W { get; set; }
+    }
+
     /// <summary>A direction in the plane.</summary>
     public class Vector2D : Point2D
     {

@@ -16,6 +16,38 @@ namespace devDept.Eyeshot
     public enum actionType { None, SelectByPick, SelectVisibleByPick, SelectVisibleByPickDynamic, Rotate, Pan, Zoom }
 
     /// <summary>A named group of entities that block references place.</summary>
+    /// <summary>The viewport's camera.</summary>
+    public class Camera
+    {
+        public Quaternion Rotation { get; set; } = new Quaternion();
+        public Point3D Target { get; set; } = Point3D.Origin;
+        public double Distance { get; set; } = 1;
+        public double ZoomFactor { get; set; } = 1;
+    }
+
+    /// <summary>Look of the viewport's toolbar buttons.</summary>
+    public class ButtonSettings
+    {
+    }
+
+    /// <summary>The grid drawn in a viewport.</summary>
+    public class Grid
+    {
+    }
+
+    /// <summary>The orientation cube in a corner of a viewport.</summary>
+    public class ViewCubeIcon
+    {
+    }
+
+    /// <summary>One view of the model: its background, grids and orientation cube, kept as given.</summary>
+    public class Viewport
+    {
+        public devDept.Graphics.BackgroundSettings Background { get; set; }
+        public Grid[] Grids { get; } = { new Grid() };
+        public ViewCubeIcon ViewCubeIcon { get; set; }
+    }
+
     /// <summary>A named layer of the viewport: its colour, material and whether it is shown.</summary>
     public class Layer
     {
@@ -144,6 +176,28 @@ namespace devDept.Eyeshot
         protected internal virtual void OnSelectionChanged(EventArgs e) => SelectionChanged?.Invoke(this, e);
 
         public void ZoomFit() => Invalidate();
+
+        /// <summary>Fits the view to the entities (or only the selected ones), with a margin in pixels.</summary>
+        public void ZoomFit(bool selectedOnly, int margin) => Invalidate();
+
+        /// <summary>The camera: where it looks and how it is turned.</summary>
+        public Camera Camera { get; } = new Camera();
+
+        /// <summary>Turns the camera, aims it at the target and sets its distance and zoom.</summary>
+        public void SetView(Quaternion rotation, Point3D target, double distance, double zoomFactor)
+        {
+            Camera.Rotation = rotation;
+            Camera.Target = target;
+            Camera.Distance = distance;
+            Camera.ZoomFactor = zoomFactor;
+            Invalidate();
+        }
+
+        /// <summary>The style of the viewport's toolbar buttons, kept as given.</summary>
+        public ButtonSettings ButtonStyle { get; set; }
+
+        /// <summary>The viewport the user works in.</summary>
+        public Viewport ActiveViewport { get; } = new Viewport();
     }
 }
 

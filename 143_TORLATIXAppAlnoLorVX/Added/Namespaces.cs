@@ -1,0 +1,3 @@
+// Namespaces that files of this program import and that hold nothing they use here.
+namespace TORLATIX.ValvaRia.UI { }
+namespace TORLATIX.ValvaRia.SDK.GIS.UI.Theme { }
