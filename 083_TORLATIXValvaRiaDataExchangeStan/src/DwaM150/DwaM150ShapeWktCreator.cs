@@ -185,11 +185,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150
                     GP001 = node.OBJ_Key,
                     GP002 = "GK",
                     GP010 = "mNN",
-                    GP003 = item.X.ToDecimal().ToString(CultureInfo.InvariantCulture),
-                    GP004 = item.Y.ToDecimal().ToString(CultureInfo.InvariantCulture),
+                    GP003 = item.X?.ToString(CultureInfo.InvariantCulture),
+                    GP004 = item.Y?.ToString(CultureInfo.InvariantCulture),
                     GP005 = string.Empty,
                     GP006 = string.Empty,
-                    GP007 = item.Z.ToDecimal().ToString(CultureInfo.InvariantCulture),
+                    GP007 = item.Z?.ToString(CultureInfo.InvariantCulture),
                     GP008 = string.Empty,
                     GP009 = string.Empty
                 };
@@ -285,11 +285,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150
                     GP001 = i == shape.Length - 1 ? downstreamNodeName : upstreamNodeName,
                     GP002 = "UTM",
                     GP010 = "mNN",
-                    GP003 = item.X.ToDecimal().ToString(CultureInfo.InvariantCulture),
-                    GP004 = item.Y.ToDecimal().ToString(CultureInfo.InvariantCulture),
+                    GP003 = item.X?.ToString(CultureInfo.InvariantCulture),
+                    GP004 = item.Y?.ToString(CultureInfo.InvariantCulture),
                     GP005 = string.Empty,
                     GP006 = string.Empty,
-                    GP007 = item.Z.ToDecimal().ToString(CultureInfo.InvariantCulture),
+                    GP007 = item.Z?.ToString(CultureInfo.InvariantCulture),
                     GP008 = string.Empty,
                     GP009 = string.Empty,
                     GP999 = string.Empty,
@@ -456,9 +456,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150
                 {
                     var polyPoints = data.Gp.Select(x => new WktPoint
                     {
-                        X = x.GP003 ?? x.GP005,
-                        Y = x.GP004 ?? x.GP006,
-                        Z = x.GP007
+                        X = (x.GP003 ?? x.GP005).ToDecimal(CultureInfo.InvariantCulture),
+                        Y = (x.GP004 ?? x.GP006).ToDecimal(CultureInfo.InvariantCulture),
+                        Z = x.GP007.ToDecimal(CultureInfo.InvariantCulture)
                     }).ToList();
                     shape.Add(polyPoints);
                 }
@@ -470,7 +470,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150
                 return null;
             }
 
-            return shape.ToArray().ToPolygon();
+            return ToPolygon(shape);
         }
 
         private static string CreatePointShape(List<Go> dataGo)
@@ -561,7 +561,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150
 
         private static string GetPolyWkt(Go go)
         {
-            var polyPtList = go.Gp.Select(x => new WktPoint { X = x.GP003 ?? x.GP005, Y = x.GP004 ?? x.GP006, Z = x.GP007 })
+            var polyPtList = go.Gp.Select(x => new WktPoint { X = (x.GP003 ?? x.GP005).ToDecimal(CultureInfo.InvariantCulture), Y = (x.GP004 ?? x.GP006).ToDecimal(CultureInfo.InvariantCulture), Z = x.GP007.ToDecimal(CultureInfo.InvariantCulture) })
                 .AsEnumerable();
             return ShapeWKTHelper.ToPolygon(new List<WktPoint>(polyPtList));
         }
@@ -569,7 +569,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150
         private static string GetLineWkt(Go go)
         {
             var linePointWktList = go.Gp.Select(x =>
-                    new WktPoint { X = x.GP003 ?? x.GP005, Y = x.GP004 ?? x.GP006, Z = x.GP007 })
+                    new WktPoint { X = (x.GP003 ?? x.GP005).ToDecimal(CultureInfo.InvariantCulture), Y = (x.GP004 ?? x.GP006).ToDecimal(CultureInfo.InvariantCulture), Z = x.GP007.ToDecimal(CultureInfo.InvariantCulture) })
                 .AsEnumerable();
             // Lines are emitted with the "LINESTRING ZM" tag, carrying Z from GP007.
             return ShapeWKTHelper.ToMultiPoint("LINESTRING ZM", linePointWktList);
@@ -581,13 +581,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150
             if (go.GO003 == "Kr")
             {
                 wktPointlist = go.Gp.Where(t => t.GP101 == "M").Select(x =>
-                        new WktPoint { X = x.GP003 ?? x.GP005, Y = x.GP004 ?? x.GP006, Z = x.GP007 })
+                        new WktPoint { X = (x.GP003 ?? x.GP005).ToDecimal(CultureInfo.InvariantCulture), Y = (x.GP004 ?? x.GP006).ToDecimal(CultureInfo.InvariantCulture), Z = x.GP007.ToDecimal(CultureInfo.InvariantCulture) })
                     .ToList();
             }
             else
             {
                 wktPointlist = go.Gp.Select(x =>
-                        new WktPoint { X = x.GP003 ?? x.GP005, Y = x.GP004 ?? x.GP006, Z = x.GP007 })
+                        new WktPoint { X = (x.GP003 ?? x.GP005).ToDecimal(CultureInfo.InvariantCulture), Y = (x.GP004 ?? x.GP006).ToDecimal(CultureInfo.InvariantCulture), Z = x.GP007.ToDecimal(CultureInfo.InvariantCulture) })
                     .ToList();
             }
             // A circle must contain a point with GP101 "M", and any other record must have at

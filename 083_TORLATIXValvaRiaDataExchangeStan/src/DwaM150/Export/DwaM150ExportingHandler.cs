@@ -71,7 +71,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
 			model.ItemsHg = null;
 			model.ItemsKg = null;
 
-			if (config.ConfigInfo.LimitExportDataIntoSeparateData.HasFlag(LimitExportDataIntoSeparateData.Sections))
+			if (config.ConfigInfo.LimitExportDataIntoSeparateData.HasFlag(LimitExportDataIntoSeparateData.ExportSectionsIntoSeparateData))
 			{
 				model.ItemsHg = sections;
 				ExportData(Path.Combine(folder, "sections" + extension), model);
@@ -79,13 +79,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
 				// it again.
 				sections = new List<DATAHG>();
 			}
-			if (config.ConfigInfo.LimitExportDataIntoSeparateData.HasFlag(LimitExportDataIntoSeparateData.Laterals))
+			if (config.ConfigInfo.LimitExportDataIntoSeparateData.HasFlag(LimitExportDataIntoSeparateData.ExportLateralsIntoSeparateData))
 			{
 				model.ItemsHg = laterals;
 				ExportData(Path.Combine(folder, "laterals" + extension), model);
 				laterals = new List<DATAHG>();
 			}
-			if (config.ConfigInfo.LimitExportDataIntoSeparateData.HasFlag(LimitExportDataIntoSeparateData.Nodes))
+			if (config.ConfigInfo.LimitExportDataIntoSeparateData.HasFlag(LimitExportDataIntoSeparateData.ExportNodesIntoSeparateData))
 			{
 				model.ItemsKg = nodes;
 				ExportData(Path.Combine(folder, "nodes" + extension), model);

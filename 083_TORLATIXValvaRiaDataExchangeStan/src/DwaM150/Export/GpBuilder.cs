@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 using TORLATIX.ValvaRia.Data.EF;
@@ -14,7 +15,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
                 go.GP = new List<DATAHGGOGP>();
 
             // Points are taken in the stored order of the base shape, with no reversal here.
-            var points = FromWktLineToPointWkt(section.OBJ_Shape_WKT, "F3");
+            var points = section.OBJ_Shape_WKT.FromWktLineToPointWkt("F3");
             var points_count = points.Count();
             var i = 0;
             foreach (var point in points)
@@ -24,9 +25,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
                 gp.GP002 = "UTM";
                 gp.GP010 = "mNN";
 
-                gp.GP003 = point.X;
-                gp.GP004 = point.Y;
-                gp.GP007 = point.Z;
+                gp.GP003 = point.X?.ToString("F3", CultureInfo.InvariantCulture);
+                gp.GP004 = point.Y?.ToString("F3", CultureInfo.InvariantCulture);
+                gp.GP007 = point.Z?.ToString("F3", CultureInfo.InvariantCulture);
 
                 go.GP.Add(gp);
                 i++;

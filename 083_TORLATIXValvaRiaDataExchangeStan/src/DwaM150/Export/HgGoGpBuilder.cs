@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 using TORLATIX.Data;
@@ -32,11 +33,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
                 // Overwritten with an empty string further down, so the height reference is
                 // written empty.
                 dataHgGoGp.GP010 = "mNN";
-                dataHgGoGp.GP003 = point.X;
-                dataHgGoGp.GP004 = point.Y;
+                dataHgGoGp.GP003 = point.X?.ToString("F3", CultureInfo.InvariantCulture);
+                dataHgGoGp.GP004 = point.Y?.ToString("F3", CultureInfo.InvariantCulture);
                 dataHgGoGp.GP005 = string.Empty;
                 dataHgGoGp.GP006 = string.Empty;
-                dataHgGoGp.GP007 = point.Z;
+                dataHgGoGp.GP007 = point.Z?.ToString("F3", CultureInfo.InvariantCulture);
                 dataHgGoGp.GP008 = string.Empty;
                 dataHgGoGp.GP009 = string.Empty;
                 dataHgGoGp.GP010 = string.Empty;

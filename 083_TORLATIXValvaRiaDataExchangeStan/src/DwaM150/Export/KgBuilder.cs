@@ -24,8 +24,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
             System.Collections.Generic.IEnumerable<NODE> nodesEnum = valvariaModel.Nodes;
             // When pipes or laterals are filtered, only their start and end nodes are exported;
             // the list may hold duplicates, but each node is still written once.
-            if (config.ExportDataFilter == TORLATIX.Core.SewerItemType.SEC ||
-                config.ExportDataFilter == TORLATIX.Core.SewerItemType.LAT)
+            if (config.ExportDataFilter == TORLATIX.Core.SewerItemType.Section ||
+                config.ExportDataFilter == TORLATIX.Core.SewerItemType.Lateral)
             {
                 nodesToExport = valvariaModel.FilteredSections
                     .Select(t => t.OBJ_FromNode_REF)
@@ -35,7 +35,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
                 nodesEnum = nodesEnum
                     .Where(t => nodesToExport.Contains(t.OBJ_PK));
             }
-            else if (config.ExportDataFilter == TORLATIX.Core.SewerItemType.NSA)
+            else if (config.ExportDataFilter == TORLATIX.Core.SewerItemType.Node)
             {
                 nodesEnum = valvariaModel.FilteredNodes;
             }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -49,22 +50,22 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
 
         private void BuildKgGo(string shapeString, DATAKG kg)
         {
-            var shapeType = GetShapeTypeFromString(shapeString);
+            var shapeType = shapeString.GetShapeTypeFromString();
 
             // Unknown or empty shape types add nothing. Line and point shapes are both split into
             // single points with three decimals.
             switch (shapeType)
             {
                 case WktShapeType.Point:
-                    var points = FromWktLineToPointWkt(shapeString, "F3");
+                    var points = shapeString.FromWktLineToPointWkt("F3");
                     BuildGo(kg, points);
                     break;
                 case WktShapeType.Line:
-                    var pointsLine = FromWktLineToPointWkt(shapeString, "F3");
+                    var pointsLine = shapeString.FromWktLineToPointWkt("F3");
                     BuildGo(kg, pointsLine);
                     break;
                 case WktShapeType.Polygon:
-                    var polygons = FromWktPolygon(shapeString, "F3");
+                    var polygons = shapeString.FromWktPolygon("F3");
 
                     foreach (var polygon in polygons)
                     {
@@ -83,9 +84,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
             {
                 DATAKGGOGP gp = new DATAKGGOGP()
                                 {
-                                    GP003 = point.X,
-                                    GP004 = point.Y,
-                                    GP007 = point.Z,
+                                    GP003 = point.X?.ToString("F3", CultureInfo.InvariantCulture),
+                                    GP004 = point.Y?.ToString("F3", CultureInfo.InvariantCulture),
+                                    GP007 = point.Z?.ToString("F3", CultureInfo.InvariantCulture),
                                 };
 
                 DATAKGGO go = new DATAKGGO()
