@@ -31,7 +31,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EXCEL.ImportHandlers
 
             // Only the copy-to-project mode moves files; the other modes leave the media where the
             // spreadsheet points to it.
-            if (_config.ImportingMediaFilesType != ImportingMediaFilesType.CopyToProject)
+            if (_config.ImportingMediaFilesType != ImportingMediaFilesType.ExportAll)
             {
                 return;
             }
