@@ -149,8 +149,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
             var outFile = string.Empty;
             switch (m_config.ConfigInfo.LimitExportedData)
             {
-                case LimitExportedData.SewerAndNodes:
-                case LimitExportedData.SewerAndNodesSeparate:
+                case LimitExportedData.ExportSectionsAndNodes:
                     {
                         if (isSection)
                         {
@@ -163,8 +162,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
 
                         break;
                     }
-                case LimitExportedData.FlexOrNodes:
-                case LimitExportedData.FlexAndNodesSeparate:
+                case LimitExportedData.ExportLateralsAndNodes:
                     {
                         if (!isSection)
                         {
@@ -177,12 +175,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
 
                         break;
                     }
-                case LimitExportedData.SewersAndFlex:
+                case LimitExportedData.ExportSectionsAndLaterals:
                     {
                         outFile = GetMediaFilePath(targetDirectory, filename, isSection ? SECTIONS : LATERALS);
                         break;
                     }
-                case LimitExportedData.OnlyNodes:
+                case LimitExportedData.ExportNodes:
                     {
                         if (isNode)
                         {
@@ -191,7 +189,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
 
                         break;
                     }
-                case LimitExportedData.SewerFlexAndNodes:
+                case LimitExportedData.ExportAll:
                     {
                         if (isNode)
                         {
@@ -208,7 +206,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
 
                         break;
                     }
-                case LimitExportedData.Sewers:
+                case LimitExportedData.ExportSections:
                     {
                         if (isNode)
                         {
