@@ -203,6 +203,12 @@ namespace TORLATIX.Core.UI
             libSteps.Enabled = false;
         }
 
+        /// <summary>The advanced mode shows the list of steps, through which the user goes back to a step already reached; the simple mode hides it.</summary>
+        protected void SetWizardAdvanceMode(bool advanced)
+        {
+            libSteps.Visible = advanced;
+        }
+
         /// <summary>Hides the wizard's own panels (summary and result); a derived wizard hides its own after calling this.</summary>
         protected virtual void HideAllPanels()
         {
