@@ -526,6 +526,18 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Entities
     [XmlType(AnonymousType = true)]
     public class DATAHG
     {
+        /// <summary>A lateral's record: it names the lateral (HG011) or its parent lateral (HG012), as the export writes them.</summary>
+        [XmlIgnore]
+        public bool IsLatheral => !string.IsNullOrWhiteSpace(HG011) || !string.IsNullOrWhiteSpace(HG012);
+
+        /// <summary>The parent lateral's name (HG012), null for a lateral on the main pipe.</summary>
+        [XmlIgnore]
+        public string ChildOfLateral => string.IsNullOrWhiteSpace(HG012) ? null : HG012;
+
+        /// <summary>Set by the import once the record's section is built.</summary>
+        [XmlIgnore]
+        public bool IsImported { get; set; }
+
         [XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public string HG001 { get; set; }
 

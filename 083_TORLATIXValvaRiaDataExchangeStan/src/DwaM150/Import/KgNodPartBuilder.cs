@@ -1,3 +1,4 @@
+using TORLATIX.Core;
 using TORLATIX.Data;
 using static TORLATIX.Data.ShapeWKTHelper;
 using TORLATIX.ValvaRia.Data.EF;
@@ -6,6 +7,7 @@ using TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Entities;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlTypes;
+using System.Globalization;
 using System.Linq;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Import
@@ -41,9 +43,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Import
             List<WktPoint> wktPoints = datakggo.GP
                                         .Select(gp => new WktPoint
                                         {
-                                            X = gp.GP003,
-                                            Y = gp.GP004,
-                                            Z = gp.GP007
+                                            X = gp.GP003.ToDecimal(CultureInfo.InvariantCulture),
+                                            Y = gp.GP004.ToDecimal(CultureInfo.InvariantCulture),
+                                            Z = gp.GP007.ToDecimal(CultureInfo.InvariantCulture)
                                         })
                                         .ToList();
             // A geometry without points gets no WKT rather than an empty polygon.

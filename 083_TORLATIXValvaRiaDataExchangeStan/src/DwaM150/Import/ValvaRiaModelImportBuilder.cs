@@ -242,7 +242,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Import
             prj.PRJ_MetaAuthentication = TypeConverter.GetAuthenticationType(config.DatabaseConnection.WcmetaAutentication);
 			prj.PRJ_MetaDatabase = config.DatabaseConnection.WcmetaDatabase;
 
-			if (config.DatabaseConnection.WcmetaDbType == DatabaseType.wcmeta_Oracle)
+			if (config.DatabaseConnection.WcmetaDbType == DatabaseType.Oracle)
 			{
 				prj.PRJ_MetaUser = config.DatabaseConnection.WcmetaDatabase;
 				// If no Oracle password is configured, the lower-cased user name is used; either
@@ -257,8 +257,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Import
 				prj.PRJ_MetaUser = config.DatabaseConnection.WcmetaUsername;
 				prj.PRJ_MetaPassword = config.DatabaseConnection.WcmetaPassword;
 			}
-			if (config.DatabaseConnection.WcmetaDbType == DatabaseType.wcmeta_Interbase ||
-				config.DatabaseConnection.WcmetaDbType == DatabaseType.Firebird4)
+			if (config.DatabaseConnection.WcmetaDbType == DatabaseType.FireBird ||
+				config.DatabaseConnection.WcmetaDbType == DatabaseType.FireBird)
 			{
 				prj.PRJ_MetaServerOrPath = config.DatabaseConnection.WcmetaServer;
 			}
