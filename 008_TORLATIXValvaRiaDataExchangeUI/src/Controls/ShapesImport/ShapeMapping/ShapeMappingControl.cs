@@ -343,7 +343,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Controls.ShapesImport.ShapeMapping
 
         public void AddSpecialUsDsTypes(ValueList valueList, params string[] tableNames)
         {
-            if (_viewModel.SelectedMappingContext != GISMappingContext.SewerNetwork || !tableNames.Contains(_viewModel.SelectedMappingType.Key))
+            if (_viewModel.SelectedMappingContext != GISMappingContext.Section || !tableNames.Contains(_viewModel.SelectedMappingType.Key))
             {
                 return;
             }

@@ -376,8 +376,8 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Controls.ShapesImport.ShapeMapping
             switch (key)
             {
                 case "NODENTRY":
-                    // Entry types are only offered under the Split context.
-                    if (_viewModel.SelectedMappingContext != GISMappingContext.Split)
+                    // Entry types are only offered under the Node context, whose node entries are grouped by their type.
+                    if (_viewModel.SelectedMappingContext != GISMappingContext.Node)
                         return new ValueListItem[0];
                     possibleTypes = possibleTypes.Where(f => f.TYP_Name == "ENTRYTYPE");
                     break;
