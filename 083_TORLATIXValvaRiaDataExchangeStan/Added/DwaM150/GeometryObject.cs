@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.Globalization;
+using TORLATIX.Core;
+using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Entities
 {
@@ -33,5 +36,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Entities
         public string Type { get; set; }
         public string NextPointArcOrientation { get; set; }
         public string Comment { get; set; }
+
+        /// <summary>Moves the point by the vector; a missing coordinate counts as 0, and the result is written invariant.</summary>
+        public void ShiftByVector(Vector3D vector)
+        {
+            X = ((X.ToDouble() ?? 0) + vector.X).ToString(CultureInfo.InvariantCulture);
+            Y = ((Y.ToDouble() ?? 0) + vector.Y).ToString(CultureInfo.InvariantCulture);
+            Z = ((Z.ToDouble() ?? 0) + vector.Z).ToString(CultureInfo.InvariantCulture);
+        }
     }
 }
