@@ -8,7 +8,6 @@ using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Catalog = TORLATIX.ValvaRia.DataExchange.Base.Infrastructure.Catalog;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers
 {

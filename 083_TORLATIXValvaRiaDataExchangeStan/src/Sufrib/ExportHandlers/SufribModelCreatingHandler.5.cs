@@ -3,14 +3,11 @@ using System.Data.Entity.Core.Objects;
 using System.IO.Compression;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
-using TORLATIX.ValvaRia.DataExchange.Base.Models;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.Models;
 using TORLATIX.ValvaRia.Database;
-using SufribDataType = TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.Datatypes.SufribDataType;
 using System.Data.SqlTypes;
-using TORLATIX.ValvaRia.Database.Models;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers
 {
