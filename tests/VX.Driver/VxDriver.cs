@@ -38,7 +38,9 @@ namespace VX.Tests
                 {
                     System.Threading.Thread.Sleep(500);
                     // every look at the windows is made on the program's UI thread
-                    Form any = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.IsHandleCreated);
+                    // the main window lives through the whole run; before it exists, the newest open window
+                    Form[] open = Application.OpenForms.Cast<Form>().Where(f => f.IsHandleCreated && !f.IsDisposed).ToArray();
+                    Form any = open.FirstOrDefault(f => f.GetType().FullName == "TORLATIX.App.ValvaRia.VX.MainForm") ?? open.LastOrDefault();
                     any?.BeginInvoke(new Action(() =>
                     {
                         try { Step(); }
