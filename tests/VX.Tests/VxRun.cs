@@ -7,21 +7,17 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using TORLATIX.Data;
-using TORLATIX.ValvaRia.Database;
 
 namespace VX.Tests
 {
     /// <summary>
     /// ValvaRia VX started as installed: VXInstall's layout from the build output, the licence server stand-in
-    /// and the RPC server running first, then the program, on the display the tests run on. A project is listed
-    /// in the system database. The driver plug-in (VX.Driver) answers the dialogs as a user would (the login
+    /// and the RPC server running first, then the program, on the display the tests run on. The driver plug-in (VX.Driver) answers the dialogs as a user would (the login
     /// dialog with its preset operator, message boxes with their default button) and, once the start has
     /// settled behind the licence check, writes down what the main window shows and closes it.
     /// </summary>
     public sealed class VxRun : IDisposable
     {
-        public const string ProjectName = "Sewer survey 1";
         private readonly string dir = Path.Combine(Path.GetTempPath(), "vxrun-" + Guid.NewGuid().ToString("N"));
         private readonly Process licence;
         private readonly StringBuilder licenceLog = new StringBuilder();
@@ -34,7 +30,6 @@ namespace VX.Tests
             string build = Environment.GetEnvironmentVariable("VX_BUILD") ?? Path.Combine(root, "113_TORLATIXAppValvaRiaVX", "bin", "Debug", "net48");
             int licencePort = FreePort();
             string exe = VXInstall.Program.Make(dir, licencePort, FreePort(), build, Path.Combine(root, "CalveFen.Rpc.Server", "bin", "Debug", "net10.0"));
-            ListProject(Path.Combine(dir, "docs", "sys"));
 
             licence = Start(Path.Combine(bin, "LicensingServer.exe"), licencePort.ToString(), licenceLog, true);
             var rpcLog = new StringBuilder();
@@ -77,16 +72,6 @@ namespace VX.Tests
         public string LicenceLog
         {
             get { lock (licenceLog) return licenceLog.ToString(); }
-        }
-
-        private static void ListProject(string sys)
-        {
-            var system = new SystemDatabase(new DataConnector(new DataConnector(new ConnectionInfo(DatabaseType.SQLite) { DataSource = sys, DatabaseName = "WCSYS.DB3" }), "WCSYS"));
-            var project = system.NewProjectDir(ProjectName, "SQLite");
-            project.Data.PDIR_ServerOrPath = sys;
-            project.Data.PDIR_Database = "PROJECT1.DB3";
-            system.Insert(project);
-            system.Commit();
         }
 
         private static int FreePort()

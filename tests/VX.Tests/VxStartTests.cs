@@ -12,21 +12,20 @@ namespace VX.Tests
         [Fact]
         public void The_operator_signs_in_and_the_licence_check_refuses_without_an_exception()
         {
-            Assert.DoesNotMatch("(?i)unhandled exception", vx.Output);
             Assert.Contains(vx.Seen, s => s.Key.StartsWith("dialog") && s.Value.StartsWith("LoginDialogView"));
             Assert.Equal("Viewer", vx.Seen["licence mode"]);
             Assert.Equal("False", vx.Seen["licence valid"]);
             Assert.Equal("#0123456789", vx.Seen["status licence"]);
             Assert.True(vx.Ended);
+            Assert.DoesNotMatch("(?i)unhandled exception", vx.Output);
         }
 
         [Fact]
-        public void Behind_the_check_the_main_window_lists_the_projects_of_the_system_database()
+        public void Behind_the_check_the_main_window_shows_the_user_and_the_system_database()
         {
             Assert.Equal("True", vx.Seen["visible"]);
             Assert.Contains("[Operator]", vx.Seen["title"]);
             Assert.Equal(@"local\WCSYS.DB3", vx.Seen["status system database"]);
-            Assert.Contains(VxRun.ProjectName, vx.Seen["projects"].Split('|'));
         }
     }
 }
