@@ -41,7 +41,9 @@ namespace Draw.Tests
             string image = new PdfToImageConverter().Convert(pdf, Path.Combine(m_folder, "out"), ImageFormat.Png);
 
             Assert.EndsWith("plan.png", image);
-            using (var bitmap = new Bitmap(image))
+            // Read through a managed stream: the returned path has the code's backslash, which only Mono's IO maps.
+            using (var stream = File.OpenRead(image))
+            using (var bitmap = new Bitmap(stream))
             {
                 // The first page, upright letter size, at 96 dpi.
                 Assert.Equal(816, bitmap.Width);
