@@ -62,6 +62,30 @@ namespace TORLATIX.Core.UI.Properties
             get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("ButtonIcons_32x32_Cancel", resourceCulture); }
         }
 
+        public static global::System.Drawing.Bitmap icon_general_go_to_last_32x32
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("icon_general_go_to_last_32x32", resourceCulture); }
+        }
+        public static global::System.Drawing.Bitmap icon_general_go_to_first_32x32
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("icon_general_go_to_first_32x32", resourceCulture); }
+        }
+        public static global::System.Drawing.Bitmap general_save_32x32
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("general_save_32x32", resourceCulture); }
+        }
+        public static global::System.Drawing.Bitmap general_copy_32x32
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("general_copy_32x32", resourceCulture); }
+        }
+        public static global::System.Drawing.Bitmap general_edit_16x16
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("general_edit_16x16", resourceCulture); }
+        }
+        public static global::System.Drawing.Bitmap icon_map_invert_direction_16x16
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("icon_map_invert_direction_16x16", resourceCulture); }
+        }
         public static global::System.Drawing.Bitmap general_add_32x32
         {
             get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("general_add_32x32", resourceCulture); }
