@@ -63,6 +63,8 @@ namespace Infragistics.Win
         /// <summary>The list a data source and member name: an IListSource's list, a DataSet table's view, a property's list.</summary>
         public static System.Collections.IList GetList(object dataSource, string dataMember)
         {
+            if (string.IsNullOrEmpty(dataMember) && dataSource is System.Data.DataSet firstOf && firstOf.Tables.Count > 0)
+                return firstOf.Tables[0].DefaultView; // a DataSet without member binds its first table
             object source = dataSource is IListSource ls ? ls.GetList() : dataSource;
             if (!string.IsNullOrEmpty(dataMember))
             {
