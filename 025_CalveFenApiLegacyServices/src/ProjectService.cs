@@ -1,10 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.Data.Common;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
 using Microsoft.Extensions.Logging;
+using TORLATIX.Data;
+using CalveFen.Api.FeatureInterfaces.Types;
+using DatabaseType = CalveFen.Api.FeatureInterfaces.Types.DatabaseType;
 using CalveFen.Api.FeatureInterfaces.Project;
 using CalveFen.Api.FeatureInterfaces.Project.Model;
 
@@ -71,8 +75,11 @@ namespace CalveFen.Api.LegacyServices
                     foreach (var file in Directory.GetFiles(request.LogoSourcePath))
                         File.Copy(file, Path.Combine(logoFolder, Path.GetFileName(file)), true);
                 }
-                response.ProjectOriginId = Guid.NewGuid();
-                response.MetaOriginId = Guid.NewGuid();
+                // The origin ids are the version rows' GUIDs of the databases created before.
+                response.ProjectOriginId = ReadOrigin(request.DbConnectionInfo, "USRVER") ?? Guid.NewGuid();
+                response.MetaOriginId = ReadOrigin(request.MetaDbConnectionInfo, "METAVER") ?? Guid.NewGuid();
+                if (request.DbConnectionInfo != null)
+                    InsertProject(request, response.MetaOriginId);
                 response.ApiCall.IsSuccess = true;
             }
             catch (Exception ex)
@@ -81,6 +88,68 @@ namespace CalveFen.Api.LegacyServices
                 _logger.LogError(ex, "Project initialization of {ProjectName} failed.", request.ProjectName);
             }
             return Task.FromResult(response);
+        }
+
+        private static DataConnector Connect(DataConnectionInfo info)
+        {
+            return new DataConnector(info.DatabaseType == DatabaseType.SQLite ? TORLATIX.Data.DatabaseType.SQLite : TORLATIX.Data.DatabaseType.MSSQL, info.ToConnectionString());
+        }
+
+        private static Guid? ReadOrigin(DataConnectionInfo info, string versionTable)
+        {
+            if (info == null)
+                return null;
+            using (var connection = Connect(info))
+            {
+                connection.Open();
+                var guid = connection.ExecuteScalar($"SELECT VER_GUID FROM {versionTable}", out Exception exception);
+                return guid == null || guid is DBNull ? (Guid?)null : Guid.Parse(guid.ToString());
+            }
+        }
+
+        /// <summary>
+        /// Writes the new project's row (name, owner, folder, standard's country and language,
+        /// coordinate system and where its meta database stands) into the project database.
+        /// </summary>
+        private static void InsertProject(ProjectInitializeRequest request, Guid metaOriginId)
+        {
+            var meta = request.MetaDbConnectionInfo;
+            var values = new Dictionary<string, object>
+            {
+                { "PRJ_PK", Guid.NewGuid().ToString() },
+                { "PRJ_Key", request.ProjectName },
+                { "PRJ_Owner", request.OwnerUserName },
+                { "PRJ_Path", request.ProjectPath },
+                { "PRJ_Country", request.Standard?.Country },
+                { "PRJ_Language", request.Standard?.Language },
+                { "PRJ_SystemCoordinate", string.IsNullOrEmpty(request.ProjectionSystemWkt) ? null : "WKT:" + request.ProjectionSystemWkt },
+                { "PRJ_CoordSys", request.ProjectionSystemEpsg },
+                { "PRJ_Date", DateTime.Now },
+                { "PRJ_MetaOrigin_REF", metaOriginId.ToString() },
+                { "PRJ_MetaDatabaseType", meta == null ? null : TORLATIX.Data.Data.GetDbTypeDisplay(meta.DatabaseType == DatabaseType.SQLite ? TORLATIX.Data.DatabaseType.SQLite : TORLATIX.Data.DatabaseType.MSSQL) },
+                { "PRJ_MetaServerOrPath", meta?.Datasource },
+                { "PRJ_MetaDatabase", meta?.DatabaseName },
+                { "PRJ_MetaUser", meta?.UserName },
+                { "PRJ_MetaAuthentication", (int)(meta != null && meta.UseIntegratedSecurity ? AuthenticationType.Integrated : AuthenticationType.None) },
+                { "PRJ_MetaEncrypted", false },
+            };
+            using (var connection = Connect(request.DbConnectionInfo))
+            {
+                connection.Open();
+                using (DbCommand command = connection.CreateDbCommand())
+                {
+                    int i = 0;
+                    foreach (var value in values)
+                    {
+                        var parameter = command.CreateParameter();
+                        parameter.ParameterName = "@p" + i++;
+                        parameter.Value = value.Value ?? DBNull.Value;
+                        command.Parameters.Add(parameter);
+                    }
+                    command.CommandText = $"INSERT INTO PROJECT ({string.Join(", ", values.Keys)}) VALUES ({string.Join(", ", values.Keys.Select((k, n) => "@p" + n))})";
+                    command.ExecuteNonQuery();
+                }
+            }
         }
 
         private static string RegistryFile => Path.Combine(TORLATIX.Core.VXRootPathsProvider.DocumentsRootPath, "Common", "Config", "ProjectRegistry.xml");

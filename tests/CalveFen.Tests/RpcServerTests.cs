@@ -113,6 +113,12 @@ namespace CalveFen.Tests
                 projects.RegisterDeletionAsync(new CalveFen.Api.FeatureInterfaces.Project.ProjectRegisterDeletionRequest { ProjectIds = { id } }).Wait();
                 Assert.DoesNotContain(projects.GetProjectItemsAsync(new CalveFen.Api.FeatureInterfaces.Project.ProjectGetListRequest()).Result.ProjectItems, t => t.ProjectId == id);
 
+                // A new project (VX's new project wizard): its row goes into the project database, its origin is the database's.
+                var initialized = projects.InitializeAsync(new CalveFen.Api.FeatureInterfaces.Project.ProjectInitializeRequest { DbConnectionInfo = db, ProjectName = "North", ProjectPath = Path.Combine(root, "North"), OwnerUserName = "Operator", ProjectionSystemEpsg = "2056" }).Result;
+                Assert.True(initialized.ApiCall.IsSuccess, initialized.ApiCall.Message);
+                Assert.Equal(Query(dbFile, "SELECT VER_GUID FROM USRVER").ToString(), initialized.ProjectOriginId.ToString());
+                Assert.Equal("North|Operator|2056", Query(dbFile, "SELECT PRJ_Key || '|' || PRJ_Owner || '|' || PRJ_CoordSys FROM PROJECT"));
+
                 var refused = service.CreateAsync(new DatabaseCreateRequest { DbConnectionInfo = db, SchemaCsdlFile = VxFileReference.CreateProgramFileRef("none.csdl"), UniDataProviderConfig = config }).Result;
                 Assert.False(refused.ApiCall.IsSuccess);
                 Assert.StartsWith("Schema CSDL file path cannot be null or empty.", refused.ApiCall.Message);
