@@ -18,7 +18,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common
         Subscription2023 = 1513,
         Subscription2024 = 1514,
         Subscription2025 = 1515,
-        Subscription2026 = 1516
+        Subscription2026 = 1516,
+
+        /// <summary>The spatial tools module subscription, not a year.</summary>
+        KKS_SpatialTools
     }
 
     /// <summary>

@@ -33,6 +33,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Infrastructure
         /// </summary>
         public string ImportDirectory { get; set; }
 
+        /// <summary>
+        /// The folder a step keeps a copy of the import's source files in, for a later step to move into the project.
+        /// </summary>
+        public string OptionalImportBackupPath { get; set; }
+
         public string OriginalImportFileName
         {
             get
