@@ -8,7 +8,7 @@ using Microsoft.Win32;
 
 using TORLATIX.Core;
 using static TORLATIX.Core.clsLogging;
-using ValvaRia.VideoInterfaces;
+using global::ValvaRia.VideoInterfaces;
 
 
 /// <summary>

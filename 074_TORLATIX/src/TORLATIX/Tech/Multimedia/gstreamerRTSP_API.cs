@@ -185,7 +185,7 @@ namespace TORLATIX.Tech.Multimedia
         public static extern int ClipRefreshVideoWindow();
 
         [DllImport(dllName, CallingConvention = cv)]
-        public static extern enmVPGraphState ClipGetState();
+        public static extern clsVideoPlayback.enmVPGraphState ClipGetState();
 
         [DllImport(dllName, CallingConvention = cv)]
         public static extern int ClipGetPipelineState();

@@ -31,6 +31,7 @@ namespace TORLATIX.Tech.WPF
         protected const int OutlineThickness = StrokeThickness*2 ;
         protected const double Opacity = 0.3;
         protected const double DEG2RAD = Math.PI / 180;
+        protected const double CONST_SIZE = 100;     // the draw area's starting width and height
 
         protected SolidColorBrush DrawBrush=Brushes.Black;
         protected SolidColorBrush DrawBrushOutline= Brushes.White;
