@@ -29,39 +29,48 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers
 		{
 			var sectionInspectionList =
 				m_model.Sections.Join(m_model.SectionInspections, section => section.OBJ_PK, secInsp => secInsp.INS_Section_FK,
-					(section, secInsp) => new ExprotedGroupModel()
-					{
-						ClientRef = section.OBJ_ClientRef,
-						ContractoRef = section.OBJ_ContractorRef,
-						NormClit = section.OBJ_NormCode,
-						AssetType = section.Municipality.MUN_Extension_Text,
-						AssetAddress = section.OBJ_Address,
-						ReasonOfInspection = secInsp.InspectionPurpose.Code,
-						InspectionMethod = secInsp.InspectionMethod.Code,
-						City = m_model.Municipality.MUN_Name,
-						TerritoryNumber = m_model.Municipality.MUN_OfficialNumber
-					});
+					(section, secInsp) => NewExportedGroup(secInsp.INS_Job_FK, secInsp.INS_Purpose, secInsp.INS_Method, section.OBJ_City));
 			var nodeInspectionList =
 				m_model.Nodes.Join(m_model.NodeInspections, node => node.OBJ_PK, nodInsp => nodInsp.INS_Node_FK,
-					(node, nodInsp) => new ExprotedGroupModel()
-					{
-						ClientRef = node.OBJ_ClientRef,
-						ContractoRef = node.OBJ_ContractorRef,
-						NormClit = node.OBJ_NormCode,
-						AssetType = node.Municipality.MUN_Extension_Text,
-						AssetAddress = node.OBJ_Address,
-						ReasonOfInspection = nodInsp.InspectionPurpose.Code,
-						InspectionMethod = nodInsp.InspectionMethod.Code,
-						City = m_model.Municipality.MUN_Name,
-						TerritoryNumber = m_model.Municipality.MUN_OfficialNumber
-					});
+					(node, nodInsp) => NewExportedGroup(nodInsp.INS_Job_FK, nodInsp.INS_Purpose, nodInsp.INS_Method, node.OBJ_City));
 			// Union compares ExprotedGroupModel instances, so duplicates collapse only as far as
 			// that type defines equality.
 			return sectionInspectionList.Union(nodeInspectionList)
 				.OrderByDescending(x => x.ContractoRef)
 				.ThenByDescending(x => x.ClientRef)
 				.ThenByDescending(x => x.City)
-				.ToList().GroupBy(x => new {x.ReasonOfInspection, x.InspectionMethod}).Select(group => group.FirstOrDefault()).ToList();
+				.ToList().GroupBy(x => new {x.JobRef, x.ReasonOfInspection, x.InspectionMethod}).Select(group => group.FirstOrDefault()).ToList();
+		}
+
+		/// <summary>
+		/// A group is the inspections of one job with one reason and method of inspection, as the
+		/// Sufrib import creates a job per group; its client and contractor are the job's "CLI" and
+		/// "CON" participants.
+		/// </summary>
+		private ExprotedGroupModel NewExportedGroup(Guid? jobRef, string reason, string method, string city)
+		{
+			return new ExprotedGroupModel()
+			{
+				JobRef = jobRef,
+				LocationRef = m_model.Jobs.Where(j => j.JOB_PK == jobRef).Select(j => j.JOB_Location_REF).FirstOrDefault(),
+				ClientRef = GetJobParticipantRef(jobRef, "CLI"),
+				ContractoRef = GetJobParticipantRef(jobRef, "CON"),
+				ReasonOfInspection = reason,
+				InspectionMethod = method,
+				City = city
+			};
+		}
+
+		private Guid? GetJobParticipantRef(Guid? jobRef, string type)
+		{
+			return m_model.Jobpxs.Where(x => x.JPX_Job_FK == jobRef)
+				.Join(m_model.Participants.Where(p => p.P_Type == type), x => x.JPX_Participant_REF, p => (Guid?)p.P_PK, (x, p) => (Guid?)p.P_PK)
+				.FirstOrDefault();
+		}
+
+		private static bool IsInGroup(ExprotedGroupModel group, Guid? jobRef, string reason, string method)
+		{
+			return group.JobRef == jobRef && group.ReasonOfInspection == reason && group.InspectionMethod == method;
 		}
 		#endregion
 

@@ -92,9 +92,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers
 		{
 			// First() throws when the model contains no project.
 			var project = m_model.Projects.First();
-			var client = m_model.Participants.Where(p => p.PAC_Type == "A").Select(p => p.PAC_Name).FirstOrDefault();
+			var client = m_model.Participants.Where(p => p.P_PK == exportedGroup.ClientRef).Select(p => p.P_Name1).FirstOrDefault();
 			// A missing contractor becomes "-", while a missing client stays null.
-			var contractor = m_model.Participants.Where(p => p.PAC_Type == "B").Select(p => p.PAC_Name).FirstOrDefault() ?? "-";
+			var contractor = m_model.Participants.Where(p => p.P_PK == exportedGroup.ContractoRef).Select(p => p.P_Name1).FirstOrDefault() ?? "-";
 			var fileName = m_context.GetConfig<DataExchangeExportConfig>().ExportFileName;
 			var dbName = Path.GetFileNameWithoutExtension(fileName);
 			// The group folder is a subfolder of the configured export file path named after the
@@ -125,7 +125,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers
 			};
 
 			var sectionInspections = m_sectionInspections
-				.Where(x => x.INS_Group_FK == exportedGroup.GroupId)
+				.Where(x => IsInGroup(exportedGroup, x.INS_Job_FK, x.INS_Purpose, x.INS_Method))
 				.ToList();
 
 			foreach (var si in sectionInspections)
@@ -140,7 +140,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers
 			}
 
 			var nodeInspections = m_nodeInspections
-				.Where(x => x.INS_Group_FK == exportedGroup.GroupId)
+				.Where(x => IsInGroup(exportedGroup, x.INS_Job_FK, x.INS_Purpose, x.INS_Method))
 				.ToList();
 
 			foreach (var ni in nodeInspections)
@@ -168,9 +168,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers
 		}
 		private PutSufrib FillPutNode(NODINSP inspection, NODE node)
 		{
-			var coordX = node.OBJ_Shape_WKT.GetX();
-			var coordY = node.OBJ_Shape_WKT.GetY();
-			var coordZ = node.OBJ_Shape_WKT.GetZ();
+			var coordX = ShapeWKTHelper.GetX(node.OBJ_Shape_WKT);
+			var coordY = ShapeWKTHelper.GetY(node.OBJ_Shape_WKT);
+			var coordZ = ShapeWKTHelper.GetZ(node.OBJ_Shape_WKT);
 
 
 			var putNode = new PutSufrib()

@@ -242,9 +242,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ImportHandlers.Cre
         {
             return new ShapeWKTHelper.WktPoint()
             {
-                X = punkt.Rechtswert.ToString(CultureInfo.InvariantCulture),
-                Y = punkt.Hochwert.ToString(CultureInfo.InvariantCulture),
-                Z = punkt.Punkthoehe.ToString(CultureInfo.InvariantCulture)
+                X = punkt.Rechtswert,
+                Y = punkt.Hochwert,
+                Z = punkt.Punkthoehe
             };
         }
 

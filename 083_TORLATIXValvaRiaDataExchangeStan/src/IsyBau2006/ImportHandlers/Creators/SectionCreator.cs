@@ -125,7 +125,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ImportHandlers.Cre
 
             // The ?? pattern keeps any value an earlier record already put on an existing section;
             // only empty fields are filled from this record.
-            section.OBJ_FlowDir = section.OBJ_FlowDir ?? (int)FlowDir.Normal;
+            section.OBJ_FlowDir = section.OBJ_FlowDir ?? (int)TORLATIX.ValvaRia.MQData.FlowDirection.FromNode_ToNode;
             section.OBJ_Length = section.OBJ_Length ?? rohrleitung.Inspektionslaenge.ToValueWhenSpecified(rohrleitung.InspektionslaengeSpecified);
             if (rohrleitung.RGrunddaten != null)
             {
@@ -218,7 +218,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ImportHandlers.Cre
             section.OBJ_State = section.OBJ_State ?? anlage.Status;
             section.OBJ_ConstructionDate = anlage.Baujahr.ToIsyBauDateTime();
             section.OBJ_Memo = section.OBJ_Memo ?? anlage.Kommentar;
-            section.OBJ_FlowDir = section.OBJ_FlowDir ?? (int?)FlowDir.Normal;
+            section.OBJ_FlowDir = section.OBJ_FlowDir ?? (int?)TORLATIX.ValvaRia.MQData.FlowDirection.FromNode_ToNode;
 
             if (kante.Haltung != null)
             {
@@ -336,7 +336,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ImportHandlers.Cre
             }
             wkts.AddRange(
                 t.Where(x => x.Start != null).Select(x => GetWktCoord(x.Start)));
-            return new TORLATIX.ValvaRia.MQData.WKTLineString(TORLATIX.ValvaRia.MQData.WKTCoordType.XYH, wkts);
+            return new TORLATIX.ValvaRia.MQData.WKTLineString(TORLATIX.ValvaRia.MQData.WKTCoordType.XYZ, wkts);
         }
 
         private TORLATIX.ValvaRia.MQData.WKTCoord GetWktCoord(PunktType punkt)
@@ -345,7 +345,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ImportHandlers.Cre
                 punkt.Rechtswert.ToDouble(),
                 punkt.Hochwert.ToDouble(),
                 punkt.Punkthoehe.ToDouble(),
-                0);
+                TORLATIX.ValvaRia.MQData.WKTCoordType.XYZ);
         }
         #endregion
 

@@ -58,9 +58,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Import.ShapeWktG
         {
             return new ShapeWKTHelper.WktPoint()
             {
-                X = punkt.Rechtswert.ToString(CultureInfo.InvariantCulture),
-                Y = punkt.Hochwert.ToString(CultureInfo.InvariantCulture),
-                Z = punkt.Punkthoehe.ToString(CultureInfo.InvariantCulture)
+                X = punkt.Rechtswert,
+                Y = punkt.Hochwert,
+                Z = punkt.Punkthoehe
             };
         }
 
@@ -206,13 +206,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Import.ShapeWktG
             x = -1;
             y = -1;
 
-            var found = _geoPoints.Where(t => t.Rechtswert.HasValue && t.Hochwert.HasValue && punktAttributes.Contains(t.PunktattributAbwasser)).ToList();
+            var found = _geoPoints.Where(t => t.RechtswertSpecified && t.HochwertSpecified && punktAttributes.Contains(t.PunktattributAbwasser)).ToList();
 
             if (found.Count > 1)
             {
                 #region Fix default values
-                var minX1 = found.Min(t => t.Rechtswert.Value);
-                var maxX1 = found.Max(t => t.Rechtswert.Value);
+                var minX1 = found.Min(t => t.Rechtswert);
+                var maxX1 = found.Max(t => t.Rechtswert);
 
                 // Zero is treated as a misleading default only when the candidates disagree and
                 // one of them is 0. If every candidate is 0, the values are kept as real ones.
@@ -223,24 +223,24 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Import.ShapeWktG
                     // Setting a field to null changes the shared point, so later lookups also skip
                     // it. That matters because the cover and invert attribute lists may reach the
                     // same points.
-                    NormalizePointsWithPossibleDefaultValue(defaultX, t => t.Rechtswert = null);
+                    NormalizePointsWithPossibleDefaultValue(defaultX, t => t.RechtswertSpecified = false);
                     #endregion
                 }
 
-                var minX2 = found.Min(t => t.Hochwert.Value);
-                var maxX2 = found.Max(t => t.Hochwert.Value);
+                var minX2 = found.Min(t => t.Hochwert);
+                var maxX2 = found.Max(t => t.Hochwert);
 
                 if ((minX2 != maxX2) && ((minX2 == 0) || (maxX2 == 0)))
                 {
                     #region Try to correct default values
                     var defaultX = found.Where(t => t.Hochwert == 0).ToList();
-                    NormalizePointsWithPossibleDefaultValue(defaultX, t => t.Hochwert = null);
+                    NormalizePointsWithPossibleDefaultValue(defaultX, t => t.HochwertSpecified = false);
                     #endregion
                 }
 
                 // The query is run again because nulled X or Y values drop points out of the
                 // candidate set. The count can fall to 0 or 1 here.
-                found = _geoPoints.Where(t => t.Rechtswert.HasValue && t.Hochwert.HasValue && punktAttributes.Contains(t.PunktattributAbwasser)).ToList();
+                found = _geoPoints.Where(t => t.RechtswertSpecified && t.HochwertSpecified && punktAttributes.Contains(t.PunktattributAbwasser)).ToList();
                 #endregion
             }
 
@@ -251,8 +251,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Import.ShapeWktG
 
             if (found.Count == 1)
             {
-                x = found[0].Rechtswert.Value;
-                y = found[0].Hochwert.Value;
+                x = found[0].Rechtswert;
+                y = found[0].Hochwert;
                 return true;
             }
 
@@ -263,8 +263,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Import.ShapeWktG
 
             _logger.Warning($"Node \"{Anlage.Objektbezeichnung}\" has 2 or more different specifications of relevant XY coordinates. Taking values from \"{firstGeoPoint.PunktattributAbwasser}\" (ignored: {ignoredAttributes})");
             HasDifferentSpecsOfXY = true;
-            x = firstGeoPoint.Rechtswert.Value;
-            y = firstGeoPoint.Hochwert.Value;
+            x = firstGeoPoint.Rechtswert;
+            y = firstGeoPoint.Hochwert;
             return true;
         }
 
@@ -272,13 +272,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Import.ShapeWktG
         {
             z = -1;
 
-            var found = _geoPoints.Where(t => t.Punkthoehe.HasValue && punktAttributes.Contains(t.PunktattributAbwasser)).ToList();
+            var found = _geoPoints.Where(t => t.PunkthoeheSpecified && punktAttributes.Contains(t.PunktattributAbwasser)).ToList();
 
             if (found.Count > 1)
             {
                 #region Fix default values
-                var minZ = found.Min(t => t.Punkthoehe.Value);
-                var maxZ = found.Max(t => t.Punkthoehe.Value);
+                var minZ = found.Min(t => t.Punkthoehe);
+                var maxZ = found.Max(t => t.Punkthoehe);
 
                 // The same rule applies as for X and Y. Heights of 0 are dropped only when the
                 // other candidates show nonzero levels.
@@ -286,8 +286,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Import.ShapeWktG
                 {
                     #region Try to correct default values
                     var defaultZ = found.Where(t => t.Punkthoehe == 0).ToList();
-                    NormalizePointsWithPossibleDefaultValue(defaultZ, t => t.Punkthoehe = null);
-                    found = _geoPoints.Where(t => t.Punkthoehe.HasValue && punktAttributes.Contains(t.PunktattributAbwasser)).ToList();
+                    NormalizePointsWithPossibleDefaultValue(defaultZ, t => t.PunkthoeheSpecified = false);
+                    found = _geoPoints.Where(t => t.PunkthoeheSpecified && punktAttributes.Contains(t.PunktattributAbwasser)).ToList();
                     #endregion
                 }
                 #endregion
@@ -300,7 +300,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Import.ShapeWktG
 
             if (found.Count == 1)
             {
-                z = found[0].Punkthoehe.Value;
+                z = found[0].Punkthoehe;
                 return true;
             }
 
@@ -309,7 +309,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Import.ShapeWktG
 
             _logger.Warning($"Node \"{Anlage.Objektbezeichnung}\" has 2 or more different specifications of relevant Z level. Taking values from \"{firstGeoPoint.PunktattributAbwasser}\" (ignored: {ignoredAttributes})");
             HasDifferentSpecsOfZLevels = true;
-            z = firstGeoPoint.Punkthoehe.Value;
+            z = firstGeoPoint.Punkthoehe;
             return true;
         }
 

@@ -26,18 +26,18 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.ExportHandlers
 
         protected override void MapProject(InspectionData inspection, PROJECT project)
         {
-            inspection.Data[nameof(inspection.EmployerComment)] = project.PRJ_Memo ?? string.Empty;
+            inspection.Data["EmployerComment"] = project.PRJ_Memo ?? string.Empty;
         }
 
         protected override void MapParticipant(SECINSP secinsp, InspectionData inspection)
         {
             // Employer takes the name of the "CLI" participant and the inspection company that of
             // the "CON" participant; a missing one becomes an empty string.
-            inspection.Data[nameof(inspection.Employer)] =
+            inspection.Data["Employer"] =
                 GeminiHelpers.GetParticipantField(_exportModel, secinsp, "CLI", p => p.P_Name1)
                 ?? string.Empty;
 
-            inspection.Data[nameof(inspection.InspectionCompany)] =
+            inspection.Data["InspectionCompany"] =
                 GeminiHelpers.GetParticipantField(_exportModel, secinsp, "CON", p => p.P_Name1)
                 ?? string.Empty;
         }
@@ -49,13 +49,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.ExportHandlers
             // overwritten with empty.
             if (!string.IsNullOrEmpty(nodeFromKey))
             {
-                inspection.Data[nameof(inspection.FromPointID)] = nodeFromKey;
+                inspection.Data["FromPointID"] = nodeFromKey;
             }
 
 			var nodeToKey = GeminiHelpers.GetToNodeKey(_exportModel, section, inspection.IsDownstreamInspection);
             if (!string.IsNullOrEmpty(nodeToKey))
             {
-                inspection.Data[nameof(inspection.ToPointID)] = nodeToKey;
+                inspection.Data["ToPointID"] = nodeToKey;
             }
 		}
 
@@ -63,44 +63,44 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.ExportHandlers
         {
             // The base mapping runs first, and these three fields are then set on top of it.
             base.MapSection(section, inspection);
-            inspection.Data[nameof(inspection.PipeStatus)] = section.OBJ_State;
-            inspection.Data[nameof(inspection.RenovateMethod)] = section.OBJ_LiningType;
-            inspection.Data[nameof(inspection.LiningMaterial)] = section.OBJ_Lining;
+            inspection.Data["PipeStatus"] = section.OBJ_State;
+            inspection.Data["RenovateMethod"] = section.OBJ_LiningType;
+            inspection.Data["LiningMaterial"] = section.OBJ_Lining;
         }
 
         protected override void MapInspection(InspectionData inspection, SECINSP secinsp)
         {
-            inspection.Data[nameof(inspection.Workorder)] = secinsp.INS_OrderNumber;
-            inspection.Data[nameof(inspection.Purpose)] = secinsp.INS_Purpose;
-            inspection.Data[nameof(inspection.InspectionMethod)] = secinsp.INS_Method;
+            inspection.Data["Workorder"] = secinsp.INS_OrderNumber;
+            inspection.Data["Purpose"] = secinsp.INS_Purpose;
+            inspection.Data["InspectionMethod"] = secinsp.INS_Method;
             // The code system is always written as the fixed value "234", whatever the inspection
             // holds.
-            inspection.Data[nameof(inspection.CodeSystem)] = "234";
-            inspection.Data[nameof(inspection.PipeSlopeMeasuring)] = secinsp.INS_HeightQuality;
+            inspection.Data["CodeSystem"] = "234";
+            inspection.Data["PipeSlopeMeasuring"] = secinsp.INS_HeightQuality;
             if (secinsp.INS_StartDate != null)
             {
                 // The date is written with dots as "yyyy.MM.dd" and is left out entirely when
                 // there is no start date.
-                inspection.Data[nameof(inspection.InspectedDate)] = secinsp.INS_StartDate.Value.ToString("yyyy.MM.dd");
+                inspection.Data["InspectedDate"] = secinsp.INS_StartDate.Value.ToString("yyyy.MM.dd");
             }
-            inspection.Data[nameof(inspection.Precipitation)] = secinsp.INS_Weather;
-            inspection.Data[nameof(inspection.Temperature)] = secinsp.INS_Temperature;
-            inspection.Data[nameof(inspection.FlowControlAction)] = secinsp.INS_Drainage;
+            inspection.Data["Precipitation"] = secinsp.INS_Weather;
+            inspection.Data["Temperature"] = secinsp.INS_Temperature;
+            inspection.Data["FlowControlAction"] = secinsp.INS_Drainage;
             // A missing cleaning flag is exported as "0".
-            inspection.Data[nameof(inspection.PreWashed)] = secinsp.INS_Cleaned?.ToString() ?? "0";
-            inspection.Data[nameof(inspection.Comment)] = secinsp.INS_Memo;
+            inspection.Data["PreWashed"] = secinsp.INS_Cleaned?.ToString() ?? "0";
+            inspection.Data["Comment"] = secinsp.INS_Memo;
 
-            var damageScore = secinsp.GetDamageScore();
+            var damageScore = GeminiHelpers.GetDamageScore(secinsp);
 
             // A missing score is written as "0", and the "0" format rounds to a whole number, so
             // 2.6 becomes "3".
-            inspection.Data[nameof(inspection.DamageScore)] = $"{damageScore ?? 0:0}";
+            inspection.Data["DamageScore"] = $"{damageScore ?? 0:0}";
         }
 
         protected override void MapJob(JOB job, InspectionData inspection)
         {
-            inspection.Data[nameof(inspection.OrderID)] = job.JOB_Number;
-            inspection.Data[nameof(inspection.ArchiveRef)] = job.JOB_ContractNumber;
+            inspection.Data["OrderID"] = job.JOB_Number;
+            inspection.Data["ArchiveRef"] = job.JOB_ContractNumber;
         }
 
         protected override void MapOperator(SECINSP secinsp, InspectionData inspection)
@@ -111,7 +111,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.ExportHandlers
             {
                 return;
             }
-            inspection.Data[nameof(inspection.OperatorName)] = dataOperator.OP_Key;
+            inspection.Data["OperatorName"] = dataOperator.OP_Key;
         }
 
         private string GetCharacterization(SECOBS obs)
@@ -200,17 +200,17 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.ExportHandlers
                 // observation line, so adding or moving a key changes the file layout.
                 ObservationsData observationsData = new ObservationsData
                 {
-                    [nameof(ObservationsData.Distance)] = ConversionExtensions.ToString(obs.OBS_Distance, "0.00", CultureInfo.InvariantCulture),
-                    [nameof(ObservationsData.Observation)] = GetObservationCodeToExport(obs),
-                    [nameof(ObservationsData.Type)] = GeminiHelpers.GetContDefectValueWithDefectNumber(obs),
-                    [nameof(ObservationsData.MeasuredValue)] = obs.OBS_Q2_Value,
-                    [nameof(ObservationsData.MeasuredAccuracy)] = obs.OBS_O3_Value,
-                    [nameof(ObservationsData.Characterization)] = GetCharacterization(obs),
-                    [nameof(ObservationsData.ClockPos)] = GeminiIniHelper.GetObsClockString(obs),
-                    [nameof(ObservationsData.Rank)] = GetRank(obs),
-                    [nameof(ObservationsData.Photo)] = GeminiHelpers.AttachPhotoMedia(m_mediaModel, exportModel, m_config, obs),
-                    [nameof(ObservationsData.VideoPos)] = positionVideo,
-                    [nameof(ObservationsData.Comment)] = obs.OBS_Observation + (string.IsNullOrEmpty(obs.OBS_Memo) ? string.Empty : " " + obs.OBS_Memo)
+                    ["Distance"] = ConversionExtensions.ToString(obs.OBS_Distance, "0.00", CultureInfo.InvariantCulture),
+                    ["Observation"] = GetObservationCodeToExport(obs),
+                    ["Type"] = GeminiHelpers.GetContDefectValueWithDefectNumber(obs),
+                    ["MeasuredValue"] = obs.OBS_Q2_Value,
+                    ["MeasuredAccuracy"] = obs.OBS_O3_Value,
+                    ["Characterization"] = GetCharacterization(obs),
+                    ["ClockPos"] = GeminiIniHelper.GetObsClockString(obs),
+                    ["Rank"] = GetRank(obs),
+                    ["Photo"] = GeminiHelpers.AttachPhotoMedia(m_mediaModel, exportModel, m_config, obs),
+                    ["VideoPos"] = positionVideo,
+                    ["Comment"] = obs.OBS_Observation + (string.IsNullOrEmpty(obs.OBS_Memo) ? string.Empty : " " + obs.OBS_Memo)
                 };
 
                 inspection.Observations.Add(observationsData);

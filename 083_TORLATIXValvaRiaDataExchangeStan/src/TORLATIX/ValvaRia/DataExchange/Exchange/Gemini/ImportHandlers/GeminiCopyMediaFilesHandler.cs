@@ -25,9 +25,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.ImportHandlers
             m_context = context;
             EnsureStandardIsValid(context, new[] {"GEMINI", "GEMINI 235/2018", "GEMINI 252/2020"});
             m_config = context.GetConfig<DataExchangeImportConfig>();
-            // Files are copied only when the import is configured as LinkOnlyMediaFile; every
-            // other media mode leaves this handler doing nothing.
-            if (m_config.ImportingMediaFilesType != ImportingMediaFilesType.LinkOnlyMediaFile)
+            // Files are copied only when the import takes the media files (ExportAll); skipping or
+            // excluding them leaves this handler doing nothing.
+            if (m_config.ImportingMediaFilesType != ImportingMediaFilesType.ExportAll)
                 return;
             var model = context.GetStandardModel<GeminiStandardModel>();
             CopySectionMedia(model);
