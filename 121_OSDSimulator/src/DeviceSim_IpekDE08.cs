@@ -136,7 +136,7 @@ namespace OSD_Simulator
         public bool Init(int COMPort)
         {
             //INIT CHANNEL 1
-            if (!cs.Init(COMPort, 9600, Parity.None, 8, StopBits.One, Handshake.None, "sim iPek CVO", enmMsgTypes.None))
+            if (!cs.Init(COMPort, 9600, Parity.None, 8, StopBits.One, Handshake.None, "sim iPek CVO", (int)enmMsgTypes.None))
             {
                 clsLogging.WriteForcedMsg(enmMsgTypes.Error, enmClassTypes.OSDSimulator, CLASS_NAME, "btnStartCOM_Click", "Init of the serial port failed."); return false;
             }

@@ -6,6 +6,7 @@ using System.Reflection.Emit;
 using System.Security.Cryptography;
 using System.Text;
 
+using TORLATIX.Core;
 using static TORLATIX.Core.clsLogging;
 using static TORLATIX.Core.clsCore;
 

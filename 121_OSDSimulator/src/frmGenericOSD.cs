@@ -12,6 +12,8 @@ using TORLATIX.Tech;
 using TORLATIX.Tech.Multimedia;
 
 using TORLATIX.MiraRio;
+using ValvaRia.VideoOverlay;
+using ValvaRiaCOMM = ValvaRia.VideoInterfaces;
 
 namespace OSD_Simulator
 {
