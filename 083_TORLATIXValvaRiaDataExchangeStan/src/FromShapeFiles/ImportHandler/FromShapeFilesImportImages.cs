@@ -87,7 +87,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
 			AddPhotoObservation(imageFile, asset, obsMemo);
 		}
 
-		private IMainSewerObject GetAssetByKey(string key)
+		protected virtual IMainSewerObject GetAssetByKey(string key)
 		{
 			// Sections are searched first, so a key that exists as both a section and a node
 			// always resolves to the section.

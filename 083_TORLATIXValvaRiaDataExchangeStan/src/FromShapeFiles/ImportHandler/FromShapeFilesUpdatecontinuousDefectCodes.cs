@@ -71,7 +71,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
         /// <param name="standardModel">The standard model.</param>
         /// <exception cref="System.ArgumentNullException">standardModel</exception>
         /// <exception cref="System.InvalidOperationException">No data to process. There is no data to import.</exception>
-        private void EnsureModelHasData(FromShapeFilesStandardModel standardModel)
+        protected virtual void EnsureModelHasData(FromShapeFilesStandardModel standardModel)
         {
             if (standardModel == null)
             {

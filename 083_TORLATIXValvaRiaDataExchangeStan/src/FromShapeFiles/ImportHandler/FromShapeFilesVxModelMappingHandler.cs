@@ -30,7 +30,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
         /// of setting them directly.
         /// </summary>
         private readonly string[] _nodeVirtualShapeFields = new[] { "V_OBJ_Shape_WKT_X", "V_OBJ_Shape_WKT_Y", "V_OBJ_Shape_WKT_Z" };
-        private FromShapeFilesStandardModel m_standardModel;
+        protected FromShapeFilesStandardModel m_standardModel;
         private ValvariaModelImport m_model;
         private MediaImportModel m_mediaModel;
         private DataExchangeImportShapeFilesConfig m_config;
@@ -42,6 +42,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
         private Dictionary<string, SECTION> _sectionsByNumber =new Dictionary<string, SECTION>();
         private Dictionary<Guid, SECTION> _sectionsById = new Dictionary<Guid, SECTION>();
 
+        protected Dictionary<string, List<ImportedAsset>> SectionsByJobAndKey => _sectionsByJobAndKey;
+        protected Dictionary<string, SECTION> SectionsByNumber => _sectionsByNumber;
+
         protected bool _allowDuplicatesForDifferentJobs;
         protected Guid _currentMappingJobId;
         protected string _currentMappingFileName;
@@ -49,8 +52,19 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
         private AutoNamingBase _autoNaming;
         protected DataExchangeContext _context;
 
+        /// <summary>
+        /// Sets the position of node observations from the row where the licence allows it; null
+        /// when no licence provider is given, and then only their depth is set.
+        /// </summary>
+        private readonly FromShapeFilesNodeShapeMappingHandler _nodeShapeMapping;
+
         public FromShapeFilesVxModelMappingHandler(DataExchangeHandler successor) : base(successor)
         {
+        }
+
+        public FromShapeFilesVxModelMappingHandler(DataExchangeHandler successor, ILincenseProvider lincenseProvider) : base(successor)
+        {
+            _nodeShapeMapping = new FromShapeFilesNodeShapeMappingHandler(lincenseProvider);
         }
 
         /// <summary>
@@ -99,7 +113,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
         /// needs every observation already attached. Only nodes that ended up with a non-blank key
         /// are handed to the model.
         /// </summary>
-        private void MapStandardModelToValvariaModel(DataExchangeContext context)
+        protected virtual void MapStandardModelToValvariaModel(DataExchangeContext context)
         {
             HandleNodeContext(context);
 
@@ -112,9 +126,14 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
             m_model.Nodes = _nodesById.Values.Where(x => !string.IsNullOrWhiteSpace(x.OBJ_Key)).ToList();
         }
 
-        private void HandleSectionsContext(DataExchangeContext context)
+        protected virtual void HandleSectionsContext(DataExchangeContext context)
         {
-            foreach (var relationModel in m_standardModel.MappingRelationsModels.Where(f => f.Mapping.FileMappingContext == GISMappingContext.Section).ToList())
+            HandleSectionRegularContext(context, m_standardModel.MappingRelationsModels.Where(f => f.Mapping.FileMappingContext == GISMappingContext.Section).ToList());
+        }
+
+        protected void HandleSectionRegularContext(DataExchangeContext context, List<MappingRelationsModel> relationModels)
+        {
+            foreach (var relationModel in relationModels)
             {
                 _currentMappingFileName = relationModel.ImportedFile;
 
@@ -868,7 +887,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
             m_model.NodeObservations.Add(obs);
             inspection.NODOBS.Add(obs);
 
-            UpdateObservationDepth(obs, inspection);
+            UpdateObservationShapeAndDepth(obs, inspection, currentRow, mappedField);
 
             NODOBS secondaryObs = null;
 
@@ -887,7 +906,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
                     m_model.NodeObservations.Add(secondaryObs);
                     inspection.NODOBS.Add(secondaryObs);
 
-                    UpdateObservationDepth(secondaryObs, inspection);
+                    UpdateObservationShapeAndDepth(secondaryObs, inspection, currentRow, secondary);
                 }
                 else
                 {
@@ -990,6 +1009,19 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
         /// Depth to go is derived from the observation distance and the node's invert depth. It is
         /// only set when still empty and when the result is not negative.
         /// </summary>
+        private void UpdateObservationShapeAndDepth(NODOBS obs, NODINSP inspection, Dictionary<string, object> currentRow, IList<MappedField> mappedField)
+        {
+            if (_nodeShapeMapping == null)
+            {
+                UpdateObservationDepth(obs, inspection);
+                return;
+            }
+
+            _nodesById.TryGetValue(inspection.INS_Node_FK, out NODE node);
+            _nodeShapeMapping.UpdateObservationShapeAndDepth(obs, node, currentRow,
+                mappedField.Where(f => f.VxColumnName != null).GroupBy(f => f.VxColumnName).ToDictionary(g => g.Key, g => g.Last().MapColumnName));
+        }
+
         private void UpdateObservationDepth(NODOBS obs, NODINSP inspection)
         {
             // Looks in the model's node list, which is assigned only at the end of the mapping
@@ -1157,7 +1189,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
         /// Only SPEC_FROM_NODE and SPEC_TO_NODE groups are used. The from node gets an outlet entry
         /// and the to node gets an inlet entry, each linked to the section.
         /// </summary>
-        private void MapNodeEntryBySectionContext(Dictionary<string, object> currentRow, IList<MappedField> mappedField, SECTION section)
+        protected void MapNodeEntryBySectionContext(Dictionary<string, object> currentRow, IList<MappedField> mappedField, SECTION section)
         {
             if (!CheckMappingAvailability(mappedField))
             {
@@ -1356,10 +1388,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
 
             if (!string.IsNullOrWhiteSpace(node.OBJ_Key))
             {
-                if(!_nodesByJobAndKey.TryGetValue(node.OBJ_Key,out List<ImportedAsset> nodesList))
+                if(!_nodesByJobAndKey.TryGetValue(GetKey(node),out List<ImportedAsset> nodesList))
                 {
                     nodesList = new List<ImportedAsset>();
-                    _nodesByJobAndKey[node.OBJ_Key] = nodesList;
+                    _nodesByJobAndKey[GetKey(node)] = nodesList;
                 }
                
                 nodesList.Add(new ImportedAsset() { Asset = node, ImportFileName = _currentMappingFileName, JobId = _currentMappingJobId });
@@ -1551,7 +1583,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
 
             bool isNew = false;
 
-            string key = FindMapValueByVxKey(mappedField, currentRow, nameof(SECTION.OBJ_Key));
+            string key = GetKey(currentRow, mappedField);
             bool isLateral = FindMapValueByVxKey(mappedField, currentRow, nameof(SECTION.OBJ_Type)) == "LAT";
             SECTION section = null;
 
@@ -1615,10 +1647,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
 
             if (isNew)
             {
-                if (!_sectionsByJobAndKey.TryGetValue(section.OBJ_Key, out List<ImportedAsset> sectionsList))
+                if (!_sectionsByJobAndKey.TryGetValue(GetKey(section), out List<ImportedAsset> sectionsList))
                 {
                     sectionsList = new List<ImportedAsset>();
-                    _sectionsByJobAndKey[section.OBJ_Key] = sectionsList;
+                    _sectionsByJobAndKey[GetKey(section)] = sectionsList;
                 }
 
                 sectionsList.Add(new ImportedAsset() { Asset = section, ImportFileName = _currentMappingFileName, JobId = _currentMappingJobId});
@@ -1656,9 +1688,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
         /// reused. Otherwise a job is matched by number or key, and a new one is created when none
         /// is found.
         /// </summary>
-        private Guid MapJob(DataExchangeContext context, Dictionary<string, object> currentRow, IList<MappedField> mappedField)
+        protected Guid MapJob(DataExchangeContext context, Dictionary<string, object> currentRow, IList<MappedField> mappedField)
         {
-            var result = mappedField == null ? m_model.Jobs.FirstOrDefault(f => f.JOB_Type == "TVI") : FindJob(currentRow, mappedField);
+            var result = !CanMapJob(mappedField) ? m_model.Jobs.FirstOrDefault(f => f.JOB_Type == "TVI") : FindJob(currentRow, mappedField);
 
             if (result == null && mappedField != null && mappedField.Count == 0)
             {
@@ -1679,6 +1711,14 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
         /// <summary>
         /// Job number takes priority. Key is only consulted when no number column is mapped.
         /// </summary>
+        /// <summary>
+        /// Whether the row's job mapping can find or create its job; otherwise the "TVI" job is used.
+        /// </summary>
+        protected virtual bool CanMapJob(IList<MappedField> mappedField)
+        {
+            return mappedField != null;
+        }
+
         private JOB FindJob(Dictionary<string, object> currentRow, IList<MappedField> item)
         {
             if (item == null)
@@ -1750,7 +1790,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
         /// fields are collected and applied once as a single cover point rather than set one by
         /// one.
         /// </summary>
-        private bool FillEntity<T>(Dictionary<string, object> currentRow, IList<MappedField> mappedField, T entity) where T : EntityObject
+        protected bool FillEntity<T>(Dictionary<string, object> currentRow, IList<MappedField> mappedField, T entity) where T : EntityObject
         {
             if (!CheckMappingAvailability(mappedField) || entity == null)
             {
@@ -1985,7 +2025,20 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
         /// Returns an empty string when the column is unmapped or absent, so callers treat that
         /// like a missing key.
         /// </summary>
-        private string FindMapValueByVxKey(IList<MappedField> mappedField, Dictionary<string, object> currentRow, string key)
+        /// <summary>
+        /// The key a section row is looked up by, and the key its section is kept under.
+        /// </summary>
+        protected virtual string GetKey(Dictionary<string, object> currentRow, IList<MappedField> mappedField)
+        {
+            return FindMapValueByVxKey(mappedField, currentRow, nameof(SECTION.OBJ_Key));
+        }
+
+        protected virtual string GetKey(IMainSewerObject obj)
+        {
+            return obj?.OBJ_Key;
+        }
+
+        protected string FindMapValueByVxKey(IList<MappedField> mappedField, Dictionary<string, object> currentRow, string key)
         {
             var mapKey = mappedField.FirstOrDefault(f => f.VxColumnName == key)?.MapColumnName;
 
@@ -2010,7 +2063,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
         /// <summary>
         /// Every mapped file must contain rows. One empty file stops the whole import.
         /// </summary>
-        private void EnsureModelHasData(FromShapeFilesStandardModel standardModel)
+        protected virtual void EnsureModelHasData(FromShapeFilesStandardModel standardModel)
         {
             if (standardModel == null)
             {
