@@ -1,5 +1,6 @@
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers;
+using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Tyler.Model;
 
 namespace TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure
 {
@@ -8,7 +9,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure
         /// <summary>
         /// The import chain of a standard (IDataExchangeHandlerFactory; VX's copy project and the
         /// import wizard ask for it by the standard's code): the copy of a project, or the import
-        /// chains this factory builds for the file standards. Null for a standard without one.
+        /// chains this factory builds for the file standards and the work-order systems. Null for a standard without one.
         /// </summary>
         public IDataExchangeHandler GetImportHandler(string standardName)
         {
@@ -35,6 +36,14 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure
                 case DataExchangeStandardConsts.TV_40: return CreateDataExchangeHandlersChainForTV40().Build();
                 case DataExchangeStandardConsts.SUFRIB_STANDARD_CODE: return CreateDataExchangeHandlersChainForSufrib().Build();
                 case DataExchangeStandardConsts.WELLATOR_STANDARD_CODE: return CreateWellatorHandlerForImport(DataExchangeFormat.Wellator);
+                case DataExchangeStandardConsts.RIBIX_STANDARD_CODE: return CreateDataExchangeHandlersChainForSufX().Build();
+                case "LUCITY": return CreateDataExchangeHandlersChainForLucity().Build();
+                case "CITYWORKS": return CreateDataExchangeImportHandlersForCityworks().Build();
+                case "CARTEGRAPH": return CreateDataExchangeImportHandlersForCartegraph().Build();
+                case "TYLER":
+                    Options.DataExchangeModel = typeof(TylerStandardModel);
+                    Options.DataExchangeTyler = true;
+                    return CreateDataExchangeImportHandlersForTyler().Build();
                 default: return null;
             }
         }

@@ -56,40 +56,19 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Common
             _subscriptionModuleMap =
             new Dictionary<SubscriptionLicense, Modules>
             {
-
-                [SubscriptionLicense.ADMINIMPORNODE] = Modules.ADMINIMPORTNODE,
-
-
-                [SubscriptionLicense.ADMINSYNCHRONISATIONEX] = Modules.ADMINSYNCHRONISATIONEX,
-
-
-                [SubscriptionLicense.ADMINSYNCHRONISATION] = Modules.ADMINSYNCHRONISATION,
-
-
-                [SubscriptionLicense.AUTONUMB_WIN] = Modules.AUTONUMB_WIN,
-
-                [SubscriptionLicense.COMMONDATA] = Modules.COMMONDATA,
-
-
-                [SubscriptionLicense.ADMINIMPORPUMP] = Modules.ADMINIMPORTPUMP,
-
-
-                [SubscriptionLicense.ADMINWINCANEXPORT] = Modules.ADMINWINCANEXPORT,
-
-
-                [SubscriptionLicense.ADMINFREXPORT] = Modules.ADMINFREXPORT,
-
-
-                [SubscriptionLicense.ADMINESRIIMPORT] = Modules.ADMINESRIIMPORT,
-
-                [SubscriptionLicense.ADMINESRIEXPORT] = Modules.ADMINESRIEXPORT,
-
-                [SubscriptionLicense.ADMINIMPORSECTION] = Modules.ADMINIMPORTSECTION,
-
-                [SubscriptionLicense.ADMINIMPORLATERAL] = Modules.ADMINIMPORTLATERAL,
-
-                [SubscriptionLicense.ADMINSHAPEEXPORT] = Modules.ADMINSHAPEEXPORT,
-
+                [SubscriptionLicense.Subscription2014] = Modules.Subscription2014,
+                [SubscriptionLicense.Subscription2015] = Modules.Subscription2015,
+                [SubscriptionLicense.Subscription2016] = Modules.Subscription2016,
+                [SubscriptionLicense.Subscription2017] = Modules.Subscription2017,
+                [SubscriptionLicense.Subscription2018] = Modules.Subscription2018,
+                [SubscriptionLicense.Subscription2019] = Modules.Subscription2019,
+                [SubscriptionLicense.Subscription2020] = Modules.Subscription2020,
+                [SubscriptionLicense.Subscription2021] = Modules.Subscription2021,
+                [SubscriptionLicense.Subscription2022] = Modules.Subscription2022,
+                [SubscriptionLicense.Subscription2023] = Modules.Subscription2023,
+                [SubscriptionLicense.Subscription2024] = Modules.Subscription2024,
+                [SubscriptionLicense.Subscription2025] = Modules.Subscription2025,
+                [SubscriptionLicense.Subscription2026] = Modules.Subscription2026,
             };
     }
 }

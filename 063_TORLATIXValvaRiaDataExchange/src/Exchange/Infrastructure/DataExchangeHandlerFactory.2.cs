@@ -522,7 +522,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure
 					return new DataExchangeHandlersChain()
 						.Add(successor => new VxModelLoadingHandler(successor, new ExportDatabaseProvider()))
 						.Add(successor => new HansenCreatingModelHandler(successor))
-						.Add(successor => new BrarezaDatabaseExportHandler<Models.Hansen.Entities.HansenStandardModel>(successor, "HANSEN"))
+						.Add(successor => new BrarezaDatabaseExportHandler<Hansen.Entities.HansenStandardModel>(successor, "HANSEN"))
 						.Add(successor => new MediaExportingHandler(successor))
 						.Add(successor => new MediaVideoSummaryCreatingHandler(successor, new VideoDetailsProvider()))
 						.Add(successor => new CleaningResourcesHandler(successor))

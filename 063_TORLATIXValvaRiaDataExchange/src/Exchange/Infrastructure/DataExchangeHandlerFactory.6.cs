@@ -1,6 +1,7 @@
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
+using TORLATIX.ValvaRia.DataExchange.Exchange.Common;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.ImportHandlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;

@@ -1,5 +1,6 @@
 using TORLATIX.ValvaRia.DataExchange.Base.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
+using TORLATIX.ValvaRia.DataExchange.Exchange.Common;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler;

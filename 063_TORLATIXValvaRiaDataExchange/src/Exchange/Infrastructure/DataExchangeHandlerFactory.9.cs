@@ -3,6 +3,7 @@ using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cityworks.ImportHandlers;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
+using TORLATIX.ValvaRia.DataExchange.Exchange.Common;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Exchange.HADDMS.ImportHandlers;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure;
