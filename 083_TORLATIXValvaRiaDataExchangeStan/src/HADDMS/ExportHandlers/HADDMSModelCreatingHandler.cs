@@ -23,6 +23,8 @@ using TORLATIX.Data;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
 {
+    using CodeTypeFlag = TORLATIX.ValvaRia.Standards.CodeTypeFlag;
+
     /// <summary>
     /// Prepares the HADDMS export model. Observation rows get synthetic SOUND, CLEAN and gradient
     /// entries, chainages are rescaled to the pipe length, and media references are collected into
@@ -505,7 +507,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
             // This simplifies to pipeLength / maxDistance. A maximum beyond the pipe length gives
             // a value below 1, which shrinks the distances.
             var coefficient = decimal.One / (decimal.One - ((pipeLength - maxDistance) / pipeLength));
-            var fromEnd = inspection.INS_InspectionDir != (int)InspectionDirection.LowToHigh;
+            var fromEnd = inspection.INS_InspectionDir != (int)InVAR.INS_InspectionDir.Upstream;
 
             foreach (var observation in observations)
             {
@@ -519,7 +521,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
                     lineShape.GetPointOnShape((double)distance, true)
                 };
 
-                observation.OBS_Shape_WKT = ShapeWKT.ToWKTString(points, WKTType.Point, MeasurementType.NotMeasured);
+                observation.OBS_Shape_WKT = ShapeWKT.ToWKTString(points, WKTType.POINT, MeasurementType.Unknown);
             }
         }
 
@@ -922,7 +924,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
                 .GetWCTemplate(inspection.INS_Template_REF ?? Guid.Empty)
                 .SupportedIdentifiers
                 .Select(identifier => identifier.SystemOfUnits)
-                .First() == TemplateSystemOfUnits.US ? "ft" : "m";
+                .First() == TemplateSystemOfUnits.Imperial ? "ft" : "m";
 
             _templateUnitToMeterFactor = InclinationSummary.GetUnitConversionFactor(catalogUnits);
 
@@ -946,7 +948,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
                 .ToList();
 
             var inclinationSummary = new InclinationSummary(incPoints,
-                inspection.INS_InspectionDir == (int) InspectionDirection.HighToLow, (double) (inspection.SECTION.OBJ_Length ?? 0m),
+                inspection.INS_InspectionDir == (int) InVAR.INS_InspectionDir.Downstream, (double) (inspection.SECTION.OBJ_Length ?? 0m),
                 catalogUnits);
 
             //get pipe altitudes

@@ -142,7 +142,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
             int pipeObservationLayerColor;
             // AddShape returns the copy held by the layer, and fields must be set on that returned
             // shape.
-            TGIS_Shape tgisShape = _dxfLayer.AddShape(ShapeWKTHelper.GetShapeFromWKT(pipe.OBJ_Shape_WKT));
+            TGIS_Shape tgisShape = _dxfLayer.AddShape(TGIS_Utils.GisCreateShapeFromWKT(pipe.OBJ_Shape_WKT));
             if (tgisShape == null) 
             {
                 return;
@@ -218,7 +218,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
 
         private void ExportPipeObservation(SECOBS observation, string observationLayerName, int observationLayerColor) 
         {
-            TGIS_Shape tgisShape = ShapeWKTHelper.GetShapeFromWKT(observation.OBS_Shape_WKT);
+            TGIS_Shape tgisShape = TGIS_Utils.GisCreateShapeFromWKT(observation.OBS_Shape_WKT);
             if (tgisShape == null) 
             {
                 return;
@@ -247,7 +247,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
 
             string nodeObservationLayerName;
             int nodeObservationLayerColor;
-            TGIS_Shape tgisShape = _dxfLayer.AddShape(ShapeWKTHelper.GetShapeFromWKT(node.OBJ_Shape_WKT));
+            TGIS_Shape tgisShape = _dxfLayer.AddShape(TGIS_Utils.GisCreateShapeFromWKT(node.OBJ_Shape_WKT));
             if (tgisShape == null) 
             {
                 return;
@@ -310,7 +310,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
 
         private void ExportNodeObservation(NODOBS observation, string observationLayerName, int observationLayerColor) 
         {
-            TGIS_Shape tgisShape = ShapeWKTHelper.GetShapeFromWKT(observation.OBS_Shape_WKT);
+            TGIS_Shape tgisShape = TGIS_Utils.GisCreateShapeFromWKT(observation.OBS_Shape_WKT);
             if (tgisShape == null) 
             {
                 return;

@@ -122,7 +122,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
                 // 20, and 5 becomes 35.
                 decimal? newDistance = useLeftDistance ? shapeLength - obs.OBS_Distance : obs.OBS_Distance;
                 List<Point3D> observationShapeLine = new List<Point3D>{ ((ILineShape)shape).GetPointOnShape((double)newDistance.Value, true) };
-                obs.OBS_Shape_WKT = ShapeWKT.ToWKTString(observationShapeLine, WKTType.Position, MeasurementType.Distance);
+                obs.OBS_Shape_WKT = ShapeWKT.ToWKTString(observationShapeLine, WKTType.POINT, MeasurementType.Observations);
             }
         }
 

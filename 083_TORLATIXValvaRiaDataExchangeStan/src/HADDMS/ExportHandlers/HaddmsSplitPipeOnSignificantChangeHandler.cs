@@ -1,4 +1,5 @@
 using TORLATIX.Core;
+using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
@@ -174,7 +175,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
                             // the original line. The second argument is reset to the distance from
                             // the last split.
                             var lastSplitNode = originalLineShape.GetPointOnShape((double)distanceFromLastSplit, true);
-                            obs.OBS_Shape_WKT = ShapeWKT.ToWKTString(new List<Point3D> { lastSplitNode }, WKTType.Point, MeasurementType.Metric);
+                            obs.OBS_Shape_WKT = ShapeWKT.ToWKTString(new List<Point3D> { lastSplitNode }, WKTType.POINT, MeasurementType.Observations);
                             newNode.OBJ_Shape_WKT = obs.OBS_Shape_WKT;
                         }
                         // Open continuous defects must be closed in the finishing part before its
@@ -257,7 +258,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
             // Reversed for upstream-to-downstream inspections so that distances along the line
             // match the inspection's observation distances.
             var originalShape = ShapeWKT.Parse(section.OBJ_Shape_WKT);
-            if (insp.INS_InspectionDir == (int)ValvaRiaInspectionDirection.FromUpstreamToDownstream && originalShape != null)
+            if (insp.INS_InspectionDir == (int)InVAR.INS_InspectionDir.Downstream && originalShape != null)
                 originalShape.ReverseShape();
             return originalShape;
         }
@@ -355,7 +356,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
 
         private NODE GetStartNode(SECINSP inspection)
         {
-            var nodeId = inspection.INS_InspectionDir == (int)ValvaRiaInspectionDirection.FromUpstreamToDownstream
+            var nodeId = inspection.INS_InspectionDir == (int)InVAR.INS_InspectionDir.Downstream
                 ? inspection.SECTION.OBJ_FromNode_REF
                 : inspection.SECTION.OBJ_ToNode_REF;
             return _dbContext.NODE.First(x => x.OBJ_PK == nodeId);
@@ -363,7 +364,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
 
         private NODE GetEndNode(SECINSP inspection)
         {
-            var nodeId = inspection.INS_InspectionDir == (int)ValvaRiaInspectionDirection.FromUpstreamToDownstream
+            var nodeId = inspection.INS_InspectionDir == (int)InVAR.INS_InspectionDir.Downstream
                 ? inspection.SECTION.OBJ_ToNode_REF
                 : inspection.SECTION.OBJ_FromNode_REF;
             return _dbContext.NODE.First(x => x.OBJ_PK == nodeId);
@@ -520,7 +521,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
             var newObs = new SECOBS();
             // Copied fields are overwritten with a new key, the part-relative distance and the
             // sort order.
-            newObs.CopyFrom(obs, "OBS_");
+            newObs.CopyFrom(obs, "OBS_", true);
             newObs.OBS_PK = Guid.NewGuid();
 
             newObs.OBS_Distance = distance;
@@ -604,7 +605,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
             var section = inspection.SECTION;
             // The new node closes the part on the side the inspection moves toward. For reversed
             // inspections the key comes from the far node.
-            if (inspection.INS_InspectionDir == (int)ValvaRiaInspectionDirection.FromUpstreamToDownstream)
+            if (inspection.INS_InspectionDir == (int)InVAR.INS_InspectionDir.Downstream)
             {
                 section.OBJ_ToNode_REF = node.OBJ_PK;
             }
@@ -646,7 +647,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
             foreach (var item in mmToCopy)
             {
                 var newMM = new SECOBSMM();
-                newMM.CopyFrom(item, "OMM_");
+                newMM.CopyFrom(item, "OMM_", true);
                 newMM.OMM_PK = Guid.NewGuid();
                 newMM.OMM_Observation_FK = endObs.OBS_PK;
                 endObs.SECOBSMM.Add(newMM);
@@ -669,7 +670,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
             // extendShape is false only for the last part.
             var subshape = lineShape.CreateSubShape((double)lastSplitDistance, (double)maxDistance, extendShape);
 
-            inspection.SECTION.OBJ_Shape_WKT = subshape.ToWKTString(MeasurementType.Mixed);
+            inspection.SECTION.OBJ_Shape_WKT = subshape.ToWKTString();
         }
 
         /// <summary>
@@ -706,7 +707,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
             newSect.CopyFrom(oldInsp.SECTION, "OBJ_", true, "OBJ_PK", "OBJ_Number", "OBJ_SORTORDER", "OBJ_TIMESTAMP", "OBJ_SECTION_REF", "OBJ_SYSDATA", "OBJ_SHAPE_WKT");
 
             newSect.OBJ_PK = Guid.NewGuid();
-            if (oldInsp.INS_InspectionDir == (int)ValvaRiaInspectionDirection.FromUpstreamToDownstream)
+            if (oldInsp.INS_InspectionDir == (int)InVAR.INS_InspectionDir.Downstream)
                 newSect.OBJ_FromNode_REF = node.OBJ_PK;
             else
                 newSect.OBJ_ToNode_REF = node.OBJ_PK;
@@ -719,7 +720,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
         private SECINSP PrepareNewPartSecInsp(SECINSP oldInsp, NODE node, string timeCounter = null, bool addStartObservations = false)
         {
             var newInsp = new SECINSP();
-            newInsp.CopyFrom(oldInsp, "INS_");
+            newInsp.CopyFrom(oldInsp, "INS_", true);
 
             newInsp.INS_PK = Guid.NewGuid();
             newInsp.INS_Control = 0;
@@ -770,7 +771,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
                 if (_inspectionVideo != null)
                 {
                     var newObsmmCopy = new SECOBSMM();
-                    newObsmmCopy.CopyFrom(_inspectionVideo, "OMM_");
+                    newObsmmCopy.CopyFrom(_inspectionVideo, "OMM_", true);
                     newObsmmCopy.OMM_PK = Guid.NewGuid();
                     newObsmmCopy.OMM_Observation_FK = itemStart.OBS_PK;
                     itemStart.SECOBSMM.Add(newObsmmCopy);

@@ -52,7 +52,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
 
         private void GetConObsCoordinates()
         {
-            foreach (var obs in _vxModel.SectionObservations.Where(obs => obs.OBS_CodeTypeFlags.GetValueOrDefault().HasFlag(CodeTypeFlag.Lateral)))
+            foreach (var obs in _vxModel.SectionObservations.Where(obs => ((TORLATIX.ValvaRia.Catalog.CodeTypeFlag)obs.OBS_CodeTypeFlags.GetValueOrDefault()).HasFlag(TORLATIX.ValvaRia.Catalog.CodeTypeFlag.LateralType)))
             {
                 var coord = GetConObsCoordinate(obs);
                 if (coord != null)

@@ -176,7 +176,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
                     {
                         // Only the first rating whose code mask equals the op code is used, in
                         // catalog-defined order.
-                        var firstMatchingClass = catalog.Ratings(CatalogSortOrder.CatalogDefined).Where(x => x.CodeMask == observation.OBS_OpCode).FirstOrDefault();
+                        var firstMatchingClass = catalog.Ratings(CatalogSortOrder.BySortOrder).Where(x => x.CodeMask == observation.OBS_OpCode).FirstOrDefault();
                         if (firstMatchingClass != null && !string.IsNullOrWhiteSpace(firstMatchingClass.Score))
                         {
                             // DATA-3003
@@ -282,7 +282,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
                 {
                     if (observation.OBS_Class_REF != null)
                     {
-                        var firstMatchingClass = catalog.Ratings(CatalogSortOrder.CatalogDefined).Where(x => x.CodeMask == observation.OBS_OpCode).FirstOrDefault();
+                        var firstMatchingClass = catalog.Ratings(CatalogSortOrder.BySortOrder).Where(x => x.CodeMask == observation.OBS_OpCode).FirstOrDefault();
                         if (firstMatchingClass != null && !string.IsNullOrWhiteSpace(firstMatchingClass.Score))
                         {
                             // DATA-3003
