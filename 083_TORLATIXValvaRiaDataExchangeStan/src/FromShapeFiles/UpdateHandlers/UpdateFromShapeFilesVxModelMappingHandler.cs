@@ -7,6 +7,7 @@ using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Entities;
 using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler;
 using TORLATIX.ValvaRia.SDK.GIS;
@@ -38,7 +39,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.UpdateHandlers
 
 		#region Data
 		private AutoNamingBase _autoNaming;
-		protected Dictionary<string, NODE> _nodesByKey = new Dictionary<string, NODE>();
+		protected Dictionary<string, NODE> _nodesByKey = new Dictionary<string, NODE>(StringComparer.OrdinalIgnoreCase);
 		private Dictionary<string, NODE> _nodesByNumber = new Dictionary<string, NODE>();
 		private Dictionary<Guid, NODE> _nodesById = new Dictionary<Guid, NODE>();
 
@@ -53,9 +54,21 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.UpdateHandlers
 		protected UserDatabase _userDatabase;
 		protected DataExchangeContext _context;
 
+		/// <summary>
+		/// Sets the position of node observations from the row where the licence allows it; null
+		/// when no licence provider is given, and then only their depth is set.
+		/// </summary>
+		private readonly FromShapeFilesNodeShapeMappingHandler _nodeShapeMapping;
+
 		public UpdateFromShapeFilesVxModelMappingHandler(DataExchangeHandler successor, ImportDatabaseProvider importDatabaseProvider) : base(successor)
 		{
 			m_importDatabaseProvider = importDatabaseProvider;
+		}
+
+		public UpdateFromShapeFilesVxModelMappingHandler(DataExchangeHandler successor, ImportDatabaseProvider importDatabaseProvider, ILincenseProvider lincenseProvider)
+			: this(successor, importDatabaseProvider)
+		{
+			_nodeShapeMapping = new FromShapeFilesNodeShapeMappingHandler(lincenseProvider);
 		}
 
 		protected override void HandleRequestInternal(DataExchangeContext context)
@@ -487,7 +500,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.UpdateHandlers
 
 			m_model.NodeObservations.Add(obs);
 			inspection.NODOBS.Add(obs);
-			UpdateObservationDepth(obs, inspection);
+			UpdateObservationShapeAndDepth(obs, inspection, currentRow, mappedField);
 
 			NODOBS plrObs = null;
 			// A value in the SPEC_CD_END distance column turns this row into a continuous defect.
@@ -508,7 +521,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.UpdateHandlers
 				{
 					m_model.NodeObservations.Add(plrObs);
 					inspection.NODOBS.Add(plrObs);
-					UpdateObservationDepth(plrObs, inspection);
+					UpdateObservationShapeAndDepth(plrObs, inspection, currentRow, mappedPlrObs);
 				}
 				else
 					plrObs = null;
@@ -591,6 +604,19 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.UpdateHandlers
 				if ((objLength ?? 0) >= 0)
 					obs.OBS_DistanceToGo = objLength;
 			}
+		}
+
+		private void UpdateObservationShapeAndDepth(NODOBS obs, NODINSP inspection, Dictionary<string, object> currentRow, IList<MappedField> mappedField)
+		{
+			if (_nodeShapeMapping == null)
+			{
+				UpdateObservationDepth(obs, inspection);
+				return;
+			}
+
+			_nodesById.TryGetValue(inspection.INS_Node_FK, out NODE node);
+			_nodeShapeMapping.UpdateObservationShapeAndDepth(obs, node, currentRow,
+				mappedField.Where(f => f.VxColumnName != null).GroupBy(f => f.VxColumnName).ToDictionary(g => g.Key, g => g.Last().MapColumnName));
 		}
 
 		private void UpdateObservationDepth(NODOBS obs, NODINSP inspection)
@@ -940,7 +966,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.UpdateHandlers
 			_nodesById[node.OBJ_PK] = node;
 			if (!String.IsNullOrWhiteSpace(node.OBJ_Key))
 			{
-				_nodesByKey[node.OBJ_Key.ToUpper()] = node;
+				_nodesByKey[GetKey(node)] = node;
 			}
 			if (!String.IsNullOrWhiteSpace(node.OBJ_Number))
 			{
@@ -1047,16 +1073,15 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.UpdateHandlers
 			if (node != null || !isDataValid)
 				return node;
 
-			if (!String.IsNullOrWhiteSpace(nodeNumber))
-			{
-				// The database is searched by OBJ_Key even for the node number, and deleted nodes
-				// are skipped.
-				node = _userDatabase.Entity.NODE.FirstOrDefault(f => f.OBJ_Key == nodeNumber && f.OBJ_Deleted == null);
-			}
-			if (node == null && !String.IsNullOrWhiteSpace(nodeKey))
-			{
-				node = _userDatabase.Entity.NODE.FirstOrDefault(f => f.OBJ_Key == nodeKey && f.OBJ_Deleted == null);
-			}
+			return FindExistingNode(nodeNumber, nodeKey);
+		}
+
+		/// <summary>
+		/// The stored node of the row's number or key, tracked from then on like the nodes found in the rows.
+		/// </summary>
+		protected NODE FindExistingNode(string nodeNumber, string nodeKey)
+		{
+			NODE node = FindExistingNode(_userDatabase.Entity.NODE, nodeNumber, nodeKey);
 			// An instance already tracked by id wins, so two rows resolving to the same database
 			// node share one object.
 			if (node != null && _nodesById.TryGetValue(node.OBJ_PK, out NODE nodeById))
@@ -1073,6 +1098,22 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.UpdateHandlers
 				if (node.EntityState != EntityState.Detached)
 					_userDatabase.Entity.Detach(node);
 				AddNodeToDictionaries(node);
+			}
+			return node;
+		}
+
+		protected virtual NODE FindExistingNode(IQueryable<NODE> queryNode, string nodeNumber, string nodeKey)
+		{
+			NODE node = null;
+			if (!String.IsNullOrWhiteSpace(nodeNumber))
+			{
+				// The database is searched by OBJ_Key even for the node number, and deleted nodes
+				// are skipped.
+				node = queryNode.FirstOrDefault(f => f.OBJ_Key == nodeNumber && f.OBJ_Deleted == null);
+			}
+			if (node == null && !String.IsNullOrWhiteSpace(nodeKey))
+			{
+				node = queryNode.FirstOrDefault(f => f.OBJ_Key == nodeKey && f.OBJ_Deleted == null);
 			}
 			return node;
 		}
@@ -1166,7 +1207,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.UpdateHandlers
 				return null;
 			bool newSection = false;
 
-			string sectionKey = FindMapValueByVxKey(mappedField, currentRow, "OBJ_Key");
+			string sectionKey = GetKey(currentRow, mappedField);
 			SECTION section = null;
 			// A section with no key can only be created when node mappings exist, since its key is
 			// then derived from the from and to nodes by auto naming.
@@ -1183,7 +1224,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.UpdateHandlers
 				_sectionsByKey.TryGetValue(sectionKey, out section);
 				if (section == null)
 				{
-					section = _userDatabase.Entity.SECTION.FirstOrDefault(f => f.OBJ_Key == sectionKey && f.OBJ_Deleted == null);
+					section = FindExistingSection(_userDatabase.Entity.SECTION, currentRow, mappedField);
 				}
 
 				// A section loaded from the database is detached and treated as new, so it is
@@ -1233,7 +1274,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.UpdateHandlers
 
 			if (newSection)
 			{
-				_sectionsByKey[section.OBJ_Key] = section;
+				_sectionsByKey[GetKey(section)] = section;
 				_sectionsById[section.OBJ_PK] = section;
 				if (!string.IsNullOrWhiteSpace(section.OBJ_Number))
 				{
@@ -1530,7 +1571,29 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.UpdateHandlers
 			return null;
 		}
 
-		private string FindMapValueByVxKey(IList<MappedField> mappedField, Dictionary<string, object> currentRow, String key)
+		/// <summary>
+		/// The key a row's section is looked up by in this run, and the key its section is kept under.
+		/// </summary>
+		protected virtual string GetKey(Dictionary<string, object> currentRow, IList<MappedField> mappedField)
+		{
+			return FindMapValueByVxKey(mappedField, currentRow, "OBJ_Key");
+		}
+
+		protected virtual string GetKey(IMainSewerObject obj)
+		{
+			return obj?.OBJ_Key;
+		}
+
+		/// <summary>
+		/// The stored section of the row, deleted ones left aside.
+		/// </summary>
+		protected virtual SECTION FindExistingSection(IQueryable<SECTION> querySection, Dictionary<string, object> currentRow, IList<MappedField> mappedField)
+		{
+			string sectionKey = FindMapValueByVxKey(mappedField, currentRow, "OBJ_Key");
+			return querySection.FirstOrDefault(f => f.OBJ_Key == sectionKey && f.OBJ_Deleted == null);
+		}
+
+		protected static string FindMapValueByVxKey(IList<MappedField> mappedField, Dictionary<string, object> currentRow, String key)
 		{
 			var matchedMapping = mappedField.FirstOrDefault(f => f.VxColumnName == key);
 			//take into account that vx key value might not be mapped with OBJ_Key column, but with another one
