@@ -1,5 +1,6 @@
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Entities;
@@ -13,12 +14,17 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
 {
     public class HaddmsVxModelMappingHandler : FromShapeFilesVxModelMappingHandler
     {
-        private static readonly string[] _secoundRegionNodeSufix = new string[] { "DP", "RP", "SP", "IB", "PC", "WL", "RB", "RV", "PU" };
+        protected static readonly string[] _secondRegionNodeSufix = new string[] { "DP", "RP", "SP", "IB", "PC", "WL", "RB", "RV", "PU" };
         private const string CLASS_NAME = "TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers.HaddmsVxModelMappingHandler";
 
         public HaddmsVxModelMappingHandler(DataExchangeHandler successor) : base(successor)
         {
             // The same asset key may exist once per job instead of being rejected as a duplicate.
+            _allowDuplicatesForDifferentJobs = true;
+        }
+
+        public HaddmsVxModelMappingHandler(DataExchangeHandler successor, ILincenseProvider lincenseProvider) : base(successor, lincenseProvider)
+        {
             _allowDuplicatesForDifferentJobs = true;
         }
 
@@ -38,7 +44,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
                 // A point row without a key maps to no node.
                 if (string.IsNullOrEmpty(keyWert))
                     return null;
-                if (!_secoundRegionNodeSufix.Contains(node.OBJ_NodeType))
+                if (!_secondRegionNodeSufix.Contains(node.OBJ_NodeType))
                     return node;
                 keyWert += "_RN";
                 currentRow[key.MapColumnName] = keyWert;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles;
@@ -17,10 +18,15 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.UpdateHandlers
     public class UpdateHaddmsVxModelMappingHandler : UpdateFromShapeFilesVxModelMappingHandler
     {
         private const string CLASS_NAME = "TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.UpdateHaddms.UpdateHaddmsVxModelMappingHandler";
-        private string[] _secoundRegionNodeSufix = { "DP", "RP", "SP", "IB", "PC", "WL", "RB", "RV", "PU" };
+        protected string[] _secondRegionNodeSufix = { "DP", "RP", "SP", "IB", "PC", "WL", "RB", "RV", "PU" };
 
         public UpdateHaddmsVxModelMappingHandler(DataExchangeHandler successor, ImportDatabaseProvider importDatabaseProvider) 
             : base(successor, importDatabaseProvider)
+        {
+        }
+
+        public UpdateHaddmsVxModelMappingHandler(DataExchangeHandler successor, ImportDatabaseProvider importDatabaseProvider, ILincenseProvider lincenseProvider)
+            : base(successor, importDatabaseProvider, lincenseProvider)
         {
         }
 
@@ -33,48 +39,55 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.UpdateHandlers
             //Auto rename all RN nodes with OBJ_Key + _RN
             if (result != null && rowImportModel != null && rowImportModel.Mapping.MappingFile.EndsWith("point.xml", StringComparison.InvariantCultureIgnoreCase))
             {
-                //Zusätzlich muss es einen Suffix geben
-                //DP = Deflection point
-                //RP = Relining point
-                //SP = Start point for sideground sewer
-                //IB = Infiltration Break
-                //PC = Profile change
-                //WL = Water level
-                //RB = Road break
-                //RV = Reconstruction point
-                //PU = PointFlow
-                //Punkte mit anderen suffixen können nicht interpretiert werden
-                var objKeyField = item.FirstOrDefault(f => f.VxColumnName == "OBJ_Key");
-                if (objKeyField != null)
+                return FindNodeRN(result, currentRow, item);
+            }
+
+            return result;
+        }
+
+        /// <summary>The node a point row names: the "_RN" node where the row's type code is a region suffix, else the node found.</summary>
+        protected virtual NODE FindNodeRN(NODE result, Dictionary<string, object> currentRow, IGrouping<string, MappedField> item)
+        {
+            //Zusätzlich muss es einen Suffix geben
+            //DP = Deflection point
+            //RP = Relining point
+            //SP = Start point for sideground sewer
+            //IB = Infiltration Break
+            //PC = Profile change
+            //WL = Water level
+            //RB = Road break
+            //RV = Reconstruction point
+            //PU = PointFlow
+            //Punkte mit anderen suffixen können nicht interpretiert werden
+            var objKeyField = item.FirstOrDefault(f => f.VxColumnName == "OBJ_Key");
+            if (objKeyField != null)
+            {
+                var objKeyValue = objKeyField.GetMapColumnValueFromRow(currentRow);
+                // A row with an empty key yields no node, even when the base lookup found one.
+                if (string.IsNullOrEmpty(objKeyValue))
                 {
-                    var objKeyValue = objKeyField.GetMapColumnValueFromRow(currentRow);
-                    // A row with an empty key yields no node, even when the base lookup found one.
-                    if (string.IsNullOrEmpty(objKeyValue))
-                    {
-                        return null;
-                    }
-
-                    if (!currentRow.ContainsKey("ITEM_TY_CO"))
-                    {
-                        return result;
-                    }
-                    var itemTyCo = $"{currentRow["ITEM_TY_CO"]}";
-                    if (!_secoundRegionNodeSufix.Contains(itemTyCo))
-                    {
-                        return result;
-                    }
-
-                    objKeyValue += "_RN";
-
-                    if (_nodesByKey.TryGetValue(objKeyValue, out var node))
-                    {
-                        // The row is rewritten with the suffixed key so that later mapping steps
-                        // in this row use the matched node's key.
-                        currentRow[objKeyField.MapColumnName] = objKeyValue;
-                        return node;
-                    }
+                    return null;
                 }
 
+                if (!currentRow.ContainsKey("ITEM_TY_CO"))
+                {
+                    return result;
+                }
+                var itemTyCo = $"{currentRow["ITEM_TY_CO"]}";
+                if (!_secondRegionNodeSufix.Contains(itemTyCo))
+                {
+                    return result;
+                }
+
+                objKeyValue += "_RN";
+
+                if (_nodesByKey.TryGetValue(objKeyValue, out var node))
+                {
+                    // The row is rewritten with the suffixed key so that later mapping steps
+                    // in this row use the matched node's key.
+                    currentRow[objKeyField.MapColumnName] = objKeyValue;
+                    return node;
+                }
             }
 
             return result;
