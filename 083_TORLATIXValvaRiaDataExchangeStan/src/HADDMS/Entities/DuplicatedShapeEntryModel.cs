@@ -10,5 +10,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.Entities
         public string Type { get; set; }
         public string SUPP_REF { get; set; }
         public string SUPP_SCH { get; set; }
+        public string ASSET_REF { get; set; }
     }
 }

@@ -10,5 +10,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.Entities
         Region,
         Observation,
         LinkData,
+        Component,
     }
 }

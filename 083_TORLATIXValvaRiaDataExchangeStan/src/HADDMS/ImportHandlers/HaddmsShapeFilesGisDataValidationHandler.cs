@@ -17,7 +17,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
         private const string DBF_EXTENSION = ".dbf";
         private DataExchangeImportShapeFilesConfig _config;
         private List<DbfFileModel> _dbfFileModels;
-        private Dictionary<ShapeFileType, List<IGrouping<string, DbfRecord>>> _duplicatedGroupsDictionary = new Dictionary<ShapeFileType, List<IGrouping<string, DbfRecord>>>();
+        protected List<DuplicateData> _duplicateData = new List<DuplicateData>();
 
         public HaddmsShapeFilesGisDataValidationHandler(DataExchangeHandler successor) : base(successor)
         {
@@ -32,8 +32,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
             // The steps must run in this order, because duplicate detection and renaming work on
             // the models loaded here.
             ReadAllFiles();
-            var duplicatedItems = GetDuplicatedItems();
-            Validate(duplicatedItems);
+            FindDuplicates();
+            Validate(GetDuplicateEntryModel().ToList());
         }
 
         /// <summary>
@@ -80,35 +80,40 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
 
         /// <summary>
         /// Point, line and area tables are checked separately, so one reference used in two types
-        /// is not reported. The dictionary filled here is reused by HandleDuplicates.
+        /// is not reported. The list filled here is reused by HandleDuplicates.
         /// </summary>
-        private List<DuplicatedShapeEntryModel> GetDuplicatedItems()
+        private void FindDuplicates()
         {
-            var result = new List<DuplicatedShapeEntryModel>();
-            _duplicatedGroupsDictionary.Add(ShapeFileType.Point, GetDbfRecordsGroupedByColumn(_dbfFileModels.Where(d => d.Type == ShapeFileType.Point).ToList(), ShapeFileCommon.SUPP_REF));
-            _duplicatedGroupsDictionary.Add(ShapeFileType.Continuous, GetDbfRecordsGroupedByColumn(_dbfFileModels.Where(d => d.Type == ShapeFileType.Continuous).ToList(), ShapeFileCommon.SUPP_REF));
-            _duplicatedGroupsDictionary.Add(ShapeFileType.Region, GetDbfRecordsGroupedByColumn(_dbfFileModels.Where(d => d.Type == ShapeFileType.Region).ToList(), ShapeFileCommon.SUPP_REF));
-
-            foreach (var kvp in _duplicatedGroupsDictionary)
+            foreach (var type in new[] { ShapeFileType.Point, ShapeFileType.Continuous, ShapeFileType.Region })
             {
-                foreach (var group in kvp.Value)
-                {
-                    result.Add(new DuplicatedShapeEntryModel()
-                    {
-                        Type = kvp.Key.ToString(),
-                        SUPP_REF = group.Key.Trim(),
-                        SUPP_SCH = string.Join(", ", group.Select(x => x[ShapeFileCommon.SUPP_SCH].Trim()))
-                    });
-                }
+                _duplicateData.AddRange(GetDuplicateData(_dbfFileModels.Where(d => d.Type == type).SelectMany(f => f.Rows).ToList(), type));
             }
-
-            return result;
         }
+
+        /// <summary>The duplicates as the user is shown them: type, reference and the schemes of the records sharing it.</summary>
+        protected virtual IEnumerable<object> GetDuplicateEntryModel() =>
+            _duplicateData.Select(d => new DuplicatedShapeEntryModel()
+            {
+                Type = d.ShapeType.ToString(),
+                SUPP_REF = d.Key.Trim(),
+                SUPP_SCH = string.Join(", ", d.Records.Select(x => x[ShapeFileCommon.SUPP_SCH].Trim()))
+            }).ToList();
+
+        /// <summary>
+        /// Only values seen more than once are kept. Grouping uses the raw cell value, and trimming
+        /// happens only when building the display list.
+        /// </summary>
+        protected virtual List<DuplicateData> GetDuplicateData(List<DbfRecord> records, ShapeFileType shapeFileType) =>
+            records
+                .GroupBy(r => r[ShapeFileCommon.SUPP_REF])
+                .Where(g => g.Count() > 1)
+                .Select(g => new DuplicateData() { Key = g.Key, Records = g.ToList(), ShapeType = shapeFileType })
+                .ToList();
 
         /// <summary>
         /// With no duplicates, nothing is shown and no files are touched.
         /// </summary>
-        private void Validate(List<DuplicatedShapeEntryModel> duplicatedItems)
+        private void Validate(List<object> duplicatedItems)
         {
             if (duplicatedItems.Count == 0)
             {
@@ -128,31 +133,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
             }
         }
 
-        /// <summary>
-        /// Only values seen more than once are kept. Grouping uses the raw cell value, and trimming
-        /// happens only when building the display list.
-        /// </summary>
-        private List<IGrouping<string, DbfRecord>> GetDbfRecordsGroupedByColumn(IEnumerable<DbfFileModel> sourceModels, string columnName)
-        {
-            return sourceModels
-                .SelectMany(f => f.Rows)
-                .GroupBy(r => r[columnName])
-                .Where(g => g.Count() > 1)
-                .ToList();
-        }
-
         private void HandleDuplicates()
         {
-            HandleDuplicates(ShapeFileType.Point, ShapeFileCommon.SUPP_REF);
-            HandleDuplicates(ShapeFileType.Continuous, ShapeFileCommon.SUPP_REF);
-            HandleDuplicates(ShapeFileType.Region, ShapeFileCommon.SUPP_REF);
-        }
-
-        private void HandleDuplicates(ShapeFileType type, string column)
-        {
-            foreach (var duplicateGroup in _duplicatedGroupsDictionary[type])
+            string column = ShapeFileCommon.SUPP_REF;
+            foreach (var duplicateGroup in _duplicateData)
             {
-                string originalValue = duplicateGroup.Key;
+                var type = duplicateGroup.ShapeType;
+                string originalValue = duplicateGroup.Records.First()[column];
 
                 // ToList runs the rename for the whole group before any file is written. Relations
                 // and the file are then updated once per renamed record.
@@ -218,13 +205,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
         /// Because columnValues is re-queried on each pass and sees earlier renames, three rows
         /// with "MH01" become "MH01", "MH01_1" and "MH01_2".
         /// </summary>
-        private IEnumerable<DbfRecord> HandleDuplicateGroup(IGrouping<string, DbfRecord> recordGroups, ShapeFileType type, string columnName)
+        private IEnumerable<DbfRecord> HandleDuplicateGroup(DuplicateData recordGroups, ShapeFileType type, string columnName)
         {
-            var originalValue = recordGroups.FirstOrDefault()[columnName];
+            var originalValue = recordGroups.Records.FirstOrDefault()[columnName];
             var columnValues = _dbfFileModels.Where(m => m.Type == type).SelectMany(f => f.Rows).Select(r => r[columnName].Trim());
 
             string valueToModify = originalValue;
-            foreach (var record in recordGroups.Skip(1))
+            foreach (var record in recordGroups.Records.Skip(1))
             {
                 valueToModify = GetValidValue(columnValues, originalValue.Trim());
                 // Pads back to the original length so the value matches the padded width the field
