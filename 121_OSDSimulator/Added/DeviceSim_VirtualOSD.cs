@@ -243,13 +243,13 @@ namespace OSD_Simulator
             return null;
         }
 
-        /// <summary>Distances in hundredths and ten-thousandths with a timestamp, angles and sensor values in the driver's scaling.</summary>
+        /// <summary>Distances rounded to hundredths and ten-thousandths with a timestamp, angles and sensor values in the driver's scaling.</summary>
         private void SendValues(int now)
         {
-            Send(WCVOSDCommands.e_Pathlen1, BitConverter.GetBytes((int)(m_Caller.valDistanceMain * 100)), BitConverter.GetBytes(now));
-            Send(WCVOSDCommands.e_Pathlen1Hi, BitConverter.GetBytes((int)(m_Caller.valDistanceMain * 10000)), BitConverter.GetBytes(now));
-            Send(WCVOSDCommands.e_Pathlen2, BitConverter.GetBytes((int)(m_Caller.valDistanceLat * 100)), BitConverter.GetBytes(now));
-            Send(WCVOSDCommands.e_Pathlen2Hi, BitConverter.GetBytes((int)(m_Caller.valDistanceLat * 10000)), BitConverter.GetBytes(now));
+            Send(WCVOSDCommands.e_Pathlen1, BitConverter.GetBytes((int)Math.Round(m_Caller.valDistanceMain * 100)), BitConverter.GetBytes(now));
+            Send(WCVOSDCommands.e_Pathlen1Hi, BitConverter.GetBytes((int)Math.Round(m_Caller.valDistanceMain * 10000)), BitConverter.GetBytes(now));
+            Send(WCVOSDCommands.e_Pathlen2, BitConverter.GetBytes((int)Math.Round(m_Caller.valDistanceLat * 100)), BitConverter.GetBytes(now));
+            Send(WCVOSDCommands.e_Pathlen2Hi, BitConverter.GetBytes((int)Math.Round(m_Caller.valDistanceLat * 10000)), BitConverter.GetBytes(now));
             Send(WCVOSDCommands.e_Inclination, BitConverter.GetBytes((short)(m_Caller.m_valInclinationL * 10)));
             Send(WCVOSDCommands.e_InclinationQ, BitConverter.GetBytes((short)(m_Caller.m_valInclinationT * 10)));
             Send(WCVOSDCommands.e_Temperature, BitConverter.GetBytes((short)(m_Caller.m_valTemperature * 10)));
