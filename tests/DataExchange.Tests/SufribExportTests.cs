@@ -1,0 +1,84 @@
+using System;
+using System.IO;
+using System.Linq;
+using TORLATIX.Data;
+using TORLATIX.UniDataProvider;
+using TORLATIX.UniDataProvider.Schema;
+using TORLATIX.UniDataProvider.UniDbTypeMapping;
+using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.Database;
+using TORLATIX.ValvaRia.DataExchange.Base.Common;
+using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
+using TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers;
+using Xunit;
+
+namespace DataExchange.Tests
+{
+    /// <summary>Sufrib export of a SQLite project: a file group per job, headed by the job's client and contractor.</summary>
+    public class SufribExportTests
+    {
+        [Fact]
+        public void EachJobsInspectionsGoToTheirOwnGroupUnderThatJobsClientAndContractor()
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            TORLATIX.Core.VXRootPathsProvider.ApplicationRootPath = Path.Combine(Path.GetTempPath(), "DataExchangeTests_Install", "TORLATIX");
+            UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(bin, "Schemas", "UniDbDefinitions.xml"));
+            string folder = Path.Combine(Path.GetTempPath(), "vxsufrib-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            UniDataProvider.CreateSQLiteDb(Path.Combine(folder, "Project.db3"), UniSchemaConverter.ConvertEFCSDLDefinition(
+                Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCUSER.csdl"), Path.Combine(bin, "Schemas", "UniSchemaIndexesWCX.xml")));
+            // the participants stand in the meta database, the jobs' links to them in the project's
+            var participants = new System.Collections.Generic.List<PARTICIPANT>();
+            var info = new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = "Project.db3" };
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var context = new WCUSEREntities(connector.ToString()))
+            {
+                var project = new PROJECT { PRJ_PK = Guid.NewGuid(), PRJ_Key = "P1", PRJ_ID = "PRJ-7" };
+                context.AddToPROJECT(project);
+                foreach (var (key, client, contractor, pipe) in new[] { ("J1", "Gemeente Delft", "Rioolservice BV", "S-1"), ("J2", "Gemeente Gouda", "Kanaal NV", "S-2") })
+                {
+                    var job = new JOB { JOB_PK = Guid.NewGuid(), JOB_Key = key, JOB_Type = "TVI", JOB_Project = "P1" };
+                    context.AddToJOB(job);
+                    foreach (var (type, name) in new[] { ("CLI", client), ("CON", contractor) })
+                    {
+                        var participant = new PARTICIPANT { P_PK = Guid.NewGuid(), P_Type = type, P_Name1 = name };
+                        participants.Add(participant);
+                        context.AddToJOBPX(new JOBPX { JPX_PK = Guid.NewGuid(), JPX_Job_FK = job.JOB_PK, JPX_Participant_REF = participant.P_PK });
+                    }
+                    var section = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = pipe, OBJ_City = "Delft", PROJECT = project };
+                    context.AddToSECINSP(new SECINSP { INS_PK = Guid.NewGuid(), INS_Key = key + "-I", SECTION = section, JOB = job, INS_Purpose = "A", INS_Method = "A" });
+                }
+                context.SaveChanges();
+            }
+
+            using (var userDatabase = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true)))
+            {
+                WCUSEREntities db = userDatabase.Entity;
+                var model = new ValvariaModelExport
+                {
+                    Projects = db.PROJECT.ToList(), Jobs = db.JOB.ToList(), Jobpxs = db.JOBPX.ToList(), Participants = participants,
+                    Sections = db.SECTION.ToList(), FilteredSections = db.SECTION.ToList(), SectionInspections = db.SECINSP.ToList(),
+                    SectionObservations = db.SECOBS.ToList(), SectionObservationMedias = db.SECOBSMM.ToList(),
+                    Nodes = db.NODE.ToList(), FilteredNodes = db.NODE.ToList(), NodeInspections = db.NODINSP.ToList(),
+                    NodeObservationMedias = db.NODOBSMM.ToList(), MeasurementSectionPoints = db.SECMP.ToList(), MeasurementNodePoints = db.NODMP.ToList()
+                };
+                string exportFile = Path.Combine(folder, "out");
+                var exchange = new DataExchangeContext("SUFRIB_21", new DataExchangeExportConfig { ExportFileName = exportFile, ProjectPath = folder });
+                exchange.SetValvariaModel(model);
+                exchange.SetDatabaseContext(new ExportDatabase(userDatabase, null, null, null));
+
+                new SufribModelCreatingHandler(new SufribFileExportingHandler(null, new FileStreamProvider())).HandleRequest(exchange);
+
+                var groups = Directory.GetDirectories(exportFile).OrderBy(d => d).Select(d => File.ReadAllText(Directory.GetFiles(d, "*.rib").Single())).ToList();
+                Assert.Equal(2, groups.Count);
+                string delft = Assert.Single(groups, g => g.Contains("Gemeente Delft"));
+                Assert.Contains("Rioolservice BV", delft);
+                Assert.Contains("S-1", delft);
+                Assert.DoesNotContain("S-2", delft);
+                string gouda = Assert.Single(groups, g => g.Contains("Gemeente Gouda"));
+                Assert.Contains("Kanaal NV", gouda);
+                Assert.Contains("S-2", gouda);
+            }
+        }
+    }
+}
