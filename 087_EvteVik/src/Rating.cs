@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using EvteVik;
 
 /// <summary>
 /// Holds the per-grade defect totals for one inspection and derives quick-rating strings from them;

@@ -7,12 +7,12 @@ namespace EvteVik
     {
         public static readonly List<ValidationField> Fields = new List<ValidationField>()
         {
-            new ValidationField("ConditionID", "ConditionID", "ConditionID", FieldType.ID, Required.Required),
-            new ValidationField("InspectionID", "InspectionID", "InspectionID", FieldType.ID, Required.Required),
-            new ValidationField("Distance", "Distancia", "Distance", FieldType.Number, Required.Required, null, 0M, 9999.999M, null, null, null, null, 3),
+            new ValidationField("ConditionID", "ConditionID", "ConditionID", FieldType.ID, Required.Always),
+            new ValidationField("InspectionID", "InspectionID", "InspectionID", FieldType.ID, Required.Always),
+            new ValidationField("Distance", "Distancia", "Distance", FieldType.Number, Required.Always, null, 0M, 9999.999M, null, null, null, null, 3),
             new ValidationField("Counter", "Contador", "Compteur", FieldType.Number, Required.Optional, null, 0M, 999999.999M, null, null, null, null, 3),
             new ValidationField("MH_Component_ID", "Contador", "Compteur", FieldType.String, Required.Optional, null, null, null, null, null, null, Constants.MACPComponentCodes),
-            new ValidationField("MACP_Code", "Código_PACP", "Code PACP", FieldType.String, Required.Required, null, null, null, null, null, null, PACPCode.AllKeys),
+            new ValidationField("MACP_Code", "Código_PACP", "Code PACP", FieldType.String, Required.Always, null, null, null, null, null, null, PACPCode.AllKeys),
             new ValidationField("Continuous", "Continuo", "Défaut continu", FieldType.String, Required.Optional, null, null, null, Constants.ContinuousDefectRegex),
             new ValidationField("Value_1st_Dimension", "Valor_1a_Dimensión", "Mesure - Dimensions, 1re", FieldType.Number, Required.Optional, null, 0M, 9999M, null, null, null, null, 3),
             new ValidationField("Value_2nd_Dimension", "Valor_2a_Dimensión", "Mesure - Dimensions, 2e", FieldType.Number, Required.Optional, null, 0M, 9999M, null, null, null, null, 3),

@@ -13,12 +13,12 @@ namespace EvteVik
         public static readonly List<string> RequiredFieldsForLevel2 = new List<string>() { "Rim_To_Invert", "Material", "Shape", "Height", "Pipe_Condition", "Pipe_Seal_Condition", "Pipe_Type" };
         public static readonly List<ValidationField> Fields = new List<ValidationField>
         {
-            new ValidationField("ConnectionID", "ConnectionID", "ConnectionID", FieldType.ID, Required.Required),
-            new ValidationField("InspectionID", "InspectionID", "InspectionID", FieldType.ID, Required.Required),
-            new ValidationField("Pipe_Number", "Numero de tubería", "Numéro de conduite", FieldType.Integer, Required.Required),
-            new ValidationField("Clock_Position", "posición de reloj", "Position horaire", FieldType.Integer, Required.Required, null, 1M, 12M),
+            new ValidationField("ConnectionID", "ConnectionID", "ConnectionID", FieldType.ID, Required.Always),
+            new ValidationField("InspectionID", "InspectionID", "InspectionID", FieldType.ID, Required.Always),
+            new ValidationField("Pipe_Number", "Numero de tubería", "Numéro de conduite", FieldType.Integer, Required.Always),
+            new ValidationField("Clock_Position", "posición de reloj", "Position horaire", FieldType.Integer, Required.Always, null, 1M, 12M),
             new ValidationField("Rim_To_Invert", "Borde a la inversión", "Distance cadre/radier", FieldType.Number, Required.Optional, null, null, 999.999M),
-            new ValidationField("Direction", "dirección", "Sens de la conduite", FieldType.String, Required.Required, null, null, null, null, null, null, Constants.MACPPipeDirectionCodes),
+            new ValidationField("Direction", "dirección", "Sens de la conduite", FieldType.String, Required.Always, null, null, null, null, null, null, Constants.MACPPipeDirectionCodes),
             new ValidationField("Material", "material", "Matériau", FieldType.String, Required.Optional, null, null, null, null, null, null, Constants.PACPMaterialCodes),
             new ValidationField("Shape", "forma", "Forme", FieldType.String, Required.Optional, null, null, null, null, null, null, Constants.PipeShapeCodes),
             new ValidationField("Height", "altura", "Hauteur (diamètre)", FieldType.Integer, Required.Optional, null, null, 99999M, null),

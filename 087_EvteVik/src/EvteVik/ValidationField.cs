@@ -52,10 +52,10 @@ namespace EvteVik
 
         public ValidationField(
             string codenameEn,
-            string codenameEs,
-            string codenameFr,
-            FieldType type,
-            Required required,
+            string codenameEs = "",
+            string codenameFr = "",
+            FieldType type = FieldType.String,
+            Required required = Required.Optional,
             int? maxLength = null,
             decimal? minValue = null,
             decimal? maxValue = null,

@@ -27,6 +27,14 @@ namespace EvteVik
         /// 0 in a Boolean field counts as missing.
         /// </summary>
         Always = 1,     // Prefer presence
+
+        // The field lists of the PACP, LACP and MACP tables name the same rules otherwise.
+        Mandatory = Always,
+        REQUIRED = Always,
+        OPTIONAL = Optional,
+        Conditional = Optional,
+        Curr = Optional,
+        Never = Optional,
     }
 
     /// <summary>

@@ -7,7 +7,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.BRAREZA
     /// <summary>
     ///     Конвертирует поля в требуемый формат.
     /// </summary>
-    public class ExportConverter
+    public static class ExportConverter
     {
 
         /// <summary>
@@ -16,7 +16,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.BRAREZA
         /// how RoundDecimal2 rounds. The current culture supplies the decimal separator. Null stays
         /// null, so the field can be left empty.
         /// </summary>
-        public static string ToImperialFormat2(decimal? val, bool isImperial)
+        public static string ToImperialFormat2(this decimal? val, bool isImperial)
         {
             if (val == null)
             {
@@ -46,7 +46,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.BRAREZA
         /// decimal. Math.Round rounds halves to even, so 1.25 metric becomes 1.2, while the string
         /// format would show "1.3".
         /// </summary>
-        public static decimal? RoundDecimal2(decimal? val, bool isImperial)
+        public static decimal? RoundDecimal2(this decimal? val, bool isImperial)
         {
             if (val == null)
             {
@@ -60,7 +60,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.BRAREZA
         /// Uses the same digit counts as ToImperialFormat (imperial 1, metric 0). Halves round to
         /// even, so 2.5 metric becomes 2 and 3.5 becomes 4.
         /// </summary>
-        public static decimal? RoundDecimal(decimal? val, bool isImperial)
+        public static decimal? RoundDecimal(this decimal? val, bool isImperial)
         {
             if (val == null)
             {
@@ -77,7 +77,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.BRAREZA
         /// restriction, the value is returned unrounded. Math.Round accepts only 0 to 28 decimals,
         /// so any other precision throws ArgumentOutOfRangeException.
         /// </summary>
-        public static decimal? RoundDecimal(decimal? value, WCTemplate template, string viewName, string boundColumn)
+        public static decimal? RoundDecimal(this decimal? value, WCTemplate template, string viewName, string boundColumn)
         {
             if (value == null)
             {
@@ -99,7 +99,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.BRAREZA
         /// Only the exact codes "INL" and "OUL" are mapped. Anything else, including null, is
         /// returned as it came in.
         /// </summary>
-        public static string MapEntryDirectionToLabel(string type)
+        public static string MapEntryDirectionToLabel(this string type)
         {
             switch (type)
             {
@@ -114,7 +114,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.BRAREZA
         /// Any value other than 0, 1 or 2, as well as null, is reported as "Not Known". Unlike the
         /// string overload, no value here passes through unchanged.
         /// </summary>
-        public static string MapPreCleaning(int? insCleaned)
+        public static string MapPreCleaning(this int? insCleaned)
         {
             if (insCleaned != null)
             {
@@ -132,7 +132,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.BRAREZA
         /// Unlike the int overload, unknown codes and null pass through unchanged, and only "Z"
         /// gives "Not Known".
         /// </summary>
-        public static string MapPreCleaning(string insCleaned)
+        public static string MapPreCleaning(this string insCleaned)
         {
             switch (insCleaned)
             {
@@ -170,7 +170,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.BRAREZA
         /// <summary>
         /// Matching is case-sensitive, and unknown codes are returned unchanged.
         /// </summary>
-        public static string SituationToLabel(string objSituation)
+        public static string SituationToLabel(this string objSituation)
         {
             switch (objSituation)
             {
@@ -212,7 +212,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.BRAREZA
         /// <summary>
         /// Has the same code table as MapPrecipTypeToLabel, only in a different case order.
         /// </summary>
-        public static string MapWeatherToLabel(string insWeather)
+        public static string MapWeatherToLabel(this string insWeather)
         {
             switch (insWeather)
             {
@@ -239,7 +239,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.BRAREZA
         /// This pipe table has "V" (Reversal), which the node table in MapNodePurposeToLabel does
         /// not. Shared codes have different wording here.
         /// </summary>
-        public static string MapPurposeToLabel(string insPurpose)
+        public static string MapPurposeToLabel(this string insPurpose)
         {
             switch (insPurpose)
             {
@@ -293,7 +293,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.BRAREZA
         /// <summary>
         /// "CP" here means a lining type. MaterialToLabel maps the same code to a pipe material.
         /// </summary>
-        public static string LiningTypeToLabel(string objLiningType)
+        public static string LiningTypeToLabel(this string objLiningType)
         {
 
             switch (objLiningType)
@@ -318,7 +318,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.BRAREZA
         /// <summary>
         /// Matching is case-sensitive. "XXX" and "ZZZ" are kept apart as "Not Known" and "Other".
         /// </summary>
-        public static string MaterialToLabel(string objMaterial)
+        public static string MaterialToLabel(this string objMaterial)
         {
             switch (objMaterial)
             {
@@ -380,7 +380,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.BRAREZA
             }
         }
 
-        public static string MapShapeToLabel(string objShape)
+        public static string MapShapeToLabel(this string objShape)
         {
             switch (objShape)
             {
@@ -412,7 +412,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.BRAREZA
             }
         }
 
-        public static string MapFlowControlToLabel(string insDrainage)
+        public static string MapFlowControlToLabel(this string insDrainage)
         {
             switch (insDrainage)
             {
@@ -436,7 +436,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.BRAREZA
         /// Returns the code "U" rather than a label when the direction is missing. Only 2 means
         /// upstream. Any other value, including 0 and 1, is reported as downstream.
         /// </summary>
-        public static string DirectionLabel(int? insInspectionDir)
+        public static string DirectionLabel(this int? insInspectionDir)
         {
             if (insInspectionDir == null)
             {
@@ -453,7 +453,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.BRAREZA
             }
         }
 
-        public static string SewerUseToLabel(string objUsage)
+        public static string SewerUseToLabel(this string objUsage)
         {
             switch (objUsage)
             {
@@ -565,7 +565,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.BRAREZA
         /// "DI", "S" and "VC". "Z" gives lowercase "other" while "ZZZ" gives "Other", so the two
         /// codes export different text.
         /// </summary>
-        public static string MapNodeMaterialToLabel(string material)
+        public static string MapNodeMaterialToLabel(this string material)
         {
             switch (material)
             {
@@ -884,7 +884,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.BRAREZA
             }
         }
 
-        public static string MapSpecialConditionToValue(string specialCondition)
+        public static string MapSpecialConditionToValue(this string specialCondition)
         {
             switch (specialCondition)
             {
@@ -973,7 +973,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.BRAREZA
         /// <summary>
         /// Maps the "D" and "S" codes that MapConditionToLabel produces.
         /// </summary>
-        public static string MapPipeSealContionsV6ToLabel(string condition)
+        public static string MapPipeSealContionsV6ToLabel(this string condition)
         {
             switch (condition)
             {
@@ -1009,7 +1009,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.BRAREZA
         /// Matching ignores case through ToLower, and null passes through. An unknown code is
         /// returned in its original casing, not lowered.
         /// </summary>
-        public static string MapGpsAccuracyToLabel(string accuracy)
+        public static string MapGpsAccuracyToLabel(this string accuracy)
         {
             switch (accuracy?.ToLower())
             {

@@ -630,7 +630,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Creators
             return "";
         }
 
-        private string DirectionLabel(int? insInspectionDir)
+        protected string DirectionLabel(int? insInspectionDir)
         {
             if (!insInspectionDir.HasValue)
             {
@@ -728,7 +728,16 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Creators
             return string.Empty;
         }
 
-        private string OperatorKey(Guid? insOperatorRef)
+        /// <summary>
+        /// The name of the participant set as the inspection's customer, capped at 64 characters
+        /// as PACP 8 takes it; empty when none is set or found.
+        /// </summary>
+        protected string GetCustomerName(Guid? participantRef)
+        {
+            return m_model.Participants.FirstOrDefault(f => f.P_PK == participantRef)?.P_Name1.SubstringSafe(0, 64) ?? string.Empty;
+        }
+
+        protected string OperatorKey(Guid? insOperatorRef)
         {
             if (!insOperatorRef.HasValue)
             {
@@ -744,7 +753,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Creators
             return op.OP_Key;
         }
 
-        private string OperatorNr(Guid? insOperatorRef)
+        protected string OperatorNr(Guid? insOperatorRef)
         {
             if (!insOperatorRef.HasValue)
             {
@@ -767,7 +776,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Creators
         /// Returns an empty string for a null value. The result depends on m_isImperial, so this
         /// must only run after a Map method has set that flag for the current inspection.
         /// </summary>
-        private string GetFormatted(WCTemplate template, string field, string viewName, decimal? value)
+        protected string GetFormatted(WCTemplate template, string field, string viewName, decimal? value)
         {
             if (!value.HasValue)
             {

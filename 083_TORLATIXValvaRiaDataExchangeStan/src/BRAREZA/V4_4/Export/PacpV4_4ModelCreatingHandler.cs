@@ -69,7 +69,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V4_4.Export
 
         private void ApplyFilterToModel()
         {
-            if ((m_config.ExportDataFilter == SewerItemType.Sewer) || (m_config.ExportDataFilter == SewerItemType.Lateral))
+            if ((m_config.ExportDataFilter == SewerItemType.Section) || (m_config.ExportDataFilter == SewerItemType.Lateral))
             {
                 // Sections are filtered first, then observations and statistics are narrowed to
                 // the already filtered inspections, so this order must be kept. The key lists are
@@ -229,7 +229,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V4_4.Export
             var secInspPks = m_model.SectionInspections.Select(ins => ins.INS_PK);
             // A document with no record reference maps to 0 and matches only an inspection whose
             // key is 0. Deleted documents and files that are not media are skipped.
-            var documents = m_model.Documents.Where(doc => secInspPks.Contains(doc.DOC_Record_REF.GetValueOrDefault()) && !doc.DOC_Deleted.HasValue && doc.DOC_FileName.IsMediaFile());
+            var documents = m_model.Documents.Where(doc => secInspPks.Contains(doc.DOC_Record_REF.GetValueOrDefault()) && !doc.DOC_Deleted.HasValue && DocumentHelpers.IsMediaFile(doc.DOC_FileName));
 
             if (forLacp)
             {

@@ -13,6 +13,7 @@ using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Creators;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Entities;
 using TORLATIX.ValvaRia.Template;
+using TORLATIX.ValvaRia.SDK.GIS.Extensions;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Export
 {
@@ -109,7 +110,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Export
 
         private void ApplyFilterToModel()
         {
-            if (m_config.ExportDataFilter == SewerItemType.Networkstructure || m_config.ExportDataFilter == SewerItemType.Sectionstructure)
+            if (m_config.ExportDataFilter == SewerItemType.Section || m_config.ExportDataFilter == SewerItemType.Lateral)
             {
                 // Section filters run in dependency order: inspections are narrowed to the
                 // filtered sections first, and observations and statistics are then narrowed by

@@ -13,6 +13,7 @@ using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v4_2.Creators;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v4_2.Entities;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.SDK.GIS.Extensions;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v4_2.Export
 {
@@ -71,8 +72,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v4_2.Export
 
         private void ApplyFilterToModel()
         {
-            if (m_config.ExportDataFilter == SewerItemType.Manhole ||
-                m_config.ExportDataFilter == SewerItemType.MCIPE)
+            if (m_config.ExportDataFilter == SewerItemType.Node)
             {
                 // Manhole and MCIPE filters narrow inspections to the filtered sections first;
                 // observations and statistics are then cut by the already narrowed inspection
@@ -97,8 +97,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v4_2.Export
         {
             foreach (var mediaDTO in mediaDTOs)
             {
-                PrepareMediaModel(model: mediaDTO.SecObsMM, updateFileNameAction: mediaDTO.UpdateFileNameAction,
-                    path: path);
+                PrepareMediaModel(media: mediaDTO.SecObsMM, updateFileNameAction: mediaDTO.UpdateFileNameAction,
+                    outputDirectoryPath: path);
             }
         }
 
@@ -206,7 +206,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v4_2.Export
             {
                 PrepareMediaModel(doc, x =>
                 {
-                }, targetPath: targetPath);
+                }, outputDirectoryPath: targetPath);
             });
         }
 

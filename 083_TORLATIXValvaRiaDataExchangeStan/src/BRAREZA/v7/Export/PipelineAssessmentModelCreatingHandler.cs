@@ -13,6 +13,7 @@ using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v7.Creators;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v7.Entities;
 using TORLATIX.ValvaRia.Template;
+using TORLATIX.ValvaRia.SDK.GIS.Extensions;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v7.Export
 {
@@ -129,7 +130,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v7.Export
 
         private void ApplyFilterToModel()
         {
-            if (m_config.ExportDataFilter == SewerItemType.SewerSections || m_config.ExportDataFilter == SewerItemType.SewerNetwork)
+            if (m_config.ExportDataFilter == SewerItemType.Section || m_config.ExportDataFilter == SewerItemType.Lateral)
             {
                 // Filtering has to cascade in this order. Inspections are narrowed to the filtered
                 // sections first, and observations and statistics are then narrowed against the

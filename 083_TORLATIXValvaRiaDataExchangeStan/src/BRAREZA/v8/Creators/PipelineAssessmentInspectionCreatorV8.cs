@@ -10,7 +10,6 @@ using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Infrastructure;
 using TORLATIX.ValvaRia.Template;
 using TORLATIX.ValvaRia.Template.Conversion;
-using DataValidator.v10;
 using EvteVik;
 using System;
 using System.Data.Entity;

@@ -13,6 +13,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using TORLATIX.ValvaRia.SDK.GIS.Extensions;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Export
 {
@@ -114,13 +115,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Export
         }
         private void ApplyFilterToModel()
         {
-            if (m_config.ExportDataFilter != SewerItemType.All
-                && m_config.ExportDataFilter != SewerItemType.Selected)
+            if (m_config.ExportDataFilter != SewerItemType.NotDefined)
             {
                 // The order of these three filters matters. Inspections are narrowed to the
                 // filtered sections first. Observations and statistics are then narrowed through
                 // the already-filtered inspections, so they never outlive their inspection. For
-                // "All" and "Selected" the model is taken as it stands.
+                // no filter (NotDefined) the model is taken as it stands.
                 m_model.SectionInspections = m_model.SectionInspections
                     .Where(x => x.INS_Section_FK.In(m_model.FilteredSections.Select(sec => sec.OBJ_PK).ToArray()));
 

@@ -53,15 +53,15 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v7.Export.Creators
 
 			// Runs even when no inspection matched, so labels can exist without any custom field
 			// record.
-			SetCustomLabels(wcTemplate);
+			SetCustomLabels(m_standardModel.CustomLabels, wcTemplate);
 		}
 
-		private void SetCustomLabels(WCTemplate template)
+		internal static void SetCustomLabels(System.Collections.Generic.ICollection<MacpCustomLabel> customLabels, WCTemplate template)
 		{
 			// Labels are shared by the whole export, so once any exist, later Build calls leave
 			// them alone and the ten labels are added only once. Without a template, no labels are
 			// added.
-			if (m_standardModel.CustomLabels?.Count > 0 || template == null)
+			if (customLabels?.Count > 0 || template == null)
 				return;
 
 			// If the view is missing, all ten labels are still added, each with a null Label.
@@ -69,52 +69,52 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v7.Export.Creators
 
 			// The label is the first caption item of the column bound to the spare field. It is
 			// null when that column or caption item is missing.
-			m_standardModel.CustomLabels.Add(new MacpCustomLabel()
+			customLabels.Add(new MacpCustomLabel()
 			{
 				FieldName = "Custom_Field_One",
 				Label = templateView?.Columns.FirstOrDefault(t => t.BoundProperty.PropertyName == "INS_Spare1")?.Caption.Items.FirstOrDefault()?.Value,
 			});
-			m_standardModel.CustomLabels.Add(new MacpCustomLabel()
+			customLabels.Add(new MacpCustomLabel()
 			{
 				FieldName = "Custom_Field_Two",
 				Label = templateView?.Columns.FirstOrDefault(t => t.BoundProperty.PropertyName == "INS_Spare2")?.Caption.Items.FirstOrDefault()?.Value,
 			});
-			m_standardModel.CustomLabels.Add(new MacpCustomLabel()
+			customLabels.Add(new MacpCustomLabel()
 			{
 				FieldName = "Custom_Field_Three",
 				Label = templateView?.Columns.FirstOrDefault(t => t.BoundProperty.PropertyName == "INS_Spare3")?.Caption.Items.FirstOrDefault()?.Value,
 			});
-			m_standardModel.CustomLabels.Add(new MacpCustomLabel()
+			customLabels.Add(new MacpCustomLabel()
 			{
 				FieldName = "Custom_Field_Four",
 				Label = templateView?.Columns.FirstOrDefault(t => t.BoundProperty.PropertyName == "INS_Spare4")?.Caption.Items.FirstOrDefault()?.Value,
 			});
-			m_standardModel.CustomLabels.Add(new MacpCustomLabel()
+			customLabels.Add(new MacpCustomLabel()
 			{
 				FieldName = "Custom_Field_Five",
 				Label = templateView?.Columns.FirstOrDefault(t => t.BoundProperty.PropertyName == "INS_Spare5")?.Caption.Items.FirstOrDefault()?.Value,
 			});
-			m_standardModel.CustomLabels.Add(new MacpCustomLabel()
+			customLabels.Add(new MacpCustomLabel()
 			{
 				FieldName = "Custom_Field_Six",
 				Label = templateView?.Columns.FirstOrDefault(t => t.BoundProperty.PropertyName == "INS_Spare6")?.Caption.Items.FirstOrDefault()?.Value,
 			});
-			m_standardModel.CustomLabels.Add(new MacpCustomLabel()
+			customLabels.Add(new MacpCustomLabel()
 			{
 				FieldName = "Custom_Field_Seven",
 				Label = templateView?.Columns.FirstOrDefault(t => t.BoundProperty.PropertyName == "INS_Spare7")?.Caption.Items.FirstOrDefault()?.Value,
 			});
-			m_standardModel.CustomLabels.Add(new MacpCustomLabel()
+			customLabels.Add(new MacpCustomLabel()
 			{
 				FieldName = "Custom_Field_Eight",
 				Label = templateView?.Columns.FirstOrDefault(t => t.BoundProperty.PropertyName == "INS_Spare8")?.Caption.Items.FirstOrDefault()?.Value,
 			});
-			m_standardModel.CustomLabels.Add(new MacpCustomLabel()
+			customLabels.Add(new MacpCustomLabel()
 			{
 				FieldName = "Custom_Field_Nine",
 				Label = templateView?.Columns.FirstOrDefault(t => t.BoundProperty.PropertyName == "INS_Spare9")?.Caption.Items.FirstOrDefault()?.Value,
 			});
-			m_standardModel.CustomLabels.Add(new MacpCustomLabel()
+			customLabels.Add(new MacpCustomLabel()
 			{
 				FieldName = "Custom_Field_Ten",
 				Label = templateView?.Columns.FirstOrDefault(t => t.BoundProperty.PropertyName == "INS_Spare10")?.Caption.Items.FirstOrDefault()?.Value,
