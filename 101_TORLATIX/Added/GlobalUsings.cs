@@ -1,0 +1,6 @@
+// Types the files name without importing their namespace: each stands once, in the namespace given here.
+global using clsBMP = TORLATIX.Tech.clsBMP;
+global using cCandidate = TORLATIX.ScanEx.Base.CS.cCandidate;
+global using sIB01Chunk = TORLATIX.Tech.Multimedia.ScanExplorer.sIB01Chunk;
+global using clsMath = TORLATIX.Core.clsMath;
+global using clsVertexBufferGL = TORLATIX.ScanEx.Base.clsVertexBufferGL;
