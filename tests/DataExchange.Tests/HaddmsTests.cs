@@ -1,0 +1,131 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
+using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export;
+using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers;
+using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers;
+using Xunit;
+
+namespace DataExchange.Tests
+{
+    /// <summary>DDMS (HADDMS) steps: the DXF drawing of an exported job, and the import's linking of lateral observations to connector nodes.</summary>
+    public class HaddmsTests
+    {
+        public HaddmsTests()
+        {
+            // the program root the handlers' translation looks in, as the program sets it at start
+            TORLATIX.Core.VXRootPathsProvider.ApplicationRootPath = Path.Combine(Path.GetTempPath(), "DataExchangeTests_Install", "TORLATIX");
+        }
+
+        [Fact]
+        public void DxfExportDrawsPipesNodesAndObservationsOnTheirLayersWithLabels()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "vxddms-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var section = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "S1", OBJ_Type = "SEC", OBJ_Shape_WKT = "LINESTRING (100 200, 110 200)" };
+            var lateral = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "L1", OBJ_Type = "LAT", OBJ_Shape_WKT = "LINESTRING (105 200, 105 210)" };
+            var old = new SECINSP { INS_PK = Guid.NewGuid(), INS_StartDate = new DateTime(2020, 1, 1), SECTION = section };
+            old.SECOBS.Add(new SECOBS { OBS_PK = Guid.NewGuid(), OBS_OpCode = "OLD", OBS_Shape_WKT = "POINT (101 200)" });
+            var latest = new SECINSP { INS_PK = Guid.NewGuid(), INS_StartDate = new DateTime(2024, 1, 1), SECTION = section };
+            latest.SECOBS.Add(new SECOBS { OBS_PK = Guid.NewGuid(), OBS_OpCode = "CC", OBS_Distance = 4m, OBS_Shape_WKT = "POINT (104 200)" });
+            latest.SECOBS.Add(new SECOBS { OBS_PK = Guid.NewGuid(), OBS_OpCode = "GONE", OBS_Deleted = DateTime.Now, OBS_Shape_WKT = "POINT (106 200)" });
+            var node = new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Key = "MH1", OBJ_Type = "NOD", OBJ_Shape_WKT = "POINT (100 200 3)" };
+            var model = new ValvariaModelExport
+            {
+                Projects = new[] { new PROJECT { PRJ_PK = Guid.NewGuid(), PRJ_Key = "P1" } },
+                FilteredSections = new[] { section, lateral, new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "NOSHAPE" } },
+                FilteredNodes = new[] { node }
+            };
+            var context = new DataExchangeContext("DDMS", new DataExchangeGisExportConfig(new DataExchangeExportConfig { ExportFileName = folder }) { JobNumber = "J7" });
+            context.SetValvariaModel(model);
+
+            new HaddmsDxfExportHandler(null).HandleRequest(context);
+
+            var groups = File.ReadAllLines(Path.Combine(folder, "J7.dxf")).Select(l => l.Trim()).ToList();
+            var entities = Entities(groups);
+            // the pipe: a polyline on the Section layer in the section colour, its key as label at its first point
+            var pipe = entities.Single(e => e.Name == "POLYLINE" && e.Value("8") == "Section");
+            Assert.Equal("72", pipe.Value("62"));
+            var vertices = entities.SkipWhile(e => e != pipe).Skip(1).TakeWhile(e => e.Name == "VERTEX").ToList();
+            Assert.Equal(new[] { "100", "110" }, vertices.Select(v => v.Value("10")));
+            Assert.Contains(entities, e => e.Name == "TEXT" && e.Value("8") == "Section" && e.Value("1") == "S1" && e.Value("10") == "100");
+            Assert.Contains(entities, e => e.Name == "POLYLINE" && e.Value("8") == "Lateral" && e.Value("62") == "52");
+            // only the latest inspection's undeleted observations, labelled by their code
+            var observations = entities.Where(e => e.Name == "POINT" && e.Value("8") == "Section Observation").ToList();
+            Assert.Equal(new[] { "104" }, observations.Select(o => o.Value("10")));
+            Assert.Contains(entities, e => e.Name == "TEXT" && e.Value("1") == "CC");
+            Assert.DoesNotContain(entities, e => e.Value("1") == "OLD" || e.Value("1") == "GONE" || e.Value("1") == "NOSHAPE");
+            var manhole = entities.Single(e => e.Name == "POINT" && e.Value("8") == "Node");
+            Assert.Equal(new[] { "100", "200", "3", "132" }, new[] { manhole.Value("10"), manhole.Value("20"), manhole.Value("30"), manhole.Value("62") });
+            // each layer is declared once in the table section with its colour
+            Assert.Equal(new[] { "Section", "Section Observation", "Lateral", "Node" }, LayerTable(groups));
+        }
+
+        [Fact]
+        public void AutoConnectLateralsLinksALateralObservationToTheNearestConnectorWithinHalfAMetre()
+        {
+            var up = new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Key = "B1", OBJ_Type = "NOD" };
+            var connector = new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Key = "CN1", OBJ_Type = "CON", OBJ_Shape_WKT = "POINT (10.3 0.2)" };
+            var main = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "S1", OBJ_Shape_WKT = "LINESTRING (0 0, 20 0)" };
+            var lateral = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "L1", OBJ_Type = "LAT", OBJ_FromNode_REF = up.OBJ_PK, OBJ_ToNode_REF = connector.OBJ_PK, OBJ_Shape_WKT = "LINESTRING (10 8, 10.3 0.2)" };
+            var inspection = new SECINSP { INS_PK = Guid.NewGuid(), INS_Section_FK = main.OBJ_PK, INS_InspectionDir = 2 };
+            long lateralFlag = (long)TORLATIX.ValvaRia.Catalog.CodeTypeFlag.LateralType;
+            var near = new SECOBS { OBS_PK = Guid.NewGuid(), OBS_Inspection_FK = inspection.INS_PK, OBS_OpCode = "CN", OBS_Distance = 10m, OBS_CodeTypeFlags = lateralFlag };
+            var far = new SECOBS { OBS_PK = Guid.NewGuid(), OBS_Inspection_FK = inspection.INS_PK, OBS_OpCode = "CN", OBS_Distance = 15m, OBS_CodeTypeFlags = lateralFlag };
+            var notLateral = new SECOBS { OBS_PK = Guid.NewGuid(), OBS_Inspection_FK = inspection.INS_PK, OBS_OpCode = "DE", OBS_Distance = 10m, OBS_CodeTypeFlags = 0 };
+            var model = new ValvariaModelImport
+            {
+                Sections = new List<SECTION> { main, lateral },
+                Nodes = new List<NODE> { up, connector },
+                SectionInspections = new List<SECINSP> { inspection },
+                SectionObservations = new List<SECOBS> { far, notLateral, near }
+            };
+            var context = new DataExchangeContext("DDMS");
+            context.SetValvariaModel(model);
+
+            new AutoConnectLaterals(null).HandleRequest(context);
+
+            // 10 m along the main line is (10 0), 0.36 m from the connector: linked to it, its lateral and the lateral's upstream node
+            Assert.Equal(connector.OBJ_PK, near.OBS_Entry_REF);
+            Assert.Equal(lateral.OBJ_PK, near.OBS_LateralSection_REF);
+            Assert.Equal(up.OBJ_PK, near.OBS_ConnectedNode_REF);
+            // 15 m along is 4.7 m away: not linked, and the import warns of it
+            Assert.Null(far.OBS_Entry_REF);
+            Assert.True(context.AreWarnings);
+            Assert.Null(notLateral.OBS_Entry_REF);
+        }
+
+        private sealed class DxfEntity
+        {
+            public string Name;
+            public List<KeyValuePair<string, string>> Codes = new List<KeyValuePair<string, string>>();
+            public string Value(string code) => Codes.FirstOrDefault(c => c.Key == code).Value;
+        }
+
+        /// <summary>The ENTITIES section's entities with their group codes.</summary>
+        private static List<DxfEntity> Entities(List<string> lines)
+        {
+            var result = new List<DxfEntity>();
+            int start = Enumerable.Range(0, lines.Count / 2).Select(i => i * 2).First(i => lines[i] == "2" && lines[i + 1] == "ENTITIES") + 2;
+            for (int i = start; i + 1 < lines.Count && !(lines[i] == "0" && lines[i + 1] == "ENDSEC"); i += 2)
+            {
+                if (lines[i] == "0") result.Add(new DxfEntity { Name = lines[i + 1] });
+                else result.Last().Codes.Add(new KeyValuePair<string, string>(lines[i], lines[i + 1]));
+            }
+            return result;
+        }
+
+        private static string[] LayerTable(List<string> lines)
+        {
+            var names = new List<string>();
+            for (int i = 0; i + 3 < lines.Count && lines[i + 1] != "ENTITIES"; i += 2)
+            {
+                if (lines[i] == "0" && lines[i + 1] == "LAYER" && lines[i + 2] == "2") names.Add(lines[i + 3]);
+            }
+            return names.ToArray();
+        }
+    }
+}
