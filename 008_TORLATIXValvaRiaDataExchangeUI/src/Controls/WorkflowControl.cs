@@ -1,7 +1,6 @@
 using TORLATIX.ValvaRia.DataExchange.Base;
 using TORLATIX.ValvaRia.Database;
 using System.Windows.Forms;
-using static TORLATIX.ValvaRia.Database.DataExchangeSchemaDefinition;
 
 namespace TORLATIX.ValvaRia.DataExchange.UI.Controls
 {

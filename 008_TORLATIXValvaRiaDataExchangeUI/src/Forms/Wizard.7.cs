@@ -28,35 +28,8 @@ using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Model;
 using TORLATIX.ValvaRia.Template;
 using TORLATIX.ValvaRia.DataExchange.Standards.WRc.Infrastructure;
-using DataExchangeExportConfigMoata = TORLATIX.ValvaRia.DataExchange.Standards.Moata.Infrastructure.DataExchangeExportConfigMoata;
-using DataExchangeImportConfigMoata = TORLATIX.ValvaRia.DataExchange.Standards.Moata.Infrastructure.DataExchangeImportConfigMoata;
-using ValvaRia.ExcelExtensions;
-using MoataExport = TORLATIX.ValvaRia.DataExchange.Standards.Moata.Export;
-using MoataImport = TORLATIX.ValvaRia.DataExchange.Standards.Moata.Import;
-using CityWorks = TORLATIX.ValvaRia.DataExchange.Standards.CityWorksCommon.Export.CityWorks;
 using Application = TORLATIX.ValvaRia.Database.TORLATIXCommon.Application;
 using Encoding = System.Text.Encoding;
-using DataExchangeExportConfigPacpCommon = TORLATIX.ValvaRia.DataExchange.Standards.PacpMacpCommon.Infrastructure.DataExchangeExportConfigPacpCommon;
-using DataExchangeExportConfigRibx =
-    TORLATIX.ValvaRia.DataExchange.Standards.Unitracc.RibxCommon.Infrastructure.DataExchangeExportConfigRibx;
-using DataExchangeImportConfigRibx =
-    TORLATIX.ValvaRia.DataExchange.Standards.Unitracc.RibxCommon.Infrastructure.DataExchangeImportConfigRibx;
-using DataExchangeExportConfigFromDwaM150 =
-    TORLATIX.ValvaRia.DataExchange.Standards.DWA.DwaM150Common.Infrastructure.DataExchangeExportConfigFromDwaM150;
-using DataExchangeImportConfigDisdro =
-    TORLATIX.ValvaRia.DataExchange.Standards.Disdro.Fingerprint.Infrastructure.DataExchangeImportConfigDisdro;
-using DataExchangeImportConfigXylem =
-    TORLATIX.ValvaRia.DataExchange.Standards.Xylem.Xf2.Infrastructure.DataExchangeImportConfigXylem;
-using DataExchangeImportConfigEN13508 =
-    TORLATIX.ValvaRia.DataExchange.Standards.EN13508.Infrastructure.DataExchangeImportConfigEN13508;
-using DataExchangeExportConfigEN13508 =
-    TORLATIX.ValvaRia.DataExchange.Standards.EN13508.Infrastructure.DataExchangeExportConfigEN13508;
-using DataExchangeImportConfig =
-    TORLATIX.ValvaRia.DataExchange.Standards.DWA.DwaM150Common.Infrastructure.DataExchangeImportConfigFromDwaM150;
-using TV31 = TORLATIX.ValvaRia.DataExchange.Standards.TV31.Infrastructure;
-using TV40 = TORLATIX.ValvaRia.DataExchange.Standards.TV40.Infrastructure;
-using CWXML = TORLATIX.ValvaRia.DataExchange.Standards.CityWorksCommon.Infrastructure;
-using CWIDX = TORLATIX.ValvaRia.DataExchange.Standards.CityWorksCommon.Export.CityWorksIdx;
 
 namespace TORLATIX.ValvaRia.DataExchange.UI.Forms {
 	public partial class Wizard : WizardUI {

@@ -299,7 +299,6 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
         private System.Windows.Forms.CheckBox cbxCreateMultipleInspections;
         private System.Windows.Forms.FlowLayoutPanel optionsPanel;
         private TORLATIX.ValvaRia.DataExchange.UI.Controls.BEFDSS.ChooseBefdssExportFileTypeControl chooseBefdssExportFileType;
-        private TORLATIX.ValvaRia.DataExchange.UI.Controls.Gemini.ChooseGeminiExportFileTypeControl chooseGeminiExportFileType;
         private System.Windows.Forms.GroupBox groupBoxInterlisOptions;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel2;
         private System.Windows.Forms.CheckBox checkBoxInterlisSeparateSecNode;
