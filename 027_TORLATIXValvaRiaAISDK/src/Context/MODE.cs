@@ -1,7 +1,6 @@
 namespace TORLATIX.ValvaRia.AI.SDK.Context
 {
     using TORLATIX.ValvaRia.AI.SDK.Models;
-    using TORLATIX.ValvaRia.AI.SDK.Service;
     using TORLATIX.ValvaRia.AI.SDK.Commands;
 
     public enum MODE

@@ -39,7 +39,7 @@ namespace TORLATIX.ValvaRia.AI.SDK.Filter
                 {
                     if (waterLevelCandidate.Attributes.Parameters != null)
                     {
-                        int newWaterLevel = waterLevelCandidate.Attributes.Parameters[Models.PARAMETER_TYPE.LEVEL].Value();
+                        int newWaterLevel = (int)waterLevelCandidate.Attributes.Parameters[Models.PARAMETER_TYPE.LEVEL].Value();
                         if (newWaterLevel == 0)
                         {
                             break;

@@ -10,7 +10,6 @@ using System.Collections.Concurrent;
 using Newtonsoft.Json;
 
 using TORLATIX.ValvaRia.AI.SDK.Context;
-using TORLATIX.ValvaRia.AI.SDK.Session;
 using TORLATIX.ValvaRia.AI.SDK.Controller;
 using TORLATIX.ValvaRia.AI.SDK.Helpers;
 
