@@ -14,9 +14,9 @@ namespace TatukGIS.NDK
 {
     public partial class TGIS_LayerVector
     {
-        /// <summary>Keeps the field's name and type (width and decimals are not kept).</summary>
+        /// <summary>Keeps the field's name, type, width and decimals.</summary>
         public void AddField(string name, TGIS_FieldType type, int width, int dec) =>
-            Fields.Add(new TGIS_FieldInfo { Name = name, FieldType = type });
+            Fields.Add(new TGIS_FieldInfo { Name = name, FieldType = type, Width = width, Decimal = dec });
 
         /// <summary>Keeps a copy of the shape (null for none) and gives back the kept copy, on which fields are set.</summary>
         public TGIS_Shape AddShape(TGIS_Shape shape)
@@ -35,7 +35,7 @@ namespace TatukGIS.NDK
         public TatukGIS.RTL.TObjectList<TGIS_LayerAbstract> SubLayers { get; set; } = new TatukGIS.RTL.TObjectList<TGIS_LayerAbstract>();
 
         /// <summary>Writes the kept shapes to the file at Path.</summary>
-        public void SaveAll()
+        public override void SaveAll()
         {
             var layers = new List<KeyValuePair<string, int>>();
             var entities = new StringBuilder();

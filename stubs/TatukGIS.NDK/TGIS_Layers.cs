@@ -9,7 +9,7 @@ namespace TatukGIS.NDK
 {
     public enum TGIS_FieldType { String, Memo, Number, Float, Boolean, Date }
 
-    public enum TGIS_ShapeType { Unknown, Point, MultiPoint, Arc, Polygon, MultiPatch, Complex }
+    public enum TGIS_ShapeType { Unknown, Point, MultiPoint, Arc, Polygon, MultiPatch, Complex, Connection }
 
     public struct TGIS_Point3D
     {
@@ -22,7 +22,7 @@ namespace TatukGIS.NDK
         public double XMin, YMin, XMax, YMax;
     }
 
-    public class TGIS_FieldInfo
+    public partial class TGIS_FieldInfo
     {
         public string Name { get; set; }
         public string NewName { get; set; }

@@ -18,7 +18,7 @@ namespace TatukGIS.NDK
 
     public partial class TGIS_Shape
     {
-        private readonly string _wkt;
+        private string _wkt;
 
         private readonly System.Collections.Generic.Dictionary<string, object> _fields =
             new System.Collections.Generic.Dictionary<string, object>(System.StringComparer.OrdinalIgnoreCase);

@@ -11,6 +11,7 @@ using TORLATIX.ValvaRia.DataExchange.Base.Config;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Entities;
+using TORLATIX.ValvaRia.DataExchange.Standards.FormShapeFiles.Export;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export
 {
@@ -40,7 +41,18 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export
         protected const string CLASS_NAME = "TORLATIX.ValvaRia.DataExchange.Exchange.FromShapeFiles.Export.GisStandardModelCreatingHandler";
         protected string[] exportDocuExtensions = { ".pdf", ".txt", ".doc", ".docx", ".xls", ".xlsx" };
 
+        /// <summary>
+        /// Names and references the exported media; null (as the export chains give it) leaves that
+        /// to this handler's own media dictionaries.
+        /// </summary>
+        protected readonly IGisMediaExportHelper _mediaExportHelper;
+
         public GisStandardModelCreatingHandler(DataExchangeHandler successor) : base(successor) { }
+
+        public GisStandardModelCreatingHandler(DataExchangeHandler successor, IGisMediaExportHelper mediaExportHelper) : base(successor)
+        {
+            _mediaExportHelper = mediaExportHelper;
+        }
 
         protected override void HandleRequestInternal(DataExchangeContext context)
         {

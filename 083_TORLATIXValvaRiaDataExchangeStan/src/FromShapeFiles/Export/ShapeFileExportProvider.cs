@@ -166,7 +166,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export
 
                     // Four values are required for ZM; fewer make the index throw, and number
                     // parsing follows the current culture.
-                    _shp.AddPoint3D(new TGIS_Point3D(Convert.ToDouble(w_strs[0]), Convert.ToDouble(w_strs[1]), Convert.ToDouble(w_strs[2]), Convert.ToDouble(w_strs[3])));
+                    _shp.AddPoint3D(new TGIS_Point3D(System.Convert.ToDouble(w_strs[0]), System.Convert.ToDouble(w_strs[1]), System.Convert.ToDouble(w_strs[2]), System.Convert.ToDouble(w_strs[3])));
                     break;
 
                 case "POINT Z":
@@ -189,7 +189,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export
                     }
 
                     // A Z point gets M = 0.
-                    _shp.AddPoint3D(new TGIS_Point3D(Convert.ToDouble(_strs[0]), Convert.ToDouble(_strs[1]), Convert.ToDouble(_strs[2]), Convert.ToDouble(0)));
+                    _shp.AddPoint3D(new TGIS_Point3D(System.Convert.ToDouble(_strs[0]), System.Convert.ToDouble(_strs[1]), System.Convert.ToDouble(_strs[2]), System.Convert.ToDouble(0)));
                     break;
 
                 case "POINT":
@@ -213,7 +213,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export
                     }
 
                     // A 2D point is stored with Z = 0 and M = 0.
-                    _shp.AddPoint3D(new TGIS_Point3D(Convert.ToDouble(strs[0]), Convert.ToDouble(strs[1]), Convert.ToDouble(0), Convert.ToDouble(0)));
+                    _shp.AddPoint3D(new TGIS_Point3D(System.Convert.ToDouble(strs[0]), System.Convert.ToDouble(strs[1]), System.Convert.ToDouble(0), System.Convert.ToDouble(0)));
                     break;
 
                 case "LINESTRING ZM":
@@ -292,7 +292,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export
                     }
 
                     // Only X and Y are kept, so a "POINT ZM" loses Z and M.
-                    _shp.AddPoint(new TGIS_Point(Convert.ToDouble(strs[0]), Convert.ToDouble(strs[1])));
+                    _shp.AddPoint(new TGIS_Point(System.Convert.ToDouble(strs[0]), System.Convert.ToDouble(strs[1])));
                     break;
 
                 case "LINESTRING ZM":
