@@ -72,7 +72,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export
 
             m_exportModel = new GisExportModel();
 
-            var mappingFiles = m_config.Configuration.Where(f => f.IsItemValid()).ToList();
+            var mappingFiles = GetOrderedMappingConfigurations(m_config.Configuration.Where(f => f.IsItemValid()));
             Ensure.CollectionMustHaveItems(mappingFiles, "Mapping relations are empty. Please fill configuration first");
 
             PrepareMediaDictionary();
@@ -84,6 +84,14 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export
             }
 
             context.SetStandardModel(m_exportModel);
+        }
+
+        /// <summary>
+        /// The order the mapping files are exported in: as configured.
+        /// </summary>
+        protected virtual List<MappingConfiguration> GetOrderedMappingConfigurations(IEnumerable<MappingConfiguration> mappingConfigurations)
+        {
+            return mappingConfigurations.ToList();
         }
 
         private void ProceedSingleFile(MappingConfiguration item)
@@ -124,7 +132,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export
             m_exportModel.FileModel.Add(fModel);
         }
 
-        private void HandleSections(MappingFileModel mapping, PROJECT project, GisFileModel fModel)
+        protected virtual void HandleSections(MappingFileModel mapping, PROJECT project, GisFileModel fModel)
         {
             var sectionMapping = mapping["SECTION"];
             var sectionInspectionMapping = mapping["SECINSP"];
@@ -360,7 +368,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export
             }
         }
 
-        protected void HandleSectionObservations(MappingFileModel mapping, GisFileModel fModel)
+        protected virtual void HandleSectionObservations(MappingFileModel mapping, GisFileModel fModel)
         {
             foreach (var sectionInspections in _sectionInspections)
             {
