@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using System.Data;
 using System.IO;
 using System.Drawing;
 using TORLATIX.ValvaRia.RM.UI.PRuleMachine;

@@ -241,7 +241,7 @@ namespace TORLATIX.ValvaRia.RM.UI
 				m_rule.Repetition = (PRuleMachine.Repetition)comboBoxRepetition.SelectedItem;
 				m_rule.State = PRuleMachine.ProcessState.pending;
 				// New jobs start pending with an empty result list.
-				m_rule.Result = new RMParameter() { Entry = new List<RMParameterEntry>() };
+				m_rule.Result = new PRuleMachine.RMParameter() { Entry = new List<PRuleMachine.RMParameterEntry>() };
 				
 				using (PRuleMachine.RuleMachineInterfaceClient client = new PRuleMachine.RuleMachineInterfaceClient())
 				{

@@ -456,7 +456,7 @@ namespace TORLATIX.ValvaRia.RM.UI
             m_rule.RulePositions.RemoveAll(
                 delegate(RulePosition rp)
                 {
-                    return (rp.InternalID == int.Parse(listViewRulePositions.SelectedItems[0].SubItems[0].Text));
+                    return (rp.InternalID == Guid.Parse(listViewRulePositions.SelectedItems[0].SubItems[0].Text));
                 });
 
             // After removal the first remaining position becomes current; with none left there is
