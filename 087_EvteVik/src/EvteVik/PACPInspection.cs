@@ -33,7 +33,7 @@ namespace EvteVik
             new ValidationField("InspectionID",
                 "InspectionID",
                 "InspectionID",
-                FieldType.Long,
+                FieldType.Guid,
                 Required.Optional),
 
             new ValidationField("Surveyed_By",
