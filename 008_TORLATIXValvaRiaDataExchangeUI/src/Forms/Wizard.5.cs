@@ -140,8 +140,8 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 			}
 
 			this.m_configInfo.Status = Translation.Txt(CLASS_NAME, "lblImpDataUpdateScoring", "Scoring");
-			base.WriteTextLineInErrorLogger(this.m_errorLogger, "INFO", this.m_configInfo.Status);
-			base.WriteTextLineInErrorLogger(this.m_processLogger, "INFO", this.m_configInfo.Status);
+			WriteTextLineInErrorLogger(this.m_errorLogger, "INFO", this.m_configInfo.Status);
+			WriteTextLineInErrorLogger(this.m_processLogger, "INFO", this.m_configInfo.Status);
 			base.UpdateStatusText(this.m_configInfo.Status);
 			new ActionOnDatabase().RunScoring(this.m_configInfo, this.m_dbConnectionProperties, this.m_errorLogger,
 				new Action<string>(base.UpdateStatusText));
@@ -239,8 +239,8 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 		{
 			bool flag = false;
 			Cursor.Current = Cursors.WaitCursor;
-			base.WriteTextLineInErrorLogger(this.m_errorLogger, "INFO", " !-- Import Workflow -----------------------------------------");
-			base.WriteTextLineInErrorLogger(this.m_processLogger, "INFO", " !-- Import Workflow -----------------------------------------");
+			WriteTextLineInErrorLogger(this.m_errorLogger, "INFO", " !-- Import Workflow -----------------------------------------");
+			WriteTextLineInErrorLogger(this.m_processLogger, "INFO", " !-- Import Workflow -----------------------------------------");
 
 			// A non-empty preset meta database setting switches the import to use it instead of a
 			// freshly created one.
@@ -259,49 +259,49 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 				{
 					this.m_configInfo.Status = Translation.Txt(CLASS_NAME, "lblImpCrePrjPath", "Create Project Path {0}",
 					this.m_fileName.DatabaseName);
-					base.WriteTextLineInErrorLogger(this.m_errorLogger, "INFO", this.m_configInfo.Status);
-					base.WriteTextLineInErrorLogger(this.m_processLogger, "INFO", this.m_configInfo.Status);
+					WriteTextLineInErrorLogger(this.m_errorLogger, "INFO", this.m_configInfo.Status);
+					WriteTextLineInErrorLogger(this.m_processLogger, "INFO", this.m_configInfo.Status);
 					base.UpdateStatusText(this.m_configInfo.Status);
 				}
-				base.WriteTextLineInErrorLogger(this.m_errorLogger, "INFO","After Preparation");
+				WriteTextLineInErrorLogger(this.m_errorLogger, "INFO","After Preparation");
 				if (string.IsNullOrEmpty(this.m_configInfo.ErrorMessage))
 				{
 					new DirectoryPath(this.m_configInfo).CreateProjectPath(this.m_fileName.DatabaseName);
 					this.m_configInfo.Status = Translation.Txt(CLASS_NAME, "lblImpCopyFiles",
 						"Copy media files to path {0}",
 						Path.Combine(this.m_configInfo.ProjectPathSuperior, this.m_fileName.DatabaseName));
-					base.WriteTextLineInErrorLogger(this.m_errorLogger, "INFO", this.m_configInfo.Status);
-					base.WriteTextLineInErrorLogger(this.m_processLogger, "INFO", this.m_configInfo.Status);
+					WriteTextLineInErrorLogger(this.m_errorLogger, "INFO", this.m_configInfo.Status);
+					WriteTextLineInErrorLogger(this.m_processLogger, "INFO", this.m_configInfo.Status);
 					base.UpdateStatusText(this.m_configInfo.Status);
 				}
 				if (string.IsNullOrEmpty(this.m_configInfo.ErrorMessage))
 				{
 					this.m_configInfo.Status = Translation.Txt(CLASS_NAME, "lblImpCreUserDb", "Create User database for Import");
-					base.WriteTextLineInErrorLogger(this.m_errorLogger, "INFO", this.m_configInfo.Status);
-					base.WriteTextLineInErrorLogger(this.m_processLogger, "INFO", this.m_configInfo.Status);
+					WriteTextLineInErrorLogger(this.m_errorLogger, "INFO", this.m_configInfo.Status);
+					WriteTextLineInErrorLogger(this.m_processLogger, "INFO", this.m_configInfo.Status);
 					base.UpdateStatusText(this.m_configInfo.Status);
 				}
-				base.WriteTextLineInErrorLogger(this.m_errorLogger, "INFO","After CreateProjectPath");
+				WriteTextLineInErrorLogger(this.m_errorLogger, "INFO","After CreateProjectPath");
 				if (string.IsNullOrEmpty(this.m_configInfo.ErrorMessage))
 				{
 					new ActionOnDatabase().RunCreateUserDatabase(this.m_configInfo, this.m_dbConnectionProperties);
 					this.m_configInfo.Status = Translation.Txt(CLASS_NAME, "lblImpCreMetaDb", "Create Meta database for Import");
-					base.WriteTextLineInErrorLogger(this.m_errorLogger, "INFO", this.m_configInfo.Status);
-					base.WriteTextLineInErrorLogger(this.m_processLogger, "INFO", this.m_configInfo.Status);
+					WriteTextLineInErrorLogger(this.m_errorLogger, "INFO", this.m_configInfo.Status);
+					WriteTextLineInErrorLogger(this.m_processLogger, "INFO", this.m_configInfo.Status);
 					base.UpdateStatusText(this.m_configInfo.Status);
 				}
-				base.WriteTextLineInErrorLogger(this.m_errorLogger, "INFO","After Run Create User Database");
+				WriteTextLineInErrorLogger(this.m_errorLogger, "INFO","After Run Create User Database");
 				// The meta database is created only when no preset meta database is configured.
 				// The same flag goes to the importer at the write step.
 				if (string.IsNullOrEmpty(this.m_configInfo.ErrorMessage) && !flag)
 				{
 					new ActionOnDatabase().RunCreateMetaDatabase(this.m_configInfo, this.m_dbConnectionProperties);
 					this.m_configInfo.Status = Translation.Txt(CLASS_NAME, "lblImpDataInDb", "Import data into the database");
-					base.WriteTextLineInErrorLogger(this.m_errorLogger, "INFO", this.m_configInfo.Status);
-					base.WriteTextLineInErrorLogger(this.m_processLogger, "INFO", this.m_configInfo.Status);
+					WriteTextLineInErrorLogger(this.m_errorLogger, "INFO", this.m_configInfo.Status);
+					WriteTextLineInErrorLogger(this.m_processLogger, "INFO", this.m_configInfo.Status);
 					base.UpdateStatusText(this.m_configInfo.Status);
 				}
-				base.WriteTextLineInErrorLogger(this.m_errorLogger, "INFO","After Run Create Meta Database");
+				WriteTextLineInErrorLogger(this.m_errorLogger, "INFO","After Run Create Meta Database");
 				if (string.IsNullOrEmpty(this.m_configInfo.ErrorMessage))
 				{
 					new PipeLogixImporter().WriteUserDataSetIntoTheDatabase(this.m_fileName, this.m_dbConnectionProperties, this.m_errorLogger,
@@ -310,14 +310,14 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 					this.m_configInfo.Status = Translation.Txt(CLASS_NAME, "lblImpDataUpdateVirutalFields", "Update Virtual fields in the database");
 					base.UpdateStatusText(this.m_configInfo.Status);
 				}
-				base.WriteTextLineInErrorLogger(this.m_errorLogger, "INFO","After Writing");
+				WriteTextLineInErrorLogger(this.m_errorLogger, "INFO","After Writing");
 				if (string.IsNullOrEmpty(this.m_configInfo.ErrorMessage))
 				{
 					RunProjectScoring();
 				}
 				if (string.IsNullOrEmpty(this.m_configInfo.ErrorMessage) && !string.IsNullOrEmpty(this.m_configInfo.ErrorMessage))
 				{
-					base.WriteTextLineInErrorLogger(this.m_errorLogger, "ERROR", this.m_configInfo.ErrorMessage);
+					WriteTextLineInErrorLogger(this.m_errorLogger, "ERROR", this.m_configInfo.ErrorMessage);
 					this.m_configInfo.ErrorMessage = String.Empty;
 				}
 				// When merging, the imported data goes into the target project. The temporary
@@ -337,8 +337,8 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 					}
 					catch (Exception ex)
 					{
-						base.WriteTextLineInErrorLogger(this.m_errorLogger, "ERROR", ex.Message);
-						base.WriteTextLineInErrorLogger(this.m_processLogger, "ERROR", ex.Message);
+						WriteTextLineInErrorLogger(this.m_errorLogger, "ERROR", ex.Message);
+						WriteTextLineInErrorLogger(this.m_processLogger, "ERROR", ex.Message);
 						// The error is logged to both loggers and then rethrown. The cleanup in
 						// finally still runs first.
 						throw;
@@ -359,8 +359,8 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 				else if (string.IsNullOrEmpty(this.m_configInfo.ErrorMessage))
 				{
 					this.m_configInfo.Status = Translation.Txt(CLASS_NAME, "lblImpConDbToWcS", "Connect the project database to the WCSYS database");
-					base.WriteTextLineInErrorLogger(this.m_errorLogger, "INFO", this.m_configInfo.Status);
-					base.WriteTextLineInErrorLogger(this.m_processLogger, "INFO", this.m_configInfo.Status);
+					WriteTextLineInErrorLogger(this.m_errorLogger, "INFO", this.m_configInfo.Status);
+					WriteTextLineInErrorLogger(this.m_processLogger, "INFO", this.m_configInfo.Status);
 					// IsRunning is cleared before the project is connected to WCSYS, so the
 					// remaining steps run with the flag already off.
 					this.m_configInfo.IsRunning = false;
@@ -384,8 +384,8 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 							Environment.NewLine,
 							text
 						});
-					base.WriteTextLineInErrorLogger(this.m_errorLogger, "INFO", this.m_configInfo.ImportMessage);
-					base.WriteTextLineInErrorLogger(this.m_processLogger, "INFO", this.m_configInfo.ImportMessage);
+					WriteTextLineInErrorLogger(this.m_errorLogger, "INFO", this.m_configInfo.ImportMessage);
+					WriteTextLineInErrorLogger(this.m_processLogger, "INFO", this.m_configInfo.ImportMessage);
 					new ActionOnDatabase().WriteMessageIntoProjectHistory(this.m_configInfo, this.m_dbConnectionProperties);
 				}
 				else
@@ -402,8 +402,8 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 						Environment.NewLine,
 						this.m_configInfo.ErrorMessage
 						);
-					base.WriteTextLineInErrorLogger(this.m_errorLogger, "ERROR", this.m_configInfo.ErrorMessage);
-					base.WriteTextLineInErrorLogger(this.m_processLogger, "ERROR", this.m_configInfo.ErrorMessage);
+					WriteTextLineInErrorLogger(this.m_errorLogger, "ERROR", this.m_configInfo.ErrorMessage);
+					WriteTextLineInErrorLogger(this.m_processLogger, "ERROR", this.m_configInfo.ErrorMessage);
 					new ActionOnDatabase().DeleteUserDatabase(this.m_dbConnectionProperties, this.m_errorLogger);
 					string path = Path.Combine(this.m_configInfo.ProjectPathSuperior, this.m_dbConnectionProperties.WcuserKey);
 					if (Directory.Exists(path))

@@ -30,13 +30,13 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 
             var readData = new TORLATIX.ValvaRia.DataExchange.Database.ReadDataFromDatabase();
 
-            if (m_wizardWorkflowType == TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure.WizardWorkflowType.Export)
+            if (m_wizardWorkflowType == WizardWorkflowType.Export)
             {
                 readData.ReadDataForSections(m_fileName, m_configInfo, m_dbConnectionProperties, m_errorLogger,
                     m_selectedSectionsForTheExport, true);
             }
             else if (m_wizardWorkflowType ==
-                     TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure.WizardWorkflowType.ExportToNetSyncWizard)
+                     WizardWorkflowType.ExportToNetSyncWizard)
             {
                 readData.ReadDataForSections(m_fileName, m_configInfo, m_dbConnectionProperties, m_errorLogger, m_selectedSectionsForTheExport, false);
             }
@@ -46,11 +46,11 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
                 // only for ExportUnconnected and false for every other type that reaches here.
                 m_configInfo.ExportNodesIndependently =
                     m_wizardWorkflowType ==
-                    TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure.WizardWorkflowType.ExportUnconnected;
+                    WizardWorkflowType.ExportUnconnected;
                 readData.Read(m_fileName, m_configInfo, m_dbConnectionProperties, m_errorLogger);
             }
 
-            if (m_wizardWorkflowType == TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure.WizardWorkflowType
+            if (m_wizardWorkflowType == WizardWorkflowType
                     .TestSingleSections)
             {
                 // Redundant sections are marked only when testing single sections, before any
@@ -58,7 +58,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
                 readData.SetRedundantSections(m_errorLogger, m_processLogger);
             }
 
-            if (m_wizardWorkflowType == TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure.WizardWorkflowType
+            if (m_wizardWorkflowType == WizardWorkflowType
                     .RenameSectionsFromATV_M_150)
             {
                 // The ATV-DVWK-M_150 list is merged into the read data so later steps can rename
@@ -105,7 +105,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
                                 "DatabaseConnectionCityWorks_MediaCatalog"), m_fileName.DatabaseName), m_errorLogger);
                 }
                 else if (m_wizardWorkflowType ==
-                         TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure.WizardWorkflowType.ExportUnconnected &&
+                         WizardWorkflowType.ExportUnconnected &&
                          m_configInfo.MediaFilesSettings == MediaFilesOptions.CopyToMediaPath ||
                          m_configInfo.MediaFilesSettings == MediaFilesOptions.UseSourcePath &&
                          m_configInfo.UseRelativeMediaFilesPath)
@@ -140,9 +140,9 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
                 m_configInfo.MediaFilesSettings == TORLATIX.ValvaRia.Database.Model.MediaFilesOptions.CopyToMediaPath)
             {
                 var moveFiles = new MoveFiles();
-                if (m_wizardWorkflowType == TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure.WizardWorkflowType.Export
+                if (m_wizardWorkflowType == WizardWorkflowType.Export
                     || m_wizardWorkflowType ==
-                    TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure.WizardWorkflowType.ExportToNetSyncWizard)
+                    WizardWorkflowType.ExportToNetSyncWizard)
                 {
                     // A non-empty media catalog setting is passed to the copy step as an extra
                     // source. Only the Export and NetSync workflows use it; all other workflows
@@ -177,7 +177,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
                 // Only Export and NetSync pass a target database type, the selected job and the
                 // connection. All other workflows use the plain transformation.
                 var transformation = new TORLATIX.ValvaRia.DataExchange.BLL.Transformation(m_configInfo);
-                if (m_wizardWorkflowType == TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure.WizardWorkflowType
+                if (m_wizardWorkflowType == WizardWorkflowType
                         .Export)
                 {
                     dtExportSuccess = transformation.StartExportTransformation(m_fileName,

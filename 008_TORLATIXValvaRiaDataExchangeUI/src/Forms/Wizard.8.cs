@@ -456,7 +456,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
                 // Create new temporary file for the imported data
                 var exportedDataFilePath = m_readWrite.CreateTemporaryFile(".xml");
 
-                if (m_wizardWorkflowType == TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure.WizardWorkflowType.ProjectTransportationToSource)
+                if (m_wizardWorkflowType == WizardWorkflowType.ProjectTransportationToSource)
                     TransferObject.DatabaseToXMLImporter.ExportDataToXml(TransferObject.DataImportedToProcess, exportedDataFilePath);
                 else
                 {
