@@ -255,9 +255,20 @@ namespace TORLATIX.ValvaRia.Data.EF
 
     public partial class SECINSP
     {
-        /// <summary>The customer and the contractor (participant keys) of the inspection, and whether CCTV was used (PACP's inspection technology), as the exchange formats carry them; set by the program, not stored.</summary>
+        /// <summary>The customer and the contractor (participant keys) of the inspection, and whether CCTV was used (PACP's inspection technology: CCTV, laser, sonar, sidewall, zoom, other), as the exchange formats carry them; set by the program, not stored.</summary>
         public System.Guid? V_INS_Customer { get; set; }
         public System.Guid? V_INS_Contractor { get; set; }
         public bool V_INS_CCTV { get; set; }
+        public bool V_INS_Laser { get; set; }
+        public bool V_INS_Sonar { get; set; }
+        public bool V_INS_Sidewall { get; set; }
+        public bool V_INS_Zoom { get; set; }
+        public bool V_INS_Other { get; set; }
+    }
+
+    public partial class NODSTAT
+    {
+        /// <summary>The node's risk, likelihood times consequence of failure, as SECSTAT's; computed, not stored.</summary>
+        public decimal? V_STA_Risk => STA_LoF * STA_CoF;
     }
 }

@@ -98,6 +98,11 @@ namespace TORLATIX.ValvaRia.Database.Model
         public bool DatabaseValidation { get; set; }
 
         /// <summary>
+        /// Whether an export's validation also saves the validator's input beside its output.
+        /// </summary>
+        public bool ValidationProduceOutputExport { get; set; }
+
+        /// <summary>
         /// Gets or sets the type table.
         /// </summary>
         /// <value>
