@@ -162,13 +162,14 @@ namespace TatukGIS.NDK
             }
         }
 
-        /// <summary>The shape with its points in the opposite order.</summary>
+        /// <summary>The shape with its parts and their points in the opposite order, each point with the values it has.</summary>
         public TGIS_Shape Reverse()
         {
-            var points = Points();
-            points.Reverse();
-            var prefix = _wkt.Substring(0, _wkt.IndexOf('('));
-            return new TGIS_Shape(prefix + "(" + string.Join(", ", points.Select(p => string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0} {1} {2} {3}", p.X, p.Y, p.Z, p.M))) + ")");
+            var part = new System.Text.RegularExpressions.Regex(@"\(([^()]*)\)");
+            var parts = part.Matches(_wkt).Cast<System.Text.RegularExpressions.Match>()
+                .Select(m => string.Join(", ", m.Groups[1].Value.Split(',').Select(t => t.Trim()).Reverse())).Reverse().ToList();
+            int index = 0;
+            return new TGIS_Shape(part.Replace(_wkt, m => "(" + parts[index++] + ")"));
         }
     }
 }
