@@ -8,9 +8,9 @@ namespace EvteVik
     {
         public static readonly List<ValidationField> Fields = new List<ValidationField>
             {
-                new ValidationField ("Field_Name", "Nombre_Campo", "Nom_du_champ", FieldType.String, Required.Always, max: 18),
-                new ValidationField ("Label", "Etiqueta", "Étiquette", FieldType.String, Required.Optional, max: 255),
-                new ValidationField ("Description", "Descripción", "Description", FieldType.String, Required.Optional, max: 255),
+                new ValidationField ("Field_Name", "Nombre_Campo", "Nom_du_champ", FieldType.String, Required.Always, maxLength: 18),
+                new ValidationField ("Label", "Etiqueta", "Étiquette", FieldType.String, Required.Optional, maxLength: 255),
+                new ValidationField ("Description", "Descripción", "Description", FieldType.String, Required.Optional, maxLength: 255),
             };
     }
 }

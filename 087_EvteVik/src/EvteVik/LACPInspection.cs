@@ -23,8 +23,8 @@ namespace EvteVik
         /// </summary>
         public static readonly List<ValidationField> Fields = new List<ValidationField>()
         {
-            new ValidationField("InspectionID", "InspectionID", "InspectionID", FieldType.Long, Required.REQUIRED),
-            new ValidationField("PACPInspectionID", "PACPInspectionID", "PACPInspectionID", FieldType.Long, Required.OPTIONAL),
+            new ValidationField("InspectionID", "InspectionID", "InspectionID", FieldType.Guid, Required.REQUIRED),
+            new ValidationField("PACPInspectionID", "PACPInspectionID", "PACPInspectionID", FieldType.Guid, Required.OPTIONAL),
             new ValidationField("Surveyed_By",  "Inspeccionado_Por",  "Inspecté par", FieldType.String, Required.REQUIRED, 64),
             new ValidationField("Certificate_Number",  "No._Certificado",  "Numéro de certificat", FieldType.String, Required.REQUIRED, 64),
             new ValidationField("Reviewed_By",  "Revisado Por",  "Vérifié par", FieldType.String, Required.OPTIONAL, 64),
@@ -60,10 +60,10 @@ namespace EvteVik
             new ValidationField("Location_Code", "Código_de_Ubicación", "Localisation", FieldType.String, Required.OPTIONAL, null, null, null, null, null, null, Constants.LocationCodes),
             new ValidationField("Location_Details", "Detalles_de_Ubicación", "Détails supplémentaires sur la localisation", FieldType.String, Required.OPTIONAL, 255),
             new ValidationField("Pipe_Use", "Uso", "Type d'égout", FieldType.String, Required.OPTIONAL, null, null, null, null,
-            customValidation: new CustomValidation(
+            val: new CustomValidation(
                 o => !o.Has("Shape") || o.Has("Width") || o.Value<string>("Shape")?.ToUpper() == "C",
                 "MISSING_REQUIRED_VALUE", "is required when Shape is not circular"),
-            options: Constants.PipeUseCodes),
+            acceptableValues: Constants.PipeUseCodes),
             new ValidationField("Size", "Tamaño", "Dimension", FieldType.Int, Required.OPTIONAL, null, 0m, null),
             new ValidationField("Material", "Material", "Matériau", FieldType.String, Required.OPTIONAL, null, null, null, null, null, null, Constants.LACPMaterialCodes),
             new ValidationField("Lining_Method", "Revestimiento", "Type de revêtement", FieldType.String, Required.OPTIONAL, null, null, null, null, null, null, Constants.LACPLiningMethodCodes),
@@ -86,7 +86,7 @@ namespace EvteVik
             new ValidationField("StartManhole", "PozoInicio", "Regard de départ", FieldType.String, Required.OPTIONAL, null, null, null, null, null, null, Constants.LACPStartManholeCodes),
             new ValidationField("Additional_Info", "Información_Adicional", "Informations additionnelles", FieldType.String, Required.OPTIONAL, 255),
             new ValidationField("IsImperial", "IsImperial", "IsImpérial", FieldType.Boolean, Required.REQUIRED),
-            new ValidationField("Reverse_setup", "Dirección_Opuesta", "Reprise en sens inverse", FieldType.Long, Required.OPTIONAL),
+            new ValidationField("Reverse_setup", "Dirección_Opuesta", "Reprise en sens inverse", FieldType.Guid, Required.OPTIONAL),
         };
 
         /// <summary>

@@ -14,21 +14,21 @@ namespace EvteVik
 
             ///remarks>First step: count the number of conditions (i.e., number of occurrences) for each grade for structural (ST) condition.
             ///(i.e., count of grade 1 conditions x 1) + (count of grade 2 x 2) + (count of grade 3 conditions x 3) + (count of grade 4 conditions x 4) + (count of grade 5 conditions x 5)</remarks>
-            new ValidationField("STGradeScore1", "STGradeScore1", "PointageSTNiveau1", FieldType.Decimal, Required.Always, minimumValue: 0, defaultValue: 0),
+            new ValidationField("STGradeScore1", "STGradeScore1", "PointageSTNiveau1", FieldType.Decimal, Required.Always, minValue: 0, maxDecimals: 0),
             ///addremarks>Sum the products
             ///Divide the sum of the products by the total number of conditions for an index score</remarks>
-            new ValidationField("STGradeScore2", "STGradeScore2", "PointageSTNiveau2", FieldType.Decimal, Required.Always, minimumValue: 0, defaultValue: 0),
-            new ValidationField("STGradeScore3", "STGradeScore3", "PointageSTNiveau3", FieldType.Decimal, Required.Always, minimumValue: 0, defaultValue: 0),
-            new ValidationField("STGradeScore4", "STGradeScore4", "PointageSTNiveau4", FieldType.Decimal, Required.Always, minimumValue: 0, defaultValue: 0),
-            new ValidationField("STGradeScore5", "STGradeScore5", "PointageSTNiveau5", FieldType.Decimal, Required.Always, minimumValue: 0, defaultValue: 0),
+            new ValidationField("STGradeScore2", "STGradeScore2", "PointageSTNiveau2", FieldType.Decimal, Required.Always, minValue: 0, maxDecimals: 0),
+            new ValidationField("STGradeScore3", "STGradeScore3", "PointageSTNiveau3", FieldType.Decimal, Required.Always, minValue: 0, maxDecimals: 0),
+            new ValidationField("STGradeScore4", "STGradeScore4", "PointageSTNiveau4", FieldType.Decimal, Required.Always, minValue: 0, maxDecimals: 0),
+            new ValidationField("STGradeScore5", "STGradeScore5", "PointageSTNiveau5", FieldType.Decimal, Required.Always, minValue: 0, maxDecimals: 0),
 
             ///<remarks>Second step: count the number of conditions (i.e., number of occurrences) for each grade for operations and maintenance (OM) condition.
             ///(i.e., count of grade 1 conditions x 1) + (count of grade 2 x 2) + (count of grade 3 conditions x 3) + (count of grade 4 conditions x 4) + (count of grade 5 conditions x 5)</remarks>
-            new ValidationField("OMGradeScore1", "OMGradeScore1", "PointageOENiveau1", FieldType.Decimal, Required.Always, minimumValue: 0, defaultValue: 0),
-            new ValidationField("OMGradeScore2", "OMGradeScore2", "PointageOENiveau2", FieldType.Decimal, Required.Always, minimumValue: 0, defaultValue: 0),
-            new ValidationField("OMGradeScore3", "OMGradeScore3", "PointageOENiveau3", FieldType.Decimal, Required.Always, minimumValue: 0, defaultValue: 0),
-            new ValidationField("OMGradeScore4", "OMGradeScore4", "PointageOENiveau4", FieldType.Decimal, Required.Always, minimumValue: 0, defaultValue: 0),
-            new ValidationField("OMGradeScore5", "OMGradeScore5", "PointageOENiveau5", FieldType.Decimal, Required.Always, minimumValue: 0, defaultValue: 0),
+            new ValidationField("OMGradeScore1", "OMGradeScore1", "PointageOENiveau1", FieldType.Decimal, Required.Always, minValue: 0, maxDecimals: 0),
+            new ValidationField("OMGradeScore2", "OMGradeScore2", "PointageOENiveau2", FieldType.Decimal, Required.Always, minValue: 0, maxDecimals: 0),
+            new ValidationField("OMGradeScore3", "OMGradeScore3", "PointageOENiveau3", FieldType.Decimal, Required.Always, minValue: 0, maxDecimals: 0),
+            new ValidationField("OMGradeScore4", "OMGradeScore4", "PointageOENiveau4", FieldType.Decimal, Required.Always, minValue: 0, maxDecimals: 0),
+            new ValidationField("OMGradeScore5", "OMGradeScore5", "PointageOENiveau5", FieldType.Decimal, Required.Always, minValue: 0, maxDecimals: 0),
 
             ///<summary>
             /// <remarks>Add ST_Pipe_Rating + OM_Pipe_Rating for an overall rating score</remarks>
@@ -36,9 +36,9 @@ namespace EvteVik
             /// Maps to OM_Pipe_RatingCol
             /// </summary>
 
-            new ValidationField("STPipeRating", "STPipeRating", "PointageStConduite", FieldType.Decimal, Required.Always, minimumValue: 0, defaultValue: 0),
-            new ValidationField("OMPipeRating", "OMPipeRating", "PointageOEConduite", FieldType.Decimal, Required.Always, minimumValue: 0, defaultValue: 0),
-            new ValidationField("OverallPipeRating", "OverallPipeRating", "PointageGlobalConduite", FieldType.Decimal, Required.Always, minimumValue: 0, defaultValue: 0),
+            new ValidationField("STPipeRating", "STPipeRating", "PointageStConduite", FieldType.Decimal, Required.Always, minValue: 0, maxDecimals: 0),
+            new ValidationField("OMPipeRating", "OMPipeRating", "PointageOEConduite", FieldType.Decimal, Required.Always, minValue: 0, maxDecimals: 0),
+            new ValidationField("OverallPipeRating", "OverallPipeRating", "PointageGlobalConduite", FieldType.Decimal, Required.Always, minValue: 0, maxDecimals: 0),
 
             ///<summary>
             /// <remarks>STGradeScore1 + STGradeScore2 + STGradeScore3 + STGradeScore4 + STGradeScore5
@@ -77,26 +77,26 @@ namespace EvteVik
             /// <remarks>Divide total STPipeRating by the number of STGradescores (gradecounts?) </remarks>
             /// Maps to STPipeRating_indexCol
             /// </summary>
-            new ValidationField("STPipeRatingsIndex", "STPipeRatingsIndex", "IndiceEtatConduiteST", FieldType.Decimal, Required.Always, minimumValue: 0, defaultValue: 1),
+            new ValidationField("STPipeRatingsIndex", "STPipeRatingsIndex", "IndiceEtatConduiteST", FieldType.Decimal, Required.Always, minValue: 0, maxDecimals: 1),
 
             /// <summary>
             /// <remarks>Divide total OMPipeRating by the number of OMGradescores </remarks>
             /// Maps to OverallPipeRating_IndexCol
             /// </summary>
-            new ValidationField("OMPipeRatingsIndex", "OMPipeRatingsIndex", "IndiceEtatConduiteOE", FieldType.Decimal, Required.Always, minimumValue: 0, defaultValue: 1),
+            new ValidationField("OMPipeRatingsIndex", "OMPipeRatingsIndex", "IndiceEtatConduiteOE", FieldType.Decimal, Required.Always, minValue: 0, maxDecimals: 1),
 
             /// <summary>
             /// <remarks>Divide total OverallPipeRating by the number of total Gradecounts </remarks>
             /// Maps to OM_Pipe_RatingCol
             /// </summary>
 
-            new ValidationField("OverallPipeRatingsIndex", "OverallPipeRatingsIndex", "IndiceEtatConduiteGlobal", FieldType.Decimal, Required.Always, minimumValue: 0, defaultValue: 1),
-            new ValidationField("LoFLACP", "LoFLACP", "PDPACP", FieldType.Decimal, Required.Optional, minimumValue: 0, defaultValue: 1),
+            new ValidationField("OverallPipeRatingsIndex", "OverallPipeRatingsIndex", "IndiceEtatConduiteGlobal", FieldType.Decimal, Required.Always, minValue: 0, maxDecimals: 1),
+            new ValidationField("LoFLACP", "LoFLACP", "PDPACP", FieldType.Decimal, Required.Optional, minValue: 0, maxDecimals: 1),
 
             /// <summary>
             /// <remarks>A succint rating of the pipe's condition E to Z </remarks>
             /// </summary>
-            new ValidationField("Risk", "Riesgo", "Risque", FieldType.Decimal, Required.Optional, minimumValue: 0, defaultValue: 1),
+            new ValidationField("Risk", "Riesgo", "Risque", FieldType.Decimal, Required.Optional, minValue: 0, maxDecimals: 1),
         };
 
         public decimal? STPipeRating;

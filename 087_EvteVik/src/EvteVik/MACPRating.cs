@@ -17,19 +17,19 @@ namespace EvteVik
         {
             new ValidationField("RatingID", "", "PointageID", FieldType.Guid, Required.Always),
             new ValidationField("InspectionID", "InspectionID", "InspectionID", FieldType.Guid, Required.Always),
-            new ValidationField("STGradeScore1", "STGradeScore1", "PointageSTNiveau1", FieldType.Decimal, Required.Always, null, 0M, null, defaultValue: 0),
-            new ValidationField("STGradeScore2", "STGradeScore2", "PointageSTNiveau2", FieldType.Decimal, Required.Always, null, 0M, null, defaultValue: 0),
-            new ValidationField("STGradeScore3", "STGradeScore3", "PointageSTNiveau3", FieldType.Decimal, Required.Always, null, 0M, null, defaultValue: 0),
-            new ValidationField("STGradeScore4", "STGradeScore4", "PointageSTNiveau4", FieldType.Decimal, Required.Always, null, 0M, null, defaultValue: 0),
-            new ValidationField("STGradeScore5", "STGradeScore5", "PointageSTNiveau5", FieldType.Decimal, Required.Always, null, 0M, null, defaultValue: 0),
-            new ValidationField("OMGradeScore1", "OMGradeScore1", "PointageOENiveau1", FieldType.Decimal, Required.Always, null, 0M, null, defaultValue: 0),
-            new ValidationField("OMGradeScore2", "OMGradeScore2", "PointageOENiveau2", FieldType.Decimal, Required.Always, null, 0M, null, defaultValue: 0),
-            new ValidationField("OMGradeScore3", "OMGradeScore3", "PointageOENiveau3", FieldType.Decimal, Required.Always, null, 0M, null, defaultValue: 0),
-            new ValidationField("OMGradeScore4", "OMGradeScore4", "PointageOENiveau4", FieldType.Decimal, Required.Always, null, 0M, null, defaultValue: 0),
-            new ValidationField("OMGradeScore5", "OMGradeScore5", "PointageOENiveau5", FieldType.Decimal, Required.Always, null, 0M, null, defaultValue: 0),
-            new ValidationField("STMHRating", "STMHRating", "PointageSTRegard", FieldType.Decimal, Required.Always, null, 0M, null, defaultValue: 0),
-            new ValidationField("OMMHRating", "OMMHRating", "PointageOERegard", FieldType.Decimal, Required.Always, null, 0M, null, defaultValue: 0),
-            new ValidationField("OverallMHRating", "OverallMHRating", "PointageGlobalRegard", FieldType.Decimal, Required.Always, null, 0M, null, defaultValue: 0),
+            new ValidationField("STGradeScore1", "STGradeScore1", "PointageSTNiveau1", FieldType.Decimal, Required.Always, null, 0M, null, maxDecimals: 0),
+            new ValidationField("STGradeScore2", "STGradeScore2", "PointageSTNiveau2", FieldType.Decimal, Required.Always, null, 0M, null, maxDecimals: 0),
+            new ValidationField("STGradeScore3", "STGradeScore3", "PointageSTNiveau3", FieldType.Decimal, Required.Always, null, 0M, null, maxDecimals: 0),
+            new ValidationField("STGradeScore4", "STGradeScore4", "PointageSTNiveau4", FieldType.Decimal, Required.Always, null, 0M, null, maxDecimals: 0),
+            new ValidationField("STGradeScore5", "STGradeScore5", "PointageSTNiveau5", FieldType.Decimal, Required.Always, null, 0M, null, maxDecimals: 0),
+            new ValidationField("OMGradeScore1", "OMGradeScore1", "PointageOENiveau1", FieldType.Decimal, Required.Always, null, 0M, null, maxDecimals: 0),
+            new ValidationField("OMGradeScore2", "OMGradeScore2", "PointageOENiveau2", FieldType.Decimal, Required.Always, null, 0M, null, maxDecimals: 0),
+            new ValidationField("OMGradeScore3", "OMGradeScore3", "PointageOENiveau3", FieldType.Decimal, Required.Always, null, 0M, null, maxDecimals: 0),
+            new ValidationField("OMGradeScore4", "OMGradeScore4", "PointageOENiveau4", FieldType.Decimal, Required.Always, null, 0M, null, maxDecimals: 0),
+            new ValidationField("OMGradeScore5", "OMGradeScore5", "PointageOENiveau5", FieldType.Decimal, Required.Always, null, 0M, null, maxDecimals: 0),
+            new ValidationField("STMHRating", "STMHRating", "PointageSTRegard", FieldType.Decimal, Required.Always, null, 0M, null, maxDecimals: 0),
+            new ValidationField("OMMHRating", "OMMHRating", "PointageOERegard", FieldType.Decimal, Required.Always, null, 0M, null, maxDecimals: 0),
+            new ValidationField("OverallMHRating", "OverallMHRating", "PointageGlobalRegard", FieldType.Decimal, Required.Always, null, 0M, null, maxDecimals: 0),
             new ValidationField("STQuickRating", "STQuickRating", "PointageSTRapide", FieldType.String, Required.Always, 4),
             new ValidationField("OMQuickRating", "OMQuickRating", "PointageOERapide", FieldType.String, Required.Always, 4, 0M),
             new ValidationField("MACPQuickRating", "MACPQuickRating", "PointageRapideMACP", FieldType.String, Required.Always, 4, 0M),
@@ -214,7 +214,7 @@ namespace EvteVik
                 // Values are compared with boxed Equals, so decimals of 4.3 and 4.30 are equal,
                 // while a stored null against a computed value is a mismatch.
                 if ((lhs == null && rhs != null) || (lhs != null && !lhs.Equals(rhs)))
-                    output.AddError("MACP_Ratings", this.RatingID, fieldName, lhs != null ? lhs.ToString() : null, EvteVik.ErrorType.CALCULATION_ERROR,
+                    output.AddError("MACP_Ratings", this.RatingID, fieldName, lhs != null ? lhs.ToString() : null, ErrorCodes.CALCULATION_ERROR,
                         $"Expected calculated value to be '{rhs}'.");
             }
         }

@@ -469,7 +469,7 @@ namespace EvteVik
             new ValidationField("Reverse_setup",
                 "Dirección_Opuesta",
                 "Reprise en sens inverse",
-                type:      FieldType.Long),
+                type:      FieldType.Guid),
 
             new ValidationField("IsImperial",
                 "Unidades_Inglesas",

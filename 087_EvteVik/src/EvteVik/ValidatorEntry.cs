@@ -9,9 +9,9 @@ namespace EvteVik
     /// <summary>
     /// Validates one exchange database given as JSON, one property per table holding its rows
     /// ({"PACP_Inspections": [{...}], ...}). Every row is checked against its table's fields; the
-    /// PACP inspections, with their conditions and ratings, are then checked as a whole: the code
-    /// rules per condition, grades, continuous defects, the condition sequence and the ratings
-    /// recalculated from the conditions.
+    /// PACP, LACP and MACP inspections, with their conditions, connections and ratings, are then
+    /// checked as a whole: the code rules per condition, grades, continuous defects, the condition
+    /// sequence and the ratings recalculated from the conditions.
     /// </summary>
     public static class Validator
     {
@@ -28,9 +28,17 @@ namespace EvteVik
             { "PACP_Custom_Labels", PACPCustomLabel.Fields },
             { "PACP_Media_Inspections", PACPMediaInspection.Fields },
             { "PACP_Media_Conditions", PACPMediaCondition.Fields },
+            { "LACP_Inspections", LACPInspection.Fields },
+            { "LACP_Conditions", LACPCondition.Fields },
+            { "LACP_Ratings", LACPRating.Fields },
+            { "LACP_Custom_Fields", LACPCustomField.Fields },
+            { "LACP_Custom_Labels", LACPCustomLabel.Fields },
             { "LACP_Media_Inspections", LACPMediaInspection.Fields },
             { "LACP_Media_Conditions", LACPMediaCondition.Fields },
+            { "MACP_Inspections", MACPInspection.Fields },
             { "MACP_Conditions", MACPCondition.Fields },
+            { "MACP_Connections", MACPConnection.Fields },
+            { "MACP_Ratings", MACPRating.Fields },
             { "MACP_Custom_Fields", MACPCustomField.Fields },
             { "MACP_Custom_Labels", MACPCustomLabel.Fields },
             { "MACP_Media_Inspections", MACPMediaInspection.Fields },
@@ -77,18 +85,64 @@ namespace EvteVik
                 }
             }
 
-            ValidatePacpInspections(request, output);
+            foreach (var inspection in ValidateInspections<PACPInspection, PACPCondition>(request, "PACP", output))
+                foreach (var rating in Ratings<PACPRating>(request, "PACP", inspection))
+                {
+                    var calculated = new PACPRating(inspection.Conditions) { RatingID = rating.RatingID, InspectionID = inspection.InspectionID, Inspection = inspection };
+                    calculated.CalculateFields();
+                    rating.Inspection = inspection;
+                    calculated.CompareAgainst(rating, output);
+                }
+
+            foreach (var inspection in ValidateInspections<LACPInspection, LACPCondition>(request, "LACP", output))
+                foreach (var rating in Ratings<LACPRating>(request, "LACP", inspection))
+                {
+                    var calculated = new LACPRating(inspection.Conditions) { RatingID = rating.RatingID, InspectionID = inspection.InspectionID, Inspection = inspection };
+                    calculated.CalculateFields();
+                    rating.Inspection = inspection;
+                    calculated.CompareAgainst(rating, output);
+                }
+
+            var macpInspections = ValidateInspections<MACPInspection, MACPCondition>(request, "MACP", output);
+            foreach (var row in Rows(request, "MACP_Connections"))
+            {
+                var connection = ToEntity<MACPConnection>(row);
+                var inspection = macpInspections.FirstOrDefault(i => i.InspectionID == connection?.InspectionID);
+                if (inspection == null)
+                    continue;
+                connection.Inspection = inspection;
+                connection.NormalizeCodes();
+                connection.RunAdditionalValidations(row, output);
+                inspection.Connections.Add(connection);
+            }
+            foreach (var inspection in macpInspections)
+            {
+                inspection.RunConditionValidations(output);
+                foreach (var rating in Ratings<MACPRating>(request, "MACP", inspection))
+                {
+                    var calculated = new MACPRating(inspection.Conditions) { RatingID = rating.RatingID, InspectionID = inspection.InspectionID, Inspection = inspection };
+                    calculated.CalculateFields();
+                    rating.Inspection = inspection;
+                    calculated.CompareAgainst(rating, output);
+                }
+            }
             return output;
         }
 
-        private static void ValidatePacpInspections(JObject request, ValidationOutput output)
+        /// <summary>
+        /// Links each inspection of the kind (PACP, LACP, MACP) with its conditions in distance
+        /// order and runs the condition and inspection rules; the MACP sequence rules run once its
+        /// connections are linked too.
+        /// </summary>
+        private static List<TInspection> ValidateInspections<TInspection, TCondition>(JObject request, string prefix, ValidationOutput output)
+            where TInspection : Inspection where TCondition : Condition
         {
-            var conditions = Rows(request, "PACP_Conditions").Select(ToEntity<PACPCondition>).Where(c => c != null).ToList();
-            var ratings = Rows(request, "PACP_Ratings").Select(ToEntity<PACPRating>).Where(r => r != null).ToList();
+            var conditions = Rows(request, prefix + "_Conditions").Select(ToEntity<TCondition>).Where(c => c != null).ToList();
+            var inspections = new List<TInspection>();
 
-            foreach (var row in Rows(request, "PACP_Inspections"))
+            foreach (var row in Rows(request, prefix + "_Inspections"))
             {
-                var inspection = ToEntity<PACPInspection>(row);
+                var inspection = ToEntity<TInspection>(row);
                 if (inspection == null)
                     continue;
 
@@ -106,16 +160,17 @@ namespace EvteVik
                 }
 
                 inspection.RunAdditionalValidations(row, output);
-                inspection.RunConditionValidations(output);
-
-                foreach (var rating in ratings.Where(r => r.InspectionID == inspection.InspectionID))
-                {
-                    var calculated = new PACPRating(inspection.Conditions) { RatingID = rating.RatingID, InspectionID = inspection.InspectionID, Inspection = inspection };
-                    calculated.CalculateFields();
-                    rating.Inspection = inspection;
-                    calculated.CompareAgainst(rating, output);
-                }
+                if (!(inspection is MACPInspection))
+                    inspection.RunConditionValidations(output);
+                inspections.Add(inspection);
             }
+
+            return inspections;
+        }
+
+        private static IEnumerable<T> Ratings<T>(JObject request, string prefix, Inspection inspection) where T : Rating
+        {
+            return Rows(request, prefix + "_Ratings").Select(ToEntity<T>).Where(r => r != null && r.InspectionID == inspection.InspectionID).ToList();
         }
 
         private static IEnumerable<JObject> Rows(JObject request, string table)
