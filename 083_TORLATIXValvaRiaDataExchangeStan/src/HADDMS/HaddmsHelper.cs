@@ -19,7 +19,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS
         /// Node types that become region nodes. The same codes serve as point suffixes in the
         /// mapping handler, so keep the two lists in step.
         /// </summary>
-        private static readonly string[] _regionTyCoCodes = { "DP", "RP", "SP", "IB", "PC", "WL", "RB", "RV", "PU" };
+        internal static readonly string[] _regionTyCoCodes = { "DP", "RP", "SP", "IB", "PC", "WL", "RB", "RV", "PU" };
         private static readonly string[] _endCodes = { "END", "SAOB", "SAWL", "Z", "EQ", "SA" };
         private static readonly string[] _startCodes = { "START", "MH", "IC", "RE", "LH", "OF", "BR", "GY", "CP", "SK", "OS", "OC" };
         /// <summary>

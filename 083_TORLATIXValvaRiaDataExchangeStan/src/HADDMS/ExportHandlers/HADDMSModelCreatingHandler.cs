@@ -12,6 +12,7 @@ using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export;
+using TORLATIX.ValvaRia.DataExchange.Standards.FormShapeFiles.Export;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Shapes;
@@ -19,6 +20,8 @@ using TORLATIX.ValvaRia.Standards;
 using TORLATIX.ValvaRia.Template;
 using TORLATIX.Core;
 using TORLATIX.Core.Inclination;
+using TORLATIX.Core.Units;
+using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.Entities;
 using TORLATIX.Data;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
@@ -68,6 +71,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
         private double _templateUnitToMeterFactor = 1.0;
 
         public HADDMSModelCreatingHandler(DataExchangeHandler successor) : base(successor)
+        {
+        }
+
+        public HADDMSModelCreatingHandler(DataExchangeHandler successor, IGisMediaExportHelper mediaExportHelper) : base(successor, mediaExportHelper)
         {
         }
 
@@ -194,15 +201,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
         protected override void HandleSectionInspectionObservations(SECINSP inspection, MappingFileModel mapping,
             GisFileModel fModel)
         {
-            GisRowModel blos = null;
-
-            // Deleted observations are dropped. Sort order comes first and distance only breaks
-            // ties, so the list is not guaranteed to rise by distance.
-            var observations = inspection.SECOBS
-                .Where(x => !x.OBS_Deleted.HasValue)
-                .OrderBy(x => x.OBS_SortOrder)
-                .ThenBy(x => x.OBS_Distance)
-                .ToList();
+            var model = GenerateSectionInspectionObservationModel(inspection, mapping);
 
             var blosAdded = false;
             var hasStructuralObs = false;
@@ -210,112 +209,199 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
             // The flags are computed once, before anything is inserted, so synthetic observations
             // never affect them. If no catalog is found, the structural and service flags stay
             // false.
-            observations.ForEach(obs =>
+            model.Observations.ForEach(obs =>
                 SetFlags(obs, ref blosAdded, ref hasStructuralObs, ref hasServiceObs,
                     CatalogHelper.GetCatalogHelper(inspection.INS_Catalog_REF ?? Guid.Empty)));
-
-            var isShort = inspection.V_INS_Combined;
-            var isAbandoned = inspection.V_INS_Abandoned;
+            model.IsBlosAdded = blosAdded;
+            model.HasStructuralObs = hasStructuralObs;
+            model.HasServiceObs = hasServiceObs;
 
             // Distances are rescaled only for current, completed inspections whose section has a
             // line geometry. In every other case the recorded chainages and shapes are kept.
             if (!inspection.V_INS_Old && inspection.V_INS_Completed &&
                 ShapeWKT.Parse(inspection.SECTION.OBJ_Shape_WKT) is ILineShape shape)
             {
-                AdjustObservationDistances(observations, inspection, shape);
+                AdjustObservationDistances(model.Observations, inspection, shape);
             }
 
-            for (var i = 0; i < observations.Count; i++)
+            for (var i = 0; i < model.Observations.Count; i++)
             {
-                var obs = observations[i];
-                var codeFlags = (CodeTypeFlag)(obs.OBS_CodeTypeFlags ?? 0);
+                HandleSectionInspectionObservation(model, i, fModel);
+            }
+        }
 
-                //skip all lateral related observation for short inspection
-                if (isShort && obs.OBS_OpCode == "WL" && observations.Count - 2 == i)
-                    continue;
+        /// <summary>
+        /// The inspection's live observations in export order. Deleted observations are dropped.
+        /// Sort order comes first and distance only breaks ties, so the list is not guaranteed to
+        /// rise by distance.
+        /// </summary>
+        internal virtual HandleSectionInspectionObservationModel GenerateSectionInspectionObservationModel(SECINSP inspection, MappingFileModel mapping)
+        {
+            return new HandleSectionInspectionObservationModel
+            {
+                Inspection = inspection,
+                Observations = inspection.SECOBS
+                    .Where(x => !x.OBS_Deleted.HasValue)
+                    .OrderBy(x => x.OBS_SortOrder)
+                    .ThenBy(x => x.OBS_Distance)
+                    .ToList(),
+                CatalogHelper = CatalogHelper.GetCatalogHelper(inspection.INS_Catalog_REF ?? Guid.Empty),
+                Mapping = mapping
+            };
+        }
 
-                //handle driver's enter node
-                if (i == 0)
-                    obs.OBS_OpCode = HaddmsHelper.GetStartNodeCode(obs);
+        /// <summary>
+        /// Builds the row of the observation at index. The list is changed while it is walked:
+        /// items inserted at index + 1 are visited later in the same loop, and Count is read again
+        /// on every pass. The "last observation" test therefore refers to the list after any
+        /// insertions.
+        /// </summary>
+        internal virtual void HandleSectionInspectionObservation(HandleSectionInspectionObservationModel model, int i, GisFileModel fModel)
+        {
+            var observations = model.Observations;
+            var obs = observations[i];
+            var codeFlags = (CodeTypeFlag)(obs.OBS_CodeTypeFlags ?? 0);
 
-                //add SOUND and CLEAN
-                if (i == 1 && obs.OBS_OpCode == "WL")
+            //skip all lateral related observation for short inspection
+            if (IsWLCodeFromOtherSide(model.Inspection, obs))
+                return;
+
+            //handle driver's enter node
+            if (i == 0)
+                obs.OBS_OpCode = HaddmsHelper.GetStartNodeCode(obs);
+
+            //add SOUND and CLEAN
+            HandleWaterLevelObservation(model, obs, i, new HaddmsInclinationDataHelper());
+
+            //handle exit node
+            if (i == observations.Count - 1)
+                obs.OBS_OpCode = HaddmsHelper.GetEndNodeCode(obs);
+
+            AddBlosOnAbandonedType(obs, model, codeFlags, i);
+
+            // Continuous defects produce a single row, at their begin marker. The end markers
+            // are consumed through GetCDEndObservation and get no row of their own.
+            if (IsContinousDefect(obs))
+            {
+                if (TryCreateContinuousDefectObservation(obs, observations, i, model.Mapping, out var cdBegin))
+                    fModel.Rows.Add(cdBegin);
+            }
+            else
+            {
+                var row = new GisRowModel();
+                HandleSectionInspectionObservation(obs, row, model.Mapping);
+                SetObservationData(obs, null, row);
+                fModel.Rows.Add(row);
+
+                // ConvertToBlosObservation returns null when the pair does not qualify. The
+                // next dimension observation then gets another try, because IsBlosAdded is still
+                // false.
+                if (model.Blos != null && !model.IsBlosAdded)
                 {
-                    if (!isShort && !isAbandoned)
-                    {
-                        // A null count, meaning no INC measurement, fails the comparison, so no
-                        // gradient observations are added.
-                        var measCount = inspection.SECMES.FirstOrDefault(meas => meas.MES_Type == "INC")
-                            ?.SECMP.Count;
-                        if (measCount >= MINIMUM_MEAS_POINTS_AMOUNT)
-                        {
-                            var observationsList = PrepareInclinationObservations(inspection, obs, CatalogHelper.GetCatalogHelper(inspection.INS_Catalog_REF ?? Guid.Empty));
-                            observations.InsertRange(i + 1, observationsList);
-                        }
-                    }
-
-                    //add SOUND and CLEAN only if first observation is START
-                    var inclDataAdded = observations[0].OBS_OpCode == "START";
-                    if (!hasStructuralObs && inclDataAdded)
-                    {
-                        // SOUND marks that no structural defect was recorded. It takes the WL
-                        // chainage.
-                        var soundObs = NewSECOBS(inspection, "SOUND", null, obs.OBS_Distance, "", false);
-                        soundObs.OBS_Observation = CatalogHelper.GetCatalogHelper(inspection.INS_Catalog_REF ?? Guid.Empty)
-                            ?.Catalog.GenerateObservationText(soundObs.OBS_OpCode, soundObs);
-                        observations.Insert(i + 1, soundObs);
-                    }
-
-                    if (!hasServiceObs && inclDataAdded)
-                    {
-                        // CLEAN marks that no service defect was recorded. Like SOUND, it takes
-                        // the WL chainage.
-                        var cleanObs = NewSECOBS(inspection, "CLEAN", null, obs.OBS_Distance, "", false);
-                        cleanObs.OBS_Observation = CatalogHelper.GetCatalogHelper(inspection.INS_Catalog_REF ?? Guid.Empty)
-                            ?.Catalog.GenerateObservationText(cleanObs.OBS_OpCode, cleanObs);
-                        observations.Insert(i + 1, cleanObs);
-                    }
-                }
-
-                //handle exit node
-                if (i == observations.Count - 1)
-                    obs.OBS_OpCode = HaddmsHelper.GetEndNodeCode(obs);
-
-                // A BLOS row is built at most once per inspection, and never when a BLOS already
-                // exists. It is only added to the output after the next non-continuous row has
-                // been written.
-                if (!blosAdded && codeFlags.HasFlag(CodeTypeFlag.IsDimension))
-                {
-                    blos = new GisRowModel();
-                    HandleSectionInspectionObservation(obs, blos, mapping);
-                    blos = ConvertToBlosObservation(obs, blos, observations, i);
-                }
-
-                // Continuous defects produce a single row, at their begin marker. The end markers
-                // are consumed through GetCDEndObservation and get no row of their own.
-                if (IsContinousDefect(obs))
-                {
-                    var cdBegin = CreateContinousDefectObservation(obs, observations, i, mapping);
-                    if (cdBegin != null)
-                        fModel.Rows.Add(cdBegin);
-                }
-                else
-                {
-                    var row = new GisRowModel();
-                    HandleSectionInspectionObservation(obs, row, mapping);
-                    SetObservationData(obs, null, row);
-                    fModel.Rows.Add(row);
-
-                    // ConvertToBlosObservation returns null when the pair does not qualify. The
-                    // next dimension observation then gets another try, because blosAdded is still
-                    // false.
-                    if (blos != null && !blosAdded)
-                    {
-                        fModel.Rows.Add(blos);
-                        blosAdded = true;
-                    }
+                    fModel.Rows.Add(model.Blos);
+                    model.IsBlosAdded = true;
                 }
             }
+        }
+
+        /// <summary>
+        /// The water level of the other side of a short (combined) inspection: the WL before the
+        /// last observation, in export order.
+        /// </summary>
+        protected bool IsWLCodeFromOtherSide(SECINSP inspection, SECOBS obs)
+        {
+            if (!inspection.V_INS_Combined || obs.OBS_OpCode != "WL")
+                return false;
+            var observations = inspection.SECOBS.Where(x => !x.OBS_Deleted.HasValue).OrderBy(x => x.OBS_SortOrder).ThenBy(x => x.OBS_Distance).ToList();
+            return observations.Count >= 2 && observations[observations.Count - 2] == obs;
+        }
+
+        /// <summary>
+        /// After the WL that follows the start node (index 1), inserts the gradient observations
+        /// (not for short or abandoned inspections) and SOUND and CLEAN where no structural or
+        /// service defect was recorded; gives back the inserted observations.
+        /// </summary>
+        internal virtual List<SECOBS> HandleWaterLevelObservation(HandleSectionInspectionObservationModel model, SECOBS obs, int i, IHaddmsInclinationDataHelper haddmsInclinationDataHelper)
+        {
+            var added = new List<SECOBS>();
+            if (i != 1 || obs.OBS_OpCode != "WL")
+                return added;
+
+            var inspection = model.Inspection;
+            // A null count, meaning no INC measurement, fails the comparison, so no gradient
+            // observations are added.
+            if (!model.IsCombined && !model.IsAbandoned && inspection.SECMES.FirstOrDefault(meas => meas.MES_Type == "INC")?.SECMP.Count >= MINIMUM_MEAS_POINTS_AMOUNT)
+            {
+                var observationsList = haddmsInclinationDataHelper.PrepareInclinationObservations(inspection, obs, model, GetTemplateLengthUnit(inspection));
+                model.Observations.InsertRange(i + 1, observationsList);
+                added.AddRange(observationsList);
+            }
+
+            //add SOUND and CLEAN only if first observation is START
+            if (DoAddSoundAndCleanObservations(model))
+            {
+                if (!model.HasStructuralObs)
+                {
+                    // SOUND marks that no structural defect was recorded. It takes the WL
+                    // chainage.
+                    var soundObs = NewSECOBS(inspection, "SOUND", null, obs.OBS_Distance, "", false);
+                    soundObs.OBS_Observation = model.CatalogHelper?.Catalog.GenerateObservationText(soundObs.OBS_OpCode, soundObs);
+                    model.Observations.Insert(i + 1, soundObs);
+                    added.Add(soundObs);
+                }
+
+                if (!model.HasServiceObs)
+                {
+                    // CLEAN marks that no service defect was recorded. Like SOUND, it takes
+                    // the WL chainage.
+                    var cleanObs = NewSECOBS(inspection, "CLEAN", null, obs.OBS_Distance, "", false);
+                    cleanObs.OBS_Observation = model.CatalogHelper?.Catalog.GenerateObservationText(cleanObs.OBS_OpCode, cleanObs);
+                    model.Observations.Insert(i + 1, cleanObs);
+                    added.Add(cleanObs);
+                }
+            }
+
+            return added;
+        }
+
+        internal virtual bool DoAddSoundAndCleanObservations(HandleSectionInspectionObservationModel model)
+        {
+            return model.Observations[0].OBS_OpCode == "START";
+        }
+
+        internal virtual bool DoAddSoundAndCleanObservations(NODINSP inspection)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// A BLOS row is built at most once per inspection, and never when a BLOS already exists.
+        /// It is only added to the output after the next non-continuous row has been written.
+        /// </summary>
+        protected void AddBlosOnAbandonedType(SECOBS obs, HandleSectionInspectionObservationModel model, CodeTypeFlag codeFlags, int i)
+        {
+            if (!model.IsBlosAdded && codeFlags.HasFlag(CodeTypeFlag.IsDimension))
+            {
+                var blos = new GisRowModel();
+                HandleSectionInspectionObservation(obs, blos, model.Mapping);
+                model.Blos = ConvertToBlosObservation(obs, blos, model.Observations, i);
+            }
+        }
+
+        protected bool TryCreateContinuousDefectObservation(SECOBS obs, List<SECOBS> observations, int i, MappingFileModel mapping, out GisRowModel row)
+        {
+            row = CreateContinousDefectObservation(obs, observations, i, mapping);
+            return row != null;
+        }
+
+        /// <summary>The template's length unit: feet for imperial templates, otherwise metres.</summary>
+        private static LengthUnit GetTemplateLengthUnit(SECINSP inspection)
+        {
+            return TemplateCatalogProvider
+                .GetWCTemplate(inspection.INS_Template_REF ?? Guid.Empty)
+                .SupportedIdentifiers
+                .Select(identifier => identifier.SystemOfUnits)
+                .First() == TemplateSystemOfUnits.Imperial ? LengthUnit.Feet : LengthUnit.Meter;
         }
 
         /// <summary>
@@ -343,7 +429,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
                 var obs = observations[i];
 
                 //add SOUND and CLEAN
-                if (i == 0)
+                if (i == 0 && DoAddSoundAndCleanObservations(inspection))
                 {
                     // With START first, the insertions go after it and START keeps its position.
                     // Otherwise the new items are placed in front of the whole list.
@@ -530,7 +616,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
         /// returns null when there is no next observation, when the next one is not a dimension, or
         /// when both share the same chainage.
         /// </summary>
-        private GisRowModel ConvertToBlosObservation(SECOBS secobs, GisRowModel blos, List<SECOBS> observations, int i)
+        internal virtual GisRowModel ConvertToBlosObservation(SECOBS secobs, GisRowModel blos, List<SECOBS> observations, int i)
         {
             // Only the observation directly after the current one is considered.
             i++;
@@ -581,7 +667,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
             return row;
         }
 
-        private GisRowModel CreateContinousDefectObservation(NODOBS obs, List<NODOBS> observations, int i,
+        protected GisRowModel CreateContinousDefectObservation(NODOBS obs, List<NODOBS> observations, int i,
             MappingFileModel mapping)
         {
             if (obs.OBS_CD_Code2 != "1")
@@ -631,7 +717,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
         /// Fills the chainage, coordinate, score and media columns. All coordinate and end columns
         /// are cleared first, so an observation without a point shape leaves them empty.
         /// </summary>
-        private void SetObservationData(SECOBS secobs, SECOBS endObs, GisRowModel obs)
+        protected virtual void SetObservationData(SECOBS secobs, SECOBS endObs, GisRowModel obs)
         {
             obs["START_CH"] = secobs.OBS_Distance.ToStringInvariantCulture("0.##");
             obs["OBS_CODE"] = secobs.OBS_OpCode;
@@ -689,7 +775,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
         /// The clip file name is cached on the inspection. An empty string records that none was
         /// found, so the search runs once per inspection, not once per observation.
         /// </summary>
-        private static string GetVideoRef(SECOBS secobs)
+        protected static string GetVideoRef(SECOBS secobs)
         {
             if (secobs.SECINSP.INS_VideoRef == null)
             {
@@ -805,7 +891,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
         /// Nothing is written when the list is empty. An overlong list is cut at 254 characters and
         /// then back to its last comma, so no file name is left partial.
         /// </summary>
-        private static void SetAttDocs(GisRowModel row, StringBuilder sb)
+        internal static void SetAttDocs(GisRowModel row, StringBuilder sb)
         {
             if (sb.Length == 0)
                 return;
@@ -974,7 +1060,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
         /// SECOBS collection. With withMemo, the value distance is repeated in the memo, for
         /// example "12.5m".
         /// </summary>
-        private SECOBS NewSECOBS(SECINSP inspection, string opCode, double? valueDistance,
+        internal static SECOBS NewSECOBS(SECINSP inspection, string opCode, double? valueDistance,
             decimal? obsDistance, string unit, bool withMemo)
         {
             return new SECOBS {

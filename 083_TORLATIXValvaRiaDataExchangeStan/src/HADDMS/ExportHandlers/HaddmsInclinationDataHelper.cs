@@ -5,8 +5,6 @@ using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.Entities;
 using TORLATIX.ValvaRia.Standards;
 
-using DataValidator.Helpers;
-
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -78,7 +76,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
 
             // Section length is converted to meters before comparing, e.g. 15 ft × 0.3048 = 4.57
             // m, which triggers the warning.
-            if (inspection.SECTION.OBJ_Length.GetValueOrDefault(0) * _templateUnitToMeterFactor < 5)
+            if ((double)inspection.SECTION.OBJ_Length.GetValueOrDefault(0) * _templateUnitToMeterFactor < 5)
             {
                 // The note is appended to every generated observation; if the catalog helper is
                 // null the text ends up as just this note.
@@ -98,13 +96,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
 
             new MeasurementPoint(mp.MP_PK)
             {
-                DistanceRAW = mp.MP_X_Value.GetValueOrDefault(),
-                Distance = mp.MP_X_Value.GetValueOrDefault() * _templateUnitToMeterFactor, //its must be converted to meters
-                MeasurementRAW = mp.MP_Y_Value.GetValueOrDefault(),
-                MeasurementSrc = mp.MP_Y_Value.GetValueOrDefault(),
+                DistanceRAW = (double)mp.MP_X_Value.GetValueOrDefault(),
+                Distance = (double)mp.MP_X_Value.GetValueOrDefault() * _templateUnitToMeterFactor, //its must be converted to meters
+                MeasurementRAW = (double)mp.MP_Y_Value.GetValueOrDefault(),
+                MeasurementSrc = (double)mp.MP_Y_Value.GetValueOrDefault(),
                 Index = idx,
                 SortOrder = mp.MP_SortOrder.GetValueOrDefault(0),
-                Inclination = mp.MP_Y_Value.GetValueOrDefault(),
+                Inclination = (double)mp.MP_Y_Value.GetValueOrDefault(),
                 PointState = (MeasurementPointState)mp.MP_State.GetValueOrDefault()
             }).ToList();
 
@@ -116,12 +114,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
             // and both depths are.
             if (inspection.SECTION.OBJ_FromNodeInvert.HasValue && inspection.SECTION.OBJ_ToNodeInvert.HasValue)
             {
-                inclinationSummary.UsePipeAltitude(inspection.SECTION.OBJ_FromNodeInvert.Value, inspection.SECTION.OBJ_ToNodeInvert.Value);
+                inclinationSummary.UsePipeAltitude((double)inspection.SECTION.OBJ_FromNodeInvert.Value, (double)inspection.SECTION.OBJ_ToNodeInvert.Value);
             }
             else if (inspection.SECTION.OBJ_FromNodeDepth.HasValue && inspection.SECTION.OBJ_ToNodeDepth.HasValue)
             {
-                inclinationSummary.FromNodeDepth = inspection.SECTION.OBJ_FromNodeDepth.Value;
-                inclinationSummary.ToNodeDepth = inspection.SECTION.OBJ_ToNodeDepth.Value;
+                inclinationSummary.FromNodeDepth = (double)inspection.SECTION.OBJ_FromNodeDepth.Value;
+                inclinationSummary.ToNodeDepth = (double)inspection.SECTION.OBJ_ToNodeDepth.Value;
             }
 
             // Must run after the altitude or depth inputs are set, since they feed the summary.
