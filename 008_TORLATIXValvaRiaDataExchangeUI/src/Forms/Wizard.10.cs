@@ -17,6 +17,7 @@ using TORLATIX.ValvaRia.MediaRenaming;
 using ConfigInfo = TORLATIX.ValvaRia.Database.Model.ConfigInfo;
 using DbConnectionProperties = TORLATIX.ValvaRia.Database.Model.DbConnectionProperties;
 using FileName = TORLATIX.ValvaRia.Database.Model.FileName;
+using MediaRenamingSetup = TORLATIX.ValvaRia.CommonBase.MediaRenamingSetup;
 
 namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 {

@@ -577,7 +577,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
                 var lbltext = Translation.Txt(
                   CLASS_NAME, "lblExportFileDes",
                   "Step 2: Choose the export filename. {0}{0}From the database '{1}'.",
-                  Environment.NewLine, m_fileName.DatabaseName);
+                  System.Environment.NewLine, m_fileName.DatabaseName);
                 // Only the first "\r\n" is removed (count 1). The text holds Environment.NewLine
                 // twice from "{0}{0}", so the blank line becomes a single line break.
                 var newtext = new System.Text.RegularExpressions.Regex(System.Text.RegularExpressions.Regex.Escape("\r\n"));
@@ -673,7 +673,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
                 var exportDir = userDirectory + @"\Misc\Exchange";
                 // Falls back to the user's Documents folder when the exchange folder under
                 // WcuserPath does not exist.
-                if (!Directory.Exists(exportDir)) exportDir = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+                if (!Directory.Exists(exportDir)) exportDir = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
                 exportDir = Path.Combine(exportDir, importFileName + "_" + exportDate);
                 // Keeps the export folder unique. If "Name_yyyyMMdd_HHmmss" exists, the code tries
                 // "..._1", then "..._2", and so on, each as a sibling under the same parent, until

@@ -494,7 +494,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms {
 		/// Only type 0 produces a file name; with type 1 or any other value, logFileName stays
 		/// empty and the log path becomes the protocol folder itself.
 		/// </summary>
-		private void StartLogging(int type) {
+		private void StartLogging(int type = 0) {
             string logFileName = string.Empty;
             string protocolPath = Path.Combine(Application.Environment.DataRoot, @"Common\Protocols");
 

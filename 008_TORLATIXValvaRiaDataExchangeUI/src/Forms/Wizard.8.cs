@@ -19,6 +19,7 @@ using Infragistics.Win.UltraWinEditors;
 using TORLATIX.ValvaRia.DataExchange.DbToXml;
 using TORLATIX.ValvaRia.Database.Model;
 using TORLATIX.ValvaRia.DataExchange.config;
+using MessageDialogs = TORLATIX.Core.UI.MessageDialogs;
 
 namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 {

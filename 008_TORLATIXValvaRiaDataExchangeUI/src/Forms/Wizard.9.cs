@@ -26,6 +26,7 @@ using ValvaRia.SharedResources;
 using Infragistics.Win.UltraWinListView;
 using static TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using System.Runtime.Serialization;
+using AutoCompleteMode = Infragistics.Win.AutoCompleteMode;
 
 namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 {
