@@ -1,8 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using EvteVik;
 
+namespace EvteVik
+{
 /// <summary>
 /// Holds the per-grade defect totals for one inspection and derives quick-rating strings from them;
 /// subclasses fill the score and rating fields in CalculateFields.
@@ -184,4 +185,5 @@ public class Rating
             return 0.0m;
         }
     }
+}
 }
