@@ -156,6 +156,9 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
         /// </summary>
         private void RunWorkflow()
         {
+            if (m_action.Equals(EXPORT) && !ValidateBeforeExport())
+                return;
+
             // Marquee style because the number of import steps is not known up front.
             SetProgressBarValues(new ProgressBarOptions { Style = ProgressBarStyle.Marquee, Visible = true, MarqueeAnimationSpeed = 25 });
             StartProccessLogging();            
@@ -569,13 +572,8 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
                     {
                         // merging projects
                         UpdateStatusText(Translation.Txt(CLASS_NAME, "msgMerging", "Merging data..."));
-                        var merger = new ImportMergerWrapper();
-                        var importMergerParams = new ImportMergerParameters();
-                        importMergerParams.ProjectPath = m_configInfo.ProjectPath;
-                        importMergerParams.SourcedbConnectionProperties = m_dbConnectionProperties;
-                        importMergerParams.TargetProject = targetProject;
-
-                        merger.MergeProjects(importMergerParams);
+                        var merger = new ImportMergerWrapper(m_externalMerger, m_dbConnectionProperties.GetUserConnectorInfo(), targetProject.GetConnection());
+                        merger.MergeProjects(MergerStatus, MergerMessage);
 
                     }
                     catch (Exception exp)

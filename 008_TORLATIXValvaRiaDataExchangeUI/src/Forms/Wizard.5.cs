@@ -328,12 +328,8 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 					{
 						base.UpdateStatusText(Translation.Txt(CLASS_NAME,"msgMerging","Merging data..."));
 						ProjectDir targetProject = TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment.SystemDatabase.FindProjectDirByPK(this.TargetProjectToMergeGuid);
-						new ImportMergerWrapper().MergeProjects(new ImportMergerParameters
-						{
-							ProjectPath = this.m_configInfo.ProjectPath,
-							SourcedbConnectionProperties = this.m_dbConnectionProperties,
-							TargetProject = targetProject
-						});
+						new ImportMergerWrapper(this.m_externalMerger, this.m_dbConnectionProperties.GetUserConnectorInfo(), targetProject.GetConnection())
+							.MergeProjects(MergerStatus, MergerMessage);
 					}
 					catch (Exception ex)
 					{

@@ -184,8 +184,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
                         m_errorLogger, m_processLogger, TORLATIX.ValvaRia.DataExchange.DbToXml.Export.ExportToDatabaseType.ValvaRia,
                         m_selectedJobForTheExport, m_dbConnectionProperties);
                 }
-                else if (m_wizardWorkflowType == TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure
-                             .WizardWorkflowType.ExportToNetSyncWizard)
+                else if (m_wizardWorkflowType == WizardWorkflowType.ExportToNetSyncWizard)
                 {
                     dtExportSuccess = transformation.StartExportTransformation(m_fileName,
                         m_errorLogger,
