@@ -6,67 +6,81 @@ using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using EvteVik;
+using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database.Model;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Creators;
 using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Entities;
-using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Validation;
+using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Export;
 using Xunit;
 
 namespace DataExchange.Tests
 {
-    /// <summary>The PACP / LACP / MACP 8.0 chain's last steps: the SQLite export of a PACP 8 model and its validation.</summary>
+    /// <summary>The PACP / LACP / MACP 8.0 export chain's PACP steps: the PACP 8 model from the project's inspection, its SQLite database and its validation.</summary>
     public class BrarezaExportTests
     {
         private const string Standard = "PACP / LACP / MACP 8.0";
 
         [Fact]
-        public void Pacp8SqliteExportWritesTheModelIntoACopyOfThePatternAndTheValidatorReadsItBack()
+        public void Pacp8ExportChainWritesTheInspectionIntoACopyOfThePatternAndValidatesIt()
         {
             // the program root the handlers' translation looks in, as the program sets it at start
             TORLATIX.Core.VXRootPathsProvider.ApplicationRootPath = Path.Combine(Path.GetTempPath(), "DataExchangeTests_Install", "TORLATIX");
             string folder = Path.Combine(Path.GetTempPath(), "vxpacp-" + Guid.NewGuid().ToString("N"));
+            // an installation without templates: every inspection formats with the units' defaults
+            TORLATIX.ValvaRia.Template.TemplateCatalogProvider.TemplateDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vxpacp-templates")).FullName;
+            TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment = new TORLATIX.ValvaRia.Database.TORLATIXCommon.Environment { DataRoot = folder };
             string configPath = Path.Combine(folder, "config");
             Directory.CreateDirectory(Path.Combine(configPath, "db3"));
             CreatePattern(Path.Combine(configPath, "db3", "PACP8.db3"));
 
-            var inspectionId = Guid.NewGuid();
-            var model = new PACPv8();
-            model.DbVersions.Add(new DbVersionCreator().CreateDbVersionRecord());
-            model.Inspections.Add(new Pacp8Inspection
+            var section = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "SEC-1", OBJ_Type = "SEC", OBJ_Unit = "m", OBJ_Usage = "SS" };
+            var inspection = new SECINSP { INS_PK = Guid.NewGuid(), INS_State = "CI", INS_Catalog_REF = Guid.NewGuid(), SECTION = section };
+            var observations = new[]
             {
-                InspectionId = inspectionId, PipeSegmentReference = "SEC-1", InspectionDate = new DateTime(2024, 5, 6),
-                InspectionStatus = "CI", PipeUse = "SS", Direction = "D", Height = "300", Shape = "C", Material = "VCP"
-            });
-            model.Conditions.Add(new Pacp8Conditions { ConditionId = Guid.NewGuid(), InspectionId = inspectionId, Distance = 0m, PacpCode = "MWL", ValuePercent = "5" });
-            // a longitudinal crack is graded 2: the 4 written here is what the validator must catch
-            model.Conditions.Add(new Pacp8Conditions { ConditionId = Guid.NewGuid(), InspectionId = inspectionId, Distance = 12.3m, PacpCode = "CL", ClockAtFrom = 12, Grade = 4 });
-            model.Conditions.Add(new Pacp8Conditions { ConditionId = Guid.NewGuid(), InspectionId = inspectionId, Distance = 40m, PacpCode = "AMH" });
+                new SECOBS { OBS_PK = Guid.NewGuid(), OBS_Inspection_FK = inspection.INS_PK, OBS_SortOrder = 1, OBS_Distance = 0m, OBS_OpCode = "AMH" },
+                new SECOBS { OBS_PK = Guid.NewGuid(), OBS_Inspection_FK = inspection.INS_PK, OBS_SortOrder = 2, OBS_Distance = 0m, OBS_OpCode = "MWL", OBS_Q3_Value = "5" },
+                // a longitudinal crack is graded 2 on a sanitary sewer: the 4 kept here is what the validation must catch
+                new SECOBS { OBS_PK = Guid.NewGuid(), OBS_Inspection_FK = inspection.INS_PK, OBS_SortOrder = 3, OBS_Distance = 12.3m, OBS_OpCode = "CL", OBS_ClockPos1 = 12, OBS_GradeS = 4 },
+                new SECOBS { OBS_PK = Guid.NewGuid(), OBS_Inspection_FK = inspection.INS_PK, OBS_SortOrder = 4, OBS_Distance = 40m, OBS_OpCode = "AMH" },
+            };
+            foreach (var observation in observations)
+                inspection.SECOBS.Add(observation);
+            var model = new ValvariaModelExport
+            {
+                Sections = new[] { section }, FilteredSections = new[] { section }, SectionInspections = new[] { inspection }, SectionObservations = observations,
+                SectionStatistics = new SECSTAT[0], Jobs = new JOB[0], Jobpxs = new JOBPX[0], Secpx = new SECPX[0], Participants = new PARTICIPANT[0],
+                Operators = new OPERATOR[0], Nodes = new NODE[0], Locations = new LOCATION[0], Documents = new DOCU[0]
+            };
 
             var config = new DataExchangeExportConfig
             {
-                ExportFileName = Path.Combine(folder, "out.db3"),
+                ExportFileName = Path.Combine(folder, "out.db3"), ProjectPath = folder,
                 FileName = new FileName { SchemaType = Standard },
                 ConfigInfo = new ConfigInfo { ConfigPath = configPath, TypeTable = TypeTable() }
             };
             var context = new DataExchangeContext(Standard, config);
-            context.SetStandardModel(model);
-            new BrarezaSqliteDatabaseExportHandler<PACPv8>(null, "pacp").HandleRequest(context);
+            context.SetValvariaModel(model);
+            // the 8.0 chain's PACP steps as the factory lays them out
+            new PipelineAssessmentModelCreatingHandlerV8(
+                new BrarezaSqliteDatabaseExportHandler<PACPv8>(new BrarezaV8ValidationExportHandler(null), "pacp"), new DbVersionCreator())
+                .HandleRequest(context);
 
             using (var connection = new SQLiteConnection($"Data source=\"{config.ExportFileName}\";Version=3;BinaryGuid=False;"))
             {
                 connection.Open();
-                Assert.Equal(new[] { "MWL", "CL", "AMH" }, Column(connection, "SELECT PACP_Code FROM PACP_Conditions ORDER BY CAST(Distance AS REAL)"));
+                Assert.Equal(new[] { "AMH", "MWL", "CL", "AMH" }, Column(connection, "SELECT PACP_Code FROM PACP_Conditions ORDER BY CAST(Distance AS REAL), rowid"));
                 Assert.Equal(new[] { "SEC-1" }, Column(connection, "SELECT Pipe_Segment_Reference FROM PACP_Inspections"));
                 Assert.Equal(new[] { "ValvaRia" }, Column(connection, "SELECT SoftwareVendor FROM DB_Version"));
             }
 
-            BrarezaValidationResult result = new EvteVikV8().Validate(config.ExportFileName);
-            Assert.False(result.Valid);
-            Assert.Equal(config.ExportFileName, result.Source);
+            // the invalid export is kept and flagged; the validator's output lies beside it
+            Assert.True(config.ConfigInfo.Warnings);
+            string output = File.ReadAllText(Assert.Single(Directory.GetFiles(folder, "out_validation_*_output.json")));
+            var result = Newtonsoft.Json.JsonConvert.DeserializeObject<BrarezaValidationResult>(output);
             ValidationError grade = result.ValidationErrors.SingleOrDefault(e => e.Field == "Grade");
-            Assert.True(grade != null, string.Join("\n", result.ValidationErrors.Select(e => $"{e.Entity} {e.Id} {e.Field}={e.Value} {e.Code} {e.Message}")));
+            Assert.True(grade != null, output);
             Assert.Equal("PACP_Conditions", grade.Entity);
             Assert.Equal("CALCULATION_ERROR", grade.Code);
             Assert.Equal("4", grade.Value);
