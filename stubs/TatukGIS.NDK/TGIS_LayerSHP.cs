@@ -1,7 +1,8 @@
-// Stand-in for TatukGIS NDK's built shapes and shape file output (the GIS engine is not rebuilt): a shape is
-// built from a point or a WKT text as the callers do it (an XY shape drops Z and M); a vector layer built as a
-// file layer saves its kept shapes and fields as an Esri shape file (.shp, .shx, .dbf, .prj), written by
-// NetTopologySuite's shapefile writer. A shape of another kind than the layer's is not written.
+// Stand-in for TatukGIS NDK's built shapes and shape files (the GIS engine is not rebuilt): a shape is built
+// from a point or a WKT text as the callers do it (an XY shape drops Z and M); a vector layer built as a file
+// layer saves its kept shapes and fields as an Esri shape file (.shp, .shx, .dbf, .prj), and a shape file layer
+// opened (added to a viewer) reads them, both through NetTopologySuite's shapefile reader and writer. A shape of
+// another kind than the layer's is not written.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -156,6 +157,63 @@ namespace TatukGIS.NDK
             if (_wkt != null && _dimension == TGIS_DimensionType.XY)
             {
                 _wkt = Tuples.Replace(Regex.Replace(_wkt, @"^([A-Za-z]+)\s+(?:ZM|Z|M)\s*\(", "$1 (", RegexOptions.IgnoreCase), "$1 $2");
+            }
+        }
+    }
+
+    public partial class TGIS_LayerSHP
+    {
+        /// <summary>Reads the shape file at Path (when there is one): its fields, its shapes with their values and the
+        /// coordinate system of its .prj.</summary>
+        public override void Open()
+        {
+            if (!System.IO.File.Exists(Path))
+            {
+                return;
+            }
+
+            Fields.Clear();
+            Shapes.Clear();
+            var writer = new WKTWriter(3);
+            using (var reader = Shapefile.OpenRead(Path))
+            {
+                foreach (var field in reader.Fields)
+                {
+                    Fields.Add(new TGIS_FieldInfo { Name = field.Name, NewName = field.Name, FieldType = FieldTypeOf(field), Width = field.Length, Decimal = field.NumericScale });
+                }
+                while (reader.Read(out bool deleted))
+                {
+                    if (deleted || reader.Geometry == null || reader.Geometry.IsEmpty)
+                    {
+                        continue;
+                    }
+                    var shape = new TGIS_Shape(writer.Write(reader.Geometry).Replace("NaN", "0"));
+                    foreach (var field in reader.Fields)
+                    {
+                        shape.SetField(field.Name, field.Value ?? DBNull.Value);
+                    }
+                    Shapes.Add(shape);
+                }
+                if (!string.IsNullOrEmpty(reader.Projection))
+                {
+                    CS = TGIS_CSFactory.ByWKT(reader.Projection);
+                }
+            }
+        }
+
+        private static TGIS_FieldType FieldTypeOf(DbfField field)
+        {
+            switch (field.FieldType)
+            {
+                case NetTopologySuite.IO.Esri.Dbf.DbfType.Numeric:
+                case NetTopologySuite.IO.Esri.Dbf.DbfType.Float:
+                    return field.NumericScale > 0 ? TGIS_FieldType.Float : TGIS_FieldType.Number;
+                case NetTopologySuite.IO.Esri.Dbf.DbfType.Date:
+                    return TGIS_FieldType.Date;
+                case NetTopologySuite.IO.Esri.Dbf.DbfType.Logical:
+                    return TGIS_FieldType.Boolean;
+                default:
+                    return TGIS_FieldType.String;
             }
         }
     }

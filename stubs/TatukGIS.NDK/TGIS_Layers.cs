@@ -81,7 +81,7 @@ namespace TatukGIS.NDK
         public TGIS_Shape GetCurrent() => _shapes[_index];
     }
 
-    public class TGIS_LayerSHP : TGIS_LayerVector { }
+    public partial class TGIS_LayerSHP : TGIS_LayerVector { }
 
     public class TGIS_LayerTAB : TGIS_LayerVector { }
 
@@ -110,10 +110,15 @@ namespace TatukGIS.NDK.WinForms
     {
         public List<TGIS_LayerAbstract> Items { get; } = new List<TGIS_LayerAbstract>();
 
-        public void Add(TGIS_LayerAbstract layer) => Items.Add(layer);
+        /// <summary>Keeps the layer, opened.</summary>
+        public void Add(TGIS_LayerAbstract layer)
+        {
+            layer.Open();
+            Items.Add(layer);
+        }
 
         /// <summary>Opens the layer named by a layer or project file: a layer that keeps the path and reads nothing.</summary>
-        public void Open(string path) => Items.Add(TGIS_Utils.GisCreateLayer(System.IO.Path.GetFileNameWithoutExtension(path), path));
+        public void Open(string path) => Add(TGIS_Utils.GisCreateLayer(System.IO.Path.GetFileNameWithoutExtension(path), path));
 
         public void Dispose() { }
     }

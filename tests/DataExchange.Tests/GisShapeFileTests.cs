@@ -6,6 +6,7 @@ using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export;
+using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler;
 using TORLATIX.ValvaRia.DataExchange.Standards.GDMS.ImportHandlers;
 using Xunit;
 
@@ -50,6 +51,31 @@ namespace DataExchange.Tests
             Assert.Equal(new[] { 13.0, 10.0 }, points.Select(p => p.X).ToArray());
             Assert.Equal(new[] { 1.0, 1.5 }, points.Select(p => p.Z).ToArray());
             Assert.True(File.Exists(Path.Combine(folder, "pipes.dbf")) && File.Exists(Path.Combine(folder, "pipes.shx")));
+        }
+
+        [Fact]
+        public void ShapeFileImportReadsEachShapeWithItsFieldsAndThePipesInFlowDirection()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "vxshp-" + Guid.NewGuid().ToString("N"), "pipes.shp");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            var options = new NetTopologySuite.IO.Esri.Shapefiles.Writers.ShapefileWriterOptions(ShapeType.PolyLineZM,
+                new NetTopologySuite.IO.Esri.Dbf.Fields.DbfCharacterField("PIPE_REF", 10), new NetTopologySuite.IO.Esri.Dbf.Fields.DbfNumericDoubleField("DIAMETER", 8, 0));
+            using (var writer = Shapefile.OpenWrite(file, options))
+            {
+                writer.Geometry = new NetTopologySuite.IO.WKTReader().Read("LINESTRING Z (1 2 3, 4 5 6)");
+                writer.Fields["PIPE_REF"].Value = "P-7";
+                writer.Fields["DIAMETER"].Value = null;
+                writer.Write();
+            }
+
+            // the step the shape file import's parsing handler reads each mapped file with
+            var rows = new SourceFileReaderService().ReadSourceData(file);
+
+            var row = Assert.Single(rows);
+            Assert.Equal("P-7", row["PIPE_REF"]);
+            Assert.Null(row["DIAMETER"]);
+            // read downstream: the points reversed, the direction's code as the measure
+            Assert.Equal("LINESTRING ZM(4 5 6 258,1 2 3 258)", row["SHAPE_WKT"]);
         }
 
         [Fact]
