@@ -13,6 +13,18 @@ namespace TORLATIX.Core
     /// </summary>
     public partial class clsCore
     {
+        /// <summary>The modules of this process loaded from a file of that name (with log, each one's path is logged).</summary>
+        public static System.Collections.Generic.List<ProcessModule> FindLoadedUnmanagedDll(string dllName, bool log)
+        {
+            var modules = new System.Collections.Generic.List<ProcessModule>();
+            foreach (ProcessModule module in Process.GetCurrentProcess().Modules)
+                if (string.Equals(module.ModuleName, Path.GetFileName(dllName), StringComparison.OrdinalIgnoreCase))
+                    modules.Add(module);
+            if (log)
+                modules.ForEach(m => Logging.WriteMsg(Logging.enmMsgTypes.DebugInfo, CoreLib.enmClassTypes.System, "clsCore", "FindLoadedUnmanagedDll", m.FileName));
+            return modules;
+        }
+
         /// <summary>The version of the operating system the program runs on.</summary>
         public static Version GetWindowsVersion()
         {

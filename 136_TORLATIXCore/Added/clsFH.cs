@@ -38,6 +38,21 @@ namespace TORLATIX.Core
         {
             return value.CompareTo(min) < 0 ? min : value.CompareTo(max) > 0 ? max : value;
         }
+
+        /// <summary>The least-squares line y = m * x + t through the points (m and t stay as they are for fewer than two distinct x).</summary>
+        public static void LinearRegression(ref double m, ref double t, System.Drawing.PointF[] points)
+        {
+            double n = points.Length, sx = 0, sy = 0, sxx = 0, sxy = 0;
+            foreach (var p in points)
+            {
+                sx += p.X; sy += p.Y; sxx += (double)p.X * p.X; sxy += (double)p.X * p.Y;
+            }
+            double d = n * sxx - sx * sx;
+            if (d == 0)
+                return;
+            m = (n * sxy - sx * sy) / d;
+            t = (sy - m * sx) / n;
+        }
     }
 
     public partial class clsStr

@@ -341,11 +341,11 @@ namespace TORLATIX.Core
             return (int)Logging.GetPrivateLogFlags(className, false);
         }
 
-        public static void WriteException(clsCore.enmClassTypes msgClass, string className, string procName, string message, Exception ex)
+        public static void WriteException(clsCore.enmClassTypes msgClass, string className, string METHOD_NAME, string message, Exception ex)
         {
             cntExceptions++;
             string text = WriteStackTrace ? message + "\r\n" + ex.StackTrace : message;
-            Logging.WriteException((CoreLib.enmClassTypes)msgClass, className, procName, text, ex);
+            Logging.WriteException((CoreLib.enmClassTypes)msgClass, className, METHOD_NAME, text, ex);
         }
 
         public static bool IsMsgEnabled(enmMsgTypes msgType, clsCore.enmClassTypes msgClass)
