@@ -16,6 +16,9 @@ using TORLATIX.ValvaRia.DataExchange.DbToXml.Export;
 using TORLATIX.ValvaRia.DataExchange.Model;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Model;
+using ConfigInfo = TORLATIX.ValvaRia.Database.Model.ConfigInfo;
+using FileName = TORLATIX.ValvaRia.Database.Model.FileName;
+using DbConnectionProperties = TORLATIX.ValvaRia.Database.Model.DbConnectionProperties;
 
 namespace TORLATIX.ValvaRia.DataExchange.BLL
 {

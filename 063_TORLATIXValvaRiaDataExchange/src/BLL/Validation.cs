@@ -21,6 +21,9 @@ using TORLATIX.ValvaRia.Database.Model;
 using TORLATIX.ValvaRia.DataExchange.Base;
 using TORLATIX.ValvaRia.DataExchange.Model;
 using ValvaRia.API.Validations.Schema;
+using ConfigInfo = TORLATIX.ValvaRia.Database.Model.ConfigInfo;
+using FileName = TORLATIX.ValvaRia.Database.Model.FileName;
+using APIAccess = TORLATIX.ValvaRia.DataExchange.Base.APIAccess;
 
 
 namespace TORLATIX.ValvaRia.DataExchange.BLL
