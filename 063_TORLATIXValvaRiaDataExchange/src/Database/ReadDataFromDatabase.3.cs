@@ -1,4 +1,3 @@
-using Base.UserInterface;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.DataExchange.Base;

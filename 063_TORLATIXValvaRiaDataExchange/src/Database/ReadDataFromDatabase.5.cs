@@ -5,7 +5,6 @@ using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Model;
 using TORLATIX.ValvaRia.DataExchange.Interface;
 using TORLATIX.ValvaRia.Plugin;
-using Esri.FileGDBAPI;
 using System;
 using System.Data;
 using System.Data.Common;

@@ -1,7 +1,6 @@
 using TORLATIX.Core;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Data;
-using TORLATIX.ValvaRia.Data.Base;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Model;
 using TORLATIX.ValvaRia.DataExchange.Base.Filter;
