@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using TORLATIX.Core;
@@ -18,7 +19,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
                 return;
             }
 
-            NODE toNode = section.OBJ_ToNode_REF.HasValue ? entities.NODE.FirstOrDefault(x => x.OBJ_PK == section.OBJ_ToNode_REF.Value) : null;
+            Guid toNodeId = section.OBJ_ToNode_REF.GetValueOrDefault();
+            NODE toNode = entities.NODE.FirstOrDefault(x => x.OBJ_PK == toNodeId);
             var values = new Dictionary<string, string>
             {
                 { "OBJ_FromNode_REF", ghostNode.OBJ_Key },
