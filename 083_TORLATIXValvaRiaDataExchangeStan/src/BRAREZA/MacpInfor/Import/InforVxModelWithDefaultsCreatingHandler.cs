@@ -70,17 +70,17 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.MacpInfor.Import
                 TemplateCatalogProvider.Instance.TemplateFiles.FirstOrDefault(
                     catTpl => catTpl.TemplateKey == templateSecKey)?.TemplateId ?? Guid.Empty;
             model.DefaultSecCatalogId =
-                TemplateCatalogProvider.CatalogHeaders.FirstOrDefault(header => header.CatalogName == catalogSecKey)?.CAT_PK ?? Guid.Empty;
+                TemplateCatalogProvider.Instance.CatalogHeaders.FirstOrDefault(header => header.CatalogName == catalogSecKey)?.CAT_PK ?? Guid.Empty;
             model.DefaultLatTemplateId =
                 TemplateCatalogProvider.Instance.TemplateFiles.FirstOrDefault(
                     catTpl => catTpl.TemplateKey == templateLatKey)?.TemplateId ?? Guid.Empty;
             model.DefaultLatCatalogId =
-                TemplateCatalogProvider.CatalogHeaders.FirstOrDefault(header => header.CatalogName == catalogLatKey)?.CAT_PK ?? Guid.Empty;
+                TemplateCatalogProvider.Instance.CatalogHeaders.FirstOrDefault(header => header.CatalogName == catalogLatKey)?.CAT_PK ?? Guid.Empty;
             model.DefaultNodTemplateId =
                TemplateCatalogProvider.Instance.TemplateFiles.FirstOrDefault(
                    catTpl => catTpl.TemplateKey == templateNodKey)?.TemplateId ?? Guid.Empty;
             model.DefaultNodCatalogId =
-                TemplateCatalogProvider.CatalogHeaders.FirstOrDefault(header => header.CatalogName == catalogNodKey)?.CAT_PK ?? Guid.Empty;
+                TemplateCatalogProvider.Instance.CatalogHeaders.FirstOrDefault(header => header.CatalogName == catalogNodKey)?.CAT_PK ?? Guid.Empty;
 
         }
 

@@ -678,9 +678,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V4_4.Import
             // staying unset, so a partly known position still yields a point.
             node.UpdateCoverPoint(new Point3D
             {
-                X = manholeInspection.Northing ?? 0,
-                Y = manholeInspection.Easting ?? 0,
-                Z = manholeInspection.Elevation ?? 0
+                X = (double)(manholeInspection.Northing ?? 0),
+                Y = (double)(manholeInspection.Easting ?? 0),
+                Z = (double)(manholeInspection.Elevation ?? 0)
             });            
 
             return node;

@@ -42,7 +42,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v4_2.Import
                 // opened through the configured connection.
                 Ensure.Required(
                     condition: mdbAccess.IsConnectionValid(),
-                    error: Translation.Txt(CLASS_NAME, "ProviderConnectionIsNotValid", "Unable connect to import data"));
+                    message: Translation.Txt(CLASS_NAME, "ProviderConnectionIsNotValid", "Unable connect to import data"));
 
                 // Every table is read inside the using block, because the provider is disposed
                 // when the block ends.

@@ -586,7 +586,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v7.Import
 
                 // The document type comes only from the file extension. A clip is linked to an
                 // observation only when this yields DOC_CLI.
-                var docType = pacpMediaInspection.VideoName.GetDocumentTypeFromExtension();
+                var docType = DocumentHelpers.GetDocumentTypeFromExtension(pacpMediaInspection.VideoName);
 
                 //DOCU mapper Issue #5.15
                 //some media are not linked within AVS (bug), but should be better hangled as observation medias within ValvaRia
@@ -654,7 +654,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v7.Import
                 {
                     hasMainClip = m_model.SectionMedias.Any(x => x.OMM_Observation_FK.Equals(firstObs.OBS_PK) && x.OMM_Type.Equals("CLI"));
                 }
-                var docType = pacpMediaInspection.VideoName.GetDocumentTypeFromExtension();
+                var docType = DocumentHelpers.GetDocumentTypeFromExtension(pacpMediaInspection.VideoName);
 
                 if (docType == "DOC_CLI" &&
                     firstObs != null &&

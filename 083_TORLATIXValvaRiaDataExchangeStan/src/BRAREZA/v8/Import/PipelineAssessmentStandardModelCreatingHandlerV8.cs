@@ -4,7 +4,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Import
     using Base.Common;
     using TORLATIX.Core;
     using Entities;
-    using Infrastructure.Providers.Sqlite;
+    using TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Infrastructure.Providers.Sqlite;
 
     /// <summary>
     /// The pipeline assessment standard model creating handler.
@@ -53,7 +53,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Import
                 // never runs against a failed connection.
                 Ensure.Required(
                     sqlite.IsConnectionValid(),
-                    Core.Translation.Txt(
+                    global::TORLATIX.Core.Translation.Txt(
                         CLASS_NAME,
                         "ProviderConnectionIsNotValid",
                         "Unable connect to import data"));
