@@ -26,6 +26,8 @@ namespace TORLATIX.Core.UI
             Yes = OkButton,
             Confirm = OkButton,
             OK = OkButton,
+            Ok = OkButton,
+            Cancel = CancelButton,
             close = CancelButton,
         }
 

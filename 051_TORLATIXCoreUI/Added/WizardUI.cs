@@ -76,7 +76,9 @@ namespace TORLATIX.Core.UI
             m_summary.Columns.Add("Value", typeof(string));
 
             SuspendLayout();
-            topPanel = new TopPanel { Dock = DockStyle.Top, Height = 64 };
+            topPanel = new TopPanel { Dock = DockStyle.Fill };
+            var panTitle = new Panel { Name = "panTitle", Dock = DockStyle.Top, Height = 64 };
+            panTitle.Controls.Add(topPanel);
             libSteps = new ListBox { Dock = DockStyle.Left, Width = 190, IntegralHeight = false };
             libSteps.Click += (s, e) => { if (!m_selectingStep) libSteps_Click(s, e); };
 
@@ -122,7 +124,7 @@ namespace TORLATIX.Core.UI
             Controls.Add(panContent);
             Controls.Add(libSteps);
             Controls.Add(bottom);
-            Controls.Add(topPanel);
+            Controls.Add(panTitle);
             StartPosition = FormStartPosition.CenterParent;
             ClientSize = new Size(994, 672);
             ResumeLayout(false);
