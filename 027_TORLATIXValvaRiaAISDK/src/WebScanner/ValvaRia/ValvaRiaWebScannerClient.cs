@@ -193,11 +193,10 @@ namespace TORLATIX.ValvaRia.AI.SDK.WebScanner.ValvaRia
                 }
             }
 
-            var response = request.GetResponse() as HttpWebResponse;
-
             // Only 200 counts as success. Error statuses throw from GetResponse instead of
-            // returning false.
-            return response.StatusCode == HttpStatusCode.OK;
+            // returning false. The response is closed, so that its connection is free again.
+            using (var response = request.GetResponse() as HttpWebResponse)
+                return response.StatusCode == HttpStatusCode.OK;
         }
     }
 }
