@@ -159,12 +159,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EXCEL.Infrastructure
                     // keeps the user mapping.
                     foreach (var item in userValues.Union(systemList))
                     {
-                        // The stored value depends on the column's list flags. INTERNALVALUE is
-                        // checked first and picks LIST_Internal. ITEM picks the caption. Otherwise
-                        // LIST_Item is used. For example, flags holding both INTERNALVALUE and
-                        // ITEM still give the internal value.
-                        var value = column.DataSourceType.HasValue && ((ListClassTypeFlag)column.DataSourceType.Value).HasFlag(ListClassTypeFlag.INTERNALVALUE) ? item.Internal :
-                        column.DataSourceType.HasValue && (((ListClassTypeFlag)column.DataSourceType.Value).HasFlag(ListClassTypeFlag.ITEM)) ? item.Caption : item.Item;
+                        // The stored value depends on the column's list flags. HasInternals is
+                        // checked first and picks LIST_Internal. TranslatedList picks the caption.
+                        // Otherwise LIST_Item is used. For example, flags holding both HasInternals
+                        // and TranslatedList still give the internal value.
+                        var value = column.DataSourceType.HasValue && ((ListClassTypeFlag)column.DataSourceType.Value).HasFlag(ListClassTypeFlag.HasInternals) ? item.Internal :
+                        column.DataSourceType.HasValue && (((ListClassTypeFlag)column.DataSourceType.Value).HasFlag(ListClassTypeFlag.TranslatedList)) ? item.Caption : item.Item;
                         // An empty chosen value falls back to the caption, so a lookup never maps
                         // to null or "".
                         if (string.IsNullOrEmpty(value))
