@@ -6,6 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 using TORLATIX.ValvaRia.Database.Model;
 using TORLATIX.ValvaRia.Template;
+using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Import;
 
 using TORLATIX.Core;
