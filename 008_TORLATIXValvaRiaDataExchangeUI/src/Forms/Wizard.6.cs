@@ -318,6 +318,8 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
         private void RunDataExchangeExportWorkflow()
         {
             var factory = new DataExchangeHandlerFactory();
+            // The IsyBau exports let the user review the modified entries before the file is written.
+            factory.ModifiedEntriesReportHandler = successor => new ModifiedEntriesReportHandler(successor, this);
 
             DataExchangeContext context = null;
 
