@@ -72,9 +72,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v4_2.Export
 
         private void ApplyFilterToModel()
         {
-            if (m_config.ExportDataFilter == SewerItemType.Node)
+            if (m_config.ExportDataFilter == SewerItemType.Section || m_config.ExportDataFilter == SewerItemType.Lateral)
             {
-                // Manhole and MCIPE filters narrow inspections to the filtered sections first;
+                // Section and lateral filters narrow inspections to the filtered sections first;
                 // observations and statistics are then cut by the already narrowed inspection
                 // keys, so this order must hold or orphans stay in the model.
                 m_model.SectionInspections = m_model.SectionInspections
