@@ -65,5 +65,8 @@ namespace TORLATIX.ValvaRia.Standards
         DEF_DEFORMATION = 0x02000000,
 
         OBS_JOINT = 0x04000000,
+
+        /// <summary>A code that records the pipe's dimensions (the DDMS export writes one BLOS row from a pair of them); a free bit, no catalog here sets it.</summary>
+        IsDimension = 0x08000000,
     }
 }
