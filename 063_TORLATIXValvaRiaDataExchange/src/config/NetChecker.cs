@@ -81,21 +81,21 @@ namespace TORLATIX.ValvaRia.DataExchange.config
 
                                 break;
                             case "PACP 4.4":
-                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.PACP_V44_Import).Value == LicResult.Allowed)
+                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.PACP_44).Value == LicResult.Allowed)
                                 {
                                     return true;
                                 }
 
                                 break;
                             case "PACP 4.2":
-                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.PACP_V42_Import).Value == LicResult.Allowed)
+                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.PACP_42).Value == LicResult.Allowed)
                                 {
                                     return true;
                                 }
 
                                 break;
                             case "PACP 2.2":
-                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.PACP_V22_Import).Value == LicResult.Allowed)
+                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.PACP_22).Value == LicResult.Allowed)
                                 {
                                     return true;
                                 }
@@ -112,14 +112,14 @@ namespace TORLATIX.ValvaRia.DataExchange.config
                         switch (standard)
                         {
                             case "PACP 6.0":
-                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.LACP_V60_Import).Value == LicResult.Allowed)
+                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.LACP_6).Value == LicResult.Allowed)
                                 {
                                     return true;
                                 }
 
                                 break;
                             case "PACP 4.4":
-                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.LACP_V44_Import).Value == LicResult.Allowed)
+                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.LACP_44).Value == LicResult.Allowed)
                                 {
                                     return true;
                                 }
@@ -139,15 +139,15 @@ namespace TORLATIX.ValvaRia.DataExchange.config
                         {
                             case "PACP 6.0":
                                 if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.PACP_6).Value == LicResult.Allowed
-                                    && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.LACP_V60_Import).Value == LicResult.Allowed)
+                                    && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.LACP_6).Value == LicResult.Allowed)
                                 {
                                     return true;
                                 }
 
                                 break;
                             case "PACP 4.4":
-                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.PACP_V44_Import).Value == LicResult.Allowed
-                                    && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.LACP_V44_Import).Value == LicResult.Allowed)
+                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.PACP_44).Value == LicResult.Allowed
+                                    && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.LACP_44).Value == LicResult.Allowed)
                                 {
                                     return true;
                                 }
@@ -166,21 +166,21 @@ namespace TORLATIX.ValvaRia.DataExchange.config
                         switch (standard)
                         {
                             case "MACP 6.0":
-                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.MACP_V60_Import).Value == LicResult.Allowed)
+                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.MACP_6).Value == LicResult.Allowed)
                                 {
                                     return true;
                                 }
 
                                 break;
                             case "MACP 4.4":
-                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.MACP_V44_Import).Value == LicResult.Allowed)
+                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.MACP_44).Value == LicResult.Allowed)
                                 {
                                     return true;
                                 }
 
                                 break;
                             case "MACP 4.2":
-                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.MACP_V42_Import).Value == LicResult.Allowed)
+                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.MACP_42).Value == LicResult.Allowed)
                                 {
                                     return true;
                                 }
@@ -203,23 +203,23 @@ namespace TORLATIX.ValvaRia.DataExchange.config
                         {
                             case "ACP 6.0":
                                 if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.PACP_6).Value == LicResult.Allowed
-                                    && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.MACP_V60_Import).Value == LicResult.Allowed)
+                                    && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.MACP_6).Value == LicResult.Allowed)
                                 {
                                     return true;
                                 }
 
                                 break;
                             case "ACP 4.4":
-                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.PACP_V44_Import).Value == LicResult.Allowed
-                                    && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.MACP_V44_Import).Value == LicResult.Allowed)
+                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.PACP_44).Value == LicResult.Allowed
+                                    && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.MACP_44).Value == LicResult.Allowed)
                                 {
                                     return true;
                                 }
 
                                 break;
                             case "ACP 4.2":
-                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.PACP_V42_Import).Value == LicResult.Allowed
-                                    && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.MACP_V42_Import).Value == LicResult.Allowed)
+                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.PACP_42).Value == LicResult.Allowed
+                                    && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.MACP_42).Value == LicResult.Allowed)
                                 {
                                     return true;
                                 }
@@ -238,16 +238,16 @@ namespace TORLATIX.ValvaRia.DataExchange.config
                         switch (standard)
                         {
                             case "ACP 6.0":
-                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.LACP_V60_Import).Value == LicResult.Allowed
-                                    && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.MACP_V60_Import).Value == LicResult.Allowed)
+                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.LACP_6).Value == LicResult.Allowed
+                                    && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.MACP_6).Value == LicResult.Allowed)
                                 {
                                     return true;
                                 }
 
                                 break;
                             case "ACP 4.4":
-                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.LACP_V44_Import).Value == LicResult.Allowed
-                                    && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.MACP_V44_Import).Value == LicResult.Allowed)
+                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.LACP_44).Value == LicResult.Allowed
+                                    && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.MACP_44).Value == LicResult.Allowed)
                                 {
                                     return true;
                                 }
@@ -269,17 +269,17 @@ namespace TORLATIX.ValvaRia.DataExchange.config
                         {
                             case "ACP 6.0":
                                 if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.PACP_6).Value == LicResult.Allowed
-                                    && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.LACP_V60_Import).Value == LicResult.Allowed
-                                    && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.MACP_V60_Import).Value == LicResult.Allowed)
+                                    && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.LACP_6).Value == LicResult.Allowed
+                                    && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.MACP_6).Value == LicResult.Allowed)
                                 {
                                     return true;
                                 }
 
                                 break;
                             case "ACP 4.4":
-                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.PACP_V44_Import).Value == LicResult.Allowed
-                                    && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.LACP_V44_Import).Value == LicResult.Allowed
-                                    && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.MACP_V44_Import).Value == LicResult.Allowed)
+                                if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.PACP_44).Value == LicResult.Allowed
+                                    && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.LACP_44).Value == LicResult.Allowed
+                                    && ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(Imports.MACP_44).Value == LicResult.Allowed)
                                 {
                                     return true;
                                 }
@@ -327,7 +327,7 @@ namespace TORLATIX.ValvaRia.DataExchange.config
                     // it through the HD4304 export check.
                     if (type.StartsWith("DDMS", System.StringComparison.InvariantCultureIgnoreCase))
                     {
-                        if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckFeaturesAll(Features.DDMS).Value != LicResult.Allowed)
+                        if (ValvaRiaCommon.Application.Environment.CurrentLicense.CheckFeaturesAll(Modules.DDMS).Value != LicResult.Allowed)
                         {
                             continue;
                         }
@@ -337,10 +337,9 @@ namespace TORLATIX.ValvaRia.DataExchange.config
                         }
                     }
 
-                    // The 8.0 combined template needs both the PACP_80 and ACP_80 features at
-                    // once.
+                    // The 8.0 combined template needs the PACP / LACP / MACP 8.0 feature.
                     if (type.StartsWith("PACP / LACP / MACP 8.0", System.StringComparison.InvariantCultureIgnoreCase) &&
-                        ValvaRiaCommon.Application.Environment.CurrentLicense.CheckFeaturesAll(Features.PACP_80, Features.ACP_80).Value != LicResult.Allowed)
+                        ValvaRiaCommon.Application.Environment.CurrentLicense.CheckFeaturesAll(Modules.PACP_LACP_MACP_V8).Value != LicResult.Allowed)
                     {
                         continue;
                     }
@@ -497,12 +496,12 @@ namespace TORLATIX.ValvaRia.DataExchange.config
         }
 
         /// <summary>
-        /// Outside LicKey mode this always returns false, even if the import itself would be
-        /// allowed.
+        /// Without a valid licence key this always returns false, even if the import itself would
+        /// be allowed.
         /// </summary>
         public bool CheckImportLicense(Imports standard)
         {
-            return ValvaRiaCommon.Application.Environment.CurrentLicense.KeyMode == LicMode.LicKey &&
+            return ValvaRiaCommon.Application.Environment.CurrentLicense.KeyMode == LicMode.Valid &&
                    ValvaRiaCommon.Application.Environment.CurrentLicense.CheckImport(standard).Value == LicResult.Allowed;
         }
     }
