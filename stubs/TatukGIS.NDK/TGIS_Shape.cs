@@ -1,6 +1,7 @@
 // Stand-in for TatukGIS NDK's layers and shapes (the GIS engine is not rebuilt): a vector layer keeps the
 // coordinate system it is given, a shape keeps the WKT text it was made from and the attribute fields set on it
 // and gives them back; a shape is "reprojected" as it is, since no projection engine stands behind the stand-in.
+using System.Linq;
 using System.Text.RegularExpressions;
 
 namespace TatukGIS.NDK
@@ -26,6 +27,29 @@ namespace TatukGIS.NDK
         internal TGIS_Shape(string wkt) { _wkt = wkt; }
 
         public string ExportToWKT() => _wkt;
+
+        /// <summary>The shape's centre: a polygon's area centroid (its outer ring), else the mean of its points.</summary>
+        public TGIS_Point Centroid()
+        {
+            var points = Points();
+            if (points.Count == 0)
+                return new TGIS_Point(0, 0);
+            if (_wkt.TrimStart().StartsWith("POLYGON", System.StringComparison.OrdinalIgnoreCase))
+            {
+                var ring = points.TakeWhile((p, i) => i == 0 || p.X != points[0].X || p.Y != points[0].Y).ToList();
+                double a = 0, cx = 0, cy = 0;
+                for (int i = 0; i < ring.Count; i++)
+                {
+                    var p = ring[i];
+                    var q = ring[(i + 1) % ring.Count];
+                    double cross = p.X * q.Y - q.X * p.Y;
+                    a += cross; cx += (p.X + q.X) * cross; cy += (p.Y + q.Y) * cross;
+                }
+                if (a != 0)
+                    return new TGIS_Point(cx / (3 * a), cy / (3 * a));
+            }
+            return new TGIS_Point(points.Average(p => p.X), points.Average(p => p.Y));
+        }
 
         /// <summary>Whether the shape has no geometry (an "EMPTY" WKT).</summary>
         public bool IsEmpty => _wkt == null || _wkt.IndexOf("EMPTY", System.StringComparison.OrdinalIgnoreCase) >= 0;
