@@ -374,7 +374,7 @@ namespace TORLATIX.Tech.Multimedia
     /// </summary>
     static class SysSettings
     {
-        internal const clsConfiguration.enmLocations Location = clsConfiguration.enmLocations.LocalSystem; // where to store/read the system setting
+        internal const clsConfiguration.enmLocations Location = clsConfiguration.enmLocations.AllUsersMisc; // where to store/read the system setting
 
         /// <summary>
         /// document name, used internally by the VideoPlayer settings

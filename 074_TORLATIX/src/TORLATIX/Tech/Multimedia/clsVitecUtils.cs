@@ -243,7 +243,7 @@ public static class clsVitecUtils
             for (int i = 0; i < m_files.Length; i++)
             {
                 file = m_files[i];
-                if (clsFH.SearchFile(file, "", "", "", clsFH.enmSearchFlags.cSEARCH_ALL, out dir))
+                if (clsFH.SearchFile(file, "", "", "", clsFH.enmSearchFlags.All, out dir))
                 {
                     string ff = System.IO.Path.Combine(dir, file);
                     clsFH.LogFileInfo(ff, false);
@@ -354,7 +354,7 @@ public static class clsVitecUtils
             for (int i = 0; i < m_filesC9.Length; i++)
             {
                 file = m_filesC9[i];
-                if (clsFH.SearchFile(file, "", "", "", clsFH.enmSearchFlags.cSEARCH_ALL, out dir))
+                if (clsFH.SearchFile(file, "", "", "", clsFH.enmSearchFlags.All, out dir))
                 {
                     string ff = System.IO.Path.Combine(dir, file);
                     clsFH.LogFileInfo(ff, false);
