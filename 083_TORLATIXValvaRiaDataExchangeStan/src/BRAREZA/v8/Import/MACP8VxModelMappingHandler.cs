@@ -874,7 +874,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Import
             insp.V_INS_TimeOfStart = macpInspection.InspectionDate + macpInspection.InspectionTime;
 
             var customerGuid = insp.V_INS_Customer;
-            var customersIds = ExtrudeCustomerIdByParticipateMapping(macpInspection.Customer, vxModel, job);
+            var customersIds = BrarezaHelper.ExtrudeCustomerIdByParticipateMapping(macpInspection.Customer, vxModel, job);
 
             if (customerGuid != customersIds)
             {

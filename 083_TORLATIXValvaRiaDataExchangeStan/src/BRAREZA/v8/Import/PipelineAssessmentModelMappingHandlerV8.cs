@@ -766,7 +766,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Import
                 // Combines the inspection's date with its time of day. This assumes InspectionTime
                 // is a TimeSpan offset from midnight.
                 inspection.V_INS_TimeOfStart = pacpInspection.InspectionDate.Date + pacpInspection.InspectionTime;
-                var customerKey = ExtrudeCustomerIdByParticipateMapping(pacpInspection.Customer, m_model, job);
+                var customerKey = BrarezaHelper.ExtrudeCustomerIdByParticipateMapping(pacpInspection.Customer, m_model, job);
                 // A mismatch is only logged; the inspection is still added.
                 if (inspection.V_INS_Customer != customerKey)
                     Logger.Get<MACP8VxModelMappingHandler>(VXComponent.Brareza).Error("V_INS_Customer is not correctly assigned.");
@@ -831,7 +831,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Import
                 inspection.V_INS_DateOfStart = lacpInspection.InspectionDate;
                 inspection.V_INS_TimeOfStart = lacpInspection.InspectionDate.Date + lacpInspection.InspectionTime;
 
-                var customerKey = ExtrudeCustomerIdByParticipateMapping(lacpInspection.Customer, m_model, job);
+                var customerKey = BrarezaHelper.ExtrudeCustomerIdByParticipateMapping(lacpInspection.Customer, m_model, job);
                 if (inspection.V_INS_Customer != customerKey)
                     Logger.Get<MACP8VxModelMappingHandler>(VXComponent.Brareza).Error("V_INS_Customer is not correctly assigned.");
 
@@ -902,7 +902,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Import
 
             // Nodes are matched by key across main lines and laterals. A node that already exists
             // keeps the type, depths and geometry it was first given.
-            fromNode = ObjectCreator.NewNode("NOD", createWall: false, createRoom: false);
+            fromNode = ObjectCreator.NewNode("NOD", false, false);
             fromNode.OBJ_Project_FK = GetOrCreateProject();
             fromNode.OBJ_Key = pacpInspection.UpstreamMh;
             fromNode.OBJ_DepthToInvert = pacpInspection.UpRimToInvert.ToDecimal();
@@ -934,7 +934,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Import
             if (fromNode != null)
                 return fromNode;
 
-            fromNode = ObjectCreator.NewNode("LNO", createWall: false, createRoom: false);
+            fromNode = ObjectCreator.NewNode("LNO", false, false);
             fromNode.OBJ_Project_FK = GetOrCreateProject();
             fromNode.OBJ_Key = lacpInspection.UpstreamMh;
             fromNode.OBJ_Street = lacpInspection.Street;
@@ -960,7 +960,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Import
             if (toNode != null)
                 return toNode;
 
-            toNode = ObjectCreator.NewNode("NOD", createWall: false, createRoom: false);
+            toNode = ObjectCreator.NewNode("NOD", false, false);
             toNode.OBJ_Project_FK = GetOrCreateProject();
             toNode.OBJ_Key = pacpInspection.DownstreamMh;
             toNode.OBJ_DepthToInvert = pacpInspection.DownRimToInvert.ToDecimal();
@@ -991,7 +991,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Import
                 return toNode;
 
             // The downstream end of a lateral is created as a connection node with no coordinates.
-            toNode = ObjectCreator.NewNode("CON", createWall: false, createRoom: false);
+            toNode = ObjectCreator.NewNode("CON", false, false);
             toNode.OBJ_Project_FK = GetOrCreateProject();
             toNode.OBJ_Key = lacpInspection.DownstreamMh;
             toNode.OBJ_Street = lacpInspection.Street;
