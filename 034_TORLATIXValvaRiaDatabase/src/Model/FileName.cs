@@ -74,6 +74,11 @@ namespace TORLATIX.ValvaRia.Database.Model
         /// the name of a schema data file to validate against file that we want to import (it works only in PipeDataOld, SewerDataOld, PipeDataNew, SewerDataNew)
         /// </summary>
         public string DataFilenameToValidateSchema { get; set; }
+
+        /// <summary>
+        /// The schema validator the import's file was validated with.
+        /// </summary>
+        public global::ValvaRia.API.Validations.Schema.SchemaValidator SchemaValidator { get; set; }
         
 
         public string SchemaType { get; set; }
