@@ -10,7 +10,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
 
     using TORLATIX.ValvaRia.DataExchange.config;
 
-    using Common = UserInterface.Common;
+    using Common = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 
     /// <summary>
     /// CatalogHelper decorator-class, that provides certain functions to avoid code repetition.

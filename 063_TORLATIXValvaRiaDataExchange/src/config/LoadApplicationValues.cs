@@ -7,7 +7,7 @@ namespace TORLATIX.ValvaRia.DataExchange.config
 {
     using System.Runtime.CompilerServices;
 
-    using Common = UserInterface.Common;
+    using Common = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 
     /// <summary>
     /// Loads the configuration values to the application.
