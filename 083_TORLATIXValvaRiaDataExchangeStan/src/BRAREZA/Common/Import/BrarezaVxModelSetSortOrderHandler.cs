@@ -189,14 +189,14 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Import
             if (observation.OBS_CodeTypeFlags.HasValue)
             {
                 CodeTypeFlag codeTypeFlag = (CodeTypeFlag)observation.OBS_CodeTypeFlags.Value;
-                if (codeTypeFlag.HasFlag(CodeTypeFlag.Start) && observation.OBS_Distance == 0)
+                if (codeTypeFlag.HasFlag(CodeTypeFlag.InspectionStartType) && observation.OBS_Distance == 0)
                 {
                     return int.MinValue;
                 }
 
                 // A flag value that is both junction and start at distance zero has already
                 // returned the minimum.
-                if (codeTypeFlag.HasFlag(CodeTypeFlag.Junction) || codeTypeFlag.HasFlag(CodeTypeFlag.End))
+                if (codeTypeFlag.HasFlag(CodeTypeFlag.ConnectionType) || codeTypeFlag.HasFlag(CodeTypeFlag.InspectionEndType))
                 {
                     return int.MaxValue;
                 }
