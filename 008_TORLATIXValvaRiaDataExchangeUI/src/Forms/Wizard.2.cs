@@ -697,7 +697,6 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
                 HandleShapeExportFileType();
                 HandleBefdssExportFileType(exportDir);
 
-                HandleGeminiExportFileType(exportDir);
 
                 // Once a target filename exists, the summary panel may load.
                 UpdatePermissionToLoad("panSummary", true);
