@@ -10,7 +10,6 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
 {
     using Config = TORLATIX.ValvaRia.DataExchange.Base.Config;
     using CreateDb = TORLATIX.ValvaRia.DataExchange.Base.Database;
-    using DataConstants = TORLATIX.ValvaRia.Database.Constants;
     using DbCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
     using DbModel = TORLATIX.ValvaRia.Database.Model;
     using ErrorLogger = TORLATIX.ValvaRia.Database.ErrorLogger;

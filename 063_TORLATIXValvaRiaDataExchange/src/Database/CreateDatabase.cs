@@ -6,7 +6,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using TORLATIX.Core;
-using TORLATIX.Core.Core;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.DataExchange.BLL;
 using TORLATIX.ValvaRia.DataExchange.Model;
