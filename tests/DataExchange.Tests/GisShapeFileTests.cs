@@ -8,6 +8,7 @@ using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler;
 using TORLATIX.ValvaRia.DataExchange.Standards.GDMS.ImportHandlers;
+using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers;
 using Xunit;
 
 namespace DataExchange.Tests
@@ -76,6 +77,76 @@ namespace DataExchange.Tests
             Assert.Null(row["DIAMETER"]);
             // read downstream: the points reversed, the direction's code as the measure
             Assert.Equal("LINESTRING ZM(4 5 6 258,1 2 3 258)", row["SHAPE_WKT"]);
+        }
+
+        private static MappingFileModel Mapping(GISMappingContext context, string tablePk, string tableName, params string[] vxAndFileColumns)
+        {
+            var table = new MappedTable { TablePk = new Guid(tablePk), TableName = tableName };
+            for (int i = 0; i < vxAndFileColumns.Length; i += 2)
+            {
+                table.MappedFieldItems.Add(new MappedField { VxColumnName = vxAndFileColumns[i], MapColumnName = vxAndFileColumns[i + 1] });
+            }
+            var mapping = new MappingFileModel { FileMappingContext = context };
+            mapping.MappedTableItems.Add(table);
+            return mapping;
+        }
+
+        [Fact]
+        public void GdmsImportMapsTheJobsFileAndTellsSurveyedPipesApartByAssetNumberAndKey()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "vxgdmsmap-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            // the template new sections take their defaults from
+            Guid template = Guid.NewGuid();
+            File.WriteAllText(Path.Combine(folder, "t.xml"), $@"<Template ModelVersion=""3.0""><SupportedIdentifiers><TemplateIdentifier Id=""{template}"" Language=""en"" SystemOfUnits=""Metric"" /></SupportedIdentifiers><Name>T</Name></Template>");
+            File.WriteAllText(Path.Combine(folder, "WCTemplate.toc"), $@"<WCTemplateTOC><IdNameRelation TemplateId=""{template}"" FileXml=""t.xml"" Key=""T"" Version=""1"" SystemOfUnits=""Metric""><AssignedCatalog CatalogId=""{Guid.NewGuid()}"" OrdinalIndex=""1"" Country=""UK"" Language=""en"" /></IdNameRelation></WCTemplateTOC>");
+            TORLATIX.ValvaRia.Template.TemplateCatalogProvider.TemplateDirectory = folder;
+            // the program's settings, as it loads them at start (the naming of new objects reads them)
+            TORLATIX.Core.BaseConfig.Instance = new TORLATIX.Core.BaseConfig(null, "Program.config", folder);
+            // the schemas the new sections and nodes are made from, where the program ships them
+            TORLATIX.Data.DataConnector.SchemaResourcePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schemas");
+            File.WriteAllText(Path.Combine(folder, "jobs.csv"), "JOB_REF,JOB_NAME\nJ7,Town survey\n");
+            var sectionMapping = Mapping(GISMappingContext.Survey, "8524D730-9D96-4F03-9504-FBA7C6861EEB", "SECTION", "OBJ_Key", "SUPP_REF", "OBJ_Number", "ASSET_REF");
+            sectionMapping.MappedTableItems.Add(Mapping(GISMappingContext.Survey, "5CB09269-319C-4FD9-B225-B8749F0541E2", "JOB", "JOB_Key", "JOB_REF").MappedTableItems[0]);
+            MappingFileModel.SaveMappingFile(Path.Combine(folder, "survey.xml"), sectionMapping);
+            MappingFileModel.SaveMappingFile(Path.Combine(folder, "job.xml"), Mapping(GISMappingContext.Job, "5CB09269-319C-4FD9-B225-B8749F0541E2", "JOB", "JOB_Key", "JOB_REF", "JOB_Description", "JOB_NAME"));
+            var fields = new NetTopologySuite.IO.Esri.Dbf.Fields.DbfField[]
+            {
+                new NetTopologySuite.IO.Esri.Dbf.Fields.DbfCharacterField("SUPP_REF", 10), new NetTopologySuite.IO.Esri.Dbf.Fields.DbfCharacterField("ASSET_REF", 10),
+                new NetTopologySuite.IO.Esri.Dbf.Fields.DbfCharacterField("JOB_REF", 10)
+            };
+            using (var writer = Shapefile.OpenWrite(Path.Combine(folder, "survey.shp"), new NetTopologySuite.IO.Esri.Shapefiles.Writers.ShapefileWriterOptions(ShapeType.PolyLine, fields)))
+            {
+                // one pipe reference under two asset numbers, and the first pair once more
+                foreach (var pipe in new[] { new[] { "P1", "A1", "0 0, 10 0" }, new[] { "P1", "A2", "10 0, 20 0" }, new[] { "P1", "A1", "0 0, 10 0" } })
+                {
+                    writer.Geometry = new NetTopologySuite.IO.WKTReader().Read("LINESTRING (" + pipe[2] + ")");
+                    writer.Fields["SUPP_REF"].Value = pipe[0];
+                    writer.Fields["ASSET_REF"].Value = pipe[1];
+                    writer.Fields["JOB_REF"].Value = "J7";
+                    writer.Write();
+                }
+            }
+            var config = new DataExchangeImportShapeFilesConfig
+            {
+                ImportSourceDirectory = folder, MappingDirectory = folder,
+                MappingRelations = new System.Collections.Generic.Dictionary<string, string> { { "jobs.csv", "job" }, { "survey.shp", "survey" } },
+                DatabaseConnection = new TORLATIX.ValvaRia.Database.Model.DbConnectionProperties { WcuserKey = "TOWN", WcmetaServer = "", WcmetaDbType = TORLATIX.Data.DatabaseType.SQLite },
+                WorkstationId = Guid.NewGuid().ToString(), DefaultProjectUsage = "0", DefaultProjectStatus = "0",
+                DefaultProjectCountry = "GBR", ProjectRootCatalog = folder, ProjectName = "Town",
+                DefaultSecTemplateId = template, DefaultLatTemplateId = template, DefaultNodTemplateId = template
+            };
+            var context = new DataExchangeContext("GDMS FILES", config);
+
+            // the GDMS import's parsing, model and mapping steps, the licence checks answered by the no-licence provider
+            new HaddmsFromShapeFilesModelParsingHandler(new FromShapeFilesVxModelWithDefaultsCreatingHandler(
+                new GdmsVxModelMappingHandler(null, new TORLATIX.ValvaRia.DataExchange.Base.Common.DefaultLicenseProvider()))).HandleRequest(context);
+
+            var model = context.GetValvariaModel<ValvariaModelImport>();
+            var job = Assert.Single(model.Jobs);
+            Assert.Equal("Town survey", job.JOB_Description);
+            Assert.Equal(new[] { "A1", "A2" }, model.Sections.Select(x => x.OBJ_Number).OrderBy(n => n).ToArray());
+            Assert.All(model.Sections, x => Assert.Equal("P1", x.OBJ_Key));
         }
 
         [Fact]
