@@ -56,46 +56,69 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
 
         protected override object HandleMappingValue(MappedField mappingField, object value, Dictionary<string, object> currentRow)
         {
-            if (mappingField.MapColumnName == "TIME")
+            if (value is string strDate && TryHandleDateTimeValues(mappingField.MapColumnName, strDate, null, out var handledValue))
             {
-                if (value is string strTime)
+                // A date in none of the formats is left empty, with a warning.
+                if (handledValue is string)
                 {
-                    // Time must be exactly HH:mm; any other text yields null rather than a
-                    // warning.
-                    if (DateTime.TryParseExact(strTime, "HH:mm", CultureInfo.InvariantCulture, DateTimeStyles.None, out var dateTimeValue))
-                    {
-                        return dateTimeValue;
-                    }
-                    return null;
-                }
-            }
-
-            if (mappingField.MapColumnName == "DATE_OF_SU" || mappingField.MapColumnName == "DATE_MAINT")
-            {
-                if (value is string strDate)
-                {
-                    if (value is DateTime)
-                        return value;
-                    if (string.IsNullOrWhiteSpace(strDate))
-                        return null;
-                    // Accepts day-first with slashes, ISO with dashes, or compact digits, tried in
-                    // that order, so 01/02/2020 is read as 1 February.
-                    if (DateTime.TryParseExact(strDate, "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out var dateTimeValue)
-                        || DateTime.TryParseExact(strDate, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out dateTimeValue)
-                        || DateTime.TryParseExact(strDate, "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out dateTimeValue))
-                    {
-                        // Dates before 1900 are treated as empty.
-                        if (dateTimeValue < new DateTime(1900, 1, 1))
-                            return null;
-                        return dateTimeValue;
-                    }
                     _context.LogWarning(Translation.Msg(CLASS_NAME, "InvalidDateFormat", "{0}Filed '{1}' contains invalid data string '{2}'",
                         RowKeyNameAndValue(currentRow), mappingField.MapColumnName, strDate));
                     return null;
                 }
+                return handledValue;
             }
 
             return base.HandleMappingValue(mappingField, value, currentRow);
+        }
+
+        /// <summary>
+        /// The survey time (TIME, HH:mm) and dates (DATE_OF_SU, DATE_MAINT) of the files' text, and a
+        /// date the .dbf reader gives as UTC, which is the local time the file holds (the format keeps
+        /// no time zone). True where the value is one of these; handledValue is then the time or date,
+        /// null for a time that does not read or a blank date or one before 1900, and the text itself
+        /// for a date in none of the formats.
+        /// </summary>
+        public static bool TryHandleDateTimeValues(string key, object value, string inputFilePath, out object handledValue)
+        {
+            handledValue = value;
+            if (value is DateTime date)
+            {
+                if (date.Kind != DateTimeKind.Utc)
+                    return false;
+                handledValue = DateTime.SpecifyKind(date, DateTimeKind.Local);
+                return true;
+            }
+
+            if (!(value is string text))
+                return false;
+
+            if (key == "TIME")
+            {
+                // Time must be exactly HH:mm; any other text yields null rather than a
+                // warning.
+                handledValue = DateTime.TryParseExact(text, "HH:mm", CultureInfo.InvariantCulture, DateTimeStyles.None, out var timeValue) ? (object)timeValue : null;
+                return true;
+            }
+
+            if (key != "DATE_OF_SU" && key != "DATE_MAINT")
+                return false;
+
+            if (string.IsNullOrWhiteSpace(text))
+            {
+                handledValue = null;
+                return true;
+            }
+
+            // Accepts day-first with slashes, ISO with dashes, or compact digits, tried in
+            // that order, so 01/02/2020 is read as 1 February.
+            if (DateTime.TryParseExact(text, "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out var dateTimeValue)
+                || DateTime.TryParseExact(text, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out dateTimeValue)
+                || DateTime.TryParseExact(text, "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out dateTimeValue))
+            {
+                // Dates before 1900 are treated as empty.
+                handledValue = dateTimeValue < new DateTime(1900, 1, 1) ? null : (object)dateTimeValue;
+            }
+            return true;
         }
 
         private string RowKeyNameAndValue(Dictionary<string, object> currentRow)
