@@ -36,7 +36,7 @@ namespace TORLATIX.Data
         ORACLE = Oracle,
         ULTRALITE = UltraLite,
         PostgreSQL = Postgres,
-        CompactDBase = SqlCe,
+        CompactDBase = SqlCe, MSSQL_CE = SqlCe,
         // the engine of the delivered project and meta databases (.db3)
         VistaDBTable = SQLite,
         SqliteEf6 = SQLite, MSqlServer = MSSQL, MSSQLSERVER2005 = MSSQL, SqlAzure = MSSQL,
@@ -49,7 +49,7 @@ namespace TORLATIX.Data
     /// <summary>How a connection signs in to its server.</summary>
     public enum AuthenticationType
     {
-        None = 0,
+        None = 0, AuthenticationNone = None,
         Integrated = 1,
         Provider = 2,
         InputNeeded = 3,

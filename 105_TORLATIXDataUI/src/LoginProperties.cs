@@ -14,7 +14,6 @@ namespace TORLATIX.Data.UI
         /// The handler receives the folder the user picked and returns through newPathName the text
         /// to show. The returned value is used as is.
         /// </summary>
-        public delegate void LoginProperties_OnServerOrPathChanged(object sender, string pathName, out string newPathName);
         private event LoginProperties_OnServerOrPathChanged m_onServerOrPathChanged = null;
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public LoginProperties_OnServerOrPathChanged OnServerOrPathChanged
@@ -26,7 +25,6 @@ namespace TORLATIX.Data.UI
         /// <summary>
         /// Raised after every type change that happens outside Preset.
         /// </summary>
-        public delegate bool LoginProperties_OnDatabaseTypeChanged(object sender, DatabaseType databaseType);
         private event LoginProperties_OnDatabaseTypeChanged m_onDatabaseTypeChanged = null;
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public LoginProperties_OnDatabaseTypeChanged OnDatabaseTypeChanged

@@ -11,7 +11,21 @@ namespace TORLATIX.ValvaRia.Database.Model
     {
         ExportImportMediaFiles = 0x01,
         DoNotCopyMediaFiles = 0x02,
-        SkipMediaFiles = 0x04
+        SkipMediaFiles = 0x04,
+
+        // the names the import/export wizard and the exchange's BLL use: no choice, copied, left in
+        // place (only their data), left out; the other kinds of copy and of media are own values
+        // no caller selects
+        None = 0,
+        Copied = ExportImportMediaFiles,
+        SkipCopying = DoNotCopyMediaFiles, OnlyMetaData = DoNotCopyMediaFiles,
+        Excluded = SkipMediaFiles, IgnoreMedia = SkipMediaFiles,
+        IgnoreExceptVideo = 0x08,
+        USE_MOST_EFFICIENT_COPY_METHOD = 0x10,
+        FromSourceProject = 0x20,
+        CopyToMediaPath = 0x40,
+        UseSourcePath = 0x80,
+        RENAME = 0x100
     }
 
     /// <summary>
@@ -66,7 +80,7 @@ namespace TORLATIX.ValvaRia.Database.Model
         OnlySections = ExportSections, SectionsOnly = ExportSections, OnlyLaterals = ExportLaterals, OnlyLateral = ExportLaterals,
         NodesOnly = ExportNodes, OnlyNode = ExportNodes, OnlyManholes = ExportNodes,
         SectionsAndLaterals = ExportSectionsAndLaterals, SectionsAndNodes = ExportSectionsAndNodes, LateralsAndNodes = ExportLateralsAndNodes,
-        SectionsLateralsAndNodes = ExportAll,
+        SectionsLateralsAndNodes = ExportAll, OnlySectionsLateralsAndManholes = ExportAll,
 
         // the IsyBau 2006 export mode that leaves out the laterals' connection data; no caller selects it
         LimitedPostCanal2006Data = 8

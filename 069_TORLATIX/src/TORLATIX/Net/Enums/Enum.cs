@@ -55,7 +55,9 @@ namespace TORLATIX.Net.Enums
         IBM_Maximo, Cityworks, Hansen, Renveno, 
         ACP22, ACP42, ACP44, ACP6, ACP7, PipeLogix, WELLATOR, ExcelImport, RibX, Infonet, PACP_7, LACP_7, MACP_7, GAEB,
         /// <summary>The DDMS import the new project wizard names; the resolver does not list it, so it stays locked.</summary>
-        DDMS 
+        DDMS,
+        /// <summary>The import/export wizard's slots for any import and any export; the resolver does not list them, so they stay locked.</summary>
+        Imports, Exports
     }
 
     #endregion
@@ -77,7 +79,9 @@ namespace TORLATIX.Net.Enums
         /// </summary>
         Trial = 101, Demo = 102, DEMO = Demo, Frame = 103, NET = 104, Online = 105, WEBAPI = 106, LIC_DONGLE = 107, VX_Base_Key = 108,
         /// <summary>A metered licence (ValvaRia Draw counts only this kind), which this client never sets as its key mode.</summary>
-        Metered = 109
+        Metered = 109,
+        /// <summary>The option and production key modes the import/export wizard compares with (scoring after import), which this client never sets.</summary>
+        Option = 110, Production_With_Encryption = 111, Production_Without_Encryption = 112
     }
 
     #endregion
