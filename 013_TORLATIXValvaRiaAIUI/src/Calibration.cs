@@ -1,6 +1,8 @@
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.AI.SDK;
 using TORLATIX.ValvaRia.AI.SDK.Models;
+using TORLATIX.ValvaRia.AI.SDK.Helpers;
+using Context = TORLATIX.ValvaRia.AI.SDK.Context;
 using TORLATIX.ValvaRia.AI.UI.Helpers;
 using System;
 using System.Collections.Generic;

@@ -49,6 +49,15 @@ namespace TORLATIX.ValvaRia.AI.SDK.Helpers
             return newImage;
         }
 
+        /// <summary>Draws srcRegion of the source into destRegion of the destination (scaled when the sizes differ).</summary>
+        public static void CopyRegionIntoImage(Bitmap srcBitmap, Rectangle srcRegion, ref Bitmap destBitmap, Rectangle destRegion)
+        {
+            using (Graphics g = Graphics.FromImage(destBitmap))
+            {
+                g.DrawImage(srcBitmap, destRegion, srcRegion, GraphicsUnit.Pixel);
+            }
+        }
+
         public static String ImageToBase64(Bitmap img)
         {
             return Convert.ToBase64String(GetRawBytes(img));

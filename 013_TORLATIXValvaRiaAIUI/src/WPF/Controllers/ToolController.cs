@@ -187,7 +187,7 @@ namespace TORLATIX.ValvaRia.AI.UI.WPF.Controllers
 
             switch (frame.Type)
             {
-                case FrameContext.FrameType.Image:
+                case FrameContext.FrameType.FULL:
                     {
                         CheckLastContourFrame(canvas);
                         UpdateCodes(frame);
@@ -195,7 +195,7 @@ namespace TORLATIX.ValvaRia.AI.UI.WPF.Controllers
                         break;
                     }
 
-                case FrameContext.FrameType.Polygon:
+                case FrameContext.FrameType.CONTOUR:
                     {
                         UpdatePolygons(frame, canvas);
                         _lastcontourFrame = DateTime.Now;
@@ -242,11 +242,11 @@ namespace TORLATIX.ValvaRia.AI.UI.WPF.Controllers
             {
                 if (result.Attributes.IsWaterLevel && result.Attributes.Parameters != null)
                 {
-                    var waterlvl = result.Attributes.Parameters[PARAMETER_TYPE.WATERLEVEL];
+                    var waterlvl = result.Attributes.Parameters[PARAMETER_TYPE.LEVEL];
 
                     Model.WaterLevel = string.Format("{0} {1}", waterlvl.Value(), XAMLHelpers.Translator.GetParameterUnit(waterlvl.Type));
 
-                    if (waterlvl.Value() > 0)
+                    if ((int)waterlvl.Value() > 0)
                         WaterLevelDefect = result;
 
                 }

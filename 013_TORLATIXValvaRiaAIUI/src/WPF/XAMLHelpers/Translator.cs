@@ -14,7 +14,7 @@ namespace TORLATIX.ValvaRia.AI.UI.WPF.XAMLHelpers
         {
             switch (type)
             {
-                case PARAMETER_TYPE.AREA_LOSS:
+                case PARAMETER_TYPE.AREALOSS:
                     return Core.Translation.Txt(CLASS_NAME, "AreaLossCaption", "Area loss");
 
                 case PARAMETER_TYPE.CLOCK:
@@ -29,7 +29,7 @@ namespace TORLATIX.ValvaRia.AI.UI.WPF.XAMLHelpers
                 case PARAMETER_TYPE.DIAMETER:
                     return Core.Translation.Txt(CLASS_NAME, "DiameterCaption", "Diameter");
 
-                case PARAMETER_TYPE.WATER_LEVEL:
+                case PARAMETER_TYPE.LEVEL:
                     return Core.Translation.Txt(CLASS_NAME, "WaterLevelCaption", "Water level");
 
                 case PARAMETER_TYPE.DEFORMATION_PERCENTAGE:
@@ -56,8 +56,8 @@ namespace TORLATIX.ValvaRia.AI.UI.WPF.XAMLHelpers
             switch (type)
             {
                 // These three are shown as percentages.
-                case PARAMETER_TYPE.WATER_LEVEL:
-                case PARAMETER_TYPE.AREA_LOSS:
+                case PARAMETER_TYPE.LEVEL:
+                case PARAMETER_TYPE.AREALOSS:
                 case PARAMETER_TYPE.DEFORMATION_PERCENTAGE:
                     return $"%";
 
