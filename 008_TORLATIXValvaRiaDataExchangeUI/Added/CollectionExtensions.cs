@@ -1,11 +1,10 @@
-using System;
 using System.Collections.Generic;
 
 namespace TORLATIX.Core
 {
     /// <summary>
-    /// AddRange for the binding lists the shape mapping fills, and ForEach for the wizard's list of
-    /// a file's invalid characters (Wizard.3), where their files call them with TORLATIX.Core imported.
+    /// AddRange for the binding lists the shape mapping fills, where its files call it with
+    /// TORLATIX.Core imported.
     /// </summary>
     internal static class CollectionExtensions
     {
@@ -13,12 +12,6 @@ namespace TORLATIX.Core
         {
             foreach (var item in items)
                 collection.Add(item);
-        }
-
-        public static void ForEach<T>(this IEnumerable<T> items, Action<T> action)
-        {
-            foreach (var item in items)
-                action(item);
         }
     }
 }

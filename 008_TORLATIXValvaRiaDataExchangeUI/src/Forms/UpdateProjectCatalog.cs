@@ -897,7 +897,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
             // m_buttonCancel
             // 
             Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
-            appearance1.Image = Infragistics.Win.Resources.GetObject("Cancel.png");
+            appearance1.Image = TORLATIX.Core.UI.Properties.Resources.ButtonIcons_32x32_Cancel;
             appearance1.ImageHAlign = Infragistics.Win.HAlign.Center;
             this.m_buttonCancel.Appearance = appearance1;
             this.m_buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
@@ -915,7 +915,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
             // m_buttonOK
             // 
             Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
-            appearance2.Image = Infragistics.Win.Resources.GetObject("Ok.png");
+            appearance2.Image = TORLATIX.Core.UI.Properties.Resources.general_ok_32x32;
             appearance2.ImageHAlign = Infragistics.Win.HAlign.Center;
             this.m_buttonOK.Appearance = appearance2;
             this.m_buttonOK.Function = TORLATIX.Core.UI.ButtonBase.FunctionType.OK;
