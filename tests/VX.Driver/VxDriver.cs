@@ -67,7 +67,10 @@ namespace VX.Tests
                 }));
             }
             Form main = forms.FirstOrDefault(f => f.GetType().FullName == "TORLATIX.App.ValvaRia.VX.MainForm");
+            // the start has settled when the main window's Shown handler (login, licence check, project list) has
+            // returned: a look made from a message loop it runs (a dialog, a progress refresh) waits
             if (stopped || dialogs.Length > 0 || main == null || DateTime.Now - quietSince < TimeSpan.FromSeconds(8)
+                || new System.Diagnostics.StackTrace().GetFrames().Any(f => f.GetMethod()?.Name == "MainForm_Shown")
                 || Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "CurrentUser") == null)
                 return;
             stopped = true;
