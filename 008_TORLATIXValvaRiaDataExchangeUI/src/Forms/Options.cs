@@ -51,7 +51,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 
         #endregion
 
-        public Options(Database.Model.ConfigInfo configInfo)
+        public Options(TORLATIX.ValvaRia.Database.Model.ConfigInfo configInfo)
         {
             InitializeComponent();
             Text = m_frmOptionTitle;
