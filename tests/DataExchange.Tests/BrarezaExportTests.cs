@@ -17,7 +17,7 @@ using Xunit;
 
 namespace DataExchange.Tests
 {
-    /// <summary>The PACP / LACP / MACP 8.0 export chain's PACP steps: the PACP 8 model from the project's inspection, its SQLite database and its validation.</summary>
+    /// <summary>The PACP / LACP / MACP 8.0 export chain: the PACP 8 and MACP 8 models from the project's inspections, their SQLite database and its validation.</summary>
     public class BrarezaExportTests
     {
         private const string Standard = "PACP / LACP / MACP 8.0";
@@ -47,31 +47,41 @@ namespace DataExchange.Tests
             };
             foreach (var observation in observations)
                 inspection.SECOBS.Add(observation);
+            var node = new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Key = "MH-1", OBJ_Type = "NOD", OBJ_CoF = 2.5m };
+            var manholeInspection = new NODINSP { INS_PK = Guid.NewGuid(), INS_ProcessingState = "CI", NODE = node, INS_Node_FK = node.OBJ_PK, INS_Spare1 = "spare" };
             var model = new ValvariaModelExport
             {
                 Sections = new[] { section }, FilteredSections = new[] { section }, SectionInspections = new[] { inspection }, SectionObservations = observations,
                 SectionStatistics = new SECSTAT[0], Jobs = new JOB[0], Jobpxs = new JOBPX[0], Secpx = new SECPX[0], Participants = new PARTICIPANT[0],
-                Operators = new OPERATOR[0], Nodes = new NODE[0], Locations = new LOCATION[0], Documents = new DOCU[0]
+                Operators = new OPERATOR[0], Nodes = new[] { node }, Locations = new LOCATION[0], Documents = new DOCU[0],
+                NodeInspections = new[] { manholeInspection }, NodeObservations = new NODOBS[0], NodeObservationMedias = new NODOBSMM[0],
+                NodeParts = new NODPART[0], NodeStatistics = new NODSTAT[0], NodeEntries = new NODENTRY[0]
             };
 
             var config = new DataExchangeExportConfig
             {
                 ExportFileName = Path.Combine(folder, "out.db3"), ProjectPath = folder,
-                FileName = new FileName { SchemaType = Standard },
+                FileName = new FileName { SchemaType = Standard, StandardType = new Dictionary<string, bool> { { "Type PACP", true }, { "Type LACP", true }, { "Type MACP", true } } },
                 ConfigInfo = new ConfigInfo { ConfigPath = configPath, TypeTable = TypeTable() }
             };
             var context = new DataExchangeContext(Standard, config);
             context.SetValvariaModel(model);
-            // the 8.0 chain's PACP steps as the factory lays them out
-            new PipelineAssessmentModelCreatingHandlerV8(
-                new BrarezaSqliteDatabaseExportHandler<PACPv8>(new BrarezaV8ValidationExportHandler(null), "pacp"), new DbVersionCreator())
-                .HandleRequest(context);
+            // the 8.0 chain's model, database and validation steps as the factory lays them out
+            new DataExchangeHandlersChain()
+                .Add(successor => new PipelineAssessmentModelCreatingHandlerV8(successor, new DbVersionCreator()))
+                .Add(successor => new BrarezaSqliteDatabaseExportHandler<PACPv8>(successor, "pacp"))
+                .Add(successor => new MACP8ModelCreatingHandler(successor, new DbVersionCreator()))
+                .Add(successor => new BrarezaSqliteDatabaseExportHandler<MACP8Model>(successor, "macp"))
+                .Add(successor => new BrarezaV8ValidationExportHandler(successor))
+                .Build().HandleRequest(context);
 
             using (var connection = new SQLiteConnection($"Data source=\"{config.ExportFileName}\";Version=3;BinaryGuid=False;"))
             {
                 connection.Open();
                 Assert.Equal(new[] { "AMH", "MWL", "CL", "AMH" }, Column(connection, "SELECT PACP_Code FROM PACP_Conditions ORDER BY CAST(Distance AS REAL), rowid"));
                 Assert.Equal(new[] { "SEC-1" }, Column(connection, "SELECT Pipe_Segment_Reference FROM PACP_Inspections"));
+                Assert.Equal(new[] { "MH-1" }, Column(connection, "SELECT Manhole_Number FROM MACP_Inspections"));
+                Assert.Equal(new[] { "spare" }, Column(connection, "SELECT Custom_Field_One FROM MACP_Custom_Fields"));
                 Assert.Equal(new[] { "ValvaRia" }, Column(connection, "SELECT SoftwareVendor FROM DB_Version"));
             }
 
@@ -116,7 +126,7 @@ namespace DataExchange.Tests
         {
             var tables = Validator.ValidationFields.ToDictionary(t => t.Key, t => t.Value.ToDictionary(f => f.CodenameEn,
                 f => f.Type == FieldType.Integer || f.Type == FieldType.Boolean ? "INTEGER" : "TEXT", StringComparer.OrdinalIgnoreCase));
-            foreach (var property in typeof(PACPv8).GetProperties().Where(p => typeof(IEnumerable).IsAssignableFrom(p.PropertyType)))
+            foreach (var property in typeof(PACPv8).GetProperties().Concat(typeof(MACP8Model).GetProperties()).Where(p => typeof(IEnumerable).IsAssignableFrom(p.PropertyType)))
             {
                 var columns = tables.TryGetValue(PacpName(property), out var known) ? known : tables[PacpName(property)] = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
                 foreach (var column in property.PropertyType.GetGenericArguments()[0].GetProperties())
