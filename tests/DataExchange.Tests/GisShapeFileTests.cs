@@ -101,6 +101,9 @@ namespace DataExchange.Tests
             File.WriteAllText(Path.Combine(folder, "t.xml"), $@"<Template ModelVersion=""3.0""><SupportedIdentifiers><TemplateIdentifier Id=""{template}"" Language=""en"" SystemOfUnits=""Metric"" /></SupportedIdentifiers><Name>T</Name></Template>");
             File.WriteAllText(Path.Combine(folder, "WCTemplate.toc"), $@"<WCTemplateTOC><IdNameRelation TemplateId=""{template}"" FileXml=""t.xml"" Key=""T"" Version=""1"" SystemOfUnits=""Metric""><AssignedCatalog CatalogId=""{Guid.NewGuid()}"" OrdinalIndex=""1"" Country=""UK"" Language=""en"" /></IdNameRelation></WCTemplateTOC>");
             TORLATIX.ValvaRia.Template.TemplateCatalogProvider.TemplateDirectory = folder;
+            // the provider reads its table of contents once a process, and another test's template folder may have been read before
+            typeof(TORLATIX.ValvaRia.Template.TemplateCatalogProvider).GetField("_templateFiles", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .SetValue(TORLATIX.ValvaRia.Template.TemplateCatalogProvider.Instance, null);
             // the program's settings, as it loads them at start (the naming of new objects reads them)
             TORLATIX.Core.BaseConfig.Instance = new TORLATIX.Core.BaseConfig(null, "Program.config", folder);
             // the schemas the new sections and nodes are made from, where the program ships them
