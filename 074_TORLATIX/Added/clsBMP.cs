@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -83,6 +84,23 @@ namespace TORLATIX.Tech
             for (int y = 0; y < height; y++)
                 Marshal.Copy(px, y * width, d.Scan0 + y * d.Stride, width);
             b.UnlockBits(d);
+            bitmap.Dispose();
+            bitmap = b;
+        }
+
+        /// <summary>
+        /// Scales the image to width x height with that interpolation. keepPixelFormat keeps the image's pixel format
+        /// where it can be drawn into (not an indexed one); otherwise the result is 24 bpp RGB.
+        /// </summary>
+        public void Resize(int width, int height, InterpolationMode mode, bool keepPixelFormat = true)
+        {
+            PixelFormat f = keepPixelFormat && (bitmap.PixelFormat & PixelFormat.Indexed) == 0 ? bitmap.PixelFormat : PixelFormat.Format24bppRgb;
+            Bitmap b = new Bitmap(Math.Max(1, width), Math.Max(1, height), f);
+            using (Graphics g = Graphics.FromImage(b))
+            {
+                g.InterpolationMode = mode;
+                g.DrawImage(bitmap, new Rectangle(0, 0, b.Width, b.Height));
+            }
             bitmap.Dispose();
             bitmap = b;
         }
