@@ -1,5 +1,7 @@
 using Newtonsoft.Json.Linq;
 
+namespace EvteVik
+{
 public static class JObjectExtensions
 {
     /// <summary>
@@ -9,4 +11,5 @@ public static class JObjectExtensions
     {
         return obj[field] != null && obj[field].Type != JTokenType.Null;
     }
+}
 }

@@ -1,3 +1,5 @@
+namespace EvteVik
+{
 public class Lists
 {
 
@@ -7,4 +9,5 @@ public class Lists
     public readonly string[] Weather = {
         "A", "B"
     };
+}
 }

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using EvteVik;
 
+namespace EvteVik
+{
 public class PACPGradeCalculation
 {
 	/// <summary>
@@ -1797,4 +1799,5 @@ public class PACPGradeCalculation
 			c => 5,
 			null)}
 	};
+}
 }
