@@ -119,7 +119,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 				return;
 			}
 
-			LicResult? licResult = ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.RatingGrading);
+			var licResult = ValvaRiaCommon.Application.Environment.CurrentLicense.CheckModule(Modules.RatingGrading);
 			if (licResult.Value != LicResult.OK)
 			{
 				return;

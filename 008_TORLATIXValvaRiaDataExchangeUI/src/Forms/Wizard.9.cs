@@ -623,7 +623,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
         {
             if (!chbUseFilter.Checked)
             {
-                m_configInfo.ExportDataFilter = SewerItemType.None;
+                m_configInfo.ExportDataFilter = SewerItemType.NotDefined;
             }
             else if (rbtnUseSectionFilter.Checked)
             {
@@ -639,7 +639,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
             }
             else
             {
-                m_configInfo.ExportDataFilter = SewerItemType.None;
+                m_configInfo.ExportDataFilter = SewerItemType.NotDefined;
             }
         }
 

@@ -330,12 +330,12 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
         private ExchangeUiSettings _uiConfig = ExchangeUiSettings.Instance;
         private void InitDatabaseFilename()
         {
-           // Reads the file name of the first PROJDIR row in the current project's user database.
-           // With no current project, no user database or no PROJDIR row, CurrentProject stays
-           // null instead of throwing.
+           // The current project's key (its project directory's primary key, as the database
+           // helpers read CurrentProject). With no current project, CurrentProject stays null
+           // instead of throwing.
            m_fileName = new FileName
             {
-                CurrentProject = WCProject.CurrentProject?.UserDatabase?.ExecuteFunc(con => con.PROJDIR.FirstOrDefault()?.FILEPROJDIR)
+                CurrentProject = WCProject.CurrentProject?.ThisProject.PRJ_PK.ToString()
             };
         }
 
