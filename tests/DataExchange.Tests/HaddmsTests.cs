@@ -4,6 +4,8 @@ using System.IO;
 using System.Linq;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
+using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles;
+using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export;
 using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers;
@@ -96,6 +98,57 @@ namespace DataExchange.Tests
             Assert.Null(far.OBS_Entry_REF);
             Assert.True(context.AreWarnings);
             Assert.Null(notLateral.OBS_Entry_REF);
+        }
+
+        [Fact]
+        public void ModelCreatingWritesTheNodeCodesAndAddsCleanAndSoundAfterTheFirstWaterLevel()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "vxddmsmodel-" + Guid.NewGuid().ToString("N"));
+            // no catalog installed: no code counts as structural or service
+            TORLATIX.ValvaRia.Template.TemplateCatalogProvider.CatalogDirectory = Directory.CreateDirectory(Path.Combine(folder, "Catalogs")).FullName;
+            TORLATIX.ValvaRia.Template.TemplateCatalogProvider.Instance.LoadCatalogHeadersAsync().Wait();
+            string mappings = Directory.CreateDirectory(Path.Combine(folder, "Mappings")).FullName;
+            WriteMapping(Path.Combine(mappings, "pipe.xml"), GISMappingContext.Section, "SECTION", "OBJ_Key", "SUPP_REF");
+            WriteMapping(Path.Combine(mappings, "obs.xml"), GISMappingContext.Observation, "SECOBS", "OBS_Memo", "REMARKS");
+
+            var project = new PROJECT { PRJ_PK = Guid.NewGuid(), PRJ_Key = "P1" };
+            var section = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "S1", OBJ_Shape_WKT = "LINESTRING (0 0, 20 0)" };
+            var inspection = new SECINSP { INS_PK = Guid.NewGuid(), INS_StartDate = new DateTime(2024, 5, 1), INS_Section_FK = section.OBJ_PK, SECTION = section };
+            string[] codes = { "START", "WL", "DE", "MH" };
+            for (int i = 0; i < codes.Length; i++)
+                inspection.SECOBS.Add(new SECOBS { OBS_PK = Guid.NewGuid(), OBS_OpCode = codes[i], OBS_SortOrder = i + 1, OBS_Distance = i * 5m });
+            var model = new ValvariaModelExport
+            {
+                Projects = new[] { project }, Sections = new[] { section }, FilteredSections = new[] { section },
+                SectionInspections = new[] { inspection }, SectionObservations = inspection.SECOBS.ToList(),
+                Nodes = new NODE[0], FilteredNodes = new NODE[0], NodeInspections = new NODINSP[0], NodeEntries = new NODENTRY[0], NodeParts = new NODPART[0],
+                Operators = new OPERATOR[0], Equipments = new EQUIPMENT[0], Documents = new DOCU[0]
+            };
+            var config = new DataExchangeGisExportConfig(new DataExchangeExportConfig { ExportFileName = Path.Combine(folder, "out"), ProjectPath = folder })
+            {
+                MappingDirectory = mappings,
+                Configuration = new List<MappingConfiguration>
+                {
+                    new MappingConfiguration { ExportFileName = "Continuous", ExportExtension = "shp", MappingFile = "pipe" },
+                    new MappingConfiguration { ExportFileName = "Observation", ExportExtension = "shp", MappingFile = "obs" }
+                }
+            };
+            var context = new DataExchangeContext("DDMS", config);
+            context.SetValvariaModel(model);
+
+            new HADDMSModelCreatingHandler(null, null).HandleRequest(context);
+
+            var observationFile = context.GetStandardModel<GisExportModel>().FileModel.Single(f => f.ExportFullPath.EndsWith("Observation.shp"));
+            Assert.Equal(new[] { "START", "WL", "CLEAN", "SOUND", "DE", "MHF" }, observationFile.Rows.Select(r => (string)r["OBS_CODE"]));
+            Assert.Equal(new[] { "0", "5", "5", "5", "10", "15" }, observationFile.Rows.Select(r => (string)r["START_CH"]));
+        }
+
+        private static void WriteMapping(string path, GISMappingContext context, string table, string column, string mapColumn)
+        {
+            var mapping = new MappingFileModel { FileMappingContext = context };
+            mapping.MappedTableItems.Add(new MappedTable { TableName = table, MappedFieldItems = new System.ComponentModel.BindingList<MappedField> { new MappedField { VxColumnName = column, MapColumnName = mapColumn } } });
+            using (var writer = File.CreateText(path))
+                new System.Xml.Serialization.XmlSerializer(typeof(MappingFileModel)).Serialize(writer, mapping);
         }
 
         private sealed class DxfEntity
