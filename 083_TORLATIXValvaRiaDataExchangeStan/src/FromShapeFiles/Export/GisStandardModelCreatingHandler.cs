@@ -222,7 +222,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export
             }
         }
 
-        private void HandleNodeEntryFromSectionMapping(SECTION section, GisRowModel row, System.ComponentModel.BindingList<MappedField> nodeEntryMapping, NODE node, Func<MappedField, bool> mappingRestriction)
+        protected void HandleNodeEntryFromSectionMapping(SECTION section, GisRowModel row, System.ComponentModel.BindingList<MappedField> nodeEntryMapping, NODE node, Func<MappedField, bool> mappingRestriction)
         {
             if (nodeEntryMapping.Any(mappingRestriction) && _nodeEntries.TryGetValue(node.OBJ_PK, out var nodeEntries))
             {

@@ -12,7 +12,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
     /// Reads field names, records and coordinate systems from dBASE, MapInfo tab, shape, GeoJSON
     /// and CSV files, choosing the reader by file extension.
     /// </summary>
-    public class SourceFileReaderService : SourceFileService
+    public class SourceFileReaderService : SourceFileService, IGisSourceFileReaderService
     {
         public List<string> ReadSourceField(string inputFile)
         {

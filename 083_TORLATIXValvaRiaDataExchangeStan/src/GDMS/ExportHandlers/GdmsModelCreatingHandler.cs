@@ -19,6 +19,9 @@ using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers;
 using TORLATIX.ValvaRia.SDK.GIS.Extensions;
 using TORLATIX.ValvaRia.Standards;
+using TORLATIX.ValvaRia.Data;
+using TORLATIX.ValvaRia.DataExchange.Standards.Common.Types;
+using CodeTypeFlag = TORLATIX.ValvaRia.Standards.CodeTypeFlag;
 
 namespace TORLATIX.ValvaRia.DataExchange.Standards.GDMS.ExportHandlers
 {
@@ -118,10 +121,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.GDMS.ExportHandlers
         /// </summary>
         private (HashSet<string>, HashSet<string>) LoadRoundTrippingData()
         {
-            var roundTrippingSectionsAssetRefs = new HashSet<string>(m_model.FilteredSections.Where(s => s.OBJ_ActivityType.GetValueOrDefault() == (int)ActivityType.RoundTripping).Select(s => s.OBJ_Number));
+            var roundTrippingSectionsAssetRefs = new HashSet<string>(m_model.FilteredSections.Where(s => s.OBJ_ActivityType.GetValueOrDefault() == (int)ActivityType.RoundTrip).Select(s => s.OBJ_Number));
             // Region-type nodes are excluded here, so they are never treated as round-tripping
             // points.
-            var roundTrippingNodesAssetRefs = new HashSet<string>(m_model.FilteredNodes.Where(s => s.OBJ_ActivityType.GetValueOrDefault() == (int)ActivityType.RoundTripping && IsNotRegionObject(s)).Select(s => s.OBJ_Number));
+            var roundTrippingNodesAssetRefs = new HashSet<string>(m_model.FilteredNodes.Where(s => s.OBJ_ActivityType.GetValueOrDefault() == (int)ActivityType.RoundTrip && IsNotRegionObject(s)).Select(s => s.OBJ_Number));
 
             _roundTrippingData["Continuous.shp"] = HandleRoundTrippingData("Continuous.shp", roundTrippingSectionsAssetRefs);
             var containerAssetRefs = new HashSet<string>(_roundTrippingData["Continuous.shp"].Select(t => t["ASSET_REF"].ToString()));
@@ -459,7 +462,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.GDMS.ExportHandlers
             // A second pass would swap the distances and codes back. The set is filled even for
             // downstream inspections, so every later call takes the plain ordering branch.
             if (!_inspectionObservationsOrderAdjusted.Contains(inspection.INS_PK) &&
-                inspection.INS_InspectionDir == (int)InspectionDirection.Upstream)
+                inspection.INS_InspectionDir == (int)InVAR.INS_InspectionDir.Upstream)
             {
                 var catalogHelper = inspection.INS_Catalog_REF != null
                     ? CatalogHelper.GetCatalogHelper(inspection.INS_Catalog_REF.Value)
@@ -626,7 +629,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.GDMS.ExportHandlers
 
             // The BLOS row goes in right after the first ordinary observation row, and only once.
             // It is held back for round-tripping sections.
-            if (secObsModel.Inspection.SECTION.OBJ_ActivityType != (int) ActivityType.RoundTripping && secObsModel.Blos != null && !secObsModel.IsBlosAdded)
+            if (secObsModel.Inspection.SECTION.OBJ_ActivityType != (int) ActivityType.RoundTrip && secObsModel.Blos != null && !secObsModel.IsBlosAdded)
             {
                 fModel.Rows.Add(secObsModel.Blos);
                 secObsModel.IsBlosAdded = true;
@@ -638,7 +641,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.GDMS.ExportHandlers
         /// </summary>
         protected override void HandleNodeInspectionObservations(NODINSP inspection, MappingFileModel mapping, GisFileModel fModel)
         {
-            if (inspection.NODE.OBJ_ActivityType == (int)ActivityType.RoundTripping)
+            if (inspection.NODE.OBJ_ActivityType == (int)ActivityType.RoundTrip)
             {
                 var observations = inspection
                     .NODOBS.Where(x => !x.OBS_Deleted.HasValue)
@@ -700,9 +703,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.GDMS.ExportHandlers
             {
                 var firstObs = model.Observations[0];
                 if (firstObs.OBS_OpCode == "START" ||
-                    (firstObs.OBS_OpCode == "END" && firstObs.SECINSP.INS_InspectionDir == (int)InspectionDirection.Upstream))
+                    (firstObs.OBS_OpCode == "END" && firstObs.SECINSP.INS_InspectionDir == (int)InVAR.INS_InspectionDir.Upstream))
                 {
-                    if (model.Inspection.SECTION?.OBJ_ActivityType != (int)ActivityType.RoundTripping)
+                    if (model.Inspection.SECTION?.OBJ_ActivityType != (int)ActivityType.RoundTrip)
                     {
                         if (!model.Observations.Any(t => t.OBS_OpCode == "SOUND" || t.OBS_OpCode == "CLEAN"))
                         {
@@ -775,7 +778,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.GDMS.ExportHandlers
                     // they are left unset.
                     blos["END_CH"] = secobs.SECINSP.SECTION.OBJ_Length.ToString();
 
-                    var unreachedEndNodeId = secobs.SECINSP.INS_InspectionDir == (int)InspectionDirection.Upstream
+                    var unreachedEndNodeId = secobs.SECINSP.INS_InspectionDir == (int)InVAR.INS_InspectionDir.Upstream
                         ? secobs.SECINSP.SECTION.OBJ_FromNode_REF
                         : secobs.SECINSP.SECTION.OBJ_ToNode_REF;
 
@@ -802,7 +805,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.GDMS.ExportHandlers
         /// Region-type nodes whose node type is in the region type-code list are not points.
         /// </summary>
         private static readonly Func<NODE, bool> IsNotRegionObject = node =>
-            !(node.OBJ_Type == SectionTypeFilter.REG.ToString() && HaddmsHelper._regionTyCoCodes.Contains(node.OBJ_NodeType));
+            !(node.OBJ_Type == OBJType.REG && HaddmsHelper._regionTyCoCodes.Contains(node.OBJ_NodeType));
 
         /// <summary>
         /// Mirrors a clock position left to right, as seen when a pipe is surveyed from the other
