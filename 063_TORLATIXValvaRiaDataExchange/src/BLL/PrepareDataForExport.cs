@@ -13,6 +13,7 @@ using TORLATIX.ValvaRia.DataExchange.Base;
 using TORLATIX.ValvaRia.DataExchange.Base.BLL;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.MediaDistribution;
+using TORLATIX.ValvaRia.DataExchange.Standards.Common;
 using CalveFen.Api.FeatureInterfaces;
 
 namespace TORLATIX.ValvaRia.DataExchange.BLL

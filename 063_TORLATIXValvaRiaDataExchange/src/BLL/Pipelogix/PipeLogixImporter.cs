@@ -7,13 +7,12 @@ using TORLATIX.Core;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon.Application;
+using static TORLATIX.ValvaRia.Database.TORLATIXCommon.Application;
 using TORLATIX.ValvaRia.Database.Model;
 using TORLATIX.ValvaRia.DataExchange.Base;
 using TORLATIX.ValvaRia.DataExchange.Base.Database;
 using TORLATIX.ValvaRia.Standards;
 using TypeConverter = TORLATIX.Data.DataExchange.TypeConverter;
-using Environment = TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment;
 
 namespace TORLATIX.ValvaRia.DataExchange.BLL.Pipelogix
 {

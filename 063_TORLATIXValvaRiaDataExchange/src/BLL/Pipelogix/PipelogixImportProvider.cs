@@ -1,8 +1,7 @@
 using System;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon.Application;
+using static TORLATIX.ValvaRia.Database.TORLATIXCommon.Application;
 using TORLATIX.ValvaRia.Standards;
-using Environment = TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment;
 
 namespace TORLATIX.ValvaRia.DataExchange.BLL.Pipelogix
 {
