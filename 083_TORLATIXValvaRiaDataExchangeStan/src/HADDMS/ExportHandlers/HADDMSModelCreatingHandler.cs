@@ -948,7 +948,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
             return result;
         }
 
-        private string GetObservationMediaReferences(IEnumerable<IObservation> observations)
+        protected string GetObservationMediaReferences(IEnumerable<IObservation> observations)
         {
             var refs = new List<String>();
             foreach (var observation in observations)
