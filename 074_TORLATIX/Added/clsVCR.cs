@@ -2,8 +2,9 @@
 // dialog, video container) and that the camera COMM draws on (061, through IclsVCR), written from their calls. It
 // opens the grabber of the chosen device, keeps the recording's state (record, pause, resume, stop), names the
 // recording file, counts its time without the pauses and writes the video index file beside it (one line per
-// distance, as the COMM hands it on). No capture device of this machine is known to it: its device list is empty,
-// and Init reports that no device is there.
+// distance, as the COMM hands it on). It opens the grabbers this assembly holds by the device name each reports;
+// of them it lists the software OSD renderer when the recorder settings enable it (the capture cards and cameras need
+// their hardware, which is not found here).
 using System;
 using System.Diagnostics;
 using System.Drawing;
@@ -39,8 +40,20 @@ namespace TORLATIX.Tech.Multimedia
         public int InstanceID { get; }
         public event VCREventHandler SomethingHappened;
 
-        /// <summary>The names of the capture devices of this machine (none are known here).</summary>
-        public string[] DeviceNames => new string[0];
+        /// <summary>The grabbers of this assembly, by the device name each reports.</summary>
+        private static readonly System.Collections.Generic.Dictionary<string, Func<IVideoGrabber>> Grabbers =
+            new System.Collections.Generic.Dictionary<string, Func<IVideoGrabber>>(StringComparer.OrdinalIgnoreCase)
+            {
+                { "OSD_Renderer", () => new clsOSDRenderer() },
+                { "gstreamer RTSP", () => new clsGstRTSPGrabber() },
+                { "Ibak SoftControl", () => new clsMiveZaVideo() },
+                { "rauschTab", () => new clsRauschTab() },
+            };
+
+        /// <summary>The devices to choose from: the OSD renderer where the recorder settings enable it.</summary>
+        public string[] DeviceNames =>
+            new clsConfiguration(RecorderSettings.DocumentName).GetBool(RecorderSettings.sCommon, RecorderSettings.kEnableOSDRenderer, false)
+                ? new[] { "OSD_Renderer" } : new string[0];
 
         public string DeviceName
         {
@@ -57,8 +70,8 @@ namespace TORLATIX.Tech.Multimedia
         public object GrabberObject => m_Grabber;
         public IVideoGrabber GrabberDevice => m_Grabber;
 
-        /// <summary>The grabber of a device, or null where the device is not there.</summary>
-        protected virtual IVideoGrabber CreateGrabber(string deviceName) => null;
+        /// <summary>The grabber of a device, or null where this assembly holds none of that name.</summary>
+        protected virtual IVideoGrabber CreateGrabber(string deviceName) => Grabbers.TryGetValue(deviceName, out Func<IVideoGrabber> make) ? make() : null;
 
         /// <summary>Opens the grabber of DeviceName on the window; a second call with another window re-opens it there.</summary>
         public enmRetCodes Init(IntPtr hWnd)
