@@ -68,5 +68,8 @@ namespace TORLATIX.ValvaRia.Standards
 
         /// <summary>A code that records the pipe's dimensions (the DDMS export writes one BLOS row from a pair of them); a free bit, no catalog here sets it.</summary>
         IsDimension = 0x08000000,
+
+        /// <summary>A code that records an inspection's result (the GDMS export writes it on the section's component row, not as an observation); a free bit, no catalog here sets it.</summary>
+        IS_RESULT_OBSERVATION = 0x10000000,
     }
 }
