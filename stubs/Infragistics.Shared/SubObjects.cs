@@ -12,7 +12,9 @@ namespace Infragistics.Shared
     {
         public object Tag { get; set; }
 
-        public virtual void Dispose() { }
+        public bool Disposed { get; private set; }
+
+        public virtual void Dispose() { Disposed = true; }
     }
 
     /// <summary>A sub-object found by its Key in a keyed collection.</summary>

@@ -149,7 +149,11 @@ namespace Infragistics.Win.UltraWinStatusBar
         {
             if (InvokeRequired) { BeginInvoke(new Action(RefreshPanels)); return; }
             SuspendLayout();
+            // The dropped items are disposed here, not left to the finalizer (Mono's fails on a progress bar there);
+            // a control container's host stays undisposed, since disposing it disposes the panel's live control.
+            var dropped = Items.Cast<ToolStripItem>().Where(i => !(i is ToolStripControlHost) || i is ToolStripProgressBar).ToList();
             Items.Clear();
+            foreach (var droppedItem in dropped) droppedItem.Dispose();
             foreach (var panel in Panels.Where(p => p.Visible))
             {
                 ToolStripItem item;

@@ -181,7 +181,8 @@ namespace Infragistics.Win.UltraWinToolbars
 
         private void OnIdle(object sender, EventArgs e)
         {
-            if (_changed) RefreshView();
+            // Idle comes on every thread with a message loop (the splash screen's too): the container's own thread refreshes it.
+            if (_changed && _container != null && !_container.InvokeRequired) RefreshView();
         }
 
         internal void OnToolClick(ToolBase tool, ListToolItem item) => ToolClick?.Invoke(this, new ToolClickEventArgs(tool, item));
