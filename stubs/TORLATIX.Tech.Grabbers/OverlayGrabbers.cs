@@ -13,7 +13,15 @@ namespace TORLATIX.Tech.Multimedia
         protected void Keep(Bitmap bmp) => OverlayImage = bmp;
     }
 
-    public class clsElecardWDM : OverlayGrabberStandIn { public void SetOverlayImage(Bitmap bmp) => Keep(bmp); }
+    public class clsElecardWDM : OverlayGrabberStandIn
+    {
+        public void SetOverlayImage(Bitmap bmp) => Keep(bmp);
+
+        /// <summary>No encoder is attached: its state and counts are the empty ones.</summary>
+        internal H264EncoderProperties GetH264EncoderProperties() => new H264EncoderProperties();
+
+        internal H264EncoderStaticProperties GetH264EncoderStaticProperties() => new H264EncoderStaticProperties();
+    }
     public class clsIC3WDM : OverlayGrabberStandIn { public void SetOverlayGraphic(Bitmap bmp) => Keep(bmp); }
     public class clsVitecVM4 : OverlayGrabberStandIn { public void SetOverlayImage(Bitmap bmp) => Keep(bmp); }
     public class clsVitecVM4C9 : OverlayGrabberStandIn { public void SetOverlayImage(Bitmap bmp) => Keep(bmp); }
