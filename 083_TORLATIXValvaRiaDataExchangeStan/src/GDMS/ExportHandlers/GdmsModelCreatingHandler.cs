@@ -403,7 +403,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.GDMS.ExportHandlers
             row["LINING_MA"] = component.LiningMA;
 
 
-            var attDocs = GisMediaExportHelper.GetObservationMediaReferences(component.Observations.Select(t => t.SECOBS), TEXT_FIELD_LENGTH);
+            var attDocs = GetObservationMediaReferences(component.Observations.Select(t => t.SECOBS));
             if (!string.IsNullOrEmpty(attDocs))
             {
                 var atts = new StringBuilder();
