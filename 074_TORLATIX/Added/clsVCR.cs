@@ -3,8 +3,8 @@
 // opens the grabber of the chosen device, keeps the recording's state (record, pause, resume, stop), names the
 // recording file, counts its time without the pauses and writes the video index file beside it (one line per
 // distance, as the COMM hands it on). It opens the grabbers this assembly holds by the device name each reports;
-// of them it lists the software OSD renderer when the recorder settings enable it (the capture cards and cameras need
-// their hardware, which is not found here).
+// of them it lists those whose hardware check finds them and the software OSD renderer when the recorder settings
+// enable it.
 using System;
 using System.Diagnostics;
 using System.Drawing;
@@ -50,10 +50,19 @@ namespace TORLATIX.Tech.Multimedia
                 { "rauschTab", () => new clsRauschTab() },
             };
 
-        /// <summary>The devices to choose from: the OSD renderer where the recorder settings enable it.</summary>
-        public string[] DeviceNames =>
-            new clsConfiguration(RecorderSettings.DocumentName).GetBool(RecorderSettings.sCommon, RecorderSettings.kEnableOSDRenderer, false)
-                ? new[] { "OSD_Renderer" } : new string[0];
+        /// <summary>The devices to choose from: those whose hardware check finds them, and the OSD renderer where the recorder settings enable it.</summary>
+        public string[] DeviceNames
+        {
+            get
+            {
+                var names = new System.Collections.Generic.List<string>();
+                if (clsMiveZaVideo.CheckHardware() == enmRetCodes.OK) names.Add("Ibak SoftControl");
+                if (clsRauschTab.CheckHardware() == enmRetCodes.OK) names.Add("rauschTab");
+                if (new clsConfiguration(RecorderSettings.DocumentName).GetBool(RecorderSettings.sCommon, RecorderSettings.kEnableOSDRenderer, false))
+                    names.Add("OSD_Renderer");
+                return names.ToArray();
+            }
+        }
 
         public string DeviceName
         {

@@ -22,6 +22,10 @@ namespace Video.Tests
             }
             finally { vcr.Close(); }
 
+            // no capture card or camera of this machine passes its hardware check, so none is offered
+            Assert.DoesNotContain("rauschTab", new clsVCR().DeviceNames);
+            Assert.DoesNotContain("Ibak SoftControl", new clsVCR().DeviceNames);
+
             var none = new clsVCR { DeviceName = "Frame grabber 9000" };
             Assert.Equal(enmRetCodes.ERR_NODEVICES, none.Init(IntPtr.Zero));
         }
