@@ -40,18 +40,45 @@ namespace TORLATIX.Tech.Multimedia
         /// <summary>Clockwise rotation the clip is to be shown with, in degrees (0, 90, 180, 270).</summary>
         public int Rotation { get; private set; }
 
+        /// <summary>The clip's length in seconds (0 where unknown).</summary>
+        internal double Duration => m_Duration;
+
         /// <summary>The ffprobe the clips are read with.</summary>
-        public static string FfprobePath
+        public static string FfprobePath => ToolPath("ffprobe");
+
+        /// <summary>The ffmpeg beside it, which the player takes frames with.</summary>
+        internal static string FfmpegPath => ToolPath("ffmpeg");
+
+        private static string ToolPath(string name)
         {
-            get
+            string exe = Path.DirectorySeparatorChar == '\\' ? name + ".exe" : name;
+            string baseDir = AppDomain.CurrentDomain.BaseDirectory;
+            return new[]
             {
-                string exe = Path.DirectorySeparatorChar == '\\' ? "ffprobe.exe" : "ffprobe";
-                string baseDir = AppDomain.CurrentDomain.BaseDirectory;
-                return new[]
-                {
-                    Path.Combine(baseDir, "Assemblies", "FFMpeg", exe),
-                    Path.Combine(baseDir, "..", "Assemblies", "FFMpeg", exe)
-                }.FirstOrDefault(File.Exists) ?? exe;
+                Path.Combine(baseDir, "Assemblies", "FFMpeg", exe),
+                Path.Combine(baseDir, "..", "Assemblies", "FFMpeg", exe)
+            }.FirstOrDefault(File.Exists) ?? exe;
+        }
+
+        /// <summary>Writes the clip's frame at that time (seconds) to the file, in the format its extension names.</summary>
+        internal static bool GrabFrame(string fileName, double seconds, string targetFile)
+        {
+            var start = new ProcessStartInfo(FfmpegPath, string.Format(CultureInfo.InvariantCulture,
+                "-v error -y -ss {0:0.###} -i \"{1}\" -frames:v 1 \"{2}\"", Math.Max(0, seconds), fileName, targetFile))
+            {
+                UseShellExecute = false,
+                CreateNoWindow = true
+            };
+            try
+            {
+                using (var process = Process.Start(start))
+                    process.WaitForExit();
+                return File.Exists(targetFile) && new FileInfo(targetFile).Length > 0;
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                // No ffmpeg: no frame.
+                return false;
             }
         }
 

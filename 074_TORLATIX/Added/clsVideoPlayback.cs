@@ -13,6 +13,7 @@ namespace TORLATIX.Tech.Multimedia
     /// position and playback rate, and reports its graph state. The player engines (Elecard, DirectShow, GStreamer,
     /// VLC: clsVideoPlayback* beside it) and their codecs are not here; in their place the position is a clock that
     /// runs at the playback rate while playing, and no picture is shown (see plan.md: video engines are stand-ins).
+    /// The clip's length is read with ffprobe and a frame at the position (a photo from the video) is taken with ffmpeg.
     /// </summary>
     public class clsVideoPlayback
     {
@@ -110,6 +111,7 @@ namespace TORLATIX.Tech.Multimedia
             }
             CurrentPlayerType = t;
             m_File = path;
+            m_Length = new clsMediaInfo(path).Duration;
             m_State = enmVPGraphState.VPGraphStateStopped;
             return enmRetCodes.ReturnSuccess;
         }
@@ -175,8 +177,10 @@ namespace TORLATIX.Tech.Multimedia
                     // the engines' codec licences are not here: nothing is unlocked
                     return enmRetCodes.ret_InvalidVideoLicense;
                 case enmVPFuncID.GrabPitcture:
-                    // no engine decodes a picture
-                    return enmRetCodes.RET_ERR_FAILED;
+                    // the frame at the position, into the file the argument names
+                    string target = Convert.ToString(arg);
+                    if (!IsOpen || string.IsNullOrEmpty(target)) return enmRetCodes.RET_ERR_FAILED;
+                    return clsMediaInfo.GrabFrame(m_File, Position, target) ? enmRetCodes.ReturnSuccess : enmRetCodes.RET_ERR_FAILED;
                 default:
                     return enmRetCodes.failFunctionNotSupported;
             }
@@ -191,7 +195,7 @@ namespace TORLATIX.Tech.Multimedia
                 case enmVPFuncID.GetVideoLength: return IsOpen ? (object)m_Length : null;
                 case enmVPFuncID.GetVPLiveStreamPlaybackRate: return m_Rate;
                 case enmVPFuncID.GetPauseNeedsUpdateVideoSize: return false;
-                case enmVPFuncID.GetFrame: return null;
+                case enmVPFuncID.GetFrame: return IsOpen ? Frame() : null;
                 default: return null;
             }
         }
@@ -211,6 +215,22 @@ namespace TORLATIX.Tech.Multimedia
                     return enmRetCodes.ReturnSuccess;
                 default:
                     return enmRetCodes.failFunctionNotSupported;
+            }
+        }
+
+        /// <summary>The frame at the position as a bitmap; null where none can be taken.</summary>
+        private System.Drawing.Bitmap Frame()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "vpframe_" + Guid.NewGuid().ToString("N") + ".png");
+            try
+            {
+                if (!clsMediaInfo.GrabFrame(m_File, Position, file)) return null;
+                using (var image = System.Drawing.Image.FromFile(file))
+                    return new System.Drawing.Bitmap(image);
+            }
+            finally
+            {
+                if (File.Exists(file)) File.Delete(file);
             }
         }
 

@@ -8,7 +8,7 @@ namespace Video.Tests
 {
     public class MediaInfoTests
     {
-        private static string MakeClip(string args)
+        internal static string MakeClip(string args)
         {
             string file = Path.Combine(Path.GetTempPath(), "clip_" + Guid.NewGuid().ToString("N") + ".mp4");
             var start = new ProcessStartInfo("ffmpeg", "-v error -f lavfi -i testsrc=size=64x48:rate=25 -t 2 -pix_fmt yuv420p " + args + " \"" + file + "\"")
