@@ -3,6 +3,9 @@ using System.IO;
 using System.Linq;
 using NetTopologySuite.IO.Esri;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
+using TORLATIX.ValvaRia.DataExchange.Base.Common.Entities;
+using TORLATIX.ValvaRia.Database.Model;
+using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export;
@@ -20,38 +23,52 @@ namespace DataExchange.Tests
         public GisShapeFileTests() => TORLATIX.Core.VXRootPathsProvider.ApplicationRootPath = Path.Combine(Path.GetTempPath(), "DataExchangeTests_Install", "TORLATIX");
 
         [Fact]
-        public void GisExportWritesEachFileModelAsAShapeFileWithItsFieldsAndPipesDownstream()
+        public void GisExportWritesTheSectionsAsAShapeFileWithTheirLatestInspectionAndPipesDownstream()
         {
             string folder = Path.Combine(Path.GetTempPath(), "vxgis-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            var pipes = new GisFileModel { ExportFullPath = Path.Combine(folder, "pipes.shp"), ShapeFormat = ShapeExportFormat.ZYXM };
-            pipes.Columns.Add(new GisColumnModel { MapColumnName = "PIPE_REF", FieldType = "STR", FieldLength = 20 });
-            pipes.Columns.Add(new GisColumnModel { MapColumnName = "LENGTH", FieldType = "DEC", FieldLength = 12, Precision = 2 });
-            var pipe = new GisRowModel { ShapeWKT = "LINESTRING Z (10 20 1.5, 13 24 1.0)" };
-            pipe["PIPE_REF"] = "SEC-1";
-            pipe["LENGTH"] = 5.0m;
-            pipes.Rows.Add(pipe);
-            // a row without geometry is skipped, and a file model without rows writes no file
-            pipes.Rows.Add(new GisRowModel { ShapeWKT = null });
-            var empty = new GisFileModel { ExportFullPath = Path.Combine(folder, "nodes.shp") };
-            var model = new GisExportModel();
-            model.FileModel.Add(pipes);
-            model.FileModel.Add(empty);
+            Guid sectionTable = new Guid("8524D730-9D96-4F03-9504-FBA7C6861EEB"), inspectionTable = new Guid("9A02C9D3-D23D-4335-B0C9-745115B73D09"), template = Guid.NewGuid();
+            var mapping = Mapping(GISMappingContext.Section, sectionTable.ToString(), "SECTION", "OBJ_Key", "PIPE_REF", "OBJ_Length", "LENGTH");
+            mapping.MappedTableItems.Add(Mapping(GISMappingContext.Section, inspectionTable.ToString(), "SECINSP", "INS_StartDate", "INSP_DATE").MappedTableItems[0]);
+            MappingFileModel.SaveMappingFile(Path.Combine(folder, "pipes.xml"), mapping);
+            var section = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "SEC-1", OBJ_Length = 5.0m, OBJ_Shape_WKT = "LINESTRING Z (10 20 1.5, 13 24 1.0)" };
+            var model = new ValvariaModelExport
+            {
+                Projects = new[] { new PROJECT { PRJ_PK = Guid.NewGuid() } },
+                Sections = new[] { section }, FilteredSections = new[] { section },
+                SectionInspections = new[]
+                {
+                    new SECINSP { INS_PK = Guid.NewGuid(), INS_Section_FK = section.OBJ_PK, INS_StartDate = new DateTime(2023, 3, 1) },
+                    new SECINSP { INS_PK = Guid.NewGuid(), INS_Section_FK = section.OBJ_PK, INS_StartDate = new DateTime(2024, 5, 6) }
+                },
+                Nodes = new NODE[0], NodeInspections = new NODINSP[0], NodeEntries = new NODENTRY[0], NodeParts = new NODPART[0],
+                // the column types of the export's template: a decimal and a date; the key is text by default
+                SysCol = new[]
+                {
+                    new SYSCOL { COL_Template_FK = template, COL_Bound_TableDir_REF = sectionTable, COL_Bound_Column = "OBJ_Length", COL_DataType = "DEC", COL_Length = 12 },
+                    new SYSCOL { COL_Template_FK = template, COL_Bound_TableDir_REF = inspectionTable, COL_Bound_Column = "INS_StartDate", COL_DataType = "DAT", COL_Length = 8 }
+                }
+            };
+            var config = new DataExchangeGisExportConfig(new DataExchangeExportConfig { ExportFileName = folder, ProjectPath = folder, ExportingMediaFilesType = ExportingMediaFilesType.None,
+                ConfigInfo = new ConfigInfo { DefaultValvaRiaVxTemplate = template.ToString() } })
+            {
+                MappingDirectory = folder,
+                Configuration = new[] { new MappingConfiguration { ExportFileName = "pipes", ExportExtension = "shp", MappingFile = "pipes" } }
+            };
+            var context = new DataExchangeContext("GIS EXPORT", config);
+            context.SetValvariaModel(model);
 
-            var context = new DataExchangeContext("GIS EXPORT");
-            context.SetStandardModel(model);
-            new GisExportDataToFileHandler(null).HandleRequest(context);
+            // the GIS export chain's model and file steps
+            new GisStandardModelCreatingHandler(new GisExportDataToFileHandler(null), null).HandleRequest(context);
 
-            Assert.False(File.Exists(empty.ExportFullPath));
-            var features = Shapefile.ReadAllFeatures(pipes.ExportFullPath);
-            var feature = Assert.Single(features);
+            var feature = Assert.Single(Shapefile.ReadAllFeatures(Path.Combine(folder, "pipes.shp")));
             Assert.Equal("SEC-1", feature.Attributes["PIPE_REF"]);
             Assert.Equal(5.0, System.Convert.ToDouble(feature.Attributes["LENGTH"]), 3);
+            Assert.Equal(new DateTime(2024, 5, 6), feature.Attributes["INSP_DATE"]);
             // the export writes pipes in the downstream direction: the line's points come reversed
             var points = feature.Geometry.Coordinates;
             Assert.Equal(new[] { 13.0, 10.0 }, points.Select(p => p.X).ToArray());
             Assert.Equal(new[] { 1.0, 1.5 }, points.Select(p => p.Z).ToArray());
-            Assert.True(File.Exists(Path.Combine(folder, "pipes.dbf")) && File.Exists(Path.Combine(folder, "pipes.shx")));
         }
 
         [Fact]
