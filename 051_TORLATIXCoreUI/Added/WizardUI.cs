@@ -43,6 +43,7 @@ namespace TORLATIX.Core.UI
         }
 
         private readonly List<Step> m_steps = new List<Step>();
+        private List<int> m_levels;
         private readonly TopPanel topPanel;
         private readonly Panel panResult;
         private readonly Label lblResult;
@@ -186,6 +187,36 @@ namespace TORLATIX.Core.UI
             m_steps.Add(new Step { Index = index, Level = level, Text = text, Key = key, CanLoad = canLoad });
         }
 
+        /// <summary>
+        /// From now on only the steps of these levels (AddPanel's level) are gone through by Next and
+        /// Back and listed, e.g. a workflow that skips the levels of steps it does not need.
+        /// </summary>
+        protected void ShowPanelsWithLevel(List<int> levels)
+        {
+            m_levels = levels;
+            FillStepsList(levels);
+        }
+
+        /// <summary>Lists only the steps of these levels (again, after a navigation listed them all).</summary>
+        protected void FillStepsList(List<int> levels)
+        {
+            m_selectingStep = true;
+            libSteps.Items.Clear();
+            foreach (var step in m_steps.Where(s => levels == null || levels.Contains(s.Level)))
+                libSteps.Items.Add(step);
+            libSteps.SelectedItem = m_steps.FirstOrDefault(s => s.Key == m_currentPanel);
+            m_selectingStep = false;
+        }
+
+        /// <summary>The steps gone through: all, or those of the levels ShowPanelsWithLevel named.</summary>
+        private List<Step> ActiveSteps()
+        {
+            return m_levels == null ? m_steps : m_steps.Where(s => m_levels.Contains(s.Level)).ToList();
+        }
+
+        /// <summary>The index of the current step among the steps gone through.</summary>
+        protected int m_step => CurrentIndex();
+
         /// <summary>Lets the step with this key be picked in the list, or not.</summary>
         protected void UpdatePermissionToLoad(string key, bool canLoad)
         {
@@ -242,7 +273,8 @@ namespace TORLATIX.Core.UI
         /// <summary>Back is enabled on every step but the first.</summary>
         protected virtual void SetPropertiesNextBack()
         {
-            btnBack.Enabled = m_steps.Count > 0 && m_steps[0].Key != m_currentPanel;
+            var steps = ActiveSteps();
+            btnBack.Enabled = steps.Count > 0 && steps[0].Key != m_currentPanel;
         }
 
         /// <summary>Whether SetPropertiesBtn* may give the focus to a button it enables.</summary>
@@ -262,21 +294,23 @@ namespace TORLATIX.Core.UI
 
         private int CurrentIndex()
         {
-            return m_steps.FindIndex(s => s.Key == m_currentPanel);
+            return ActiveSteps().FindIndex(s => s.Key == m_currentPanel);
         }
 
         protected virtual void btnNext_Click(object sender, EventArgs e)
         {
+            var steps = ActiveSteps();
             int i = CurrentIndex();
-            if (i + 1 < m_steps.Count)
-                GoTo(m_steps[i + 1]);
+            if (i + 1 < steps.Count)
+                GoTo(steps[i + 1]);
         }
 
         protected virtual void btnBack_Click(object sender, EventArgs e)
         {
+            var steps = ActiveSteps();
             int i = CurrentIndex();
             if (i > 0)
-                GoTo(m_steps[i - 1]);
+                GoTo(steps[i - 1]);
         }
 
         /// <summary>Goes to the step picked in the list if it may be loaded; otherwise the list keeps the current step.</summary>
