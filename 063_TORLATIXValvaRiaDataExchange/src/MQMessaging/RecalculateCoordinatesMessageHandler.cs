@@ -1,4 +1,3 @@
-using GisImport;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.Core.Logs;
 using TatukGIS.NDK;

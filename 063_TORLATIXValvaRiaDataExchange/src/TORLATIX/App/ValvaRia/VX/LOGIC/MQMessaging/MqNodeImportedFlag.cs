@@ -88,8 +88,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
         {
             // Der Metadaten-Lookup ist nur noetig, wenn die Klassifikation
             // vom Baseline-Nachweis abhaengt.
-            return !ImportedNodeProtection.IsImportedNode(activityType, hasBaseline: false)
-                && ImportedNodeProtection.IsImportedNode(activityType, hasBaseline: true);
+            return !ImportedNodeProtection.IsImportedNode(activityType, hasImportedGeometryBaseline: false)
+                && ImportedNodeProtection.IsImportedNode(activityType, hasImportedGeometryBaseline: true);
         }
     }
 }
