@@ -91,14 +91,14 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
             // Plugins get the already filtered observation table and may change it before export.
             PluginRunner.RunPlugins(new PluginContext
             (
-                pluginParameter: new PluginModelReportGenerator
+                currentExecutionModel: new PluginModelReportGenerator
                 {
                     CurrentDataTable = ObservationsTable,
                     Type = type.Name,
                     CurrentTemplateKey = WCProject.CurrentProject.CurrentTemplateSection.Name,
                     UserDatabase = WCProject.CurrentProject.UserDatabase
                 },
-                pluginExecutionType: PluginExecutionType.REPORTEXPORT
+                currentExecutionType: PluginExecutionType.REPORTEXPORT
             ));
 
             var statTableList = new List<DataRow>();
