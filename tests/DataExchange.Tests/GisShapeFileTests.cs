@@ -72,6 +72,44 @@ namespace DataExchange.Tests
         }
 
         [Fact]
+        public void GdmsExportWritesThePipesIntoTheContinuousFileWithItsFixedColumnsIn2D()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "vxgdmsexp-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Guid template = Template(folder);
+            MappingFileModel.SaveMappingFile(Path.Combine(folder, "Continuous.xml"),
+                Mapping(GISMappingContext.Section, "8524D730-9D96-4F03-9504-FBA7C6861EEB", "SECTION", "OBJ_Number", "ASSET_REF", "OBJ_Key", "SUPP_REF"));
+            var section = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "P1", OBJ_Number = "A1", OBJ_Shape_WKT = "LINESTRING Z (10 20 1.5, 13 24 1.0)" };
+            var model = new ValvariaModelExport
+            {
+                Projects = new[] { new PROJECT { PRJ_PK = Guid.NewGuid(), PRJ_DefTemplate_REF = template } },
+                Sections = new[] { section }, FilteredSections = new[] { section }, FilteredNodes = new NODE[0],
+                SectionInspections = new[] { new SECINSP { INS_PK = Guid.NewGuid(), INS_Section_FK = section.OBJ_PK, SECTION = section, INS_StartDate = new DateTime(2024, 5, 6) } },
+                SectionObservations = new SECOBS[0],
+                Nodes = new NODE[0], NodeInspections = new NODINSP[0], NodeEntries = new NODENTRY[0], NodeParts = new NODPART[0], NodeObservations = new NODOBS[0], SysCol = new SYSCOL[0]
+            };
+            var config = new DataExchangeGisExportConfig(new DataExchangeExportConfig { ExportFileName = folder, ProjectPath = folder, ExportingMediaFilesType = ExportingMediaFilesType.None,
+                ConfigInfo = new ConfigInfo { DefaultValvaRiaVxTemplate = template.ToString() } })
+            {
+                MappingDirectory = folder,
+                Configuration = new[] { new MappingConfiguration { ExportFileName = "Continuous", ExportExtension = "shp", MappingFile = "Continuous" } }
+            };
+            var context = new DataExchangeContext("GDMS", config);
+            context.SetValvariaModel(model);
+            // the host's process log (the first export of a project finds no earlier export to keep rows from)
+            context.ProcessLogger = new DataExchangeLogger((text, error) => { });
+
+            new TORLATIX.ValvaRia.DataExchange.Standards.GDMS.ExportHandlers.GdmsModelCreatingHandler(null).HandleRequest(context);
+
+            var file = Assert.Single(context.GetStandardModel<GisExportModel>().FileModel);
+            Assert.Equal(ShapeExportFormat.XY, file.ShapeFormat);
+            Assert.Contains("UPSTR_REF", file.Columns.Select(c => c.MapColumnName));
+            var row = Assert.Single(file.Rows);
+            Assert.Equal("A1", row["ASSET_REF"]);
+            Assert.Equal("P1", row["SUPP_REF"]);
+        }
+
+        [Fact]
         public void ShapeFileImportReadsEachShapeWithItsFieldsAndThePipesInFlowDirection()
         {
             string file = Path.Combine(Path.GetTempPath(), "vxshp-" + Guid.NewGuid().ToString("N"), "pipes.shp");
@@ -96,6 +134,19 @@ namespace DataExchange.Tests
             Assert.Equal("LINESTRING ZM(4 5 6 258,1 2 3 258)", row["SHAPE_WKT"]);
         }
 
+        /// <summary>A template of the project in its own template folder, the one the program's template provider reads.</summary>
+        private static Guid Template(string folder)
+        {
+            Guid template = Guid.NewGuid();
+            File.WriteAllText(Path.Combine(folder, "t.xml"), $@"<Template ModelVersion=""3.0""><SupportedIdentifiers><TemplateIdentifier Id=""{template}"" Language=""en"" SystemOfUnits=""Metric"" /></SupportedIdentifiers><Name>T</Name></Template>");
+            File.WriteAllText(Path.Combine(folder, "WCTemplate.toc"), $@"<WCTemplateTOC><IdNameRelation TemplateId=""{template}"" FileXml=""t.xml"" Key=""T"" Version=""1"" SystemOfUnits=""Metric""><AssignedCatalog CatalogId=""{Guid.NewGuid()}"" OrdinalIndex=""1"" Country=""UK"" Language=""en"" /></IdNameRelation></WCTemplateTOC>");
+            TORLATIX.ValvaRia.Template.TemplateCatalogProvider.TemplateDirectory = folder;
+            // the provider reads its table of contents once a process, and another test's template folder may have been read before
+            typeof(TORLATIX.ValvaRia.Template.TemplateCatalogProvider).GetField("_templateFiles", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .SetValue(TORLATIX.ValvaRia.Template.TemplateCatalogProvider.Instance, null);
+            return template;
+        }
+
         private static MappingFileModel Mapping(GISMappingContext context, string tablePk, string tableName, params string[] vxAndFileColumns)
         {
             var table = new MappedTable { TablePk = new Guid(tablePk), TableName = tableName };
@@ -114,13 +165,7 @@ namespace DataExchange.Tests
             string folder = Path.Combine(Path.GetTempPath(), "vxgdmsmap-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             // the template new sections take their defaults from
-            Guid template = Guid.NewGuid();
-            File.WriteAllText(Path.Combine(folder, "t.xml"), $@"<Template ModelVersion=""3.0""><SupportedIdentifiers><TemplateIdentifier Id=""{template}"" Language=""en"" SystemOfUnits=""Metric"" /></SupportedIdentifiers><Name>T</Name></Template>");
-            File.WriteAllText(Path.Combine(folder, "WCTemplate.toc"), $@"<WCTemplateTOC><IdNameRelation TemplateId=""{template}"" FileXml=""t.xml"" Key=""T"" Version=""1"" SystemOfUnits=""Metric""><AssignedCatalog CatalogId=""{Guid.NewGuid()}"" OrdinalIndex=""1"" Country=""UK"" Language=""en"" /></IdNameRelation></WCTemplateTOC>");
-            TORLATIX.ValvaRia.Template.TemplateCatalogProvider.TemplateDirectory = folder;
-            // the provider reads its table of contents once a process, and another test's template folder may have been read before
-            typeof(TORLATIX.ValvaRia.Template.TemplateCatalogProvider).GetField("_templateFiles", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .SetValue(TORLATIX.ValvaRia.Template.TemplateCatalogProvider.Instance, null);
+            Guid template = Template(folder);
             // the program's settings, as it loads them at start (the naming of new objects reads them)
             TORLATIX.Core.BaseConfig.Instance = new TORLATIX.Core.BaseConfig(null, "Program.config", folder);
             // the schemas the new sections and nodes are made from, where the program ships them
