@@ -1,3 +1,4 @@
+using System;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Tyler.Model;
@@ -13,6 +14,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure
         /// </summary>
         public IDataExchangeHandler GetImportHandler(string standardName)
         {
+            var c = new HandlerCreators();
             switch (standardName.ToUpperInvariant())
             {
                 case DataExchangeStandardConsts.COPY_PROJECT_CODE:
@@ -40,12 +42,44 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure
                 case "LUCITY": return CreateDataExchangeHandlersChainForLucity().Build();
                 case "CITYWORKS": return CreateDataExchangeImportHandlersForCityworks().Build();
                 case "CARTEGRAPH": return CreateDataExchangeImportHandlersForCartegraph().Build();
+                case "ISYBAU 2017":
+                    return Chain(
+                        c.IsyBau2017CreateBackup, c.IsyBau2017ParseModel, c.IsyBau2017CreateVxModelWithDefaults,
+                        c.IsyBau2017MapVxModel, c.IsyBau2017SetSortOrder, c.IsyBau2017CreateProjectCatalog,
+                        c.IsyBau2017ImportMedia, c.IsyBau2017UpdateObservations, c.IsyBau2017SetObservationSatelliteFlag,
+                        c.IsyBau2017SetMissingValues, c.IsyBau2017UpdateUnits, c.IsyBau2017CreateUserDatabase,
+                        c.IsyBau2017CreateMetaDatabase, c.IsyBau2017SetDefaultKeys, c.IsyBau2017FixMissingConnectorNodeCoords,
+                        c.IsyBau2017ConvertNodeShapes, c.IsyBau2017SetSectionDepth, c.IsyBau2017SaveVxModel,
+                        c.IsyBau2017UpdateVirtualFields, c.IsyBau2017UpdateProfiles, c.IsyBau2017UpdateUserDistributedData,
+                        c.IsyBau2017FinalizeImport, c.IsyBau2017CreateProjectVxFile);
+                case "ISYBAU 0196":
+                    return Chain(
+                        c.IsyBau0196CreateBackup, c.IsyBau0196ParseModel, c.IsyBau0196EnsureDataAreValid,
+                        c.IsyBau0196CreateVxModelWithDefaults, c.IsyBau0196MapTypeK, c.IsyBau0196MapTypeLk, c.IsyBau0196MapTypeH,
+                        c.IsyBau0196MapTypeLh, c.IsyBau0196MapTypeS, c.IsyBau0196SetSortOrder, c.IsyBau0196CreateProjectCatalog,
+                        c.IsyBau0196ImportMedia, c.IsyBau0196UpdateObservations, c.IsyBau0196SetObservationSatelliteFlag,
+                        c.IsyBau0196SetMissingValues, c.IsyBau0196UpdateUnits, c.IsyBau0196CreateUserDatabase,
+                        c.IsyBau0196CreateMetaDatabase, c.IsyBau0196SetDefaultKeys, c.IsyBau0196FixMissingConnectorNodeCoords,
+                        c.IsyBau0196ConvertNodeShapes, c.IsyBau0196SetSectionDepth, c.IsyBau0196SaveVxModel,
+                        c.IsyBau0196UpdateVirtualFields, c.IsyBau0196UpdateProfiles, c.IsyBau0196UpdateUserDistributedData,
+                        c.IsyBau0196FinalizeImport, c.IsyBau0196CreateProjectVxFile);
                 case "TYLER":
                     Options.DataExchangeModel = typeof(TylerStandardModel);
                     Options.DataExchangeTyler = true;
                     return CreateDataExchangeImportHandlersForTyler().Build();
                 default: return null;
             }
+        }
+
+        /// <summary>The chain of the IsyBau XML 2017 or 0196 import: HandlerCreators' steps in their order.</summary>
+        private static IDataExchangeHandler Chain(params Func<DataExchangeHandler, DataExchangeHandler>[] steps)
+        {
+            var chain = new DataExchangeHandlersChain();
+            foreach (var step in steps)
+            {
+                chain.Add(step);
+            }
+            return chain.Build();
         }
     }
 }
