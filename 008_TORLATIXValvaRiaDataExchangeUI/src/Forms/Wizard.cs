@@ -371,6 +371,9 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
         public Wizard(string action, bool licenseCheckRequired = true, StartedFrom startedFrom = StartedFrom.DataPorter)
         {
             m_action = action;
+            // The workflow starts as the plain import or export (its licence slot in
+            // m_licenseCheckDictionary); the chosen standard narrows it on the steps.
+            m_wizardWorkflowType = action == EXPORT ? WizardWorkflowType.Export : WizardWorkflowType.Import;
             m_startedFrom = startedFrom;
             LicenseCheckRequired = licenseCheckRequired;
             // InitializeComponent must come first, because SetBaseText and the export filter setup
