@@ -105,9 +105,9 @@ namespace ValvaRia.RuleMachine.Win.Service
         public static void Main(string[] args)
         {
             int port = args.Length > 0 && int.TryParse(args[0], out int p) ? p : 9001;
-            using (var host = new ServiceHost(new RuleMachineService(), new Uri("http://127.0.0.1:" + port + "/RuleMachine")))
+            using (var host = new ServiceHost(new RuleMachineService(), new Uri("net.tcp://127.0.0.1:" + port + "/RuleMachine")))
             {
-                host.AddServiceEndpoint(typeof(IRuleMachineInterface), new BasicHttpBinding(), "");
+                host.AddServiceEndpoint(typeof(IRuleMachineInterface), new NetTcpBinding(SecurityMode.None), "");
                 host.Open();
                 Console.WriteLine("rule machine listening on " + host.BaseAddresses[0]);
                 Thread.Sleep(Timeout.Infinite);
