@@ -1,11 +1,13 @@
 // Stand-in for the rule machine engine (ValvaRia.RuleMachine.Win.Service.exe), which no source holds, as the rule
 // machine console starts it (with its service port as argument) and calls it through IRuleMachineInterface. An
 // engine that runs rules is not rebuilt: this one keeps the rule queue (enqueue, list, states, removal), new rules and
-// positions, the default rules and positions and the log and queue switches, in memory while it runs; it executes no
-// rule position.
+// positions and the log and queue switches in memory while it runs, and the default rules and positions in a file
+// beside it (RuleMachineDefaults.xml); it executes no rule position.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.Threading;
 using TORLATIX.ValvaRia.RM.UI.PRuleMachine;
@@ -19,6 +21,34 @@ namespace ValvaRia.RuleMachine.Win.Service
         private readonly List<Rule> m_DefaultRules = new List<Rule>();
         private readonly List<PositionDefinition> m_DefaultPositions = new List<PositionDefinition>();
         private bool m_Log, m_QueueEnabled = true;
+
+        /// <summary>The defaults the console saved, kept across starts.</summary>
+        [DataContract(Name = "RuleMachineDefaults", Namespace = "http://schemas.datacontract.org/2004/07/TORLATIX.ValvaRia.RM.RMCore")]
+        private class Defaults
+        {
+            [DataMember] public List<Rule> Rules = new List<Rule>();
+            [DataMember] public List<PositionDefinition> Positions = new List<PositionDefinition>();
+        }
+
+        private readonly string m_DefaultsFile;
+
+        public RuleMachineService(string defaultsFile)
+        {
+            m_DefaultsFile = defaultsFile;
+            if (!File.Exists(defaultsFile)) return;
+            using (FileStream fs = File.OpenRead(defaultsFile))
+            {
+                var d = (Defaults)new DataContractSerializer(typeof(Defaults)).ReadObject(fs);
+                m_DefaultRules.AddRange(d.Rules ?? new List<Rule>());
+                m_DefaultPositions.AddRange(d.Positions ?? new List<PositionDefinition>());
+            }
+        }
+
+        private void SaveDefaults()
+        {
+            using (FileStream fs = File.Create(m_DefaultsFile))
+                new DataContractSerializer(typeof(Defaults)).WriteObject(fs, new Defaults { Rules = m_DefaultRules, Positions = m_DefaultPositions });
+        }
 
         public string GetVersion() => typeof(RuleMachineService).Assembly.GetName().Version.ToString();
 
@@ -69,6 +99,7 @@ namespace ValvaRia.RuleMachine.Win.Service
         {
             m_DefaultRules.Clear();
             m_DefaultRules.AddRange(ruleList ?? new List<Rule>());
+            SaveDefaults();
         }
 
         public bool SaveDefaultRule(Rule defaultRule)
@@ -76,10 +107,15 @@ namespace ValvaRia.RuleMachine.Win.Service
             if (defaultRule == null) return false;
             m_DefaultRules.RemoveAll(r => r.InternalID == defaultRule.InternalID);
             m_DefaultRules.Add(defaultRule);
+            SaveDefaults();
             return true;
         }
 
-        public void RemoveDefaultRule(Rule defaultRule) => m_DefaultRules.RemoveAll(r => r.InternalID == defaultRule?.InternalID);
+        public void RemoveDefaultRule(Rule defaultRule)
+        {
+            m_DefaultRules.RemoveAll(r => r.InternalID == defaultRule?.InternalID);
+            SaveDefaults();
+        }
 
         public List<PositionDefinition> GetDefaultPositions() => m_DefaultPositions.ToList();
 
@@ -89,9 +125,14 @@ namespace ValvaRia.RuleMachine.Win.Service
         {
             m_DefaultPositions.RemoveAll(p => p.ID == defaultPosition.ID);
             m_DefaultPositions.Add(defaultPosition);
+            SaveDefaults();
         }
 
-        public void RemoveDefaultPosition(string id) => m_DefaultPositions.RemoveAll(p => p.ID == id);
+        public void RemoveDefaultPosition(string id)
+        {
+            m_DefaultPositions.RemoveAll(p => p.ID == id);
+            SaveDefaults();
+        }
 
         public void SetLogState(bool logState) => m_Log = logState;
         public bool GetLogState() => m_Log;
@@ -105,7 +146,8 @@ namespace ValvaRia.RuleMachine.Win.Service
         public static void Main(string[] args)
         {
             int port = args.Length > 0 && int.TryParse(args[0], out int p) ? p : 9001;
-            using (var host = new ServiceHost(new RuleMachineService(), new Uri("net.tcp://127.0.0.1:" + port + "/RuleMachine")))
+            string defaults = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RuleMachineDefaults.xml");
+            using (var host = new ServiceHost(new RuleMachineService(defaults), new Uri("net.tcp://127.0.0.1:" + port + "/RuleMachine")))
             {
                 host.AddServiceEndpoint(typeof(IRuleMachineInterface), new NetTcpBinding(SecurityMode.None), "");
                 host.Open();
