@@ -215,6 +215,42 @@ namespace DataExchange.Tests
         }
 
         [Fact]
+        public void ShapeFileImportGivesARegulatorsObservationNoPositionWithoutTheSpatialToolsLicence()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "vxshpobs-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Guid template = Template(folder);
+            TORLATIX.Core.BaseConfig.Instance = new TORLATIX.Core.BaseConfig(null, "Program.config", folder);
+            TORLATIX.Data.DataConnector.SchemaResourcePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schemas");
+            MappingFileModel.SaveMappingFile(Path.Combine(folder, "node.xml"),
+                Mapping(GISMappingContext.Node, "DCD22357-6358-4024-96B0-2CED3ED790DB", "NODE", "OBJ_Key", "NODE_REF", "OBJ_Type", "TYPE", "OBJ_DepthToInvert", "DEPTH"));
+            var observationMapping = Mapping(GISMappingContext.Observation, "DCD22357-6358-4024-96B0-2CED3ED790DB", "NODE", "OBJ_Key", "NODE_REF");
+            observationMapping.MappedTableItems.Add(Mapping(GISMappingContext.Observation, "0F55C029-66AA-4118-A64E-F247FDC5F469", "NODOBS", "OBS_OpCode", "CODE", "OBS_Distance", "DIST").MappedTableItems[0]);
+            MappingFileModel.SaveMappingFile(Path.Combine(folder, "obs.xml"), observationMapping);
+            File.WriteAllText(Path.Combine(folder, "nodes.csv"), "NODE_REF,TYPE,DEPTH\nR1,REG,3.2\n");
+            // the observation's own position, in the columns the spatial tools read
+            File.WriteAllText(Path.Combine(folder, "obs.csv"), "NODE_REF,CODE,DIST,X,Y\nR1,DEF,0.5,100.5,200.5\n");
+            var config = new DataExchangeImportShapeFilesConfig
+            {
+                ImportSourceDirectory = folder, MappingDirectory = folder,
+                MappingRelations = new System.Collections.Generic.Dictionary<string, string> { { "nodes.csv", "node" }, { "obs.csv", "obs" } },
+                DatabaseConnection = new DbConnectionProperties { WcuserKey = "TOWN", WcmetaServer = "", WcmetaDbType = TORLATIX.Data.DatabaseType.SQLite },
+                WorkstationId = Guid.NewGuid().ToString(), DefaultProjectUsage = "0", DefaultProjectStatus = "0",
+                DefaultProjectCountry = "GBR", ProjectRootCatalog = folder, ProjectName = "Town",
+                DefaultSecTemplateId = template, DefaultLatTemplateId = template, DefaultNodTemplateId = template
+            };
+            var context = new DataExchangeContext("SHAPE FILES", config);
+
+            // the shape file import's parsing, model and mapping steps, the licence checks answered by the no-licence provider
+            new FromShapeFilesModelParsingHandler(new FromShapeFilesVxModelWithDefaultsCreatingHandler(
+                new FromShapeFilesVxModelMappingHandler(null, new TORLATIX.ValvaRia.DataExchange.Base.Common.DefaultLicenseProvider()))).HandleRequest(context);
+
+            var observation = Assert.Single(context.GetValvariaModel<ValvariaModelImport>().NodeObservations);
+            Assert.Equal(0.5m, observation.OBS_Distance);
+            Assert.Null(observation.OBS_Shape_WKT);
+        }
+
+        [Fact]
         public void GdmsImportKeepsTheSourceShapeFilesInTheProjectsMapFolder()
         {
             string source = Path.Combine(Path.GetTempPath(), "vxgdms-" + Guid.NewGuid().ToString("N"));
