@@ -251,6 +251,38 @@ namespace DataExchange.Tests
         }
 
         [Fact]
+        public void GdmsImportStopsOnPipesRepeatingTheSameReferenceAndAssetNumberWhenTheUserDeclines()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "vxgdmsdup-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var fields = new NetTopologySuite.IO.Esri.Dbf.Fields.DbfField[]
+                { new NetTopologySuite.IO.Esri.Dbf.Fields.DbfCharacterField("SUPP_REF", 10), new NetTopologySuite.IO.Esri.Dbf.Fields.DbfCharacterField("ASSET_REF", 10) };
+            using (var writer = new NetTopologySuite.IO.Esri.Dbf.DbfWriter(Path.Combine(folder, "Continuous.dbf"), fields, System.Text.Encoding.GetEncoding(1252)))
+            {
+                // one reference under two asset numbers is no duplicate; the same pair twice is
+                foreach (var pipe in new[] { new[] { "P1", "A1" }, new[] { "P1", "A2" }, new[] { "P1", "A1" } })
+                {
+                    writer.Fields["SUPP_REF"].Value = pipe[0];
+                    writer.Fields["ASSET_REF"].Value = pipe[1];
+                    writer.Write();
+                }
+            }
+            var config = new DataExchangeImportShapeFilesConfig
+            {
+                ImportSourceDirectory = folder,
+                MappingRelations = new System.Collections.Generic.Dictionary<string, string> { { "Continuous.shp", "survey" } }
+            };
+            var context = new DataExchangeContext("GDMS FILES", config);
+            object shown = null;
+            context.RaiseMessageToUI += duplicates => { shown = duplicates; return false; };
+
+            Assert.Throws<ArgumentException>(() => new GdmsShapeFilesGisDataValidationHandler(null).HandleRequest(context));
+
+            var entry = Assert.IsType<TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.Entities.DuplicatedShapeEntryModel>(Assert.Single((System.Collections.IEnumerable)shown));
+            Assert.Equal(new[] { "Continuous", "P1", "A1" }, new[] { entry.Type, entry.SUPP_REF, entry.ASSET_REF });
+        }
+
+        [Fact]
         public void GdmsImportKeepsTheSourceShapeFilesInTheProjectsMapFolder()
         {
             string source = Path.Combine(Path.GetTempPath(), "vxgdms-" + Guid.NewGuid().ToString("N"));
