@@ -20,6 +20,15 @@ namespace OSD_Simulator
         private const string c_MailSlotDataToOSDName = "ValvaRiaMailSlotDataToOSD";
         private const string c_MailSlotDataFromOSDName = "ValvaRiaMailSlotDataFromOSD";
         private const int cSendInterval = 100;
+        private const int cMaxPerTick = 8;
+        private const int cKeepAlive = 500;
+
+        private static readonly WCVOSDCommands[] c_ValueCommands =
+        {
+            WCVOSDCommands.e_Pathlen1, WCVOSDCommands.e_Pathlen1Hi, WCVOSDCommands.e_Pathlen2, WCVOSDCommands.e_Pathlen2Hi,
+            WCVOSDCommands.e_Inclination, WCVOSDCommands.e_InclinationQ, WCVOSDCommands.e_Temperature, WCVOSDCommands.e_Pressure,
+            WCVOSDCommands.e_Pan, WCVOSDCommands.e_Tilt, WCVOSDCommands.e_Rotation
+        };
 
         /// <summary>The command numbers of the Virtual OSD protocol.</summary>
         internal enum WCVOSDCommands
@@ -79,6 +88,9 @@ namespace OSD_Simulator
         private bool m_LoggingBK;
         private int m_LastActivityTime;
         private int m_LastSendTime;
+        private int m_LastKeepAliveTime;
+        private readonly int[] m_LastSent = { int.MinValue, int.MinValue, int.MinValue, int.MinValue, int.MinValue, int.MinValue,
+            int.MinValue, int.MinValue, int.MinValue, int.MinValue, int.MinValue };
 
         public bool LoggingBK { set { m_LoggingBK = value; } }
         public bool LogSerialData { set { } }
@@ -243,23 +255,39 @@ namespace OSD_Simulator
             return null;
         }
 
-        /// <summary>Distances rounded to hundredths and ten-thousandths with a timestamp, angles and sensor values in the driver's scaling.</summary>
+        /// <summary>
+        /// Distances rounded to hundredths and ten-thousandths with a timestamp, angles and sensor values in the driver's
+        /// scaling. A value goes out when it changed since it was last delivered, at most cMaxPerTick messages a tick (a
+        /// mailslot holds few unread messages); the main distance also every cKeepAlive ms, since the driver takes the
+        /// link as lost after a second without a message.
+        /// </summary>
         private void SendValues(int now)
         {
-            Send(WCVOSDCommands.e_Pathlen1, BitConverter.GetBytes((int)Math.Round(m_Caller.valDistanceMain * 100)), BitConverter.GetBytes(now));
-            Send(WCVOSDCommands.e_Pathlen1Hi, BitConverter.GetBytes((int)Math.Round(m_Caller.valDistanceMain * 10000)), BitConverter.GetBytes(now));
-            Send(WCVOSDCommands.e_Pathlen2, BitConverter.GetBytes((int)Math.Round(m_Caller.valDistanceLat * 100)), BitConverter.GetBytes(now));
-            Send(WCVOSDCommands.e_Pathlen2Hi, BitConverter.GetBytes((int)Math.Round(m_Caller.valDistanceLat * 10000)), BitConverter.GetBytes(now));
-            Send(WCVOSDCommands.e_Inclination, BitConverter.GetBytes((short)(m_Caller.m_valInclinationL * 10)));
-            Send(WCVOSDCommands.e_InclinationQ, BitConverter.GetBytes((short)(m_Caller.m_valInclinationT * 10)));
-            Send(WCVOSDCommands.e_Temperature, BitConverter.GetBytes((short)(m_Caller.m_valTemperature * 10)));
-            Send(WCVOSDCommands.e_Pressure, BitConverter.GetBytes((short)m_Caller.m_valPressure));
-            Send(WCVOSDCommands.e_Pan, BitConverter.GetBytes((short)m_Caller.m_valPan));
-            Send(WCVOSDCommands.e_Tilt, BitConverter.GetBytes((short)m_Caller.m_valTilt));
-            Send(WCVOSDCommands.e_Rotation, BitConverter.GetBytes((short)m_Caller.m_valRotation));
+            bool keepAlive = now - m_LastKeepAliveTime >= cKeepAlive;
+            int[] values =
+            {
+                (int)Math.Round(m_Caller.valDistanceMain * 100), (int)Math.Round(m_Caller.valDistanceMain * 10000),
+                (int)Math.Round(m_Caller.valDistanceLat * 100), (int)Math.Round(m_Caller.valDistanceLat * 10000),
+                (short)(m_Caller.m_valInclinationL * 10), (short)(m_Caller.m_valInclinationT * 10),
+                (short)(m_Caller.m_valTemperature * 10), (short)m_Caller.m_valPressure,
+                (short)m_Caller.m_valPan, (short)m_Caller.m_valTilt, (short)m_Caller.m_valRotation
+            };
+            int sent = 0;
+            for (int i = 0; i < values.Length && sent < cMaxPerTick; i++)
+            {
+                if (values[i] == m_LastSent[i] && !(keepAlive && i < 2))
+                    continue;
+                // distances are 32 bit with a timestamp, the other values 16 bit
+                byte[] payload = i < 4 ? BitConverter.GetBytes(values[i]) : BitConverter.GetBytes((short)values[i]);
+                if (Send(c_ValueCommands[i], i < 4 ? new[] { payload, BitConverter.GetBytes(now) } : new[] { payload }))
+                    m_LastSent[i] = values[i];
+                sent++;
+            }
+            if (keepAlive)
+                m_LastKeepAliveTime = now;
         }
 
-        private void Send(WCVOSDCommands cmd, params byte[][] parts)
+        private bool Send(WCVOSDCommands cmd, params byte[][] parts)
         {
             int len = 2;
             foreach (byte[] p in parts) len += p.Length;
@@ -268,7 +296,7 @@ namespace OSD_Simulator
             data[1] = (byte)(((int)cmd >> 8) & 0xFF);
             int i = 2;
             foreach (byte[] p in parts) { p.CopyTo(data, i); i += p.Length; }
-            m_MailSlot.SendData(data);
+            return m_MailSlot.SendData(data) == 0;
         }
     }
 }

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using OSD_Simulator;
 using TORLATIX.Core;
 using TORLATIX.Core.Comm;
+using TORLATIX.MiraRio;
 using ValvaRia.VideoInterfaces;
 using Xunit;
 
@@ -45,10 +46,56 @@ namespace OSDSimulator.Tests
             }
         }
 
+        static T Control<T>(frmGenericOSD form, string name)
+        {
+            return (T)typeof(frmGenericOSD).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
         static string LabelText(frmGenericOSD form, string name)
         {
-            var label = (Label)typeof(frmGenericOSD).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-            return label.Text;
+            return Control<Label>(form, name).Text;
+        }
+
+        /// <summary>Stop, then close: closing alone leaves the device's mailslot open until the program ends.</summary>
+        static void StopAndClose(frmGenericOSD form)
+        {
+            Control<Button>(form, "btnStopCOM").PerformClick();
+            form.Close();
+        }
+
+        [Fact]
+        public void VX_device_layer_writes_the_status_line_and_sets_the_distance_and_reads_it_back()
+        {
+            var form = new frmGenericOSD();
+            var comm = new ValvaRiaCOMM();
+            try
+            {
+                form.Show();
+                comm.XchgSetConfiguredDevices(new System.Collections.Generic.List<ValvaRiaCOMM.XchgConfiguredDevice>
+                    { new ValvaRiaCOMM.XchgConfiguredDevice(ValvaRiaCOMM.Devices.OSDVirtual, 0) });
+                // VX starts its device layer on its own thread; the simulator's window keeps running meanwhile
+                var init = System.Threading.Tasks.Task.Run(() => comm.Init());
+                Pump(() => init.IsCompleted);
+                Assert.Equal(ReturnCodes.Success, init.Result);
+                Assert.Equal(new[] { "Virtual OSD" }, comm.GetDeviceNames());
+
+                Assert.Equal(ReturnCodes.Success, comm.ExecuteFunction(Functions.StatusLineText, 0, 0, 0, "Haltung 4711"));
+                Pump(() => LabelText(form, "lblStatusLine") == "Haltung 4711");
+                Assert.Equal("Haltung 4711", LabelText(form, "lblStatusLine"));
+
+                Assert.Equal(ReturnCodes.Success, comm.SetValue(Values.DistanceMain, 12.5));
+                Pump(() => LabelText(form, "lblMainDistanceValue") == "12.5000");
+                Assert.Equal("12.5000", LabelText(form, "lblMainDistanceValue"));
+                bool valid = false;
+                Pump(() => comm.GetValue(Values.DistanceMain, out valid) == 12.5);
+                Assert.Equal(12.5, comm.GetValue(Values.DistanceMain, out valid));
+                Assert.True(valid);
+            }
+            finally
+            {
+                comm.Shutdown();
+                StopAndClose(form);
+            }
         }
 
         [Fact]
@@ -92,7 +139,7 @@ namespace OSDSimulator.Tests
             }
             finally
             {
-                form.Close();
+                StopAndClose(form);
                 driver.Close();
             }
         }
