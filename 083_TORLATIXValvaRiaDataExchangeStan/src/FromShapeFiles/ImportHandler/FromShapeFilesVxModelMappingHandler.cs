@@ -1005,10 +1005,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
             }
         }
 
-        /// <summary>
-        /// Depth to go is derived from the observation distance and the node's invert depth. It is
-        /// only set when still empty and when the result is not negative.
-        /// </summary>
         private void UpdateObservationShapeAndDepth(NODOBS obs, NODINSP inspection, Dictionary<string, object> currentRow, IList<MappedField> mappedField)
         {
             if (_nodeShapeMapping == null)
@@ -1022,6 +1018,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
                 mappedField.Where(f => f.VxColumnName != null).GroupBy(f => f.VxColumnName).ToDictionary(g => g.Key, g => g.Last().MapColumnName));
         }
 
+        /// <summary>
+        /// Depth to go is derived from the observation distance and the node's invert depth. It is
+        /// only set when still empty and when the result is not negative.
+        /// </summary>
         private void UpdateObservationDepth(NODOBS obs, NODINSP inspection)
         {
             // Looks in the model's node list, which is assigned only at the end of the mapping
@@ -1709,9 +1709,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
         }
 
         /// <summary>
-        /// Job number takes priority. Key is only consulted when no number column is mapped.
-        /// </summary>
-        /// <summary>
         /// Whether the row's job mapping can find or create its job; otherwise the "TVI" job is used.
         /// </summary>
         protected virtual bool CanMapJob(IList<MappedField> mappedField)
@@ -1719,6 +1716,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
             return mappedField != null;
         }
 
+        /// <summary>
+        /// Job number takes priority. Key is only consulted when no number column is mapped.
+        /// </summary>
         private JOB FindJob(Dictionary<string, object> currentRow, IList<MappedField> item)
         {
             if (item == null)
@@ -2022,10 +2022,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
         }
 
         /// <summary>
-        /// Returns an empty string when the column is unmapped or absent, so callers treat that
-        /// like a missing key.
-        /// </summary>
-        /// <summary>
         /// The key a section row is looked up by, and the key its section is kept under.
         /// </summary>
         protected virtual string GetKey(Dictionary<string, object> currentRow, IList<MappedField> mappedField)
@@ -2038,6 +2034,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
             return obj?.OBJ_Key;
         }
 
+        /// <summary>
+        /// Returns an empty string when the column is unmapped or absent, so callers treat that
+        /// like a missing key.
+        /// </summary>
         protected string FindMapValueByVxKey(IList<MappedField> mappedField, Dictionary<string, object> currentRow, string key)
         {
             var mapKey = mappedField.FirstOrDefault(f => f.VxColumnName == key)?.MapColumnName;
