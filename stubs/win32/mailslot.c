@@ -76,7 +76,8 @@ int WriteFile(intptr_t handle, const void *buffer, uint32_t count, uint32_t *wri
 {
     if (written) *written = 0;
     if (handle == INVALID_HANDLE) { errno = 6; return 0; }
-    ssize_t n = send((int)handle, buffer, count, MSG_NOSIGNAL);
+    /* a mailslot write never waits for the reader: a full slot fails the write */
+    ssize_t n = send((int)handle, buffer, count, MSG_NOSIGNAL | MSG_DONTWAIT);
     if (n < 0) return 0;
     if (written) *written = (uint32_t)n;
     return 1;
