@@ -176,7 +176,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ImportHandlers
             // vertex between consecutive parts appears once. The order is then reversed before the
             // line is built.
             return LineStringShape.Create(polyLines.SelectMany(x => x.Coords).Where(x => x != null)
-                .Select(x => new Point3D(x.GetX(), x.GetY(), 0)).Distinct()
+                .Select(x => new Point3D((double)x.GetX(), (double)x.GetY(), 0)).Distinct()
                 .Reverse().ToList())?.ToWKTString();
         }
 
@@ -461,8 +461,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ImportHandlers
                     {
                         return new Point3D()
                         {
-                            X = haltungsPunkt.Lage.Coord.GetX(),
-                            Y = haltungsPunkt.Lage.Coord.GetY(),
+                            X = (double)haltungsPunkt.Lage.Coord.GetX(),
+                            Y = (double)haltungsPunkt.Lage.Coord.GetY(),
                             Z = string.IsNullOrEmpty(haltungsPunkt.Kote) ? point.Z :
                             Convert.ToDouble(haltungsPunkt.Kote, CultureInfo.InvariantCulture)
                         };
@@ -509,8 +509,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ImportHandlers
                 {
                     return new Point3D()
                     {
-                        X = abwasserKnoten.Lage.Coord.GetX(),
-                        Y = abwasserKnoten.Lage.Coord.GetY(),
+                        X = (double)abwasserKnoten.Lage.Coord.GetX(),
+                        Y = (double)abwasserKnoten.Lage.Coord.GetY(),
                         Z = point.Z
                     };
                 });
@@ -594,8 +594,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ImportHandlers
                         {
                             return new Point3D()
                             {
-                                X = deckel.Lage.Coord.GetX(),
-                                Y = deckel.Lage.Coord.GetY(),
+                                X = (double)deckel.Lage.Coord.GetX(),
+                                Y = (double)deckel.Lage.Coord.GetY(),
                                 Z = string.IsNullOrEmpty(deckel.Kote) ? point.Z :
                                 Convert.ToDouble(deckel.Kote, CultureInfo.InvariantCulture)
                             };
@@ -640,8 +640,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ImportHandlers
                         {
                             return new Point3D()
                             {
-                                X = coordX,
-                                Y = coordY,
+                                X = (double)coordX,
+                                Y = (double)coordY,
                                 Z = coordZ
                             };
                         });

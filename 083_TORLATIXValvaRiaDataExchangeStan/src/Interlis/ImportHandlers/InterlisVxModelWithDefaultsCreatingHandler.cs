@@ -39,8 +39,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ImportHandlers
             // When a template or catalogue is not found, its id falls back to Guid.Empty instead
             // of throwing, so the model is still created.
             var videoTemplateId = TemplateCatalogProvider.Instance.TemplateFiles.FirstOrDefault(catTpl => catTpl.TemplateKey == "VSA-DSS")?.TemplateId ?? Guid.Empty;
-            var catalogGuidLat = TemplateCatalogProvider.CatalogHeaders.FirstOrDefault(header => header.CatalogName == "EN13508_VSA_CH_DEU_SEC")?.CAT_PK ?? Guid.Empty;
-            var catalogGuidNod = TemplateCatalogProvider.CatalogHeaders.FirstOrDefault(header => header.CatalogName == "EN13508_VSA_CH_DEU_NOD")?.CAT_PK ?? Guid.Empty;
+            var catalogGuidLat = TemplateCatalogProvider.Instance.CatalogHeaders.FirstOrDefault(header => header.CatalogName == "EN13508_VSA_CH_DEU_SEC")?.CAT_PK ?? Guid.Empty;
+            var catalogGuidNod = TemplateCatalogProvider.Instance.CatalogHeaders.FirstOrDefault(header => header.CatalogName == "EN13508_VSA_CH_DEU_NOD")?.CAT_PK ?? Guid.Empty;
             // Sections, laterals and manholes all share the one video template, while laterals
             // reuse the section catalogue.
             model.DefaultLatTemplateId = model.DefaultNodTemplateId = model.DefaultSecTemplateId = videoTemplateId;

@@ -179,7 +179,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ImportHandlers
         {
             var points = polyLines.SelectMany(x => x.Coords)
                                   .Where(x => x != null)
-                                  .Select(x => new Point3D(x.GetX(), x.GetY(), 0.0))
+                                  .Select(x => new Point3D((double)x.GetX(), (double)x.GetY(), 0.0))
                                   .Distinct()
                                   .Reverse()
                                   .ToList();
@@ -427,8 +427,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ImportHandlers
             {
                 node.UpdateCoverPoint(point => new Point3D
                 {
-                    X = haltungsPunkt.Lage.Coord.GetX(),
-                    Y = haltungsPunkt.Lage.Coord.GetY(),
+                    X = (double)haltungsPunkt.Lage.Coord.GetX(),
+                    Y = (double)haltungsPunkt.Lage.Coord.GetY(),
                     Z = string.IsNullOrEmpty(haltungsPunkt.Kote) ? point.Z : Convert.ToDouble(haltungsPunkt.Kote, CultureInfo.InvariantCulture)
                 });
             }
@@ -465,8 +465,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ImportHandlers
             {
                 node.UpdateCoverPoint(point => new Point3D
                 {
-                    X = abwasserKnoten.Lage.Coord.GetX(),
-                    Y = abwasserKnoten.Lage.Coord.GetY(),
+                    X = (double)abwasserKnoten.Lage.Coord.GetX(),
+                    Y = (double)abwasserKnoten.Lage.Coord.GetY(),
                     Z = point.Z
                 });
             }
@@ -560,8 +560,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ImportHandlers
                     {
                         node.UpdateCoverPoint(point => new Point3D
                         {
-                            X = deckel.Lage.Coord.GetX(),
-                            Y = deckel.Lage.Coord.GetY(),
+                            X = (double)deckel.Lage.Coord.GetX(),
+                            Y = (double)deckel.Lage.Coord.GetY(),
                             Z = string.IsNullOrEmpty(deckel.Kote) ? point.Z : Convert.ToDouble(deckel.Kote, CultureInfo.InvariantCulture)
                         });
                     }
@@ -595,8 +595,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ImportHandlers
 
                     node.UpdateCoverPoint(point => new Point3D
                     {
-                        X = coordX,
-                        Y = coordY,
+                        X = (double)coordX,
+                        Y = (double)coordY,
                         Z = coordZ
                     });
                 }

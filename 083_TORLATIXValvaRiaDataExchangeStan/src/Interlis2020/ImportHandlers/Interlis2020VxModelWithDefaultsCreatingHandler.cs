@@ -44,11 +44,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ImportHandlers
                 .FirstOrDefault(catTpl => catTpl.TemplateKey == "VSA-2019")?.TemplateId
                              ?? Guid.Empty;
 
-            var secCatalogId = TemplateCatalogProvider.CatalogHeaders
+            var secCatalogId = TemplateCatalogProvider.Instance.CatalogHeaders
                 .FirstOrDefault(header => header.CatalogName == "EN13508_VSA-2019_CH_DEU_SEC")?.CAT_PK
                                ?? Guid.Empty;
 
-            var nodCatalogId = TemplateCatalogProvider.CatalogHeaders
+            var nodCatalogId = TemplateCatalogProvider.Instance.CatalogHeaders
                 .FirstOrDefault(header => header.CatalogName == "EN13508_VSA-2019_CH_DEU_NOD")?.CAT_PK
                                ?? Guid.Empty;
 

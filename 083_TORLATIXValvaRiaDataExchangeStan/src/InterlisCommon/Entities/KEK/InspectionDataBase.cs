@@ -220,6 +220,25 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.InterlisCommon.Entities.KEK
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=false)]
         public string Inspektionsrichtung { get; set; }
 
+        /// <summary>
+        /// True for an inspection in the flow direction ("In", InterlisConst.Direction1), false
+        /// against it ("Gegen", Direction2), null when the file gives no direction.
+        /// </summary>
+        public bool? GetIsDownstreamInspection()
+        {
+            if (string.Equals(Inspektionsrichtung, "In", StringComparison.OrdinalIgnoreCase))
+            {
+                return true;
+            }
+
+            if (string.Equals(Inspektionsrichtung, "Gegen", StringComparison.OrdinalIgnoreCase))
+            {
+                return false;
+            }
+
+            return null;
+        }
+
         [System.Xml.Serialization.XmlElementAttribute("Uhrzeit")]
         public string Time { get; set; }
 
