@@ -221,7 +221,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 
                     if (!isValidXmlFile)
                     {
-                        xmlValidator.GetInvalidCharacters().ForEach(item =>
+                        xmlValidator.GetInvalidCharacters().ToList().ForEach(item =>
                         {
                             string text = Translation.Txt(CLASS_NAME, "txtInvalidCharacterFound", "Invalid character '{0}' found in {1}, line number {2}", item.Value, file, item.Key);
                             WriteTextLineInErrorLogger(m_errorLogger, WARNINGS, text);
