@@ -283,6 +283,34 @@ namespace DataExchange.Tests
         }
 
         [Fact]
+        public void GdmsUpdateAttachesAnImageToThePipeOfItsAssetNumberAndReference()
+        {
+            string source = Path.Combine(Path.GetTempPath(), "vxgdmsimg-" + Guid.NewGuid().ToString("N"));
+            string project = Path.Combine(source, "project");
+            // the project's section picture folder, as the step names it
+            Directory.CreateDirectory(Path.Combine(project, "Picture\\Sec"));
+            File.WriteAllBytes(Path.Combine(source, "A1^P1_crack.jpg"), new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 });
+            TORLATIX.ValvaRia.Template.TemplateCatalogProvider.CatalogDirectory = Path.Combine(source, "no catalogs");
+            TORLATIX.ValvaRia.Template.TemplateCatalogProvider.LoadCatalogHeadersAsync().Wait();
+            var model = new ValvariaModelImport();
+            foreach (var number in new[] { "A2", "A1" })
+            {
+                var section = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "P1", OBJ_Number = number };
+                section.SECINSP.Add(new SECINSP { INS_PK = Guid.NewGuid(), INS_Section_FK = section.OBJ_PK });
+                model.Sections.Add(section);
+            }
+            var context = new DataExchangeContext("GDMS FILES", new DataExchangeImportShapeFilesConfig { ImportSourceDirectory = source, ProjectRootCatalog = project });
+            context.SetValvariaModel(model);
+
+            new GdmsFilesImportImages(null).HandleRequest(context);
+
+            var photo = Assert.Single(model.SectionObservations);
+            Assert.Equal("A1", model.Sections.Single(x => x.SECINSP.Single().INS_PK == photo.OBS_Inspection_FK).OBJ_Number);
+            Assert.Equal("crack", photo.OBS_Memo);
+            Assert.True(File.Exists(Path.Combine(project, "Picture\\Sec", Assert.Single(model.SectionMedias).OMM_FileName)));
+        }
+
+        [Fact]
         public void GdmsImportKeepsTheSourceShapeFilesInTheProjectsMapFolder()
         {
             string source = Path.Combine(Path.GetTempPath(), "vxgdms-" + Guid.NewGuid().ToString("N"));
