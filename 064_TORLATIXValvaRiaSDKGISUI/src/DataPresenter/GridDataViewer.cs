@@ -10,6 +10,7 @@ using TORLATIX.ValvaRia.SDK.GIS.UI.FormServices;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using static TORLATIX.ValvaRia.SDK.GIS.Features.DataPresenter.VxGridDataProvider;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace TORLATIX.ValvaRia.SDK.GIS.UI.DataPresenter
 {
@@ -128,7 +129,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI.DataPresenter
         {
             var values = new List<KeyValuePair<Filter, string>>
             {
-                new KeyValuePair<Filter, string>(Filter.None, Translations.ShowAllOption),
+                new KeyValuePair<Filter, string>(Filter.ShowAll, Translations.ShowAllOption),
                 new KeyValuePair<Filter, string>(Filter.WithShape, Translations.WithShapeOption),
                 new KeyValuePair<Filter, string>(Filter.WithoutShape, Translations.WithoutShapeOption),
                 new KeyValuePair<Filter, string>(Filter.WithError, Translations.WithErrorOption),
@@ -374,6 +375,17 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI.DataPresenter
         /// Recolours the selector before an edited row is committed, so a changed validation state
         /// shows at once.
         /// </summary>
+        /// <summary>
+        /// A right click activates the row under the pointer and opens the action menu for it.
+        /// </summary>
+        private void Grid_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (e.Button != MouseButtons.Right) return;
+            var row = grid.RowFromPoint(e.Location);
+            if (row != null) grid.ActiveRow = row;
+            _actionButtonsControl.AssignContextMenu(grid);
+        }
+
         private void Grid_BeforeRowUpdate(object sender, CancelableRowEventArgs e)
         {
             // Find the right item & ignore first row
@@ -394,7 +406,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI.DataPresenter
             {
                 row.RowSelectorAppearance.BackColor = Color.FromArgb(253, 255, 198);
             }
-            else if (item.ValidationResult.Any(x => x.Severity == Severity.Information))
+            else if (item.ValidationResult.Any(x => x.Severity == Severity.Info))
             {
                 row.RowSelectorAppearance.BackColor = Color.White;
             }

@@ -42,9 +42,9 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI.FormServices
                     // Select is lazy here; view models are created only when the list enumerates
                     // the sequence.
                     return new SectionList(items.Select(x => new SectionViewModel(x, _dataProvider)));
-                case MQ.EntityType.Inspection:
+                case MQ.EntityType.SectionInspection:
                     return new SectionInspectionList(items.Select(x => new SectionInspectionViewModel(x, _dataProvider)));
-                case MQ.EntityType.Observation:
+                case MQ.EntityType.SectionObservation:
                     return new SectionObservationList(items.Select(x => new SectionObservationViewModel(x, _dataProvider)));
                 case MQ.EntityType.Node:
                     return new NodeList(items.Select(x => new NodeViewModel(x, _dataProvider)));
@@ -52,9 +52,9 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI.FormServices
                     return new NodeInspectionList(items.Select(x => new NodeInspectionViewModel(x, _dataProvider)));
                 case MQ.EntityType.NodeObservation:
                     return new NodeObservationList(items.Select(x => new NodeObservationViewModel(x, _dataProvider)));
-                case MQ.EntityType.WorkOrder:
+                case MQ.EntityType.GeoArea:
                     return new WorkOrderList(items.Select(x => new WorkOrderViewModel(x, _dataProvider)));
-                case MQ.EntityType.OperationalMeasure:
+                case MQ.EntityType.JobPosition:
                     return new RemediationList(items.Select(x => new RemediationViewModel(x, _dataProvider)));
                 default:
                     return null;
