@@ -70,20 +70,25 @@ namespace DataExchange.Tests
         public void AutoConnectLateralsLinksALateralObservationToTheNearestConnectorWithinHalfAMetre()
         {
             var up = new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Key = "B1", OBJ_Type = "NOD" };
+            var up2 = new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Key = "B2", OBJ_Type = "NOD" };
             var connector = new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Key = "CN1", OBJ_Type = "CON", OBJ_Shape_WKT = "POINT (10.3 0.2)" };
+            // a connector without a point of its own stands at the end of the lateral that ends at it
+            var unplaced = new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Key = "CN2", OBJ_Type = "CON" };
             var main = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "S1", OBJ_Shape_WKT = "LINESTRING (0 0, 20 0)" };
             var lateral = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "L1", OBJ_Type = "LAT", OBJ_FromNode_REF = up.OBJ_PK, OBJ_ToNode_REF = connector.OBJ_PK, OBJ_Shape_WKT = "LINESTRING (10 8, 10.3 0.2)" };
+            var lateral2 = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "L2", OBJ_Type = "LAT", OBJ_FromNode_REF = up2.OBJ_PK, OBJ_ToNode_REF = unplaced.OBJ_PK, OBJ_Shape_WKT = "LINESTRING (15 -8, 15.2 -0.1)" };
             var inspection = new SECINSP { INS_PK = Guid.NewGuid(), INS_Section_FK = main.OBJ_PK, INS_InspectionDir = 2 };
             long lateralFlag = (long)TORLATIX.ValvaRia.Catalog.CodeTypeFlag.LateralType;
             var near = new SECOBS { OBS_PK = Guid.NewGuid(), OBS_Inspection_FK = inspection.INS_PK, OBS_OpCode = "CN", OBS_Distance = 10m, OBS_CodeTypeFlags = lateralFlag };
-            var far = new SECOBS { OBS_PK = Guid.NewGuid(), OBS_Inspection_FK = inspection.INS_PK, OBS_OpCode = "CN", OBS_Distance = 15m, OBS_CodeTypeFlags = lateralFlag };
+            var atLateralEnd = new SECOBS { OBS_PK = Guid.NewGuid(), OBS_Inspection_FK = inspection.INS_PK, OBS_OpCode = "CN", OBS_Distance = 15m, OBS_CodeTypeFlags = lateralFlag };
+            var far = new SECOBS { OBS_PK = Guid.NewGuid(), OBS_Inspection_FK = inspection.INS_PK, OBS_OpCode = "CN", OBS_Distance = 19m, OBS_CodeTypeFlags = lateralFlag };
             var notLateral = new SECOBS { OBS_PK = Guid.NewGuid(), OBS_Inspection_FK = inspection.INS_PK, OBS_OpCode = "DE", OBS_Distance = 10m, OBS_CodeTypeFlags = 0 };
             var model = new ValvariaModelImport
             {
-                Sections = new List<SECTION> { main, lateral },
-                Nodes = new List<NODE> { up, connector },
+                Sections = new List<SECTION> { main, lateral, lateral2 },
+                Nodes = new List<NODE> { up, up2, connector, unplaced },
                 SectionInspections = new List<SECINSP> { inspection },
-                SectionObservations = new List<SECOBS> { far, notLateral, near }
+                SectionObservations = new List<SECOBS> { far, notLateral, near, atLateralEnd }
             };
             var context = new DataExchangeContext("DDMS");
             context.SetValvariaModel(model);
@@ -94,7 +99,8 @@ namespace DataExchange.Tests
             Assert.Equal(connector.OBJ_PK, near.OBS_Entry_REF);
             Assert.Equal(lateral.OBJ_PK, near.OBS_LateralSection_REF);
             Assert.Equal(up.OBJ_PK, near.OBS_ConnectedNode_REF);
-            // 15 m along is 4.7 m away: not linked, and the import warns of it
+            Assert.Equal(new Guid?[] { unplaced.OBJ_PK, lateral2.OBJ_PK, up2.OBJ_PK }, new[] { atLateralEnd.OBS_Entry_REF, atLateralEnd.OBS_LateralSection_REF, atLateralEnd.OBS_ConnectedNode_REF });
+            // 19 m along is 3.8 m from the nearest connector: not linked, and the import warns of it
             Assert.Null(far.OBS_Entry_REF);
             Assert.True(context.AreWarnings);
             Assert.Null(notLateral.OBS_Entry_REF);
