@@ -77,7 +77,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Import
 
                 // The section key prefers AAA from the positioning finding and falls back to
                 // INSPECTION_IDNR when the finding or AAA is null.
-                var section = GetOrCreateSection(inspection.FullPositioningFinding?.AAA ?? inspection.InspectionIdnr);
+                var section = GetOrCreateSection(inspection.FullPositioningFinding?.AAA ?? inspection.InspectionIdnr, EntityT.SEC.ToString());
                 var job = GetOrCreateJob_V2(inspection);
 
                 // The inspection is created before section and inspection fields are mapped, so
@@ -243,7 +243,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Import
                 // node reference untouched.
                 if (!string.IsNullOrEmpty(positioningFinding.AAD))
                 {
-                    var node = GetOrCreateNode(positioningFinding.AAD);
+                    var node = GetOrCreateNode(positioningFinding.AAD, EntityT.NOD.ToString());
                     if (node != null)
                     {
                         section.OBJ_FromNode_REF = node.OBJ_PK;
@@ -266,7 +266,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Import
 
                 if (!string.IsNullOrEmpty(positioningFinding.AAF))
                 {
-                    var node = GetOrCreateNode(positioningFinding.AAF);
+                    var node = GetOrCreateNode(positioningFinding.AAF, EntityT.NOD.ToString());
                     if (node != null)
                     {
                         section.OBJ_ToNode_REF = node.OBJ_PK;

@@ -23,7 +23,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Import
         public MediaImportModel m_mediaImportModel { get; set; }
         public DataExchangeImportConfig m_config { get; set; }
         public DataExchangeContext m_context { get; set; }
-        private ValvariaModelImport m_importModel { get; set; }
+        protected ValvariaModelImport m_importModel { get; set; }
 
         public BEFDSSVxModelMappingHandler(DataExchangeHandler successor) : base(successor)
         {
@@ -132,7 +132,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Import
             }
         }
 
-        private void ImportMedia(SECOBS obs, string mediaFile, string ommType)
+        protected void ImportMedia(SECOBS obs, string mediaFile, string ommType)
         {
             // Nothing is created when media import is switched off or the observation has no file
             // reference.
@@ -312,7 +312,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Import
             if (directOpticalPipelineInspection.ADC.Item is ADCADC_CODE1_1 adcADC) inspection.INS_Drainage = adcADC.ToString();
         }
 
-        private Guid? MapOperator(string nameInspector)
+        protected Guid? MapOperator(string nameInspector)
         {
             if (String.IsNullOrEmpty(nameInspector))
             {
@@ -332,7 +332,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Import
             return opr.OP_PK;
         }
 
-        private SECINSP CreateInspection(SECTION section, JOB job)
+        protected SECINSP CreateInspection(SECTION section, JOB job)
         {
             var inspection = SECINSP.CreateSECINSP(Guid.NewGuid(), section.OBJ_PK, "TVI");
             inspection.INS_Job_FK = job.JOB_PK;
@@ -362,7 +362,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Import
             return job;
         }
 
-        private void MapParticipant(string key, string type, JOB job)
+        protected void MapParticipant(string key, string type, JOB job)
         {
             if (String.IsNullOrEmpty(key))
             {
@@ -396,7 +396,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Import
             }
         }
 
-        private void MapProjectBaseOnFileName(string importFileName)
+        protected void MapProjectBaseOnFileName(string importFileName)
         {
             // Only one project is created per import model, and later files reuse the first
             // project. Node and section creation depend on this, since they call First() on the
@@ -453,7 +453,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Import
             }
         }
 
-        private NODE GetOrCreateNode(string key, string type)
+        protected NODE GetOrCreateNode(string key, string type)
         {
             if (String.IsNullOrEmpty(key))
             {
@@ -476,7 +476,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Import
             return node;
         }
 
-        private SECTION GetOrCreateSection(string key, string type)
+        protected SECTION GetOrCreateSection(string key, string type)
         {
             if (String.IsNullOrEmpty(key))
             {

@@ -19,7 +19,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers
     /// </summary>
     public abstract class VxModelMappingHandler : DataExchangeHandler
     {
-        private const string CLASS_NAME = "TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure.VxModelMappingHandler";
+        protected const string CLASS_NAME = "TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure.VxModelMappingHandler";
         /// <summary>
         /// Object creator for setting the FKs
         /// </summary>
