@@ -94,13 +94,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers
       var valvariaModelImport = context.GetValvariaModel<ValvariaModelImport>();
 
       metaBulkCopy.DestinationTableName = BaseObjects<_Operator, OPERATOR>.TABLE_NAME;
-      metaBulkCopy.WriteToServer(valvariaModelImport.Operators.CopyEntityObjectToDataTable(metaBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange));
+      metaBulkCopy.WriteToServer(valvariaModelImport.Operators.CopyEntityObjectToDataTable(metaBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange));
 
       metaBulkCopy.DestinationTableName = BaseObjects<Participant, PARTICIPANT>.TABLE_NAME;
-      metaBulkCopy.WriteToServer(valvariaModelImport.Participants.CopyEntityObjectToDataTable(metaBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange));
+      metaBulkCopy.WriteToServer(valvariaModelImport.Participants.CopyEntityObjectToDataTable(metaBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange));
 
       metaBulkCopy.DestinationTableName = BaseObjects<Equipment, EQUIPMENT>.TABLE_NAME;
-      metaBulkCopy.WriteToServer(valvariaModelImport.Equipments.CopyEntityObjectToDataTable(metaBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange));
+      metaBulkCopy.WriteToServer(valvariaModelImport.Equipments.CopyEntityObjectToDataTable(metaBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange));
 
       // Schema-only tables are written after the model tables, so their rows land once the entity
       // rows already exist.
@@ -123,7 +123,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers
       // TABLE_NAME without a qualifier is the job table, taken from the static import of
       // BaseObjects for Job.
       userBulkCopy.DestinationTableName = TABLE_NAME;
-      var dataTable = valvariaModelImport.Jobs.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange);
+      var dataTable = valvariaModelImport.Jobs.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange);
       // Each collection is copied to a DataTable and cleared before the write, which frees memory
       // during large imports. If the write fails, the model no longer holds those records.
       valvariaModelImport.Jobs.Clear();
@@ -134,35 +134,35 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers
       dataTable.Clear();
 
       userBulkCopy.DestinationTableName = BaseObjects<JobPX, JOBPX>.TABLE_NAME;
-      dataTable = valvariaModelImport.Jobpxs.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange);
+      dataTable = valvariaModelImport.Jobpxs.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange);
       valvariaModelImport.Jobpxs.Clear();
       userBulkCopy.WriteToServer(dataTable);
 
       dataTable.Clear();
 
       userBulkCopy.DestinationTableName = BaseObjects<Project, PROJECT>.TABLE_NAME;
-      dataTable = valvariaModelImport.Projects.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange);
+      dataTable = valvariaModelImport.Projects.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange);
       valvariaModelImport.Projects.Clear();
       userBulkCopy.WriteToServer(dataTable);
 
       dataTable.Clear();
 
       userBulkCopy.DestinationTableName = BaseObjects<_Location, LOCATION>.TABLE_NAME;
-      dataTable = valvariaModelImport.Locations.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange);
+      dataTable = valvariaModelImport.Locations.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange);
       valvariaModelImport.Locations.Clear();
       userBulkCopy.WriteToServer(dataTable);
 
       dataTable.Clear();
 
       userBulkCopy.DestinationTableName = BaseVersionObjects<UserVers, USRVER>.TABLE_NAME;
-      dataTable = valvariaModelImport.UserVersions.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange);
+      dataTable = valvariaModelImport.UserVersions.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange);
       valvariaModelImport.UserVersions.Clear();
       userBulkCopy.WriteToServer(dataTable);
 
       dataTable.Clear();
 
       userBulkCopy.DestinationTableName = BaseObjects<Node, NODE>.TABLE_NAME;
-      dataTable = valvariaModelImport.Nodes.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange);
+      dataTable = valvariaModelImport.Nodes.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange);
       valvariaModelImport.Nodes.Clear();
       userBulkCopy.WriteToServer(dataTable);
 
@@ -172,126 +172,126 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers
 
       // Node and section inspections pass their table prefix, so their column names are built with
       // that prefix, unlike the other tables.
-      dataTable = valvariaModelImport.NodeInspections.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange, BaseObjects<NodeInspection, NODINSP>.TABLE_PREFIX);
+      dataTable = valvariaModelImport.NodeInspections.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange, BaseObjects<NodeInspection, NODINSP>.TABLE_PREFIX);
       valvariaModelImport.NodeInspections.Clear();
       userBulkCopy.WriteToServer(dataTable);
 
       dataTable.Clear();
 
       userBulkCopy.DestinationTableName = BaseObjects<NodeObservation, NODOBS>.TABLE_NAME;
-      dataTable = valvariaModelImport.NodeObservations.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange);
+      dataTable = valvariaModelImport.NodeObservations.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange);
       valvariaModelImport.NodeObservations.Clear();
       userBulkCopy.WriteToServer(dataTable);
 
       dataTable.Clear();
 
       userBulkCopy.DestinationTableName = BaseObjects<NodeObsMM, NODOBSMM>.TABLE_NAME;
-      dataTable = valvariaModelImport.NodeObservationMedias.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange);
+      dataTable = valvariaModelImport.NodeObservationMedias.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange);
       valvariaModelImport.NodeObservationMedias.Clear();
       userBulkCopy.WriteToServer(dataTable);
 
       dataTable.Clear();
 
       userBulkCopy.DestinationTableName = BaseObjects<NodeStatistics, NODSTAT>.TABLE_NAME;
-      dataTable = valvariaModelImport.NodeStat.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange);
+      dataTable = valvariaModelImport.NodeStat.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange);
       valvariaModelImport.NodeStat.Clear();
       userBulkCopy.WriteToServer(dataTable);
 
       dataTable.Clear();
 
       userBulkCopy.DestinationTableName = BaseObjects<NodePart, NODPART>.TABLE_NAME;
-      dataTable = valvariaModelImport.NodeParts.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange);
+      dataTable = valvariaModelImport.NodeParts.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange);
       valvariaModelImport.NodeParts.Clear();
       userBulkCopy.WriteToServer(dataTable);
 
       dataTable.Clear();
 
       userBulkCopy.DestinationTableName = BaseObjects<NodeEntry, NODENTRY>.TABLE_NAME;
-      dataTable = valvariaModelImport.NodeEntries.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange);
+      dataTable = valvariaModelImport.NodeEntries.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange);
       valvariaModelImport.NodeEntries.Clear();
       userBulkCopy.WriteToServer(dataTable);
 
       dataTable.Clear();
 
       userBulkCopy.DestinationTableName = BaseObjects<NodeBuilding, NODBLDG>.TABLE_NAME;
-      dataTable = valvariaModelImport.NodeBuildings.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange);
+      dataTable = valvariaModelImport.NodeBuildings.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange);
       valvariaModelImport.NodeBuildings.Clear();
       userBulkCopy.WriteToServer(dataTable);
 
       dataTable.Clear();
 
       userBulkCopy.DestinationTableName = BaseObjects<Section, SECTION>.TABLE_NAME;
-      dataTable = valvariaModelImport.Sections.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange);
+      dataTable = valvariaModelImport.Sections.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange);
       valvariaModelImport.Sections.Clear();
       userBulkCopy.WriteToServer(dataTable);
 
       dataTable.Clear();
 
       userBulkCopy.DestinationTableName = BaseObjects<SecInspection, SECINSP>.TABLE_NAME;
-      dataTable = valvariaModelImport.SectionInspections.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange, BaseObjects<SecInspection, SECINSP>.TABLE_PREFIX);
+      dataTable = valvariaModelImport.SectionInspections.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange, BaseObjects<SecInspection, SECINSP>.TABLE_PREFIX);
       valvariaModelImport.SectionInspections.Clear();
       userBulkCopy.WriteToServer(dataTable);
 
       dataTable.Clear();
 
       userBulkCopy.DestinationTableName = BaseObjects<SecObservation, SECOBS>.TABLE_NAME;
-      dataTable = valvariaModelImport.SectionObservations.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange);
+      dataTable = valvariaModelImport.SectionObservations.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange);
       valvariaModelImport.SectionObservations.Clear();
       userBulkCopy.WriteToServer(dataTable);
 
       dataTable.Clear();
 
       userBulkCopy.DestinationTableName = BaseObjects<SecObsMM, SECOBSMM>.TABLE_NAME;
-      dataTable = valvariaModelImport.SectionMedias.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange);
+      dataTable = valvariaModelImport.SectionMedias.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange);
       valvariaModelImport.SectionMedias.Clear();
       userBulkCopy.WriteToServer(dataTable);
 
       dataTable.Clear();
 
       userBulkCopy.DestinationTableName = BaseObjects<SecStatistics, SECSTAT>.TABLE_NAME;
-      dataTable = valvariaModelImport.SectionStat.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange);
+      dataTable = valvariaModelImport.SectionStat.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange);
       valvariaModelImport.SectionStat.Clear();
       userBulkCopy.WriteToServer(dataTable);
 
       dataTable.Clear();
 
       userBulkCopy.DestinationTableName = BaseObjects<TechAsset, TECHASST>.TABLE_NAME;
-      dataTable = valvariaModelImport.TechnicalAssets.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange);
+      dataTable = valvariaModelImport.TechnicalAssets.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange);
       valvariaModelImport.TechnicalAssets.Clear();
       userBulkCopy.WriteToServer(dataTable);
 
       dataTable.Clear();
 
       userBulkCopy.DestinationTableName = BaseObjects<Docu, DOCU>.TABLE_NAME;
-      dataTable = valvariaModelImport.Documents.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange);
+      dataTable = valvariaModelImport.Documents.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange);
       valvariaModelImport.Documents.Clear();
       userBulkCopy.WriteToServer(dataTable);
 
       dataTable.Clear();
 
       userBulkCopy.DestinationTableName = BaseObjects<SecMes, SECMES>.TABLE_NAME;
-      dataTable = valvariaModelImport.MeasurementSections.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange);
+      dataTable = valvariaModelImport.MeasurementSections.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange);
       valvariaModelImport.MeasurementSections.Clear();
       userBulkCopy.WriteToServer(dataTable);
 
       dataTable.Clear();
 
       userBulkCopy.DestinationTableName = BaseObjects<SecMesPoint, SECMP>.TABLE_NAME;
-      dataTable = valvariaModelImport.MeasurementSectionPoints.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange);
+      dataTable = valvariaModelImport.MeasurementSectionPoints.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange);
       valvariaModelImport.MeasurementSectionPoints.Clear();
       userBulkCopy.WriteToServer(dataTable);
 
       dataTable.Clear();
 
       userBulkCopy.DestinationTableName = BaseObjects<NodeMes, NODMES>.TABLE_NAME;
-      dataTable = valvariaModelImport.MeasurementNodes.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange);
+      dataTable = valvariaModelImport.MeasurementNodes.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange);
       valvariaModelImport.MeasurementNodes.Clear();
       userBulkCopy.WriteToServer(dataTable);
 
       dataTable.Clear();
 
       userBulkCopy.DestinationTableName = BaseObjects<NodeMesPoint, NODMP>.TABLE_NAME;
-      dataTable = valvariaModelImport.MeasurementNodePoints.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange);
+      dataTable = valvariaModelImport.MeasurementNodePoints.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange);
       valvariaModelImport.MeasurementNodePoints.Clear();
       userBulkCopy.WriteToServer(dataTable);
 
@@ -300,7 +300,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers
       // The user list table is named by a literal rather than a BaseObjects constant, so renaming
       // the table means editing this string.
       userBulkCopy.DestinationTableName = "USRLIST";
-      dataTable = valvariaModelImport.UsrLists.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.Exchange);
+      dataTable = valvariaModelImport.UsrLists.CopyEntityObjectToDataTable(userBulkCopy.DestinationTableName, ValvaRiaExtensions.ExportContext.DataExchange);
       valvariaModelImport.UsrLists.Clear();
       userBulkCopy.WriteToServer(dataTable);
 
