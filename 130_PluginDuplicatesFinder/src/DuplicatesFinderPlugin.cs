@@ -24,6 +24,8 @@ namespace PluginDuplicatesFinder
             get { return Trans.Txt(CLASS_NAME, "DuplicateFinderPluginTitle", TITLE); }
         }
 
+        public override string GetStringSetting(string settingName) => null;
+
         public override System.Drawing.Image Icon
         {
             get { return ValvaRia.SharedResources.Resources.VXRibbonIcon32x32("icon-tools-duplicates-finder-32x32"); }

@@ -1,13 +1,11 @@
 using TORLATIX.Core;
 using TORLATIX.Core.UI;
 using TORLATIX.Data;
-using TORLATIX.Data.Definer;
 using TORLATIX.Extensions;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Filter;
-using TORLATIX.ValvaRia.Util.Configuration;
 using PluginDuplicatesFinder.Models;
 using PluginDuplicatesFinder.Views;
 using System;

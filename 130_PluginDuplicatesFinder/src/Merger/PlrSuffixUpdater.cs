@@ -1,7 +1,6 @@
 using TORLATIX.Core;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia;
-using TORLATIX.ValvaRia.Common;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Plugin;
 using PluginDuplicatesFinder.Infrastructure;

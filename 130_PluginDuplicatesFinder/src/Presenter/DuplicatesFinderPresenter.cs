@@ -12,6 +12,7 @@ using PluginDuplicatesFinder.Infrastructure;
 using PluginDuplicatesFinder.Merger;
 using PluginDuplicatesFinder.Views;
 using TORLATIX.ValvaRia.SplashScreen;
+using TORLATIX.Extensions;
 
 namespace PluginDuplicatesFinder.Presenter
 {
