@@ -18,10 +18,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure
         /// </summary>
         private DataExchangeHandlersChain CreateDataExchangeImportHandlersForTyler()
         {
-            // Add is called on a null reference here. This only works because Add is an extension
-            // method that treats null as an empty chain. Keep the reassignment of its return value
-            // on every call.
-            DataExchangeHandlersChain firstHandlerOptions = null;
+            // Each Add returns the chain, which is reassigned on every call.
+            DataExchangeHandlersChain firstHandlerOptions = new DataExchangeHandlersChain();
             if (Options.DataExchangeModel != null)
             {
                 // Parsing and creating the model with defaults are added only when a model is
@@ -72,7 +70,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure
         /// </summary>
         private DataExchangeHandlersChain CreateDataExchangeHandlersChainForDanDas246()
         {
-            DataExchangeHandlersChain firstHandler = null;
+            DataExchangeHandlersChain firstHandler = new DataExchangeHandlersChain();
             firstHandler = firstHandler.Add(successor => new DanDas246ModelParsingHandler(successor));
             // This defaults step takes a database provider, unlike the one used in the work-order
             // chain.
@@ -99,7 +97,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure
 
         private DataExchangeHandlersChain CreateDataExchangeHandlersChainForDanDas252()
         {
-            DataExchangeHandlersChain firstHandler = null;
+            DataExchangeHandlersChain firstHandler = new DataExchangeHandlersChain();
             // Only the 2.5.2 chain begins with a file index step, placed before parsing.
             firstHandler = firstHandler.Add(successor => new DanDas252FileIndexHandler(successor));
             firstHandler = firstHandler.Add(successor => new DanDas252ModelParsingHandler(successor));
