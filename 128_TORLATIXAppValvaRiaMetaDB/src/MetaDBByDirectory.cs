@@ -150,7 +150,7 @@ namespace TORLATIX.App.ValvaRia.MetaDB
 
                             // Only an MDB type also copies the server data folder into the local
                             // folder field.
-                            if (dataConnector.InformationEx.DatabaseType == DatabaseType.MDB)
+                            if (dataConnector.InformationEx.DatabaseType == DatabaseType.MSACCESS)
                             {
                                 login.textLocalDataFolder.Text = dataConnector.InformationEx.ServerDataFolder;
                             }

@@ -16,6 +16,7 @@ using TORLATIX.ValvaRia.Data.Descriptor;
 using TORLATIX.ValvaRia.CONTENT_EDITORS;
 using TORLATIX.UniDataProvider.Schema;
 using ValvaRia.SharedResources;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace TORLATIX.App.ValvaRia.MetaDB
 {

@@ -9,7 +9,7 @@ namespace TORLATIX.App.ValvaRia.MetaDB
     using TORLATIX.App.ValvaRia.MetaDB.Helpers;
     using TORLATIX.App.ValvaRia.MetaDB.Model;
     using TORLATIX.Core;
-    using TORLATIX.Core.Core;
+    using static TORLATIX.Core.Core;
     using TORLATIX.Core.Logs;
     using TORLATIX.Data;
     using TORLATIX.ValvaRia.Business;
@@ -318,7 +318,7 @@ namespace TORLATIX.App.ValvaRia.MetaDB
 
             if (Directory.Exists(folder))
             {
-                DataConnector[] userDbs = TORLATIX.App.ValvaRia.MetaDB.Helpers.ProjectsHelper.ProjectsFromPath(folder);
+                DataConnector[] userDbs = TORLATIX.App.ValvaRia.MetaDB.Helpers.ProjectsHelper.ProjectsFromPath(folder).ToArray();
                 foreach (DataConnector connector in userDbs)
                 {
                     // A database that cannot be opened is logged, and the loop goes on to the next

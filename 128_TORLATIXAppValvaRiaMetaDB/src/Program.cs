@@ -1,11 +1,12 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Application = System.Windows.Forms.Application;
 using System.Resources;
 using System.Linq;
 using TORLATIX.App.ValvaRia.SHARED;
 using TORLATIX.Core;
-using TORLATIX.Core.Core;
+using static TORLATIX.Core.Core;
 using TORLATIX.Core.UI;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Business;

@@ -101,7 +101,7 @@ namespace TORLATIX.App.ValvaRia.MetaDB.Helpers
 
         private static void EnsureDatabaseUpdated(ConnectionInfo connInfo)
         {
-            DatabaseUpdater.Update(connInfo, WCSchemaType.Data, out _);
+            DatabaseUpdater.Update(connInfo, WCSchemaType.WCUSER, out _, out _);
         }
 
         private static bool IsProjectIdValid(ConnectionInfo connInfo, Guid projectId)

@@ -2,7 +2,6 @@ using TORLATIX.Core;
 using TORLATIX.Core.Logs;
 using TORLATIX.UniDataProvider.Schema;
 using TORLATIX.ValvaRia.Business;
-using TORLATIX.ValvaRia.Business.Extensions;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.Descriptor;
 using TORLATIX.ValvaRia.Data.EF;

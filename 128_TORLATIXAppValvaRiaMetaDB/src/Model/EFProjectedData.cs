@@ -1,4 +1,3 @@
-using TORLATIX.ValvaRia.Data.Converters;
 using TORLATIX.ValvaRia.Data.Descriptor;
 using TORLATIX.ValvaRia.Data.EF;
 using System;
@@ -7,7 +6,6 @@ using System.Data.Common;
 using System.Linq;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data.Extensions;
-using TORLATIX.ValvaRia.Business.Extensions;
 using TORLATIX.Core;
 using TORLATIX.UniDataProvider.Schema;
 using System.Data;

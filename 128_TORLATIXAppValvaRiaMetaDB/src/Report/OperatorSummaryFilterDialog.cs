@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace TORLATIX.App.ValvaRia.MetaDB.Report
 {
-    public class OperatorSummaryFilterDialog : TORLATIX.ValvaRia.DialogBase
+    public class OperatorSummaryFilterDialog : TORLATIX.Core.UI.DialogBase
     {
         //private
         private const string CLASS_NAME = "TORLATIX.App.ValvaRia.MetaDB.Report.OperatorSummaryFilterDialog";

@@ -1,6 +1,5 @@
 using TORLATIX.Core;
 using TORLATIX.Data;
-using TORLATIX.Data.EF;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DatabaseUpdater;
@@ -12,10 +11,11 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Application = System.Windows.Forms.Application;
 using TORLATIX.ValvaRia.Reporting;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.Core.LOGIC;
-using TORLATIX.Core.Core;
+using static TORLATIX.Core.Core;
 
 namespace TORLATIX.App.ValvaRia.SHARED
 {

@@ -9,7 +9,6 @@ using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.DatabaseUpdater;
 using TORLATIX.ValvaRia.LOGIC;
-using TORLATIX.ValvaRia.Master;
 using TORLATIX.ValvaRia.Standards;
 using System;
 using System.Collections.Generic;
