@@ -146,3 +146,17 @@ namespace Infragistics.Win.UltraWinGrid
         }
     }
 }
+
+namespace Infragistics.Win.UltraWinGrid
+{
+    /// <summary>A child band of a row; the flat grid stand-in has no child rows, so a row's child bands are empty.</summary>
+    public class UltraGridChildBand
+    {
+        public UltraGridBand Band { get; internal set; }
+    }
+
+    public partial class UltraGridRow
+    {
+        public System.Collections.Generic.IEnumerable<UltraGridChildBand> ChildBands => System.Linq.Enumerable.Empty<UltraGridChildBand>();
+    }
+}
