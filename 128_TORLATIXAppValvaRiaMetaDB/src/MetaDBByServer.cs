@@ -103,14 +103,14 @@ namespace TORLATIX.App.ValvaRia.MetaDB
                 // The type comes from the second column. Entries starting with "ORACLE" map to
                 // ORACLE and everything else to MSSQL, so every entry built in ShowDialog maps to
                 // MSSQL.
-                serverInfo.DatabaseType = item.TextItem(1).StartsWith("ORACLE") ? DatabaseType.ORACLE : DatabaseType.MSSQL;
-                serverInfo.DataSource = item.TextItem(0);
+                serverInfo.DatabaseType = item.Texts[1].StartsWith("ORACLE") ? DatabaseType.ORACLE : DatabaseType.MSSQL;
+                serverInfo.DataSource = item.Texts[0];
 
                 MetaDBServerLogin login = new MetaDBServerLogin();
 
                 if (login.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
                 {
-                    serverInfo.Authentication = AuthenticationType.LOGIN;
+                    serverInfo.Authentication = AuthenticationType.Provider;
                     serverInfo.IntegratedSecurity = login.checkTrusted.Checked;
                     serverInfo.UserName = login.textUsername.Text;
                     serverInfo.Password = login.textPassword.Text;

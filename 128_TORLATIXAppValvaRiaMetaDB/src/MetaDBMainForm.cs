@@ -26,6 +26,7 @@ namespace TORLATIX.App.ValvaRia.MetaDB
     using global::Infragistics.Win.UltraWinGrid;
 	using TORLATIX.App.ValvaRia.MetaDB.Helpers;
 	using TORLATIX.Data;
+    using AutoCompleteMode = System.Windows.Forms.AutoCompleteMode;
 	
 	/// <summary>
 	/// Summary description for MainForm.
@@ -889,7 +890,7 @@ namespace TORLATIX.App.ValvaRia.MetaDB
                     input.Dock = DockStyle.Top;
                     input.BorderStyle = BorderStyle.None;
                     input.TabIndex = i;
-                    input.InputState = BaseInputState.Standard;
+                    input.InputState = BaseInputState.None;
                     input.Visible = true;
                     if (this.m_indexCols[i].TextLength > 0) input.TextLength = this.m_indexCols[i].TextLength;
 					if (this.m_indexCols[i].Default != null) input.Default = this.m_indexCols[i].Default?.ToString() ?? "";
@@ -1380,8 +1381,8 @@ namespace TORLATIX.App.ValvaRia.MetaDB
                 indexInfo.DatabaseName = Path.GetFileName(file);
                 indexInfo.Authentication = AuthenticationType.None;
 
-				System.Exception exception = TORLATIX.ValvaRia.Database.MetaDatabase.Create(4116, indexInfo);
-				// The new database is opened only when Create returned no exception. On failure
+				object exception = TORLATIX.ValvaRia.Database.MetaDatabase.Create(4116, indexInfo, "");
+				// The new database is opened only when Create returned no error. On failure
 				// the form stays closed with no message.
 				if (exception == null)
 				{
@@ -1709,8 +1710,8 @@ namespace TORLATIX.App.ValvaRia.MetaDB
                     ConnectionInfo serverInfo = new ConnectionInfo();
                     // The provider is taken from the second column of the server list: entries
                     // starting with "ORACLE" are Oracle, and all others are SQL Server.
-                    serverInfo.DatabaseType = (selection.TextItem(1).StartsWith("ORACLE"))? DatabaseType.Oracle : DatabaseType.SqlServer;
-                    serverInfo.DataSource = selection.TextItem(0);
+                    serverInfo.DatabaseType = (selection.Texts[1].StartsWith("ORACLE"))? DatabaseType.Oracle : DatabaseType.SqlServer;
+                    serverInfo.DataSource = selection.Texts[0];
 
                     MetaDBServerLogin login = new MetaDBServerLogin();
                     if (login.ShowDialog(this) == DialogResult.OK)
@@ -1874,7 +1875,7 @@ namespace TORLATIX.App.ValvaRia.MetaDB
 				dbInfo.DatabaseName = System.IO.Path.GetFileName(file);
 				dbInfo.Authentication = AuthenticationType.None;
 				// The target is created before the copy. The result of Create is not checked here.
-				TORLATIX.ValvaRia.Database.MetaDatabase.Create(4116, dbInfo);
+				TORLATIX.ValvaRia.Database.MetaDatabase.Create(4116, dbInfo, "");
 				
 				// Only the column definitions and the index rows are copied.
 				List<string> tables = new List<string>() {"METACOL", "METAIDX"};
@@ -1963,7 +1964,7 @@ namespace TORLATIX.App.ValvaRia.MetaDB
                 global::TORLATIX.ValvaRia.SplashScreen.LoadingBoxGateway.Close();
             }
 
-            if (generateStatus != global::TORLATIX.ValvaRia.Reporting.Base.GenerateStatus.Succeeded)
+            if (generateStatus != global::TORLATIX.ValvaRia.Reporting.Base.GenerateStatus.Success)
             {
                 MessageBox.Show("Report cannot be printed.", "Error during printing", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 printSettings.DeletePreviewFiles();

@@ -9,10 +9,10 @@ namespace TORLATIX.App.ValvaRia.MetaDB.Report
     {
 
         /// <summary>
-        /// The base receives an empty Guid and no second argument.
+        /// The base receives an empty Guid and no databases.
         /// </summary>
         public MetaDbPrintSettings()
-            : base(Guid.Empty, null)
+            : base(Guid.Empty, null, null, null, null)
         {
         }
     }
