@@ -1,6 +1,7 @@
 using TORLATIX.Core;
 using TORLATIX.Core.UI;
 using TORLATIX.GISValidator;
+using TORLATIX.TatukWrapper.Validation;
 using TORLATIX.ValvaRia.UI.NewProject;
 using Infragistics.Win.UltraWinGrid;
 using System;
@@ -197,20 +198,9 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Controls.ShapesImport.StepImportShap
         {
             if (_viewModel.ValidateDataBeforeImport)
             {
-                string outputPath = System.IO.Path.Combine(VXRootPathsProvider.DocumentsRootPath, "PeldeVex", "LayerValidation", "DDMS");
-                DdmsLayersValidation validation;
-                if (!_viewModel.LoadShapesFromDb)
-                {
-                    // Files are validated by full path, built from the source text box and each
-                    // selected file name. Unselected rows are never validated.
-                    validation = new DdmsLayersValidation(_viewModel.MappingRelations.Where(x => x.IsSelectedToImport).Select(x => System.IO.Path.Combine(sourcePathTextBox.Text, x.FileName)).ToList(), outputPath, true);
-                }
-                else
-                {
-                    // In geodatabase mode only table names are passed, and the source path is
-                    // handed over separately as the database location.
-                    validation = new DdmsLayersValidation(_viewModel.GeoTableMappingRelations.Where(x => x.IsSelectedToImport).Select(x => x.Name).ToList(), outputPath, sourcePathTextBox.Text, true);
-                }
+                // This version validates the source folder's layers (shape files, or the geodatabase
+                // at the source path) with the rules under <documents>/PeldeVex/LayerValidation/DDMS.
+                var validation = new GisLayersValidation(new ValidationDataProvider(sourcePathTextBox.Text, VXRootPathsProvider.DocumentsRootPath), breakOnError: true, isImport: true);
                 validation.RuleChecked += (count) =>
                 {
                     SplashScreen.LoadingBoxGateway.IncrementProgress(count);
@@ -219,9 +209,6 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Controls.ShapesImport.StepImportShap
                 // RuleChecked increment advances a bar whose total is already known.
                 SplashScreen.LoadingBoxGateway.Show(ParentForm, "Validating data", validation.RulesToCheck);
                 var result = validation.ValidateLayers();
-                // Layers are closed before the splash screen closes and before the result is
-                // inspected, so the source files are released even when the step is refused.
-                validation.CloseLayers();
                 SplashScreen.LoadingBoxGateway.Close(false);
                 // Only HasError blocks the step. The result carries no warning level that this
                 // code acts on.
