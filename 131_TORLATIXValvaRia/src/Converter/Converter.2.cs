@@ -7,22 +7,14 @@ using System.IO;
 using TORLATIX.Core;
 using TORLATIX.Core.LOGIC;
 using TORLATIX.Core.UI;
-using TORLATIX.ValvaRia.Global;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Template;
 using TORLATIX.ValvaRia.Standards;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.Data;
-using TORLATIX.Data.DBase;
-using TORLATIX.Data.Excel;
-using TORLATIX.Data.Access;
-using TORLATIX.Data.XML;
-using TORLATIX.Data.Valvaria;
 using System.Data.OleDb;
-using TORLATIX.ValvaRia.Resources;
 using System.Data.SqlClient;
-using TORLATIX.Data.Text;
 
 namespace TORLATIX.ValvaRia.Converter
 {

@@ -12,8 +12,6 @@ using TORLATIX.Core;
 
 using TORLATIX.Core.DB;
 using TORLATIX.Data;
-using TORLATIX.Data.Defines;
-using TORLATIX.Data.ICommand;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Business;
 

@@ -12,7 +12,6 @@ using TORLATIX.ValvaRia.Plugin;
 
 using ValvaRiaStandards = TORLATIX.ValvaRia.Standards.ValvaRiaStandards;
 
-using RelationShip = TORLATIX.ValvaRia.Plugin.Converter.ConverterRelationShip;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;

@@ -13,20 +13,10 @@ using TORLATIX.ValvaRia.Database;
 
 using BO = TORLATIX.ValvaRia.Business;
 using CT = TORLATIX.ValvaRia.Standards;
-using C = TORLATIX.ValvaRia.Database.Constants;
-using T = TORLATIX.ValvaRia.Database.DataRow;
 using D = TORLATIX.ValvaRia.Database.DomainNames;
-using DC = TORLATIX.ValvaRia.Database.Constants.CarrierTypes;
-using TC = TORLATIX.ValvaRia.Database.Constants.TreeNodes;
-using LV = TORLATIX.ValvaRia.Database.Constants.LV;
-using MD = TORLATIX.ValvaRia.Database.Constants.MainDataClassFlags;
-using DE = TORLATIX.ValvaRia.Database.Constants.ObjectEvent;
-using DA = TORLATIX.ValvaRia.Business.Audit;
-using V8 = TORLATIX.ValvaRia.Database.DatabaseV8;
 using TORLATIX.ValvaRia.Plugin;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.Update;
 using TORLATIX.ValvaRia.Standards;
 using EF = TORLATIX.ValvaRia.Data.EF;
 

@@ -1,7 +1,6 @@
 using TORLATIX.Core;
 using TORLATIX.Core.LOGIC;
 using TORLATIX.ValvaRia.Business;
-using TORLATIX.WindowsAPICodePack;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -12,7 +12,6 @@ TORLATIX.Core;
 
 using TORLATIX.Core.UI;
 using System.Data;
-using TORLATIX.ValvaRia.Database.V8.V8xClasses;
 using System.Drawing;
 using System.IO;
 

@@ -58,9 +58,9 @@ namespace TORLATIX.ValvaRia.Converter
     {
       // Default values of <see cref="TORLATIXGeneralException"/>
       string assembly = AssemblyInfo[0];
-      // Any number other than 1 keeps the "#UNSPECIFIED" message and Debug severity.
+      // Any number other than 1 keeps the "#UNSPECIFIED" message and no severity (None).
       string message = "#UNSPECIFIED";
-      ExceptionSeverity severity = ExceptionSeverity.Debug;
+      ExceptionSeverity severity = ExceptionSeverity.None;
       // Assign type of exception (excluding internal 0)
       if (number == 1) // 1: Exception
       {
