@@ -9,12 +9,15 @@ using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
+using TORLATIX.ValvaRia.DataExchange.Base.Common.Entities;
 using TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers;
+using TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers;
+using TORLATIX.ValvaRia.Database.Model;
 using Xunit;
 
 namespace DataExchange.Tests
 {
-    /// <summary>Sufrib export of a SQLite project: a file group per job, headed by the job's client and contractor.</summary>
+    /// <summary>Sufrib export of a SQLite project: a file group per job, headed by the job's client and contractor, which the Sufrib import reads back.</summary>
     public class SufribExportTests
     {
         [Fact]
@@ -78,6 +81,23 @@ namespace DataExchange.Tests
                 string gouda = Assert.Single(groups, g => g.Contains("Gemeente Gouda"));
                 Assert.Contains("Kanaal NV", gouda);
                 Assert.Contains("S-2", gouda);
+
+                // the Sufrib import reads a group back: its job's client and contractor, its section
+                TORLATIX.ValvaRia.Template.TemplateCatalogProvider.TemplateDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vxsufrib-templates")).FullName;
+                string ribFile = Directory.GetDirectories(exportFile).Select(d => Directory.GetFiles(d, "*.rib").Single()).Single(f => File.ReadAllText(f).Contains("Gemeente Gouda"));
+                var import = new DataExchangeContext("SUFRIB_21", new DataExchangeImportConfig
+                {
+                    ImportFilesNames = new System.Collections.Generic.List<string> { ribFile },
+                    DatabaseConnection = new DbConnectionProperties { WcuserKey = "SUFRIB", WcmetaServer = "", WcmetaDbType = DatabaseType.SQLite },
+                    WorkstationId = Guid.NewGuid().ToString(), DefaultProjectUsage = "0", DefaultProjectStatus = "0", DefaultProjectCountry = "NLD",
+                    ProjectRootCatalog = folder, ProjectName = "SUFRIB",
+                });
+                import.SetValvariaModel(new ValvariaModelImport());
+                import.SetMediaModel(new MediaImportModel());
+                new SufribModelParsingHandler(new SufribVxModelCreatingHandler(null), new PlainTextFileReader()).HandleRequest(import);
+                var imported = import.GetValvariaModel<ValvariaModelImport>();
+                Assert.Equal(new[] { "CLI Gemeente Gouda", "CON Kanaal NV" }, imported.Participants.Select(x => x.P_Type + " " + x.P_Name1).OrderBy(x => x).ToArray());
+                Assert.Equal("S-2", Assert.Single(imported.Sections).OBJ_Key);
             }
         }
     }
