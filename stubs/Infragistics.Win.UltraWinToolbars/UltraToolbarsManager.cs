@@ -182,7 +182,7 @@ namespace Infragistics.Win.UltraWinToolbars
         private void OnIdle(object sender, EventArgs e)
         {
             // Idle comes on every thread with a message loop (the splash screen's too): the container's own thread refreshes it.
-            if (_changed && _container != null && !_container.InvokeRequired) RefreshView();
+            if (_changed && _container != null && _container.IsHandleCreated && !_container.InvokeRequired) RefreshView();
         }
 
         internal void OnToolClick(ToolBase tool, ListToolItem item) => ToolClick?.Invoke(this, new ToolClickEventArgs(tool, item));
