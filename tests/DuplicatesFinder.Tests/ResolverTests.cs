@@ -78,5 +78,24 @@ namespace DuplicatesFinder.Tests
                 Assert.Equal(new[] { "0", "1" }, inspections.Select(i => i.INS_Key).ToArray());
             }
         }
+
+        [Fact]
+        public void RenameStoresTheNewKeyOfTheNode()
+        {
+            ConnectionInfo info = NewProject(out _, out _, out _);
+            Guid nodePk = Guid.NewGuid();
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var context = new WCUSEREntities(connector.ToString()))
+            {
+                context.AddToNODE(new NODE { OBJ_PK = nodePk, OBJ_Key = "N1", OBJ_Type = "MAN", PROJECT = context.PROJECT.First() });
+                context.SaveChanges();
+            }
+            using (var userDb = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true), false))
+                Assert.True(new Resolver(userDb, new Mock<IVxFilter>().Object).Rename(nodePk, TORLATIX.Core.SewerItemType.Node, "N7"));
+
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var context = new WCUSEREntities(connector.ToString()))
+                Assert.Equal("N7", context.NODE.Single(n => n.OBJ_PK == nodePk).OBJ_Key);
+        }
     }
 }
