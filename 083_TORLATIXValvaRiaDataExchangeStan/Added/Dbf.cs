@@ -403,3 +403,24 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BLL.DBF
         }
     }
 }
+
+namespace ValvaRia.DBF
+{
+    /// <summary>The records of a .dbf table as column name to value, in file order (073's layer validation reads them).</summary>
+    public static class DbfCommon
+    {
+        public static List<Dictionary<string, object>> GetAllDbfFileData(string file)
+        {
+            var dbfFile = new TORLATIX.ValvaRia.DataExchange.Standards.BLL.DBF.DbfFile(Encoding.GetEncoding(1252));
+            dbfFile.Open(file, FileMode.Open);
+            try
+            {
+                return Enumerable.Range(0, dbfFile.Header.RecordCount).Select(i => dbfFile.Read(i).GetRecordData()).ToList();
+            }
+            finally
+            {
+                dbfFile.Close();
+            }
+        }
+    }
+}

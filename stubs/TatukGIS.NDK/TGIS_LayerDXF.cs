@@ -24,6 +24,7 @@ namespace TatukGIS.NDK
             if (shape == null) return null;
             var kept = new TGIS_Shape(shape.ExportToWKT());
             Shapes.Add(kept);
+            kept.Uid = Shapes.Count;
             return kept;
         }
     }

@@ -193,6 +193,7 @@ namespace TatukGIS.NDK
                         shape.SetField(field.Name, field.Value ?? DBNull.Value);
                     }
                     Shapes.Add(shape);
+                    shape.Uid = Shapes.Count;
                 }
                 if (!string.IsNullOrEmpty(reader.Projection))
                 {

@@ -72,7 +72,7 @@ namespace TatukGIS.NDK
         public TGIS_LayerVectorEnumerator GetEnumerator() => new TGIS_LayerVectorEnumerator(_shapes);
     }
 
-    public class TGIS_LayerVectorEnumerator
+    public partial class TGIS_LayerVectorEnumerator
     {
         private readonly List<TGIS_Shape> _shapes;
         private int _index = -1;
