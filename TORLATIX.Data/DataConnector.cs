@@ -137,6 +137,14 @@ namespace TORLATIX.Data
             get { return m_metaResourceName; }
         }
 
+        /// <summary>Clears the connection's read-only state, so the connector may write.</summary>
+        public void MakeReadWrite()
+        {
+            InformationEx.ReadOnly = false;
+            if (string.Equals(InformationEx.Options, "READONLY", StringComparison.OrdinalIgnoreCase))
+                InformationEx.Options = null;
+        }
+
         public bool ReadOnly
         {
             get { return InformationEx.ReadOnly || string.Equals(InformationEx.Options, "READONLY", StringComparison.OrdinalIgnoreCase); }

@@ -271,4 +271,10 @@ namespace TORLATIX.ValvaRia.Data.EF
         /// <summary>The node's risk, likelihood times consequence of failure, as SECSTAT's; computed, not stored.</summary>
         public decimal? V_STA_Risk => STA_LoF * STA_CoF;
     }
+
+    public partial class METAIDX
+    {
+        /// <summary>The text of the index grid's open-project button cell; not stored.</summary>
+        public string MI_Button { get; set; }
+    }
 }

@@ -30,5 +30,8 @@ namespace Infragistics.Win.UltraWinEditors
     {
         /// <summary>Where the caret should stand in the shown date or time; kept only, the picker keeps its own caret.</summary>
         public int SelectionStart { get; set; }
+
+        /// <summary>The culture the date is shown in; kept only, the picker shows the system's.</summary>
+        public System.IFormatProvider FormatProvider { get; set; }
     }
 }
