@@ -342,9 +342,9 @@ namespace PluginDuplicatesFinder
             }
          }
 
-         // Sorting by key and then by OBJ_SysData makes the earliest record of each key reach the
-         // dictionary first. That record becomes the kept one, and later ones merge into it.
-         return sections.OrderBy ( o => keySelector ( o ) ).ThenBy ( o => o.OBJ_SysData ).ToList ();
+         // Sorting by key (in upper case, as the keys are compared) and then by OBJ_SysData makes
+         // the earliest record of each key reach the dictionary first. That record becomes the kept one, and later ones merge into it.
+         return sections.OrderBy ( o => keySelector ( o )?.ToUpper () ).ThenBy ( o => o.OBJ_SysData ).ToList ();
       }
 
       private List<NODE> GetNodeListToProceed ( FindDuplicatesStrategy findDuplicatesStrategy, Func<NODE, string> keySelector )
@@ -369,7 +369,7 @@ namespace PluginDuplicatesFinder
 
          // Without a node filter, nodes is still an EF query at this point. The key selector then
          // runs in memory only after ToList materializes it.
-         return nodes.OrderBy ( o => keySelector ( o ) ).ThenBy ( o => o.OBJ_SysData ).ToList ();
+         return nodes.OrderBy ( o => keySelector ( o )?.ToUpper () ).ThenBy ( o => o.OBJ_SysData ).ToList ();
       }
 
       public bool ResolveNode ( GroupData groupData, bool resolveCheckedOnly = false )

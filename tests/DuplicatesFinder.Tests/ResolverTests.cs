@@ -42,7 +42,7 @@ namespace DuplicatesFinder.Tests
             {
                 var project = new PROJECT { PRJ_PK = Guid.NewGuid(), PRJ_Key = "P" };
                 var kept = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "S1", OBJ_Type = "SEC", OBJ_SysData = 20200101m, PROJECT = project };
-                var duplicate = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "S1", OBJ_Type = "SEC", OBJ_SysData = 20210101m, PROJECT = project };
+                var duplicate = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "s1", OBJ_Type = "SEC", OBJ_SysData = 20210101m, PROJECT = project };
                 var other = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "S2", OBJ_Type = "SEC", OBJ_SysData = 20200101m, PROJECT = project };
                 kept.SECINSP.Add(new SECINSP { INS_PK = Guid.NewGuid(), INS_Key = "A", INS_SysData = 20200201m });
                 duplicate.SECINSP.Add(new SECINSP { INS_PK = Guid.NewGuid(), INS_Key = "A", INS_SysData = 20210201m });
@@ -61,7 +61,7 @@ namespace DuplicatesFinder.Tests
             ConnectionInfo info = NewProject(out Guid keptPk, out Guid duplicatePk, out Guid otherPk);
             using (var userDb = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true), false))
             {
-                // no filter active in VX: the whole project is searched
+                // no filter active in VX: the whole project is searched; keys match whatever their case
                 var resolver = new Resolver(userDb, new Mock<IVxFilter>().Object);
                 resolver.ResolveAllBySql((current, all) => current + 1, FindDuplicatesStrategy.Sections, new List<Guid>(), new List<Guid>(), false, s => s.OBJ_Key, n => n.OBJ_Key);
                 Assert.True(resolver.WasLaunched);
