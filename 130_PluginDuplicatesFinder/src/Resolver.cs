@@ -343,7 +343,8 @@ namespace PluginDuplicatesFinder
          }
 
          // Sorting by key (in upper case, as the keys are compared) and then by OBJ_SysData makes
-         // the earliest record of each key reach the dictionary first. That record becomes the kept one, and later ones merge into it.
+         // the earliest record of each key reach the dictionary first. That record becomes the
+         // kept one, and later ones merge into it.
          return sections.OrderBy ( o => keySelector ( o )?.ToUpper () ).ThenBy ( o => o.OBJ_SysData ).ToList ();
       }
 
