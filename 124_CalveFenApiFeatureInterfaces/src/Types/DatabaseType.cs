@@ -18,5 +18,10 @@ public enum DatabaseType
     /// <summary>
     /// Microsoft SQL Server database type.
     /// </summary>
-    SqlServer
+    SqlServer,
+
+    /// <summary>
+    /// A database opened through OLE DB (a Microsoft Access file).
+    /// </summary>
+    OleDb
 }

@@ -87,7 +87,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL.Pipelogix
             TORLATIX.Data.ConnectionInfo connectionInfoUser = new TORLATIX.Data.ConnectionInfo();
             connectionInfoUser = cu.SetUserDataConnectorInfo(connectionInfoUser, m_databaseSettings);
 
-            Boolean useMultiple = m_filename.ImportWcuserData;
+            Boolean useMultiple = m_filename.ImportWcuserData != null;
 
             TORLATIX.Data.DataConnector connectorUser = new TORLATIX.Data.DataConnector(connectionInfoUser);
 
@@ -101,11 +101,11 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL.Pipelogix
             // "BRAREZA_PACP-6_USA_ENG_SEC". The provider constructor uses the same choice.
             if (m_isImperial)
             {
-                m_catalogHelper = new CatalogHelper(@"BRAREZA_PACP-6m_USA_ENG_SEC", Environment.CatalogPath, Environment.SchemaPath, Environment.MemoPath, false);
+                m_catalogHelper = new CatalogHelper(@"BRAREZA_PACP-6m_USA_ENG_SEC", TORLATIXCommon.Application.Environment.CatalogPath, TORLATIXCommon.Application.Environment.SchemaPath, TORLATIXCommon.Application.Environment.MemoPath, false);
             }
             else
             {
-                m_catalogHelper = new CatalogHelper(@"BRAREZA_PACP-6_USA_ENG_SEC", Environment.CatalogPath, Environment.SchemaPath, Environment.MemoPath, false);
+                m_catalogHelper = new CatalogHelper(@"BRAREZA_PACP-6_USA_ENG_SEC", TORLATIXCommon.Application.Environment.CatalogPath, TORLATIXCommon.Application.Environment.SchemaPath, TORLATIXCommon.Application.Environment.MemoPath, false);
             }
 
             Import();
@@ -303,7 +303,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL.Pipelogix
             // "server\instance": "SRV01\SQLEXPRESS" gives server "SRV01" and service "SQLEXPRESS".
             // A name without a backslash leaves the service unset, and any parts after the second
             // are dropped.
-            if (m_databaseSettings.WcmetaDbType == DatabaseType.WCWebDatabase || m_databaseSettings.WcmetaDbType == DatabaseType.WCAzureWebDatabase)
+            if (m_databaseSettings.WcmetaDbType == DatabaseType.MicrosoftWEBService)
             {
                 project.PRJ_MetaServerOrPath = m_databaseSettings.WcmetaServer;
             }

@@ -320,8 +320,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL.Pipelogix
 
                 newSection["OBJ_Shape_WKT"] = ShapeWKT.ToWKTString(
                     basePointList,
-                    WKTType.LINESTRING,
-                    MeasurementType.DATABASE_DEFAULT);
+                    WKTType.LINESTRING);
             }
         }
 

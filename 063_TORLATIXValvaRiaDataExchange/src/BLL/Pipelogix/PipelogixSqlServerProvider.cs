@@ -199,7 +199,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL.Pipelogix
 			TORLATIX.ValvaRia.DataExchange.Base.Database.CreateDatabase m_database = new TORLATIX.ValvaRia.DataExchange.Base.Database.CreateDatabase();
 			ConnectionInfo m_userConnectionInfo = new ConnectionInfo();
 			m_userConnectionInfo = m_database.SetUserDataConnectorInfo(m_userConnectionInfo, m_databaseSettings);
-			bool m_useExistingMetaDatabase = filename.ImportWcuserData;
+			bool m_useExistingMetaDatabase = filename.ImportWcuserData != null;
 			DataConnector m_connector = new DataConnector(m_userConnectionInfo);
 			// All user-data writes go through this database object and its meta database.
 			m_userDb = new UserDatabase(new DataConnector(m_connector, "WCUSER", true), false);
@@ -507,7 +507,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL.Pipelogix
                 };
                 sectionNewEntity.OBJ_Shape_WKT = TORLATIX.ValvaRia.SDK.GIS.Infrastructure.ShapeWKT.ToWKTString(points,
                     TORLATIX.ValvaRia.SDK.GIS.Infrastructure.WKTType.LINESTRING,
-                    TORLATIX.ValvaRia.SDK.GIS.Infrastructure.MeasurementType.EPSG4326);
+                    TORLATIX.ValvaRia.SDK.GIS.Infrastructure.MeasurementType.GPS);
             }
         }
 
@@ -1092,7 +1092,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL.Pipelogix
 										new TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension.Point3D(lng2, lat2, 0), 
 				                		new TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension.Point3D(lng1, lat1, 0)
 				                	};
-				sectionNewEntity.OBJ_Shape_WKT = TORLATIX.ValvaRia.SDK.GIS.Infrastructure.ShapeWKT.ToWKTString(pointList, TORLATIX.ValvaRia.SDK.GIS.Infrastructure.WKTType.LINESTRING, TORLATIX.ValvaRia.SDK.GIS.Infrastructure.MeasurementType.EPSG4326);
+				sectionNewEntity.OBJ_Shape_WKT = TORLATIX.ValvaRia.SDK.GIS.Infrastructure.ShapeWKT.ToWKTString(pointList, TORLATIX.ValvaRia.SDK.GIS.Infrastructure.WKTType.LINESTRING, TORLATIX.ValvaRia.SDK.GIS.Infrastructure.MeasurementType.GPS);
 			}
 		}
 
