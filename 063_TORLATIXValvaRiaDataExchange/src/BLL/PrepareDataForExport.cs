@@ -506,7 +506,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
 
                         string mediaName = mediaNameRenaming ? GetNewMediaName(valvaRiaMediaName, oldNewMediaFileName, errorLogger) : valvaRiaMediaName;
                         var cityWorksCatalogPath =
-                            Path.Combine(TORLATIXCommon.Application.Configuration.GetFirstSettingString(SettingNames.DatabaseConnectionCityWorks_MediaCatalog, string.Empty));
+                            Path.Combine(TORLATIXCommon.Application.Configuration.GetFirstSettingString("DatabaseConnectionCityWorks_MediaCatalog", string.Empty));
 
                         // A name missing from the rename dictionary comes back empty. That row
                         // then keeps its name and path and is left out of the old/new list.

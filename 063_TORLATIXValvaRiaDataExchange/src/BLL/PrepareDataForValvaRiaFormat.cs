@@ -779,8 +779,8 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
         {
             try
             {
-                CharExt charExt = CatalogHelper.LoadedCatalogs[new Guid(usedCatalog)].Catalog.CharExtByCode(opCode);
-                BaseCode baseCode = CatalogHelper.LoadedCatalogs[new Guid(usedCatalog)].Catalog.BaseCodeByCode(opCode);
+                var charExt = CatalogHelper.LoadedCatalogs[new Guid(usedCatalog)].Catalog.CharExtByCode(opCode);
+                var baseCode = CatalogHelper.LoadedCatalogs[new Guid(usedCatalog)].Catalog.BaseCodeByCode(opCode);
 
                 if (charExt != null)
                 {
@@ -2235,7 +2235,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                                     m_dataSetUser.Tables[tableName].Rows[i]["PRJ_MetaPassword"] = dbConProperties.WcmetaPassword;
                                 }
 
-                                if (dbConProperties.WcmetaDbType == DatabaseType.MsAccess || dbConProperties.WcmetaDbType == DatabaseType.Postgre)
+                                if (dbConProperties.WcmetaDbType == DatabaseType.MsAccess || dbConProperties.WcmetaDbType == DatabaseType.Postgres)
                                 {
                                     m_dataSetUser.Tables[tableName].Rows[i]["PRJ_MetaServerOrPath"] = dbConProperties.WcmetaServer;
                                 }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using TORLATIX.ValvaRia.DataExchange.Properties;
 using Translate = TORLATIX.Core.Translation;
 
 namespace TORLATIX.ValvaRia.DataExchange.BLL

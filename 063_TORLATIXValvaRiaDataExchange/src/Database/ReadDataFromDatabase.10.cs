@@ -215,8 +215,8 @@ public partial class ReadDataFromDatabase : IReadDataFromDatabase
                 continue;
 
             // ed holds the from-node point and st the to-node point.
-            TGIS_Point3D? ed = ShapeWKTHelper.GetPointFromShape((string)fromNode["OBJ_Shape_WKT"]);
-            TGIS_Point3D? st = ShapeWKTHelper.GetPointFromShape((string)toNode["OBJ_Shape_WKT"]);
+            TGIS_Point3D? ed = GetPointFromShape((string)fromNode["OBJ_Shape_WKT"]);
+            TGIS_Point3D? st = GetPointFromShape((string)toNode["OBJ_Shape_WKT"]);
             if ((ed is null) || (st is null))
                 continue;
             double x1 = ed.Value.X;

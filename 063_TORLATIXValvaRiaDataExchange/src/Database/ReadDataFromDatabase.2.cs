@@ -50,10 +50,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                     .CopyEntityObjectToDataTable("equipment".ToUpperInvariant(), configInfo.DataLimitConfig.ExportContext);
                 dataSet.Tables.Add(dataTable);
 
-                // Text database transfers stop here, so their dataset holds only the OPERATOR and
-                // EQUIPMENT tables. Every other export context also gets all the tables below, in
-                // this fixed order.
-                if (configInfo.DataLimitConfig.ExportContext != ValvaRiaExtensions.ExportContext.TextDatabaseTransfer)
+                // Every export context gets all the tables below, in this fixed order (this
+                // version's ExportContext has no text database transfer, which stopped here).
                 {
                     //Tofp
                     dataTable = (from tofp in metaDatabase.Entity.TOFP

@@ -34,22 +34,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
 
             Action<VxFilterQuery<SECTION>, VxFilterQuery<SECINSP>> processSections = (objQuery, insQuery) =>
             {
-                // CNDTYPE and PIPEDIR are loaded eagerly along with each section, on top of
-                // whatever the incoming query already holds.
-                objQuery = objQuery.AppendQuery((query => EntityFrameworkQueryExtensions.Include(query, (ISECTION o) => o.CNDTYPE))).AppendQuery((query => EntityFrameworkQueryExtensions.Include(query, (ISECTION o) => o.PIPEDIR)));
                 sectionList = objQuery.ExecuteQuery();
                 sectionTable = sectionList.CopyEntityObjectToDataTable2("SECTION", configInfo.DataLimitConfig.PropertiesExpectedInResultSet, configInfo.DataLimitConfig.ExportContext);
 
-                // The include depends on this setting. With IgnoreCombinedInspections set, INF is
-                // loaded with each inspection; otherwise MEDIAs is loaded.
-                if (configInfo.IgnoreCombinedInspections)
-                {
-                    insQuery = insQuery.AppendQuery((query => EntityFrameworkQueryExtensions.Include(query, (ISECINSP i) => i.INF)));
-                }
-                else
-                {
-                    insQuery = insQuery.AppendQuery((query => EntityFrameworkQueryExtensions.Include(query, (ISECINSP i) => i.MEDIAs)));
-                }
                 sectionInspectionList = insQuery.ExecuteQuery();
 
                 sectionInspectionTable = sectionInspectionList.CopyEntityObjectToDataTable2("SECINSP", configInfo.DataLimitConfig.PropertiesExpectedInResultSet, configInfo.DataLimitConfig.ExportContext);
@@ -186,7 +173,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
 
                 // Update the dataset of the export on need basis
-                if (configInfo.DataLimitConfig.ExportContext != ValvaRiaExtensions.ExportContext.BasicImportExport) // Basic Import/Export will only import inspection related tables
+                // (this version's ExportContext has no basic import/export, which read only the inspection tables)
                 {
 
                     // Load history details explicitly by section foreign keys

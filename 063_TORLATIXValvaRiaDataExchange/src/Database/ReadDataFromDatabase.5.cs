@@ -31,7 +31,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
 			{
 				using (UserDatabase userDatabase = new UserDatabase(dataConnector, false))
 				{
-					if (configInfo.DataLimitConfig.ExportContext != ValvaRiaExtensions.ExportContext.Statistics)
+					// (this version's ExportContext has no statistics context, which skipped this table)
 					{
 						ObjectSet<SECPX> secpxSet = userDatabase.Entity.SECPX;
 						DataTable tableData = null;
@@ -54,7 +54,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
 				using (WCUSEREntities userEntity = new WCUSEREntities((EntityConnection)dataConnector.Connection))
 				{
 					DataTable tableData = null;
-					if (configInfo.DataLimitConfig.ExportContext != ValvaRiaExtensions.ExportContext.Statistics)
+					// (this version's ExportContext has no statistics context, which skipped this table)
 					{
 						ObjectSet<NODPX> nodpxSet = userEntity.NODPX;
 						var result = from nodpx in nodpxSet

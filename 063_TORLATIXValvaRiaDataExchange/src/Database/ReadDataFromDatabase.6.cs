@@ -28,10 +28,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
             using (var helperProjectDbConnector1 = new DataConnector(new DataConnector(connectionInfo), "WCUSER", true))
             using (var dataStore = new UserDatabase(helperProjectDbConnector1, false))
             {
-                // In the ImageCollector export context every block inside is skipped, so the
-                // dataset receives only the JOB table; in every other context the JOB table is
-                // added last, after all the others.
-                if (configInfo.DataLimitConfig.ExportContext != ValvaRiaExtensions.ExportContext.ImageCollector)
+                // The JOB table is added last, after all the others (this version's ExportContext
+                // has no image collector context, which read only the JOB table).
                 {
                     // The same variable is reused for each table. Each table is added to the
                     // dataset right after it is built, before the variable is overwritten.

@@ -35,16 +35,16 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                     // and it is passed on as null.
                     switch (configInfo.ExportDataFilter)
                     {
-                        case SewerItemType.Sections:                                                                //sections export 
+                        case SewerItemType.Section:                                                                //sections export 
                             if (filterProvider.IsSectionFilterActive)
                                 filter = filterProvider.SectionActiveFilter;                                        //active section filter
                             break;
-                        case SewerItemType.Laterals:                                                                //laterals export
+                        case SewerItemType.Lateral:                                                                //laterals export
                             if (filterProvider.IsLateralFilterActive)
                                 filter = filterProvider.LateralActiveFilter;                                        //active lateral filter
                             break;
                         // The administration export uses the node filter.
-                        case SewerItemType.SewerAdministration:                                                     //administration export
+                        case SewerItemType.Node:                                                     //administration export
                             if (filterProvider.IsNodeFilterActive)
                                 filter = filterProvider.NodeActiveFilter;                                           //active node filter
                             break;

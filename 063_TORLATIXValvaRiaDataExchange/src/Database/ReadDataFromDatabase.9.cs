@@ -209,7 +209,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
       }
       // Column pruning happens after disposal, because by then every table has been copied into
       // memory.
-      this.m_dataSet = this.RemoveNotNecessaryColumns(dataSet);
+      this.m_dataSet = RemoveNotNecessaryColumns(dataSet);
     }
   }
 }
