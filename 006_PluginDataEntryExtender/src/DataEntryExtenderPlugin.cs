@@ -23,6 +23,8 @@ namespace PluginDataEntryExtender
             get { return title; }
         }
 
+        public override string GetStringSetting(string settingName) => null;
+
         protected override bool ShouldRun(PluginExecutionType pluginType)
         {
             return pluginType == PluginExecutionType.RELOAD_TEMPLATE_DATA_VIEW;

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using TORLATIX.Core.Comm;
 using TORLATIX.Core;
+using OSD_Simulator;
 
 namespace ZaltaRex
 {
@@ -407,7 +408,7 @@ namespace ZaltaRex
 
             // A nonzero result means the mailslot could not be queried. The tick is skipped,
             // including the deferred slider fold-back below.
-            if (oMS.CheckMailslot(ref NextSize, ref NumOfMessages) != 0)
+            if (oMS.CheckMailslot(out NumOfMessages, out NextSize) != 0)
             {
                 return;
             }
@@ -419,7 +420,7 @@ namespace ZaltaRex
                     // thread for long.
                     do
                     {
-                        if (oMS.ReadData(ref Data, ref DataLen) != 0)
+                        if (oMS.ReadData(ref Data, out DataLen) != 0)
                             break;
                         // ... add count of received messages
                         m_MessageCount += 1;

@@ -47,6 +47,8 @@ namespace PluginReorderPicture
 
         #region override methods
 
+        public override string GetStringSetting(string settingName) => null;
+
         protected override bool ShouldRun(PluginExecutionType pluginType)
         {
             // Only these five execution types reach Run. Each one maps to one handler below.

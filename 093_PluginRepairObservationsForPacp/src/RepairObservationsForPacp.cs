@@ -21,6 +21,8 @@ namespace PluginRepairObservationsForPacp
 
         private PluginRepairObservationsForPacpModel m_model { get; set; }
 
+        public override string GetStringSetting(string settingName) => null;
+
         protected override bool ShouldRun(PluginExecutionType pluginType)
         {
             return pluginType == PluginExecutionType.AofterSuccessfullInspectionConversion;
