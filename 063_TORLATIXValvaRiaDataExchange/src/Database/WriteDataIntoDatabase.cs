@@ -480,9 +480,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 // Found picks Update or Insert for the object after the row's values have been
                 // applied.
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 // Commit runs once per row, so each row is written on its own. Its return value is
                 // summed into importCount, and the INFO line reports that sum, not the number of
@@ -525,8 +525,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 // ends the import here, so all three reference columns are required.
                 var obj = userDb.NewDocuX(new Guid(dataTable.Rows[i]["DX_TableDir_REF"].ToString()),
                    new Guid(dataTable.Rows[i]["DX_Record_REF"].ToString()),
-                   new Guid(dataTable.Rows[i]["DX_Docu_FK"].ToString()),
-                   useCommit: false);
+                   new Guid(dataTable.Rows[i]["DX_Docu_FK"].ToString()));
 
                 // DX_PK replaces the factory's key only when the row supplies one; otherwise the
                 // object keeps the key the factory gave it.
@@ -538,9 +537,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                     obj["DX_TimeStamp"] = dataTable.Rows[i]["DX_TimeStamp"];
 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
 
@@ -572,9 +571,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -599,8 +598,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
             {
                 var obj = userDb.NewGeoObjX(new Guid(dataTable.Rows[i]["GOX_TableDir_REF"].ToString()),
                    new Guid(dataTable.Rows[i]["GOX_Record_REF"].ToString()),
-                   new Guid(dataTable.Rows[i]["GOX_GeoObject_FK"].ToString()),
-                   useCommit: false);
+                   new Guid(dataTable.Rows[i]["GOX_GeoObject_FK"].ToString()));
 
                 if (!string.IsNullOrEmpty(dataTable.Rows[i]["GOX_PK"].ToString()))
                     obj["GOX_PK"] = dataTable.Rows[i]["GOX_PK"];
@@ -608,9 +606,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                     obj["GOX_TimeStamp"] = dataTable.Rows[i]["GOX_TimeStamp"];
 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -647,9 +645,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
 
@@ -692,9 +690,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 var obj = userDb.NewJobPos(dataItem);
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
 
@@ -723,8 +721,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 // An empty JPX_Type reaches the factory as an empty string, not as null.
                 var obj = userDb.NewJobPX(new Guid(dataTable.Rows[i]["JPX_Job_FK"].ToString()),
                    new Guid(dataTable.Rows[i]["JPX_Participant_REF"].ToString()),
-                   dataTable.Rows[i]["JPX_Type"].ToString(),
-                   useCommit: false);
+                   dataTable.Rows[i]["JPX_Type"].ToString());
 
                 if (!string.IsNullOrEmpty(dataTable.Rows[i]["JPX_PK"].ToString()))
                     obj["JPX_PK"] = dataTable.Rows[i]["JPX_PK"];
@@ -732,9 +729,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                     obj["JPX_TimeStamp"] = dataTable.Rows[i]["JPX_TimeStamp"];
 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -849,9 +846,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -893,9 +890,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -932,9 +929,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -970,9 +967,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -1009,9 +1006,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -1048,9 +1045,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -1087,9 +1084,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -1129,9 +1126,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -1168,9 +1165,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -1206,9 +1203,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
 
@@ -1239,8 +1236,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 var obj = userDb.NewNodePX(new Guid(dataTable.Rows[i]["OPX_TableDir_REF"].ToString()),
                    new Guid(dataTable.Rows[i]["OPX_Record_REF"].ToString()),
                    new Guid(dataTable.Rows[i]["OPX_Participant_REF"].ToString()),
-                   dataTable.Rows[i]["OPX_Type"].ToString(),
-                   useCommit: false);
+                   dataTable.Rows[i]["OPX_Type"].ToString());
 
                 if (!string.IsNullOrEmpty(dataTable.Rows[i]["OPX_PK"].ToString()))
                     obj["OPX_PK"] = dataTable.Rows[i]["OPX_PK"];
@@ -1250,9 +1246,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                     obj["OPX_TimeStamp"] = dataTable.Rows[i]["OPX_TimeStamp"];
 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -1287,9 +1283,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
 
@@ -1326,9 +1322,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -1376,9 +1372,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -1420,9 +1416,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -1462,9 +1458,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                     obj["PPX_TimeStamp"] = dataTable.Rows[i]["PPX_TimeStamp"];
 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -1500,9 +1496,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -1539,9 +1535,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -1578,9 +1574,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -1617,9 +1613,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -1656,9 +1652,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -1698,9 +1694,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -1737,9 +1733,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -1783,9 +1779,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                     obj["OPX_TimeStamp"] = dataTable.Rows[i]["OPX_TimeStamp"];
 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -1821,9 +1817,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -1860,9 +1856,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
 
@@ -1899,9 +1895,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
 
@@ -1953,9 +1949,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                     obj["TAPX_TimeStamp"] = dataTable.Rows[i]["TAPX_TimeStamp"];
 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -1992,9 +1988,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
 
@@ -2031,9 +2027,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
 
@@ -2074,9 +2070,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -2118,9 +2114,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -2153,9 +2149,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -2197,9 +2193,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -2232,9 +2228,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    userDb.Update(obj, useCommit: true);
+                    userDb.Update(obj, UserDatabase.COMMIT);
                 else
-                    userDb.Insert(obj, useCommit: true);
+                    userDb.Insert(obj, UserDatabase.COMMIT);
 
                 importCount += userDb.Commit();
                 
@@ -2273,9 +2269,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    metaDb.Update(obj, useCommit: true);
+                    metaDb.Update(obj, MetaDatabase.COMMIT);
                 else
-                    metaDb.Insert(obj, useCommit: true);
+                    metaDb.Insert(obj, MetaDatabase.COMMIT);
 
                 importCount += metaDb.Commit();
 
@@ -2322,9 +2318,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 var obj = metaDb.NewEqIntX(dataItem);
                 
                 if (obj.Found)
-                    metaDb.Update(obj, useCommit: true);
+                    metaDb.Update(obj, MetaDatabase.COMMIT);
                 else
-                    metaDb.Insert(obj, useCommit: true);
+                    metaDb.Insert(obj, MetaDatabase.COMMIT);
 
                 importCount += metaDb.Commit();
 
@@ -2362,9 +2358,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 	obj["EOX_TimeStamp"] = dataTable.Rows[i]["EOX_TimeStamp"];
 
                 if (obj.Found)
-                    metaDb.Update(obj, useCommit: true);
+                    metaDb.Update(obj, MetaDatabase.COMMIT);
                 else
-                    metaDb.Insert(obj, useCommit: true);
+                    metaDb.Insert(obj, MetaDatabase.COMMIT);
 
                 importCount += metaDb.Commit();
                 
@@ -2400,9 +2396,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    metaDb.Update(obj, useCommit: true);
+                    metaDb.Update(obj, MetaDatabase.COMMIT);
                 else
-                    metaDb.Insert(obj, useCommit: true);
+                    metaDb.Insert(obj, MetaDatabase.COMMIT);
 
                 importCount += metaDb.Commit();
                 
@@ -2447,9 +2443,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 var obj = metaDb.NewEqSPsX(dataItem);
 
                 if (obj.Found)
-                    metaDb.Update(obj, useCommit: true);
+                    metaDb.Update(obj, MetaDatabase.COMMIT);
                 else
-                    metaDb.Insert(obj, useCommit: true);
+                    metaDb.Insert(obj, MetaDatabase.COMMIT);
 
                 importCount += metaDb.Commit();
                 
@@ -2486,9 +2482,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    metaDb.Update(obj, useCommit: true);
+                    metaDb.Update(obj, MetaDatabase.COMMIT);
                 else
-                    metaDb.Insert(obj, useCommit: true);
+                    metaDb.Insert(obj, MetaDatabase.COMMIT);
 
                 importCount += metaDb.Commit();
                 
@@ -2525,9 +2521,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    metaDb.Update(obj, useCommit: true);
+                    metaDb.Update(obj, MetaDatabase.COMMIT);
                 else
-                    metaDb.Insert(obj, useCommit: true);
+                    metaDb.Insert(obj, MetaDatabase.COMMIT);
 
                 importCount += metaDb.Commit();
 
@@ -2577,9 +2573,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    metaDb.Update(obj, useCommit: true);
+                    metaDb.Update(obj, MetaDatabase.COMMIT);
                 else
-                    metaDb.Insert(obj, useCommit: true);
+                    metaDb.Insert(obj, MetaDatabase.COMMIT);
 
                 importCount += metaDb.Commit();
                 
@@ -2626,9 +2622,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 	obj["MC_TimeStamp"] = dataTable.Rows[i]["MC_TimeStamp"];
 
                 if (obj.Found)
-                    metaDb.Update(obj, useCommit: true);
+                    metaDb.Update(obj, MetaDatabase.COMMIT);
                 else
-                    metaDb.Insert(obj, useCommit: true);
+                    metaDb.Insert(obj, MetaDatabase.COMMIT);
 
                 importCount += metaDb.Commit();
                 
@@ -2685,9 +2681,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 	obj["OBJ_TimeStamp"] = dataTable.Rows[i]["OBJ_TimeStamp"];
 
                 if (obj.Found)
-                    metaDb.Update(obj, useCommit: true);
+                    metaDb.Update(obj, MetaDatabase.COMMIT);
                 else
-                    metaDb.Insert(obj, useCommit: true);
+                    metaDb.Insert(obj, MetaDatabase.COMMIT);
 
                 importCount += metaDb.Commit();
                 
@@ -2728,9 +2724,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    metaDb.Update(obj, useCommit: true);
+                    metaDb.Update(obj, MetaDatabase.COMMIT);
                 else
-                    metaDb.Insert(obj, useCommit: true);
+                    metaDb.Insert(obj, MetaDatabase.COMMIT);
 
                 importCount += metaDb.Commit();
                 
@@ -2802,9 +2798,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    metaDb.Update(obj, useCommit: true);
+                    metaDb.Update(obj, MetaDatabase.COMMIT);
                 else
-                    metaDb.Insert(obj, useCommit: true);
+                    metaDb.Insert(obj, MetaDatabase.COMMIT);
 
                 importCount += metaDb.Commit();
 
@@ -2845,9 +2841,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    metaDb.Update(obj, useCommit: true);
+                    metaDb.Update(obj, MetaDatabase.COMMIT);
                 else
-                    metaDb.Insert(obj, useCommit: true);
+                    metaDb.Insert(obj, MetaDatabase.COMMIT);
 
                 importCount += metaDb.Commit();
                 
@@ -2888,9 +2884,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    metaDb.Update(obj, useCommit: true);
+                    metaDb.Update(obj, MetaDatabase.COMMIT);
                 else
-                    metaDb.Insert(obj, useCommit: true);
+                    metaDb.Insert(obj, MetaDatabase.COMMIT);
 
                 importCount += metaDb.Commit();
 
@@ -2927,9 +2923,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    metaDb.Update(obj, useCommit: true);
+                    metaDb.Update(obj, MetaDatabase.COMMIT);
                 else
-                    metaDb.Insert(obj, useCommit: true);
+                    metaDb.Insert(obj, MetaDatabase.COMMIT);
 
                 importCount += metaDb.Commit();
 
@@ -2966,9 +2962,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    metaDb.Update(obj, useCommit: true);
+                    metaDb.Update(obj, MetaDatabase.COMMIT);
                 else
-                    metaDb.Insert(obj, useCommit: true);
+                    metaDb.Insert(obj, MetaDatabase.COMMIT);
 
                 importCount += metaDb.Commit();
 
@@ -3009,9 +3005,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 }
                 
                 if (obj.Found)
-                    metaDb.Update(obj, useCommit: true);
+                    metaDb.Update(obj, MetaDatabase.COMMIT);
                 else
-                    metaDb.Insert(obj, useCommit: true);
+                    metaDb.Insert(obj, MetaDatabase.COMMIT);
 
                 importCount += metaDb.Commit();
 
