@@ -2,7 +2,6 @@ using LaserScan.Reporting.Engine.Contracts;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Design;
-using ValvaRia.Spirallo.Setting;
 
 using TORLATIX.Core;
 
