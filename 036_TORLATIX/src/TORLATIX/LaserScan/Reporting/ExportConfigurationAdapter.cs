@@ -43,7 +43,7 @@ namespace TORLATIX.LaserScan.Reporting
         {
             get
             {
-                string[,] keysAndValues = _video.GetKeysAndValues("RadiusScan");
+                string[,] keysAndValues = _video.GetKeysAndValues("RadiusScan") ?? new string[0, 2];
                 // Only the value column of each "RadiusScan" entry is used; an empty section
                 // yields an empty array, and each read re-parses the settings.
                 return Enumerable.Range(0, keysAndValues.GetLength(0)).Select(i => new LaserData(keysAndValues[i, 1])).ToArray();

@@ -1,0 +1,123 @@
+using System;
+using System.Drawing;
+using System.IO;
+using LaserScan.Reporting;
+using TORLATIX.Core;
+using TORLATIX.LaserScan.App;
+using TORLATIX.LaserScan.Reporting;
+using Xunit;
+
+namespace LaserScan.Tests
+{
+    public class LaserScanTests
+    {
+        private static string NewFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "lasertest" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        private static clsConfiguration Ini(string dir, string name, string text)
+        {
+            File.WriteAllText(Path.Combine(dir, name), text);
+            return new clsConfiguration(dir, "", name);
+        }
+
+        // The 3D view's configuration from a scan's video index file: the laser type picks the section of the scan
+        // properties, the [RadiusScan] lines give the slices, the camera defaults to a distance of 1.
+        [Fact]
+        public void ExportConfiguration_ReadsTheScanOfItsLaserType()
+        {
+            string dir = NewFolder();
+            var app = Ini(dir, "app.ini", "[3D]\r\nshowGrid=0\r\n");
+            var video = Ini(dir, "video.idx",
+                "[Application]\r\nLaserType=5\r\n" +
+                "[RingLaserScan]\r\nminRadiusScaleMM=140\r\nmaxRadiusScaleMM=160.5\r\n" +
+                "[DigiSewerLaserScan]\r\nminRadiusScaleMM=999\r\n" +
+                "[RadiusScan]\r\nSCAN1=\"DMM:1250;OPC:2.5;RMM:150.5,151\"\r\nSCAN2=\"DMM:1300;OPC:2.0;RMM:149,150,152\"\r\n");
+
+            var cfg = new ExportConfigurationAdapter(app, video);
+
+            Assert.Equal(140, cfg.scanProperties.MinRadiusScaleMM);
+            Assert.Equal(160.5, cfg.scanProperties.MaxRadiusScaleMM);
+            Assert.False(cfg._3D_ShowGrid);
+            Assert.Equal(1.0, cfg.View3D_CD);
+            LaserData[] slices = cfg.LaserData;
+            Assert.Equal(2, slices.Length);
+            Assert.Equal(1300f, slices[1].distMM);
+            Assert.Equal(new[] { 150.5f, 151f }, slices[0].radiiMM);
+
+            // A scan without radius lines has no slices (no exception).
+            var empty = new ExportConfigurationAdapter(app, Ini(dir, "empty.idx", "[Application]\r\nLaserType=6\r\n"));
+            Assert.Empty(empty.LaserData);
+        }
+
+        // Front views are found by the distance in their file names, rounded to the mm; a distance without a picture gives none.
+        [Fact]
+        public void FrontView_IsFoundByDistance()
+        {
+            string dir = NewFolder();
+            using (var bmp = new Bitmap(4, 3)) bmp.Save(Path.Combine(dir, "FV_000123_a.png"));
+            File.WriteAllText(Path.Combine(dir, "notes.txt"), "x");
+
+            var provider = new ScanExFrontScanProvider(dir);
+
+            using (Bitmap fv = provider.GetFrontView(122.6))
+                Assert.Equal(4, fv.Width);
+            Assert.Null(provider.GetFrontView(500));
+        }
+
+        // The colour map dialog's settings: the five radius values land in the "LaserScan" section of the file.
+        [Fact]
+        public void ColorMapSetup_WritesTheRadiusRange()
+        {
+            string dir = NewFolder();
+            string file = Path.Combine(dir, "header.ini");
+            ColorMapDialogSetup.PrepareColorMapDialogConfig(file, 140f, 160f, 142.5f, 158f, 150.25f);
+
+            var cfg = new clsConfiguration(dir, "", "header.ini");
+            Assert.Equal(142.5, cfg.GetDouble("LaserScan", "minRadiusMM", 0));
+            Assert.Equal(150.25, cfg.GetDouble("LaserScan", "avgRadiusAllMM", 0));
+        }
+
+        // Units: the video index file wins over the application settings; without any unit a ring laser scan is metric.
+        [Fact]
+        public void Units_VideoIndexWinsOverApplication()
+        {
+            string dir = NewFolder();
+            var app = Ini(dir, "app.ini", "[Application]\r\nUnit=m\r\nLaserType=1\r\n");
+            var video = Ini(dir, "video.idx", "[Application]\r\nUnit=ft\r\nLaserType=1\r\n");
+            var units = ConfigUnitProvider.Instance;
+
+            units.ReadUnitsFromApplicationConfig(app, false);
+            units.ReadUnitsFromVideoIndexFile(video, false);
+            Assert.Equal(clsUC.enmMeasureUnit.Imperial, units.GetUnit());
+
+            units.ReadUnitsFromApplicationConfig(Ini(dir, "app2.ini", "[Application]\r\nLaserType=1\r\n"), false);
+            units.ReadUnitsFromVideoIndexFile(Ini(dir, "video2.idx", "[Application]\r\nLaserType=1\r\n"), false);
+            Assert.Equal(clsUC.enmMeasureUnit.Metric, units.GetInputUnit());
+        }
+
+        // The CSV export's data: contractor and the twelve custom cells from the application settings, one row per scan.
+        [Fact]
+        public void CsvExportData_TakesContractorCellsAndScans()
+        {
+            string dir = NewFolder();
+            var app = Ini(dir, "app.ini", "[Contractor]\r\nCompanyName=Pipe Co\r\n[Printing]\r\nCell03Label=Street\r\nCell03Value=Main St\r\n");
+            string video = Path.Combine(dir, "clip.mpg");
+            File.WriteAllText(video, "");
+
+            var data = new LaserScanCsvExportDataProvider(app, new FileInfo(video), "clip.idx",
+                new[] { 1000, 1010 }, new[] { 1.5f, 2f }, new[] { 150f, 151f }, new[] { 300f, 302f }, new[] { 70685f, 71000f },
+                new[] { new[] { 150f }, new[] { 151f } }, 2);
+
+            Assert.Equal("Pipe Co", data.ContractorCompanyName);
+            Assert.Equal(12, data.CustomCells.Count);
+            Assert.Equal(("Street", "Main St"), data.CustomCells[2]);
+            Assert.Equal(2, data.ScanData.Length);
+            Assert.Equal(1010, data.ScanData[1].DistMM);
+            Assert.Equal(302f, data.ScanData[1].MedDiamMM);
+        }
+    }
+}
