@@ -13,6 +13,7 @@ using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.UI;
+using TORLATIX.ValvaRia.UI.Components.Login;
 using TORLATIX.Data;
 using TORLATIX.App.ValvaRia.MetaDB.Report;
 using System.Reflection;

@@ -244,18 +244,12 @@ namespace TORLATIX.App.ValvaRia.SHARED
 		}
 
 		/// <summary>
-		/// Must run after login, because SystemDatabase is only read here. Each maintenance export
-		/// runs only when its command-line switch is set and a system database exists.
+		/// Must run after login, because SystemDatabase is only read here.
 		/// </summary>
 		static public void AfterLogin()
 		{
 			DatabaseUpdater.GlobalMeta = ValvaRiaCommon.Application.PresetGlobalMetaDatabase();
 			DatabaseUpdater.SystemDatabase = TORLATIXCommon.Application.Environment.SystemDatabase;
-
-			if (TORLATIX.Core.Core.CommandLine.MaintCatalog && TORLATIXCommon.Application.Environment.SystemDatabase != null)
-				ExportCatalogMaterial();
-			if (TORLATIX.Core.Core.CommandLine.MaintRehab && TORLATIXCommon.Application.Environment.SystemDatabase != null)
-				ExportRehabMaterial();
 		}
 
 		static public void CheckForDownloads()
