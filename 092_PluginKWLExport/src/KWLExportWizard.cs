@@ -11,7 +11,7 @@ using TORLATIX.Core;
 using TORLATIX.Core.UI;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.TORLATIXCommon;
+using static TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using TORLATIX.ValvaRia.Database.Filter;
 using TORLATIX.ValvaRia.Database.Model;
 using TORLATIX.ValvaRia.Data.EF;
@@ -194,7 +194,7 @@ namespace PluginKWLExport
             {
                 // Overwritten on every export; the actual section/lateral restriction is applied
                 // by dataLimit and the per-item ExportDataFilter, not by this field.
-                this.m_configInfo.LimitExportedData = LimitExportedData.SectionsAndLatN;
+                this.m_configInfo.LimitExportedData = LimitExportedData.ExportSectionsAndLaterals;
                 LimitExportedData dataLimit = this.GetDataLimit();
                 string str1 = DateTime.Now.ToString("yyyyMMdd_HHmmss");
                 // Slashes in the database name would otherwise create extra directory levels in
@@ -302,7 +302,7 @@ namespace PluginKWLExport
         {
             if (this.radioButtonSection.Checked)
                 return LimitExportedData.OnlySections;
-            return this.radioButtonLateral.Checked ? LimitExportedData.OnlyLaterals : LimitExportedData.SectionsAndLatN;
+            return this.radioButtonLateral.Checked ? LimitExportedData.OnlyLaterals : LimitExportedData.ExportSectionsAndLaterals;
         }
 
         private void RunDataExchangeExportWorkflow(SewerItemType itemType)

@@ -1,7 +1,6 @@
 using TORLATIX.Core;
 using TORLATIX.Core.UI;
 using TORLATIX.ValvaRia.Plugin;
-using TORLATIX.WindowsAccess;
 using Infragistics.Win.UltraWinToolbars;
 using ValvaRia.SharedResources;
 
@@ -32,6 +31,8 @@ namespace PluginKWLExport
                 this.InitializeMainMenu();
             }
         }
+        public override string GetStringSetting(string settingName) => null;
+
         protected override bool ShouldRun(PluginExecutionType pluginType)
         {
             return pluginType == PluginExecutionType.InitializeMainMenu;

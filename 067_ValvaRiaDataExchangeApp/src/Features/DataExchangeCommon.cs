@@ -65,7 +65,7 @@ namespace ValvaRia.DataExchange.App.Features
             DatabaseUpdater.SystemDatabase = TORLATIXCommon.Application.Environment.SystemDatabase;
             DatabaseUpdater.SchemaPath = TORLATIXCommon.Application.Environment.SchemaPath;
 
-            string userUpdateError = DatabaseUpdater.Update(4, connector.InformationEx, TORLATIX.ValvaRia.Data.WCSchemaType.UserDb, out var self);
+            string userUpdateError = DatabaseUpdater.Update(connector.InformationEx, TORLATIX.ValvaRia.Data.WCSchemaType.UserDb, out var self, out _);
             if (!string.IsNullOrEmpty(userUpdateError))
             {
                 return false;
@@ -88,7 +88,7 @@ namespace ValvaRia.DataExchange.App.Features
             metaConnectionInfo.ServerOrPath = fileInfo.Directory.FullName;
             DataConnector metaConnector = new DataConnector(metaConnectionInfo);
 
-            string metaUpdateError = DatabaseUpdater.Update(4, metaConnector.InformationEx, TORLATIX.ValvaRia.Data.WCSchemaType.MetaDb, out self);
+            string metaUpdateError = DatabaseUpdater.Update(metaConnector.InformationEx, TORLATIX.ValvaRia.Data.WCSchemaType.MetaDb, out self, out _);
             if (!string.IsNullOrEmpty(metaUpdateError))
             {
                 return false;

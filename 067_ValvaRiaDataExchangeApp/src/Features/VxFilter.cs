@@ -148,7 +148,7 @@ namespace ValvaRia.DataExchange.App.Features
                 throw new Exception("WCMETAEntities object is not set or it's wrong type");
             }
             // SewerItemType.None is passed because the tab has no effect on the queries built.
-            return this.PrepareExportQueries(TORLATIX.Core.SewerItemType.None, userEntities as TORLATIX.ValvaRia.Data.EF.WCUSEREntities, metaEntities as TORLATIX.ValvaRia.Data.EF.WCMETAEntities);
+            return this.PrepareExportQueries(TORLATIX.Core.SewerItemType.NotDefined, userEntities as TORLATIX.ValvaRia.Data.EF.WCUSEREntities, metaEntities as TORLATIX.ValvaRia.Data.EF.WCMETAEntities);
         }
 
         public bool IsAnyConnectedFilterActive()

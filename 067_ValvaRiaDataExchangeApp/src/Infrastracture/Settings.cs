@@ -98,7 +98,7 @@ namespace ValvaRia.DataExchange.App.Infrastracture
 
             // The system database is the SQLite file WCSYS.db3 under Common\Resources\sqlCE,
             // opened with an empty user name and password.
-            DataConnector systemConnector = new DataConnector(new ConnectionInfo { DatabaseType = DatabaseType.SQLITE, Authentication = AuthenticationType.USERANDNONSECURE, UserName = "", Password = "", Options = "", DataSource = Path.Combine(TORLATIXCommon.Application.Environment.DataRoot, "Common\\Resources\\sqlCE\\"), DatabaseName = "WCSYS.db3" });
+            DataConnector systemConnector = new DataConnector(new ConnectionInfo { DatabaseType = DatabaseType.SQLITE, Authentication = AuthenticationType.NONSECURE, UserName = "", Password = "", Options = "", DataSource = Path.Combine(TORLATIXCommon.Application.Environment.DataRoot, "Common\\Resources\\sqlCE\\"), DatabaseName = "WCSYS.db3" });
 
             TORLATIXCommon.Application.Environment.SystemConnector = systemConnector;
             TORLATIXCommon.Application.Environment.SystemDatabase = new SystemDatabase(new DataConnector(systemConnector, "WCSYS", true), false);
