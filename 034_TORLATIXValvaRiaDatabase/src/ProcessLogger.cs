@@ -7,7 +7,7 @@ namespace TORLATIX.ValvaRia.Database
 	/// <summary>
 	/// Description of ProcessLogger.
 	/// </summary>
-	public class ProcessLogger : DataLogger
+	public partial class ProcessLogger : DataLogger
 	{
 		#region fields
 		/// <summary>

@@ -167,7 +167,7 @@ namespace Infragistics.Win.UltraWinDataSource
     }
     public delegate void CellDataRequestedEventHandler(object sender, CellDataRequestedEventArgs e);
 
-    public partial class UltraDataSource : Component, IListSource
+    public partial class UltraDataSource : Component, IListSource, ISupportInitialize
     {
         public UltraDataSource() { Rows = new UltraDataRowsCollection(this); }
 
@@ -184,6 +184,10 @@ namespace Infragistics.Win.UltraWinDataSource
         public bool ContainsListCollection => false;
 
         public IList GetList() => Rows;
+
+        public void BeginInit() { }
+
+        public void EndInit() { }
 
         internal void OnCellDataRequested(CellDataRequestedEventArgs e) => CellDataRequested?.Invoke(this, e);
     }
