@@ -1374,9 +1374,9 @@ namespace TORLATIX.App.ValvaRia.MetaDB
                 if (System.IO.File.Exists(file)) CoreLib.DeleteFile(file);
                 
                 ConnectionInfo indexInfo = new ConnectionInfo();
-                // The file extension alone picks the engine: ".db3" in any case means SQL CE, and
+                // The file extension alone picks the engine: ".db3" in any case means SQLite, and
                 // anything else means Access.
-                indexInfo.DatabaseType = file.EndsWith(".db3", StringComparison.OrdinalIgnoreCase) ? DatabaseType.SqlCE_4 : DatabaseType.Access_2008;
+                indexInfo.DatabaseType = file.EndsWith(".db3", StringComparison.OrdinalIgnoreCase) ? DatabaseType.SQLite : DatabaseType.Access_2008;
                 indexInfo.ServerOrPath = Path.GetDirectoryName(file);
                 indexInfo.DatabaseName = Path.GetFileName(file);
                 indexInfo.Authentication = AuthenticationType.None;
@@ -1415,7 +1415,7 @@ namespace TORLATIX.App.ValvaRia.MetaDB
                 if (System.IO.File.Exists(file))
                 {
                     ConnectionInfo indexInfo = new ConnectionInfo();
-                    indexInfo.DatabaseType = file.EndsWith(".db3",StringComparison.OrdinalIgnoreCase) ? DatabaseType.SqlCE_4 : DatabaseType.Access_2008;
+                    indexInfo.DatabaseType = file.EndsWith(".db3", StringComparison.OrdinalIgnoreCase) ? DatabaseType.SQLite : DatabaseType.Access_2008;
                     indexInfo.ServerOrPath = Path.GetDirectoryName(file);
                     indexInfo.DatabaseName = Path.GetFileName(file);
                     indexInfo.Authentication = AuthenticationType.None;
@@ -1579,7 +1579,7 @@ namespace TORLATIX.App.ValvaRia.MetaDB
                 if (System.IO.File.Exists(file))
                 {
                     ConnectionInfo dbInfo = new ConnectionInfo();
-                    dbInfo.DatabaseType = file.EndsWith(".db3",StringComparison.OrdinalIgnoreCase) ? DatabaseType.SqlCE_4 : DatabaseType.Access_2008;
+                    dbInfo.DatabaseType = file.EndsWith(".db3", StringComparison.OrdinalIgnoreCase) ? DatabaseType.SQLite : DatabaseType.Access_2008;
                     dbInfo.ServerOrPath = Path.GetDirectoryName(file);
                     dbInfo.DatabaseName = Path.GetFileName(file);
                     dbInfo.Authentication = AuthenticationType.None;
@@ -1870,7 +1870,7 @@ namespace TORLATIX.App.ValvaRia.MetaDB
 				System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 				string file = this.saveFileDialog.FileName;
 				ConnectionInfo dbInfo = new ConnectionInfo();
-				dbInfo.DatabaseType = file.EndsWith(".db3",StringComparison.OrdinalIgnoreCase) ? DatabaseType.SqlCE_4 : DatabaseType.Access_2008;
+				dbInfo.DatabaseType = file.EndsWith(".db3", StringComparison.OrdinalIgnoreCase) ? DatabaseType.SQLite : DatabaseType.Access_2008;
 				dbInfo.ServerOrPath = System.IO.Path.GetDirectoryName(file);
 				dbInfo.DatabaseName = System.IO.Path.GetFileName(file);
 				dbInfo.Authentication = AuthenticationType.None;
