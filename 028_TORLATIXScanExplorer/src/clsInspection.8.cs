@@ -104,7 +104,7 @@ namespace TORLATIX.ScanExplorer {
 								// Any unit other than "M" counts as feet. $UNIT has to come before
 								// the altitude and distance labels, because those read eUnit to
 								// convert their values.
-								clsGraphic.eUnit = (enmMeasureUnit)(Interaction.IIf((sValue.ToUpper() ?? "") == "M", enmMeasureUnit.M, enmMeasureUnit.FT));
+								clsGraphic.eUnit = (enmMeasureUnit)(Interaction.IIf((sValue.ToUpper() ?? "") == "M", enmMeasureUnit.m, enmMeasureUnit.ft));
 								break;
 							}
 						case "$DATA_ID": {
@@ -213,7 +213,7 @@ namespace TORLATIX.ScanExplorer {
 								break;
 							}
 						case "$ST_LOC_Z": {
-								if (clsGraphic.eUnit == enmMeasureUnit.M) {
+								if (clsGraphic.eUnit == enmMeasureUnit.m) {
 									m_fAltitudeStartMM = (int)Math.Round((clsNum.ToDbl(sValue) * 1000.0));
 								} else {
 									m_fAltitudeStartMM = clsUC.ftTomm(clsNum.ToDbl(sValue));
@@ -221,7 +221,7 @@ namespace TORLATIX.ScanExplorer {
 								break;
 							}
 						case "$ED_LOC_Z": {
-								if (clsGraphic.eUnit == enmMeasureUnit.M) {
+								if (clsGraphic.eUnit == enmMeasureUnit.m) {
 									m_fAltitudeEndMM = (int)Math.Round((clsNum.ToDbl(sValue) * 1000.0));
 								} else {
 									m_fAltitudeEndMM = clsUC.ftTomm(clsNum.ToDbl(sValue));
@@ -245,7 +245,7 @@ namespace TORLATIX.ScanExplorer {
 								break;
 							}
 						case "$ST_POINT": {
-								if (clsGraphic.eUnit == enmMeasureUnit.M) {
+								if (clsGraphic.eUnit == enmMeasureUnit.m) {
 									m_iMinDistMM = (int)Math.Round((clsNum.ToDbl(sValue) * 1000.0));
 								} else {
 									m_iMinDistMM = clsUC.ftTomm(clsNum.ToDbl(sValue));
@@ -253,7 +253,7 @@ namespace TORLATIX.ScanExplorer {
 								break;
 							}
 						case "$ED_POINT": {
-								if (clsGraphic.eUnit == enmMeasureUnit.M) {
+								if (clsGraphic.eUnit == enmMeasureUnit.m) {
 									m_iMaxDistMM = (int)Math.Round((clsNum.ToDbl(sValue) * 1000.0));
 								} else {
 									m_iMaxDistMM = clsUC.ftTomm(clsNum.ToDbl(sValue));
@@ -337,7 +337,7 @@ namespace TORLATIX.ScanExplorer {
 			oFSNew.WriteLine("OBSERVATION_DATE=" + m_oObsDateTime.Month + "/" + m_oObsDateTime.Day + "/" + m_oObsDateTime.Year.ToString().Substring(2));
 			oFSNew.WriteLine("OBSERVATION_TIME=" + m_oObsDateTime.Hour.ToString("00") + ":" + m_oObsDateTime.Minute.ToString("00") + ":" + m_oObsDateTime.Second.ToString("00"));
 			oFSNew.WriteLine("");
-			oFSNew.WriteLine("UNIT=" + Convert.ToString(Interaction.IIf(clsGraphic.eUnit == enmMeasureUnit.M, "M", "F")));
+			oFSNew.WriteLine("UNIT=" + Convert.ToString(Interaction.IIf(clsGraphic.eUnit == enmMeasureUnit.m, "M", "F")));
 			oFSNew.WriteLine("THUMBNAIL_HEIGHT=" + frmBase.SE.Prefs.iTNH);
 			oFSNew.WriteLine("JPEGQUALITY_SS=90");
 			oFSNew.WriteLine("JPEGQUALITY_FV=90");

@@ -584,7 +584,7 @@ namespace TORLATIX.ScanExplorer
             if (!object.ReferenceEquals(m_config, null))
             {
                 //Graphic
-                if (Language == clsTranslation.enmLanguages.None | Language == clsTranslation.enmLanguages.Undefined)
+                if (Language == clsTranslation.enmLanguages.None | Language == clsTranslation.enmLanguages.Unknown)
                 {
                     Language = m_translator.ValvaRiaName2EnmLanguages(m_config.GetString(m_configSectionGeneral, m_configLanguage, "USA").ToUpper());
                 };

@@ -217,7 +217,7 @@ using TORLATIX.ScanEx.Base.CS;
                             }
                         }
                     }
-                    TORLATIX.ScanEx.Base.CS.frmBase.SE.SyncForms(m_oFrm, true, true);
+                    frmBase.SE.SyncForms(m_oFrm, true, true);
                 }
                 else
                 {

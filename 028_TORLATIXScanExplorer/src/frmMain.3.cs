@@ -13,7 +13,7 @@ using TORLATIX.Core;
 
 namespace TORLATIX.ScanExplorer
 {
-    internal partial class frmMain : TORLATIX.ScanEx.Base.CS.frmBase
+    internal partial class frmMain : frmBase
     {
         /// <summary>
         /// Open Inspection with the Open File Dialog

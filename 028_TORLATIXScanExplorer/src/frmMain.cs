@@ -639,101 +639,24 @@ namespace TORLATIX.ScanExplorer
         private bool m_allowCloseForm;
         private MenuItem _m_oMnuContextDel;
 
-        internal MenuItem m_oMnuContextDel
-        {
-            get
-            {
-                return this._m_oMnuContextDel;
-            }
-            set
-            {
-                this._m_oMnuContextDel = value;
-            }
-        }
 
         private MenuItem _m_oMnuContextEdit;
 
-        internal MenuItem m_oMnuContextEdit
-        {
-            get
-            {
-                return this._m_oMnuContextEdit;
-            }
-            set
-            {
-                this._m_oMnuContextEdit = value;
-            }
-        }
 
         private MenuItem _m_oMnuContextDelPoint;
 
-        internal MenuItem m_oMnuContextDelPoint
-        {
-            get
-            {
-                return this._m_oMnuContextDelPoint;
-            }
-            set
-            {
-                this._m_oMnuContextDelPoint = value;
-            }
-        }
 
         private MenuItem _m_oMnuContextFinishGraphic;
 
-        internal MenuItem m_oMnuContextFinishGraphic
-        {
-            get
-            {
-                return this._m_oMnuContextFinishGraphic;
-            }
-            set
-            {
-                this._m_oMnuContextFinishGraphic = value;
-            }
-        }
 
         private MenuItem _m_oMnuContextCorrectGamma;
 
-        internal MenuItem m_oMnuContextCorrectGamma
-        {
-            get
-            {
-                return this._m_oMnuContextCorrectGamma;
-            }
-            set
-            {
-                this._m_oMnuContextCorrectGamma = value;
-            }
-        }
 
         private MenuItem _m_oMnuContextKeepWindowTopMost;
 
-        internal MenuItem m_oMnuContextKeepWindowTopMost
-        {
-            get
-            {
-                return this._m_oMnuContextKeepWindowTopMost;
-            }
-            set
-            {
-                this._m_oMnuContextKeepWindowTopMost = value;
-            }
-        }
 
         private MenuItem _m_oMnuContextHideAll;
 
-        internal MenuItem m_oMnuContextHideAll
-        {
-            get
-            {
-                return this._m_oMnuContextHideAll;
-            }
-            set
-            {
-                this._m_oMnuContextHideAll = value;
-            }
-        }
 
         internal ToolTip m_oToolTip1;
 

@@ -472,10 +472,10 @@ namespace TORLATIX.ScanExplorer
 					// the English one.
 					switch (frmBase.SE.Language)
 					{
-						case TORLATIX.Core.clsTranslation.enmLanguages.Deutsch1:
-						case TORLATIX.Core.clsTranslation.enmLanguages.Deutsch2:
-						case TORLATIX.Core.clsTranslation.enmLanguages.Schweizerdeutsch:
-						case TORLATIX.Core.clsTranslation.enmLanguages.Oesterreichisch:
+						case TORLATIX.Core.clsTranslation.enmLanguages.GERMANY:
+						case TORLATIX.Core.clsTranslation.enmLanguages.BELGIUM_GE:
+						case TORLATIX.Core.clsTranslation.enmLanguages.SUISSE_GE:
+						case TORLATIX.Core.clsTranslation.enmLanguages.AUSTRIA:
 							text = frmBase.SE.AppPathSE + "\\ValvaRiaScanExplorerHistory_DE.txt";
 							break;
 						default:
@@ -513,10 +513,10 @@ namespace TORLATIX.ScanExplorer
 					string text2;
 					switch (frmBase.SE.Language)
 					{
-						case TORLATIX.Core.clsTranslation.enmLanguages.Deutsch1:
-						case TORLATIX.Core.clsTranslation.enmLanguages.Deutsch2:
-						case TORLATIX.Core.clsTranslation.enmLanguages.Schweizerdeutsch:
-						case TORLATIX.Core.clsTranslation.enmLanguages.Oesterreichisch:
+						case TORLATIX.Core.clsTranslation.enmLanguages.GERMANY:
+						case TORLATIX.Core.clsTranslation.enmLanguages.BELGIUM_GE:
+						case TORLATIX.Core.clsTranslation.enmLanguages.SUISSE_GE:
+						case TORLATIX.Core.clsTranslation.enmLanguages.AUSTRIA:
 							text2 = "\\ValvaRiaScanExplorer_de.pdf";
 							break;
 						default:

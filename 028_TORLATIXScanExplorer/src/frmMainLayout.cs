@@ -677,7 +677,7 @@ namespace TORLATIX.ScanExplorer
             // All four German-speaking language settings share the German history file, and every
             // other language gets the English one. The | operator evaluates all four comparisons,
             // which only compare values.
-            if (frmBase.SE.Language == clsTranslation.enmLanguages.German | frmBase.SE.Language == clsTranslation.enmLanguages.Austrian | frmBase.SE.Language == clsTranslation.enmLanguages.Swiss_German | frmBase.SE.Language == clsTranslation.enmLanguages.Luxembourgish)
+            if (frmBase.SE.Language == clsTranslation.enmLanguages.GERMANY | frmBase.SE.Language == clsTranslation.enmLanguages.AUSTRIA | frmBase.SE.Language == clsTranslation.enmLanguages.SUISSE_GE | frmBase.SE.Language == clsTranslation.enmLanguages.BELGIUM_GE)
             {
                 sHistoryFile = frmBase.SE.AppPathSE + @"\ValvaRia8ScanExplorerHistory_DE.txt";
             }

@@ -114,7 +114,7 @@ namespace TORLATIX.ScanExplorer
         [AccessedThroughProperty("m_oElecardPlayer")]
         private clsVideoPlayback _m_oElecardPlayer;
 
-        private TORLATIX.Tech.clsTech.enmRetCodes m_resElecard;
+        private ValvaRia.VideoInterfaces.enmRetCodes m_resElecard;
         private int m_iVideoImageW;
         private int m_iVideoImageH;
         private double m_fVideoPos;
@@ -2460,12 +2460,12 @@ namespace TORLATIX.ScanExplorer
                 if (e.Button == MouseButtons.Left)
                 {
                     clsVideoPlayback.enmVPGraphState enmVPGraphState = ElecardGetState();
-                    if (enmVPGraphState == clsVideoPlayback.enmVPGraphState.enmVPPaused || enmVPGraphState == clsVideoPlayback.enmVPGraphState.enmVPStopped)
+                    if (enmVPGraphState == clsVideoPlayback.enmVPGraphState.VPGraphStatePaused || enmVPGraphState == clsVideoPlayback.enmVPGraphState.VPGraphStateStopped)
                     {
                         ElecardRun();
                         videoTimer.Start();
                     }
-                    else if (enmVPGraphState == clsVideoPlayback.enmVPGraphState.enmVPRunning)
+                    else if (enmVPGraphState == clsVideoPlayback.enmVPGraphState.VPGraphStatePlaying)
                     {
                         ElecardPause();
                         videoTimer.Stop();
@@ -2486,7 +2486,7 @@ namespace TORLATIX.ScanExplorer
                 return;
             }
 
-            if (ElecardGetState() != clsVideoPlayback.enmVPGraphState.enmVPPaused)
+            if (ElecardGetState() != clsVideoPlayback.enmVPGraphState.VPGraphStatePaused)
             {
                 ElecardPause();
             }
@@ -2576,90 +2576,90 @@ namespace TORLATIX.ScanExplorer
             m_oElecardPlayer = new clsVideoPlayback();
             // The load argument is the window handle and the folder, joined by ';'. Only the
             // result of Open is returned.
-            m_resElecard = m_oElecardPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.enmVPLoad, picHandle.ToString() + ";" + directoryInfo.FullName);
-            m_resElecard = m_oElecardPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.enmVPOpen);
-            return m_resElecard == TORLATIX.Tech.clsTech.enmRetCodes.modeOK;
+            m_resElecard = m_oElecardPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.LetTheDeedDo, picHandle.ToString() + ";" + directoryInfo.FullName);
+            m_resElecard = m_oElecardPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.vpfidActivate);
+            return m_resElecard == ValvaRia.VideoInterfaces.enmRetCodes.OK;
         }
 
         internal bool ElecardLoad(string filename)
         {
-            m_resElecard = m_oElecardPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.enmVPOpenFile, filename);
-            return m_resElecard == TORLATIX.Tech.clsTech.enmRetCodes.modeOK;
+            m_resElecard = m_oElecardPlayer.OpenMediaFile(filename, clsVideoPlayback.enmVPPlayerType.PlayerElecard);
+            return m_resElecard == ValvaRia.VideoInterfaces.enmRetCodes.OK;
         }
 
         internal int ElecardGetWidth()
         {
-            return Conversions.ToInteger(m_oElecardPlayer.GetValue(clsVideoPlayback.enmVPFuncID.enmVPGetWidth));
+            return ((System.Drawing.Image)m_oElecardPlayer.GetValue(clsVideoPlayback.enmVPFuncID.GetFrame))?.Width ?? 0;
         }
 
         internal int ElecardGetHeight()
         {
-            return Conversions.ToInteger(m_oElecardPlayer.GetValue(clsVideoPlayback.enmVPFuncID.enmVPGetHeight));
+            return ((System.Drawing.Image)m_oElecardPlayer.GetValue(clsVideoPlayback.enmVPFuncID.GetFrame))?.Height ?? 0;
         }
 
         internal double ElecardGetDuration()
         {
-            return Conversions.ToDouble(m_oElecardPlayer.GetValue(clsVideoPlayback.enmVPFuncID.enmVPGetDuration));
+            return Conversions.ToDouble(m_oElecardPlayer.GetValue(clsVideoPlayback.enmVPFuncID.GetVideoLength));
         }
 
         internal double ElecardGetPosition()
         {
-            return Conversions.ToDouble(m_oElecardPlayer.GetValue(clsVideoPlayback.enmVPFuncID.enmVPGetPosition));
+            return Conversions.ToDouble(m_oElecardPlayer.GetValue(clsVideoPlayback.enmVPFuncID.GetVideoPosition));
         }
 
         internal bool ElecardIsInitialized()
         {
-            return Conversions.ToBoolean(m_oElecardPlayer.GetValue(clsVideoPlayback.enmVPFuncID.enmVPIsInitialized));
+            return m_oElecardPlayer != null;
         }
 
         internal bool ElecardIsStreamLoaded()
         {
-            return Conversions.ToBoolean(m_oElecardPlayer.GetValue(clsVideoPlayback.enmVPFuncID.enmVPStreamIsLoaded));
+            return m_oElecardPlayer.GetValue(clsVideoPlayback.enmVPFuncID.GetVideoLength) != null;
         }
 
         internal clsVideoPlayback.enmVPGraphState ElecardGetState()
         {
-            return (clsVideoPlayback.enmVPGraphState)Conversions.ToInteger(m_oElecardPlayer.GetValue(clsVideoPlayback.enmVPFuncID.enmVPGetGraphState));
+            return (clsVideoPlayback.enmVPGraphState)Conversions.ToInteger(m_oElecardPlayer.GetValue(clsVideoPlayback.enmVPFuncID.GetVPGraphState));
         }
 
         internal void ElecardSetPosition(double pos)
         {
-            m_oElecardPlayer.SetValue(clsVideoPlayback.enmVPFuncID.enmVPSetPosition, pos);
+            m_oElecardPlayer.SetValue(clsVideoPlayback.enmVPFuncID.vpfidCurrentPlayingPosition, pos);
         }
 
         internal void ElecardUpdateSize()
         {
-            m_resElecard = m_oElecardPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.enmVPUpdateRects);
+            m_resElecard = m_oElecardPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.UpdateVideoSizeToContol);
         }
 
         internal void ElecardRun()
         {
-            m_resElecard = m_oElecardPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.enmVPRun);
+            m_resElecard = m_oElecardPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.PlayMedia);
         }
 
         internal void ElecardPause()
         {
-            m_resElecard = m_oElecardPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.enmVPPause);
+            m_resElecard = m_oElecardPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.PauseMedia);
         }
 
         internal void ElecardStop()
         {
-            m_resElecard = m_oElecardPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.enmVPStop);
+            m_resElecard = m_oElecardPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.StopMedia);
         }
 
         internal void ElecardGrabPictureToFile(string imageFilename)
         {
-            m_resElecard = m_oElecardPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.enmVPGrabPictureToFile, imageFilename);
+            m_resElecard = m_oElecardPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.GrabPitcture, imageFilename);
         }
 
         internal void ElecardShowProperties()
         {
-            m_resElecard = m_oElecardPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.enmVPShowProperties);
+            m_resElecard = m_oElecardPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.LetTheChuckShowProperties);
         }
 
         internal void ElecardDispose()
         {
-            m_resElecard = m_oElecardPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.enmVPDispose);
+            m_resElecard = m_oElecardPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.Destroy);
         }
 
         /// <summary>
