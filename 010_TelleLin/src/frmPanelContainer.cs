@@ -50,7 +50,7 @@ namespace TelleLin
                 // Position is restored only when both X and Y were stored. Width and height are
                 // taken as read, -1 when absent.
                 if (m_x != -1 && m_y != -1)
-                    clsMaW.MoveFormToPosition(this, clsMaW.enmPositions.LEFT, clsMaW.enmPositions.TOP, new Rectangle(m_x, m_y, m_w, m_h));
+                    clsMaWin.MoveFormToPosition(this, clsMaW.enmPositions.LEFT, clsMaW.enmPositions.TOP, new Rectangle(m_x, m_y, m_w, m_h), 0, 0);
 
                 m_panel = new ctlOSDPanel(m_wc);
                 m_panel.Dock = DockStyle.Fill;
@@ -118,7 +118,7 @@ namespace TelleLin
         private void btnObservation_Click(object sender, EventArgs e)
         {
             if (m_wc != null)
-                m_wc.ExecuteFunction(ValvaRiaCOMM.Functions.WCS_OsdProcessApplicationData, 2, 0, 0, p_GetDBData(ValvaRiaCOMM.MaskTypes.Observation));
+                m_wc.ExecuteFunction(ValvaRia.VideoInterfaces.Functions.WCS_OsdProcessApplicationData, 2, 0, 0, p_GetDBData(ValvaRiaCOMM.MaskTypes.Observation));
         }
 
         private void cboInspectionObject_SelectedIndexChanged(object sender, EventArgs e)
@@ -131,13 +131,13 @@ namespace TelleLin
             switch (cboInspectionObject.SelectedIndex)
             {
                 case 0:
-                    m_panel.COMMServer.ExecuteFunction(ValvaRiaCOMM.Functions.WCS_OsdSetInspectionObject, 1, 0, 0, null);     // Inspection object type: section
+                    m_panel.COMMServer.ExecuteFunction(ValvaRia.VideoInterfaces.Functions.WCS_OsdSetInspectionObject, 1, 0, 0, null);     // Inspection object type: section
                     break;
                 case 1:
-                    m_panel.COMMServer.ExecuteFunction(ValvaRiaCOMM.Functions.WCS_OsdSetInspectionObject, 2, 0, 0, null);     // Inspection object type: lateral
+                    m_panel.COMMServer.ExecuteFunction(ValvaRia.VideoInterfaces.Functions.WCS_OsdSetInspectionObject, 2, 0, 0, null);     // Inspection object type: lateral
                     break;
                 case 2:
-                    m_panel.COMMServer.ExecuteFunction(ValvaRiaCOMM.Functions.WCS_OsdSetInspectionObject, 3, 0, 0, null);     // Inspection object type: manhole
+                    m_panel.COMMServer.ExecuteFunction(ValvaRia.VideoInterfaces.Functions.WCS_OsdSetInspectionObject, 3, 0, 0, null);     // Inspection object type: manhole
                     break;
             }
         }
@@ -172,7 +172,7 @@ namespace TelleLin
         /// Every function, including the Inc ones, is answered with noError without any action
         /// here.
         /// </summary>
-        private ValvaRiaCOMM.ReturnCodes p_PanelCallsApp(ValvaRiaCOMM.PanelFunctions type, object o1, object o2)
+        private ValvaRia.VideoInterfaces.ReturnCodes p_PanelCallsApp(ValvaRiaCOMM.PanelFunctions type, object o1, object o2)
         {
             string s = type.ToString();
             s += ", o1=" + ((o1 == null) ? "null" : o1.ToString());
@@ -188,7 +188,7 @@ namespace TelleLin
                     break;
             }
 
-            return ValvaRiaCOMM.ReturnCodes.noError;
+            return ValvaRia.VideoInterfaces.ReturnCodes.noError;
         }
 
         private object p_panel_PanelRequestsAppData(ValvaRiaCOMM.PanelDataRequests type)

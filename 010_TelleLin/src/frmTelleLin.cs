@@ -28,7 +28,7 @@ namespace TelleLin
         private object _locker = new object();
 
         private clsZeroMQServer m_server;
-        private TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM m_ValvaRiaCOMM;
+        private TORLATIX.MiraRio.ValvaRiaCOMM m_ValvaRiaCOMM;
 
         public const string TCP_URL = "tcp://localhost";
 
@@ -155,7 +155,7 @@ namespace TelleLin
             this.timer1.Enabled = true;
             
             // ValvaRiaCOMM initial configuration
-            m_ValvaRiaCOMM = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM();
+            m_ValvaRiaCOMM = new TORLATIX.MiraRio.ValvaRiaCOMM();
 
             // by default enable all devices for plug & play
             m_ValvaRiaCOMM.EnableAllDevices = true;
@@ -232,7 +232,7 @@ namespace TelleLin
             bool val_ok;
             for (int i = 0; i < 10000; i++)
             {
-                val = m_ValvaRiaCOMM.GetValue(TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.Values.ValueControllerType, out val_ok);
+                val = m_ValvaRiaCOMM.GetValue(ValvaRia.VideoInterfaces.Values.ValueControllerType, out val_ok);
             }
 
             sw.Stop();
@@ -249,7 +249,7 @@ namespace TelleLin
             // fill out screen
             for (int i = 1; i <= 25; i++)
             {
-                m_ValvaRiaCOMM.ExecuteFunction(TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.Functions.EngineeringDisplay, i, i, 0, "German: abcdeÄÖÜäöüß€");
+                m_ValvaRiaCOMM.ExecuteFunction(ValvaRia.VideoInterfaces.Functions.EngineeringDisplay, i, i, 0, "German: abcdeÄÖÜäöüß€");
             }
         }
 
@@ -313,27 +313,27 @@ namespace TelleLin
 
             // BitConverter uses the machine byte order, which is little-endian on Windows; for
             // example bytes 05 00 give command code 5.
-            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands currCommand = (TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands)BitConverter.ToUInt16(bin, 0);
+            TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands currCommand = (TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands)BitConverter.ToUInt16(bin, 0);
 
             switch (currCommand)
             {
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.Init:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.Init:
                     {
-                        TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes ret = m_ValvaRiaCOMM.Init();
+                        ValvaRia.VideoInterfaces.ReturnCodes ret = m_ValvaRiaCOMM.Init();
 
                         LogMessage($"Sending result for command Init: {ret.ToString()}");
 
                         // send response back
                         byte[] sendBin = new byte[4]; //ValvaRiaCOMM.OSDCommands.Init (2) + return code (2)
                         byte[] b;
-                        b = BitConverter.GetBytes((ushort)TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.Init);
+                        b = BitConverter.GetBytes((ushort)TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.Init);
                         b.CopyTo(sendBin, 0);
                         b = BitConverter.GetBytes((ushort)ret);
                         b.CopyTo(sendBin, 2);
                         m_server.Write(sendBin);
                     }
                 break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.Shutdown:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.Shutdown:
                 {
                     m_ValvaRiaCOMM.Shutdown();
 
@@ -342,12 +342,12 @@ namespace TelleLin
                     // send response back
                     byte[] sendBin = new byte[2]; //ValvaRiaCOMM.OSDCommands.Shutdown (2)
                     byte[] b;
-                    b = BitConverter.GetBytes((ushort)TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.Shutdown);
+                    b = BitConverter.GetBytes((ushort)TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.Shutdown);
                     b.CopyTo(sendBin, 0);
                     m_server.Write(sendBin);
                 }
                 break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.GetValue:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.GetValue:
                 {
                     // Request layout: command code (bytes 0–1), value type (bytes 2–3).
                     if (bin.Length < 4)
@@ -360,13 +360,13 @@ namespace TelleLin
                     // valid flag (12).
                     byte[] sendBin = new byte[4 + 8 + 1]; // ValvaRiaCOMM.OSDCommands.GetValue (2) + value type (2) + double value (8) + bool value okay flag (1)
 
-                    TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.Values value = (TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.Values)BitConverter.ToUInt16(bin, 2);
+                    ValvaRia.VideoInterfaces.Values value = (ValvaRia.VideoInterfaces.Values)BitConverter.ToUInt16(bin, 2);
 
                     bool val_ok;
                     double val = m_ValvaRiaCOMM.GetValue(value, out val_ok);
 
                     byte[] b;
-                    b = BitConverter.GetBytes((ushort)TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.GetValue);
+                    b = BitConverter.GetBytes((ushort)TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.GetValue);
                     b.CopyTo(sendBin, 0);
                     b = BitConverter.GetBytes((ushort)value);
                     b.CopyTo(sendBin, 2);
@@ -378,7 +378,7 @@ namespace TelleLin
                     m_server.Write(sendBin);
                 }
                 break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.ExecuteFunction:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.ExecuteFunction:
                 {
                     // Request layout: command (0–1), function (2–3), three Int32 values (4–7,
                     // 8–11, 12–15), then a UTF-8 string up to bytesRead. bytesRead, not
@@ -389,21 +389,21 @@ namespace TelleLin
                         break;
                     }
 
-                    TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.Functions function = (TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.Functions)BitConverter.ToUInt16(bin, 2);
+                    ValvaRia.VideoInterfaces.Functions function = (ValvaRia.VideoInterfaces.Functions)BitConverter.ToUInt16(bin, 2);
                     int val1 = BitConverter.ToInt32(bin, 4);
                     int val2 = BitConverter.ToInt32(bin, 8);
                     int val3 = BitConverter.ToInt32(bin, 12);
                     // Example: with bytesRead = 21, the string is the 5 bytes at offsets 16–20.
                     // With bytesRead = 16, the string is empty, not null.
                     string s = Encoding.UTF8.GetString(bin, 16, bytesRead-16);
-                    TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes ret = m_ValvaRiaCOMM.ExecuteFunction(function, val1, val2, val3, s);
+                    ValvaRia.VideoInterfaces.ReturnCodes ret = m_ValvaRiaCOMM.ExecuteFunction(function, val1, val2, val3, s);
 
                     LogMessage($"Sending result for command ExecuteFunction ({function}) : {ret}");
 
                     // send response back
                     byte[] sendBin = new byte[4]; //ValvaRiaCOMM.OSDCommands.ExecuteFunction (2) + return code (2)
                     byte[] b;
-                    b = BitConverter.GetBytes((ushort)TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.ExecuteFunction);
+                    b = BitConverter.GetBytes((ushort)TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.ExecuteFunction);
                     b.CopyTo(sendBin, 0);
                     b = BitConverter.GetBytes((ushort)ret);
                     b.CopyTo(sendBin, 2);
@@ -411,7 +411,7 @@ namespace TelleLin
                 }
                 break;
                 // Same 16-byte header as ExecuteFunction; any bytes after it are ignored.
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.ExecuteFunctionNoString:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.ExecuteFunctionNoString:
                 {
                         if (bin.Length < 16)
                         {
@@ -419,27 +419,27 @@ namespace TelleLin
                             break;
                         }
 
-                        TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.Functions function = (TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.Functions)BitConverter.ToUInt16(bin, 2);
+                        ValvaRia.VideoInterfaces.Functions function = (ValvaRia.VideoInterfaces.Functions)BitConverter.ToUInt16(bin, 2);
                         int val1 = BitConverter.ToInt32(bin, 4);
                         int val2 = BitConverter.ToInt32(bin, 8);
                         int val3 = BitConverter.ToInt32(bin, 12);
                         // Passes null as the string, unlike the string variant, which passes ""
                         // when no text follows.
-                        TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes ret = m_ValvaRiaCOMM.ExecuteFunction(function, val1, val2, val3, null);
+                        ValvaRia.VideoInterfaces.ReturnCodes ret = m_ValvaRiaCOMM.ExecuteFunction(function, val1, val2, val3, null);
 
                         LogMessage($"Sending result for command ExecuteFunction ({function}) : {ret}");
 
                         // send response back
                         byte[] sendBin = new byte[4]; // command (2) + return code (2)
                         byte[] b;
-                        b = BitConverter.GetBytes((ushort)TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.ExecuteFunctionNoString);
+                        b = BitConverter.GetBytes((ushort)TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.ExecuteFunctionNoString);
                         b.CopyTo(sendBin, 0);
                         b = BitConverter.GetBytes((ushort)ret);
                         b.CopyTo(sendBin, 2);
                         m_server.Write(sendBin);
                 }
                 break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.GetDeviceConnectionStatus:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.GetDeviceConnectionStatus:
                 {
                     bool connected = m_ValvaRiaCOMM.GetDeviceConnectionStatusCombined();
 
@@ -447,7 +447,7 @@ namespace TelleLin
                     byte[] sendBin = new byte[3]; // ValvaRiaCOMM.OSDCommands.GetDevicesConnectionStatus (2) + connectedflag (1)
 
                     byte[] b;
-                    b = BitConverter.GetBytes((ushort)TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.GetDeviceConnectionStatus);
+                    b = BitConverter.GetBytes((ushort)TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.GetDeviceConnectionStatus);
                     b.CopyTo(sendBin, 0);
                     b = BitConverter.GetBytes(connected);
                     b.CopyTo(sendBin, 2);
@@ -456,12 +456,12 @@ namespace TelleLin
                 break;
                 // Opens the dialog on the calling thread; the binary path sends no reply for this
                 // command.
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.ShowDeviceSelectionDlg:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.ShowDeviceSelectionDlg:
                 {
                     m_ValvaRiaCOMM.DeviceSelectionDlg(null);
                 }
                 break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.ShowSettingsDlg:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.ShowSettingsDlg:
                 {
                     DialogResult dlgres = m_ValvaRiaCOMM.SettingsDlg(null);
 
@@ -505,9 +505,9 @@ namespace TelleLin
         /// </summary>
         private void DecodeJson(string js)
         {
-            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodeToClient returnCodeToClient;
+            TORLATIX.MiraRio.ValvaRiaCOMM.ReturnCodeToClient returnCodeToClient;
 
-            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.CommandToServer command = JsonConvert.DeserializeObject(js, typeof(TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.CommandToServer)) as TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.CommandToServer;
+            TORLATIX.MiraRio.ValvaRiaCOMM.CommandToServer command = JsonConvert.DeserializeObject(js, typeof(TORLATIX.MiraRio.ValvaRiaCOMM.CommandToServer)) as TORLATIX.MiraRio.ValvaRiaCOMM.CommandToServer;
 
             // Unparsable text or a JSON null gives no reply at all, since there is no uniqueID to
             // answer.
@@ -518,18 +518,18 @@ namespace TelleLin
             }
 
             // do not log continously sent commands
-            if (chkLogJSONreceived.Checked && (command.commandInt != TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.GetValue))
+            if (chkLogJSONreceived.Checked && (command.commandInt != TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.GetValue))
             {
                 LogMessage($"Received JSON string (cmd = {command.commandInt}): {js}");
             }
 
             switch (command.commandInt)
             {
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.Init:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.Init:
                 {
-                    TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes ret = m_ValvaRiaCOMM.Init();
+                    ValvaRia.VideoInterfaces.ReturnCodes ret = m_ValvaRiaCOMM.Init();
 
-                    returnCodeToClient = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodeToClient();
+                    returnCodeToClient = new TORLATIX.MiraRio.ValvaRiaCOMM.ReturnCodeToClient();
 
                     returnCodeToClient.commandInt = command.commandInt;
                     returnCodeToClient.command = returnCodeToClient.commandInt.ToString();
@@ -543,16 +543,16 @@ namespace TelleLin
                     LogMessage("ValvaRiaCOMM initialized: " + ret.ToString());
                 }
                 break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.Shutdown:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.Shutdown:
                 {
                     m_ValvaRiaCOMM.Shutdown();
 
-                    returnCodeToClient = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodeToClient();
+                    returnCodeToClient = new TORLATIX.MiraRio.ValvaRiaCOMM.ReturnCodeToClient();
 
                     returnCodeToClient.commandInt = command.commandInt;
                     returnCodeToClient.command = returnCodeToClient.commandInt.ToString();
                     // Shutdown gives back no result, so OK is always reported.
-                    returnCodeToClient.returnCodeInt = TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes.OK;
+                    returnCodeToClient.returnCodeInt = ValvaRia.VideoInterfaces.ReturnCodes.OK;
                     returnCodeToClient.returnCode = returnCodeToClient.returnCodeInt.ToString();
                     returnCodeToClient.uniqueID = command.uniqueID;
 
@@ -562,20 +562,20 @@ namespace TelleLin
                     LogMessage("ValvaRiaCOMM shut down");
                 }
                 break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.GetValue:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.GetValue:
                     {
                         // The request is parsed again as GetValueToServer to read valueTypeInt; if
                         // this gives null, no reply is sent.
-                        TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.GetValueToServer valueToServer = JsonConvert.DeserializeObject(js, typeof(TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.GetValueToServer)) as TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.GetValueToServer;
+                        TORLATIX.MiraRio.ValvaRiaCOMM.GetValueToServer valueToServer = JsonConvert.DeserializeObject(js, typeof(TORLATIX.MiraRio.ValvaRiaCOMM.GetValueToServer)) as TORLATIX.MiraRio.ValvaRiaCOMM.GetValueToServer;
 
                         if (valueToServer != null)
                         {
-                            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.Values val = valueToServer.valueTypeInt;
+                            ValvaRia.VideoInterfaces.Values val = valueToServer.valueTypeInt;
 
                             bool val_ok;
                             double ret = m_ValvaRiaCOMM.GetValue(val, out val_ok);
 
-                            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.GetValueToClient valueToClient = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.GetValueToClient();
+                            TORLATIX.MiraRio.ValvaRiaCOMM.GetValueToClient valueToClient = new TORLATIX.MiraRio.ValvaRiaCOMM.GetValueToClient();
 
                             valueToClient.valueType = val.ToString();
                             valueToClient.valueTypeInt = val;
@@ -590,17 +590,17 @@ namespace TelleLin
                         }
                     }
                     break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.CheckValue:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.CheckValue:
                     {
-                        TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.GetValueToServer valueToServer = JsonConvert.DeserializeObject(js, typeof(TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.GetValueToServer)) as TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.GetValueToServer;
+                        TORLATIX.MiraRio.ValvaRiaCOMM.GetValueToServer valueToServer = JsonConvert.DeserializeObject(js, typeof(TORLATIX.MiraRio.ValvaRiaCOMM.GetValueToServer)) as TORLATIX.MiraRio.ValvaRiaCOMM.GetValueToServer;
 
                         if (valueToServer != null)
                         {
-                            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.Values val = valueToServer.valueTypeInt;
+                            ValvaRia.VideoInterfaces.Values val = valueToServer.valueTypeInt;
 
-                            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes ret = m_ValvaRiaCOMM.CheckValue(val);
+                            ValvaRia.VideoInterfaces.ReturnCodes ret = m_ValvaRiaCOMM.CheckValue(val);
 
-                            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.CheckValueToClient checkValueToClient = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.CheckValueToClient();
+                            TORLATIX.MiraRio.ValvaRiaCOMM.CheckValueToClient checkValueToClient = new TORLATIX.MiraRio.ValvaRiaCOMM.CheckValueToClient();
 
                             // The reply copies the client's value type fields rather than building
                             // them from val.
@@ -615,17 +615,17 @@ namespace TelleLin
                         }
                     }
                     break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.SetValue:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.SetValue:
                     {
-                        TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.SetValueToServer valueToServer = JsonConvert.DeserializeObject(js, typeof(TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.SetValueToServer)) as TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.SetValueToServer;
+                        TORLATIX.MiraRio.ValvaRiaCOMM.SetValueToServer valueToServer = JsonConvert.DeserializeObject(js, typeof(TORLATIX.MiraRio.ValvaRiaCOMM.SetValueToServer)) as TORLATIX.MiraRio.ValvaRiaCOMM.SetValueToServer;
 
                         if (valueToServer != null)
                         {
-                            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.Values val = valueToServer.valueTypeInt;
+                            ValvaRia.VideoInterfaces.Values val = valueToServer.valueTypeInt;
 
-                            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes ret = m_ValvaRiaCOMM.SetValue(val, valueToServer.newValue);
+                            ValvaRia.VideoInterfaces.ReturnCodes ret = m_ValvaRiaCOMM.SetValue(val, valueToServer.newValue);
 
-                            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.SetValueToClient setValueToClient = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.SetValueToClient();
+                            TORLATIX.MiraRio.ValvaRiaCOMM.SetValueToClient setValueToClient = new TORLATIX.MiraRio.ValvaRiaCOMM.SetValueToClient();
 
                             setValueToClient.commandInt = command.commandInt;
                             setValueToClient.command = command.command;
@@ -640,17 +640,17 @@ namespace TelleLin
                         }
                     }
                     break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.GetValueUnit:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.GetValueUnit:
                     {
-                        TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.GetValueToServer valueToServer = JsonConvert.DeserializeObject(js, typeof(TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.GetValueToServer)) as TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.GetValueToServer;
+                        TORLATIX.MiraRio.ValvaRiaCOMM.GetValueToServer valueToServer = JsonConvert.DeserializeObject(js, typeof(TORLATIX.MiraRio.ValvaRiaCOMM.GetValueToServer)) as TORLATIX.MiraRio.ValvaRiaCOMM.GetValueToServer;
 
                         if (valueToServer != null)
                         {
-                            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.Values val = valueToServer.valueTypeInt;
+                            ValvaRia.VideoInterfaces.Values val = valueToServer.valueTypeInt;
 
-                            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.MeasuringUnits ret = m_ValvaRiaCOMM.GetValueUnit(val);
+                            ValvaRia.VideoInterfaces.MeasuringUnits ret = m_ValvaRiaCOMM.GetValueUnit(val);
 
-                            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.GetValueUnitToClient getValueUnitToClient = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.GetValueUnitToClient();
+                            TORLATIX.MiraRio.ValvaRiaCOMM.GetValueUnitToClient getValueUnitToClient = new TORLATIX.MiraRio.ValvaRiaCOMM.GetValueUnitToClient();
 
                             getValueUnitToClient.commandInt = command.commandInt;
                             getValueUnitToClient.command = command.command;
@@ -665,19 +665,19 @@ namespace TelleLin
                         }
                     }
                     break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.ExecuteFunction:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.ExecuteFunction:
                     {
 
-                        TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ExecuteFunctionToServer funToServer = JsonConvert.DeserializeObject(js, typeof(TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ExecuteFunctionToServer)) as TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ExecuteFunctionToServer;
+                        TORLATIX.MiraRio.ValvaRiaCOMM.ExecuteFunctionToServer funToServer = JsonConvert.DeserializeObject(js, typeof(TORLATIX.MiraRio.ValvaRiaCOMM.ExecuteFunctionToServer)) as TORLATIX.MiraRio.ValvaRiaCOMM.ExecuteFunctionToServer;
 
                         if (funToServer != null)
                         {
-                            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.Functions fun = funToServer.functionInt;
+                            ValvaRia.VideoInterfaces.Functions fun = funToServer.functionInt;
 
                             // A null or empty string in the request is passed on as is.
-                            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes ret = m_ValvaRiaCOMM.ExecuteFunction(fun, funToServer.i1, funToServer.i2, funToServer.i3, funToServer.s);
+                            ValvaRia.VideoInterfaces.ReturnCodes ret = m_ValvaRiaCOMM.ExecuteFunction(fun, funToServer.i1, funToServer.i2, funToServer.i3, funToServer.s);
 
-                            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ExecuteFunctionToClient funToClient = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ExecuteFunctionToClient();
+                            TORLATIX.MiraRio.ValvaRiaCOMM.ExecuteFunctionToClient funToClient = new TORLATIX.MiraRio.ValvaRiaCOMM.ExecuteFunctionToClient();
 
                             funToClient.commandInt = command.commandInt;
                             funToClient.command = command.command;
@@ -692,19 +692,19 @@ namespace TelleLin
                         }
                     }
                     break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.CheckFunction:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.CheckFunction:
                     {
-                        TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.CheckFunctionToServer funToServer = JsonConvert.DeserializeObject(js, typeof(TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.CheckFunctionToServer)) as TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.CheckFunctionToServer;
+                        TORLATIX.MiraRio.ValvaRiaCOMM.CheckFunctionToServer funToServer = JsonConvert.DeserializeObject(js, typeof(TORLATIX.MiraRio.ValvaRiaCOMM.CheckFunctionToServer)) as TORLATIX.MiraRio.ValvaRiaCOMM.CheckFunctionToServer;
 
                         if (funToServer != null)
                         {
-                            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.Functions fun = funToServer.functionInt;
+                            ValvaRia.VideoInterfaces.Functions fun = funToServer.functionInt;
 
                             // The reply uses the ExecuteFunctionToClient shape, so both function
                             // commands look the same to a client.
-                            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes ret = m_ValvaRiaCOMM.CheckFunction(fun);
+                            ValvaRia.VideoInterfaces.ReturnCodes ret = m_ValvaRiaCOMM.CheckFunction(fun);
 
-                            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ExecuteFunctionToClient funToClient = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ExecuteFunctionToClient();
+                            TORLATIX.MiraRio.ValvaRiaCOMM.ExecuteFunctionToClient funToClient = new TORLATIX.MiraRio.ValvaRiaCOMM.ExecuteFunctionToClient();
 
                             funToClient.commandInt = command.commandInt;
                             funToClient.command = command.command;
@@ -719,19 +719,19 @@ namespace TelleLin
                         }
                     }
                     break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.QueryFeature:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.QueryFeature:
                     {
-                        TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.QueryFeatureToServer funToServer = JsonConvert.DeserializeObject(js, typeof(TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.QueryFeatureToServer)) as TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.QueryFeatureToServer;
+                        TORLATIX.MiraRio.ValvaRiaCOMM.QueryFeatureToServer funToServer = JsonConvert.DeserializeObject(js, typeof(TORLATIX.MiraRio.ValvaRiaCOMM.QueryFeatureToServer)) as TORLATIX.MiraRio.ValvaRiaCOMM.QueryFeatureToServer;
 
                         if (funToServer != null)
                         {
-                            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.Functions fun = funToServer.functionInt;
+                            ValvaRia.VideoInterfaces.Functions fun = funToServer.functionInt;
 
                             // The reply echoes i1 next to the result, so the client can tell apart
                             // queries for the same function.
                             int ret = m_ValvaRiaCOMM.QueryFeature(fun, funToServer.i1);
 
-                            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.QueryFeatureToClient funToClient = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.QueryFeatureToClient();
+                            TORLATIX.MiraRio.ValvaRiaCOMM.QueryFeatureToClient funToClient = new TORLATIX.MiraRio.ValvaRiaCOMM.QueryFeatureToClient();
 
                             funToClient.commandInt = command.commandInt;
                             funToClient.command = command.command;
@@ -746,19 +746,19 @@ namespace TelleLin
                         }
                     }
                     break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.CheckObject:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.CheckObject:
                     {
-                        TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.CheckObjectToServer objToServer = JsonConvert.DeserializeObject(js, typeof(TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.CheckObjectToServer)) as TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.CheckObjectToServer;
+                        TORLATIX.MiraRio.ValvaRiaCOMM.CheckObjectToServer objToServer = JsonConvert.DeserializeObject(js, typeof(TORLATIX.MiraRio.ValvaRiaCOMM.CheckObjectToServer)) as TORLATIX.MiraRio.ValvaRiaCOMM.CheckObjectToServer;
 
                         if (objToServer != null)
                         {
-                            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDObjects obj = objToServer.OSDObjectInt;
+                            ValvaRia.VideoInterfaces.OSDObjects obj = objToServer.OSDObjectInt;
 
                             // Only the capability flags of the returned entry are copied into the
                             // reply.
-                            TORLATIX.MiraRio.ObjectTableEntry ret = m_ValvaRiaCOMM.CheckObject(obj);
+                            ValvaRia.VideoInterfaces.ObjectTableEntry ret = m_ValvaRiaCOMM.CheckObject(obj);
 
-                            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.CheckObjectToClient objToClient = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.CheckObjectToClient();
+                            TORLATIX.MiraRio.ValvaRiaCOMM.CheckObjectToClient objToClient = new TORLATIX.MiraRio.ValvaRiaCOMM.CheckObjectToClient();
 
                             objToClient.OSDObjectInt = objToServer.OSDObjectInt;
                             objToClient.OSDObject = objToServer.OSDObject;
@@ -775,11 +775,11 @@ namespace TelleLin
                         }
                     }
                     break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.GetDeviceConnectionStatus:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.GetDeviceConnectionStatus:
                     {
                         bool ret = m_ValvaRiaCOMM.GetDeviceConnectionStatusCombined();
 
-                        TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.BoolToClient conStatusToClient = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.BoolToClient();
+                        TORLATIX.MiraRio.ValvaRiaCOMM.BoolToClient conStatusToClient = new TORLATIX.MiraRio.ValvaRiaCOMM.BoolToClient();
 
                         conStatusToClient.commandInt = command.commandInt;
                         conStatusToClient.command = command.command;
@@ -790,10 +790,10 @@ namespace TelleLin
                         SendJSON(js2);
                     }
                     break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.GetDeviceInitialisedStatus:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.GetDeviceInitialisedStatus:
                     {
-                        TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.InitialisedDeviceStatusList initialisedDeviceStatusList = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.InitialisedDeviceStatusList();
-                        List<TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.XchgInitialisedDeviceStatus> devList = m_ValvaRiaCOMM.XchgGetInitialisedDeviceStatus();
+                        TORLATIX.MiraRio.ValvaRiaCOMM.InitialisedDeviceStatusList initialisedDeviceStatusList = new TORLATIX.MiraRio.ValvaRiaCOMM.InitialisedDeviceStatusList();
+                        List<TORLATIX.MiraRio.ValvaRiaCOMM.XchgInitialisedDeviceStatus> devList = m_ValvaRiaCOMM.XchgGetInitialisedDeviceStatus();
 
                         initialisedDeviceStatusList.commandInt = command.commandInt;
                         initialisedDeviceStatusList.command = command.command;
@@ -807,10 +807,10 @@ namespace TelleLin
                         SendJSON(js2);
                     }
                     break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.GetDeviceList:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.GetDeviceList:
                     {
-                        TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.DeviceListToClient deviceListToClient = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.DeviceListToClient();
-                        List<TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.XchgDeviceTableEntry> devList = m_ValvaRiaCOMM.XchgGetAvailableDevices();
+                        TORLATIX.MiraRio.ValvaRiaCOMM.DeviceListToClient deviceListToClient = new TORLATIX.MiraRio.ValvaRiaCOMM.DeviceListToClient();
+                        List<TORLATIX.MiraRio.ValvaRiaCOMM.XchgDeviceTableEntry> devList = m_ValvaRiaCOMM.XchgGetAvailableDevices();
 
                         deviceListToClient.commandInt = command.commandInt;
                         deviceListToClient.command = command.command;
@@ -822,10 +822,10 @@ namespace TelleLin
                         SendJSON(js2);
                     }
                     break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.GetConfiguredDevices:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.GetConfiguredDevices:
                     {
-                        TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ConfiguredDeviceList configuredDeviceList = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ConfiguredDeviceList();
-                        List<TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.XchgConfiguredDevice> devList = m_ValvaRiaCOMM.XchgGetConfiguredDevices();
+                        TORLATIX.MiraRio.ValvaRiaCOMM.ConfiguredDeviceList configuredDeviceList = new TORLATIX.MiraRio.ValvaRiaCOMM.ConfiguredDeviceList();
+                        List<TORLATIX.MiraRio.ValvaRiaCOMM.XchgConfiguredDevice> devList = m_ValvaRiaCOMM.XchgGetConfiguredDevices();
 
                         configuredDeviceList.commandInt = command.commandInt;
                         configuredDeviceList.command = command.command;
@@ -837,20 +837,20 @@ namespace TelleLin
                         SendJSON(js2);
                     }
                     break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.SetConfiguredDevices:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.SetConfiguredDevices:
                     {
-                        TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ConfiguredDeviceList receivedDeviceList = JsonConvert.DeserializeObject(js, typeof(TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ConfiguredDeviceList)) as TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ConfiguredDeviceList;
+                        TORLATIX.MiraRio.ValvaRiaCOMM.ConfiguredDeviceList receivedDeviceList = JsonConvert.DeserializeObject(js, typeof(TORLATIX.MiraRio.ValvaRiaCOMM.ConfiguredDeviceList)) as TORLATIX.MiraRio.ValvaRiaCOMM.ConfiguredDeviceList;
 
                         m_ValvaRiaCOMM.XchgSetConfiguredDevices(receivedDeviceList.configuredDeviceList);
 
-                        returnCodeToClient = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodeToClient();
+                        returnCodeToClient = new TORLATIX.MiraRio.ValvaRiaCOMM.ReturnCodeToClient();
 
                         // The reply takes its command code from the parsed request body rather
                         // than from the first pass; both come from the same text.
                         returnCodeToClient.commandInt = receivedDeviceList.commandInt;
                         returnCodeToClient.command = returnCodeToClient.commandInt.ToString();
                         // XchgSetConfiguredDevices returns nothing, so OK is always reported.
-                        returnCodeToClient.returnCodeInt = TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes.OK;
+                        returnCodeToClient.returnCodeInt = ValvaRia.VideoInterfaces.ReturnCodes.OK;
                         returnCodeToClient.returnCode = returnCodeToClient.returnCodeInt.ToString();
                         returnCodeToClient.uniqueID = command.uniqueID;
 
@@ -862,17 +862,17 @@ namespace TelleLin
 
                     }
                     break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.GetDeviceConfiguration:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.GetDeviceConfiguration:
                     {
-                        TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.DeviceConfiguration inputConfiguration = JsonConvert.DeserializeObject(js, typeof(TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.DeviceConfiguration)) as TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.DeviceConfiguration;
+                        TORLATIX.MiraRio.ValvaRiaCOMM.DeviceConfiguration inputConfiguration = JsonConvert.DeserializeObject(js, typeof(TORLATIX.MiraRio.ValvaRiaCOMM.DeviceConfiguration)) as TORLATIX.MiraRio.ValvaRiaCOMM.DeviceConfiguration;
 
                         if (inputConfiguration != null)
                         {
                             // Only DeviceIDint selects the device; the reply copies both ID fields
                             // back from the request.
-                            List<TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.XchgDeviceConfiguration> configuration = m_ValvaRiaCOMM.XchgGetDeviceConfiguration(inputConfiguration.DeviceIDint);
+                            List<TORLATIX.MiraRio.ValvaRiaCOMM.XchgDeviceConfiguration> configuration = m_ValvaRiaCOMM.XchgGetDeviceConfiguration(inputConfiguration.DeviceIDint);
 
-                            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.DeviceConfiguration outputConfig = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.DeviceConfiguration();
+                            TORLATIX.MiraRio.ValvaRiaCOMM.DeviceConfiguration outputConfig = new TORLATIX.MiraRio.ValvaRiaCOMM.DeviceConfiguration();
 
                             outputConfig.commandInt = command.commandInt;
                             outputConfig.command = command.command;
@@ -889,9 +889,9 @@ namespace TelleLin
 
                     }
                     break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.SetDeviceConfiguration:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.SetDeviceConfiguration:
                     {
-                        TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.DeviceConfiguration conf = JsonConvert.DeserializeObject(js, typeof(TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.DeviceConfiguration)) as TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.DeviceConfiguration;
+                        TORLATIX.MiraRio.ValvaRiaCOMM.DeviceConfiguration conf = JsonConvert.DeserializeObject(js, typeof(TORLATIX.MiraRio.ValvaRiaCOMM.DeviceConfiguration)) as TORLATIX.MiraRio.ValvaRiaCOMM.DeviceConfiguration;
 
                         if (conf != null)
                         {
@@ -899,11 +899,11 @@ namespace TelleLin
                             // reported.
                             m_ValvaRiaCOMM.XchgSetDeviceConfiguration(conf.DeviceIDint, conf.configuration);
 
-                            returnCodeToClient = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodeToClient();
+                            returnCodeToClient = new TORLATIX.MiraRio.ValvaRiaCOMM.ReturnCodeToClient();
 
                             returnCodeToClient.commandInt = conf.commandInt;
                             returnCodeToClient.command = returnCodeToClient.commandInt.ToString();
-                            returnCodeToClient.returnCodeInt = TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes.OK;
+                            returnCodeToClient.returnCodeInt = ValvaRia.VideoInterfaces.ReturnCodes.OK;
                             returnCodeToClient.returnCode = returnCodeToClient.returnCodeInt.ToString();
                             returnCodeToClient.uniqueID = command.uniqueID;
 
@@ -915,10 +915,10 @@ namespace TelleLin
                         }
                     }
                     break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.GetCommonConfiguration:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.GetCommonConfiguration:
                 {
-                        TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.CommonConfiguration commonConfig = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.CommonConfiguration();
-                        List<TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.XchgDeviceConfiguration> configuration = m_ValvaRiaCOMM.XchgGetCommonSettings();
+                        TORLATIX.MiraRio.ValvaRiaCOMM.CommonConfiguration commonConfig = new TORLATIX.MiraRio.ValvaRiaCOMM.CommonConfiguration();
+                        List<TORLATIX.MiraRio.ValvaRiaCOMM.XchgDeviceConfiguration> configuration = m_ValvaRiaCOMM.XchgGetCommonSettings();
 
                         commonConfig.commandInt = command.commandInt;
                         commonConfig.command = command.command;
@@ -931,19 +931,19 @@ namespace TelleLin
                         SendJSON(js2);
                 }
                 break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.SetCommonConfiguration:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.SetCommonConfiguration:
                     {
-                        TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.CommonConfiguration commonConfig = JsonConvert.DeserializeObject(js, typeof(TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.CommonConfiguration)) as TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.CommonConfiguration;
+                        TORLATIX.MiraRio.ValvaRiaCOMM.CommonConfiguration commonConfig = JsonConvert.DeserializeObject(js, typeof(TORLATIX.MiraRio.ValvaRiaCOMM.CommonConfiguration)) as TORLATIX.MiraRio.ValvaRiaCOMM.CommonConfiguration;
 
                         if (commonConfig != null)
                         {
                             m_ValvaRiaCOMM.XchgSetCommonSettings(commonConfig.configuration);
 
-                            returnCodeToClient = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodeToClient();
+                            returnCodeToClient = new TORLATIX.MiraRio.ValvaRiaCOMM.ReturnCodeToClient();
 
                             returnCodeToClient.commandInt = commonConfig.commandInt;
                             returnCodeToClient.command = returnCodeToClient.commandInt.ToString();
-                            returnCodeToClient.returnCodeInt = TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes.OK;
+                            returnCodeToClient.returnCodeInt = ValvaRia.VideoInterfaces.ReturnCodes.OK;
                             returnCodeToClient.returnCode = returnCodeToClient.returnCodeInt.ToString();
                             returnCodeToClient.uniqueID = command.uniqueID;
 
@@ -955,15 +955,15 @@ namespace TelleLin
                         }
                     }
                     break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.GetConfiguredObjects:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.GetConfiguredObjects:
                     {
-                        TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.DeviceObjectConfiguration inputConfiguration = JsonConvert.DeserializeObject(js, typeof(TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.DeviceObjectConfiguration)) as TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.DeviceObjectConfiguration;
+                        TORLATIX.MiraRio.ValvaRiaCOMM.DeviceObjectConfiguration inputConfiguration = JsonConvert.DeserializeObject(js, typeof(TORLATIX.MiraRio.ValvaRiaCOMM.DeviceObjectConfiguration)) as TORLATIX.MiraRio.ValvaRiaCOMM.DeviceObjectConfiguration;
 
                         if (inputConfiguration != null)
                         {
-                            List<TORLATIX.MiraRio.ObjectTableEntry> configuration = m_ValvaRiaCOMM.XchgGetConfiguredObjects(inputConfiguration.DeviceIDint);
+                            List<ValvaRia.VideoInterfaces.ObjectTableEntry> configuration = m_ValvaRiaCOMM.XchgGetConfiguredObjects(inputConfiguration.DeviceIDint);
 
-                            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.DeviceObjectConfiguration outputConfig = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.DeviceObjectConfiguration();
+                            TORLATIX.MiraRio.ValvaRiaCOMM.DeviceObjectConfiguration outputConfig = new TORLATIX.MiraRio.ValvaRiaCOMM.DeviceObjectConfiguration();
 
                             outputConfig.commandInt = command.commandInt;
                             outputConfig.command = command.command;
@@ -980,9 +980,9 @@ namespace TelleLin
 
                     }
                     break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.SetConfiguredObjects:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.SetConfiguredObjects:
                     {
-                        TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.DeviceObjectConfiguration conf = JsonConvert.DeserializeObject(js, typeof(TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.DeviceObjectConfiguration)) as TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.DeviceObjectConfiguration;
+                        TORLATIX.MiraRio.ValvaRiaCOMM.DeviceObjectConfiguration conf = JsonConvert.DeserializeObject(js, typeof(TORLATIX.MiraRio.ValvaRiaCOMM.DeviceObjectConfiguration)) as TORLATIX.MiraRio.ValvaRiaCOMM.DeviceObjectConfiguration;
 
                         if (conf != null)
                         {
@@ -990,11 +990,11 @@ namespace TelleLin
                             // log line below is written either way.
                             bool ret = m_ValvaRiaCOMM.XchgSetConfiguredObjects(conf.DeviceIDint, conf.objects);
 
-                            returnCodeToClient = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodeToClient();
+                            returnCodeToClient = new TORLATIX.MiraRio.ValvaRiaCOMM.ReturnCodeToClient();
 
                             returnCodeToClient.commandInt = conf.commandInt;
                             returnCodeToClient.command = returnCodeToClient.commandInt.ToString();
-                            returnCodeToClient.returnCodeInt = ret ? TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes.OK : TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes.ActivationFailed;
+                            returnCodeToClient.returnCodeInt = ret ? ValvaRia.VideoInterfaces.ReturnCodes.OK : ValvaRia.VideoInterfaces.ReturnCodes.ActivationFailed;
                             returnCodeToClient.returnCode = returnCodeToClient.returnCodeInt.ToString();
                             returnCodeToClient.uniqueID = command.uniqueID;
 
@@ -1006,17 +1006,17 @@ namespace TelleLin
                         }
                     }
                     break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.GetFunctionAssignments:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.GetFunctionAssignments:
                     {
-                        TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.FunctionAssignments functionAssignments = JsonConvert.DeserializeObject(js, typeof(TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.FunctionAssignments)) as TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.FunctionAssignments;
+                        TORLATIX.MiraRio.ValvaRiaCOMM.FunctionAssignments functionAssignments = JsonConvert.DeserializeObject(js, typeof(TORLATIX.MiraRio.ValvaRiaCOMM.FunctionAssignments)) as TORLATIX.MiraRio.ValvaRiaCOMM.FunctionAssignments;
 
                         // The request body is only checked for parsing; the returned list covers
                         // all function assignments regardless of its contents.
                         if (functionAssignments != null)
                         {
-                            List<TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.XchgFunctionAssignment> configuration = m_ValvaRiaCOMM.XchgGetFunctionAssignments();
+                            List<TORLATIX.MiraRio.ValvaRiaCOMM.XchgFunctionAssignment> configuration = m_ValvaRiaCOMM.XchgGetFunctionAssignments();
 
-                            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.FunctionAssignments outputConfig = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.FunctionAssignments();
+                            TORLATIX.MiraRio.ValvaRiaCOMM.FunctionAssignments outputConfig = new TORLATIX.MiraRio.ValvaRiaCOMM.FunctionAssignments();
 
                             outputConfig.commandInt = command.commandInt;
                             outputConfig.command = command.command;
@@ -1030,9 +1030,9 @@ namespace TelleLin
                         }
                     }
                     break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.SetFunctionAssignments:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.SetFunctionAssignments:
                     {
-                        TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.FunctionAssignments newconfig = JsonConvert.DeserializeObject(js, typeof(TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.FunctionAssignments)) as TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.FunctionAssignments;
+                        TORLATIX.MiraRio.ValvaRiaCOMM.FunctionAssignments newconfig = JsonConvert.DeserializeObject(js, typeof(TORLATIX.MiraRio.ValvaRiaCOMM.FunctionAssignments)) as TORLATIX.MiraRio.ValvaRiaCOMM.FunctionAssignments;
 
                         if (newconfig != null)
                         {
@@ -1040,11 +1040,11 @@ namespace TelleLin
                             // is written either way.
                             bool ret = m_ValvaRiaCOMM.XchgSetFunctionAssignments(newconfig.functions);
 
-                            returnCodeToClient = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodeToClient();
+                            returnCodeToClient = new TORLATIX.MiraRio.ValvaRiaCOMM.ReturnCodeToClient();
 
                             returnCodeToClient.commandInt = newconfig.commandInt;
                             returnCodeToClient.command = returnCodeToClient.commandInt.ToString();
-                            returnCodeToClient.returnCodeInt = ret ? TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes.OK : TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes.ActivationFailed;
+                            returnCodeToClient.returnCodeInt = ret ? ValvaRia.VideoInterfaces.ReturnCodes.OK : ValvaRia.VideoInterfaces.ReturnCodes.ActivationFailed;
                             returnCodeToClient.returnCode = returnCodeToClient.returnCodeInt.ToString();
                             returnCodeToClient.uniqueID = command.uniqueID;
 
@@ -1056,17 +1056,17 @@ namespace TelleLin
                         }
                     }
                     break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.GetValueAssignments:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.GetValueAssignments:
                     {
-                        TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ValueAssignments valueAssignments = JsonConvert.DeserializeObject(js, typeof(TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ValueAssignments)) as TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ValueAssignments;
+                        TORLATIX.MiraRio.ValvaRiaCOMM.ValueAssignments valueAssignments = JsonConvert.DeserializeObject(js, typeof(TORLATIX.MiraRio.ValvaRiaCOMM.ValueAssignments)) as TORLATIX.MiraRio.ValvaRiaCOMM.ValueAssignments;
 
                         // As with functions, the request only has to parse; all value assignments
                         // are returned.
                         if (valueAssignments != null)
                         {
-                            List<TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.XchgValueAssignment> configuration = m_ValvaRiaCOMM.XchgGetValueAssignments();
+                            List<TORLATIX.MiraRio.ValvaRiaCOMM.XchgValueAssignment> configuration = m_ValvaRiaCOMM.XchgGetValueAssignments();
 
-                            TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ValueAssignments outputConfig = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ValueAssignments();
+                            TORLATIX.MiraRio.ValvaRiaCOMM.ValueAssignments outputConfig = new TORLATIX.MiraRio.ValvaRiaCOMM.ValueAssignments();
 
                             outputConfig.commandInt = command.commandInt;
                             outputConfig.command = command.command;
@@ -1080,20 +1080,20 @@ namespace TelleLin
                         }
                     }
                     break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.SetValueAssignments:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.SetValueAssignments:
                     {
-                        TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ValueAssignments newconfig = JsonConvert.DeserializeObject(js, typeof(TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ValueAssignments)) as TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ValueAssignments;
+                        TORLATIX.MiraRio.ValvaRiaCOMM.ValueAssignments newconfig = JsonConvert.DeserializeObject(js, typeof(TORLATIX.MiraRio.ValvaRiaCOMM.ValueAssignments)) as TORLATIX.MiraRio.ValvaRiaCOMM.ValueAssignments;
 
                         if (newconfig != null)
                         {
                             // A false result is reported as ActivationFailed.
                             bool ret = m_ValvaRiaCOMM.XchgSetValueAssignments(newconfig.values);
 
-                            returnCodeToClient = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodeToClient();
+                            returnCodeToClient = new TORLATIX.MiraRio.ValvaRiaCOMM.ReturnCodeToClient();
 
                             returnCodeToClient.commandInt = newconfig.commandInt;
                             returnCodeToClient.command = returnCodeToClient.commandInt.ToString();
-                            returnCodeToClient.returnCodeInt = ret ? TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes.OK : TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes.ActivationFailed;
+                            returnCodeToClient.returnCodeInt = ret ? ValvaRia.VideoInterfaces.ReturnCodes.OK : ValvaRia.VideoInterfaces.ReturnCodes.ActivationFailed;
                             returnCodeToClient.returnCode = returnCodeToClient.returnCodeInt.ToString();
                             returnCodeToClient.uniqueID = command.uniqueID;
 
@@ -1105,16 +1105,16 @@ namespace TelleLin
                         }
                     }
                     break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.CloseApp:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.CloseApp:
                     {
 
                         // The reply is sent before closing, so the client gets OK while the server
                         // can still send it.
-                        returnCodeToClient = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodeToClient();
+                        returnCodeToClient = new TORLATIX.MiraRio.ValvaRiaCOMM.ReturnCodeToClient();
 
                         returnCodeToClient.commandInt = command.commandInt;
                         returnCodeToClient.command = returnCodeToClient.commandInt.ToString();
-                        returnCodeToClient.returnCodeInt = TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes.OK;
+                        returnCodeToClient.returnCodeInt = ValvaRia.VideoInterfaces.ReturnCodes.OK;
                         returnCodeToClient.returnCode = returnCodeToClient.returnCodeInt.ToString();
                         returnCodeToClient.uniqueID = command.uniqueID;
 
@@ -1128,13 +1128,13 @@ namespace TelleLin
                     }
                     break;
                 // Only acknowledges with OK; nothing else happens for this command.
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.ActivateDebug:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.ActivateDebug:
                     {
-                        returnCodeToClient = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodeToClient();
+                        returnCodeToClient = new TORLATIX.MiraRio.ValvaRiaCOMM.ReturnCodeToClient();
 
                         returnCodeToClient.commandInt = command.commandInt;
                         returnCodeToClient.command = command.command;
-                        returnCodeToClient.returnCodeInt = TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes.OK;
+                        returnCodeToClient.returnCodeInt = ValvaRia.VideoInterfaces.ReturnCodes.OK;
                         returnCodeToClient.returnCode = returnCodeToClient.returnCodeInt.ToString();
                         returnCodeToClient.uniqueID = command.uniqueID;
 
@@ -1143,17 +1143,17 @@ namespace TelleLin
                         SendJSON(js2);
                     }
                     break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.ShowDeviceSelectionDlg:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.ShowDeviceSelectionDlg:
                     {
                         // Blocks until the user closes the dialog; anything other than
                         // DialogResult.OK is reported as CancelledByUser.
                         DialogResult dlgres = m_ValvaRiaCOMM.DeviceSelectionDlg(null);
 
-                        returnCodeToClient = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodeToClient();
+                        returnCodeToClient = new TORLATIX.MiraRio.ValvaRiaCOMM.ReturnCodeToClient();
 
                         returnCodeToClient.commandInt = command.commandInt;
                         returnCodeToClient.command = command.command;
-                        returnCodeToClient.returnCodeInt = dlgres == DialogResult.OK ? TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes.OK : TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes.CancelledByUser;
+                        returnCodeToClient.returnCodeInt = dlgres == DialogResult.OK ? ValvaRia.VideoInterfaces.ReturnCodes.OK : ValvaRia.VideoInterfaces.ReturnCodes.CancelledByUser;
                         returnCodeToClient.returnCode = returnCodeToClient.returnCodeInt.ToString();
                         returnCodeToClient.uniqueID = command.uniqueID;
 
@@ -1162,17 +1162,17 @@ namespace TelleLin
                         SendJSON(js2);
                     }
                     break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.ShowSettingsDlg:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.ShowSettingsDlg:
                     {
                         // Same mapping as above: anything other than OK is reported as
                         // CancelledByUser.
                         DialogResult dlgres = m_ValvaRiaCOMM.SettingsDlg(null);
 
-                        returnCodeToClient = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodeToClient();
+                        returnCodeToClient = new TORLATIX.MiraRio.ValvaRiaCOMM.ReturnCodeToClient();
 
                         returnCodeToClient.commandInt = command.commandInt;
                         returnCodeToClient.command = command.command;
-                        returnCodeToClient.returnCodeInt = dlgres == DialogResult.OK ? TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes.OK : TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes.CancelledByUser;
+                        returnCodeToClient.returnCodeInt = dlgres == DialogResult.OK ? ValvaRia.VideoInterfaces.ReturnCodes.OK : ValvaRia.VideoInterfaces.ReturnCodes.CancelledByUser;
                         returnCodeToClient.returnCode = returnCodeToClient.returnCodeInt.ToString();
                         returnCodeToClient.uniqueID = command.uniqueID;
 
@@ -1181,15 +1181,15 @@ namespace TelleLin
                         SendJSON(js2);
                     }
                     break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.ShowObjectSelectionDlg:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.ShowObjectSelectionDlg:
                 {
                     DialogResult dlgres = m_ValvaRiaCOMM.SwitchObjectsDlg(null);
 
-                    returnCodeToClient = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodeToClient();
+                    returnCodeToClient = new TORLATIX.MiraRio.ValvaRiaCOMM.ReturnCodeToClient();
 
                     returnCodeToClient.commandInt = command.commandInt;
                     returnCodeToClient.command = command.command;
-                    returnCodeToClient.returnCodeInt = dlgres == DialogResult.OK ? TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes.OK : TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes.CancelledByUser;
+                    returnCodeToClient.returnCodeInt = dlgres == DialogResult.OK ? ValvaRia.VideoInterfaces.ReturnCodes.OK : ValvaRia.VideoInterfaces.ReturnCodes.CancelledByUser;
                     returnCodeToClient.returnCode = returnCodeToClient.returnCodeInt.ToString();
                     returnCodeToClient.uniqueID = command.uniqueID;
 
@@ -1198,17 +1198,17 @@ namespace TelleLin
                     SendJSON(js2);
                 }
                 break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.ShowSetDistanceDlg:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.ShowSetDistanceDlg:
                 {
                     // Always opens the distance dialog for Values.NavSetDistance; the request
                     // cannot choose another value.
-                    DialogResult dlgres = m_ValvaRiaCOMM.SetDistanceDlg(null, TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.Values.NavSetDistance);
+                    DialogResult dlgres = m_ValvaRiaCOMM.SetDistanceDlg(null, ValvaRia.VideoInterfaces.Values.NavSetDistance);
 
-                    returnCodeToClient = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodeToClient();
+                    returnCodeToClient = new TORLATIX.MiraRio.ValvaRiaCOMM.ReturnCodeToClient();
 
                     returnCodeToClient.commandInt = command.commandInt;
                     returnCodeToClient.command = command.command;
-                    returnCodeToClient.returnCodeInt = dlgres == DialogResult.OK ? TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes.OK : TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes.CancelledByUser;
+                    returnCodeToClient.returnCodeInt = dlgres == DialogResult.OK ? ValvaRia.VideoInterfaces.ReturnCodes.OK : ValvaRia.VideoInterfaces.ReturnCodes.CancelledByUser;
                     returnCodeToClient.returnCode = returnCodeToClient.returnCodeInt.ToString();
                     returnCodeToClient.uniqueID = command.uniqueID;
 
@@ -1217,17 +1217,17 @@ namespace TelleLin
                     SendJSON(js2);
                 }
                 break;
-                case TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.ShowPanel:
+                case TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.ShowPanel:
                 {
                     // Posted to the UI thread when needed, so OK is sent without waiting for the
                     // panel to appear.
                     ShowOSDPanel();
 
-                    returnCodeToClient = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodeToClient();
+                    returnCodeToClient = new TORLATIX.MiraRio.ValvaRiaCOMM.ReturnCodeToClient();
 
                     returnCodeToClient.commandInt = command.commandInt;
                     returnCodeToClient.command = command.command;
-                    returnCodeToClient.returnCodeInt = TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnCodes.OK;
+                    returnCodeToClient.returnCodeInt = ValvaRia.VideoInterfaces.ReturnCodes.OK;
                     returnCodeToClient.returnCode = returnCodeToClient.returnCodeInt.ToString();
                     returnCodeToClient.uniqueID = command.uniqueID;
 
@@ -1242,9 +1242,9 @@ namespace TelleLin
                 {
                     LogMessage("Unknown JSON command received: " + command.commandInt.ToString() + ", ID: " + command.uniqueID);
 
-                    TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnNotSupportedCommand cmdNotSupported = new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.ReturnNotSupportedCommand();
+                    TORLATIX.MiraRio.ValvaRiaCOMM.ReturnNotSupportedCommand cmdNotSupported = new TORLATIX.MiraRio.ValvaRiaCOMM.ReturnNotSupportedCommand();
 
-                    cmdNotSupported.commandInt = TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.NotSupportedCommand;
+                    cmdNotSupported.commandInt = TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.NotSupportedCommand;
                     cmdNotSupported.command = cmdNotSupported.commandInt.ToString();
                     cmdNotSupported.commandInInt = command.commandInt;
                     cmdNotSupported.commandIn = command.command;

@@ -519,6 +519,17 @@ namespace TORLATIX.MiraRio
 			Test4 = 20003,
 			NotSupportedCommandTest = 20004,
 
+			// the names TelleLin (010) uses for the same commands, then its own command
+			osdStart = ServerEstablishedOnPort, CloseApp = CloseServer, ExecuteFunctionNoString = ExecuteFunctionWOString,
+			GetDeviceConnectionStatus = GetDeviceConnectionStatusCombined, GetDeviceInitialisedStatus = GetDeviceStatus,
+			GetDeviceList = CfgGetDeviceList, GetConfiguredDevices = CfgGetConfiguredDevices, SetConfiguredDevices = CfgSetConfiguredDevices,
+			GetDeviceConfiguration = CfgGetDeviceConfiguration, SetDeviceConfiguration = CfgSetDeviceConfiguration,
+			GetCommonConfiguration = CfgGetCommonConfiguration, SetCommonConfiguration = CfgSetCommonConfiguration,
+			GetConfiguredObjects = CfgGetDeviceObjectConfiguration, SetConfiguredObjects = CfgSetDeviceObjectConfiguration,
+			GetFunctionAssignments = CfgGetFunctionAssignments, SetFunctionAssignments = CfgSetFunctionAssignments, GetValueAssignments = CfgGetValueAssignments, SetValueAssignments = CfgSetValueAssignments,
+			ShowDeviceSelectionDlg = DlgSelectDevices, ShowSettingsDlg = DlgSettings, ShowObjectSelectionDlg = DlgSwitchObjects, ShowSetDistanceDlg = DlgSetDistance, ShowPanel = DlgOSDPanel,
+			NotSupportedCommand = CommandNotSupported,
+			ActivateDebug = 20005,
 		};//PL perform scan
 		public enum PLScanState
 		{
@@ -650,13 +661,18 @@ namespace TORLATIX.MiraRio
 
 			Test1 = 1000,
 			Test2 = 1001,
-			CurrentDistanceChange = 1002
+			CurrentDistanceChange = 1002,
+			// the names TelleLin (010) uses for the inclination measurement
+			IncInspectionFwd = InclinationFWD, IncInspectionRev = InclinationREV, IncInspectionStop = InclinationStop
 		};
 
 		public enum PanelDataRequests
 		{
 			none = 0,
-			GetObjectDiameter = 1
+			GetObjectDiameter = 1,
+			// what TelleLin (010) answers a panel: inclination data and the speedometer
+			InclinationData = 2,
+			Speedometer = 3
 		};
 
 		public enum MaskTypes
@@ -667,7 +683,9 @@ namespace TORLATIX.MiraRio
 			SectionData = 3,
 			ProjectManager = 4,
 			Contractor = 5,
-			Client = 6
+			Client = 6,
+			// TelleLin's (010) name of the section data mask
+			LSection = SectionData
 		};
 
 		/// <summary>
