@@ -39,6 +39,22 @@ namespace TORLATIX.ScanEx.Base.VB
             if (p.UnfoldMM > max.Y) max.Y = p.UnfoldMM;
         }
 
+        /// <summary>Widens the box min..max to hold the point.</summary>
+        public static void SetMinMaxPoint(Point p, ref Point min, ref Point max)
+        {
+            if (p.X < min.X) min.X = p.X;
+            if (p.X > max.X) max.X = p.X;
+            if (p.Y < min.Y) min.Y = p.Y;
+            if (p.Y > max.Y) max.Y = p.Y;
+        }
+
+        /// <summary>Widens the box min..max to hold the rectangle.</summary>
+        public static void SetMinMaxPoint(Rectangle r, ref Point min, ref Point max)
+        {
+            SetMinMaxPoint(r.Location, ref min, ref max);
+            SetMinMaxPoint(new Point(r.Right, r.Bottom), ref min, ref max);
+        }
+
         /// <summary>A header's date (day/month/year) and time (hours:minutes:seconds) as one date; the minimum date if they don't parse.</summary>
         public static DateTime StringsToDateTime(string[] date, string[] time)
         {

@@ -9,8 +9,8 @@ namespace TORLATIX.ScanEx.Base.VB
     /// </summary>
     public struct sSSPos
     {
-        public static float maxRadiusMM = 1;
-        public static float maxUnfoldMM = 1;
+        public static int maxRadiusMM = 1;
+        public static int maxUnfoldMM = 1;
         public static float startH;
 
         public int DistMM;
@@ -87,7 +87,7 @@ namespace TORLATIX.ScanEx.Base.VB
         public double Length2DToPos(sSSPos other)
         {
             double du = Math.Abs(other.UnfoldMM - UnfoldMM) % maxUnfoldMM;
-            if (du > maxUnfoldMM / 2) du = maxUnfoldMM - du;
+            if (du > maxUnfoldMM / 2.0) du = maxUnfoldMM - du;
             double dd = other.DistMM - DistMM;
             return Math.Sqrt(dd * dd + du * du);
         }
@@ -113,7 +113,7 @@ namespace TORLATIX.ScanEx.Base.VB
         /// <summary>The clock hour of the unfold coordinate: startH at 0, twelve hours round the circumference.</summary>
         public float ClockH
         {
-            get => startH + UnfoldMM / maxUnfoldMM * 12f;
+            get => startH + UnfoldMM / (float)maxUnfoldMM * 12f;
             set
             {
                 float h = (value - startH) % 12f;

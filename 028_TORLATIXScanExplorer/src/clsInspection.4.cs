@@ -126,7 +126,7 @@ namespace TORLATIX.ScanExplorer
                             return default;
                         }
 
-                        TORLATIX.Tech.Multimedia.ScanExplorer.clsIPF ipf = new TORLATIX.Tech.Multimedia.ScanExplorer.clsIPF();
+                        TORLATIX.ScanEx.Base.CS.clsIPF ipf = new TORLATIX.ScanEx.Base.CS.clsIPF();
                         bool ipfPatched, isPatched = default;
                         // The check reports two things: whether the file can be patched (the
                         // return value) and whether it is already patched (the ref argument).
@@ -166,7 +166,7 @@ namespace TORLATIX.ScanExplorer
                             Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
                         }
 
-                        m_oIPF = new TORLATIX.Tech.Multimedia.ScanExplorer.clsIPF();
+                        m_oIPF = new TORLATIX.ScanEx.Base.CS.clsIPF();
                         // If Init fails, control falls through to the return false below the block
                         // instead of to the break.
                         if (m_oIPF.Init(ipfFullRoute, TORLATIX.ScanEx.Base.VB.enmAppStarter.emByValvaRia == frmBase.SE.AppStarter))

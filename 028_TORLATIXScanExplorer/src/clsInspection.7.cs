@@ -160,7 +160,7 @@ internal partial class clsInspection
             {
                 progBar.PerformStep();
                 // frontview
-                Image oImg = ((TORLATIX.Tech.Multimedia.ScanExplorer.clsAVI)m_oIPF).GetStreamImage(0, i);
+                Image oImg = ((TORLATIX.ScanEx.Base.clsAVI)m_oIPF).GetStreamImage(0, i);
                 clsBMP oBMP = new clsBMP((Bitmap)oImg);
                 // The distance in the file name is measured from the inspection offset, not as an
                 // absolute distance.
@@ -179,7 +179,7 @@ internal partial class clsInspection
                 oImg.Dispose();
                 // backview
                 progBar.PerformStep();
-                oImg = ((TORLATIX.Tech.Multimedia.ScanExplorer.clsAVI)m_oIPF).GetStreamImage(1, i);
+                oImg = ((TORLATIX.ScanEx.Base.clsAVI)m_oIPF).GetStreamImage(1, i);
                 oBMP = new clsBMP((Bitmap)oImg);
                 iDist = m_oarrFV[i].iDistMM - m_iOffsetDistMM;
                 if (m_bIsManhole)
@@ -197,7 +197,7 @@ internal partial class clsInspection
             for (int i = 0; i <= m_oarrSS.Length - 1; i++)
             {
                 progBar.PerformStep();
-                Image oImg = ((TORLATIX.Tech.Multimedia.ScanExplorer.clsAVI)m_oIPF).GetStreamImage(2, i);
+                Image oImg = ((TORLATIX.ScanEx.Base.clsAVI)m_oIPF).GetStreamImage(2, i);
                 clsBMP oBMP = new clsBMP((Bitmap)oImg);
                 // Removing every "tn" from the thumbnail path gives the full-size file name; this
                 // depends on "tn" appearing nowhere else in the path.

@@ -216,7 +216,7 @@ namespace TORLATIX.ScanExplorer {
 								if (clsGraphic.eUnit == enmMeasureUnit.m) {
 									m_fAltitudeStartMM = (int)Math.Round((clsNum.ToDbl(sValue) * 1000.0));
 								} else {
-									m_fAltitudeStartMM = clsUC.ftTomm(clsNum.ToDbl(sValue));
+									m_fAltitudeStartMM = (float)clsUC.ftTomm(clsNum.ToDbl(sValue));
 								}
 								break;
 							}
@@ -224,7 +224,7 @@ namespace TORLATIX.ScanExplorer {
 								if (clsGraphic.eUnit == enmMeasureUnit.m) {
 									m_fAltitudeEndMM = (int)Math.Round((clsNum.ToDbl(sValue) * 1000.0));
 								} else {
-									m_fAltitudeEndMM = clsUC.ftTomm(clsNum.ToDbl(sValue));
+									m_fAltitudeEndMM = (float)clsUC.ftTomm(clsNum.ToDbl(sValue));
 								}
 								break;
 							}
@@ -248,7 +248,7 @@ namespace TORLATIX.ScanExplorer {
 								if (clsGraphic.eUnit == enmMeasureUnit.m) {
 									m_iMinDistMM = (int)Math.Round((clsNum.ToDbl(sValue) * 1000.0));
 								} else {
-									m_iMinDistMM = clsUC.ftTomm(clsNum.ToDbl(sValue));
+									m_iMinDistMM = (int)clsUC.ftTomm(clsNum.ToDbl(sValue));
 								}
 								break;
 							}
@@ -256,7 +256,7 @@ namespace TORLATIX.ScanExplorer {
 								if (clsGraphic.eUnit == enmMeasureUnit.m) {
 									m_iMaxDistMM = (int)Math.Round((clsNum.ToDbl(sValue) * 1000.0));
 								} else {
-									m_iMaxDistMM = clsUC.ftTomm(clsNum.ToDbl(sValue));
+									m_iMaxDistMM = (int)clsUC.ftTomm(clsNum.ToDbl(sValue));
 								}
 								break;
 							}

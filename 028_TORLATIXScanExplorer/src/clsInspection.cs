@@ -659,7 +659,7 @@ namespace TORLATIX.ScanExplorer
 
         internal FileInfo IPFFileInfo => m_oIPFFileInfo;
 
-        internal TORLATIX.Tech.Multimedia.ScanExplorer.clsIPF IPF => m_oIPF;
+        internal TORLATIX.ScanEx.Base.CS.clsIPF IPF => m_oIPF;
 
         internal double InclMin => m_fInclMin;
 

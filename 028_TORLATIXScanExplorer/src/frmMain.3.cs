@@ -176,7 +176,7 @@ namespace TORLATIX.ScanExplorer
                                 this.UltraToolbarsManager1.Tools[START_POSTPROCESS_KEY_BTN].SharedProps.Enabled = ((oFolder.GetFiles("SA*.jpg").Length > 0) & oFolder.GetFiles("oldSS*.jpg").Length == 0);
                             }
 
-                            TORLATIX.Tech.Multimedia.ScanExplorer.clsIPF oIPF = m_oInsp.IPF;
+                            TORLATIX.ScanEx.Base.CS.clsIPF oIPF = m_oInsp.IPF;
                             clsGammaCorrector oGammaCorrector = this.clsGammaCorrector;
                             FileStream oStreamSS = m_oInsp.StreamSS;
                             // A new image cache is built for every load. It takes the inspection's

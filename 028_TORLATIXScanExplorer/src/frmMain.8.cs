@@ -36,7 +36,7 @@ namespace TORLATIX.ScanExplorer
                     m_oInsp.PosDistMM = m_oInsp.PosDistMM + m_iAutoSpeedMM;
                 }
 
-                SE.SyncForms(this, syncImage: true, syncGraphics: false);
+                SE.SyncForms(this, bImmediateUpdate: true, bUpdateMe: false);
             }
         }
 
@@ -212,7 +212,7 @@ namespace TORLATIX.ScanExplorer
                                 if (m_eTool == enmGraphicTool.gtSimpleRect)
                                 {
                                     m_oInsp.SelectedGraphic.SetCorners();
-                                    SE.SyncForms(this, syncImage: true, syncGraphics: true);
+                                    SE.SyncForms(this, bImmediateUpdate: true, bUpdateMe: true);
                                     FinishGraphic(this);
                                 }
                             }
@@ -324,7 +324,7 @@ namespace TORLATIX.ScanExplorer
 
                 // All linked forms are redrawn after any press, including presses that changed
                 // nothing.
-                SE.SyncForms(this, syncImage: true, syncGraphics: true);
+                SE.SyncForms(this, bImmediateUpdate: true, bUpdateMe: true);
             }
         }
         private void frmMain_MouseMove(object sender, MouseEventArgs e)
@@ -389,7 +389,7 @@ namespace TORLATIX.ScanExplorer
                             }
 
                             m_bGraphicHasMoved = true;
-                            SE.SyncForms(this, syncImage: true, syncGraphics: true);
+                            SE.SyncForms(this, bImmediateUpdate: true, bUpdateMe: true);
                         }
                     }
                 }
@@ -418,7 +418,7 @@ namespace TORLATIX.ScanExplorer
                                 m_bGraphicHasMoved = true;
                             }
 
-                            SE.SyncForms(this, syncImage: true, syncGraphics: true);
+                            SE.SyncForms(this, bImmediateUpdate: true, bUpdateMe: true);
                         }
                     }
                 }
@@ -431,7 +431,7 @@ namespace TORLATIX.ScanExplorer
                         m_oInsp.SelectedGraphic.PointMoveInSS(oMousePosSSNew, m_oMousePosSS, m_oInsp.SelectedPoint);
                     }
 
-                    SE.SyncForms(this, syncImage: true, syncGraphics: true);
+                    SE.SyncForms(this, bImmediateUpdate: true, bUpdateMe: true);
                 }
                 else if (m_bShiftingOffsetDistMM)
                 {
@@ -445,7 +445,7 @@ namespace TORLATIX.ScanExplorer
                             m_oInsp.IncrementDistanceShift(iDeltaMM);
                             UltraToolbarsManager1.Tools[RESET_DISTANCE_SCALE_SHIFT_KEY_BTN].SharedProps.Enabled = true;
                             m_iShiftingStartDistMM = oMousePosSSNew.DistMM;
-                            SE.SyncForms(this, syncImage: true, syncGraphics: true);
+                            SE.SyncForms(this, bImmediateUpdate: true, bUpdateMe: true);
                         }
                     }
                 }
@@ -462,7 +462,7 @@ namespace TORLATIX.ScanExplorer
                             m_oInsp.IncrementClockShift(checked(0 - iDeltaMM));
                             UltraToolbarsManager1.Tools[RESET_CLOCK_SCALE_SHIFT_KEY_BTN].SharedProps.Enabled = true;
                             m_iShiftingStartClockMM = oMousePosSSNew.UnfoldMM;
-                            SE.SyncForms(this, syncImage: true, syncGraphics: true);
+                            SE.SyncForms(this, bImmediateUpdate: true, bUpdateMe: true);
                         }
                     }
                 }
@@ -483,7 +483,7 @@ namespace TORLATIX.ScanExplorer
                     if (m_oInsp.PosUnfoldMM != oMousePosSSNew.UnfoldMM)
                     {
                         m_oInsp.PosUnfoldMM = oMousePosSSNew.UnfoldMM;
-                        SE.SyncForms(this, syncImage: true, syncGraphics: true);
+                        SE.SyncForms(this, bImmediateUpdate: true, bUpdateMe: true);
                     }
                 }
 
@@ -517,19 +517,19 @@ namespace TORLATIX.ScanExplorer
                         // Disable shifting the image
                         m_bShiftingOffsetDistMM = false;
                         this.Cursor = Cursors.Arrow;
-                        SE.SyncForms(this, syncImage: true, syncGraphics: true);
+                        SE.SyncForms(this, bImmediateUpdate: true, bUpdateMe: true);
                     }
                     else if (m_bShiftingOffsetClockMM)
                     {
                         m_bShiftingOffsetClockMM = false;
                         this.Cursor = Cursors.Arrow;
-                        SE.SyncForms(this, syncImage: true, syncGraphics: true);
+                        SE.SyncForms(this, bImmediateUpdate: true, bUpdateMe: true);
                     }
                 }
                 else if (m_eTool == enmGraphicTool.gtMeasureDist && this.Cursor == Cursors.Cross)
                 {
                     this.Cursor = Cursors.Arrow;
-                    SE.SyncForms(this, syncImage: true, syncGraphics: true);
+                    SE.SyncForms(this, bImmediateUpdate: true, bUpdateMe: true);
                 }
             }
         }
@@ -665,7 +665,7 @@ namespace TORLATIX.ScanExplorer
             {
                 Frm3DView.ReloadTextures();
             }
-            SE.SyncForms(this, syncImage: false, syncGraphics: true);
+            SE.SyncForms(this, bImmediateUpdate: false, bUpdateMe: true);
         }
         private bool IsPanelVisible(string panelKey)
         {

@@ -5,9 +5,6 @@ using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinToolbars;
 using System.Windows.Forms;
 using System.IO;
-using TORLATIX.My;
-using Core = TORLATIX.ScanExplorer.My.Resources;
-using Base = TORLATIX.ScanEx.Base.My;
 
 namespace TORLATIX.ScanExplorer
 {
@@ -222,10 +219,10 @@ namespace TORLATIX.ScanExplorer
 			// change it; the buttons go to the application menu, not to a ribbon group.
 			RibbonGroup noGroup = null;
 			menu.ApplicationMenu.ToolAreaLeft.Tools.AddTool(CreateRibbonButton(OPEN_KEY_BTN,
-				"Open", Core.Resources.open, ref noGroup).Key);
+				"Open", My.Resources.Resources.open, ref noGroup).Key);
 			noGroup = null;
 			menu.ApplicationMenu.ToolAreaLeft.Tools.AddTool(CreateRibbonButton(OPEN_SECOND_KEY_BTN,
-				"Open second", Core.Resources.open, ref noGroup).Key);
+				"Open second", My.Resources.Resources.open, ref noGroup).Key);
 			noGroup = null;
 			menu.ApplicationMenu.ToolAreaLeft.Tools.AddTool(CreateRibbonButton(CLOSE_KEY_BTN,
 				"Close", null, ref noGroup).Key);
@@ -233,10 +230,10 @@ namespace TORLATIX.ScanExplorer
 			menu.ApplicationMenu.ToolAreaLeft.Tools.AddTool(m_saveBtn.Key);
 			noGroup = null;
 			menu.ApplicationMenu.ToolAreaLeft.Tools.AddTool(CreateRibbonButton(PRINT_KEY_BTN,
-				"Print", Core.Resources.print, ref noGroup).Key);
+				"Print", My.Resources.Resources.print, ref noGroup).Key);
 			noGroup = null;
 			menu.ApplicationMenu.ToolAreaLeft.Tools.AddTool(CreateRibbonButton(PREFERENCE_KEY_BTN,
-				"Preferences", Core.Resources.preference, ref noGroup).Key);
+				"Preferences", My.Resources.Resources.preference, ref noGroup).Key);
 			noGroup = null;
 			menu.ApplicationMenu.ToolAreaLeft.Tools.AddTool(CreateRibbonButton(EXIT_KEY_BTN,
 				"Exit", null, ref noGroup).Key);
@@ -279,7 +276,7 @@ namespace TORLATIX.ScanExplorer
 			tabWindow.Groups.Add(grpWindow);
 
 			CreateRibbonButton(WINDOW_3D_KEY_BTN,
-				"3D Window", Core.Resources.open_3d_window, ref grpWindow);
+				"3D Window", My.Resources.Resources.open_3d_window, ref grpWindow);
 			CreateRibbonButton(SECTION_KEY_BTN,
 				"Section Window", null, ref grpWindow);
 			CreateRibbonButton(FRONTVIEW_KEY_BTN,
@@ -297,13 +294,13 @@ namespace TORLATIX.ScanExplorer
 			tabWindow.Groups.Add(grpLayout);
 
 			CreateRibbonButton(APPLY_WND_LAYOUT_KEY_BTN,
-				"Apply other window layout", Core.Resources.window_layout, ref grpLayout);
+				"Apply other window layout", My.Resources.Resources.window_layout, ref grpLayout);
 			CreateRibbonButton(CHANGE_WND_LAYOUT_KEY_BTN,
-				"Change current window layout", Core.Resources.change_current_window_layout, ref grpLayout);
+				"Change current window layout", My.Resources.Resources.change_current_window_layout, ref grpLayout);
 			CreateRibbonButton(SAVE_WND_LAYOUT_KEY_BTN,
-				"Save As new window layout", Core.Resources.new_window_layout, ref grpLayout);
+				"Save As new window layout", My.Resources.Resources.new_window_layout, ref grpLayout);
 			CreateRibbonButton(DELETE_WND_LAYOUT_KEY_BTN,
-				"Delete window layout", Core.Resources.delete_window_layout, ref grpLayout);
+				"Delete window layout", My.Resources.Resources.delete_window_layout, ref grpLayout);
 			m_toolbar = CreateRibbonStateButton(SHOW_HIDE_TOOLBAR_KEY_BTN,
 				"Show/Hide toolbar", null, ref grpLayout);
 
@@ -312,7 +309,7 @@ namespace TORLATIX.ScanExplorer
 			tabWindow.Groups.Add(grpOption);
 
 			CreateRibbonButton(SET_LANGUAGE_KEY_BTN,
-				"Set language", Core.Resources.language, ref grpOption);
+				"Set language", My.Resources.Resources.language, ref grpOption);
 		}
 
 
@@ -328,7 +325,7 @@ namespace TORLATIX.ScanExplorer
 
 			CreateRibbonButton(START_SCAN_ANALYSER_KEY_BTN, "Start scan analyser", null, ref grpAnalyse);
 			CreateRibbonButton(LOAD_ANALYSER_OBJECT_KEY_BTN, "Load analyser object", null, ref grpAnalyse);
-			CreateRibbonButton(INSPECTION_INFO_KEY_BTN, "Inspection information", Core.Resources.information_analyze, ref grpAnalyse);
+			CreateRibbonButton(INSPECTION_INFO_KEY_BTN, "Inspection information", My.Resources.Resources.information_analyze, ref grpAnalyse);
 
 
 			RibbonGroup grpProcessing = new RibbonGroup("ribbon.analysesGrpProcessing");
@@ -392,7 +389,7 @@ namespace TORLATIX.ScanExplorer
 			RibbonGroup grpOption = new RibbonGroup("ribbon.viewGrpOption");
 			grpOption.Caption = "Options";
 			tabView.Groups.Add(grpOption);
-			CreateRibbonButton(SHOW_COLOR_MAP_SETTING_KEY_BTN, "Show color map settings", Core.Resources.color_adjust, ref grpOption);
+			CreateRibbonButton(SHOW_COLOR_MAP_SETTING_KEY_BTN, "Show color map settings", My.Resources.Resources.color_adjust, ref grpOption);
 		}
 		
 		
@@ -421,14 +418,14 @@ namespace TORLATIX.ScanExplorer
 			grpTool.Tools.AddTool(m_rectangleBtn.Key);
 			grpTool.Tools.AddTool(m_ellipseBtn.Key);
 			grpTool.Tools.AddTool(m_waterLevelBtn.Key);
-			CreateRibbonButton(DEL_SELECTED_GRAPHIC_KEY_BTN, "Delete selected graphic (DEL)", Core.Resources.delete_graphic, ref grpTool);
-			CreateRibbonButton(DEL_MULTIPLE_GRAPHICS_KEY_BTN, "Delete multiple graphics", Core.Resources.delete_multiple_graphic, ref grpTool);
+			CreateRibbonButton(DEL_SELECTED_GRAPHIC_KEY_BTN, "Delete selected graphic (DEL)", My.Resources.Resources.delete_graphic, ref grpTool);
+			CreateRibbonButton(DEL_MULTIPLE_GRAPHICS_KEY_BTN, "Delete multiple graphics", My.Resources.Resources.delete_multiple_graphic, ref grpTool);
 
 			RibbonGroup grpOption = new RibbonGroup("ribbon.editGrpOption");
 			grpOption.Caption = "Change";
 			tabEdit.Groups.Add(grpOption);
-			CreateRibbonButton(CHANGE_PEN_KEY_BTN, "Change pen", Core.Resources.change_pen, ref grpOption);
-			CreateRibbonButton(CHANGE_FONT_KEY_BTN, "Change font", Core.Resources.change_font2, ref grpOption);
+			CreateRibbonButton(CHANGE_PEN_KEY_BTN, "Change pen", My.Resources.Resources.change_pen, ref grpOption);
+			CreateRibbonButton(CHANGE_FONT_KEY_BTN, "Change font", My.Resources.Resources.change_font2, ref grpOption);
 		}
 
 	}

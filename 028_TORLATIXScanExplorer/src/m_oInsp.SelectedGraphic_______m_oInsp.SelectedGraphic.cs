@@ -114,7 +114,7 @@ namespace TORLATIX.ScanExplorer
         [AccessedThroughProperty("m_oElecardPlayer")]
         private clsVideoPlayback _m_oElecardPlayer;
 
-        private ValvaRia.VideoInterfaces.enmRetCodes m_resElecard;
+        private global::ValvaRia.VideoInterfaces.enmRetCodes m_resElecard;
         private int m_iVideoImageW;
         private int m_iVideoImageH;
         private double m_fVideoPos;
@@ -2578,13 +2578,13 @@ namespace TORLATIX.ScanExplorer
             // result of Open is returned.
             m_resElecard = m_oElecardPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.LetTheDeedDo, picHandle.ToString() + ";" + directoryInfo.FullName);
             m_resElecard = m_oElecardPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.vpfidActivate);
-            return m_resElecard == ValvaRia.VideoInterfaces.enmRetCodes.OK;
+            return m_resElecard == global::ValvaRia.VideoInterfaces.enmRetCodes.OK;
         }
 
         internal bool ElecardLoad(string filename)
         {
             m_resElecard = m_oElecardPlayer.OpenMediaFile(filename, clsVideoPlayback.enmVPPlayerType.PlayerElecard);
-            return m_resElecard == ValvaRia.VideoInterfaces.enmRetCodes.OK;
+            return m_resElecard == global::ValvaRia.VideoInterfaces.enmRetCodes.OK;
         }
 
         internal int ElecardGetWidth()
