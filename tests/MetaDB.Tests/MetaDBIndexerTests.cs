@@ -1,0 +1,82 @@
+using System;
+using System.IO;
+using System.Linq;
+using TORLATIX.App.ValvaRia.MetaDB;
+using TORLATIX.Data;
+using TORLATIX.UniDataProvider;
+using TORLATIX.UniDataProvider.Schema;
+using TORLATIX.UniDataProvider.UniDbTypeMapping;
+using TORLATIX.ValvaRia.Business;
+using TORLATIX.ValvaRia.Data.Descriptor;
+using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.Database;
+using Xunit;
+
+namespace MetaDB.Tests
+{
+    /// <summary>MetaDB's "Create index from database": a project's section inspections become rows of the index database.</summary>
+    public class MetaDBIndexerTests
+    {
+        private static ConnectionInfo NewDatabase(string folder, string name, string schema)
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            UniDataProvider.CreateSQLiteDb(Path.Combine(folder, name), UniSchemaConverter.ConvertEFCSDLDefinition(
+                Path.Combine(DataConnector.MetaResourcePath, "SQLite", schema + ".csdl"), Path.Combine(bin, "Schemas", "UniSchemaIndexesWCX.xml")));
+            return new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = name };
+        }
+
+        [Fact]
+        public void EachSectionInspectionOfTheProjectGetsAnIndexRowWithTheChosenColumnsAndThePlaceOfItsDatabase()
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(bin, "Schemas", "UniDbDefinitions.xml"));
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vxmetadb-" + Guid.NewGuid().ToString("N"))).FullName;
+            // the documents root with the shared schema definitions (Common/Schemas) the data descriptor reads
+            Directory.CreateDirectory(Path.Combine(folder, "Common", "Schemas"));
+            foreach (string file in Directory.GetFiles(Path.Combine(bin, "Schemas")))
+                File.Copy(file, Path.Combine(folder, "Common", "Schemas", Path.GetFileName(file)));
+            TORLATIX.Core.VXRootPathsProvider.DocumentsRootPath = folder;
+            // the program folder, where the translations are looked up
+            TORLATIX.Core.VXRootPathsProvider.ApplicationRootPath = bin;
+            ConnectionInfo project = NewDatabase(folder, "Project.db3", "WCUSER");
+            ConnectionInfo projectMeta = NewDatabase(folder, "Project_Meta.db3", "WCMETA");
+            // the project's meta database as the API creates it: with its version row
+            using (var connector = new DataConnector(new DataConnector(projectMeta), "WCMETA", true))
+            using (var context = new WCMETAEntities(connector.ToString()))
+            {
+                context.AddToMETAVER(new METAVER { VER_PK = Guid.NewGuid(), VER_Version = "1.0", VER_Type = "WCMETA" });
+                context.SaveChanges();
+            }
+            ConnectionInfo index = NewDatabase(folder, "Index.db3", "WCMETA");
+            Guid sectionKey = Guid.NewGuid(), inspectionKey = Guid.NewGuid();
+            using (var connector = new DataConnector(new DataConnector(project), "WCUSER", true))
+            using (var context = new WCUSEREntities(connector.ToString()))
+            {
+                var prj = new PROJECT { PRJ_PK = Guid.NewGuid(), PRJ_Key = "P1", PRJ_MetaDatabaseType = DatabaseType.SQLite.ToString(), PRJ_MetaServerOrPath = folder, PRJ_MetaDatabase = "Project_Meta.db3" };
+                var section = new SECTION { OBJ_PK = sectionKey, OBJ_Key = "SEC-1", PROJECT = prj };
+                context.AddToPROJECT(prj);
+                context.AddToSECINSP(new SECINSP { INS_PK = inspectionKey, INS_Key = "I1", SECTION = section });
+                context.SaveChanges();
+            }
+            TORLATIXCommon.Application.CurrentUser = new User("Operator");
+            // the index columns: the section's key and the inspection's key
+            var indexDatabase = new MetaDatabase(new DataConnector(new DataConnector(index), "WCMETA"));
+            indexDatabase.Insert(indexDatabase.NewMetaColumn(DataDescriptor.Instance.GetTableId("SECTION"), "OBJ_Key", "MI_ObjectIdx1"));
+            indexDatabase.Insert(indexDatabase.NewMetaColumn(DataDescriptor.Instance.GetTableId("SECINSP"), "INS_Key", "MI_InspIdx1"));
+            indexDatabase.Commit();
+
+            var userDatabase = new UserDatabase(new DataConnector(new DataConnector(project), "WCUSER"));
+            userDatabase.AttachMetaDb();
+            long changes = new MetaDBIndexer(indexDatabase).CreateSectionIndex(userDatabase, project.FullName);
+
+            METAIDX row = Assert.Single(indexDatabase.ExecuteFunc(context => context.METAIDX.ToArray()));
+            Assert.True(changes > 0);
+            Assert.Equal(sectionKey, row.MI_Object_REF);
+            Assert.Equal(inspectionKey, row.MI_Insp_REF);
+            Assert.Equal("SEC-1", row.MI_ObjectIdx1);
+            Assert.Equal("I1", row.MI_InspIdx1);
+            Assert.Equal("Project.db3", row.MI_Database);
+            Assert.Equal("Operator", row.MI_UpdatedBy);
+        }
+    }
+}
