@@ -20,18 +20,18 @@ namespace DataExchange.Tests
     /// The export wizard's old workflow on a SQLite project: ReadDataFromDatabase reads the project
     /// into the exchange data set, PrepareDataForExport adds the frames and the settings table.
     /// </summary>
+    [Collection("Old export and import")] // the entity cloner's adapter cache is not for parallel readers of one type
     public class OldExportWorkflowTests
     {
-        private static readonly Guid Job1 = Guid.NewGuid(), Job2 = Guid.NewGuid();
-
-        /// <summary>
+                /// <summary>
         /// A project (user and meta database) with manholes MH1, MH2, MH3, sections S1 (MH1-MH2, job J1,
         /// finished: its last observation has the end flag, at 00:01:10, and a video) and S2 (MH2-MH3,
         /// job J2, not finished), operator OP7 in the meta database, and a node inspection of MH1.
         /// </summary>
-        private static DbConnectionProperties CreateProject(string folder)
+        internal static DbConnectionProperties CreateProject(string folder)
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
+            TORLATIX.Core.VXRootPathsProvider.ApplicationRootPath = Path.Combine(Path.GetTempPath(), "DataExchangeTests_Install", "TORLATIX");
             UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(bin, "Schemas", "UniDbDefinitions.xml"));
             Directory.CreateDirectory(folder);
             foreach (var schema in new[] { "WCUSER", "WCMETA" })
@@ -54,9 +54,9 @@ namespace DataExchange.Tests
                 var project = new PROJECT { PRJ_PK = Guid.NewGuid(), PRJ_Key = "P1" };
                 context.AddToPROJECT(project);
                 var nodes = new[] { "MH1", "MH2", "MH3" }.Select((key, i) => new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Key = key, OBJ_Type = "NOD", OBJ_SortOrder = i, PROJECT = project }).ToArray();
-                foreach (var (job, jobKey, key, from, to, finished) in new[] { (Job1, "J1", "S1", nodes[0], nodes[1], true), (Job2, "J2", "S2", nodes[1], nodes[2], false) })
+                var jobRows = new[] { new JOB { JOB_PK = Guid.NewGuid(), JOB_Key = "J1", JOB_Date = new DateTime(2026, 3, 1) }, new JOB { JOB_PK = Guid.NewGuid(), JOB_Key = "J2" } };
+                foreach (var (jobRow, key, from, to, finished) in new[] { (jobRows[0], "S1", nodes[0], nodes[1], true), (jobRows[1], "S2", nodes[1], nodes[2], false) })
                 {
-                    var jobRow = new JOB { JOB_PK = job, JOB_Key = jobKey, JOB_Date = new DateTime(2026, 3, 1) };
                     var section = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = key, OBJ_Type = "SEC", OBJ_FromNode_REF = from.OBJ_PK, OBJ_ToNode_REF = to.OBJ_PK, PROJECT = project };
                     var inspection = new SECINSP { INS_PK = Guid.NewGuid(), INS_Key = key + "-I", SECTION = section, JOB = jobRow, INS_Operator_REF = operatorPk, INS_StartDate = new DateTime(2026, 3, 2) };
                     context.AddToSECINSP(inspection);
@@ -66,7 +66,7 @@ namespace DataExchange.Tests
                     context.AddToSECOBS(last);
                     context.AddToSECOBSMM(new SECOBSMM { OMM_PK = Guid.NewGuid(), SECOBS = start, OMM_Type = "CLI", OMM_FileName = key + ".mpg" });
                 }
-                var nodeInspection = new NODINSP { INS_PK = Guid.NewGuid(), INS_Key = "MH1-I", NODE = nodes[0] };
+                var nodeInspection = new NODINSP { INS_PK = Guid.NewGuid(), INS_Key = "MH1-I", NODE = nodes[0], JOB = jobRows[0] };
                 context.AddToNODOBS(new NODOBS { OBS_PK = Guid.NewGuid(), NODINSP = nodeInspection, OBS_OpCode = "DAB", OBS_SortOrder = 1, OBS_TimeCtr = "00:00:20" });
                 context.SaveChanges();
             }
@@ -77,7 +77,7 @@ namespace DataExchange.Tests
             };
         }
 
-        private static ConfigInfo NewConfig(string folder)
+        internal static ConfigInfo NewConfig(string folder)
         {
             return new ConfigInfo { TempPath = folder + Path.DirectorySeparatorChar, DefaultFrameRate = 25, MediaFilesSettings = MediaFilesOptions.UseSourcePath };
         }
@@ -144,7 +144,7 @@ namespace DataExchange.Tests
         }
 
         /// <summary>The main window's filter with nothing filtered (the program hands its filter in).</summary>
-        private sealed class NoFilter : IVxFilter
+        internal sealed class NoFilter : IVxFilter
         {
             public VXFilterQueryDefinition PrepareQueryForSelected() => null;
             public bool IsSectionFilterActive => false;

@@ -597,8 +597,8 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
 
         /// <summary>
         /// Uses only the first catalog row found for the standard. Throws unless
-        /// fileName.VxTemplate already holds a template key at this point. A value that is not a
-        /// GUID throws a FormatException.
+        /// fileName.VxTemplate, or else the configured default template, holds a template key. A
+        /// value that is not a GUID throws a FormatException.
         /// </summary>
         private void FillStandard(ConfigInfo configInfo, FileName fileName, string standard)
         {
@@ -606,6 +606,8 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
             var defLatCat = Guid.Empty;
             var defNodCat = Guid.Empty;
 
+            // The file's template, else the configured default (as FillUserFieldsWithStandardValue takes it)
+            if (string.IsNullOrEmpty(fileName.VxTemplate)) fileName.VxTemplate = configInfo.DefaultValvaRiaVxTemplate;
             Guid defaultTemplateKey = string.IsNullOrEmpty(fileName.VxTemplate) ? Guid.Empty : new Guid(fileName.VxTemplate);
 
             var defSecTpl = defaultTemplateKey;
