@@ -1,6 +1,7 @@
 using TORLATIX.App.AlnoLor.VX.Features.VxIntegration;
 using TORLATIX.App.AlnoLor.VX.Infrastructure;
 using TORLATIX.Core;
+using Translation = TORLATIX.Core.Translation;
 using TORLATIX.Core.Logs;
 using TORLATIX.ValvaRia.SDK.GIS.Features.DataPresenter;
 using TORLATIX.ValvaRia.SDK.GIS.Model;

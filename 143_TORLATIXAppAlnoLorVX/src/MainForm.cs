@@ -291,7 +291,7 @@ namespace TORLATIX.App.AlnoLor.VX
             m_pictureSize = PictureSize.Screen;
 
             VxConnector = new UIVxConnector("ValvaRia 3D" + Guid.NewGuid().ToString(),
-                ConnectedApplicationType.App3D);
+                ConnectedApplicationType.AlnoLor);
             VxConnector.BeforeArrangeTopology += VxConnectorBeforeArrangeTopology;
             VxConnector.ArrangeTopology = m_settings.AutoPlaceNodes;
             VxConnector.ConnectionLost += VxConnectorConnectionLost;
@@ -537,7 +537,7 @@ namespace TORLATIX.App.AlnoLor.VX
                 new DirectoryInfo(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonDocuments));
             m_screenSettingsPath = Path.Combine(localFolder.FullName, m_screenSettingsPath);
             clsScreenSettingsHelper.RestoreScreenSettings(this, m_screenSettingsPath,
-                clsScreenSettingsHelper.ScreenRestoreOptions.AllSettingsRecreateWindow);
+                clsScreenSettingsHelper.ScreenRestoreOptions.All);
         }
 
         private void SaveScreenSettings()
@@ -1026,7 +1026,7 @@ namespace TORLATIX.App.AlnoLor.VX
                         {"OBJ_PK", node.Id},
                         {"OBJ_Shape_WKT", node.ShapeImported.ToWKTString()}
                     };
-                    VxConnector.HandleFeature(FeatureType.UpdateNodeCoordinates, changes);
+                    VxConnector.HandleFeature(FeatureType.ShiftNodeAndSendToValvaRiaVX, changes);
 
                     // The imported coordinates are sent first, so the user sees the result before
                     // confirming. Answering No sends the saved shape back as a second update.
@@ -1037,7 +1037,7 @@ namespace TORLATIX.App.AlnoLor.VX
                             {"OBJ_PK", node.Id},
                             {"OBJ_Shape_WKT", _resetCoordinatesPreviousShapeWkt}
                         };
-                        VxConnector.HandleFeature(FeatureType.UpdateNodeCoordinates, changes);
+                        VxConnector.HandleFeature(FeatureType.ShiftNodeAndSendToValvaRiaVX, changes);
                     }
                 }
             }
@@ -1484,7 +1484,7 @@ namespace TORLATIX.App.AlnoLor.VX
         {
             if(EntitySelected is Section section)
             {
-                var result = VxConnector.HandleFeature(FeatureType.LaterialToObservationConnection, section ) as bool?;
+                var result = VxConnector.HandleFeature(FeatureType.TranslateLateralToConnection, section ) as bool?;
                 if(result != null && !(bool)result)
                 {
                     var msg = Translation.Txt(CLASS_NAME, "TranslLatToObsMsg",

@@ -15,11 +15,11 @@ namespace devDept.Eyeshot.Entities
 {
     public enum colorMethodType { byLayer, byEntity, byParent }
 
-    public enum sweepMethodType { Frenet, RotationMinimizingFrame, RotationMinimizingFrames = RotationMinimizingFrame }
+    public enum sweepMethodType { Frenet, RotationMinimizingFrame, RotationMinimizingFrames = RotationMinimizingFrame, RotationMinimizing = RotationMinimizingFrame, Parallel, candleStick }
 
     public enum normalAveragingType { None, Averaged }
 
-    public abstract class Entity : IDisposable
+    public abstract partial class Entity : IDisposable
     {
         /// <summary>Frees what the entity holds for drawing; the stand-in holds nothing.</summary>
         public virtual void Dispose()
@@ -71,7 +71,7 @@ namespace devDept.Eyeshot.Entities
     }
 
     /// <summary>Common part of meshes and solids: vertices and the triangles over them.</summary>
-    public abstract class TriangulatedEntity : Entity
+    public abstract partial class TriangulatedEntity : Entity
     {
         public Point3D[] Vertices { get; set; } = new Point3D[0];
         public IndexTriangle[] Triangles { get; set; } = new IndexTriangle[0];
@@ -94,7 +94,7 @@ namespace devDept.Eyeshot.Entities
         }
     }
 
-    public class Mesh : TriangulatedEntity
+    public partial class Mesh : TriangulatedEntity
     {
         public enum natureType { Plain, Smooth, RichPlain, RichSmooth, ColorPlain, ColorSmooth }
 
@@ -167,7 +167,7 @@ namespace devDept.Eyeshot.Entities
         }
     }
 
-    public class Solid : TriangulatedEntity
+    public partial class Solid : TriangulatedEntity
     {
         public Mesh ConvertToMesh(bool weldVertices) => CopyTo(new Mesh());
 
@@ -224,14 +224,14 @@ namespace devDept.Eyeshot.Entities
         }
     }
 
-    public interface ICurve
+    public partial interface ICurve
     {
         Point3D StartPoint { get; }
         Point3D EndPoint { get; }
         Vector3D TangentAt(double t);
     }
 
-    public abstract class CurveEntity : Entity, ICurve
+    public abstract partial class CurveEntity : Entity, ICurve
     {
         public abstract Point3D StartPoint { get; }
         public abstract Point3D EndPoint { get; }
@@ -246,7 +246,7 @@ namespace devDept.Eyeshot.Entities
         protected override IEnumerable<Point3D> Points => new[] { StartPoint, EndPoint };
     }
 
-    public class Line : CurveEntity
+    public partial class Line : CurveEntity
     {
         private Point3D start, end;
 
@@ -291,7 +291,7 @@ namespace devDept.Eyeshot.Entities
         }
     }
 
-    public class Ellipse : CurveEntity
+    public partial class Ellipse : CurveEntity
     {
         public Plane Plane { get; }
         public Point3D Center { get; }
@@ -311,12 +311,12 @@ namespace devDept.Eyeshot.Entities
         public override Vector3D TangentAt(double t) => Plane.AxisY;
     }
 
-    public class Circle : Ellipse
+    public partial class Circle : Ellipse
     {
         public Circle(double x, double y, double z, double radius) : base(Plane.XY, new Point3D(x, y, z), radius, radius) { }
     }
 
-    public class CompositeCurve : CurveEntity
+    public partial class CompositeCurve : CurveEntity
     {
         public List<ICurve> CurveList { get; }
 
@@ -331,7 +331,7 @@ namespace devDept.Eyeshot.Entities
     }
 
     /// <summary>A planar region bounded by a curve.</summary>
-    public class Region : Entity
+    public partial class Region : Entity
     {
         public ICurve Contour { get; }
 
@@ -349,7 +349,7 @@ namespace devDept.Eyeshot.Entities
             new Mesh { Vertices = new[] { path.StartPoint, path.EndPoint } };
     }
 
-    public class Text : Entity
+    public partial class Text : Entity
     {
         public enum alignmentType { TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
 
@@ -372,7 +372,7 @@ namespace devDept.Eyeshot.Entities
     }
 
     /// <summary>A placement of a named block.</summary>
-    public class BlockReference : Entity
+    public partial class BlockReference : Entity
     {
         public Point3D InsertionPoint { get; private set; }
         public string BlockName { get; }

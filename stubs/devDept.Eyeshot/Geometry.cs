@@ -53,7 +53,7 @@ namespace devDept.Geometry
     }
 
     /// <summary>A point in space; equal when its coordinates are equal.</summary>
-    public class Point3D
+    public partial class Point3D
     {
         public double X { get; set; }
         public double Y { get; set; }
@@ -102,7 +102,7 @@ namespace devDept.Geometry
     }
 
     /// <summary>A direction in space.</summary>
-    public class Vector3D : Point3D
+    public partial class Vector3D : Point3D
     {
         public static Vector3D AxisX => new Vector3D(1, 0, 0);
         public static Vector3D AxisY => new Vector3D(0, 1, 0);
@@ -144,7 +144,7 @@ namespace devDept.Geometry
     }
 
     /// <summary>A plane given by its origin and two in-plane axes (made orthonormal).</summary>
-    public class Plane
+    public partial class Plane
     {
         public Point3D Origin { get; }
         public Vector3D AxisX { get; }
@@ -187,7 +187,7 @@ namespace devDept.Geometry
     }
 
     /// <summary>A 4x4 affine transformation; starts as the identity.</summary>
-    public class Transformation
+    public partial class Transformation
     {
         protected double[,] M = Unit();
 
@@ -299,7 +299,7 @@ namespace devDept.Geometry
         }
     }
 
-    public class Scaling : Transformation
+    public partial class Scaling : Transformation
     {
         public Scaling(double factor)
         {
@@ -341,7 +341,7 @@ namespace devDept.Geometry
 
     public static class Utility
     {
-        public static double DegToRad(double degrees) => degrees * Math.PI / 180.0;
+        public static double DegToRad(this double degrees) => degrees * Math.PI / 180.0;
 
         public static double RadToDeg(double radians) => radians * 180.0 / Math.PI;
     }

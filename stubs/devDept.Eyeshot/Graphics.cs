@@ -11,7 +11,7 @@ namespace devDept.Graphics
     public enum backgroundStyleType { Solid, LinearGradient, CubicGradient, Image }
 
     /// <summary>A named surface material: its ambient, diffuse and specular colours and its shininess.</summary>
-    public class Material
+    public partial class Material
     {
         public Material(string name, Color diffuse) : this(name, diffuse, diffuse, Color.Black, 0f)
         {
@@ -35,7 +35,7 @@ namespace devDept.Graphics
     }
 
     /// <summary>The viewport background: style, colours and gradient position.</summary>
-    public class BackgroundSettings
+    public partial class BackgroundSettings
     {
         public BackgroundSettings(backgroundStyleType styleMode, Color topColor, Color intermediateColor, Color bottomColor,
             double intermediateColorPosition, Image image, colorThemeType colorTheme, double shadowIntensity)

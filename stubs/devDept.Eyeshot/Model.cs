@@ -13,11 +13,11 @@ using devDept.Geometry;
 
 namespace devDept.Eyeshot
 {
-    public enum actionType { None, SelectByPick, SelectVisibleByPick, SelectVisibleByPickDynamic, Rotate, Pan, Zoom }
+    public enum actionType { None, SelectByPick, SelectVisibleByPick, SelectVisibleByPickDynamic, SelectByBoxWindow, Rotate, Pan, Zoom }
 
     /// <summary>A named group of entities that block references place.</summary>
     /// <summary>The viewport's camera.</summary>
-    public class Camera
+    public partial class Camera
     {
         public Quaternion Rotation { get; set; } = new Quaternion();
         public Point3D Target { get; set; } = Point3D.Origin;
@@ -26,22 +26,22 @@ namespace devDept.Eyeshot
     }
 
     /// <summary>Look of the viewport's toolbar buttons.</summary>
-    public class ButtonSettings
+    public partial class ButtonSettings
     {
     }
 
     /// <summary>The grid drawn in a viewport.</summary>
-    public class Grid
+    public partial class Grid
     {
     }
 
     /// <summary>The orientation cube in a corner of a viewport.</summary>
-    public class ViewCubeIcon
+    public partial class ViewCubeIcon
     {
     }
 
     /// <summary>One view of the model: its background, grids and orientation cube, kept as given.</summary>
-    public class Viewport
+    public partial class Viewport
     {
         public devDept.Graphics.BackgroundSettings Background { get; set; }
         public Grid[] Grids { get; } = { new Grid() };
@@ -49,7 +49,7 @@ namespace devDept.Eyeshot
     }
 
     /// <summary>A named layer of the viewport: its colour, material and whether it is shown.</summary>
-    public class Layer
+    public partial class Layer
     {
         public Layer(string name, System.Drawing.Color color)
         {
@@ -64,7 +64,7 @@ namespace devDept.Eyeshot
     }
 
     /// <summary>The viewport's layers, found by name.</summary>
-    public class LayerKeyedCollection : System.Collections.ObjectModel.KeyedCollection<string, Layer>
+    public partial class LayerKeyedCollection : System.Collections.ObjectModel.KeyedCollection<string, Layer>
     {
         protected override string GetKeyForItem(Layer item) => item.Name;
     }
@@ -91,7 +91,7 @@ namespace devDept.Eyeshot
         public Vector3D Size => new Vector3D(Max.X - Min.X, Max.Y - Min.Y, Max.Z - Min.Z);
     }
 
-    public class Block
+    public partial class Block
     {
         public string Name { get; }
         public List<Entity> Entities { get; } = new List<Entity>();
@@ -102,20 +102,7 @@ namespace devDept.Eyeshot
         }
     }
 
-    /// <summary>A triangle a segment crosses and the crossing point.</summary>
-    public class HitTriangle
-    {
-        public Point3D IntersectionPoint { get; }
-        public IndexTriangle Triangle { get; }
-
-        public HitTriangle(Point3D intersectionPoint, IndexTriangle triangle)
-        {
-            IntersectionPoint = intersectionPoint;
-            Triangle = triangle;
-        }
-    }
-
-    public class EntityList : List<Entity>
+    public partial class EntityList : List<Entity>
     {
         private readonly Model owner;
         private readonly Dictionary<Entity, int> layers = new Dictionary<Entity, int>();
@@ -145,7 +132,7 @@ namespace devDept.Eyeshot
         }
     }
 
-    public class BlockKeyedCollection
+    public partial class BlockKeyedCollection
     {
         private readonly Dictionary<string, Block> blocks = new Dictionary<string, Block>();
 
@@ -159,7 +146,7 @@ namespace devDept.Eyeshot
     }
 
     /// <summary>The 3D viewport control.</summary>
-    public class Model : UserControl
+    public partial class Model : Environment
     {
         public Model()
         {
@@ -168,12 +155,12 @@ namespace devDept.Eyeshot
 
         public EntityList Entities { get; }
         public BlockKeyedCollection Blocks { get; } = new BlockKeyedCollection();
-        public List<Labels.Label> Labels { get; } = new List<Labels.Label>();
+        public LabelList Labels { get; } = new LabelList();
         public actionType ActionMode { get; set; }
 
-        public event EventHandler SelectionChanged;
+        public event SelectionChangedEventHandler SelectionChanged;
 
-        protected internal virtual void OnSelectionChanged(EventArgs e) => SelectionChanged?.Invoke(this, e);
+        protected internal virtual void OnSelectionChanged(EventArgs e) => SelectionChanged?.Invoke(this, e as SelectionChangedEventArgs ?? new SelectionChangedEventArgs());
 
         public void ZoomFit() => Invalidate();
 
@@ -196,14 +183,14 @@ namespace devDept.Eyeshot
         /// <summary>The style of the viewport's toolbar buttons, kept as given.</summary>
         public ButtonSettings ButtonStyle { get; set; }
 
-        /// <summary>The viewport the user works in.</summary>
-        public Viewport ActiveViewport { get; } = new Viewport();
+        /// <summary>The viewport the user works in: the first one added, else a default one.</summary>
+        public Viewport ActiveViewport => Viewports.Count > 0 ? Viewports[0] : defaultViewport;
     }
 }
 
 namespace devDept.Eyeshot.Labels
 {
-    public abstract class Label
+    public abstract partial class Label
     {
         public Point3D AnchorPoint { get; set; }
         public bool Visible { get; set; } = true;

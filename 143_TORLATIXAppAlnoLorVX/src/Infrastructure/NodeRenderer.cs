@@ -219,7 +219,7 @@ namespace TORLATIX.App.AlnoLor.VX.Infrastructure
                 ? multiShape.Polygons
                 : new List<IEnumerable<IEnumerable<GisPoint3D>>> { shape.Parts };
 
-            multiPolygon.ForEach(polygon =>
+            multiPolygon.ToList().ForEach(polygon =>
             {
                 RenderPolygoShape(workingObject, polygon);
                 // Each polygon of a multipolygon is finalized and gets its own ground circle

@@ -84,7 +84,7 @@ namespace TORLATIX.App.AlnoLor.VX.Infrastructure
         private static void RenderLateralConection(Observation observation, VxConnector vxConnector, ChangedEntities changes)
         {
             // Only connection observations with a nonzero lateral direction get a lateral mesh.
-            if (observation.IsConnection == false || observation.LateralDirection.Length == 0)
+            if (observation.IsConnection == false || (observation.LateralDirection?.Length ?? 0) == 0)
             {
                 return;
             }
@@ -166,7 +166,7 @@ namespace TORLATIX.App.AlnoLor.VX.Infrastructure
             Dimension.Matrix3D transformationMatrix = new Dimension.Matrix3D();
             // Each clock hour is 30 degrees around the parent pipe direction, so 3 o'clock gives a
             // 90 degree rotation of the up vector.
-            var quaternion = new Dimension.Quaternion(observation.ParentPipeDirection, observation.ClockPosition * 30);
+            var quaternion = new Dimension.Quaternion(observation.ParentPipeDirection.GetValueOrDefault(), observation.ClockPosition * 30);
             transformationMatrix.Rotate(quaternion);
             Dimension.Vector3D offsetFromBasePoint = transformationMatrix.Transform(new Dimension.Vector3D(0, 0, 1));
 

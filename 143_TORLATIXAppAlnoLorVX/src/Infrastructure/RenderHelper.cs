@@ -132,7 +132,7 @@ namespace TORLATIX.App.AlnoLor.VX.Infrastructure
             {
                 case TORLATIX.ValvaRia.MQ.EntityType.Node:
                     return VxLayerName.Node;
-                case TORLATIX.ValvaRia.MQ.EntityType.Observation:
+                case TORLATIX.ValvaRia.MQ.EntityType.SectionObservation:
                     return VxLayerName.ObservationCode;
                 case TORLATIX.ValvaRia.MQ.EntityType.SectionInspection:
                     return VxLayerName.SectionInspection;

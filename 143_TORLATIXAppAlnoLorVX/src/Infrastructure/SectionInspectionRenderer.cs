@@ -169,7 +169,7 @@ namespace TORLATIX.App.AlnoLor.VX.Infrastructure
 
     private static string GetLabelText(SectionInspection inspection)
     {
-      string str2 = FieldCodeTextMapper.Instance.Map(FieldCodeTextMapper.FieldMap.BADirection, ((int)inspection.Direction).ToString());
+      string str2 = FieldCodeTextMapper.Instance.Map(FieldCodeTextMapper.FieldMap.SecInspectionDir, ((int)inspection.Direction).ToString());
       // Empty key or direction text is dropped, so a single value appears without a "|" separator.
       return string.Join("|", ((IEnumerable<string>)new string[2]
       {

@@ -26,7 +26,7 @@ namespace TORLATIX.App.AlnoLor.VX.Infrastructure
             try
             {
                 // Needs a line shape with at least two points; otherwise nothing is drawn.
-                if (!(measurement.Shape is ILineShape lineShape) || lineShape.Points.Count() < 2) return;
+                if (!(measurement.Shape is ILineShape lineShape) || measurement.Shape.Points.Count() < 2) return;
                 if (measurement.ExternalItem == null) measurement.ExternalItem = new TORLATIX.App.AlnoLor.VX.Features.VxIntegration.GisObjectEntites();
 
                 // Each part gets its own tube and arrow, but there is only one label, placed along

@@ -77,7 +77,7 @@ namespace TORLATIX.App.AlnoLor.VX.Infrastructure
 
             var railOffset = 0d;
             var shapePoints = GetShapePointsByInternalValue(
-                mapper.Map(FieldCodeTextMapper.FieldMap.SectionShapeInternal, section.SectionShape),
+                mapper.Map(FieldCodeTextMapper.FieldMap.SectionShape_internalValues, section.SectionShape),
                 size1, size2, out railOffset);
             compositeCurve.Translate(0, 0, railOffset);
 
@@ -244,7 +244,7 @@ namespace TORLATIX.App.AlnoLor.VX.Infrastructure
             if (settings.SectionLabelsShape)
                 shape = " | " + mapper.Map(FieldCodeTextMapper.FieldMap.SectionShape, section.SectionShape);
             if (settings.SectionLabelsMaterial)
-                material = " | " + mapper.Map(FieldCodeTextMapper.FieldMap.Material, section.Material);
+                material = " | " + mapper.Map(FieldCodeTextMapper.FieldMap.SectionMaterial, section.Material);
             if (settings.SectionLabelsSize)
                 size = $" | {section.Size1TemplateUnit}/{section.Size2TemplateUnit}";
 

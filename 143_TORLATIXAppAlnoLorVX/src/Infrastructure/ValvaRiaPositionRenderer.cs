@@ -92,7 +92,7 @@ namespace TORLATIX.App.AlnoLor.VX.Infrastructure
             var section = vxConnector.GetGisObject(inspection.SectionId) as Section;
             if (section != null && section.ParentSection != null)
             {
-                var allObs = vxConnector.GetGisObjects(EntityType.Observation)
+                var allObs = vxConnector.GetGisObjects(EntityType.SectionObservation)
                     .Cast<Observation>()
                     .Where(t => t.LateralReference == section.Id)
                     .ToList();
@@ -249,7 +249,7 @@ namespace TORLATIX.App.AlnoLor.VX.Infrastructure
             // cone.
             var sectionSize = 0.0;
 
-            var inspection = vxConnector.GetGisObject(measurement.InspectionId, EntityType.Inspection) as SectionInspection;
+            var inspection = vxConnector.GetGisObject(measurement.InspectionId, EntityType.SectionInspection) as SectionInspection;
 
             //지도에서 sectionSize 받아옴.
             var inspectionSectionId = inspection?.SectionId;

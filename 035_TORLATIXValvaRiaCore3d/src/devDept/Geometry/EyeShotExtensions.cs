@@ -10,7 +10,7 @@ namespace devDept.Geometry
     /// Helpers for building closed outline curves on a plane and for a rough height-only overlap
     /// test between solids and meshes.
     /// </summary>
-    public static class EyeShotExtensions
+    public static partial class EyeShotExtensions
     {
         public static ICurve CircleXY(this Plane contourPlane, double width) =>
             contourPlane.OvalXY(width, width);

@@ -228,17 +228,17 @@ namespace TORLATIX.App.AlnoLor.VX.Features.PathManipulation
             Vector3D translation = RenderSettings.Instance.Translation;
             // This subtracts the same render translation that PreparePointEntities added, turning
             // view coordinates back into database coordinates.
-            List<ValvaRia.SDK.GIS.Infrastructure.Dimension.Point3D> pts3d = Points.Select(p => (p.Position - translation).ToPoint()).ToList();
+            List<TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension.Point3D> pts3d = Points.Select(p => (p.Position - translation).ToPoint()).ToList();
 
             // Prepare data for database update
             Dictionary<string, object> data = new()
             {
                 { "OBJ_PK", _section.Id },                                           // Section primary key
-                { "OBJ_Shape_WKT", ShapeWKT.ToWKTString(pts3d, WKTType.PolyLineM, _measurement) } // Updated shape in WKT format
+                { "OBJ_Shape_WKT", ShapeWKT.ToWKTString(pts3d, WKTType.LINESTRING, _measurement) } // Updated shape in WKT format
             };
 
             // Send update to ValvaRia backend via VxConnector
-            _ = _vxConnector.SendToValvaRiaVX(EntityType.Section, data);
+            _vxConnector.SendToValvaRiaVX(EntityType.Section, data);
 
             // Exit edit mode and clean up UI
             PathEditEnd();
@@ -445,7 +445,7 @@ namespace TORLATIX.App.AlnoLor.VX.Features.PathManipulation
             else if (fbHandler != ForwardBackwardChanged)  // If not setting measurement
             {
                 // Reset measurement mode to default
-                this._measurement = MeasurementType.none;
+                this._measurement = MeasurementType.Unknown;
             }
             UpdateSelectedPoints();
         }
@@ -627,7 +627,7 @@ namespace TORLATIX.App.AlnoLor.VX.Features.PathManipulation
             // The removed entities are taken out of the viewport by hand, because RemoveAt and
             // RemoveRange on the list bypass the Points setter.
             list.ForEach(entity => this._viewportLayout.Entities.Remove(entity));
-            this._measurement = MeasurementType.none;
+            this._measurement = MeasurementType.Unknown;
             this.UpdateView();
             this.UpdateSelectedPoints();
         }
@@ -668,7 +668,7 @@ namespace TORLATIX.App.AlnoLor.VX.Features.PathManipulation
             this.Points[firstIdx].Selected = true;
             this.Points[firstIdx + 1].Selected = true;
 
-            this._measurement = MeasurementType.none;
+            this._measurement = MeasurementType.Unknown;
             this.UpdateView();
             this.UpdateSelectedPoints();
         }
@@ -1017,10 +1017,9 @@ namespace TORLATIX.App.AlnoLor.VX.Features.PathManipulation
 
             // This measurement type is only copied into _measurement when the dialog is confirmed
             // with OK.
-            this._measurementFromMeasurementPoints = ValvaRia.SDK.GIS.Infrastructure.MeasurementType.VideoImageFromPoints;
-            // The SortPoints feature receives the measured points, the section and the inspection
-            // chosen in the control. A result of another type becomes null.
-            List<ValvaRia.SDK.GIS.Infrastructure.Dimension.Point3D> computedPoints = this._vxConnector.HandleFeature(FeatureType.SortPoints, [measuredPoints, this._section, closestInspection]) as List<ValvaRia.SDK.GIS.Infrastructure.Dimension.Point3D>;
+            this._measurementFromMeasurementPoints = TORLATIX.ValvaRia.SDK.GIS.Infrastructure.MeasurementType.Observations;
+            // The points are taken in their measured order (this SDK has no feature that sorts them).
+            List<TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension.Point3D> computedPoints = measuredPoints;
             List<Point3D> visualisationPoints = computedPoints?.GetPoints();
             var trans = RenderSettings.Instance.Translation;
             // The translation is applied only when it is nonzero. This matches

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using TORLATIX.App.AlnoLor.VX.Features.VxIntegration;
 using TORLATIX.App.AlnoLor.VX.Infrastructure;
 using TORLATIX.Core;
+using Translation = TORLATIX.Core.Translation;
 using TORLATIX.Core.Logs;
 using TORLATIX.ValvaRia.Core3d.TorlaTixMesh;
 using TORLATIX.ValvaRia.Core3d.Model;
@@ -256,10 +257,10 @@ namespace TORLATIX.App.AlnoLor.VX.Features.PlaceNode
       Dictionary<string, object> featureData = new Dictionary<string, object>()
       {
         ["OBJ_PK"] = PlaceControl.SelectedNode.Id,
-        ["OBJ_Shape_WKT"] = pointstore.ToWKTString(WKTType.WithoutZ, MeasurementType.PointBased)
+        ["OBJ_Shape_WKT"] = pointstore.ToWKTString(WKTType.POINT, MeasurementType.Manual)
       };
 
-      _mainForm.VxConnector.HandleFeature(FeatureType.vfNode, featureData);
+      _mainForm.VxConnector.HandleFeature(FeatureType.ShiftNodeAndSendToValvaRiaVX, featureData);
 
       // The preview is cleared only after HandleFeature returns, so an exception there leaves the
       // preview in place and NodePlaced stays false.

@@ -39,7 +39,7 @@ namespace TORLATIX.App.AlnoLor.VX.Features.PlaceNode
     {
       // With the filter checked, a node with a null shape or a shape with no points counts as
       // having no position.
-      var nodes = VxConnector.GetGisObjects(ValvaRia.MQ.EntityType.Node);
+      var nodes = VxConnector.GetGisObjects(TORLATIX.ValvaRia.MQ.EntityType.Node);
       if (cbOnlyWithoutShape.Checked)
       {
         nodes = nodes.Where(x => x.Shape == null || x.Shape.Points.Count() == 0);

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using TORLATIX.ValvaRia.SDK.GIS.Model;
 using devDept.Eyeshot.Entities;
+using Point = System.Drawing.Point;
 
 namespace TORLATIX.App.AlnoLor.VX.Features.Printing
 {

@@ -9,6 +9,7 @@ using devDept.Geometry;
 using TORLATIX.App.AlnoLor.VX.Features.Plan;
 using TORLATIX.App.AlnoLor.VX.Infrastructure;
 using TORLATIX.Core;
+using Translation = TORLATIX.Core.Translation;
 using TORLATIX.Core.Helpers;
 using TORLATIX.Core.Logs;
 using TORLATIX.ValvaRia.MQ;
@@ -101,7 +102,7 @@ namespace TORLATIX.App.AlnoLor.VX.Features.VxIntegration
             // translation is reset to zero so the next package computes a new one, and
             // communication restarts only after that.
             _vxConnector.StopCommunication();
-            _planHandler.RemovePlan();
+            _planHandler.RemovePlan(false);
             _vxConnector.ClearVXData();
             RenderSettings.Instance.Translation = new Vector3D(0, 0, 0);
             PointCloudExtensions.Reset(_viewPortLayout.BoundingBox);
@@ -468,7 +469,7 @@ namespace TORLATIX.App.AlnoLor.VX.Features.VxIntegration
                     case SectionMeasurement sectionMeasurement:
                         ValvaRiaPositionRenderer.RenderPosition(_viewPortLayout, sectionMeasurement, e.Distance, _vxConnector);
                         changes = new ChangedEntities();
-                        SectionMeasurementRenderer.RenderMeasurement(sectionMeasurement, changes, isSelected: true);
+                        SectionMeasurementRenderer.RenderMeasurement(sectionMeasurement, changes, selected: true);
                         RenderAndRefresh(changes);
                         break;
                     // Selecting a section or node redraws everything first. With
@@ -685,7 +686,7 @@ namespace TORLATIX.App.AlnoLor.VX.Features.VxIntegration
                 var sectionInspections = _vxConnector.GetGisObjects(EntityType.SectionInspection).Cast<SectionInspection>();
                 var sectionMeasurements = _vxConnector.GetGisObjects(EntityType.SectionMeasurement).Cast<SectionMeasurement>();
                 var nodes = _vxConnector.GetGisObjects(EntityType.Node).Cast<Node>();
-                var observations = _vxConnector.GetGisObjects(EntityType.Observation).Cast<Observation>();
+                var observations = _vxConnector.GetGisObjects(EntityType.SectionObservation).Cast<Observation>();
                 var nodeObservations = _vxConnector.GetGisObjects(EntityType.NodeObservation).Cast<NodeObservation>();
 
                 // Meshes are cleared through the old rendered set before it is replaced. Objects
@@ -761,7 +762,7 @@ namespace TORLATIX.App.AlnoLor.VX.Features.VxIntegration
 
                     // Current sections are added to the id set only now, so their inspections pass
                     // the parent filter that follows.
-                    AddedPks.AddRange(currentSections.Select(x => x.Id));
+                    AddedPks.UnionWith(currentSections.Select(x => x.Id));
                     sectionInspections = sectionInspections.Where(x => AddedPks.Contains(x.ParentId)).ToArray();
                     var secinspPks = new HashSet<Guid>(sectionInspections.Select(x => x.Id));
                     sectionMeasurements = sectionMeasurements.Where(x => secinspPks.Contains(x.InspectionId)).ToArray();

@@ -81,7 +81,9 @@ namespace TORLATIX.Net.Enums
         /// <summary>A metered licence (ValvaRia Draw counts only this kind), which this client never sets as its key mode.</summary>
         Metered = 109,
         /// <summary>The option and production key modes the import/export wizard compares with (scoring after import), which this client never sets.</summary>
-        Option = 110, Production_With_Encryption = 111, Production_Without_Encryption = 112
+        Option = 110, Production_With_Encryption = 111, Production_Without_Encryption = 112,
+        /// <summary>The licence-file key mode AlnoLor VX leaves its viewer mode with, which this client never sets as its key mode.</summary>
+        LicenseFile = 113
     }
 
     #endregion

@@ -153,8 +153,8 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.Viewer3d.Model
             // yields None.
             TemplateUnits unit = template.Views.First(x => x.Name == viewKey).Columns
                 .FirstOrDefault(x => (string)x.BoundProperty == column)
-                ?.Unit ?? TemplateUnits.None;
-            if (unit != TemplateUnits.None && unit != TemplateUnits.Unknown)
+                ?.Unit ?? TemplateUnits.Unspecified;
+            if (unit != TemplateUnits.Unspecified && unit != TemplateUnits.Unknown)
                 return unit.ToString();
             var scope = template.DefaultValues.Scopes.FirstOrDefault(x => x.ObjectName == table);
             if (scope != null)
@@ -168,6 +168,8 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.Viewer3d.Model
         /// unrecognised unit, including "m", passes through unchanged. Example: 300 with "mm" gives
         /// 0.3, 12 with "in" gives 0.3048.
         /// </summary>
+        public static double ToTemplateUnit(decimal val, string unit) => ToTemplateUnit((double)val, unit);
+
         public static double ToTemplateUnit(double val, string unit)
         {
             if (unit == "mm" || unit == null)

@@ -117,6 +117,9 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
             return new Vector3D(points[0].X, points[0].Y, points[0].Z);
         }
 
+        /// <summary>The polyline without its collinear points (the SDK's Calculations.Simplify).</summary>
+        public static List<Infrastructure.Dimension.Point3D> Simplify(this List<Infrastructure.Dimension.Point3D> line) => Infrastructure.Calculations.Simplify(line);
+
         public static List<Point3D> GetPoints(this List<Infrastructure.Dimension.Point3D> points)
         {
             return points.Select(p => new Point3D(p.X, p.Y, p.Z)).ToList();
@@ -140,6 +143,9 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
         /// <summary>
         /// A missing point maps to the origin rather than null.
         /// </summary>
+        /// <summary>A missing direction maps to the zero vector.</summary>
+        public static Vector3D ToVector(this Infrastructure.Dimension.Vector3D? point) => point.GetValueOrDefault().ToVector();
+
         public static Point3D ToPoint(this Infrastructure.Dimension.Point3D? point)
         {
             if (point.HasValue)
