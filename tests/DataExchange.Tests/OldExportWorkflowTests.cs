@@ -53,12 +53,13 @@ namespace DataExchange.Tests
             {
                 var project = new PROJECT { PRJ_PK = Guid.NewGuid(), PRJ_Key = "P1" };
                 context.AddToPROJECT(project);
-                var nodes = new[] { "MH1", "MH2", "MH3" }.Select((key, i) => new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Key = key, OBJ_Type = "NOD", OBJ_SortOrder = i, PROJECT = project }).ToArray();
+                var nodes = new[] { ("MH1", "POINT (0 0)"), ("MH2", "POINT (10 0)"), ("MH3", "POINT (10 20)") }
+                    .Select((n, i) => new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Key = n.Item1, OBJ_Shape_WKT = n.Item2, OBJ_Type = "NOD", OBJ_SortOrder = i, PROJECT = project }).ToArray();
                 var jobRows = new[] { new JOB { JOB_PK = Guid.NewGuid(), JOB_Key = "J1", JOB_Date = new DateTime(2026, 3, 1) }, new JOB { JOB_PK = Guid.NewGuid(), JOB_Key = "J2" } };
                 foreach (var (jobRow, key, from, to, finished) in new[] { (jobRows[0], "S1", nodes[0], nodes[1], true), (jobRows[1], "S2", nodes[1], nodes[2], false) })
                 {
                     var section = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = key, OBJ_Type = "SEC", OBJ_FromNode_REF = from.OBJ_PK, OBJ_ToNode_REF = to.OBJ_PK, PROJECT = project };
-                    var inspection = new SECINSP { INS_PK = Guid.NewGuid(), INS_Key = key + "-I", SECTION = section, JOB = jobRow, INS_Operator_REF = operatorPk, INS_StartDate = new DateTime(2026, 3, 2) };
+                    var inspection = new SECINSP { INS_PK = Guid.NewGuid(), INS_Key = key + "-I", SECTION = section, JOB = jobRow, INS_Operator_REF = operatorPk, INS_StartDate = new DateTime(2026, 3, 2), INS_InspectionDir = finished ? 1 : 2 };
                     context.AddToSECINSP(inspection);
                     var start = new SECOBS { OBS_PK = Guid.NewGuid(), SECINSP = inspection, OBS_OpCode = "BCD", OBS_SortOrder = 1, OBS_Distance = 0, OBS_TimeCtr = "00:00:05", OBS_CodeTypeFlags = 2 };
                     var last = new SECOBS { OBS_PK = Guid.NewGuid(), SECINSP = inspection, OBS_OpCode = "BDC", OBS_SortOrder = 2, OBS_Distance = 30, OBS_TimeCtr = "00:01:10", OBS_CodeTypeFlags = finished ? 4 : 0 };
@@ -141,6 +142,25 @@ namespace DataExchange.Tests
             Assert.Equal("OP7", Assert.Single(data.Tables["OPERATOR"].Rows.Cast<DataRow>())["OP_Key"]);
             Assert.False(data.Tables["SECINSP"].Columns.Contains("EntityState"));
             Assert.StartsWith(folder, fileName.TmpDataFilename);
+        }
+
+        [Fact]
+        public void PipeStartsOfAnIsyBauExportLieTheManholeOffsetBeforeTheManholeInspectedTowards()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "vxoldexport-" + Guid.NewGuid().ToString("N"));
+            var connection = CreateProject(folder);
+            var fileName = new FileName();
+            VxFilterProvider.VxFilter = new NoFilter();
+            var reader = new ReadDataFromDatabase();
+            reader.Read(fileName, NewConfig(folder), connection, new ErrorLogger());
+
+            reader.UpdatePipeEndPosition(1.0);
+
+            // S1 is inspected from MH1 (0 0) to MH2 (10 0): its last calibration point 1 before MH2;
+            // S2 against the flow, from MH3 (10 20) to MH2 (10 0): 1 before MH2 again, with height 0
+            var observations = fileName.ExportDataSet.Tables["SECOBS"];
+            Assert.Equal("POINT (9 0)", observations.Select("OBS_OpCode = 'BDC' AND OBS_CodeTypeFlags = 4").Single()["OBS_Shape_WKT"]);
+            Assert.Equal("POINT Z (10 1 0)", observations.Select("OBS_OpCode = 'BCD'").Select(o => o["OBS_Shape_WKT"]).OfType<string>().Single());
         }
 
         /// <summary>The main window's filter with nothing filtered (the program hands its filter in).</summary>
