@@ -16,6 +16,8 @@ namespace TORLATIX.ScanEx.Base.VB
             this.z = z;
         }
 
+        public float Length() => (float)System.Math.Sqrt(x * x + y * y + z * z);
+
         public static clsVec3 Add(clsVec3 a, clsVec3 b) => new clsVec3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static clsVec3 Subtract(clsVec3 a, clsVec3 b) => new clsVec3(a.x - b.x, a.y - b.y, a.z - b.z);
         public static clsVec3 Multiply(clsVec3 a, float f) => new clsVec3(a.x * f, a.y * f, a.z * f);

@@ -106,7 +106,7 @@ namespace TORLATIX.ScanExplorer
             if (m_eScanApp == enmScanApp.ValvaRia)
             {
                 // Special AVI
-                oImage = ((Tech.Multimedia.ScanExplorer.clsAVI)m_oIPF).GetStreamImage(2, index);
+                oImage = ((TORLATIX.ScanEx.Base.clsAVI)m_oIPF).GetStreamImage(2, index);
             }
             else
             {
@@ -144,7 +144,7 @@ namespace TORLATIX.ScanExplorer
                 // Special AVI
                 if (streamNo > 1 | streamNo < 0)
                     streamNo = 0;
-                img = ((Tech.Multimedia.ScanExplorer.clsAVI)m_oIPF).GetStreamImage(streamNo, 0);
+                img = ((TORLATIX.ScanEx.Base.clsAVI)m_oIPF).GetStreamImage(streamNo, 0);
                 // The angle is read before the frame is disposed on the next line.
                 var retVal = m_oIPF.GetIPFRotationDEG(img);
                 img.Dispose();

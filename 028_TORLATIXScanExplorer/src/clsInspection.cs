@@ -108,8 +108,8 @@ namespace TORLATIX.ScanExplorer
         private TORLATIX.ScanEx.Base.VB.sSSPos m_oPos;
         private bool m_bRoundToCM;
 
-        private TORLATIX.Tech.Multimedia.ScanExplorer.clsSS[] m_oarrSS; // stores the SideScan data
-        private TORLATIX.Tech.Multimedia.ScanExplorer.clsFV[] m_oarrFV; // stores the unfolded SideScan data
+        private ESM.clsSS[] m_oarrSS; // stores the SideScan data
+        private ESM.clsFV[] m_oarrFV; // stores the unfolded SideScan data
         private int m_iMinDistMM;
         private int m_iMaxDistMM;
         private int m_iDiameterMM;
@@ -734,9 +734,9 @@ namespace TORLATIX.ScanExplorer
             set => m_bShowDistInverted = value;
         }
 
-        internal TORLATIX.Tech.Multimedia.ScanExplorer.clsSS[] SS => m_oarrSS;
+        internal ESM.clsSS[] SS => m_oarrSS;
 
-        internal TORLATIX.Tech.Multimedia.ScanExplorer.clsFV[] FV => m_oarrFV;
+        internal ESM.clsFV[] FV => m_oarrFV;
 
         internal int[] FVMM => m_oarrFVMM;
 

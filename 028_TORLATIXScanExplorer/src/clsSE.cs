@@ -913,20 +913,20 @@ namespace TORLATIX.ScanExplorer
         {
             // Each entry is written on its own line, prefixed with the key for the first or second
             // window.
-            foreach (clsWndLayout clsWndLayout in m_wndLayouts1)
+            foreach (clsWndLayout layout in m_wndLayouts1)
             {
                 sw.Write("WINDOW_LAYOUT_1=");
-                clsWndLayout.WriteToFile(sw);
+                layout.WriteToFile(sw);
             }
             return true;
         }
 
         private bool WriteWndLayouts2(StreamWriter sw)
         {
-            foreach (clsWndLayout clsWndLayout in m_wndLayouts2)
+            foreach (clsWndLayout layout in m_wndLayouts2)
             {
                 sw.Write("WINDOW_LAYOUT_2=");
-                clsWndLayout.WriteToFile(sw);
+                layout.WriteToFile(sw);
             }
             return true;
         }
@@ -1110,16 +1110,16 @@ namespace TORLATIX.ScanExplorer
             frmBase.SE.VXLicense = new TORLATIX.Net.Net(vxlicenseKey, true, vxProductEntry);
             // Module checks run only when a key was found; without one the starter stays
             // VALVARIA_VIEWER and both Panoramo flags keep their current values.
-            if (frmBase.SE.VXLicense.KeyMode == LicMode.LicKeyFound)
+            if (frmBase.SE.VXLicense.KeyMode == LicMode.Valid)
             {
                 // Only a soft-local grant for the ScanExplorer module switches the program to
                 // standalone mode.
-                if (frmBase.SE.VXLicense.CheckModule(Modules.ValvaRia_ScanEx).Value == LicResult.GrantedSoftlocal)
+                if (frmBase.SE.VXLicense.CheckModule(Modules.WCScanExplorer).Value == LicResult.GrantedSoftlocal)
                 {
                     sAppStarter = "STANDALONE";
                 };
-                frmBase.HasLicensePanoramoBasic = frmBase.SE.VXLicense.CheckModule(Modules.Panoramo).Value == LicResult.GrantedSoftlocal;
-                frmBase.HasLicensePanoramo3D = frmBase.SE.VXLicense.CheckModule(Modules.Panoramo3D).Value == LicResult.GrantedSoftlocal;
+                frmBase.HasLicensePanoramoBasic = frmBase.SE.VXLicense.CheckModule(Modules.PanoramoSIBiDiBasic).Value == LicResult.GrantedSoftlocal;
+                frmBase.HasLicensePanoramo3D = frmBase.SE.VXLicense.CheckModule(Modules.PanoramoSIBiDi3DMeasure).Value == LicResult.GrantedSoftlocal;
             };
 
             if (frmBase.SE.Init(Application.StartupPath, sAppStarter))

@@ -307,7 +307,7 @@ namespace TORLATIX.ScanExplorer
                                     break;
                             }
 
-                            clsVXLicense oVXLicense = SE.VXLicense;
+                            TORLATIX.Net.Net oVXLicense = SE.VXLicense;
                             // This overrides the default case's disable of this button. Its state
                             // depends only on whether pipeobjects.csv exists in the SIDESCAN
                             // folder.

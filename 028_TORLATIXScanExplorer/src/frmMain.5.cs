@@ -113,7 +113,7 @@ namespace TORLATIX.ScanExplorer
                 // current label setting. If a label changes, older layers are no longer matched.
                 foreach (clsGraphic gr in m_oInsp.GraphicList)
                 {
-                    if (Strings.Compare(gr.Layer, strLayerLateral) == 0 | Strings.Compare(gr.Layer, strLayerJoint) == 0) lstToBeDeleted.Add(gr);
+                    if (string.Compare(gr.Layer, strLayerLateral) == 0 | string.Compare(gr.Layer, strLayerJoint) == 0) lstToBeDeleted.Add(gr);
                 }
 
                 if (lstToBeDeleted.Count > 0)
