@@ -420,7 +420,7 @@ namespace ZaltaRex
                     // thread for long.
                     do
                     {
-                        if (oMS.ReadData(ref Data, out DataLen) != 0)
+                        if (oMS.ReadData(ref Data, out DataLen) != 0 || DataLen == 0)
                             break;
                         // ... add count of received messages
                         m_MessageCount += 1;
