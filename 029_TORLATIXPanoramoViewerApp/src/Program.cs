@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using TORLATIX.MIRAVELBiPanoView;
 using TORLATIX.Core;
 
 namespace TORLATIX.PanoramoViewerApp
@@ -27,7 +26,7 @@ namespace TORLATIX.PanoramoViewerApp
             }
             else
             {
-                TORLATIXMiravelPanoramoViewer panoramoApp = new TORLATIXMiravelPanoramoViewer(Environment.GetCommandLineArgs());
+                TORLATIXIbakPanoramoViewer panoramoApp = new TORLATIXIbakPanoramoViewer(Environment.GetCommandLineArgs());
                 Application.Run(panoramoApp);
             }
         }

@@ -862,7 +862,7 @@ namespace TORLATIX.PanoramoViewerApp
             }
             catch (Exception ex)
             {
-                clsLogging.WriteException(CLASS_NAME, "btnEditObservations_Click", "", ex);
+                clsLogging.WriteException(CLASS_TYPE, CLASS_NAME, "btnEditObservations_Click", "", ex);
             }
         }
         private void editObservationsProcess_Exited(object sender, EventArgs e)

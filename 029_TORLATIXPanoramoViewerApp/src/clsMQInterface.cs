@@ -381,7 +381,7 @@ namespace TORLATIX.PanoramoViewerApp
         {
 
             // Photo
-            string sFile = Path.Combine(m_IPFPath, "Photo" + iPicNum.ToString() + "_" + TORLATIX.Core.clsDT.NowStr() + ".bmp");
+            string sFile = Path.Combine(m_IPFPath, "Photo" + iPicNum.ToString() + "_" + TORLATIX.Core.DTLib.NowStr() + ".bmp");
 
             // Only photo 1 is ever taken; photo 2, or a failed capture, always answers "NOTHING".
             if (iPicNum == 1)

@@ -57,7 +57,7 @@ namespace TORLATIX.PanoramoViewerApp
             }
             catch (Exception ee)
             {
-                clsLogging.WriteException("dlgAddObservation", "dlgAddObservation_Load", "", ee);
+                clsLogging.WriteException(clsCore.enmClassTypes.ctFrmLogin, "dlgAddObservation", "dlgAddObservation_Load", "", ee);
             }
         }
 
