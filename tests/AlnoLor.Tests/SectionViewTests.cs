@@ -1,0 +1,46 @@
+using System;
+using System.Linq;
+using TORLATIX.App.AlnoLor.VX;
+using TORLATIX.App.AlnoLor.VX.Features.Scene;
+using TORLATIX.App.AlnoLor.VX.Features.VxIntegration;
+using TORLATIX.App.AlnoLor.VX.Infrastructure;
+using TORLATIX.ValvaRia.MQData;
+using TORLATIX.ValvaRia.SDK.GIS.Model;
+using Xunit;
+
+namespace AlnoLor.Tests
+{
+    public class SectionViewTests
+    {
+        // The 3D view of a section (VxLayers renders each section VX sends with SectionRenderer):
+        // the pipe profile is swept along the section's shape into one mesh on the section layer,
+        // a ground line is laid at plan height and the 3D label shows the section's key.
+        [Fact]
+        public void RenderSection_SweepsThePipeAlongTheShapeAndLabelsIt()
+        {
+            // as the main window sets them up before it asks VX for data
+            RenderSettings.Instance.DrawSettings = new Settings3D();
+            RenderSettings.Instance.LayersVisibility = new LayersVisibility();
+            var section = new Section(new WCSection
+            {
+                OBJ_PK = Guid.NewGuid(),
+                OBJ_Key = "H1-H2",
+                OBJ_Shape = "1",
+                OBJ_Size1 = 300,
+                OBJ_Shape_WKT = "LINESTRING Z (100 200 50, 120 200 49)"
+            });
+            var changes = new ChangedEntities();
+
+            SectionRenderer.RenderSection(section, changes, false);
+
+            var entities = (GisObjectEntites)section.ExternalItem;
+            var pipe = Assert.Single(entities.Shapes3D);
+            Assert.Same(pipe, changes.Sections.Single());
+            Assert.Same(section, pipe.EntityData);
+            Assert.Equal(100, pipe.BoxMin.X, 6);
+            Assert.Equal(120, pipe.BoxMax.X, 6);
+            Assert.Single(entities.GroundLines);
+            Assert.Contains("H1-H2", entities.Label3D.Text);
+        }
+    }
+}
