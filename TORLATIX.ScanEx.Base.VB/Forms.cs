@@ -49,6 +49,20 @@ namespace TORLATIX.ScanEx.Base.VB
         }
     }
 
+    /// <summary>The scan explorer's help window: how to reach the manual.</summary>
+    public class dlgHelp : Form
+    {
+        public Label lblHelp;
+
+        public dlgHelp()
+        {
+            Text = "Help";
+            ClientSize = new Size(360, 120);
+            lblHelp = new Label { Name = "lblHelp", Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter, Text = "The manual opens from the Help menu (F1)." };
+            Controls.Add(lblHelp);
+        }
+    }
+
     /// <summary>The state a scan explorer window keeps of itself.</summary>
     public class clsFormState
     {

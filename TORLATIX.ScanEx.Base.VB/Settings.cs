@@ -142,10 +142,24 @@ namespace TORLATIX.ScanEx.Base.VB
         public int Compare(object x, object y) => ((cSectLabel)x).yPipe.CompareTo(((cSectLabel)y).yPipe);
     }
 
-    /// <summary>An entry of the window layouts kept in the scan explorer's settings: its name.</summary>
+    /// <summary>
+    /// A window layout: its name, the places of the main window and of the overview, front, section, panorama and 3D
+    /// windows, and which of these were open.
+    /// </summary>
     public class clsWndLayout
     {
         public string Name;
+        public Rectangle main;
+        public Rectangle overview;
+        public Rectangle frontview;
+        public Rectangle sectview;
+        public Rectangle panoview;
+        public Rectangle d3dview;
+        public bool overviewWasOpen;
+        public bool frontviewWasOpen;
+        public bool sectviewWasOpen;
+        public bool panoviewWasOpen;
+        public bool d3dviewWasOpen;
 
         public clsWndLayout(string name)
         {

@@ -84,12 +84,12 @@ namespace TORLATIX.ScanEx.Base.VB
         }
 
         /// <summary>The distance on the unrolled wall to the other position (mm), the shorter way round.</summary>
-        public double Length2DToPos(sSSPos other)
+        public float Length2DToPos(sSSPos other)
         {
             double du = Math.Abs(other.UnfoldMM - UnfoldMM) % maxUnfoldMM;
             if (du > maxUnfoldMM / 2.0) du = maxUnfoldMM - du;
             double dd = other.DistMM - DistMM;
-            return Math.Sqrt(dd * dd + du * du);
+            return (float)Math.Sqrt(dd * dd + du * du);
         }
 
         /// <summary>The distance shown: from the end (maxDistMM less the distance) where maxDistMM is given, in m or ft.</summary>

@@ -5,3 +5,4 @@ global using clsUnfolder = TORLATIX.ScanEx.Base.clsUnfolder;
 global using clsElecardPlayer = TORLATIX.ScanEx.clsElecardPlayer;
 global using clsFV = ESM.clsFV;
 global using clsSS = ESM.clsSS;
+global using clsBMP = TORLATIX.Tech.clsBMP;

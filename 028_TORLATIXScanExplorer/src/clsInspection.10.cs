@@ -4,7 +4,6 @@ using System.Resources;
 using System.Drawing.Drawing2D;
 using TORLATIX.ScanEx.Base.VB;
 using TORLATIX.Core;
-using TORLATIX.Core_WIN_VB;
 using System.IO;
 using System.Xml.Serialization;
 using Infragistics.Win.UltraWinStatusBar;
@@ -733,7 +732,7 @@ namespace TORLATIX.ScanExplorer
             if (graphic != null)
             {
                 // If FrameStyle is set to none don't resize the front view image
-                if (graphic.FrameSize != frmGraphBmp.FrameSizeEnum.None)
+                if (graphic.FrameSize != clsGraphic.eFrameSize.free)
                 {
                     // The image is padded to the frame width, which is its height times the
                     // frame-size factor, and the front view is centred horizontally on white.

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using Microsoft.VisualBasic.CompilerServices;
 using TORLATIX.Core;
-using TORLATIX.Tech.SimpleVideoPlayer;
 using TORLATIX.Tech.Multimedia.ScanExplorer;
 using TORLATIX.ScanEx.Base.VB;
 

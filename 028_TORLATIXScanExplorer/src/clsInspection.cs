@@ -4,7 +4,6 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.CompilerServices;
-using TORLATIX.Core_VX;
 using TORLATIX.Tech.Multimedia.ScanExplorer;
 using static TORLATIX.Core.clsUC;
 

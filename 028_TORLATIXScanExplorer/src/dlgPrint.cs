@@ -1603,8 +1603,8 @@ namespace TORLATIX.ScanExplorer
                 }
                 else
                 {
-                    iMinDist = clsUC.ftTomm(clsNum.ToDbl(txtFrom.Text));
-                    iMaxDist = clsUC.ftTomm(clsNum.ToDbl(txtTo.Text));
+                    iMinDist = (int)clsUC.ftTomm(clsNum.ToDbl(txtFrom.Text));
+                    iMaxDist = (int)clsUC.ftTomm(clsNum.ToDbl(txtTo.Text));
                 }
 
                 // Only the limits against the inspection range are checked. On failure both boxes
@@ -1790,8 +1790,8 @@ namespace TORLATIX.ScanExplorer
                 }
                 else
                 {
-                    iDistFrom = Math.Max(clsUC.ftTomm(clsNum.ToDbl(txtFrom.Text)), m_oInsp.MinDistMM);
-                    iDistTo = Math.Min(clsUC.ftTomm(clsNum.ToDbl(txtTo.Text)), m_oInsp.MaxDistMM);
+                    iDistFrom = Math.Max((int)clsUC.ftTomm(clsNum.ToDbl(txtFrom.Text)), m_oInsp.MinDistMM);
+                    iDistTo = Math.Min((int)clsUC.ftTomm(clsNum.ToDbl(txtTo.Text)), m_oInsp.MaxDistMM);
                 }
 
                 // so lange bis alle Graphiken gedruckt wurden oder e.HasMorePages true ist

@@ -7,7 +7,6 @@ using TORLATIX;
 using TORLATIX.Core;
 using TORLATIX.ScanEx.Base;
 using TORLATIX.ScanEx.Base.VB;
-using TORLATIX.Core_WIN;
 
 namespace TORLATIX.ScanExplorer
 {

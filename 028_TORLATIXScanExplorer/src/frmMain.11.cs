@@ -11,8 +11,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using TORLATIX.Core_WIN;
-using TORLATIX.ScanEx.Base.VB.SectionView;
 using TORLATIX.ValvaRia.MQ;
 
 namespace TORLATIX.ScanExplorer

@@ -14,7 +14,6 @@ namespace TORLATIX.ScanExplorer
 	using TORLATIX.ScanEx.Base.VB;
 	using TORLATIX.ScanEx.Base.CS;
 	using TORLATIX.Core;
-	using TORLATIX.CLS;
 	using Infragistics.Win.UltraWinToolbars;
 	using Infragistics.Win;
 	using Infragistics.Win.UltraWinStatusBar;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using TORLATIX.Core.VB;
 using TORLATIX.ScanEx.Base.VB;
 using TORLATIX.Tech.CS;
-using TORLATIX.ValvaRia.MQ.VB;
 using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinDock;

@@ -10,15 +10,12 @@ using TORLATIX.ScanEx.Base.VB;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinStatusBar;
 using System.Runtime.CompilerServices;
-using TORLATIX.Core.Miscellaneous;
 using TORLATIX.Core.VB;
 using TORLATIX.ScanEx.Base.CS;
 using TORLATIX.Tech;
 using TORLATIX.ValvaRia.MQ;
 using Infragistics.Win;
 using TORLATIX.Tech.CS;
-using TORLATIX.Core.CS;
-using TORLATIX.Net.CS;
 namespace TORLATIX.ScanExplorer
 {
     internal partial class frmMain : frmBase
