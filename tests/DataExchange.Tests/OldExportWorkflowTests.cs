@@ -44,7 +44,7 @@ namespace DataExchange.Tests
             using (var connector = new DataConnector(new DataConnector(meta), "WCMETA", true))
             using (var context = new WCMETAEntities(connector.ToString()))
             {
-                context.AddToOPERATOR(new OPERATOR { OP_PK = operatorPk, OP_Key = "OP7" });
+                context.AddToOPERATOR(new OPERATOR { OP_PK = operatorPk, OP_Key = "OP7", OP_Name1 = "Muster" });
                 context.SaveChanges();
             }
             var user = new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = "WCUSER.db3" };

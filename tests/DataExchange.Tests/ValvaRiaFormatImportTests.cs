@@ -29,10 +29,11 @@ namespace DataExchange.Tests
             return table;
         }
 
-        [Fact]
-        public void ExchangeFilesBecomeANewProjectOnTheJobsStandardAndTemplate()
+        private static readonly Guid SectionCatalog = Guid.NewGuid(), Template = Guid.NewGuid();
+
+        /// <summary>The exchange files of a project's export (in folder) and the import's configuration: the standard's catalogs, the default template.</summary>
+        private static (FileName, ConfigInfo) ExchangeFiles(string folder)
         {
-            string folder = Path.Combine(Path.GetTempPath(), "vximport-" + Guid.NewGuid().ToString("N"));
             var connection = OldExportWorkflowTests.CreateProject(folder);
             var config = OldExportWorkflowTests.NewConfig(folder);
             var logger = new ErrorLogger();
@@ -55,7 +56,7 @@ namespace DataExchange.Tests
             // a distance written with a decimal comma, as some exchange files have them
             File.WriteAllText(files.TmpDataFilename, File.ReadAllText(files.TmpDataFilename).Replace("<OBS_Distance>30</OBS_Distance>", "<OBS_Distance>30,5</OBS_Distance>"));
 
-            Guid sectionCatalog = Guid.NewGuid(), lateralCatalog = Guid.NewGuid(), nodeCatalog = Guid.NewGuid(), template = Guid.NewGuid();
+            Guid sectionCatalog = SectionCatalog, lateralCatalog = Guid.NewGuid(), nodeCatalog = Guid.NewGuid(), template = Template;
             var catalogs = Table("Catalogs", "Standard", "key", "sec", "lat", "nod", "country", "customType", "baseType", "default");
             catalogs.Rows.Add("ValvaRia", "EN13508", sectionCatalog.ToString(), lateralCatalog.ToString(), nodeCatalog.ToString(), "CHE", "EN13508", "EN", "1");
             var contexts = Table("SysCtx", "CTX_Template_FK", "CTX_CatalogDir_FK");
@@ -70,6 +71,16 @@ namespace DataExchange.Tests
                 DefaultValvaRiaVxTemplate = template.ToString(), WorkstationId = Guid.NewGuid().ToString(), DefaultProjectUsage = "0", DefaultProjectStatus = "0",
                 ImportInspections = true, MediaFilesSettings = MediaFilesOptions.UseSourcePath,
             };
+            return (files, import);
+        }
+
+        [Fact]
+        public void ExchangeFilesBecomeANewProjectOnTheJobsStandardAndTemplate()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "vximport-" + Guid.NewGuid().ToString("N"));
+            var (files, import) = ExchangeFiles(folder);
+            Guid sectionCatalog = SectionCatalog, template = Template;
+            var logger = new ErrorLogger();
             var target = new DbConnectionProperties { WcuserKey = "Imported", WcmetaDbType = DatabaseType.SQLite, WcmetaServer = folder, WcmetaDatabase = "Imported_Meta.db3" };
 
             var prepare = new PrepareDataForValvaRiaFormat();
@@ -83,6 +94,21 @@ namespace DataExchange.Tests
             Assert.All(result.Tables["SECTION"].Rows.Cast<DataRow>(), section => Assert.Equal(project["PRJ_PK"], section["OBJ_Project_FK"]));
             Assert.Equal(new[] { 30.5m, 30.5m }, result.Tables["SECOBS"].Select("OBS_SortOrder = 2").Select(o => Convert.ToDecimal(o["OBS_Distance"])).ToArray());
             Assert.Equal("OP7", Assert.Single(files.ImportWcmetaData.Tables["OPERATOR"].Rows.Cast<DataRow>())["OP_Key"]);
+        }
+
+        [Fact]
+        public void IntoAnExistingMetaDatabaseTheInspectionsTakeItsOperatorOfTheSameName()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "vximport-" + Guid.NewGuid().ToString("N"));
+            var (files, import) = ExchangeFiles(folder);
+            // another project's meta database, whose operator OP7 has the same name under its own key
+            var existing = OldExportWorkflowTests.CreateProject(folder + "-existing");
+            existing.WcuserKey = "Imported";
+            Guid existingOperator = (Guid)new ReadDataFromDatabase().GetDataFromMetaDatabase(existing, import).Tables["OPERATOR"].Rows[0]["OP_PK"];
+
+            Assert.True(new PrepareDataForValvaRiaFormat().GetDataForValvaRiaFormat(files, import, new ErrorLogger(), existing, true), import.ErrorMessage);
+
+            Assert.All(files.ImportWcuserData.Tables["SECINSP"].Rows.Cast<DataRow>(), inspection => Assert.Equal(existingOperator, inspection["INS_Operator_REF"]));
         }
     }
 }
