@@ -28,11 +28,10 @@ namespace TORLATIX.Tech
         public clsBMP(TORLATIX.Core.clsBMP source) : base(source, source.Rect) { }
 
         /// <summary>Wraps that bitmap (no copy).</summary>
-        public clsBMP(Bitmap bmp) : base(1, 1)
-        {
-            bitmap.Dispose();
-            bitmap = bmp;
-        }
+        public clsBMP(Bitmap bmp) : base(bmp) { }
+
+        /// <summary>A copy of an image.</summary>
+        public clsBMP(Image image) : base(image) { }
 
         /// <summary>The pixels as 32 bpp ARGB values, row by row.</summary>
         private int[] ReadPixels()
@@ -88,22 +87,6 @@ namespace TORLATIX.Tech
             bitmap = b;
         }
 
-        /// <summary>
-        /// Scales the image to width x height with that interpolation. keepPixelFormat keeps the image's pixel format
-        /// where it can be drawn into (not an indexed one); otherwise the result is 24 bpp RGB.
-        /// </summary>
-        public void Resize(int width, int height, InterpolationMode mode, bool keepPixelFormat = true)
-        {
-            PixelFormat f = keepPixelFormat && (bitmap.PixelFormat & PixelFormat.Indexed) == 0 ? bitmap.PixelFormat : PixelFormat.Format24bppRgb;
-            Bitmap b = new Bitmap(Math.Max(1, width), Math.Max(1, height), f);
-            using (Graphics g = Graphics.FromImage(b))
-            {
-                g.InterpolationMode = mode;
-                g.DrawImage(bitmap, new Rectangle(0, 0, b.Width, b.Height));
-            }
-            bitmap.Dispose();
-            bitmap = b;
-        }
 
         /// <summary>
         /// The regions (8-connected) whose pixels have the red value objectValue, each with its outer contour as
