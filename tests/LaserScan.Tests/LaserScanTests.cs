@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using LaserScan.Reporting;
 using TORLATIX.Core;
 using TORLATIX.LaserScan.App;
@@ -79,6 +80,28 @@ namespace LaserScan.Tests
             var cfg = new clsConfiguration(dir, "", "header.ini");
             Assert.Equal(142.5, cfg.GetDouble("LaserScan", "minRadiusMM", 0));
             Assert.Equal(150.25, cfg.GetDouble("LaserScan", "avgRadiusAllMM", 0));
+        }
+
+        // Side scan: the radii become grey values over the scale range (clamped), the picture is cut into slices of
+        // 1000 px named as the scan explorer reads them (SSnnnn_from_to_width), the last one narrower.
+        [Fact]
+        public void SideScan_RadiiBecomeGreySlices()
+        {
+            string dir = NewFolder();
+            var radii = new float[2500][];
+            for (int x = 0; x < radii.Length; x++)
+                radii[x] = new[] { 100f, 228f, 400f };
+
+            TORLATIX.Core.clsBMP grey = SideScanHelper.CreateOutputGrayScaleImage(2, radii.Length, radii, 100f, 356f, 0, 0, dir);
+            Assert.True(File.Exists(Path.Combine(dir, "Radii.png")));
+            Assert.Equal(System.Drawing.Imaging.PixelFormat.Format8bppIndexed, grey.bitmap.PixelFormat);
+            Assert.Equal(0, TORLATIX.Core.clsBMP.GetByteAt(grey.bitmap, 5, 0));
+            Assert.Equal(128, TORLATIX.Core.clsBMP.GetByteAt(grey.bitmap, 5, 1));
+            Assert.Equal(255, TORLATIX.Core.clsBMP.GetByteAt(grey.bitmap, 5, 2));
+
+            SideScanHelper.SplitBitmapIntoFixedLengthChunks(1f, radii.Length, grey, 500, dir);
+            Assert.Equal(new[] { "SS0000_500_1500_1000.png", "SS0001_1500_2500_1000.png", "SS0002_2500_3000_500.png" },
+                Directory.GetFiles(dir, "SS*.png").Select(Path.GetFileName).OrderBy(n => n).ToArray());
         }
 
         // Units: the video index file wins over the application settings; without any unit a ring laser scan is metric.
