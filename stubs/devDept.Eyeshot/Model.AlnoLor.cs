@@ -55,6 +55,11 @@ namespace devDept.Eyeshot
         public bool ShowNormals { get; set; }
         public Color SelectionColor { get; set; }
 
+        /// <summary>What the scene is drawn with: there once the control has its window, else null.</summary>
+        public object renderContext => IsHandleCreated ? this : null;
+
+        public void ZoomFit(bool selectedOnly) => ZoomFit(selectedOnly, 0);
+
         /// <summary>The licence of the real control; the stand-in keeps nothing.</summary>
         public void Unlock(string serialNumber) { }
 

@@ -24,6 +24,8 @@ namespace devDept.Eyeshot.Translators
 
     public class WriteAutodesk
     {
+        public enum blockExportType { ModelSpace, Block }
+
         public enum versionType { Release12, Release13, Release14, Acad2000, Acad2004, Acad2007, Acad2010, Acad2013, Acad2018 }
 
         private readonly WriteAutodeskParams parameters;
@@ -99,6 +101,9 @@ namespace devDept.Eyeshot.Translators
         public void FillLineTypes(Model environment) { }
 
         /// <summary>Puts the read entities into a block of that name and returns a reference to it at the point.</summary>
+        public BlockReference CreateXRef(string name, Point3D insertionPoint, Model environment, string layerName, WriteAutodesk.blockExportType exportType)
+            => CreateXRef(name, insertionPoint, environment);
+
         public BlockReference CreateXRef(string name, Point3D insertionPoint, Model environment)
         {
             var block = new Block(name, insertionPoint);

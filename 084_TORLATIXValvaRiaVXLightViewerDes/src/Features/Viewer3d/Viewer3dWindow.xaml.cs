@@ -291,7 +291,7 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.Viewer3d
 
             Entity selectedEntity = null;
             // Every tab other than Node is looked up among sections.
-            if (selectedItem.SelectedTab == Desktop.SelectionTab.Node)
+            if (selectedItem.SelectedTab == WellKnownConst.TabType.NodeTab)
             {
                 Node node;
                 if (this.vxLayers.Nodes != null && this.vxLayers.Nodes.TryGetValue(id, out node))
