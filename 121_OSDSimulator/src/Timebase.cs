@@ -2,11 +2,11 @@ using System;
 
 namespace OSD_Simulator
 {
-    static class TimeBase
+    public static class TimeBase
     {
         private static int m_StartTicks = Environment.TickCount;
 
-        internal static int msTimer
+        public static int msTimer
         {
             get
             {
