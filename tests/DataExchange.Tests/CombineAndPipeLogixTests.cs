@@ -45,6 +45,21 @@ namespace DataExchange.Tests
             Assert.Equal(new[] { "S-1", "S-2" }, data.Elements("HG").Select(h => h.Element("HG001").Value).ToArray());
         }
 
+        [Fact]
+        public void ASingleFileOfAStandardImportedAsItIsIsPassedOnUncombined()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "vxcombine-" + Guid.NewGuid().ToString("N") + ".ribx");
+            File.WriteAllText(file, "<RIBX/>");
+            var list = new DataTable();
+            foreach (var column in new[] { "fileName", "fileType", "Standard", "Licence" })
+                list.Columns.Add(column, typeof(string));
+            list.Rows.Add(file, ".ribx");
+            var fileName = new FileName();
+
+            Assert.Equal(file, new CombineMultipleFilesIntoOne(new ConfigInfo(), fileName).CheckIfTheFilesMatch(list, new ErrorLogger()));
+            Assert.Equal("RIBX", fileName.FileStandard);
+        }
+
         private static readonly Guid SectionCatalog = Guid.Parse("a19dcefa-8415-48fa-8ef2-2da423a3c027");
         private const string CatalogName = "BRAREZA_PACP-6_USA_ENG_SEC";
 
@@ -95,7 +110,7 @@ namespace DataExchange.Tests
                 "Vid_PreClean", "Vid_ProjectID", "Vid_Operator"));
             input.Tables[1].Rows.Add(7, 70, "SH-1", "2024-05-17", "2024-05-17 08:45", "C-99", "40", "Y", "12", "Jane Doe");
             input.Tables.Add(Table("T_OBS", "Obs_Id", "Obs_SurveyID", "Obs_Counter", "Obs_Code", "Obs_Q1", "Obs_Q2", "Obs_Q3", "Obs_ContDef"));
-            input.Tables[2].Rows.Add(1, 70, "12.3", 5, null, null, null, null);
+            input.Tables[2].Rows.Add(1, 70, "12.3", 5, null, null, null, "S01");
             input.Tables[2].Rows.Add(2, 70, "20", 99, null, null, null, null);
             var objects = new ImportObjects();
             objects.Jobs.Add("12", new JOB { JOB_PK = Guid.NewGuid(), JOB_Key = "12", JOB_Type = "TVI" });
@@ -128,6 +143,8 @@ namespace DataExchange.Tests
                 Assert.Equal(12.3m, observation.OBS_Distance);
                 Assert.Equal(16L, observation.OBS_CodeTypeFlags);
                 Assert.Equal("Crack longitudinal", observation.OBS_Observation);
+                // a continuous defect's start without its end in the survey
+                Assert.Equal(8, observation.OBS_Control);
                 Assert.Equal("12", Assert.Single(context.JOB.ToList()).JOB_Key);
             }
             using (var connector = new DataConnector(new DataConnector(meta), "WCMETA", true))
