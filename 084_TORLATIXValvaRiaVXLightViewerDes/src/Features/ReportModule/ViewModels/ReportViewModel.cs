@@ -134,7 +134,7 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.ReportModule.ViewMod
 
             // The second argument asks Prism to keep a strong reference, so this view model keeps
             // receiving project selections for as long as the aggregator lives.
-            EventInstance.EventAggregator.GetEvent<Prism.Events.PubSubEvent<ProjectItemDTO>>()
+            Event.EventInstance.EventAggregator.GetEvent<Prism.Events.PubSubEvent<ProjectItemDTO>>()
                 .Subscribe(DisplayReportHandleEvent, true);
 
             // ProjectPath must be set before this, since each flag is computed from it.
