@@ -46,6 +46,34 @@ namespace DataExchange.Tests
         }
 
         [Fact]
+        public void IsyBau0196TextFilesOfTheStandardsCombinationAreNumberedByInspectionAndMergedTheOthersLeftOut()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vxcombine-" + Guid.NewGuid().ToString("N"))).FullName;
+            var files = new[] { Path.Combine(folder, "a.k"), Path.Combine(folder, "a.h"), Path.Combine(folder, "a.x") };
+            File.WriteAllLines(files[0], new[] { "##0196 pipes", "KS 1PIPE000001 first", "KS 2memo", "KS 1PIPE000002 second" });
+            File.WriteAllLines(files[1], new[] { "##0196 shafts", "HI 1SHAFT00001 shaft" });
+            File.WriteAllLines(files[2], new[] { "##0196 other", "XX 1OTHER00001 other" });
+            var list = new DataTable();
+            foreach (var column in new[] { "fileName", "fileType", "Standard", "Licence" })
+                list.Columns.Add(column, typeof(string));
+            foreach (var file in files)
+                list.Rows.Add(file, Path.GetExtension(file));
+            // the standard's file combination as the wizard's configuration lists it: the pipes' file and the shafts' beside it
+            var combination = new DataTable("FileCombination");
+            foreach (var column in new[] { "Standard", "Type", "Trunk", "Misc" })
+                combination.Columns.Add(column);
+            combination.Rows.Add("IsyBau 0196", "", ".k", ".h");
+
+            string combined = new CombineMultipleFilesIntoOne(new ConfigInfo { TempPath = folder + Path.DirectorySeparatorChar, FileCombination = combination }, new FileName())
+                .CheckIfTheFilesMatch(list, new ErrorLogger());
+
+            var data = new DataSet();
+            data.ReadXml(combined);
+            Assert.Equal(new[] { "##0196 pipes|  0", "KS 1PIPE000001 first|  1", "KS 2memo|  1", "KS 1PIPE000002 second|  2", "##0196 shafts|  0", "HI 1SHAFT00001 shaft|  1" },
+                data.Tables["text"].Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1]).ToArray());
+        }
+
+        [Fact]
         public void ASingleFileOfAStandardImportedAsItIsIsPassedOnUncombined()
         {
             string file = Path.Combine(Path.GetTempPath(), "vxcombine-" + Guid.NewGuid().ToString("N") + ".ribx");
