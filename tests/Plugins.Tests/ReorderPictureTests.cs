@@ -34,7 +34,8 @@ namespace Plugins.Tests
             return obs;
         }
 
-        private static ConnectionInfo NewProject()
+        /// <summary>A new SQLite project database holding what fill adds.</summary>
+        internal static ConnectionInfo NewProject(Action<WCUSEREntities> fill)
         {
             string folder = Path.Combine(Path.GetTempPath(), "vxreorder-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
@@ -43,6 +44,15 @@ namespace Plugins.Tests
             var info = new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = "Project.db3" };
             using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
             using (var context = new WCUSEREntities((System.Data.Entity.Core.EntityClient.EntityConnection)connector.Connection))
+            {
+                fill(context);
+                context.SaveChanges();
+            }
+            return info;
+        }
+
+        private static void Jalbelor(WCUSEREntities context)
+        {
             {
                 var project = new PROJECT { PRJ_PK = Guid.NewGuid(), PRJ_Key = "P" };
                 var second = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "S2", OBJ_Type = "SEC", OBJ_SortOrder = 2, PROJECT = project };
@@ -58,15 +68,13 @@ namespace Plugins.Tests
                 second.SECINSP.Add(secondInsp);
                 context.AddToSECTION(second);
                 context.AddToSECTION(first);
-                context.SaveChanges();
             }
-            return info;
         }
 
         [Fact]
         public void The_tool_numbers_the_photos_of_a_Jalbelor_project_in_section_and_observation_order()
         {
-            ConnectionInfo info = NewProject();
+            ConnectionInfo info = NewProject(Jalbelor);
             bool refreshed = false;
             using (var userDb = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true), false))
             {
