@@ -345,7 +345,7 @@ namespace TORLATIX.ScanExplorer
 
             // The file name always gets the photo number and a timestamp. The graphic id is added
             // only when a graphic is given.
-            string photoFilename = "Photo" + photoNum.ToString() + "_" + clsDT.NowStr();
+            string photoFilename = "Photo" + photoNum.ToString() + "_" + DTLib.NowStr();
             if(graphic != null)
             {
                 photoFilename = photoFilename + "_" + graphic.Id.ToString() + ".jpg";

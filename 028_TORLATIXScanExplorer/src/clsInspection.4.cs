@@ -174,7 +174,7 @@ namespace TORLATIX.ScanExplorer
                             // The scan counts as a manhole when it has a first panorama angle of
                             // zero or more, or a non-zero 12 o'clock angle. A manhole also turns
                             // on front-view rotation and forces the upstream direction.
-                            m_bIsManhole = m_oIPF.GetFirstPanoSIAngle(0) >= 0.0F | !(m_oIPF.Angle12RAD == 0.0);
+                            m_bIsManhole = GetFirstPanoSIAngle(0) >= 0.0F | !(m_oIPF.Angle12RAD == 0.0);
                             m_bRotCorrectFV = m_bIsManhole;
                             m_oMain.FrmFront.RotateFV = m_bRotCorrectFV;
                             if (m_bIsManhole) m_eSSDir = enmSSDir.emDirUpstream;

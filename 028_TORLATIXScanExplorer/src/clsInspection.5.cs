@@ -131,7 +131,7 @@ namespace TORLATIX.ScanExplorer
                 bool bStatus = false;
                 if (oIPF.Init(ipf_pathfilename, frmBase.SE.AppStarter == enmAppStarter.MediaCheck))
                 {
-                    oIPF.WriteHeaderFile(headertxt_pathfilename, frmBase.SE.Prefs.iTNH);
+                    oIPF.WriteHeaderFile(frmBase.SE.Prefs.iTNH);
                     bStatus = true;
                 }
 

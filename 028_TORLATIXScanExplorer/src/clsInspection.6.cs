@@ -453,7 +453,7 @@ namespace TORLATIX.ScanExplorer
             {
                 if (m_eScanApp == TORLATIX.ScanEx.Base.VB.enmScanApp.Panoramo)
                 {
-                    m_iSectLengthMM = m_oIPF.DistanceEndFV;
+                    m_iSectLengthMM = m_oIPF.DistanceEnd;
                 }
                 else
                 {

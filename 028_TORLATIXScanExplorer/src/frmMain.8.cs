@@ -644,7 +644,7 @@ namespace TORLATIX.ScanExplorer
             this.Activate();
             // Tells the host application that the viewer has opened.
             SendMsgToValvaRia("OPENED", string.Empty);
-            clsScreenSettingsHelper.RestoreScreenSettings(this, VXRootPathsProvider.DocumentsRootPath + @"\\ScanExplorer\\screenSetting.xml", clsScreenSettingsHelper.ScreenRestoreOptions.Position, null);
+            clsScreenSettingsHelper.RestoreScreenSettings(this, VXRootPathsProvider.DocumentsRootPath + @"\\ScanExplorer\\screenSetting.xml", clsScreenSettingsHelper.ScreenRestoreOptions.ScreenAndLocation, null);
         }
         private void frmMain_Activated(object sender, EventArgs e)
         {
