@@ -94,7 +94,7 @@ namespace ValvaRia.DataExchange.App.Infrastracture
 
             AutoNaming.DefaultInstance = new DefaultAutonaming();
 
-            CallBackDispatcher.Init();
+            TORLATIX.App.ValvaRia.VX.CallBackDispatcher.Init();
 
             // The system database is the SQLite file WCSYS.db3 under Common\Resources\sqlCE,
             // opened with an empty user name and password.
