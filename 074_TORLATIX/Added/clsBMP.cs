@@ -164,5 +164,67 @@ namespace TORLATIX.Tech
             perimeter = even + odd * Math.Sqrt(2);
             return code.ToString();
         }
+
+        /// <summary>
+        /// The pipe wall round a position (distMM along the pipe, angleDEG round it) unrolled from this fisheye front
+        /// view taken at fvDistMM: an image of the rectangle's size, one pixel a millimetre of wall (along the pipe in
+        /// unfoldDir's direction, round the wall upwards). Each wall point is seen from the camera (camHeightMM above
+        /// the pipe bottom, looking along the axis); its angle off the axis (radians) gives its distance from the
+        /// picture's centre by the lens polynomial x3·a³ + x2·a² + x·a + c, its direction round the axis (turned by
+        /// startScanAngleDEG) the direction from the centre (vertical scale factorRY). Points outside viewRadiusX or
+        /// behind the camera stay black.
+        /// </summary>
+        public Image UnfoldFromFishEye(int distMM, double angleDEG, int fvDistMM, RectangleF rc, double viewRadiusX, float centerX, float centerY,
+            float factorRY, double diameterMM, double camHeightMM, double startScanAngleDEG, double x3, double x2, double x, double c,
+            int unfoldDir, bool bilinear)
+        {
+            int w = Math.Max(1, (int)Math.Round(rc.Width)), h = Math.Max(1, (int)Math.Round(rc.Height));
+            double r = diameterMM / 2, camZ = camHeightMM - r;
+            int[] src = ReadPixels();
+            int sw = width, sh = height;
+            var dst = new int[w * h];
+            int dir = unfoldDir < 0 ? -1 : 1;
+            for (int j = 0; j < h; j++)
+                for (int i = 0; i < w; i++)
+                {
+                    double axial = distMM + dir * (i - w / 2.0) - fvDistMM;
+                    double ang = (angleDEG + (h / 2.0 - j) / (Math.PI * diameterMM) * 360.0 + startScanAngleDEG) * Math.PI / 180.0;
+                    double vx = r * Math.Sin(ang), vz = r * Math.Cos(ang) - camZ;
+                    double off = Math.Atan2(Math.Sqrt(vx * vx + vz * vz), axial);
+                    double rad = ((x3 * off + x2) * off + x) * off + c;
+                    if (axial <= 0 || rad > viewRadiusX) continue;
+                    double az = Math.Atan2(vz, vx);
+                    double sx = centerX + rad * Math.Cos(az), sy = centerY - rad * Math.Sin(az) * factorRY;
+                    dst[j * w + i] = bilinear ? Bilinear(src, sw, sh, sx, sy) : Nearest(src, sw, sh, sx, sy);
+                }
+            var b = new Bitmap(w, h, PixelFormat.Format32bppArgb);
+            BitmapData d = b.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
+            for (int y = 0; y < h; y++)
+                Marshal.Copy(dst, y * w, d.Scan0 + y * d.Stride, w);
+            b.UnlockBits(d);
+            return b;
+        }
+
+        private static int Nearest(int[] px, int w, int h, double x, double y)
+        {
+            int ix = (int)Math.Round(x), iy = (int)Math.Round(y);
+            return ix < 0 || iy < 0 || ix >= w || iy >= h ? unchecked((int)0xFF000000) : px[iy * w + ix];
+        }
+
+        private static int Bilinear(int[] px, int w, int h, double x, double y)
+        {
+            int x0 = (int)Math.Floor(x), y0 = (int)Math.Floor(y);
+            if (x0 < 0 || y0 < 0 || x0 + 1 >= w || y0 + 1 >= h) return Nearest(px, w, h, x, y);
+            double fx = x - x0, fy = y - y0;
+            int p00 = px[y0 * w + x0], p10 = px[y0 * w + x0 + 1], p01 = px[(y0 + 1) * w + x0], p11 = px[(y0 + 1) * w + x0 + 1];
+            int result = unchecked((int)0xFF000000);
+            for (int shift = 0; shift <= 16; shift += 8)
+            {
+                double v = ((p00 >> shift) & 0xFF) * (1 - fx) * (1 - fy) + ((p10 >> shift) & 0xFF) * fx * (1 - fy)
+                         + ((p01 >> shift) & 0xFF) * (1 - fx) * fy + ((p11 >> shift) & 0xFF) * fx * fy;
+                result |= ((int)Math.Round(v) & 0xFF) << shift;
+            }
+            return result;
+        }
     }
 }
