@@ -243,7 +243,7 @@ namespace TORLATIX.ScanExplorer
                             }
                             else
                             {
-                                iDistMM = TORLATIX.Core.clsUC.ftTomm(oData[i].distance);
+                                iDistMM = (int)TORLATIX.Core.clsUC.ftTomm(oData[i].distance);
                             }
 
                             if (iMarker != 0)

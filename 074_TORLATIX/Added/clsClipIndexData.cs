@@ -58,6 +58,24 @@ namespace TORLATIX.Tech.Multimedia
         /// <summary>The index read in the given unit (the sonar viewer's form of ReadDataForVideoPlayer).</summary>
         public bool ReadDataAndMakeContinuousDistances(clsUC.enmMeasureUnit unit) => ReadDataForVideoPlayer(unit);
 
+        /// <summary>One point of the index as the scan explorer reads it: playing time (s), marker (0: none), distance (m).</summary>
+        public struct sIndexRow
+        {
+            public float recTime;
+            public int markerId;
+            public float distance;
+        }
+
+        /// <summary>The index's points in time order, in metres (none when the index is missing or empty).</summary>
+        public sIndexRow[] ReadDataV2()
+        {
+            ReadDataForVideoPlayer(clsUC.enmMeasureUnit.Meter);
+            var rows = new sIndexRow[m_Points.Count];
+            for (int i = 0; i < rows.Length; i++)
+                rows[i] = new sIndexRow { recTime = m_Points[i].Key, distance = m_Points[i].Value };
+            return rows;
+        }
+
         /// <summary>The distance at a playing time, interpolated between the index points (the first or last outside them).</summary>
         public float VideoTimeToDistance(float seconds)
         {

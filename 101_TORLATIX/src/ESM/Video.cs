@@ -353,6 +353,28 @@ namespace ESM
 
     public class clsFV
     {
+        /// <summary>The camera's offset from the pipe axis (mm).</summary>
+        public System.Drawing.PointF offCenter;
+        /// <summary>The centre of the radial picture from its top left corner (px).</summary>
+        public System.Drawing.PointF radCenterTL;
+
+        /// <summary>
+        /// The angle (radians) between the view ray and the pipe axis of an image point radiusPx from the centre: the
+        /// inverse of the lens polynomial radiusPx = x3·a³ + x2·a² + x·a + c, solved by bisection over 0 .. π.
+        /// </summary>
+        public static double RadiusPxToViewAngleRAD(double radiusPx, double x3, double x2, double x, double c)
+        {
+            Func<double, double> r = a => ((x3 * a + x2) * a + x) * a + c;
+            double lo = 0, hi = Math.PI;
+            bool rising = r(hi) >= r(lo);
+            for (int i = 0; i < 60; i++)
+            {
+                double mid = (lo + hi) / 2;
+                if ((r(mid) < radiusPx) == rising) lo = mid; else hi = mid;
+            }
+            return (lo + hi) / 2;
+        }
+
         public FileInfo oImgFVFile = null;
         public int iDistMM;
         public float fInclPC = 0, fWorkloadPC = 0, fSpeedMperMin = 0, fDepthMM = 0, fAngleFV = 0, fAngleBV = 0, fYaw = 0, fRoll = 0;

@@ -553,6 +553,44 @@ namespace TORLATIX.ScanEx.Base
         /// Initialize calls it on every open that is not read-only, so the same bytes are written
         /// again each time.
         /// </summary>
+        /// <summary>
+        /// Whether the IPF file can be patched (it exists and may be written; the return value) and whether it is
+        /// patched already (isPatched: its first stream's size fields hold the 1040 x 1040 that PatchIPF writes).
+        /// </summary>
+        public bool IsIPFPatchedC(string FileName, ref bool isPatched)
+        {
+            try
+            {
+                var fi = new FileInfo(FileName);
+                using (var fs = new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                using (var r = new BinaryReader(fs))
+                {
+                    fs.Seek(64, SeekOrigin.Begin);
+                    isPatched = r.ReadInt32() == 1040 && r.ReadInt32() == 1040;
+                }
+                return (fi.Attributes & FileAttributes.ReadOnly) == 0;
+            }
+            catch (Exception)
+            {
+                isPatched = false;
+                return false;
+            }
+        }
+
+        /// <summary>Patches the IPF file's header (PatchIPF); false if it can't be written.</summary>
+        public bool PatchIPFC(string FileName)
+        {
+            try
+            {
+                PatchIPF(FileName);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
         private void PatchIPF(string FileName)
         {
             int iExistBodenKanal = 0;

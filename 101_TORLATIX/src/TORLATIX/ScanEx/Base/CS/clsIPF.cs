@@ -251,6 +251,9 @@ namespace TORLATIX.ScanEx.Base.CS
 
 		//-----------------------------------
 
+		/// <summary>The IPF file opened.</summary>
+		public FileInfo GetFileInfo() => m_oFileInfo;
+
 		public void WriteHeaderFile(int iTNH)
 		{
 			// The writer is not in a using block, so an exception before Close leaves the file
