@@ -31,7 +31,7 @@ namespace TORLATIX.ValvaRia.MapAnd3DSharedUI
         private static readonly string CLASS_NAME = "TORLATIX.ValvaRia.MapAnd3DSharedUI.InclinationPlot";
 
         private IGisObject _entity;
-        private InclinationPlotUpdateState _lastRefreshPlotParams;
+        private InclinationPlotUpdateState _lastRefreshPlotParams = new InclinationPlotUpdateState();
         private ToolTip _toolTip = new ToolTip();
         private ContextMenuStrip _contextMenu = new ContextMenuStrip();
         private bool _absoluteHeight = true;
