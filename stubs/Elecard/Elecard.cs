@@ -37,6 +37,9 @@ namespace Elecard
 
         public object GetParamValue(ref Guid parameter, object index) => m_Values.TryGetValue(parameter, out object v) ? v : null;
 
+        /// <summary>Applies the values set; they are kept as they were set, so nothing more happens.</summary>
+        public void CommitChanges() { }
+
         public void RegisterForNotifies(ModuleCallbackNotify notify) => m_Notifies.Add(notify);
 
         public void UnRegisterFromNotifies(ModuleCallbackNotify notify) => m_Notifies.Remove(notify);
