@@ -19,6 +19,7 @@ builder.Services.AddValvaRiaLegacyApiServices();
 var app = builder.Build();
 app.MapGrpcService<IApiDatabaseService>();
 app.MapGrpcService<CalveFen.Api.FeatureInterfaces.Project.IApiProjectService>();
+app.MapGrpcService<IApiDatabaseReaderService>();
 app.Lifetime.ApplicationStarted.Register(() => RpcServerState.NotifyServerStarted(app.Urls.First()));
 app.Lifetime.ApplicationStopping.Register(RpcServerState.NotifyServerStopped);
 app.Run();

@@ -29,6 +29,7 @@ namespace CalveFen.Api.LegacyServices
             // Register the DatabaseService
             AddSingletonIfNotExists<IApiDatabaseService, DatabaseService>(services);
             AddSingletonIfNotExists<FeatureInterfaces.Project.IApiProjectService, ProjectService>(services);
+            AddSingletonIfNotExists<IApiDatabaseReaderService, DatabaseReaderService>(services);
 
             return services;
         }
