@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using TORLATIX.App.AlnoLor.VX;
 using TORLATIX.App.AlnoLor.VX.Features.Scene;
 using TORLATIX.App.AlnoLor.VX.Features.VxIntegration;
 using TORLATIX.App.AlnoLor.VX.Infrastructure;
+using TORLATIX.ValvaRia.Core3d.Infrastructure;
+using TORLATIX.ValvaRia.MQ.Helpers;
 using TORLATIX.ValvaRia.MQData;
 using TORLATIX.ValvaRia.SDK.GIS.Model;
 using Xunit;
@@ -42,5 +45,43 @@ namespace AlnoLor.Tests
             Assert.Single(entities.GroundLines);
             Assert.Contains("H1-H2", entities.Label3D.Text);
         }
+
+        // The profile comes from VX's value list of section shapes: a shape whose internal value
+        // is 3 is swept as an egg, and the path is raised by the egg's rail offset rather than the
+        // circle's a section without a known shape gets.
+        [Fact]
+        public void RenderSection_TakesTheProfileFromVxShapeValueList()
+        {
+            RenderSettings.Instance.DrawSettings = new Settings3D();
+            RenderSettings.Instance.LayersVisibility = new LayersVisibility();
+            FieldCodeTextMapper.Instance.SetMapping(FieldCodeTextMapper.FieldMap.SectionShape_internalValues,
+                new Dictionary<string, string> { ["EI"] = "3" });
+
+            var egg = Render("EI");
+            var unknown = Render("ZZ");
+
+            ObjectShapeGenerator.EggXY_Points(egg.Size2TemplateUnit, egg.Size1TemplateUnit, out double eggOffset);
+            ObjectShapeGenerator.CircleXY_Points(unknown.Size1TemplateUnit, out double circleOffset);
+            Assert.NotEqual(eggOffset, circleOffset, 6);
+            Assert.Equal(50 + eggOffset, PipeOf(egg).BoxMin.Z, 6);
+            Assert.Equal(50 + circleOffset, PipeOf(unknown).BoxMin.Z, 6);
+        }
+
+        private static Section Render(string shape)
+        {
+            var section = new Section(new WCSection
+            {
+                OBJ_PK = Guid.NewGuid(),
+                OBJ_Key = shape,
+                OBJ_Shape = shape,
+                OBJ_Size1 = 300,
+                OBJ_Size2 = 450,
+                OBJ_Shape_WKT = "LINESTRING Z (0 0 50, 30 0 50)"
+            });
+            SectionRenderer.RenderSection(section, new ChangedEntities(), false);
+            return section;
+        }
+
+        private static devDept.Eyeshot.Entities.Entity PipeOf(Section section) => ((GisObjectEntites)section.ExternalItem).Shapes3D.Single();
     }
 }
