@@ -565,7 +565,7 @@ internal partial class frmMain : frmBase
 
 	private void StatusBar_PanelClick(object sender, StatusBarPanelClickEventArgs e)
 	{
-		if (e.StatusBarPanel == StatusBar.Panels[1])
+		if ((object)e.StatusBarPanel == StatusBar.Panels[1])
 		{
 			Form form = this;
 			m_oMain.ActionGoToDialog(ref form);

@@ -3684,7 +3684,7 @@ namespace TORLATIX.ScanExplorer
 
         private void StatusBar_PanelClick(object sender, StatusBarPanelClickEventArgs e)
         {
-            if (e.StatusBarPanel == StatusBar.Panels[0])
+            if ((object)e.StatusBarPanel == StatusBar.Panels[0])
             {
                 if (m_oInsp.ScanApp == enmScanApp.enmSESElecard & e.Button == MouseButtons.Right)
                 {
@@ -3709,7 +3709,7 @@ namespace TORLATIX.ScanExplorer
                     SyncFV();
                 }
             }
-            else if (e.StatusBarPanel == StatusBar.Panels[1])
+            else if ((object)e.StatusBarPanel == StatusBar.Panels[1])
             {
                 Form form = this;
                 m_oMain.ActionGoToDialog(ref form);

@@ -264,7 +264,9 @@ namespace Infragistics.Win.UltraWinDock
             foreach (var a in areas) Add(a);
         }
 
-        public new IEnumerator<DockAreaPane> GetEnumerator() => InnerList.Cast<DockAreaPane>().ToList().GetEnumerator();
+        public new DockAreaPaneEnumerator GetEnumerator() => new DockAreaPaneEnumerator(InnerList.Cast<DockAreaPane>().ToList());
+
+        IEnumerator<DockAreaPane> IEnumerable<DockAreaPane>.GetEnumerator() => GetEnumerator();
     }
 
     /// <summary>The control panes of all dock areas, found by key.</summary>
@@ -311,7 +313,9 @@ namespace Infragistics.Win.UltraWinDock
             pane.Parent?.Panes.Remove(pane);
         }
 
-        public IEnumerator<DockableControlPane> GetEnumerator() => All.GetEnumerator();
+        public DockableControlPaneEnumerator GetEnumerator() => new DockableControlPaneEnumerator(All);
+
+        IEnumerator<DockableControlPane> IEnumerable<DockableControlPane>.GetEnumerator() => GetEnumerator();
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }

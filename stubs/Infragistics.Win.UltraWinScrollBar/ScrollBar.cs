@@ -37,7 +37,7 @@ namespace Infragistics.Win.UltraWinScrollBar
         public int Value { get => _bar.Value; set => _bar.Value = Math.Max(_bar.Minimum, Math.Min(_bar.Maximum, value)); }
         public int LargeChange { get => _bar.LargeChange; set => _bar.LargeChange = value; }
         public int SmallChange { get => _bar.SmallChange; set => _bar.SmallChange = value; }
-        public bool NonAutoSize { get; set; }
+        public System.Drawing.Size NonAutoSize { get; set; }
 
         public ScrollBarInfo ScrollBarInfo { get; } = new ScrollBarInfo();
 

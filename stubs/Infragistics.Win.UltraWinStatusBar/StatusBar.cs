@@ -179,7 +179,7 @@ namespace Infragistics.Win.UltraWinStatusBar
                 item.ToolTipText = panel.ToolTipText;
                 item.AutoSize = panel.SizingMode != PanelSizingMode.Fixed || panel.AutoSize;
                 if (!item.AutoSize) item.Width = Math.Max(panel.Width, panel.MinWidth);
-                item.MouseUp += (s, e) => PanelClick?.Invoke(this, new PanelClickEventArgs(panel, e.Button));
+                item.MouseUp += (s, e) => PanelClick?.Invoke(this, new PanelClickEventArgs(panel, e.Button) { X = item.Bounds.X + e.X });
                 Items.Add(item);
             }
             ResumeLayout();

@@ -48,7 +48,9 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public void Clear() => InternalClear();
 
-        public new IEnumerator<ToolBase> GetEnumerator() => InnerList.Cast<ToolBase>().ToList().GetEnumerator();
+        public new ToolEnumerator GetEnumerator() => new ToolEnumerator(InnerList.Cast<ToolBase>().ToList());
+
+        IEnumerator<ToolBase> IEnumerable<ToolBase>.GetEnumerator() => GetEnumerator();
     }
 
     /// <summary>The manager's own tools: each is the root of its instances.</summary>
@@ -387,7 +389,18 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public bool Visible { get => _visible; set { _visible = value; ToolbarsManager.MarkChanged(); } }
 
-        public bool IsMinimized { get; set; }
+        private bool _isMinimized;
+
+        public bool IsMinimized
+        {
+            get => _isMinimized;
+            set
+            {
+                if (_isMinimized == value) return;
+                _isMinimized = value;
+                SubObjectPropChanged?.Invoke(new Infragistics.Shared.PropChangeInfo(this, "IsMinimized"));
+            }
+        }
 
         public RibbonTab SelectedTab { get; set; }
 
