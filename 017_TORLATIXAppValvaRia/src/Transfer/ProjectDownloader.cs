@@ -39,7 +39,7 @@ namespace TORLATIX.App.ValvaRia.Transfer
 
         #region Properties
 
-        private ServiceHostTransferType m_hostType = ServiceHostTransferType.Shared;
+        private ServiceHostTransferType m_hostType = ServiceHostTransferType.FileTransfer;
         private string m_hostName = null;
         private string m_userName = null;
         private string m_password = null;
@@ -173,13 +173,13 @@ namespace TORLATIX.App.ValvaRia.Transfer
             switch (CoreLib.ToInt(BaseConfig.Scalar<int?>(v, 0), 0))
             {
                 case 0:
-                    m_hostType = ServiceHostTransferType.FTP; break;
+                    m_hostType = ServiceHostTransferType.FTPTransfer; break;
                 case 1:
-                    m_hostType = ServiceHostTransferType.SFTP; break;
+                    m_hostType = ServiceHostTransferType.SFTPTransfer; break;
                 case 2:
-                    m_hostType = ServiceHostTransferType.Shared; break;
+                    m_hostType = ServiceHostTransferType.FileTransfer; break;
                 case 3:
-                    m_hostType = ServiceHostTransferType.FTPS; break;
+                    m_hostType = ServiceHostTransferType.FTPTransfer; break;
             }
             m_hostName = BaseConfig.Scalar<string>(v, 1);
             m_userName = BaseConfig.Scalar<string>(v, 2);
@@ -685,7 +685,7 @@ namespace TORLATIX.App.ValvaRia.Transfer
                             foreach (var dir in m_globals)
                             {
                                 tempFile = ServiceHostTransfer.Combine(m_hostType, "", remoteGlobal, dir.FilePath, dir.FileName);
-                                localFile = ServiceHostTransfer.Combine(ServiceHostTransferType.Shared, m_downloadDir, dir.FilePath, dir.FileName);
+                                localFile = ServiceHostTransfer.Combine(ServiceHostTransferType.FileTransfer, m_downloadDir, dir.FilePath, dir.FileName);
                                 if (!IsInsideDirectory(m_downloadDir, localFile))
                                     continue;
 

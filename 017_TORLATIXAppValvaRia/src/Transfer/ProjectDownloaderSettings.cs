@@ -113,25 +113,25 @@ namespace TORLATIX.App.ValvaRia.Transfer
 
 		private void buttonCheck_Click(object sender, System.EventArgs e)
 		{
-			ServiceHostTransferType transferType = ServiceHostTransferType.MappedDrive;
+			ServiceHostTransferType transferType = ServiceHostTransferType.FileTransfer;
 			// The case numbers follow the item order of comboHostType: FTP, UNC, mapped drive,
 			// SFTP. Reordering the items changes which transfer type each saved index means.
 			switch( comboHostType.SelectedIndex )
 			{
 				case 0:
-					transferType = ServiceHostTransferType.Ftp;
+					transferType = ServiceHostTransferType.FTPTransfer;
 					break;
 
 				case 1:
-					transferType = ServiceHostTransferType.Unc;
+					transferType = ServiceHostTransferType.NetTransfer;
 					break;
 
 				case 2:
-					transferType = ServiceHostTransferType.MappedDrive;
+					transferType = ServiceHostTransferType.FileTransfer;
 					break;
 
 				case 3:
-					transferType = ServiceHostTransferType.Sftp;
+					transferType = ServiceHostTransferType.SFTPTransfer;
 					break;
 			}
 
