@@ -42,10 +42,13 @@ namespace DataExchange.Tests
             var reader = new ReadDataFromDatabase();
             reader.Read(exported, config, connection, logger);
             DataSet meta = reader.GetDataFromMetaDatabase(connection, config);
-            DataSet user = exported.ExportDataSet.Copy();
-            foreach (DataTable table in meta.Tables)
+            // the user tables, the parents first as in the import schema (the export reads them side by side, in no order)
+            var user = new DataSet(exported.ExportDataSet.DataSetName);
+            string[] parents = { "PROJECT", "JOB", "NODE", "SECTION" };
+            foreach (DataTable table in exported.ExportDataSet.Tables.Cast<DataTable>().Where(t => !meta.Tables.Contains(t.TableName))
+                .OrderBy(t => parents.Contains(t.TableName) ? Array.IndexOf(parents, t.TableName) : parents.Length))
             {
-                user.Tables.Remove(table.TableName);
+                user.Tables.Add(table.Copy());
             }
             var files = new FileName { SchemaType = "ValvaRia", TmpDataFilename = Path.Combine(folder, "user.xml"), TmpMetaDataFilename = Path.Combine(folder, "meta.xml") };
             user.Tables["PROJECT"].Columns["PRJ_Key"].MaxLength = 50; // as the exchange schema has it
