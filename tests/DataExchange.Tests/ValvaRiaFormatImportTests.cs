@@ -32,7 +32,7 @@ namespace DataExchange.Tests
         private static readonly Guid SectionCatalog = Guid.NewGuid(), Template = Guid.NewGuid();
 
         /// <summary>The exchange files of a project's export (in folder) and the import's configuration: the standard's catalogs, the default template.</summary>
-        private static (FileName, ConfigInfo) ExchangeFiles(string folder)
+        internal static (FileName, ConfigInfo) ExchangeFiles(string folder)
         {
             var connection = OldExportWorkflowTests.CreateProject(folder);
             var config = OldExportWorkflowTests.NewConfig(folder);
