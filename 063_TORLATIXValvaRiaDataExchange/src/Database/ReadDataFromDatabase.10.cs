@@ -77,7 +77,7 @@ public partial class ReadDataFromDatabase : IReadDataFromDatabase
                 if (column.DataType.ToString().Contains("System.Data.Objects") || column.DataType.ToString().Contains("TORLATIX.ValvaRia.Data.EF") ||
                     column.DataType.ToString().Contains("System.Data.EntityState") || column.DataType.ToString().Contains("System.Data.EntityKey") ||
                     column.ColumnName.Equals("Display") || column.ColumnName.Equals("Value") ||
-                    // nor do the other types outside System (EF 6's entity state, key and navigations, computed members)
+                    // as do all other types outside System (EF 6's entity state, key and navigations, computed members)
                     column.DataType.Namespace != "System")
                 {
                     table.Columns.RemoveAt(col);
