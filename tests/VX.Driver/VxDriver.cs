@@ -12,7 +12,8 @@ namespace VX.Tests
     /// that opens (the login dialog's preset operator signs in; message boxes are acknowledged), writing down
     /// what each said. When the main window is up with a user logged in and no dialog has opened for a while,
     /// it writes down what the window shows behind the licence check (key = value lines in the file named by
-    /// VX_DRIVER_OUT) and closes it. It reads VX's classes by name, as the program loaded them.
+    /// VX_DRIVER_OUT), clicks one ribbon tool (Manage projects) and, once all is quiet again, closes it. It reads
+    /// VX's classes by name, as the program loaded them.
     /// </summary>
     public sealed class VxDriver : BasePlugin
     {
@@ -24,6 +25,7 @@ namespace VX.Tests
 
         private readonly HashSet<Form> answered = new HashSet<Form>();
         private bool stopped;
+        private bool toolClicked;
         private DateTime quietSince = DateTime.Now;
         private int count;
 
@@ -59,6 +61,7 @@ namespace VX.Tests
                 quietSince = DateTime.Now;
                 answered.Add(dialog);
                 Note("dialog " + ++count, dialog.GetType().Name + ": " + dialog.Text + " " + string.Join(" ", Texts(dialog)));
+                if (toolClicked) Note("ribbon tool dialog", dialog.GetType().Name);
                 // the login dialog signs in through its OK button; any other dialog is acknowledged
                 dialog.BeginInvoke(new Action(() =>
                 {
@@ -73,9 +76,19 @@ namespace VX.Tests
                 || new System.Diagnostics.StackTrace().GetFrames().Any(f => f.GetMethod()?.Name == "MainForm_Shown")
                 || Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "CurrentUser") == null)
                 return;
+            if (!toolClicked)
+            {
+                // behind the check, as a user: what the window shows, then the ribbon's "Manage projects" tool
+                toolClicked = true;
+                quietSince = DateTime.Now;
+                try { Observe(main); }
+                finally { Note("settled", "yes"); }
+                ToolStripItem tool = Items(main.MainMenuStrip.Items).First(i => i.Name == "PROJECT_LIST");
+                Note("ribbon tool", tool.Text + " enabled=" + tool.Enabled);
+                main.BeginInvoke(new Action(tool.PerformClick));
+                return;
+            }
             stopped = true;
-            try { Observe(main); }
-            finally { Note("settled", "yes"); }
             main.BeginInvoke(new Action(main.Close));
         }
 
@@ -101,6 +114,17 @@ namespace VX.Tests
         private void Note(string key, string value)
         {
             System.IO.File.AppendAllText(Environment.GetEnvironmentVariable("VX_DRIVER_OUT"), key + " = " + value.Replace("\n", " ") + "\n");
+        }
+
+        /// <summary>The ribbon's items, the tools under each tab included (Mono's Find does not look into drop-downs).</summary>
+        private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                yield return item;
+                if (item is ToolStripDropDownItem dropDown)
+                    foreach (ToolStripItem child in Items(dropDown.DropDownItems)) yield return child;
+            }
         }
 
         private static IEnumerable<string> Texts(Control control)

@@ -27,5 +27,13 @@ namespace VX.Tests
             Assert.Contains("[Operator]", vx.Seen["title"]);
             Assert.Equal(@"local\WCSYS.DB3", vx.Seen["status system database"]);
         }
+
+        [Fact]
+        public void A_ribbon_tool_runs_its_command()
+        {
+            // the ribbon's "Manage projects" (PROJECT_LIST): its click reaches the main window's tool switch, which opens the project manager
+            Assert.Equal("Manage projects enabled=True", vx.Seen["ribbon tool"]);
+            Assert.Equal("ProjectManager", vx.Seen["ribbon tool dialog"]);
+        }
     }
 }
