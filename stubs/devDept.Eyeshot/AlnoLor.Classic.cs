@@ -1,8 +1,7 @@
 // Stand-in for the older Eyeshot names the classic AlnoLor (002) uses (the renderer is not
 // rebuilt): the viewport controls ViewportStandard and ViewportProfessional are the viewport
-// stand-in, Material stands in devDept.Eyeshot as it did there, a linear path keeps its corner
-// points (a rectangle from a corner, width and height), and an image label keeps its picture and
-// offset.
+// stand-in, a linear path keeps its corner points (a rectangle from a corner, width and height),
+// and an image label keeps its picture and offset.
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -16,13 +15,6 @@ namespace devDept.Eyeshot
 
     public class ViewportProfessional : ViewportStandard
     {
-    }
-
-    public class Material : devDept.Graphics.Material
-    {
-        public Material(string name, Color diffuse) : base(name, diffuse)
-        {
-        }
     }
 }
 

@@ -11,7 +11,8 @@ using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Controls.VideoControl.VideoPlayer
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Controls.VideoControl.VideoPlayer.VLC;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Controls.VideoControl.VideoPlayer.WPF;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.VideoModule.Models;
-using DevExpress.Mvvm;
+using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Common.ViewModels;
+using Prism.Commands;
 using NLog;
 using Application = System.Windows.Application;
 

@@ -1,7 +1,6 @@
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Documents;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.GridBaseModule.Models;
 using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture;
-using DevExpress.Mvvm.Native;
 using System;
 using System.Collections.Generic;
 using System.Linq;
