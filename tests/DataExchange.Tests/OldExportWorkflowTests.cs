@@ -163,14 +163,24 @@ namespace DataExchange.Tests
             Assert.Equal("POINT Z (10 1 0)", observations.Select("OBS_OpCode = 'BCD'").Select(o => o["OBS_Shape_WKT"]).OfType<string>().Single());
         }
 
-        /// <summary>The main window's filter with nothing filtered (the program hands its filter in).</summary>
+        /// <summary>The main window's filter with nothing filtered: every section and node that is not deleted (the program hands its filter in).</summary>
         internal sealed class NoFilter : IVxFilter
         {
             public VXFilterQueryDefinition PrepareQueryForSelected() => null;
             public bool IsSectionFilterActive => false;
             public bool IsLateralFilterActive => false;
             public bool IsNodeFilterActive => false;
-            public object PrepareExportQueries(TORLATIX.Core.SewerItemType tab, object userEntities, object metaEntities, VXFilterQueryDefinition def = null) => null;
+            public object PrepareExportQueries(TORLATIX.Core.SewerItemType tab, object userEntities, object metaEntities, VXFilterQueryDefinition def = null)
+            {
+                var user = (WCUSEREntities)userEntities;
+                return new TORLATIX.ValvaRia.DataExchange.Base.Filter.VxFilterExportQueries
+                {
+                    SectionQuery = new VxFilterQuery<SECTION>(user.SECTION.Where(s => s.OBJ_Deleted == null && s.OBJ_Type == "SEC")),
+                    SectionInspectionQuery = new VxFilterQuery<SECINSP>(user.SECINSP.Where(i => i.INS_Deleted == null && i.SECTION.OBJ_Type == "SEC")),
+                    NodeQuery = new VxFilterQuery<NODE>(user.NODE.Where(n => n.OBJ_Deleted == null)),
+                    NodeInspectionQuery = new VxFilterQuery<NODINSP>(user.NODINSP.Where(i => i.INS_Deleted == null)),
+                };
+            }
             public object PrepareInspectedObjectExportQueries(object configInfo, object exportQueries, object userEntities) => exportQueries;
             public object ApplyExportConditionsToQueries(object configInfo, object exportQueries, object userEntities, object metaEntities) => exportQueries;
             public System.Collections.Generic.List<string> GetAvaliableFilterOptions(string query, VXFilterDatabaseType databaseType) => throw new NotSupportedException();
