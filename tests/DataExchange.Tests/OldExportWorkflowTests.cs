@@ -102,7 +102,7 @@ namespace DataExchange.Tests
                 new[] { "OBJ_Key", "Up", "Down", "OP_Key", "JOB_Key", "V_INS_Completed", "check" }.Select(c => s1[c]).ToArray());
             Assert.False((bool)reader.ReadSections(connection, null).Select("OBJ_Key = 'S2'").Single()["V_INS_Completed"]);
             s1["check"] = true;
-            reader.ReadDataForSections(fileName, config, connection, logger, sections.Select("check= true"), false);
+            reader.ReadDataForSections(fileName, config, connection, logger, sections.Select("check= true"), true);
 
             DataSet data = fileName.ExportDataSet;
             Assert.Equal("S1", Assert.Single(data.Tables["SECTION"].Rows.Cast<DataRow>())["OBJ_Key"]);
@@ -122,6 +122,7 @@ namespace DataExchange.Tests
             written.ReadXml(fileName.TmpDataFilename);
             Assert.Equal("S1", written.Tables["SECTION"].Rows[0]["OBJ_Key"]);
         }
+
         [Fact]
         public void ExportOfTheWholeProjectReadsEverySectionAndNodeWithTheirInspections()
         {
