@@ -6,9 +6,14 @@ namespace TORLATIX.Core
     {
         public object InvokeGet(TThis @this) => _getterInvocation(@this);
 
-        /// <summary>A value of another type is converted to the property type (its underlying type for a nullable one).</summary>
+        /// <summary>
+        /// A value of another type is converted to the property type (its underlying type for a nullable one). A property
+        /// without setter (a computed one) is left as it is.
+        /// </summary>
         public void InvokeSet(TThis @this, object value)
         {
+            if (_setterInvocation == null)
+                return;
             if (value == null || value is TResult)
                 _setterInvocation(@this, (TResult)value);
             else

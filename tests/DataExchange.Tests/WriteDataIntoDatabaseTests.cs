@@ -131,7 +131,9 @@ namespace DataExchange.Tests
 
             string log = Write(settings, config, false, Set(
                 Project(settings, project),
-                Table("SECTION", ("OBJ_PK", section), ("OBJ_Key", "S-1"), ("OBJ_Project_FK", project), ("OBJ_Length", 42.5m)),
+                // the export carries the computed columns too (the pipe's level from its line), which the import leaves
+                Table("SECTION", ("OBJ_PK", section), ("OBJ_Key", "S-1"), ("OBJ_Project_FK", project), ("OBJ_Length", 42.5m),
+                    ("OBJ_Shape_WKT", "LINESTRING Z (1 2 99, 4 6 98)"), ("V_OBJ_FromNodePipe_Z", 99m)),
                 Table("SECINSP", ("INS_PK", inspection), ("INS_Key", "I-1"), ("INS_Section_FK", section)),
                 Table("SECOBS", ("OBS_PK", observation), ("OBS_Inspection_FK", inspection), ("OBS_Distance", 12.34m), ("OBS_OpCode", "BAB"))), new DataSet());
 
@@ -142,7 +144,7 @@ namespace DataExchange.Tests
                 var db = userDb.Entity;
                 Assert.Equal("P1", db.PROJECT.Single().PRJ_Key);
                 var sec = db.SECTION.Single();
-                Assert.Equal(("S-1", project, 42.5m), (sec.OBJ_Key, sec.OBJ_Project_FK, sec.OBJ_Length));
+                Assert.Equal(("S-1", project, 42.5m, 99m), (sec.OBJ_Key, sec.OBJ_Project_FK, sec.OBJ_Length, sec.V_OBJ_FromNodePipe_Z));
                 Assert.Equal(section, db.SECINSP.Single(i => i.INS_Key == "I-1").INS_Section_FK);
                 var obs = db.SECOBS.Single();
                 Assert.Equal((inspection, 12.34m, "BAB"), (obs.OBS_Inspection_FK, obs.OBS_Distance, obs.OBS_OpCode));
