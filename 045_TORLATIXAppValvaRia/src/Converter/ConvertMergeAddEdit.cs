@@ -177,10 +177,10 @@ namespace TORLATIX.App.ValvaRia.Converter
             comboMappingFile.Items.AddRange(mappingFiles);
 
             // Country
-            List<AdvancedItem> typesC = TORLATIXCommon.Application.Environment.SystemDatabase.CreateTypeSource("CTRYTYPE");
+            List<AdvancedItem> typesC = TORLATIXCommon.Application.Environment.SystemDatabase.CreateTypeSource("CTRYTYPE", true);
             comboCountry.DataSource = typesC;
 
-            List<AdvancedItem> typesL = TORLATIXCommon.Application.Environment.SystemDatabase.CreateTypeSource("LANGTYPE");
+            List<AdvancedItem> typesL = TORLATIXCommon.Application.Environment.SystemDatabase.CreateTypeSource("LANGTYPE", true);
             comboLanguage.DataSource = typesL;
 
             List<AdvancedItem> strategyItems = new List<AdvancedItem>();
