@@ -96,6 +96,8 @@ namespace TORLATIX.Core.UI
     {
         public BaseDialogBottomPanel()
         {
+            // sized before the buttons, so the buttons anchored to its bottom and right edges keep their places
+            Size = new Size(400, 50);
             S1Button = NewButton("S1", AnchorStyles.Bottom | AnchorStyles.Left, 10);
             S2Button = NewButton("S2", AnchorStyles.Bottom | AnchorStyles.Left, 100);
             HelpButton = NewButton("Help", AnchorStyles.Bottom | AnchorStyles.Right, -270);
@@ -106,7 +108,6 @@ namespace TORLATIX.Core.UI
             S2Button.Visible = false;
             OKButton.DialogResult = DialogResult.OK;
             CancelButton.DialogResult = DialogResult.Cancel;
-            Height = 50;
         }
 
         public Button S1Button { get; }
@@ -141,6 +142,8 @@ namespace TORLATIX.Core.UI
         protected ErrorProvider errorProvider;
         /// <summary>The program's sound setting ([Program] PlaySound): not No plays the dialogs' notices.</summary>
         protected PlaySound m_playSound;
+        /// <summary>Set by the derived dialogs while they fill their fields; their change handlers skip meanwhile.</summary>
+        protected bool m_onLoad;
         /// <summary>The folder, file and colour choosers the derived dialogs open.</summary>
         protected FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
         protected OpenFileDialog openFileDialog = new OpenFileDialog();
