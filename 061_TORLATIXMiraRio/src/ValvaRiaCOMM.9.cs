@@ -152,7 +152,9 @@ namespace TORLATIX.MiraRio
             ShenzhenSingaV2,
 			IbosUNDIP_Dll,
 			PipeTrekkerDT340v3,
-			PipeTrekkerV4
+			PipeTrekkerV4,
+			// devices TelleLin's test client SolbeRex (097) names; no driver here
+			Inclination_Gefell, DMC_Sinistra, Virtual_external, Virtual_internal
 		};
 
 		public class XchgInitialisedDeviceStatus
@@ -519,7 +521,7 @@ namespace TORLATIX.MiraRio
 			Test4 = 20003,
 			NotSupportedCommandTest = 20004,
 
-			// the names TelleLin (010) uses for the same commands, then its own command
+			// the names TelleLin (010) and its test client SolbeRex (097) use for the same commands, then their own commands
 			osdStart = ServerEstablishedOnPort, CloseApp = CloseServer, ExecuteFunctionNoString = ExecuteFunctionWOString,
 			GetDeviceConnectionStatus = GetDeviceConnectionStatusCombined, GetDeviceInitialisedStatus = GetDeviceStatus,
 			GetDeviceList = CfgGetDeviceList, GetConfiguredDevices = CfgGetConfiguredDevices, SetConfiguredDevices = CfgSetConfiguredDevices,
@@ -529,7 +531,12 @@ namespace TORLATIX.MiraRio
 			GetFunctionAssignments = CfgGetFunctionAssignments, SetFunctionAssignments = CfgSetFunctionAssignments, GetValueAssignments = CfgGetValueAssignments, SetValueAssignments = CfgSetValueAssignments,
 			ShowDeviceSelectionDlg = DlgSelectDevices, ShowSettingsDlg = DlgSettings, ShowObjectSelectionDlg = DlgSwitchObjects, ShowSetDistanceDlg = DlgSetDistance, ShowPanel = DlgOSDPanel,
 			NotSupportedCommand = CommandNotSupported,
-			ActivateDebug = 20005,
+			SetSenderPort = ServerEstablishedOnPort, GetDeviceValue = GetValue, ExecuteSimpleFunction = ExecuteFunctionWOString,
+			ConnectionStatus = GetDeviceConnectionStatusCombined, UnknownCommand = CommandNotSupported,
+			GetConfiguredDeviceList = CfgGetConfiguredDevices, SetConfiguredDeviceList = CfgSetConfiguredDevices,
+			GetDeviceDetails = CfgGetDeviceObjectConfiguration, SetDeviceDetails = CfgSetDeviceObjectConfiguration,
+			OSD_GET_FORM_SELECT_DEVICES = DlgSelectDevices, OSD_GET_FORM_OSD_SETTINGS = DlgSettings, OSD_GET_FORM_SWITCH_OBJECTS = DlgSwitchObjects, OSD_GET_FORM_SET_DISTANCE = DlgSetDistance, OSD_GET_FORM_CONTROL_PANEL = DlgOSDPanel,
+			ActivateDebug = 20005, GetValueInt, GetValueFloat, SetValueFloat, AutoLPress, OSD_GET_FORM_RADIOMETRIC_SENSOR,
 		};//PL perform scan
 		public enum PLScanState
 		{

@@ -206,7 +206,7 @@ namespace SolbeRex
             if (m_client.Connected == true)
             {
                 ValvaRiaCOMM.GetValueToServer getValue = new ValvaRiaCOMM.GetValueToServer();
-                getValue.valueTypeInt = ValvaRiaCOMM.Values.DistMain;
+                getValue.valueTypeInt = ValvaRia.VideoInterfaces.Values.DistMain;
                 // Each request carries both the enum and its name string. Both are set together
                 // whenever the enum changes.
                 getValue.valueType = getValue.valueTypeInt.ToString();
@@ -216,31 +216,31 @@ namespace SolbeRex
                 string json = JsonConvert.SerializeObject(getValue);
                 m_client.Write(json);
 
-                getValue.valueTypeInt = ValvaRiaCOMM.Values.DistLateral;
+                getValue.valueTypeInt = ValvaRia.VideoInterfaces.Values.DistLateral;
                 getValue.valueType = getValue.valueTypeInt.ToString();
                 getValue.uniqueID = ++m_UniqueJsonId;
                 json = JsonConvert.SerializeObject(getValue);
                 m_client.Write(json);
 
-                getValue.valueTypeInt = ValvaRiaCOMM.Values.DistCurrent;
+                getValue.valueTypeInt = ValvaRia.VideoInterfaces.Values.DistCurrent;
                 getValue.valueType = getValue.valueTypeInt.ToString();
                 getValue.uniqueID = ++m_UniqueJsonId;
                 json = JsonConvert.SerializeObject(getValue);
                 m_client.Write(json);
 
-                getValue.valueTypeInt = ValvaRiaCOMM.Values.InclinationL;
+                getValue.valueTypeInt = ValvaRia.VideoInterfaces.Values.InclinationL;
                 getValue.valueType = getValue.valueTypeInt.ToString();
                 getValue.uniqueID = ++m_UniqueJsonId;
                 json = JsonConvert.SerializeObject(getValue);
                 m_client.Write(json);
 
-                getValue.valueTypeInt = ValvaRiaCOMM.Values.Rotate;
+                getValue.valueTypeInt = ValvaRia.VideoInterfaces.Values.Rotate;
                 getValue.valueType = getValue.valueTypeInt.ToString();
                 getValue.uniqueID = ++m_UniqueJsonId;
                 json = JsonConvert.SerializeObject(getValue);
                 m_client.Write(json);
 
-                getValue.valueTypeInt = ValvaRiaCOMM.Values.Pan;
+                getValue.valueTypeInt = ValvaRia.VideoInterfaces.Values.Pan;
                 getValue.valueType = getValue.valueTypeInt.ToString();
                 getValue.uniqueID = ++m_UniqueJsonId;
                 json = JsonConvert.SerializeObject(getValue);
@@ -305,14 +305,14 @@ namespace SolbeRex
             return processes.Any(p => p.ProcessName.Contains(SERVER_PROCESS_NAME));
         }
 
-        private delegate void UpdateUIValueDelegate(ValvaRiaCOMM.Values WCvalue, double value, bool isValid);
+        private delegate void UpdateUIValueDelegate(ValvaRia.VideoInterfaces.Values WCvalue, double value, bool isValid);
 
         /// <summary>
         /// Only DistMain and InclinationL have labels. Any other value type passed in is ignored.
         /// When called from the receive thread, the update is queued with BeginInvoke and does not
         /// wait for the UI.
         /// </summary>
-        private void UpdateUIValue(ValvaRiaCOMM.Values WCvalue, double value, bool isValid)
+        private void UpdateUIValue(ValvaRia.VideoInterfaces.Values WCvalue, double value, bool isValid)
         {
             if (InvokeRequired)
                 BeginInvoke(new UpdateUIValueDelegate(UpdateUIValue), WCvalue, value, isValid);
@@ -320,13 +320,13 @@ namespace SolbeRex
             {
                 switch (WCvalue)
                 {
-                    case ValvaRiaCOMM.Values.DistMain:
+                    case ValvaRia.VideoInterfaces.Values.DistMain:
                         lblDistMain.Text = value.ToString("0.00");
                         // Red marks a reading that the server flagged as invalid. The number is
                         // still shown.
                         lblDistMain.BackColor = isValid ? this.BackColor : Color.Red;
                         break;
-                    case ValvaRiaCOMM.Values.InclinationL:
+                    case ValvaRia.VideoInterfaces.Values.InclinationL:
                         lblInclinationL.Text = value.ToString("0.00");
                         lblInclinationL.BackColor = isValid ? this.BackColor : Color.Red;
                         break;
@@ -352,7 +352,7 @@ namespace SolbeRex
             {
                 case ValvaRiaCOMM.OSDCommands.Init:
                     // Init reply layout: bytes 2-3 hold the UInt16 return code.
-                    ValvaRiaCOMM.ReturnCodes retCode = (ValvaRiaCOMM.ReturnCodes)BitConverter.ToUInt16(bin, 2);
+                    ValvaRia.VideoInterfaces.ReturnCodes retCode = (ValvaRia.VideoInterfaces.ReturnCodes)BitConverter.ToUInt16(bin, 2);
                     clsLogging.WriteForcedMsg(MSG_INFO, CLASS_TYPE, CLASS_NAME, "evMessageArrived", "Result of Commands.Init: " + retCode.ToString());
                     LogMessage("Result of Commands.Init: " + retCode.ToString());
 
@@ -366,12 +366,12 @@ namespace SolbeRex
                     // GetDeviceValue reply layout: bytes 2-3 value type (UInt16), bytes 4-11 the
                     // reading as a double, byte 12 the valid flag. A reply shorter than 13 bytes
                     // makes BitConverter throw here.
-                    ValvaRiaCOMM.Values value = (ValvaRiaCOMM.Values)BitConverter.ToUInt16(bin, 2);
+                    ValvaRia.VideoInterfaces.Values value = (ValvaRia.VideoInterfaces.Values)BitConverter.ToUInt16(bin, 2);
                     double valueDouble = BitConverter.ToDouble(bin, 4);
                     bool isValid = BitConverter.ToBoolean(bin, 12);
                     switch (value)
                     {
-                        case ValvaRiaCOMM.Values.DistMain://        1
+                        case ValvaRia.VideoInterfaces.Values.DistMain://        1
                             // Set the flag only after the value fields. The speed tests spin on
                             // this flag from the UI thread and stop waiting as soon as it turns
                             // true.
@@ -383,31 +383,31 @@ namespace SolbeRex
                             if(chkUpdateReceivedValues.Checked)
                                 UpdateUIValue(value, valueDouble, isValid);
                             break;
-                        case ValvaRiaCOMM.Values.DistLateral://         2
+                        case ValvaRia.VideoInterfaces.Values.DistLateral://         2
                             m_valDistLateral = valueDouble;
                             m_valDistLateralValid = isValid;
                             break;
-                        case ValvaRiaCOMM.Values.DistCurrent://         5
+                        case ValvaRia.VideoInterfaces.Values.DistCurrent://         5
                             m_valDistCurrent = valueDouble;
                             m_valDistCurrentValid = isValid;
                             break;
-                        case ValvaRiaCOMM.Values.InclinationL:
+                        case ValvaRia.VideoInterfaces.Values.InclinationL:
                             m_valInclinationL = valueDouble;
                             m_valInclinationValid = isValid;
                             if(chkUpdateReceivedValues.Checked)
                                 UpdateUIValue(value, valueDouble, isValid);
                             break;
-                        case ValvaRiaCOMM.Values.Pan:
+                        case ValvaRia.VideoInterfaces.Values.Pan:
                             m_valPan = valueDouble;
                             m_valPanValid = isValid;
                             break;
-                        case ValvaRiaCOMM.Values.Rotate:
+                        case ValvaRia.VideoInterfaces.Values.Rotate:
                             m_valRotate = valueDouble;
                             m_valRotateValid = isValid;
                             break;
-                        case ValvaRiaCOMM.Values.Inclination://            3
+                        case ValvaRia.VideoInterfaces.Values.Inclination://            3
                             break;
-                        case ValvaRiaCOMM.Values.Lateral://        4
+                        case ValvaRia.VideoInterfaces.Values.Lateral://        4
                             break;
                     }
                     break;
@@ -416,7 +416,7 @@ namespace SolbeRex
                 case ValvaRiaCOMM.OSDCommands.ExecuteSimpleFunction:
                     // Both function replies share one layout: bytes 2-3 hold the UInt16 return
                     // code.
-                    retCode = (ValvaRiaCOMM.ReturnCodes)BitConverter.ToUInt16(bin, 2);
+                    retCode = (ValvaRia.VideoInterfaces.ReturnCodes)BitConverter.ToUInt16(bin, 2);
                     clsLogging.WriteForcedMsg(MSG_INFO, CLASS_TYPE, CLASS_NAME, "evMessageArrived", "Result of Commands.ExecuteFunction: " + retCode.ToString());
                     LogMessage("Result of Commands.ExecuteFunction: " + retCode.ToString());
                     break;
@@ -500,7 +500,7 @@ namespace SolbeRex
                         // test can stop waiting.
                         switch (getValue.valueTypeInt)
                         {
-                            case ValvaRiaCOMM.Values.DistMain:
+                            case ValvaRia.VideoInterfaces.Values.DistMain:
                                 // Set before the values are stored, so the speed test may see the
                                 // flag slightly ahead of m_valDistMain. The test only uses the
                                 // flag.
@@ -508,45 +508,45 @@ namespace SolbeRex
                                 m_valDistMain = getValue.value;
                                 m_valDistMainValid = getValue.isValid;
                                 if(chkUpdateReceivedValues.Checked)
-                                    UpdateUIValue(ValvaRiaCOMM.Values.DistMain, m_valDistMain, m_valDistMainValid);
+                                    UpdateUIValue(ValvaRia.VideoInterfaces.Values.DistMain, m_valDistMain, m_valDistMainValid);
                                 break;
 
-                            case ValvaRiaCOMM.Values.DistLateral:
+                            case ValvaRia.VideoInterfaces.Values.DistLateral:
                                 m_valDistLateral = getValue.value;
                                 m_valDistLateralValid = getValue.isValid;
                                 if (chkUpdateReceivedValues.Checked)
-                                    UpdateUIValue(ValvaRiaCOMM.Values.DistLateral, m_valDistLateral, m_valDistLateralValid);
+                                    UpdateUIValue(ValvaRia.VideoInterfaces.Values.DistLateral, m_valDistLateral, m_valDistLateralValid);
                                 break;
 
-                            case ValvaRiaCOMM.Values.DistCurrent:
+                            case ValvaRia.VideoInterfaces.Values.DistCurrent:
                                 m_valDistCurrent = getValue.value;
                                 m_valDistCurrentValid = getValue.isValid;
                                 if (chkUpdateReceivedValues.Checked)
-                                    UpdateUIValue(ValvaRiaCOMM.Values.DistCurrent, m_valDistCurrent, m_valDistCurrentValid);
+                                    UpdateUIValue(ValvaRia.VideoInterfaces.Values.DistCurrent, m_valDistCurrent, m_valDistCurrentValid);
                                 break;
 
-                            case ValvaRiaCOMM.Values.InclinationL:
+                            case ValvaRia.VideoInterfaces.Values.InclinationL:
                                 m_valInclinationL = getValue.value;
                                 m_valInclinationValid = getValue.isValid;
                                 if (chkUpdateReceivedValues.Checked)
-                                    UpdateUIValue(ValvaRiaCOMM.Values.InclinationL, m_valInclinationL, m_valInclinationValid);
+                                    UpdateUIValue(ValvaRia.VideoInterfaces.Values.InclinationL, m_valInclinationL, m_valInclinationValid);
                                 break;
-                            case ValvaRiaCOMM.Values.Rotate:
+                            case ValvaRia.VideoInterfaces.Values.Rotate:
                                 m_valRotate = getValue.value;
                                 m_valRotateValid = getValue.isValid;
                                 if (chkUpdateReceivedValues.Checked)
-                                    UpdateUIValue(ValvaRiaCOMM.Values.Rotate, m_valRotate, m_valRotateValid);
+                                    UpdateUIValue(ValvaRia.VideoInterfaces.Values.Rotate, m_valRotate, m_valRotateValid);
                                 break;
-                            case ValvaRiaCOMM.Values.Pan:
+                            case ValvaRia.VideoInterfaces.Values.Pan:
                                 m_valPan = getValue.value;
                                 m_valPanValid = getValue.isValid;
                                 if (chkUpdateReceivedValues.Checked)
-                                    UpdateUIValue(ValvaRiaCOMM.Values.Pan, m_valPan, m_valPanValid);
+                                    UpdateUIValue(ValvaRia.VideoInterfaces.Values.Pan, m_valPan, m_valPanValid);
                                 break;
 
-                            case ValvaRiaCOMM.Values.Inclination:
+                            case ValvaRia.VideoInterfaces.Values.Inclination:
                                 break;
-                            case ValvaRiaCOMM.Values.Lateral:
+                            case ValvaRia.VideoInterfaces.Values.Lateral:
                                 break;
                         }
                         break;
@@ -656,9 +656,9 @@ namespace SolbeRex
             // The 4-byte request: bytes 0-1 the command, bytes 2-3 the value type, both as UInt16
             // in the machine's byte order.
             byte[] ba = new byte[4];
-            byte[] bCmd = BitConverter.GetBytes((UInt16)TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.OSDCommands.GetDeviceValue);
+            byte[] bCmd = BitConverter.GetBytes((UInt16)TORLATIX.MiraRio.ValvaRiaCOMM.OSDCommands.GetDeviceValue);
             bCmd.CopyTo(ba, 0);
-            bCmd = BitConverter.GetBytes((UInt16)ValvaRiaCOMM.Values.DistMain);
+            bCmd = BitConverter.GetBytes((UInt16)ValvaRia.VideoInterfaces.Values.DistMain);
             bCmd.CopyTo(ba, 2);
             sw.Start();
 
@@ -705,7 +705,7 @@ namespace SolbeRex
             timer1.Enabled = false;
             Stopwatch sw = new Stopwatch();
             ValvaRiaCOMM.GetValueToServer getValue = new ValvaRiaCOMM.GetValueToServer();
-            getValue.valueTypeInt = ValvaRiaCOMM.Values.DistMain;
+            getValue.valueTypeInt = ValvaRia.VideoInterfaces.Values.DistMain;
             getValue.valueType = getValue.valueTypeInt.ToString();
             string json = JsonConvert.SerializeObject(getValue);
 
@@ -743,7 +743,7 @@ namespace SolbeRex
         private void btnJsonTest_Click(object sender, EventArgs e)
         {
             ValvaRiaCOMM.GetValueToServer getValue = new ValvaRiaCOMM.GetValueToServer();
-            getValue.valueTypeInt = ValvaRiaCOMM.Values.DistMain;
+            getValue.valueTypeInt = ValvaRia.VideoInterfaces.Values.DistMain;
             getValue.valueType = getValue.valueTypeInt.ToString();
             getValue.uniqueID = ++m_UniqueJsonId;
             string json = JsonConvert.SerializeObject(getValue);
@@ -753,7 +753,7 @@ namespace SolbeRex
         private void btnJsonTest2_Click(object sender, EventArgs e)
         {
             ValvaRiaCOMM.GetValueToServer getValue = new ValvaRiaCOMM.GetValueToServer();
-            getValue.valueTypeInt = ValvaRiaCOMM.Values.InclinationL;
+            getValue.valueTypeInt = ValvaRia.VideoInterfaces.Values.InclinationL;
             getValue.valueType = getValue.valueTypeInt.ToString();
             getValue.uniqueID = ++m_UniqueJsonId;
             string json = JsonConvert.SerializeObject(getValue);
@@ -763,7 +763,7 @@ namespace SolbeRex
         private void btnExecuteCLSJson_Click(object sender, EventArgs e)
         {
             ValvaRiaCOMM.ExecuteFunctionToServer fnct = new ValvaRiaCOMM.ExecuteFunctionToServer();
-            fnct.functionInt = ValvaRiaCOMM.Functions.ClearScreen;
+            fnct.functionInt = ValvaRia.VideoInterfaces.Functions.ClearScreen;
             fnct.function = fnct.functionInt.ToString();
             fnct.uniqueID = ++m_UniqueJsonId;
             string json = JsonConvert.SerializeObject(fnct);
@@ -774,7 +774,7 @@ namespace SolbeRex
         private void btnExecuteWriteTextJson_Click(object sender, EventArgs e)
         {
             ValvaRiaCOMM.ExecuteFunctionToServer fnct = new ValvaRiaCOMM.ExecuteFunctionToServer();
-            fnct.functionInt = ValvaRiaCOMM.Functions.WriteText;
+            fnct.functionInt = ValvaRia.VideoInterfaces.Functions.WriteText;
             fnct.function = fnct.functionInt.ToString();
             // i1 and i2 are the fixed position arguments for WriteText, here 10 and 7.
             fnct.i1 = 10;
@@ -788,7 +788,7 @@ namespace SolbeRex
         private void btnFillScreenJson_Click(object sender, EventArgs e)
         {
             ValvaRiaCOMM.ExecuteFunctionToServer fnct = new ValvaRiaCOMM.ExecuteFunctionToServer();
-            fnct.functionInt = ValvaRiaCOMM.Functions.WriteText;
+            fnct.functionInt = ValvaRia.VideoInterfaces.Functions.WriteText;
             fnct.function = fnct.functionInt.ToString();
             // Writes the selected text 25 times, at positions 1,1 up to 25,25. The object is
             // reused, but each write gets its own id.
@@ -831,13 +831,13 @@ namespace SolbeRex
             ValvaRiaCOMM.GetValueToServer valueEx = new ValvaRiaCOMM.GetValueToServer();
             valueEx.commandInt = ValvaRiaCOMM.OSDCommands.GetValueInt;
             valueEx.command = valueEx.commandInt.ToString();
-            valueEx.valueTypeInt = ValvaRiaCOMM.Values.DistMain;
+            valueEx.valueTypeInt = ValvaRia.VideoInterfaces.Values.DistMain;
             valueEx.valueType = valueEx.valueTypeInt.ToString();
             valueEx.uniqueID = ++m_UniqueJsonId;
             string json = JsonConvert.SerializeObject(valueEx);
             m_client.Write(json);
 
-            valueEx.valueTypeInt = ValvaRiaCOMM.Values.Inclination;
+            valueEx.valueTypeInt = ValvaRia.VideoInterfaces.Values.Inclination;
             valueEx.valueType = valueEx.valueTypeInt.ToString();
             valueEx.uniqueID = ++m_UniqueJsonId;
             json = JsonConvert.SerializeObject(valueEx);
@@ -845,7 +845,7 @@ namespace SolbeRex
 
             ValvaRiaCOMM.SetValueToServer setValue = new ValvaRiaCOMM.SetValueToServer();
             setValue.uniqueID = ++m_UniqueJsonId;
-            setValue.valueTypeInt = ValvaRiaCOMM.Values.DistMain;
+            setValue.valueTypeInt = ValvaRia.VideoInterfaces.Values.DistMain;
             setValue.valueType = setValue.valueTypeInt.ToString();
             setValue.newValue = 123.456;
             json = JsonConvert.SerializeObject(setValue);
@@ -855,7 +855,7 @@ namespace SolbeRex
             // carries over.
             setValue = new ValvaRiaCOMM.SetValueToServer();
             setValue.uniqueID = ++m_UniqueJsonId;
-            setValue.valueTypeInt = ValvaRiaCOMM.Values.InclinationL;
+            setValue.valueTypeInt = ValvaRia.VideoInterfaces.Values.InclinationL;
             setValue.valueType = setValue.valueTypeInt.ToString();
             setValue.newValue = 123.456;
             json = JsonConvert.SerializeObject(setValue);
@@ -864,7 +864,7 @@ namespace SolbeRex
             var getValue = new ValvaRiaCOMM.GetValueToServer();
             getValue.commandInt = ValvaRiaCOMM.OSDCommands.GetValueFloat;
             getValue.command = getValue.commandInt.ToString();
-            getValue.valueTypeInt = ValvaRiaCOMM.Values.DistMain;
+            getValue.valueTypeInt = ValvaRia.VideoInterfaces.Values.DistMain;
             getValue.valueType = getValue.valueTypeInt.ToString();
             getValue.uniqueID = ++m_UniqueJsonId;
             json = JsonConvert.SerializeObject(getValue);
@@ -873,55 +873,55 @@ namespace SolbeRex
             getValue = new ValvaRiaCOMM.GetValueToServer();
             getValue.commandInt = ValvaRiaCOMM.OSDCommands.GetValueFloat;
             getValue.command = getValue.commandInt.ToString();
-            getValue.valueTypeInt = ValvaRiaCOMM.Values.InclinationL;
+            getValue.valueTypeInt = ValvaRia.VideoInterfaces.Values.InclinationL;
             getValue.valueType = getValue.valueTypeInt.ToString();
             getValue.uniqueID = ++m_UniqueJsonId;
             json = JsonConvert.SerializeObject(getValue);
             m_client.Write(json);
 
             var checkFunctionToServer = new ValvaRiaCOMM.CheckFunctionToServer();
-            checkFunctionToServer.functionInt = ValvaRiaCOMM.Functions.WriteText;
+            checkFunctionToServer.functionInt = ValvaRia.VideoInterfaces.Functions.WriteText;
             checkFunctionToServer.function = checkFunctionToServer.functionInt.ToString();
             checkFunctionToServer.uniqueID = ++m_UniqueJsonId;
             json = JsonConvert.SerializeObject(checkFunctionToServer);
             m_client.Write(json);         // {'command':'CheckFunction','function':'WriteText'}
 
             checkFunctionToServer = new ValvaRiaCOMM.CheckFunctionToServer();
-            checkFunctionToServer.functionInt = ValvaRiaCOMM.Functions.ShutDown;
+            checkFunctionToServer.functionInt = ValvaRia.VideoInterfaces.Functions.ShutDown;
             checkFunctionToServer.function = checkFunctionToServer.functionInt.ToString();
             checkFunctionToServer.uniqueID = ++m_UniqueJsonId;
             json = JsonConvert.SerializeObject(checkFunctionToServer);
             m_client.Write(json);      // {'command':'CheckFunction','function':'ShutDown'}
 
             var queryFeature = new ValvaRiaCOMM.QueryFeatureToServer();
-            queryFeature.functionInt = ValvaRiaCOMM.Functions.GetOfflineCommentsSupported;
+            queryFeature.functionInt = ValvaRia.VideoInterfaces.Functions.GetOfflineCommentsSupported;
             queryFeature.function = queryFeature.functionInt.ToString();
             queryFeature.uniqueID = ++m_UniqueJsonId;
             json = JsonConvert.SerializeObject(queryFeature);
             m_client.Write(json);            // {'command':'QueryFeature','function':'GetOfflineCommentsSupported'}
 
             queryFeature = new ValvaRiaCOMM.QueryFeatureToServer();
-            queryFeature.functionInt = ValvaRiaCOMM.Functions.DistConsistencyCheck;
+            queryFeature.functionInt = ValvaRia.VideoInterfaces.Functions.DistConsistencyCheck;
             queryFeature.function = queryFeature.functionInt.ToString();
             queryFeature.uniqueID = ++m_UniqueJsonId;
             json = JsonConvert.SerializeObject(queryFeature);
             m_client.Write(json);      // {'command':'QueryFeature','function':'DistConsistencyCheck'}
 
             queryFeature = new ValvaRiaCOMM.QueryFeatureToServer();
-            queryFeature.functionInt = ValvaRiaCOMM.Functions.GetLocationTypeSupport;
+            queryFeature.functionInt = ValvaRia.VideoInterfaces.Functions.GetLocationTypeSupport;
             queryFeature.function = queryFeature.functionInt.ToString();
             queryFeature.uniqueID = ++m_UniqueJsonId;
             json = JsonConvert.SerializeObject(queryFeature);
             m_client.Write(json);            // {'command':'QueryFeature','function':'GetLocationTypeSupport'}
 
             var checkObject = new ValvaRiaCOMM.CheckObjectToServer();
-            checkObject.OSDObjectInt = ValvaRiaCOMM.OSDObjects.Inspection;
+            checkObject.OSDObjectInt = ValvaRia.VideoInterfaces.OSDObjects.Inspection;
             checkObject.OSDObject = checkObject.OSDObjectInt.ToString();
             checkObject.uniqueID = ++m_UniqueJsonId;
             json = JsonConvert.SerializeObject(checkObject);
             m_client.Write(json);         //{'command':'CheckObject','OSDObject':'Inspection'}
 
-            checkObject.OSDObjectInt = ValvaRiaCOMM.OSDObjects.OSD_SPEED_FROM_ULTRASONIC;
+            checkObject.OSDObjectInt = ValvaRia.VideoInterfaces.OSDObjects.OSD_SPEED_FROM_ULTRASONIC;
             checkObject.OSDObject = checkObject.OSDObjectInt.ToString();
             checkObject.uniqueID = ++m_UniqueJsonId;
             json = JsonConvert.SerializeObject(checkObject);
@@ -1003,7 +1003,7 @@ namespace SolbeRex
                     break;
             }
             ValvaRiaCOMM.ExecuteFunctionToServer execFnct = new ValvaRiaCOMM.ExecuteFunctionToServer();
-            execFnct.functionInt = ValvaRiaCOMM.Functions.SetCurrentInspectionObjectForDistConsistencyCheck;
+            execFnct.functionInt = ValvaRia.VideoInterfaces.Functions.SetCurrentInspectionObjectForDistConsistencyCheck;
             execFnct.function = execFnct.functionInt.ToString();
             // The enum travels as its integer value in i1.
             execFnct.i1 = (int)InspectionObject;
@@ -1026,7 +1026,7 @@ namespace SolbeRex
                     break;
             }
             ValvaRiaCOMM.ExecuteFunctionToServer execFnct = new ValvaRiaCOMM.ExecuteFunctionToServer();
-            execFnct.functionInt = ValvaRiaCOMM.Functions.SetDistUnitFromSync;
+            execFnct.functionInt = ValvaRia.VideoInterfaces.Functions.SetDistUnitFromSync;
             execFnct.function = execFnct.functionInt.ToString();
             // The unit is sent as its integer value. The selection is also kept in m_DistanceUnit,
             // which is public for use by other forms.
@@ -1096,7 +1096,7 @@ namespace SolbeRex
         private void btnTest1JSON_Click(object sender, EventArgs e)
         {
             ValvaRiaCOMM.SetValueToServer setValue = new ValvaRiaCOMM.SetValueToServer();
-            setValue.valueTypeInt = ValvaRiaCOMM.Values.DistMain;
+            setValue.valueTypeInt = ValvaRia.VideoInterfaces.Values.DistMain;
             setValue.valueType = setValue.valueTypeInt.ToString();
             setValue.newValue = 123.456;
             setValue.uniqueID = ++m_UniqueJsonId;
@@ -1135,8 +1135,8 @@ namespace SolbeRex
             // rather than the command that the request type sets by default.
             objToggle.commandInt = ValvaRiaCOMM.OSDCommands.ExecuteSimpleFunction;
             objToggle.command = objToggle.commandInt.ToString();
-            objToggle.function = ValvaRiaCOMM.Functions.InspectionObjectToggle.ToString();
-            objToggle.functionInt = ValvaRiaCOMM.Functions.InspectionObjectToggle;
+            objToggle.function = ValvaRia.VideoInterfaces.Functions.InspectionObjectToggle.ToString();
+            objToggle.functionInt = ValvaRia.VideoInterfaces.Functions.InspectionObjectToggle;
             objToggle.i1 = (int)ValvaRiaCOMM.InspectionObjects.Lateral; // Inspection objects = 1:Section,2: Lateral, 3:Manhole
             objToggle.uniqueID = ++m_UniqueJsonId;
             string json = JsonConvert.SerializeObject(objToggle);
