@@ -4,7 +4,8 @@
 //   <dir>/TORLATIX/MetaResources    the data models the system database is opened with
 //   <dir>/TORLATIX/RpcServer        the RPC server VX starts from its program root
 //   <dir>/TORLATIX/dataroot.vx      names the documents root
-//   <dir>/docs                      the documents root: Common/Schemas, Common/Config/WebIntegrationConfig.conf
+//   <dir>/docs                      the documents root: Common/Schemas, Common/Templates (empty),
+//                                    Common/Config/WebIntegrationConfig.conf
 //                                    (web stand-in), ServiceConfig.xml (licence server stand-in), the system
 //                                    database sys/WCSYS.DB3 and ValvaRiaVX/Config/Program.config naming it
 // The system database holds one user group and the user the login dialog's "Operator" choice signs in with
@@ -62,6 +63,8 @@ namespace VXInstall
 
             Copy(Path.Combine(build, "Schemas"), Path.Combine(docs, "Common", "Schemas"));
             Copy(Path.Combine(build, "Schema"), Path.Combine(docs, "Common", "Schemas"));
+            // the project templates' folder (VX's TemplateCatalogProvider.TemplateDirectory): none installed, an empty list
+            Directory.CreateDirectory(Path.Combine(docs, "Common", "Templates"));
             Directory.CreateDirectory(Path.Combine(docs, "Common", "Config"));
             new XElement("WebIntegrationConfig", new XElement("ValvaRiaWebPath", $"http://127.0.0.1:{webPort}/"))
                 .Save(Path.Combine(docs, "Common", "Config", "WebIntegrationConfig.conf"));
