@@ -40,10 +40,10 @@ namespace TORLATIX.AlnoLor
         internal Font fontPipe;
         internal Font fontMH;
 
-        internal devDept.Eyeshot.Material matSelectedPipe;
-        internal devDept.Eyeshot.Material matUnselectedPipe;
-        internal devDept.Eyeshot.Material matManhole;
-        internal devDept.Eyeshot.Material matCrawler;
+        internal devDept.Graphics.Material matSelectedPipe;
+        internal devDept.Graphics.Material matUnselectedPipe;
+        internal devDept.Graphics.Material matManhole;
+        internal devDept.Graphics.Material matCrawler;
         #endregion
         #region --> Constructors/Deconstructors
 
@@ -216,13 +216,13 @@ namespace TORLATIX.AlnoLor
             }
             // The materials are rebuilt after every load, so they always follow the colours just
             // read.
-            matSelectedPipe = new devDept.Eyeshot.Material("MatSelectedPipe", colPipeCurrent);
-            matUnselectedPipe = new devDept.Eyeshot.Material("MatUnselectedPipe", colPipe);
+            matSelectedPipe = new devDept.Graphics.Material("MatSelectedPipe", colPipeCurrent);
+            matUnselectedPipe = new devDept.Graphics.Material("MatUnselectedPipe", colPipe);
             // Transparency as a percentage becomes alpha. 40% gives 255 - round(102) = 153, and
             // 50% gives 255 - round(127.5) = 255 - 128 = 127 under banker's rounding. Values
             // outside 0 to 100 give an alpha outside 0 to 255, which makes FromArgb throw.
-            matManhole = new devDept.Eyeshot.Material("MatManhole", Color.FromArgb(255 - (int)(Math.Round(transpManholesPC / 100.0 * 255.0)), colManhole));
-            matCrawler = new devDept.Eyeshot.Material("MatCrawler", Color.FromArgb(255 - (int)(Math.Round(transpCrawlerPC / 100.0 * 255.0)), colCamera));
+            matManhole = new devDept.Graphics.Material("MatManhole", Color.FromArgb(255 - (int)(Math.Round(transpManholesPC / 100.0 * 255.0)), colManhole));
+            matCrawler = new devDept.Graphics.Material("MatCrawler", Color.FromArgb(255 - (int)(Math.Round(transpCrawlerPC / 100.0 * 255.0)), colCamera));
 
 
         }
@@ -264,10 +264,10 @@ namespace TORLATIX.AlnoLor
             config.Set("Preferences", "fontMH", fontMH);
 
 
-            matSelectedPipe = new devDept.Eyeshot.Material("MatSelectedPipe", colPipeCurrent);
-            matUnselectedPipe = new devDept.Eyeshot.Material("MatUnselectedPipe", colPipe);
-            matManhole = new devDept.Eyeshot.Material("MatManhole", Color.FromArgb(255 - (int)(Math.Round(transpManholesPC / 100.0 * 255.0)), colManhole));
-            matCrawler = new devDept.Eyeshot.Material("MatCrawler", Color.FromArgb(255 - (int)(Math.Round(transpCrawlerPC / 100.0 * 255.0)), colCamera));
+            matSelectedPipe = new devDept.Graphics.Material("MatSelectedPipe", colPipeCurrent);
+            matUnselectedPipe = new devDept.Graphics.Material("MatUnselectedPipe", colPipe);
+            matManhole = new devDept.Graphics.Material("MatManhole", Color.FromArgb(255 - (int)(Math.Round(transpManholesPC / 100.0 * 255.0)), colManhole));
+            matCrawler = new devDept.Graphics.Material("MatCrawler", Color.FromArgb(255 - (int)(Math.Round(transpCrawlerPC / 100.0 * 255.0)), colCamera));
 
 
         }
