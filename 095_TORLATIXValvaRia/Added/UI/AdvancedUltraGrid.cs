@@ -163,6 +163,11 @@ namespace TORLATIX.ValvaRia.UI
         public void CreateColumns(List<CatalogColumn> columns, int startIndex = 0)
         {
             m_columns = columns?.Skip(startIndex).ToList();
+            // A grid with no columns yet (not bound so far) gets the listed ones, so the caller can
+            // set them up; binding then takes over those the data has by name.
+            if (m_columns != null && DisplayLayout.Bands[0].Columns.Count == 0)
+                foreach (CatalogColumn catalogColumn in m_columns)
+                    DisplayLayout.Bands[0].Columns.Add(new UltraGridColumn(catalogColumn.Name));
             ApplyColumns();
         }
 
