@@ -56,7 +56,6 @@ namespace TelleLin
 
                 m_poller.Add(m_receiver);                   // Probably the poller checks the 'ReceiveReady' event for the client, but not for the server. We start the poller after addingg 2 sockets. why not each time we add one socket?
                 m_poller.Add(m_sender);
-                m_poller.RunAsync();                        // Execute the poller
 
                 m_receiver.ReceiveReady += M_receiver_ReceiveReady;     // This should be done after the socket has been added to the Poller
                 m_sender.ReceiveReady += M_sender_ReceiveReady;
@@ -87,6 +86,9 @@ namespace TelleLin
 
                     m_receiver.Bind(host + ":" + portA);    // The receiver is used by the client(not server) to receive data
                 }
+
+                // Started once the sockets are connected and bound: the poller's thread then owns them.
+                m_poller.RunAsync();                        // Execute the poller
 
                 return true;
 
