@@ -8,6 +8,7 @@ using TORLATIX.App.AlnoLor.VX.Infrastructure;
 using TORLATIX.ValvaRia.Core3d.Infrastructure;
 using TORLATIX.ValvaRia.MQ.Helpers;
 using TORLATIX.ValvaRia.MQData;
+using TORLATIX.ValvaRia.SDK.GIS;
 using TORLATIX.ValvaRia.SDK.GIS.Model;
 using Xunit;
 
@@ -65,6 +66,28 @@ namespace AlnoLor.Tests
             Assert.NotEqual(eggOffset, circleOffset, 6);
             Assert.Equal(50 + eggOffset, PipeOf(egg).BoxMin.Z, 6);
             Assert.Equal(50 + circleOffset, PipeOf(unknown).BoxMin.Z, 6);
+        }
+
+        // A manhole VX sends with a cover and a bottom point (the node's MULTIPOINT) is drawn as one
+        // node mesh reaching from its bottom up to its cover, with its parts asked of the
+        // connector, its ground line and its label.
+        [Fact]
+        public void RenderNode_DrawsTheManholeFromItsBottomToItsCover()
+        {
+            RenderSettings.Instance.DrawSettings = new Settings3D();
+            RenderSettings.Instance.LayersVisibility = new LayersVisibility();
+            var node = new Node(new WCNode { OBJ_PK = Guid.NewGuid(), OBJ_Key = "S1", OBJ_Type = "MAN", OBJ_Size1 = 1000, OBJ_Shape_WKT = "MULTIPOINT Z (10 20 102.5, 10 20 100)" });
+            var changes = new ChangedEntities();
+
+            NodeRenderer.RenderNode(node, new VxConnector("AlnoLor.Tests"), changes, false, new HashSet<Guid>(), null);
+
+            var entities = (GisObjectEntites)node.ExternalItem;
+            var mesh = Assert.Single(entities.Shapes3D);
+            Assert.Same(mesh, changes.Nodes.Single());
+            Assert.Equal(102.5, mesh.BoxMax.Z, 6);
+            Assert.True(mesh.BoxMin.Z <= 100);
+            Assert.Single(entities.GroundLines);
+            Assert.Contains("S1", entities.Label3D.Text);
         }
 
         private static Section Render(string shape)

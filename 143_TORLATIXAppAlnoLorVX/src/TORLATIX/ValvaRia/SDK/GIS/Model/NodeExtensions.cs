@@ -56,7 +56,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
 
             // The parts are fetched from the connector on every call and node.NodeParts is
             // overwritten as a side effect.
-            var allParts = connector.GetGisObjects(EntityType.Node, node.Id) as IEnumerable<NodePart>;
+            var allParts = connector.GetGisObjects(EntityType.NodePart, node.Id) as IEnumerable<NodePart>;
             node.NodeParts = allParts.Where(t => NodeMesh.IsSupportedPart(t.PartType)).ToList();
 
             // Part heights are rescaled so that they add up to node.Height; for example, parts of
