@@ -12,6 +12,11 @@ namespace TORLATIX.ValvaRia.Data.EF
         {
             return OP_Key = EntityKeys.Build(OP_Name1, OP_Address1, OP_City);
         }
+
+        public string BuildDisplay()
+        {
+            return OP_Display = EntityKeys.Display(OP_Name1, OP_Address1, OP_City);
+        }
     }
 
     public partial class PARTICIPANT
@@ -19,6 +24,11 @@ namespace TORLATIX.ValvaRia.Data.EF
         public string BuildKey()
         {
             return P_Key = EntityKeys.Build(P_Name1, P_Address1, P_City);
+        }
+
+        public string BuildDisplay()
+        {
+            return P_Display = EntityKeys.Display(P_Name1, P_Address1, P_City);
         }
     }
 
@@ -32,6 +42,12 @@ namespace TORLATIX.ValvaRia.Data.EF
 
     internal static class EntityKeys
     {
+        /// <summary>The display text of a person: the non-empty parts the key is built from, joined with ", ".</summary>
+        public static string Display(params string[] parts)
+        {
+            return string.Join(", ", System.Array.FindAll(parts, part => !string.IsNullOrWhiteSpace(part)));
+        }
+
         public static string Build(params string[] parts)
         {
             string key = CoreLib.GenKey(string.Concat(parts), true);

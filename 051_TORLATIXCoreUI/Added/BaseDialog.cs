@@ -144,6 +144,8 @@ namespace TORLATIX.Core.UI
         protected PlaySound m_playSound;
         /// <summary>Set by the derived dialogs while they fill their fields; their change handlers skip meanwhile.</summary>
         protected bool m_onLoad;
+        /// <summary>The tool tips the derived dialogs set on their buttons.</summary>
+        protected ToolTip toolTip = new ToolTip();
         /// <summary>The folder, file and colour choosers the derived dialogs open.</summary>
         protected FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
         protected OpenFileDialog openFileDialog = new OpenFileDialog();
@@ -240,6 +242,7 @@ namespace TORLATIX.Core.UI
             if (disposing)
             {
                 timer.Dispose();
+                toolTip.Dispose();
                 folderBrowserDialog.Dispose();
                 openFileDialog.Dispose();
                 colorDialog.Dispose();
