@@ -73,7 +73,6 @@ namespace TORLATIX.ScanEx.Base.VB
         PanoView,
         ValvaRia,
         Ultra,
-        Panoramo,
         Agricam,
         DS2,
         RPP,
@@ -82,14 +81,12 @@ namespace TORLATIX.ScanEx.Base.VB
         RAD,
         DPIM,
         TLI,
-        CADIANcity,
         SPartScan,
         SPartScanLittleWhite,
         ValvaRiaTunnel,
         ValvaRiaBridge,
         RolandGrafFSV,
         IMAGEINSPECTION,
-        DigiSewer1,
         InfoMaster,
         Compact,
         Compact2,
@@ -132,7 +129,13 @@ namespace TORLATIX.ScanEx.Base.VB
         enmSESRing,
         enmSESRPP,
         enmSESLaserRing,
-        enmSESElecard
+        enmSESElecard,
+        /// <summary>The DigiSewer scan (DS2) under the name the side and front view loaders read.</summary>
+        CADIANcity = DS2,
+        /// <summary>The DigiSewer scan (DS2) under the name its front view picture reader reads.</summary>
+        DigiSewer1 = DS2,
+        /// <summary>The IBAK Panoramo scan (IPF) under the name the IPF readers read.</summary>
+        Panoramo = IPF
     }
 
     /// <summary>The direction a side scan is unrolled in (stored as a number in the scan header, SSDIR). The callers of several versions name its values differently; each name is a value of its own.</summary>
