@@ -104,6 +104,32 @@ namespace LaserScan.Tests
                 Directory.GetFiles(dir, "SS*.png").Select(Path.GetFileName).OrderBy(n => n).ToArray());
         }
 
+        // The scan explorer as VX drives it: started in viewer mode, it opens a DigiSewer scan (header, side scan strips,
+        // front views), answers where it stands and tells VX the scan is loaded.
+        [Fact]
+        public void ScanExplorer_OpensAScanFromVX()
+        {
+            string dir = NewFolder();
+            File.WriteAllText(Path.Combine(dir, "HEADER_DS2.TXT"),
+                "[HEADER]\r\nSECTION_NAME=S1\r\nDIAMETER=300\r\nSAMPLEHEIGHT=942\r\nDISTANCE_START=0\r\nDISTANCE_END=1999\r\nCENTERX=320\r\nCENTERY=240\r\nVIEWRADIUSX=240\r\nFACTORRY=1\r\n");
+            Directory.CreateDirectory(Path.Combine(dir, "SIDESCAN"));
+            Directory.CreateDirectory(Path.Combine(dir, "FRONTVIEW"));
+            using (var ss = new Bitmap(1000, 942)) { ss.Save(Path.Combine(dir, "SIDESCAN", "SS0000_0_999_1000.jpg")); ss.Save(Path.Combine(dir, "SIDESCAN", "SS0001_1000_1999_1000.jpg")); }
+            using (var fv = new Bitmap(640, 480)) { fv.Save(Path.Combine(dir, "FRONTVIEW", "FV0000_000000.jpg")); fv.Save(Path.Combine(dir, "FRONTVIEW", "FV0001_001000.jpg")); }
+            // the window layout folder of the scan explorer's settings, as an installation has it
+            string settings = clsConfiguration.GetWritableConfiguration("ScanExplorer", "ScanExplorer").DocumentPath.Replace('\\', '/');
+            Directory.CreateDirectory(Path.Combine(settings, "layout"));
+
+            var messages = new System.Collections.Generic.List<string>();
+            var scanEx = new TORLATIX.ScanExplorer.cInterface();
+            scanEx.MsgFromScanExplorer += (msg, parms) => messages.Add(msg);
+            Assert.True(scanEx.MsgFromValvaRia("INIT", AppDomain.CurrentDomain.BaseDirectory + ";VALVARIA_VIEWER"));
+            Assert.True(scanEx.MsgFromValvaRia("LOADPROJECT", Path.Combine(dir, "HEADER_DS2.TXT")));
+            Assert.Contains("LOADED", messages);
+            Assert.Equal(0.0, double.Parse(scanEx.GetScanExParam("DISTANCEM")));
+            scanEx.MsgFromValvaRia("CLOSE", "");
+        }
+
         // Units: the video index file wins over the application settings; without any unit a ring laser scan is metric.
         [Fact]
         public void Units_VideoIndexWinsOverApplication()
