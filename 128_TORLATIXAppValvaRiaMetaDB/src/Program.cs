@@ -119,6 +119,8 @@ namespace TORLATIX.App.ValvaRia.MetaDB
         // Called at the start of the application
         public static void Start()
         {
+            // the database updates before indexing go through the installation's RPC server, as in VX
+            TORLATIX.ValvaRia.Database.RpcImplementation.RpcFeatures.SetDefaultRpcClient(() => CalveFen.Rpc.ClientNet48.ValvaRiaRpcClient.Instance);
         }
 
 
