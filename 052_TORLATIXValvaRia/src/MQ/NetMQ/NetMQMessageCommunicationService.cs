@@ -817,9 +817,7 @@ namespace TORLATIX.ValvaRia.MQ.NetMQ
             {
                 ParseWith(message.Frames[1].Data, reader =>
                 {
-                    // Element names are upper-cased before the lookup, so handlers registered with
-                    // mixed-case keys such as "DistanceChanged" or "SECTIONPAGECHANGED" only match
-                    // if their key is upper case as well.
+                    // Element names are upper-cased before the lookup: every key is registered in upper case.
                     if (_subscribeCallbackHandlers.TryGetValue(reader.Name.ToUpper(), out Action<XmlReader> handler))
                     {
                         handler(reader);
@@ -886,7 +884,7 @@ namespace TORLATIX.ValvaRia.MQ.NetMQ
             _subscribeCallbackHandlers.Add("PROJECT_REINITIALIZE", ReinitializeHandler);
             _subscribeCallbackHandlers.Add("THEME", SelectThemeHandler);
             _subscribeCallbackHandlers.Add("VISIBLE_ROW_KEYS", GetVisibleRowKeysHandler);
-            _subscribeCallbackHandlers.Add("DistanceChanged", DistanceChangedHandler);
+            _subscribeCallbackHandlers.Add("DISTANCECHANGED", DistanceChangedHandler);
             _subscribeCallbackHandlers.Add("SECTIONPAGECHANGED", SectionPageChanged);
             _subscribeCallbackHandlers.Add("APPLYMEASUREMENTSHAPETOSECTION", ApplyMeasurementShapeToSectionHandler);
 
