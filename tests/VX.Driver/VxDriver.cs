@@ -83,9 +83,13 @@ namespace VX.Tests
                 quietSince = DateTime.Now;
                 try { Observe(main); }
                 finally { Note("settled", "yes"); }
-                ToolStripItem tool = Items(main.MainMenuStrip.Items).First(i => i.Name == "PROJECT_LIST");
-                Note("ribbon tool", tool.Text + " enabled=" + tool.Enabled);
-                main.BeginInvoke(new Action(tool.PerformClick));
+                // the item is looked up when the click comes: the toolbars rebuild their menu items when idle
+                main.BeginInvoke(new Action(() =>
+                {
+                    ToolStripItem tool = Items(main.MainMenuStrip.Items).First(i => i.Name == "PROJECT_LIST");
+                    Note("ribbon tool", tool.Text + " enabled=" + tool.Enabled);
+                    tool.PerformClick();
+                }));
                 return;
             }
             stopped = true;
