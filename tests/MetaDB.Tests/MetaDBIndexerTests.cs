@@ -25,8 +25,15 @@ namespace MetaDB.Tests
             return new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = name };
         }
 
-        [Fact]
-        public void EachSectionInspectionOfTheProjectGetsAnIndexRowWithTheChosenColumnsAndThePlaceOfItsDatabase()
+        private sealed class Setup
+        {
+            public ConnectionInfo Project;
+            public MetaDatabase Index;
+            public Guid Section = Guid.NewGuid(), Inspection = Guid.NewGuid();
+        }
+
+        /// <summary>A SQLite project (with its meta database) holding one section with one inspection, and an index database whose columns are the section's and the inspection's key.</summary>
+        private static Setup NewProjectAndIndex()
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(bin, "Schemas", "UniDbDefinitions.xml"));
@@ -38,7 +45,7 @@ namespace MetaDB.Tests
             TORLATIX.Core.VXRootPathsProvider.DocumentsRootPath = folder;
             // the program folder, where the translations are looked up
             TORLATIX.Core.VXRootPathsProvider.ApplicationRootPath = bin;
-            ConnectionInfo project = NewDatabase(folder, "Project.db3", "WCUSER");
+            var setup = new Setup { Project = NewDatabase(folder, "Project.db3", "WCUSER") };
             ConnectionInfo projectMeta = NewDatabase(folder, "Project_Meta.db3", "WCMETA");
             // the project's meta database as the API creates it: with its version row
             using (var connector = new DataConnector(new DataConnector(projectMeta), "WCMETA", true))
@@ -48,35 +55,67 @@ namespace MetaDB.Tests
                 context.SaveChanges();
             }
             ConnectionInfo index = NewDatabase(folder, "Index.db3", "WCMETA");
-            Guid sectionKey = Guid.NewGuid(), inspectionKey = Guid.NewGuid();
-            using (var connector = new DataConnector(new DataConnector(project), "WCUSER", true))
+            using (var connector = new DataConnector(new DataConnector(setup.Project), "WCUSER", true))
             using (var context = new WCUSEREntities(connector.ToString()))
             {
                 var prj = new PROJECT { PRJ_PK = Guid.NewGuid(), PRJ_Key = "P1", PRJ_MetaDatabaseType = DatabaseType.SQLite.ToString(), PRJ_MetaServerOrPath = folder, PRJ_MetaDatabase = "Project_Meta.db3" };
-                var section = new SECTION { OBJ_PK = sectionKey, OBJ_Key = "SEC-1", PROJECT = prj };
+                var section = new SECTION { OBJ_PK = setup.Section, OBJ_Key = "SEC-1", PROJECT = prj };
                 context.AddToPROJECT(prj);
-                context.AddToSECINSP(new SECINSP { INS_PK = inspectionKey, INS_Key = "I1", SECTION = section });
+                context.AddToSECINSP(new SECINSP { INS_PK = setup.Inspection, INS_Key = "I1", SECTION = section });
                 context.SaveChanges();
             }
             TORLATIXCommon.Application.CurrentUser = new User("Operator");
             // the index columns: the section's key and the inspection's key
-            var indexDatabase = new MetaDatabase(new DataConnector(new DataConnector(index), "WCMETA"));
-            indexDatabase.Insert(indexDatabase.NewMetaColumn(DataDescriptor.Instance.GetTableId("SECTION"), "OBJ_Key", "MI_ObjectIdx1"));
-            indexDatabase.Insert(indexDatabase.NewMetaColumn(DataDescriptor.Instance.GetTableId("SECINSP"), "INS_Key", "MI_InspIdx1"));
-            indexDatabase.Commit();
+            setup.Index = new MetaDatabase(new DataConnector(new DataConnector(index), "WCMETA"));
+            setup.Index.Insert(setup.Index.NewMetaColumn(DataDescriptor.Instance.GetTableId("SECTION"), "OBJ_Key", "MI_ObjectIdx1"));
+            setup.Index.Insert(setup.Index.NewMetaColumn(DataDescriptor.Instance.GetTableId("SECINSP"), "INS_Key", "MI_InspIdx1"));
+            setup.Index.Commit();
+            return setup;
+        }
 
-            var userDatabase = new UserDatabase(new DataConnector(new DataConnector(project), "WCUSER"));
+        private static long IndexProject(Setup setup)
+        {
+            var userDatabase = new UserDatabase(new DataConnector(new DataConnector(setup.Project), "WCUSER"));
             userDatabase.AttachMetaDb();
-            long changes = new MetaDBIndexer(indexDatabase).CreateSectionIndex(userDatabase, project.FullName);
+            return new MetaDBIndexer(setup.Index).CreateSectionIndex(userDatabase, setup.Project.FullName);
+        }
 
-            METAIDX row = Assert.Single(indexDatabase.ExecuteFunc(context => context.METAIDX.ToArray()));
+        [Fact]
+        public void EachSectionInspectionOfTheProjectGetsAnIndexRowWithTheChosenColumnsAndThePlaceOfItsDatabase()
+        {
+            Setup setup = NewProjectAndIndex();
+
+            long changes = IndexProject(setup);
+
+            METAIDX row = Assert.Single(setup.Index.ExecuteFunc(context => context.METAIDX.ToArray()));
             Assert.True(changes > 0);
-            Assert.Equal(sectionKey, row.MI_Object_REF);
-            Assert.Equal(inspectionKey, row.MI_Insp_REF);
+            Assert.Equal(setup.Section, row.MI_Object_REF);
+            Assert.Equal(setup.Inspection, row.MI_Insp_REF);
             Assert.Equal("SEC-1", row.MI_ObjectIdx1);
             Assert.Equal("I1", row.MI_InspIdx1);
             Assert.Equal("Project.db3", row.MI_Database);
             Assert.Equal("Operator", row.MI_UpdatedBy);
+        }
+
+        [Fact]
+        public void IndexingAgainDropsTheRowOfAnInspectionThatIsGoneAndAddsTheNewOne()
+        {
+            Setup setup = NewProjectAndIndex();
+            IndexProject(setup);
+            Guid newInspection = Guid.NewGuid();
+            using (var connector = new DataConnector(new DataConnector(setup.Project), "WCUSER", true))
+            using (var context = new WCUSEREntities(connector.ToString()))
+            {
+                context.DeleteObject(context.SECINSP.First());
+                context.AddToSECINSP(new SECINSP { INS_PK = newInspection, INS_Key = "I2", INS_Section_FK = setup.Section });
+                context.SaveChanges();
+            }
+
+            IndexProject(setup);
+
+            METAIDX row = Assert.Single(setup.Index.ExecuteFunc(context => context.METAIDX.ToArray()));
+            Assert.Equal(newInspection, row.MI_Insp_REF);
+            Assert.Equal("I2", row.MI_InspIdx1);
         }
     }
 }
