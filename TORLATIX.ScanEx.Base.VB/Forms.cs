@@ -42,8 +42,14 @@ namespace TORLATIX.ScanEx.Base.VB
             m_timer.Start();
         }
 
+        /// <summary>Disposed from another thread than its own (the scan explorer stops it from its main thread), it closes on its own thread.</summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && IsHandleCreated && InvokeRequired)
+            {
+                BeginInvoke(new System.Action(Close));
+                return;
+            }
             if (disposing) m_timer.Dispose();
             base.Dispose(disposing);
         }
