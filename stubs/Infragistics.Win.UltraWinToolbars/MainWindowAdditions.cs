@@ -25,8 +25,8 @@ namespace Infragistics.Win.UltraWinToolbars
         /// <summary>Whether the tab's tools can be reached (a disabled tab stays shown, greyed).</summary>
         public bool Enabled { get => _enabled; set { _enabled = value; Ribbon?.ToolbarsManager?.MarkChanged(); } }
 
-        /// <summary>The tab's element: its Enabled is the tab's.</summary>
-        public UIElement UIElement => new UIElement(() => Enabled, value => Enabled = value);
+        /// <summary>The tab's element, on the ribbon's strip: its Enabled is the tab's.</summary>
+        public UIElement UIElement => new UIElement(Ribbon?.ToolbarsManager?.RibbonStrip, () => Enabled, value => Enabled = value);
     }
 
     public partial class NavigationMenu

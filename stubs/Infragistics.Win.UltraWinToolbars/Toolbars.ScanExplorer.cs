@@ -3,6 +3,7 @@
 // the manager's settings key and toolbar settings. Kept and given back; nothing is drawn by it.
 using System.Collections;
 using System.Collections.Generic;
+using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinToolbars
 {
@@ -46,5 +47,8 @@ namespace Infragistics.Win.UltraWinToolbars
         public string SettingsKey { get; set; }
 
         public ToolbarSettings ToolbarSettings { get; } = new ToolbarSettings();
+
+        /// <summary>The strip the ribbon's tabs are shown on (null before the manager docks in its container).</summary>
+        internal MenuStrip RibbonStrip => _menu;
     }
 }
