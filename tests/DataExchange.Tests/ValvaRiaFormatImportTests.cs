@@ -31,7 +31,7 @@ namespace DataExchange.Tests
 
         private static readonly Guid SectionCatalog = Guid.NewGuid(), Template = Guid.NewGuid();
 
-        /// <summary>The exchange files of a project's export (in folder) and the import's configuration: the standard's catalogs, the default template.</summary>
+        /// <summary>A project's export (in folder) as the import wizard takes it in: the shipped configuration, its ValvaRia norm's transformation into user and meta files, the standard's catalogs, the default template.</summary>
         internal static (FileName, ConfigInfo) ExchangeFiles(string folder)
         {
             var connection = OldExportWorkflowTests.CreateProject(folder);
@@ -41,23 +41,26 @@ namespace DataExchange.Tests
             var exported = new FileName();
             var reader = new ReadDataFromDatabase();
             reader.Read(exported, config, connection, logger);
-            DataSet meta = reader.GetDataFromMetaDatabase(connection, config);
-            // the user tables, the parents first as in the import schema (the export reads them side by side, in no order)
-            var user = new DataSet(exported.ExportDataSet.DataSetName);
-            string[] parents = { "PROJECT", "JOB", "NODE", "SECTION" };
-            foreach (DataTable table in exported.ExportDataSet.Tables.Cast<DataTable>().Where(t => !meta.Tables.Contains(t.TableName))
-                .OrderBy(t => parents.Contains(t.TableName) ? Array.IndexOf(parents, t.TableName) : parents.Length))
-            {
-                user.Tables.Add(table.Copy());
-            }
-            var files = new FileName { SchemaType = "ValvaRia", TmpDataFilename = Path.Combine(folder, "user.xml"), TmpMetaDataFilename = Path.Combine(folder, "meta.xml") };
-            user.Tables["PROJECT"].Columns["PRJ_Key"].MaxLength = 50; // as the exchange schema has it
-            user.WriteXml(files.TmpDataFilename);
-            user.WriteXmlSchema(Path.Combine(folder, "user.xsd"));
-            meta.WriteXml(files.TmpMetaDataFilename);
-            meta.WriteXmlSchema(Path.Combine(folder, "meta.xsd"));
-            // a distance written with a decimal comma, as some exchange files have them
-            File.WriteAllText(files.TmpDataFilename, File.ReadAllText(files.TmpDataFilename).Replace("<OBS_Distance>30</OBS_Distance>", "<OBS_Distance>30,5</OBS_Distance>"));
+            // the export's file, a distance written with a decimal comma, as some exchange files have them
+            string exchangeFile = Path.Combine(folder, "export.xml");
+            exported.ExportDataSet.WriteXml(exchangeFile);
+            File.WriteAllText(exchangeFile, File.ReadAllText(exchangeFile).Replace("<OBS_Distance>30</OBS_Distance>", "<OBS_Distance>30,5</OBS_Distance>"));
+
+            // the shipped configuration of the data exchange and its ValvaRia norm split the file into its user and meta parts
+            string dataExchange = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataExchange");
+            var import = new ConfigInfo { ConfigPath = dataExchange, ConfigFile = Path.Combine("config", "ConfigDataExchange.xml"), Encode = System.Text.Encoding.UTF8 };
+            new TORLATIX.ValvaRia.DataExchange.Base.Config.LoadConfigFile().LoadFromDataExchangeConfigFile(import);
+            Assert.True(string.IsNullOrEmpty(import.ErrorMessage), import.ErrorMessage);
+            import.TempPath = config.TempPath;
+            DataRow norm = import.Templates.Select("Name = 'ValvaRia'").Single();
+            string Xsl(string column) => Path.Combine(dataExchange, "xsl", (string)norm[column]);
+            var files = new FileName { SchemaType = "ValvaRia", FileStandard = "ValvaRia", TmpDataFilename = exchangeFile, ImportFileExtension = ".xml",
+                IdTransImport = Xsl("idTransImport"), UserTransImport = Xsl("userTransImport"), MetaTransImport = Xsl("metaTransImport") };
+            new Transformation(import).StartTransformation(files, logger);
+            Assert.True(string.IsNullOrEmpty(import.ErrorMessage), import.ErrorMessage);
+            // the schemas' paths as Mono's IOMAP reads the configuration's backslashes
+            import.ImportSchemaFile = import.ImportSchemaFile.Replace('\\', Path.DirectorySeparatorChar);
+            import.ImportMetaSchema = import.ImportMetaSchema.Replace('\\', Path.DirectorySeparatorChar);
 
             Guid sectionCatalog = SectionCatalog, lateralCatalog = Guid.NewGuid(), nodeCatalog = Guid.NewGuid(), template = Template;
             var catalogs = Table("Catalogs", "Standard", "key", "sec", "lat", "nod", "country", "customType", "baseType", "default");
@@ -67,13 +70,16 @@ namespace DataExchange.Tests
             var catalogDirs = Table("CatalogsVx", "CDIR_PK", "CDIR_Key", "CDIR_Country", "CDIR_Language", "CDIR_CustomType");
             catalogDirs.Rows.Add(sectionCatalog.ToString(), "PIPES", "CHE", "de", "EN13508");
             catalogDirs.Rows.Add(nodeCatalog.ToString(), "MANHOLES", "CHE", "de", "EN13508");
-            var import = new ConfigInfo
-            {
-                ImportSchemaFile = Path.Combine(folder, "user.xsd"), ImportMetaSchema = Path.Combine(folder, "meta.xsd"), TempPath = config.TempPath,
-                StandardName = "ValvaRia", CatalogName = "EN13508", Catalogs = catalogs, SysCtx = contexts, CatalogsVx = catalogDirs,
-                DefaultValvaRiaVxTemplate = template.ToString(), WorkstationId = Guid.NewGuid().ToString(), DefaultProjectUsage = "0", DefaultProjectStatus = "0",
-                ImportInspections = true, MediaFilesSettings = MediaFilesOptions.UseSourcePath,
-            };
+            // the installed catalogs and templates (the program reads them from the system database and the template folder)
+            import.StandardName = "ValvaRia";
+            import.CatalogName = "EN13508";
+            import.Catalogs = catalogs;
+            import.SysCtx = contexts;
+            import.CatalogsVx = catalogDirs;
+            import.DefaultValvaRiaVxTemplate = template.ToString();
+            import.WorkstationId = Guid.NewGuid().ToString();
+            import.ImportInspections = true;
+            import.MediaFilesSettings = MediaFilesOptions.UseSourcePath;
             return (files, import);
         }
 
