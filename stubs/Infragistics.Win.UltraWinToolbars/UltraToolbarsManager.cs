@@ -434,10 +434,12 @@ namespace Infragistics.Win.UltraWinToolbars
     /// <summary>The dock area the designer places at each edge of the form; the stand-in shows its tools in a menu strip instead.</summary>
     public partial class UltraToolbarsDockArea : Control
     {
-        public UltraToolbarsDockArea() { }
+        // the stand-in docks its tools elsewhere (menu strip, tool strips): the areas stay hidden, else they cover the ribbon
+        public UltraToolbarsDockArea() { Visible = false; }
 
         public UltraToolbarsDockArea(UltraToolbarsManager manager, DockedPosition position)
         {
+            Visible = false;
             ToolbarsManager = manager;
             DockedPosition = position;
         }

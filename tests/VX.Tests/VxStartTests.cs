@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace VX.Tests
@@ -32,8 +33,11 @@ namespace VX.Tests
         public void A_ribbon_tool_runs_its_command()
         {
             // the ribbon's "Manage projects" (PROJECT_LIST): its click reaches the main window's tool switch, which opens the project manager
-            Assert.Equal("Manage projects enabled=True", vx.Seen["ribbon tool"]);
-            Assert.Equal("ProjectManager", vx.Seen["ribbon tool dialog"]);
+            string seen = string.Join(" | ", vx.Seen.Select(s => s.Key + " = " + s.Value));
+            Assert.True(vx.Seen.TryGetValue("ribbon tool", out string tool), seen);
+            Assert.Equal("Manage projects enabled=True", tool);
+            Assert.True(vx.Seen.TryGetValue("ribbon tool dialog", out string dialog), seen);
+            Assert.Equal("ProjectManager", dialog);
         }
     }
 }
