@@ -5,7 +5,7 @@
 //   <dir>/TORLATIX/RpcServer        the RPC server VX starts from its program root
 //   <dir>/TORLATIX/dataroot.vx      names the documents root
 //   <dir>/docs                      the documents root: Common/Schemas, Common/Templates (empty),
-//                                    Common/Config/WebIntegrationConfig.conf
+//                                    Common/DataExchange, Common/Config/WebIntegrationConfig.conf
 //                                    (web stand-in), ServiceConfig.xml (licence server stand-in), the system
 //                                    database sys/WCSYS.DB3 and ValvaRiaVX/Config/Program.config naming it
 // The system database holds one user group and the user the login dialog's "Operator" choice signs in with
@@ -65,6 +65,9 @@ namespace VXInstall
             Copy(Path.Combine(build, "Schema"), Path.Combine(docs, "Common", "Schemas"));
             // the project templates' folder (VX's TemplateCatalogProvider.TemplateDirectory): none installed, an empty list
             Directory.CreateDirectory(Path.Combine(docs, "Common", "Templates"));
+            // the data exchange settings, schemas and transformations (063's DataExchange folder), where VX's
+            // DataExchangePath points
+            Copy(Path.Combine(build, "DataExchange"), Path.Combine(docs, "Common", "DataExchange"));
             Directory.CreateDirectory(Path.Combine(docs, "Common", "Config"));
             new XElement("WebIntegrationConfig", new XElement("ValvaRiaWebPath", $"http://127.0.0.1:{webPort}/"))
                 .Save(Path.Combine(docs, "Common", "Config", "WebIntegrationConfig.conf"));
