@@ -58,6 +58,20 @@ namespace TORLATIX.Core.UI
     /// </summary>
     public class AdvancedList : ListBox
     {
+        /// <summary>
+        /// A list that selects nothing (SelectionMode.None) takes a new DataSource without selecting
+        /// its first item (Mono's list box would select it and throw).
+        /// </summary>
+        protected override void OnDataSourceChanged(EventArgs e)
+        {
+            SelectionMode mode = SelectionMode;
+            if (mode == SelectionMode.None)
+                SelectionMode = SelectionMode.One;
+            base.OnDataSourceChanged(e);
+            if (mode == SelectionMode.None)
+                SelectionMode = mode;
+        }
+
         private int _columns = 1;
         private int[] _columnWidths;
 
