@@ -1,5 +1,9 @@
 using System;
+using TORLATIX.ValvaRia.DataExchange.Base.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
+using TORLATIX.ValvaRia.DataExchange.Exchange.Common.Handlers;
+using TORLATIX.ValvaRia.DataExchange.Exchange.EXCEL.ImportHandlers;
+using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
 using TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Tyler.Model;
 
@@ -36,6 +40,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure
                 case "GEMINI 252/2020": return CreateDataExchangeHandlersChainForGemini2020().Build();
                 case DataExchangeStandardConsts.TV_31: return CreateDataExchangeHandlersChainForTV31().Build();
                 case DataExchangeStandardConsts.TV_40: return CreateDataExchangeHandlersChainForTV40().Build();
+                case "EXCEL": return CreateDataExchangeHandlersChainForExcel().Build();
                 case DataExchangeStandardConsts.SUFRIB_STANDARD_CODE: return CreateDataExchangeHandlersChainForSufrib().Build();
                 case DataExchangeStandardConsts.WELLATOR_STANDARD_CODE: return CreateWellatorHandlerForImport(DataExchangeFormat.Wellator);
                 case DataExchangeStandardConsts.RIBIX_STANDARD_CODE: return CreateDataExchangeHandlersChainForSufX().Build();
@@ -69,6 +74,34 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure
                     return CreateDataExchangeImportHandlersForTyler().Build();
                 default: return null;
             }
+        }
+
+        /// <summary>
+        /// The Excel import: the workbook's sheets parsed, the model started with the configured defaults, mapped, its media
+        /// copied and its missing fields filled (the Excel steps), then stored as the TV 3.1 chain stores its model.
+        /// </summary>
+        private DataExchangeHandlersChain CreateDataExchangeHandlersChainForExcel()
+        {
+            return new DataExchangeHandlersChain()
+                .Add(successor => new ExcelModelParsingHandler(successor))
+                .Add(successor => new ExcelVxModelWithDefaultsCreatingHandler(successor))
+                .Add(successor => new ExcelVxModelMappingHandler(successor))
+                .Add(successor => new ExcelVxModelCopyMediaFiles(successor))
+                .Add(successor => new ExcelVxModelFillMissingFieldsHandler(successor))
+                .Add(successor => new ProjectCatalogCreatingHandler(successor))
+                .Add(successor => new UpdatingObservationImportHandler(successor))
+                .Add(successor => new UpdatingUnitsHandler(successor, new ImportDatabaseProvider()))
+                .Add(successor => new UserDatabaseCreatingHandler(successor))
+                .Add(successor => new MetaDatabaseCreatingHandler(successor))
+                .Add(successor => new DefaultKeyHandler(successor))
+                .Add(successor => new ImportConnectorNodeMissingCoordHandler(successor))
+                .Add(successor => new NodeShapeConvertingHandler(successor))
+                .Add(successor => new VxModelSavingHandler(successor, new ImportDatabaseProvider()))
+                .Add(successor => new UpdatingVirtualFieldsHandler(successor))
+                .Add(successor => new UpdatingProfileHandler(successor))
+                .Add(successor => new UpdateUserDistributedDataHandler(successor))
+                .Add(successor => new FinalizingImportHandler(successor))
+                .Add(successor => new CreateProjectVXFileHandler(successor, new ImportDatabaseProvider()));
         }
 
         /// <summary>The chain of the IsyBau XML 2017 or 0196 import: HandlerCreators' steps in their order.</summary>
