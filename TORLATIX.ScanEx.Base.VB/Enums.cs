@@ -153,23 +153,13 @@ namespace TORLATIX.ScanEx.Base.VB
         Transversal,
         LongitudinalInverse,
         TransversalInverse,
-        RIGHT,
         emDirUpstream,
         Forward,
         Reverse,
-        left,
-        top,
-        bottom,
-        right,
         ssdLeftRight,
         ssdTopDown,
         ssdBottomUp,
         ssdRightLeft,
-        edLeft,
-        Left,
-        Right,
-        Bottom,
-        Top,
         ssdAxD_AxS,
         ssdAxUF_AxD,
         ssdAxUF_AxS,
@@ -182,7 +172,18 @@ namespace TORLATIX.ScanEx.Base.VB
         TopToBottom,
         RightToLeft,
         BottomToTop,
-        enmSSNear
+        enmSSNear,
+        /// <summary>The side scan's four unroll directions under the names the main window, its layout and the header defaults use.</summary>
+        Left = SSDIR_L2R,
+        left = SSDIR_L2R,
+        edLeft = SSDIR_L2R,
+        Right = SSDIR_R2L,
+        right = SSDIR_R2L,
+        RIGHT = SSDIR_R2L,
+        Top = SSDIR_T2B,
+        top = SSDIR_T2B,
+        Bottom = SSDIR_B2T,
+        bottom = SSDIR_B2T
     }
 
     /// <summary>Which front-view picture is shown. The callers of several versions name its values differently; each name is a value of its own.</summary>
