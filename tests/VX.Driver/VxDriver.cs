@@ -26,6 +26,8 @@ namespace VX.Tests
         private readonly HashSet<Form> answered = new HashSet<Form>();
         private bool stopped;
         private bool toolClicked;
+        private bool observed;
+        private int lookups;
         private DateTime quietSince = DateTime.Now;
         private int count;
 
@@ -79,17 +81,21 @@ namespace VX.Tests
             if (!toolClicked)
             {
                 // behind the check, as a user: what the window shows, then the ribbon's "Manage projects" tool
+                if (!observed)
+                {
+                    observed = true;
+                    try { Observe(main); }
+                    finally { Note("settled", "yes"); }
+                }
+                // the toolbars rebuild their menu items when idle: the tool is looked for until it is there
+                ToolStripItem tool = Items(main.MainMenuStrip.Items).FirstOrDefault(i => i.Name == "PROJECT_LIST");
+                if (tool == null && ++lookups < 40)
+                    return;
                 toolClicked = true;
                 quietSince = DateTime.Now;
-                try { Observe(main); }
-                finally { Note("settled", "yes"); }
-                // the item is looked up when the click comes: the toolbars rebuild their menu items when idle
-                main.BeginInvoke(new Action(() =>
-                {
-                    ToolStripItem tool = Items(main.MainMenuStrip.Items).First(i => i.Name == "PROJECT_LIST");
-                    Note("ribbon tool", tool.Text + " enabled=" + tool.Enabled);
-                    tool.PerformClick();
-                }));
+                Note("ribbon tool", tool == null ? "missing among " + string.Join(",", Items(main.MainMenuStrip.Items).Select(i => i.Name))
+                    : tool.Text + " enabled=" + tool.Enabled);
+                tool?.PerformClick();
                 return;
             }
             stopped = true;

@@ -33,7 +33,10 @@ namespace VX.Tests
 
             licence = Start(Path.Combine(bin, "LicensingServer.exe"), licencePort.ToString(), licenceLog, true);
             var rpcLog = new StringBuilder();
-            Start(Path.Combine(dir, "TORLATIX", "RpcServer", "CalveFen.Rpc.Server.exe"), "", rpcLog, false);
+            // the RPC server publishes its address in the user's data folder: one of this run's own, so that other
+            // programs of the same user on this machine neither see nor change it
+            string userData = Path.Combine(dir, "userdata");
+            Start(Path.Combine(dir, "TORLATIX", "RpcServer", "CalveFen.Rpc.Server.exe"), "", rpcLog, false, userData);
             WaitFor(rpcLog, "ValvaRiaVX_Api_Url");
 
             // the driver, a plug-in of the program's own plug-in folder (see VX.Driver)
@@ -43,6 +46,7 @@ namespace VX.Tests
             var start = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(exe), RedirectStandardOutput = true, RedirectStandardError = true };
             start.EnvironmentVariables["VX_DRIVER_OUT"] = seenFile;
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            start.EnvironmentVariables["XDG_DATA_HOME"] = userData;
             // the plug-in loader loads Plugin*.dll by name: Mono finds it through its search path
             start.EnvironmentVariables["MONO_PATH"] = Path.Combine(dir, "TORLATIX", "Plugins");
             var vx = Process.Start(start);
@@ -83,13 +87,16 @@ namespace VX.Tests
             return port;
         }
 
-        private static Process Start(string file, string arguments, StringBuilder log, bool managed)
+        private static Process Start(string file, string arguments, StringBuilder log, bool managed, string userData = null)
         {
-            var process = Process.Start(new ProcessStartInfo(managed ? "mono" : file, managed ? file + " " + arguments : arguments)
+            var start = new ProcessStartInfo(managed ? "mono" : file, managed ? file + " " + arguments : arguments)
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true
-            });
+            };
+            if (userData != null)
+                start.EnvironmentVariables["XDG_DATA_HOME"] = userData;
+            var process = Process.Start(start);
             process.OutputDataReceived += (s, e) => { lock (log) log.AppendLine(e.Data); };
             process.BeginOutputReadLine();
             return process;
