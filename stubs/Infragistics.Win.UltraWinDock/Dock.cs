@@ -146,6 +146,8 @@ namespace Infragistics.Win.UltraWinDock
         {
             if (Host == null) return;
             Host.Visible = false;
+            // a docking area whose windows are all hidden takes no room (Show makes it visible again)
+            if (Host.Parent is WindowDockingArea area && area.Controls.Cast<Control>().All(c => !c.Visible)) area.Visible = false;
             Manager?.OnPaneHidden(this);
         }
 
