@@ -127,6 +127,13 @@ namespace LaserScan.Tests
             Assert.True(scanEx.MsgFromValvaRia("LOADPROJECT", Path.Combine(dir, "HEADER_DS2.TXT")));
             Assert.Contains("LOADED", messages);
             Assert.Equal(0.0, double.Parse(scanEx.GetScanExParam("DISTANCEM")));
+
+            // VX moves it to a distance and clock position; a distance past the scan's end stops at its end.
+            Assert.True(scanEx.MsgFromValvaRia("SETPOSITION", "1.25;3"));
+            Assert.Equal(1.25, double.Parse(scanEx.GetScanExParam("DISTANCEM")), 3);
+            Assert.Equal(3.0, double.Parse(scanEx.GetScanExParam("CLOCKH")), 1);
+            scanEx.MsgFromValvaRia("SETPOSITION", "5;3");
+            Assert.Equal(1.999, double.Parse(scanEx.GetScanExParam("DISTANCEM")), 3);
             scanEx.MsgFromValvaRia("CLOSE", "");
         }
 
