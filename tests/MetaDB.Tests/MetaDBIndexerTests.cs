@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using TORLATIX.App.ValvaRia.MetaDB;
 using TORLATIX.Data;
 using TORLATIX.UniDataProvider;
@@ -95,6 +96,34 @@ namespace MetaDB.Tests
             Assert.Equal("I1", row.MI_InspIdx1);
             Assert.Equal("Project.db3", row.MI_Database);
             Assert.Equal("Operator", row.MI_UpdatedBy);
+        }
+
+        [Fact]
+        public void AFolderIsIndexedFromTheProjectFilesBelowIt()
+        {
+            Setup setup = NewProjectAndIndex();
+            // the project as it lies in a projects folder: <folder>/P1/project.vx naming the database in <folder>/P1/DB
+            string folder = Path.Combine(Path.GetDirectoryName(setup.Project.FullName), "Projects");
+            string db = Directory.CreateDirectory(Path.Combine(folder, "P1", "DB")).FullName;
+            File.Copy(setup.Project.FullName, Path.Combine(db, "Project.db3"));
+            Guid projectKey;
+            using (var connector = new DataConnector(new DataConnector(setup.Project), "WCUSER", true))
+            using (var context = new WCUSEREntities(connector.ToString()))
+                projectKey = context.PROJECT.First().PRJ_PK;
+            new XDocument(new XElement("wcfile", new XElement("created", new XElement("type", "ValvaRiaVXProjectfile")),
+                new XElement("wcproject", new XElement("login", ""), new XElement("name", new XAttribute("id", projectKey), "P1"),
+                    new XElement("wcuser", "SQLite?" + db + "?Project.db3???False?False?"))))
+                .Save(Path.Combine(folder, "P1", "project.vx"));
+            TORLATIX.ValvaRia.Database.RpcImplementation.RpcFeatures.SetDefaultRpcClient(() => new Database.Tests.InProcessRpcClient());
+            // the program's protocol folder, where the index builder writes its log
+            TORLATIXCommon.Application.Environment.ProtocolPath = Directory.CreateDirectory(Path.Combine(folder, "Protocols")).FullName;
+
+            long changes = new MetaDBIndexer(setup.Index).CreateFromFolder(folder);
+
+            METAIDX row = Assert.Single(setup.Index.ExecuteFunc(context => context.METAIDX.ToArray()));
+            Assert.True(changes > 0);
+            Assert.Equal(setup.Inspection, row.MI_Insp_REF);
+            Assert.Equal(db, row.MI_ServerOrPath);
         }
 
         [Fact]
