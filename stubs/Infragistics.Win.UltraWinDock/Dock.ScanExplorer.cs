@@ -17,6 +17,12 @@ namespace Infragistics.Win.UltraWinDock
         public Control Control => (this as DockableControlPane)?.Control;
     }
 
+    public partial class WindowDockingArea
+    {
+        /// <summary>Holds the panes of a tab group (one shown at a time).</summary>
+        internal bool IsTabGroup { get; set; }
+    }
+
     /// <summary>Walks the control panes.</summary>
     public class DockableControlPaneEnumerator : IEnumerator<DockableControlPane>
     {

@@ -156,6 +156,9 @@ namespace Infragistics.Win.UltraWinDock
             if (Host == null) return;
             bool wasVisible = IsVisible;
             Host.Visible = true;
+            if (Host.Parent is WindowDockingArea tabArea && tabArea.IsTabGroup)
+                foreach (Control other in tabArea.Controls)
+                    if (other != Host) other.Visible = false;
             if (Host.Parent != null) Host.Parent.Visible = true;
             if (!wasVisible) Manager?.OnPaneDisplayed(this);
         }
@@ -441,15 +444,27 @@ namespace Infragistics.Win.UltraWinDock
             foreach (var p in pane.Descendants()) p.Manager = this;
             if (HostControl == null) return;
             var area = pane as DockAreaPane ?? (pane.Parent as DockAreaPane);
-            foreach (var cp in pane.Descendants().OfType<DockableControlPane>().Where(c => c.Control != null && c.Control.Parent == null))
+            var panes = pane.Descendants().OfType<DockableControlPane>().Where(c => c.Control != null && c.Control.Parent == null).ToList();
+            // a tab group's panes share one docking area of the group's size, one shown at a time
+            bool tabbed = area != null && area.ChildPaneStyle == ChildPaneStyle.TabGroup && panes.Count > 1;
+            WindowDockingArea shared = null;
+            foreach (var cp in panes)
             {
                 var window = new DockableWindow { Owner = this, Dock = DockStyle.Fill, Text = cp.Text, Pane = cp };
                 window.Controls.Add(cp.Control);
                 cp.Control.Dock = DockStyle.Fill;
-                var dockingArea = new WindowDockingArea { Owner = this, Dock = ToDock(area?.DockedLocation ?? DockedLocation.DockedRight), Size = new Size(250, 200) };
+                WindowDockingArea dockingArea = tabbed ? shared : null;
+                if (dockingArea == null)
+                {
+                    Size size = tabbed && area.Size.Width > 0 && area.Size.Height > 0 ? area.Size : new Size(250, 200);
+                    dockingArea = new WindowDockingArea { Owner = this, Dock = ToDock(area?.DockedLocation ?? DockedLocation.DockedRight), Size = size };
+                    HostControl.Controls.Add(dockingArea);
+                    dockingArea.BringToFront();
+                    if (tabbed) { shared = dockingArea; shared.IsTabGroup = true; }
+                }
+                else
+                    window.Visible = false;
                 dockingArea.Controls.Add(window);
-                HostControl.Controls.Add(dockingArea);
-                dockingArea.BringToFront();
             }
         }
 
