@@ -3,6 +3,7 @@
 //                                    TORLATIX, as its program root
 //   <dir>/TORLATIX/MetaResources    the data models the system database is opened with
 //   <dir>/TORLATIX/RpcServer        the RPC server VX starts from its program root
+//   <dir>/TORLATIX/Plugins          the plug-ins VX loads (the Plugin*.dll of the plug-in folders' builds)
 //   <dir>/TORLATIX/dataroot.vx      names the documents root
 //   <dir>/docs                      the documents root: Common/Schemas, Common/Templates (empty),
 //                                    Common/DataExchange, Common/Config/WebIntegrationConfig.conf
@@ -47,6 +48,12 @@ namespace VXInstall
                 args.Length > 2 ? int.Parse(args[2]) : 5702,
                 args.Length > 3 ? args[3] : Path.Combine(root, "113_TORLATIXAppValvaRiaVX", "bin", "Debug", "net48"),
                 Path.Combine(root, "CalveFen.Rpc.Server", "bin", "Debug", "net10.0"));
+            // the plug-ins VX loads from its program root's Plugins folder (MainForm.5.cs): each plug-in folder's build
+            string plugins = Path.Combine(dir, "TORLATIX", "Plugins");
+            Directory.CreateDirectory(plugins);
+            foreach (string output in Directory.GetDirectories(root, "*_Plugin*").Select(f => Path.Combine(f, "bin", "Debug", "net48")).Where(Directory.Exists))
+                foreach (string plugin in Directory.GetFiles(output, "Plugin*.dll"))
+                    File.Copy(plugin, Path.Combine(plugins, Path.GetFileName(plugin)), true);
             Console.WriteLine(exe);
             return 0;
         }

@@ -15,4 +15,6 @@ stop() { kill $lic 2>/dev/null; for p in /proc/[0-9]*; do [[ "$(readlink $p/exe 
 trap stop EXIT
 for i in $(seq 100); do grep -q "ValvaRiaVX_Api_Url" "$dir/rpc.log" && break; sleep 0.2; done
 cd "$(dirname "$exe")"
+# the plug-ins in the program root's Plugins folder load by their assembly names (PluginRunner): Mono looks there too
+export MONO_PATH="$dir/TORLATIX/Plugins"
 if [ -n "${DISPLAY:-}" ]; then mono "$exe"; else xvfb-run -a -s "-screen 0 1280x1024x24" mono "$exe"; fi
