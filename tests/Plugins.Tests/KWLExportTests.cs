@@ -19,9 +19,10 @@ namespace Plugins.Tests
             RibbonTab tab = manager.Ribbon.Tabs.Add("DATAEXCHANGE");
             tab.Groups.Add("DATAEXCHANGE_CUSTOM", "Custom");
 
+            IPlugin plugin = PluginHost.Get("PluginKWLExport");   // the host loads the plug-ins first, whichever test runs first
             var menu = new PluginContext(new PluginModelInitializeMainMenu { ApplicationToolbarManager = manager }, PluginExecutionType.InitializeMainMenu);
             Assert.True(PluginRunner.ShouldRunAnyPlugin(menu));
-            PluginHost.Get("PluginKWLExport").Run(menu);
+            plugin.Run(menu);
 
             RibbonGroup group = Assert.Single(tab.Groups.Cast<RibbonGroup>());
             ToolBase button = group.Tools["_PLUGIN_KWL_EXPORT"];
