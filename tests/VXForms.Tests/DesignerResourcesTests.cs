@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data.Entity.Core.Objects.DataClasses;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using TORLATIX.Core;
+using TORLATIX.ValvaRia;
+using TORLATIX.ValvaRia.Database;
+using Xunit;
+using VXApp = TORLATIX.App.ValvaRia.VX;
+using WR = TORLATIX.ValvaRia;
+
+namespace VXForms.Tests
+{
+    /// <summary>
+    /// Forms and controls whose designer reads images, icons and image lists from the .resx of their type: each opens,
+    /// its resources found under its type's name.
+    /// </summary>
+    public class DesignerResourcesTests
+    {
+        static string Bin => AppDomain.CurrentDomain.BaseDirectory;
+
+        static readonly TORLATIXCommon.Environment Env = new TORLATIXCommon.Environment();
+        static readonly ProgramConfig Config;
+
+        static DesignerResourcesTests()
+        {
+            // The program's root is the folder it runs from; the translations are looked up there.
+            TORLATIX.Core.VXRootPathsProvider.ApplicationRootPath = Bin;
+            // The program's data folders and settings as VX's start sets them (Shared.Init), in a folder of the test's own.
+            Env.SetDataRoot(Path.Combine(Path.GetTempPath(), "vxforms-" + Guid.NewGuid().ToString("N")));
+            Env.SetConfigPath(Path.Combine("ValvaRiaVX", "Config"));
+            Env.SetResourcesPath(Path.Combine("Common", "Resources"));
+            Env.SetLogoPath(Path.Combine("Common", "Logo"));
+            Config = new ProgramConfig(null, "Program.config");
+            TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Settings.SettingsProvider.Instance.SettingsPath = Env.ConfigPath;
+            // the validator's rule sets folder (RulesetEditorForm lists it)
+            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments), "TORLATIX", "Common", "DataValidator"));
+        }
+
+        public DesignerResourcesTests()
+        {
+            // other tests of this project give the program an environment of their own
+            TORLATIXCommon.Application.Environment = Env;
+            TORLATIXCommon.Application.Configuration = Config;
+            BaseConfig.Instance = Config;
+        }
+
+        static string TempFile(string name, Action<string> write)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + name);
+            write(path);
+            return path;
+        }
+
+        /// <summary>A form its own assembly keeps to itself (the program creates it there).</summary>
+        static Control Internal(Type ofAssembly, string name, params object[] args) =>
+            (Control)Activator.CreateInstance(ofAssembly.Assembly.GetType(name, true), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, args, null);
+
+        static readonly Dictionary<string, Func<Control>> Opened = new Dictionary<string, Func<Control>>
+        {
+            ["frmLabel"] = () => Internal(typeof(TORLATIX.AlnoLor.clsValidation), "TORLATIX.AlnoLor.frmLabel"),
+            ["ModifiedEntriesReport"] = () => new WR.DataExchange.UI.Forms.ModifiedEntriesReport(),
+            ["WebScanManager"] = () => new WR.AI.UI.WebScanner.WebScanManager(),
+            ["dlgExport"] = () => new TORLATIX.LaserScan.Reporting.dlgExport(null, null),
+            ["ClassColorTemplatesForm"] = () => new WR.Reporting.UI.Controls.ClassColorTemplatesForm(new List<WR.Reporting.Models.ClassColorTemplateModel>(), "", false),
+            ["CustomCoverPageForm"] = () => new WR.Reporting.UI.Controls.CustomCoverPageForm(),
+            ["VXVideoMessageBox"] = () => new TORLATIX.Core.UI.MessageDialogs.VXVideoMessageBox(),
+            ["ctlOSDPanel"] = () => new TORLATIX.MiraRio.UI.ctlOSDPanel(),
+            ["TransferToValvaRiaForm"] = () => new WR.SDK.GIS.UI.TansferTo.TransferToValvaRiaForm(),
+            ["HiddenColumnsForm"] = () => new WR.LightTemplateEditor.HiddenColumnsForm(new List<WR.LightTemplateEditor.HiddenColumnRowModel>(), Guid.NewGuid()),
+            ["DialogInput"] = () => new WR.LOGIC.DialogInput(),
+            ["CustomPatternEditor"] = () => new WR.LOGIC.MiscTools.MediaRenaming.UI.CustomPatternEditor(WR.LOGIC.MiscTools.MediaRenaming.UI.CustomPatternEditor.ObjectType.SEC_LAT),
+            ["ErrorNotificationDialog"] = () => new WR.LOGIC.MiscTools.MediaRenaming.UI.ErrorNotificationDialog(new ConcurrentBag<string> { "a file could not be renamed" }),
+            ["ReportRenamingSettings"] = () => new WR.LOGIC.MiscTools.MediaRenaming.UI.ReportRenamingSettings(),
+            ["AutoNamingDialog"] = () => new TORLATIX.Core.AutoNamingDialog(),
+            ["LateralJapanDialog"] = () => new PluginReportJapan.Dialogs.LateralJapanDialog(new PluginReportJapan.Models.LateralJapanModel { Key = "L1", Material = "PVC", Diameter = 150, GroundDistance = 1.2m }, new List<string>()),
+            ["SectionJapanDialog"] = () => new PluginReportJapan.Dialogs.SectionJapanDialog(new PluginReportJapan.Models.SectionJapanModel(), new List<string>()),
+            ["ValidationReviewForm"] = () => new VXApp.CONTENT_EDITORS.ValidationReviewForm(),
+            ["DeleteMediaDialog"] = () => new VXApp.DeleteMediaDialog(),
+            ["DeleteEntityObjectDialog"] = () => new VXApp.DIALOGS.DeleteEntityObjectDialog(new List<EntityObject>(), null, null, null),
+            ["MoveInspectionDialog"] = () => new VXApp.DIALOGS.MoveInspectionDialog(TORLATIX.Core.SewerItemType.Section),
+            ["ReportGeneratorConfigDialog"] = () => new VXApp.DIALOGS.ReportGeneratorConfigDialog(),
+            ["TransferDataDialog"] = () => new VXApp.DIALOGS.TransferDataDialog(),
+            ["EditObservationRemarksListDialog"] = () => new VXApp.EditObservationRemarksListDialog(TempFile(".txt", p => File.WriteAllText(p, "remark one\r\nremark two\r\n"))),
+            ["ObservationPhotoTakingDialog"] = () => new VXApp.ObservationPhotoTakingDialog(),
+            ["CountdownDialog"] = () => new VXApp.CountdownDialog(),
+            ["JointCounterDialog"] = () => new VXApp.JointCounterDialog(),
+            ["AttachScanActionsDialog"] = () => Internal(typeof(VXApp.MainForm), "TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan.Ui.AttachScanActionsDialog"),
+            ["CleverScanBulkImportForm"] = () => new VXApp.LOGIC.CleverScanBulkImport.CleverScanBulkImportForm(),
+            ["CopyDataDialog"] = () => new VXApp.LOGIC.CopyObject.CopyDataDialog(typeof(WR.Data.EF.SECTION)),
+            ["SelectJobForSectionsDialog"] = () => new VXApp.LOGIC.Ddms.SelectJobForSectionsDialog(),
+            ["selectPipeForm"] = () => new VXApp.selectPipeForm(),
+            ["VariantRecordControl"] = () => new VXApp.UI.AutoCreateLateral.VariantRecordControl(),
+            ["BackupRestore"] = () => new VXApp.UI.BackupRestore(Path.GetTempPath()),
+            ["PagingControl"] = () => new VXApp.UI.PagingControl(),
+            ["PictureDrawingToolWindow"] = () => new VXApp.UI.PictureDrawingToolWindow(),
+            ["PicturePreview"] = () => new VXApp.UI.PicturePreview(TempFile(".png", p => { using (var b = new Bitmap(64, 48)) b.Save(p, ImageFormat.Png); })),
+            ["WorkOrderJobOverviewDialog"] = () => new VXApp.WorkOrderJobOverviewDialog(),
+            ["UserInputDialog"] = () => new PluginJalbelor.Dialogs.UserInputDialog(),
+            ["MetaDBIndexEditor"] = () => new TORLATIX.App.ValvaRia.MetaDB.MetaDBIndexEditor(),
+            ["DuplicatesFinderView"] = () => new PluginDuplicatesFinder.Views.DuplicatesFinderView(new TORLATIX.ValvaRia.Plugin.PluginMiscToolsModel()),
+            ["RulesetEditorForm"] = () => new WR.Validator.Forms.RulesetEditorForm(),
+            ["UserQuestionControl"] = () => new ValvaRia.Measurement3D.UI.UserQuestionControl(),
+        };
+
+        public static IEnumerable<object[]> Names => Opened.Keys.Select(k => new object[] { k });
+
+        [Theory]
+        [MemberData(nameof(Names))]
+        public void OpensWithTheImagesItsDesignerReads(string name)
+        {
+            using (Control control = Opened[name]())
+            {
+                Form form = control as Form ?? new Form { Controls = { control } };
+                form.Show();
+                Application.DoEvents();
+                form.Close();
+                if (form != control)
+                    form.Dispose();
+            }
+        }
+
+        /// <summary>Forms that need more than this test has to open (a running program, its project, global meta database, catalog, player or naming patterns).</summary>
+        public static IEnumerable<object[]> NotOpenedHere => new[]
+        {
+            typeof(WR.DataExchange.UI.Forms.CopyProjectWizard), typeof(WR.Reporting.UI.Controls.InclinationClassDialog),
+            typeof(WR.LOGIC.MiscTools.MediaRenaming.UI.MediaRenamingSettingsPanelView), typeof(WR.UI.ColorListItemSettingsDialog),
+            typeof(WR.UI.NewProject.NewProjectSettingsControl), typeof(dlgVideoProp), typeof(VXApp.DIALOGS.VXFilterDialog),
+            typeof(VXApp.DIALOGS.WorkOrderBasicsDialog), typeof(VXApp.DIALOGS.ReportGeneratorDialog), typeof(VXApp.MultiCombineInspectionDialog),
+            typeof(VXApp.NewCatalogEditor), typeof(VXApp.NewInspectionDialog), typeof(VXApp.GlobalMetaForm), typeof(VXApp.MainForm).Assembly.GetType("TORLATIX.App.ValvaRia.VX.ObservationEntryDialog"),
+            typeof(VXApp.PIPEGRAPH.VisualPipe), typeof(VXApp.UI.ProjectView.Node.NodeWizard), typeof(VXApp.UI.ProjectView.Section.SectionsControl),
+            typeof(VXApp.WorkOrderInvoiceManagementDialog), typeof(VXApp.WorkOrderMassplanningDialog), typeof(VXApp.WorkOrderMethodTreeSelectionDialog),
+            typeof(VXApp.WorkOrderWorkgroupSelectionDialog), typeof(TORLATIX.ServiceHost.ServiceHostMiniUI),
+            typeof(VXApp.UI.AutoCreateLateral.SettingsForm), typeof(VXApp.UI.AutoCreateLateral.SettingsPanelView), typeof(WR.APPS.GAEB.WorkOrderMiniEditor),
+        }.Select(t => new object[] { t });
+
+        [Theory]
+        [MemberData(nameof(NotOpenedHere))]
+        public void TheResourcesItsDesignerReadsAreThere(Type form)
+        {
+            var set = new ComponentResourceManager(form).GetResourceSet(CultureInfo.InvariantCulture, true, true);
+            Assert.NotEmpty(set.Cast<DictionaryEntry>());
+        }
+    }
+}
