@@ -95,6 +95,76 @@ namespace VXInstall
             return Path.Combine(program, "ValvaRiaVX", "TORLATIX.App.ValvaRia.VX.exe");
         }
 
+        /// <summary>
+        /// A project database for VX to open (File, Open project): a new SQLite database of the WCUSER model, as the
+        /// data tests make it, at dir/P1/Database/P1.db3 with its meta database P1_Meta.db3 (WCMETA), with the project P1, the manholes S1, S2, S3, the sections H1
+        /// (S1 to S2) and H2 (S2 to S3), the lateral L1 on H1, and per section and on the lateral an inspection of three
+        /// observations. Make has set the schema paths. Answers the database's path.
+        /// </summary>
+        public static string MakeProject(string dir)
+        {
+            string folder = Path.Combine(dir, "P1", "Database");
+            Directory.CreateDirectory(folder);
+            var connection = new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = "P1.db3" };
+            UniSchema schema = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCUSER.csdl"), Path.Combine(DataConnector.SchemaResourcePath, "UniSchemaIndexesWCX.xml"));
+            UniDataProvider.CreateSQLiteDb(connection.FullName, schema);
+            // its meta database beside it, which the project names
+            UniSchema metaSchema = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCMETA.csdl"), Path.Combine(DataConnector.SchemaResourcePath, "UniSchemaIndexesWCX.xml"));
+            UniDataProvider.CreateSQLiteDb(Path.Combine(folder, "P1_Meta.db3"), metaSchema);
+            using (var connector = new DataConnector(new DataConnector(connection), "WCUSER", true))
+            using (var ent = new TORLATIX.ValvaRia.Data.EF.WCUSEREntities(connector.ToString()))
+            {
+                var project = new Project("P1");
+                project.Data.PRJ_Path = Path.Combine(dir, "P1");
+                project.Data.PRJ_MetaDatabaseType = "SQLITE";
+                project.Data.PRJ_MetaServerOrPath = folder;
+                project.Data.PRJ_MetaDatabase = "P1_Meta.db3";
+                Project.Insert(ent, project);
+                var nodes = new[] { "S1", "S2", "S3" }.Select(key => new Node(key)).ToArray();
+                foreach (Node node in nodes)
+                {
+                    node.Data.OBJ_Project_FK = project.PrimaryKey;
+                    BaseObjects.Insert(ent, node);
+                }
+                for (int i = 0; i < 2; i++)
+                {
+                    var section = new Section("H" + (i + 1));
+                    section.Data.OBJ_Project_FK = project.PrimaryKey;
+                    section.Data.OBJ_FromNode_REF = nodes[i].PrimaryKey;
+                    section.Data.OBJ_ToNode_REF = nodes[i + 1].PrimaryKey;
+                    section.Data.OBJ_Length = 30m + 10m * i;
+                    BaseObjects.Insert(ent, section);
+                    var inspection = new SecInspection("I-H" + (i + 1), "UKN", new DateTime(2026, 11, 2 + i));
+                    inspection.Data.INS_Section_FK = section.PrimaryKey;
+                    BaseObjects.Insert(ent, inspection);
+                    foreach (var (distance, code) in new[] { (0m, "BCD"), (4.5m + i, "BAB"), (12.25m, "BDB") })
+                    {
+                        var observation = new SecObservation(distance, code);
+                        observation.Data.OBS_Inspection_FK = inspection.PrimaryKey;
+                        BaseObjects.Insert(ent, observation);
+                    }
+                    if (i > 0)
+                        continue;
+                    var lateral = new LateralSection("L1");
+                    lateral.Data.OBJ_Project_FK = project.PrimaryKey;
+                    lateral.Data.OBJ_Section_REF = section.PrimaryKey;
+                    BaseObjects.Insert(ent, lateral);
+                    var lateralInspection = new LsInspection();
+                    lateralInspection.Data.INS_Key = "I-L1";
+                    lateralInspection.Data.INS_LateralSection_FK = lateral.PrimaryKey;
+                    BaseObjects.Insert(ent, lateralInspection);
+                    foreach (var (distance, code) in new[] { (0m, "BCD"), (2m, "BAB"), (3.5m, "BDB") })
+                    {
+                        var observation = new LsObservation(distance, code);
+                        observation.Data.OBS_Inspection_FK = lateralInspection.PrimaryKey;
+                        BaseObjects.Insert(ent, observation);
+                    }
+                }
+                ent.SaveChanges();
+            }
+            return connection.FullName;
+        }
+
         /// <summary>A new SQLite system database (the WCSYS model VX ships) with a user group and the operator.</summary>
         private static void MakeSystemDatabase(ConnectionInfo connection, string schemas, string metaResources)
         {

@@ -36,6 +36,9 @@ namespace TORLATIX.App.ValvaRia.VX
 
         private static VxAssemblyResolver _assemblyResolver;
 
+        // the thread Main runs on (the type is first used there)
+        private static readonly Thread _mainThread = Thread.CurrentThread;
+
         #region Constructors
 
         static Program()
@@ -358,6 +361,11 @@ namespace TORLATIX.App.ValvaRia.VX
 
         static void Application_ApplicationExit(object sender, EventArgs e)
         {
+            // Mono raises ApplicationExit whenever a thread's message loop ends (the splash screen's, the loading
+            // box's): the program exits only when the main window's loop ends, on the main thread
+            if (Thread.CurrentThread != _mainThread)
+                return;
+
             Shared.Exit();
 
             // The mutex is released before Exit disconnects the license and kills the RPC server,

@@ -1244,8 +1244,7 @@ SELECT OBJ_PK, OBJ_Key, OBJ_Type, OBJ_Length FROM [LSINSP] INNER JOIN LS T0 ON T
 			var EntityKey = new EntityKey();
 			EntityKey.EntityContainerName = typeof(WCUSEREntities).Name.ToString();
 			EntityKey.EntitySetName = typeof(LS).Name;
-			EntityKey.EntityKeyValues = new EntityKeyMember[1];
-			EntityKey.EntityKeyValues[0] = new EntityKeyMember(OBJ_PK, PrimaryKey);
+			EntityKey.EntityKeyValues = new EntityKeyMember[] { new EntityKeyMember(OBJ_PK, PrimaryKey) };
 			this.EntityKey = EntityKey;
 		}
 

@@ -536,9 +536,8 @@ namespace TORLATIX.ValvaRia.Business
             EntityKey ek = new EntityKey();
             ek.EntityContainerName = typeof(WCUSEREntities).Name.ToString();
             ek.EntitySetName = typeof(NODSUBX).Name;
-            ek.EntityKeyValues = new EntityKeyMember[1];
-            ek.EntityKeyValues[0] = new EntityKeyMember("OSX_PK"
-                                                        , PrimaryKey);
+            ek.EntityKeyValues = new EntityKeyMember[] { new EntityKeyMember("OSX_PK"
+                                                        , PrimaryKey) };
             EntityKey = ek;
         }
         #endregion

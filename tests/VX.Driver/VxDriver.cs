@@ -12,7 +12,8 @@ namespace VX.Tests
     /// that opens (the login dialog's preset operator signs in; message boxes are acknowledged), writing down
     /// what each said. When the main window is up with a user logged in and no dialog has opened for a while,
     /// it writes down what the window shows behind the licence check (key = value lines in the file named by
-    /// VX_DRIVER_OUT), clicks one ribbon tool (Manage projects) and, once all is quiet again, closes it. It reads
+    /// VX_DRIVER_OUT), clicks one ribbon tool (Manage projects) or, where VX_DRIVER_GROUP names a group of jobs
+    /// (a DriverGroup), runs that group's steps, and once all is quiet again closes it. It reads
     /// VX's classes by name, as the program loaded them.
     /// </summary>
     public sealed class VxDriver : BasePlugin
@@ -24,6 +25,11 @@ namespace VX.Tests
         public override string GetStringSetting(string settingName) => null;
 
         private readonly HashSet<Form> answered = new HashSet<Form>();
+        // the group of jobs this run works through (VX_DRIVER_GROUP: the class <name>Group of this assembly), its steps
+        private readonly string group = Environment.GetEnvironmentVariable("VX_DRIVER_GROUP");
+        private DriverGroup running;
+        private IEnumerator<object> steps;
+        private bool advancing;
         private bool stopped;
         private bool toolClicked;
         private bool observed;
@@ -57,6 +63,9 @@ namespace VX.Tests
         private void Step()
         {
             Form[] forms = Application.OpenForms.Cast<Form>().ToArray();
+            // a group's step waiting for a dialog takes it before it is answered
+            if (running != null && !advancing)
+                Advance(forms);
             Form[] dialogs = forms.Where(f => f.Modal && f.Visible && !answered.Contains(f)).Reverse().ToArray();
             foreach (Form dialog in dialogs)
             {
@@ -74,10 +83,34 @@ namespace VX.Tests
             Form main = forms.FirstOrDefault(f => f.GetType().FullName == "TORLATIX.App.ValvaRia.VX.MainForm");
             // the start has settled when the main window's Shown handler (login, licence check, project list) has
             // returned: a look made from a message loop it runs (a dialog, a progress refresh) waits
-            if (stopped || dialogs.Length > 0 || main == null || DateTime.Now - quietSince < TimeSpan.FromSeconds(8)
+            if (stopped || running != null || dialogs.Length > 0 || main == null || DateTime.Now - quietSince < TimeSpan.FromSeconds(8)
                 || new System.Diagnostics.StackTrace().GetFrames().Any(f => f.GetMethod()?.Name == "MainForm_Shown")
                 || Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "CurrentUser") == null)
                 return;
+            if (group != null)
+            {
+                if (!observed)
+                {
+                    observed = true;
+                    try { Observe(main); }
+                    finally { Note("settled", "yes"); }
+                }
+                if (running == null && steps == null)
+                {
+                    // the group's steps, run on VX's main window behind the licence check
+                    Type type = GetType().Assembly.GetType("VX.Tests." + group + "Group");
+                    running = (DriverGroup)Activator.CreateInstance(type);
+                    running.Main = main;
+                    steps = running.Steps().GetEnumerator();
+                    quietSince = DateTime.Now;
+                    return;
+                }
+                if (running != null)
+                    return;
+                stopped = true;
+                main.BeginInvoke(new Action(main.Close));
+                return;
+            }
             if (!toolClicked)
             {
                 // behind the check, as a user: what the window shows, then the ribbon's "Manage projects" tool
@@ -102,6 +135,42 @@ namespace VX.Tests
             main.BeginInvoke(new Action(main.Close));
         }
 
+        /// <summary>
+        /// Moves the running group on by one step when the thing its last step waits for has come (a dialog, a
+        /// condition); a group that throws, or whose wait times out, is ended with a note.
+        /// </summary>
+        private void Advance(Form[] forms)
+        {
+            advancing = true;
+            try
+            {
+                DriverGroup.Wait wait = steps.Current as DriverGroup.Wait;
+                if (wait != null && !wait.Done(running, forms, answered))
+                {
+                    if (DateTime.Now < wait.Until)
+                        return;
+                    Note("timeout " + group, wait.What);
+                    running = null;
+                    return;
+                }
+                if (!steps.MoveNext())
+                {
+                    Note("group " + group, "done");
+                    running = null;
+                }
+            }
+            catch (Exception ex)
+            {
+                Note("error " + group, ex.ToString());
+                running = null;
+            }
+            finally
+            {
+                advancing = false;
+                quietSince = DateTime.Now;
+            }
+        }
+
         /// <summary>What the main window shows behind the licence check.</summary>
         private void Observe(Form main)
         {
@@ -121,13 +190,13 @@ namespace VX.Tests
             Note("visible", main.Visible.ToString());
         }
 
-        private void Note(string key, string value)
+        internal static void Note(string key, string value)
         {
             System.IO.File.AppendAllText(Environment.GetEnvironmentVariable("VX_DRIVER_OUT"), key + " = " + value.Replace("\n", " ") + "\n");
         }
 
         /// <summary>The ribbon's items, the tools under each tab included (Mono's Find does not look into drop-downs).</summary>
-        private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
+        internal static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
         {
             foreach (ToolStripItem item in items)
             {
@@ -146,11 +215,11 @@ namespace VX.Tests
             }
         }
 
-        private static object Field(object owner, string name) =>
+        internal static object Field(object owner, string name) =>
             owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
 
         /// <summary>A static member of one of VX's classes, named with its assembly as VX loaded it.</summary>
-        private static object Static(string typeName, string member)
+        internal static object Static(string typeName, string member)
         {
             Type type = Type.GetType(typeName, true);
             const BindingFlags flags = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;

@@ -16,14 +16,22 @@ namespace VX.Tests
     /// dialog with its preset operator, message boxes with their default button) and, once the start has
     /// settled behind the licence check, writes down what the main window shows and closes it.
     /// </summary>
-    public sealed class VxRun : IDisposable
+    public class VxRun : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "vxrun-" + Guid.NewGuid().ToString("N"));
         private readonly Process licence;
         private readonly StringBuilder licenceLog = new StringBuilder();
         private readonly StringBuilder output = new StringBuilder();
 
-        public VxRun()
+        public VxRun() : this(null)
+        {
+        }
+
+        /// <summary>
+        /// A start that runs a group of jobs (the driver's &lt;group&gt;Group) on a project database made for it
+        /// (VXInstall.Program.MakeProject), which the group opens.
+        /// </summary>
+        protected VxRun(string group)
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             string root = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "..", ".."));
@@ -45,6 +53,11 @@ namespace VX.Tests
             string seenFile = Path.Combine(dir, "seen.txt");
             var start = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(exe), RedirectStandardOutput = true, RedirectStandardError = true };
             start.EnvironmentVariables["VX_DRIVER_OUT"] = seenFile;
+            if (group != null)
+            {
+                start.EnvironmentVariables["VX_DRIVER_GROUP"] = group;
+                start.EnvironmentVariables["VX_PROJECT"] = Project = VXInstall.Program.MakeProject(Path.Combine(dir, "projects"));
+            }
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             start.EnvironmentVariables["XDG_DATA_HOME"] = userData;
             // the plug-in loader loads Plugin*.dll by name: Mono finds it through its search path
@@ -59,6 +72,12 @@ namespace VX.Tests
             Seen = File.Exists(seenFile) ? File.ReadAllLines(seenFile).Select(l => l.Split(new[] { " = " }, 2, StringSplitOptions.None))
                 .GroupBy(p => p[0]).ToDictionary(g => g.Key, g => g.Last()[1]) : new Dictionary<string, string>();
         }
+
+        /// <summary>The project database the group's run works on (null for the start run).</summary>
+        public string Project { get; }
+
+        /// <summary>The layout's folder (the documents root is Folder/docs).</summary>
+        public string Folder => dir;
 
         /// <summary>What the driver wrote down: dialogs answered, the licence, the main window's parts.</summary>
         public Dictionary<string, string> Seen { get; }
@@ -127,7 +146,11 @@ namespace VX.Tests
                 }
                 catch (Exception) { }
             }
-            try { Directory.Delete(dir, true); } catch (IOException) { }
+            // VX_KEEP keeps the run's folder (its logs, databases and the driver's notes) to be read after the run
+            if (Environment.GetEnvironmentVariable("VX_KEEP") == null)
+                try { Directory.Delete(dir, true); } catch (IOException) { }
+            else
+                File.WriteAllText(Path.Combine(dir, "output.txt"), Output);
         }
     }
 }

@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace VX.Tests
+{
+    /// <summary>
+    /// A group of jobs the driver runs in one start of VX, behind the licence check, as its user would: a class
+    /// named &lt;name&gt;Group, chosen by VX_DRIVER_GROUP. The driver moves its Steps on, on VX's UI thread, one step
+    /// a tick (twice a second); a step yields a Wait (ForDialog, Until) to let the program work until that has come,
+    /// or null to wait one tick. What opens a modal dialog is Post-ed (a step must not block in ShowDialog); a
+    /// modal dialog that no step waits for is answered with its default button, as in the start run. What a
+    /// step writes down with Note is what the tests read (VxRun.Seen).
+    /// </summary>
+    public abstract class DriverGroup
+    {
+        /// <summary>VX's main window.</summary>
+        public Form Main { get; internal set; }
+
+        /// <summary>The dialog the last ForDialog waited for.</summary>
+        public Form Dialog { get; internal set; }
+
+        public abstract IEnumerable<object> Steps();
+
+        protected static void Note(string key, string value) => VxDriver.Note(key, value ?? "(null)");
+
+        /// <summary>Runs the action later on VX's UI thread, as a click comes; what it throws is noted ("thrown").</summary>
+        protected void Post(Action action) => Main.BeginInvoke(new Action(() =>
+        {
+            try { action(); }
+            catch (Exception ex) { Note("thrown", (ex.InnerException ?? ex).ToString()); }
+        }));
+
+        /// <summary>Clicks a ribbon tool by its key (enabled or not, as the ribbon shows it: a disabled tool does nothing).</summary>
+        protected void Click(string key)
+        {
+            ToolStripItem tool = VxDriver.Items(Main.MainMenuStrip.Items).First(i => i.Name == key);
+            Note("tool " + key, tool.Text + " enabled=" + tool.Enabled);
+            Post(tool.PerformClick);
+        }
+
+        /// <summary>Calls a method of an object by name, public or not (a handler of VX's main window, say).</summary>
+        protected static object Call(object target, string method, params object[] args)
+        {
+            const BindingFlags flags = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+            Type type = target as Type ?? target.GetType();
+            MethodInfo info = type.GetMethods(flags).First(m => m.Name == method && m.GetParameters().Length == args.Length);
+            return info.Invoke(target is Type ? null : target, args);
+        }
+
+        /// <summary>A field or property of an object, public or not.</summary>
+        protected static object Get(object owner, string name)
+        {
+            const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                PropertyInfo property = type.GetProperty(name, flags | BindingFlags.DeclaredOnly);
+                if (property != null) return property.GetValue(owner);
+                FieldInfo field = type.GetField(name, flags | BindingFlags.DeclaredOnly);
+                if (field != null) return field.GetValue(owner);
+            }
+            throw new MissingMemberException(owner.GetType().FullName, name);
+        }
+
+        /// <summary>A static member of one of VX's classes ("Namespace.Type, Assembly").</summary>
+        protected static object Static(string typeName, string member) => VxDriver.Static(typeName, member);
+
+        /// <summary>The open window of a type (by its class name), or null.</summary>
+        protected static Form Window(string typeName) =>
+            Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == typeName && !f.IsDisposed);
+
+        /// <summary>The controls below a control, at any depth.</summary>
+        protected static IEnumerable<Control> All(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in All(child)) yield return grandChild;
+            }
+        }
+
+        /// <summary>The project database VX.Tests made for this run (VX_PROJECT), opened as File, Open project opens a .db3 file.</summary>
+        protected IEnumerable<object> OpenProject()
+        {
+            string file = Environment.GetEnvironmentVariable("VX_PROJECT");
+            Post(() => Call(Main, "RunFunction_OpenDatabaseFile", file));
+            yield return Until("the project open", () => Project != null);
+        }
+
+        /// <summary>The project open in VX (WCProject.CurrentProject), or null.</summary>
+        protected static dynamic Project => Static("TORLATIX.ValvaRia.WCProject, TORLATIX.ValvaRia", "CurrentProject");
+
+        /// <summary>Waits until a modal dialog of the type opens (it is not answered for the step: it is in Dialog).</summary>
+        protected static Wait ForDialog(string typeName, int seconds = 60) =>
+            new Wait("dialog " + typeName, seconds) { Dialog = typeName };
+
+        /// <summary>Waits until the condition holds.</summary>
+        protected static Wait Until(string what, Func<bool> condition, int seconds = 60) =>
+            new Wait(what, seconds) { Condition = condition };
+
+        public sealed class Wait
+        {
+            internal Wait(string what, int seconds)
+            {
+                What = what;
+                Until = DateTime.Now.AddSeconds(seconds);
+            }
+
+            internal string What { get; }
+            internal DateTime Until { get; }
+            internal string Dialog;
+            internal Func<bool> Condition;
+
+            internal bool Done(DriverGroup group, Form[] forms, HashSet<Form> answered)
+            {
+                if (Condition != null)
+                    return Condition();
+                Form dialog = forms.FirstOrDefault(f => f.GetType().Name == Dialog && f.Visible && !answered.Contains(f));
+                if (dialog == null)
+                    return false;
+                answered.Add(dialog);
+                group.Dialog = dialog;
+                return true;
+            }
+        }
+    }
+}
