@@ -23,6 +23,7 @@ namespace PluginReportJapan
 
         public override string Title => TITLE;
 
+        public override string GetStringSetting(string settingName) => null;
 
         /// <summary>
         /// Run returns early on anything else, so the two on-disk cases in the switch never reach

@@ -331,10 +331,24 @@ namespace Infragistics.Win.UltraWinEditors
         {
             Height = _box.PreferredHeight;
             Controls.Add(_box);
-            _box.ValueChanged += (s, e) => OnValueChanged();
+            _box.ValueChanged += (s, e) => { _empty = false; OnValueChanged(); };
+            // a numeric editor takes no empty value unless the form makes it nullable
+            Nullable = false;
         }
 
-        public object Value { get => _box.Value; set => _box.Value = Convert.ToDecimal(value ?? 0); }
+        private bool _empty;
+
+        /// <summary>The number; a nullable editor set to nothing (null or DBNull, as a binding hands an empty field) stays empty and gives DBNull.</summary>
+        public object Value
+        {
+            get => _empty ? DBNull.Value : (object)_box.Value;
+            set
+            {
+                if (Nullable && (value == null || value is DBNull)) { _empty = true; _box.Text = string.Empty; return; }
+                _box.Value = Convert.ToDecimal(value ?? 0);
+                _empty = false;
+            }
+        }
 
         public object MinValue { get => _box.Minimum; set => _box.Minimum = Convert.ToDecimal(value); }
 
