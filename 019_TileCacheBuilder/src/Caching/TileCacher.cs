@@ -326,7 +326,7 @@ namespace Caching
             string url = null;
             try
             {
-                url = tileprovider[tileName].ReadTileUrlFromWeb(col, row, level, tileName);
+                url = tileprovider[tileName].ReadTileUrlFromWeb(row, col, level, tileName);
             }
             catch (Exception exc)
             {
