@@ -56,7 +56,7 @@ namespace Plugins.Tests
             }
         }
 
-        /// <summary>The user: once the dialog named is open, works it on its own thread.</summary>
+        /// <summary>The user: once the dialog named is open, works it (on the dialog's thread, as clicks come).</summary>
         private static void Answer(string dialog, Action<Form> user)
         {
             new Thread(() =>
@@ -105,6 +105,10 @@ namespace Plugins.Tests
                 Assert.Equal(string.Join(Environment.NewLine, Enumerable.Range(1, 8).Select(n => "crack " + n)), s1.OBJ_Memo);
                 Assert.Null(context.SECTION.Single(s => s.OBJ_Key == "S2").OBJ_Spare1);
             }
+            // the Japan section report prints the ticks against the list the plug-in gives it
+            var report = new PluginModelJapanReport();
+            PluginRunner.RunPlugins(new PluginContext(report, PluginExecutionType.ReportsAdded));
+            Assert.Equal(new[] { "Cover", "Joints", "Roots" }, report.FieldsToCheck);
         }
 
         [Fact]
