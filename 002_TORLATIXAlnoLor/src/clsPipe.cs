@@ -11,6 +11,7 @@ using devDept.Geometry;
 using devDept.Eyeshot.Entities;
 using devDept.Eyeshot;
 using TORLATIX.Core;
+using Translation = devDept.Geometry.Translation;
 using TORLATIX.AlnoLor.My;
 
 namespace TORLATIX.AlnoLor

@@ -117,11 +117,11 @@ namespace TORLATIX.AlnoLor
             string sFileBase;
             // Every branch picks the same file, so the manual opened does not vary with the
             // language.
-            if (clsW3D.translator.GetCurrentLanguage() == clsTranslation.enmLanguages.English || clsW3D.translator.GetCurrentLanguage() == clsTranslation.enmLanguages.EnglishIreland || clsW3D.translator.GetCurrentLanguage() == clsTranslation.enmLanguages.EnglishUK)
+            if (clsW3D.translator.GetCurrentLanguage() == clsTranslation.enmLanguages.USA || clsW3D.translator.GetCurrentLanguage() == clsTranslation.enmLanguages.IRELAND || clsW3D.translator.GetCurrentLanguage() == clsTranslation.enmLanguages.UK)
             {
                 sFileBase = "\\AlnoLor_DE.pdf";
             }
-            else if (clsW3D.translator.GetCurrentLanguage() == clsTranslation.enmLanguages.German || clsW3D.translator.GetCurrentLanguage() == clsTranslation.enmLanguages.GermanAustria)
+            else if (clsW3D.translator.GetCurrentLanguage() == clsTranslation.enmLanguages.GERMANY || clsW3D.translator.GetCurrentLanguage() == clsTranslation.enmLanguages.AUSTRIA)
             {
                 sFileBase = "\\AlnoLor_DE.pdf";
             }

@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
+using devDept.Graphics;
+using TORLATIX.Tech;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 

@@ -350,17 +350,8 @@ namespace TORLATIX.AlnoLor
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value1 = btnNew_Click;
-                if (_btnNew != null)
-                {
-                    _btnNew.Click -= value1;
-                }
-
+                // The button stays hidden and disabled (designer); no handler for it is written.
                 _btnNew = value;
-                if (_btnNew != null)
-                {
-                    _btnNew.Click += value1;
-                }
             }
         }
         private ToolStripButton _btnOpenProject;
@@ -548,9 +539,7 @@ namespace TORLATIX.AlnoLor
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                // The handler name does not follow the property name: btnPlanScaleXY raises
-                // btnPlanScale_Click.
-                EventHandler value1 = btnPlanScale_Click;
+                EventHandler value1 = btnPlanScaleXY_Click;
                 if (_btnPlanScaleXY != null)
                 {
                     _btnPlanScaleXY.Click -= value1;
@@ -676,16 +665,16 @@ namespace TORLATIX.AlnoLor
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value1 = mnuShowStrip_Click;
+                EventHandler value1 = mnuShowStrip_CheckedChanged;
                 if (_mnuShowStrip != null)
                 {
-                    _mnuShowStrip.Click -= value1;
+                    _mnuShowStrip.CheckedChanged -= value1;
                 }
 
                 _mnuShowStrip = value;
                 if (_mnuShowStrip != null)
                 {
-                    _mnuShowStrip.Click += value1;
+                    _mnuShowStrip.CheckedChanged += value1;
                 }
             }
         }
@@ -702,16 +691,16 @@ namespace TORLATIX.AlnoLor
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value1 = mnuShowBar_Click;
+                EventHandler value1 = mnuShowBar_CheckedChanged;
                 if (_mnuShowBar != null)
                 {
-                    _mnuShowBar.Click -= value1;
+                    _mnuShowBar.CheckedChanged -= value1;
                 }
 
                 _mnuShowBar = value;
                 if (_mnuShowBar != null)
                 {
-                    _mnuShowBar.Click += value1;
+                    _mnuShowBar.CheckedChanged += value1;
                 }
             }
         }
@@ -728,16 +717,16 @@ namespace TORLATIX.AlnoLor
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value1 = mnuShowViewButtons_Click;
+                EventHandler value1 = mnuShowViewButtons_CheckedChanged;
                 if (_mnuShowViewButtons != null)
                 {
-                    _mnuShowViewButtons.Click -= value1;
+                    _mnuShowViewButtons.CheckedChanged -= value1;
                 }
 
                 _mnuShowViewButtons = value;
                 if (_mnuShowViewButtons != null)
                 {
-                    _mnuShowViewButtons.Click += value1;
+                    _mnuShowViewButtons.CheckedChanged += value1;
                 }
             }
         }
@@ -770,16 +759,16 @@ namespace TORLATIX.AlnoLor
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value1 = mnuTopmost_Click;
+                EventHandler value1 = mnuTopmost_CheckedChanged;
                 if (_mnuTopmost != null)
                 {
-                    _mnuTopmost.Click -= value1;
+                    _mnuTopmost.CheckedChanged -= value1;
                 }
 
                 _mnuTopmost = value;
                 if (_mnuTopmost != null)
                 {
-                    _mnuTopmost.Click += value1;
+                    _mnuTopmost.CheckedChanged += value1;
                 }
             }
         }
@@ -952,9 +941,7 @@ namespace TORLATIX.AlnoLor
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                // btnRotateLeft and btnRotateRight both attach btnRotate_Click. That handler can
-                // only tell the two buttons apart through its sender argument.
-                EventHandler value1 = btnRotate_Click;
+                EventHandler value1 = btnRotateLeft_Click;
                 if (_btnRotateLeft != null)
                 {
                     _btnRotateLeft.Click -= value1;
@@ -1032,9 +1019,7 @@ namespace TORLATIX.AlnoLor
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                // This is the same handler as btnRotateLeft. Renaming or splitting it means
-                // changing both setters.
-                EventHandler value1 = btnRotate_Click;
+                EventHandler value1 = btnRotateRight_Click;
                 if (_btnRotateRight != null)
                 {
                     _btnRotateRight.Click -= value1;
@@ -1060,16 +1045,16 @@ namespace TORLATIX.AlnoLor
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value1 = mnuShowMoveButtons_Click;
+                EventHandler value1 = mnuShowMoveButtons_CheckedChanged;
                 if (_mnuShowMoveButtons != null)
                 {
-                    _mnuShowMoveButtons.Click -= value1;
+                    _mnuShowMoveButtons.CheckedChanged -= value1;
                 }
 
                 _mnuShowMoveButtons = value;
                 if (_mnuShowMoveButtons != null)
                 {
-                    _mnuShowMoveButtons.Click += value1;
+                    _mnuShowMoveButtons.CheckedChanged += value1;
                 }
             }
         }
@@ -1086,16 +1071,16 @@ namespace TORLATIX.AlnoLor
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value1 = mnuShowNavigationButtons_Click;
+                EventHandler value1 = mnuShowNavigationButtons_CheckedChanged;
                 if (_mnuShowNavigationButtons != null)
                 {
-                    _mnuShowNavigationButtons.Click -= value1;
+                    _mnuShowNavigationButtons.CheckedChanged -= value1;
                 }
 
                 _mnuShowNavigationButtons = value;
                 if (_mnuShowNavigationButtons != null)
                 {
-                    _mnuShowNavigationButtons.Click += value1;
+                    _mnuShowNavigationButtons.CheckedChanged += value1;
                 }
             }
         }
@@ -1196,9 +1181,7 @@ namespace TORLATIX.AlnoLor
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                // btnPlanRemove is wired to btnRemovePlan_Click, whose name differs from the
-                // property's.
-                EventHandler value1 = btnRemovePlan_Click;
+                EventHandler value1 = btnPlanRemove_Click;
                 if (_btnPlanRemove != null)
                 {
                     _btnPlanRemove.Click -= value1;
@@ -1224,9 +1207,7 @@ namespace TORLATIX.AlnoLor
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                // btnPlanRotate90 is wired to btnRotPlan90_Click, whose name differs from the
-                // property's.
-                EventHandler value1 = btnRotPlan90_Click;
+                EventHandler value1 = btnPlanRotate90_Click;
                 if (_btnPlanRotate90 != null)
                 {
                     _btnPlanRotate90.Click -= value1;
@@ -2662,16 +2643,16 @@ namespace TORLATIX.AlnoLor
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler value1 = mnuShowPlanSlider_Click;
+                EventHandler value1 = mnuShowPlanSlider_CheckedChanged;
                 if (_mnuShowPlanSlider != null)
                 {
-                    _mnuShowPlanSlider.Click -= value1;
+                    _mnuShowPlanSlider.CheckedChanged -= value1;
                 }
 
                 _mnuShowPlanSlider = value;
                 if (_mnuShowPlanSlider != null)
                 {
-                    _mnuShowPlanSlider.Click += value1;
+                    _mnuShowPlanSlider.CheckedChanged += value1;
                 }
             }
         }

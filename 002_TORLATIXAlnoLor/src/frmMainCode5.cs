@@ -173,7 +173,7 @@ namespace TORLATIX.AlnoLor
 			Form form = this;
 			// This runs after the saved position is restored, so a window saved on a monitor that
 			// is now gone is moved back to the origin.
-			if (!clsSI.FormIsVisibleOnScreens(ref form))
+			if (!SILib.FormIsVisibleOnScreens(ref form))
 			{
 				Top = 0;
 				Left = 0;
