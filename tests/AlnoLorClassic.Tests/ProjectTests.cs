@@ -1,0 +1,89 @@
+using System;
+using System.IO;
+using System.Linq;
+using devDept.Eyeshot.Labels;
+using TORLATIX.AlnoLor;
+using Xunit;
+
+namespace AlnoLorClassic.Tests
+{
+    public class ProjectTests
+    {
+        // The classic AlnoLor opens a project (.w3d: its main pipes' XML files) as its Main does: the
+        // two sections, the three manholes joined by them (S2 ends the first and starts the second)
+        // and the observations are built into the view, whose labels name them; once the user switches
+        // the manholes' info on, their labels (name, chamber/shaft diameter, depth) show too.
+        [Fact]
+        public void Project_ShowsItsSectionsManholesAndObservations()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "alnolor2_" + Guid.NewGuid().ToString("N"), "AlnoLor");
+            Directory.CreateDirectory(dir);
+            foreach (var file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sample")))
+                File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
+            Directory.CreateDirectory(Path.Combine(clsW3D.AppPath3D, "AlnoLorLanguages"));
+
+            clsW3D.w3d = new clsW3D(null);
+            clsW3D.frmM = new frmMain(true, true);
+            clsW3D.frmP = new frmPic();
+            clsW3D.frmM.Show();
+            try
+            {
+                Assert.True(clsW3D.frmM.Load_W3D_or_XML(Path.Combine(dir, "Project.w3d"), true));
+
+                Assert.Equal(new[] { "S1-S2", "S2-S3" }, clsPipe.mainPipeList.Select(p => p.SectName));
+                Assert.Equal(new[] { "S1", "S2", "S3" }, clsMH.mhList.Select(m => m.Name).OrderBy(n => n));
+                var s2 = clsMH.mhList.Single(m => m.Name == "S2");
+                Assert.Same(clsPipe.mainPipeList[0], s2.InPipeList.Single());
+                Assert.Same(clsPipe.mainPipeList[1], s2.OutPipe);
+                Assert.Subset(Texts(), new[] { "[1] S1-S2", "[2] S2-S3", "BAB", "BCA", "BBA" }.ToHashSet());
+                Assert.DoesNotContain(Texts(), t => t.StartsWith("S2,"));
+
+                clsW3D.frmM.mnuShowMHInfo.PerformClick();
+
+                // placed at the current section (the last loaded), whose observations alone stay labelled
+                Assert.Subset(Texts(), new[] { "S1, \u00D81000/\u00D8625, 2.4m", "S2, \u00D81000/\u00D8625, 2.9m", "S3, \u00D81200/\u00D8625, 3.3m",
+                    "[1] S1-S2", "[2] S2-S3", "BBA" }.ToHashSet());
+                Assert.DoesNotContain("BAB", Texts());
+            }
+            finally
+            {
+                clsW3D.frmM.Close();
+                Directory.Delete(Path.GetDirectoryName(dir), true);
+            }
+        }
+
+        // ValvaRia drives it over its COM class: INIT hands it one section's XML, which is checked
+        // against the project schema before it is read; a file the schema refuses (here: no unit)
+        // is not opened and INIT answers false.
+        [Fact]
+        public void Init_OpensASectionFileTheSchemaAcceptsAndRefusesAnother()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "alnolor2_" + Guid.NewGuid().ToString("N"), "AlnoLor");
+            Directory.CreateDirectory(dir);
+            string xml = Path.Combine(dir, "{6F1C2A10-3B7E-4D2A-9C11-0A5E7B3D1001}.xml");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sample", Path.GetFileName(xml)), xml);
+            string broken = Path.Combine(dir, "broken.xml");
+            File.WriteAllText(broken, File.ReadAllText(xml).Replace("<unit>m</unit>", ""));
+            Directory.CreateDirectory(Path.Combine(clsW3D.AppPath3D, "AlnoLorLanguages"));
+            var host = new clsInterface();
+            try
+            {
+                Assert.True(host.MsgFromValvaRia("INIT", xml + ";false;UK"));
+                Assert.Equal(clsW3D.enmAppStarter.VALVARIA, clsW3D.m_startApp);
+                Assert.Subset(Texts(), new[] { "[1] S1-S2", "BAB", "BCA" }.ToHashSet());
+                clsW3D.frmM.Close();
+
+                Assert.False(host.MsgFromValvaRia("INIT", broken + ";false;UK"));
+                Assert.Empty(clsPipe.mainPipeList);
+            }
+            finally
+            {
+                host.Dispose();
+                Directory.Delete(Path.GetDirectoryName(dir), true);
+            }
+        }
+
+        private static System.Collections.Generic.HashSet<string> Texts() =>
+            clsW3D.frmM.vpp.Labels.Where(l => l.Visible).OfType<LeaderAndText>().Select(l => l.Text).ToHashSet();
+    }
+}
