@@ -204,9 +204,9 @@ namespace TORLATIX.AlnoLor
 			mnuShowObsText.Checked = clsW3D.programConfig.GetBool("view", "obsText", true);
 			mnuShowObsPics.Checked = clsW3D.programConfig.GetBool("view", "obsPics", true);
 			mnuShowSectNames.Checked = clsW3D.programConfig.GetBool("view", "sectNames", true);
-			mnuShowSectCounter.Checked = clsW3D.programConfig.GetBool("view", "sectCoutner", true);
+			mnuShowSectCounter.Checked = clsW3D.programConfig.GetBool("view", "sectCounter", true);
 			mnuShowSectDiameter.Checked = clsW3D.programConfig.GetBool("view", "sectDiameter", false);
-			mnuShowMHInfo.Checked = clsW3D.programConfig.GetBool("view", "sectMHInfo", false);
+			mnuShowMHInfo.Checked = clsW3D.programConfig.GetBool("view", "showMHInfo", false);
 			mnuShowObsPics.Checked = clsW3D.programConfig.GetBool("view", "showObsPics", true);
 			mnuTopmost.Checked = clsW3D.programConfig.GetBool("view", "topmost", false);
 			

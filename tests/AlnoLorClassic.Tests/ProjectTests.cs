@@ -23,6 +23,8 @@ namespace AlnoLorClassic.Tests
             Directory.CreateDirectory(Path.Combine(clsW3D.AppPath3D, "AlnoLorLanguages"));
 
             clsW3D.w3d = new clsW3D(null);
+            // as installed: the manholes' info is off until the user switches it on (the window keeps it)
+            clsW3D.programConfig.Set("view", "showMHInfo", false);
             clsW3D.frmM = new frmMain(true, true);
             clsW3D.frmP = new frmPic();
             clsW3D.frmM.Show();
