@@ -5,7 +5,8 @@
  * section deleted), with the Windows behaviour the
  * callers rely on (NULL section: section names, NULL key: key names, lists ending in two NULs,
  * NULL value: key deleted, NULL key on write: section deleted; names compared without case).
- * Strings cross as UTF-16 (CharSet.Unicode); files are read and written as UTF-8.
+ * Strings cross as UTF-16 (CharSet.Unicode); files are read and written as UTF-8. Under MONO_IOMAP a
+ * backslash in a file's path separates folders, as it does for the program's managed file calls.
  * TORLATIX.Core.dll.config maps these kernel32 entries to this library (libwin32stand.so).
  */
 #include <stdint.h>
@@ -34,6 +35,13 @@ static char *to_utf8(const wchar16 *s)
     }
     *p = 0;
     return out;
+}
+
+static char *file_path(const wchar16 *s)
+{
+    char *f = to_utf8(s);
+    if (f && getenv("MONO_IOMAP")) for (char *p = f; *p; p++) if (*p == '\\') *p = '/';
+    return f;
 }
 
 /* Appends UTF-8 text as UTF-16 to buf (capacity cap chars), returns chars written. */
@@ -219,7 +227,7 @@ static int list_finish(list_t *o)
 int GetPrivateProfileStringW(const wchar16 *wsection, const wchar16 *wkey, const wchar16 *wdef, wchar16 *buf, int size, const wchar16 *wfile)
 {
     if (!buf || size <= 0) return 0;
-    char *file = to_utf8(wfile), *section = to_utf8(wsection), *key = to_utf8(wkey);
+    char *file = file_path(wfile), *section = to_utf8(wsection), *key = to_utf8(wkey);
     lines_t l = {0};
     int have = file && read_file(file, &l);
     int ret = 0;
@@ -271,7 +279,7 @@ int GetPrivateProfileSectionNamesW(wchar16 *buf, int size, const wchar16 *wfile)
 int GetPrivateProfileSectionW(const wchar16 *wsection, wchar16 *buf, int size, const wchar16 *wfile)
 {
     if (!buf || size <= 0) return 0;
-    char *file = to_utf8(wfile), *section = to_utf8(wsection);
+    char *file = file_path(wfile), *section = to_utf8(wsection);
     lines_t l = {0};
     list_t o = { buf, (size_t)size, 0, 0 };
     if (file && section && read_file(file, &l)) {
@@ -295,7 +303,7 @@ int GetPrivateProfileSectionW(const wchar16 *wsection, wchar16 *buf, int size, c
 
 int WritePrivateProfileStringW(const wchar16 *wsection, const wchar16 *wkey, const wchar16 *wvalue, const wchar16 *wfile)
 {
-    char *file = to_utf8(wfile), *section = to_utf8(wsection), *key = to_utf8(wkey), *value = to_utf8(wvalue);
+    char *file = file_path(wfile), *section = to_utf8(wsection), *key = to_utf8(wkey), *value = to_utf8(wvalue);
     int ok = 0;
     if (file && section) {
         lines_t l = {0};
