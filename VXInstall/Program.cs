@@ -87,7 +87,7 @@ namespace VXInstall
             Directory.CreateDirectory(Path.Combine(docs, "ValvaRiaVX", "Config"));
             new XDocument(new XElement("wcconfig",
                 new XElement("Connection", new XAttribute("name", "[Connection]"),
-                    new XElement("item", new XAttribute("key", "Local"), new XAttribute("Control", "3"), ConnectionInfo.Serialize(connection))),
+                    new XElement("item", new XAttribute("key", "Local"), new XAttribute("Control", "3"), BaseConfig.Collapse(new object[] { connection.DatabaseTypeText, sys, connection.DatabaseName, "", "", false, false, "" }, false))),
                 new XElement("Login", new XAttribute("name", "[Login]"),
                     new XElement("item", new XAttribute("key", "LastDirectory"), new XAttribute("Control", "3"), "Local"),
                     new XElement("item", new XAttribute("key", "LastUser"), new XAttribute("Control", "3"), UserName))))

@@ -8,8 +8,10 @@ namespace TORLATIX.ValvaRia
 {
     /// <summary>
     /// This assembly's numbered errors and the sign-in connections of the system database, kept
-    /// one line each (ConnectionInfo.Serialize) under their name in a configuration's [Connection]
-    /// section; the program configuration's LastDirectory names the one used last. (Callers name
+    /// each as a list under their name in a configuration's [Connection] section (engine, server or
+    /// folder, database, user, encrypted password, integrated security, encrypted, options, service:
+    /// the form the rule set editor (133) reads); the program configuration's LastDirectory names
+    /// the one used last. (Callers name
     /// them TORLATIX.ValvaRia.ValvaRia.*; a class of that name would hide the namespace
     /// TORLATIX.ValvaRia from every file that reaches it as ValvaRia.Data, ValvaRia.LOGIC, ...)
     /// </summary>
@@ -43,8 +45,21 @@ namespace TORLATIX.ValvaRia
         public static ConnectionInfo GetLoginConnectionInfo(string connectionName, BaseConfig config = null)
         {
             BaseConfig configuration = config ?? TORLATIXCommon.Application.Configuration;
-            string line = configuration?.GetFirstConnectionString(connectionName ?? "", "");
-            return ConnectionInfo.DeSerialize(line) ?? new ConnectionInfo();
+            object[] values = configuration?.GetConnection(connectionName ?? "") ?? new object[0];
+            var info = new ConnectionInfo();
+            if (values.Length > 7)
+            {
+                info.DatabaseTypeText = Convert.ToString(values[0]);
+                info.DataSource = Convert.ToString(values[1]);
+                info.DatabaseName = Convert.ToString(values[2]);
+                info.UserName = Convert.ToString(values[3]);
+                info.Password = Core.Core.CryptoLib.DecryptString(Convert.ToString(values[4]));
+                info.IntegratedSecurity = Convert.ToBoolean(values[5]);
+                info.Encrypted = Convert.ToBoolean(values[6]);
+                info.Options = Convert.ToString(values[7]);
+                if (values.Length > 8) info.Service = Convert.ToString(values[8]);
+            }
+            return info;
         }
 
         /// <summary>
@@ -55,10 +70,9 @@ namespace TORLATIX.ValvaRia
         public static void SaveLoginConnectionInfo(ConnectionInfo connectionInfo, string connectionName, bool savePassword, BaseConfig config = null)
         {
             BaseConfig configuration = config ?? TORLATIXCommon.Application.Configuration;
-            var kept = new ConnectionInfo(connectionInfo);
-            if (!savePassword)
-                kept.Password = null;
-            configuration.SetConnection(connectionName, ConfigControl.None, ConnectionInfo.Serialize(kept));
+            configuration.SetConnection(connectionName, ConfigControl.None, connectionInfo.DatabaseTypeText, connectionInfo.DataSource,
+                connectionInfo.DatabaseName, connectionInfo.UserName, savePassword ? Core.Core.CryptoLib.EncryptString(connectionInfo.Password) : "",
+                connectionInfo.IntegratedSecurity, connectionInfo.Encrypted, connectionInfo.Options, connectionInfo.Service);
         }
     }
 }

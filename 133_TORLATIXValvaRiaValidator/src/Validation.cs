@@ -183,9 +183,9 @@ namespace TORLATIX.ValvaRia.Validator {
             if (val.IsExtension) {
                 eleRoot = doc.CreateElement("wcvalidationextension");
                 eleSettings.AppendChild(CreateXmlNodeText(doc, "version", val.ExtendedVersion.ToString()));
-                // basedon stores only the base file name after the last backslash, matching how
-                // ParseXml rebuilds the path under the common documents folder.
-                eleSettings.AppendChild(CreateXmlNodeText(doc, "basedon", val.XmlFile.Substring(val.XmlFile.LastIndexOf("\\") + 1)));
+                // basedon stores only the base file name, matching how ParseXml rebuilds the path
+                // under the common documents folder.
+                eleSettings.AppendChild(CreateXmlNodeText(doc, "basedon", Path.GetFileName(val.XmlFile)));
                 if (!String.IsNullOrEmpty(val.ExtendedTitle)) {
                     eleSettings.AppendChild(CreateXmlNodeText(doc, "title", val.ExtendedTitle));
                 }
@@ -248,6 +248,7 @@ namespace TORLATIX.ValvaRia.Validator {
         }
 
         private static void WriteScopeXml(XmlElement eleScope, Scope scope, Validation val, XmlDocument doc) {
+            eleScope.SetAttribute("scope", scope.Name);
             eleScope.SetAttribute("infoexpr", scope.InfoExpression);
 
             if (scope.Variables?.Count > 0) {
