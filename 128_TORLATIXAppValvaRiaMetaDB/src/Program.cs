@@ -121,6 +121,8 @@ namespace TORLATIX.App.ValvaRia.MetaDB
         {
             // the database updates before indexing go through the installation's RPC server, as in VX
             TORLATIX.ValvaRia.Database.RpcImplementation.RpcFeatures.SetDefaultRpcClient(() => CalveFen.Rpc.ClientNet48.ValvaRiaRpcClient.Instance);
+            // new index databases (and an index's copy) are created through the program's database callback dispatcher, as in VX
+            TORLATIX.App.ValvaRia.VX.CallBackDispatcher.Init();
         }
 
 
