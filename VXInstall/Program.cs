@@ -10,7 +10,8 @@
 //                                    (web stand-in), ServiceConfig.xml (licence server stand-in), the system
 //                                    database sys/WCSYS.DB3 and ValvaRiaVX/Config/Program.config naming it
 // The system database holds one user group and the user the login dialog's "Operator" choice signs in with
-// (its password is the dialog's: the user name in lower case), stored encrypted as the login reads it.
+// (its password is the dialog's: the user name in lower case), stored encrypted as the login reads it, and the data
+// dictionary of the four models (their tables and columns).
 // Usage: mono VXInstall.exe <dir> [licence port] [web port] [VX build folder]
 using System;
 using System.IO;
@@ -22,6 +23,7 @@ using TORLATIX.UniDataProvider;
 using TORLATIX.UniDataProvider.Schema;
 using TORLATIX.UniDataProvider.UniDbTypeMapping;
 using TORLATIX.ValvaRia.Business;
+using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
 
 namespace VXInstall
@@ -95,8 +97,8 @@ namespace VXInstall
             return Path.Combine(program, "ValvaRiaVX", "TORLATIX.App.ValvaRia.VX.exe");
         }
 
-        /// <summary>A new SQLite system database (the WCSYS model VX ships) with a user group and the operator.</summary>
-        private static void MakeSystemDatabase(ConnectionInfo connection, string schemas, string metaResources)
+        /// <summary>A new SQLite system database (the WCSYS model VX ships) with a user group, the operator and the data dictionary.</summary>
+        public static void MakeSystemDatabase(ConnectionInfo connection, string schemas, string metaResources)
         {
             UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(schemas, "UniDbDefinitions.xml"));
             DataConnector.SchemaResourcePath = schemas;
@@ -110,6 +112,30 @@ namespace VXInstall
             User user = system.NewUser(UserName, new CryptoCoder().EncryptString(UserName.ToLowerInvariant()));
             user.Data.USER_UserGroup_FK = group.PrimaryKey;
             system.Insert(user);
+            // the data dictionary a shipped system database holds: each model's tables (TABLEDIR) and their columns
+            // (VXCOLUMN) in creation order, which the database copies go by (DatabaseTransfer.Copy: MetaDB's index transfer)
+            foreach (string model in new[] { "WCSYS", "WCUSER", "WCMETA", "WCCAT" })
+            {
+                UniSchema tables = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(metaResources, "SQLite", model + ".csdl"), Path.Combine(schemas, "UniSchemaIndexesWCX.xml"));
+                tables.SchemaObjects.AutoSetCreationOrder();
+                foreach (UniSchemaObject table in tables.SchemaObjects)
+                {
+                    TableDir entry = system.NewTableDir(table.Name, 0, model, table.CreationOrder);
+                    string key = table.SchemaProperties.FirstOrDefault(c => c.IsPrimaryKey)?.Name ?? "";
+                    entry.Data.TDIR_OriginalPrefix = key.EndsWith("PK") ? key.Substring(0, key.Length - 2) : "";
+                    entry.BypassSortOrder = entry.BypassSysData = true;
+                    system.Insert(entry);
+                    int order = 0;
+                    foreach (UniSchemaProperty column in table.SchemaProperties)
+                    {
+                        VxColumn entryColumn = system.NewVxColumn(new VXCOLUMN { VX_PK = Guid.NewGuid(), VX_Table_FK = entry.PrimaryKey, VX_Column = column.Name,
+                            VX_Type = column.DataType?.Name, VX_IsPersistent = true, VX_CreationOrder = order++ });
+                        entryColumn.Insertable = true;
+                        entryColumn.BypassSortOrder = entryColumn.BypassSysData = true;
+                        system.Insert(entryColumn);
+                    }
+                }
+            }
             system.Commit();
         }
 

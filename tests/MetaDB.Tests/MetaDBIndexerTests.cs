@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -28,7 +29,7 @@ namespace MetaDB.Tests
 
         private sealed class Setup
         {
-            public ConnectionInfo Project;
+            public ConnectionInfo Project, IndexInfo;
             public MetaDatabase Index;
             public Guid Section = Guid.NewGuid(), Inspection = Guid.NewGuid();
         }
@@ -67,6 +68,7 @@ namespace MetaDB.Tests
             }
             TORLATIXCommon.Application.CurrentUser = new User("Operator");
             // the index columns: the section's key and the inspection's key
+            setup.IndexInfo = index;
             setup.Index = new MetaDatabase(new DataConnector(new DataConnector(index), "WCMETA"));
             setup.Index.Insert(setup.Index.NewMetaColumn(DataDescriptor.Instance.GetTableId("SECTION"), "OBJ_Key", "MI_ObjectIdx1"));
             setup.Index.Insert(setup.Index.NewMetaColumn(DataDescriptor.Instance.GetTableId("SECINSP"), "INS_Key", "MI_InspIdx1"));
@@ -145,6 +147,33 @@ namespace MetaDB.Tests
             METAIDX row = Assert.Single(setup.Index.ExecuteFunc(context => context.METAIDX.ToArray()));
             Assert.Equal(newInspection, row.MI_Insp_REF);
             Assert.Equal("I2", row.MI_InspIdx1);
+        }
+
+        [Fact]
+        public void TheTransferredIndexHoldsTheIndexColumnsAndRows()
+        {
+            Setup setup = NewProjectAndIndex();
+            IndexProject(setup);
+            string folder = Path.GetDirectoryName(setup.Project.FullName);
+            // the system database as installed: its data dictionary names the tables and columns a copy takes
+            var systemInfo = new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = "WCSYS.DB3" };
+            VXInstall.Program.MakeSystemDatabase(systemInfo, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schemas"), DataConnector.MetaResourcePath);
+            var system = new SystemDatabase(new DataConnector(new DataConnector(systemInfo), "WCSYS", true), false);
+            ProgramStart.Run();
+            // what menuItemToolsTransferIndex_Click does with the chosen <folder>/Index_copy.db3
+            var copyInfo = new ConnectionInfo { DatabaseType = DatabaseType.SQLite, ServerOrPath = folder, DatabaseName = "Index_copy.db3", Authentication = AuthenticationType.None };
+            MetaDatabase.Create(4116, copyInfo, "");
+            var transfer = new DatabaseTransfer(system, "WCMETA") { IncludeTables = new List<string> { "METACOL", "METAIDX" } };
+            transfer.SrcConnector = new DataConnector(setup.IndexInfo);
+            transfer.DstConnector = new DataConnector(copyInfo);
+            transfer.Copy();
+            transfer.Close();
+
+            var copy = new MetaDatabase(new DataConnector(new DataConnector(copyInfo), "WCMETA"));
+            Assert.Equal(new[] { "MI_InspIdx1", "MI_ObjectIdx1" }, copy.ExecuteFunc(context => context.METACOL.Select(c => c.MC_IndexCol).OrderBy(c => c).ToArray()));
+            METAIDX row = Assert.Single(copy.ExecuteFunc(context => context.METAIDX.ToArray()));
+            Assert.Equal(setup.Inspection, row.MI_Insp_REF);
+            Assert.Equal("SEC-1", row.MI_ObjectIdx1);
         }
     }
 }

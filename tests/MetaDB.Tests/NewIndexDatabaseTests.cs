@@ -26,9 +26,7 @@ namespace MetaDB.Tests
             TORLATIX.Core.VXRootPathsProvider.DocumentsRootPath = folder;
             TORLATIX.Core.VXRootPathsProvider.ApplicationRootPath = bin;
             TORLATIXCommon.Application.CurrentUser = new User("Operator");
-            // as MetaDB's Program.Start joins them: the API services (here in this process) and the program's dispatcher
-            TORLATIX.ValvaRia.Database.RpcImplementation.RpcFeatures.SetDefaultRpcClient(() => new Database.Tests.InProcessRpcClient());
-            TORLATIX.App.ValvaRia.VX.CallBackDispatcher.Init();
+            ProgramStart.Run();
             // what menuItemFileNew_Click hands to MetaDatabase.Create for the chosen <folder>/New_Index_Database.db3
             var indexInfo = new ConnectionInfo { DatabaseType = DatabaseType.SQLite, ServerOrPath = folder, DatabaseName = "New_Index_Database.db3", Authentication = AuthenticationType.None };
 
@@ -41,6 +39,20 @@ namespace MetaDB.Tests
             index.Commit();
             Assert.Single(index.ExecuteFunc(context => context.METACOL.ToArray()));
             Assert.Empty(index.ExecuteFunc(context => context.METAIDX.ToArray()));
+        }
+    }
+
+    /// <summary>What MetaDB's Program.Start joins, once a process: the API services (here in this process) and the program's database callback dispatcher (VX's).</summary>
+    internal static class ProgramStart
+    {
+        static ProgramStart()
+        {
+            TORLATIX.ValvaRia.Database.RpcImplementation.RpcFeatures.SetDefaultRpcClient(() => new Database.Tests.InProcessRpcClient());
+            TORLATIX.App.ValvaRia.VX.CallBackDispatcher.Init();
+        }
+
+        internal static void Run()
+        {
         }
     }
 }

@@ -66,7 +66,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String VX_CreationOrder
+        public Nullable<global::System.Int32> VX_CreationOrder
         {
             get { return _VX_CreationOrder; }
             set
@@ -74,12 +74,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("VX_CreationOrder");
-                    _VX_CreationOrder = StructuralObject.SetValidValue(value, true, "VX_CreationOrder");
+                    _VX_CreationOrder = StructuralObject.SetValidValue(value, "VX_CreationOrder");
                     ReportPropertyChanged("VX_CreationOrder");
                 }
             }
         }
-        private global::System.String _VX_CreationOrder;
+        private Nullable<global::System.Int32> _VX_CreationOrder;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
@@ -168,7 +168,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String VX_IsPersistent
+        public Nullable<global::System.Boolean> VX_IsPersistent
         {
             get { return _VX_IsPersistent; }
             set
@@ -176,12 +176,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("VX_IsPersistent");
-                    _VX_IsPersistent = StructuralObject.SetValidValue(value, true, "VX_IsPersistent");
+                    _VX_IsPersistent = StructuralObject.SetValidValue(value, "VX_IsPersistent");
                     ReportPropertyChanged("VX_IsPersistent");
                 }
             }
         }
-        private global::System.String _VX_IsPersistent;
+        private Nullable<global::System.Boolean> _VX_IsPersistent;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
