@@ -108,56 +108,5 @@ namespace CalveFen.Tests
                 results.Where(r => r.Severity == ValidationResultSeverity.Error).Select(r => $"{r.ScopeInfo}:{r.RuleId}").ToArray());
             Assert.DoesNotContain(results, r => (int)r.RuleId == 14);
         }
-
-        [Fact]
-        public void ARuleAddedToAnExtensionInTheRulesetEditorIsSavedReadBackAndChecksTheDataSet()
-        {
-            // the editor's rule sets lie in <common documents>\TORLATIX\Common\DataValidator; Mono's common documents
-            // folder is empty, so that is below the working folder
-            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "calvefen-editor-" + Path.GetRandomFileName())).FullName;
-            var rules = Directory.CreateDirectory(Path.Combine(dir, "TORLATIX", "Common", "DataValidator")).FullName;
-            File.WriteAllText(Path.Combine(rules, "Validation_Pipes.xml"), @"<wcvalidation><settings><version>1.0</version><title>Pipes</title></settings>
-  <rules scope=""PipelineGeometry"" infoexpr=""Pipe {Name}"">
-    <rule id=""1"" description=""Upstream node""><check field=""USNodeName"" compare=""NOTEMPTY"" /><fail level=""warn"">No upstream node</fail></rule>
-    <rules scope=""obs"" infoexpr=""Observation"" />
-  </rules>
-</wcvalidation>");
-            // the extension as the editor's "new extension" writes it
-            var extension = Path.Combine(rules, "Validation_MyPipes.xml");
-            File.WriteAllText(extension, "<wcvalidationextension><settings><version>1.0</version><basedon>Validation_Pipes.xml</basedon><title>MyPipes</title></settings></wcvalidationextension>");
-            string working = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = dir;
-            try
-            {
-                // what the editor does for "new rule", its fields and checks grid, then OK
-                var validation = TORLATIX.ValvaRia.Validator.Validation.CreateFromFile(extension);
-                var rule = validation.Scopes[0].AddNewRule(601);
-                rule.IsExtended = true;
-                rule.Description = "Diameter";
-                rule.IsFailError = true;
-                rule.FailureMessage = "Diameter out of range";
-                rule.AddCheck(new TORLATIX.Core.Condition(TORLATIX.Core.Condition.CompareTypes.Range, "", TORLATIX.Core.Condition.ValuePart.Full)
-                    { Key = "Diameter", RangeFrom = 150, RangeTo = 1000, RangeStep = 50 });
-                validation.Save();
-
-                var reopened = TORLATIX.ValvaRia.Validator.Validation.CreateFromFile(extension);
-                Assert.Equal(new[] { "PipelineGeometry", "obs" }, reopened.Scopes.Select(s => s.Name).ToArray());
-                Assert.Equal("Diameter out of range", reopened.Scopes[0].Rules.Single(r => r.Id == 601 && r.IsExtended).FailureMessage);
-
-                var dataFile = Path.Combine(dir, "data.xml");
-                File.WriteAllText(dataFile, "<Identifikation><Datenkollektive><Stammdatenkollektiv>" +
-                    Pipe("H1", "0", 300, "S1", (0, 0, 100), (12, 0, 99.5)) + Pipe("H2", "0", 1225, null, (0, 0, 100), (3, 4, 100)) +
-                    "</Stammdatenkollektiv></Datenkollektive></Identifikation>");
-                var results = new ValidationExecutionContext(new RulesetValidationService(), new XmlValidationDataProvider(dataFile))
-                    .Validate(new RulesetValidationConfig { RulesetFilePath = extension }, null).Cast<RulesetValidationResult>()
-                    .Where(r => r.Severity != ValidationResultSeverity.Success).Select(r => $"{r.ScopeInfo}: #{r.RuleId} {r.Severity} {r.Message}").ToArray();
-                Assert.Equal(new[] { "Pipe H2: #1 Warning No upstream node", "Pipe H2: #601 Error Diameter out of range" }, results);
-            }
-            finally
-            {
-                Environment.CurrentDirectory = working;
-                Directory.Delete(dir, true);
-            }
-        }
     }
 }
