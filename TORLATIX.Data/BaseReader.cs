@@ -32,7 +32,7 @@ namespace TORLATIX.Data
 
         public Dictionary<string, FieldProperty> Fields { get; private set; } = new Dictionary<string, FieldProperty>();
 
-        /// <summary>Runs <paramref name="selectSql"/> and maps each field to its column; false with the error in <paramref name="exception"/>.</summary>
+        /// <summary>Runs <paramref name="selectSql"/> (its {0} the table, as DatabaseTransfer's "SELECT * FROM {0}") and maps each field to its column; false with the error in <paramref name="exception"/>.</summary>
         public bool PrepareMapping(string tableName, string selectSql, Dictionary<string, FieldProperty> fields, ref Exception exception)
         {
             try
@@ -40,7 +40,7 @@ namespace TORLATIX.Data
                 Close();
                 TableName = tableName;
                 Fields = fields;
-                m_reader = m_connector.CreateReader(selectSql);
+                m_reader = m_connector.CreateReader(selectSql.Replace("{0}", tableName));
                 var ordinals = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
                 for (int i = 0; i < m_reader.FieldCount; i++) ordinals[m_reader.GetName(i)] = i;
                 foreach (FieldProperty field in fields.Values)

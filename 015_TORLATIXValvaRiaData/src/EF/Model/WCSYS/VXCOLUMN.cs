@@ -168,7 +168,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String VX_IsPersistent
+        public Nullable<global::System.Boolean> VX_IsPersistent
         {
             get { return _VX_IsPersistent; }
             set
@@ -176,12 +176,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("VX_IsPersistent");
-                    _VX_IsPersistent = StructuralObject.SetValidValue(value, true, "VX_IsPersistent");
+                    _VX_IsPersistent = StructuralObject.SetValidValue(value, "VX_IsPersistent");
                     ReportPropertyChanged("VX_IsPersistent");
                 }
             }
         }
-        private global::System.String _VX_IsPersistent;
+        private Nullable<global::System.Boolean> _VX_IsPersistent;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -276,7 +276,7 @@ namespace TORLATIX.App.ValvaRia.SHARED
                     // value, not from WCSys, and then open the WCSYS database on it.
                     string connectionString = PrepareWcCatConnection();
 
-                    using (DataConnector sysCon = new DataConnector(DatabaseType.MSSQL, connectionString))
+                    using (DataConnector sysCon = new DataConnector(PrepareEngine(TORLATIXCommon.CommandLine.WCCatPath), connectionString))
                     {
                         // define structure
                         string catalogXsd = Path.Combine(TORLATIXCommon.Application.Environment.SchemaPath, "VX_Catalog_Version_3.xsd");
@@ -297,7 +297,7 @@ namespace TORLATIX.App.ValvaRia.SHARED
                         // string naming WCSYS literally, with the same case. Any other occurrence
                         // of that text in the string is replaced too.
                         connectionString = connectionString.Replace(WCSYS_DATABASE, WCCAT_DATABASE);
-                        using (DataConnector catCon = new DataConnector(DatabaseType.MSSQL, connectionString))
+                        using (DataConnector catCon = new DataConnector(PrepareEngine(TORLATIXCommon.CommandLine.WCCatPath), connectionString))
                         {
                             CATDIR sampleCategory = sysDb.Entity.CATDIR.FirstOrDefault(t =>
                                 t.CDIR_Deleted == null &&
@@ -376,7 +376,7 @@ namespace TORLATIX.App.ValvaRia.SHARED
                                 _logger.Info("Creating catalog [" + catalogKey + "]...");
                                 SplashScreenGateway.UpdateProgress("Creating catalog [" + catalogKey + "]...", true);
                                 NewCatalogEditor externeditor = new NewCatalogEditor();
-                                using (DataConnector catCon = new DataConnector(DatabaseType.MSSQL, connectionString))
+                                using (DataConnector catCon = new DataConnector(PrepareEngine(TORLATIXCommon.CommandLine.WCCatPath), connectionString))
                                 {
                                     if (externeditor.catalogEditor.LoadCatalog(category, catCon, true))
                                     {
@@ -427,7 +427,7 @@ namespace TORLATIX.App.ValvaRia.SHARED
             // cannot be reached, no file is written and the process is still killed.
             if (TORLATIXCommon.CommandLine.CreateProtouchEnvironmentFileMode)
             {
-                using (DataConnector sysCon = new DataConnector(DatabaseType.MSSQL, PrepareWcSysConnection()))
+                using (DataConnector sysCon = new DataConnector(PrepareEngine(TORLATIXCommon.CommandLine.WCSysPath), PrepareWcSysConnection()))
                 {
                     CheckStateType state = sysCon.TryConnect();
                     if (state == CheckStateType.Filled)
@@ -462,7 +462,7 @@ namespace TORLATIX.App.ValvaRia.SHARED
                     _logger.Info("Creating database connection");
                     string connectionString = PrepareWcCatConnection();
 
-                    using (DataConnector sysCon = new DataConnector(DatabaseType.MSSQL, connectionString))
+                    using (DataConnector sysCon = new DataConnector(PrepareEngine(TORLATIXCommon.CommandLine.WCCatPath), connectionString))
                     {
                         // define structure
                         string targetFolder = Path.Combine(TORLATIXCommon.CommandLine.TplDataDir, @"ProgramData\TORLATIX\Common\Exports");
@@ -564,6 +564,13 @@ namespace TORLATIX.App.ValvaRia.SHARED
             // DbConnectionStringBuilder normalises the key/value formatting.
             builder.ConnectionString = TORLATIXCommon.CommandLine.WCCatPath.Substring(TORLATIXCommon.CommandLine.WCCatPath.IndexOf(":") + 1);
             return builder.ConnectionString;
+        }
+
+        /// <summary>The engine the command-line value names before its first colon ("SQLite:Data Source=..."), SQL Server when it names none.</summary>
+        private static DatabaseType PrepareEngine(string path)
+        {
+            int colon = path.IndexOf(":");
+            return colon > 0 && Enum.TryParse(path.Substring(0, colon), true, out DatabaseType type) ? type : DatabaseType.MSSQL;
         }
 
         private static string PrepareWcSysConnection()
