@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Template;
@@ -22,6 +23,9 @@ namespace TORLATIX.App.ValvaRia.SHARED
         /// </summary>
         public void ExportToExternalFile(string exportFilePath, SysTemplate template, object options, bool noLegend)
         {
+            // the generating run opens no main window, which sets the provider's folder on a normal start
+            if (TemplateCatalogProvider.TemplateDirectory == null)
+                TemplateCatalogProvider.TemplateDirectory = Path.Combine(TORLATIXCommon.Application.Environment.DataRoot, "Common", "Templates");
             var wcTemplate = TemplateCatalogProvider.Instance.GetWCTemplate(template.Data.TPL_PK);
             wcTemplate?.SaveAsXml(exportFilePath);
         }
