@@ -95,14 +95,11 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                                                     case "LIST_DESCRIPTION":
                                                     case "RAT_SCORE":
                                                     case "RAT_GRADE":
-                                                        // max comes from the target schema column. For a
-                                                        // column without a limit, MaxLength is -1, and the
-                                                        // loop would then cut until Substring fails. That
-                                                        // exception is caught per column and marks the
-                                                        // export as failed.
+                                                        // max comes from the target schema column; a column
+                                                        // without a limit (MaxLength -1) is not cut.
                                                         int max = rowWrite.Table.Columns[column.ColumnName].MaxLength;
                                                         string encStr = CatalogCrypto.EnCrypt(tmpObject?.ToString() ?? "");
-                                                        if (encStr?.Length > max)
+                                                        if (max >= 0 && encStr?.Length > max)
                                                             while (encStr.Length > max)
                                                             {
                                                                 // Trimming one plain character at a time and
@@ -130,7 +127,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                                                 // Plain strings longer than the target column are
                                                 // cut to MaxLength. Values that were already
                                                 // encrypted always fit, because of the loop above.
-                                                if (type == typeof(string) && Convert.ToString(tmpObject)?.Length > rowWrite.Table.Columns[column.ColumnName].MaxLength)
+                                                if (type == typeof(string) && rowWrite.Table.Columns[column.ColumnName].MaxLength >= 0 && Convert.ToString(tmpObject)?.Length > rowWrite.Table.Columns[column.ColumnName].MaxLength)
                                                 {
                                                     rowWrite[column.ColumnName] = ((string)tmpObject).Substring(0, rowWrite.Table.Columns[column.ColumnName].MaxLength);
                                                 }
