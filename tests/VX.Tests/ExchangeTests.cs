@@ -1,0 +1,125 @@
+using System;
+using System.Data.Common;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using TORLATIX.Data;
+using TORLATIX.UniDataProvider;
+using Xunit;
+
+namespace VX.Tests
+{
+    /// <summary>
+    /// The command-line modes of VX started as installed (issue 21, job 10): /protouchEnvironmentFile, /tplgen and
+    /// /catgen against the installed SQLite system database (and a catalog database beside it) write their files and
+    /// end the process; no window opens.
+    /// </summary>
+    public class ExchangeCommandLineTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "vxgen-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            // rm: VX leaves a folder named with a Windows path (C:\ValvaRia_Projects), which the mapping of MONO_IOMAP hides from Directory.Delete
+            if (Environment.GetEnvironmentVariable("VX_KEEP") == null)
+                Process.Start("rm", "-rf \"" + dir + "\"").WaitForExit();
+        }
+
+        [Fact]
+        public void Generator_modes_write_environment_template_and_catalog_files_and_end()
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            string root = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "..", ".."));
+            string exe = VXInstall.Program.Make(dir, 1, 1, Path.Combine(root, "113_TORLATIXAppValvaRiaVX", "bin", "Debug", "net48"),
+                Path.Combine(root, "CalveFen.Rpc.Server", "bin", "Debug", "net10.0"));
+            string docs = Path.Combine(dir, "docs"), sys = Path.Combine(docs, "sys");
+
+            // the system database as an installation holds it: its own table directory (CATDIR with three columns),
+            // a catalog entry with a password, the ISYBAU entry new catalog entries copy their settings from, a template
+            Guid table = Guid.NewGuid(), template = Guid.NewGuid();
+            Exec(sys, "WCSYS.DB3", "INSERT INTO TABLEDIR (TDIR_PK, TDIR_Key, TDIR_Schema, TDIR_OriginalPrefix, TDIR_CreationOrder) VALUES (@p0, 'CATDIR', 'WCSYS', 'CDIR_', 1)", table);
+            foreach (string column in new[] { "CDIR_PK", "CDIR_Key", "CDIR_Password" })
+                Exec(sys, "WCSYS.DB3", "INSERT INTO VXCOLUMN (VX_PK, VX_Table_FK, VX_Column, VX_Type, VX_IsPersistent, VX_CreationOrder) VALUES (@p0, @p1, @p2, 'nvarchar', 1, '1')", Guid.NewGuid(), table, column);
+            Exec(sys, "WCSYS.DB3", "INSERT INTO CATDIR (CDIR_PK, CDIR_Key, CDIR_Password, CDIR_Country, CDIR_ObjectType, CDIR_CustomType, CDIR_Usage) VALUES (@p0, 'ISYBAU-SEC', 'secret', 'D', 'SEC', 'ISYBAU2006', 1)", Guid.NewGuid());
+            Exec(sys, "WCSYS.DB3", "INSERT INTO SYSTPL (TPL_PK, TPL_Key, TPL_Version, TPL_Type) VALUES (@p0, 'NODETPL', '3', 'SEC')", template);
+            string templates = Path.Combine(docs, "Common", "Templates");
+            File.WriteAllText(Path.Combine(templates, "node.xml"), $@"<Template ModelVersion=""3.0""><SupportedIdentifiers><TemplateIdentifier Id=""{template}"" Language=""de"" SystemOfUnits=""Metric"" /></SupportedIdentifiers>
+<View Name=""detail_n"" Kind=""Detail"" Id=""{Guid.NewGuid()}""><BoundObject ObjectName=""NODE"" /><Column Ordinal=""1"" DataType=""Text""><BoundProperty ObjectName=""NODE"" PropertyName=""NOD_Type"" /></Column></View><Name>NodeTemplate</Name></Template>");
+            File.WriteAllText(Path.Combine(templates, "WCTemplate.toc"), $@"<WCTemplateTOC><IdNameRelation TemplateId=""{template}"" FileXml=""node.xml"" Key=""NODETPL"" Version=""3"" SystemOfUnits=""Metric""><AssignedCatalog CatalogId=""{Guid.NewGuid()}"" OrdinalIndex=""1"" Country=""D"" Language=""de"" /></IdNameRelation></WCTemplateTOC>");
+
+            // the catalog database beside it (the WCCAT model VX ships) with one section catalog
+            UniDataProvider.CreateSQLiteDb(Path.Combine(sys, "WCCAT.DB3"), TORLATIX.UniDataProvider.Schema.UniSchemaConverter.ConvertEFCSDLDefinition(
+                Path.Combine(dir, "TORLATIX", "MetaResources", "SQLite", "WCCAT.csdl"), Path.Combine(docs, "Common", "Schemas", "UniSchemaIndexesWCX.xml")));
+            Guid catalog = Guid.NewGuid();
+            Exec(sys, "WCCAT.DB3", "INSERT INTO CATALOG (CAT_PK, CAT_Country, CAT_Language, CAT_ObjectType, CAT_BaseType, CAT_CustomType, CAT_Version, CAT_Description, CAT_SortOrder) VALUES (@p0, 'D', 'de', 'SEC', 'EN13508', 'ISYBAU2017', '1', 'Haltung', 1)", catalog);
+            Exec(sys, "WCCAT.DB3", "INSERT INTO CATVER (VER_PK, VER_Version, VER_Date, VER_Type) VALUES (@p0, '3.0', @p1, 'CAT')", Guid.NewGuid(), new DateTime(2026, 1, 1));
+
+            string system = "SQLite:Data Source=" + Path.Combine(sys, "WCSYS.DB3");
+            string environment = Path.Combine(dir, "env.xml"), out1 = Path.Combine(dir, "tpl"), out2 = Path.Combine(dir, "cat");
+            // a generating run's folder is an installation image: the data models under Program Files\TORLATIX
+            foreach (string output in new[] { out1, out2 })
+                foreach (string model in Directory.GetFiles(Path.Combine(dir, "TORLATIX", "MetaResources"), "*", SearchOption.AllDirectories))
+                {
+                    string target = Path.Combine(output, "Program Files", "TORLATIX", "MetaResources", model.Substring(Path.Combine(dir, "TORLATIX", "MetaResources").Length + 1));
+                    Directory.CreateDirectory(Path.GetDirectoryName(target));
+                    File.Copy(model, target);
+                }
+            Run(exe, "/protouchEnvironmentFile", environment, "/wcsys=" + system);
+            Run(exe, "/tplgen:" + out1, "/wccat=" + system);
+            Run(exe, "/catgen:" + out2, "/wccat=" + system);
+
+            // the environment file: the catalog entries without their excluded columns
+            XElement[] entries = XDocument.Load(environment).Root.Elements("CATDIR").ToArray();
+            Assert.Contains(entries, e => (string)e.Element("CDIR_Key") == "ISYBAU-SEC");
+            Assert.DoesNotContain(entries, e => e.Element("CDIR_Password") != null);
+            // the template as the template provider holds it, named by key and version
+            string exported = Path.Combine(out1, "ProgramData", "TORLATIX", "Common", "Exports", "NODETPL.3.xml");
+            Assert.Contains("NOD_Type", File.ReadAllText(exported));
+            // the catalog: registered in the system database, written with its check, listed in the table of contents;
+            // the ISYBAU entry, which the catalog database does not hold, is marked as an error
+            string catalogs = Path.Combine(out2, "ProgramData", "TORLATIX", "Common", "Catalogs");
+            XNamespace ns = "http://tempuri.org/ValvaRiaCatalog.xsd";
+            XElement written = XDocument.Load(Path.Combine(catalogs, "EN13508_ISYBAU2017_D_de_SEC.xml")).Root.Element(ns + "CATALOG");
+            Assert.Equal(catalog.ToString(), (string)written.Element(ns + "CAT_PK"));
+            Assert.False(string.IsNullOrEmpty((string)written.Element(ns + "CAT_Check")));
+            Assert.Contains("EN13508_ISYBAU2017_D_de", File.ReadAllText(Path.Combine(catalogs, "Catalogs.toc")));
+            Assert.True(File.Exists(Path.Combine(catalogs, "_ISYBAU-SEC.error")));
+        }
+
+        private static void Exec(string folder, string file, string sql, params object[] values)
+        {
+            using (var connector = new DataConnector(new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = file }))
+            using (DbCommand command = connector.CreateDbCommand(sql))
+            {
+                for (int i = 0; i < values.Length; i++)
+                {
+                    DbParameter parameter = command.CreateParameter();
+                    parameter.ParameterName = "@p" + i;
+                    parameter.Value = values[i];
+                    command.Parameters.Add(parameter);
+                }
+                command.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>VX with the arguments; it ends by itself (it kills its own process when a mode is done).</summary>
+        private void Run(string exe, params string[] args)
+        {
+            var start = new ProcessStartInfo("mono", "\"" + exe + "\" " + string.Join(" ", args.Select(a => "\"" + a + "\"")))
+            { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(exe), RedirectStandardOutput = true, RedirectStandardError = true };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            start.EnvironmentVariables["XDG_DATA_HOME"] = Path.Combine(dir, "userdata");
+            using (Process vx = Process.Start(start))
+            {
+                vx.OutputDataReceived += (s, e) => { };
+                vx.ErrorDataReceived += (s, e) => { };
+                vx.BeginOutputReadLine();
+                vx.BeginErrorReadLine();
+                bool ended = vx.WaitForExit(90 * 1000);
+                if (!ended) vx.Kill();
+                Assert.True(ended, "VX did not end: " + string.Join(" ", args));
+            }
+        }
+    }
+}
