@@ -122,4 +122,31 @@ namespace VX.Tests
             }
         }
     }
+
+    /// <summary>One start of VX for the data exchange and settings backup jobs (the driver's ExchangeGroup).</summary>
+    public sealed class ExchangeRun : VxRun
+    {
+        public ExchangeRun() : base("Exchange") { }
+    }
+
+    public class ExchangeTests : IClassFixture<ExchangeRun>
+    {
+        private readonly ExchangeRun vx;
+
+        public ExchangeTests(ExchangeRun vx) => this.vx = vx;
+
+        [Fact]
+        public void Settings_backup_is_restored_by_the_next_start()
+        {
+            Assert.True(vx.Seen.ContainsKey("restore request"), string.Join(" | ", vx.Seen));
+            Assert.Equal("True", vx.Seen["backup created"]);
+            // the request names the backup and the one group chosen in the picker
+            Assert.Contains("settings.vxbac;Merge=false", vx.Seen["restore request"]);
+            Assert.Contains("FilterConfig.conf", vx.Seen["restore request"]);
+            // the next start restores the request as Shared.Init does, right after it sets the data root
+            string docs = Path.Combine(vx.Folder, "docs");
+            Assert.True(new TORLATIX.ValvaRia.RestoreSettings.RestoreSettingsService(docs, null).RestoreBackup());
+            Assert.Equal("<Filters>saved</Filters>", File.ReadAllText(Path.Combine(docs, "Common", "Config", "FilterConfig.conf")));
+        }
+    }
 }
