@@ -31,8 +31,15 @@ namespace VX.Tests
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             string root = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "..", ".."));
-            string exe = VXInstall.Program.Make(dir, 1, 1, Path.Combine(root, "113_TORLATIXAppValvaRiaVX", "bin", "Debug", "net48"),
-                Path.Combine(root, "CalveFen.Rpc.Server", "bin", "Debug", "net10.0"));
+            // the layout made by VXInstall's program (a second VXInstall.Make in one test process fails: see the VX runs' fixtures)
+            var install = new ProcessStartInfo("mono", "\"" + Path.Combine(root, "VXInstall", "bin", "Debug", "net48", "VXInstall.exe") + "\" \"" + dir + "\"")
+            { UseShellExecute = false, RedirectStandardOutput = true };
+            string exe;
+            using (Process installer = Process.Start(install))
+            {
+                exe = installer.StandardOutput.ReadToEnd().Trim().Split('\n').Last();
+                installer.WaitForExit();
+            }
             string docs = Path.Combine(dir, "docs"), sys = Path.Combine(docs, "sys");
 
             // the system database as an installation holds it: its own table directory (CATDIR with three columns),
@@ -49,6 +56,7 @@ namespace VX.Tests
             File.WriteAllText(Path.Combine(templates, "WCTemplate.toc"), $@"<WCTemplateTOC><IdNameRelation TemplateId=""{template}"" FileXml=""node.xml"" Key=""NODETPL"" Version=""3"" SystemOfUnits=""Metric""><AssignedCatalog CatalogId=""{Guid.NewGuid()}"" OrdinalIndex=""1"" Country=""D"" Language=""de"" /></IdNameRelation></WCTemplateTOC>");
 
             // the catalog database beside it (the WCCAT model VX ships) with one section catalog
+            UniDataProvider.DatabaseDefinitions = TORLATIX.UniDataProvider.UniDbTypeMapping.UniDbDefinitions.CreateFromXml(Path.Combine(docs, "Common", "Schemas", "UniDbDefinitions.xml"));
             UniDataProvider.CreateSQLiteDb(Path.Combine(sys, "WCCAT.DB3"), TORLATIX.UniDataProvider.Schema.UniSchemaConverter.ConvertEFCSDLDefinition(
                 Path.Combine(dir, "TORLATIX", "MetaResources", "SQLite", "WCCAT.csdl"), Path.Combine(docs, "Common", "Schemas", "UniSchemaIndexesWCX.xml")));
             Guid catalog = Guid.NewGuid();
