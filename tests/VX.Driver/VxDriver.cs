@@ -66,7 +66,9 @@ namespace VX.Tests
             // a group's step waiting for a dialog takes it before it is answered
             if (running != null && !advancing)
                 Advance(forms);
-            Form[] dialogs = forms.Where(f => f.Modal && f.Visible && !answered.Contains(f)).Reverse().ToArray();
+            // (a dialog of the type the group's step waits for is left to the step, which takes it at the next look)
+            string awaited = running != null ? (steps?.Current as DriverGroup.Wait)?.Dialog : null;
+            Form[] dialogs = forms.Where(f => f.Modal && f.Visible && !answered.Contains(f) && f.GetType().Name != awaited).Reverse().ToArray();
             foreach (Form dialog in dialogs)
             {
                 quietSince = DateTime.Now;
@@ -192,7 +194,7 @@ namespace VX.Tests
 
         internal static void Note(string key, string value)
         {
-            System.IO.File.AppendAllText(Environment.GetEnvironmentVariable("VX_DRIVER_OUT"), key + " = " + value.Replace("\n", " ") + "\n");
+            System.IO.File.AppendAllText(Environment.GetEnvironmentVariable("VX_DRIVER_OUT"), key + " = " + value.Replace("\r", " ").Replace("\n", " ") + "\n");
         }
 
         /// <summary>The ribbon's items, the tools under each tab included (Mono's Find does not look into drop-downs).</summary>

@@ -29,9 +29,10 @@ namespace VX.Tests
 
         /// <summary>
         /// A start that runs a group of jobs (the driver's &lt;group&gt;Group) on a project database made for it
-        /// (VXInstall.Program.MakeProject), which the group opens.
+        /// (VXInstall.Program.MakeProject), which the group opens; with again, a second start of VX on the same
+        /// layout (what the first saved) runs the group &lt;again&gt;Group.
         /// </summary>
-        protected VxRun(string group)
+        protected VxRun(string group, string again = null)
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             string root = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "..", ".."));
@@ -40,35 +41,42 @@ namespace VX.Tests
             string exe = VXInstall.Program.Make(dir, licencePort, FreePort(), build, Path.Combine(root, "CalveFen.Rpc.Server", "bin", "Debug", "net10.0"));
 
             licence = Start(Path.Combine(bin, "LicensingServer.exe"), licencePort.ToString(), licenceLog, true);
-            var rpcLog = new StringBuilder();
             // the RPC server publishes its address in the user's data folder: one of this run's own, so that other
             // programs of the same user on this machine neither see nor change it
             string userData = Path.Combine(dir, "userdata");
-            Start(Path.Combine(dir, "TORLATIX", "RpcServer", "CalveFen.Rpc.Server.exe"), "", rpcLog, false, userData);
-            WaitFor(rpcLog, "ValvaRiaVX_Api_Url");
 
             // the driver, a plug-in of the program's own plug-in folder (see VX.Driver)
             Directory.CreateDirectory(Path.Combine(dir, "TORLATIX", "Plugins"));
             File.Copy(Path.Combine(bin, "PluginVxDriver.dll"), Path.Combine(dir, "TORLATIX", "Plugins", "PluginVxDriver.dll"));
             string seenFile = Path.Combine(dir, "seen.txt");
-            var start = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(exe), RedirectStandardOutput = true, RedirectStandardError = true };
-            start.EnvironmentVariables["VX_DRIVER_OUT"] = seenFile;
             if (group != null)
+                Project = VXInstall.Program.MakeProject(Path.Combine(dir, "projects"));
+            foreach (string run in again == null ? new[] { group } : new[] { group, again })
             {
-                start.EnvironmentVariables["VX_DRIVER_GROUP"] = group;
-                start.EnvironmentVariables["VX_PROJECT"] = Project = VXInstall.Program.MakeProject(Path.Combine(dir, "projects"));
+                // (VX's exit stops an RPC server: each start gets one of its own)
+                var rpcLog = new StringBuilder();
+                Start(Path.Combine(dir, "TORLATIX", "RpcServer", "CalveFen.Rpc.Server.exe"), "", rpcLog, false, userData);
+                WaitFor(rpcLog, "ValvaRiaVX_Api_Url");
+                var start = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(exe), RedirectStandardOutput = true, RedirectStandardError = true };
+                start.EnvironmentVariables["VX_DRIVER_OUT"] = seenFile;
+                if (group != null)
+                {
+                    start.EnvironmentVariables["VX_DRIVER_GROUP"] = run;
+                    start.EnvironmentVariables["VX_PROJECT"] = Project;
+                }
+                start.EnvironmentVariables["MONO_IOMAP"] = "all";
+                start.EnvironmentVariables["XDG_DATA_HOME"] = userData;
+                // the plug-in loader loads Plugin*.dll by name: Mono finds it through its search path
+                start.EnvironmentVariables["MONO_PATH"] = Path.Combine(dir, "TORLATIX", "Plugins");
+                var vx = Process.Start(start);
+                vx.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+                vx.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+                vx.BeginOutputReadLine();
+                vx.BeginErrorReadLine();
+                bool ended = vx.WaitForExit(5 * 60 * 1000);
+                if (!ended) vx.Kill();
+                Ended = ended && (run == group || Ended);
             }
-            start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            start.EnvironmentVariables["XDG_DATA_HOME"] = userData;
-            // the plug-in loader loads Plugin*.dll by name: Mono finds it through its search path
-            start.EnvironmentVariables["MONO_PATH"] = Path.Combine(dir, "TORLATIX", "Plugins");
-            var vx = Process.Start(start);
-            vx.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-            vx.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-            vx.BeginOutputReadLine();
-            vx.BeginErrorReadLine();
-            Ended = vx.WaitForExit(5 * 60 * 1000);
-            if (!Ended) vx.Kill();
             Seen = File.Exists(seenFile) ? File.ReadAllLines(seenFile).Select(l => l.Split(new[] { " = " }, 2, StringSplitOptions.None))
                 .GroupBy(p => p[0]).ToDictionary(g => g.Key, g => g.Last()[1]) : new Dictionary<string, string>();
         }

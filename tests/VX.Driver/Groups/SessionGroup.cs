@@ -1,0 +1,201 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace VX.Tests
+{
+    /// <summary>
+    /// Session and administration (jobs that need no open project), first start: a user added who then signs in
+    /// (a wrong password first), a window layout profile saved and deleted, the service tools, the about box, the
+    /// licence dialogs asking the licence stand-in, exit from the menu.
+    /// </summary>
+    public sealed class SessionGroup : DriverGroup
+    {
+        /// <summary>The user the user manager adds, and the password given.</summary>
+        public const string NewUser = "Inspector", NewPassword = "pipe7";
+
+        public override IEnumerable<object> Steps()
+        {
+            // 6. a user added in the user manager
+            Post(() => Call(Main, "OpenUsersDialog"));
+            yield return ForDialog("UserManager");
+            Form users = Dialog;
+            Shot("users");
+            Post(((Button)Get(users, "_add")).PerformClick);
+            foreach (object step in Answer(NewUser)) yield return step;
+            foreach (object step in Answer(NewPassword)) yield return step;
+            Shot("users-added");
+            Note("users listed", string.Join("|", ((ListView)Get(users, "_list")).Items.Cast<ListViewItem>().Select(i => i.Text + ":" + i.SubItems[2].Text)));
+            Post(((Button)users.AcceptButton).PerformClick);
+            yield return Until("users saved", () => !users.Visible);
+
+            // log out and in as the new user: a wrong password first (refused), then the right one, remembered
+            Click("MAIN_LOGIN");
+            yield return ForDialog("LoginDialogView");
+            Form login = Dialog;
+            Shot("login");
+            ((RadioButton)Get(login, "rbCustom")).Checked = true;
+            ((TextBox)Get(login, "tbxUserName")).Text = NewUser;
+            ((TextBox)Get(login, "tbxPassword")).Text = "wrong";
+            Post(((Button)Get(login, "cmdOk")).PerformClick);
+            yield return ForDialog("VXMessageBox");
+            Note("wrong password", Dialog.Text + " / signed in: " + (CurrentUser ?? "nobody"));
+            Form refusal = Dialog;
+            Shot("login-refused");
+            Post(() => refusal.DialogResult = DialogResult.OK);
+            yield return Until("refusal closed", () => !refusal.Visible);
+            for (int tick = 0; tick < 4; tick++) yield return null;
+            Note("login after refusal", (login.Visible ? "open" : "closed") + " / signed in: " + (CurrentUser ?? "nobody"));
+            if (!login.Visible)
+            {
+                // (under Mono the login dialog has closed after the refusal: the user opens it again)
+                Click("MAIN_LOGIN");
+                yield return ForDialog("LoginDialogView");
+                login = Dialog;
+                ((RadioButton)Get(login, "rbCustom")).Checked = true;
+                ((TextBox)Get(login, "tbxUserName")).Text = NewUser;
+            }
+            ((TextBox)Get(login, "tbxPassword")).Text = NewPassword;
+            Post(((Button)Get(login, "cmdOk")).PerformClick);
+            yield return Until("signed in", () => !login.Visible && CurrentUser == NewUser);
+            Note("signed in", CurrentUser + " / " + Main.Text);
+
+            // window layout profiles: saved as a new name, then deleted
+            Post(() => Call(Main, "ExecuteTool", Tool("WINDOWS_DOCK_SAVEAS")));
+            foreach (object step in Answer(" Night's view ")) yield return step;
+            yield return Until("profile saved", () => Profiles().Contains("Night_s view"));
+            Note("profiles saved", string.Join("|", Profiles()) + " current " + Static("TORLATIX.App.ValvaRia.VX.Super, TORLATIX.App.ValvaRia.VX", "CurrentProfile"));
+            Post(() => Call(Main, "ExecuteTool", Tool("WINDOWS_DOCK_DELETEPROFILE")));
+            yield return ForDialog("VXMessageBox");
+            Form question = Dialog;
+            Shot("profile-delete");
+            Post(() => question.DialogResult = DialogResult.Yes);
+            yield return Until("profile deleted", () => !Profiles().Contains("Night_s view"));
+            Note("profiles deleted", string.Join("|", Profiles()));
+
+            // service tools: the service data file
+            Post(() => Call(Main, "ExecuteTool", Tool("SERVICE_TOOLS")));
+            yield return ForDialog("ServiceTools");
+            Form service = Dialog;
+            Shot("service-tools");
+            Note("service tools", string.Join("|", All(service).OfType<Label>().Select(l => l.Text).Where(t => t.StartsWith("TORLATIX"))));
+            Post(((Button)Get(service, "btnCreateServiceData")).PerformClick);
+            yield return ForDialog("VXMessageBox");
+            Note("service data", string.Join(" ", All(Dialog).Select(c => c.Text)));
+            Form serviceData = Dialog;
+            Shot("service-data");
+            Post(() => serviceData.DialogResult = DialogResult.OK);
+            yield return Until("service data acknowledged", () => !serviceData.Visible);
+            Post(() => service.Close());
+            yield return Until("service tools closed", () => !service.Visible);
+
+            // the about box
+            Post(() => Call(Main, "OpenAboutDialog"));
+            yield return ForDialog("AboutBoxDialog");
+            Form about = Dialog;
+            Shot("about");
+            Note("about", string.Join("|", All(about).OfType<Label>().Select(l => l.Text).Where(t => t.Length > 0)));
+            Post(() => about.Close());
+            yield return Until("about closed", () => !about.Visible);
+
+            // 7. licence dialogs: the licence manager asks the licence stand-in for an activation code and shows its refusal
+            Type handler = Type.GetType("TORLATIX.App.ValvaRia.VX.LOGIC.LicenseConfigurationHandler, TORLATIX.App.ValvaRia.VX", true);
+            Type managementForm = Type.GetType("TORLATIX.Net.UI.LicenseManagementForm, TORLATIX.Net", true);
+            var management = (Form)Activator.CreateInstance(managementForm);
+            Post(() => Call(management, "ShowDialog", Main, Activator.CreateInstance(handler, new object[] { false })));
+            yield return ForDialog("LicenseManagementForm");
+            ((TextBox)Get(management, "tActivationCode")).Text = "ABCDE-12345";
+            Post(((Button)Get(management, "bOk")).PerformClick);
+            yield return Until("licence refusal", () => Application.OpenForms.Cast<Form>().Any(f => f.Modal && f.Visible && f != management && f != Main), 30);
+            Form licenceRefusal = Application.OpenForms.Cast<Form>().Last(f => f.Modal && f.Visible && f != management);
+            Shot("licence-refusal");
+            Note("licence refusal", licenceRefusal.GetType().Name + ": " + string.Join(" ", All(licenceRefusal).Select(c => c.Text)));
+            Post(() => licenceRefusal.DialogResult = DialogResult.OK);
+            yield return Until("refusal acknowledged", () => !licenceRefusal.Visible);
+            Note("licence manager open", management.Visible.ToString());
+            Post(() => management.Close());
+            yield return Until("licence manager closed", () => !management.Visible);
+            Note("licence after", Licence());
+
+            // the licence install dialog, as VX's message opens it (the key checked first)
+            Post(() => Call(Main, "HandleValvariaLicenseInstallMessage", new object[] { new object[] { true } }));
+            yield return ForDialog("ValvariaLicenseInstallDialog");
+            Form install = Dialog;
+            Shot("licence-install");
+            Note("licence install", string.Join("|", All(install).Select(c => c.Text).Where(t => !string.IsNullOrWhiteSpace(t))));
+            Post(() => install.Close());
+            yield return Until("licence install closed", () => !install.Visible);
+
+            // the licensing system's choice (the settings' licensing page)
+            var select = (Form)Activator.CreateInstance(Type.GetType("TORLATIX.App.ValvaRia.VX.DIALOGS.SelectLicensingSystemDialog, TORLATIX.App.ValvaRia.VX", true));
+            Post(() => select.ShowDialog(Main));
+            yield return ForDialog("SelectLicensingSystemDialog");
+            Shot("licensing-system");
+            Note("licensing system", string.Join("|", All(select).OfType<ComboBox>().Select(c => c.Name + "=" + c.Text)));
+            Post(() => select.Close());
+            yield return Until("licensing system closed", () => !select.Visible);
+            Note("licence end", Licence());
+
+            // exit from the ribbon's menu
+            Note("exit", "clicked");
+            Click("MAIN_EXIT");
+        }
+
+        /// <summary>A screenshot of the display, to look at after the run, where VX_SHOTS names a folder for them.</summary>
+        internal static void Shot(string name)
+        {
+            string folder = Environment.GetEnvironmentVariable("VX_SHOTS");
+            if (folder != null)
+                System.Diagnostics.Process.Start("import", "-window root " + System.IO.Path.Combine(folder, name + ".png")).WaitForExit();
+        }
+
+        /// <summary>Answers the input box that opens with the text.</summary>
+        private IEnumerable<object> Answer(string text)
+        {
+            yield return ForDialog("BaseInputBox");
+            Form box = Dialog;
+            ((TextBox)Get(box, "_input")).Text = text;
+            Post(((Button)box.AcceptButton).PerformClick);
+            yield return Until("input answered", () => !box.Visible);
+        }
+
+        private object Tool(string key) => ((dynamic)Get(Main, "tlbrManager")).Tools[key];
+
+        private static string CurrentUser =>
+            ((dynamic)Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "CurrentUser"))?.UserName;
+
+        private static List<string> Profiles()
+        {
+            var all = (System.Collections.IEnumerable)Static("TORLATIX.App.ValvaRia.VX.LayoutProfile, TORLATIX.App.ValvaRia.VX", "All");
+            return all.Cast<object>().Select(p => (string)Get(p, "Name")).ToList();
+        }
+
+        private static string Licence()
+        {
+            object environment = Static("TORLATIX.ValvaRia.ValvaRiaCommon+Application, TORLATIX.ValvaRia", "Environment");
+            object license = environment.GetType().GetProperty("CurrentLicense").GetValue(environment);
+            return license.GetType().GetProperty("KeyMode").GetValue(license) + " valid=" + Static("TORLATIX.Core.Core+Application, TORLATIX.Core", "LicenseIsValid");
+        }
+    }
+
+    /// <summary>Session jobs, second start: the user the first start added signs in.</summary>
+    public sealed class SessionAgainGroup : DriverGroup
+    {
+        public override IEnumerable<object> Steps()
+        {
+            // the user the first start added signs in (the start itself signed in the operator)
+            Click("MAIN_LOGIN");
+            yield return ForDialog("LoginDialogView");
+            Form login = Dialog;
+            ((RadioButton)Get(login, "rbCustom")).Checked = true;
+            ((TextBox)Get(login, "tbxUserName")).Text = SessionGroup.NewUser;
+            ((TextBox)Get(login, "tbxPassword")).Text = SessionGroup.NewPassword;
+            SessionGroup.Shot("again-login");
+            Post(((Button)Get(login, "cmdOk")).PerformClick);
+            yield return Until("signed in", () => !login.Visible && (string)((dynamic)Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "CurrentUser"))?.UserName == SessionGroup.NewUser);
+            SessionGroup.Shot("again");
+            Note("again signed in", Main.Text);
+        }
+    }
+}

@@ -1,0 +1,70 @@
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace VX.Tests
+{
+    /// <summary>Two starts of VX for the session jobs: the driver's SessionGroup, then SessionAgainGroup on what the first saved, where the user it added signs in.</summary>
+    public sealed class SessionRun : VxRun
+    {
+        public SessionRun() : base("Session", "SessionAgain") { }
+    }
+
+    public class SessionTests : IClassFixture<SessionRun>
+    {
+        private readonly SessionRun vx;
+
+        public SessionTests(SessionRun vx) => this.vx = vx;
+
+        private string All => string.Join(" | ", vx.Seen.Select(s => s.Key + " = " + s.Value));
+
+        [Fact]
+        public void A_user_added_signs_in_after_a_wrong_password_and_again_at_the_next_start()
+        {
+            Assert.True(vx.Seen.ContainsKey("signed in"), All);
+            Assert.Contains(SessionGroup.NewUser + ":", vx.Seen["users listed"]);
+            Assert.EndsWith("signed in: nobody", vx.Seen["wrong password"]);
+            Assert.StartsWith(SessionGroup.NewUser + " / ", vx.Seen["signed in"]);
+            Assert.Contains("[" + SessionGroup.NewUser + "]", vx.Seen["again signed in"]);
+        }
+
+        [Fact]
+        public void A_layout_profile_is_saved_under_its_cleaned_name_and_deleted()
+        {
+            Assert.True(vx.Seen.ContainsKey("profiles deleted"), All);
+            Assert.Contains("Night_s view", vx.Seen["profiles saved"]);
+            Assert.DoesNotContain("Night_s view", vx.Seen["profiles deleted"]);
+        }
+
+        [Fact]
+        public void The_service_tools_write_the_service_data_file()
+        {
+            Assert.True(vx.Seen.ContainsKey("service data"), All);
+            string file = vx.Seen["service data"].Split(' ').Last(w => w.EndsWith(".zip"));
+            Assert.True(File.Exists(file), file);
+            // the program's log folder zipped (entry names stand in the zip's directory as plain text)
+            string zip = System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(file));
+            File.Delete(file);
+            Assert.Contains("Logs/", zip);
+        }
+
+        [Fact]
+        public void The_licence_dialogs_ask_the_licence_server_and_show_its_refusal()
+        {
+            Assert.True(vx.Seen.ContainsKey("licence end"), All);
+            Assert.Equal("True", vx.Seen["licence manager open"]);
+            Assert.Contains("refused", vx.LicenceLog);
+            Assert.Contains("License Key: invalid", vx.Seen["licence install"]);
+            Assert.Contains("setLicensing_System=", vx.Seen["licensing system"]);
+            Assert.Equal("Viewer valid=False", vx.Seen["licence end"]);
+        }
+
+        [Fact]
+        public void Exit_from_the_menu_ends_the_program_and_the_next_start_comes_up()
+        {
+            Assert.Equal("clicked", vx.Seen["exit"]);
+            Assert.True(vx.Ended);
+            Assert.Equal("done", vx.Seen["group SessionAgain"]);
+        }
+    }
+}
