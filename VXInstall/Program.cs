@@ -5,8 +5,9 @@
 //   <dir>/TORLATIX/RpcServer        the RPC server VX starts from its program root
 //   <dir>/TORLATIX/Plugins          the plug-ins VX loads (the Plugin*.dll of the plug-in folders' builds)
 //   <dir>/TORLATIX/dataroot.vx      names the documents root
-//   <dir>/docs                      the documents root: Common/Schemas, Common/Templates (empty),
-//                                    Common/DataExchange, Common/Config/WebIntegrationConfig.conf
+//   <dir>/docs                      the documents root: Common/Schemas, Common/Templates (the template
+//                                    of VXInstall/Templates), Common/Catalogs (its observation catalog,
+//                                    VXInstall/Catalogs), Common/DataExchange, Common/Config/WebIntegrationConfig.conf
 //                                    (web stand-in), ServiceConfig.xml (licence server stand-in), the system
 //                                    database sys/WCSYS.DB3 and ValvaRiaVX/Config/Program.config naming it
 // The system database holds one user group and the user the login dialog's "Operator" choice signs in with
@@ -17,11 +18,14 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using TORLATIX.Core;
+using TORLATIX.Core.LOGIC;
 using TORLATIX.Data;
 using TORLATIX.UniDataProvider;
 using TORLATIX.UniDataProvider.Schema;
 using TORLATIX.UniDataProvider.UniDbTypeMapping;
 using TORLATIX.ValvaRia.Business;
+using TORLATIX.ValvaRia.Data;
+using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
 
 namespace VXInstall
@@ -29,6 +33,9 @@ namespace VXInstall
     public static class Program
     {
         public const string UserName = "Operator";
+
+        /// <summary>The installed template (Templates/Sewer.xml) and its observation catalog (Catalogs/UK_ENG_SEWER.xml).</summary>
+        public static readonly Guid Template = new Guid("5e3a0c1d-7b11-4f0e-9a51-0c0ffee00001"), Catalog = new Guid("5e3a0c1d-7b11-4f0e-9a51-0c0ffee000c1");
 
         public static int Main(string[] args)
         {
@@ -70,8 +77,11 @@ namespace VXInstall
 
             Copy(Path.Combine(build, "Schemas"), Path.Combine(docs, "Common", "Schemas"));
             Copy(Path.Combine(build, "Schema"), Path.Combine(docs, "Common", "Schemas"));
-            // the project templates' folder (VX's TemplateCatalogProvider.TemplateDirectory): none installed, an empty list
-            Directory.CreateDirectory(Path.Combine(docs, "Common", "Templates"));
+            // the project templates' folder (VX's TemplateCatalogProvider.TemplateDirectory) and the observation
+            // catalogs' (CatalogDirectory): the template and catalog shipped beside this program
+            string shipped = Path.GetDirectoryName(typeof(Program).Assembly.Location);
+            Copy(Path.Combine(shipped, "Templates"), Path.Combine(docs, "Common", "Templates"));
+            InstallCatalogs(Path.Combine(shipped, "Catalogs"), Path.Combine(docs, "Common", "Catalogs"));
             // the data exchange settings, schemas and transformations (063's DataExchange folder), where VX's
             // DataExchangePath points
             Copy(Path.Combine(build, "DataExchange"), Path.Combine(docs, "Common", "DataExchange"));
@@ -97,29 +107,52 @@ namespace VXInstall
 
         /// <summary>
         /// A project database for VX to open (File, Open project): a new SQLite database of the WCUSER model, as the
-        /// data tests make it, at dir/P1/Database/P1.db3 with its meta database P1_Meta.db3 (WCMETA), with the project P1, the manholes S1, S2, S3, the sections H1
+        /// data tests make it, at dir/P1/DB/P1.db3 with its meta database P1_Meta.db3 (WCMETA), with the project P1
+        /// on the installed template (its default job 01), the manholes S1, S2, S3, the sections H1
         /// (S1 to S2) and H2 (S2 to S3), the lateral L1 on H1, and per section and on the lateral an inspection of three
         /// observations. Make has set the schema paths. Answers the database's path.
         /// </summary>
         public static string MakeProject(string dir)
         {
-            string folder = Path.Combine(dir, "P1", "Database");
-            Directory.CreateDirectory(folder);
+            // the project's folders, as the new project wizard makes them
+            var folders = new V9FileStructure(Path.Combine(dir, "P1"));
+            folders.Create();
+            string folder = folders.DatabasePath;
             var connection = new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = "P1.db3" };
             UniSchema schema = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCUSER.csdl"), Path.Combine(DataConnector.SchemaResourcePath, "UniSchemaIndexesWCX.xml"));
             UniDataProvider.CreateSQLiteDb(connection.FullName, schema);
             // its meta database beside it, which the project names
             UniSchema metaSchema = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCMETA.csdl"), Path.Combine(DataConnector.SchemaResourcePath, "UniSchemaIndexesWCX.xml"));
             UniDataProvider.CreateSQLiteDb(Path.Combine(folder, "P1_Meta.db3"), metaSchema);
+            // each with the version row of its model, as the database service writes it into a new database
+            SYSVER metaVersion = ValvaRiaData.SCHEMAS.SCHEMAList.First(v => v.VER_Type == "WCMETA");
+            var metaConnection = new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = "P1_Meta.db3" };
+            using (var connector = new DataConnector(new DataConnector(metaConnection), "WCMETA", true))
+            using (var meta = new TORLATIX.ValvaRia.Data.EF.WCMETAEntities(connector.ToString()))
+            {
+                meta.METAVER.AddObject(new METAVER { VER_PK = metaVersion.VER_PK, VER_Version = metaVersion.VER_Version, VER_Date = metaVersion.VER_Date, VER_Type = metaVersion.VER_Type,
+                    VER_Creator = metaVersion.VER_Creator, VER_Update = metaVersion.VER_Update, VER_GUID = Guid.NewGuid() });
+                meta.SaveChanges();
+            }
             using (var connector = new DataConnector(new DataConnector(connection), "WCUSER", true))
             using (var ent = new TORLATIX.ValvaRia.Data.EF.WCUSEREntities(connector.ToString()))
             {
+                SYSVER version = ValvaRiaData.SCHEMAS.SCHEMAList.First(v => v.VER_Type == "WCUSER");
+                ent.USRVER.AddObject(new USRVER { VER_PK = version.VER_PK, VER_Version = version.VER_Version, VER_Date = version.VER_Date, VER_Type = version.VER_Type,
+                    VER_Creator = version.VER_Creator, VER_Update = version.VER_Update, VER_GUID = Guid.NewGuid() });
                 var project = new Project("P1");
                 project.Data.PRJ_Path = Path.Combine(dir, "P1");
                 project.Data.PRJ_MetaDatabaseType = "SQLITE";
                 project.Data.PRJ_MetaServerOrPath = folder;
                 project.Data.PRJ_MetaDatabase = "P1_Meta.db3";
                 Project.Insert(ent, project);
+                // its default inspection job names the installed template and catalog for each kind of object, as
+                // the new project wizard's does
+                var job = new Job("01", "TVI");
+                job.Data.JOB_IsDefault = true;
+                job.Data.JOB_DefSectionTpl_REF = job.Data.JOB_DefLateralTpl_REF = job.Data.JOB_DefNodeTpl_REF = Template;
+                job.Data.JOB_DefSectionCat_REF = job.Data.JOB_DefLateralCat_REF = job.Data.JOB_DefNodeCat_REF = Catalog;
+                BaseObjects.Insert(ent, job);
                 var nodes = new[] { "S1", "S2", "S3" }.Select(key => new Node(key)).ToArray();
                 foreach (Node node in nodes)
                 {
@@ -181,6 +214,25 @@ namespace VXInstall
             user.Data.USER_UserGroup_FK = group.PrimaryKey;
             system.Insert(user);
             system.Commit();
+        }
+
+        /// <summary>
+        /// Installs the catalog files as VX reads them: the texts and codes its catalog reader decrypts
+        /// (CatalogBase.DecryptCatalog) encrypted.
+        /// </summary>
+        private static void InstallCatalogs(string from, string to)
+        {
+            string[] encrypted = { "CLASS_Item", "BC_Item", "BC_Code", "BC_ObsText", "CE_Item", "CE_Code", "CE_ObsText", "COL_Column_ID", "COL_Caption",
+                "LC_Class_ID", "LC_Caption", "LIST_Caption", "PARAM_Caption", "PARAM_Prefix", "PARAM_Suffix", "RAT_Grade", "RAT_Score",
+                "RAO_Formula", "RAV_Formula", "RAP_Formula" };
+            Directory.CreateDirectory(to);
+            foreach (string file in Directory.GetFiles(from, "*.xml"))
+            {
+                XDocument catalog = XDocument.Load(file);
+                foreach (XElement value in catalog.Root.Elements().Elements().Where(e => encrypted.Contains(e.Name.LocalName)))
+                    value.Value = CatalogCrypto.EnCrypt(value.Value);
+                catalog.Save(Path.Combine(to, Path.GetFileName(file)));
+            }
         }
 
         private static void Copy(string from, string to)

@@ -162,7 +162,7 @@ namespace TORLATIX.App.ValvaRia.VX
         {
             // The filter loads its configuration, tables and relations in its constructor, when the
             // provider first hands it out.
-            var filter = (VxFilter)VxFilterProvider.VxFilter;
+            var filter = (VxFilter)(VxFilterProvider.VxFilter ?? (VxFilterProvider.VxFilter = new VxFilter(() => ApplyFilter())));
 
             // Both tools must exist in the ribbon as combo boxes; the handlers are attached while
             // the filter may still be initializing.
@@ -285,7 +285,7 @@ namespace TORLATIX.App.ValvaRia.VX
         /// </summary>
         private void UpdateFilterOptions(bool forceRefresh = false)
         {
-            var filter = (VxFilter)VxFilterProvider.VxFilter;
+            var filter = (VxFilter)(VxFilterProvider.VxFilter ?? (VxFilterProvider.VxFilter = new VxFilter(() => ApplyFilter())));
             var currentTemplate = GetCurrentTemplate();
             var currentProject = WCProject.CurrentProject != null ? WCProject.CurrentProject.ThisProject.PRJ_PK : Guid.Empty;
             if (forceRefresh || currentTemplate != filter.CurrentTemplate || currentProject != filter.CurrentProject)

@@ -162,6 +162,18 @@ public partial class VideoContainer : UserControl
         }
     }
 
+    /// <summary>
+    /// Closes the photo editors' toolbars. A method of its own: the photo editor is a WPF host, and a runtime
+    /// without WPF (Mono) cannot compile the message handler that names its type.
+    /// </summary>
+    private void CloseToolbars()
+    {
+        foreach (var el in Controls.OfType<PhotoAssistentElementHost>())
+        {
+            el.CloseToolbar();
+        }
+    }
+
     private void Messaging_NewMessage(object sender, Messages message, params object[] args)
     {
         switch (message)
@@ -280,10 +292,7 @@ public partial class VideoContainer : UserControl
 
             //Dialog to set arrow was closed
             case Messages.PHOTO_OBSERVATION_SET_ARROW_CHANGED:
-                foreach (var el in Controls.OfType<PhotoAssistentElementHost>())
-                {
-                    el.CloseToolbar();
-                }
+                CloseToolbars();
                 break;
 
             case Messages.DIALOG_CLOSED_SUCCESS:

@@ -66,7 +66,8 @@ namespace VX.Tests
             // a group's step waiting for a dialog takes it before it is answered
             if (running != null && !advancing)
                 Advance(forms);
-            Form[] dialogs = forms.Where(f => f.Modal && f.Visible && !answered.Contains(f)).Reverse().ToArray();
+            // a window with neither a button nor a close box (a progress window) is waited out, as its user would
+            Form[] dialogs = forms.Where(f => f.Modal && f.Visible && !answered.Contains(f) && (f.ControlBox || HasButton(f))).Reverse().ToArray();
             foreach (Form dialog in dialogs)
             {
                 quietSince = DateTime.Now;
@@ -205,6 +206,9 @@ namespace VX.Tests
                     foreach (ToolStripItem child in Items(dropDown.DropDownItems)) yield return child;
             }
         }
+
+        private static bool HasButton(Control control) =>
+            control.Controls.Cast<Control>().Any(c => c is IButtonControl || HasButton(c));
 
         private static IEnumerable<string> Texts(Control control)
         {

@@ -10,6 +10,9 @@ namespace VX.Tests
         {
             foreach (object step in OpenProject()) yield return step;
             Note("open project", (string)Project.ThisProject.PRJ_Key);
+            // the open goes on to the project's windows (the section window) after the project is current
+            var until = System.DateTime.Now.AddSeconds(25);
+            yield return Until("the section window", () => Main.MdiChildren.Any(f => f.GetType().Name == "SectionForm") || System.DateTime.Now > until, 30);
             Note("windows", string.Join("|", Main.MdiChildren.Select(f => f.GetType().Name)));
         }
     }
