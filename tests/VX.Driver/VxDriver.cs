@@ -66,9 +66,10 @@ namespace VX.Tests
             // a group's step waiting for a dialog takes it before it is answered
             if (running != null && !advancing)
                 Advance(forms);
-            // (a dialog of the type the group's step waits for is left to the step, which takes it at the next look)
+            // a dialog of the type the group's step waits for is left to the step, which takes it at the next look; a
+            // window with neither a button nor a close box (a progress window) is waited out, as its user would
             string awaited = running != null ? (steps?.Current as DriverGroup.Wait)?.Dialog : null;
-            Form[] dialogs = forms.Where(f => f.Modal && f.Visible && !answered.Contains(f) && f.GetType().Name != awaited).Reverse().ToArray();
+            Form[] dialogs = forms.Where(f => f.Modal && f.Visible && !answered.Contains(f) && f.GetType().Name != awaited && (f.ControlBox || HasButton(f))).Reverse().ToArray();
             foreach (Form dialog in dialogs)
             {
                 quietSince = DateTime.Now;
@@ -207,6 +208,9 @@ namespace VX.Tests
                     foreach (ToolStripItem child in Items(dropDown.DropDownItems)) yield return child;
             }
         }
+
+        private static bool HasButton(Control control) =>
+            control.Controls.Cast<Control>().Any(c => c is IButtonControl || HasButton(c));
 
         private static IEnumerable<string> Texts(Control control)
         {
