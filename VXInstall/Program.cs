@@ -7,7 +7,8 @@
 //   <dir>/TORLATIX/dataroot.vx      names the documents root
 //   <dir>/docs                      the documents root: Common/Schemas, Common/Templates (empty),
 //                                    Common/DataExchange, Common/Config/WebIntegrationConfig.conf
-//                                    (web stand-in), ServiceConfig.xml (licence server stand-in), the system
+//                                    (web stand-in), Common/Resources/sqlCE (empty WCUSER and WCMETA databases),
+//                                    ServiceConfig.xml (licence server stand-in), the system
 //                                    database sys/WCSYS.DB3 and ValvaRiaVX/Config/Program.config naming it
 // The system database holds one user group and the user the login dialog's "Operator" choice signs in with
 // (its password is the dialog's: the user name in lower case), stored encrypted as the login reads it.
@@ -84,13 +85,25 @@ namespace VXInstall
             Directory.CreateDirectory(sys);
             var connection = new ConnectionInfo(DatabaseType.SQLite) { DataSource = sys, DatabaseName = "WCSYS.DB3" };
             MakeSystemDatabase(connection, Path.Combine(build, "Schemas"), Path.Combine(build, "MetaResources"));
+            // the empty project and meta databases VX copies from its resources (Common/Resources/sqlCE): the global
+            // meta editor's and the job wizard's temporary project, the global meta database
+            string sqlCE = Path.Combine(docs, "Common", "Resources", "sqlCE");
+            Directory.CreateDirectory(sqlCE);
+            foreach (string model in new[] { "WCUSER", "WCMETA" })
+                UniDataProvider.CreateSQLiteDb(Path.Combine(sqlCE, model + ".db3"), UniSchemaConverter.ConvertEFCSDLDefinition(
+                    Path.Combine(build, "MetaResources", "SQLite", model + ".csdl"), Path.Combine(build, "Schemas", "UniSchemaIndexesWCX.xml")));
             Directory.CreateDirectory(Path.Combine(docs, "ValvaRiaVX", "Config"));
             new XDocument(new XElement("wcconfig",
                 new XElement("Connection", new XAttribute("name", "[Connection]"),
                     new XElement("item", new XAttribute("key", "Local"), new XAttribute("Control", "3"), ConnectionInfo.Serialize(connection))),
                 new XElement("Login", new XAttribute("name", "[Login]"),
                     new XElement("item", new XAttribute("key", "LastDirectory"), new XAttribute("Control", "3"), "Local"),
-                    new XElement("item", new XAttribute("key", "LastUser"), new XAttribute("Control", "3"), UserName))))
+                    new XElement("item", new XAttribute("key", "LastUser"), new XAttribute("Control", "3"), UserName)),
+                // the country and language of the presets (catalogs, templates), as the settings dialog keeps them: the
+                // program's own defaults (on a machine without a region and no translation loaded VX asks for these)
+                new XElement("Setting", new XAttribute("name", "[Setting]"),
+                    new XElement("item", new XAttribute("key", "Presets_Country"), new XAttribute("Control", "3"), "USA"),
+                    new XElement("item", new XAttribute("key", "Presets_Language"), new XAttribute("Control", "3"), "ENG"))))
                 .Save(Path.Combine(docs, "ValvaRiaVX", "Config", "Program.config"));
             return Path.Combine(program, "ValvaRiaVX", "TORLATIX.App.ValvaRia.VX.exe");
         }
