@@ -73,5 +73,17 @@ namespace VX.Tests
         {
             Assert.Contains("S1;POINT Z (1000 2000 105)", Seen("restore"));
         }
+
+        [Fact]
+        public void Simple_grouping_groups_the_list()
+        {
+            Assert.Equal("OutlookGroupBy", Seen("simple grouping"));
+        }
+
+        [Fact]
+        public void Auto_laterals_says_when_no_observation_makes_one()
+        {
+            Assert.Contains("No observations found where new laterals have to be assigned", Seen("auto laterals"));
+        }
     }
 }

@@ -113,6 +113,27 @@ namespace VX.Tests
             Post(() => Call(Main, "ShowInspectedOnly", false));
             yield return For("all nodes again", () => GridRows(Project.NodeForm) != "0", 20);
 
+            // 12. simple grouping of the node list
+            Post(() => Call(Project.NodeForm, "ToggleSimpleGrouping", true));
+            yield return null;
+            Note("simple grouping", Try(() => Get(Get(Get(Get(Project.NodeForm, "nodesControl"), "Grid"), "DisplayLayout"), "ViewStyleBand")));
+
+            // 10. auto laterals on H1's inspection: its observations make none (the program says so), then the
+            // settings of the connections made automatically
+            Post(() => Call(Main, "RunFunction_SectionEditor"));
+            yield return For("the section window", () => Project.SectionForm != null, 20);
+            Post(() => Call(Project.SectionForm, "AutoLaterals", false, false));
+            yield return For("the auto laterals answer", () => Window("VXMessageBox") != null, 20);
+            Note("auto laterals", Try(() => string.Join(" ", All(Window("VXMessageBox")).Select(c => c.Text))));
+            Post(() => Window("VXMessageBox")?.Close());
+            yield return null;
+            Type settings = Type.GetType("TORLATIX.App.ValvaRia.VX.UI.AutoCreateLateral.SettingsForm, TORLATIX.App.ValvaRia.VX", true);
+            Post(() => { using (var form = (Form)Activator.CreateInstance(settings)) form.ShowDialog(Main); });
+            yield return ForDialog("SettingsForm", 20);
+            Note("auto connections settings", string.Join("|", All(Dialog).Where(c => c.Visible && !string.IsNullOrEmpty(c.Text)).Select(c => c.GetType().Name + ":" + c.Text).Take(30)));
+            Post(() => Dialog.Close());
+            yield return null;
+
             // 7. the node wizard on S1: a part added
             Post(() => Call(Get(Project.NodeForm, "nodesControl"), "OnEditClick"));
             yield return ForDialog("NodeWizard", 30);
