@@ -113,6 +113,13 @@ namespace VX.Tests
             Post(() => Call(Main, "ShowInspectedOnly", false));
             yield return For("all nodes again", () => GridRows(Project.NodeForm) != "0", 20);
 
+            // 12. the user filter editor
+            Post(() => Call(Main, "EditUserFilter"));
+            yield return For("the filter editor", () => Window("VXFilterDialog") != null, 20);
+            Note("filter editor", Try(() => string.Join("|", All(Window("VXFilterDialog")).Where(c => c.Visible && !string.IsNullOrEmpty(c.Text)).Select(c => c.GetType().Name + ":" + c.Text).Take(30))));
+            Post(() => Window("VXFilterDialog")?.Close());
+            yield return null;
+
             // 12. simple grouping of the node list
             Post(() => Call(Project.NodeForm, "ToggleSimpleGrouping", true));
             yield return null;
