@@ -33,21 +33,20 @@ namespace VX.Tests
             }
 
             // 7. the manhole symbols (no project needed): a symbol image added for the manholes named S1
-            string image = Path.Combine(Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_PROJECT")), "..", "S1-symbol.png");
+            string image = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_PROJECT")), "..", "S1-symbol.png"));
             using (var bitmap = new System.Drawing.Bitmap(32, 32))
                 bitmap.Save(image, System.Drawing.Imaging.ImageFormat.Png);
             Post(() => Call(Main, "ShowManholeSymbolsDialog"));
             yield return ForDialog("ManholeSymbolsDialog", 20);
             Form symbols = Dialog;
             Post(() => Button(symbols, "Add...").PerformClick());
-            yield return Until("the file dialog", () => Application.OpenForms.Cast<Form>().Any(f => f.Modal && f.Visible && f != symbols && f.Owner == symbols), 20);
-            Form files = Application.OpenForms.Cast<Form>().First(f => f.Modal && f.Visible && f != symbols && f.Owner == symbols);
-            // the file dialog: its file name typed, then Open
-            Post(() =>
-            {
-                All(files).OfType<ComboBox>().First(c => c.Text == "").Text = image;
-                Button(files, "Open").PerformClick();
-            });
+            // Mono's file dialog, taken before the driver answers it
+            yield return ForDialog("DialogForm", 20);
+            Form files = Dialog;
+            yield return null;
+            // the file dialog: its folder typed and opened, then the file's name (Mono's dialog starts in the folder it
+            // was last left in, which may be a virtual one)
+            foreach (object step in ChooseFile(files, image)) yield return step;
             yield return Until("the symbol added", () => ((ListBox)All(symbols).OfType<ListBox>().First()).Items.Count > 0, 20);
             Post(() =>
             {
@@ -63,6 +62,19 @@ namespace VX.Tests
             foreach (object step in OpenProject()) yield return step;
             Note("open project", (string)Project.ThisProject.PRJ_Key);
             foreach (object step in Later()) yield return step;
+        }
+
+        private IEnumerable<object> ChooseFile(Form files, string file)
+        {
+            foreach (string name in new[] { Path.GetDirectoryName(file), Path.GetFileName(file) })
+            {
+                yield return null;
+                Post(() =>
+                {
+                    All(files).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = name;
+                    Button(files, "Open").PerformClick();
+                });
+            }
         }
 
         private static Button Button(Control form, string text) => All(form).OfType<Button>().First(b => b.Text == text);
@@ -155,20 +167,15 @@ namespace VX.Tests
             Note("north up", Try(() => Get(Get(Get(Project.NodeForm, "manhole2DControl"), "DataProvider"), "NorthUp")));
 
             // 13. the documents of the project: a file added through the browser's file dialog
-            string document = Path.Combine(Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_PROJECT")), "..", "..", "Permit.txt");
+            string document = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_PROJECT")), "..", "..", "Permit.txt"));
             File.WriteAllText(document, "permit");
             Post(() => Call(Main, "ShowProjectDocumentBrowserDialog"));
             yield return ForDialog("ProjectDocumentsBrowserDialog", 20);
             Form documents = Dialog;
             Post(() => Call(Get(documents, "cmdOpenFile"), "PerformClick"));
-            yield return For("the file dialog", () => FileDialog(documents) != null, 20);
-            Form files = FileDialog(documents);
-            if (files != null)
-                Post(() =>
-                {
-                    All(files).OfType<ComboBox>().First(c => c.Text == "").Text = document;
-                    Button(files, "Open").PerformClick();
-                });
+            yield return ForDialog("DialogForm", 20);
+            Form documentFiles = Dialog;
+            foreach (object step in ChooseFile(documentFiles, document)) yield return step;
             yield return For("the document listed", () => ((ListView)Get(documents, "lvProjectDocuments")).Items.Count > 0, 20);
             Note("documents", string.Join("|", ((ListView)Get(documents, "lvProjectDocuments")).Items.Cast<ListViewItem>().Select(i => i.Text)) + " in " + Try(() => Project.Directory.MiscDocuPath));
             Post(() => documents.Close());
@@ -217,10 +224,6 @@ namespace VX.Tests
             try { return Convert.ToString(read(), CultureInfo.InvariantCulture); }
             catch (Exception ex) { return (ex.InnerException ?? ex).GetType().Name + ": " + (ex.InnerException ?? ex).Message; }
         }
-
-        /// <summary>The file dialog a window opened (Mono's dialog form), or null.</summary>
-        private static Form FileDialog(Form owner) =>
-            Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && f != owner && f.Owner == owner && f.GetType().FullName.Contains("DialogForm"));
 
         /// <summary>The rows the node window lists.</summary>
         private static string GridRows(object nodeForm) => Try(() => ((dynamic)Get(Get(nodeForm, "nodesControl"), "Grid")).Rows.Count);
