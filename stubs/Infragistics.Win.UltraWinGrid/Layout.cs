@@ -97,10 +97,10 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>Takes a band made outside the grid (by the designer) as the next band.</summary>
         internal void Adopt(UltraGridBand band)
         {
-            band.Attach(_layout, InnerList.Count);
             // The first band made before binding is empty and is replaced.
-            int at = InnerList.Cast<UltraGridBand>().ToList().FindIndex(b => b.Columns.Count == 0 && b.Index == band.Index);
-            if (InnerList.Count == 1 && at == 0) InnerList[0] = band;
+            bool replace = InnerList.Count == 1 && ((UltraGridBand)InnerList[0]).Columns.Count == 0;
+            band.Attach(_layout, replace ? 0 : InnerList.Count);
+            if (replace) InnerList[0] = band;
             else InnerList.Add(band);
         }
 

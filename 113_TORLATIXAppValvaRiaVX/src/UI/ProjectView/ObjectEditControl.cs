@@ -558,13 +558,13 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView
                 Translation.Txt(CLASS_NAME, "ContextMenuEdit_Cancel",
                     "Cancel"), () => { });
             cancelButton.Options = actionOptions;
-            actionGrid.ActionPanel.Add(cancelButton);
+            actionGrid.ActionPanel.Add(cancelButton, addToContextMenu: false);
 
             var okButton = ActionItem.CreateSaveItem(
                 Translation.Txt(CLASS_NAME, "ContextMenuEdit_Save",
                     "Save"), () => { });
             okButton.Options = actionOptions;
-            actionGrid.ActionPanel.Add(okButton);
+            actionGrid.ActionPanel.Add(okButton, addToContextMenu: false);
 
             // add submenu to context menu
             actionGrid.ActionPanel.AddMenuItem(okButton);
