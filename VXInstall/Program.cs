@@ -8,10 +8,12 @@
 //   <dir>/docs                      the documents root: Common/Schemas, Common/Templates (the template
 //                                    of VXInstall/Templates), Common/Catalogs (its observation catalog,
 //                                    VXInstall/Catalogs), Common/DataExchange, Common/Config/WebIntegrationConfig.conf
-//                                    (web stand-in), ServiceConfig.xml (licence server stand-in), the system
+//                                    (web stand-in), Common/Resources/sqlCE (empty WCUSER and WCMETA databases),
+//                                    ServiceConfig.xml (licence server stand-in), the system
 //                                    database sys/WCSYS.DB3 and ValvaRiaVX/Config/Program.config naming it
 // The system database holds one user group and the user the login dialog's "Operator" choice signs in with
-// (its password is the dialog's: the user name in lower case), stored encrypted as the login reads it.
+// (its password is the dialog's: the user name in lower case), stored encrypted as the login reads it, and the data
+// dictionary of the four models (their tables and columns).
 // Usage: mono VXInstall.exe <dir> [licence port] [web port] [VX build folder]
 using System;
 using System.IO;
@@ -94,13 +96,25 @@ namespace VXInstall
             Directory.CreateDirectory(sys);
             var connection = new ConnectionInfo(DatabaseType.SQLite) { DataSource = sys, DatabaseName = "WCSYS.DB3" };
             MakeSystemDatabase(connection, Path.Combine(build, "Schemas"), Path.Combine(build, "MetaResources"));
+            // the empty project and meta databases VX copies from its resources (Common/Resources/sqlCE): the global
+            // meta editor's and the job wizard's temporary project, the global meta database
+            string sqlCE = Path.Combine(docs, "Common", "Resources", "sqlCE");
+            Directory.CreateDirectory(sqlCE);
+            foreach (string model in new[] { "WCUSER", "WCMETA" })
+                UniDataProvider.CreateSQLiteDb(Path.Combine(sqlCE, model + ".db3"), UniSchemaConverter.ConvertEFCSDLDefinition(
+                    Path.Combine(build, "MetaResources", "SQLite", model + ".csdl"), Path.Combine(build, "Schemas", "UniSchemaIndexesWCX.xml")));
             Directory.CreateDirectory(Path.Combine(docs, "ValvaRiaVX", "Config"));
             new XDocument(new XElement("wcconfig",
                 new XElement("Connection", new XAttribute("name", "[Connection]"),
-                    new XElement("item", new XAttribute("key", "Local"), new XAttribute("Control", "3"), ConnectionInfo.Serialize(connection))),
+                    new XElement("item", new XAttribute("key", "Local"), new XAttribute("Control", "3"), BaseConfig.Collapse(new object[] { connection.DatabaseTypeText, sys, connection.DatabaseName, "", "", false, false, "" }, false))),
                 new XElement("Login", new XAttribute("name", "[Login]"),
                     new XElement("item", new XAttribute("key", "LastDirectory"), new XAttribute("Control", "3"), "Local"),
-                    new XElement("item", new XAttribute("key", "LastUser"), new XAttribute("Control", "3"), UserName))))
+                    new XElement("item", new XAttribute("key", "LastUser"), new XAttribute("Control", "3"), UserName)),
+                // the country and language of the presets (catalogs, templates), as the settings dialog keeps them: the
+                // program's own defaults (on a machine without a region and no translation loaded VX asks for these)
+                new XElement("Setting", new XAttribute("name", "[Setting]"),
+                    new XElement("item", new XAttribute("key", "Presets_Country"), new XAttribute("Control", "3"), "USA"),
+                    new XElement("item", new XAttribute("key", "Presets_Language"), new XAttribute("Control", "3"), "ENG"))))
                 .Save(Path.Combine(docs, "ValvaRiaVX", "Config", "Program.config"));
             return Path.Combine(program, "ValvaRiaVX", "TORLATIX.App.ValvaRia.VX.exe");
         }
@@ -198,8 +212,8 @@ namespace VXInstall
             return connection.FullName;
         }
 
-        /// <summary>A new SQLite system database (the WCSYS model VX ships) with a user group and the operator.</summary>
-        private static void MakeSystemDatabase(ConnectionInfo connection, string schemas, string metaResources)
+        /// <summary>A new SQLite system database (the WCSYS model VX ships) with a user group, the operator and the data dictionary.</summary>
+        public static void MakeSystemDatabase(ConnectionInfo connection, string schemas, string metaResources)
         {
             UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(schemas, "UniDbDefinitions.xml"));
             DataConnector.SchemaResourcePath = schemas;
@@ -213,6 +227,30 @@ namespace VXInstall
             User user = system.NewUser(UserName, new CryptoCoder().EncryptString(UserName.ToLowerInvariant()));
             user.Data.USER_UserGroup_FK = group.PrimaryKey;
             system.Insert(user);
+            // the data dictionary a shipped system database holds: each model's tables (TABLEDIR) and their columns
+            // (VXCOLUMN) in creation order, which the database copies go by (DatabaseTransfer.Copy: MetaDB's index transfer)
+            foreach (string model in new[] { "WCSYS", "WCUSER", "WCMETA", "WCCAT" })
+            {
+                UniSchema tables = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(metaResources, "SQLite", model + ".csdl"), Path.Combine(schemas, "UniSchemaIndexesWCX.xml"));
+                tables.SchemaObjects.AutoSetCreationOrder();
+                foreach (UniSchemaObject table in tables.SchemaObjects)
+                {
+                    TableDir entry = system.NewTableDir(table.Name, 0, model, table.CreationOrder);
+                    string key = table.SchemaProperties.FirstOrDefault(c => c.IsPrimaryKey)?.Name ?? "";
+                    entry.Data.TDIR_OriginalPrefix = key.EndsWith("PK") ? key.Substring(0, key.Length - 2) : "";
+                    entry.BypassSortOrder = entry.BypassSysData = true;
+                    system.Insert(entry);
+                    int order = 0;
+                    foreach (UniSchemaProperty column in table.SchemaProperties)
+                    {
+                        VxColumn entryColumn = system.NewVxColumn(new VXCOLUMN { VX_PK = Guid.NewGuid(), VX_Table_FK = entry.PrimaryKey, VX_Column = column.Name,
+                            VX_Type = column.DataType?.Name, VX_IsPersistent = true, VX_CreationOrder = order++ });
+                        entryColumn.Insertable = true;
+                        entryColumn.BypassSortOrder = entryColumn.BypassSysData = true;
+                        system.Insert(entryColumn);
+                    }
+                }
+            }
             system.Commit();
         }
 
