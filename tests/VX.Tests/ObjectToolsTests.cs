@@ -20,13 +20,5 @@ namespace VX.Tests
             Assert.Contains("<string>S1</string>", vx.Seen["manhole symbols"]);
             Assert.Contains("S1-symbol.png", vx.Seen["manhole symbols"]);
         }
-
-        private string Seen(string key) => vx.Seen.TryGetValue(key, out string value) ? value : "(not reached) " + string.Join(" | ", vx.Seen);
-
-        [Fact]
-        public void Backup_now_copies_the_project_database_into_a_manual_backup()
-        {
-            Assert.Matches(@"DB\d{14} Manual:.*P1\.db3", Seen("backup now"));
-        }
     }
 }

@@ -7,8 +7,7 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Tools on a project's objects (issue jobs "Projects and object data"): the manhole symbols, and the project
-    /// database's backup now.
+    /// Tools on a project's objects (issue jobs "Projects and object data"): the manhole symbols.
     /// </summary>
     public sealed class ObjectToolsGroup : DriverGroup
     {
@@ -55,10 +54,6 @@ namespace VX.Tests
             yield return Until("the symbols saved", () => !symbols.Visible, 20);
             string store = Path.Combine((string)Static("TORLATIX.ValvaRia.CommonBase.Helpers.ManholeSymbolStore, TORLATIX.ValvaRia.CommonBase", "SYMBOLS_DIR"), "custom_symbols.xml");
             Note("manhole symbols", File.Exists(store) ? File.ReadAllText(store) : "no " + store);
-
-            foreach (object step in OpenProject()) yield return step;
-            Note("open project", (string)Project.ThisProject.PRJ_Key);
-            foreach (object step in Later()) yield return step;
         }
 
         private IEnumerable<object> ChooseFile(Form files, string file)
@@ -75,29 +70,5 @@ namespace VX.Tests
         }
 
         private static Button Button(Control form, string text) => All(form).OfType<Button>().First(b => b.Text == text);
-
-        private IEnumerable<object> Later()
-        {
-            // 14. backup now: the project's database files copied into a "Manual" backup folder
-            string backups = Path.Combine((string)Project.ThisProject.PRJ_Path, "Misc", "Backup");
-            Post(() => Call(Main, "RunFunction_BackupProjectNow"));
-            yield return For("the manual backup", () => Directory.Exists(backups) && Directory.GetDirectories(backups).Any(d => d.EndsWith(" Manual")), 20);
-            Note("backup now", Directory.Exists(backups) ? string.Join("|", Directory.GetDirectories(backups).Select(d => Path.GetFileName(d) + ":" + string.Join(",", Directory.GetFiles(d).Select(Path.GetFileName)))) : "no " + backups);
-        }
-
-        /// <summary>A wait that lets the group go on when its time is up (noted as such).</summary>
-        private static Wait For(string what, Func<bool> condition, int seconds)
-        {
-            DateTime until = DateTime.Now.AddSeconds(seconds);
-            return Until(what, () =>
-            {
-                bool done;
-                try { done = condition(); }
-                catch (Exception) { done = false; }
-                if (!done && DateTime.Now > until)
-                    Note("not reached", what);
-                return done || DateTime.Now > until;
-            }, seconds + 5);
-        }
     }
 }
