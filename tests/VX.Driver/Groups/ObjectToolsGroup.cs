@@ -11,23 +11,8 @@ namespace VX.Tests
     /// </summary>
     public sealed class ObjectToolsGroup : DriverGroup
     {
-        private static readonly string[] Keys =
-        {
-            "MANHOLE_SYMBOLS", "MANHOLE_NORTH_UP", "AUTOLATERALS", "AUTO_CREATE_CONNECTIONS_EXECUTE", "AUTO_CREATE_CONNECTIONS_SETTINGS",
-            "ADMIN_CLEAR_NODE_COORDINATE", "COORDINATE_CHANGE_PROJECTION", "ADMIN_UPDATE_3D_MEASUREMENT", "ADMIN_UPDATE_Z_OF_NODES_BASED_ON_MEASUREMENT",
-            "CALCULATE_INVERT_LEVELS", "SNAP_PIPES_TO_NODES", "FILTER_EDIT_FILTER", "FILTER_APPLY_USER_FILTER", "FILTER_SHOW_INSPECTED_ONLY",
-            "DATAVIEWS_SIMPLEGROUPING", "DATAVIEWS_CUSTOMGROUPINGFORM", "REPORT_DOCUMENT_BROWSER", "MAIN_GLOBALMETA", "PROJECT_METADATA_EDIT",
-            "MAIN_METADBUPDATE", "MENU_BACKUP_PROJECT_NOW", "MENU_BACKUP_PROJECT_RESTORE"
-        };
-
         public override IEnumerable<object> Steps()
         {
-            foreach (string key in Keys)
-            {
-                ToolStripItem tool = VxDriver.Items(Main.MainMenuStrip.Items).FirstOrDefault(i => i.Name == key);
-                Note("tool " + key, tool == null ? "missing" : tool.Text + " enabled=" + tool.Enabled);
-            }
-
             // 7. the manhole symbols (no project needed): a symbol image added for the manholes named S1
             string image = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_PROJECT")), "..", "S1-symbol.png"));
             using (var bitmap = new System.Drawing.Bitmap(32, 32))
