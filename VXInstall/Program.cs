@@ -84,6 +84,8 @@ namespace VXInstall
             string shipped = Path.GetDirectoryName(typeof(Program).Assembly.Location);
             Copy(Path.Combine(shipped, "Templates"), Path.Combine(docs, "Common", "Templates"));
             InstallCatalogs(Path.Combine(shipped, "Catalogs"), Path.Combine(docs, "Common", "Catalogs"));
+            // the symbol images the pipe graph draws (PipeNetworkDrawing: Common/Resources/Symbol)
+            Copy(Path.Combine(shipped, "Resources"), Path.Combine(docs, "Common", "Resources"));
             // the data exchange settings, schemas and transformations (063's DataExchange folder), where VX's
             // DataExchangePath points
             Copy(Path.Combine(build, "DataExchange"), Path.Combine(docs, "Common", "DataExchange"));

@@ -94,9 +94,21 @@ namespace Infragistics.Win.UltraWinToolbars
                 _ => null
             };
 
+        private List<ToolBase> _given;
+
         public void AddRange(ToolBase[] tools)
         {
-            foreach (var tool in tools) AddTool(tool.Key);
+            // a designer may fill a menu's or toolbar's tools before it joins the manager: the tools given are kept
+            // and made instances of the manager's root tools when the manager ends its initialization
+            if (Manager == null) (_given ??= new List<ToolBase>()).AddRange(tools);
+            else foreach (var tool in tools) AddTool(tool.Key);
+        }
+
+        internal void AddGiven()
+        {
+            var given = _given;
+            _given = null;
+            if (given != null && Manager != null) AddRange(given.ToArray());
         }
     }
 

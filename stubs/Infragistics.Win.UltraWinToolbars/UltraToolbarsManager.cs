@@ -173,7 +173,12 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public void BeginInit() => BeginUpdate();
 
-        public void EndInit() => EndUpdate();
+        public void EndInit()
+        {
+            foreach (var tool in Tools) (tool as PopupMenuTool)?.Tools.AddGiven();
+            foreach (var toolbar in Toolbars) toolbar.Tools.AddGiven();
+            EndUpdate();
+        }
 
         internal void MarkChanged() => _changed = true;
 

@@ -69,8 +69,16 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Video
             _fullscreenButton.MouseClick -= FullscreenButtonClick;
             if (_fullscreenVideoForm != null)
             {
-                _fullscreenVideoForm.OnTransferRequestedBack -= FullscreenVideoForm_OnTransferRequestedBack;
+                UnregisterFromForm();
             }
+        }
+
+        // The form's members are reached only in methods of their own, called once the form exists: its type (with
+        // its WPF controls) cannot be loaded where there is no WPF, which would stop every caller compiled with it.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void UnregisterFromForm()
+        {
+            _fullscreenVideoForm.OnTransferRequestedBack -= FullscreenVideoForm_OnTransferRequestedBack;
         }
 
         private void UpdateButtonTooltip(bool isFullscreen)
@@ -206,10 +214,17 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Video
 
         internal void UpdatePlayer(IVideoPlayer player)
         {
-            _fullscreenVideoForm?.UpdatePlayer(player);
+            if (_fullscreenVideoForm != null)
+                UpdateFormPlayer(player);
             // The fullscreen form is updated first so that its controls drive the new player while
             // it is open.
             _player = player;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void UpdateFormPlayer(IVideoPlayer player)
+        {
+            _fullscreenVideoForm.UpdatePlayer(player);
         }
 
         public void Dispose()

@@ -41,8 +41,16 @@ internal class VideoRecordingFullscreenHandler : IDisposable
     {
         if (_fullscreenVideoRecordingForm != null)
         {
-            _fullscreenVideoRecordingForm.OnTransferRequestedBack -= FullscreenVideoRecordingFormTransferRequestedBack;
+            UnregisterFromForm();
         }
+    }
+
+    // The form's members are reached only in methods of their own, called once the form exists: its type (with its
+    // WPF controls) cannot be loaded where there is no WPF, which would stop every caller compiled with it.
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    private void UnregisterFromForm()
+    {
+        _fullscreenVideoRecordingForm.OnTransferRequestedBack -= FullscreenVideoRecordingFormTransferRequestedBack;
     }
 
     /// <summary>
@@ -156,7 +164,14 @@ internal class VideoRecordingFullscreenHandler : IDisposable
     internal void SetRecorder(IVideoRecorder recorder)
     {
         _recorder = recorder;
-        _fullscreenVideoRecordingForm?.SetRecorder(recorder);
+        if (_fullscreenVideoRecordingForm != null)
+            SetFormRecorder(recorder);
+    }
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    private void SetFormRecorder(IVideoRecorder recorder)
+    {
+        _fullscreenVideoRecordingForm.SetRecorder(recorder);
     }
 
     public void Dispose()
