@@ -90,6 +90,8 @@ namespace VXInstall
             // DataExchangePath points
             Copy(Path.Combine(build, "DataExchange"), Path.Combine(docs, "Common", "DataExchange"));
             Directory.CreateDirectory(Path.Combine(docs, "Common", "Config"));
+            // the validation rule sets' folder the project windows' validation panel lists (PanelForValidation)
+            Directory.CreateDirectory(Path.Combine(docs, "Common", "DataValidator"));
             new XElement("WebIntegrationConfig", new XElement("ValvaRiaWebPath", $"http://127.0.0.1:{webPort}/"))
                 .Save(Path.Combine(docs, "Common", "Config", "WebIntegrationConfig.conf"));
             new XElement("WebIntegrationConfig", new XElement("LicensingServerUrl", $"http://127.0.0.1:{licencePort}/"))

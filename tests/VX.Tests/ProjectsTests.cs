@@ -19,6 +19,7 @@ namespace VX.Tests
         {
             Assert.True(vx.Seen.ContainsKey("group Projects"), string.Join(" | ", vx.Seen));
             Assert.Contains("P1", vx.Seen["open project"]);
+            Assert.Contains("SectionForm", vx.Seen["windows"]);
         }
     }
 }

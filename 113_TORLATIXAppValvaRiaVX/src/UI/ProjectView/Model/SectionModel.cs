@@ -26,7 +26,7 @@ using System.Windows.Forms;
 
 namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
 {
-    internal class SectionModel : ISectionObjectModel, IObservationObjectModel, IHistoryObjectModel, IScoringObjectModel
+    internal class SectionModel : ISectionObjectModel, IObservationObjectModel, IHistoryObjectModel, IScoringObjectModel, IRehabProvider
     {
         #region Interface ISectionObjectModel
 
