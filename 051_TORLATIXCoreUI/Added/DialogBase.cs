@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -114,7 +115,8 @@ namespace TORLATIX.Core.UI
         {
             if (FormBorderStyle != FormBorderStyle.Sizable && FormBorderStyle != FormBorderStyle.SizableToolWindow)
                 return;
-            foreach (Control control in panelContent.Controls)
+            // the error provider adds its icons to the same parent: the controls taken before it does
+            foreach (Control control in panelContent.Controls.Cast<Control>().ToList())
                 errorProvider.SetIconPadding(control, -errorProvider.Icon.Width - 2);
             _gripPadding = SystemInformation.VerticalScrollBarWidth;
             LayoutButtons();

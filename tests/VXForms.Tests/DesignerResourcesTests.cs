@@ -132,15 +132,10 @@ namespace VXForms.Tests
         /// <summary>Forms that need more than this test has to open (a running program, its project, global meta database, catalog, player or naming patterns).</summary>
         public static IEnumerable<object[]> NotOpenedHere => new[]
         {
-            typeof(WR.DataExchange.UI.Forms.CopyProjectWizard), typeof(WR.Reporting.UI.Controls.InclinationClassDialog),
-            typeof(WR.LOGIC.MiscTools.MediaRenaming.UI.MediaRenamingSettingsPanelView), typeof(WR.UI.ColorListItemSettingsDialog),
-            typeof(WR.UI.NewProject.NewProjectSettingsControl), typeof(dlgVideoProp), typeof(VXApp.DIALOGS.VXFilterDialog),
-            typeof(VXApp.DIALOGS.WorkOrderBasicsDialog), typeof(VXApp.DIALOGS.ReportGeneratorDialog), typeof(VXApp.MultiCombineInspectionDialog),
-            typeof(VXApp.NewCatalogEditor), typeof(VXApp.NewInspectionDialog), typeof(VXApp.GlobalMetaForm), typeof(VXApp.MainForm).Assembly.GetType("TORLATIX.App.ValvaRia.VX.ObservationEntryDialog"),
-            typeof(VXApp.PIPEGRAPH.VisualPipe), typeof(VXApp.UI.ProjectView.Node.NodeWizard), typeof(VXApp.UI.ProjectView.Section.SectionsControl),
-            typeof(VXApp.WorkOrderInvoiceManagementDialog), typeof(VXApp.WorkOrderMassplanningDialog), typeof(VXApp.WorkOrderMethodTreeSelectionDialog),
-            typeof(VXApp.WorkOrderWorkgroupSelectionDialog), typeof(TORLATIX.ServiceHost.ServiceHostMiniUI),
-            typeof(VXApp.UI.AutoCreateLateral.SettingsForm), typeof(VXApp.UI.AutoCreateLateral.SettingsPanelView), typeof(WR.APPS.GAEB.WorkOrderMiniEditor),
+            typeof(WR.LOGIC.MiscTools.MediaRenaming.UI.MediaRenamingSettingsPanelView), typeof(WR.UI.ColorListItemSettingsDialog), typeof(WR.UI.NewProject.NewProjectSettingsControl),
+            typeof(dlgVideoProp), typeof(VXApp.DIALOGS.ReportGeneratorDialog), typeof(VXApp.MultiCombineInspectionDialog),
+            typeof(VXApp.NewInspectionDialog), typeof(VXApp.GlobalMetaForm), typeof(VXApp.MainForm).Assembly.GetType("TORLATIX.App.ValvaRia.VX.ObservationEntryDialog"),
+            typeof(VXApp.UI.ProjectView.Node.NodeWizard), typeof(VXApp.WorkOrderMassplanningDialog), typeof(TORLATIX.ServiceHost.ServiceHostMiniUI),
         }.Select(t => new object[] { t });
 
         [Theory]
