@@ -187,6 +187,10 @@ namespace VXInstall
                     BaseObjects.Insert(ent, section);
                     var inspection = new SecInspection("I-H" + (i + 1), "UKN", new DateTime(2026, 11, 2 + i));
                     inspection.Data.INS_Section_FK = section.PrimaryKey;
+                    // on the default job, its template and catalog, as a new inspection of the job gets them
+                    inspection.Data.INS_Job_FK = job.PrimaryKey;
+                    inspection.Data.INS_Template_REF = Template;
+                    inspection.Data.INS_Catalog_REF = Catalog;
                     BaseObjects.Insert(ent, inspection);
                     foreach (var (distance, code) in new[] { (0m, "BCD"), (4.5m + i, "BAB"), (12.25m, "BDB") })
                     {
@@ -203,6 +207,9 @@ namespace VXInstall
                     var lateralInspection = new LsInspection();
                     lateralInspection.Data.INS_Key = "I-L1";
                     lateralInspection.Data.INS_LateralSection_FK = lateral.PrimaryKey;
+                    lateralInspection.Data.INS_Job_FK = job.PrimaryKey;
+                    lateralInspection.Data.INS_Template_REF = Template;
+                    lateralInspection.Data.INS_Catalog_REF = Catalog;
                     BaseObjects.Insert(ent, lateralInspection);
                     foreach (var (distance, code) in new[] { (0m, "BCD"), (2m, "BAB"), (3.5m, "BDB") })
                     {

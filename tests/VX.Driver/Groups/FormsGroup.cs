@@ -44,7 +44,7 @@ namespace VX.Tests
                     }
                     catch (Exception e)
                     {
-                        Note("form " + name, "thrown: " + (e.InnerException ?? e).GetType().Name + " " + (e.InnerException ?? e).Message);
+                        Note("form " + name, "thrown: " + (e.InnerException ?? e).ToString().Replace("\n", " | "));
                     }
                     made = true;
                 });
