@@ -85,7 +85,9 @@ namespace VX.Tests
         protected IEnumerable<object> OpenProject()
         {
             string file = Environment.GetEnvironmentVariable("VX_PROJECT");
-            Post(() => Call(Main, "RunFunction_OpenDatabaseFile", file));
+            // (a group run after another in the same start finds it open)
+            if (Project == null)
+                Post(() => Call(Main, "RunFunction_OpenDatabaseFile", file));
             yield return Until("the project open", () => Project != null);
         }
 
@@ -123,6 +125,29 @@ namespace VX.Tests
                 answered.Add(dialog);
                 group.Dialog = dialog;
                 return true;
+            }
+        }
+    }
+
+    /// <summary>Groups run one after another in one start of VX (VX_DRIVER_GROUP "A+B"): each sees the dialogs it waits for.</summary>
+    internal sealed class GroupsInOne : DriverGroup
+    {
+        private readonly DriverGroup[] groups;
+
+        public GroupsInOne(DriverGroup[] groups) => this.groups = groups;
+
+        public override IEnumerable<object> Steps()
+        {
+            foreach (DriverGroup group in groups)
+            {
+                group.Main = Main;
+                using (IEnumerator<object> steps = group.Steps().GetEnumerator())
+                    while (steps.MoveNext())
+                    {
+                        yield return steps.Current;
+                        group.Dialog = Dialog;
+                    }
+                Note("group " + group.GetType().Name.Replace("Group", ""), "done");
             }
         }
     }

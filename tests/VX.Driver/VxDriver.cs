@@ -101,8 +101,8 @@ namespace VX.Tests
                 if (running == null && steps == null)
                 {
                     // the group's steps, run on VX's main window behind the licence check
-                    Type type = GetType().Assembly.GetType("VX.Tests." + group + "Group");
-                    running = (DriverGroup)Activator.CreateInstance(type);
+                    // several groups joined by '+' run one after another in this start
+                    running = new GroupsInOne(group.Split('+').Select(name => (DriverGroup)Activator.CreateInstance(GetType().Assembly.GetType("VX.Tests." + name + "Group"))).ToArray());
                     running.Main = main;
                     steps = running.Steps().GetEnumerator();
                     quietSince = DateTime.Now;

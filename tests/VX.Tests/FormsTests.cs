@@ -3,17 +3,13 @@ using Xunit;
 
 namespace VX.Tests
 {
-    /// <summary>One start of VX that opens issue 23's forms needing a running VX with a project (the driver's FormsGroup).</summary>
-    public sealed class FormsRun : VxRun
+    /// <summary>Issue 23's forms that need a running VX with a project (the driver's FormsGroup, in the start of the collection "Project").</summary>
+    [Collection("Project")]
+    public class FormsTests
     {
-        public FormsRun() : base("Forms") { }
-    }
+        private readonly ProjectsRun vx;
 
-    public class FormsTests : IClassFixture<FormsRun>
-    {
-        private readonly FormsRun vx;
-
-        public FormsTests(FormsRun vx) => this.vx = vx;
+        public FormsTests(ProjectsRun vx) => this.vx = vx;
 
         [Fact]
         public void Each_form_opens_with_the_resources_its_designer_reads()

@@ -2,17 +2,13 @@ using Xunit;
 
 namespace VX.Tests
 {
-    /// <summary>One start of VX for the tools on a project's objects (the driver's ObjectToolsGroup).</summary>
-    public sealed class ObjectToolsRun : VxRun
+    /// <summary>The tools on a project's objects (the driver's ObjectToolsGroup, in the start of the collection "Project").</summary>
+    [Collection("Project")]
+    public class ObjectToolsTests
     {
-        public ObjectToolsRun() : base("ObjectTools") { }
-    }
+        private readonly ProjectsRun vx;
 
-    public class ObjectToolsTests : IClassFixture<ObjectToolsRun>
-    {
-        private readonly ObjectToolsRun vx;
-
-        public ObjectToolsTests(ObjectToolsRun vx) => this.vx = vx;
+        public ObjectToolsTests(ProjectsRun vx) => this.vx = vx;
 
         [Fact]
         public void A_manhole_symbol_is_added_for_the_manholes_it_names()

@@ -2,13 +2,20 @@ using Xunit;
 
 namespace VX.Tests
 {
-    /// <summary>One start of VX for the jobs on projects and their objects (the driver's ProjectsGroup).</summary>
+    /// <summary>
+    /// One start of VX for the groups of jobs on the run's project, one after another (the driver's ProjectsGroup,
+    /// ObjectToolsGroup, FormsGroup): the test classes of the collection "Project" read its notes.
+    /// </summary>
     public sealed class ProjectsRun : VxRun
     {
-        public ProjectsRun() : base("Projects") { }
+        public ProjectsRun() : base("Projects+ObjectTools+Forms") { }
     }
 
-    public class ProjectsTests : IClassFixture<ProjectsRun>
+    [CollectionDefinition("Project")]
+    public class ProjectCollection : ICollectionFixture<ProjectsRun> { }
+
+    [Collection("Project")]
+    public class ProjectsTests
     {
         private readonly ProjectsRun vx;
 
