@@ -132,7 +132,7 @@ namespace VXForms.Tests
         /// <summary>Forms that need more than this test has to open (a running program, its project, global meta database, catalog, player or naming patterns).</summary>
         public static IEnumerable<object[]> NotOpenedHere => new[]
         {
-            typeof(WR.LOGIC.MiscTools.MediaRenaming.UI.MediaRenamingSettingsPanelView), typeof(WR.UI.ColorListItemSettingsDialog), typeof(WR.UI.NewProject.NewProjectSettingsControl),
+            typeof(WR.LOGIC.MiscTools.MediaRenaming.UI.MediaRenamingSettingsPanelView), typeof(WR.UI.NewProject.NewProjectSettingsControl),
             typeof(dlgVideoProp), typeof(VXApp.DIALOGS.ReportGeneratorDialog), typeof(VXApp.MultiCombineInspectionDialog),
             typeof(VXApp.NewInspectionDialog), typeof(VXApp.GlobalMetaForm), typeof(VXApp.MainForm).Assembly.GetType("TORLATIX.App.ValvaRia.VX.ObservationEntryDialog"),
             typeof(VXApp.UI.ProjectView.Node.NodeWizard), typeof(VXApp.WorkOrderMassplanningDialog), typeof(TORLATIX.ServiceHost.ServiceHostMiniUI),

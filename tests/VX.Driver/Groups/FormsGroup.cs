@@ -19,6 +19,7 @@ namespace VX.Tests
             {
                 ("TORLATIX.ValvaRia.DataExchange.UI.Forms.CopyProjectWizard, TORLATIX.ValvaRia.DataExchange.UI", () => new object[] { (Guid)Project.ThisProject.PRJ_PK }),
                 ("TORLATIX.ValvaRia.Reporting.UI.Controls.InclinationClassDialog, TORLATIX.ValvaRia.Reporting.UI", () => new object[0]),
+                ("TORLATIX.ValvaRia.UI.ColorListItemSettingsDialog, TORLATIX.ValvaRia", () => new object[] { Enum.Parse(Type.GetType("TORLATIX.ValvaRia.Data.Interfaces.MainObjectType, TORLATIX.ValvaRia.Data"), "Section"), "OBJ_SectionType" }),
                 ("TORLATIX.App.ValvaRia.VX.DIALOGS.VXFilterDialog, TORLATIX.App.ValvaRia.VX", () => new object[0]),
                 ("TORLATIX.App.ValvaRia.VX.DIALOGS.WorkOrderBasicsDialog, TORLATIX.App.ValvaRia.VX", () => new object[0]),
                 ("TORLATIX.App.ValvaRia.VX.NewCatalogEditor, TORLATIX.App.ValvaRia.VX", () => new object[0]),
