@@ -37,7 +37,8 @@ namespace PlayerSample
 		public const string ECMP_DefaultVideoRenderer = "1F4162E8-E3B1-4dd9-B7ED-FA37C2539D25";
 
 		// Video frame related properties
-		public const string ECMP_Video_Width        = "1071C63E-7TALVAVAN-4d2c-A46E-D0ADA3B22C91";
+		// the second group of this GUID is not hex in the sources (lost): 7000 stands in its place
+		public const string ECMP_Video_Width        = "1071C63E-7000-4d2c-A46E-D0ADA3B22C91";
 		public const string ECMP_Video_Height       = "BEB1FB46-3A1C-4402-8B84-3134ED3AAED4";
 		public const string ECMP_Video_AspectX      = "9387FFBD-80D1-45b0-8CEB-5A07FCAB504D";
 		public const string ECMP_Video_AspectY      = "55B0C94E-EF60-4e70-8221-1BA9864766FB";

@@ -1352,7 +1352,8 @@ namespace PlayerSample
 			}
 
 			// Get video picture width and height.
-			Guid GUID_IMAGE_WIDTH = new Guid("1071C63E-7TALVAVAN-4d2c-A46E-D0ADA3B22C91");
+			// the second group of this GUID is not hex in the sources (lost): 7000 stands in its place
+			Guid GUID_IMAGE_WIDTH = new Guid("1071C63E-7000-4d2c-A46E-D0ADA3B22C91");
 			Guid GUID_IMAGE_HEIGHT = new Guid("BEB1FB46-3A1C-4402-8B84-3134ED3AAED4");
 			int iImageWidth = Convert.ToInt32(playerConfig.GetParamValue(ref GUID_IMAGE_WIDTH, null));
 			int iImageHeight = Convert.ToInt32(playerConfig.GetParamValue(ref GUID_IMAGE_HEIGHT, null));

@@ -77,7 +77,7 @@ namespace TORLATIX.ServiceHost
             m_jobPrimaryKey.HeaderText = "PrimaryKey";
             m_jobPrimaryKey.DataPropertyName = "PrimaryKey";
             m_jobPrimaryKey.Visible = false;
-            m_jobPrimaryKey.Width = 0;
+            m_jobPrimaryKey.Width = m_jobPrimaryKey.MinimumWidth;
 
             m_jobName.Name = "Name";
             m_jobName.HeaderText = "Name";
@@ -113,7 +113,7 @@ namespace TORLATIX.ServiceHost
             m_jobEndTime.HeaderText = "End time";
             m_jobEndTime.DataPropertyName = "EndTime";
             m_jobEndTime.Visible = false;
-            m_jobEndTime.Width = 0;
+            m_jobEndTime.Width = m_jobEndTime.MinimumWidth;
 
             m_jobIntervall.Name = "Intervall";
             m_jobIntervall.HeaderText = "Intervall";
@@ -125,7 +125,7 @@ namespace TORLATIX.ServiceHost
             m_jobSenderId.HeaderText = "Sender Id";
             m_jobSenderId.DataPropertyName = "SenderId";
             m_jobSenderId.Visible = false;
-            m_jobSenderId.Width = 0;
+            m_jobSenderId.Width = m_jobSenderId.MinimumWidth;
 
             m_jobSenderName.Name = "SenderName";
             m_jobSenderName.HeaderText = "Sender name";

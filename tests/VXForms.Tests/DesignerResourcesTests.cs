@@ -65,6 +65,23 @@ namespace VXForms.Tests
         static Control Internal(Type ofAssembly, string name, params object[] args) =>
             (Control)Activator.CreateInstance(ofAssembly.Assembly.GetType(name, true), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, args, null);
 
+        /// <summary>The scan explorer's player on the Elecard control (its stand-in, found as the player looks for it beside the program), with a picture's settings.</summary>
+        static TORLATIX.ScanEx.clsElecardPlayer Player()
+        {
+            Directory.CreateDirectory(Path.Combine(Application.StartupPath, "Elecard"));
+            File.WriteAllText(Path.Combine(Application.StartupPath, "Elecard", "MpegPlayer.dll"), "");
+            var player = new TORLATIX.ScanEx.clsElecardPlayer();
+            Assert.Equal("", player.Init(IntPtr.Zero));
+            player.Brightness = 20;
+            player.Gamma = 1.0;
+            player.PlaybackRate = 1.0;
+            player.Video_AspectX = 16;
+            player.Video_AspectY = 9;
+            foreach (TORLATIX.ScanEx.ParamID read in new[] { TORLATIX.ScanEx.ParamID.Duration, TORLATIX.ScanEx.ParamID.InputString })
+                player.SetParam(read, read == TORLATIX.ScanEx.ParamID.Duration ? (object)12.0 : "clip.mpg");
+            return player;
+        }
+
         static readonly Dictionary<string, Func<Control>> Opened = new Dictionary<string, Func<Control>>
         {
             ["frmLabel"] = () => Internal(typeof(TORLATIX.AlnoLor.clsValidation), "TORLATIX.AlnoLor.frmLabel"),
@@ -110,6 +127,8 @@ namespace VXForms.Tests
             ["DuplicatesFinderView"] = () => new PluginDuplicatesFinder.Views.DuplicatesFinderView(new TORLATIX.ValvaRia.Plugin.PluginMiscToolsModel()),
             ["RulesetEditorForm"] = () => new WR.Validator.Forms.RulesetEditorForm(),
             ["UserQuestionControl"] = () => new ValvaRia.Measurement3D.UI.UserQuestionControl(),
+            ["dlgVideoProp"] = () => new dlgVideoProp(Player()),
+            ["ServiceHostMiniUI"] = () => new TORLATIX.ServiceHost.ServiceHostMiniUI(),
         };
 
         public static IEnumerable<object[]> Names => Opened.Keys.Select(k => new object[] { k });
@@ -134,12 +153,12 @@ namespace VXForms.Tests
         {
             typeof(WR.DataExchange.UI.Forms.CopyProjectWizard), typeof(WR.Reporting.UI.Controls.InclinationClassDialog),
             typeof(WR.LOGIC.MiscTools.MediaRenaming.UI.MediaRenamingSettingsPanelView), typeof(WR.UI.ColorListItemSettingsDialog),
-            typeof(WR.UI.NewProject.NewProjectSettingsControl), typeof(dlgVideoProp), typeof(VXApp.DIALOGS.VXFilterDialog),
+            typeof(WR.UI.NewProject.NewProjectSettingsControl), typeof(VXApp.DIALOGS.VXFilterDialog),
             typeof(VXApp.DIALOGS.WorkOrderBasicsDialog), typeof(VXApp.DIALOGS.ReportGeneratorDialog), typeof(VXApp.MultiCombineInspectionDialog),
             typeof(VXApp.NewCatalogEditor), typeof(VXApp.NewInspectionDialog), typeof(VXApp.GlobalMetaForm), typeof(VXApp.MainForm).Assembly.GetType("TORLATIX.App.ValvaRia.VX.ObservationEntryDialog"),
             typeof(VXApp.PIPEGRAPH.VisualPipe), typeof(VXApp.UI.ProjectView.Node.NodeWizard), typeof(VXApp.UI.ProjectView.Section.SectionsControl),
             typeof(VXApp.WorkOrderInvoiceManagementDialog), typeof(VXApp.WorkOrderMassplanningDialog), typeof(VXApp.WorkOrderMethodTreeSelectionDialog),
-            typeof(VXApp.WorkOrderWorkgroupSelectionDialog), typeof(TORLATIX.ServiceHost.ServiceHostMiniUI),
+            typeof(VXApp.WorkOrderWorkgroupSelectionDialog),
             typeof(VXApp.UI.AutoCreateLateral.SettingsForm), typeof(VXApp.UI.AutoCreateLateral.SettingsPanelView), typeof(WR.APPS.GAEB.WorkOrderMiniEditor),
         }.Select(t => new object[] { t });
 

@@ -50,7 +50,8 @@ namespace ESM
 			m_ClsID[(int)ParamID.Msec] = new Guid("18A98085-3107-4115-9089-3128C832F72A");	// Elecard
 			m_ClsID[(int)ParamID.NormalField] = new Guid("79DCC8C6-087C-4fd1-82D1-01A9FF1CC604");	// Elecard
 			m_ClsID[(int)ParamID.OverlayMode] = new Guid("3E6BEE64-11CA-4577-A4B4-56DCD97D484D");	// Elecard
-			m_ClsID[(int)ParamID.ParentWindow] = new Guid("1071C63E-7TALVAVAN-4d2c-A46E-D0ADA3B22C91");	// Elecard
+			// the second group of this GUID is not hex in the sources (lost): 7000 stands in its place
+			m_ClsID[(int)ParamID.ParentWindow] = new Guid("1071C63E-7000-4d2c-A46E-D0ADA3B22C91");	// Elecard
 			m_ClsID[(int)ParamID.PercentInset] = new Guid("BEB1FB46-3A1C-4402-8B84-3134ED3AAED4");
 			m_ClsID[(int)ParamID.Pause] = new Guid("9387FFBD-80D1-45b0-8CEB-5A07FCAB504D");	// Elecard
 			m_ClsID[(int)ParamID.Position] = new Guid("55B0C94E-EF60-4e70-8221-1BA9864766FB");	// Elecard

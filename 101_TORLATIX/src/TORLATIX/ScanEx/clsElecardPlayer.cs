@@ -48,7 +48,8 @@ namespace TORLATIX.ScanEx
             m_ClsID[15] = new Guid("18A98085-3107-4115-9089-3128C832F72A");    //START GUID --------------------
             m_ClsID[16] = new Guid("79DCC8C6-087C-4fd1-82D1-01A9FF1CC604");    //BRIGHTNESS GUID
             m_ClsID[17] = new Guid("3E6BEE64-11CA-4577-A4B4-56DCD97D484D");    //GAMMA GUID
-            m_ClsID[18] = new Guid("1071C63E-7TALVAVAN-4d2c-A46E-D0ADA3B22C91");    //CONTRAST GUID
+            // the second group of this GUID is not hex in the sources (lost): 7000 stands in its place
+            m_ClsID[18] = new Guid("1071C63E-7000-4d2c-A46E-D0ADA3B22C91");    //CONTRAST GUID
             m_ClsID[19] = new Guid("BEB1FB46-3A1C-4402-8B84-3134ED3AAED4");    //HUE GUID
             m_ClsID[20] = new Guid("9387FFBD-80D1-45b0-8CEB-5A07FCAB504D");    //ENABLE_PLAYBACK_FRAME_RATE GUID 
             m_ClsID[21] = new Guid("55B0C94E-EF60-4e70-8221-1BA9864766FB");    //PLAYBACK_FRAME_RATE GUID
