@@ -75,6 +75,10 @@ namespace VXInstall
             Copy(Path.Combine(build, "MetaResources"), Path.Combine(program, "MetaResources"));
             Copy(rpcServer, Path.Combine(program, "RpcServer"));
             Directory.CreateDirectory(Path.Combine(program, "Modules"));
+            // the map's place (VX's PeldeVexFullPath): the example program of the map's library, where it was built
+            string map = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "stubs", "PeldeVex", "bin", "Debug", "net48"));
+            if (Directory.Exists(map))
+                Copy(map, Path.Combine(program, "ValvaRiaVX", "PeldeVex"));
             File.WriteAllText(Path.Combine(program, "dataroot.vx"), docs);
 
             Copy(Path.Combine(build, "Schemas"), Path.Combine(docs, "Common", "Schemas"));
@@ -105,7 +109,8 @@ namespace VXInstall
             foreach (string model in new[] { "WCUSER", "WCMETA" })
                 UniDataProvider.CreateSQLiteDb(Path.Combine(sqlCE, model + ".db3"), UniSchemaConverter.ConvertEFCSDLDefinition(
                     Path.Combine(build, "MetaResources", "SQLite", model + ".csdl"), Path.Combine(build, "Schemas", "UniSchemaIndexesWCX.xml")));
-            Directory.CreateDirectory(Path.Combine(docs, "ValvaRiaVX", "Config"));
+            // the media renaming patterns (047: ValvaRiaVX/Config/MediaRenaming.xml)
+            Copy(Path.Combine(shipped, "Config"), Path.Combine(docs, "ValvaRiaVX", "Config"));
             new XDocument(new XElement("wcconfig",
                 new XElement("Connection", new XAttribute("name", "[Connection]"),
                     new XElement("item", new XAttribute("key", "Local"), new XAttribute("Control", "3"), BaseConfig.Collapse(new object[] { connection.DatabaseTypeText, sys, connection.DatabaseName, "", "", false, false, "" }, false))),

@@ -76,6 +76,19 @@ namespace TORLATIX.App.ValvaRia.VX
 
             // A WPF control needs an ElementHost to live in Windows Forms; a Forms control is
             // docked directly, and a control that is neither adds an empty page.
+            var wpfControl2 = settingsControl as System.Windows.Forms.Control;
+            if (wpfControl2 != null) {
+                wpfControl2.Dock = System.Windows.Forms.DockStyle.Fill;
+                panel.Controls.Add(wpfControl2);
+            } else {
+                AttachWpfControl(panel, settingsControl);
+            }
+        }
+
+        // The WPF types are named only here, so that the Forms pages attach where WPF cannot be loaded (Mono).
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void AttachWpfControl(UltraGroupBox panel, TORLATIX.Core.UI.Interfaces.ISettingsControl settingsControl)
+        {
             var wpfControl = settingsControl as System.Windows.Controls.UserControl;
             if (wpfControl != null) {
                 var host = new System.Windows.Forms.Integration.ElementHost
@@ -84,12 +97,6 @@ namespace TORLATIX.App.ValvaRia.VX
                     Child = wpfControl
                 };
                 panel.Controls.Add(host);
-            } else {
-                var wpfControl2 = settingsControl as System.Windows.Forms.Control;
-                if (wpfControl2 != null) {
-                    wpfControl2.Dock = System.Windows.Forms.DockStyle.Fill;
-                    panel.Controls.Add(wpfControl2);
-                }
             }
         }
 

@@ -522,45 +522,40 @@ namespace TORLATIX.App.ValvaRia.VX
     /// </summary>
     private void InitializeCustomSettingsControls()
     {
+      // Each panel is made in a lambda of its own, so that a WPF panel's type is loaded only when that panel is
+      // made; where WPF cannot be loaded (Mono) the proxy panel is left out and the dialog goes on without it.
       //ProxySettings
-      ISettingsControl sc = new ProxySettings();
-      _customSettingsControls.Add(sc);
-      AttachToTabControl(sc);
+      try
+      {
+        AddCustomSettingsControl(() => new ProxySettings());
+      }
+      catch (System.IO.FileNotFoundException)
+      {
+      }
 
       //MediaRenamingSettingsPanelView
-      {
-        sc = new MediaRenamingSettingsPanelView();
-        _customSettingsControls.Add(sc);
-        AttachToTabControl(sc);
-      }
+      AddCustomSettingsControl(() => new MediaRenamingSettingsPanelView());
 
       // The current licence is read once and used for all the checks below.
       var net = TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment.CurrentLicense;
 
       //LucityConnectionSettings
       if (net.CheckModule(Net.Enums.Modules.Lucity).Value == Net.Enums.LicResult.Valid)
-      {
-        sc = new TORLATIX.ValvaRia.DataExchange.Lucity.UI.LucitySettings();
-        _customSettingsControls.Add(sc);
-        AttachToTabControl(sc);
-      }
+        AddCustomSettingsControl(() => new TORLATIX.ValvaRia.DataExchange.Lucity.UI.LucitySettings());
 
       //Cityworks2 Connection Settings
       if (net.CheckImport(Net.Enums.Imports.Cityworks).Value == Net.Enums.LicResult.Valid)
-      {
-        var cwSettings = new TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cityworks.CityworksSettings();
-
-        _customSettingsControls.Add(cwSettings);
-        AttachToTabControl(cwSettings);
-      }
+        AddCustomSettingsControl(() => new TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cityworks.CityworksSettings());
 
       if (net.CheckModule(Net.Enums.Modules.Cartegraph).Value == Net.Enums.LicResult.Valid)
-      {
-        var cwSettings = new TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cartegraph.CartegraphSettings();
+        AddCustomSettingsControl(() => new TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cartegraph.CartegraphSettings());
+    }
 
-        _customSettingsControls.Add(cwSettings);
-        AttachToTabControl(cwSettings);
-      }
+    private void AddCustomSettingsControl(Func<ISettingsControl> create)
+    {
+      ISettingsControl sc = create();
+      _customSettingsControls.Add(sc);
+      AttachToTabControl(sc);
     }
   }
 }

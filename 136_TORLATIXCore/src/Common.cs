@@ -1034,7 +1034,8 @@ namespace TORLATIX.Core
         Overwrite = None,
         OVERWRITE = None,
         Create = None,
-        MANUAL = None,
+        // kept in the settings file: the media renaming panel saves its choice under it and reads it at the next start
+        MANUAL = SaveLocal,
         Boolean = None,
         Integer = None,
         NumericInteger = None,

@@ -45,6 +45,13 @@ namespace Infragistics.Win.UltraWinEditors
 
         public object Value { get => Color; set => Color = value is Color c ? c : Color.Empty; }
 
+        /// <summary>The colour as the picker shows it (a name, or "R, G, B"); a text given sets the colour.</summary>
+        public override string Text
+        {
+            get => Color.IsEmpty ? string.Empty : Color.IsNamedColor ? Color.Name : $"{Color.R}, {Color.G}, {Color.B}";
+            set => Color = string.IsNullOrEmpty(value) ? Color.Empty : (Color)new ColorConverter().ConvertFromString(value);
+        }
+
         public new bool AutoSize { get; set; }
 
     }

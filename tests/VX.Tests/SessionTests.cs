@@ -60,6 +60,15 @@ namespace VX.Tests
         }
 
         [Fact]
+        public void The_settings_chosen_on_each_page_are_saved_and_shown_again_at_the_next_start()
+        {
+            Assert.True(vx.Seen.ContainsKey("settings again"), All);
+            string[] before = vx.Seen["settings before"].Split('|'), chosen = vx.Seen["settings chosen"].Split('|');
+            Assert.All(before.Zip(chosen, (b, c) => (b, c)), pair => Assert.NotEqual(pair.b, pair.c));
+            Assert.Equal(vx.Seen["settings chosen"], vx.Seen["settings again"]);
+        }
+
+        [Fact]
         public void Exit_from_the_menu_ends_the_program_and_the_next_start_comes_up()
         {
             Assert.Equal("clicked", vx.Seen["exit"]);

@@ -137,6 +137,27 @@ namespace VX.Tests
             yield return Until("licensing system closed", () => !select.Visible);
             Note("licence end", Licence());
 
+            // 5. the settings dialog: a choice on each page (the WPF proxy page is left out under Mono), saved with OK;
+            // the next start shows them again (SessionAgainGroup)
+            Post(() => Call(Main, "OpenMainSettingsDialog"));
+            yield return ForDialog("SettingsDialog");
+            Form settings = Dialog;
+            foreach (object step in SettingsLoaded(settings)) yield return step;
+            Note("settings before", SettingsShown(settings));
+            foreach (Control choice in All(settings).Where(c => SettingsChosen.Contains(c.Name)))
+            {
+                if (choice is CheckBox check) check.Checked = !check.Checked;
+                else if (choice is NumericUpDown number) number.Value = 4;
+                else if (choice is ComboBox patterns) patterns.SelectedIndex = patterns.FindStringExact("Object key");
+                else if (choice.GetType().Name == "UltraColorPicker") ((dynamic)choice).Color = System.Drawing.Color.Red;
+                else ((dynamic)choice).Value = 75;
+            }
+            Note("settings chosen", SettingsShown(settings));
+            yield return null;
+            Shot("settings");
+            Post(() => ((dynamic)Get(settings, "cmdOk")).PerformClick());
+            yield return Until("settings saved", () => !settings.Visible);
+
             // exit from the ribbon's menu
             Note("exit", "clicked");
             Click("MAIN_EXIT");
@@ -149,6 +170,30 @@ namespace VX.Tests
             if (folder != null)
                 System.Diagnostics.Process.Start("import", "-window root " + System.IO.Path.Combine(folder, name + ".png")).WaitForExit();
         }
+
+        /// <summary>A choice on each page of the settings dialog: general, colours, data exchange, reporting, OSD overlay, live video, auto backup, media renaming.</summary>
+        internal static readonly string[] SettingsChosen =
+        {
+            "setGeneralSettings_WarnOnCancel", "setGeneralSettings_GridPageSize", "setGeneralColors_Sections", "setGeneralSettings_ImportIncompliteProjects",
+            "setGeneralSettings_AttachPrintedPdf", "setOSDOverlaySettings_SecUseSeparator", "setLiveVideo_ShowVideoPrompts",
+            "setGeneralSettings_AutoBackupFilesCount", "cbxAutoExecute", "cbxRenamingPattern"
+        };
+
+        /// <summary>Waits until the settings dialog has loaded the settings and become usable (its pages' lists fill in a moment after).</summary>
+        internal static IEnumerable<object> SettingsLoaded(Form settings)
+        {
+            yield return Until("settings loaded", () => settings.Enabled && !(bool)Get(settings, "m_IsLoading"));
+            for (int tick = 0; tick < 4; tick++) yield return null;
+        }
+
+        /// <summary>What the settings dialog shows for the chosen settings.</summary>
+        internal static string SettingsShown(Form settings) => string.Join("|", SettingsChosen.Select(name =>
+        {
+            Control choice = All(settings).First(c => c.Name == name);
+            object value = choice is CheckBox check ? check.Checked : choice is NumericUpDown number ? number.Value : choice is ComboBox list ? list.Text
+                : choice.GetType().GetProperty("Value")?.GetValue(choice) ?? choice.Text;
+            return name + "=" + value;
+        }));
 
         /// <summary>Answers the input box that opens with the text.</summary>
         private IEnumerable<object> Answer(string text)
@@ -196,6 +241,15 @@ namespace VX.Tests
             yield return Until("signed in", () => !login.Visible && (string)((dynamic)Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "CurrentUser"))?.UserName == SessionGroup.NewUser);
             SessionGroup.Shot("again");
             Note("again signed in", Main.Text);
+
+            // the settings the first start chose, shown again
+            Post(() => Call(Main, "OpenMainSettingsDialog"));
+            yield return ForDialog("SettingsDialog");
+            Form settings = Dialog;
+            foreach (object step in SessionGroup.SettingsLoaded(settings)) yield return step;
+            Note("settings again", SessionGroup.SettingsShown(settings));
+            Post(() => settings.Close());
+            yield return Until("settings closed", () => !settings.Visible);
         }
     }
 }
