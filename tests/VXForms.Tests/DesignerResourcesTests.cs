@@ -65,6 +65,23 @@ namespace VXForms.Tests
         static Control Internal(Type ofAssembly, string name, params object[] args) =>
             (Control)Activator.CreateInstance(ofAssembly.Assembly.GetType(name, true), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, args, null);
 
+        /// <summary>The scan explorer's player on the Elecard control (its stand-in, found as the player looks for it beside the program), with a picture's settings.</summary>
+        static TORLATIX.ScanEx.clsElecardPlayer Player()
+        {
+            Directory.CreateDirectory(Path.Combine(Application.StartupPath, "Elecard"));
+            File.WriteAllText(Path.Combine(Application.StartupPath, "Elecard", "MpegPlayer.dll"), "");
+            var player = new TORLATIX.ScanEx.clsElecardPlayer();
+            Assert.Equal("", player.Init(IntPtr.Zero));
+            player.Brightness = 20;
+            player.Gamma = 1.0;
+            player.PlaybackRate = 1.0;
+            player.Video_AspectX = 16;
+            player.Video_AspectY = 9;
+            foreach (TORLATIX.ScanEx.ParamID read in new[] { TORLATIX.ScanEx.ParamID.Duration, TORLATIX.ScanEx.ParamID.InputString })
+                player.SetParam(read, read == TORLATIX.ScanEx.ParamID.Duration ? (object)12.0 : "clip.mpg");
+            return player;
+        }
+
         static readonly Dictionary<string, Func<Control>> Opened = new Dictionary<string, Func<Control>>
         {
             ["frmLabel"] = () => Internal(typeof(TORLATIX.AlnoLor.clsValidation), "TORLATIX.AlnoLor.frmLabel"),
@@ -110,6 +127,8 @@ namespace VXForms.Tests
             ["DuplicatesFinderView"] = () => new PluginDuplicatesFinder.Views.DuplicatesFinderView(new TORLATIX.ValvaRia.Plugin.PluginMiscToolsModel()),
             ["RulesetEditorForm"] = () => new WR.Validator.Forms.RulesetEditorForm(),
             ["UserQuestionControl"] = () => new ValvaRia.Measurement3D.UI.UserQuestionControl(),
+            ["dlgVideoProp"] = () => new dlgVideoProp(Player()),
+            ["ServiceHostMiniUI"] = () => new TORLATIX.ServiceHost.ServiceHostMiniUI(),
         };
 
         public static IEnumerable<object[]> Names => Opened.Keys.Select(k => new object[] { k });
@@ -133,9 +152,9 @@ namespace VXForms.Tests
         public static IEnumerable<object[]> NotOpenedHere => new[]
         {
             typeof(WR.LOGIC.MiscTools.MediaRenaming.UI.MediaRenamingSettingsPanelView), typeof(WR.UI.NewProject.NewProjectSettingsControl),
-            typeof(dlgVideoProp), typeof(VXApp.DIALOGS.ReportGeneratorDialog), typeof(VXApp.MultiCombineInspectionDialog),
+            typeof(VXApp.DIALOGS.ReportGeneratorDialog), typeof(VXApp.MultiCombineInspectionDialog),
             typeof(VXApp.NewInspectionDialog), typeof(VXApp.GlobalMetaForm), typeof(VXApp.MainForm).Assembly.GetType("TORLATIX.App.ValvaRia.VX.ObservationEntryDialog"),
-            typeof(VXApp.UI.ProjectView.Node.NodeWizard), typeof(VXApp.WorkOrderMassplanningDialog), typeof(TORLATIX.ServiceHost.ServiceHostMiniUI),
+            typeof(VXApp.UI.ProjectView.Node.NodeWizard), typeof(VXApp.WorkOrderMassplanningDialog),
         }.Select(t => new object[] { t });
 
         [Theory]
