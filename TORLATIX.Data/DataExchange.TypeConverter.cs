@@ -5,7 +5,7 @@ namespace TORLATIX.Data.DataExchange
     /// <summary>The engine and sign-in of an external database as the data exchange's settings name them.</summary>
     public class TypeConverter
     {
-        /// <summary>The engine of a project type name (exact names); any other name is SQL Server CE.</summary>
+        /// <summary>The engine of a project type name (exact names), a name of SQLite; any other name is SQL Server CE.</summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DatabaseType SetDbType(string projectType)
         {
@@ -20,6 +20,8 @@ namespace TORLATIX.Data.DataExchange
                 case "MySql": return DatabaseType.MySql;
                 case "SQL Server 2014, 2016": return DatabaseType.SqlServer2014;
             }
+            // a project's registration and its meta database keep SQLite by a name of the type (DatabaseTypeText, ToString, "SQLITE")
+            if (System.Enum.TryParse(projectType, out DatabaseType named) && named == DatabaseType.SQLite) return DatabaseType.SQLite;
             return DatabaseType.SqlServerCe;
         }
 

@@ -30,7 +30,15 @@ namespace TORLATIX.App.ValvaRia.VX
                 return null;
             }
 
-            return new RpcFeatures().TryCreateDatabase((WCSchemaType)paramArray[0], (ConnectionInfo)paramArray[1])
+            var info = (ConnectionInfo)paramArray[1];
+            // a database file's folder (a project copy names its project's DB folder, which nothing has made yet), as this
+            // machine spells it for the API's process
+            if (info.DatabaseType == DatabaseType.SQLite)
+            {
+                info = new ConnectionInfo(info) { DataSource = info.DataSource.Replace('\\', System.IO.Path.DirectorySeparatorChar) };
+                System.IO.Directory.CreateDirectory(info.DataSource);
+            }
+            return new RpcFeatures().TryCreateDatabase((WCSchemaType)paramArray[0], info)
                 ? null
                 : "The database could not be created.";
         }

@@ -156,5 +156,33 @@ namespace VX.Tests
             Assert.True(new TORLATIX.ValvaRia.RestoreSettings.RestoreSettingsService(docs, null).RestoreBackup());
             Assert.Equal("<Filters>saved</Filters>", File.ReadAllText(Path.Combine(docs, "Common", "Config", "FilterConfig.conf")));
         }
+
+        [Fact]
+        public void Copy_project_writes_a_registered_copy_with_the_sections_inspections_and_observations()
+        {
+            Assert.True(vx.Seen.ContainsKey("copy status"), string.Join(" | ", vx.Seen));
+            // the copy without a name was refused, nothing written
+            Assert.Equal("|0", vx.Seen["copy without name"]);
+            Assert.Equal("Project successfully copied.", vx.Seen["copy status"]);
+            string db = Path.Combine(vx.Folder, "copies", "P1copy", "DB");
+            Assert.Equal("H1|H2", Query(db, "P1copy.db3", "SELECT OBJ_Key FROM SECTION ORDER BY OBJ_Key"));
+            Assert.Equal("I-H1|I-H2", Query(db, "P1copy.db3", "SELECT INS_Key FROM SECINSP ORDER BY INS_Key"));
+            Assert.Equal("6", Query(db, "P1copy.db3", "SELECT COUNT(*) FROM SECOBS"));
+            Assert.Equal("P1copy", Query(db, "P1copy.db3", "SELECT PRJ_Key FROM PROJECT"));
+            // attached to the project list
+            Assert.Equal("P1copy.db3", Query(Path.Combine(vx.Folder, "docs", "sys"), "WCSYS.DB3", "SELECT PDIR_Database FROM PROJDIR WHERE PDIR_Key = 'P1copy'"));
+        }
+
+        private static string Query(string folder, string file, string sql)
+        {
+            using (var connector = new DataConnector(new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = file }))
+            using (DbCommand command = connector.CreateDbCommand(sql))
+            using (DbDataReader reader = command.ExecuteReader())
+            {
+                var values = new System.Collections.Generic.List<string>();
+                while (reader.Read()) values.Add(Convert.ToString(reader[0]));
+                return string.Join("|", values);
+            }
+        }
     }
 }

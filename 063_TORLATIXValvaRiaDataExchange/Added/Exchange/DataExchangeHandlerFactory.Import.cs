@@ -24,10 +24,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure
                 case DataExchangeStandardConsts.COPY_PROJECT_CODE:
                     return new DataExchangeHandlersChain()
                         .Add(successor => new CopyProjectSetUpDatabaseConnectionsHandler(successor))
+                        .Add(successor => new UserDatabaseCreatingHandler(successor))
+                        .Add(successor => new MetaDatabaseCreatingHandler(successor))
                         .Add(successor => new CopyProjectCopyDatabaseHandler(successor))
                         .Add(successor => new CopyProjectCatalogCreatingHandler(successor))
                         .Add(successor => new CopyProjectCopyMediaHandler(successor))
                         .Add(successor => new CopyProjectConnectingProjectDatabaseToWcSysHandler(successor))
+                        .Add(successor => new CreateProjectVXFileHandler(successor, new ImportDatabaseProvider()))
                         .Build();
                 case DataExchangeStandardConsts.SHAPE_FILE_CODE: return CreateDataExchangeHandlersForShapeFilesImport().Build();
                 case "GDMS FILES": return CreateDataExchangeHandlersForGdmsFilesImport().Build();

@@ -39,7 +39,35 @@ namespace VX.Tests
             string request = Path.Combine(docs, "720b7016d7b44e58a7fced454149c500");
             yield return Until("the restore request", () => File.Exists(request));
             Note("restore request", string.Join("|", File.ReadAllLines(request)));
+
+            // copy project (DATAEXCHANGE_COPY_PROJECT, greyed by the licence: the tool's case of ExecuteTool) into a
+            // folder of the run, with the inspection data; first once without a name, which the wizard refuses
+            foreach (object step in OpenProject()) yield return step;
+            // the open goes on to the project's windows after the project is current
+            DateTime opened = DateTime.Now;
+            yield return Until("the open's windows", () => DateTime.Now > opened.AddSeconds(12));
+            Post(() => Call(Main, "ExecuteTool", Tool("DATAEXCHANGE_COPY_PROJECT")));
+            yield return ForDialog("CopyProjectWizard");
+            Form copy = Dialog;
+            string copies = Path.Combine(run, "copies");
+            Directory.CreateDirectory(copies);
+            ((Control)Get(copy, "tbNewProjectPath")).Text = copies;
+            ((Control)Get(copy, "tbNewProjectName")).Text = "";
+            ((CheckBox)Get(copy, "chbCopyInspectionData")).Checked = true;
+            ((CheckBox)Get(copy, "chbAttachToProjectList")).Checked = true;
+            Post(((Button)Get(copy, "cmdOk")).PerformClick);
+            yield return null;
+            Note("copy without name", ((Control)Get(copy, "lblStatus")).Text + "|" + Directory.GetDirectories(copies).Length);
+            ((Control)Get(copy, "tbNewProjectName")).Text = "P1copy";
+            Shot(run, "copy-wizard");
+            Post(((Button)Get(copy, "cmdOk")).PerformClick);
+            yield return Until("the copy", () => ((Control)Get(copy, "lblStatus")).Text.Length > 0, 90);
+            Note("copy status", ((Control)Get(copy, "lblStatus")).Text);
+            Note("copy files", string.Join("|", Directory.GetFiles(copies, "*.db3", SearchOption.AllDirectories).Select(f => f.Substring(copies.Length + 1))));
+            Post(((Button)Get(copy, "cmdOk")).PerformClick);
         }
+
+        private object Tool(string key) => ((dynamic)Get(Main, "tlbrManager")).Tools[key];
 
         /// <summary>A screenshot of the display (ImageMagick's import) into the run's folder.</summary>
         private static void Shot(string run, string name)
