@@ -65,6 +65,23 @@ namespace VX.Tests
             Note("copy status", ((Control)Get(copy, "lblStatus")).Text);
             Note("copy files", string.Join("|", Directory.GetFiles(copies, "*.db3", SearchOption.AllDirectories).Select(f => f.Substring(copies.Length + 1))));
             Post(((Button)Get(copy, "cmdOk")).PerformClick);
+
+            // export (DATAEXCHANGE_EXPORT, greyed by the licence: its case of ExecuteTool) of the open project
+            Post(() => Call(Main, "ExecuteTool", Tool("DATAEXCHANGE_EXPORT")));
+            yield return ForDialog("Wizard");
+            Form export = Dialog;
+            Note("export windows", string.Join("|", Main.MdiChildren.Select(f => f.GetType().Name)));
+            for (int i = 0; i < 3; i++)
+            {
+                Note("export panel " + i, (string)Get(export, "m_currentPanel") + " next=" + ((Button)Get(export, "btnNext")).Enabled
+                    + " formats=" + string.Join(",", ((ComboBox)Get(export, "cmbFormatType")).Items.Cast<object>().Select(o => ((ComboBox)Get(export, "cmbFormatType")).GetItemText(o)))
+                    + " dbs=" + ((ComboBox)Get(export, "cmbProjectDatabase")).Items.Count);
+                Shot(run, "export-" + i);
+                Post(((Button)Get(export, "btnNext")).PerformClick);
+                yield return Until("a second", () => true);
+                yield return null;
+            }
+            Post(((Button)Get(export, "btnCancel")).PerformClick);
         }
 
         private object Tool(string key) => ((dynamic)Get(Main, "tlbrManager")).Tools[key];
