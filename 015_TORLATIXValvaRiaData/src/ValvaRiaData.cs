@@ -25,10 +25,9 @@ namespace TORLATIX.ValvaRia.Data
         public static partial class TYPES
             {
             /// <summary>
-            /// Static field with no initializer, so it stays null until some code assigns the
-            /// array.
+            /// The types the application defines beside the TYPE rows of the system database (none: every type is a row).
             /// </summary>
-            public static TORLATIX.ValvaRia.Data.EF.TYPE[] TYPEList;
+            public static TORLATIX.ValvaRia.Data.EF.TYPE[] TYPEList = new TORLATIX.ValvaRia.Data.EF.TYPE[0];
         }
     }
 }

@@ -1,0 +1,217 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace VX.Tests
+{
+    /// <summary>
+    /// The ValvaRia Analyst, reporting and work order jobs (issue 20): scoring, reports, validation, the catalog editor,
+    /// work orders, inclination. Their ribbon tabs are greyed by the refused licence: each job starts where ExecuteTool's
+    /// handler for its tool key starts, or behind the handler's own licence check with the class it creates there.
+    /// Each job runs on its own: one that throws or times out is noted ("error job"/"timeout job") and the next goes on.
+    /// </summary>
+    public sealed class AnalystGroup : DriverGroup
+    {
+        private const string Vx = ", TORLATIX.App.ValvaRia.VX";
+
+        public override IEnumerable<object> Steps()
+        {
+            foreach (object step in Job("catalog editor", CatalogEditor())) yield return step;
+            // foreach (object step in OpenProject()) yield return step;
+            // foreach (object step in Job("scoring", Scoring())) yield return step;
+        }
+
+        /// <summary>
+        /// Scoring (STATISTICS_RATING): RunFunction_Scoring asks the licence for the scoring module and then shows
+        /// RatingDialog with the main window's filters; the run starts there. The project's inspections belong to an
+        /// inspection job and name the project's section catalog (what a user's job and inspections hold). Then
+        /// remove scoring (STATISTICS_REMOVE: RunFunction_RemoveScoring, after ExecuteTool's question).
+        /// </summary>
+        private IEnumerable<object> Scoring()
+        {
+            dynamic project = Project;
+            dynamic entity = project.UserDatabase.Entity;
+            Guid? catalog = project.DefaultCatalogSection?.Id;
+            Note("scoring catalog", Convert.ToString(catalog));
+            // the catalog's scoring method, as the program's scoring settings keep it (simple: the catalog's ratings)
+            dynamic selector = Activator.CreateInstance(Type.GetType("TORLATIX.ValvaRia.Scoring.ScoringCatalogSelector, TORLATIX.ValvaRia.Scoring", true));
+            dynamic method = Activator.CreateInstance(Type.GetType("TORLATIX.ValvaRia.Scoring.ScoringCatalogSelectorMethod, TORLATIX.ValvaRia.Scoring", true));
+            method.Catalog = (string)project.DefaultCatalogSection.Catalog.Name;
+            method.CatalogPk = catalog.Value;
+            method.Method = (dynamic)Enum.Parse(Type.GetType("TORLATIX.ValvaRia.Scoring.ScoringStandardMethod, TORLATIX.ValvaRia.Scoring", true), "Simple");
+            selector.ScoringMethodAssignments.Add(method);
+            string config = Path.Combine((string)Static("TORLATIX.Core.VXRootPathsProvider, TORLATIX.Core", "DocumentsRootPath"), "Common", "Config");
+            selector.Save(Path.Combine(config, "ScoringCatalogSelector.xml"));
+            // the inspections' job: the project's inspection job, or one made as the user makes it
+            dynamic job = Enumerable.FirstOrDefault(Enumerable.Cast<dynamic>(entity.JOB), (Func<dynamic, bool>)(j => j.JOB_Type == "TVI" && j.JOB_Deleted == null));
+            if (job == null)
+            {
+                job = Activator.CreateInstance(Type.GetType("TORLATIX.ValvaRia.Data.EF.JOB, TORLATIX.ValvaRia.Data", true));
+                job.JOB_PK = Guid.NewGuid();
+                job.JOB_Key = "J1";
+                job.JOB_Type = "TVI";
+                job.JOB_Date = new DateTime(2026, 11, 2);
+                job.JOB_TimeStamp = DateTime.Now;
+                entity.JOB.AddObject(job);
+            }
+            foreach (dynamic inspection in Enumerable.Cast<object>(entity.SECINSP))
+            {
+                inspection.INS_Job_FK = job.JOB_PK;
+                if (inspection.INS_Catalog_REF == null) inspection.INS_Catalog_REF = catalog;
+            }
+            entity.SaveChanges();
+
+            Form dialog = (Form)Activator.CreateInstance(Type.GetType("TORLATIX.App.ValvaRia.VX.DIALOGS.RatingDialog" + Vx, true));
+            Post(() =>
+            {
+                using (dialog)
+                {
+                    ((dynamic)dialog).ShowDialog();
+                    if (((dynamic)dialog).IsFinished)
+                        Call(Main, "RunFunction_ProjectRefresh");
+                }
+                Note("scoring dialog closed", "yes");
+            });
+            yield return For("the rating dialog", () => dialog.Visible);
+            if (!dialog.Visible) yield break;
+            Shot("rating");
+            Note("scoring jobs", Convert.ToString(((dynamic)Get(dialog, "ultraGridJobs")).Rows.Count));
+            Note("scoring section standard", ((Control)Get(dialog, "textSectionStandard")).Text);
+            Note("scoring section method", ((Control)Get(dialog, "listSectionScoring")).Text);
+            Press(dialog, "btnNext");
+            yield return null;
+            ((CheckBox)Get(dialog, "checkRescoreSections")).Checked = true;
+            ((CheckBox)Get(dialog, "checkRescoreLaterals")).Checked = true;
+            Press(dialog, "btnNext");
+            yield return null;
+            Shot("rating-summary");
+            Press(dialog, "btnNext");
+            yield return For("scoring done", () => ((Button)Get(dialog, "btnFinish")).Enabled);
+            Shot("rating-done");
+            Press(dialog, "btnFinish");
+            yield return For("the rating dialog closed", () => !dialog.Visible);
+            yield return null;
+            Note("scored", Grades(entity));
+
+            bool removed = false;
+            Post(() => { Call(Main, "RunFunction_RemoveScoring"); removed = true; });
+            yield return For("scoring removed", () => removed);
+            Note("scoring removed", Grades(Project.UserDatabase.Entity));
+        }
+
+        private static readonly object StoreWins = Enum.Parse(Type.GetType("System.Data.Entity.Core.Objects.RefreshMode, EntityFramework", true), "StoreWins");
+
+        /// <summary>
+        /// The observation catalog editor (MAIN_CATALOGS): RunFunction_CatalogEditor asks the licence for CATALOGPLUS,
+        /// then creates NewCatalogEditor, keeps it as the main window's editor and shows it; the run starts there. The
+        /// installed catalog is opened from the editor's recent list (the user opened it before), a code is changed, the
+        /// catalog saved (beside the file it came from), opened again, and the code set back and saved.
+        /// </summary>
+        private IEnumerable<object> CatalogEditor()
+        {
+            dynamic environment = Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "Environment");
+            string installed = Path.Combine((string)environment.CatalogPath, "UK_ENG_SEWER.xml");
+            dynamic config = Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "Configuration");
+            config.Set("[CatalogEditor]", "RecentCatalogs1", (dynamic)Enum.Parse(Type.GetType("TORLATIX.Core.ConfigControl, TORLATIX.Core", true), "REPLACE"), installed);
+            Form editor = (Form)Activator.CreateInstance(Type.GetType("TORLATIX.App.ValvaRia.VX.NewCatalogEditor" + Vx, true));
+            Main.GetType().GetField("m_catalogEditor", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(Main, editor);
+            editor.Closed += (s, e) => Call(Main, "CatalogEditor_Closed", s, e);
+            editor.Show();
+            yield return For("the catalog editor", () => editor.Visible);
+            dynamic catalog = Get(editor, "catalogEditor");
+            var recent = (ToolStripItem)Get(editor, "menuItemFileRecent1");
+            Note("catalog recent", recent.Text + " visible=" + recent.Visible);
+            Post(recent.PerformClick);
+            yield return For("the catalog loaded", () => (bool)catalog.CatalogLoaded);
+            yield return null;
+            Shot("catalog-editor");
+            Note("catalog loaded", (string)catalog.CatalogName + " codes=" + Codes(catalog));
+            // the user changes the code of the general remark and saves
+            DataRow remark = ((DataSet)catalog.CatalogBase).Tables["BASECODE"].Rows.Cast<DataRow>().First(r => (string)r["BC_Code"] == "BDB");
+            remark["BC_Code"] = "BDX";
+            Post(() => Call(editor, "menuItemFileSave_Click", editor, EventArgs.Empty));
+            DateTime saving = DateTime.Now.AddSeconds(-1);
+            yield return For("the catalog saved", () => Directory.GetFiles((string)environment.CatalogPath, "*.xml").Any(f => File.GetLastWriteTime(f) > saving));
+            yield return null;
+            Note("catalog saved", string.Join(",", Directory.GetFiles((string)environment.CatalogPath, "*", SearchOption.AllDirectories).Select(Path.GetFileName)));
+            // opened again from the file
+            Post(() => Call(editor, "menuItemFileClose_Click", editor, EventArgs.Empty));
+            yield return For("the catalog closed", () => !(bool)catalog.CatalogLoaded);
+            Post(recent.PerformClick);
+            yield return For("the catalog reloaded", () => (bool)catalog.CatalogLoaded);
+            Note("catalog reopened", (string)catalog.CatalogName + " codes=" + Codes(catalog));
+            remark = ((DataSet)catalog.CatalogBase).Tables["BASECODE"].Rows.Cast<DataRow>().First(r => (string)r["BC_Code"] == "BDX");
+            remark["BC_Code"] = "BDB";
+            Post(() => Call(editor, "menuItemFileSave_Click", editor, EventArgs.Empty));
+            yield return null;
+            yield return null;
+        }
+
+        private static string Codes(dynamic catalog) =>
+            string.Join(",", ((DataSet)catalog.CatalogBase).Tables["BASECODE"].Rows.Cast<DataRow>().Select(r => r["BC_Code"]).OrderBy(c => c));
+
+        /// <summary>The observations' grades (code:structural/operational) and the statistics rows, as the database holds them.</summary>
+        private static string Grades(dynamic entity)
+        {
+            var lines = new List<string>();
+            foreach (dynamic observation in Enumerable.Cast<object>(entity.SECOBS))
+            {
+                entity.Refresh(StoreWins, observation);
+                lines.Add($"{observation.OBS_OpCode}:{observation.OBS_GradeS}/{observation.OBS_GradeO}");
+            }
+            int statistics = Enumerable.Count(Enumerable.Cast<object>(entity.SECSTAT));
+            return string.Join(",", lines.OrderBy(l => l)) + " stat=" + statistics;
+        }
+
+        /// <summary>
+        /// Waits until the condition holds, at most the seconds given: unlike Until, a wait that runs out is noted
+        /// ("late what") and the group goes on with its next job.
+        /// </summary>
+        private static Wait For(string what, Func<bool> condition, int seconds = 45)
+        {
+            DateTime until = DateTime.Now.AddSeconds(seconds);
+            return Until(what, () =>
+            {
+                if (condition()) return true;
+                if (DateTime.Now < until) return false;
+                Note("late " + what, "yes");
+                return true;
+            }, seconds + 10);
+        }
+
+        /// <summary>Clicks a button of a dialog by its field name, as the user does.</summary>
+        private static void Press(Form dialog, string button) => ((Button)Get(dialog, button)).PerformClick();
+
+        /// <summary>A screenshot of the screen (the run's display) into the run's folder, to be looked at.</summary>
+        private static void Shot(string name)
+        {
+            string file = Path.Combine(Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_DRIVER_OUT")), "shot-" + name + ".png");
+            try { System.Diagnostics.Process.Start("import", "-window root \"" + file + "\"")?.WaitForExit(10000); }
+            catch (Exception ex) { Note("shot " + name, ex.Message); }
+        }
+
+        /// <summary>Runs one job's steps; what it throws ends that job only.</summary>
+        private static IEnumerable<object> Job(string name, IEnumerable<object> steps)
+        {
+            IEnumerator<object> step = steps.GetEnumerator();
+            while (true)
+            {
+                try
+                {
+                    if (!step.MoveNext()) break;
+                }
+                catch (Exception ex)
+                {
+                    Note("error " + name, (ex.InnerException ?? ex).ToString());
+                    yield break;
+                }
+                yield return step.Current;
+            }
+            Note("job " + name, "done");
+        }
+    }
+}
