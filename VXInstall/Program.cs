@@ -84,6 +84,8 @@ namespace VXInstall
             string shipped = Path.GetDirectoryName(typeof(Program).Assembly.Location);
             Copy(Path.Combine(shipped, "Templates"), Path.Combine(docs, "Common", "Templates"));
             InstallCatalogs(Path.Combine(shipped, "Catalogs"), Path.Combine(docs, "Common", "Catalogs"));
+            // the catalogs' table of contents (Catalogs/Version4), which the new project wizard's countries come from
+            Copy(Path.Combine(shipped, "Catalogs", "Version4"), Path.Combine(docs, "Common", "Catalogs", "Version4"));
             // the symbol images the pipe graph draws (PipeNetworkDrawing: Common/Resources/Symbol)
             Copy(Path.Combine(shipped, "Resources"), Path.Combine(docs, "Common", "Resources"));
             // the data exchange settings, schemas and transformations (063's DataExchange folder), where VX's
@@ -112,11 +114,13 @@ namespace VXInstall
                 new XElement("Login", new XAttribute("name", "[Login]"),
                     new XElement("item", new XAttribute("key", "LastDirectory"), new XAttribute("Control", "3"), "Local"),
                     new XElement("item", new XAttribute("key", "LastUser"), new XAttribute("Control", "3"), UserName)),
-                // the country and language of the presets (catalogs, templates), as the settings dialog keeps them: the
+                // the country, language and standard of the presets (catalogs, templates), as the settings dialog keeps them: the
                 // program's own defaults (on a machine without a region and no translation loaded VX asks for these)
                 new XElement("Setting", new XAttribute("name", "[Setting]"),
                     new XElement("item", new XAttribute("key", "Presets_Country"), new XAttribute("Control", "3"), "USA"),
-                    new XElement("item", new XAttribute("key", "Presets_Language"), new XAttribute("Control", "3"), "ENG"))))
+                    new XElement("item", new XAttribute("key", "Presets_Language"), new XAttribute("Control", "3"), "ENG"),
+                    // and the standard the new project wizard offers first: the installed catalog's
+                    new XElement("item", new XAttribute("key", "Presets_Standard"), new XAttribute("Control", "3"), Catalog.ToString()))))
                 .Save(Path.Combine(docs, "ValvaRiaVX", "Config", "Program.config"));
             return Path.Combine(program, "ValvaRiaVX", "TORLATIX.App.ValvaRia.VX.exe");
         }

@@ -30,7 +30,38 @@ namespace TORLATIX.ValvaRia.LOGIC
         /// <param name="value">Value</param>
         public void IniWriteValue(string section, string key, string value)
         {
-            WritePrivateProfileString(section, key, value, _path);
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                WriteWithoutKernel32(section, key, value);
+            else
+                WritePrivateProfileString(section, key, value, _path);
+        }
+
+        /// <summary>
+        /// What WritePrivateProfileString does, where there is no kernel32 (Mono on Linux): a null value removes the
+        /// key, a null key the section, a null section changes nothing.
+        /// </summary>
+        private void WriteWithoutKernel32(string section, string key, string value)
+        {
+            if (section == null)
+                return;
+            var lines = File.Exists(_path) ? new List<string>(File.ReadAllLines(_path)) : new List<string>();
+            int start = lines.FindIndex(l => l.Trim().Equals("[" + section + "]", StringComparison.OrdinalIgnoreCase));
+            int end = start < 0 ? -1 : lines.FindIndex(start + 1, l => l.TrimStart().StartsWith("["));
+            end = end < 0 ? lines.Count : end;
+            int at = start < 0 || key == null ? -1 : lines.FindIndex(start + 1, end - start - 1, l => l.StartsWith(key + "=", StringComparison.OrdinalIgnoreCase));
+            if (key == null && start >= 0)
+                lines.RemoveRange(start, end - start);
+            else if (value == null && at >= 0)
+                lines.RemoveAt(at);
+            else if (at >= 0)
+                lines[at] = key + "=" + value;
+            else if (key != null && value != null)
+            {
+                if (start < 0)
+                    lines.Add("[" + section + "]");
+                lines.Insert(start < 0 ? lines.Count : end, key + "=" + value);
+            }
+            File.WriteAllLines(_path, lines);
         }
 
         /// <summary>
@@ -43,6 +74,8 @@ namespace TORLATIX.ValvaRia.LOGIC
         {
             // Values longer than 254 characters are truncated, because the buffer also holds the
             // terminator.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                return ReadAll().TryGetValue(section, out var keys) && keys.TryGetValue(key, out var value) ? value : string.Empty;
             var temp = new StringBuilder(255);
             GetPrivateProfileString(section, key, string.Empty, temp, 255, _path);
 
