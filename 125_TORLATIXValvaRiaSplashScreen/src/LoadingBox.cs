@@ -244,6 +244,15 @@ namespace TORLATIX.ValvaRia.SplashScreen
         /// </summary>
         public void ShowLoadingBox()
         {
+            // Mono's X11 driver reads the one X event queue on whichever thread asks for messages: a loop of the
+            // box's own there handles the main thread's windows while that thread paints them (it threw "Collection
+            // was modified" in Hwnd.AddInvalidArea, one project open in four). There the box shows on the caller's
+            // thread.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                Show();
+                return;
+            }
             // As a background thread, the box's message loop does not keep the process alive on
             // exit.
             this.m_loadingBoxThread = new Thread(this.ShowBox) { IsBackground = true, Name = "LoadingBoxThread" };
