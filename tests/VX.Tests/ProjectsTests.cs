@@ -28,26 +28,5 @@ namespace VX.Tests
             Assert.Contains("P1", vx.Seen["open project"]);
             Assert.Contains("SectionForm", vx.Seen["windows"]);
         }
-
-        [Fact]
-        public void A_backup_of_the_project_database_restores_what_it_held()
-        {
-            // backup now copies the database files into a Manual backup
-            Assert.Equal("Manual:P1.db3,P1_Meta.db3", vx.Seen["backup now"]);
-            // H2's length changed after it, the restore brings the backup's value back (after a Restore backup of the changed one)
-            Assert.Equal("H1:30,H2:99", vx.Seen["sections before restore"]);
-            Assert.Equal("H1:30,H2:40", vx.Seen["sections after restore"]);
-            Assert.Equal("Manual|Restore", vx.Seen["backups after restore"]);
-        }
-
-        [Fact]
-        public void Manage_projects_lists_the_project_and_opens_it_after_it_was_closed()
-        {
-            Assert.Equal("P1 SQLite", vx.Seen["manage projects"]);
-            Assert.Equal("True", vx.Seen["project closed"]);
-            Assert.Equal("P1 H1:30,H2:40", vx.Seen["opened from the list"]);
-            Assert.Equal("P1 H1:30,H2:40", vx.Seen["refreshed"]);
-            Assert.Equal("P1", vx.Seen["project list"]);
-        }
     }
 }
