@@ -78,7 +78,7 @@ namespace VXInstall
             // the map's place (VX's PeldeVexFullPath): the example program of the map's library, where it was built
             string map = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "stubs", "PeldeVex", "bin", "Debug", "net48"));
             if (Directory.Exists(map))
-                Copy(map, Path.Combine(program, "ValvaRiaVX", "PeldeVex"));
+                Copy(map, Path.Combine(program, "PeldeVex"));
             File.WriteAllText(Path.Combine(program, "dataroot.vx"), docs);
 
             Copy(Path.Combine(build, "Schemas"), Path.Combine(docs, "Common", "Schemas"));

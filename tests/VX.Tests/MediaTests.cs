@@ -32,5 +32,13 @@ namespace VX.Tests
             string log = string.Concat(Directory.GetFiles(Path.Combine(vx.Folder, "TORLATIX", "ValvaRiaVX", "TORLATIX", "ValvaRiaVX", "Logs")).Select(File.ReadAllText));
             Assert.Contains("The execution of the macro has been stopped", log);
         }
+
+        [Fact]
+        public void The_map_starts_from_its_place_on_the_port_of_VX_message_queue()
+        {
+            Assert.True(vx.Seen.ContainsKey("map started"), All);
+            // VX's message queue moves to a free port when its own is taken: the map is given the port it holds
+            Assert.Matches(@"PeldeVex[/\\]PeldeVex\.exe .*/mq localhost (\d+) / VX MQ port \1$", vx.Seen["map started"]);
+        }
     }
 }

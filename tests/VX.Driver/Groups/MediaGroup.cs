@@ -59,18 +59,46 @@ namespace VX.Tests
                 Note("macro run", watch.ElapsedMilliseconds + " ms, device " + (Static("TORLATIX.App.ValvaRia.VX.Super, TORLATIX.App.ValvaRia.VX", "ValvaRiaCOMM") ?? "none"));
             });
             yield return Until("macro run", () => watch.ElapsedMilliseconds > 1500);
+
+            // 4. the GIS map on the open project: VX starts the map's program (stubs/PeldeVex, the map library's
+            // example) from the place it looks for it, on its message queue's port
+            foreach (object step in OpenProject()) yield return step;
+            yield return Until("the section window", () => Main.MdiChildren.Any(f => f.GetType().Name == "SectionForm"), 40);
+            Type map = Type.GetType("TORLATIX.App.ValvaRia.VX.LOGIC.Integration.ValvaRiaMap, TORLATIX.App.ValvaRia.VX", true);
+            ClickOrCall("GIS_MAP", () => Call(map, "StartValvaRiaMap"));
+            yield return Until("map started", () => MapCommandLine() != null, 30);
+            Note("map started", MapCommandLine() + " / VX MQ port " + Static("TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging.MQHandler, TORLATIX.App.ValvaRia.VX", "MQPort"));
+            for (int tick = 0; tick < 10; tick++) yield return null;
+            SessionGroup.Shot("map");
+        }
+
+        /// <summary>The command line of the map program this VX started (from its own layout), or null.</summary>
+        private static string MapCommandLine()
+        {
+            string layout = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ".."));
+            foreach (string process in Directory.GetDirectories("/proc"))
+            {
+                string line;
+                try { line = File.ReadAllText(Path.Combine(process, "cmdline")).Replace('\0', ' ').Trim(); }
+                catch (Exception) { continue; }
+                if (line.Contains(layout) && line.Contains("PeldeVex.exe"))
+                    return line;
+            }
+            return null;
         }
 
         private static Type MacroType(string name) => Type.GetType("TORLATIX.App.ValvaRia.VX.LOGIC.Macro." + name + ", TORLATIX.App.ValvaRia.VX", true);
 
         /// <summary>Clicks the ribbon tool where the licence leaves it enabled, else calls the handler ExecuteTool calls for it.</summary>
-        private void ClickOrCall(string key, string handler)
+        private void ClickOrCall(string key, string handler) => ClickOrCall(key, () => Call(Main, handler));
+
+        private void ClickOrCall(string key, Action handler)
         {
             ToolStripItem tool = VxDriver.Items(Main.MainMenuStrip.Items).FirstOrDefault(i => i.Name == key);
             if (tool != null && tool.Enabled)
                 Click(key);
             else
-                Post(() => Call(Main, handler));
+                Post(handler);
         }
     }
 }

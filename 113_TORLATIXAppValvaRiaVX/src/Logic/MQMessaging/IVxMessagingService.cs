@@ -28,6 +28,10 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
     MQMessage CreateMessage(string projectPK, string command, string subcommand = null, string payload = null);
 
     bool IsInitialized { get; }
+    /// <summary>
+    /// The port the publisher bound (the router's is the next); Initialize moves up from the one asked for when it is taken.
+    /// </summary>
+    int Port { get; }
     bool IsPublisherAvailable { get; }
 
     IMessageSerializer GetSerializer();

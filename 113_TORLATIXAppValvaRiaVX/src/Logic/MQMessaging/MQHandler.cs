@@ -139,6 +139,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
             {
                 return false;
             }
+            MQPort = _messagingService.Port;
 
             Core.Messaging.NewMessage += Messaging_NewMessage;
 

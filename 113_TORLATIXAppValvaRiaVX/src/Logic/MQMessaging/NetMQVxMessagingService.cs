@@ -38,6 +38,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
             _serializer = serializer ?? throw new ArgumentNullException(nameof(serializer));
         }
 
+        public int Port => _port;
         public bool IsInitialized => _publisherSocket != null && _routerSocket != null;
         public bool IsPublisherAvailable => _publisherSocket != null && !_publisherSocket.IsDisposed;
         public bool IsRouterAvailable => _routerSocket != null && !_routerSocket.IsDisposed;
