@@ -21,5 +21,14 @@ namespace VX.Tests
             Assert.Equal("BAB,BCD,BDB", vx.Seen["catalog loaded"].Split('=')[1]);
             Assert.Equal("BAB,BCD,BDX", vx.Seen["catalog reopened"].Split('=')[1]);
         }
+
+        /// <summary>A text column given a range by mistake: the catalog's check before export counts it and lists it for review.</summary>
+        [Fact]
+        public void The_catalogs_check_lists_a_text_column_with_a_range()
+        {
+            Assert.True(vx.Seen.ContainsKey("job catalog validation"), string.Join(" | ", vx.Seen));
+            Assert.Contains("There are 1 failures", vx.Seen["validation question"]);
+            Assert.Contains("OBS_Remark", vx.Seen["validation review"]);
+        }
     }
 }

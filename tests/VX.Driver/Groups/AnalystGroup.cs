@@ -144,11 +144,59 @@ namespace VX.Tests
             Post(recent.PerformClick);
             yield return For("the catalog reloaded", () => (bool)catalog.CatalogLoaded);
             Note("catalog reopened", (string)catalog.CatalogName + " codes=" + Codes(catalog));
+            yield return ForDialog("VXMessageBox");
+            Dialog.DialogResult = DialogResult.OK;
+            foreach (object step in Job("catalog validation", CatalogValidation(editor, catalog))) yield return step;
             remark = ((DataSet)catalog.CatalogBase).Tables["BASECODE"].Rows.Cast<DataRow>().First(r => (string)r["BC_Code"] == "BDX");
             remark["BC_Code"] = "BDB";
             Post(() => Call(editor, "menuItemFileSave_Click", editor, EventArgs.Empty));
             yield return null;
             yield return null;
+        }
+
+        /// <summary>
+        /// The catalog's check before it is exported (File, Export: APIValidationCaller.ValidateCatalogEditor): the user
+        /// adds a profile with a text column and, by mistake, gives the text column a range; the check counts the
+        /// failure, asks whether to review it and lists it in ValidationReviewForm. The profile is removed again.
+        /// </summary>
+        private IEnumerable<object> CatalogValidation(Form editor, dynamic catalog)
+        {
+            var data = (DataSet)catalog.CatalogBase;
+            Guid profile = Guid.NewGuid();
+            DataRow[] added =
+            {
+                Row(data, "CATPRO", ("PRO_PK", profile), ("PRO_Format", "UKSEW"), ("PRO_Description", "Sewer export"), ("PRO_SortOrder", 1)),
+                Row(data, "DAT", ("DAT_PK", Guid.NewGuid()), ("DAT_Profile_FK", profile), ("DAT_Type", 2), ("DAT_Description", "Observations"), ("DAT_SortOrder", 1)),
+                Row(data, "COL", ("COL_PK", Guid.NewGuid()), ("COL_Profile_FK", profile), ("COL_DataArrayType", 2), ("COL_Column_ID", "OBS_Remark"),
+                    ("COL_Caption", "Remark"), ("COL_DataType", "TXT"), ("COL_Length", 80), ("COL_RangeFrom", 1m), ("COL_SortOrder", 1)),
+            };
+            Post(() => Call(editor, "menuItemFileExport_Click", editor, EventArgs.Empty));
+            yield return ForDialog("VXMessageBox");
+            Note("validation question", Dialog.Text + " " + string.Join(" ", All(Dialog).Where(c => c.Visible && c is Label).Select(c => c.Text)));
+            Dialog.DialogResult = DialogResult.Yes;
+            yield return For("the validation review", () => Window("ValidationReviewForm") != null);
+            Form review = Window("ValidationReviewForm");
+            yield return null;
+            Shot("validation-review");
+            var grid = (DataGridView)Get(review, "grid");
+            Note("validation review", string.Join("; ", grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => c.FormattedValue)))));
+            review.Close();
+            foreach (DataRow row in Enumerable.Reverse(added))
+                row.Delete();
+            data.AcceptChanges();
+        }
+
+        /// <summary>A row added to a table of the editor's catalog, its values converted to the column types.</summary>
+        private static DataRow Row(DataSet data, string table, params (string Column, object Value)[] values)
+        {
+            DataRow row = data.Tables[table].NewRow();
+            foreach (var (column, value) in values)
+            {
+                Type type = data.Tables[table].Columns[column].DataType;
+                row[column] = type == value.GetType() ? value : type == typeof(string) ? value.ToString() : Convert.ChangeType(value, type);
+            }
+            data.Tables[table].Rows.Add(row);
+            return row;
         }
 
         private static string Codes(dynamic catalog) =>
