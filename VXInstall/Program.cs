@@ -282,6 +282,9 @@ namespace VXInstall
                     value.Value = CatalogCrypto.EnCrypt(value.Value);
                 catalog.Save(Path.Combine(to, Path.GetFileName(file)));
             }
+            // and converted into Version4 with its table of contents, which the scoring reads (AutoScoring)
+            foreach (string file in Directory.GetFiles(from, "*.xml"))
+                new TORLATIX.ValvaRia.Catalog.Conversion.CatalogConverter(file, Directory.CreateDirectory(Path.Combine(to, "Version4")).FullName).Convert();
         }
 
         private static void Copy(string from, string to)

@@ -21,8 +21,8 @@ namespace VX.Tests
         public override IEnumerable<object> Steps()
         {
             foreach (object step in Job("catalog editor", CatalogEditor())) yield return step;
-            // foreach (object step in OpenProject()) yield return step;
-            // foreach (object step in Job("scoring", Scoring())) yield return step;
+            foreach (object step in OpenProject()) yield return step;
+            foreach (object step in Job("scoring", Scoring())) yield return step;
         }
 
         /// <summary>
@@ -76,8 +76,7 @@ namespace VX.Tests
                 }
                 Note("scoring dialog closed", "yes");
             });
-            yield return For("the rating dialog", () => dialog.Visible);
-            if (!dialog.Visible) yield break;
+            yield return ForDialog("RatingDialog");
             Shot("rating");
             Note("scoring jobs", Convert.ToString(((dynamic)Get(dialog, "ultraGridJobs")).Rows.Count));
             Note("scoring section standard", ((Control)Get(dialog, "textSectionStandard")).Text);
@@ -208,7 +207,7 @@ namespace VX.Tests
             var lines = new List<string>();
             foreach (dynamic observation in Enumerable.Cast<object>(entity.SECOBS))
             {
-                entity.Refresh(StoreWins, observation);
+                ((object)entity).GetType().GetMethod("Refresh", new[] { StoreWins.GetType(), typeof(object) }).Invoke(entity, new[] { StoreWins, (object)observation });
                 lines.Add($"{observation.OBS_OpCode}:{observation.OBS_GradeS}/{observation.OBS_GradeO}");
             }
             int statistics = Enumerable.Count(Enumerable.Cast<object>(entity.SECSTAT));
