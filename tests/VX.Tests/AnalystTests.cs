@@ -22,6 +22,19 @@ namespace VX.Tests
             Assert.Equal("BAB,BCD,BDX", vx.Seen["catalog reopened"].Split('=')[1]);
         }
 
+        /// <summary>
+        /// The scoring wizard (RatingDialog) grades each section inspection's observations by the catalog's ratings:
+        /// a crack (BAB, rated |4|2) structural 4 and operational 2, a general remark (BDB, ||3) operational 3, the
+        /// start node (BCD, no rating) nothing. Remove scoring clears them.
+        /// </summary>
+        [Fact]
+        public void Scoring_grades_the_observations_by_the_catalogs_ratings_and_remove_clears_them()
+        {
+            Assert.True(vx.Seen.ContainsKey("job scoring"), string.Join(" | ", vx.Seen));
+            Assert.StartsWith("BAB:4/2,BAB:4/2,BCD:/,BCD:/,BDB:/3,BDB:/3 ", vx.Seen["scored"]);
+            Assert.StartsWith("BAB:/,BAB:/,BCD:/,BCD:/,BDB:/,BDB:/ ", vx.Seen["scoring removed"]);
+        }
+
         /// <summary>A text column given a range by mistake: the catalog's check before export counts it and lists it for review.</summary>
         [Fact]
         public void The_catalogs_check_lists_a_text_column_with_a_range()
