@@ -75,6 +75,10 @@ namespace VXInstall
             Copy(Path.Combine(build, "MetaResources"), Path.Combine(program, "MetaResources"));
             Copy(rpcServer, Path.Combine(program, "RpcServer"));
             Directory.CreateDirectory(Path.Combine(program, "Modules"));
+            // the map's place (VX's PeldeVexFullPath): the example program of the map's library, where it was built
+            string map = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "stubs", "PeldeVex", "bin", "Debug", "net48"));
+            if (Directory.Exists(map))
+                Copy(map, Path.Combine(program, "ValvaRiaVX", "PeldeVex"));
             File.WriteAllText(Path.Combine(program, "dataroot.vx"), docs);
 
             Copy(Path.Combine(build, "Schemas"), Path.Combine(docs, "Common", "Schemas"));
@@ -84,6 +88,8 @@ namespace VXInstall
             string shipped = Path.GetDirectoryName(typeof(Program).Assembly.Location);
             Copy(Path.Combine(shipped, "Templates"), Path.Combine(docs, "Common", "Templates"));
             InstallCatalogs(Path.Combine(shipped, "Catalogs"), Path.Combine(docs, "Common", "Catalogs"));
+            // the catalogs' table of contents (Catalogs/Version4), which the new project wizard's countries come from
+            Copy(Path.Combine(shipped, "Catalogs", "Version4"), Path.Combine(docs, "Common", "Catalogs", "Version4"));
             // the symbol images the pipe graph draws (PipeNetworkDrawing: Common/Resources/Symbol)
             Copy(Path.Combine(shipped, "Resources"), Path.Combine(docs, "Common", "Resources"));
             // the data exchange settings, schemas and transformations (063's DataExchange folder), where VX's
@@ -107,18 +113,21 @@ namespace VXInstall
             foreach (string model in new[] { "WCUSER", "WCMETA" })
                 UniDataProvider.CreateSQLiteDb(Path.Combine(sqlCE, model + ".db3"), UniSchemaConverter.ConvertEFCSDLDefinition(
                     Path.Combine(build, "MetaResources", "SQLite", model + ".csdl"), Path.Combine(build, "Schemas", "UniSchemaIndexesWCX.xml")));
-            Directory.CreateDirectory(Path.Combine(docs, "ValvaRiaVX", "Config"));
+            // the media renaming patterns (047: ValvaRiaVX/Config/MediaRenaming.xml)
+            Copy(Path.Combine(shipped, "Config"), Path.Combine(docs, "ValvaRiaVX", "Config"));
             new XDocument(new XElement("wcconfig",
                 new XElement("Connection", new XAttribute("name", "[Connection]"),
                     new XElement("item", new XAttribute("key", "Local"), new XAttribute("Control", "3"), BaseConfig.Collapse(new object[] { connection.DatabaseTypeText, sys, connection.DatabaseName, "", "", false, false, "" }, false))),
                 new XElement("Login", new XAttribute("name", "[Login]"),
                     new XElement("item", new XAttribute("key", "LastDirectory"), new XAttribute("Control", "3"), "Local"),
                     new XElement("item", new XAttribute("key", "LastUser"), new XAttribute("Control", "3"), UserName)),
-                // the country and language of the presets (catalogs, templates), as the settings dialog keeps them: the
+                // the country, language and standard of the presets (catalogs, templates), as the settings dialog keeps them: the
                 // program's own defaults (on a machine without a region and no translation loaded VX asks for these)
                 new XElement("Setting", new XAttribute("name", "[Setting]"),
                     new XElement("item", new XAttribute("key", "Presets_Country"), new XAttribute("Control", "3"), "USA"),
-                    new XElement("item", new XAttribute("key", "Presets_Language"), new XAttribute("Control", "3"), "ENG"))))
+                    new XElement("item", new XAttribute("key", "Presets_Language"), new XAttribute("Control", "3"), "ENG"),
+                    // and the standard the new project wizard offers first: the installed catalog's
+                    new XElement("item", new XAttribute("key", "Presets_Standard"), new XAttribute("Control", "3"), Catalog.ToString()))))
                 .Save(Path.Combine(docs, "ValvaRiaVX", "Config", "Program.config"));
             return Path.Combine(program, "ValvaRiaVX", "TORLATIX.App.ValvaRia.VX.exe");
         }
@@ -187,6 +196,10 @@ namespace VXInstall
                     BaseObjects.Insert(ent, section);
                     var inspection = new SecInspection("I-H" + (i + 1), "UKN", new DateTime(2026, 11, 2 + i));
                     inspection.Data.INS_Section_FK = section.PrimaryKey;
+                    // on the default job, its template and catalog, as a new inspection of the job gets them
+                    inspection.Data.INS_Job_FK = job.PrimaryKey;
+                    inspection.Data.INS_Template_REF = Template;
+                    inspection.Data.INS_Catalog_REF = Catalog;
                     BaseObjects.Insert(ent, inspection);
                     foreach (var (distance, code) in new[] { (0m, "BCD"), (4.5m + i, "BAB"), (12.25m, "BDB") })
                     {
@@ -203,6 +216,9 @@ namespace VXInstall
                     var lateralInspection = new LsInspection();
                     lateralInspection.Data.INS_Key = "I-L1";
                     lateralInspection.Data.INS_LateralSection_FK = lateral.PrimaryKey;
+                    lateralInspection.Data.INS_Job_FK = job.PrimaryKey;
+                    lateralInspection.Data.INS_Template_REF = Template;
+                    lateralInspection.Data.INS_Catalog_REF = Catalog;
                     BaseObjects.Insert(ent, lateralInspection);
                     foreach (var (distance, code) in new[] { (0m, "BCD"), (2m, "BAB"), (3.5m, "BDB") })
                     {
