@@ -189,6 +189,18 @@ namespace VX.Tests
             Assert.Equal(new[] { "S1", "S2", "S3" }, file.Elements("NODE").Select(e => (string)e.Element("OBJ_Key")).OrderBy(k => k));
         }
 
+        [Fact]
+        public void Media_distribution_hands_the_wizard_a_filtered_copy_of_the_open_project()
+        {
+            Assert.True(vx.Seen.ContainsKey("media project"), string.Join(" | ", vx.Seen));
+            // the open SQLite project is always distributed as a copy, made inside the project's folder
+            Assert.EndsWith("P1.db3|P1|True", vx.Seen["media project"]);
+            string db = Path.Combine(vx.Folder, "media");
+            Assert.Equal("H1|H2", Query(db, "P1.db3", "SELECT OBJ_Key FROM SECTION ORDER BY OBJ_Key"));
+            Assert.Equal("I-H1|I-H2", Query(db, "P1.db3", "SELECT INS_Key FROM SECINSP ORDER BY INS_Key"));
+            Assert.Equal("6", Query(db, "P1.db3", "SELECT COUNT(*) FROM SECOBS"));
+        }
+
         private static string Query(string folder, string file, string sql)
         {
             using (var connector = new DataConnector(new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = file }))

@@ -66,6 +66,21 @@ namespace VX.Tests
             Note("copy files", string.Join("|", Directory.GetFiles(copies, "*.db3", SearchOption.AllDirectories).Select(f => f.Substring(copies.Length + 1))));
             Post(((Button)Get(copy, "cmdOk")).PerformClick);
 
+            // media distribution (DATAEXCHANGE_MEDIADISTRIBUTION, greyed by the licence: the handler its case calls):
+            // the open SQLite project is exported as a filtered copy that the wizard is handed; the copy is kept
+            // before the wizard closes (the handler deletes it then)
+            Post(() => Call(Main, "RunFunction_MediaDistribution"));
+            yield return ForDialog("MediaDistributionWizard", 90);
+            Form media = Dialog;
+            Shot(run, "media-wizard");
+            string source = (string)Get(media, "DefaultProject");
+            Note("media project", source + "|" + Get(media, "DefaultOrigin") + "|" + Get(media, "FilteredJob"));
+            Directory.CreateDirectory(Path.Combine(run, "media"));
+            foreach (string db in source == null ? new string[0] : Directory.GetFiles(Path.GetDirectoryName(source), "*.db3"))
+                File.Copy(db, Path.Combine(run, "media", Path.GetFileName(db)));
+            Post(() => media.DialogResult = DialogResult.Cancel);
+            yield return Until("the media wizard closed", () => !media.Visible);
+
             // export (DATAEXCHANGE_EXPORT, greyed by the licence: its case of ExecuteTool) of the open project
             Post(() => Call(Main, "ExecuteTool", Tool("DATAEXCHANGE_EXPORT")));
             yield return ForDialog("Wizard");
