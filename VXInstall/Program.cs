@@ -88,8 +88,6 @@ namespace VXInstall
             string shipped = Path.GetDirectoryName(typeof(Program).Assembly.Location);
             Copy(Path.Combine(shipped, "Templates"), Path.Combine(docs, "Common", "Templates"));
             InstallCatalogs(Path.Combine(shipped, "Catalogs"), Path.Combine(docs, "Common", "Catalogs"));
-            // the catalogs' table of contents (Catalogs/Version4), which the new project wizard's countries come from
-            Copy(Path.Combine(shipped, "Catalogs", "Version4"), Path.Combine(docs, "Common", "Catalogs", "Version4"));
             // the symbol images the pipe graph draws (PipeNetworkDrawing: Common/Resources/Symbol)
             Copy(Path.Combine(shipped, "Resources"), Path.Combine(docs, "Common", "Resources"));
             // the data exchange settings, schemas and transformations (063's DataExchange folder), where VX's
@@ -291,7 +289,8 @@ namespace VXInstall
                     value.Value = CatalogCrypto.EnCrypt(value.Value);
                 catalog.Save(Path.Combine(to, Path.GetFileName(file)));
             }
-            // and converted into Version4 with its table of contents, which the scoring reads (AutoScoring)
+            // and converted into Version4 with its table of contents, which the scoring reads (AutoScoring) and the new
+            // project wizard's countries and languages come from
             foreach (string file in Directory.GetFiles(from, "*.xml"))
                 new TORLATIX.ValvaRia.Catalog.Conversion.CatalogConverter(file, Directory.CreateDirectory(Path.Combine(to, "Version4")).FullName).Convert();
         }

@@ -2,17 +2,13 @@ using Xunit;
 
 namespace VX.Tests
 {
-    /// <summary>One start of VX for the analyst, reporting and work order jobs (the driver's AnalystGroup).</summary>
-    public sealed class AnalystRun : VxRun
+    /// <summary>In the start of the collection "Project": the analyst, reporting and work order jobs (the driver's AnalystGroup).</summary>
+    [Collection("Project")]
+    public class AnalystTests
     {
-        public AnalystRun() : base("Analyst") { }
-    }
+        private readonly ProjectsRun vx;
 
-    public class AnalystTests : IClassFixture<AnalystRun>
-    {
-        private readonly AnalystRun vx;
-
-        public AnalystTests(AnalystRun vx) => this.vx = vx;
+        public AnalystTests(ProjectsRun vx) => this.vx = vx;
 
         [Fact]
         public void The_catalog_editor_saves_a_changed_code_and_opens_it_again()

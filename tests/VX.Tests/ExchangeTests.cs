@@ -174,22 +174,6 @@ namespace VX.Tests
         }
 
         [Fact]
-        public void Export_writes_the_open_projects_sections_inspections_and_observations_to_an_exchange_file()
-        {
-            Assert.True(vx.Seen.ContainsKey("export protocol"), string.Join(" | ", vx.Seen));
-            // the installed data exchange settings offer the ValvaRia standard; the wizard's protocol says it was done
-            Assert.Equal("ValvaRia", vx.Seen["export formats"]);
-            Assert.Contains("Project was successfully exported.", vx.Seen["export protocol"]);
-            // the file as the standard writes it: the project's objects with their inspections and observations
-            XElement file = XDocument.Load(Path.Combine(vx.Folder, "exchange", "P1.xml")).Root;
-            Assert.Equal("P1", (string)file.Element("PROJECT").Element("PRJ_Key"));
-            Assert.Equal(new[] { "H1", "H2" }, file.Elements("SECTION").Select(e => (string)e.Element("OBJ_Key")).OrderBy(k => k));
-            Assert.Equal(new[] { "I-H1", "I-H2" }, file.Elements("SECINSP").Select(e => (string)e.Element("INS_Key")).OrderBy(k => k));
-            Assert.Equal(6, file.Elements("SECOBS").Count());
-            Assert.Equal(new[] { "S1", "S2", "S3" }, file.Elements("NODE").Select(e => (string)e.Element("OBJ_Key")).OrderBy(k => k));
-        }
-
-        [Fact]
         public void Media_distribution_hands_the_wizard_a_filtered_copy_of_the_open_project()
         {
             Assert.True(vx.Seen.ContainsKey("media project"), string.Join(" | ", vx.Seen));

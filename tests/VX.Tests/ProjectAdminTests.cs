@@ -2,17 +2,13 @@ using Xunit;
 
 namespace VX.Tests
 {
-    /// <summary>One start of VX for the project's administration (the driver's ProjectAdminGroup: it closes and reopens the project).</summary>
-    public sealed class ProjectAdminRun : VxRun
+    /// <summary>In the start of the collection "Project": the project's administration (the driver's ProjectAdminGroup: it closes and reopens the project).</summary>
+    [Collection("Project")]
+    public class ProjectAdminTests
     {
-        public ProjectAdminRun() : base("ProjectAdmin") { }
-    }
+        private readonly ProjectsRun vx;
 
-    public class ProjectAdminTests : IClassFixture<ProjectAdminRun>
-    {
-        private readonly ProjectAdminRun vx;
-
-        public ProjectAdminTests(ProjectAdminRun vx) => this.vx = vx;
+        public ProjectAdminTests(ProjectsRun vx) => this.vx = vx;
 
         [Fact]
         public void A_backup_of_the_project_database_restores_what_it_held()

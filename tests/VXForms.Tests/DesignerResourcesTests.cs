@@ -152,7 +152,7 @@ namespace VXForms.Tests
         public static IEnumerable<object[]> NotOpenedHere => new[]
         {
             typeof(WR.LOGIC.MiscTools.MediaRenaming.UI.MediaRenamingSettingsPanelView), typeof(WR.UI.NewProject.NewProjectSettingsControl),
-            typeof(VXApp.DIALOGS.ReportGeneratorDialog), typeof(VXApp.MultiCombineInspectionDialog),
+            typeof(VXApp.MultiCombineInspectionDialog),
             typeof(VXApp.NewInspectionDialog), typeof(VXApp.GlobalMetaForm), typeof(VXApp.MainForm).Assembly.GetType("TORLATIX.App.ValvaRia.VX.ObservationEntryDialog"),
             typeof(VXApp.UI.ProjectView.Node.NodeWizard), typeof(VXApp.WorkOrderMassplanningDialog),
         }.Select(t => new object[] { t });

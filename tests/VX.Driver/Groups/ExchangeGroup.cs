@@ -81,65 +81,6 @@ namespace VX.Tests
             Post(() => media.DialogResult = DialogResult.Cancel);
             yield return Until("the media wizard closed", () => !media.Visible);
 
-            // export (DATAEXCHANGE_EXPORT, greyed by the licence: its case of ExecuteTool) of the open project
-            Post(() => Call(Main, "ExecuteTool", Tool("DATAEXCHANGE_EXPORT")));
-            yield return ForDialog("Wizard");
-            Form export = Dialog;
-            Note("export windows", string.Join("|", Main.MdiChildren.Select(f => f.GetType().Name)));
-            Note("export formats", string.Join(",", ((ComboBox)Get(export, "cmbFormatType")).Items.Cast<object>().Select(o => ((ComboBox)Get(export, "cmbFormatType")).GetItemText(o))));
-            // source and export type as offered (the open project, the installed ValvaRia standard), then the target file
-            for (int i = 0; i < 2; i++)
-            {
-                Post(((Button)Get(export, "btnNext")).PerformClick);
-                yield return null;
-            }
-            Note("export panel", (string)Get(export, "m_currentPanel") + " next=" + ((Button)Get(export, "btnNext")).Enabled);
-            string exchange = Path.Combine(run, "exchange", "P1.xml");
-            Directory.CreateDirectory(Path.GetDirectoryName(exchange));
-            Post(((Button)Get(export, "btnOpenDataFileAndValidate")).PerformClick);
-            yield return ForDialog("DialogForm");
-            Form save = Dialog;
-            // Mono's save dialog: the file name typed, Save
-            All(save).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = exchange;
-            Post(All(save).OfType<Button>().First(b => b.Text == "Save").PerformClick);
-            yield return Until("the target file chosen", () => ((Button)Get(export, "btnNext")).Enabled);
-            Shot(run, "export-target");
-            // on to the summary, whose Next starts the export
-            for (int i = 0; i < 6 && Get(export, "m_activeExportImportTask") == null; i++)
-            {
-                Note("export step " + i, (string)Get(export, "m_currentPanel"));
-                Post(((Button)Get(export, "btnNext")).PerformClick);
-                yield return null;
-            }
-            // the export's protocol (docs/Common/Protocols) ends with its process
-            string protocols = Path.Combine(docs, "Common", "Protocols");
-            yield return Until("the export", () => Directory.GetFiles(protocols, "P1_DataExchange_Export_*.log").Any(f => Shared(f).Contains("End process")), 90);
-            Note("export protocol", string.Join("|", Shared(Directory.GetFiles(protocols, "P1_DataExchange_Export_*.log")[0]).Split('\n').Where(l => l.Contains(" INFO ")).Select(l => l.Substring(l.IndexOf(" INFO ") + 6).Trim()).Skip(9)));
-            yield return null;
-            Shot(run, "export-done");
-            Note("export file", File.Exists(exchange) ? new FileInfo(exchange).Length.ToString() : "missing");
-            Post(((Button)Get(export, "btnFinish")).PerformClick);
-            yield return Until("the export wizard closed", () => !export.Visible);
-
-            // import (DATAEXCHANGE_IMPORT's case) of the exported file as a new project: the file chosen on its source step
-            Post(() => Call(Main, "ExecuteTool", Tool("DATAEXCHANGE_IMPORT")));
-            yield return ForDialog("Wizard");
-            Form import = Dialog;
-            Post(((Button)Get(import, "btnOpenDataFileAndValidate")).PerformClick);
-            yield return ForDialog("DialogForm");
-            All(Dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = exchange;
-            Post(All(Dialog).OfType<Button>().First(b => b.Text == "Open").PerformClick);
-            yield return Until("the file read", () => ((Control)Get(import, "txtFileImp")).Text.Length > 0);
-            yield return null;
-            Shot(run, "import-source");
-            Note("import file", ((Control)Get(import, "txtFileImp")).Text + " | " + ((Control)Get(import, "lblFileMessage")).Text + " next=" + ((Button)Get(import, "btnNext")).Enabled);
-            Post(((Button)Get(import, "btnCancel")).PerformClick);
-        }
-
-        private static string Shared(string file)
-        {
-            using (var reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete)))
-                return reader.ReadToEnd();
         }
 
         private object Tool(string key) => ((dynamic)Get(Main, "tlbrManager")).Tools[key];

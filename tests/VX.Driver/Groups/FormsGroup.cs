@@ -22,6 +22,7 @@ namespace VX.Tests
                 ("TORLATIX.ValvaRia.UI.ColorListItemSettingsDialog, TORLATIX.ValvaRia", () => new object[] { Enum.Parse(Type.GetType("TORLATIX.ValvaRia.Data.Interfaces.MainObjectType, TORLATIX.ValvaRia.Data"), "Section"), "OBJ_SectionType" }),
                 ("TORLATIX.App.ValvaRia.VX.DIALOGS.VXFilterDialog, TORLATIX.App.ValvaRia.VX", () => new object[0]),
                 ("TORLATIX.App.ValvaRia.VX.DIALOGS.WorkOrderBasicsDialog, TORLATIX.App.ValvaRia.VX", () => new object[0]),
+                ("TORLATIX.App.ValvaRia.VX.DIALOGS.ReportGeneratorDialog, TORLATIX.App.ValvaRia.VX", () => new object[] { Project }),
                 ("TORLATIX.App.ValvaRia.VX.NewCatalogEditor, TORLATIX.App.ValvaRia.VX", () => new object[0]),
                 ("TORLATIX.App.ValvaRia.VX.WorkOrderInvoiceManagementDialog, TORLATIX.App.ValvaRia.VX", () => new object[0]),
                 ("TORLATIX.App.ValvaRia.VX.WorkOrderMethodTreeSelectionDialog, TORLATIX.App.ValvaRia.VX", () => new object[0]),
