@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -32,6 +33,14 @@ namespace VX.Tests
             try { action(); }
             catch (Exception ex) { Note("thrown", (ex.InnerException ?? ex).ToString()); }
         }));
+
+        /// <summary>A screenshot of the screen (the run's display) into the run's folder, to be looked at.</summary>
+        protected static void Shot(string name)
+        {
+            string file = Path.Combine(Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_DRIVER_OUT")), "shot-" + name + ".png");
+            try { System.Diagnostics.Process.Start("import", "-window root \"" + file + "\"")?.WaitForExit(10000); }
+            catch (Exception ex) { Note("shot " + name, ex.Message); }
+        }
 
         /// <summary>Clicks a ribbon tool by its key (enabled or not, as the ribbon shows it: a disabled tool does nothing).</summary>
         protected void Click(string key)

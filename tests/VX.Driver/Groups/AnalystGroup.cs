@@ -233,13 +233,6 @@ namespace VX.Tests
         /// <summary>Clicks a button of a dialog by its field name, as the user does.</summary>
         private static void Press(Form dialog, string button) => ((Button)Get(dialog, button)).PerformClick();
 
-        /// <summary>A screenshot of the screen (the run's display) into the run's folder, to be looked at.</summary>
-        private static void Shot(string name)
-        {
-            string file = Path.Combine(Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_DRIVER_OUT")), "shot-" + name + ".png");
-            try { System.Diagnostics.Process.Start("import", "-window root \"" + file + "\"")?.WaitForExit(10000); }
-            catch (Exception ex) { Note("shot " + name, ex.Message); }
-        }
 
         /// <summary>Runs one job's steps; what it throws ends that job only.</summary>
         private static IEnumerable<object> Job(string name, IEnumerable<object> steps)

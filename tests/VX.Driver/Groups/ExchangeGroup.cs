@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -28,7 +27,7 @@ namespace VX.Tests
 
             Post(() => Call(Main, "HandleBackupRestore", backup));
             yield return ForDialog("BackupRestoreDialog");
-            Shot(run, "restore-dialog");
+            Shot("restore-dialog");
             var tree = (TreeView)Get(Dialog, "mainTreeView");
             TreeNode[] nodes = tree.Nodes.Cast<TreeNode>().ToArray();
             Note("restore groups", string.Join("|", nodes.Select(n => n.Text + (n.Checked ? "*" : ""))));
@@ -59,7 +58,7 @@ namespace VX.Tests
             yield return null;
             Note("copy without name", ((Control)Get(copy, "lblStatus")).Text + "|" + Directory.GetDirectories(copies).Length);
             ((Control)Get(copy, "tbNewProjectName")).Text = "P1copy";
-            Shot(run, "copy-wizard");
+            Shot("copy-wizard");
             Post(((Button)Get(copy, "cmdOk")).PerformClick);
             yield return Until("the copy", () => ((Control)Get(copy, "lblStatus")).Text.Length > 0, 90);
             Note("copy status", ((Control)Get(copy, "lblStatus")).Text);
@@ -72,7 +71,7 @@ namespace VX.Tests
             Post(() => Call(Main, "RunFunction_MediaDistribution"));
             yield return ForDialog("MediaDistributionWizard", 90);
             Form media = Dialog;
-            Shot(run, "media-wizard");
+            Shot("media-wizard");
             string source = (string)Get(media, "DefaultProject");
             Note("media project", source + "|" + Get(media, "DefaultOrigin") + "|" + Get(media, "FilteredJob"));
             Directory.CreateDirectory(Path.Combine(run, "media"));
@@ -80,16 +79,8 @@ namespace VX.Tests
                 File.Copy(db, Path.Combine(run, "media", Path.GetFileName(db)));
             Post(() => media.DialogResult = DialogResult.Cancel);
             yield return Until("the media wizard closed", () => !media.Visible);
-
         }
 
         private object Tool(string key) => ((dynamic)Get(Main, "tlbrManager")).Tools[key];
-
-        /// <summary>A screenshot of the display (ImageMagick's import) into the run's folder.</summary>
-        private static void Shot(string run, string name)
-        {
-            try { Process.Start("import", "-window root \"" + Path.Combine(run, name + ".png") + "\"")?.WaitForExit(10000); }
-            catch (Exception ex) { Note("shot " + name, ex.Message); }
-        }
     }
 }
