@@ -321,7 +321,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_RangeFrom
+        public Nullable<global::System.Decimal> COL_RangeFrom
         {
             get { return _COL_RangeFrom; }
             set
@@ -329,16 +329,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_RangeFrom");
-                    _COL_RangeFrom = StructuralObject.SetValidValue(value, true, "COL_RangeFrom");
+                    _COL_RangeFrom = StructuralObject.SetValidValue(value, "COL_RangeFrom");
                     ReportPropertyChanged("COL_RangeFrom");
                 }
             }
         }
-        private global::System.String _COL_RangeFrom;
+        private Nullable<global::System.Decimal> _COL_RangeFrom;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_RangeTo
+        public Nullable<global::System.Decimal> COL_RangeTo
         {
             get { return _COL_RangeTo; }
             set
@@ -346,16 +346,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_RangeTo");
-                    _COL_RangeTo = StructuralObject.SetValidValue(value, true, "COL_RangeTo");
+                    _COL_RangeTo = StructuralObject.SetValidValue(value, "COL_RangeTo");
                     ReportPropertyChanged("COL_RangeTo");
                 }
             }
         }
-        private global::System.String _COL_RangeTo;
+        private Nullable<global::System.Decimal> _COL_RangeTo;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_Steps
+        public Nullable<global::System.Decimal> COL_Steps
         {
             get { return _COL_Steps; }
             set
@@ -363,16 +363,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_Steps");
-                    _COL_Steps = StructuralObject.SetValidValue(value, true, "COL_Steps");
+                    _COL_Steps = StructuralObject.SetValidValue(value, "COL_Steps");
                     ReportPropertyChanged("COL_Steps");
                 }
             }
         }
-        private global::System.String _COL_Steps;
+        private Nullable<global::System.Decimal> _COL_Steps;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String COL_Precision
+        public Nullable<global::System.Int32> COL_Precision
         {
             get { return _COL_Precision; }
             set
@@ -380,12 +380,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("COL_Precision");
-                    _COL_Precision = StructuralObject.SetValidValue(value, true, "COL_Precision");
+                    _COL_Precision = StructuralObject.SetValidValue(value, "COL_Precision");
                     ReportPropertyChanged("COL_Precision");
                 }
             }
         }
-        private global::System.String _COL_Precision;
+        private Nullable<global::System.Int32> _COL_Precision;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]

@@ -440,7 +440,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String V_PARAM_Precision
+        public Nullable<global::System.Int32> V_PARAM_Precision
         {
             get { return _V_PARAM_Precision; }
             set
@@ -448,16 +448,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("V_PARAM_Precision");
-                    _V_PARAM_Precision = StructuralObject.SetValidValue(value, true, "V_PARAM_Precision");
+                    _V_PARAM_Precision = StructuralObject.SetValidValue(value, "V_PARAM_Precision");
                     ReportPropertyChanged("V_PARAM_Precision");
                 }
             }
         }
-        private global::System.String _V_PARAM_Precision;
+        private Nullable<global::System.Int32> _V_PARAM_Precision;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String V_PARAM_RangeFrom
+        public Nullable<global::System.Decimal> V_PARAM_RangeFrom
         {
             get { return _V_PARAM_RangeFrom; }
             set
@@ -465,16 +465,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("V_PARAM_RangeFrom");
-                    _V_PARAM_RangeFrom = StructuralObject.SetValidValue(value, true, "V_PARAM_RangeFrom");
+                    _V_PARAM_RangeFrom = StructuralObject.SetValidValue(value, "V_PARAM_RangeFrom");
                     ReportPropertyChanged("V_PARAM_RangeFrom");
                 }
             }
         }
-        private global::System.String _V_PARAM_RangeFrom;
+        private Nullable<global::System.Decimal> _V_PARAM_RangeFrom;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String V_PARAM_RangeTo
+        public Nullable<global::System.Decimal> V_PARAM_RangeTo
         {
             get { return _V_PARAM_RangeTo; }
             set
@@ -482,16 +482,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("V_PARAM_RangeTo");
-                    _V_PARAM_RangeTo = StructuralObject.SetValidValue(value, true, "V_PARAM_RangeTo");
+                    _V_PARAM_RangeTo = StructuralObject.SetValidValue(value, "V_PARAM_RangeTo");
                     ReportPropertyChanged("V_PARAM_RangeTo");
                 }
             }
         }
-        private global::System.String _V_PARAM_RangeTo;
+        private Nullable<global::System.Decimal> _V_PARAM_RangeTo;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String V_PARAM_Steps
+        public Nullable<global::System.Decimal> V_PARAM_Steps
         {
             get { return _V_PARAM_Steps; }
             set
@@ -499,11 +499,11 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("V_PARAM_Steps");
-                    _V_PARAM_Steps = StructuralObject.SetValidValue(value, true, "V_PARAM_Steps");
+                    _V_PARAM_Steps = StructuralObject.SetValidValue(value, "V_PARAM_Steps");
                     ReportPropertyChanged("V_PARAM_Steps");
                 }
             }
         }
-        private global::System.String _V_PARAM_Steps;
+        private Nullable<global::System.Decimal> _V_PARAM_Steps;
     }
 }

@@ -134,7 +134,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String PX_RangeFrom
+        public Nullable<global::System.Decimal> PX_RangeFrom
         {
             get { return _PX_RangeFrom; }
             set
@@ -142,16 +142,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("PX_RangeFrom");
-                    _PX_RangeFrom = StructuralObject.SetValidValue(value, true, "PX_RangeFrom");
+                    _PX_RangeFrom = StructuralObject.SetValidValue(value, "PX_RangeFrom");
                     ReportPropertyChanged("PX_RangeFrom");
                 }
             }
         }
-        private global::System.String _PX_RangeFrom;
+        private Nullable<global::System.Decimal> _PX_RangeFrom;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String PX_RangeTo
+        public Nullable<global::System.Decimal> PX_RangeTo
         {
             get { return _PX_RangeTo; }
             set
@@ -159,16 +159,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("PX_RangeTo");
-                    _PX_RangeTo = StructuralObject.SetValidValue(value, true, "PX_RangeTo");
+                    _PX_RangeTo = StructuralObject.SetValidValue(value, "PX_RangeTo");
                     ReportPropertyChanged("PX_RangeTo");
                 }
             }
         }
-        private global::System.String _PX_RangeTo;
+        private Nullable<global::System.Decimal> _PX_RangeTo;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String PX_Steps
+        public Nullable<global::System.Decimal> PX_Steps
         {
             get { return _PX_Steps; }
             set
@@ -176,16 +176,16 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("PX_Steps");
-                    _PX_Steps = StructuralObject.SetValidValue(value, true, "PX_Steps");
+                    _PX_Steps = StructuralObject.SetValidValue(value, "PX_Steps");
                     ReportPropertyChanged("PX_Steps");
                 }
             }
         }
-        private global::System.String _PX_Steps;
+        private Nullable<global::System.Decimal> _PX_Steps;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
-        public global::System.String PX_Precision
+        public Nullable<global::System.Int32> PX_Precision
         {
             get { return _PX_Precision; }
             set
@@ -193,12 +193,12 @@ namespace TORLATIX.ValvaRia.Data.EF
                 
                 {
                     ReportPropertyChanging("PX_Precision");
-                    _PX_Precision = StructuralObject.SetValidValue(value, true, "PX_Precision");
+                    _PX_Precision = StructuralObject.SetValidValue(value, "PX_Precision");
                     ReportPropertyChanged("PX_Precision");
                 }
             }
         }
-        private global::System.String _PX_Precision;
+        private Nullable<global::System.Int32> _PX_Precision;
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [DataMemberAttribute()]
