@@ -8,7 +8,8 @@
 //   <dir>/docs                      the documents root: Common/Schemas, Common/Templates (the template
 //                                    of VXInstall/Templates), Common/Catalogs (its observation catalog,
 //                                    VXInstall/Catalogs), Common/DataExchange, Common/Config/WebIntegrationConfig.conf
-//                                    (web stand-in), Common/Resources/sqlCE (empty WCUSER and WCMETA databases),
+//                                    (web stand-in) and ScoringCatalogSelector.xml (VXInstall/Common: the catalog's scoring),
+//                                    Common/Resources/sqlCE (empty WCUSER and WCMETA databases),
 //                                    ServiceConfig.xml (licence server stand-in), the system
 //                                    database sys/WCSYS.DB3 and ValvaRiaVX/Config/Program.config naming it
 // The system database holds one user group and the user the login dialog's "Operator" choice signs in with
@@ -94,6 +95,8 @@ namespace VXInstall
             // DataExchangePath points
             Copy(Path.Combine(build, "DataExchange"), Path.Combine(docs, "Common", "DataExchange"));
             Directory.CreateDirectory(Path.Combine(docs, "Common", "Config"));
+            // the scoring settings (Common/Config/ScoringCatalogSelector.xml: the installed catalog's scoring method)
+            Copy(Path.Combine(shipped, "Common"), Path.Combine(docs, "Common"));
             // the validation rule sets' folder the project windows' validation panel lists (PanelForValidation)
             Directory.CreateDirectory(Path.Combine(docs, "Common", "DataValidator"));
             new XElement("WebIntegrationConfig", new XElement("ValvaRiaWebPath", $"http://127.0.0.1:{webPort}/"))
@@ -186,7 +189,7 @@ namespace VXInstall
                 }
                 for (int i = 0; i < 2; i++)
                 {
-                    var section = new Section("H" + (i + 1));
+                    var section = new Section("H" + (i + 1), "SEC");
                     section.Data.OBJ_Project_FK = project.PrimaryKey;
                     section.Data.OBJ_FromNode_REF = nodes[i].PrimaryKey;
                     section.Data.OBJ_ToNode_REF = nodes[i + 1].PrimaryKey;

@@ -23,8 +23,19 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common
             UserDatabase = userDatabase;
             MetaDatabase = metaDatabase;
             SystemDatabase = systemDatabase;
-            m_ExportQueries = exportQueries;
+            // the filter gives no queries where none of its filters is active: the export then takes every object
+            m_ExportQueries = exportQueries ?? Unfiltered(userDatabase.Entity);
         }
+
+        private static VxFilterExportQueries Unfiltered(WCUSEREntities user) => new VxFilterExportQueries
+        {
+            SectionQuery = new VxFilterQuery<SECTION>(user.SECTION.Where(s => s.OBJ_Deleted == null && s.OBJ_Type != "LAT")),
+            SectionInspectionQuery = new VxFilterQuery<SECINSP>(user.SECINSP.Where(i => i.INS_Deleted == null && i.SECTION.OBJ_Type != "LAT")),
+            LateralQuery = new VxFilterQuery<SECTION>(user.SECTION.Where(s => s.OBJ_Deleted == null && s.OBJ_Type == "LAT")),
+            LateralInspectionQuery = new VxFilterQuery<SECINSP>(user.SECINSP.Where(i => i.INS_Deleted == null && i.SECTION.OBJ_Type == "LAT")),
+            NodeQuery = new VxFilterQuery<NODE>(user.NODE.Where(n => n.OBJ_Deleted == null)),
+            NodeInspectionQuery = new VxFilterQuery<NODINSP>(user.NODINSP.Where(i => i.INS_Deleted == null)),
+        };
 
         public UserDatabase UserDatabase { get; }
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace VX.Tests
@@ -29,6 +30,33 @@ namespace VX.Tests
             Assert.True(vx.Seen.ContainsKey("job scoring"), string.Join(" | ", vx.Seen));
             Assert.StartsWith("BAB:4/2,BAB:4/2,BCD:/,BCD:/,BDB:/3,BDB:/3 ", vx.Seen["scored"]);
             Assert.StartsWith("BAB:/,BAB:/,BCD:/,BCD:/,BDB:/,BDB:/ ", vx.Seen["scoring removed"]);
+        }
+
+        /// <summary>
+        /// The scoring writes each section inspection's statistics rows, structural and operational (STR, OPE: the
+        /// installed catalog is of English style), and the section window's Ratings pane lists those of its inspection.
+        /// </summary>
+        [Fact]
+        public void Scoring_writes_the_statistics_rows_the_ratings_pane_lists()
+        {
+            Assert.True(vx.Seen.ContainsKey("job scoring control"), string.Join(" | ", vx.Seen));
+            Assert.Equal("OPE:0/0,OPE:0/0,STR:0/0,STR:0/0", vx.Seen["statistics"]);
+            Assert.Matches("^STR\\|SEWER_\\|.*; OPE\\|SEWER_\\|", vx.Seen["ratings shown"]);
+        }
+
+        /// <summary>
+        /// The Excel report generator's workbook of the fields chosen (section, length, observation code and distance):
+        /// one row per observation of each section inspection, and the lengths' sum (30 + 40) in the last row.
+        /// </summary>
+        [Fact]
+        public void The_report_generator_writes_a_workbook_of_the_chosen_fields()
+        {
+            Assert.True(vx.Seen.ContainsKey("job report generator"), string.Join(" | ", vx.Seen));
+            string[] rows = vx.Seen["report workbook"].Split(new[] { " / " }, System.StringSplitOptions.None);
+            Assert.Equal("Section: Section|Length|Code|Distance", rows[0]);
+            Assert.Equal(new[] { "H1|30|BAB|4.5", "H1|30|BCD|0", "H1|30|BDB|12.25", "H2|40|BAB|5.5", "H2|40|BCD|0", "H2|40|BDB|12.25" },
+                rows.Skip(1).Take(6).OrderBy(r => r, System.StringComparer.Ordinal));
+            Assert.Equal("|70", rows.Last());
         }
 
         /// <summary>A text column given a range by mistake: the catalog's check before export counts it and lists it for review.</summary>

@@ -23,6 +23,7 @@ namespace VX.Tests
             foreach (object step in Job("catalog editor", CatalogEditor())) yield return step;
             foreach (object step in OpenProject()) yield return step;
             foreach (object step in Job("scoring", Scoring())) yield return step;
+            foreach (object step in Job("report generator", ReportGenerator())) yield return step;
         }
 
         /// <summary>
@@ -37,15 +38,7 @@ namespace VX.Tests
             dynamic entity = project.UserDatabase.Entity;
             Guid? catalog = project.DefaultCatalogSection?.Id;
             Note("scoring catalog", Convert.ToString(catalog));
-            // the catalog's scoring method, as the program's scoring settings keep it (simple: the catalog's ratings)
-            dynamic selector = Activator.CreateInstance(Type.GetType("TORLATIX.ValvaRia.Scoring.ScoringCatalogSelector, TORLATIX.ValvaRia.Scoring", true));
-            dynamic method = Activator.CreateInstance(Type.GetType("TORLATIX.ValvaRia.Scoring.ScoringCatalogSelectorMethod, TORLATIX.ValvaRia.Scoring", true));
-            method.Catalog = (string)project.DefaultCatalogSection.Catalog.Name;
-            method.CatalogPk = catalog.Value;
-            method.Method = (dynamic)Enum.Parse(Type.GetType("TORLATIX.ValvaRia.Scoring.ScoringStandardMethod, TORLATIX.ValvaRia.Scoring", true), "Simple");
-            selector.ScoringMethodAssignments.Add(method);
-            string config = Path.Combine((string)Static("TORLATIX.Core.VXRootPathsProvider, TORLATIX.Core", "DocumentsRootPath"), "Common", "Config");
-            selector.Save(Path.Combine(config, "ScoringCatalogSelector.xml"));
+            // (the catalog's scoring method: the installed scoring settings, Common/Config/ScoringCatalogSelector.xml)
             // the inspections' job: the project's inspection job, or one made as the user makes it
             dynamic job = Enumerable.FirstOrDefault(Enumerable.Cast<dynamic>(entity.JOB), (Func<dynamic, bool>)(j => j.JOB_Type == "TVI" && j.JOB_Deleted == null));
             if (job == null)
@@ -95,11 +88,104 @@ namespace VX.Tests
             yield return For("the rating dialog closed", () => !dialog.Visible);
             yield return null;
             Note("scored", Grades(entity));
+            Note("statistics", Statistics(entity));
+            foreach (object step in Job("scoring control", ScoringControl())) yield return step;
 
             bool removed = false;
             Post(() => { Call(Main, "RunFunction_RemoveScoring"); removed = true; });
             yield return For("scoring removed", () => removed);
             Note("scoring removed", Grades(Project.UserDatabase.Entity));
+        }
+
+        /// <summary>
+        /// The section window's Ratings pane (ScoringControl) shows the statistics rows of the current inspection, as
+        /// the scoring wizard's refresh (RunFunction_ProjectRefresh) left it.
+        /// </summary>
+        private IEnumerable<object> ScoringControl()
+        {
+            dynamic form = Project.SectionForm;
+            var control = (Control)form.ScoringGrid;
+            // the inspection I-H1 the window's current one, as picking it in the window makes it
+            object model = Get(form, "Model");
+            Guid inspection = Enumerable.First(Enumerable.Cast<dynamic>(Project.UserDatabase.Entity.SECINSP), (Func<dynamic, bool>)(x => x.INS_Key == "I-H1")).INS_PK;
+            model.GetType().GetProperty("InspectionId").SetValue(model, inspection);
+            yield return null;
+            Note("ratings pane", "visible=" + control.Visible + " inspection=" + Convert.ToString(form.CurrentInspection?.INS_Key));
+            Shot("ratings");
+            dynamic grid = ((dynamic)control).Grid;
+            var rows = new List<string>();
+            foreach (dynamic row in grid.Rows)
+            {
+                var cells = new List<string>();
+                foreach (dynamic cell in row.Cells) cells.Add(Convert.ToString(cell.Value));
+                rows.Add(string.Join("|", cells));
+            }
+            Note("ratings shown", string.Join("; ", rows));
+        }
+
+        /// <summary>
+        /// The Excel report generator (REPORT_GENERATOR: ShowReportGeneratorDialog): the user double-clicks the
+        /// section's name and length and the observation's code and distance into the printing fields, exports to
+        /// Excel (the report's title asked, the workbook's name given in the save dialog) and the workbook's cells are
+        /// read back.
+        /// </summary>
+        private IEnumerable<object> ReportGenerator()
+        {
+            Post(() => Call(Main, "ShowReportGeneratorDialog"));
+            yield return ForDialog("ReportGeneratorDialog", 20);
+            Form report = Dialog;
+            foreach (var (grid, field) in new[] { ("dgvSection", "OBJ_Key"), ("dgvSection", "OBJ_Length"), ("dgvObservation", "OBS_OpCode"), ("dgvObservation", "OBS_Distance") })
+            {
+                var view = (DataGridView)Get(report, grid);
+                DataGridViewCell cell = view.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>())
+                    .First(c => c.Tag != null && (string)((dynamic)c.Tag).StoredObject == field);
+                Call(report, "dataGridView_CellMouseDown", view, new DataGridViewCellMouseEventArgs(cell.ColumnIndex, cell.RowIndex, 1, 1, new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0)));
+            }
+            yield return null;
+            Shot("report-generator");
+            Note("report fields", string.Join(",", ((IEnumerable)Get(report, "AllFields")).Cast<dynamic>().Where(f => f.IsFilled).Select(f => (string)f.StoredObject)));
+            // (in the run's folder, outside the project's, which its backups copy)
+            string workbook = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_PROJECT")), "..", "..", "..", "report.xlsx"));
+            Post(() => Call(report, "cmdExportToExcel_Click", report, EventArgs.Empty));
+            // (the report's title: the driver takes its default) Mono's save dialog: the workbook's name given
+            yield return ForDialog("DialogForm", 15);
+            Form save = Dialog;
+            yield return null;
+            Post(() =>
+            {
+                All(save).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = workbook;
+                All(save).OfType<Button>().First(b => b.Text == "Save").PerformClick();
+            });
+            yield return For("the workbook", () => File.Exists(workbook), 20);
+            yield return null;
+            Shot("report-exported");
+            report.Close();
+            dynamic book = Call(Type.GetType("Infragistics.Documents.Excel.Workbook, Infragistics.Documents.Excel", true), "Load", workbook);
+            var sheets = new List<string>();
+            foreach (dynamic sheet in book.Worksheets)
+            {
+                var rows = new List<string>();
+                foreach (dynamic row in sheet.Rows)
+                {
+                    var cells = new List<string>();
+                    foreach (dynamic cell in row.Cells) cells.Add((string)cell.GetText());
+                    rows.Add(string.Join("|", cells));
+                }
+                sheets.Add(sheet.Name + ": " + string.Join(" / ", rows));
+            }
+            Note("report workbook", string.Join(" || ", sheets));
+        }
+
+        /// <summary>The statistics rows of each section inspection (type:highest grade/defect count), as the database holds them.</summary>
+        private static string Statistics(dynamic entity)
+        {
+            var lines = new List<string>();
+            foreach (dynamic statistic in Enumerable.Cast<object>(entity.SECSTAT))
+            {
+                ((object)entity).GetType().GetMethod("Refresh", new[] { StoreWins.GetType(), typeof(object) }).Invoke(entity, new[] { StoreWins, (object)statistic });
+                lines.Add($"{statistic.STA_Type}:{statistic.STA_HighestGrade}/{statistic.STA_DefectCount}");
+            }
+            return string.Join(",", lines.OrderBy(l => l));
         }
 
         private static readonly object StoreWins = Enum.Parse(Type.GetType("System.Data.Entity.Core.Objects.RefreshMode, EntityFramework", true), "StoreWins");
@@ -151,6 +237,11 @@ namespace VX.Tests
             Post(() => Call(editor, "menuItemFileSave_Click", editor, EventArgs.Empty));
             yield return null;
             yield return null;
+            // the editor closed (it asks first), as its user leaves it
+            Post(editor.Close);
+            yield return ForDialog("VXMessageBox", 10);
+            Dialog.DialogResult = DialogResult.Yes;
+            yield return For("the catalog editor closed", () => !editor.Visible, 10);
         }
 
         /// <summary>
