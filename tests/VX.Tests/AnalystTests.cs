@@ -59,6 +59,20 @@ namespace VX.Tests
             Assert.Equal("|70", rows.Last());
         }
 
+        /// <summary>
+        /// The inclination export of I-H1's measurement (1, 2, 1.5, 0.5 % at 0, 10, 20, 30 m): the inclination smoothed
+        /// over each point and its neighbours (1.5, 1.5, 1.333, 1.0) and the altitude summed from it, 10 m a step
+        /// (0.15, 0.2917, 0.4083).
+        /// </summary>
+        [Fact]
+        public void The_inclination_export_writes_the_smoothed_curve_and_its_altitudes()
+        {
+            Assert.True(vx.Seen.ContainsKey("job inclination"), string.Join(" | ", vx.Seen));
+            Assert.Equal("H1, I-H1_", vx.Seen["inclination export"].Substring(0, 9));
+            Assert.EndsWith(": Distance [m];Inclination [%];Altitude [m] / 0.000;1.500;0.0000 / 10.000;1.500;0.1500 / 20.000;1.333;0.2917 / 30.000;1.000;0.4083 / ",
+                vx.Seen["inclination export"]);
+        }
+
         /// <summary>A text column given a range by mistake: the catalog's check before export counts it and lists it for review.</summary>
         [Fact]
         public void The_catalogs_check_lists_a_text_column_with_a_range()

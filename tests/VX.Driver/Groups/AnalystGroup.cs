@@ -24,6 +24,7 @@ namespace VX.Tests
             foreach (object step in OpenProject()) yield return step;
             foreach (object step in Job("scoring", Scoring())) yield return step;
             foreach (object step in Job("report generator", ReportGenerator())) yield return step;
+            foreach (object step in Job("inclination", Inclination())) yield return step;
         }
 
         /// <summary>
@@ -174,6 +175,43 @@ namespace VX.Tests
                 sheets.Add(sheet.Name + ": " + string.Join(" / ", rows));
             }
             Note("report workbook", string.Join(" || ", sheets));
+        }
+
+        /// <summary>
+        /// Inclination export (INCLINATION_EXPORT_TO_EXCEL, ExecuteTool's case for the section window's sections): the
+        /// inclination measurement of I-H1 as the camera's inclinometer records it (SECMES of type INC, a point every
+        /// 10 m) exported and read back.
+        /// </summary>
+        private IEnumerable<object> Inclination()
+        {
+            dynamic entity = Project.UserDatabase.Entity;
+            Guid inspection = Enumerable.First(Enumerable.Cast<dynamic>((IEnumerable)entity.SECINSP), (Func<dynamic, bool>)(x => x.INS_Key == "I-H1")).INS_PK;
+            dynamic measurement = Activator.CreateInstance(Type.GetType("TORLATIX.ValvaRia.Data.EF.SECMES, TORLATIX.ValvaRia.Data", true));
+            measurement.MES_PK = Guid.NewGuid();
+            measurement.MES_Inspection_FK = inspection;
+            measurement.MES_Type = "INC";
+            measurement.MES_Name = "Inclination";
+            measurement.MES_X_AxisUnit = "m";
+            entity.SECMES.AddObject(measurement);
+            foreach (var (distance, value, order) in new[] { (0m, 1.0m, 1), (10m, 2.0m, 2), (20m, 1.5m, 3), (30m, 0.5m, 4) })
+            {
+                dynamic point = Activator.CreateInstance(Type.GetType("TORLATIX.ValvaRia.Data.EF.SECMP, TORLATIX.ValvaRia.Data", true));
+                point.MP_PK = Guid.NewGuid();
+                point.MP_Measurement_FK = measurement.MES_PK;
+                point.MP_X_Value = distance;
+                point.MP_Y_Value = value;
+                point.MP_SortOrder = order;
+                entity.SECMP.AddObject(point);
+            }
+            entity.SaveChanges();
+            object tool = ((dynamic)Get(Main, "tlbrManager")).Tools["INCLINATION_EXPORT_TO_EXCEL"];
+            DateTime started = DateTime.Now.AddSeconds(-1);
+            Post(() => Call(Main, "ExecuteTool", tool));
+            string folder = Path.Combine(Path.GetTempPath(), "TORLATIX", "InclinationExport");
+            Func<string[]> files = () => Directory.Exists(folder) ? Directory.GetFiles(folder, "*.csv", SearchOption.AllDirectories).Where(f => File.GetLastWriteTime(f) >= started).ToArray() : new string[0];
+            yield return For("the inclination export", () => files().Any(), 15);
+            Shot("inclination-export");
+            Note("inclination export", string.Join(" || ", files().Select(f => Path.GetFileName(f) + ": " + File.ReadAllText(f).Replace(Environment.NewLine, " / "))));
         }
 
         /// <summary>The statistics rows of each section inspection (type:highest grade/defect count), as the database holds them.</summary>
