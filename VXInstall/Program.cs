@@ -93,6 +93,16 @@ namespace VXInstall
             // the data exchange settings, schemas and transformations (063's DataExchange folder), where VX's
             // DataExchangePath points
             Copy(Path.Combine(build, "DataExchange"), Path.Combine(docs, "Common", "DataExchange"));
+            // with the installed catalog as the ValvaRia norm's default catalog and the installed template as the
+            // import's default template (an installation's data exchange settings name its own)
+            string exchangeConfig = Path.Combine(docs, "Common", "DataExchange", "config", "ConfigDataExchange.xml");
+            XDocument exchange = XDocument.Load(exchangeConfig);
+            exchange.Root.Element("DefaultValues").Add(new XElement("defaultValvaRiaVxTemplate", Template.ToString()));
+            XElement norm = exchange.Root.Elements("Norm").Single(n => (string)n.Attribute("name") == "ValvaRia");
+            foreach (var (name, value) in new[] { ("customType", "SEWER"), ("country", "UK"), ("baseType", "SEWER"), ("key", "UK_ENG_SEWER"),
+                ("sec", Catalog.ToString()), ("lat", Catalog.ToString()), ("nod", Catalog.ToString()), ("default", "1") })
+                norm.Element("Catalog").SetAttributeValue(name, value);
+            exchange.Save(exchangeConfig);
             Directory.CreateDirectory(Path.Combine(docs, "Common", "Config"));
             // the validation rule sets' folder the project windows' validation panel lists (PanelForValidation)
             Directory.CreateDirectory(Path.Combine(docs, "Common", "DataValidator"));
@@ -125,7 +135,9 @@ namespace VXInstall
                     new XElement("item", new XAttribute("key", "Presets_Country"), new XAttribute("Control", "3"), "USA"),
                     new XElement("item", new XAttribute("key", "Presets_Language"), new XAttribute("Control", "3"), "ENG"),
                     // and the standard the new project wizard offers first: the installed catalog's
-                    new XElement("item", new XAttribute("key", "Presets_Standard"), new XAttribute("Control", "3"), Catalog.ToString()))))
+                    new XElement("item", new XAttribute("key", "Presets_Standard"), new XAttribute("Control", "3"), Catalog.ToString()),
+                    // the folder new projects go to (an import's new project, say): the layout's own, where the tests' project is
+                    new XElement("item", new XAttribute("key", "Presets_ProjectsRoot"), new XAttribute("Control", "3"), Path.Combine(dir, "projects")))))
                 .Save(Path.Combine(docs, "ValvaRiaVX", "Config", "Program.config"));
             return Path.Combine(program, "ValvaRiaVX", "TORLATIX.App.ValvaRia.VX.exe");
         }

@@ -174,6 +174,40 @@ namespace VX.Tests
         }
 
         [Fact]
+        public void Export_writes_the_open_projects_sections_inspections_and_observations_to_an_exchange_file()
+        {
+            Assert.True(vx.Seen.ContainsKey("export protocol"), string.Join(" | ", vx.Seen));
+            // the installed data exchange settings offer the ValvaRia standard; the wizard's protocol says it was done
+            Assert.Equal("ValvaRia", vx.Seen["export formats"]);
+            Assert.Contains("Project was successfully exported.", vx.Seen["export protocol"]);
+            // the file as the standard writes it: the project's objects with their inspections and observations
+            XElement file = XDocument.Load(Path.Combine(vx.Folder, "exchange", "P1.xml")).Root;
+            Assert.Equal("P1", (string)file.Element("PROJECT").Element("PRJ_Key"));
+            Assert.Equal(new[] { "H1", "H2" }, file.Elements("SECTION").Select(e => (string)e.Element("OBJ_Key")).OrderBy(k => k));
+            Assert.Equal(new[] { "I-H1", "I-H2" }, file.Elements("SECINSP").Select(e => (string)e.Element("INS_Key")).OrderBy(k => k));
+            Assert.Equal(6, file.Elements("SECOBS").Count());
+            Assert.Equal(new[] { "S1", "S2", "S3" }, file.Elements("NODE").Select(e => (string)e.Element("OBJ_Key")).OrderBy(k => k));
+        }
+
+        [Fact]
+        public void Import_of_the_exported_file_makes_a_new_project_with_its_sections_inspections_and_observations()
+        {
+            Assert.True(vx.Seen.ContainsKey("import protocol"), string.Join(" | ", vx.Seen));
+            // the file is known as ValvaRia's own (its root WCUSER); the name it gives, P1, is a project's already
+            Assert.EndsWith("next=True", vx.Seen["import file"]);
+            Assert.Equal("panDatabase P1 next=False", vx.Seen["import target"]);
+            Assert.Contains("Project was successfully imported.", vx.Seen["import protocol"]);
+            // the new project in the projects folder of the settings, registered, with the exported objects
+            string db = Path.Combine(vx.Folder, "projects", "P1imp", "DB");
+            Assert.Equal("P1imp", Query(db, "P1imp.db3", "SELECT PRJ_Key FROM PROJECT"));
+            Assert.Equal("H1|H2", Query(db, "P1imp.db3", "SELECT OBJ_Key FROM SECTION ORDER BY OBJ_Key"));
+            Assert.Equal("S1|S2|S3", Query(db, "P1imp.db3", "SELECT OBJ_Key FROM NODE ORDER BY OBJ_Key"));
+            Assert.Equal("I-H1|I-H2", Query(db, "P1imp.db3", "SELECT INS_Key FROM SECINSP ORDER BY INS_Key"));
+            Assert.Equal("6", Query(db, "P1imp.db3", "SELECT COUNT(*) FROM SECOBS"));
+            Assert.Equal("P1imp.db3", Query(Path.Combine(vx.Folder, "docs", "sys"), "WCSYS.DB3", "SELECT PDIR_Database FROM PROJDIR WHERE PDIR_Key = 'P1imp'"));
+        }
+
+        [Fact]
         public void Media_distribution_hands_the_wizard_a_filtered_copy_of_the_open_project()
         {
             Assert.True(vx.Seen.ContainsKey("media project"), string.Join(" | ", vx.Seen));

@@ -83,7 +83,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
             lblFormatType.Visible = cmbFormatType.Visible = cmbProjectDatabase.Visible = panExportTypeSettings.Visible = false;
             checkConvertToFeet.Visible = IsMiraculixImport();
             if (string.IsNullOrEmpty(txtDbName.Text))
-                txtDbName.Text = m_fileName.DatabaseName ?? Path.GetFileNameWithoutExtension(m_fileName.DataFilename ?? string.Empty);
+                txtDbName.Text = string.IsNullOrEmpty(m_fileName.DatabaseName) ? Path.GetFileNameWithoutExtension(m_fileName.DataFilename ?? string.Empty) : m_fileName.DatabaseName;
             ChangeImportMergeChecks();
         }
 

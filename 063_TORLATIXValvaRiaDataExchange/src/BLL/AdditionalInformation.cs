@@ -78,6 +78,11 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                     catalogName = GetCatalogByKey(fileName,configInfo, normType, errorLogger);
                     break;
 
+                case "WCUSER":
+                    normType = "ValvaRia";
+                    catalogName = "ValvaRia";
+                    break;
+
                 case "TVInspektionGroup":
                     normType = "DanDas 2.5.2";
                     templateType = "DanDas 2.5.2";

@@ -726,6 +726,13 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                                 fileList.Rows[i][3] = "0";
                                 break;
 
+                            // ValvaRia's own exchange file (its export): the user data set's root, the norm's identifier
+                            case "WCUSER":
+                                m_fileName.FileStandard = reader.Name;
+                                fileList.Rows[i][2] = "ValvaRia";
+                                fileList.Rows[i][3] = "0";
+                                break;
+
                                 case "INSPECTION":
                                     fileList.Rows[i][FILE_LIST_LICENSE_COLLUMN] = DEFAULT_NORM_BIT;
                                     // An INSPECTION_IDNR element anywhere below the root selects

@@ -38,7 +38,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
             databaseType = "SQLITE";
             // For SQLITE this returns a DB folder. With projects root R and database "Pipes" it
             // gives R\Pipes\DB; with no root it gives ProjectPath\DB.
-            connectionProperties.WcuserServer = SetPathOrServerConnection(connectionProperties.WcsysServer, connectionProperties.WcuserDbType.ToString(), configInfo.ProjectPath, fileName.DatabaseName);
+            connectionProperties.WcuserServer = SetPathOrServerConnection(connectionProperties.WcsysServer, databaseType, configInfo.ProjectPath, fileName.DatabaseName);
             // The sys credentials are copied first as defaults. Only the SQLCE and MSSQL branches
             // replace them.
             connectionProperties.WcuserUsername = connectionProperties.WcsysUsername;
@@ -122,7 +122,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
             connectionProperties.WcmetaDbType = DatabaseType.SQLITE;
             databaseType = "SQLITE";
 
-            connectionProperties.WcmetaServer = this.SetPathOrServerConnection(connectionProperties.WcsysServer, connectionProperties.WcmetaDbType.ToString(), configInfo.ProjectPath, fileName.DatabaseName);
+            connectionProperties.WcmetaServer = this.SetPathOrServerConnection(connectionProperties.WcsysServer, databaseType, configInfo.ProjectPath, fileName.DatabaseName);
             connectionProperties.WcmetaUsername = connectionProperties.WcsysUsername;
             connectionProperties.WcmetaPassword = connectionProperties.WcsysPassword;
             connectionProperties.WcmetaPath = connectionProperties.WcmetaServer;

@@ -79,6 +79,93 @@ namespace VX.Tests
                 File.Copy(db, Path.Combine(run, "media", Path.GetFileName(db)));
             Post(() => media.DialogResult = DialogResult.Cancel);
             yield return Until("the media wizard closed", () => !media.Visible);
+
+            // export (DATAEXCHANGE_EXPORT, greyed by the licence: its case of ExecuteTool) of the open project
+            Post(() => Call(Main, "ExecuteTool", Tool("DATAEXCHANGE_EXPORT")));
+            yield return ForDialog("Wizard");
+            Form export = Dialog;
+            Note("export formats", string.Join(",", ((ComboBox)Get(export, "cmbFormatType")).Items.Cast<object>().Select(o => ((ComboBox)Get(export, "cmbFormatType")).GetItemText(o))));
+            // source and export type as offered (the open project, the installed ValvaRia standard), then the target file
+            for (int i = 0; i < 2; i++)
+            {
+                Post(((Button)Get(export, "btnNext")).PerformClick);
+                yield return null;
+            }
+            string exchange = Path.Combine(run, "exchange", "P1.xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(exchange));
+            Post(((Button)Get(export, "btnOpenDataFileAndValidate")).PerformClick);
+            yield return ForDialog("DialogForm");
+            Shot("export-save");
+            Choose(Dialog, exchange, "Save");
+            yield return Until("the target file chosen", () => ((Button)Get(export, "btnNext")).Enabled, 10);
+            Shot("export-target");
+            // on to the summary, whose Next starts the export
+            for (int i = 0; i < 6 && Get(export, "m_activeExportImportTask") == null; i++)
+            {
+                Note("export step " + i, (string)Get(export, "m_currentPanel"));
+                Post(((Button)Get(export, "btnNext")).PerformClick);
+                yield return null;
+            }
+            // the export's protocol (docs/Common/Protocols) ends with its process
+            string protocols = Path.Combine(docs, "Common", "Protocols");
+            yield return Until("the export", () => Directory.GetFiles(protocols, "P1_DataExchange_Export_*.log").Any(f => Shared(f).Contains("End process")), 30);
+            Note("export protocol", string.Join("|", Shared(Directory.GetFiles(protocols, "P1_DataExchange_Export_*.log")[0]).Split('\n').Where(l => l.Contains(" INFO ")).Select(l => l.Substring(l.IndexOf(" INFO ") + 6).Trim()).Skip(9)));
+            yield return null;
+            Shot("export-done");
+            Post(((Button)Get(export, "btnFinish")).PerformClick);
+            yield return Until("the export wizard closed", () => !export.Visible, 10);
+
+            // import (DATAEXCHANGE_IMPORT's case) of the exported file as a new project: the file chosen on its source step
+            Post(() => Call(Main, "ExecuteTool", Tool("DATAEXCHANGE_IMPORT")));
+            yield return ForDialog("Wizard");
+            Form import = Dialog;
+            Post(((Button)Get(import, "btnOpenDataFileAndValidate")).PerformClick);
+            yield return ForDialog("DialogForm");
+            Choose(Dialog, exchange, "Open");
+            yield return Until("the file read", () => ((Control)Get(import, "txtFileImp")).Text.Length > 0, 10);
+            yield return null;
+            Shot("import-source");
+            Note("import file", ((Control)Get(import, "txtFileImp")).Text + " | " + ((Control)Get(import, "lblFileMessage")).Text + " next=" + ((Button)Get(import, "btnNext")).Enabled);
+            // the target: a new project, first under the name the file gives (P1, which the project list holds)
+            Post(((Button)Get(import, "btnNext")).PerformClick);
+            yield return null;
+            Note("import target", (string)Get(import, "m_currentPanel") + " " + ((Control)Get(import, "txtDbName")).Text + " next=" + ((Button)Get(import, "btnNext")).Enabled);
+            ((Control)Get(import, "txtDbName")).Text = "P1imp";
+            yield return null;
+            Shot("import-target");
+            for (int i = 0; i < 4 && (string)Get(import, "m_currentPanel") != "panSummary"; i++)
+            {
+                Note("import step " + i, (string)Get(import, "m_currentPanel") + " next=" + ((Button)Get(import, "btnNext")).Enabled);
+                Post(((Button)Get(import, "btnNext")).PerformClick);
+                yield return null;
+            }
+            Shot("import-summary");
+            Note("import path", (string)Get(Get(import, "m_configInfo"), "ProjectPath"));
+            Post(((Button)Get(import, "btnNext")).PerformClick);
+            yield return Until("the import", () => Directory.GetFiles(protocols, "*_Import_*.log").Any(f => Shared(f).Contains("End process") || Shared(f).Contains("ERROR Project wasn't")), 30);
+            Note("import protocol", string.Join("|", Directory.GetFiles(protocols, "*_Import_*.log").SelectMany(f => Shared(f).Split('\n')).SkipWhile(l => !l.Contains("Import Workflow"))
+                .Where(l => l.Contains(" INFO ") || l.Contains(" ERROR ")).Select(l => l.Substring(l.IndexOf(l.Contains(" INFO ") ? " INFO " : " ERROR ") + 6).Trim())));
+            yield return null;
+            Shot("import-done");
+            Post(((Button)Get(import, "btnFinish")).PerformClick);
+            yield return Until("the import wizard closed", () => !import.Visible, 10);
+        }
+
+        /// <summary>
+        /// Mono's file dialog: its folder changed to the file's (as its user goes there: the dialog checks that the
+        /// folder it shows exists, and it opens in the last folder of any earlier run), the name typed, Save/Open.
+        /// </summary>
+        private void Choose(Form dialog, string file, string button)
+        {
+            Call(All(dialog).First(c => c.GetType().Name == "MWFFileView"), "ChangeDirectory", null, Path.GetDirectoryName(file));
+            All(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+            Post(All(dialog).OfType<Button>().First(b => b.Text == button).PerformClick);
+        }
+
+        private static string Shared(string file)
+        {
+            using (var reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete)))
+                return reader.ReadToEnd();
         }
 
         private object Tool(string key) => ((dynamic)Get(Main, "tlbrManager")).Tools[key];
