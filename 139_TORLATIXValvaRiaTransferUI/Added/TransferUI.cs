@@ -24,6 +24,8 @@ namespace TORLATIX.ValvaRia.Transfer.UI
         private readonly BackgroundWorker m_worker = new BackgroundWorker { WorkerSupportsCancellation = true };
         private ValvaRiaTransfer m_transfer;
         private int m_progress;
+        /// <summary>The window's thread, which the transfer's progress (raised on the worker's thread) is shown on.</summary>
+        private System.Threading.SynchronizationContext m_window;
 
         private readonly ComboBox cboMode = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 260 };
         private readonly TextBox txtHost = new TextBox { Width = 260 };
@@ -205,6 +207,7 @@ namespace TORLATIX.ValvaRia.Transfer.UI
             m_transfer = new ValvaRiaTransfer(m_settings, items);
             m_transfer.ProgressBarEvent += Transfer_ProgressBarEvent;
             m_progress = 0;
+            m_window = System.Threading.SynchronizationContext.Current;
             progressBar.Value = 0;
             btnStart.Enabled = false;
             btnClose.Text = Translation.Txt(CLASS_NAME, "btnCancel", "Cancel");
@@ -215,13 +218,13 @@ namespace TORLATIX.ValvaRia.Transfer.UI
         /// <summary>current is added to the progress; total is the whole transfer's amount.</summary>
         private void Transfer_ProgressBarEvent(int current, int total, string message)
         {
-            BeginInvoke((Action)(() =>
+            m_window.Post(state =>
             {
                 m_progress += current;
                 if (total > 0)
                     progressBar.Value = Math.Min(progressBar.Maximum, (int)(100L * m_progress / total));
                 lblStatus.Text = message;
-            }));
+            }, null);
         }
 
         private void Worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)

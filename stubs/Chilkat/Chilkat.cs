@@ -82,7 +82,9 @@ namespace Chilkat
             bool connected = ConnectFailReason == 0 && Try(nameof(Connect), () =>
             {
                 _client?.Dispose();
-                _client = new FtpClient(Hostname, Username, Password, Port);
+                // a host given as an FTP address (ftp://host:port, as the transfer settings keep it, the caller takes
+                // the port from it) connects to the address's host
+                _client = new FtpClient(Uri.TryCreate(Hostname, UriKind.Absolute, out Uri address) ? address.Host : Hostname, Username, Password, Port);
                 _client.Config.ConnectTimeout = ConnectTimeout * 1000;
                 _client.Config.DataConnectionType = Passive ? FtpDataConnectionType.PASV : FtpDataConnectionType.PORT;
                 _client.Config.EncryptionMode = Ssl ? FtpEncryptionMode.Implicit : AuthTls ? FtpEncryptionMode.Explicit : FtpEncryptionMode.None;

@@ -4,6 +4,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using FubarDev.FtpServer;
+using Microsoft.Extensions.DependencyInjection;
 using TORLATIX.Data;
 using TORLATIX.UniDataProvider;
 using Xunit;
@@ -134,7 +136,37 @@ namespace VX.Tests
     /// <summary>One start of VX for the data exchange and settings backup jobs (the driver's ExchangeGroup).</summary>
     public sealed class ExchangeRun : VxRun
     {
-        public ExchangeRun() : base("Exchange") { }
+        public ExchangeRun() : base(FtpServer.Start("Exchange")) { }
+    }
+
+    /// <summary>
+    /// An FTP server on this machine (127.0.0.1, a free port; anonymous, a folder of its own) for the transfer window's
+    /// upload and download; VX, started after it, finds its address and folder in VX_FTP.
+    /// </summary>
+    internal static class FtpServer
+    {
+        private static FubarDev.FtpServer.IFtpServerHost host;
+
+        internal static string Folder { get; private set; }
+
+        internal static string Start(string group)
+        {
+            Folder = Path.Combine(Path.GetTempPath(), "vxftp-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Folder);
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var services = new ServiceCollection();
+            services.Configure<FubarDev.FtpServer.FileSystem.DotNet.DotNetFileSystemOptions>(o => o.RootPath = Folder);
+            services.AddFtpServer(b => b.UseDotNetFileSystem().EnableAnonymousAuthentication());
+            services.AddSingleton<FubarDev.FtpServer.AccountManagement.Anonymous.IAnonymousPasswordValidator, FubarDev.FtpServer.AccountManagement.Anonymous.NoValidation>();
+            services.Configure<FubarDev.FtpServer.FtpServerOptions>(o => { o.ServerAddress = "127.0.0.1"; o.Port = port; });
+            host = services.BuildServiceProvider().GetRequiredService<FubarDev.FtpServer.IFtpServerHost>();
+            host.StartAsync(System.Threading.CancellationToken.None).Wait();
+            Environment.SetEnvironmentVariable("VX_FTP", "127.0.0.1:" + port + "|" + Folder);
+            return group;
+        }
     }
 
     public class ExchangeTests : IClassFixture<ExchangeRun>
@@ -205,6 +237,22 @@ namespace VX.Tests
             Assert.Equal("I-H1|I-H2", Query(db, "P1imp.db3", "SELECT INS_Key FROM SECINSP ORDER BY INS_Key"));
             Assert.Equal("6", Query(db, "P1imp.db3", "SELECT COUNT(*) FROM SECOBS"));
             Assert.Equal("P1imp.db3", Query(Path.Combine(vx.Folder, "docs", "sys"), "WCSYS.DB3", "SELECT PDIR_Database FROM PROJDIR WHERE PDIR_Key = 'P1imp'"));
+        }
+
+        [Fact]
+        public void Transfer_takes_a_project_up_to_an_FTP_server_and_back()
+        {
+            Assert.True(vx.Seen.ContainsKey("download status"), string.Join(" | ", vx.Seen));
+            Assert.Contains("P1;DIR", vx.Seen["upload items"]);
+            Assert.StartsWith("Transfer finished", vx.Seen["upload status"]);
+            // on the server: the project's folder with its databases, listed for the download
+            Assert.True(File.Exists(Path.Combine(FtpServer.Folder, "P1", "DB", "P1.db3")), string.Join("|", Directory.GetFileSystemEntries(FtpServer.Folder)));
+            Assert.Contains("P1;", vx.Seen["download items"]);
+            Assert.StartsWith("Transfer finished", vx.Seen["download status"]);
+            // back: the same project
+            string db = Path.Combine(vx.Folder, "back", "P1", "DB");
+            Assert.Equal("H1|H2", Query(db, "P1.db3", "SELECT OBJ_Key FROM SECTION ORDER BY OBJ_Key"));
+            Assert.Equal("6", Query(db, "P1.db3", "SELECT COUNT(*) FROM SECOBS"));
         }
 
         [Fact]

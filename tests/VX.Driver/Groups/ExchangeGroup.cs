@@ -115,6 +115,29 @@ namespace VX.Tests
             Post(((Button)Get(export, "btnFinish")).PerformClick);
             yield return Until("the export wizard closed", () => !export.Visible, 10);
 
+            // transfer (DATAEXCHANGE_TRANSFER: its case opens the transfer window behind the licence check) of the run's
+            // project P1 up to the test's FTP server on this machine (VX_FTP: its address and folder), then back down
+            string[] ftp = Environment.GetEnvironmentVariable("VX_FTP").Split('|');
+            Type window = Type.GetType("TORLATIX.ValvaRia.Transfer.UI.TransferUI, TORLATIX.ValvaRia.Transfer.UI", true);
+            Post(() => { using (var form = (Form)Activator.CreateInstance(window)) form.ShowDialog(); });
+            yield return ForDialog("TransferUI", 10);
+            Form transfer = Dialog;
+            ((ComboBox)Get(transfer, "cboMode")).SelectedIndex = 0;
+            ((Control)Get(transfer, "txtHost")).Text = "ftp://" + ftp[0];
+            ((Control)Get(transfer, "txtUser")).Text = "anonymous";
+            ((Control)Get(transfer, "txtPassword")).Text = "vx@example.com";
+            ((Control)Get(transfer, "txtSource")).Text = Path.Combine(run, "projects");
+            ((Control)Get(transfer, "txtLogDir")).Text = Path.Combine(run, "transferlog");
+            Directory.CreateDirectory(Path.Combine(run, "transferlog"));
+            foreach (object step in Transfer(transfer, "upload")) yield return step;
+            string back = Path.Combine(run, "back");
+            Directory.CreateDirectory(back);
+            ((Control)Get(transfer, "txtDestination")).Text = back;
+            ((ComboBox)Get(transfer, "cboMode")).SelectedIndex = 1;
+            foreach (object step in Transfer(transfer, "download")) yield return step;
+            Post(transfer.Close);
+            yield return Until("the transfer window closed", () => !transfer.Visible, 10);
+
             // import (DATAEXCHANGE_IMPORT's case) of the exported file as a new project: the file chosen on its source step
             Post(() => Call(Main, "ExecuteTool", Tool("DATAEXCHANGE_IMPORT")));
             yield return ForDialog("Wizard");
@@ -149,6 +172,22 @@ namespace VX.Tests
             Shot("import-done");
             Post(((Button)Get(import, "btnFinish")).PerformClick);
             yield return Until("the import wizard closed", () => !import.Visible, 10);
+
+        }
+
+        /// <summary>The transfer window's entries (P1 alone checked, as its user would), Start, its status when done.</summary>
+        private IEnumerable<object> Transfer(Form transfer, string what)
+        {
+            Call(transfer, "FillItems");
+            ListView items = (ListView)Get(transfer, "lvItems");
+            Note(what + " items", string.Join("|", items.Items.Cast<ListViewItem>().Select(i => i.Text + ";" + i.SubItems[1].Text)));
+            foreach (ListViewItem item in items.Items)
+                item.Checked = item.Text == "P1";
+            Post(((Button)Get(transfer, "btnStart")).PerformClick);
+            yield return null;
+            yield return Until("the " + what, () => ((Button)Get(transfer, "btnStart")).Enabled, 30);
+            Shot(what);
+            Note(what + " status", ((Control)Get(transfer, "lblStatus")).Text);
         }
 
         /// <summary>
