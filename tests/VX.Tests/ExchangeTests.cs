@@ -134,9 +134,15 @@ namespace VX.Tests
     }
 
     /// <summary>One start of VX for the data exchange and settings backup jobs (the driver's ExchangeGroup).</summary>
-    public sealed class ExchangeRun : VxRun
+    public sealed class ExchangeRun : VxRun, IDisposable
     {
         public ExchangeRun() : base(FtpServer.Start("Exchange")) { }
+
+        void IDisposable.Dispose()
+        {
+            Dispose();
+            FtpServer.Stop();
+        }
     }
 
     /// <summary>
@@ -166,6 +172,13 @@ namespace VX.Tests
             host.StartAsync(System.Threading.CancellationToken.None).Wait();
             Environment.SetEnvironmentVariable("VX_FTP", "127.0.0.1:" + port + "|" + Folder);
             return group;
+        }
+
+        internal static void Stop()
+        {
+            host.StopAsync(System.Threading.CancellationToken.None).Wait();
+            if (Environment.GetEnvironmentVariable("VX_KEEP") == null)
+                Directory.Delete(Folder, true);
         }
     }
 
