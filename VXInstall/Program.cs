@@ -4,6 +4,7 @@
 //   <dir>/TORLATIX/MetaResources    the data models the system database is opened with
 //   <dir>/TORLATIX/RpcServer        the RPC server VX starts from its program root
 //   <dir>/TORLATIX/Plugins          the plug-ins VX loads (the Plugin*.dll of the plug-in folders' builds)
+//   <dir>/TORLATIX/VXFileLoader     the file loader (026) that hands a project file to the running VX (/shell)
 //   <dir>/TORLATIX/dataroot.vx      names the documents root
 //   <dir>/docs                      the documents root: Common/Schemas, Common/Templates (the template
 //                                    of VXInstall/Templates), Common/Catalogs (its observation catalog,
@@ -36,8 +37,11 @@ namespace VXInstall
     {
         public const string UserName = "Operator";
 
-        /// <summary>The installed template (Templates/Sewer.xml) and its observation catalog (Catalogs/UK_ENG_SEWER.xml).</summary>
+        /// <summary>The installed template (Templates/Sewer.xml) and its observation catalog (Catalogs/WRC_MSCC-5_UK_ENG_SEC.xml).</summary>
         public static readonly Guid Template = new Guid("5e3a0c1d-7b11-4f0e-9a51-0c0ffee00001"), Catalog = new Guid("5e3a0c1d-7b11-4f0e-9a51-0c0ffee000c1");
+
+        /// <summary>The lanes-for-drains variant of the installed template (Sewer_LFD.xml, written from Sewer.xml).</summary>
+        public static readonly Guid LanesForDrainsTemplate = new Guid("5e3a0c1d-7b11-4f0e-9a51-0c0ffee00002");
 
         public static int Main(string[] args)
         {
@@ -79,6 +83,10 @@ namespace VXInstall
             string map = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "stubs", "PeldeVex", "bin", "Debug", "net48"));
             if (Directory.Exists(map))
                 Copy(map, Path.Combine(program, "PeldeVex"));
+            // the file loader the shell starts with a project file (/shell), beside the program's folder, where it looks for VX
+            string loader = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "026_VXFileLoader", "bin", "Debug", "net48"));
+            if (Directory.Exists(loader))
+                Copy(loader, Path.Combine(program, "VXFileLoader"));
             File.WriteAllText(Path.Combine(program, "dataroot.vx"), docs);
 
             Copy(Path.Combine(build, "Schemas"), Path.Combine(docs, "Common", "Schemas"));
@@ -87,6 +95,11 @@ namespace VXInstall
             // catalogs' (CatalogDirectory): the template and catalog shipped beside this program
             string shipped = Path.GetDirectoryName(typeof(Program).Assembly.Location);
             Copy(Path.Combine(shipped, "Templates"), Path.Combine(docs, "Common", "Templates"));
+            // and its lanes-for-drains variant (WCTemplate.toc), the template a project on it is switched to: the same with
+            // an identifier and a name of its own
+            string templates = Path.Combine(docs, "Common", "Templates");
+            File.WriteAllText(Path.Combine(templates, "Sewer_LFD.xml"), File.ReadAllText(Path.Combine(templates, "Sewer.xml"))
+                .Replace(Template.ToString(), LanesForDrainsTemplate.ToString()).Replace("<Name>WRC_MSCC5_UK</Name>", "<Name>WRC_MSCC5_UK_LFD</Name>"));
             InstallCatalogs(Path.Combine(shipped, "Catalogs"), Path.Combine(docs, "Common", "Catalogs"));
             // the symbol images the pipe graph draws (PipeNetworkDrawing: Common/Resources/Symbol)
             Copy(Path.Combine(shipped, "Resources"), Path.Combine(docs, "Common", "Resources"));

@@ -10,6 +10,9 @@ namespace VXFileLoader
 {
     internal static class Program
     {
+        /// <summary>The program file of ValvaRia VX (113's assembly).</summary>
+        private const string VXExe = "TORLATIX.App.ValvaRia.VX.exe";
+
         [STAThread]
         private static void Main(string[] args)
         {
@@ -106,7 +109,7 @@ namespace VXFileLoader
             else
             {
                 // The application is expected in a sibling folder of this launcher's folder.
-                var vxPath = Path.Combine(Application.StartupPath, "..\\ValvaRiaVX\\ValvaRiaVX.exe");
+                var vxPath = Path.Combine(Application.StartupPath, "..\\ValvaRiaVX\\" + VXExe);
 
                 if (File.Exists(vxPath))
                 {
@@ -137,13 +140,14 @@ namespace VXFileLoader
 
             // Matched by name prefix first, then by main module name, so the debugger-hosted
             // ".vshost.exe" process also counts as running.
+            var name = Path.GetFileNameWithoutExtension(VXExe).ToLower();
             foreach (var proc in allProcesses)
-                if (proc.ProcessName.ToLower().StartsWith("wincanvx"))
+                if (proc.ProcessName.ToLower().StartsWith(name))
                 {
                     var module = proc.MainModule;
 
-                    if (module.ModuleName.ToLower().Equals("wincanvx.exe") ||
-                        module.ModuleName.ToLower().Equals("wincanvx.vshost.exe"))
+                    if (module.ModuleName.ToLower().Equals(name + ".exe") ||
+                        module.ModuleName.ToLower().Equals(name + ".vshost.exe"))
                     {
                         IsRunning = true;
                         break;

@@ -343,10 +343,11 @@ namespace TORLATIX.Core
         {
             try
             {
-                // Message mode, inbound only, at most 254 concurrent instances. Creation failures
-                // are swallowed and retried on the next loop pass.
+                // Byte mode (each client's stream is read to its end, so no message boundaries are
+                // needed; a message-mode pipe does not exist on Unix), inbound only, at most 254
+                // concurrent instances. Creation failures are swallowed and retried on the next loop pass.
                 System.IO.Pipes.NamedPipeServerStream pipeServer = new System.IO.Pipes.NamedPipeServerStream(PipeName,
-                    System.IO.Pipes.PipeDirection.In, 254, System.IO.Pipes.PipeTransmissionMode.Message,
+                    System.IO.Pipes.PipeDirection.In, 254, System.IO.Pipes.PipeTransmissionMode.Byte,
                     System.IO.Pipes.PipeOptions.Asynchronous);
                 m_ServerIsWaitingForConnection = true;
                 pipeServer.BeginWaitForConnection(new AsyncCallback(ClientConnecting), pipeServer);

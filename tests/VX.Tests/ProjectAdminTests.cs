@@ -24,11 +24,12 @@ namespace VX.Tests
         [Fact]
         public void Manage_projects_lists_the_project_and_opens_it_after_it_was_closed()
         {
-            Assert.Equal("P1 SQLite", vx.Seen["manage projects"]);
+            // (with the project the ProjectWork group made before)
+            Assert.Contains("P1 SQLite", vx.Seen["manage projects"].Split('|'));
             Assert.Equal("True", vx.Seen["project closed"]);
             Assert.Equal("P1 H1:30,H2:40", vx.Seen["opened from the list"]);
             Assert.Equal("P1 H1:30,H2:40", vx.Seen["refreshed"]);
-            Assert.Equal("P1", vx.Seen["project list"]);
+            Assert.Contains("P1", vx.Seen["project list"].Split('|'));
         }
     }
 }

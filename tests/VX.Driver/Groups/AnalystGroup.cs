@@ -113,7 +113,7 @@ namespace VX.Tests
         private IEnumerable<object> CatalogEditor()
         {
             dynamic environment = Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "Environment");
-            string installed = Path.Combine((string)environment.CatalogPath, "UK_ENG_SEWER.xml");
+            string installed = Path.Combine((string)environment.CatalogPath, "WRC_MSCC-5_UK_ENG_SEC.xml");
             dynamic config = Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "Configuration");
             config.Set("[CatalogEditor]", "RecentCatalogs1", (dynamic)Enum.Parse(Type.GetType("TORLATIX.Core.ConfigControl, TORLATIX.Core", true), "REPLACE"), installed);
             Form editor = (Form)Activator.CreateInstance(Type.GetType("TORLATIX.App.ValvaRia.VX.NewCatalogEditor" + Vx, true));
