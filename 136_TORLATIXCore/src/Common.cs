@@ -1090,7 +1090,7 @@ namespace TORLATIX.Core
         User = BothKey,
         HideThis_doNotSetToOtherPerson = BothKey,
         UserSetting = BothKey,
-        CONFIG_USER = UserKey,
+        CONFIG_USER = BothKey,
         #endregion
 
         #region internal variables
