@@ -113,7 +113,7 @@ namespace VXInstall
             XDocument exchange = XDocument.Load(exchangeConfig);
             exchange.Root.Element("DefaultValues").Add(new XElement("defaultValvaRiaVxTemplate", Template.ToString()));
             XElement norm = exchange.Root.Elements("Norm").Single(n => (string)n.Attribute("name") == "ValvaRia");
-            foreach (var (name, value) in new[] { ("customType", "SEWER"), ("country", "UK"), ("baseType", "SEWER"), ("key", "UK_ENG_SEWER"),
+            foreach (var (name, value) in new[] { ("customType", "MSCC-5"), ("country", "UK"), ("baseType", "WRC"), ("key", "WRC_MSCC-5_UK_ENG_SEC"),
                 ("sec", Catalog.ToString()), ("lat", Catalog.ToString()), ("nod", Catalog.ToString()), ("default", "1") })
                 norm.Element("Catalog").SetAttributeValue(name, value);
             exchange.Save(exchangeConfig);

@@ -41,7 +41,7 @@ namespace VX.Tests
         {
             Assert.True(vx.Seen.ContainsKey("job scoring control"), string.Join(" | ", vx.Seen));
             Assert.Equal("OPE:0/0,OPE:0/0,STR:0/0,STR:0/0", vx.Seen["statistics"]);
-            Assert.Matches("^STR\\|SEWER_\\|.*; OPE\\|SEWER_\\|", vx.Seen["ratings shown"]);
+            Assert.Matches("^STR\\|WRC_MSCC-5\\|.*; OPE\\|WRC_MSCC-5\\|", vx.Seen["ratings shown"]);
         }
 
         /// <summary>
