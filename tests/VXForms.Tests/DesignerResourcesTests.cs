@@ -85,6 +85,11 @@ namespace VXForms.Tests
         static readonly Dictionary<string, Func<Control>> Opened = new Dictionary<string, Func<Control>>
         {
             ["frmLabel"] = () => Internal(typeof(TORLATIX.AlnoLor.clsValidation), "TORLATIX.AlnoLor.frmLabel"),
+            ["ProjectDownloaderSettings"] = () => new TORLATIX.App.ValvaRia.Transfer.ProjectDownloaderSettings(),
+            ["LoginProperties"] = () => new TORLATIX.Data.UI.LoginProperties(),
+            ["AutocadVersionDialog"] = () => new TORLATIX.App.AlnoLor.VX.AutocadVersionDialog(),
+            ["InfoDialog"] = () => new TORLATIX.App.AlnoLor.VX.InfoDialog(),
+            ["PlanTransform"] = () => new TORLATIX.App.AlnoLor.VX.Features.Plan.PlanTransform(),
             ["ModifiedEntriesReport"] = () => new WR.DataExchange.UI.Forms.ModifiedEntriesReport(),
             ["WebScanManager"] = () => new WR.AI.UI.WebScanner.WebScanManager(),
             ["dlgExport"] = () => new TORLATIX.LaserScan.Reporting.dlgExport(null, null),
