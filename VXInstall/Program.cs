@@ -39,6 +39,9 @@ namespace VXInstall
         /// <summary>The installed template (Templates/Sewer.xml) and its observation catalog (Catalogs/UK_ENG_SEWER.xml).</summary>
         public static readonly Guid Template = new Guid("5e3a0c1d-7b11-4f0e-9a51-0c0ffee00001"), Catalog = new Guid("5e3a0c1d-7b11-4f0e-9a51-0c0ffee000c1");
 
+        /// <summary>The JSWA template (the key 096's Japan report plug-in acts on), installed with that plug-in.</summary>
+        public static readonly Guid JswaTemplate = new Guid("5e3a0c1d-7b11-4f0e-9a51-0c0ffee00002");
+
         public static int Main(string[] args)
         {
             if (args.Length < 1)
@@ -133,25 +136,25 @@ namespace VXInstall
         /// <summary>
         /// A project database for VX to open (File, Open project): a new SQLite database of the WCUSER model, as the
         /// data tests make it, at dir/P1/DB/P1.db3 with its meta database P1_Meta.db3 (WCMETA), with the project P1
-        /// on the installed template (its default job 01), the manholes S1, S2, S3, the sections H1
+        /// (or the name given) on the installed template (or the template given: its default job 01), the manholes S1, S2, S3, the sections H1
         /// (S1 to S2) and H2 (S2 to S3), the lateral L1 on H1, and per section and on the lateral an inspection of three
         /// observations. Make has set the schema paths. Answers the database's path.
         /// </summary>
-        public static string MakeProject(string dir)
+        public static string MakeProject(string dir, string name = "P1", Guid? template = null)
         {
             // the project's folders, as the new project wizard makes them
-            var folders = new V9FileStructure(Path.Combine(dir, "P1"));
+            var folders = new V9FileStructure(Path.Combine(dir, name));
             folders.Create();
             string folder = folders.DatabasePath;
-            var connection = new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = "P1.db3" };
+            var connection = new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = name + ".db3" };
             UniSchema schema = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCUSER.csdl"), Path.Combine(DataConnector.SchemaResourcePath, "UniSchemaIndexesWCX.xml"));
             UniDataProvider.CreateSQLiteDb(connection.FullName, schema);
             // its meta database beside it, which the project names
             UniSchema metaSchema = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCMETA.csdl"), Path.Combine(DataConnector.SchemaResourcePath, "UniSchemaIndexesWCX.xml"));
-            UniDataProvider.CreateSQLiteDb(Path.Combine(folder, "P1_Meta.db3"), metaSchema);
+            UniDataProvider.CreateSQLiteDb(Path.Combine(folder, name + "_Meta.db3"), metaSchema);
             // each with the version row of its model, as the database service writes it into a new database
             SYSVER metaVersion = ValvaRiaData.SCHEMAS.SCHEMAList.First(v => v.VER_Type == "WCMETA");
-            var metaConnection = new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = "P1_Meta.db3" };
+            var metaConnection = new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = name + "_Meta.db3" };
             using (var connector = new DataConnector(new DataConnector(metaConnection), "WCMETA", true))
             using (var meta = new TORLATIX.ValvaRia.Data.EF.WCMETAEntities(connector.ToString()))
             {
@@ -165,17 +168,17 @@ namespace VXInstall
                 SYSVER version = ValvaRiaData.SCHEMAS.SCHEMAList.First(v => v.VER_Type == "WCUSER");
                 ent.USRVER.AddObject(new USRVER { VER_PK = version.VER_PK, VER_Version = version.VER_Version, VER_Date = version.VER_Date, VER_Type = version.VER_Type,
                     VER_Creator = version.VER_Creator, VER_Update = version.VER_Update, VER_GUID = Guid.NewGuid() });
-                var project = new Project("P1");
-                project.Data.PRJ_Path = Path.Combine(dir, "P1");
+                var project = new Project(name);
+                project.Data.PRJ_Path = Path.Combine(dir, name);
                 project.Data.PRJ_MetaDatabaseType = "SQLITE";
                 project.Data.PRJ_MetaServerOrPath = folder;
-                project.Data.PRJ_MetaDatabase = "P1_Meta.db3";
+                project.Data.PRJ_MetaDatabase = name + "_Meta.db3";
                 Project.Insert(ent, project);
                 // its default inspection job names the installed template and catalog for each kind of object, as
                 // the new project wizard's does
                 var job = new Job("01", "TVI");
                 job.Data.JOB_IsDefault = true;
-                job.Data.JOB_DefSectionTpl_REF = job.Data.JOB_DefLateralTpl_REF = job.Data.JOB_DefNodeTpl_REF = Template;
+                job.Data.JOB_DefSectionTpl_REF = job.Data.JOB_DefLateralTpl_REF = job.Data.JOB_DefNodeTpl_REF = template ?? Template;
                 job.Data.JOB_DefSectionCat_REF = job.Data.JOB_DefLateralCat_REF = job.Data.JOB_DefNodeCat_REF = Catalog;
                 BaseObjects.Insert(ent, job);
                 var nodes = new[] { "S1", "S2", "S3" }.Select(key => new Node(key)).ToArray();
@@ -196,7 +199,7 @@ namespace VXInstall
                     inspection.Data.INS_Section_FK = section.PrimaryKey;
                     // on the default job, its template and catalog, as a new inspection of the job gets them
                     inspection.Data.INS_Job_FK = job.PrimaryKey;
-                    inspection.Data.INS_Template_REF = Template;
+                    inspection.Data.INS_Template_REF = template ?? Template;
                     inspection.Data.INS_Catalog_REF = Catalog;
                     BaseObjects.Insert(ent, inspection);
                     foreach (var (distance, code) in new[] { (0m, "BCD"), (4.5m + i, "BAB"), (12.25m, "BDB") })
@@ -215,7 +218,7 @@ namespace VXInstall
                     lateralInspection.Data.INS_Key = "I-L1";
                     lateralInspection.Data.INS_LateralSection_FK = lateral.PrimaryKey;
                     lateralInspection.Data.INS_Job_FK = job.PrimaryKey;
-                    lateralInspection.Data.INS_Template_REF = Template;
+                    lateralInspection.Data.INS_Template_REF = template ?? Template;
                     lateralInspection.Data.INS_Catalog_REF = Catalog;
                     BaseObjects.Insert(ent, lateralInspection);
                     foreach (var (distance, code) in new[] { (0m, "BCD"), (2m, "BAB"), (3.5m, "BDB") })
@@ -228,6 +231,31 @@ namespace VXInstall
                 ent.SaveChanges();
             }
             return connection.FullName;
+        }
+
+        /// <summary>
+        /// Installs 096's Japan report plug-in into the layout made in dir: the dll in the plug-ins folder, its settings
+        /// where the host's config folder for it is (the documents root's Plugins/ReportJapan/Settings.xml, as its
+        /// setting panel saves them: a check list, the dialog after a section is saved) and the template it acts on (the
+        /// installed template under the key JSWA).
+        /// </summary>
+        public static void InstallJapanReport(string dir, string plugin, params string[] checks)
+        {
+            File.Copy(plugin, Path.Combine(dir, "TORLATIX", "Plugins", Path.GetFileName(plugin)), true);
+            new XElement("ReportJapanSettings", new XElement("CheckList", checks.Select(c => new XElement("Item", c))), new XElement("ShowDialogAfterSavingSection", true))
+                .Save(Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "docs", "Plugins", "ReportJapan")).FullName, "Settings.xml"));
+            string templates = Path.Combine(dir, "docs", "Common", "Templates");
+            string sewer = File.ReadAllText(Path.Combine(templates, "Sewer.xml")).Replace(Template.ToString(), JswaTemplate.ToString());
+            XDocument jswa = XDocument.Parse(sewer);
+            jswa.Root.Element("Name").Value = "JSWA";
+            jswa.Save(Path.Combine(templates, "JSWA.xml"));
+            XDocument toc = XDocument.Load(Path.Combine(templates, "WCTemplate.toc"));
+            var entry = new XElement(toc.Root.Element("IdNameRelation"));
+            entry.SetAttributeValue("TemplateId", JswaTemplate);
+            entry.SetAttributeValue("FileXml", "JSWA.xml");
+            entry.SetAttributeValue("Key", "JSWA");
+            toc.Root.Add(entry);
+            toc.Save(Path.Combine(templates, "WCTemplate.toc"));
         }
 
         /// <summary>A new SQLite system database (the WCSYS model VX ships) with a user group, the operator and the data dictionary.</summary>

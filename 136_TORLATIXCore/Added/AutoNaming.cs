@@ -197,11 +197,14 @@ namespace TORLATIX.Core
             return model;
         }
 
-        /// <summary>Replaces each {FIELD} of the format by its value; a field without value gives an empty text.</summary>
+        /// <summary>
+        /// Replaces each {FIELD} of the format by its value; a field without value gives an empty text. No format gives no
+        /// name (null), which the callers take as "keep the name the object has".
+        /// </summary>
         private static string Apply(string format, Dictionary<string, string> values)
         {
             if (string.IsNullOrEmpty(format))
-                return "";
+                return null;
             var now = System.DateTime.Now;
             format = format.Replace(DateTimeToken, now.ToString("yyyyMMddHHmmss"))
                 .Replace(DateTimeV2Token, now.ToString("yyyyMMddHHmmssfff"))

@@ -251,7 +251,14 @@ namespace Infragistics.Win.UltraWinGrid
 
         public UltraGridBand Band => _grid.DisplayLayout.Bands[0];
 
-        public UltraGridRow this[int index] => (UltraGridRow)GetItem(index);
+        public UltraGridRow this[int index]
+        {
+            get
+            {
+                _grid.RowsInStep();
+                return (UltraGridRow)GetItem(index);
+            }
+        }
 
         internal void Set(IEnumerable<UltraGridRow> rows)
         {

@@ -335,9 +335,23 @@ namespace Infragistics.Win.UltraWinGrid
 
         private void OnViewSelectionChanged(object sender, EventArgs e)
         {
-            if (_syncing) return;
+            // (Mono's view clears its selection as it is disposed with the grid: no change of the user's)
+            if (_syncing || Disposing) return;
             SelectionFromView(_view.SelectedRows.Cast<DataGridViewRow>().Where(r => r.Index < _shown.Count)
                 .OrderBy(r => r.Index).Select(r => _shown[r.Index]));
+        }
+
+        /// <summary>
+        /// The view's selection, which Mono's view clears as it binds again when the grid moves to another parent, is not
+        /// the user's: the grid keeps its selection and shows it again.
+        /// </summary>
+        protected override void OnBindingContextChanged(EventArgs e)
+        {
+            bool was = _syncing;
+            _syncing = true;
+            try { base.OnBindingContextChanged(e); }
+            finally { _syncing = was; }
+            ShowSelection();
         }
 
         protected override void ShowSelection()

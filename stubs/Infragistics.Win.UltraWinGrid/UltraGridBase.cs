@@ -239,6 +239,15 @@ namespace Infragistics.Win.UltraWinGrid
             SyncRows();
         }
 
+        /// <summary>
+        /// The rows in step with the bound list when it has changed in count before the grid heard of it (a handler of the
+        /// list's ListChanged added before the grid's reads the rows): the real grid's rows follow the list when read.
+        /// </summary>
+        internal void RowsInStep()
+        {
+            if (_list != null && !_inListChange && _list.Count != Rows.Count) SyncRows();
+        }
+
         /// <summary>Brings the rows in step with the list: rows of remaining items stay, new items get rows.</summary>
         private void SyncRows()
         {

@@ -51,6 +51,12 @@ namespace VX.Tests
             string seenFile = Path.Combine(dir, "seen.txt");
             if (group != null)
                 Project = VXInstall.Program.MakeProject(Path.Combine(dir, "projects"));
+            // the group of 096's Japan report plug-in: the plug-in installed, and a project J1 on the template it acts on
+            if (group != null && group.Split('+').Contains("JapanReport"))
+            {
+                VXInstall.Program.InstallJapanReport(dir, Path.Combine(bin, "PluginReportJapan.dll"), "Cover", "Joints", "Roots");
+                VXInstall.Program.MakeProject(Path.Combine(dir, "projects"), "J1", VXInstall.Program.JswaTemplate);
+            }
             foreach (string run in again == null ? new[] { group } : new[] { group, again })
             {
                 // (VX's exit stops an RPC server: each start gets one of its own)

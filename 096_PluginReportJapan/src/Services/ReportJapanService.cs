@@ -46,6 +46,8 @@ namespace PluginReportJapan.Services
                     var section = m_userDatabase.Entity.SECTION.First(x => x.OBJ_PK == lateralPk);
                     section.OBJ_Spare1 = sectionJapanModel.CheckedFields;
                     section.OBJ_Memo = sectionJapanModel.Comment;
+                    // the second save of the section (the host's save has run before its plug-ins)
+                    m_userDatabase.Entity.SaveChanges();
 
                     // Other views are told the section changed so they can refresh the shown
                     // values.
