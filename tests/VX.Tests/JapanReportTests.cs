@@ -4,13 +4,13 @@ using Xunit;
 
 namespace VX.Tests
 {
-    /// <summary>Issue 24: 096's Japan report plug-in in VX, on its hook after a section is saved (the driver's JapanReportGroup, in the start of the collection "Project").</summary>
-    [Collection("Project")]
+    /// <summary>Issue 24: 096's Japan report plug-in in VX, on its hook after a section is saved (the driver's JapanReportGroup, in the first start of SessionRun).</summary>
+    [Collection("Session")]
     public class JapanReportTests
     {
-        private readonly ProjectsRun vx;
+        private readonly SessionRun vx;
 
-        public JapanReportTests(ProjectsRun vx) => this.vx = vx;
+        public JapanReportTests(SessionRun vx) => this.vx = vx;
 
         [Fact]
         public void A_section_saved_in_the_section_window_of_a_JSWA_project_gets_the_comment_and_checks_of_the_plugins_dialog()

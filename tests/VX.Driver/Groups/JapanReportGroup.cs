@@ -9,8 +9,9 @@ namespace VX.Tests
     /// <summary>
     /// 096's Japan report plug-in on its hook (issue 24): the project J1 on the JSWA template (VxRun installs the plug-in,
     /// its settings and the template) opened as a .db3 file; in the section window the section H1 chosen, edited and
-    /// saved; the plug-in's dialog then takes the section's comment and its check list, and saves them. Last in its start:
-    /// it closes the project open before it.
+    /// saved; the plug-in's dialog then takes the section's comment and its check list, and saves them. A start of its own:
+    /// after another project was open, the section window's Edit acts on that project's window and model (VX's Close
+    /// project leaves its windows).
     /// </summary>
     public sealed class JapanReportGroup : DriverGroup
     {
@@ -18,19 +19,12 @@ namespace VX.Tests
         {
             string p1 = Environment.GetEnvironmentVariable("VX_PROJECT");
             string j1 = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(p1))), "J1", Path.GetFileName(Path.GetDirectoryName(p1)), "J1.db3");
-            if (Project != null)
-            {
-                Post(() => Call(Main, "RunFunction_ProjectClose", false));
-                yield return Until("the project closed", () => Project == null, 20);
-            }
             Post(() => Call(Main, "RunFunction_OpenDatabaseFile", j1));
             yield return Until("J1 open with its section window", () => Project != null && Main.MdiChildren.Any(f => f.GetType().Name == "SectionForm"), 30);
             Note("japan project", (string)Project.ThisProject.PRJ_Key + " " + (string)Project.CurrentTemplateSection.Name);
 
             // the section H1 chosen in the section window's list, and its Edit button
-            // (the window of the project open now: the one the program makes active)
-            Form sectionForm = Main.MdiChildren.Last(f => f.GetType().Name == "SectionForm" && !f.IsDisposed);
-            Note("japan windows", string.Join("|", Main.MdiChildren.Select(f => f.GetType().Name + (f == Main.ActiveMdiChild ? "*" : ""))));
+            Form sectionForm = Main.MdiChildren.First(f => f.GetType().Name == "SectionForm");
             Control sections = All(sectionForm).First(c => c.GetType().Name == "SectionsControl");
             dynamic list = Get(sections, "objectList");
             yield return Until("the sections listed", () => list.Grid.Rows.Count > 0, 10);
