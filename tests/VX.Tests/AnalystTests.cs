@@ -81,5 +81,19 @@ namespace VX.Tests
             Assert.Contains("There are 1 failures", vx.Seen["validation question"]);
             Assert.Contains("OBS_Remark", vx.Seen["validation review"]);
         }
+
+        /// <summary>
+        /// A rehab catalog made in the rehab catalog editor (a method group LIN with CIPP at 120 and SHL at 85.5 a metre),
+        /// saved to the method catalog folder and named by the work order variant: its CSV export lists each method under
+        /// its group.
+        /// </summary>
+        [Fact]
+        public void The_rehab_catalog_editors_catalog_is_exported_to_csv()
+        {
+            Assert.True(vx.Seen.ContainsKey("job rehab catalog"), string.Join(" | ", vx.Seen));
+            Assert.Contains("\"MG_SortOrder\",\"MG_Key\"", vx.Seen["rehab csv"]);
+            Assert.Contains(" / \"1\",\"LIN\",\"REN\",\"Lining\",\"\",\"1\",\"CIPP\",\"REN\",\"Cured in place pipe\",\"m\",\"120\",", vx.Seen["rehab csv"]);
+            Assert.Contains(" / \"1\",\"LIN\",\"REN\",\"Lining\",\"\",\"2\",\"SHL\",\"REN\",\"Short liner\",\"m\",\"85.5\",", vx.Seen["rehab csv"]);
+        }
     }
 }

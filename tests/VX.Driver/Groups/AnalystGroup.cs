@@ -25,6 +25,79 @@ namespace VX.Tests
             foreach (object step in Job("scoring", Scoring())) yield return step;
             foreach (object step in Job("report generator", ReportGenerator())) yield return step;
             foreach (object step in Job("inclination", Inclination())) yield return step;
+            foreach (object step in Job("rehab catalog", RehabCatalog())) yield return step;
+        }
+
+        /// <summary>
+        /// The rehab catalog editor (MAIN_REHABCATALOGS: RunFunction_RehabCatalogEditor shows NewRehabEditor): the user
+        /// makes a new catalog (its custom type given in the New dialog), adds a method group with two methods and
+        /// saves it to the catalog folder (MethodCatalogs). The work order job's variant names the catalog by its
+        /// standard; its CSV export (WORK_ORDER_PRINT_EXPORT_CATALOG) writes the methods under their group, read back.
+        /// </summary>
+        private IEnumerable<object> RehabCatalog()
+        {
+            Post(() => Call(Main, "RunFunction_RehabCatalogEditor"));
+            yield return ForDialog("NewRehabEditor", 20);
+            Form editor = Dialog;
+            dynamic catalog = Get(editor, "catalogEditor");
+            Post(() => Call(editor, "menuItemFileNew_Click", editor, EventArgs.Empty));
+            yield return ForDialog("RehabEditorNew", 10);
+            Form create = Dialog;
+            ((Control)Get(create, "textBaseType")).Text = "Rehab";
+            ((Control)Get(create, "textCustomType")).Text = "TEST";
+            Shot("rehab-new");
+            Post(() => ((Button)((dynamic)Get(create, "bottomPanel")).OKButton).PerformClick());
+            yield return ForDialog("VXMessageBox", 10);
+            Note("rehab created", string.Join(" ", All(Dialog).Where(c => c.Visible && c is Label).Select(c => c.Text)));
+            Dialog.DialogResult = DialogResult.OK;
+            yield return null;
+            var data = (DataSet)catalog.CatalogBase;
+            Note("rehab catalog", (string)catalog.CatalogName);
+            Guid group = Guid.NewGuid();
+            Row(data, "METHODGROUP", ("MG_PK", group), ("MG_Key", "LIN"), ("MG_Type", "REN"), ("MG_Text1", "Lining"), ("MG_SortOrder", 1));
+            foreach (var (key, text, price, order) in new[] { ("CIPP", "Cured in place pipe", 120m, 1), ("SHL", "Short liner", 85.5m, 2) })
+            {
+                Guid method = Guid.NewGuid();
+                Row(data, "SINGLEMETHOD", ("SM_PK", method), ("SM_Key", key), ("SM_Type", "REN"), ("SM_Text1", text), ("SM_Unit", "m"), ("SM_Price1", price), ("SM_SortOrder", order));
+                Row(data, "MGSMX", ("MSX_PK", Guid.NewGuid()), ("MSX_MethodGroup_FK", group), ("MSX_SingleMethod_FK", method));
+            }
+            string folder = Path.Combine((string)((dynamic)Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "Environment")).CatalogPath, "MethodCatalogs");
+            DateTime saving = DateTime.Now.AddSeconds(-1);
+            Post(() => Call(editor, "menuItemFileSave_Click", editor, EventArgs.Empty));
+            yield return ForDialog("VXMessageBox", 10);
+            Note("rehab saved", string.Join(" ", All(Dialog).Where(c => c.Visible && c is Label).Select(c => c.Text)) + " " + string.Join(",", Directory.GetFiles(folder).Select(Path.GetFileName)));
+            Dialog.DialogResult = DialogResult.OK;
+            yield return null;
+            yield return null;
+            Shot("rehab-editor");
+            // (Close on the modal editor asks nothing under Mono: the user's Exit ends its dialog)
+            Post(() => editor.DialogResult = DialogResult.Cancel);
+            yield return For("the rehab editor's question", () => Window("VXMessageBox") != null, 5);
+            if (Window("VXMessageBox") != null) Window("VXMessageBox").DialogResult = DialogResult.Yes;
+            yield return For("the rehab editor closed", () => editor.IsDisposed || !editor.Visible, 5);
+            Note("rehab editor closed", Convert.ToString(editor.IsDisposed || !editor.Visible));
+            string saved = Directory.GetFiles(folder, "*.xml").First(f => File.GetLastWriteTime(f) >= saving);
+
+            // the job's work order variant, its standard naming the catalog (Rehab_<standard>), the current work order job
+            dynamic entity = Project.UserDatabase.Entity;
+            dynamic job = Enumerable.First(Enumerable.Cast<dynamic>(entity.JOB), (Func<dynamic, bool>)(j => j.JOB_Deleted == null));
+            job.JOB_DefRehabCatalog = null;
+            entity.SaveChanges();
+            dynamic variant = Activator.CreateInstance(Type.GetType("TORLATIX.ValvaRia.Data.EF.JOBVAR, TORLATIX.ValvaRia.Data", true));
+            variant.JV_PK = Guid.NewGuid();
+            variant.JV_Job_FK = job.JOB_PK;
+            variant.JV_Key = "V1";
+            variant.JV_GAEBStandard = Path.GetFileNameWithoutExtension(saved).Substring("Rehab_".Length);
+            ((dynamic)Main).WorkOrderCurrentJob.Tag = variant;
+            object tool = ((dynamic)Get(Main, "tlbrManager")).Tools["WORK_ORDER_PRINT_EXPORT_CATALOG"];
+            Post(() => Call(Main, "ExecuteTool", tool));
+            yield return For("the rehab export's message", () => Window("VXMessageBox") != null, 10);
+            Form message = Window("VXMessageBox");
+            Note("rehab export message", message == null ? "(none)" : string.Join(" ", All(message).Where(c => c.Visible && c is Label).Select(c => c.Text)));
+            if (message != null) message.DialogResult = DialogResult.OK;
+            yield return null;
+            string[] written = Directory.GetFiles((string)Project.ProjectPath, "*.csv", SearchOption.AllDirectories);
+            Note("rehab csv", string.Join(" || ", written.Select(f => f.Substring(((string)Project.ProjectPath).Length) + ": " + File.ReadAllText(f).Replace(Environment.NewLine, " / "))));
         }
 
         /// <summary>
