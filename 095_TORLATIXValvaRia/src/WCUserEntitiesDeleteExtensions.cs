@@ -24,7 +24,14 @@ namespace TORLATIX.ValvaRia
 
         public static V9FileStructure Directory { get; set; }
 
-        public static ObjectCreator ObjectCreator { get; set; }
+        private static ObjectCreator s_objectCreator;
+
+        /// <summary>The object creator of the history entries: the one set, else the open project's.</summary>
+        public static ObjectCreator ObjectCreator
+        {
+            get => s_objectCreator ?? WCProject.CurrentProject?.ObjectCreator;
+            set => s_objectCreator = value;
+        }
 
 
         /// <summary>
@@ -619,8 +626,7 @@ namespace TORLATIX.ValvaRia
                 // Laterals and ordinary sections go to the project history with different entry
                 // types.
                 var projHistPresetSectionCreatedType = s.V_OBJ_IsLateral ? "Lateral deleted" : "Section deleted";
-                // ObjectCreator must be assigned before any deletion of a type handled here, since
-                // it is a static property that nothing in this class sets.
+                // ObjectCreator is the open project's unless one was set.
                 PROJHIST history = ObjectCreator.NewHistory<PROJHIST>(projHistPresetSectionCreatedType, "MEM", "CLO");
                 history.H_Project_FK = s.OBJ_Project_FK.GetValueOrDefault();
                 history.H_PersonEntering = TORLATIXCommon.Application.CurrentUser.UserName;

@@ -2387,6 +2387,8 @@ namespace TORLATIX.App.ValvaRia.VX
             public DataGridViewDividerColumn()
             {
                 CellTemplate = new DataGridViewDividerCell();
+                // the 3 px it is given is under the default minimum of 5, which Mono refuses (Windows raised it to 5)
+                MinimumWidth = 3;
             }
         }
 

@@ -251,7 +251,15 @@ namespace Infragistics.Win.UltraWinGrid
 
         public UltraGridBand Band => _grid.DisplayLayout.Bands[0];
 
-        public UltraGridRow this[int index] => (UltraGridRow)GetItem(index);
+        public UltraGridRow this[int index]
+        {
+            get
+            {
+                // a handler of the bound list's change that ran before the grid's own sees the rows of the list as it is now
+                _grid.CatchUp(index);
+                return (UltraGridRow)GetItem(index);
+            }
+        }
 
         internal void Set(IEnumerable<UltraGridRow> rows)
         {

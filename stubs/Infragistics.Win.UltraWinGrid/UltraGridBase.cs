@@ -239,6 +239,16 @@ namespace Infragistics.Win.UltraWinGrid
             SyncRows();
         }
 
+        /// <summary>Brings the rows in step with the list when the row at index is not (yet) the list's item there.</summary>
+        internal void CatchUp(int index)
+        {
+            if (_list == null || index < 0 || index >= _list.Count || _inListChange)
+                return;
+            var row = index < Rows.Count ? (UltraGridRow)Rows.GetItem(index) : null;
+            if (row == null || Rows.Count != _list.Count || row.ListIndex >= _list.Count || !ReferenceEquals(_list[row.ListIndex], row.ListObject))
+                SyncRows();
+        }
+
         /// <summary>Brings the rows in step with the list: rows of remaining items stay, new items get rows.</summary>
         private void SyncRows()
         {
