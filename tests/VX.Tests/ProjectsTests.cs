@@ -4,11 +4,11 @@ namespace VX.Tests
 {
     /// <summary>
     /// One start of VX for the groups of jobs on the run's project, one after another (the driver's ProjectsGroup,
-    /// ObjectToolsGroup, FormsGroup, AnalystGroup, ProjectAdminGroup: the last closes and reopens the project): the test classes of the collection "Project" read its notes.
+    /// ObjectToolsGroup, FormsGroup, AnalystGroup, ObjectDialogsGroup, ProjectAdminGroup: the last closes and reopens the project): the test classes of the collection "Project" read its notes.
     /// </summary>
     public sealed class ProjectsRun : VxRun
     {
-        public ProjectsRun() : base("Projects+ObjectTools+Forms+Analyst+ProjectAdmin") { }
+        public ProjectsRun() : base("Projects+ObjectTools+Forms+Analyst+ObjectDialogs+ProjectAdmin") { }
     }
 
     [CollectionDefinition("Project")]

@@ -1,0 +1,202 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace VX.Tests
+{
+    /// <summary>
+    /// The dialogs of a project's objects (issue 19, jobs 5, 6 and 13): a new inspection of a section and its move, the
+    /// observation window's entry and delete dialogs and the global meta data editor, each opened where the section
+    /// window's command or the ribbon tool's handler opens it; what they saved is read back from the project database.
+    /// </summary>
+    public sealed class ObjectDialogsGroup : DriverGroup
+    {
+        private const string Vx = ", TORLATIX.App.ValvaRia.VX";
+
+        public override IEnumerable<object> Steps()
+        {
+            foreach (object step in OpenProject()) yield return step;
+            yield return Until("the section window", () => Main.MdiChildren.Any(f => f.GetType().Name == "SectionForm"), 30);
+            Form sections = Main.MdiChildren.First(f => f.GetType().Name == "SectionForm");
+            object list = Get(sections, "sectionsControl");
+            foreach (object step in Select(list, "H1")) yield return step;
+            Shot("sections");
+
+            foreach (object step in Observations(sections)) yield return step;
+            foreach (object step in Inspections(list)) yield return step;
+            foreach (object step in GlobalMeta()) yield return step;
+        }
+
+        /// <summary>
+        /// 6. The observation window on the section's inspection: a new observation's entry dialog (code BAB chosen from
+        /// the catalog's list, 7.5 m), the edit of its observation BAB and the delete of its observation BDB (with the
+        /// delete dialog), read back from the project database.
+        /// </summary>
+        private IEnumerable<object> Observations(Form sections)
+        {
+            object model = Get(sections, "Model");
+            yield return Until("the section's inspection", () => Get(model, "CurrentInspection") != null, 10);
+            string inspection = ((dynamic)Get(model, "CurrentInspection")).INS_Key;
+            string query = "from SECOBS o join SECINSP i on i.INS_PK = o.OBS_Inspection_FK where i.INS_Key = '" + inspection + "'";
+            Note("observations of", inspection);
+            Post(() => Call(Static("TORLATIX.App.ValvaRia.VX.FormBase" + Vx, "ActiveForm"), "AddObservation"));
+            yield return ForDialog("ObservationEntryDialog", 20);
+            Form dialog = Dialog;
+            Post(() =>
+            {
+                Call(dialog, "OpenCode", "BAB", null);
+                dialog.GetType().GetProperty("Distance").SetValue(dialog, 7.5m);
+            });
+            yield return null;
+            Shot("observation");
+            Note("observation entry", Get(Get(dialog, "lblOpCode"), "Text") + " " + Get(Get(dialog, "lblOpCodeText"), "Text") + " at " + dialog.GetType().GetProperty("Distance").GetValue(dialog)
+                + ", OK enabled=" + ((Button)Get(dialog, "buttonOK1")).Enabled);
+            Post(() => ((Button)Get(dialog, "buttonCancel1")).PerformClick());
+            yield return Until("the entry cancelled", () => !dialog.Visible, 10);
+
+            // the inspection's observation BAB chosen in the window and edited there (the window's edit, behind its licence check)
+            Guid crack = Guid.Parse(Rows("select o.OBS_PK " + query + " and o.OBS_OpCode = 'BAB'"));
+            Post(() =>
+            {
+                model.GetType().GetProperty("ObservationId").SetValue(model, crack);
+                Call(sections, "EditObservation");
+            });
+            yield return ForDialog("ObservationEntryDialog", 20);
+            dialog = Dialog;
+            Note("observation edit", Get(Get(dialog, "lblOpCode"), "Text") + " at " + dialog.GetType().GetProperty("Distance").GetValue(dialog));
+            Post(() => ((Button)Get(dialog, "buttonCancel1")).PerformClick());
+            yield return Until("the edit cancelled", () => !dialog.Visible, 10);
+
+            Guid remark = Guid.Parse(Rows("select o.OBS_PK " + query + " and o.OBS_OpCode = 'BDB'"));
+            Post(() => Call(sections, "DeleteObservation", remark));
+            yield return ForDialog("DeleteMediaDialog", 20);
+            dialog = Dialog;
+            Post(() =>
+            {
+                ((CheckBox)Get(dialog, "chkDelObservation")).Checked = true;
+                Shot("delete-observation");
+                ((Button)Get(dialog, "buttonOK1")).PerformClick();
+            });
+            yield return Until("the observation deleted", () => !dialog.Visible, 20);
+            Note("observations", Rows("select o.OBS_OpCode || '@' || o.OBS_Distance || case when o.OBS_Deleted is null then '' else ' deleted' end " + query + " order by o.OBS_Distance"));
+        }
+
+        /// <summary>
+        /// 5. Inspections: a new downstream inspection of the selected section (the list's "Create new inspection"), moved
+        /// to H2 (MOVE_INSPECTION's dialog: first all the section's inspections, which it refuses, then the new one), and
+        /// the combine abandoned inspections dialog (COMBINEABANDONED), read back from the project database.
+        /// </summary>
+        private IEnumerable<object> Inspections(object list)
+        {
+            const string inspections = "select s.OBJ_Key || ':' || ifnull(i.INS_Key, '-') || ':' || ifnull(i.INS_InspectionDir, '') from SECINSP i join SECTION s on s.OBJ_PK = i.INS_Section_FK where i.INS_Deleted is null order by s.OBJ_Key, i.INS_Key";
+            Post(() => Call(list, "OnNewInspectionClick"));
+            yield return ForDialog("NewInspectionDialog", 20);
+            Form dialog = Dialog;
+            Post(() =>
+            {
+                ((RadioButton)Get(dialog, "optNewDownstreamInspection")).Checked = true;
+                Shot("new-inspection");
+                ((Button)Get(dialog, "cmdOk")).PerformClick();
+            });
+            yield return Until("the new inspection", () => !dialog.Visible, 20);
+            Guid created = ((dynamic)dialog).CreatedInspection.INS_PK;
+            Note("new inspection", Rows(inspections));
+
+            Post(() => Call(Main, "RunFunction_MoveInspection"));
+            yield return ForDialog("MoveInspectionDialog", 20);
+            dialog = Dialog;
+            dynamic sources = Get(dialog, "mainObjectsUltraList"), moved = Get(dialog, "inspectionsListView"), targets = Get(dialog, "targetListView");
+            Post(() => sources.SelectedItems.Add((dynamic)Item((object)sources, i => (string)Get(i, "Key") == "H1")));
+            yield return Until("the section's inspections", () => moved.Items.Count > 1 && targets.Items.Count > 0, 10);
+            Post(() =>
+            {
+                foreach (dynamic item in moved.Items) moved.SelectedItems.Add(item);
+                targets.SelectedItems.Add((dynamic)Item((object)targets, i => (string)Get(i, "Key") == "H2"));
+                Shot("move-inspection");
+                ((dynamic)Get(dialog, "cmdMove")).PerformClick();
+            });
+            // (the dialog refuses to move every inspection of a section: its message is answered)
+            yield return null;
+            yield return Until("the refusal answered", () => Window("VXMessageBox") == null, 10);
+            Post(() =>
+            {
+                moved.SelectedItems.Clear();
+                moved.SelectedItems.Add((dynamic)Item((object)moved, i => (Guid)Get(i, "Id") == created));
+                targets.SelectedItems.Add((dynamic)Item((object)targets, i => (string)Get(i, "Key") == "H2"));
+                ((dynamic)Get(dialog, "cmdMove")).PerformClick();
+                ((dynamic)Get(dialog, "cmdOk")).PerformClick();
+            });
+            yield return Until("the inspection moved", () => !dialog.Visible, 20);
+            Note("moved inspection", Rows(inspections));
+
+            Post(() => Call(Main, "RunFunction_CombineAbandoned"));
+            yield return ForDialog("MultiCombineInspectionDialog", 20);
+            dialog = Dialog;
+            Shot("combine");
+            Note("combine", ((DataGridView)Get(dialog, "grdMain")).Rows.Count + " rows: " + ((Label)Get(dialog, "lblNoData")).Text + " shown=" + ((Label)Get(dialog, "lblNoData")).Visible);
+            Post(() => ((Button)Get(dialog, "cmdCancel")).PerformClick());
+            yield return Until("the combine dialog closed", () => !dialog.Visible, 10);
+        }
+
+        /// <summary>13. The global meta data editor (MAIN_GLOBALMETA's handler): its lists of the project's participants.</summary>
+        private IEnumerable<object> GlobalMeta()
+        {
+            Post(() => Call(Main, "RunFunction_GlobalMetaEditor"));
+            yield return ForDialog("GlobalMetaForm", 20);
+            Form dialog = Dialog;
+            Shot("globalmeta");
+            Note("global meta", string.Join("|", All(dialog).Where(c => c.GetType().Name == "DockableWindow" && c.Text != "").Select(c => c.Text)));
+            Post(() => ((Button)Get(dialog, "cmdClose")).PerformClick());
+            yield return Until("the meta editor closed", () => !dialog.Visible, 10);
+        }
+
+        private static object Item(object list, Func<object, bool> value)
+        {
+            foreach (dynamic item in ((dynamic)list).Items)
+                if (value(item.Value))
+                    return item;
+            var all = new List<string>();
+            foreach (dynamic item in ((dynamic)list).Items)
+                all.Add(Convert.ToString(Get(item.Value, "Key")) + "/" + Convert.ToString(Get(item.Value, "Id")));
+            throw new InvalidOperationException("no such item in " + string.Join(",", all));
+        }
+
+        /// <summary>The list's row of an object selected, as a click on it selects it.</summary>
+        private IEnumerable<object> Select(object list, string key)
+        {
+            dynamic grid = Get(list, "Grid");
+            yield return Until("the list's rows", () => grid.Rows.Count > 0, 20);
+            Post(() =>
+            {
+                foreach (dynamic row in grid.Rows)
+                    if (((dynamic)Get(row.ListObject, "DataObject")).OBJ_Key == key)
+                    {
+                        grid.ActiveRow = row;
+                        row.Selected = true;
+                    }
+            });
+            yield return null;
+        }
+
+        /// <summary>The rows of a query on the project database (VX_PROJECT), each row's first column, joined by '|'.</summary>
+        private static string Rows(string sql)
+        {
+            var type = Type.GetType("System.Data.SQLite.SQLiteConnection, System.Data.SQLite", true);
+            using (var connection = (DbConnection)Activator.CreateInstance(type, "Data Source=" + Environment.GetEnvironmentVariable("VX_PROJECT")))
+            {
+                connection.Open();
+                using (DbCommand command = connection.CreateCommand())
+                {
+                    command.CommandText = sql;
+                    var rows = new List<string>();
+                    using (DbDataReader reader = command.ExecuteReader())
+                        while (reader.Read())
+                            rows.Add(Convert.ToString(reader.GetValue(0)));
+                    return string.Join("|", rows);
+                }
+            }
+        }
+    }
+}
