@@ -255,7 +255,8 @@ namespace Infragistics.Win.UltraWinGrid
         {
             get
             {
-                _grid.RowsInStep();
+                // a handler of the bound list's change that ran before the grid's own sees the rows of the list as it is now
+                _grid.CatchUp(index);
                 return (UltraGridRow)GetItem(index);
             }
         }

@@ -239,13 +239,14 @@ namespace Infragistics.Win.UltraWinGrid
             SyncRows();
         }
 
-        /// <summary>
-        /// The rows in step with the bound list when it has changed in count before the grid heard of it (a handler of the
-        /// list's ListChanged added before the grid's reads the rows): the real grid's rows follow the list when read.
-        /// </summary>
-        internal void RowsInStep()
+        /// <summary>Brings the rows in step with the list when the row at index is not (yet) the list's item there.</summary>
+        internal void CatchUp(int index)
         {
-            if (_list != null && !_inListChange && _list.Count != Rows.Count) SyncRows();
+            if (_list == null || index < 0 || index >= _list.Count || _inListChange)
+                return;
+            var row = index < Rows.Count ? (UltraGridRow)Rows.GetItem(index) : null;
+            if (row == null || Rows.Count != _list.Count || row.ListIndex >= _list.Count || !ReferenceEquals(_list[row.ListIndex], row.ListObject))
+                SyncRows();
         }
 
         /// <summary>Brings the rows in step with the list: rows of remaining items stay, new items get rows.</summary>
