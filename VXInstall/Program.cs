@@ -135,7 +135,7 @@ namespace VXInstall
         /// data tests make it, at dir/P1/DB/P1.db3 with its meta database P1_Meta.db3 (WCMETA), with the project P1
         /// on the installed template (its default job 01), the manholes S1, S2, S3, the sections H1
         /// (S1 to S2) and H2 (S2 to S3), the lateral L1 on H1, and per section and on the lateral an inspection of three
-        /// observations. Make has set the schema paths. Answers the database's path.
+        /// observations (H1's BAB with a photo). Make has set the schema paths. Answers the database's path.
         /// </summary>
         public static string MakeProject(string dir)
         {
@@ -204,6 +204,12 @@ namespace VXInstall
                         var observation = new SecObservation(distance, code);
                         observation.Data.OBS_Inspection_FK = inspection.PrimaryKey;
                         BaseObjects.Insert(ent, observation);
+                        if (i > 0 || code != "BAB")
+                            continue;
+                        // H1's BAB has a photo (1200 x 900) in the project's section pictures
+                        ent.SECOBSMM.AddObject(new SECOBSMM { OMM_PK = Guid.NewGuid(), OMM_Observation_FK = observation.PrimaryKey, OMM_Type = "PI1", OMM_Key = "H1_BAB", OMM_FileName = "H1_BAB.jpg" });
+                        using (var photo = new System.Drawing.Bitmap(1200, 900))
+                            photo.Save(Path.Combine(folders.PictureSecPath, "H1_BAB.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
                     }
                     if (i > 0)
                         continue;

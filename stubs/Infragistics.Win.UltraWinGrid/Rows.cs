@@ -251,7 +251,15 @@ namespace Infragistics.Win.UltraWinGrid
 
         public UltraGridBand Band => _grid.DisplayLayout.Bands[0];
 
-        public UltraGridRow this[int index] => (UltraGridRow)GetItem(index);
+        /// <summary>The row at the index; rows not yet made for a list changed a moment ago are made first (a handler of the list's change that ran before the grid's own reads them).</summary>
+        public UltraGridRow this[int index]
+        {
+            get
+            {
+                _grid.SyncIfBehind();
+                return (UltraGridRow)GetItem(index);
+            }
+        }
 
         internal void Set(IEnumerable<UltraGridRow> rows)
         {

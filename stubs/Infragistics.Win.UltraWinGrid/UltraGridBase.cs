@@ -239,6 +239,11 @@ namespace Infragistics.Win.UltraWinGrid
             SyncRows();
         }
 
+        internal void SyncIfBehind()
+        {
+            if (_bindingList != null && !_inListChange && _list.Count != Rows.Count) SyncRows();
+        }
+
         /// <summary>Brings the rows in step with the list: rows of remaining items stay, new items get rows.</summary>
         private void SyncRows()
         {

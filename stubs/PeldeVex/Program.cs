@@ -69,7 +69,7 @@ namespace PeldeVex
                 foreach (IGisObject item in connector.GetGisObjects(type).OrderBy(o => o.Key))
                     objects.Items.Add(new Item(type, item));
             objects.EndUpdate();
-            status.Text = connector.Project?.Key + ": " + objects.Items.Count + " objects";
+            status.Text = connector.Project?.Key + ": " + string.Join(", ", objects.Items.Cast<Item>());
             Text = "ValvaRia Map - " + status.Text;
         }
 

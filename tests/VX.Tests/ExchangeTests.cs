@@ -185,7 +185,7 @@ namespace VX.Tests
             Assert.Equal("6", Query(db, "P1.db3", "SELECT COUNT(*) FROM SECOBS"));
         }
 
-        private static string Query(string folder, string file, string sql)
+        internal static string Query(string folder, string file, string sql)
         {
             using (var connector = new DataConnector(new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = file }))
             using (DbCommand command = connector.CreateDbCommand(sql))

@@ -4,19 +4,35 @@ using Xunit;
 
 namespace VX.Tests
 {
-    /// <summary>One start of VX for the media tools and macros (the driver's MediaGroup).</summary>
-    public sealed class MediaRun : VxRun
+    /// <summary>In the first start of the collection "Session": the map, photo resize and macros (the driver's MediaGroup).</summary>
+    [Collection("Session")]
+    public class MediaTests
     {
-        public MediaRun() : base("Media") { }
-    }
+        private readonly SessionRun vx;
 
-    public class MediaTests : IClassFixture<MediaRun>
-    {
-        private readonly MediaRun vx;
-
-        public MediaTests(MediaRun vx) => this.vx = vx;
+        public MediaTests(SessionRun vx) => this.vx = vx;
 
         private string All => string.Join(" | ", vx.Seen.Select(s => s.Key + " = " + s.Value));
+
+        private string Database => Path.GetDirectoryName(vx.Project);
+
+        [Fact]
+        public void The_map_receives_the_project_from_VX_and_its_selection_is_selected_in_VX()
+        {
+            Assert.True(vx.Seen.ContainsKey("map selected"), All);
+            // VX's message queue moves to a free port when its own is taken: the map is given the port it holds
+            Assert.Matches(@"PeldeVex[/\\]PeldeVex\.exe .*/mq localhost (\d+) / VX MQ port \1$", vx.Seen["map started"]);
+            Assert.Contains("P1: Section H1, Section H2, Node S1, Node S2, Node S3", vx.Seen["map shows"]);
+            Assert.Equal("H2", vx.Seen["map selected"]);
+        }
+
+        [Fact]
+        public void Photo_resize_makes_the_photos_of_the_folder_chosen_smaller()
+        {
+            Assert.True(vx.Seen.ContainsKey("photos resized"), All);
+            Assert.Contains("1 photos", vx.Seen["photo resize asks"]);
+            Assert.Equal("H1_BAB.jpg 1000x750", vx.Seen["photos resized"]);
+        }
 
         [Fact]
         public void The_macro_manager_saves_a_macro_that_runs_its_actions_from_the_list()
@@ -24,21 +40,13 @@ namespace VX.Tests
             Assert.True(vx.Seen.ContainsKey("macro run"), All);
             // the macro file holds the macro and its two actions, the list shows it
             Assert.Contains(MediaGroup.MacroName, vx.Seen["macro file"]);
-            Assert.Contains(MediaGroup.Distance, vx.Seen["macro file"]);
-            Assert.Equal(MediaGroup.MacroName, vx.Seen["macro list"]);
-            // the wait action took its second; without a camera device the distance step stops the macro
+            string startCode = vx.Seen["macro list"].Split(' ').Last();
+            Assert.Equal(MediaGroup.MacroName + " / start code " + startCode, vx.Seen["macro list"]);
+            // the wait action took its second; the catalog has no start code: the observation action says so, and the macro stops
             Assert.True(int.Parse(vx.Seen["macro run"].Split(' ')[0]) >= 1000, vx.Seen["macro run"]);
-            Assert.EndsWith("device none", vx.Seen["macro run"]);
+            Assert.Contains("No starting codes available for observation!", vx.Seen["macro run"]);
             string log = string.Concat(Directory.GetFiles(Path.Combine(vx.Folder, "TORLATIX", "ValvaRiaVX", "TORLATIX", "ValvaRiaVX", "Logs")).Select(File.ReadAllText));
             Assert.Contains("The execution of the macro has been stopped", log);
-        }
-
-        [Fact]
-        public void The_map_starts_from_its_place_on_the_port_of_VX_message_queue()
-        {
-            Assert.True(vx.Seen.ContainsKey("map started"), All);
-            // VX's message queue moves to a free port when its own is taken: the map is given the port it holds
-            Assert.Matches(@"PeldeVex[/\\]PeldeVex\.exe .*/mq localhost (\d+) / VX MQ port \1$", vx.Seen["map started"]);
         }
     }
 }

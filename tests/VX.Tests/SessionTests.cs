@@ -4,13 +4,21 @@ using Xunit;
 
 namespace VX.Tests
 {
-    /// <summary>Two starts of VX for the session jobs: the driver's SessionGroup, then SessionAgainGroup on what the first saved, where the user it added signs in.</summary>
+    /// <summary>
+    /// Two starts of VX for the session jobs: the driver's MediaGroup (on the run's project) then SessionGroup, then
+    /// SessionAgainGroup on what the first saved, where the user it added signs in; the test classes of the collection
+    /// "Session" read their notes.
+    /// </summary>
     public sealed class SessionRun : VxRun
     {
-        public SessionRun() : base("Session", "SessionAgain") { }
+        public SessionRun() : base("Media+Session", "SessionAgain") { }
     }
 
-    public class SessionTests : IClassFixture<SessionRun>
+    [CollectionDefinition("Session")]
+    public class SessionCollection : ICollectionFixture<SessionRun> { }
+
+    [Collection("Session")]
+    public class SessionTests
     {
         private readonly SessionRun vx;
 

@@ -57,7 +57,8 @@ namespace VX.Tests
                 var rpcLog = new StringBuilder();
                 Start(Path.Combine(dir, "TORLATIX", "RpcServer", "CalveFen.Rpc.Server.exe"), "", rpcLog, false, userData);
                 WaitFor(rpcLog, "ValvaRiaVX_Api_Url");
-                var start = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(exe), RedirectStandardOutput = true, RedirectStandardError = true };
+                // (a message queue port of its own: under Mono several programs bind the same port, and the map would join another VX)
+                var start = new ProcessStartInfo("mono", "\"" + exe + "\" /port:" + FreePort()) { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(exe), RedirectStandardOutput = true, RedirectStandardError = true };
                 start.EnvironmentVariables["VX_DRIVER_OUT"] = seenFile;
                 if (group != null)
                 {

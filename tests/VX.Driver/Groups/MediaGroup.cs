@@ -8,34 +8,71 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Media tools and macros (issue jobs "Video and devices", photo tools, macros, media renaming): a macro made in
-    /// the macro manager, saved to the macro file and run from the macro list.
+    /// Media tools, macros and the map on the run's project (issue jobs photo tools, macros, GIS map), run first in
+    /// the start of the Session group: the map's example program receives the project and selects a section in VX,
+    /// H1's photo is resized, a macro made in the macro manager adds a start observation.
     /// </summary>
     public sealed class MediaGroup : DriverGroup
     {
-        /// <summary>The macro the manager makes: wait a second, then set the device's distance.</summary>
-        public const string MacroName = "Pipe start", Distance = "12.5";
+        /// <summary>The macro the manager makes: wait a second, then set a start observation.</summary>
+        public const string MacroName = "Pipe start";
 
         public override IEnumerable<object> Steps()
         {
-            // 2. the macro manager: a new macro with two actions, saved (Save), then applied (OK: the file is written)
+            foreach (object step in OpenProject()) yield return step;
+            yield return Until("the section window", () => Main.MdiChildren.Any(f => f.GetType().Name == "SectionForm"), 40);
+
+            // 4. the GIS map on the open project: VX starts the map's program (stubs/PeldeVex, the map library's
+            // example) from the place it looks for it, on its message queue's port; it lists the project's objects,
+            // and the section picked in its list is selected in VX
+            Type map = Type.GetType("TORLATIX.App.ValvaRia.VX.LOGIC.Integration.ValvaRiaMap, TORLATIX.App.ValvaRia.VX", true);
+            ClickOrCall("GIS_MAP", () => Call(map, "StartValvaRiaMap"));
+            yield return Until("map started", () => MapCommandLine() != null, 30);
+            Note("map started", MapCommandLine() + " / VX MQ port " + Static("TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging.MQHandler, TORLATIX.App.ValvaRia.VX", "MQPort"));
+            yield return Until("the map shows the project", () => (Xdotool("getwindowname") ?? "").Contains("Section"), 20);
+            Note("map shows", Xdotool("getwindowname") + " / VX shows " + SectionShown);
+            Shot("map");
+            // the list's second row (Section H2) clicked
+            Xdotool("mousemove --window %1 60 24 click 1");
+            yield return Until("the map's selection shown", () => SectionShown == "H2", 10);
+            Note("map selected", SectionShown);
+
+            // 3. photo resize: the section pictures' folder chosen; H1's BAB photo (1200 x 900) made smaller
+            string pictures = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_PROJECT"))), "Picture", "Sec");
+            ClickOrCall("MISC_PHOTORESIZE", "RunFunction_PhotoResize");
+            yield return ForDialog("DialogForm");
+            Form folders = Dialog;
+            ((FolderBrowserDialog)Get(folders, "owner")).SelectedPath = pictures;
+            Shot("photo-folder");
+            Post(() => folders.DialogResult = DialogResult.OK);
+            yield return ForDialog("VXMessageBox");
+            Form question = Dialog;
+            Note("photo resize asks", string.Join(" ", All(question).Select(c => c.Text)));
+            Post(() => question.DialogResult = DialogResult.Yes);
+            yield return Until("photo resized", () => Photos(pictures).Contains("1000x750"), 15);
+            Note("photos resized", Photos(pictures));
+
+            // 2. the macro manager: a new macro of two actions that need no device, saved (Save), then applied (OK:
+            // the file is written); run from the macro list on H2's inspection
             ClickOrCall("MACROS_MANAGE", "RunFunction_MacroManager");
             yield return ForDialog("MacroManagerDialogView");
             Form manager = Dialog;
             ((Button)Get(manager, "cmdAddMacro")).PerformClick();
             ((TextBox)Get(manager, "tbxMacroName")).Text = MacroName;
-            ((TextBox)Get(manager, "tbxToolTip")).Text = "Waits, then sets the distance";
+            ((TextBox)Get(manager, "tbxToolTip")).Text = "Waits, then sets the start observation";
             ((Button)Get(manager, "btnActionAdd")).PerformClick();
             ((Button)Get(manager, "btnActionAdd")).PerformClick();
-            // the two rows of the action grid, filled as its cells are (action, value)
+            // the two rows of the action grid, filled as its cells are (action, value: the catalog's first start code)
             dynamic actions = ((dynamic)Get(Get(Get(manager, "m_presenter"), "m_viewModel"), "SelectedMacro")).Actions;
+            // (the installed catalog flags no code as an inspection's start: the action asks for one)
+            string startCode = ((System.Collections.IEnumerable)Call(MacroType("MacroConst"), "GetAvailableStartingOpCodes")).Cast<dynamic>().FirstOrDefault()?.Code ?? "Ask";
             actions[0].ActionId = (int)Enum.Parse(MacroType("MacroActionType"), "Wait");
             actions[0].Value = "1";
-            actions[1].ActionId = (int)Enum.Parse(MacroType("MacroActionType"), "ResetDistance");
-            actions[1].Value = Distance;
+            actions[1].ActionId = (int)Enum.Parse(MacroType("MacroActionType"), "SetObservation");
+            actions[1].Value = startCode;
             ((Button)Get(manager, "cmdSave")).PerformClick();
             yield return null;
-            SessionGroup.Shot("macro-manager");
+            Shot("macro-manager");
             Post(((Button)Get(manager, "cmdOk")).PerformClick);
             yield return Until("macro manager closed", () => !manager.Visible);
             string file = (string)Call(MacroType("MacroManagerDataService"), "GetDefaultMacroFile");
@@ -48,7 +85,7 @@ namespace VX.Tests
                 items.Add((string)item.Title);
                 id = (Guid)item.Tag;
             }
-            Note("macro list", string.Join("|", items));
+            Note("macro list", string.Join("|", items) + " / start code " + startCode);
 
             // the macro run from the list, as the gallery's click sends it
             var watch = Stopwatch.StartNew();
@@ -56,20 +93,39 @@ namespace VX.Tests
             {
                 object from = Enum.Parse(MacroType("MacroConst+ExecuteMacroFrom"), "Key");
                 Call(Main, "HandleExecuteMacroMessage", new object[] { new object[] { from, id } });
-                Note("macro run", watch.ElapsedMilliseconds + " ms, device " + (Static("TORLATIX.App.ValvaRia.VX.Super, TORLATIX.App.ValvaRia.VX", "ValvaRiaCOMM") ?? "none"));
             });
-            yield return Until("macro run", () => watch.ElapsedMilliseconds > 1500);
+            yield return ForDialog("VXMessageBox", 10);
+            Form answer = Dialog;
+            Note("macro run", watch.ElapsedMilliseconds + " ms: " + string.Join(" ", All(answer).Select(c => c.Text)).Trim());
+            Shot("macro-run");
+            Post(() => answer.DialogResult = DialogResult.OK);
+            yield return Until("macro answered", () => !answer.Visible);
+        }
 
-            // 4. the GIS map on the open project: VX starts the map's program (stubs/PeldeVex, the map library's
-            // example) from the place it looks for it, on its message queue's port
-            foreach (object step in OpenProject()) yield return step;
-            yield return Until("the section window", () => Main.MdiChildren.Any(f => f.GetType().Name == "SectionForm"), 40);
-            Type map = Type.GetType("TORLATIX.App.ValvaRia.VX.LOGIC.Integration.ValvaRiaMap, TORLATIX.App.ValvaRia.VX", true);
-            ClickOrCall("GIS_MAP", () => Call(map, "StartValvaRiaMap"));
-            yield return Until("map started", () => MapCommandLine() != null, 30);
-            Note("map started", MapCommandLine() + " / VX MQ port " + Static("TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging.MQHandler, TORLATIX.App.ValvaRia.VX", "MQPort"));
-            for (int tick = 0; tick < 10; tick++) yield return null;
-            SessionGroup.Shot("map");
+        /// <summary>The key of the section the active window shows.</summary>
+        private static string SectionShown => (string)((dynamic)Static("TORLATIX.App.ValvaRia.VX.FormBase, TORLATIX.App.ValvaRia.VX", "ActiveForm"))?.CurrentMainObject?.OBJ_Key;
+
+        /// <summary>The photos in the folder: name and size.</summary>
+        private static string Photos(string folder) => string.Join("|", Directory.GetFiles(folder).Select(photo =>
+        {
+            try
+            {
+                using (var image = System.Drawing.Image.FromFile(photo))
+                    return Path.GetFileName(photo) + " " + image.Width + "x" + image.Height;
+            }
+            catch (Exception ex) { return Path.GetFileName(photo) + " " + ex.Message; }
+        }));
+
+        /// <summary>xdotool's command on the map's window (found by its title), as a user works the display; its answer or null.</summary>
+        private static string Xdotool(string command)
+        {
+            var start = new ProcessStartInfo("xdotool", "search --name \"^ValvaRia Map\" " + command) { UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process xdotool = Process.Start(start))
+            {
+                string answer = xdotool.StandardOutput.ReadToEnd().Trim();
+                xdotool.WaitForExit();
+                return answer.Length > 0 ? answer : null;
+            }
         }
 
         /// <summary>The command line of the map program this VX started (from its own layout), or null.</summary>

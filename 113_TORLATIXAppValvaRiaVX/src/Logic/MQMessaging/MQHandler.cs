@@ -596,7 +596,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
 
 		private void InitRequest(MQFrame identity, string[] cmdSplit)
         {
-            using (WCUSEREntities dbContext = new WCUSEREntities(((TORLATIX.ValvaRia.Database.Database)WCProject.CurrentProject.UserDatabase).Connector.Information.ConnectionString))
+            using (WCUSEREntities dbContext = new WCUSEREntities(((TORLATIX.ValvaRia.Database.Database)WCProject.CurrentProject.UserDatabase).Connector.ToString()))
             {
                 string frame = cmdSplit[2];
 	            string path = MQMessageUtil.CreatePath(cmdSplit[0], "CMD", frame);

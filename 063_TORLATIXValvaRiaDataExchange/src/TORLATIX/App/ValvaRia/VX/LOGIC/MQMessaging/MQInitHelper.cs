@@ -336,7 +336,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
                 .Select(sec => new WCSection
                 {
                     OBJ_PK = sec.OBJ_PK,
-                    OBJ_Project_FK = sec.OBJ_Project_FK.GetValueOrDefault(),
+                    OBJ_Project_FK = sec.OBJ_Project_FK ?? Guid.Empty,
                     OBJ_Key = sec.OBJ_Key,
                     OBJ_Type = sec.OBJ_Type,
                     OBJ_System = sec.OBJ_System,
