@@ -52,7 +52,7 @@ namespace VX.Tests
             if (group != null)
                 Project = VXInstall.Program.MakeProject(Path.Combine(dir, "projects"));
             // the group of 096's Japan report plug-in: the plug-in installed, and a project J1 on the template it acts on
-            if (group != null && group.Split('+').Contains("JapanReport"))
+            if (group != null && (group + "+" + again).Split('+').Contains("JapanReport"))
             {
                 VXInstall.Program.InstallJapanReport(dir, Path.Combine(bin, "PluginReportJapan.dll"), "Cover", "Joints", "Roots");
                 VXInstall.Program.MakeProject(Path.Combine(dir, "projects"), "J1", VXInstall.Program.JswaTemplate);
@@ -63,7 +63,8 @@ namespace VX.Tests
                 var rpcLog = new StringBuilder();
                 Start(Path.Combine(dir, "TORLATIX", "RpcServer", "CalveFen.Rpc.Server.exe"), "", rpcLog, false, userData);
                 WaitFor(rpcLog, "ValvaRiaVX_Api_Url");
-                var start = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(exe), RedirectStandardOutput = true, RedirectStandardError = true };
+                // (a message queue port of its own: under Mono several programs bind the same port, and the map would join another VX)
+                var start = new ProcessStartInfo("mono", "\"" + exe + "\" /port:" + FreePort()) { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(exe), RedirectStandardOutput = true, RedirectStandardError = true };
                 start.EnvironmentVariables["VX_DRIVER_OUT"] = seenFile;
                 if (group != null)
                 {
