@@ -186,14 +186,6 @@ namespace TORLATIX.ValvaRia.SplashScreen
 
         public void ShowSplashScreen()
         {
-            // Under Mono the splash shows on the caller's thread, as the loading box does (LoadingBox.ShowLoadingBox:
-            // Mono's X11 driver has one event queue, and a message loop of the splash's own thread handles the main
-            // thread's windows while that thread paints them: "Collection was modified" in Hwnd.AddInvalidArea).
-            if (Type.GetType("Mono.Runtime") != null)
-            {
-                Show();
-                return;
-            }
             // Background thread, so it does not keep the process alive. STA is required for a
             // Windows Forms message loop.
             SplashScreenThread = new Thread(new ThreadStart(ShowForm));
