@@ -31,7 +31,10 @@ namespace VX.Tests
         public void The_project_reopens_on_the_template_it_was_changed_to()
         {
             Assert.Equal("WRC_MSCC5_UK", vx.Seen["template before"]);
-            Assert.Equal("P1 WRC_MSCC5_UK_LFD project=5e3a0c1d-7b11-4f0e-9a51-0c0ffee00002 I-H1:5e3a0c1d-7b11-4f0e-9a51-0c0ffee00002,I-H2:5e3a0c1d-7b11-4f0e-9a51-0c0ffee00002", vx.Seen["template after"]);
+            // (the inspections of P1: I-H1, I-H2 and any an earlier group of the start made)
+            Assert.StartsWith("P1 WRC_MSCC5_UK_LFD project=5e3a0c1d-7b11-4f0e-9a51-0c0ffee00002 ", vx.Seen["template after"]);
+            Assert.Contains("I-H1:5e3a0c1d-7b11-4f0e-9a51-0c0ffee00002", vx.Seen["template after"]);
+            Assert.Contains("I-H2:5e3a0c1d-7b11-4f0e-9a51-0c0ffee00002", vx.Seen["template after"]);
         }
     }
 }
