@@ -163,14 +163,6 @@ namespace VX.Tests
             Click("MAIN_EXIT");
         }
 
-        /// <summary>A screenshot of the display, to look at after the run, where VX_SHOTS names a folder for them.</summary>
-        internal static void Shot(string name)
-        {
-            string folder = Environment.GetEnvironmentVariable("VX_SHOTS");
-            if (folder != null)
-                System.Diagnostics.Process.Start("import", "-window root " + System.IO.Path.Combine(folder, name + ".png")).WaitForExit();
-        }
-
         /// <summary>A choice on each page of the settings dialog: general, colours, data exchange, reporting, OSD overlay, live video, auto backup, media renaming.</summary>
         internal static readonly string[] SettingsChosen =
         {
@@ -236,10 +228,10 @@ namespace VX.Tests
             ((RadioButton)Get(login, "rbCustom")).Checked = true;
             ((TextBox)Get(login, "tbxUserName")).Text = SessionGroup.NewUser;
             ((TextBox)Get(login, "tbxPassword")).Text = SessionGroup.NewPassword;
-            SessionGroup.Shot("again-login");
+            Shot("again-login");
             Post(((Button)Get(login, "cmdOk")).PerformClick);
             yield return Until("signed in", () => !login.Visible && (string)((dynamic)Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "CurrentUser"))?.UserName == SessionGroup.NewUser);
-            SessionGroup.Shot("again");
+            Shot("again");
             Note("again signed in", Main.Text);
 
             // the settings the first start chose, shown again
