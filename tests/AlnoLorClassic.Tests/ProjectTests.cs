@@ -16,18 +16,7 @@ namespace AlnoLorClassic.Tests
         [Fact]
         public void Project_ShowsItsSectionsManholesAndObservations()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "alnolor2_" + Guid.NewGuid().ToString("N"), "AlnoLor");
-            Directory.CreateDirectory(dir);
-            foreach (var file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sample")))
-                File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
-            Directory.CreateDirectory(Path.Combine(clsW3D.AppPath3D, "AlnoLorLanguages"));
-
-            clsW3D.w3d = new clsW3D(null);
-            // as installed: the manholes' info is off until the user switches it on (the window keeps it)
-            clsW3D.programConfig.Set("view", "showMHInfo", false);
-            clsW3D.frmM = new frmMain(true, true);
-            clsW3D.frmP = new frmPic();
-            clsW3D.frmM.Show();
+            string dir = OpenSample();
             try
             {
                 Assert.True(clsW3D.frmM.Load_W3D_or_XML(Path.Combine(dir, "Project.w3d"), true));
@@ -83,6 +72,77 @@ namespace AlnoLorClassic.Tests
                 host.Dispose();
                 Directory.Delete(Path.GetDirectoryName(dir), true);
             }
+        }
+
+        // The sample project's files in a folder of the test's own, and the main window opened as Main opens it.
+        private static string OpenSample()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "alnolor2_" + Guid.NewGuid().ToString("N"), "AlnoLor");
+            Directory.CreateDirectory(dir);
+            foreach (var file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sample")))
+                File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
+            Directory.CreateDirectory(Path.Combine(clsW3D.AppPath3D, "AlnoLorLanguages"));
+
+            clsW3D.w3d = new clsW3D(null);
+            // as installed: the manholes' info is off until the user switches it on (the window keeps it)
+            clsW3D.programConfig.Set("view", "showMHInfo", false);
+            clsW3D.frmM = new frmMain(true, true);
+            clsW3D.frmP = new frmPic();
+            clsW3D.frmM.Show();
+            return dir;
+        }
+
+        // The main window's Export button opens its dialog, which offers the AutoCAD formats with the
+        // project's world offset; OK stays off while an offset is no number.
+        [Fact]
+        public void Export_OffersTheFormatsAndTheWorldOffset()
+        {
+            string dir = OpenSample();
+            try
+            {
+                Assert.True(clsW3D.frmM.Load_W3D_or_XML(Path.Combine(dir, "Project.w3d"), true));
+                var offered = new System.Collections.Generic.List<string>();
+                Modal<dlgExp>(clsW3D.frmM.btnExport.PerformClick, export =>
+                {
+                    offered.Add(export.cboFormat.Items.Count + "|" + export.cboFormat.Text + "|" + export.txtX.Text + "|" + export.btnOK.Enabled);
+                    export.txtY.Text = "north";
+                    offered.Add(export.btnOK.Enabled.ToString());
+                    export.txtY.Text = "12.5";
+                    offered.Add(export.btnOK.Enabled.ToString());
+                    export.btnCancel.PerformClick();
+                });
+                Assert.Equal(new[] { "14|AutoCAD R9  (DXF)|0|True", "False", "True" }, offered);
+            }
+            finally
+            {
+                clsW3D.frmM.Close();
+                Directory.Delete(Path.GetDirectoryName(dir), true);
+            }
+        }
+
+        // Opens a modal dialog as the user would and works it once it shows.
+        private static void Modal<T>(Action open, Action<T> work) where T : System.Windows.Forms.Form
+        {
+            Exception thrown = null;
+            bool seen = false;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    T dialog = System.Windows.Forms.Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                    if (dialog == null)
+                        return;
+                    timer.Stop();
+                    seen = true;
+                    try { work(dialog); }
+                    catch (Exception ex) { thrown = ex; dialog.Close(); }
+                };
+                timer.Start();
+                open();
+            }
+            if (thrown != null)
+                throw new Exception(typeof(T).Name, thrown);
+            Assert.True(seen, typeof(T).Name + " did not open");
         }
 
         private static System.Collections.Generic.HashSet<string> Texts() =>
