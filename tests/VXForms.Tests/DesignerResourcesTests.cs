@@ -153,6 +153,22 @@ namespace VXForms.Tests
             }
         }
 
+        /// <summary>The FTP folder window (the transfer window's "FTP folder..."), on a host where nothing answers: it lists nothing and offers no delete.</summary>
+        [Fact]
+        public void TheFtpFolderWindowOpensWithoutAServer()
+        {
+            var ftp = new TORLATIX.ValvaRia.Transfer.ValvaRiaTransferSettings { FtpHostname = "ftp://127.0.0.1:1", FtpUsername = "anonymous", FtpPassword = "", FtpRemoteDir = "/projects/" };
+            using (var folder = new TORLATIX.ValvaRia.Transfer.UI.FTPForm(ftp))
+            {
+                folder.Show();
+                Application.DoEvents();
+                Assert.Equal("FTP directory /projects/ at ftp://127.0.0.1:1", folder.Text);
+                Assert.Empty(((ListView)folder.Controls.Find("listViewFTP", true).Single()).Items);
+                Assert.False(folder.Controls.Find("btnDelete", true).Single().Enabled);
+                folder.Close();
+            }
+        }
+
         /// <summary>Forms that need more than this test has to open (a running program, its project, global meta database, catalog, player or naming patterns).</summary>
         public static IEnumerable<object[]> NotOpenedHere => new[]
         {
