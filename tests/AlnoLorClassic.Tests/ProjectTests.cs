@@ -101,6 +101,10 @@ namespace AlnoLorClassic.Tests
             try
             {
                 Assert.True(clsW3D.frmM.Load_W3D_or_XML(Path.Combine(dir, "Project.w3d"), true));
+                // Export waits for a current position (a pick in the view, which the stand-in has none of, or a view switch)
+                Assert.False(clsW3D.frmM.btnExport.Enabled);
+                clsW3D.frmM.mnuShowMHInfo.PerformClick();
+                Assert.True(clsW3D.frmM.btnExport.Enabled);
                 var offered = new System.Collections.Generic.List<string>();
                 Modal<dlgExp>(clsW3D.frmM.btnExport.PerformClick, export =>
                 {
