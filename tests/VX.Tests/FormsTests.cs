@@ -15,7 +15,7 @@ namespace VX.Tests
         public void Each_form_opens_with_the_resources_its_designer_reads()
         {
             var forms = vx.Seen.Where(p => p.Key.StartsWith("form ")).ToList();
-            Assert.Equal(13, forms.Count);
+            Assert.Equal(14, forms.Count);
             Assert.All(forms, p => Assert.StartsWith("opened", p.Value));
         }
     }

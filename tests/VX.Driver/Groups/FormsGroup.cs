@@ -15,6 +15,9 @@ namespace VX.Tests
         {
             foreach (object step in OpenProject()) yield return step;
             yield return Until("the section window", () => Main.MdiChildren.Any(f => f.GetType().Name == "SectionForm"), 30);
+            // the section window's pipe graph (VisualPipe) is made with the window
+            var pipe = (Control)Get(Main.MdiChildren.First(f => f.GetType().Name == "SectionForm"), "visualPipeNetwork");
+            Note("form VisualPipe", pipe == null ? "none" : "opened: " + pipe.GetType().Name + "|" + (((Button)Get(pipe, "cmdBack")).Image != null));
             var forms = new (string type, Func<object[]> args)[]
             {
                 ("TORLATIX.ValvaRia.DataExchange.UI.Forms.CopyProjectWizard, TORLATIX.ValvaRia.DataExchange.UI", () => new object[] { (Guid)Project.ThisProject.PRJ_PK }),
