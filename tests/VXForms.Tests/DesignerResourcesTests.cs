@@ -13,6 +13,10 @@ using System.Reflection;
 using System.Windows.Forms;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia;
+using TORLATIX.Data;
+using TORLATIX.UniDataProvider;
+using TORLATIX.UniDataProvider.Schema;
+using TORLATIX.UniDataProvider.UniDbTypeMapping;
 using TORLATIX.ValvaRia.Database;
 using Xunit;
 using VXApp = TORLATIX.App.ValvaRia.VX;
@@ -151,6 +155,49 @@ namespace VXForms.Tests
                 if (form != control)
                     form.Dispose();
             }
+        }
+
+        /// <summary>
+        /// The work group downloader (017's window) at its start: it offers the work groups of the global meta database (the
+        /// program's default, GlobalMeta.db3 in its data folder) and, with no download settings, asks for them at once (its
+        /// settings dialog over it; cancelled, it says so in red).
+        /// </summary>
+        [Fact]
+        public void TheDownloaderOffersTheWorkGroupsAndAsksForItsSettings()
+        {
+            UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(Bin, "Schemas", "UniDbDefinitions.xml"));
+            DataConnector.SchemaResourcePath = Path.Combine(Bin, "Schemas");
+            Directory.CreateDirectory(Env.DataPath);
+            UniDataProvider.CreateSQLiteDb(Path.Combine(Env.DataPath, "GlobalMeta.db3"), UniSchemaConverter.ConvertEFCSDLDefinition(
+                Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCMETA.csdl"), Path.Combine(Bin, "Schemas", "UniSchemaIndexesWCX.xml")));
+            var meta = new MetaDatabase(new DataConnector(new DataConnector(new ConnectionInfo(DatabaseType.SQLite) { DataSource = Env.DataPath, DatabaseName = "GlobalMeta.db3" }), "WCMETA"));
+            meta.Insert(meta.NewWorkGroup("North"));
+            meta.Commit();
+
+            var seen = new List<string>();
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var settings = Application.OpenForms.OfType<TORLATIX.App.ValvaRia.Transfer.ProjectDownloaderSettings>().FirstOrDefault(f => f.Visible);
+                    if (settings == null)
+                        return;
+                    timer.Stop();
+                    seen.Add("settings");
+                    ((Button)settings.Controls.Find("buttonCancel", true).Single()).PerformClick();
+                };
+                timer.Start();
+                using (var downloader = new TORLATIX.App.ValvaRia.Transfer.ProjectDownloader())
+                {
+                    downloader.Show();
+                    Application.DoEvents();
+                    var groups = (ComboBox)downloader.Controls.Find("comboWorkGroup", true).Single();
+                    Label said = (Label)downloader.Controls.Find("labelTransferFile", true).Single();
+                    seen.Add(string.Join(",", groups.Items.Cast<object>()) + "|" + groups.Text + "|" + said.Text + "|" + said.ForeColor.Name);
+                    downloader.Close();
+                }
+            }
+            Assert.Equal(new[] { "settings", "North|North|Downloader settings not configured!|Red" }, seen);
         }
 
         /// <summary>The FTP folder window (the transfer window's "FTP folder..."), on a host where nothing answers: it lists nothing and offers no delete.</summary>
