@@ -34,14 +34,16 @@ namespace VX.Tests
 
         /// <summary>
         /// The scoring writes each section inspection's statistics rows, structural and operational (STR, OPE: the
-        /// installed catalog is of English style), and the section window's Ratings pane lists those of its inspection.
+        /// installed catalog is of English style), graded by the catalog's object ratings: the highest structural grade
+        /// 4 of one defect (BAB), the highest operational grade 3 of two (BAB 2, BDB 3); the section window's Ratings
+        /// pane lists those of its inspection.
         /// </summary>
         [Fact]
         public void Scoring_writes_the_statistics_rows_the_ratings_pane_lists()
         {
             Assert.True(vx.Seen.ContainsKey("job scoring control"), string.Join(" | ", vx.Seen));
-            Assert.Equal("OPE:0/0,OPE:0/0,STR:0/0,STR:0/0", vx.Seen["statistics"]);
-            Assert.Matches("^STR\\|WRC_MSCC-5\\|.*; OPE\\|WRC_MSCC-5\\|", vx.Seen["ratings shown"]);
+            Assert.Equal("OPE:3/2,OPE:3/2,STR:4/1,STR:4/1", vx.Seen["statistics"]);
+            Assert.Matches("^STR\\|WRC_MSCC-5\\|[^|]*\\|4\\|.*; OPE\\|WRC_MSCC-5\\|[^|]*\\|3\\|", vx.Seen["ratings shown"]);
         }
 
         /// <summary>

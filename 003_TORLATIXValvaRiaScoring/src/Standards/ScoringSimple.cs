@@ -94,6 +94,7 @@ using TORLATIX.Core; namespace TORLATIX.ValvaRia.Scoring
                             if (sag.m_isValid)
                             {
                                 dr[GRADE_COLS[cls]] = CoreLib.ToDecimal(sag.m_grade);
+                                dr.ScoreClass |= (ScoreClassType)(cls + 1);
                             }
 
                             ScoreAndGrade ssc = Evaluate((ScoreClassType)(cls + 1), m_defScore, dr);
