@@ -1,7 +1,7 @@
 // Stand-in for combit List & Label (report renderer, not served by any registry): a plain stand-in that
 // lets the reports run. It keeps the variables, data binding, options and layout projects the code hands
-// it; Print writes an empty preview file where the export options point, Design shows nothing. No
-// layout is rendered.
+// it; Print writes a preview file where the export options point, one page as a line of text (the layout's
+// name and the keys of the objects handed to it), Design shows nothing. No layout is rendered.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -138,7 +138,7 @@ namespace combit.Reporting
         public DesignerFunction this[string name] { get { return Find(f => f.FunctionName == name); } }
     }
 
-    /// <summary>The renderer's session: what the code sets is kept; Print writes an empty preview file.</summary>
+    /// <summary>The renderer's session: what the code sets is kept; Print writes a preview file of one page, a line naming the layout and the objects' keys.</summary>
     public class ListLabel : IDisposable
     {
         public ListLabel() { }
@@ -167,7 +167,7 @@ namespace combit.Reporting
         public void SetDataBinding(object dataSource, string dataMember) { DataSource = dataSource; DataMember = dataMember; }
         public event EventHandler DefinePrintOptions;
         public void Design() { }
-        /// <summary>Writes the (empty) preview file the export options name; nothing is rendered.</summary>
+        /// <summary>Writes the preview file the export options name (one page: a line of text); nothing is rendered.</summary>
         public void Print()
         {
             string target, file, path;
@@ -179,7 +179,17 @@ namespace combit.Reporting
             string full = string.IsNullOrEmpty(path) ? file : Path.Combine(path, file);
             string dir = Path.GetDirectoryName(full);
             if (!string.IsNullOrEmpty(dir)) Directory.CreateDirectory(dir);
-            File.WriteAllBytes(full, new byte[0]);
+            // one page: the layout and the keys of the objects it was handed
+            var keys = new List<string>();
+            var values = new List<KeyValuePair<string, object>>(Variables);
+            object data = DataSource is DataProviders.ObjectDataProvider provider ? provider.Data : DataSource;
+            foreach (object item in data as IEnumerable ?? new[] { data })
+                foreach (string name in new[] { "OBJ_Key", "INS_Key" })
+                    values.Add(new KeyValuePair<string, object>(name, item?.GetType().GetProperty(name)?.GetValue(item)));
+            foreach (var variable in values)
+                if ((variable.Key.EndsWith("OBJ_Key") || variable.Key.EndsWith("INS_Key")) && !string.IsNullOrEmpty(variable.Value as string) && !keys.Contains((string)variable.Value))
+                    keys.Add((string)variable.Value);
+            File.WriteAllText(full, Path.GetFileName(AutoProjectFile) + ": " + string.Join(" ", keys) + "\n");
         }
         public void Dispose() { }
     }
@@ -190,16 +200,16 @@ namespace combit.Reporting
         public PreviewFile(string fileName) { Filename = fileName; }
         public PreviewFile(string fileName, bool readOnly) : this(fileName) { }
         public string Filename { get; private set; }
-        /// <summary>The number of pages (the stand-in renders none).</summary>
-        public int Count { get { return 0; } }
+        /// <summary>The number of pages (the stand-in's lines).</summary>
+        public int Count { get { return File.Exists(Filename) ? File.ReadAllLines(Filename).Length : 0; } }
         /// <summary>Copies the preview to the target file (no conversion: nothing was rendered).</summary>
         public void ConvertTo(string fileName, string format)
         {
             if (File.Exists(Filename)) File.Copy(Filename, fileName, true);
             else File.WriteAllBytes(fileName, new byte[0]);
         }
-        public void Append(PreviewFile other) { }
-        public void Append(string fileName) { }
+        public void Append(PreviewFile other) { Append(other.Filename); }
+        public void Append(string fileName) { if (File.Exists(fileName)) File.AppendAllText(Filename, File.ReadAllText(fileName)); }
         public void Dispose() { }
     }
 }

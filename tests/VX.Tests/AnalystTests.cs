@@ -97,5 +97,57 @@ namespace VX.Tests
             Assert.Contains(" / \"1\",\"LIN\",\"REN\",\"Lining\",\"\",\"1\",\"CIPP\",\"REN\",\"Cured in place pipe\",\"m\",\"120\",", vx.Seen["rehab csv"]);
             Assert.Contains(" / \"1\",\"LIN\",\"REN\",\"Lining\",\"\",\"2\",\"SHL\",\"REN\",\"Short liner\",\"m\",\"85.5\",", vx.Seen["rehab csv"]);
         }
+
+        /// <summary>
+        /// The document centre prints the section inspection report of every section into one preview: a page for each
+        /// section's inspection (H1 with I-H1, H2 with I-H2).
+        /// </summary>
+        [Fact]
+        public void The_document_centre_prints_the_section_inspection_report_of_each_section_into_its_preview()
+        {
+            Assert.True(vx.Seen.ContainsKey("job document centre"), string.Join(" | ", vx.Seen));
+            Assert.StartsWith("2 page(s): ", vx.Seen["document centre preview"]);
+            Assert.Contains("_SEC-Inspection.lst: H1 I-H1 / ", vx.Seen["document centre preview"]);
+            Assert.Contains("_SEC-Inspection.lst: H2 I-H2 / ", vx.Seen["document centre preview"]);
+        }
+
+        /// <summary>The work log of November 2026 (the inspections of 2 and 3 November) is printed into the preview.</summary>
+        [Fact]
+        public void The_work_log_of_the_inspections_in_the_range_is_printed_into_the_preview()
+        {
+            Assert.True(vx.Seen.ContainsKey("job work log"), string.Join(" | ", vx.Seen));
+            Assert.StartsWith("1 page(s): ", vx.Seen["work log preview"]);
+        }
+
+        /// <summary>
+        /// Reprocess of an inclination measurement where the camera went back (0, 10, 8, 12, 20 m): the way back (8) and the
+        /// point it went back over (10) are left out.
+        /// </summary>
+        [Fact]
+        public void Reprocess_leaves_out_the_points_where_the_camera_went_back()
+        {
+            Assert.True(vx.Seen.ContainsKey("job inclination reprocess"), string.Join(" | ", vx.Seen));
+            Assert.Equal("0,12,20", vx.Seen["inclination reprocessed"]);
+        }
+
+        /// <summary>The template editor opens its document with the template editor in it.</summary>
+        [Fact]
+        public void The_template_editor_opens()
+        {
+            Assert.True(vx.Seen.ContainsKey("job template editor"), string.Join(" | ", vx.Seen));
+            Assert.Equal("TemplateContentEditor", vx.Seen["template editor"]);
+        }
+
+        /// <summary>
+        /// The work order wizard lists the project's job; the project is read-only under the refused licence, and the
+        /// wizard saves nothing without an active filter (its objects are the filter's).
+        /// </summary>
+        [Fact]
+        public void The_work_order_wizard_lists_the_jobs_and_saves_nothing_without_a_filter()
+        {
+            Assert.True(vx.Seen.ContainsKey("job work orders"), string.Join(" | ", vx.Seen));
+            Assert.Equal("True", vx.Seen["work orders readonly"]);
+            Assert.Equal("jobs=01 ok=False readonly=True", vx.Seen["work order wizard"]);
+        }
     }
 }

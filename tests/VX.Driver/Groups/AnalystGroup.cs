@@ -14,7 +14,7 @@ namespace VX.Tests
     /// handler for its tool key starts, or behind the handler's own licence check with the class it creates there.
     /// Each job runs on its own: one that throws or times out is noted ("error job"/"timeout job") and the next goes on.
     /// </summary>
-    public sealed class AnalystGroup : DriverGroup
+    public sealed partial class AnalystGroup : DriverGroup
     {
         private const string Vx = ", TORLATIX.App.ValvaRia.VX";
 
@@ -25,6 +25,7 @@ namespace VX.Tests
             foreach (object step in Job("scoring", Scoring())) yield return step;
             foreach (object step in Job("report generator", ReportGenerator())) yield return step;
             foreach (object step in Job("inclination", Inclination())) yield return step;
+            foreach (object step in ReportSteps()) yield return step;
             foreach (object step in Job("rehab catalog", RehabCatalog())) yield return step;
         }
 
@@ -179,10 +180,7 @@ namespace VX.Tests
         {
             dynamic form = Project.SectionForm;
             var control = (Control)form.ScoringGrid;
-            // the inspection I-H1 the window's current one, as picking it in the window makes it
-            object model = Get(form, "Model");
-            Guid inspection = Enumerable.First(Enumerable.Cast<dynamic>(Project.UserDatabase.Entity.SECINSP), (Func<dynamic, bool>)(x => x.INS_Key == "I-H1")).INS_PK;
-            model.GetType().GetProperty("InspectionId").SetValue(model, inspection);
+            SelectInspection("I-H1");
             yield return null;
             Note("ratings pane", "visible=" + control.Visible + " inspection=" + Convert.ToString(form.CurrentInspection?.INS_Key));
             Shot("ratings");

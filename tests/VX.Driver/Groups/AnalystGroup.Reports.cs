@@ -1,0 +1,184 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace VX.Tests
+{
+    /// <summary>
+    /// The reports (document centre, work log), the inclination measurements' reprocess and restore,
+    /// the template editor and the work order wizard, on the run's project.
+    /// </summary>
+    public sealed partial class AnalystGroup
+    {
+        private IEnumerable<object> ReportSteps()
+        {
+            // the project's report layouts (its Misc/Report folder, where the report center looks for them)
+            string layouts = Directory.CreateDirectory(Path.Combine((string)Project.ProjectPath, "Misc", "Report")).FullName;
+            foreach (string layout in new[] { "SEC-Inspection", "PRJ-WorkLog" })
+                File.WriteAllText(Path.Combine(layouts, layout + ".lst"), "");
+            foreach (object step in Job("document centre", DocumentCentre())) yield return step;
+            foreach (object step in Job("work log", WorkLog())) yield return step;
+            foreach (object step in Job("inclination reprocess", InclinationReprocess())) yield return step;
+            foreach (object step in Job("template editor", TemplateEditor())) yield return step;
+            foreach (object step in Job("work orders", WorkOrders())) yield return step;
+        }
+
+        /// <summary>A ribbon tool's click (ExecuteTool) on the section window.</summary>
+        private void Tool(string key)
+        {
+            ((Form)Project.SectionForm).Activate();
+            object tool = ((dynamic)Get(Main, "tlbrManager")).Tools[key];
+            Post(() => Call(Main, "ExecuteTool", tool));
+        }
+
+        /// <summary>The report preview's pages and its file's lines, then closed.</summary>
+        private static string Preview(Form preview)
+        {
+            string file = ((Control)Get(preview, "lblFile")).Text;
+            string pages = ((Control)Get(preview, "lblPages")).Text;
+            preview.Close();
+            return pages + ": " + (File.Exists(file) ? File.ReadAllText(file).Replace("\n", " / ") : "(no file)");
+        }
+
+        /// <summary>
+        /// The document centre (REPORT_DOCCENTER): the section inspection report of every section of the project, printed
+        /// into the preview (no document), its pages read back.
+        /// </summary>
+        private IEnumerable<object> DocumentCentre()
+        {
+            Tool("REPORT_DOCCENTER");
+            yield return ForDialog("ReportCenter", 20);
+            Form center = Dialog;
+            yield return null;
+            Shot("document-centre");
+            object tag = Enum.Parse(Type.GetType("TORLATIX.ValvaRia.Reporting.Base.ReportTypeTag, TORLATIX.ValvaRia.Reporting", true), "SectionInspection");
+            ((TreeNode)((dynamic)Get(center, "newtreeValvaRia"))[(dynamic)tag]).Checked = true;
+            var layout = (ComboBox)Get(center, "cmbReportFileSectionInspection");
+            Note("document centre layouts", string.Join(",", layout.Items.Cast<object>()));
+            layout.SelectedItem = "SEC-Inspection";
+            ((RadioButton)Get(center, "optPrintAllWithoutFilter")).Checked = true;
+            ((CheckBox)Get(center, "cbxCreateDocument")).Checked = false;
+            ((CheckBox)Get(center, "cbxCreatePreview")).Checked = true;
+            Press(center, "btnPrint");
+            yield return For("the document centre's preview", () => Window("ReportPreview") != null, 20);
+            Shot("document-centre-preview");
+            Note("document centre preview", Preview(Window("ReportPreview")));
+            yield return null;
+            Press(center, "btnExit");
+            yield return For("the document centre closed", () => !center.Visible, 5);
+        }
+
+        /// <summary>
+        /// The work log (REPORT_WORKLOG) of the inspections the operator completed in November 2026 (I-H1 and I-H2),
+        /// printed into the preview.
+        /// </summary>
+        private IEnumerable<object> WorkLog()
+        {
+            dynamic entity = Project.UserDatabase.Entity;
+            foreach (dynamic inspection in Enumerable.Cast<object>(entity.SECINSP))
+                inspection.INS_Control = 2L;
+            entity.SaveChanges();
+            Tool("REPORT_WORKLOG");
+            yield return ForDialog("WorkLogFilterDialog", 15);
+            Form filter = Dialog;
+            ((dynamic)Get(filter, "dtPickerDateStart")).DateTime = new DateTime(2026, 11, 1);
+            ((dynamic)Get(filter, "dtPickerDateEnd")).DateTime = new DateTime(2026, 11, 30);
+            ((ComboBox)Get(filter, "comboBoxShift")).SelectedIndex = 0;
+            Shot("work-log");
+            Post(() => ((Button)Get(filter, "cmdOk")).PerformClick());
+            yield return For("the work log preview", () => Window("ReportPreview") != null, 15);
+            Note("work log preview", Window("ReportPreview") == null ? "(none)" : Preview(Window("ReportPreview")));
+            yield return For("the work log closed", () => filter.IsDisposed || !filter.Visible, 5);
+        }
+
+        /// <summary>The section window's current inspection, as picking it in the window makes it.</summary>
+        private void SelectInspection(string key)
+        {
+            object model = Get(Project.SectionForm, "Model");
+            dynamic inspection = Enumerable.First(Enumerable.Cast<dynamic>(Project.UserDatabase.Entity.SECINSP), (Func<dynamic, bool>)(x => x.INS_Key == key));
+            model.GetType().GetProperty("SectionId").SetValue(model, (Guid)inspection.INS_Section_FK);
+            model.GetType().GetProperty("InspectionId").SetValue(model, (Guid)inspection.INS_PK);
+        }
+
+        /// <summary>
+        /// Reprocess (INCLINATION_REPROCESS) of an inclination measurement where the camera went back (I-H2: 0, 10, 8,
+        /// 12, 20 m): the points of the way back and the one it went back over are marked deleted; restore
+        /// (INCLINATION_DATA_RESTORE) clears the marks.
+        /// </summary>
+        private IEnumerable<object> InclinationReprocess()
+        {
+            dynamic entity = Project.UserDatabase.Entity;
+            Guid inspection = Enumerable.First(Enumerable.Cast<dynamic>((IEnumerable)entity.SECINSP), (Func<dynamic, bool>)(x => x.INS_Key == "I-H2")).INS_PK;
+            dynamic measurement = Activator.CreateInstance(Type.GetType("TORLATIX.ValvaRia.Data.EF.SECMES, TORLATIX.ValvaRia.Data", true));
+            measurement.MES_PK = Guid.NewGuid();
+            measurement.MES_Inspection_FK = inspection;
+            measurement.MES_Type = "INC";
+            measurement.MES_Name = "Inclination";
+            entity.SECMES.AddObject(measurement);
+            var points = new List<dynamic>();
+            foreach (var (distance, order) in new[] { (0m, 1), (10m, 2), (8m, 3), (12m, 4), (20m, 5) })
+            {
+                dynamic point = Activator.CreateInstance(Type.GetType("TORLATIX.ValvaRia.Data.EF.SECMP, TORLATIX.ValvaRia.Data", true));
+                point.MP_PK = Guid.NewGuid();
+                point.MP_Measurement_FK = measurement.MES_PK;
+                point.MP_X_Value = distance;
+                point.MP_Y_Value = 1.0m;
+                point.MP_SortOrder = order;
+                entity.SECMP.AddObject(point);
+                points.Add(point);
+            }
+            entity.SaveChanges();
+            Func<string> kept = () =>
+            {
+                var context = (object)Project.UserDatabase.Entity;
+                foreach (dynamic p in points)
+                    context.GetType().GetMethod("Refresh", new[] { StoreWins.GetType(), typeof(object) }).Invoke(context, new[] { StoreWins, (object)p });
+                return string.Join(",", points.Where(p => p.MP_Deleted == null).Select(p => ((decimal)p.MP_X_Value).ToString("0")));
+            };
+            Tool("INCLINATION_REPROCESS");
+            yield return null;
+            yield return null;
+            Note("inclination reprocessed", kept());
+            Tool("INCLINATION_DATA_RESTORE");
+            yield return null;
+            yield return null;
+            Note("inclination restored", kept());
+        }
+
+        /// <summary>The template editor (MAIN_TEMPLATES): its document and editor opened on the installed templates.</summary>
+        private IEnumerable<object> TemplateEditor()
+        {
+            Tool("MAIN_TEMPLATES");
+            Func<Form> document = () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "Document" && !f.IsDisposed);
+            yield return For("the template editor", () => document() != null && ((dynamic)document()).DocumentEditor != null, 15);
+            yield return null;
+            Shot("template-editor");
+            Note("template editor", document() == null ? "(none)" : Convert.ToString(((dynamic)document()).DocumentEditor?.GetType().Name));
+            document()?.Close();
+            yield return null;
+        }
+
+        /// <summary>
+        /// Work orders: the wizard (WORK_ORDER_WIZARD) lists the project's jobs, read-only without an active filter (the
+        /// objects it puts into a work order are the filter's). (The manage window, WORKORDER_MANAGE, is left out: its
+        /// activation throws, as it has no template, and leaves the main window's form switch in progress.)
+        /// </summary>
+        private IEnumerable<object> WorkOrders()
+        {
+            Note("work orders readonly", Convert.ToString(!(bool)Project.IsLicenseValid));
+            Tool("WORK_ORDER_WIZARD");
+            yield return ForDialog("WorkOrderWizardView", 10);
+            Form wizard = Dialog;
+            yield return null;
+            Shot("work-order-wizard");
+            var jobs = (ComboBox)Get(wizard, "comboJob");
+            Note("work order wizard", "jobs=" + string.Join(",", jobs.Items.Cast<dynamic>().Select(j => (string)j.Key)) + " ok=" + ((Button)Get(wizard, "cmdOk")).Enabled
+                + " readonly=" + Convert.ToString(((dynamic)Get(wizard, "m_model"))?.IsInReadOnlyMode));
+            wizard.Close();
+            yield return null;
+        }
+    }
+}
