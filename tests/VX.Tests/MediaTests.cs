@@ -4,7 +4,10 @@ using Xunit;
 
 namespace VX.Tests
 {
-    /// <summary>In the first start of the collection "Session": the map, photo resize and macros (the driver's MediaGroup).</summary>
+    /// <summary>
+    /// In the first start of the collection "Session": the map, photo resize and macros (the driver's MediaGroup); in the
+    /// second, media renaming (RenamingGroup).
+    /// </summary>
     [Collection("Session")]
     public class MediaTests
     {
@@ -47,6 +50,17 @@ namespace VX.Tests
             Assert.Contains("No starting codes available for observation!", vx.Seen["macro run"]);
             string log = string.Concat(Directory.GetFiles(Path.Combine(vx.Folder, "TORLATIX", "ValvaRiaVX", "TORLATIX", "ValvaRiaVX", "Logs")).Select(File.ReadAllText));
             Assert.Contains("The execution of the macro has been stopped", log);
+        }
+
+        [Fact]
+        public void Media_renaming_names_the_photo_file_and_its_record_by_the_pattern_the_settings_saved()
+        {
+            Assert.True(vx.Seen.ContainsKey("renamed media"), All);
+            Assert.Contains("<SelectedPresetName>Object key</SelectedPresetName>", vx.Seen["renaming settings"]);
+            Assert.Equal("H1_BAB.jpg", vx.Seen["renaming before"]);
+            // the pattern {OBJ_Key}_{#seq}: the section's key and the media's running number, on disk and in the database
+            Assert.Equal("H1_1.jpg", vx.Seen["renaming after"]);
+            Assert.Equal("H1_1.jpg", vx.Seen["renamed media"]);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace VX.Tests
     /// </summary>
     public sealed class SessionRun : VxRun
     {
-        public SessionRun() : base("Media+Session", "SessionAgain+JapanReport") { }
+        public SessionRun() : base("Media+Session", "SessionAgain+JapanReport+Renaming") { }
     }
 
     [CollectionDefinition("Session")]

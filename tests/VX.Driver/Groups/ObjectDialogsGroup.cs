@@ -181,7 +181,7 @@ namespace VX.Tests
         }
 
         /// <summary>The rows of a query on the project database (VX_PROJECT), each row's first column, joined by '|'.</summary>
-        private static string Rows(string sql)
+        internal static string Rows(string sql)
         {
             var type = Type.GetType("System.Data.SQLite.SQLiteConnection, System.Data.SQLite", true);
             using (var connection = (DbConnection)Activator.CreateInstance(type, "Data Source=" + Environment.GetEnvironmentVariable("VX_PROJECT")))
