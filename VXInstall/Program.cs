@@ -87,6 +87,10 @@ namespace VXInstall
             string map = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "stubs", "PeldeVex", "bin", "Debug", "net48"));
             if (Directory.Exists(map))
                 Copy(map, Path.Combine(program, "PeldeVex"));
+            // the OSD simulator (121: the Virtual OSD the device layer talks to over its mailslots), where it was built
+            string simulator = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "121_OSDSimulator", "bin", "Debug", "net48"));
+            if (Directory.Exists(simulator))
+                Copy(simulator, Path.Combine(program, "OSD_Simulator"));
             // the file loader the shell starts with a project file (/shell), beside the program's folder, where it looks for VX
             string loader = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "026_VXFileLoader", "bin", "Debug", "net48"));
             if (Directory.Exists(loader))

@@ -6,7 +6,7 @@ namespace VX.Tests
 {
     /// <summary>
     /// In the first start of the collection "Session": the map, photo resize and macros (the driver's MediaGroup); in the
-    /// second, media renaming (RenamingGroup).
+    /// second, media renaming (RenamingGroup), live video and playback (VideoGroup).
     /// </summary>
     [Collection("Session")]
     public class MediaTests
@@ -61,6 +61,19 @@ namespace VX.Tests
             // the pattern {OBJ_Key}_{#seq}: the section's key and the media's running number, on disk and in the database
             Assert.Equal("H1_1.jpg", vx.Seen["renaming after"]);
             Assert.Equal("H1_1.jpg", vx.Seen["renamed media"]);
+        }
+
+        [Fact]
+        public void Live_video_runs_on_the_chosen_devices_and_a_clip_plays_and_gives_a_photo()
+        {
+            Assert.True(vx.Seen.ContainsKey("clip photo"), All);
+            // the devices chosen on the settings dialog: the software OSD renderer for live video, the Virtual OSD in the device layer
+            Assert.Equal("OSD_Renderer started True / OSD Virtual OSD|---|---|---|---", vx.Seen["live video device"]);
+            // the distance the device layer sets comes back from the simulator's process
+            Assert.Equal("12.5", vx.Seen["distance read"]);
+            // the ffmpeg clip (3 s, 320 x 240) opened, played, and its frame taken
+            Assert.Equal("Success 00:00:03", vx.Seen["clip opened"]);
+            Assert.Matches(@"^True [12] s H1_clip\.jpg 320x240$", vx.Seen["clip photo"]);
         }
     }
 }

@@ -6,13 +6,14 @@ namespace VX.Tests
 {
     /// <summary>
     /// Two starts of VX for the session jobs: the driver's MediaGroup (on the run's project) then SessionGroup, then
-    /// SessionAgainGroup on what the first saved, where the user it added signs in, and 096's Japan report plug-in on its
-    /// project (JapanReportGroup: it opens the first project of that start); the test classes of the collection
-    /// "Session" read their notes.
+    /// SessionAgainGroup on what the first saved, where the user it added signs in, 096's Japan report plug-in on its
+    /// project (JapanReportGroup: it opens the first project of that start), media renaming on the run's project
+    /// (RenamingGroup, with the pattern SessionGroup saved) and live video (VideoGroup: last, as it leaves the device layer
+    /// set up on the simulator it ends); the test classes of the collection "Session" read their notes.
     /// </summary>
     public sealed class SessionRun : VxRun
     {
-        public SessionRun() : base("Media+Session", "SessionAgain+JapanReport+Renaming") { }
+        public SessionRun() : base("Media+Session", "SessionAgain+JapanReport+Renaming+Video") { }
     }
 
     [CollectionDefinition("Session")]

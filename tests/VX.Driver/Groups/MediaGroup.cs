@@ -106,7 +106,7 @@ namespace VX.Tests
         private static string SectionShown => (string)((dynamic)Static("TORLATIX.App.ValvaRia.VX.FormBase, TORLATIX.App.ValvaRia.VX", "ActiveForm"))?.CurrentMainObject?.OBJ_Key;
 
         /// <summary>The photos in the folder: name and size.</summary>
-        private static string Photos(string folder) => string.Join("|", Directory.GetFiles(folder).Select(photo =>
+        internal static string Photos(string folder) => string.Join("|", Directory.GetFiles(folder).Select(photo =>
         {
             try
             {
