@@ -4,7 +4,10 @@ using Xunit;
 
 namespace VX.Tests
 {
-    /// <summary>In the first start of the collection "Session": the map, photo resize and macros (the driver's MediaGroup).</summary>
+    /// <summary>
+    /// In the first start of the collection "Session": the map, photo resize and macros (the driver's MediaGroup); in the
+    /// second, media renaming (RenamingGroup), live video and playback (VideoGroup).
+    /// </summary>
     [Collection("Session")]
     public class MediaTests
     {
@@ -47,6 +50,30 @@ namespace VX.Tests
             Assert.Contains("No starting codes available for observation!", vx.Seen["macro run"]);
             string log = string.Concat(Directory.GetFiles(Path.Combine(vx.Folder, "TORLATIX", "ValvaRiaVX", "TORLATIX", "ValvaRiaVX", "Logs")).Select(File.ReadAllText));
             Assert.Contains("The execution of the macro has been stopped", log);
+        }
+
+        [Fact]
+        public void Media_renaming_names_the_photo_file_and_its_record_by_the_pattern_the_settings_saved()
+        {
+            Assert.True(vx.Seen.ContainsKey("renamed media"), All);
+            Assert.Contains("<SelectedPresetName>Object key</SelectedPresetName>", vx.Seen["renaming settings"]);
+            Assert.Equal("H1_BAB.jpg", vx.Seen["renaming before"]);
+            // the pattern {OBJ_Key}_{#seq}: the section's key and the media's running number, on disk and in the database
+            Assert.Equal("H1_1.jpg", vx.Seen["renaming after"]);
+            Assert.Equal("H1_1.jpg", vx.Seen["renamed media"]);
+        }
+
+        [Fact]
+        public void Live_video_runs_on_the_chosen_devices_and_a_clip_plays_and_gives_a_photo()
+        {
+            Assert.True(vx.Seen.ContainsKey("clip photo"), All);
+            // the devices chosen on the settings dialog: the software OSD renderer for live video, the Virtual OSD in the device layer
+            Assert.Equal("OSD_Renderer started True / OSD Virtual OSD|---|---|---|---", vx.Seen["live video device"]);
+            // the distance the device layer sets comes back from the simulator's process
+            Assert.Equal("12.5", vx.Seen["distance read"]);
+            // the ffmpeg clip (3 s, 320 x 240) opened, played, and its frame taken
+            Assert.Equal("Success 00:00:03", vx.Seen["clip opened"]);
+            Assert.Matches(@"^True [12] s H1_clip\.jpg 320x240$", vx.Seen["clip photo"]);
         }
     }
 }
