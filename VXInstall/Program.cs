@@ -91,6 +91,14 @@ namespace VXInstall
             string loader = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "026_VXFileLoader", "bin", "Debug", "net48"));
             if (Directory.Exists(loader))
                 Copy(loader, Path.Combine(program, "VXFileLoader"));
+            // the Merger app VX's merge starts (ValvaRiaMerger\Valvaria.Merger.App.exe, without its window): the host of the
+            // app's command-line merge (stubs/ValvaRiaMergerHost; the app's own host is WPF)
+            string merger = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "stubs", "ValvaRiaMergerHost", "bin", "Debug", "net10.0"));
+            if (Directory.Exists(merger))
+            {
+                Copy(merger, Path.Combine(program, "ValvaRiaMerger"));
+                File.Copy(Path.Combine(merger, "ValvaRiaMergerHost.exe"), Path.Combine(program, "ValvaRiaMerger", "Valvaria.Merger.App.exe"));
+            }
             File.WriteAllText(Path.Combine(program, "dataroot.vx"), docs);
 
             Copy(Path.Combine(build, "Schemas"), Path.Combine(docs, "Common", "Schemas"));

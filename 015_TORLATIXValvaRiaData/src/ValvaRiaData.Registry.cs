@@ -53,10 +53,14 @@ namespace TORLATIX.ValvaRia.Data
 
         public static partial class SCHEMAS
         {
-            /// <summary>The schema versions this program's models have; a database of an older version gets updated.</summary>
+            /// <summary>
+            /// The schema versions this program's models have; a database of an older version gets updated. The project
+            /// database's is the newest the program's own checks name (the updater's last migration is for databases below
+            /// 2023.16; the merger merges none below 2023.15.2.70).
+            /// </summary>
             public static SYSVER[] SCHEMAList =
             {
-                new SYSVER { VER_PK = new Guid("8c1b7a8e-1f7c-4f52-9a1e-0f2c57e1a001"), VER_Type = "WCUSER", VER_Version = "8.0.0.0", VER_Date = new DateTime(2026, 1, 1), VER_Creator = "ValvaRia", VER_Update = 0 },
+                new SYSVER { VER_PK = new Guid("8c1b7a8e-1f7c-4f52-9a1e-0f2c57e1a001"), VER_Type = "WCUSER", VER_Version = "2023.16.0.0", VER_Date = new DateTime(2026, 1, 1), VER_Creator = "ValvaRia", VER_Update = 0 },
                 new SYSVER { VER_PK = new Guid("8c1b7a8e-1f7c-4f52-9a1e-0f2c57e1a002"), VER_Type = "WCMETA", VER_Version = "8.0.0.0", VER_Date = new DateTime(2026, 1, 1), VER_Creator = "ValvaRia", VER_Update = 0 },
                 new SYSVER { VER_PK = new Guid("8c1b7a8e-1f7c-4f52-9a1e-0f2c57e1a003"), VER_Type = "WCSYS", VER_Version = "8.0.0.0", VER_Date = new DateTime(2026, 1, 1), VER_Creator = "ValvaRia", VER_Update = 0 },
                 new SYSVER { VER_PK = new Guid("8c1b7a8e-1f7c-4f52-9a1e-0f2c57e1a004"), VER_Type = "WCCAT", VER_Version = "8.0.0.0", VER_Date = new DateTime(2026, 1, 1), VER_Creator = "ValvaRia", VER_Update = 0 },

@@ -136,7 +136,7 @@ namespace VX.Tests
     /// <summary>One start of VX for the data exchange and settings backup jobs (the driver's ExchangeGroup).</summary>
     public sealed class ExchangeRun : VxRun, IDisposable
     {
-        public ExchangeRun() : base(FtpServer.Start("Exchange")) { }
+        public ExchangeRun() : base(FtpServer.Start("Exchange+Merge")) { }
 
         void IDisposable.Dispose()
         {
@@ -278,6 +278,16 @@ namespace VX.Tests
             Assert.Equal("H1|H2", Query(db, "P1.db3", "SELECT OBJ_Key FROM SECTION ORDER BY OBJ_Key"));
             Assert.Equal("I-H1|I-H2", Query(db, "P1.db3", "SELECT INS_Key FROM SECINSP ORDER BY INS_Key"));
             Assert.Equal("6", Query(db, "P1.db3", "SELECT COUNT(*) FROM SECOBS"));
+        }
+
+        [Fact]
+        public void Merge_adds_the_new_section_and_inspection_of_a_field_copy_to_the_project()
+        {
+            Assert.True(vx.Seen.ContainsKey("merge finish"), string.Join(" | ", vx.Seen));
+            Assert.Equal("The projects were merged.", vx.Seen["merge finish"]);
+            string db = Path.GetDirectoryName(vx.Project);
+            Assert.Equal("H1|H2|H3", Query(db, "P1.db3", "SELECT OBJ_Key FROM SECTION ORDER BY OBJ_Key"));
+            Assert.Equal("I-H1|I-H2|I-H3", Query(db, "P1.db3", "SELECT INS_Key FROM SECINSP ORDER BY INS_Key"));
         }
 
         internal static string Query(string folder, string file, string sql)
