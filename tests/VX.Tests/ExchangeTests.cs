@@ -286,8 +286,22 @@ namespace VX.Tests
             Assert.True(vx.Seen.ContainsKey("merge finish"), string.Join(" | ", vx.Seen));
             Assert.Equal("The projects were merged.", vx.Seen["merge finish"]);
             string db = Path.GetDirectoryName(vx.Project);
-            Assert.Equal("H1|H2|H3", Query(db, "P1.db3", "SELECT OBJ_Key FROM SECTION ORDER BY OBJ_Key"));
-            Assert.Equal("I-H1|I-H2|I-H3", Query(db, "P1.db3", "SELECT INS_Key FROM SECINSP ORDER BY INS_Key"));
+            Assert.Equal("H1|H2|H3", Query(db, "P1.db3", "SELECT OBJ_Key FROM SECTION WHERE OBJ_Key LIKE 'H%' ORDER BY OBJ_Key"));
+            Assert.Equal("I-H1|I-H2|I-H3", Query(db, "P1.db3", "SELECT INS_Key FROM SECINSP WHERE INS_Key LIKE 'I-H%' ORDER BY INS_Key"));
+        }
+
+        [Fact]
+        public void Drone_import_adds_the_tagged_flight_as_a_section_with_its_observations_and_video_once()
+        {
+            Assert.True(vx.Seen.ContainsKey("drone finish 1"), string.Join(" | ", vx.Seen));
+            Assert.StartsWith("Packages imported: 1 of 1.", vx.Seen["drone finish 0"]);
+            // the same flight again is refused (the package counts as read)
+            Assert.EndsWith("Section F7 already exists; the flight was not imported", vx.Seen["drone finish 1"]);
+            string db = Path.GetDirectoryName(vx.Project);
+            Assert.Equal("6", Query(db, "P1.db3", "SELECT CAST(OBJ_Length AS INTEGER) FROM SECTION WHERE OBJ_Key = 'F7'"));
+            Assert.Equal("MH1|MH2", Query(db, "P1.db3", "SELECT OBJ_Key FROM NODE WHERE OBJ_Key LIKE 'MH%' ORDER BY OBJ_Key"));
+            Assert.Equal("MH 0|GP 3|MHF 6", Query(db, "P1.db3", "SELECT OBS_OpCode || ' ' || CAST(OBS_Distance AS INTEGER) FROM SECOBS JOIN SECINSP ON OBS_Inspection_FK = INS_PK JOIN SECTION ON INS_Section_FK = OBJ_PK WHERE OBJ_Key = 'F7' ORDER BY OBS_SortOrder"));
+            Assert.Equal("video", File.ReadAllText(Path.Combine(Path.GetDirectoryName(db), "Video", "Sec", "F7_1.mp4")));
         }
 
         internal static string Query(string folder, string file, string sql)

@@ -9,7 +9,8 @@ namespace VX.Tests
     /// <summary>
     /// Project merge (issue 21, DATAEXCHANGE_MERGER with Ctrl, greyed by the licence: the handler its case calls,
     /// RunFunction_MergeProjects): a field copy of P1 that came back with a new section H3 and its inspection is merged
-    /// into P1 through the merge wizard, which runs the merger program without its window.
+    /// into P1, the open project, through the merge wizard, which runs the merger program without its window. Drone import
+    /// (DRONE_IMPORT) of a flight package into the open project.
     /// </summary>
     public sealed class MergeGroup : DriverGroup
     {
@@ -41,6 +42,15 @@ namespace VX.Tests
                         command.ExecuteNonQuery();
                     }
 
+            // P1 open (the groups before may have opened another project)
+            if (Project == null || (string)Project.ThisProject.PRJ_Key != "P1")
+            {
+                Post(() => Call(Main, "RunFunction_OpenDatabaseFile", target));
+                yield return Until("P1 open", () => Project != null && (string)Project.ThisProject.PRJ_Key == "P1", 30);
+                DateTime opened = DateTime.Now;
+                yield return Until("the open's windows", () => DateTime.Now > opened.AddSeconds(5));
+            }
+
             Post(() => Call(Main, "RunFunction_MergeProjects"));
             yield return ForDialog("MergerWizard", 10);
             Form wizard = Dialog;
@@ -54,10 +64,46 @@ namespace VX.Tests
                 yield return null;
             }
             yield return Until("the merge", () => (bool)Get(wizard, "m_jobDone"), 30);
+            yield return null;
             Shot("merge-done");
             Note("merge finish", (string)Get(wizard, "m_finishText"));
             Post(((Button)Get(wizard, "btnFinish")).PerformClick);
             yield return Until("the merge wizard closed", () => !wizard.Visible, 10);
+
+            // drone import (DRONE_IMPORT's case) into the open project: a package of one tagged flight (its .efly file, a
+            // trajectory at 3 m a second, a video, a picture), then the same package once more, which is refused
+            string package = Path.Combine(run, "drone", "F7");
+            Directory.CreateDirectory(Path.Combine(package, "map"));
+            File.WriteAllText(Path.Combine(package, "map", "t.txt"), "time pos_x[m] pos_y[m] pos_z[m]\n0 0 0 -1\n1 3 0 -1\n2 6 0 -1\n3 9 0 -1\n4 12 0 -1\n");
+            File.WriteAllText(Path.Combine(package, "v.mp4"), "video");
+            File.WriteAllText(Path.Combine(package, "p.jpg"), "picture");
+            File.WriteAllText(Path.Combine(package, "f.efly"), @"{ ""contents"": { ""flights"": [ {
+  ""properties"": { ""designation"": { ""flight_name"": ""F7"", ""mission_name"": ""M1"", ""date_time"": ""1700000000"" } },
+  ""maps"": [ { ""folder"": ""map"", ""trajectories"": [ { ""traj_file"": ""t.txt"" } ] } ],
+  ""files"": { ""videos"": [ ""v.mp4"" ] },
+  ""pois"": [
+    { ""name"": ""MH1"", ""comment"": """", ""tags"": [ ""start_inspection"" ], ""perspectives"": [ { ""cameraImage"": """", ""time"": ""1"" } ] },
+    { ""name"": ""POI 2"", ""comment"": ""crack"", ""tags"": [], ""perspectives"": [ { ""cameraImage"": ""p.jpg"", ""time"": ""2"" } ] },
+    { ""name"": ""MH2"", ""comment"": """", ""tags"": [ ""stop_inspection"" ], ""perspectives"": [ { ""cameraImage"": """", ""time"": ""3"" } ] } ] } ] } }");
+            for (int i = 0; i < 2; i++)
+            {
+                Post(() => Call(Main, "ExecuteTool", ((dynamic)Get(Main, "tlbrManager")).Tools["DRONE_IMPORT"]));
+                yield return ForDialog("DroneImporterWizard", 10);
+                Form drone = Dialog;
+                Call(drone, "AddPackage", package);
+                if (i == 0) Shot("drone-wizard");
+                for (int j = 0; j < 2; j++)
+                {
+                    Post(((Button)Get(drone, "btnNext")).PerformClick);
+                    yield return null;
+                }
+                yield return Until("the drone import", () => (bool)Get(drone, "m_jobDone"), 20);
+                yield return null;
+                if (i == 0) Shot("drone-done");
+                Note("drone finish " + i, (string)Get(drone, "m_finishText"));
+                Post(((Button)Get(drone, "btnFinish")).PerformClick);
+                yield return Until("the drone wizard closed", () => !drone.Visible, 10);
+            }
         }
 
         private static void Set(object owner, string property, object value) => owner.GetType().GetProperty(property).SetValue(owner, value);
