@@ -7,37 +7,14 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Import, export, copy, merge and the settings backup (issue 21, "Integrations and data exchange" and "Settings
-    /// backup/restore"): the settings backup written to a file (MENU_BACKUP_CREATE_FILE with the file chosen: the
-    /// handler its save dialog hands the file to), a setting changed, then the backup chosen for restore
-    /// (MENU_BACKUP_RESTORE_FILE's handler, its group picker worked): VX writes the restore request that the next
-    /// start applies.
+    /// Copy, media distribution, export, transfer and import (issue 21, "Integrations and data exchange").
     /// </summary>
     public sealed class ExchangeGroup : DriverGroup
     {
         public override IEnumerable<object> Steps()
         {
             string run = Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_DRIVER_OUT"));
-            string docs = Path.Combine(run, "docs"), filters = Path.Combine(docs, "Common", "Config", "FilterConfig.conf");
-            string backup = Path.Combine(run, "backups", "settings.vxbac");
-
-            File.WriteAllText(filters, "<Filters>saved</Filters>");
-            Note("backup created", Call(Main, "HandleBackupCreating", backup).ToString());
-            File.WriteAllText(filters, "<Filters>changed</Filters>");
-
-            Post(() => Call(Main, "HandleBackupRestore", backup));
-            yield return ForDialog("BackupRestoreDialog");
-            Shot("restore-dialog");
-            var tree = (TreeView)Get(Dialog, "mainTreeView");
-            TreeNode[] nodes = tree.Nodes.Cast<TreeNode>().ToArray();
-            Note("restore groups", string.Join("|", nodes.Select(n => n.Text + (n.Checked ? "*" : ""))));
-            foreach (TreeNode node in nodes)
-                node.Checked = node.Text == "Filters Config";
-            Form picker = Dialog;
-            Post(() => ((Button)Get(picker, "cmdOk")).PerformClick());
-            string request = Path.Combine(docs, "720b7016d7b44e58a7fced454149c500");
-            yield return Until("the restore request", () => File.Exists(request));
-            Note("restore request", string.Join("|", File.ReadAllLines(request)));
+            string docs = Path.Combine(run, "docs");
 
             // copy project (DATAEXCHANGE_COPY_PROJECT, greyed by the licence: the tool's case of ExecuteTool) into a
             // folder of the run, with the inspection data; first once without a name, which the wizard refuses

@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace VX.Tests
+{
+    /// <summary>
+    /// The settings backup (issue 21, "Settings backup/restore"): the settings backup written to a file
+    /// (MENU_BACKUP_CREATE_FILE with the file chosen: the handler its save dialog hands the file to), a setting changed,
+    /// then the backup chosen for restore (MENU_BACKUP_RESTORE_FILE's handler, its group picker worked): VX writes the
+    /// restore request that the next start applies.
+    /// </summary>
+    public sealed class BackupGroup : DriverGroup
+    {
+        public override IEnumerable<object> Steps()
+        {
+            string run = Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_DRIVER_OUT"));
+            string docs = Path.Combine(run, "docs"), filters = Path.Combine(docs, "Common", "Config", "FilterConfig.conf");
+            string backup = Path.Combine(run, "backups", "settings.vxbac");
+
+            File.WriteAllText(filters, "<Filters>saved</Filters>");
+            Note("backup created", Call(Main, "HandleBackupCreating", backup).ToString());
+            File.WriteAllText(filters, "<Filters>changed</Filters>");
+
+            Post(() => Call(Main, "HandleBackupRestore", backup));
+            yield return ForDialog("BackupRestoreDialog");
+            Shot("restore-dialog");
+            var tree = (TreeView)Get(Dialog, "mainTreeView");
+            TreeNode[] nodes = tree.Nodes.Cast<TreeNode>().ToArray();
+            Note("restore groups", string.Join("|", nodes.Select(n => n.Text + (n.Checked ? "*" : ""))));
+            foreach (TreeNode node in nodes)
+                node.Checked = node.Text == "Filters Config";
+            Form picker = Dialog;
+            Post(() => ((Button)Get(picker, "cmdOk")).PerformClick());
+            string request = Path.Combine(docs, "720b7016d7b44e58a7fced454149c500");
+            yield return Until("the restore request", () => File.Exists(request));
+            Note("restore request", string.Join("|", File.ReadAllLines(request)));
+        }
+    }
+}
