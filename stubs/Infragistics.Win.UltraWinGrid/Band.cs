@@ -88,10 +88,11 @@ namespace Infragistics.Win.UltraWinGrid
 
         public UltraGridColumn this[string key] => (UltraGridColumn)GetItem(key);
 
-        /// <summary>Adds a column made outside the band (an unbound column unless a property of that key binds it).</summary>
+        /// <summary>Adds a column made outside the band (an unbound column unless a property of that key binds it); a column the band holds stays once.</summary>
         public UltraGridColumn Add(UltraGridColumn column)
         {
-            AddRange(new object[] { column });
+            if (!InnerList.Contains(column))
+                AddRange(new object[] { column });
             return column;
         }
 

@@ -80,6 +80,17 @@ namespace VX.Tests
         protected static Form Window(string typeName) =>
             Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == typeName && !f.IsDisposed);
 
+        /// <summary>Types a text into a field as a user does: the field takes the focus, the text, then loses the focus.</summary>
+        protected static void TypeInto(Control field, string text)
+        {
+            field.Focus();
+            field.Text = text;
+            field.Parent.SelectNextControl(field, true, true, true, true);
+        }
+
+        /// <summary>The control of that name below a control, at any depth.</summary>
+        protected static Control Find(Control form, string name) => All(form).First(c => c.Name == name);
+
         /// <summary>The controls below a control, at any depth.</summary>
         protected static IEnumerable<Control> All(Control control)
         {

@@ -133,10 +133,10 @@ namespace VX.Tests
         }
     }
 
-    /// <summary>One start of VX for the data exchange jobs (the driver's ExchangeGroup, then MergeGroup).</summary>
+    /// <summary>One start of VX for the data exchange jobs (the driver's ExchangeGroup, MergeGroup, ImportGroup, ShapeGroup).</summary>
     public sealed class ExchangeRun : VxRun, IDisposable
     {
-        public ExchangeRun() : base(FtpServer.Start("Exchange+Merge")) { }
+        public ExchangeRun() : base(FtpServer.Start("Exchange+Merge+Import+Shape")) { }
 
         void IDisposable.Dispose()
         {
@@ -288,6 +288,18 @@ namespace VX.Tests
             Assert.Equal("MH1|MH2", Query(db, "P1.db3", "SELECT OBJ_Key FROM NODE WHERE OBJ_Key LIKE 'MH%' ORDER BY OBJ_Key"));
             Assert.Equal("MH 0|GP 3|MHF 6", Query(db, "P1.db3", "SELECT OBS_OpCode || ' ' || CAST(OBS_Distance AS INTEGER) FROM SECOBS JOIN SECINSP ON OBS_Inspection_FK = INS_PK JOIN SECTION ON INS_Section_FK = OBJ_PK WHERE OBJ_Key = 'F7' ORDER BY OBS_SortOrder"));
             Assert.Equal("video", File.ReadAllText(Path.Combine(Path.GetDirectoryName(db), "Video", "Sec", "F7_1.mp4")));
+        }
+
+        [Fact]
+        public void Shape_file_import_makes_a_registered_project_with_the_mapped_pipes_and_their_lines()
+        {
+            Assert.True(vx.Seen.ContainsKey("shape finish"), string.Join(" | ", vx.Seen));
+            Assert.Equal("Project successfully created!", vx.Seen["shape finish"]);
+            string db = Path.Combine(vx.Folder, "projects", "SHP1", "DB");
+            Assert.Equal("SHP1", Query(db, "SHP1.db3", "SELECT PRJ_Key FROM PROJECT"));
+            // the file's PIPE_REF as the key, its line read downstream as the section's shape
+            Assert.Equal("SH1 LINESTRING ZM(25 0 0 258,0 0 0 258)|SH2 LINESTRING ZM(25 40 0 258,25 0 0 258)", Query(db, "SHP1.db3", "SELECT OBJ_Key || ' ' || OBJ_Shape_WKT FROM SECTION ORDER BY OBJ_Key"));
+            Assert.Equal("SHP1.db3", Query(Path.Combine(vx.Folder, "docs", "sys"), "WCSYS.DB3", "SELECT PDIR_Database FROM PROJDIR WHERE PDIR_Key = 'SHP1'"));
         }
 
         internal static string Query(string folder, string file, string sql)

@@ -7,9 +7,9 @@ using System.Windows.Forms;
 namespace VX.Tests
 {
     /// <summary>
-    /// Copy, media distribution, export, transfer and import (issue 21, "Integrations and data exchange").
+    /// Copy, media distribution, export and transfer (issue 21, "Integrations and data exchange"); ImportGroup below imports the export.
     /// </summary>
-    public sealed class ExchangeGroup : DriverGroup
+    public class ExchangeGroup : DriverGroup
     {
         public override IEnumerable<object> Steps()
         {
@@ -115,6 +115,53 @@ namespace VX.Tests
             Post(transfer.Close);
             yield return Until("the transfer window closed", () => !transfer.Visible, 10);
 
+        }
+
+        /// <summary>The transfer window's entries (P1 alone checked, as its user would), Start, its status when done.</summary>
+        private IEnumerable<object> Transfer(Form transfer, string what)
+        {
+            Call(transfer, "FillItems");
+            ListView items = (ListView)Get(transfer, "lvItems");
+            Note(what + " items", string.Join("|", items.Items.Cast<ListViewItem>().Select(i => i.Text + ";" + i.SubItems[1].Text)));
+            foreach (ListViewItem item in items.Items)
+                item.Checked = item.Text == "P1";
+            Post(((Button)Get(transfer, "btnStart")).PerformClick);
+            yield return null;
+            yield return Until("the " + what, () => ((Button)Get(transfer, "btnStart")).Enabled, 30);
+            Shot(what);
+            Note(what + " status", ((Control)Get(transfer, "lblStatus")).Text);
+        }
+
+        /// <summary>
+        /// Mono's file dialog: its folder changed to the file's (as its user goes there: the dialog checks that the
+        /// folder it shows exists, and it opens in the last folder of any earlier run), the name typed, Save/Open.
+        /// </summary>
+        protected void Choose(Form dialog, string file, string button)
+        {
+            Call(All(dialog).First(c => c.GetType().Name == "MWFFileView"), "ChangeDirectory", null, Path.GetDirectoryName(file));
+            All(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+            Post(All(dialog).OfType<Button>().First(b => b.Text == button).PerformClick);
+        }
+
+        protected static string Shared(string file)
+        {
+            using (var reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete)))
+                return reader.ReadToEnd();
+        }
+
+        protected object Tool(string key) => ((dynamic)Get(Main, "tlbrManager")).Tools[key];
+    }
+
+    /// <summary>
+    /// Import (issue 21) of the exchange file the Exchange group exported, as a new project (after the merge and the drone
+    /// import into the open project P1: VX lists a project by its id, and the imported project has P1's).
+    /// </summary>
+    public sealed class ImportGroup : ExchangeGroup
+    {
+        public override IEnumerable<object> Steps()
+        {
+            string run = Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_DRIVER_OUT"));
+            string exchange = Path.Combine(run, "exchange", "P1.xml"), protocols = Path.Combine(run, "docs", "Common", "Protocols");
             // import (DATAEXCHANGE_IMPORT's case) of the exported file as a new project: the file chosen on its source step
             Post(() => Call(Main, "ExecuteTool", Tool("DATAEXCHANGE_IMPORT")));
             yield return ForDialog("Wizard");
@@ -151,39 +198,5 @@ namespace VX.Tests
             yield return Until("the import wizard closed", () => !import.Visible, 10);
 
         }
-
-        /// <summary>The transfer window's entries (P1 alone checked, as its user would), Start, its status when done.</summary>
-        private IEnumerable<object> Transfer(Form transfer, string what)
-        {
-            Call(transfer, "FillItems");
-            ListView items = (ListView)Get(transfer, "lvItems");
-            Note(what + " items", string.Join("|", items.Items.Cast<ListViewItem>().Select(i => i.Text + ";" + i.SubItems[1].Text)));
-            foreach (ListViewItem item in items.Items)
-                item.Checked = item.Text == "P1";
-            Post(((Button)Get(transfer, "btnStart")).PerformClick);
-            yield return null;
-            yield return Until("the " + what, () => ((Button)Get(transfer, "btnStart")).Enabled, 30);
-            Shot(what);
-            Note(what + " status", ((Control)Get(transfer, "lblStatus")).Text);
-        }
-
-        /// <summary>
-        /// Mono's file dialog: its folder changed to the file's (as its user goes there: the dialog checks that the
-        /// folder it shows exists, and it opens in the last folder of any earlier run), the name typed, Save/Open.
-        /// </summary>
-        private void Choose(Form dialog, string file, string button)
-        {
-            Call(All(dialog).First(c => c.GetType().Name == "MWFFileView"), "ChangeDirectory", null, Path.GetDirectoryName(file));
-            All(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-            Post(All(dialog).OfType<Button>().First(b => b.Text == button).PerformClick);
-        }
-
-        private static string Shared(string file)
-        {
-            using (var reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete)))
-                return reader.ReadToEnd();
-        }
-
-        private object Tool(string key) => ((dynamic)Get(Main, "tlbrManager")).Tools[key];
     }
 }

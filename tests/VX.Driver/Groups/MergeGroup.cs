@@ -42,14 +42,8 @@ namespace VX.Tests
                         command.ExecuteNonQuery();
                     }
 
-            // P1 open (the groups before may have opened another project)
-            if (Project == null || (string)Project.ThisProject.PRJ_Key != "P1")
-            {
-                Post(() => Call(Main, "RunFunction_OpenDatabaseFile", target));
-                yield return Until("P1 open", () => Project != null && (string)Project.ThisProject.PRJ_Key == "P1", 30);
-                DateTime opened = DateTime.Now;
-                yield return Until("the open's windows", () => DateTime.Now > opened.AddSeconds(5));
-            }
+            // P1 open (the Exchange group before leaves it open)
+            foreach (object step in OpenProject()) yield return step;
 
             Post(() => Call(Main, "RunFunction_MergeProjects"));
             yield return ForDialog("MergerWizard", 10);

@@ -144,16 +144,6 @@ namespace VX.Tests
             Note("shell", $"{sent.Status} {(string)Project.ThisProject.PRJ_Key}");
         }
 
-        /// <summary>Types a text into a field as a user does: the field takes the focus, the text, then loses the focus.</summary>
-        private static void TypeInto(Control field, string text)
-        {
-            field.Focus();
-            field.Text = text;
-            field.Parent.SelectNextControl(field, true, true, true, true);
-        }
-
-        private static Control Find(Control form, string name) => All(form).First(c => c.Name == name);
-
         private static Button Button(Control form, string text) => All(form).OfType<Button>().First(b => b.Text == text);
     }
 }

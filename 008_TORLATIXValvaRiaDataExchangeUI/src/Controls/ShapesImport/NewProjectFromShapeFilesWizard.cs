@@ -655,6 +655,9 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Controls.ShapesImport
             }
             if (connectionProps.WcuserDbType == DatabaseType.SQLite)
             {
+                // SQLite files always get the ".db3" extension, as in the new project wizard (the target step takes the name as typed)
+                if (!connectionProps.WcuserDatabase.EndsWith(".db3", StringComparison.OrdinalIgnoreCase))
+                    connectionProps.WcuserDatabase += ".db3";
                 connectionProps.WcuserServer = Path.Combine(_viewModel.ProjectModel.ProjectPath, "DB");
                 connectionProps.WcmetaServer = connectionProps.WcuserServer;
                 connectionProps.WcmetaDatabase = connectionProps.WcuserDatabase.Replace(".db3", "_Meta.db3");
