@@ -250,7 +250,8 @@ namespace TORLATIX.ValvaRia.RestoreSettings
 			{
 				DatabaseType = isDb3 ? DatabaseType.SQLite : DatabaseType.MSAccess,
 				DataSource = Path.GetDirectoryName(_mergeParticipantsFile),
-				DatabaseName = Path.GetFileNameWithoutExtension(_mergeParticipantsFile)
+				// a SQLite database is named with its file's extension (without it SQLite makes a new, empty file)
+				DatabaseName = isDb3 ? Path.GetFileName(_mergeParticipantsFile) : Path.GetFileNameWithoutExtension(_mergeParticipantsFile)
 			};
 
 			using (var dataConnector = new DataConnector(connectionInfo))

@@ -133,10 +133,10 @@ namespace VX.Tests
         }
     }
 
-    /// <summary>One start of VX for the data exchange jobs (the driver's ExchangeGroup, MergeGroup, ImportGroup, ShapeGroup).</summary>
+    /// <summary>One start of VX for the data exchange jobs (the driver's BackupGroup, ExchangeGroup, MergeGroup, ImportGroup, ShapeGroup).</summary>
     public sealed class ExchangeRun : VxRun, IDisposable
     {
-        public ExchangeRun() : base(FtpServer.Start("Exchange+Merge+Import+Shape")) { }
+        public ExchangeRun() : base(FtpServer.Start("Backup+Exchange+Merge+Import+Shape")) { }
 
         void IDisposable.Dispose()
         {
@@ -187,6 +187,20 @@ namespace VX.Tests
         private readonly ExchangeRun vx;
 
         public ExchangeTests(ExchangeRun vx) => this.vx = vx;
+
+        [Fact]
+        public void Settings_backup_is_restored_by_the_next_start()
+        {
+            Assert.True(vx.Seen.ContainsKey("restore request"), string.Join(" | ", vx.Seen));
+            Assert.Equal("True", vx.Seen["backup created"]);
+            // the request names the backup and the one group chosen in the picker
+            Assert.Contains("settings.vxbac;Merge=false", vx.Seen["restore request"]);
+            Assert.Contains("FilterConfig.conf", vx.Seen["restore request"]);
+            // the next start restores the request as Shared.Init does, right after it sets the data root
+            string docs = Path.Combine(vx.Folder, "docs");
+            Assert.True(new TORLATIX.ValvaRia.RestoreSettings.RestoreSettingsService(docs, null).RestoreBackup());
+            Assert.Equal("<Filters>saved</Filters>", File.ReadAllText(Path.Combine(docs, "Common", "Config", "FilterConfig.conf")));
+        }
 
         [Fact]
         public void Copy_project_writes_a_registered_copy_with_the_sections_inspections_and_observations()

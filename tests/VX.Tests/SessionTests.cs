@@ -5,14 +5,14 @@ using Xunit;
 namespace VX.Tests
 {
     /// <summary>
-    /// Two starts of VX for the session jobs: the driver's MediaGroup (on the run's project), SessionGroup and BackupGroup, then
+    /// Two starts of VX for the session jobs: the driver's MediaGroup (on the run's project) then SessionGroup, then
     /// SessionAgainGroup on what the first saved, where the user it added signs in, and 096's Japan report plug-in on its
     /// project (JapanReportGroup: it opens the first project of that start); the test classes of the collection
     /// "Session" read their notes.
     /// </summary>
     public sealed class SessionRun : VxRun
     {
-        public SessionRun() : base("Media+Session+Backup", "SessionAgain+JapanReport") { }
+        public SessionRun() : base("Media+Session", "SessionAgain+JapanReport") { }
     }
 
     [CollectionDefinition("Session")]
