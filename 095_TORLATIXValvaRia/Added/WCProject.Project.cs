@@ -109,9 +109,10 @@ namespace TORLATIX.ValvaRia
             return ThisProject?.PRJ_PK.GetHashCode() ?? 0;
         }
 
-        /// <summary>Closes the project's windows' hold on it: it is no longer the current project.</summary>
+        /// <summary>Closes the project's windows (the main window's close of the project closes "any open forms"): it is no longer the current project.</summary>
         public void Close()
         {
+            foreach (var form in new[] { SectionForm, LSForm, NodeForm, ProjectForm }.OfType<Form>()) form.Close();
             SectionForm = LSForm = NodeForm = ProjectForm = null;
             m_CurrentObjects.Clear();
             if (ReferenceEquals(CurrentProject, this))

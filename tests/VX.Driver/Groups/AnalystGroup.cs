@@ -88,6 +88,9 @@ namespace VX.Tests
             variant.JV_Job_FK = job.JOB_PK;
             variant.JV_Key = "V1";
             variant.JV_GAEBStandard = Path.GetFileNameWithoutExtension(saved).Substring("Rehab_".Length);
+            // (stored in the project, as the project's open stores the variant it makes current: the panels load its job)
+            entity.JOBVAR.AddObject(variant);
+            entity.SaveChanges();
             ((dynamic)Main).WorkOrderCurrentJob.Tag = variant;
             object tool = ((dynamic)Get(Main, "tlbrManager")).Tools["WORK_ORDER_PRINT_EXPORT_CATALOG"];
             Post(() => Call(Main, "ExecuteTool", tool));

@@ -39,7 +39,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.RehabCatalog
 
             // Strips the folder and a four-character extension such as ".xml", so "Rehab_X.xml"
             // becomes "Rehab_X".
-            m_name = File.Substring(File.LastIndexOf(@"\") + 1);
+            m_name = FileName;
             m_name = m_name.Substring(0, m_name.Length - 4);
             // The prefix and suffix checks ignore case, and only one is removed; "Rehab_X_Rehab"
             // becomes "X_Rehab".
