@@ -165,7 +165,7 @@ namespace VXInstall
         /// A project database for VX to open (File, Open project): a new SQLite database of the WCUSER model, as the
         /// data tests make it, at dir/P1/DB/P1.db3 with its meta database P1_Meta.db3 (WCMETA), with the project P1
         /// (or the name given) on the installed template (or the template given: its default job 01), the manholes S1, S2, S3, the sections H1
-        /// (S1 to S2) and H2 (S2 to S3), the lateral L1 on H1, and per section and on the lateral an inspection of three
+        /// (S1 to S2) and H2 (S2 to S3), H1's two history entries, the lateral L1 on H1, and per section and on the lateral an inspection of three
         /// observations (H1's BAB with a photo). Make has set the schema paths. Answers the database's path.
         /// </summary>
         public static string MakeProject(string dir, string name = "P1", Guid? template = null)
@@ -244,6 +244,9 @@ namespace VXInstall
                     }
                     if (i > 0)
                         continue;
+                    // H1's history: two entries, as the section window's history lists them
+                    foreach (var (order, text) in new[] { (1, "Built"), (2, "Relined") })
+                        ent.SECHIST.AddObject(new SECHIST { H_PK = Guid.NewGuid(), H_Section_FK = section.PrimaryKey, H_EnteringDate = new DateTime(2020 + order, 1, 1), H_Type = "INFO", H_ShortText = text, H_SortOrder = order });
                     var lateral = new LateralSection("L1");
                     lateral.Data.OBJ_Project_FK = project.PrimaryKey;
                     lateral.Data.OBJ_Section_REF = section.PrimaryKey;

@@ -20,9 +20,12 @@ namespace VX.Tests
         [Fact]
         public void The_observation_window_enters_edits_and_deletes_observations()
         {
-            Assert.EndsWith("at 7.5, OK enabled=False", vx.Seen["observation entry"]);
-            Assert.EndsWith("at 4.5", vx.Seen["observation edit"]);
-            Assert.Equal("BCD@0|BAB@4.5|BDB@12.25 deleted", vx.Seen["observations"]);
+            // BAB chosen: its clock is required (OK stays off), 13 is out of the catalog's range, 3 to 9 saves
+            Assert.Equal("BAB Crack  at 7.5, OK enabled=False", vx.Seen["observation entry"]);
+            Assert.Equal("2 fields, OK enabled False,True", vx.Seen["observation clock"]);
+            Assert.Equal("BAB at 4.5", vx.Seen["observation edit"]);
+            // code, distance (the distance dialog's), clock and the catalog's text of each, as saved
+            Assert.Equal("BCD@0|BAB@5 2 \"Crack at 2 o'clock\"|BAB@8.25 3-9 \"Crack from 3 o'clock to 9 o'clock\"|BDB@12.25 deleted", vx.Seen["observations"]);
         }
 
         [Fact]

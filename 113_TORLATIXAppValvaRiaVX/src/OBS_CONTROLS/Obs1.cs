@@ -469,6 +469,7 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS {
             datagrid.Tag = catalogEntry.RowNr;
             if (updateCurrentOpCode) {
                 m_CurrentOpCode = catalogEntry;
+                lblOpCode.Text = catalogEntry.Code;
             }            
             if (catalogEntry.SubEntries != null) {
                 datagridSubEntries.Visible = true;

@@ -31,8 +31,9 @@ namespace VX.Tests
 
         /// <summary>
         /// 6. The observation window on the section's inspection: a new observation's entry dialog (code BAB chosen from
-        /// the catalog's list, 7.5 m), the edit of its observation BAB and the delete of its observation BDB (with the
-        /// delete dialog), read back from the project database.
+        /// the catalog's list, its clock position typed, saved at the distance its dialog asks for), the edit of its
+        /// observation BAB (clock and distance) and the delete of its observation BDB (with the delete dialog), read back
+        /// from the project database.
         /// </summary>
         private IEnumerable<object> Observations(Form sections)
         {
@@ -41,7 +42,13 @@ namespace VX.Tests
             string inspection = ((dynamic)Get(model, "CurrentInspection")).INS_Key;
             string query = "from SECOBS o join SECINSP i on i.INS_PK = o.OBS_Inspection_FK where i.INS_Key = '" + inspection + "'";
             Note("observations of", inspection);
-            Post(() => Call(Static("TORLATIX.App.ValvaRia.VX.FormBase" + Vx, "ActiveForm"), "AddObservation"));
+            // (the window's add and edit return when their dialog has saved: each next step waits for that)
+            bool returned = false;
+            Post(() =>
+            {
+                Call(Static("TORLATIX.App.ValvaRia.VX.FormBase" + Vx, "ActiveForm"), "AddObservation");
+                returned = true;
+            });
             yield return ForDialog("ObservationEntryDialog", 20);
             Form dialog = Dialog;
             Post(() =>
@@ -49,25 +56,41 @@ namespace VX.Tests
                 Call(dialog, "OpenCode", "BAB", null);
                 dialog.GetType().GetProperty("Distance").SetValue(dialog, 7.5m);
             });
-            yield return null;
+            yield return Until("the code open", () => (decimal)dialog.GetType().GetProperty("Distance").GetValue(dialog) == 7.5m, 10);
             Shot("observation");
             Note("observation entry", Get(Get(dialog, "lblOpCode"), "Text") + " " + Get(Get(dialog, "lblOpCodeText"), "Text") + " at " + dialog.GetType().GetProperty("Distance").GetValue(dialog)
                 + ", OK enabled=" + ((Button)Get(dialog, "buttonOK1")).Enabled);
-            Post(() => ((Button)Get(dialog, "buttonCancel1")).PerformClick());
-            yield return Until("the entry cancelled", () => !dialog.Visible, 10);
+            // the crack's clock position (from, to) typed: first 13, out of the catalog's range, then 3 to 9; OK saves
+            // and asks for the distance (its dialog proposes the entry's 7.5: 8.25 typed)
+            TextBox[] clock = All((Control)Get(dialog, "panelParameter")).OfType<TextBox>().ToArray();
+            var ok = new List<bool>();
+            foreach (var (from, to) in new[] { ("13", ""), ("3", "9") })
+            {
+                Post(() => { clock[0].Text = from; clock[1].Text = to; ok.Add(((Button)Get(dialog, "buttonOK1")).Enabled); });
+                yield return Until("the clock typed", () => ok.Count == (from == "13" ? 1 : 2), 5);
+            }
+            Note("observation clock", clock.Length + " fields, OK enabled " + string.Join(",", ok));
+            foreach (object step in SaveEntry(dialog, "8.25")) yield return step;
+            yield return Until("the add returned", () => returned, 10);
 
-            // the inspection's observation BAB chosen in the window and edited there (the window's edit, behind its licence check)
-            Guid crack = Guid.Parse(Rows("select o.OBS_PK " + query + " and o.OBS_OpCode = 'BAB'"));
+            // the inspection's observation BAB chosen in the window and edited there (the window's edit, behind its licence
+            // check): clock 2 typed, saved at 5 m
+            Guid crack = Guid.Parse(Rows("select o.OBS_PK " + query + " and o.OBS_OpCode = 'BAB' order by o.OBS_Distance limit 1"));
+            returned = false;
             Post(() =>
             {
                 model.GetType().GetProperty("ObservationId").SetValue(model, crack);
                 Call(sections, "EditObservation");
+                returned = true;
             });
             yield return ForDialog("ObservationEntryDialog", 20);
             dialog = Dialog;
+            yield return Until("the observation shown", () => (string)Get(Get(dialog, "lblOpCode"), "Text") == "BAB", 10);
             Note("observation edit", Get(Get(dialog, "lblOpCode"), "Text") + " at " + dialog.GetType().GetProperty("Distance").GetValue(dialog));
-            Post(() => ((Button)Get(dialog, "buttonCancel1")).PerformClick());
-            yield return Until("the edit cancelled", () => !dialog.Visible, 10);
+            Post(() => All((Control)Get(dialog, "panelParameter")).OfType<TextBox>().First().Text = "2");
+            yield return Until("the clock typed", () => ((Button)Get(dialog, "buttonOK1")).Enabled, 5);
+            foreach (object step in SaveEntry(dialog, "5")) yield return step;
+            yield return Until("the edit returned", () => returned, 10);
 
             Guid remark = Guid.Parse(Rows("select o.OBS_PK " + query + " and o.OBS_OpCode = 'BDB'"));
             Post(() => Call(sections, "DeleteObservation", remark));
@@ -80,7 +103,21 @@ namespace VX.Tests
                 ((Button)Get(dialog, "buttonOK1")).PerformClick();
             });
             yield return Until("the observation deleted", () => !dialog.Visible, 20);
-            Note("observations", Rows("select o.OBS_OpCode || '@' || o.OBS_Distance || case when o.OBS_Deleted is null then '' else ' deleted' end " + query + " order by o.OBS_Distance"));
+            Note("observations", Rows("select o.OBS_OpCode || '@' || o.OBS_Distance || ifnull(' ' || o.OBS_ClockPos1 || '-' || o.OBS_ClockPos2, ifnull(' ' || o.OBS_ClockPos1, '')) || ifnull(' \"' || o.OBS_Observation || '\"', '') || case when o.OBS_Deleted is null then '' else ' deleted' end " + query + " order by o.OBS_Distance"));
+        }
+
+        /// <summary>The entry's OK clicked, the distance dialog it opens answered with the distance typed.</summary>
+        private IEnumerable<object> SaveEntry(Form dialog, string distance)
+        {
+            Post(() => ((Button)Get(dialog, "buttonOK1")).PerformClick());
+            yield return ForDialog("DistanceDialog", 10);
+            Form ask = Dialog;
+            Post(() =>
+            {
+                ((TextBox)Get(ask, "txtBoxDistance")).Text = distance;
+                ((Button)Get(ask, "btnOk")).PerformClick();
+            });
+            yield return Until("the observation saved", () => !dialog.Visible, 10);
         }
 
         /// <summary>
