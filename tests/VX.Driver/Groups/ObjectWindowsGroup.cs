@@ -78,6 +78,9 @@ namespace VX.Tests
                 lists.Add(part + ": " + string.Join(",", ((IEnumerable<object>)Enumerable.Cast<object>(((dynamic)Get(Get(Get(nodes, part), "objectList"), "Grid")).DisplayLayout.Bands[0].Columns)).Select(c => (string)((dynamic)c).Key)));
             Shot("node-window");
             Note("node window", string.Join(" | ", lists));
+            // back on the section window's tab, where the groups after this one begin
+            Post(() => Call(Main, "RunFunction_SectionEditor"));
+            yield return Until("the section window active", () => Main.ActiveMdiChild?.GetType().Name == "SectionForm", 10);
         }
 
         /// <summary>An action of a window's panel clicked as its button does: only when it is enabled.</summary>
