@@ -96,14 +96,14 @@ namespace CalveFen.Tests
                 Assert.Equal(1L, Query(dbFile, "SELECT COUNT(*) FROM pragma_table_info('SECTION') WHERE name = 'OBJ_PLRSuffix'"));
 
                 // The versioned update: a database of an older version row is brought to the master version, a current one is left alone.
-                var update = new DatabaseUpdateRequest { DbConnectionInfo = db, SchemaCsdlFile = VxFileReference.CreateProgramFileRef(KnownProgramPath.MetaResources, "SQLite", "WCUSER.csdl"), UniDataProviderConfig = config, MasterVersion = "8.0.0.0", MasterVersionDate = new DateTime(2026, 1, 1) };
+                var update = new DatabaseUpdateRequest { DbConnectionInfo = db, SchemaCsdlFile = VxFileReference.CreateProgramFileRef(KnownProgramPath.MetaResources, "SQLite", "WCUSER.csdl"), UniDataProviderConfig = config, MasterVersion = "2023.16.0.0", MasterVersionDate = new DateTime(2026, 1, 1) };
                 var current = service.UpdateAsync(update).Result;
                 Assert.True(current.ApiCall.IsSuccess && !current.UpdatePerformed, current.ApiCall.Message);
-                update.MasterVersion = "8.1.0.0";
+                update.MasterVersion = "2023.16.1.0";
                 var versioned = service.UpdateAsync(update).Result;
                 Assert.True(versioned.ApiCall.IsSuccess && versioned.UpdatePerformed, versioned.ApiCall.Message);
-                Assert.Equal("8.0.0.0", versioned.PreviousVersion);
-                Assert.Equal("8.1.0.0", Query(dbFile, "SELECT VER_Version FROM USRVER"));
+                Assert.Equal("2023.16.0.0", versioned.PreviousVersion);
+                Assert.Equal("2023.16.1.0", Query(dbFile, "SELECT VER_Version FROM USRVER"));
 
                 // The project registry: a project registered as opened is listed until its deletion is registered.
                 var projects = ValvaRiaRpcClient.Instance.GetProjectService();
