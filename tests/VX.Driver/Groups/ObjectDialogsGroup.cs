@@ -45,7 +45,8 @@ namespace VX.Tests
                 ((dynamic)Get(sections, "dockManager")).PaneFromControl(panel).Show();
                 Call(panel, "cboRehabCatalog_Enter", panel, EventArgs.Empty);
                 Note("massplanning catalog", Convert.ToString(((dynamic)panel).CatalogHeader?.Name));
-                ((Button)Get(panel, "cmdMassPlanning")).PerformClick();
+                // the button's click handler, as its click runs it (PerformClick does nothing while the window is covered)
+                Call(panel, "cmdMassPlanning_Click", panel, EventArgs.Empty);
             });
             yield return ForDialog("WorkOrderMassplanningDialog", 10);
             Form dialog = Dialog;
