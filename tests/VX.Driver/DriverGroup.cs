@@ -91,6 +91,9 @@ namespace VX.Tests
         /// <summary>The control of that name below a control, at any depth.</summary>
         protected static Control Find(Control form, string name) => All(form).First(c => c.Name == name);
 
+        /// <summary>The main window's ribbon tool of that key.</summary>
+        protected object Tool(string key) => ((dynamic)Get(Main, "tlbrManager")).Tools[key];
+
         /// <summary>The controls below a control, at any depth.</summary>
         protected static IEnumerable<Control> All(Control control)
         {

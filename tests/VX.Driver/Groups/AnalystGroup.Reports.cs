@@ -27,10 +27,10 @@ namespace VX.Tests
         }
 
         /// <summary>A ribbon tool's click (ExecuteTool) on the section window.</summary>
-        private void Tool(string key)
+        private void RunTool(string key)
         {
             ((Form)Project.SectionForm).Activate();
-            object tool = ((dynamic)Get(Main, "tlbrManager")).Tools[key];
+            object tool = Tool(key);
             Post(() => Call(Main, "ExecuteTool", tool));
         }
 
@@ -49,7 +49,7 @@ namespace VX.Tests
         /// </summary>
         private IEnumerable<object> DocumentCentre()
         {
-            Tool("REPORT_DOCCENTER");
+            RunTool("REPORT_DOCCENTER");
             yield return ForDialog("ReportCenter", 20);
             Form center = Dialog;
             yield return null;
@@ -81,7 +81,7 @@ namespace VX.Tests
             foreach (dynamic inspection in Enumerable.Cast<object>(entity.SECINSP))
                 inspection.INS_Control = 2L;
             entity.SaveChanges();
-            Tool("REPORT_WORKLOG");
+            RunTool("REPORT_WORKLOG");
             yield return ForDialog("WorkLogFilterDialog", 15);
             Form filter = Dialog;
             ((dynamic)Get(filter, "dtPickerDateStart")).DateTime = new DateTime(2026, 11, 1);
@@ -138,11 +138,11 @@ namespace VX.Tests
                     context.GetType().GetMethod("Refresh", new[] { StoreWins.GetType(), typeof(object) }).Invoke(context, new[] { StoreWins, (object)p });
                 return string.Join(",", points.Where(p => p.MP_Deleted == null).Select(p => ((decimal)p.MP_X_Value).ToString("0")));
             };
-            Tool("INCLINATION_REPROCESS");
+            RunTool("INCLINATION_REPROCESS");
             yield return null;
             yield return null;
             Note("inclination reprocessed", kept());
-            Tool("INCLINATION_DATA_RESTORE");
+            RunTool("INCLINATION_DATA_RESTORE");
             yield return null;
             yield return null;
             Note("inclination restored", kept());
@@ -151,7 +151,7 @@ namespace VX.Tests
         /// <summary>The template editor (MAIN_TEMPLATES): its document and editor opened on the installed templates.</summary>
         private IEnumerable<object> TemplateEditor()
         {
-            Tool("MAIN_TEMPLATES");
+            RunTool("MAIN_TEMPLATES");
             Func<Form> document = () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "Document" && !f.IsDisposed);
             yield return For("the template editor", () => document() != null && ((dynamic)document()).DocumentEditor != null, 15);
             yield return null;
@@ -169,7 +169,7 @@ namespace VX.Tests
         private IEnumerable<object> WorkOrders()
         {
             Note("work orders readonly", Convert.ToString(!(bool)Project.IsLicenseValid));
-            Tool("WORK_ORDER_WIZARD");
+            RunTool("WORK_ORDER_WIZARD");
             yield return ForDialog("WorkOrderWizardView", 10);
             Form wizard = Dialog;
             yield return null;

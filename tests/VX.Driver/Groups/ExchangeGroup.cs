@@ -149,7 +149,6 @@ namespace VX.Tests
                 return reader.ReadToEnd();
         }
 
-        protected object Tool(string key) => ((dynamic)Get(Main, "tlbrManager")).Tools[key];
     }
 
     /// <summary>

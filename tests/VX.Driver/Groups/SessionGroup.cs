@@ -197,7 +197,6 @@ namespace VX.Tests
             yield return Until("input answered", () => !box.Visible);
         }
 
-        private object Tool(string key) => ((dynamic)Get(Main, "tlbrManager")).Tools[key];
 
         private static string CurrentUser =>
             ((dynamic)Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "CurrentUser"))?.UserName;
