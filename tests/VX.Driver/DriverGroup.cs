@@ -94,6 +94,9 @@ namespace VX.Tests
         /// <summary>The main window's ribbon tool of that key.</summary>
         protected object Tool(string key) => ((dynamic)Get(Main, "tlbrManager")).Tools[key];
 
+        /// <summary>The button of that text below a control.</summary>
+        protected static Button Button(Control form, string text) => All(form).OfType<Button>().First(b => b.Text == text);
+
         /// <summary>The controls below a control, at any depth.</summary>
         protected static IEnumerable<Control> All(Control control)
         {

@@ -54,6 +54,5 @@ namespace VX.Tests
             }
         }
 
-        private static Button Button(Control form, string text) => All(form).OfType<Button>().First(b => b.Text == text);
     }
 }

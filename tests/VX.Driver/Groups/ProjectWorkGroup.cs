@@ -144,6 +144,5 @@ namespace VX.Tests
             Note("shell", $"{sent.Status} {(string)Project.ThisProject.PRJ_Key}");
         }
 
-        private static Button Button(Control form, string text) => All(form).OfType<Button>().First(b => b.Text == text);
     }
 }
