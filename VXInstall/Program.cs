@@ -150,7 +150,7 @@ namespace VXInstall
             string sqlCE = Path.Combine(docs, "Common", "Resources", "sqlCE");
             Directory.CreateDirectory(sqlCE);
             foreach (string model in new[] { "WCUSER", "WCMETA" })
-                UniDataProvider.CreateSQLiteDb(Path.Combine(sqlCE, model + ".db3"), UniSchemaConverter.ConvertEFCSDLDefinition(
+                UniDataProvider.CreateSQLiteDb(Path.Combine(sqlCE, model + ".db3"), ConvertedSchemas.Of(
                     Path.Combine(build, "MetaResources", "SQLite", model + ".csdl"), Path.Combine(build, "Schemas", "UniSchemaIndexesWCX.xml")));
             // the media renaming patterns (047: ValvaRiaVX/Config/MediaRenaming.xml)
             Copy(Path.Combine(shipped, "Config"), Path.Combine(docs, "ValvaRiaVX", "Config"));
@@ -187,10 +187,10 @@ namespace VXInstall
             folders.Create();
             string folder = folders.DatabasePath;
             var connection = new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = name + ".db3" };
-            UniSchema schema = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCUSER.csdl"), Path.Combine(DataConnector.SchemaResourcePath, "UniSchemaIndexesWCX.xml"));
+            UniSchema schema = ConvertedSchemas.Of(Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCUSER.csdl"), Path.Combine(DataConnector.SchemaResourcePath, "UniSchemaIndexesWCX.xml"));
             UniDataProvider.CreateSQLiteDb(connection.FullName, schema);
             // its meta database beside it, which the project names
-            UniSchema metaSchema = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCMETA.csdl"), Path.Combine(DataConnector.SchemaResourcePath, "UniSchemaIndexesWCX.xml"));
+            UniSchema metaSchema = ConvertedSchemas.Of(Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCMETA.csdl"), Path.Combine(DataConnector.SchemaResourcePath, "UniSchemaIndexesWCX.xml"));
             UniDataProvider.CreateSQLiteDb(Path.Combine(folder, name + "_Meta.db3"), metaSchema);
             // each with the version row of its model, as the database service writes it into a new database
             SYSVER metaVersion = ValvaRiaData.SCHEMAS.SCHEMAList.First(v => v.VER_Type == "WCMETA");
@@ -313,7 +313,7 @@ namespace VXInstall
             UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(schemas, "UniDbDefinitions.xml"));
             DataConnector.SchemaResourcePath = schemas;
             DataConnector.MetaResourcePath = metaResources;
-            UniSchema schema = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(metaResources, "SQLite", "WCSYS.csdl"), Path.Combine(schemas, "UniSchemaIndexesWCX.xml"));
+            UniSchema schema = ConvertedSchemas.Of(Path.Combine(metaResources, "SQLite", "WCSYS.csdl"), Path.Combine(schemas, "UniSchemaIndexesWCX.xml"));
             File.Delete(connection.FullName);
             UniDataProvider.CreateSQLiteDb(connection.FullName, schema);
             var system = new SystemDatabase(new DataConnector(new DataConnector(connection), "WCSYS"));
@@ -326,7 +326,7 @@ namespace VXInstall
             // (VXCOLUMN) in creation order, which the database copies go by (DatabaseTransfer.Copy: MetaDB's index transfer)
             foreach (string model in new[] { "WCSYS", "WCUSER", "WCMETA", "WCCAT" })
             {
-                UniSchema tables = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(metaResources, "SQLite", model + ".csdl"), Path.Combine(schemas, "UniSchemaIndexesWCX.xml"));
+                UniSchema tables = ConvertedSchemas.Of(Path.Combine(metaResources, "SQLite", model + ".csdl"), Path.Combine(schemas, "UniSchemaIndexesWCX.xml"));
                 tables.SchemaObjects.AutoSetCreationOrder();
                 foreach (UniSchemaObject table in tables.SchemaObjects)
                 {

@@ -99,7 +99,7 @@ namespace DataExchange.Tests
             UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(bin, "Schemas", "UniDbDefinitions.xml"));
             string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vxpipelogix-" + Guid.NewGuid().ToString("N"))).FullName;
             foreach (var (schema, name) in new[] { ("WCUSER", "Project.db3"), ("WCMETA", "Meta.db3") })
-                UniDataProvider.CreateSQLiteDb(Path.Combine(folder, name), UniSchemaConverter.ConvertEFCSDLDefinition(
+                UniDataProvider.CreateSQLiteDb(Path.Combine(folder, name), ConvertedSchemas.Of(
                     Path.Combine(DataConnector.MetaResourcePath, "SQLite", schema + ".csdl"), Path.Combine(bin, "Schemas", "UniSchemaIndexesWCX.xml")));
             // the importer's project, its meta database beside it
             var projectKey = Guid.NewGuid();

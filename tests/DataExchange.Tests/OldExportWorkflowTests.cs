@@ -36,7 +36,7 @@ namespace DataExchange.Tests
             Directory.CreateDirectory(folder);
             foreach (var schema in new[] { "WCUSER", "WCMETA" })
             {
-                UniDataProvider.CreateSQLiteDb(Path.Combine(folder, schema + ".db3"), UniSchemaConverter.ConvertEFCSDLDefinition(
+                UniDataProvider.CreateSQLiteDb(Path.Combine(folder, schema + ".db3"), ConvertedSchemas.Of(
                     Path.Combine(DataConnector.MetaResourcePath, "SQLite", schema + ".csdl"), Path.Combine(bin, "Schemas", "UniSchemaIndexesWCX.xml")));
             }
             var operatorPk = Guid.NewGuid();

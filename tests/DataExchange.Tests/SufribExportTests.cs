@@ -28,7 +28,7 @@ namespace DataExchange.Tests
             UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(bin, "Schemas", "UniDbDefinitions.xml"));
             string folder = Path.Combine(Path.GetTempPath(), "vxsufrib-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            UniDataProvider.CreateSQLiteDb(Path.Combine(folder, "Project.db3"), UniSchemaConverter.ConvertEFCSDLDefinition(
+            UniDataProvider.CreateSQLiteDb(Path.Combine(folder, "Project.db3"), ConvertedSchemas.Of(
                 Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCUSER.csdl"), Path.Combine(bin, "Schemas", "UniSchemaIndexesWCX.xml")));
             // the participants stand in the meta database, the jobs' links to them in the project's
             var participants = new System.Collections.Generic.List<PARTICIPANT>();

@@ -28,7 +28,7 @@ namespace DataService.Tests
         {
             string folder = Path.Combine(Path.GetTempPath(), "vxservice-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            UniSchema uniSchema = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCUSER.csdl"), Path.Combine(Bin, "Schemas", "UniSchemaIndexesWCX.xml"));
+            UniSchema uniSchema = ConvertedSchemas.Of(Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCUSER.csdl"), Path.Combine(Bin, "Schemas", "UniSchemaIndexesWCX.xml"));
             UniDataProvider.CreateSQLiteDb(Path.Combine(folder, "Project.db3"), uniSchema);
             return new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = "Project.db3" };
         }

@@ -52,7 +52,7 @@ namespace Database.Tests
             UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(Bin, "Schemas", "UniDbDefinitions.xml"));
             string folder = Path.Combine(Path.GetTempPath(), "vxdb-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            UniSchema schema = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(DataConnector.MetaResourcePath, "SQLite", model + ".csdl"), Path.Combine(Bin, "Schemas", "UniSchemaIndexesWCX.xml"));
+            UniSchema schema = ConvertedSchemas.Of(Path.Combine(DataConnector.MetaResourcePath, "SQLite", model + ".csdl"), Path.Combine(Bin, "Schemas", "UniSchemaIndexesWCX.xml"));
             UniDataProvider.CreateSQLiteDb(Path.Combine(folder, model + ".DB3"), schema);
             return new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = model + ".DB3" };
         }

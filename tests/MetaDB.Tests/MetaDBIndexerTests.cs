@@ -22,7 +22,7 @@ namespace MetaDB.Tests
         private static ConnectionInfo NewDatabase(string folder, string name, string schema)
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
-            UniDataProvider.CreateSQLiteDb(Path.Combine(folder, name), UniSchemaConverter.ConvertEFCSDLDefinition(
+            UniDataProvider.CreateSQLiteDb(Path.Combine(folder, name), ConvertedSchemas.Of(
                 Path.Combine(DataConnector.MetaResourcePath, "SQLite", schema + ".csdl"), Path.Combine(bin, "Schemas", "UniSchemaIndexesWCX.xml")));
             return new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = name };
         }

@@ -39,7 +39,7 @@ namespace Plugins.Tests
         {
             string folder = Path.Combine(Path.GetTempPath(), "vxreorder-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            UniSchema schema = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCUSER.csdl"), Path.Combine(Bin, "Schemas", "UniSchemaIndexesWCX.xml"));
+            UniSchema schema = ConvertedSchemas.Of(Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCUSER.csdl"), Path.Combine(Bin, "Schemas", "UniSchemaIndexesWCX.xml"));
             UniDataProvider.CreateSQLiteDb(Path.Combine(folder, "Project.db3"), schema);
             var info = new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = "Project.db3" };
             using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))

@@ -67,7 +67,7 @@ namespace Reporting.Tests
             UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(bin, "Schemas", "UniDbDefinitions.xml"));
             string folder = Path.Combine(Path.GetTempPath(), "vxinc-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            UniDataProvider.CreateSQLiteDb(Path.Combine(folder, "Project.db3"), UniSchemaConverter.ConvertEFCSDLDefinition(
+            UniDataProvider.CreateSQLiteDb(Path.Combine(folder, "Project.db3"), ConvertedSchemas.Of(
                 Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCUSER.csdl"), Path.Combine(bin, "Schemas", "UniSchemaIndexesWCX.xml")));
             var info = new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = "Project.db3" };
             inspPk = Guid.NewGuid();

@@ -127,7 +127,7 @@ namespace Reporting.Tests
         internal static SystemDatabase NewSystemDatabase(string root)
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
-            UniDataProvider.CreateSQLiteDb(Path.Combine(root, "WCSYS.DB3"), UniSchemaConverter.ConvertEFCSDLDefinition(
+            UniDataProvider.CreateSQLiteDb(Path.Combine(root, "WCSYS.DB3"), ConvertedSchemas.Of(
                 Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCSYS.csdl"), Path.Combine(bin, "Schemas", "UniSchemaIndexesWCX.xml")));
             return new SystemDatabase(new DataConnector(new DataConnector(new ConnectionInfo(DatabaseType.SQLite) { DataSource = root, DatabaseName = "WCSYS.DB3" }), "WCSYS"));
         }
@@ -138,7 +138,7 @@ namespace Reporting.Tests
             DataConnector.SchemaResourcePath = Path.Combine(bin, "Schemas");
             UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(bin, "Schemas", "UniDbDefinitions.xml"));
             Directory.CreateDirectory(folder);
-            UniDataProvider.CreateSQLiteDb(Path.Combine(folder, "Project.db3"), UniSchemaConverter.ConvertEFCSDLDefinition(
+            UniDataProvider.CreateSQLiteDb(Path.Combine(folder, "Project.db3"), ConvertedSchemas.Of(
                 Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCUSER.csdl"), Path.Combine(bin, "Schemas", "UniSchemaIndexesWCX.xml")));
             var info = new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = "Project.db3" };
             projectPk = Guid.NewGuid();

@@ -100,6 +100,9 @@ namespace VX.Tests
                 }
                 if (running == null && steps == null)
                 {
+                    // the toolbars rebuild their menu items when idle (late on a busy machine): the steps begin when they are there
+                    if (!Items(main.MainMenuStrip.Items).Any(i => i.Name == "PROJECT_LIST") && ++lookups < 40)
+                        return;
                     // the group's steps, run on VX's main window behind the licence check
                     // several groups joined by '+' run one after another in this start
                     running = new GroupsInOne(group.Split('+').Select(name => (DriverGroup)Activator.CreateInstance(GetType().Assembly.GetType("VX.Tests." + name + "Group"))).ToArray());

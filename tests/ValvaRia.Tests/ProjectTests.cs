@@ -33,7 +33,7 @@ namespace ValvaRiaTests
         internal static ConnectionInfo NewDatabase(string folder, string schemaName, string fileName)
         {
             Directory.CreateDirectory(folder);
-            UniSchema schema = UniSchemaConverter.ConvertEFCSDLDefinition(Path.Combine(DataConnector.MetaResourcePath, "SQLite", schemaName + ".csdl"), Path.Combine(Bin, "Schemas", "UniSchemaIndexesWCX.xml"));
+            UniSchema schema = ConvertedSchemas.Of(Path.Combine(DataConnector.MetaResourcePath, "SQLite", schemaName + ".csdl"), Path.Combine(Bin, "Schemas", "UniSchemaIndexesWCX.xml"));
             UniDataProvider.CreateSQLiteDb(Path.Combine(folder, fileName), schema);
             return new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = fileName };
         }
