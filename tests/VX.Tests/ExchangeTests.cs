@@ -133,10 +133,17 @@ namespace VX.Tests
         }
     }
 
-    /// <summary>One start of VX for the data exchange jobs (the driver's BackupGroup, ExchangeGroup, MergeGroup, ImportGroup, ShapeGroup).</summary>
+    /// <summary>One start of VX for the data exchange jobs (the driver's ExchangeGroup, MergeGroup, ImportGroup, ShapeGroup, WebGroup).</summary>
     public sealed class ExchangeRun : VxRun, IDisposable
     {
-        public ExchangeRun() : base(FtpServer.Start("Backup+Exchange+Merge+Import+Shape")) { }
+        public ExchangeRun() : base(FtpServer.Start(Web("Exchange+Merge+Import+Shape+Web"))) { }
+
+        /// <summary>The web platform's stand-in the Web group starts, on the port VX's installed web settings name.</summary>
+        private static string Web(string group)
+        {
+            Environment.SetEnvironmentVariable("VX_WEB", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ValvaRiaWeb.exe"));
+            return group;
+        }
 
         void IDisposable.Dispose()
         {
@@ -182,11 +189,13 @@ namespace VX.Tests
         }
     }
 
-    public class ExchangeTests : IClassFixture<ExchangeRun>
+    /// <summary>The settings backup and its restore at the next start, in the two starts of the collection "Session".</summary>
+    [Collection("Session")]
+    public class SettingsRestoreTests
     {
-        private readonly ExchangeRun vx;
+        private readonly SessionRun vx;
 
-        public ExchangeTests(ExchangeRun vx) => this.vx = vx;
+        public SettingsRestoreTests(SessionRun vx) => this.vx = vx;
 
         [Fact]
         public void Settings_backup_is_restored_by_the_next_start()
@@ -196,11 +205,16 @@ namespace VX.Tests
             // the request names the backup and the one group chosen in the picker
             Assert.Contains("settings.vxbac;Merge=false", vx.Seen["restore request"]);
             Assert.Contains("FilterConfig.conf", vx.Seen["restore request"]);
-            // the next start restores the request as Shared.Init does, right after it sets the data root
-            string docs = Path.Combine(vx.Folder, "docs");
-            Assert.True(new TORLATIX.ValvaRia.RestoreSettings.RestoreSettingsService(docs, null).RestoreBackup());
-            Assert.Equal("<Filters>saved</Filters>", File.ReadAllText(Path.Combine(docs, "Common", "Config", "FilterConfig.conf")));
+            // the next start restored the backup's filter configuration before it loaded its filter
+            Assert.Equal("Saved query", vx.Seen["restored filters"]);
         }
+    }
+
+    public class ExchangeTests : IClassFixture<ExchangeRun>
+    {
+        private readonly ExchangeRun vx;
+
+        public ExchangeTests(ExchangeRun vx) => this.vx = vx;
 
         [Fact]
         public void Copy_project_writes_a_registered_copy_with_the_sections_inspections_and_observations()
@@ -314,6 +328,40 @@ namespace VX.Tests
             // the file's PIPE_REF as the key, its line read downstream as the section's shape
             Assert.Equal("SH1 LINESTRING ZM(25 0 0 258,0 0 0 258)|SH2 LINESTRING ZM(25 40 0 258,25 0 0 258)", Query(db, "SHP1.db3", "SELECT OBJ_Key || ' ' || OBJ_Shape_WKT FROM SECTION ORDER BY OBJ_Key"));
             Assert.Equal("SHP1.db3", Query(Path.Combine(vx.Folder, "docs", "sys"), "WCSYS.DB3", "SELECT PDIR_Database FROM PROJDIR WHERE PDIR_Key = 'SHP1'"));
+        }
+
+        [Fact]
+        public void Web_projects_manager_signs_in_at_the_web_and_lists_the_companys_web_projects_beside_the_open_one()
+        {
+            Assert.True(vx.Seen.ContainsKey("web projects"), string.Join(" | ", vx.Seen));
+            Assert.Contains("enabled=True", vx.Seen["tool DATAEXCHANGE_MANAGEWEBPROJECTS"]);
+            // the forged token is refused, the user's token signs in
+            Assert.Equal("<p>False</p>|<p>True</p>", vx.Seen["web sign-in"]);
+            // the web projects of the company (Harbour, and the one of P1's id, which the imported P1imp has too: VX lists a
+            // project by its id) beside the registered projects of this machine
+            Assert.Equal("Harbour vx=False web=True|P1copy vx=True web=False|P1imp vx=True web=True|SHP1 vx=True web=False", vx.Seen["web projects"]);
+            Assert.Equal("4 projects", vx.Seen["web status"]);
+        }
+
+        [Fact]
+        public void Geodatabase_import_is_refused_by_the_stand_in_and_VX_says_so()
+        {
+            Assert.True(vx.Seen.ContainsKey("gdb source"), string.Join(" | ", vx.Seen));
+            // VX says the folder cannot be opened (the File Geodatabase API's stand-in), and the source step lists no table
+            Assert.Contains("The geodatabase cannot be opened:", vx.Seen["gdb refused"]);
+            Assert.Contains("pipes.gdb' cannot be opened", vx.Seen["gdb refused"]);
+            Assert.Equal("PANEL_SHAPES_MAPPING True tables=0", vx.Seen["gdb source"]);
+        }
+
+        [Fact]
+        public void Converter_takes_a_V8_project_and_stops_where_MS_Access_is_needed()
+        {
+            Assert.True(vx.Seen.ContainsKey("converter finish"), string.Join(" | ", vx.Seen));
+            // without a V8 database the wizard does not go on
+            Assert.Equal("next=False", vx.Seen["converter without source"]);
+            Assert.StartsWith("The project was not converted:", vx.Seen["converter finish"]);
+            Assert.Contains("P8.mdb cannot be opened (MS Access)", vx.Seen["converter finish"]);
+            Assert.False(Directory.Exists(Path.Combine(vx.Folder, "projects", "P8")));
         }
 
         internal static string Query(string folder, string file, string sql)

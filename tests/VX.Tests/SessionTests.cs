@@ -5,7 +5,8 @@ using Xunit;
 namespace VX.Tests
 {
     /// <summary>
-    /// Two starts of VX for the session jobs: the driver's MediaGroup (on the run's project) then SessionGroup, then
+    /// Two starts of VX for the session jobs: the driver's BackupGroup (the settings backup and a restore request, which
+    /// the second start applies: RestoredGroup), MediaGroup (on the run's project) then SessionGroup, then
     /// SessionAgainGroup on what the first saved, where the user it added signs in, 096's Japan report plug-in on its
     /// project (JapanReportGroup: it opens the first project of that start), media renaming on the run's project
     /// (RenamingGroup, with the pattern SessionGroup saved) and live video (VideoGroup: last, as it leaves the device layer
@@ -13,7 +14,7 @@ namespace VX.Tests
     /// </summary>
     public sealed class SessionRun : VxRun
     {
-        public SessionRun() : base("Media+Session", "SessionAgain+JapanReport+Renaming+Video") { }
+        public SessionRun() : base("Backup+Media+Session", "Restored+SessionAgain+JapanReport+Renaming+Video") { }
     }
 
     [CollectionDefinition("Session")]

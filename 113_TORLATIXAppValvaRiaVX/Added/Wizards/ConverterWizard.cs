@@ -104,7 +104,11 @@ namespace TORLATIX.ValvaRia.APPS.Converter
             string v8Path = Path.GetDirectoryName(mdbPath);
             string v8mdb = Path.GetFileName(mdbFileName);
             var conV8 = new DataConnector(DatabaseType.AccessDB, mdbPath, v8mdb);
-            if (!conV8.Open())
+            bool opened;
+            // (where no MS Access (OLE DB) engine is installed, the connection cannot even be made)
+            try { opened = conV8.Open(); }
+            catch (Exception) { opened = false; }
+            if (!opened)
                 throw new InvalidOperationException(Translation.Txt(CLASS_NAME, "errOpenV8", "The V8 database {0} cannot be opened (MS Access).", mdbFileName));
             try
             {

@@ -10,7 +10,7 @@ namespace VX.Tests
     /// The settings backup (issue 21, "Settings backup/restore"): the settings backup written to a file
     /// (MENU_BACKUP_CREATE_FILE with the file chosen: the handler its save dialog hands the file to), a setting changed,
     /// then the backup chosen for restore (MENU_BACKUP_RESTORE_FILE's handler, its group picker worked): VX writes the
-    /// restore request that the next start applies.
+    /// restore request that the next start applies (RestoredGroup reads the restored filter queries there).
     /// </summary>
     public sealed class BackupGroup : DriverGroup
     {
@@ -20,9 +20,9 @@ namespace VX.Tests
             string docs = Path.Combine(run, "docs"), filters = Path.Combine(docs, "Common", "Config", "FilterConfig.conf");
             string backup = Path.Combine(run, "backups", "settings.vxbac");
 
-            File.WriteAllText(filters, "<Filters>saved</Filters>");
+            File.WriteAllText(filters, Filters("Saved query"));
             Note("backup created", Call(Main, "HandleBackupCreating", backup).ToString());
-            File.WriteAllText(filters, "<Filters>changed</Filters>");
+            File.WriteAllText(filters, Filters("Changed query"));
 
             Post(() => Call(Main, "HandleBackupRestore", backup));
             yield return ForDialog("BackupRestoreDialog");
@@ -37,6 +37,21 @@ namespace VX.Tests
             string request = Path.Combine(docs, "720b7016d7b44e58a7fced454149c500");
             yield return Until("the restore request", () => File.Exists(request));
             Note("restore request", string.Join("|", File.ReadAllLines(request)));
+        }
+
+        /// <summary>A filter configuration as VX's filter reads it (VXFilterConfiguration) with one saved query.</summary>
+        internal static string Filters(string query) =>
+            "<VXFilterConfiguration><VXQueryDefinitions><VXFilterQueryDefinition><Name>" + query + "</Name><Conditions /></VXFilterQueryDefinition></VXQueryDefinitions></VXFilterConfiguration>";
+    }
+
+    /// <summary>The start after BackupGroup's: the filter queries VX loaded from the restored filter configuration.</summary>
+    public sealed class RestoredGroup : DriverGroup
+    {
+        public override IEnumerable<object> Steps()
+        {
+            object filter = Static("TORLATIX.ValvaRia.Database.Filter.VxFilterProvider, TORLATIX.ValvaRia.Database", "VxFilter");
+            Note("restored filters", string.Join("|", ((System.Collections.IEnumerable)Get(filter, "Queries")).Cast<dynamic>().Select(q => (string)q.Name)));
+            yield return null;
         }
     }
 }

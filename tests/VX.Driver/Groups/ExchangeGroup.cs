@@ -196,6 +196,28 @@ namespace VX.Tests
             Post(((Button)Get(import, "btnFinish")).PerformClick);
             yield return Until("the import wizard closed", () => !import.Visible, 10);
 
+            // the V8 project converter (DATAEXCHANGE_CONVERTER's case): a V8 project's database (P8/DB/P8.mdb) into the
+            // projects folder; the first thing it does is open the .mdb with MS Access, which this machine has not
+            string mdb = Path.Combine(run, "v8", "P8", "DB", "P8.mdb");
+            Directory.CreateDirectory(Path.GetDirectoryName(mdb));
+            File.WriteAllText(mdb, "Standard Jet DB");
+            Post(() => Call(Main, "ExecuteTool", Tool("DATAEXCHANGE_CONVERTER")));
+            yield return ForDialog("ConverterWizard", 10);
+            Form converter = Dialog;
+            Note("converter without source", "next=" + ((Button)Get(converter, "btnNext")).Enabled);
+            Call(converter, "SetSourceProject", mdb);
+            ((Control)Get(converter, "txtTarget")).Text = Path.Combine(run, "projects");
+            for (int i = 0; i < 3; i++)
+            {
+                Post(((Button)Get(converter, "btnNext")).PerformClick);
+                yield return null;
+            }
+            yield return Until("the conversion", () => (bool)Get(converter, "m_jobDone"), 20);
+            yield return null;
+            Shot("converter-done");
+            Note("converter finish", (string)Get(converter, "m_finishText"));
+            Post(((Button)Get(converter, "btnFinish")).PerformClick);
+            yield return Until("the converter closed", () => !converter.Visible, 10);
         }
     }
 }

@@ -45,26 +45,9 @@ namespace VX.Tests
             Directory.CreateDirectory(mappings);
             standards.GetType(ns + "MappingFileModel").GetMethod("SaveMappingFile").Invoke(null, new object[] { Path.Combine(mappings, "pipes.xml"), mapping });
 
-            Post(() => Call(Main, "ExecuteTool", ((dynamic)Get(Main, "tlbrManager")).Tools["DATAEXCHANGE_IMPORT_SHAPE"]));
-            yield return ForDialog("NewProjectFromShapeFilesWizard", 20);
+            foreach (object wait in Settings("DATAEXCHANGE_IMPORT_SHAPE")) yield return wait;
             Form wizard = Dialog;
-            // the user clicks into the window (the wizard checks its pages from its first activation on)
-            Post(() => Call(wizard, "OnActivated", EventArgs.Empty));
-            yield return null;
             dynamic model = Get(wizard, "_viewModel");
-            Post(() =>
-            {
-                var country = (ComboBox)Find(wizard, "comboProjectCountry");
-                country.SelectedIndex = country.Items.Cast<object>().ToList().FindIndex(i => ((dynamic)i).Value.ToString() == "UK");
-            });
-            yield return Until("the standard's catalog", () => model.ProjectModel.TemplateModel.SectionCatalog != null, 10);
-            // the section template the list shows, passed on as the combo box's binding passes it on Windows
-            Post(() => model.ProjectModel.TemplateModel.SectionTemplate = Find(wizard, "comboSectionTemplate").Text);
-            yield return null;
-            Shot("shape-settings");
-            Note("shape settings", (string)Get(wizard, "m_currentPanel") + " next=" + ((Button)Get(wizard, "btnNext")).Enabled);
-            Post(((Button)Get(wizard, "btnNext")).PerformClick);
-            yield return null;
 
             // the mapping page: the source folder, the file with its mapping, the project's name
             dynamic step = model.ImportShapeModel;
@@ -105,6 +88,50 @@ namespace VX.Tests
             Note("shape finish", (string)Get(wizard, "m_finishText"));
             Post(((Button)Get(wizard, "btnFinish")).PerformClick);
             yield return Until("the shape wizard closed", () => !wizard.Visible, 10);
+
+            // geodatabase import (DATAEXCHANGE_IMPORT_FROM_GDB's case): a folder as a file geodatabase holds it, chosen as
+            // the source (as the wizard's folder dialog sets it); the File Geodatabase API's stand-in refuses to open it
+            string gdb = Path.Combine(run, "pipes.gdb");
+            Directory.CreateDirectory(gdb);
+            File.WriteAllText(Path.Combine(gdb, "a00000001.gdbtable"), "");
+            foreach (object wait in Settings("DATAEXCHANGE_IMPORT_FROM_GDB")) yield return wait;
+            Form geo = Dialog;
+            dynamic source = ((dynamic)Get(geo, "_viewModel")).ImportShapeModel;
+            Post(() => source.SourceDirectory = gdb);
+            yield return ForDialog("VXMessageBox", 10);
+            Form refusal = Dialog;
+            Shot("gdb-refused");
+            Note("gdb refused", string.Join(" ", All(refusal).Where(c => c is Label || c is TextBoxBase).Select(c => c.Text)));
+            Post(() => refusal.DialogResult = DialogResult.OK);
+            yield return Until("the refusal closed", () => !refusal.Visible, 10);
+            Note("gdb source", (string)Get(geo, "m_currentPanel") + " " + (bool)source.LoadShapesFromDb + " tables=" + source.GeoTableMappingRelations.Count);
+            Post(((Button)Get(geo, "btnCancel")).PerformClick);
+            yield return Until("the geodatabase wizard closed", () => !geo.Visible, 10);
+        }
+
+        /// <summary>The wizard of the tool opened, its settings page filled (UK, the installed standard) and left with Next.</summary>
+        private IEnumerable<object> Settings(string tool)
+        {
+            Post(() => Call(Main, "ExecuteTool", Tool(tool)));
+            yield return ForDialog("NewProjectFromShapeFilesWizard", 20);
+            Form wizard = Dialog;
+            // the user clicks into the window (the wizard checks its pages from its first activation on)
+            Post(() => Call(wizard, "OnActivated", EventArgs.Empty));
+            yield return null;
+            dynamic model = Get(wizard, "_viewModel");
+            Post(() =>
+            {
+                var country = (ComboBox)Find(wizard, "comboProjectCountry");
+                country.SelectedIndex = country.Items.Cast<object>().ToList().FindIndex(i => ((dynamic)i).Value.ToString() == "UK");
+            });
+            yield return Until("the standard's catalog", () => model.ProjectModel.TemplateModel.SectionCatalog != null, 10);
+            // the section template the list shows, passed on as the combo box's binding passes it on Windows
+            Post(() => model.ProjectModel.TemplateModel.SectionTemplate = Find(wizard, "comboSectionTemplate").Text);
+            yield return null;
+            Shot(tool == "DATAEXCHANGE_IMPORT_SHAPE" ? "shape-settings" : "gdb-settings");
+            Note(tool == "DATAEXCHANGE_IMPORT_SHAPE" ? "shape settings" : "gdb settings", (string)Get(wizard, "m_currentPanel") + " next=" + ((Button)Get(wizard, "btnNext")).Enabled);
+            Post(((Button)Get(wizard, "btnNext")).PerformClick);
+            yield return null;
         }
     }
 }

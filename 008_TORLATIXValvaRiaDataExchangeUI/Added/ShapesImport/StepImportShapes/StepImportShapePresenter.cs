@@ -104,7 +104,18 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Controls.ShapesImport.StepImportShap
             {
                 var previous = _viewModel.GeoTableMappingRelations.ToDictionary(f => f.Name, f => f);
                 var geoDb = new GeoDbService();
-                var tables = geoDb.CheckDbPathAndStore(_viewModel.SourceDirectory) ? geoDb.GetTablesNames() : new List<string>();
+                IReadOnlyList<string> tables = new List<string>();
+                try
+                {
+                    if (geoDb.CheckDbPathAndStore(_viewModel.SourceDirectory))
+                        tables = geoDb.GetTablesNames();
+                }
+                catch (Esri.FileGDB.FileGDBException ex)
+                {
+                    // the geodatabase cannot be opened: VX says so (as the geodatabase mapping window does) and lists no table
+                    TORLATIX.Core.UI.MessageDialogs.VXMessageBox.Show(Translation.Txt(CLASS_NAME, "GeoDbNotOpened", "The geodatabase cannot be opened:") + Environment.NewLine + ex.Message,
+                        Translation.Txt(CLASS_NAME, "GeoDbException", "Warning"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                }
                 _viewModel.GeoTableMappingRelations = new System.ComponentModel.BindingList<GeoTableMappingRelation>(tables
                     .Select(t => previous.ContainsKey(t) ? previous[t] : new GeoTableMappingRelation { Name = t })
                     .ToList());

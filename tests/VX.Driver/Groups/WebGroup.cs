@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using System.Text.RegularExpressions;
+
+namespace VX.Tests
+{
+    /// <summary>
+    /// Web projects (issue 21, DATAEXCHANGE_MANAGEWEBPROJECTS, which the viewer licence leaves on) against the web
+    /// platform's stand-in (stubs/ValvaRiaWeb, VX_WEB) on the port the installed web settings name: a user of a company
+    /// whose web projects are the open project P1 and one more; the click starts the browser sign-in, the driver is the
+    /// browser (a forged token first, which VX refuses, then the user's token), and the manager VX opens lists them.
+    /// </summary>
+    public sealed class WebGroup : DriverGroup
+    {
+        public override IEnumerable<object> Steps()
+        {
+            string run = Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_DRIVER_OUT"));
+            string web = (string)XElement.Load(Path.Combine(run, "docs", "Common", "Config", "WebIntegrationConfig.conf")).Element("ValvaRiaWebPath");
+            foreach (object step in OpenProject()) yield return step;
+            Guid company = Guid.NewGuid(), p1 = (Guid)Project.ThisProject.PRJ_PK;
+            string data = Path.Combine(run, "web");
+            Directory.CreateDirectory(data);
+            File.WriteAllText(Path.Combine(data, "users.json"), $"[{{\"UserName\":\"anna\",\"Password\":\"pw1\",\"UserId\":\"u-1\",\"CompanyId\":\"{company}\",\"CompanyName\":\"acme\"}}]");
+            File.WriteAllText(Path.Combine(data, "projects.json"), "[" + string.Join(",", new[] { (p1, "P1"), (Guid.NewGuid(), "Harbour") }.Select(p =>
+                $"{{\"ProjectId\":\"{p.Item1}\",\"WebProjectId\":\"{Guid.NewGuid()}\",\"CompanyId\":\"{company}\",\"CompanyName\":\"acme\",\"ProjectName\":\"{p.Item2}\",\"DiskUsage\":1000}}")) + "]");
+            Process stub = Process.Start(new ProcessStartInfo("mono", $"\"{Environment.GetEnvironmentVariable("VX_WEB")}\" {new Uri(web).Port} \"{data}\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            try
+            {
+                yield return Until("the web stand-in", () => Answers(web + "api/status"), 10);
+
+                Click("DATAEXCHANGE_MANAGEWEBPROJECTS");
+                int port = 0;
+                yield return Until("the sign-in listener", () => (port = Listener()) > 0, 10);
+                string listener = $"http://localhost:{port}/";
+                // the browser: a token the web does not know, then the sign-in page's token (the web's /Token for the user's password)
+                Task<string> browser = Task.Run(() =>
+                {
+                    string forged = Post(listener + "tokenMessage", listener + "#?token=forged&applicationUserId=u-1");
+                    string token = Post(web + "Token", "{\"grant_type\":\"password\",\"username\":\"anna\",\"password\":\"pw1\"}", "application/json");
+                    string Value(string name) => Regex.Match(token, "\"" + name + "\"\\s*:\\s*\"([^\"]*)\"").Groups[1].Value;
+                    string signedIn = Post(listener + "tokenMessage", listener + $"#?token={Value("CommonLoginToken")}&applicationUserId={Value("UserId")}");
+                    new WebClient().DownloadString(listener + "success");
+                    return forged + "|" + signedIn;
+                });
+                yield return Until("the browser sign-in", () => browser.IsCompleted, 15);
+                Note("web sign-in", browser.IsFaulted ? browser.Exception.InnerException.Message : browser.Result);
+                Form manager = null;
+                yield return Until("the web projects manager", () => (manager = Window("WebProjectManageForm")) != null && ((dynamic)manager).Projects != null, 15);
+                yield return null;
+                Shot("web-projects");
+                Note("web projects", string.Join("|", ((IEnumerable<object>)((dynamic)manager).Projects).Cast<dynamic>().OrderBy(p => (string)p.ProjectName)
+                    .Select(p => (string)p.ProjectName + " vx=" + p.IsOnVX + " web=" + p.IsOnWeb)));
+                Note("web status", ((Control)Get(manager, "statusLabel")).Text);
+                Post(manager.Close);
+                yield return Until("the manager closed", () => !manager.Visible, 10);
+            }
+            finally
+            {
+                stub.Kill();
+            }
+        }
+
+        /// <summary>The port of the sign-in listener VX's web login started (0 while none).</summary>
+        private int Listener()
+        {
+            object handler = Get(Main, "webLoginHandler");
+            object provider = handler == null ? null : Get(handler, "_webLoginProvider");
+            return provider == null ? 0 : (int)Get(provider, "port");
+        }
+
+        private static string Post(string url, string body, string contentType = "application/x-www-form-urlencoded")
+        {
+            using (var client = new WebClient())
+            {
+                client.Headers[HttpRequestHeader.ContentType] = contentType;
+                return client.UploadString(url, body);
+            }
+        }
+
+        private static bool Answers(string url)
+        {
+            try
+            {
+                new WebClient().DownloadString(url);
+                return true;
+            }
+            catch (WebException)
+            {
+                return false;
+            }
+        }
+    }
+}
