@@ -20,8 +20,7 @@ namespace VX.Tests
             // folder of the run, with the inspection data; first once without a name, which the wizard refuses
             foreach (object step in OpenProject()) yield return step;
             // the open goes on to the project's windows after the project is current
-            DateTime opened = DateTime.Now;
-            yield return Until("the open's windows", () => DateTime.Now > opened.AddSeconds(12));
+            yield return Until("the section window", () => Main.MdiChildren.Any(f => f.GetType().Name == "SectionForm"), 30);
             Post(() => Call(Main, "ExecuteTool", Tool("DATAEXCHANGE_COPY_PROJECT")));
             yield return ForDialog("CopyProjectWizard");
             Form copy = Dialog;
