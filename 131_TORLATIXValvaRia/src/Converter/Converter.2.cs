@@ -27,7 +27,7 @@ namespace TORLATIX.ValvaRia.Converter
         /// batch line for, its files on the first sighting of each scan. Any other defaultType
         /// leaves scanName null, and nothing is done. Errors are logged, not rethrown.
         /// </summary>
-        private void ConvertScanFiles(string defaultType, string v8Origin, BaseReader reader, BaseObjects observation, string mediaSubDir, string mediaPrefix, string laserScanFromVideo)
+        private void ConvertScanFiles(string defaultType, string v8Origin, BaseReader reader, BaseObjects observation, string mediaSubDir, string mediaPrefix, string laserScanFromVideo = null)
         {
             BaseObjects op_master = null;
 
@@ -232,7 +232,7 @@ namespace TORLATIX.ValvaRia.Converter
                             doc.Data.DOC_Source = "ValvaRia v8";
                             doc.Data.DOC_Creator = "Converter";
                             m_userDatabase.Insert(doc);
-                            m_userDatabase.Insert(m_project.AddDocument(doc));
+                            m_userDatabase.Insert(m_project.AddDocument(doc, false));
                             // Committed per file, so documents already written are kept if a later
                             // file fails.
                             m_userDatabase.Commit(true);
@@ -503,7 +503,7 @@ namespace TORLATIX.ValvaRia.Converter
                         if (m_nodes.TryGetValue(legKey + assetNumber, out node))
                         {
                             // A cached node that was detached is reattached by issuing an update.
-                            if (node.EntityState == EntityState.Detached)
+                            if (node.EntityState == System.Data.Entity.EntityState.Detached)
                                 m_userDatabase.Update(node);
                         }
                         else

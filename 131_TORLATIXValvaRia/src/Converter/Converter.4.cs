@@ -71,7 +71,7 @@ namespace TORLATIX.ValvaRia.Converter
                                     // key.
                                     objkey = $"{node.Data.OBJ_Key}.{dataReader.GetValue("NI_InspName")?.ToString()}";
 
-                                    NodeInspection inspection = page = node.NewInspection(objkey, defaultType[0], null, m_seekFirst);
+                                    NodeInspection inspection = (NodeInspection)(page = node.NewInspection(objkey, defaultType[0], null, m_seekFirst));
 
                                     // An inspection that already exists is left untouched. Its
                                     // observations are not imported either.
@@ -332,7 +332,7 @@ namespace TORLATIX.ValvaRia.Converter
                                     {
                                         // Observations are matched by position and op code, so
                                         // only rows that are new in the target are filled.
-                                        NodeObservation observation = page = inspection.NewObservation(position, opKey, false);
+                                        NodeObservation observation = (NodeObservation)(page = inspection.NewObservation(position, opKey, false));
 
                                         if (BaseObjects.IsNew(observation))
                                         {
@@ -345,9 +345,9 @@ namespace TORLATIX.ValvaRia.Converter
                                             // A component name creates the manhole part on first
                                             // use. Later observations with the same name reuse
                                             // that part.
-                                            if (!string.IsNullOrEmpty(observation.Data.V_OBS_Component))
+                                            if (!string.IsNullOrEmpty(observation.Data.OBS_Component))
                                             {
-                                                NodePart part = node.NewPart(node.Data.OBJ_Key, observation.Data.V_OBS_Component, true);
+                                                NodePart part = node.NewPart(node.Data.OBJ_Key, observation.Data.OBS_Component, true);
 
                                                 if (BaseObjects.IsNew(part))
                                                 {
@@ -493,7 +493,7 @@ namespace TORLATIX.ValvaRia.Converter
 
                                 try
                                 {
-                                    NodeReport report = page = node.NewReport(title, defaultType, null, false);
+                                    NodeReport report = (NodeReport)(page = node.NewReport(title, defaultType, null, false));
 
                                     // A report is only kept when CopyRow wrote at least one mapped
                                     // value. Reports with nothing mapped are not inserted.

@@ -134,15 +134,15 @@ namespace TORLATIX.ValvaRia.Converter
                                 if (!string.IsNullOrEmpty(m_lateralCriteria))
                                 {
                                     // The criteria text is inserted into the SQL verbatim.
-                                    selectTableCommand = ("SELECT * FROM {0} WHERE (" + m_lateralCriteria + ") ORDER BY S_Counter").UCase();
+                                    selectTableCommand = CoreLib.UCase("SELECT * FROM {0} WHERE (" + m_lateralCriteria + ") ORDER BY S_Counter");
                                 }
                                 else if (m_convertAs == "LAT")
                                 {
-                                    selectTableCommand = "SELECT * FROM {0} ORDER BY S_Counter".UCase();
+                                    selectTableCommand = CoreLib.UCase("SELECT * FROM {0} ORDER BY S_Counter");
                                 }
                                 else
                                 {
-                                    selectTableCommand = "SELECT * FROM {0} WHERE (S_Sat_ID Is Not Null) ORDER BY S_Counter".UCase();
+                                    selectTableCommand = CoreLib.UCase("SELECT * FROM {0} WHERE (S_Sat_ID Is Not Null) ORDER BY S_Counter");
                                 }
                             }
                             else
@@ -171,15 +171,15 @@ namespace TORLATIX.ValvaRia.Converter
                                 // converted as a section.
                                 if (!string.IsNullOrEmpty(m_sectionCriteria))
                                 {
-                                    selectTableCommand = ("SELECT * FROM {0} WHERE (" + m_sectionCriteria + ") ORDER BY S_Counter").UCase();
+                                    selectTableCommand = CoreLib.UCase("SELECT * FROM {0} WHERE (" + m_sectionCriteria + ") ORDER BY S_Counter");
                                 }
                                 else if (m_convertAs == "SEC")
                                 {
-                                    selectTableCommand = "SELECT * FROM {0} ORDER BY S_Counter".UCase();
+                                    selectTableCommand = CoreLib.UCase("SELECT * FROM {0} ORDER BY S_Counter");
                                 }
                                 else
                                 {
-                                    selectTableCommand = "SELECT * FROM {0} WHERE (S_Sat_ID Is Null) ORDER BY S_Counter".UCase();
+                                    selectTableCommand = CoreLib.UCase("SELECT * FROM {0} WHERE (S_Sat_ID Is Null) ORDER BY S_Counter");
                                 }
                             }
                             else
@@ -351,9 +351,9 @@ namespace TORLATIX.ValvaRia.Converter
                                         double? fromXData = null;
                                         double? fromYData = null;
                                         double? fromZData = null;
-	                                    if (fromX != null) fromXData = fromX.ToDouble(4);
-	                                    if (fromY != null) fromYData = fromY.ToDouble(4);
-	                                    if (fromZ != null) fromZData = fromZ.ToDouble(4);
+	                                    if (fromX != null) fromXData = CoreLib.ToDouble(fromX, 4);
+	                                    if (fromY != null) fromYData = CoreLib.ToDouble(fromY, 4);
+	                                    if (fromZ != null) fromZData = CoreLib.ToDouble(fromZ, 4);
 	                                    string shapeFrom = ShapeWKTHelper.ToWKTPoint(fromXData, fromYData, fromZData);
 	                                    
 	                                    object toX = reader.GetValue("S_EndNodeCoord_X");
@@ -362,9 +362,9 @@ namespace TORLATIX.ValvaRia.Converter
                                         double? toXData = null;
                                         double? toYData = null;
                                         double? toZData = null;
-	                                    if (toX != null) toXData = toX.ToDouble(4);
-	                                    if (toY != null) toYData = toY.ToDouble(4);
-	                                    if (toZ != null) toZData = toZ.ToDouble(4);
+	                                    if (toX != null) toXData = CoreLib.ToDouble(toX, 4);
+	                                    if (toY != null) toYData = CoreLib.ToDouble(toY, 4);
+	                                    if (toZ != null) toZData = CoreLib.ToDouble(toZ, 4);
 	                                    string shapeTo = ShapeWKTHelper.ToWKTPoint(toXData, toYData, toZData);
 	                                    
 	                                    // The section line runs from the start point to the end
@@ -575,7 +575,7 @@ namespace TORLATIX.ValvaRia.Converter
                 {
                     m_v8Connector.Open();
                     Dictionary<string, BaseReader.FieldProperty> mappedFieldsList = new Dictionary<string, BaseReader.FieldProperty>();
-                    string selectTableCommand = ("SELECT * FROM {0}").UCase();
+                    string selectTableCommand = CoreLib.UCase("SELECT * FROM {0}");
                     if (reader.PrepareMapping(tableName, selectTableCommand, mappedFieldsList, out Exception exc))
                     {
                         List<string> fields = null;

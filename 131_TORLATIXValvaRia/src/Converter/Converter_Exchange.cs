@@ -122,7 +122,7 @@ namespace TORLATIX.ValvaRia.Converter
         /// handled on its own; a failure is logged and the loop moves on to the next row. The
         /// overwrite parameter is not read here.
         /// </summary>
-        private Int32 CopyRow(BaseObjects destination, String srcTable, DataRow[] mappedRows, TORLATIX.Data.BaseReader reader, Boolean overwrite, params String[] except)
+        private Int32 CopyRow(BaseObjects destination, String srcTable, DataRow[] mappedRows, TORLATIX.Data.BaseReader reader, Boolean overwrite = true, params String[] exceptions)
         {
             // DefaultType --> wird über den Mapping Code geprüft !!
 
@@ -150,7 +150,7 @@ namespace TORLATIX.ValvaRia.Converter
                     srcFields = (row["V8Column"] as String ?? String.Empty).Split('+');
                     if ((srcFields.Length == 0) || (String.IsNullOrEmpty(srcFields[0]))) continue;
                     if (srcFields[0].Equals("_DefaultType", StringComparison.OrdinalIgnoreCase)) continue;
-                    if (except.FirstOrDefault(r => srcFields[0].Equals(r, StringComparison.OrdinalIgnoreCase)) != null) continue;
+                    if (exceptions.FirstOrDefault(r => srcFields[0].Equals(r, StringComparison.OrdinalIgnoreCase)) != null) continue;
                     dstField = row["V9Column"] as String;
                     // Rows with an empty V9Column or one starting with ";" are skipped, as is
                     // JOB_KEY.
@@ -281,7 +281,7 @@ namespace TORLATIX.ValvaRia.Converter
                         ///--------------------------------------------------------
                         /// Convert String/Long JJJJMMTTHHMMSS to Decimal
                         ///--------------------------------------------------------
-                        destination[dstField] = CoreLib.TimeToNumber(setValue);
+                        destination[dstField] = CoreLib.TimeToNumber(setValue, null);
                     }
                     else if (dstType.EqualsCaseLess("System.DateTime"))
                     {
@@ -426,7 +426,7 @@ namespace TORLATIX.ValvaRia.Converter
                         // Parts already marked Added in this context are skipped, so the same part
                         // is not inserted twice. Each saved part takes the next value of a running
                         // sort counter.
-                        if ((BaseObjects.IsValid(part)) && (CopyRow(part, null, mappedRows, reader, true) > 0) && (part.EntityState != EntityState.Added))
+                        if ((BaseObjects.IsValid(part)) && (CopyRow(part, null, mappedRows, reader, true) > 0) && (part.EntityState != System.Data.Entity.EntityState.Added))
                         {
                             part.BypassSortOrder = true;
                             part.Data.NOP_SortOrder = m_nodePartCntr++;
