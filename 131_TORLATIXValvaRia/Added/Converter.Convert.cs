@@ -36,6 +36,13 @@ namespace TORLATIX.ValvaRia.Converter
             WriteLog("Convert " + Path.Combine(m_v8DatabasePath ?? "", v8mdb));
             try
             {
+                // (where no MS Access (OLE DB) engine is installed, the connection cannot even be made)
+                Exception openError = null;
+                bool opened = false;
+                try { opened = m_v8Connector.Open(); }
+                catch (Exception ex) { openError = ex; }
+                if (!opened)
+                    throw new InvalidOperationException("The V8 database " + v8mdb + " cannot be opened (MS Access).", openError);
                 if (!string.IsNullOrEmpty(mappingFile))
                 {
                     m_mapping = new MappingDataSet();

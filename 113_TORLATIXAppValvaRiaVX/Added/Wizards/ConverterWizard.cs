@@ -19,9 +19,8 @@ namespace TORLATIX.ValvaRia.APPS.Converter
     /// step the folder the VX project is made in, and the summary step opens the V8 database, makes
     /// the VX folders and project database, runs the V8 converter (TORLATIX.ValvaRia.Converter's
     /// Converter.Convert) and registers the new project. The converter is set up through its
-    /// BaseConverter; the Converter class itself and its Convert are found by name, as they are in
-    /// no build yet (see the README), and MS Access does not run here, so here the run ends with the
-    /// message of the step that fails.
+    /// BaseConverter; the Converter class itself and its Convert are found by name. MS Access does not
+    /// run here, so here the run ends with the message of the step that fails.
     /// </summary>
     public class ConverterWizard : StepWizard
     {
@@ -151,7 +150,7 @@ namespace TORLATIX.ValvaRia.APPS.Converter
                     converter.MetaDatabase = new MetaDatabase(new DataConnector(new DataConnector(metaInfo), "WCMETA"));
                     converter.WorkstationID = Application.WorkstationID;
                     converter.LogDuplicates = true;
-                    // The members of the Converter class itself, which is in no build yet.
+                    // The members of the Converter class itself.
                     void Set(string property, object value) => converterType.GetProperty(property)?.SetValue(converter, value);
                     Set("CatalogFilePath", Application.Environment.CatalogPath);
                     Set("SchemaFilePath", Application.Environment.SchemaPath);
