@@ -5,6 +5,7 @@
 //   <dir>/TORLATIX/RpcServer        the RPC server VX starts from its program root
 //   <dir>/TORLATIX/Plugins          the plug-ins VX loads (the Plugin*.dll of the plug-in folders' builds)
 //   <dir>/TORLATIX/VXFileLoader     the file loader (026) that hands a project file to the running VX (/shell)
+//   <dir>/TORLATIX/Assemblies       the download manager (017) as ValvaRiaTransfer.exe, where VX starts it
 //   <dir>/TORLATIX/dataroot.vx      names the documents root
 //   <dir>/docs                      the documents root: Common/Schemas, Common/Templates (the template
 //                                    of VXInstall/Templates), Common/Catalogs (its observation catalog,
@@ -102,6 +103,14 @@ namespace VXInstall
             {
                 Copy(merger, Path.Combine(program, "ValvaRiaMerger"));
                 File.Copy(Path.Combine(merger, "ValvaRiaMergerHost.exe"), Path.Combine(program, "ValvaRiaMerger", "Valvaria.Merger.App.exe"));
+            }
+            // the download manager VX's WORKORDER_DOWNLOADMAN starts (Assemblies\ValvaRiaTransfer.exe): 017's build, where it was built
+            string transfer = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "017_TORLATIXAppValvaRia", "bin", "Debug", "net48"));
+            if (Directory.Exists(transfer))
+            {
+                Copy(transfer, Path.Combine(program, "Assemblies"));
+                foreach (string ext in new[] { ".exe", ".exe.config" })
+                    File.Copy(Path.Combine(transfer, "TORLATIX.App.ValvaRia.Transfer" + ext), Path.Combine(program, "Assemblies", "ValvaRiaTransfer" + ext));
             }
             File.WriteAllText(Path.Combine(program, "dataroot.vx"), docs);
 

@@ -1662,7 +1662,7 @@ namespace TORLATIX.App.ValvaRia.VX
 					//MON_STAT
 					VXMonitoringGateway.UseModule(Module.WORKORDER_DOWNLOAD);
 
-					var downloadManPath = Path.Combine(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment.ProgramRoot, @"Assemblies\ValvaRiaTransfer.exe");
+					var downloadManPath = Path.Combine(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment.ProgramRoot, "Assemblies", "ValvaRiaTransfer.exe");
 
 					// The installed copy under the program root is tried first.
 					if (File.Exists(downloadManPath))

@@ -283,6 +283,19 @@ namespace VX.Tests
         }
 
         [Fact]
+        public void Download_manager_starts_the_transfer_program_which_reads_the_work_groups_lists_from_the_FTP_server()
+        {
+            Assert.True(vx.Seen.ContainsKey("download manager"), string.Join(" | ", vx.Seen));
+            Assert.StartsWith("TORLATIX.App.ValvaRia.Transfer", vx.Seen["download manager login"]);
+            // after sign-in the downloader names the FTP host of its settings and has fetched work group North's list
+            // (project P1) and P1's file list from it
+            string[] seen = vx.Seen["download manager"].Split('|');
+            Assert.Contains("Host: [ftp://127.0.0.1:", seen[0]);
+            Assert.Equal("P1", seen[1]);
+            Assert.StartsWith("P1/P1\\DB\\P1.db3", seen[2]);
+        }
+
+        [Fact]
         public void Media_distribution_hands_the_wizard_a_filtered_copy_of_the_open_project()
         {
             Assert.True(vx.Seen.ContainsKey("media project"), string.Join(" | ", vx.Seen));
