@@ -133,10 +133,10 @@ namespace VX.Tests
         }
     }
 
-    /// <summary>One start of VX for the data exchange jobs (the driver's ExchangeGroup, MergeGroup, ImportGroup, ShapeGroup, WebGroup).</summary>
+    /// <summary>One start of VX for the data exchange jobs (the driver's ExchangeGroup, MergeGroup, ImportGroup, ShapeGroup, WebGroup, DownloadGroup).</summary>
     public sealed class ExchangeRun : VxRun, IDisposable
     {
-        public ExchangeRun() : base(FtpServer.Start(Web("Exchange+Merge+Import+Shape+Web"))) { }
+        public ExchangeRun() : base(FtpServer.Start(Web("Exchange+Merge+Import+Shape+Web+Download"))) { }
 
         /// <summary>The web platform's stand-in the Web group starts, on the port VX's installed web settings name.</summary>
         private static string Web(string group)

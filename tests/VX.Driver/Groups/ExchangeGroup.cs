@@ -114,32 +114,6 @@ namespace VX.Tests
             Post(transfer.Close);
             yield return Until("the transfer window closed", () => !transfer.Visible, 10);
 
-            // download manager (WORKORDER_DOWNLOADMAN's case starts Assemblies\ValvaRiaTransfer.exe, 017): its settings (its
-            // Program.config under the data root) name the test's FTP server (host:port), whose folder "downloads" holds the
-            // work group's transfer list (P1; the run's global meta has no work group, so the list is ".txt") and P1's file
-            // list; the user signs in at its login window (xdotool, by its title)
-            string downloads = Path.Combine(ftp[1], "downloads");
-            Directory.CreateDirectory(downloads);
-            File.WriteAllText(Path.Combine(downloads, ".txt"), "P1\r\n");
-            File.WriteAllText(Path.Combine(downloads, "P1.dir"), "P1\r\nP1\\DB\\P1.db3|" + DateTime.Now.AddDays(1).ToString("s") + "|4096\r\n");
-            Directory.CreateDirectory(Path.Combine(docs, "ValvaRiaTransfer"));
-            string password = (string)Call(Static("TORLATIX.Core.Core, TORLATIX.Core", "CryptoLib"), "EncryptString", "vx@example.com", "");
-            File.WriteAllText(Path.Combine(docs, "ValvaRiaTransfer", "Program.config"), "<?xml version=\"1.0\" encoding=\"utf-8\" standalone=\"yes\"?>\n<wcconfig>\n"
-                + "  <ProjectDownloader name=\"[ProjectDownloader]\">\n"
-                + "    <item key=\"HostConfiguration\" Control=\"3\">{{0," + ftp[0] + ",anonymous," + password + ",downloads,0}}</item>\n"
-                + "  </ProjectDownloader>\n</wcconfig>\n");
-            Post(() => Call(Main, "ExecuteTool", Tool("WORKORDER_DOWNLOADMAN")));
-            yield return Until("the transfer program's login", () => Xdotool("^TORLATIX.App.ValvaRia.Transfer", "getwindowname") != null, 90);
-            Note("download manager login", Xdotool("^TORLATIX.App.ValvaRia.Transfer", "getwindowname"));
-            Shot("download-login");
-            Xdotool("^TORLATIX.App.ValvaRia.Transfer", "mousemove --window %1 280 165 click 1 sleep 1 type --delay 50 operator key Return");
-            string temp = Path.Combine(docs, "Common", "Temp");
-            yield return Until("the downloader's lists", () => File.Exists(Path.Combine(temp, "P1.dir")), 90);
-            yield return Until("the downloader", () => Xdotool("^Work group downloader", "getwindowname") != null, 30);
-            Shot("download-manager");
-            Note("download manager", Xdotool("^Work group downloader", "getwindowname") + "|" + Shared(Path.Combine(temp, ".txt.transfer")).Trim() + "|" + Shared(Path.Combine(temp, "P1.dir")).Trim().Replace("\r\n", "/"));
-            Xdotool("^Work group downloader", "windowkill %1");
-
         }
 
         /// <summary>The transfer window's entries (P1 alone checked, as its user would), Start, its status when done.</summary>
@@ -255,6 +229,42 @@ namespace VX.Tests
             Note("converter finish", (string)Get(converter, "m_finishText"));
             Post(((Button)Get(converter, "btnFinish")).PerformClick);
             yield return Until("the converter closed", () => !converter.Visible, 10);
+        }
+    }
+
+    /// <summary>The download manager (issue 21, job 7), last in the Exchange start: it starts a program of its own.</summary>
+    public sealed class DownloadGroup : ExchangeGroup
+    {
+        public override IEnumerable<object> Steps()
+        {
+            string run = Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_DRIVER_OUT"));
+            string docs = Path.Combine(run, "docs");
+            string[] ftp = Environment.GetEnvironmentVariable("VX_FTP").Split('|');
+            // download manager (WORKORDER_DOWNLOADMAN's case starts Assemblies\ValvaRiaTransfer.exe, 017): its settings (its
+            // Program.config under the data root) name the test's FTP server (host:port), whose folder "downloads" holds the
+            // work group's transfer list (P1; the run's global meta has no work group, so the list is ".txt") and P1's file
+            // list; the user signs in at its login window (xdotool, by its title)
+            string downloads = Path.Combine(ftp[1], "downloads");
+            Directory.CreateDirectory(downloads);
+            File.WriteAllText(Path.Combine(downloads, ".txt"), "P1\r\n");
+            File.WriteAllText(Path.Combine(downloads, "P1.dir"), "P1\r\nP1\\DB\\P1.db3|" + DateTime.Now.AddDays(1).ToString("s") + "|4096\r\n");
+            Directory.CreateDirectory(Path.Combine(docs, "ValvaRiaTransfer"));
+            string password = (string)Call(Static("TORLATIX.Core.Core, TORLATIX.Core", "CryptoLib"), "EncryptString", "vx@example.com", "");
+            File.WriteAllText(Path.Combine(docs, "ValvaRiaTransfer", "Program.config"), "<?xml version=\"1.0\" encoding=\"utf-8\" standalone=\"yes\"?>\n<wcconfig>\n"
+                + "  <ProjectDownloader name=\"[ProjectDownloader]\">\n"
+                + "    <item key=\"HostConfiguration\" Control=\"3\">{{0," + ftp[0] + ",anonymous," + password + ",downloads,0}}</item>\n"
+                + "  </ProjectDownloader>\n</wcconfig>\n");
+            Post(() => Call(Main, "ExecuteTool", Tool("WORKORDER_DOWNLOADMAN")));
+            yield return Until("the transfer program's login", () => Xdotool("^TORLATIX.App.ValvaRia.Transfer", "getwindowname") != null, 90);
+            Note("download manager login", Xdotool("^TORLATIX.App.ValvaRia.Transfer", "getwindowname"));
+            Shot("download-login");
+            Xdotool("^TORLATIX.App.ValvaRia.Transfer", "mousemove --window %1 280 165 click 1 sleep 1 type --delay 50 operator key Return");
+            string temp = Path.Combine(docs, "Common", "Temp");
+            yield return Until("the downloader's lists", () => File.Exists(Path.Combine(temp, "P1.dir")), 90);
+            yield return Until("the downloader", () => Xdotool("^Work group downloader", "getwindowname") != null, 30);
+            Shot("download-manager");
+            Note("download manager", Xdotool("^Work group downloader", "getwindowname") + "|" + Shared(Path.Combine(temp, ".txt.transfer")).Trim() + "|" + Shared(Path.Combine(temp, "P1.dir")).Trim().Replace("\r\n", "/"));
+            Xdotool("^Work group downloader", "windowkill %1");
         }
     }
 }
