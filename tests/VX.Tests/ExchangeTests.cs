@@ -133,10 +133,10 @@ namespace VX.Tests
         }
     }
 
-    /// <summary>One start of VX for the data exchange jobs (the driver's ExchangeGroup, MergeGroup, ImportGroup, ShapeGroup, WebGroup).</summary>
+    /// <summary>One start of VX for the data exchange jobs (the driver's ExchangeGroup, MergeGroup, ImportGroup, ShapeGroup, WebGroup, DownloadGroup).</summary>
     public sealed class ExchangeRun : VxRun, IDisposable
     {
-        public ExchangeRun() : base(FtpServer.Start(Web("Exchange+Merge+Import+Shape+Web"))) { }
+        public ExchangeRun() : base(FtpServer.Start(Web("Exchange+Merge+Import+Shape+Web+Download"))) { }
 
         /// <summary>The web platform's stand-in the Web group starts, on the port VX's installed web settings name.</summary>
         private static string Web(string group)
@@ -280,6 +280,19 @@ namespace VX.Tests
             string db = Path.Combine(vx.Folder, "back", "P1", "DB");
             Assert.Equal("H1|H2", Query(db, "P1.db3", "SELECT OBJ_Key FROM SECTION ORDER BY OBJ_Key"));
             Assert.Equal("6", Query(db, "P1.db3", "SELECT COUNT(*) FROM SECOBS"));
+        }
+
+        [Fact]
+        public void Download_manager_starts_the_transfer_program_which_reads_the_work_groups_lists_from_the_FTP_server()
+        {
+            Assert.True(vx.Seen.ContainsKey("download manager"), string.Join(" | ", vx.Seen));
+            Assert.StartsWith("TORLATIX.App.ValvaRia.Transfer", vx.Seen["download manager login"]);
+            // after sign-in the downloader names the FTP host of its settings and has fetched the work group's list
+            // (project P1) and P1's file list from it
+            string[] seen = vx.Seen["download manager"].Split('|');
+            Assert.Contains("Host: [127.0.0.1:", seen[0]);
+            Assert.Equal("P1", seen[1]);
+            Assert.StartsWith("P1/P1\\DB\\P1.db3", seen[2]);
         }
 
         [Fact]
