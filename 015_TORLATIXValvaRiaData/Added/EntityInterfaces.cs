@@ -7,7 +7,8 @@ namespace TORLATIX.ValvaRia.Data.EF
 {
     // The sections, nodes, their inspections, observations and observation media under the data
     // interfaces the media renaming and the WRc/DMS features read them through (015 Interfaces).
-    // Values with the V_ prefix are set by the program, not stored.
+    // Values with the V_ prefix are set by the program, not stored (an observation's distance and distance to go are its stored
+    // OBS_Distance/OBS_DistanceToGo, a node observation's its OBS_Depth/OBS_DepthToGo: the distance helpers set them so).
 
     public partial class SECTION : IMainSewerObject
     {
@@ -112,8 +113,8 @@ namespace TORLATIX.ValvaRia.Data.EF
         public bool V_OBS_Picture6 { get; set; }
         public int? V_OBS_Photo1Number { get; set; }
         public int? V_OBS_Photo2Number { get; set; }
-        public decimal? V_OBS_Distance { get; set; }
-        public decimal? V_OBS_DistanceToGo { get; set; }
+        public decimal? V_OBS_Distance { get => OBS_Distance; set => OBS_Distance = value; }
+        public decimal? V_OBS_DistanceToGo { get => OBS_DistanceToGo; set => OBS_DistanceToGo = value; }
         public decimal? V_OBS_ContDefectLength { get; set; }
     }
 
@@ -130,8 +131,8 @@ namespace TORLATIX.ValvaRia.Data.EF
         public bool V_OBS_Picture6 { get; set; }
         public int? V_OBS_Photo1Number { get; set; }
         public int? V_OBS_Photo2Number { get; set; }
-        public decimal? V_OBS_Distance { get; set; }
-        public decimal? V_OBS_DistanceToGo { get; set; }
+        public decimal? V_OBS_Distance { get => OBS_Depth; set => OBS_Depth = value; }
+        public decimal? V_OBS_DistanceToGo { get => OBS_DepthToGo; set => OBS_DepthToGo = value; }
         public decimal? V_OBS_ContDefectLength { get; set; }
     }
 

@@ -41,15 +41,14 @@ namespace VX.Tests
         public void The_macro_manager_saves_a_macro_that_runs_its_actions_from_the_list()
         {
             Assert.True(vx.Seen.ContainsKey("macro run"), All);
-            // the macro file holds the macro and its two actions, the list shows it
+            // the macro file holds the macro and its two actions, the list shows it; the catalog's start code is the start node
             Assert.Contains(MediaGroup.MacroName, vx.Seen["macro file"]);
-            string startCode = vx.Seen["macro list"].Split(' ').Last();
-            Assert.Equal(MediaGroup.MacroName + " / start code " + startCode, vx.Seen["macro list"]);
-            // the wait action took its second; the catalog has no start code: the observation action says so, and the macro stops
-            Assert.True(int.Parse(vx.Seen["macro run"].Split(' ')[0]) >= 1000, vx.Seen["macro run"]);
-            Assert.Contains("No starting codes available for observation!", vx.Seen["macro run"]);
-            string log = string.Concat(Directory.GetFiles(Path.Combine(vx.Folder, "TORLATIX", "ValvaRiaVX", "TORLATIX", "ValvaRiaVX", "Logs")).Select(File.ReadAllText));
-            Assert.Contains("The execution of the macro has been stopped", log);
+            Assert.Equal(MediaGroup.MacroName + " / start code BCD", vx.Seen["macro list"]);
+            // the wait action took its second; the observation action asks the distance (no number: asked again) and adds
+            // the start observation at it to H2's inspection: code, distance, the catalog's start flag and text
+            Assert.True(int.Parse(vx.Seen["macro waited"]) >= 1000, vx.Seen["macro waited"]);
+            Assert.Equal("True 1.7.5", vx.Seen["macro distance refused"]);
+            Assert.Equal("BCD@0  |BCD@1.75 2 Start node|BAB@5.5  |BDB@12.25  ", vx.Seen["macro run"]);
         }
 
         [Fact]

@@ -64,7 +64,7 @@ namespace VX.Tests
             ((Button)Get(manager, "btnActionAdd")).PerformClick();
             // the two rows of the action grid, filled as its cells are (action, value: the catalog's first start code)
             dynamic actions = ((dynamic)Get(Get(Get(manager, "m_presenter"), "m_viewModel"), "SelectedMacro")).Actions;
-            // (the installed catalog flags no code as an inspection's start: the action asks for one)
+            // (the installed catalog's start code: BCD, the start node)
             string startCode = ((System.Collections.IEnumerable)Call(MacroType("MacroConst"), "GetAvailableStartingOpCodes")).Cast<dynamic>().FirstOrDefault()?.Code ?? "Ask";
             actions[0].ActionId = (int)Enum.Parse(MacroType("MacroActionType"), "Wait");
             actions[0].Value = "1";
@@ -87,19 +87,28 @@ namespace VX.Tests
             }
             Note("macro list", string.Join("|", items) + " / start code " + startCode);
 
-            // the macro run from the list, as the gallery's click sends it
+            // the macro run from the list, as the gallery's click sends it: after its second, the observation action
+            // adds the start code's observation to H2's inspection at the distance entered (first a distance that is no
+            // number: the dialog stays)
             var watch = Stopwatch.StartNew();
             Post(() =>
             {
                 object from = Enum.Parse(MacroType("MacroConst+ExecuteMacroFrom"), "Key");
                 Call(Main, "HandleExecuteMacroMessage", new object[] { new object[] { from, id } });
             });
-            yield return ForDialog("VXMessageBox", 10);
-            Form answer = Dialog;
-            Note("macro run", watch.ElapsedMilliseconds + " ms: " + string.Join(" ", All(answer).Select(c => c.Text)).Trim());
+            yield return ForDialog("DistanceDialog", 10);
+            Form distance = Dialog;
+            Note("macro waited", watch.ElapsedMilliseconds.ToString());
+            TypeInto(Find(distance, "txtBoxDistance"), "1.7.5");
+            ((Button)Find(distance, "btnOk")).PerformClick();
+            Note("macro distance refused", distance.Visible + " " + Find(distance, "txtBoxDistance").Text);
+            TypeInto(Find(distance, "txtBoxDistance"), "1.75");
+            Shot("macro-distance");
+            Post(((Button)Find(distance, "btnOk")).PerformClick);
+            string h2 = "from SECOBS o join SECINSP i on i.INS_PK = o.OBS_Inspection_FK where i.INS_Key = 'I-H2' and o.OBS_Deleted is null";
+            yield return Until("macro observation saved", () => ObjectDialogsGroup.Rows("select count(*) " + h2 + " and o.OBS_CodeTypeFlags is not null and o.OBS_Distance is not null") == "1", 15);
+            Note("macro run", ObjectDialogsGroup.Rows("select o.OBS_OpCode || '@' || o.OBS_Distance || ' ' || ifnull(o.OBS_CodeTypeFlags, '') || ' ' || ifnull(o.OBS_Observation, '') " + h2 + " order by o.OBS_Distance, o.OBS_OpCode"));
             Shot("macro-run");
-            Post(() => answer.DialogResult = DialogResult.OK);
-            yield return Until("macro answered", () => !answer.Visible);
         }
 
         /// <summary>The key of the section the active window shows.</summary>
