@@ -1372,7 +1372,6 @@ namespace ValvaRia.VideoInterfaces
         StartCrawlerController,
         StartSpiralloMeasurement,
         StatAttribSet,
-        StatusLineColorMask,
         StatusLineSetBackColor,
         StatusLineSetColor,
         StatusLineText,
@@ -1749,6 +1748,8 @@ namespace ValvaRia.VideoInterfaces
         WriteOSDStatusLineText,
         NoFunctions = None,
         NonDefinedFunction = None,
+        // the Virtual OSD's name for the program's mask write (mask type, text: Device_WCVirtualOSD's WriteMask)
+        StatusLineColorMask = isDrawText_VX,
     }
 
     /// <summary>Values a device reports or takes (GetValue, SetValue).</summary>

@@ -396,9 +396,9 @@ namespace TORLATIX.App.ValvaRia.VX
             if (this.m_OSDContainer != null && Super.ValvaRiaCOMM != null)
             {
                 // The container keeps only this panel. An existing panel instance is reused rather
-                // than recreated.
+                // than recreated, unless it runs on a device layer since replaced.
                 this.m_OSDContainer.Controls.Clear();
-                if (this.m_OSDPanel == null)
+                if (this.m_OSDPanel == null || this.m_OSDPanel.COMMServer != Super.ValvaRiaCOMM)
                     this.m_OSDPanel = new ctlOSDPanel(Super.ValvaRiaCOMM);
                 this.m_OSDContainer.Controls.Add((Control)this.m_OSDPanel);
                 this.m_OSDPanel.Dock = DockStyle.Fill;

@@ -34,7 +34,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
         /// <summary>
         /// Starts the device layer on a recorder's VCR (null: without video). A running one is kept unless restart
-        /// is set; then it is shut down and started again on the VCR given.
+        /// is set; then it is shut down and started again on the VCR given. The windows hear of it (msgActivateOSDPanel).
         /// </summary>
         public static void StartValvaRiaCOMM(global::ValvaRia.VideoInterfaces.IclsVCR vcr, bool restart = false)
         {
@@ -44,6 +44,8 @@ namespace TORLATIX.App.ValvaRia.VX
             wc.vcr = vcr;
             wc.Init();
             ValvaRiaCOMM = wc;
+            // the object window in front shows its OSD panel on the new device layer (FormBase: msgActivateOSDPanel)
+            TORLATIX.Core.Messaging.SpreadMessage(null, TORLATIX.Core.Messages.msgActivateOSDPanel);
         }
 
         public static void StopValvaRiaCOMM()

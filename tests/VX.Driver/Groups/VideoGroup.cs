@@ -53,6 +53,16 @@ namespace VX.Tests
             Note("live video device", Get(recorder, "DeviceName") + " started " + Get(Call(recorder, "StartDevice"), "IsSuccess") + " / OSD " + string.Join("|", (string[])comm.GetDeviceNames()));
             Shot("live-video");
 
+            // the project bar: live video's start writes it (UpdateProjectBarOsd) through the OSD panel of the section window
+            // in front, which shows it on the device layer the live video started; the Virtual OSD's device keeps what it drew
+            dynamic panel = Static("TORLATIX.App.ValvaRia.VX.Super, TORLATIX.App.ValvaRia.VX", "CurrentOSDPanel");
+            comm = Static("TORLATIX.App.ValvaRia.VX.Super, TORLATIX.App.ValvaRia.VX", "ValvaRiaCOMM");
+            Type functions = Type.GetType("ValvaRia.VideoInterfaces.Functions, ValvaRia.VideoInterfaces", true);
+            object bar = ((Array)Get(comm, "m_AllFunctionArr")).GetValue((int)Enum.Parse(functions, "isDrawText_VX"));
+            object osd = Get(bar, "AttachedDevice");
+            Note("project bar", (panel == null ? "no OSD panel" : "panel on " + (ReferenceEquals(panel.COMMServer, comm) ? "the device layer" : "another device layer"))
+                + " / " + osd?.GetType().Name + ": " + (osd == null ? "" : Get(osd, "m_LastProjectBar")));
+
             // the distance the device layer sets, shown on the Virtual OSD and reported back by it
             Type values = Type.GetType("ValvaRia.VideoInterfaces.Values, ValvaRia.VideoInterfaces", true);
             object distance = Enum.Parse(values, "DistanceMain");
