@@ -68,6 +68,9 @@ namespace VX.Tests
             Assert.True(vx.Seen.ContainsKey("clip photo"), All);
             // the devices chosen on the settings dialog: the software OSD renderer for live video, the Virtual OSD in the device layer
             Assert.Equal("OSD_Renderer started True / OSD Virtual OSD|---|---|---|---", vx.Seen["live video device"]);
+            // the section window in front heard of the device layer the live video started: its OSD panel runs on it, and the
+            // project bar's mask write reaches the Virtual OSD's driver (its text stays empty: no OSD overlay configuration is active)
+            Assert.Equal("panel on the device layer / Device_WCVirtualOSD: ", vx.Seen["project bar"]);
             // the distance the device layer sets comes back from the simulator's process
             Assert.Equal("12.5", vx.Seen["distance read"]);
             // the ffmpeg clip (3 s, 320 x 240) opened, played, and its frame taken
