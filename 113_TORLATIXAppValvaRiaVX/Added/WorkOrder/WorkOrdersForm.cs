@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia;
@@ -19,6 +20,8 @@ namespace TORLATIX.App.ValvaRia.VX
         public WorkOrdersForm(WCProject project) : base(project)
         {
             Text = Translation.Txt(CLASS_NAME, "Caption", "Work orders");
+            // the work order views are the section template's (its activation reads the template's unit)
+            CurrentTemplate = project.CurrentTemplateSection;
             GridJOB = new GridContainer
             {
                 Name = "GridJOB",
@@ -31,7 +34,12 @@ namespace TORLATIX.App.ValvaRia.VX
             Controls.Add(GridJOB);
             GridJOB.SetWCProject(project);
             GridJOB.SetDataSourceType(typeof(JOB), "JOB_PK");
-            Load += (s, e) => GridJOB.ShowList();
+            // the project's jobs handed to the list
+            Load += (s, e) =>
+            {
+                GridJOB.SetDataSource(project.UserDatabase.Entity.JOB.Where(j => j.JOB_Deleted == null).ToArray());
+                GridJOB.ShowList();
+            };
         }
 
         /// <summary>The job grid of the window.</summary>
