@@ -149,5 +149,29 @@ namespace VX.Tests
             Assert.Equal("True", vx.Seen["work orders readonly"]);
             Assert.Equal("jobs=01 ok=False readonly=True", vx.Seen["work order wizard"]);
         }
+
+        /// <summary>
+        /// The data validation of the section window checks the project's section inspections against the installed
+        /// rules of the section catalog: H2, without a material, breaks the material rule; H1 (PVC) passes.
+        /// </summary>
+        [Fact]
+        public void The_validation_lists_the_section_without_a_material()
+        {
+            Assert.True(vx.Seen.ContainsKey("job validation"), string.Join(" | ", vx.Seen));
+            Assert.Equal("H2/I-H2|102|Section without a material|error", vx.Seen["validation failures"]);
+        }
+
+        /// <summary>
+        /// The work orders window lists the project's jobs (the inspection job 01 and the rehab job WO1); the planned
+        /// methods report prints I-H1's planned positions into the preview, and nothing for I-H2, which has none.
+        /// </summary>
+        [Fact]
+        public void The_work_orders_window_lists_the_jobs_and_the_planned_methods_are_printed()
+        {
+            Assert.True(vx.Seen.ContainsKey("job work orders manage"), string.Join(" | ", vx.Seen));
+            Assert.Equal("window=True rows=2 jobs=01,WO1 switching=False", vx.Seen["work orders"]);
+            Assert.Equal("1 page(s): 2_SEC-WorkOrderPlannedMethods.lst: H1 / ", vx.Seen["planned methods I-H1"]);
+            Assert.Equal("(none)", vx.Seen["planned methods I-H2"]);
+        }
     }
 }

@@ -22,6 +22,7 @@ namespace VX.Tests
             foreach (object step in Job("document centre", DocumentCentre())) yield return step;
             foreach (object step in Job("work log", WorkLog())) yield return step;
             foreach (object step in Job("inclination reprocess", InclinationReprocess())) yield return step;
+            foreach (object step in Job("validation", Validation())) yield return step;
             foreach (object step in Job("template editor", TemplateEditor())) yield return step;
             foreach (object step in Job("work orders", WorkOrders())) yield return step;
         }
@@ -31,7 +32,8 @@ namespace VX.Tests
         {
             ((Form)Project.SectionForm).Activate();
             object tool = Tool(key);
-            Post(() => Call(Main, "ExecuteTool", tool));
+            // (ExecuteTool runs as a task: what it throws is noted)
+            Post(() => ((System.Threading.Tasks.Task)Call(Main, "ExecuteTool", tool)).ContinueWith(t => Note("thrown " + key, t.Exception.InnerException.ToString()), System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted));
         }
 
         /// <summary>The report preview's pages and its file's lines, then closed.</summary>

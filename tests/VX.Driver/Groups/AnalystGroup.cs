@@ -27,6 +27,7 @@ namespace VX.Tests
             foreach (object step in Job("inclination", Inclination())) yield return step;
             foreach (object step in ReportSteps()) yield return step;
             foreach (object step in Job("rehab catalog", RehabCatalog())) yield return step;
+            foreach (object step in Job("work orders manage", WorkOrderManage())) yield return step;
         }
 
         /// <summary>
