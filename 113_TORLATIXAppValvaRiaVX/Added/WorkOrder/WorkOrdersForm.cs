@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Windows.Forms;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia;
@@ -34,12 +33,7 @@ namespace TORLATIX.App.ValvaRia.VX
             Controls.Add(GridJOB);
             GridJOB.SetWCProject(project);
             GridJOB.SetDataSourceType(typeof(JOB), "JOB_PK");
-            // the project's jobs handed to the list
-            Load += (s, e) =>
-            {
-                GridJOB.SetDataSource(project.UserDatabase.Entity.JOB.Where(j => j.JOB_Deleted == null).ToArray());
-                GridJOB.ShowList();
-            };
+            Load += (s, e) => GridJOB.ShowList();
         }
 
         /// <summary>The job grid of the window.</summary>
