@@ -19,6 +19,8 @@ namespace TORLATIX.App.ValvaRia.VX
         public WorkOrdersForm(WCProject project) : base(project)
         {
             Text = Translation.Txt(CLASS_NAME, "Caption", "Work orders");
+            // the work order views are the section template's (its activation reads the template's unit)
+            CurrentTemplate = project.CurrentTemplateSection;
             GridJOB = new GridContainer
             {
                 Name = "GridJOB",
