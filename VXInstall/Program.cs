@@ -176,7 +176,7 @@ namespace VXInstall
         /// <summary>
         /// A project database for VX to open (File, Open project): a new SQLite database of the WCUSER model, as the
         /// data tests make it, at dir/P1/DB/P1.db3 with its meta database P1_Meta.db3 (WCMETA), with the project P1
-        /// (or the name given) on the installed template (or the template given: its default job 01), the manholes S1, S2, S3, the sections H1
+        /// (or the name given) on the installed template (or the template given: its default job 01), the manholes S1 (a part, an inlet and an outlet), S2, S3, the sections H1
         /// (S1 to S2) and H2 (S2 to S3), H1's two history entries, the lateral L1 on H1, and per section and on the lateral an inspection of three
         /// observations (H1's BAB with a photo). Make has set the schema paths. Answers the database's path.
         /// </summary>
@@ -227,6 +227,10 @@ namespace VXInstall
                     node.Data.OBJ_Project_FK = project.PrimaryKey;
                     BaseObjects.Insert(ent, node);
                 }
+                // S1's structure, as the node wizard lists it: a cover and an inlet at 6 o'clock, an outlet at 12
+                ent.NODPART.AddObject(new NODPART { NOP_PK = Guid.NewGuid(), NOP_Node_FK = nodes[0].PrimaryKey, NOP_Key = "1", NOP_SortOrder = 1, NOP_Type = "COV", NOP_Material = "CI" });
+                foreach (var (order, type, clock) in new[] { (1, "INL", 6), (2, "OUL", 12) })
+                    ent.NODENTRY.AddObject(new NODENTRY { NOE_PK = Guid.NewGuid(), NOE_Node_FK = nodes[0].PrimaryKey, NOE_Key = order.ToString(), NOE_SortOrder = order, NOE_Type = type, NOE_ClockPosition = clock });
                 for (int i = 0; i < 2; i++)
                 {
                     var section = new Section("H" + (i + 1), "SEC");
