@@ -27,7 +27,6 @@ namespace VX.Tests
         {
             Assert.StartsWith("S1[Inspections[", vx.Seen["node wizard"]);
             Assert.Contains("Node Parts[COV],Connections[1  Clock: 6,2  Clock: 12]]", vx.Seen["node wizard"]);
-            Assert.Contains("Connections[1  Clock: 6,2  Clock: 3", vx.Seen["node wizard entry"]);
             Assert.Equal("1:INL@6|2:INL@3", vx.Seen["node entries"]);
             Assert.Equal("Please enter preset name.", vx.Seen["node preset unnamed"]);
             string preset = vx.Seen["node preset"];

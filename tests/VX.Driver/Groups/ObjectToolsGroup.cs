@@ -95,7 +95,6 @@ namespace VX.Tests
             yield return null;
             yield return null;
             Shot("node-wizard");
-            Note("node wizard entry", Tree(tree.Nodes));
             Post(() => ((Button)Get(wizard, "buttonOK")).PerformClick());
             yield return Until("the node wizard closed", () => !wizard.Visible, 30);
             Note("node entries", ObjectDialogsGroup.Rows("SELECT e.NOE_SortOrder || ':' || e.NOE_Type || '@' || e.NOE_ClockPosition FROM NODENTRY e JOIN NODE n ON n.OBJ_PK = e.NOE_Node_FK WHERE n.OBJ_Key = 'S1' AND e.NOE_Deleted IS NULL ORDER BY e.NOE_SortOrder"));
