@@ -98,6 +98,9 @@ namespace VX.Tests
             Post(() => ((Button)Get(wizard, "buttonOK")).PerformClick());
             yield return Until("the node wizard closed", () => !wizard.Visible, 30);
             Note("node entries", ObjectDialogsGroup.Rows("SELECT e.NOE_SortOrder || ':' || e.NOE_Type || '@' || e.NOE_ClockPosition FROM NODENTRY e JOIN NODE n ON n.OBJ_PK = e.NOE_Node_FK WHERE n.OBJ_Key = 'S1' AND e.NOE_Deleted IS NULL ORDER BY e.NOE_SortOrder"));
+            // back on the section window's tab, where the groups after this one begin
+            Post(() => Call(Main, "RunFunction_SectionEditor"));
+            yield return Until("the section window active", () => Main.ActiveMdiChild?.GetType().Name == "SectionForm", 20);
         }
 
         private static string Tree(dynamic nodes) =>
