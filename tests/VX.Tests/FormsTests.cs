@@ -24,7 +24,7 @@ namespace VX.Tests
         /// CIPP/SHL under LIN): the section window's mass planning offers the current variant's catalog methods for
         /// the codes of the sections' latest inspections.
         /// </summary>
-        [Fact(Skip = "Out of the Project start for now: after its project closes (ProjectWork, ProjectAdmin) the section list throws ArgumentOutOfRange, and before them the close throws in CheckRehabLogicQueries (see README)")]
+        [Fact]
         public void Mass_planning_offers_the_rehab_catalogs_methods()
         {
             Assert.StartsWith("TEST__ (v", vx.Seen["massplanning catalog"]);

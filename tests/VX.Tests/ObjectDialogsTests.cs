@@ -10,14 +10,20 @@ namespace VX.Tests
 
         public ObjectDialogsTests(ProjectsRun vx) => this.vx = vx;
 
-        [Fact(Skip = "Out of the Project start for now: after its project closes (ProjectWork, ProjectAdmin) the section list throws ArgumentOutOfRange, and before them the close throws in CheckRehabLogicQueries (see README)")]
+        [Fact]
         public void A_new_inspection_of_a_section_is_saved_and_moved_to_another_section()
         {
             Assert.Contains("H1:-:2", vx.Seen["new inspection"]);
             Assert.Equal("H1:I-H1:|H2:-:2|H2:I-H2:", vx.Seen["moved inspection"]);
         }
 
-        [Fact(Skip = "Out of the Project start for now: after its project closes (ProjectWork, ProjectAdmin) the section list throws ArgumentOutOfRange, and before them the close throws in CheckRehabLogicQueries (see README)")]
+        [Fact]
+        public void Clean_inspections_deletes_the_empty_inspection_of_a_section_that_has_another()
+        {
+            Assert.Equal("H1:I-H1|H2:I-H2", vx.Seen["cleaned inspections"]);
+        }
+
+        [Fact]
         public void The_observation_window_enters_edits_and_deletes_observations()
         {
             // BAB chosen: its clock is required (OK stays off), 13 is out of the catalog's range, 3 to 9 saves
@@ -28,7 +34,7 @@ namespace VX.Tests
             Assert.Equal("BCD@0|BAB@5 2 \"Crack at 2 o'clock\"|BAB@8.25 3-9 \"Crack from 3 o'clock to 9 o'clock\"|BDB@12.25 deleted", vx.Seen["observations"]);
         }
 
-        [Fact(Skip = "Out of the Project start for now: after its project closes (ProjectWork, ProjectAdmin) the section list throws ArgumentOutOfRange, and before them the close throws in CheckRehabLogicQueries (see README)")]
+        [Fact]
         public void The_global_meta_data_editor_shows_the_participants()
         {
             Assert.Equal("Operators|Equipments|Work Order Groups|Work Order Processes", vx.Seen["global meta"]);

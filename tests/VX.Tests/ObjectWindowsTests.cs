@@ -10,7 +10,7 @@ namespace VX.Tests
 
         public ObjectWindowsTests(ProjectsRun vx) => this.vx = vx;
 
-        [Fact(Skip = "Out of the Project start for now: after its project closes (ProjectWork, ProjectAdmin) the section list throws ArgumentOutOfRange, and before them the close throws in CheckRehabLogicQueries (see README)")]
+        [Fact]
         public void The_section_and_node_windows_show_their_objects_as_the_viewer_licence_allows()
         {
             // new and delete are off under the refused licence, edit opens the read-only editor (save off) with its

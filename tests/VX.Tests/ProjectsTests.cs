@@ -8,7 +8,7 @@ namespace VX.Tests
     /// </summary>
     public sealed class ProjectsRun : VxRun
     {
-        public ProjectsRun() : base("Projects+ObjectTools+Forms+Analyst+ProjectWork+ProjectAdmin") { }
+        public ProjectsRun() : base("Projects+ObjectTools+Forms+Analyst+ObjectDialogs+ObjectWindows+ProjectWork+ProjectAdmin") { }
     }
 
     [CollectionDefinition("Project")]

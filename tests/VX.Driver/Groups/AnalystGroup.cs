@@ -73,8 +73,9 @@ namespace VX.Tests
             Shot("rehab-editor");
             // (Close on the modal editor asks nothing under Mono: the user's Exit ends its dialog)
             Post(() => editor.DialogResult = DialogResult.Cancel);
-            yield return For("the rehab editor's question", () => Window("VXMessageBox") != null, 5);
-            if (Window("VXMessageBox") != null) Window("VXMessageBox").DialogResult = DialogResult.Yes;
+            // (the step takes the question: a dialog no step waits for is answered OK, which is no Yes, and keeps the editor open)
+            yield return ForDialog("VXMessageBox", 10);
+            Dialog.DialogResult = DialogResult.Yes;
             yield return For("the rehab editor closed", () => editor.IsDisposed || !editor.Visible, 5);
             Note("rehab editor closed", Convert.ToString(editor.IsDisposed || !editor.Visible));
             string saved = Directory.GetFiles(folder, "*.xml").First(f => File.GetLastWriteTime(f) >= saving);

@@ -28,6 +28,21 @@ namespace VX.Tests
             foreach (object step in Observations(sections)) yield return step;
             foreach (object step in Inspections(list)) yield return step;
             foreach (object step in GlobalMeta()) yield return step;
+            foreach (object step in Clean()) yield return step;
+        }
+
+        /// <summary>
+        /// 5. Clean inspections (CLEAN_INSPECTIONS' handler, on the section window): of the sections' inspections, the
+        /// empty ones are deleted while the section keeps one; H2 holds the moved new (empty) inspection and I-H2.
+        /// </summary>
+        private IEnumerable<object> Clean()
+        {
+            Post(() => Call(Main, "RunFunction_CleanInspections"));
+            // (its progress window closes by itself when the work is done)
+            yield return null;
+            Shot("clean");
+            yield return Until("the clean done", () => Window("ProgressBarDialog") == null, 30);
+            Note("cleaned inspections", Rows("select s.OBJ_Key || ':' || ifnull(i.INS_Key, '-') from SECINSP i join SECTION s on s.OBJ_PK = i.INS_Section_FK where i.INS_Deleted is null order by s.OBJ_Key, i.INS_Key"));
         }
 
         /// <summary>
