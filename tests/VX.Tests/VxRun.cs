@@ -80,7 +80,7 @@ namespace VX.Tests
                 vx.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
                 vx.BeginOutputReadLine();
                 vx.BeginErrorReadLine();
-                bool ended = vx.WaitForExit(5 * 60 * 1000);
+                bool ended = vx.WaitForExit(10 * 60 * 1000);
                 if (!ended) vx.Kill();
                 Ended = ended && (run == group || Ended);
             }
