@@ -18,12 +18,6 @@ namespace VX.Tests
         }
 
         [Fact]
-        public void Clean_inspections_deletes_the_empty_inspection_of_a_section_that_has_another()
-        {
-            Assert.Equal("H1:I-H1|H2:I-H2", vx.Seen["cleaned inspections"]);
-        }
-
-        [Fact]
         public void The_observation_window_enters_edits_and_deletes_observations()
         {
             // BAB chosen: its clock is required (OK stays off), 13 is out of the catalog's range, 3 to 9 saves

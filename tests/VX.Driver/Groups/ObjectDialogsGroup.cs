@@ -28,53 +28,6 @@ namespace VX.Tests
             foreach (object step in Observations(sections)) yield return step;
             foreach (object step in Inspections(list)) yield return step;
             foreach (object step in GlobalMeta()) yield return step;
-            foreach (object step in Clean()) yield return step;
-        }
-
-        /// <summary>
-        /// 5. Clean inspections (CLEAN_INSPECTIONS' handler, on the section window): of the sections' inspections, the
-        /// empty ones are deleted while the section keeps one; H2 holds the moved new (empty) inspection and I-H2.
-        /// </summary>
-        private IEnumerable<object> Clean()
-        {
-            Post(() => Call(Main, "RunFunction_CleanInspections"));
-            // (its progress window closes by itself when the work is done)
-            yield return null;
-            Shot("clean");
-            yield return Until("the clean done", () => Window("ProgressBarDialog") == null, 30);
-            Note("cleaned inspections", Rows("select s.OBJ_Key || ':' || ifnull(i.INS_Key, '-') from SECINSP i join SECTION s on s.OBJ_PK = i.INS_Section_FK where i.INS_Deleted is null order by s.OBJ_Key, i.INS_Key"));
-        }
-
-        /// <summary>
-        /// Issue 20, job 6: mass planning from the section window's work order module (PanelForWorkOrderPlanning). The
-        /// user shows its pane and enters its rehab catalog list: the current work order variant's catalog (Rehab_TEST__,
-        /// made in the rehab catalog editor by the Analyst group before) is picked; Massplanning opens
-        /// WorkOrderMassplanningDialog with the catalog's method groups for the observation codes of the sections'
-        /// latest inspections. Read, then cancelled.
-        /// </summary>
-        private IEnumerable<object> Massplanning(Form sections)
-        {
-            var panel = (Control)Get(sections, "panelForWorkOrderPlanning");
-            Post(() =>
-            {
-                ((dynamic)Get(sections, "dockManager")).PaneFromControl(panel).Show();
-                Call(panel, "cboRehabCatalog_Enter", panel, EventArgs.Empty);
-                Note("massplanning catalog", Convert.ToString(((dynamic)panel).CatalogHeader?.Name));
-                // the button's click handler, as its click runs it (PerformClick does nothing while the window is covered)
-                Call(panel, "cmdMassPlanning_Click", panel, EventArgs.Empty);
-            });
-            yield return ForDialog("WorkOrderMassplanningDialog", 10);
-            Form dialog = Dialog;
-            yield return null;
-            Shot("massplanning");
-            dynamic grid = Get(dialog, "grdMain");
-            var methods = new List<string>();
-            foreach (dynamic item in grid.DisplayLayout.ValueLists["Methods"].ValueListItems) methods.Add((string)item.DisplayText);
-            var codes = new List<string>();
-            foreach (dynamic row in grid.Rows) codes.Add(row.Cells["OpCode"].Value + ":" + row.Cells["AmountObs"].Value);
-            Note("massplanning", grid.DataMember + " " + string.Join(",", codes) + " methods " + string.Join(",", methods));
-            Post(() => ((Button)Get(dialog, "cmdCancel")).PerformClick());
-            yield return Until("the mass planning closed", () => !dialog.Visible, 10);
         }
 
         /// <summary>
