@@ -31,6 +31,38 @@ namespace VX.Tests
         }
 
         /// <summary>
+        /// Issue 20, job 6: mass planning from the section window's work order module (PanelForWorkOrderPlanning). The
+        /// user shows its pane and enters its rehab catalog list: the current work order variant's catalog (Rehab_TEST__,
+        /// made in the rehab catalog editor by the Analyst group before) is picked; Massplanning opens
+        /// WorkOrderMassplanningDialog with the catalog's method groups for the observation codes of the sections'
+        /// latest inspections. Read, then cancelled.
+        /// </summary>
+        private IEnumerable<object> Massplanning(Form sections)
+        {
+            var panel = (Control)Get(sections, "panelForWorkOrderPlanning");
+            Post(() =>
+            {
+                ((dynamic)Get(sections, "dockManager")).PaneFromControl(panel).Show();
+                Call(panel, "cboRehabCatalog_Enter", panel, EventArgs.Empty);
+                Note("massplanning catalog", Convert.ToString(((dynamic)panel).CatalogHeader?.Name));
+                // the button's click handler, as its click runs it (PerformClick does nothing while the window is covered)
+                Call(panel, "cmdMassPlanning_Click", panel, EventArgs.Empty);
+            });
+            yield return ForDialog("WorkOrderMassplanningDialog", 10);
+            Form dialog = Dialog;
+            yield return null;
+            Shot("massplanning");
+            dynamic grid = Get(dialog, "grdMain");
+            var methods = new List<string>();
+            foreach (dynamic item in grid.DisplayLayout.ValueLists["Methods"].ValueListItems) methods.Add((string)item.DisplayText);
+            var codes = new List<string>();
+            foreach (dynamic row in grid.Rows) codes.Add(row.Cells["OpCode"].Value + ":" + row.Cells["AmountObs"].Value);
+            Note("massplanning", grid.DataMember + " " + string.Join(",", codes) + " methods " + string.Join(",", methods));
+            Post(() => ((Button)Get(dialog, "cmdCancel")).PerformClick());
+            yield return Until("the mass planning closed", () => !dialog.Visible, 10);
+        }
+
+        /// <summary>
         /// 6. The observation window on the section's inspection: a new observation's entry dialog (code BAB chosen from
         /// the catalog's list, its clock position typed, saved at the distance its dialog asks for), the edit of its
         /// observation BAB (clock and distance) and the delete of its observation BDB (with the delete dialog), read back
