@@ -93,6 +93,23 @@ namespace CalveFen.Tests
                 Assert.Equal(new[] { "PipelineGeometry", "obs" }, reopened.Scopes.Select(s => s.Name).ToArray());
                 Assert.Equal("Diameter out of range", reopened.Scopes[0].Rules.Single(r => r.Id == 601 && r.IsExtended).FailureMessage);
 
+                // opened again in the editor: the extension's rule 601 shows its message and check
+                using (var form = new RulesetEditorForm())
+                {
+                    form.Show();
+                    Pump();
+                    Find<ListBox>(form, "lstExtensions").SelectedIndex = 0;
+                    Find<Button>(form, "cmdExtensionsEdit").PerformClick();
+                    Pump();
+                    var ruleGrid = Find<DataGridView>(form, "grdRules");
+                    ruleGrid.Rows[ruleGrid.Rows.Count - 1].Selected = true;
+                    Pump();
+                    Assert.Equal("601", Find<TextBox>(form, "txtRuleId").Text);
+                    Assert.Equal("Diameter out of range", Find<TextBox>(form, "txtRuleFailText").Text);
+                    DataRow shown = ((DataTable)Find<DataGridView>(form, "grdRuleChecks").DataSource).Rows[0];
+                    Assert.Equal("Diameter|Range|150|1000|50", string.Join("|", shown["Field"], shown["Compare"], shown["From"], shown["To"], shown["Step"]));
+                }
+
                 string data = Path.Combine(dir, "data.xml");
                 File.WriteAllText(data, "<Identifikation><Datenkollektive><Stammdatenkollektiv>" +
                     "<AbwassertechnischeAnlage><Objektbezeichnung>H1</Objektbezeichnung><Objektart>1</Objektart><KantenTyp>0</KantenTyp><Profilbreite>300</Profilbreite><KnotenAblauf>S1</KnotenAblauf></AbwassertechnischeAnlage>" +
