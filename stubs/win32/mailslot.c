@@ -41,8 +41,10 @@ static socklen_t slot_address(const char *name, struct sockaddr_un *addr)
 {
     memset(addr, 0, sizeof(*addr));
     addr->sun_family = AF_UNIX;
-    /* abstract namespace: leading NUL, no file */
-    int n = snprintf(addr->sun_path + 1, sizeof(addr->sun_path) - 1, "torlatix-mailslot/%s", name);
+    /* abstract namespace: leading NUL, no file; one namespace per X display, as one machine's desktop (the test lanes
+       run side by side, each on its own display, and VX's device layer and the simulator's tests use the same names) */
+    const char *display = getenv("DISPLAY");
+    int n = snprintf(addr->sun_path + 1, sizeof(addr->sun_path) - 1, "torlatix-mailslot/%s/%s", display ? display : "", name);
     if (n > (int)sizeof(addr->sun_path) - 2) n = sizeof(addr->sun_path) - 2;
     for (char *c = addr->sun_path + 1; *c; c++) if (*c >= 'A' && *c <= 'Z') *c += 32; /* names are not case sensitive */
     return (socklen_t)(offsetof(struct sockaddr_un, sun_path) + 1 + n);
