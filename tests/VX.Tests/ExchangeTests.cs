@@ -290,7 +290,7 @@ namespace VX.Tests
             // after sign-in the downloader names the FTP host of its settings and has fetched the work group's list
             // (project P1) and P1's file list from it
             string[] seen = vx.Seen["download manager"].Split('|');
-            Assert.Contains("Host: [127.0.0.1:", seen[0]);
+            Assert.Contains("Host: [ftp://127.0.0.1:", seen[0]);
             Assert.Equal("P1", seen[1]);
             Assert.StartsWith("P1/P1\\DB\\P1.db3", seen[2]);
         }

@@ -56,7 +56,12 @@ namespace VX.Tests
             Post(() => media.DialogResult = DialogResult.Cancel);
             yield return Until("the media wizard closed", () => !media.Visible);
 
-            // export (DATAEXCHANGE_EXPORT, greyed by the licence: its case of ExecuteTool) of the open project
+            // export (DATAEXCHANGE_EXPORT, greyed by the licence: its case of ExecuteTool) of the open project, which the
+            // installed section rules (VXInstall Common/DataValidator) validate first: the user has given its sections a material
+            dynamic entity = Project.UserDatabase.Entity;
+            foreach (dynamic section in Enumerable.Cast<object>(entity.SECTION))
+                section.OBJ_Material = "PVC";
+            entity.SaveChanges();
             Post(() => Call(Main, "ExecuteTool", Tool("DATAEXCHANGE_EXPORT")));
             yield return ForDialog("Wizard");
             Form export = Dialog;
@@ -142,10 +147,10 @@ namespace VX.Tests
             Post(All(dialog).OfType<Button>().First(b => b.Text == button).PerformClick);
         }
 
-        /// <summary>xdotool's command on the window whose title matches, as a user works the display; its answer or null.</summary>
+        /// <summary>xdotool's command on the window whose title matches (without a title: on the display), as a user works the display; its answer or null.</summary>
         protected static string Xdotool(string title, string command)
         {
-            var start = new System.Diagnostics.ProcessStartInfo("xdotool", "search --name \"" + title + "\" " + command) { UseShellExecute = false, RedirectStandardOutput = true };
+            var start = new System.Diagnostics.ProcessStartInfo("xdotool", (title == null ? "" : "search --name \"" + title + "\" ") + command) { UseShellExecute = false, RedirectStandardOutput = true };
             using (var xdotool = System.Diagnostics.Process.Start(start))
             {
                 string answer = xdotool.StandardOutput.ReadToEnd().Trim();
@@ -241,9 +246,10 @@ namespace VX.Tests
             string docs = Path.Combine(run, "docs");
             string[] ftp = Environment.GetEnvironmentVariable("VX_FTP").Split('|');
             // download manager (WORKORDER_DOWNLOADMAN's case starts Assemblies\ValvaRiaTransfer.exe, 017): its settings (its
-            // Program.config under the data root) name the test's FTP server (host:port), whose folder "downloads" holds the
-            // work group's transfer list (P1; the run's global meta has no work group, so the list is ".txt") and P1's file
-            // list; the user signs in at its login window (xdotool, by its title)
+            // Program.config under the data root) name the test's FTP server as an FTP address (ftp://host:port; a plain
+            // host:port is pinged and connected on port 21), whose folder "downloads" holds the work group's transfer list (P1;
+            // the run's global meta has no work group, so the list is ".txt") and P1's file list; the user signs in at its login
+            // window (xdotool, by its title)
             string downloads = Path.Combine(ftp[1], "downloads");
             Directory.CreateDirectory(downloads);
             File.WriteAllText(Path.Combine(downloads, ".txt"), "P1\r\n");
@@ -252,16 +258,23 @@ namespace VX.Tests
             string password = (string)Call(Static("TORLATIX.Core.Core, TORLATIX.Core", "CryptoLib"), "EncryptString", "vx@example.com", "");
             File.WriteAllText(Path.Combine(docs, "ValvaRiaTransfer", "Program.config"), "<?xml version=\"1.0\" encoding=\"utf-8\" standalone=\"yes\"?>\n<wcconfig>\n"
                 + "  <ProjectDownloader name=\"[ProjectDownloader]\">\n"
-                + "    <item key=\"HostConfiguration\" Control=\"3\">{{0," + ftp[0] + ",anonymous," + password + ",downloads,0}}</item>\n"
+                + "    <item key=\"HostConfiguration\" Control=\"3\">{{0,ftp://" + ftp[0] + ",anonymous," + password + ",downloads,0}}</item>\n"
                 + "  </ProjectDownloader>\n</wcconfig>\n");
             Post(() => Call(Main, "ExecuteTool", Tool("WORKORDER_DOWNLOADMAN")));
             yield return Until("the transfer program's login", () => Xdotool("^TORLATIX.App.ValvaRia.Transfer", "getwindowname") != null, 90);
             Note("download manager login", Xdotool("^TORLATIX.App.ValvaRia.Transfer", "getwindowname"));
             Shot("download-login");
-            Xdotool("^TORLATIX.App.ValvaRia.Transfer", "mousemove --window %1 280 165 click 1 sleep 1 type --delay 50 operator key Return");
+            // (once the window has settled, the keys typed on the keyboard into the focused field: typed at once into the
+            // window as it came up, the program got each letter twice and no Return)
+            DateTime shown = DateTime.Now;
+            yield return Until("the login settled", () => DateTime.Now > shown.AddSeconds(3), 10);
+            Xdotool("^TORLATIX.App.ValvaRia.Transfer", "mousemove --window %1 280 170 click 1");
+            Xdotool(null, "sleep 1 type --delay 100 operator");
+            Xdotool(null, "key Return");
             string temp = Path.Combine(docs, "Common", "Temp");
             yield return Until("the downloader's lists", () => File.Exists(Path.Combine(temp, "P1.dir")), 90);
             yield return Until("the downloader", () => Xdotool("^Work group downloader", "getwindowname") != null, 30);
+            yield return null;
             Shot("download-manager");
             Note("download manager", Xdotool("^Work group downloader", "getwindowname") + "|" + Shared(Path.Combine(temp, ".txt.transfer")).Trim() + "|" + Shared(Path.Combine(temp, "P1.dir")).Trim().Replace("\r\n", "/"));
             Xdotool("^Work group downloader", "windowkill %1");
