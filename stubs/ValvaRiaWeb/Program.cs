@@ -2,8 +2,10 @@
 // service is not rebuilt). It listens on this machine only and serves what the integration's sign-in
 // and project list call: the status probe, the password sign-in (/Token) issuing a JWT, the browser
 // sign-in page that hands the token back to the program's local listener, the signed-in user's
-// details, the company licence, notifications, the project search and the sign-out.
-// Users and web projects come from users.json and projects.json in the data folder; a company's
+// details, the company licence, notifications, the project search, the enterprise status and master projects (with
+// their work orders) and the sign-out.
+// Users, web projects and master projects come from users.json, projects.json and masterprojects.json in the data
+// folder (a master project's CompanyId names its company); a company's
 // licence is the one users.json gives it (none by default), nothing here grants one.
 // Start: mono ValvaRiaWeb.exe [port] [data folder]   (default 5702 and the current folder; a sample
 // data folder is stubs/ValvaRiaWeb/sample;
@@ -39,6 +41,7 @@ namespace ValvaRiaWeb
     {
         private static List<WebUser> _users = new List<WebUser>();
         private static List<JObject> _projects = new List<JObject>();
+        private static List<JObject> _masterProjects = new List<JObject>();
         private static readonly ConcurrentDictionary<string, WebUser> _tokens = new ConcurrentDictionary<string, WebUser>();
 
         private static int Main(string[] args)
@@ -48,6 +51,7 @@ namespace ValvaRiaWeb
             string usersFile = Path.Combine(data, "users.json"), projectsFile = Path.Combine(data, "projects.json");
             if (File.Exists(usersFile)) _users = JsonConvert.DeserializeObject<List<WebUser>>(File.ReadAllText(usersFile));
             if (File.Exists(projectsFile)) _projects = JsonConvert.DeserializeObject<List<JObject>>(File.ReadAllText(projectsFile));
+            if (File.Exists(Path.Combine(data, "masterprojects.json"))) _masterProjects = JsonConvert.DeserializeObject<List<JObject>>(File.ReadAllText(Path.Combine(data, "masterprojects.json")));
 
             var listener = new HttpListener();
             listener.Prefixes.Add($"http://127.0.0.1:{port}/");
@@ -74,7 +78,7 @@ namespace ValvaRiaWeb
             string path = request.Url.AbsolutePath.TrimEnd('/').ToLowerInvariant();
             Console.WriteLine($"{DateTime.Now:HH:mm:ss} {request.HttpMethod} {request.Url.PathAndQuery}");
 
-            if (path == "/api/status")
+            if (path == "/api/status" || path == "/enterprise/api/status")
             {
                 Json(context, 200, new { DateTime = DateTime.UtcNow, Platform = "Local" });
                 return;
@@ -137,6 +141,9 @@ namespace ValvaRiaWeb
                     return;
                 case "/api/projects/search":
                     Json(context, 200, Search(current, JObject.Parse(ReadBody(request))));
+                    return;
+                case "/enterprise/api/masterprojects":
+                    Json(context, 200, _masterProjects.Where(x => (Guid?)x["CompanyId"] == current.CompanyId));
                     return;
                 case "/api/account/logout":
                     _tokens.TryRemove(bearer, out _);

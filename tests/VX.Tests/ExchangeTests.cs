@@ -357,6 +357,17 @@ namespace VX.Tests
         }
 
         [Fact]
+        public void Enterprise_synchronization_keeps_the_signed_in_companys_master_projects_and_work_orders()
+        {
+            Assert.True(vx.Seen.ContainsKey("enterprise sync"), string.Join(" | ", vx.Seen));
+            // from the web's master projects of the user's company, into the user's repository (ValvaRiaVX/Enterprise); the
+            // work order of a project on this machine goes by the local project's name (P1's id, which P1imp has: see above)
+            Assert.Equal("North district|P1imp InProgress|WO Quay Draft", vx.Seen["enterprise sync"]);
+            // the enterprise view's work orders panel lists them by status
+            Assert.Equal("InProgress:P1imp|Draft:WO Quay", vx.Seen["enterprise view"]);
+        }
+
+        [Fact]
         public void Geodatabase_import_is_refused_by_the_stand_in_and_VX_says_so()
         {
             Assert.True(vx.Seen.ContainsKey("gdb source"), string.Join(" | ", vx.Seen));

@@ -30,6 +30,9 @@ namespace VX.Tests
             File.WriteAllText(Path.Combine(data, "users.json"), $"[{{\"UserName\":\"anna\",\"Password\":\"pw1\",\"UserId\":\"u-1\",\"CompanyId\":\"{company}\",\"CompanyName\":\"acme\"}}]");
             File.WriteAllText(Path.Combine(data, "projects.json"), "[" + string.Join(",", new[] { (p1, "P1"), (Guid.NewGuid(), "Harbour") }.Select(p =>
                 $"{{\"ProjectId\":\"{p.Item1}\",\"WebProjectId\":\"{Guid.NewGuid()}\",\"CompanyId\":\"{company}\",\"CompanyName\":\"acme\",\"ProjectName\":\"{p.Item2}\",\"DiskUsage\":1000}}")) + "]");
+            // the company's enterprise master project (its work orders: P1's, in progress, and a draft)
+            File.WriteAllText(Path.Combine(data, "masterprojects.json"), $"[{{\"Id\":\"{Guid.NewGuid()}\",\"CompanyId\":\"{company}\",\"Name\":\"North district\",\"Status\":1,\"WorkOrderSimplyModels\":["
+                + $"{{\"Id\":\"{Guid.NewGuid()}\",\"ProjectId\":\"{p1}\",\"Name\":\"WO P1\",\"ProjectStatus\":1}},{{\"Id\":\"{Guid.NewGuid()}\",\"ProjectId\":\"{Guid.NewGuid()}\",\"Name\":\"WO Quay\",\"ProjectStatus\":0}}]}}]");
             Process stub = Process.Start(new ProcessStartInfo("mono", $"\"{Environment.GetEnvironmentVariable("VX_WEB")}\" {new Uri(web).Port} \"{data}\"") { UseShellExecute = false, RedirectStandardOutput = true });
             try
             {
@@ -60,6 +63,29 @@ namespace VX.Tests
                 Note("web status", ((Control)Get(manager, "statusLabel")).Text);
                 Post(manager.Close);
                 yield return Until("the manager closed", () => !manager.Visible, 10);
+
+                // enterprise synchronization (ENTERPRISE_SYNC's case: the synchronizer's job, which synchronizes only with the
+                // Enterprise subscription the refused licence does not grant): the run begins behind that check, at the download
+                // of the signed-in company's master projects and their work orders into the user's repository
+                const string enterprise = "TORLATIX.ValvaRia.WebIntegration.Enterprise.";
+                object synchronizer = Static(enterprise + "Synchronization.EnterpriseRepositorySynchronizer, TORLATIX.ValvaRia.WebIntegration", "Instance");
+                Task sync = Task.Run(() => Call(synchronizer, "SynchronizeFromWeb"));
+                yield return Until("the enterprise synchronization", () => sync.IsCompleted, 30);
+                string user = ((dynamic)Static(enterprise + "EnterpriseWebConnector, TORLATIX.ValvaRia.WebIntegration", "Instance")).UserId;
+                using (dynamic repository = Type.GetType(enterprise + "Repository.EnterpriseUserProjectRepository, TORLATIX.ValvaRia.WebIntegration", true).GetMethod("Create").Invoke(null, new object[] { user }))
+                    Note("enterprise sync", (sync.IsFaulted ? sync.Exception.InnerException.Message + "|" : "") + string.Join("|", ((IEnumerable<object>)repository.MasterProjects).Cast<dynamic>().Select(m => (string)m.Name)
+                        .Concat(((IEnumerable<object>)repository.WorkOrders).Cast<dynamic>().Select(w => (string)w.Name + " " + w.ProjectStatus).OrderBy(w => w))));
+
+                // the enterprise view (ENTERPRISE_VIEW: the work orders panel in place of the project groups, with enterprise
+                // access only): the panel as Refresh list (REFRESH_PROJECT_LIST, on for the viewer) fills it, shown as the view does
+                Click("REFRESH_PROJECT_LIST");
+                ListView orders = (ListView)Get(Get(Main, "tlbrEnterpriseProjectGroups"), "workOrdersList");
+                yield return Until("the enterprise work orders", () => orders.Items.Count > 0, 10);
+                Post(() => Call(Main, "EnterpriseWorkOrderControlVisibility", true));
+                yield return null;
+                Shot("enterprise-view");
+                Note("enterprise view", string.Join("|", orders.Items.Cast<ListViewItem>().Select(i => i.Group?.Name + ":" + i.Text)));
+                Post(() => Call(Main, "EnterpriseWorkOrderControlVisibility", false));
             }
             finally
             {
