@@ -283,16 +283,20 @@ namespace VX.Tests
         }
 
         [Fact]
-        public void Download_manager_starts_the_transfer_program_which_reads_the_work_groups_lists_from_the_FTP_server()
+        public void Download_manager_downloads_the_work_groups_project_from_the_FTP_server_into_the_projects_folder()
         {
             Assert.True(vx.Seen.ContainsKey("download manager"), string.Join(" | ", vx.Seen));
             Assert.StartsWith("TORLATIX.App.ValvaRia.Transfer", vx.Seen["download manager login"]);
             // after sign-in the downloader names the FTP host of its settings and has fetched the work group's list
-            // (project P1) and P1's file list from it
+            // (project P1copy) and P1copy's file list from it
             string[] seen = vx.Seen["download manager"].Split('|');
             Assert.Contains("Host: [ftp://127.0.0.1:", seen[0]);
-            Assert.Equal("P1", seen[1]);
-            Assert.StartsWith("P1/P1\\DB\\P1.db3", seen[2]);
+            Assert.Equal("P1copy", seen[1]);
+            Assert.StartsWith("P1copy/P1copy\\DB\\", seen[2]);
+            // downloaded into the projects folder of the settings and registered there
+            string db = Path.Combine(vx.Folder, "projects", "P1copy", "DB");
+            Assert.Equal("H1|H2", Query(db, "P1copy.db3", "SELECT OBJ_Key FROM SECTION ORDER BY OBJ_Key"));
+            Assert.Equal(db, Query(Path.Combine(vx.Folder, "docs", "sys"), "WCSYS.DB3", "SELECT PDIR_ServerOrPath FROM PROJDIR WHERE PDIR_Key = 'P1copy'"));
         }
 
         [Fact]

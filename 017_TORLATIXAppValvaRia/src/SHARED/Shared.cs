@@ -114,7 +114,8 @@ namespace TORLATIX.App.ValvaRia.SHARED
             if (Debugger.IsAttached) TORLATIXCommon.Application.Environment.SetProgramRoot(Path.Combine(@"C:\Program Files (x86)", "TORLATIX"));
             else TORLATIXCommon.Application.Environment.SetProgramRoot(VXRootPathsProvider.ApplicationRootPath);
             TORLATIXCommon.Application.WorkstationID = TORLATIXCommon.WorkstationID();
-            TORLATIXCommon.Application.Environment.SetProjectRoot(@"C:\ValvaRia_Projects");
+            // the projects folder VX keeps in the same Program.config (its default when none is set)
+            TORLATIXCommon.Application.Environment.SetProjectRoot(TORLATIXCommon.Application.Configuration.GetFirstSettingString("Presets_ProjectsRoot", @"C:\ValvaRia_Projects"));
             TORLATIXCommon.Application.Environment.SetMetaResourcesPath("MetaResources");
             TORLATIXCommon.Application.Environment.SetModulePath("Modules");
             TORLATIXCommon.Application.Environment.SetBackupPath(@"Common\Backups");

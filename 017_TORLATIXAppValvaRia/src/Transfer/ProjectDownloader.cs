@@ -563,7 +563,7 @@ namespace TORLATIX.App.ValvaRia.Transfer
                                     if (recs != null && recs.Length > 1)
                                     {
                                         // create local directory
-                                        V9FileStructure fs = new V9FileStructure(localDir + "\\" + work_rec);
+                                        V9FileStructure fs = new V9FileStructure(Path.Combine(localDir, work_rec));
                                         fs.Create();
 
 
@@ -579,7 +579,7 @@ namespace TORLATIX.App.ValvaRia.Transfer
                                                 DateTime remoteTime = CoreLib.ToDateTime(words[1], DateTime.Now).Value;
                                                 long remoteSize = CoreLib.ToLong(words[2], 0);
 
-                                                localFile = localDir + "\\" + words[0];
+                                                localFile = Path.Combine(localDir, words[0].Replace('\\', Path.DirectorySeparatorChar));
                                                 if (!IsInsideDirectory(localDir, localFile))
                                                     continue;
 

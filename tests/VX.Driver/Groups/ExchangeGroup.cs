@@ -247,13 +247,20 @@ namespace VX.Tests
             string[] ftp = Environment.GetEnvironmentVariable("VX_FTP").Split('|');
             // download manager (WORKORDER_DOWNLOADMAN's case starts Assemblies\ValvaRiaTransfer.exe, 017): its settings (its
             // Program.config under the data root) name the test's FTP server as an FTP address (ftp://host:port; a plain
-            // host:port is pinged and connected on port 21), whose folder "downloads" holds the work group's transfer list (P1;
-            // the run's global meta has no work group, so the list is ".txt") and P1's file list; the user signs in at its login
-            // window (xdotool, by its title)
+            // host:port is pinged and connected on port 21), whose folder "downloads" holds the work group's transfer list (the
+            // run's global meta has no work group, so the list is ".txt"): the project P1copy the Exchange group copied, its
+            // file list (newer than any local file) and its databases; the user signs in at its login window (xdotool, by its
+            // title) and downloads it
             string downloads = Path.Combine(ftp[1], "downloads");
-            Directory.CreateDirectory(downloads);
-            File.WriteAllText(Path.Combine(downloads, ".txt"), "P1\r\n");
-            File.WriteAllText(Path.Combine(downloads, "P1.dir"), "P1\r\nP1\\DB\\P1.db3|" + DateTime.Now.AddDays(1).ToString("s") + "|4096\r\n");
+            Directory.CreateDirectory(Path.Combine(downloads, "P1copy", "DB"));
+            File.WriteAllText(Path.Combine(downloads, ".txt"), "P1copy\r\n");
+            string list = "P1copy\r\n";
+            foreach (string db in Directory.GetFiles(Path.Combine(run, "copies", "P1copy", "DB"), "*.db3"))
+            {
+                File.Copy(db, Path.Combine(downloads, "P1copy", "DB", Path.GetFileName(db)));
+                list += "P1copy\\DB\\" + Path.GetFileName(db) + "|" + DateTime.Now.AddDays(1).ToString("s") + "|" + new FileInfo(db).Length + "\r\n";
+            }
+            File.WriteAllText(Path.Combine(downloads, "P1copy.dir"), list);
             Directory.CreateDirectory(Path.Combine(docs, "ValvaRiaTransfer"));
             string password = (string)Call(Static("TORLATIX.Core.Core, TORLATIX.Core", "CryptoLib"), "EncryptString", "vx@example.com", "");
             File.WriteAllText(Path.Combine(docs, "ValvaRiaTransfer", "Program.config"), "<?xml version=\"1.0\" encoding=\"utf-8\" standalone=\"yes\"?>\n<wcconfig>\n"
@@ -272,11 +279,17 @@ namespace VX.Tests
             Xdotool(null, "sleep 1 type --delay 100 operator");
             Xdotool(null, "key Return");
             string temp = Path.Combine(docs, "Common", "Temp");
-            yield return Until("the downloader's lists", () => File.Exists(Path.Combine(temp, "P1.dir")), 90);
+            yield return Until("the downloader's lists", () => File.Exists(Path.Combine(temp, "P1copy.dir")), 90);
             yield return Until("the downloader", () => Xdotool("^Work group downloader", "getwindowname") != null, 30);
             yield return null;
             Shot("download-manager");
-            Note("download manager", Xdotool("^Work group downloader", "getwindowname") + "|" + Shared(Path.Combine(temp, ".txt.transfer")).Trim() + "|" + Shared(Path.Combine(temp, "P1.dir")).Trim().Replace("\r\n", "/"));
+            Note("download manager", Xdotool("^Work group downloader", "getwindowname") + "|" + Shared(Path.Combine(temp, ".txt.transfer")).Trim() + "|" + Shared(Path.Combine(temp, "P1copy.dir")).Trim().Replace("\r\n", "/"));
+            // Download (its button): the files into the projects folder, the project registered there; the work group's list
+            // is then done (.txt) and the downloader says so
+            Xdotool("^Work group downloader", "mousemove --window %1 395 516 click 1");
+            yield return Until("the download", () => File.Exists(Path.Combine(temp, ".txt")), 60);
+            yield return null;
+            Shot("download-done");
             Xdotool("^Work group downloader", "windowkill %1");
         }
     }
