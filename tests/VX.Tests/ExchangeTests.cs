@@ -283,16 +283,20 @@ namespace VX.Tests
         }
 
         [Fact]
-        public void Download_manager_starts_the_transfer_program_which_reads_the_work_groups_lists_from_the_FTP_server()
+        public void Download_manager_downloads_the_work_groups_project_from_the_FTP_server_into_the_projects_folder()
         {
             Assert.True(vx.Seen.ContainsKey("download manager"), string.Join(" | ", vx.Seen));
             Assert.StartsWith("TORLATIX.App.ValvaRia.Transfer", vx.Seen["download manager login"]);
             // after sign-in the downloader names the FTP host of its settings and has fetched the work group's list
-            // (project P1) and P1's file list from it
+            // (project P1copy) and P1copy's file list from it
             string[] seen = vx.Seen["download manager"].Split('|');
-            Assert.Contains("Host: [127.0.0.1:", seen[0]);
-            Assert.Equal("P1", seen[1]);
-            Assert.StartsWith("P1/P1\\DB\\P1.db3", seen[2]);
+            Assert.Contains("Host: [ftp://127.0.0.1:", seen[0]);
+            Assert.Equal("P1copy", seen[1]);
+            Assert.StartsWith("P1copy/P1copy\\DB\\", seen[2]);
+            // downloaded into the projects folder of the settings and registered there
+            string db = Path.Combine(vx.Folder, "projects", "P1copy", "DB");
+            Assert.Equal("H1|H2", Query(db, "P1copy.db3", "SELECT OBJ_Key FROM SECTION ORDER BY OBJ_Key"));
+            Assert.Equal(db, Query(Path.Combine(vx.Folder, "docs", "sys"), "WCSYS.DB3", "SELECT PDIR_ServerOrPath FROM PROJDIR WHERE PDIR_Key = 'P1copy'"));
         }
 
         [Fact]
@@ -354,6 +358,17 @@ namespace VX.Tests
             // project by its id) beside the registered projects of this machine
             Assert.Equal("Harbour vx=False web=True|P1copy vx=True web=False|P1imp vx=True web=True|SHP1 vx=True web=False", vx.Seen["web projects"]);
             Assert.Equal("4 projects", vx.Seen["web status"]);
+        }
+
+        [Fact]
+        public void Enterprise_synchronization_keeps_the_signed_in_companys_master_projects_and_work_orders()
+        {
+            Assert.True(vx.Seen.ContainsKey("enterprise sync"), string.Join(" | ", vx.Seen));
+            // from the web's master projects of the user's company, into the user's repository (ValvaRiaVX/Enterprise); the
+            // work order of a project on this machine goes by the local project's name (P1's id, which P1imp has: see above)
+            Assert.Equal("North district|P1imp InProgress|WO Quay Draft", vx.Seen["enterprise sync"]);
+            // the enterprise view's work orders panel lists them by status
+            Assert.Equal("InProgress:P1imp|Draft:WO Quay", vx.Seen["enterprise view"]);
         }
 
         [Fact]
