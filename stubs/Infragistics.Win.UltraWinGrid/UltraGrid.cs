@@ -394,6 +394,8 @@ namespace Infragistics.Win.UltraWinGrid
                     ShowSelectionCore();
                 }
                 catch (InvalidOperationException) { }
+                // Mono's view moves from its old current cell, whose row may be gone from a list that changed a moment ago
+                catch (ArgumentOutOfRangeException) { }
             }
         }
 
