@@ -107,6 +107,32 @@ namespace VX.Tests
             }
         }
 
+        /// <summary>A ribbon tool's click (ExecuteTool) on the section window.</summary>
+        protected void RunTool(string key)
+        {
+            ((Form)Project.SectionForm).Activate();
+            object tool = Tool(key);
+            // (ExecuteTool runs as a task: what it throws is noted)
+            Post(() => ((System.Threading.Tasks.Task)Call(Main, "ExecuteTool", tool)).ContinueWith(t => Note("thrown " + key, t.Exception.InnerException.ToString()), System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted));
+        }
+
+        /// <summary>The list's row of an object selected, as a click on it selects it.</summary>
+        protected IEnumerable<object> Select(object list, string key)
+        {
+            dynamic grid = Get(list, "Grid");
+            yield return Until("the list's rows", () => grid.Rows.Count > 0, 20);
+            Post(() =>
+            {
+                foreach (dynamic row in grid.Rows)
+                    if (((dynamic)Get(row.ListObject, "DataObject")).OBJ_Key == key)
+                    {
+                        grid.ActiveRow = row;
+                        row.Selected = true;
+                    }
+            });
+            yield return null;
+        }
+
         /// <summary>The project database VX.Tests made for this run (VX_PROJECT), opened as File, Open project opens a .db3 file.</summary>
         protected IEnumerable<object> OpenProject()
         {

@@ -8,7 +8,7 @@ namespace VX.Tests
     /// </summary>
     public sealed class ProjectsRun : VxRun
     {
-        public ProjectsRun() : base("Projects+ObjectTools+Forms+Analyst+ObjectDialogs+ObjectWindows+ProjectWork+ProjectAdmin") { }
+        public ProjectsRun() : base("Projects+ObjectTools+Forms+Analyst+ObjectDialogs+ObjectWindows+ObjectData+ProjectWork+ProjectAdmin") { }
     }
 
     [CollectionDefinition("Project")]

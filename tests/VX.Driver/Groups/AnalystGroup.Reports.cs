@@ -27,15 +27,6 @@ namespace VX.Tests
             foreach (object step in Job("work orders", WorkOrders())) yield return step;
         }
 
-        /// <summary>A ribbon tool's click (ExecuteTool) on the section window.</summary>
-        private void RunTool(string key)
-        {
-            ((Form)Project.SectionForm).Activate();
-            object tool = Tool(key);
-            // (ExecuteTool runs as a task: what it throws is noted)
-            Post(() => ((System.Threading.Tasks.Task)Call(Main, "ExecuteTool", tool)).ContinueWith(t => Note("thrown " + key, t.Exception.InnerException.ToString()), System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted));
-        }
-
         /// <summary>The report preview's pages and its file's lines, then closed.</summary>
         private static string Preview(Form preview)
         {

@@ -233,25 +233,8 @@ namespace VX.Tests
             throw new InvalidOperationException("no such item in " + string.Join(",", all));
         }
 
-        /// <summary>The list's row of an object selected, as a click on it selects it.</summary>
-        private IEnumerable<object> Select(object list, string key)
-        {
-            dynamic grid = Get(list, "Grid");
-            yield return Until("the list's rows", () => grid.Rows.Count > 0, 20);
-            Post(() =>
-            {
-                foreach (dynamic row in grid.Rows)
-                    if (((dynamic)Get(row.ListObject, "DataObject")).OBJ_Key == key)
-                    {
-                        grid.ActiveRow = row;
-                        row.Selected = true;
-                    }
-            });
-            yield return null;
-        }
-
-        /// <summary>The rows of a query on the project database (VX_PROJECT), each row's first column, joined by '|'.</summary>
-        internal static string Rows(string sql)
+        /// <summary>The rows of a query on the project database (VX_PROJECT), each row's first column, joined by '|' (values as @p0, @p1...).</summary>
+        internal static string Rows(string sql, params object[] values)
         {
             var type = Type.GetType("System.Data.SQLite.SQLiteConnection, System.Data.SQLite", true);
             using (var connection = (DbConnection)Activator.CreateInstance(type, "Data Source=" + Environment.GetEnvironmentVariable("VX_PROJECT")))
@@ -260,6 +243,13 @@ namespace VX.Tests
                 using (DbCommand command = connection.CreateCommand())
                 {
                     command.CommandText = sql;
+                    for (int i = 0; i < values.Length; i++)
+                    {
+                        DbParameter parameter = command.CreateParameter();
+                        parameter.ParameterName = "@p" + i;
+                        parameter.Value = values[i];
+                        command.Parameters.Add(parameter);
+                    }
                     var rows = new List<string>();
                     using (DbDataReader reader = command.ExecuteReader())
                         while (reader.Read())
