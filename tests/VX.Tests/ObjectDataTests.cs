@@ -25,5 +25,17 @@ namespace VX.Tests
             Assert.Equal("There is no valid replacements to perform. Search and replace value has to be different. | Replace operation ended with success. | H1:PVC|H2:", vx.Seen["search and replace"]);
             Assert.Equal("H1:PVC,C,30|H2:PVC,C,40", vx.Seen["transfer data"]);
         }
+
+        /// <summary>
+        /// Issue 19, job 11: the inverts from the nodes' cover levels (Z) and the depths (S1 97.5, H1 98.5/97, H2 96.8/95),
+        /// the lines' ends moved onto the nodes (to-node first, at the inverts' height), then every coordinate cleared.
+        /// </summary>
+        [Fact]
+        public void The_coordinate_tools_compute_inverts_snap_the_pipes_and_clear_them()
+        {
+            Assert.Equal("H1:98.5/97|H2:96.8/95|S1:97.5|S2:|S3:", vx.Seen["invert levels"]);
+            Assert.Equal("H1 LINESTRING ZM (1030 2000 97 0, 1000 2000 98.5 0)|H2 LINESTRING ZM (1060 2000 95 0, 1030 2000 96.8 0)", vx.Seen["snapped pipes"]);
+            Assert.Equal("0,0", vx.Seen["cleared coordinates"]);
+        }
     }
 }

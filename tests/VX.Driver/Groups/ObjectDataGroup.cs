@@ -7,9 +7,10 @@ namespace VX.Tests
     /// <summary>
     /// The bulk tools on the run's project's data (issue 19, job 9), each from its ribbon key's ExecuteTool case on the
     /// section window: round measurement values, reset sort order, sort, search and replace, copy values from the previous
-    /// object. The input is written into the project database first (measurements with more digits, sort orders with
-    /// gaps, a material and shape of H1); the results are read back from it. It leaves H1 before H2 and the lengths as
-    /// they were.
+    /// object; then the coordinate and level tools (job 11): invert levels, snap pipes to nodes, clear all coordinates.
+    /// The input is written into the project database first (measurements with more digits, sort orders with gaps, a
+    /// material and shape of H1, cover levels, depths and lines); the results are read back from it. It leaves H1 before
+    /// H2, the lengths as they were and no coordinates.
     /// </summary>
     public sealed class ObjectDataGroup : DriverGroup
     {
@@ -89,6 +90,31 @@ namespace VX.Tests
             yield return Until("the values copied", () => ObjectDialogsGroup.Rows("SELECT OBJ_Material FROM SECTION WHERE OBJ_Key = 'H2'") != "", 20);
             Note("transfer data", ObjectDialogsGroup.Rows("SELECT OBJ_Key || ':' || ifnull(OBJ_Material, '') || ',' || ifnull(OBJ_Shape, '') || ',' || OBJ_Length FROM SECTION WHERE OBJ_Type = 'SEC' ORDER BY OBJ_Key"));
             yield return Until("the transfer dialog closed", () => !transfer.Visible, 10);
+
+            // coordinates and levels (job 11): the nodes with their cover levels (Z) and S1 its depth, the sections with
+            // their depths at both ends and a line that misses the nodes by a metre
+            ObjectDialogsGroup.Rows("UPDATE NODE SET OBJ_Shape_WKT = 'POINT Z (' || (1000 + 30 * (substr(OBJ_Key, 2) - 1)) || ' 2000 ' || (101 - substr(OBJ_Key, 2)) || ')', OBJ_DepthToInvert = CASE OBJ_Key WHEN 'S1' THEN @p0 END", 2.5);
+            ObjectDialogsGroup.Rows("UPDATE SECTION SET OBJ_FromNodeDepth = @p0, OBJ_ToNodeDepth = @p1, OBJ_Shape_WKT = @p2 WHERE OBJ_Key = 'H1'", 1.5, 2, "LINESTRING (1001 2001, 1029 1999)");
+            ObjectDialogsGroup.Rows("UPDATE SECTION SET OBJ_FromNodeDepth = @p0, OBJ_ToNodeDepth = @p1, OBJ_Shape_WKT = @p2 WHERE OBJ_Key = 'H2'", 2.2, 3, "LINESTRING (1031 2001, 1059 1999)");
+            string inverts = "SELECT OBJ_Key || ':' || ifnull(OBJ_FromNodeInvert, '') || '/' || ifnull(OBJ_ToNodeInvert, '') FROM SECTION WHERE OBJ_Type = 'SEC' UNION ALL SELECT OBJ_Key || ':' || ifnull(OBJ_NodeInvert, '') FROM NODE ORDER BY 1";
+            RunTool("CALCULATE_INVERT_LEVELS");
+            yield return Until("the invert levels", () => ObjectDialogsGroup.Rows(inverts).StartsWith("H1:98.5/97|H2:96.8/95|S1:97.5"), 30);
+            Note("invert levels", ObjectDialogsGroup.Rows(inverts));
+            string lines = "SELECT OBJ_Key || ' ' || OBJ_Shape_WKT FROM SECTION WHERE OBJ_Type = 'SEC' ORDER BY OBJ_Key";
+            string unsnapped = ObjectDialogsGroup.Rows(lines);
+            RunTool("SNAP_PIPES_TO_NODES");
+            yield return Until("the pipes snapped", () => ObjectDialogsGroup.Rows(lines) != unsnapped, 30);
+            Note("snapped pipes", ObjectDialogsGroup.Rows(lines));
+
+            // clear all coordinates, asked first (Yes)
+            RunTool("ADMIN_CLEAR_ALL_COORDINATE");
+            yield return ForDialog("VXMessageBox", 20);
+            Shot("clear-coordinates");
+            Dialog.DialogResult = DialogResult.Yes;
+            string shapes = "SELECT (SELECT count(*) FROM SECTION WHERE OBJ_Shape_WKT IS NOT NULL) || ',' || (SELECT count(*) FROM NODE WHERE OBJ_Shape_WKT IS NOT NULL)";
+            yield return Until("the coordinates cleared", () => ObjectDialogsGroup.Rows(shapes) == "0,0", 30);
+            Note("cleared coordinates", ObjectDialogsGroup.Rows(shapes));
+            yield return Until("the section window again", () => Main.ActiveMdiChild?.GetType().Name == "SectionForm", 30);
         }
 
         /// <summary>The grid's cell edit left (as a click elsewhere leaves it), so that a value chosen is the cell's.</summary>
