@@ -161,7 +161,7 @@ namespace VXInstall
             foreach (string model in new[] { "WCUSER", "WCMETA" })
                 UniDataProvider.CreateSQLiteDb(Path.Combine(sqlCE, model + ".db3"), ConvertedSchemas.Of(
                     Path.Combine(build, "MetaResources", "SQLite", model + ".csdl"), Path.Combine(build, "Schemas", "UniSchemaIndexesWCX.xml")));
-            // the media renaming patterns (047: ValvaRiaVX/Config/MediaRenaming.xml)
+            // the media renaming patterns (047: ValvaRiaVX/Config/MediaRenaming.xml), the default OSD overlay (Config/OSD)
             Copy(Path.Combine(shipped, "Config"), Path.Combine(docs, "ValvaRiaVX", "Config"));
             new XDocument(new XElement("wcconfig",
                 new XElement("Connection", new XAttribute("name", "[Connection]"),

@@ -568,7 +568,6 @@ namespace ValvaRia.VideoInterfaces
         SulfuricAcid,
         SystemFunctionOperation,
         TelemetryDevice,
-        TextOut,
         TextOverlay,
         TimeSetting,
         Timestamp,
@@ -1750,6 +1749,8 @@ namespace ValvaRia.VideoInterfaces
         NonDefinedFunction = None,
         // the Virtual OSD's name for the program's mask write (mask type, text: Device_WCVirtualOSD's WriteMask)
         StatusLineColorMask = isDrawText_VX,
+        // the device base's text write at a position (x, y, colours, text: DeviceBase.WriteProjectBar and the other masks)
+        TextOut = WriteTextXY,
     }
 
     /// <summary>Values a device reports or takes (GetValue, SetValue).</summary>

@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using ValvaRia.VideoInterfaces;
@@ -46,16 +47,27 @@ namespace TORLATIX.MiraRio
         }
 
         /// <summary>
-        /// The project bar in display lines of at most lineLen characters: its own line breaks are kept, a longer
-        /// line is broken at a space (or cut where it has none); at most maxLines lines.
+        /// The project bar in display lines of at most lineLen characters. The bar holds its lines one after another,
+        /// each as fieldsPerLine fields and its alignment, all separated by "|" (OsdTextBuilder's project bar): the
+        /// alignment 0 shows the line's fields from the left, n (1 to fieldsPerLine) the fields from the n-th on at
+        /// the right end of the line; a line's empty fields are left out.
         /// </summary>
-        public static string[] SplitProjectBarToLines(string bar, int lineLen, int maxLines)
+        public static string[] SplitProjectBarToLines(string bar, int lineLen, int fieldsPerLine)
         {
+            string[] parts = (bar ?? "").Split('|');
             List<string> lines = new List<string>();
-            foreach (string part in (bar ?? "").Replace("\r", "").Split('\n'))
-                lines.AddRange(Wrap(part, lineLen));
-            if (lines.Count > maxLines)
-                lines.RemoveRange(maxLines, lines.Count - maxLines);
+            for (int start = 0; start < parts.Length; start += fieldsPerLine + 1)
+            {
+                int count = Math.Min(fieldsPerLine, parts.Length - start);
+                int align = start + fieldsPerLine < parts.Length && int.TryParse(parts[start + fieldsPerLine], out int a) ? a : 0;
+                int split = align > 0 ? Math.Min(align - 1, count) : count;
+                string left = string.Join(" ", new ArraySegment<string>(parts, start, split).Where(f => f.Trim().Length > 0).Select(f => f.Trim()));
+                string right = string.Join(" ", new ArraySegment<string>(parts, start + split, count - split).Where(f => f.Trim().Length > 0).Select(f => f.Trim()));
+                string line = right.Length > 0 ? left + right.PadLeft(Math.Max(lineLen - left.Length, right.Length + (left.Length > 0 ? 1 : 0))) : left;
+                lines.Add(line.Length > lineLen ? line.Substring(0, lineLen) : line);
+            }
+            while (lines.Count > 0 && lines[lines.Count - 1].Length == 0)
+                lines.RemoveAt(lines.Count - 1);
             return lines.ToArray();
         }
 
@@ -84,19 +96,6 @@ namespace TORLATIX.MiraRio
                 lines.Add(text.Length > lineLen ? text.Substring(0, lineLen) : text);
             }
             return lines.ToArray();
-        }
-
-        static IEnumerable<string> Wrap(string text, int lineLen)
-        {
-            text = text.Trim();
-            while (text.Length > lineLen)
-            {
-                int cut = text.LastIndexOf(' ', lineLen);
-                if (cut <= 0) cut = lineLen;
-                yield return text.Substring(0, cut).TrimEnd();
-                text = text.Substring(cut).TrimStart();
-            }
-            yield return text;
         }
 
         /// <summary>

@@ -124,6 +124,16 @@ namespace VX.Tests
         protected static Wait ForDialog(string typeName, int seconds = 60) =>
             new Wait("dialog " + typeName, seconds) { Dialog = typeName };
 
+        /// <summary>Answers the input box that opens with the text.</summary>
+        protected IEnumerable<object> Answer(string text)
+        {
+            yield return ForDialog("BaseInputBox");
+            Form box = Dialog;
+            ((TextBox)Get(box, "_input")).Text = text;
+            Post(((Button)box.AcceptButton).PerformClick);
+            yield return Until("input answered", () => !box.Visible);
+        }
+
         /// <summary>Waits until the condition holds.</summary>
         protected static Wait Until(string what, Func<bool> condition, int seconds = 60) =>
             new Wait(what, seconds) { Condition = condition };

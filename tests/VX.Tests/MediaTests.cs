@@ -68,9 +68,11 @@ namespace VX.Tests
             Assert.True(vx.Seen.ContainsKey("clip photo"), All);
             // the devices chosen on the settings dialog: the software OSD renderer for live video, the Virtual OSD in the device layer
             Assert.Equal("OSD_Renderer started True / OSD Virtual OSD|---|---|---|---", vx.Seen["live video device"]);
-            // the section window in front heard of the device layer the live video started: its OSD panel runs on it, and the
-            // project bar's mask write reaches the Virtual OSD's driver (its text stays empty: no OSD overlay configuration is active)
-            Assert.Equal("panel on the device layer / Device_WCVirtualOSD: ", vx.Seen["project bar"]);
+            // the overlay configuration chosen on the OSD page is the active one; the section chosen while live video runs
+            // shows its project bar through the section window's OSD panel on the device layer: the configuration's line
+            // (project, section, its length from the third field on at the right) reaches the Virtual OSD's driver
+            Assert.Equal("Standard_ENGLISH.xml", vx.Seen["osd overlay active"]);
+            Assert.Equal("panel on the device layer / Device_WCVirtualOSD: P1|H1|30.00||||||3|", vx.Seen["project bar"]);
             // the distance the device layer sets comes back from the simulator's process
             Assert.Equal("12.5", vx.Seen["distance read"]);
             // the ffmpeg clip (3 s, 320 x 240) opened, played, and its frame taken

@@ -187,16 +187,6 @@ namespace VX.Tests
             return name + "=" + value;
         }));
 
-        /// <summary>Answers the input box that opens with the text.</summary>
-        private IEnumerable<object> Answer(string text)
-        {
-            yield return ForDialog("BaseInputBox");
-            Form box = Dialog;
-            ((TextBox)Get(box, "_input")).Text = text;
-            Post(((Button)box.AcceptButton).PerformClick);
-            yield return Until("input answered", () => !box.Visible);
-        }
-
 
         private static string CurrentUser =>
             ((dynamic)Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "CurrentUser"))?.UserName;

@@ -34,6 +34,28 @@ namespace VX.Tests
             yield return Until("the settings dialog", () => Window("SettingsDialog")?.Visible == true, 20);
             Form settings = Window("SettingsDialog");
             foreach (object step in SessionGroup.SettingsLoaded(settings)) yield return step;
+
+            // the OSD page: the installed overlay configuration chosen as the active one, the first line of its section
+            // project bar typed (project and section, its length at the right: alignment "3 -->") and saved
+            Post(((Button)Get(settings, "cmdGroup3")).PerformClick);
+            var active = (ComboBox)Get(settings, "setOSDOverlaySettings_ActiveConfig");
+            yield return Until("overlay configurations listed", () => active.FindStringExact("Standard") >= 0, 20);
+            Post(() => active.SelectedIndex = active.FindStringExact("Standard"));
+            yield return null;
+            dynamic bar = Get(settings, "grdOSDOverlayProjectbarSEC");
+            string[] fields = { "PRJ_Key", "OBJ_Key", "OBJ_Length" };
+            Post(() =>
+            {
+                for (int i = 0; i < fields.Length; i++)
+                    bar.Rows[0].Cells["Field" + (i + 1)].SetValue(fields[i], false);
+                bar.Rows[0].Cells["Align"].SetValue(3, false);
+            });
+            yield return Until("project bar typed", () => ((Control)Get(settings, "panelOSDOverlaySettingsSaveCancel")).Visible, 10);
+            Shot("osd-overlay");
+            Post(((Button)Get(settings, "cmdOSDOverlaySettingsSave")).PerformClick);
+            yield return Until("overlay saved", () => !((Control)Get(settings, "panelOSDOverlaySettingsSaveCancel")).Visible, 10);
+            Note("osd overlay", active.Text + " " + Path.GetFileName((string)active.SelectedValue));
+
             Post(() => Call(settings, "cmdOSD_SelectDevice_Click", null, EventArgs.Empty));
             yield return ForDialog("dlgSelectDevices", 20);
             Form select = Dialog;
@@ -44,6 +66,7 @@ namespace VX.Tests
             yield return Until("OSD device chosen", () => !select.Visible, 20);
             Post(() => ((dynamic)Get(settings, "cmdOk")).PerformClick());
             yield return Until("settings saved", () => !settings.Visible, 10);
+            Note("osd overlay active", Path.GetFileName((string)Get(Static("TORLATIX.ValvaRia.UISettings, TORLATIX.ValvaRia", "Current"), "OSDOverlaySettings_ActiveConfig")));
 
             // live video (ShowLiveVideo past its licence check): the recorder on the chosen device, the device layer on its VCR
             dynamic video = Static("TORLATIX.App.ValvaRia.VX.Super, TORLATIX.App.ValvaRia.VX", "MainVideoContainer");
@@ -53,15 +76,36 @@ namespace VX.Tests
             Note("live video device", Get(recorder, "DeviceName") + " started " + Get(Call(recorder, "StartDevice"), "IsSuccess") + " / OSD " + string.Join("|", (string[])comm.GetDeviceNames()));
             Shot("live-video");
 
-            // the project bar: live video's start writes it (UpdateProjectBarOsd) through the OSD panel of the section window
-            // in front, which shows it on the device layer the live video started; the Virtual OSD's device keeps what it drew
-            dynamic panel = Static("TORLATIX.App.ValvaRia.VX.Super, TORLATIX.App.ValvaRia.VX", "CurrentOSDPanel");
-            comm = Static("TORLATIX.App.ValvaRia.VX.Super, TORLATIX.App.ValvaRia.VX", "ValvaRiaCOMM");
-            Type functions = Type.GetType("ValvaRia.VideoInterfaces.Functions, ValvaRia.VideoInterfaces", true);
-            object bar = ((Array)Get(comm, "m_AllFunctionArr")).GetValue((int)Enum.Parse(functions, "isDrawText_VX"));
-            object osd = Get(bar, "AttachedDevice");
+            // the sections H2, then H1 chosen in the section window's list while live video runs: its project bar (the active
+            // configuration's line) is written through the section window's OSD panel, on the device layer the live video
+            // started; the Virtual OSD's device keeps what it drew
+            Form sectionForm = Main.MdiChildren.First(f => f.GetType().Name == "SectionForm");
+            dynamic list = Get(All(sectionForm).First(c => c.GetType().Name == "SectionsControl"), "objectList");
+            yield return Until("the sections listed", () => list.Grid.Rows.Count > 0, 10);
+            foreach (string key in new[] { "H2", "H1" })
+            {
+                Post(() =>
+                {
+                    foreach (dynamic row in list.Grid.Rows)
+                        row.Selected = (string)row.ListObject.DataObject.OBJ_Key == key;
+                });
+                yield return Until("section " + key + " current", () => (string)((dynamic)Get(sectionForm, "CurrentMainObject"))?.OBJ_Key == key, 10);
+            }
+            dynamic panel = null;
+            object osd = null;
+            yield return Until("the project bar drawn", () =>
+            {
+                panel = Static("TORLATIX.App.ValvaRia.VX.Super, TORLATIX.App.ValvaRia.VX", "CurrentOSDPanel");
+                comm = Static("TORLATIX.App.ValvaRia.VX.Super, TORLATIX.App.ValvaRia.VX", "ValvaRiaCOMM");
+                Type functions = Type.GetType("ValvaRia.VideoInterfaces.Functions, ValvaRia.VideoInterfaces", true);
+                osd = Get(((Array)Get(comm, "m_AllFunctionArr")).GetValue((int)Enum.Parse(functions, "isDrawText_VX")), "AttachedDevice");
+                return osd != null && ((string)Get(osd, "m_LastProjectBar")).Contains("|H1|");
+            }, 10);
             Note("project bar", (panel == null ? "no OSD panel" : "panel on " + (ReferenceEquals(panel.COMMServer, comm) ? "the device layer" : "another device layer"))
                 + " / " + osd?.GetType().Name + ": " + (osd == null ? "" : Get(osd, "m_LastProjectBar")));
+            DateTime drawn = DateTime.Now.AddSeconds(1);
+            yield return Until("the simulator's screen", () => DateTime.Now > drawn, 5);
+            Shot("project-bar");
 
             // the distance the device layer sets, shown on the Virtual OSD and reported back by it
             Type values = Type.GetType("ValvaRia.VideoInterfaces.Values, ValvaRia.VideoInterfaces", true);
