@@ -35,8 +35,18 @@ namespace VX.Tests
             Assert.True(vx.Seen.ContainsKey("signed in"), All);
             Assert.Contains(SessionGroup.NewUser + ":", vx.Seen["users listed"]);
             Assert.EndsWith("signed in: nobody", vx.Seen["wrong password"]);
+            // signing in logs the operator out first: the project open before is closed with its windows
+            Assert.StartsWith("project closed, windows 0 / ", vx.Seen["logged out"]);
             Assert.StartsWith(SessionGroup.NewUser + " / ", vx.Seen["signed in"]);
             Assert.Contains("[" + SessionGroup.NewUser + "]", vx.Seen["again signed in"]);
+        }
+
+        [Fact]
+        public void The_service_host_window_saves_its_addresses_and_finds_no_service_host()
+        {
+            Assert.True(vx.Seen.ContainsKey("service host run"), All);
+            Assert.Equal("as typed", vx.Seen["service host settings"]);
+            Assert.Contains("No service host available!", vx.Seen["service host run"]);
         }
 
         [Fact]

@@ -41,6 +41,8 @@ namespace VX.Tests
             Post(((Button)Get(login, "cmdOk")).PerformClick);
             yield return ForDialog("VXMessageBox");
             Note("wrong password", Dialog.Text + " / signed in: " + (CurrentUser ?? "nobody"));
+            // the login logged the user out first: the project the Media group opened is closed with its windows
+            Note("logged out", "project " + (Project == null ? "closed" : "open") + ", windows " + Main.MdiChildren.Length + " / " + Main.Text);
             Form refusal = Dialog;
             Shot("login-refused");
             Post(() => refusal.DialogResult = DialogResult.OK);
@@ -89,6 +91,32 @@ namespace VX.Tests
             yield return Until("service data acknowledged", () => !serviceData.Visible);
             Post(() => service.Close());
             yield return Until("service tools closed", () => !service.Visible);
+
+            // the service host's window (MAIN_SERVICEHOST): the remote publisher and subscriber (this machine, free ports)
+            // typed on its settings page and saved; "Run service host" pings the service host, which none answers
+            Post(() => Call(Main, "ExecuteTool", Tool("MAIN_SERVICEHOST")));
+            yield return Until("the service host window", () => Window("ServiceHostMiniUI")?.Visible == true, 20);
+            Form host = Window("ServiceHostMiniUI");
+            var save = (Button)Get(host, "buttonSaveConfig");
+            ((TabControl)Get(host, "tabControlMain")).SelectedTab = (TabPage)All(host).OfType<TabPage>().First(page => page.Contains(save));
+            string publisher = "tcp://127.0.0.1:" + FreePort(), subscriber = "tcp://127.0.0.1:" + FreePort();
+            ((TextBox)Get(host, "textRemotePublisher")).Text = publisher;
+            ((TextBox)Get(host, "textRemoteSubscriber")).Text = subscriber;
+            yield return null;
+            Shot("service-host");
+            Post(save.PerformClick);
+            dynamic configuration = Static("TORLATIX.ServiceHost.ServiceHostHelper, TORLATIX.ServiceHost", "Configuration");
+            Func<string> saved = () => ((object[])configuration.GetSetting("ServiceHostRemotePublisher"))?[0] + " " + ((object[])configuration.GetSetting("ServiceHostRemoteSubscriber"))?[0];
+            yield return Until("service host settings saved", () => saved() == publisher + " " + subscriber, 10);
+            Note("service host settings", saved() == publisher + " " + subscriber ? "as typed" : saved());
+            Post(((ToolStripButton)Get(host, "toolButtonRunServiceHost")).PerformClick);
+            yield return ForDialog("VXMessageBox", 20);
+            Form noHost = Dialog;
+            Note("service host run", string.Join(" ", All(noHost).Select(c => c.Text).Where(t => t.Length > 0)));
+            Post(() => noHost.DialogResult = DialogResult.OK);
+            yield return Until("no host acknowledged", () => !noHost.Visible);
+            Post(() => host.Close());
+            yield return Until("service host window closed", () => !host.Visible);
 
             // the about box
             Post(() => Call(Main, "OpenAboutDialog"));
@@ -187,6 +215,15 @@ namespace VX.Tests
             return name + "=" + value;
         }));
 
+
+        private static int FreePort()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
 
         private static string CurrentUser =>
             ((dynamic)Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "CurrentUser"))?.UserName;
