@@ -7,7 +7,7 @@ namespace VX.Tests
 {
     /// <summary>
     /// Session and administration (jobs that need no open project), first start: a user added who then signs in
-    /// (a wrong password first), a window layout profile saved and deleted, the service tools, the about box, the
+    /// (a wrong password first), a window layout profile saved and deleted, the service tools, the service host's window, the about box, the
     /// licence dialogs asking the licence stand-in, exit from the menu.
     /// </summary>
     public sealed class SessionGroup : DriverGroup
