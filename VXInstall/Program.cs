@@ -92,6 +92,10 @@ namespace VXInstall
             string simulator = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "121_OSDSimulator", "bin", "Debug", "net48"));
             if (Directory.Exists(simulator))
                 Copy(simulator, Path.Combine(program, "OSD_Simulator"));
+            // the remote-support tool VX's remote support starts (<documents root>/Support/TeamViewer): stubs/TeamViewer
+            string support = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "stubs", "TeamViewer", "bin", "Debug", "net48"));
+            if (Directory.Exists(support))
+                Copy(support, Path.Combine(docs, "Support", "TeamViewer"));
             // the file loader the shell starts with a project file (/shell), beside the program's folder, where it looks for VX
             string loader = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "026_VXFileLoader", "bin", "Debug", "net48"));
             if (Directory.Exists(loader))

@@ -50,6 +50,13 @@ namespace VX.Tests
         }
 
         [Fact]
+        public void Remote_support_starts_the_remote_support_tool_installed_under_the_documents_root()
+        {
+            Assert.True(vx.Seen.ContainsKey("remote support"), All);
+            Assert.Equal("/docs/Support/TeamViewer/TeamViewer.exe", vx.Seen["remote support"].Trim());
+        }
+
+        [Fact]
         public void A_layout_profile_is_saved_under_its_cleaned_name_and_deleted()
         {
             Assert.True(vx.Seen.ContainsKey("profiles deleted"), All);

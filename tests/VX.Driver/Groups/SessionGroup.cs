@@ -118,6 +118,20 @@ namespace VX.Tests
             Post(() => host.Close());
             yield return Until("service host window closed", () => !host.Visible);
 
+            // remote support (SUPPORT_TEAMVIEWER): the remote-support tool installed under the documents root is started
+            Post(() => Call(Main, "ExecuteTool", Tool("SUPPORT_TEAMVIEWER")));
+            string run = System.IO.Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_DRIVER_OUT"));
+            string[] support = null;
+            yield return Until("the remote-support tool started", () => (support = System.IO.Directory.GetDirectories("/proc")
+                .Select(process => new[] { System.IO.Path.GetFileName(process), Read(System.IO.Path.Combine(process, "cmdline")) })
+                .FirstOrDefault(process => process[1].Contains(run) && process[1].Contains("TeamViewer.exe"))) != null, 20);
+            Note("remote support", support == null ? "not started" : support[1].Substring(support[1].IndexOf(run) + run.Length).Replace('\\', '/'));
+            DateTime shown = DateTime.Now.AddSeconds(2);
+            yield return Until("the remote-support tool's window", () => DateTime.Now > shown, 5);
+            Shot("remote-support");
+            if (support != null)
+                System.Diagnostics.Process.GetProcessById(int.Parse(support[0])).Kill();
+
             // the about box
             Post(() => Call(Main, "OpenAboutDialog"));
             yield return ForDialog("AboutBoxDialog");
@@ -215,6 +229,13 @@ namespace VX.Tests
             return name + "=" + value;
         }));
 
+
+        /// <summary>A process's command line (its arguments separated by spaces), or "" when it cannot be read.</summary>
+        private static string Read(string file)
+        {
+            try { return System.IO.File.ReadAllText(file).Replace('\0', ' '); }
+            catch (Exception) { return ""; }
+        }
 
         private static int FreePort()
         {
