@@ -92,6 +92,10 @@ namespace VXInstall
             string simulator = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "121_OSDSimulator", "bin", "Debug", "net48"));
             if (Directory.Exists(simulator))
                 Copy(simulator, Path.Combine(program, "OSD_Simulator"));
+            // the remote-support tool VX's remote support starts (<documents root>/Support/TeamViewer): stubs/TeamViewer
+            string support = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "stubs", "TeamViewer", "bin", "Debug", "net48"));
+            if (Directory.Exists(support))
+                Copy(support, Path.Combine(docs, "Support", "TeamViewer"));
             // the file loader the shell starts with a project file (/shell), beside the program's folder, where it looks for VX
             string loader = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "026_VXFileLoader", "bin", "Debug", "net48"));
             if (Directory.Exists(loader))
@@ -161,7 +165,7 @@ namespace VXInstall
             foreach (string model in new[] { "WCUSER", "WCMETA" })
                 UniDataProvider.CreateSQLiteDb(Path.Combine(sqlCE, model + ".db3"), ConvertedSchemas.Of(
                     Path.Combine(build, "MetaResources", "SQLite", model + ".csdl"), Path.Combine(build, "Schemas", "UniSchemaIndexesWCX.xml")));
-            // the media renaming patterns (047: ValvaRiaVX/Config/MediaRenaming.xml)
+            // the media renaming patterns (047: ValvaRiaVX/Config/MediaRenaming.xml), the default OSD overlay (Config/OSD)
             Copy(Path.Combine(shipped, "Config"), Path.Combine(docs, "ValvaRiaVX", "Config"));
             new XDocument(new XElement("wcconfig",
                 new XElement("Connection", new XAttribute("name", "[Connection]"),

@@ -7,7 +7,7 @@ namespace VX.Tests
 {
     /// <summary>
     /// Session and administration (jobs that need no open project), first start: a user added who then signs in
-    /// (a wrong password first), a window layout profile saved and deleted, the service tools, the about box, the
+    /// (a wrong password first), a window layout profile saved and deleted, the service tools, the service host's window, the about box, the
     /// licence dialogs asking the licence stand-in, exit from the menu.
     /// </summary>
     public sealed class SessionGroup : DriverGroup
@@ -41,6 +41,8 @@ namespace VX.Tests
             Post(((Button)Get(login, "cmdOk")).PerformClick);
             yield return ForDialog("VXMessageBox");
             Note("wrong password", Dialog.Text + " / signed in: " + (CurrentUser ?? "nobody"));
+            // the login logged the user out first: the project the Media group opened is closed with its windows
+            Note("logged out", "project " + (Project == null ? "closed" : "open") + ", windows " + Main.MdiChildren.Length + " / " + Main.Text);
             Form refusal = Dialog;
             Shot("login-refused");
             Post(() => refusal.DialogResult = DialogResult.OK);
@@ -89,6 +91,46 @@ namespace VX.Tests
             yield return Until("service data acknowledged", () => !serviceData.Visible);
             Post(() => service.Close());
             yield return Until("service tools closed", () => !service.Visible);
+
+            // the service host's window (MAIN_SERVICEHOST): the remote publisher and subscriber (this machine, free ports)
+            // typed on its settings page and saved; "Run service host" pings the service host, which none answers
+            Post(() => Call(Main, "ExecuteTool", Tool("MAIN_SERVICEHOST")));
+            yield return Until("the service host window", () => Window("ServiceHostMiniUI")?.Visible == true, 20);
+            Form host = Window("ServiceHostMiniUI");
+            var save = (Button)Get(host, "buttonSaveConfig");
+            ((TabControl)Get(host, "tabControlMain")).SelectedTab = (TabPage)All(host).OfType<TabPage>().First(page => page.Contains(save));
+            string publisher = "tcp://127.0.0.1:" + FreePort(), subscriber = "tcp://127.0.0.1:" + FreePort();
+            ((TextBox)Get(host, "textRemotePublisher")).Text = publisher;
+            ((TextBox)Get(host, "textRemoteSubscriber")).Text = subscriber;
+            yield return null;
+            Shot("service-host");
+            Post(save.PerformClick);
+            dynamic configuration = Static("TORLATIX.ServiceHost.ServiceHostHelper, TORLATIX.ServiceHost", "Configuration");
+            Func<string> saved = () => ((object[])configuration.GetSetting("ServiceHostRemotePublisher"))?[0] + " " + ((object[])configuration.GetSetting("ServiceHostRemoteSubscriber"))?[0];
+            yield return Until("service host settings saved", () => saved() == publisher + " " + subscriber, 10);
+            Note("service host settings", saved() == publisher + " " + subscriber ? "as typed" : saved());
+            Post(((ToolStripButton)Get(host, "toolButtonRunServiceHost")).PerformClick);
+            yield return ForDialog("VXMessageBox", 20);
+            Form noHost = Dialog;
+            Note("service host run", string.Join(" ", All(noHost).Select(c => c.Text).Where(t => t.Length > 0)));
+            Post(() => noHost.DialogResult = DialogResult.OK);
+            yield return Until("no host acknowledged", () => !noHost.Visible);
+            Post(() => host.Close());
+            yield return Until("service host window closed", () => !host.Visible);
+
+            // remote support (SUPPORT_TEAMVIEWER): the remote-support tool installed under the documents root is started
+            Post(() => Call(Main, "ExecuteTool", Tool("SUPPORT_TEAMVIEWER")));
+            string run = System.IO.Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_DRIVER_OUT"));
+            string[] support = null;
+            yield return Until("the remote-support tool started", () => (support = System.IO.Directory.GetDirectories("/proc")
+                .Select(process => new[] { System.IO.Path.GetFileName(process), Read(System.IO.Path.Combine(process, "cmdline")) })
+                .FirstOrDefault(process => process[1].Contains(run) && process[1].Contains("TeamViewer.exe"))) != null, 20);
+            Note("remote support", support == null ? "not started" : support[1].Substring(support[1].IndexOf(run) + run.Length).Replace('\\', '/'));
+            DateTime shown = DateTime.Now.AddSeconds(2);
+            yield return Until("the remote-support tool's window", () => DateTime.Now > shown, 5);
+            Shot("remote-support");
+            if (support != null)
+                System.Diagnostics.Process.GetProcessById(int.Parse(support[0])).Kill();
 
             // the about box
             Post(() => Call(Main, "OpenAboutDialog"));
@@ -187,16 +229,22 @@ namespace VX.Tests
             return name + "=" + value;
         }));
 
-        /// <summary>Answers the input box that opens with the text.</summary>
-        private IEnumerable<object> Answer(string text)
+
+        /// <summary>A process's command line (its arguments separated by spaces), or "" when it cannot be read.</summary>
+        private static string Read(string file)
         {
-            yield return ForDialog("BaseInputBox");
-            Form box = Dialog;
-            ((TextBox)Get(box, "_input")).Text = text;
-            Post(((Button)box.AcceptButton).PerformClick);
-            yield return Until("input answered", () => !box.Visible);
+            try { return System.IO.File.ReadAllText(file).Replace('\0', ' '); }
+            catch (Exception) { return ""; }
         }
 
+        private static int FreePort()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
 
         private static string CurrentUser =>
             ((dynamic)Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "CurrentUser"))?.UserName;
