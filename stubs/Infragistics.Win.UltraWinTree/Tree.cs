@@ -298,7 +298,16 @@ namespace Infragistics.Win.UltraWinTree
 
         public UltraTreeNode GetNodeFromPoint(int x, int y) => GetNodeFromPoint(new Point(x, y));
 
-        public void ExpandAll() { foreach (var n in AllNodes(Nodes)) n.Expanded = true; }
+        /// <summary>
+        /// Expands every node in one update of the view: Mono's view scrolls the window below each node it expands and
+        /// waits for the X server's expose answer, which a window not shown yet may never get (the node wizard hung there).
+        /// </summary>
+        public void ExpandAll()
+        {
+            _view.BeginUpdate();
+            try { foreach (var n in AllNodes(Nodes)) n.Expanded = true; }
+            finally { _view.EndUpdate(); }
+        }
 
         public void ExpandAll(ExpandAllType type) => ExpandAll();
 

@@ -125,6 +125,12 @@ namespace VX.Tests
             // read back from its database: the project row and its default job with the templates and catalogs chosen
             dynamic job = Enumerable.First(Enumerable.Cast<dynamic>(Project.UserDatabase.Entity.JOB));
             Note("new project: database", $"{(string)((dynamic)Enumerable.First(Enumerable.Cast<dynamic>(Project.UserDatabase.Entity.PROJECT))).PRJ_Key}|{(string)job.JOB_Key}|{job.JOB_DefSectionTpl_REF}|{job.JOB_DefSectionCat_REF}|{(string)Project.UserDatabase.Connector.Information.FullName}");
+            // the open of a new project ends with its job wizard (after the project is current): its user closes it
+            // before going on (a /shell open sent while it came up was not carried out)
+            yield return ForDialog("JobWizard", 30);
+            Form jobWizard = Dialog;
+            Post(() => jobWizard.DialogResult = DialogResult.OK);
+            yield return Until("the job wizard closed", () => !jobWizard.Visible, 10);
         }
 
         /// <summary>
