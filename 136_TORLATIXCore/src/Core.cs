@@ -1345,9 +1345,12 @@ namespace TORLATIX.Core
       // Scale factor is the physical desktop height divided by the logical height GDI reports. For
       // example, 2160 / 1728 = 1.25 gives 120 dpi. The comparisons are exact float equality, so
       // any other ratio, such as 1.1, falls through to 96.
-      IntPtr hdc = Graphics.FromHwnd(IntPtr.Zero).GetHdc();
+      // (the device context is released, or the Graphics' finalizer throws under Mono: "Object is busy")
+      Graphics graphics = Graphics.FromHwnd(IntPtr.Zero);
+      IntPtr hdc = graphics.GetHdc();
       int LogicalScreenHeight = GetDeviceCaps(hdc, (Int32)DeviceCap.VERTRES);
       float PhysicalScreenHeight = (float)GetDeviceCaps(hdc, (Int32)DeviceCap.DESKTOPVERTRES);
+      graphics.ReleaseHdc(hdc);
       float ScreenScalingFactor = (float)PhysicalScreenHeight / (float)LogicalScreenHeight;
 
       // Only the steps 200, 175, 150 and 125 percent are recognised. The returned dpi is 96 times

@@ -33,7 +33,13 @@ namespace TORLATIX.App.ValvaRia.VX
             Controls.Add(GridJOB);
             GridJOB.SetWCProject(project);
             GridJOB.SetDataSourceType(typeof(JOB), "JOB_PK");
-            Load += (s, e) => GridJOB.ShowList();
+            // the list takes the template's work order view and the project's rehab jobs (WorkOrdersModel)
+            Load += (s, e) =>
+            {
+                GridJOB.ChangeTemplate(CurrentTemplate, true);
+                GridJOB.SetDataSource(new Models.View.WorkOrdersModel(project).GetObjects(typeof(JOB)));
+                GridJOB.ShowList();
+            };
         }
 
         /// <summary>The job grid of the window.</summary>

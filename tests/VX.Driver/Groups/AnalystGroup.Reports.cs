@@ -22,6 +22,7 @@ namespace VX.Tests
             foreach (object step in Job("document centre", DocumentCentre())) yield return step;
             foreach (object step in Job("work log", WorkLog())) yield return step;
             foreach (object step in Job("inclination reprocess", InclinationReprocess())) yield return step;
+            foreach (object step in Job("inclination ignore length", InclinationIgnoreLength())) yield return step;
             foreach (object step in Job("validation", Validation())) yield return step;
             foreach (object step in Job("template editor", TemplateEditor())) yield return step;
             foreach (object step in Job("work orders", WorkOrders())) yield return step;
@@ -133,13 +134,7 @@ namespace VX.Tests
                 points.Add(point);
             }
             entity.SaveChanges();
-            Func<string> kept = () =>
-            {
-                var context = (object)Project.UserDatabase.Entity;
-                foreach (dynamic p in points)
-                    context.GetType().GetMethod("Refresh", new[] { StoreWins.GetType(), typeof(object) }).Invoke(context, new[] { StoreWins, (object)p });
-                return string.Join(",", points.Where(p => p.MP_Deleted == null).Select(p => ((decimal)p.MP_X_Value).ToString("0")));
-            };
+            Func<string> kept = () => Kept(points);
             RunTool("INCLINATION_REPROCESS");
             yield return null;
             yield return null;
@@ -148,6 +143,83 @@ namespace VX.Tests
             yield return null;
             yield return null;
             Note("inclination restored", kept());
+        }
+
+        /// <summary>The distances of the points not marked deleted, as the database holds them.</summary>
+        private static string Kept(IEnumerable<dynamic> points)
+        {
+            var context = (object)Project.UserDatabase.Entity;
+            foreach (dynamic p in points)
+                context.GetType().GetMethod("Refresh", new[] { StoreWins.GetType(), typeof(object) }).Invoke(context, new[] { StoreWins, (object)p });
+            return string.Join(",", points.Where(p => p.MP_Deleted == null).Select(p => ((decimal)p.MP_X_Value).ToString("0")));
+        }
+
+        /// <summary>
+        /// The inclination window (MEASUREMENT_INCLINATION) of the section window's inspection I-H1: its altitude and
+        /// inclination curves (the measurement the inclination job stored), then with the inclination smoothed.
+        /// </summary>
+        private IEnumerable<object> InclinationWindow()
+        {
+            ((Form)Project.SectionForm).Activate();
+            yield return null;
+            SelectInspection("I-H1");
+            yield return null;
+            RunTool("MEASUREMENT_INCLINATION");
+            Func<Form> window = () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName == "TORLATIX.ValvaRia.Inclination.UI.MainForm" && !f.IsDisposed);
+            yield return For("the inclination window", () => window() != null && window().Visible, 15);
+            yield return null;
+            Shot("inclination-window");
+            Form form = window();
+            Func<string> curves = () =>
+            {
+                var lines = new List<string>();
+                foreach (dynamic curve in (IEnumerable)((dynamic)Get(form, "zedGraph")).GraphPane.CurveList)
+                    if (!string.IsNullOrEmpty((string)curve.Label.Text))
+                        lines.Add(curve.Label.Text + ": " + string.Join(" ", Enumerable.Range(0, (int)curve.Points.Count).Select(i => $"{curve.Points[i].X:0.##};{curve.Points[i].Y:0.####}")));
+                return string.Join(" | ", lines);
+            };
+            Note("inclination window", curves());
+            ((CheckBox)Get(form, "chkSmoothInclination")).Checked = true;
+            yield return null;
+            Shot("inclination-window-smoothed");
+            Note("inclination window smoothed", curves());
+            form.Close();
+            yield return null;
+        }
+
+        /// <summary>
+        /// Ignore length (INCLINATION_IGNORE_LENGTH): the readings of the first 10 m of the inclination measurements of
+        /// the section window's sections are ignored, then shown again.
+        /// </summary>
+        private IEnumerable<object> InclinationIgnoreLength()
+        {
+            dynamic entity = Project.UserDatabase.Entity;
+            var points = new Dictionary<string, List<dynamic>>();
+            foreach (string key in new[] { "I-H1", "I-H2" })
+            {
+                Guid inspection = Enumerable.First(Enumerable.Cast<dynamic>((IEnumerable)entity.SECINSP), (Func<dynamic, bool>)(x => x.INS_Key == key)).INS_PK;
+                var measurements = Enumerable.Cast<dynamic>((IEnumerable)entity.SECMES).Where(m => m.MES_Inspection_FK == inspection && m.MES_Type == "INC").Select(m => (Guid)m.MES_PK).ToList();
+                points[key] = Enumerable.Cast<dynamic>((IEnumerable)entity.SECMP).Where(p => p.MP_Measurement_FK != null && measurements.Contains((Guid)p.MP_Measurement_FK)).OrderBy(p => (int)p.MP_SortOrder).ToList();
+            }
+            Func<string> kept = () => string.Join(" | ", points.Select(p => p.Key + ": " + Kept(p.Value)));
+            RunTool("INCLINATION_IGNORE_LENGTH");
+            yield return ForDialog("IgnorePointsForm", 10);
+            Form dialog = Dialog;
+            ((NumericUpDown)Get(dialog, "numIgnoreLength")).Value = 10m;
+            Shot("inclination-ignore");
+            Post(() => Button(dialog, "Ignore").PerformClick());
+            yield return ForDialog("VXMessageBox", 10);
+            Note("inclination ignore message", string.Join(" ", All(Dialog).Where(c => c.Visible && c is Label).Select(c => c.Text)));
+            Dialog.DialogResult = DialogResult.OK;
+            yield return null;
+            Note("inclination ignored", kept());
+            Post(() => Button(dialog, "Show ignored readings").PerformClick());
+            yield return ForDialog("VXMessageBox", 10);
+            Dialog.DialogResult = DialogResult.OK;
+            yield return null;
+            Note("inclination ignored shown", kept());
+            dialog.Close();
+            yield return null;
         }
 
         /// <summary>The template editor (MAIN_TEMPLATES): its document and editor opened on the installed templates.</summary>

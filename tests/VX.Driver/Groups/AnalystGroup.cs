@@ -25,6 +25,7 @@ namespace VX.Tests
             foreach (object step in Job("scoring", Scoring())) yield return step;
             foreach (object step in Job("report generator", ReportGenerator())) yield return step;
             foreach (object step in Job("inclination", Inclination())) yield return step;
+            foreach (object step in Job("inclination window", InclinationWindow())) yield return step;
             foreach (object step in ReportSteps()) yield return step;
             foreach (object step in Job("rehab catalog", RehabCatalog())) yield return step;
             foreach (object step in Job("work orders manage", WorkOrderManage())) yield return step;

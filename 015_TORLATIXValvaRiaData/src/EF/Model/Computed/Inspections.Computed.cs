@@ -71,12 +71,18 @@ namespace TORLATIX.ValvaRia.Data.EF
         public decimal? V_OBS_Shape_WKT_Z { get => ShapePoint.Coordinate(OBS_Shape_WKT, 2); set => OBS_Shape_WKT = ShapePoint.WithCoordinate(OBS_Shape_WKT, 2, value); }
     }
 
-    // A section measurement's inclination state: reprocessed (no column holds it, so it is kept while
-    // the measurement is loaded), and its length left out of the measured length: bit 16 of MES_Control,
+    // A section measurement's inclination state: reprocessed (no column holds it, so it is kept by the
+    // measurement's key while the program runs: the reprocess marks it in one context, the restore reads
+    // it in another), and its length left out of the measured length: bit 16 of MES_Control,
     // which the inclination reads back (ValvaRiaMeasurement.GetMeasurementIds).
     public partial class SECMES
     {
-        public bool? V_MES_Reprocessed { get; set; }
+        private static readonly System.Collections.Concurrent.ConcurrentDictionary<System.Guid, bool> Reprocessed = new System.Collections.Concurrent.ConcurrentDictionary<System.Guid, bool>();
+        public bool? V_MES_Reprocessed
+        {
+            get { return Reprocessed.TryGetValue(MES_PK, out bool value) ? value : (bool?)null; }
+            set { if (value == null) Reprocessed.TryRemove(MES_PK, out _); else Reprocessed[MES_PK] = value.Value; }
+        }
         public bool V_MES_LengthIgnored
         {
             get { return (MES_Control & 16) == 16; }
