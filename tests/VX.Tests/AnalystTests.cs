@@ -130,6 +130,39 @@ namespace VX.Tests
             Assert.Equal("0,12,20", vx.Seen["inclination reprocessed"]);
         }
 
+        /// <summary>Restore after the reprocess (the mark kept while VX runs) gives back every point the reprocess left out.</summary>
+        [Fact]
+        public void Restore_gives_back_the_points_the_reprocess_left_out()
+        {
+            Assert.Equal("0,10,8,12,20", vx.Seen["inclination restored"]);
+        }
+
+        /// <summary>
+        /// The inclination window of I-H1 (1, 2, 1.5, 0.5 % at 0, 10, 20, 30 m): the inclination averaged over each point
+        /// and its neighbours (1.5, 1.5, 1.333, 1) and the altitude summed from it (0.15, 0.2917, 0.4083); smoothed over
+        /// 13 points, more than the 4 readings, the readings stay as measured and give 0.15, 0.325, 0.425.
+        /// </summary>
+        [Fact]
+        public void The_inclination_window_draws_the_altitude_and_inclination_of_the_inspection()
+        {
+            Assert.True(vx.Seen.ContainsKey("job inclination window"), string.Join(" | ", vx.Seen));
+            Assert.Equal("Pipe: 0;0 30;0.4083 | Calc. Alt.: 0;0 10;0.15 20;0.2917 30;0.4083 | Meas. Inc.[%]: 0;1.5 10;1.5 20;1.3333 30;1", vx.Seen["inclination window"]);
+            Assert.Equal("Pipe: 0;0 30;0.425 | Calc. Alt.: 0;0 10;0.15 20;0.325 30;0.425 | Meas. Inc.[%]: 0;1 10;2 20;1.5 30;0.5", vx.Seen["inclination window smoothed"]);
+        }
+
+        /// <summary>
+        /// Ignore length 10 m on both sections' measurements: the readings up to 10 m are left out (2 measurements marked,
+        /// 2 + 3 readings: 7 changes), and shown again.
+        /// </summary>
+        [Fact]
+        public void Ignore_length_leaves_out_the_first_metres_and_shows_them_again()
+        {
+            Assert.True(vx.Seen.ContainsKey("job inclination ignore length"), string.Join(" | ", vx.Seen));
+            Assert.Equal("7 changes saved.", vx.Seen["inclination ignore message"]);
+            Assert.Equal("I-H1: 20,30 | I-H2: 12,20", vx.Seen["inclination ignored"]);
+            Assert.Equal("I-H1: 0,10,20,30 | I-H2: 0,10,8,12,20", vx.Seen["inclination ignored shown"]);
+        }
+
         /// <summary>The template editor opens its document with the template editor in it.</summary>
         [Fact]
         public void The_template_editor_opens()
@@ -162,14 +195,15 @@ namespace VX.Tests
         }
 
         /// <summary>
-        /// The work orders window opens and the main window's form switch ends (its activation threw without a template);
-        /// the planned methods report prints I-H1's planned positions into the preview, and nothing for I-H2, which has none.
+        /// The work orders window lists the project's rehab job WO1 (not the inspection job) and the main window's form
+        /// switch ends (its activation threw without a template); the planned methods report prints I-H1's planned
+        /// positions into the preview, and nothing for I-H2, which has none.
         /// </summary>
         [Fact]
-        public void The_work_orders_window_opens_and_the_planned_methods_are_printed()
+        public void The_work_orders_window_lists_the_rehab_job_and_the_planned_methods_are_printed()
         {
             Assert.True(vx.Seen.ContainsKey("job work orders manage"), string.Join(" | ", vx.Seen));
-            Assert.StartsWith("window=True ", vx.Seen["work orders"]);
+            Assert.StartsWith("window=True rows=1 jobs=WO1 ", vx.Seen["work orders"]);
             Assert.EndsWith(" switching=False", vx.Seen["work orders"]);
             Assert.Equal("1 page(s): 2_SEC-WorkOrderPlannedMethods.lst: H1 / ", vx.Seen["planned methods I-H1"]);
             Assert.Equal("(none)", vx.Seen["planned methods I-H2"]);

@@ -167,9 +167,11 @@ namespace VX.Tests
             RunTool("MEASUREMENT_INCLINATION");
             Func<Form> window = () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName == "TORLATIX.ValvaRia.Inclination.UI.MainForm" && !f.IsDisposed);
             yield return For("the inclination window", () => window() != null && window().Visible, 15);
-            yield return null;
-            Shot("inclination-window");
+            // (read in the look that finds it: a dialog no step waits for is answered at the next)
             Form form = window();
+            form.Activate();
+            form.Refresh();
+            Shot("inclination-window");
             Func<string> curves = () =>
             {
                 var lines = new List<string>();
@@ -180,7 +182,7 @@ namespace VX.Tests
             };
             Note("inclination window", curves());
             ((CheckBox)Get(form, "chkSmoothInclination")).Checked = true;
-            yield return null;
+            form.Refresh();
             Shot("inclination-window-smoothed");
             Note("inclination window smoothed", curves());
             form.Close();
@@ -206,6 +208,7 @@ namespace VX.Tests
             yield return ForDialog("IgnorePointsForm", 10);
             Form dialog = Dialog;
             ((NumericUpDown)Get(dialog, "numIgnoreLength")).Value = 10m;
+            dialog.Refresh();
             Shot("inclination-ignore");
             Post(() => Button(dialog, "Ignore").PerformClick());
             yield return ForDialog("VXMessageBox", 10);

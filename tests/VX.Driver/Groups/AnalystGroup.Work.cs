@@ -81,11 +81,13 @@ namespace VX.Tests
             Func<Form> window = () => Main.MdiChildren.FirstOrDefault(f => f.GetType().Name == "WorkOrdersForm");
             yield return For("the work orders window", () => window() != null && !(bool)((dynamic)Main).FormSwitchInProgress, 20);
             yield return null;
+            window()?.BringToFront();
+            window()?.Refresh();
             Shot("work-orders");
             dynamic grid = ((dynamic)window())?.GridContainer.GridList;
             var jobs = new List<string>();
             if (grid != null)
-                foreach (dynamic row in grid.Rows) jobs.Add(Convert.ToString(row.ListObject?.DataObject?.JOB_Key));
+                foreach (dynamic row in grid.Rows) jobs.Add(Convert.ToString(row.ListObject?.JOB_Key));
             Note("work orders", "window=" + (window() != null) + " rows=" + (grid == null ? -1 : (int)grid.Rows.Count) + " jobs=" + string.Join(",", jobs.OrderBy(j => j)) + " switching=" + ((dynamic)Main).FormSwitchInProgress);
             window()?.Close();
             yield return null;
