@@ -182,8 +182,6 @@ namespace VX.Tests
             };
             Note("inclination window", curves());
             ((CheckBox)Get(form, "chkSmoothInclination")).Checked = true;
-            form.Refresh();
-            Shot("inclination-window-smoothed");
             Note("inclination window smoothed", curves());
             form.Close();
             yield return null;

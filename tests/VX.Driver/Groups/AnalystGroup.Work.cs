@@ -81,14 +81,19 @@ namespace VX.Tests
             Func<Form> window = () => Main.MdiChildren.FirstOrDefault(f => f.GetType().Name == "WorkOrdersForm");
             yield return For("the work orders window", () => window() != null && !(bool)((dynamic)Main).FormSwitchInProgress, 20);
             yield return null;
-            window()?.BringToFront();
-            window()?.Refresh();
             Shot("work-orders");
             dynamic grid = ((dynamic)window())?.GridContainer.GridList;
             var jobs = new List<string>();
             if (grid != null)
                 foreach (dynamic row in grid.Rows) jobs.Add(Convert.ToString(row.ListObject?.JOB_Key));
             Note("work orders", "window=" + (window() != null) + " rows=" + (grid == null ? -1 : (int)grid.Rows.Count) + " jobs=" + string.Join(",", jobs.OrderBy(j => j)) + " switching=" + ((dynamic)Main).FormSwitchInProgress);
+            // (the MDI window is behind the main window's document tabs on this display: its job list is drawn into a picture)
+            if (grid != null)
+                using (var picture = new System.Drawing.Bitmap(((Control)Get(grid, "_view")).Width, ((Control)Get(grid, "_view")).Height))
+                {
+                    ((Control)Get(grid, "_view")).DrawToBitmap(picture, new System.Drawing.Rectangle(0, 0, picture.Width, picture.Height));
+                    picture.Save(Path.Combine(Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_DRIVER_OUT")), "shot-work-orders-window.png"));
+                }
             window()?.Close();
             yield return null;
 
