@@ -112,6 +112,11 @@ namespace VXInstall
                 foreach (string ext in new[] { ".exe", ".exe.config" })
                     File.Copy(Path.Combine(transfer, "TORLATIX.App.ValvaRia.Transfer" + ext), Path.Combine(program, "Assemblies", "ValvaRiaTransfer" + ext));
             }
+            // the Spirallo time-of-flight viewer VX's Spirallo window starts (..\LaserScan\ValvaRia.Spirallo.Tof.exe beside the
+            // program's folder): its stand-in (stubs/ValvaRia.Spirallo.Tof), where it was built
+            string tof = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "stubs", "ValvaRia.Spirallo.Tof", "bin", "Debug", "net48"));
+            if (Directory.Exists(tof))
+                Copy(tof, Path.Combine(program, "LaserScan"));
             File.WriteAllText(Path.Combine(program, "dataroot.vx"), docs);
 
             Copy(Path.Combine(build, "Schemas"), Path.Combine(docs, "Common", "Schemas"));

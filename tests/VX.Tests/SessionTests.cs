@@ -14,7 +14,7 @@ namespace VX.Tests
     /// </summary>
     public sealed class SessionRun : VxRun
     {
-        public SessionRun() : base("Backup+Media+Session", "Restored+SessionAgain+JapanReport+Renaming+Video") { }
+        public SessionRun() : base("Backup+Media+Programs+Session", "Restored+SessionAgain+JapanReport+Renaming+Video") { }
     }
 
     [CollectionDefinition("Session")]

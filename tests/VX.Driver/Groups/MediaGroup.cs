@@ -125,10 +125,10 @@ namespace VX.Tests
             catch (Exception ex) { return Path.GetFileName(photo) + " " + ex.Message; }
         }));
 
-        /// <summary>xdotool's command on the map's window (found by its title), as a user works the display; its answer or null.</summary>
-        private static string Xdotool(string command)
+        /// <summary>xdotool's command on the map's window (or the window of the title given), as a user works the display; its answer or null.</summary>
+        internal static string Xdotool(string command, string title = "^ValvaRia Map")
         {
-            var start = new ProcessStartInfo("xdotool", "search --name \"^ValvaRia Map\" " + command) { UseShellExecute = false, RedirectStandardOutput = true };
+            var start = new ProcessStartInfo("xdotool", "search --name \"" + title + "\" " + command) { UseShellExecute = false, RedirectStandardOutput = true };
             using (Process xdotool = Process.Start(start))
             {
                 string answer = xdotool.StandardOutput.ReadToEnd().Trim();
@@ -138,16 +138,19 @@ namespace VX.Tests
         }
 
         /// <summary>The command line of the map program this VX started (from its own layout), or null.</summary>
-        private static string MapCommandLine()
+        private static string MapCommandLine() => Started("PeldeVex.exe")?.Value;
+
+        /// <summary>The process id and command line of a program this VX started (naming its own layout, or the folder given), or null.</summary>
+        internal static KeyValuePair<int, string>? Started(string program, string folder = null)
         {
-            string layout = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ".."));
+            string layout = folder ?? Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ".."));
             foreach (string process in Directory.GetDirectories("/proc"))
             {
                 string line;
                 try { line = File.ReadAllText(Path.Combine(process, "cmdline")).Replace('\0', ' ').Trim(); }
                 catch (Exception) { continue; }
-                if (line.Contains(layout) && line.Contains("PeldeVex.exe"))
-                    return line;
+                if (line.Contains(layout) && line.Contains(program))
+                    return new KeyValuePair<int, string>(int.Parse(Path.GetFileName(process)), line);
             }
             return null;
         }

@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace VX.Tests
+{
+    /// <summary>
+    /// The programs VX starts (issue 22 job 4), in the Session start after the Media group, on the section window it
+    /// left: the sonar viewer finds no data before a recording; the sonar recorder (068, its window over the device
+    /// layer) refuses a second start, finds no sonar unit, and on closing records its folder on the observation
+    /// (media SON), which the viewer then finds.
+    /// </summary>
+    public sealed class ProgramsGroup : DriverGroup
+    {
+        private static readonly Type Sonar = Type.GetType("TORLATIX.ValvaRia.Unfolding.Sonar, TORLATIX.ValvaRia.Unfolding", true);
+
+        public override IEnumerable<object> Steps()
+        {
+            foreach (object step in OpenProject()) yield return step;
+            yield return Until("the section window", () => Main.MdiChildren.Any(f => f.GetType().Name == "SectionForm"), 40);
+            // the section H1 chosen in the section window's list
+            dynamic list = Get(All(Main.MdiChildren.First(f => f.GetType().Name == "SectionForm")).First(c => c.GetType().Name == "SectionsControl"), "objectList");
+            yield return Until("the sections listed", () => list.Grid.Rows.Count > 0, 10);
+            Post(() =>
+            {
+                foreach (dynamic row in list.Grid.Rows)
+                    if ((string)row.ListObject.DataObject.OBJ_Key == "H1")
+                        row.Selected = true;
+            });
+            Func<string> shown = () => (string)((dynamic)Static("TORLATIX.App.ValvaRia.VX.FormBase, TORLATIX.App.ValvaRia.VX", "ActiveForm"))?.CurrentMainObject?.OBJ_Key;
+            yield return Until("H1 shown", () => shown() == "H1", 10);
+            string section = shown();
+
+            // the sonar viewer on an inspection without sonar data: no window
+            Post(() => Call(Main, "RunFunction_Sonar", false));
+            yield return null;
+            yield return null;
+            Note("sonar viewer without data", section + " " + Static(Sonar, "IsViewerRunning"));
+
+            // the sonar recorder: its window, in the project's sonar folder, a folder of the section's key
+            Post(() => Call(Main, "RunFunction_Sonar", true));
+            yield return Until("the sonar recorder", () => Window("frmSonar")?.Visible == true, 20);
+            Form recorder = Window("frmSonar");
+            // a second start while it runs opens no second window
+            Post(() => Call(Main, "RunFunction_Sonar", true));
+            yield return null;
+            yield return null;
+            Note("sonar recorder", recorder.Text + " / windows " + Application.OpenForms.Cast<Form>().Count(f => f.GetType().Name == "frmSonar"));
+            // Start: the device layer finds no sonar unit, the recorder stays offline
+            ((Button)Find(recorder, "btnConnect")).PerformClick();
+            Note("sonar connect", Find(recorder, "btnConnect").Text + " record enabled " + Find(recorder, "btnRecStart").Enabled);
+            Shot("sonar-recorder");
+            // one sweep in the recorder's folder, as the recorder writes it while the sonar records (distance 2.5 m)
+            string folder = (string)Get(recorder, "m_DataPath");
+            Type device = Type.GetType("TORLATIX.MiraRio.SonarMarineETH, TORLATIX.MiraRio", true);
+            object header = Activator.CreateInstance(device.GetNestedType("SonarDataHeader"));
+            header.GetType().GetField("Range").SetValue(header, 1.0);
+            header.GetType().GetField("SectorAngle").SetValue(header, 360);
+            header.GetType().GetField("Distance").SetValue(header, 2.5f);
+            header.GetType().GetField("PaletteMaxValue").SetValue(header, 255);
+            byte[][] sweep = Enumerable.Range(0, 4).Select(line => Enumerable.Range(0, 250).Select(sample => (byte)(sample < 200 ? 0 : 180)).ToArray()).ToArray();
+            Call(device, "SaveScanDataToFile", Path.Combine(folder, "0001_250.scnb"), header, sweep);
+            Post(recorder.Close);
+            yield return Until("the recorder closed", () => !(bool)Static(Sonar, "IsRecorderRunning"), 10);
+            string sonar = "from SECOBSMM m join SECOBS o on o.OBS_PK = m.OMM_Observation_FK join SECINSP i on i.INS_PK = o.OBS_Inspection_FK where m.OMM_Type = 'SON'";
+            yield return Until("the sonar scan saved", () => ObjectDialogsGroup.Rows("select count(*) " + sonar) == "1", 10);
+            Note("sonar saved", ObjectDialogsGroup.Rows("select i.INS_Key || ' ' || o.OBS_OpCode || ' ' || m.OMM_FilePath " + sonar)
+                + " / folder " + Path.GetFileName(folder));
+            Note("sonar viewer data", (string)Call(Sonar, "GetViewerDataPath") + " / " + string.Join(",", Directory.GetFiles(folder).Select(Path.GetFileName)));
+
+            // Spirallo: two time-of-flight measurements of the active inspection, kept as the scan keeps them (its
+            // measurement file in the project's Spirallo folder, a SECMES row): one of three points, one that measured
+            // nothing (cancelled: not listed)
+            dynamic project = Project;
+            string spirallo = Path.Combine((string)project.ThisProject.PRJ_Path, "Module", "Spirallo");
+            object repository = Activator.CreateInstance(SpiralloType("SpiralloMeasurementRepository"), (object)project.UserDatabase);
+            Type point = Type.GetType("TORLATIX.MiraRio.TofDataPoint, TORLATIX.MiraRio", true);
+            foreach (var (start, count) in new[] { (new DateTime(2026, 12, 1, 9, 30, 0), 3), (new DateTime(2026, 12, 1, 10, 0, 0), 0) })
+            {
+                object model = Activator.CreateInstance(SpiralloType("SpiralloScanModel"));
+                model.GetType().GetField("DateOfStart").SetValue(model, start);
+                model.GetType().GetField("FileName").SetValue(model, Path.Combine(spirallo, start.ToString("yyyy_MM_dd_HH_mm_ss") + ".ini"));
+                model.GetType().GetField("InspectionFK").SetValue(model, (Guid)project.GetActiveInspection().INS_PK);
+                model.GetType().GetField("PK").SetValue(model, Guid.NewGuid());
+                var points = Array.CreateInstance(point, count);
+                for (int i = 0; i < count; i++)
+                {
+                    object reading = Activator.CreateInstance(point);
+                    point.GetField("MeterCounter").SetValue(reading, 1.5 + i * 0.25);
+                    point.GetField("PanAngle").SetValue(reading, (short)(90 * i));
+                    point.GetField("Distance").SetValue(reading, 150.0 + i);
+                    points.SetValue(reading, i);
+                }
+                Call(repository, "ClearTofUniqueMeasurementData");
+                Call(repository, "InitializeMeasurement", model);
+                using (var writer = new StreamWriter((string)model.GetType().GetField("FileName").GetValue(model), true))
+                    Call(repository, "FlushTofData", writer, points);
+                Call(repository, "FinishMeasurement", model);
+            }
+            // the Spirallo window lists the inspection's measurement; a double click starts the viewer (stubs/ValvaRia.Spirallo.Tof)
+            // on its file and the report settings VX writes beside it
+            Post(() => Call(Main, "RunFunction_Spirallo"));
+            yield return ForDialog("SpiralloScanForm", 20);
+            Form scans = Dialog;
+            var measurements = (ListBox)Find(scans, "measurementsListBox");
+            Note("spirallo list", measurements.Items.Count + " " + string.Join("|", measurements.Items.Cast<dynamic>().Select(m => (string)m.MeasurementFile)));
+            Shot("spirallo");
+            measurements.SelectedIndex = 0;
+            Call(scans, "MeasurementsListBox_DoubleClick", measurements, EventArgs.Empty);
+            yield return Until("the ToF viewer", () => MediaGroup.Started("ValvaRia.Spirallo.Tof.exe", spirallo) != null, 20);
+            KeyValuePair<int, string> viewer = MediaGroup.Started("ValvaRia.Spirallo.Tof.exe", spirallo).Value;
+            Note("spirallo viewer", viewer.Value.Substring(viewer.Value.IndexOf("ValvaRia.Spirallo.Tof.exe")));
+            string settings = Path.Combine(spirallo, "2026_12_01_09_30_00SpiralloConfig.json");
+            Note("spirallo settings", File.Exists(settings) ? File.ReadAllText(settings) : "missing");
+            yield return Until("the ToF viewer's window", () => MediaGroup.Xdotool("getwindowname", "^ValvaRia Spirallo ToF") != null, 20);
+            Note("spirallo viewer shows", MediaGroup.Xdotool("getwindowname", "^ValvaRia Spirallo ToF"));
+            Shot("spirallo-viewer");
+            System.Diagnostics.Process.GetProcessById(viewer.Key).Kill();
+            Post(() => scans.DialogResult = DialogResult.Cancel);
+            yield return Until("the Spirallo window closed", () => !scans.Visible, 10);
+        }
+
+        private static Type SpiralloType(string name) => Type.GetType("TORLATIX.App.ValvaRia.VX.UI.Spirallo." + name + ", TORLATIX.App.ValvaRia.VX", true);
+
+        private static object Static(Type type, string member) => type.GetProperty(member).GetValue(null);
+    }
+}

@@ -1,0 +1,30 @@
+using System.Linq;
+using Xunit;
+
+namespace VX.Tests
+{
+    /// <summary>The programs VX starts (the driver's ProgramsGroup, in the first start of the collection "Session").</summary>
+    [Collection("Session")]
+    public class ProgramsTests
+    {
+        private readonly SessionRun vx;
+
+        public ProgramsTests(SessionRun vx) => this.vx = vx;
+
+        private string All => string.Join(" | ", vx.Seen.Select(s => s.Key + " = " + s.Value));
+
+        [Fact]
+        public void The_sonar_recorder_records_its_folder_on_the_observation_and_the_viewer_finds_it()
+        {
+            Assert.True(vx.Seen.ContainsKey("sonar viewer data"), All);
+            // no sonar data yet: the viewer opens no window
+            Assert.EndsWith(" False", vx.Seen["sonar viewer without data"]);
+            // one recorder window (a second start opens none), in a folder of the section's key; no sonar unit answers
+            Assert.Matches(@"^Sonar Recorder - .*[/\\]Module[/\\]Sonar[/\\]H\d_[0-9a-f-]{36} / windows 1$", vx.Seen["sonar recorder"]);
+            Assert.Equal("Start record enabled False", vx.Seen["sonar connect"]);
+            // closed with a sweep in its folder: the folder is the observation's sonar media, which the viewer finds
+            Assert.Matches(@"^I-H\d \w+ (H\d_[0-9a-f-]{36}) / folder \1$", vx.Seen["sonar saved"]);
+            Assert.Matches(@"[/\\]Module[/\\]Sonar[/\\]H\d_[0-9a-f-]{36} / 0001_250\.scnb$", vx.Seen["sonar viewer data"]);
+        }
+    }
+}
