@@ -264,6 +264,8 @@ namespace VXInstall
                     {
                         var observation = new SecObservation(distance, code);
                         observation.Data.OBS_Inspection_FK = inspection.PrimaryKey;
+                        // stamped in the order entered, as the observation entry stamps it (the sonar recorder records on the first)
+                        observation.Data.OBS_TimeStamp = new DateTime(2026, 11, 2 + i).AddMinutes((double)distance);
                         BaseObjects.Insert(ent, observation);
                         if (i > 0 || code != "BAB")
                             continue;

@@ -48,9 +48,10 @@ namespace TORLATIX.ValvaRia
         {
             switch (ActiveTabSewerType)
             {
-                case SewerItemType.Section: return m_CurrentObjects.SectionInspection;
-                case SewerItemType.Lateral: return m_CurrentObjects.LateralInspection;
-                case SewerItemType.Node: return m_CurrentObjects.NodeInspection;
+                // (the object windows keep the chosen inspection in the project model, as the sonar recorder reads it)
+                case SewerItemType.Section: return ProjectModel?.GetSectionInspection() ?? m_CurrentObjects.SectionInspection;
+                case SewerItemType.Lateral: return ProjectModel?.GetLateralInspection() ?? m_CurrentObjects.LateralInspection;
+                case SewerItemType.Node: return ProjectModel?.GetNodeInspection() ?? m_CurrentObjects.NodeInspection;
                 default: return null;
             }
         }

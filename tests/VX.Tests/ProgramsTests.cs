@@ -26,5 +26,17 @@ namespace VX.Tests
             Assert.Matches(@"^I-H\d \w+ (H\d_[0-9a-f-]{36}) / folder \1$", vx.Seen["sonar saved"]);
             Assert.Matches(@"[/\\]Module[/\\]Sonar[/\\]H\d_[0-9a-f-]{36} / 0001_250\.scnb$", vx.Seen["sonar viewer data"]);
         }
+
+        [Fact]
+        public void Spirallo_lists_the_inspections_measurement_and_starts_the_ToF_viewer_on_it()
+        {
+            Assert.True(vx.Seen.ContainsKey("spirallo viewer shows"), All);
+            // of the two measurements, the one that measured nothing is not listed
+            Assert.Equal("1 2026_12_01_09_30_00.ini", vx.Seen["spirallo list"]);
+            // the viewer gets the measurement file and the report settings VX wrote beside it (the section H1 in its header)
+            Assert.Matches(@"^ValvaRia\.Spirallo\.Tof\.exe \S*[/\\]Module[/\\]Spirallo[/\\]2026_12_01_09_30_00\.ini \S*[/\\]2026_12_01_09_30_00SpiralloConfig\.json$", vx.Seen["spirallo viewer"]);
+            Assert.Contains("\"Cell05Value\":\"H1\"", vx.Seen["spirallo settings"]);
+            Assert.Equal("ValvaRia Spirallo ToF - 2026_12_01_09_30_00.ini 2026_12_01_09_30_00SpiralloConfig.json 3 values", vx.Seen["spirallo viewer shows"]);
+        }
     }
 }

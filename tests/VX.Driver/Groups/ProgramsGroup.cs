@@ -10,7 +10,8 @@ namespace VX.Tests
     /// The programs VX starts (issue 22 job 4), in the Session start after the Media group, on the section window it
     /// left: the sonar viewer finds no data before a recording; the sonar recorder (068, its window over the device
     /// layer) refuses a second start, finds no sonar unit, and on closing records its folder on the observation
-    /// (media SON), which the viewer then finds.
+    /// (media SON), which the viewer then finds; Spirallo's window lists the active inspection's time-of-flight
+    /// measurements and starts the ToF viewer (stubs/ValvaRia.Spirallo.Tof) on the one double-clicked.
     /// </summary>
     public sealed class ProgramsGroup : DriverGroup
     {
@@ -68,7 +69,14 @@ namespace VX.Tests
             yield return Until("the sonar scan saved", () => ObjectDialogsGroup.Rows("select count(*) " + sonar) == "1", 10);
             Note("sonar saved", ObjectDialogsGroup.Rows("select i.INS_Key || ' ' || o.OBS_OpCode || ' ' || m.OMM_FilePath " + sonar)
                 + " / folder " + Path.GetFileName(folder));
-            Note("sonar viewer data", (string)Call(Sonar, "GetViewerDataPath") + " / " + string.Join(",", Directory.GetFiles(folder).Select(Path.GetFileName)));
+            // the viewer on the recorded data: its window on the folder the observation's media names
+            Post(() => Call(Main, "RunFunction_Sonar", false));
+            yield return Until("the sonar viewer", () => (bool)Static(Sonar, "IsViewerRunning"), 10);
+            var sonarViewer = (Form)Sonar.GetField("m_SonarViewer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            Note("sonar viewer data", (string)Get(sonarViewer, "m_DataPath") + " / " + string.Join(",", Directory.GetFiles(folder).Select(Path.GetFileName)));
+            Shot("sonar-viewer");
+            Post(sonarViewer.Close);
+            yield return Until("the sonar viewer closed", () => !(bool)Static(Sonar, "IsViewerRunning"), 10);
 
             // Spirallo: two time-of-flight measurements of the active inspection, kept as the scan keeps them (its
             // measurement file in the project's Spirallo folder, a SECMES row): one of three points, one that measured
