@@ -37,7 +37,8 @@ namespace VX.Tests
             Shot("renaming");
             Note("renaming progress", string.Join(" ", All(progress).Select(c => c.Text)));
             Note("renaming after", string.Join("|", Directory.GetFiles(pictures).Select(Path.GetFileName)));
-            Note("renamed media", ObjectDialogsGroup.Rows("SELECT OMM_FileName FROM SECOBSMM"));
+            // (the photos' records: the Programs group's sonar record is named by its folder)
+            Note("renamed media", ObjectDialogsGroup.Rows("SELECT OMM_FileName FROM SECOBSMM WHERE OMM_Type = 'PI1'"));
             Post(() => progress.Close());
             yield return Until("renaming closed", () => !progress.Visible, 5);
         }
