@@ -116,6 +116,11 @@ namespace VXInstall
                 foreach (string ext in new[] { ".exe", ".exe.config" })
                     File.Copy(Path.Combine(transfer, "TORLATIX.App.ValvaRia.Transfer" + ext), Path.Combine(program, "Assemblies", "ValvaRiaTransfer" + ext));
             }
+            // the Spirallo time-of-flight viewer VX's Spirallo window starts (..\LaserScan\ValvaRia.Spirallo.Tof.exe beside the
+            // program's folder): its stand-in (stubs/ValvaRia.Spirallo.Tof), where it was built
+            string tof = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "stubs", "ValvaRia.Spirallo.Tof", "bin", "Debug", "net48"));
+            if (Directory.Exists(tof))
+                Copy(tof, Path.Combine(program, "LaserScan"));
             File.WriteAllText(Path.Combine(program, "dataroot.vx"), docs);
 
             Copy(Path.Combine(build, "Schemas"), Path.Combine(docs, "Common", "Schemas"));
@@ -263,6 +268,8 @@ namespace VXInstall
                     {
                         var observation = new SecObservation(distance, code);
                         observation.Data.OBS_Inspection_FK = inspection.PrimaryKey;
+                        // stamped in the order entered, as the observation entry stamps it (the sonar recorder records on the first)
+                        observation.Data.OBS_TimeStamp = new DateTime(2026, 11, 2 + i).AddMinutes((double)distance);
                         BaseObjects.Insert(ent, observation);
                         if (i > 0 || code != "BAB")
                             continue;
