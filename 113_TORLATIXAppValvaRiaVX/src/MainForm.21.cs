@@ -1183,7 +1183,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
 					using(var settings = new WebSettingsForm())
 					{
-						settings.Backup();
+						await settings.Backup();
 					}
 
 				

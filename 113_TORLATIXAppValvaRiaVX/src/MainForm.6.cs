@@ -297,6 +297,14 @@ namespace TORLATIX.App.ValvaRia.VX
                     UpdateFilterUI();
                     break;
 
+                case Messages.AutomatiBackupCreated:
+                    HandleBackupCreating((string)args[0]);
+                    break;
+
+                case Messages.RestoreDatabaseFileReceived:
+                    HandleBackupRestore((string)args[0]);
+                    break;
+
                 case Messages.ShowProjects:
                     ShowProjects();
                     break;

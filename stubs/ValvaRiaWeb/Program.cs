@@ -3,10 +3,12 @@
 // and project list call: the status probe, the password sign-in (/Token) issuing a JWT, the browser
 // sign-in page that hands the token back to the program's local listener, the signed-in user's
 // details, the company licence, notifications, the project search, the enterprise status and master projects (with
-// their work orders) and the sign-out.
+// their work orders), the user's storage of settings backups (its listing, the signed upload and download addresses,
+// the backups list) and the sign-out.
 // Users, web projects and master projects come from users.json, projects.json and masterprojects.json in the data
 // folder (a master project's CompanyId names its company); a company's
 // licence is the one users.json gives it (none by default), nothing here grants one.
+// A user's stored files are kept under storage/<user name>/ of the data folder.
 // Start: mono ValvaRiaWeb.exe [port] [data folder]   (default 5702 and the current folder; a sample
 // data folder is stubs/ValvaRiaWeb/sample;
 // WebIntegrationConfig.conf's ValvaRiaWebPath points at http://127.0.0.1:<port>/)
@@ -43,11 +45,14 @@ namespace ValvaRiaWeb
         private static List<JObject> _projects = new List<JObject>();
         private static List<JObject> _masterProjects = new List<JObject>();
         private static readonly ConcurrentDictionary<string, WebUser> _tokens = new ConcurrentDictionary<string, WebUser>();
+        /// <summary>The signed addresses handed out (storage/&lt;id&gt;) and the stored file each one writes or reads.</summary>
+        private static readonly ConcurrentDictionary<string, string> _signed = new ConcurrentDictionary<string, string>();
+        private static string _data;
 
         private static int Main(string[] args)
         {
             int port = args.Length > 0 && int.TryParse(args[0], out int p) ? p : 5702;
-            string data = args.Length > 1 ? args[1] : Environment.CurrentDirectory;
+            string data = _data = args.Length > 1 ? args[1] : Environment.CurrentDirectory;
             string usersFile = Path.Combine(data, "users.json"), projectsFile = Path.Combine(data, "projects.json");
             if (File.Exists(usersFile)) _users = JsonConvert.DeserializeObject<List<WebUser>>(File.ReadAllText(usersFile));
             if (File.Exists(projectsFile)) _projects = JsonConvert.DeserializeObject<List<JObject>>(File.ReadAllText(projectsFile));
@@ -104,6 +109,19 @@ namespace ValvaRiaWeb
                 Json(context, 200, details);
                 return;
             }
+            if (path.StartsWith("/storage/") && _signed.TryGetValue(path.Substring(9), out string stored))
+            {
+                if (request.HttpMethod == "PUT")
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(stored));
+                    using (var file = File.Create(stored))
+                        request.InputStream.CopyTo(file);
+                    Json(context, 200, true);
+                    return;
+                }
+                Reply(context, 200, "application/octet-stream", File.ReadAllBytes(stored));
+                return;
+            }
             if (path == "/api/users/checktwostepauthentication")
             {
                 Json(context, 200, false);
@@ -145,12 +163,44 @@ namespace ValvaRiaWeb
                 case "/enterprise/api/masterprojects":
                     Json(context, 200, _masterProjects.Where(x => (Guid?)x["CompanyId"] == current.CompanyId));
                     return;
+                case "/api/storage/user/presignedupload":
+                    Json(context, 200, Sign(request, Stored(current, request.QueryString["path"])));
+                    return;
+                case "/api/backups":
+                    Json(context, 200, StoredFiles(current, "VxBackup").Select(f => new { FileName = f.Name, Key = "VxBackup/" + f.Name, LastModified = f.LastWriteTime, Size = f.Length }));
+                    return;
+                case "/api/backup/presigned_url":
+                    Json(context, 200, Sign(request, Stored(current, "VxBackup/" + (string)JObject.Parse(ReadBody(request))["FileName"])));
+                    return;
                 case "/api/account/logout":
                     _tokens.TryRemove(bearer, out _);
                     Json(context, 200, true);
                     return;
             }
+            if (path.StartsWith("/api/storage/user/files/"))
+            {
+                string prefix = request.Url.AbsolutePath.Substring("/api/storage/user/files/".Length).Trim('/');
+                Json(context, 200, StoredFiles(current, prefix).Select(f => new { Key = prefix + "/" + f.Name, Size = f.Length, ModifiedDate = f.LastWriteTime }));
+                return;
+            }
             Json(context, 404, new { Message = "No such resource." });
+        }
+
+        /// <summary>The file of a user's storage key.</summary>
+        private static string Stored(WebUser user, string key) => Path.Combine(_data, "storage", user.UserName, key);
+
+        private static IEnumerable<FileInfo> StoredFiles(WebUser user, string prefix)
+        {
+            var folder = new DirectoryInfo(Stored(user, prefix));
+            return folder.Exists ? folder.GetFiles() : new FileInfo[0];
+        }
+
+        /// <summary>A signed address on this server that writes (PUT) or reads (GET) the stored file.</summary>
+        private static string Sign(HttpListenerRequest request, string file)
+        {
+            string id = Guid.NewGuid().ToString("N");
+            _signed[id] = file;
+            return $"http://{request.Url.Authority}/storage/{id}";
         }
 
         /// <summary>The company's projects; VXFilter 0 keeps those the program does not have (not in ProjectIds), 1 those it has.</summary>
@@ -207,7 +257,11 @@ namespace ValvaRiaWeb
 
         private static void Reply(HttpListenerContext context, int status, string contentType, string text)
         {
-            var body = Encoding.UTF8.GetBytes(text);
+            Reply(context, status, contentType, Encoding.UTF8.GetBytes(text));
+        }
+
+        private static void Reply(HttpListenerContext context, int status, string contentType, byte[] body)
+        {
             context.Response.StatusCode = status;
             context.Response.ContentType = contentType;
             context.Response.ContentLength64 = body.Length;

@@ -2,6 +2,7 @@ using System;
 using System.Data.Common;
 using System.Diagnostics;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Xml.Linq;
 using FubarDev.FtpServer;
@@ -369,6 +370,22 @@ namespace VX.Tests
             Assert.Equal("North district|P1imp InProgress|WO Quay Draft", vx.Seen["enterprise sync"]);
             // the enterprise view's work orders panel lists them by status
             Assert.Equal("InProgress:P1imp|Draft:WO Quay", vx.Seen["enterprise view"]);
+        }
+
+        [Fact]
+        public void Settings_backup_to_the_web_is_restored_from_the_web()
+        {
+            Assert.True(vx.Seen.ContainsKey("web restore request"), string.Join(" | ", vx.Seen));
+            Assert.StartsWith("The backup is on ValvaRia Web.|1 ", vx.Seen["web backup"]);
+            Assert.Matches($"^{Environment.MachineName}-{Environment.UserName}-\\d{{14}}\\.vxbac$", vx.Seen["web backups"]);
+            // the request names the backup downloaded from the web and the group chosen; it holds the filter configuration
+            // of the backup time, which the next start restores (SettingsRestoreTests)
+            string[] request = vx.Seen["web restore request"].Split('|');
+            Assert.EndsWith(vx.Seen["web backups"] + ";Merge=false", request[0]);
+            Assert.Contains(request, line => line.EndsWith("FilterConfig.conf"));
+            using (ZipArchive zip = ZipFile.OpenRead(request[0].Split(';')[0].Replace('\\', Path.DirectorySeparatorChar)))
+            using (var reader = new StreamReader(zip.Entries.First(e => e.FullName.EndsWith("FilterConfig.conf")).Open()))
+                Assert.Contains("<Name>Web query</Name>", reader.ReadToEnd());
         }
 
         [Fact]

@@ -3,6 +3,7 @@
 // there. Written from its callers in 113.
 using System;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using TORLATIX.Core;
 using TORLATIX.Core.UI.MessageDialogs;
@@ -24,6 +25,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.UI
             Size = new System.Drawing.Size(500, 350);
             StartPosition = FormStartPosition.CenterParent;
             backupsList.Dock = DockStyle.Fill;
+            backupsList.FormattingEnabled = true;
             restoreButton.Dock = DockStyle.Bottom;
             restoreButton.Text = Translation.Txt(CLASS_NAME, "Restore", "Restore");
             restoreButton.Click += (s, e) => { DialogResult = DialogResult.OK; Close(); };
@@ -32,11 +34,11 @@ namespace TORLATIX.ValvaRia.WebIntegration.UI
         }
 
         /// <summary>Backs the program up to the web now, beside the backups already there.</summary>
-        public void Backup()
+        public async Task Backup()
         {
             if (!SignedIn())
                 return;
-            _backupService.BackupToWeb(true).Wait();
+            await _backupService.BackupToWeb(true);
             VXMessageBox.Show(Translation.Txt(CLASS_NAME, "BackupDone", "The backup is on ValvaRia Web."), Text);
         }
 

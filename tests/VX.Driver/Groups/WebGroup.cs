@@ -15,7 +15,8 @@ namespace VX.Tests
     /// Web projects (issue 21, DATAEXCHANGE_MANAGEWEBPROJECTS, which the viewer licence leaves on) against the web
     /// platform's stand-in (stubs/ValvaRiaWeb, VX_WEB) on the port the installed web settings name: a user of a company
     /// whose web projects are the open project P1 and one more; the click starts the browser sign-in, the driver is the
-    /// browser (a forged token first, which VX refuses, then the user's token), and the manager VX opens lists them.
+    /// browser (a forged token first, which VX refuses, then the user's token), and the manager VX opens lists them;
+    /// then the enterprise steps and the settings backup to the web and its restore from there.
     /// </summary>
     public sealed class WebGroup : DriverGroup
     {
@@ -86,6 +87,37 @@ namespace VX.Tests
                 Shot("enterprise-view");
                 Note("enterprise view", string.Join("|", orders.Items.Cast<ListViewItem>().Select(i => i.Group?.Name + ":" + i.Text)));
                 Post(() => Call(Main, "EnterpriseWorkOrderControlVisibility", false));
+
+                // the settings backup to the web (MENU_BACKUP_CREATE_WEB's handler, the web settings form's Backup) of the
+                // user's filter configuration, then a setting changed and the restore from the web (MENU_BACKUP_RESTORE_WEB's
+                // handler): the backup chosen in the form's list, the group picker worked; VX writes the restore request
+                string filters = Path.Combine(run, "docs", "Common", "Config", "FilterConfig.conf");
+                Type settings = Type.GetType("TORLATIX.ValvaRia.WebIntegration.UI.WebSettingsForm, TORLATIX.ValvaRia.WebIntegration", true);
+                File.WriteAllText(filters, BackupGroup.Filters("Web query"));
+                Post(async () => { using (var form = (Form)Activator.CreateInstance(settings)) await (Task)Call(form, "Backup"); });
+                yield return ForDialog("VXMessageBox", 30);
+                string[] stored = Directory.GetFiles(Path.Combine(data, "storage", "anna", "VxBackup"));
+                Note("web backup", string.Join(" ", All(Dialog).Where(c => c.Visible && c is Label).Select(c => c.Text)) + "|" + stored.Length + " " + new FileInfo(stored[0]).Length);
+                Dialog.DialogResult = DialogResult.OK;
+                yield return null;
+                File.WriteAllText(filters, BackupGroup.Filters("Changed query"));
+                Post(() => { using (var form = (Form)Activator.CreateInstance(settings)) Call(form, "Restore"); });
+                yield return ForDialog("WebSettingsForm", 30);
+                Form backups = Dialog;
+                ListBox list = (ListBox)Get(backups, "backupsList");
+                Shot("web-backups");
+                Note("web backups", string.Join("|", list.Items.Cast<object>().Select(i => list.GetItemText(i).Split(' ')[0])));
+                Post(((Button)Get(backups, "restoreButton")).PerformClick);
+                yield return ForDialog("BackupRestoreDialog", 30);
+                Form picker = Dialog;
+                foreach (TreeNode node in ((TreeView)Get(picker, "mainTreeView")).Nodes)
+                    node.Checked = node.Text == "Filters Config";
+                Post(() => ((Button)Get(picker, "cmdOk")).PerformClick());
+                string request = Path.Combine(run, "docs", "720b7016d7b44e58a7fced454149c500");
+                yield return Until("the web restore request", () => File.Exists(request), 30);
+                yield return ForDialog("VXMessageBox", 30);
+                Dialog.DialogResult = DialogResult.OK;
+                Note("web restore request", string.Join("|", File.ReadAllLines(request)));
             }
             finally
             {
