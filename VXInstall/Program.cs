@@ -121,6 +121,11 @@ namespace VXInstall
             string tof = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "stubs", "ValvaRia.Spirallo.Tof", "bin", "Debug", "net48"));
             if (Directory.Exists(tof))
                 Copy(tof, Path.Combine(program, "LaserScan"));
+            // the scanner program VX's CleverScan starts (<program root>/CleverScan/CleverScan.exe): its stand-in
+            // (stubs/CleverScan), where it was built
+            string cleverScan = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "stubs", "CleverScan", "bin", "Debug", "net48"));
+            if (Directory.Exists(cleverScan))
+                Copy(cleverScan, Path.Combine(program, "CleverScan"));
             File.WriteAllText(Path.Combine(program, "dataroot.vx"), docs);
 
             Copy(Path.Combine(build, "Schemas"), Path.Combine(docs, "Common", "Schemas"));

@@ -38,5 +38,14 @@ namespace VX.Tests
             Assert.Contains("\"Cell05Value\":\"H1\"", vx.Seen["spirallo settings"]);
             Assert.Equal("ValvaRia Spirallo ToF - 2026_12_01_09_30_00.ini 2026_12_01_09_30_00SpiralloConfig.json 3 values", vx.Seen["spirallo viewer shows"]);
         }
+
+        [Fact]
+        public void CleverScan_is_started_on_VXs_queue_initialised_and_switched_to_JSON()
+        {
+            Assert.True(vx.Seen.ContainsKey("cleverscan received"), All);
+            Assert.Matches(@"^CleverScan\.exe --scanningmode --host=localhost --port=\d+$", vx.Seen["cleverscan started"]);
+            // INIT after its OPENED, the JSON protocol (2) after its INITIALIZED; its PROTOCOL_SELECTED switches VX to JSON
+            Assert.Equal("INIT | SELECT_PROTOCOL;2 / VX speaks Json", vx.Seen["cleverscan received"]);
+        }
     }
 }

@@ -11,7 +11,8 @@ namespace VX.Tests
     /// left: the sonar viewer finds no data before a recording; the sonar recorder (068, its window over the device
     /// layer) refuses a second start, finds no sonar unit, and on closing records its folder on the observation
     /// (media SON), which the viewer then finds; Spirallo's window lists the active inspection's time-of-flight
-    /// measurements and starts the ToF viewer (stubs/ValvaRia.Spirallo.Tof) on the one double-clicked.
+    /// measurements and starts the ToF viewer (stubs/ValvaRia.Spirallo.Tof) on the one double-clicked; CleverScan
+    /// (stubs/CleverScan) is started on VX's message queue, initialised and switched to JSON.
     /// </summary>
     public sealed class ProgramsGroup : DriverGroup
     {
@@ -128,6 +129,20 @@ namespace VX.Tests
             System.Diagnostics.Process.GetProcessById(viewer.Key).Kill();
             Post(() => scans.DialogResult = DialogResult.Cancel);
             yield return Until("the Spirallo window closed", () => !scans.Visible, 10);
+
+            // CleverScan in scanning mode (stubs/CleverScan, which writes down what it receives): VX starts it on its MQ port,
+            // sends INIT when it has opened and asks for the JSON protocol once it is initialised, which it then speaks
+            string cleverScan = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "CleverScan", "CleverScan.log"));
+            Post(() => Call(Main, "RunFunction_CleverScan"));
+            yield return Until("CleverScan started", () => MediaGroup.Started("CleverScan.exe") != null, 20);
+            KeyValuePair<int, string> scanner = MediaGroup.Started("CleverScan.exe").Value;
+            Note("cleverscan started", scanner.Value.Substring(scanner.Value.IndexOf("CleverScan.exe")));
+            object protocols = Type.GetType("TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan.CleverscanInteraction, TORLATIX.App.ValvaRia.VX", true)
+                .GetField("_protocolHandler", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            yield return Until("VX speaks JSON to CleverScan", () => Get(protocols, "_currentProtocol").ToString() == "Json", 30);
+            Note("cleverscan received", string.Join(" | ", File.ReadAllLines(cleverScan).Skip(1)) + " / VX speaks " + Get(protocols, "_currentProtocol"));
+            Shot("cleverscan");
+            System.Diagnostics.Process.GetProcessById(scanner.Key).Kill();
         }
 
         private static Type SpiralloType(string name) => Type.GetType("TORLATIX.App.ValvaRia.VX.UI.Spirallo." + name + ", TORLATIX.App.ValvaRia.VX", true);
