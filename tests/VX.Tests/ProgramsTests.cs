@@ -40,12 +40,16 @@ namespace VX.Tests
         }
 
         [Fact]
-        public void CleverScan_is_started_on_VXs_queue_initialised_and_switched_to_JSON()
+        public void CleverScan_is_started_on_VXs_queue_initialised_switched_to_JSON_and_given_the_node_part_types()
         {
             Assert.True(vx.Seen.ContainsKey("cleverscan received"), All);
             Assert.Matches(@"^CleverScan\.exe --scanningmode --host=localhost --port=\d+$", vx.Seen["cleverscan started"]);
+            string received = vx.Seen["cleverscan received"];
             // INIT after its OPENED, the JSON protocol (2) after its INITIALIZED; its PROTOCOL_SELECTED switches VX to JSON
-            Assert.Equal("INIT | SELECT_PROTOCOL;2 / VX speaks Json", vx.Seen["cleverscan received"]);
+            Assert.StartsWith("INIT SELECT_PROTOCOL;2 { \"type\": \"INITIALIZE_PARTS\"", received);
+            Assert.EndsWith("/ VX speaks Json", received);
+            // the template's part type COV ("Cover") with the fields of its detail view detail_n_part_cov
+            Assert.Contains("\"parts_template\": [ { \"key\": \"COV\", \"label\": \"Cover\", \"parameters\": [ { \"key\": \"NOP_Material\", \"label\": \"Material\", \"type\": \"TXT\"", received);
         }
     }
 }

@@ -131,7 +131,8 @@ namespace VX.Tests
             yield return Until("the Spirallo window closed", () => !scans.Visible, 10);
 
             // CleverScan in scanning mode (stubs/CleverScan, which writes down what it receives): VX starts it on its MQ port,
-            // sends INIT when it has opened and asks for the JSON protocol once it is initialised, which it then speaks
+            // sends INIT when it has opened and asks for the JSON protocol once it is initialised; in JSON it then hands over the
+            // template's node part types (the value list of the parts list's type, each with its detail view's fields)
             string cleverScan = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "CleverScan", "CleverScan.log"));
             Post(() => Call(Main, "RunFunction_CleverScan"));
             yield return Until("CleverScan started", () => MediaGroup.Started("CleverScan.exe") != null, 20);
@@ -140,7 +141,7 @@ namespace VX.Tests
             object protocols = Type.GetType("TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan.CleverscanInteraction, TORLATIX.App.ValvaRia.VX", true)
                 .GetField("_protocolHandler", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
             yield return Until("VX speaks JSON to CleverScan", () => Get(protocols, "_currentProtocol").ToString() == "Json", 30);
-            Note("cleverscan received", string.Join(" | ", File.ReadAllLines(cleverScan).Skip(1)) + " / VX speaks " + Get(protocols, "_currentProtocol"));
+            Note("cleverscan received", string.Join(" ", File.ReadAllLines(cleverScan).Skip(1).Select(line => line.Trim())) + " / VX speaks " + Get(protocols, "_currentProtocol"));
             Shot("cleverscan");
             System.Diagnostics.Process.GetProcessById(scanner.Key).Kill();
         }
