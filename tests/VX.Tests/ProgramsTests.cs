@@ -38,5 +38,18 @@ namespace VX.Tests
             Assert.Contains("\"Cell05Value\":\"H1\"", vx.Seen["spirallo settings"]);
             Assert.Equal("ValvaRia Spirallo ToF - 2026_12_01_09_30_00.ini 2026_12_01_09_30_00SpiralloConfig.json 3 values", vx.Seen["spirallo viewer shows"]);
         }
+
+        [Fact]
+        public void CleverScan_is_started_on_VXs_queue_initialised_switched_to_JSON_and_given_the_node_part_types()
+        {
+            Assert.True(vx.Seen.ContainsKey("cleverscan received"), All);
+            Assert.Matches(@"^CleverScan\.exe --scanningmode --host=localhost --port=\d+$", vx.Seen["cleverscan started"]);
+            string received = vx.Seen["cleverscan received"];
+            // INIT after its OPENED, the JSON protocol (2) after its INITIALIZED; its PROTOCOL_SELECTED switches VX to JSON
+            Assert.StartsWith("INIT SELECT_PROTOCOL;2 { \"type\": \"INITIALIZE_PARTS\"", received);
+            Assert.EndsWith("/ VX speaks Json", received);
+            // the template's part type COV ("Cover") with the fields of its detail view detail_n_part_cov
+            Assert.Contains("\"parts_template\": [ { \"key\": \"COV\", \"label\": \"Cover\", \"parameters\": [ { \"key\": \"NOP_Material\", \"label\": \"Material\", \"type\": \"TXT\"", received);
+        }
     }
 }
