@@ -1342,8 +1342,8 @@ namespace TORLATIX.App.ValvaRia.VX
 					if (WCProject.CurrentProject == null)
 						return;
 					
-					// Broadcasts MetaDataChanged with the open project as its payload.
-					Messaging.SpreadMessage(this, Core.Messages.MetaDataChanged, WCProject.CurrentProject.ThisProject);
+					// Broadcasts PROJECT_UPDATE_METADB with the open project as its payload.
+					Messaging.SpreadMessage(this, Core.Messages.PROJECT_UPDATE_METADB, WCProject.CurrentProject.ThisProject);
 					break;
 
 				#endregion

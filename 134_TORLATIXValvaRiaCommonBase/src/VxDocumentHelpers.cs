@@ -121,7 +121,6 @@ namespace TORLATIX.ValvaRia.CommonBase
             dbEntry.DOC_FilePath = destinationFile;
 
             // Attention: We must not call WCUSEREntities.SaveChanges() here, because it save all open changes which we do not want.
-            dbContext.SaveChanges(false);
 
             return true;
         }

@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace VX.Tests
+{
+    /// <summary>
+    /// The documents of a project's objects and its meta database (issue 19, job 13): the section window's documents panel,
+    /// a file added to the selected section as a drop adds it, read back from the project database and the copied files;
+    /// the meta database update's request for the project.
+    /// </summary>
+    public sealed class DocumentsGroup : DriverGroup
+    {
+        public override IEnumerable<object> Steps()
+        {
+            foreach (object step in OpenProject()) yield return step;
+            yield return Until("the section window", () => Main.MdiChildren.Any(f => f.GetType().Name == "SectionForm"), 30);
+            Form sections = Main.MdiChildren.First(f => f.GetType().Name == "SectionForm");
+            foreach (object step in Select(Get(sections, "sectionsControl"), "H1")) yield return step;
+            foreach (object step in Documents(sections)) yield return step;
+            foreach (object step in MetaUpdate()) yield return step;
+        }
+
+        /// <summary>
+        /// The meta database update (MAIN_METADBUPDATE's case of ExecuteTool): its request for the open project, which
+        /// the meta database's program takes up, read back from the request file in VX's data folder.
+        /// </summary>
+        private IEnumerable<object> MetaUpdate()
+        {
+            var request = (string)Static("TORLATIX.App.ValvaRia.VX.MetaDBInteraction, TORLATIX.App.ValvaRia.VX", "MetaDBUpdateRequestFilePath");
+            RunTool("MAIN_METADBUPDATE");
+            yield return Until("the update requested", () => File.Exists(request), 10);
+            Note("meta update", File.ReadAllText(request).Trim() == ((Guid)Project.ThisProject.PRJ_PK).ToString() ? "P1 requested" : File.ReadAllText(request));
+        }
+
+        /// <summary>
+        /// The documents panel's section tab: a file (made here) dropped on it twice (OnDragDrop, as a drop from the file
+        /// manager comes), copied into the project's documents folder and registered for the section; the rows read back
+        /// from the project database, the copies' contents and the tab's items.
+        /// </summary>
+        private IEnumerable<object> Documents(Form sections)
+        {
+            var panel = (Control)Get(sections, "panelForDocuments");
+            string file = Path.Combine(Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_DRIVER_OUT")), "survey.txt");
+            File.WriteAllText(file, "pipe survey H1");
+            const string count = "select count(*) from DOCU where DOC_Deleted is null";
+            int before = int.Parse(ObjectDialogsGroup.Rows(count));
+            Post(() =>
+            {
+                ((dynamic)Get(sections, "dockManager")).PaneFromControl(panel).Show();
+                dynamic tabs = Get(panel, "tabMain");
+                tabs.SelectedTab = tabs.Tabs["MAIN"];
+            });
+            yield return null;
+            foreach (int drop in new[] { 1, 2 })
+            {
+                Post(() => Call(panel, "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { file }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy)));
+                yield return Until("the document added", () => int.Parse(ObjectDialogsGroup.Rows(count)) == before + drop, 20);
+            }
+            yield return null;
+            Shot("documents");
+            Note("documents", ObjectDialogsGroup.Rows("select s.OBJ_Key || ':' || d.DOC_FileName || ':' || d.DOC_Type || ':' || d.DOC_Description from DOCU d join SECTION s on s.OBJ_PK = d.DOC_Record_REF where d.DOC_Deleted is null order by d.DOC_FileName"));
+            Note("document files", string.Join("|", ObjectDialogsGroup.Rows("select DOC_FilePath from DOCU where DOC_Deleted is null order by DOC_FileName").Split('|')
+                .Select(f => Path.GetFileName(f.Replace('\\', '/')) + "=" + (File.Exists(f) ? File.ReadAllText(f) : "missing"))));
+            Note("document items", ((System.Collections.IList)Get(panel, "_currentDocItems")).Count.ToString());
+        }
+    }
+}

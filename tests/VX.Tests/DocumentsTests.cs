@@ -1,0 +1,28 @@
+using Xunit;
+
+namespace VX.Tests
+{
+    /// <summary>The documents of a project's objects and the meta database update (the driver's DocumentsGroup, in the start of the collection "Project").</summary>
+    [Collection("Project")]
+    public class DocumentsTests
+    {
+        private readonly ProjectsRun vx;
+
+        public DocumentsTests(ProjectsRun vx) => this.vx = vx;
+
+        [Fact]
+        public void A_file_dropped_on_the_section_tab_twice_is_copied_and_registered_for_the_section()
+        {
+            // the second copy of the same name gets its suffix; both rows of the section, both shown on its tab
+            Assert.Equal("H1:survey.txt:UKN:survey|H1:survey_2.txt:UKN:survey_2", vx.Seen["documents"]);
+            Assert.Equal("survey.txt=pipe survey H1|survey_2.txt=pipe survey H1", vx.Seen["document files"]);
+            Assert.Equal("2", vx.Seen["document items"]);
+        }
+
+        [Fact]
+        public void The_meta_database_update_requests_the_open_project()
+        {
+            Assert.Equal("P1 requested", vx.Seen["meta update"]);
+        }
+    }
+}
