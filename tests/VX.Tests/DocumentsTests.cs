@@ -20,6 +20,13 @@ namespace VX.Tests
         }
 
         [Fact]
+        public void The_document_browser_lists_the_documents_folder_and_the_viewer_keeps_its_editing_off()
+        {
+            // (the folder also holds what earlier groups of the start wrote there)
+            Assert.EndsWith("survey.txt:14B|survey_2.txt:14B|create folder shown=False", vx.Seen["document browser"]);
+        }
+
+        [Fact]
         public void The_meta_database_update_requests_the_open_project()
         {
             Assert.Equal("P1 requested", vx.Seen["meta update"]);

@@ -20,7 +20,26 @@ namespace VX.Tests
             Form sections = Main.MdiChildren.First(f => f.GetType().Name == "SectionForm");
             foreach (object step in Select(Get(sections, "sectionsControl"), "H1")) yield return step;
             foreach (object step in Documents(sections)) yield return step;
+            foreach (object step in Browser()) yield return step;
             foreach (object step in MetaUpdate()) yield return step;
+        }
+
+        /// <summary>
+        /// The project's document browser (REPORT_DOCUMENT_BROWSER, enabled in the viewer): the documents folder's files
+        /// as it lists them, and which of its editing buttons the refused licence leaves.
+        /// </summary>
+        private IEnumerable<object> Browser()
+        {
+            Click("REPORT_DOCUMENT_BROWSER");
+            yield return ForDialog("ProjectDocumentsBrowserDialog", 20);
+            Form dialog = Dialog;
+            var list = (ListView)Get(dialog, "lvProjectDocuments");
+            yield return Until("the documents listed", () => list.Items.Count > 0, 10);
+            Shot("document-browser");
+            Note("document browser", string.Join("|", list.Items.Cast<ListViewItem>().Select(i => i.Text + ":" + i.SubItems[3].Text).OrderBy(i => i, StringComparer.Ordinal)
+                .Concat(new[] { "create folder shown=" + ((Control)Get(dialog, "cmdCreateFolder")).Visible })));
+            Post(() => ((dynamic)Get(dialog, "cmdOk")).PerformClick());
+            yield return Until("the browser closed", () => !dialog.Visible, 10);
         }
 
         /// <summary>
