@@ -61,8 +61,9 @@ namespace TORLATIX.MiraRio
                 int count = Math.Min(fieldsPerLine, parts.Length - start);
                 int align = start + fieldsPerLine < parts.Length && int.TryParse(parts[start + fieldsPerLine], out int a) ? a : 0;
                 int split = align > 0 ? Math.Min(align - 1, count) : count;
-                string left = string.Join(" ", new ArraySegment<string>(parts, start, split).Where(f => f.Trim().Length > 0).Select(f => f.Trim()));
-                string right = string.Join(" ", new ArraySegment<string>(parts, start + split, count - split).Where(f => f.Trim().Length > 0).Select(f => f.Trim()));
+                Func<int, int, string> fields = (from, n) => string.Join(" ", new ArraySegment<string>(parts, from, n).Select(f => f.Trim()).Where(f => f.Length > 0));
+                string left = fields(start, split);
+                string right = fields(start + split, count - split);
                 string line = right.Length > 0 ? left + right.PadLeft(Math.Max(lineLen - left.Length, right.Length + (left.Length > 0 ? 1 : 0))) : left;
                 lines.Add(line.Length > lineLen ? line.Substring(0, lineLen) : line);
             }

@@ -53,10 +53,10 @@ namespace ValvaRiaWeb
         {
             int port = args.Length > 0 && int.TryParse(args[0], out int p) ? p : 5702;
             string data = _data = args.Length > 1 ? args[1] : Environment.CurrentDirectory;
-            string usersFile = Path.Combine(data, "users.json"), projectsFile = Path.Combine(data, "projects.json");
+            string usersFile = Path.Combine(data, "users.json"), projectsFile = Path.Combine(data, "projects.json"), masterProjectsFile = Path.Combine(data, "masterprojects.json");
             if (File.Exists(usersFile)) _users = JsonConvert.DeserializeObject<List<WebUser>>(File.ReadAllText(usersFile));
             if (File.Exists(projectsFile)) _projects = JsonConvert.DeserializeObject<List<JObject>>(File.ReadAllText(projectsFile));
-            if (File.Exists(Path.Combine(data, "masterprojects.json"))) _masterProjects = JsonConvert.DeserializeObject<List<JObject>>(File.ReadAllText(Path.Combine(data, "masterprojects.json")));
+            if (File.Exists(masterProjectsFile)) _masterProjects = JsonConvert.DeserializeObject<List<JObject>>(File.ReadAllText(masterProjectsFile));
 
             var listener = new HttpListener();
             listener.Prefixes.Add($"http://127.0.0.1:{port}/");
