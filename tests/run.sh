@@ -5,6 +5,7 @@
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
 vxlog=$(mktemp)
+export VX_SUMMARY=$(mktemp)
 xvfb-run -a -n 90 dotnet test tests/VX.Tests --no-build >"$vxlog" 2>&1 &
 vx=$!
 xvfb-run -a dotnet test ValvaRia.sln --no-build -m:1 --filter "FullyQualifiedName!~VX.Tests."
@@ -12,6 +13,8 @@ rc=$?
 wait $vx
 vxrc=$?
 cat "$vxlog"
-rm -f "$vxlog"
+# how far each VX start's groups came (its last group done, a step that timed out, the last exception it saw)
+cut -c1-1000 "$VX_SUMMARY"
+rm -f "$vxlog" "$VX_SUMMARY"
 [ $rc -ne 0 ] && exit $rc
 exit $vxrc

@@ -39,6 +39,9 @@ namespace TORLATIX.App.ValvaRia.VX
         // the thread Main runs on (the type is first used there)
         private static readonly Thread _mainThread = Thread.CurrentThread;
 
+        // the RPC server this program started (its exit stops that one, not another session's)
+        private static Process _rpcServer;
+
         #region Constructors
 
         static Program()
@@ -283,7 +286,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     CreateNoWindow = true
                 };
 
-                Process.Start(processStartInfo);
+                _rpcServer = Process.Start(processStartInfo);
                 return; // exit method after starting server
             }
 
@@ -326,7 +329,7 @@ namespace TORLATIX.App.ValvaRia.VX
            var exePath =  Path.Combine(Path.GetDirectoryName(projectFile), @"bin\Debug\net6.0\CalveFen.Rpc.Server.exe");
             if (File.Exists(exePath))
             {
-                Process.Start(exePath);
+                _rpcServer = Process.Start(exePath);
             }            
 
         }
@@ -345,11 +348,10 @@ namespace TORLATIX.App.ValvaRia.VX
         {
             CalveFen.Rpc.ClientNet48.ValvaRiaRpcClient.Instance.Dispose();
 
-            // Path.GetFileNameWithoutExtension strips ".exe" because GetProcessesByName matches
-            // bare process names. Only the first match is killed, so a second server instance
-            // keeps running.
-            var proc = Process.GetProcessesByName(Path.GetFileNameWithoutExtension("CalveFen.Rpc.Server.exe")).FirstOrDefault();
-            if (proc != null)
+            // The server this program started; without one, the first server found by name
+            // (Path.GetFileNameWithoutExtension strips ".exe": GetProcessesByName matches bare names).
+            var proc = _rpcServer ?? Process.GetProcessesByName(Path.GetFileNameWithoutExtension("CalveFen.Rpc.Server.exe")).FirstOrDefault();
+            if (proc != null && !proc.HasExited)
                 proc.Kill();
         }
 

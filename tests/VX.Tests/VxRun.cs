@@ -59,10 +59,18 @@ namespace VX.Tests
             }
             foreach (string run in again == null ? new[] { group } : new[] { group, again })
             {
-                // (VX's exit stops an RPC server: each start gets one of its own)
+                // (VX stops the RPC server it starts at its exit: each start gets one of its own as well)
                 var rpcLog = new StringBuilder();
                 Start(Path.Combine(dir, "TORLATIX", "RpcServer", "CalveFen.Rpc.Server.exe"), "", rpcLog, false, userData);
                 WaitFor(rpcLog, "ValvaRiaVX_Api_Url");
+                // (it writes its address into the user's store a moment after it prints it: VX reads the store, which may
+                // still name the server the last start's exit stopped)
+                string url;
+                lock (rpcLog) url = rpcLog.ToString().Split('\n').Select(l => l.Trim()).LastOrDefault(l => l.StartsWith("ValvaRiaVX_Api_Url: "))?.Substring(20);
+                string store = Path.Combine(userData, "UserEnvironment", "ValvaRiaVX_Api_Url");
+                for (int wait = 0; url != null && wait < 300 && !(File.Exists(store) && File.ReadAllText(store).Trim() == url); wait++)
+                    Thread.Sleep(100);
+                int seenBefore = File.Exists(seenFile) ? File.ReadAllLines(seenFile).Length : 0;
                 // (a message queue port of its own: under Mono several programs bind the same port, and the map would join another VX)
                 var start = new ProcessStartInfo("mono", "\"" + exe + "\" /port:" + FreePort()) { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(exe), RedirectStandardOutput = true, RedirectStandardError = true };
                 start.EnvironmentVariables["VX_DRIVER_OUT"] = seenFile;
@@ -83,6 +91,14 @@ namespace VX.Tests
                 bool ended = vx.WaitForExit(10 * 60 * 1000);
                 if (!ended) vx.Kill();
                 Ended = ended && (run == group || Ended);
+                // one line a start for the test command's summary (VX_SUMMARY, tests/run.sh): how far its groups came
+                string summary = Environment.GetEnvironmentVariable("VX_SUMMARY");
+                if (summary != null)
+                {
+                    string[] lines = File.Exists(seenFile) ? File.ReadAllLines(seenFile).Skip(seenBefore).ToArray() : new string[0];
+                    string Last(string key) => lines.LastOrDefault(l => l.StartsWith(key)) is string line ? line.Substring(0, Math.Min(line.Length, 300)) : "-";
+                    File.AppendAllText(summary, "VX start " + (run ?? "(no group)") + ": ended " + ended + " | " + Last("group ") + " | " + Last("timeout ") + " | " + Last("thrown ") + Environment.NewLine);
+                }
             }
             Seen = File.Exists(seenFile) ? File.ReadAllLines(seenFile).Select(l => l.Split(new[] { " = " }, 2, StringSplitOptions.None))
                 .GroupBy(p => p[0]).ToDictionary(g => g.Key, g => g.Last()[1]) : new Dictionary<string, string>();

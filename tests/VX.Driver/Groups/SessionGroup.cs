@@ -199,6 +199,8 @@ namespace VX.Tests
             Shot("settings");
             Post(() => ((dynamic)Get(settings, "cmdOk")).PerformClick());
             yield return Until("settings saved", () => !settings.Visible);
+            // (the dialog's message loop ends a moment after it hides: the exit waits for it, as its user would)
+            for (int tick = 0; tick < 8; tick++) yield return null;
 
             // exit from the ribbon's menu
             Note("exit", "clicked");
