@@ -348,11 +348,9 @@ namespace TORLATIX.App.ValvaRia.VX
         {
             CalveFen.Rpc.ClientNet48.ValvaRiaRpcClient.Instance.Dispose();
 
-            // The server this program started; without one, the first server found by name
-            // (Path.GetFileNameWithoutExtension strips ".exe": GetProcessesByName matches bare names).
-            var proc = _rpcServer ?? Process.GetProcessesByName(Path.GetFileNameWithoutExtension("CalveFen.Rpc.Server.exe")).FirstOrDefault();
-            if (proc != null && !proc.HasExited)
-                proc.Kill();
+            // The server this program started, if it started one (another session's server is left running)
+            if (_rpcServer != null && !_rpcServer.HasExited)
+                _rpcServer.Kill();
         }
 
         static void InitializeSdkGisLogging()

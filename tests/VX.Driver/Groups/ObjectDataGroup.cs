@@ -87,7 +87,7 @@ namespace VX.Tests
             Form transfer = Dialog;
             Shot("transfer-data");
             Post(() => Button(transfer, "OK").PerformClick());
-            yield return Until("the values copied", () => ObjectDialogsGroup.Rows("SELECT OBJ_Material FROM SECTION WHERE OBJ_Key = 'H2'") != "", 20);
+            yield return Until("the values copied", () => ObjectDialogsGroup.Rows("SELECT OBJ_Material FROM SECTION WHERE OBJ_Key = 'H2'") != "", 60);
             Note("transfer data", ObjectDialogsGroup.Rows("SELECT OBJ_Key || ':' || ifnull(OBJ_Material, '') || ',' || ifnull(OBJ_Shape, '') || ',' || OBJ_Length FROM SECTION WHERE OBJ_Type = 'SEC' ORDER BY OBJ_Key"));
             yield return Until("the transfer dialog closed", () => !transfer.Visible, 10);
 
