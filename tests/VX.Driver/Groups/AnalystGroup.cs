@@ -319,7 +319,9 @@ namespace VX.Tests
             config.Set("[CatalogEditor]", "RecentCatalogs1", (dynamic)Enum.Parse(Type.GetType("TORLATIX.Core.ConfigControl, TORLATIX.Core", true), "REPLACE"), installed);
             Form editor = (Form)Activator.CreateInstance(Type.GetType("TORLATIX.App.ValvaRia.VX.NewCatalogEditor" + Vx, true));
             Main.GetType().GetField("m_catalogEditor", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(Main, editor);
-            editor.Closed += (s, e) => Call(Main, "CatalogEditor_Closed", s, e);
+            // (the editor disposes itself while it closes: under Mono its Closed event then never comes, and the main
+            // window's close, which closes the editor it keeps first, asked again and stayed open)
+            editor.Disposed += (s, e) => Call(Main, "CatalogEditor_Closed", s, e);
             editor.Show();
             yield return For("the catalog editor", () => editor.Visible);
             dynamic catalog = Get(editor, "catalogEditor");
