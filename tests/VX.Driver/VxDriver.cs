@@ -76,11 +76,13 @@ namespace VX.Tests
                 answered.Add(dialog);
                 Note("dialog " + ++count, dialog.GetType().Name + ": " + dialog.Text + " " + string.Join(" ", Texts(dialog)));
                 if (toolClicked) Note("ribbon tool dialog", dialog.GetType().Name);
-                // the login dialog signs in through its OK button; any other dialog is acknowledged
+                // the login dialog signs in through its OK button; any other dialog is acknowledged (once the main window
+                // is being closed, a question is answered Yes, as its user leaving VX would: an editor asks before it closes)
+                bool leaving = stopped && dialog.GetType().GetProperty("MessageBoxButtons")?.GetValue(dialog)?.ToString().StartsWith("YesNo") == true;
                 dialog.BeginInvoke(new Action(() =>
                 {
                     if (dialog.GetType().Name == "LoginDialogView") dialog.AcceptButton.PerformClick();
-                    else dialog.DialogResult = DialogResult.OK;
+                    else dialog.DialogResult = leaving ? DialogResult.Yes : DialogResult.OK;
                 }));
             }
             Form main = forms.FirstOrDefault(f => f.GetType().FullName == "TORLATIX.App.ValvaRia.VX.MainForm");

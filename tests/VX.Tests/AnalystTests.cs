@@ -150,6 +150,14 @@ namespace VX.Tests
             Assert.Equal("Pipe: 0;0 30;0.425 | Calc. Alt.: 0;0 10;0.15 20;0.325 30;0.425 | Meas. Inc.[%]: 0;1 10;2 20;1.5 30;0.5", vx.Seen["inclination window smoothed"]);
         }
 
+        /// <summary>The temperature window of I-H1 draws the temperatures its measurement holds (12.5, 13, 14.5, 13.5 °C at 0, 10, 20, 30 m).</summary>
+        [Fact]
+        public void The_temperature_window_draws_the_temperatures_recorded_along_the_inspection()
+        {
+            Assert.True(vx.Seen.ContainsKey("job temperature window"), string.Join(" | ", vx.Seen));
+            Assert.Equal("ValvaRia VX Temperature | Meas. Temp.[°C]: 0;12.5 10;13 20;14.5 30;13.5", vx.Seen["temperature window"]);
+        }
+
         /// <summary>
         /// Ignore length 10 m on both sections' measurements: the readings up to 10 m are left out (2 measurements marked,
         /// 2 + 3 readings: 7 changes), and shown again.

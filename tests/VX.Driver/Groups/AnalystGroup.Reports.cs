@@ -179,6 +179,49 @@ namespace VX.Tests
         }
 
         /// <summary>
+        /// The temperature window (MEASSUREMENT_TEMPERATURE, 135's MainFormTemperature) of the section window's inspection
+        /// I-H1: the temperatures the camera's sensor recorded along it (SECMES of type TEM, a reading every 10 m), its curve.
+        /// </summary>
+        private IEnumerable<object> TemperatureWindow()
+        {
+            dynamic entity = Project.UserDatabase.Entity;
+            dynamic measurement = Activator.CreateInstance(Type.GetType("TORLATIX.ValvaRia.Data.EF.SECMES, TORLATIX.ValvaRia.Data", true));
+            measurement.MES_PK = Guid.NewGuid();
+            measurement.MES_Inspection_FK = Enumerable.First(Enumerable.Cast<dynamic>((IEnumerable)entity.SECINSP), (Func<dynamic, bool>)(x => x.INS_Key == "I-H1")).INS_PK;
+            measurement.MES_Type = "TEM";
+            measurement.MES_Name = "Temperature";
+            measurement.MES_X_AxisUnit = "m";
+            entity.SECMES.AddObject(measurement);
+            foreach (var (distance, value, order) in new[] { (0m, 12.5m, 1), (10m, 13m, 2), (20m, 14.5m, 3), (30m, 13.5m, 4) })
+            {
+                dynamic point = Activator.CreateInstance(Type.GetType("TORLATIX.ValvaRia.Data.EF.SECMP, TORLATIX.ValvaRia.Data", true));
+                point.MP_PK = Guid.NewGuid();
+                point.MP_Measurement_FK = measurement.MES_PK;
+                point.MP_X_Value = distance;
+                point.MP_Y_Value = value;
+                point.MP_SortOrder = order;
+                entity.SECMP.AddObject(point);
+            }
+            entity.SaveChanges();
+            ((Form)Project.SectionForm).Activate();
+            yield return null;
+            SelectInspection("I-H1");
+            yield return null;
+            RunTool("MEASSUREMENT_TEMPERATURE");
+            Func<Form> window = () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName == "TORLATIX.ValvaRia.Inclination.UI.MainFormTemperature" && !f.IsDisposed);
+            yield return For("the temperature window", () => window() != null && window().Visible, 15);
+            Form form = window();
+            form.Refresh();
+            Shot("temperature-window");
+            var lines = new List<string>();
+            foreach (dynamic curve in (IEnumerable)((dynamic)Get(form, "zedGraph")).GraphPane.CurveList)
+                lines.Add(curve.Label.Text + ": " + string.Join(" ", Enumerable.Range(0, (int)curve.Points.Count).Select(i => $"{curve.Points[i].X:0.##};{curve.Points[i].Y:0.##}")));
+            Note("temperature window", form.Text + " | " + string.Join(" | ", lines));
+            form.Close();
+            yield return null;
+        }
+
+        /// <summary>
         /// Ignore length (INCLINATION_IGNORE_LENGTH): the readings of the first 10 m of the inclination measurements of
         /// the section window's sections are ignored, then shown again.
         /// </summary>

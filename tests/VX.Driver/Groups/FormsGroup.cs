@@ -58,7 +58,7 @@ namespace VX.Tests
                 Post(() =>
                 {
                     Note("form " + name, "opened: " + string.Join("|", All(form).Select(c => c.Text).Where(t => !string.IsNullOrWhiteSpace(t)).Take(6)));
-                    form.Close();
+                    // (disposed without its close: the catalog editor's close asks first, and the dialog's answer, OK, kept it open)
                     form.Dispose();
                 });
                 yield return null;
