@@ -253,7 +253,7 @@ namespace TORLATIX.App.ValvaRia.VX {
             ret.JI_SortOrder = 1;
 
             WCProject.CurrentProject.UserDatabase.Entity.JOBINVOICE.AddObject(ret);
-            WCProject.CurrentProject.UserDatabase.Entity.SaveChanges(false);
+            WCProject.CurrentProject.UserDatabase.Entity.SaveChanges();
 
             return ret;
         }
@@ -286,7 +286,7 @@ namespace TORLATIX.App.ValvaRia.VX {
                     ret.Add(jr);
                 });
 
-                context.SaveChanges(false);
+                context.SaveChanges();
             });
 
             return ret;

@@ -1,0 +1,48 @@
+using Xunit;
+
+namespace VX.Tests
+{
+    /// <summary>One start of VX for the work order tools (the driver's WorkOrderToolsGroup) on the run's project.</summary>
+    public sealed class WorkOrderToolsRun : VxRun
+    {
+        public WorkOrderToolsRun() : base("WorkOrderTools") { }
+    }
+
+    [CollectionDefinition("WorkOrderTools")]
+    public class WorkOrderToolsCollection : ICollectionFixture<WorkOrderToolsRun> { }
+
+    [Collection("WorkOrderTools")]
+    public class WorkOrderToolsTests
+    {
+        private readonly WorkOrderToolsRun vx;
+
+        public WorkOrderToolsTests(WorkOrderToolsRun vx) => this.vx = vx;
+
+        /// <summary>
+        /// The job overview of the current variant lists its positions on H1 by distance, with each position's total
+        /// (30 m x 120, 1 m x 85.5) and the object's sum of both; the summary per method totals each method.
+        /// </summary>
+        [Fact]
+        public void The_job_overview_lists_the_variants_positions_and_costs()
+        {
+            Assert.True(vx.Seen.ContainsKey("job overview"), string.Join(" | ", vx.Seen));
+            Assert.Equal("H1|Cured in place pipe|4.5|3600|3685.5; H1|Short liner|12.25|85.5|3685.5", vx.Seen["job overview"]);
+            Assert.Equal("|Cured in place pipe|||; |H1|30|120|3600; |Summary|30||3600; ||||; |Short liner|||; |H1|1|85.5|85.5; |Summary|1||85.5; ||||; |Overall summary|||3685.5", vx.Seen["job overview per method"]);
+        }
+
+        /// <summary>
+        /// An invoice is refused without a name, then made as INV1 with the variant's two done positions, read back from
+        /// the project database; the dialog lists it (the new invoice was left "Added" in the project's context, so the
+        /// next save inserted it again and the dialog never listed it).
+        /// </summary>
+        [Fact]
+        public void An_invoice_is_made_for_the_variants_done_positions()
+        {
+            Assert.True(vx.Seen.ContainsKey("invoice rows"), string.Join(" | ", vx.Seen));
+            Assert.Equal("Invoice name is required.", vx.Seen["invoice without name"]);
+            Assert.Equal("INV1|CIPP|3600; INV1|SHL|85.5", vx.Seen["invoice rows"]);
+            Assert.Equal("INV1", vx.Seen["invoice tree"]);
+            Assert.False(vx.Seen.ContainsKey("thrown"), vx.Seen.TryGetValue("thrown", out string thrown) ? thrown : "");
+        }
+    }
+}
