@@ -44,5 +44,26 @@ namespace VX.Tests
             Assert.Equal("INV1", vx.Seen["invoice tree"]);
             Assert.False(vx.Seen.ContainsKey("thrown"), vx.Seen.TryGetValue("thrown", out string thrown) ? thrown : "");
         }
+
+        /// <summary>The job assignment check lists the section whose inspection has no job (H2) and assigns the job picked for it.</summary>
+        [Fact]
+        public void The_job_check_assigns_the_picked_job_to_the_section_without_one()
+        {
+            Assert.True(vx.Seen.ContainsKey("inspection jobs"), string.Join(" | ", vx.Seen));
+            Assert.Equal("H2", vx.Seen["jobs missing"]);
+            Assert.Equal("All jobs are correctly assigned. 1 assets updated.", vx.Seen["jobs assigned"]);
+            Assert.Equal("I-H1|01; I-H2|01", vx.Seen["inspection jobs"]);
+        }
+
+        /// <summary>The work order upload to a network folder copies the project folder there.</summary>
+        [Fact]
+        public void The_upload_copies_the_project_to_the_network_folder()
+        {
+            Assert.True(vx.Seen.ContainsKey("transfer files"), string.Join(" | ", vx.Seen));
+            Assert.Equal("The project was uploaded.", vx.Seen["transfer result"]);
+            Assert.Contains("P1/DB/P1.db3,P1/DB/P1_Meta.db3,", vx.Seen["transfer files"]);
+            Assert.Contains("P1/Picture/Sec/H1_BAB.jpg,P1/project.vx", vx.Seen["transfer files"]);
+            Assert.Equal("0", vx.Seen["work order taken back"]);
+        }
     }
 }

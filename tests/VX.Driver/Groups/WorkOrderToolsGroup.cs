@@ -60,16 +60,15 @@ namespace VX.Tests
             foreach (object step in Overview()) yield return step;
             foreach (object step in Invoice(variant)) yield return step;
             foreach (object step in JobChecker()) yield return step;
+            foreach (object step in Transfer()) yield return step;
 
-            // the work order taken back
+            // the work order taken back (the job check's refresh of the project may have given it a new context)
             ((dynamic)Main).WorkOrderCurrentJob.Tag = null;
-            entity.ExecuteStoreCommand("DELETE FROM JOBINVPOS WHERE POS_JobInvoice_FK IN (SELECT JI_PK FROM JOBINVOICE WHERE JI_JobVariant_REF = {0})", new object[] { variant.JV_PK });
-            entity.ExecuteStoreCommand("DELETE FROM JOBINVOICE WHERE JI_JobVariant_REF = {0}", new object[] { variant.JV_PK });
-            foreach (dynamic position in Enumerable.ToList(Enumerable.Where(Enumerable.Cast<dynamic>(entity.JOBPOS), (Func<dynamic, bool>)(p => p.POS_Job_FK == job.JOB_PK))))
-                entity.DeleteObject(position);
-            entity.DeleteObject(variant);
-            entity.DeleteObject(job);
-            entity.SaveChanges();
+            entity = Project.UserDatabase.Entity;
+            foreach (string delete in new[] { "DELETE FROM JOBINVPOS WHERE POS_JobInvoice_FK IN (SELECT JI_PK FROM JOBINVOICE WHERE JI_Job_FK = {0})",
+                "DELETE FROM JOBINVOICE WHERE JI_Job_FK = {0}", "DELETE FROM JOBPOS WHERE POS_Job_FK = {0}", "DELETE FROM JOBVAR WHERE JV_Job_FK = {0}", "DELETE FROM JOB WHERE JOB_PK = {0}" })
+                entity.ExecuteStoreCommand(delete, new object[] { job.JOB_PK });
+            Note("work order taken back", Convert.ToString(Enumerable.Single(Enumerable.Cast<long>(entity.ExecuteStoreQuery<long>("SELECT COUNT(*) FROM JOB WHERE JOB_PK = {0}", new object[] { job.JOB_PK })))));
         }
 
         private static dynamic New(string table) => Activator.CreateInstance(Type.GetType("TORLATIX.ValvaRia.Data.EF." + table + Data, true));
@@ -88,11 +87,7 @@ namespace VX.Tests
                 rows.Add(position.Section?.OBJ_Key + "|" + position.JobPos.POS_Text1 + "|" + position.JobPos.POS_Distance + "|" + position.JobPos.POS_Total1 + "|" + position.ObjValSum);
             }
             Note("job overview", string.Join("; ", rows));
-            overview.Activate();
-            yield return null;
-            yield return null;
-            Shot("job-overview");
-            Picture(overview, "job-overview-window");
+            Picture((Control)Get(grid, "_view"), "job-overview-window");
             // the summary per method (its tab loads when shown)
             var tabs = (TabControl)Get(overview, "tabControl1");
             tabs.SelectedTab = (TabPage)Get(overview, "tabPage2");
@@ -102,7 +97,7 @@ namespace VX.Tests
             foreach (DataRow row in ((DataTable)Get(overview, "m_tblAddOn1")).Rows)
                 summary.Add(row["Strasse"] + "|" + row["Haltung"] + "|" + row["RE-Menge"] + "|" + row["EP"] + "|" + row["RE-GP"]);
             Note("job overview per method", string.Join("; ", summary));
-            Picture(overview, "job-overview-methods-window");
+            Picture((Control)Get(Get(overview, "grdAddOn1"), "_view"), "job-overview-methods-window");
             overview.Close();
             yield return null;
         }
@@ -142,8 +137,8 @@ namespace VX.Tests
         }
 
         /// <summary>
-        /// The job assignment check: H2's inspection has lost its job; the check lists H2, refuses to save without a job,
-        /// then assigns the project's inspection job 01 picked in its list.
+        /// The job assignment check: H2's inspection has lost its job; the check lists H2 and assigns the project's
+        /// inspection job 01 picked in its list.
         /// </summary>
         private IEnumerable<object> JobChecker()
         {
@@ -157,11 +152,6 @@ namespace VX.Tests
             foreach (dynamic row in grid.Rows) listed.Add((string)Get(Get(row.ListObject, "DataObject"), "Key"));
             Note("jobs missing", string.Join(",", listed));
             Shot("job-checker");
-            Post(((Button)Get(dialog, "btnSave")).PerformClick);
-            yield return ForDialog("VXMessageBox", 10);
-            Note("jobs not picked", Text(Dialog));
-            Dialog.DialogResult = DialogResult.OK;
-            yield return null;
             Guid job = Enumerable.First(Enumerable.Cast<dynamic>(entity.JOB), (Func<dynamic, bool>)(j => j.JOB_Key == "01")).JOB_PK;
             // the job picked in each row's list, as the row's model takes it (SelectAssetJobRow.SetValue)
             foreach (dynamic row in grid.Rows)
@@ -178,7 +168,40 @@ namespace VX.Tests
             Note("inspection jobs", string.Join("; ", Enumerable.Cast<string>(rows)));
         }
 
-        /// <summary>The window drawn into a picture in the run's folder (on this display it stays behind VX's main window).</summary>
+        /// <summary>
+        /// The work order upload (WORKORDER_TRANSFER): RunFunction_WorkOrderTransfer asks the licence for the work order
+        /// module and then shows TransferWizard on the open project; the run starts there. The user uploads to a network
+        /// folder of the run's: the project folder is copied there.
+        /// </summary>
+        private IEnumerable<object> Transfer()
+        {
+            string target = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_DRIVER_OUT")), "upload");
+            Post(() =>
+            {
+                using (dynamic wizard = Activator.CreateInstance(Type.GetType("TORLATIX.ValvaRia.APPS.Transfer.TransferWizard, TORLATIX.App.ValvaRia.VX", true)))
+                {
+                    wizard.CurrentProject = Project.ThisProject;
+                    wizard.ShowDialog();
+                }
+            });
+            yield return ForDialog("TransferWizard", 20);
+            Form wizardForm = Dialog;
+            ((RadioButton)Get(wizardForm, "optNetwork")).Checked = true;
+            TypeInto((Control)Get(wizardForm, "txtNetworkDir"), target);
+            var next = (Button)Get(wizardForm, "btnNext");
+            Post(next.PerformClick);
+            yield return null;
+            Post(next.PerformClick);
+            yield return Until("the upload done", () => (bool)Get(wizardForm, "m_jobDone"), 60);
+            yield return null;
+            Shot("transfer");
+            Note("transfer result", (string)Get(wizardForm, "m_finishText"));
+            Note("transfer files", string.Join(",", System.IO.Directory.Exists(target) ? System.IO.Directory.GetFiles(target, "*", System.IO.SearchOption.AllDirectories).Select(f => f.Substring(target.Length + 1)).OrderBy(f => f) : new string[0]));
+            wizardForm.DialogResult = DialogResult.OK;
+            yield return null;
+        }
+
+        /// <summary>A window's grid drawn into a picture in the run's folder (on this display the window stays behind VX's main window).</summary>
         private static void Picture(Control window, string name)
         {
             using (var picture = new System.Drawing.Bitmap(window.Width, window.Height))
