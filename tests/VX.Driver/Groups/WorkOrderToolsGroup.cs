@@ -8,15 +8,16 @@ namespace VX.Tests
 {
     /// <summary>
     /// The work order tools beyond the work orders window (issue 20), on the run's project: the job overview
-    /// (WORKORDER_JOBOVERVIEW), the invoice management (WORKORDER_CREATEINVOICE) and the job assignment check
-    /// (DDMS_JOB_CHECKER), each begun where ExecuteTool's handler begins. The project is read-only under the refused
+    /// (WORKORDER_JOBOVERVIEW), the invoice management (WORKORDER_CREATEINVOICE), the job assignment check
+    /// (DDMS_JOB_CHECKER), each begun where ExecuteTool's handler begins, and the work order upload (WORKORDER_TRANSFER,
+    /// begun behind its handler's licence check). The project is read-only under the refused
     /// licence, so the group stores its work order as the planning stores it: a rehab job WO2 (REH) with its variant V1
     /// made the main window's current work order job, and two priced, done positions for H1's inspection I-H1. What it
     /// stores and changes it takes back at its end.
     /// </summary>
     public sealed class WorkOrderToolsGroup : DriverGroup
     {
-        private static readonly string Data = ", TORLATIX.ValvaRia.Data";
+        private const string Data = ", TORLATIX.ValvaRia.Data";
 
         public override IEnumerable<object> Steps()
         {
