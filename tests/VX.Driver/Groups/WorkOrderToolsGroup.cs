@@ -56,6 +56,7 @@ namespace VX.Tests
                 entity.JOBPOS.AddObject(position);
             }
             entity.SaveChanges();
+            object currentJob = ((dynamic)Main).WorkOrderCurrentJob.Tag;
             ((dynamic)Main).WorkOrderCurrentJob.Tag = variant;
 
             foreach (object step in Overview()) yield return step;
@@ -64,7 +65,7 @@ namespace VX.Tests
             foreach (object step in Transfer()) yield return step;
 
             // the work order taken back (the job check's refresh of the project may have given it a new context)
-            ((dynamic)Main).WorkOrderCurrentJob.Tag = null;
+            ((dynamic)Main).WorkOrderCurrentJob.Tag = currentJob;
             entity = Project.UserDatabase.Entity;
             foreach (string delete in new[] { "DELETE FROM JOBINVPOS WHERE POS_JobInvoice_FK IN (SELECT JI_PK FROM JOBINVOICE WHERE JI_Job_FK = {0})",
                 "DELETE FROM JOBINVOICE WHERE JI_Job_FK = {0}", "DELETE FROM JOBPOS WHERE POS_Job_FK = {0}", "DELETE FROM JOBVAR WHERE JV_Job_FK = {0}", "DELETE FROM JOB WHERE JOB_PK = {0}" })
