@@ -319,10 +319,13 @@ namespace VX.Tests
             dynamic config = Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "Configuration");
             config.Set("[CatalogEditor]", "RecentCatalogs1", (dynamic)Enum.Parse(Type.GetType("TORLATIX.Core.ConfigControl, TORLATIX.Core", true), "REPLACE"), installed);
             Form editor = (Form)Activator.CreateInstance(Type.GetType("TORLATIX.App.ValvaRia.VX.NewCatalogEditor" + Vx, true));
-            Main.GetType().GetField("m_catalogEditor", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(Main, editor);
-            // (the editor disposes itself while it closes: under Mono its Closed event then never comes, and the main
-            // window's close, which closes the editor it keeps first, asked again and stayed open)
-            editor.Disposed += (s, e) => Call(Main, "CatalogEditor_Closed", s, e);
+            // (the editor disposes itself while it closes: under Mono its Closed event then comes or not, and without it the
+            // main window's close, which closes the editor it keeps first, asked again and stayed open)
+            var kept = Main.GetType().GetField("m_catalogEditor", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            kept.SetValue(Main, editor);
+            EventHandler closed = (s, e) => { if (kept.GetValue(Main) == editor) Call(Main, "CatalogEditor_Closed", s, e); };
+            editor.Closed += closed;
+            editor.Disposed += closed;
             editor.Show();
             yield return For("the catalog editor", () => editor.Visible);
             dynamic catalog = Get(editor, "catalogEditor");
