@@ -537,6 +537,7 @@ namespace TORLATIX.App.ValvaRia.VX
                         }
                         break;
                     }
+                case Messages.MSG_SHOW_SELECTED:
                 case Messages.msgSelectObject:
                     // The message is handled only when this form is named as the target in the
                     // second argument. Other open forms ignore it.

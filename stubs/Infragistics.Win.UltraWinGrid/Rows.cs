@@ -238,6 +238,9 @@ namespace Infragistics.Win.UltraWinGrid
 
         public bool Exists(string key) => _row.Band.Columns.Exists(key);
 
+        /// <summary>The row's cells, one a column (they are kept by column, not in the base's list).</summary>
+        public new object[] All => this.Cast<object>().ToArray();
+
         public new IEnumerator<UltraGridCell> GetEnumerator() => _row.Band.Columns.Select(c => this[c]).ToList().GetEnumerator();
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();

@@ -37,9 +37,28 @@ namespace VX.Tests
         /// <summary>A screenshot of the screen (the run's display) into the run's folder, to be looked at.</summary>
         protected static void Shot(string name)
         {
-            string file = Path.Combine(Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_DRIVER_OUT")), "shot-" + name + ".png");
+            string file = ShotFile(name);
             try { System.Diagnostics.Process.Start("import", "-window root \"" + file + "\"")?.WaitForExit(10000); }
             catch (Exception ex) { Note("shot " + name, ex.Message); }
+        }
+
+        /// <summary>What a control and the controls on it paint, drawn into a picture in the run's folder (shot-name.png).</summary>
+        protected static void Drawn(Control control, string name)
+        {
+            using (var picture = new System.Drawing.Bitmap(control.Width, control.Height))
+            {
+                DrawInto(control, picture, System.Drawing.Point.Empty);
+                picture.Save(ShotFile(name));
+            }
+        }
+
+        private static string ShotFile(string name) => Path.Combine(Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_DRIVER_OUT")), "shot-" + name + ".png");
+
+        private static void DrawInto(Control control, System.Drawing.Bitmap picture, System.Drawing.Point at)
+        {
+            control.DrawToBitmap(picture, new System.Drawing.Rectangle(at, control.Size));
+            foreach (Control child in control.Controls.Cast<Control>().Reverse().Where(c => c.Visible))
+                DrawInto(child, picture, new System.Drawing.Point(at.X + child.Left, at.Y + child.Top));
         }
 
         /// <summary>Clicks a ribbon tool by its key (enabled or not, as the ribbon shows it: a disabled tool does nothing).</summary>

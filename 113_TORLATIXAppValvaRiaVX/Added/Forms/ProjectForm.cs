@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using TORLATIX.App.ValvaRia.VX.PROJECTGRAPH;
 using TORLATIX.Core;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ValvaRia;
@@ -24,7 +25,14 @@ namespace TORLATIX.App.ValvaRia.VX
             Text = project?.ThisProject?.PRJ_Key;
             DocumentsPanel = new PanelForDocuments { Dock = DockStyle.Fill };
             Controls.Add(DocumentsPanel);
+            // the project's graph (PROJECTGRAPH: its name, path, web link and naming) above its documents
+            ProjectGraph = new VisualProject { Dock = DockStyle.Top };
+            Controls.Add(ProjectGraph);
+            ProjectGraph.UpdateGraph(project);
         }
+
+        /// <summary>The project's graph.</summary>
+        public VisualProject ProjectGraph { get; }
 
         /// <summary>The project's documents.</summary>
         public PanelForDocuments DocumentsPanel { get; }

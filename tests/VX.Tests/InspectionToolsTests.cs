@@ -1,0 +1,30 @@
+using Xunit;
+
+namespace VX.Tests
+{
+    /// <summary>The inspection direction flip and the pipeline split (the driver's InspectionToolsGroup, in the start of the collection "Graphs").</summary>
+    [Collection("Graphs")]
+    public class InspectionToolsTests
+    {
+        private readonly GraphsRun vx;
+
+        public InspectionToolsTests(GraphsRun vx) => this.vx = vx;
+
+        [Fact]
+        public void The_inspection_editor_flips_the_direction_and_saves_it()
+        {
+            // I-H2 downstream (1): the flip (shown to a level 9 user in the read-only editor) turns it upstream, save stores
+            // it; flipped back it is downstream again. The observations keep their distances (this editor does not reverse them)
+            Assert.Equal("flip visible=True enabled=True cell 1>2 save=True saved I-H2:2 BCD@0|BAB@5.5|BDB@12.25 | "
+                + "flip visible=True enabled=True cell 2>1 save=True saved I-H2:1 BCD@0|BAB@5.5|BDB@12.25", vx.Seen["flip inspection"]);
+        }
+
+        [Fact]
+        public void A_new_manhole_splits_a_section_in_two()
+        {
+            // 50 m from the upper node is past H2's 40 m: the rest is 0; at 15 m the rest is 25
+            Assert.Equal("50: 50+0 15: 15+25 node S2a section H3", vx.Seen["pipeline split dialog"]);
+            Assert.Equal("H1:S1>S2:30|H2:S2>S2a:15|H3:S2a>S3:25 nodes S1|S2|S2a|S3 inspections H1:I-H1|H2:I-H2|H3:-", vx.Seen["pipeline split"]);
+        }
+    }
+}

@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace VX.Tests
+{
+    /// <summary>
+    /// One start of VX for the pipe and project graphs and the inspection tools on the run's project (the driver's
+    /// PipeGraphGroup and InspectionToolsGroup): the test classes of the collection "Graphs" read its notes.
+    /// </summary>
+    public sealed class GraphsRun : VxRun
+    {
+        public GraphsRun() : base("PipeGraph+InspectionTools") { }
+    }
+
+    [CollectionDefinition("Graphs")]
+    public class GraphsCollection : ICollectionFixture<GraphsRun> { }
+
+    /// <summary>The pipe graph of the section window and the project graph (the driver's PipeGraphGroup).</summary>
+    [Collection("Graphs")]
+    public class PipeGraphTests
+    {
+        private readonly GraphsRun vx;
+
+        public PipeGraphTests(GraphsRun vx) => this.vx = vx;
+
+        [Fact]
+        public void The_pipe_graph_draws_each_sections_observations_along_its_pipe()
+        {
+            Assert.True(vx.Seen.ContainsKey("group PipeGraph"), string.Join(" | ", vx.Seen));
+            // the pipe between its two manholes, their inlet and outlet and the flow symbol
+            Assert.Equal("ImageShape,PipeWithSegmentsShape,InOutletShape,InOutletShape,ManholeShape,ManholeShape", vx.Seen["pipe graph shapes H1"]);
+            var h1 = Labels("H1");
+            var h2 = Labels("H2");
+            Assert.Equal(new[] { "0.00 BCD", "4.50 BAB", "12.25 BDB" }, h1.Select(l => l.Text));
+            Assert.Equal(new[] { "0.00 BCD", "5.50 BAB", "12.25 BDB" }, h2.Select(l => l.Text));
+            // each label lies at its distance along the pipe, which is drawn over the same height: H1 (30 m) at 40/30 of
+            // H2's (40 m) scale
+            foreach (var labels in new[] { h1, h2 })
+                Assert.InRange(labels[1].Top - labels[0].Top - (labels[2].Top - labels[0].Top) * labels[1].Distance / labels[2].Distance, -2, 2);
+            Assert.InRange((h1[2].Top - h1[0].Top) / (h2[2].Top - h2[0].Top), 40 / 30.0 * 0.98, 40 / 30.0 * 1.02);
+        }
+
+        [Fact]
+        public void A_click_on_an_observation_in_the_pipe_graph_selects_it_in_the_list()
+        {
+            // H1's crack, selected in the observation list; the graph's distance moved to it
+            Assert.Equal("BAB at 4.5, graph distance 4.5", vx.Seen["pipe graph click"]);
+        }
+
+        [Fact]
+        public void The_project_graph_shows_the_projects_name_and_path()
+        {
+            Assert.Equal("P1 | " + Path.Combine(vx.Folder, "projects", "P1"), vx.Seen["project graph"]);
+        }
+
+        /// <summary>The labels the graph drew for a section: "distance code", the distance and the label's top.</summary>
+        private (string Text, double Distance, double Top)[] Labels(string section) =>
+            vx.Seen["pipe graph " + section].Split('|').Select(l => l.Split(new[] { " @" }, StringSplitOptions.None))
+                .Select(p => (p[0], double.Parse(p[0].Split(' ')[0], System.Globalization.CultureInfo.InvariantCulture), double.Parse(p[1]))).ToArray();
+    }
+}
