@@ -20,6 +20,13 @@ namespace VX.Tests
         }
 
         [Fact]
+        public void An_inspection_without_a_direction_has_nothing_to_flip()
+        {
+            // I-H1 has no direction: the flip stays off, and so does save in the read-only editor
+            Assert.Equal("enabled=False save=False", vx.Seen["flip without direction"]);
+        }
+
+        [Fact]
         public void A_new_manhole_splits_a_section_in_two()
         {
             // 50 m from the upper node is past H2's 40 m: the rest is 0; at 15 m the rest is 25

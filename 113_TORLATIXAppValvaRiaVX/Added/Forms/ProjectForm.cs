@@ -26,13 +26,10 @@ namespace TORLATIX.App.ValvaRia.VX
             DocumentsPanel = new PanelForDocuments { Dock = DockStyle.Fill };
             Controls.Add(DocumentsPanel);
             // the project's graph (PROJECTGRAPH: its name, path, web link and naming) above its documents
-            ProjectGraph = new VisualProject { Dock = DockStyle.Top };
-            Controls.Add(ProjectGraph);
-            ProjectGraph.UpdateGraph(project);
+            var projectGraph = new VisualProject { Dock = DockStyle.Top };
+            Controls.Add(projectGraph);
+            projectGraph.UpdateGraph(project);
         }
-
-        /// <summary>The project's graph.</summary>
-        public VisualProject ProjectGraph { get; }
 
         /// <summary>The project's documents.</summary>
         public PanelForDocuments DocumentsPanel { get; }

@@ -21,11 +21,20 @@ namespace VX.Tests
             yield return Until("the section window", () => Window("SectionForm") != null, 30);
             Form sections = Window("SectionForm");
             object list = Get(sections, "sectionsControl");
-            foreach (object step in Select(list, "H2")) yield return step;
-
-            // the list's edit: the editor on H2 and its inspection; the inspection's flip, then save (twice: there and back)
             object editor = Get(sections, "sectionEditControl");
             dynamic inspection = Get(editor, "inspectionEdit");
+
+            // the list's edit on H1 first: its inspection has no direction, so there is nothing to flip
+            foreach (object step in Select(list, "H1")) yield return step;
+            Post(() => Act(((dynamic)Get(Get(list, "objectList"), "ActionPanel")), "ACTION_EDIT"));
+            yield return Until("the section editor", () => ((Control)editor).Visible, 10);
+            yield return Until("the inspection's row", () => Cell(inspection) != "(no row)", 10);
+            Note("flip without direction", "enabled=" + inspection.ActionPanel["ACTION_FLIP_INSPECTION_DIRECTION"].Enabled + " save=" + inspection.ActionPanel["ACTION_SAVE"].Enabled);
+            Post(() => Act(((dynamic)Get(editor, "sectionEdit")).ActionPanel, "ACTION_CANCEL"));
+            yield return Until("the list again", () => !((Control)editor).Visible, 10);
+
+            // then on H2 and its inspection: the inspection's flip, then save (twice: there and back)
+            foreach (object step in Select(list, "H2")) yield return step;
             Post(() => Act(((dynamic)Get(Get(list, "objectList"), "ActionPanel")), "ACTION_EDIT"));
             yield return Until("the section editor", () => ((Control)editor).Visible, 10);
             var flips = new List<string>();
