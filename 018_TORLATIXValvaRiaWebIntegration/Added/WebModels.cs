@@ -32,8 +32,11 @@ namespace TORLATIX.ValvaRia.WebIntegration.Model
         VideoFile,
         DatabaseFile,
         XmlFile,
-        /// <summary>A file that goes to the web's file storage as it is: the other files.</summary>
-        S3File = Other,
+        /// <summary>
+        /// A file that goes to the web's file storage every time, as it is; LocalFile gives no project file this type (an
+        /// other file is compared with the web's copy by its key and size).
+        /// </summary>
+        S3File,
     }
 
     /// <summary>Where a web notification is shown.</summary>

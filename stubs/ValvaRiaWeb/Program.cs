@@ -4,7 +4,9 @@
 // sign-in page that hands the token back to the program's local listener, the signed-in user's
 // details, the company licence, notifications, the project search, the enterprise status and master projects (with
 // their work orders), the user's storage of settings backups (its listing, the signed upload and download addresses,
-// the backups list) and the sign-out.
+// the backups list), the project upload (its start, the project's stored files, their signed upload addresses, its end and
+// import status; the company's validation policy and the user's upload settings), the work order's status and upload type
+// the enterprise sets after it (written back to masterprojects.json), and the sign-out.
 // Users, web projects and master projects come from users.json, projects.json and masterprojects.json in the data
 // folder (a master project's CompanyId names its company); a company's
 // licence is the one users.json gives it (none by default), nothing here grants one.
@@ -47,6 +49,8 @@ namespace ValvaRiaWeb
         private static readonly ConcurrentDictionary<string, WebUser> _tokens = new ConcurrentDictionary<string, WebUser>();
         /// <summary>The signed addresses handed out (storage/&lt;id&gt;) and the stored file each one writes or reads.</summary>
         private static readonly ConcurrentDictionary<string, string> _signed = new ConcurrentDictionary<string, string>();
+        /// <summary>The projects whose upload the program said is complete (their import then succeeds).</summary>
+        private static readonly ConcurrentDictionary<Guid, bool> _uploaded = new ConcurrentDictionary<Guid, bool>();
         private static string _data;
 
         private static int Main(string[] args)
@@ -116,7 +120,8 @@ namespace ValvaRiaWeb
                     Directory.CreateDirectory(Path.GetDirectoryName(stored));
                     using (var file = File.Create(stored))
                         request.InputStream.CopyTo(file);
-                    Json(context, 200, true);
+                    // (as a storage answers a PUT: no body; the program leaves the answer open, and a body would keep its connection)
+                    Reply(context, 200, "text/plain", new byte[0]);
                     return;
                 }
                 Reply(context, 200, "application/octet-stream", File.ReadAllBytes(stored));
@@ -172,6 +177,35 @@ namespace ValvaRiaWeb
                 case "/api/backup/presigned_url":
                     Json(context, 200, Sign(request, Stored(current, "VxBackup/" + (string)JObject.Parse(ReadBody(request))["FileName"])));
                     return;
+                case "/api/companies/current/settings":
+                    Json(context, 200, new { ValidationPolicy = 0 });
+                    return;
+                case "/api/usersettingmodel":
+                    Json(context, 200, new { UploadExchangeFolder = false });
+                    return;
+                case "/api/uploadproject/init":
+                    Guid init = (Guid)JObject.Parse(ReadBody(request))["ProjectId"];
+                    var known = _projects.FirstOrDefault(x => (Guid?)x["ProjectId"] == init);
+                    Json(context, 200, new { BucketName = current.CompanyName, ProjectId = init, WebProjectId = (Guid?)known?["WebProjectId"] ?? Guid.NewGuid() });
+                    return;
+                case "/api/uploadproject/uploaded":
+                    _uploaded[(Guid)JObject.Parse(ReadBody(request))["ProjectId"]] = true;
+                    Json(context, 200, true);
+                    return;
+                case "/api/uploadproject/statuses":
+                    Json(context, 200, JObject.Parse(ReadBody(request))["ProjectsIds"].Select(id => new { ProjectId = (Guid)id, Status = _uploaded.ContainsKey((Guid)id) ? 2 : 0, CurrentProgress = 1, MaxProgress = 1 }));
+                    return;
+                case "/enterprise/api/project/update/upload":
+                case "/enterprise/api/projects/status":
+                    var change = JObject.Parse(ReadBody(request));
+                    var order = _masterProjects.SelectMany(m => m["WorkOrderSimplyModels"]).FirstOrDefault(w => (Guid)w["Id"] == (Guid)change["projectId"]);
+                    if (order != null)
+                    {
+                        order[path.EndsWith("status") ? "ProjectStatus" : "UploadType"] = change[path.EndsWith("status") ? "newProjectStatusId" : "uploadType"];
+                        File.WriteAllText(Path.Combine(_data, "masterprojects.json"), JsonConvert.SerializeObject(_masterProjects));
+                    }
+                    Json(context, 200, new { ProjectId = (Guid)change["projectId"], ChangeProjectStatusResult = order == null ? 2 : 0, IsSuccessful = order != null });
+                    return;
                 case "/api/account/logout":
                     _tokens.TryRemove(bearer, out _);
                     Json(context, 200, true);
@@ -181,6 +215,20 @@ namespace ValvaRiaWeb
             {
                 string prefix = request.Url.AbsolutePath.Substring("/api/storage/user/files/".Length).Trim('/');
                 Json(context, 200, StoredFiles(current, prefix).Select(f => new { Key = prefix + "/" + f.Name, Size = f.Length, ModifiedDate = f.LastWriteTime }));
+                return;
+            }
+            // a project's stored files (storage/<company>/<project id>/<key>) and the signed addresses that write them
+            var project = System.Text.RegularExpressions.Regex.Match(path, "^/api/(?:projects|storage/project)/([0-9a-f-]{36})/(vxfilesstream|presignedbatchupload|presignedupload)$");
+            if (project.Success)
+            {
+                string folder = Path.Combine(_data, "storage", current.CompanyName, project.Groups[1].Value);
+                if (project.Groups[2].Value == "vxfilesstream")
+                    Json(context, 200, (Directory.Exists(folder) ? Directory.GetFiles(folder, "*", SearchOption.AllDirectories) : new string[0]).Select(f => new FileInfo(f)).Select(f => new
+                    { ItemType = "File", f.Name, RelativePath = f.FullName.Substring(folder.Length + 1).Replace('\\', '/'), Size = f.Length, ModificationDate = f.LastWriteTime }));
+                else if (project.Groups[2].Value == "presignedupload")
+                    Json(context, 200, Sign(request, Path.Combine(folder, request.QueryString["path"])));
+                else
+                    Json(context, 200, JObject.Parse(ReadBody(request))["paths"].ToDictionary(k => (string)k, k => Sign(request, Path.Combine(folder, (string)k))));
                 return;
             }
             Json(context, 404, new { Message = "No such resource." });

@@ -134,10 +134,10 @@ namespace VX.Tests
         }
     }
 
-    /// <summary>One start of VX for the data exchange jobs (the driver's ExchangeGroup, MergeGroup, ImportGroup, ShapeGroup, WebGroup, DownloadGroup).</summary>
+    /// <summary>One start of VX for the data exchange jobs (the driver's ExchangeGroup, MergeGroup, ImportGroup, ShapeGroup, WebGroup, DownloadGroup) and ShellSelectGroup.</summary>
     public sealed class ExchangeRun : VxRun, IDisposable
     {
-        public ExchangeRun() : base(FtpServer.Start(Web("Exchange+Merge+Import+Shape+Web+Download"))) { }
+        public ExchangeRun() : base(FtpServer.Start(Web("Exchange+Merge+Import+Shape+Web+Download+ShellSelect"))) { }
 
         /// <summary>The web platform's stand-in the Web group starts, on the port VX's installed web settings name.</summary>
         private static string Web(string group)
@@ -367,9 +367,46 @@ namespace VX.Tests
             Assert.True(vx.Seen.ContainsKey("enterprise sync"), string.Join(" | ", vx.Seen));
             // from the web's master projects of the user's company, into the user's repository (ValvaRiaVX/Enterprise); the
             // work order of a project on this machine goes by the local project's name (P1's id, which P1imp has: see above)
-            Assert.Equal("North district|P1imp InProgress|WO Quay Draft", vx.Seen["enterprise sync"]);
+            Assert.Equal("North district|P1copy Submitted|P1imp InProgress|WO Quay Draft", vx.Seen["enterprise sync"]);
             // the enterprise view's work orders panel lists them by status
-            Assert.Equal("InProgress:P1imp|Draft:WO Quay", vx.Seen["enterprise view"]);
+            Assert.Equal(new[] { "Draft:WO Quay", "InProgress:P1imp", "Submitted:P1copy" }, vx.Seen["enterprise view"].Split('|').OrderBy(o => o));
+        }
+
+        [Fact]
+        public void Enterprise_upload_media_is_refused_at_the_licences_storage_and_behind_it_puts_the_project_on_the_web()
+        {
+            Assert.True(vx.Seen.ContainsKey("upload media work order"), string.Join(" | ", vx.Seen));
+            // the dialog lists the submitted work order of a project on this machine
+            Assert.Equal("P1copy checked=True", vx.Seen["upload media orders"]);
+            // the company licence of the web gives no storage: the upload manager refuses the project (its queue log still
+            // says it was added)
+            Assert.StartsWith("Failed NotEnoughSpace|", vx.Seen["upload media refused"]);
+            Assert.EndsWith("Project P1copy with media added to queue.", vx.Seen["upload media refused"]);
+            // behind that check: the databases (the upload's copies), the project file and the photo on the web's storage,
+            // the photo as large as on this machine; the web imported it
+            string[] stored = vx.Seen["upload media stored"].Split('|');
+            Assert.Equal(new[] { "OnWeb", "DB/P1copy.db3", "DB/P1copy_Meta.db3", "Picture/Sec/H1_BAB.jpg", "project.vx" }, stored.Select(f => f.Split(' ')[0]));
+            Assert.Contains(vx.Seen["upload media local"], stored);
+            // VX set the work order on the web ready to review (4), uploaded in full (0)
+            Assert.Equal("4 0", vx.Seen["upload media work order"]);
+        }
+
+        [Fact]
+        public void Enterprise_overview_passes_the_connection_check_and_opens_the_overview_page()
+        {
+            Assert.True(vx.Seen.ContainsKey("thrown ENTERPRISE_OVERVIEW"), string.Join(" | ", vx.Seen));
+            // the web answers the check, VX hands the page's address to the system; Mono finds no program to open it with
+            Assert.Contains("Cannot find the specified file", vx.Seen["thrown ENTERPRISE_OVERVIEW"]);
+            Assert.Contains("EnterpriseWebConnector.OpenEnterpriseOverview", vx.Seen["thrown ENTERPRISE_OVERVIEW"]);
+        }
+
+        [Fact]
+        public void File_loader_shell_with_select_opens_the_project_and_makes_the_object_current()
+        {
+            Assert.True(vx.Seen.ContainsKey("shell select"), string.Join(" | ", vx.Seen));
+            // from the project VX opened last (the imported P1imp) to the copy P1copy, its section H2 current
+            Assert.StartsWith("P1imp ", vx.Seen["shell select before"]);
+            Assert.Equal("RanToCompletion P1copy H2", vx.Seen["shell select"]);
         }
 
         [Fact]

@@ -322,8 +322,9 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
                 return null;
             }
             ConnectionInfo conn = filesProjDir.GetConnection();
-            // Any stored type other than SQLite is treated as MsSQLExpress.
-            conn.DatabaseType = filesProjDir.Data.PDIR_DatabaseType == DatabaseType.SQLite.ToString() ? DatabaseType.SQLite : DatabaseType.MsSQLExpress;
+            // Any stored type other than SQLite is treated as MsSQLExpress. (The stored name is read as the type: its names
+            // stand for one value, so the value's ToString may give another of them.)
+            conn.DatabaseType = Enum.TryParse(filesProjDir.Data.PDIR_DatabaseType, true, out DatabaseType stored) && stored == DatabaseType.SQLite ? DatabaseType.SQLite : DatabaseType.MsSQLExpress;
             // Points to the temp copy, never the project's own database, with no credentials.
             conn.DataSource = Path.GetTempPath();
             conn.Authentication = AuthenticationType.None;

@@ -137,15 +137,20 @@ namespace VX.Tests
         /// 2. The file loader (026) as the shell starts it with the project file of P1, VX running: its message sent as it
         /// sends it (SendNamedPipeMessageToVX, the loader's own code; under Mono the loader cannot see that VX runs: every
         /// managed program's process is named mono-sgen). VX gets the command through its named pipe and opens P1. (With
-        /// /select the selection ends VX under the grid stand-in: SectionsControl.SelectFirstRow reads the inspections
-        /// combo's rows before the stand-in has made them.)
+        /// /select: ShellSelectGroup, in the Exchange start.)
         /// </summary>
+        /// <summary>The file loader's (026) message to the running VX, sent as the loader sends it.</summary>
+        internal static System.Threading.Tasks.Task SendShell(string command)
+        {
+            var loader = System.Reflection.Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "VXFileLoader", "VXFileLoader.exe"));
+            return System.Threading.Tasks.Task.Run(() => Call(loader.GetType("VXFileLoader.Program", true), "SendNamedPipeMessageToVX", command));
+        }
+
         private IEnumerable<object> Shell()
         {
             string projectFile = Path.Combine(Projects, "P1", "project.vx");
             Note("shell file", File.Exists(projectFile) ? "project.vx" : "no " + projectFile);
-            var loader = System.Reflection.Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "VXFileLoader", "VXFileLoader.exe"));
-            var sent = System.Threading.Tasks.Task.Run(() => Call(loader.GetType("VXFileLoader.Program", true), "SendNamedPipeMessageToVX", $"/shell {projectFile}"));
+            var sent = SendShell($"/shell {projectFile}");
             yield return Until("P1 open from the shell", () => sent.IsCompleted && Project != null && (string)Project.ThisProject.PRJ_Key == "P1", 20);
             Note("shell", $"{sent.Status} {(string)Project.ThisProject.PRJ_Key}");
         }

@@ -31,9 +31,11 @@ namespace VX.Tests
             File.WriteAllText(Path.Combine(data, "users.json"), $"[{{\"UserName\":\"anna\",\"Password\":\"pw1\",\"UserId\":\"u-1\",\"CompanyId\":\"{company}\",\"CompanyName\":\"acme\"}}]");
             File.WriteAllText(Path.Combine(data, "projects.json"), "[" + string.Join(",", new[] { (p1, "P1"), (Guid.NewGuid(), "Harbour") }.Select(p =>
                 $"{{\"ProjectId\":\"{p.Item1}\",\"WebProjectId\":\"{Guid.NewGuid()}\",\"CompanyId\":\"{company}\",\"CompanyName\":\"acme\",\"ProjectName\":\"{p.Item2}\",\"DiskUsage\":1000}}")) + "]");
-            // the company's enterprise master project (its work orders: P1's, in progress, and a draft)
+            // the company's enterprise master project (its work orders: P1's, in progress, a draft, and P1copy's, submitted)
+            Guid copy = ((dynamic)Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "Environment")).SystemDatabase.FindProjectDirByKey("P1copy").PrimaryKey;
             File.WriteAllText(Path.Combine(data, "masterprojects.json"), $"[{{\"Id\":\"{Guid.NewGuid()}\",\"CompanyId\":\"{company}\",\"Name\":\"North district\",\"Status\":1,\"WorkOrderSimplyModels\":["
-                + $"{{\"Id\":\"{Guid.NewGuid()}\",\"ProjectId\":\"{p1}\",\"Name\":\"WO P1\",\"ProjectStatus\":1}},{{\"Id\":\"{Guid.NewGuid()}\",\"ProjectId\":\"{Guid.NewGuid()}\",\"Name\":\"WO Quay\",\"ProjectStatus\":0}}]}}]");
+                + $"{{\"Id\":\"{Guid.NewGuid()}\",\"ProjectId\":\"{p1}\",\"Name\":\"WO P1\",\"ProjectStatus\":1}},{{\"Id\":\"{Guid.NewGuid()}\",\"ProjectId\":\"{Guid.NewGuid()}\",\"Name\":\"WO Quay\",\"ProjectStatus\":0}},"
+                + $"{{\"Id\":\"{Guid.NewGuid()}\",\"ProjectId\":\"{copy}\",\"Name\":\"WO Copy\",\"ProjectStatus\":3}}]}}]");
             Process stub = Process.Start(new ProcessStartInfo("mono", $"\"{Environment.GetEnvironmentVariable("VX_WEB")}\" {new Uri(web).Port} \"{data}\"") { UseShellExecute = false, RedirectStandardOutput = true });
             try
             {
@@ -88,6 +90,9 @@ namespace VX.Tests
                 Note("enterprise view", string.Join("|", orders.Items.Cast<ListViewItem>().Select(i => i.Group?.Name + ":" + i.Text)));
                 Post(() => Call(Main, "EnterpriseWorkOrderControlVisibility", false));
 
+                foreach (object step in UploadMedia(web, data)) yield return step;
+                foreach (object step in Overview()) yield return step;
+
                 // the settings backup to the web (MENU_BACKUP_CREATE_WEB's handler, the web settings form's Backup) of the
                 // user's filter configuration, then a setting changed and the restore from the web (MENU_BACKUP_RESTORE_WEB's
                 // handler): the backup chosen in the form's list, the group picker worked; VX writes the restore request
@@ -123,6 +128,70 @@ namespace VX.Tests
             {
                 stub.Kill();
             }
+        }
+
+        /// <summary>
+        /// Upload media (ENTERPRISE_UPLOADMEDIA's case, the upload media dialog) of the submitted work order P1copy: the upload
+        /// manager refuses it at the company licence's storage space (the web's licence gives none); the run then begins behind
+        /// that check, where the project is queued and the upload runs: the project's files go up to the web's storage through
+        /// signed addresses, the web imports it, and VX sets the work order ready to review there.
+        /// </summary>
+        private IEnumerable<object> UploadMedia(string web, string data)
+        {
+            // the photo the copy's database names (H1's BAB), which the copy did not take along: as P1 has it
+            string photo = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_PROJECT"))), "Picture", "Sec", "H1_BAB.jpg");
+            string copies = Path.Combine(Path.GetDirectoryName(data), "copies", "P1copy", "Picture", "Sec");
+            Directory.CreateDirectory(copies);
+            File.Copy(photo, Path.Combine(copies, "H1_BAB.jpg"), true);
+            RunTool("ENTERPRISE_UPLOADMEDIA");
+            yield return ForDialog("UploadMediaForm", 20);
+            Form dialog = Dialog;
+            ListView orders = (ListView)Get(dialog, "workOrdersList");
+            Shot("upload-media");
+            Note("upload media orders", string.Join("|", orders.Items.Cast<ListViewItem>().Select(i => i.Text + " checked=" + i.Checked)));
+            if (orders.Items.Count == 0)
+            {
+                dialog.Close();
+                yield break;
+            }
+            dynamic project = ((dynamic)orders.Items[0].Tag).ProjectInfo;
+            Post(((Button)Get(dialog, "uploadButton")).PerformClick);
+            yield return Until("the upload media dialog closed", () => !dialog.Visible, 20);
+            const string publish = "TORLATIX.ValvaRia.WebIntegration.WebPublish.UploadManager, TORLATIX.ValvaRia.WebIntegration";
+            Note("upload media refused", project.UploadStatus + " " + project.UploadError + "|" + string.Join("|", (IEnumerable<string>)Static(
+                "TORLATIX.ValvaRia.WebIntegration.Enterprise.EnterprisePublish.EnterpriseUploadManager, TORLATIX.ValvaRia.WebIntegration", "WorkOrderQueueLogs")));
+
+            // behind the storage check: the project queued as the upload manager queues it, and its upload loop run. (The upload
+            // leaves each answer of the storage open; the .NET Framework gives an address of this machine any number of
+            // connections, Mono two, after which the upload waits for ever: the stand-in's address gets the framework's limit.)
+            ServicePointManager.FindServicePoint(new Uri(web)).ConnectionLimit = int.MaxValue;
+            object manager = Static(publish, "Instance");
+            object upload = Call(manager, "PrepareUploadProjectInfo", (object)project);
+            ((dynamic)Get(manager, "_queue")).TryAdd(project.ProjectId, (dynamic)upload);
+            Task run = Task.Run(() => Call(manager, "UploadProjects", System.Threading.CancellationToken.None));
+            // (the web's import is polled by a task of its own, which sets the work order ready to review before it waits again)
+            yield return Until("the upload imported", () => run.IsCompleted && (string)project.UploadStatus.ToString() == "OnWeb" && ((Task)Get(manager, "_updateProjectTask")).IsCompleted, 60);
+            string stored = Path.Combine(data, "storage", "acme", project.ProjectId.ToString());
+            Note("upload media stored", project.UploadStatus + "|" + string.Join("|", Directory.GetFiles(stored, "*", SearchOption.AllDirectories).OrderBy(f => f)
+                .Select(f => f.Substring(stored.Length + 1) + " " + new FileInfo(f).Length)));
+            string local = (string)Get(upload, "ProjectPath");
+            Note("upload media local", string.Join("|", new[] { "Picture", "Video" }.Where(d => Directory.Exists(Path.Combine(local, d)))
+                .SelectMany(d => Directory.GetFiles(Path.Combine(local, d), "*", SearchOption.AllDirectories)).OrderBy(f => f).Select(f => f.Substring(local.Length + 1) + " " + new FileInfo(f).Length)));
+            // the work order on the web (the stand-in writes its master projects back): ready to review, uploaded in full
+            Note("upload media work order", string.Join("|", Newtonsoft.Json.Linq.JArray.Parse(File.ReadAllText(Path.Combine(data, "masterprojects.json")))
+                .SelectMany(m => m["WorkOrderSimplyModels"]).Where(w => (string)w["Name"] == "WO Copy").Select(w => w["ProjectStatus"] + " " + w["UploadType"])));
+        }
+
+        /// <summary>
+        /// The enterprise overview (ENTERPRISE_OVERVIEW's case): after the connection check VX opens the overview page with
+        /// Process.Start(address); Mono's shell execute finds no program for it (an xdg-open on VX's path is found and not
+        /// started): VX's task ends in that throw, which ExecuteTool's caller notes.
+        /// </summary>
+        private IEnumerable<object> Overview()
+        {
+            string seen = Environment.GetEnvironmentVariable("VX_DRIVER_OUT");
+            RunTool("ENTERPRISE_OVERVIEW");
+            yield return Until("the overview's start", () => File.ReadAllText(seen).Contains("thrown ENTERPRISE_OVERVIEW"), 20);
         }
 
         /// <summary>The port of the sign-in listener VX's web login started (0 while none).</summary>
