@@ -404,9 +404,9 @@ namespace VX.Tests
         public void File_loader_shell_with_select_opens_the_project_and_makes_the_object_current()
         {
             Assert.True(vx.Seen.ContainsKey("shell select"), string.Join(" | ", vx.Seen));
-            // from the project VX opened last (the imported P1imp) to the copy P1copy, its section H2 current
+            // from the project VX opened last (the imported P1imp) to the shape file import's SHP1, its section SH2 current
             Assert.StartsWith("P1imp ", vx.Seen["shell select before"]);
-            Assert.Equal("RanToCompletion P1copy H2", vx.Seen["shell select"]);
+            Assert.Equal("RanToCompletion SHP1 SH2", vx.Seen["shell select"]);
         }
 
         [Fact]
