@@ -2,13 +2,13 @@ using Xunit;
 
 namespace VX.Tests
 {
-    /// <summary>The inspection direction flip and the pipeline split (the driver's InspectionToolsGroup, in the start of the collection "Graphs").</summary>
-    [Collection("Graphs")]
+    /// <summary>The inspection direction flip and the pipeline split (the driver's InspectionToolsGroup, in the start of the collection "Tools").</summary>
+    [Collection("Tools")]
     public class InspectionToolsTests
     {
-        private readonly GraphsRun vx;
+        private readonly ToolsRun vx;
 
-        public InspectionToolsTests(GraphsRun vx) => this.vx = vx;
+        public InspectionToolsTests(ToolsRun vx) => this.vx = vx;
 
         [Fact]
         public void The_inspection_editor_flips_the_direction_and_saves_it()

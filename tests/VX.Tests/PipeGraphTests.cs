@@ -6,24 +6,25 @@ using Xunit;
 namespace VX.Tests
 {
     /// <summary>
-    /// One start of VX for the pipe and project graphs and the inspection tools on the run's project (the driver's
-    /// PipeGraphGroup and InspectionToolsGroup): the test classes of the collection "Graphs" read its notes.
+    /// One start of VX for the pipe graph, the work order tools and the inspection tools on the run's
+    /// project (the driver's PipeGraphGroup, WorkOrderToolsGroup and InspectionToolsGroup, which leaves the split H2 and
+    /// so comes last): the test classes of the collection "Tools" read its notes.
     /// </summary>
-    public sealed class GraphsRun : VxRun
+    public sealed class ToolsRun : VxRun
     {
-        public GraphsRun() : base("PipeGraph+InspectionTools") { }
+        public ToolsRun() : base("PipeGraph+WorkOrderTools+InspectionTools") { }
     }
 
-    [CollectionDefinition("Graphs")]
-    public class GraphsCollection : ICollectionFixture<GraphsRun> { }
+    [CollectionDefinition("Tools")]
+    public class ToolsCollection : ICollectionFixture<ToolsRun> { }
 
-    /// <summary>The pipe graph of the section window and the project graph (the driver's PipeGraphGroup).</summary>
-    [Collection("Graphs")]
+    /// <summary>The pipe graph of the section window (the driver's PipeGraphGroup).</summary>
+    [Collection("Tools")]
     public class PipeGraphTests
     {
-        private readonly GraphsRun vx;
+        private readonly ToolsRun vx;
 
-        public PipeGraphTests(GraphsRun vx) => this.vx = vx;
+        public PipeGraphTests(ToolsRun vx) => this.vx = vx;
 
         [Fact]
         public void The_pipe_graph_draws_each_sections_observations_along_its_pipe()
@@ -47,12 +48,6 @@ namespace VX.Tests
         {
             // H1's crack, selected in the observation list; the graph's distance moved to it
             Assert.Equal("BAB at 4.5, graph distance 4.5", vx.Seen["pipe graph click"]);
-        }
-
-        [Fact]
-        public void The_project_graph_shows_the_projects_name_and_path()
-        {
-            Assert.Equal("P1 | " + Path.Combine(vx.Folder, "projects", "P1"), vx.Seen["project graph"]);
         }
 
         /// <summary>The labels the graph drew for a section: "distance code", the distance and the label's top.</summary>

@@ -2,21 +2,12 @@ using Xunit;
 
 namespace VX.Tests
 {
-    /// <summary>One start of VX for the work order tools (the driver's WorkOrderToolsGroup) on the run's project.</summary>
-    public sealed class WorkOrderToolsRun : VxRun
-    {
-        public WorkOrderToolsRun() : base("WorkOrderTools") { }
-    }
-
-    [CollectionDefinition("WorkOrderTools")]
-    public class WorkOrderToolsCollection : ICollectionFixture<WorkOrderToolsRun> { }
-
-    [Collection("WorkOrderTools")]
+    [Collection("Tools")]
     public class WorkOrderToolsTests
     {
-        private readonly WorkOrderToolsRun vx;
+        private readonly ToolsRun vx;
 
-        public WorkOrderToolsTests(WorkOrderToolsRun vx) => this.vx = vx;
+        public WorkOrderToolsTests(ToolsRun vx) => this.vx = vx;
 
         /// <summary>
         /// The job overview of the current variant lists its positions on H1 by distance, with each position's total

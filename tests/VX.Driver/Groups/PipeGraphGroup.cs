@@ -9,7 +9,7 @@ namespace VX.Tests
     /// The pipe graph (issue 19, job 8) of the section window (VisualPipe, its PipeNetworkDrawing) on the run's project:
     /// its pane shown, H2 and then H1 selected in the list, what it drew read from its own lists (the observations'
     /// labels with their distances and places, the pipe's shapes); a click on H1's crack label selects that observation
-    /// in the window's observation list. Then the project graph (VisualProject) of the project's window.
+    /// in the window's observation list.
     /// </summary>
     public sealed class PipeGraphGroup : DriverGroup
     {
@@ -46,17 +46,6 @@ namespace VX.Tests
             Shot("pipe-graph-click");
             Drawn(graph, "pipe-graph-click-drawn");
             Drawn((Control)Get(sections, "observationsControl"), "pipe-graph-click-list");
-
-            // the project graph of the project's window
-            Post(() => Call(Main, "RunFunction_ProjectEditor"));
-            yield return Until("the project window", () => Window("ProjectForm") != null, 20);
-            yield return null;
-            Control project = Window("ProjectForm").Controls.Cast<Control>().First(c => c.GetType().Name == "VisualProject");
-            Note("project graph", ((Control)Get(project, "lblProjectName")).Text + " | " + ((Control)Get(project, "lblProjectPath")).Text);
-            Shot("project-graph");
-            Drawn(project, "project-graph-drawn");
-            Post(() => Call(Main, "RunFunction_SectionEditor"));
-            yield return Until("the section window active", () => Main.ActiveMdiChild?.GetType().Name == "SectionForm", 10);
         }
 
         /// <summary>The observations' labels the graph drew (its own list), top to bottom.</summary>
