@@ -28,7 +28,7 @@ namespace VX.Tests
         protected static void Note(string key, string value) => VxDriver.Note(key, value ?? "(null)");
 
         /// <summary>Runs the action later on VX's UI thread, as a click comes; what it throws is noted ("thrown").</summary>
-        protected void Post(Action action) => Main.BeginInvoke(new Action(() =>
+        protected internal void Post(Action action) => Main.BeginInvoke(new Action(() =>
         {
             try { action(); }
             catch (Exception ex) { Note("thrown", (ex.InnerException ?? ex).ToString()); }

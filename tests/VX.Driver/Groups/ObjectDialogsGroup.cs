@@ -103,7 +103,7 @@ namespace VX.Tests
                 yield return Until("the clock typed", () => ok.Count == (from == "13" ? 1 : 2), 5);
             }
             Note("observation clock", clock.Length + " fields, OK enabled " + string.Join(",", ok));
-            foreach (object step in SaveEntry(dialog, "8.25")) yield return step;
+            foreach (object step in SaveEntry(this, dialog, "8.25")) yield return step;
             yield return Until("the add returned", () => returned, 10);
 
             // the inspection's observation BAB chosen in the window and edited there (the window's edit, behind its licence
@@ -122,7 +122,7 @@ namespace VX.Tests
             Note("observation edit", Get(Get(dialog, "lblOpCode"), "Text") + " at " + dialog.GetType().GetProperty("Distance").GetValue(dialog));
             Post(() => All((Control)Get(dialog, "panelParameter")).OfType<TextBox>().First().Text = "2");
             yield return Until("the clock typed", () => ((Button)Get(dialog, "buttonOK1")).Enabled, 5);
-            foreach (object step in SaveEntry(dialog, "5")) yield return step;
+            foreach (object step in SaveEntry(this, dialog, "5")) yield return step;
             yield return Until("the edit returned", () => returned, 10);
 
             Guid remark = Guid.Parse(Rows("select o.OBS_PK " + query + " and o.OBS_OpCode = 'BDB'"));
@@ -140,12 +140,12 @@ namespace VX.Tests
         }
 
         /// <summary>The entry's OK clicked, the distance dialog it opens answered with the distance typed.</summary>
-        private IEnumerable<object> SaveEntry(Form dialog, string distance)
+        internal static IEnumerable<object> SaveEntry(DriverGroup group, Form dialog, string distance)
         {
-            Post(() => ((Button)Get(dialog, "buttonOK1")).PerformClick());
+            group.Post(() => ((Button)Get(dialog, "buttonOK1")).PerformClick());
             yield return ForDialog("DistanceDialog", 10);
-            Form ask = Dialog;
-            Post(() =>
+            Form ask = group.Dialog;
+            group.Post(() =>
             {
                 ((TextBox)Get(ask, "txtBoxDistance")).Text = distance;
                 ((Button)Get(ask, "btnOk")).PerformClick();
