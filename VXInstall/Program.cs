@@ -168,6 +168,13 @@ namespace VXInstall
             Directory.CreateDirectory(sys);
             var connection = new ConnectionInfo(DatabaseType.SQLite) { DataSource = sys, DatabaseName = "WCSYS.DB3" };
             MakeSystemDatabase(connection, Path.Combine(build, "Schemas"), Path.Combine(build, "MetaResources"));
+            // the installed catalog in the system database's catalog directory (CATDIR, keyed by the catalog), as a shipped
+            // system database lists its catalogs: the template editor's tree lists it and imports its templates from there
+            var system = new SystemDatabase(new DataConnector(new DataConnector(connection), "WCSYS"));
+            CatalogDir directory = system.NewCatalogDir("WRC", "MSCC-5", "UK", "ENG", "SEC");
+            directory.PrimaryKey = Catalog;
+            system.Insert(directory);
+            system.Commit();
             // the empty project and meta databases VX copies from its resources (Common/Resources/sqlCE): the global
             // meta editor's and the job wizard's temporary project, the global meta database
             string sqlCE = Path.Combine(docs, "Common", "Resources", "sqlCE");

@@ -237,7 +237,8 @@ namespace TORLATIX.ValvaRia
                 COL_ValueTransfer = obj.COL_ValueTransfer,
                 COL_TabIndex = obj.COL_TabIndex,
                 COL_Visible = obj.COL_Visible,
-                COL_Width = obj.COL_Width
+                COL_Width = obj.COL_Width,
+                COL_Valid = obj.COL_Valid
             };
         }
 

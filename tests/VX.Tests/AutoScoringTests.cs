@@ -2,10 +2,10 @@ using Xunit;
 
 namespace VX.Tests
 {
-    /// <summary>One start of VX on the run's project for the driver's AutoScoringGroup (the collection "AutoScoring").</summary>
+    /// <summary>One start of VX on the run's project for the driver's AutoScoringGroup, then TemplateEditorGroup (the collection "AutoScoring").</summary>
     public sealed class AutoScoringRun : VxRun
     {
-        public AutoScoringRun() : base("AutoScoring") { }
+        public AutoScoringRun() : base("AutoScoring+TemplateEditor") { }
     }
 
     [CollectionDefinition("AutoScoring")]

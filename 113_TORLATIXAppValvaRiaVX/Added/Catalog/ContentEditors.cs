@@ -31,7 +31,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
 
         public event Document_OnGetSelected OnGetSelected;
 
-        public SystemDatabase SystemDatabase { get; set; }
+        public virtual SystemDatabase SystemDatabase { get; set; }
         public UserDatabase UserDatabase { get; set; }
         public Project CurrentProject { get; set; }
         public TORLATIX.ValvaRia.UI.NavigatorTree NavigatorTree { get; set; }
@@ -72,18 +72,21 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
 
     /// <summary>
     /// The template document's editor: the templates of the system database in a list and the columns of the
-    /// current template in an editable grid; changes are saved through the system database's entities.
+    /// current template in an editable grid; Save saves the changes through the system database's entities.
     /// </summary>
     public class TemplateContentEditor : BaseContentEditor
     {
         private readonly ListBox m_templates = new ListBox { Dock = DockStyle.Left, Width = 250 };
         private readonly DataGridView m_columns = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, AutoGenerateColumns = true };
+        private readonly Button m_save = new Button { Dock = DockStyle.Bottom, Text = "Save" };
 
         public TemplateContentEditor()
         {
             m_templates.DisplayMember = "TPL_Key";
             m_templates.SelectedIndexChanged += (s, e) => ShowColumns();
+            m_save.Click += (s, e) => PerformAction("Save");
             Controls.Add(m_columns);
+            Controls.Add(m_save);
             Controls.Add(m_templates);
         }
 
@@ -100,18 +103,33 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
             return m_templates.SelectedItem as SYSTPL;
         }
 
-        protected override void OnLoad(EventArgs e)
+        /// <summary>The system database, which the document hands over once the editor is shown: its templates are listed then.</summary>
+        public override SystemDatabase SystemDatabase
         {
-            base.OnLoad(e);
+            get { return base.SystemDatabase; }
+            set { base.SystemDatabase = value; ShowTemplates(); }
+        }
+
+        /// <summary>The document's navigator changed: a catalog chosen there has its templates imported, which the list then shows.</summary>
+        protected override void OnNavigatorSourceChanged()
+        {
+            ShowTemplates();
+        }
+
+        private void ShowTemplates()
+        {
             WCSYSEntities context = GetCurrentObjectContext();
             if (context != null)
                 m_templates.DataSource = context.SYSTPL.OrderBy(t => t.TPL_Key).ToList();
+            // (the list selects its first template without a change event under Mono)
+            ShowColumns();
         }
 
         private void ShowColumns()
         {
             SYSTPL template = GetCurrentTemplate();
-            m_columns.DataSource = template?.SYSCOL.ToList();
+            // (the system database's context loads no related rows by itself: its lazy loading is off)
+            m_columns.DataSource = template == null ? null : GetCurrentObjectContext().SYSCOL.Where(c => c.COL_Template_FK == template.TPL_PK).OrderBy(c => c.COL_SortOrder).ToList();
         }
 
         public override void PerformAction(string action)

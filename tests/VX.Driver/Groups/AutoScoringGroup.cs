@@ -54,9 +54,6 @@ namespace VX.Tests
 
             foreach (object step in EditCrack(sections, model, crack, "2")) yield return step;
             Note("auto scoring completed", ObjectDialogsGroup.Rows(Grades) + " " + ObjectDialogsGroup.Rows(Statistics));
-            yield return null;
-            sections.Refresh();
-            Shot("auto-scored");
 
             // (the project's data as found: the end code deleted, the scores removed)
             Guid end = Guid.Parse(ObjectDialogsGroup.Rows("select o.OBS_PK from SECOBS o" + Inspection + " and o.OBS_OpCode = 'BCE'"));

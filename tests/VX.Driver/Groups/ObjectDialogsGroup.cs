@@ -234,10 +234,13 @@ namespace VX.Tests
         }
 
         /// <summary>The rows of a query on the project database (VX_PROJECT), each row's first column, joined by '|' (values as @p0, @p1...).</summary>
-        internal static string Rows(string sql, params object[] values)
+        internal static string Rows(string sql, params object[] values) => RowsOf(Environment.GetEnvironmentVariable("VX_PROJECT"), sql, values);
+
+        /// <summary>The rows of a query on an SQLite database file, as Rows gives them.</summary>
+        internal static string RowsOf(string file, string sql, params object[] values)
         {
             var type = Type.GetType("System.Data.SQLite.SQLiteConnection, System.Data.SQLite", true);
-            using (var connection = (DbConnection)Activator.CreateInstance(type, "Data Source=" + Environment.GetEnvironmentVariable("VX_PROJECT")))
+            using (var connection = (DbConnection)Activator.CreateInstance(type, "Data Source=" + file))
             {
                 connection.Open();
                 using (DbCommand command = connection.CreateCommand())

@@ -339,6 +339,7 @@ namespace TORLATIX.ValvaRia.Template.Conversion
                                 COL_TransferTo = column.TransferTo,
                                 COL_ValueTransfer = column.ValueTransfer,
                                 COL_TabIndex = column.Editor ? 1 : 0,
+                                COL_Valid = true,
                             };
                         }
                         else

@@ -151,6 +151,8 @@ namespace TORLATIX.ValvaRia.Template.Conversion.EFDTO
 
         public string COL_TransferTo { get { return GetValue<string>(IndexOf("COL_TransferTo")); } set { SetValue(value, IndexOf("COL_TransferTo")); } }
 
+        public bool COL_Valid { get { return GetValue<bool>(IndexOf("COL_Valid")); } set { SetValue(value, IndexOf("COL_Valid")); } }
+
         #endregion Property-Definitions
 
         #region ICloneable Members
