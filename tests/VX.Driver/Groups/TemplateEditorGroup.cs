@@ -24,9 +24,10 @@ namespace VX.Tests
             dynamic tree = Get(document, "navigatorTree");
             TreeNode type = ((TreeNodeCollection)tree.Root).Cast<TreeNode>().FirstOrDefault(n => n.Text == "WRC");
             Note("template tree", string.Join(",", ((TreeNodeCollection)tree.Root).Cast<TreeNode>().Select(n => n.Text)));
-            type?.Expand();
-            yield return null;
-            TreeNode catalog = type?.Nodes.Cast<TreeNode>().FirstOrDefault(n => Convert.ToString(Get(n, "DataOrigin")) == "CatalogDir");
+            Func<TreeNode> catalogNode = () => type?.Nodes.Cast<TreeNode>().FirstOrDefault(n => n.GetType().Name == "NavigatorTreeNode" && Convert.ToString(Get(n, "DataOrigin")) == "CatalogDir");
+            Post(() => type?.Expand());
+            yield return Until("the catalogs of the base type", () => catalogNode() != null, 10);
+            TreeNode catalog = catalogNode();
             Note("template catalog", catalog?.Text ?? "(none)");
             Post(() => tree.SelectNode((dynamic)catalog));
             yield return Until("the catalog's templates", () => Templates(document).Items.Count > 0, 30);
