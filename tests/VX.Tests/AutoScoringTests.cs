@@ -2,21 +2,12 @@ using Xunit;
 
 namespace VX.Tests
 {
-    /// <summary>One start of VX on the run's project for the driver's AutoScoringGroup, then TemplateEditorGroup (the collection "AutoScoring").</summary>
-    public sealed class AutoScoringRun : VxRun
-    {
-        public AutoScoringRun() : base("AutoScoring+TemplateEditor") { }
-    }
-
-    [CollectionDefinition("AutoScoring")]
-    public class AutoScoringCollection : ICollectionFixture<AutoScoringRun> { }
-
-    [Collection("AutoScoring")]
+    [Collection("Tools")]
     public class AutoScoringTests
     {
-        private readonly AutoScoringRun vx;
+        private readonly ToolsRun vx;
 
-        public AutoScoringTests(AutoScoringRun vx) => this.vx = vx;
+        public AutoScoringTests(ToolsRun vx) => this.vx = vx;
 
         /// <summary>
         /// A changed observation scores its inspection once it is completed: I-H2's crack edited before its end code

@@ -2,13 +2,13 @@ using Xunit;
 
 namespace VX.Tests
 {
-    /// <summary>In the start of the collection "AutoScoring": the template editor (the driver's TemplateEditorGroup).</summary>
-    [Collection("AutoScoring")]
+    /// <summary>In the start of the collection "Tools": the template editor (the driver's TemplateEditorGroup).</summary>
+    [Collection("Tools")]
     public class TemplateEditorTests
     {
-        private readonly AutoScoringRun vx;
+        private readonly ToolsRun vx;
 
-        public TemplateEditorTests(AutoScoringRun vx) => this.vx = vx;
+        public TemplateEditorTests(ToolsRun vx) => this.vx = vx;
 
         /// <summary>
         /// The installed catalog chosen in the template document's tree imports its templates into the system database;

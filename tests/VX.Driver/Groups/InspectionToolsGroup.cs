@@ -52,7 +52,7 @@ namespace VX.Tests
                     break;
                 Post(() => Act(inspection.ActionPanel, "ACTION_SAVE"));
                 yield return Until("the direction saved", () => ObjectDialogsGroup.Rows(Direction) == "I-H2:" + to, 10);
-                flips.Add(before + " saved " + ObjectDialogsGroup.Rows(Direction) + " " + ObjectDialogsGroup.Rows("SELECT o.OBS_OpCode || '@' || o.OBS_Distance FROM SECOBS o JOIN SECINSP i ON i.INS_PK = o.OBS_Inspection_FK WHERE i.INS_Key = 'I-H2' ORDER BY o.OBS_Distance"));
+                flips.Add(before + " saved " + ObjectDialogsGroup.Rows(Direction) + " " + ObjectDialogsGroup.Rows("SELECT o.OBS_OpCode || '@' || o.OBS_Distance FROM SECOBS o JOIN SECINSP i ON i.INS_PK = o.OBS_Inspection_FK WHERE i.INS_Key = 'I-H2' AND o.OBS_Deleted IS NULL ORDER BY o.OBS_Distance"));
                 if (!((Control)editor).Visible)
                 {
                     Post(() => Act(((dynamic)Get(Get(list, "objectList"), "ActionPanel")), "ACTION_EDIT"));
