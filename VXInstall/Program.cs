@@ -121,6 +121,11 @@ namespace VXInstall
             string tof = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "stubs", "ValvaRia.Spirallo.Tof", "bin", "Debug", "net48"));
             if (Directory.Exists(tof))
                 Copy(tof, Path.Combine(program, "LaserScan"));
+            // the laser scan program VX's SCAN_LASERS starts (<program root>/LaserScan/TORLATIX.LaserScan.App.exe): its stand-in
+            // (stubs/TORLATIX.LaserScan.App), where it was built
+            string laserScan = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "stubs", "TORLATIX.LaserScan.App", "bin", "Debug", "net48"));
+            if (Directory.Exists(laserScan))
+                Copy(laserScan, Path.Combine(program, "LaserScan"));
             // the scanner program VX's CleverScan starts (<program root>/CleverScan/CleverScan.exe): its stand-in
             // (stubs/CleverScan), where it was built
             string cleverScan = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "stubs", "CleverScan", "bin", "Debug", "net48"));

@@ -51,5 +51,25 @@ namespace VX.Tests
             // the template's part type COV ("Cover") with the fields of its detail view detail_n_part_cov
             Assert.Contains("\"parts_template\": [ { \"key\": \"COV\", \"label\": \"Cover\", \"parameters\": [ { \"key\": \"NOP_Material\", \"label\": \"Material\", \"type\": \"TXT\"", received);
         }
+
+        [Fact]
+        public void The_laser_scan_program_started_on_the_observations_clip_finds_no_diameter_and_VX_takes_the_laser_scan_flag_off()
+        {
+            Assert.True(vx.Seen.ContainsKey("laser scan"), All);
+            Assert.EndsWith(" flag True", vx.Seen["laser scan before"]);
+            // VX's configuration for the program: the clip in the section videos, H1 from S1 to S2, no diameter (H1 has no size)
+            Assert.StartsWith("H1_clip.mpg S1-S2 diameter none / flag False / ", vx.Seen["laser scan"]);
+            // the scan the observation had is started again, not registered a second time
+            Assert.EndsWith(" / CLI H1_clip.mpg, LSC H1_clip.txt", vx.Seen["laser scan"]);
+        }
+
+        [Fact]
+        public void The_photo_assistant_gets_the_photo_and_the_inspections_values_and_reports_its_closing()
+        {
+            Assert.True(vx.Seen.ContainsKey("photo assistant closed"), All);
+            // VALVARIA; language; request (none asked); the photo; H1 has no size, its observation no clock, its inspection no
+            // direction and camera: 300 mm, clock 3, upstream (1), "not-defined"
+            Assert.Matches(@"^Photo assistant - (\S+) / VALVARIA;\w+;;\S*[/\\]Picture[/\\]Sec[/\\]\1;300;M;3;1;not-defined\.txt$", vx.Seen["photo assistant"]);
+        }
     }
 }

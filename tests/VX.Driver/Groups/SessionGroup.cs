@@ -179,22 +179,40 @@ namespace VX.Tests
             yield return Until("licensing system closed", () => !select.Visible);
             Note("licence end", Licence());
 
-            // 5. the settings dialog: a choice on each page (the WPF proxy page is left out under Mono), saved with OK;
+            // 5. the settings dialog: a choice on each page (the WPF proxy page is left out under Mono), saved with OK (the
+            // themes page copies its image at once);
             // the next start shows them again (SessionAgainGroup)
             Post(() => Call(Main, "OpenMainSettingsDialog"));
             yield return ForDialog("SettingsDialog");
             Form settings = Dialog;
             foreach (object step in SettingsLoaded(settings)) yield return step;
             Note("settings before", SettingsShown(settings));
+            Note("settings pages before", SettingsPagesShown(settings));
             foreach (Control choice in All(settings).Where(c => SettingsChosen.Contains(c.Name)))
             {
                 if (choice is CheckBox check) check.Checked = !check.Checked;
+                else if (choice is TextBox shortKey) Call(shortKey, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Shift | Keys.F7));
                 else if (choice is NumericUpDown number) number.Value = 4;
                 else if (choice is ComboBox patterns) patterns.SelectedIndex = patterns.FindStringExact("Object key");
                 else if (choice.GetType().Name == "UltraColorPicker") ((dynamic)choice).Color = System.Drawing.Color.Red;
                 else ((dynamic)choice).Value = 75;
             }
             Note("settings chosen", SettingsShown(settings));
+            // auto naming: the format used where a project has none; themes: a background image chosen in the file dialog
+            ((ComboBox)Get(Get(settings, "autoNamingFormatPanel"), "cboDefaultIfEmpty")).SelectedIndex = 3;
+            string background = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_DRIVER_OUT")), "background.png");
+            using (var image = new System.Drawing.Bitmap(64, 48))
+            {
+                using (var paint = System.Drawing.Graphics.FromImage(image)) paint.Clear(System.Drawing.Color.Red);
+                image.Save(background);
+            }
+            Post(() => Call(Get(settings, "themeControlPanel"), "btnSelectBackgroundImageFile_Click", null, EventArgs.Empty));
+            yield return ForDialog("DialogForm");
+            Form file = Dialog;
+            ((OpenFileDialog)Get(file, "owner")).FileName = background;
+            Post(() => file.DialogResult = DialogResult.OK);
+            yield return Until("background image chosen", () => !file.Visible && SettingsPagesShown(settings).EndsWith("64x48"), 10);
+            Note("settings pages chosen", SettingsPagesShown(settings));
             yield return null;
             Shot("settings");
             Post(() => ((dynamic)Get(settings, "cmdOk")).PerformClick());
@@ -205,13 +223,20 @@ namespace VX.Tests
             Click("MAIN_EXIT");
         }
 
-        /// <summary>A choice on each page of the settings dialog: general, colours, data exchange, reporting, OSD overlay, live video, auto backup, media renaming.</summary>
+        /// <summary>A choice on each page of the settings dialog: general, colours, data exchange, reporting, OSD overlay, live video, auto backup, media renaming, short keys, presets.</summary>
         internal static readonly string[] SettingsChosen =
         {
             "setGeneralSettings_WarnOnCancel", "setGeneralSettings_GridPageSize", "setGeneralColors_Sections", "setGeneralSettings_ImportIncompliteProjects",
             "setGeneralSettings_AttachPrintedPdf", "setOSDOverlaySettings_SecUseSeparator", "setLiveVideo_ShowVideoPrompts",
-            "setGeneralSettings_AutoBackupFilesCount", "cbxAutoExecute", "cbxRenamingPattern"
+            "setGeneralSettings_AutoBackupFilesCount", "cbxAutoExecute", "cbxRenamingPattern", "setKeyboardEntryMapping_Photo", "setPresets_NewProjectsPublic"
         };
+
+        /// <summary>What the auto naming and themes pages show: the format where a project has none, the background image's size.</summary>
+        internal static string SettingsPagesShown(Form settings)
+        {
+            System.Drawing.Image background = ((PictureBox)Get(Get(settings, "themeControlPanel"), "pbBackgroundImage")).Image;
+            return "if empty=" + ((ComboBox)Get(Get(settings, "autoNamingFormatPanel"), "cboDefaultIfEmpty")).Text + "|background=" + background?.Width + "x" + background?.Height;
+        }
 
         /// <summary>Waits until the settings dialog has loaded the settings and become usable (its pages' lists fill in a moment after).</summary>
         internal static IEnumerable<object> SettingsLoaded(Form settings)
@@ -287,6 +312,8 @@ namespace VX.Tests
             Form settings = Dialog;
             foreach (object step in SessionGroup.SettingsLoaded(settings)) yield return step;
             Note("settings again", SessionGroup.SettingsShown(settings));
+            Note("settings pages again", SessionGroup.SettingsPagesShown(settings));
+            Shot("settings-again");
             Post(() => settings.Close());
             yield return Until("settings closed", () => !settings.Visible);
         }

@@ -1,0 +1,29 @@
+// Stand-in for TORLATIX.LaserScan.App.exe, the laser scan program that VX's SCAN_LASERS (113 LaserScanInteraction) starts
+// from its LaserScan folder after writing the laser scan configuration (LaserScan: the observation's video, the scan folder,
+// the expected inner diameter, the report header); VX reads the first line the program writes. The program is not in the
+// sources (011 holds parts of it). With -checkDiameter and no expected diameter in that configuration it answers
+// "diameterMissing" and ends; otherwise it shows the video's name and the diameter, and does nothing more.
+using System;
+using System.IO;
+using System.Windows.Forms;
+using TORLATIX.Core;
+
+namespace TORLATIX.LaserScan.App
+{
+    internal static class Program
+    {
+        [STAThread]
+        private static void Main(string[] args)
+        {
+            clsConfiguration configuration = clsConfiguration.GetWritableConfiguration("LaserScan", "LaserScan");
+            int diameter = configuration.GetInt("Printing", "ExpectedInnerDiameterMM", 0);
+            if (Array.IndexOf(args, "-checkDiameter") >= 0 && diameter == 0)
+            {
+                Console.WriteLine("diameterMissing");
+                return;
+            }
+            string video = configuration.GetString("Application", "VideoFullName", "");
+            Application.Run(new Form { Text = "ValvaRia LaserScan - " + Path.GetFileName(video.Replace('\\', '/')) + " " + diameter + " mm" });
+        }
+    }
+}
