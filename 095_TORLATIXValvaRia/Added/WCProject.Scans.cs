@@ -31,7 +31,8 @@ namespace TORLATIX.ValvaRia
         /// <summary>
         /// A media record of the given type for a section or node observation: the file's name, and as path its
         /// innermost folder (or the given path); with replace the observation's earlier records of that type are
-        /// deleted with it. The observation's flag is set and the insert and save are announced.
+        /// deleted with it. The flag is set on the observation handed in (the object window's) and on the user database's copy;
+        /// the insert and save are announced.
         /// </summary>
         private void SaveNewScanMedia(EntityObject observation, string file, string type, string flag, bool replace, string path = null)
         {
@@ -73,6 +74,7 @@ namespace TORLATIX.ValvaRia
                 return;
 
             data.GetType().GetProperty(flag).SetValue(data, true);
+            observation.GetType().GetProperty(flag).SetValue(observation, true);
             m_UserDatabase.Commit(true, false);
             Messaging.SpreadMessage(this, Messages.LogicDataInserted, media, media.GetType());
             Messaging.SpreadMessage(this, Messages.LogicDataSaved, data, data.GetType());

@@ -344,6 +344,8 @@ namespace TORLATIX.App.ValvaRia.VX {
       this.presetControl.Name = "presetControl";
       this.presetControl.Size = new System.Drawing.Size(643, 633);
       this.presetControl.TabIndex = 0;
+      this.ultraTabPageControl5.Controls.Add(this.shortKeysControl1);
+      this.ultraTabPageControl7.Controls.Add(this.presetControl);
       // 
       // SettingsDialog
       // 

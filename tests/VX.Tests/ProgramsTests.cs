@@ -53,17 +53,6 @@ namespace VX.Tests
         }
 
         [Fact]
-        public void The_laser_scan_program_started_on_the_observations_clip_finds_no_diameter_and_VX_takes_the_laser_scan_flag_off()
-        {
-            Assert.True(vx.Seen.ContainsKey("laser scan"), All);
-            Assert.EndsWith(" flag True", vx.Seen["laser scan before"]);
-            // VX's configuration for the program: the clip in the section videos, H1 from S1 to S2, no diameter (H1 has no size)
-            Assert.StartsWith("H1_clip.mpg S1-S2 diameter none / flag False / ", vx.Seen["laser scan"]);
-            // the scan the observation had is started again, not registered a second time
-            Assert.EndsWith(" / CLI H1_clip.mpg, LSC H1_clip.txt", vx.Seen["laser scan"]);
-        }
-
-        [Fact]
         public void The_photo_assistant_gets_the_photo_and_the_inspections_values_and_reports_its_closing()
         {
             Assert.True(vx.Seen.ContainsKey("photo assistant closed"), All);

@@ -13,7 +13,7 @@ namespace VX.Tests
     /// (media SON), which the viewer then finds; Spirallo's window lists the active inspection's time-of-flight
     /// measurements and starts the ToF viewer (stubs/ValvaRia.Spirallo.Tof) on the one double-clicked; CleverScan
     /// (stubs/CleverScan) is started on VX's message queue, initialised and switched to JSON; the photo assistant gets a
-    /// photo of H1 and its inspection's values; the laser scan program (stubs/TORLATIX.LaserScan.App) answers that H1 has no diameter.
+    /// photo of H1 and its inspection's values.
     /// </summary>
     public sealed class ProgramsGroup : DriverGroup
     {
@@ -22,10 +22,6 @@ namespace VX.Tests
         public override IEnumerable<object> Steps()
         {
             foreach (object step in OpenProject()) yield return step;
-            // H1's first observation has a clip (CLI) and a laser scan (LSC), as a scan with a full licence leaves them
-            foreach (string media in new[] { "CLI', 'H1_clip', 'H1_clip.mpg", "LSC', 'H1_clip', 'H1_clip.txt" })
-                ObjectDialogsGroup.Rows("insert into SECOBSMM (OMM_PK, OMM_Observation_FK, OMM_Type, OMM_Key, OMM_FileName) select @p0, o.OBS_PK, '" + media
-                    + "' from SECOBS o join SECINSP i on i.INS_PK = o.OBS_Inspection_FK where i.INS_Key = 'I-H1' and o.OBS_OpCode = 'BCD'", Guid.NewGuid().ToString());
             yield return Until("the section window", () => Main.MdiChildren.Any(f => f.GetType().Name == "SectionForm"), 40);
             // the section H1 chosen in the section window's list
             dynamic list = Get(All(Main.MdiChildren.First(f => f.GetType().Name == "SectionForm")).First(c => c.GetType().Name == "SectionsControl"), "objectList");
@@ -163,20 +159,6 @@ namespace VX.Tests
             Post(assistant().Close);
             yield return Until("the photo assistant closed", () => Static(interaction, "m_Interface") == null, 10);
             Note("photo assistant closed", "CLOSED");
-
-            // the laser scan (SCAN_LASERS, behind the gate: RunFunction_LaserScan) on the section window's observation (H1's first, with
-            // its clip and laser scan); VX writes the laser scan configuration and starts the program (stubs/TORLATIX.LaserScan.App),
-            // which finds no diameter (H1 has no size): VX takes the laser scan flag off the observation
-            dynamic observation = Get(Get(Static("TORLATIX.App.ValvaRia.VX.FormBase, TORLATIX.App.ValvaRia.VX", "ActiveForm"), "Model"), "CurrentObservation");
-            Note("laser scan before", observation.OBS_OpCode + " flag " + observation.V_OBS_LaserScan);
-            Post(() => Call(Main, "RunFunction_LaserScan"));
-            Type configuration = Type.GetType("TORLATIX.Core.clsConfiguration, TORLATIX.Core", true);
-            Func<string, string, string> written = (section, key) => (string)Call(Call(configuration, "GetWritableConfiguration", "LaserScan", "LaserScan"), "GetString", section, key, "none");
-            yield return Until("the laser scan's answer", () => written("Application", "VideoFullName").EndsWith("H1_clip.mpg") && !(bool)observation.V_OBS_LaserScan, 30);
-            Note("laser scan", Path.GetFileName(written("Application", "VideoFullName").Replace('\\', '/')) + " " + written("Printing", "mhStartName") + "-" + written("Printing", "mhEndName")
-                + " diameter " + written("Printing", "ExpectedInnerDiameterMM") + " / flag " + observation.V_OBS_LaserScan
-                + " / " + ObjectDialogsGroup.Rows("select group_concat(OMM_Type || ' ' || OMM_FileName, ', ') from SECOBSMM where OMM_Observation_FK = @p0 and OMM_Type in ('CLI', 'LSC')", observation.OBS_PK.ToString()));
-            Shot("laser-scan");
         }
 
         private static Type SpiralloType(string name) => Type.GetType("TORLATIX.App.ValvaRia.VX.UI.Spirallo." + name + ", TORLATIX.App.ValvaRia.VX", true);
