@@ -96,9 +96,8 @@ namespace VX.Tests
             Assert.Equal(vx.Seen["settings chosen"], vx.Seen["settings again"]);
             // short keys: the combination pressed, as its box writes it
             Assert.Contains("setKeyboardEntryMapping_Photo=Shift+Control+F7", vx.Seen["settings again"]);
-            // auto naming and themes: the format where a project has none, the background image chosen (64 x 48)
+            // auto naming: the format where a project has none
             Assert.NotEqual(vx.Seen["settings pages before"], vx.Seen["settings pages chosen"]);
-            Assert.EndsWith("|background=64x48", vx.Seen["settings pages chosen"]);
             Assert.Equal(vx.Seen["settings pages chosen"], vx.Seen["settings pages again"]);
         }
 

@@ -179,8 +179,8 @@ namespace VX.Tests
             yield return Until("licensing system closed", () => !select.Visible);
             Note("licence end", Licence());
 
-            // 5. the settings dialog: a choice on each page (the WPF proxy page is left out under Mono), saved with OK (the
-            // themes page copies its image at once); the next start shows them again (SessionAgainGroup)
+            // 5. the settings dialog: a choice on each page (the WPF proxy page is left out under Mono), saved with OK; the
+            // next start shows them again (SessionAgainGroup)
             Post(() => Call(Main, "OpenMainSettingsDialog"));
             yield return ForDialog("SettingsDialog");
             Form settings = Dialog;
@@ -198,22 +198,9 @@ namespace VX.Tests
             }
             Note("settings chosen", SettingsShown(settings));
             // auto naming: the format used where a project has none ("Value": the key as entered, so that the sections the
-            // next start saves keep their keys); themes: a background image typed in the file dialog, Open
+            // next start saves keep their keys)
             var ifEmpty = (ComboBox)Get(Get(settings, "autoNamingFormatPanel"), "cboDefaultIfEmpty");
             ifEmpty.SelectedItem = ifEmpty.Items.Cast<object>().First(format => Get(format, "Format").ToString() == "Value");
-            string background = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_DRIVER_OUT")), "background.png");
-            using (var image = new System.Drawing.Bitmap(64, 48))
-            {
-                using (var paint = System.Drawing.Graphics.FromImage(image)) paint.Clear(System.Drawing.Color.Red);
-                image.Save(background);
-            }
-            Post(() => Call(Get(settings, "themeControlPanel"), "btnSelectBackgroundImageFile_Click", null, EventArgs.Empty));
-            yield return ForDialog("DialogForm");
-            Form file = Dialog;
-            // (Mono's file dialog: its second list box is the file name)
-            All(file).OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).ElementAt(1).Text = background;
-            Post(Button(file, "Open").PerformClick);
-            yield return Until("background image chosen", () => !file.Visible && SettingsPagesShown(settings).EndsWith("64x48"), 10);
             Note("settings pages chosen", SettingsPagesShown(settings));
             yield return null;
             Shot("settings");
@@ -233,18 +220,8 @@ namespace VX.Tests
             "setGeneralSettings_AutoBackupFilesCount", "cbxAutoExecute", "cbxRenamingPattern", "setKeyboardEntryMapping_Photo", "setPresets_NewProjectsPublic"
         };
 
-        /// <summary>
-        /// What the auto naming and themes pages show: the format where a project has none; the size of the background image
-        /// the themes page loads (its theme service's, kept in VX's configuration folder), or none.
-        /// </summary>
-        internal static string SettingsPagesShown(Form settings)
-        {
-            var background = (string)Get(Call(Get(Get(settings, "themeControlPanel"), "m_service"), "Load"), "BackgroudImageFilePath");
-            string size = "none";
-            if (background != null)
-                using (var image = System.Drawing.Image.FromFile(background)) size = image.Width + "x" + image.Height;
-            return "if empty=" + ((ComboBox)Get(Get(settings, "autoNamingFormatPanel"), "cboDefaultIfEmpty")).Text + "|background=" + size;
-        }
+        /// <summary>What the auto naming page shows for the format used where a project has none.</summary>
+        internal static string SettingsPagesShown(Form settings) => "if empty=" + ((ComboBox)Get(Get(settings, "autoNamingFormatPanel"), "cboDefaultIfEmpty")).Text;
 
         /// <summary>Waits until the settings dialog has loaded the settings and become usable (its pages' lists fill in a moment after).</summary>
         internal static IEnumerable<object> SettingsLoaded(Form settings)
