@@ -53,6 +53,17 @@ namespace VX.Tests
         }
 
         [Fact]
+        public void The_laser_scan_program_started_on_the_observations_clip_finds_no_diameter_and_VX_takes_the_laser_scan_flag_off()
+        {
+            Assert.True(vx.Seen.ContainsKey("laser scan"), All);
+            Assert.EndsWith(" flag True", vx.Seen["laser scan before"]);
+            // the program's "diameterMissing" (H1 has no size) clears the flag; the scan is not registered a second time, and
+            // the clip's index file beside it gets the laser type (0: no Spirallo index)
+            Assert.StartsWith("flag False / CLI H1_clip.mpg, LSC H1_clip.txt / index ", vx.Seen["laser scan"]);
+            Assert.EndsWith("[Application] LaserType=0", vx.Seen["laser scan"]);
+        }
+
+        [Fact]
         public void The_photo_assistant_gets_the_photo_and_the_inspections_values_and_reports_its_closing()
         {
             Assert.True(vx.Seen.ContainsKey("photo assistant closed"), All);

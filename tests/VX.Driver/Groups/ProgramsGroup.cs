@@ -13,7 +13,7 @@ namespace VX.Tests
     /// (media SON), which the viewer then finds; Spirallo's window lists the active inspection's time-of-flight
     /// measurements and starts the ToF viewer (stubs/ValvaRia.Spirallo.Tof) on the one double-clicked; CleverScan
     /// (stubs/CleverScan) is started on VX's message queue, initialised and switched to JSON; the photo assistant gets a
-    /// photo of H1 and its inspection's values.
+    /// photo of H1 and its inspection's values; the laser scan program (stubs/TORLATIX.LaserScan.App) answers that H1 has no diameter.
     /// </summary>
     public sealed class ProgramsGroup : DriverGroup
     {
@@ -159,6 +159,20 @@ namespace VX.Tests
             Post(assistant().Close);
             yield return Until("the photo assistant closed", () => Static(interaction, "m_Interface") == null, 10);
             Note("photo assistant closed", "CLOSED");
+
+            // the laser scan (SCAN_LASERS, behind the gate: RunFunction_LaserScan) on the section window's observation (H1's first),
+            // which has a clip (CLI) and a laser scan (LSC, registered by VX's SaveNewLaserScan as a scan with a full licence
+            // leaves it); VX starts the program (stubs/TORLATIX.LaserScan.App), which finds no diameter (H1 has no size) and
+            // answers "diameterMissing": VX takes the laser scan flag off the observation
+            dynamic observation = Get(Get(Static("TORLATIX.App.ValvaRia.VX.FormBase, TORLATIX.App.ValvaRia.VX", "ActiveForm"), "Model"), "CurrentObservation");
+            ObjectDialogsGroup.Rows("insert into SECOBSMM (OMM_PK, OMM_Observation_FK, OMM_Type, OMM_Key, OMM_FileName) select @p0, OBS_PK, 'CLI', 'H1_clip', 'H1_clip.mpg' from SECOBS where lower(OBS_PK) = @p1", Guid.NewGuid().ToString(), observation.OBS_PK.ToString());
+            project.SaveNewLaserScan(observation, Path.Combine((string)project.Directory.VideoSecPath, "H1_clip.txt"));
+            Note("laser scan before", observation.OBS_OpCode + " flag " + observation.V_OBS_LaserScan);
+            Post(() => Call(Main, "RunFunction_LaserScan"));
+            yield return Until("the laser scan's answer", () => !(bool)observation.V_OBS_LaserScan, 60);
+            Note("laser scan", "flag " + observation.V_OBS_LaserScan + " / " + ObjectDialogsGroup.Rows("select group_concat(OMM_Type || ' ' || OMM_FileName, ', ') from SECOBSMM where lower(OMM_Observation_FK) = @p0 and OMM_Type in ('CLI', 'LSC')", observation.OBS_PK.ToString())
+                + " / index " + File.ReadAllText(Path.Combine((string)project.Directory.VideoSecPath, "H1_clip.txt")).Replace("\r\n", " ").Trim());
+            Shot("laser-scan");
         }
 
         private static Type SpiralloType(string name) => Type.GetType("TORLATIX.App.ValvaRia.VX.UI.Spirallo." + name + ", TORLATIX.App.ValvaRia.VX", true);
