@@ -159,6 +159,18 @@ namespace VX.Tests
         }
 
         /// <summary>
+        /// The TallaDor window of the observation's electro scan: its readings from 0 to 30 000 mm shown from 0 to 30 m, the
+        /// defect list (the whole graph, then the file's defect with its grade) and the final corrected defect current at
+        /// each reading's distance.
+        /// </summary>
+        [Fact]
+        public void The_TallaDor_window_shows_the_scans_defect_current_and_its_defects_in_metres()
+        {
+            Assert.True(vx.Seen.ContainsKey("job TallaDor window"), string.Join(" | ", vx.Seen));
+            Assert.Equal("BCD 0-30 | Show whole graph, Defect #1 (Grade C) | Defect Current: 0;2 5;3 10;55 15;48 20;4 25;2 30;1", vx.Seen["TallaDor window"]);
+        }
+
+        /// <summary>
         /// Ignore length 10 m on both sections' measurements: the readings up to 10 m are left out (2 measurements marked,
         /// 2 + 3 readings: 7 changes), and shown again.
         /// </summary>

@@ -222,6 +222,41 @@ namespace VX.Tests
         }
 
         /// <summary>
+        /// The TallaDor window (TALLADOR: its case behind the licence module TallaDor opens 079's MainForm on the section
+        /// window's observation, in the installed template's unit, m) of I-H1's current observation: the electro scan's files
+        /// as the scanner leaves them in the project's Module/TallaDor folder (distances in mm: the detail readings every 5 m,
+        /// one defect from 10 to 15 m), registered on the observation (SECOBSMM of type ESC); the window's distances, defect
+        /// list and curve read back.
+        /// </summary>
+        private IEnumerable<object> TallaDorWindow()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine((string)Project.Directory.Root, "Module", "TallaDor")).FullName;
+            File.WriteAllLines(Path.Combine(folder, "ESC1.csv"), new[] { "scan_id,distance,total_current,final_corrected_defect_current" }
+                .Concat(new[] { (0, 40, 2), (5000, 42, 3), (10000, 90, 55), (15000, 85, 48), (20000, 41, 4), (25000, 40, 2), (30000, 39, 1) }.Select(r => $"S1,{r.Item1},{r.Item2},{r.Item3}")));
+            File.WriteAllLines(Path.Combine(folder, "ESC1_defect.csv"), new[] { "scan_id,analysis_defect_start,analysis_defect_end,analysis_defect_length,analysis_defect_area,analysis_defect_grade", "S1,10000,15000,5000,2500,C" });
+            dynamic observation = Call(Get(Project, "ProjectModel"), "GetSectionObservation");
+            ObjectDialogsGroup.Rows("insert into SECOBSMM (OMM_PK, OMM_Observation_FK, OMM_Type, OMM_Key, OMM_FileName) select @p0, OBS_PK, 'ESC', 'ESC1', 'ESC1.csv' from SECOBS where lower(OBS_PK) = @p1", Guid.NewGuid().ToString(), observation.OBS_PK.ToString());
+            object model = Get(Project.SectionForm, "Model");
+            Form form = null;
+            bool loaded = false;
+            Post(() =>
+            {
+                form = (Form)Type.GetType("TORLATIX.ValvaRia.TallaDor.UI.MainForm, TORLATIX.ValvaRia.TallaDor.UI", true).GetMethod("GetInstance").Invoke(null, null);
+                loaded = ((dynamic)form).LoadTallaDor((Guid)Get(model, "InspectionId"), (Guid)Get(model, "SectionId"), "m");
+                if (loaded) form.Show();
+            });
+            yield return For("the TallaDor window", () => form != null && form.Visible, 15);
+            Shot("tallador-window");
+            var curves = new List<string>();
+            foreach (dynamic curve in (IEnumerable)((dynamic)Get(form, "zedGraph")).GraphPane.CurveList)
+                curves.Add(curve.Label.Text + ": " + string.Join(" ", Enumerable.Range(0, (int)curve.Points.Count).Select(i => $"{curve.Points[i].X:0.##};{curve.Points[i].Y:0.##}")));
+            Note("TallaDor window", observation.OBS_OpCode + " " + ((Control)Get(form, "txtStartDist")).Text + "-" + ((Control)Get(form, "txtEndDist")).Text
+                + " | " + string.Join(", ", ((ComboBox)Get(form, "cobNavigateTo")).Items.Cast<dynamic>().Select(d => (string)d.Name)) + " | " + string.Join(" | ", curves));
+            form.Close();
+            yield return null;
+        }
+
+        /// <summary>
         /// Ignore length (INCLINATION_IGNORE_LENGTH): the readings of the first 10 m of the inclination measurements of
         /// the section window's sections are ignored, then shown again.
         /// </summary>

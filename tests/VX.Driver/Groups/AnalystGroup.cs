@@ -27,6 +27,7 @@ namespace VX.Tests
             foreach (object step in Job("inclination", Inclination())) yield return step;
             foreach (object step in Job("inclination window", InclinationWindow())) yield return step;
             foreach (object step in Job("temperature window", TemperatureWindow())) yield return step;
+            foreach (object step in Job("TallaDor window", TallaDorWindow())) yield return step;
             foreach (object step in ReportSteps()) yield return step;
             foreach (object step in Job("rehab catalog", RehabCatalog())) yield return step;
             foreach (object step in Job("work orders manage", WorkOrderManage())) yield return step;
