@@ -88,6 +88,46 @@ namespace VX.Tests
             yield return For("the work log closed", () => filter.IsDisposed || !filter.Visible, 5);
         }
 
+        /// <summary>
+        /// A measurement of an inspection as its device records it (SECMES of the type, its readings in SECMP in their
+        /// order), saved; its readings are returned.
+        /// </summary>
+        private static List<dynamic> StoreMeasurement(string inspection, string type, string name, string unit, params (decimal Distance, decimal Value)[] readings)
+        {
+            dynamic entity = Project.UserDatabase.Entity;
+            dynamic measurement = Activator.CreateInstance(Type.GetType("TORLATIX.ValvaRia.Data.EF.SECMES, TORLATIX.ValvaRia.Data", true));
+            measurement.MES_PK = Guid.NewGuid();
+            measurement.MES_Inspection_FK = Enumerable.First(Enumerable.Cast<dynamic>((IEnumerable)entity.SECINSP), (Func<dynamic, bool>)(x => x.INS_Key == inspection)).INS_PK;
+            measurement.MES_Type = type;
+            measurement.MES_Name = name;
+            measurement.MES_X_AxisUnit = unit;
+            entity.SECMES.AddObject(measurement);
+            var points = new List<dynamic>();
+            foreach (var (distance, value) in readings)
+            {
+                dynamic point = Activator.CreateInstance(Type.GetType("TORLATIX.ValvaRia.Data.EF.SECMP, TORLATIX.ValvaRia.Data", true));
+                point.MP_PK = Guid.NewGuid();
+                point.MP_Measurement_FK = measurement.MES_PK;
+                point.MP_X_Value = distance;
+                point.MP_Y_Value = value;
+                point.MP_SortOrder = points.Count + 1;
+                entity.SECMP.AddObject(point);
+                points.Add(point);
+            }
+            entity.SaveChanges();
+            return points;
+        }
+
+        /// <summary>The named curves a window's graph (its zedGraph) draws: "label: x;y ...".</summary>
+        private static string Curves(Form form)
+        {
+            var lines = new List<string>();
+            foreach (dynamic curve in (IEnumerable)((dynamic)Get(form, "zedGraph")).GraphPane.CurveList)
+                if (!string.IsNullOrEmpty((string)curve.Label.Text))
+                    lines.Add(curve.Label.Text + ": " + string.Join(" ", Enumerable.Range(0, (int)curve.Points.Count).Select(i => $"{curve.Points[i].X:0.##};{curve.Points[i].Y:0.####}")));
+            return string.Join(" | ", lines);
+        }
+
         /// <summary>The section window's current inspection, as picking it in the window makes it.</summary>
         private void SelectInspection(string key)
         {
@@ -104,27 +144,7 @@ namespace VX.Tests
         /// </summary>
         private IEnumerable<object> InclinationReprocess()
         {
-            dynamic entity = Project.UserDatabase.Entity;
-            Guid inspection = Enumerable.First(Enumerable.Cast<dynamic>((IEnumerable)entity.SECINSP), (Func<dynamic, bool>)(x => x.INS_Key == "I-H2")).INS_PK;
-            dynamic measurement = Activator.CreateInstance(Type.GetType("TORLATIX.ValvaRia.Data.EF.SECMES, TORLATIX.ValvaRia.Data", true));
-            measurement.MES_PK = Guid.NewGuid();
-            measurement.MES_Inspection_FK = inspection;
-            measurement.MES_Type = "INC";
-            measurement.MES_Name = "Inclination";
-            entity.SECMES.AddObject(measurement);
-            var points = new List<dynamic>();
-            foreach (var (distance, order) in new[] { (0m, 1), (10m, 2), (8m, 3), (12m, 4), (20m, 5) })
-            {
-                dynamic point = Activator.CreateInstance(Type.GetType("TORLATIX.ValvaRia.Data.EF.SECMP, TORLATIX.ValvaRia.Data", true));
-                point.MP_PK = Guid.NewGuid();
-                point.MP_Measurement_FK = measurement.MES_PK;
-                point.MP_X_Value = distance;
-                point.MP_Y_Value = 1.0m;
-                point.MP_SortOrder = order;
-                entity.SECMP.AddObject(point);
-                points.Add(point);
-            }
-            entity.SaveChanges();
+            List<dynamic> points = StoreMeasurement("I-H2", "INC", "Inclination", null, (0m, 1.0m), (10m, 1.0m), (8m, 1.0m), (12m, 1.0m), (20m, 1.0m));
             Func<string> kept = () => Kept(points);
             RunTool("INCLINATION_REPROCESS");
             yield return null;
@@ -163,17 +183,9 @@ namespace VX.Tests
             form.Activate();
             form.Refresh();
             Shot("inclination-window");
-            Func<string> curves = () =>
-            {
-                var lines = new List<string>();
-                foreach (dynamic curve in (IEnumerable)((dynamic)Get(form, "zedGraph")).GraphPane.CurveList)
-                    if (!string.IsNullOrEmpty((string)curve.Label.Text))
-                        lines.Add(curve.Label.Text + ": " + string.Join(" ", Enumerable.Range(0, (int)curve.Points.Count).Select(i => $"{curve.Points[i].X:0.##};{curve.Points[i].Y:0.####}")));
-                return string.Join(" | ", lines);
-            };
-            Note("inclination window", curves());
+            Note("inclination window", Curves(form));
             ((CheckBox)Get(form, "chkSmoothInclination")).Checked = true;
-            Note("inclination window smoothed", curves());
+            Note("inclination window smoothed", Curves(form));
             form.Close();
             yield return null;
         }
@@ -184,25 +196,7 @@ namespace VX.Tests
         /// </summary>
         private IEnumerable<object> TemperatureWindow()
         {
-            dynamic entity = Project.UserDatabase.Entity;
-            dynamic measurement = Activator.CreateInstance(Type.GetType("TORLATIX.ValvaRia.Data.EF.SECMES, TORLATIX.ValvaRia.Data", true));
-            measurement.MES_PK = Guid.NewGuid();
-            measurement.MES_Inspection_FK = Enumerable.First(Enumerable.Cast<dynamic>((IEnumerable)entity.SECINSP), (Func<dynamic, bool>)(x => x.INS_Key == "I-H1")).INS_PK;
-            measurement.MES_Type = "TEM";
-            measurement.MES_Name = "Temperature";
-            measurement.MES_X_AxisUnit = "m";
-            entity.SECMES.AddObject(measurement);
-            foreach (var (distance, value, order) in new[] { (0m, 12.5m, 1), (10m, 13m, 2), (20m, 14.5m, 3), (30m, 13.5m, 4) })
-            {
-                dynamic point = Activator.CreateInstance(Type.GetType("TORLATIX.ValvaRia.Data.EF.SECMP, TORLATIX.ValvaRia.Data", true));
-                point.MP_PK = Guid.NewGuid();
-                point.MP_Measurement_FK = measurement.MES_PK;
-                point.MP_X_Value = distance;
-                point.MP_Y_Value = value;
-                point.MP_SortOrder = order;
-                entity.SECMP.AddObject(point);
-            }
-            entity.SaveChanges();
+            StoreMeasurement("I-H1", "TEM", "Temperature", "m", (0m, 12.5m), (10m, 13m), (20m, 14.5m), (30m, 13.5m));
             ((Form)Project.SectionForm).Activate();
             yield return null;
             SelectInspection("I-H1");
@@ -213,10 +207,7 @@ namespace VX.Tests
             Form form = window();
             form.Refresh();
             Shot("temperature-window");
-            var lines = new List<string>();
-            foreach (dynamic curve in (IEnumerable)((dynamic)Get(form, "zedGraph")).GraphPane.CurveList)
-                lines.Add(curve.Label.Text + ": " + string.Join(" ", Enumerable.Range(0, (int)curve.Points.Count).Select(i => $"{curve.Points[i].X:0.##};{curve.Points[i].Y:0.##}")));
-            Note("temperature window", form.Text + " | " + string.Join(" | ", lines));
+            Note("temperature window", form.Text + " | " + Curves(form));
             form.Close();
             yield return null;
         }
@@ -238,20 +229,15 @@ namespace VX.Tests
             ObjectDialogsGroup.Rows("insert into SECOBSMM (OMM_PK, OMM_Observation_FK, OMM_Type, OMM_Key, OMM_FileName) select @p0, OBS_PK, 'ESC', 'ESC1', 'ESC1.csv' from SECOBS where lower(OBS_PK) = @p1", Guid.NewGuid().ToString(), observation.OBS_PK.ToString());
             object model = Get(Project.SectionForm, "Model");
             Form form = null;
-            bool loaded = false;
             Post(() =>
             {
                 form = (Form)Type.GetType("TORLATIX.ValvaRia.TallaDor.UI.MainForm, TORLATIX.ValvaRia.TallaDor.UI", true).GetMethod("GetInstance").Invoke(null, null);
-                loaded = ((dynamic)form).LoadTallaDor((Guid)Get(model, "InspectionId"), (Guid)Get(model, "SectionId"), "m");
-                if (loaded) form.Show();
+                if (((dynamic)form).LoadTallaDor((Guid)Get(model, "InspectionId"), (Guid)Get(model, "SectionId"), "m")) form.Show();
             });
             yield return For("the TallaDor window", () => form != null && form.Visible, 15);
             Shot("tallador-window");
-            var curves = new List<string>();
-            foreach (dynamic curve in (IEnumerable)((dynamic)Get(form, "zedGraph")).GraphPane.CurveList)
-                curves.Add(curve.Label.Text + ": " + string.Join(" ", Enumerable.Range(0, (int)curve.Points.Count).Select(i => $"{curve.Points[i].X:0.##};{curve.Points[i].Y:0.##}")));
             Note("TallaDor window", observation.OBS_OpCode + " " + ((Control)Get(form, "txtStartDist")).Text + "-" + ((Control)Get(form, "txtEndDist")).Text
-                + " | " + string.Join(", ", ((ComboBox)Get(form, "cobNavigateTo")).Items.Cast<dynamic>().Select(d => (string)d.Name)) + " | " + string.Join(" | ", curves));
+                + " | " + string.Join(", ", ((ComboBox)Get(form, "cobNavigateTo")).Items.Cast<dynamic>().Select(d => (string)d.Name)) + " | " + Curves(form));
             form.Close();
             yield return null;
         }

@@ -263,26 +263,7 @@ namespace VX.Tests
         /// </summary>
         private IEnumerable<object> Inclination()
         {
-            dynamic entity = Project.UserDatabase.Entity;
-            Guid inspection = Enumerable.First(Enumerable.Cast<dynamic>((IEnumerable)entity.SECINSP), (Func<dynamic, bool>)(x => x.INS_Key == "I-H1")).INS_PK;
-            dynamic measurement = Activator.CreateInstance(Type.GetType("TORLATIX.ValvaRia.Data.EF.SECMES, TORLATIX.ValvaRia.Data", true));
-            measurement.MES_PK = Guid.NewGuid();
-            measurement.MES_Inspection_FK = inspection;
-            measurement.MES_Type = "INC";
-            measurement.MES_Name = "Inclination";
-            measurement.MES_X_AxisUnit = "m";
-            entity.SECMES.AddObject(measurement);
-            foreach (var (distance, value, order) in new[] { (0m, 1.0m, 1), (10m, 2.0m, 2), (20m, 1.5m, 3), (30m, 0.5m, 4) })
-            {
-                dynamic point = Activator.CreateInstance(Type.GetType("TORLATIX.ValvaRia.Data.EF.SECMP, TORLATIX.ValvaRia.Data", true));
-                point.MP_PK = Guid.NewGuid();
-                point.MP_Measurement_FK = measurement.MES_PK;
-                point.MP_X_Value = distance;
-                point.MP_Y_Value = value;
-                point.MP_SortOrder = order;
-                entity.SECMP.AddObject(point);
-            }
-            entity.SaveChanges();
+            StoreMeasurement("I-H1", "INC", "Inclination", "m", (0m, 1.0m), (10m, 2.0m), (20m, 1.5m), (30m, 0.5m));
             object tool = ((dynamic)Get(Main, "tlbrManager")).Tools["INCLINATION_EXPORT_TO_EXCEL"];
             DateTime started = DateTime.Now.AddSeconds(-1);
             Post(() => Call(Main, "ExecuteTool", tool));
