@@ -89,7 +89,7 @@ namespace VX.Tests
                 rows.Add(position.Section?.OBJ_Key + "|" + position.JobPos.POS_Text1 + "|" + position.JobPos.POS_Distance + "|" + position.JobPos.POS_Total1 + "|" + position.ObjValSum);
             }
             Note("job overview", string.Join("; ", rows));
-            Picture((Control)Get(grid, "_view"), "job-overview-window");
+            Drawn((Control)Get(grid, "_view"), "job-overview-window");
             // the summary per method (its tab loads when shown)
             var tabs = (TabControl)Get(overview, "tabControl1");
             tabs.SelectedTab = (TabPage)Get(overview, "tabPage2");
@@ -99,7 +99,7 @@ namespace VX.Tests
             foreach (DataRow row in ((DataTable)Get(overview, "m_tblAddOn1")).Rows)
                 summary.Add(row["Strasse"] + "|" + row["Haltung"] + "|" + row["RE-Menge"] + "|" + row["EP"] + "|" + row["RE-GP"]);
             Note("job overview per method", string.Join("; ", summary));
-            Picture((Control)Get(Get(overview, "grdAddOn1"), "_view"), "job-overview-methods-window");
+            Drawn((Control)Get(Get(overview, "grdAddOn1"), "_view"), "job-overview-methods-window");
             overview.Close();
             yield return null;
         }
@@ -201,16 +201,6 @@ namespace VX.Tests
             Note("transfer files", string.Join(",", System.IO.Directory.Exists(target) ? System.IO.Directory.GetFiles(target, "*", System.IO.SearchOption.AllDirectories).Select(f => f.Substring(target.Length + 1)).OrderBy(f => f) : new string[0]));
             wizardForm.DialogResult = DialogResult.OK;
             yield return null;
-        }
-
-        /// <summary>A window's grid drawn into a picture in the run's folder (on this display the window stays behind VX's main window).</summary>
-        private static void Picture(Control window, string name)
-        {
-            using (var picture = new System.Drawing.Bitmap(window.Width, window.Height))
-            {
-                window.DrawToBitmap(picture, new System.Drawing.Rectangle(0, 0, picture.Width, picture.Height));
-                picture.Save(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_DRIVER_OUT")), "shot-" + name + ".png"));
-            }
         }
 
         private static string Text(Form box) => string.Join(" ", All(box).Where(c => c.Visible && c is Label).Select(c => c.Text));
