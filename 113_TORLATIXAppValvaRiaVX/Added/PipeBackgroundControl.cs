@@ -6,20 +6,27 @@ namespace TORLATIX.App.ValvaRia.VX
 {
     /// <summary>
     /// The background of the main window's empty document area, shown with the welcome tab: a
-    /// pipe cross-section drawn on a light gradient.
+    /// pipe cross-section drawn on a light gradient. It is filled by the panel "pnlBackGround", which the settings' themes
+    /// page (UI/ThemeControl) finds by name in the main window and gives the chosen background image; without one the
+    /// panel shows the pipe.
     /// </summary>
     public class PipeBackgroundControl : UserControl
     {
+        private readonly Panel pnlBackGround = new Panel { Name = "pnlBackGround", Dock = DockStyle.Fill };
+
         public PipeBackgroundControl()
         {
             DoubleBuffered = true;
-            ResizeRedraw = true;
+            pnlBackGround.Paint += PaintPipe;
+            pnlBackGround.Resize += (sender, e) => pnlBackGround.Invalidate();
+            Controls.Add(pnlBackGround);
         }
 
-        protected override void OnPaint(PaintEventArgs e)
+        private void PaintPipe(object sender, PaintEventArgs e)
         {
-            base.OnPaint(e);
-            var area = ClientRectangle;
+            if (pnlBackGround.BackgroundImage != null)
+                return;
+            var area = pnlBackGround.ClientRectangle;
             if (area.Width <= 0 || area.Height <= 0)
                 return;
 

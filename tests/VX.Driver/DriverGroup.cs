@@ -116,6 +116,19 @@ namespace VX.Tests
         /// <summary>The button of that text below a control.</summary>
         protected static Button Button(Control form, string text) => All(form).OfType<Button>().First(b => b.Text == text);
 
+        /// <summary>
+        /// Mono's file dialog: its folder changed to the file's (as its user goes there: the dialog checks that the
+        /// folder it shows exists, and it opens in the last folder of any earlier run), the name typed, Save/Open (without a
+        /// button: the step clicks it).
+        /// </summary>
+        protected void Choose(Form dialog, string file, string button)
+        {
+            Call(All(dialog).First(c => c.GetType().Name == "MWFFileView"), "ChangeDirectory", null, Path.GetDirectoryName(file));
+            All(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+            if (button != null)
+                Post(All(dialog).OfType<Button>().First(b => b.Text == button).PerformClick);
+        }
+
         /// <summary>The controls below a control, at any depth.</summary>
         protected static IEnumerable<Control> All(Control control)
         {

@@ -96,8 +96,12 @@ namespace VX.Tests
             Assert.Equal(vx.Seen["settings chosen"], vx.Seen["settings again"]);
             // short keys: the combination pressed, as its box writes it
             Assert.Contains("setKeyboardEntryMapping_Photo=Shift+Control+F7", vx.Seen["settings again"]);
-            // auto naming: the format where a project has none
+            // auto naming: the format where a project has none; themes: the background image chosen (64 x 48), on the page
+            // and on the main window, again when the next start opens the settings
             Assert.NotEqual(vx.Seen["settings pages before"], vx.Seen["settings pages chosen"]);
+            Assert.EndsWith("|background=64x48", vx.Seen["settings pages chosen"]);
+            Assert.Equal("64x48", vx.Seen["main background"]);
+            Assert.Equal("64x48", vx.Seen["main background again"]);
             Assert.Equal(vx.Seen["settings pages chosen"], vx.Seen["settings pages again"]);
         }
 

@@ -136,17 +136,6 @@ namespace VX.Tests
             Note(what + " status", ((Control)Get(transfer, "lblStatus")).Text);
         }
 
-        /// <summary>
-        /// Mono's file dialog: its folder changed to the file's (as its user goes there: the dialog checks that the
-        /// folder it shows exists, and it opens in the last folder of any earlier run), the name typed, Save/Open.
-        /// </summary>
-        protected void Choose(Form dialog, string file, string button)
-        {
-            Call(All(dialog).First(c => c.GetType().Name == "MWFFileView"), "ChangeDirectory", null, Path.GetDirectoryName(file));
-            All(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-            Post(All(dialog).OfType<Button>().First(b => b.Text == button).PerformClick);
-        }
-
         /// <summary>xdotool's command on the window whose title matches (without a title: on the display), as a user works the display; its answer or null.</summary>
         protected static string Xdotool(string title, string command)
         {

@@ -201,6 +201,26 @@ namespace VX.Tests
             // next start saves keep their keys)
             var ifEmpty = (ComboBox)Get(Get(settings, "autoNamingFormatPanel"), "cboDefaultIfEmpty");
             ifEmpty.SelectedItem = ifEmpty.Items.Cast<object>().First(format => Get(format, "Format").ToString() == "Value");
+            // themes: a background image (64 x 48) chosen in the file dialog; the page's preview and the main window's
+            // background (its panel pnlBackGround) show it at once
+            string background = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_DRIVER_OUT")), "themes", "background.png");
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(background));
+            using (var image = new System.Drawing.Bitmap(64, 48))
+            {
+                using (var paint = System.Drawing.Graphics.FromImage(image)) paint.Clear(System.Drawing.Color.Red);
+                image.Save(background);
+            }
+            Post(() => Call(Get(settings, "themeControlPanel"), "btnSelectBackgroundImageFile_Click", null, EventArgs.Empty));
+            yield return ForDialog("DialogForm");
+            Form file = Dialog;
+            Choose(file, background, null);
+            // (Mono's file view draws the folder's pictures on a thread of its own, and a click on Open while it draws one
+            // deadlocks the dialog: Open is clicked a second later)
+            yield return null;
+            yield return null;
+            Post(Button(file, "Open").PerformClick);
+            yield return Until("background image chosen", () => !file.Visible && SettingsPagesShown(settings).EndsWith("background=64x48"), 10);
+            Note("main background", Size(Find(Main, "pnlBackGround").BackgroundImage));
             Note("settings pages chosen", SettingsPagesShown(settings));
             yield return null;
             Shot("settings");
@@ -222,8 +242,12 @@ namespace VX.Tests
             "setGeneralSettings_AutoBackupFilesCount", "cbxAutoExecute", "cbxRenamingPattern", "setKeyboardEntryMapping_Photo", "setPresets_NewProjectsPublic"
         };
 
-        /// <summary>What the auto naming page shows for the format used where a project has none.</summary>
-        internal static string SettingsPagesShown(Form settings) => "if empty=" + ((ComboBox)Get(Get(settings, "autoNamingFormatPanel"), "cboDefaultIfEmpty")).Text;
+        /// <summary>What the auto naming page shows for the format used where a project has none, and the themes page's background preview.</summary>
+        internal static string SettingsPagesShown(Form settings) => "if empty=" + ((ComboBox)Get(Get(settings, "autoNamingFormatPanel"), "cboDefaultIfEmpty")).Text
+            + "|background=" + Size(((PictureBox)Get(Get(settings, "themeControlPanel"), "pbBackgroundImage")).Image);
+
+        /// <summary>An image's size, or none.</summary>
+        internal static string Size(System.Drawing.Image image) => image == null ? "none" : image.Width + "x" + image.Height;
 
         /// <summary>Waits until the settings dialog has loaded the settings and become usable (its pages' lists fill in a moment after).</summary>
         internal static IEnumerable<object> SettingsLoaded(Form settings)
@@ -300,6 +324,7 @@ namespace VX.Tests
             foreach (object step in SessionGroup.SettingsLoaded(settings)) yield return step;
             Note("settings again", SessionGroup.SettingsShown(settings));
             Note("settings pages again", SessionGroup.SettingsPagesShown(settings));
+            Note("main background again", SessionGroup.Size(Find(Main, "pnlBackGround").BackgroundImage));
             Shot("settings-again");
             Post(() => settings.Close());
             yield return Until("settings closed", () => !settings.Visible);
