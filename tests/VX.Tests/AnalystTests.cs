@@ -119,6 +119,14 @@ namespace VX.Tests
             Assert.StartsWith("1 page(s): ", vx.Seen["work log preview"]);
         }
 
+        /// <summary>The report designer, begun behind its licence check, lists the project's report layouts and hands the first on.</summary>
+        [Fact]
+        public void The_report_designer_lists_the_projects_report_layouts()
+        {
+            Assert.True(vx.Seen.ContainsKey("job report designer"), string.Join(" | ", vx.Seen));
+            Assert.StartsWith("PRJ-WorkLog.lst,SEC-Inspection.lst / chosen PRJ-WorkLog.lst", vx.Seen["report designer"]);
+        }
+
         /// <summary>
         /// Reprocess of an inclination measurement where the camera went back (0, 10, 8, 12, 20 m): the way back (8) and the
         /// point it went back over (10) are left out.

@@ -21,6 +21,7 @@ namespace VX.Tests
                 File.WriteAllText(Path.Combine(layouts, layout + ".lst"), "");
             foreach (object step in Job("document centre", DocumentCentre())) yield return step;
             foreach (object step in Job("work log", WorkLog())) yield return step;
+            foreach (object step in Job("report designer", ReportDesigner())) yield return step;
             foreach (object step in Job("inclination reprocess", InclinationReprocess())) yield return step;
             foreach (object step in Job("inclination ignore length", InclinationIgnoreLength())) yield return step;
             foreach (object step in Job("validation", Validation())) yield return step;
@@ -63,6 +64,28 @@ namespace VX.Tests
             yield return null;
             Press(center, "btnExit");
             yield return For("the document centre closed", () => !center.Visible, 5);
+        }
+
+        /// <summary>
+        /// The report designer (REPORT_DESIGNER), begun behind its DocumentManagement licence check with the dialog
+        /// RunFunction_ReportDesigner opens there: the project's report layouts listed, OK hands the first to the List &amp;
+        /// Label designer (its stand-in shows none).
+        /// </summary>
+        private IEnumerable<object> ReportDesigner()
+        {
+            Type design = Type.GetType("TORLATIX.ValvaRia.Reporting.UI.ReportDesign, TORLATIX.ValvaRia.Reporting.UI", true);
+            object objects = Activator.CreateInstance(typeof(List<>).MakeGenericType(Type.GetType("TORLATIX.ValvaRia.Reporting.Base.Models.MainObjectID, TORLATIX.ValvaRia.Reporting", true)));
+            Post(() => { using (var dialog = (Form)Activator.CreateInstance(design, objects, string.Empty)) dialog.ShowDialog(); });
+            yield return ForDialog("ReportDesign", 15);
+            Form designer = Dialog;
+            var layouts = (ListBox)Get(designer, "lstLayouts");
+            Shot("report-designer");
+            Note("report designer", string.Join(",", layouts.Items.Cast<object>()) + " / chosen " + layouts.SelectedItem);
+            ((dynamic)Get(designer, "cmdOk")).PerformClick();
+            yield return null;
+            Note("report designer handed", designer.Visible ? "open" : "closed");
+            Post(designer.Close);
+            yield return For("the report designer closed", () => !designer.Visible, 5);
         }
 
         /// <summary>
