@@ -51,7 +51,8 @@ namespace Lucene.Net.Linq
                     return result.AsQueryable();
                 var searcher = new IndexSearcher(reader);
                 var hits = searcher.Search(DocumentMapper<T>.TypeQuery(), reader.MaxDoc);
-                foreach (var hit in hits.ScoreDocs)
+                // in the order the documents were added
+                foreach (var hit in hits.ScoreDocs.OrderBy(h => h.Doc))
                     result.Add(DocumentMapper<T>.ToObject(searcher.Doc(hit.Doc)));
             }
             return result.AsQueryable();
@@ -67,7 +68,8 @@ namespace Lucene.Net.Linq
 
             public Session(Directory directory)
             {
-                var config = new IndexWriterConfig(LuceneVersion.LUCENE_48, new KeywordAnalyzer()) { OpenMode = OpenMode.CREATE_OR_APPEND };
+                // merging only neighbouring segments (Lucene.Net 3's default) keeps the documents in the order they were added
+                var config = new IndexWriterConfig(LuceneVersion.LUCENE_48, new KeywordAnalyzer()) { OpenMode = OpenMode.CREATE_OR_APPEND, MergePolicy = new LogByteSizeMergePolicy() };
                 _writer = new IndexWriter(directory, config);
             }
 
@@ -98,7 +100,7 @@ namespace Lucene.Net.Linq
         }
     }
 
-    /// <summary>Every public read/write property of T is a stored, unanalysed field under its name.</summary>
+    /// <summary>Every public read/write property of T is a stored, unanalysed field under its name (a sequence of texts: one value per item).</summary>
     internal static class DocumentMapper<T> where T : new()
     {
         private static readonly DocumentKeyAttribute[] DocumentKeys = typeof(T).GetCustomAttributes<DocumentKeyAttribute>(true).ToArray();
@@ -135,6 +137,13 @@ namespace Lucene.Net.Linq
                 doc.Add(new StringField(key.FieldName, key.Value, Field.Store.YES));
             foreach (var p in Properties)
             {
+                // a sequence of texts (the bound columns and values) is one field with a value per item, in order
+                if (p.GetValue(item) is IEnumerable<string> texts && p.PropertyType != typeof(string))
+                {
+                    foreach (var value in texts)
+                        doc.Add(new StringField(p.Name, value ?? "", Field.Store.YES));
+                    continue;
+                }
                 var text = ToText(p, p.GetValue(item));
                 if (text != null)
                     doc.Add(new StringField(p.Name, text, Field.Store.YES));
@@ -147,6 +156,11 @@ namespace Lucene.Net.Linq
             var item = new T();
             foreach (var p in Properties)
             {
+                if (p.PropertyType == typeof(IEnumerable<string>))
+                {
+                    p.SetValue(item, doc.GetValues(p.Name).ToList());
+                    continue;
+                }
                 var text = doc.Get(p.Name);
                 if (text != null)
                     p.SetValue(item, FromText(p, text));

@@ -9,6 +9,10 @@ using FubarDev.FtpServer;
 using Microsoft.Extensions.DependencyInjection;
 using TORLATIX.Data;
 using TORLATIX.UniDataProvider;
+using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.ObservationModule.Models;
+using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.PhotoModule.Models;
+using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.ProjectModule.Models;
+using TORLATIX.ValvaRia.VX.LightViewer.Desktop.Infrastracture;
 using Xunit;
 
 namespace VX.Tests
@@ -310,6 +314,41 @@ namespace VX.Tests
             Assert.Equal("H1|H2", Query(db, "P1.db3", "SELECT OBJ_Key FROM SECTION ORDER BY OBJ_Key"));
             Assert.Equal("I-H1|I-H2", Query(db, "P1.db3", "SELECT INS_Key FROM SECINSP ORDER BY INS_Key"));
             Assert.Equal("6", Query(db, "P1.db3", "SELECT COUNT(*) FROM SECOBS"));
+        }
+
+        [Fact]
+        public void Media_distribution_writes_the_light_viewer_package_the_light_viewer_reads()
+        {
+            Assert.True(vx.Seen.ContainsKey("light viewer status"), string.Join(" | ", vx.Seen));
+            // without a target folder the wizard refuses, nothing written
+            Assert.Equal("Please choose a target folder and the light viewer package.|False", vx.Seen["light viewer without folder"]);
+            string package = Path.Combine(vx.Folder, "lightviewer");
+            Assert.Equal("The light viewer package was written to " + package + ".", vx.Seen["light viewer status"]);
+            // the light viewer's own reader (084) on the package's index (its setting LuceneDataPath ../App_Data: App.config),
+            // run one folder below the package as the light viewer is
+            string directory = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.Combine(package, "App_Data");
+            try
+            {
+                var projects = new ProjectService();
+                Assert.Equal("P1", projects.GetProjectName());
+                var sections = projects.GetDataForView(ProjectConst.TabSection, projects.GetTemplateColumnInfoForView(ProjectConst.TabSection));
+                Assert.Equal("H1|H2", string.Join("|", sections.Select(row => row.Dict["OBJ_Key"])));
+                var inspections = sections.Select(row => projects.GetInspectionsForProjectItem(int.Parse(row.Id)).Single()).ToList();
+                Assert.Equal("I-H1|I-H2", string.Join("|", inspections.Select(inspection => inspection.Name)));
+                var observations = new ObservationService();
+                var columns = observations.GetTemplateColumnInfoForView(ProjectConst.TabSection);
+                Assert.Equal("BCD|BAB|BDB", string.Join("|", observations.GetDataForInspection(ProjectConst.TabSection, columns, inspections[0].Id).Select(row => row.Dict["OBS_OpCode"])));
+                // H1's photo, copied with the package under Projects/P1
+                var photo = new PhotoService().GetPhotoForInspection(new ProjectItemDTO { InspectionId = inspections[0].Id }).Single();
+                Assert.Equal("H1_BAB", photo.FileName);
+                Assert.Equal(Path.Combine(package, "Projects", "P1", "Picture", "Sec", "H1_BAB.jpg"), Path.GetFullPath(photo.FullPath.Replace('\\', '/')));
+                Assert.Empty(new PhotoService().GetPhotoForInspection(new ProjectItemDTO { InspectionId = inspections[1].Id }));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = directory;
+            }
         }
 
         [Fact]

@@ -53,6 +53,19 @@ namespace VX.Tests
             Directory.CreateDirectory(Path.Combine(run, "media"));
             foreach (string db in source == null ? new string[0] : Directory.GetFiles(Path.GetDirectoryName(source), "*.db3"))
                 File.Copy(db, Path.Combine(run, "media", Path.GetFileName(db)));
+            // the light viewer package of the handed project into a folder of the run; first without a target folder,
+            // which the wizard refuses
+            string package = Path.Combine(run, "lightviewer");
+            Button start = (Button)Get(media, "m_cmdStart");
+            Post(start.PerformClick);
+            yield return Until("the refusal", () => ((Control)Get(media, "m_lblStatus")).Text.Length > 0, 10);
+            Note("light viewer without folder", ((Control)Get(media, "m_lblStatus")).Text + "|" + Directory.Exists(package));
+            ((Control)Get(media, "m_tbTargetFolder")).Text = package;
+            Post(start.PerformClick);
+            yield return Until("the light viewer package", () => ((Control)Get(media, "m_lblStatus")).Text.StartsWith("The light viewer"), 120);
+            yield return null;
+            Shot("media-lightviewer");
+            Note("light viewer status", ((Control)Get(media, "m_lblStatus")).Text);
             Post(() => media.DialogResult = DialogResult.Cancel);
             yield return Until("the media wizard closed", () => !media.Visible);
 

@@ -216,10 +216,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers
 
             // Pictures are the default; PRJ_PI uses an empty type, so the folder comes only from
             // elemFolder ("Picture\\Project").
-            string type = "PICTURE";
+            string type = "Picture";
             if (fileType == "CLI")
             {
-                type = "VIDEO";
+                type = "Video";
             }
             else if (fileType == "$DOCU")
             {
