@@ -101,8 +101,9 @@ namespace TORLATIX.ValvaRia.APPS.MediaDistribution
             foreach (string media in new[] { "Picture", "Video" })
                 CoreLib.CopyDirectory(Path.Combine(project.FullName, media), Path.Combine(target, "Projects", project.Name, media), true, true);
             m_lblStatus.Text = "The light viewer package was written to " + target + ".";
-            // the run kept the message loop waiting: the wizard shows its result now
-            Refresh();
+            // the run kept the message loop waiting: the wizard's fields show their state now
+            foreach (Control control in Controls)
+                control.Refresh();
         }
 
         private void ShowProgress(object sender, string text, Color foreColor, FontStyle fontStyle, int flags)
