@@ -105,6 +105,7 @@ namespace TORLATIX.App.ValvaRia.VX
 				Super.MainVideoContainer.Reset();
 			}
 			Messaging.SpreadMessage(vxFilter, Messages.MessageRefreshTabsIconSummary, new object[0]);
+			Messaging.SpreadMessage(vxFilter, Messages.VXFilterChanged, new object[0]);
 			RefreshShowInspectedOnlyButtonState();
 		}
 		private void RefreshShowInspectedOnlyButtonState()
@@ -351,6 +352,7 @@ namespace TORLATIX.App.ValvaRia.VX
 				Super.MainVideoContainer.Reset();
 			}
 			Messaging.SpreadMessage(vxFilter, Messages.MessageRefreshTabsIconSummary, new object[0]);
+			Messaging.SpreadMessage(vxFilter, Messages.VXFilterChanged, new object[0]);
 		}
 		private void UpdateFilterMenu()
 		{

@@ -273,6 +273,7 @@ namespace Infragistics.Win.UltraWinEditors
             set
             {
                 var text = _combo.Text;
+                var before = _combo.SelectedIndex;
                 _syncing = true;
                 try
                 {
@@ -281,7 +282,8 @@ namespace Infragistics.Win.UltraWinEditors
                     if (value < 0 && _combo.DropDownStyle != ComboBoxStyle.DropDownList) _combo.Text = text;
                 }
                 finally { _syncing = false; }
-                OnValueChanged();
+                // (as the control: the same item chosen again changes no value)
+                if (_combo.SelectedIndex != before) OnValueChanged();
             }
         }
 

@@ -857,6 +857,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
             // first, each relation cloned so that callers can change it; null means there is no
             // path.
             List<VXFilterRelation> relations = null;
+            // A column of the root table itself needs no join
+            if (table == rootTable && visitedTables == null)
+                return new List<VXFilterRelation>();
             if (visitedTables == null)
             {
                 visitedTables = new List<string>();

@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace VX.Tests
+{
+    /// <summary>
+    /// Issue 19, job 12 (filters), on the run's project: in the section window, a user filter made in the filter dialog
+    /// (FILTER_EDIT_FILTER: EditUserFilter, VXFilterDialog): a new filter "Long sections", its condition length
+    /// (OBJ_Length) greater than 35 picked and typed into its grid, applied, saved (the user filters' file read back);
+    /// the sections the list shows read back. Then the user filter's button (FILTER_APPLY_USER_FILTER) clicked off and
+    /// on, and "show inspected only" (FILTER_SHOW_INSPECTED_ONLY, the quick filter of sections with observations); then in
+    /// the node window a user filter on the node's name (OBJ_Key = S2). The filters are cleared after.
+    /// </summary>
+    public sealed class FilterGroup : DriverGroup
+    {
+        public override IEnumerable<object> Steps()
+        {
+            foreach (object step in OpenProject()) yield return step;
+            yield return Until("the section window", () => Window("SectionForm") != null, 30);
+            Form sections = Window("SectionForm");
+            sections.Activate();
+            dynamic grid = Get(Get(sections, "sectionsControl"), "Grid");
+            yield return Until("the list's rows", () => grid.Rows.Count > 0, 20);
+            Note("filter sections before", Keys(grid));
+
+            foreach (object step in UserFilter("Long sections", "OBJ_Length", ">", "35")) yield return step;
+            yield return Until("the list filtered", () => Keys(grid) != "H1|H2", 20);
+            Note("filter sections user filter", Keys(grid));
+            Drawn((Control)Get(sections, "sectionsControl"), "filter-sections");
+            string saved = Path.Combine((string)Static("TORLATIX.Core.LOGIC.V9DataStructure, TORLATIX.Core", "RootFolder"), "Common", "Config", "FilterUserConfig.conf");
+            Note("filter saved", File.Exists(saved) ? string.Join(" ", File.ReadAllLines(saved).Select(l => l.Trim()).Where(l => l.StartsWith("<Name>") || l.StartsWith("<Column>") || l.StartsWith("<Operator>") || l.StartsWith("<Value>"))) : "none");
+
+            // the user filter's button, clicked as the ribbon's click does: its state toggled, then its case
+            var states = new List<string>();
+            foreach (bool on in new[] { false, true })
+            {
+                string before = Keys(grid);
+                Post(() =>
+                {
+                    ((dynamic)Tool("FILTER_APPLY_USER_FILTER")).Checked = on;
+                    Call(Main, "ApplyUserFilter");
+                });
+                yield return Until("the user filter " + on, () => Keys(grid) != before, 10);
+                states.Add((on ? "on:" : "off:") + Keys(grid));
+            }
+            Note("filter user filter button", string.Join(" ", states));
+
+            // show inspected only: its case picks the quick filter and checks its button (whose click applies it)
+            Post(() =>
+            {
+                ((dynamic)Tool("FILTER_SHOW_INSPECTED_ONLY")).Checked = true;
+                Call(Main, "ShowInspectedOnly", true);
+                Call(Main, "ApplyFilter", true);
+            });
+            yield return Until("the quick filter", () => ((dynamic)Static("TORLATIX.ValvaRia.Database.Filter.VxFilterProvider, TORLATIX.ValvaRia.Database", "VxFilter")).ActiveTabQuery?.Predefined == true, 10);
+            yield return null;
+            Note("filter inspected only", ((dynamic)Static("TORLATIX.ValvaRia.Database.Filter.VxFilterProvider, TORLATIX.ValvaRia.Database", "VxFilter")).ActiveTabQuery.Name + ": " + Keys(grid));
+            Post(() => Call(Main, "ClearFilter"));
+            yield return null;
+
+            // the node window and a filter on the node's name
+            Post(() => Call(Main, "RunFunction_NodeEditor"));
+            yield return Until("the node window", () => Window("NodeForm") != null, 30);
+            dynamic nodes = Get(Get(Window("NodeForm"), "nodesControl"), "Grid");
+            yield return Until("the nodes listed", () => nodes.Rows.Count > 0, 30);
+            Note("filter nodes before", Project.ActiveSecLatNod + " " + Keys(nodes));
+            foreach (object step in UserFilter("Node S2", "OBJ_Key", "=", "S2")) yield return step;
+            yield return Until("the nodes filtered", () => Keys(nodes) != "S1|S2|S3", 20);
+            Note("filter nodes user filter", Keys(nodes));
+            Drawn((Control)Get(Window("NodeForm"), "nodesControl"), "filter-nodes");
+            Post(() => Call(Main, "ClearFilter"));
+            Post(() => Call(Main, "RunFunction_SectionEditor"));
+            yield return Until("the section window active", () => Main.ActiveMdiChild?.GetType().Name == "SectionForm", 10);
+        }
+
+        /// <summary>The filter dialog opened, a new filter of that name with one condition (its cells clicked, then picked or typed), applied, saved, closed.</summary>
+        private IEnumerable<object> UserFilter(string name, string column, string compare, string value)
+        {
+            Post(() => Call(Main, "EditUserFilter"));
+            yield return Until("the filter dialog", () => Window("VXFilterDialog")?.Visible == true, 20);
+            Form dialog = Window("VXFilterDialog");
+            Post(() => Call(dialog, "btnNewQuery_Click", null, EventArgs.Empty));
+            yield return ForDialog("VXFilterDialogNewFilterName", 20);
+            Form naming = Dialog;
+            Post(() =>
+            {
+                TypeInto(Find(naming, "txName"), name);
+                Call(naming, "cmdOk_Click", null, EventArgs.Empty);
+            });
+            dynamic conditions = Get(dialog, "gridConditions");
+            yield return Until("the filter's condition row", () => conditions.Rows.Count == 1, 20);
+            Post(() =>
+            {
+                foreach (var cell in new[] { Tuple.Create("FilterField", column), Tuple.Create("CompareOperator", compare), Tuple.Create("FilterValue", value) })
+                {
+                    conditions.ActiveCell = conditions.Rows[0].Cells[cell.Item1];
+                    conditions.ActiveCell.Value = cell.Item2;
+                }
+            });
+            yield return null;
+            Shot("filter-dialog-" + column);
+            object item = conditions.Rows[0].ListObject;
+            Note("filter condition " + name, Get(item, "FilterField") + " " + Get(item, "CompareOperator") + " " + Get(item, "FilterValue"));
+            Post(() => Call(dialog, "btnApplyFilter_Click", null, EventArgs.Empty));
+            yield return null;
+            Post(() => Call(dialog, "btnSave_Click", null, EventArgs.Empty));
+            yield return null;
+            Post(dialog.Close);
+            yield return Until("the filter dialog closed", () => dialog.IsDisposed || !dialog.Visible, 10);
+        }
+
+        private static string Keys(dynamic grid)
+        {
+            var keys = new List<string>();
+            foreach (dynamic row in grid.Rows)
+                keys.Add((string)((dynamic)Get(row.ListObject, "DataObject")).OBJ_Key);
+            keys.Sort();
+            return string.Join("|", keys);
+        }
+    }
+}

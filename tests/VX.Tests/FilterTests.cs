@@ -1,0 +1,37 @@
+using Xunit;
+
+namespace VX.Tests
+{
+    /// <summary>Issue 19, job 12: the filters of the section and node lists (the driver's FilterGroup).</summary>
+    [Collection("Tools")]
+    public class FilterTests
+    {
+        private readonly ToolsRun vx;
+
+        public FilterTests(ToolsRun vx) => this.vx = vx;
+
+        /// <summary>
+        /// A user filter made in the filter dialog, length greater than 35, leaves H2 (40 m) in the section list and not
+        /// H1 (30 m); saved, the user filters' file holds it; the user filter's button takes it off and on again.
+        /// </summary>
+        [Fact]
+        public void A_user_filter_on_the_length_leaves_the_longer_section()
+        {
+            Assert.True(vx.Seen.ContainsKey("filter sections user filter"), string.Join(" | ", vx.Seen));
+            Assert.Equal("H1|H2", vx.Seen["filter sections before"]);
+            Assert.Equal("OBJ_Length > 35", vx.Seen["filter condition Long sections"]);
+            Assert.Equal("H2", vx.Seen["filter sections user filter"]);
+            Assert.EndsWith("<Name>Long sections</Name> <Column>OBJ_Length</Column> <Operator>&gt;</Operator> <Value>35</Value>", vx.Seen["filter saved"]);
+            Assert.Equal("off:H1|H2 on:H2", vx.Seen["filter user filter button"]);
+        }
+
+        /// <summary>The node list filtered on the node's name: S2 of S1, S2, S3.</summary>
+        [Fact]
+        public void A_user_filter_on_the_node_name_leaves_that_node()
+        {
+            Assert.True(vx.Seen.ContainsKey("filter nodes user filter"), string.Join(" | ", vx.Seen));
+            Assert.Equal("OBJ_Key = S2", vx.Seen["filter condition Node S2"]);
+            Assert.Equal("S2", vx.Seen["filter nodes user filter"]);
+        }
+    }
+}
