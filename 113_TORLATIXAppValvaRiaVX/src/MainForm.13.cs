@@ -105,7 +105,6 @@ namespace TORLATIX.App.ValvaRia.VX
 				Super.MainVideoContainer.Reset();
 			}
 			Messaging.SpreadMessage(vxFilter, Messages.MessageRefreshTabsIconSummary, new object[0]);
-			Messaging.SpreadMessage(vxFilter, Messages.VXFilterChanged, new object[0]);
 			RefreshShowInspectedOnlyButtonState();
 		}
 		private void RefreshShowInspectedOnlyButtonState()
@@ -352,7 +351,6 @@ namespace TORLATIX.App.ValvaRia.VX
 				Super.MainVideoContainer.Reset();
 			}
 			Messaging.SpreadMessage(vxFilter, Messages.MessageRefreshTabsIconSummary, new object[0]);
-			Messaging.SpreadMessage(vxFilter, Messages.VXFilterChanged, new object[0]);
 		}
 		private void UpdateFilterMenu()
 		{

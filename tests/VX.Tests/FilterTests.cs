@@ -25,6 +25,17 @@ namespace VX.Tests
             Assert.Equal("off:H1|H2 on:H2", vx.Seen["filter user filter button"]);
         }
 
+        /// <summary>
+        /// Show inspected only applies the quick filter of sections whose inspection has observations: H1 and H2 (each
+        /// inspected, three observations).
+        /// </summary>
+        [Fact]
+        public void Show_inspected_only_lists_the_inspected_sections()
+        {
+            Assert.True(vx.Seen.ContainsKey("filter inspected only"), string.Join(" | ", vx.Seen));
+            Assert.Equal("Ignore sections with no observations: H1|H2", vx.Seen["filter inspected only"]);
+        }
+
         /// <summary>The node list filtered on the node's name: S2 of S1, S2, S3.</summary>
         [Fact]
         public void A_user_filter_on_the_node_name_leaves_that_node()

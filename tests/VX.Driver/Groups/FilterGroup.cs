@@ -48,7 +48,9 @@ namespace VX.Tests
             }
             Note("filter user filter button", string.Join(" ", states));
 
-            // show inspected only: its case picks the quick filter and checks its button (whose click applies it)
+            // show inspected only: its case picks the quick filter and checks its button (whose click applies it); the
+            // inspections' control flags as VX's own new inspection writes them (0: none), the run's project has none
+            ObjectDialogsGroup.Rows("UPDATE SECINSP SET INS_Control = 0 WHERE INS_Key IN ('I-H1', 'I-H2')");
             Post(() =>
             {
                 ((dynamic)Tool("FILTER_SHOW_INSPECTED_ONLY")).Checked = true;
@@ -58,8 +60,15 @@ namespace VX.Tests
             yield return Until("the quick filter", () => ((dynamic)Static("TORLATIX.ValvaRia.Database.Filter.VxFilterProvider, TORLATIX.ValvaRia.Database", "VxFilter")).ActiveTabQuery?.Predefined == true, 10);
             yield return null;
             Note("filter inspected only", ((dynamic)Static("TORLATIX.ValvaRia.Database.Filter.VxFilterProvider, TORLATIX.ValvaRia.Database", "VxFilter")).ActiveTabQuery.Name + ": " + Keys(grid));
-            Post(() => Call(Main, "ClearFilter"));
-            yield return null;
+            // (its button clicked off: the list unfiltered again)
+            Post(() =>
+            {
+                ((dynamic)Tool("FILTER_SHOW_INSPECTED_ONLY")).Checked = false;
+                Call(Main, "ShowInspectedOnly", false);
+                Call(Main, "ApplyFilter", true);
+            });
+            yield return Until("the quick filter off", () => !((dynamic)Static("TORLATIX.ValvaRia.Database.Filter.VxFilterProvider, TORLATIX.ValvaRia.Database", "VxFilter")).IsSectionFilterActive, 10);
+            ObjectDialogsGroup.Rows("UPDATE SECINSP SET INS_Control = NULL WHERE INS_Key IN ('I-H1', 'I-H2')");
 
             // the node window and a filter on the node's name
             Post(() => Call(Main, "RunFunction_NodeEditor"));
@@ -70,7 +79,13 @@ namespace VX.Tests
             foreach (object step in UserFilter("Node S2", "OBJ_Key", "=", "S2")) yield return step;
             yield return Until("the nodes filtered", () => Keys(nodes) != "S1|S2|S3", 20);
             Note("filter nodes user filter", Keys(nodes));
-            Drawn((Control)Get(Window("NodeForm"), "nodesControl"), "filter-nodes");
+            Shot("filter-nodes");
+            Post(() =>
+            {
+                ((dynamic)Tool("FILTER_APPLY_USER_FILTER")).Checked = false;
+                Call(Main, "ApplyUserFilter");
+            });
+            yield return Until("the nodes unfiltered", () => Keys(nodes) == "S1|S2|S3", 10);
             Post(() => Call(Main, "ClearFilter"));
             Post(() => Call(Main, "RunFunction_SectionEditor"));
             yield return Until("the section window active", () => Main.ActiveMdiChild?.GetType().Name == "SectionForm", 10);

@@ -276,6 +276,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
             if (vxQuery == ActiveTabQuery)
             {
                 IsActiveTabFilterActive = true;
+                Messaging.SpreadMessage(this, Messages.VXFilterChanged);
                 return;
             }
             
@@ -293,6 +294,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
             {
                 ApplyFilter?.Invoke();
             }
+            // (the windows that list the tab's objects load them again)
+            Messaging.SpreadMessage(this, Messages.VXFilterChanged);
         }
 
         #endregion

@@ -167,6 +167,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
                         break;
                     }
             }
+            Messaging.SpreadMessage(this, Messages.VXFilterChanged);
         }
 
 
