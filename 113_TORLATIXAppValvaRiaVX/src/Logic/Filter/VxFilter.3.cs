@@ -276,6 +276,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
             if (vxQuery == ActiveTabQuery)
             {
                 IsActiveTabFilterActive = true;
+                Messaging.SpreadMessage(this, Messages.VXFilterChanged);
                 return;
             }
             
@@ -293,6 +294,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
             {
                 ApplyFilter?.Invoke();
             }
+            // (the windows that list the tab's objects load them again)
+            Messaging.SpreadMessage(this, Messages.VXFilterChanged);
         }
 
         #endregion
@@ -857,6 +860,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Filter
             // first, each relation cloned so that callers can change it; null means there is no
             // path.
             List<VXFilterRelation> relations = null;
+            // A column of the root table itself needs no join
+            if (table == rootTable && visitedTables == null)
+                return new List<VXFilterRelation>();
             if (visitedTables == null)
             {
                 visitedTables = new List<string>();
