@@ -165,6 +165,8 @@ namespace VXInstall
             Copy(Path.Combine(shipped, "Common"), Path.Combine(docs, "Common"));
             // the validation rule sets' folder the project windows' validation panel lists (PanelForValidation)
             Directory.CreateDirectory(Path.Combine(docs, "Common", "DataValidator"));
+            // the Miraculix editor's mappings folder, which it lists when a template is chosen (MiraculixEditorConstants)
+            Directory.CreateDirectory(Path.Combine(docs, "Common", "Config", "MiraculixEditor"));
             new XElement("WebIntegrationConfig", new XElement("ValvaRiaWebPath", $"http://127.0.0.1:{webPort}/"))
                 .Save(Path.Combine(docs, "Common", "Config", "WebIntegrationConfig.conf"));
             new XElement("WebIntegrationConfig", new XElement("LicensingServerUrl", $"http://127.0.0.1:{licencePort}/"))

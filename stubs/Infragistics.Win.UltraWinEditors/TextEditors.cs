@@ -312,8 +312,12 @@ namespace Infragistics.Win.UltraWinEditors
         public void SelectAll() => _combo.SelectAll();
     }
 
-    public partial class UltraCheckEditor : CheckBox
+    public partial class UltraCheckEditor : CheckBox, ISupportInitialize
     {
+        public void BeginInit() { }
+
+        public void EndInit() { }
+
         public Appearance Appearance { get; set; } = new Appearance();
 
         public Appearance IndeterminateAppearance { get; set; } = new Appearance();
