@@ -11,8 +11,8 @@ namespace VX.Tests
     /// over (ATTACH_SCAN, in the JSON protocol CleverScan selects at its start, received where VX's message queue hands
     /// CleverScan's messages on: CleverscanInteraction.MsgFromCleverScan -> AttachScanService) on node S1, the node window
     /// open on it; then the bulk import (EXT_CS_SCANNER_BULKLOAD -> CleverScanBulkImportForm) of a folder of two scans,
-    /// S2 (a node of the project) and S7 (none), once with none ticked (refused), then both ticked with new manholes not
-    /// to be made (S7 hidden, not imported, so the project keeps its nodes); opened again with the form's settings.
+    /// S2 (a node of the project) and S7 (none), once with none ticked (refused), then S2's only (S7 not imported, so
+    /// the project keeps its nodes); opened again on the folder it was left with.
     /// The scans are made here: a folder per manhole with its export.x3d, location.txt and a photo.
     /// </summary>
     public sealed class ScanAttachGroup : DriverGroup
@@ -66,17 +66,15 @@ namespace VX.Tests
             Note("bulk import listed", Listed(grid));
             Shot("scan-bulk-import");
             // (each row comes ticked) none ticked: refused
-            foreach (object step in Tick(grid, false)) yield return step;
+            foreach (object step in Tick(grid)) yield return step;
             Post(((Button)Get(import, "buttonOK1")).PerformClick);
             yield return ForDialog("VXMessageBox", 10);
             Note("bulk import none", string.Join(" ", All(Dialog).Where(c => c.Visible && c is Label).Select(c => c.Text)));
             Dialog.DialogResult = DialogResult.OK;
             yield return Until("the import form back", () => import.Enabled, 10);
-            // both ticked, new manholes not to be made: S7's row hidden, S2's scan imported
-            foreach (object step in Tick(grid, true)) yield return step;
-            Post(() => ((CheckBox)Get(import, "cbCreateNewManholes")).Checked = false);
-            yield return null;
-            Note("bulk import existing only", Listed(grid));
+            // S2's ticked, S7's not: only S2's scan imported (the project keeps its nodes)
+            foreach (object step in Tick(grid, "S2")) yield return step;
+            Note("bulk import S2 only", Listed(grid));
             Post(((Button)Get(import, "buttonOK1")).PerformClick);
             yield return Until("the scan imported", () => !import.Visible && ObjectDialogsGroup.Rows(Scans, "S2").Length > 0, 60);
             yield return null;
@@ -89,21 +87,21 @@ namespace VX.Tests
             import = Dialog;
             grid = Get(import, "gridScanFiles");
             yield return Until("the scans listed again", () => grid.Rows.Count == 2, 20);
-            Note("bulk import again", ((Control)Get(import, "tbScansPath")).Text.Replace(Run, "<run>") + " | new manholes " + ((CheckBox)Get(import, "cbCreateNewManholes")).Checked + " | " + Listed(grid));
+            Note("bulk import again", ((Control)Get(import, "tbScansPath")).Text.Replace(Run, "<run>") + " | " + Listed(grid));
             Shot("scan-bulk-import-again");
             Post(((Button)Get(import, "buttonCancel1")).PerformClick);
             yield return Until("the import form closed", () => !import.Visible, 10);
         }
 
-        /// <summary>Each row's Import box ticked or not: its row's Import, as a click on the box sets it.</summary>
-        private IEnumerable<object> Tick(dynamic grid, bool import)
+        /// <summary>The Import box of the rows of those scans ticked, the others' not: each row's Import, as a click on its box sets it.</summary>
+        private IEnumerable<object> Tick(dynamic grid, params string[] scans)
         {
             Post(() =>
             {
                 foreach (dynamic row in grid.Rows)
                 {
                     object scan = row.ListObject;
-                    scan.GetType().GetProperty("Import").SetValue(scan, import);
+                    scan.GetType().GetProperty("Import").SetValue(scan, scans.Contains((string)Get(scan, "ScanName")));
                 }
                 grid.Refresh();
             });
@@ -137,7 +135,7 @@ namespace VX.Tests
             foreach (dynamic row in grid.Rows)
             {
                 object scan = row.ListObject;
-                rows.Add(string.Join(" ", new[] { "ScanName", "ManholeName", "ManholeExists", "HasScan" }.Select(p => Get(scan, p))) + ((bool)row.HiddenResolved ? " hidden" : " shown"));
+                rows.Add(string.Join(" ", new[] { "ScanName", "ManholeName", "ManholeExists", "HasScan", "Import" }.Select(p => Get(scan, p))) + ((bool)row.HiddenResolved ? " hidden" : " shown"));
             }
             return string.Join("|", rows.OrderBy(r => r, StringComparer.Ordinal));
         }

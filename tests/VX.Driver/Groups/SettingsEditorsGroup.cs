@@ -56,7 +56,7 @@ namespace VX.Tests
             // saved without the catalog names: refused
             Post(((Button)Get(editor, "btnSave")).PerformClick);
             yield return ForDialog("VXMessageBox", 10);
-            Note("miraculix save refused", string.Join(" ", All(Dialog).Where(c => c.Visible && c is Label).Select(c => c.Text)));
+            Note("miraculix save refused", Said(Dialog));
             Dialog.DialogResult = DialogResult.OK;
             yield return null;
             foreach (var (box, text) in new[] { ("txtCatalogBase", "WRC base"), ("txtCatalogCustom", "WRC custom"), ("txtCnamePrefix", "P1_") })
@@ -73,7 +73,7 @@ namespace VX.Tests
                 Button(save, "Save").PerformClick();
             });
             yield return ForDialog("VXMessageBox", 20);
-            Note("miraculix saved", string.Join(" ", All(Dialog).Where(c => c.Visible && c is Label).Select(c => c.Text)) + " | " + string.Join(",", Directory.GetFiles(folder).Select(Path.GetFileName)));
+            Note("miraculix saved", Said(Dialog) + " | " + string.Join(",", Directory.GetFiles(folder).Select(Path.GetFileName)));
             Dialog.DialogResult = DialogResult.OK;
             yield return null;
             var saved = System.Xml.Linq.XDocument.Load(Path.Combine(folder, "Sewer mapping.conf")).Root;
@@ -90,7 +90,7 @@ namespace VX.Tests
             model = Get(editor, "m_viewModel");
             foreach (object step in Choose(editor, "comboSectionCatalog", catalog)) yield return step;
             foreach (object step in Choose(editor, "comboSectionTemplate", InstalledTemplate, "VXMessageBox")) yield return step;
-            Note("miraculix offered", string.Join(" ", All(Dialog).Where(c => c.Visible && c is Label).Select(c => c.Text)));
+            Note("miraculix offered", Said(Dialog));
             Dialog.DialogResult = DialogResult.Yes;
             yield return Until("the mapping loaded", () => model.CatalogBase == "WRC base", 20);
             yield return null;
@@ -133,7 +133,7 @@ namespace VX.Tests
             // a relative target: refused, the field set back
             Post(() => TypeInto((Control)Get(editor, "textTarget"), "contractor-backup"));
             yield return ForDialog("VXMessageBox", 10);
-            string refused = string.Join(" ", All(Dialog).Where(c => c.Visible && c is Label).Select(c => c.Text));
+            string refused = Said(Dialog);
             Dialog.DialogResult = DialogResult.OK;
             yield return null;
             Note("contractor wrong target", refused + " | " + ((Control)Get(editor, "textTarget")).Text);
@@ -158,7 +158,7 @@ namespace VX.Tests
             // Tools, Backup: the set saved, the file copied under the target
             Post(() => Call(editor, "menuMainToolsBackup_Click", editor, EventArgs.Empty));
             yield return ForDialog("VXMessageBox", 20);
-            Note("contractor backup", string.Join(" ", All(Dialog).Where(c => c.Visible && c is Label).Select(c => c.Text)) + " | "
+            Note("contractor backup", Said(Dialog) + " | "
                 + string.Join(",", Directory.GetFiles(target, "*", SearchOption.AllDirectories).Select(f => f.Substring(target.Length) + ": " + File.ReadAllText(f))));
             Dialog.DialogResult = DialogResult.OK;
             yield return null;
@@ -167,7 +167,7 @@ namespace VX.Tests
             File.WriteAllText(crew, "crew B");
             Post(() => Call(editor, "menuMainToolsRestore_Click", editor, EventArgs.Empty));
             yield return ForDialog("VXMessageBox", 20);
-            Note("contractor restore", string.Join(" ", All(Dialog).Where(c => c.Visible && c is Label).Select(c => c.Text)) + " | " + File.ReadAllText(crew));
+            Note("contractor restore", Said(Dialog) + " | " + File.ReadAllText(crew));
             Dialog.DialogResult = DialogResult.OK;
             yield return null;
             // closed (its question answered Yes) and opened again: the set as saved
@@ -211,6 +211,9 @@ namespace VX.Tests
             return string.Join(" | ", new[] { "BAK_Name", "BAK_Description", "BAK_Target" }.Select(c => Convert.ToString(row[c]).Replace(Run, "<run>")))
                 + " | " + string.Join(",", set.Tables["ItemList"].Rows.Cast<System.Data.DataRow>().Select(r => r["IL_Type"] + " " + Convert.ToString(r["IL_FilePath"]).Replace(Run, "<run>")));
         }
+
+        /// <summary>What a message box says.</summary>
+        private static string Said(Form box) => string.Join(" ", All(box).Where(c => c.Visible && c is Label).Select(c => c.Text));
 
         /// <summary>Clicks the ribbon tool where the licence leaves it enabled, else runs its case of ExecuteTool.</summary>
         private void ClickOrRun(string key)
