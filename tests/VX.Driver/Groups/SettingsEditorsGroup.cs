@@ -42,14 +42,14 @@ namespace VX.Tests
             dynamic model = Get(editor, "m_viewModel");
             Note("miraculix catalogs", string.Join(",", ((IEnumerable<dynamic>)model.Catalogs).Select(c => (string)c.Name)));
             Guid catalog = ((IEnumerable<dynamic>)model.Catalogs).Select(c => (Guid)c.Pk).First(pk => pk == InstalledCatalog);
-            foreach (object step in Choose(editor, "comboSectionCatalog", catalog)) yield return step;
+            foreach (object step in Set(editor, "comboSectionCatalog", catalog)) yield return step;
             Note("miraculix templates", string.Join(",", ((IEnumerable<dynamic>)model.Templates).Select(t => (string)t.Name)));
-            foreach (object step in Choose(editor, "comboSectionTemplate", InstalledTemplate)) yield return step;
+            foreach (object step in Set(editor, "comboSectionTemplate", InstalledTemplate)) yield return step;
             yield return Until("the template's fields", () => model.FieldsFiltered.Count > 0, 20);
             foreach (string kind in new[] { "Node", "Latheral" })
             {
-                foreach (object step in Choose(editor, "combo" + kind + "Catalogs", catalog)) yield return step;
-                foreach (object step in Choose(editor, "combo" + kind + "Templates", InstalledTemplate)) yield return step;
+                foreach (object step in Set(editor, "combo" + kind + "Catalogs", catalog)) yield return step;
+                foreach (object step in Set(editor, "combo" + kind + "Templates", InstalledTemplate)) yield return step;
             }
             // (the installed catalog's columns carry no Miraculix export names: its field list is empty)
             Note("miraculix lists", model.FieldsFiltered.Count + " template fields, " + model.CatalogFields.Count + " catalog fields");
@@ -60,18 +60,12 @@ namespace VX.Tests
             Dialog.DialogResult = DialogResult.OK;
             yield return null;
             foreach (var (box, text) in new[] { ("txtCatalogBase", "WRC base"), ("txtCatalogCustom", "WRC custom"), ("txtCnamePrefix", "P1_") })
-                foreach (object step in Choose(editor, box, text)) yield return step;
+                foreach (object step in Set(editor, box, text)) yield return step;
             Shot("miraculix-editor");
             string folder = (string)Static("TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Mappings.MiraculixEditorConstants, TORLATIX.ValvaRia.DataExchange.Standards", "MappingsFolder");
             Post(((Button)Get(editor, "btnSave")).PerformClick);
             yield return ForDialog("DialogForm", 20);
-            Form save = Dialog;
-            yield return null;
-            Post(() =>
-            {
-                All(save).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = Path.Combine(folder, "Sewer mapping.conf");
-                Button(save, "Save").PerformClick();
-            });
+            Choose(Dialog, Path.Combine(folder, "Sewer mapping.conf"), "Save");
             yield return ForDialog("VXMessageBox", 20);
             Note("miraculix saved", Said(Dialog) + " | " + string.Join(",", Directory.GetFiles(folder).Select(Path.GetFileName)));
             Dialog.DialogResult = DialogResult.OK;
@@ -88,8 +82,8 @@ namespace VX.Tests
             yield return Until("the Miraculix editor again", () => Window("MiraculixEditorView") != null && Window("MiraculixEditorView") != editor, 30);
             editor = Window("MiraculixEditorView");
             model = Get(editor, "m_viewModel");
-            foreach (object step in Choose(editor, "comboSectionCatalog", catalog)) yield return step;
-            foreach (object step in Choose(editor, "comboSectionTemplate", InstalledTemplate, "VXMessageBox")) yield return step;
+            foreach (object step in Set(editor, "comboSectionCatalog", catalog)) yield return step;
+            foreach (object step in Set(editor, "comboSectionTemplate", InstalledTemplate, "VXMessageBox")) yield return step;
             Note("miraculix offered", Said(Dialog));
             Dialog.DialogResult = DialogResult.Yes;
             yield return Until("the mapping loaded", () => model.CatalogBase == "WRC base", 20);
@@ -103,7 +97,7 @@ namespace VX.Tests
         }
 
         /// <summary>An entry of one of the editor's drop-downs chosen or a text typed, as a user leaves the field; with a dialog, that dialog awaited.</summary>
-        private IEnumerable<object> Choose(Form editor, string field, object value, string dialog = null)
+        private IEnumerable<object> Set(Form editor, string field, object value, string dialog = null)
         {
             dynamic box = Get(editor, field);
             Post(() =>
@@ -143,15 +137,11 @@ namespace VX.Tests
             Post(() => Call(editor, "menuMainEditAddFile_Click", editor, EventArgs.Empty));
             yield return ForDialog("DialogForm", 20);
             Form files = Dialog;
-            foreach (string name in new[] { Path.GetDirectoryName(crew), Path.GetFileName(crew) })
-            {
-                yield return null;
-                Post(() =>
-                {
-                    All(files).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = name;
-                    Button(files, "Open").PerformClick();
-                });
-            }
+            Choose(files, crew, null);
+            // (Open a second later: Mono's file view may still be drawing the folder, see DriverGroup.Choose's callers)
+            yield return null;
+            yield return null;
+            Post(Button(files, "Open").PerformClick);
             var grid = (DataGridView)Get(editor, "dataGridView");
             yield return Until("the file listed", () => grid.Rows.Count > 0, 10);
             Shot("contractor-settings");
