@@ -26,8 +26,8 @@ namespace VX.Tests
 
         /// <summary>
         /// The bulk import of a folder of the scans of S2 (a node of the project) and S7 (none): both listed; OK with none
-        /// ticked is refused; S2's ticked and S7's not, only S2's scan is attached (no node S7 made); opened again, the
-        /// form lists the folder it was left with.
+        /// ticked is refused; both ticked but new manholes not to be made, S7's row is hidden and only S2's scan is
+        /// attached (no node S7 made); opened again, the form shows the folder and the setting it was left with.
         /// </summary>
         [Fact]
         public void The_bulk_import_attaches_the_ticked_scans_of_the_shown_rows()
@@ -35,12 +35,12 @@ namespace VX.Tests
             Assert.True(vx.Seen.ContainsKey("bulk import again"), string.Join(" | ", vx.Seen));
             Assert.Equal("S2 S2 True False True shown|S7 S7 False False True shown", vx.Seen["bulk import listed"]);
             Assert.Equal("Please select scan to import", vx.Seen["bulk import none"]);
-            Assert.Equal("S2 S2 True False True shown|S7 S7 False False False shown", vx.Seen["bulk import S2 only"]);
+            Assert.Equal("S2 S2 True False True shown|S7 S7 False False True hidden", vx.Seen["bulk import existing only"]);
             Assert.Equal("S2:TVI 2026-12-01 10:30  0 CSC export.x3d S2_", vx.Seen["bulk imported S2"]);
             Assert.Equal("S2_/ExternalPhotos/cover.jpg,S2_/export.x3d,S2_/location.txt ", vx.Seen["bulk imported files"]);
             Assert.Equal("S1 MULTIPOINT ZM (100.5 200.25 3.5 512)|S2 MULTIPOINT ZM (110 210 3 512)|S3 ", vx.Seen["bulk imported nodes"]);
-            Assert.StartsWith("<run>/scans/bulk | S2 S2 True ", vx.Seen["bulk import again"]);
-            Assert.Contains("|S7 S7 False ", vx.Seen["bulk import again"]);
+            Assert.StartsWith("<run>/scans/bulk | new manholes False | S2 S2 True ", vx.Seen["bulk import again"]);
+            Assert.EndsWith("|S7 S7 False False True hidden", vx.Seen["bulk import again"]);
         }
     }
 }

@@ -11,8 +11,9 @@ namespace VX.Tests
     /// over (ATTACH_SCAN, in the JSON protocol CleverScan selects at its start, received where VX's message queue hands
     /// CleverScan's messages on: CleverscanInteraction.MsgFromCleverScan -> AttachScanService) on node S1, the node window
     /// open on it; then the bulk import (EXT_CS_SCANNER_BULKLOAD -> CleverScanBulkImportForm) of a folder of two scans,
-    /// S2 (a node of the project) and S7 (none), once with none ticked (refused), then S2's only (S7 not imported, so
-    /// the project keeps its nodes); opened again on the folder it was left with.
+    /// S2 (a node of the project) and S7 (none), once with none ticked (refused), then both ticked with new manholes not
+    /// to be made (S7's row hidden and not imported, so the project keeps its nodes); opened again with the folder and
+    /// the setting it was left with.
     /// The scans are made here: a folder per manhole with its export.x3d, location.txt and a photo.
     /// </summary>
     public sealed class ScanAttachGroup : DriverGroup
@@ -72,9 +73,23 @@ namespace VX.Tests
             Note("bulk import none", string.Join(" ", All(Dialog).Where(c => c.Visible && c is Label).Select(c => c.Text)));
             Dialog.DialogResult = DialogResult.OK;
             yield return Until("the import form back", () => import.Enabled, 10);
-            // S2's ticked, S7's not: only S2's scan imported (the project keeps its nodes)
-            foreach (object step in Tick(grid, "S2")) yield return step;
-            Note("bulk import S2 only", Listed(grid));
+            yield return null;
+            // (under Mono the form's OK button ends the dialog even though its handler keeps it open with DialogResult
+            // None: the user opens it again, on the folder it saved)
+            Note("bulk import after refusal", import.Visible ? "open" : "closed");
+            if (!import.Visible)
+            {
+                RunTool("EXT_CS_SCANNER_BULKLOAD");
+                yield return ForDialog("CleverScanBulkImportForm", 30);
+                import = Dialog;
+                grid = Get(import, "gridScanFiles");
+                yield return Until("the scans listed again", () => grid.Rows.Count == 2, 20);
+            }
+            // both ticked, new manholes not to be made: S7's row hidden, only S2's scan imported (the project keeps its nodes)
+            foreach (object step in Tick(grid, "S2", "S7")) yield return step;
+            Post(() => ((CheckBox)Get(import, "cbCreateNewManholes")).Checked = false);
+            yield return null;
+            Note("bulk import existing only", Listed(grid));
             Post(((Button)Get(import, "buttonOK1")).PerformClick);
             yield return Until("the scan imported", () => !import.Visible && ObjectDialogsGroup.Rows(Scans, "S2").Length > 0, 60);
             yield return null;
@@ -87,7 +102,7 @@ namespace VX.Tests
             import = Dialog;
             grid = Get(import, "gridScanFiles");
             yield return Until("the scans listed again", () => grid.Rows.Count == 2, 20);
-            Note("bulk import again", ((Control)Get(import, "tbScansPath")).Text.Replace(Run, "<run>") + " | " + Listed(grid));
+            Note("bulk import again", ((Control)Get(import, "tbScansPath")).Text.Replace(Run, "<run>") + " | new manholes " + ((CheckBox)Get(import, "cbCreateNewManholes")).Checked + " | " + Listed(grid));
             Shot("scan-bulk-import-again");
             Post(((Button)Get(import, "buttonCancel1")).PerformClick);
             yield return Until("the import form closed", () => !import.Visible, 10);
