@@ -9,7 +9,7 @@
 //   <dir>/TORLATIX/dataroot.vx      names the documents root
 //   <dir>/docs                      the documents root: Common/Schemas, Common/Templates (the template
 //                                    of VXInstall/Templates), Common/Catalogs (its observation catalog,
-//                                    VXInstall/Catalogs), Common/DataExchange, Common/Config/WebIntegrationConfig.conf
+//                                    VXInstall/Catalogs; an empty MethodCatalogs), Common/DataExchange, Common/Config/WebIntegrationConfig.conf
 //                                    (web stand-in) and ScoringCatalogSelector.xml (VXInstall/Common: the catalog's scoring),
 //                                    Common/Resources/sqlCE (empty WCUSER and WCMETA databases),
 //                                    ServiceConfig.xml (licence server stand-in), the system
@@ -145,6 +145,8 @@ namespace VXInstall
             File.WriteAllText(Path.Combine(templates, "Sewer_LFD.xml"), File.ReadAllText(Path.Combine(templates, "Sewer.xml"))
                 .Replace(Template.ToString(), LanesForDrainsTemplate.ToString()).Replace("<Name>WRC_MSCC5_UK</Name>", "<Name>WRC_MSCC5_UK_LFD</Name>"));
             InstallCatalogs(Path.Combine(shipped, "Catalogs"), Path.Combine(docs, "Common", "Catalogs"));
+            // the rehab catalogs' folder (empty: the rehab catalog editor saves there; the work order panes list it)
+            Directory.CreateDirectory(Path.Combine(docs, "Common", "Catalogs", "MethodCatalogs"));
             // the symbol images the pipe graph draws (PipeNetworkDrawing: Common/Resources/Symbol)
             Copy(Path.Combine(shipped, "Resources"), Path.Combine(docs, "Common", "Resources"));
             // the data exchange settings, schemas and transformations (063's DataExchange folder), where VX's

@@ -980,7 +980,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // price of 3.50 gives a total of 42.00.
             if (!massPlanning)
             {
-                m_WCProject.UserDatabase.Entity.SaveChanges(false);
+                m_WCProject.UserDatabase.Entity.SaveChanges();
                 RefreshGrid(ret.POS_PK);
                 Edit(ret, false);
             }

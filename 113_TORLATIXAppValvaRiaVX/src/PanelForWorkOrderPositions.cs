@@ -700,7 +700,7 @@ namespace TORLATIX.App.ValvaRia.VX
 			if (VXMessageBox.Show(Translation.Txt("TORLATIX.App.ValvaRia.VX.PanelForWorkOrderPositions", "ExecuteQuerypProceedQuestion", "This will apply new changes to your data. Do you wish to proceed?"), TORLATIXCommon.Application.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes && m_WCProject.ActiveTabSewerType != 0)
 			{
 				RehabLogicQueriesProvider rehabLogicQueriesProvider = new RehabLogicQueriesProvider();
-				QueryConditionExecutionResult queryConditionExecutionResult = rehabLogicQueriesProvider.ReadAndExecuteCondition(m_WCProject.UserDatabase, (FormBase.ActiveForm as FormBase)?.CurrentWorkOrderPlanningPanel?.CatalogHeader?.Pk, FormBase.ActiveForm.GetVisibleRowKeys()?.Keys.ToArray(), m_WCProject.ActiveTabSewerType);
+				QueryConditionExecutionResult queryConditionExecutionResult = rehabLogicQueriesProvider.ReadAndExecuteCondition(m_WCProject.UserDatabase, (FormBase.ActiveForm as FormBase)?.CurrentWorkOrderPlanningPanel?.CatalogHeader?.Pk, FormBase.ActiveForm.GetVisibleRowKeys(true)?.Keys.ToArray(), m_WCProject.ActiveTabSewerType);
 				if (queryConditionExecutionResult == null)
 				{
 					return;
@@ -711,6 +711,7 @@ namespace TORLATIX.App.ValvaRia.VX
 					// them are saved once. Removals match on inspection, object and Text1 before
 					// being marked deleted.
 					JOBPOS result = (JOBPOS)m_WCProject.NewObject(typeof(JOBPOS), null, m_WCProject.ActiveTabSewerType == SewerItemType.Lateral);
+					m_WCProject.UserDatabase.Entity.JOBPOS.AddObject(result);
 					GridMain.CallWorkOrderJobPosEditAfterNew(result, item);
 				}
 				m_WCProject.UserDatabase.Entity.SaveChanges();

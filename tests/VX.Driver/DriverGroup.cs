@@ -61,6 +61,19 @@ namespace VX.Tests
                 DrawInto(child, picture, new System.Drawing.Point(at.X + child.Left, at.Y + child.Top));
         }
 
+        /// <summary>A row added to a table of a catalog's data set, its values converted to the column types.</summary>
+        protected static System.Data.DataRow Row(System.Data.DataSet data, string table, params (string Column, object Value)[] values)
+        {
+            System.Data.DataRow row = data.Tables[table].NewRow();
+            foreach (var (column, value) in values)
+            {
+                Type type = data.Tables[table].Columns[column].DataType;
+                row[column] = type == value.GetType() ? value : type == typeof(string) ? value.ToString() : Convert.ChangeType(value, type);
+            }
+            data.Tables[table].Rows.Add(row);
+            return row;
+        }
+
         /// <summary>Clicks a ribbon tool by its key (enabled or not, as the ribbon shows it: a disabled tool does nothing).</summary>
         protected void Click(string key)
         {

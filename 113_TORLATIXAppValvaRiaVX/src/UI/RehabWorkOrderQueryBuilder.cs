@@ -105,6 +105,8 @@ namespace TORLATIX.App.ValvaRia.VX.UI
             InitializeHandlers();
             InitializeView(header);
             cmdOk.Click += CmdOk_Click;
+            // OK closes the builder itself once the query is valid and saved; an invalid query keeps it open
+            cmdOk.DialogResult = DialogResult.None;
             cmdCancel.Click += CmdCancel_Click;
         }
 

@@ -379,19 +379,6 @@ namespace VX.Tests
             data.AcceptChanges();
         }
 
-        /// <summary>A row added to a table of the editor's catalog, its values converted to the column types.</summary>
-        private static DataRow Row(DataSet data, string table, params (string Column, object Value)[] values)
-        {
-            DataRow row = data.Tables[table].NewRow();
-            foreach (var (column, value) in values)
-            {
-                Type type = data.Tables[table].Columns[column].DataType;
-                row[column] = type == value.GetType() ? value : type == typeof(string) ? value.ToString() : Convert.ChangeType(value, type);
-            }
-            data.Tables[table].Rows.Add(row);
-            return row;
-        }
-
         private static string Codes(dynamic catalog) =>
             string.Join(",", ((DataSet)catalog.CatalogBase).Tables["BASECODE"].Rows.Cast<DataRow>().Select(r => r["BC_Code"]).OrderBy(c => c));
 

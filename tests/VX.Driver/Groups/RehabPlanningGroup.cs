@@ -1,0 +1,214 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace VX.Tests
+{
+    /// <summary>
+    /// Rehab planning in the section window's work order panes (issue 20, job 6), on the run's project: a rehab catalog
+    /// of the project (Module/Rehab/Rehab_RQ.xml: CIPP 120 and SHL 85.5 a metre) and a rehab job WO3 whose variant V1
+    /// names it, made the main window's current work order job (the project is read-only under the refused licence,
+    /// so the group stores them as the planning stores them). The logic query builder (WORK_ORDER_LOGIC_QUERIES) saves
+    /// a query made in its rows: IF the section is longer than 35 m THEN plan CIPP, ELSE SHL; its execution (WORK_ORDER_LOGIC_QUERIES_EXECUTE, begun where ExecuteTool's case begins, behind the
+    /// licence's feature check of the tool) plans the positions. What the group stores it takes back at its end.
+    /// </summary>
+    public sealed class RehabPlanningGroup : DriverGroup
+    {
+        private const string Data = ", TORLATIX.ValvaRia.Data";
+
+        public override IEnumerable<object> Steps()
+        {
+            foreach (object step in OpenProject()) yield return step;
+            yield return Until("the section window", () => Project.SectionForm != null, 30);
+            Form sections = (Form)Project.SectionForm;
+            string folder = Path.Combine((string)Project.ProjectPath, "Module", "Rehab");
+            bool folderMade = !Directory.Exists(folder);
+            string catalog = Path.Combine(folder, "Rehab_RQ.xml");
+            Guid catalogPk = Catalog(catalog);
+
+            dynamic entity = Project.UserDatabase.Entity;
+            dynamic job = New("JOB");
+            job.JOB_PK = Guid.NewGuid();
+            job.JOB_Key = "WO3";
+            job.JOB_Type = "REH";
+            entity.JOB.AddObject(job);
+            dynamic variant = New("JOBVAR");
+            variant.JV_PK = Guid.NewGuid();
+            variant.JV_Job_FK = job.JOB_PK;
+            variant.JV_Key = "V1";
+            variant.JV_GAEBStandard = "RQ";
+            entity.JOBVAR.AddObject(variant);
+            entity.SaveChanges();
+            object currentJob = ((dynamic)Main).WorkOrderCurrentJob.Tag;
+            ((dynamic)Main).WorkOrderCurrentJob.Tag = variant;
+
+            // the work order module's pane shown and its catalog list entered: the variant's catalog is picked
+            var planning = (Control)Get(sections, "panelForWorkOrderPlanning");
+            Post(() =>
+            {
+                ((dynamic)Get(sections, "dockManager")).PaneFromControl(planning).Show();
+                Call(planning, "cboRehabCatalog_Enter", planning, EventArgs.Empty);
+            });
+            yield return Until("the catalog picked", () => ((dynamic)planning).CatalogHeader != null, 10);
+            Note("rehab planning catalog", (string)((dynamic)planning).CatalogHeader.Name);
+
+            string queryFile = Path.Combine((string)Static("TORLATIX.Core.LOGIC.V9DataStructure, TORLATIX.Core", "RootFolder"), "Common", "Config", "RehabWorkOrderQuery.xml");
+            string queryBefore = File.Exists(queryFile) ? File.ReadAllText(queryFile) : null;
+            var added = new List<Guid>();
+            foreach (object step in Positions(sections, planning, added)) yield return step;
+            foreach (object step in Query(catalogPk, queryFile)) yield return step;
+            foreach (object step in Execute(job.JOB_PK, added[0])) yield return step;
+
+            // taken back: the catalog pick, the work order, the query file and the catalog
+            // (no catalog picked, as the pane had it: the pane clears its list so, while it refills it)
+            FieldInfo refilling = planning.GetType().GetField("m_isInitializingCboRehabCatalog", BindingFlags.Instance | BindingFlags.NonPublic);
+            refilling.SetValue(planning, true);
+            ((ComboBox)Get(planning, "cboRehabCatalog")).SelectedIndex = -1;
+            refilling.SetValue(planning, false);
+            ((dynamic)Get(sections, "dockManager")).PaneFromControl(planning).Close();
+            ((dynamic)Get(sections, "dockManager")).PaneFromControl((Control)Get(sections, "panelForWorkOrderPositions")).Close();
+            ((dynamic)Main).WorkOrderCurrentJob.Tag = currentJob;
+            entity = Project.UserDatabase.Entity;
+            foreach (string delete in new[] { "DELETE FROM JOBPOS WHERE POS_Job_FK = {0}", "DELETE FROM JOBVAR WHERE JV_Job_FK = {0}", "DELETE FROM JOB WHERE JOB_PK = {0}" })
+                entity.ExecuteStoreCommand(delete, new object[] { job.JOB_PK });
+            if (queryBefore == null) File.Delete(queryFile);
+            else File.WriteAllText(queryFile, queryBefore);
+            File.Delete(catalog);
+            if (folderMade) Directory.Delete(folder);
+            Note("rehab planning taken back", Convert.ToString(Enumerable.Single(Enumerable.Cast<long>(entity.ExecuteStoreQuery<long>("SELECT COUNT(*) FROM JOBPOS WHERE POS_Job_FK = {0}", new object[] { job.JOB_PK })))));
+        }
+
+        private static dynamic New(string table) => Activator.CreateInstance(Type.GetType("TORLATIX.ValvaRia.Data.EF." + table + Data, true));
+
+        /// <summary>
+        /// The project's rehab catalog, written as the planning pane writes its catalog (the meta schema's tables,
+        /// WriteXml): a method group LIN with CIPP (120 a metre) and SHL (85.5).
+        /// </summary>
+        private static Guid Catalog(string file)
+        {
+            var data = new DataSet();
+            data.ReadXmlSchema(Path.Combine((string)((dynamic)Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "Environment")).SchemaPath, "WCMETA.xsd"));
+            Guid pk = Guid.NewGuid();
+            Row(data, "REHABILITATION", ("REHA_PK", pk), ("REHA_BaseType", "Rehab"), ("REHA_CustomType", "RQ"), ("REHA_Version", "1.0"));
+            Guid group = Guid.NewGuid();
+            Row(data, "METHODGROUP", ("MG_PK", group), ("MG_Key", "LIN"), ("MG_Type", "REN"), ("MG_Text1", "Lining"), ("MG_SortOrder", 1));
+            foreach (var (key, text, price, order) in new[] { ("CIPP", "Cured in place pipe", 120m, 1), ("SHL", "Short liner", 85.5m, 2) })
+            {
+                Guid method = Guid.NewGuid();
+                Row(data, "SINGLEMETHOD", ("SM_PK", method), ("SM_Key", key), ("SM_Type", "REN"), ("SM_Text1", text), ("SM_Unit", "m"), ("SM_Price1", price), ("SM_SortOrder", order),
+                    ("SM_WholeLength", false), ("SM_FixedPrice", false), ("SM_GoverningPosition", false));
+                Row(data, "MGSMX", ("MSX_PK", Guid.NewGuid()), ("MSX_MethodGroup_FK", group), ("MSX_SingleMethod_FK", method));
+            }
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            data.WriteXml(file);
+            return pk;
+        }
+
+        /// <summary>
+        /// The query builder (RunFunction_WorkOrderQueries, ExecuteTool's case) on the section tab: OK on the default
+        /// condition (a field with no value) is refused; the condition (length &gt; 35) and the method of each branch
+        /// picked in its rows; "Run for all sections" ticked and OK saves it (Common/Config/RehabWorkOrderQuery.xml),
+        /// read back.
+        /// </summary>
+        private IEnumerable<object> Query(Guid catalogPk, string queryFile)
+        {
+            Post(() => Call(Main, "RunFunction_WorkOrderQueries"));
+            yield return ForDialog("RehabWorkOrderQueryBuilder", 20);
+            Form builder = Dialog;
+            // (under Mono the query text box, when its scroll bars change, adds a plain control to its parent, the builder's
+            // table of fixed size, whose layout then throws "Value does not fall within the expected range": the table
+            // may grow here)
+            ((TableLayoutPanel)Get(builder, "queryTableLPanel")).GrowStyle = TableLayoutPanelGrowStyle.AddRows;
+            Note("query builder catalog", Convert.ToString(((ComboBox)Get(builder, "rehabCatalogCombo")).Text));
+            Post(((Button)Get(builder, "cmdOk")).PerformClick);
+            yield return null;
+            Note("query refused", string.Join("; ", ((System.Collections.IEnumerable)Get(builder, "_validationErrorTextLocations")).Cast<dynamic>().Select(e => (string)e.ErrorValue + ": " + (string)e.ErrorMessage)) + " open=" + builder.Visible);
+            // the condition's field, operator and value picked and typed, the method of each branch picked from the catalog's
+            Control condition = (Control)Get(builder, "queryCondition");
+            var field = (ComboBox)Get(condition, "fieldComboBox");
+            field.SelectedIndex = field.Items.Cast<object>().ToList().FindIndex(f => (string)((dynamic)f).FieldName == "OBJ_Length");
+            var comparison = (ComboBox)Get(condition, "operatorComboBox");
+            comparison.SelectedIndex = comparison.Items.IndexOf(">");
+            TypeInto((Control)Get(condition, "valueAutoCompleteControl"), "35");
+            foreach (var (branch, method) in new[] { ("thenActivity", "CIPP"), ("elseActivity", "SHL") })
+            {
+                var methods = (ComboBox)Get(Get(builder, branch), "comboBox1");
+                methods.SelectedIndex = methods.Items.Cast<object>().ToList().FindIndex(m => (string)((dynamic)m).Text1 == method);
+            }
+            yield return null;
+            Note("query text", ((Control)Get(builder, "queryTextBox")).Text.Replace("\n", " / ").Replace("\t", ""));
+            ((CheckBox)Get(builder, "forAllSectionsCheckBox")).Checked = true;
+            Shot("rehab-query-builder");
+            Post(((Button)Get(builder, "cmdOk")).PerformClick);
+            yield return Until("the query saved", () => !builder.Visible, 10);
+            string saved = File.Exists(queryFile) ? File.ReadAllText(queryFile) : "(none)";
+            var xml = System.Xml.Linq.XDocument.Parse(saved).Root;
+            Note("query saved", (Guid.Parse((string)xml.Attribute("CatalogPk")) == catalogPk) + " " + (string)xml.Attribute("QueryType") + " all=" + (string)xml.Attribute("RunOnAllObjects")
+                + " IF " + string.Join(",", xml.Descendants("RehabQueryCondition").Select(c => (string)c.Element("FieldName") + (string)c.Element("ConditionOperator") + (string)c.Element("FieldValue")))
+                + " THEN " + string.Join(",", xml.Element("ThenActivities").Elements().Select(a => (string)a.Element("ActivityOperator") + " " + (string)a.Element("Field")?.Element("Text1")))
+                + " ELSE " + string.Join(",", xml.Element("ElseActivities").Elements().Select(a => (string)a.Element("ActivityOperator") + " " + (string)a.Element("Field")?.Element("Text1"))));
+        }
+
+        /// <summary>
+        /// The query executed (WORK_ORDER_LOGIC_QUERIES_EXECUTE: the section window's positions pane, ExecuteQuery),
+        /// its question answered Yes: the positions it planned (beside the one added by hand before), read back from the
+        /// project database.
+        /// </summary>
+        private IEnumerable<object> Execute(Guid job, Guid manual)
+        {
+            RunTool("WORK_ORDER_LOGIC_QUERIES_EXECUTE");
+            yield return ForDialog("VXMessageBox", 20);
+            Note("query execute question", string.Join(" ", All(Dialog).Where(c => c.Visible && c is Label).Select(c => c.Text)));
+            Dialog.DialogResult = DialogResult.Yes;
+            yield return null;
+            yield return null;
+            dynamic rows = Project.UserDatabase.Entity.ExecuteStoreQuery<string>(
+                "SELECT OBJ_Key || '|' || INS_Key || '|' || POS_Text1 || '|' || CAST(POS_Price1 AS TEXT) || '|' || POS_Unit FROM JOBPOS JOIN SECTION ON OBJ_PK = POS_Object_REF JOIN SECINSP ON INS_PK = POS_Inspection_REF WHERE POS_Job_FK = {0} AND POS_PK <> {1} AND POS_Deleted IS NULL ORDER BY OBJ_Key",
+                new object[] { job, manual });
+            Note("query positions", string.Join("; ", Enumerable.Cast<string>(rows)));
+        }
+
+        /// <summary>
+        /// A planned position added to H1 in the work order panes: the method SHL dropped at H1's crack (4.5 m), as
+        /// every drop of a catalog method on an observation adds it (the planning pane's New, with the catalog's price
+        /// 85.5 a metre); in the positions pane's list (the program's view of job positions: method, distance, length,
+        /// total costs, remarks) its length 2.5 typed into the row (the list's columns are view-only under the refused
+        /// licence: the run begins with the cell's update as the grid raises it), which gives the quantity and the
+        /// costs. The total shown in the list and the position stored in the project database are read back.
+        /// </summary>
+        private IEnumerable<object> Positions(Form sections, Control planning, List<Guid> added)
+        {
+            foreach (object step in Select(Get(sections, "sectionsControl"), "H1")) yield return step;
+            var positions = (Control)Get(sections, "panelForWorkOrderPositions");
+            ((dynamic)Get(sections, "dockManager")).PaneFromControl(positions).Show();
+            // (the positions pane hands the planning pane its job and variant when it has loaded them)
+            yield return Until("the pane's work order", () => Get(planning, "m_currentJobVariant") != null, 20);
+            DataSet catalog = (DataSet)Get(planning, "m_catalogDS");
+            Guid method = (Guid)catalog.Tables["SINGLEMETHOD"].Select("SM_Key = 'SHL'")[0]["SM_PK"];
+            dynamic position = null;
+            Post(() => position = ((dynamic)planning).New(method, 4.5m, -1m));
+            yield return Until("the position added", () => position != null, 10);
+            yield return null;
+            dynamic grid = ((dynamic)positions).GridContainer;
+            // (the position's row of the list, the object's only one, activated; then its length typed)
+            Post(() =>
+            {
+                grid.SetCurrentRecord((Guid)position.POS_PK);
+                grid.GridList.ActiveRow.Cells["POS_Length"].Value = 2.5m;
+            });
+            yield return null;
+            yield return null;
+            dynamic shown = grid.GridList.ActiveRow;
+            Note("position shown", shown == null ? "(none)" : shown.Cells["POS_Text1"].Text + "|" + shown.Cells["POS_Distance"].Text + "|" + shown.Cells["POS_Length"].Text + "|" + shown.Cells["POS_Total1"].Text);
+            dynamic rows = Project.UserDatabase.Entity.ExecuteStoreQuery<string>(
+                "SELECT OBJ_Key || '|' || POS_Text1 || '|' || CAST(POS_Distance AS TEXT) || '|' || CAST(POS_Length AS TEXT) || '|' || CAST(POS_Quantity1 AS TEXT) || '|' || POS_Unit || '|' || CAST(POS_Price1 AS TEXT) || '|' || CAST(POS_Total1 AS TEXT) FROM JOBPOS JOIN SECTION ON OBJ_PK = POS_Object_REF WHERE POS_PK = {0}",
+                new object[] { position.POS_PK });
+            Note("position stored", string.Join("; ", Enumerable.Cast<string>(rows)));
+            added.Add(position.POS_PK);
+        }
+    }
+}
