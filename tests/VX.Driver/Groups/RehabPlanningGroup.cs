@@ -29,6 +29,11 @@ namespace VX.Tests
             bool folderMade = !Directory.Exists(folder);
             string catalog = Path.Combine(folder, "Rehab_RQ.xml");
             Guid catalogPk = Catalog(catalog);
+            // the work order positions pane shown and refreshed (it lists the project's work order jobs as they are)
+            var positions = (Control)Get(sections, "panelForWorkOrderPositions");
+            ((dynamic)Get(sections, "dockManager")).PaneFromControl(positions).Show();
+            Post(() => ((dynamic)positions).RefreshData());
+            yield return null;
 
             dynamic entity = Project.UserDatabase.Entity;
             dynamic job = New("JOB");
@@ -48,6 +53,9 @@ namespace VX.Tests
 
             // the work order module's pane shown and its catalog list entered: the variant's catalog is picked
             var planning = (Control)Get(sections, "panelForWorkOrderPlanning");
+            // (the positions pane, refreshed, lists the new job and hands it and its variant to the planning pane)
+            Post(() => ((dynamic)positions).RefreshData());
+            yield return Until("the panes' work order", () => Get(planning, "m_currentJobVariant") == (object)variant, 20);
             Post(() =>
             {
                 ((dynamic)Get(sections, "dockManager")).PaneFromControl(planning).Show();
@@ -72,9 +80,15 @@ namespace VX.Tests
             ((dynamic)Get(sections, "dockManager")).PaneFromControl(planning).Close();
             ((dynamic)Get(sections, "dockManager")).PaneFromControl((Control)Get(sections, "panelForWorkOrderPositions")).Close();
             ((dynamic)Main).WorkOrderCurrentJob.Tag = currentJob;
-            entity = Project.UserDatabase.Entity;
-            foreach (string delete in new[] { "DELETE FROM JOBPOS WHERE POS_Job_FK = {0}", "DELETE FROM JOBVAR WHERE JV_Job_FK = {0}", "DELETE FROM JOB WHERE JOB_PK = {0}" })
-                entity.ExecuteStoreCommand(delete, new object[] { job.JOB_PK });
+            // (deleted in the project's context, which holds them: no stale entry is left for a later save)
+            Guid jobPk = job.JOB_PK;
+            foreach (dynamic position in Enumerable.Where(Enumerable.Cast<dynamic>((System.Collections.IEnumerable)entity.JOBPOS), (Func<dynamic, bool>)(p => p.POS_Job_FK == jobPk)).ToList())
+                entity.DeleteObject(position);
+            entity.DeleteObject(variant);
+            entity.DeleteObject(job);
+            entity.SaveChanges();
+            Post(() => ((dynamic)positions).RefreshData());
+            yield return null;
             if (queryBefore == null) File.Delete(queryFile);
             else File.WriteAllText(queryFile, queryBefore);
             File.Delete(catalog);
@@ -184,9 +198,6 @@ namespace VX.Tests
         {
             foreach (object step in Select(Get(sections, "sectionsControl"), "H1")) yield return step;
             var positions = (Control)Get(sections, "panelForWorkOrderPositions");
-            ((dynamic)Get(sections, "dockManager")).PaneFromControl(positions).Show();
-            // (the positions pane hands the planning pane its job and variant when it has loaded them)
-            yield return Until("the pane's work order", () => Get(planning, "m_currentJobVariant") != null, 20);
             DataSet catalog = (DataSet)Get(planning, "m_catalogDS");
             Guid method = (Guid)catalog.Tables["SINGLEMETHOD"].Select("SM_Key = 'SHL'")[0]["SM_PK"];
             dynamic position = null;
