@@ -12,9 +12,11 @@ namespace VX.Tests
     /// Rehab planning in the section window's work order panes (issue 20, job 6), on the run's project: a rehab catalog
     /// of the project (Module/Rehab/Rehab_RQ.xml: CIPP 120 and SHL 85.5 a metre) and a rehab job WO3 whose variant V1
     /// names it, made the main window's current work order job (the project is read-only under the refused licence,
-    /// so the group stores them as the planning stores them). The logic query builder (WORK_ORDER_LOGIC_QUERIES) saves
-    /// a query made in its rows: IF the section is longer than 35 m THEN plan CIPP, ELSE SHL; its execution (WORK_ORDER_LOGIC_QUERIES_EXECUTE, begun where ExecuteTool's case begins, behind the
-    /// licence's feature check of the tool) plans the positions. What the group stores it takes back at its end.
+    /// so the group stores them as the planning stores them). A position added by hand to H1 and its costs; then the
+    /// logic query builder (WORK_ORDER_LOGIC_QUERIES) saves a query made in its rows, IF the section is longer than
+    /// 35 m THEN plan CIPP, ELSE SHL, and its execution (WORK_ORDER_LOGIC_QUERIES_EXECUTE, begun where ExecuteTool's
+    /// case begins, behind the licence's feature check of the tool) plans the positions. What the group stores it takes
+    /// back at its end.
     /// </summary>
     public sealed class RehabPlanningGroup : DriverGroup
     {
@@ -71,14 +73,14 @@ namespace VX.Tests
             foreach (object step in Query(catalogPk, queryFile)) yield return step;
             foreach (object step in Execute(job.JOB_PK, added[0])) yield return step;
 
-            // taken back: the catalog pick, the work order, the query file and the catalog
-            // (no catalog picked, as the pane had it: the pane clears its list so, while it refills it)
+            // taken back: the catalog pick (none, as the pane had it: set as the pane sets it while it refills its list), the
+            // panes, the work order, the query file and the catalog
             FieldInfo refilling = planning.GetType().GetField("m_isInitializingCboRehabCatalog", BindingFlags.Instance | BindingFlags.NonPublic);
             refilling.SetValue(planning, true);
             ((ComboBox)Get(planning, "cboRehabCatalog")).SelectedIndex = -1;
             refilling.SetValue(planning, false);
             ((dynamic)Get(sections, "dockManager")).PaneFromControl(planning).Close();
-            ((dynamic)Get(sections, "dockManager")).PaneFromControl((Control)Get(sections, "panelForWorkOrderPositions")).Close();
+            ((dynamic)Get(sections, "dockManager")).PaneFromControl(positions).Close();
             ((dynamic)Main).WorkOrderCurrentJob.Tag = currentJob;
             // (deleted in the project's context, which holds them: no stale entry is left for a later save)
             Guid jobPk = job.JOB_PK;
