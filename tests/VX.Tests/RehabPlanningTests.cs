@@ -11,7 +11,8 @@ namespace VX.Tests
         public RehabPlanningTests(ToolsRun vx) => this.vx = vx;
 
         /// <summary>
-        /// The query builder refuses a condition without a value and keeps its window open; the query made in its rows
+        /// The query builder refuses a condition without a value and keeps its window open, and parses a pasted query
+        /// into its rows; the query made in its rows
         /// is saved for the catalog and the section tab, and its execution plans the THEN branch's method (CIPP) for the
         /// section longer than 35 m (H2, 40 m) and the ELSE branch's (SHL) for H1 (30 m), with the catalog's prices.
         /// </summary>
@@ -20,6 +21,8 @@ namespace VX.Tests
         {
             Assert.True(vx.Seen.ContainsKey("query positions"), string.Join(" | ", vx.Seen));
             Assert.Equal("OBJ_Key >=: Value must not be empty! open=True", vx.Seen["query refused"]);
+            // a query pasted as text is parsed into the builder's rows
+            Assert.Equal("IF (OBJ_Size1 >= 300) / THEN / { / ADD SHL / } / ELSE / { / ADD CIPP / } /  rows OBJ_Size1>=300,THEN SHL,ELSE CIPP", vx.Seen["query pasted"]);
             Assert.Equal("True Section all=true IF OBJ_Length>35 THEN ADD CIPP ELSE ADD SHL", vx.Seen["query saved"]);
             Assert.Equal("H1|I-H1|SHL|85.5|m; H2|I-H2|CIPP|120|m", vx.Seen["query positions"]);
             Assert.Equal("0", vx.Seen["rehab planning taken back"]);

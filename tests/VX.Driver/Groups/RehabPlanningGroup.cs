@@ -143,21 +143,31 @@ namespace VX.Tests
             Post(((Button)Get(builder, "cmdOk")).PerformClick);
             yield return null;
             Note("query refused", string.Join("; ", ((System.Collections.IEnumerable)Get(builder, "_validationErrorTextLocations")).Cast<dynamic>().Select(e => (string)e.ErrorValue + ": " + (string)e.ErrorMessage)) + " open=" + builder.Visible);
-            // the condition's field, operator and value picked and typed, the method of each branch picked from the catalog's
-            Control condition = (Control)Get(builder, "queryCondition");
+            // a query typed elsewhere and pasted (Ctrl+V: the builder parses it into its rows, RehabQueryParser)
+            Clipboard.SetText("IF (OBJ_Size1 >= 300)\nTHEN\n{\n\tADD SHL\n}\nELSE\n{\n\tADD CIPP\n}\n");
+            Call(builder, "PasteToQueryTextBox");
+            yield return null;
+            Note("query pasted", ((Control)Get(builder, "queryTextBox")).Text.Replace("\n", " / ").Replace("\t", "") + " rows " + string.Join(",",
+                ((System.Collections.IEnumerable)Get(builder, "_conditions")).Cast<dynamic>().Select(c => (string)c.FieldName + (string)c.ConditionOperator + (string)c.FieldValue)
+                .Concat(((System.Collections.IEnumerable)Get(builder, "_thenActivities")).Cast<dynamic>().Select(a => "THEN " + (string)a.FieldValue))
+                .Concat(((System.Collections.IEnumerable)Get(builder, "_elseActivities")).Cast<dynamic>().Select(a => "ELSE " + (string)a.FieldValue))));
+            // then in its rows the condition's field, operator and value picked and typed, the method of each branch picked
+            // from the catalog's
+            Control condition = ((Control)Get(builder, "ifFLPanel")).Controls[0];
             var field = (ComboBox)Get(condition, "fieldComboBox");
             field.SelectedIndex = field.Items.Cast<object>().ToList().FindIndex(f => (string)((dynamic)f).FieldName == "OBJ_Length");
             var comparison = (ComboBox)Get(condition, "operatorComboBox");
             comparison.SelectedIndex = comparison.Items.IndexOf(">");
             TypeInto((Control)Get(condition, "valueAutoCompleteControl"), "35");
-            foreach (var (branch, method) in new[] { ("thenActivity", "CIPP"), ("elseActivity", "SHL") })
+            foreach (var (branch, method) in new[] { ("thenFLPanel", "CIPP"), ("elseFLPanel", "SHL") })
             {
-                var methods = (ComboBox)Get(Get(builder, branch), "comboBox1");
+                var methods = (ComboBox)Get(((Control)Get(builder, branch)).Controls[0], "comboBox1");
                 methods.SelectedIndex = methods.Items.Cast<object>().ToList().FindIndex(m => (string)((dynamic)m).Text1 == method);
             }
             yield return null;
             Note("query text", ((Control)Get(builder, "queryTextBox")).Text.Replace("\n", " / ").Replace("\t", ""));
             ((CheckBox)Get(builder, "forAllSectionsCheckBox")).Checked = true;
+            yield return null;
             Shot("rehab-query-builder");
             Post(((Button)Get(builder, "cmdOk")).PerformClick);
             yield return Until("the query saved", () => !builder.Visible, 10);
