@@ -9,7 +9,9 @@ namespace TORLATIX.ValvaRia
         /// <summary>
         /// A new object of the type with the project's defaults, made by the object creator: a
         /// section (or lateral), an inspection of the parent section or node, an observation of
-        /// the parent inspection, else an object of the type on its own.
+        /// the parent inspection, else an object of the type on its own, which is added to the project's database, or to
+        /// its meta database for the meta model's objects (participants ...): its callers save it with the database's
+        /// commit (the lists' save, the meta editor's paste, the work order positions).
         /// </summary>
         public EntityObject NewObject(Type type, EntityObject parent = null, bool lateral = false)
         {
@@ -21,7 +23,10 @@ namespace TORLATIX.ValvaRia
                 return ObjectCreator.NewInspection(node);
             if ((type == typeof(SECOBS) || type == typeof(NODOBS)) && (parent is SECINSP || parent is NODINSP))
                 return ObjectCreator.NewObservation(parent);
-            return ObjectCreator.New(type);
+            EntityObject created = ObjectCreator.New(type);
+            if (m_UserDatabase.Insert(created) == null)
+                MetaDatabase?.Insert(created);
+            return created;
         }
     }
 }

@@ -284,11 +284,11 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
       buttonNavigationLast.Options = commonItemOptions;
       sectionEdit.ActionPanel.Add(buttonNavigationLast);
 
-      var buttonNavigationNext = ActionItem.MoveToNextItem(Translation.Txt(CLASS_NAME, "ButtonNavigation_Next", "Next"), () => NavigateTo(UltraGridAction.NextRowInGrid));
+      var buttonNavigationNext = ActionItem.MoveToNextItem(Translation.Txt(CLASS_NAME, "ButtonNavigation_Next", "Next"), () => NavigateTo(UltraGridAction.NextRow));
       buttonNavigationNext.Options = commonItemOptions;
       sectionEdit.ActionPanel.Add(buttonNavigationNext);
 
-      var buttonNavigationPrevious = ActionItem.MoveToPreviousItem(Translation.Txt(CLASS_NAME, "ButtonNavigation_Previous", "Previous"), () => NavigateTo(UltraGridAction.PrevRowInGrid));
+      var buttonNavigationPrevious = ActionItem.MoveToPreviousItem(Translation.Txt(CLASS_NAME, "ButtonNavigation_Previous", "Previous"), () => NavigateTo(UltraGridAction.PrevRow));
       buttonNavigationPrevious.Options = commonItemOptions;
       sectionEdit.ActionPanel.Add(buttonNavigationPrevious);
 
