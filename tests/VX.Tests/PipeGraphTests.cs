@@ -6,13 +6,14 @@ using Xunit;
 namespace VX.Tests
 {
     /// <summary>
-    /// One start of VX for the pipe graph, the work order tools, auto scoring and the inspection tools on the run's
-    /// project (the driver's PipeGraphGroup, WorkOrderToolsGroup, AutoScoringGroup and InspectionToolsGroup, which leaves
-    /// the split H2 and so comes last): the test classes of the collection "Tools" read its notes.
+    /// One start of VX for the pipe graph, the work order tools, auto scoring, the participants, the section editor's
+    /// navigation and the lateral window, and the inspection tools on the run's project (the driver's PipeGraphGroup,
+    /// WorkOrderToolsGroup, AutoScoringGroup, ParticipantsGroup, ObjectNavigationGroup and InspectionToolsGroup, which
+    /// leaves the split H2 and so comes last): the test classes of the collection "Tools" read its notes.
     /// </summary>
     public sealed class ToolsRun : VxRun
     {
-        public ToolsRun() : base("PipeGraph+WorkOrderTools+AutoScoring+InspectionTools") { }
+        public ToolsRun() : base("PipeGraph+WorkOrderTools+AutoScoring+Participants+ObjectNavigation+InspectionTools") { }
     }
 
     [CollectionDefinition("Tools")]

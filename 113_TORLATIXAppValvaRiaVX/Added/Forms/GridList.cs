@@ -118,7 +118,11 @@ namespace TORLATIX.ValvaRia
             m_Records.Set(data ?? new EntityObject[0]);
             m_LastRow = null;
             foreach (var row in UltraGrid.Rows)
+            {
+                // the row's record also as its Tag, where the windows read it (the meta editor's assigned participants)
+                row.Tag = row.ListObject;
                 GridRowPopulate?.Invoke(row.ListObject as EntityObject, row, null);
+            }
             FinishedDataLoading = true;
         }
 

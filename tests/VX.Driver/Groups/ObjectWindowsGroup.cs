@@ -91,7 +91,7 @@ namespace VX.Tests
                 item.Action();
         }
 
-        private static string Commands(dynamic panel, params string[] codes) =>
+        internal static string Commands(dynamic panel, params string[] codes) =>
             string.Join(",", codes.Select(c => { dynamic item = panel[c]; return c.Replace("ACTION_", "").ToLowerInvariant() + "=" + (item == null ? "none" : item.Enabled ? "on" : "off"); }));
 
         /// <summary>The key of the object the editor shows.</summary>
