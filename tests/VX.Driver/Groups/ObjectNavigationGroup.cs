@@ -65,6 +65,7 @@ namespace VX.Tests
             dynamic lateralGrid = Get(lateralList, "Grid");
             yield return Until("the lateral list's rows", () => lateralGrid.Rows.Count > 0, 20);
             Note("lateral list", string.Join(",", ((IEnumerable<object>)Enumerable.Cast<object>(lateralGrid.Rows)).Select(Key)));
+            Drawn(laterals, "lateral-list");
             foreach (object step in Select(lateralList, "L2")) yield return step;
             object lateralEditor = Get(laterals, "lateralEditControl");
             dynamic lateralEdit = Get(lateralEditor, "sectionEdit");
