@@ -31,7 +31,8 @@ namespace VX.Tests
         [Fact]
         public void The_global_meta_data_editor_shows_the_participants()
         {
-            Assert.Equal("Operators|Equipments|Work Order Groups|Work Order Processes", vx.Seen["global meta"]);
+            // a list per participant type of the installed template's PARTTYPE (VXInstall Participants.xml) beside the others
+            Assert.Equal("Contractors|Owners|Clients|Operators|Equipments|Work Order Groups|Work Order Processes", vx.Seen["global meta"]);
         }
     }
 }

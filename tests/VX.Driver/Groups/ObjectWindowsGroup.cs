@@ -43,6 +43,9 @@ namespace VX.Tests
                 yield return Until("the editor on " + to, () => !enabled || Key(edit) == to || DateTime.Now > until, 5);
                 keys.Add(Key(edit));
             }
+            // (the list's selection follows the editor after a moment: its delayed selection change)
+            DateTime settled = DateTime.Now.AddSeconds(2);
+            yield return Until("the list's selection", () => DateTime.Now > settled, 5);
             Post(() => Act(edit.ActionPanel, "VALIDATION_RESULT"));
             yield return null;
             Shot("section-editor");
