@@ -711,7 +711,6 @@ namespace TORLATIX.App.ValvaRia.VX
 					// them are saved once. Removals match on inspection, object and Text1 before
 					// being marked deleted.
 					JOBPOS result = (JOBPOS)m_WCProject.NewObject(typeof(JOBPOS), null, m_WCProject.ActiveTabSewerType == SewerItemType.Lateral);
-					m_WCProject.UserDatabase.Entity.JOBPOS.AddObject(result);
 					GridMain.CallWorkOrderJobPosEditAfterNew(result, item);
 				}
 				m_WCProject.UserDatabase.Entity.SaveChanges();

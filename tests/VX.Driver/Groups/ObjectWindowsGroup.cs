@@ -43,6 +43,9 @@ namespace VX.Tests
                 yield return Until("the editor on " + to, () => !enabled || Key(edit) == to || DateTime.Now > until, 5);
                 keys.Add(Key(edit));
             }
+            // (the list's selection follows the editor after a moment: its delayed selection change)
+            DateTime settled = DateTime.Now.AddSeconds(2);
+            yield return Until("the list's selection", () => DateTime.Now > settled, 5);
             Post(() => Act(edit.ActionPanel, "VALIDATION_RESULT"));
             yield return null;
             Shot("section-editor");
@@ -91,7 +94,7 @@ namespace VX.Tests
                 item.Action();
         }
 
-        private static string Commands(dynamic panel, params string[] codes) =>
+        internal static string Commands(dynamic panel, params string[] codes) =>
             string.Join(",", codes.Select(c => { dynamic item = panel[c]; return c.Replace("ACTION_", "").ToLowerInvariant() + "=" + (item == null ? "none" : item.Enabled ? "on" : "off"); }));
 
         /// <summary>The key of the object the editor shows.</summary>
