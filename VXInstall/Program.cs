@@ -145,6 +145,8 @@ namespace VXInstall
             File.WriteAllText(Path.Combine(templates, "Sewer_LFD.xml"), File.ReadAllText(Path.Combine(templates, "Sewer.xml"))
                 .Replace(Template.ToString(), LanesForDrainsTemplate.ToString()).Replace("<Name>WRC_MSCC5_UK</Name>", "<Name>WRC_MSCC5_UK_LFD</Name>"));
             InstallCatalogs(Path.Combine(shipped, "Catalogs"), Path.Combine(docs, "Common", "Catalogs"));
+            // the method (rehab) catalogs' folder, which the work order panes list with the project's own (RehabCatalogProvider)
+            Directory.CreateDirectory(Path.Combine(docs, "Common", "Catalogs", "MethodCatalogs"));
             // the symbol images the pipe graph draws (PipeNetworkDrawing: Common/Resources/Symbol)
             Copy(Path.Combine(shipped, "Resources"), Path.Combine(docs, "Common", "Resources"));
             // the data exchange settings, schemas and transformations (063's DataExchange folder), where VX's
