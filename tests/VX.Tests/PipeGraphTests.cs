@@ -6,13 +6,14 @@ using Xunit;
 namespace VX.Tests
 {
     /// <summary>
-    /// One start of VX for the pipe graph, the work order tools, auto scoring and the inspection tools on the run's
-    /// project (the driver's PipeGraphGroup, WorkOrderToolsGroup, AutoScoringGroup and InspectionToolsGroup, which leaves
+    /// One start of VX for the pipe graph, the work order tools, auto scoring, the GAEB import and the inspection tools on
+    /// the run's project (the driver's PipeGraphGroup, WorkOrderToolsGroup, AutoScoringGroup, WorkOrderImportGroup and
+    /// InspectionToolsGroup, which leaves
     /// the split H2 and so comes last): the test classes of the collection "Tools" read its notes.
     /// </summary>
     public sealed class ToolsRun : VxRun
     {
-        public ToolsRun() : base("PipeGraph+WorkOrderTools+AutoScoring+InspectionTools") { }
+        public ToolsRun() : base("PipeGraph+WorkOrderTools+AutoScoring+WorkOrderImport+InspectionTools") { }
     }
 
     [CollectionDefinition("Tools")]

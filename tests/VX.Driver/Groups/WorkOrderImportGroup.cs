@@ -115,6 +115,7 @@ namespace VX.Tests
             yield return ForDialog("WorkOrderImportWizard", 30);
             Form wizard = Dialog;
             yield return null;
+            yield return null;
             Note("gaeb wizard", ((Control)Get(wizard, "comboExistingProjects")).Text + " new job " + ((CheckBox)Get(wizard, "checkCreateNewJob")).Checked);
             Shot("gaeb-wizard");
             Post(((Button)Get(wizard, "btnNext")).PerformClick);
@@ -202,8 +203,8 @@ namespace VX.Tests
             string before = Rows(entity, query, variant.JV_PK);
             yield return Until("the prices updated", () => Rows(entity, query, variant.JV_PK) != before, 20);
             Note("update to catalog", Rows(entity, query, variant.JV_PK));
-            // (the section window stays behind the project list the import's end shows: its positions pane is drawn)
-            Drawn(positions, "work-order-positions");
+            // (the section window stays behind the project list the import's end shows: its work order pane is drawn)
+            Drawn(planning, "work-order-planning");
 
             // planning done: the installed template's positions view has no status column (POS_GAEBStatus with its value list)
             Post(() => Call(Main, "RunFunction_WorkOrderRehabPlanningDone"));
