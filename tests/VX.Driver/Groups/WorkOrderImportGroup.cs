@@ -162,7 +162,8 @@ namespace VX.Tests
             dynamic entity = Project.UserDatabase.Entity;
             dynamic variant = Enumerable.First(Enumerable.Cast<dynamic>(entity.JOBVAR), (Func<dynamic, bool>)(v => v.JV_GAEBStandard == "LV1"));
             dynamic inspection = Enumerable.First(Enumerable.Cast<dynamic>(entity.SECINSP), (Func<dynamic, bool>)(x => x.INS_Key == "I-H1"));
-            foreach (var (position, itemNo, price) in new[] { ("1", "01.0010", 100m), ("2", "01.0020", 80m) })
+            // (and a third, of no method of the catalog and not worked: neither job changes it)
+            foreach (var (position, itemNo, price, worked) in new[] { ("1", "01.0010", 100m, "1"), ("2", "01.0020", 80m, "1"), ("9", "09.0090", 50m, "0") })
             {
                 dynamic planned = Activator.CreateInstance(Type.GetType("TORLATIX.ValvaRia.Data.EF.JOBPOS, TORLATIX.ValvaRia.Data", true));
                 planned.POS_PK = Guid.NewGuid();
@@ -175,7 +176,7 @@ namespace VX.Tests
                 planned.POS_Quantity1 = 1m;
                 planned.POS_Unit = "m";
                 planned.POS_Price1 = price;
-                planned.POS_WorkStatus = "1";
+                planned.POS_WorkStatus = worked;
                 entity.JOBPOS.AddObject(planned);
             }
             entity.SaveChanges();
@@ -206,12 +207,15 @@ namespace VX.Tests
             // (the section window stays behind the project list the import's end shows: its work order pane is drawn)
             Drawn(planning, "work-order-planning");
 
-            // planning done: the installed template's positions view has no status column (POS_GAEBStatus with its value list)
+            // planning done: the worked positions (POS_WorkStatus 1) not yet of a status get status 1
             Post(() => Call(Main, "RunFunction_WorkOrderRehabPlanningDone"));
             yield return ForDialog("VXMessageBox", 20);
-            Note("planning done", Said(Dialog));
-            Dialog.DialogResult = DialogResult.OK;
+            Note("planning done question", Said(Dialog));
+            Dialog.DialogResult = DialogResult.Yes;
             yield return null;
+            yield return null;
+            Note("planning done", string.Join("; ", ((System.Collections.IEnumerable)((dynamic)Get(positions, "GridMain")).CurrentListObjects()).Cast<dynamic>()
+                .Select(p => (string)(p.POS_Position + "|" + (p.POS_GAEBStatus ?? "-"))).OrderBy(p => p)));
             Note("planning done rows", Rows(entity, query, variant.JV_PK));
             ((dynamic)Main).WorkOrderCurrentJob.Tag = currentJob;
         }
