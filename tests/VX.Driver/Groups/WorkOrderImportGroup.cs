@@ -11,8 +11,8 @@ namespace VX.Tests
     /// Work orders, part 1 (issue 20, job 6), on the run's project: the GAEB import (WORKORDER_GAEBIMPORT, begun with
     /// the handler ExecuteTool calls, RunFunction_WorkOrderGAEBImport: the tool is hidden under the refused licence) of a
     /// small GAEB90 file the group writes (one LV, two positions with quantity, unit and price), through
-    /// WorkOrderMiniEditor and WorkOrderImportWizard into the open project; a second import is refused. What it stores
-    /// it takes back at its end.
+    /// WorkOrderMiniEditor and WorkOrderImportWizard into the open project; a second import is refused. Then update to
+    /// catalog and planning done on planned positions of the imported variant. What it stores it takes back at its end.
     /// </summary>
     public sealed class WorkOrderImportGroup : DriverGroup
     {
