@@ -22,6 +22,11 @@ namespace VX.Tests
             yield return Until("the section window", () => Project.SectionForm != null, 30);
             string projectPath = Project.ThisProject.PRJ_Path;
             foreach (object step in GaebImport()) yield return step;
+            // back on the section window (the import's end shows the project list, and the section window's grids, out of
+            // sight, scroll no more under Mono: its X11 ScrollWindow waits for an expose event that does not come), where
+            // the planning and the groups after this one begin
+            Post(() => Call(Main, "RunFunction_SectionEditor"));
+            yield return Until("the section window active", () => Main.ActiveMdiChild?.GetType().Name == "SectionForm", 20);
             foreach (object step in Planning()) yield return step;
 
             // taken back: the imported job with its variant and positions, and the catalog the import made
@@ -30,9 +35,6 @@ namespace VX.Tests
                 "DELETE FROM JOBVAR WHERE JV_Job_FK IN (SELECT JOB_PK FROM JOB WHERE JOB_DefGAEBStandard = {0})", "DELETE FROM JOB WHERE JOB_DefGAEBStandard = {0}" })
                 entity.ExecuteStoreCommand(delete, new object[] { "LV1" });
             File.Delete(Path.Combine(projectPath, "Module", "Rehab", "Rehab_LV1.xml"));
-            // back on the section window, where the groups after this one begin
-            Post(() => Call(Main, "RunFunction_SectionEditor"));
-            yield return Until("the section window active", () => Main.ActiveMdiChild?.GetType().Name == "SectionForm", 20);
             Note("gaeb taken back", Convert.ToString(Enumerable.Single(Enumerable.Cast<long>(entity.ExecuteStoreQuery<long>("SELECT COUNT(*) FROM JOB WHERE JOB_DefGAEBStandard = {0}", new object[] { "LV1" })))));
         }
 
@@ -204,8 +206,8 @@ namespace VX.Tests
             string before = Rows(entity, query, variant.JV_PK);
             yield return Until("the prices updated", () => Rows(entity, query, variant.JV_PK) != before, 20);
             Note("update to catalog", Rows(entity, query, variant.JV_PK));
-            // (the section window stays behind the project list the import's end shows: its work order pane is drawn)
             Drawn(planning, "work-order-planning");
+            Shot("update-to-catalog");
 
             // planning done: the worked positions (POS_WorkStatus 1) not yet of a status get status 1
             Post(() => Call(Main, "RunFunction_WorkOrderRehabPlanningDone"));
