@@ -332,7 +332,9 @@ namespace VX.Tests
             {
                 var projects = new ProjectService();
                 Assert.Equal("P1", projects.GetProjectName());
-                var sections = projects.GetDataForView(ProjectConst.TabSection, projects.GetTemplateColumnInfoForView(ProjectConst.TabSection));
+                // (in the order of their keys: the index's hits come back in the order of its segments)
+                var sections = projects.GetDataForView(ProjectConst.TabSection, projects.GetTemplateColumnInfoForView(ProjectConst.TabSection))
+                    .OrderBy(row => row.Dict["OBJ_Key"].ToString(), StringComparer.Ordinal).ToList();
                 Assert.Equal("H1|H2", string.Join("|", sections.Select(row => row.Dict["OBJ_Key"])));
                 var inspections = sections.Select(row => projects.GetInspectionsForProjectItem(int.Parse(row.Id)).Single()).ToList();
                 Assert.Equal("I-H1|I-H2", string.Join("|", inspections.Select(inspection => inspection.Name)));

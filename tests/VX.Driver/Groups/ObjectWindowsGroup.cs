@@ -54,8 +54,10 @@ namespace VX.Tests
             Post(() => Act(edit.ActionPanel, "ACTION_CANCEL"));
             yield return Until("the list again", () => !((Control)editor).Visible, 10);
 
-            // the section's history (H1 has two entries)
+            // the section's history (H1 has two entries), once the window has loaded it again for H1
             dynamic history = Get(Get(sections, "historyControl"), "Grid");
+            DateTime loaded = DateTime.Now.AddSeconds(5);
+            yield return Until("the section's history", () => history.Rows.Count > 0 || DateTime.Now > loaded, 10);
             Note("section history", string.Join("|", ((IEnumerable<object>)Enumerable.Cast<object>(history.Rows)).Select(r => (string)((dynamic)Get(((dynamic)r).ListObject, "DataObject")).H_ShortText)));
 
             // the copy of a section's values (the list's copy key): its dialog, closed
