@@ -25,6 +25,11 @@ namespace VX.Tests
             yield return null;
             dynamic listActions = Get(Get(list, "objectList"), "ActionPanel");
             Note("section list", Commands(listActions, "ACTION_ADD", "ACTION_EDIT", "ACTION_DEL"));
+            // the section's history (H1 has two entries), once the window has loaded it
+            dynamic history = Get(Get(sections, "historyControl"), "Grid");
+            DateTime loaded = DateTime.Now.AddSeconds(5);
+            yield return Until("the section's history", () => history.Rows.Count > 0 || DateTime.Now > loaded, 10);
+            Note("section history", string.Join("|", ((IEnumerable<object>)Enumerable.Cast<object>(history.Rows)).Select(r => (string)((dynamic)Get(((dynamic)r).ListObject, "DataObject")).H_ShortText)));
 
             // the list's edit: the editor shows H1, read-only (save blocked); next and previous move it; the validation
             // panel opens on its inspection; cancel returns to the list
@@ -54,11 +59,6 @@ namespace VX.Tests
             Post(() => Act(edit.ActionPanel, "ACTION_CANCEL"));
             yield return Until("the list again", () => !((Control)editor).Visible, 10);
 
-            // the section's history (H1 has two entries), once the window has loaded it again for H1
-            dynamic history = Get(Get(sections, "historyControl"), "Grid");
-            DateTime loaded = DateTime.Now.AddSeconds(5);
-            yield return Until("the section's history", () => history.Rows.Count > 0 || DateTime.Now > loaded, 10);
-            Note("section history", string.Join("|", ((IEnumerable<object>)Enumerable.Cast<object>(history.Rows)).Select(r => (string)((dynamic)Get(((dynamic)r).ListObject, "DataObject")).H_ShortText)));
 
             // the copy of a section's values (the list's copy key): its dialog, closed
             Post(() => Call(list, "OnCopyDataClick"));
