@@ -157,7 +157,7 @@ namespace VX.Tests
                 {
                     if (DateTime.Now < wait.Until)
                         return;
-                    Note("timeout " + group, wait.What);
+                    Note("timeout " + group, wait.What + " (open: " + string.Join(",", forms.Select(f => f.Name)) + ")");
                     running = null;
                     return;
                 }

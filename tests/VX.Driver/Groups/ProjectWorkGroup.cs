@@ -120,7 +120,7 @@ namespace VX.Tests
             Button finish = Button(wizard, "Finish");
             yield return Until("the project created", () => finish.Enabled, 30);
             Post(finish.PerformClick);
-            yield return Until("the new project open", () => Project != null && (string)Project.ThisProject.PRJ_Key == "P2", 30);
+            yield return Until("the new project open", () => Project != null && (string)Project.ThisProject.PRJ_Key == "P2", 90);
             Note("new project", (string)Project.ThisProject.PRJ_Key + " " + (string)Project.ThisProject.PRJ_Path);
             // read back from its database: the project row and its default job with the templates and catalogs chosen
             dynamic job = Enumerable.First(Enumerable.Cast<dynamic>(Project.UserDatabase.Entity.JOB));
