@@ -3,8 +3,8 @@
 // opens the grabber of the chosen device, keeps the recording's state (record, pause, resume, stop), names the
 // recording file, counts its time without the pauses and writes the video index file beside it (one line per
 // distance, as the COMM hands it on). It opens the grabbers this assembly holds by the device name each reports;
-// of them it lists those whose hardware check finds them and the software OSD renderer when the recorder settings
-// enable it.
+// of them it lists those whose hardware check finds them, the software OSD renderer when the recorder settings
+// enable it and the RTSP camera when they name its stream (its grabber is given that stream and latency).
 using System;
 using System.Diagnostics;
 using System.Drawing;
@@ -45,21 +45,36 @@ namespace TORLATIX.Tech.Multimedia
             new System.Collections.Generic.Dictionary<string, Func<IVideoGrabber>>(StringComparer.OrdinalIgnoreCase)
             {
                 { "OSD_Renderer", () => new clsOSDRenderer() },
-                { "gstreamer RTSP", () => new clsGstRTSPGrabber() },
+                { "gstreamer RTSP", NewRtspGrabber },
                 { "Ibak SoftControl", () => new clsMiveZaVideo() },
                 { "rauschTab", () => new clsRauschTab() },
             };
 
-        /// <summary>The devices to choose from: those whose hardware check finds them, and the OSD renderer where the recorder settings enable it.</summary>
+        /// <summary>The RTSP camera's grabber on the stream and latency the recorder settings name (the grabber's own where they name none).</summary>
+        private static IVideoGrabber NewRtspGrabber()
+        {
+            var cfg = new clsConfiguration(RecorderSettings.DocumentName);
+            var grabber = new clsGstRTSPGrabber();
+            grabber.RTSPStreamURL = cfg.GetString(RecorderSettings.sGstreamerRTSP, RecorderSettings.kRTSPStream, grabber.RTSPStreamURL);
+            grabber.RTSPLatency = cfg.GetInt(RecorderSettings.sGstreamerRTSP, RecorderSettings.kRTSPLatency, grabber.RTSPLatency);
+            return grabber;
+        }
+
+        /// <summary>
+        /// The devices to choose from: those whose hardware check finds them, the OSD renderer where the recorder settings
+        /// enable it, and the RTSP camera where they name its stream.
+        /// </summary>
         public string[] DeviceNames
         {
             get
             {
                 var names = new System.Collections.Generic.List<string>();
+                var cfg = new clsConfiguration(RecorderSettings.DocumentName);
                 if (clsMiveZaVideo.CheckHardware() == enmRetCodes.OK) names.Add("Ibak SoftControl");
                 if (clsRauschTab.CheckHardware() == enmRetCodes.OK) names.Add("rauschTab");
-                if (new clsConfiguration(RecorderSettings.DocumentName).GetBool(RecorderSettings.sCommon, RecorderSettings.kEnableOSDRenderer, false))
+                if (cfg.GetBool(RecorderSettings.sCommon, RecorderSettings.kEnableOSDRenderer, false))
                     names.Add("OSD_Renderer");
+                if (cfg.GetString(RecorderSettings.sGstreamerRTSP, RecorderSettings.kRTSPStream, "") != "") names.Add("gstreamer RTSP");
                 return names.ToArray();
             }
         }

@@ -584,6 +584,10 @@ namespace TORLATIX.App.ValvaRia.VX
                 //ojbect can be attached to context being processed on in main thread
                 if (userDbContext != null)
                 {
+                    // The photo's record is saved with the context handed over: the observation is attached to it, as
+                    // below, where it is not attached yet (the window's current observation).
+                    if (targetObservation.EntityState == System.Data.Entity.EntityState.Detached)
+                        userDbContext.Attach(targetObservation);
                     photoFile = m_WCProject.SaveNewPhoto(targetObservation, photoFile, mmType);
                     targetObservation.SetValue(mmColumn, true);
                     userDbContext.SaveChanges();

@@ -660,10 +660,16 @@ namespace TORLATIX.Tech.Multimedia
         }
 
         /// <summary>
-        /// Nothing is written, and OK is always returned.
+        /// Writes the present frame (GetFrame) as a bitmap, the picture type the grabber offers.
         /// </summary>
         public enmRetCodes GrabPicture(ref string Filename, enmPictureTypes PictureType, int Quality)
         {
+            using (Bitmap frame = GetFrame())
+            {
+                if (frame == null)
+                    return enmRetCodes.ERROR;
+                frame.Save(Filename, ImageFormat.Bmp);
+            }
             return enmRetCodes.OK;
         }
 
@@ -708,7 +714,7 @@ namespace TORLATIX.Tech.Multimedia
                     BitmapData data1 = im.LockBits(new Rectangle(0, 0, im.Width, im.Height),
                         ImageLockMode.ReadOnly, im.PixelFormat);
                     BitmapData data2 = im2.LockBits(new Rectangle(0, 0, im2.Width, im2.Height),
-                        ImageLockMode.ReadOnly, im2.PixelFormat);
+                        ImageLockMode.WriteOnly, im2.PixelFormat);
 
                     // Both bitmaps have the same size and format. The byte count is the source
                     // stride times height. For example, 640x480 gives 1920 * 480 = 921,600 bytes.
