@@ -81,28 +81,31 @@ static void draw(unsigned char *p, uint32_t n)
 
 static uint32_t current_frame(void) { return (uint32_t)(seconds_since(&started) * FPS); }
 
-/* writes a frame to the encoder every 1/FPS s while the recording is not paused */
+/* writes the frames of the time recorded (FPS a second, the pauses left out) to the encoder */
 static void *record_frames(void *unused)
 {
+    struct timespec last;
+    clock_gettime(CLOCK_MONOTONIC, &last);
+    double recorded = 0;
     for (;;) {
         pthread_mutex_lock(&lock);
         if (encoder < 0) { pthread_mutex_unlock(&lock); return NULL; }
-        int write_frame = !paused;
-        if (write_frame) draw(record_frame, current_frame());
+        if (!paused) recorded += seconds_since(&last);
+        clock_gettime(CLOCK_MONOTONIC, &last);
+        int due = frames_recorded < (uint32_t)(recorded * FPS);
+        if (due) draw(record_frame, current_frame());
         int fd = encoder;
         pthread_mutex_unlock(&lock);
-        if (write_frame) {
-            size_t done = 0;
-            while (done < sizeof record_frame) {
-                ssize_t n = send(fd, record_frame + done, sizeof record_frame - done, MSG_NOSIGNAL);
-                if (n <= 0) return NULL;
-                done += n;
-            }
-            pthread_mutex_lock(&lock);
-            frames_recorded++;
-            pthread_mutex_unlock(&lock);
+        if (!due) { usleep(10000); continue; }
+        size_t done = 0;
+        while (done < sizeof record_frame) {
+            ssize_t n = send(fd, record_frame + done, sizeof record_frame - done, MSG_NOSIGNAL);
+            if (n <= 0) return NULL;
+            done += n;
         }
-        usleep(1000000 / FPS);
+        pthread_mutex_lock(&lock);
+        frames_recorded++;
+        pthread_mutex_unlock(&lock);
     }
 }
 

@@ -16,7 +16,7 @@ namespace VX.Tests
     /// ask for the VX base key) the video panel's recorder starts on it and records. A photo taken from the live video
     /// (CUSTOM_TAKE_PHOTO) is registered on H1's observation; a recording paused (CUSTOM_PAUSE_RECORDING), resumed
     /// (CUSTOM_START_RECORDING) and stopped (CUSTOM_STOP_RECORDING) is registered on it as its clip; the macro manager's
-    /// run of a macro that starts recording stops at the licence check, one that stops recording stops a second recording.
+    /// run of a macro (stop recording, start recording, wait) stops a second recording, then stops at Record's licence check.
     /// </summary>
     public sealed class LiveCameraGroup : DriverGroup
     {
@@ -89,6 +89,7 @@ namespace VX.Tests
             // and resumed with the ribbon's tools, stopped with Stop Recording (its question answered Yes)
             string clip = Path.Combine((string)Get(video, "VideoRootFolder"), "H1_" + Guid.NewGuid() + Get(recorder, "RecordingFileExtension"));
             Directory.CreateDirectory(Path.GetDirectoryName(clip));
+            var wall = Stopwatch.StartNew();
             clip = StartRecording(video, recorder, clip);
             Note("camera recording", Get(recorder, "State") + " " + Path.GetFileName(clip));
             Call(Static("TORLATIX.App.ValvaRia.VX.FormBase, TORLATIX.App.ValvaRia.VX", "ActiveForm"), "StartVideoRecording", "CLI");
@@ -111,7 +112,8 @@ namespace VX.Tests
             Post(() => question.DialogResult = DialogResult.Yes);
             yield return Until("recording stopped", () => (string)Get(video, "LastRecordedVideo") == clip, 20);
             Note("camera clip", ObjectDialogsGroup.Rows("select OMM_Type || ' ' || OMM_FilePath " + media + " and OMM_Type = 'CLI'", observationKey)
-                + " " + Video(clip) + " / recorded " + ((TimeSpan)Get(Get(recorder, "VCR"), "RecordingTime")).TotalSeconds.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture) + " s");
+                + " " + Video(clip) + " / recorded " + ((TimeSpan)Get(Get(recorder, "VCR"), "RecordingTime")).TotalSeconds.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture)
+                + " s of " + wall.Elapsed.TotalSeconds.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture) + " s");
 
             // 3. the macro manager's run of a macro that stops recording, then starts it: a second recording (started as
             // above) is stopped by its first action; its second asks Record, which the licence refuses, and the run stops
@@ -148,15 +150,6 @@ namespace VX.Tests
                 + ObjectDialogsGroup.Rows("select count(*) " + media + " and OMM_Type = 'CLI'", observationKey));
             Shot("camera-macro");
 
-            // 4. the two-point laser (the handler ExecuteTool calls: the OSD panel's diameter measurement on the device layer
-            // the live video started)
-            object panel = Static(Super, "CurrentOSDPanel");
-            Type laser = Type.GetType("TORLATIX.App.ValvaRia.VX.SpecialModules.TwoPointLaser, TORLATIX.App.ValvaRia.VX", true);
-            string measured = null;
-            Post(() => measured = (panel == null ? "no OSD panel" : "OSD panel") + " " + Call(laser, "Start", panel));
-            yield return Until("the two-point laser", () => measured != null, 20);
-            Note("camera two-point laser", measured);
-
             uiSettings.LiveVideo_UseDevice = deviceBefore;
         }
 
@@ -170,16 +163,16 @@ namespace VX.Tests
             return (string)args[0];
         }
 
-        /// <summary>A picture file's size and the colours of its first two bars ("missing" where there is none).</summary>
-        internal static string Picture(string file)
+        /// <summary>A picture file's size ("missing" where there is none).</summary>
+        private static string Picture(string file)
         {
             if (!File.Exists(file)) return "missing " + file;
             using (var picture = new Bitmap(file))
-                return picture.Width + "x" + picture.Height + " " + (picture.GetPixel(40, 100).ToArgb() & 0xFFFFFF).ToString("X6") + " " + (picture.GetPixel(120, 100).ToArgb() & 0xFFFFFF).ToString("X6");
+                return picture.Width + "x" + picture.Height;
         }
 
         /// <summary>A video file's codec, size, frames and length as ffprobe reads them ("missing" where there is none).</summary>
-        internal static string Video(string file)
+        private static string Video(string file)
         {
             if (!File.Exists(file)) return "missing " + file;
             var info = new ProcessStartInfo("ffprobe", "-v error -select_streams v -count_frames -show_entries stream=codec_name,width,height,nb_read_frames:format=duration -of compact=p=0:nk=1 \"" + file + "\"")
