@@ -1,6 +1,6 @@
 // Device stand-in for the Marine Electronics pipe sonar over Ethernet (SonarMarineETH, its SDK and driver are not in
 // the sources), as the sonar view (ctlSonar) and its control panel call it. No sonar is here: FindSonarUnit finds
-// none, no sweep data arrives and nothing is drawn; the settings the panel sets are kept. The scan files the viewer
+// none and no sweep data arrives; the settings the panel sets are kept, and a sweep read from a file is drawn. The scan files the viewer
 // reads are written and read in this build's own plain layout (header fields, then the sweep lines), not the sonar's.
 // Compiled into TORLATIX.MiraRio.
 using System;
@@ -97,8 +97,46 @@ namespace TORLATIX.MiraRio
             PaletteRecalc?.Invoke();
         }
 
+        /// <summary>
+        /// Draws the sweep around the picture's centre: the lines spread over the sector (clockwise from its start, turned
+        /// by the roll), each line's samples from the centre out to scale times the half size, in the palette's colours.
+        /// </summary>
         public void DisplaySweepDataBMP(byte[][] sweepData, float range, int centreAngle, int sectorAngle, float rollAngle, float pitchAngle,
-            float distance, string distanceUnit, Image target, TORLATIX.Core.clsBMP bmp, float scale) { }
+            float distance, string distanceUnit, Image target, TORLATIX.Core.clsBMP bmp, float scale)
+        {
+            Bitmap picture = bmp.bitmap;
+            int size = Math.Min(picture.Width, picture.Height);
+            float radius = size / 2f * scale;
+            var argb = new int[picture.Width * picture.Height];
+            for (int y = 0; y < picture.Height; y++)
+                for (int x = 0; x < picture.Width; x++)
+                {
+                    double dx = x - picture.Width / 2.0, dy = picture.Height / 2.0 - y, r = Math.Sqrt(dx * dx + dy * dy);
+                    double degrees = (Math.Atan2(dx, dy) * 180 / Math.PI - rollAngle - (centreAngle - sectorAngle / 2.0) + 720) % 360;
+                    int line = (int)(degrees / Math.Max(1, sectorAngle) * sweepData.Length);
+                    byte[] samples = line < sweepData.Length ? sweepData[line] : null;
+                    int sample = samples == null ? -1 : (int)(r / radius * samples.Length);
+                    Color colour = sample >= 0 && sample < samples.Length && r >= BlankingRadius ? Palette[samples[sample]] : Color.Black;
+                    argb[y * picture.Width + x] = colour.ToArgb();
+                }
+            System.Drawing.Imaging.BitmapData data = picture.LockBits(new Rectangle(0, 0, picture.Width, picture.Height),
+                System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            try
+            {
+                System.Runtime.InteropServices.Marshal.Copy(argb, 0, data.Scan0, argb.Length);
+            }
+            finally
+            {
+                picture.UnlockBits(data);
+            }
+            if (DrawScale)
+                using (Graphics g = Graphics.FromImage(picture))
+                using (var font = new Font(FontFamily.GenericSansSerif, 10))
+                {
+                    g.DrawEllipse(Pens.Gray, size / 2f - radius, size / 2f - radius, 2 * radius, 2 * radius);
+                    g.DrawString(range + " m  " + distance + distanceUnit, font, Brushes.White, 4, 4);
+                }
+        }
 
         public static void SaveScanDataToFile(string fileName, SonarDataHeader h, byte[][] data)
         {

@@ -11,12 +11,12 @@ namespace VX.Tests
     /// windows' navigation and the inspection tools on the run's project (the driver's PipeGraphGroup, WorkOrderToolsGroup,
     /// AutoScoringGroup, RehabPlanningGroup, WorkOrderImportGroup, FilterGroup, ScanAttachGroup, SettingsEditorsGroup,
     /// which signs in again and so closes the project with the scan's document its attach left unsaved in it,
-    /// ParticipantsGroup, ObjectNavigationGroup and InspectionToolsGroup, which leaves the split H2 and so comes last): the
+    /// ParticipantsGroup, ObjectNavigationGroup, SonarScanGroup and InspectionToolsGroup, which leaves the split H2 and so comes last): the
     /// test classes of the collection "Tools" read its notes.
     /// </summary>
     public sealed class ToolsRun : VxRun
     {
-        public ToolsRun() : base("PipeGraph+WorkOrderTools+AutoScoring+RehabPlanning+WorkOrderImport+Filter+ScanAttach+SettingsEditors+Participants+ObjectNavigation+InspectionTools") { }
+        public ToolsRun() : base("PipeGraph+WorkOrderTools+AutoScoring+RehabPlanning+WorkOrderImport+Filter+ScanAttach+SettingsEditors+Participants+ObjectNavigation+SonarScan+InspectionTools") { }
     }
 
     [CollectionDefinition("Tools")]
