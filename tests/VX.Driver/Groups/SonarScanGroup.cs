@@ -12,7 +12,7 @@ namespace VX.Tests
     /// recorder writes them: at 2.5 m a pipe whose lower part is filled with debris up to its centre line's half radius
     /// (a circular segment of 19.55 % of the cross-section), at 3 m a clean pipe. The viewer's window (068 frmSonar in
     /// viewer mode, as the sonar viewer opens it on an observation's sonar folder) shows the first, then the next; the
-    /// analysis' percentage and result picture of each are read back.
+    /// analysis' percentage and result picture of each are read back, and the second's result is added as a report frame.
     /// </summary>
     public sealed class SonarScanGroup : DriverGroup
     {
@@ -44,6 +44,13 @@ namespace VX.Tests
             Post(() => ((Button)Find((Control)sonar, "btnViewNextFile")).PerformClick());
             yield return Until("the second sweep", () => Find((Control)sonar, "lblViewingImageNo").Text == "2/2", 10);
             Note("sonar scan 2", Analysis(sonar, "sonar-scan-2"));
+            // the second sweep's result added as a report frame: the result picture saved under the sweep's name
+            Post(() => Call(sonar, "btnAddFrame_Click", null, EventArgs.Empty));
+            string frame = Path.Combine(folder, "reporting", "pictures", "0002_300.png");
+            yield return Until("the frame saved", () => Find((Control)sonar, "btnAddFrame").Text == "Delete frame", 10);
+            using (var saved = new Bitmap(frame))
+                Note("sonar frame", string.Join(",", Directory.GetFiles(Path.GetDirectoryName(frame)).Select(Path.GetFileName)) + " " + saved.Width + "x" + saved.Height
+                    + " " + Find((Control)sonar, "btnAddFrame").Text);
             Post(viewer.Close);
             yield return Until("the sonar viewer closed", () => viewer.IsDisposed, 10);
         }
