@@ -1801,11 +1801,10 @@ namespace TORLATIX.App.ValvaRia.VX
 					// "themedmap_x" gets the notice below instead of a query.
 					if (key.StartsWith("THEMEDMAP_"))
 					{
-						var id = (tool as ToolBase).Tag as string;
-						// A non-empty string Tag overrides the key as the query id. Otherwise the
-						// text after the prefix is used: key "THEMEDMAP_Material" with no Tag runs
-						// query "Material". The tool caption is passed along with it.
-						TORLATIX.App.ValvaRia.VX.Logic.Analytics.GroupByHandling.RunQuery(String.IsNullOrEmpty(id) ? key.Substring("THEMEDMAP_".Length) : id, (tool as ToolBase).SharedProps.Caption);
+						// The query is the text after the prefix: key "THEMEDMAP_Material" runs query
+						// "Material" (the tool's Tag holds its licence feature, AddQisQuery). The tool
+						// caption is passed along with it.
+						TORLATIX.App.ValvaRia.VX.Logic.Analytics.GroupByHandling.RunQuery(key.Substring("THEMEDMAP_".Length), (tool as ToolBase).SharedProps.Caption);
 					}
 					else
 					{

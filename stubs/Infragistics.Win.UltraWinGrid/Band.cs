@@ -193,6 +193,8 @@ namespace Infragistics.Win.UltraWinGrid
     {
         private readonly UltraGridBand _band;
 
+        private readonly HashSet<UltraGridColumn> _groupBy = new HashSet<UltraGridColumn>();
+
         internal SortedColumnsCollection(UltraGridBand band) { _band = band; }
 
         public UltraGridColumn this[int index] => (UltraGridColumn)GetItem(index);
@@ -201,6 +203,7 @@ namespace Infragistics.Win.UltraWinGrid
 
         public int Add(UltraGridColumn column, bool descending)
         {
+            _groupBy.Remove(column);
             InnerList.Remove(column);
             column.SortIndicator = descending ? SortIndicator.Descending : SortIndicator.Ascending;
             InnerList.Add(column);
@@ -210,14 +213,28 @@ namespace Infragistics.Win.UltraWinGrid
 
         public int Add(string key, bool descending) => Add(_band.Columns[key], descending);
 
-        /// <summary>A group-by column sorts the rows like any sort column (the stand-in shows no group rows; the rows of
-        /// one group stand together).</summary>
-        public int Add(UltraGridColumn column, bool descending, bool groupBy) => Add(column, descending);
+        /// <summary>A group-by column sorts before the other sort columns; in the OutlookGroupBy view style the band's rows
+        /// are grouped by it.</summary>
+        public int Add(UltraGridColumn column, bool descending, bool groupBy)
+        {
+            if (!groupBy) return Add(column, descending);
+            InnerList.Remove(column);
+            column.SortIndicator = descending ? SortIndicator.Descending : SortIndicator.Ascending;
+            int index = GroupByColumns.Count;
+            InnerList.Insert(index, column);
+            _groupBy.Add(column);
+            RefreshSort(true);
+            return index;
+        }
 
-        public int Add(string key, bool descending, bool groupBy) => Add(_band.Columns[key], descending);
+        public int Add(string key, bool descending, bool groupBy) => Add(_band.Columns[key], descending, groupBy);
+
+        /// <summary>The group-by columns, outermost group first.</summary>
+        internal List<UltraGridColumn> GroupByColumns => InnerList.Cast<UltraGridColumn>().Where(_groupBy.Contains).ToList();
 
         public void Remove(UltraGridColumn column)
         {
+            _groupBy.Remove(column);
             InnerList.Remove(column);
             column.SortIndicator = SortIndicator.None;
             RefreshSort(false);
@@ -229,12 +246,18 @@ namespace Infragistics.Win.UltraWinGrid
             RefreshSort(false);
         }
 
-        internal void ClearInternal() => InnerList.Clear();
-
-        internal void SetInternal(IEnumerable<UltraGridColumn> columns)
+        internal void ClearInternal()
         {
             InnerList.Clear();
-            InnerList.AddRange(columns);
+            _groupBy.Clear();
+        }
+
+        /// <summary>The sort columns a header click leaves; the group-by columns stay, before them.</summary>
+        internal void SetInternal(IEnumerable<UltraGridColumn> columns)
+        {
+            var all = GroupByColumns.Union(columns).ToList();
+            InnerList.Clear();
+            InnerList.AddRange(all.Where(_groupBy.Contains).Concat(all.Where(c => !_groupBy.Contains(c))).ToList());
         }
 
         /// <summary>Sorts the rows again by the sorted columns; with none, rows take their list order.</summary>

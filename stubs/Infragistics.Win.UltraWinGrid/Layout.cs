@@ -59,7 +59,19 @@ namespace Infragistics.Win.UltraWinGrid
 
         public ViewStyle ViewStyle { get; set; }
 
-        public ViewStyleBand ViewStyleBand { get; set; }
+        private ViewStyleBand _viewStyleBand;
+
+        /// <summary>The view style; OutlookGroupBy groups the rows by the group-by columns.</summary>
+        public ViewStyleBand ViewStyleBand
+        {
+            get => _viewStyleBand;
+            set
+            {
+                if (_viewStyleBand == value) return;
+                _viewStyleBand = value;
+                if (Bands.Count > 0 && Bands[0].SortedColumns.GroupByColumns.Count > 0) Grid.SortRows();
+            }
+        }
 
         public int InterBandSpacing { get; set; }
 

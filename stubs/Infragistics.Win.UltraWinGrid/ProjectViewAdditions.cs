@@ -121,7 +121,7 @@ namespace Infragistics.Win.UltraWinGrid
         public int Height => Band.Layout?.Grid?.RowHeight ?? 0;
 
         /// <summary>The collection the row is in.</summary>
-        public RowsCollection ParentCollection => Band.Layout?.Grid?.Rows;
+        public RowsCollection ParentCollection => (ParentRow as UltraGridGroupByRow)?.Rows ?? Band.Layout?.Grid?.Rows;
 
         private sealed class RowAccessibleObject : AccessibleObject
         {
@@ -208,10 +208,20 @@ namespace Infragistics.Win.UltraWinGrid
 
 namespace Infragistics.Win.UltraWinGrid
 {
-    /// <summary>A row that heads a group of rows; the stand-in groups no rows, so no row is one.</summary>
+    /// <summary>A row that heads a group of rows: the rows whose cells of a group-by column hold one value.</summary>
     public partial class UltraGridGroupByRow : UltraGridRow
     {
-        private UltraGridGroupByRow(UltraGridBand band) : base(band, null, -1) { }
+        internal UltraGridGroupByRow(UltraGridBand band, UltraGridColumn column, object value) : base(band, null, -1)
+        {
+            Column = column;
+            Value = value;
+        }
+
+        /// <summary>The group-by column.</summary>
+        public UltraGridColumn Column { get; }
+
+        /// <summary>The value the rows of the group share.</summary>
+        public object Value { get; }
     }
 }
 
@@ -250,8 +260,8 @@ namespace Infragistics.Win.UltraWinGrid
 {
     public partial class UltraGridGroupByRow
     {
-        /// <summary>The rows of the group (the grid's rows: the stand-in makes no group rows).</summary>
-        public RowsCollection Rows => ParentCollection;
+        /// <summary>The rows of the group: group-by rows of the next group-by column, or the data rows.</summary>
+        public RowsCollection Rows { get; internal set; }
     }
 }
 
@@ -259,11 +269,29 @@ namespace Infragistics.Win.UltraWinGrid
 {
     public partial class UltraGridRow
     {
-        /// <summary>Whether the row shows its child rows (kept: the stand-in's rows have none).</summary>
-        public bool Expanded { get; set; }
+        private bool _expanded;
 
-        /// <summary>Expands the row and its descendants (the stand-in's rows have none: the row itself).</summary>
-        public void ExpandAll() { Expanded = true; }
+        /// <summary>Whether the row shows its child rows (a group-by row's rows; other rows have none).</summary>
+        public bool Expanded
+        {
+            get => _expanded;
+            set
+            {
+                if (_expanded == value) return;
+                _expanded = value;
+                if (IsGroupByRow) Band.Layout?.Grid.RefreshView();
+            }
+        }
+
+        /// <summary>Sets the expansion without drawing the rows again (a group-by row being made).</summary>
+        internal void KeepExpanded(bool expanded) => _expanded = expanded;
+
+        /// <summary>Expands the row and its descendants.</summary>
+        public void ExpandAll()
+        {
+            Expanded = true;
+            (this as UltraGridGroupByRow)?.Rows.ExpandAll(true);
+        }
 
         public object GetCellValue(string columnKey) => Cells[columnKey].Value;
 

@@ -1,5 +1,5 @@
 // Stand-in for Infragistics.Win.UltraWinGrid (not served by any registry): rows (one per list
-// item), their cells, the rows collection and the selection.
+// item, and the group-by rows over them when grouped), their cells, the rows collection and the selection.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -45,15 +45,16 @@ namespace Infragistics.Win.UltraWinGrid
 
         public string Description { get; set; }
 
-        public bool IsGroupByRow => false;
+        public bool IsGroupByRow => this is UltraGridGroupByRow;
 
-        public bool IsDataRow => true;
+        public bool IsDataRow => !IsGroupByRow;
 
         public bool IsAddRow => false;
 
         public bool IsFilterRow => false;
 
-        public UltraGridRow ParentRow => null;
+        /// <summary>The group-by row the row is grouped under, or null.</summary>
+        public UltraGridRow ParentRow { get; internal set; }
 
         public bool IsFilteredOut { get; internal set; }
 
@@ -74,8 +75,11 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>Moves the row to where the band's sorting puts it.</summary>
         public void RefreshSortPosition() => Band.Layout.Grid.SortRows();
 
-        /// <summary>Rows have no parents in the stand-in, so there is nothing to expand.</summary>
-        public void ExpandAncestors() { }
+        /// <summary>Expands the group-by rows the row is grouped under.</summary>
+        public void ExpandAncestors()
+        {
+            for (var parent = ParentRow; parent != null; parent = parent.ParentRow) parent.Expanded = true;
+        }
 
         public bool Activate()
         {
@@ -249,8 +253,17 @@ namespace Infragistics.Win.UltraWinGrid
     public partial class RowsCollection : Infragistics.Shared.SubObjectsCollectionBase, IEnumerable<UltraGridRow>
     {
         private readonly UltraGridBase _grid;
+        private List<UltraGridRow> _data = new List<UltraGridRow>();
 
         internal RowsCollection(UltraGridBase grid) { _grid = grid; }
+
+        /// <summary>The rows of a group-by row: its child rows (groups or data rows) and the data rows under it.</summary>
+        internal RowsCollection(UltraGridBase grid, IEnumerable<UltraGridRow> rows, List<UltraGridRow> data)
+        {
+            _grid = grid;
+            _data = data;
+            InnerList.AddRange(rows.ToList());
+        }
 
         public UltraGridBand Band => _grid.DisplayLayout.Bands[0];
 
@@ -259,32 +272,39 @@ namespace Infragistics.Win.UltraWinGrid
             get
             {
                 // a handler of the bound list's change that ran before the grid's own sees the rows of the list as it is now
-                _grid.CatchUp(index);
+                if (_grid.Rows == this) _grid.CatchUp(index);
                 return (UltraGridRow)GetItem(index);
             }
         }
 
+        /// <summary>Takes the data rows in their order; grouped, the collection holds the group-by rows made of them.</summary>
         internal void Set(IEnumerable<UltraGridRow> rows)
         {
+            _data = rows.ToList();
+            var top = _grid.GroupRows(_data);
             InnerList.Clear();
-            InnerList.AddRange(rows);
+            InnerList.AddRange(top);
         }
 
-        internal List<UltraGridRow> List => InnerList.Cast<UltraGridRow>().ToList();
+        /// <summary>The data rows (under the group-by rows when grouped), in display order.</summary>
+        internal List<UltraGridRow> List => _data;
 
-        public int IndexOf(UltraGridRow row) => InnerList.IndexOf(row);
+        /// <summary>The rows the collection holds itself (group-by rows when grouped).</summary>
+        internal List<UltraGridRow> Top => InnerList.Cast<UltraGridRow>().ToList();
+
+        public int IndexOf(UltraGridRow row) => row is UltraGridGroupByRow ? InnerList.IndexOf(row) : _data.IndexOf(row);
 
         public int VisibleRowCount => _grid.VisibleRows.Count;
 
-        public int FilteredInRowCount => InnerList.Cast<UltraGridRow>().Count(r => !r.IsFilteredOut);
+        public int FilteredInRowCount => InnerList.Cast<UltraGridRow>().Count(r => r is UltraGridGroupByRow g ? g.Rows.FilteredInRowCount > 0 : !r.IsFilteredOut);
 
-        public UltraGridRow[] GetFilteredInNonGroupByRows() => InnerList.Cast<UltraGridRow>().Where(r => !r.IsFilteredOut).ToArray();
+        public UltraGridRow[] GetFilteredInNonGroupByRows() => _data.Where(r => !r.IsFilteredOut).ToArray();
 
-        public UltraGridRow[] GetFilteredOutNonGroupByRows() => InnerList.Cast<UltraGridRow>().Where(r => r.IsFilteredOut).ToArray();
+        public UltraGridRow[] GetFilteredOutNonGroupByRows() => _data.Where(r => r.IsFilteredOut).ToArray();
 
-        public UltraGridRow[] GetAllNonGroupByRows() => InnerList.Cast<UltraGridRow>().ToArray();
+        public UltraGridRow[] GetAllNonGroupByRows() => _data.ToArray();
 
-        public UltraGridRow GetRowWithListIndex(int listIndex) => InnerList.Cast<UltraGridRow>().FirstOrDefault(r => r.ListIndex == listIndex);
+        public UltraGridRow GetRowWithListIndex(int listIndex) => _data.FirstOrDefault(r => r.ListIndex == listIndex);
 
         public void Refresh(RefreshRow action)
         {
@@ -295,11 +315,20 @@ namespace Infragistics.Win.UltraWinGrid
             _grid.RefreshView();
         }
 
-        public void ExpandAll(bool recursive) { }
+        public void ExpandAll(bool recursive) => Expand(true, recursive);
 
-        public void CollapseAll(bool recursive) { }
+        public void CollapseAll(bool recursive) => Expand(false, recursive);
 
-        public new IEnumerator<UltraGridRow> GetEnumerator() => List.GetEnumerator();
+        private void Expand(bool expanded, bool recursive)
+        {
+            foreach (var group in InnerList.OfType<UltraGridGroupByRow>())
+            {
+                group.Expanded = expanded;
+                if (recursive) group.Rows.Expand(expanded, true);
+            }
+        }
+
+        public new IEnumerator<UltraGridRow> GetEnumerator() => Top.GetEnumerator();
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }

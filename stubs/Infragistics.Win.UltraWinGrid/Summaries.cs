@@ -51,7 +51,7 @@ namespace Infragistics.Win.UltraWinGrid
             get
             {
                 var grid = Band.Layout?.Grid;
-                var rows = grid == null ? new List<UltraGridRow>() : grid.Rows.Where(r => r.Band == Band && !r.IsFilteredOut).ToList();
+                var rows = grid == null ? new List<UltraGridRow>() : grid.Rows.List.Where(r => r.Band == Band && !r.IsFilteredOut).ToList();
                 if (SummaryType == SummaryType.Custom)
                 {
                     if (CustomSummaryCalculator == null) return null;

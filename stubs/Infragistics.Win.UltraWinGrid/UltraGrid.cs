@@ -1,6 +1,7 @@
 // Stand-in for Infragistics.Win.UltraWinGrid.UltraGrid (not served by any registry): the grid
 // control, shown with a WinForms DataGridView in virtual mode over the rows of UltraGridBase.
-// Header clicks sort, cells of editable columns take edits, clicks select and activate rows.
+// Header clicks sort, cells of editable columns take edits, clicks select and activate rows; a
+// group-by row is drawn across the row with its value and count, and a click on it shows or hides its rows.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -72,9 +73,12 @@ namespace Infragistics.Win.UltraWinGrid
             Controls.Add(_view);
             _footer = new Label { Dock = DockStyle.Bottom, Visible = false, TextAlign = ContentAlignment.MiddleRight };
             Controls.Add(_footer);
+            _groupByBox = new Label { Dock = DockStyle.Top, Visible = false, Height = 24, TextAlign = ContentAlignment.MiddleLeft, BackColor = SystemColors.ControlDark, ForeColor = SystemColors.ControlLightLight };
+            Controls.Add(_groupByBox);
         }
 
         private readonly Label _footer;
+        private readonly Label _groupByBox;
         private EmbeddableEditorBase _editingEditor;
 
         public override bool IsInEditMode => _view.IsCurrentCellInEditMode;
@@ -93,7 +97,7 @@ namespace Infragistics.Win.UltraWinGrid
         private UltraGridColumn ColumnAt(int index) => index >= 0 && index < _shownColumns.Count ? _shownColumns[index] : null;
 
         private UltraGridCell CellAt(int row, int col) =>
-            row >= 0 && row < _shown.Count && col >= 0 && col < _shownColumns.Count ? _shown[row].Cells[_shownColumns[col]] : null;
+            row >= 0 && row < _shown.Count && col >= 0 && col < _shownColumns.Count && !_shown[row].IsGroupByRow ? _shown[row].Cells[_shownColumns[col]] : null;
 
         /// <summary>The grid cell shown at a point of the control, or null.</summary>
         public UltraGridCell CellFromPoint(Point clientPoint)
@@ -137,7 +141,11 @@ namespace Infragistics.Win.UltraWinGrid
                 _view.BackgroundColor = DisplayLayout.Appearance.BackColor.IsEmpty ? SystemColors.Window : DisplayLayout.Appearance.BackColor;
                 if (DisplayLayout.Appearance.HasFontData) _view.Font = DisplayLayout.Appearance.GetFont(Font);
 
-                _shown = VisibleRows;
+                _shown = new List<UltraGridRow>();
+                Display(Rows.Top, _shown);
+                _groupByBox.Visible = DisplayLayout.ViewStyleBand == ViewStyleBand.OutlookGroupBy && !DisplayLayout.GroupByBox.Hidden;
+                var grouped = band.SortedColumns.GroupByColumns;
+                _groupByBox.Text = grouped.Count > 0 ? string.Join("  >  ", grouped.Select(c => c.Header.Caption)) : DisplayLayout.GroupByBox.Prompt;
                 if (_view.RowCount != _shown.Count)
                 {
                     _view.RowCount = 0;
@@ -149,6 +157,21 @@ namespace Infragistics.Win.UltraWinGrid
                 _view.Invalidate();
             }
             finally { _syncing = false; }
+        }
+
+        /// <summary>The rows shown: the visible data rows; grouped, each group-by row with a visible row under it and the rows of the expanded ones.</summary>
+        private static void Display(IEnumerable<UltraGridRow> rows, List<UltraGridRow> shown)
+        {
+            foreach (var row in rows)
+            {
+                if (row is UltraGridGroupByRow group)
+                {
+                    if (group.Rows.List.All(r => r.HiddenResolved)) continue;
+                    shown.Add(group);
+                    if (group.Expanded) Display(group.Rows.Top, shown);
+                }
+                else if (!row.HiddenResolved) shown.Add(row);
+            }
         }
 
         private void BuildColumns(UltraGridBand band)
@@ -297,6 +320,20 @@ namespace Infragistics.Win.UltraWinGrid
 
         private void OnRowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
+            if (e.RowIndex < _shown.Count && _shown[e.RowIndex] is UltraGridGroupByRow group)
+            {
+                // a group-by row: across the row, its expansion sign, then its value and count, indented by its level
+                int level = 0;
+                for (var parent = group.ParentRow; parent != null; parent = parent.ParentRow) level++;
+                var back = DisplayLayout.Override.GroupByRowAppearance.BackColor;
+                using (var brush = new SolidBrush(back.IsEmpty ? SystemColors.Control : back))
+                    e.Graphics.FillRectangle(brush, e.RowBounds);
+                var area = new Rectangle(e.RowBounds.Left + 4 + level * 16, e.RowBounds.Top, e.RowBounds.Width, e.RowBounds.Height);
+                using (var bold = new Font(_view.Font, FontStyle.Bold))
+                    TextRenderer.DrawText(e.Graphics, (group.Expanded ? "[-] " : "[+] ") + group.Description, bold, area,
+                        SystemColors.ControlText, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+                return;
+            }
             if (!_view.RowHeadersVisible || DisplayLayout.Override.RowSelectorNumberStyle == RowSelectorNumberStyle.None) return;
             var row = e.RowIndex < _shown.Count ? _shown[e.RowIndex] : null;
             if (row == null) return;
@@ -316,6 +353,12 @@ namespace Infragistics.Win.UltraWinGrid
 
         private void OnViewCellClick(object sender, DataGridViewCellEventArgs e)
         {
+            // a click on a group-by row shows or hides its rows
+            if (e.RowIndex >= 0 && e.RowIndex < _shown.Count && _shown[e.RowIndex] is UltraGridGroupByRow group)
+            {
+                group.Expanded = !group.Expanded;
+                return;
+            }
             var cell = CellAt(e.RowIndex, e.ColumnIndex);
             if (cell == null) return;
             // A click on the cell the view already had current raises no CurrentCellChanged, so

@@ -244,8 +244,9 @@ namespace Infragistics.Win.UltraWinGrid
         {
             if (_list == null || index < 0 || index >= _list.Count || _inListChange)
                 return;
-            var row = index < Rows.Count ? (UltraGridRow)Rows.GetItem(index) : null;
-            if (row == null || Rows.Count != _list.Count || row.ListIndex >= _list.Count || !ReferenceEquals(_list[row.ListIndex], row.ListObject))
+            var data = Rows.List;
+            var row = index < data.Count ? data[index] : null;
+            if (row == null || data.Count != _list.Count || row.ListIndex >= _list.Count || !ReferenceEquals(_list[row.ListIndex], row.ListObject))
                 SyncRows();
         }
 
@@ -302,6 +303,8 @@ namespace Infragistics.Win.UltraWinGrid
             _inListChange = true;
             try { cell.Store(value); }
             finally { _inListChange = false; }
+            // the value list's selected item is the entry the cell took
+            if (cell.ValueListResolved is ValueList list) list.SelectedIndex = list.ValueListItems.IndexOf(list.FindByDataValue(value));
             CellChange?.Invoke(this, new CellEventArgs(cell));
             AfterCellUpdate?.Invoke(this, new CellEventArgs(cell));
             if (BeforeRowUpdate != null)
@@ -381,6 +384,57 @@ namespace Infragistics.Win.UltraWinGrid
             Rows.Set(rows.ToList());
         }
 
+        /// <summary>
+        /// The rows a rows collection holds for its data rows: in the OutlookGroupBy view style with group-by columns, one
+        /// group-by row per value of the first group-by column (the data rows are sorted by it), holding the group-by rows of
+        /// the next or the data rows; otherwise the data rows. A group keeps its expansion when the rows are grouped again.
+        /// </summary>
+        internal List<UltraGridRow> GroupRows(List<UltraGridRow> data)
+        {
+            var band = DisplayLayout.Bands[0];
+            var columns = DisplayLayout.ViewStyleBand == ViewStyleBand.OutlookGroupBy ? band.SortedColumns.GroupByColumns : new List<UltraGridColumn>();
+            var expanded = new HashSet<string>();
+            foreach (var old in Rows.Top) Expanded(old, "", expanded);
+            foreach (var row in data) row.ParentRow = null;
+            return Group(band, columns, 0, null, "", data, expanded);
+        }
+
+        private static void Expanded(UltraGridRow row, string path, HashSet<string> expanded)
+        {
+            if (!(row is UltraGridGroupByRow group)) return;
+            path += "\u0001" + group.Column.Key + "=" + group.Value;
+            if (group.Expanded) expanded.Add(path);
+            foreach (var child in group.Rows.Top) Expanded(child, path, expanded);
+        }
+
+        private List<UltraGridRow> Group(UltraGridBand band, List<UltraGridColumn> columns, int level, UltraGridRow parent, string path, List<UltraGridRow> data, HashSet<string> expanded)
+        {
+            if (level >= columns.Count)
+            {
+                foreach (var row in data) row.ParentRow = parent;
+                return data;
+            }
+            var column = columns[level];
+            var groups = new List<UltraGridRow>();
+            for (int i = 0; i < data.Count;)
+            {
+                var first = data[i].Cells[column];
+                int end = i + 1;
+                while (end < data.Count && (column.SortComparer != null ? column.SortComparer.Compare(first, data[end].Cells[column]) : FilterCondition.CompareValues(SortValue(first), SortValue(data[end].Cells[column]))) == 0)
+                    end++;
+                var members = data.GetRange(i, end - i);
+                var group = new UltraGridGroupByRow(band, column, first.Value) { ParentRow = parent };
+                string groupPath = path + "\u0001" + column.Key + "=" + first.Value;
+                group.Rows = new RowsCollection(this, Group(band, columns, level + 1, group, groupPath, members, expanded), members);
+                group.KeepExpanded(expanded.Contains(groupPath));
+                int count = members.Count(r => !r.HiddenResolved);
+                group.Description = string.Format("{0} : {1} ({2} {3})", column.Header.Caption, first.Text, count, count == 1 ? "item" : "items");
+                groups.Add(group);
+                i = end;
+            }
+            return groups;
+        }
+
         /// <summary>Value lists sort by their display text, other cells by their value.</summary>
         private static object SortValue(UltraGridCell cell)
         {
@@ -391,6 +445,7 @@ namespace Infragistics.Win.UltraWinGrid
         internal void ApplyFilters(ColumnFilter changed = null)
         {
             ApplyFiltersCore();
+            Rows.Set(Rows.List);
             if (changed != null)
                 AfterRowFilterChanged?.Invoke(this, new AfterRowFilterChangedEventArgs(changed.Column, changed));
             RefreshView();
