@@ -11,12 +11,12 @@ namespace VX.Tests
     /// windows' navigation, the section list's grouping and the inspection tools on the run's project (the driver's PipeGraphGroup, WorkOrderToolsGroup,
     /// AutoScoringGroup, RehabPlanningGroup, WorkOrderImportGroup, FilterGroup, ScanAttachGroup, SettingsEditorsGroup,
     /// which signs in again and so closes the project with the scan's document its attach left unsaved in it,
-    /// ParticipantsGroup, ObjectNavigationGroup, GroupingGroup and InspectionToolsGroup, which leaves the split H2 and so comes last): the
+    /// ParticipantsGroup, ObjectNavigationGroup, DataViewsGroup and InspectionToolsGroup, which leaves the split H2 and so comes last): the
     /// test classes of the collection "Tools" read its notes.
     /// </summary>
     public sealed class ToolsRun : VxRun
     {
-        public ToolsRun() : base("PipeGraph+WorkOrderTools+AutoScoring+RehabPlanning+WorkOrderImport+Filter+ScanAttach+SettingsEditors+Participants+ObjectNavigation+Grouping+InspectionTools") { }
+        public ToolsRun() : base("PipeGraph+WorkOrderTools+AutoScoring+RehabPlanning+WorkOrderImport+Filter+ScanAttach+SettingsEditors+Participants+ObjectNavigation+DataViews+InspectionTools") { }
     }
 
     [CollectionDefinition("Tools")]

@@ -2,13 +2,13 @@ using Xunit;
 
 namespace VX.Tests
 {
-    /// <summary>Issue 19, job 12: simple and custom grouping and the themed queries of the section list (the driver's GroupingGroup).</summary>
+    /// <summary>Issue 19, job 12: simple and custom grouping and the themed queries of the section list (the driver's DataViewsGroup).</summary>
     [Collection("Tools")]
-    public class GroupingTests
+    public class DataViewsTests
     {
         private readonly ToolsRun vx;
 
-        public GroupingTests(ToolsRun vx) => this.vx = vx;
+        public DataViewsTests(ToolsRun vx) => this.vx = vx;
 
         /// <summary>
         /// Simple grouping by the material (H1 PVC, H2 none) makes two group rows, each with its value, count and section;

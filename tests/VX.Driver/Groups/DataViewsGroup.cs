@@ -15,7 +15,7 @@ namespace VX.Tests
     /// (THEMEDMAP_CLEAR). The groups the list shows (value, count, rows) read back each time; the material, the custom
     /// grouping's file and the list are left as they were.
     /// </summary>
-    public sealed class GroupingGroup : DriverGroup
+    public sealed class DataViewsGroup : DriverGroup
     {
         public override IEnumerable<object> Steps()
         {
