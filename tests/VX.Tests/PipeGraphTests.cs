@@ -6,18 +6,14 @@ using Xunit;
 namespace VX.Tests
 {
     /// <summary>
-    /// One start of VX for the pipe graph, the work order tools, auto scoring, rehab planning, the GAEB import, the
-    /// filters, CleverScan's scans, the contractor settings and Miraculix editors, participants, the section and lateral
-    /// windows' navigation, live video on the RTSP camera, the sonar viewer and the inspection tools on the run's project (the driver's
-    /// PipeGraphGroup, WorkOrderToolsGroup, AutoScoringGroup, RehabPlanningGroup, WorkOrderImportGroup, FilterGroup,
-    /// ScanAttachGroup, SettingsEditorsGroup, which signs in again and so closes the project with the scan's document its
-    /// attach left unsaved in it, ParticipantsGroup, ObjectNavigationGroup, LiveCameraGroup, SonarScanGroup and InspectionToolsGroup, which
-    /// leaves the split H2 and so comes last): the
-    /// test classes of the collection "Tools" read its notes.
+    /// One start of VX for the tools on the run's project: the driver's groups of the chain below (&lt;name&gt;Group), in
+    /// that order. SettingsEditorsGroup signs in again and so closes the project with the scan's document that
+    /// ScanAttachGroup's attach left unsaved in it; InspectionToolsGroup leaves the split H2 and so comes last. The test
+    /// classes of the collection "Tools" read its notes.
     /// </summary>
     public sealed class ToolsRun : VxRun
     {
-        public ToolsRun() : base("PipeGraph+WorkOrderTools+AutoScoring+RehabPlanning+WorkOrderImport+Filter+ScanAttach+SettingsEditors+Participants+ObjectNavigation+LiveCamera+SonarScan+InspectionTools") { }
+        public ToolsRun() : base("PipeGraph+WorkOrderTools+AutoScoring+RehabPlanning+WorkOrderImport+Filter+ScanAttach+SettingsEditors+Participants+ObjectNavigation+LiveCamera+SonarScan+DataViews+InspectionTools") { }
     }
 
     [CollectionDefinition("Tools")]
