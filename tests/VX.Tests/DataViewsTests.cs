@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace VX.Tests
@@ -21,7 +22,8 @@ namespace VX.Tests
             Assert.Equal("<> Material :  (1 item) [H2] <PVC> Material : PVC (1 item) [H1]", vx.Seen["grouping simple"]);
             Assert.Equal("3: -Material :  (1 item) | H2 | +Material : PVC (1 item)", vx.Seen["grouping simple shown"]);
             Assert.Equal("True 4: -Material :  (1 item) | H2 | -Material : PVC (1 item) | H1", vx.Seen["grouping select H1"]);
-            Assert.Equal("H1 H2", vx.Seen["grouping simple off"]);
+            Assert.Equal(vx.Seen["grouping before"], vx.Seen["grouping simple off"]);
+            Assert.Equal("H1 H2", string.Join(" ", vx.Seen["grouping before"].Split(' ').OrderBy(k => k)));
         }
 
         /// <summary>
@@ -35,7 +37,7 @@ namespace VX.Tests
             Assert.StartsWith("Section (OBJ_Key) of ", vx.Seen["grouping custom form"]);
             Assert.Equal("<BoundColumn>OBJ_Key</BoundColumn>", vx.Seen["grouping custom saved"]);
             Assert.Equal("<H1> Section : H1 (1 item) [H1] <H2> Section : H2 (1 item) [H2]", vx.Seen["grouping custom"]);
-            Assert.Equal("H1 H2", vx.Seen["grouping custom off"]);
+            Assert.Equal(vx.Seen["grouping before"], vx.Seen["grouping custom off"]);
         }
 
         /// <summary>
@@ -47,7 +49,7 @@ namespace VX.Tests
         {
             Assert.True(vx.Seen.ContainsKey("grouping query cleared"), string.Join(" | ", vx.Seen));
             Assert.Equal("<> Material :  (1 item) [H2] <PVC> Material : PVC (1 item) [H1]", vx.Seen["grouping query"]);
-            Assert.Equal("H1 H2", vx.Seen["grouping query cleared"]);
+            Assert.Equal(vx.Seen["grouping before"], vx.Seen["grouping query cleared"]);
         }
     }
 }

@@ -30,6 +30,8 @@ namespace VX.Tests
             string material = Material(grid, "H1");
             Post(() => SetMaterial(grid, "H1", "PVC"));
             yield return Until("H1's material", () => Material(grid, "H1") == "PVC", 20);
+            // the flat list as the groups before this one left its order
+            Note("grouping before", Groups(grid));
 
             // simple grouping: its button checked and its click; the material column dropped on the group-by box
             Post(() => ((dynamic)Tool("DATAVIEWS_SIMPLEGROUPING")).Checked = true);
