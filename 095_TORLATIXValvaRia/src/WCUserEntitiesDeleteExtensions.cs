@@ -22,7 +22,14 @@ namespace TORLATIX.ValvaRia
     {
         private static readonly ILogger _logger = Logger.Get("WCUserEntitiesDeleteExtensions", VXComponent.Dataaccess);
 
-        public static V9FileStructure Directory { get; set; }
+        private static V9FileStructure s_directory;
+
+        /// <summary>The project folders the deleted media files are moved from: the ones set, else the open project's.</summary>
+        public static V9FileStructure Directory
+        {
+            get => s_directory ?? WCProject.CurrentProject?.Directory;
+            set => s_directory = value;
+        }
 
         private static ObjectCreator s_objectCreator;
 

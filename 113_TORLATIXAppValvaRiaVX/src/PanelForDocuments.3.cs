@@ -560,7 +560,7 @@ namespace TORLATIX.App.ValvaRia.VX
             var tablePk = DataDescriptor.Instance.GetTableId(tableName);
             var ids = objectIds.ToList();
             var docus =  WCProject.CurrentProject.UserDatabase
-                .ExecuteFunc(context => context.DOCU.Where(t => t.DOC_TableDir_REF == tablePk && t.DOC_Record_REF.HasValue && ids.Contains(t.DOC_Record_REF.Value))
+                .ExecuteFunc(context => context.DOCU.Where(t => t.DOC_TableDir_REF == tablePk && t.DOC_Record_REF.HasValue && ids.Contains(t.DOC_Record_REF.Value) && t.DOC_Deleted == null)
                 .OrderByDescending(x => x.DOC_TimeStamp)
                 .ToArray());
             return docus;

@@ -156,6 +156,16 @@ namespace Infragistics.Win.UltraWinDock
             if (Host == null) return;
             bool wasVisible = IsVisible;
             Host.Visible = true;
+            // a tab of a designer's tab group that is not shown lies off the form (x -10000): it takes the shown tab's place
+            if (Host.Left <= -10000 && Parent != null && Parent.ChildPaneStyle == ChildPaneStyle.TabGroup)
+            {
+                var shown = Parent.Panes.OfType<DockableControlPane>().Select(p => p.Host).FirstOrDefault(h => h != null && h != Host && h.Left > -10000);
+                if (shown != null)
+                {
+                    Host.Bounds = shown.Bounds;
+                    shown.Left = -10000;
+                }
+            }
             if (Host.Parent is WindowDockingArea tabArea && tabArea.IsTabGroup)
                 foreach (Control other in tabArea.Controls)
                     if (other != Host) other.Visible = false;

@@ -293,6 +293,7 @@ namespace Infragistics.Win.UltraWinTabControl
         internal void RefreshTabs()
         {
             if (_updating > 0) return;
+            var hidden = _selected != null && Tabs.Contains(_selected) && !_selected.Visible ? _selected : null;
             if (_selected != null && (!Tabs.Contains(_selected) || !_selected.Visible)) _selected = null;
             if (_selected == null) _selected = Tabs.FirstOrDefault(t => t.Visible);
             _syncing = true;
@@ -308,6 +309,9 @@ namespace Infragistics.Win.UltraWinTabControl
             ShowPages();
             PerformLayout();
             ApplyCreationFilter();
+            // a selected tab made hidden hands the selection on to the first visible one
+            if (hidden != null && _selected != null)
+                SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(hidden, _selected));
         }
 
         protected virtual void ShowPages() { }

@@ -23,7 +23,9 @@ namespace TORLATIX.App.ValvaRia.VX
         {
             Name = "ProjectForm";
             Text = project?.ThisProject?.PRJ_Key;
-            DocumentsPanel = new PanelForDocuments { Dock = DockStyle.Fill };
+            CurrentTemplate = project?.CurrentTemplateSection;
+            // (the panel's project mode: the project's pictures, which need no object model)
+            DocumentsPanel = new PanelForDocuments(true) { Dock = DockStyle.Fill };
             Controls.Add(DocumentsPanel);
             // the project's graph (PROJECTGRAPH: its name, path, web link and naming) above its documents
             var projectGraph = new VisualProject { Dock = DockStyle.Top };
