@@ -8,15 +8,17 @@ namespace VX.Tests
     /// <summary>
     /// One start of VX for the pipe graph, the work order tools, auto scoring, rehab planning, the GAEB import, the
     /// filters, CleverScan's scans, the contractor settings and Miraculix editors, participants, the section and lateral
-    /// windows' navigation and the inspection tools on the run's project (the driver's PipeGraphGroup, WorkOrderToolsGroup,
+    /// windows' navigation, the documents panel's tools, the lateral window's save and delete, the project window and the
+    /// inspection tools on the run's project (the driver's PipeGraphGroup, WorkOrderToolsGroup,
     /// AutoScoringGroup, RehabPlanningGroup, WorkOrderImportGroup, FilterGroup, ScanAttachGroup, SettingsEditorsGroup,
     /// which signs in again and so closes the project with the scan's document its attach left unsaved in it,
-    /// ParticipantsGroup, ObjectNavigationGroup and InspectionToolsGroup, which leaves the split H2 and so comes last): the
+    /// ParticipantsGroup, ObjectNavigationGroup, DocumentToolsGroup, LateralEditsGroup, ProjectWindowGroup and InspectionToolsGroup,
+    /// which leaves the split H2 and so comes last): the
     /// test classes of the collection "Tools" read its notes.
     /// </summary>
     public sealed class ToolsRun : VxRun
     {
-        public ToolsRun() : base("PipeGraph+WorkOrderTools+AutoScoring+RehabPlanning+WorkOrderImport+Filter+ScanAttach+SettingsEditors+Participants+ObjectNavigation+InspectionTools") { }
+        public ToolsRun() : base("PipeGraph+WorkOrderTools+AutoScoring+RehabPlanning+WorkOrderImport+Filter+ScanAttach+SettingsEditors+Participants+ObjectNavigation+DocumentTools+LateralEdits+ProjectWindow+InspectionTools") { }
     }
 
     [CollectionDefinition("Tools")]

@@ -24,6 +24,8 @@ namespace TORLATIX.App.ValvaRia.VX
             Name = "ProjectForm";
             Text = project?.ThisProject?.PRJ_Key;
             CurrentTemplate = project?.CurrentTemplateSection;
+            // (maximized in its MDI parent from the start, as the section, lateral and node windows)
+            WindowState = FormWindowState.Maximized;
             // (the panel's project mode: the project's pictures, which need no object model)
             DocumentsPanel = new PanelForDocuments(true) { Dock = DockStyle.Fill };
             Controls.Add(DocumentsPanel);

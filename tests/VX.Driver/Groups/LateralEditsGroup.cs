@@ -26,6 +26,12 @@ namespace VX.Tests
             yield return Until("the lateral window", () => Window("LSForm") != null, 20);
             Form laterals = Window("LSForm");
             object list = Get(laterals, "lateralsControl");
+            // (a lateral window opened before L3 was written lists it after the project's refresh, as its user refreshes)
+            if (!Listed(list).Split(',').Contains("L3"))
+            {
+                Post(() => Call(Main, "RunFunction_ProjectRefresh"));
+                yield return Until("L3 listed", () => Listed(list).Split(',').Contains("L3"), 30);
+            }
             dynamic listActions = Get(Get(list, "objectList"), "ActionPanel");
             // the list's pane (its tab in the window's tab group with the history and scoring panes) shown, drawn with L3
             Post(() => ((dynamic)Get(laterals, "dockManager")).PaneFromControl((Control)list).Show());

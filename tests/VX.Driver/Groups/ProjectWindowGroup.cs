@@ -48,7 +48,8 @@ namespace VX.Tests
             yield return Until("the picture added", () => ObjectDialogsGroup.Rows(rows, projectKey) != "", 20);
             yield return Until("the tab's picture", () => Items(panel).Any(), 10);
             string copy = Path.Combine((string)Project.Directory.PictureProjectPath, "site-overview.png");
-            Note("project picture added", ObjectDialogsGroup.Rows(rows, projectKey) + " copy " + (File.Exists(copy) ? new Bitmap(copy).Size.ToString() : "missing") + " shown " + ((Control)Get(panel, "pnlDocPrj")).Controls.Count);
+            yield return Until("the picture's copy", () => File.Exists(copy), 10);
+            Note("project picture added", ObjectDialogsGroup.Rows(rows, projectKey) + " copy " + (File.Exists(copy) ? Image.FromStream(new MemoryStream(File.ReadAllBytes(copy))).Size.ToString() : "missing " + copy) + " shown " + ((Control)Get(panel, "pnlDocPrj")).Controls.Count);
             Shot("project-window");
             Drawn(window, "project-window-drawn");
             dynamic item = Items(panel).First();
@@ -59,7 +60,9 @@ namespace VX.Tests
             Dialog.DialogResult = DialogResult.Yes;
             yield return Until("the picture deleted", () => !ObjectDialogsGroup.Rows(rows, projectKey).EndsWith(":kept"), 20);
             yield return null;
-            Note("project picture deleted", (ObjectDialogsGroup.Rows(rows, projectKey).EndsWith(":kept") ? "kept" : "deleted") + ", shown " + ((Control)Get(panel, "pnlDocPrj")).Controls.Count);
+            string trash = Path.Combine((string)Project.Directory.TrashPictureProjectPath, "site-overview.png");
+            Note("project picture deleted", (ObjectDialogsGroup.Rows(rows, projectKey).EndsWith(":kept") ? "kept" : "deleted") + ", picture " + (File.Exists(copy) ? "kept" : File.Exists(trash) ? "in the trash" : "gone")
+                + ", shown " + ((Control)Get(panel, "pnlDocPrj")).Controls.Count);
             Post(() => Call(Main, "RunFunction_SectionEditor"));
             yield return Until("the section window active", () => Main.ActiveMdiChild?.GetType().Name == "SectionForm", 10);
         }
