@@ -77,9 +77,10 @@ namespace TORLATIX.ValvaRia.LOGIC
 
             try
             {
-                // With false, the changes are not accepted after saving. Any failure clears the
-                // destination and returns 0 without rethrowing.
-                return destinationDatabase.Entity.SaveChanges(false);
+                // The saved rows are accepted, so the next type's save on the same destination
+                // does not insert them again. Any failure clears the destination and returns 0
+                // without rethrowing.
+                return destinationDatabase.Entity.SaveChanges();
             }
             catch
             {

@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace VX.Tests
+{
+    /// <summary>
+    /// Issue 20, the work group export (WORKORDER_GROUPEXPORT's handler, RunFunction_WorkOrderGroupExport, ExportWizard):
+    /// a work group "Crew A" with its work process "CCTV" stored in the global meta database as the meta editor stores
+    /// them (WORKGROUP, WORKPROC, their link WGWPX); job 01 made the main window's current work order job, so that the
+    /// handler's synchronisation (WorkOrderBasicsDialog.SyncOnly) copies them into P1's meta database and links the job to
+    /// them (JOBGPX). The wizard lists the group with its process, and its summary names job 01 and the group, with the
+    /// export folder of the settings ([ProjectExportSettings] RemoteFolder). The export is not started (README: the copy
+    /// and the upload). Afterwards the links, the group and its process are taken out again.
+    /// </summary>
+    public sealed class GroupExportGroup : DriverGroup
+    {
+        public override IEnumerable<object> Steps()
+        {
+            foreach (object step in OpenProject()) yield return step;
+            yield return Until("the section window", () => Window("SectionForm") != null, 30);
+            string global = Path.Combine((string)((dynamic)Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "Environment")).ResourcesPath, "sqlCE", "WCMETA.db3");
+            string local = Path.Combine(Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_PROJECT")), "P1_Meta.db3");
+            string group = Guid.NewGuid().ToString(), process = Guid.NewGuid().ToString();
+            ObjectDialogsGroup.RowsOf(global, "insert into WORKGROUP (WG_PK, WG_Key, WG_Type, WG_SortOrder) values (@p0, 'Crew A', 'UKN', 1)", group);
+            ObjectDialogsGroup.RowsOf(global, "insert into WORKPROC (WP_PK, WP_Key, WP_Description, WP_SortOrder) values (@p0, 'CCTV', 'CCTV inspection', 1)", process);
+            ObjectDialogsGroup.RowsOf(global, "insert into WGWPX (WWX_PK, WWX_WorkGroup_REF, WWX_WorkProc_REF, WWX_WorkGroup, WWX_WorkProc, WWX_SortOrder) values (@p0, @p1, @p2, 'Crew A', 'CCTV', 1)", Guid.NewGuid().ToString(), group, process);
+            string target = Path.Combine(Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_DRIVER_OUT")), "group-export");
+            Directory.CreateDirectory(target);
+            object current = null;
+            Post(() =>
+            {
+                current = ((dynamic)Get(Main, "WorkOrderCurrentJob")).Tag;
+                object configuration = Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "Configuration");
+                Call(configuration, "Set", "[ProjectExportSettings]", "RemoteFolder", Enum.Parse(Type.GetType("TORLATIX.Core.ConfigControl, TORLATIX.Core", true), "Writeable"), new object[] { target });
+                ((dynamic)Get(Main, "WorkOrderCurrentJob")).Tag = ((IEnumerable<object>)Project.UserDatabase.JOBS()).First(j => ((dynamic)j).JOB_Key == "01");
+                Call(Main, "RunFunction_WorkOrderGroupExport");
+            });
+            yield return ForDialog("ExportWizard", 60);
+            Form wizard = Dialog;
+            Note("group export links", ObjectDialogsGroup.Rows("select x.JGPX_WorkGroup || ':' || x.JGPX_WorkProc || ':' || j.JOB_Key from JOBGPX x join JOB j on j.JOB_PK = x.JGPX_Job_FK"));
+            var next = (Button)Get(wizard, "btnNext");
+            Post(next.PerformClick);
+            yield return Until("the groups listed", () => Get(wizard, "m_groupProcRel") != null, 20);
+            yield return null;
+            dynamic grid = Get(wizard, "ultraGridGroupProcs");
+            Note("group export groups", string.Join("; ", ((System.Collections.IEnumerable)grid.Rows).Cast<dynamic>()
+                .Select(r => (string)(r.Cells["GP_GroupName"].Value + "|" + r.Cells["GP_Process1"].Value + "|" + r.Selected))));
+            Shot("group-export-groups");
+            // Options, Target, Summary
+            for (int i = 0; i < 3; i++)
+            {
+                Post(next.PerformClick);
+                yield return null;
+            }
+            yield return Until("the summary", () => (bool)Get(wizard, "m_panSummaryOnLoaded"), 20);
+            Note("group export summary", string.Join("; ", ((System.Data.DataTable)Get(wizard, "m_summary")).Rows.Cast<System.Data.DataRow>().Take(2).Select(r => r[0] + "=" + r[1])));
+            Shot("group-export-summary");
+            Post(() => wizard.DialogResult = DialogResult.Cancel);
+            yield return Until("the wizard closed", () => !wizard.Visible, 20);
+            ObjectDialogsGroup.Rows("delete from JOBGPX where JGPX_WorkGroup = 'Crew A'");
+            foreach (string meta in new[] { global, local })
+            {
+                ObjectDialogsGroup.RowsOf(meta, "delete from WGWPX where WWX_WorkGroup = 'Crew A'");
+                ObjectDialogsGroup.RowsOf(meta, "delete from WORKPROC where WP_Key = 'CCTV'");
+                ObjectDialogsGroup.RowsOf(meta, "delete from WORKGROUP where WG_Key = 'Crew A'");
+            }
+            Post(() => ((dynamic)Get(Main, "WorkOrderCurrentJob")).Tag = current);
+            yield return null;
+        }
+    }
+}
