@@ -8,10 +8,11 @@ namespace VX.Tests
     /// <summary>
     /// One start of VX for the pipe graph, the work order tools, auto scoring, rehab planning, the GAEB import, the
     /// filters, CleverScan's scans, the contractor settings and Miraculix editors, participants, the section and lateral
-    /// windows' navigation and the inspection tools on the run's project (the driver's PipeGraphGroup, WorkOrderToolsGroup,
-    /// AutoScoringGroup, RehabPlanningGroup, WorkOrderImportGroup, FilterGroup, ScanAttachGroup, SettingsEditorsGroup,
-    /// which signs in again and so closes the project with the scan's document its attach left unsaved in it,
-    /// ParticipantsGroup, ObjectNavigationGroup and InspectionToolsGroup, which leaves the split H2 and so comes last): the
+    /// windows' navigation, the group export, the template editor and the inspection tools on the run's project (the
+    /// driver's PipeGraphGroup, WorkOrderToolsGroup, AutoScoringGroup, RehabPlanningGroup, WorkOrderImportGroup,
+    /// FilterGroup, ScanAttachGroup, SettingsEditorsGroup, which signs in again and so closes the project with the scan's
+    /// document its attach left unsaved in it, ParticipantsGroup, ObjectNavigationGroup, GroupExportGroup,
+    /// TemplateEditorGroup and InspectionToolsGroup, which leaves the split H2 and so comes last): the
     /// test classes of the collection "Tools" read its notes.
     /// </summary>
     public sealed class ToolsRun : VxRun
