@@ -12,6 +12,7 @@
 //                                    VXInstall/Catalogs; an empty MethodCatalogs), Common/DataExchange, Common/Config/WebIntegrationConfig.conf
 //                                    (web stand-in) and ScoringCatalogSelector.xml (VXInstall/Common: the catalog's scoring),
 //                                    Common/Resources/sqlCE (empty WCUSER and WCMETA databases),
+//                                    Common/WorkProcessProtocols/Templates/LINING.xlsx (a work report template),
 //                                    ServiceConfig.xml (licence server stand-in), the system
 //                                    database sys/WCSYS.DB3 and ValvaRiaVX/Config/Program.config naming it
 // The system database holds one user group and the user the login dialog's "Operator" choice signs in with
@@ -167,6 +168,22 @@ namespace VXInstall
             Copy(Path.Combine(shipped, "Common"), Path.Combine(docs, "Common"));
             // the validation rule sets' folder the project windows' validation panel lists (PanelForValidation)
             Directory.CreateDirectory(Path.Combine(docs, "Common", "DataValidator"));
+            // the work report template of the work process LINING (Common/WorkProcessProtocols/Templates/<work process>.xlsx,
+            // where the positions list's work report looks): its cells {VALVARIA(table, field)} are filled in by the work
+            // report editor, the test pressure is entered by its user within {RANGE(0,10)}
+            string protocols = Path.Combine(docs, "Common", "WorkProcessProtocols", "Templates");
+            Directory.CreateDirectory(protocols);
+            using (var book = new ClosedXML.Excel.XLWorkbook())
+            {
+                var sheet = book.AddWorksheet("Sheet1");
+                foreach (var (row, label, value) in new[] { (1, "Installation protocol", ""), (2, "Section", "{VALVARIA(\"SECTION\", \"OBJ_Key\")}"),
+                    (3, "Work process", "{VALVARIA(\"WORKPROC\", \"WP_Key\")}"), (4, "Test pressure (bar)", "{RANGE(0,10)}") })
+                {
+                    sheet.Cell(row, 1).Value = label;
+                    if (value.Length > 0) sheet.Cell(row, 2).Value = value;
+                }
+                book.SaveAs(Path.Combine(protocols, "LINING.xlsx"));
+            }
             // the Miraculix editor's mappings folder, which it lists when a template is chosen (MiraculixEditorConstants)
             Directory.CreateDirectory(Path.Combine(docs, "Common", "Config", "MiraculixEditor"));
             new XElement("WebIntegrationConfig", new XElement("ValvaRiaWebPath", $"http://127.0.0.1:{webPort}/"))

@@ -582,6 +582,8 @@ namespace TORLATIX.App.ValvaRia.VX
 			{
 				_posLengthBeforeEdit = ((JOBPOS)GridMain.CurrentObject).POS_Length;
 				_posTotal1BeforeEdit = ((JOBPOS)GridMain.CurrentObject).POS_Total1;
+				// the window's rehab model (its installation protocol pane) follows the current position
+				Messaging.SpreadMessage(this, Messages.BUS_CURRENT_CHANGED, GridMain.CurrentObject, typeof(JOBPOS));
 			}
 		}
 

@@ -772,9 +772,10 @@ namespace TORLATIX.Core
         SECTION_LENGTH_CONFIRMATION = 2199,
         SECTION_PAGE_CHANGED = SectionPageChanged,
         SECTION_TYPE_CHANGE_NOTIFY = 2201,
-        SE_COSTCreated = 2202,
-        SE_COSTRemoved = 2203,
-        SE_COSTUpdated = 2204,
+        // a job position's cost (installation protocol) row saved: the save's own messages (SaveAndSendMessages)
+        SE_COSTCreated = DATABASE_ENTRY_ADDED,
+        SE_COSTRemoved = DATABASE_ENTRY_DELETED,
+        SE_COSTUpdated = DATABASE_ENTRY_EDITED,
         START_RECORDING_OK = 2205,
         STOP_RECORDING_FAIL = 2206,
         STOP_RECORDING_OK = 2207,

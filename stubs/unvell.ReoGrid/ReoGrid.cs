@@ -1,7 +1,8 @@
 // Stand-in for the unvell.ReoGrid spreadsheet control: a plain stand-in that lets ValvaRia's work report
-// editor run. The control keeps the workbook file it loads and writes it back unchanged on Save; its worksheets
-// keep the cell data, formats and formulas the code sets and give them back; a worksheet is shown as a simple
-// grid of those values. No formula is calculated. Only the members ValvaRia calls are here.
+// editor run. The control loads a workbook's worksheets with their cells' values and formulas and saves them
+// (ClosedXML reads and writes the xlsx); its worksheets keep the cell data, formats and formulas the code sets and
+// give them back; a worksheet is shown as a simple grid of those values. No formula is calculated. Only the members
+// ValvaRia calls are here.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -126,6 +127,7 @@ namespace unvell.ReoGrid
             var e = new CellAfterEditEventArgs(cell) { NewData = data };
             AfterCellEdit?.Invoke(this, e);
             cell.Data = e.NewData;
+            (Workbook as ReoGridControl)?.ShowSheet();
         }
 
         /// <summary>Calls the iterator for each cell of the range; it returns false to stop.</summary>
@@ -207,7 +209,6 @@ namespace unvell.ReoGrid
     public class ReoGridControl : UserControl, IWorkbook
     {
         private readonly DataGridView m_view = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false };
-        private byte[] m_file;
 
         public ReoGridControl()
         {
@@ -237,23 +238,45 @@ namespace unvell.ReoGrid
             return sheet;
         }
 
-        /// <summary>Keeps the workbook file (its bytes) and starts over with one empty worksheet.</summary>
+        /// <summary>Loads the workbook's worksheets: each used cell's value (text, number, date) and formula.</summary>
         public void Load(string file)
         {
-            m_file = File.ReadAllBytes(file);
             Worksheets.Clear();
-            Worksheets.Add(new Worksheet(this, "Sheet1"));
+            using (var book = new ClosedXML.Excel.XLWorkbook(file))
+                foreach (var xlSheet in book.Worksheets)
+                {
+                    Worksheet sheet = NewWorksheet(xlSheet.Name);
+                    foreach (var xlCell in xlSheet.CellsUsed())
+                    {
+                        Cell cell = sheet.Cells[xlCell.Address.RowNumber - 1, xlCell.Address.ColumnNumber - 1];
+                        if (xlCell.HasFormula) cell.Formula = xlCell.FormulaA1;
+                        else cell.Data = xlCell.Value;
+                    }
+                }
             WorkbookLoaded?.Invoke(this, EventArgs.Empty);
             ShowSheet();
         }
 
-        /// <summary>Writes the kept workbook file back.</summary>
+        /// <summary>Saves the worksheets with their cells' data and formulas as an xlsx workbook.</summary>
         public void Save(string file)
         {
-            if (m_file != null) File.WriteAllBytes(file, m_file);
+            using (var book = new ClosedXML.Excel.XLWorkbook())
+            {
+                foreach (Worksheet sheet in Worksheets)
+                {
+                    var xlSheet = book.AddWorksheet(sheet.Name);
+                    sheet.IterateCells(new RangePosition(0, 0, sheet.MaxContentRow + 1, sheet.MaxContentCol + 1), (row, col, cell) =>
+                    {
+                        if (cell.HasFormula) xlSheet.Cell(row + 1, col + 1).FormulaA1 = cell.Formula;
+                        else if (cell.Data != null) xlSheet.Cell(row + 1, col + 1).Value = cell.Data;
+                        return true;
+                    });
+                }
+                book.SaveAs(file);
+            }
         }
 
-        private void ShowSheet()
+        internal void ShowSheet()
         {
             Worksheet sheet = CurrentWorksheet;
             m_view.Rows.Clear();

@@ -39,5 +39,35 @@ namespace VX.Tests
             Assert.Equal("SHL|4.50|2.50|213.75", vx.Seen["position shown"]);
             Assert.Equal("H1|SHL|4.5|2.5|2.5|m|85.5|213.75", vx.Seen["position stored"]);
         }
+
+        /// <summary>
+        /// The installation protocol pane follows the positions list's current position (H1's): a protocol row added to it
+        /// is stored for that position and listed, its quantity edited is stored, and the row deleted is marked deleted and
+        /// no longer listed.
+        /// </summary>
+        [Fact]
+        public void An_installation_protocol_row_is_added_edited_and_deleted_on_the_current_position()
+        {
+            Assert.True(vx.Seen.ContainsKey("protocol deleted"), string.Join(" | ", vx.Seen));
+            Assert.Equal("New protocol", vx.Seen["protocol new"]);
+            Assert.Equal("Liner installed|SHL|2|St|live list Liner installed|2.00", vx.Seen["protocol added"]);
+            Assert.Equal("Liner installed|SHL|3|St|live", vx.Seen["protocol edited"]);
+            Assert.Equal("Are you sure you want to delete this record?", vx.Seen["protocol delete question"]);
+            Assert.Equal("Liner installed|SHL|3|St|deleted listed 0", vx.Seen["protocol deleted"]);
+        }
+
+        /// <summary>
+        /// The work report of a position of the work process LINING opens on that process's template, with the section and
+        /// the work process filled in; a test pressure out of the template's range (12 of 0 to 10) is refused, 2.5 is taken,
+        /// and the saved report (the workbook and its HTML copy) holds it.
+        /// </summary>
+        [Fact]
+        public void The_work_report_is_filled_from_its_template_and_saved()
+        {
+            Assert.True(vx.Seen.ContainsKey("work report saved"), string.Join(" | ", vx.Seen));
+            Assert.Equal("True H1|LINING|-", vx.Seen["work report opened"]);
+            Assert.Equal("- then 2.5", vx.Seen["work report pressure"]);
+            Assert.Equal("H1|LINING|2.5 html True", vx.Seen["work report saved"]);
+        }
     }
 }

@@ -70,6 +70,8 @@ namespace VX.Tests
             string queryBefore = File.Exists(queryFile) ? File.ReadAllText(queryFile) : null;
             var added = new List<Guid>();
             foreach (object step in Positions(sections, planning, added)) yield return step;
+            foreach (object step in Protocol(sections, added[0])) yield return step;
+            foreach (object step in WorkReport(sections, added[0])) yield return step;
             foreach (object step in Query(catalogPk, queryFile)) yield return step;
             foreach (object step in Execute(job.JOB_PK, added[0])) yield return step;
 
@@ -84,6 +86,8 @@ namespace VX.Tests
             ((dynamic)Main).WorkOrderCurrentJob.Tag = currentJob;
             // (deleted in the project's context, which holds them: no stale entry is left for a later save)
             Guid jobPk = job.JOB_PK;
+            foreach (dynamic cost in Enumerable.Where(Enumerable.Cast<dynamic>((System.Collections.IEnumerable)entity.JOBPOSCOST), (Func<dynamic, bool>)(c => added.Contains((Guid)c.COST_JobPos_FK))).ToList())
+                entity.DeleteObject(cost);
             foreach (dynamic position in Enumerable.Where(Enumerable.Cast<dynamic>((System.Collections.IEnumerable)entity.JOBPOS), (Func<dynamic, bool>)(p => p.POS_Job_FK == jobPk)).ToList())
                 entity.DeleteObject(position);
             entity.DeleteObject(variant);
@@ -196,6 +200,130 @@ namespace VX.Tests
                 "SELECT OBJ_Key || '|' || INS_Key || '|' || POS_Text1 || '|' || CAST(POS_Price1 AS TEXT) || '|' || POS_Unit FROM JOBPOS JOIN SECTION ON OBJ_PK = POS_Object_REF JOIN SECINSP ON INS_PK = POS_Inspection_REF WHERE POS_Job_FK = {0} AND POS_PK <> {1} AND POS_Deleted IS NULL ORDER BY OBJ_Key",
                 new object[] { job, manual });
             Note("query positions", string.Join("; ", Enumerable.Cast<string>(rows)));
+        }
+
+        /// <summary>
+        /// The installation protocol pane (JobPosCostControl, "Work Order Installation Protocol") of H1's planned position:
+        /// its New, Edit and Delete are behind CanEdit (a valid licence), so the run begins behind that check with what each
+        /// button's handler does there (New: the model's new protocol row in the edit area; Edit: the list's selected row in
+        /// it; Delete: the handler itself, which has no check of its own), and Save with what the edit area's Save calls. A
+        /// protocol row added (2 St), its quantity edited (3), then deleted: each read back from the project database.
+        /// </summary>
+        private IEnumerable<object> Protocol(Form sections, Guid position)
+        {
+            var protocols = (Control)Get(sections, "jobPositionCostControl");
+            ((dynamic)Get(sections, "dockManager")).PaneFromControl(protocols).Show();
+            object model = Get(protocols, "_model");
+            dynamic edit = Get(protocols, "editControl");
+            dynamic list = ((dynamic)Get(protocols, "objectList")).Grid;
+            yield return Until("the protocols' position", () => (Guid)Get(model, "JobPosId") == position, 10);
+            string query = "SELECT COST_Text1 || '|' || COST_Type || '|' || CAST(COST_Quantity1 AS TEXT) || '|' || COST_Unit || '|' || CASE WHEN COST_Deleted IS NULL THEN 'live' ELSE 'deleted' END FROM JOBPOSCOST WHERE COST_JobPos_FK = {0}";
+            Func<string> rows = () => string.Join("; ", Enumerable.Cast<string>(Project.UserDatabase.Entity.ExecuteStoreQuery<string>(query, new object[] { position })));
+            // New: a protocol row of the position in the edit area, its fields typed, Save
+            Post(() =>
+            {
+                dynamic row = Call(model, "CreateNewJobPosCost");
+                row.SetValue("COST_Text1", "New protocol");
+                edit.Edit(row);
+                Call(protocols, "ShowEdit");
+            });
+            yield return Until("the protocol's edit area", () => ((Control)edit).Visible, 10);
+            Note("protocol new", Convert.ToString(((dynamic)edit.GetObject()).GetValue("COST_Text1")));
+            foreach (object step in ProtocolSaved((object)edit, ("COST_Text1", "Liner installed"), ("COST_Type", "SHL"), ("COST_Quantity1", 2m), ("COST_Unit", "St"))) yield return step;
+            yield return Until("the protocol listed", () => list.Rows.Count == 1, 10);
+            Note("protocol added", rows() + " list " + list.Rows[0].Cells["COST_Text1"].Text + "|" + list.Rows[0].Cells["COST_Quantity1"].Text);
+            // Edit: the list's row selected, its quantity changed, Save
+            Post(() =>
+            {
+                list.Rows[0].Selected = true;
+                Call(protocols, "ShowEdit");
+                edit.Edit(list.Rows[0].ListObject);
+            });
+            yield return Until("the protocol's edit area", () => ((Control)edit).Visible, 10);
+            foreach (object step in ProtocolSaved((object)edit, ("COST_Quantity1", 3m))) yield return step;
+            Note("protocol edited", rows());
+            // Delete: the list's row selected, the question answered Yes
+            Post(() =>
+            {
+                list.Rows[0].Selected = true;
+                Call(protocols, "OnDeleteClick");
+            });
+            yield return ForDialog("VXMessageBox", 20);
+            Note("protocol delete question", string.Join(" ", All(Dialog).Where(c => c.Visible && c is Label).Select(c => c.Text)));
+            Dialog.DialogResult = DialogResult.Yes;
+            yield return Until("the protocol deleted", () => list.Rows.Count == 0, 10);
+            Note("protocol deleted", rows() + " listed " + list.Rows.Count);
+            ((dynamic)Get(sections, "dockManager")).PaneFromControl(protocols).Close();
+        }
+
+        /// <summary>
+        /// The work report of H1's planned position, opened from the positions list's cell V_POS_WorkReport (GridContainer's
+        /// double click on it, as the grid raises it). The position's work process is LINING (WORKPROC of the project's meta
+        /// database, stored on the position as the planning stores a method's), whose template VXInstall installs
+        /// (Common/WorkProcessProtocols/Templates/LINING.xlsx). The editor (WorkReportEditorDialog) fills in the section and
+        /// the work process; the test pressure 12 typed is refused (its range is 0 to 10), 2.5 is taken; Save writes the
+        /// report into the project's Misc/Docu (EP_H1_&lt;guid&gt;.xlsx and its HTML copy), read back and then removed.
+        /// </summary>
+        private IEnumerable<object> WorkReport(Form sections, Guid positionPk)
+        {
+            dynamic meta = Project.UserDatabase.MetaDatabase.Entity;
+            dynamic process = New("WORKPROC");
+            process.WP_PK = Guid.NewGuid();
+            process.WP_Key = "LINING";
+            meta.WORKPROC.AddObject(process);
+            meta.SaveChanges();
+            dynamic entity = Project.UserDatabase.Entity;
+            dynamic position = Enumerable.First(Enumerable.Cast<dynamic>((System.Collections.IEnumerable)entity.JOBPOS), (Func<dynamic, bool>)(p => p.POS_PK == positionPk));
+            position.POS_WorkProc_REF = process.WP_PK;
+            entity.SaveChanges();
+            dynamic grid = ((dynamic)Get(sections, "panelForWorkOrderPositions")).GridContainer;
+            Post(() => grid.SetCurrentRecord(positionPk));
+            yield return null;
+            object cell = grid.GridList.ActiveRow.Cells["V_POS_WorkReport"];
+            object click = Activator.CreateInstance(cell.GetType().Assembly.GetType("Infragistics.Win.UltraWinGrid.DoubleClickCellEventArgs", true), cell);
+            Post(() => Call(grid, "grdList_DoubleClickCell", grid.GridList, click));
+            yield return ForDialog("WorkReportEditorDialog", 30);
+            Form editor = Dialog;
+            yield return null;
+            dynamic sheet = ((dynamic)Get(editor, "spreadsheet")).CurrentWorksheet;
+            Note("work report opened", editor.Text.Contains(" _H1_") + " " + sheet.Cells["B2"].Data + "|" + sheet.Cells["B3"].Data + "|" + (sheet.Cells["B4"].Data ?? "-"));
+            // the test pressure typed: 12 (out of its range), then 2.5
+            sheet.EditCell(sheet.Cells["B4"], "12");
+            string refused = Convert.ToString(sheet.Cells["B4"].Data ?? "-");
+            sheet.EditCell(sheet.Cells["B4"], "2.5");
+            Note("work report pressure", refused + " then " + sheet.Cells["B4"].Data);
+            yield return null;
+            Shot("work-report-editor");
+            Drawn(editor, "work-report-editor-window");
+            string docs = (string)Project.Directory.MiscDocuPath;
+            Post(((Button)Get(editor, "cmdSave")).PerformClick);
+            yield return Until("the work report saved", () => Directory.GetFiles(docs, "EP_H1_*.html").Length > 0, 20);
+            // (the save disables the dialog and then closes it: under Mono a disabled modal dialog stays open on Close, so it
+            // is ended as its Close ends it on Windows, with Cancel)
+            editor.DialogResult = DialogResult.Cancel;
+            yield return Until("the work report closed", () => !editor.Visible, 20);
+            string report = Directory.GetFiles(docs, "EP_H1_*.xlsx").Single();
+            using (var book = new ClosedXML.Excel.XLWorkbook(report))
+            {
+                var saved = book.Worksheet(1);
+                Note("work report saved", string.Join("|", new[] { "B2", "B3", "B4" }.Select(address => saved.Cell(address).GetString())) + " html "
+                    + File.ReadAllText(Path.ChangeExtension(report, ".html")).Contains("<td>2.5</td>"));
+            }
+            // taken back: the report's files and the work process
+            foreach (string file in Directory.GetFiles(docs, "EP_H1_*"))
+                File.Delete(file);
+            meta.DeleteObject(process);
+            meta.SaveChanges();
+        }
+
+        /// <summary>Fields typed into the protocol pane's edit area (its one row), then its Save.</summary>
+        private IEnumerable<object> ProtocolSaved(dynamic edit, params (string Column, object Value)[] values)
+        {
+            dynamic row = edit.GetObject();
+            foreach (var (column, value) in values)
+                row.SetValue(column, value);
+            Post(() => ((dynamic)edit.ActionPanel["ACTION_SAVE"]).Action());
+            yield return Until("the protocol saved", () => !((Control)edit).Visible, 10);
         }
 
         /// <summary>
