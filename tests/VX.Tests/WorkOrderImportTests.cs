@@ -26,5 +26,22 @@ namespace VX.Tests
             Assert.Equal("Import not possible. There is already a GAEB file in this project", vx.Seen["gaeb again"]);
             Assert.Equal("0", vx.Seen["gaeb taken back"]);
         }
+
+        /// <summary>
+        /// The imported variant's catalog is the section window's rehab catalog. Update to catalog sets the variant's
+        /// planned positions to their methods' prices (100 -> 120, 80 -> 85.5) and leaves the one of no method of the
+        /// catalog as it was (50); planning done gives the worked positions status 1 and not the one not worked. Read back
+        /// from the positions pane's list and the project database.
+        /// </summary>
+        [Fact]
+        public void Update_to_catalog_and_planning_done_change_the_planned_positions()
+        {
+            Assert.True(vx.Seen.ContainsKey("planning done rows"), string.Join(" | ", vx.Seen));
+            Assert.Equal("LV1 (v1.0.0.0)", vx.Seen["planning catalog"]);
+            Assert.Equal("1|120|-; 2|85.5|-; 9|50|-", vx.Seen["update to catalog"]);
+            Assert.Equal("Do you really want to set rehab planning done?", vx.Seen["planning done question"]);
+            Assert.Equal("1|1; 2|1; 9|-", vx.Seen["planning done"]);
+            Assert.Equal("1|120|1; 2|85.5|1; 9|50|-", vx.Seen["planning done rows"]);
+        }
     }
 }

@@ -12,7 +12,8 @@ namespace VX.Tests
     /// Rehab planning in the section window's work order panes (issue 20, job 6), on the run's project: a rehab catalog
     /// of the project (Module/Rehab/Rehab_RQ.xml: CIPP 120 and SHL 85.5 a metre) and a rehab job WO3 whose variant V1
     /// names it, made the main window's current work order job (the project is read-only under the refused licence,
-    /// so the group stores them as the planning stores them). A position added by hand to H1 and its costs; then the
+    /// so the group stores them as the planning stores them). A position added by hand to H1 and its costs, its
+    /// installation protocol (a row added, edited, deleted) and its work report (filled in and saved); then the
     /// logic query builder (WORK_ORDER_LOGIC_QUERIES) parses a pasted query into its rows and saves one made in them
     /// (IF the section is longer than 35 m THEN plan CIPP, ELSE SHL), and its execution (WORK_ORDER_LOGIC_QUERIES_EXECUTE,
     /// begun where ExecuteTool's case begins, behind the licence's feature check of the tool) plans the positions. What

@@ -12,8 +12,7 @@ namespace VX.Tests
     /// the handler ExecuteTool calls, RunFunction_WorkOrderGAEBImport: the tool is hidden under the refused licence) of a
     /// small GAEB90 file the group writes (one LV, two positions with quantity, unit and price), through
     /// WorkOrderMiniEditor and WorkOrderImportWizard into the open project; a second import is refused. What it stores it
-    /// takes back at its end. (Update to catalog and planning done on the imported variant were run as its steps too, and
-    /// are left out: under Mono the positions grid's scroll hangs now and then, see the README.)
+    /// takes back at its end. Then update to catalog and planning done on planned positions of the imported variant.
     /// </summary>
     public sealed class WorkOrderImportGroup : DriverGroup
     {
@@ -26,6 +25,7 @@ namespace VX.Tests
             // back on the section window (the import's end shows the project list), where the groups after this one begin
             Post(() => Call(Main, "RunFunction_SectionEditor"));
             yield return Until("the section window active", () => Main.ActiveMdiChild?.GetType().Name == "SectionForm", 20);
+            foreach (object step in Planning()) yield return step;
 
             // taken back: the imported job with its variant and positions, and the catalog the import made
             dynamic entity = Project.UserDatabase.Entity;
@@ -149,10 +149,94 @@ namespace VX.Tests
             yield return Until("the project open", () => Project != null && Project.SectionForm != null, 30);
         }
 
+        /// <summary>
+        /// Update to catalog (WORK_ORDER_UPDATETOCATALOG) and planning done (WORK_ORDER_REHAB_PLANNING_DONE), each begun
+        /// with its handler (RunFunction_WorkOrderUpdateToCatalog, RunFunction_WorkOrderRehabPlanningDone) on the section
+        /// window's work order panes. The imported variant is made the current work order job and two planned positions
+        /// of its catalog's methods are stored on H1's inspection as the planning stores them (the project is read-only
+        /// under the refused licence): the order's position number (the catalog lists a method of an ordered item under
+        /// it) and the item, priced before the catalog's prices (100 and 80), worked (POS_WorkStatus 1). The positions
+        /// pane is shown and enlarged, as its user sees the prices change: its list shows its rows and moves to one
+        /// without scrolling (under Mono a grid's scroll to its row can hang in X11's ScrollWindow, see the README).
+        /// </summary>
+        private IEnumerable<object> Planning()
+        {
+            dynamic entity = Project.UserDatabase.Entity;
+            dynamic variant = Enumerable.First(Enumerable.Cast<dynamic>(entity.JOBVAR), (Func<dynamic, bool>)(v => v.JV_GAEBStandard == "LV1"));
+            dynamic inspection = Enumerable.First(Enumerable.Cast<dynamic>(entity.SECINSP), (Func<dynamic, bool>)(x => x.INS_Key == "I-H1"));
+            // (and a third, of no method of the catalog and not worked: neither job changes it)
+            foreach (var (position, itemNo, price, worked) in new[] { ("1", "01.0010", 100m, "1"), ("2", "01.0020", 80m, "1"), ("9", "09.0090", 50m, "0") })
+            {
+                dynamic planned = Activator.CreateInstance(Type.GetType("TORLATIX.ValvaRia.Data.EF.JOBPOS, TORLATIX.ValvaRia.Data", true));
+                planned.POS_PK = Guid.NewGuid();
+                planned.POS_Job_FK = variant.JV_Job_FK;
+                planned.POS_JobVariant_FK = variant.JV_PK;
+                planned.POS_Object_REF = inspection.INS_Section_FK;
+                planned.POS_Inspection_REF = inspection.INS_PK;
+                planned.POS_Position = position;
+                planned.POS_ItemNo = itemNo;
+                planned.POS_Quantity1 = 1m;
+                planned.POS_Unit = "m";
+                planned.POS_Price1 = price;
+                planned.POS_WorkStatus = worked;
+                entity.JOBPOS.AddObject(planned);
+            }
+            entity.SaveChanges();
+            object currentJob = ((dynamic)Main).WorkOrderCurrentJob.Tag;
+            ((dynamic)Main).WorkOrderCurrentJob.Tag = variant;
+            var sections = (Form)Project.SectionForm;
+            foreach (object step in Select(Get(sections, "sectionsControl"), "H1")) yield return step;
+            var planning = (Control)Get(sections, "panelForWorkOrderPlanning");
+            dynamic positions = Get(sections, "panelForWorkOrderPositions");
+            Post(() =>
+            {
+                sections.Activate();
+                ((dynamic)Get(sections, "dockManager")).PaneFromControl(positions).Show();
+                ((dynamic)Get(sections, "dockManager")).PaneFromControl(planning).Show();
+                Call(planning, "cboRehabCatalog_Enter", planning, EventArgs.Empty);
+                positions.SetCurrentJobOrJobVariant(variant);
+            });
+            yield return Until("the variant's catalog loaded", () => ((dynamic)planning).CatalogHeader != null, 20);
+            Note("planning catalog", (string)((dynamic)planning).CatalogHeader.Name);
+            // the positions pane pulled up, as its user enlarges it to see the positions: the list then shows all its rows,
+            // and its moves to a row scroll nothing (under Mono a grid's scroll can hang, see the README)
+            ((Control)positions).Parent.Height = 320;
+            ((Control)positions).Height = 300;
+            yield return null;
+            DataGridView list = All((Control)Get(positions, "GridMain")).OfType<DataGridView>().First(v => v.Visible);
+            Note("planning positions shown", list.DisplayedRowCount(false) + " of " + list.RowCount + " h=" + list.Height);
+            string query = "SELECT POS_Position || '|' || CAST(POS_Price1 AS TEXT) || '|' || IFNULL(POS_GAEBStatus, '-') FROM JOBPOS WHERE POS_JobVariant_FK = {0} AND POS_Level IS NULL ORDER BY POS_Position";
+
+            Post(() => Call(Main, "RunFunction_WorkOrderUpdateToCatalog"));
+            yield return ForDialog("VXMessageBox", 20);
+            Note("update to catalog question", Said(Dialog));
+            Dialog.DialogResult = DialogResult.Yes;
+            string before = Rows(entity, query, variant.JV_PK);
+            yield return Until("the prices updated", () => Rows(entity, query, variant.JV_PK) != before, 20);
+            Note("update to catalog", Rows(entity, query, variant.JV_PK));
+            Drawn(planning, "work-order-planning");
+            Shot("update-to-catalog");
+
+            // planning done: the worked positions (POS_WorkStatus 1) not yet of a status get status 1
+            Post(() => Call(Main, "RunFunction_WorkOrderRehabPlanningDone"));
+            yield return ForDialog("VXMessageBox", 20);
+            Note("planning done question", Said(Dialog));
+            Dialog.DialogResult = DialogResult.Yes;
+            yield return null;
+            yield return null;
+            Note("planning done", string.Join("; ", ((System.Collections.IEnumerable)((dynamic)Get(positions, "GridMain")).CurrentListObjects()).Cast<dynamic>()
+                .Select(p => (string)(p.POS_Position + "|" + (p.POS_GAEBStatus ?? "-"))).OrderBy(p => p)));
+            Note("planning done rows", Rows(entity, query, variant.JV_PK));
+            Drawn((Control)positions, "work-order-positions");
+            ((dynamic)Main).WorkOrderCurrentJob.Tag = currentJob;
+            ((dynamic)Get(sections, "dockManager")).PaneFromControl(planning).Close();
+            ((dynamic)Get(sections, "dockManager")).PaneFromControl(positions).Close();
+        }
+
         /// <summary>What a message box says.</summary>
         private static string Said(Form box) => string.Join(" ", All(box).Where(c => c.Visible && c is Label).Select(c => c.Text));
 
-        private static string Rows(dynamic entity, string query) =>
-            string.Join("; ", Enumerable.Cast<string>(entity.ExecuteStoreQuery<string>(query, new object[] { "LV1" })));
+        private static string Rows(dynamic entity, string query, object value = null) =>
+            string.Join("; ", Enumerable.Cast<string>(entity.ExecuteStoreQuery<string>(query, new object[] { value ?? "LV1" })));
     }
 }
