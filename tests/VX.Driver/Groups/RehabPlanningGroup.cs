@@ -76,12 +76,8 @@ namespace VX.Tests
             foreach (object step in Query(catalogPk, queryFile)) yield return step;
             foreach (object step in Execute(job.JOB_PK, added[0])) yield return step;
 
-            // taken back: the catalog pick (none, as the pane had it: set as the pane sets it while it refills its list), the
-            // panes, the work order, the query file and the catalog
-            FieldInfo refilling = planning.GetType().GetField("m_isInitializingCboRehabCatalog", BindingFlags.Instance | BindingFlags.NonPublic);
-            refilling.SetValue(planning, true);
-            ((ComboBox)Get(planning, "cboRehabCatalog")).SelectedIndex = -1;
-            refilling.SetValue(planning, false);
+            // taken back: the catalog pick, the panes, the work order, the query file and the catalog
+            NoCatalogPicked(planning);
             ((dynamic)Get(sections, "dockManager")).PaneFromControl(planning).Close();
             ((dynamic)Get(sections, "dockManager")).PaneFromControl(positions).Close();
             ((dynamic)Main).WorkOrderCurrentJob.Tag = currentJob;
@@ -101,6 +97,15 @@ namespace VX.Tests
             File.Delete(catalog);
             if (folderMade) Directory.Delete(folder);
             Note("rehab planning taken back", Convert.ToString(Enumerable.Single(Enumerable.Cast<long>(entity.ExecuteStoreQuery<long>("SELECT COUNT(*) FROM JOBPOS WHERE POS_Job_FK = {0}", new object[] { job.JOB_PK })))));
+        }
+
+        /// <summary>The planning pane's catalog pick taken back (none, as the pane had it: set as the pane sets it while it refills its list).</summary>
+        internal static void NoCatalogPicked(Control planning)
+        {
+            FieldInfo refilling = planning.GetType().GetField("m_isInitializingCboRehabCatalog", BindingFlags.Instance | BindingFlags.NonPublic);
+            refilling.SetValue(planning, true);
+            ((ComboBox)Get(planning, "cboRehabCatalog")).SelectedIndex = -1;
+            refilling.SetValue(planning, false);
         }
 
         private static dynamic New(string table) => Activator.CreateInstance(Type.GetType("TORLATIX.ValvaRia.Data.EF." + table + Data, true));

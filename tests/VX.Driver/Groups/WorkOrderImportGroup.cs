@@ -229,6 +229,9 @@ namespace VX.Tests
             Note("planning done rows", Rows(entity, query, variant.JV_PK));
             Drawn((Control)positions, "work-order-positions");
             ((dynamic)Main).WorkOrderCurrentJob.Tag = currentJob;
+            // taken back: the catalog pick (a catalog picked in a closed project's pane makes the close's button check throw)
+            // and the panes
+            RehabPlanningGroup.NoCatalogPicked(planning);
             ((dynamic)Get(sections, "dockManager")).PaneFromControl(planning).Close();
             ((dynamic)Get(sections, "dockManager")).PaneFromControl(positions).Close();
         }
