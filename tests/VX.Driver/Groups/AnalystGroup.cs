@@ -239,7 +239,9 @@ namespace VX.Tests
             yield return For("the workbook", () => File.Exists(workbook), 20);
             yield return null;
             Shot("report-exported");
-            report.Close();
+            // closed once the export's click has ended (a close while it runs left the dialog open for the groups after)
+            Post(report.Close);
+            yield return Until("the report generator closed", () => !report.Visible, 20);
             dynamic book = Call(Type.GetType("Infragistics.Documents.Excel.Workbook, Infragistics.Documents.Excel", true), "Load", workbook);
             var sheets = new List<string>();
             foreach (dynamic sheet in book.Worksheets)
