@@ -29,8 +29,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
             // and one for meta data.
             userDbConnectionInfo = createDatabase.SetUserDataConnectorInfo(userDbConnectionInfo, dbConnectionProperties);
             metaDbConnectionInfo = createDatabase.SetMetaDataConnectorInfo(metaDbConnectionInfo, dbConnectionProperties);
-            // All five tasks fill this one DataSet concurrently; the name matches the user
-            // database name used by the connectors.
+            // All five tasks fill this one DataSet, one at a time (its table collection is not
+            // thread-safe); the name matches the user database name used by the connectors.
             DataSet userDbDataSet = new DataSet
                 {
                     DataSetName = "WCUSER"
@@ -40,24 +40,24 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
             // need the meta connection to build filter queries.
             Task taskReadGeneralData = Task.Factory.StartNew(() => 
                                                       { 
-                                                        ReadGeneralData(configInfo, userDbDataSet, userDbConnectionInfo);
+                                                        lock (userDbDataSet) ReadGeneralData(configInfo, userDbDataSet, userDbConnectionInfo);
                                                       });
             Task taskReadNodesData = Task.Factory.StartNew(() => 
                                                     { 
-                                                        ReadNodesData(fileName, configInfo, userDbConnectionInfo, metaDbConnectionInfo, userDbDataSet);
+                                                        lock (userDbDataSet) ReadNodesData(fileName, configInfo, userDbConnectionInfo, metaDbConnectionInfo, userDbDataSet);
                                                     });
             Task taskReadGeneralNodeData = Task.Factory.StartNew(() => 
                                                                { 
-                                                                  ReadGeneralNodeData(configInfo, userDbDataSet, userDbConnectionInfo);
+                                                                  lock (userDbDataSet) ReadGeneralNodeData(configInfo, userDbDataSet, userDbConnectionInfo);
                                                                });
             Task taskReadSectionsData = Task.Factory.StartNew(() =>
                                                               {
-                                                                ReadSectionsData(configInfo, userDbConnectionInfo, metaDbConnectionInfo, userDbDataSet);
+                                                                lock (userDbDataSet) ReadSectionsData(configInfo, userDbConnectionInfo, metaDbConnectionInfo, userDbDataSet);
                                                               });
 
             Task taskReadGeneralSectionData = Task.Factory.StartNew(() => 
                                                                   { 
-                                                                      ReadGeneralSectionData(configInfo, userDbDataSet, userDbConnectionInfo);
+                                                                      lock (userDbDataSet) ReadGeneralSectionData(configInfo, userDbDataSet, userDbConnectionInfo);
                                                                   });
             // All five reads must finish before columns are dropped; WaitAll rethrows any task's
             // failure as an AggregateException, so m_dataSet is left unchanged when a read fails.
