@@ -849,7 +849,8 @@ namespace TORLATIX.Core
         DATABASE_ENTRY_DELETED = 2273,
         BUS_NEW = BusinessObjectNew,
         BUS_CHANGED = BusinessObjectChanged,
-        BUS_DELETED = BusinessObjectDeleted,
+        // a deleted object's save (SaveAndSendMessages: the entity, its type): the project model takes its row out of its list
+        BUS_DELETED = DATABASE_ENTRY_DELETED,
         BUS_INSPECTION_CHANGED = InspectionChanged,
         VIDEO_RECORDING_STARTED = VideoRecordingStarted,
         VIDEO_RECORDING_STOPPED = VideoRecordingStopped,

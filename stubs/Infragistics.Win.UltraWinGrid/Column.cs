@@ -199,7 +199,7 @@ namespace Infragistics.Win.UltraWinGrid
         {
             _editor = editor;
             if (editor == null) return null;
-            editor.CellValue = () => Band?.Layout?.Grid.ActiveCell is UltraGridCell cell && cell.Column == this ? cell.Value : null;
+            editor.CellValue = () => Band?.Layout?.Grid is UltraGridBase grid && grid.EditedCell is UltraGridCell cell && cell.Column == this ? grid.EnteredValue(cell) : null;
             editor.TextFits = text =>
             {
                 if ((ValueList as ValueList)?.FindByDisplayText(text) != null) return true;

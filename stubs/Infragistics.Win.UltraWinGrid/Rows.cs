@@ -193,7 +193,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         /// <summary>The text shown in the cell.</summary>
-        public string Text => EditText ?? Column.GetDisplayText(Value);
+        public string Text => EditText ?? Column.GetDisplayText(Row.Band.Layout.Grid.EnteredValue(this));
 
         /// <summary>The text typed into the cell while its edit is being closed.</summary>
         internal string EditText { get; set; }

@@ -85,7 +85,7 @@ namespace Infragistics.Win.UltraWinGrid
 
         public override void UpdateData()
         {
-            if (_view.IsCurrentCellInEditMode) _view.EndEdit();
+            if (!CommitEntry() && _view.IsCurrentCellInEditMode) _view.EndEdit();
         }
 
         public override ContextMenuStrip ContextMenuStrip

@@ -170,7 +170,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         /// <summary>Commits the cell being edited to its item.</summary>
-        public virtual void UpdateData() { }
+        public virtual void UpdateData() => CommitEntry();
 
         /// <summary>The list the data source and data member name.</summary>
         private IList ResolveList()
@@ -292,7 +292,44 @@ namespace Infragistics.Win.UltraWinGrid
         internal void FireInitializeRow(UltraGridRow row, bool reInitialize) =>
             InitializeRow?.Invoke(this, new InitializeRowEventArgs(row, reInitialize));
 
+        /// <summary>The cell whose entry CellChange is telling of, and the entry (committed after the event, or by UpdateData in it).</summary>
+        private UltraGridCell _entering;
+        private object _entry;
+
+        /// <summary>The cell's value, or while CellChange tells of its entry, the entry.</summary>
+        internal object EnteredValue(UltraGridCell cell) => cell == _entering ? _entry : cell.Value;
+
+        /// <summary>The cell being entered while CellChange runs, else the active cell.</summary>
+        internal UltraGridCell EditedCell => _entering ?? ActiveCell;
+
         internal void SetCellValue(UltraGridCell cell, object value)
+        {
+            // the value list's selected item is the entry the cell takes
+            if (cell.ValueListResolved is ValueList list) list.SelectedIndex = list.ValueListItems.IndexOf(list.FindByDataValue(value));
+            // as the real grid, CellChange comes while the cell is in edit, before its value is committed: the cell's Text
+            // and its editor's Value are the entry, its Value still the one it had
+            var (entering, entry) = (_entering, _entry);
+            (_entering, _entry) = (cell, value);
+            try { CellChange?.Invoke(this, new CellEventArgs(cell)); }
+            finally
+            {
+                if (_entering == null) cell = null;
+                (_entering, _entry) = (entering, entry);
+            }
+            if (cell != null) CommitCellValue(cell, value);
+        }
+
+        /// <summary>Commits the entry CellChange is telling of (UpdateData in its handler); false when there is none.</summary>
+        protected bool CommitEntry()
+        {
+            if (_entering == null) return false;
+            var cell = _entering;
+            _entering = null;
+            CommitCellValue(cell, _entry);
+            return true;
+        }
+
+        private void CommitCellValue(UltraGridCell cell, object value)
         {
             if (BeforeCellUpdate != null)
             {
@@ -303,9 +340,6 @@ namespace Infragistics.Win.UltraWinGrid
             _inListChange = true;
             try { cell.Store(value); }
             finally { _inListChange = false; }
-            // the value list's selected item is the entry the cell took
-            if (cell.ValueListResolved is ValueList list) list.SelectedIndex = list.ValueListItems.IndexOf(list.FindByDataValue(value));
-            CellChange?.Invoke(this, new CellEventArgs(cell));
             AfterCellUpdate?.Invoke(this, new CellEventArgs(cell));
             if (BeforeRowUpdate != null)
             {

@@ -27,16 +27,22 @@ namespace VX.Tests
         }
 
         /// <summary>
-        /// Custom grouping through its form: the column added (its first field, the section's name) is saved, and applied
-        /// it groups the list by it; off, the list is flat again.
+        /// Custom grouping through its form: the column added (its first field, the section's name) and a second one whose
+        /// field is picked in its list (the material) are saved, and applied they group the list by the name, then by the
+        /// material; off, the list is flat again.
         /// </summary>
         [Fact]
-        public void Custom_grouping_from_its_form_groups_the_list_by_the_saved_column()
+        public void Custom_grouping_from_its_form_groups_the_list_by_the_saved_columns()
         {
             Assert.True(vx.Seen.ContainsKey("grouping custom off"), string.Join(" | ", vx.Seen));
             Assert.StartsWith("Section (OBJ_Key) of ", vx.Seen["grouping custom form"]);
-            Assert.Equal("<BoundColumn>OBJ_Key</BoundColumn>", vx.Seen["grouping custom saved"]);
-            Assert.Equal("<H1> Section : H1 (1 item) [H1] <H2> Section : H2 (1 item) [H2]", vx.Seen["grouping custom"]);
+            // the picked field's item takes the row's place (the form swaps it while the cell is edited); the first row,
+            // which began as the same first field, keeps it
+            Assert.Equal("Section (OBJ_Key) Section SECTION | Material (OBJ_Material) Material SECTION", vx.Seen["grouping custom picked"]);
+            Assert.Equal("<Caption>Section</Caption> <BoundColumn>OBJ_Key</BoundColumn> <Caption>Material</Caption> <BoundColumn>OBJ_Material</BoundColumn>",
+                vx.Seen["grouping custom saved"]);
+            Assert.Equal("<H1> Section : H1 (1 item) [<PVC> Material : PVC (1 item) [H1]] <H2> Section : H2 (1 item) [<> Material :  (1 item) [H2]]",
+                vx.Seen["grouping custom"]);
             Assert.Equal(vx.Seen["grouping before"], vx.Seen["grouping custom off"]);
         }
 

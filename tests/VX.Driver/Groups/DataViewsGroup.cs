@@ -11,7 +11,7 @@ namespace VX.Tests
     /// section window, simple grouping (DATAVIEWS_SIMPLEGROUPING) and the list grouped by the material column as a drop
     /// of its header on the group-by box does; a group expanded by a click on it, and H1 selected by its id (its group
     /// expanded); simple grouping off. Then custom grouping through its form (DATAVIEWS_CUSTOMGROUPINGFORM: a column added,
-    /// its first field, the section's name), applied; and the themed query "Material" (THEMEDMAP_Material), then its clear
+    /// its first field, the section's name, and a second one whose field is picked in its list, the material), applied; and the themed query "Material" (THEMEDMAP_Material), then its clear
     /// (THEMEDMAP_CLEAR). The groups the list shows (value, count, rows) read back each time; the material, the custom
     /// grouping's file and the list are left as they were.
     /// </summary>
@@ -69,13 +69,29 @@ namespace VX.Tests
             dynamic columns = Get(form, "gridGroupByColumns");
             yield return Until("the form's row", () => columns.Rows.Count == 1, 10);
             Note("grouping custom form", (string)columns.Rows[0].Cells["BoundColumn"].Text + " of " + columns.Rows[0].Cells["BoundColumn"].Column.ValueList.ValueListItems.Count);
+            // a second row, its field picked in the row's list (its cell active, as the user's pick): the material
+            Post(((Button)Find(form, "btnAddGroupCol")).PerformClick);
+            yield return Until("the form's second row", () => columns.Rows.Count == 2, 10);
+            Post(() =>
+            {
+                dynamic cell = columns.Rows[1].Cells["BoundColumn"];
+                cell.Activate();
+                cell.Value = "OBJ_Material";
+            });
+            yield return null;
+            Note("grouping custom picked", string.Join(" | ", Enumerable.Range(0, 2).Select(i => (string)columns.Rows[i].Cells["BoundColumn"].Text
+                + " " + Get(columns.Rows[i].ListObject, "Caption") + " " + Get(columns.Rows[i].ListObject, "ObjectType"))));
             Shot("grouping-custom-form");
             Post(((Button)Find(form, "cmdOk")).PerformClick);
             yield return Until("the form closed", () => !form.Visible, 10);
-            Note("grouping custom saved", File.Exists(file) ? string.Join(" ", File.ReadAllLines(file).Select(l => l.Trim()).Where(l => l.StartsWith("<BoundColumn>"))) : "none");
+            Note("grouping custom saved", File.Exists(file) ? string.Join(" ", File.ReadAllLines(file).Select(l => l.Trim()).Where(l => l.StartsWith("<BoundColumn>") || l.StartsWith("<Caption>"))) : "none");
             Post(() => Call(Main, "ApplyCustomGrouping"));
             yield return Until("the custom groups", () => grid.Rows.Count > 0 && grid.Rows[0].IsGroupByRow, 10);
             Note("grouping custom", Groups(grid));
+            Post(() => grid.Rows.ExpandAll(true));
+            yield return null;
+            yield return null;
+            Drawn((Control)list, "grouping-custom");
             Post(() => ((dynamic)Tool("DATAVIEWS_CUSTOMGROUPING")).Checked = false);
             Post(() => Call(Main, "ApplyCustomGrouping"));
             yield return Until("the custom groups gone", () => grid.Rows.Count > 0 && !grid.Rows[0].IsGroupByRow, 10);

@@ -8,7 +8,7 @@ namespace VX.Tests
     /// <summary>
     /// Issue 19 job 4, laterals through the lateral window (LSForm) on L3, a lateral of H1 written into P1.db3 as VX keeps
     /// laterals (a section of type LAT on its main section): the list's edit, its length typed into the editor's row, the
-    /// editor's save; then the list's delete, answered Yes. Save and delete are off under the refused licence in the
+    /// editor's save; then the list's delete, answered Yes, and the list read after it. Save and delete are off under the refused licence in the
     /// read-only project: each is begun with the handler its action runs. The lateral's rows are taken out again after.
     /// </summary>
     public sealed class LateralEditsGroup : DriverGroup
@@ -70,6 +70,7 @@ namespace VX.Tests
             DateTime until = DateTime.Now.AddSeconds(5);
             yield return Until("the list without L3", () => ((dynamic)Get(list, "Grid")).Rows.Count == 0 || DateTime.Now > until, 10);
             Note("lateral deleted", (ObjectDialogsGroup.Rows(Lateral, lateral).EndsWith(":kept") ? "kept" : "deleted") + ", listed: " + Listed(list));
+            Drawn(laterals, "lateral-deleted");
             ObjectDialogsGroup.Rows("delete from SECINSP where INS_Section_FK = @p0", lateral);
             ObjectDialogsGroup.Rows("delete from SECTION where OBJ_PK = @p0", lateral);
             Post(() => Call(Main, "RunFunction_SectionEditor"));
