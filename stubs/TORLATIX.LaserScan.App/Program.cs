@@ -15,7 +15,9 @@ namespace TORLATIX.LaserScan.App
         [STAThread]
         private static void Main(string[] args)
         {
-            clsConfiguration configuration = clsConfiguration.GetWritableConfiguration("LaserScan", "LaserScan");
+            // read as the scan explorer (028 frmMain) reads it: GetWritableConfiguration's probe of the file (create, delete
+            // on close) would, under Mono, empty the file VX wrote
+            clsConfiguration configuration = new clsConfiguration("LaserScan", "LaserScan");
             int diameter = configuration.GetInt("Printing", "ExpectedInnerDiameterMM", 0);
             if (Array.IndexOf(args, "-checkDiameter") >= 0 && diameter == 0)
             {
@@ -23,7 +25,9 @@ namespace TORLATIX.LaserScan.App
                 return;
             }
             string video = configuration.GetString("Application", "VideoFullName", "");
-            Application.Run(new Form { Text = "ValvaRia LaserScan - " + Path.GetFileName(video.Replace('\\', '/')) + " " + diameter + " mm" });
+            var window = new Form { Text = "ValvaRia LaserScan - " + Path.GetFileName(video.Replace('\\', '/')) + " " + diameter + " mm" };
+            window.Controls.Add(new Label { Dock = DockStyle.Fill, Text = window.Text });
+            Application.Run(window);
         }
     }
 }
