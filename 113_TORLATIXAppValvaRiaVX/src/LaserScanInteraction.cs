@@ -162,9 +162,9 @@ namespace TORLATIX.App.ValvaRia.VX
                 return;
             }
             
-            // The index file sits beside the video with the part after the first dot replaced, for
+            // The index file sits beside the video with the part after the first dot of its name replaced, for
             // example "D:\Video\clip.mpg" gives "D:\Video\clip.txt".
-            var fileName = clipName.Substring(0, clipName.IndexOf(".")) + ".txt";
+            var fileName = Path.Combine(Diameter, clip.Substring(0, clip.IndexOf("."))) + ".txt";
 
             if (!OBS_LaserScan)
             {

@@ -20,6 +20,8 @@ namespace VX.Tests
             // H1's size 299.6 mm, rounded to whole millimetres; the observation's clip; H1 from S1 to S2 (no flow or inspection direction given); metres;
             // the report header's section and I-H1's start date (the live camera group's recording sets it anew)
             Assert.Matches(@"^300 mm / H1_laser\.mpg / S1-S2 / unit m / header H1 \d{4}-\d{2}-\d{2}$", vx.Seen["laser scan configuration"]);
+            // the clip's index file, beside the clip in the project's section videos, with the laser type VX keeps there
+            Assert.Equal("H1_laser.txt [Application] LaserType=0", vx.Seen["laser scan index"]);
             // the program shows the clip and that diameter, and sends no "diameterMissing": the laser scan flag stays
             Assert.Equal("ValvaRia LaserScan - H1_laser.mpg 300 mm / flag True", vx.Seen["laser scan window"]);
         }

@@ -65,6 +65,8 @@ namespace VX.Tests
                 + configuration.GetString("Printing", "mhStartName", "") + "-" + configuration.GetString("Printing", "mhEndName", "") + " / unit "
                 + configuration.GetString("Application", "Unit", "") + " / header " + configuration.GetString("Printing", "Cell05Value", "") + " "
                 + configuration.GetString("Printing", "Cell01Value", ""));
+            // the clip's index file beside it, where VX keeps the laser type
+            Note("laser scan index", File.Exists(index) ? Path.GetFileName(index) + " " + string.Join(" ", File.ReadAllLines(index).Where(line => line.StartsWith("[") || line.StartsWith("LaserType"))) : "missing");
             Note("laser scan window", Windows("ValvaRia LaserScan") + " / flag " + observation.V_OBS_LaserScan);
             Shot("laser-scan-size");
             Process.GetProcessById(program).Kill();
