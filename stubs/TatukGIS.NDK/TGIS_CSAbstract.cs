@@ -158,18 +158,19 @@ namespace TatukGIS.NDK
     /// <summary>The projected systems the engine knows.</summary>
     public partial class TGIS_CSProjectedCoordinateSystemList
     {
-        private static readonly object[][] Table =
+        internal static readonly object[][] Table =
         {
-            // epsg, name, geographic epsg, geographic name, datum, central meridian (deg), scale, false easting, false northing
-            new object[] { 2056, "CH1903+_LV95", 4150, "GCS_CH1903+", "D_CH1903+", 7.43958333333333, 1.0, 2600000.0, 1200000.0 },
-            new object[] { 3857, "WGS_84_Pseudo_Mercator", 4326, "GCS_WGS_1984", "D_WGS_1984", 0.0, 1.0, 0.0, 0.0 },
-            new object[] { 25832, "ETRS89_UTM_zone_32N", 4258, "GCS_ETRS_1989", "D_ETRS_1989", 9.0, 0.9996, 500000.0, 0.0 },
-            new object[] { 25833, "ETRS89_UTM_zone_33N", 4258, "GCS_ETRS_1989", "D_ETRS_1989", 15.0, 0.9996, 500000.0, 0.0 },
-            new object[] { 27700, "OSGB_1936_British_National_Grid", 4277, "GCS_OSGB_1936", "D_OSGB_1936", -2.0, 0.9996012717, 400000.0, -100000.0 },
-            new object[] { 31466, "DHDN_3_degree_Gauss_Kruger_zone_2", 4314, "GCS_DHDN", "D_Deutsches_Hauptdreiecksnetz", 6.0, 1.0, 2500000.0, 0.0 },
-            new object[] { 31467, "DHDN_3_degree_Gauss_Kruger_zone_3", 4314, "GCS_DHDN", "D_Deutsches_Hauptdreiecksnetz", 9.0, 1.0, 3500000.0, 0.0 },
-            new object[] { 31468, "DHDN_3_degree_Gauss_Kruger_zone_4", 4314, "GCS_DHDN", "D_Deutsches_Hauptdreiecksnetz", 12.0, 1.0, 4500000.0, 0.0 },
-            new object[] { 32632, "WGS_84_UTM_zone_32N", 4326, "GCS_WGS_1984", "D_WGS_1984", 9.0, 0.9996, 500000.0, 0.0 },
+            // epsg, name, geographic epsg, geographic name, datum, central meridian (deg), scale, false easting, false northing,
+            // ellipsoid, semi-major axis, inverse flattening, datum shift to WGS 84 (TOWGS84: 3 shifts m, 3 rotations ", scale ppm)
+            new object[] { 2056, "CH1903+_LV95", 4150, "GCS_CH1903+", "D_CH1903+", 7.43958333333333, 1.0, 2600000.0, 1200000.0, "Bessel_1841", 6377397.155, 299.1528128, "674.374,15.056,405.346,0,0,0,0" },
+            new object[] { 3857, "WGS_84_Pseudo_Mercator", 4326, "GCS_WGS_1984", "D_WGS_1984", 0.0, 1.0, 0.0, 0.0, "WGS_1984", 6378137.0, 298.257223563, "0,0,0,0,0,0,0" },
+            new object[] { 25832, "ETRS89_UTM_zone_32N", 4258, "GCS_ETRS_1989", "D_ETRS_1989", 9.0, 0.9996, 500000.0, 0.0, "GRS_1980", 6378137.0, 298.257222101, "0,0,0,0,0,0,0" },
+            new object[] { 25833, "ETRS89_UTM_zone_33N", 4258, "GCS_ETRS_1989", "D_ETRS_1989", 15.0, 0.9996, 500000.0, 0.0, "GRS_1980", 6378137.0, 298.257222101, "0,0,0,0,0,0,0" },
+            new object[] { 27700, "OSGB_1936_British_National_Grid", 4277, "GCS_OSGB_1936", "D_OSGB_1936", -2.0, 0.9996012717, 400000.0, -100000.0, "Airy_1830", 6377563.396, 299.3249646, "446.448,-125.157,542.06,0.15,0.247,0.842,-20.489" },
+            new object[] { 31466, "DHDN_3_degree_Gauss_Kruger_zone_2", 4314, "GCS_DHDN", "D_Deutsches_Hauptdreiecksnetz", 6.0, 1.0, 2500000.0, 0.0, "Bessel_1841", 6377397.155, 299.1528128, "598.1,73.7,418.2,0.202,0.045,-2.455,6.7" },
+            new object[] { 31467, "DHDN_3_degree_Gauss_Kruger_zone_3", 4314, "GCS_DHDN", "D_Deutsches_Hauptdreiecksnetz", 9.0, 1.0, 3500000.0, 0.0, "Bessel_1841", 6377397.155, 299.1528128, "598.1,73.7,418.2,0.202,0.045,-2.455,6.7" },
+            new object[] { 31468, "DHDN_3_degree_Gauss_Kruger_zone_4", 4314, "GCS_DHDN", "D_Deutsches_Hauptdreiecksnetz", 12.0, 1.0, 4500000.0, 0.0, "Bessel_1841", 6377397.155, 299.1528128, "598.1,73.7,418.2,0.202,0.045,-2.455,6.7" },
+            new object[] { 32632, "WGS_84_UTM_zone_32N", 4326, "GCS_WGS_1984", "D_WGS_1984", 9.0, 0.9996, 500000.0, 0.0, "WGS_1984", 6378137.0, 298.257223563, "0,0,0,0,0,0,0" },
         };
 
         public long Count() => Table.Length;

@@ -1,6 +1,6 @@
 // Stand-in for TatukGIS NDK's coordinate systems (the GIS engine is not rebuilt): a coordinate
 // system is kept as the EPSG code or the WKT text it was made from, and two are equal when these
-// are equal.
+// are equal; points are taken from one system to another by ProjNET (Reprojection.cs).
 using System.Text.RegularExpressions;
 
 namespace TatukGIS.NDK
@@ -16,6 +16,9 @@ namespace TatukGIS.NDK
         public override int EPSG { get; }
 
         public override string WKT { get; }
+
+        /// <summary>The WKT text the system was made from, else the projection engine's for its EPSG code (null for a code it does not know).</summary>
+        public override string FullWKT => WKT ?? Reprojection.Wkt(EPSG);
 
         public override bool Equals(object obj)
         {
@@ -52,7 +55,14 @@ namespace TatukGIS.NDK
 
     public partial class TGIS_CSCoordinateSystem
     {
-        /// <summary>The stand-in has no projection engine: the point comes back as it was handed in.</summary>
-        public TGIS_Point FromCS(TGIS_CSCoordinateSystem cs, TGIS_Point ptg) => ptg;
+        /// <summary>The point of system cs in this system (as it was handed in where either system is not known).</summary>
+        public TGIS_Point FromCS(TGIS_CSCoordinateSystem cs, TGIS_Point ptg)
+        {
+            var transform = Reprojection.Transform(cs, this);
+            if (transform == null)
+                return ptg;
+            var (x, y) = transform.Transform(ptg.X, ptg.Y);
+            return new TGIS_Point(x, y);
+        }
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for TatukGIS NDK's layers and shapes (the GIS engine is not rebuilt): a vector layer keeps the
 // coordinate system it is given, a shape keeps the WKT text it was made from and the attribute fields set on it
-// and gives them back; a shape is "reprojected" as it is, since no projection engine stands behind the stand-in.
+// and gives them back; a shape is reprojected by ProjNET (Reprojection.cs).
 using System.Linq;
 using System.Text.RegularExpressions;
 
@@ -73,7 +73,8 @@ namespace TatukGIS.NDK
 
     public static partial class TGIS_GeometryFactory
     {
-        /// <summary>The shape in the new coordinate system: the stand-in has no projection engine and gives it back unchanged.</summary>
-        public static TGIS_Shape GisCreateReprojectedShape(TGIS_Shape shape, TGIS_CSCoordinateSystem oldCS, TGIS_CSCoordinateSystem newCS) => shape == null ? null : new TGIS_Shape(shape.ExportToWKT());
+        /// <summary>The shape in the new coordinate system (unchanged where either system is not known).</summary>
+        public static TGIS_Shape GisCreateReprojectedShape(TGIS_Shape shape, TGIS_CSCoordinateSystem oldCS, TGIS_CSCoordinateSystem newCS) =>
+            shape == null ? null : new TGIS_Shape(Reprojection.Reproject(shape.ExportToWKT(), oldCS, newCS));
     }
 }

@@ -105,6 +105,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.CoordinatesHandling
         private List<TGIS_CSAbstract> LoadCoordinateSystemsFromFile(string countryCode)
         {
             List<TGIS_CSAbstract> coordinateSystems = new List<TGIS_CSAbstract>();
+            // (a file that is not there cannot be opened: no Jet connection is made for it, which Mono cannot make)
+            if (!System.IO.File.Exists(CoordinateSystemsFilePath))
+                return coordinateSystems;
 
             OleDbConnection connection = new OleDbConnection($"Provider=Microsoft.Jet.OLEDB.4.0;Data Source={CoordinateSystemsFilePath}");
             try
