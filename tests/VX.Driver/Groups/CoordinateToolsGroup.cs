@@ -12,9 +12,10 @@ namespace VX.Tests
     /// The coordinate tools of issue 19, job 11 that need a coordinate system or a 3D measurement, each from its ribbon
     /// key's ExecuteTool case on the section window: the change of projection (the project in DHDN Gauss-Krüger zone 3,
     /// EPSG 31467, its nodes with coordinates there, changed to ETRS89 UTM zone 32N, EPSG 25832, picked in the
-    /// dialog's list) and the nodes' Z fitted to a 3D measurement (a SECMES row of I-H1 as the measuring device leaves
-    /// it). The results are read back from the project database; the group leaves no coordinates, no measurement and
-    /// the project's coordinate system as it found them.
+    /// dialog's list), the nodes' Z fitted to 3D measurements (SECMES rows of I-H1 and I-H2 as the measuring device
+    /// leaves them) and the 3D update (3D Measurement v14 -> v15) that recomputes the sections' 3D shapes. The results
+    /// are read back from the project database; the group leaves the shapes, depths, measurements and the project's
+    /// coordinate system as it found them.
     /// </summary>
     public sealed class CoordinateToolsGroup : DriverGroup
     {
@@ -25,19 +26,22 @@ namespace VX.Tests
             foreach (object step in OpenProject()) yield return step;
             yield return Until("the section window", () => Window("SectionForm") != null, 30);
             string system = ObjectDialogsGroup.Rows("SELECT ifnull(PRJ_SystemCoordinate, '') FROM PROJECT");
+            var shapes = new[] { ("NODE", "OBJ_Shape_WKT"), ("SECTION", "OBJ_Shape_WKT"), ("SECINSP", "INS_Shape_WKT"), ("SECOBS", "OBS_Shape_WKT") }
+                .ToDictionary(t => t, t => ObjectDialogsGroup.Rows("SELECT rowid || ':' || ifnull(" + t.Item2 + ", '') FROM " + t.Item1));
             foreach (object step in ChangeProjection()) yield return step;
             ObjectDialogsGroup.Rows("UPDATE PROJECT SET PRJ_SystemCoordinate = @p0", system == "" ? null : system);
             Project.ThisProject.PRJ_SystemCoordinate = system == "" ? null : system;
             string depths = ObjectDialogsGroup.Rows("SELECT ifnull(OBJ_FromNodeDepth, '') || '/' || ifnull(OBJ_ToNodeDepth, '') FROM SECTION WHERE OBJ_Key IN ('H1', 'H2') ORDER BY OBJ_Key");
             foreach (object step in FitNodesToMeasurement()) yield return step;
             ObjectDialogsGroup.Rows("DELETE FROM SECMES WHERE MES_Type = '3DGS'");
-            ObjectDialogsGroup.Rows("UPDATE SECINSP SET INS_Shape_WKT = NULL");
-            ObjectDialogsGroup.Rows("UPDATE SECOBS SET OBS_Shape_WKT = NULL");
             foreach (var (key, depth) in new[] { "H1", "H2" }.Zip(depths.Split('|'), (key, depth) => (key, depth.Split('/'))))
                 ObjectDialogsGroup.Rows("UPDATE SECTION SET OBJ_FromNodeDepth = @p0, OBJ_ToNodeDepth = @p1 WHERE OBJ_Key = @p2",
                     depth[0] == "" ? null : depth[0], depth[1] == "" ? null : depth[1], key);
-            ObjectDialogsGroup.Rows("UPDATE NODE SET OBJ_Shape_WKT = NULL");
-            ObjectDialogsGroup.Rows("UPDATE SECTION SET OBJ_Shape_WKT = NULL");
+            // the shapes as they were
+            foreach (var table in shapes)
+                foreach (string[] row in table.Value.Split('|').Where(r => r != "").Select(r => r.Split(new[] { ':' }, 2)))
+                    ObjectDialogsGroup.Rows("UPDATE " + table.Key.Item1 + " SET " + table.Key.Item2 + " = @p0 WHERE rowid = @p1", row[1] == "" ? null : row[1], long.Parse(row[0]));
+            Note("coordinates left", ObjectDialogsGroup.Rows("SELECT count(*) FROM NODE WHERE OBJ_Shape_WKT IS NOT NULL"));
         }
 
         /// <summary>
@@ -112,7 +116,7 @@ namespace VX.Tests
             Note("fitted inverts", ObjectDialogsGroup.Rows("SELECT ifnull(OBJ_FromNodeInvert, '') || '/' || ifnull(OBJ_ToNodeInvert, '') FROM SECTION WHERE OBJ_Key = 'H1'"));
 
             // the section's 3D data recalculated from the measurement (3D Measurement v14 -> v15)
-            string shapes = "SELECT OBJ_Key || ' ' || ifnull(OBJ_Shape_WKT, '') FROM SECTION WHERE OBJ_Key IN ('H1', 'H2') UNION ALL SELECT 'I ' || ifnull(INS_Shape_WKT, '') FROM SECINSP WHERE INS_Key = 'I-H1' UNION ALL SELECT * FROM "
+            string shapes = "SELECT * FROM (SELECT OBJ_Key || ' ' || ifnull(OBJ_Shape_WKT, '') FROM SECTION WHERE OBJ_Key IN ('H1', 'H2') ORDER BY OBJ_Key) UNION ALL SELECT 'I ' || ifnull(INS_Shape_WKT, '') FROM SECINSP WHERE INS_Key = 'I-H1' UNION ALL SELECT * FROM "
                 + "(SELECT o.OBS_OpCode || ' ' || ifnull(o.OBS_Shape_WKT, '') FROM SECOBS o JOIN SECINSP i ON o.OBS_Inspection_FK = i.INS_PK WHERE i.INS_Key = 'I-H1' ORDER BY o.OBS_Distance)";
             RunTool("ADMIN_UPDATE_3D_MEASUREMENT");
             yield return ForDialog("ProgressBarDialog", 60);
