@@ -93,6 +93,10 @@ namespace VXInstall
             string simulator = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "121_OSDSimulator", "bin", "Debug", "net48"));
             if (Directory.Exists(simulator))
                 Copy(simulator, Path.Combine(program, "OSD_Simulator"));
+            // ZaltaRex (009: the 3D sensor simulator the 3D measurement's device layer talks to over its mailslots), where it was built
+            string zaltaRex = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "009_ZaltaRex", "bin", "Debug", "net48"));
+            if (Directory.Exists(zaltaRex))
+                Copy(zaltaRex, Path.Combine(program, "ZaltaRex"));
             // the remote-support tool VX's remote support starts (<documents root>/Support/TeamViewer): stubs/TeamViewer
             string support = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "stubs", "TeamViewer", "bin", "Debug", "net48"));
             if (Directory.Exists(support))

@@ -1809,8 +1809,9 @@ namespace ValvaRia.VideoInterfaces
         DistMainSpeedCurr,
         DistSatSpeedCurr,
         Distance,
-        DistanceCounter,
-        DistanceMain,
+        // the current distance counter the 3D measurement and the RPP read and set: the main distance the devices report
+        DistanceCounter = DistanceMain,
+        DistanceMain = Distance + 2,
         DistanceMainMarker,
         DistanceMeasurementJuggling,
         DistanceSatMarker,
@@ -2454,8 +2455,9 @@ namespace ValvaRia.VideoInterfaces
         ez_ReelTotalDistance,
         fncDistance,
         fncDistance3D,
-        fncDistanceActual,
-        fncXDistance,
+        // the distance the 3D sensor's driver reads at its start (IBAK3DGSwc.Init): the main distance
+        fncDistanceActual = DistanceMain,
+        fncXDistance = fncDistance3D + 2,
         fncXYDistanceStart,
         fncXYSensorOrientation,
         fncYDistance,

@@ -38,6 +38,8 @@ namespace ValvaRia.Measurement3D.UI
         private readonly Label statusLabel = new Label { Dock = DockStyle.Top, AutoSize = false, Height = 48 };
         private readonly Panel stepPanel = new Panel { Dock = DockStyle.Fill, AutoScroll = true };
         private readonly FlowLayoutPanel buttonPanel = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = System.Windows.Forms.FlowDirection.RightToLeft };
+        // made with the control, so that it hears the wizard come to its step (it takes the section's direction then)
+        private readonly DirectionClockViewModel directionClockViewModel;
         private WizardStep shownStep = WizardStep.Invalid;
         private bool stepShown;
 
@@ -54,6 +56,7 @@ namespace ValvaRia.Measurement3D.UI
             Controls.Add(statusLabel);
             statusLabel.Text = viewModel.StatusText;
             viewModel.PropertyChanged += ViewModel_PropertyChanged;
+            directionClockViewModel = viewModel.GetDirectionClockViewModel();
             ShowStep();
         }
 
@@ -114,7 +117,7 @@ namespace ValvaRia.Measurement3D.UI
                     page = new InsertionPreviewControl { ViewModel = viewModel.GetInsertionViewModel() };
                     break;
                 case WizardStep.DirectionClock:
-                    page = new DirectionClock { ViewModel = viewModel.GetDirectionClockViewModel() };
+                    page = new DirectionClock { ViewModel = directionClockViewModel };
                     break;
                 case WizardStep.OffsetAndPreset:
                     page = new OffsetControl { ViewModel = viewModel.GetStartOffsetViewModel() };
