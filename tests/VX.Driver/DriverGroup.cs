@@ -178,6 +178,22 @@ namespace VX.Tests
             yield return null;
         }
 
+        /// <summary>The sections chosen one after the other in the section window's list, as clicks on their rows choose them.</summary>
+        protected IEnumerable<object> ChooseSections(Form sectionForm, params string[] keys)
+        {
+            dynamic list = Get(All(sectionForm).First(c => c.GetType().Name == "SectionsControl"), "objectList");
+            yield return Until("the sections listed", () => list.Grid.Rows.Count > 0, 10);
+            foreach (string key in keys)
+            {
+                Post(() =>
+                {
+                    foreach (dynamic row in list.Grid.Rows)
+                        row.Selected = (string)row.ListObject.DataObject.OBJ_Key == key;
+                });
+                yield return Until("section " + key + " current", () => (string)((dynamic)Get(sectionForm, "CurrentMainObject"))?.OBJ_Key == key, 10);
+            }
+        }
+
         /// <summary>The project database VX.Tests made for this run (VX_PROJECT), opened as File, Open project opens a .db3 file.</summary>
         protected IEnumerable<object> OpenProject()
         {

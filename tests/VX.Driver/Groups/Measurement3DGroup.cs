@@ -88,17 +88,7 @@ namespace VX.Tests
             MeasurementWizardViewModel model = MeasurementWizardViewModel.Instance;
 
             // H2, then H1 chosen in the section window's list: the wizard follows the section window
-            dynamic list = Get(All(sectionForm).First(c => c.GetType().Name == "SectionsControl"), "objectList");
-            yield return Until("the sections listed", () => list.Grid.Rows.Count > 0, 10);
-            foreach (string key in new[] { "H2", "H1" })
-            {
-                Post(() =>
-                {
-                    foreach (dynamic row in list.Grid.Rows)
-                        row.Selected = (string)row.ListObject.DataObject.OBJ_Key == key;
-                });
-                yield return Until("section " + key + " current", () => (string)((dynamic)Get(sectionForm, "CurrentMainObject"))?.OBJ_Key == key, 10);
-            }
+            foreach (object step in ChooseSections(sectionForm, "H2", "H1")) yield return step;
             yield return Until("the wizard on H1", () => model.Section?.Key == "H1", 10);
             Note("3d wizard", model.CurrentStep + " " + model.StatusText);
             Drawn(wizard, "3d-wizard");

@@ -81,17 +81,7 @@ namespace VX.Tests
             // configuration's line) is written through the section window's OSD panel, on the device layer the live video
             // started; the Virtual OSD's device keeps what it drew
             Form sectionForm = Main.MdiChildren.First(f => f.GetType().Name == "SectionForm");
-            dynamic list = Get(All(sectionForm).First(c => c.GetType().Name == "SectionsControl"), "objectList");
-            yield return Until("the sections listed", () => list.Grid.Rows.Count > 0, 10);
-            foreach (string key in new[] { "H2", "H1" })
-            {
-                Post(() =>
-                {
-                    foreach (dynamic row in list.Grid.Rows)
-                        row.Selected = (string)row.ListObject.DataObject.OBJ_Key == key;
-                });
-                yield return Until("section " + key + " current", () => (string)((dynamic)Get(sectionForm, "CurrentMainObject"))?.OBJ_Key == key, 10);
-            }
+            foreach (object step in ChooseSections(sectionForm, "H2", "H1")) yield return step;
             dynamic panel = null;
             object osd = null;
             yield return Until("the project bar drawn", () =>
