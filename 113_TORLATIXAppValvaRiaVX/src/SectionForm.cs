@@ -379,6 +379,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
                 Model.ObservationChanged -= OnObservationChanged;
                 Model.BaseObjectChanged -= this.OnSectionChanged;
+                Model.SectionDataChanged -= this.OnSectionDataChanged;
 
                 Model.InspectionChanged -= this.Measurement3DInspectionChangedHandler;
 
