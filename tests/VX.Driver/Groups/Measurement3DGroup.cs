@@ -16,7 +16,8 @@ namespace VX.Tests
     /// OSD simulator's Virtual OSD (121) chosen as the OSD device and the 3D sensor chosen on the settings dialog; behind
     /// the licence's Measurement3D check the singletons the section window makes there; the wizard worked on H1 (inserted
     /// at the upstream node, forward, an offset and a camera preset) up to its Start; the crawler driven on the Virtual
-    /// OSD; the measurement stopped; its SECMES row read back. The nodes' coordinates it gives are taken off again.
+    /// OSD; the measurement stopped; its SECMES row read back. The row, the start node's size and the coordinates it gave
+    /// the nodes are taken back afterwards.
     /// </summary>
     public sealed class Measurement3DGroup : DriverGroup
     {
