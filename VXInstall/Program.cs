@@ -430,8 +430,15 @@ namespace VXInstall
             }
             // and converted into Version4 with its table of contents, which the scoring reads (AutoScoring) and the new
             // project wizard's countries and languages come from
+            // (each conversion writes a table of contents of its own file's catalogs: the one kept lists them all)
+            string version4 = Directory.CreateDirectory(Path.Combine(to, "Version4")).FullName, toc = Path.Combine(version4, "WCCatalog.toc");
+            var catalogs = new TORLATIX.ValvaRia.Catalog.WCCatalogToc();
             foreach (string file in Directory.GetFiles(from, "*.xml"))
-                new TORLATIX.ValvaRia.Catalog.Conversion.CatalogConverter(file, Directory.CreateDirectory(Path.Combine(to, "Version4")).FullName).Convert();
+            {
+                new TORLATIX.ValvaRia.Catalog.Conversion.CatalogConverter(file, version4).Convert();
+                catalogs.CatalogHeaders.AddRange(TORLATIX.ValvaRia.Catalog.WCCatalogToc.ReadFromXml(toc).CatalogHeaders);
+            }
+            catalogs.SaveAsXml(toc);
         }
 
         private static void Copy(string from, string to)

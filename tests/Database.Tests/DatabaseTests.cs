@@ -192,6 +192,31 @@ namespace Database.Tests
         }
 
         [Fact]
+        public void AProjectExportIntoAProjectDatabaseMadeWithItsVersionRowKeepsThatRow()
+        {
+            ConnectionInfo source = NewDatabase(WCSchemaType.WCUSER, "Project.db3"), target = NewDatabase(WCSchemaType.WCUSER, "Export.db3");
+            using (var project = new UserDatabase(new DataConnector(new DataConnector(source), "WCUSER")))
+            {
+                project.SetProject(null, "P1", "VX", "DE", "de", 7, 0, source.DataSource, "Test project", null, "tester", null, null, null);
+                project.Insert(project.NewSection("S1"));
+                project.Commit();
+            }
+
+            using (var system = new SystemDatabase(new DataConnector(new DataConnector(NewEmptyDatabase()), "WCSYS")))
+            {
+                var transfer = new DatabaseTransfer(system, "WCUSER") { SrcConnector = new DataConnector(source), DstConnector = new DataConnector(target) };
+                // the project and its section; the version row of both has the same key, and the target's is kept
+                Assert.Equal(2, transfer.CopyFast(1));
+            }
+
+            using (var project = new UserDatabase(new DataConnector(new DataConnector(target), "WCUSER")))
+            {
+                Assert.Equal("P1", project.CurrentProject().Data.PRJ_Key);
+                Assert.Single(project.USRVERS());
+            }
+        }
+
+        [Fact]
         public void ASettingSavedByOneProgramConfigurationIsReadFromTheSystemDatabaseByAnother()
         {
             string folder = Path.Combine(Path.GetTempPath(), "vxcfg-" + Guid.NewGuid().ToString("N"));

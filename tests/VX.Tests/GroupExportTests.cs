@@ -23,5 +23,20 @@ namespace VX.Tests
             Assert.Equal("Crew A|CCTV|True", vx.Seen["group export groups"]);
             Assert.Equal("Job(s)=01; Group(s)=Crew A", vx.Seen["group export summary"]);
         }
+
+        /// <summary>
+        /// The export copies P1 into a new project database made with its own version row (the copy kept both version
+        /// rows of the same key: "UNIQUE constraint failed: USRVER.VER_PK", nothing was copied) and gives the copied
+        /// project a key of its own (with the copy's foreign keys enforced that threw); the upload's host, the target
+        /// folder's root, is not reachable, and the wizard ends with errors.
+        /// </summary>
+        [Fact]
+        public void The_group_export_copies_the_project_before_its_upload()
+        {
+            Assert.True(vx.Seen.ContainsKey("group export result"), string.Join(" | ", vx.Seen));
+            Assert.Equal("P1~$1.db3: P1 H1,H2 6 1", vx.Seen["group export copy"]);
+            Assert.StartsWith("Host: / not available!", vx.Seen["group export message"]);
+            Assert.Equal("Project exported with errors!", vx.Seen["group export result"]);
+        }
     }
 }

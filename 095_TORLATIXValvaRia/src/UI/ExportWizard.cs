@@ -1582,7 +1582,9 @@ namespace TORLATIX.ValvaRia.UI
             // The copied project gets a fresh primary key so it cannot collide with the source
             // project when both exist side by side. Every table that points at the project is
             // re-pointed in the same batch, so the copy stays consistent.
-            StringBuilder queriesForTables = new StringBuilder(string.Format(@"UPDATE PROJECT SET PRJ_PK = '{0}' WHERE PRJ_PK = '{1}';", newProjId, project.Data.PRJ_PK));
+            // (the copy is SQLite, its foreign keys enforced: they are checked when the batch's changes are committed, after
+            // the rows that point at the project point at its new key)
+            StringBuilder queriesForTables = new StringBuilder("PRAGMA defer_foreign_keys = ON; " + string.Format(@"UPDATE PROJECT SET PRJ_PK = '{0}' WHERE PRJ_PK = '{1}';", newProjId, project.Data.PRJ_PK));
             queriesForTables.Append(GetUpdateForTable("SECTION", project.Data.PRJ_PK, newProjId));
             queriesForTables.Append(GetUpdateForTable("NODE", project.Data.PRJ_PK, newProjId));
             queriesForTables.Append(GetUpdateForTable("PROJHIST", project.Data.PRJ_PK, newProjId));

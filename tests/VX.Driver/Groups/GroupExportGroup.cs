@@ -12,8 +12,9 @@ namespace VX.Tests
     /// them (WORKGROUP, WORKPROC, their link WGWPX); job 01 made the main window's current work order job, so that the
     /// handler's synchronisation (WorkOrderBasicsDialog.SyncOnly) copies them into P1's meta database and links the job to
     /// them (JOBGPX). The wizard lists the group with its process, and its summary names job 01 and the group, with the
-    /// export folder of the settings ([ProjectExportSettings] RemoteFolder). The export is not started (README: the copy
-    /// and the upload). Afterwards the links, the group and its process are taken out again.
+    /// export folder of the settings ([ProjectExportSettings] RemoteFolder). Next on the summary exports: the copy of P1
+    /// (P1~$1.db3 beside P1.db3, read back), then the upload, whose host the wizard takes from the folder's root ("/"),
+    /// not reachable (README). Afterwards the copies, the links, the group and its process are taken out again.
     /// </summary>
     public sealed class GroupExportGroup : DriverGroup
     {
@@ -58,6 +59,28 @@ namespace VX.Tests
             yield return Until("the summary", () => (bool)Get(wizard, "m_panSummaryOnLoaded"), 20);
             Note("group export summary", string.Join("; ", ((System.Data.DataTable)Get(wizard, "m_summary")).Rows.Cast<System.Data.DataRow>().Take(2).Select(r => r[0] + "=" + r[1])));
             Shot("group-export-summary");
+            // the export: the target folder has no transfer plan (the wizard says so and opens its editor, which is closed);
+            // the copy of P1, then the upload, whose host (the target folder's root) is not reachable: the wizard says so
+            string folder = Path.GetDirectoryName(Environment.GetEnvironmentVariable("VX_PROJECT"));
+            Post(next.PerformClick);
+            yield return ForDialog("VXMessageBox", 20);
+            Note("group export plan", string.Join(" ", All(Dialog).Where(c => c.Visible && c is Label).Select(c => c.Text)));
+            Dialog.DialogResult = DialogResult.OK;
+            yield return ForDialog("TransferInfo", 20);
+            Dialog.DialogResult = DialogResult.Cancel;
+            yield return ForDialog("VXMessageBox", 120);
+            Form message = Dialog;
+            Note("group export message", string.Join(" ", All(message).Where(c => c.Visible && c is Label).Select(c => c.Text)));
+            string copy = Directory.GetFiles(folder, "P1~$*.db3").FirstOrDefault();
+            Note("group export copy", copy == null ? "(none)" : Path.GetFileName(copy) + ": " + ObjectDialogsGroup.RowsOf(copy, "select PRJ_Key from PROJECT")
+                + " " + ObjectDialogsGroup.RowsOf(copy, "select group_concat(OBJ_Key) from (select OBJ_Key from SECTION order by OBJ_Key)")
+                + " " + ObjectDialogsGroup.RowsOf(copy, "select count(*) from SECOBS") + " " + ObjectDialogsGroup.RowsOf(copy, "select count(*) from USRVER"));
+            Note("group export files", string.Join(",", Directory.GetFiles(target).Select(Path.GetFileName).OrderBy(f => f)));
+            Shot("group-export-host");
+            message.DialogResult = DialogResult.OK;
+            yield return Until("the export ended", () => ((Button)Get(wizard, "btnFinish")).Enabled, 60);
+            Note("group export result", Convert.ToString(Get(wizard, "m_finishText")));
+            Shot("group-export-done");
             Post(() => wizard.DialogResult = DialogResult.Cancel);
             yield return Until("the wizard closed", () => !wizard.Visible, 20);
             ObjectDialogsGroup.Rows("delete from JOBGPX where JGPX_WorkGroup = 'Crew A'");
@@ -67,6 +90,8 @@ namespace VX.Tests
                 ObjectDialogsGroup.RowsOf(meta, "delete from WORKPROC where WP_Key = 'CCTV'");
                 ObjectDialogsGroup.RowsOf(meta, "delete from WORKGROUP where WG_Key = 'Crew A'");
             }
+            foreach (string file in Directory.GetFiles(folder, "P1*~$*.db3"))
+                File.Delete(file);
             Post(() => ((dynamic)Get(Main, "WorkOrderCurrentJob")).Tag = current);
             yield return null;
         }
