@@ -145,7 +145,7 @@ namespace VXInstall
             string templates = Path.Combine(docs, "Common", "Templates");
             File.WriteAllText(Path.Combine(templates, "Sewer_LFD.xml"), File.ReadAllText(Path.Combine(templates, "Sewer.xml"))
                 .Replace(Template.ToString(), LanesForDrainsTemplate.ToString()).Replace("<Name>WRC_MSCC5_UK</Name>", "<Name>WRC_MSCC5_UK_LFD</Name>"));
-            InstallCatalogs(Path.Combine(shipped, "Catalogs"), Path.Combine(docs, "Common", "Catalogs"));
+            InstallCatalogs(Path.Combine(docs, "Common", "Catalogs"), Path.Combine(shipped, "Catalogs"));
             // the rehab catalogs' folder (empty: the rehab catalog editor saves there; the work order panes list it)
             Directory.CreateDirectory(Path.Combine(docs, "Common", "Catalogs", "MethodCatalogs"));
             // the symbol images the pipe graph draws (PipeNetworkDrawing: Common/Resources/Symbol)
@@ -412,16 +412,28 @@ namespace VXInstall
         }
 
         /// <summary>
+        /// Installs the lateral catalog (Catalogs/Laterals/WRC_MSCC-5_UK_ENG_LAT.xml) beside the section catalog into the
+        /// layout made in dir. Only the starts that score laterals get it: with a lateral catalog installed the new project
+        /// wizard takes it for laterals and finds no template for it (the installed template is the section catalog's).
+        /// </summary>
+        public static void InstallLateralCatalog(string dir)
+        {
+            string shipped = Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), "Catalogs");
+            InstallCatalogs(Path.Combine(dir, "docs", "Common", "Catalogs"), shipped, Path.Combine(shipped, "Laterals"));
+        }
+
+        /// <summary>
         /// Installs the catalog files as VX reads them: the texts and codes its catalog reader decrypts
         /// (CatalogBase.DecryptCatalog) encrypted.
         /// </summary>
-        private static void InstallCatalogs(string from, string to)
+        private static void InstallCatalogs(string to, params string[] folders)
         {
+            string[] files = folders.SelectMany(from => Directory.GetFiles(from, "*.xml")).ToArray();
             string[] encrypted = { "CLASS_Item", "BC_Item", "BC_Code", "BC_ObsText", "CE_Item", "CE_Code", "CE_ObsText", "COL_Column_ID", "COL_Caption",
                 "LC_Class_ID", "LC_Caption", "LIST_Caption", "PARAM_Caption", "PARAM_Prefix", "PARAM_Suffix", "RAT_Grade", "RAT_Score",
                 "RAO_Formula", "RAV_Formula", "RAP_Formula" };
             Directory.CreateDirectory(to);
-            foreach (string file in Directory.GetFiles(from, "*.xml"))
+            foreach (string file in files)
             {
                 XDocument catalog = XDocument.Load(file);
                 foreach (XElement value in catalog.Root.Elements().Elements().Where(e => encrypted.Contains(e.Name.LocalName)))
@@ -433,7 +445,7 @@ namespace VXInstall
             // (each conversion writes a table of contents of its own file's catalogs: the one kept lists them all)
             string version4 = Directory.CreateDirectory(Path.Combine(to, "Version4")).FullName, toc = Path.Combine(version4, "WCCatalog.toc");
             var catalogs = new TORLATIX.ValvaRia.Catalog.WCCatalogToc();
-            foreach (string file in Directory.GetFiles(from, "*.xml"))
+            foreach (string file in files)
             {
                 new TORLATIX.ValvaRia.Catalog.Conversion.CatalogConverter(file, version4).Convert();
                 catalogs.CatalogHeaders.AddRange(TORLATIX.ValvaRia.Catalog.WCCatalogToc.ReadFromXml(toc).CatalogHeaders);

@@ -51,6 +51,9 @@ namespace VX.Tests
             string seenFile = Path.Combine(dir, "seen.txt");
             if (group != null)
                 Project = VXInstall.Program.MakeProject(Path.Combine(dir, "projects"));
+            // the lateral scoring's group: the lateral catalog installed
+            if (group != null && group.Split('+').Contains("LateralScoring"))
+                VXInstall.Program.InstallLateralCatalog(dir);
             // the group of 096's Japan report plug-in: the plug-in installed, and a project J1 on the template it acts on
             if (group != null && (group + "+" + again).Split('+').Contains("JapanReport"))
             {
