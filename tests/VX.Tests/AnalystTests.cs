@@ -15,8 +15,8 @@ namespace VX.Tests
         public void The_catalog_editor_saves_a_changed_code_and_opens_it_again()
         {
             Assert.True(vx.Seen.ContainsKey("job catalog editor"), string.Join(" | ", vx.Seen));
-            Assert.Equal("BAB,BCD,BCE,BDB", vx.Seen["catalog loaded"].Split('=')[1]);
-            Assert.Equal("BAB,BCD,BCE,BDX", vx.Seen["catalog reopened"].Split('=')[1]);
+            Assert.Equal("BAB,BCD,BCE,BDB,SA", vx.Seen["catalog loaded"].Split('=')[1]);
+            Assert.Equal("BAB,BCD,BCE,BDX,SA", vx.Seen["catalog reopened"].Split('=')[1]);
         }
 
         /// <summary>

@@ -13,7 +13,7 @@ namespace VX.Tests
     /// </summary>
     public sealed class ToolsRun : VxRun
     {
-        public ToolsRun() : base("PipeGraph+WorkOrderTools+AutoScoring+RehabPlanning+WorkOrderImport+Filter+ScanAttach+SettingsEditors+Participants+ObjectNavigation+LiveCamera+SonarScan+DataViews+DocumentTools+LateralEdits+ProjectWindow+GroupExport+TemplateEditor+InspectionTools") { }
+        public ToolsRun() : base("PipeGraph+WorkOrderTools+AutoScoring+RehabPlanning+WorkOrderImport+Filter+ScanAttach+SettingsEditors+Participants+ObjectNavigation+LiveCamera+SonarScan+DataViews+DocumentTools+LateralEdits+ProjectWindow+GroupExport+TemplateEditor+CleanAndCombine+InspectionTools") { }
     }
 
     [CollectionDefinition("Tools")]

@@ -221,12 +221,12 @@ namespace TORLATIX.ValvaRia.LOGIC.InspectionOperations
         /// section length minus what the later inspection covered. Example: section 50, later
         /// inspection inspected 20, so the earlier one is copied up to 30. If the later inspection
         /// has no inspected length, its furthest observation distance is used instead. The other
-        /// distance stays at -1.
+        /// inspection is copied whole (no limit).
         /// </summary>
         private static void GetObservationsCopyDistances(decimal sectionLength, SECINSP inspWithTargetDirection, SECINSP inspAgainstTargetDirection, out decimal copyDistanceWithTargetDirection, out decimal copyDistanceAgainstTargetDirection)
         {
-            copyDistanceWithTargetDirection = -1;
-            copyDistanceAgainstTargetDirection = -1;
+            copyDistanceWithTargetDirection = decimal.MaxValue;
+            copyDistanceAgainstTargetDirection = decimal.MaxValue;
 
             if (inspAgainstTargetDirection.INS_StartDate < inspWithTargetDirection.INS_StartDate)
             {

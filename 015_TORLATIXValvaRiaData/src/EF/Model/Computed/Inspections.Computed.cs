@@ -2,18 +2,21 @@ using System.Linq;
 
 namespace TORLATIX.ValvaRia.Data.EF
 {
-    // Virtual columns (V_, not stored) of the section and node inspections and observations: the
-    // user database sets them when it loads the inspections (completed, abandoned, combined with
-    // another inspection of the object) and the observations (the media each has, a continuous
-    // defect still open).
+    // Virtual columns (V_) of the section and node inspections and observations: an inspection's
+    // state (abandoned, completed, combined with another inspection of the object) is a bit of its
+    // stored control column INS_Control (1, 2 and 4, as the filter and the reports read it); the
+    // observations' (the media each has, a continuous defect still open) are not stored.
 
-    public partial class SECINSP { public bool V_INS_Completed { get; set; } public bool V_INS_Abandoned { get; set; } public bool V_INS_Combined { get; set; } }
+    public partial class SECINSP
+    {
+        public bool V_INS_Abandoned { get => (INS_Control & 1) == 1; set { if (V_INS_Abandoned != value) INS_Control = (INS_Control ?? 0) ^ 1; } }
+        public bool V_INS_Completed { get => (INS_Control & 2) == 2; set { if (V_INS_Completed != value) INS_Control = (INS_Control ?? 0) ^ 2; } }
+        public bool V_INS_Combined { get => (INS_Control & 4) == 4; set { if (V_INS_Combined != value) INS_Control = (INS_Control ?? 0) ^ 4; } }
+    }
 
     // An inspection whose key the auto naming leaves alone (the user gave it its own); not stored, so queries on it run on loaded inspections.
     public partial class SECINSP { public bool V_INS_DontApplyAutonaming { get; set; } }
     public partial class NODINSP { public bool V_INS_DontApplyAutonaming { get; set; } }
-
-    public partial class NODINSP { public bool V_INS_Completed { get; set; } public bool V_INS_Abandoned { get; set; } public bool V_INS_Combined { get; set; } }
 
     public partial class SECOBS
     {
@@ -29,11 +32,15 @@ namespace TORLATIX.ValvaRia.Data.EF
         public bool V_OBS_SonarScan { get; set; } public bool V_OBS_TallaDor { get; set; } public bool V_OBS_OpenContDefect { get; set; }
     }
 
-    // Virtual columns read from the stored text columns: the manhole inspection's clock references
+    // Virtual columns read from the stored columns: the manhole inspection's state (its control
+    // bits, as the section inspection's above), its clock references
     // as numbers (a text that is no number reads 0, no north direction null), the observation
     // point's coordinates from its shape (POINT (x y [z]); none when there is no point).
     public partial class NODINSP
     {
+        public bool V_INS_Abandoned { get => (INS_Control & 1) == 1; set { if (V_INS_Abandoned != value) INS_Control = (INS_Control ?? 0) ^ 1; } }
+        public bool V_INS_Completed { get => (INS_Control & 2) == 2; set { if (V_INS_Completed != value) INS_Control = (INS_Control ?? 0) ^ 2; } }
+        public bool V_INS_Combined { get => (INS_Control & 4) == 4; set { if (V_INS_Combined != value) INS_Control = (INS_Control ?? 0) ^ 4; } }
         public int V_INS_LongSideRef => int.TryParse(INS_LongsideRef, out int value) ? value : 0;
         public int V_INS_RadialRef => int.TryParse(INS_RadialRef, out int value) ? value : 0;
         public int? V_INS_NorthDirection => int.TryParse(INS_NorthRef, out int value) ? value : (int?)null;
