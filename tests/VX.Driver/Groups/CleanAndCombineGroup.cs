@@ -57,10 +57,14 @@ namespace VX.Tests
             {
                 ((CheckBox)Find(dialog, "checkboxHeader")).Checked = true;
                 ((CheckBox)Get(dialog, "cbMarkAbandonedInspectionsAsDeleted")).Checked = true;
-                Shot("combine-abandoned");
+            });
+            yield return null;
+            Shot("combine-abandoned");
+            Post(() =>
+            {
                 // OK's click handler, as its click runs it on Windows: it keeps the dialog open (DialogResult None) while
                 // its task combines, and closes it after the save; under Mono the button's DialogResult closes it at once
-                // and the pooled context's inspections are let go before the task reads them
+                // and its pooled context is cleared (the inspections detached) before the task reads them
                 Call(dialog, "CmdOkClick", Get(dialog, "cmdOk"), EventArgs.Empty);
             });
             yield return Until("the combine done", () => dialog.IsDisposed || !dialog.Visible, 60);
