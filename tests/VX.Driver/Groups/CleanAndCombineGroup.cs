@@ -138,7 +138,7 @@ namespace VX.Tests
         /// loaded the section list again: it reloads the list in the background and replaces its rows, so that a row
         /// chosen before that is gone (a group after this one would edit a row the list no longer has).
         /// </summary>
-        private static IEnumerable<object> Refreshed(object list, object first)
+        internal static IEnumerable<object> Refreshed(object list, object first)
         {
             dynamic grid = Get(list, "Grid");
             yield return Until("the list reloaded", () => grid.Rows.Count > 1 && !ReferenceEquals(grid.Rows[0].ListObject, first), 30);

@@ -76,9 +76,11 @@ namespace VX.Tests
             Shot("search-and-replace");
             Note("search and replace", refused + " | " + ((Control)Get(replace, "m_lblSummary")).Text + " | "
                 + ObjectDialogsGroup.Rows("SELECT OBJ_Key || ':' || ifnull(OBJ_Material, '') FROM SECTION WHERE OBJ_Type = 'SEC' ORDER BY OBJ_Key"));
+            object first = ((dynamic)Get(Get(Window("SectionForm"), "sectionsControl"), "Grid")).Rows[0].ListObject;
             Post(replace.Close);
-            // (the replacement refreshes the project)
+            // (the replacement refreshes the project, which reloads the section list in the background)
             yield return Until("the section window again", () => Window("SectionForm") != null && Main.ActiveMdiChild?.GetType().Name == "SectionForm", 30);
+            foreach (object step in CleanAndCombineGroup.Refreshed(Get(Window("SectionForm"), "sectionsControl"), first)) yield return step;
 
             // copy values from the previous object: H2 selected, OK fills its empty fields from H1
             foreach (object step in Select(Get(Window("SectionForm"), "sectionsControl"), "H2")) yield return step;
