@@ -588,7 +588,7 @@ namespace TORLATIX.ValvaRia.SplashScreen
         /// <returns>True</returns>
         public static bool Close(bool force = false)
         {
-
+            LoadingBox closing = null;
             lock (m_lock)
             {
                 // Each Close call matches one Show call. The box closes when the count reaches
@@ -597,12 +597,16 @@ namespace TORLATIX.ValvaRia.SplashScreen
                 // The non-short-circuit | evaluates both sides; on booleans the result equals ||.
                 if (loadBox != null && (m_calls <= 0 |force))
                 {
-                    loadBox.CloseLoadingBox();
+                    closing = loadBox;
                     loadBox = null;
                     m_calls = 0;
                 }
-                return true;
             }
+            // Closed outside the lock: closing invokes onto the box's thread, which under Mono is the main thread (see
+            // ShowLoadingBox); a Close from another thread held the lock while the main thread waited for it in
+            // ShowInternal, and VX hung.
+            closing?.CloseLoadingBox();
+            return true;
         }
 
         /// <summary>
