@@ -671,8 +671,10 @@ namespace TORLATIX.ValvaRia.Database
                         string pkColumnName = table.TDIR_TargetPrefix + "PK";
 
                         offset = 0;
-                        // A version table holds one row, as in Copy: one the destination has already is kept.
-                        rows = pkColumnName == "VER_PK" && ((EntityObject[])mi.Invoke(dstDb, new object[] { null, "T0." + pkColumnName, 0, 1 }))?.Length > 0 ? 0 : 10000;
+                        // A version table holds one row, as in Copy: one the destination has already is kept,
+                        // and the table is not read (no page).
+                        bool destinationHasVersion = pkColumnName == "VER_PK" && ((EntityObject[])mi.Invoke(dstDb, new object[] { null, "T0." + pkColumnName, 0, 1 }))?.Length > 0;
+                        rows = destinationHasVersion ? 0 : 10000;
                         while (rows > 0)
                         {
                             // Reads pages of 10000 rows ordered by primary key so that the offsets

@@ -310,13 +310,14 @@ namespace Infragistics.Win.UltraWinGrid
             // and its editor's Value are the entry, its Value still the one it had
             var (entering, entry) = (_entering, _entry);
             (_entering, _entry) = (cell, value);
+            bool committedInHandler;
             try { CellChange?.Invoke(this, new CellEventArgs(cell)); }
             finally
             {
-                if (_entering == null) cell = null;
+                committedInHandler = _entering == null;
                 (_entering, _entry) = (entering, entry);
             }
-            if (cell != null) CommitCellValue(cell, value);
+            if (!committedInHandler) CommitCellValue(cell, value);
         }
 
         /// <summary>Commits the entry CellChange is telling of (UpdateData in its handler); false when there is none.</summary>
