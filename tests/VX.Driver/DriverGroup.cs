@@ -178,6 +178,17 @@ namespace VX.Tests
             yield return null;
         }
 
+        /// <summary>
+        /// Waits until the project's refresh (RunFunction_ProjectRefresh, which the combine and the clean end with) has
+        /// loaded the section list again: it reloads the list in the background and replaces its rows, so that a row
+        /// chosen before that is gone (a group after this one would edit a row the list no longer has).
+        /// </summary>
+        protected static IEnumerable<object> Refreshed(object list, object first)
+        {
+            dynamic grid = Get(list, "Grid");
+            yield return Until("the list reloaded", () => grid.Rows.Count > 1 && !ReferenceEquals(grid.Rows[0].ListObject, first), 30);
+        }
+
         /// <summary>The sections chosen one after the other in the section window's list, as clicks on their rows choose them.</summary>
         protected IEnumerable<object> ChooseSections(Form sectionForm, params string[] keys)
         {

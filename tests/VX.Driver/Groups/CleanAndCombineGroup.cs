@@ -132,16 +132,5 @@ namespace VX.Tests
             foreach (object step in ObjectDialogsGroup.SaveEntry(this, dialog, distance)) yield return step;
             yield return Until("the entry returned", () => returned, 10);
         }
-
-        /// <summary>
-        /// Waits until the project's refresh (RunFunction_ProjectRefresh, which the combine and the clean end with) has
-        /// loaded the section list again: it reloads the list in the background and replaces its rows, so that a row
-        /// chosen before that is gone (a group after this one would edit a row the list no longer has).
-        /// </summary>
-        internal static IEnumerable<object> Refreshed(object list, object first)
-        {
-            dynamic grid = Get(list, "Grid");
-            yield return Until("the list reloaded", () => grid.Rows.Count > 1 && !ReferenceEquals(grid.Rows[0].ListObject, first), 30);
-        }
     }
 }

@@ -80,15 +80,7 @@ namespace VX.Tests
         }
 
         /// <summary>The names of the display's windows whose name starts with the text, as xdotool finds them.</summary>
-        private static string Windows(string name)
-        {
-            var info = new ProcessStartInfo("xdotool", "search --name \"^" + name + "\" getwindowname %@") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-            using (Process xdotool = Process.Start(info))
-            {
-                string output = xdotool.StandardOutput.ReadToEnd();
-                xdotool.WaitForExit(10000);
-                return string.Join("|", output.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Distinct());
-            }
-        }
+        private static string Windows(string name) =>
+            string.Join("|", (MediaGroup.Xdotool("getwindowname %@", "^" + name) ?? "").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Distinct());
     }
 }

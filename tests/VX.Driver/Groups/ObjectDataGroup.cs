@@ -80,7 +80,7 @@ namespace VX.Tests
             Post(replace.Close);
             // (the replacement refreshes the project, which reloads the section list in the background)
             yield return Until("the section window again", () => Window("SectionForm") != null && Main.ActiveMdiChild?.GetType().Name == "SectionForm", 30);
-            foreach (object step in CleanAndCombineGroup.Refreshed(Get(Window("SectionForm"), "sectionsControl"), first)) yield return step;
+            foreach (object step in Refreshed(Get(Window("SectionForm"), "sectionsControl"), first)) yield return step;
 
             // copy values from the previous object: H2 selected, OK fills its empty fields from H1
             foreach (object step in Select(Get(Window("SectionForm"), "sectionsControl"), "H2")) yield return step;
