@@ -496,49 +496,52 @@ namespace TORLATIX.Core
 		/// </summary>
 		public virtual bool Save()
 		{
-			if (Core.Application.ReadOnlyMode)
+			lock (m_table)
 			{
-				return true;
-			}
-			
-			string methodName = Core.AssemblyInfo[0];
-			Logging.FunctionEntry(methodName, "Save");
-
-			try
-			{
-				DataTable table = m_table.Clone();
-				foreach (DataRow column in m_table.Rows)
+				if (Core.Application.ReadOnlyMode)
 				{
-					int num = CoreLib.ToInt(column[INI_CONTROL], 0);
-					if ((num & 1) != 0)
+					return true;
+				}
+			
+				string methodName = Core.AssemblyInfo[0];
+				Logging.FunctionEntry(methodName, "Save");
+
+				try
+				{
+					DataTable table = m_table.Clone();
+					foreach (DataRow column in m_table.Rows)
 					{
-						// ImportRow runs before the flag is cleared, so the exported copy still
-						// carries 65536. Only the in-memory row loses it.
-						table.ImportRow(column);
-						column.BeginEdit();
-						column[INI_CONTROL] = (num & ~65536);
-						column.EndEdit();
+						int num = CoreLib.ToInt(column[INI_CONTROL], 0);
+						if ((num & 1) != 0)
+						{
+							// ImportRow runs before the flag is cleared, so the exported copy still
+							// carries 65536. Only the in-memory row loses it.
+							table.ImportRow(column);
+							column.BeginEdit();
+							column[INI_CONTROL] = (num & ~65536);
+							column.EndEdit();
+						}
+						table.AcceptChanges();
 					}
-					table.AcceptChanges();
-				}
-				// Program IDs are not stored. Load restores them from control bit 16.
-				table.Columns.Remove(INI_PROGRAM);
+					// Program IDs are not stored. Load restores them from control bit 16.
+					table.Columns.Remove(INI_PROGRAM);
 				
-				//save 
-				FileInfo file = new FileInfo(m_configFileName);
-				var attributes = file.Attributes;
-				if (!file.Exists || (attributes & FileAttributes.ReadOnly) != FileAttributes.ReadOnly) {
-					SaveAsWellStructuredXml(m_configFileName, table);
+					//save 
+					FileInfo file = new FileInfo(m_configFileName);
+					var attributes = file.Attributes;
+					if (!file.Exists || (attributes & FileAttributes.ReadOnly) != FileAttributes.ReadOnly) {
+						SaveAsWellStructuredXml(m_configFileName, table);
+					}
+					return true;
 				}
-				return true;
-			}
-			catch(Exception ex)
-			{
-				throw Core.GenerateError("BaseConfig", "Save", 1, ex);
-			}
-			finally
-			{
-				Logging.FunctionExit(methodName, "Save");
+				catch(Exception ex)
+				{
+					throw Core.GenerateError("BaseConfig", "Save", 1, ex);
+				}
+				finally
+				{
+					Logging.FunctionExit(methodName, "Save");
+				}
 			}
 		}
 
@@ -719,19 +722,22 @@ namespace TORLATIX.Core
 		/// </summary>
 		public virtual bool DeleteAllKeys(string section, string key)
 		{
-			try
+			lock (m_table)
 			{
-				m_table.DefaultView.RowFilter = "(INI_Section = '" + FilterValue(section) + "') AND (INI_Key LIKE '" + FilterValue(key) + "')";
-				while (m_table.DefaultView.Count > 0)
+				try
 				{
-					m_table.DefaultView.Delete(0);
+					m_table.DefaultView.RowFilter = "(INI_Section = '" + FilterValue(section) + "') AND (INI_Key LIKE '" + FilterValue(key) + "')";
+					while (m_table.DefaultView.Count > 0)
+					{
+						m_table.DefaultView.Delete(0);
+					}
+					m_table.AcceptChanges();
+					return true;
 				}
-				m_table.AcceptChanges();
-				return true;
+				catch(Exception)
+				{}
+				return false;
 			}
-			catch(Exception)
-			{}
-			return false;
 		}
 
         /// <summary>
@@ -741,27 +747,30 @@ namespace TORLATIX.Core
         /// </summary>
         public virtual bool DeleteUserKeys(string section, string key)
         {
-            try
+            lock (m_table)
             {
-                if(m_userID == null)
+                try
                 {
-                    m_table.DefaultView.RowFilter = "(INI_Program_FK = '" + m_programID + "') AND (INI_Section = '" + FilterValue(section) + "') AND (INI_Key LIKE '" + FilterValue(key) + "')";
-                }
-                else
-                {
-                    m_table.DefaultView.RowFilter = "(INI_Program_FK = '" + m_programID + "') AND (INI_User_FK = '" + m_userID + "') AND (INI_Section = '" + FilterValue(section) + "') AND (INI_Key LIKE '" + FilterValue(key) + "')";
-                }
+                    if(m_userID == null)
+                    {
+                        m_table.DefaultView.RowFilter = "(INI_Program_FK = '" + m_programID + "') AND (INI_Section = '" + FilterValue(section) + "') AND (INI_Key LIKE '" + FilterValue(key) + "')";
+                    }
+                    else
+                    {
+                        m_table.DefaultView.RowFilter = "(INI_Program_FK = '" + m_programID + "') AND (INI_User_FK = '" + m_userID + "') AND (INI_Section = '" + FilterValue(section) + "') AND (INI_Key LIKE '" + FilterValue(key) + "')";
+                    }
                 
-                while (m_table.DefaultView.Count > 0)
-                {
-                    m_table.DefaultView.Delete(0);
+                    while (m_table.DefaultView.Count > 0)
+                    {
+                        m_table.DefaultView.Delete(0);
+                    }
+                    m_table.AcceptChanges();
+                    return true;
                 }
-                m_table.AcceptChanges();
-                return true;
+                catch (Exception)
+                { }
+                return false;
             }
-            catch (Exception)
-            { }
-            return false;
         }
 
 		/// <summary>The values of the key in the section, as <see cref="Get"/> finds them with its defaults.</summary>
@@ -795,62 +804,67 @@ namespace TORLATIX.Core
 			bool rowMode = false,
 			bool controlMode = false)
 		{
-			// The default is returned only when no row matches. Matching rows replace it entirely.
-			object[] ret = _default == null ? new object[] { } : new object[] { _default };
-			bool ok = false;
-			// The first non-empty scope wins, so a user row hides the program and common rows of
-			// the same key. The last filter matches rows of any scope, with or without IDs.
-			if (m_programID != null && m_userID != null) {
-				m_table.DefaultView.RowFilter = "(INI_Program_FK = '" + m_programID + "') AND (INI_User_FK = '" + m_userID + "') AND (INI_Section = '" + FilterValue(section) + "') AND (INI_Key LIKE '" + FilterValue(key) + "')";
-				ok = (m_table.DefaultView.Count > 0);
-			}
-			if (!ok && m_programID != null) {
-				m_table.DefaultView.RowFilter = "(INI_Program_FK = '" + m_programID + "') AND (INI_Section = '" + FilterValue(section) + "') AND (INI_Key LIKE '" + FilterValue(key) + "')";
-				ok = (m_table.DefaultView.Count > 0);
-			}
-			if (!ok) {
-				m_table.DefaultView.RowFilter = "(INI_Section = '" + FilterValue(section) + "') AND (INI_Key LIKE '" + FilterValue(key) + "')";
-			}
+			// the configuration is read on pool threads (the licence's set-up, the web connector) while the main thread
+			// sets and saves it: the table and its view (whose filter Get changes) are used under the table's lock
+			lock (m_table)
+			{
+				// The default is returned only when no row matches. Matching rows replace it entirely.
+				object[] ret = _default == null ? new object[] { } : new object[] { _default };
+				bool ok = false;
+				// The first non-empty scope wins, so a user row hides the program and common rows of
+				// the same key. The last filter matches rows of any scope, with or without IDs.
+				if (m_programID != null && m_userID != null) {
+					m_table.DefaultView.RowFilter = "(INI_Program_FK = '" + m_programID + "') AND (INI_User_FK = '" + m_userID + "') AND (INI_Section = '" + FilterValue(section) + "') AND (INI_Key LIKE '" + FilterValue(key) + "')";
+					ok = (m_table.DefaultView.Count > 0);
+				}
+				if (!ok && m_programID != null) {
+					m_table.DefaultView.RowFilter = "(INI_Program_FK = '" + m_programID + "') AND (INI_Section = '" + FilterValue(section) + "') AND (INI_Key LIKE '" + FilterValue(key) + "')";
+					ok = (m_table.DefaultView.Count > 0);
+				}
+				if (!ok) {
+					m_table.DefaultView.RowFilter = "(INI_Section = '" + FilterValue(section) + "') AND (INI_Key LIKE '" + FilterValue(key) + "')";
+				}
 
-			int n = m_table.DefaultView.Count;
-			if (n > 0) {
-				ret = new object[n];
-				for (int i = 0; i < n; i++) {
-					DataRow rec = m_table.DefaultView[i].Row;
-					if (rowMode) {
-						if (controlMode) {
-							ret[i] = rec[INI_KEY]?.ToString() + "=" + rec[INI_VALUE]?.ToString() + "," + rec[INI_CONTROL]?.ToString();
-                        }
-						else {
-							ret[i] = rec[INI_KEY]?.ToString() + "=" + rec[INI_VALUE]?.ToString();
-						}
-					}
-					else {
-						string value = (rec[INI_VALUE]?.ToString() ?? "");
-						bool dval = (8 & CoreLib.ToInt(rec[INI_CONTROL], 0)) != 0;
-						bool isList = IsList(value);
-						// With several matches, for example through a '%' key, raw stored strings
-						// are returned: not decrypted, not expanded and not typed.
-						if (n > 1) {
-							ret[i] = value;
-						}
-						else if (isList && autoExpand == true) {
-							ret = Expand(value, dval, true);
+				int n = m_table.DefaultView.Count;
+				if (n > 0) {
+					ret = new object[n];
+					for (int i = 0; i < n; i++) {
+						DataRow rec = m_table.DefaultView[i].Row;
+						if (rowMode) {
+							if (controlMode) {
+								ret[i] = rec[INI_KEY]?.ToString() + "=" + rec[INI_VALUE]?.ToString() + "," + rec[INI_CONTROL]?.ToString();
+	                        }
+							else {
+								ret[i] = rec[INI_KEY]?.ToString() + "=" + rec[INI_VALUE]?.ToString();
+							}
 						}
 						else {
-							value = Decode(value, dval);
-							if (tryConvertType) {
-								ret[i] = TryType(value);
+							string value = (rec[INI_VALUE]?.ToString() ?? "");
+							bool dval = (8 & CoreLib.ToInt(rec[INI_CONTROL], 0)) != 0;
+							bool isList = IsList(value);
+							// With several matches, for example through a '%' key, raw stored strings
+							// are returned: not decrypted, not expanded and not typed.
+							if (n > 1) {
+								ret[i] = value;
+							}
+							else if (isList && autoExpand == true) {
+								ret = Expand(value, dval, true);
 							}
 							else {
-								ret[i] = value;
+								value = Decode(value, dval);
+								if (tryConvertType) {
+									ret[i] = TryType(value);
+								}
+								else {
+									ret[i] = value;
+								}
 							}
 						}
 					}
 				}
-			}
 
-			return ret;
+				return ret;
+			}
 		}
 
 		/// <summary>
@@ -869,40 +883,43 @@ namespace TORLATIX.Core
 		/// </summary>
 		public List<KeyValuePair<string, object>> GetAllKeys(string section, bool tryConvertType = true)
         {
-			var obj = new List<KeyValuePair<string, object>>();
-			bool ok = false;
-			if (m_programID != null && m_userID != null) {
-				m_table.DefaultView.RowFilter = "(INI_Program_FK = '" + m_programID + "') AND (INI_User_FK = '" + m_userID + "') AND (INI_Section = '" + FilterValue(section) + "')";
-				ok = (m_table.DefaultView.Count > 0);
-			}
-			if (!ok && m_programID != null) {
-				m_table.DefaultView.RowFilter = "(INI_Program_FK = '" + m_programID + "') AND (INI_Section = '" + FilterValue(section) + "')";
-				ok = (m_table.DefaultView.Count > 0);
-			}
-			if (!ok) {
-				m_table.DefaultView.RowFilter = "(INI_Section = '" + FilterValue(section) + "')";
-			}
-
-			int n = m_table.DefaultView.Count;
-			if (n > 0) {
-				for (int i = 0; i < n; i++) {
-					DataRow rec = m_table.DefaultView[i].Row;
-					string value = (rec[INI_VALUE]?.ToString() ?? "");
-					string key = (rec[INI_KEY]?.ToString() ?? "");
-					bool dval = (8 & CoreLib.ToInt(rec[INI_CONTROL], 0)) != 0;
-					value = Decode(value, dval);
-					object setval;
-					if (tryConvertType) {
-						setval = TryType(value);
-					}
-					else {
-						setval = value;
-					}
-					obj.Add(new KeyValuePair<string, object>(key, setval));
+			lock (m_table)
+			{
+				var obj = new List<KeyValuePair<string, object>>();
+				bool ok = false;
+				if (m_programID != null && m_userID != null) {
+					m_table.DefaultView.RowFilter = "(INI_Program_FK = '" + m_programID + "') AND (INI_User_FK = '" + m_userID + "') AND (INI_Section = '" + FilterValue(section) + "')";
+					ok = (m_table.DefaultView.Count > 0);
 				}
-			}
+				if (!ok && m_programID != null) {
+					m_table.DefaultView.RowFilter = "(INI_Program_FK = '" + m_programID + "') AND (INI_Section = '" + FilterValue(section) + "')";
+					ok = (m_table.DefaultView.Count > 0);
+				}
+				if (!ok) {
+					m_table.DefaultView.RowFilter = "(INI_Section = '" + FilterValue(section) + "')";
+				}
 
-			return obj;
+				int n = m_table.DefaultView.Count;
+				if (n > 0) {
+					for (int i = 0; i < n; i++) {
+						DataRow rec = m_table.DefaultView[i].Row;
+						string value = (rec[INI_VALUE]?.ToString() ?? "");
+						string key = (rec[INI_KEY]?.ToString() ?? "");
+						bool dval = (8 & CoreLib.ToInt(rec[INI_CONTROL], 0)) != 0;
+						value = Decode(value, dval);
+						object setval;
+						if (tryConvertType) {
+							setval = TryType(value);
+						}
+						else {
+							setval = value;
+						}
+						obj.Add(new KeyValuePair<string, object>(key, setval));
+					}
+				}
+
+				return obj;
+			}
 		}
 
 
@@ -943,120 +960,123 @@ namespace TORLATIX.Core
 		/// </summary>
 		private void Set(bool once, string section, string key, ConfigControl control, params Object[] paramArray)
 		{
-			string methodName = Core.AssemblyInfo[0];
-			Logging.FunctionEntry(methodName, "Set");
-
-			bool encrypt = (8 & (int)control) != 0;
-			// 131071 is 0x1FFFF, the low 17 bits. Any higher bits passed in are dropped.
-			control = control & (ConfigControl)131071;
-			// An empty key is stored as "Default", so Set and Get with "" still reach the same
-			// row.
-			if (string.IsNullOrEmpty(key))
+			lock (m_table)
 			{
-				key = "Default";
-			}
+				string methodName = Core.AssemblyInfo[0];
+				Logging.FunctionEntry(methodName, "Set");
+
+				bool encrypt = (8 & (int)control) != 0;
+				// 131071 is 0x1FFFF, the low 17 bits. Any higher bits passed in are dropped.
+				control = control & (ConfigControl)131071;
+				// An empty key is stored as "Default", so Set and Get with "" still reach the same
+				// row.
+				if (string.IsNullOrEmpty(key))
+				{
+					key = "Default";
+				}
 			
-			string paramString = "";
+				string paramString = "";
 
-			try
-			{
-				// A '*' in a key would act as a wildcard in the LIKE filters that Get and Delete
-				// use, so it is refused here.
-				if (key.Contains("*"))
+				try
 				{
-					throw new Exception(TORLATIX.Core.Translation.Msg(CLASS_NAME, "MsgIllegalWildcard", "A config key must not contain a wildcard character [*]!"));
-				}
-				
-				if (((control & ConfigControl.ProgramKey) != 0) && (m_programID == null))
-				{
-					throw new Exception(TORLATIX.Core.Translation.Msg(CLASS_NAME, "MsgIllegalProgramID", "Program-ID needed! (Program-ID must not be null)."));
-				}
-
-				if (((control & ConfigControl.UserKey) != 0) && (m_userID == null))
-				{
-					throw new Exception(TORLATIX.Core.Translation.Msg(CLASS_NAME, "MsgIllegalUserID", "User-ID needed! (User-ID must not be null)."));
-				}
-
-				// A user row must also belong to a program, because every user lookup filters by
-				// program first.
-				if (((control & ConfigControl.UserKey) != 0) && ((control & ConfigControl.ProgramKey) == 0))
-				{
-					throw new Exception(TORLATIX.Core.Translation.Msg(CLASS_NAME, "MsgIllegalCombination", "The User-ID cannot be used without the Program-ID!"));
-				}
-
-				// Two or more values become one "{{a,b}}" string. One value is encoded alone. No
-				// values store "".
-				if (paramArray.Length > 1)
-				{
-					paramString = Collapse((object[])paramArray, encrypt);
-				}
-				else if (paramArray.Length == 1)
-				{
-					paramString = Encode(paramArray[0], encrypt);
-				}
-				else
-				{
-					paramString = "";
-				}
-
-				DataRow[] rowArray;
-				// The lookup scope follows the flags, so the same key can exist once per scope. An
-				// exact '=' match is used here, so '%' in a key is literal when writing.
-				if ((control & ConfigControl.BothKey) != 0)
-				{
-					rowArray = m_table.Select("(INI_Program_FK = '" + m_programID + "') AND (INI_User_FK = '" + m_userID + "') AND (INI_Section = '" + FilterValue(section) + "') AND (INI_Key = '" + FilterValue(key) + "')");
-				}
-				else if ((control & ConfigControl.ProgramKey) != 0)
-				{
-					rowArray = m_table.Select("(INI_Program_FK = '" + m_programID + "') AND (INI_Section = '" + FilterValue(section) + "') AND (INI_Key = '" + FilterValue(key) + "')");
-				}
-				else
-				{
-					rowArray = m_table.Select("INI_Section = '" + FilterValue(section) + "' AND INI_Key = '" + FilterValue(key) + "'");
-				}
-				
-				if (rowArray.Length != 0)
-				{
-					// if once - already there is one. Leave it untouched.
-					if (!once) {
-						rowArray[0].BeginEdit();
-						rowArray[0][INI_VALUE] = paramString;
-						// Sets 65536 to mark the row as written by Set. Save clears it in memory.
-						rowArray[0][INI_CONTROL] = (int)control | 65536;
-						rowArray[0][INI_TIMESTAMP] = DateTime.Now;
-						rowArray[0].EndEdit();
-					}
-				}
-				else
-				{
-					DataRow dataRow = m_table.NewRow();
-					if ((control & ConfigControl.ProgramKey) != 0)
+					// A '*' in a key would act as a wildcard in the LIKE filters that Get and Delete
+					// use, so it is refused here.
+					if (key.Contains("*"))
 					{
-						dataRow[INI_PROGRAM] = m_programID;
+						throw new Exception(TORLATIX.Core.Translation.Msg(CLASS_NAME, "MsgIllegalWildcard", "A config key must not contain a wildcard character [*]!"));
 					}
-					
-					if ((control & ConfigControl.UserKey) != 0)
+				
+					if (((control & ConfigControl.ProgramKey) != 0) && (m_programID == null))
 					{
-						dataRow[INI_USER] = m_userID;
+						throw new Exception(TORLATIX.Core.Translation.Msg(CLASS_NAME, "MsgIllegalProgramID", "Program-ID needed! (Program-ID must not be null)."));
 					}
-					
-					dataRow[INI_SECTION] = section;
-					dataRow[INI_KEY] = key;
-					dataRow[INI_VALUE] = paramString;
-					dataRow[INI_CONTROL] = (int)control | 65536;
-					dataRow[INI_TIMESTAMP] = DateTime.Now;
-					m_table.Rows.Add(dataRow);
-				}
-				m_table.AcceptChanges();
 
-			}
-			catch(Exception ex)
-			{
-				throw Core.GenerateError("BaseConfig", "Set", 1, ex);
-			}
-			finally
-			{
-				Logging.FunctionExit(methodName, "Set");
+					if (((control & ConfigControl.UserKey) != 0) && (m_userID == null))
+					{
+						throw new Exception(TORLATIX.Core.Translation.Msg(CLASS_NAME, "MsgIllegalUserID", "User-ID needed! (User-ID must not be null)."));
+					}
+
+					// A user row must also belong to a program, because every user lookup filters by
+					// program first.
+					if (((control & ConfigControl.UserKey) != 0) && ((control & ConfigControl.ProgramKey) == 0))
+					{
+						throw new Exception(TORLATIX.Core.Translation.Msg(CLASS_NAME, "MsgIllegalCombination", "The User-ID cannot be used without the Program-ID!"));
+					}
+
+					// Two or more values become one "{{a,b}}" string. One value is encoded alone. No
+					// values store "".
+					if (paramArray.Length > 1)
+					{
+						paramString = Collapse((object[])paramArray, encrypt);
+					}
+					else if (paramArray.Length == 1)
+					{
+						paramString = Encode(paramArray[0], encrypt);
+					}
+					else
+					{
+						paramString = "";
+					}
+
+					DataRow[] rowArray;
+					// The lookup scope follows the flags, so the same key can exist once per scope. An
+					// exact '=' match is used here, so '%' in a key is literal when writing.
+					if ((control & ConfigControl.BothKey) != 0)
+					{
+						rowArray = m_table.Select("(INI_Program_FK = '" + m_programID + "') AND (INI_User_FK = '" + m_userID + "') AND (INI_Section = '" + FilterValue(section) + "') AND (INI_Key = '" + FilterValue(key) + "')");
+					}
+					else if ((control & ConfigControl.ProgramKey) != 0)
+					{
+						rowArray = m_table.Select("(INI_Program_FK = '" + m_programID + "') AND (INI_Section = '" + FilterValue(section) + "') AND (INI_Key = '" + FilterValue(key) + "')");
+					}
+					else
+					{
+						rowArray = m_table.Select("INI_Section = '" + FilterValue(section) + "' AND INI_Key = '" + FilterValue(key) + "'");
+					}
+				
+					if (rowArray.Length != 0)
+					{
+						// if once - already there is one. Leave it untouched.
+						if (!once) {
+							rowArray[0].BeginEdit();
+							rowArray[0][INI_VALUE] = paramString;
+							// Sets 65536 to mark the row as written by Set. Save clears it in memory.
+							rowArray[0][INI_CONTROL] = (int)control | 65536;
+							rowArray[0][INI_TIMESTAMP] = DateTime.Now;
+							rowArray[0].EndEdit();
+						}
+					}
+					else
+					{
+						DataRow dataRow = m_table.NewRow();
+						if ((control & ConfigControl.ProgramKey) != 0)
+						{
+							dataRow[INI_PROGRAM] = m_programID;
+						}
+					
+						if ((control & ConfigControl.UserKey) != 0)
+						{
+							dataRow[INI_USER] = m_userID;
+						}
+					
+						dataRow[INI_SECTION] = section;
+						dataRow[INI_KEY] = key;
+						dataRow[INI_VALUE] = paramString;
+						dataRow[INI_CONTROL] = (int)control | 65536;
+						dataRow[INI_TIMESTAMP] = DateTime.Now;
+						m_table.Rows.Add(dataRow);
+					}
+					m_table.AcceptChanges();
+
+				}
+				catch(Exception ex)
+				{
+					throw Core.GenerateError("BaseConfig", "Set", 1, ex);
+				}
+				finally
+				{
+					Logging.FunctionExit(methodName, "Set");
+				}
 			}
 		}
 

@@ -100,7 +100,9 @@ namespace VX.Tests
                 {
                     string[] lines = File.Exists(seenFile) ? File.ReadAllLines(seenFile).Skip(seenBefore).ToArray() : new string[0];
                     string Last(string key) => lines.LastOrDefault(l => l.StartsWith(key)) is string line ? line.Substring(0, Math.Min(line.Length, 300)) : "-";
-                    File.AppendAllText(summary, "VX start " + (run ?? "(no group)") + ": ended " + ended + " | " + Last("group ") + " | " + Last("timeout ") + " | " + Last("thrown ") + Environment.NewLine);
+                    // a start that ended before it settled: the exception it ended with, as VX printed it
+                    string crash = lines.Any(l => l.StartsWith("settled")) ? "" : " | " + Output.Split('\n').FirstOrDefault(l => l.Contains("Exception:"));
+                    File.AppendAllText(summary, "VX start " + (run ?? "(no group)") + ": ended " + ended + " | " + Last("group ") + " | " + Last("timeout ") + " | " + Last("thrown ") + crash + Environment.NewLine);
                 }
             }
             Seen = File.Exists(seenFile) ? File.ReadAllLines(seenFile).Select(l => l.Split(new[] { " = " }, 2, StringSplitOptions.None))

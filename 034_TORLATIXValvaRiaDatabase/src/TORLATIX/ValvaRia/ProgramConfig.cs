@@ -165,91 +165,94 @@ namespace TORLATIX.ValvaRia
     /// <returns></returns>
     public override bool Save()
     {
-      string location = $"{TORLATIX.Core.Core.AssemblyInfo[0]}.ProgramConfig";
-      Logging.FunctionEntry(location, "Save");
-
-      if (m_globalConfig != null)
+      lock (m_table)
       {
-        // Nothing is written to a read-only system database; local flags are then left unchanged
-        // and only the base save runs.
-        if (!m_globalConfig.Connector.InformationEx.ReadOnly)
+        string location = $"{TORLATIX.Core.Core.AssemblyInfo[0]}.ProgramConfig";
+        Logging.FunctionEntry(location, "Save");
+
+        if (m_globalConfig != null)
         {
-          int control;
-          Guid? programID, userID;
-          User user = null;
-
-          foreach (DataRow row in m_table.Rows)
+          // Nothing is written to a read-only system database; local flags are then left unchanged
+          // and only the base save runs.
+          if (!m_globalConfig.Connector.InformationEx.ReadOnly)
           {
-            control = CoreLib.ToInt(row["INI_Control"],0);
-            // Only rows flagged both SaveLocal and Modified are written; the Modified bit is cleared from
-            // the control value that is stored both in the database and locally.
-            if (((control & (int)ConfigControl.SaveLocal) != 0) && ((control & (int)ConfigControl.Modified) != 0))
+            int control;
+            Guid? programID, userID;
+            User user = null;
+
+            foreach (DataRow row in m_table.Rows)
             {
-              control &= ~(int)ConfigControl.Modified;
-              if (((control & (int)ConfigControl.ProgramKey) != 0) || ((control & (int)ConfigControl.UserKey) != 0))
+              control = CoreLib.ToInt(row["INI_Control"],0);
+              // Only rows flagged both SaveLocal and Modified are written; the Modified bit is cleared from
+              // the control value that is stored both in the database and locally.
+              if (((control & (int)ConfigControl.SaveLocal) != 0) && ((control & (int)ConfigControl.Modified) != 0))
               {
+                control &= ~(int)ConfigControl.Modified;
+                if (((control & (int)ConfigControl.ProgramKey) != 0) || ((control & (int)ConfigControl.UserKey) != 0))
+                {
 
-                    // An empty or DBNull key value becomes null; any other text must parse as a
-                    // Guid or the constructor throws.
-                    programID = (row["INI_Program_FK"]?.ToString() ?? "") != "" ? new Guid(row["INI_Program_FK"]?.ToString() ?? "") : (Guid?)null;
-                    userID = (row["INI_User_FK"]?.ToString() ?? "") != "" ? new Guid(row["INI_User_FK"]?.ToString() ?? "") : (Guid?)null;
-                    if (userID.HasValue)
-                    {
-                      user = m_globalConfig.FindUserByPK(userID.Value);
-                    }
-                    // A scoped row is written only when its user resolves to a valid user, so a
-                    // row with only a program scope and no user ID reuses the user found for an
-                    // earlier row, or is skipped if none.
-                    if (User.IsValid(user))
-                    {
-                      Initialize record = m_globalConfig.NewInitialize(row["INI_Section"]?.ToString() ?? "", row["INI_Key"]?.ToString() ?? "", programID, userID, true);
-                      record.Data.INI_Value = row["INI_Value"]?.ToString() ?? "";
-                      record.Data.INI_Control = (int?)control;
-                      if (record.Found)
+                      // An empty or DBNull key value becomes null; any other text must parse as a
+                      // Guid or the constructor throws.
+                      programID = (row["INI_Program_FK"]?.ToString() ?? "") != "" ? new Guid(row["INI_Program_FK"]?.ToString() ?? "") : (Guid?)null;
+                      userID = (row["INI_User_FK"]?.ToString() ?? "") != "" ? new Guid(row["INI_User_FK"]?.ToString() ?? "") : (Guid?)null;
+                      if (userID.HasValue)
                       {
-                        m_globalConfig.Update(record, DataServiceChannels.DataUpdate);
+                        user = m_globalConfig.FindUserByPK(userID.Value);
                       }
-                      else
+                      // A scoped row is written only when its user resolves to a valid user, so a
+                      // row with only a program scope and no user ID reuses the user found for an
+                      // earlier row, or is skipped if none.
+                      if (User.IsValid(user))
                       {
-                        m_globalConfig.Insert(record, DataServiceChannels.DataUpdate);
+                        Initialize record = m_globalConfig.NewInitialize(row["INI_Section"]?.ToString() ?? "", row["INI_Key"]?.ToString() ?? "", programID, userID, true);
+                        record.Data.INI_Value = row["INI_Value"]?.ToString() ?? "";
+                        record.Data.INI_Control = (int?)control;
+                        if (record.Found)
+                        {
+                          m_globalConfig.Update(record, DataServiceChannels.DataUpdate);
+                        }
+                        else
+                        {
+                          m_globalConfig.Insert(record, DataServiceChannels.DataUpdate);
+                        }
                       }
-                    }
+                }
+                else
+                {
+                      // Rows without program or user scope are written as shared records with null
+                      // program and user keys.
+                      Initialize record = m_globalConfig.NewInitialize(row["INI_Section"]?.ToString() ?? "", row["INI_Key"]?.ToString() ?? "", null, null, true);
+                      if (((Initialize)record != null && Initialize.IsValid(record) == true))
+                      {
+                        record.Data.INI_Value = row["INI_Value"]?.ToString() ?? "";
+                        record.Data.INI_Control = (int?)control;
+                        if (record.Found)
+                        {
+                          m_globalConfig.Update(record, DataServiceChannels.DataUpdate);
+                        }
+                        else
+                        {
+                          m_globalConfig.Insert(record, DataServiceChannels.DataUpdate);
+                        }
+                      }
+                }
               }
-              else
-              {
-                    // Rows without program or user scope are written as shared records with null
-                    // program and user keys.
-                    Initialize record = m_globalConfig.NewInitialize(row["INI_Section"]?.ToString() ?? "", row["INI_Key"]?.ToString() ?? "", null, null, true);
-                    if (((Initialize)record != null && Initialize.IsValid(record) == true))
-                    {
-                      record.Data.INI_Value = row["INI_Value"]?.ToString() ?? "";
-                      record.Data.INI_Control = (int?)control;
-                      if (record.Found)
-                      {
-                        m_globalConfig.Update(record, DataServiceChannels.DataUpdate);
-                      }
-                      else
-                      {
-                        m_globalConfig.Insert(record, DataServiceChannels.DataUpdate);
-                      }
-                    }
-              }
+              // Every row gets its control value written back, so processed rows lose the Modified flag
+              // even when the database write was skipped.
+              row.BeginEdit();
+              row["INI_Control"] = (int)control;
+              row.EndEdit();
             }
-            // Every row gets its control value written back, so processed rows lose the Modified flag
-            // even when the database write was skipped.
-            row.BeginEdit();
-            row["INI_Control"] = (int)control;
-            row.EndEdit();
+            m_table.AcceptChanges();
+            // Commit runs before Rollback, so Rollback only discards what the commit left pending.
+            m_globalConfig.Commit(true);
+            m_globalConfig.Rollback();
           }
-          m_table.AcceptChanges();
-          // Commit runs before Rollback, so Rollback only discards what the commit left pending.
-          m_globalConfig.Commit(true);
-          m_globalConfig.Rollback();
         }
-      }
 
-      // The base save always runs, whether or not the global database was updated.
-      return base.Save();
+        // The base save always runs, whether or not the global database was updated.
+        return base.Save();
+      }
     }
 
     /// <summary>
