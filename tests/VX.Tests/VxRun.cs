@@ -99,7 +99,7 @@ namespace VX.Tests
                 if (summary != null)
                 {
                     string[] lines = File.Exists(seenFile) ? File.ReadAllLines(seenFile).Skip(seenBefore).ToArray() : new string[0];
-                    string Last(string key) => lines.LastOrDefault(l => l.StartsWith(key)) is string line ? line.Substring(0, Math.Min(line.Length, 300)) : "-";
+                    string Last(string key) => lines.LastOrDefault(l => l.StartsWith(key)) is string line ? line.Substring(0, Math.Min(line.Length, 400)) : "-";
                     // a start that ended before it settled: the exception it ended with, as VX printed it
                     string crash = lines.Any(l => l.StartsWith("settled")) ? "" : " | " + Output.Split('\n').FirstOrDefault(l => l.Contains("Exception:"));
                     File.AppendAllText(summary, "VX start " + (run ?? "(no group)") + ": ended " + ended + " | " + Last("group ") + " | " + Last("timeout ") + " | " + Last("thrown ") + crash + Environment.NewLine);
