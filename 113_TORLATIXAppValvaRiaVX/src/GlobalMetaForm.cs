@@ -368,6 +368,9 @@ namespace TORLATIX.App.ValvaRia.VX
 		public void HandleParticipantAssignment(GridContainer container)
 		{
 			CopyParticipantToLocalMetaDb(container);
+			// The copy moves the list's participant object into the project's meta database, so
+			// the list reads its participants from the global meta database again.
+			container.RefreshData();
 			ChangeRowsColor();
 		}
 

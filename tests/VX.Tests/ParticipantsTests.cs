@@ -30,5 +30,13 @@ namespace VX.Tests
             // clicked again: the job's participant and the copy are gone
             Assert.Equal("jobs  local ", vx.Seen["participant unassigned"]);
         }
+
+        [Fact]
+        public void A_participant_edited_after_its_assignment_is_saved_to_the_global_meta_database_and_its_copy()
+        {
+            // the assignment's copy took the list's participant object into P1's meta database: its save left the global
+            // meta database at York; the list reads its participants again after the assignment
+            Assert.Equal("CON:Drain Services Ltd:Hull:UK local CON:Drain Services Ltd:Hull:UK Drain Services Ltd hidden=False assigned=True", vx.Seen["participant edited assigned"]);
+        }
     }
 }

@@ -10,8 +10,9 @@ namespace VX.Tests
     /// Issue 19 job 13, project participants in the global meta data editor (MAIN_GLOBALMETA's handler,
     /// RunFunction_GlobalMetaEditor): one list per participant type of the installed template's PARTTYPE (Participants.xml);
     /// in the contractors' list a new participant is entered (name, city, country) and saved, read back from the global
-    /// meta database; in the editor opened again it is assigned to P1's default job (JOBPX, and copied into P1's meta
-    /// database), edited (the city) and saved, and unassigned. The participant is taken out of the global database after.
+    /// meta database; in the editor opened again it is edited (the city) and saved, assigned to P1's default job (JOBPX,
+    /// and copied into P1's meta database), edited again and saved, and unassigned. The participant is taken out of the
+    /// global database after.
     /// </summary>
     public sealed class ParticipantsGroup : DriverGroup
     {
@@ -46,13 +47,7 @@ namespace VX.Tests
             contractors = Contractors(editor);
             string local = Path.Combine(Path.GetDirectoryName(project), "P1_Meta.db3");
             Note("participant listed", Listed(contractors));
-            Post(() => contractors.GridList.ActiveRow = contractors.GridList.Rows[0]);
-            yield return null;
-            Press(contractors, "cmdListEdit");
-            yield return Within("the participant's fields", () => contractors.IsInEditMode, 10);
-            Post(() => Fill(contractors, ("P_City", "York")));
-            yield return null;
-            Press(contractors, "cmdEditSave");
+            foreach (object step in EditCity(contractors, "York")) yield return step;
             yield return Within("the participant changed", () => ObjectDialogsGroup.RowsOf(global, Saved).Contains("York"), 20);
             Note("participant edited", ObjectDialogsGroup.RowsOf(global, Saved));
             yield return Within("the list again", () => !contractors.IsInEditMode && contractors.GridList.Rows.Count > 0, 10);
@@ -63,6 +58,12 @@ namespace VX.Tests
                 + " local " + ObjectDialogsGroup.RowsOf(local, Saved) + " " + Listed(contractors));
             Shot("participants");
             Drawn(editor, "participants-list");
+            // edited while assigned (city Hull), saved: the global meta database has it, and the save copies an assigned
+            // participant into P1's meta database (FunctionCallObjectSave)
+            foreach (object step in EditCity(contractors, "Hull")) yield return step;
+            yield return Within("the assigned participant changed", () => !contractors.IsInEditMode && ObjectDialogsGroup.RowsOf(global, Saved).Contains("Hull"), 20);
+            Note("participant edited assigned", ObjectDialogsGroup.RowsOf(global, Saved) + " local " + ObjectDialogsGroup.RowsOf(local, Saved) + " " + Listed(contractors));
+            Drawn(editor, "participants-edited");
             Post(() => ClickAssigned(editor, contractors));
             yield return Within("the assignment taken back", () => ObjectDialogsGroup.Rows("select JPX_Type from JOBPX") == "", 20);
             Note("participant unassigned", "jobs " + ObjectDialogsGroup.Rows("select JPX_Type from JOBPX") + " local " + ObjectDialogsGroup.RowsOf(local, Saved));
@@ -74,6 +75,18 @@ namespace VX.Tests
         private static string Listed(dynamic grid) =>
             string.Join("|", ((IEnumerable<object>)Enumerable.Cast<object>(grid.GridList.Rows)).Select(r => (dynamic)r)
                 .Select(r => (string)((string)((dynamic)r.Tag)?.P_Name1 + " hidden=" + r.Hidden + " assigned=" + r.Cells["ASSIGNED"].Value)));
+
+        /// <summary>The list's first row edited: its city typed into the edit grid, saved.</summary>
+        private IEnumerable<object> EditCity(dynamic grid, string city)
+        {
+            Post(() => grid.GridList.ActiveRow = grid.GridList.Rows[0]);
+            yield return null;
+            Press(grid, "cmdListEdit");
+            yield return Within("the participant's fields", () => grid.IsInEditMode, 10);
+            Post(() => Fill(grid, ("P_City", city)));
+            yield return null;
+            Press(grid, "cmdEditSave");
+        }
 
         /// <summary>The Assigned cell of the list's first row clicked (the window's cell click handler).</summary>
         private static void ClickAssigned(Form editor, dynamic grid)
