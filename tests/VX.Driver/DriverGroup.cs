@@ -132,15 +132,25 @@ namespace VX.Tests
         /// <summary>
         /// Mono's file dialog: its folder changed to the file's (as its user goes there: the dialog checks that the
         /// folder it shows exists, and it opens in the last folder of any earlier run), the name typed, Save/Open (without a
-        /// button: the step clicks it).
+        /// button: the step clicks it). Each once the dialog shows its folder with its pictures drawn, as its user waits
+        /// for them: its file view draws them on a thread that holds a lock while it waits for the dialog's thread, and a
+        /// change of folder or a click of Open/Save waits for that lock (Mono's MWFFileView.ThumbnailCreator.Stop): VX hung.
         /// </summary>
-        protected void Choose(Form dialog, string file, string button)
+        protected IEnumerable<object> Choose(Form dialog, string file, string button)
         {
-            Call(All(dialog).First(c => c.GetType().Name == "MWFFileView"), "ChangeDirectory", null, Path.GetDirectoryName(file));
+            var view = (ListView)All(dialog).First(c => c.GetType().Name == "MWFFileView");
+            yield return Until("the file dialog's folder shown", () => Shown(view), 30);
+            yield return null;
+            Call(view, "ChangeDirectory", null, Path.GetDirectoryName(file));
             All(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+            yield return Until("the file's folder shown", () => Shown(view), 30);
             if (button != null)
                 Post(All(dialog).OfType<Button>().First(b => b.Text == button).PerformClick);
         }
+
+        /// <summary>Whether Mono's file view has listed its folder (it then has a thumbnail maker) and drawn the pictures of its image files.</summary>
+        private static bool Shown(ListView view) => Get(view, "thumbCreator") != null && view.Items.Cast<ListViewItem>().Select(i => Get(i, "FSEntry"))
+            .All(entry => !(bool)Call(entry, "IsImageFile") || Get(entry, "Image") != null);
 
         /// <summary>The controls below a control, at any depth.</summary>
         protected static IEnumerable<Control> All(Control control)

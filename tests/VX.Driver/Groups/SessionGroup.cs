@@ -213,12 +213,7 @@ namespace VX.Tests
             Post(() => Call(Get(settings, "themeControlPanel"), "btnSelectBackgroundImageFile_Click", null, EventArgs.Empty));
             yield return ForDialog("DialogForm");
             Form file = Dialog;
-            Choose(file, background, null);
-            // (Mono's file view draws the folder's pictures on a thread of its own, and a click on Open while it draws one
-            // deadlocks the dialog: Open is clicked a second later)
-            yield return null;
-            yield return null;
-            Post(Button(file, "Open").PerformClick);
+            foreach (object step in Choose(file, background, "Open")) yield return step;
             yield return Until("background image chosen", () => !file.Visible && SettingsPagesShown(settings).EndsWith("background=64x48"), 10);
             Note("main background", Size(Find(Main, "pnlBackGround").BackgroundImage));
             Note("settings pages chosen", SettingsPagesShown(settings));

@@ -95,15 +95,7 @@ namespace VX.Tests
             yield return Until("the fields shown", () => !options.Visible, 10);
             Post(() => Call(editor, "menuItemFileLoadGAEB_Click", editor, EventArgs.Empty));
             yield return ForDialog("DialogForm", 15);
-            Form files = Dialog;
-            yield return null;
-            // (Mono's dialog: its folder changed to the file's, then the file's name typed)
-            Post(() =>
-            {
-                Call(All(files).First(c => c.GetType().Name == "MWFFileView"), "ChangeDirectory", null, Path.GetDirectoryName(gaeb));
-                All(files).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = Path.GetFileName(gaeb);
-                Button(files, "Open").PerformClick();
-            });
+            foreach (object step in Choose(Dialog, gaeb, "Open")) yield return step;
             yield return Until("the GAEB file loaded", () => editor.Text.Contains("LV1"), 20);
             yield return null;
             var methods = (System.Collections.IEnumerable)Get(Get(editor, "workOrderControl"), "m_methodList");
