@@ -136,7 +136,7 @@ namespace VX.Tests
         /// for them: its file view draws them on a thread that holds a lock while it waits for the dialog's thread, and a
         /// change of folder or a click of Open/Save waits for that lock (Mono's MWFFileView.ThumbnailCreator.Stop): VX hung.
         /// </summary>
-        protected IEnumerable<object> Choose(Form dialog, string file, string button)
+        protected IEnumerable<object> ChooseInFileDialog(Form dialog, string file, string button)
         {
             var view = (ListView)All(dialog).First(c => c.GetType().Name == "MWFFileView");
             yield return Until("the file dialog's folder shown", () => Shown(view), 30);

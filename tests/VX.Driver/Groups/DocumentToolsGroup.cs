@@ -38,7 +38,7 @@ namespace VX.Tests
             Post(() => Call(tools["DROPDOWN_MAIN_Add"], "Click"));
             yield return ForDialog("DialogForm", 20);
             Form dialog = Dialog;
-            foreach (object step in Choose(dialog, file, "Open")) yield return step;
+            foreach (object step in ChooseInFileDialog(dialog, file, "Open")) yield return step;
             yield return Until("the document added", () => ObjectDialogsGroup.Rows(rows) != "", 20);
             yield return Until("the tab's item", () => Items(panel).Any(), 10);
             string copy = ObjectDialogsGroup.Rows("select DOC_FilePath from DOCU where DOC_FileName like 'inspection-plan%'");

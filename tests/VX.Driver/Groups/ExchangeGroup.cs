@@ -90,7 +90,7 @@ namespace VX.Tests
             Post(((Button)Get(export, "btnOpenDataFileAndValidate")).PerformClick);
             yield return ForDialog("DialogForm");
             Shot("export-save");
-            foreach (object step in Choose(Dialog, exchange, "Save")) yield return step;
+            foreach (object step in ChooseInFileDialog(Dialog, exchange, "Save")) yield return step;
             yield return Until("the target file chosen", () => ((Button)Get(export, "btnNext")).Enabled, 10);
             Shot("export-target");
             // on to the summary, whose Next starts the export
@@ -185,7 +185,7 @@ namespace VX.Tests
             Form import = Dialog;
             Post(((Button)Get(import, "btnOpenDataFileAndValidate")).PerformClick);
             yield return ForDialog("DialogForm");
-            foreach (object step in Choose(Dialog, exchange, "Open")) yield return step;
+            foreach (object step in ChooseInFileDialog(Dialog, exchange, "Open")) yield return step;
             yield return Until("the file read", () => ((Control)Get(import, "txtFileImp")).Text.Length > 0, 10);
             yield return null;
             Shot("import-source");

@@ -41,7 +41,7 @@ namespace VX.Tests
             Post(() => Call(tools["DROPDOWN_PRJ_AddPhoto"], "Click"));
             yield return ForDialog("DialogForm", 20);
             Form dialog = Dialog;
-            foreach (object step in Choose(dialog, picture, "Open")) yield return step;
+            foreach (object step in ChooseInFileDialog(dialog, picture, "Open")) yield return step;
             yield return Until("the picture added", () => ObjectDialogsGroup.Rows(rows, projectKey) != "", 20);
             yield return Until("the tab's picture", () => Items(panel).Any(), 10);
             string copy = Path.Combine((string)Project.Directory.PictureProjectPath, "site-overview.png");

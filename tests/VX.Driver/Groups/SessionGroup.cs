@@ -213,7 +213,7 @@ namespace VX.Tests
             Post(() => Call(Get(settings, "themeControlPanel"), "btnSelectBackgroundImageFile_Click", null, EventArgs.Empty));
             yield return ForDialog("DialogForm");
             Form file = Dialog;
-            foreach (object step in Choose(file, background, "Open")) yield return step;
+            foreach (object step in ChooseInFileDialog(file, background, "Open")) yield return step;
             yield return Until("background image chosen", () => !file.Visible && SettingsPagesShown(settings).EndsWith("background=64x48"), 10);
             Note("main background", Size(Find(Main, "pnlBackGround").BackgroundImage));
             Note("settings pages chosen", SettingsPagesShown(settings));

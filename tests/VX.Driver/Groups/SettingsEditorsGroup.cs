@@ -65,7 +65,7 @@ namespace VX.Tests
             string folder = (string)Static("TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Mappings.MiraculixEditorConstants, TORLATIX.ValvaRia.DataExchange.Standards", "MappingsFolder");
             Post(((Button)Get(editor, "btnSave")).PerformClick);
             yield return ForDialog("DialogForm", 20);
-            foreach (object step in Choose(Dialog, Path.Combine(folder, "Sewer mapping.conf"), "Save")) yield return step;
+            foreach (object step in ChooseInFileDialog(Dialog, Path.Combine(folder, "Sewer mapping.conf"), "Save")) yield return step;
             yield return ForDialog("VXMessageBox", 20);
             Note("miraculix saved", Said(Dialog) + " | " + string.Join(",", Directory.GetFiles(folder).Select(Path.GetFileName)));
             Dialog.DialogResult = DialogResult.OK;
@@ -137,7 +137,7 @@ namespace VX.Tests
             Post(() => Call(editor, "menuMainEditAddFile_Click", editor, EventArgs.Empty));
             yield return ForDialog("DialogForm", 20);
             Form files = Dialog;
-            foreach (object step in Choose(files, crew, "Open")) yield return step;
+            foreach (object step in ChooseInFileDialog(files, crew, "Open")) yield return step;
             var grid = (DataGridView)Get(editor, "dataGridView");
             yield return Until("the file listed", () => grid.Rows.Count > 0, 10);
             Shot("contractor-settings");

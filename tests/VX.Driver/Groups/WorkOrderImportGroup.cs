@@ -95,7 +95,7 @@ namespace VX.Tests
             yield return Until("the fields shown", () => !options.Visible, 10);
             Post(() => Call(editor, "menuItemFileLoadGAEB_Click", editor, EventArgs.Empty));
             yield return ForDialog("DialogForm", 15);
-            foreach (object step in Choose(Dialog, gaeb, "Open")) yield return step;
+            foreach (object step in ChooseInFileDialog(Dialog, gaeb, "Open")) yield return step;
             yield return Until("the GAEB file loaded", () => editor.Text.Contains("LV1"), 20);
             yield return null;
             var methods = (System.Collections.IEnumerable)Get(Get(editor, "workOrderControl"), "m_methodList");
