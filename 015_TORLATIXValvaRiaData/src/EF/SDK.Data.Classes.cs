@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -98,11 +99,12 @@ namespace TORLATIX.ValvaRia.Data.EF
         #endregion 
 
         #region Set / Get Value
-        private static Dictionary<Type, Func<EntityObject, string, object>> _getValueMethods = new Dictionary<Type, Func<EntityObject, string, object>>();
-        private static Dictionary<string, Func<EntityObject, object>> _compiledGetters = new Dictionary<string, Func<EntityObject, object>>();
+        // the caches are filled from several threads at once (the project's loads, the 3D measurement's)
+        private static ConcurrentDictionary<Type, Func<EntityObject, string, object>> _getValueMethods = new ConcurrentDictionary<Type, Func<EntityObject, string, object>>();
+        private static ConcurrentDictionary<string, Func<EntityObject, object>> _compiledGetters = new ConcurrentDictionary<string, Func<EntityObject, object>>();
 
-        private static Dictionary<Type, Action<EntityObject, string, object>> _setValueMethods = new Dictionary<Type, Action<EntityObject, string, object>>();
-        private static Dictionary<string, Action<EntityObject, object>> _compiledSetters = new Dictionary<string, Action<EntityObject, object>>();
+        private static ConcurrentDictionary<Type, Action<EntityObject, string, object>> _setValueMethods = new ConcurrentDictionary<Type, Action<EntityObject, string, object>>();
+        private static ConcurrentDictionary<string, Action<EntityObject, object>> _compiledSetters = new ConcurrentDictionary<string, Action<EntityObject, object>>();
 
         /// <summary>
         /// 取得該屬性名稱的數值
@@ -126,7 +128,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 getValueMethod = (Func<EntityObject, string, object>)method.MakeGenericMethod(entityType).Invoke(null, new object[] { instance });
 
                 // 緩存該委託
-                _getValueMethods.Add(entityType, getValueMethod);
+                _getValueMethods.TryAdd(entityType, getValueMethod);
             }
 
             // 調用緩存中的委託來執行 GetValue
@@ -178,7 +180,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                     Expression.Convert(Expression.Property(Expression.Convert(instanceParameter, type), propertyName), typeof(object)), instanceParameter
                 ).Compile();
 
-                _compiledGetters.Add(cacheKey, getter);
+                _compiledGetters.TryAdd(cacheKey, getter);
             }
 
             return getter(instance);
@@ -263,7 +265,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 // 建立泛形委託 (reflection)：A = SetValue, B = EntityObject
                 setValueMethod = (Action<EntityObject, string, object>)method.MakeGenericMethod(entityType).Invoke(null, new object[] { instance });
 
-                _setValueMethods.Add(entityType, setValueMethod);
+                _setValueMethods.TryAdd(entityType, setValueMethod);
             }    
 
             // 直接呼叫剛剛建立的委託，type 是反射的 Type 。
@@ -311,7 +313,7 @@ namespace TORLATIX.ValvaRia.Data.EF
                 setter = Expression.Lambda<Action<EntityObject, object>>(
                     Expression.Assign(setPropertyValue, convertExp), instanceParameter, valueParameter).Compile();
 
-                _compiledSetters.Add(cacheKey, setter);
+                _compiledSetters.TryAdd(cacheKey, setter);
             }
 
             setter(instance, value);
@@ -502,7 +504,7 @@ namespace TORLATIX.ValvaRia.Data.EF
             return instance.GetValue(propDeleted) as DateTime?;
         }
 
-        private static Dictionary<Type, string> _deletePropertyNames = new();
+        private static ConcurrentDictionary<Type, string> _deletePropertyNames = new();
 
         private static string GetDeletedPropertyName(Type type)
         {
@@ -519,7 +521,7 @@ namespace TORLATIX.ValvaRia.Data.EF
             {
                 // Only names that were found are cached. Types without such a field query the
                 // descriptor again on every call.
-                _deletePropertyNames.Add(type, propName);
+                _deletePropertyNames.TryAdd(type, propName);
             }
 
             return propName;

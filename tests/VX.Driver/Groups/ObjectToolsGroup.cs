@@ -25,9 +25,8 @@ namespace VX.Tests
             yield return ForDialog("DialogForm", 20);
             Form files = Dialog;
             yield return null;
-            // the file dialog: its folder typed and opened, then the file's name (Mono's dialog starts in the folder it
-            // was last left in, which may be a virtual one)
-            foreach (object step in ChooseFile(files, image)) yield return step;
+            // the file dialog taken to the picture's folder, its name typed, Open (see ChooseInFileDialog)
+            foreach (object step in ChooseInFileDialog(files, image, "Open")) yield return step;
             yield return Until("the symbol added", () => ((ListBox)All(symbols).OfType<ListBox>().First()).Items.Count > 0, 20);
             Post(() =>
             {
@@ -105,19 +104,6 @@ namespace VX.Tests
 
         private static string Tree(dynamic nodes) =>
             string.Join(",", ((IEnumerable<object>)Enumerable.Cast<object>(nodes)).Select(n => { dynamic node = n; return node.Text + (node.Nodes.Count > 0 ? "[" + Tree(node.Nodes) + "]" : ""); }));
-
-        private IEnumerable<object> ChooseFile(Form files, string file)
-        {
-            foreach (string name in new[] { Path.GetDirectoryName(file), Path.GetFileName(file) })
-            {
-                yield return null;
-                Post(() =>
-                {
-                    All(files).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = name;
-                    Button(files, "Open").PerformClick();
-                });
-            }
-        }
 
     }
 }
