@@ -84,6 +84,9 @@ namespace VX.Tests
                 }
                 start.EnvironmentVariables["MONO_IOMAP"] = "all";
                 start.EnvironmentVariables["XDG_DATA_HOME"] = userData;
+                // a temp folder of the run's own (Mono's Path.GetTempPath reads TMPDIR): the program's fixed places under the
+                // temp folder are this run's, so that the driver reads back only what this run wrote there
+                start.EnvironmentVariables["TMPDIR"] = Directory.CreateDirectory(Path.Combine(dir, "tmp")).FullName;
                 // the plug-in loader loads Plugin*.dll by name: Mono finds it through its search path
                 start.EnvironmentVariables["MONO_PATH"] = Path.Combine(dir, "TORLATIX", "Plugins");
                 var vx = Process.Start(start);
