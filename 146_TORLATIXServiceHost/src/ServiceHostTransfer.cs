@@ -1925,7 +1925,7 @@ namespace TORLATIX.ServiceHost
                     }
                     catch (DirectoryNotFoundException)
                     {
-                        if (CreateDirectory(Path.GetDirectoryName(dstFilePath)))
+                        if (CreateDirectory(new FileInfo(dstFilePath).DirectoryName))
                         {
                             continue;
                         }
