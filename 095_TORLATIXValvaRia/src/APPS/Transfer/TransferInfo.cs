@@ -195,7 +195,7 @@ namespace TORLATIX.ValvaRia.APPS.Transfer
                     }
                     else if (mode == 2)
                     {
-                        m_planFile = System.IO.Path.Combine(m_transferPath, "transfer.xml");
+                        m_planFile = System.IO.Path.Combine(m_transferPath, "Transfer.xml");
 
                         if (!System.IO.File.Exists(m_planFile))
                         {
