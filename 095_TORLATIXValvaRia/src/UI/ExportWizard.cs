@@ -873,7 +873,7 @@ namespace TORLATIX.ValvaRia.UI
 
                 // The intermediate databases live in a DB subfolder. The project root one level up
                 // is what gets uploaded as a whole.
-                if (srcPath.EndsWith(@"\DB"))
+                if (srcPath.EndsWith(Path.DirectorySeparatorChar + "DB"))
                 {
                     srcPath = Path.GetDirectoryName(srcPath);
                 }
@@ -1056,7 +1056,8 @@ namespace TORLATIX.ValvaRia.UI
                         // The uploaded project database is opened again on the remote side so that
                         // its stored paths can be rewritten to point at the final project
                         // location.
-                        DataConnector tarConn = new DataConnector(DatabaseType.SQLite, Path.GetDirectoryName(remHost + @"\" + remoteProjectFile), Path.GetFileName(remHost + @"\" + remoteProjectFile));
+                        FileInfo remoteProject = new FileInfo(remHost + @"\" + remoteProjectFile);
+                        DataConnector tarConn = new DataConnector(DatabaseType.SQLite, remoteProject.DirectoryName, remoteProject.Name);
                         if (tarConn.TryConnect(false, 5, false) == CheckStateType.Success)
                         {
                             WriteErrorText("Reconnecting meta project [" + tarConn.InformationEx.FullName + "] ...\n");
