@@ -260,7 +260,12 @@ namespace TORLATIX.ValvaRia.APPS.Transfer
         private void ShowTransfer(string planFile)
         {
             TransferInfoFile transferInfo = new TransferInfoFile();
-            transferInfo.ReadXml(planFile);
+            // Read from a stream opened on the file: ReadXml(string) resolves the name as a URI, and Mono's resolver
+            // drops the host of a UNC name (\\host\share\Transfer.xml was looked for at /share/Transfer.xml).
+            using (System.IO.FileStream stream = System.IO.File.OpenRead(planFile))
+            {
+                transferInfo.ReadXml(stream);
+            }
             comboTransferPlan.Text = transferInfo.Tables["Transfer"].Rows[0]["T_Name"]?.ToString() ?? "";
 
             // An unknown or unreadable method (ToInt falls back to 0) changes no radio button, so
