@@ -230,6 +230,24 @@ namespace VXInstall
                     // the folder new projects go to (an import's new project, say): the layout's own, where the tests' project is
                     new XElement("item", new XAttribute("key", "Presets_ProjectsRoot"), new XAttribute("Control", "3"), Path.Combine(dir, "projects")))))
                 .Save(Path.Combine(docs, "ValvaRiaVX", "Config", "Program.config"));
+            // the data converter's data root, when its build (067) is the one installed (its Settings: <documents
+            // root>/VisionReportConverterTool/TORLATIX): the documents root's Common, with the system database as
+            // Common/Resources/sqlCE/WCSYS.db3 and in it the user Admin the converter works as, and its configuration
+            // DXTConfig.xml (the program's: the projects root)
+            if (File.Exists(Path.Combine(build, "ValvaRia.DataExchange.App.exe")))
+            {
+                string converter = Path.Combine(docs, "VisionReportConverterTool", "TORLATIX");
+                Copy(Path.Combine(docs, "Common"), Path.Combine(converter, "Common"));
+                var converterSystem = new ConnectionInfo(DatabaseType.SQLite) { DataSource = Path.Combine(converter, "Common", "Resources", "sqlCE"), DatabaseName = "WCSYS.db3" };
+                File.Copy(connection.FullName, converterSystem.FullName);
+                system = new SystemDatabase(new DataConnector(new DataConnector(converterSystem), "WCSYS"));
+                User admin = system.NewUser("Admin", new CryptoCoder().EncryptString("admin"));
+                admin.Data.USER_UserGroup_FK = system.FindUserByKey(UserName).Data.USER_UserGroup_FK;
+                system.Insert(admin);
+                system.Commit();
+                Directory.CreateDirectory(Path.Combine(converter, "VisionReportConverterTool"));
+                File.Copy(Path.Combine(docs, "ValvaRiaVX", "Config", "Program.config"), Path.Combine(converter, "VisionReportConverterTool", "DXTConfig.xml"));
+            }
             return Path.Combine(program, "ValvaRiaVX", "TORLATIX.App.ValvaRia.VX.exe");
         }
 

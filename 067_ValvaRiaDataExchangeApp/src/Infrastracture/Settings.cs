@@ -95,6 +95,8 @@ namespace ValvaRia.DataExchange.App.Infrastracture
             AutoNaming.DefaultInstance = new DefaultAutonaming();
 
             TORLATIX.App.ValvaRia.VX.CallBackDispatcher.Init();
+            // a project's database update before its export goes through the installation's RPC server, as in VX
+            TORLATIX.ValvaRia.Database.RpcImplementation.RpcFeatures.SetDefaultRpcClient(() => CalveFen.Rpc.ClientNet48.ValvaRiaRpcClient.Instance);
 
             // The system database is the SQLite file WCSYS.db3 under Common\Resources\sqlCE,
             // opened with an empty user name and password.
