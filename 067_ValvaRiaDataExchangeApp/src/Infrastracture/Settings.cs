@@ -54,6 +54,8 @@ namespace ValvaRia.DataExchange.App.Infrastracture
             // exist before this line runs.
             TORLATIXCommon.Application.Configuration = new ProgramConfig(null, Path.Combine(TORLATIXCommon.Application.Environment.DataRoot, VRToolFolderName, "DXTConfig.xml"));
             BaseConfig.Instance = (BaseConfig)TORLATIXCommon.Application.Configuration;
+            // the presets the wizard reads (projects root, database type) from that configuration, as VX reads them at start
+            TORLATIX.ValvaRia.UISettings.Current.ReadFromConfiguration(BaseConfig.Instance);
             TORLATIXCommon.Application.WorkstationID = TORLATIXCommon.WorkstationID();
 
             string lngMasterFile = Path.Combine(TORLATIXCommon.Application.Environment.DataRoot, "Common\\Resources\\VXTranslation.lng");
