@@ -85,7 +85,8 @@ namespace VX.Tests
                     else dialog.DialogResult = leaving ? DialogResult.Yes : DialogResult.OK;
                 }));
             }
-            Form main = forms.FirstOrDefault(f => f.GetType().FullName == "TORLATIX.App.ValvaRia.VX.MainForm");
+            // (or the data converter's start window, when tests/DX.Driver starts the converter with this driver)
+            Form main = forms.FirstOrDefault(f => f.GetType().FullName == "TORLATIX.App.ValvaRia.VX.MainForm" || f.GetType().FullName == "ValvaRia.DataExchange.App.MainWindow");
             // the start has settled when the main window's Shown handler (login, licence check, project list) has
             // returned: a look made from a message loop it runs (a dialog, a progress refresh) waits
             if (stopped || running != null || dialogs.Length > 0 || main == null || DateTime.Now - quietSince < TimeSpan.FromSeconds(8)
@@ -97,13 +98,13 @@ namespace VX.Tests
                 if (!observed)
                 {
                     observed = true;
-                    try { Observe(main); }
+                    try { if (main.MainMenuStrip != null) Observe(main); }
                     finally { Note("settled", "yes"); }
                 }
                 if (running == null && steps == null)
                 {
                     // the toolbars rebuild their menu items when idle (late on a busy machine): the steps begin when they are there
-                    if (!Items(main.MainMenuStrip.Items).Any(i => i.Name == "PROJECT_LIST") && ++lookups < 40)
+                    if (main.MainMenuStrip != null && !Items(main.MainMenuStrip.Items).Any(i => i.Name == "PROJECT_LIST") && ++lookups < 40)
                         return;
                     // the group's steps, run on VX's main window behind the licence check
                     // several groups joined by '+' run one after another in this start

@@ -30,15 +30,25 @@ namespace VX.Tests
         /// <summary>
         /// A start that runs a group of jobs (the driver's &lt;group&gt;Group) on a project database made for it
         /// (VXInstall.Program.MakeProject), which the group opens; with again, a second start of VX on the same
-        /// layout (what the first saved) runs the group &lt;again&gt;Group.
+        /// layout (what the first saved) runs the group &lt;again&gt;Group. With converter, the layout is the data
+        /// converter's (067's build) and the group runs in the converter, started through tests/DX.Driver.
         /// </summary>
-        protected VxRun(string group, string again = null)
+        protected VxRun(string group, string again = null, bool converter = false)
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             string root = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "..", ".."));
-            string build = Environment.GetEnvironmentVariable("VX_BUILD") ?? Path.Combine(root, "113_TORLATIXAppValvaRiaVX", "bin", "Debug", "net48");
+            string build = converter ? Path.Combine(root, "067_ValvaRiaDataExchangeApp", "bin", "Debug", "net48")
+                : Environment.GetEnvironmentVariable("VX_BUILD") ?? Path.Combine(root, "113_TORLATIXAppValvaRiaVX", "bin", "Debug", "net48");
             int licencePort = FreePort();
             string exe = VXInstall.Program.Make(dir, licencePort, FreePort(), build, Path.Combine(root, "CalveFen.Rpc.Server", "bin", "Debug", "net10.0"));
+            if (converter)
+            {
+                // the converter's launcher with the driver beside the converter (the program's folder is the launcher's), with the converter's settings
+                exe = Path.Combine(Path.GetDirectoryName(exe), "DxDriver.exe");
+                File.Copy(Path.Combine(bin, "DxDriver.exe"), exe);
+                File.Copy(Path.Combine(bin, "PluginVxDriver.dll"), Path.Combine(Path.GetDirectoryName(exe), "PluginVxDriver.dll"));
+                File.Copy(Path.Combine(Path.GetDirectoryName(exe), "ValvaRia.DataExchange.App.exe.config"), exe + ".config");
+            }
 
             licence = Start(Path.Combine(bin, "LicensingServer.exe"), licencePort.ToString(), licenceLog, true);
             // the RPC server publishes its address in the user's data folder: one of this run's own, so that other
@@ -84,6 +94,9 @@ namespace VX.Tests
                 }
                 start.EnvironmentVariables["MONO_IOMAP"] = "all";
                 start.EnvironmentVariables["XDG_DATA_HOME"] = userData;
+                // (the converter's temporary files in a folder of the run's own)
+                if (converter)
+                    start.EnvironmentVariables["TMPDIR"] = Directory.CreateDirectory(Path.Combine(dir, "tmp")).FullName;
                 // the plug-in loader loads Plugin*.dll by name: Mono finds it through its search path
                 start.EnvironmentVariables["MONO_PATH"] = Path.Combine(dir, "TORLATIX", "Plugins");
                 var vx = Process.Start(start);

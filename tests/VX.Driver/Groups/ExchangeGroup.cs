@@ -78,36 +78,7 @@ namespace VX.Tests
             Post(() => Call(Main, "ExecuteTool", Tool("DATAEXCHANGE_EXPORT")));
             yield return ForDialog("Wizard");
             Form export = Dialog;
-            Note("export formats", string.Join(",", ((ComboBox)Get(export, "cmbFormatType")).Items.Cast<object>().Select(o => ((ComboBox)Get(export, "cmbFormatType")).GetItemText(o))));
-            // source and export type as offered (the open project, the installed ValvaRia standard), then the target file
-            for (int i = 0; i < 2; i++)
-            {
-                Post(((Button)Get(export, "btnNext")).PerformClick);
-                yield return null;
-            }
-            string exchange = Path.Combine(run, "exchange", "P1.xml");
-            Directory.CreateDirectory(Path.GetDirectoryName(exchange));
-            Post(((Button)Get(export, "btnOpenDataFileAndValidate")).PerformClick);
-            yield return ForDialog("DialogForm");
-            Shot("export-save");
-            foreach (object step in ChooseInFileDialog(Dialog, exchange, "Save")) yield return step;
-            yield return Until("the target file chosen", () => ((Button)Get(export, "btnNext")).Enabled, 10);
-            Shot("export-target");
-            // on to the summary, whose Next starts the export
-            for (int i = 0; i < 6 && Get(export, "m_activeExportImportTask") == null; i++)
-            {
-                Note("export step " + i, (string)Get(export, "m_currentPanel"));
-                Post(((Button)Get(export, "btnNext")).PerformClick);
-                yield return null;
-            }
-            // the export's protocol (docs/Common/Protocols) ends with its process
-            string protocols = Path.Combine(docs, "Common", "Protocols");
-            yield return Until("the export", () => Directory.GetFiles(protocols, "P1_DataExchange_Export_*.log").Any(f => Shared(f).Contains("End process")), 30);
-            Note("export protocol", string.Join("|", Shared(Directory.GetFiles(protocols, "P1_DataExchange_Export_*.log")[0]).Split('\n').Where(l => l.Contains(" INFO ")).Select(l => l.Substring(l.IndexOf(" INFO ") + 6).Trim()).Skip(9)));
-            yield return null;
-            Shot("export-done");
-            Post(((Button)Get(export, "btnFinish")).PerformClick);
-            yield return Until("the export wizard closed", () => !export.Visible, 10);
+            foreach (object step in Export(export, Path.Combine(run, "exchange", "P1.xml"), Path.Combine(docs, "Common", "Protocols"))) yield return step;
 
             // transfer (DATAEXCHANGE_TRANSFER: its case opens the transfer window behind the licence check) of the run's
             // project P1 up to the test's FTP server on this machine (VX_FTP: its address and folder), then back down
@@ -134,6 +105,42 @@ namespace VX.Tests
 
         }
 
+        /// <summary>
+        /// The export wizard's steps: source and export type as offered, the target file chosen in the file dialog, on to the
+        /// summary, whose Next starts the export, until the protocol (in protocols) ends it; then Finish.
+        /// </summary>
+        protected IEnumerable<object> Export(Form export, string exchange, string protocols)
+        {
+            Note("export formats", string.Join(",", ((ComboBox)Get(export, "cmbFormatType")).Items.Cast<object>().Select(o => ((ComboBox)Get(export, "cmbFormatType")).GetItemText(o))));
+            // source and export type as offered (the open project, the installed ValvaRia standard), then the target file
+            for (int i = 0; i < 2; i++)
+            {
+                Post(((Button)Get(export, "btnNext")).PerformClick);
+                yield return null;
+            }
+            Directory.CreateDirectory(Path.GetDirectoryName(exchange));
+            Post(((Button)Get(export, "btnOpenDataFileAndValidate")).PerformClick);
+            yield return ForDialog("DialogForm");
+            Shot("export-save");
+            foreach (object step in ChooseInFileDialog(Dialog, exchange, "Save")) yield return step;
+            yield return Until("the target file chosen", () => ((Button)Get(export, "btnNext")).Enabled, 10);
+            Shot("export-target");
+            // on to the summary, whose Next starts the export
+            for (int i = 0; i < 6 && Get(export, "m_activeExportImportTask") == null; i++)
+            {
+                Note("export step " + i, (string)Get(export, "m_currentPanel"));
+                Post(((Button)Get(export, "btnNext")).PerformClick);
+                yield return null;
+            }
+            // the export's protocol (in the documents root's Common/Protocols) ends with its process
+            yield return Until("the export", () => Directory.GetFiles(protocols, "P1_DataExchange_Export_*.log").Any(f => Shared(f).Contains("End process")), 30);
+            Note("export protocol", string.Join("|", Shared(Directory.GetFiles(protocols, "P1_DataExchange_Export_*.log")[0]).Split('\n').Where(l => l.Contains(" INFO ")).Select(l => l.Substring(l.IndexOf(" INFO ") + 6).Trim()).Skip(9)));
+            yield return null;
+            Shot("export-done");
+            Post(((Button)Get(export, "btnFinish")).PerformClick);
+            yield return Until("the export wizard closed", () => !export.Visible, 10);
+        }
+
         /// <summary>The transfer window's entries (P1 alone checked, as its user would), Start, its status when done.</summary>
         private IEnumerable<object> Transfer(Form transfer, string what)
         {
@@ -147,6 +154,44 @@ namespace VX.Tests
             yield return Until("the " + what, () => ((Button)Get(transfer, "btnStart")).Enabled, 30);
             Shot(what);
             Note(what + " status", ((Control)Get(transfer, "lblStatus")).Text);
+        }
+
+        /// <summary>
+        /// The import wizard's steps: the file chosen on its source step, the target a new project of that name, on to the
+        /// summary, whose Next starts the import, until the protocol (in protocols) ends it; then Finish.
+        /// </summary>
+        protected IEnumerable<object> Import(Form import, string exchange, string name, string protocols)
+        {
+            Post(((Button)Get(import, "btnOpenDataFileAndValidate")).PerformClick);
+            yield return ForDialog("DialogForm");
+            foreach (object step in ChooseInFileDialog(Dialog, exchange, "Open")) yield return step;
+            yield return Until("the file read", () => ((Control)Get(import, "txtFileImp")).Text.Length > 0, 10);
+            yield return null;
+            Shot("import-source");
+            Note("import file", ((Control)Get(import, "txtFileImp")).Text + " | " + ((Control)Get(import, "lblFileMessage")).Text + " next=" + ((Button)Get(import, "btnNext")).Enabled);
+            // the target: a new project, first under the name the file gives (P1, which VX's project list holds), then name
+            Post(((Button)Get(import, "btnNext")).PerformClick);
+            yield return null;
+            Note("import target", (string)Get(import, "m_currentPanel") + " " + ((Control)Get(import, "txtDbName")).Text + " next=" + ((Button)Get(import, "btnNext")).Enabled);
+            ((Control)Get(import, "txtDbName")).Text = name;
+            yield return null;
+            Shot("import-target");
+            for (int i = 0; i < 4 && (string)Get(import, "m_currentPanel") != "panSummary"; i++)
+            {
+                Note("import step " + i, (string)Get(import, "m_currentPanel") + " next=" + ((Button)Get(import, "btnNext")).Enabled);
+                Post(((Button)Get(import, "btnNext")).PerformClick);
+                yield return null;
+            }
+            Shot("import-summary");
+            Note("import path", (string)Get(Get(import, "m_configInfo"), "ProjectPath"));
+            Post(((Button)Get(import, "btnNext")).PerformClick);
+            yield return Until("the import", () => Directory.GetFiles(protocols, "*_Import_*.log").Any(f => Shared(f).Contains("End process") || Shared(f).Contains("ERROR Project wasn't")), 30);
+            Note("import protocol", string.Join("|", Directory.GetFiles(protocols, "*_Import_*.log").SelectMany(f => Shared(f).Split('\n')).SkipWhile(l => !l.Contains("Import Workflow"))
+                .Where(l => l.Contains(" INFO ") || l.Contains(" ERROR ")).Select(l => l.Substring(l.IndexOf(l.Contains(" INFO ") ? " INFO " : " ERROR ") + 6).Trim())));
+            yield return null;
+            Shot("import-done");
+            Post(((Button)Get(import, "btnFinish")).PerformClick);
+            yield return Until("the import wizard closed", () => !import.Visible, 10);
         }
 
         /// <summary>xdotool's command on the window whose title matches (without a title: on the display), as a user works the display; its answer or null.</summary>
@@ -183,36 +228,7 @@ namespace VX.Tests
             Post(() => Call(Main, "ExecuteTool", Tool("DATAEXCHANGE_IMPORT")));
             yield return ForDialog("Wizard");
             Form import = Dialog;
-            Post(((Button)Get(import, "btnOpenDataFileAndValidate")).PerformClick);
-            yield return ForDialog("DialogForm");
-            foreach (object step in ChooseInFileDialog(Dialog, exchange, "Open")) yield return step;
-            yield return Until("the file read", () => ((Control)Get(import, "txtFileImp")).Text.Length > 0, 10);
-            yield return null;
-            Shot("import-source");
-            Note("import file", ((Control)Get(import, "txtFileImp")).Text + " | " + ((Control)Get(import, "lblFileMessage")).Text + " next=" + ((Button)Get(import, "btnNext")).Enabled);
-            // the target: a new project, first under the name the file gives (P1, which the project list holds)
-            Post(((Button)Get(import, "btnNext")).PerformClick);
-            yield return null;
-            Note("import target", (string)Get(import, "m_currentPanel") + " " + ((Control)Get(import, "txtDbName")).Text + " next=" + ((Button)Get(import, "btnNext")).Enabled);
-            ((Control)Get(import, "txtDbName")).Text = "P1imp";
-            yield return null;
-            Shot("import-target");
-            for (int i = 0; i < 4 && (string)Get(import, "m_currentPanel") != "panSummary"; i++)
-            {
-                Note("import step " + i, (string)Get(import, "m_currentPanel") + " next=" + ((Button)Get(import, "btnNext")).Enabled);
-                Post(((Button)Get(import, "btnNext")).PerformClick);
-                yield return null;
-            }
-            Shot("import-summary");
-            Note("import path", (string)Get(Get(import, "m_configInfo"), "ProjectPath"));
-            Post(((Button)Get(import, "btnNext")).PerformClick);
-            yield return Until("the import", () => Directory.GetFiles(protocols, "*_Import_*.log").Any(f => Shared(f).Contains("End process") || Shared(f).Contains("ERROR Project wasn't")), 30);
-            Note("import protocol", string.Join("|", Directory.GetFiles(protocols, "*_Import_*.log").SelectMany(f => Shared(f).Split('\n')).SkipWhile(l => !l.Contains("Import Workflow"))
-                .Where(l => l.Contains(" INFO ") || l.Contains(" ERROR ")).Select(l => l.Substring(l.IndexOf(l.Contains(" INFO ") ? " INFO " : " ERROR ") + 6).Trim())));
-            yield return null;
-            Shot("import-done");
-            Post(((Button)Get(import, "btnFinish")).PerformClick);
-            yield return Until("the import wizard closed", () => !import.Visible, 10);
+            foreach (object step in Import(import, exchange, "P1imp", protocols)) yield return step;
 
             // the V8 project converter (DATAEXCHANGE_CONVERTER's case): a V8 project's database (P8/DB/P8.mdb) into the
             // projects folder; the first thing it does is open the .mdb with MS Access, which this machine has not
