@@ -54,6 +54,8 @@ namespace ValvaRia.DataExchange.App.Infrastracture
             // exist before this line runs.
             TORLATIXCommon.Application.Configuration = new ProgramConfig(null, Path.Combine(TORLATIXCommon.Application.Environment.DataRoot, VRToolFolderName, "DXTConfig.xml"));
             BaseConfig.Instance = (BaseConfig)TORLATIXCommon.Application.Configuration;
+            // the presets the wizard reads (projects root, database type) from that configuration, as VX reads them at start
+            TORLATIX.ValvaRia.UISettings.Current.ReadFromConfiguration(BaseConfig.Instance);
             TORLATIXCommon.Application.WorkstationID = TORLATIXCommon.WorkstationID();
 
             string lngMasterFile = Path.Combine(TORLATIXCommon.Application.Environment.DataRoot, "Common\\Resources\\VXTranslation.lng");
@@ -95,6 +97,8 @@ namespace ValvaRia.DataExchange.App.Infrastracture
             AutoNaming.DefaultInstance = new DefaultAutonaming();
 
             TORLATIX.App.ValvaRia.VX.CallBackDispatcher.Init();
+            // a project's database update before its export goes through the installation's RPC server, as in VX
+            TORLATIX.ValvaRia.Database.RpcImplementation.RpcFeatures.SetDefaultRpcClient(() => CalveFen.Rpc.ClientNet48.ValvaRiaRpcClient.Instance);
 
             // The system database is the SQLite file WCSYS.db3 under Common\Resources\sqlCE,
             // opened with an empty user name and password.
