@@ -29,6 +29,8 @@ namespace VX.Tests
             Assert.Contains("SectionForm", vx.Seen["windows"]);
             // the open-project panel no longer covers the section window, whose list shows the project's sections
             Assert.Equal("panel=False rows=H1|H2", vx.Seen["sections shown open"]);
+            // with H1 current, its observations as the observations list shows them
+            Assert.Equal("BCD|BAB|BDB", vx.Seen["observations shown"]);
             // a click on P1 in the project list opens it again
             Assert.Equal("P1", vx.Seen["project list click"]);
             Assert.Equal("panel=False rows=H1|H2", vx.Seen["sections shown list"]);

@@ -17,6 +17,15 @@ namespace VX.Tests
             yield return Until("the section window", () => Main.MdiChildren.Any(f => f.GetType().Name == "SectionForm") || DateTime.Now > until, 30);
             Note("windows", string.Join("|", Main.MdiChildren.Select(f => f.GetType().Name)));
             foreach (object step in ListedSections("open")) yield return step;
+            // H1 made current, as a click on its row makes it: the observations list shows its inspection's observations
+            Form sections = Window("SectionForm");
+            foreach (object step in ChooseSections(sections, "H1")) yield return step;
+            dynamic observations = ((dynamic)Get(sections, "observationsControl")).Grid;
+            yield return Until("H1's observations listed", () => observations.Rows.Count > 0, 20);
+            var codes = new List<string>();
+            foreach (dynamic row in observations.Rows)
+                codes.Add((string)row.ListObject.DataObject.OBS_OpCode);
+            Note("observations shown", string.Join("|", codes));
             // P1 clicked in the project list at the top left (the explorer bar's item list): the project opens again
             object before = Project;
             dynamic bar = Get(Main, "tlbrProjectGroups");
