@@ -128,7 +128,7 @@ namespace Infragistics.Win.UltraWinDock
         public DockedState DockedState { get; private set; }
 
         /// <summary>The control that shows the pane: the window holding the control, else the control.</summary>
-        internal Control Host => _control?.Parent is DockableWindow w ? (Control)w : _control;
+        private Control Host => _control?.Parent is DockableWindow w ? (Control)w : _control;
 
         public override string Text
         {
@@ -146,7 +146,6 @@ namespace Infragistics.Win.UltraWinDock
         {
             if (Host == null) return;
             Host.Visible = false;
-            Host.Parent?.PerformLayout();
             // a docking area whose windows are all hidden takes no room (Show makes it visible again)
             if (Host.Parent is WindowDockingArea area && area.Controls.Cast<Control>().All(c => !c.Visible)) area.Visible = false;
             Manager?.OnPaneHidden(this);
@@ -171,7 +170,6 @@ namespace Infragistics.Win.UltraWinDock
                 foreach (Control other in tabArea.Controls)
                     if (other != Host) other.Visible = false;
             if (Host.Parent != null) Host.Parent.Visible = true;
-            Host.Parent?.PerformLayout();
             if (!wasVisible) Manager?.OnPaneDisplayed(this);
         }
 
@@ -225,8 +223,7 @@ namespace Infragistics.Win.UltraWinDock
 
         public DockablePanesCollection Panes { get; }
 
-        /// <summary>How the children are placed; a group not told otherwise stacks them top to bottom.</summary>
-        public ChildPaneStyle ChildPaneStyle { get; set; } = ChildPaneStyle.HorizontalSplit;
+        public ChildPaneStyle ChildPaneStyle { get; set; }
 
         public int SelectedTabIndex { get; set; }
 

@@ -126,9 +126,8 @@ public class ProjectListService
 	{
 		// File-based databases (SQLCE, SQLITE) show the folder holding the file; server databases
 		// show the data source.
-		var fileBased = new[] { DataBaseType.SqlCe, DataBaseType.SQLite }.Select(t => t.ToString().ToUpper())
-		                                                                  .Any(type => String.Equals(projDir.PDIR_DatabaseType, type, StringComparison.InvariantCultureIgnoreCase));
-		var projectPath = fileBased
+		var projectPath = new[] { DataBaseType.SqlCe, DataBaseType.SQLite }.Select(t => t.ToString().ToUpper())
+		                                                                  .Any(type => String.Equals(projDir.PDIR_DatabaseType, type, StringComparison.InvariantCultureIgnoreCase))
 				? Directory.GetParent(projDir.PDIR_ServerOrPath).FullName
 				: projDir.V_PDIR_DataSource;
 
@@ -137,9 +136,7 @@ public class ProjectListService
 			Database = RecognizeDatabase(projDir.PDIR_DatabaseType),
 			LastUsageDate = projDir.PDIR_LastUsed,
 			Path = projectPath,
-			// a file-based project's database file, which a click on its item opens (the SQLite system database's
-			// V_PDIR_DataSource is a plain column that nothing fills)
-			ProjectDbPath = fileBased ? Path.Combine(projDir.PDIR_ServerOrPath, projDir.PDIR_Database) : projDir.V_PDIR_DataSource
+			ProjectDbPath = projDir.V_PDIR_DataSource
 		};
 	}
 
