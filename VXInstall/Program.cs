@@ -304,6 +304,8 @@ namespace VXInstall
                 {
                     node.Data.OBJ_Project_FK = project.PrimaryKey;
                     BaseObjects.Insert(ent, node);
+                    // saved one by one, as the program saves a new object: the next takes the next free sort order
+                    ent.SaveChanges();
                 }
                 // S1's structure, as the node wizard lists it: a cover and an inlet at 6 o'clock, an outlet at 12
                 ent.NODPART.AddObject(new NODPART { NOP_PK = Guid.NewGuid(), NOP_Node_FK = nodes[0].PrimaryKey, NOP_Key = "1", NOP_SortOrder = 1, NOP_Type = "COV", NOP_Material = "CI" });
@@ -317,6 +319,7 @@ namespace VXInstall
                     section.Data.OBJ_ToNode_REF = nodes[i + 1].PrimaryKey;
                     section.Data.OBJ_Length = 30m + 10m * i;
                     BaseObjects.Insert(ent, section);
+                    ent.SaveChanges();
                     var inspection = new SecInspection("I-H" + (i + 1), "UKN", new DateTime(2026, 11, 2 + i));
                     inspection.Data.INS_Section_FK = section.PrimaryKey;
                     // on the default job, its template and catalog, as a new inspection of the job gets them

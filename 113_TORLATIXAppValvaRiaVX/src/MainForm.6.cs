@@ -221,6 +221,8 @@ namespace TORLATIX.App.ValvaRia.VX
                     HandleExecuteMacroMessage(args);
                     break;
 
+                // the section and lateral lists end their loading with EndProcessing: the open project's windows are ready
+                case Messages.EndProcessing:
                 case Messages.HideOpenProjectPanel:
                     upOpenProject.Hide();
                     break;

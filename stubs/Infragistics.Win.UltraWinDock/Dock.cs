@@ -128,7 +128,7 @@ namespace Infragistics.Win.UltraWinDock
         public DockedState DockedState { get; private set; }
 
         /// <summary>The control that shows the pane: the window holding the control, else the control.</summary>
-        private Control Host => _control?.Parent is DockableWindow w ? (Control)w : _control;
+        internal Control Host => _control?.Parent is DockableWindow w ? (Control)w : _control;
 
         public override string Text
         {
@@ -146,6 +146,7 @@ namespace Infragistics.Win.UltraWinDock
         {
             if (Host == null) return;
             Host.Visible = false;
+            Host.Parent?.PerformLayout();
             // a docking area whose windows are all hidden takes no room (Show makes it visible again)
             if (Host.Parent is WindowDockingArea area && area.Controls.Cast<Control>().All(c => !c.Visible)) area.Visible = false;
             Manager?.OnPaneHidden(this);
@@ -170,6 +171,7 @@ namespace Infragistics.Win.UltraWinDock
                 foreach (Control other in tabArea.Controls)
                     if (other != Host) other.Visible = false;
             if (Host.Parent != null) Host.Parent.Visible = true;
+            Host.Parent?.PerformLayout();
             if (!wasVisible) Manager?.OnPaneDisplayed(this);
         }
 
@@ -223,7 +225,8 @@ namespace Infragistics.Win.UltraWinDock
 
         public DockablePanesCollection Panes { get; }
 
-        public ChildPaneStyle ChildPaneStyle { get; set; }
+        /// <summary>How the children are placed; a group not told otherwise stacks them top to bottom.</summary>
+        public ChildPaneStyle ChildPaneStyle { get; set; } = ChildPaneStyle.HorizontalSplit;
 
         public int SelectedTabIndex { get; set; }
 

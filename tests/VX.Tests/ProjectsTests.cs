@@ -27,6 +27,13 @@ namespace VX.Tests
             Assert.True(vx.Seen.ContainsKey("group Projects"), string.Join(" | ", vx.Seen));
             Assert.Contains("P1", vx.Seen["open project"]);
             Assert.Contains("SectionForm", vx.Seen["windows"]);
+            // the open-project panel no longer covers the section window, whose list shows the project's sections
+            Assert.Equal("panel=False rows=H1|H2", vx.Seen["sections shown open"]);
+            // with H1 current, its observations as the observations list shows them
+            Assert.Equal("BCD|BAB|BDB", vx.Seen["observations shown"]);
+            // a click on P1 in the project list opens it again
+            Assert.Equal("P1", vx.Seen["project list click"]);
+            Assert.Equal("panel=False rows=H1|H2", vx.Seen["sections shown list"]);
         }
     }
 }

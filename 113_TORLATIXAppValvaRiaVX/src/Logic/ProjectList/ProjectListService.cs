@@ -126,8 +126,9 @@ public class ProjectListService
 	{
 		// File-based databases (SQLCE, SQLITE) show the folder holding the file; server databases
 		// show the data source.
-		var projectPath = new[] { DataBaseType.SqlCe, DataBaseType.SQLite }.Select(t => t.ToString().ToUpper())
-		                                                                  .Any(type => String.Equals(projDir.PDIR_DatabaseType, type, StringComparison.InvariantCultureIgnoreCase))
+		var fileBased = new[] { DataBaseType.SqlCe, DataBaseType.SQLite }.Select(t => t.ToString().ToUpper())
+		                                                                  .Any(type => String.Equals(projDir.PDIR_DatabaseType, type, StringComparison.InvariantCultureIgnoreCase));
+		var projectPath = fileBased
 				? Directory.GetParent(projDir.PDIR_ServerOrPath).FullName
 				: projDir.V_PDIR_DataSource;
 
@@ -136,7 +137,9 @@ public class ProjectListService
 			Database = RecognizeDatabase(projDir.PDIR_DatabaseType),
 			LastUsageDate = projDir.PDIR_LastUsed,
 			Path = projectPath,
-			ProjectDbPath = projDir.V_PDIR_DataSource
+			// a file-based project's database file, which a click on its item opens (the SQLite system database's
+			// V_PDIR_DataSource is a plain column that nothing fills)
+			ProjectDbPath = fileBased ? Path.Combine(projDir.PDIR_ServerOrPath, projDir.PDIR_Database) : projDir.V_PDIR_DataSource
 		};
 	}
 
