@@ -148,6 +148,9 @@ namespace Infragistics.Win.UltraWinGrid
                 _groupByBox.Text = grouped.Count > 0 ? string.Join("  >  ", grouped.Select(c => c.Header.Caption)) : DisplayLayout.GroupByBox.Prompt;
                 if (_view.RowCount != _shown.Count)
                 {
+                    // (Mono's view moves its current cell off a removed row and scrolls to it, which fails in a view too
+                    // low to show a whole row: the current cell goes first; ShowActiveCore sets it again)
+                    _view.CurrentCell = null;
                     _view.RowCount = 0;
                     _view.RowCount = _shown.Count;
                 }
