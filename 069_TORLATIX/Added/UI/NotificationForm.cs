@@ -29,10 +29,11 @@ namespace TORLATIX.Net.UI
             buttonOK = new Button { Name = "buttonOK", Text = "OK", Location = new Point(390, 12), Anchor = AnchorStyles.Top | AnchorStyles.Right };
             buttonOK.Click += (s, e) => ButtonOKClicked(e);
             panel1 = new Panel { Name = "panel1", Dock = DockStyle.Bottom, Height = 48 };
-            panel1.Controls.Add(buttonOK);
             Controls.Add(panel2);
             Controls.Add(panel1);
             ClientSize = new Size(484, 180);
+            // (added at the panel's full width: its right anchor keeps it 19 px from the right edge)
+            panel1.Controls.Add(buttonOK);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
