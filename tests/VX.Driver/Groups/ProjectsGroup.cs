@@ -26,7 +26,10 @@ namespace VX.Tests
             foreach (dynamic row in observations.Rows)
                 codes.Add((string)row.ListObject.DataObject.OBS_OpCode);
             Note("observations shown", string.Join("|", codes));
-            // P1 clicked in the project list at the top left (the explorer bar's item list): the project opens again
+            // P1 closed (Projects > Close project), then clicked in the project list at the top left (the explorer bar's
+            // item list): the project opens again
+            Post(() => Call(Main, "RunFunction_ProjectClose", false));
+            yield return Until("the project closed", () => Project == null, 30);
             object before = Project;
             dynamic bar = Get(Main, "tlbrProjectGroups");
             var items = (ListBox)Get(bar, "_items");
