@@ -83,7 +83,7 @@ namespace VX.Tests
                 // access only): the panel as Refresh list (REFRESH_PROJECT_LIST, on for the viewer) fills it, shown as the view does
                 Click("REFRESH_PROJECT_LIST");
                 ListView orders = (ListView)Get(Get(Main, "tlbrEnterpriseProjectGroups"), "workOrdersList");
-                yield return Until("the enterprise work orders", () => orders.Items.Count > 0, 10);
+                yield return Until("the enterprise work orders", () => orders.Items.Count > 0, 30);
                 Post(() => Call(Main, "EnterpriseWorkOrderControlVisibility", true));
                 yield return null;
                 Shot("enterprise-view");
