@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Diagnostics;
@@ -400,13 +401,30 @@ namespace TORLATIX.ValvaRia.SplashScreen
 
         /// <summary>
         /// Detaches from the parent's Activated event before disposing, so the parent no longer
-        /// calls into a disposed form.
+        /// calls into a disposed form. A dialog shown modal to the splash (the licence notice) runs
+        /// a message loop of its own on this thread; disposed under that loop, the splash would
+        /// leave its own loop running for good (Mono ends it only when its form goes while it
+        /// runs), so the splash hides and goes once the dialog's loop is over.
         /// </summary>
         private void HideSplash()
         {
             if (this.CurrentForm != null)
                 this.CurrentForm.Activated -= OnParentFormActivated;
+            Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Owner == this && f.Modal);
+            if (dialog != null)
+            {
+                this.Hide();
+                dialog.FormClosed += (sender, e) => HideAfter(dialog);
+                return;
+            }
             this.Dispose();
+        }
+
+        private void HideAfter(Form dialog)
+        {
+            // Queued, so that it runs once the dialog's loop is over (the dialog is modal until then)
+            if (!this.IsDisposed)
+                this.BeginInvoke(new Action(() => { if (dialog.Modal) HideAfter(dialog); else HideSplash(); }));
         }
 
         private void OnParentFormActivated(object sender, EventArgs e)

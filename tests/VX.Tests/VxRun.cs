@@ -72,58 +72,52 @@ namespace VX.Tests
             }
             foreach (string run in again == null ? new[] { group } : new[] { group, again })
             {
-                // a start that Mono's WinForms ended before it settled (see the README's known limits) is started once more
-                for (int attempt = 1; attempt <= 2; attempt++)
+                // (VX stops the RPC server it starts at its exit: each start gets one of its own as well)
+                var rpcLog = new StringBuilder();
+                Start(Path.Combine(dir, "TORLATIX", "RpcServer", "CalveFen.Rpc.Server.exe"), "", rpcLog, false, userData);
+                WaitFor(rpcLog, "ValvaRiaVX_Api_Url");
+                // (it writes its address into the user's store a moment after it prints it: VX reads the store, which may
+                // still name the server the last start's exit stopped)
+                string url;
+                lock (rpcLog) url = rpcLog.ToString().Split('\n').Select(l => l.Trim()).LastOrDefault(l => l.StartsWith("ValvaRiaVX_Api_Url: "))?.Substring(20);
+                string store = Path.Combine(userData, "UserEnvironment", "ValvaRiaVX_Api_Url");
+                for (int wait = 0; url != null && wait < 300 && !(File.Exists(store) && File.ReadAllText(store).Trim() == url); wait++)
+                    Thread.Sleep(100);
+                int seenBefore = File.Exists(seenFile) ? File.ReadAllLines(seenFile).Length : 0;
+                // (a message queue port of its own: under Mono several programs bind the same port, and the map would join another VX)
+                var start = new ProcessStartInfo("mono", "\"" + exe + "\" /port:" + FreePort()) { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(exe), RedirectStandardOutput = true, RedirectStandardError = true };
+                start.EnvironmentVariables["VX_DRIVER_OUT"] = seenFile;
+                if (group != null)
                 {
-                    // (VX stops the RPC server it starts at its exit: each start gets one of its own as well)
-                    var rpcLog = new StringBuilder();
-                    Start(Path.Combine(dir, "TORLATIX", "RpcServer", "CalveFen.Rpc.Server.exe"), "", rpcLog, false, userData);
-                    WaitFor(rpcLog, "ValvaRiaVX_Api_Url");
-                    // (it writes its address into the user's store a moment after it prints it: VX reads the store, which may
-                    // still name the server the last start's exit stopped)
-                    string url;
-                    lock (rpcLog) url = rpcLog.ToString().Split('\n').Select(l => l.Trim()).LastOrDefault(l => l.StartsWith("ValvaRiaVX_Api_Url: "))?.Substring(20);
-                    string store = Path.Combine(userData, "UserEnvironment", "ValvaRiaVX_Api_Url");
-                    for (int wait = 0; url != null && wait < 300 && !(File.Exists(store) && File.ReadAllText(store).Trim() == url); wait++)
-                        Thread.Sleep(100);
-                    int seenBefore = File.Exists(seenFile) ? File.ReadAllLines(seenFile).Length : 0;
-                    // (a message queue port of its own: under Mono several programs bind the same port, and the map would join another VX)
-                    var start = new ProcessStartInfo("mono", "\"" + exe + "\" /port:" + FreePort()) { UseShellExecute = false, WorkingDirectory = Path.GetDirectoryName(exe), RedirectStandardOutput = true, RedirectStandardError = true };
-                    start.EnvironmentVariables["VX_DRIVER_OUT"] = seenFile;
-                    if (group != null)
-                    {
-                        start.EnvironmentVariables["VX_DRIVER_GROUP"] = run;
-                        start.EnvironmentVariables["VX_PROJECT"] = Project;
-                    }
-                    start.EnvironmentVariables["MONO_IOMAP"] = "all";
-                    start.EnvironmentVariables["XDG_DATA_HOME"] = userData;
-                    // a temp folder of the run's own (Mono's Path.GetTempPath reads TMPDIR): the program's fixed places under the
-                    // temp folder are this run's, so that the driver reads back only what this run wrote there
-                    start.EnvironmentVariables["TMPDIR"] = Directory.CreateDirectory(Path.Combine(dir, "tmp")).FullName;
-                    // the plug-in loader loads Plugin*.dll by name: Mono finds it through its search path
-                    start.EnvironmentVariables["MONO_PATH"] = Path.Combine(dir, "TORLATIX", "Plugins");
-                    int outputBefore = Output.Length;
-                    var vx = Process.Start(start);
-                    vx.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-                    vx.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-                    vx.BeginOutputReadLine();
-                    vx.BeginErrorReadLine();
-                    bool ended = vx.WaitForExit(10 * 60 * 1000);
-                    if (!ended) vx.Kill();
-                    Ended = ended && (run == group || Ended);
-                    string[] lines = File.Exists(seenFile) ? File.ReadAllLines(seenFile).Skip(seenBefore).ToArray() : new string[0];
-                    bool settled = lines.Any(l => l.StartsWith("settled"));
-                    // one line a start for the test command's summary (VX_SUMMARY, tests/run.sh): how far its groups came
-                    string summary = Environment.GetEnvironmentVariable("VX_SUMMARY");
-                    if (summary != null)
-                    {
-                        string Last(string key) => lines.LastOrDefault(l => l.StartsWith(key)) is string line ? line.Substring(0, Math.Min(line.Length, 400)) : "-";
-                        // a start that ended before it settled: the exception it ended with, as VX printed it
-                        string crash = settled ? "" : " | attempt " + attempt + ": " + string.Join(" ", Output.Substring(outputBefore).Split('\n').SkipWhile(l => !l.Contains("Exception:")).Take(6).Select(l => l.Trim()));
-                        File.AppendAllText(summary, "VX start " + (run ?? "(no group)") + ": ended " + ended + " | " + Last("group ") + " | " + Last("timeout ") + " | " + Last("thrown ") + crash + Environment.NewLine);
-                    }
-                    if (settled)
-                        break;
+                    start.EnvironmentVariables["VX_DRIVER_GROUP"] = run;
+                    start.EnvironmentVariables["VX_PROJECT"] = Project;
+                }
+                start.EnvironmentVariables["MONO_IOMAP"] = "all";
+                start.EnvironmentVariables["XDG_DATA_HOME"] = userData;
+                // a temp folder of the run's own (Mono's Path.GetTempPath reads TMPDIR): the program's fixed places under the
+                // temp folder are this run's, so that the driver reads back only what this run wrote there
+                start.EnvironmentVariables["TMPDIR"] = Directory.CreateDirectory(Path.Combine(dir, "tmp")).FullName;
+                // the plug-in loader loads Plugin*.dll by name: Mono finds it through its search path
+                start.EnvironmentVariables["MONO_PATH"] = Path.Combine(dir, "TORLATIX", "Plugins");
+                int outputBefore = Output.Length;
+                var vx = Process.Start(start);
+                vx.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+                vx.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+                vx.BeginOutputReadLine();
+                vx.BeginErrorReadLine();
+                bool ended = vx.WaitForExit(10 * 60 * 1000);
+                if (!ended) vx.Kill();
+                Ended = ended && (run == group || Ended);
+                string[] lines = File.Exists(seenFile) ? File.ReadAllLines(seenFile).Skip(seenBefore).ToArray() : new string[0];
+                bool settled = lines.Any(l => l.StartsWith("settled"));
+                // one line a start for the test command's summary (VX_SUMMARY, tests/run.sh): how far its groups came
+                string summary = Environment.GetEnvironmentVariable("VX_SUMMARY");
+                if (summary != null)
+                {
+                    string Last(string key) => lines.LastOrDefault(l => l.StartsWith(key)) is string line ? line.Substring(0, Math.Min(line.Length, 400)) : "-";
+                    // a start that ended before it settled: the exception it ended with, as VX printed it
+                    string crash = settled ? "" : " | " + string.Join(" ", Output.Substring(outputBefore).Split('\n').SkipWhile(l => !l.Contains("Exception:")).Take(6).Select(l => l.Trim()));
+                    File.AppendAllText(summary, "VX start " + (run ?? "(no group)") + ": ended " + ended + " | " + Last("group ") + " | " + Last("timeout ") + " | " + Last("thrown ") + crash + Environment.NewLine);
                 }
             }
             Seen = File.Exists(seenFile) ? File.ReadAllLines(seenFile).Select(l => l.Split(new[] { " = " }, 2, StringSplitOptions.None))

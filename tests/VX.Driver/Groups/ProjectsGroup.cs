@@ -26,10 +26,8 @@ namespace VX.Tests
             foreach (dynamic row in observations.Rows)
                 codes.Add((string)row.ListObject.DataObject.OBS_OpCode);
             Note("observations shown", string.Join("|", codes));
-            // P1 closed (Projects > Close project), then clicked in the project list at the top left (the explorer bar's
-            // item list): the project opens again
-            Post(() => Call(Main, "RunFunction_ProjectClose", false));
-            yield return Until("the project closed", () => Project == null, 30);
+            // P1 clicked in the project list at the top left (the explorer bar's item list): the project opens again
+            object before = Project;
             dynamic bar = Get(Main, "tlbrProjectGroups");
             var items = (ListBox)Get(bar, "_items");
             yield return Until("P1 in the project list", () => ListItem(bar) != null, 20);
@@ -40,8 +38,8 @@ namespace VX.Tests
                 items.SelectedItem = item;
                 Call(items, "OnClick", EventArgs.Empty);
             });
-            yield return Until("the project opened from the list", () => Project != null && Window("SectionForm") != null, 60);
-            Note("project list click", Project == null ? "not opened" : (string)Project.ThisProject.PRJ_Key);
+            yield return Until("the project opened from the list", () => Project != null && !ReferenceEquals(Project, before) && Window("SectionForm") != null, 60);
+            Note("project list click", Project == null || ReferenceEquals(Project, before) ? "not opened" : (string)Project.ThisProject.PRJ_Key);
             foreach (object step in ListedSections("list")) yield return step;
         }
 
