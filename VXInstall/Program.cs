@@ -111,7 +111,7 @@ namespace VXInstall
             if (Directory.Exists(merger))
             {
                 Copy(merger, Path.Combine(program, "ValvaRiaMerger"));
-                File.Copy(Path.Combine(merger, "ValvaRiaMergerHost.exe"), Path.Combine(program, "ValvaRiaMerger", "Valvaria.Merger.App.exe"));
+                File.Copy(Path.Combine(merger, "ValvaRiaMergerHost.exe"), Path.Combine(program, "ValvaRiaMerger", "Valvaria.Merger.App.exe"), true);
             }
             // the download manager VX's WORKORDER_DOWNLOADMAN starts (Assemblies\ValvaRiaTransfer.exe): 017's build, where it was built
             string transfer = Path.GetFullPath(Path.Combine(build, "..", "..", "..", "..", "017_TORLATIXAppValvaRia", "bin", "Debug", "net48"));
@@ -119,7 +119,7 @@ namespace VXInstall
             {
                 Copy(transfer, Path.Combine(program, "Assemblies"));
                 foreach (string ext in new[] { ".exe", ".exe.config" })
-                    File.Copy(Path.Combine(transfer, "TORLATIX.App.ValvaRia.Transfer" + ext), Path.Combine(program, "Assemblies", "ValvaRiaTransfer" + ext));
+                    File.Copy(Path.Combine(transfer, "TORLATIX.App.ValvaRia.Transfer" + ext), Path.Combine(program, "Assemblies", "ValvaRiaTransfer" + ext), true);
             }
             // the Spirallo time-of-flight viewer VX's Spirallo window starts (..\LaserScan\ValvaRia.Spirallo.Tof.exe beside the
             // program's folder): its stand-in (stubs/ValvaRia.Spirallo.Tof), where it was built
@@ -239,14 +239,14 @@ namespace VXInstall
                 string converter = Path.Combine(docs, "VisionReportConverterTool", "TORLATIX");
                 Copy(Path.Combine(docs, "Common"), Path.Combine(converter, "Common"));
                 var converterSystem = new ConnectionInfo(DatabaseType.SQLite) { DataSource = Path.Combine(converter, "Common", "Resources", "sqlCE"), DatabaseName = "WCSYS.db3" };
-                File.Copy(connection.FullName, converterSystem.FullName);
+                File.Copy(connection.FullName, converterSystem.FullName, true);
                 system = new SystemDatabase(new DataConnector(new DataConnector(converterSystem), "WCSYS"));
                 User admin = system.NewUser("Admin", new CryptoCoder().EncryptString("admin"));
                 admin.Data.USER_UserGroup_FK = system.FindUserByKey(UserName).Data.USER_UserGroup_FK;
                 system.Insert(admin);
                 system.Commit();
                 Directory.CreateDirectory(Path.Combine(converter, "VisionReportConverterTool"));
-                File.Copy(Path.Combine(docs, "ValvaRiaVX", "Config", "Program.config"), Path.Combine(converter, "VisionReportConverterTool", "DXTConfig.xml"));
+                File.Copy(Path.Combine(docs, "ValvaRiaVX", "Config", "Program.config"), Path.Combine(converter, "VisionReportConverterTool", "DXTConfig.xml"), true);
             }
             return Path.Combine(program, "ValvaRiaVX", "TORLATIX.App.ValvaRia.VX.exe");
         }

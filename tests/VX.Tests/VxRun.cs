@@ -40,7 +40,10 @@ namespace VX.Tests
             string build = converter ? Path.Combine(root, "067_ValvaRiaDataExchangeApp", "bin", "Debug", "net48")
                 : Environment.GetEnvironmentVariable("VX_BUILD") ?? Path.Combine(root, "113_TORLATIXAppValvaRiaVX", "bin", "Debug", "net48");
             int licencePort = FreePort();
-            string exe = VXInstall.Program.Make(dir, licencePort, FreePort(), build, Path.Combine(root, "CalveFen.Rpc.Server", "bin", "Debug", "net10.0"));
+            string exe = null;
+            // the converter's layout made twice on the one folder, as a user's second start (dx.sh) makes it again: the run works on that
+            for (int make = converter ? 2 : 1; make > 0; make--)
+                exe = VXInstall.Program.Make(dir, licencePort, FreePort(), build, Path.Combine(root, "CalveFen.Rpc.Server", "bin", "Debug", "net10.0"));
             if (converter)
             {
                 // the converter's launcher with the driver beside the converter (the program's folder is the launcher's), with the converter's settings
