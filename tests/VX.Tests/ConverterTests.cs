@@ -33,6 +33,8 @@ namespace VX.Tests
         {
             Assert.True(dx.Seen.ContainsKey("import protocol"), string.Join(" | ", dx.Seen) + dx.Output);
             Assert.Contains("Project was successfully imported.", dx.Seen["import protocol"]);
+            Assert.StartsWith("The project name is empty or contains any illegal characters.", dx.Seen["import empty name"]);
+            Assert.EndsWith(" next=False", dx.Seen["import empty name"]);
             string db = Path.Combine(dx.Folder, "projects", "P1imp", "DB");
             Assert.Equal("P1imp", ExchangeTests.Query(db, "P1imp.db3", "SELECT PRJ_Key FROM PROJECT"));
             Assert.Equal("H1|H2", ExchangeTests.Query(db, "P1imp.db3", "SELECT OBJ_Key FROM SECTION ORDER BY OBJ_Key"));

@@ -92,8 +92,9 @@ namespace TORLATIX.Core.LOGIC {
 			file = FilterInvalidCharacters(file, invalidFILEPATHchars);
 
 			// When the input has no folder part, GetDirectoryName gives an empty string and the
-			// result is the cleaned file name alone.
-			string dir = GetValidDirectoryName(Path.GetDirectoryName(expression));
+			// result is the cleaned file name alone. An empty or blank input, which GetDirectoryName
+			// refuses, has no folder part either.
+			string dir = string.IsNullOrWhiteSpace(expression) ? string.Empty : GetValidDirectoryName(Path.GetDirectoryName(expression));
 			expression = Path.Combine(dir, file);
 
 			return Path.Combine(dir, file);

@@ -173,6 +173,9 @@ namespace VX.Tests
             Post(((Button)Get(import, "btnNext")).PerformClick);
             yield return null;
             Note("import target", (string)Get(import, "m_currentPanel") + " " + ((Control)Get(import, "txtDbName")).Text + " next=" + ((Button)Get(import, "btnNext")).Enabled);
+            // (emptied first, as a user deletes it to type another: the wizard's own message, Next refused)
+            ((Control)Get(import, "txtDbName")).Text = "";
+            Note("import empty name", ((Control)Get(import, "lblDatabaseInfo")).Text + " next=" + ((Button)Get(import, "btnNext")).Enabled);
             ((Control)Get(import, "txtDbName")).Text = name;
             yield return null;
             Shot("import-target");
