@@ -197,6 +197,9 @@ namespace VX.Tests
             Note("projects", string.Join("|", projects));
             Note("title", main.Text);
             Note("visible", main.Visible.ToString());
+            // the start splash's own thread, once its window and the licence notice modal to it are gone
+            var splash = (System.Threading.Thread)Static("TORLATIX.ValvaRia.SplashScreen.SplashScreen, TORLATIX.ValvaRia.SplashScreen", "SplashScreenThread");
+            Note("splash thread", splash.IsAlive ? "running" : "ended");
         }
 
         internal static void Note(string key, string value)

@@ -22,6 +22,13 @@ namespace VX.Tests
         }
 
         [Fact]
+        public void The_start_splash_thread_ends_after_the_start()
+        {
+            // VX closes the splash while the licence notice modal to it is open: the splash goes once the notice is answered
+            Assert.Equal("ended", vx.Seen["splash thread"]);
+        }
+
+        [Fact]
         public void Behind_the_check_the_main_window_shows_the_user_and_the_system_database()
         {
             Assert.Equal("True", vx.Seen["visible"]);
