@@ -404,7 +404,7 @@ namespace TORLATIX.ValvaRia.SplashScreen
         /// calls into a disposed form. A dialog shown modal to the splash (the licence notice) runs
         /// a message loop of its own on this thread; disposed under that loop, the splash would
         /// leave its own loop running for good (Mono ends it only when its form goes while it
-        /// runs), so the splash hides and goes once the dialog's loop is over.
+        /// runs), so the splash hides and goes with the dialog, once the dialog's loop is over.
         /// </summary>
         private void HideSplash()
         {
@@ -414,17 +414,10 @@ namespace TORLATIX.ValvaRia.SplashScreen
             if (dialog != null)
             {
                 this.Hide();
-                dialog.FormClosed += (sender, e) => HideAfter(dialog);
+                dialog.Disposed += (sender, e) => HideSplash();
                 return;
             }
             this.Dispose();
-        }
-
-        private void HideAfter(Form dialog)
-        {
-            // Queued, so that it runs once the dialog's loop is over (the dialog is modal until then)
-            if (!this.IsDisposed)
-                this.BeginInvoke(new Action(() => { if (dialog.Modal) HideAfter(dialog); else HideSplash(); }));
         }
 
         private void OnParentFormActivated(object sender, EventArgs e)

@@ -36,6 +36,7 @@ namespace VX.Tests
         private int lookups;
         private DateTime quietSince = DateTime.Now;
         private int count;
+        private System.Threading.Thread startSplash;
 
         /// <summary>The driver looks at VX's windows twice a second, on VX's UI thread, as a user's clicks would come.</summary>
         public VxDriver()
@@ -62,6 +63,9 @@ namespace VX.Tests
 
         private void Step()
         {
+            // the thread of the splash VX shows at its start (the login shows another one after it)
+            if (startSplash == null && Type.GetType("TORLATIX.ValvaRia.SplashScreen.SplashScreen, TORLATIX.ValvaRia.SplashScreen") != null)
+                startSplash = (System.Threading.Thread)Static("TORLATIX.ValvaRia.SplashScreen.SplashScreen, TORLATIX.ValvaRia.SplashScreen", "SplashScreenThread");
             Form[] forms = Application.OpenForms.Cast<Form>().ToArray();
             // a group's step waiting for a dialog takes it before it is answered
             if (running != null && !advancing)
@@ -69,7 +73,15 @@ namespace VX.Tests
             // a dialog of the type the group's step waits for is left to the step, which takes it at the next look; a
             // window with neither a button nor a close box (a progress window) is waited out, as its user would
             string awaited = running != null ? (steps?.Current as DriverGroup.Wait)?.Dialog : null;
-            Form[] dialogs = forms.Where(f => f.Modal && f.Visible && !answered.Contains(f) && f.GetType().Name != awaited && (f.ControlBox || HasButton(f))).Reverse().ToArray();
+            // (or the data converter's start window, when tests/DX.Driver starts the converter with this driver)
+            Form main = forms.FirstOrDefault(f => f.GetType().FullName == "TORLATIX.App.ValvaRia.VX.MainForm" || f.GetType().FullName == "ValvaRia.DataExchange.App.MainWindow");
+            // the start is over when the main window's Shown handler (login, licence check, project list) has returned: a
+            // look made from a message loop it runs (a dialog, a progress refresh) waits
+            bool starting = main == null || new System.Diagnostics.StackTrace().GetFrames().Any(f => f.GetMethod()?.Name == "MainForm_Shown")
+                || Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "CurrentUser") == null;
+            // the licence notice (modal to the start splash, behind VX's windows) is answered as its user does, after the start
+            Form[] dialogs = forms.Where(f => f.Modal && f.Visible && !answered.Contains(f) && f.GetType().Name != awaited && (f.ControlBox || HasButton(f))
+                && !(starting && f.GetType().Name == "NotificationForm")).Reverse().ToArray();
             foreach (Form dialog in dialogs)
             {
                 quietSince = DateTime.Now;
@@ -85,13 +97,8 @@ namespace VX.Tests
                     else dialog.DialogResult = leaving ? DialogResult.Yes : DialogResult.OK;
                 }));
             }
-            // (or the data converter's start window, when tests/DX.Driver starts the converter with this driver)
-            Form main = forms.FirstOrDefault(f => f.GetType().FullName == "TORLATIX.App.ValvaRia.VX.MainForm" || f.GetType().FullName == "ValvaRia.DataExchange.App.MainWindow");
-            // the start has settled when the main window's Shown handler (login, licence check, project list) has
-            // returned: a look made from a message loop it runs (a dialog, a progress refresh) waits
-            if (stopped || running != null || dialogs.Length > 0 || main == null || DateTime.Now - quietSince < TimeSpan.FromSeconds(8)
-                || new System.Diagnostics.StackTrace().GetFrames().Any(f => f.GetMethod()?.Name == "MainForm_Shown")
-                || Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "CurrentUser") == null)
+            // the start has settled when it is over and all is quiet
+            if (stopped || running != null || dialogs.Length > 0 || starting || DateTime.Now - quietSince < TimeSpan.FromSeconds(8))
                 return;
             if (group != null)
             {
@@ -198,8 +205,7 @@ namespace VX.Tests
             Note("title", main.Text);
             Note("visible", main.Visible.ToString());
             // the start splash's own thread, once its window and the licence notice modal to it are gone
-            var splash = (System.Threading.Thread)Static("TORLATIX.ValvaRia.SplashScreen.SplashScreen, TORLATIX.ValvaRia.SplashScreen", "SplashScreenThread");
-            Note("splash thread", splash.IsAlive ? "running" : "ended");
+            Note("splash thread", startSplash == null ? "none" : startSplash.IsAlive ? "running" : "ended");
         }
 
         internal static void Note(string key, string value)
