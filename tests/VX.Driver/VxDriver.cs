@@ -64,8 +64,9 @@ namespace VX.Tests
         private void Step()
         {
             // the thread of the splash VX shows at its start (the login shows another one after it)
-            if (startSplash == null && Type.GetType("TORLATIX.ValvaRia.SplashScreen.SplashScreen, TORLATIX.ValvaRia.SplashScreen") != null)
-                startSplash = (System.Threading.Thread)Static("TORLATIX.ValvaRia.SplashScreen.SplashScreen, TORLATIX.ValvaRia.SplashScreen", "SplashScreenThread");
+            const string splashType = "TORLATIX.ValvaRia.SplashScreen.SplashScreen, TORLATIX.ValvaRia.SplashScreen";
+            if (startSplash == null && Type.GetType(splashType) != null)
+                startSplash = (System.Threading.Thread)Static(splashType, "SplashScreenThread");
             Form[] forms = Application.OpenForms.Cast<Form>().ToArray();
             // a group's step waiting for a dialog takes it before it is answered
             if (running != null && !advancing)
@@ -77,11 +78,11 @@ namespace VX.Tests
             Form main = forms.FirstOrDefault(f => f.GetType().FullName == "TORLATIX.App.ValvaRia.VX.MainForm" || f.GetType().FullName == "ValvaRia.DataExchange.App.MainWindow");
             // the start is over when the main window's Shown handler (login, licence check, project list) has returned: a
             // look made from a message loop it runs (a dialog, a progress refresh) waits
-            bool starting = main == null || new System.Diagnostics.StackTrace().GetFrames().Any(f => f.GetMethod()?.Name == "MainForm_Shown")
+            bool Starting() => main == null || new System.Diagnostics.StackTrace().GetFrames().Any(f => f.GetMethod()?.Name == "MainForm_Shown")
                 || Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "CurrentUser") == null;
             // the licence notice (modal to the start splash, behind VX's windows) is answered as its user does, after the start
             Form[] dialogs = forms.Where(f => f.Modal && f.Visible && !answered.Contains(f) && f.GetType().Name != awaited && (f.ControlBox || HasButton(f))
-                && !(starting && f.GetType().Name == "NotificationForm")).Reverse().ToArray();
+                && !(f.GetType().Name == "NotificationForm" && Starting())).Reverse().ToArray();
             foreach (Form dialog in dialogs)
             {
                 quietSince = DateTime.Now;
@@ -98,7 +99,7 @@ namespace VX.Tests
                 }));
             }
             // the start has settled when it is over and all is quiet
-            if (stopped || running != null || dialogs.Length > 0 || starting || DateTime.Now - quietSince < TimeSpan.FromSeconds(8))
+            if (stopped || running != null || dialogs.Length > 0 || DateTime.Now - quietSince < TimeSpan.FromSeconds(8) || Starting())
                 return;
             if (group != null)
             {

@@ -111,15 +111,14 @@ namespace VX.Tests
                 bool ended = vx.WaitForExit(10 * 60 * 1000);
                 if (!ended) vx.Kill();
                 Ended = ended && (run == group || Ended);
-                string[] lines = File.Exists(seenFile) ? File.ReadAllLines(seenFile).Skip(seenBefore).ToArray() : new string[0];
-                bool settled = lines.Any(l => l.StartsWith("settled"));
                 // one line a start for the test command's summary (VX_SUMMARY, tests/run.sh): how far its groups came
                 string summary = Environment.GetEnvironmentVariable("VX_SUMMARY");
                 if (summary != null)
                 {
+                    string[] lines = File.Exists(seenFile) ? File.ReadAllLines(seenFile).Skip(seenBefore).ToArray() : new string[0];
                     string Last(string key) => lines.LastOrDefault(l => l.StartsWith(key)) is string line ? line.Substring(0, Math.Min(line.Length, 400)) : "-";
                     // a start that ended before it settled: the exception it ended with, as VX printed it
-                    string crash = settled ? "" : " | " + string.Join(" ", Output.Substring(outputBefore).Split('\n').SkipWhile(l => !l.Contains("Exception:")).Take(6).Select(l => l.Trim()));
+                    string crash = lines.Any(l => l.StartsWith("settled")) ? "" : " | " + string.Join(" ", Output.Substring(outputBefore).Split('\n').SkipWhile(l => !l.Contains("Exception:")).Take(6).Select(l => l.Trim()));
                     File.AppendAllText(summary, "VX start " + (run ?? "(no group)") + ": ended " + ended + " | " + Last("group ") + " | " + Last("timeout ") + " | " + Last("thrown ") + crash + Environment.NewLine);
                 }
             }
