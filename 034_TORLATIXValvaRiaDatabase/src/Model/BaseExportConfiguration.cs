@@ -14,18 +14,13 @@ namespace TORLATIX.ValvaRia.Database.Model
         SkipMediaFiles = 0x04,
 
         // the names the import/export wizard and the exchange's BLL use: no choice, copied, left in
-        // place (only their data), left out; the other kinds of copy and of media are own values
-        // no caller selects
+        // place (only their data), left out; IgnoreExceptVideo is an own value no caller selects
         None = 0,
-        Copied = ExportImportMediaFiles,
-        SkipCopying = DoNotCopyMediaFiles, OnlyMetaData = DoNotCopyMediaFiles,
-        Excluded = SkipMediaFiles, IgnoreMedia = SkipMediaFiles,
-        IgnoreExceptVideo = 0x08,
-        USE_MOST_EFFICIENT_COPY_METHOD = 0x10,
-        FromSourceProject = 0x20,
-        CopyToMediaPath = 0x40,
-        UseSourcePath = 0x80,
-        RENAME = 0x100
+        Copied = ExportImportMediaFiles, USE_MOST_EFFICIENT_COPY_METHOD = ExportImportMediaFiles,
+        CopyToMediaPath = ExportImportMediaFiles, RENAME = ExportImportMediaFiles,
+        SkipCopying = DoNotCopyMediaFiles, FromSourceProject = DoNotCopyMediaFiles, UseSourcePath = DoNotCopyMediaFiles,
+        Excluded = SkipMediaFiles, IgnoreMedia = SkipMediaFiles, OnlyMetaData = SkipMediaFiles,
+        IgnoreExceptVideo = 0x08
     }
 
     /// <summary>

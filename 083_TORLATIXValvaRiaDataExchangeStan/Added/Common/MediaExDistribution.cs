@@ -28,18 +28,14 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Common
         public ValvariaModelExport ValvaRiaModel { get; set; }
 
         /// <summary>
-        /// Stored media file name to new name; a file whose pattern gives no name maps to an empty string.
+        /// Stored media file name to new name; a file whose pattern gives no name, or every file when no
+        /// preset is chosen, maps to an empty string (it keeps its name).
         /// </summary>
         public Dictionary<string, string> Distribute(ConfigInfo configInfo, DbConnectionProperties dbConnectionProperties)
         {
             var names = new Dictionary<string, string>();
             Pattern pattern = RenamingConfig.GetRenamingPattern(RenamingPatternName);
-            if (pattern == null)
-            {
-                return names;
-            }
-
-            var provider = new MediaNameProvider(pattern);
+            var provider = pattern == null ? null : new MediaNameProvider(pattern);
             var createDatabase = new CreateDatabase();
             using (var userDatabase = new ExportDatabaseProvider().CreateUserDatabase(dbConnectionProperties))
             using (var metaDatabase = new MetaDatabase(new DataConnector(new DataConnector(createDatabase.SetMetaDataConnectorInfo(new ConnectionInfo(), dbConnectionProperties)), metaResourceName: "WCMETA"), false))
@@ -58,7 +54,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Common
                     IObjectInspection inspection = media.ParentObservation?.ParentInspection;
                     IMainSewerObject parent = inspection?.ParentMainObject;
                     MediaType mediaType = RenamingDataCreator.MapToMediaType(media.OMM_Type ?? string.Empty, parent?.OBJ_Type, !(parent is TORLATIX.ValvaRia.Data.EF.NODE));
-                    if (mediaType == MediaType.NotSupported)
+                    if (provider == null || mediaType == MediaType.NotSupported)
                     {
                         names.Add(media.OMM_FileName, string.Empty);
                         continue;

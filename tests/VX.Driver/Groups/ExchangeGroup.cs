@@ -106,11 +106,14 @@ namespace VX.Tests
         }
 
         /// <summary>
-        /// The export wizard's steps: source and export type as offered, the target file chosen in the file dialog, on to the
-        /// summary, whose Next starts the export, until the protocol (in protocols) ends it; then Finish.
+        /// The export wizard's steps: source and export type as offered, the target file chosen in the file dialog and the
+        /// media option (its radio button) beside it, on to the summary, whose Next starts the export, until its protocol
+        /// (in protocols) ends it; then Finish.
         /// </summary>
-        protected IEnumerable<object> Export(Form export, string exchange, string protocols)
+        protected IEnumerable<object> Export(Form export, string exchange, string protocols, string media = "radioImportExportMedia")
         {
+            string[] earlier = Directory.Exists(protocols) ? Directory.GetFiles(protocols, "P1_DataExchange_Export_*.log") : new string[0];
+            Func<string[]> logs = () => Directory.GetFiles(protocols, "P1_DataExchange_Export_*.log").Except(earlier).ToArray();
             Note("export formats", string.Join(",", ((ComboBox)Get(export, "cmbFormatType")).Items.Cast<object>().Select(o => ((ComboBox)Get(export, "cmbFormatType")).GetItemText(o))));
             // source and export type as offered (the open project, the installed ValvaRia standard), then the target file
             for (int i = 0; i < 2; i++)
@@ -124,6 +127,7 @@ namespace VX.Tests
             Shot("export-save");
             foreach (object step in ChooseInFileDialog(Dialog, exchange, "Save")) yield return step;
             yield return Until("the target file chosen", () => ((Button)Get(export, "btnNext")).Enabled, 10);
+            ((RadioButton)Get(export, media)).Checked = true;
             Shot("export-target");
             // on to the summary, whose Next starts the export
             for (int i = 0; i < 6 && Get(export, "m_activeExportImportTask") == null; i++)
@@ -133,8 +137,8 @@ namespace VX.Tests
                 yield return null;
             }
             // the export's protocol (in the documents root's Common/Protocols) ends with its process
-            yield return Until("the export", () => Directory.GetFiles(protocols, "P1_DataExchange_Export_*.log").Any(f => Shared(f).Contains("End process")), 30);
-            Note("export protocol", string.Join("|", Shared(Directory.GetFiles(protocols, "P1_DataExchange_Export_*.log")[0]).Split('\n').Where(l => l.Contains(" INFO ")).Select(l => l.Substring(l.IndexOf(" INFO ") + 6).Trim()).Skip(9)));
+            yield return Until("the export", () => logs().Any(f => Shared(f).Contains("End process")), 30);
+            Note("export protocol", string.Join("|", Shared(logs()[0]).Split('\n').Where(l => l.Contains(" INFO ")).Select(l => l.Substring(l.IndexOf(" INFO ") + 6).Trim()).Skip(9)));
             yield return null;
             Shot("export-done");
             Post(((Button)Get(export, "btnFinish")).PerformClick);
