@@ -23,7 +23,7 @@ namespace DataExchange.Tests
         [Fact]
         public void TwoDwaM150FilesAreCombinedIntoOneFileWithTheFirstHeaderAndBothSections()
         {
-            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vxcombine-" + Guid.NewGuid().ToString("N"))).FullName;
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "VxCombine-" + Guid.NewGuid().ToString("N"))).FullName;
             string first = Path.Combine(folder, "a.xml"), second = Path.Combine(folder, "b.xml");
             File.WriteAllLines(first, new[] { "<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>", "<DATA>", "<FD>", "<FD001>first</FD001>", "</FD>", "<HG>", "<HG001>S-1</HG001>", "</HG>", "</DATA>" });
             File.WriteAllLines(second, new[] { "<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>", "<DATA>", "<FD>", "<FD001>second</FD001>", "</FD>", "<HG>", "<HG001>S-2</HG001>", "</HG>", "</DATA>" });

@@ -116,9 +116,8 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
             // it reflects the last one recognised.
             for (int i = 0; i < fileList.Rows.Count; i++)
             {
-                // The path is lower-cased before detection, and the XLSX and MDB detectors write
-                // this lower-cased form back into column 0.
-                var file = fileList.Rows[i][0].ToString().ToLowerInvariant();
+                // The XLSX and MDB detectors write the path back into column 0.
+                var file = fileList.Rows[i][0].ToString();
 
                 var extension = Path.GetExtension(file).ToLowerInvariant();
 
