@@ -117,8 +117,8 @@ namespace VX.Tests
                 {
                     string[] lines = File.Exists(seenFile) ? File.ReadAllLines(seenFile).Skip(seenBefore).ToArray() : new string[0];
                     string Last(string key) => lines.LastOrDefault(l => l.StartsWith(key)) is string line ? line.Substring(0, Math.Min(line.Length, 400)) : "-";
-                    // a start that ended before it settled: the exception it ended with, as VX printed it
-                    string crash = lines.Any(l => l.StartsWith("settled")) ? "" : " | " + string.Join(" ", Output.Substring(outputBefore).Split('\n').SkipWhile(l => !l.Contains("Exception:")).Take(6).Select(l => l.Trim()));
+                    // a start that ended before it settled: the exception (or native crash) it ended with, as VX printed it
+                    string crash = lines.Any(l => l.StartsWith("settled")) ? "" : " | " + string.Join(" ", Output.Substring(outputBefore).Split('\n').SkipWhile(l => !l.Contains("Exception:") && !l.Contains("Got a SIGSEGV")).Take(6).Select(l => l.Trim()));
                     File.AppendAllText(summary, "VX start " + (run ?? "(no group)") + ": ended " + ended + " | " + Last("group ") + " | " + Last("timeout ") + " | " + Last("thrown ") + crash + Environment.NewLine);
                 }
             }
