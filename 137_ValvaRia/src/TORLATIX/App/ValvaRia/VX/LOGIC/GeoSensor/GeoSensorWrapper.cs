@@ -144,24 +144,29 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor
         /// </summary>
         public bool Start(string sectionKey, string usNodeKey, string dsNodeKey, MeasurementStartParams startParams, double currentDistance, out string error)
         {
-            LogStart(sectionKey, usNodeKey, dsNodeKey);
-
-            if (startParams.IsForward)
+            // The polling timer runs on a pool thread: it waits here, so that its position request
+            // cannot reach the device between the start position and the start distance.
+            lock (_deviceLock)
             {
-                if (startParams.Direction.HasValue)
+                LogStart(sectionKey, usNodeKey, dsNodeKey);
+
+                if (startParams.IsForward)
                 {
-                    Point3D newStartPoint = Vector3DTools.AddDistanceToPoint(startParams.StartPosition, startParams.Direction.Value, startParams.DirectionZDeg, currentDistance);
-                    startParams.StartPosition = newStartPoint;
+                    if (startParams.Direction.HasValue)
+                    {
+                        Point3D newStartPoint = Vector3DTools.AddDistanceToPoint(startParams.StartPosition, startParams.Direction.Value, startParams.DirectionZDeg, currentDistance);
+                        startParams.StartPosition = newStartPoint;
+                    }
                 }
+                // The counter is synced before starting so the device begins from the same distance.
+                // Passing 0 to Act3DMeasurement afterwards disables the distance buttons while
+                // measuring.
+                SetDeviceDistanceAndWaitForChange(currentDistance);
+                var success = _deviceInterface.StartMeasurement(out error, ref currentDistance, startParams);
+                UpdateDistance();
+                ValvaRiaCOMM.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.Act3DMeasurement, 0);
+                return success;
             }
-            // The counter is synced before starting so the device begins from the same distance.
-            // Passing 0 to Act3DMeasurement afterwards disables the distance buttons while
-            // measuring.
-            SetDeviceDistanceAndWaitForChange(currentDistance);
-            var success = _deviceInterface.StartMeasurement(out error, ref currentDistance, startParams);
-            UpdateDistance();
-            ValvaRiaCOMM.ExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.Act3DMeasurement, 0);
-            return success;
         }
 
         public bool DeviceSupportsSensorOrientation => _deviceInterface?.SensorOrientationAvailable() ?? false;
@@ -182,7 +187,10 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor
             _updateTimer.Enabled = false;
             try
             {
-                UpdateDistance();
+                lock (_deviceLock)
+                {
+                    UpdateDistance();
+                }
             }
             catch (Exception exception)
             {
@@ -325,6 +333,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor
         #region Fields
 
         private System.Timers.Timer _updateTimer;
+
+        private readonly object _deviceLock = new object();
 
         private static ILogger _logger;
 
