@@ -428,7 +428,8 @@ namespace TORLATIX.App.ValvaRia.Transfer
         /// </summary>
         private void menuItemSettings_Click(object sender, EventArgs e)
         {
-            bool isVX = Process.GetProcesses().Any(r => r.ProcessName.StartsWith("ValvaRiaVX", StringComparison.OrdinalIgnoreCase));
+            // Mono reads a listed process's name only when asked (Windows lists it with the name): one that has ended since throws.
+            bool isVX = Process.GetProcesses().Any(r => { try { return r.ProcessName.StartsWith("ValvaRiaVX", StringComparison.OrdinalIgnoreCase); } catch (InvalidOperationException) { return false; } });
             if (isVX)
             {
                 MessageBox.Show(Core.Translation.Msg(CLASS_NAME, "msgValvaRiaRunning", 
