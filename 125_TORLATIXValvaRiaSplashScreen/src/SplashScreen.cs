@@ -56,6 +56,11 @@ namespace TORLATIX.ValvaRia.SplashScreen
         /// </summary>
         private object _lockObj = new object();
 
+        /// <summary>
+        /// Set once the form is shown on its thread, or that thread has ended.
+        /// </summary>
+        private readonly ManualResetEvent _shown = new ManualResetEvent(false);
+
         public string SetInfo
         {
             get
@@ -189,12 +194,17 @@ namespace TORLATIX.ValvaRia.SplashScreen
         {
             // Background thread, so it does not keep the process alive. STA is required for a
             // Windows Forms message loop.
-            SplashScreenThread = new Thread(new ThreadStart(ShowForm));
+            SplashScreenThread = new Thread(() => { try { ShowForm(); } finally { _shown.Set(); } });
             SplashScreenThread.IsBackground = true;
             SplashScreenThread.Name = "SplashScreenThread";
             SplashScreenThread.SetApartmentState(ApartmentState.STA);
 
+            // The caller goes on once the form is shown: before its handle exists InvokeRequired is false
+            // on every thread, so the setters and PerformStep changed the controls on the caller's thread
+            // while the splash thread was creating them.
+            Shown += (sender, e) => _shown.Set();
             SplashScreenThread.Start();
+            _shown.WaitOne();
         }
 
         /// <summary>

@@ -171,7 +171,11 @@ namespace VX.Tests
             Post(() => ((System.Threading.Tasks.Task)Call(Main, "ExecuteTool", tool)).ContinueWith(t => Note("thrown " + key, t.Exception.InnerException.ToString()), System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted));
         }
 
-        /// <summary>The list's row of an object selected, as a click on it selects it.</summary>
+        /// <summary>
+        /// The list's row of an object selected, as a click on it selects it; then, as its user waits for the window to
+        /// show that object, until the list's window has it current (the list hands a selection to its window a moment
+        /// later, on a timer: one tick of the driver's is no wait, as its looks queued while VX was busy come at once).
+        /// </summary>
         protected IEnumerable<object> Select(object list, string key)
         {
             dynamic grid = Get(list, "Grid");
@@ -185,7 +189,8 @@ namespace VX.Tests
                         row.Selected = true;
                     }
             });
-            yield return null;
+            Form window = ((Control)list).FindForm();
+            yield return Until(key + " current", () => (string)((dynamic)Get(window, "CurrentMainObject"))?.OBJ_Key == key, 10);
         }
 
         /// <summary>

@@ -37,6 +37,8 @@ namespace VX.Tests
         private DateTime quietSince = DateTime.Now;
         private int count;
         private System.Threading.Thread startSplash;
+        // the steps moved on and the mark of the last one run
+        private int marks, marked;
 
         /// <summary>The driver looks at VX's windows twice a second, on VX's UI thread, as a user's clicks would come.</summary>
         public VxDriver()
@@ -52,11 +54,15 @@ namespace VX.Tests
                     // the main window lives through the whole run; before it exists, the newest open window
                     Form[] open = Application.OpenForms.Cast<Form>().Where(f => f.IsHandleCreated && !f.IsDisposed).ToArray();
                     Form any = open.FirstOrDefault(f => f.GetType().FullName == "TORLATIX.App.ValvaRia.VX.MainForm") ?? open.LastOrDefault();
-                    any?.BeginInvoke(new Action(() =>
+                    IAsyncResult look = any?.BeginInvoke(new Action(() =>
                     {
                         try { Step(); }
                         catch (Exception ex) { Note("driver", ex.ToString()); }
                     }));
+                    // the next look once this one has run (or 5 s on): looks queued behind a slow one kept VX's message queue
+                    // from emptying, and Mono's WinForms fires a thread's timers (VX's message queue timer, which answers the
+                    // map) only when its queue is empty
+                    look?.AsyncWaitHandle.WaitOne(5000);
                 }
             }) { IsBackground = true }.Start();
         }
@@ -77,9 +83,10 @@ namespace VX.Tests
             // (or the data converter's start window, when tests/DX.Driver starts the converter with this driver)
             Form main = forms.FirstOrDefault(f => f.GetType().FullName == "TORLATIX.App.ValvaRia.VX.MainForm" || f.GetType().FullName == "ValvaRia.DataExchange.App.MainWindow");
             // the start is over when the main window's Shown handler (login, licence check, project list) has returned: a
-            // look made from a message loop it runs (a dialog, a progress refresh) waits
-            bool Starting() => main == null || new System.Diagnostics.StackTrace().GetFrames().Any(f => f.GetMethod()?.Name == "MainForm_Shown")
-                || Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "CurrentUser") == null;
+            // look made from a message loop it runs (a dialog, a progress refresh) waits; once the group's steps have begun it
+            // is over (a sign-in of theirs that failed leaves nobody signed in, and VX is closed all the same)
+            bool Starting() => steps == null && (main == null || new System.Diagnostics.StackTrace().GetFrames().Any(f => f.GetMethod()?.Name == "MainForm_Shown")
+                || Static("TORLATIX.ValvaRia.Database.TORLATIXCommon+Application, TORLATIX.ValvaRia.Database", "CurrentUser") == null);
             // the licence notice (modal to the start splash, behind VX's windows) is answered as its user does, after the start
             Form[] dialogs = forms.Where(f => f.Modal && f.Visible && !answered.Contains(f) && f.GetType().Name != awaited && (f.ControlBox || HasButton(f))
                 && !(f.GetType().Name == "NotificationForm" && Starting())).Reverse().ToArray();
@@ -158,6 +165,10 @@ namespace VX.Tests
         /// </summary>
         private void Advance(Form[] forms)
         {
+            // (the looks VX's thread was too busy for come one after another: the next step waits until the last step's
+            // mark, posted after what that step Posted, has run)
+            if (marked != marks)
+                return;
             advancing = true;
             try
             {
@@ -167,7 +178,7 @@ namespace VX.Tests
                     if (DateTime.Now < wait.Until)
                         return;
                     Note("timeout " + group, wait.What + " (open: " + string.Join(",", forms.Select(f => f.Name)) + ")");
-                    running = null;
+                    Stop();
                     return;
                 }
                 if (!steps.MoveNext())
@@ -175,17 +186,32 @@ namespace VX.Tests
                     Note("group " + group, "done");
                     running = null;
                 }
+                else
+                {
+                    int mark = ++marks;
+                    running.Main.BeginInvoke(new Action(() => marked = mark));
+                }
             }
             catch (Exception ex)
             {
                 Note("error " + group, ex.ToString());
-                running = null;
+                Stop();
             }
             finally
             {
                 advancing = false;
                 quietSince = DateTime.Now;
             }
+        }
+
+        /// <summary>
+        /// Ends the running group; a dialog its steps took and left open (a wizard whose step timed out) is answered
+        /// as any other, so that VX can end (the main window does not close under an open modal dialog).
+        /// </summary>
+        private void Stop()
+        {
+            running = null;
+            answered.RemoveWhere(f => f.Visible);
         }
 
         /// <summary>What the main window shows behind the licence check.</summary>

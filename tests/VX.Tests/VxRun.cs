@@ -96,6 +96,9 @@ namespace VX.Tests
                     start.EnvironmentVariables["VX_PROJECT"] = Project;
                 }
                 start.EnvironmentVariables["MONO_IOMAP"] = "all";
+                // a native crash ends the start at once: Mono's crash handler forks for gdb's backtrace, and after glibc's
+                // "double free" abort (which holds the heap's lock) that fork waited for the lock for good
+                start.EnvironmentVariables["MONO_DEBUG"] = "no-gdb-backtrace";
                 start.EnvironmentVariables["XDG_DATA_HOME"] = userData;
                 // a temp folder of the run's own (Mono's Path.GetTempPath reads TMPDIR): the program's fixed places under the
                 // temp folder are this run's, so that the driver reads back only what this run wrote there

@@ -160,14 +160,14 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
             {
                 ctx.AttachIfDetached(m_objectAndInspection.m_section);
                 ctx.AttachIfDetached(m_objectAndInspection.m_sectionInspection);
+                // The property is read only for its side effect (the observations loaded while the context is borrowed). The value is discarded.
+                _ = m_objectAndInspection.m_sectionInspection.V_INS_Distance1stAbandonedCode;
 
                 return new SectionInspectionHeader(m_objectAndInspection.m_section, m_objectAndInspection.m_sectionInspection, GetProject());
             });
 
             m_sectionInspectionHeader.Add(secInspHeader);
 
-            // The property is read only for its side effect. The value is discarded.
-            _ = m_objectAndInspection.m_sectionInspection.V_INS_Distance1stAbandonedCode;
             GetObservationsAndPictures(secInspHeader);
             UpdateGradeValue(secInspHeader.Observations, MainObjectType.Section);
 

@@ -147,13 +147,13 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
             }
 
             var secInspInTimeSpan = m_printSettings.ProjectDatabase.ExecuteFunc(ctx =>
-                from secInsp in ctx.SECINSP
+                (from secInsp in ctx.SECINSP
                 where
                     secInsp.INS_Deleted == null &&
                     (secInsp.INS_Control & 4) == 0 && // non deleted inspections without control flag 4
                     secInsp.INS_StartDate != null && // leave out these nonsensical inspections
                     FromDateTime <= secInsp.INS_StartDate && secInsp.INS_StartDate <= ToDateTime // within the timespan
-                select secInsp).ToList();
+                select secInsp).ToList());
 
             List<Guid> secPks = secInspInTimeSpan.Select(ins => ins.INS_Section_FK).ToList();
 
@@ -163,9 +163,9 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
             {
                 // no filter needed, we got them all
                 sections = m_printSettings.ProjectDatabase.ExecuteFunc(ctx =>
-                    from sec in ctx.SECTION
+                    (from sec in ctx.SECTION
                     where secPks.Contains(sec.OBJ_PK)
-                    select sec).ToList();
+                    select sec).ToList());
 
                 inspections = secInspInTimeSpan;
             }
@@ -177,17 +177,17 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
                 {
                     // sections without laterals
                     sections = m_printSettings.ProjectDatabase.ExecuteFunc(ctx =>
-                        from sec in ctx.SECTION
+                        (from sec in ctx.SECTION
                         where sec.OBJ_Type != "LAT" && secPks.Contains(sec.OBJ_PK)
-                        select sec).ToList();
+                        select sec).ToList());
                 }
                 else
                 {
                     // only laterals
                     sections = m_printSettings.ProjectDatabase.ExecuteFunc(ctx =>
-                       from sec in ctx.SECTION
+                       (from sec in ctx.SECTION
                        where sec.OBJ_Type == "LAT" && secPks.Contains(sec.OBJ_PK)
-                       select sec).ToList();
+                       select sec).ToList());
                 }
 
                 if (sections != null)
@@ -222,14 +222,14 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
                      (nodInsp.INS_Control & 4) == 0 && // non deleted inspections without control flag 4
                      nodInsp.INS_StartDate != null && // leave out these nonsensical inspections
                      FromDateTime <= nodInsp.INS_StartDate && nodInsp.INS_StartDate <= ToDateTime // within the timespan
-                 select nodInsp)).ToList();
+                 select nodInsp).ToList());
 
             List<Guid> nodPks = nodInspInTimeSpan.Select(ins => ins.INS_Node_FK).ToList();
 
             nodes = m_printSettings.ProjectDatabase.ExecuteFunc(ctx =>
-                   from nod in ctx.NODE
+                   (from nod in ctx.NODE
                    where nodPks.Contains(nod.OBJ_PK)
-                   select nod).ToList();
+                   select nod).ToList());
 
             inspections = nodInspInTimeSpan;
 

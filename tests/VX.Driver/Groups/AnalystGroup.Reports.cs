@@ -60,7 +60,7 @@ namespace VX.Tests
             Press(center, "btnPrint");
             yield return For("the document centre's preview", () => Window("ReportPreview") != null, 20);
             Shot("document-centre-preview");
-            Note("document centre preview", Preview(Window("ReportPreview")));
+            Note("document centre preview", Window("ReportPreview") == null ? "(none)" : Preview(Window("ReportPreview")));
             yield return null;
             Press(center, "btnExit");
             yield return For("the document centre closed", () => !center.Visible, 5);

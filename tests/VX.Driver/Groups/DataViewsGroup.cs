@@ -83,7 +83,9 @@ namespace VX.Tests
                 + " " + Get(columns.Rows[i].ListObject, "Caption") + " " + Get(columns.Rows[i].ListObject, "ObjectType"))));
             Shot("grouping-custom-form");
             Post(((Button)Find(form, "cmdOk")).PerformClick);
-            yield return Until("the form closed", () => !form.Visible, 10);
+            // (closed, and its caller has given the window the form's grouping: under Mono the form is hidden at its Close while
+            // its modal loop still runs, before the caller has it)
+            yield return Until("the form closed", () => !form.Visible && Get(sections, "CustomGroupBy") == Get(form, "Grouping"), 10);
             Note("grouping custom saved", File.Exists(file) ? string.Join(" ", File.ReadAllLines(file).Select(l => l.Trim()).Where(l => l.StartsWith("<BoundColumn>") || l.StartsWith("<Caption>"))) : "none");
             Post(() => Call(Main, "ApplyCustomGrouping"));
             yield return Until("the custom groups", () => grid.Rows.Count > 0 && grid.Rows[0].IsGroupByRow, 10);

@@ -69,6 +69,11 @@ namespace VX.Tests
             });
             yield return Until("the quick filter off", () => !((dynamic)Static("TORLATIX.ValvaRia.Database.Filter.VxFilterProvider, TORLATIX.ValvaRia.Database", "VxFilter")).IsSectionFilterActive, 10);
             ObjectDialogsGroup.Rows("UPDATE SECINSP SET INS_Control = NULL WHERE INS_Key IN ('I-H1', 'I-H2')");
+            // (the section window's refresh goes on after the filter is off: its continuation, then the select it posts, which
+            // makes the section window the active one again; the node window is opened after that)
+            bool refreshed = false;
+            Post(() => Post(() => refreshed = true));
+            yield return Until("the section window's refresh", () => refreshed, 20);
 
             // the node window and a filter on the node's name
             Post(() => Call(Main, "RunFunction_NodeEditor"));

@@ -57,7 +57,8 @@ namespace VX.Tests
                 Post(((Button)Get(wizard, "btnNext")).PerformClick);
                 yield return null;
             }
-            yield return Until("the merge", () => (bool)Get(wizard, "m_jobDone"), 30);
+            // (the merger is a program of its own: on a busy machine it was seen to end 45 s after the Next)
+            yield return Until("the merge", () => (bool)Get(wizard, "m_jobDone"), 90);
             yield return null;
             Shot("merge-done");
             Note("merge finish", (string)Get(wizard, "m_finishText"));

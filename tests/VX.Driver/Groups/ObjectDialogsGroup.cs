@@ -206,8 +206,16 @@ namespace VX.Tests
             dialog = Dialog;
             Shot("combine");
             Note("combine", ((DataGridView)Get(dialog, "grdMain")).Rows.Count + " rows: " + ((Label)Get(dialog, "lblNoData")).Text + " shown=" + ((Label)Get(dialog, "lblNoData")).Visible);
+            // (the combine ends with the project's refresh: the open windows' lists are loaded again in the background, from
+            // the project that is current then, and the global meta editor makes another one current while it is open)
+            object nodes = Window("NodeForm") == null ? null : Get(Window("NodeForm"), "nodesControl");
+            object firstSection = ((dynamic)Get(list, "Grid")).Rows[0].ListObject;
+            object firstNode = nodes == null || ((dynamic)Get(nodes, "Grid")).Rows.Count == 0 ? null : ((dynamic)Get(nodes, "Grid")).Rows[0].ListObject;
             Post(() => ((Button)Get(dialog, "cmdCancel")).PerformClick());
             yield return Until("the combine dialog closed", () => !dialog.Visible, 10);
+            foreach (object step in Refreshed(list, firstSection)) yield return step;
+            if (nodes != null)
+                foreach (object step in Refreshed(nodes, firstNode)) yield return step;
         }
 
         /// <summary>13. The global meta data editor (MAIN_GLOBALMETA's handler): its lists of the project's participants.</summary>
