@@ -120,8 +120,14 @@ namespace VX.Tests
                 {
                     string[] lines = File.Exists(seenFile) ? File.ReadAllLines(seenFile).Skip(seenBefore).ToArray() : new string[0];
                     string Last(string key) => lines.LastOrDefault(l => l.StartsWith(key)) is string line ? line.Substring(0, Math.Min(line.Length, 400)) : "-";
-                    // a start that ended before it settled: the exception (or native crash) it ended with, as VX printed it
-                    string crash = lines.Any(l => l.StartsWith("settled")) ? "" : " | " + string.Join(" ", Output.Substring(outputBefore).Split('\n').SkipWhile(l => !l.Contains("Exception:") && !l.Contains("Got a SIGSEGV")).Take(6).Select(l => l.Trim()));
+                    // a start that ended before its groups were done (or, with none, before it settled): the exception or native
+                    // crash it ended with, as VX printed it, with its exception and managed frames (else the last it printed)
+                    bool done = lines.Any(l => run == null ? l.StartsWith("settled") : l == "group " + run + " = done");
+                    string[] printed = Output.Substring(outputBefore).Split('\n').Select(l => l.Trim()).ToArray();
+                    int at = Array.FindLastIndex(printed, l => l.Contains("Got a SIG") || l.Contains("Unhandled Exception"));
+                    IEnumerable<string> shown = at < 0 ? printed.Skip(Math.Max(0, printed.Length - 6))
+                        : printed.Skip(at).Where((l, i) => i == 0 || l.StartsWith("at ") || l.Contains("Exception")).Take(9);
+                    string crash = done ? "" : " | " + string.Join(" ", shown);
                     File.AppendAllText(summary, "VX start " + (run ?? "(no group)") + ": ended " + ended + " | " + Last("group ") + " | " + Last("timeout ") + " | " + Last("thrown ") + crash + Environment.NewLine);
                 }
             }
