@@ -109,6 +109,7 @@ namespace VX.Tests
             Note("snapped pipes", ObjectDialogsGroup.Rows(lines));
 
             // clear all coordinates, asked first (Yes)
+            object uncleared = ((dynamic)Get(Get(Window("SectionForm"), "sectionsControl"), "Grid")).Rows[0].ListObject;
             RunTool("ADMIN_CLEAR_ALL_COORDINATE");
             yield return ForDialog("VXMessageBox", 20);
             Shot("clear-coordinates");
@@ -117,6 +118,9 @@ namespace VX.Tests
             yield return Until("the coordinates cleared", () => ObjectDialogsGroup.Rows(shapes) == "0,0", 30);
             Note("cleared coordinates", ObjectDialogsGroup.Rows(shapes));
             yield return Until("the section window again", () => Main.ActiveMdiChild?.GetType().Name == "SectionForm", 30);
+            // (after its done message the clear refreshes the project, which reloads the section list in the background: the
+            // next group's new project came while it ran, and VX ended in SQLite's native code: a prepare, once a double free)
+            foreach (object step in Refreshed(Get(Window("SectionForm"), "sectionsControl"), uncleared)) yield return step;
         }
 
         /// <summary>The grid's cell edit left (as a click elsewhere leaves it), so that a value chosen is the cell's.</summary>
