@@ -788,8 +788,9 @@ namespace TORLATIX.App.ValvaRia.VX
 					break;
 
 				case "REFRESH_PROJECT_LIST":
-					RefreshProjectsList();
+					// The work orders first: they read the system database here, and the list reads it on a pool thread.
 					tlbrEnterpriseProjectGroups.RefreshWorkOrders(null);
+					RefreshProjectsList();
 					break;
 
 				case "PROJECT_TEMPLATE_CONTROL":

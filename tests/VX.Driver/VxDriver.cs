@@ -254,11 +254,12 @@ namespace VX.Tests
         private static bool HasButton(Control control) =>
             control.Controls.Cast<Control>().Any(c => c is IButtonControl || HasButton(c));
 
+        /// <summary>What a dialog shows: its labels and buttons, and the report of a read-only text box (not what a user types).</summary>
         private static IEnumerable<string> Texts(Control control)
         {
             foreach (Control child in control.Controls)
             {
-                if (!string.IsNullOrWhiteSpace(child.Text) && !(child is TextBoxBase)) yield return child.Text.Trim();
+                if (!string.IsNullOrWhiteSpace(child.Text) && !(child is TextBoxBase box && !box.ReadOnly)) yield return child.Text.Trim();
                 foreach (string text in Texts(child)) yield return text;
             }
         }

@@ -83,7 +83,9 @@ namespace VX.Tests
                 // access only): the panel as Refresh list (REFRESH_PROJECT_LIST, on for the viewer) fills it, shown as the view does
                 Click("REFRESH_PROJECT_LIST");
                 ListView orders = (ListView)Get(Get(Main, "tlbrEnterpriseProjectGroups"), "workOrdersList");
-                yield return Until("the enterprise work orders", () => orders.Items.Count > 0, 30);
+                // (and the project list, which the click reads on a pool thread: the upload dialog below reads the same system
+                // database, and while two threads read it, one of them failed and VX ended in native code)
+                yield return Until("the enterprise work orders", () => orders.Items.Count > 0 && !(Get(Main, "refreshListTask") is Task list && !list.IsCompleted), 30);
                 Post(() => Call(Main, "EnterpriseWorkOrderControlVisibility", true));
                 yield return null;
                 Shot("enterprise-view");
