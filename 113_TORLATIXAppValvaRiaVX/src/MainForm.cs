@@ -525,8 +525,10 @@ namespace TORLATIX.App.ValvaRia.VX {
                     wizard.CurrentProject = WCProject.CurrentProject;
                     wizard.ShowDialog((IWin32Window)this);
 
-                    // The refresh runs whether or not the wizard imported anything.
-                    RunFunction_ProjectRefresh();
+                    // No refresh when the project is opened again below: the refresh loads the windows' lists in
+                    // the background, and the reopen would close the project under those loads.
+                    if (!(wizard.ImportedJob.IsValid() && wizard.ImportedVariant.IsValid() && wizard.CurrentProject != null))
+                        RunFunction_ProjectRefresh();
 
                     if (wizard.ImportedJob.IsValid() && wizard.ImportedVariant.IsValid()) {
                         // The selected job tag is cleared before the project is reopened, so the
