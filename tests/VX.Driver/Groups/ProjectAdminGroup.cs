@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace VX.Tests
@@ -70,11 +71,19 @@ namespace VX.Tests
             yield return Until("the project open from the list", () => Project != null, 60);
             Note("opened from the list", (string)Project.ThisProject.PRJ_Key + " " + Sections());
             // refresh project and refresh list
+            // (the refresh loads the section list again in the background, the list reads the system database on a pool
+            // thread: each is waited for, as its user waits for the lists, before what reads the same database goes on)
+            yield return Until("the section window", () => Window("SectionForm") != null, 30);
+            object sections = Get(Window("SectionForm"), "sectionsControl");
+            yield return Until("the sections listed", () => ((dynamic)Get(sections, "Grid")).Rows.Count > 0, 30);
+            object first = ((dynamic)Get(sections, "Grid")).Rows[0].ListObject;
             Post(() => Call(Main, "RunFunction_ProjectRefresh"));
-            yield return Pause(3);
+            foreach (object step in Refreshed(sections, first)) yield return step;
             Note("refreshed", Project == null ? "no project" : (string)Project.ThisProject.PRJ_Key + " " + Sections());
             Post(() => Call(Main, "RefreshProjectsList"));
-            yield return Pause(2);
+            yield return Until("the project list read", () => !(Get(Main, "refreshListTask") is Task read && !read.IsCompleted), 30);
+            // (then VX fills the list on its thread)
+            yield return null;
             var shown = new List<string>();
             foreach (dynamic group in ((dynamic)Get(Main, "tlbrProjectGroups")).Groups)
                 foreach (dynamic item in group.Items)
