@@ -29,8 +29,13 @@ namespace VX.Tests
             // (a lateral window opened before L3 was written lists it after the project's refresh, as its user refreshes)
             if (!Listed(list).Split(',').Contains("L3"))
             {
+                // (the refresh loads the section window's list again too, in the background: the lateral's save below
+                // writes the table that load reads)
+                object sections = Get(Window("SectionForm"), "sectionsControl");
+                object first = ((dynamic)Get(sections, "Grid")).Rows[0].ListObject;
                 Post(() => Call(Main, "RunFunction_ProjectRefresh"));
                 yield return Until("L3 listed", () => Listed(list).Split(',').Contains("L3"), 30);
+                foreach (object step in Refreshed(sections, first)) yield return step;
             }
             dynamic listActions = Get(Get(list, "objectList"), "ActionPanel");
             // the list's pane (its tab in the window's tab group with the history and scoring panes) shown, drawn with L3
