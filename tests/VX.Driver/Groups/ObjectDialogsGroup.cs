@@ -190,6 +190,9 @@ namespace VX.Tests
             // (the dialog refuses to move every inspection of a section: its message is answered)
             yield return null;
             yield return Until("the refusal answered", () => Window("VXMessageBox") == null, 10);
+            object nodes = Window("NodeForm") == null ? null : Get(Window("NodeForm"), "nodesControl");
+            object unmoved = ((dynamic)Get(list, "Grid")).Rows[0].ListObject;
+            object unmovedNode = nodes == null || ((dynamic)Get(nodes, "Grid")).Rows.Count == 0 ? null : ((dynamic)Get(nodes, "Grid")).Rows[0].ListObject;
             Post(() =>
             {
                 moved.SelectedItems.Clear();
@@ -200,6 +203,11 @@ namespace VX.Tests
             });
             yield return Until("the inspection moved", () => !dialog.Visible, 20);
             Note("moved inspection", Rows(inspections));
+            // (the move refreshes the project as well: its loads of the lists end first, so that those waited for below
+            // are the combine's)
+            foreach (object step in Refreshed(list, unmoved)) yield return step;
+            if (nodes != null)
+                foreach (object step in Refreshed(nodes, unmovedNode)) yield return step;
 
             Post(() => Call(Main, "RunFunction_CombineAbandoned"));
             yield return ForDialog("MultiCombineInspectionDialog", 20);
@@ -208,7 +216,6 @@ namespace VX.Tests
             Note("combine", ((DataGridView)Get(dialog, "grdMain")).Rows.Count + " rows: " + ((Label)Get(dialog, "lblNoData")).Text + " shown=" + ((Label)Get(dialog, "lblNoData")).Visible);
             // (the combine ends with the project's refresh: the open windows' lists are loaded again in the background, from
             // the project that is current then, and the global meta editor makes another one current while it is open)
-            object nodes = Window("NodeForm") == null ? null : Get(Window("NodeForm"), "nodesControl");
             object firstSection = ((dynamic)Get(list, "Grid")).Rows[0].ListObject;
             object firstNode = nodes == null || ((dynamic)Get(nodes, "Grid")).Rows.Count == 0 ? null : ((dynamic)Get(nodes, "Grid")).Rows[0].ListObject;
             Post(() => ((Button)Get(dialog, "cmdCancel")).PerformClick());
