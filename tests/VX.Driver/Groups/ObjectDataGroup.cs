@@ -29,11 +29,15 @@ namespace VX.Tests
             Note("rounded values", ObjectDialogsGroup.Rows("SELECT OBJ_FromNodeDepth FROM SECTION WHERE OBJ_Key = 'H1' UNION ALL SELECT OBJ_DepthToInvert FROM NODE WHERE OBJ_Key = 'S1'"));
 
             // reset sort order: the gaps closed, in the order the objects had (its progress window runs it, its result box is answered)
+            object unordered = ((dynamic)Get(Get(Window("SectionForm"), "sectionsControl"), "Grid")).Rows[0].ListObject;
             RunTool("REORDER_SORTORDER");
             yield return ForDialog("MessageBoxForm", 30);
             Dialog.DialogResult = DialogResult.OK;
             string nodes = "SELECT OBJ_Key || ':' || OBJ_SortOrder FROM NODE ORDER BY OBJ_Key";
             yield return Until("the sort order reset", () => ObjectDialogsGroup.Rows(nodes) == "S1:1|S2:2|S3:3", 30);
+            // (then it refreshes the project, which loads the section list again in the background: the sort below writes
+            // the sort orders that load reads, and the replacement's wait must not take that load for its own)
+            foreach (object step in Refreshed(Get(Window("SectionForm"), "sectionsControl"), unordered)) yield return step;
             Note("sort order reset", ObjectDialogsGroup.Rows(Sections) + " " + ObjectDialogsGroup.Rows(nodes));
 
             // sort by length, longest first (the sort button stays off until a field is chosen), then shortest first again
@@ -99,9 +103,13 @@ namespace VX.Tests
             ObjectDialogsGroup.Rows("UPDATE SECTION SET OBJ_FromNodeDepth = @p0, OBJ_ToNodeDepth = @p1, OBJ_Shape_WKT = @p2 WHERE OBJ_Key = 'H1'", 1.5, 2, "LINESTRING (1001 2001, 1029 1999)");
             ObjectDialogsGroup.Rows("UPDATE SECTION SET OBJ_FromNodeDepth = @p0, OBJ_ToNodeDepth = @p1, OBJ_Shape_WKT = @p2 WHERE OBJ_Key = 'H2'", 2.2, 3, "LINESTRING (1031 2001, 1059 1999)");
             string inverts = "SELECT OBJ_Key || ':' || ifnull(OBJ_FromNodeInvert, '') || '/' || ifnull(OBJ_ToNodeInvert, '') FROM SECTION WHERE OBJ_Type = 'SEC' UNION ALL SELECT OBJ_Key || ':' || ifnull(OBJ_NodeInvert, '') FROM NODE ORDER BY 1";
+            object uncalculated = ((dynamic)Get(Get(Window("SectionForm"), "sectionsControl"), "Grid")).Rows[0].ListObject;
             RunTool("CALCULATE_INVERT_LEVELS");
             yield return Until("the invert levels", () => ObjectDialogsGroup.Rows(inverts).StartsWith("H1:98.5/97|H2:96.8/95|S1:97.5"), 30);
             Note("invert levels", ObjectDialogsGroup.Rows(inverts));
+            // (the calculation ends with the project's refresh: its load of the section list ends before the clear's, which
+            // is waited for below)
+            foreach (object step in Refreshed(Get(Window("SectionForm"), "sectionsControl"), uncalculated)) yield return step;
             string lines = "SELECT OBJ_Key || ' ' || OBJ_Shape_WKT FROM SECTION WHERE OBJ_Type = 'SEC' ORDER BY OBJ_Key";
             string unsnapped = ObjectDialogsGroup.Rows(lines);
             RunTool("SNAP_PIPES_TO_NODES");
