@@ -62,8 +62,13 @@ namespace VX.Tests
             yield return null;
             Shot("merge-done");
             Note("merge finish", (string)Get(wizard, "m_finishText"));
+            // (the wizard's end refreshes the project, and so does the drone import's: each loads the section list again in
+            // the background, each load ends before the next step, and the last before the next group opens another project)
+            object sections = Get(Window("SectionForm"), "sectionsControl");
+            object unmerged = ((dynamic)Get(sections, "Grid")).Rows[0].ListObject;
             Post(((Button)Get(wizard, "btnFinish")).PerformClick);
             yield return Until("the merge wizard closed", () => !wizard.Visible, 10);
+            foreach (object step in Refreshed(sections, unmerged)) yield return step;
 
             // drone import (DRONE_IMPORT's case) into the open project: a package of one tagged flight (its .efly file, a
             // trajectory at 3 m a second, a video, a picture), then the same package once more, which is refused
@@ -80,6 +85,7 @@ namespace VX.Tests
     { ""name"": ""MH1"", ""comment"": """", ""tags"": [ ""start_inspection"" ], ""perspectives"": [ { ""cameraImage"": """", ""time"": ""1"" } ] },
     { ""name"": ""POI 2"", ""comment"": ""crack"", ""tags"": [], ""perspectives"": [ { ""cameraImage"": ""p.jpg"", ""time"": ""2"" } ] },
     { ""name"": ""MH2"", ""comment"": """", ""tags"": [ ""stop_inspection"" ], ""perspectives"": [ { ""cameraImage"": """", ""time"": ""3"" } ] } ] } ] } }");
+            object undroned = ((dynamic)Get(sections, "Grid")).Rows[0].ListObject;
             for (int i = 0; i < 2; i++)
             {
                 Post(() => Call(Main, "ExecuteTool", ((dynamic)Get(Main, "tlbrManager")).Tools["DRONE_IMPORT"]));
@@ -99,6 +105,8 @@ namespace VX.Tests
                 Post(((Button)Get(drone, "btnFinish")).PerformClick);
                 yield return Until("the drone wizard closed", () => !drone.Visible, 10);
             }
+            // (the second import imports nothing, and does not refresh)
+            foreach (object step in Refreshed(sections, undroned)) yield return step;
         }
 
         private static void Set(object owner, string property, object value) => owner.GetType().GetProperty(property).SetValue(owner, value);
