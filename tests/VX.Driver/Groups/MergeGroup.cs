@@ -85,9 +85,9 @@ namespace VX.Tests
     { ""name"": ""MH1"", ""comment"": """", ""tags"": [ ""start_inspection"" ], ""perspectives"": [ { ""cameraImage"": """", ""time"": ""1"" } ] },
     { ""name"": ""POI 2"", ""comment"": ""crack"", ""tags"": [], ""perspectives"": [ { ""cameraImage"": ""p.jpg"", ""time"": ""2"" } ] },
     { ""name"": ""MH2"", ""comment"": """", ""tags"": [ ""stop_inspection"" ], ""perspectives"": [ { ""cameraImage"": """", ""time"": ""3"" } ] } ] } ] } }");
-            object undroned = ((dynamic)Get(sections, "Grid")).Rows[0].ListObject;
             for (int i = 0; i < 2; i++)
             {
+                object undroned = ((dynamic)Get(sections, "Grid")).Rows[0].ListObject;
                 Post(() => Call(Main, "ExecuteTool", ((dynamic)Get(Main, "tlbrManager")).Tools["DRONE_IMPORT"]));
                 yield return ForDialog("DroneImporterWizard", 10);
                 Form drone = Dialog;
@@ -104,9 +104,9 @@ namespace VX.Tests
                 Note("drone finish " + i, (string)Get(drone, "m_finishText"));
                 Post(((Button)Get(drone, "btnFinish")).PerformClick);
                 yield return Until("the drone wizard closed", () => !drone.Visible, 10);
+                // (the refused one as well: it counts its package as imported)
+                foreach (object step in Refreshed(sections, undroned)) yield return step;
             }
-            // (the second import imports nothing, and does not refresh)
-            foreach (object step in Refreshed(sections, undroned)) yield return step;
         }
 
         private static void Set(object owner, string property, object value) => owner.GetType().GetProperty(property).SetValue(owner, value);
