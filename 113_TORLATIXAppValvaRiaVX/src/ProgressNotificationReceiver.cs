@@ -39,6 +39,10 @@ namespace TORLATIX.App.ValvaRia.VX
 		private List<string> m_Notifications = new List<string>();
 		private Color m_OriginalTextColor;
 		private ToolTip m_ProgressBarToolTip;
+		// The main window's thread, where the receiver is made, and its message loop: notifications raised on another
+		// thread (before the window has a handle, InvokeRequired is false there too) are handled on it.
+		private readonly System.Threading.Thread m_UiThread = System.Threading.Thread.CurrentThread;
+		private readonly System.Threading.SynchronizationContext m_UiContext = System.Threading.SynchronizationContext.Current;
 
 		public ProgressNotificationReceiver(Form form, UltraStatusPanel labelControl, UltraStatusPanel progressControl)
 		{
@@ -106,6 +110,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
 		private void ProgressNotification_NewProgressEvent(ProgressNotificationInfo e)
 		{
+			if (System.Threading.Thread.CurrentThread != m_UiThread) { m_UiContext.Post(_ => ProgressNotification_NewProgressEvent(e), null); return; }
 			try
 			{
 				ResetAnimation();
@@ -118,8 +123,6 @@ namespace TORLATIX.App.ValvaRia.VX
 
 				if (_labelControl != null && e.TextTranslated != "")
 				{
-					// The label is updated on the status bar's UI thread, because notifications
-					// may come from other threads.
 					_labelControl.UltraStatusBar.BeginInvokeIfRequired(() =>
 					{
 						_labelControl.Text = e.TextTranslated;
@@ -172,6 +175,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
 		private void ProgressNotification_NewFatalExceptionEvent(ProgressNotificationInfo e)
 		{
+			if (System.Threading.Thread.CurrentThread != m_UiThread) { m_UiContext.Post(_ => ProgressNotification_NewFatalExceptionEvent(e), null); return; }
 			ResetAnimation();
 
 			m_Notifications.Add($"{DateTime.Now.ToString("HH:mm:ss")}: {e.TextTranslated}");
@@ -212,6 +216,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
 		private void ProgressNotification_NewExceptionEvent(ProgressNotificationInfo e)
 		{
+			if (System.Threading.Thread.CurrentThread != m_UiThread) { m_UiContext.Post(_ => ProgressNotification_NewExceptionEvent(e), null); return; }
 			ResetAnimation();
 
 			m_Notifications.Add($"{DateTime.Now.ToString("HH:mm:ss")}: {e.TextTranslated}");
