@@ -122,14 +122,16 @@ namespace VX.Tests
                     string Last(string key) => lines.LastOrDefault(l => l.StartsWith(key)) is string line ? line.Substring(0, Math.Min(line.Length, 400)) : "-";
                     // a start that ended before its groups were done (or, with none, before it settled): the exception or native
                     // crash it ended with, as VX printed it, with the libraries of its native frames ("0x… - /usr/lib/libX11.so.6 :
-                    // XFlush", as library:function), its exception and managed frames (else the last it printed)
+                    // XFlush" as libX11.so.6:XFlush, once for frames in a row alike), its exception and managed frames (else the
+                    // last it printed)
                     bool done = lines.Any(l => run == null ? l.StartsWith("settled") : l == "group " + run + " = done");
                     string[] printed = Output.Substring(outputBefore).Split('\n').Select(l => l.Trim())
-                        .Select(l => System.Text.RegularExpressions.Regex.Match(l, @"^0x[0-9a-f]+ - (\S*\.so[^\s:]*)(?: : (\S+))?") is var native && native.Success
+                        .Select(l => System.Text.RegularExpressions.Regex.Match(l, @"^0x[0-9a-f]+ - (/\S+)(?: : (\S+))?") is var native && native.Success
                             ? "native " + Path.GetFileName(native.Groups[1].Value) + ":" + native.Groups[2].Value.Replace("(null)", "") : l).ToArray();
                     int at = Array.FindLastIndex(printed, l => l.Contains("Got a SIG") || l.Contains("Unhandled Exception"));
-                    IEnumerable<string> shown = at < 0 ? printed.Skip(Math.Max(0, printed.Length - 6))
-                        : printed.Skip(at).Where((l, i) => i == 0 || l.StartsWith("native ") || l.StartsWith("at ") || l.Contains("Exception")).Take(16);
+                    string[] kept = printed.Skip(Math.Max(at, 0)).Where((l, i) => i == 0 || (l.StartsWith("native ") && !l.StartsWith("native mono:"))
+                        || l.StartsWith("at ") || l.Contains("Exception")).ToArray();
+                    IEnumerable<string> shown = at < 0 ? printed.Skip(Math.Max(0, printed.Length - 6)) : kept.Where((l, i) => i == 0 || l != kept[i - 1]).Take(16);
                     string crash = done ? "" : " | " + string.Join(" ", shown);
                     File.AppendAllText(summary, "VX start " + (run ?? "(no group)") + ": ended " + ended + " | " + Last("group ") + " | " + Last("timeout ") + " | " + Last("thrown ") + crash + Environment.NewLine);
                 }
