@@ -344,9 +344,11 @@ namespace VX.Tests
             foreach (object step in Job("catalog validation", CatalogValidation(editor, catalog))) yield return step;
             remark = ((DataSet)catalog.CatalogBase).Tables["BASECODE"].Rows.Cast<DataRow>().First(r => (string)r["BC_Code"] == "BDX");
             remark["BC_Code"] = "BDB";
-            Post(() => Call(editor, "menuItemFileSave_Click", editor, EventArgs.Empty));
-            yield return null;
-            yield return null;
+            bool saved = false;
+            Post(() => { Call(editor, "menuItemFileSave_Click", editor, EventArgs.Empty); saved = true; });
+            // (the save's progress lets the ticks go on, and it ends in a message box: under Mono a close that came while the
+            // box was up did nothing, the editor being disabled under it, and the close's wait took the save's box for its question)
+            yield return For("the catalog saved again", () => saved);
             // the editor closed (it asks first), as its user leaves it
             Post(editor.Close);
             yield return ForDialog("VXMessageBox", 10);
