@@ -525,12 +525,13 @@ namespace TORLATIX.App.ValvaRia.VX {
                     wizard.CurrentProject = WCProject.CurrentProject;
                     wizard.ShowDialog((IWin32Window)this);
 
+                    bool imported = wizard.ImportedJob.IsValid() && wizard.ImportedVariant.IsValid();
                     // No refresh when the project is opened again below: the refresh loads the windows' lists in
                     // the background, and the reopen would close the project under those loads.
-                    if (!(wizard.ImportedJob.IsValid() && wizard.ImportedVariant.IsValid() && wizard.CurrentProject != null))
+                    if (!imported || wizard.CurrentProject == null)
                         RunFunction_ProjectRefresh();
 
-                    if (wizard.ImportedJob.IsValid() && wizard.ImportedVariant.IsValid()) {
+                    if (imported) {
                         // The selected job tag is cleared before the project is reopened, so the
                         // overview cannot keep pointing at a job from before the import.
                         WorkOrderCurrentJob.Tag = null;

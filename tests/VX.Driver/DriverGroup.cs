@@ -204,6 +204,9 @@ namespace VX.Tests
             yield return Until("the list reloaded", () => grid.Rows.Count > 1 && !ReferenceEquals(grid.Rows[0].ListObject, first), 30);
         }
 
+        /// <summary>Whether Refresh list's read of the system database (RefreshProjectsList, on a pool thread) has ended, or none ran.</summary>
+        protected bool ProjectListRead => !(Get(Main, "refreshListTask") is System.Threading.Tasks.Task read && !read.IsCompleted);
+
         /// <summary>The sections chosen one after the other in the section window's list, as clicks on their rows choose them.</summary>
         protected IEnumerable<object> ChooseSections(Form sectionForm, params string[] keys)
         {

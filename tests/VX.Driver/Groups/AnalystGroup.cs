@@ -169,11 +169,11 @@ namespace VX.Tests
             Shot("rating-done");
             // (its end refreshes the project, which loads the section list again in the background: the ratings pane is
             // read once it has, as the refresh left it)
-            dynamic sections = Get(Get(Project.SectionForm, "sectionsControl"), "Grid");
-            object first = sections.Rows[0].ListObject;
+            object sections = Get(Project.SectionForm, "sectionsControl");
+            object first = ((dynamic)Get(sections, "Grid")).Rows[0].ListObject;
             Press(dialog, "btnFinish");
             yield return For("the rating dialog closed", () => !dialog.Visible);
-            yield return For("the section list reloaded", () => sections.Rows.Count > 1 && !ReferenceEquals(sections.Rows[0].ListObject, first));
+            foreach (object step in Refreshed(sections, first)) yield return step;
             yield return null;
             Note("scored", Grades(entity));
             Note("statistics", Statistics(entity));

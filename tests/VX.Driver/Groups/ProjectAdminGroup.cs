@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace VX.Tests
@@ -81,7 +80,7 @@ namespace VX.Tests
             foreach (object step in Refreshed(sections, first)) yield return step;
             Note("refreshed", Project == null ? "no project" : (string)Project.ThisProject.PRJ_Key + " " + Sections());
             Post(() => Call(Main, "RefreshProjectsList"));
-            yield return Until("the project list read", () => !(Get(Main, "refreshListTask") is Task read && !read.IsCompleted), 30);
+            yield return Until("the project list read", () => ProjectListRead, 30);
             // (then VX fills the list on its thread)
             yield return null;
             var shown = new List<string>();

@@ -85,7 +85,7 @@ namespace VX.Tests
                 ListView orders = (ListView)Get(Get(Main, "tlbrEnterpriseProjectGroups"), "workOrdersList");
                 // (and the project list, which the click reads on a pool thread: the upload dialog below reads the same system
                 // database, and while two threads read it, one of them failed and VX ended in native code)
-                yield return Until("the enterprise work orders", () => orders.Items.Count > 0 && !(Get(Main, "refreshListTask") is Task list && !list.IsCompleted), 30);
+                yield return Until("the enterprise work orders", () => orders.Items.Count > 0 && ProjectListRead, 30);
                 Post(() => Call(Main, "EnterpriseWorkOrderControlVisibility", true));
                 yield return null;
                 Shot("enterprise-view");
