@@ -16,8 +16,8 @@
 //                                    ServiceConfig.xml (licence server stand-in), the system
 //                                    database sys/WCSYS.DB3 and ValvaRiaVX/Config/Program.config naming it
 // The system database holds one user group and the user the login dialog's "Operator" choice signs in with
-// (its password is the dialog's: the user name in lower case), stored encrypted as the login reads it, and the data
-// dictionary of the four models (their tables and columns).
+// (its password is the dialog's: the user name in lower case), stored encrypted as the login reads it, the system
+// types (TYPE) and the data dictionary of the four models (their tables and columns).
 // Usage: mono VXInstall.exe <dir> [licence port] [web port] [VX build folder]
 using System;
 using System.IO;
@@ -33,6 +33,7 @@ using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
+using TORLATIX.ValvaRia.Template;
 
 namespace VXInstall
 {
@@ -409,6 +410,21 @@ namespace VXInstall
             User user = system.NewUser(UserName, new CryptoCoder().EncryptString(UserName.ToLowerInvariant()));
             user.Data.USER_UserGroup_FK = group.PrimaryKey;
             system.Insert(user);
+            // the system types a shipped system database lists (TYPE: the countries, languages, currencies and the other
+            // type lists the windows choose from), those the program knows from its older databases (ReverseCompatibilityHelper)
+            TemplateConversionEx.InitConversionOnUpgrade();
+            var systemTypes = (System.Collections.Generic.List<ReverseCompatibilityHelper.SystemType>)typeof(ReverseCompatibilityHelper)
+                .GetProperty("_systemTypes", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            foreach (string name in systemTypes.Select(t => t.Name).Distinct())
+                foreach (ReverseCompatibilityHelper.SystemType systemType in ReverseCompatibilityHelper.GetSystemType(name))
+                {
+                    _Type type = system.NewType(name, systemType.Code);
+                    type.Data.TYP_Description = systemType.Description;
+                    type.Data.TYP_SortOrder = systemType.SortOrder;
+                    type.Data.TYP_IsSystem = true;
+                    type.BypassSortOrder = type.BypassSysData = true;
+                    system.Insert(type);
+                }
             // the data dictionary a shipped system database holds: each model's tables (TABLEDIR) and their columns
             // (VXCOLUMN) in creation order, which the database copies go by (DatabaseTransfer.Copy: MetaDB's index transfer)
             foreach (string model in new[] { "WCSYS", "WCUSER", "WCMETA", "WCCAT" })

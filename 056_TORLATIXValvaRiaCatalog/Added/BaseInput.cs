@@ -174,7 +174,7 @@ namespace TORLATIX.Core.UI
                 if (m_bitMask != null)
                 {
                     long bits = 0;
-                    foreach (int index in m_bitMask.CheckedIndices) bits |= CoreLib.ToLong(m_items[index].Value, 0L);
+                    foreach (int index in m_bitMask.CheckedIndices) bits |= Bit(index);
                     return bits;
                 }
                 if (m_input is ComboBox combo && m_items != null)
@@ -190,7 +190,7 @@ namespace TORLATIX.Core.UI
                     long bits = CoreLib.ToLong(value, 0L);
                     for (int i = 0; i < m_items.Count; i++)
                     {
-                        long bit = CoreLib.ToLong(m_items[i].Value, 0L);
+                        long bit = Bit(i);
                         m_bitMask.SetItemChecked(i, bit != 0 && (bits & bit) == bit);
                     }
                     return;
@@ -240,6 +240,9 @@ namespace TORLATIX.Core.UI
             foreach (var item in m_items) m_bitMask.Items.Add(item.Text);
             ExpandBitMask(true);
         }
+
+        /// <summary>A bit mask item's bit: its value, or, where it has none, the bit of its position in the list.</summary>
+        private long Bit(int index) => m_items[index].Value == null ? 1L << index : CoreLib.ToLong(m_items[index].Value, 0L);
 
         private void BeginInvokeTextChanged()
         {

@@ -1584,7 +1584,7 @@ namespace TORLATIX.App.ValvaRia.VX
         /// Writes the loaded catalog as XML into targetFolder. The DataSet is built from the schema
         /// at schemaFilePath, and catalogEditor.ExportCatalog fills it for the given version (1, 2
         /// and 3 use the VX_Catalog schemas, 4 uses WCCAT.xsd). When encryptCatalog is set, a
-        /// second, unencrypted export is also converted into a "version4" subfolder. With silent
+        /// second, unencrypted export is also converted into a "Version4" subfolder. With silent
         /// set, no prompts or result boxes appear and the recent list is not touched.
         /// </summary>
         public void ExportCatalogToXML(string targetFolder, string schemaFilePath, int version = 3,
@@ -1651,7 +1651,7 @@ namespace TORLATIX.App.ValvaRia.VX
                         {
                             // The second export goes to a temporary ".$$$" file next to the
                             // catalog. CatalogConverter reads it from there and writes its result
-                            // into targetFolder\version4.
+                            // into targetFolder\Version4.
                             tmpCompressedPath = catalogFilePath + ".$$$";
                             // A fresh DataSet is needed because the first ExportCatalog call
                             // already filled the old one. Reusing it would merge both exports.
@@ -1666,12 +1666,12 @@ namespace TORLATIX.App.ValvaRia.VX
                             dsCatalog.WriteXml(tmpCompressedPath);
                             // CreateDirectory would also succeed on an existing folder; the check
                             // only avoids a needless call.
-                            if (!Directory.Exists(Path.Combine(targetFolder, "version4")))
+                            if (!Directory.Exists(Path.Combine(targetFolder, "Version4")))
                             {
-                                Directory.CreateDirectory(Path.Combine(targetFolder, "version4"));
+                                Directory.CreateDirectory(Path.Combine(targetFolder, "Version4"));
                             }
 
-                            CatalogConverter.ConvertXmlFile(tmpCompressedPath, Path.Combine(targetFolder, "version4"));
+                            CatalogConverter.ConvertXmlFile(tmpCompressedPath, Path.Combine(targetFolder, "Version4"));
 
                             File.Delete(tmpCompressedPath);
                         }
