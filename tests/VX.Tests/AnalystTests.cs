@@ -1,4 +1,6 @@
+using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using Xunit;
 
 namespace VX.Tests
@@ -11,12 +13,35 @@ namespace VX.Tests
 
         public AnalystTests(ProjectsRun vx) => this.vx = vx;
 
+        /// <summary>
+        /// The observation catalog editor: the installed catalog, its general remark BDB renamed BDX, saved over its file
+        /// (the editor keys each table's rows by its first column, the key) with its converted copy in Version4, where the
+        /// scoring reads it, and opened again: the same catalog with its country, language, style (a bit mask by position),
+        /// parameters and ratings. The second save sets BDB back.
+        /// </summary>
         [Fact]
         public void The_catalog_editor_saves_a_changed_code_and_opens_it_again()
         {
             Assert.True(vx.Seen.ContainsKey("job catalog editor"), string.Join(" | ", vx.Seen));
-            Assert.Equal("BAB,BCD,BCE,BDB,SA", vx.Seen["catalog loaded"].Split('=')[1]);
-            Assert.Equal("BAB,BCD,BCE,BDX,SA", vx.Seen["catalog reopened"].Split('=')[1]);
+            Assert.Equal("WRC_MSCC-5_UK_ENG_SEC codes=BAB,BCD,BCE,BDB,SA", vx.Seen["catalog loaded"]);
+            Assert.Equal("UK ENG style=4 PARAM=3 PARAMX=5 RATING=2 BAB=COL_ID_CLK1,COL_ID_CLK2", vx.Seen["catalog loaded content"]);
+            Assert.StartsWith("Catalog Editor Catalog successfully exported/saved!", vx.Seen["catalog save box"]);
+            Assert.DoesNotContain(vx.Seen.Values, v => v.Contains("Catalog Editor - Error"));
+            Assert.Equal("written BAB:COL_ID_CLK1+COL_ID_CLK2,BCD:,BCE:COL_ID_REMARKS,BDX:COL_ID_REMARKS,SA:COL_ID_REMARKS", vx.Seen["catalog version4"]);
+            Assert.Equal("WRC_MSCC-5_UK_ENG_SEC codes=BAB,BCD,BCE,BDX,SA", vx.Seen["catalog reopened"]);
+            Assert.Equal(vx.Seen["catalog loaded content"], vx.Seen["catalog reopened content"]);
+            // what the saves left: the one catalog file, set back, with every row; the copy in Version4 only
+            string catalogs = Path.Combine(vx.Folder, "docs", "Common", "Catalogs");
+            Assert.Equal(new[] { "WRC_MSCC-5_UK_ENG_SEC.xml" }, Directory.GetFiles(catalogs, "*.xml").Select(Path.GetFileName));
+            Assert.DoesNotContain("version4", Directory.GetDirectories(catalogs).Select(Path.GetFileName));
+            XElement[] rows = XDocument.Load(Path.Combine(catalogs, "WRC_MSCC-5_UK_ENG_SEC.xml")).Root.Elements().ToArray();
+            string Value(XElement row, string column) => (string)row.Elements().FirstOrDefault(e => e.Name.LocalName == column);
+            XElement header = rows.Single(r => r.Name.LocalName == "CATALOG");
+            Assert.Equal("UK ENG 4", $"{Value(header, "CAT_Country")} {Value(header, "CAT_Language")} {Value(header, "CAT_Style")}");
+            string[] parameters = rows.Where(r => r.Name.LocalName == "PARAM").Select(r => Value(r, "PARAM_PK")).ToArray();
+            Assert.Equal(3, parameters.Length);
+            Assert.Equal(2, rows.Count(r => r.Name.LocalName == "RATING"));
+            Assert.Equal(5, rows.Count(r => r.Name.LocalName == "PARAMX" && parameters.Contains(Value(r, "PX_Param_FK"))));
         }
 
         /// <summary>

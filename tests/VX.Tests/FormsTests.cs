@@ -20,14 +20,14 @@ namespace VX.Tests
         }
 
         /// <summary>
-        /// Issue 20, job 6 (in the ObjectDialogs group, after the Analyst group made the rehab catalog Rehab_TEST__ with
+        /// Issue 20, job 6 (in the ObjectDialogs group, after the Analyst group made the rehab catalog Rehab_TEST_USA_ENG with
         /// CIPP/SHL under LIN): the section window's mass planning offers the current variant's catalog methods for
         /// the codes of the sections' latest inspections.
         /// </summary>
         [Fact]
         public void Mass_planning_offers_the_rehab_catalogs_methods()
         {
-            Assert.StartsWith("TEST__ (v", vx.Seen["massplanning catalog"]);
+            Assert.StartsWith("TEST_USA_ENG (v", vx.Seen["massplanning catalog"]);
             // (the group LIN, then its methods in the catalog file's order)
             Assert.StartsWith("Damages BAB:2,BCD:2,BDB:2 methods LIN,", vx.Seen["massplanning"]);
             Assert.Equal(new[] { "CIPP", "SHL" }, vx.Seen["massplanning"].Split(',').Skip(3).OrderBy(m => m));

@@ -299,7 +299,8 @@ namespace VX.Tests
         /// The observation catalog editor (MAIN_CATALOGS): RunFunction_CatalogEditor asks the licence for CATALOGPLUS,
         /// then creates NewCatalogEditor, keeps it as the main window's editor and shows it; the run starts there. The
         /// installed catalog is opened from the editor's recent list (the user opened it before), a code is changed, the
-        /// catalog saved (beside the file it came from), opened again, and the code set back and saved.
+        /// catalog saved (beside the file it came from, with its converted copy in Version4), opened again, and the code set
+        /// back and saved.
         /// </summary>
         private IEnumerable<object> CatalogEditor()
         {
@@ -325,20 +326,30 @@ namespace VX.Tests
             yield return null;
             Shot("catalog-editor");
             Note("catalog loaded", (string)catalog.CatalogName + " codes=" + Codes(catalog));
+            Note("catalog loaded content", Content(catalog));
             // the user changes the code of the general remark and saves
             DataRow remark = ((DataSet)catalog.CatalogBase).Tables["BASECODE"].Rows.Cast<DataRow>().First(r => (string)r["BC_Code"] == "BDB");
             remark["BC_Code"] = "BDX";
-            Post(() => Call(editor, "menuItemFileSave_Click", editor, EventArgs.Empty));
             DateTime saving = DateTime.Now.AddSeconds(-1);
-            yield return For("the catalog saved", () => Directory.GetFiles((string)environment.CatalogPath, "*.xml").Any(f => File.GetLastWriteTime(f) > saving));
+            Post(() => Call(editor, "menuItemFileSave_Click", editor, EventArgs.Empty));
+            // the save ends in its box (an error box of the export would come before it)
+            yield return ForDialog("VXMessageBox");
+            Note("catalog save box", Dialog.Text + " " + string.Join(" ", All(Dialog).Where(c => c.Visible && c is Label).Select(c => c.Text)));
+            Dialog.DialogResult = DialogResult.OK;
             yield return null;
             Note("catalog saved", string.Join(",", Directory.GetFiles((string)environment.CatalogPath, "*", SearchOption.AllDirectories).Select(Path.GetFileName)));
+            // its converted copy, as the scoring reads it (the catalog library's reader): the changed code with its parameters
+            string converted = Path.Combine((string)environment.CatalogPath, "Version4", "WRC_MSCC-5_UK_ENG_SEC.xml");
+            dynamic copy = Type.GetType("TORLATIX.ValvaRia.Catalog.WCCatalog, TORLATIX.ValvaRia.Catalog", true).GetMethod("ReadFromXml").Invoke(null, new object[] { converted });
+            Note("catalog version4", (File.GetLastWriteTime(converted) > saving ? "written " : "old ") + string.Join(",", ((IEnumerable)copy.OpCodes).Cast<dynamic>()
+                .Select(o => (string)o.OpCode + ":" + string.Join("+", ((IEnumerable)o.Parameters).Cast<dynamic>().Select(p => (string)p.ColumnId))).OrderBy(c => c)));
             // opened again from the file
             Post(() => Call(editor, "menuItemFileClose_Click", editor, EventArgs.Empty));
             yield return For("the catalog closed", () => !(bool)catalog.CatalogLoaded);
             Post(recent.PerformClick);
             yield return For("the catalog reloaded", () => (bool)catalog.CatalogLoaded);
             Note("catalog reopened", (string)catalog.CatalogName + " codes=" + Codes(catalog));
+            Note("catalog reopened content", Content(catalog));
             yield return ForDialog("VXMessageBox");
             Dialog.DialogResult = DialogResult.OK;
             foreach (object step in Job("catalog validation", CatalogValidation(editor, catalog))) yield return step;
@@ -390,6 +401,18 @@ namespace VX.Tests
 
         private static string Codes(dynamic catalog) =>
             string.Join(",", ((DataSet)catalog.CatalogBase).Tables["BASECODE"].Rows.Cast<DataRow>().Select(r => r["BC_Code"]).OrderBy(c => c));
+
+        /// <summary>What the editor holds of the catalog: its country, language and style, its parameter, parameter use and
+        /// rating rows, and the parameters of the crack (BAB).</summary>
+        private static string Content(dynamic catalog)
+        {
+            var data = (DataSet)catalog.CatalogBase;
+            DataRow header = data.Tables["CATALOG"].Rows[0];
+            object crack = data.Tables["BASECODE"].Rows.Cast<DataRow>().First(r => (string)r["BC_Code"] == "BAB")["BC_PK"];
+            return $"{header["CAT_Country"]} {header["CAT_Language"]} style={header["CAT_Style"]} PARAM={data.Tables["PARAM"].Rows.Count} PARAMX={data.Tables["PARAMX"].Rows.Count} "
+                + $"RATING={data.Tables["RATING"].Rows.Count} BAB=" + string.Join(",", data.Tables["PARAMX"].Rows.Cast<DataRow>().Where(r => Equals(r["PX_BaseCode_FK"], crack))
+                    .Select(r => r["PX_Column_ID"]).OrderBy(c => c));
+        }
 
         /// <summary>The observations' grades (code:structural/operational) and the statistics rows, as the database holds them.</summary>
         private static string Grades(dynamic entity)

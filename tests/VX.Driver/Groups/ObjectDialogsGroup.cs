@@ -32,7 +32,7 @@ namespace VX.Tests
 
         /// <summary>
         /// Issue 20, job 6: mass planning from the section window's work order module (PanelForWorkOrderPlanning). The
-        /// user shows its pane and enters its rehab catalog list: the current work order variant's catalog (Rehab_TEST__,
+        /// user shows its pane and enters its rehab catalog list: the current work order variant's catalog (Rehab_TEST_USA_ENG,
         /// made in the rehab catalog editor by the Analyst group before) is picked; Massplanning opens
         /// WorkOrderMassplanningDialog with the catalog's method groups for the observation codes of the sections'
         /// latest inspections. Read, then cancelled.
