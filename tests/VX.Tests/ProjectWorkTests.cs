@@ -13,8 +13,9 @@ namespace VX.Tests
         [Fact]
         public void A_new_project_is_made_on_the_installed_template_and_opens()
         {
-            // the wizard's settings page offers the installed catalog's standard and picks its catalog and template
-            Assert.Equal("P2|UK|ENG|WRC_MSCC-5", vx.Seen["new project: settings"]);
+            // the wizard's settings page offers the installed catalog's country, language (named as the system database lists them)
+            // and standard, and picks its catalog and template
+            Assert.Equal("P2|United Kingdom (UK)|English (ENG)|WRC_MSCC-5", vx.Seen["new project: settings"]);
             Assert.Equal("WRC_MSCC-5_UK_ENG_SEC|WRC_MSCC-5_UK_ENG_SEC|WRC_MSCC-5_UK_ENG_SEC|WRC_MSCC5_UK (v1, Metric)|True", vx.Seen["new project: catalogs and templates"]);
             // its database holds the project and its default job on that template and catalog
             Assert.StartsWith("P2|01|5e3a0c1d-7b11-4f0e-9a51-0c0ffee00001|5e3a0c1d-7b11-4f0e-9a51-0c0ffee000c1|", vx.Seen["new project: database"]);
