@@ -331,12 +331,15 @@ namespace VX.Tests
             DataRow remark = ((DataSet)catalog.CatalogBase).Tables["BASECODE"].Rows.Cast<DataRow>().First(r => (string)r["BC_Code"] == "BDB");
             remark["BC_Code"] = "BDX";
             DateTime saving = DateTime.Now.AddSeconds(-1);
-            Post(() => Call(editor, "menuItemFileSave_Click", editor, EventArgs.Empty));
-            // the save ends in its box (an error box of the export would come before it)
+            bool saved = false;
+            Post(() => { Call(editor, "menuItemFileSave_Click", editor, EventArgs.Empty); saved = true; });
+            // the save ends in its box (an error box of the export would come before it); the editor is closed only once
+            // the save has returned (its progress lets the driver's ticks go on: a close in the middle of its export
+            // cleared the tables under it)
             yield return ForDialog("VXMessageBox");
             Note("catalog save box", Dialog.Text + " " + string.Join(" ", All(Dialog).Where(c => c.Visible && c is Label).Select(c => c.Text)));
             Dialog.DialogResult = DialogResult.OK;
-            yield return null;
+            yield return For("the catalog saved", () => saved);
             Note("catalog saved", string.Join(",", Directory.GetFiles((string)environment.CatalogPath, "*", SearchOption.AllDirectories).Select(Path.GetFileName)));
             // its converted copy, as the scoring reads it (the catalog library's reader): the changed code with its parameters
             string converted = Path.Combine((string)environment.CatalogPath, "Version4", "WRC_MSCC-5_UK_ENG_SEC.xml");
@@ -355,7 +358,7 @@ namespace VX.Tests
             foreach (object step in Job("catalog validation", CatalogValidation(editor, catalog))) yield return step;
             remark = ((DataSet)catalog.CatalogBase).Tables["BASECODE"].Rows.Cast<DataRow>().First(r => (string)r["BC_Code"] == "BDX");
             remark["BC_Code"] = "BDB";
-            bool saved = false;
+            saved = false;
             Post(() => { Call(editor, "menuItemFileSave_Click", editor, EventArgs.Empty); saved = true; });
             // (the save's progress lets the ticks go on, and it ends in a message box: under Mono a close that came while the
             // box was up did nothing, the editor being disabled under it, and the close's wait took the save's box for its question)
