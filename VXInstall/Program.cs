@@ -415,16 +415,15 @@ namespace VXInstall
             TemplateConversionEx.InitConversionOnUpgrade();
             var systemTypes = (System.Collections.Generic.List<ReverseCompatibilityHelper.SystemType>)typeof(ReverseCompatibilityHelper)
                 .GetProperty("_systemTypes", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
-            foreach (string name in systemTypes.Select(t => t.Name).Distinct())
-                foreach (ReverseCompatibilityHelper.SystemType systemType in ReverseCompatibilityHelper.GetSystemType(name))
-                {
-                    _Type type = system.NewType(name, systemType.Code);
-                    type.Data.TYP_Description = systemType.Description;
-                    type.Data.TYP_SortOrder = systemType.SortOrder;
-                    type.Data.TYP_IsSystem = true;
-                    type.BypassSortOrder = type.BypassSysData = true;
-                    system.Insert(type);
-                }
+            foreach (ReverseCompatibilityHelper.SystemType systemType in systemTypes)
+            {
+                _Type type = system.NewType(systemType.Name, systemType.Code);
+                type.Data.TYP_Description = systemType.Description;
+                type.Data.TYP_SortOrder = systemType.SortOrder;
+                type.Data.TYP_IsSystem = true;
+                type.BypassSortOrder = type.BypassSysData = true;
+                system.Insert(type);
+            }
             // the data dictionary a shipped system database holds: each model's tables (TABLEDIR) and their columns
             // (VXCOLUMN) in creation order, which the database copies go by (DatabaseTransfer.Copy: MetaDB's index transfer)
             foreach (string model in new[] { "WCSYS", "WCUSER", "WCMETA", "WCCAT" })
