@@ -154,6 +154,7 @@ namespace TORLATIX.AlnoLor
 			m_chambDepthM = MHChambDepthM;
 			m_chambConeDepthM = MHChambConeDepthM;
 			m_chambConeCentric = MHChambConeCentric;
+			m_chamConeRotationRAD = MHChambConeRotRAD;
 			m_positionM = MHPosXYZM;
 
 			// An upstream manhole gets the pipe as its out pipe, and a downstream one gets it as
@@ -351,7 +352,7 @@ namespace TORLATIX.AlnoLor
 					z = y / 2;
 					hx = x / 2;
 					Rd = (RadiusCoverM == 0 ? 0.25 : RadiusCoverM);
-					if (Rd > y)
+					if (Rd > z)
 						Rd = z * 0.8;
 					if (m_chambConeDepthM == 0)
 						m_chambConeDepthM = am;
@@ -830,7 +831,7 @@ namespace TORLATIX.AlnoLor
 		}
 
 		/// <summary>
-		/// Clearing m_mesh and m_circle lets Add3D and Add2D build those entities again on their
+		/// Clearing m_mesh, m_circle and m_rectangle lets Add3D and Add2D build those entities again on their
 		/// next call.
 		/// </summary>
 		internal static void ClearAll3D()
@@ -838,6 +839,7 @@ namespace TORLATIX.AlnoLor
 			foreach (clsMH aMH in mhList)
 			{
 				aMH.m_circle = null;
+				aMH.m_rectangle = null;
 				aMH.m_mesh = null;
 			}
 		}
