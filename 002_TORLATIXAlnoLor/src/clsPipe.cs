@@ -615,6 +615,9 @@ namespace TORLATIX.AlnoLor
                     currSegment = currSegment.m_nextSegment;
             }
 
+            if (currSegment == null)
+                currSegment = current;
+
             if (!object.ReferenceEquals(current, null))
                 outSats = current.LocalChildren(dist);
             else
@@ -697,7 +700,7 @@ namespace TORLATIX.AlnoLor
             // places), a correcting inclination bend is added at distance 0 and m_rebuild is set.
             // TreeBuild then discards the geometry and rebuilds. The flag is cleared here so the
             // next pass accepts the result and the loop ends.
-            if (m_hasAverageInclination && (Utility.DegToRad(modAlnoLor.AngleDEGFromPercent(Math.Round(m_averageInclinationPC, 6))) != Math.Round(m_direction.AngleInXY,6)))
+            if (m_hasAverageInclination && (Utility.DegToRad(modAlnoLor.AngleDEGFromPercent(Math.Round(m_averageInclinationPC, 6))) != Math.Round(m_direction.AngleFromXY,6)))
             {
                 double targetDirAngleRAD;
                 double currDirAngleRAD;
@@ -1239,8 +1242,8 @@ namespace TORLATIX.AlnoLor
 
                 // Indexing element 0 throws when the file has no data rows after the header, so a
                 // file with only a header does not load.
-                firstDist = Convert.ToSingle(inclinationDist[0]);
-                lastDist = Convert.ToSingle(inclinationDist[inclinationDist.Count-1]);
+                firstDist = Convert.ToDouble(inclinationDist[0]);
+                lastDist = Convert.ToDouble(inclinationDist[inclinationDist.Count-1]);
 
                 sr.Close();
 
