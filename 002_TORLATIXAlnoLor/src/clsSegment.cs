@@ -131,6 +131,8 @@ namespace TORLATIX.AlnoLor
             // "up" direction the segment's Y axis is rolled onto.
             Vector3D normalToZAndXY = Vector3D.Cross(vZ, Vector3D.AxisZ);
             bool bIsValid = normalToZAndXY.Normalize();
+            if (!bIsValid)
+                return temp;
 
             Vector3D vNormal = Vector3D.Cross(normalToZAndXY, vZ);
             bIsValid = vNormal.Normalize();
