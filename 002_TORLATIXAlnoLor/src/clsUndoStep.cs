@@ -101,12 +101,11 @@ namespace TORLATIX.AlnoLor
                 z *= -1.0;
                 return;
             }
-            // A plan scale is reset to the identity factor 1 instead of the reciprocal, so the
-            // original factor is lost after inversion.
+            // A plan scale inverts to the reciprocal factor.
             if (type == enmUndoType.PlanScaleXY)
             {
-                x = 1.0;
-                y = 1.0;
+                x = 1.0 / x;
+                y = 1.0 / y;
                 z = 0.0;
                 return;
             }
