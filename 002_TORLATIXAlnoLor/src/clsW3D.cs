@@ -93,6 +93,7 @@ namespace TORLATIX.AlnoLor
         /// Standalone entry point; an optional first argument is a project file loaded before the
         /// message loop starts.
         /// </summary>
+        [System.STAThread]
         public static int Main(string[] cmdArgs)
         {
             w3d = new clsW3D(null);
