@@ -77,16 +77,16 @@ namespace TORLATIX.AlnoLor
                 txtVersions.Text += "Assembly version " + curAssembly.GetName().Version.ToString() + "\r\n";
                 // Location is an empty string for assemblies loaded from a byte array rather than
                 // from a file.
-                txtVersions.Text += "Assembly location " + curAssembly.Location + "\r\n";
+                txtVersions.Text += "Assembly location " + (curAssembly.IsDynamic ? "" : curAssembly.Location) + "\r\n";
                 txtVersions.Text += "Assembly name processor architecture " + Conversions.ToString((int)curAssembly.GetName().ProcessorArchitecture) + "\r\n";
-                txtVersions.Text += "Assembly code base " + curAssembly.GetName().CodeBase + "\r\n";
+                txtVersions.Text += "Assembly code base " + (curAssembly.IsDynamic ? "" : curAssembly.GetName().CodeBase) + "\r\n";
                 // This reports the assembly calling Load, not the one that loaded curAssembly, so
                 // the line is the same for every block.
                 txtVersions.Text += "Assembly called by " + System.Reflection.Assembly.GetCallingAssembly().FullName + "\r\n";
                 txtVersions.Text += "Assembly From GAC " + curAssembly.GlobalAssemblyCache.ToString() + "\r\n";
                 txtVersions.Text += "Assembly Image runtime version " + curAssembly.ImageRuntimeVersion + "\r\n";
                 txtVersions.Text += "Assembly Host context " + Conversions.ToString(curAssembly.HostContext) + "\r\n";
-                txtVersions.Text += "Assembly Escaped code base " + curAssembly.EscapedCodeBase + "\r\n";
+                txtVersions.Text += "Assembly Escaped code base " + (curAssembly.IsDynamic ? "" : curAssembly.EscapedCodeBase) + "\r\n";
             }
         }
 
