@@ -72,7 +72,7 @@ namespace TORLATIX.AlnoLor
 			Cursor = Cursors.WaitCursor;
 
 			//get export file name and export format
-			string strFileName = clsW3D.ProjectFI.FullName.Replace(clsW3D.ProjectFI.Extension, "");
+			string strFileName = clsW3D.ProjectFI.FullName.Substring(0, clsW3D.ProjectFI.FullName.Length - clsW3D.ProjectFI.Extension.Length);
 			devDept.Eyeshot.autodeskExportType exportType = (devDept.Eyeshot.autodeskExportType)(-1);
 			devDept.Eyeshot.LayerList Layers = clsW3D.frmM.vpp.Layers;
 			// Each case string must match its item text exactly, including the double space in the

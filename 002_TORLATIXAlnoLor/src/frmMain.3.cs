@@ -203,10 +203,9 @@ namespace TORLATIX.AlnoLor
                 var fi = new FileInfo(filePath);
                 clsW3D.w3dPath = fi.Directory.FullName;
                 clsW3D.w3dPicPath = fi.Directory.FullName + "\\Pictures\\" + fi.Name;
-                // Strips the extension from the whole path, so a folder name containing the same
-                // text as the extension is also altered; e.g. "Pipe1.xml" gives
+                // Strips the extension from the end of the path; e.g. "Pipe1.xml" gives
                 // "...\Pictures\Pipe1".
-                clsW3D.w3dPicPath = clsW3D.w3dPicPath.Replace(fi.Extension, "");
+                clsW3D.w3dPicPath = clsW3D.w3dPicPath.Substring(0, clsW3D.w3dPicPath.Length - fi.Extension.Length);
                 // Picture and inclination folders sit beside the folder of the XML, one level up.
                 clsW3D.valvariaPicturePath = fi.Directory.Parent.FullName + "\\Picture";
                 clsW3D.valvariaInlinationPath = fi.Directory.Parent.FullName + "\\Inclination";
