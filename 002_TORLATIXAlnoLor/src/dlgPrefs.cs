@@ -1956,8 +1956,8 @@ namespace TORLATIX.AlnoLor
 			m_prefsOld.colPipe = m_prefsNew.colPipe;
 			// Alpha is rebuilt from a transparency percentage with the same formula as the
 			// constructor. The RGB part comes from the chosen manhole colour.
-			m_prefsOld.colManhole = System.Drawing.Color.FromArgb(255 - (int) Math.Round(m_prefsNew.transpManholesPC / 100.0d * 255.0d), m_prefsNew.colManhole);
-			m_prefsOld.colCamera = System.Drawing.Color.FromArgb(255 - (int) Math.Round(m_prefsNew.transpCrawlerPC / 100.0d * 255.0d), m_prefsNew.colCamera);
+			m_prefsOld.colManhole = System.Drawing.Color.FromArgb((int) (255 - (Convert.ToInt32((numTranspMH.Value / 100.0m) * 255.0m))), m_prefsNew.colManhole);
+			m_prefsOld.colCamera = System.Drawing.Color.FromArgb((int) (255 - (Convert.ToInt32((numTranspCrawler.Value / 100.0m) * 255.0m))), m_prefsNew.colCamera);
 			m_prefsOld.colObsCode = m_prefsNew.colObsCode;
 			m_prefsOld.colObsText = m_prefsNew.colObsText;
 			m_prefsOld.colPipeName = m_prefsNew.colPipeName;
@@ -1979,9 +1979,11 @@ namespace TORLATIX.AlnoLor
 			m_prefsOld.text3DHeight = Convert.ToDouble(numText3DHeight.Value / 100.0m);
 			m_prefsOld.camSizeFactor = Convert.ToInt32(numSizeFactor.Value);
 			m_prefsOld.applyToAll = chkApplyToAll.Checked;
-			// The text must convert to an integer. Conversions.ToInteger raises
-			// InvalidCastException for text that is not numeric.
-			m_prefsOld.printDPI = Conversions.ToInteger(txtDPI.Text);
+			// Only numeric text is converted. Otherwise the stored resolution keeps its value.
+			if (clsNum.IsNumeric(txtDPI.Text))
+			{
+				m_prefsOld.printDPI = Conversions.ToInteger(txtDPI.Text);
+			}
 			// Converts tenths back to 0.0..1.0, so 3 becomes 0.3.
 			m_prefsOld.dxfBrightness = Convert.ToSingle(numDXFBrightness.Value / 10.0m);
 			
