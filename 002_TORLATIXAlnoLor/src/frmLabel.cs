@@ -84,7 +84,7 @@ namespace TORLATIX.AlnoLor
 
         private void txtLabel_TextChanged(object sender, System.EventArgs e)
         {
-            btnOK.Enabled = !(txtLabel.Text == null);
+            btnOK.Enabled = !string.IsNullOrEmpty(txtLabel.Text);
         }
 
         private void frmLabel_Load(object sender, System.EventArgs e)
@@ -99,6 +99,7 @@ namespace TORLATIX.AlnoLor
             // colour, so reapplying them leaves the text box unchanged.
             this.FontDialogLabelFont.ShowDialog();
             this.txtLabel.Font = this.FontDialogLabelFont.Font;
+            this.LabelFontName.Text = this.FontDialogLabelFont.Font.Name;
             this.txtLabel.ForeColor = this.FontDialogLabelFont.Color;
         }
 
