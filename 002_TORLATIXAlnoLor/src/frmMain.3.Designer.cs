@@ -512,7 +512,7 @@ namespace TORLATIX.AlnoLor
 
             clsVPP v = vpp;
             int ent_id = v.GetEntityUnderMouseCursor(cPoint);
-            if (ent_id > 0)
+            if (ent_id >= 0)
             {
                 devDept.Eyeshot.Entities.Entity entity = vpp.Entities[ent_id];
                 if (entity is clsSegment)
