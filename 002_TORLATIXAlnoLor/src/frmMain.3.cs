@@ -147,7 +147,10 @@ namespace TORLATIX.AlnoLor
 
             }
             else if ((string)clsW3D.ProjectFI.Extension.ToLower() == (string)".w3d")
-                return LoadMultipleMain(pathfilename, isFirstLoad);
+            {
+                if (LoadMultipleMain(pathfilename, isFirstLoad))
+                    return true;
+            }
 
             Cursor = Cursors.Default;
             return false;
