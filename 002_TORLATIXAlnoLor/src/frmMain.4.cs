@@ -115,9 +115,8 @@ namespace TORLATIX.AlnoLor
                     {
                         e.Color = m_currentMain.prefs.colDXFBright;
                         // Only the entity colour is overwritten here; the colour method is then
-                        // set to byLayer, so the drawn colour depends on how Eyeshot resolves that
-                        // method rather than on the value just assigned.
-                        e.ColorMethod = devDept.Eyeshot.Entities.colorMethodType.byLayer;
+                        // set to byEntity, so the drawn colour is the value just assigned.
+                        e.ColorMethod = devDept.Eyeshot.Entities.colorMethodType.byEntity;
                     }
                 }
             }
@@ -290,8 +289,8 @@ namespace TORLATIX.AlnoLor
             {
                 a = m_currentPipe;
                 // Find the segment containing the current distance: advance while the segment ends
-                // strictly before it, using the same millimetre rounding as Forward.
-                while (a.m_nextSegment != null && Math.Round(a.m_distanceAtStart + a.m_lengthSegment, 3) < Math.Round(m_currentDistM, 3))
+                // at or before it, using the same millimetre rounding as Forward.
+                while (a.m_nextSegment != null && Math.Round(a.m_distanceAtStart + a.m_lengthSegment, 3) <= Math.Round(m_currentDistM, 3))
                     a = a.m_nextSegment;
                 // No earlier segment exists, so stepping back leaves this branch through EndSat to
                 // its parent.
