@@ -323,7 +323,7 @@ namespace TORLATIX.AlnoLor
                     transformStep.x = center.X;
                     transformStep.y = center.Y;
 
-                    if ((m_currentMain.config != null) & (m_planBlockRef != null))
+                    if (m_currentMain.config != null)
                         m_currentMain.config.Set("MainPipe", "MainRotationClockH", m_currentMain.ClockH);
 
                 }
