@@ -59,6 +59,7 @@ namespace TORLATIX.AlnoLor
                         }
 
                         TopMost = mnuTopmost.Checked;
+                        frmScale.Dispose();
                         Statusbar.Text = HowToControlEyeshot.Text;
                         // Cleared on every second click, whatever the dialog result, so a
                         // cancelled scale does not leave a stale first point.
@@ -73,7 +74,7 @@ namespace TORLATIX.AlnoLor
                     TopMost = false;
                     if (frmScale.ShowDialog() == DialogResult.OK)
                     {
-                        if (frmScale.Dist > 0)
+                        if (frmScale.Dist > 0 && m_centerCircle != null)
                         {
                             double radius = frmScale.Dist;
                             var circle = new Circle(m_centerCircle, radius);
@@ -89,6 +90,7 @@ namespace TORLATIX.AlnoLor
                     }
 
                     TopMost = mnuTopmost.Checked;
+                    frmScale.Dispose();
                     Statusbar.Text = HowToControlEyeshot.Text;
                     m_centerCircle = null;
                 }
@@ -105,6 +107,8 @@ namespace TORLATIX.AlnoLor
                 {
                     m_dragging = true;
                     m_dragStart = GetPointOnMinZPlane(e.Location);
+                    if (m_dragStart == null)
+                        return;
                     m_dragIncrementStart = GetPointOnMinZPlane(e.Location);
                     m_dragLine = new Line(m_dragStart, m_dragStart);
                     m_dragLine.LineWeightMethod = colorMethodType.byLayer;
@@ -117,6 +121,8 @@ namespace TORLATIX.AlnoLor
                 {
                     m_dragging = true;
                     m_dragStart = GetPointOnMinZPlane(e.Location);
+                    if (m_dragStart == null)
+                        return;
                     // By default the rotation turns about the crawler position and the drag starts
                     // where the user clicked.
                     m_rotZPoint = m_crawler.Point;
@@ -174,6 +180,8 @@ namespace TORLATIX.AlnoLor
             if (m_dragging)
             {
                 var curpt = GetPointOnMinZPlane(e.Location);
+                if (curpt == null || m_dragStart == null)
+                    return;
                 if (btnPlanMoveXY.Checked)
                 {
                     if (vpp.Entities.Contains(m_dragLine))
@@ -190,6 +198,8 @@ namespace TORLATIX.AlnoLor
                         vpp.Entities.Remove(m_rotArc);
                     if (vpp.Entities.Contains(m_rotLineEnd))
                         vpp.Entities.Remove(m_rotLineEnd);
+                    if (vpp.Entities.Contains(m_rotLineStart))
+                        vpp.Entities.Remove(m_rotLineStart);
                     if (m_crawler is object)
                     {
                         // Drawn slightly above the current plan height so the helper lines are not
@@ -261,6 +271,8 @@ namespace TORLATIX.AlnoLor
                     vpp.Entities.Remove(m_rotLineEnd);
                 m_rotLineEnd = null;
                 var curpt = GetPointOnMinZPlane(e.Location);
+                if ((btnPlanMoveXY.Checked || btnMainRotateZ.Checked || btnRootMoveXY.Checked) && (curpt == null || m_dragStart == null))
+                    return;
                 if (btnPlanMoveXY.Checked)
                 {
                     // The move uses the full offset from the drag start to the release point, in
