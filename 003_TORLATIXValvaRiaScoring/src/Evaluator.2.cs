@@ -360,9 +360,9 @@ namespace TORLATIX.ValvaRia.Scoring
 
 									if (objRec.DDMSServiceGrade > 0.0m)
 										objRec.OperatingGrade = objRec.DDMSServiceGrade;
-
-									// WRC rules
-									objRec.OperatingGrade = WRCGrade(objRec.OperatingPeak, objRec.OperatingMean);
+									else
+										// WRC rules
+										objRec.OperatingGrade = WRCGrade(objRec.OperatingPeak, objRec.OperatingMean);
 								}
 								else if (isNZPIM)
 								{
