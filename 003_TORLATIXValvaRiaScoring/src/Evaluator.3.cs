@@ -22,6 +22,7 @@ namespace TORLATIX.ValvaRia.Scoring
             or.SysMaxGrade = 0;
             or.SysDefCount = 0;
             or.SysDefLength = 0;
+            or.SysDefPeak = 0;
             Dictionary<string, RatingDefaults.DefectRecord> dicDefect = new Dictionary<string, RatingDefaults.DefectRecord>();
             decimal decTotalScore = 0;
             bool bDP40 = false;

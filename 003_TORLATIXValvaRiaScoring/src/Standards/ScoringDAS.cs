@@ -134,6 +134,7 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
             or.SysMaxGrade = 0;
             or.SysDefCount = 0;
             or.SysDefLength = 0;
+            or.SysDefPeak = 0;
 
             foreach (DefectRecord dr in or.Defects)
             {
