@@ -28,7 +28,7 @@ namespace TORLATIX.ValvaRia.Scoring
 
             // Sorting by SortOrder puts the start of a continuous defect ahead of its end, which
             // the pairing in dicCont relies on.
-            or.Defects.Sort(delegate(DefectRecord dr1, DefectRecord dr2) { return dr1.SortOrder >= dr2.SortOrder ? 1 : -1; });
+            or.Defects.Sort(delegate(DefectRecord dr1, DefectRecord dr2) { return dr1.SortOrder > dr2.SortOrder ? 1 : (dr1.SortOrder < dr2.SortOrder ? -1 : 0); });
 
             if (isQuickView | isNEN)
                 or.HydraulicPeak = 0; //not for NEN 13508 or pure screening
@@ -365,7 +365,7 @@ namespace TORLATIX.ValvaRia.Scoring
                     // code, or null when nothing follows.
                     string sSchemaCode = (dr.Code.Length > 3) ? dr.Code.Substring(3, dr.Code.Length - 3) : null;
 
-                    object oPara = string.IsNullOrEmpty(m_defGrade.m_Param1) ? "COL_ID_QUANT1" : dr[m_defGrade.m_Param1];
+                    object oPara = string.IsNullOrEmpty(m_defGrade.m_Param1) ? dr["COL_ID_QUANT1"] : dr[m_defGrade.m_Param1];
                     string s0 = TranslateByListAndCode(oPara, sGroup, sSchemaCode);
 
                     dr.Priority = s0;
