@@ -143,6 +143,7 @@ namespace TORLATIX.ValvaRia.Scoring
                         else if ((dr2.Distance >= start && dr2.Distance < end) && dr2.ContinuousDefectDist < end)
                         {
                             contDist = dr2.ContinuousDefectDist - dr2.Distance;
+                            if (contDist < 0) contDist = 0;
                         }
                         else if (dr2.Distance <= start && dr2.ContinuousDefectDist >= end)
                         {
@@ -520,16 +521,16 @@ namespace TORLATIX.ValvaRia.Scoring
                         if (srs.Length > 1) parameters.m_ClassID = srs[1].Trim();
                         parameters.m_paramType = "";
                         // m_paramType gets a "1" for a parameter ending in '$' and a "0" for an
-                        // absent slot. A present parameter without '$' adds nothing, so the string
-                        // can be shorter than eight characters.
-                        if (srs.Length > 2) { if (srs[2].EndsWith("$")) parameters.m_paramType += "1"; parameters.m_Param1 = srs[2].Trim(' ', '$'); } else parameters.m_paramType += "0";
-                        if (srs.Length > 3) { if (srs[3].EndsWith("$")) parameters.m_paramType += "1"; parameters.m_Param2 = srs[3].Trim(' ', '$'); } else parameters.m_paramType += "0";
-                        if (srs.Length > 4) { if (srs[4].EndsWith("$")) parameters.m_paramType += "1"; parameters.m_Param3 = srs[4].Trim(' ', '$'); } else parameters.m_paramType += "0";
-                        if (srs.Length > 5) { if (srs[5].EndsWith("$")) parameters.m_paramType += "1"; parameters.m_Param4 = srs[5].Trim(' ', '$'); } else parameters.m_paramType += "0";
-                        if (srs.Length > 6) { if (srs[6].EndsWith("$")) parameters.m_paramType += "1"; parameters.m_Param5 = srs[6].Trim(' ', '$'); } else parameters.m_paramType += "0";
-                        if (srs.Length > 7) { if (srs[7].EndsWith("$")) parameters.m_paramType += "1"; parameters.m_Param6 = srs[7].Trim(' ', '$'); } else parameters.m_paramType += "0";
-                        if (srs.Length > 8) { if (srs[8].EndsWith("$")) parameters.m_paramType += "1"; parameters.m_Param7 = srs[8].Trim(' ', '$'); } else parameters.m_paramType += "0";
-                        if (srs.Length > 9) { if (srs[9].EndsWith("$")) parameters.m_paramType += "1"; parameters.m_Param8 = srs[9].Trim(' ', '$'); } else parameters.m_paramType += "0";
+                        // absent slot. A present parameter without '$' also gets a "0", so the
+                        // string always has eight characters.
+                        if (srs.Length > 2) { if (srs[2].EndsWith("$")) parameters.m_paramType += "1"; else parameters.m_paramType += "0"; parameters.m_Param1 = srs[2].Trim(' ', '$'); } else parameters.m_paramType += "0";
+                        if (srs.Length > 3) { if (srs[3].EndsWith("$")) parameters.m_paramType += "1"; else parameters.m_paramType += "0"; parameters.m_Param2 = srs[3].Trim(' ', '$'); } else parameters.m_paramType += "0";
+                        if (srs.Length > 4) { if (srs[4].EndsWith("$")) parameters.m_paramType += "1"; else parameters.m_paramType += "0"; parameters.m_Param3 = srs[4].Trim(' ', '$'); } else parameters.m_paramType += "0";
+                        if (srs.Length > 5) { if (srs[5].EndsWith("$")) parameters.m_paramType += "1"; else parameters.m_paramType += "0"; parameters.m_Param4 = srs[5].Trim(' ', '$'); } else parameters.m_paramType += "0";
+                        if (srs.Length > 6) { if (srs[6].EndsWith("$")) parameters.m_paramType += "1"; else parameters.m_paramType += "0"; parameters.m_Param5 = srs[6].Trim(' ', '$'); } else parameters.m_paramType += "0";
+                        if (srs.Length > 7) { if (srs[7].EndsWith("$")) parameters.m_paramType += "1"; else parameters.m_paramType += "0"; parameters.m_Param6 = srs[7].Trim(' ', '$'); } else parameters.m_paramType += "0";
+                        if (srs.Length > 8) { if (srs[8].EndsWith("$")) parameters.m_paramType += "1"; else parameters.m_paramType += "0"; parameters.m_Param7 = srs[8].Trim(' ', '$'); } else parameters.m_paramType += "0";
+                        if (srs.Length > 9) { if (srs[9].EndsWith("$")) parameters.m_paramType += "1"; else parameters.m_paramType += "0"; parameters.m_Param8 = srs[9].Trim(' ', '$'); } else parameters.m_paramType += "0";
                     }
                     else
                     {

@@ -221,13 +221,9 @@ namespace TORLATIX.ValvaRia.Scoring
                         parameters.m_paramType = "";
                         if (lsplit.Length > 2)
                         {
-                            // paramType gets "1" for an argument ending in "$" and "0" for each
-                            // missing slot, but nothing for a present argument without "$", so its
-                            // length and positions do not always line up with the eight slots.
-                            if (lsplit[2].EndsWith("$"))
-                            {
-                                parameters.m_paramType = parameters.m_paramType + "1";
-                            }
+                            // paramType gets "1" for an argument ending in "$" and "0" for any other
+                            // or missing slot, so it always has one character for each of the eight.
+                            parameters.m_paramType = parameters.m_paramType + (lsplit[2].EndsWith("$") ? "1" : "0");
                             parameters.m_Param1 = lsplit[2].Trim(new char[] { ' ', '$' });
                         }
                         else
@@ -236,10 +232,7 @@ namespace TORLATIX.ValvaRia.Scoring
                         }
                         if (lsplit.Length > 3)
                         {
-                            if (lsplit[3].EndsWith("$"))
-                            {
-                                parameters.m_paramType = parameters.m_paramType + "1";
-                            }
+                            parameters.m_paramType = parameters.m_paramType + (lsplit[3].EndsWith("$") ? "1" : "0");
                             parameters.m_Param2 = lsplit[3].Trim(new char[] { ' ', '$' });
                         }
                         else
@@ -248,10 +241,7 @@ namespace TORLATIX.ValvaRia.Scoring
                         }
                         if (lsplit.Length > 4)
                         {
-                            if (lsplit[4].EndsWith("$"))
-                            {
-                                parameters.m_paramType = parameters.m_paramType + "1";
-                            }
+                            parameters.m_paramType = parameters.m_paramType + (lsplit[4].EndsWith("$") ? "1" : "0");
                             parameters.m_Param3 = lsplit[4].Trim(new char[] { ' ', '$' });
                         }
                         else
@@ -260,10 +250,7 @@ namespace TORLATIX.ValvaRia.Scoring
                         }
                         if (lsplit.Length > 5)
                         {
-                            if (lsplit[5].EndsWith("$"))
-                            {
-                                parameters.m_paramType = parameters.m_paramType + "1";
-                            }
+                            parameters.m_paramType = parameters.m_paramType + (lsplit[5].EndsWith("$") ? "1" : "0");
                             parameters.m_Param4 = lsplit[5].Trim(new char[] { ' ', '$' });
                         }
                         else
@@ -272,10 +259,7 @@ namespace TORLATIX.ValvaRia.Scoring
                         }
                         if (lsplit.Length > 6)
                         {
-                            if (lsplit[6].EndsWith("$"))
-                            {
-                                parameters.m_paramType = parameters.m_paramType + "1";
-                            }
+                            parameters.m_paramType = parameters.m_paramType + (lsplit[6].EndsWith("$") ? "1" : "0");
                             parameters.m_Param5 = lsplit[6].Trim(new char[] { ' ', '$' });
                         }
                         else
@@ -284,10 +268,7 @@ namespace TORLATIX.ValvaRia.Scoring
                         }
                         if (lsplit.Length > 7)
                         {
-                            if (lsplit[7].EndsWith("$"))
-                            {
-                                parameters.m_paramType = parameters.m_paramType + "1";
-                            }
+                            parameters.m_paramType = parameters.m_paramType + (lsplit[7].EndsWith("$") ? "1" : "0");
                             parameters.m_Param6 = lsplit[7].Trim(new char[] { ' ', '$' });
                         }
                         else
@@ -296,10 +277,7 @@ namespace TORLATIX.ValvaRia.Scoring
                         }
                         if (lsplit.Length > 8)
                         {
-                            if (lsplit[8].EndsWith("$"))
-                            {
-                                parameters.m_paramType = parameters.m_paramType + "1";
-                            }
+                            parameters.m_paramType = parameters.m_paramType + (lsplit[8].EndsWith("$") ? "1" : "0");
                             parameters.m_Param7 = lsplit[8].Trim(new char[] { ' ', '$' });
                         }
                         else
@@ -308,10 +286,7 @@ namespace TORLATIX.ValvaRia.Scoring
                         }
                         if (lsplit.Length > 9)
                         {
-                            if (lsplit[9].EndsWith("$"))
-                            {
-                                parameters.m_paramType = parameters.m_paramType + "1";
-                            }
+                            parameters.m_paramType = parameters.m_paramType + (lsplit[9].EndsWith("$") ? "1" : "0");
                             parameters.m_Param8 = lsplit[9].Trim(new char[] { ' ', '$' });
                         }
                         else
