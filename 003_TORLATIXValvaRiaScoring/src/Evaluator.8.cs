@@ -183,8 +183,8 @@ namespace TORLATIX.ValvaRia.Scoring
                             if (diameter != 0)
                             {
                                 // This is the value as a percentage of the diameter. Example:
-                                // diameter 300 and value 30 give 100/300*30 = 10.
-                                pResult = (100 / diameter) * val2;
+                                // diameter 300 and value 30 give 100*30/300 = 10.
+                                pResult = 100 * val2 / diameter;
                             }
 
                             delegateActionToSetupRecord(classIDs[classIndex]);

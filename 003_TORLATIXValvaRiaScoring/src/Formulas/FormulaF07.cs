@@ -20,7 +20,7 @@ namespace TORLATIX.ValvaRia.Scoring.Formulas
 
             // Percentage of the diameter; example: diameter 400 and value 100 give 25. Zero
             // diameter yields 0.
-            var quotient = diameter == 0 ? 0 : 100 / diameter * q;
+            var quotient = diameter == 0 ? 0 : 100 * q / diameter;
 
             return Translate(classIDs[sct], quotient, parameters, valueLists);
         }
