@@ -293,7 +293,7 @@ namespace TORLATIX.ValvaRia.Scoring
 
                     }
                 }
-                else if (m_styleFlags._03_EnglishType)
+                else if (m_styleFlags._03_EnglishType && !m_styleFlags._26_NZPIMType)
                 {
                     ssrs.TotalScore = objRec.StructuralTotal;
                     ssrs.PeakScore = objRec.StructuralPeak;
@@ -428,7 +428,7 @@ namespace TORLATIX.ValvaRia.Scoring
                         }
                     }
                 }
-                else if (m_styleFlags._03_EnglishType)
+                else if (m_styleFlags._03_EnglishType && !m_styleFlags._26_NZPIMType)
                 {
                     ssrp.TotalScore = objRec.OperatingTotal;
                     ssrp.PeakScore = objRec.OperatingPeak;
