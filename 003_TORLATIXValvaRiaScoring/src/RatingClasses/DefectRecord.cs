@@ -82,6 +82,7 @@ namespace TORLATIX.ValvaRia.Scoring.RatingClasses
             this.m_Other3 = other3;
             this.m_AtJoint = atJoint;
             this.m_Part = part;
+            this.m_Memo = memo;
 
             this.m_SortOrder = sortOrder;
         }
@@ -148,6 +149,7 @@ namespace TORLATIX.ValvaRia.Scoring.RatingClasses
             // "1" or "yes" give false.
             Boolean.TryParse(Convert.ToString(atJoint),out this.m_AtJoint);
             this.m_Part = Convert.ToString(part);
+            this.m_Memo = Convert.ToString(memo);
         
             // A sort order that cannot be parsed as a long becomes 0.
             long.TryParse(Convert.ToString(sortOrder), out this.m_SortOrder);
