@@ -566,7 +566,7 @@ namespace TORLATIX.ValvaRia.Scoring.RatingClasses
                 }
                 if (!handled)
                 {
-                    switch (id.ToUpper())
+                    switch (id.ToUpperInvariant())
                     {
                         // "-" is a placeholder id that is ignored silently. It writes nothing and
                         // raises no error. The getter has no case for it and returns null.
