@@ -335,9 +335,9 @@ namespace TORLATIX.ValvaRia.Scoring.RatingSelectors
                 return true;
             }
 
-            // The arguments are swapped compared with the other checks: the memo acts as the
-            // pattern and the rule extension as the input.
-            return IsStringMatch(ratingDefinition.CodeExtension, memo??string.Empty, true);
+            // As in the other checks, the rule extension acts as the pattern and the memo as the
+            // input.
+            return IsStringMatch(memo??string.Empty, ratingDefinition.CodeExtension, true);
         }
 
         /// <summary>
@@ -425,8 +425,8 @@ namespace TORLATIX.ValvaRia.Scoring.RatingSelectors
                     else
                     {
                         // Any term name other than MAT compares against the usage; the values are
-                        // uppercase, so the usage must be uppercase too.
-                        string valueToCheck = queryParameters[0] == "MAT" ? material : usage;
+                        // uppercase, so the inspected value is uppercased too.
+                        string valueToCheck = (queryParameters[0] == "MAT" ? material : usage)?.ToUpper();
                         var match = queryParameters.Skip(1).Any(t => t == valueToCheck);
                         if (!match)
                         {
