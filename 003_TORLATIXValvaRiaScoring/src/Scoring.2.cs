@@ -190,7 +190,7 @@ namespace TORLATIX.ValvaRia.Scoring
                     case "LAT":
                     case "NOD":
                         {
-                            m_validStandards = ScoringMatrix[forStandard];
+                            m_validStandards = ScoringMatrix[forStandard].ToList();
                             string guid = null;
                             foreach (var standard in m_validStandards)
                             {
@@ -407,6 +407,11 @@ namespace TORLATIX.ValvaRia.Scoring
                 decimal inspectedLength = CoreLib.ToDecimal(obj.Inspection.InspectedLength, 4, 0m);
                 long controlFlag = CoreLib.ToLong(obj.Inspection.Control, 0L);
                 decimal drainCoeff = CoreLib.ToDecimal(obj.Inspection.StatDrainCoeff, 4, 0m);
+                // Material, shape and usage are set before the switch, so an error in it leaves
+                // them set for every standard.
+                m_material = obj.Asset.Material;
+                m_shape = obj.Asset.Shape;
+                m_usage = obj.Asset.Usage;
                 try
                 {
                     switch (m_scoringStandard)
@@ -565,15 +570,10 @@ namespace TORLATIX.ValvaRia.Scoring
                             m_drainage = obj.Asset.PipeCount.ToString() ?? "";
                             break;
                     }
-
-                    // Material, shape and usage are set after the switch for every standard, but
-                    // only when the switch did not throw.
-                    m_material = obj.Asset.Material;
-                    m_shape = obj.Asset.Shape;
-                    m_usage = obj.Asset.Usage;
                 }
-                catch
+                catch (Exception ex)
                 {
+                    WriteLogging("$ERROR: Section [" + obj.Asset.Key + "] could not be prepared: " + ex.Message);
                 }
 
                 WriteLogging("Section: [" + obj.Asset.Key + "]");

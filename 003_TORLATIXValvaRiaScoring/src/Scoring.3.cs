@@ -41,7 +41,7 @@ namespace TORLATIX.ValvaRia.Scoring
                         m_groundWater = m_hydraulicCoeff = m_waterCoeff = m_builtCoeff = m_overlapCoeff = m_material = m_shape = "not applicable!";
                         m_statePoints = 0;
                         // These four fields use null rather than the placeholder. They are
-                        // overwritten after the switch unless an exception occurs first.
+                        // overwritten before the switch.
                         m_inflowRunOff = m_usage = m_dataState = m_situation = null;
                         // Abandoned inspections count as not completed, even when they are flagged
                         // as completed.
@@ -52,6 +52,13 @@ namespace TORLATIX.ValvaRia.Scoring
                         decimal inspectedLength = obj.Inspection.InspectedLength.ToDecimal(4);
                         long control = obj.Inspection.Control.ToLong();
                         decimal drainCoeff = obj.Inspection.StatDrainCoeff.ToDecimal(4);
+                        // These are set before the switch for every standard, so an error in it
+                        // leaves them set.
+                        m_material = obj.Asset.Material;
+                        m_shape = obj.Asset.Shape;
+                        m_usage = obj.Asset.Usage;
+                        m_situation = obj.Asset.Situation;
+                        m_inflowRunOff = obj.Inspection.RunOff;
 
                         try
                         {
@@ -147,18 +154,10 @@ namespace TORLATIX.ValvaRia.Scoring
                                     }
                                     break;
                             }
-
-                            // These run after the switch for every standard, so they overwrite the
-                            // defaults set above. If an exception occurs inside the try, the
-                            // remaining fields keep the values they had when it was thrown.
-                            m_material = obj.Asset.Material;
-                            m_shape = obj.Asset.Shape;
-                            m_usage = obj.Asset.Usage;
-                            m_situation = obj.Asset.Situation;
-                            m_inflowRunOff = obj.Inspection.RunOff;
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            WriteLogging("$ERROR: Node [" + obj.Asset.Key + "] could not be prepared: " + ex.Message);
                         }
 
                         WriteLogging("Node: [" + obj.Asset.Key + "]");
