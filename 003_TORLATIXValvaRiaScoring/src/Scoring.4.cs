@@ -452,23 +452,20 @@ namespace TORLATIX.ValvaRia.Scoring
                 {
                     if (HasValidScoring(item.Key))
                     {
-                        // Note that the whole parent set is passed, not the group's items. With
-                        // several catalog groups, the same inspections can be scored once per
-                        // group.
-                        result = Evaluate(parent, forStandard, forStandardAlias, fullCatalogName);
+                        // Only the group's items are passed, so each inspection is scored once.
+                        result = Evaluate(item, forStandard, forStandardAlias, fullCatalogName);
                     }
                 }
                 else
                 {
                     if (savedScoringMethod.UseOldScoringMethod)
                     {
-                        result = Evaluate(parent, forStandard, forStandardAlias, fullCatalogName);
+                        result = Evaluate(item, forStandard, forStandardAlias, fullCatalogName);
                     }
                     else
                     {
-                        // The whole parent set is passed here too, not only the items of this
-                        // group.
-                        result = EvaluateNew(parent, savedScoringMethod);
+                        // Only the items of this group are passed here too.
+                        result = EvaluateNew(item, savedScoringMethod);
                     }
                 }
 
