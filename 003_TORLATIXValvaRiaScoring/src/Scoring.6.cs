@@ -13,8 +13,8 @@ namespace TORLATIX.ValvaRia.Scoring
     /// <summary>
     /// Builds one ScoringResult for a node record: one statistic row per applicable kind (DEF, HYD,
     /// STR, OPE, and per-component rows), plus a result per attached defect. The running "index"
-    /// tracks the grade that ends up in Rate; only the WRC domestic drain branch writes it to the
-    /// result here.
+    /// tracks the grade that ends up in Rate; the WRC domestic drain branch replaces it with the
+    /// operating peak.
     /// </summary>
     private static ScoringObjects.ScoringResult GetNodeScoringResult(Guid catalogPk, Guid profilePk, Guid? UnderlayingTemplate, string m_scoringStandard, CatalogStyleFlags m_styleFlags, ObjectRecord objRec, DateTime valuationDate)
     {
@@ -395,6 +395,7 @@ namespace TORLATIX.ValvaRia.Scoring
         scoringResult.RateManual = objRec.OperatingQuick;
         scoringResult.Rate = index;
       }
+      scoringResult.Rate = index;
       // Component rows are added only when both the English and PACP flags are set and a component
       // is attached. StructuralResult and OperatingResult each need at least 11 entries, indices 0
       // to 10, paired in this fixed order with the type codes.
