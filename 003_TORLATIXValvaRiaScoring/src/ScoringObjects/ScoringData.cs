@@ -33,7 +33,7 @@ namespace TORLATIX.ValvaRia.Scoring.ScoringObjects
         /// </summary>
         private void SetContDefects()
         {
-            if (m_defects.Any(t => !string.IsNullOrEmpty(t.CD_Code1)))
+            if (m_defects != null && m_defects.Any(t => !string.IsNullOrEmpty(t.CD_Code1)))
             {
                 if (!m_defects.Any(t => t.IsCDStart || t.IsCDChange || t.IsCDEnd))
                 {
