@@ -26,6 +26,7 @@ namespace TORLATIX.ValvaRia.Scoring.ScoringObjects
         public bool Equals(ScoringDefectResult other)
         {
             _lastDifferences = new List<string>();
+            if (other == null) { return false; }
             bool result = true;
             if (_properties == null)
             {

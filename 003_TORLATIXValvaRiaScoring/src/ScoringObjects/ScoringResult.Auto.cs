@@ -43,6 +43,7 @@ namespace TORLATIX.ValvaRia.Scoring.ScoringObjects
             // Reset on every call, so differences reported afterwards describe only this
             // comparison.
             this._lastDifferences = new List<string>();
+            if (other == null) { return false; }
             var r = true;
             // The property list is built once and shared by all instances; two threads reaching
             // this check together may both build it.
@@ -50,19 +51,20 @@ namespace TORLATIX.ValvaRia.Scoring.ScoringObjects
             {
                 // Excludes any property whose type name starts with "List`", which covers List<T>
                 // but not arrays or other collection types.
-                _properties = typeof(ScoringResult).GetProperties().Where(t => t.CanRead && !t.PropertyType.Name.StartsWith("List`")).ToList();
+                var properties = typeof(ScoringResult).GetProperties().Where(t => t.CanRead && !t.PropertyType.Name.StartsWith("List`")).ToList();
 
-                _properties.RemoveAll(t =>
+                properties.RemoveAll(t =>
                 {
                     // RateDate and RateText are left out of the comparison, so two results that
                     // differ only in these two are still equal.
                     return t.Name == "RateDate" || t.Name == "RateText";
                 });
+                _properties = properties;
             }
             foreach (var property in _properties)
             {
                 object value1 = property.GetValue(this);
-                // A null other throws here from GetValue, unless the property list is empty.
+                // other is never null here; a null other returns false before the loop.
                 object value2 = property.GetValue(other);
 
                 if (value1 == null && value2 == null) { continue; }

@@ -34,6 +34,7 @@ namespace TORLATIX.ValvaRia.Scoring.ScoringObjects
         public bool Equals(ScoringStatisticResult other)
         {
             this._lastDifferences = new System.Collections.Generic.List<string>();
+            if (other == null) { return false; }
             var r = true;
             if (_properties == null)
             {
