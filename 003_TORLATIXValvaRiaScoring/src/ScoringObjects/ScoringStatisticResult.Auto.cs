@@ -40,14 +40,15 @@ namespace TORLATIX.ValvaRia.Scoring.ScoringObjects
             {
                 // The static cache is filled lazily on the first Equals call and is not
                 // thread-guarded.
-                _properties = typeof(ScoringStatisticResult).GetProperties().Where(t => t.CanRead && !t.PropertyType.Name.StartsWith("List`")).ToList();
+                var properties = typeof(ScoringStatisticResult).GetProperties().Where(t => t.CanRead && !t.PropertyType.Name.StartsWith("List`")).ToList();
 
-                _properties.RemoveAll(t =>
+                properties.RemoveAll(t =>
                 {
                     // Template_REF, ValuationDate and ValuationMethod are ignored, so records from
                     // different templates or valuation runs can still compare equal.
                     return t.Name == "Template_REF" || t.Name == "ValuationDate" || t.Name == "ValuationMethod";
                 });
+                _properties = properties;
             }
             foreach (var property in _properties)
             {
