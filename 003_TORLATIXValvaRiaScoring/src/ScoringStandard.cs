@@ -628,7 +628,7 @@ namespace TORLATIX.ValvaRia.Scoring
                 new ScoringStandard(new string[] { "DAS_DAS-5-REHAB" }, "{263D3E56-8105-40FF-ABF2-B3FAB2AECD53}", 3)
             }},
 
-            {"DAS_DAS-5-REHAB", new List<ScoringStandard>{
+            {"DAS_DAS-5-REHAB_LAT", new List<ScoringStandard>{
                 new ScoringStandard(new string[] { "DAS_DAS-5-REHAB" }, "{263D3E56-8105-40FF-ABF2-B3FAB2AECD53}", 1),
                 new ScoringStandard(new string[] { "DAS_DAS-5" }, "{59EDD06D-09E6-413F-85F4-D635FC78ED7A}", 3)
             }},
@@ -672,7 +672,7 @@ namespace TORLATIX.ValvaRia.Scoring
             }},
 
             {"WRC_MSCC-4-ISRAEL_LAT", new List<ScoringStandard>{
-                new ScoringStandard(new string[] { "WRC_MSCC-4-ISRAEL" }, "{E72B529C-6293-48C5-BC87-D7A7580E28AF}", 1)
+                new ScoringStandard(new string[] { "WRC_MSCC-4-ISRAEL" }, "{B9476021-E52B-4AE4-B1FC-2648E535255E}", 1)
             }},
 
             {"CUSTOM_JALBELOR_SEC", new List<ScoringStandard>{
