@@ -331,6 +331,9 @@ namespace TORLATIX.ValvaRia.Scoring
             or.Defects.Sort((dr1, dr2) => { return dr1.SortOrder < dr2.SortOrder ? -1 : 1; });
             TORLATIX.ValvaRia.Scoring.RatingClasses.ScoreAndGrade Grade;
             Dictionary<string, DefectRecord> dgs = new Dictionary<string, DefectRecord>();
+            or.SysDefCount = 0;
+            or.SysMaxGrade = 0;
+            or.SysMaxScore = 0;
             foreach (DefectRecord dr in or.Defects)
             {
                 if (!string.IsNullOrEmpty(dr.Code))

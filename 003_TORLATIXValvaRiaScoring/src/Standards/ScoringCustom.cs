@@ -118,6 +118,9 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
         private void ProceedScoring(ObjectRecord or)
         {
             ResetCalculationMembers();
+            or.SysDefCount = 0m;
+            or.SysMaxGrade = 0m;
+            or.SysMaxScore = 0m;
             foreach (DefectRecord dr in or.Defects)
             {
                 Rate(or, dr);
