@@ -472,6 +472,7 @@ namespace TORLATIX.ValvaRia.Scoring
 			or.SysMaxGrade = 0.0m;
 			or.SysDefCount = 0.0m;
 			or.SysDefPeak = 0.0m;
+			or.SysDefLength = 0.0m;
 			// ATV grades run inverted from 5, so the max grade starts at 5 and the lowest value is
 			// kept.
 			if (isATV143)

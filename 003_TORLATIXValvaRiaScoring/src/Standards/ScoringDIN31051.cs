@@ -111,8 +111,6 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
                     dr.Score = sg.m_score.ToDecimal(4);
 
                     // Section results here are the maxima over single defects, not sums.
-                    // SysDefLength is not reset in this method, so it adds to whatever value the
-                    // object already has.
                     or.SysMaxScore = Math.Max(or.SysMaxScore, dr.Score);
                     or.SysMaxGrade = Math.Max(or.SysMaxGrade, dr.Grade);
 
@@ -161,6 +159,7 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
             or.SysMaxGrade = 0;
             or.SysDefCount = 0;
             or.SysDefPeak = 0;
+            or.SysDefLength = 0;
 
             foreach (DefectRecord dr in or.Defects)
             {
