@@ -121,6 +121,7 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
             or.SysMaxScore = 0;
             or.SysMaxGrade = 0;
             or.SysDefCount = 0;
+            or.SysDefLength = 0;
             or.SysDefPeak = 0;
             // Overrides the reset to 0 above, since the minimum search needs the best grade as its
             // start value.
