@@ -54,7 +54,7 @@ namespace TORLATIX.ValvaRia.Scoring
                     dr.Grade = CoreLib.ToDecimal(this.Evaluate(ScoreClassType.Default, m_defGrade, dr, 0).m_grade, 4, 0);
 
                     //Q0053506
-                    if (dr.Code.StartsWith("PF"))
+                    if (dr.Code.StartsWith("PF") && dr.Code.Length >= 4)
                     {
                         if (dr.Code.Substring(4).Contains("D") || dr.Code.Substring(4).Contains("I") ||
                             dr.Code.Substring(4).Contains("F"))

@@ -84,7 +84,7 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
                     m_defGrade.Parse(rd.Grade);
                     dr.Grade = Evaluate(ScoreClassType.Default, m_defGrade, dr).m_grade.ToDecimal(4);
 
-                    if (dr.Code.StartsWith("PF"))
+                    if (dr.Code.StartsWith("PF") && dr.Code.Length >= 4)
                     {
                         if (dr.Code.Substring(4).Contains("D") || dr.Code.Substring(4).Contains("I") || dr.Code.Substring(4).Contains("F"))
                         {
