@@ -356,9 +356,9 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
             //c)	Min. berücksichtigte Länge
             //d)	Schadenssumme	Σ(LängeSchaden ∙ (BestWert5-BewertungSchaden))
             decimal minDefectLength = m_catalog.ObjectType == Catalog.ObjectType.Node ? 0.5m : 3;
-            // bestGrade is the best among the per-defect worst grades. Each defect adds its length
+            // bestGrade is the best value 5. Each defect adds its length
             // times its gap to that grade.
-            decimal bestGrade = dict_Defects.Max(t => t.Value);
+            decimal bestGrade = 5;
             decimal defectSum = dict_Defects
                 .ToDictionary(t => t.Key, dr =>
                     (dr.Key.DefectLength < minDefectLength ? minDefectLength : dr.Key.DefectLength)
