@@ -299,7 +299,7 @@ namespace TORLATIX.ValvaRia.Scoring
 
 									// EN combined score: the three scores are sorted high to low,
 									// their hundreds digits fill the thousands, hundreds and tens
-									// places, and the digits after the first of each are averaged
+									// places, and the parts below the hundreds digit are averaged
 									// over 30. Example: 420, 310, 150 gives 4000 + 300 + 10 +
 									// round(110 / 30) = 4314.
 									int first = Convert.ToInt32(maxScoreS[0] / 100) * 1000;
@@ -309,11 +309,11 @@ namespace TORLATIX.ValvaRia.Scoring
 									// A one-digit score has nothing after its first digit and adds
 									// 0 to the remainder sum.
 									if (maxScoreS[0].ToString().Length > 1)
-										h1 = Convert.ToInt32(maxScoreS[0].ToString().Substring(1));
+										h1 = maxScoreS[0] % 100;
 									if (maxScoreS[1].ToString().Length > 1)
-										s1 = Convert.ToInt32(maxScoreS[1].ToString().Substring(1));
+										s1 = maxScoreS[1] % 100;
 									if (maxScoreS[2].ToString().Length > 1)
-										o1 = Convert.ToInt32(maxScoreS[2].ToString().Substring(1));
+										o1 = maxScoreS[2] % 100;
 
 									int v = first + second + third + Convert.ToInt32(Math.Round((h1 + s1 + o1) / 30.0m, 2, MidpointRounding.ToEven));
 

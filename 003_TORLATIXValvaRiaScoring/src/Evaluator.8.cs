@@ -755,7 +755,7 @@ namespace TORLATIX.ValvaRia.Scoring
 
         /// <summary>
         /// Returns the InternalKey of the first matching item in Id order, or null if none matches
-        /// or an exception occurs. An empty listID takes the first item.
+        /// or an exception occurs. An empty listID takes the first item whose condition matches.
         /// </summary>
         private string TranslateByListAndCode(object quant, string classID, string listID)
         {
@@ -771,7 +771,8 @@ namespace TORLATIX.ValvaRia.Scoring
                         {
                             if (string.IsNullOrEmpty(listID))
                             {
-                                return item.InternalKey;
+                                if (string.IsNullOrEmpty(item.Key) || CoreLib.EvaluateDecimal(quant, item.Key, item.Operator))
+                                    return item.InternalKey;
                             }
                             else
                             {

@@ -292,12 +292,12 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
             int part4 = 0;
             int part5 = 0;
             int part6 = 0;
-            // Only the first character is dropped, whatever the length. 345 gives 45, 210 gives 10
-            // and 99 gives 9. With those values the remainder is (45 + 10 + 9) / 30 = 2.13, which
-            // becomes 2, for a total of 3202.
-            if ((order[0].ToString() ?? "").Length > 1) part4 = Convert.ToInt32((order[0].ToString() ?? "").Substring(1));
-            if ((order[1].ToString() ?? "").Length > 1) part5 = Convert.ToInt32((order[1].ToString() ?? "").Substring(1));
-            if ((order[2].ToString() ?? "").Length > 1) part6 = Convert.ToInt32((order[2].ToString() ?? "").Substring(1));
+            // The part below the hundreds digit is kept. 345 gives 45, 210 gives 10 and 99 gives
+            // 99. With those values the remainder is (45 + 10 + 99) / 30 = 5.13, which becomes 5,
+            // for a total of 3205.
+            if ((order[0].ToString() ?? "").Length > 1) part4 = order[0] % 100;
+            if ((order[1].ToString() ?? "").Length > 1) part5 = order[1] % 100;
+            if ((order[2].ToString() ?? "").Length > 1) part6 = order[2] % 100;
 
             // Convert.ToInt32 rounds the two-place value to the nearest integer, with halves going
             // to even.

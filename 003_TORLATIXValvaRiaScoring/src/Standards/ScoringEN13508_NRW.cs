@@ -68,19 +68,19 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
             int dec1 = 0;
             int dec2 = 0;
             int dec3 = 0;
-            // This takes the decimal text of the score without its first character. For 350 that
+            // This takes the part of the score below its hundreds digit. For 350 that
             // leaves 50. A single-digit score leaves 0.
             if (arr[0].ToString().Length > 1)
             {
-                dec1 = Convert.ToInt32(arr[0].ToString().Substring(1));
+                dec1 = arr[0] % 100;
             }
             if (arr[1].ToString().Length > 1)
             {
-                dec2 = Convert.ToInt32(arr[1].ToString().Substring(1));
+                dec2 = arr[1] % 100;
             }
             if (arr[2].ToString().Length > 1)
             {
-                dec3 = Convert.ToInt32(arr[2].ToString().Substring(1));
+                dec3 = arr[2] % 100;
             }
             // The three remainders are averaged over 30 and rounded to an integer. With the
             // example above, (50 + 20 + 40) / 30 = 3.67, which becomes 4, so the consolidated
@@ -516,9 +516,9 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
             }
 
             string sLstid = (dr.Code.Length > 3) ? dr.Code.Substring(3, dr.Code.Length - 3) : null;
-            // When the grade has no parameter column, the literal column name is compared instead
-            // of a defect value.
-            object quant = string.IsNullOrEmpty(m_defGrade.m_Param1) ? "COL_ID_QUANT1" : dr[m_defGrade.m_Param1];
+            // When the grade has no parameter column, the defect value in the COL_ID_QUANT1 column
+            // is compared.
+            object quant = string.IsNullOrEmpty(m_defGrade.m_Param1) ? dr["COL_ID_QUANT1"] : dr[m_defGrade.m_Param1];
 
             string prio = TranslateByListAndCode(quant, sClsid, sLstid);
             dr.Priority = prio;
@@ -674,9 +674,12 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
                             // ... otherwise find the list item, which id matches and the condition too.                 
                             if (string.IsNullOrEmpty(listID))
                             {
-                                // Without a list id, the first item is returned regardless of its
-                                // condition.
-                                return cvl.InternalKey;
+                                // Without a list id, the first item whose condition matches, or
+                                // that has no condition, is returned.
+                                if (string.IsNullOrEmpty(cvl.Key) || CoreLib.EvaluateDecimal(quant, cvl.Key, cvl.Operator))
+                                {
+                                    return cvl.InternalKey;
+                                }
                             }
                             else
                             {
