@@ -169,6 +169,7 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
                                 or.HydraulicPeak = Math.Max(or.HydraulicPeak, CoreLib.ToDecimal(sag.m_grade, 4, 0m));
 
                                 dr[SCORE_COLS[i]] = interimScore;
+                                dr.SysMaxScore = CoreLib.ToDecimal(Math.Max(dr.SysMaxScore, interimScore), 4, 0m);
                                 dr[GRADE_COLS[i]] = CoreLib.ToDecimal(sag.m_grade, 4, 0m);
                             }
                         }
