@@ -70,7 +70,10 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
             {
                 or.OperatingGrade = or.DDMSServiceGrade;
             }
-            or.OperatingGrade = WRCGrade(or.OperatingPeak, or.OperatingMean);
+            else
+            {
+                or.OperatingGrade = WRCGrade(or.OperatingPeak, or.OperatingMean);
+            }
         }
         public override void Rate(ObjectRecord or)
         {
