@@ -630,8 +630,7 @@ namespace TORLATIX.ValvaRia.Scoring
                 else
                 {
                     // A single A letter or two or more B letters give grade 2 "II". This check
-                    // comes before the ScoreCountH >= 2 case, which also gives grade 2 but
-                    // labelled "I".
+                    // comes before the ScoreCountH >= 2 case, which gives grade 1 "I".
                     if (or.ScoreCountH == 1 || or.ScoreCountS >= 2)
                     {
                         or.Grade = 2;
@@ -648,7 +647,7 @@ namespace TORLATIX.ValvaRia.Scoring
                         {
                             if (or.ScoreCountH >= 2)
                             {
-                                or.Grade = 2;
+                                or.Grade = 1;
                                 or.OperatingQuick = "I";
                             }
                             else

@@ -311,7 +311,7 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
 			}
 			else if (or.ScoreCountH >= 2)
 			{
-				or.Grade = 2;
+				or.Grade = 1;
 				or.OperatingQuick = "I";
 			}
 			else
