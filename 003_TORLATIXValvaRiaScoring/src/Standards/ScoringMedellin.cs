@@ -168,7 +168,7 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
                         if ((drc.Distance >= segmStart) && (drc.Distance < segmEnd) && (drc.ContinuousDefectDist >= segmEnd))
                             factor = segmEnd - drc.Distance;
                         else if ((drc.Distance >= segmStart) && (drc.Distance < segmEnd) && (drc.ContinuousDefectDist < segmEnd))
-                            factor = drc.ContinuousDefectDist - drc.Distance;
+                            factor = System.Math.Max(decimal.Zero, drc.ContinuousDefectDist - drc.Distance);
                         else if ((drc.Distance <= segmStart) && (drc.ContinuousDefectDist >= segmEnd))
                             factor = or.MedellinSegmentLength;
                         else if ((drc.Distance <= segmStart) && (drc.ContinuousDefectDist <= segmEnd))
