@@ -263,6 +263,8 @@ namespace TORLATIX.ValvaRia.Scoring
                                         ScoreSegments(prev, curr, dr.Code, prevDefRow.ScoreS, prevDefRow.ScoreO, upperLimit, lowerLimit);
                                     }
                                 }
+                                else if (dr.ScoreS > 0 || dr.ScoreO > 0)
+                                    ScorePoint(dr);
 
                                 dr.ScoreCountS = prevDefRow.ScoreCountS;
                                 dr.ScoreCountO = prevDefRow.ScoreCountO;
@@ -326,19 +328,7 @@ namespace TORLATIX.ValvaRia.Scoring
 
                             //compute/calculate segmented defect - SI
                             if (!isContinuous)
-                            {
-                                // A point defect adds to the bucket for the next whole metre. For
-                                // example, 2.3 m goes into key 3. Distances with no bucket key are
-                                // left out of the segment map.
-                                decimal ceilingValue = Math.Ceiling(dr.Distance);
-                                if (m_segmentedSection.ContainsKey(ceilingValue))
-                                {
-                                    m_segmentedSection[ceilingValue].Position = ceilingValue;
-                                    m_segmentedSection[ceilingValue].OpCode = dr.Code;
-                                    m_segmentedSection[ceilingValue].ScoreS = m_segmentedSection[ceilingValue].ScoreS + dr.ScoreS;
-                                    m_segmentedSection[ceilingValue].ScoreO = m_segmentedSection[ceilingValue].ScoreO + dr.ScoreO;
-                                }
-                            }
+                                ScorePoint(dr);
                         }
                     }
 
@@ -360,6 +350,20 @@ namespace TORLATIX.ValvaRia.Scoring
             {
                 or.StructuralMean = or.StructuralTotal / sectionLentgh;
                 or.OperatingMean = or.OperatingTotal / sectionLentgh;
+            }
+        }
+
+        private void ScorePoint(DefectRecord dr)
+        {
+            // A point defect adds to the bucket for the next whole metre. For example, 2.3 m goes
+            // into key 3. Distances with no bucket key are left out of the segment map.
+            decimal ceilingValue = Math.Ceiling(dr.Distance);
+            if (m_segmentedSection.ContainsKey(ceilingValue))
+            {
+                m_segmentedSection[ceilingValue].Position = ceilingValue;
+                m_segmentedSection[ceilingValue].OpCode = dr.Code;
+                m_segmentedSection[ceilingValue].ScoreS = m_segmentedSection[ceilingValue].ScoreS + dr.ScoreS;
+                m_segmentedSection[ceilingValue].ScoreO = m_segmentedSection[ceilingValue].ScoreO + dr.ScoreO;
             }
         }
 

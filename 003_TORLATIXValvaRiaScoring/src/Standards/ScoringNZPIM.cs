@@ -257,6 +257,8 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
                   ScoreSegments(priorDistance, pKivadDistance, dr.Code, dr0.ScoreS, dr0.ScoreO, sectionLength, segmentStartsAt);
                 }
               }
+              else if (dr.ScoreS > 0 || dr.ScoreO > 0)
+                ScorePoint(dr);
             }
 
             dr.ScoreCountS = dr0.ScoreCountS;
@@ -317,18 +319,7 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
           }
 
           if (!del_is_found)
-          {
-            decimal po = Math.Ceiling(dr.Distance);
-            // Buckets only exist between the section start and end, so a point defect outside that
-            // range adds to no segment.
-            if (m_segmentedSection.ContainsKey(po))
-            {
-              m_segmentedSection[po].Position = po;
-              m_segmentedSection[po].OpCode = dr.Code;
-              m_segmentedSection[po].ScoreS += dr.ScoreS;
-              m_segmentedSection[po].ScoreO += dr.ScoreO;
-            }
-          }
+            ScorePoint(dr);
         }
       }
 
@@ -336,6 +327,20 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
         dr.HasScoring = true;
         dr.IsCalculated = true;
 
+    }
+
+    private void ScorePoint(DefectRecord dr)
+    {
+      decimal po = Math.Ceiling(dr.Distance);
+      // Buckets only exist between the section start and end, so a point defect outside that
+      // range adds to no segment.
+      if (m_segmentedSection.ContainsKey(po))
+      {
+        m_segmentedSection[po].Position = po;
+        m_segmentedSection[po].OpCode = dr.Code;
+        m_segmentedSection[po].ScoreS += dr.ScoreS;
+        m_segmentedSection[po].ScoreO += dr.ScoreO;
+      }
     }
 
     private void ProceedScoring(ObjectRecord or)
