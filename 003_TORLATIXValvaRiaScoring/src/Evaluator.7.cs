@@ -251,6 +251,7 @@ namespace TORLATIX.ValvaRia.Scoring
         {
             or.Defects.Sort((dr1, dr2) => { return dr1.SortOrder < dr2.SortOrder ? -1 : 1; });
             or.SysMaxScore = 0;
+            or.SysDefPeak = 0;
             or.SysMaxGrade = 0;
             or.SysDefCount = 0;
             or.SysDefLength = 0;

@@ -98,6 +98,7 @@ namespace TORLATIX.ValvaRia.Scoring.Standards
             ResetCalculationMembers();
 
             or.SysMaxScore = decimal.Zero;
+            or.SysDefPeak = decimal.Zero;
             or.SysMaxGrade = decimal.Zero;
             or.SysDefCount = decimal.Zero;
             or.SysDefLength = decimal.Zero;
