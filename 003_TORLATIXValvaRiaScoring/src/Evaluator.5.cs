@@ -502,9 +502,9 @@ namespace TORLATIX.ValvaRia.Scoring
                         dr.HasScoring = true;
                     }
                 }
-                // Only the last defect that has a Severity value decides OperatingPeak, and
-                // unrated defects count as well.
-                if (dr.Severity != null)
+                // The largest Severity value of all defects decides OperatingPeak, and unrated
+                // defects count as well.
+                if (dr.Severity != null && (int)dr.Severity.Value > severity)
                     severity = (int)dr.Severity.Value;
                 if (m_defCalculated != null)
                 {

@@ -165,10 +165,13 @@ using TORLATIX.Core; namespace TORLATIX.ValvaRia.Scoring
                     dr.HasScoring = true;
                 }
 
-                // Only the severity of the last defect that has one is kept, not the largest.
+                // The largest severity of all defects that have one is kept.
                 if (dr.Severity != null && dr.Severity.HasValue)
                 {
-                    severity = (int)dr.Severity;
+                    if ((int)dr.Severity > severity)
+                    {
+                        severity = (int)dr.Severity;
+                    }
                 }
 
                 RaiseEvent_DefectCalculated(dr);
