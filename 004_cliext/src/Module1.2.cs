@@ -530,7 +530,7 @@ internal partial class Module1
 
 	internal static unsafe bool IsEqualString(OdString* s1, OdString* s2)
 	{
-		return bom(s1, anp(s2)) != 0;
+		return bom(s1, anp(s2)) == 0;
 	}
 
 	internal static unsafe OdBaseObjectPtr* ClearObjectPtr(OdBaseObjectPtr* pointer)
