@@ -70,11 +70,11 @@ namespace PluginDataEntryExtender
 
             XmlNodeList configs = extPluginDoc.DocumentElement.ChildNodes;
 
-            foreach (XmlElement config in configs)
+            foreach (XmlElement config in configs.OfType<XmlElement>())
             {
                 // Template and view names match case-insensitively; a config is skipped only when
-                // "active" is literally "false", so a missing attribute counts as active. Every
-                // child of the root must be an element, or the cast in the loop throws.
+                // "active" is literally "false", so a missing attribute counts as active. Children
+                // of the root that are not elements, such as comments, are passed over.
                 if (config.GetAttribute("template").ToLower() == model.TemplateKey.ToLower() &&
                     config.GetAttribute("view").ToLower() == model.ViewName.ToLower() &&
                     config.GetAttribute("active").ToLower() != "false")
