@@ -218,7 +218,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
                                 // Numeric fields get a float list so that "1,2" matches an int 2
                                 // or a double 2.0 alike.
                                 foreach (var s in inValues)
-                                    m_InValuesSingle.Add(Convert.ToSingle(s));
+                                    m_InValuesSingle.Add(Convert.ToSingle(s, CultureInfo.InvariantCulture));
                             }
                             else
                                 m_InValues = inValues.ToList();
@@ -279,12 +279,14 @@ namespace CalveFen.Validation.Services.RulesetValidation
                 if (m_ValueType == null)
                     m_ValueType = val.GetType();
 
-                // Unlike SetValueFromValueText, int and long are not listed here, so an integer
-                // value to test against leaves m_ValueSingle unset.
+                // As in SetValueFromValueText, int and long are listed here, so an integer
+                // value to test against sets m_ValueSingle.
                 if (m_ValueType == typeof(float)
                     || m_ValueType == typeof(float)
                     || m_ValueType == typeof(double)
-                    || m_ValueType == typeof(decimal))
+                    || m_ValueType == typeof(decimal)
+                    || m_ValueType == typeof(int)
+                    || m_ValueType == typeof(long))
                 {
                     m_ValueSingle = Convert.ToSingle(val);
                 }
