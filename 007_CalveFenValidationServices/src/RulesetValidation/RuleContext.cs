@@ -63,9 +63,8 @@ namespace CalveFen.Validation.Services.RulesetValidation
             {
                 object valueToTestAgainst = null;
                 var evalValues = GetEvaluationValues(condition.Record, values, isFirst, isLast, valuesNext, valuesPrev);
-                // The index is used before the null check below, so a condition on a missing next
-                // or previous record with ValueFieldId set throws.
-                if (condition.ValueFieldId >= 0)
+                // The value field is read only when the evaluated record exists.
+                if (condition.ValueFieldId >= 0 && evalValues != null)
                     valueToTestAgainst = evalValues[condition.ValueFieldId];
 
                 // A missing neighbour record makes the rule not apply, so no result is given.
@@ -122,10 +121,10 @@ namespace CalveFen.Validation.Services.RulesetValidation
                 }
 
                 // A value field id overrides the neighbour value set above.
-                if (check.ValueFieldId >= 0)
+                if (check.ValueFieldId >= 0 && evalValues != null)
                     valueToTestAgainst = evalValues[check.ValueFieldId];
 
-                if (ok)
+                if (ok && evalValues != null)
                 {
                     var currentValue = check.FieldId < 0
                         ? _currentScopeContext.Variables.GetVariableValue(check.Field)
