@@ -128,12 +128,12 @@ namespace CalveFen.Validation.Services.RulesetValidation
       object parameters = null;
       double parameterNumeric = Double.NaN;
       // Parameters are first resolved as a variable name, then as a number. For example, "2.5"
-      // becomes 2.5 when no variable is named "2.5". TryParse uses the current culture.
+      // becomes 2.5 when no variable is named "2.5". TryParse uses the invariant culture.
       if ((parameters == null) && !string.IsNullOrEmpty(scopeVariable.Parameters))
       {
         parameters = GetVariableValue(scopeVariable.Parameters);
       }
-      if ((parameters == null) && Double.TryParse(scopeVariable.Parameters, out parameterNumeric))
+      if ((parameters == null) && Double.TryParse(scopeVariable.Parameters, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out parameterNumeric))
       {
         parameters = parameterNumeric;
       }

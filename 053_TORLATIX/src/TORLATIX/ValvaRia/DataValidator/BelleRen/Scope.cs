@@ -868,7 +868,7 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
                 {
                     paramValue = _scope.GetVariableValue(this.Parameters);
                 }
-                if (paramValue == null && double.TryParse(this.Parameters, out number))
+                if (paramValue == null && double.TryParse(this.Parameters, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out number))
                 {
                     paramValue = number;
                 }
