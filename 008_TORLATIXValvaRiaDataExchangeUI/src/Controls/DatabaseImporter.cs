@@ -128,9 +128,9 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Controls
                 components.Dispose();
             }
 
-            // The workflow is disposed whatever the disposing flag says, so this also runs on the
+            // The workflow is disposed only on explicit disposal, not on the
             // finalizer path.
-            if (m_workflow != null)
+            if (disposing && m_workflow != null)
                 m_workflow.Dispose();
 
             base.Dispose(disposing);
