@@ -132,11 +132,11 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Controls.ShapesImport
                 panel.Location = new Point(0, 0);
                 panel.PrepareControls();
                 panel.Visible = true;
-                UpdateNextButton();
                 if (m_currentPanel == PANEL_SHAPES_MAPPING)
                 {
                     _stepPanels[PANEL_TARGET_DB].PrepareControls();
                 }
+                UpdateNextButton();
             }
             else if (m_currentPanel == PANEL_SUMMARY)
             {
@@ -425,7 +425,10 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Controls.ShapesImport
             // A null config means loading the existing project failed; the error message is
             // already shown by PrepareConfigForImportIntoExistingProject.
             if (exchangeConfig == null)
-            { return; }
+            {
+                processLogger.Close();
+                return;
+            }
 
             // Photos and videos are looked up in the same folder as the source shapes.
             exchangeConfig.OptionalPhotoPath = exchangeConfig.ImportSourceDirectory;
