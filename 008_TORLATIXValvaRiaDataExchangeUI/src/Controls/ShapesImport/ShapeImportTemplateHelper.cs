@@ -110,19 +110,19 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Controls.ShapesImport {
                     return sectionTemplate?.Views.FirstOrDefault(x => x.Name == "detail_s_statistic")?.Columns ?? new List<TemplateColumn>();
 
                 case "NODE":
-                    // Unlike the section cases, this throws if nodeTemplate is null, so node
-                    // tables need a loaded node template.
-                    return nodeTemplate.Views?.FirstOrDefault(x => x.Name == "detail_n")?.Columns ?? new List<TemplateColumn>();
+                    // As in the section cases, a null nodeTemplate yields an empty list, so node
+                    // columns keep raw names.
+                    return nodeTemplate?.Views?.FirstOrDefault(x => x.Name == "detail_n")?.Columns ?? new List<TemplateColumn>();
                 case "NODENTRY":
-                    return nodeTemplate.Views?.FirstOrDefault(x => x.Name == "detail_n_entry")?.Columns ?? new List<TemplateColumn>();
+                    return nodeTemplate?.Views?.FirstOrDefault(x => x.Name == "detail_n_entry")?.Columns ?? new List<TemplateColumn>();
                 case "NODINSP":
-                    return nodeTemplate.Views?.FirstOrDefault(x => x.Name == "detail_n_inspection")?.Columns ?? new List<TemplateColumn>();
+                    return nodeTemplate?.Views?.FirstOrDefault(x => x.Name == "detail_n_inspection")?.Columns ?? new List<TemplateColumn>();
                 case "NODOBS":
-                    return nodeTemplate.Views?.FirstOrDefault(x => x.Name == "grid_no")?.Columns ?? new List<TemplateColumn>();
+                    return nodeTemplate?.Views?.FirstOrDefault(x => x.Name == "grid_no")?.Columns ?? new List<TemplateColumn>();
                 case "NODPART":
-                    return nodeTemplate.Views?.FirstOrDefault(x => x.Name == "detail_n_part")?.Columns ?? new List<TemplateColumn>();
+                    return nodeTemplate?.Views?.FirstOrDefault(x => x.Name == "detail_n_part")?.Columns ?? new List<TemplateColumn>();
                 case "NODSTAT":
-                    return nodeTemplate.Views?.FirstOrDefault(x => x.Name == "detail_n_statistic")?.Columns ?? new List<TemplateColumn>();
+                    return nodeTemplate?.Views?.FirstOrDefault(x => x.Name == "detail_n_statistic")?.Columns ?? new List<TemplateColumn>();
 
                 case "JOB":
                     return sectionTemplate?.Views.FirstOrDefault(x => x.Name == "detail_job")?.Columns ?? new List<TemplateColumn>();
