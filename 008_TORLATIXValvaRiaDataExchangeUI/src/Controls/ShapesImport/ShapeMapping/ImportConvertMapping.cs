@@ -63,7 +63,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Controls.ShapesImport.ShapeMapping
 
             // The Delete column is unbound, so its cells hold no value; only its button and click
             // handler matter.
-            var deleteColumn = grid.DisplayLayout.Bands[0].Columns.Add("Delete");
+            var deleteColumn = grid.DisplayLayout.Bands[0].Columns.Exists("Delete") ? grid.DisplayLayout.Bands[0].Columns["Delete"] : grid.DisplayLayout.Bands[0].Columns.Add("Delete");
             deleteColumn.ButtonDisplayStyle = ButtonDisplayStyle.Always;
             deleteColumn.CellActivation = Activation.ActivateOnly;
             deleteColumn.Header.Caption = "";
