@@ -400,9 +400,10 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Controls.ShapesImport.ShapeMapping
                 _presenter.CreateNew(inputBox.Input, OverrideIfExists);
 
                 cbxMappingFile.DataSource = _viewModel.MappingFiles;
-                // The new file is chosen by the first key that starts with the typed name, so a
-                // longer existing name with the same start may be chosen instead.
-                _viewModel.SelectedMappingFile = _viewModel.MappingFiles.FirstOrDefault(f => f.Key.StartsWith(inputBox.Input)).Value;
+                // The new file is chosen by the name CreateNew saves it under: the typed name with
+                // ".xml" in place of any extension.
+                string fileName = Path.GetFileNameWithoutExtension(inputBox.Input) + ".xml";
+                _viewModel.SelectedMappingFile = _viewModel.MappingFiles.FirstOrDefault(f => f.Key == fileName).Value;
             }
         }
 
@@ -419,7 +420,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Controls.ShapesImport.ShapeMapping
                 _presenter.CloneSelected(selected, outFile, OverrideIfExists);
 
                 cbxMappingFile.DataSource = _viewModel.MappingFiles;
-                _viewModel.SelectedMappingFile = _viewModel.MappingFiles.FirstOrDefault(f => f.Key.StartsWith(inputBox.Input)).Value;
+                _viewModel.SelectedMappingFile = _viewModel.MappingFiles.FirstOrDefault(f => f.Key == outFile).Value;
             }
         }
 
