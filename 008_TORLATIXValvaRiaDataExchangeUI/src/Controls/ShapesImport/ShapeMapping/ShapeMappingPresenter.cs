@@ -287,18 +287,21 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Controls.ShapesImport.ShapeMapping
                     // Tables are matched by TablePk here and in GetGridLayoutSettings, while
                     // GetMappingModel and SetDefaultValues match by TableName. A table therefore
                     // has to keep both in step, or saving adds a second entry for it.
-                    var mappingToSave = _viewModel.MappingModel.MappedTableItems.FirstOrDefault(f => f.TablePk == _viewModel.SelectedMappingType.Pk);
-
-                    if (mappingToSave == null)
+                    if (_viewModel.SelectedMappingType != null)
                     {
-                        mappingToSave = new MappedTable() { TableName = _viewModel.SelectedMappingType.Key, TablePk = _viewModel.SelectedMappingType.Pk };
-                        _viewModel.MappingModel.MappedTableItems.Add(mappingToSave);
-                    }
+                        var mappingToSave = _viewModel.MappingModel.MappedTableItems.FirstOrDefault(f => f.TablePk == _viewModel.SelectedMappingType.Pk);
 
-                    // The bound list is stored itself, not a copy, so later edits in the grid
-                    // change the model until the next LoadMapping replaces it.
-                    mappingToSave.MappedFieldItems = _viewModel.ActiveMappedFieldSource;
-                    mappingToSave.GridLayoutSettings = settings;
+                        if (mappingToSave == null)
+                        {
+                            mappingToSave = new MappedTable() { TableName = _viewModel.SelectedMappingType.Key, TablePk = _viewModel.SelectedMappingType.Pk };
+                            _viewModel.MappingModel.MappedTableItems.Add(mappingToSave);
+                        }
+
+                        // The bound list is stored itself, not a copy, so later edits in the grid
+                        // change the model until the next LoadMapping replaces it.
+                        mappingToSave.MappedFieldItems = _viewModel.ActiveMappedFieldSource;
+                        mappingToSave.GridLayoutSettings = settings;
+                    }
 
                     _viewModel.MappingModel.FileMappingContext = _viewModel.SelectedMappingContext;
 
