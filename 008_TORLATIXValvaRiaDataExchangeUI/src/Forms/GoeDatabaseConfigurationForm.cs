@@ -87,6 +87,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
                     System.Windows.Forms.MessageBoxIcon.Warning);
                 ProgressNotification.ProgressSimple(null, 1, "Cityworks Geodatabase exception: " + ex.Message);
                 gridMappings.DisplayLayout.Override.AllowUpdate = DefaultableBoolean.False;
+                btnSaveMappings.Enabled = false;
             }
         }
 
