@@ -38,7 +38,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 
             m_btnExcelExportTxt = Translation.Txt(typeof(GridExport).FullName, "BtnExcelExport", "Excel Export");
             m_btnCancelTxt = Translation.Txt(typeof(GridExport).FullName, "BtnCancel", "Cancel");
-            m_btnPdfExportTxt = Translation.Txt(typeof(GridExport).FullName, "BtnPdfExport", "Excel Export");
+            m_btnPdfExportTxt = Translation.Txt(typeof(GridExport).FullName, "BtnPdfExport", "PDF Export");
             m_chbObsTxt = Translation.Txt(typeof(GridExport).FullName, "ChbObs", "Include Observations");
 
             // SetText writes to designer-created controls, so it must run after
@@ -64,17 +64,17 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
             DataTable lat = work.LinqQueryTest(fileName, configInfo, includObs, "Lateral");
             DataTable node = work.LinqQueryTest(fileName, configInfo, includObs, "Node");
 
-            // A null or empty result leaves that grid's previous DataSource in place, so toggling
-            // observations never clears a grid.
-            if (sec != null && sec.Rows.Count > 0)
+            // A null result leaves that grid's previous DataSource in place; an empty result
+            // clears the grid.
+            if (sec != null)
             {
                 ugvSection.DataSource = sec;
             }
-            if (lat != null && lat.Rows.Count > 0)
+            if (lat != null)
             {
                 ugvLateral.DataSource = lat;
             }
-            if (node != null && node.Rows.Count > 0)
+            if (node != null)
             {
                 ugvNode.DataSource = node;
             }
@@ -155,9 +155,9 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
                 m_el.WriteTextLine(String.Format(@"[{0}] Im Gridexport ist ein Fehler aufgetreten. {1} - {2}", DateTime.Now.ToString("G"), filePathXlsxW,  ex.Message));
                 // write output
                 m_el.Flush();
+                llbPath.Visible = false;
             }
-            // This runs after the catch as well, so the label shows the path even when saving
-            // failed.
+            // This runs after the catch as well, but the label is hidden when saving failed.
             llbPath.Text = filePathXlsxW;
         }
 
