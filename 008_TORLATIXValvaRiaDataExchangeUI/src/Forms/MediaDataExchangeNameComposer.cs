@@ -67,7 +67,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
             // Preset runs between BeforePreset and AfterPreset; this order must hold on every
             // opening.
             namingComposer.Preset("Datenaustausch/Import/Namenskomposition");
-            namingComposer.AfterPreset(default(PresetMode), config);
+            namingComposer.AfterPreset(presetMode, config);
 
             return base.ShowDialog();
         }
