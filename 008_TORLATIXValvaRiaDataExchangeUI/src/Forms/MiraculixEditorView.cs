@@ -672,10 +672,11 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
                 return;
             }
 
-            OpenFileDialog SaveFileDialog1 = new OpenFileDialog();
+            using (SaveFileDialog SaveFileDialog1 = new SaveFileDialog())
             if (SaveFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                System.IO.TextWriter writer = new System.IO.StreamWriter(SaveFileDialog1.FileName, true);
+                using (System.IO.TextWriter writer = new System.IO.StreamWriter(SaveFileDialog1.FileName, false))
+                {
                 List<Tuple<string, string, string>> SaveCSVList = new List<Tuple<string, string, string>>();
 
                 foreach (var row in gridMapping.Rows)
@@ -755,6 +756,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
                 }
 
                 writer.Close();
+                }
                 VXMessageBox.Show("Mapping saved into " + SaveFileDialog1.FileName, "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
