@@ -70,8 +70,9 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
             // Binding a DataSource afterwards would reset the selection.
             cmbDbTypeSys.SelectedItem = configInfo.DbTypeSys;
 
-            // Both combos bind the same list instance. Under the form's BindingContext they share
-            // one CurrencyManager, so a selection change in one also moves the other.
+            // Both combos bind the same list instance. The project combo gets its own BindingContext
+            // so each combo has its own CurrencyManager and keeps an independent selection.
+            cmbDbTypeProject.BindingContext = new BindingContext();
             cmbDbTypeProject.DataSource = configInfo.ListDbType;
         }
 
