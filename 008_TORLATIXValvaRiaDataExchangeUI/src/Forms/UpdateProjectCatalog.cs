@@ -111,8 +111,8 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
         private void InitializeTranslations()
         {
             Text = Translation.Txt(CLASS_NAME, "FormTitle", "Update Project Catalogs");
-            sectionCatalogGroupBox.Text = Translation.Txt(CLASS_NAME, "SecCat", "Section Catalog");
-            lateralCatalogGroupBox.Text = Translation.Txt(CLASS_NAME, "LatCat", "Lateral Catalog");
+            sectionCatalogGroupBox.Text = Translation.Txt(CLASS_NAME, "LatCat", "Lateral Catalog");
+            lateralCatalogGroupBox.Text = Translation.Txt(CLASS_NAME, "SecCat", "Section Catalog");
             nodeGroupBox.Text = Translation.Txt(CLASS_NAME, "NodCat", "Node Catalog");
             sectionCatalogLabel.Text = nodeCatalogLabel.Text = lateralCataloLabel.Text = Translation.Txt(CLASS_NAME, "Cat", "Catalog:");
             sectionTemplateLabel.Text = nodeTemplateLabel.Text = lateralTemplateLabel.Text = Translation.Txt(CLASS_NAME, "Tpl", "Template:");
@@ -177,7 +177,8 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
                 conn.DatabaseName = conn.DatabaseName.Replace(m_fileName.ProjectName, m_targetProjectToMergeName);
             }
 
-            UserDatabase userDb = new UserDatabase(new TORLATIX.Data.DataConnector(new TORLATIX.Data.DataConnector(conn), "WCUSER", true), false);
+            using (UserDatabase userDb = new UserDatabase(new TORLATIX.Data.DataConnector(new TORLATIX.Data.DataConnector(conn), "WCUSER", true), false))
+            {
             Guid? sectionCatGuid = comboNewSectionCatalog.SelectedValue.ToGuid();
             Guid? lateralCatGuid = comboNewLateralCatalog.SelectedValue.ToGuid();
             Guid? nodeCatGuid = comboNewNodeCatalog.SelectedValue.ToGuid();
@@ -238,6 +239,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
             // Everything is committed once here. If an exception is thrown earlier, none of the
             // changes are written.
             userDb.Commit(true, false);
+            }
         }
 
         private void UpdateForIsybauCatalogTemplateChanges(UserDatabase userDb, Guid catalogPk, Guid templatePk)
@@ -388,6 +390,9 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
                     Guid? nodCat = userDb.Entity.JOB.FirstOrDefault()?.JOB_DefNodeCat_REF;
                     Guid? catPk = userDb.Entity.JOB.FirstOrDefault()?.JOB_DefSectionCat_REF;
                     Guid? latCat = userDb.Entity.JOB.FirstOrDefault()?.JOB_DefLateralCat_REF;
+                    m_secTemplate = userDb.Entity.JOB.FirstOrDefault()?.JOB_DefSectionTpl_REF ?? Guid.Empty;
+                    m_latTemplate = userDb.Entity.JOB.FirstOrDefault()?.JOB_DefLateralTpl_REF ?? Guid.Empty;
+                    m_nodTemplate = userDb.Entity.JOB.FirstOrDefault()?.JOB_DefNodeTpl_REF ?? Guid.Empty;
                     // With no lateral catalog set on the job, the lateral combo preselects the
                     // section catalog.
                     Guid? basePk = latCat ?? catPk;
@@ -395,9 +400,9 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
                     {
                         m_secCatalog = catPk.Value;
                         m_latCatalog = basePk.Value;
-                        // nodCat is dereferenced whenever catPk is set, so a job with a section
-                        // catalog is expected to have a node catalog as well.
-                        m_nodCatalog = nodCat.Value;
+                        // With no node catalog set on the job, the node combo falls back to its
+                        // first entry.
+                        m_nodCatalog = nodCat ?? Guid.Empty;
                         var baseType = TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment.SystemDatabase.Entity.CATDIR.Where(t => t.CDIR_PK == catPk).Select(t => t.CDIR_BaseType).FirstOrDefault();
                         if (!string.IsNullOrEmpty(baseType))
                         {
@@ -471,9 +476,11 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 
             // Deleted catalogs are never offered. The filter must stay in line with the SQL filter
             // used for the standard list above.
+            bool anyBaseType = m_standardChoiceBaseType == "%";
             var catalogs = TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment.SystemDatabase.Entity.CATDIR.Where(t =>
                                     t.CDIR_Deleted == null && (m_wizardWorkflowType == WizardWorkflowType.MigratePro
                                     || t.CDIR_Country == countryType
+                                    || anyBaseType
                                     || t.CDIR_BaseType.Equals(m_standardChoiceBaseType)))
                     .OrderBy(t => t.CDIR_Key);
 
