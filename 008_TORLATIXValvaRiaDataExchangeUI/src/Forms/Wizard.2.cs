@@ -366,7 +366,10 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
         private bool ValidateExportToShapeSettings()
         {
             //only shape actions should use this
-            if (m_wizardWorkflowType != WizardWorkflowType.DdmsExport && m_wizardWorkflowType != WizardWorkflowType.Gis)
+            var isShapeFormat = m_action.Equals(EXPORT) &&
+                (cmbFormatType.SelectedValue.ToString().StartsWith("GIS Export") ||
+                 cmbFormatType.SelectedValue.ToString().StartsWith("DDMS", StringComparison.InvariantCultureIgnoreCase));
+            if (!isShapeFormat && m_wizardWorkflowType != WizardWorkflowType.DdmsExport && m_wizardWorkflowType != WizardWorkflowType.Gis)
                 return true;
 
             // On failure the shape tab is brought forward so the invalid fields are visible.
@@ -487,7 +490,9 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
             loginProperties.ProjectsPath = m_fileName.ProjectPath;
             loginProperties.AfterPreset(PresetMode.CambioDatos);
 
+            loginProperties.OnServerOrPathChanged -= ServerOrPathChanged;
             loginProperties.OnServerOrPathChanged += ServerOrPathChanged;
+            loginProperties.OnDatabaseTypeChanged -= DatabaseTypeChanged;
             loginProperties.OnDatabaseTypeChanged += DatabaseTypeChanged;
         }
 
