@@ -62,8 +62,8 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
                 if (MergeProjects)
                 {
                     AddInfoToSummaryTable(Translation.Txt(CLASS_NAME, "txtDeiSummary110", "Project Name"), m_targetProjectToMergeName);
-                    AddInfoToSummaryTable(Translation.Txt(CLASS_NAME, "txtDeiSummary111", "Project Meta Name"), m_targetProjectToMergeName);
-                    AddInfoToSummaryTable(Translation.Txt(CLASS_NAME, "txtDeiSummary112", "Project Path"), m_targetProjectToMergeName);
+                    AddInfoToSummaryTable(Translation.Txt(CLASS_NAME, "txtDeiSummary111", "Project Meta Name"), m_dbConnectionProperties.WcmetaKey);
+                    AddInfoToSummaryTable(Translation.Txt(CLASS_NAME, "txtDeiSummary112", "Project Path"), m_configInfo.ProjectPath);
                     AddInfoToSummaryTable(Translation.Txt(CLASS_NAME, "txtDeiSummary113", "System Database"), m_dbConnectionProperties.WcsysDatabase);
                     AddInfoToSummaryTable(Translation.Txt(CLASS_NAME, "txtDeiSummary114", "System Server or Path"), m_dbConnectionProperties.WcsysServer);
                     AddInfoToSummaryTable(Translation.Txt(CLASS_NAME, "txtDeiSummary115", "System Database Type"), m_dbConnectionProperties.WcsysDbType.ToString());
@@ -184,18 +184,15 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
                 else
                 {
                     // When no media row is configured for this standard, a "Picture" or "Video"
-                    // subfolder of the first import file's folder is used. It is also stored back
-                    // into the config, so later calls return it directly through the optional-path
-                    // branch.
+                    // subfolder of the first import file's folder is used. It is worked out again
+                    // on each call, so a new import folder gives a new path.
                     if (media.Equals("Picture"))
                     {
-                        m_configInfo.OptionalPhotoPath = Path.Combine(returnValue, "Picture");
-                        returnValue = m_configInfo.OptionalPhotoPath;
+                        returnValue = Path.Combine(returnValue, "Picture");
                     }
                     else if (media.Equals("Video"))
                     {
-                        m_configInfo.OptionalVideoPath = Path.Combine(returnValue, "Video");
-                        returnValue = m_configInfo.OptionalVideoPath;
+                        returnValue = Path.Combine(returnValue, "Video");
                     }
                 }
             }
@@ -407,6 +404,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
                 {
                     Filter = Resources.wizardFileFormats
                 };
+                using (saveFileDialog)
                 if (saveFileDialog.ShowDialog() == DialogResult.OK)
                 {
                     // When the user typed no extension, one is added from GetExtensionName. For
