@@ -560,11 +560,11 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
                 {
                     RunUpdatingUnitsAndFlowDirection();
                 }
-                // A merge always runs, even after an error. The temporary source database and its
+                // A merge runs only when no earlier step failed. The temporary source database and its
                 // directory are then always deleted in finally, and the connection is switched to
                 // the target project; any merge exception is logged and rethrown to the task's
                 // catch.
-                if (MergeProjects)
+                if (MergeProjects && string.IsNullOrEmpty(m_configInfo.ErrorMessage))
                 {
                     //find target project
                     var targetProject = TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment.SystemDatabase.FindProjectDirByPK(this.TargetProjectToMergeGuid);
