@@ -322,7 +322,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 				}
 				// When merging, the imported data goes into the target project. The temporary
 				// project built here is then thrown away instead of being registered.
-				if (this.MergeProjects)
+				if (this.MergeProjects && string.IsNullOrEmpty(this.m_configInfo.ErrorMessage))
 				{
 					try
 					{
