@@ -88,7 +88,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 
 
             //Second Step is to distribute the data in the respective tables
-            m_configInfo.Status = Core.Translation.Txt(CLASS_NAME, "lblExpCalcFram", "Create settings table for Export");
+            m_configInfo.Status = Core.Translation.Txt(CLASS_NAME, "lblExpCreateSettings", "Create settings table for Export");
             UpdateStatusText(m_configInfo.Status);
             // Each later step runs only while ErrorMessage is still empty, so the first step that
             // sets an error skips all following steps and falls through to the failure message.
@@ -305,7 +305,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
                     "The data from the project '{0}' couldn't be exported.{1}{2}",
                     m_fileName.DatabaseName, Environment.NewLine, m_configInfo.ErrorMessage);
 
-                m_configInfo.Status = m_configInfo.ImportMessage;
+                m_configInfo.Status = m_configInfo.ErrorMessage;
             }
 
             WriteTextLineInErrorLogger(m_errorLogger, INFO, m_configInfo.Status);
