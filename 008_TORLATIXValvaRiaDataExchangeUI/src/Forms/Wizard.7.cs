@@ -361,9 +361,9 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms {
 
 		private DataExchangeExportConfigDanDas PrepareDataExchangeExportConfigDanDas(
 			DataExchangeExportConfig exportConfig) {
-			// A null Items collection leaves cblItems null, and each Export flag below then falls
+			// A null CheckedItems collection leaves cblItems null, and each Export flag below then falls
 			// back to false.
-			var cblItems = clbType.Items?.Cast<string>();
+			var cblItems = clbType.CheckedItems?.Cast<string>();
 
 			return new DataExchangeExportConfigDanDas(exportConfig) {
 				ExportFileNameSection = txtDanDasSectionFileName.Text,
