@@ -66,7 +66,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
             }
             else
             {
-                btnSectionListSelectAll.Text = Translation.Txt(CLASS_NAME, "btnSectionSelectAll", "Uncheck all");
+                btnSectionListSelectAll.Text = Translation.Txt(CLASS_NAME, "btnSectionUnselectAll", "Uncheck all");
             }
 
         }
@@ -363,7 +363,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
 
         private void comboTargetImportProject_ValueChanged(object sender, EventArgs e)
         {
-            if (comboTargetImportProject.Value == null)
+            if (comboTargetImportProject.Value == null || comboTargetImportProject.SelectedItem == null)
             {
                 TargetProjectToMergeGuid = Guid.Empty;
                 m_targetProjectToMergeName = "";
@@ -708,16 +708,8 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
             }
             if (chbUseFilter.Checked && !rbtnUseNodeFilter.Checked)
             {
-                // LimitExportedData is not yet OnlyManholes at this point unless it was set
-                // earlier, so this usually falls back to "all by filter".
-                if (m_configInfo.LimitExportedData == LimitExportedData.OnlyManholes)
-                {
-                    rbtnExportOnlyManholes.Checked = true;
-                }
-                else
-                {
-                    rbtnExportAllByFilter.Checked = true;
-                }
+                // The choice falls back to "all by filter", even when OnlyManholes was set earlier.
+                rbtnExportAllByFilter.Checked = true;
                 VXMessageBox.Show(MsgExportOnlyManholesAvaliableForManholeFilter);
                 return;
             }
