@@ -130,14 +130,14 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.Forms
         private readonly string JOB_Date = Txt(CLASS_NAME, "txtExportWorkOrderGrid_JOB_Date", "Date");
 
         /// <summary>
-        /// CancelImportTitle and CancelImportMessage share the key "txtCancelImport", so one
-        /// translation serves both; the same holds for the export pair and "txtCancelExport".
+        /// CancelImportTitle and CancelImportMessage use separate keys, so each has its own
+        /// translation; the same holds for the export pair.
         /// </summary>
         private readonly string CancelImportTitle = Txt(CLASS_NAME, "txtCancelImport", "Import operation is active");
-        private readonly string CancelImportMessage = Txt(CLASS_NAME, "txtCancelImport", "Please wait to the end of the process before closing dialog");
+        private readonly string CancelImportMessage = Txt(CLASS_NAME, "txtCancelImportMessage", "Please wait to the end of the process before closing dialog");
 
         private readonly string CancelExportTitle = Txt(CLASS_NAME, "txtCancelExport", "Export operation is active");
-        private readonly string CancelExportMessage = Txt(CLASS_NAME, "txtCancelExport", "Please wait to the end of the process before closing dialog");
+        private readonly string CancelExportMessage = Txt(CLASS_NAME, "txtCancelExportMessage", "Please wait to the end of the process before closing dialog");
 
         private readonly string MsgExportOnlySectionsAvaliableForSectionFilter = Txt(CLASS_NAME, "msg_ExportOnlySectionsAvaliableForSectionFilter", "'Export only Sections' can be marked only for section filter");
         private readonly string MsgExportOnlyLateralsAvaliableForLateralFilter = Txt(CLASS_NAME, "msg_ExportOnlyLateralsAvaliableForLateralFilter", "'Export only Laterlas' can be marked only for lateral filter");
