@@ -59,7 +59,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.MiraculixEditor
         {
             get
             {
-                // Null when nothing is selected, because the data source is a plain string array.
+                // Null when nothing is selected; the value member is the list name.
                 return cbxValueListCollection.Value as string;
             }
         }
@@ -83,7 +83,9 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.MiraculixEditor
             btnOk.Text = Translation.Txt(CLASS_NAME, "btnOk", "Ok");
             btnCancel.Text = Translation.Txt(CLASS_NAME, "btnCancel", "Cancel");
 
-            cbxValueListCollection.DataSource = valueListCollection;
+            cbxValueListCollection.DataSource = valueListCollection.Select(v => new { Name = v }).ToList();
+            cbxValueListCollection.ValueMember = "Name";
+            cbxValueListCollection.DisplayMember = "Name";
             cbxValueListCollection.AutoSize = true;
             cbxValueListCollection.DisplayLayout.AutoFitStyle = AutoFitStyle.ExtendLastColumn;
 
