@@ -43,7 +43,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.MiraculixEditor
         /// </summary>
         public void Initialize()
         {
-            this.Text = Translation.Txt(CLASS_NAME, "WindowTitle", "Select catalog column");
+            this.Text = Translation.Txt(CLASS_NAME, "WindowTitle", "Substring parameters");
 
             this.Icon = VxIconProvider.GetIcon();
 
