@@ -70,8 +70,8 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.MiraculixEditor
         {
             var dataGridView = sender as DataGridView;
 
-            // A negative column index is a header hit. Only a left-button press starts a drag.
-            if (e.ColumnIndex < 0 || e.Button != MouseButtons.Left)
+            // A negative row or column index is a header hit. Only a left-button press starts a drag.
+            if (e.RowIndex < 0 || e.ColumnIndex < 0 || e.Button != MouseButtons.Left)
                 return;
 
             var selectedCell = dataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex];
