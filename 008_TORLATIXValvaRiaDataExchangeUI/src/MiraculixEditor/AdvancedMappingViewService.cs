@@ -25,7 +25,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.MiraculixEditor
             new AdvancedMappingDragElement(){CatalogFieldElementType=CatalogFieldElementType.CatalogField, Value=Translation.Txt(CLASS_NAME, "CATALOG_FIELD", "Catalog field"), ToolTip=Translation.Txt(CLASS_NAME, "CATALOG_FIELD_ToolTip", "Field name selected from catalog")},
             new AdvancedMappingDragElement(){CatalogFieldElementType=CatalogFieldElementType.String, Value=Translation.Txt(CLASS_NAME, "STRING_FIELD", "String"), ToolTip=Translation.Txt(CLASS_NAME, "STRING_FIELD_ToolTip", "Constant string") },
             new AdvancedMappingDragElement(){CatalogFieldElementType=CatalogFieldElementType.CatalogCustomField, Value=Translation.Txt(CLASS_NAME, "CUSTOM_CATALOG_FIELD", "Custom catalog field"), ToolTip=Translation.Txt(CLASS_NAME, "CUSTOM_CATALOG_FIELD", "Custom catalog field") },
-            new AdvancedMappingDragElement(){CatalogFieldElementType=CatalogFieldElementType.InternalListField, Value=Translation.Txt(CLASS_NAME, "CUSTOM_CATALOG_FIELD", "Internal list value"), ToolTip=Translation.Txt(CLASS_NAME, "CUSTOM_CATALOG_FIELD", "Get balue based on internal list") }
+            new AdvancedMappingDragElement(){CatalogFieldElementType=CatalogFieldElementType.InternalListField, Value=Translation.Txt(CLASS_NAME, "INTERNAL_LIST_FIELD", "Internal list value"), ToolTip=Translation.Txt(CLASS_NAME, "INTERNAL_LIST_FIELD_ToolTip", "Get balue based on internal list") }
         };
 
         public AdvancedMappingViewService(DataGridView gridView)
