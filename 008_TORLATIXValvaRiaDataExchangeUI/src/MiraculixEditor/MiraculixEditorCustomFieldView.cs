@@ -132,7 +132,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.MiraculixEditor
         {
             this.gridCustomFields.DisplayLayout.Override.AllowAddNew = AllowAddNew.FixedAddRowOnTop;
             this.gridCustomFields.DisplayLayout.Override.TemplateAddRowCellAppearance.BackColor = Color.Yellow;
-            this.gridCustomFields.DisplayLayout.Override.TemplateAddRowCellAppearance.ForeColor = Color.LightYellow;
+            this.gridCustomFields.DisplayLayout.Override.TemplateAddRowCellAppearance.ForeColor = Color.Black;
         }
 
         private void Initialize()
