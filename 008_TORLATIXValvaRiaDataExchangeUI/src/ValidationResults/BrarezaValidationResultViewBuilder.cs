@@ -139,6 +139,11 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.ValidationResults
             return false;
         }
 
+        private static string QuoteCsvField(string value)
+        {
+            return "\"" + (value ?? string.Empty).Replace("\"", "\"\"") + "\"";
+        }
+
         public string ExportToCsv()
         {
             // The first source file's directory is used for every log, so logs for files in other
@@ -156,9 +161,9 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.ValidationResults
                     .Where(t => t.Source == sourceFile)
                     .SelectMany(failure => failure.ValidationErrors.Select(error =>
                     {
-                        // Only the message is quoted and cleaned. The other fields are written as
-                        // they are, and Id keeps its braces, unlike the grid, which trims them.
-                        var row = error.Id + "," + error.Entity + "," + error.Field + "," + error.Value + "," + error.Code + ",\"" + CsvExportHelper.CleanMessage(error.Message) + "\"";
+                        // The message is quoted and cleaned. Entity, Field and Value are quoted, and
+                        // Id keeps its braces, unlike the grid, which trims them.
+                        var row = error.Id + "," + QuoteCsvField(error.Entity) + "," + QuoteCsvField(error.Field) + "," + QuoteCsvField(error.Value) + "," + error.Code + ",\"" + CsvExportHelper.CleanMessage(error.Message) + "\"";
                         return row;
                     }));
                 CsvExportHelper.ExportToCsv(errorLogDirectory, sourceFile, firstLine, parts);
