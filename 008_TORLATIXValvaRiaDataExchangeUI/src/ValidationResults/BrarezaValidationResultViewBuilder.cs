@@ -146,8 +146,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.ValidationResults
 
         public string ExportToCsv()
         {
-            // The first source file's directory is used for every log, so logs for files in other
-            // folders are also written there.
+            // Each log is written next to its source file; the first source file's directory is returned.
             var errorLogDirectory = string.Empty; // Will be set in the foreach
             foreach (var sourceFile in _sourceFiles)
             {
@@ -166,7 +165,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.ValidationResults
                         var row = error.Id + "," + QuoteCsvField(error.Entity) + "," + QuoteCsvField(error.Field) + "," + QuoteCsvField(error.Value) + "," + error.Code + ",\"" + CsvExportHelper.CleanMessage(error.Message) + "\"";
                         return row;
                     }));
-                CsvExportHelper.ExportToCsv(errorLogDirectory, sourceFile, firstLine, parts);
+                CsvExportHelper.ExportToCsv(Path.GetDirectoryName(sourceFile), sourceFile, firstLine, parts);
             }
 
             // Returns an empty string when there are no source files.

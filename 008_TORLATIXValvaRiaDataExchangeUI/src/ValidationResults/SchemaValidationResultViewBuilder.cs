@@ -59,7 +59,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.ValidationResults
 
         public string ExportToCsv()
         {
-            // The first source file's directory is used for every log, as in the BRAREZA builder.
+            // Each log is written next to its source file; the first source file's directory is returned.
             var errorLogDirectory = string.Empty; // Will be set in the foreach
             foreach (var sourceFile in _sourceFiles)
             {
@@ -72,7 +72,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.ValidationResults
                 var parts = _allFailures
                     .Where(t => t.Source == sourceFile)
                     .Select(failure => failure.Id + "," + failure.IsError + "," + failure.IsWarning + "," + failure.LineNumber + "," + failure.LinePosition + ",\"" + CsvExportHelper.CleanMessage(failure.Message) + "\"");
-                CsvExportHelper.ExportToCsv(errorLogDirectory, sourceFile, firstLine, parts);
+                CsvExportHelper.ExportToCsv(Path.GetDirectoryName(sourceFile), sourceFile, firstLine, parts);
             }
 
             return errorLogDirectory;
