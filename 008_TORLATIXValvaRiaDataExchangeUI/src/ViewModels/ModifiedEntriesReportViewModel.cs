@@ -67,7 +67,7 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.ViewModels
                 {
                     return _actionDisplayTextTranslated[ActionDisplayType.Special];
                 }
-                else if (Status != AssetStatus.New)
+                else if (Status != AssetStatus.Unmodified)
                 {
                     return _actionDisplayTextTranslated[ActionDisplayType.UseVXData];
                 }
@@ -240,10 +240,10 @@ namespace TORLATIX.ValvaRia.DataExchange.UI.ViewModels
 
             System.IO.Directory.CreateDirectory(tempFolderPath);
             // The file name has second precision; a second export in the same second goes to the
-            // same file, and because the writer appends, rows are added after the earlier content.
+            // same file and replaces the earlier content.
             string tempFilePath = System.IO.Path.Combine(tempFolderPath, $"IsybauAssetExport_{DateTime.Now:yyyyMMdd_HHmmss}.csv");
             
-            using (var writer = new System.IO.StreamWriter(tempFilePath, true, System.Text.Encoding.UTF8))
+            using (var writer = new System.IO.StreamWriter(tempFilePath, false, System.Text.Encoding.UTF8))
             {
                 // Header
                 writer.WriteLine(string.Join(separator, headers));
