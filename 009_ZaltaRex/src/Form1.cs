@@ -139,7 +139,10 @@ namespace ZaltaRex
         {
             // When the form is minimised or maximised, RestoreBounds is stored so the saved
             // rectangle is the normal window.
-            m_cfg.Set(CLASS_NAME, "frmRect", (WindowState == FormWindowState.Normal) ? Bounds : RestoreBounds);
+            if (m_cfg != null)
+            {
+                m_cfg.Set(CLASS_NAME, "frmRect", (WindowState == FormWindowState.Normal) ? Bounds : RestoreBounds);
+            }
         }
 
         /// <summary>
