@@ -35,6 +35,7 @@ namespace TelleLin
 
         bool m_IsSenderBound = false;
         int m_CurrentSenderPort = 0;
+        string m_CurrentSenderHost = "";
         /// <summary>
         /// Stays -1 until a server-mode Start binds the receiver.
         /// </summary>
@@ -66,10 +67,13 @@ namespace TelleLin
                     // 2. The server creates a PULL socket and connect to host:portA. This is obviously a connection from server to client, but the server receives data and hence is the "receiver" in the ZeroMQ term.
 
                     m_sender.Connect(host + ":" + portA);      // Client's portA port number
+                    m_IsSenderBound = true;
+                    m_CurrentSenderHost = host;
+                    m_CurrentSenderPort = portA;
 
                     // Must run before the start message is built, since the OS-chosen port is its
                     // payload.
-                    ServerReceiverPort = m_receiver.BindRandomPort("tcp://localhost");
+                    ServerReceiverPort = m_receiver.BindRandomPort("tcp://*");
 
                     // The start message carries the bound receiver port so the client can connect
                     // back. For example, port 55123 gives value 55123 with command "osdStart".
@@ -109,12 +113,13 @@ namespace TelleLin
             {
                 // Optionally disconnect the current sender
                 if (m_IsSenderBound)
-                    m_sender.Disconnect(host + ":" + m_CurrentSenderPort);                      // Stop the server connection to client via current port (else end up with multiple connections)
+                    m_sender.Disconnect(m_CurrentSenderHost + ":" + m_CurrentSenderPort);       // Stop the server connection to client via current port (else end up with multiple connections)
 
                 // Connect the server to the desired port (it should be the client, waiting now for incoming data from the server)
                 m_sender.Connect(host + ":" + port);
                 m_IsSenderBound = true;                                             // Prevent a temporary exception
                 m_CurrentSenderPort = port;
+                m_CurrentSenderHost = host;
 
                 clsLogging.WriteForcedMsg(MSG_INFO, CLASS_TYPE, CLASS_NAME, "ConnectToServer", "connected");
 
