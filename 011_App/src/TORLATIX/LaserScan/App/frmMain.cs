@@ -96,6 +96,10 @@ public partial class frmMain : Form
 					// After this returns, the code below still runs the ring/multi scan path on
 					// the cross sections it loaded.
 					await RunSpirallo();
+					if (!(m_crossSections?.Any() ?? false))
+					{
+						return;
+					}
 				}
 				VideoPlayerWrapper.Instance.VideoPlayerPause();
 				tmrVideo.Enabled = false;
@@ -196,8 +200,8 @@ public partial class frmMain : Form
 				VideoIndexFilePath = m_configVideo.DocumentFullName,
 				OutputPath = outputPath,
 				CameraName = m_selectedCameraName,
-				StartTime = m_timeStartSec.ToString(),
-				EndTime = m_timeEndSec.ToString()
+				StartTime = m_timeStartSec.ToString(CultureInfo.InvariantCulture),
+				EndTime = m_timeEndSec.ToString(CultureInfo.InvariantCulture)
 			};
 			bool useCalibration = m_configVideo.GetBool(Application_SECTION, UseCameraCalibration_SETTING, defaultBool: false);
 			// If slope or intercept is missing, both are reported in one message and calibration
