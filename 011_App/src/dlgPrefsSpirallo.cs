@@ -93,8 +93,11 @@ partial class dlgPrefsSpirallo : Form
 
         // Cancelling the close and hiding keeps this instance alive so it can be shown again; Load
         // runs only once per instance, so position and values are read only on the first show.
-        e.Cancel = true;
-        Hide();
+        if (e.CloseReason == CloseReason.UserClosing)
+        {
+            e.Cancel = true;
+            Hide();
+        }
     }
 
     private void cmbSelectCamera_SelectedIndexChanged(object sender, EventArgs e)
