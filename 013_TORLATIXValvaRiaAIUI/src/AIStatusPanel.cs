@@ -98,12 +98,28 @@ namespace TORLATIX.ValvaRia.AI.UI
         /// </summary>
         private void ShowActivated()
         {
-            UltraButton button = (UltraButton)Control;
+            if ( !Disposed )
+            {
+                UltraButton button = (UltraButton)Control;
 
-            button.Appearance.FontData.Bold = Infragistics.Win.DefaultableBoolean.True;
-            button.Appearance.ForeColor     = System.Drawing.Color.Black;
-            button.Appearance.BackColor     = System.Drawing.Color.LightGreen;
-            button.Text                     = Translation.Txt( CLASS_NAME, "AIStatusConnected", "AI ON" );
+                button.Appearance.FontData.Bold = Infragistics.Win.DefaultableBoolean.True;
+                button.Appearance.ForeColor     = System.Drawing.Color.Black;
+                button.Appearance.BackColor     = System.Drawing.Color.LightGreen;
+                button.Text                     = Translation.Txt( CLASS_NAME, "AIStatusConnected", "AI ON" );
+            }
+        }
+
+        /// <summary>
+        /// Detaches the broker event handlers when the panel is disposed.
+        /// </summary>
+        protected override void OnDispose()
+        {
+            if ( _connector != null )
+            {
+                _connector.Context.Events.AIBrokerStarted -= Events_AIBrokerStarted;
+                _connector.Context.Events.AIBrokerStopped -= Events_AIBrokerStopped;
+            }
+            base.OnDispose();
         }
 
         /// <summary>

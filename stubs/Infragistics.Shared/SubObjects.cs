@@ -14,7 +14,9 @@ namespace Infragistics.Shared
 
         public bool Disposed { get; private set; }
 
-        public virtual void Dispose() { Disposed = true; }
+        public virtual void Dispose() { Disposed = true; OnDispose(); }
+
+        protected virtual void OnDispose() { }
     }
 
     /// <summary>A sub-object found by its Key in a keyed collection.</summary>
