@@ -165,10 +165,16 @@ namespace TORLATIX.ValvaRia.AI.UI
       {
         // Draws on a fresh copy of the clean image each move, so only the current rubber-band
         // rectangle shows.
+        var previous = pictureBox1.Image;
         pictureBox1.Image = new Bitmap(_currentImage);
-        using (Graphics g = Graphics.FromImage(pictureBox1.Image))
+        if (previous != null && previous != _currentImage)
         {
-          g.DrawRectangle(new Pen(Color.Violet, 2)
+          previous.Dispose();
+        }
+        using (Graphics g = Graphics.FromImage(pictureBox1.Image))
+        using (var pen = new Pen(Color.Violet, 2))
+        {
+          g.DrawRectangle(pen
           , new Rectangle(_firstPoint.X, _firstPoint.Y,
             e.Location.X - _firstPoint.X, e.Location.Y - _firstPoint.Y));
           g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -181,7 +187,10 @@ namespace TORLATIX.ValvaRia.AI.UI
     {
       if (openFileDialog1.ShowDialog() == DialogResult.OK)
       {
-        _currentImage = new Bitmap((Bitmap)Bitmap.FromFile(openFileDialog1.FileName), pictureBox1.Width, pictureBox1.Height);
+        using (var loaded = Bitmap.FromFile(openFileDialog1.FileName))
+        {
+          _currentImage = new Bitmap(loaded, pictureBox1.Width, pictureBox1.Height);
+        }
         // Unlike the constructor, the original here is the already scaled image.
         _origImage = new Bitmap(_currentImage);
         pictureBox1.Image = _currentImage;
@@ -199,9 +208,9 @@ namespace TORLATIX.ValvaRia.AI.UI
     {
       // A drag without a selected digit is discarded. A new drag on the same digit replaces its
       // previous ROI.
+      _isMouseDown = false;
       if (_patternImage != null && _selectedDigit != null)
       {
-        _isMouseDown = false;
         _lastPoint = e.Location;
         ProcessNewCalibration();
       }
@@ -273,7 +282,7 @@ namespace TORLATIX.ValvaRia.AI.UI
         }
       }
 
-      if (showResult)
+      if (showResult && _origImage != null)
       {
         // Redraws from the unscaled original on each call, so rectangles from earlier calls do not
         // pile up.
@@ -298,7 +307,9 @@ namespace TORLATIX.ValvaRia.AI.UI
       if (_isMouseDown && _patternImage != null && _selectedDigit != null)
       {
         // Starts from the clean pattern each move, for the same reason as the selection preview.
+        var previous = outputDistancePattern.Image;
         outputDistancePattern.Image = new Bitmap(_patternImage, outputDistancePattern.Width, outputDistancePattern.Height);
+        previous?.Dispose();
         using (Graphics g = Graphics.FromImage(outputDistancePattern.Image))
         {
           Color color = Color.Empty;
@@ -312,8 +323,11 @@ namespace TORLATIX.ValvaRia.AI.UI
               color = _integerColor;
               break;
           }
-          g.DrawRectangle(new Pen(color, 2),
-            new Rectangle(_firstPoint.X, _firstPoint.Y, e.Location.X - _firstPoint.X, e.Location.Y - _firstPoint.Y));
+          using (var pen = new Pen(color, 2))
+          {
+            g.DrawRectangle(pen,
+              new Rectangle(_firstPoint.X, _firstPoint.Y, e.Location.X - _firstPoint.X, e.Location.Y - _firstPoint.Y));
+          }
           g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
         }
         pictureBox1.Invalidate();
@@ -324,7 +338,13 @@ namespace TORLATIX.ValvaRia.AI.UI
     {
       if (pnlFractionalPart.Controls.Count > 0)
       {
+        var removed = pnlFractionalPart.Controls[pnlFractionalPart.Controls.Count - 1];
         pnlFractionalPart.Controls.RemoveAt(pnlFractionalPart.Controls.Count - 1);
+        if (removed == _selectedDigit)
+        {
+          _selectedDigit = null;
+        }
+        removed.Dispose();
         ComputeCalibration(true);
       }
     }
@@ -354,7 +374,13 @@ namespace TORLATIX.ValvaRia.AI.UI
     {
       if (pnlIntegerPart.Controls.Count > 0)
       {
+        var removed = pnlIntegerPart.Controls[pnlIntegerPart.Controls.Count - 1];
         pnlIntegerPart.Controls.RemoveAt(pnlIntegerPart.Controls.Count - 1);
+        if (removed == _selectedDigit)
+        {
+          _selectedDigit = null;
+        }
+        removed.Dispose();
         ComputeCalibration(true);
       }
     }
