@@ -186,6 +186,13 @@ namespace TORLATIX.ValvaRia.AI.UI
         /// <param name="e">Event argument</param>
         private void downloadworker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                lblRemark.Text = Translation.Txt(CLASS_NAME, "ErrorMessage", "An error occurred: {0}", e.Error.Message);
+                btnClose.Enabled = true;
+                return;
+            }
+
             // Start install
             progressBar1.Value = 0;
             progressBar1.Minimum = 0;
@@ -193,8 +200,8 @@ namespace TORLATIX.ValvaRia.AI.UI
             progressBar1.Style = ProgressBarStyle.Marquee;
             progressBar1.MarqueeAnimationSpeed = 50;
 
-            // The install starts only after the download worker has completed, so it always runs
-            // on the files the download produced.
+            // The install starts only after the download worker has completed without error, so it
+            // always runs on the files the download produced.
             this.installWorker.RunWorkerAsync();
         }
 
@@ -219,6 +226,13 @@ namespace TORLATIX.ValvaRia.AI.UI
         /// <param name="e">Event argument</param>
         private void checkVersionWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                this.lblRemark.Text = Translation.Txt(CLASS_NAME, "ErrorMessage", "An error occurred: {0}", e.Error.Message);
+                this.btnClose.Enabled = true;
+                return;
+            }
+
             if (this._installService.IsNewVersionAvailable)
             {
                 progressBar1.Minimum = 0;
@@ -281,9 +295,15 @@ namespace TORLATIX.ValvaRia.AI.UI
         /// <param name="e">Event argument</param>
         private void installWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // The success text is shown whenever the install worker finishes; e.Error is not
-            // checked here.
-            lblRemark.Text = Translation.Txt(CLASS_NAME, "NewVersionSuccessfullyInstalledMessage", "The new version has been successfully installed");
+            // The success text is shown only when the install worker finishes without an error.
+            if (e.Error != null)
+            {
+                lblRemark.Text = Translation.Txt(CLASS_NAME, "ErrorMessage", "An error occurred: {0}", e.Error.Message);
+            }
+            else
+            {
+                lblRemark.Text = Translation.Txt(CLASS_NAME, "NewVersionSuccessfullyInstalledMessage", "The new version has been successfully installed");
+            }
             progressBar1.Style = ProgressBarStyle.Continuous;
             btnInstall.Enabled = false;
             btnClose.Enabled = true;
