@@ -38,7 +38,7 @@ namespace TORLATIX.ValvaRia.AI.UI.Services
                     IsNewVersionAvailable = false;
             }
             else
-                IsNewVersionAvailable = true;
+                IsNewVersionAvailable = Version != null;
         }
 
         private string GetCurrentVersion()
@@ -58,11 +58,31 @@ namespace TORLATIX.ValvaRia.AI.UI.Services
 
         public void InstallNewVersion(BackgroundWorker worker)
         {
+            string backupPath = null;
             if (Directory.Exists(Connector.Broker.Context.BrokerPath))
-                Directory.Delete(Connector.Broker.Context.BrokerPath, true);
+            {
+                backupPath = Connector.Broker.Context.BrokerPath.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + "_" + Path.GetRandomFileName();
+                Directory.Move(Connector.Broker.Context.BrokerPath, backupPath);
+            }
 
-            Directory.CreateDirectory(Connector.Broker.Context.InstallPath);
-            ZipFile.ExtractToDirectory(Package.FilePath, Connector.Broker.Context.InstallPath);
+            try
+            {
+                Directory.CreateDirectory(Connector.Broker.Context.InstallPath);
+                ZipFile.ExtractToDirectory(Package.FilePath, Connector.Broker.Context.InstallPath);
+            }
+            catch
+            {
+                if (backupPath != null)
+                {
+                    if (Directory.Exists(Connector.Broker.Context.BrokerPath))
+                        Directory.Delete(Connector.Broker.Context.BrokerPath, true);
+                    Directory.Move(backupPath, Connector.Broker.Context.BrokerPath);
+                }
+                throw;
+            }
+
+            if (backupPath != null)
+                Directory.Delete(backupPath, true);
 
             if (AutoStartup)
                 Connector.Startup(false, false);
@@ -98,21 +118,15 @@ namespace TORLATIX.ValvaRia.AI.UI.Services
 
         private void DownloadVersionFile()
         {
-            try
-            {
-                PrepareTempFolder();
-                var versionFile = Path.Combine(_installFolder, "version_info.json");
+            PrepareTempFolder();
+            var versionFile = Path.Combine(_installFolder, "version_info.json");
 
-                using (var client = new WebClient())
-                {
-                    var url = "http://downloads.example/production/version_info.json";
-                    client.DownloadFile(new Uri(url), versionFile);
-                }
-                Version = JsonConvert.DeserializeObject<VersionInfo>(File.ReadAllText(versionFile));
-            }
-            catch
+            using (var client = new WebClient())
             {
+                var url = "http://downloads.example/production/version_info.json";
+                client.DownloadFile(new Uri(url), versionFile);
             }
+            Version = JsonConvert.DeserializeObject<VersionInfo>(File.ReadAllText(versionFile));
         }
 
         public void DeteleAllFiles()
