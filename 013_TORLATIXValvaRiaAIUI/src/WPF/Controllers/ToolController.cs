@@ -218,6 +218,7 @@ namespace TORLATIX.ValvaRia.AI.UI.WPF.Controllers
         public void ShowParameters(FrameResult result)
         {
             Model.Parameters.Clear();
+            Model.ShowParameters = false;
 
             if (result.Attributes.Parameters == null)
                 return;
