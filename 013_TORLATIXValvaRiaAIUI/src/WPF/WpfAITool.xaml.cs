@@ -92,6 +92,14 @@ namespace TORLATIX.ValvaRia.AI.UI.WPF
 
         public void Closing()
         {
+            if (_globalKeyboardHook != null)
+            {
+                _globalKeyboardHook.KeyboardPressed -= OnKeyPressed;
+                _globalKeyboardHook.Dispose();
+                _globalKeyboardHook = null;
+            }
+            if (Connector != null)
+                Connector.Context.Events.FrameProcessed -= Events_FrameProcessed;
             _controller.Close();
         }
 
@@ -359,6 +367,7 @@ namespace TORLATIX.ValvaRia.AI.UI.WPF
             UnitHelper.SetUnit(unit);
 
             // register to events
+            Connector.Context.Events.FrameProcessed -= Events_FrameProcessed;
             Connector.Context.Events.FrameProcessed += Events_FrameProcessed;
             Connector.ResetFilter();
             _controller.Init(Connector);
