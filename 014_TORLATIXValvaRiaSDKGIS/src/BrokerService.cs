@@ -398,13 +398,14 @@ namespace TORLATIX.ValvaRia.SDK.GIS
                 bool isLastPart = (offSet == i);
                 var localOffSet = offSet * BATCH_PART_SIZE;
                 var entitiesPart = entitiesBatch.Skip(localOffSet).Take(isLastPart ? entitiesBatch.Count() - localOffSet : BATCH_PART_SIZE);
-                result = SendMQRequest(command, "Entities", MQEntity.ToXML(entitiesPart, command, batchId.ToString()).ToString(), null, transaction);
+                result &= SendMQRequest(command, "Entities", MQEntity.ToXML(entitiesPart, command, batchId.ToString()).ToString(), null, transaction);
                 // Only the first successful part of an untransacted batch registers the id and
                 // raises BatchProcessing, so listeners see one start per batch; the "BatchId"
                 // reply later clears it.
                 if (result && offSet == 0 && transaction == null)
                 {
-                    _processedBatchIds.Add(batchId);
+                    lock (_processedBatchIds)
+                        _processedBatchIds.Add(batchId);
                     BatchProcessing?.Invoke(this, new BatchProcessingEventArgs { BatchId = batchId, Finished = false });
                 }
                 else if (transaction != null)
@@ -412,8 +413,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS
                     transaction.Batches.Add(batchId);
                 }
             }
-            // The result reflects only the last part sent; an earlier failed part does not change
-            // the return value.
+            // The result is false if any part failed to send.
             return result;
         }
 
@@ -464,7 +464,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS
             SubscribeCallbackHandlers.Add("PROJECT_REINITIALIZE", ReinitializeHandler);
             SubscribeCallbackHandlers.Add("THEME", SelectThemeHandler);
             SubscribeCallbackHandlers.Add("VISIBLE_ROW_KEYS", GetVisibleRowKeysHandler);
-            SubscribeCallbackHandlers.Add("DistanceChanged", DistanceChangedHandler);
+            SubscribeCallbackHandlers.Add("DISTANCECHANGED", DistanceChangedHandler);
             SubscribeCallbackHandlers.Add("SECTIONPAGECHANGED", SectionPageChanged);
             SubscribeCallbackHandlers.Add("APPLYMEASUREMENTSHAPETOSECTION", ApplyMeasurementShapeToSectionHandler);
             ErrorHandlers.Add("batch", BatchErrorHandler);
@@ -524,9 +524,11 @@ namespace TORLATIX.ValvaRia.SDK.GIS
             // Guid.Parse throws on malformed content, which would end the messaging loop.
             reader.Read();
             var batchId = Guid.Parse(reader.ReadContentAsString());
-            if (_processedBatchIds.Contains(batchId))
+            bool wasProcessed;
+            lock (_processedBatchIds)
+                wasProcessed = _processedBatchIds.Remove(batchId);
+            if (wasProcessed)
             {
-                _processedBatchIds.Remove(batchId);
                 BatchProcessing?.Invoke(this, new BatchProcessingEventArgs { BatchId = batchId, Finished = true });
             }
         }
@@ -728,13 +730,14 @@ namespace TORLATIX.ValvaRia.SDK.GIS
                             }
                             else if (parts.Length >= 2 && parts[1] == "PROJECT_CLOSE")
                             {
-                                // After a project close the subscriber only listens for project
-                                // open and VX closed under the empty project id, since the old
-                                // project's topics no longer apply.
+                                // After a project close the subscriber only listens for the
+                                // heartbeat, and for project open and VX closed under the empty
+                                // project id, since the old project's topics no longer apply.
                                 _subscribe.Dispose();
                                 _subscribe = new SubscriberSocket();
                                 _subscribe.Options.ReceiveHighWatermark = 0;
                                 _subscribe.Connect(string.Format("tcp://{0}:{1}", _host, _port));
+                                _subscribe.Subscribe(HeartBeat);
                                 _subscribe.Subscribe(MQMessageUtil.CreatePath(Guid.Empty.ToString(), "PROJECT_OPEN", null));
                                 _subscribe.Subscribe(MQMessageUtil.CreatePath(Guid.Empty.ToString(), "VX_CLOSED", null));
                                 VxProjectClosed?.Invoke(this, new MessageHandlerEventArgs { MessageParts = parts, MqMessage = message });
@@ -777,9 +780,8 @@ namespace TORLATIX.ValvaRia.SDK.GIS
                             InitFinished = _initFinished
                         };
                         _initFinished = false;
-                        // Invoked without a null check, so a round with received or deleted
-                        // objects and no subscriber throws and ends the loop.
-                        TransmissionFinished.Invoke(this, transmissionFinished);
+                        // Raised only when a handler is attached.
+                        TransmissionFinished?.Invoke(this, transmissionFinished);
                         _lastActivityTime = DateTime.Now;
                     }
                     if (_selectEntityRequestData != null)
@@ -993,9 +995,8 @@ namespace TORLATIX.ValvaRia.SDK.GIS
             if (reader.ReadToFollowing("distance"))
             {
                 reader.Read();
-                // Parsed with the current culture, unlike the observation handlers, which use the
-                // invariant culture.
-                double.TryParse(reader.Value, out distance);
+                // Parsed with the invariant culture, like the observation handlers.
+                double.TryParse(reader.Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out distance);
             }
             if(reader.ReadToFollowing("inspectionId"))
             {
@@ -1107,7 +1108,8 @@ namespace TORLATIX.ValvaRia.SDK.GIS
 
             if (batchId != Guid.Empty)
             {
-                _processedBatchIds.Remove(batchId);
+                lock (_processedBatchIds)
+                    _processedBatchIds.Remove(batchId);
                 BatchProcessing?.Invoke(this, new BatchProcessingEventArgs { BatchId = batchId, Finished = false, Faulted = true });
             }
         }
@@ -1202,7 +1204,8 @@ namespace TORLATIX.ValvaRia.SDK.GIS
             {
                 foreach (var batchId in transaction.Batches)
                 {
-                    _processedBatchIds.Add(batchId);
+                    lock (_processedBatchIds)
+                        _processedBatchIds.Add(batchId);
                     BatchProcessing?.Invoke(this, new BatchProcessingEventArgs { BatchId = batchId, Finished = false });
                 }
             }

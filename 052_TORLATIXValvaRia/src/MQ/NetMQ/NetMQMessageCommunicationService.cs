@@ -654,11 +654,13 @@ namespace TORLATIX.ValvaRia.MQ.NetMQ
                     else if (commandParts.Length >= 2 && commandParts[1] == "PROJECT_CLOSE")
                     {
                         // After a project closes, the subscriber is rebuilt so that all
-                        // project-scoped subscriptions are dropped; only project-independent
-                        // PROJECT_OPEN and VX_CLOSED, keyed with the empty Guid, remain.
+                        // project-scoped subscriptions are dropped; only the heartbeat and the
+                        // project-independent PROJECT_OPEN and VX_CLOSED, keyed with the empty
+                        // Guid, remain.
                         _subscribe.Dispose();
                         _subscribe = _socketFactory.CreateSubscriberSocket();
                         _subscribe.Connect($"tcp://{_host}:{_port}");
+                        _subscribe.Subscribe(HeartBeat);
                         _subscribe.Subscribe(_messageFactory.CreatePath(Guid.Empty.ToString(), "PROJECT_OPEN", null));
                         _subscribe.Subscribe(_messageFactory.CreatePath(Guid.Empty.ToString(), "VX_CLOSED", null)); // The whole application has to restart!
 
@@ -1202,9 +1204,9 @@ namespace TORLATIX.ValvaRia.MQ.NetMQ
             if (reader.ReadToFollowing("distance"))
             {
                 reader.Read();
-                // Unlike the selection handlers, this parse uses the current culture; on failure
+                // Parsed with the invariant culture, like the selection handlers; on failure
                 // TryParse sets distance to 0, not -1.
-                double.TryParse(reader.Value, out distance);
+                double.TryParse(reader.Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out distance);
             }
 
             if (reader.ReadToFollowing("inspectionId"))
