@@ -357,13 +357,16 @@ public class MessageCommunicationServiceWithConverter : IMessageCommunicationSer
 
         try
         {
-            ApplyOutgoingShapeConversion(entity);
-            return send();
-        }
-        catch (Exception ex)
-        {
-            _logger.Exception(ex, $"Coordinate back-conversion failed for outgoing entity {entity.m_id}. Sending with original shape.");
-            entity.SetShape(originalShape);
+            try
+            {
+                ApplyOutgoingShapeConversion(entity);
+            }
+            catch (Exception ex)
+            {
+                _logger.Exception(ex, $"Coordinate back-conversion failed for outgoing entity {entity.m_id}. Sending with original shape.");
+                entity.SetShape(originalShape);
+            }
+
             return send();
         }
         finally
