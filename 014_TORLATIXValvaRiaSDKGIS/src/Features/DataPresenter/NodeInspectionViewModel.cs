@@ -36,7 +36,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features.DataPresenter
             {
                 // A shape counts as present if the linked item is loaded or only its id is known;
                 // any id above zero counts.
-                return _inspection.ExternalItem != null || _inspection.ExternalItemId > 0;
+                return _inspection?.ExternalItem != null || _inspection?.ExternalItemId > 0;
 
             }
         }
