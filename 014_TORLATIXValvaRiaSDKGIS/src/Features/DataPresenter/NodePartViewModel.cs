@@ -35,6 +35,10 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features.DataPresenter
             get
             {
                 // The linked item or any id above zero is taken as proof that a map shape exists.
+                if (_nodePart == null)
+                {
+                    return false;
+                }
                 return _nodePart.ExternalItem != null || _nodePart.ExternalItemId > 0;
 
             }
