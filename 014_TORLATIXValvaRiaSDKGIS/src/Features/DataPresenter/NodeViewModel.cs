@@ -34,7 +34,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features.DataPresenter
             get
             {
                 // The linked item or any id above zero counts as a shape.
-                return _node.ExternalItem != null || _node.ExternalItemId > 0;
+                return _node != null && (_node.ExternalItem != null || _node.ExternalItemId > 0);
 
             }
         }
