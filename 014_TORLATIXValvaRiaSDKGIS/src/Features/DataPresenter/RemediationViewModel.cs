@@ -33,7 +33,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features.DataPresenter
             get
             {
                 // The linked item or any id above zero is taken to mean a map shape exists.
-                return _jobPosition.ExternalItem != null || _jobPosition.ExternalItemId > 0;
+                return _jobPosition != null && (_jobPosition.ExternalItem != null || _jobPosition.ExternalItemId > 0);
 
             }
         }

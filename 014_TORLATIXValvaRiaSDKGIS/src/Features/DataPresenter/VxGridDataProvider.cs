@@ -280,11 +280,9 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features.DataPresenter
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
-        /// Same shape rule as the WithShape filter. Unlike the other members this does not guard
-        /// against a null work order, so it throws on an instance made with the parameterless
-        /// constructor.
+        /// Same shape rule as the WithShape filter; without a work order there is no shape.
         /// </summary>
-        public bool HasShape { get => _workOrder.ExternalItem != null || _workOrder.ExternalItemId > 0; }
+        public bool HasShape { get => _workOrder != null && (_workOrder.ExternalItem != null || _workOrder.ExternalItemId > 0); }
         public List<GisObjectValidationItem> ValidationResult
         {
             get
