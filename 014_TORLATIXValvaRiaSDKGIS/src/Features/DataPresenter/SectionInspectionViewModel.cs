@@ -34,6 +34,10 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features.DataPresenter
             get
             {
                 // The linked item or any id above zero counts as a shape.
+                if (_inspection == null)
+                {
+                    return false;
+                }
                 return _inspection.ExternalItem != null || _inspection.ExternalItemId > 0;
 
             }
