@@ -28,6 +28,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
             }
             // Set to true before sending, so a second call made before the reply skips instead of
             // queuing another request.
+            _dataRequested = true;
             TaskCompletionSource<FilterFromVxResult> filterFromVxTaskCompletionSource = new TaskCompletionSource<FilterFromVxResult>();
 
             EventHandler<ReceivedVisibleRowKeysEventArgs> handler = null;
