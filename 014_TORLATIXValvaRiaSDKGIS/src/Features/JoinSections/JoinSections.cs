@@ -104,11 +104,13 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features.JoinSections
             {
                 bool anyChanges = false;
 
-                // Index 0 is the start section and is skipped. The other sections are not marked
-                // as used, so a pass can add the same section again.
+                // Index 0 is the start section and is skipped. Sections already in the chain are
+                // skipped too, so a pass never adds the same section again.
                 for (int i = sections.Count - 1; i > 0; i--)
                 {
                     var section = sections[i];
+                    if (resultingChain.Contains(section))
+                        continue;
                     var firstSectionPoint = section.Shape?.Points.First();
                     var lastSectionPoint = section.Shape?.Points.Last();
                     if (lastEndPoint == firstSectionPoint)
