@@ -197,7 +197,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features.NodePoint
             // 4. otherwise use the cover or derive it from the new chamber and the depth
 
             var cover1 = newCover ??
-                              (nodeTypeChanged && zLevelOfHighestConnectedPipe != null
+                              (nodeTypeChanged && zLevelOfHighestConnectedPipe != null && cover.HasValue
                                 ? new Point3D(cover!.Value.X, cover!.Value.Y, (double)zLevelOfHighestConnectedPipe + (depthOfHighestConnectedPipe ?? 1))
                                 : ((nodeTypeChanged && nodeType == "NOD"
                                     ? cover + new Vector3D(0, 0, newDepth)
