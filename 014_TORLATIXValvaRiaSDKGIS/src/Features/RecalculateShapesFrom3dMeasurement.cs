@@ -127,8 +127,8 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
                 case WCSectionInspection wcSectionInspection:
                     return _data.GetGisObject(wcSectionInspection.m_id, EntityType.SectionInspection) is SectionInspection sectionInspection ? sectionInspection.Entity : null;
                 case MQSectionMeasurement mqSectionMeasurement:
-                    // Measurements are resolved under the inspection entity type.
-                    return _data.GetGisObject(mqSectionMeasurement.m_id, EntityType.SectionInspection) is SectionInspection sectionInspection2 ? sectionInspection2.Entity : null;
+                    // Measurements are resolved under the measurement entity type.
+                    return _data.GetGisObject(mqSectionMeasurement.m_id, EntityType.SectionMeasurement) is SectionMeasurement sectionMeasurement ? sectionMeasurement.Entity : null;
                 default:
                     return null;
             }
