@@ -71,11 +71,11 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
     /// </summary>
     private void SetTopologyStartPoint()
     {
-      double maxX = 0;
+      double maxX = double.MinValue;
       Node maxXNode = null;
-      // Finds the node furthest from x = 0 among those that have a shape, so new layouts start 20
-      // units to its right and do not overlap existing drawings. Absolute values are compared, so
-      // a node at x = -50 wins over one at x = 30.
+      // Finds the rightmost node among those that have a shape, so new layouts start 20
+      // units to its right and do not overlap existing drawings. Signed values are compared, so
+      // a node at x = 30 wins over one at x = -50.
       foreach (IGisObject obs in _gisData.GetGisObjects(EntityType.Node))
       {
         var node = obs as Node;
@@ -83,7 +83,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
         if (node.Shape != null)
         {
           // Assumes ChamberAtCoverLevelDirty has a value whenever Shape is set.
-          var observationX = System.Math.Abs(node.ChamberAtCoverLevelDirty.Value.X);
+          var observationX = node.ChamberAtCoverLevelDirty.Value.X;
 
           if (observationX > maxX)
           {
@@ -536,7 +536,10 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
       for (int index = 0; index < nodesToProcess.Count; index++)
       {
         var node = nodesToProcess[index];
-        connectedEntities.Add(node);
+        if (node == null || nodesToProcess.IndexOf(node) < index)
+          continue;
+        if (!connectedEntities.Contains(node))
+          connectedEntities.Add(node);
         // Sections already collected are skipped, which stops the search from turning back along
         // the pipe it came from and from looping in cycles.
         var pipeSections = _gisData.GetNodeSections(node.Id).Where(section => !connectedEntities.Contains(section)).ToList();
@@ -546,8 +549,8 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Features
           connectedEntities.AddRange(GetEntitiesFromLaterals(section));
 
           _gisData.GetPipeNodes(section, out Node fromNode, out Node toNode);
-          // Nodes may be queued more than once; the section filter above keeps repeated visits
-          // from adding their pipes again.
+          // Nodes may be queued more than once; repeated visits are skipped at the top of the
+          // loop, and a node already listed (a lateral's end) is not listed again.
           nodesToProcess.Add(node == fromNode ? toNode : fromNode);
 
         }
