@@ -1096,9 +1096,8 @@ public static class Calculations
             }
         }
 
-        // This always runs when both values exist, so SectionAltitude is overwritten even when it
-        // was already set. In that case it reports true.
-        if (data.NodeCoverAltitude.HasValue && data.NodeCoverToPipeDepth.HasValue)
+        // SectionAltitude is only filled when it is missing and both cover and depth exist.
+        if (!data.SectionAltitude.HasValue && data.NodeCoverAltitude.HasValue && data.NodeCoverToPipeDepth.HasValue)
         {
             data.SectionAltitude = data.NodeCoverAltitude - data.NodeCoverToPipeDepth;
             calculated = true;
