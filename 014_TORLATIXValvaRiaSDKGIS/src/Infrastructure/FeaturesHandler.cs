@@ -196,7 +196,7 @@ internal class FeaturesHandler
             var updatedInspectionObject = new Dictionary<string, object>
             {
                 { "INS_PK",  measurement.Id },
-                { "INS_Shape_WKT" , measurement.Shape?.ToWKTString(lateral.Shape?.Measurement ?? MeasurementType.Unknown) },
+                { "INS_Shape_WKT" , measurement.Shape?.ToWKTString(measurement.Shape.Measurement) },
             };
             // update lateral measurements so it attaches to the main section/pipe
             updateBatch.AddItem(EntityType.SectionObservation, updatedInspectionObject);
