@@ -46,10 +46,13 @@ internal class Measurement3DCalculations
             upstreamMeasurementShapeCopy.AddPoint(upstreamAP.Value);
             logger.Debug($"Added upstream AP point {upstreamAP.Value.X} {upstreamAP.Value.Y} {upstreamAP.Value.Z}");
 
-            // This branch reads DownstreamAP.Value directly, so it needs a downstream AP whenever
-            // an upstream RAP and AP are set.
-            upstreamMeasurementShapeCopy.InsertPoint(downstreamAP.Value, 0);
-            logger.Debug($"Inserted downstream AP point {downstreamAP.Value.X} {downstreamAP.Value.Y} {downstreamAP.Value.Z}");
+            // The downstream AP is put first only when there is one and the first point is not
+            // already on it.
+            if (downstreamAP != null && (upstreamMeasurementShapeCopy.Points.First() - downstreamAP.Value).Length > DOUBLE_DELTA)
+            {
+                upstreamMeasurementShapeCopy.InsertPoint(downstreamAP.Value, 0);
+                logger.Debug($"Inserted downstream AP point {downstreamAP.Value.X} {downstreamAP.Value.Y} {downstreamAP.Value.Z}");
+            }
             return;
         }
         else if (upstreamOffset != null)
@@ -177,7 +180,7 @@ internal class Measurement3DCalculations
             logger.Debug($"Shape moved to downstream RAP: {upstreamMeasurementShapeCopy.Points.First().X} {upstreamMeasurementShapeCopy.Points.First().Y} {upstreamMeasurementShapeCopy.Points.First().Z}");
 
             RotateAndScaleToUpstreamNode(upstreamMeasurementShapeCopy, measurementApRapData, measurementOptions);
-            if (measurementApRapData.DownstreamAP != null)
+            if (measurementApRapData.DownstreamAP != null && (upstreamMeasurementShapeCopy.Points.First() - measurementApRapData.DownstreamAP.Value).Length > DOUBLE_DELTA)
             {
                 upstreamMeasurementShapeCopy.InsertPoint(measurementApRapData.DownstreamAP.Value, 0);
                 logger.Debug($"Downstream AP added to shape {measurementApRapData.DownstreamAP.Value.X} {measurementApRapData.DownstreamAP.Value.Y} {measurementApRapData.DownstreamAP.Value.Z}");
