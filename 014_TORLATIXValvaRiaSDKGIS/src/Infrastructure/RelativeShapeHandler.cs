@@ -41,7 +41,7 @@ internal static class RelativeShapeHandler
         var endNode = section.IsDownstreamInspection ? downNode : upNode;
 
         // if we have no start node, we should not perform translation
-        if (startNode.ShapeDirty is null || startNode.ShapeDirty.Points.Count() == 0)
+        if (startNode?.ShapeDirty is null || startNode.ShapeDirty.Points.Count() == 0)
         {
             return new List<Point3D>();
         }
@@ -142,8 +142,8 @@ internal static class RelativeShapeHandler
                 var sectionAltitudes = new SectionNodeAltitudes()
                 {
                     NodeCoverAltitude = (decimal)point.Z,
-                    NodeCoverToPipeDepth = (decimal)lateral.GetValue("OBJ_ToNodeDepth"),
-                    SectionAltitude = (decimal)lateral.GetValue("OBJ_ToNodeInvert"),
+                    NodeCoverToPipeDepth = (decimal?)lateral.GetValue("OBJ_ToNodeDepth"),
+                    SectionAltitude = (decimal?)lateral.GetValue("OBJ_ToNodeInvert"),
                     NodeHeight = (decimal)Tools.GetNodeHeight(toNode)
                 };
                 point.Z = Tools.GetSectionAltitude(sectionAltitudes, point.Z);
