@@ -155,14 +155,25 @@ public abstract class ShapeWKT
 
         var wktBuilder = new System.Text.StringBuilder();
 
+        var firstPart = true;
         foreach (var part in parts)
         {
+            if (!firstPart)
+            {
+                wktBuilder.Append(", ");
+            }
+
             AppendList(part, wktBuilder, measurement);
+            firstPart = false;
         }
 
-        // Output is always tagged ZM whatever the input carried, and parts are concatenated
-        // without separating commas, e.g. two parts give "(..)(..)".
-        return $"{type} ZM {wktBuilder}";
+        // Output is always tagged ZM whatever the input carried, and parts are separated by
+        // commas inside outer parentheses, e.g. two parts give "((..), (..))"; a point, a line and
+        // a multipoint are written without them, as their own shapes write themselves.
+        var body = type == WKTType.POINT || type == WKTType.LINESTRING || type == WKTType.MULTIPOINT
+            ? wktBuilder.ToString()
+            : $"({wktBuilder})";
+        return $"{type} ZM {body}";
     }
 
     protected void AppendCollectionOfLists(System.Text.StringBuilder wktBuilder,
@@ -281,8 +292,8 @@ public abstract class ShapeWKT
 
     protected static IEnumerable<string> PreparePointParts(string pointsString)
     {
-        var pattern = @"\((.*?)\)";
-        // Non-greedy match takes each innermost "(...)" group, so nested polygon or multi text
+        var pattern = @"\(([^()]*)\)";
+        // Matching text free of parentheses takes each innermost "(...)" group, so nested polygon or multi text
         // yields one string per ring without its parentheses.
         return Regex.Matches(pointsString, pattern).Cast<Match>().Select(m => m.Value.Substring(1, m.Value.Length - 2));
     }
