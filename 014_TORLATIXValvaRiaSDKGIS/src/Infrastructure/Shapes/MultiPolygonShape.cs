@@ -149,9 +149,9 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Shapes
 			if (_polygons == null)
 				return;
 
-			// Reverses the points inside each ring, then the ring order, then the polygon order,
-			// so the whole point sequence runs backwards.
-			_polygons.ForEach(p => { p?.ForEach(v => v?.Reverse()); p?.Reverse(); });
+			// Reverses the points inside each ring, then the order of the interior rings (the
+			// exterior ring stays first), then the polygon order.
+			_polygons.ForEach(p => { p?.ForEach(v => v?.Reverse()); if (p?.Count > 2) p.Reverse(1, p.Count - 1); });
 			_polygons.Reverse();
 		}
 
@@ -344,8 +344,8 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Shapes
 
 		public override ShapeWKT DeepCopy()
 		{
-			// Copies only the outer list; the polygon and ring lists are shared with this shape.
-			return new MultiPolygonShape(_polygons.ToList())
+			// Copies the outer list and every polygon and ring list, so nothing is shared with this shape.
+			return new MultiPolygonShape(_polygons.Select(p => p?.Select(r => r?.ToList()).ToList()).ToList())
 			{
 				Measurement = this.Measurement,
 				ShapeState = this.ShapeState
