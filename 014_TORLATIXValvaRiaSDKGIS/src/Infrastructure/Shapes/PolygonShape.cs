@@ -122,10 +122,13 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Shapes
         return;
       }
 
-      // Reverses each ring's point order and then the ring order, so a ring at index 0 moves to
-      // the end.
+      // Reverses each ring's point order and then the order of the holes, so the ring at index 0
+      // stays first.
       _parts.ForEach(v => v?.Reverse());
-      _parts.Reverse();
+      if (_parts.Count > 1)
+      {
+        _parts.Reverse(1, _parts.Count - 1);
+      }
     }
 
     public override string ToWKTString(MeasurementType measurement)
