@@ -41,6 +41,7 @@ public class Vector3DTools
     public static double GetAngleZ(Vector3D vec)
     {
         Vector3D vt1 = vec;                         // argumente als kopie übergeben
+        if (vt1.X == 0.0 && vt1.Y == 0.0 && vt1.Z != 0.0) return vt1.Z < 0.0 ? -90.0 : 90.0;
         Double a1 = Vector3D.AngleBetween(new Vector3D(vt1.X, vt1.Y, 0.0), vt1);
         // AngleBetween is never negative, so the sign of Z decides whether the vector points up or
         // down.
