@@ -16,6 +16,7 @@ public class DateRangeModel : INotifyPropertyChanged
     DateTime _fireEventAfterDate = DateTime.MinValue;
     string? _lastUnhandledPropertyChanged;
     bool _propertyChangedEventActive;
+    private readonly object _eventLock = new object();
 
     public DateRangeModel()
     {
@@ -34,12 +35,12 @@ public class DateRangeModel : INotifyPropertyChanged
         {
             // Drops the time of day, so the range bounds always fall on midnight.
             DateTime newValue = new DateTime(value.Year, value.Month, value.Day);
-            // Narrowing or widening the lower bound; only a decrease pulls the selected dates up
+            // Narrowing or widening the lower bound; only an increase pulls the selected dates up
             // to the new bound.
-            if (_minDateRange > newValue)  //min date has been decreased
+            if (_minDateRange < newValue)  //min date has been increased
             {
-                // Checks the bounds as they stood before this assignment, not the incoming value.
-                if (_maxDateRange < _minDateRange)
+                // Checks the incoming value against the current upper bound.
+                if (_maxDateRange < newValue)
                 {
                     throw new Exception("MinDateRange can't be greater than MaxDateRange");
                 }
@@ -58,7 +59,7 @@ public class DateRangeModel : INotifyPropertyChanged
                     FirePropertyChanged("MaxDate");
                 }
             }
-            else  //min date has been increased. 
+            else  //min date has been decreased.
             {
                 _minDateRange = newValue;
                 FirePropertyChanged("MinDateRange");
@@ -80,7 +81,7 @@ public class DateRangeModel : INotifyPropertyChanged
             // Only a decrease of the upper bound pulls the selected dates down to it.
             if (_maxDateRange > newValue)  //upper limit has been decreased
             {
-                if (_maxDateRange < _minDateRange)
+                if (newValue < _minDateRange)
                 {
                     throw new Exception("MaxDateRange can't be smaller than MinDateRange");
                 }
@@ -175,13 +176,16 @@ public class DateRangeModel : INotifyPropertyChanged
     /// </summary>
     private void FireDelayedProperyChanged(string propertyName)
     {
-        _fireEventAfterDate = DateTime.Now.AddMilliseconds(DelayRangeChangeEvent);
-        _lastUnhandledPropertyChanged = propertyName;
-        // Starts a waiting task only when none runs; later calls just move the deadline.
-        if (!_propertyChangedEventActive)
+        lock (_eventLock)
         {
-            _propertyChangedEventActive = true;
-            InvokeProperyChanged();
+            _fireEventAfterDate = DateTime.Now.AddMilliseconds(DelayRangeChangeEvent);
+            _lastUnhandledPropertyChanged = propertyName;
+            // Starts a waiting task only when none runs; later calls just move the deadline.
+            if (!_propertyChangedEventActive)
+            {
+                _propertyChangedEventActive = true;
+                InvokeProperyChanged();
+            }
         }
     }
 
@@ -199,19 +203,26 @@ public class DateRangeModel : INotifyPropertyChanged
                     break;
                 await Task.Delay(delay);
             }
-            string? propertyName = _lastUnhandledPropertyChanged;
-            _lastUnhandledPropertyChanged = null;
+            string? propertyName;
+            lock (_eventLock)
+            {
+                propertyName = _lastUnhandledPropertyChanged;
+                _lastUnhandledPropertyChanged = null;
+            }
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }).Unwrap().ContinueWith(x =>
             {
                 bool invoke = false;
-                if (_lastUnhandledPropertyChanged == null)
+                lock (_eventLock)
                 {
-                    _propertyChangedEventActive = false;
-                }
-                else
-                {
-                    invoke = true;
+                    if (_lastUnhandledPropertyChanged == null)
+                    {
+                        _propertyChangedEventActive = false;
+                    }
+                    else
+                    {
+                        invoke = true;
+                    }
                 }
                 if (invoke)
                 {
@@ -265,8 +276,8 @@ public class DateRangeModel : INotifyPropertyChanged
     {
         if (inspection.InspectionDate != null)
         {
-            // An inspection at exactly MinDate is excluded.
-            if (_minDate != null && _minDate >= inspection.InspectionDate) return false;
+            // An inspection at exactly MinDate is included.
+            if (_minDate != null && _minDate > inspection.InspectionDate) return false;
             // Adding a day makes MaxDate inclusive of its whole day, e.g. MaxDate of the 5th
             // admits anything before midnight starting the 6th.
             if (_maxDate != null && _maxDate.Value.AddDays(1) <= inspection.InspectionDate) return false;
