@@ -99,11 +99,14 @@ public class GeoArea : IGisObject, INotifyPropertyChanged
         _shapeWKT.Measurement = MeasurementType.CAD;
     }
     /// <summary>
-    /// This path leaves Shape null.
+    /// This path starts Shape as an empty, valid CAD shape.
     /// </summary>
     public GeoArea(MQGeoarea geoArea)
     {
         this._geoArea = geoArea;
+        _shapeWKT = new EmptyShape();
+        _shapeWKT.ShapeState = ShapeState.Valid;
+        _shapeWKT.Measurement = MeasurementType.CAD;
     }
 
     public object GetValue(ShapeFieldDefinition field)
