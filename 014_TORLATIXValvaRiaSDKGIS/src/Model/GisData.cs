@@ -511,15 +511,15 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
                 return null;
             }
 
-            // The window is 48 hours despite the variable name. The subtraction is one-sided, so
-            // another inspection dated later than this one gives a negative difference and always
-            // passes.
+            // The window is 48 hours despite the variable name. The difference is checked in both
+            // directions, so another inspection dated much later than this one does not pass.
             var _12h = new TimeSpan(48, 0, 0);
 
             // get abandoned inspections on the other side, where inspection happened within 48hrs
             var corresponingAbandonedInspections = section.Inspections.Where(
                 i => i.IsAbandoned && i.InspectionDate != null &&
-                inspection.InspectionDate - i.InspectionDate < _12h)
+                inspection.InspectionDate - i.InspectionDate < _12h &&
+                i.InspectionDate - inspection.InspectionDate < _12h)
                 .Where(i => i.Direction != inspection.Direction);
 
             // If several match, the first in section.Inspections order is used, not the closest in
@@ -816,10 +816,10 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
 
         public void UpdateDeletedCollections(List<WCEntity> deletedObjects)
         {
-            // An empty batch leaves the current pending list in place. A non-empty batch replaces
-            // it, discarding deletions that GetDeletedAndForget has not yet collected. The delete
-            // helpers below add to this list without checking it for null.
-            if (deletedObjects.Count > 0)
+            // An empty batch leaves the current pending list in place. A non-empty batch creates
+            // it when none is pending, keeping deletions that GetDeletedAndForget has not yet
+            // collected. The delete helpers below add to this list without checking it for null.
+            if (deletedObjects.Count > 0 && _deletedEntities == null)
             {
                 _deletedEntities = new List<IGisObject>();
             }
@@ -1208,6 +1208,21 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
             _sections.Remove(id);
             _deletedEntities.Add(section);
 
+            if (_nodeSectionLink.TryGetValue(section.FromNodeReference, out List<Section> fromSections))
+            {
+                fromSections.Remove(section);
+            }
+
+            if (_nodeSectionLink.TryGetValue(section.ToNodeReference, out List<Section> toSections))
+            {
+                toSections.Remove(section);
+            }
+
+            if (_sectionLaterals.TryGetValue(section.SectionReference, out List<Section> laterals))
+            {
+                laterals.Remove(section);
+            }
+
             // remove section inspections
             var inspections = _sectionInspections.Values.Where(x => x.SectionId == section.Id).ToList();
             foreach (var inspection in inspections)
@@ -1587,7 +1602,8 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
             _sectionInspections.Remove(inspection.Id);
 
             // delete observation data
-            foreach (var observation in _inspectionObservations[inspection.Id])
+            _inspectionObservations.TryGetValue(inspection.Id, out var inspectionObservations);
+            foreach (var observation in inspectionObservations ?? new List<Observation>())
             {
                 DeleteObservation(observation, updateInspectionData: false);
             }
