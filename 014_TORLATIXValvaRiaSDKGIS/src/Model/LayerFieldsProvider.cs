@@ -62,8 +62,8 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
 
         /// <summary>
         /// Forces every cached list to be rebuilt against the current template and restriction
-        /// level on next access. _originalNodeShapeFields and _sectionMeasurementShapeFields are
-        /// not reset here and keep their first build.
+        /// level on next access. _sectionMeasurementShapeFields is not reset here and keeps its
+        /// first build.
         /// </summary>
         public void Clear()
         {
@@ -71,6 +71,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
             _inspectionShapeFields = null;
             _observationShapeFields = null;
             _nodeShapeFields = null;
+            _originalNodeShapeFields = null;
             _nodeInspectionShapeFields = null;
             _nodeObservationShapeFields = null;
             _nodePartsShapeFields = null;
