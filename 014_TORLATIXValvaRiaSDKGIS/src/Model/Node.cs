@@ -514,9 +514,9 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
             }
             else
             {
-                // This clears the committed shape when no edit shape is pending, because
-                // ShapeDirty then returns Shape.
-                ShapeDirty?.ClearShape();
+                // Only a pending edit shape is cleared; the committed shape, which ShapeDirty
+                // returns when no edit shape is pending, is left intact.
+                _shapeDirty?.ClearShape();
             }
         }
 
