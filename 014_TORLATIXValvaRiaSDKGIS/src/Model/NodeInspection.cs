@@ -173,9 +173,9 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
             }
             else
             {
-                // With no pending shape, ShapeDirty returns Shape, so this clears the stored
-                // shape.
-                ShapeDirty?.ClearShape();
+                // Only the pending shape is cleared; with no pending shape the stored Shape is
+                // left as it is.
+                _shapeDirty?.ClearShape();
             }
         }
 
@@ -200,6 +200,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
         {
             _mqNodeInspectionDirty = null;
             _verticesDirty = null;
+            _shapeDirty = null;
         }
 
         private void UpdateValidationItems()
