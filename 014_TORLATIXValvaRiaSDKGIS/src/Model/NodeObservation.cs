@@ -199,9 +199,8 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
             }
             else
             {
-                // With no pending shape, ShapeDirty returns Shape, so this clears the stored
-                // shape.
-                ShapeDirty?.ClearShape();
+                // Only an earlier pending shape is cleared; the stored shape is left as it is.
+                _shapesDirty?.ClearShape();
             }
         }
 
