@@ -207,7 +207,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
                 ShapeDirty = Infrastructure.ShapeWKT.Parse(_wcObservationDirty.OBS_Shape_WKT);
             }
             else
-                ShapeDirty?.ClearShape();
+                _shapesdirty?.ClearShape();
         }
 
         internal void ClearDirty()
