@@ -347,7 +347,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
             }
             else
             {
-                ShapeDirty?.ClearShape();
+                _shapeDirty?.ClearShape();
             }
         }
 
@@ -369,6 +369,8 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
             double toOffset = (double)ToOffset.GetValueOrDefault();
             // Both offsets default to 0. For example, a 50 m line with offsets of 2 and 3 keeps 45
             // m, and a result of 0 or less returns null.
+            if (Shape == null)
+                return null;
             double shapeLength = Shape.GetLength() - fromOffset - toOffset;
 
             if (shapeLength <= 0)
@@ -378,7 +380,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
             {
                 // The points are reversed before the sub-shape is cut and reversed back
                 // afterwards, which keeps the original point order.
-                LineStringShape? lineString = LineStringShape.Create(Infrastructure.Calculations.SubShape(Shape.Points.Reverse().ToList(), fromOffset, shapeLength, false).AsEnumerable().Reverse());
+                LineStringShape? lineString = LineStringShape.Create(Infrastructure.Calculations.SubShape(Shape.Points.Reverse().ToList(), toOffset, shapeLength, false).AsEnumerable().Reverse());
                 if (lineString != null)
                 {
                     lineString.Measurement = Shape.Measurement;
