@@ -185,7 +185,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
             }
             else
             {
-                ShapeDirty?.ClearShape();
+                _shapeDirty?.ClearShape();
             }
         }
 
