@@ -175,7 +175,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
         };
 
         [return: MaybeNull]
-        private object? ToDouble(string text) => double.TryParse(text, out double value) ? value : null;
+        private object? ToDouble(string text) => double.TryParse(text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out double value) ? value : null;
 
         [return: MaybeNull]
         private object? ToInteger(string text) => int.TryParse(text, out int value) ? value : null;
