@@ -269,10 +269,10 @@ namespace TORLATIX.ValvaRia.SDK.GIS
             // recognized as stale.
             Interlocked.Increment(ref _communicationGeneration);
             _isStopping = false;
-            _communicationService.StartCommunication(_connectedApplication, timeout);
             // Marks the next shape calculation as initial; ProcessTransmissionFinishedAsync clears
             // it after the first regeneration.
             _initializing = true;
+            _communicationService.StartCommunication(_connectedApplication, timeout);
         }
 
         /// <summary>
@@ -1467,6 +1467,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS
         public Task<Bitmap> RequestContractorLogoAsync()
         {
             var getLogoCompletionSource = new TaskCompletionSource<Bitmap>();
+            var logoTask = getLogoCompletionSource.Task;
 
             EventHandler<ReceivedLogoEventArgs> handler = null;
             handler = (sender, e) =>
@@ -1479,7 +1480,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS
             _communicationService.ReceivedLogo += handler;
             _communicationService.SendMQRequest("getLogo");
 
-            return getLogoCompletionSource.Task;
+            return logoTask;
         }
 
         public object HandleFeature(FeatureType type, MQTransaction transaction = null, params object[] featureParams)
