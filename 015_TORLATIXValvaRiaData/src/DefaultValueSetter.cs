@@ -4,6 +4,7 @@ using TORLATIX.ValvaRia.Template;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.Data.Entity.Core.Objects.DataClasses;
 using System.Linq;
 
@@ -101,10 +102,17 @@ namespace TORLATIX.ValvaRia.Data
             {
                 // Fall back to converting into the EF property type
                 logger.Exception(i, $"Error while casting, discrepancy between Template type and EF model type for column: {item.BoundProperty.PropertyName}\n Template: {template.Name}");
-                var underlyingType = createdType.GetProperty(item.BoundProperty.PropertyName).PropertyType;
-                var underlyingTypeWithoutNullable = Nullable.GetUnderlyingType(underlyingType) ?? underlyingType;
-                object parsedValue = Convert.ChangeType(item.Value, underlyingTypeWithoutNullable);
-                newInstance.SetValue(item.BoundProperty.PropertyName, parsedValue);
+                try
+                {
+                    var underlyingType = createdType.GetProperty(item.BoundProperty.PropertyName).PropertyType;
+                    var underlyingTypeWithoutNullable = Nullable.GetUnderlyingType(underlyingType) ?? underlyingType;
+                    object parsedValue = Convert.ChangeType(item.Value, underlyingTypeWithoutNullable, CultureInfo.InvariantCulture);
+                    newInstance.SetValue(item.BoundProperty.PropertyName, parsedValue);
+                }
+                catch (Exception c)
+                {
+                    logger.Exception(c, $"Error while converting default value into EF model type for column: {item.BoundProperty.PropertyName}\n Template: {template.Name}");
+                }
             }
             catch (Exception e)
             {
