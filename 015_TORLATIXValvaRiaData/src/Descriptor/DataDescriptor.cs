@@ -100,18 +100,16 @@ namespace TORLATIX.ValvaRia.Data.Descriptor {
 
         /// <summary>
         /// Returns true if definitions are already set or could be loaded from the file. A parse
-        /// failure is swallowed and reported as false.
+        /// failure is thrown to the caller.
         /// </summary>
         public static bool EnsureUniDataProviderDefinitionsAreLoaded(string fileDbDefinitionXml) {
             if (TORLATIX.UniDataProvider.UniDataProvider.DatabaseDefinitions != null) {
                 return true;
             }
             if (File.Exists(fileDbDefinitionXml)) {
-                try {
-                    // default initialization..
-                    TORLATIX.UniDataProvider.UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(fileDbDefinitionXml);
-                    return true;
-                } catch { }
+                // default initialization..
+                TORLATIX.UniDataProvider.UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(fileDbDefinitionXml);
+                return true;
             }
             return false;
         }
@@ -352,10 +350,13 @@ namespace TORLATIX.ValvaRia.Data.Descriptor {
         }
 
         /// <summary>
-        /// An unknown name yields a null schemaObject, and TryGetValue throws on a null key.
+        /// An unknown name yields a null schemaObject and returns null.
         /// </summary>
         public Type GetTypeOfObject(string entityOrBusinessName) {
             var schemaObject = GetSchemaObject(entityOrBusinessName);
+            if (schemaObject == null) {
+                return null;
+            }
             if (EntityObjectTypes.TryGetValue(schemaObject, out Type type)) {
                 return type;
             }
