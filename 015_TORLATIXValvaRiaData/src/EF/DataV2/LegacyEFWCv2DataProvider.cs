@@ -30,16 +30,27 @@ namespace TORLATIX.ValvaRia.Data.EF.DataV2
         }
 
         /// <summary>
-        /// First clears bit 0x200 of OBJ_Control on every node, then sets the
+        /// First clears bit 0x200 of OBJ_Control on the given nodes (every node when none are given), then sets the
         /// imported-shape-modified flag only on nodes whose current WKT differs from their imported
         /// geometry. A null or empty nodePks checks every node that has geometry metadata.
         /// </summary>
         public static void UpdateNodeImportedGeometryModifiedFlag(WCUSEREntities userContext, IEnumerable<Guid> nodePks)
         {
             var clearFlagsSql = @"UPDATE NODE SET OBJ_Control = OBJ_Control & ~0x200 WHERE NOT OBJ_Control IS NULL AND (OBJ_Control & 0x200) = 0x200";
-            // Runs directly against the store, so it affects all rows regardless of nodePks and is
+            // Runs directly against the store, limited to nodePks when given, and is
             // not part of the later SaveChanges.
-            userContext.ExecuteStoreCommand(clearFlagsSql);
+            if (nodePks?.Any() == true)
+            {
+                foreach (var pkChunk in nodePks.Distinct().Chunk(1000))
+                {
+                    var placeholders = string.Join(",", pkChunk.Select((_, i) => "{" + i + "}"));
+                    userContext.ExecuteStoreCommand(clearFlagsSql + " AND OBJ_PK IN (" + placeholders + ")", pkChunk.Cast<object>().ToArray());
+                }
+            }
+            else
+            {
+                userContext.ExecuteStoreCommand(clearFlagsSql);
+            }
 
             var nodeMetaDataIdset = nodePks?.Any() == true
                 ? userContext.NODE_MD.Where(t => t.MD_Type == (int)NodeMetaDataType.Geometry && nodePks.Contains(t.MD_Object_FK)).Select(t => t.MD_Object_FK).Distinct().ToHashSet()

@@ -23,18 +23,22 @@ namespace TORLATIX.ValvaRia.Data.EF.MD
         private static readonly ILogger _logger= Logger.Get<LegacyEFWCv2DataProvider>(VXComponent.Database);
 
         /// <summary>
-        /// The flag is first cleared on every flagged node, even when nodePks is given, and only
-        /// then set again where a difference is found. Reversing these two steps would wipe out the
-        /// new flags.
+        /// The flag is first cleared on the flagged nodes of nodePks (on every flagged node when
+        /// none are given), and only then set again where a difference is found. Reversing these
+        /// two steps would wipe out the new flags.
         /// </summary>
         public static void UpdateNodeImportedGeometryModifiedFlag(WCUSEREntities userContext,
             IEnumerable<Guid> nodePks)
         {
-            //Clear
-            userContext.ExecuteStoreCommand(
-                "UPDATE NODE SET OBJ_Control = OBJ_Control & ~0x200 WHERE NOT OBJ_Control IS NULL AND (OBJ_Control & 0x200) = 0x200");
             // Null or empty nodePks means every node that has type 3 metadata.
             var hasNodePks = nodePks != null && nodePks.Any();
+            //Clear
+            var clearSql = "UPDATE NODE SET OBJ_Control = OBJ_Control & ~0x200 WHERE NOT OBJ_Control IS NULL AND (OBJ_Control & 0x200) = 0x200";
+            if (hasNodePks)
+                nodePks.Distinct().Chunk(1000).ToList().ForEach(pkChunk => userContext.ExecuteStoreCommand(
+                    clearSql + " AND OBJ_PK IN (" + string.Join(",", pkChunk.Select((_, i) => "{" + i + "}")) + ")", pkChunk.Cast<object>().ToArray()));
+            else
+                userContext.ExecuteStoreCommand(clearSql);
             var nodeIds = (hasNodePks
                     ? userContext.NODE_MD.Where(t => t.MD_Type == 3 && nodePks.Contains(t.MD_Object_FK))
                     : userContext.NODE_MD.Where(t => t.MD_Type == 3))
