@@ -36,7 +36,7 @@ namespace TORLATIX.ValvaRia.Data.EF
         public bool Equals(EntityObject x, EntityObject y)
         {
             // Two nulls are treated as unequal.
-            if (x == null && y == null) return false;
+            if (x == null || y == null) return false;
             if (x.EntityKey == null ||y.EntityKey == null) return false;
 
             return x.EntityKey.Equals(y.EntityKey);
