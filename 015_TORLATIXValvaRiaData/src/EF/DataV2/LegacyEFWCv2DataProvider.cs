@@ -163,7 +163,7 @@ namespace TORLATIX.ValvaRia.Data.EF.DataV2
         {
             // No tracking is used because results are mapped into new model objects and the
             // entities are never saved back.
-            if (TryExecuteOnContext(() => GetData(MergeOption.NoTracking, providerQueryExpression.Compile()).Map<T, TProvider>(), out var result))
+            if (TryExecuteOnContext(() => GetData(MergeOption.NoTracking, providerQueryExpression.Compile()).Map<T, TProvider>().ToList(), out var result))
             {
                 return result;
             }
@@ -187,8 +187,7 @@ namespace TORLATIX.ValvaRia.Data.EF.DataV2
         }
 
         /// <summary>
-        /// ToArray runs the query at the first enumeration, so database errors surface there. The
-        /// exception handling in TryExecuteOnContext only covers building the deferred sequence.
+        /// ToArray runs the query at the first enumeration, so database errors surface there.
         /// </summary>
         private IEnumerable<TEF> GetData<TEF>(MergeOption mergeOption, Func<IQueryable<TEF>, IQueryable<TEF>> query) where TEF : class
         {

@@ -118,7 +118,7 @@ namespace TORLATIX.ValvaRia.Data.EF.MD
             }
             try
             {
-                return  GetData(MergeOption.NoTracking, providerQueryExpression.Compile()).Map<T,TProvider>();
+                return  GetData(MergeOption.NoTracking, providerQueryExpression.Compile()).Map<T,TProvider>().ToList();
             }
             catch (Exception e)
             {
