@@ -42,9 +42,11 @@ namespace TORLATIX.ValvaRia.Data.EF
             if (GetDataDict().TryGetValue(name, out object value))
             {
                 // Values read back from JSON are Json.NET runtime types, such as long for whole
-                // numbers. Casting them straight to a different type such as int throws
-                // InvalidCastException.
-                return (T)value;
+                // numbers, so simple values are converted to the requested type such as int.
+                if (value is T || !(value is IConvertible))
+                    return (T)value;
+                var target = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
+                return (T)(target.IsEnum ? Enum.ToObject(target, value) : Convert.ChangeType(value, target));
             }
             return default(T);
         }
