@@ -54,9 +54,8 @@ namespace TORLATIX.ValvaRia.Data.EF
         public void UpdateCoverPointByVector(Func<Point3D, Point3D> updatePoint)
         {
             if (updatePoint is null) return;
-            // This variant hands the callback the current chamber point, not the cover point, as
-            // its starting value.
-            Point3D nodePoint = V_OBJ_Shape_WKT_Chamber.GetValueOrDefault();
+            // This variant hands the callback the current cover point as its starting value.
+            Point3D nodePoint = V_OBJ_Shape_WKT_Cover.GetValueOrDefault();
             UpdateCoverPointByVector(updatePoint(nodePoint));
         }
 
