@@ -647,9 +647,9 @@ namespace TORLATIX.ValvaRia.Data.EF
                 trash.T_State = "MRK";
                 // The format gives a 21-digit number whose last seven digits are the sub-second
                 // ticks ("fffffff"). Dividing by 10,000,000 moves those seven digits behind the
-                // decimal point, so the integer part is the yyyyMMddhhmmss digits and the fraction
+                // decimal point, so the integer part is the yyyyMMddHHmmss digits and the fraction
                 // is the ticks.
-                trash.T_SysData = decimal.Parse(DateTime.Now.ToString("yyyyMMddhhmmssfffffff")) / 10000000;
+                trash.T_SysData = decimal.Parse(DateTime.Now.ToString("yyyyMMddHHmmssfffffff")) / 10000000;
 
                 // An existing memo is kept, so a row that is reused keeps its first description.
                 if (string.IsNullOrWhiteSpace(trash.T_Memo))

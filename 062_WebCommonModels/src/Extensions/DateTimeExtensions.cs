@@ -31,9 +31,9 @@ namespace Web.CommonModels.Extensions
 
         public static decimal ConvertToSysData(this DateTime timeStamp)
         {
-            // Formats the date as yyyyMMddhhmmss plus seven fraction digits, then divides by 10^7
-            // so the digits after the point hold the sub-second part. hh is the 12-hour clock.
-            return decimal.Parse(timeStamp.ToString("yyyyMMddhhmmssfffffff")) / 10000000;
+            // Formats the date as yyyyMMddHHmmss plus seven fraction digits, then divides by 10^7
+            // so the digits after the point hold the sub-second part.
+            return decimal.Parse(timeStamp.ToString("yyyyMMddHHmmssfffffff")) / 10000000;
         }
 
         public static string ToUserDateTimeString(this DateTime date, string dateFormat, string timeFormat = "hh:mm:ss tt")

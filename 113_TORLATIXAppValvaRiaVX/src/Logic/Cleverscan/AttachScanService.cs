@@ -616,7 +616,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
                 existingCsMedia.OMM_SortOrder = observation.NODOBSMM.Max(media => media.OMM_SortOrder) ?? 1;
                 // The timestamp digits are scaled down by 10^7, so the time is stored as a decimal
                 // with seconds as integer part and the fraction after the point.
-                existingCsMedia.OMM_SysData = Decimal.Parse(DateTime.Now.ToString("yyyyMMddhhmmssfffffff")) / 10000000;
+                existingCsMedia.OMM_SysData = Decimal.Parse(DateTime.Now.ToString("yyyyMMddHHmmssfffffff")) / 10000000;
                 existingCsMedia.NODOBS = observation;
                 observation.NODOBSMM.Add(existingCsMedia);
                 _logger.Info("Added new NODOBSMM");

@@ -219,8 +219,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EXCEL.ImportHandlers
                 {
                     OMM_Observation_FK = nodObs.OBS_PK,
                     OMM_FileName = media.Value,
-                    //Format  yyyyMMddhhmmssfffffff / decimal
-                    OMM_SysData = (decimal.Parse(DateTime.Now.ToString("yyyyMMddhhmmssfffffff")) / 10000000)
+                    //Format  yyyyMMddHHmmssfffffff / decimal
+                    OMM_SysData = (decimal.Parse(DateTime.Now.ToString("yyyyMMddHHmmssfffffff")) / 10000000)
                 };
 
 
@@ -262,8 +262,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EXCEL.ImportHandlers
                 {
                     OMM_Observation_FK = secObs.OBS_PK,
                     OMM_FileName = media.Value,
-                    //Format  yyyyMMddhhmmssfffffff / decimal
-                    OMM_SysData = (decimal.Parse(DateTime.Now.ToString("yyyyMMddhhmmssfffffff")) / 10000000)
+                    //Format  yyyyMMddHHmmssfffffff / decimal
+                    OMM_SysData = (decimal.Parse(DateTime.Now.ToString("yyyyMMddHHmmssfffffff")) / 10000000)
                 };
 
                 secObsMedia.OMM_FileType = secObsMedia.OMM_FileName.Substring(secObsMedia.OMM_FileName.LastIndexOf(".") + 1).ToUpperInvariant();
