@@ -740,25 +740,26 @@ namespace TORLATIX.ValvaRia.Data.EFModelCreation
 
         internal static void SetCatalogTemplateData(IObjectInspection instance, ObjectCreatorJob job, Guid defaultTemplatePk, Guid defaultCatalogPk)
         {
-            instance.INS_Job_FK = job.DefaultJobId;
+            if (job != null)
+                instance.INS_Job_FK = job.DefaultJobId;
             Guid tmpPk;
             Guid tmpCatPk;
             // Only inspections of lateral sections use the lateral template and catalog. SECINSP
             // without a loaded SECTION is treated as a plain section.
             if (instance is SECINSP && (instance as SECINSP).SECTION?.V_OBJ_IsLateral == true)
             {
-                tmpPk = job.LateralTemplateId ?? Guid.Empty;
-                tmpCatPk = job.LateralCatalogId ?? Guid.Empty;
+                tmpPk = job?.LateralTemplateId ?? Guid.Empty;
+                tmpCatPk = job?.LateralCatalogId ?? Guid.Empty;
             }
             else if (instance is SECINSP)
             {
-                tmpPk = job.SectionTemplateId ?? Guid.Empty;
-                tmpCatPk = job.SectionCatalogId ?? Guid.Empty;
+                tmpPk = job?.SectionTemplateId ?? Guid.Empty;
+                tmpCatPk = job?.SectionCatalogId ?? Guid.Empty;
             }
             else
             { //NODE
-                tmpPk = job.NodeTemplateId ?? Guid.Empty;
-                tmpCatPk = job.NodeCatalogId ?? Guid.Empty;
+                tmpPk = job?.NodeTemplateId ?? Guid.Empty;
+                tmpCatPk = job?.NodeCatalogId ?? Guid.Empty;
             }
 
             //Reset to project default settings, if empty!
