@@ -1,6 +1,7 @@
 using TORLATIX.ValvaRia.Data.EF;
 using Microsoft.CSharp;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.CodeDom.Compiler;
 using System.Linq;
@@ -14,6 +15,8 @@ namespace TORLATIX.ValvaRia.Data
     public class EFQueryHelper
     {
         public static Func<string, IValvaRiaQueryProvider> QueryProvider = new Func<string, IValvaRiaQueryProvider>(GetQueryProvider);
+
+        private static readonly ConcurrentDictionary<string, IValvaRiaQueryProvider> ProviderCache = new ConcurrentDictionary<string, IValvaRiaQueryProvider>();
 
         /// <summary>
         /// Create query without and subquery
@@ -79,6 +82,11 @@ namespace TORLATIX.ValvaRia.Data
 
         private static IValvaRiaQueryProvider GetQueryProvider(string code)
         {
+            IValvaRiaQueryProvider cached;
+            if (ProviderCache.TryGetValue(code, out cached))
+            {
+                return cached;
+            }
 
             CSharpCodeProvider codeProvider;
             codeProvider = new CSharpCodeProvider();
@@ -97,7 +105,12 @@ namespace TORLATIX.ValvaRia.Data
                 throw new Exception(res.Errors.Cast<CompilerError>().Aggregate("Compile error: ", (current, ce) => current + ("\r\n" + ce)));
             }
 
-            return res.CompiledAssembly.CreateInstance("TempQuery.QueryProvider") as IValvaRiaQueryProvider;
+            var provider = res.CompiledAssembly.CreateInstance("TempQuery.QueryProvider") as IValvaRiaQueryProvider;
+            if (provider == null)
+            {
+                return null;
+            }
+            return ProviderCache.GetOrAdd(code, provider);
         }
     }
 }
