@@ -132,10 +132,9 @@ namespace TORLATIX.ValvaRia.Data.SpecialModules
             end.OBS_Distance = start.OBS_DistanceToGo;
             end.OBS_DistanceToGo = 0;
             end.OBS_SortOrder = int.MaxValue;
-            // A section without a from-node or to-node reference throws here, because Value is
-            // read on the nullable reference.
-            var fromNode = context.NODE.FirstOrDefault(nod => nod.OBJ_PK == parentSection.OBJ_FromNode_REF.Value);
-            var toNode = context.NODE.FirstOrDefault(nod => nod.OBJ_PK == parentSection.OBJ_ToNode_REF.Value);
+            // A section without a from-node or to-node reference gets no node for that end.
+            var fromNode = parentSection.OBJ_FromNode_REF.HasValue ? context.NODE.FirstOrDefault(nod => nod.OBJ_PK == parentSection.OBJ_FromNode_REF.Value) : null;
+            var toNode = parentSection.OBJ_ToNode_REF.HasValue ? context.NODE.FirstOrDefault(nod => nod.OBJ_PK == parentSection.OBJ_ToNode_REF.Value) : null;
             // The start takes the from-node key when inspection and flow direction are both
             // upstream or unset, or both downstream; in every other case it takes the to-node key.
             bool invDir = ((targetInspection.INS_InspectionDir == null || targetInspection.INS_InspectionDir == (int)InVAR.INS_InspectionDir.Upstream) &&
@@ -219,10 +218,6 @@ namespace TORLATIX.ValvaRia.Data.SpecialModules
             end.OBS_Depth = start.OBS_DepthToGo;
             end.OBS_DepthToGo = 0;
             end.OBS_SortOrder = int.MaxValue;
-            start.OBS_Depth = 0;
-            start.OBS_DepthToGo = parentNode.OBJ_DepthToInvert;
-            end.OBS_Depth = parentNode.OBJ_DepthToInvert;
-            end.OBS_DepthToGo = 0;
             start.OBS_Observation = catalogHelper.GenerateObservationText(start.OBS_OpCode, start, observationDataProvider);
             end.OBS_Observation = catalogHelper.GenerateObservationText(end.OBS_OpCode, end, observationDataProvider);
             targetInspection.INS_InspectedLength = end.OBS_Depth - start.OBS_Depth;
@@ -336,13 +331,13 @@ namespace TORLATIX.ValvaRia.Data.SpecialModules
             // by SetOpCodeParameters from the final op code; copying them would overwrite those
             // results.
             string[] propertiesWithCalculation = { "OBS_Code_REF", "OBS_CodeTypeFlags", "V_OBS_Distance", "V_OBS_DistanceToGo", "OBS_Depth", "OBS_DepthToGo", "OBS_Distance", "OBS_DistanceToGo" };
-            // The mirrored distance is always computed, whichever direction is chosen: with an
+            // When reversing, the mirrored distance is computed: with an
             // asset length of 50 and a source distance of 12, the copy gets distance 38. When no
             // positive length is known, distance and distance-to-go are simply swapped.
-            dest.V_OBS_Distance = assetLength <= 0 ? src.V_OBS_DistanceToGo : assetLength - src.V_OBS_Distance;
+            dest.V_OBS_Distance = !oppositeDirection ? src.V_OBS_Distance : assetLength <= 0 ? src.V_OBS_DistanceToGo : assetLength - src.V_OBS_Distance;
             // This uses the already mirrored value, so with length 50 and distance 38 the distance
-            // to go becomes 12; both values always add up to the asset length.
-            dest.V_OBS_DistanceToGo = assetLength <= 0 ? src.V_OBS_Distance : assetLength - dest.V_OBS_Distance;
+            // to go becomes 12; both values then add up to the asset length.
+            dest.V_OBS_DistanceToGo = !oppositeDirection ? src.V_OBS_DistanceToGo : assetLength <= 0 ? src.V_OBS_Distance : assetLength - dest.V_OBS_Distance;
 
             foreach (PropertyInfo item in propertiesToCopy)
             {
@@ -409,7 +404,7 @@ namespace TORLATIX.ValvaRia.Data.SpecialModules
                         }
                         else if (item.Name == "OBS_BendClkH")
                         {
-                            value = value != null && (decimal)value == 0.0M ? 12 : value;
+                            value = value != null && (decimal)value == 0.0M ? 12M : value;
                         }
                     }
                     item.SetValue(dest, value, null);
