@@ -22,7 +22,7 @@ namespace TORLATIX.Core.Autonaming
 
         public static void AddStartEndNodeReferences(this Dictionary<string, string> values, SECTION section, string fromNodeKey, string toNodeKey)
         {
-            var firstInsp = section.SECINSP.OrderBy(insp => insp.INS_StartDate).OrderBy(insp => insp.INS_StartTime).FirstOrDefault();
+            var firstInsp = section.SECINSP.OrderBy(insp => insp.INS_StartDate).ThenBy(insp => insp.INS_StartTime).FirstOrDefault();
             int inspectionDir = firstInsp?.INS_InspectionDir ?? UpstreamInspectionDir;
             if (inspectionDir == UpstreamInspectionDir)
             {
