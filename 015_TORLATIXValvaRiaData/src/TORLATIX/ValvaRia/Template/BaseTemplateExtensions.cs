@@ -152,9 +152,9 @@ namespace TORLATIX.ValvaRia.Template {
                 list = values.Items.ToDictionary(item => item.Value.Items.FirstOrDefault().Value, item => item.Value.Items.FirstOrDefault().Value);
             }
 
-            // Empty texts become null so they show as blank. This loop writes to the dictionary it
-            // is enumerating.
-            foreach (var checkEmptyText in list.Where(t => Convert.ToString(t.Value ?? string.Empty) == string.Empty)) {
+            // Empty texts become null so they show as blank. This loop writes to the dictionary
+            // after copying the matching entries.
+            foreach (var checkEmptyText in list.Where(t => Convert.ToString(t.Value ?? string.Empty) == string.Empty).ToList()) {
                 list[checkEmptyText.Key] = null;
             }
             return list;
