@@ -49,7 +49,7 @@ namespace TORLATIX.ValvaRia.Data
         public static bool? IsDWAImportCoordinateSystemSpecified(this IMainSewerObject inst, string dwaCoordinateSystem)
         {
             // "CoordinateSystemIndication":"Network"
-            return inst?.OBJ_Complex_Shape?.Replace(" ", "").ToUpper().Contains("\"CoordinateSystemIndication\":\"" + dwaCoordinateSystem + "\"");
+            return inst?.OBJ_Complex_Shape?.Replace(" ", "").ToUpper().Contains("\"COORDINATESYSTEMINDICATION\":\"" + dwaCoordinateSystem + "\"");
         }
 
         /// <summary>
