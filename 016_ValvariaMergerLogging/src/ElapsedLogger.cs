@@ -48,11 +48,11 @@ namespace Valvaria.Merger.Logging
             {
                 // The elapsed time is bracketed only when there are no details, e.g. " Load done
                 // (2s150ms)".
-                _logger.Debug(" " + _operationName + " " + ElapsedLogger.DoneTranslation + " (" + _stopwatch.Elapsed.ToCanonicString() + ")");
+                _logger.Debug("{0}", " " + _operationName + " " + ElapsedLogger.DoneTranslation + " (" + _stopwatch.Elapsed.ToCanonicString() + ")");
             }
             else
             {
-                _logger.Debug(" " + _operationName + " " + ElapsedLogger.DoneTranslation + " " + _stopwatch.Elapsed.ToCanonicString() + " " + details);
+                _logger.Debug("{0}", " " + _operationName + " " + ElapsedLogger.DoneTranslation + " " + _stopwatch.Elapsed.ToCanonicString() + " " + details);
             }
         }
 
