@@ -27,7 +27,6 @@ namespace Valvaria.Merger.Logging
 
         public override string ToString()
         {
-            // Info and Important both print "[I]", so the two levels look the same in this text.
             return $"{Time:HH:mm:ss.fff}: {Level.ToShortString()} [{Tag}]: {Content}";
         }
     }

@@ -33,7 +33,7 @@ namespace Valvaria.Merger.Logging
                 case LogLevel.Info: return "[I]";
                 case LogLevel.Error: return "[E]";
                 case LogLevel.Warn: return "[W]";
-                case LogLevel.Important: return "[I]";
+                case LogLevel.Important: return "[!]";
                 default:
                     // Exception and Off have no short form and throw here.
                     throw new ArgumentOutOfRangeException(nameof(level), level, null);
