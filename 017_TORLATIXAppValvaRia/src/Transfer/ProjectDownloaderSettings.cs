@@ -212,7 +212,7 @@ namespace TORLATIX.App.ValvaRia.Transfer
 
 		/// <summary>
 		/// Only the FTP entry keeps the security layer selectable. For the mapped drive entry the
-		/// login is cleared and disabled; UNC leaves the login fields as they are.
+		/// login is cleared and disabled; UNC keeps the login fields enabled.
 		/// </summary>
 		private void comboHostType_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
@@ -220,6 +220,8 @@ namespace TORLATIX.App.ValvaRia.Transfer
 			{
 				comboSecurityLayer.SelectedIndex = 0;
 				comboSecurityLayer.Enabled = false;
+				textUserName.Enabled = true;
+				textPassword.Enabled = true;
 			}
 			else if( comboHostType.SelectedIndex == 2 )
 			{
