@@ -75,7 +75,7 @@ namespace TORLATIX.App.ValvaRia.VX {
                         WCSchemaType schemaType=(WCSchemaType)paramArray[0];
                         DatabaseType databaseType=(DatabaseType)paramArray[1];
                         path=(String)paramArray[2];
-                        language=(String)paramArray[3];
+                        language = paramArray.Length > 3 ? (String)paramArray[3] : null;
                         optionsXML = paramArray.Length > 4 ? (String)paramArray[4] : null;
 
                         // mode 0 is a version query. It returns a two-element array whose entries

@@ -70,12 +70,12 @@ namespace TORLATIX.App.ValvaRia.VX
                 {
                     if (paramArray.Length >= 3)
                     {
-                        // The MASTER layout is schema type, database type, text and folder, with
-                        // options as an optional fifth entry.
+                        // The MASTER layout is schema type, database type and text, with folder
+                        // and options as optional fourth and fifth entries.
                         WCSchemaType schemaType = (WCSchemaType)paramArray[0];
                         Data.DatabaseType databaseType = (Data.DatabaseType)paramArray[1];
                         text = (string?)paramArray[2];
-                        string folder = (string?)paramArray[3];
+                        string? folder = (paramArray.Length > 3 ? (string?)paramArray[3] : null);
                         string? options = (paramArray.Length > 4 ? (string)paramArray[4] : null);
                         // Each branch in this loop sets dispatcher either to the next step or to
                         // null. The loop runs until it is null, so one call can run several steps
