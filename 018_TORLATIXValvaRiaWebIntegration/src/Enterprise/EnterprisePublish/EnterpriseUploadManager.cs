@@ -70,8 +70,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.Enterprise.EnterprisePublish
         {
             _enterpriseProjectApi = new EnterpriseProjectApiService();
 
-            // The handlers subscribe to the UploadManager singleton, and nothing here ever
-            // unsubscribes them.
+            // The handlers subscribe to the UploadManager singleton; LogOut unsubscribes them.
             UploadManager.Instance.UploadedProjectUpdated += UploadManager_UploadedProjectUpdated;
             UploadManager.Instance.UploadedProjectFailed += Instance_UploadedProjectFailed;
             UploadManager.Instance.ProjectUploadFailed += UploadManager_ProjectUploadFailed;
@@ -170,8 +169,10 @@ namespace TORLATIX.ValvaRia.WebIntegration.Enterprise.EnterprisePublish
         public void LogOut()
         {
             WorkOrderQueueLogs = new List<string>();
-            // Instances created before logout stay subscribed to UploadManager events, so their
-            // handlers can still write to the queue log.
+            // Detach this instance from UploadManager events so only the next instance handles them.
+            UploadManager.Instance.UploadedProjectUpdated -= UploadManager_UploadedProjectUpdated;
+            UploadManager.Instance.UploadedProjectFailed -= Instance_UploadedProjectFailed;
+            UploadManager.Instance.ProjectUploadFailed -= UploadManager_ProjectUploadFailed;
             _instance = new Lazy<EnterpriseUploadManager>(); // Reset static variable value
         }
 
