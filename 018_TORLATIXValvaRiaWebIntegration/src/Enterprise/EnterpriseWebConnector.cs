@@ -198,7 +198,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.Enterprise
         {
             // Uses its own client without auth headers, and falls back to a default address when
             // no config is set. Only a successful 200 counts as connected.
-            var client = new RestClient((WebConnector.Instance._connectorConfig?.ValvaRiaWebPath ?? "https://web.example/enterprise/") + "enterprise/api/status");
+            var client = new RestClient((WebConnector.Instance._connectorConfig?.ValvaRiaWebPath ?? "https://web.example/") + "enterprise/api/status");
             var request = new RestRequest();
             var response = client.Execute(request);
             return response.IsSuccessful && response.StatusCode == HttpStatusCode.OK;
