@@ -38,9 +38,10 @@ namespace TORLATIX.ValvaRia.WebIntegration.Enterprise.Repository {
 			//WARNING: If another application is writing to the cache file (that is, VX thread trying to saving the repository 
 			// after receiving some information from web) then the current application will not be able to save the data and an exception will be thrown
 			var backupHelper = new FileBackupHelper(filename);
+			var originalFileExisted = backupHelper.OriginalFileExists;
 			try {
 				//backup original file
-				if(backupHelper.OriginalFileExists)
+				if(originalFileExisted)
 					backupHelper.CreateBackup();
 
 				using(Stream stream = File.Open(filename, FileMode.Create)) {
@@ -48,8 +49,10 @@ namespace TORLATIX.ValvaRia.WebIntegration.Enterprise.Repository {
 					formatter.Serialize(stream, repository);
 				}
 			} catch(Exception ex) {
-				if(backupHelper.OriginalFileExists)
+				if(originalFileExisted)
 					backupHelper.RestoreBackup(); //if you can't save the file then it is need to restore the original
+				else
+					File.Delete(filename);
 				throw new Exception("Error while saving data to file: " + filename + ". See inner exception", ex);
 			} finally {
 				backupHelper.TryDeleteBackup();
