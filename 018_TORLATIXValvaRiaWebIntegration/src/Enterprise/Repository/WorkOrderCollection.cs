@@ -84,7 +84,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.Enterprise.Repository {
 			vxProjects = new WebProjectApiService().InitializeProjectInfos(vxProjects.ToList());
 
 			foreach(var wo in workOrders) {
-				if(wo.ProjectInfo != null) return;
+				if(wo.ProjectInfo != null) continue;
 				wo.ProjectInfo = vxProjects.FirstOrDefault(i => i.ProjectId == wo.ProjectId) ?? new ProjectInfo();
 				wo.ProjectInfo.ProjectName = wo.Name = wo.ProjectInfo.ProjectName ?? wo.Name;
 				wo.ProjectInfo.IsOnWeb = true;
