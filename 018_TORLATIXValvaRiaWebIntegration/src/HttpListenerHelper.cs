@@ -60,11 +60,6 @@ namespace TORLATIX.ValvaRia.WebIntegration
                             var contextTask = completedRequest as Task<HttpListenerContext>;
                             if (contextTask != null)
                             {
-                                // Result throws if the receive faulted, for example when the
-                                // listener stopped. The outer catch logs it, but the task has
-                                // already been removed.
-                                var context = contextTask.Result;
-                                requests.Add(processReposneContext(context));
                                 try
                                 {
                                     requests.Add(result.HttpListener.GetContextAsync());
@@ -73,6 +68,11 @@ namespace TORLATIX.ValvaRia.WebIntegration
                                 {
                                     _logger.Exception(exc, "");
                                 }
+                                // Result throws if the receive faulted, for example when the
+                                // listener stopped. The outer catch logs it, and a new receive
+                                // has already been started in its place.
+                                var context = contextTask.Result;
+                                requests.Add(processReposneContext(context));
                             }
                         }
                         catch (Exception exc)
@@ -106,7 +106,7 @@ namespace TORLATIX.ValvaRia.WebIntegration
                     try
                     {
                         // Cancellation is checked both before and after Start. A listener started
-                        // when cancellation arrives is not stopped here.
+                        // when cancellation arrives is closed here.
                         token.ThrowIfCancellationRequested();
                         httpListener.Start();
                         token.ThrowIfCancellationRequested();
@@ -114,11 +114,13 @@ namespace TORLATIX.ValvaRia.WebIntegration
                     }
                     catch (OperationCanceledException cancelledExc)
                     {
+                        httpListener.Close();
                         throw cancelledExc;
                     }
                     catch (Exception)
                     {
                         //if failed try another port
+                        httpListener.Close();
                     }
 
                     if (ascending)
