@@ -52,14 +52,13 @@ namespace TORLATIX.ValvaRia.WebIntegration.Model
         public DateTime? ProjectUpdateDate { get; set; }
 
         /// <summary>
-        /// Without a local modification date this returns the column caption text, not an empty
-        /// string.
+        /// Without a local modification date this returns an empty string.
         /// </summary>
         public string ProjectLastModifiedDate { 
             get {
                 if (!ProjectLastLocalModifiedDateTime.HasValue)
                 {
-                    return Translation.Txt(CLASS_NAME, "ProjectGridLastModifiedDate", "Last modified date");
+                    return string.Empty;
                 }
 
                 return ProjectLastLocalModifiedDateTime.Value.ToShortDateString();
@@ -277,9 +276,9 @@ namespace TORLATIX.ValvaRia.WebIntegration.Model
 
                 else if (UploadStatus == UploadStatus.Uploading)
                 {
-                    // Only null falls back to the default text; an empty UploadingText, as left by
-                    // a status change, shows an empty cell.
-                    return UploadingText ?? Translation.Txt(CLASS_NAME, "UploadProjectsStatus_Uploading", "Uploading files");
+                    // A null or empty UploadingText, as left by a status change, falls back to the
+                    // default text.
+                    return !string.IsNullOrEmpty(UploadingText) ? UploadingText : Translation.Txt(CLASS_NAME, "UploadProjectsStatus_Uploading", "Uploading files");
                 }
                 else if (UploadStatus == UploadStatus.Cancelled)
                 {
@@ -432,9 +431,8 @@ namespace TORLATIX.ValvaRia.WebIntegration.Model
                 }
                 else if (DownloadError == DownloadError.BackupRestoreFailed)
                 {
-                    // Uses the same translation key as BackupFailed, so a translated entry for
-                    // that key shows the backup text here too.
-                    return Translation.Txt(CLASS_NAME, "DownloadError_BackupFailed", "Can't restore database folder. Please try to restore database manualy");
+                    // Uses its own translation key, separate from BackupFailed.
+                    return Translation.Txt(CLASS_NAME, "DownloadError_BackupRestoreFailed", "Can't restore database folder. Please try to restore database manualy");
                 }
 
                 return string.Empty;
