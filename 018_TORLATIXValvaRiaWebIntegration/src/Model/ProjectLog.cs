@@ -15,30 +15,30 @@ namespace TORLATIX.ValvaRia.WebIntegration.Model
             get
             {
                 var logMessage = string.Empty;
-                // Every case uses the same translation key, so a translated value for it replaces
-                // all these default texts with one text.
+                // Each case uses its own translation key, with the default text shown when no
+                // translated value exists for it.
                 switch (Type)
                 {                  
                     case WebProjectLogType.ProjectDownloaded:
                         logMessage = Translation.Txt("ProjectModel", "HomeDownloadProjectLog", "Download Project");
                         break;
                     case WebProjectLogType.ProjectToolDownload:
-                        logMessage = Translation.Txt("ProjectModel", "HomeDownloadProjectLog", "Download Tool");
+                        logMessage = Translation.Txt("ProjectModel", "HomeDownloadToolLog", "Download Tool");
                         break;
                     case WebProjectLogType.ProjectUserView:
-                        logMessage = Translation.Txt("ProjectModel", "HomeDownloadProjectLog", "Sub-User View");
+                        logMessage = Translation.Txt("ProjectModel", "HomeSubUserViewLog", "Sub-User View");
                         break;
                     case WebProjectLogType.ProjectGuestView:
-                        logMessage = Translation.Txt("ProjectModel", "HomeDownloadProjectLog", "Guest Link View");
+                        logMessage = Translation.Txt("ProjectModel", "HomeGuestLinkViewLog", "Guest Link View");
                         break;
                     // The link-sent entry ends with the link Data instead of the user name and
                     // returns early.
                     case WebProjectLogType.ProjectLinkSent:
-                        logMessage = Translation.Txt("ProjectModel", "HomeDownloadProjectLog", "Guest Link Sent");
+                        logMessage = Translation.Txt("ProjectModel", "HomeGuestLinkSentLog", "Guest Link Sent");
                         logMessage += Data != null ? ": " + Data : string.Empty;
                             return logMessage;
                     case WebProjectLogType.ProjectAssigned:
-                        logMessage = Translation.Txt("ProjectModel", "HomeDownloadProjectLog", "Shared With Sub-User");
+                        logMessage = Translation.Txt("ProjectModel", "HomeSharedWithSubUserLog", "Shared With Sub-User");
                         break;
                 }
 
