@@ -85,6 +85,9 @@ namespace TORLATIX.ValvaRia.WebIntegration.Model
                         // fires at once. Example: ValidTo 10 minutes ahead fires in 10 minutes.
                         var dueTime = _token.ValidTo - DateTime.UtcNow;
 
+                        _expirationTimer?.Dispose();
+                        _isExpired = false;
+
                         _expirationTimer = new Timer(
                             (state) => OnExpired(),
                             null,
