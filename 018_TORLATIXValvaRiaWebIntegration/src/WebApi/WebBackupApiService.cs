@@ -55,13 +55,14 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebApi
             }
 
             // A subscriber to the message writes the backup into this temporary file. If the file
-            // does not exist afterwards, nothing is uploaded.
+            // does not exist or is empty afterwards, nothing is uploaded.
             var path = Path.GetTempFileName();
 
             Messaging.SpreadMessage(this, Messages.AutomatiBackupCreated, path);
 
-            if (!File.Exists(path))
+            if (!File.Exists(path) || new FileInfo(path).Length == 0)
             {
+                File.Delete(path);
                 return;
             }
 
