@@ -44,7 +44,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebApi
                 int i = 2;
                 // A list exactly a multiple of pageSize costs one extra request that returns
                 // nothing, which ends the loop.
-                while (count == pageSize)
+                while (count >= pageSize)
                 {
                     result = GetAllProjects(localProjects, i, pageSize, String.Empty);
                     pagedProjects.AddRange(result?.Projects ?? Enumerable.Empty<ProjectInfo>());
@@ -103,9 +103,8 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebApi
 
             //Merge result
             existingInVx.Projects.ForEach(item => { notExistingInVx.Projects.Add(item); });
-            // The total grows only by the number of "exists" projects on this page, not by the
-            // server's full count for that search.
-            notExistingInVx.ProjectsTotalCount += existingInVx.Projects.Count;
+            // The total grows by the server's full count for the "exists" search.
+            notExistingInVx.ProjectsTotalCount += existingInVx.ProjectsTotalCount;
 
             return notExistingInVx;
         }
