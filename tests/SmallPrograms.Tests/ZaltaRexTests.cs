@@ -85,5 +85,29 @@ namespace SmallPrograms.Tests
                 driver.Close();
             }
         }
+
+        // A second start finds its command mailslot taken by the first: it says so and closes.
+        [Fact]
+        public void A_second_start_says_it_cannot_create_the_mailslot_and_closes()
+        {
+            // taken by this first one, or already by a window of an earlier case (a window keeps it to the process's end)
+            var first = new clsMailslot();
+            first.CreateMailslot("ValvaRiaMailSlotDataTo3DSimulator");
+            var form = new ZaltaRex.Form1();
+            try
+            {
+                using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Visible)?.Close();
+                    timer.Start();
+                    form.Show();
+                }
+                Assert.True(form.IsDisposed);
+            }
+            finally
+            {
+                first.Close();
+            }
+        }
     }
 }
