@@ -43,6 +43,58 @@ namespace AlnoLorClassic.Tests
             }
         }
 
+        // Turning the current section about its end (the rotate tool at the section's end) is kept with the
+        // section, with no plan open too, so the project opens again with the section turned.
+        [Fact]
+        public void Project_KeepsASectionTurnedAtItsEnd()
+        {
+            string dir = OpenSample();
+            try
+            {
+                string project = Path.Combine(dir, "Project.w3d");
+                Assert.True(clsW3D.frmM.Load_W3D_or_XML(project, true));
+                var section = clsPipe.mainPipeList[1];
+                clsW3D.frmM.PosChange(section.IDString, section.LengthM, true);
+                clsW3D.frmM.DoTransform(new clsUndoStep(section, section.LengthM, 1, 0, 90, true, false));
+                Assert.NotEqual(12, section.ClockH, 6);
+
+                Assert.True(clsW3D.frmM.Load_W3D_or_XML(project, true));
+                Assert.Equal(section.ClockH, clsPipe.mainPipeList[1].ClockH, 6);
+            }
+            finally
+            {
+                clsW3D.frmM.Close();
+                Directory.Delete(Path.GetDirectoryName(dir), true);
+            }
+        }
+
+        // A section inspected against the flow takes its slope readings (here 1 % at 0 m, 2 % at 12.7 m) from its
+        // far end: it falls 2 % from its start and bends up by the 1 % difference 12.7 m on.
+        [Fact]
+        public void Project_BendsASectionInspectedAgainstTheFlowAtEachSlopeReading()
+        {
+            string dir = OpenSample();
+            try
+            {
+                string inclination = Path.Combine(Path.GetDirectoryName(dir), "Inclination");
+                Directory.CreateDirectory(inclination);
+                File.WriteAllText(Path.Combine(inclination, "S1.txt"), "values\r\n0;1.0\r\n12.7;2.0\r\n");
+                string xml = Path.Combine(dir, "{6F1C2A10-3B7E-4D2A-9C11-0A5E7B3D1001}.xml");
+                File.WriteAllText(xml, File.ReadAllText(xml).Replace("<inspDir>1</inspDir>", "<inspDir>-1</inspDir>")
+                    .Replace("<inclinationFile></inclinationFile>", "<inclinationFile>S1.txt</inclinationFile>"));
+                Assert.True(clsW3D.frmM.Load_W3D_or_XML(xml, true));
+
+                // the readings' bends; the one to the average slope at 0 m (near a right angle) aside
+                Assert.Equal(new[] { "0 m, 2 % at 6", "12.7 m, 1 % at 12" }, clsPipe.mainPipeList[0].bendsInPipe.Where(b => b.BendAngleDEG > 0 && b.BendAngleDEG < 45)
+                    .Select(b => b.DistM + " m, " + Math.Round(Math.Tan(b.BendAngleRAD) * 100, 3) + " % at " + b.ClockH));
+            }
+            finally
+            {
+                clsW3D.frmM.Close();
+                Directory.Delete(Path.GetDirectoryName(dir), true);
+            }
+        }
+
         // ValvaRia drives it over its COM class: INIT hands it one section's XML, which is checked
         // against the project schema before it is read; a file the schema refuses (here: no unit)
         // is not opened and INIT answers false.
