@@ -119,6 +119,18 @@ namespace Scoring.Tests
             Assert.Equal(7m, result.HighestGrade);
         }
 
+        [Fact]
+        public void ADanDasSectionWithAProfileCodeOfThreeCharactersIsScored()
+        {
+            WCCatalog catalog = Catalog("DANDAS", CatalogStyleFlag.DanishType | CatalogStyleFlag.DanDasType,
+                new CatalogRating { CodeClass = "P", CodeMask = "PF2", Grade = "2", Ordinal = 1 });
+            ScoringData section = Section(catalog, new ScoringDefectData { PK = Guid.NewGuid(), OpCode = "PF2", Distance = 5m, SortOrder = 1 });
+
+            ScoringResult result = Assert.Single(Score(new[] { section }, (catalog, ScoringStandardMethod.DanDas)));
+
+            Assert.Equal(2m, result.Statistics.Single(t => t.Type == "DEF").PeakScore);
+        }
+
         private static WCCatalog Catalog(string name, CatalogStyleFlag style, params CatalogRating[] ratings)
         {
             var catalog = new WCCatalog
