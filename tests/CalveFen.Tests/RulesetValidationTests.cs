@@ -108,5 +108,50 @@ namespace CalveFen.Tests
                 results.Where(r => r.Severity == ValidationResultSeverity.Error).Select(r => $"{r.ScopeInfo}:{r.RuleId}").ToArray());
             Assert.DoesNotContain(results, r => (int)r.RuleId == 14);
         }
+
+        [Fact]
+        public void ValueFieldsOfAMissingNextRecordSkipTheRuleAndAnIntegerValueFieldIsCompared()
+        {
+            const string ruleset = @"<wcvalidation>
+  <rules scope=""PipelineGeometry"" infoexpr=""{Name}"">
+    <rule id=""20""><condition field=""PipelineType"" compare=""EQUALS"" valuefield=""PipelineType"" record=""next"" /><check field=""Name"" compare=""EMPTY"" /><fail level=""ERROR"">next</fail></rule>
+    <rule id=""21""><check field=""Name"" compare=""EQUALS"" valuefield=""Name"" record=""next"" /><fail level=""ERROR"">next check</fail></rule>
+    <rule id=""22""><check field=""Diameter"" compare=""&gt;"" valuefield=""Points.Count"" /><fail level=""ERROR"">points</fail></rule>
+  </rules>
+</wcvalidation>";
+            var results = Validate(ruleset,
+                Pipe("H1", "0", 300, "S1", (0, 0, 100), (1, 0, 100)),
+                Pipe("H2", "0", 1, "S1", (0, 0, 100), (1, 0, 100)));
+
+            Assert.Equal(new[] { "H1:21:Success", "H1:22:Success", "H2:21:Success", "H2:22:Error" },
+                results.Select(r => $"{r.ScopeInfo}:{r.RuleId}:{r.Severity}").ToArray());
+        }
+
+        [Fact]
+        public void ListEntriesAndVariableParametersReadTheirDecimalPointInAGermanCulture()
+        {
+            const string ruleset = @"<wcvalidation>
+  <rules scope=""PipelineGeometry"" infoexpr=""{Name}"">
+    <variables><item name=""minlength"" method=""VALUE"" parameters=""2.5"" /></variables>
+    <rule id=""30""><check field=""Points.Length3D"" compare=""IN"" value=""2.5,4"" /><fail level=""ERROR"">list</fail></rule>
+    <rule id=""31""><check field=""Points.Length3D"" compare=""&gt;="" value=""minlength"" /><fail level=""ERROR"">variable</fail></rule>
+  </rules>
+</wcvalidation>";
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var results = Validate(ruleset,
+                    Pipe("H1", "0", 300, "S1", (0, 0, 100), (2.5, 0, 100)),
+                    Pipe("H2", "0", 300, "S1", (0, 0, 100), (3, 0, 100)));
+
+                Assert.Equal(new[] { "H1:30:Success", "H1:31:Success", "H2:30:Error", "H2:31:Success" },
+                    results.Select(r => $"{r.ScopeInfo}:{r.RuleId}:{r.Severity}").ToArray());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
     }
 }
