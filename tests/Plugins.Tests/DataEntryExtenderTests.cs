@@ -57,5 +57,22 @@ namespace Plugins.Tests
             Assert.Equal(new[] { "KREIS", "EI" }, Picks(shape.GridCol));
             Assert.Null(key.GridCol.ValueList);
         }
+
+        [Fact]
+        public void A_comment_in_the_extension_file_leaves_its_configs_applied()
+        {
+            string config = Directory.CreateDirectory(Path.Combine(PluginHost.Root, "Config", "DataEntryExtender")).FullName;
+            File.WriteAllText(Path.Combine(config, "DataEntryExtension.xml"),
+                "<extensions><!-- materials of the DWA sections -->" +
+                "<config template=\"DWA\" view=\"SectionEdit\"><valuelist name=\"m\"><item>PVC</item></valuelist><column field=\"OBJ_Material\" valuelist=\"m\"/></config>" +
+                "</extensions>");
+
+            var grid = new UltraGrid();
+            GridColumn material = Column(grid, "OBJ_Material", null);
+            var model = new PluginModelDataEntryExtender { TemplateKey = "DWA", ViewName = "SectionEdit", GridInstance = grid, GridTemplateColumns = new List<object> { material } };
+            PluginRunner.RunPlugins(new PluginContext(model, PluginExecutionType.TemplateViewBuilt));
+
+            Assert.Equal(new[] { "PVC" }, Picks(material.GridCol));
+        }
     }
 }
