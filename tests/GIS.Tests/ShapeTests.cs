@@ -1,8 +1,15 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using TORLATIX.ValvaRia.MQ;
+using TORLATIX.ValvaRia.MQData;
+using TORLATIX.ValvaRia.SDK.GIS;
 using TORLATIX.ValvaRia.SDK.GIS.Features.NodePoint;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Shapes;
+using TORLATIX.ValvaRia.SDK.GIS.Model;
 using Xunit;
 
 namespace GIS.Tests
@@ -54,6 +61,77 @@ namespace GIS.Tests
             var manhole = NodePointHelper.CreateUpdatedShape(ShapeWKT.Parse("POINT ZM (1 2 30 4)"),
                 2.5, null, null, "MAN", null, null, true);
             Assert.Equal("MULTIPOINT ZM (1 2 30 4, 1 2 27.5 0)", manhole.ToWKTString());
+        }
+
+        [Fact]
+        public void A_polygon_with_a_hole_is_written_readably_and_reversed_with_its_outline_first()
+        {
+            var outline = new List<Point3D> { new Point3D(0, 0, 5), new Point3D(4, 0, 5), new Point3D(4, 4, 5), new Point3D(0, 0, 5) };
+            var hole = new List<Point3D> { new Point3D(1, 1, 5), new Point3D(2, 1, 5), new Point3D(2, 2, 5), new Point3D(1, 1, 5) };
+
+            var polygon = ShapeWKT.Parse(ShapeWKT.ToWKTString(new[] { outline, hole }, WKTType.POLYGON, MeasurementType.GIS));
+            Assert.Equal(new[] { outline, hole }, polygon.Parts.Select(p => p.ToList()));
+            Assert.Equal(Enumerable.Reverse(outline), polygon.GetReversedCopy().Parts.First());
+
+            var parcels = ShapeWKT.Parse("MULTIPOLYGON ZM (((0 0 5 4, 4 0 5 0, 4 4 5 0, 0 0 5 0), (1 1 5 0, 2 1 5 0, 2 2 5 0, 1 1 5 0)), ((9 9 5 0, 8 9 5 0, 9 8 5 0, 9 9 5 0)))");
+            string before = parcels.ToWKTString();
+            var reversed = parcels.GetReversedCopy();
+            Assert.Equal(before, parcels.ToWKTString());
+            Assert.Equal(new Point3D(9, 8, 5), reversed.Points.ElementAt(1));
+            Assert.Equal(Enumerable.Reverse(outline), reversed.Parts.ElementAt(1));
+        }
+
+        [Fact]
+        public void A_section_without_its_offsets_is_cut_by_the_from_offset_at_its_start()
+        {
+            var section = new Section(new WCSection { OBJ_PK = Guid.NewGuid(), OBJ_Shape_WKT = "LINESTRING ZM (0 0 10 4, 10 0 10 0)", OBJ_FromHorizontalOffset = 2, OBJ_ToHorizontalOffset = 3 });
+
+            Assert.Equal(new[] { 2.0, 7.0 }, section.GetShapeWithoutOffsets().Points.Select(p => Math.Round(p.X, 9)));
+        }
+
+        [Fact]
+        public void The_pipes_connected_downstream_are_listed_once_each_up_to_an_outlet_without_a_node()
+        {
+            var connector = new VxConnector("GIS.Tests");
+            Guid a = Guid.NewGuid(), b = Guid.NewGuid(), c = Guid.NewGuid();
+            var ab = Pipe(a, b);
+            var bc1 = Pipe(b, c);
+            var bc2 = Pipe(b, c);
+            var outlet = Pipe(c, Guid.NewGuid());
+            var data = Load(connector, Manhole(a, 0), Manhole(b, 10), Manhole(c, 20), ab, bc1, bc2, outlet);
+
+            var connected = connector.GetConnectedEntites(data.GetGisObject(ab.OBJ_PK, EntityType.Section), false);
+
+            Assert.Equal(new[] { ab.OBJ_PK, b, bc1.OBJ_PK, bc2.OBJ_PK, c, outlet.OBJ_PK }, connected.Select(x => x.Id));
+        }
+
+        [Fact]
+        public void A_delete_batch_removes_an_inspection_known_only_by_its_statistics_and_the_section_after_it()
+        {
+            var connector = new VxConnector("GIS.Tests");
+            Guid a = Guid.NewGuid(), inspection = Guid.NewGuid();
+            var section = Pipe(a, Guid.NewGuid());
+            var data = Load(connector, Manhole(a, 0), section,
+                new WCSecStat { STA_PK = Guid.NewGuid(), STA_Inspection_FK = inspection, STA_Type = "SRC", StatValues = new Dictionary<string, string> { ["Score"] = "3" } });
+
+            data.GetType().GetMethod("UpdateDeletedCollections").Invoke(data, new object[] { new List<WCEntity> { new WCSectionInspection { m_id = inspection }, new WCSection { m_id = section.OBJ_PK } } });
+
+            Assert.Null(data.GetGisObject(section.OBJ_PK, EntityType.Section));
+            Assert.Equal(new[] { a }, connector.GetConnectedEntites(data.GetGisObject(a, EntityType.Node), false).Select(x => x.Id));
+        }
+
+        private static WCNode Manhole(Guid id, double x)
+            => new WCNode { OBJ_PK = id, OBJ_Key = x.ToString(), OBJ_Type = "MAN", OBJ_Shape_WKT = $"MULTIPOINT ZM ({x} 0 50 4, {x} 0 47.5 0)" };
+
+        private static WCSection Pipe(Guid from, Guid to)
+            => new WCSection { OBJ_PK = Guid.NewGuid(), OBJ_FromNode_REF = from, OBJ_ToNode_REF = to, OBJ_Shape_WKT = "LINESTRING ZM (0 0 48 4, 10 0 47 0)" };
+
+        // the connector's copy of the project data, filled as a transmission from VX fills it
+        private static IGisData Load(VxConnector connector, params WCEntity[] entities)
+        {
+            object data = typeof(VxConnector).GetProperty("GisData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(connector);
+            data.GetType().GetMethod("UpdateCollections").Invoke(data, new object[] { entities });
+            return (IGisData)data;
         }
     }
 }
