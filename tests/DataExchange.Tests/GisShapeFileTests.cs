@@ -135,7 +135,7 @@ namespace DataExchange.Tests
         }
 
         /// <summary>A template of the project in its own template folder, the one the program's template provider reads.</summary>
-        private static Guid Template(string folder)
+        internal static Guid Template(string folder)
         {
             Guid template = Guid.NewGuid();
             File.WriteAllText(Path.Combine(folder, "t.xml"), $@"<Template ModelVersion=""3.0""><SupportedIdentifiers><TemplateIdentifier Id=""{template}"" Language=""en"" SystemOfUnits=""Metric"" /></SupportedIdentifiers><Name>T</Name></Template>");

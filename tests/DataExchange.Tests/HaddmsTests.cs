@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.Data.EFModelCreation;
+using TORLATIX.ValvaRia.Data.SpecialModules;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles;
 using TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Entities;
@@ -147,6 +150,43 @@ namespace DataExchange.Tests
             var observationFile = context.GetStandardModel<GisExportModel>().FileModel.Single(f => f.ExportFullPath.EndsWith("Observation.shp"));
             Assert.Equal(new[] { "START", "WL", "CLEAN", "SOUND", "DE", "MHF" }, observationFile.Rows.Select(r => (string)r["OBS_CODE"]));
             Assert.Equal(new[] { "0", "5", "5", "5", "10", "15" }, observationFile.Rows.Select(r => (string)r["START_CH"]));
+        }
+
+        [Fact]
+        public void ANewNodeInspectionInTheSameDirectionTakesTheStructuralObservationsAtTheirOwnDepths()
+        {
+            TORLATIX.Data.DataConnector.SchemaResourcePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schemas");
+            Guid template = GisShapeFileTests.Template(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vxddmscopy-" + Guid.NewGuid().ToString("N"))).FullName);
+            var node = new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Key = "MH1", OBJ_DepthToInvert = 2m };
+            var source = new NODINSP { INS_PK = Guid.NewGuid(), NODE = node };
+            // the cover, a junction half a metre down with its bend at clock 0, and the bottom 2.5 m down, below the node's depth
+            source.NODOBS.Add(new NODOBS { OBS_PK = Guid.NewGuid(), OBS_OpCode = "MH", OBS_Depth = 0m, OBS_DepthToGo = 2.5m });
+            source.NODOBS.Add(new NODOBS { OBS_PK = Guid.NewGuid(), OBS_OpCode = "JN", OBS_Code_REF = DmsCatalog.Junction, OBS_Depth = 0.5m, OBS_DepthToGo = 2m, OBS_BendClkH = 0m });
+            source.NODOBS.Add(new NODOBS { OBS_PK = Guid.NewGuid(), OBS_OpCode = "MHF", OBS_Depth = 2.5m, OBS_DepthToGo = 0m });
+            var target = new NODINSP { INS_PK = Guid.NewGuid(), NODE = node };
+            var creator = new ObjectCreator(new ObjectCreatorImportProject(new ObjectCreatorJob { NodeTemplateId = template }, "GB", "en", Guid.NewGuid(), "VX"));
+
+            WrcAndDmsFeatures.CopyObservationsToNewInspectionDDMS(target, source, node, false, creator, null, new DmsCatalog());
+
+            // same direction: each copy keeps its depth, and the end stays at the deepest observation
+            var copied = target.NODOBS.OrderBy(o => o.OBS_SortOrder).ToList();
+            Assert.Equal(new[] { "START", "JN", "END" }, copied.Select(o => o.OBS_OpCode));
+            Assert.Equal(new decimal?[] { 0m, 0.5m, 2.5m }, copied.Select(o => o.OBS_Depth));
+            Assert.Equal(12m, copied[1].OBS_BendClkH);
+            Assert.Equal(2.5m, target.INS_InspectedLength);
+        }
+
+        /// <summary>A DMS catalog whose only coded observation to copy is the junction.</summary>
+        private sealed class DmsCatalog : IDdmsCatalogHelper
+        {
+            public static readonly Guid Junction = Guid.NewGuid();
+            public string BaseType => null;
+            public string CustomType => "CD535";
+            public string GenerateObservationText(string code, object observation, IObservationTextDataProvider provider) => code;
+            public Guid? GetOpCodeKey(string opCode) => null;
+            public long GetOpCodeTypeFlags(string opCode) => 0;
+            public HashSet<Guid?> GetCodeREFsWithCodeTypeFlags(long requiredCodeTypeFlags) => new HashSet<Guid?> { Junction };
+            public object GetReverseOpCode(string val) => null;
         }
 
         private static void WriteMapping(string path, GISMappingContext context, string table, string column, string mapColumn)
