@@ -393,7 +393,6 @@ namespace TORLATIX.ValvaRia.Scoring
         // accumulated in index. The manual rate is the quick score.
         index = objRec.OperatingPeak;
         scoringResult.RateManual = objRec.OperatingQuick;
-        scoringResult.Rate = index;
       }
       scoringResult.Rate = index;
       // Component rows are added only when both the English and PACP flags are set and a component
