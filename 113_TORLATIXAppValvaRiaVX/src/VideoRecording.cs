@@ -193,12 +193,11 @@ namespace TORLATIX.App.ValvaRia.VX
         /// </returns>
         public static int NextAvailableRecordingLine()
         {
-            // A next line is returned whenever the count exceeds the current index, so with 4
-            // lines and the current line at 3 this gives 4, one past the last valid index. With no
-            // active VCR both count and current index are -1, and the multi-line check returns
-            // first.
+            // A next line is returned only when it is still a valid index, so with 4 lines and the
+            // current line at 3 none is returned. With no active VCR both count and current index
+            // are -1, and the multi-line check returns first.
             return (HasMultiLineRecording() == false ? NO_RECORDING_LINES :
-                (RecordingLineCount > CurrentRecordingLine ? CurrentRecordingLine + 1 : NO_RECORDING_LINES));
+                (RecordingLineCount > CurrentRecordingLine + 1 ? CurrentRecordingLine + 1 : NO_RECORDING_LINES));
         }
 
         /// <summary>
