@@ -114,16 +114,15 @@ namespace TORLATIX.App.ValvaRia.VX {
             // The invoice is saved before the user is asked about assignment, so answering No
             // still leaves an empty invoice.
             var invoice = CreateJobInvoice(invoiceName, jobVar, invoiceChainNo);
+            // The wrapper is built before the question, so the method returns the created invoice
+            // whether or not the user declines.
+            ret = new WOMInvoice(invoice);
 
             if (VXMessageBox.Show(Translation.Msg(CLASS_NAME
                 , "CreateNew_AssignJobPositions"
                 , "Do you want to automatically assign newly created invoice to job positions?")
                 , TORLATIXCommon.Application.Title, MessageBoxButtons.YesNo
                 , MessageBoxIcon.Question) == DialogResult.Yes) {
-                // The wrapper is only built on Yes, so the method returns null whenever the user
-                // declines, even though the invoice exists.
-                ret = new WOMInvoice(invoice);
-
                 var inserted = ret.AssignJobPositions(
                     GetUninvoicedJobPositionPks(jobVar));
                 if (inserted < 1) {
@@ -176,6 +175,10 @@ namespace TORLATIX.App.ValvaRia.VX {
             // Second pass narrows the result to positions whose object is among the main objects
             // of the active form, so the count and the auto-assignment only cover what the form
             // currently shows.
+            if (FormBase.ActiveForm == null) {
+                return [];
+            }
+
             var currentActiveMainObjectIds = FormBase.ActiveForm.CurrentMainObjectIds().ToList();
             var ret = WCProject.CurrentProject.UserDatabase.ExecuteFunc(context => context.JOBPOS.Where(t
                 => t.POS_Deleted == null && t.POS_Object_REF != null)
@@ -353,6 +356,7 @@ namespace TORLATIX.App.ValvaRia.VX {
                     => t.POS_JobInvoice_FK == m_jobInvoice.JI_PK).ForEach(t
                         => t.POS_Deleted = delTime);
                 WCProject.CurrentProject.UserDatabase.Entity.SaveChanges(false);
+                ret = true;
             }
 
             if (FormBase.ActiveForm != null) {
@@ -360,7 +364,7 @@ namespace TORLATIX.App.ValvaRia.VX {
                 FormBase.ActiveForm.CurrentWorkOrderPositionsPanel.GridContainer.ApplyFilter();
             }
 
-            // The result is never set to true in this method.
+            // The result is true only when the invoice was found and saved as deleted.
             return ret;
         }
 
