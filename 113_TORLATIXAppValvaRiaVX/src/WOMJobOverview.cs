@@ -407,15 +407,26 @@ namespace TORLATIX.App.ValvaRia.VX
                 if (jobVarPos == null)
                     return;
 
-                // Reloads from the entities the position already holds; nothing is queried again.
+                // Reloads from the entities the position already holds; only work process and
+                // group names are queried again.
                 // The slots are then refilled, and the object total is recomputed for every
                 // position on the same object.
                 if (jobVarPos.IsNode)
                     jobVarPos.LoadObject(jobVarPos.Node, jobVarPos.Location);
-                else
+                else if (jobVarPos.Section != null)
                     jobVarPos.LoadObject(jobVarPos.Section, jobVarPos.Location, jobVarPos.SectionUpperNode, jobVarPos.SectionLowerNode);
 
                 jobVarPos.FillJobPosValues(m_templateJobPos);
+
+                var workProcRef = jobVarPos.GetWorkProcessRef?.Invoke();
+                var workProcKey = workProcRef == null ? null : WCProject.CurrentProject.UserDatabase.MetaDatabase.Entity.WORKPROC.Where(t => t.WP_Deleted == null && t.WP_PK == workProcRef).Select(t => t.WP_Key).FirstOrDefault();
+                if (workProcKey != null)
+                    jobVarPos.SetWorkProcess(workProcKey);
+
+                var workGroupRef = jobVarPos.GetWorkGroupRef?.Invoke();
+                var workGroupKey = workGroupRef == null ? null : WCProject.CurrentProject.UserDatabase.MetaDatabase.Entity.WORKGROUP.Where(t => t.WG_Deleted == null && t.WG_PK == workGroupRef).Select(t => t.WG_Key).FirstOrDefault();
+                if (workGroupKey != null)
+                    jobVarPos.SetWorkGroup(workGroupKey);
 
                 jobVarPos.FillObjectValues(m_templateSection);
 
