@@ -275,7 +275,7 @@ namespace TORLATIX.App.ValvaRia.VX
             // Progress denominator counts every (method, observation) pair after inspection
             // cleanup; whole-object methods later add the skipped pairs so the count still reaches
             // the total.
-            double totalJobPosCreationCount = objectsView.Sum(t => t.AllMethodsAssignedObs.Count);
+            double totalJobPosCreationCount = objectsView.Sum(t => t.AllMethodsAssignedObs.Sum(m => m.Value.Count));
             int jobPosCreationCount = 0;
             int percent = 0;
             int oldPercent = 0;
@@ -288,7 +288,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
                     foreach (var obsData in methodAssignedObsKvp.Value)
                     {
-                        jobPosCreationCount++;
+                        jobPosCreationCount += singleMethod.IsWholeObjectMethod ? methodAssignedObsKvp.Value.Count : 1;
 
                         //skip observation 
                         if (obsData.OBS_CD_Code2 == "9")
@@ -317,10 +317,9 @@ namespace TORLATIX.App.ValvaRia.VX
                         {
                             if (progressHandler != null)
                             {
-                                // The finished flag compares the pair counter with the number of
-                                // method groups passed in, not with the total pair count, so it is
-                                // true only when those two numbers happen to match.
-                                progressHandler(WOMActionTypes.Massplanning, percent, jobPosCreationCount == methodObservations.Count);
+                                // The finished flag compares the pair counter with the total pair
+                                // count, so it is true only once every pair has been handled.
+                                progressHandler(WOMActionTypes.Massplanning, percent, jobPosCreationCount == totalJobPosCreationCount);
                             }
                             oldPercent = percent;
                         }
@@ -330,7 +329,6 @@ namespace TORLATIX.App.ValvaRia.VX
                         // percent still ends at 100.
                         if (singleMethod.IsWholeObjectMethod)
                         {
-                            jobPosCreationCount += methodAssignedObsKvp.Value.Count - 1;
                             break;
                         }
                     }
