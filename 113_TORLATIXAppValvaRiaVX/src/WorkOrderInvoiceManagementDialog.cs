@@ -371,9 +371,11 @@ namespace TORLATIX.App.ValvaRia.VX
             }
             WorkOrderJobOverviewDialog.CloseCurrent();
 
-            // The dialog is disabled while files are copied. It is enabled again only at the end,
-            // so an exception before that leaves it disabled.
+            // The dialog is disabled while files are copied. It is enabled again at the end, also
+            // when an exception occurs.
             this.Enabled = false;
+            try
+            {
 
             // In Ordner der Hauptobjektgruppe aufteilen
             var mainObjectGroups = invoice.GetAssignedJobPositions().
@@ -483,10 +485,13 @@ namespace TORLATIX.App.ValvaRia.VX
             }
 
             Messaging.SpreadMessage(this, Messages.WORKORDERLISTCHANGED);
-
+            }
+            finally
+            {
             progressBarSendInvoice.Visible = false;
             this.Enabled = true;
             Cursor.Current = Cursors.Default;
+            }
         }
 
         private void CopyDocument(WCUSEREntities context, DOCU docFile, List<DOCU> updatedDocus, WOMInvoice.InvoiceJobPosition invoiceJobPosition, string targetFileName, string mainObjectFolder, string workGroupFolder, string sourceFile, string distributionFolder, int counter)
@@ -525,7 +530,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
         private void DistributeInvoice_GenerateWorkOrderPlannedMethodReport(WOMInvoice.InvoiceJobPosition invoiceJobPos, string outputFilename)
         {
-            // Without an object reference or a work group reference no report is written.
+            // Without an object reference, a work group reference or an inspection no report is written.
             if (invoiceJobPos?.JobPos?.POS_Object_REF == null || invoiceJobPos?.JobPos?.POS_WorkGroup_REF == null)
                 return;
 
@@ -541,8 +546,10 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 // When the position has no inspection reference, the first inspection found for
                 // the node is used.
-                var inspPk = invoiceJobPos.JobPos.POS_Inspection_REF ?? WCProject.CurrentProject.UserDatabase.ExecuteFunc(context => context.NODINSP.FirstOrDefault(t => t.INS_Node_FK == invoiceJobPos.JobPos.POS_Object_REF.Value).INS_PK);
-                reportData.ForNode(printSettings, inspPk, null);
+                var inspPk = invoiceJobPos.JobPos.POS_Inspection_REF ?? WCProject.CurrentProject.UserDatabase.ExecuteFunc(context => context.NODINSP.FirstOrDefault(t => t.INS_Node_FK == invoiceJobPos.JobPos.POS_Object_REF.Value)?.INS_PK);
+                if (inspPk == null)
+                    return;
+                reportData.ForNode(printSettings, inspPk.Value, null);
 
                 report = new WorkOrderNodePlannedMethodsReport("NOD-WorkOrderNodePlannedMethods.lst", reportData, websiteWorkGroupPk);
             }
@@ -550,8 +557,10 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 // Any object type other than "NOD" is reported as a section, using the first
                 // inspection found for the section when none is referenced.
-                var inspPk = invoiceJobPos.JobPos.POS_Inspection_REF ?? WCProject.CurrentProject.UserDatabase.ExecuteFunc(context => context.SECINSP.FirstOrDefault(t => t.INS_Section_FK == invoiceJobPos.JobPos.POS_Object_REF.Value).INS_PK);
-                reportData.ForSection(printSettings, MainObjectType.Section, inspPk, null);
+                var inspPk = invoiceJobPos.JobPos.POS_Inspection_REF ?? WCProject.CurrentProject.UserDatabase.ExecuteFunc(context => context.SECINSP.FirstOrDefault(t => t.INS_Section_FK == invoiceJobPos.JobPos.POS_Object_REF.Value)?.INS_PK);
+                if (inspPk == null)
+                    return;
+                reportData.ForSection(printSettings, MainObjectType.Section, inspPk.Value, null);
 
                 report = new WorkOrderPlannedMethodsReport("SEC-WorkOrderPlannedMethods.lst", reportData, websiteWorkGroupPk);
             }
