@@ -124,7 +124,10 @@ namespace TORLATIX.App.ValvaRia.VX
                         .Select(t => t.ProcessName).FirstOrDefault();
                     row["LV-Pos"] = itemMethod.POS_ItemNo;
                     row["LV-Kurztext"] = itemMethod.POS_Text1;
-                    row["LV-Menge"] = itemMethod.POS_Quantity1;
+                    if (itemMethod.POS_Quantity1 != null)
+                    {
+                        row["LV-Menge"] = itemMethod.POS_Quantity1;
+                    }
 
                     // Insert Line with method data
                     row["VA-Menge"] = m_overview.MethodPositions
@@ -192,9 +195,12 @@ namespace TORLATIX.App.ValvaRia.VX
                     {
                         row["EP"] = itemMethod.POS_Price1;
                         // Contract total is quantity times unit price, for example 12.5 × 8.00 =
-                        // 100.00. It is only computed when a price exists.
-                        row["LV-GP"] = itemMethod.POS_Quantity1 * itemMethod.POS_Price1; 
-                        vLVSumme += ((decimal)row["LV-GP"]);
+                        // 100.00. It is only computed when a price and a quantity exist.
+                        if (itemMethod.POS_Quantity1 != null)
+                        {
+                            row["LV-GP"] = itemMethod.POS_Quantity1 * itemMethod.POS_Price1; 
+                            vLVSumme += ((decimal)row["LV-GP"]);
+                        }
                     }
 
                     row["VA-GP"] = m_overview.MethodPositions.Where(t => t.MethodShortNumber == itemMethod.POS_Number)
