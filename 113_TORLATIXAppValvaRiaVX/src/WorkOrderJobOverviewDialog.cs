@@ -226,6 +226,8 @@ public partial class WorkOrderJobOverviewDialog : Form
                 {
                     var index = fieldNamesList.IndexOf(col.Key);
                     col.Width = Convert.ToInt32(fieldWidthsData[index]);
+                    if (index < fieldHiddenData.Length && bool.TryParse(fieldHiddenData[index], out var isHidden))
+                        col.Hidden = isHidden;
                 }
                 
             }
