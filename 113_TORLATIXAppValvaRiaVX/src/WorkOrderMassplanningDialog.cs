@@ -803,18 +803,23 @@ namespace TORLATIX.App.ValvaRia.VX
                     jobVar.JV_PK,
                     methodObservations,
                     this.WOMMethods_WOMActionProgress);
-            }
-            catch (Exception)
-            {
-            }
-            finally
-            {
+
                 VXMessageBox.Show(
                     Translation.Msg(CLASS_NAME, "RunMassPlanning_Finished", "Massplanning finished"),
                     TORLATIXCommon.Application.Title,
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Information);
-
+            }
+            catch (Exception ex)
+            {
+                VXMessageBox.Show(
+                    Translation.Msg(CLASS_NAME, "RunMassPlanning_Failed", "Massplanning failed:\r\n{0}", ex.Message),
+                    TORLATIXCommon.Application.Title,
+                    MessageBoxButtons.OK,
+                    MessageBoxIcon.Error);
+            }
+            finally
+            {
                 barProgress.Visible = false;
                 this.Refresh();
             }
