@@ -139,10 +139,15 @@ namespace TORLATIX.App.ValvaRia.VX
 
         private void Form_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Typed characters accumulate for the life of the dialog and are never reset, so each
-            // key narrows the prefix further; once no node text starts with the accumulated
-            // string, later keys find nothing.
-            this.m_textEntered += e.KeyChar.ToString();
+            // Typed characters accumulate into a prefix; backspace removes the last one, and a
+            // prefix that matches no node text is dropped so the next key starts a new search.
+            if (e.KeyChar == '\b')
+            {
+                if (this.m_textEntered.Length > 0)
+                    this.m_textEntered = this.m_textEntered.Substring(0, this.m_textEntered.Length - 1);
+            }
+            else
+                this.m_textEntered += e.KeyChar.ToString();
             // Clearing the active node and the selection first means a failed search leaves
             // nothing selected, and the OK button stays as the last AfterSelect left it.
             this.treMain.ActiveNode = null;
@@ -168,6 +173,8 @@ namespace TORLATIX.App.ValvaRia.VX
                     break;
                 }
             }
+            if (!e.Handled)
+                this.m_textEntered = "";
             this.treMain.Focus();
         }
 
