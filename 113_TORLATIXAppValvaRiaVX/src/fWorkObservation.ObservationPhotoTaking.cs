@@ -111,6 +111,13 @@ namespace TORLATIX.App.ValvaRia.VX
         /// </summary>
         void ObservationPhotoTakingDialog_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (m_timerAutoPicture != null)
+            {
+                m_timerAutoPicture.Stop();
+                m_timerAutoPicture.Dispose();
+                m_timerAutoPicture = null;
+            }
+
             if (picPhoto1.BackgroundImage != null)
             {
                 picPhoto1.BackgroundImage.Dispose();
@@ -143,7 +150,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
         private void PreviewPhoto(string photo, PictureBox container)
         {
-            // The loaded image is only used as the resize source and is not disposed here.
+            // The loaded image is only used as the resize source and is disposed once the preview is made.
             Image imageOld = CoreLib.ImageFromFileNonIndexed(photo);
             Bitmap bitmap = null;
             float scale = 0;
@@ -161,9 +168,15 @@ namespace TORLATIX.App.ValvaRia.VX
 
             bitmap = new Bitmap(imageOld,
                 new System.Drawing.Size((int)(imageOld.Size.Width * scale), (int)(imageOld.Size.Height * scale)));
-            // Any earlier preview in this box is replaced without being disposed; only the last
+            imageOld.Dispose();
+            // Any earlier preview in this box is disposed once replaced; the last
             // one per box is freed on closing.
+            Image previous = container.BackgroundImage;
             container.BackgroundImage = bitmap;
+            if (previous != null)
+            {
+                previous.Dispose();
+            }
             container.BackgroundImageLayout = ImageLayout.Center;
         }
 
