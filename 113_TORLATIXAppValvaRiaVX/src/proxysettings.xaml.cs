@@ -105,10 +105,14 @@ namespace TORLATIX.App.ValvaRia.VX
                 {
                     if (WebProxyProvider.IsValidURL(credentials.Url))
                     {
-                        // Parse accepts only an IP literal as host, so a host name throws here and
-                        // ends in the generic failure text from the catch.
-                        IPAddress proxyIP = IPAddress.Parse(new System.Uri(credentials.Url).Host);
-                        PingReply proxy = await new Ping().SendPingAsync(proxyIP);
+                        // The host is resolved through DNS, so both host names and IP literals
+                        // are accepted here.
+                        IPAddress proxyIP = (await Dns.GetHostAddressesAsync(new System.Uri(credentials.Url).Host))[0];
+                        PingReply proxy;
+                        using (var ping = new Ping())
+                        {
+                            proxy = await ping.SendPingAsync(proxyIP);
+                        }
                         msg += "- " + Translation.Txt(CLASS_NAME, "CheckProxy", "Checking connection to proxy server") + $" ({proxyIP}): " +
                                (proxy.Status == IPStatus.Success ? Translation.Txt(CLASS_NAME, "ProxySuccess", "Ok") : Translation.Txt(CLASS_NAME, "ProxyError", "Error") + $" ({proxy.Status})");
                     }
