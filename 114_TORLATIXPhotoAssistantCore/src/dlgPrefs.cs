@@ -873,6 +873,7 @@ namespace TORLATIX.PhotoAssistant.Core
                 m_prefsNew.fovYDistMM = clsNum.ToSng(dlgFOV.txtDist.Text);
                 m_prefsNew.fovYHeightMM = clsNum.ToSng(dlgFOV.txtHeight.Text);
             }
+            dlgFOV.Dispose();
         }
 
         /// <summary>

@@ -435,7 +435,7 @@ public partial class frmMain : Form
 	{
 		if (LaserType.Instance.IsParallelLaser())
 		{
-			dlgFOV fovDialog = new dlgFOV(m_fovYDistMM, m_fovYHeightMM);
+			using dlgFOV fovDialog = new dlgFOV(m_fovYDistMM, m_fovYHeightMM);
 			if (fovDialog.ShowDialog(this) == DialogResult.OK)
 			{
 				m_fovYDEG = fovDialog.m_FovYDEG;
