@@ -191,6 +191,7 @@ namespace TORLATIX.ValvaRia.RestoreSettings
             this.mainTreeView.Name = "mainTreeView";
             this.mainTreeView.Size = new System.Drawing.Size(623, 497);
             this.mainTreeView.TabIndex = 0;
+            this.mainTreeView.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(MainTreeViewOnAfterCheck);
             checkBoxMerge.AutoSize = true;
             checkBoxMerge.Location = new System.Drawing.Point(4, 21);
             checkBoxMerge.Name = "checkBoxMerge";
