@@ -30,12 +30,12 @@ namespace TORLATIX.ValvaRia.RestoreSettings
 		public override IEnumerable<string> ItemsToRestore(ZipFile zip)
 		{
 			// Each item is turned into a regex by escaping it and letting '*' match any run of
-			// characters. For example "Common\\Reports\\*.lst" matches "Common\\Reports\\a.lst".
-			// The match is unanchored, so it also succeeds anywhere inside a longer name.
+			// characters within one path segment. For example "Common\\Reports\\*.lst" matches "Common\\Reports\\a.lst".
+			// The match is anchored, so it must cover the whole entry name.
 			var result = new List<string>();
 			foreach (var item in Items)
 			{
-				var zipEntries = zip.Entries.Where(entry => Regex.IsMatch(entry.FileName.Replace("/", "\\"), Regex.Escape(item).Replace("\\*", ".*")));
+				var zipEntries = zip.Entries.Where(entry => Regex.IsMatch(entry.FileName.Replace("/", "\\"), "^" + Regex.Escape(item).Replace("\\*", "[^\\\\]*") + "$"));
 				result.AddRange(zipEntries.Select(entry => entry.FileName.Replace("/", "\\")));
 			}
 
