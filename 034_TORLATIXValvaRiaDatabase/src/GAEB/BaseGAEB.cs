@@ -808,14 +808,16 @@ namespace TORLATIX.ValvaRia.Database.GAEB
         }
 
         /// <summary>
-        /// Only a passed exception sets m_errorHappens; text alone is just logged. The log is
-        /// flushed on every call so entries survive a crash. Nothing happens while no error logger
-        /// is open.
+        /// Only a passed exception sets m_errorHappens, also while no error logger is open; text
+        /// alone is just logged. The log is flushed on every call so entries survive a crash.
+        /// Nothing is written while no error logger is open.
         /// </summary>
         public void WriteErrorText(string text, Exception err = null)
         {
             try
             {
+                if (err != null)
+                    m_errorHappens = true;
                 if (m_errorLogger != null)
                 {
                     if (text != null)
@@ -827,7 +829,6 @@ namespace TORLATIX.ValvaRia.Database.GAEB
                     {
                         m_errorLogger.WriteError(err);
                         m_errorLogger.WriteNewLine();
-                        m_errorHappens = true;
                     }
                     m_errorLogger.Flush();
                 }
@@ -905,6 +906,7 @@ namespace TORLATIX.ValvaRia.Database.GAEB
                 }
                 catch
                 {
+                    CloseProcessLogger();
                 }
             }
 

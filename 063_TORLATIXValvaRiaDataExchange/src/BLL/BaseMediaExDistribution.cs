@@ -148,8 +148,9 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
         /// </summary>
         public virtual void Dispose()
         {
-            // The process logger is closed before the error logger. In redirect mode only the
-            // error logger is actually closed here.
+            // The process logger is closed before the error logger, also one left open by a later
+            // redirect.
+            m_redirectProcessLog = false;
             CloseProcessLogger();
             CloseErrorLogger();
         }
@@ -160,9 +161,9 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
         /// <param name="text">Der zu schreibende Text.</param>
         protected virtual void WriteLog(string text)
         {
-            // The text goes to the process log first and then to the error log, without an
-            // exception, so the error flag is not set.
-            WriteProcessText(text);
+            // The text goes to the process log, if one is open and not redirected, and then to the
+            // error log, without an exception, so the error flag is not set.
+            if (!m_redirectProcessLog && m_processLogger != null) WriteProcessText(text);
             WriteErrorText(text);
         }
 
@@ -250,6 +251,8 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
         {
             try
             {
+                // Any passed exception sets the error flag, even if it cannot be written.
+                if (err != null) m_errorHappens = true;
                 // Null text is skipped, so this method can log just an exception.
                 if (text != null)
                 {
@@ -260,9 +263,6 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                 {
                     m_errorLogger.WriteError(err);
                     m_errorLogger.WriteNewLine();
-                    // The error flag is set only after the exception has been written. A failure
-                    // before this point, including a missing logger, leaves the flag unchanged.
-                    m_errorHappens = true;
                 }
                 // The error log is flushed on every call, so entries already written are in the
                 // file even if the run stops before the logger is closed.
@@ -311,7 +311,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                     // alone does not tell the two apart.
                     return m_processLogger;
                 }
-                catch { return null; }
+                catch { CloseProcessLogger(); return null; }
             }
             return null;
         }

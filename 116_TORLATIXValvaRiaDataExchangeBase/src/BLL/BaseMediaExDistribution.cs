@@ -39,6 +39,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.BLL
         /// </summary>
         public virtual void Dispose()
         {
+            m_redirectProcessLog = false;
             CloseProcessLogger();
             CloseErrorLogger();
         }
@@ -52,7 +53,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.BLL
         /// </summary>
         protected virtual void WriteLog(string text)
         {
-            this.WriteProcessText(text, true);
+            if (!m_redirectProcessLog && m_processLogger != null)
+                this.WriteProcessText(text, true);
             this.WriteErrorText(text);
         }
 
@@ -122,6 +124,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.BLL
         {
             try
             {
+                // Any passed exception marks the run as having had an error.
+                if (err != null)
+                    m_errorHappens = true;
                 if (text != null)
                 {
                     m_errorLogger.WriteText(text);
@@ -131,8 +136,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.BLL
                 {
                     m_errorLogger.WriteError(err);
                     m_errorLogger.WriteNewLine();
-                    // Any written exception marks the run as having had an error.
-                    m_errorHappens = true;
                 }
                 m_errorLogger.Flush();
             }
@@ -174,6 +177,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.BLL
                 }
                 catch
                 {
+                    CloseProcessLogger();
                 }
             }
             return null;

@@ -102,17 +102,17 @@ namespace TORLATIX.ValvaRia.Converter
 
         /// <summary>
         /// Process log is closed before the error log because redirected process output goes
-        /// through the error logger.
+        /// through the error logger; a process log left open by a later redirect is closed too.
         /// </summary>
-        public virtual void Dispose() { CloseProcessLogger(); CloseErrorLogger(); }
+        public virtual void Dispose() { m_redirectProcessLog = false; CloseProcessLogger(); CloseErrorLogger(); }
 
         /// <summary>
         /// Writes the text to both logs. When the process log is redirected, or not open, the text
-        /// reaches the error log twice.
+        /// reaches the error log once.
         /// </summary>
         protected virtual void WriteLog(string text)
         {
-            WriteProcessText(text);
+            if (!m_redirectProcessLog && m_processLogger != null) WriteProcessText(text);
             WriteErrorText(text, (Exception)null);
         }
 
@@ -186,10 +186,11 @@ namespace TORLATIX.ValvaRia.Converter
         {
             try
             {
+                // Only an exception sets m_errorHappens, even if it cannot be written; text alone
+                // is logged without marking the run as failed.
+                if (err != null) { m_errorHappens = true; }
                 if (text != null) { m_errorLogger.WriteText(text); m_errorLogger.WriteNewLine(); }
-                // Only an exception sets m_errorHappens; text alone is logged without marking the
-                // run as failed.
-                if (err != null) { m_errorLogger.WriteError(err); m_errorLogger.WriteNewLine(); m_errorHappens = true; }
+                if (err != null) { m_errorLogger.WriteError(err); m_errorLogger.WriteNewLine(); }
                 m_errorLogger.Flush();
             }
             catch { }
@@ -251,7 +252,7 @@ namespace TORLATIX.ValvaRia.Converter
 
                     return m_processLogger;
                 }
-                catch { }
+                catch { CloseProcessLogger(); }
             }
 
             return null;
