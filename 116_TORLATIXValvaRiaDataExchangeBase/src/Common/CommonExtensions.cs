@@ -524,7 +524,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common
                 Object data = reader.GetValueFromDataReader(field);
 
                 // DBNull arrives here as null; ChangeType keeps it for nullable properties, while
-                // Convert.ChangeType returns null for a null value.
+                // non-nullable value types keep their default value.
+                if (data == null && property.PropertyType.IsValueType && Nullable.GetUnderlyingType(property.PropertyType) == null)
+                    continue;
+
                 property.SetValue(model, data.ChangeType(property.PropertyType), null);
             }
 
