@@ -67,6 +67,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common
                         {
                             modelValue = dateResult;
                         }
+                        else
+                        {
+                            throw new FormatException(string.Format("Value '{0}' for '{1}' does not match format '{2}'.", modelData, attribute.Name, format.DataFormatString));
+                        }
                     }
                     else
                     {
