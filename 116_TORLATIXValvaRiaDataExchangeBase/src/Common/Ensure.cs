@@ -202,9 +202,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common
         public static void StreamIsNotEmpty<TException>(StreamReader stream, string message)
             where TException : Exception
         {
-            // Reads and consumes the first line, so the caller's reader is advanced; a blank first
-            // line counts as empty, and a null stream throws.
-            if (!string.IsNullOrEmpty(stream.ReadLine()))
+            // Looks at the first character without consuming it, so the caller's reader is not
+            // advanced; a blank first line counts as empty, and a null stream throws.
+            var next = stream.Peek();
+            if (next >= 0 && next != '\r' && next != '\n')
                 return;
 
             ThrowException<TException>(message);
