@@ -26,7 +26,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.Entities
                     return new TimeSpan(0, Hours.Value, Minutes.Value, Seconds.Value);
                 }
 
-                // Without hours, minutes and seconds, the time is zero.
+                if (Hours.HasValue && Minutes.HasValue)
+                {
+                    return new TimeSpan(Hours.Value, Minutes.Value, 0);
+                }
+
+                // Without hours and minutes, the time is zero.
                 return new TimeSpan();
             }
         }
