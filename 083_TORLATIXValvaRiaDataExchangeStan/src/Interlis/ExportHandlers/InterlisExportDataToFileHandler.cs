@@ -179,8 +179,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ExportHandlers
         private void CreateExportedProjectDirectoryIfNotExist()
         {
             var directoryName = Path.GetDirectoryName(m_config.FileName.ExportFilename);
-            // A null directory comes from a root or empty path, so there is nothing to create.
-            if (directoryName == null || Directory.Exists(directoryName))
+            // A null or empty directory comes from a root, empty or bare file name path, so there
+            // is nothing to create.
+            if (string.IsNullOrEmpty(directoryName) || Directory.Exists(directoryName))
             {
                 return;
             }

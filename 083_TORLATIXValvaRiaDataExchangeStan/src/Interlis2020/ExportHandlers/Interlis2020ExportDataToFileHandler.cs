@@ -205,7 +205,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ExportHandlers
         private void CreateExportedProjectDirectoryIfNotExist()
         {
             var dir = Path.GetDirectoryName(m_config.FileName.ExportFilename);
-            if (dir == null || Directory.Exists(dir))
+            if (string.IsNullOrEmpty(dir) || Directory.Exists(dir))
             {
                 return;
             }

@@ -16,9 +16,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.Handlers
         {
             var exportConfig = context.GetConfig<DataExchangeExportConfig>();
             var directory = Path.GetDirectoryName(exportConfig.ExportFileName);
-            // GetDirectoryName returns null for a root path or null input, and then there is
-            // nothing to create.
-            if (directory == null || Directory.Exists(directory))
+            // GetDirectoryName returns null for a root path or null input and an empty string for
+            // a bare file name, and then there is nothing to create.
+            if (string.IsNullOrEmpty(directory) || Directory.Exists(directory))
                 return;
 
             Directory.CreateDirectory(directory);

@@ -15,9 +15,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Infonet.ExportHandlers
 			var config = context.GetConfig<DataExchangeExportConfigInfonet>();
 
 			var directoryName = System.IO.Path.GetDirectoryName(config.ExportFileName);
-			// A null directory name means the export path is a root or empty; nothing is created
-			// and the later file open decides what happens.
-			if (directoryName == null || System.IO.Directory.Exists(directoryName))
+			// A null or empty directory name means the export path is a root, empty or a bare file
+			// name; nothing is created and the later file open decides what happens.
+			if (string.IsNullOrEmpty(directoryName) || System.IO.Directory.Exists(directoryName))
 			{
 				return;
 			}
