@@ -61,6 +61,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.Handlers
                             // negative first distance is not included here.
                             section.OBJ_Length = max;
                         }
+                        else
+                        {
+                            length = section.OBJ_Length;
+                        }
 
                         foreach (var obsWithoutToGo in tmpObsList.Where(t => t.OBS_DistanceToGo == null))
                         {
