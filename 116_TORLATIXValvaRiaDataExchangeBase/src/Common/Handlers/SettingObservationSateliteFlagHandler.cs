@@ -121,8 +121,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.Handlers
 
             SECTION res = null;
 
-            // Value is non-null here because only observations on the main section's inspections
-            // reach this point; a null distance would throw.
+            // An observation without a recorded distance cannot be matched to any branch.
+            if (!obs.OBS_Distance.HasValue)
+            {
+                return null;
+            }
             decimal distance = obs.OBS_Distance.Value;
             decimal clock = decimal.MinusOne;
             if (obs.OBS_ClockPos1.HasValue)
