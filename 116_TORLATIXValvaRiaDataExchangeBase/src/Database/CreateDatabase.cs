@@ -158,16 +158,16 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Database
                             // The catalog helper is rebuilt only when the catalog key differs from
                             // the last one prepared. Consecutive inspections that share a catalog
                             // reuse the same helper.
-                            if (!newCatalog.Equals(catalogChanged))
+                            if (newCatalog != catalogChanged)
                             {
-                                catalogHelper = chr.PrepareCatalogHelper(newCatalog, false);
+                                catalogHelper = newCatalog == null ? null : chr.PrepareCatalogHelper(newCatalog, false);
                                 catalogChanged = newCatalog;
                             }
                         }
 
-                        // The helper stays null until a catalog has been prepared, and
-                        // PrepareCatalogHelper may itself return null. In either case the
-                        // observation keeps its old text and is not written.
+                        // The helper stays null until a catalog has been prepared, is null when
+                        // no catalog key is found, and PrepareCatalogHelper may itself return
+                        // null. In each case the observation keeps its old text and is not written.
                         if (catalogHelper != null)
                         {
                             var text = catalogHelper.Catalog.GenerateObservationText(obs.OBS_OpCode, obs, dataProvider);
@@ -234,9 +234,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Database
 
                             string newCatalog = chr.GetCatalogKey(catalogAndTemplate.templateId, catalogAndTemplate.catalogId);
 
-                            if (!newCatalog.Equals(catalogChanged))
+                            if (newCatalog != catalogChanged)
                             {
-                                catalogHelper = chr.PrepareCatalogHelper(newCatalog, false);
+                                catalogHelper = newCatalog == null ? null : chr.PrepareCatalogHelper(newCatalog, false);
                                 catalogChanged = newCatalog;
                             }
                         }

@@ -65,12 +65,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.Handlers
                 // observation's key, so observations grouped by catalogue reuse one helper. A key
                 // that repeats after a different one in between still triggers a rebuild.
                 var key = GetCatalogKey(templatePk, catalogPk);
-                if (!key.Equals(catalogChanged))
+                if (key != catalogChanged)
                 {
-                    catalogHelper = chr.PrepareCatalogHelper(key, false);
+                    catalogHelper = key == null ? null : chr.PrepareCatalogHelper(key, false);
                     catalogChanged = key;
                 }
-                if (!string.IsNullOrEmpty(sectionObservation.OBS_OpCode))
+                if (catalogHelper != null && !string.IsNullOrEmpty(sectionObservation.OBS_OpCode))
                 {
                     CharExt charExt = null;
                     BaseCode baseCode = null;
@@ -253,9 +253,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.Handlers
                 }
                 
                 var key = GetCatalogKey(templatePk, catalogPk);
-                if (!key.Equals(catalogChanged))
+                if (key != catalogChanged)
                 {
-                    catalogHelper = chr.PrepareCatalogHelper(key, false);
+                    catalogHelper = key == null ? null : chr.PrepareCatalogHelper(key, false);
                     catalogChanged = key;
                 }
 

@@ -73,9 +73,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.Handlers
                         throw new Exception($"Did not found catalog, when trying to update obs text!");
 
                     string key = GetCatalogKey(data.templateId, data.catalogId);
-                    if (!key.Equals(catalogChanged))
+                    if (key != catalogChanged)
                     {
-                        catalogHelper = chr.PrepareCatalogHelper(key, false);
+                        catalogHelper = key == null ? null : chr.PrepareCatalogHelper(key, false);
                         catalogChanged = key;
                     }
 
@@ -113,9 +113,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.Handlers
                         throw new Exception($"Did not found catalog, when trying to update obs text!");
 
                     string key = GetCatalogKey(data.templateId, data.catalogId);
-                    if (!key.Equals(catalogChanged))
+                    if (key != catalogChanged)
                     {
-                        catalogHelper = chr.PrepareCatalogHelper(key, false);
+                        catalogHelper = key == null ? null : chr.PrepareCatalogHelper(key, false);
                         catalogChanged = key;
                     }
 
@@ -153,7 +153,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.Handlers
         {
             
             // Looks only in the given template. A missing template throws here, and a catalogue
-            // name that is not found makes the key.Equals call in the caller throw.
+            // name that is not found gives null, so the caller skips the observation.
             return TemplateCatalogProvider.GetWCTemplate(templatePk).AssignedCatalogs.Where(x => x.Id == catalogPk).Select(x => x.Name).FirstOrDefault();
         }
     }
