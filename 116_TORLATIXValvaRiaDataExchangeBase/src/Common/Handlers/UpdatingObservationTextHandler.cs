@@ -40,11 +40,15 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.Handlers
             connInfo = database.SetUserDataConnectorInfo(connInfo, m_context.GetConfig<DataExchangeImportConfig>().DatabaseConnection);
             // Overwriting is always on for both section and node observations, so every stored
             // observation with a code gets its text regenerated.
-            UserDatabase userDb = new UserDatabase(new DataConnector(new DataConnector(connInfo), "WCUSER", true), false);
-            // catalogChanged is passed by value, so the node pass starts with an empty key and
-            // rebuilds its helper on the first observation.
-            SetSecObservationText(m_context.GetConfig<DataExchangeImportConfig>(), userDb, catalogHelperRelation, catalogChanged);
-            SetNodObservationText(m_context.GetConfig<DataExchangeImportConfig>(), userDb, catalogHelperRelation, catalogChanged, true);
+            using (DataConnector baseConnector = new DataConnector(connInfo))
+            using (DataConnector userConnector = new DataConnector(baseConnector, "WCUSER", true))
+            using (UserDatabase userDb = new UserDatabase(userConnector, false))
+            {
+                // catalogChanged is passed by value, so the node pass starts with an empty key and
+                // rebuilds its helper on the first observation.
+                SetSecObservationText(m_context.GetConfig<DataExchangeImportConfig>(), userDb, catalogHelperRelation, catalogChanged);
+                SetNodObservationText(m_context.GetConfig<DataExchangeImportConfig>(), userDb, catalogHelperRelation, catalogChanged, true);
+            }
 
         }
 
