@@ -94,10 +94,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common.Handlers
             CreateDirectoryIfNotExists(videoNodePath);
 
             var documentsPath = string.Format("{0}\\{1}", m_config.ProjectPath, "Misc\\Docu");
-            CreateDirectoryIfNotExists(videoNodePath);
+            CreateDirectoryIfNotExists(documentsPath);
 
             var moduleScanExPath = string.Format("{0}\\{1}", m_config.ProjectPath, "Module\\ScanEx");
-            CreateDirectoryIfNotExists(videoNodePath);
+            CreateDirectoryIfNotExists(moduleScanExPath);
 
             foreach (var mediaItem in mediaModel.SectionMedias)
             {
