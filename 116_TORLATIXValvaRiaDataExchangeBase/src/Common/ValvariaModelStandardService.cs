@@ -101,7 +101,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common
 
         /// <summary>
         /// Returns an empty string, never null, when the job is null, has no job participant link,
-        /// or its participant is not of type "CON".
+        /// or none of its linked participants is of type "CON".
         /// </summary>
         public string GetParticipantName1(Guid? jobId)
         {
@@ -116,7 +116,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common
                 return string.Empty;
             }
             
-            var participant = m_model.Participants.FirstOrDefault(f=> f.P_PK == jpx.JPX_Participant_REF && f.P_Type == "CON");
+            var participant = m_model.Jobpxs.Where(j => j.JPX_Job_FK == jobId)
+                .Select(j => m_model.Participants.FirstOrDefault(f=> f.P_PK == j.JPX_Participant_REF && f.P_Type == "CON"))
+                .FirstOrDefault(p => p != null);
             if (participant == null)
             {
                 return string.Empty;
@@ -184,9 +186,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Common
 
             if (miliseconds.HasValue)
             {
-                // Milliseconds are not zero-padded: 5 gives "…:05.5", which GetTimeCtrModel reads
-                // back as 50.
-                result = $"{result}.{miliseconds}";
+                // Milliseconds are zero-padded to three digits: 5 gives "…:05.005", which
+                // GetTimeCtrModel reads back as 5.
+                result = $"{result}.{miliseconds:000}";
             }
 
             return result;
