@@ -73,6 +73,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Config
 				string normName = arrow[1].ToString();
 				// The id is put in quotes inside the Select expression, so an id that contains a
 				// quote breaks the filter.
+				if (configDataSet.Tables["DefaultVideoFileFolder"] != null)
 				foreach (DataRow videoF in configDataSet.Tables["DefaultVideoFileFolder"].Select("Norm_Id='" + normId + "'"))
 				{
 					DataRow mediaFileRow = mediaFiles.NewRow();
@@ -81,6 +82,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Config
 					mediaFileRow["folder"] = videoF["folder"].ToString();
 					mediaFiles.Rows.Add(mediaFileRow);
 				}
+				if (configDataSet.Tables["DefaultPhotoFileFolder"] != null)
 				foreach (DataRow photoF in configDataSet.Tables["DefaultPhotoFileFolder"].Select("Norm_Id='" + normId + "'"))
 				{
 					DataRow mediaFileRow = mediaFiles.NewRow();
