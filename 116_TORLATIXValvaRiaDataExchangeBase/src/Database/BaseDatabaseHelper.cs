@@ -12,9 +12,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Database
     public class BaseDatabaseHelper
     {
         /// <summary>
-        /// Resolves sSelectedDatabase (matched against PDIR_Key) to a project row, fills
-        /// connectionProperties from it and returns that row's PDIR_Key; returns empty when no row
-        /// matches.
+        /// Resolves sSelectedDatabase (matched against PDIR_Key), or else the project already in
+        /// fileName.CurrentProject, to a project row, fills connectionProperties from it and returns
+        /// that row's PDIR_Key; returns empty when no row matches.
         /// </summary>
         public string SetDatabaseProperties(string sSelectedDatabase, DbConnectionProperties connectionProperties, FileName fileName, ErrorLogger errorLogger)
         {
@@ -29,6 +29,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Database
             string sAsPath = string.Empty;
             string sAuthentication = string.Empty;
             string sProjectOptions = string.Empty;
+            bool bFound = false;
 
             DataTable exisDb = fileName.ExistingDatabases;
             // If several rows share the key, the last one wins for CurrentProject and sRootDb;
@@ -42,6 +43,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Database
             // project row, not only from rows matching the key text.
             foreach (DataRow row in (from DataRow a in exisDb.Rows where fileName.CurrentProject == a[0].ToString() select a))
             {
+                bFound = true;
                 sAsPath = row["PDIR_Key"].ToString();
                 sSelectedDatabase = row["PDIR_Database"].ToString();
                 dbDatabaseType = TypeConverter.SetDbType(row["PDIR_DatabaseType"].ToString());
@@ -69,7 +71,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Database
             // Properties are only written when a database name was found; otherwise
             // connectionProperties is left untouched apart from the network-storage override
             // below.
-            if (!string.IsNullOrEmpty(sSelectedDatabase))
+            if (bFound && !string.IsNullOrEmpty(sSelectedDatabase))
             {
                 connectionProperties.WcuserKey = sRootDb;
                 connectionProperties.WcuserDatabase = sSelectedDatabase;
