@@ -47,8 +47,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Database
 
             // The nested connector, tagged "WCUSER", gives the new database its first open through
             // UserDatabase. The instance itself is not used afterwards.
-            var userDb = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true), false);
-            // user database created
+            using (var userDb = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true), false))
+            {
+                // user database created
+            }
         }
 
         public void CreateMetaDatabase(ConfigInfo configInfo, DbConnectionProperties dbConnectionProperties)
@@ -57,9 +59,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Database
 
             info = SetMetaDataConnectorInfo(info, dbConnectionProperties);
             MetaDatabase.Create(20, info, dbConnectionProperties.WcmetaPath);
-            // The base connector is built before the SQL CE credentials are set on info.
-            // Afterwards it is wrapped under the "WCMETA" tag.
-            var metaconnector = new DataConnector(info);
             if (info.DatabaseType == DatabaseType.SqlCe35)
             {
                 // SQL CE 3.5 credentials are derived from the database name here, in the same way
@@ -69,8 +68,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Database
                 dbConnectionProperties.WcmetaPassword = CryptoLib.EncryptString(info.Password, null);
             }
 
-            var metaDb = new MetaDatabase(new DataConnector(metaconnector, "WCMETA", true), false);
-            // meta database created
+            // The base connector is built after the SQL CE credentials are set on info.
+            // Afterwards it is wrapped under the "WCMETA" tag.
+            using (var metaconnector = new DataConnector(info))
+            using (var metaDb = new MetaDatabase(new DataConnector(metaconnector, "WCMETA", true), false))
+            {
+                // meta database created
+            }
         }
 
         public void ConnectNewDatabaseToWcsys(ConfigInfo configInfo, FileName fileName, DbConnectionProperties dbConnectionProperties)
@@ -110,11 +114,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Database
             var catalogChanged = String.Empty;
 
             info = importer.SetUserDataConnectorInfo(info, dbConnectionProperties);
-            UserDatabase userDb = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true), false);
-            // Sections are processed before nodes. Both passes start from the same empty catalog
-            // key, because the string is passed by value and each pass tracks its own key.
-            SetSecObservationText(configInfo, userDb, chr, catalogChanged, overwriteExistingObservationText, errorLogger, processLogger);
-            SetNodObservationText(configInfo, userDb, chr, catalogChanged, overwriteExistingObservationText, errorLogger, processLogger);
+            using (UserDatabase userDb = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true), false))
+            {
+                // Sections are processed before nodes. Both passes start from the same empty catalog
+                // key, because the string is passed by value and each pass tracks its own key.
+                SetSecObservationText(configInfo, userDb, chr, catalogChanged, overwriteExistingObservationText, errorLogger, processLogger);
+                SetNodObservationText(configInfo, userDb, chr, catalogChanged, overwriteExistingObservationText, errorLogger, processLogger);
+            }
         }
 
         private void SetSecObservationText(ConfigInfo configInfo, UserDatabase userDb, TORLATIX.ValvaRia.DataExchange.Base.Common.ICatalogHelperRelation chr, string catalogChanged, bool overwriteExistingObservationText, ErrorLogger errorLogger, ErrorLogger processLogger)
@@ -134,9 +140,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Database
                 if (!String.IsNullOrEmpty(obs.OBS_OpCode))
                 {
                     // A text is regenerated when overwriting is requested or the stored text is
-                    // blank. Trim() is called on OBS_Observation directly, so a null text throws
-                    // here rather than counting as blank.
-                    if (overwriteExistingObservationText || string.IsNullOrWhiteSpace(obs.OBS_Observation.Trim()))
+                    // blank. A null text counts as blank.
+                    if (overwriteExistingObservationText || string.IsNullOrWhiteSpace(obs.OBS_Observation))
                     {
                         if (inspectionPK != obs.OBS_Inspection_FK)
                         {
@@ -217,9 +222,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Database
             {
                 if (!String.IsNullOrEmpty(obs.OBS_OpCode))
                 {
-                    // The same blank test applies as for sections. A null stored text throws on
-                    // Trim().
-                    if (overwriteExistingObservationText || string.IsNullOrWhiteSpace(obs.OBS_Observation.Trim()))
+                    // The same blank test applies as for sections. A null stored text counts as
+                    // blank.
+                    if (overwriteExistingObservationText || string.IsNullOrWhiteSpace(obs.OBS_Observation))
                     {
                         if (inspectionPK != obs.OBS_Inspection_FK)
                         {
@@ -287,16 +292,18 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Database
             var importer = new CreateDatabase();
             var info = new ConnectionInfo();
             info = importer.SetUserDataConnectorInfo(info, dbSettings);
-            UserDatabase userDb = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true), false);
-            // The profile comes from the system database and is committed at once; on failure it
-            // is rolled back.
-            userDb.SetProfile(TORLATIXCommon.Application.Environment.SystemDatabase, false);
-            userDb.Commit(true);
-            if (!userDb.CurrentState.Executed)
+            using (UserDatabase userDb = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true), false))
             {
-                userDb.Rollback();
-                configInfo.ErrorMessage = "Problem to commit the profile update";
-                return;
+                // The profile comes from the system database and is committed at once; on failure it
+                // is rolled back.
+                userDb.SetProfile(TORLATIXCommon.Application.Environment.SystemDatabase, false);
+                userDb.Commit(true);
+                if (!userDb.CurrentState.Executed)
+                {
+                    userDb.Rollback();
+                    configInfo.ErrorMessage = "Problem to commit the profile update";
+                    return;
+                }
             }
         }
 
@@ -542,34 +549,37 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Database
         {
             var info = new ConnectionInfo();
             info = SetUserDataConnectorInfo(info, dbConnectionProperties);
-            UserDatabase userDb = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true), false);
-            // The entry is created with fixed type codes and today's date. An invalid object ends
-            // the method without writing anything.
-            ProjectHistory projectHistory = userDb.NewProjectHistory("Project import", "MEM", "CLO", DateTime.Today);
-            if (!BaseObjects.IsValid(projectHistory))
+            using (UserDatabase userDb = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true), false))
             {
-                return;
-            }
-            // TransExport must hold a GUID string. Otherwise Guid.Parse throws before anything is
-            // written.
-            var pk = Guid.Parse(configInfo.TransExport);
-            projectHistory.Data.H_PersonEntering = TORLATIX.Core.Core.Application.UserName;
-            projectHistory.Data.H_Project_FK = pk;
-            projectHistory.Data.H_Concerning = "Project import";
-            projectHistory.Data.H_Memo = configInfo.ImportMessage;
-            // An existing entry is updated and a new one is inserted. No commit is issued here; a
-            // failed statement is rolled back.
-            if (projectHistory.Found)
-            {
-                userDb.Update(projectHistory, 1);
-            }
-            else
-            {
-                userDb.Insert(projectHistory, 1);
-            }
-            if (!userDb.CurrentState.Executed)
-            {
-                userDb.Rollback();
+                // The entry is created with fixed type codes and today's date. An invalid object ends
+                // the method without writing anything.
+                ProjectHistory projectHistory = userDb.NewProjectHistory("Project import", "MEM", "CLO", DateTime.Today);
+                if (!BaseObjects.IsValid(projectHistory))
+                {
+                    return;
+                }
+                // TransExport must hold a GUID string. Otherwise Guid.Parse throws before anything is
+                // written.
+                var pk = Guid.Parse(configInfo.TransExport);
+                projectHistory.Data.H_PersonEntering = TORLATIX.Core.Core.Application.UserName;
+                projectHistory.Data.H_Project_FK = pk;
+                projectHistory.Data.H_Concerning = "Project import";
+                projectHistory.Data.H_Memo = configInfo.ImportMessage;
+                // An existing entry is updated and a new one is inserted. The change is committed
+                // at once; on failure it is rolled back.
+                if (projectHistory.Found)
+                {
+                    userDb.Update(projectHistory, 1);
+                }
+                else
+                {
+                    userDb.Insert(projectHistory, 1);
+                }
+                userDb.Commit(true);
+                if (!userDb.CurrentState.Executed)
+                {
+                    userDb.Rollback();
+                }
             }
         }
 
