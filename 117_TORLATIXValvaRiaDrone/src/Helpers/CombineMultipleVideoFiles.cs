@@ -147,12 +147,11 @@ namespace TORLATIX.ValvaRia.Drone.Helpers
                     , WorkingDirectory = Path.GetDirectoryName(FFMPEGFileExe)
                     , CreateNoWindow = true
                     , UseShellExecute = false
-                    , RedirectStandardOutput = true,
+                    , RedirectStandardOutput = false,
                     RedirectStandardError = true
                 };
                 ffmpegProcess.StartInfo = startInfo;
                 ffmpegProcess.Start();
-                ffmpegProcess.WaitForExit();
                 while (!ffmpegProcess.StandardError.EndOfStream)
                 {
                     string strLine = ffmpegProcess.StandardError.ReadLine();
@@ -172,6 +171,8 @@ namespace TORLATIX.ValvaRia.Drone.Helpers
                         }
                     }
                 }
+                ffmpegProcess.StandardError.ReadToEnd();
+                ffmpegProcess.WaitForExit();
                 ffmpegProcess.Close();
             }
             return dVideoSeconds;
@@ -206,7 +207,7 @@ namespace TORLATIX.ValvaRia.Drone.Helpers
             // The list file goes next to the output file, so two combines into the same folder
             // share this name.
             string ffmpegVideoListFile = Path.Combine(Path.GetDirectoryName(_combinedVideoFileName), "VideoFiles.txt");
-            File.WriteAllLines(ffmpegVideoListFile, _videoFiles.Select(videoFile => "file '" + videoFile.Replace('\\', '/') + "'"));
+            File.WriteAllLines(ffmpegVideoListFile, _videoFiles.Select(videoFile => "file '" + videoFile.Replace('\\', '/').Replace("'", "'\\''") + "'"));
             return ffmpegVideoListFile;
         }
 
@@ -221,13 +222,24 @@ namespace TORLATIX.ValvaRia.Drone.Helpers
             string ffmpegVideoListFile = GenerateFFMPEGVideoListFile();
             Process videoCombineProcess = CreateFFMPEGCombineProcess(ffmpegVideoListFile, rotationAngle, _combinedVideoFileName);
 
-            videoCombineProcess.Start();
-            // The handler is attached before BeginErrorReadLine, so no progress lines are lost
-            // after reading starts.
-            videoCombineProcess.ErrorDataReceived += VideoCombineProcess_ErrorDataReceived;
-            videoCombineProcess.BeginErrorReadLine();
+            bool success;
+            int exitCode = -1;
+            try
+            {
+                videoCombineProcess.Start();
+                // The handler is attached before BeginErrorReadLine, so no progress lines are lost
+                // after reading starts.
+                videoCombineProcess.ErrorDataReceived += VideoCombineProcess_ErrorDataReceived;
+                videoCombineProcess.BeginErrorReadLine();
 
-            var success = WaitForFFmpegExit(videoCombineProcess);
+                success = WaitForFFmpegExit(videoCombineProcess);
+                if (success)
+                    exitCode = videoCombineProcess.ExitCode;
+            }
+            finally
+            {
+                videoCombineProcess.Dispose();
+            }
             // The list file is removed whether ffmpeg finished or was killed.
             File.Delete(ffmpegVideoListFile);
 
@@ -250,7 +262,7 @@ namespace TORLATIX.ValvaRia.Drone.Helpers
 
             // A full-length output with a nonzero exit code is reported as PARTIALLY, not as a
             // failure.
-            return ImportError.New(videoCombineProcess.ExitCode == 0 ? ImportError.ErrorType.NO_ERROR : ImportError.ErrorType.PARTIALLY, String.Empty);
+            return ImportError.New(exitCode == 0 ? ImportError.ErrorType.NO_ERROR : ImportError.ErrorType.PARTIALLY, String.Empty);
         }
 
         /// <summary>
@@ -266,6 +278,7 @@ namespace TORLATIX.ValvaRia.Drone.Helpers
                 if (videoCombineProcess.HasExited)
                 {
                     _logger.Debug("WaitForFFmpegExit: videoCombineProcess.HasExited = true");
+                    videoCombineProcess.WaitForExit();
                     return true;
                 }
 
