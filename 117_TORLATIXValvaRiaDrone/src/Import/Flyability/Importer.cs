@@ -239,9 +239,9 @@ namespace TORLATIX.ValvaRia.Drone.Import.Flyability
 
           var files1 = context["files"];
           header.VideoFiles = new List<string>();
-          // This reads the extension from the first video and throws when the list is empty. The
+          // This reads the extension from the first video, or null when the list is empty. The
           // combined output reuses this extension.
-          header.VieoFileExtension = System.IO.Path.GetExtension(files1["videos"].First().Value<string>());
+          header.VieoFileExtension = System.IO.Path.GetExtension(files1["videos"].FirstOrDefault()?.Value<string>());
           foreach (string video in files1["videos"])
           {
             if (!TryGetPackageFilePath(config.PackagePath, out string videoPath, video))
@@ -330,7 +330,7 @@ namespace TORLATIX.ValvaRia.Drone.Import.Flyability
           foreach (ImportContext.Poi poi in sortedPois)
           {
             // A start opens a new context and drops any unclosed one that came before it. A stop
-            // that comes before any start sets currentContext to null and throws.
+            // that comes before any start is skipped.
             if (poi.Tags.Contains(Tags.START_INSPECTION))
             {
               currentContext = new ImportContext(header, contextCounter);
@@ -349,6 +349,8 @@ namespace TORLATIX.ValvaRia.Drone.Import.Flyability
 
             if (poi.Tags.Contains(Tags.STOP_INSPECTION))
             {
+              if (currentContext == null)
+                continue;
               if (!poi.Name.StartsWith("POI"))
               {
                 //set STOP-manhole from StopInspection point here!
@@ -367,17 +369,16 @@ namespace TORLATIX.ValvaRia.Drone.Import.Flyability
             if (currentContext != null && !string.IsNullOrEmpty(poi.Filename))
             {
               // Images are kept only between a start and its stop. A second POI with the same name
-              // throws in Dictionary.Add.
-              currentContext.POIs.Add(poi.Name, poi);
+              // replaces the first one.
+              currentContext.POIs[poi.Name] = poi;
             }
           }
-
-          // This check runs inside the flight loop, so the first flight that yields no complete
-          // start/stop pair ends the import of every flight.
-          if (contexts.Count == 0)
-          {
-            return new ImportError() { Error = ImportError.ErrorType.MISSING_TAGS, ResourceName = config.PackagePath };
-          }
+        }
+        // This check runs after the flight loop, so the package fails only when no flight yields
+        // a complete start/stop pair.
+        if (contexts.Count == 0)
+        {
+          return new ImportError() { Error = ImportError.ErrorType.MISSING_TAGS, ResourceName = config.PackagePath };
         }
       }
       else
@@ -391,8 +392,8 @@ namespace TORLATIX.ValvaRia.Drone.Import.Flyability
     {
       return WCProject.CurrentProject.UserDatabase.ExecuteFunc((context) =>
       {
-        // sectionKeys is read once in Execute and never updated here. Two contexts with the same
-        // name in one run are not caught by this check.
+        // sectionKeys is read once in Execute and extended here with every created section, so two
+        // contexts with the same name in one run are caught by this check.
         if (sectionKeys.Contains(importContext.HeaderData.SectionName))
         {
           //section key already exists: abort!
@@ -517,6 +518,7 @@ namespace TORLATIX.ValvaRia.Drone.Import.Flyability
         // The section, its manholes and its observations are saved together, after the video has
         // been joined.
         context.SaveChanges(false);
+        sectionKeys.Add(importContext.HeaderData.SectionName);
         return string.Empty;
       });
     }
@@ -588,7 +590,7 @@ namespace TORLATIX.ValvaRia.Drone.Import.Flyability
       if (!File.Exists(ffmpegExe))
         return GetErrorMsg(ImportError.ErrorType.MISSING_FFMPEG, ffmpegExe);
 
-      Process videoCombineProcess = new Process();
+      using Process videoCombineProcess = new Process();
       ProcessStartInfo startInfo = new ProcessStartInfo(ffmpegExe)
       {
         Arguments = arguments,

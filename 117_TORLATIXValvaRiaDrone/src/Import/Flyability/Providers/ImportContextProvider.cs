@@ -82,8 +82,8 @@ namespace TORLATIX.ValvaRia.Drone.Import.Flyability.Providers
                     GlobalHeaderData.VideoFiles = new List<string>();
 
                     // The extension is taken from the first video entry; an empty video list
-                    // throws here.
-                    GlobalHeaderData.VieoFileExtension = Path.GetExtension(files["videos"].First().Value<string>());
+                    // gives null.
+                    GlobalHeaderData.VieoFileExtension = Path.GetExtension(files["videos"].FirstOrDefault()?.Value<string>());
                     foreach (string i in files["videos"])
                     {
                         string videoName = i;
@@ -202,19 +202,19 @@ namespace TORLATIX.ValvaRia.Drone.Import.Flyability.Providers
                         else
                         {
                             // Only POIs with a photo that fall between a start and a stop become
-                            // section POIs; a repeated name throws on Add.
+                            // section POIs; a repeated name replaces the earlier one.
                             if (currentImportContext != null && !string.IsNullOrEmpty(item.Filename))
                             {
-                                currentImportContext.POIs.Add(item.Name, item);
+                                currentImportContext.POIs[item.Name] = item;
                             }
                         }
                     }
-                    // Checked after every flight, so an earlier flight that produced sections
-                    // satisfies it for later ones.
-                    if (contexts.Count == 0)
-                    {
-                        return new ImportError { Error = ImportError.ErrorType.MISSING_TAGS, ResourceName = config.PackagePath };
-                    }
+                }
+                // Checked after all flights, so the package fails only when no flight produced
+                // a section.
+                if (contexts.Count == 0)
+                {
+                    return new ImportError { Error = ImportError.ErrorType.MISSING_TAGS, ResourceName = config.PackagePath };
                 }
             }
             else
