@@ -73,9 +73,8 @@ namespace ValvaRia.API.Data.DataSet
 
         public void SetValue<T>(T value, int index)
         {
-            // Writes are silently dropped when the current value is null, so a null column can't
-            // be filled through this method.
-            if (index < 0 || index >= this.Values.Length || this.Values[index] == null)
+            // Writes to out-of-range indexes are silently dropped.
+            if (index < 0 || index >= this.Values.Length)
             {
                 return;
             }
