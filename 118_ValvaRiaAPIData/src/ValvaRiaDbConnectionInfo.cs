@@ -36,14 +36,14 @@ namespace ValvaRia.API.Data
             // Everything before the first backslash is the server name, for example
             // "srv01\SQLEXPRESS" gives "srv01"; without a backslash the whole data source is
             // returned.
-            return Datasource.Contains("\\") ? Datasource.SubstringAPITill("\\") : Datasource;
+            return Datasource?.Contains("\\") == true ? Datasource.SubstringAPITill("\\") : Datasource!;
         }
 
         public string? GetDbServerInstanceName()
         {
             // Only a data source containing a backslash has an instance part, for example
             // "srv01\SQLEXPRESS" gives "SQLEXPRESS"; otherwise null.
-            return Datasource.Contains("\\") ? Datasource.SubstringAPIFrom("\\") : null;
+            return Datasource?.Contains("\\") == true ? Datasource.SubstringAPIFrom("\\") : null;
         }
 
         public void SetValvaRiaDataProvider(IValvaRiaDataProvider dataProvider)

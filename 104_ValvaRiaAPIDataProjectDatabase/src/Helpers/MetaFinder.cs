@@ -66,8 +66,8 @@ namespace ValvaRia.API.Data.ProjectDatabase.Helpers
                     metaDbProvider.GetConnectionInfo().IsSuccess(out metaDbConnInfo);
 
                     // now update the connection data in the project database
-                    projectDataMetaInfo.PRJ_MetaServerOrPath = metaDbConnInfo.Datasource.Contains("\\") ? metaDbConnInfo.Datasource.SubstringAPITill(@"\", false) : metaDbConnInfo.Datasource;
-                    projectDataMetaInfo.PRJ_MetaService = metaDbConnInfo.Datasource.Contains("\\") ? metaDbConnInfo.Datasource.SubstringAPIFrom(@"\", false) : null;
+                    projectDataMetaInfo.PRJ_MetaServerOrPath = metaDbConnInfo.GetDbServerName();
+                    projectDataMetaInfo.PRJ_MetaService = metaDbConnInfo.GetDbServerInstanceName();
                     projectDataMetaInfo.PRJ_MetaDatabaseType = "MSSQL";
                     projectDataMetaInfo.PRJ_MetaAuthentication = (int)(metaDbConnInfo.UseIntegratedSecurity ? ConnectionAuthenticationModi.Integrated : ConnectionAuthenticationModi.UserAndPassword);
                     // With integrated security the stored credentials are cleared and marked
