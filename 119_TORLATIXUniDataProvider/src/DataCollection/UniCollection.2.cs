@@ -123,11 +123,22 @@ namespace TORLATIX.UniDataProvider.DataCollection
                 throw new ArgumentOutOfRangeException(nameof(item),"Item does not match predicate");
             }
             m_items.Add(item);
+            SyncCount();
         }
 
         public void Clear()
         {
             m_items.Clear();
+            SyncCount();
+        }
+
+        private void SyncCount()
+        {
+            m_amountAlreadyLoaded = m_items.Count;
+            if (!IsLoading)
+            {
+                m_amountItems = m_items.Count;
+            }
         }
 
         /// <summary>
@@ -146,7 +157,9 @@ namespace TORLATIX.UniDataProvider.DataCollection
 
         public bool Remove(T item)
         {
-            return m_items.Remove(item);
+            bool removed = m_items.Remove(item);
+            SyncCount();
+            return removed;
         }
     }
 }
