@@ -65,8 +65,8 @@ namespace TORLATIX.UniDataProvider.DataCollection
         public override void Reset()
         {
             base.Reset();
-            m_items.ForEach(t => t.ClearRawValues());
-            m_items.Clear();
+            m_items?.ForEach(t => t.ClearRawValues());
+            m_items?.Clear();
             m_items = null;
         }
         /// <summary>

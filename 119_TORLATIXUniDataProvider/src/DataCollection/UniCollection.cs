@@ -35,8 +35,7 @@ namespace TORLATIX.UniDataProvider.DataCollection
         /// </summary>
         internal int GetSchemaPropertyIndex(string name)
         {
-            // The name list is built once and is not rebuilt when Select changes SelectProperties
-            // later.
+            // The name list is built on first use and rebuilt after SelectProperties is replaced.
             if(m_selectPropertyNames==null)
             {
                 m_selectPropertyNames = SelectProperties.Select(t => t.Name).ToList();
@@ -97,7 +96,7 @@ namespace TORLATIX.UniDataProvider.DataCollection
         public int  CountLoaded{get{return m_amountAlreadyLoaded;} }
         public bool IsLoading { get; internal set; }
         public bool IsLoaded { get; internal set; }
-        public List<Schema.UniSchemaProperty> SelectProperties { get => m_selectProperties; set => m_selectProperties = value; }
+        public List<Schema.UniSchemaProperty> SelectProperties { get => m_selectProperties; set { m_selectProperties = value; m_selectPropertyNames = null; } }
 
 
         public void Dispose()
@@ -112,7 +111,7 @@ namespace TORLATIX.UniDataProvider.DataCollection
         /// </summary>
         public virtual void Reset()
         {
-            OrWheres.Clear();
+            OrWheres?.Clear();
             OrWheres = null;
             OrderByObj = null;
             m_selectProperties = null;
