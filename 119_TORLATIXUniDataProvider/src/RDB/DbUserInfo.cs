@@ -31,33 +31,33 @@ namespace TORLATIX.UniDataProvider.RDB
             }
             set
             {
-                // The assigned value is ignored: assigning false still turns every right on, and
-                // nothing here clears them.
-                CanCreateDatabase = true;
-                CanAlterDatabase = true;
-                CanDropDatabase = true;
+                // The assigned value is written to every right: true turns them all on, false
+                // clears them all.
+                CanCreateDatabase = value;
+                CanAlterDatabase = value;
+                CanDropDatabase = value;
 
-                CanCreateUser = true;
-                CanAlterUser = true;
-                CanDropUser = true;
+                CanCreateUser = value;
+                CanAlterUser = value;
+                CanDropUser = value;
 
-                CanGrantRole = true;
-                CanCreateRole = true;
-                CanAlterRole = true;
-                CanDropRole = true;
+                CanGrantRole = value;
+                CanCreateRole = value;
+                CanAlterRole = value;
+                CanDropRole = value;
 
-                CanCreateTable = true;
-                CanAlterTable = true;
-                CanDropTable = true;
+                CanCreateTable = value;
+                CanAlterTable = value;
+                CanDropTable = value;
 
-                CanCreateView = true;
-                CanAlterView = true;
-                CanDropView = true;
+                CanCreateView = value;
+                CanAlterView = value;
+                CanDropView = value;
 
-                CanDoSelectAnyTable = true;
-                CanDoInsertAnyTable = true;
-                CanDoUpdateAnyTable = true;
-                CanDoDeleteAnyTable = true;
+                CanDoSelectAnyTable = value;
+                CanDoInsertAnyTable = value;
+                CanDoUpdateAnyTable = value;
+                CanDoDeleteAnyTable = value;
             }
         }
 
