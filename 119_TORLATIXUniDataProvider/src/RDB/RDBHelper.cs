@@ -172,7 +172,7 @@ namespace TORLATIX.UniDataProvider.RDB
 			}
 			// The mapping only names its database type. The type's full definition, including its
 			// specification format, is looked up by that name.
-			localDbType = uniDbDefinition.DbTypes.FirstOrDefault(t => t.DbName == localMapping.MapDbTypeName);
+			localDbType = localMapping == null ? null : uniDbDefinition.DbTypes.FirstOrDefault(t => t.DbName == localMapping.MapDbTypeName);
 
 			mapping = localMapping;
 			dbType = localDbType;
@@ -260,6 +260,11 @@ namespace TORLATIX.UniDataProvider.RDB
 				{
 					foundMapping = mappings[0];
 				}
+			}
+			if (foundMapping == null)
+			{
+				useMaxSize = false;
+				return null;
 			}
 			// useMaxSize is true only when the reported size equals the chosen mapping's maximum.
 			// A column of size 4000 matched to a 4000 mapping therefore counts as using the
@@ -750,17 +755,23 @@ namespace TORLATIX.UniDataProvider.RDB
 
 			// Using single connection
 			var token = StartUsing();
-			using (var cmd = Connection.CreateCommand())
+			try
 			{
-				cmd.CommandText = "SELECT " + selectMembers + " FROM " + GetIdentifierString(schemaObject.Name);
+				using (var cmd = Connection.CreateCommand())
+				{
+					cmd.CommandText = "SELECT " + selectMembers + " FROM " + GetIdentifierString(schemaObject.Name);
 
-				// Append Where clause
-				AppendUniWhere(cmd, collection.OrWheres);
-				// AppendUniWhere appends to CommandText, so it must run after the SELECT text is
-				// set.
-				retVal = Convert.ToInt32(cmd.ExecuteScalar());
+					// Append Where clause
+					AppendUniWhere(cmd, collection.OrWheres);
+					// AppendUniWhere appends to CommandText, so it must run after the SELECT text is
+					// set.
+					retVal = Convert.ToInt32(cmd.ExecuteScalar());
+				}
 			}
-			FinishUsing(token);
+			finally
+			{
+				FinishUsing(token);
+			}
 
 			return retVal;
 		}
@@ -793,38 +804,45 @@ namespace TORLATIX.UniDataProvider.RDB
 
 			// Using single connection
 			var token = StartUsing();
-			using (var cmd = Connection.CreateCommand())
+			try
 			{
-				cmd.CommandText = "SELECT " + select + " FROM " + GetIdentifierString(schemaObject.Name);
-
-				// Append Where clause
-				AppendUniWhere(cmd, collection.OrWheres);
-
-				// Execute Reader
-				var reader = cmd.ExecuteReader();
-				while (reader.Read())
+				using (var cmd = Connection.CreateCommand())
 				{
-					bool addRecord = true;
-					// Each row gets its own values array, so objects that were added never share
-					// their data.
-					var values = new object[reader.FieldCount];
-					reader.GetValues(values);
-					if (predicate != null)
+					cmd.CommandText = "SELECT " + select + " FROM " + GetIdentifierString(schemaObject.Name);
+
+					// Append Where clause
+					AppendUniWhere(cmd, collection.OrWheres);
+
+					// Execute Reader
+					using (var reader = cmd.ExecuteReader())
 					{
-						temp.SetRawValues(values);
-						addRecord = predicate(temp);
-					}
-					if (addRecord)
-					{
-						var obj = UniObject.New<TUniObject>.Instance();
-						obj.SetCollection(collection);
-						obj.SetRawValues(values);
-						retVal.Add(obj);
+						while (reader.Read())
+						{
+							bool addRecord = true;
+							// Each row gets its own values array, so objects that were added never share
+							// their data.
+							var values = new object[reader.FieldCount];
+							reader.GetValues(values);
+							if (predicate != null)
+							{
+								temp.SetRawValues(values);
+								addRecord = predicate(temp);
+							}
+							if (addRecord)
+							{
+								var obj = UniObject.New<TUniObject>.Instance();
+								obj.SetCollection(collection);
+								obj.SetRawValues(values);
+								retVal.Add(obj);
+							}
+						}
 					}
 				}
 			}
-
-			FinishUsing(token);
+			finally
+			{
+				FinishUsing(token);
+			}
 			return retVal;
 		}
 
@@ -892,7 +910,7 @@ namespace TORLATIX.UniDataProvider.RDB
 					AppendDbParameter(cmd, parameterName, where.Value);
 				}
 
-				if (where.OrWheres.Count > 0) whereString.Append(" AND ");
+				if (where.OrWheres.Count > 0) whereString.Append(" AND (");
 				for (int j = 0; j < where.OrWheres.Count; j++)
 				{
 					UniWhere ow = where.OrWheres[j];
@@ -915,6 +933,7 @@ namespace TORLATIX.UniDataProvider.RDB
 					}
 					whereString.Append(")");
 				}
+				if (where.OrWheres.Count > 0) whereString.Append(")");
 				whereString.Append(")");
 			}
 			cmd.CommandText += whereString.ToString();
