@@ -166,6 +166,8 @@ namespace TORLATIX.UniDataProvider.RDB
             var sysPrivs = new List<string>();
             var objPrivs = new List<string[]>();
             var token = m_con.StartUsing();
+            try
+            {
             using (var cmd = m_con.Connection.CreateCommand())
             {
                 cmd.CommandText = "SELECT GRANTED_ROLE FROM USER_ROLE_PRIVS WHERE USERNAME=:userName";
@@ -322,7 +324,11 @@ namespace TORLATIX.UniDataProvider.RDB
                     }
                 }
             }
-            m_con.FinishUsing(token);
+            }
+            finally
+            {
+                m_con.FinishUsing(token);
+            }
 
             return userInfo;
         }
@@ -330,6 +336,8 @@ namespace TORLATIX.UniDataProvider.RDB
         public override bool CreateDatabase(string dbName)
         {
             var token = m_con.StartUsing();
+            try
+            {
             using (var cmd = m_con.Connection.CreateCommand())
             {
                 string tablespaceFolder = string.Empty;
@@ -350,7 +358,11 @@ namespace TORLATIX.UniDataProvider.RDB
                 string commText = "CREATE TABLESPACE " + tablespaceName + " DATAFILE '" + dbFileName.Replace("'", "''") + ".dbf' SIZE 50M EXTENT MANAGEMENT LOCAL AUTOALLOCATE";
                 ExecuteNonQuery(commText, cmd, false);
             }
-            m_con.FinishUsing(token);
+            }
+            finally
+            {
+                m_con.FinishUsing(token);
+            }
 
             return true;
         }
@@ -358,12 +370,18 @@ namespace TORLATIX.UniDataProvider.RDB
         public override bool CreateDbUser(string user, string password)
         {
             var token = m_con.StartUsing();
-            using (var cmd = m_con.Connection.CreateCommand())
+            try
             {
-                String User_Create = "CREATE USER " + GetDdlIdentifier(user) + " IDENTIFIED BY " + GetDdlPassword(password) + " ACCOUNT UNLOCK";
-                ExecuteNonQuery(User_Create, cmd, false);
+                using (var cmd = m_con.Connection.CreateCommand())
+                {
+                    String User_Create = "CREATE USER " + GetDdlIdentifier(user) + " IDENTIFIED BY " + GetDdlPassword(password) + " ACCOUNT UNLOCK";
+                    ExecuteNonQuery(User_Create, cmd, false);
+                }
             }
-            m_con.FinishUsing(token);
+            finally
+            {
+                m_con.FinishUsing(token);
+            }
 
             return true;
         }
@@ -375,6 +393,8 @@ namespace TORLATIX.UniDataProvider.RDB
         public override bool AssignDbAdminUser(string user, string password, string dbName)
         {
             var token = m_con.StartUsing();
+            try
+            {
             using (var cmd = m_con.Connection.CreateCommand())
             {
                 string userName = GetDdlIdentifier(user);
@@ -388,7 +408,11 @@ namespace TORLATIX.UniDataProvider.RDB
                 ExecuteNonQuery("ALTER USER " + userName + " DEFAULT ROLE AQ_ADMINISTRATOR_ROLE, CONNECT, DBA", cmd, false);
                 ExecuteNonQuery("GRANT CREATE TABLE TO " + userName, cmd, false);
             }
-            m_con.FinishUsing(token);
+            }
+            finally
+            {
+                m_con.FinishUsing(token);
+            }
             return true;
         }
 
@@ -471,10 +495,14 @@ namespace TORLATIX.UniDataProvider.RDB
         {
             UniSchema schema = new UniSchema();
             var token = m_con.StartUsing();
-
+            try
+            {
             DataTable oraTable = m_con.Connection.GetSchema("Columns", new string[3]);
-
-            m_con.FinishUsing(token);
+            }
+            finally
+            {
+                m_con.FinishUsing(token);
+            }
             
             return schema;
         }
