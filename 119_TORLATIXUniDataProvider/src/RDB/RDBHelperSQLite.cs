@@ -302,13 +302,15 @@ namespace TORLATIX.UniDataProvider.RDB
             UniSchema schema = new UniSchema();
 
             var conToken = m_con.StartUsing();
+            try
+            {
 
             DataTable dtColumn = new DataTable();
             DataTable dtIndex = new DataTable();
             DataTable dtForeignKeys = new DataTable();
 
             using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(
-@"SELECT m.name AS TableName, tableInfo.* FROM sqlite_master AS m, pragma_table_info(m.name) AS tableInfo",
+@"SELECT m.name AS TableName, tableInfo.* FROM sqlite_master AS m, pragma_table_info(m.name) AS tableInfo WHERE m.type = 'table' AND NOT m.name LIKE 'sqlite_%'",
             m_con.Connection))
             {
                 adapter.Fill(dtColumn);
@@ -503,7 +505,11 @@ namespace TORLATIX.UniDataProvider.RDB
 
             }
 
-            m_con.FinishUsing(conToken);
+            }
+            finally
+            {
+                m_con.FinishUsing(conToken);
+            }
 
             schema.AutoSetCreationOrder();
 
@@ -549,6 +555,8 @@ namespace TORLATIX.UniDataProvider.RDB
 
             cmd.CommandText = "BEGIN TRANSACTION";
             cmd.ExecuteNonQuery();
+            try
+            {
 
             cmd.CommandText = GetCreateTable(curSchemaObject);
             // The temporary table comes from the ordinary CREATE TABLE text with the quoted table
@@ -575,6 +583,21 @@ namespace TORLATIX.UniDataProvider.RDB
 
             cmd.CommandText = "COMMIT TRANSACTION";
             cmd.ExecuteNonQuery();
+            }
+            catch
+            {
+                try
+                {
+                    cmd.CommandText = "ROLLBACK TRANSACTION";
+                    cmd.ExecuteNonQuery();
+                }
+                finally
+                {
+                    cmd.CommandText = "PRAGMA foreign_keys=ON";
+                    cmd.ExecuteNonQuery();
+                }
+                throw;
+            }
 
             cmd.CommandText = "PRAGMA foreign_keys=ON";
             cmd.ExecuteNonQuery();
@@ -622,6 +645,8 @@ namespace TORLATIX.UniDataProvider.RDB
             }
 
             var conToken = m_con.StartUsing();
+            try
+            {
 
             // One transaction covers all inserts, so SQLite writes once instead of committing
             // every row, and a failure leaves nothing half imported.
@@ -629,10 +654,9 @@ namespace TORLATIX.UniDataProvider.RDB
             {
                 using (SQLiteCommand cmd = m_con.Connection.CreateCommand())
                 {
-                    // The table and column names go into the statement without quoting, unlike
-                    // elsewhere in this class.
-                    cmd.CommandText = "INSERT INTO " + foreignCollection.SchemaObject.Name + "(";
-                    cmd.CommandText += string.Join(",", indexMap.Select(t => collectionSchemaPropertyNames[t.Key]));
+                    // The table and column names are quoted, as elsewhere in this class.
+                    cmd.CommandText = "INSERT INTO " + GetIdentifierString(foreignCollection.SchemaObject.Name) + "(";
+                    cmd.CommandText += string.Join(",", indexMap.Select(t => GetIdentifierString(collectionSchemaPropertyNames[t.Key])));
                     cmd.CommandText += ") VALUES (";
                     cmd.CommandText += string.Join(",", indexMap.Select(t => string.Format("@p{0}", t.Value)));
                     cmd.CommandText += ")";
@@ -665,7 +689,11 @@ namespace TORLATIX.UniDataProvider.RDB
                 tran.Commit();
             }
 
-            this.m_con.FinishUsing(conToken);
+            }
+            finally
+            {
+                this.m_con.FinishUsing(conToken);
+            }
 
             return true;
         }
