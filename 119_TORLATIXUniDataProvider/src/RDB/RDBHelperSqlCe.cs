@@ -118,16 +118,16 @@ namespace TORLATIX.UniDataProvider.RDB
             var reftoObjectString = GetIdentifierString(refToObject);
             string onDelete = string.Empty;
             string onUpdate = string.Empty;
-            // A Cascade action leaves its clause empty.
-            if (onDeleteAction != UniSchemaOnUpdateOrDeleteAction.Cascade)
+            // A NoAction action leaves its clause empty.
+            if (onDeleteAction != UniSchemaOnUpdateOrDeleteAction.NoAction)
             {
                 onDelete = GenerateActionString(onDeleteAction, ON_DELETE);
             }
-            if (onUpdateAction != UniSchemaOnUpdateOrDeleteAction.Cascade)
+            if (onUpdateAction != UniSchemaOnUpdateOrDeleteAction.NoAction)
             {
                 onUpdate = GenerateActionString(onUpdateAction, ON_UPDATE);
             }
-            return "CONSTRAINT " + fkNameString + " FOREIGN KEY (" + propertyString + ") REFERENCES " + reftoObjectString + "(" + refToPropertyString + ")" + onDelete;
+            return "CONSTRAINT " + fkNameString + " FOREIGN KEY (" + propertyString + ") REFERENCES " + reftoObjectString + "(" + refToPropertyString + ")" + onDelete + onUpdate;
         }
 
         public override void GetMappedDbType(UniSchemaProperty property, out UniDbMapping mapping, out UniDbType dbType)
@@ -246,6 +246,8 @@ namespace TORLATIX.UniDataProvider.RDB
             // Holds the connection for all reads below; it is released after the last row is
             // turned into schema objects.
             var token = m_con.StartUsing();
+            try
+            {
             var dtCols = new DataTable();
             var dtKeyCols = new DataTable();
             var dtFKJoin = new DataTable();
@@ -424,7 +426,11 @@ namespace TORLATIX.UniDataProvider.RDB
                 }
                 schema.SchemaObjects.Add(so);
             }
-            m_con.FinishUsing(token);
+            }
+            finally
+            {
+                m_con.FinishUsing(token);
+            }
             // Run only after every object and property has been added, since it orders objects by
             // their references.
             schema.AutoSetCreationOrder();
