@@ -286,8 +286,8 @@ namespace TORLATIX.UniDataProvider.RDB
             // Names of UNIQUE constraints per table. They are used further down to tell which
             // unique indexes back a constraint.
             var uniqueConstraintNames = dtUniqueConstraints.AsEnumerable().GroupBy(t => t.Field<String>("TABLE_NAME")).ToDictionary(t => t.Key, t => t.Select(x => x.Field<String>("CONSTRAINT_NAME")).ToList());
-            // One primary-key row per table is expected. ToDictionary throws if a table yields a
-            // second row, as a primary key over several columns would.
+            // Rows are grouped by table, so a primary key over several columns gives one entry
+            // listing all its key columns.
             var primaryKeyIndexes = (from dr in dtKeyCols.AsEnumerable()
                                      where dr.IsNull("PRIMARY_KEY") == false && dr.Field<Boolean>("PRIMARY_KEY")
                                      select new
@@ -298,7 +298,7 @@ namespace TORLATIX.UniDataProvider.RDB
                                          ,
                                          INDEX_NAME = dr.Field<String>("INDEX_NAME")
 
-                                     }).ToDictionary(t => t.TABLE_NAME, t => new ConstraintColumn<String, String>(t.COLUMN_NAME, t.INDEX_NAME));
+                                     }).GroupBy(t => t.TABLE_NAME).ToDictionary(t => t.Key, t => new ConstraintColumn<List<String>, String>(t.Select(x => x.COLUMN_NAME).ToList(), t.First().INDEX_NAME));
             // A null PRIMARY_KEY counts as not a primary key, so such rows land in the unique or
             // non-unique sets.
             var uniqueIndexes = (from dr in dtKeyCols.AsEnumerable()
@@ -380,8 +380,8 @@ namespace TORLATIX.UniDataProvider.RDB
                 {
                     var sp = new UniSchemaProperty(so, drCol.Field<String>("COLUMN_NAME"));
                     // The assignment sets IsPrimaryKey and tests it at once. When the table has no
-                    // primary key, keyIndex is null and the comparison is false.
-                    if(sp.IsPrimaryKey = sp.Name == keyIndex?.COLUMN_NAME)
+                    // primary key, keyIndex is null and no column is marked.
+                    if(sp.IsPrimaryKey = keyIndex != null && keyIndex.COLUMN_NAME.Contains(sp.Name))
                     {
                         so.PKConstraintName = keyIndex.CONSTRAINT_NAME;
                     }

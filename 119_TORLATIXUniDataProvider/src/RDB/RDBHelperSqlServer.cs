@@ -38,9 +38,12 @@ namespace TORLATIX.UniDataProvider.RDB
          }
          m_con.ConStringDatabase = conStringBuilder.InitialCatalog;
 
-         // Every connection-string key except the four stored separately is carried over as an
-         // option. This lets Login rebuild an equivalent connection later.
+         // Every key the connection string sets, except the four stored separately, is carried
+         // over as an option. This lets Login rebuild an equivalent connection later.
          foreach( string key in conStringBuilder.Keys ) {
+            if( !conStringBuilder.ShouldSerialize( key ) ) {
+               continue;
+            }
             var value = Convert.ToString( conStringBuilder[key] );
             switch( key.ToUpperInvariant() ) {
                case "USER ID":
@@ -158,7 +161,7 @@ namespace TORLATIX.UniDataProvider.RDB
          foreach( var op in options ) {
             // An option with an empty value ("Key:") or a value of -1 is dropped. That keeps unset
             // defaults out of the connection string.
-            if( op.EndsWith( ":" ) || op.EndsWith( "-1" ) ) {
+            if( op.EndsWith( ":" ) || op.EndsWith( ":-1" ) ) {
                continue;
             }
             // The split happens at the first colon, so the value itself may contain colons. Every
@@ -168,7 +171,7 @@ namespace TORLATIX.UniDataProvider.RDB
             string val = op.Substring( firstDelim + 1 );
             // Keys already set above (data source, credentials, catalog) are not overridden by
             // options.
-            if( !sb.ContainsKey( key ) ) {
+            if( !sb.ShouldSerialize( key ) ) {
                sb.Add( key, val );
             }
          }
@@ -201,41 +204,53 @@ namespace TORLATIX.UniDataProvider.RDB
       public override bool CreateDatabase( string dbName )
       {
          var token = m_con.StartUsing();
-         using( var cmd = m_con.Connection.CreateCommand() ) {
-            // Square brackets allow names with spaces or reserved words. A ']' inside the name is
-            // doubled.
-            ExecuteNonQuery( "CREATE DATABASE " + QuoteSqlIdentifier( dbName ), cmd, false );
-            m_recentlyCreatedDatabaseName = dbName;
+         try {
+            using( var cmd = m_con.Connection.CreateCommand() ) {
+               // Square brackets allow names with spaces or reserved words. A ']' inside the name is
+               // doubled.
+               ExecuteNonQuery( "CREATE DATABASE " + QuoteSqlIdentifier( dbName ), cmd, false );
+               m_recentlyCreatedDatabaseName = dbName;
+            }
          }
-         m_con.FinishUsing( token );
+         finally {
+            m_con.FinishUsing( token );
+         }
          return true;
       }
       public override bool CreateDbUser( string user, string password )
       {
          var token = m_con.StartUsing();
-         using( var cmd = m_con.Connection.CreateCommand() ) {
-            // The login's default database is the one from the last CreateDatabase call on this
-            // instance. If none was created, it is null and yields "[]".
-            ExecuteNonQuery( "CREATE LOGIN " + QuoteSqlIdentifier( user ) + " WITH PASSWORD = '" + EscapeSqlLiteral( password ) + "', DEFAULT_DATABASE = " + QuoteSqlIdentifier( m_recentlyCreatedDatabaseName ) + ", CHECK_EXPIRATION = OFF", cmd, false );
-            ExecuteNonQuery( "CREATE USER " + QuoteSqlIdentifier( user ) + " FOR LOGIN " + QuoteSqlIdentifier( user ) + " WITH DEFAULT_SCHEMA = dbo", cmd, false );
+         try {
+            using( var cmd = m_con.Connection.CreateCommand() ) {
+               // The login's default database is the one from the last CreateDatabase call on this
+               // instance. If none was created, it is null and yields "[]".
+               ExecuteNonQuery( "CREATE LOGIN " + QuoteSqlIdentifier( user ) + " WITH PASSWORD = '" + EscapeSqlLiteral( password ) + "', DEFAULT_DATABASE = " + QuoteSqlIdentifier( m_recentlyCreatedDatabaseName ) + ", CHECK_EXPIRATION = OFF", cmd, false );
+               ExecuteNonQuery( "CREATE USER " + QuoteSqlIdentifier( user ) + " FOR LOGIN " + QuoteSqlIdentifier( user ) + " WITH DEFAULT_SCHEMA = dbo", cmd, false );
+            }
          }
-         m_con.FinishUsing( token );
+         finally {
+            m_con.FinishUsing( token );
+         }
          return true;
       }
       public override bool AssignDbAdminUser( string user, string password, string dbName )
       {
          var token = m_con.StartUsing();
-         using( var cmd = m_con.Connection.CreateCommand() ) {
-            // USE switches the connection's database, so the role commands that follow apply to
-            // dbName. The switch persists on the connection after the method returns.
-            ExecuteNonQuery( "USE " + QuoteSqlIdentifier( dbName ), cmd, false );
+         try {
+            using( var cmd = m_con.Connection.CreateCommand() ) {
+               // USE switches the connection's database, so the role commands that follow apply to
+               // dbName. The switch persists on the connection after the method returns.
+               ExecuteNonQuery( "USE " + QuoteSqlIdentifier( dbName ), cmd, false );
 
-            // The user is passed as an escaped literal wrapped in brackets. A ']' in the name is
-            // not doubled here.
-            ExecuteNonQuery( @"EXEC sp_addrolemember N'db_owner', N'[" + EscapeSqlLiteral( user ) + "]'", cmd, false );
-            ExecuteNonQuery( @"EXEC sp_changedbowner N'[" + EscapeSqlLiteral( user ) + "]'", cmd, false );
+               // The user is passed as an escaped literal wrapped in brackets. A ']' in the name is
+               // not doubled here.
+               ExecuteNonQuery( @"EXEC sp_addrolemember N'db_owner', N'[" + EscapeSqlLiteral( user ) + "]'", cmd, false );
+               ExecuteNonQuery( @"EXEC sp_changedbowner N'[" + EscapeSqlLiteral( user ) + "]'", cmd, false );
+            }
          }
-         m_con.FinishUsing( token );
+         finally {
+            m_con.FinishUsing( token );
+         }
          return true;
       }
       public override bool ChangeUser( string user, string password )
@@ -263,6 +278,7 @@ namespace TORLATIX.UniDataProvider.RDB
       {
          var schema = new UniSchema();
          var u = m_con.StartUsing();
+         try {
 
          DataTable colDt = new DataTable();
 
@@ -282,11 +298,9 @@ namespace TORLATIX.UniDataProvider.RDB
          }
 
          foreach( DataRow row in uids.Rows ) {
-            // Only the first index-column row whose INDEX_NAME matches the constraint is flagged
-            // UNIQUE. The other columns of a multi-column unique constraint keep the default
-            // false, so they fall into the non-unique index group.
-            var idxCol = idxCols.AsEnumerable().FirstOrDefault( t => t.Field<string>( "INDEX_NAME" ) == row.Field<string>( "CONSTRAINT_NAME" ) );
-            if( idxCol != null ) {
+            // Every index-column row whose INDEX_NAME matches the constraint is flagged UNIQUE, so
+            // all columns of a multi-column unique constraint stay in one unique index group.
+            foreach( var idxCol in idxCols.AsEnumerable().Where( t => t.Field<string>( "INDEX_NAME" ) == row.Field<string>( "CONSTRAINT_NAME" ) ) ) {
                idxCol.SetField( "UNIQUE", true );
             }
          }
@@ -296,7 +310,7 @@ namespace TORLATIX.UniDataProvider.RDB
                                                ", tTo.UPDATE_RULE, tTo.DELETE_RULE, tPK.TABLE_NAME AS ToTable, tPK.COLUMN_NAME AS ToColumn, tPK.CONSTRAINT_NAME AS ToCONST_Name" +
                                                " FROM information_schema.referential_constraints AS[tTo]" +
                                                " JOIN information_schema.KEY_COLUMN_USAGE AS[tFrom] ON tTo.CONSTRAINT_NAME = tFrom.CONSTRAINT_NAME" +
-                                               " JOIN information_schema.KEY_COLUMN_USAGE AS[tPK] ON tTo.UNIQUE_CONSTRAINT_NAME = tPK.CONSTRAINT_NAME", m_con.Connection ) ) {
+                                               " JOIN information_schema.KEY_COLUMN_USAGE AS[tPK] ON tTo.UNIQUE_CONSTRAINT_NAME = tPK.CONSTRAINT_NAME AND tFrom.ORDINAL_POSITION = tPK.ORDINAL_POSITION", m_con.Connection ) ) {
 
             sda.Fill( reldt );
          }
@@ -310,12 +324,11 @@ namespace TORLATIX.UniDataProvider.RDB
          Dictionary<string, List<string>> uidxs = idxCols.AsEnumerable().Where( t => t.Field<bool>( "UNIQUE" ) ).GroupBy( t => t.Field<string>( "TABLE_NAME" ) )
             .ToDictionary( t => t.Key, t => t.Select( x => x.Field<string>( "CONSTRAINT_NAME" ) ).ToList() );
 
-         // Primary-key rows are recognised only by an index name starting with "PK_". ToDictionary
-         // keys on TABLE_NAME, so a table whose primary key spans two or more columns throws a
-         // duplicate-key exception. With a composite key, one row per key column shares the same
-         // table.
-         var rpk = idxCols.AsEnumerable().Where( t => !t.IsNull( "INDEX_NAME" ) && t.Field<string>( "INDEX_NAME" ).StartsWith( "PK_" ) )
-            .ToDictionary( t => t.Field<string>( "TABLE_NAME" ), t => new { COLUMN_NAME = t.Field<string>( "COLUMN_NAME" ), CONSTRAINT_NAME = t.Field<string>( "INDEX_NAME" ) } );
+         // Primary-key rows are recognised only by an index name starting with "PK_". Rows are
+         // grouped by TABLE_NAME, so a primary key spanning two or more columns gives one entry
+         // listing all its key columns.
+         var rpk = idxCols.AsEnumerable().Where( t => !t.IsNull( "INDEX_NAME" ) && t.Field<string>( "INDEX_NAME" ).StartsWith( "PK_" ) ).GroupBy( t => t.Field<string>( "TABLE_NAME" ) )
+            .ToDictionary( t => t.Key, t => new { COLUMN_NAMES = t.Select( x => x.Field<string>( "COLUMN_NAME" ) ).ToList(), CONSTRAINT_NAME = t.First().Field<string>( "INDEX_NAME" ) } );
 
          // Unique indexes other than the primary key, grouped as table, then index name, then
          // ordered column names. A null INDEX_NAME passes the filter here. It would fail as a
@@ -364,9 +377,8 @@ namespace TORLATIX.UniDataProvider.RDB
             foreach( var clr in grp.OrderBy( t => Convert.ToInt32( t["ORDINAL_POSITION"] ) ) ) {
                var sp = new UniSchemaProperty( so, clr.Field<string>( "COLUMN_NAME" ) );
                // The assignment inside the condition sets IsPrimaryKey and also tests it. When the
-               // table has no "PK_" index, rpkr is null and the name is compared with null, so no
-               // column is marked.
-               if( sp.IsPrimaryKey = sp.Name == rpkr?.COLUMN_NAME ) {
+               // table has no "PK_" index, rpkr is null, so no column is marked.
+               if( sp.IsPrimaryKey = rpkr != null && rpkr.COLUMN_NAMES.Contains( sp.Name ) ) {
                   so.PKConstraintName = rpkr.CONSTRAINT_NAME;
                }
                if( !clr.IsNull( "NUMERIC_PRECISION" ) ) {
@@ -421,7 +433,10 @@ namespace TORLATIX.UniDataProvider.RDB
             schema.SchemaObjects.Add( so );
          }
 
-         m_con.FinishUsing( u );
+         }
+         finally {
+            m_con.FinishUsing( u );
+         }
          schema.AutoSetCreationOrder();
          return schema;
       }
