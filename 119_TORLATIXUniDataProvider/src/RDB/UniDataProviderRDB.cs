@@ -290,6 +290,8 @@ namespace TORLATIX.UniDataProvider.RDB
         public override bool CreateSchema(UniSchema schema)
         {
             var conUsage = m_rdbHelper.StartUsing();
+            try
+            {
             using (var cmd = m_rdbHelper.Connection.CreateCommand())
             {
                 foreach (var obj in schema.SchemaObjects.OrderBy(t => t.CreationOrder).ToList())
@@ -304,9 +306,12 @@ namespace TORLATIX.UniDataProvider.RDB
                     }
                 }
             }
-            // Not reached if a statement throws, so the usage started above stays open in that
-            // case.
-            m_rdbHelper.FinishUsing(conUsage);
+            }
+            finally
+            {
+                // Also reached if a statement throws, so the usage started above is always finished.
+                m_rdbHelper.FinishUsing(conUsage);
+            }
             // Always true; failures show up only as exceptions.
             return true;
         }
@@ -319,6 +324,8 @@ namespace TORLATIX.UniDataProvider.RDB
         public override bool UpdateSchema(UniSchema newSchema, bool deleteKnowObsoleteObjects = false)
         {
             var conUsage = m_rdbHelper.StartUsing();
+            try
+            {
 
             // The current schema is loaded lazily and is not refreshed if it was cached earlier.
             if (Schema == null)
@@ -333,11 +340,12 @@ namespace TORLATIX.UniDataProvider.RDB
                 m_rdbHelper.DeleteKnownObsoleteTables(Schema.SchemaObjects.Where(t => newSchema.ObsoleteObjects.Contains(t.Name)));
             }
 
-            var result = m_rdbHelper.UpdateSchema(Schema, newSchema);
-
-            m_rdbHelper.FinishUsing(conUsage);
-
-            return result;
+            return m_rdbHelper.UpdateSchema(Schema, newSchema);
+            }
+            finally
+            {
+                m_rdbHelper.FinishUsing(conUsage);
+            }
         }
 
         #endregion Schema
