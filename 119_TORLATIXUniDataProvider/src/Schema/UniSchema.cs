@@ -105,8 +105,8 @@ namespace TORLATIX.UniDataProvider.Schema
         }
 
         /// <summary>
-        /// Comma-separated form of ObsoleteObjects for XML; null gives an empty list, and empty
-        /// entries are dropped before trimming, so "a,,b" becomes two names.
+        /// Comma-separated form of ObsoleteObjects for XML; null gives an empty list, and empty or
+        /// blank entries are dropped, so "a, ,b" becomes two names.
         /// </summary>
         public string KnownObsoleteObjectNames
         {
@@ -118,7 +118,7 @@ namespace TORLATIX.UniDataProvider.Schema
                 }
                 else
                 {
-                    ObsoleteObjects = value.Split(',').Where(t => (!string.IsNullOrEmpty(t))).Select(t => t.Trim()).ToList();
+                    ObsoleteObjects = value.Split(',').Where(t => (!string.IsNullOrWhiteSpace(t))).Select(t => t.Trim()).ToList();
                 }
             }
         }
@@ -146,22 +146,23 @@ namespace TORLATIX.UniDataProvider.Schema
             // exclusion below uses only the copy taken before the merge.
             this.ObsoleteObjects.AddRange(compareSchema.ObsoleteObjects);
 
-            // Names are upper-cased here, so the obsolete names are matched case-sensitively
-            // against these upper-case names and only remove entries that are written in upper
-            // case.
+            // Names are upper-cased here, and the obsolete names are upper-cased as well before
+            // they are matched against these names.
             List<string> thisObjectNames = this.SchemaObjects.Select(t => t.Name?.ToUpperInvariant()).ToList();
             List<string> compareObjectNames = compareSchema.SchemaObjects.Select(t => t.Name?.ToUpperInvariant()).ToList();
 
             knownObsoleteObjects.ForEach(t =>
             {
-                if (thisObjectNames.Contains(t)) { thisObjectNames.Remove(t); }
-                if (compareObjectNames.Contains(t)) { compareObjectNames.Remove(t); }
+                string u = t?.ToUpperInvariant();
+                if (thisObjectNames.Contains(u)) { thisObjectNames.Remove(u); }
+                if (compareObjectNames.Contains(u)) { compareObjectNames.Remove(u); }
             });
 
             if (compareObjectNames.All(t => thisObjectNames.Contains(t)))
             {
                 if (thisObjectNames.All(t => compareObjectNames.Contains(t)))
                 {
+                    bool hasExtraProperties = false;
                     foreach (string t in thisObjectNames)
                     {
                         var current = GetSchemaObject(t);
@@ -178,7 +179,7 @@ namespace TORLATIX.UniDataProvider.Schema
                                 // Same properties: go on to the next object. Extra properties here
                                 // only: this schema is newer.
                                 if (thisPropertyNames.All(x => comparePropertyNames.Contains(x))) { continue; };
-                                return true;
+                                hasExtraProperties = true;
                             }
                             else
                             {
@@ -186,7 +187,7 @@ namespace TORLATIX.UniDataProvider.Schema
                             }
                         }
                     }
-                    return true;
+                    return hasExtraProperties;
                 }
                 else
                 {
