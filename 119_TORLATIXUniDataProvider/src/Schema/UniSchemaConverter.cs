@@ -91,7 +91,7 @@ namespace TORLATIX.UniDataProvider.Schema
                                 // dependent side and its first dependent PropertyRef has this
                                 // property's name; only the first key column is compared, so
                                 // composite keys are read as one column.
-                                if (objPrincipal.GetAttribute("Role") != uniObject.Name && objDependent.ChildNodes[0].Attributes["Name"].Value == uniProp.Name)
+                                if (objPrincipal != null && objDependent != null && objPrincipal.GetAttribute("Role") != uniObject.Name && objDependent.ChildNodes[0].Attributes["Name"].Value == uniProp.Name)
                                 {
                                     uniProp.IsForeignKey = true;
                                     uniProp.FKConstraintName = eleRel.GetAttribute("Name");
