@@ -19,12 +19,14 @@ namespace TORLATIX.UniDataProvider.Schema
             int counter = 0;
 
             // A circular reference or a reference to a missing object means no object qualifies in
-            // a pass, and this loop never ends.
+            // a pass; the remaining objects are then placed in their list order.
             while (oldList.Count > 0)
             {
                 var addedObjects = newList.Select(t => t.Name).ToList();
                 addedObjects.Add(null);
-                var addObjects = oldList.Where(t => (!t.SchemaProperties.Any(x => x.IsForeignKey)) || t.SchemaProperties.All(x => addedObjects.Contains(x.RefersToObjectName))).ToList();
+                var addObjects = oldList.Where(t => (!t.SchemaProperties.Any(x => x.IsForeignKey)) || t.SchemaProperties.All(x => addedObjects.Contains(x.RefersToObjectName) || x.RefersToObjectName == t.Name)).ToList();
+                if (addObjects.Count == 0)
+                    addObjects = oldList.ToList();
 
                 addObjects.ForEach(t => t.CreationOrder = counter++);
                 addObjects.ForEach(t => oldList.Remove(t));
