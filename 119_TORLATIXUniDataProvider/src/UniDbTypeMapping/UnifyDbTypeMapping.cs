@@ -152,6 +152,8 @@ namespace TORLATIX.UniDataProvider.UniDbTypeMapping
                 ProviderType = UniDataProviderType.SqlServer,
                 Name = connection.GetType().FullName
             };
+            try
+            {
             connection.Open();
             DataTable schema = connection.GetSchema("DataTypes");
 
@@ -188,7 +190,11 @@ namespace TORLATIX.UniDataProvider.UniDbTypeMapping
             mapping = new UniDbMapping
                 {MapDbTypeName = "nvarchar", DataTypeName = "String", TextMaxLength = Int32.MaxValue};
             definition.Mappings.Add(mapping);
-            connection.Close();
+            }
+            finally
+            {
+                connection.Close();
+            }
             return definition;
         }
 
@@ -209,6 +215,8 @@ namespace TORLATIX.UniDataProvider.UniDbTypeMapping
                 IdentifierFormat = "\"{0}\"",
                 Name = connection.GetType().FullName
             };
+            try
+            {
             connection.Open();
             DataTable schema = connection.GetSchema("DataTypes");
 
@@ -245,7 +253,11 @@ namespace TORLATIX.UniDataProvider.UniDbTypeMapping
             mapping = new UniDbMapping
                 {MapDbTypeName = "nvarchar", DataTypeName = "String", TextMaxLength = Int32.MaxValue};
             definition.Mappings.Add(mapping);
-            connection.Close();
+            }
+            finally
+            {
+                connection.Close();
+            }
             return definition;
         }
 
