@@ -91,7 +91,7 @@ namespace TORLATIX.ValvaRia.Business
                 {
                     if (string.IsNullOrEmpty(item)) return null;
 
-                    foreach (var obj in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(BASECODE))))
+                    foreach (var obj in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(BASECODE))))
                     {
                         BASECODE bc = (BASECODE)obj.Entity;
                         if (bc.BC_Class_FK == _class && item.Equals(bc.BC_Item, StringComparison.OrdinalIgnoreCase))
@@ -114,7 +114,7 @@ namespace TORLATIX.ValvaRia.Business
                 {
                     if (string.IsNullOrEmpty(code)) return null;
 
-                    foreach (var obj in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(BASECODE))))
+                    foreach (var obj in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(BASECODE))))
                     {
                         BASECODE bc = (BASECODE)obj.Entity;
                         if (code.Equals(bc.BC_Code, StringComparison.OrdinalIgnoreCase) && bc.BC_Catalog_FK == catalog)

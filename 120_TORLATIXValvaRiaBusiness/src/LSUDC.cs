@@ -54,7 +54,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             // Pending changes in the context are searched first, so a class added or edited but
             // not yet saved is found by its description before the store is queried.
-            IEnumerable<ObjectStateEntry> added = ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(TORLATIX.ValvaRia.Data.EF.LSUDC)));
+            IEnumerable<ObjectStateEntry> added = ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(TORLATIX.ValvaRia.Data.EF.LSUDC)));
 
             foreach (var obj in added)
             {

@@ -123,7 +123,7 @@ namespace TORLATIX.ValvaRia.Business
 		public static LS FindByKey(WCUSEREntities ent, string key)
 		{
 			if(string.IsNullOrEmpty(key)) return null;
-			foreach(ObjectStateEntry r in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(LS))))
+			foreach(ObjectStateEntry r in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(LS))))
 			{
 				LS object1 = (LS)r.Entity;
 				if(key.Equals(object1.OBJ_Key, StringComparison.OrdinalIgnoreCase))
@@ -139,7 +139,7 @@ namespace TORLATIX.ValvaRia.Business
 		public static LS FindByProjectAndKey(WCUSEREntities ent, Guid project, string key)
 		{
 			if(string.IsNullOrEmpty(key)) return null;
-			foreach(ObjectStateEntry r in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(LS))))
+			foreach(ObjectStateEntry r in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(LS))))
 			{
 				LS objekts = (LS)r.Entity;
 				if(objekts.OBJ_Project_FK == project && key.Equals(objekts.OBJ_Key, StringComparison.OrdinalIgnoreCase))

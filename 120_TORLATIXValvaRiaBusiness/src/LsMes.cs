@@ -297,7 +297,7 @@ namespace TORLATIX.ValvaRia.Business
 
             //first look in the local collection
             foreach (var item in (((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(
-                                   EntityState.Added | EntityState.Modified | EntityState.Unchanged)
+                                   EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted)
                                    .Where(r => r.Entity.GetType().Equals(typeof(LSMES)))))
             {
                 LSMES dr = (LSMES)item.Entity;
@@ -341,7 +341,7 @@ namespace TORLATIX.ValvaRia.Business
 
             //first look in the local collection
             foreach (var item in (((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(
-                                   EntityState.Added | EntityState.Modified | EntityState.Unchanged)
+                                   EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted)
                                    .Where(r => r.Entity.GetType().Equals(typeof(LSMES)))))
             {
                 LSMES dr = (LSMES)item.Entity;

@@ -68,7 +68,7 @@ namespace TORLATIX.ValvaRia.Business
             /*
              * WORK OVER LOCAL SET . CHECK UPDATES TOO
              */
-            IEnumerable<ObjectStateEntry> objs = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Modified | EntityState.Added | EntityState.Unchanged);
+            IEnumerable<ObjectStateEntry> objs = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Modified | EntityState.Added | EntityState.Unchanged | EntityState.Deleted);
             foreach (ObjectStateEntry s in objs.Where(r => r.Entity.GetType().Equals(typeof(LSOBSMM))))
             {
                 LSOBSMM f = (LSOBSMM)s.Entity;
@@ -87,7 +87,7 @@ namespace TORLATIX.ValvaRia.Business
             /*
              * WORK OVER LOCAL SET . CHECK UPDATES TOO
              */
-            IEnumerable<ObjectStateEntry> objs = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Modified | EntityState.Added | EntityState.Unchanged);
+            IEnumerable<ObjectStateEntry> objs = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Modified | EntityState.Added | EntityState.Unchanged | EntityState.Deleted);
             foreach (ObjectStateEntry s in objs.Where(r => r.Entity.GetType().Equals(typeof(LSOBSMM))))
             {
                 LSOBSMM f = (LSOBSMM)s.Entity;

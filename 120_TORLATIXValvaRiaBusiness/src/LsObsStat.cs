@@ -607,7 +607,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			if(string.IsNullOrEmpty(type)) return null;
 
-			IEnumerable<ObjectStateEntry> entities = ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(Data.EF.LSOBSSTAT)));
+			IEnumerable<ObjectStateEntry> entities = ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(Data.EF.LSOBSSTAT)));
 			foreach(ObjectStateEntry ose in entities)
 			{
 				Data.EF.LSOBSSTAT nam = (Data.EF.LSOBSSTAT) ose.Entity;
@@ -626,7 +626,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			if (string.IsNullOrEmpty(type)) return null;
 
-			IEnumerable<ObjectStateEntry> entities = ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(Data.EF.LSOBSSTAT)));
+			IEnumerable<ObjectStateEntry> entities = ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(Data.EF.LSOBSSTAT)));
 			foreach (ObjectStateEntry ose in entities)
 			{
                 Data.EF.LSOBSSTAT nam = (Data.EF.LSOBSSTAT)ose.Entity;

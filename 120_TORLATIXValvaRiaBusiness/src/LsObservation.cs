@@ -103,7 +103,7 @@ namespace TORLATIX.ValvaRia.Business
             TORLATIX.ValvaRia.Data.EF.LSOBS Obj;
             
             System.Collections.Generic.IEnumerable<System.Data.Entity.Core.Objects.ObjectStateEntry> intEntries =  ent.ObjectStateManager
-                                                                                                            .GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added |System.Data.Entity.EntityState.Modified)
+                                                                                                            .GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added |System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Deleted)
                                                                                                             .Where(r => r.Entity.GetType().Equals(typeof(TORLATIX.ValvaRia.Data.EF.LSOBS)));
             foreach (System.Data.Entity.Core.Objects.ObjectStateEntry I in intEntries)
             {
@@ -129,7 +129,7 @@ namespace TORLATIX.ValvaRia.Business
             TORLATIX.ValvaRia.Data.EF.LSOBS Obj;
 
             System.Collections.Generic.IEnumerable<System.Data.Entity.Core.Objects.ObjectStateEntry> intEntries =  ent.ObjectStateManager
-                                                                                                            .GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added |System.Data.Entity.EntityState.Modified)
+                                                                                                            .GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added |System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Deleted)
                                                                                                             .Where(r => r.Entity.GetType().Equals(typeof(TORLATIX.ValvaRia.Data.EF.LSOBS)));
             foreach (System.Data.Entity.Core.Objects.ObjectStateEntry I in intEntries)
             {

@@ -122,7 +122,7 @@ namespace TORLATIX.ValvaRia.Business
             // Entries the context already tracks are searched first. This way an added or modified
             // field that is not saved yet is found before the database is asked. Only the first
             // caption match counts.
-            var q = from r in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified) where r.Entity.GetType().Equals(typeof(LSUDF)) select r;
+            var q = from r in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Deleted) where r.Entity.GetType().Equals(typeof(LSUDF)) select r;
             foreach (ObjectStateEntry o in q)
             {
                 u = (LSUDF)o.Entity;
@@ -155,7 +155,7 @@ namespace TORLATIX.ValvaRia.Business
         public static LSUDF FindByUserDefinedClassAndCaption(WCUSEREntities ent, Guid? udc, string caption)
         {
             LSUDF u;
-            var q = from r in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified) where r.Entity.GetType().Equals(typeof(LSUDF)) select r;
+            var q = from r in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Deleted) where r.Entity.GetType().Equals(typeof(LSUDF)) select r;
             foreach (ObjectStateEntry o in q)
             {
                 u = (LSUDF)o.Entity;
@@ -195,7 +195,7 @@ namespace TORLATIX.ValvaRia.Business
                 return null;
             }
 
-            var q = from r in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified) where r.Entity.GetType().Equals(typeof(LSUDF)) select r;
+            var q = from r in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Deleted) where r.Entity.GetType().Equals(typeof(LSUDF)) select r;
             foreach (ObjectStateEntry o in q)
             {
                 u = (LSUDF)o.Entity;

@@ -72,13 +72,12 @@ namespace TORLATIX.ValvaRia.Business {
       MNODUDC data_obj = null;
       // Pending entries in the context are searched first, so a class added but not yet saved is
       // found by description before the database is queried.
-      var added = from o in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified) where o.Entity.GetType().Equals(typeof(MNODUDC)) select o;
+      var added = from o in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted) where o.Entity.GetType().Equals(typeof(MNODUDC)) select o;
       IEnumerable<ObjectStateEntry> e = added;
       foreach (var o in e) {
         data_obj = (MNODUDC)o.Entity;
         if (data_obj.UDC_Description == (description)) {
-          // Deleted entries are never returned by the state filter above, so this branch only
-          // matters if that filter is widened to include Deleted.
+          // An entry deleted in this context but not yet saved is reported as gone.
           if (o.State == EntityState.Deleted) return null;
           else return data_obj;
         }

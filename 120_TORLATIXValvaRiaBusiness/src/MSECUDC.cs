@@ -74,7 +74,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             // Entries the context already tracks are searched first, so a class added or renamed
             // but not yet saved is found by its new description before the database is asked.
-            var objectStateEntry = ((System.Data.Entity.Core.Objects.ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(TORLATIX.ValvaRia.Data.EF.MSECUDC)));
+            var objectStateEntry = ((System.Data.Entity.Core.Objects.ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(TORLATIX.ValvaRia.Data.EF.MSECUDC)));
 
             foreach (var objectState in objectStateEntry)
             {

@@ -70,7 +70,7 @@ namespace TORLATIX.ValvaRia.Business
             // Null or empty column names return null before any search.
             if (string.IsNullOrEmpty(column)) return null;
 
-            foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(METACOL))))
+            foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(METACOL))))
             {
                 var e = (METACOL)entry.Entity;
 

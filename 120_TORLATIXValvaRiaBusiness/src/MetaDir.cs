@@ -152,7 +152,7 @@ namespace TORLATIX.ValvaRia.Business
             METADIR metadir;
             // Entities already tracked by the context are searched before the database, so an
             // entry added but not yet saved is still found.
-            foreach (ObjectStateEntry osentry in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(METADIR))))
+            foreach (ObjectStateEntry osentry in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(METADIR))))
             {
                 metadir = (METADIR)osentry.Entity;
                 if (key.Equals(metadir.MDIR_Key, StringComparison.OrdinalIgnoreCase))
@@ -179,7 +179,7 @@ namespace TORLATIX.ValvaRia.Business
             METADIR metadir;
             // Tracked entities are searched first, and the first match in either source is
             // returned.
-            foreach (ObjectStateEntry osentry in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(METADIR))))
+            foreach (ObjectStateEntry osentry in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(METADIR))))
             {
                 metadir = (METADIR)osentry.Entity;
                 if (serverOrPath.Equals(metadir.MDIR_ServerOrPath, StringComparison.OrdinalIgnoreCase))

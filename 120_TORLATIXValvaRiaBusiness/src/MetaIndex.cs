@@ -144,7 +144,7 @@ namespace TORLATIX.ValvaRia.Business
       {
         // Only Added, Modified and Unchanged entries are enumerated, so unsaved new or edited rows
         // are found before the database is queried. The first tracked match wins.
-        foreach (ObjectStateEntry objectStateEntry in (ent as ObjectContext).ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(BusinessData.METAIDX))))
+        foreach (ObjectStateEntry objectStateEntry in (ent as ObjectContext).ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(BusinessData.METAIDX))))
         {
           row = objectStateEntry.Entity as BusinessData.METAIDX;
           // The runtime type of objectIndex picks the columns: DateTime searches A, Int32 searches
@@ -213,7 +213,7 @@ namespace TORLATIX.ValvaRia.Business
     public static BusinessData.METAIDX FindByObjectReference(BusinessData.WCMETAEntities ent, Guid objTableDir, Guid objRef, Guid insTableDir, Guid insRef, Guid obsTableDir, Guid obsRef)
     {
       BusinessData.METAIDX row;
-      foreach (ObjectStateEntry objectStateEntry in (ent as ObjectContext).ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(BusinessData.METAIDX))))
+      foreach (ObjectStateEntry objectStateEntry in (ent as ObjectContext).ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(BusinessData.METAIDX))))
       {
         row = objectStateEntry.Entity as BusinessData.METAIDX;
         if (row.MI_ObjectTableDir_REF == objTableDir && row.MI_Object_REF == objRef && row.MI_InspTableDir_REF == insTableDir && row.MI_Insp_REF == insRef && row.MI_ObsTableDir_REF == obsTableDir && row.MI_Obs_REF == obsRef)

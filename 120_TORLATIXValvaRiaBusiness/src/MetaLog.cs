@@ -70,7 +70,7 @@ namespace TORLATIX.ValvaRia.Business
         public static METALOG FindByKey(WCMETAEntities ent, string key)
         {
             METALOG record;
-            foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(METALOG))))
+            foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(METALOG))))
             {
                 record = (METALOG)entry.Entity;
                 if (record.L_Key == key)

@@ -65,7 +65,7 @@ namespace TORLATIX.ValvaRia.Business
     {
       // Unsaved objects are checked first, so a key added in this context but not yet saved is
       // still found. OBJ_Key is matched across all projects, and the first tracked match wins.
-      foreach (ObjectStateEntry objectStateEntry in (ent as ObjectContext).ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(BusinessData.METAOBJ))))
+      foreach (ObjectStateEntry objectStateEntry in (ent as ObjectContext).ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(BusinessData.METAOBJ))))
       {
         BusinessData.METAOBJ row = objectStateEntry.Entity as BusinessData.METAOBJ;
         // A null key matches tracked rows whose OBJ_Key is null.
@@ -77,7 +77,7 @@ namespace TORLATIX.ValvaRia.Business
     }
     public static BusinessData.METAOBJ FindByProjectAndKey(BusinessData.WCMETAEntities ent, Guid project, String key)
     {
-      foreach (ObjectStateEntry objectStateEntry in (ent as ObjectContext).ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(BusinessData.METAOBJ))))
+      foreach (ObjectStateEntry objectStateEntry in (ent as ObjectContext).ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(BusinessData.METAOBJ))))
       {
         BusinessData.METAOBJ row = objectStateEntry.Entity as BusinessData.METAOBJ;
         // Both the project and the key must match. The same key may exist under other projects.

@@ -78,7 +78,7 @@ namespace TORLATIX.ValvaRia.Business
         public static METATRASH FindMetaTrashByTableDirAndRecord(WCMETAEntities ent, Guid tableDir, Guid record)
         {
             METATRASH trash;
-            foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(METATRASH))))
+            foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(METATRASH))))
             {
                 trash = (METATRASH)entry.Entity;
                 if (trash.T_TableDir_REF == tableDir && trash.T_Record_REF == record)

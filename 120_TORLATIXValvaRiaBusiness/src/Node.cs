@@ -274,7 +274,7 @@ namespace TORLATIX.ValvaRia.Business
             if (string.IsNullOrEmpty(key)) return null;
             // first try entity state manager collection
             foreach (var keyScan in ent.ObjectStateManager
-                .GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged)
+                .GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted)
                 .Where(r => r.Entity.GetType().Equals(typeof(NODE))))
             {
                 // Only tracked NODE entities reach this cast because the Where above filters on
@@ -283,10 +283,9 @@ namespace TORLATIX.ValvaRia.Business
                 // Keys are compared without regard to case, so "MH1" and "mh1" name the same node;
                 // the first tracked match wins and later duplicates are ignored.
                 if (!key.Equals(entry.OBJ_Key, System.StringComparison.OrdinalIgnoreCase)) continue;
-                // Entries in the Deleted state are never returned by GetObjectStateEntries with
-                // the Added, Modified and Unchanged filter, so this check cannot be true here; the
-                // match is returned as tracked, including unsaved Added nodes the database query
-                // below would miss.
+                // A node deleted in this context but not yet saved gives null; any other match is
+                // returned as tracked, including unsaved Added nodes the database query below
+                // would miss.
                 return keyScan.State == EntityState.Deleted ? null : entry;
             }
 
@@ -309,7 +308,7 @@ namespace TORLATIX.ValvaRia.Business
             if (string.IsNullOrEmpty(key)) return null;
             // first try entity state manager collection
             foreach (var keyScan in ent.ObjectStateManager
-                .GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged)
+                .GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted)
                 .Where(r => r.Entity.GetType().Equals(typeof(NODE))))
             {
                 var entry = (NODE) keyScan.Entity;
@@ -342,7 +341,7 @@ namespace TORLATIX.ValvaRia.Business
             if (string.IsNullOrEmpty(key)) return null;
             // first try entity state manager collection
             var entries = ent.ObjectStateManager
-                .GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged)
+                .GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted)
                 .Where(r => r.Entity.GetType().Equals(typeof(NODE)));
 
             // search in leg group

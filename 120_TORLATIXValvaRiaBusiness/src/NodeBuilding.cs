@@ -117,7 +117,7 @@ namespace TORLATIX.ValvaRia.Business {
       // Entities already tracked by the context are searched before the database, so an added or
       // modified building that is not yet saved is still found. Swapping this loop with the query
       // below would miss unsaved additions and return stale stored values for modified rows.
-      foreach (var target in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified)
+      foreach (var target in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted)
         .Where(r => r.Entity.GetType().Equals(typeof(NODBLDG)))) {
         NODBLDG tmp = (NODBLDG)target.Entity;
         // A null or empty key matches a building of any key. If several tracked entities match,

@@ -94,7 +94,7 @@ namespace TORLATIX.ValvaRia.Business
 
           // suche im ObjectContext Pool
           var entries = ((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(
-            System.Data.Entity.EntityState.Unchanged | EntityState.Added | EntityState.Modified);
+            System.Data.Entity.EntityState.Unchanged | EntityState.Added | EntityState.Modified | System.Data.Entity.EntityState.Deleted);
           // Only entities already tracked by this context are searched here, so covers that are
           // added or modified but not yet saved are found before the database is asked.
           var pool = entries.Where(r => r.Entity.GetType().Equals(typeof(NODCOVER)));

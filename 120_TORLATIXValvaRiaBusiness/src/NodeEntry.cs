@@ -133,7 +133,7 @@ namespace TORLATIX.ValvaRia.Business
             NODENTRY rec = null;
 
             // Look in the current DATA CONTEXT first
-            foreach (ObjectStateEntry cr in ent.ObjectStateManager.GetObjectStateEntries( EntityState.Modified | EntityState.Added | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(NODENTRY))))
+            foreach (ObjectStateEntry cr in ent.ObjectStateManager.GetObjectStateEntries( EntityState.Modified | EntityState.Added | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(NODENTRY))))
             {
                 rec = (NODENTRY)cr.Entity;
                 // The node must be equal. The type is compared without regard to case.

@@ -129,7 +129,7 @@ namespace TORLATIX.ValvaRia.Business
             // context but not yet saved are found as well.
             foreach (var found in
                 ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState
-                      .Added | System.Data.Entity.EntityState.Modified)
+                      .Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Deleted)
                    .Where(r => r.Entity.GetType().Equals(typeof(Data.EF.NODMES))))
             {
                 var obj = (Data.EF.NODMES)found.Entity;
@@ -139,9 +139,8 @@ namespace TORLATIX.ValvaRia.Business
                     {
                         if ((date.HasValue ? (date == obj.MES_Date) : true))
                         {
-                            // Only Added and Modified entries are enumerated, so this Deleted
-                            // check is never true here; a match found in the tracked entries is
-                            // returned before the database is queried, so unsaved edits take
+                            // A match deleted in this context gives null; any other match found
+                            // in the tracked entries is returned before the database is queried, so unsaved edits take
                             // precedence over stored rows.
                             return found.State == System.Data.Entity.EntityState.Deleted ? null : obj;
                         }
@@ -170,7 +169,7 @@ namespace TORLATIX.ValvaRia.Business
 
             foreach (var found in
                 ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState
-                      .Added | System.Data.Entity.EntityState.Modified)
+                      .Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Deleted)
                    .Where(r => r.Entity.GetType().Equals(typeof(Data.EF.NODMES))))
             {
                 var obj = (Data.EF.NODMES)found.Entity;

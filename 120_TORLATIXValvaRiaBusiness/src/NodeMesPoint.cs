@@ -90,9 +90,8 @@ namespace TORLATIX.ValvaRia.Business
         /// </summary>
         public static NODMP FindByMeasurementAndNumberAndOrState(WCUSEREntities ent, Guid measurement, int number, int? state)
         {
-            // Deleted entries are left out of this state filter, so the Deleted check on the
-            // result never matches here.
-            var mp = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged)
+            // A point deleted in this context but not yet saved gives null.
+            var mp = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted)
                 .Where(r => (r.Entity).GetType().Equals(typeof(NODMP)))
                 .FirstOrDefault(r =>
                     ((NODMP)r.Entity).MP_Measurement_FK == measurement &&
@@ -113,7 +112,7 @@ namespace TORLATIX.ValvaRia.Business
         /// </summary>
         public static NODMP FindByMeasurementAndPoint(WCUSEREntities ent, Guid measurement, decimal? x, decimal? y, decimal? z)
         {
-            var mp = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged)
+            var mp = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted)
                 .Where(r => (r.Entity).GetType().Equals(typeof(NODMP)))
                 .FirstOrDefault(r =>
                     ((NODMP)r.Entity).MP_Measurement_FK == measurement &&

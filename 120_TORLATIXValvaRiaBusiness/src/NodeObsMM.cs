@@ -87,7 +87,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             if (String.IsNullOrEmpty(fileName)) return null;
             // If exist a tracked NODOBSMM in the context, use IT!!! Otherwise FindFirst in DB!!!
-            foreach (ObjectStateEntry o in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged))
+            foreach (ObjectStateEntry o in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted))
             {
                 if (o.Entity.GetType().Equals(typeof(NODOBSMM)))
                 {
@@ -112,7 +112,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             if (String.IsNullOrEmpty(fileName)) return null;
             // If exist a tracked NODOBSMM in the context, use IT!!! Otherwise FindFirst in DB!!!
-            foreach (ObjectStateEntry o in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged))
+            foreach (ObjectStateEntry o in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted))
             {
                 if (o.Entity.GetType().Equals(typeof(NODOBSMM)))
                 {

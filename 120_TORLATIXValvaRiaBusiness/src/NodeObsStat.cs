@@ -93,7 +93,7 @@ namespace TORLATIX.ValvaRia.Business
             if( String.IsNullOrEmpty(type) ) return null;
 
             // enthält ent? dann diese Daten übernehmen!
-            foreach (ObjectStateEntry o in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(NODOBSSTAT))))
+            foreach (ObjectStateEntry o in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(NODOBSSTAT))))
             {
                 NODOBSSTAT nob = (NODOBSSTAT)o.Entity;
                 if (type.Equals(nob.OS_Type, StringComparison.OrdinalIgnoreCase))
@@ -118,7 +118,7 @@ namespace TORLATIX.ValvaRia.Business
             if (String.IsNullOrEmpty(type)) return null;
 
             // enthält ent? dann diese Daten übernehmen!
-            foreach (ObjectStateEntry o in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(NODOBSSTAT))))
+            foreach (ObjectStateEntry o in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(NODOBSSTAT))))
             {
                 NODOBSSTAT nob = (NODOBSSTAT)o.Entity;
                 if (nob.OS_Observation_FK == observation && type.Equals(nob.OS_Type, StringComparison.OrdinalIgnoreCase))

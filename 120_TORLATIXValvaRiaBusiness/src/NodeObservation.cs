@@ -156,7 +156,7 @@ namespace TORLATIX.ValvaRia.Business
         public static MDL.NODOBS FindByDepthAndOrOpCode(MDL.WCUSEREntities ent, decimal? depth, string opCode)
         {
             MDL.NODOBS obs = null;
-            foreach (ObjectStateEntry entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => (r.Entity.GetType().Equals(typeof(MDL.NODOBS)))))
+            foreach (ObjectStateEntry entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => (r.Entity.GetType().Equals(typeof(MDL.NODOBS)))))
             {
                 obs = (MDL.NODOBS)entry.Entity;
                 if ((!depth.HasValue || obs.OBS_Depth == depth) &&
@@ -175,7 +175,7 @@ namespace TORLATIX.ValvaRia.Business
         public static MDL.NODOBS FindByInspectionAndDepthAndOrOpCode(MDL.WCUSEREntities ent, Guid inspection, decimal? depth, string opCode)
         {
             MDL.NODOBS obs = null;
-            foreach (ObjectStateEntry entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => (r.Entity.GetType().Equals(typeof(MDL.NODOBS)))))
+            foreach (ObjectStateEntry entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => (r.Entity.GetType().Equals(typeof(MDL.NODOBS)))))
             {
                 obs = (MDL.NODOBS)entry.Entity;
                 if (obs.OBS_Inspection_FK == inspection &&
@@ -198,7 +198,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             MDL.NODOBS obs = null;
             if (opCode == null) opCode = ""; if (text == null) text = ""; if (memo == null) memo = "";
-            foreach (ObjectStateEntry entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => (r.Entity.GetType().Equals(typeof(MDL.NODOBS)))))
+            foreach (ObjectStateEntry entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => (r.Entity.GetType().Equals(typeof(MDL.NODOBS)))))
             {
                 obs = (MDL.NODOBS)entry.Entity;
                 if (obs.OBS_Inspection_FK == inspection && obs.OBS_Depth == depth && opCode.Equals(obs.OBS_OpCode, StringComparison.OrdinalIgnoreCase) && text.Equals(obs.OBS_Observation, StringComparison.OrdinalIgnoreCase) && memo.Equals(obs.OBS_Memo, StringComparison.OrdinalIgnoreCase)) return entry.State == EntityState.Deleted ? null : obs;

@@ -255,7 +255,7 @@ namespace TORLATIX.ValvaRia.Business
             NODPART rec = null;
 
             // Look in the current DATA CONTEXT first
-            foreach (ObjectStateEntry cr in ent.ObjectStateManager.GetObjectStateEntries( EntityState.Modified | EntityState.Added | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(NODPART))))
+            foreach (ObjectStateEntry cr in ent.ObjectStateManager.GetObjectStateEntries( EntityState.Modified | EntityState.Added | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(NODPART))))
             {
                 rec = (NODPART)cr.Entity;
                 // The node must match exactly. The type is compared without regard to case.

@@ -91,7 +91,7 @@ namespace TORLATIX.ValvaRia.Business
       // now lets find the local object first ....
       foreach (ObjectStateEntry osentry in ((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged |
             EntityState.Added |
-            EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(NODREP))))
+            EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(NODREP))))
       {
         NODREP entity = (NODREP)osentry.Entity;
 
@@ -123,7 +123,7 @@ namespace TORLATIX.ValvaRia.Business
       // now lets find the local object first ....
       foreach (ObjectStateEntry osentry in ((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged |
             EntityState.Added |
-            EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(NODREP))))
+            EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(NODREP))))
       {
         NODREP entity = (NODREP)osentry.Entity;
 
@@ -153,7 +153,7 @@ namespace TORLATIX.ValvaRia.Business
       // now lets find the local object first ....
       foreach (ObjectStateEntry osentry in ((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged |
             EntityState.Added |
-            EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(NODREP))))
+            EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(NODREP))))
       {
         NODREP entity = (NODREP)osentry.Entity;
 
@@ -181,7 +181,7 @@ namespace TORLATIX.ValvaRia.Business
       // now lets find the local object first ....
       foreach (ObjectStateEntry osentry in ((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged |
             EntityState.Added |
-            EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(NODREP))))
+            EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(NODREP))))
       {
         NODREP entity = (NODREP)osentry.Entity;
 

@@ -110,7 +110,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             if (String.IsNullOrEmpty(type)) return null;
             // If exist a tracked NODSTAT in the context, use IT!!! Otherwise FindFirst in DB!!!
-            foreach (ObjectStateEntry o in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged))
+            foreach (ObjectStateEntry o in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted))
             {
                 if (o.Entity.GetType().Equals(typeof(NODSTAT)))
                 {
@@ -134,7 +134,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             if (String.IsNullOrEmpty(type)) return null;
             // If exist a tracked NODSTAT in the context, use IT!!! Otherwise FindFirst in DB!!!
-            foreach (ObjectStateEntry o in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged))
+            foreach (ObjectStateEntry o in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted))
             {
                 if (o.Entity.GetType().Equals(typeof(NODSTAT)))
                 {

@@ -72,7 +72,7 @@ namespace TORLATIX.ValvaRia.Business
 
             // Entities already tracked by the context are checked first, so unsaved added or
             // modified classes are found before the database is queried.
-            foreach (ObjectStateEntry             entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(global::TORLATIX.ValvaRia.Data.EF.NODUDC))))
+            foreach (ObjectStateEntry             entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(global::TORLATIX.ValvaRia.Data.EF.NODUDC))))
             {
                 newObj = (EF.NODUDC)entry.Entity;
                 // Only the first tracked entity with this description is considered; the database

@@ -151,7 +151,7 @@ namespace TORLATIX.ValvaRia.Business
 
         public static NODUDF FindByCaption(WCUSEREntities ent, string caption)
         {
-            var r = from o in ((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified)
+            var r = from o in ((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted)
                     where o.Entity.GetType().Equals(typeof(NODUDF))
                     select o;
             foreach (var o in r)
@@ -178,7 +178,7 @@ namespace TORLATIX.ValvaRia.Business
 
         public static NODUDF FindByUserDefinedClassAndCaption(WCUSEREntities ent, Guid? udc, string caption)
         {
-            var r = from o in ((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified)
+            var r = from o in ((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted)
                     where o.Entity.GetType().Equals(typeof(NODUDF))
                     select o;
             foreach (var o in r)
@@ -209,7 +209,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             if (String.IsNullOrEmpty(caption)) return null;
 
-            var r = from o in ((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified)
+            var r = from o in ((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted)
                     where o.Entity.GetType().Equals(typeof(NODUDF))
                     select o;
             foreach (var o in r)

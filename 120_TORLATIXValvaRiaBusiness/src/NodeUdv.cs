@@ -146,7 +146,7 @@ namespace TORLATIX.ValvaRia.Business
             // falls ein Objekt vorhanden ist, wird dieses zurückgegeben ohne die DB zu durchsuchen:
             //##################################################################################
 
-            IEnumerable<ObjectStateEntry> rObjList = ((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged);
+            IEnumerable<ObjectStateEntry> rObjList = ((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted);
             IEnumerable<ObjectStateEntry> rResultObjList = rObjList.Where(r => r.Entity.GetType().Equals(typeof(NODUDV)));
             foreach (ObjectStateEntry rItem in rResultObjList)
             {

@@ -127,7 +127,7 @@ namespace TORLATIX.ValvaRia.Business
 
 			//Check inserted and modified objects for search result
 			foreach (ObjectStateEntry objEntry in ent.ObjectStateManager
-							.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified)
+							.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted)
 							.Where(r => typeof(OBJFUNC).Equals(r.Entity.GetType())))
 			{
 				OBJFUNC objFunc = (OBJFUNC)objEntry.Entity;
@@ -159,7 +159,7 @@ namespace TORLATIX.ValvaRia.Business
 
 			//Check inserted and modified objects for search result
 			foreach (ObjectStateEntry objEntry in ent.ObjectStateManager
-							.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified)
+							.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted)
 							.Where(r => typeof(OBJFUNC).Equals(r.Entity.GetType())))
 			{
 				OBJFUNC objProg = (OBJFUNC)objEntry.Entity;

@@ -64,7 +64,7 @@ namespace TORLATIX.ValvaRia.Business {
 		public static OPFUNC FindByTypeFlag(WCMETAEntities ent, int typeFlag) {
 			// look first at objects already loaded in context
 			IEnumerable<ObjectStateEntry> entries = ent.ObjectStateManager
-				.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified)
+				.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted)
 				.Where(r => r.Entity.GetType().Equals(typeof(OPFUNC)));
 			foreach (ObjectStateEntry entry in entries) {
 				OPFUNC item = (OPFUNC)entry.Entity;
@@ -89,7 +89,7 @@ namespace TORLATIX.ValvaRia.Business {
 			if (string.IsNullOrEmpty(function)) return null;
 			// look first at objects already loaded in context
 			IEnumerable<ObjectStateEntry> entries = ent.ObjectStateManager
-				.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified)
+				.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted)
 				.Where(r => r.Entity.GetType().Equals(typeof(OPFUNC)));
 			foreach (ObjectStateEntry entry in entries) {
 				OPFUNC item = (OPFUNC)entry.Entity;

@@ -98,9 +98,8 @@ namespace TORLATIX.ValvaRia.Business
             if (string.IsNullOrEmpty(dataType) || string.IsNullOrEmpty(placeholder)) return null;
 
             // Pending changes are scanned before the store query, so records added or edited in
-            // this context but not yet saved are found first. Only Added, Unchanged and Modified
-            // entries are requested, so the Deleted check below never matches.
-            foreach (ObjectStateEntry staEnt in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Modified).Where(r => (r.Entity).GetType().Equals(typeof(PARAM))))
+            // this context but not yet saved are found first, and records deleted in it give null.
+            foreach (ObjectStateEntry staEnt in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Deleted).Where(r => (r.Entity).GetType().Equals(typeof(PARAM))))
             {
                 PARAM obj = (PARAM)staEnt.Entity;
                 if (obj.PARAM_Catalog_FK == catalog)

@@ -49,13 +49,12 @@ namespace TORLATIX.ValvaRia.Business
         {
             // Unsaved parameter types for the catalog and type flag are matched first, so the
             // tracked instance wins over the stored row.
-            foreach (ObjectStateEntry x in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(EF.PT))))
+            foreach (ObjectStateEntry x in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(EF.PT))))
             {
                 EF.PT obj = (EF.PT)x.Entity;
 
                 if (obj.PT_Catalog_FK == catalog && obj.PT_TypeFlag == typeFlag)
                 {
-                    // Deleted entries never reach here because of the state filter above.
                     if (x.State == EntityState.Deleted)
                         return null;
                     else

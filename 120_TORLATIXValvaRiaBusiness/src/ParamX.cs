@@ -126,7 +126,7 @@ namespace TORLATIX.ValvaRia.Business
             // saved are returned, and no duplicate is created for the same base code and
             // parameter.
             foreach (ObjectStateEntry s in
-                             ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(PARAMX))))
+                             ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(PARAMX))))
             {
                 PARAMX e = (PARAMX)(s.Entity);
                 if (e.PX_BaseCode_FK == basecode && e.PX_Param_FK == param)
@@ -157,7 +157,7 @@ namespace TORLATIX.ValvaRia.Business
             // Same pattern as FindByBaseCodeAndParam, but keyed on the char extension. A record is
             // found only by the owner field it actually has set.
             foreach (ObjectStateEntry s in
-                             ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(PARAMX))))
+                             ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(PARAMX))))
             {
                 PARAMX e = (PARAMX)(s.Entity);
                 if (e.PX_CharExt_FK == charext && e.PX_Param_FK == param)

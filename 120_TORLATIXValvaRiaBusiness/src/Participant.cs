@@ -138,7 +138,7 @@ namespace TORLATIX.ValvaRia.Business
 
             // Entities already tracked by the context are checked first, so a participant added
             // but not saved is found before the database query runs.
-            foreach (var ose in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(PARTICIPANT))))
+            foreach (var ose in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(PARTICIPANT))))
             {
                 PARTICIPANT p = (PARTICIPANT)ose.Entity;
 
@@ -160,7 +160,7 @@ namespace TORLATIX.ValvaRia.Business
             if (string.IsNullOrEmpty(name) && string.IsNullOrEmpty(address) && string.IsNullOrEmpty(city))
                 return null;
 
-            foreach (var ose in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(PARTICIPANT))))
+            foreach (var ose in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(PARTICIPANT))))
             {
                 PARTICIPANT p = (PARTICIPANT)ose.Entity;
 

@@ -125,7 +125,7 @@ namespace TORLATIX.ValvaRia.Business {
 		/// </summary>
 		public static PITSTD FindByKey(WCMETAEntities ent, string key) {
 			if(string.IsNullOrEmpty(key)) return null;
-			foreach(ObjectStateEntry ose in ((ObjectContext)(object)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r =>((object)r.Entity).GetType().Equals(typeof(PITSTD)))) {
+			foreach(ObjectStateEntry ose in ((ObjectContext)(object)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r =>((object)r.Entity).GetType().Equals(typeof(PITSTD)))) {
 				PITSTD obj = (PITSTD)(object)ose.Entity;
 				// Case-insensitive ordinal match. With duplicate keys, the first tracked entity
 				// enumerated is returned.
@@ -286,7 +286,7 @@ namespace TORLATIX.ValvaRia.Business {
 		/// entities are searched before the database.
 		/// </summary>
 		public static INTERFACE FindByKeyAndOrType(WCMETAEntities ent, string key, string type) {
-			foreach(ObjectStateEntry ose in ((ObjectContext)(object)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r =>((object)r.Entity).GetType().Equals(typeof(INTERFACE)))) {
+			foreach(ObjectStateEntry ose in ((ObjectContext)(object)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r =>((object)r.Entity).GetType().Equals(typeof(INTERFACE)))) {
 				INTERFACE obj = (INTERFACE)(object)ose.Entity;
 				// Non-empty key and type are each compared case-insensitively. Both must match for
 				// a tracked entity to be returned.
@@ -652,7 +652,7 @@ namespace TORLATIX.ValvaRia.Business {
 		/// </summary>
 		public static PACKER FindByKey(WCMETAEntities ent, string key) {
 			if(string.IsNullOrEmpty(key)) return null;
-			foreach(ObjectStateEntry ose in ((ObjectContext)(object)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r =>((object)r.Entity).GetType().Equals(typeof(PACKER)))) {
+			foreach(ObjectStateEntry ose in ((ObjectContext)(object)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r =>((object)r.Entity).GetType().Equals(typeof(PACKER)))) {
 				PACKER obj = (PACKER)(object)ose.Entity;
 				// Case-insensitive ordinal match. A tracked match wins over stored rows.
 				if(key.Equals(obj.PAC_Key, StringComparison.OrdinalIgnoreCase)) {
@@ -670,7 +670,7 @@ namespace TORLATIX.ValvaRia.Business {
 		/// </summary>
 		public static PACKER FindByParticipantAndKey(WCMETAEntities ent, Guid participant, string key) {
 			if(string.IsNullOrEmpty(key)) return null;
-			foreach(ObjectStateEntry ose in ((ObjectContext)(object)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r =>((object)r.Entity).GetType().Equals(typeof(PACKER)))) {
+			foreach(ObjectStateEntry ose in ((ObjectContext)(object)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r =>((object)r.Entity).GetType().Equals(typeof(PACKER)))) {
 				PACKER obj = (PACKER)(object)ose.Entity;
 				// The manufacturer is compared exactly; the key is compared case-insensitively.
 				if(obj.PAC_Manufacturer_FK == participant && 

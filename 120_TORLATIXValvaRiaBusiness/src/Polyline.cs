@@ -109,7 +109,7 @@ namespace TORLATIX.ValvaRia.Business {
 			if (string.IsNullOrEmpty(key) || string.IsNullOrEmpty(type)) { return null; }
 
 			// look for existing added Entity first
-			var entities = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(EF.POLYLINE)));
+			var entities = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(EF.POLYLINE)));
 			foreach (var i in entities) {
 				var child = (EF.POLYLINE)i.Entity;
 				if (
@@ -132,7 +132,7 @@ namespace TORLATIX.ValvaRia.Business {
 			if (!leg.HasValue && (string.IsNullOrEmpty(key) || string.IsNullOrEmpty(type))) { return null; }
 
 			// look for existing added Entity first
-			var entities = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(EF.POLYLINE)));
+			var entities = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(EF.POLYLINE)));
 			foreach (var i in entities) {
 				var child = (EF.POLYLINE)i.Entity;
 				if (

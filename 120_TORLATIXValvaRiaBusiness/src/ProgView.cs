@@ -90,13 +90,11 @@ namespace TORLATIX.ValvaRia.Business
 
 			// Tracked entities are searched before the database so unsaved views are found; the
 			// key match ignores case.
-			foreach (var p in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(PROGVIEW))))
+			foreach (var p in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(PROGVIEW))))
 			{
 				PROGVIEW o = (PROGVIEW)p.Entity;
 				if (key.Equals(o.PV_Key, StringComparison.OrdinalIgnoreCase))
 				{
-					// Only Added, Modified and Unchanged entries are enumerated, so this Deleted
-					// check cannot match here.
 					if (p.State == System.Data.Entity.EntityState.Deleted)
 						return null;
 
@@ -117,7 +115,7 @@ namespace TORLATIX.ValvaRia.Business
 			if (string.IsNullOrEmpty(key))
 				return null;
 
-			foreach (var p in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(PROGVIEW))))
+			foreach (var p in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(PROGVIEW))))
 			{
 				PROGVIEW o = (PROGVIEW)p.Entity;
 				if (o.PV_Program_FK == program && key.Equals(o.PV_Key, StringComparison.OrdinalIgnoreCase))

@@ -64,13 +64,11 @@ namespace TORLATIX.ValvaRia.Business
 
 			// Pending entries in the context are checked first so that unsaved additions and edits
 			// are found before the database query, which cannot see them.
-			foreach (var p in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(PROGRAM))))
+			foreach (var p in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(PROGRAM))))
 			{
 				PROGRAM o = (PROGRAM)p.Entity;
 				if (key.Equals(o.PROG_Key, StringComparison.OrdinalIgnoreCase))
 				{
-					// Deleted entries are not among the requested states, so this branch never
-					// fires as written and a deleted match is simply skipped.
 					if (p.State == System.Data.Entity.EntityState.Deleted)
 						return null;
 
@@ -88,7 +86,7 @@ namespace TORLATIX.ValvaRia.Business
 		/// </summary>
 		public static PROGRAM FindByOrdinal(WCSYSEntities ent, int ordinal)
 		{
-			foreach (var p in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(PROGRAM))))
+			foreach (var p in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(PROGRAM))))
 			{
 				PROGRAM o = (PROGRAM)p.Entity;
 				if (o.PROG_Ordinal_REF == ordinal)

@@ -158,7 +158,7 @@ namespace TORLATIX.ValvaRia.Business
             // Entities tracked by the context are checked first, so a project added but not yet
             // saved is found before the database is queried. Only the first tracked PROJECT entry
             // is considered.
-            foreach (ObjectStateEntry objectStateEntry in ((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => ((object)r.Entity).GetType().Equals(typeof(PROJECT))))
+            foreach (ObjectStateEntry objectStateEntry in ((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => ((object)r.Entity).GetType().Equals(typeof(PROJECT))))
             {
                 PROJECT entity = (PROJECT)objectStateEntry.Entity;
                 return objectStateEntry.State == EntityState.Deleted ? (PROJECT)null : entity;
@@ -172,7 +172,7 @@ namespace TORLATIX.ValvaRia.Business
             // A null or empty key returns null without touching the context or the database.
             if (string.IsNullOrEmpty(key))
                 return (PROJECT)null;
-            foreach (ObjectStateEntry objectStateEntry in ((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => ((object)r.Entity).GetType().Equals(typeof(PROJECT))))
+            foreach (ObjectStateEntry objectStateEntry in ((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => ((object)r.Entity).GetType().Equals(typeof(PROJECT))))
             {
                 PROJECT entity = (PROJECT)objectStateEntry.Entity;
                 // Keys are matched case-insensitively, so "Main" finds an entity keyed "MAIN".

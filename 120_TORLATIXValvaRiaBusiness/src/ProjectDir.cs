@@ -243,7 +243,7 @@ namespace TORLATIX.ValvaRia.Business
             // Entries tracked by this context are searched first, so an entry that was added or
             // changed but not yet saved is found, and its tracked key wins over the stored value.
             // Both searches ignore case, so "Alpha" and "ALPHA" count as the same key.
-            foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(PROJDIR))))
+            foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(PROJDIR))))
             {
                 var row = (PROJDIR)entry.Entity;
                 if (key.Equals(row.PDIR_Key, StringComparison.OrdinalIgnoreCase))
@@ -279,7 +279,7 @@ namespace TORLATIX.ValvaRia.Business
 
             // Same order as FindByKey: unsaved tracked entries first, then the database. Key and
             // type are both compared without regard to case.
-            foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(PROJDIR))))
+            foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(PROJDIR))))
             {
                 var row = (PROJDIR)entry.Entity;
                 if (key.Equals(row.PDIR_Key, StringComparison.OrdinalIgnoreCase) && type.Equals(row.PDIR_Type, StringComparison.OrdinalIgnoreCase))
@@ -312,7 +312,7 @@ namespace TORLATIX.ValvaRia.Business
                 return null;
             }
 
-            foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(PROJDIR))))
+            foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(PROJDIR))))
             {
                 var row = (PROJDIR)entry.Entity;
                 // An empty service acts as a wildcard, both here and in the database query below.

@@ -56,7 +56,7 @@ namespace TORLATIX.ValvaRia.Business
             // Tracked entries are searched before the database, so a history row added or changed
             // in this context but not yet saved is found, and its tracked values take precedence
             // over stored ones.
-            foreach (ObjectStateEntry lCurEntity in ent.ObjectStateManager.GetObjectStateEntries((EntityState.Unchanged | EntityState.Added | EntityState.Modified)).Where(r => r.Entity.GetType().Equals(typeof(Data.EF.PROJHIST))))
+            foreach (ObjectStateEntry lCurEntity in ent.ObjectStateManager.GetObjectStateEntries((EntityState.Unchanged | EntityState.Added | EntityState.Modified) | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(Data.EF.PROJHIST))))
             {
                 Data.EF.PROJHIST lRow = (Data.EF.PROJHIST)lCurEntity.Entity;
                 if (type.Equals(lRow.H_Type, StringComparison.OrdinalIgnoreCase))
@@ -88,7 +88,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             // Same lookup as FindByTypeAndDate, narrowed to one project: tracked entries first,
             // then stored rows.
-            foreach (ObjectStateEntry lCurEntity in ent.ObjectStateManager.GetObjectStateEntries((EntityState.Unchanged | EntityState.Added | EntityState.Modified)).Where(r => r.Entity.GetType().Equals(typeof(Data.EF.PROJHIST))))
+            foreach (ObjectStateEntry lCurEntity in ent.ObjectStateManager.GetObjectStateEntries((EntityState.Unchanged | EntityState.Added | EntityState.Modified) | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(Data.EF.PROJHIST))))
             {
                 Data.EF.PROJHIST lRow = (Data.EF.PROJHIST)lCurEntity.Entity;
                 if (lRow.H_Project_FK== project && type.Equals(lRow.H_Type, StringComparison.OrdinalIgnoreCase))

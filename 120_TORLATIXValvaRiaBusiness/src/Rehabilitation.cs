@@ -68,7 +68,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             REHABILITATION itm;
 
-            foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(REHABILITATION))))
+            foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(REHABILITATION))))
             {
                 itm = (REHABILITATION)entry.Entity;
 

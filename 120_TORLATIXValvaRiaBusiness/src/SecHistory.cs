@@ -96,7 +96,7 @@ namespace TORLATIX.ValvaRia.Business
             // The pending changes are searched first so that entries added but not yet saved are
             // found, and so that edited values win over stored ones. Only exact SECHIST entities
             // count; the cast below depends on this type filter.
-            foreach (ObjectStateEntry report in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(
+            foreach (ObjectStateEntry report in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(
                 r => r.Entity.GetType().Equals(typeof(SECHIST))))
             {
                 locger = (SECHIST)report.Entity;
@@ -105,9 +105,7 @@ namespace TORLATIX.ValvaRia.Business
                     (locger.H_EnteringDate == enteringDate)
                 )
                 {
-                    // Never true here: the entry filter above only admits Unchanged, Added and
-                    // Modified states, so a Deleted entry is skipped and the search falls through
-                    // to the database query.
+                    // A report deleted in this context but not yet saved gives null.
                     if (report.State == EntityState.Deleted) return null;
                     return locger;
                 }
@@ -136,7 +134,7 @@ namespace TORLATIX.ValvaRia.Business
             if (string.IsNullOrEmpty(type)) return null;
             // Within context?
             SECHIST locger;
-            foreach (ObjectStateEntry report in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(
+            foreach (ObjectStateEntry report in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(
                 r => r.Entity.GetType().Equals(typeof(SECHIST))))
             {
                 locger = (SECHIST)report.Entity;
@@ -147,8 +145,7 @@ namespace TORLATIX.ValvaRia.Business
                     (locger.H_EnteringDate == enteringDate)
                 )
                 {
-                    // As above, this is unreachable given the state filter, so deleted tracked
-                    // entries fall through to the database query.
+                    // As above, a report deleted in this context gives null.
                     if (report.State == EntityState.Deleted) return null;
                     return locger;
                 }

@@ -289,7 +289,7 @@ namespace TORLATIX.ValvaRia.Business
 
       // look for SECINSP in the context first
       foreach (var r in
-        ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Unchanged | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(SECINSP))))
+        ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Unchanged | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(SECINSP))))
       {
         var obj = (SECINSP)r.Entity;
 
@@ -335,7 +335,7 @@ namespace TORLATIX.ValvaRia.Business
 
       // look for SECINSP in the context first
       foreach (var r in
-        ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Unchanged | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(SECINSP))))
+        ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Unchanged | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(SECINSP))))
       {
         var obj = (SECINSP)r.Entity;
 

@@ -96,7 +96,7 @@ namespace TORLATIX.ValvaRia.Business
         public static SECMP FindByMeasurementAndNumberAndOrState(WCUSEREntities ent, Guid measurement, int number, int? state)
         {
             //SECMP Loop über Properties
-            foreach (ObjectStateEntry item in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added).Where(r => r.Entity.GetType().Equals(typeof(SECMP))))
+            foreach (ObjectStateEntry item in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(SECMP))))
             {
                 SECMP r = item.Entity as SECMP;
                 //Foreign_REF
@@ -123,7 +123,7 @@ namespace TORLATIX.ValvaRia.Business
         public static SECMP FindByMeasurementAndPoint(WCUSEREntities ent, Guid measurement, decimal? x, decimal? y, decimal? z)
         {
             //SecMP Loop über Properties
-            foreach (ObjectStateEntry item in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added).Where(r => r.Entity.GetType().Equals(typeof(SECMP))))
+            foreach (ObjectStateEntry item in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(SECMP))))
             {
                 SECMP r = item.Entity as SECMP;
 

@@ -281,7 +281,7 @@ namespace TORLATIX.ValvaRia.Business
     {
       if (string.IsNullOrEmpty(type)) return null;
       // Check to see if object has been added in the object context but not yet saved in the DB
-      var addedDeleted = ((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(ValvaRia.Data.EF.SECOBSSTAT)));
+      var addedDeleted = ((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(ValvaRia.Data.EF.SECOBSSTAT)));
       foreach (ObjectStateEntry entry in addedDeleted)
       {
         ValvaRia.Data.EF.SECOBSSTAT obj = (ValvaRia.Data.EF.SECOBSSTAT)entry.Entity;
@@ -308,7 +308,7 @@ namespace TORLATIX.ValvaRia.Business
     {
       if (string.IsNullOrEmpty(type)) return null;
       // Check to see if object has been added in the object context but not yet saved in the DB
-      var addedDeleted = ((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(ValvaRia.Data.EF.SECOBSSTAT)));
+      var addedDeleted = ((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(ValvaRia.Data.EF.SECOBSSTAT)));
       foreach (ObjectStateEntry entry in addedDeleted)
       {
         ValvaRia.Data.EF.SECOBSSTAT obj = (ValvaRia.Data.EF.SECOBSSTAT)entry.Entity;

@@ -58,7 +58,7 @@ namespace TORLATIX.ValvaRia.Business
         public static SECUDC FindByDescription(WCUSEREntities ent, string description)
         {
             SECUDC p;
-            var results = ((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Unchanged | EntityState.Modified).Where(r => (r.Entity.GetType().Equals(typeof(SECUDC)))); 
+            var results = ((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Unchanged | EntityState.Modified | EntityState.Deleted).Where(r => (r.Entity.GetType().Equals(typeof(SECUDC)))); 
 
             foreach (var s in results) 
             { 

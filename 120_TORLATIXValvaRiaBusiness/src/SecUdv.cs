@@ -81,7 +81,7 @@ namespace TORLATIX.ValvaRia.Business {
             /* first look answer into Object State Memory
              * Data may be record changed which does not know database yet.
              */
-            System.Collections.Generic.IEnumerable<ObjectStateEntry> sm = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified)
+            System.Collections.Generic.IEnumerable<ObjectStateEntry> sm = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted)
                                                       .Where(r => r.Entity.GetType().Equals(typeof(TORLATIX.ValvaRia.Data.EF.SECUDV)));
             foreach (System.Data.Entity.Core.Objects.ObjectStateEntry e in sm) {
                 TORLATIX.ValvaRia.Data.EF.SECUDV obj = (TORLATIX.ValvaRia.Data.EF.SECUDV)e.Entity;

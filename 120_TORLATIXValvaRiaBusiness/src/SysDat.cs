@@ -74,7 +74,7 @@ namespace TORLATIX.ValvaRia.Business
         /// </summary>
         public static SYSDAT FindByType(WCSYSEntities ent, int type)
         {
-            foreach (ObjectStateEntry entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where((r) => r.Entity.GetType().Equals(typeof(SYSDAT))))
+            foreach (ObjectStateEntry entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where((r) => r.Entity.GetType().Equals(typeof(SYSDAT))))
             {
                 var e = (SYSDAT)entry.Entity;
                 if (e.DAT_Type == type)

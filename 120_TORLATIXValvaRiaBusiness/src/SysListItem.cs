@@ -114,7 +114,7 @@ namespace TORLATIX.ValvaRia.Business
 
             // Unsaved entities tracked by the context are checked first, so a matching entry that
             // was added or edited but not yet saved is found before the database is queried.
-            foreach (ObjectStateEntry ose in ((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(ValvaRia.Data.EF.SYSLIST))))
+            foreach (ObjectStateEntry ose in ((ObjectContext)ent).ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(ValvaRia.Data.EF.SYSLIST))))
 			{
 				var bo = (ValvaRia.Data.EF.SYSLIST)ose.Entity;
 				// Only the list name is compared case-insensitively; variant, item and caption

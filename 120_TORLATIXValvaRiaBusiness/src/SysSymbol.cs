@@ -166,7 +166,7 @@ namespace TORLATIX.ValvaRia.Business
             foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(
                 System.Data.Entity.EntityState.Added | 
                 System.Data.Entity.EntityState.Modified | 
-                System.Data.Entity.EntityState.Unchanged)
+                System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Deleted)
                 .Where(r => r.Entity.GetType().Equals(typeof(SYSSYMBOL))))
             {
                 SYSSYMBOL obj = (SYSSYMBOL)entry.Entity;
@@ -202,7 +202,7 @@ namespace TORLATIX.ValvaRia.Business
             foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(
                 System.Data.Entity.EntityState.Added |
                 System.Data.Entity.EntityState.Modified |
-                System.Data.Entity.EntityState.Unchanged)
+                System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Deleted)
                 .Where(r => r.Entity.GetType().Equals(typeof(SYSSYMBOL))))
             {
                 SYSSYMBOL obj = (SYSSYMBOL)entry.Entity;

@@ -164,7 +164,7 @@ namespace TORLATIX.ValvaRia.Business
             // Only entries still tracked as added, modified or unchanged are scanned, so a
             // template created in this context but not yet saved is found before the database is
             // queried.
-            foreach (ObjectStateEntry se in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(SYSTPL))))
+            foreach (ObjectStateEntry se in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(SYSTPL))))
             {
                 var obj = (SYSTPL)se.Entity;
                 // The key match ignores case. The first tracked match wins, and the database is
@@ -197,7 +197,7 @@ namespace TORLATIX.ValvaRia.Business
                 return null;
             // Tracked entities are checked first so unsaved templates take precedence over stored
             // rows with the same key, type and version.
-            foreach (ObjectStateEntry se in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(SYSTPL))))
+            foreach (ObjectStateEntry se in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(SYSTPL))))
             {
                 var obj = (SYSTPL)se.Entity;
                 // Empty type or version acts as a wildcard here. For example, key "A" with an
@@ -239,7 +239,7 @@ namespace TORLATIX.ValvaRia.Business
             // An empty key always returns null, even though a catalogue is supplied.
             if (string.IsNullOrEmpty(key))
                 return null;
-            foreach (ObjectStateEntry se in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(SYSTPL))))
+            foreach (ObjectStateEntry se in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(SYSTPL))))
             {
                 var obj = (SYSTPL)se.Entity;
                 // The catalogue must match exactly as well as the key. The same key in another

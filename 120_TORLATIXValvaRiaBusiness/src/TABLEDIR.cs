@@ -152,18 +152,15 @@ namespace TORLATIX.ValvaRia.Business
                 return null;
 
             //local record state search first..
-            var added = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(TABLEDIR)));
+            var added = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(TABLEDIR)));
             // Tracked entities are checked before the query so entries added or edited in this
-            // context but not yet saved are found. Entries already marked deleted are outside the
-            // state filter and are not seen here.
+            // context but not yet saved are found. Entries already marked deleted give null.
             foreach (var obj in added)
             {
                 var fs = (TABLEDIR)obj.Entity;
                 // Key comparison ignores case, so "Orders" and "ORDERS" are the same entry.
                 if (key.Equals(fs.TDIR_Key , StringComparison.OrdinalIgnoreCase))
                 {
-                    // The state filter excludes Deleted, so this branch is not reached with the
-                    // filter as written.
                     if (obj.State == EntityState.Deleted) return null;
                     return fs;
                 }
@@ -187,7 +184,7 @@ namespace TORLATIX.ValvaRia.Business
         public static TABLEDIR FindByOrdinal(WCSYSEntities ent, int ordinal)
         {
             //local record state search first..
-            var added = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(TABLEDIR)));
+            var added = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(TABLEDIR)));
             foreach (var obj in added)
             {
                 var fs = (TABLEDIR)obj.Entity;

@@ -40,7 +40,7 @@ namespace TORLATIX.ValvaRia.Business
                 lExpr = entity => entity.TEA_ObjectKey == null || entity.TEA_ObjectKey == "";
             }
             Func<Data.EF.TECHASST, bool> lExprC = lExpr.Compile();
-            foreach (ObjectStateEntry lCurEntity in ent.ObjectStateManager.GetObjectStateEntries((EntityState.Unchanged | EntityState.Added | EntityState.Modified)).Where(r => r.Entity.GetType() == typeof(Data.EF.TECHASST)))
+            foreach (ObjectStateEntry lCurEntity in ent.ObjectStateManager.GetObjectStateEntries((EntityState.Unchanged | EntityState.Added | EntityState.Modified) | EntityState.Deleted).Where(r => r.Entity.GetType() == typeof(Data.EF.TECHASST)))
             {
                 Data.EF.TECHASST lRow = (Data.EF.TECHASST)lCurEntity.Entity;
                 if (lExprC(lRow))

@@ -69,7 +69,7 @@ namespace TORLATIX.ValvaRia.Business
         /// </summary>
         public static TOFP FindByTermAndDiscount(WCMETAEntities ent, int term, decimal discount)
         {
-            foreach (ObjectStateEntry ose in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(TOFP))))
+            foreach (ObjectStateEntry ose in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(TOFP))))
             {
                 TOFP term_data = (TOFP)ose.Entity;
 

@@ -78,7 +78,7 @@ namespace TORLATIX.ValvaRia.Business
 
 			// Entries the context already tracks are searched first. This lets rows that are added
 			// or changed but not yet saved be found by key before the database is asked.
-			IEnumerable<ObjectStateEntry> results=ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added|EntityState.Modified|EntityState.Unchanged).Where(r=>r.Entity.GetType().Equals(typeof(EF.UGRIGHTS)));
+			IEnumerable<ObjectStateEntry> results=ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added|EntityState.Modified|EntityState.Unchanged | EntityState.Deleted).Where(r=>r.Entity.GetType().Equals(typeof(EF.UGRIGHTS)));
 			EF.UGRIGHTS row;
 			foreach(ObjectStateEntry x in results)
 			{
@@ -107,7 +107,7 @@ namespace TORLATIX.ValvaRia.Business
 
 			// This works like FindByKey, but a tracked row must match both the user group and the
 			// key, with the key compared ignoring case.
-			IEnumerable<ObjectStateEntry> results=ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added|EntityState.Modified|EntityState.Unchanged).Where(r=>r.Entity.GetType().Equals(typeof(EF.UGRIGHTS)));
+			IEnumerable<ObjectStateEntry> results=ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added|EntityState.Modified|EntityState.Unchanged | EntityState.Deleted).Where(r=>r.Entity.GetType().Equals(typeof(EF.UGRIGHTS)));
 			EF.UGRIGHTS row;
 			foreach(ObjectStateEntry x in results)
 			{

@@ -227,15 +227,13 @@ namespace TORLATIX.ValvaRia.Business
 			// added or renamed but not yet saved is still found by key. The first tracked match
 			// wins.
 			foreach (ObjectStateEntry change in
-				ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged)
+				ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted)
 				.Where(r => r.Entity.GetType().Equals(typeof(USER))))
 			{
 				item = (USER)change.Entity;
 
 				if (item.USER_Key == key)
 				{
-					// Deleted entries are not in the requested state set, so this branch only runs
-					// if that set is widened.
 					if (change.State == EntityState.Deleted)
 						return null;
 					else
@@ -255,7 +253,7 @@ namespace TORLATIX.ValvaRia.Business
 			// Same tracked-first lookup as FindByKey, but a match needs both the group key and the
 			// user key.
 			foreach (ObjectStateEntry change in
-								ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged)
+								ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted)
 				.Where(r => r.Entity.GetType().Equals(typeof(USER))))
 			{
 				item = (USER)change.Entity;

@@ -241,7 +241,7 @@ namespace TORLATIX.ValvaRia.Business
 
             // Objects added to the context but not yet saved are searched first, so a second
             // lookup within the same unit of work finds a column that has only just been created.
-            foreach (ObjectStateEntry change in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added).Where(x => x.Entity.GetType().Equals(typeof(USRCOL))))
+            foreach (ObjectStateEntry change in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Deleted).Where(x => x.Entity.GetType().Equals(typeof(USRCOL))))
             {
                 r = (USRCOL) change.Entity;
 
@@ -277,7 +277,7 @@ namespace TORLATIX.ValvaRia.Business
 
             // Added, modified and unchanged tracked objects are checked before the store. A column
             // whose binding was edited in memory is therefore found by its new values.
-            foreach (ObjectStateEntry change in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(x => x.Entity.GetType().Equals(typeof(USRCOL))))
+            foreach (ObjectStateEntry change in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(x => x.Entity.GetType().Equals(typeof(USRCOL))))
             {
                 USRCOL r = (USRCOL) change.Entity;
 

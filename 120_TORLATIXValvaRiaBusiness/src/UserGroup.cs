@@ -99,7 +99,7 @@ namespace TORLATIX.ValvaRia.Business
         public static UGROUP FindByKey(WCSYSEntities ent, string key)
         {
             //local record state search first..
-            var added = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(UGROUP)));
+            var added = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(UGROUP)));
             foreach (var obj in added)
             {
                 var fs = (UGROUP)obj.Entity;
@@ -107,8 +107,6 @@ namespace TORLATIX.ValvaRia.Business
                 // ordinal. A null key is not rejected, and it matches rows with a null UG_Key.
                 if (fs.UG_Key == key)
                 {
-                    // Deleted entries are not returned by the state filter, so this branch is not
-                    // reached as written.
                     if (obj.State == EntityState.Deleted) return null;
                     return fs;
                 }

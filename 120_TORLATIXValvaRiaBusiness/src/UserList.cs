@@ -121,10 +121,9 @@ namespace TORLATIX.ValvaRia.Business
             return null;
 
           // Searches tracked entities first, so entries added or edited but not yet saved are
-          // found before the database is queried. Deleted is not in the state mask, so the Deleted
-          // check inside the loop can never match; a row deleted in this context falls through to
-          // the database query below.
-          foreach(var localEntry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(USRLIST))))
+          // found before the database is queried. A row deleted in this context but not yet saved
+          // gives null.
+          foreach(var localEntry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(USRLIST))))
           {
             var localRow = (USRLIST)localEntry.Entity;
             if(listName.Equals(localRow.LIST_Name, StringComparison.OrdinalIgnoreCase))
@@ -288,7 +287,7 @@ namespace TORLATIX.ValvaRia.Business
           // Unsaved and edited tracked rows are checked before the database. A null or empty type
           // and a null number act as wildcards, and only NumberFrom is compared, not the full
           // range.
-          foreach(var localEntry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(USRCLASS))))
+          foreach(var localEntry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(USRCLASS))))
           {
             var localRow = (USRCLASS)localEntry.Entity;
             if(key.Equals(localRow.CLASS_Key, StringComparison.OrdinalIgnoreCase))
@@ -317,7 +316,7 @@ namespace TORLATIX.ValvaRia.Business
           if(string.IsNullOrEmpty(key))
             return null;
 
-          foreach(var localEntry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(USRCLASS))))
+          foreach(var localEntry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(USRCLASS))))
           {
             var localRow = (USRCLASS)localEntry.Entity;
             // A row matches only if it belongs to the given template and its key matches ignoring

@@ -90,7 +90,7 @@ namespace TORLATIX.ValvaRia.Business
         public static USRLOG FindByKey(WCUSEREntities ent, string key)
         {
             // Schaut ob zu existierendem Key lokal schon ein neues Objekt mit dem key existiert!
-            foreach (var item in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(USRLOG))))
+            foreach (var item in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(USRLOG))))
             {
                 var dbo = (USRLOG)item.Entity;
                 if (dbo.L_Key == key)

@@ -130,7 +130,7 @@ namespace TORLATIX.ValvaRia.Business
             if (string.IsNullOrEmpty(iconID))
                 return null;
 
-            foreach (var item in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(USRSYMBOL))))
+            foreach (var item in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(USRSYMBOL))))
             {
                 var dbo = (USRSYMBOL)item.Entity;
                 if (iconID.Equals(dbo.SYM_Icon_ID, StringComparison.OrdinalIgnoreCase))
@@ -154,7 +154,7 @@ namespace TORLATIX.ValvaRia.Business
             if (string.IsNullOrEmpty(iconID))
                 return null;
 
-            foreach (var item in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(USRSYMBOL))))
+            foreach (var item in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(USRSYMBOL))))
             {
                 var dbo = (USRSYMBOL)item.Entity;
                 if (dbo.SYM_Template_FK == template && iconID.Equals(dbo.SYM_Icon_ID, StringComparison.OrdinalIgnoreCase))

@@ -91,7 +91,7 @@ namespace TORLATIX.ValvaRia.Business
         public static USRTRASH FindUserTrashByTableDirAndRecord(WCUSEREntities ent, Guid tableDir, Guid record)
         {
             // Schaut ob zu existierendem Key lokal schon ein neues Objekt mit dem key existiert!
-            foreach (var item in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(USRTRASH))))
+            foreach (var item in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(USRTRASH))))
             {
                 var dbo = (USRTRASH)item.Entity;
                 if (dbo.T_TableDir_REF == tableDir && dbo.T_Record_REF == record)

@@ -40,7 +40,7 @@ namespace TORLATIX.ValvaRia.Business
 		/// </summary>
 		public static VXBUILD FindByNumber(WCSYSEntities ent, int number)
 		{
-			foreach (ObjectStateEntry entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where((r) => r.Entity.GetType().Equals(typeof(VXBUILD))))
+			foreach (ObjectStateEntry entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where((r) => r.Entity.GetType().Equals(typeof(VXBUILD))))
 			{
 				var e = (VXBUILD)entry.Entity;
 				if (e.BLD_Number == number)

@@ -65,7 +65,7 @@ namespace TORLATIX.ValvaRia.Business
             foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(
                 System.Data.Entity.EntityState.Added | 
                 System.Data.Entity.EntityState.Modified | 
-                System.Data.Entity.EntityState.Unchanged)
+                System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Deleted)
                 .Where(r => r.Entity.GetType().Equals(typeof(WEBTOKEN))))
             {
                 WEBTOKEN obj = (WEBTOKEN)entry.Entity;
@@ -189,7 +189,7 @@ namespace TORLATIX.ValvaRia.Business
             foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(
                 System.Data.Entity.EntityState.Added |
                 System.Data.Entity.EntityState.Modified |
-                System.Data.Entity.EntityState.Unchanged)
+                System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Deleted)
                 .Where(r => r.Entity.GetType().Equals(typeof(WEBSPOOL))))
             {
                 WEBSPOOL obj = (WEBSPOOL)entry.Entity;

@@ -241,7 +241,7 @@ namespace TORLATIX.ValvaRia.Business {
 		/// </summary>
 		public static WORKGROUP FindByKey(WCMETAEntities ent, string key) {
 			if(string.IsNullOrEmpty(key)) return null;
-			foreach(ObjectStateEntry ose in ((ObjectContext)(object)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r =>((object)r.Entity).GetType().Equals(typeof(WORKGROUP)))) {
+			foreach(ObjectStateEntry ose in ((ObjectContext)(object)ent).ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r =>((object)r.Entity).GetType().Equals(typeof(WORKGROUP)))) {
 				WORKGROUP obj = (WORKGROUP)(object)ose.Entity;
 				// Case-insensitive ordinal match, so "abc" finds "ABC". If several tracked
 				// entities share a key, the first one enumerated is returned.

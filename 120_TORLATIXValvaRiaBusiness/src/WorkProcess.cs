@@ -64,7 +64,7 @@ namespace TORLATIX.ValvaRia.Business
 
             // Tracked records are searched first, so records added or edited in this context but
             // not yet saved are found under their current WP_Key.
-            foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(WORKPROC))))
+            foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(WORKPROC))))
             {
                 var e = (WORKPROC)entry.Entity;
 

@@ -78,7 +78,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             DIRECTORY itm;
 
-            foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(DIRECTORY))))
+            foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(DIRECTORY))))
             {
                 itm = (DIRECTORY)entry.Entity;
 

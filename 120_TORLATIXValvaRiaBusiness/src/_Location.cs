@@ -164,7 +164,7 @@ namespace TORLATIX.ValvaRia.Business
          if (string.IsNullOrEmpty(key))
             return null;
          Data.EF.LOCATION res;
-         foreach (ObjectStateEntry row in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified) //Search locally first
+         foreach (ObjectStateEntry row in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted) //Search locally first
                                           .Where(r => r.Entity.GetType().Equals(typeof(Data.EF.LOCATION))))
          {
             res = (Data.EF.LOCATION)row.Entity;
@@ -190,7 +190,7 @@ namespace TORLATIX.ValvaRia.Business
       public static Data.EF.LOCATION FindByLocation(Data.EF.WCUSEREntities ent, string countryName, string cityName, string streetName, string community = null, string district = null)
       {
          Data.EF.LOCATION res;
-         foreach (ObjectStateEntry row in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified) //Search locally first
+         foreach (ObjectStateEntry row in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted) //Search locally first
                                           .Where(r => r.Entity.GetType().Equals(typeof(Data.EF.LOCATION))))
          {
             res = (Data.EF.LOCATION)row.Entity;

@@ -89,7 +89,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             // Unsaved added or modified points are searched before the database, so a point
             // created in this context but not yet saved is found. The first matching entry wins.
-            foreach (ObjectStateEntry oEntry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(POINT))))
+            foreach (ObjectStateEntry oEntry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(POINT))))
             {
                 var item = (POINT)oEntry.Entity;
                 if (item.POINT_X == x && item.POINT_Y == y && item.POINT_Z == z)
@@ -106,7 +106,7 @@ namespace TORLATIX.ValvaRia.Business
         // Gibt Objekte anhand adden GeoObject-FK und dem Koordinaten-Triple an.
         public static POINT FindByGeoObjectAndPoint(WCUSEREntities ent, Guid geoObject, decimal? x, decimal? y, decimal? z)
         {
-            foreach (ObjectStateEntry oEntry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(POINT))))
+            foreach (ObjectStateEntry oEntry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(POINT))))
             {
                 var item = (POINT)oEntry.Entity;
                 // Only points linked to a geographic object can match here. A point whose FK is

@@ -130,7 +130,7 @@ namespace TORLATIX.ValvaRia.Business
             // Searches entities already tracked by the context first, so added or changed records
             // that are not yet saved are found before the database is queried. The name is matched
             // case-insensitively; the code must match exactly.
-            foreach (var item in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(TYPE))))
+            foreach (var item in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(TYPE))))
             {
                 TYPE obj = (TYPE)item.Entity;
                 if (name.Equals(obj.TYP_Name, StringComparison.OrdinalIgnoreCase) && obj.TYP_Code == code)

@@ -83,7 +83,7 @@ namespace TORLATIX.ValvaRia.Business
 
 		public static LSMP FindByMeasurementAndNumberAndOrState(WCUSEREntities ent, Guid measurement, int number, int? state)
 		{
-			foreach (var o in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(LSMP))))
+			foreach (var o in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(LSMP))))
 			{
 				LSMP obj = (LSMP)o.Entity;
 				if (obj.MP_Measurement_FK == measurement && obj.MP_SortOrder == number &&
@@ -100,7 +100,7 @@ namespace TORLATIX.ValvaRia.Business
 
 		public static LSMP FindByMeasurementAndPoint(WCUSEREntities ent, Guid measurement, decimal? x, decimal? y, decimal? z)
 		{
-			foreach (var o in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(LSMP))))
+			foreach (var o in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(LSMP))))
 			{
 				LSMP obj = (LSMP)o.Entity;
 				if (obj.MP_Measurement_FK == measurement && obj.MP_X_Value == x && obj.MP_Y_Value == y && obj.MP_Z_Value == z)
