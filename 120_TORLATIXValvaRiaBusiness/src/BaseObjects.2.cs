@@ -505,7 +505,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                return GetFieldValue(m_object[0], fieldNo);
+                return (m_object == null || m_object.Length == 0) ? null : GetFieldValue(m_object[0], fieldNo);
             }
             set
             {
@@ -521,7 +521,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                return GetFieldValue(m_object[0], fieldName);
+                return (m_object == null || m_object.Length == 0) ? null : GetFieldValue(m_object[0], fieldName);
             }
             set
             {
@@ -643,7 +643,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                return m_object != null && m_object.Length > 0 ? m_object[0].EntityKey : base.EntityKey;
+                return m_object != null && m_object.Length > 0 && m_object[0] != null ? m_object[0].EntityKey : base.EntityKey;
             }
             set
             {
@@ -658,7 +658,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                return m_object != null && m_object.Length > 0 ? m_object[0].EntityState : base.EntityState;
+                return m_object != null && m_object.Length > 0 && m_object[0] != null ? m_object[0].EntityState : base.EntityState;
             }
             set
             {

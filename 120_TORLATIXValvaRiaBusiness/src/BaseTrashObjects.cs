@@ -229,12 +229,12 @@ public class BaseTrashObjects<TBC, T> : TrashObjects where TBC : BaseObjects whe
     // Indexer
     public override object this[int fieldNo]
     {
-        get { return GetFieldValue(m_object[0], fieldNo); }
+        get { return (m_object == null || m_object.Length == 0) ? null : GetFieldValue(m_object[0], fieldNo); }
         set { SetFieldValue(m_object[0], fieldNo, value); }
     }
     public override object this[string fieldName]
     {
-        get { return GetFieldValue(m_object[0], fieldName); }
+        get { return (m_object == null || m_object.Length == 0) ? null : GetFieldValue(m_object[0], fieldName); }
         set { SetFieldValue(m_object[0], fieldName, value); }
     }
     internal object GetFieldValue(T instance, int fieldNo)

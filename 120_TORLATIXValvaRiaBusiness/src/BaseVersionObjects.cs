@@ -365,13 +365,13 @@ namespace TORLATIX.ValvaRia.Business
         /// </summary>
         public override object this[int fieldNo]
         {
-            get { return GetFieldValue(m_object[0], fieldNo); }
+            get { return (m_object == null || m_object.Length == 0) ? null : GetFieldValue(m_object[0], fieldNo); }
             set { SetFieldValue(m_object[0], fieldNo, value); }
         }
 
         public override object this[string fieldName]
         {
-            get { return GetFieldValue(m_object[0], fieldName); }
+            get { return (m_object == null || m_object.Length == 0) ? null : GetFieldValue(m_object[0], fieldName); }
             set { SetFieldValue(m_object[0], fieldName, value); }
         }
 
