@@ -37,6 +37,7 @@ namespace TORLATIX.ValvaRia.Business
         private ObjectState m_objectState;
         private bool m_insertable;
         protected int m_control;
+        [ThreadStatic]
         private static int m_currentLevel;
         private static BaseObjects_OnCopyError m_onCopyError;
         private static MergeOption m_mergeOption;
@@ -333,8 +334,8 @@ namespace TORLATIX.ValvaRia.Business
             {
                 if (exclusive)
                 {
-                    obj.Data.DOC_TableDir_REF = obj.NameGuid;
-                    obj.Data.DOC_Record_REF = obj.PrimaryKey;
+                    obj.Data.DOC_TableDir_REF = this.NameGuid;
+                    obj.Data.DOC_Record_REF = this.PrimaryKey;
                 }
                 else
                 {
@@ -570,7 +571,8 @@ namespace TORLATIX.ValvaRia.Business
                     // The object has to be present in the context cache, or the update fails with
                     // error 5 and NotFoundException set. This changes the cache only; nothing is
                     // written to the table until the context saves.
-                    if (ent.GetObjectByKey(obj.EntityKey) != null)
+                    object found;
+                    if (ent.TryGetObjectByKey(obj.EntityKey, out found))
                     {
                         // Update by memory Object in CLient (virtual object)
                         EntityObject o = (EntityObject)obj.Object[0];
@@ -636,7 +638,8 @@ namespace TORLATIX.ValvaRia.Business
                 }
                 else
                 {
-                    object x = ent.GetObjectByKey(obj.EntityKey);
+                    object x;
+                    ent.TryGetObjectByKey(obj.EntityKey, out x);
                     if (x != null)
                     {
                         // The state is read after DeleteObject, so it reports Deleted for a
@@ -712,7 +715,8 @@ namespace TORLATIX.ValvaRia.Business
                     // The error reports "Update" as the function name.
                     throw GenerateError("Update", 1);
                 }
-                object x = ent.GetObjectByKey(obj.EntityKey);
+                object x;
+                ent.TryGetObjectByKey(obj.EntityKey, out x);
                 if (x != null)
                 {
                     obj.Deleted = undoPoint;
@@ -916,6 +920,7 @@ namespace TORLATIX.ValvaRia.Business
                         }
                     }
                 }
+                m_currentLevel--;
             }
         }
 
@@ -939,7 +944,8 @@ namespace TORLATIX.ValvaRia.Business
                 {
                     throw GenerateError("Attach", 2);
                 }
-                object x = ent.GetObjectByKey(obj.EntityKey);
+                object x;
+                ent.TryGetObjectByKey(obj.EntityKey, out x);
                 if (x != null)
                 {
                     // Starting at -2 with a limit of -1 allows exactly one LazyLoad pass: -2 is
@@ -989,10 +995,11 @@ namespace TORLATIX.ValvaRia.Business
                 {
                     throw GenerateError("Attach", 2);
                 }
-                object x = ent.GetObjectByKey(obj.EntityKey);
+                object x;
+                ent.TryGetObjectByKey(obj.EntityKey, out x);
                 if (x != null)
                 {
-                    // Starting at 0, the number of LazyLoad passes is bounded by loadingLevel. A
+                    // Starting at 0, the nesting depth of LazyLoad is bounded by loadingLevel. A
                     // level of 0 or less loads nothing.
                     m_currentLevel = 0; // Start Layer(0) = 0
                     LazyLoad(x as EntityObject, null, loadingLevel); // Layer(0) = 0
@@ -1472,10 +1479,10 @@ namespace TORLATIX.ValvaRia.Business
                     // the XmlSerializer can look for (for instance the XmlRootAttribute attribute which tells the 
                     // serializer how to name that root node).
 
-                    XmlSerializer xmlSerializer = new XmlSerializer(obj.Object.GetType());
+                    XmlSerializer xmlSerializer = new XmlSerializer(obj.Object[0].GetType());
                     using (StringWriter sw = new StringWriter())
                     {
-                        xmlSerializer.Serialize(sw, obj.Object);
+                        xmlSerializer.Serialize(sw, obj.Object[0]);
                         result = sw.ToString();
                     }
                 }
