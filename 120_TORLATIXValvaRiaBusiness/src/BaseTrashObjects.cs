@@ -393,7 +393,7 @@ public class BaseTrashObjects<TBC, T> : TrashObjects where TBC : BaseObjects whe
             if (m_object != null && m_object.Length > 0 && _hasSysDataProperty)
                 return (decimal?)PropertyCallAdapterProvider<T>.GetInstance(_propertyNameSysData).InvokeGet(m_object[0]);
             else
-                return default(decimal);
+                return null;
         }
         set
         {
