@@ -293,7 +293,7 @@ public class BaseTrashObjects<TBC, T> : TrashObjects where TBC : BaseObjects whe
     {
         get
         {
-            if (m_object != null && m_object.Length > 0)
+            if (m_object != null && m_object.Length > 0 && m_object[0] != null)
                 return m_object[0].EntityKey;
             else
                 return base.EntityKey;
@@ -309,7 +309,7 @@ public class BaseTrashObjects<TBC, T> : TrashObjects where TBC : BaseObjects whe
     {
         get
         {
-            if (m_object != null && m_object.Length > 0)
+            if (m_object != null && m_object.Length > 0 && m_object[0] != null)
                 return m_object[0].EntityState;
             else
                 return base.EntityState;

@@ -458,7 +458,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // With no record loaded, the base class's stored key or state is used instead of
                 // the entity's.
-                if (null == m_object || m_object.Length == 0)
+                if (null == m_object || m_object.Length == 0 || null == m_object[0])
                 {
                     return base.EntityKey;
                 }
@@ -483,7 +483,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             get
             {
-                if (null == m_object || m_object.Length == 0)
+                if (null == m_object || m_object.Length == 0 || null == m_object[0])
                 {
                     return base.EntityState;
                 }
