@@ -89,7 +89,7 @@ namespace TORLATIX.ValvaRia.Business
     /// </summary>
     public static CATLOG FindByKey(WCCATEntities ent, string key)
     {
-      foreach (ObjectStateEntry state in ((IObjectContextAdapter)ent).ObjectContext.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(CATLOG))))
+      foreach (ObjectStateEntry state in ((IObjectContextAdapter)ent).ObjectContext.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(CATLOG))))
       {
         CATLOG current = (CATLOG)state.Entity;
         if (current.L_Key == key)

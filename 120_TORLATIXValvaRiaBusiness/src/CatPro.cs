@@ -60,15 +60,14 @@ namespace TORLATIX.ValvaRia.Business
             // Pending changes are searched before the database so a profile created or renamed in
             // this context but not yet saved is found, and the tracked instance is returned rather
             // than a second copy.
-            foreach (ObjectStateEntry x in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(EF.CATPRO))))
+            foreach (ObjectStateEntry x in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(EF.CATPRO))))
             {
                 EF.CATPRO obj = (EF.CATPRO)x.Entity;
 
                 if (format.Equals(obj.PRO_Format, StringComparison.OrdinalIgnoreCase))
                 {
-                    // Entries come only from the Added, Modified and Unchanged states, so this
-                    // Deleted branch is never reached; deleted rows are simply not matched here
-                    // and the lookup falls through to the database query.
+                    // Deleted entries are included, so a profile deleted in the context but not
+                    // yet saved is reported as missing instead of being read from the database.
                     if (x.State == EntityState.Deleted)
                         return null;
                     else
@@ -94,7 +93,7 @@ namespace TORLATIX.ValvaRia.Business
             
             // The tracked entry with the resolved key is preferred, so unsaved edits to that
             // profile are returned instead of the stored values.
-            foreach (ObjectStateEntry x in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(EF.CATPRO))))
+            foreach (ObjectStateEntry x in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(EF.CATPRO))))
             {
                 EF.CATPRO obj = (EF.CATPRO)x.Entity;
 

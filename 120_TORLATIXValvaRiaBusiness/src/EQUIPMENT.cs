@@ -125,7 +125,7 @@ namespace TORLATIX.ValvaRia.Business
             if (string.IsNullOrEmpty(key)) return null;
             // Objects tracked by the context are searched first, so an equipment added but not yet
             // saved is found before the database is queried.
-            foreach (var item in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(EQUIPMENT))))
+            foreach (var item in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(EQUIPMENT))))
             {
                 EQUIPMENT obj = (EQUIPMENT)item.Entity;
                 // Keys are compared case-insensitively, so "CAM1" matches "cam1". The first
@@ -155,7 +155,7 @@ namespace TORLATIX.ValvaRia.Business
             // null instead.
             if (string.IsNullOrEmpty(brand) && string.IsNullOrEmpty(model) && string.IsNullOrEmpty(serialNumber) && string.IsNullOrEmpty(type))
                 return null;
-            foreach (var item in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(EQUIPMENT))))
+            foreach (var item in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(EQUIPMENT))))
             {
                 EQUIPMENT obj = (EQUIPMENT)item.Entity;
                 // An empty attribute is a wildcard. For example, only serialNumber "123" matches
