@@ -92,7 +92,7 @@ namespace TORLATIX.ValvaRia.Business
     /// </summary>
     public static CATTRASH FindCatTrashByTableDirAndRecord(WCCATEntities ent, Guid tableDir, Guid record)
     {
-      foreach (ObjectStateEntry state in ((IObjectContextAdapter)ent).ObjectContext.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(CATTRASH))))
+      foreach (ObjectStateEntry state in ((IObjectContextAdapter)ent).ObjectContext.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(CATTRASH))))
       {
         CATTRASH current = (CATTRASH)state.Entity;
         if (current.T_TableDir_REF == tableDir && current.T_Record_REF == record)
