@@ -127,15 +127,15 @@ namespace TORLATIX.ValvaRia.Business
         public static CATALOG FindByOrdinal(WCCATEntities ent, int ordinal)
         {
             // --- SUCHE ZUERST IM CONTEXT (NEU HINZUGEFÜGT, GEÄNDERT ODER UNVERÄNDERT) ---
-            foreach (ObjectStateEntry r in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged)
+            foreach (ObjectStateEntry r in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Deleted)
                 .Where(r => r.Entity.GetType().Equals(typeof(CATALOG))))
             {
                 var catalog = (CATALOG)r.Entity;
                 if (catalog.CAT_Ordinal == ordinal)                                     // Catalog gefunden
                 {
-                    // This check can never be true, because the state filter above passes only
-                    // Added, Modified and Unchanged entries. A catalogue deleted in the context is
-                    // therefore skipped here, and the table query below may still return it.
+                    // The state filter above also passes Deleted entries, so a catalogue deleted
+                    // in the context is reported as missing here instead of being read from the
+                    // table below.
                     if (r.State == System.Data.Entity.EntityState.Deleted)              // Catalog wurde gelöscht
                         return null;
                     return catalog;                                                     // Catalog gefunden --> ok
@@ -159,7 +159,7 @@ namespace TORLATIX.ValvaRia.Business
         public static CATALOG FindByCatalog(WCCATEntities ent, string baseType, string custType, string country, string language, string objType)
         {
             // --- SUCHE ZUERST IM CONTEXT (NEU HINZUGEFÜGT, GEÄNDERT ODER UNVERÄNDERT) ---
-            foreach (ObjectStateEntry r in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged)
+            foreach (ObjectStateEntry r in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Deleted)
                 .Where(r => r.Entity.GetType().Equals(typeof(CATALOG))))
             {
                 var catalog = (CATALOG)r.Entity;
@@ -170,8 +170,8 @@ namespace TORLATIX.ValvaRia.Business
                     (string.IsNullOrEmpty(language) || language.Equals(catalog.CAT_Language, StringComparison.OrdinalIgnoreCase)) &&
                     (string.IsNullOrEmpty(objType) || objType.Equals(catalog.CAT_ObjectType, StringComparison.OrdinalIgnoreCase)))
                 {
-                    // This check can never be true either, for the same reason: Deleted entries
-                    // are filtered out before the loop.
+                    // As in FindByOrdinal, a catalogue deleted in the context is reported as
+                    // missing here.
                     if (r.State == System.Data.Entity.EntityState.Deleted)              // Catalog wurde gelöscht
                         return null;
                     return catalog;                                                     // Catalog gefunden --> ok
