@@ -200,7 +200,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				return null;
 			}
-			foreach (ObjectStateEntry item in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(CATDIR))))
+			foreach (ObjectStateEntry item in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(CATDIR))))
 			{
 				var tmp = (CATDIR)item.Entity;
 				if (key.Equals(tmp.CDIR_Key, StringComparison.OrdinalIgnoreCase))
@@ -221,7 +221,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				return null;
 			}
-			foreach (ObjectStateEntry item in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(CATDIR))))
+			foreach (ObjectStateEntry item in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(CATDIR))))
 			{
 				var tmp = (CATDIR)item.Entity;
 				if (key.Equals(tmp.CDIR_Key, StringComparison.OrdinalIgnoreCase))
@@ -245,7 +245,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				return null;
 			}
-			foreach (ObjectStateEntry item in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(CATDIR))))
+			foreach (ObjectStateEntry item in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(CATDIR))))
 			{
 				var tmp = (CATDIR)item.Entity;
 				if (baseType.Equals(tmp.CDIR_BaseType, StringComparison.OrdinalIgnoreCase) && custType.Equals(tmp.CDIR_CustomType, StringComparison.OrdinalIgnoreCase) && country.Equals(tmp.CDIR_Country, StringComparison.OrdinalIgnoreCase) && language.Equals(tmp.CDIR_Language, StringComparison.OrdinalIgnoreCase) && objType.Equals(tmp.CDIR_ObjectType, StringComparison.OrdinalIgnoreCase))
