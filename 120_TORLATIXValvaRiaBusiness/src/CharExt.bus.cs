@@ -88,7 +88,7 @@ namespace TORLATIX.ValvaRia.Business
             if (string.IsNullOrEmpty(x.item)) return null;
 
             // tracked objects
-            foreach (var t in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(EF.CHAREXT))))
+            foreach (var t in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(EF.CHAREXT))))
             {
                 var c = (EF.CHAREXT)t.Entity;
                 // Only top-level entries match here, because a child entry carries a non-null
@@ -118,7 +118,7 @@ namespace TORLATIX.ValvaRia.Business
             if (string.IsNullOrEmpty(item)) return null;
 
             // tracked objects
-            foreach (var t in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(EF.CHAREXT))))
+            foreach (var t in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(EF.CHAREXT))))
             {
                 var c = (EF.CHAREXT)t.Entity;
                 // Unlike FindByBaseCodeAndItem, base code and catalog are not checked, so the
@@ -146,7 +146,7 @@ namespace TORLATIX.ValvaRia.Business
             if (string.IsNullOrEmpty(code)) return null;
 
             // tracked objects
-            foreach (var t in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(EF.CHAREXT))))
+            foreach (var t in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(EF.CHAREXT))))
             {
                 var c = (EF.CHAREXT)t.Entity;
                 // The code comparison ignores case, and the catalog must match exactly.
@@ -304,7 +304,7 @@ namespace TORLATIX.ValvaRia.Business
                     criteria += " AND ";
                 // The parent filter is always added to any criteria the caller gave, joined with
                 // AND, so only direct children of this entry are selected.
-                criteria += "(T0." + CE_CHAREXT_REF + " = '" + PrimaryKey.ToString() + "')";
+                criteria += "(T0." + CE_CHAREXT_REF + " = GUID'" + PrimaryKey.ToString() + "')";
                 return (EF.CHAREXT[])OnSelectCallBack(typeof(CharExt)
                     , new object[] { criteria, orderBy, skip, take });
             }
