@@ -91,10 +91,9 @@ namespace TORLATIX.ValvaRia.Business
                 {
                     if (string.IsNullOrEmpty(item)) return null;
 
-                    // Deleted entries are not requested here, so the Deleted check inside this
-                    // loop never matches; a class that was deleted in the context is not returned
-                    // from this loop.
-                    foreach (var obj in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(CLASS))))
+                    // Deleted entries are requested as well, so a class that was deleted in the
+                    // context makes this loop return null.
+                    foreach (var obj in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(CLASS))))
                     {
                         CLASS cls = (CLASS)obj.Entity;
                         if (cls.CLASS_Catalog_FK == catalog && item.Equals(cls.CLASS_Item, StringComparison.OrdinalIgnoreCase))
