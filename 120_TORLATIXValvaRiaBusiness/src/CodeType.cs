@@ -51,13 +51,13 @@ namespace TORLATIX.ValvaRia.Business
         {
             // Unsaved code types for the catalog and type flag are found first, so a type created
             // in this context is not created twice.
-            foreach (ObjectStateEntry x in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(EF.CT))))
+            foreach (ObjectStateEntry x in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(EF.CT))))
             {
                 EF.CT obj = (EF.CT)x.Entity;
 
                 if (obj.CT_Catalog_FK == catalog && obj.CT_TypeFlag == typeFlag)
                 {
-                    // The state filter leaves out deleted entries, so this branch is never taken.
+                    // A deleted but unsaved entry yields null, so the stored row is not returned.
                     if (x.State == EntityState.Deleted)
                         return null;
                     else
