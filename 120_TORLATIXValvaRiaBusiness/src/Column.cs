@@ -128,7 +128,7 @@ namespace TORLATIX.ValvaRia.Business
             // found. A store query alone would miss them, and a second record with the same
             // profile, data array type and column ID could then be created before save.
             foreach (ObjectStateEntry s in
-                             ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(COL))))
+                             ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(COL))))
             {
                 COL e = (COL)(s.Entity);
                 // The column ID is compared without regard to case, so "Depth" and "DEPTH" find
