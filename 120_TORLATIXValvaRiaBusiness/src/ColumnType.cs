@@ -79,7 +79,7 @@ namespace TORLATIX.ValvaRia.Business
             // Unsaved column types in the context are found before stored ones. Profile and type
             // must both match exactly; no input is rejected, so type 0 is searched like any other
             // value.
-            foreach (ObjectStateEntry staEnt in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Modified).Where(r => (r.Entity).GetType().Equals(typeof(COLT))))
+            foreach (ObjectStateEntry staEnt in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Deleted).Where(r => (r.Entity).GetType().Equals(typeof(COLT))))
             {
                 COLT obj = (COLT)staEnt.Entity;
                 if ((obj.COLT_Profile_FK == profile && obj.COLT_Type == type))
