@@ -76,7 +76,7 @@ namespace TORLATIX.ValvaRia.Business
             // Checks entities tracked by the context before the database, so unsaved rules are
             // found. The column name is compared case-insensitively, and the first match in any
             // table wins.
-            foreach (var item in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(CR))))
+            foreach (var item in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(CR))))
             {
                 CR obj = (CR)item.Entity;
                 if (column.Equals(obj.CR_ColumnName, StringComparison.OrdinalIgnoreCase))
@@ -96,7 +96,7 @@ namespace TORLATIX.ValvaRia.Business
         public static CR FindByTableDirAndColumnName(WCSYSEntities ent, Guid tableDir, string column)
         {
             if (string.IsNullOrEmpty(column)) return null;
-            foreach (var item in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(CR))))
+            foreach (var item in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(CR))))
             {
                 CR obj = (CR)item.Entity;
                 if (obj.CR_TableDir_FK == tableDir && column.Equals(obj.CR_ColumnName, StringComparison.OrdinalIgnoreCase))
