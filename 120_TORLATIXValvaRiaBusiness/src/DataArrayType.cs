@@ -50,14 +50,14 @@ namespace TORLATIX.ValvaRia.Business
         {
             // Tracked profile and type pairs are checked before the database so unsaved data array
             // types are found and the tracked instance is reused.
-            foreach (ObjectStateEntry x in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(EF.DAT))))
+            foreach (ObjectStateEntry x in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(EF.DAT))))
             {
                 EF.DAT obj = (EF.DAT)x.Entity;
 
                 if (obj.DAT_Profile_FK == profile && obj.DAT_Type == type)
                 {
-                    // Deleted entries are excluded by the state filter above, so this branch never
-                    // returns.
+                    // Deleted entries are included by the state filter above, so a pending delete
+                    // is reported as not found.
                     if (x.State == EntityState.Deleted)
                         return null;
                     else
