@@ -188,7 +188,7 @@ namespace TORLATIX.ValvaRia.Business
          if (string.IsNullOrEmpty(fileName))
             return null;
          Data.EF.DOCU res;
-         foreach (ObjectStateEntry row in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified) //Search locally first
+         foreach (ObjectStateEntry row in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted) //Search locally first
                                           .Where(r => r.Entity.GetType().Equals(typeof(Data.EF.DOCU))))
          {
             res = (Data.EF.DOCU)row.Entity;
@@ -217,7 +217,7 @@ namespace TORLATIX.ValvaRia.Business
          if (Guid.Empty.Equals(foreignKey))
             return null;
          Data.EF.DOCU e;
-         foreach (ObjectStateEntry row in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified) //Search locally first
+         foreach (ObjectStateEntry row in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted) //Search locally first
                                           .Where(r => r.Entity.GetType().Equals(typeof(Data.EF.DOCU))))
          {
             e = (Data.EF.DOCU)row.Entity;
@@ -228,7 +228,7 @@ namespace TORLATIX.ValvaRia.Business
                return e;
             }
          }
-         return null;
+         return ent.DOCU.FirstOrDefault(r => r.DOC_Record_REF == foreignKey);
       }
       /// <summary>
       /// Marks an object for deletion.
@@ -264,6 +264,8 @@ namespace TORLATIX.ValvaRia.Business
 
          if (!string.IsNullOrEmpty(orderBy)) //Added conditional order by construction
             sql = sql + " ORDER BY " + orderBy;
+         else if (skip > 0 || take > 0)
+            sql = sql + " ORDER BY " + SortOrderBy.Default;
          if (skip >= 0 && take > 0)
             return new ObjectQuery<DbDataRecord>(sql, ent, MergeOption).Skip(skip).Take(take).ToNavigatorObjects().ToArray();
          if (skip > 0)
