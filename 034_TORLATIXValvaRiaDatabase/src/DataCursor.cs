@@ -90,7 +90,8 @@ namespace TORLATIX.ValvaRia.Database
 
 		public override T MoveNext()
 		{
-			// There is no eof check, so repeated calls past the end keep raising m_skip.
+			// Skip moves at most one place past the last record, so MovePrev after the end
+			// returns the last record.
 			m_skip++;
 			//
 			try {
@@ -104,6 +105,7 @@ namespace TORLATIX.ValvaRia.Database
 			}
 			catch {}
 			// eof w/o record
+			if (m_eof && m_skip > 0) { m_skip--; }
 			m_eof = true;
 			return new T();
 		}
@@ -136,7 +138,7 @@ namespace TORLATIX.ValvaRia.Database
 				// count
 				int count = Count();
 				// skip
-				if (count > 1) { m_skip = count - 2; }
+				if (count > 1) { m_skip = count - 1; }
 				// get record set
 				Array resultSet = (Array)m_methodInfo.Invoke(m_database, new Object[] { m_criteria, m_orderBy, m_skip, m_take });
 				// extract first

@@ -51,8 +51,8 @@ namespace TORLATIX.ValvaRia.Business
 
         /// <summary>
         /// Loads related references and collections up to m_loadingLevel levels deep. Collection
-        /// items recurse, but m_currentLevel is shared and is not reduced afterwards, so later
-        /// siblings may stop short.
+        /// items recurse, and m_currentLevel is reduced afterwards, so later siblings load to the
+        /// same depth.
         /// </summary>
         private void LazyLoad(EntityObject item)
         {
@@ -86,6 +86,7 @@ namespace TORLATIX.ValvaRia.Business
                         }
                     }
                 }
+                m_currentLevel--;
             }
         }
         
@@ -125,8 +126,8 @@ namespace TORLATIX.ValvaRia.Business
 
         public virtual T MoveNext()
         {
-            // Skip moves forward even when no record is found, so MoveNext past the end keeps
-            // counting up.
+            // Skip moves at most one place past the last record, so MovePrev after the end
+            // returns the last record.
             m_skip += 1;
             Array result = (Array)m_methodInfo.Invoke(null, new object[] { m_entity, m_criteria, m_orderBy, m_skip, m_take });
             if (result.Length > 0)
@@ -136,6 +137,8 @@ namespace TORLATIX.ValvaRia.Business
             }
 
             //no data loaded ?!
+            if (m_eof && m_skip > 0)
+                m_skip -= 1;
             m_eof = true;
             return (T) Activator.CreateInstance(typeof(T));
         }
@@ -160,12 +163,12 @@ namespace TORLATIX.ValvaRia.Business
 
         public virtual T MoveLast()
         {
-            // With count 11 skip becomes 9, which is the second to last record and not the last.
+            // With count 11 skip becomes 10, which is the last record.
             // With count 0 or 1, skip stays at 0.
             int count = Count();
-            m_skip = 0; //Par Example m_skip = 9 if count  11
+            m_skip = 0; //Par Example m_skip = 10 if count  11
             if( count > 1 )
-                m_skip = count - 2;  
+                m_skip = count - 1;  
 
             Array result = (Array)m_methodInfo.Invoke(null, new object[] { m_entity, m_criteria, m_orderBy, m_skip, m_take });
 
