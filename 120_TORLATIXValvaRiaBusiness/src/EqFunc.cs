@@ -60,7 +60,7 @@ namespace TORLATIX.ValvaRia.Business
 		/// <param name="typeFlag"></param>
 		public static TORLATIX.ValvaRia.Data.EF.EQFUNC FindByTypeFlag(TORLATIX.ValvaRia.Data.EF.WCMETAEntities ent, int typeFlag)
 		{
-		    foreach (var r in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(TORLATIX.ValvaRia.Data.EF.EQFUNC))))
+		    foreach (var r in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(TORLATIX.ValvaRia.Data.EF.EQFUNC))))
 			{
 			    var obj = (TORLATIX.ValvaRia.Data.EF.EQFUNC)r.Entity;
 				if (obj.F_TypeFlag == typeFlag)
@@ -84,7 +84,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			if (string.IsNullOrEmpty(function))
 				return null;
-			foreach (var r in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(TORLATIX.ValvaRia.Data.EF.EQFUNC))))
+			foreach (var r in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(TORLATIX.ValvaRia.Data.EF.EQFUNC))))
 			{
 			    var obj = (TORLATIX.ValvaRia.Data.EF.EQFUNC)r.Entity;
 				if (function.Equals(obj.F_Function, StringComparison.OrdinalIgnoreCase))
@@ -741,7 +741,7 @@ namespace TORLATIX.ValvaRia.Business
 		
 		public static int Count(TORLATIX.ValvaRia.Data.EF.WCMETAEntities ent, string criteria)
 		{
-			string statement = "SELECT COUNT(f_pk) FROM [" + TableNameND(ent, TABLE_NAME) + "] AS T0";
+			string statement = "SELECT VALUE COUNT(T0.F_PK) FROM [" + TableNameND(ent, TABLE_NAME) + "] AS T0";
 			if (!string.IsNullOrEmpty(criteria))
 				statement += " WHERE " + criteria + " ";
 			statement += " ";
