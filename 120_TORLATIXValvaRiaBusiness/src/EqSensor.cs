@@ -96,7 +96,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             // Tracked entities are searched first. With key and type both empty, the first tracked
             // sensor of any equipment matches.
-            foreach (var item in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(EQSENS))))
+            foreach (var item in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(EQSENS))))
             {
                 EQSENS obj = (EQSENS)item.Entity;
                 if ((string.IsNullOrEmpty(key)  || key.Equals(obj.ES_Key, StringComparison.OrdinalIgnoreCase))
@@ -121,7 +121,7 @@ namespace TORLATIX.ValvaRia.Business
         /// <returns>Found object or null if not found</returns>
         public static EQSENS FindByEquipmentAndKeyAndOrType(WCMETAEntities ent, Guid equipment, string key, string type)
         {
-            foreach (var item in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(EQSENS))))
+            foreach (var item in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(EQSENS))))
             {
                 EQSENS obj = (EQSENS)item.Entity;
                 // The equipment must match exactly. Only key and type may be wildcards.
