@@ -72,7 +72,7 @@ namespace TORLATIX.ValvaRia.Business
                 return null;
 
             // Search first in memory
-            foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(GEOAREA))))
+            foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(GEOAREA))))
             {
                 GEOAREA geoArea = (GEOAREA)entry.Entity;
 
