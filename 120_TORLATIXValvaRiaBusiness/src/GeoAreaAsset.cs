@@ -53,7 +53,7 @@ namespace TORLATIX.ValvaRia.Business
             if(!asset.HasValue)
                 return null;
             // Search first in memory
-            foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(GEOAREAASSET))))
+            foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(GEOAREAASSET))))
             {
                 GEOAREAASSET geoAreaAsset = (GEOAREAASSET)entry.Entity;
 
