@@ -104,7 +104,7 @@ namespace TORLATIX.ValvaRia.Business
             if (String.IsNullOrEmpty(key) && String.IsNullOrEmpty(type))
                 return null;
             //Geo_Obj Loop über Properties
-            foreach (ObjectStateEntry item in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added).Where(r => r.Entity.GetType().Equals(typeof(GEOOBJ))))
+            foreach (ObjectStateEntry item in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(GEOOBJ))))
             {
                 GEOOBJ r = item.Entity as GEOOBJ;
                 //Variable
@@ -133,7 +133,7 @@ namespace TORLATIX.ValvaRia.Business
             if (String.IsNullOrEmpty(key) && String.IsNullOrEmpty(type))
                 return null;
             //Geo_Obj Loop über Properties
-            foreach (ObjectStateEntry item in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added).Where(r => r.Entity.GetType().Equals(typeof(GEOOBJ))))
+            foreach (ObjectStateEntry item in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(GEOOBJ))))
             {
                 GEOOBJ r = item.Entity as GEOOBJ;
                 //Foreign_REF
