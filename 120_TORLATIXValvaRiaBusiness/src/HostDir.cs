@@ -147,7 +147,7 @@ namespace TORLATIX.ValvaRia.Business
 
       // Entities tracked by the context are checked first, so an entry added or changed in this
       // unit of work is found before SaveChanges. The database would not return it yet.
-      foreach (var state in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(HOSTDIR))))
+      foreach (var state in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(HOSTDIR))))
       {
         var obj = (HOSTDIR)state.Entity;
 
@@ -175,7 +175,7 @@ namespace TORLATIX.ValvaRia.Business
       if (string.IsNullOrEmpty(serverOrPath) || string.IsNullOrEmpty(service))
         return null;
 
-      foreach (var state in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(HOSTDIR))))
+      foreach (var state in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(HOSTDIR))))
       {
         var obj = (HOSTDIR)state.Entity;
 
