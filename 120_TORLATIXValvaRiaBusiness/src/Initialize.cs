@@ -104,7 +104,7 @@ namespace TORLATIX.ValvaRia.Business
             // Both section and key are required. If either is empty, nothing is found.
             if (string.IsNullOrEmpty(section) || string.IsNullOrEmpty(key)) return null;
             // Checks tracked entities first, so unsaved settings win over stored ones.
-            foreach (var item in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(INI))))
+            foreach (var item in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(INI))))
             {
                 INI obj = (INI)item.Entity;
                 if ((program != null ? obj.INI_Program_FK == program : true) && (user != null ? obj.INI_User_FK == user : true) && section.Equals(obj.INI_Section, StringComparison.OrdinalIgnoreCase) && key.Equals(obj.INI_Key, StringComparison.OrdinalIgnoreCase))
