@@ -72,7 +72,7 @@ namespace TORLATIX.ValvaRia.Business
       if (string.IsNullOrEmpty(type)) return null;
 
       // find in context
-      foreach (var rec in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(JOBHIST))))
+      foreach (var rec in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(JOBHIST))))
       {
         JOBHIST e = (JOBHIST)rec.Entity;
         // The date must match exactly, time part included, and a null date matches only entries
@@ -95,7 +95,7 @@ namespace TORLATIX.ValvaRia.Business
       if (string.IsNullOrEmpty(type)) return null;
 
       // find in context
-      foreach (var rec in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(JOBHIST))))
+      foreach (var rec in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(JOBHIST))))
       {
         JOBHIST e = (JOBHIST)rec.Entity;
         // The job key is checked first, so entries of other jobs with the same type and date are
