@@ -113,7 +113,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				return null;
 			}
-			foreach (var stateEntry in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(JOBINVPOS))))
+			foreach (var stateEntry in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(JOBINVPOS))))
 			{
 				JOBINVPOS obj = (JOBINVPOS)stateEntry.Entity;
 				// The type match is case-sensitive. A null jobpos matches any job position, and
@@ -149,7 +149,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				return null;
 			}
-			foreach (var stateEntry in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged).Where(r => r.Entity is JOBINVPOS))
+			foreach (var stateEntry in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Deleted).Where(r => r.Entity is JOBINVPOS))
 			{
 				JOBINVPOS obj = (JOBINVPOS)stateEntry.Entity;
 				if (invoice.Equals(obj.POS_JobInvoice_FK) && type.Equals(obj.POS_Type) && (!jobpos.HasValue || jobpos.Equals(obj.POS_JobPos_REF)))
