@@ -62,7 +62,7 @@ namespace TORLATIX.ValvaRia.Business
 
 
             // FIND IN LOCAL INITED OBJECTS
-            stateResult = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => (r.Entity.GetType()).Equals(typeof(LEG)));
+            stateResult = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => (r.Entity.GetType()).Equals(typeof(LEG)));
             // Tracked entities are searched first so that a record added in this context, but not
             // yet saved, is found by its key before the database is queried.
             foreach (ObjectStateEntry stateEntry in stateResult)
@@ -697,7 +697,7 @@ namespace TORLATIX.ValvaRia.Business
             object value = null;
 
             // FIND IN LOCAL INITED OBJECTS
-            if (ent.TryGetObjectByKey(new EntityKey(TABLE_NAME, LEG_PK, pk), out value))
+            if (ent.TryGetObjectByKey(new EntityKey(typeof(WCUSEREntities).Name + "." + TABLE_NAME, LEG_PK, pk), out value))
                 return (LEG)value;
 
             return null;

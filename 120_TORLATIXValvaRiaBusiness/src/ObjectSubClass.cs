@@ -541,7 +541,7 @@ namespace TORLATIX.ValvaRia.Business
             object val = null;
             // This looks in the context's cache first and then in the store. A missing key gives
             // null rather than an exception.
-            if (ent.TryGetObjectByKey(new EntityKey(TABLE_NAME, OSC_PK, pk), out val))
+            if (ent.TryGetObjectByKey(new EntityKey(typeof(WCUSEREntities).Name + "." + TABLE_NAME, OSC_PK, pk), out val))
                 return (OBJSUBCLASS)val;
             else
                 return null;

@@ -519,7 +519,7 @@ namespace TORLATIX.ValvaRia.Business
 			object item=null;
 			// TryGetObjectByKey looks in the context before the store and gives null when nothing
 			// matches.
-			if(ent.TryGetObjectByKey(new EntityKey(TABLE_NAME,UGR_PK,pk),out item))
+			if(ent.TryGetObjectByKey(new EntityKey(typeof(EF.WCSYSEntities).Name + "." + TABLE_NAME,UGR_PK,pk),out item))
 				return (EF.UGRIGHTS)item;
 			else
 				return null;

@@ -531,7 +531,7 @@ namespace TORLATIX.ValvaRia.Business
 		public static LSMP FindByPK(WCUSEREntities ent, Guid pk)
 		{
 			object obj = null;
-			if (ent.TryGetObjectByKey(new EntityKey(TABLE_NAME, MP_PK, pk), out obj))
+			if (ent.TryGetObjectByKey(new EntityKey(typeof(WCUSEREntities).Name + "." + TABLE_NAME, MP_PK, pk), out obj))
 			{
 				return (LSMP)obj;
 			}
