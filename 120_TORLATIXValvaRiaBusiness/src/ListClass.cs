@@ -86,7 +86,7 @@ namespace TORLATIX.ValvaRia.Business
 
             // Pending changes in the context are checked before the store, so unsaved list classes
             // are found first. The class ID comparison ignores case.
-            foreach (ObjectStateEntry staEnt in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Modified).Where(r => (r.Entity).GetType().Equals(typeof(LC))))
+            foreach (ObjectStateEntry staEnt in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Deleted).Where(r => (r.Entity).GetType().Equals(typeof(LC))))
             {
                 LC obj = (LC)staEnt.Entity;
                 if ((obj.LC_Profile_FK == catpro) && classID.Equals(obj.LC_Class_ID, StringComparison.OrdinalIgnoreCase))
@@ -139,7 +139,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Caller criteria are combined with AND so results are always limited to this
                 // class's items.
-                if (!string.IsNullOrEmpty(criteria)) criteria += " AND ";
+                if (!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
                 criteria += "(T0.LIST_Class_FK = GUID '" + PrimaryKey.ToString() + "')";
                 return (LIST[])OnSelectCallBack(typeof(ListItem), new object[] { criteria, orderBy, skip, take});
             }
