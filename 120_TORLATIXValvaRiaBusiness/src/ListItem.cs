@@ -97,7 +97,7 @@ namespace TORLATIX.ValvaRia.Business
 
             // Pending changes are scanned before the store, so unsaved items are found first; the
             // item ID comparison ignores case.
-            foreach (ObjectStateEntry staEnt in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Modified).Where(r => (r.Entity).GetType().Equals(typeof(LIST))))
+            foreach (ObjectStateEntry staEnt in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Deleted).Where(r => (r.Entity).GetType().Equals(typeof(LIST))))
             {
                 LIST obj = (LIST)staEnt.Entity;
                 if ((obj.LIST_Class_FK == listclass) && itemID.Equals(obj.LIST_Item_ID, StringComparison.OrdinalIgnoreCase))
@@ -117,7 +117,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             // The pending-change scan comes first, so an unsaved item wins over a stored one with
             // the same values.
-            foreach (ObjectStateEntry staEnt in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Modified).Where(r => (r.Entity).GetType().Equals(typeof(LIST))))
+            foreach (ObjectStateEntry staEnt in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Modified | System.Data.Entity.EntityState.Deleted).Where(r => (r.Entity).GetType().Equals(typeof(LIST))))
             {
                 LIST obj = (LIST)staEnt.Entity;
                 if (obj.LIST_Class_FK == listclass)
