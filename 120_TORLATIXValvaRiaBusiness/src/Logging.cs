@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Security;
 using System.Security.Cryptography;
 using TORLATIX.Data;
@@ -282,10 +283,12 @@ namespace TORLATIX.ValvaRia.Business
                     // Check if numeric
                     if (p.Equals(typeof(short)) || p.Equals(typeof(int)) || p.Equals(typeof(long)))
                     {
+                        if (value is string) value = Convert.ToInt64(value);
                         return value.ToString() ?? "";
                     }
                     else if (p.Equals(typeof(double)) || p.Equals(typeof(float)) || p.Equals(typeof(float)) || p.Equals(typeof(decimal)))
                     {
+                        if (value is string) return Convert.ToString(p.Equals(typeof(decimal)) ? (object)Convert.ToDecimal(value, CultureInfo.InvariantCulture) : Convert.ToDouble(value, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                         return value.ToString() ?? "";
                     }
                     // Check if bool
@@ -319,6 +322,7 @@ namespace TORLATIX.ValvaRia.Business
                     {
                         DateTime dateValue;
                         DateTime.TryParse(value + "", out dateValue);
+                        dateValue = dateValue.Date;
                         if (m_queryBuilder.m_sqlType == 1)
                             return "\u009c" + ValvaRiaBusiness.CoreLib.ToSqlDateTime(dateValue, 1) + "\u008a";
                         else
@@ -338,9 +342,9 @@ namespace TORLATIX.ValvaRia.Business
                     else if (p.Equals(typeof(Guid)))
                     {
                         if (m_queryBuilder.m_sqlType == 1)
-                            return "\u009e" + value + "\u008a";
+                            return "\u009e" + Guid.Parse(value + "") + "\u008a";
                         else
-                            return "\u008a" + value + "\u008a";
+                            return "\u008a" + Guid.Parse(value + "") + "\u008a";
                     }
                     // Treat as string
                     else
