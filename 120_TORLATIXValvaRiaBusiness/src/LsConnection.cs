@@ -71,7 +71,7 @@ namespace TORLATIX.ValvaRia.Business
         public static LSC FindByTypeAndKey(WCUSEREntities ent, string type, string key)
         {
             if (string.IsNullOrEmpty(type)) return null;
-            var result1 = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(LSC)));
+            var result1 = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(LSC)));
 
             foreach (var p1 in result1)
             {
@@ -714,19 +714,19 @@ namespace TORLATIX.ValvaRia.Business
         
         public static LSC[] LSCS(WCUSEREntities ent, string criteria, string orderBy, int skip, int take)
         {
-            if (String.IsNullOrEmpty(orderBy) && (skip > 0 || take > 0)) orderBy = "KEY";
+            if (String.IsNullOrEmpty(orderBy) && (skip > 0 || take != 0)) orderBy = "LSCS.CON_Key";
 
             string queryString = "";
             if (take < 0)
             {
                 if (skip == take) { skip = take = 0; }
                 else take *= -1;
-                queryString += @"SELECT TOP " + take.ToString() + @" VALUE LSCS FROM WCUSER.LSC AS LSCS ";
+                queryString += @"SELECT VALUE TOP(" + take.ToString() + @") LSCS FROM WCUSEREntities.LSC AS LSCS ";
                 if (!String.IsNullOrEmpty(criteria)) queryString = queryString + " WHERE " + criteria + " ";
             }
             else
             {
-                queryString += @"SELECT VALUE LSCS FROM WCUSER.LSC AS LSCS ";
+                queryString += @"SELECT VALUE LSCS FROM WCUSEREntities.LSC AS LSCS ";
                 if (!String.IsNullOrEmpty(criteria)) queryString = queryString + " WHERE " + criteria + " ";
                 queryString += @" ";
             }
@@ -756,7 +756,7 @@ namespace TORLATIX.ValvaRia.Business
              return  ent.LSC.Count();
              }
        
-            return ent.LSC.Select(r => r.CON_SortOrder).Max().Value;
+            return ent.LSC.Select(r => r.CON_SortOrder).Max().GetValueOrDefault();
         }
         public static int Count(WCUSEREntities ent, string criteria)
         {
