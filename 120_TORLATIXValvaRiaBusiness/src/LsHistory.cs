@@ -92,7 +92,7 @@ namespace TORLATIX.ValvaRia.Business
 			if (string.IsNullOrEmpty(type))
 				return null;
 			var newRecords = from r in ent.ObjectStateManager.GetObjectStateEntries(
-													EntityState.Unchanged | EntityState.Added | EntityState.Modified)
+													EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted)
 												  where r.Entity.GetType().Equals(typeof(LSHIST))
 												  select r;
 			foreach (ObjectStateEntry r in newRecords)
@@ -123,7 +123,7 @@ namespace TORLATIX.ValvaRia.Business
 			if (string.IsNullOrEmpty(type))
 				return null;
 			var newRecords = from r in ent.ObjectStateManager.GetObjectStateEntries(
-													EntityState.Unchanged | EntityState.Added | EntityState.Modified)
+													EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted)
 							 where r.Entity.GetType().Equals(typeof(LSHIST))
 							 select r;
 			foreach (ObjectStateEntry r in newRecords)
@@ -478,7 +478,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			get 
 			{
-				switch (fieldName.ToUpper())
+				switch (CanonicalFieldName(fieldName))
 				{
 					case H_PK: return m_object[0].H_PK;
 					case H_LATERALSECTION_FK: return m_object[0].H_LateralSection_FK;
@@ -505,7 +505,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				try
 				{
-					switch (fieldName.ToUpper())
+					switch (CanonicalFieldName(fieldName))
 					{
 						case H_PK: m_object[0].H_PK = (Guid)value; break;
 						case H_LATERALSECTION_FK: m_object[0].H_LateralSection_FK = (Guid)value; break;
@@ -544,7 +544,7 @@ namespace TORLATIX.ValvaRia.Business
 		public static LSHIST []  LSHISTS(WCUSEREntities ent, string criteria, string orderBy, int skip, int take)
 		{
 			if (string.IsNullOrEmpty(orderBy) && (skip > 0 || take > 0))
-				orderBy = "H_PK";
+				orderBy = "T.H_PK";
 
 			string sqlString = "";
 			if (take < 0)
@@ -553,9 +553,11 @@ namespace TORLATIX.ValvaRia.Business
 					skip = take = 0;
 				else
 					take *= -1;
-				sqlString = "SELECT VALUE TOP(@top) T FROM WCUSEREntities.LSHIST AS T ORDER BY T.H_PK";
+				sqlString = "SELECT VALUE TOP(" + take + ") T FROM WCUSEREntities.LSHIST AS T ";
 				if (!string.IsNullOrEmpty(criteria))
 					sqlString = sqlString + " WHERE " + criteria + " ";
+				if (string.IsNullOrEmpty(orderBy))
+					orderBy = "T.H_PK";
 			}
 			else
 			{
@@ -603,7 +605,7 @@ namespace TORLATIX.ValvaRia.Business
 			}
 			else
 			{
-				return ent.LSHIST.Select(r => r.H_SortOrder).Max().Value;
+				return ent.LSHIST.Select(r => r.H_SortOrder).Max().GetValueOrDefault();
 			}
 		}
 
@@ -680,6 +682,12 @@ namespace TORLATIX.ValvaRia.Business
 		internal override int MaxSortOrder(ObjectContext ent)
 		{
 			return MaxSortOrder((WCUSEREntities)ent);
+		}
+
+		private static string CanonicalFieldName(string fieldName)
+		{
+			var p = typeof(LSHIST).GetProperty(fieldName, System.Reflection.BindingFlags.IgnoreCase | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
+			return p != null ? p.Name : fieldName;
 		}
 
 		#endregion
