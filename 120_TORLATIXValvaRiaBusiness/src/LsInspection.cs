@@ -156,7 +156,7 @@ namespace TORLATIX.ValvaRia.Business
 	public static LSINSP FindByKeyAndTypeAndDate(WCUSEREntities ent, string key, string type, DateTime? date)
 	  {
 	   // SEARCH IN THE ENTITY OBJECT MANAGER FIRST
-	   IEnumerable<ObjectStateEntry> ose = from r in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged)
+	   IEnumerable<ObjectStateEntry> ose = from r in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted)
 	                                       where r.Entity.GetType().Equals(typeof(LSINSP))
 	                                       select r;
 	   foreach (ObjectStateEntry o in ose)
@@ -181,7 +181,7 @@ namespace TORLATIX.ValvaRia.Business
 	public static LSINSP FindByLateralAndKeyAndTypeAndDate(WCUSEREntities ent, Guid lateralSection, string key, string type, DateTime? date)
 	  {
 	   // SEARCH IN THE ENTITY OBJECT MANAGER FIRST
-	   IEnumerable<ObjectStateEntry> ose = from r in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged)
+	   IEnumerable<ObjectStateEntry> ose = from r in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted)
 	                                       where r.Entity.GetType().Equals(typeof(LSINSP))
 	                                       select r;
 	   foreach (ObjectStateEntry o in ose)
@@ -253,7 +253,7 @@ namespace TORLATIX.ValvaRia.Business
                             UNION
                             SELECT JOB_PK,JOB_Sector_REF FROM SECTOR JOIN JOB ON SECTOR.SEC_PK=JOB.JOB_Sector_REF
                 )tblJOB ON tblJOB.JOB_PK = T0.INS_Job_FK
-                OUTER APPLY (select ISNULL(max(SECTIONDATA.OBJECTUSAGE_REF),CAST(0x00 AS UNIQUEIDENTIFIER)) as OUSG_FK
+                OUTER APPLY (select ISNULL(max(SD.LAT_ObjectUsage_REF),CAST(0x00 AS UNIQUEIDENTIFIER)) as OUSG_FK
                              from LATERALSECTION SD    LEFT JOIN
                                   CATALOG RC        ON (RC.CAT_PK = SD.LAT_SectionCat_REF)     LEFT JOIN
                                   TEMPLATE RT     ON (RT.TPL_PK = SD.LAT_SectionTpl_REF)     LEFT JOIN
@@ -1312,7 +1312,7 @@ namespace TORLATIX.ValvaRia.Business
 		 [MethodImplAttribute(MethodImplOptions.NoInlining)]
 		 get
 		    {
-		     switch(fieldName.ToUpper())
+		     switch(FieldLabel(fieldName))
 		       {
 			   case INS_PK               : return m_object[0].INS_PK;
 			   case INS_LATERALSECTION_FK : return m_object[0].INS_LateralSection_FK;
@@ -1421,7 +1421,7 @@ namespace TORLATIX.ValvaRia.Business
 		    {
 	         try
 	             {
-				  switch(fieldName.ToUpper())
+				  switch(FieldLabel(fieldName))
 			         {
 			         case INS_PK                    : m_object[0].INS_PK = (Guid)value;
 				                                      break; 
@@ -1748,6 +1748,14 @@ namespace TORLATIX.ValvaRia.Business
 		key.EntitySetName = typeof(LSINSP).Name;
 		key.EntityKeyValues = new EntityKeyMember[]{ new EntityKeyMember(INS_PK,PrimaryKey) };
 		this.EntityKey = key;
+	   }
+	private static string FieldLabel(string fieldName)
+	   {
+	    foreach(FieldInfo fi in typeof(LsInspection).GetFields(BindingFlags.Public | BindingFlags.Static))
+	      {
+	       if(fi.IsLiteral && fi.FieldType == typeof(string) && string.Equals((string)fi.GetRawConstantValue(),fieldName,StringComparison.OrdinalIgnoreCase)) return (string)fi.GetRawConstantValue();
+	      }
+	    return fieldName;
 	   }
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
 	internal override int MaxSortOrder(ObjectContext ent)
