@@ -495,12 +495,12 @@ namespace TORLATIX.ValvaRia.Business
                 switch (fieldName.ToUpper())
                 {
                     case OPX_PK: return m_object[0].OPX_PK;
-                    case OPX_TABLEDIR_REF: return m_object[0].OPX_TableDir_REF;
-                    case OPX_RECORD_REF: return m_object[0].OPX_Record_REF;
-                    case OPX_PARTICIPANT_REF: return m_object[0].OPX_Participant_REF;
-                    case OPX_TYPE: return m_object[0].OPX_Type;
-                    case OPX_VISIBILITY: return m_object[0].OPX_Visibility;
-                    case OPX_TIMESTAMP: return m_object[0].OPX_TimeStamp;
+                    case "OPX_TABLEDIR_REF": return m_object[0].OPX_TableDir_REF;
+                    case "OPX_RECORD_REF": return m_object[0].OPX_Record_REF;
+                    case "OPX_PARTICIPANT_REF": return m_object[0].OPX_Participant_REF;
+                    case "OPX_TYPE": return m_object[0].OPX_Type;
+                    case "OPX_VISIBILITY": return m_object[0].OPX_Visibility;
+                    case "OPX_TIMESTAMP": return m_object[0].OPX_TimeStamp;
                     default: throw new Exception("No such field (" + fieldName + ") in table LSPX!");
                 }
             }
@@ -512,12 +512,12 @@ namespace TORLATIX.ValvaRia.Business
                     switch (fieldName.ToUpper())
                     {
                         case OPX_PK: m_object[0].OPX_PK = (Guid)value; break;
-                        case OPX_TABLEDIR_REF: m_object[0].OPX_TableDir_REF = (Guid?)value; break;
-                        case OPX_RECORD_REF: m_object[0].OPX_Record_REF = (Guid)value; break;
-                        case OPX_PARTICIPANT_REF: m_object[0].OPX_Participant_REF = (Guid?)value; break;
-                        case OPX_TYPE: m_object[0].OPX_Type = ValvaRiaBusiness.CoreLib.ToString(value, 10); break;
-                        case OPX_VISIBILITY: m_object[0].OPX_Visibility = (int?)value; break;
-                        case OPX_TIMESTAMP:
+                        case "OPX_TABLEDIR_REF": m_object[0].OPX_TableDir_REF = (Guid?)value; break;
+                        case "OPX_RECORD_REF": m_object[0].OPX_Record_REF = (Guid)value; break;
+                        case "OPX_PARTICIPANT_REF": m_object[0].OPX_Participant_REF = (Guid?)value; break;
+                        case "OPX_TYPE": m_object[0].OPX_Type = ValvaRiaBusiness.CoreLib.ToString(value, 10); break;
+                        case "OPX_VISIBILITY": m_object[0].OPX_Visibility = (int?)value; break;
+                        case "OPX_TIMESTAMP":
                         case "OPX_HASH":
                             m_object[0].OPX_TimeStamp = (DateTime?)value; break;
                         default: throw new Exception("No such field (" + fieldName + ") in table LSPX!");
@@ -612,7 +612,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             if (string.IsNullOrEmpty(orderBy) && (skip > 0 || take > 0))
             {
-                orderBy = "OPX_TimeStamp";
+                orderBy = "OPX.OPX_TimeStamp";
             }
 
             // If paging is in effect t-sql onlyworks with sort order over table!
