@@ -539,7 +539,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             else
             {
-                return (int)ent.LSUDC.Select(r=>r.UDC_SortOrder).Max().Value;
+                return (int)ent.LSUDC.Select(r=>r.UDC_SortOrder).Max().GetValueOrDefault();
             }
         }
         public static int Count(WCUSEREntities ent, string criteria)

@@ -1197,7 +1197,7 @@ SELECT OBJ_PK, OBJ_Key, OBJ_Type, OBJ_Length FROM [LSINSP] INNER JOIN LS T0 ON T
 				return ent.LS.Count();
 			}
 
-			return ent.LS.Select(r => r.OBJ_SortOrder).Max().Value;
+			return ent.LS.Select(r => r.OBJ_SortOrder).Max().GetValueOrDefault();
 		}
 
 		//....................................................

@@ -717,8 +717,8 @@ namespace TORLATIX.ValvaRia.Business
                 return ent.LEG.Count();
             }
             else {
-                // Max is taken over a nullable column, and the result is cast to int.
-                return (int)ent.LEG.Select(r => r.LEG_SortOrder).Max();
+                // Max is taken over a nullable column; when every sort order is null it is 0.
+                return ent.LEG.Select(r => r.LEG_SortOrder).Max().GetValueOrDefault();
             }
         }
         /// <summary>

@@ -397,7 +397,7 @@ namespace TORLATIX.ValvaRia.Business
 
             // Nulls are skipped when taking the highest MES_SortOrder. For example, sort orders 3,
             // null and 7 give 7.
-            return ent.LSMES.Select(r => r.MES_SortOrder).Max().Value;
+            return ent.LSMES.Select(r => r.MES_SortOrder).Max().GetValueOrDefault();
         }
 
         /// <summary>

@@ -518,7 +518,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 return ent.LSOBSMM.Count();
             }
-            return ent.LSOBSMM.Select(r => r.OMM_SortOrder).Max().Value;
+            return ent.LSOBSMM.Select(r => r.OMM_SortOrder).Max().GetValueOrDefault();
         }
 
         public static int Count(WCUSEREntities ent, string criteria)

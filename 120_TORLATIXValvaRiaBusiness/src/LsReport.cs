@@ -86,7 +86,7 @@ namespace TORLATIX.ValvaRia.Business
 
         public static LSREP FindByMethodAndTypeAndDate(WCUSEREntities ent, string method, string type, DateTime? date)
         {
-            foreach (ObjectStateEntry r in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(LSREP))))
+            foreach (ObjectStateEntry r in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(LSREP))))
             {
                 LSREP p = (LSREP)r.Entity;
                 if((string.IsNullOrEmpty(method) || method.Equals(p.REP_Method, StringComparison.OrdinalIgnoreCase))
@@ -107,7 +107,7 @@ namespace TORLATIX.ValvaRia.Business
 
         public static LSREP FindByLateralAndMethodAndTypeAndDate(WCUSEREntities ent, Guid lateral, string method, string type, DateTime? date)
         {
-            foreach (ObjectStateEntry r in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(LSREP))))
+            foreach (ObjectStateEntry r in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(LSREP))))
             {
                 LSREP p = (LSREP)r.Entity;
                 if((p.REP_LateralSection_REF == lateral)
@@ -130,7 +130,7 @@ namespace TORLATIX.ValvaRia.Business
 
         public static LSREP FindByTechAssetAndMethodAndTypeAndDate(WCUSEREntities ent, Guid techasset, string method, string type, DateTime? date)
         {
-            foreach (ObjectStateEntry r in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(LSREP))))
+            foreach (ObjectStateEntry r in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(LSREP))))
             {
                 LSREP p = (LSREP)r.Entity;
                 if((p.REP_TechAsst_REF == techasset)
@@ -153,7 +153,7 @@ namespace TORLATIX.ValvaRia.Business
 
         public static LSREP FindByJobAndMethodAndTypeAndDate(WCUSEREntities ent, Guid job, string method, string type, DateTime? date)
         {
-            foreach (ObjectStateEntry r in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(LSREP))))
+            foreach (ObjectStateEntry r in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(LSREP))))
             {
                 LSREP p = (LSREP)r.Entity;
                 if((p.REP_Job_REF == job)
@@ -779,7 +779,7 @@ namespace TORLATIX.ValvaRia.Business
                 return ent.LSREP.Count();
             }
             else
-                return ent.LSREP.Select(p => p.REP_SortOrder).Max().Value;
+                return ent.LSREP.Select(p => p.REP_SortOrder).Max().GetValueOrDefault();
         }
 
         public static int Count(WCUSEREntities ent, string criteria)

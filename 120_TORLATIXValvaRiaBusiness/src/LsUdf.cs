@@ -982,7 +982,7 @@ namespace TORLATIX.ValvaRia.Business
             if((from r in (new ObjectQuery<LSUDF>("SELECT TOP 1 * FROM LSUDF ORDER BY UDF_SortOrder DESC", ent, MergeOption.NoTracking)).Top("1") select r).Count() == 0)
                 return (from r in ent.LSUDF select r).Count();
             else
-                return (from r in ent.LSUDF select r.UDF_SortOrder).Max().Value;
+                return (from r in ent.LSUDF select r.UDF_SortOrder).Max().GetValueOrDefault();
         }
 
         /// <summary>

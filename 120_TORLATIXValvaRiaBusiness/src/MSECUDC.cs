@@ -816,7 +816,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             else
             {
-                return ent.MSECUDC.Select(r => r.UDC_SortOrder).Max().Value;
+                return ent.MSECUDC.Select(r => r.UDC_SortOrder).Max().GetValueOrDefault();
             }
         }
 

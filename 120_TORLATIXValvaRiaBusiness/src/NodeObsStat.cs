@@ -1140,7 +1140,7 @@ namespace TORLATIX.ValvaRia.Business
             else
             {
                 // there are existing rows!
-                return (int)ent.NODOBSSTAT.Select(r => r.OS_SortOrder).Max();
+                return ent.NODOBSSTAT.Select(r => r.OS_SortOrder).Max().GetValueOrDefault();
             }
         }
 

@@ -511,7 +511,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             // Max of a nullable column is read through Value, so this throws when rows exist but
             // every UDC_SortOrder is null.
-            return ent.NODUDC.Select(r => r.UDC_SortOrder).Max().Value;
+            return ent.NODUDC.Select(r => r.UDC_SortOrder).Max().GetValueOrDefault();
         }
 
 

@@ -437,7 +437,7 @@ namespace TORLATIX.ValvaRia.Business {
                 return ent.OBJCLASS.Count();
             }
             else
-                return ent.OBJCLASS.Select(s => s.OC_SortOrder).Max().Value;
+                return ent.OBJCLASS.Select(s => s.OC_SortOrder).Max().GetValueOrDefault();
 		}
 		
 		public static int Count(TORLATIX.ValvaRia.Data.EF.WCUSEREntities ent, string criteria)

@@ -561,7 +561,7 @@ namespace TORLATIX.ValvaRia.Business
 
             // The table has rows at this point, so Max runs over the nullable sort orders and its
             // value is unwrapped.
-            return ent.OBJSUBCLASS.Select(x => x.OSC_SortOrder).Max().Value;
+            return ent.OBJSUBCLASS.Select(x => x.OSC_SortOrder).Max().GetValueOrDefault();
         }
 
         /// <summary>

@@ -569,7 +569,7 @@ namespace TORLATIX.ValvaRia.Business {
 			if (last.Count() == 0) {
 				return ent.OPFUNC.Count();
 			}
-			return ent.OPFUNC.Select(r => r.F_SortOrder).Max().Value;
+			return ent.OPFUNC.Select(r => r.F_SortOrder).Max().GetValueOrDefault();
 		}
     
 		/// <summary>

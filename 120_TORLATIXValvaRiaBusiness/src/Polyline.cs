@@ -737,7 +737,7 @@ namespace TORLATIX.ValvaRia.Business {
 			} else {
 				ObjectSet<TORLATIX.ValvaRia.Data.EF.POLYLINE> table = ent.POLYLINE;
 				ParameterExpression p = Expression.Parameter(typeof(TORLATIX.ValvaRia.Data.EF.POLYLINE), "c");
-				return (int)table.Select(Expression.Lambda<Func<TORLATIX.ValvaRia.Data.EF.POLYLINE, int?>>(Expression.Property(p, typeof(TORLATIX.ValvaRia.Data.EF.POLYLINE).GetMethod("get_" + POL_SORTORDER, (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic), null, new Type[0], new ParameterModifier[0])), new ParameterExpression[] { p })).Max().Value;
+				return (int)table.Select(Expression.Lambda<Func<TORLATIX.ValvaRia.Data.EF.POLYLINE, int?>>(Expression.Property(p, typeof(TORLATIX.ValvaRia.Data.EF.POLYLINE).GetMethod("get_" + POL_SORTORDER, (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic), null, new Type[0], new ParameterModifier[0])), new ParameterExpression[] { p })).Max().GetValueOrDefault();
 			}
 		}
 

@@ -1234,7 +1234,7 @@ namespace TORLATIX.ValvaRia.Business
       }
       else 
       {
-        return ent.SECOBSSTAT.Select(r => r.OS_SortOrder).Max().Value;
+        return ent.SECOBSSTAT.Select(r => r.OS_SortOrder).Max().GetValueOrDefault();
       }
     }
     

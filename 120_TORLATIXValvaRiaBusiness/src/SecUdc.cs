@@ -584,7 +584,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             else
             {
-                return (int)ent.SECUDC.Select(r => r.UDC_SortOrder).Max().Value;
+                return (int)ent.SECUDC.Select(r => r.UDC_SortOrder).Max().GetValueOrDefault();
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]

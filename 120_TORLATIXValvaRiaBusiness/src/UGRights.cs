@@ -533,7 +533,7 @@ namespace TORLATIX.ValvaRia.Business
 			if(new ObjectQuery<EF.UGRIGHTS>(SELECT_COUNT+T0+"."+UGR_KEY+" FROM WCSYSEntities."+TABLE_NAME+" AS "+T0,ent,MergeOption.NoTracking).Top("500").Count()==0)
 				return ent.UGRIGHTS.Count();
 			else
-				return ent.UGRIGHTS.Select(r=>r.UGR_SortOrder).Max().Value;
+				return ent.UGRIGHTS.Select(r=>r.UGR_SortOrder).Max().GetValueOrDefault();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -427,7 +427,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             else
             {
-                return ent.SUBSCRIPTION.Select(l => l.SUB_SortOrder).Max().Value;
+                return ent.SUBSCRIPTION.Select(l => l.SUB_SortOrder).Max().GetValueOrDefault();
             }
         }
 
