@@ -175,8 +175,8 @@ namespace TORLATIX.ValvaRia.Business
         /// </remarks>
         public static LSSTAT[] LSSTATS(WCUSEREntities ent, String criteria, String orderBy, Int32 skip, Int32 take)
         {
-            if (string.IsNullOrEmpty(orderBy) && (skip > 0 || take > 0))
-                orderBy = "STA_Type";
+            if (string.IsNullOrEmpty(orderBy) && (skip > 0 || take != 0))
+                orderBy = "OBJ.STA_Type";
 
             string strCommand = "";
             if (take < 0)
@@ -185,13 +185,15 @@ namespace TORLATIX.ValvaRia.Business
                     skip = take = 0;
                 else
                     take *= -1;
-                strCommand += "Select Top (@take) value OBJ ";
-                if (!string.IsNullOrEmpty(criteria)) strCommand += " from LSSTAT OBJ where " + criteria + " ";
+                strCommand += "Select value Top (" + take.ToString() + ") OBJ ";
+                strCommand += " from LSSTAT AS OBJ ";
+                if (!string.IsNullOrEmpty(criteria)) strCommand += " where " + criteria + " ";
             }
             else
             {
                 strCommand += "Select value OBJ ";
-                if (!string.IsNullOrEmpty(criteria)) strCommand += " from LSSTAT OBJ where " + criteria + " ";
+                strCommand += " from LSSTAT AS OBJ ";
+                if (!string.IsNullOrEmpty(criteria)) strCommand += " where " + criteria + " ";
                 strCommand += " ";
             }
             if (!string.IsNullOrEmpty(orderBy)) strCommand += " order by " + orderBy;
@@ -216,7 +218,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             if (string.IsNullOrEmpty(type)) return null;
 
-            IEnumerable<ObjectStateEntry> coll = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged);
+            IEnumerable<ObjectStateEntry> coll = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted);
 
             coll = coll.Where(r => r.Entity.GetType().Equals(typeof(LSSTAT)));
 
@@ -247,7 +249,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             if (string.IsNullOrEmpty(type)) return null;
 
-            IEnumerable<ObjectStateEntry> coll = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged);
+            IEnumerable<ObjectStateEntry> coll = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted);
 
             coll = coll.Where(r => r.Entity.GetType().Equals(typeof(LSSTAT)));
 
@@ -849,7 +851,7 @@ namespace TORLATIX.ValvaRia.Business
         /// <returns>All properties as an array</returns>
         public override PropertyInfo[] GetFieldProperties()
         {
-            return typeof(LSSTAT).GetProperties().Where(r => r.Name.StartsWith("COL_")).ToArray();
+            return typeof(LSSTAT).GetProperties().Where(r => r.Name.StartsWith("STA_")).ToArray();
         }
 
         private void CreateEntityKey()
@@ -891,7 +893,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             else
             {
-                return ent.LSSTAT.Select(r => r.STA_SortOrder).Max().Value;
+                return ent.LSSTAT.Select(r => r.STA_SortOrder).Max().GetValueOrDefault();
             }
             
         }
