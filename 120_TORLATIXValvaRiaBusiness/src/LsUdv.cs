@@ -202,16 +202,15 @@ namespace TORLATIX.ValvaRia.Business
         public static TORLATIX.ValvaRia.Data.EF.LSUDV FindByRecordAndUserDefinedField(TORLATIX.ValvaRia.Data.EF.WCUSEREntities ent, Guid record, Guid udf)
         {
             // first of all search EF objects in memory (changed and added)
-            var objects = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified)
+            var objects = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted)
                 .Where(r => r.Entity.GetType().Equals(typeof(TORLATIX.ValvaRia.Data.EF.LSUDV)));
             foreach (var obj in objects)
             {
                 TORLATIX.ValvaRia.Data.EF.LSUDV t = (TORLATIX.ValvaRia.Data.EF.LSUDV)obj.Entity;
                 if (t.UDV_Record_REF == record && t.UDV_Field_FK == udf)
                 {
-                    // The state filter above leaves out Deleted entries, so this branch is never
-                    // taken as written; the loop only returns tracked entities that are unchanged,
-                    // added or modified.
+                    // A tracked match that is pending delete is reported as not found; any other
+                    // tracked match is returned.
                     if (obj.State == EntityState.Deleted) return null;
                     else return t;
                 }
@@ -304,7 +303,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             // Counts rows matching the same Entity SQL criteria syntax that LSUDVS accepts;
             // NoTracking is used because only a scalar comes back.
-            string strQuery = "COUNT VALUE LSUDV PK FROM LSUDV ";
+            string strQuery = "SELECT VALUE COUNT(LSUDV.UDV_PK) FROM LSUDV ";
 
             // add condition to query
             if (!String.IsNullOrEmpty(criteria)) strQuery += "WHERE " + criteria + " ";
