@@ -83,7 +83,7 @@ namespace TORLATIX.ValvaRia.Business
         public static MLSUDC FindByDescription(WCMETAEntities ent, string description)
         {
             IEnumerable<ObjectStateEntry> entries = ent.ObjectStateManager.GetObjectStateEntries(
-                EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(MLSUDC)));
+                EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(MLSUDC)));
 
             foreach (ObjectStateEntry o in entries)
             {
@@ -130,7 +130,7 @@ namespace TORLATIX.ValvaRia.Business
             if (OnSelectCallBack != null)
             {
                 if (!String.IsNullOrEmpty(criteria))
-                    criteria += " AND ";
+                    criteria = "(" + criteria + ") AND ";
 
                 criteria = criteria + "UDF_Class_FK = " + PrimaryKey + " ";
 
@@ -633,7 +633,7 @@ namespace TORLATIX.ValvaRia.Business
         public static MLSUDC[] MLSUDCS(WCMETAEntities ent, string criteria, string orderBy, int skip, int take)
         {
             if (String.IsNullOrEmpty(orderBy) && ((skip > 0) || (take > 0)))
-                orderBy = UDC_SORTORDER;
+                orderBy = "T0." + UDC_SORTORDER;
 
             String queryString = @"
                 SELECT VALUE T0 FROM [WCMETAEntities].[MLSUDC] AS T0 ";
@@ -648,6 +648,8 @@ namespace TORLATIX.ValvaRia.Business
 
                 if (!String.IsNullOrEmpty(criteria))
                     queryString = queryString + " WHERE (" + criteria + ")";
+
+                queryString = queryString + ")))";
             }
             else
             {
@@ -656,7 +658,7 @@ namespace TORLATIX.ValvaRia.Business
                 if (!String.IsNullOrEmpty(criteria))
                     queryString = queryString + " WHERE (" + criteria + ")";
 
-                queryString = queryString + ")";
+                queryString = queryString + "))";
             }
 
             if (!String.IsNullOrEmpty(orderBy))
@@ -703,7 +705,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             else
             {
-                i = ( from c in ent.MLSUDC select c.UDC_SortOrder ).Max().Value;
+                i = ( from c in ent.MLSUDC select c.UDC_SortOrder ).Max().GetValueOrDefault();
             }
             return i;
         }
@@ -721,8 +723,6 @@ namespace TORLATIX.ValvaRia.Business
 
             if (!String.IsNullOrEmpty(criteria))
                 queryString = queryString + " WHERE (" + criteria + ")";
-
-            queryString = queryString + ")";
 
             ObjectQuery<int> qry = new ObjectQuery<int>(queryString, ent, MergeOption.NoTracking);
             return qry.ToArray()[0];
