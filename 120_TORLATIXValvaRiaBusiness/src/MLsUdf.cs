@@ -71,9 +71,8 @@ namespace TORLATIX.ValvaRia.Business
 			m_object[0].UDF_PK = Guid.NewGuid();
 			m_object[0].UDF_Caption = caption;
 			m_object[0].UDF_DataType = dataType;
-			// tdir.Value throws InvalidOperationException when tdir is null, so a table reference
-			// must be given even though the parameter is optional.
-			m_object[0].UDF_TableDir_REF = tdir.Value;
+			// The table reference is set only when tdir is given.
+			if (tdir.HasValue) m_object[0].UDF_TableDir_REF = tdir.Value;
 			m_object[0].UDF_Class_FK = udc;
 			CreateEntityKey();
             base.ObjectState = new ObjectState(true, 1);
@@ -83,14 +82,13 @@ namespace TORLATIX.ValvaRia.Business
         {
 			// Tracked entities are checked first so that added or edited fields not yet saved are
 			// found by their current caption.
-			foreach (ObjectStateEntry o in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(TORLATIX.ValvaRia.Data.EF.MLSUDF))))
+			foreach (ObjectStateEntry o in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(TORLATIX.ValvaRia.Data.EF.MLSUDF))))
 			{
 				var obj = (TORLATIX.ValvaRia.Data.EF.MLSUDF)o.Entity;
 				if (obj.UDF_Caption == caption)
 				{
-					// The scan only asks for Unchanged, Added and Modified entries, so this test
-					// never yields null here; a tracked match is returned before the database is
-					// queried.
+					// A tracked match is returned, or null when it is marked deleted, before the
+					// database is queried.
 					return o.State == EntityState.Deleted ? null : obj;
 				}
 			}
@@ -102,7 +100,7 @@ namespace TORLATIX.ValvaRia.Business
 
         public static TORLATIX.ValvaRia.Data.EF.MLSUDF FindByUserDefinedClassAndOrCaption(TORLATIX.ValvaRia.Data.EF.WCMETAEntities ent, Guid? udc, string caption)
         {
-			foreach (ObjectStateEntry o in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(TORLATIX.ValvaRia.Data.EF.MLSUDF))))
+			foreach (ObjectStateEntry o in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(TORLATIX.ValvaRia.Data.EF.MLSUDF))))
 			{
 				var obj = (TORLATIX.ValvaRia.Data.EF.MLSUDF)o.Entity;
 				// A null udc or an empty caption drops that condition; with both absent the first
@@ -125,7 +123,7 @@ namespace TORLATIX.ValvaRia.Business
             // An empty caption always returns null, unlike the other finders where it widens the
             // match.
             if (string.IsNullOrEmpty(caption)) return null;
-			foreach (ObjectStateEntry o in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(TORLATIX.ValvaRia.Data.EF.MLSUDF))))
+			foreach (ObjectStateEntry o in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(TORLATIX.ValvaRia.Data.EF.MLSUDF))))
 			{
 				var obj = (TORLATIX.ValvaRia.Data.EF.MLSUDF)o.Entity;
 				// Here udc is compared directly, so a null udc matches only fields with no class
@@ -583,7 +581,7 @@ namespace TORLATIX.ValvaRia.Business
 			// Paging without an order defaults to caption order so Skip and Take see a stable
 			// sequence.
 			if (string.IsNullOrEmpty(orderBy) && (skip > 0 || take > 0))
-				orderBy = "UDF_Caption";
+				orderBy = "T0.UDF_Caption";
 
 			string query = "";
 			if (take < 0)
@@ -593,13 +591,13 @@ namespace TORLATIX.ValvaRia.Business
 				if (skip == take) skip = take = 0;
 				else take *= -1;
 
-				query += "select T0 from ent.MLSUDF as T0 ";
+				query += "select value T0 from ent.MLSUDF as T0 ";
 				if (!string.IsNullOrEmpty(criteria))
 					query += "where "+criteria+" ";
 			}
 			else
 			{
-				query += "select T0 from ent.MLSUDF as T0 ";
+				query += "select value T0 from ent.MLSUDF as T0 ";
 				if (!string.IsNullOrEmpty(criteria))
 					query += "where "+criteria+" ";
 				query += " ";
@@ -631,8 +629,8 @@ namespace TORLATIX.ValvaRia.Business
             {
                 return ent.MLSUDF.Count();
             }
-            // Max skips nulls; if every UDF_SortOrder is null, Value throws.
-            return ent.MLSUDF.Select(r => r.UDF_SortOrder).Max().Value;
+            // Max skips nulls; if every UDF_SortOrder is null, 0 is returned.
+            return ent.MLSUDF.Select(r => r.UDF_SortOrder).Max().GetValueOrDefault();
         }
 
 		public static int Count(TORLATIX.ValvaRia.Data.EF.WCMETAEntities ent, string criteria)
