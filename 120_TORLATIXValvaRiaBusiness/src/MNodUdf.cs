@@ -176,7 +176,7 @@ namespace TORLATIX.ValvaRia.Business
 			m_object[0].UDF_PK = System.Guid.NewGuid();
             m_object[0].UDF_Caption = caption;
             m_object[0].UDF_DataType = dataType;
-            m_object[0].UDF_TableDir_REF = tdir.Value;
+            m_object[0].UDF_TableDir_REF = tdir;
             m_object[0].UDF_Class_FK = udc;
 
 			CreateEntityKey();
@@ -188,7 +188,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             MNODUDF obj;
 
-            var localItems = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(MNODUDF))); 
+            var localItems = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(MNODUDF))); 
 		    foreach (ObjectStateEntry i in localItems)
 		    {
                 obj = ((MNODUDF)i.Entity);
@@ -209,7 +209,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             MNODUDF obj;
 
-            IEnumerable<ObjectStateEntry> localItems = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified)
+            IEnumerable<ObjectStateEntry> localItems = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted)
                                                                                  .Where(r => r.Entity.GetType().Equals(typeof(MNODUDF)));
             foreach (ObjectStateEntry i in localItems)
             {
@@ -236,7 +236,7 @@ namespace TORLATIX.ValvaRia.Business
             if (string.IsNullOrEmpty(caption)) return null;
             MNODUDF obj;
 
-            IEnumerable<ObjectStateEntry> localItems = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified)
+            IEnumerable<ObjectStateEntry> localItems = ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted)
                                                                                  .Where(r => r.Entity.GetType().Equals(typeof(MNODUDF)));
             foreach (ObjectStateEntry i in localItems)
             {
@@ -253,7 +253,7 @@ namespace TORLATIX.ValvaRia.Business
                 }
             }
 
-            return ent.MNODUDF.FirstOrDefault(o => (o.UDF_TableDir_REF == tdir) && (o.UDF_Class_FK == udc) && (o.UDF_Caption == caption));
+            return ent.MNODUDF.FirstOrDefault(o => (o.UDF_TableDir_REF == tdir) && ((udc == null) ? (o.UDF_Class_FK == null) : (o.UDF_Class_FK == udc)) && (o.UDF_Caption == caption));
         }
 		#endregion
 
@@ -297,10 +297,10 @@ namespace TORLATIX.ValvaRia.Business
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int MaxSortOrder(WCMETAEntities ent)
         {
-            if (ent.MNODUDF.Top("0").Count() == 0)
+            if (ent.MNODUDF.Top("1").Count() == 0)
                 return ent.MNODUDF.Count();
             else
-                return (int)ent.MNODUDF.Select(o => o.UDF_SortOrder).Max();
+                return ent.MNODUDF.Select(o => o.UDF_SortOrder).Max().GetValueOrDefault();
         }
 
         #region Get navagation property/link method
@@ -972,13 +972,13 @@ namespace TORLATIX.ValvaRia.Business
                 else
                     take *= -1;
 
-                query += "select top (@take) * ";
+                query += "select value top (@take) T0 from MNODUDF as T0 ";
                 if (!string.IsNullOrEmpty(criteria))
                     query += "where " + criteria +" ";
             }
             else
             {
-                query += "select * ";
+                query += "select value T0 from MNODUDF as T0 ";
                 if (!string.IsNullOrEmpty(criteria))
                     query += "where " + criteria + " ";
                 query += " ";
@@ -987,6 +987,8 @@ namespace TORLATIX.ValvaRia.Business
                 query += "order by "+orderBy;
 
             ObjectQuery<MNODUDF> figures = new ObjectQuery<MNODUDF>(query, ent, MergeOption);
+            if (query.Contains("@take"))
+                figures.Parameters.Add(new ObjectParameter("take", take));
             if ((skip >= 0) && (take > 0))
                 return figures.Skip(skip).Take(take).ToArray();
             else if (skip > 0)
