@@ -196,7 +196,7 @@ namespace TORLATIX.ValvaRia.Business
             m_object[0].UDF_PK = Guid.NewGuid();
             m_object[0].UDF_Caption = caption;
             m_object[0].UDF_DataType = dataType;
-            m_object[0].UDF_TableDir_REF =(Guid)tdir;
+            m_object[0].UDF_TableDir_REF = tdir;
             m_object[0].UDF_Class_FK = udc;
 
             CreateEntityKey();
@@ -215,7 +215,8 @@ namespace TORLATIX.ValvaRia.Business
             var changes = ((ObjectContext)ent).ObjectStateManager.
                 GetObjectStateEntries(EntityState.Unchanged
                                      | EntityState.Added
-                                     | EntityState.Modified);
+                                     | EntityState.Modified
+                                     | EntityState.Deleted);
 
 
             var query = from r in changes
@@ -250,7 +251,8 @@ namespace TORLATIX.ValvaRia.Business
             var changes = ((ObjectContext)ent).ObjectStateManager.
                 GetObjectStateEntries(EntityState.Unchanged
                                      | EntityState.Added
-                                     | EntityState.Modified);
+                                     | EntityState.Modified
+                                     | EntityState.Deleted);
 
 
             var query = from r in changes
@@ -295,7 +297,8 @@ namespace TORLATIX.ValvaRia.Business
             var changes = ((ObjectContext)ent).ObjectStateManager.
                 GetObjectStateEntries(EntityState.Unchanged
                                      | EntityState.Added
-                                     | EntityState.Modified);
+                                     | EntityState.Modified
+                                     | EntityState.Deleted);
 
 
             var query = from r in changes
@@ -315,7 +318,7 @@ namespace TORLATIX.ValvaRia.Business
             }
 
             return ent.MSECUDF.FirstOrDefault(udf =>
-                (udf.UDF_TableDir_REF == tdir && udf.UDF_Class_FK == udc && udf.UDF_Caption == caption)
+                (udf.UDF_TableDir_REF == tdir && (udc == null ? udf.UDF_Class_FK == null : udf.UDF_Class_FK == udc) && udf.UDF_Caption == caption)
                );
         }
 
@@ -628,7 +631,7 @@ namespace TORLATIX.ValvaRia.Business
 
             get
             {
-                switch (fieldName.ToUpper())
+                switch (FieldKey(fieldName))
                 {
                     case UDF_PK: return m_object[0].UDF_PK;
                     case UDF_CLASS_FK: return m_object[0].UDF_Class_FK;
@@ -660,7 +663,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 try
                 {
-                    switch (fieldName.ToUpper())
+                    switch (FieldKey(fieldName))
                     {
                         case UDF_PK: m_object[0].UDF_PK = (Guid)value; break;
                         case UDF_CLASS_FK: m_object[0].UDF_Class_FK = (Guid?)value; break;
@@ -834,7 +837,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 return ent.MSECUDF.Count();
             }
-            return ent.MSECUDF.Select(r => r.UDF_SortOrder).Max().Value;
+            return ent.MSECUDF.Select(r => r.UDF_SortOrder).Max().GetValueOrDefault();
         }
 
 
@@ -846,7 +849,7 @@ namespace TORLATIX.ValvaRia.Business
         /// <returns>Number of records</returns>
         public static int Count(WCMETAEntities ent, string criteria)
         {
-            string q = USING_ + "SELECT COUNT(" + UDF_PK + ") AS RCOUNT " + FROM_ + OBJECT_NAME + " AS T0 ";
+            string q = USING_ + "SELECT VALUE COUNT(T0." + UDF_PK + ") " + FROM_ + OBJECT_NAME + " AS T0 ";
             if (!string.IsNullOrEmpty(criteria))
                 q += WHERE_ + criteria + " ";
             q += " ";
@@ -904,6 +907,12 @@ namespace TORLATIX.ValvaRia.Business
             eKey.EntitySetName = typeof(MSECUDF).Name;
             eKey.EntityKeyValues = new EntityKeyMember[] { new EntityKeyMember(UDF_PK, PrimaryKey) };
             EntityKey = eKey;
+        }
+
+        private static string FieldKey(string fieldName)
+        {
+            PropertyInfo pi = typeof(MSECUDF).GetProperties().FirstOrDefault(r => r.Name.StartsWith("UDF_") && string.Equals(r.Name, fieldName, StringComparison.OrdinalIgnoreCase));
+            return pi != null ? pi.Name : fieldName;
         }
 
         internal override int MaxSortOrder(ObjectContext ent)
