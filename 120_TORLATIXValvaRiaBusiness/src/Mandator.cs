@@ -206,10 +206,10 @@ namespace TORLATIX.ValvaRia.Business
             if (OnSelectCallBack != null)
             {
                 // The caller's criteria are kept and combined with the tenant filter by AND. For
-                // example "T0.PDIR_Name = 'A'" becomes "T0.PDIR_Name = 'A' AND
+                // example "T0.PDIR_Name = 'A'" becomes "(T0.PDIR_Name = 'A') AND
                 // (T0.PDIR_Mandator_FK = GUID '<key>')". An empty or null criteria string leaves
                 // only the tenant filter.
-                if (!string.IsNullOrEmpty(criteria)) criteria = criteria + " AND ";
+                if (!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
                 criteria = criteria + "(T0.PDIR_Mandator_FK = GUID '" + PrimaryKey.ToString() + "')";
 
                 // The callback gets the business type and the four arguments in this order:
@@ -234,7 +234,7 @@ namespace TORLATIX.ValvaRia.Business
 
             if (OnSelectCallBack != null)
             {
-                if (!string.IsNullOrEmpty(criteria)) criteria = criteria + " AND ";
+                if (!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
                 criteria = criteria + "(T0.MDIR_Mandator_FK = GUID '" + PrimaryKey.ToString() + "')";
 
                 return (METADIR[])OnSelectCallBack.Invoke(typeof(Business.MetaDir), new object[4] { criteria, orderBy, skip, take });
@@ -257,7 +257,7 @@ namespace TORLATIX.ValvaRia.Business
 
             if (OnSelectCallBack != null)
             {
-                if (!string.IsNullOrEmpty(criteria)) criteria = criteria + " AND ";
+                if (!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
                 criteria = criteria + "(T0.CDIR_Mandator_FK = GUID '" + PrimaryKey.ToString() + "')";
 
                 return (CATDIR[])OnSelectCallBack.Invoke(typeof(Business.CatalogDir), new object[4] { criteria, orderBy, skip, take });
@@ -280,7 +280,7 @@ namespace TORLATIX.ValvaRia.Business
 
             if (OnSelectCallBack != null)
             {
-                if (!string.IsNullOrEmpty(criteria)) criteria = criteria + " AND ";
+                if (!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
                 criteria = criteria + "(T0.HDIR_Mandator_FK = GUID '" + PrimaryKey.ToString() + "')";
 
                 return (HOSTDIR[])OnSelectCallBack.Invoke(typeof(Business.HostDir), new object[4] { criteria, orderBy, skip, take });
@@ -304,7 +304,7 @@ namespace TORLATIX.ValvaRia.Business
 
             if (OnSelectCallBack != null)
             {
-                if (!string.IsNullOrEmpty(criteria)) criteria = criteria + " AND ";
+                if (!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
                 criteria = criteria + "(T0.CR_Mandator_FK = GUID '" + PrimaryKey.ToString() + "')";
 
                 // The rules are read through the CryptoRule business type, and only those whose
