@@ -101,9 +101,9 @@ namespace TORLATIX.ValvaRia.Business
             #endregion
 
             METACLASS record;
-            // Deleted entries are not part of the requested states, so the Deleted check inside
-            // the loop never triggers; deleted records are only skipped here, not reported.
-            foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(METACLASS))))
+            // Deleted entries are part of the requested states, so a record deleted but not yet
+            // saved is reported as missing instead of being read back from the database.
+            foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(METACLASS))))
             {
                 record = (METACLASS)entry.Entity;
                 if (key.Equals(record.CLASS_Key, StringComparison.OrdinalIgnoreCase))
@@ -134,7 +134,7 @@ namespace TORLATIX.ValvaRia.Business
             #endregion
 
             METACLASS record;
-            foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged).Where(r => r.Entity.GetType().Equals(typeof(METACLASS))))
+            foreach (var entry in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Added | EntityState.Modified | EntityState.Unchanged | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(METACLASS))))
             {
                 record = (METACLASS)entry.Entity;
                 if (record.CLASS_Template_FK == template && key.Equals(record.CLASS_Key, StringComparison.OrdinalIgnoreCase))
