@@ -22,6 +22,17 @@ namespace VX.Tests
         }
 
         /// <summary>
+        /// The schedule of services lists the job's contract position with its unit price though it has no contract
+        /// quantity, with no contract total, and the summaries (loading the tab threw on the missing quantity).
+        /// </summary>
+        [Fact]
+        public void The_schedule_of_services_lists_a_contract_position_without_quantity()
+        {
+            Assert.True(vx.Seen.ContainsKey("job overview services"), string.Join(" | ", vx.Seen));
+            Assert.Equal("01.0010|Lining||95||0; |Summary|||0|0; |Overall summary|||0|0", vx.Seen["job overview services"]);
+        }
+
+        /// <summary>
         /// An invoice is refused without a name, then made as INV1 with the variant's two done positions, read back from
         /// the project database; the dialog lists it (the new invoice was left "Added" in the project's context, so the
         /// next save inserted it again and the dialog never listed it).

@@ -12,8 +12,8 @@ namespace VX.Tests
     /// (DDMS_JOB_CHECKER), each begun where ExecuteTool's handler begins, and the work order upload (WORKORDER_TRANSFER,
     /// begun behind its handler's licence check). The project is read-only under the refused
     /// licence, so the group stores its work order as the planning stores it: a rehab job WO2 (REH) with its variant V1
-    /// made the main window's current work order job, and two priced, done positions for H1's inspection I-H1. What it
-    /// stores and changes it takes back at its end.
+    /// made the main window's current work order job, two priced, done positions for H1's inspection I-H1 and the job's
+    /// contract position. What it stores and changes it takes back at its end.
     /// </summary>
     public sealed class WorkOrderToolsGroup : DriverGroup
     {
@@ -55,6 +55,18 @@ namespace VX.Tests
                 position.POS_GAEBStatus = "3";
                 entity.JOBPOS.AddObject(position);
             }
+            // the job's contract position (T09) in its schedule of services: a unit price, no contract quantity
+            dynamic contract = New("JOBPOS");
+            contract.POS_PK = Guid.NewGuid();
+            contract.POS_Job_FK = job.JOB_PK;
+            contract.POS_Type = "T09";
+            contract.POS_Number = 1;
+            contract.POS_ItemNo = "01.0010";
+            contract.POS_Position = "01.0010";
+            contract.POS_Text1 = "Lining";
+            contract.POS_Unit = "m";
+            contract.POS_Price1 = 95m;
+            entity.JOBPOS.AddObject(contract);
             entity.SaveChanges();
             object currentJob = ((dynamic)Main).WorkOrderCurrentJob.Tag;
             ((dynamic)Main).WorkOrderCurrentJob.Tag = variant;
@@ -75,7 +87,7 @@ namespace VX.Tests
 
         private static dynamic New(string table) => Activator.CreateInstance(Type.GetType("TORLATIX.ValvaRia.Data.EF." + table + Data, true));
 
-        /// <summary>The job overview of the current variant: its positions (object, method, costs) and the summary per method.</summary>
+        /// <summary>The job overview of the current variant: its positions (object, method, costs), the summary per method and the schedule of services.</summary>
         private IEnumerable<object> Overview()
         {
             RunTool("WORKORDER_JOBOVERVIEW");
@@ -100,6 +112,14 @@ namespace VX.Tests
                 summary.Add(row["Strasse"] + "|" + row["Haltung"] + "|" + row["RE-Menge"] + "|" + row["EP"] + "|" + row["RE-GP"]);
             Note("job overview per method", string.Join("; ", summary));
             Drawn((Control)Get(Get(overview, "grdAddOn1"), "_view"), "job-overview-methods-window");
+            // the schedule of services (its tab loads when shown)
+            Post(() => tabs.SelectedTab = (TabPage)Get(overview, "tabPage3"));
+            yield return null;
+            yield return null;
+            var services = new List<string>();
+            foreach (DataRow row in ((DataTable)Get(overview, "m_tblAddOn2"))?.Rows.Cast<DataRow>() ?? new DataRow[0])
+                services.Add(row["LV-Pos"] + "|" + row["LV-Kurztext"] + "|" + row["LV-Menge"] + "|" + row["EP"] + "|" + row["LV-GP"] + "|" + row["VA-GP"]);
+            Note("job overview services", string.Join("; ", services));
             overview.Close();
             yield return null;
         }
