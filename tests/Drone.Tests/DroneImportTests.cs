@@ -127,5 +127,32 @@ namespace DroneTests
             Assert.Equal(ImportError.ErrorType.FLIGHT_ALREADY_EXISTS, importer.Warnings.Single().Error);
             Assert.Single(project.UserDatabase.Entity.SECTION);
         }
+
+        [Fact]
+        public void FlightWithoutCompleteInspectionDoesNotStopTheNextFlight()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "vxdrone-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            // the template provider reads its table of contents once a process: another test's template folder may have been read before
+            var templateFiles = typeof(TORLATIX.ValvaRia.Template.TemplateCatalogProvider).GetField("_templateFiles", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            templateFiles.SetValue(TORLATIX.ValvaRia.Template.TemplateCatalogProvider.Instance, null);
+            WCProject project = OpenProject(folder);
+            string package = NewPackage(folder);
+            // Flight F6 before F7 holds only a stop point: its start was not tagged.
+            File.WriteAllText(Path.Combine(package, "f.efly"), File.ReadAllText(Path.Combine(package, "f.efly")).Replace(@"""flights"": [ {", @"""flights"": [ {
+  ""properties"": { ""designation"": { ""flight_name"": ""F6"", ""mission_name"": ""M1"", ""date_time"": ""1700000000"" } },
+  ""files"": { ""videos"": [ ""v.mp4"" ] },
+  ""pois"": [ { ""name"": ""MH0"", ""comment"": """", ""tags"": [ ""stop_inspection"" ], ""perspectives"": [ { ""cameraImage"": """", ""time"": ""1"" } ] } ] }, {"));
+            var errors = new List<string>();
+            var importer = new Importer();
+            importer.Init();
+
+            int imported = importer.Execute(new List<ImporterConfig> { new ImporterConfig { PackagePath = package } }, step => { }, message => { }, errors.Add);
+
+            Assert.Equal(1, imported);
+            Assert.Empty(errors);
+            Assert.Equal("F7", project.UserDatabase.Entity.SECTION.Single().OBJ_Key);
+            templateFiles.SetValue(TORLATIX.ValvaRia.Template.TemplateCatalogProvider.Instance, null);
+        }
     }
 }
