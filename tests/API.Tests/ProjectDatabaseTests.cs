@@ -59,6 +59,25 @@ namespace API.Tests
         }
 
         [Fact]
+        public void ProjectDatabase_StoresFoundMetaDatabaseWhenNoneWasSet()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "prj-" + Guid.NewGuid())).FullName;
+            var projectFile = Path.Combine(dir, "Plant2.db3");
+            var metaFile = Path.Combine(dir, "Plant2_Meta.db3");
+            Execute(projectFile, "CREATE TABLE USRVER (VER_PK GUID)");
+            Execute(projectFile, "CREATE TABLE PROJECT (PRJ_PK GUID PRIMARY KEY, PRJ_Path TEXT, PRJ_MetaDatabaseType TEXT, PRJ_MetaAuthentication INT, PRJ_MetaServerOrPath TEXT, PRJ_MetaPort TEXT, PRJ_MetaService TEXT, PRJ_MetaDatabase TEXT, PRJ_MetaDatabaseOption TEXT, PRJ_MetaUser TEXT, PRJ_MetaPassword TEXT, PRJ_MetaEncrypted BIT, PRJ_Deleted DATETIME)");
+            Execute(projectFile, "INSERT INTO PROJECT (PRJ_PK, PRJ_MetaDatabaseType) VALUES (@p0, 'SQLITE')", Guid.NewGuid());
+            Execute(metaFile, "CREATE TABLE METAVER (VER_PK GUID)");
+
+            Assert.True(Provider(projectFile).GetConnectionInfo().IsSuccess(out var projectInfo));
+            Assert.True(ValvaRiaAPIDataProjectDatabase.GetApi(projectInfo).IsSuccess(out var api));
+            Assert.True(api.TryToFindAndUpdateValidMetaConnectionInfo().IsSuccess(out var foundMeta));
+            Assert.Equal(metaFile, foundMeta.Datasource);
+            Assert.True(api.GetMetaConnectionInfo().IsSuccess(out var storedMeta));
+            Assert.Equal(metaFile, storedMeta.Datasource);
+        }
+
+        [Fact]
         public void DbConProvider_ReportsUnreachableDatabase()
         {
             var file = Path.Combine(Path.GetTempPath(), "no-such-dir-" + Guid.NewGuid(), "x.db3");
