@@ -119,5 +119,23 @@ namespace DataExchange.Tests
 
             Assert.All(files.ImportWcuserData.Tables["SECINSP"].Rows.Cast<DataRow>(), inspection => Assert.Equal(existingOperator, inspection["INS_Operator_REF"]));
         }
+
+        [Fact]
+        public void AConfigurationWhoseNormsHaveNoMediaFoldersStillLoadsTheirCatalogs()
+        {
+            // the shipped configuration without the ValvaRia norm's default video and photo folders
+            string folder = Path.Combine(Path.GetTempPath(), "vxconfig-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(folder, "config"));
+            string shipped = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataExchange", "config", "ConfigDataExchange.xml"));
+            File.WriteAllText(Path.Combine(folder, "config", "ConfigDataExchange.xml"),
+                shipped.Replace("<DefaultVideoFileFolder folder=\"Video\" />", "").Replace("<DefaultPhotoFileFolder folder=\"Picture\" />", ""));
+            var config = new ConfigInfo { ConfigPath = folder, ConfigFile = Path.Combine("config", "ConfigDataExchange.xml"), Encode = System.Text.Encoding.UTF8 };
+
+            new TORLATIX.ValvaRia.DataExchange.Base.Config.LoadConfigFile().LoadFromDataExchangeConfigFile(config);
+
+            Assert.True(string.IsNullOrEmpty(config.ErrorMessage), config.ErrorMessage);
+            Assert.Empty(config.MediaFiles.Rows);
+            Assert.Equal("ValvaRia", Assert.Single(config.Catalogs.Rows.Cast<DataRow>())["Standard"]);
+        }
     }
 }
