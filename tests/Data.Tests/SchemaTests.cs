@@ -32,6 +32,25 @@ namespace Data.Tests
         }
 
         [Fact]
+        public void AProjectDatabaseWithATableWhoseRowsReferToOtherRowsOfItIsRead()
+        {
+            // a table of the user's own in the project database: each group may have a parent group
+            ConnectionInfo info = ProjectDatabaseTests.NewProject();
+            using (var connector = new DataConnector(info))
+            {
+                Exception error;
+                connector.ExecuteCommand("CREATE TABLE SECGROUP (GRP_PK uniqueidentifier NOT NULL PRIMARY KEY, GRP_Parent_FK uniqueidentifier NULL REFERENCES SECGROUP (GRP_PK))", out error);
+                Assert.Null(error);
+                connector.Close();
+            }
+
+            var read = System.Threading.Tasks.Task.Run(() => UniDataProvider.OpenSQLiteDb(info.FullName).GetUniSchema());
+            Assert.True(read.Wait(TimeSpan.FromSeconds(60)), "reading the project database's schema does not end");
+            UniSchema schema = read.Result;
+            Assert.Equal("SECGROUP", schema.GetSchemaObject("SECGROUP").SchemaProperties.Single(p => p.Name == "GRP_Parent_FK").RefersToObjectName);
+        }
+
+        [Fact]
         public void AnOlderProjectDatabaseGetsTheMissingTablesAndColumnsAndKeepsItsRows()
         {
             // an older project database: no metadata table for observation media, and its sections lack a column of today's model
