@@ -99,5 +99,62 @@ namespace Data.Tests
                 Assert.Equal(observationPk, ent.USRTRASH.Single().T_Record_REF);
             }
         }
+
+        [Fact]
+        public void ADocumentAddedToASectionAsItsOwnIsStoredForTheSectionAndFoundByIt()
+        {
+            ConnectionInfo info = ProjectDatabaseTests.NewProject();
+            Guid sectionPk;
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var ent = new WCUSEREntities(connector.ToString()))
+            {
+                var section = new Section("S1");
+                Assert.True(Section.Insert(ent, section).Executed);
+                sectionPk = section.PrimaryKey;
+                var docu = new Docu("S1.pdf", "Docs", "PDF");
+                section.AddDocument(docu, true);
+                Assert.True(BaseObjects.Insert(ent, docu).Executed);
+                Assert.True(BaseObjects.Insert(ent, new Docu("Other.pdf", "Docs", "PDF")).Executed);
+                ent.SaveChanges();
+            }
+
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var ent = new WCUSEREntities(connector.ToString()))
+            {
+                DOCU docu = Docu.FindByForeignKey(ent, sectionPk);
+                Assert.NotNull(docu);
+                Assert.Equal("S1.pdf", docu.DOC_FileName);
+            }
+        }
+
+        [Fact]
+        public void EquipmentFunctionsWalkedWithACursorEndOnTheLastAndStepBackFromBeyondIt()
+        {
+            ConnectionInfo info = ProjectDatabaseTests.NewProject("WCMETA");
+            using (var connector = new DataConnector(new DataConnector(info), "WCMETA", true))
+            using (var ent = new WCMETAEntities(connector.ToString()))
+            {
+                int sortOrder = 0;
+                foreach (string function in new[] { "Pump", "Camera", "Crawler" })
+                {
+                    var equipmentFunction = new EqFunc(0, function) { BypassSortOrder = true };
+                    equipmentFunction.Data.F_SortOrder = ++sortOrder;
+                    Assert.True(BaseObjects.Insert(ent, equipmentFunction).Executed);
+                }
+                ent.SaveChanges();
+            }
+
+            using (var connector = new DataConnector(new DataConnector(info), "WCMETA", true))
+            using (var ent = new WCMETAEntities(connector.ToString()))
+            {
+                var cursor = new EntityCursor<EqFunc>(ent, "EQFUNCS");
+                Assert.Equal("Pump", cursor.MoveFirst().Data.F_Function);
+                Assert.Equal("Crawler", cursor.MoveLast().Data.F_Function);
+                cursor.MoveNext();
+                cursor.MoveNext();
+                Assert.True(cursor.EOF);
+                Assert.Equal("Crawler", cursor.MovePrev().Data.F_Function);
+            }
+        }
     }
 }
