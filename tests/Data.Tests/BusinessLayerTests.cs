@@ -156,5 +156,47 @@ namespace Data.Tests
                 Assert.Equal("Crawler", cursor.MovePrev().Data.F_Function);
             }
         }
+
+        [Fact]
+        public void AReportDeletedButNotYetSavedIsNotFoundAgainByItsMethodTypeAndDate()
+        {
+            ConnectionInfo info = ProjectDatabaseTests.NewProject();
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var ent = new WCUSEREntities(connector.ToString()))
+            {
+                Assert.True(BaseObjects.Insert(ent, new LsReport("M1", "T1", new DateTime(2026, 3, 4))).Executed);
+                ent.SaveChanges();
+            }
+
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var ent = new WCUSEREntities(connector.ToString()))
+            {
+                LSREP report = LsReport.FindByMethodAndTypeAndDate(ent, "M1", "T1", new DateTime(2026, 3, 4));
+                Assert.NotNull(report);
+                ent.DeleteObject(report);
+                Assert.Null(LsReport.FindByMethodAndTypeAndDate(ent, "M1", "T1", new DateTime(2026, 3, 4)));
+                Assert.Null(LsReport.FindByLateralAndMethodAndTypeAndDate(ent, Guid.Empty, "M1", "T1", null));
+            }
+        }
+
+        [Fact]
+        public void LateralHistoriesAreReadPageByPageAndTheFirstOnesWithANegativeTake()
+        {
+            ConnectionInfo info = ProjectDatabaseTests.NewProject();
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var ent = new WCUSEREntities(connector.ToString()))
+            {
+                foreach (string text in new[] { "H1", "H2", "H3" })
+                    Assert.True(BaseObjects.Insert(ent, new LsHistory(text)).Executed);
+                ent.SaveChanges();
+            }
+
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var ent = new WCUSEREntities(connector.ToString()))
+            {
+                Assert.Equal(2, LsHistory.LSHISTS(ent, null, null, 1, 2).Length);
+                Assert.Equal(2, LsHistory.LSHISTS(ent, "T.H_ShortText <> 'H9'", null, 0, -2).Length);
+            }
+        }
     }
 }
