@@ -566,9 +566,9 @@ namespace TORLATIX.ValvaRia.Business
         /// <returns>Reference to the project</returns>
         public Project GetProject()
         {
-            if (IsValid(this))
+            if (OnFindCallBack != null && IsValid(this))
             {
-                // OnFindCallBack is not checked for null here, unlike the other getters.
+                // OnFindCallBack is checked for null here, like the other getters.
                 var result = OnFindCallBack(typeof(Project), Data.OBJ_Project_FK.Value);
                 // A project that is flagged as deleted is reported as missing.
                 if (!result.Deleted.HasValue) return (Project) result;
@@ -647,7 +647,7 @@ namespace TORLATIX.ValvaRia.Business
         }
 
         /// <summary>
-        /// Returns the sections that start or end at this node, or null when no find callback is
+        /// Returns the sections that start or end at this node, or null when no select callback is
         /// attached or the node is invalid.
         /// </summary>
         public SECTION[] GetSectionsConnected()
@@ -655,9 +655,9 @@ namespace TORLATIX.ValvaRia.Business
             SECTION[] result = null;
             var sCriteria = "";
 
-            // The guard tests OnFindCallBack although the query runs through OnSelectCallBack;
+            // The guard tests OnSelectCallBack, through which the query runs;
             // skip and take of 0 request all matching sections.
-            if (OnFindCallBack != null && IsValid(this))
+            if (OnSelectCallBack != null && IsValid(this))
             {
                 // A section matches when either its from-node or its to-node reference equals this
                 // node's key.
