@@ -435,10 +435,10 @@ namespace TORLATIX.ValvaRia.Business
         public static NODSUBX[] NODSUBXS(WCUSEREntities ent, string criteria, string orderBy, int skip, int take)
         {
             if (String.IsNullOrEmpty(orderBy) && (skip > 0 || take > 0))
-                orderBy = "Id";
+                orderBy = "Extent1.OSX_PK";
             string cmd = "";
             cmd = cmd
-                + (@" select ""Extent1"" from ""WCUSEREntities"".""NODSUBX"" as ""Extent1"" ");
+                + (@" select value Extent1 from WCUSEREntities.NODSUBX as Extent1 ");
             if (!String.IsNullOrEmpty(criteria))
                 cmd = cmd + " where " + criteria + " ";
             if (!String.IsNullOrEmpty(orderBy))
@@ -524,7 +524,7 @@ namespace TORLATIX.ValvaRia.Business
         public override PropertyInfo[] GetFieldProperties()
         {
             PropertyInfo[] ps = typeof(NODSUBX).GetProperties();
-            return ps.Where(r => r.Name.StartsWith("Result")).ToArray();
+            return ps.Where(r => r.Name.StartsWith("OSX_")).ToArray();
         }
         #endregion
 
