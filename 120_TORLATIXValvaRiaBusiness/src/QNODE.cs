@@ -1395,15 +1395,15 @@ namespace TORLATIX.ValvaRia.Business
 					m_queryBuilder.m_sqlString +=
 						"(select COUNT(*) from tbl_Kanalistungen_Misc1 as m where m.ParentObject_ID = s.ID) " +
 						"+ (select COUNT(*) from tbl_Kanalistungen as k where k.ParentObject_ID = s.ID and k.KANALISTUNG_TYP = \'" + StringToSql.D_KI_SM_CHNLINSP_TYP_LOCATION + "\') " +
-						"+ (select COUNT(*) from tbl_Kanalistungen as k where k.Projekt_ID IN (Select ID from tbl_Protokolle where Protokolle.ProtokollNummer = s.ALT_Schluessel) and k.KANALISTUNG_TYP = \'" + StringToSql.D_KI_SM_CHNLINSP_TYP_LOCATION + "\') " +
-						"+ (Select count(*) from tbl_Kanalistungen as k  where k.Projekt_ID IN (Select ID from tbl_Protokolle where (s.ALT_Schluessel like Protokolle.ProtokollNummer + \'%\' OR Protokolle.ProtokollNummer IS NULL) AND (Protokolle.EndTime IS NULL OR Protokolle.EndTime > \'" + DateTime.Now.Subtract(new TimeSpan(365, 0, 0, 0)).ToString("yyyy-MM-dd") + "\'))and k.KANALISTUNG_TYP = \'" + StringToSql.D_KI_SM_CHNLINSP_TYP_LOCATION + "\')" +
+						"+ (select COUNT(*) from tbl_Kanalistungen as k where k.Projekt_ID IN (Select ID from tbl_Protokolle as Protokolle where Protokolle.ProtokollNummer = s.ALT_Schluessel) and k.KANALISTUNG_TYP = \'" + StringToSql.D_KI_SM_CHNLINSP_TYP_LOCATION + "\') " +
+						"+ (Select count(*) from tbl_Kanalistungen as k  where k.Projekt_ID IN (Select ID from tbl_Protokolle as Protokolle where (s.ALT_Schluessel like Protokolle.ProtokollNummer + \'%\' OR Protokolle.ProtokollNummer IS NULL) AND (Protokolle.EndTime IS NULL OR Protokolle.EndTime > \'" + DateTime.Now.Subtract(new TimeSpan(365, 0, 0, 0)).ToString("yyyy-MM-dd") + "\'))and k.KANALISTUNG_TYP = \'" + StringToSql.D_KI_SM_CHNLINSP_TYP_LOCATION + "\')" +
 						"+ (Select Count(*) from tbl_Kanalistungen AS k1, tbl_Kanalistungen_Misc1 km where s.ID = km.ParentObject_ID And k1.Kanalistung_ID = km.ParentOwner_ID and k1.Shape_WKT is null)";
 				else
 					m_queryBuilder.m_sqlString +=
 						"(select COUNT(*) from tbl_Kanalistungen_Misc1 as m where m.ParentObject_ID = so.ID) " +
 						"+ (select COUNT(*) from tbl_Kanalistungen as k where k.ParentObject_ID = so.ID and k.KANALISTUNG_TYP = \'" + StringToSql.D_KI_SM_CHNLINSP_TYP_LOCATION + "\') " +
-						"+ (select COUNT(*) from tbl_Kanalistungen as k where k.Projekt_ID IN (Select ID from tbl_Protokolle where Protokolle.ProtokollNummer = so.ALT_Schluessel) and k.KANALISTUNG_TYP = \'" + StringToSql.D_KI_SM_CHNLINSP_TYP_LOCATION + "\') " +
-						"+ (Select count(*) from tbl_Kanalistungen as k  where k.Projekt_ID IN (Select ID from tbl_Protokolle where (so.ALT_Schluessel like Protokolle.ProtokollNummer + \'%\' OR Protokolle.ProtokollNummer IS NULL) AND (Protokolle.EndTime IS NULL OR Protokolle.EndTime > \'" + DateTime.Now.Subtract(new TimeSpan(365, 0, 0, 0)).ToString("yyyy-MM-dd") + "\'))and k.KANALISTUNG_TYP = \'" + StringToSql.D_KI_SM_CHNLINSP_TYP_LOCATION + "\')" +
+						"+ (select COUNT(*) from tbl_Kanalistungen as k where k.Projekt_ID IN (Select ID from tbl_Protokolle as Protokolle where Protokolle.ProtokollNummer = so.ALT_Schluessel) and k.KANALISTUNG_TYP = \'" + StringToSql.D_KI_SM_CHNLINSP_TYP_LOCATION + "\') " +
+						"+ (Select count(*) from tbl_Kanalistungen as k  where k.Projekt_ID IN (Select ID from tbl_Protokolle as Protokolle where (so.ALT_Schluessel like Protokolle.ProtokollNummer + \'%\' OR Protokolle.ProtokollNummer IS NULL) AND (Protokolle.EndTime IS NULL OR Protokolle.EndTime > \'" + DateTime.Now.Subtract(new TimeSpan(365, 0, 0, 0)).ToString("yyyy-MM-dd") + "\'))and k.KANALISTUNG_TYP = \'" + StringToSql.D_KI_SM_CHNLINSP_TYP_LOCATION + "\')" +
 						"+ (Select Count(*) from tbl_Kanalistungen AS k1, tbl_Kanalistungen_Misc1 km where so.ID = km.ParentObject_ID And k1.Kanalistung_ID = km.ParentOwner_ID and k1.Shape_WKT is null)";
 				return new ComparisonOperator(m_queryBuilder);
 			}
