@@ -718,7 +718,7 @@ namespace TORLATIX.ValvaRia.Business
                 if (m_queryBuilder.m_queryType == 2)
                     m_queryBuilder.m_sqlString += "SortOrder";
                 else
-                    m_queryBuilder.m_sqlString += "thrTimestamp";
+                    m_queryBuilder.m_sqlString += "clncolSortOrder";
                 return new ComparisonOperator(m_queryBuilder);
             }
             set { ;}
