@@ -48,7 +48,7 @@ namespace TORLATIX.ValvaRia.Business
         }
 
         /// <summary>
-        /// The bare form is not the column name: outside query type 2 this appends "pk", not
+        /// Outside query type 2 this appends the bare name
         /// "T_PK". Only query type 2 gets "[T_PK]", so a change to one branch does not carry over
         /// to the other.
         /// </summary>
@@ -59,7 +59,7 @@ namespace TORLATIX.ValvaRia.Business
                 if (this.m_queryBuilder.m_queryType == 2)
                     m_queryBuilder.m_sqlString += @"[T_PK]";
                 else
-                    m_queryBuilder.m_sqlString += @"pk";
+                    m_queryBuilder.m_sqlString += @"T_PK";
                 ComparisonOperator comparison = new ComparisonOperator(m_queryBuilder);
                 return comparison;
             }
