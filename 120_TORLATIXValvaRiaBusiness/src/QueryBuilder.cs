@@ -324,12 +324,10 @@ namespace TORLATIX.ValvaRia.Business
     }
 
     /// <summary>
-    /// Declared with virtual instead of override, so this hides object.ToString. A call through an
-    /// object reference, string interpolation or string.Format uses the inherited version and
-    /// returns the type name instead of the SQL. The check only runs when the call is made through
-    /// a QueryBuilder reference.
+    /// Overrides object.ToString, so a call through an object reference, string interpolation or
+    /// string.Format also returns the SQL text. The check runs however the call is made.
     /// </summary>
-    public virtual string ToString()
+    public override string ToString()
     {
       // Refuses to hand out text that Complete has not closed, so a statement with a trailing
       // comma or an unclosed bracket is not returned by this path.
