@@ -493,9 +493,9 @@ namespace TORLATIX.ValvaRia.Business
       else // select from latest project list
       {
         var projectpx = (PROJECTPX[])OnSelectCallBack(typeof(ProjectPX), "T0.PPX_Type = 'CON'", "", 0, 0);
-        if (projectpx.Length > 0)
+        if ((projectpx.Length > 0) && projectpx[0].PPX_Participant_REF.HasValue)
         {
-          // .Value throws when the first project entry has no participant reference.
+          // The first project entry is used only when it has a participant reference.
           var ppk = projectpx[0].PPX_Participant_REF.Value;
 
           var pa = (PARTICIPANT[])OnSelectCallBack(typeof(Participant), "T0.P_PK = GUID'" + ppk.ToString() + "'", "", 0, 0);
