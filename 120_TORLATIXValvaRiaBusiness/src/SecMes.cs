@@ -222,11 +222,11 @@ namespace TORLATIX.ValvaRia.Business
         {
             if (OnSelectCallBack != null)
             {
-                // Any caller criteria are kept and joined with AND. For example, "X" becomes "X
+                // Any caller criteria are kept and joined with AND. For example, "X" becomes "(X)
                 // AND (T0.MP_Measurement_FK = GUID '…')".
                 if (!string.IsNullOrEmpty(criteria))
                 {
-                    criteria += " AND ";
+                    criteria = "(" + criteria + ") AND ";
                 }
                 // The filter on this measurement's key is always added, so only its own points are
                 // listed.
