@@ -331,9 +331,9 @@ namespace TORLATIX.ValvaRia.Business
                          // above, it does not skip null distances.
                          Decimal? iSecMax = Data.SECINSP.SECTION.SECINSP.SelectMany( t => t.SECOBS.Where (x => (!x.OBS_Deleted.HasValue) && ((x.OBS_PK != Data.OBS_PK)))).Max( t => t.OBS_Distance );
                          Decimal? iSecMin = Data.SECINSP.SECTION.SECINSP.SelectMany( t => t.SECOBS.Where (x => (!x.OBS_Deleted.HasValue) && ((x.OBS_PK != Data.OBS_PK)))).Min( t => t.OBS_Distance );
-                         if (distance > iSecMax)
+                         if ((iSecMax == null) || (distance > iSecMax))
                             iSecMax = distance;
-                         else if (distance < iSecMin)
+                         if ((iSecMin == null) || (distance < iSecMin))
                             iSecMin = distance;
                          // The section minimum is clamped to at most 0, so the section length is
                          // measured from the start point. Example: observations from 3 to 48 give
@@ -378,7 +378,7 @@ namespace TORLATIX.ValvaRia.Business
                    // Remaining distance along the section. Example: length 60, iMin 0 and distance
                    // 20 give 40. When the recalculation was skipped, iMin is null and the result
                    // is null.
-                   if (Data.SECINSP.SECTION.OBJ_Length != null)
+                   if ((Data.SECINSP != null) && (Data.SECINSP.SECTION.OBJ_Length != null))
                       Data.OBS_DistanceToGo = Data.SECINSP.SECTION.OBJ_Length - iMin - distance;
                    }
             }
@@ -411,7 +411,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 if (OnSelectCallBack != null)
                    return (Data.EF.SECOBSMM[])OnSelectCallBack( typeof(SecObsMM), 
-                                                (String.IsNullOrEmpty(criteria) ? "" : criteria + " AND ") + "(T0.OMM_Observation_FK = GUID '" + PrimaryKey.ToString() + "')",
+                                                (String.IsNullOrEmpty(criteria) ? "" : "(" + criteria + ") AND ") + "(T0.OMM_Observation_FK = GUID '" + PrimaryKey.ToString() + "')",
                                                 orderBy,
                                                 skip,
                                                 take);
