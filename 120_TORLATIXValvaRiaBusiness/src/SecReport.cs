@@ -99,6 +99,7 @@ namespace TORLATIX.ValvaRia.Business
             // but not yet saved is found, and one deleted but not yet saved is not returned from
             // the query below. Only Added, Deleted and Modified entries are scanned; Unchanged
             // entries are left to the database query.
+            var deletedKeys = new System.Collections.Generic.List<Guid>();
             foreach (var stateEntry in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Deleted | System.Data.Entity.EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(SECREP))))
             {
                 var entity = (SECREP)stateEntry.Entity;
@@ -108,11 +109,15 @@ namespace TORLATIX.ValvaRia.Business
                 if (string.IsNullOrEmpty(method) || method.Equals(entity.REP_Method, StringComparison.OrdinalIgnoreCase))
                     if (string.IsNullOrEmpty(type) || type.Equals(entity.REP_Type, StringComparison.OrdinalIgnoreCase))
                         if ((date.HasValue ? ((entity.REP_Date == date) ? true : false) : true))
-                            return ((stateEntry.State != System.Data.Entity.EntityState.Deleted) ? entity : null);
+                            if (stateEntry.State != System.Data.Entity.EntityState.Deleted)
+                                return entity;
+                            else
+                                deletedKeys.Add(entity.REP_PK);
             }
             //
             return ent.SECREP.FirstOrDefault(
-                r => (string.IsNullOrEmpty(method) ? true : r.REP_Method.Equals(method, StringComparison.OrdinalIgnoreCase)) &&
+                r => !deletedKeys.Contains(r.REP_PK) &&
+                     (string.IsNullOrEmpty(method) ? true : r.REP_Method.Equals(method, StringComparison.OrdinalIgnoreCase)) &&
                      (string.IsNullOrEmpty(type) ? true : r.REP_Type.Equals(type, StringComparison.OrdinalIgnoreCase)) &&
                      (date == null ? true : (r.REP_Date == date))
             );
@@ -128,6 +133,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             // Same lookup as FindByMethodAndTypeAndDate, restricted to reports whose section
             // reference equals the given key; a report with no section reference never matches.
+            var deletedKeys = new System.Collections.Generic.List<Guid>();
             foreach (var stateEntry in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Deleted | System.Data.Entity.EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(SECREP))))
             {
                 var entity = (SECREP)stateEntry.Entity;
@@ -137,11 +143,14 @@ namespace TORLATIX.ValvaRia.Business
                     if (string.IsNullOrEmpty(method) || method.Equals(entity.REP_Method, StringComparison.OrdinalIgnoreCase))
                         if (string.IsNullOrEmpty(type) || type.Equals(entity.REP_Type, StringComparison.OrdinalIgnoreCase))
                             if ((date.HasValue ? ((entity.REP_Date == date) ? true : false) : true))
-                                return ((stateEntry.State != System.Data.Entity.EntityState.Deleted) ? entity : null);
+                                if (stateEntry.State != System.Data.Entity.EntityState.Deleted)
+                                    return entity;
+                                else
+                                    deletedKeys.Add(entity.REP_PK);
             }
             //
             return ent.SECREP.FirstOrDefault(
-                r => (r.REP_Section_REF == section) &&
+                r => !deletedKeys.Contains(r.REP_PK) && (r.REP_Section_REF == section) &&
                      (string.IsNullOrEmpty(method) ? true : r.REP_Method.Equals(method, StringComparison.OrdinalIgnoreCase)) &&
                      (string.IsNullOrEmpty(type) ? true : r.REP_Type.Equals(type, StringComparison.OrdinalIgnoreCase)) &&
                      (date == null ? true : (r.REP_Date == date))
@@ -158,6 +167,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             // Same lookup restricted to one technical asset; pending entries are checked before
             // the database for the same reason as above.
+            var deletedKeys = new System.Collections.Generic.List<Guid>();
             foreach (var stateEntry in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Deleted | System.Data.Entity.EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(SECREP))))
             {
                 var entity = (SECREP)stateEntry.Entity;
@@ -165,11 +175,14 @@ namespace TORLATIX.ValvaRia.Business
                     if (string.IsNullOrEmpty(method) || method.Equals(entity.REP_Method, StringComparison.OrdinalIgnoreCase))
                         if (string.IsNullOrEmpty(type) || type.Equals(entity.REP_Type, StringComparison.OrdinalIgnoreCase))
                             if ((date.HasValue ? ((entity.REP_Date == date) ? true : false) : true))
-                                return ((stateEntry.State != System.Data.Entity.EntityState.Deleted) ? entity : null);
+                                if (stateEntry.State != System.Data.Entity.EntityState.Deleted)
+                                    return entity;
+                                else
+                                    deletedKeys.Add(entity.REP_PK);
             }
             //
             return ent.SECREP.FirstOrDefault(
-                r => (r.REP_TechAsst_REF == techasset) &&
+                r => !deletedKeys.Contains(r.REP_PK) && (r.REP_TechAsst_REF == techasset) &&
                      (string.IsNullOrEmpty(method) ? true : r.REP_Method.Equals(method, StringComparison.OrdinalIgnoreCase)) &&
                      (string.IsNullOrEmpty(type) ? true : r.REP_Type.Equals(type, StringComparison.OrdinalIgnoreCase)) &&
                      (date == null ? true : (r.REP_Date == date))
@@ -186,6 +199,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             // Same lookup restricted to one job; pending entries are checked before the database
             // for the same reason as above.
+            var deletedKeys = new System.Collections.Generic.List<Guid>();
             foreach (var stateEntry in ent.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added | System.Data.Entity.EntityState.Deleted | System.Data.Entity.EntityState.Modified).Where(r => r.Entity.GetType().Equals(typeof(SECREP))))
             {
                 var entity = (SECREP)stateEntry.Entity;
@@ -193,11 +207,14 @@ namespace TORLATIX.ValvaRia.Business
                     if (string.IsNullOrEmpty(method) || method.Equals(entity.REP_Method, StringComparison.OrdinalIgnoreCase))
                         if (string.IsNullOrEmpty(type) || type.Equals(entity.REP_Type, StringComparison.OrdinalIgnoreCase))
                             if ((date.HasValue ? ((entity.REP_Date == date) ? true : false) : true))
-                                return ((stateEntry.State != System.Data.Entity.EntityState.Deleted) ? entity : null);
+                                if (stateEntry.State != System.Data.Entity.EntityState.Deleted)
+                                    return entity;
+                                else
+                                    deletedKeys.Add(entity.REP_PK);
             }
             //
             return ent.SECREP.FirstOrDefault(
-                r => (r.REP_Job_REF == job) &&
+                r => !deletedKeys.Contains(r.REP_PK) && (r.REP_Job_REF == job) &&
                      (string.IsNullOrEmpty(method) ? true : r.REP_Method.Equals(method, StringComparison.OrdinalIgnoreCase)) &&
                      (string.IsNullOrEmpty(type) ? true : r.REP_Type.Equals(type, StringComparison.OrdinalIgnoreCase)) &&
                      (date == null ? true : (r.REP_Date == date))
