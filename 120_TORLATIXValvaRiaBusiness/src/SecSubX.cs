@@ -545,7 +545,7 @@ namespace TORLATIX.ValvaRia.Business
         /// 
         public static int Count(WCUSEREntities ent, string criteria)
         {
-            string query = "SELECT VALUE COUNT(Slj.OSX_TimeStamp) FROM " + ent.DefaultContainerName + "." + "SECSUBX AS Slj";
+            string query = "SELECT VALUE COUNT(Slj.OSX_PK) FROM " + ent.DefaultContainerName + "." + "SECSUBX AS Slj";
             if (!string.IsNullOrEmpty(criteria))
                 query += " WHERE " + criteria + "";
 
