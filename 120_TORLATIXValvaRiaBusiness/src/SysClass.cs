@@ -184,11 +184,11 @@ namespace TORLATIX.ValvaRia.Business
                                                key.Equals(r.CLASS_Key, StringComparison.OrdinalIgnoreCase) &&
                                                type.Equals(r.CLASS_Type, StringComparison.OrdinalIgnoreCase));
             }
-            // Reached when type is empty. A null number here compares NumberFrom with null, so it
-            // does not act as a wildcard the way it does in the pending-changes loop above.
+            // Reached when type is empty. A null number matches any NumberFrom, as it does in the
+            // pending-changes loop above.
             return ent.SYSCLASS.FirstOrDefault(r => r.CLASS_Template_FK == template &&
                                                key.Equals(r.CLASS_Key, StringComparison.OrdinalIgnoreCase) &&
-                                               r.CLASS_NumberFrom == number);
+                                               (number.HasValue ? r.CLASS_NumberFrom == number : true));
         }
         /// <summary>
         /// An options value above 1 deletes without undo. An options value of 0 or 1 goes through
