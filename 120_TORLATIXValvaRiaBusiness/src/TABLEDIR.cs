@@ -233,10 +233,10 @@ namespace TORLATIX.ValvaRia.Business
             if (OnSelectCallBack != null)
             {
                 if (!string.IsNullOrEmpty(criteria))
-                    criteria += " AND ";
+                    criteria = "(" + criteria + ") AND ";
 
                 // The filter on this entry's PK is always ANDed last, so caller criteria cannot
-                // widen the result to other entries. For example, "X = 1" becomes "X = 1 AND
+                // widen the result to other entries. For example, "X = 1" becomes "(X = 1) AND
                 // (T0.CR_TableDir_FK = GUID '...')".
                 criteria += "(T0.CR_TableDir_FK = GUID '" + PrimaryKey.ToString() + "')";
 
