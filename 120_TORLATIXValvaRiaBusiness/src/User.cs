@@ -520,10 +520,9 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			if (OnSelectCallBack != null)
 			{
-				// The caller's criteria are ANDed with the filter for this user, without brackets
-				// around them.
+				// The caller's criteria are bracketed and ANDed with the filter for this user.
 				if (!string.IsNullOrEmpty(criteria))
-					criteria += " AND ";
+					criteria = "(" + criteria + ") AND ";
 
 				criteria += "(T0.INI_User_FK = GUID '" + this.PrimaryKey.ToString() + "')";
 
@@ -563,7 +562,7 @@ namespace TORLATIX.ValvaRia.Business
 			if (OnSelectCallBack != null)
 			{
 				if (!string.IsNullOrEmpty(criteria))
-					criteria += " AND ";
+					criteria = "(" + criteria + ") AND ";
 
 				criteria += "(T0.LANG_User_FK = GUID '" + this.PrimaryKey.ToString() + "')";
 
