@@ -534,10 +534,10 @@ namespace TORLATIX.ValvaRia.Business
             {
                 if (!string.IsNullOrEmpty(criteria))
                 {
-                    // Existing criteria are joined with AND. For example, criteria X becomes X AND
+                    // Existing criteria are joined with AND. For example, criteria X becomes (X) AND
                     // (T0.LIST_Name = '...'). A null or empty criteria string leaves only the list
                     // name clause.
-                    criteria += " AND ";
+                    criteria = "(" + criteria + ") AND ";
                 }
 
                 criteria += "(T0.LIST_Name = '" + this.Data.COL_DataSource.Replace("'", "''") + "')";
