@@ -365,7 +365,7 @@ namespace TORLATIX.ValvaRia.Business {
         if (!string.IsNullOrEmpty(criteria)) {
           // Caller criteria are combined with AND, so the template filter narrows them and never
           // widens them.
-          criteria += " AND ";
+          criteria = "(" + criteria + ") AND ";
         }
         // Limits columns to this template. The primary key goes into the SQL text as a GUID
         // literal.
@@ -406,7 +406,7 @@ namespace TORLATIX.ValvaRia.Business {
       // Same pattern as USRCOLS, but the filter uses the variant's template reference column.
       if (OnSelectCallBack != null) {
         if (!string.IsNullOrEmpty(criteria)) {
-          criteria += " AND ";
+          criteria = "(" + criteria + ") AND ";
         }
         // The column name comes from UserVariant.VAR_TEMPLATE_REF, so renaming that constant
         // changes this filter too.
