@@ -245,10 +245,12 @@ namespace TORLATIX.ValvaRia.Business
 
          if (!string.IsNullOrEmpty(orderBy)) //Added conditional order by construction
             sql = sql + " ORDER BY " + orderBy;
-         if (skip >= 0 && take > 0)
+         if (skip > 0 && take > 0)
             return new ObjectQuery<DbDataRecord>(sql, ent, MergeOption).Skip(skip).Take(take).ToNavigatorObjects().ToArray();
          if (skip > 0)
             return new ObjectQuery<DbDataRecord>(sql, ent, MergeOption).Skip(skip).ToNavigatorObjects().ToArray();
+         if (take > 0)
+            return new ObjectQuery<DbDataRecord>(sql, ent, MergeOption).Take(take).ToNavigatorObjects().ToArray();
          return new ObjectQuery<DbDataRecord>(sql, ent, MergeOption).ToNavigatorObjects().ToArray();
       }
       /// <summary>
