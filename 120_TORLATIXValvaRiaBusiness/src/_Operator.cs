@@ -207,11 +207,13 @@ namespace TORLATIX.ValvaRia.Business
             // With take above 0 a page is read; with take 0 or less and skip above 0 only skip
             // applies; otherwise all rows are read. For example, skip 20 and take 10 gives rows 21
             // to 30.
-            if (skip >= 0 && take > 0)
+            if (skip > 0 && take > 0)
                 qry = new ObjectQuery<System.Data.Common.DbDataRecord>(sqlQuery, ent, MergeOption).Skip(skip).Take(take);
             else
                 if (skip > 0)
                 qry = new ObjectQuery<System.Data.Common.DbDataRecord>(sqlQuery, ent, MergeOption).Skip(skip);
+            else if (take > 0)
+                qry = new ObjectQuery<System.Data.Common.DbDataRecord>(sqlQuery, ent, MergeOption).Take(take);
             else
                 qry = new ObjectQuery<System.Data.Common.DbDataRecord>(sqlQuery, ent, MergeOption);
             return qry.ToNavigatorObjects().ToArray();
