@@ -373,8 +373,8 @@ namespace TORLATIX.ValvaRia.Business
         #region *** Public methods ***
         public static SUBSCRIPTION[] SUBSCRIPTIONS(WCUSEREntities ent, string criteria, string orderBy, int skip, int take)
         {
-            if (string.IsNullOrEmpty(orderBy) && (skip > 0 || take > 0))
-                orderBy = "SUB_Description";
+            if (string.IsNullOrEmpty(orderBy) && (skip > 0 || take != 0))
+                orderBy = "sub.SUB_Description";
 
             string esql = "";
             if (take < 0)
@@ -388,15 +388,15 @@ namespace TORLATIX.ValvaRia.Business
                 {
                     take = (-1) * take;
                 }
-                esql += "SELECT VALUE sub from ";
+                esql += "SELECT VALUE sub from WCUSEREntities.SUBSCRIPTION as sub ";
                 if (!string.IsNullOrEmpty(criteria))
-                    esql = esql + " WCUSERENT.SUBSCRIPTION as sub Where " + criteria + " ";
+                    esql = esql + " Where " + criteria + " ";
             }
             else
             {
-                esql += "SELECT VALUE sub from ";
+                esql += "SELECT VALUE sub from WCUSEREntities.SUBSCRIPTION as sub ";
                 if (!string.IsNullOrEmpty(criteria))
-                    esql = esql + " WCUSERENT.SUBSCRIPTION as sub Where " + criteria + " ";
+                    esql = esql + " Where " + criteria + " ";
                 esql += " ";
             }
             if (!string.IsNullOrEmpty(orderBy))
@@ -413,14 +413,14 @@ namespace TORLATIX.ValvaRia.Business
         public static SUBSCRIPTION FindByPK(WCUSEREntities ent, Guid pk)
         {
             object obj = null;
-            if (ent.TryGetObjectByKey(new EntityKey("WCUSERENT." + typeof(SUBSCRIPTION).Name, _Subscription.SUB_PK, pk), out obj))
+            if (ent.TryGetObjectByKey(new EntityKey("WCUSEREntities." + typeof(SUBSCRIPTION).Name, _Subscription.SUB_PK, pk), out obj))
                 return (SUBSCRIPTION)obj;
             else
                 return null;
         }
         public static int MaxSortOrder(WCUSEREntities ent)
         {
-            if (new ObjectQuery<SUBSCRIPTION>("SELECT VALUE log FROM WCUSERENT.SUBSCRIPTION AS log ORDER BY log.SUB_PK", ent, MergeOption.NoTracking)
+            if (new ObjectQuery<SUBSCRIPTION>("SELECT VALUE log FROM WCUSEREntities.SUBSCRIPTION AS log ORDER BY log.SUB_PK", ent, MergeOption.NoTracking)
                        .Top("1").Count() == 0)
             {
                 return ent.SUBSCRIPTION.Count();
@@ -433,9 +433,9 @@ namespace TORLATIX.ValvaRia.Business
 
         public static int Count(WCUSEREntities ent, string criteria)
         {
-            string esql = "Select count (sub.SUB_PK) FROM ";
+            string esql = "Select VALUE count (sub.SUB_PK) FROM WCUSEREntities.SUBSCRIPTION as sub ";
            if(!string.IsNullOrEmpty(criteria))
-                    esql = esql + " WCUSERENT.SUBSCRIPTION as sub Where " + criteria + " ";
+                    esql = esql + " Where " + criteria + " ";
 
             esql = esql + " "; 
 
