@@ -242,6 +242,7 @@ namespace OSD_Simulator
                     if (m_RecIndex >= m_RecData.Length)
                     {
                         WriteForcedMsg(enmMsgTypes.mtDebug, CLASS_TYPE, CLASS_NAME, "cs_evByteArrived", "buffer overflow");
+                        m_Thread.StopTimeout();
                         m_RecState = 0;
                         return;
                     }
@@ -253,6 +254,7 @@ namespace OSD_Simulator
                         WriteForcedMsg(enmMsgTypes.mtMessage, CLASS_TYPE, CLASS_NAME, "cs_evByteArrived", "ETX expected; got: 0x" + bin.ToString("X"));
                         // A framing error still sets ResponseFound, so the serial layer treats the
                         // exchange as finished.
+                        m_Thread.StopTimeout();
                         cs.ResponseFound = true;
                         m_RecState = 0;
                         return;
@@ -278,8 +280,12 @@ namespace OSD_Simulator
                             case (0x03):  // HauptDistanzSetzen
                                 // The first four data bytes are read as a little-endian Int32 in
                                 // hundredths, the inverse of SendDistance. A frame with fewer than
-                                // four data bytes leaves stale bytes from an earlier frame in the
-                                // value.
+                                // four data bytes is answered with NACK.
+                                if (m_RecDataLen < 4)
+                                {
+                                    cs.SendACKNACK(NACK);
+                                    break;
+                                }
                                 m_Caller.valDistanceMain = (double)BitConverter.ToInt32(m_RecData, 0) / 100;
                                 m_Caller.ooDistMain.sValue = m_Caller.valDistanceMain.ToString("0.00");
                                 WriteForcedMsg(enmMsgTypes.mtMessages, CLASS_TYPE, CLASS_NAME, "cs_evByteArrived", "Set main distance: ");
