@@ -205,6 +205,7 @@ namespace OSD_Simulator
                 case 0:     // waiting for start of telegram
                     if (bin == STX)
                     {
+                        m_ResponseTimer.Restart();
                         m_RecState = 1;
                     }
                     break;
