@@ -98,9 +98,12 @@ namespace OSD_Simulator
         {
             long msElapsed = m_TickTimer.ElapsedMilliseconds;
             // This marks a point 500 ms after the current tick, measured on the tick stopwatch.
-            m_GetDistMainTimer = msElapsed + cTimeoutReceiver;
+            if (msElapsed >= m_GetDistMainTimer)
+            {
+                m_GetDistMainTimer = msElapsed + cTimeoutReceiver;
 
-            SendData();
+                SendData();
+            }
         }
 
         //--------------------------------------------------------------------------------------
