@@ -268,6 +268,7 @@ namespace OSD_Simulator
             lock (m_locker)
             {
                 m_ConnectionFlag = false;
+                m_RecState = 0;
             }
         }
         private void cs_evTimeout()
@@ -335,11 +336,11 @@ namespace OSD_Simulator
                     if (m_RecIndex == m_RecDataLen)
                         m_RecState = 5;
                     // The data buffer holds 120 bytes, but a frame is dropped once 30 data bytes
-                    // arrive. A length of exactly 30 sets state 5 and is then reset to 0 by this
-                    // check.
-                    if (m_RecIndex >= 30)
+                    // arrive without completing it. A length of exactly 30 still completes.
+                    else if (m_RecIndex >= 30)
                     {
                         clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.ElapsedTime, CLASS_TYPE, CLASS_NAME, "cs_evByteArrived", "buffer overflow");
+                        m_Thread.StopTimeout();
                         m_RecState = 0;
                     }
                     break;
@@ -454,6 +455,7 @@ namespace OSD_Simulator
                         // ResponseFound is set once the ETX position is reached, whether or not
                         // that byte was really ETX.
                         cs.ResponseFound=true;
+                        m_Thread.StopTimeout();
                     }
                     m_RecState = 0;
                     break;
