@@ -224,6 +224,7 @@ namespace OSD_Simulator
 
                 if (m_bVisible)
                 {
+                    VerifyPosition();
                     if (m_sAllText.Length < OldLenth)
                     {
                         // E.g. "12.5" replaced by "3" leaves 3 old characters, which are
