@@ -41,12 +41,13 @@ namespace OSD_Simulator
             // -1 means no timeout pending; the worker waits on the signal while it holds.
             m_Timeout = -1;
             m_cts = new CancellationTokenSource();
-            m_task = Task.Run(() => BackgroundlThread(m_cts.Token), m_cts.Token);
+            m_task = Task.Run(() => BackgroundlThread(m_cts.Token));
         }
 
         public void Close()
         {
-            // Wakes the worker if it is blocked on WaitOne; Cancel is only called after 3 s.
+            // Cancels the worker and wakes it if it is blocked on WaitOne.
+            m_cts.Cancel();
             m_SigQueue.Set();
             if (!m_task.Wait(3000))
             {
@@ -102,14 +103,16 @@ namespace OSD_Simulator
                         }
                     }
 
-                    if (m_Timeout >= 0)
+                    int timeout = m_Timeout;
+                    if (timeout >= 0)
                     {
                         // Polls every 1 ms until the deadline, so firing is delayed by about the
                         // sleep granularity.
-                        if (TimeBase.msTimer >= m_Timeout)
+                        if (TimeBase.msTimer >= timeout)
                         {
                             lock (m_locker)
                             {
+                                if (m_Timeout != timeout) continue;
                                 // Cleared before the event is raised so it fires once and a
                                 // handler may set a new timeout.
                                 m_Timeout = -1;
