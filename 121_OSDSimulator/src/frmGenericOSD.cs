@@ -262,10 +262,10 @@ namespace OSD_Simulator
       ooLogo = new OSDObject(this, "ooLogo", 1, 1, textColor, textBackColor, backgroundTransparency);
       ooField1 = new OSDObject(this, "ooField1", 10, 19, textColor, textBackColor, backgroundTransparency);
 
-      // ooField1 is not in this list, so screen writes and UpdateAllObjects never refresh it.
+      // Screen writes and UpdateAllObjects refresh every object in this list.
       AllObjects = new OSDObject[] { ooDistMain, ooDistSat, ooDate, ooTime, ooVCRTime, ooJointCounter,
         ooInclinationL, ooInclinationT, ooPanPos, ooRotationPos, ooPhotoCounter, ooEventCounter1,
-        ooTemperature, ooPressure, ooLogo};
+        ooTemperature, ooPressure, ooLogo, ooField1};
 
       // write default values
       ooDistMain.sValue = "0.00";
@@ -820,6 +820,7 @@ namespace OSD_Simulator
         // their own threads. The timer only sets the redraw flag here.
         Graphics g = Graphics.FromImage(m_OverlayBitmap);
         m_Overlay.ovlCls(g);
+        g.Dispose();
         m_OverlayNeedsUpdate = true;
       }
       // Clearing wipes every object's text, so all objects must redraw their values.
@@ -836,6 +837,7 @@ namespace OSD_Simulator
       {
         Graphics g = Graphics.FromImage(m_OverlayBitmap);
         m_Overlay.ovlWriteText(g, x, y, text);
+        g.Dispose();
         m_OverlayNeedsUpdate = true;
       }
       // update intern objects?
@@ -893,6 +895,7 @@ namespace OSD_Simulator
       {
         Graphics g = Graphics.FromImage(m_OverlayBitmap);
         m_Overlay.ovlWriteTextWithColor(g, textColor, textBackColor, x, y, text);
+        g.Dispose();
         m_OverlayNeedsUpdate = true;
       }
       // update intern objects?
@@ -915,6 +918,7 @@ namespace OSD_Simulator
       {
         Graphics g = Graphics.FromImage(m_OverlayBitmap);
         m_Overlay.ovlWriteTextWithColor(g, textColor, textBackColor, x, y, text);
+        g.Dispose();
         m_OverlayNeedsUpdate = true;
       }
     }
