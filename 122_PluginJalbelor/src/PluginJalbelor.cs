@@ -114,7 +114,7 @@ namespace PluginJalbelor
                 string newProjectName = form.Answer;
                 // The typed answer replaces only the third segment, e.g. answer "P7" gives
                 // "Feld1_Jalbelor_P7".
-                string newProjectNameLong = Regex.Replace(projectData.CurrentProjectName, JALBELOR_LONG_PROJECT_NAME_FORMAT, string.Format(JALBELOR_LONG_PROJECT_NAME_FORMAT_REPLACE, newProjectName));
+                string newProjectNameLong = Regex.Replace(projectData.CurrentProjectName, JALBELOR_LONG_PROJECT_NAME_FORMAT, string.Format(JALBELOR_LONG_PROJECT_NAME_FORMAT_REPLACE, newProjectName.Replace("$", "$$")));
 
                 // A new object is returned, so only these three values are carried over.
                 NewProjectData newProjectData = new NewProjectData()
