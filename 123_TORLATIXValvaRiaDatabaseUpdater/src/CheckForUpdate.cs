@@ -195,9 +195,9 @@ namespace TORLATIX.ValvaRia.DatabaseUpdater
 		{
 			// Every failure, including a missing or unparsable version row, is returned as the
 			// exception rather than thrown.
+			var closeOnCompletion = false;
 			try
 			{
-				var closeOnCompletion = false;
 				// Leaves the connection in the state it was found: it is closed again only if it
 				// was opened here.
 				if (connWCUSER.State == ConnectionState.Closed)
@@ -249,6 +249,11 @@ namespace TORLATIX.ValvaRia.DatabaseUpdater
 			catch(Exception ex)
 			{
 				return ex;
+			}
+			finally
+			{
+				if (closeOnCompletion && connWCUSER.State != ConnectionState.Closed)
+					connWCUSER.Close();
 			}
 
 			return null;
