@@ -72,7 +72,7 @@ namespace TORLATIX.ValvaRia.DatabaseUpdater
                         }
 
                         context.SaveChanges(false);
-                        progressCallback(currentProgress + 90 * (i + 1) * index / progressMax);
+                        progressCallback(currentProgress + 90 * Math.Min((i + 1) * batchSize, secInsps.Count) / progressMax);
                     });
                 }
             }
@@ -115,7 +115,7 @@ namespace TORLATIX.ValvaRia.DatabaseUpdater
                         }
 
                         context.SaveChanges(false);
-                        progressCallback(currentProgress + 90 * (i + 1) * index / progressMax);
+                        progressCallback(currentProgress + 90 * Math.Min((i + 1) * batchSize, nodInsps.Count) / progressMax);
                     });
                 }
             }
