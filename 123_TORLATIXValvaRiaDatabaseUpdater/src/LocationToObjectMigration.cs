@@ -572,9 +572,9 @@ namespace TORLATIX.ValvaRia.DatabaseUpdater
                                 {
                                     // On failure the batch is halved and the write retried, for
                                     // example 5000, 2500, 1250, down to 1. When the size can no
-                                    // longer shrink, the loop ends without rethrowing. The
-                                    // transaction is still committed below.
-                                    if (ada.UpdateBatchSize <= l_isSize || i_loopCount <= 1) break;
+                                    // longer shrink, the error is rethrown and the transaction is
+                                    // not committed.
+                                    if (ada.UpdateBatchSize <= l_isSize || i_loopCount <= 1) throw;
                                     i_loopCount /= 2;
                                 }
                             }
@@ -943,9 +943,9 @@ namespace TORLATIX.ValvaRia.DatabaseUpdater
                                 catch
                                 {
                                     // Halves the batch after each failure, for example 5000, 2500,
-                                    // 1250. It stops without rethrowing once the size can no
-                                    // longer shrink.
-                                    if (ada.UpdateBatchSize <= l_isSize || i_loopCount <= 1) break;
+                                    // 1250. It rethrows the error once the size can no longer
+                                    // shrink.
+                                    if (ada.UpdateBatchSize <= l_isSize || i_loopCount <= 1) throw;
                                     i_loopCount /= 2;
                                 }
                             }
