@@ -57,8 +57,7 @@ public enum KnownAppDataPath
     /// </summary>
     ValvaRiaVX,
     /// <summary>
-    /// Members below this point map to subfolders of ValvaRiaVX. The last three have no table entry
-    /// and resolve to the AppData root.
+    /// Members below this point map to subfolders of ValvaRiaVX.
     /// </summary>
     ValvaRiaVXConfig,
     ValvaRiaVXConfigMacros,
@@ -66,10 +65,6 @@ public enum KnownAppDataPath
     ValvaRiaVXConfigPresets,
     ValvaRiaVXConfigProfiles,
     ValvaRiaVXConfigReporting,
-    /// <summary>
-    /// These three values are not in the VxFileReference table, so they produce paths at the
-    /// AppData root.
-    /// </summary>
     ValvaRiaVXConfigRibbon,
     ValvaRiaVXConfigTransfer,
     ValvaRiaVXReporting

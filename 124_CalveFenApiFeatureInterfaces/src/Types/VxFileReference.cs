@@ -66,9 +66,8 @@ public sealed class VxFileReference
     /// <param name="additionalPaths">Additional relative paths to create the file reference for</param>
     public static VxFileReference CreateAppDataFileRef(KnownAppDataPath wellKnownPath, params String[] additionalPaths)
     {
-        // None, and values such as ValvaRiaVXConfigRibbon, ValvaRiaVXConfigTransfer and
-        // ValvaRiaVXReporting, have no entry here. They fall back to the AppData root with no
-        // error.
+        // None, and any enum value without an entry in the table, falls back to the AppData root
+        // with no error.
         if (!_wellKnownAppDataPaths.TryGetValue(wellKnownPath, out var wellKnownRelativeFolderPath))
         {
             // With no prefix, the reference is built from additionalPaths only.
@@ -127,6 +126,9 @@ public sealed class VxFileReference
         { KnownAppDataPath.ValvaRiaVXConfigPresets, ["ValvaRiaVX", "Config", "Presets"] },
         { KnownAppDataPath.ValvaRiaVXConfigProfiles, ["ValvaRiaVX", "Config", "Profiles"] },
         { KnownAppDataPath.ValvaRiaVXConfigReporting, ["ValvaRiaVX", "Config", "Reporting"] },
+        { KnownAppDataPath.ValvaRiaVXConfigRibbon, ["ValvaRiaVX", "Config", "Ribbon"] },
+        { KnownAppDataPath.ValvaRiaVXConfigTransfer, ["ValvaRiaVX", "Config", "Transfer"] },
+        { KnownAppDataPath.ValvaRiaVXReporting, ["ValvaRiaVX", "Reporting"] },
     };
     
     /// <summary>
