@@ -513,13 +513,18 @@ namespace TORLATIX.ValvaRia.SplashScreen
             LoadingBox newLoadingBox = loadingBoxFactory?.Invoke();
             lock (m_lock)
             {
-                // If a Close call reset things while the box was being built, the null check keeps
-                // a second box from replacing the first.
-                if (loadBox == null)
+                // If a Close call reset things while the box was being built, the box is only kept
+                // while a Show call is still outstanding, and a second box never replaces the first;
+                // a box that is not kept is disposed.
+                if (loadBox == null && m_calls > 0)
                 {
                     loadBox = newLoadingBox;
                     loadBox.SetMaxProgress(maxProgress);
                     loadBox.ShowLoadingBox();
+                }
+                else
+                {
+                    newLoadingBox?.Dispose();
                 }
             }
         }
@@ -593,7 +598,10 @@ namespace TORLATIX.ValvaRia.SplashScreen
             {
                 // Each Close call matches one Show call. The box closes when the count reaches
                 // zero, or right away when force is set, and the count is then reset.
-                m_calls--;
+                if (m_calls > 0)
+                {
+                    m_calls--;
+                }
                 // The non-short-circuit | evaluates both sides; on booleans the result equals ||.
                 if (loadBox != null && (m_calls <= 0 |force))
                 {
@@ -614,9 +622,10 @@ namespace TORLATIX.ValvaRia.SplashScreen
         /// </summary>
         public static void IncrementProgress()
         {
-            // Assumes a box is currently shown; loadBox is null before the first Show and after it
-            // is closed.
-            loadBox.IncrementProgress();
+            // Does nothing when no box is stored; loadBox is null before the first Show and after it
+            // is closed. It is read once and called outside m_lock, as in Close, since the call
+            // invokes onto the box's thread.
+            loadBox?.IncrementProgress();
         }
 
         /// <summary>
@@ -624,7 +633,7 @@ namespace TORLATIX.ValvaRia.SplashScreen
         /// </summary>
         public static void IncrementProgress(int count)
         {
-            loadBox.IncrementProgress(count);
+            loadBox?.IncrementProgress(count);
         }
     }
 }
