@@ -18,6 +18,8 @@ namespace TORLATIX.ValvaRia.SplashScreen.NewVXSplashScreen
 
         private Color _currentDotColor = Color.Empty;
 
+        private Font _blinkFont;
+
         private string _spName;
 
         [DefaultValue(false)]
@@ -30,6 +32,15 @@ namespace TORLATIX.ValvaRia.SplashScreen.NewVXSplashScreen
                 if (_available != value)
                 {
                     _available = value;
+                    _currentDotColor = Color.Empty;
+
+                    if (_available && _blinkFont != null && spName.Font.Bold)
+                    {
+                        Font oldFont = _blinkFont;
+                        _blinkFont = new Font(spName.Font, FontStyle.Regular);
+                        spName.Font = _blinkFont;
+                        oldFont.Dispose();
+                    }
 
                     spDot.Refresh();
                     return;
@@ -70,20 +81,25 @@ namespace TORLATIX.ValvaRia.SplashScreen.NewVXSplashScreen
             {
                 this.BeginInvoke(new Action(() =>
                 {
-                    if (this.IsDisposed) return;
+                    if (this.IsDisposed || this._available) return;
 
                     this._currentDotColor = this._currentDotColor == VXSplashScreen.ValvaRiaDarkRed ? VXSplashScreen.ValvaRiaRed : VXSplashScreen.ValvaRiaDarkRed;
                     this.spDot.Refresh();
 
-                    this.spName.Font = this.spName.Font.Bold ? new Font(this.spName.Font, FontStyle.Regular) : new Font(this.spName.Font, FontStyle.Bold);
+                    Font oldFont = this._blinkFont;
+                    this._blinkFont = this.spName.Font.Bold ? new Font(this.spName.Font, FontStyle.Regular) : new Font(this.spName.Font, FontStyle.Bold);
+                    this.spName.Font = this._blinkFont;
+                    oldFont?.Dispose();
                 }));
             }
         }
 
         private void FillEllipse(Graphics graphics, float centerX, float centerY, float radius, Color color)
         {
-            SolidBrush solidBrush = new SolidBrush(color);
-            graphics.FillEllipse(solidBrush, centerX - radius, centerY - radius, radius + radius, radius + radius);
+            using (SolidBrush solidBrush = new SolidBrush(color))
+            {
+                graphics.FillEllipse(solidBrush, centerX - radius, centerY - radius, radius + radius, radius + radius);
+            }
         }
 
         private void servicePackDot_Paint(object sender, PaintEventArgs e)
@@ -120,6 +136,7 @@ namespace TORLATIX.ValvaRia.SplashScreen.NewVXSplashScreen
                     _timer.Dispose();
                 }
                 components?.Dispose();
+                _blinkFont?.Dispose();
             }
 
             base.Dispose(disposing);
