@@ -56,7 +56,7 @@ namespace TORLATIX.ValvaRia.WinFormsControls
         #endregion
 
         #region MinValue
-        [DefaultValue(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         [Description("Check for a minimal value")]
         public bool MinValueCheck
         {
@@ -150,7 +150,7 @@ namespace TORLATIX.ValvaRia.WinFormsControls
         }
 
         #region MaxValue
-        [DefaultValue(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         [Description("Check for a maximum value")]
         public bool MaxValueCheck
         {
