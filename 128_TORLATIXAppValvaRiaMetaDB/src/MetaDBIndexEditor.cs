@@ -442,7 +442,7 @@ namespace TORLATIX.App.ValvaRia.MetaDB
             {
                 this.m_indexDatabase.ExecuteAction((context) =>
                                                    {
-                                                       context.METACOL.ForEach(t => context.METACOL.DeleteObject(t));
+                                                       context.METACOL.Where(t => t.MC_Deleted == null).ToList().ForEach(t => context.METACOL.DeleteObject(t));
                                                        context.SaveChanges(true);
                                                    });
             }
