@@ -180,7 +180,7 @@ namespace TORLATIX.App.ValvaRia.MetaDB
                             // again below as fresh objects with new MI_PK values. An "update" is
                             // therefore a delete plus an insert. Nothing is modified in place, so
                             // any reference to an old MI_PK is lost.
-                            model.METAIDX.Where(t => t.MI_JobPos_REF != null && (toDeleteIndexes.Contains(t.MI_JobPos_REF.Value) || toUpdateIndexes.Contains(t.MI_JobPos_REF.Value))).ForEach(t =>
+                            model.METAIDX.Where(t => t.MI_Project_REF == project.PRJ_PK && t.MI_JobPos_REF != null && (toDeleteIndexes.Contains(t.MI_JobPos_REF.Value) || toUpdateIndexes.Contains(t.MI_JobPos_REF.Value))).ForEach(t =>
                                 {
                                     model.METAIDX.DeleteObject(t);
                                 });
@@ -246,10 +246,9 @@ namespace TORLATIX.App.ValvaRia.MetaDB
                             var toInsertIndexes = newIndexes.Where(t => !existingIndexes.Contains(t)).ToList();
                             var toUpdateIndexes = newIndexes.Where(t => existingIndexes.Contains(t)).ToList();
 
-                            // The query runs over the whole METAIDX table, not just this project.
-                            // An MI_Insp_REF listed in toDeleteIndexes would also remove a row of
-                            // another project that carries the same inspection key.
-                            model.METAIDX.Where(t => t.MI_Insp_REF != null && (toDeleteIndexes.Contains(t.MI_Insp_REF.Value) || toUpdateIndexes.Contains(t.MI_Insp_REF.Value))).ForEach(t =>
+                            // The query is limited to this project, so rows of another project
+                            // that carry the same inspection key are left alone.
+                            model.METAIDX.Where(t => t.MI_Project_REF == project.PRJ_PK && t.MI_Insp_REF != null && (toDeleteIndexes.Contains(t.MI_Insp_REF.Value) || toUpdateIndexes.Contains(t.MI_Insp_REF.Value))).ForEach(t =>
                                 {
                                     model.METAIDX.DeleteObject(t);
                                 });
@@ -325,11 +324,12 @@ namespace TORLATIX.App.ValvaRia.MetaDB
                     // one.
                     if (connector.TryConnect(false, 5, false, 0) == CheckStateType.CheckStateTypeDone)
                     {
+                        TORLATIX.ValvaRia.Database.UserDatabase userDatabase = null;
                         try
                         {
                             connector.MakeReadWrite();
 
-                            TORLATIX.ValvaRia.Database.UserDatabase userDatabase = new TORLATIX.ValvaRia.Database.UserDatabase(new DataConnector(connector, "WCUSER", true), false);
+                            userDatabase = new TORLATIX.ValvaRia.Database.UserDatabase(new DataConnector(connector, "WCUSER", true), false);
 
                             if (m_processLogger != null)
                             {
@@ -356,6 +356,10 @@ namespace TORLATIX.App.ValvaRia.MetaDB
                         }
                         catch (Exception exp)
                         {
+                            if (userDatabase != null)
+                            {
+                                userDatabase.Dispose();
+                            }
                             if (m_processLogger != null)
                             {
                                 m_processLogger.WriteNewLine();
@@ -444,9 +448,10 @@ namespace TORLATIX.App.ValvaRia.MetaDB
                                     // log line.
                                     if (tables != null && tables.Contains("USRVER") && tables.Contains("PROJECT"))
                                     {
+                                        TORLATIX.ValvaRia.Database.UserDatabase userDatabase = null;
                                         try
                                         {
-                                            TORLATIX.ValvaRia.Database.UserDatabase userDatabase = new TORLATIX.ValvaRia.Database.UserDatabase(new DataConnector(userConnection, "WCUSER", true), false);
+                                            userDatabase = new TORLATIX.ValvaRia.Database.UserDatabase(new DataConnector(userConnection, "WCUSER", true), false);
 
                                             if (m_processLogger != null)
                                             {
@@ -470,6 +475,10 @@ namespace TORLATIX.App.ValvaRia.MetaDB
                                         }
                                         catch (Exception exp)
                                         {
+                                            if (userDatabase != null)
+                                            {
+                                                userDatabase.Dispose();
+                                            }
                                             if (m_processLogger != null)
                                             {
                                                 m_processLogger.WriteNewLine();
@@ -652,9 +661,10 @@ namespace TORLATIX.App.ValvaRia.MetaDB
                     {
                         userConnection.MakeReadWrite();                    					    
 
+                        TORLATIX.ValvaRia.Database.UserDatabase userDatabase = null;
                         try
                         {
-                            TORLATIX.ValvaRia.Database.UserDatabase userDatabase = new TORLATIX.ValvaRia.Database.UserDatabase(new DataConnector(userConnection, "WCUSER", true), false);
+                            userDatabase = new TORLATIX.ValvaRia.Database.UserDatabase(new DataConnector(userConnection, "WCUSER", true), false);
                             // The meta database is attached only on this path, not in
                             // CreateFromFolder or CreateFromServer.
                             userDatabase.AttachMetaDb();                           
@@ -682,6 +692,10 @@ namespace TORLATIX.App.ValvaRia.MetaDB
                         }
                         catch (Exception exp)
                         {
+                            if (userDatabase != null)
+                            {
+                                userDatabase.Dispose();
+                            }
                             if (m_processLogger != null)
                             {
                                 m_processLogger.WriteNewLine();
