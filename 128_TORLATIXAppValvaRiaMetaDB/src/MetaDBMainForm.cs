@@ -300,7 +300,7 @@ namespace TORLATIX.App.ValvaRia.MetaDB
 					// confirm...
 					ConfirmUpdate(projDir);
 				}
-				catch {System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;}
+				catch {System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default; this.ultraGridIndex.Enabled = true;}
 			}
 		}
 		
@@ -519,13 +519,10 @@ namespace TORLATIX.App.ValvaRia.MetaDB
             this.ultraDataSourceIndex.Band.Columns.Clear();
             foreach (CatalogColumn column in this.m_indexCols)
             {
-                if (column.Visibility != (int)Visibility.Hidden)
-                {
-                    // Int and Long both map to Int64, and unknown types map to string. The virtual
-                    // data source gets one column per non-hidden catalog column.
-                    Type type = GetType(column.Type);
-                    this.ultraDataSourceIndex.Band.Columns.Add(column.Name, type);
-                }
+                // Int and Long both map to Int64, and unknown types map to string. The virtual
+                // data source gets one column per catalog column, hidden ones included.
+                Type type = GetType(column.Type);
+                this.ultraDataSourceIndex.Band.Columns.Add(column.Name, type);
             }
             this.ultraDataSourceIndex.ReadOnly = false;
             // This gives the virtual grid its full length up front. Cell values are then pulled
@@ -1071,6 +1068,7 @@ namespace TORLATIX.App.ValvaRia.MetaDB
                 {
                     // Same loading as ApplyFilter. The search text becomes the current criteria,
                     // so chunks loaded later stay inside the search result.
+                    this.m_indexSkip = 0;
                     this.LoadData(0, (total > this.m_loadAtOnceItems) ? this.m_loadAtOnceItems : 0, this.m_currentFilterCriteria = criteria);
                     this.ultraDataSourceIndex.Rows.SetCount(total);
                 }
@@ -1132,6 +1130,7 @@ namespace TORLATIX.App.ValvaRia.MetaDB
                 // results is the same 0,0 pair LoadImmediately uses to fetch the whole set. The
                 // row count is then set to the filtered total, which gives the virtual grid its
                 // length.
+                this.m_indexSkip = 0;
                 this.LoadData(0, (total > this.m_loadAtOnceItems) ? this.m_loadAtOnceItems : 0, this.m_currentFilterCriteria = criteria);
                 this.ultraDataSourceIndex.Rows.SetCount(total);
             }
@@ -1180,7 +1179,7 @@ namespace TORLATIX.App.ValvaRia.MetaDB
 								// The date is normalised through ToShortDate and compared against
 								// midnight. Text that is not a date yields an empty date string
 								// inside the literal.
-								case (int)UniDataType.DateTime: criteria += "(T0." + field + " = DATETIME'" + ToShortDate(text) + " 00:00') AND "; break;
+								case (int)UniDataType.DateTime: criteria += "(T0." + field + " = DATETIME'" + ToShortDate(text).Split(' ')[0] + " 00:00') AND "; break;
 								case (int)UniDataType.Int: if (long.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out longValue)) criteria += "(T0." + field + " = " + longValue.ToString(CultureInfo.InvariantCulture) + "L) AND "; break;
 								case (int)UniDataType.Long: if (long.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out longValue)) criteria += "(T0." + field + " = " + longValue.ToString(CultureInfo.InvariantCulture) + ") AND "; break;
 								// Bool fields always add a condition. Whatever CoreLib.ToBool does
@@ -1295,7 +1294,7 @@ namespace TORLATIX.App.ValvaRia.MetaDB
                         // appends a new "New..." tab. So pages must come in ascending order, which
                         // is the order SaveFilter writes them and the order the dictionary
                         // collects them from the file.
-                        if (filtPage > 0) this.tabFilter.SelectedIndex = filtPage;
+                        if (filtPage > 0) for (int p = this.tabFilter.TabPages.Count - 1; p <= filtPage; p++) this.tabFilter.SelectedIndex = p;
                         TabPage tabPage = this.tabFilter.TabPages[filtPage];
                         foreach (object entry in filters)
                         {
