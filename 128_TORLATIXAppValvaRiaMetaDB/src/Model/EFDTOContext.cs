@@ -553,7 +553,7 @@ namespace TORLATIX.App.ValvaRia.MetaDB.Model
             {
                 // A failed conversion keeps the original value, e.g. a date stored as text still
                 // reaches a text column unchanged.
-                value = Convert.ChangeType(value, accessor.DataType);
+                value = Convert.ChangeType(value, accessor.IsNullable ? accessor.UnderliningDataType : accessor.DataType);
             }
             catch
             {
