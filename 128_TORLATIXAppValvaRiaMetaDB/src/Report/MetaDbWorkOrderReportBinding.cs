@@ -112,9 +112,9 @@ namespace TORLATIX.App.ValvaRia.MetaDB.Report
                 }
             }
 
-            // Both bounds are exclusive: a row stamped exactly at StartDate or at EndDate is
-            // dropped.
-            if (StartDate >= mainObject.InspectionDate || EndDate <= mainObject.InspectionDate)
+            // The start bound is inclusive and the end bound exclusive: a row stamped exactly at
+            // EndDate is dropped.
+            if (StartDate > mainObject.InspectionDate || EndDate <= mainObject.InspectionDate)
             {
                 return false;
             }
