@@ -262,7 +262,7 @@ namespace TORLATIX.App.ValvaRia.SHARED
 				string valvaRiaTransfer = System.IO.Path.Combine(TORLATIXCommon.Application.Environment.ProgramRoot, "Assemblies\\ValvaRiaTransfer.exe");
 				if (File.Exists(valvaRiaTransfer))
 				{
-					Process p = Process.Start(new ProcessStartInfo(valvaRiaTransfer) { WindowStyle = ProcessWindowStyle.Minimized, Arguments = "/autodownload" });
+					Process.Start(new ProcessStartInfo(valvaRiaTransfer) { WindowStyle = ProcessWindowStyle.Minimized, Arguments = "/autodownload" })?.Dispose();
 					return;
 				}
 
@@ -270,7 +270,7 @@ namespace TORLATIX.App.ValvaRia.SHARED
 				valvaRiaTransfer = @"C:\valvaria9\TORLATIX\App\ValvaRia.Transfer\bin\Debug\ValvaRiaTransfer.exe";
 				if (File.Exists(valvaRiaTransfer))
 				{
-					Process p = Process.Start(valvaRiaTransfer);
+					Process.Start(valvaRiaTransfer)?.Dispose();
 					return;
 				}
 			}
