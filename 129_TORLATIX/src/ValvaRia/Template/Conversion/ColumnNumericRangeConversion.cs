@@ -64,12 +64,12 @@ internal static class ColumnNumericRangeConversion
 
         double t_step = 0.0;
         int t_precision = 0;
-        // When a step is stored, it decides the precision and the stored precision is ignored; a
+        // When a non-zero step is stored, it decides the precision and the stored precision is ignored; a
         // step of 0.05 gives precision 2.
         if (steps != null)
         {
             t_step = ((decimal)steps).ToDouble();
-            t_precision = t_step.GetPrecision();
+            t_precision = t_step == 0 && precision != null ? (int)precision : t_step.GetPrecision();
         }
         else if (precision != null)
         {
