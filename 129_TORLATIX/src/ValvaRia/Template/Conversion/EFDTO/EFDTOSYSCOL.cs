@@ -159,7 +159,9 @@ namespace TORLATIX.ValvaRia.Template.Conversion.EFDTO
 
         public object Clone()
         {
-            return this.MemberwiseClone();
+            EFDTOSYSCOL clone = (EFDTOSYSCOL)this.MemberwiseClone();
+            clone.m_values = (object[])m_values.Clone();
+            return clone;
         }
 
         #endregion ICloneable Members
