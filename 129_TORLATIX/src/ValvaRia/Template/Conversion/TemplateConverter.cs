@@ -345,6 +345,7 @@ namespace TORLATIX.ValvaRia.Template.Conversion
                         else
                         {
                             sysCol = (EFDTOSYSCOL)sysCol.Clone();
+                            sysCol.COL_PK = Guid.NewGuid();
                         }
 
                         sysCol.COL_Template_FK = tplPk;
@@ -386,6 +387,8 @@ namespace TORLATIX.ValvaRia.Template.Conversion
 
             var conToken = DbConnectionToken.Create(connection);
             conToken.StartUsing();
+            try
+            {
 
             var tables = GetDbTables(conToken);
 
@@ -394,7 +397,6 @@ namespace TORLATIX.ValvaRia.Template.Conversion
             var isDefault = tables.Contains("SYSTPL");
             if (isDefault == false && !tables.Contains("USRTPL"))
             {
-                conToken.EndUsing();
                 throw new ArgumentException("Database has no template data (Neither SYSTPL nor USRTPL)");
             }
 
@@ -432,9 +434,12 @@ namespace TORLATIX.ValvaRia.Template.Conversion
                 templateModel.AddRange(usrTemplates);
             }
 
-            conToken.EndUsing();
-
             return templateModel;
+            }
+            finally
+            {
+                conToken.EndUsing();
+            }
         }
 
         #region CONVERT HELPERS
@@ -1166,6 +1171,8 @@ namespace TORLATIX.ValvaRia.Template.Conversion
             List<DbDataCollection> ret = new List<DbDataCollection>();
 
             conToken.StartUsing();
+            try
+            {
             using (var command = conToken.Con.CreateCommand())
             {
                 // The prefix selects the SYS or USR table set.
@@ -1280,8 +1287,11 @@ namespace TORLATIX.ValvaRia.Template.Conversion
                     ret.Add(new DbDataCollection("TABLEDIR"));
                 }
             }
-
-            conToken.EndUsing();
+            }
+            finally
+            {
+                conToken.EndUsing();
+            }
 
             return ret;
         }
