@@ -75,7 +75,7 @@ namespace PluginDuplicatesFinder.Merger
                     {
                         // The index increases once per section. For example, if the max is 2 and
                         // three sections follow, they get indices 3, 4 and 5. Once an index passes
-                        // 14, the array access throws.
+                        // 14, the section keeps its current suffix.
                         UpdatePlrSuffix(section, ++maxSuffixIndex);
 
                     }
@@ -93,7 +93,8 @@ namespace PluginDuplicatesFinder.Merger
                 ? _model.IsDDMSStandard ? _ddmsPlrSuffixes : _wrcPlrSuffixes
                 : section.OBJ_PLRSuffix.Length == 1 ? _wrcPlrSuffixes : _ddmsPlrSuffixes;
 
-            section.OBJ_PLRSuffix = suffix[suffixIndex];
+            if (suffixIndex < suffix.Length)
+                section.OBJ_PLRSuffix = suffix[suffixIndex];
         }
 
         private int GetMaxSuffixIndex(IEnumerable<SECTION> sections)
