@@ -157,7 +157,7 @@ namespace PluginDuplicatesFinder.Presenter
                 {
                     newName,
                     duplicates
-                }), title, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Exclamation, System.Windows.Forms.MessageBoxDefaultButton.Button3) == System.Windows.Forms.DialogResult.Yes;
+                }), title, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Exclamation, System.Windows.Forms.MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.Yes;
             }
             return true;
         }
@@ -292,10 +292,13 @@ namespace PluginDuplicatesFinder.Presenter
                 });
 
             // BeginUpdate and EndUpdate bracket the rebinding so the grid redraws once.
-            m_view.Grid.BeginUpdate();
             m_duplicatesBindingList = GetDataSource();
-            m_view.Grid.DataSource = m_duplicatesBindingList;
-            m_view.Grid.EndUpdate();
+            m_view.MainForm.Invoke((MethodInvoker)delegate
+            {
+                m_view.Grid.BeginUpdate();
+                m_view.Grid.DataSource = m_duplicatesBindingList;
+                m_view.Grid.EndUpdate();
+            });
         }
 
         private void LoadDuplicatedSections(TORLATIX.ValvaRia.Data.EF.WCUSEREntities dbContext)
@@ -316,7 +319,7 @@ namespace PluginDuplicatesFinder.Presenter
             }
 
             Func<TORLATIX.ValvaRia.Data.EF.SECTION, string> groupKeyFn;
-            if (m_view.ConsiderAssetType.Checked)
+            if ((bool)m_view.MainForm.Invoke((Func<bool>)(() => m_view.ConsiderAssetType.Checked)))
                 groupKeyFn = p => string.Concat(GetObjectKey(p).ToUpper(), "-", p.OBJ_Type);
             else
                 groupKeyFn = p => GetObjectKey(p).ToUpper();
@@ -348,7 +351,7 @@ namespace PluginDuplicatesFinder.Presenter
                 nodes = dbContext.NODE.Where(p => p.OBJ_Deleted == null && p.OBJ_Key != null);
             }
 
-            if (m_view.ConsiderAssetType.Checked)
+            if ((bool)m_view.MainForm.Invoke((Func<bool>)(() => m_view.ConsiderAssetType.Checked)))
             {
                 // Grouping uses an anonymous key of name and type, flattened to "KEY-TYPE"
                 // afterwards. This gives the same dictionary key shape as the section grouping.
@@ -599,6 +602,7 @@ namespace PluginDuplicatesFinder.Presenter
 
         private void ResolveAllConflictsWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            m_isResolveProcessRunning = false;
             Statistics.Show();
             m_view.ProgressBar.Value = 0;
             // After a full resolve the list is rebuilt from the database. Resolve stays enabled
@@ -736,9 +740,11 @@ namespace PluginDuplicatesFinder.Presenter
             m_view.ResolveAllEvent -= ResolveAll;
             m_view.ResolveSingleEvent -= ResolveSingle;
             m_view.ResolveSelectedEvent -= ResolveSelected;
+            m_view.RegenerateSectionKeys -= RegenerateSectionKeys;
 
             m_view.DoubleClickRowEvent -= m_view_DoubleClickRowEvent;
             m_view.GridInitializeLayoutEvent -= m_view_GridInitializeLayoutEvent;
+            m_view.GridAfterRowExpanded -= m_view_GridAfterRowExpanded;
             m_view.ContextMenuOpening -= m_view_ContextMenuOpening;
 
             m_view.RenameEvent -= m_view_RenameEvent;
