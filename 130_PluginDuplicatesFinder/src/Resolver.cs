@@ -272,7 +272,7 @@ namespace PluginDuplicatesFinder
          {
             // Unlike the unselected path, a null key here throws. A repeated key among selected
             // sections makes Add throw.
-            uniqueSections.Add ( keySelector ( section ).ToUpper (), section );
+            uniqueSections.Add ( ( considerAssetType ? "???" + section.OBJ_Type + "???" : "" ) + keySelector ( section ).ToUpper (), section );
             currentCount = reportProgress.Invoke ( currentCount, allItemsCount );
          }
 
@@ -280,7 +280,7 @@ namespace PluginDuplicatesFinder
          foreach ( var section in unselectedSections )
          {
             // (2) Generate unique key based on section name or id
-            string key = keySelector ( section )?.ToUpper () ?? string.Empty;
+            string key = ( considerAssetType ? "???" + section.OBJ_Type + "???" : "" ) + ( keySelector ( section )?.ToUpper () ?? string.Empty );
 
             // If NOT having an as-seen-for-first-time key (aka 'non-duplicate')
             if ( !uniqueSections.ContainsKey ( key ) )
