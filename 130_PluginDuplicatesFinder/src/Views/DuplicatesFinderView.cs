@@ -59,7 +59,7 @@ namespace PluginDuplicatesFinder.Views
             labelFindDuplicatesStrategy.Text = Translation.Txt(CLASS_NAME, "FindDuplicatesStrategy", "Choose objects to proceed");
             cbConsiderAssetType.Text = Translation.Txt(CLASS_NAME, "CbConsiderAssetType", "Consider Asset Type");
 
-            var toolTip = new ToolTip();
+            var toolTip = new ToolTip(components);
             toolTip.SetToolTip(btnClose, Translation.Txt(CLASS_NAME, "CloseButton", "Close"));
             toolTip.SetToolTip(btnRegenerateSectionsKeys, Translation.Txt(CLASS_NAME, "RegenerateSectionKeys", "Auto fix keys"));
             toolTip.SetToolTip(btnFindDuplicates, Translation.Txt(CLASS_NAME, "FindDuplicatesTooltip", "Find duplicates"));
@@ -81,7 +81,7 @@ namespace PluginDuplicatesFinder.Views
             comboFindDuplicatesStrategy.DataSource = dataSource;
             // ValueMember is the enum key and DisplayMember the translated text, so the combo
             // Value can be parsed back to FindDuplicatesStrategy.
-            comboFindDuplicatesStrategy.DropDownStyle = DropDownStyle.DropDown;
+            comboFindDuplicatesStrategy.DropDownStyle = DropDownStyle.DropDownList;
             comboFindDuplicatesStrategy.DisplayMember = "Value";
             comboFindDuplicatesStrategy.DataMember = "";
             comboFindDuplicatesStrategy.ValueMember = "Key";
