@@ -257,7 +257,7 @@ namespace TORLATIX.ValvaRia.Converter
         /// <summary>
         /// Reads the picture list from the ini file, which must hold three lines per picture in a
         /// fixed order: "[Picture...", "File=...", "Title=...". Entries whose lines are out of this
-        /// order, whose file is missing, or that end at end of file are skipped.
+        /// order, whose file is missing, or that are cut off by the end of file are skipped.
         /// </summary>
         private void ConvertProjectPictureFiles(string srcPath, string fileType, string dstPath, string iniFile)
         {
@@ -270,15 +270,14 @@ namespace TORLATIX.ValvaRia.Converter
                 string imgFileLine;
                 string imgFile;
                 string imgTitleLine;
-                // The reader is never disposed here, so the ini file stays open until the reader
-                // is finalized.
-                StreamReader iniReader = File.OpenText(iniFile);
+                // The reader is disposed when the loop ends, which closes the ini file.
+                using (StreamReader iniReader = File.OpenText(iniFile))
                 while (!iniReader.EndOfStream)
                 {
                     ProgressNumber(".");
                     section = iniReader.ReadLine();
-                    // Every EndOfStream check requires another line to follow, so a Title line
-                    // that is the last line of the file is ignored.
+                    // Each EndOfStream check requires another line to follow; a Title line may be
+                    // the last line of the file.
                     if (!iniReader.EndOfStream && section.StartsWith("[Picture"))
                     {
                         imgFileLine = iniReader.ReadLine();
@@ -288,15 +287,18 @@ namespace TORLATIX.ValvaRia.Converter
                         if (!iniReader.EndOfStream && imgFileLine.StartsWith("File=") && File.Exists(imgFile))
                         {
                             imgTitleLine = iniReader.ReadLine();
-                            if (!iniReader.EndOfStream && imgTitleLine.StartsWith("Title="))
+                            if (imgTitleLine != null && imgTitleLine.StartsWith("Title="))
                             {
                                 Docu doc = m_userDatabase.NewDocu(Path.GetFileName(imgFile), null, fileType, m_seekFirst);
                                 if (BaseObjects.IsNew(doc))
                                 {
                                     doc.Data.DOC_Key = CoreLib.ToString(Path.GetFileNameWithoutExtension(imgFile), 50);
-                                    // Assumes the file has an extension. With none, Substring(1)
-                                    // on the empty string throws, and the exception is not caught.
-                                    doc.Data.DOC_FileType = Path.GetExtension(imgFile).Substring(1);
+                                    // The file type is set only when the file has an extension.
+                                    string imgExt = Path.GetExtension(imgFile);
+                                    if (!string.IsNullOrEmpty(imgExt))
+                                    {
+                                        doc.Data.DOC_FileType = imgExt.Substring(1);
+                                    }
                                     doc.Data.DOC_TableDir_REF = new Guid("05C88654-22B8-49E1-A63A-6E52C5F2833E");
                                     doc.Data.DOC_Record_REF = m_project.PrimaryKey;
                                     doc.Data.DOC_Version = "1.0.0.0";
@@ -487,7 +489,7 @@ namespace TORLATIX.ValvaRia.Converter
         /// <summary>
         /// Returns the node for the asset number found in column S_&lt;v8Origin&gt;Node, creating
         /// it once per legKey plus asset number and caching it. Returns null when the feature is
-        /// off, the number is empty, or any exception occurs, because errors are swallowed.
+        /// off, the number is empty, or any exception occurs; errors are logged, not rethrown.
         /// </summary>
         private Node ConvertNode(string srcTable, string dstTable, string legKey, string defaultType, string v8Origin, BaseReader reader, 
             string shapeWKT=null, _Location location=null)
@@ -537,7 +539,10 @@ namespace TORLATIX.ValvaRia.Converter
                         return node;
                     }
                 }
-                catch { }
+                catch (Exception exception)
+                {
+                    WriteErrorText("ConvertNode()", null, m_userDatabase.CurrentState, exception, null);
+                }
             }
 
             return null;
