@@ -35,6 +35,7 @@ namespace TORLATIX.ValvaRia.Converter
                 return false;
 
             BaseObjects obj = null;
+            BaseReader dr = null;
 
             try
             {
@@ -44,7 +45,7 @@ namespace TORLATIX.ValvaRia.Converter
                 bool isMandator = false;
 
                 DataRow[] drRows = m_mapping.MappedRows("C_T.PARTICIPANT", "", "");
-                BaseReader dr = m_v8Connector.CreateReader();
+                dr = m_v8Connector.CreateReader();
                 if (dr != null)
                 {
                     m_v8Connector.Open();
@@ -137,25 +138,6 @@ namespace TORLATIX.ValvaRia.Converter
                                     // converted rows can refer to it by the old ID.
                                     participant.PrimaryKey = (Guid)dr.GetValue("C_ID");
 
-                                    if (!toGlobal)
-                                    {
-                                        // Only the first client, contractor and manager seen are
-                                        // remembered. Later rows of the same type leave the stored
-                                        // Guid as it is, and a global import stores none.
-                                        if (!m_clientGuid.HasValue && customerType == "CLIENT")
-                                        {
-                                            m_clientGuid = participant.PrimaryKey;
-                                        }
-                                        else if (!m_contractorGuid.HasValue && customerType == "CONTRACTOR")
-                                        {
-                                            m_contractorGuid = participant.PrimaryKey;
-                                        }
-                                        else if (!m_managerGuid.HasValue && customerType == "MANAGER")
-                                        {
-                                            m_managerGuid = participant.PrimaryKey;
-                                        }
-                                    }
-
 
                                     for (int i = 0; i < m_quuSpecialMapping.Count; i++)
                                     {
@@ -207,6 +189,25 @@ namespace TORLATIX.ValvaRia.Converter
                                             WriteErrorText("Cannot update participant: [$ERR:" + metaDatabase.CurrentState.Dump("\r\n") + "]!", null);
                                             metaDatabase.Rollback(null);
                                         }
+                                        else if (!toGlobal)
+                                        {
+                                            // Only the first client, contractor and manager
+                                            // inserted are remembered. Later rows of the same type
+                                            // leave the stored Guid as it is, and a global import
+                                            // stores none.
+                                            if (!m_clientGuid.HasValue && customerType == "CLIENT")
+                                            {
+                                                m_clientGuid = participant.PrimaryKey;
+                                            }
+                                            else if (!m_contractorGuid.HasValue && customerType == "CONTRACTOR")
+                                            {
+                                                m_contractorGuid = participant.PrimaryKey;
+                                            }
+                                            else if (!m_managerGuid.HasValue && customerType == "MANAGER")
+                                            {
+                                                m_managerGuid = participant.PrimaryKey;
+                                            }
+                                        }
                                     }
                                 }
                             }
@@ -219,8 +220,8 @@ namespace TORLATIX.ValvaRia.Converter
                             ProgressMessage("\n", Color.Black, FontStyle.Regular, 0);
                         }
 
-                        // The reader is disposed and the connection closed only on the success
-                        // path; an exception thrown above skips these steps.
+                        // The reader is disposed and the connection closed here on the success
+                        // path; otherwise the finally block below does it.
                         dr.Dispose();
                         dr = null;
                         m_v8Connector.Close();
@@ -239,6 +240,11 @@ namespace TORLATIX.ValvaRia.Converter
             }
             finally
             {
+                if (dr != null)
+                {
+                    dr.Dispose();
+                    m_v8Connector.Close();
+                }
                 ProgressMessage("...Done\n", Color.Black, FontStyle.Regular, 0);
             }
             return false;
@@ -254,6 +260,7 @@ namespace TORLATIX.ValvaRia.Converter
                 return false;
 
             BaseObjects obj = null;
+            BaseReader dr = null;
 
             try
             {
@@ -262,7 +269,7 @@ namespace TORLATIX.ValvaRia.Converter
                 Docu document;
 
                 DataRow[] drRows = m_mapping.MappedRows("DR_T.DOCU", "", "");
-                BaseReader dr = m_v8Connector.CreateReader();
+                dr = m_v8Connector.CreateReader();
                 if (dr != null)
                 {
                     m_v8Connector.Open();
@@ -394,6 +401,11 @@ namespace TORLATIX.ValvaRia.Converter
             }
             finally
             {
+                if (dr != null)
+                {
+                    dr.Dispose();
+                    m_v8Connector.Close();
+                }
                 ProgressMessage("...Done\n", Color.Black, FontStyle.Regular, 0);
             }
             return false;
