@@ -264,7 +264,10 @@ namespace TORLATIX.ValvaRia.Converter
                             return (true);
                         }
                         else
+                        {
+                            dataReader.Dispose();
                             throw new Exception($"$ERR: DataReader for [{sqlSelect}]\n-> {ex.Message}");
+                        }
                     }
                 }
                 catch (Exception ex)
@@ -443,7 +446,10 @@ namespace TORLATIX.ValvaRia.Converter
                             return (true);
                         }
                         else
+                        {
+                            dataReader.Dispose();
                             throw new Exception($"$ERR: DataReader for [{sqlSelect}]\n-> {ex.Message}");
+                        }
                     }
                 }
                 catch (Exception ex)
@@ -532,7 +538,10 @@ namespace TORLATIX.ValvaRia.Converter
                             return (true);
                         }
                         else
+                        {
+                            dataReader.Dispose();
                             throw new Exception($"$ERR: DataReader for [{sqlSelect}]\n-> {ex.Message}");
+                        }
                     }
                 }
                 catch (Exception ex)
