@@ -230,7 +230,7 @@ SELECT OBJ_PK, OBJ_Key, OBJ_Type, OBJ_Length FROM [LSINSP] INNER JOIN LS T0 ON T
 		//....................................................
 		public Project GetProject()
 		{
-			if(BaseObjects.IsValid(this))
+			if(OnFindCallBack != null && BaseObjects.IsValid(this))
 			{
 				var record = OnFindCallBack(typeof(Project), this.Data.OBJ_Project_FK.Value);
 				if(record.Deleted == null) return (Project)record;
