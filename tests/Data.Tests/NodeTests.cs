@@ -86,5 +86,20 @@ namespace Data.Tests
                 Assert.False(ent.USRTRASH.Any());
             }
         }
+
+        [Fact]
+        public void ANodeSubscriptionPageAskedForWithoutASortOrderIsRead()
+        {
+            ConnectionInfo info = ProjectDatabaseTests.NewProject();
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var ent = new WCUSEREntities(connector.ToString()))
+            {
+                var node = new Node("MH1");
+                Assert.True(BaseObjects.Insert(ent, node).Executed);
+                ent.AddToNODSUBX(new NODSUBX { OSX_PK = Guid.NewGuid(), OSX_Node_FK = node.PrimaryKey });
+                ent.SaveChanges();
+                Assert.Equal(node.PrimaryKey, NodeSubX.NODSUBXS(ent, null, null, 0, 1).Single().OSX_Node_FK);
+            }
+        }
     }
 }
