@@ -83,8 +83,7 @@ namespace TORLATIX.ValvaRia.Business
         }
 
         /// <summary>
-        /// The two modes name different columns: query type 2 appends "[LEG_PK]", while any other
-        /// type appends "pk". Keep this difference when editing either branch.
+        /// Query type 2 appends "[LEG_PK]", any other type the bare name "LEG_PK".
         /// </summary>
         public ComparisonOperator LEG_PK
         {
@@ -93,7 +92,7 @@ namespace TORLATIX.ValvaRia.Business
                 if (this.m_queryBuilder.m_queryType == 2)
                     m_queryBuilder.m_sqlString += @"[LEG_PK]";
                 else
-                    m_queryBuilder.m_sqlString += @"pk";
+                    m_queryBuilder.m_sqlString += @"LEG_PK";
                 ComparisonOperator comparison = new ComparisonOperator(m_queryBuilder);
                 return comparison;
             }
