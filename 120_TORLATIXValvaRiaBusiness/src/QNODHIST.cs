@@ -133,9 +133,7 @@ namespace TORLATIX.ValvaRia.Business
         }
 
         /// <summary>
-        /// Unlike the other columns, the bare form is "pk" rather than "H_PK". Only query type 2
-        /// appends "[H_PK]". A caller that switches query type therefore filters on a differently
-        /// named column.
+        /// Like the other columns, the bare form is "H_PK"; only query type 2 appends "[H_PK]".
         /// </summary>
         public ComparisonOperator H_PK
         {
@@ -144,7 +142,7 @@ namespace TORLATIX.ValvaRia.Business
                 if (this.m_queryBuilder.m_queryType == 2)
                     m_queryBuilder.m_sqlString += @"[H_PK]";
                 else
-                    m_queryBuilder.m_sqlString += @"pk";
+                    m_queryBuilder.m_sqlString += @"H_PK";
                 ComparisonOperator comparison = new ComparisonOperator(m_queryBuilder);
                 return comparison;
             }
