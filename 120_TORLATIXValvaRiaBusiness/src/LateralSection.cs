@@ -1233,7 +1233,7 @@ SELECT OBJ_PK, OBJ_Key, OBJ_Type, OBJ_Length FROM [LSINSP] INNER JOIN LS T0 ON T
 		public override PropertyInfo[] GetFieldProperties()
 		{
 			var RS = typeof(LS).GetProperties();
-			return RS.Where(r => r.Name.StartsWith("get_")).ToArray();
+			return RS.Where(r => r.Name.StartsWith("OBJ_")).ToArray();
 		}
 		#endregion Public Methods
 
