@@ -258,9 +258,9 @@ namespace TORLATIX.ValvaRia.Business
 			/// </summary>
 			public const string TypeUser = "T0." + T_TYPE + ", T0." + T_UNDOPOINT + ", T0." + T_USER;
 			/// <summary>
-			/// Sorts by undo point first, then user, then type.
+			/// Sorts by user first, then undo point, then type.
 			/// </summary>
-			public const string UserType = "T0." + T_UNDOPOINT + ", T0." + T_USER + ", T0." + T_TYPE;
+			public const string UserType = "T0." + T_USER + ", T0." + T_UNDOPOINT + ", T0." + T_TYPE;
 		}
 
 		#endregion
