@@ -180,6 +180,56 @@ namespace Data.Tests
         }
 
         [Fact]
+        public void SubscriptionsInsertedAreListedWithoutCriteriaAndCounted()
+        {
+            ConnectionInfo info = ProjectDatabaseTests.NewProject();
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var ent = new WCUSEREntities(connector.ToString()))
+            {
+                foreach (string description in new[] { "B", "A" })
+                {
+                    var subscription = new _Subscription();
+                    subscription.Data.SUB_PK = Guid.NewGuid();
+                    subscription.Data.SUB_Description = description;
+                    Assert.True(BaseObjects.Insert(ent, subscription).Executed);
+                }
+                ent.SaveChanges();
+                Assert.Equal(2, _Subscription.SUBSCRIPTIONS(ent, null, null, 0, 0).Length);
+                Assert.Equal("A", _Subscription.SUBSCRIPTIONS(ent, null, null, 0, -1).Single().SUB_Description);
+                Assert.Equal(2, _Subscription.Count(ent, null));
+            }
+        }
+
+        [Fact]
+        public void TheFirstLocationsOfTheNavigatorAreReadWithoutASortOrder()
+        {
+            ConnectionInfo info = ProjectDatabaseTests.NewProject();
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var ent = new WCUSEREntities(connector.ToString()))
+            {
+                foreach (string city in new[] { "Town", "Village", "City" })
+                    Assert.True(BaseObjects.Insert(ent, new _Location(null, city)).Executed);
+                ent.SaveChanges();
+                Assert.Equal(2, _Location.NavigatorShortList(ent, null, null, 0, 2).Length);
+            }
+        }
+
+        [Fact]
+        public void AReportDeletedButNotYetSavedDoesNotHideAnotherOfTheSameMethod()
+        {
+            ConnectionInfo info = ProjectDatabaseTests.NewProject();
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var ent = new WCUSEREntities(connector.ToString()))
+            {
+                Assert.True(BaseObjects.Insert(ent, new SecReport("M1", "T1")).Executed);
+                Assert.True(BaseObjects.Insert(ent, new SecReport("M1", "T2")).Executed);
+                ent.SaveChanges();
+                ent.DeleteObject(SecReport.FindByMethodAndTypeAndDate(ent, "M1", "T1", null));
+                Assert.Equal("T2", SecReport.FindByMethodAndTypeAndDate(ent, "M1", null, null).REP_Type);
+            }
+        }
+
+        [Fact]
         public void LateralHistoriesAreReadPageByPageAndTheFirstOnesWithANegativeTake()
         {
             ConnectionInfo info = ProjectDatabaseTests.NewProject();
