@@ -86,6 +86,7 @@ namespace TORLATIX.ValvaRia.Business
 
         public static LSREP FindByMethodAndTypeAndDate(WCUSEREntities ent, string method, string type, DateTime? date)
         {
+            var deletedKeys = new System.Collections.Generic.List<Guid>();
             foreach (ObjectStateEntry r in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(LSREP))))
             {
                 LSREP p = (LSREP)r.Entity;
@@ -94,12 +95,12 @@ namespace TORLATIX.ValvaRia.Business
                     && ((!date.HasValue) || date == p.REP_Date)
                 )
                 {
-                    if (r.State == EntityState.Deleted)
-                        return null;
-                    return p;
+                    if (r.State != EntityState.Deleted)
+                        return p;
+                    deletedKeys.Add(p.REP_PK);
                 }
             }
-            return ent.LSREP.FirstOrDefault(p => ((string.IsNullOrEmpty(method) || method.Equals(p.REP_Method, StringComparison.OrdinalIgnoreCase))
+            return ent.LSREP.FirstOrDefault(p => !deletedKeys.Contains(p.REP_PK) && ((string.IsNullOrEmpty(method) || method.Equals(p.REP_Method, StringComparison.OrdinalIgnoreCase))
                     && (string.IsNullOrEmpty(type) || type.Equals(p.REP_Type, StringComparison.OrdinalIgnoreCase))
                     && (date == null || date == p.REP_Date)) 
                 );
@@ -107,6 +108,7 @@ namespace TORLATIX.ValvaRia.Business
 
         public static LSREP FindByLateralAndMethodAndTypeAndDate(WCUSEREntities ent, Guid lateral, string method, string type, DateTime? date)
         {
+            var deletedKeys = new System.Collections.Generic.List<Guid>();
             foreach (ObjectStateEntry r in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(LSREP))))
             {
                 LSREP p = (LSREP)r.Entity;
@@ -116,12 +118,12 @@ namespace TORLATIX.ValvaRia.Business
                     && ((!date.HasValue) || date == p.REP_Date)
                 )
                 {
-                    if (r.State == EntityState.Deleted)
-                        return null;
-                    return p;
+                    if (r.State != EntityState.Deleted)
+                        return p;
+                    deletedKeys.Add(p.REP_PK);
                 }
             }
-            return ent.LSREP.FirstOrDefault(p => ((p.REP_LateralSection_REF == lateral)
+            return ent.LSREP.FirstOrDefault(p => !deletedKeys.Contains(p.REP_PK) && ((p.REP_LateralSection_REF == lateral)
                     && (string.IsNullOrEmpty(method) || method.Equals(p.REP_Method, StringComparison.OrdinalIgnoreCase))
                     && (string.IsNullOrEmpty(type) || type.Equals(p.REP_Type, StringComparison.OrdinalIgnoreCase))
                     && (date == null || date == p.REP_Date))
@@ -130,6 +132,7 @@ namespace TORLATIX.ValvaRia.Business
 
         public static LSREP FindByTechAssetAndMethodAndTypeAndDate(WCUSEREntities ent, Guid techasset, string method, string type, DateTime? date)
         {
+            var deletedKeys = new System.Collections.Generic.List<Guid>();
             foreach (ObjectStateEntry r in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(LSREP))))
             {
                 LSREP p = (LSREP)r.Entity;
@@ -139,12 +142,12 @@ namespace TORLATIX.ValvaRia.Business
                     && ((!date.HasValue) || date == p.REP_Date)
                 )
                 {
-                    if (r.State == EntityState.Deleted)
-                        return null;
-                    return p;
+                    if (r.State != EntityState.Deleted)
+                        return p;
+                    deletedKeys.Add(p.REP_PK);
                 }
             }
-            return ent.LSREP.FirstOrDefault(p => ((p.REP_TechAsst_REF == techasset)
+            return ent.LSREP.FirstOrDefault(p => !deletedKeys.Contains(p.REP_PK) && ((p.REP_TechAsst_REF == techasset)
                     && (string.IsNullOrEmpty(method) || method.Equals(p.REP_Method, StringComparison.OrdinalIgnoreCase))
                     && (string.IsNullOrEmpty(type) || type.Equals(p.REP_Type, StringComparison.OrdinalIgnoreCase))
                     && (date == null || date == p.REP_Date))
@@ -153,6 +156,7 @@ namespace TORLATIX.ValvaRia.Business
 
         public static LSREP FindByJobAndMethodAndTypeAndDate(WCUSEREntities ent, Guid job, string method, string type, DateTime? date)
         {
+            var deletedKeys = new System.Collections.Generic.List<Guid>();
             foreach (ObjectStateEntry r in ent.ObjectStateManager.GetObjectStateEntries(EntityState.Unchanged | EntityState.Added | EntityState.Modified | EntityState.Deleted).Where(r => r.Entity.GetType().Equals(typeof(LSREP))))
             {
                 LSREP p = (LSREP)r.Entity;
@@ -162,12 +166,12 @@ namespace TORLATIX.ValvaRia.Business
                     && ((!date.HasValue) || date == p.REP_Date)
                 )
                 {
-                    if (r.State == EntityState.Deleted)
-                        return null;
-                    return p;
+                    if (r.State != EntityState.Deleted)
+                        return p;
+                    deletedKeys.Add(p.REP_PK);
                 }
             }
-            return ent.LSREP.FirstOrDefault(p => ((p.REP_Job_REF == job)
+            return ent.LSREP.FirstOrDefault(p => !deletedKeys.Contains(p.REP_PK) && ((p.REP_Job_REF == job)
                     && (string.IsNullOrEmpty(method) || method.Equals(p.REP_Method, StringComparison.OrdinalIgnoreCase))
                     && (string.IsNullOrEmpty(type) || type.Equals(p.REP_Type, StringComparison.OrdinalIgnoreCase))
                     && (date == null || date == p.REP_Date))
