@@ -1179,22 +1179,15 @@ namespace TORLATIX.ValvaRia.Business
     /// </history>
     public static ValvaRia.Data.EF.SECOBSSTAT[] SECOBSSTATS(ValvaRia.Data.EF.WCUSEREntities ent, string criteria, string orderBy, int skip, int take)
     {
-      if (string.IsNullOrEmpty(orderBy) && (skip > 0 || take > 0)) orderBy = "OS_PK";
-      string sql = "";
+      if (string.IsNullOrEmpty(orderBy) && (skip > 0 || take != 0)) orderBy = "T0.OS_PK";
+      string sql = "SELECT VALUE T0 FROM SECOBSSTAT AS T0 ";
       if (take < 0)
       {
         if (skip == take) skip = take = 0;
         else take *= -1;
-        sql += "SELECT TOP ";
-        if (!string.IsNullOrEmpty(criteria)) sql += "(" + criteria + ") ";
       }
-      else
-      {
-        sql += "SELECT TOP 100 PERCENT ";               // Dummy statement 'TOP 100 PERCENT' due to orderby in subselect
-        if (!string.IsNullOrEmpty(criteria)) sql += "(" + criteria + ") ";
-        sql += "* ";
-      }
-      if (!string.IsNullOrEmpty(orderBy)) sql += "FROM SECOBSSTAT WITH (NoLock) ORDER BY " + orderBy;
+      if (!string.IsNullOrEmpty(criteria)) sql += "WHERE (" + criteria + ") ";
+      if (!string.IsNullOrEmpty(orderBy)) sql += "ORDER BY " + orderBy;
       ObjectQuery<ValvaRia.Data.EF.SECOBSSTAT> query = new ObjectQuery<ValvaRia.Data.EF.SECOBSSTAT>(sql, ent, MergeOption);
       if (skip >= 0 && take > 0) return query.Skip(skip).Take(take).ToArray();
       else if (skip > 0) return query.Skip(skip).ToArray();
@@ -1227,7 +1220,7 @@ namespace TORLATIX.ValvaRia.Business
     {
       // Dette er ikke en god måde måde at finde det største sortorder på, da det første påvirker de 100 første 
       // rækker - måske billigere end at finde maximum 
-      var res = new ObjectQuery<ValvaRia.Data.EF.SECOBSSTAT>("SELECT TOP 100 OS_SortOrder FROM SECOBSSTAT WITH (NoLock) ORDER BY OS_SortOrder DESC", ent, MergeOption.NoTracking);
+      var res = new ObjectQuery<ValvaRia.Data.EF.SECOBSSTAT>("SELECT VALUE TOP(100) T0 FROM SECOBSSTAT AS T0 ORDER BY T0.OS_SortOrder DESC", ent, MergeOption.NoTracking);
       if (res.Count() == 0)
       {
         return ent.SECOBSSTAT.Count();
