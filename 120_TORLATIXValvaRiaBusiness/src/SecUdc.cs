@@ -420,7 +420,7 @@ namespace TORLATIX.ValvaRia.Business
                         case 3: m_object[0].UDC_SortOrder = (int?)value; break;
                         case 4: m_object[0].UDC_SysData = (decimal?)value; break;
                         case 5: m_object[0].UDC_Deleted = (DateTime?)value; break;
-                        case 6: m_object[0].V_UDC_Source = (int?)(int)value; break;
+                        case 6: m_object[0].V_UDC_Source = (int?)value; break;
                         case 7: m_object[0].UDC_TimeStamp = (DateTime?)value; break;
                         default: throw (new Exception("The object 'SecUdc' has no field number '" + fieldNo + "'"));
                     }
@@ -436,7 +436,7 @@ namespace TORLATIX.ValvaRia.Business
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                switch (fieldName.ToUpper())
+                switch (ResolveFieldName(fieldName))
                 {
                     case UDC_PK: return m_object[0].UDC_PK;
                     case UDC_DESCRIPTION: return m_object[0].UDC_Description;
@@ -453,14 +453,14 @@ namespace TORLATIX.ValvaRia.Business
             {
                 try
                 {
-                    switch (fieldName.ToUpper())
+                    switch (ResolveFieldName(fieldName))
                     {
                         case UDC_PK: m_object[0].UDC_PK = (Guid)value; break;
                         case UDC_DESCRIPTION: m_object[0].UDC_Description = ValvaRiaBusiness.CoreLib.ToString(value, 200); break;
                         case UDC_SORTORDER: m_object[0].UDC_SortOrder = (int?)value; break;
                         case UDC_SYSDATA: m_object[0].UDC_SysData = (decimal?)value; break;
                         case UDC_DELETED: m_object[0].UDC_Deleted = (DateTime?)value; break;
-                        case V_UDC_SOURCE: m_object[0].V_UDC_Source = (int?)(int)value; break;
+                        case V_UDC_SOURCE: m_object[0].V_UDC_Source = (int?)value; break;
                         case UDC_TIMESTAMP: m_object[0].UDC_TimeStamp = (DateTime?)value; break;
                         default: throw (new Exception("The object 'SecUdc' has no field named '" + fieldName + "'"));
                     }
@@ -527,7 +527,7 @@ namespace TORLATIX.ValvaRia.Business
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static SECUDC[] SECUDCS(WCUSEREntities ent, string criteria, string orderBy, int skip, int take)
         {
-            if (string.IsNullOrEmpty(orderBy) && (skip > 0 || take > 0))
+            if (string.IsNullOrEmpty(orderBy) && (skip > 0 || take != 0))
                 orderBy = SecUdc.SortOrderBy.Default;
 
             string sql = "";
@@ -539,14 +539,14 @@ namespace TORLATIX.ValvaRia.Business
                 else
                     take *= -1;
 
-                sql += "SELECT TOP ";
+                sql += "SELECT VALUE T0 FROM SECUDC AS T0";
 
                 if (!string.IsNullOrEmpty(criteria))
-                    sql += "(SELECT ISNULL(MAX(UDC_SortOrder),0) FROM SECUDC WHERE " + criteria + ")";
+                    sql += " WHERE " + criteria;
             }
             else
             {
-                sql += "SELECT ";
+                sql += "SELECT VALUE T0 FROM SECUDC AS T0";
                 if (!string.IsNullOrEmpty(criteria))
                     sql += " WHERE " + criteria;
                 sql += "";
@@ -578,7 +578,7 @@ namespace TORLATIX.ValvaRia.Business
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int MaxSortOrder(WCUSEREntities ent)
         {
-            if (new ObjectQuery<SECUDC>("SELECT UDC_SortOrder FROM SECUDC", ent, MergeOption.NoTracking).Top("1").Count() == 0)
+            if (new ObjectQuery<SECUDC>("SELECT VALUE T0 FROM SECUDC AS T0", ent, MergeOption.NoTracking).Top("1").Count() == 0)
             {
                 return ent.SECUDC.Count();
             }
@@ -642,6 +642,14 @@ namespace TORLATIX.ValvaRia.Business
             e.EntityKeyValues = new EntityKeyMember[1] { new EntityKeyMember("UDC_PK", PrimaryKey) };
 
             EntityKey = e;
+        }
+
+        private static string ResolveFieldName(string fieldName)
+        {
+            foreach (string f in new string[] { UDC_PK, UDC_DESCRIPTION, UDC_SORTORDER, UDC_SYSDATA, UDC_DELETED, V_UDC_SOURCE, UDC_TIMESTAMP })
+                if (string.Equals(f, fieldName, StringComparison.OrdinalIgnoreCase))
+                    return f;
+            return fieldName;
         }
         #endregion
 
