@@ -359,14 +359,14 @@ namespace TORLATIX.ValvaRia.Business {
             , int take
         ) {
             if (String.IsNullOrEmpty(orderBy) && (skip > 0 || take > 0))
-                orderBy = "UDV_PK";
+                orderBy = "x.UDV_PK";
             string sCmd = "";
             if (take < 0) {
                 if (skip == take) { skip = take = 0; } else { take *= -1; }
                 sCmd += "select value G from ROW_NUMBER" + "()";
                 if (!String.IsNullOrEmpty(criteria)) sCmd += " over (where " + criteria + " ";
             } else {
-                sCmd += "select value x from WCUSER.SECUDV ";
+                sCmd += "select value x from WCUSEREntities.SECUDV as x ";
                 if (!String.IsNullOrEmpty(criteria)) sCmd += " where " + criteria + " ";
                 sCmd += " ";
             }
@@ -386,7 +386,7 @@ namespace TORLATIX.ValvaRia.Business {
         [System.Diagnostics.DebuggerStepThrough()]
         public static TORLATIX.ValvaRia.Data.EF.SECUDV FindByPK(TORLATIX.ValvaRia.Data.EF.WCUSEREntities ent, System.Guid pk) {
             object entspace;
-            if (ent.TryGetObjectByKey(new System.Data.Entity.Core.EntityKey("WCUSERENT.SECUDV", "UDV_PK", pk), out entspace))
+            if (ent.TryGetObjectByKey(new System.Data.Entity.Core.EntityKey("WCUSEREntities.SECUDV", "UDV_PK", pk), out entspace))
                 return (TORLATIX.ValvaRia.Data.EF.SECUDV)entspace;
             return null;
         }
