@@ -32,7 +32,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             // A single expression serves both the in-memory scan, in compiled form, and the
             // database query, so both apply the same match rule.
-            Expression<Func<Data.EF.TECHASST, bool>> lExpr = entity => entity.TEA_ObjectKey.Equals(key, StringComparison.OrdinalIgnoreCase);
+            Expression<Func<Data.EF.TECHASST, bool>> lExpr = entity => entity.TEA_ObjectKey != null && entity.TEA_ObjectKey.Equals(key, StringComparison.OrdinalIgnoreCase);
             // An empty or null key matches assets whose key is null or empty, instead of returning
             // nothing.
             if (string.IsNullOrEmpty(key))
@@ -162,7 +162,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 if (!string.IsNullOrEmpty(criteria))
                 {
-                    criteria += " AND ";
+                    criteria = "(" + criteria + ") AND ";
                 }
                 // The filter on this asset is always appended, with AND after any caller criteria.
                 criteria += "(T0.OBJ_TechAsst_FK = GUID '" + PrimaryKey.ToString() + "')";
