@@ -471,11 +471,11 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			// When the caller asks for paging, Skip needs a defined order, so paged calls without
 			// an ORDER BY fall back to sort order.
-			if(string.IsNullOrEmpty(orderBy) && (skip>0 || take>0))
+			if(string.IsNullOrEmpty(orderBy) && (skip>0 || take!=0))
 				orderBy=(T0+"."+UGR_SORTORDER);
 
 			string query="";
-			// A negative take is a flag for the TOP 100 PERCENT form. If skip equals take, both
+			// A negative take is a flag. If skip equals take, both
 			// are reset to 0 and every row is returned. Otherwise take becomes positive, so skip 0
 			// and take -10 returns the first 10 rows.
 			if(take<0)
@@ -485,13 +485,13 @@ namespace TORLATIX.ValvaRia.Business
 				else
 					take*=-1;
 
-				query="SELECT TOP 100 PERCENT ";
+				query="SELECT VALUE T0 FROM "+ent.DefaultContainerName+"."+TABLE_NAME+" AS T0 ";
 				if(!string.IsNullOrEmpty(criteria))
 					query+=" WHERE ("+criteria+") ";
 			}
 			else
 			{
-				query="SELECT ";
+				query="SELECT VALUE T0 FROM "+ent.DefaultContainerName+"."+TABLE_NAME+" AS T0 ";
 				if(!string.IsNullOrEmpty(criteria))
 					query+=" WHERE ("+criteria+") ";
 
