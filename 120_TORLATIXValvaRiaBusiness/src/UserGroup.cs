@@ -146,7 +146,7 @@ namespace TORLATIX.ValvaRia.Business
             if (OnSelectCallBack != null)
             {
                 if (!string.IsNullOrEmpty(criteria))
-                    criteria += " AND ";
+                    criteria = "(" + criteria + ") AND ";
 
                 // This group's PK is always appended last, so only users of this group are
                 // returned whatever the criteria are.
