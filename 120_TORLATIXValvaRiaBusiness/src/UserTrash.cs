@@ -120,7 +120,8 @@ namespace TORLATIX.ValvaRia.Business
                 {
                     // The object must still exist in the context or store under its key. If it
                     // does not, the result is flagged not-found with zero records.
-                    var found = ((ObjectContext)ent).GetObjectByKey(obj.EntityKey);
+                    object found;
+                    ((ObjectContext)ent).TryGetObjectByKey(obj.EntityKey, out found);
 
                     if (found != null)
                         RestoreObject(ent, obj, os, found);
