@@ -129,7 +129,7 @@ namespace TORLATIX.ValvaRia.Business
 
             IQueryable<DbDataRecord> qry;
             if (skip >= 0 && take > 0)
-                qry = new ObjectQuery<DbDataRecord>(command, ent, BaseObjects.MergeOption).Skip(1).Take(2); //Skip will be replaced by value
+                qry = new ObjectQuery<DbDataRecord>(command, ent, BaseObjects.MergeOption).Skip(skip).Take(take);
             else if (skip > 0)
                 qry = new ObjectQuery<DbDataRecord>(command, ent, BaseObjects.MergeOption).Skip(skip);
             else
