@@ -248,5 +248,23 @@ namespace Data.Tests
                 Assert.Equal(2, LsHistory.LSHISTS(ent, "T.H_ShortText <> 'H9'", null, 0, -2).Length);
             }
         }
+
+        [Fact]
+        public void UserDefinedClassesAndObservationStatisticsInsertedAreListedByACriterion()
+        {
+            ConnectionInfo info = ProjectDatabaseTests.NewProject();
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var ent = new WCUSEREntities(connector.ToString()))
+            {
+                foreach (string text in new[] { "C1", "C2", "C3" })
+                {
+                    Assert.True(BaseObjects.Insert(ent, new SecUdc(text)).Executed);
+                    Assert.True(BaseObjects.Insert(ent, new SecObsStat(text)).Executed);
+                }
+                ent.SaveChanges();
+                Assert.Equal(new[] { "C2", "C3" }, SecUdc.SECUDCS(ent, "T0.UDC_Description <> 'C1'", null, 0, 0).Select(r => r.UDC_Description).OrderBy(d => d).ToArray());
+                Assert.Equal(new[] { "C2", "C3" }, SecObsStat.SECOBSSTATS(ent, "T0.OS_Type <> 'C1'", null, 0, 0).Select(r => r.OS_Type).OrderBy(d => d).ToArray());
+            }
+        }
     }
 }
