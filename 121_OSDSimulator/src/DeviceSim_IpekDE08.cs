@@ -559,6 +559,7 @@ namespace OSD_Simulator
                     if (m_RecIndex >= m_RecData.Length)
                     {
                         clsLogging.WriteForcedMsg(enmMsgTypes.Debug, enmClassTypes.OSDSimulator, CLASS_NAME, "cs_evByteArrived", "buffer overflow");
+                        m_Thread.StopTimeout();
                         m_RecState = 0;
                         return;
                     }
@@ -1162,6 +1163,7 @@ namespace OSD_Simulator
                         }
                     }
 
+                    m_Thread.StopTimeout();
                     cs.ResponseFound = true;
                     m_RecState = 0;
                     return;
