@@ -348,6 +348,7 @@ namespace OSD_Simulator
                     if (bin != ETX)
                     {
                         WriteForcedMsg(enmMsgTypes.mtDebug, CLASS_TYPE, CLASS_NAME, "cs_evByteArrived", "wrong byte. ETX expected");
+                        m_Thread.StopTimeout();
                         m_RecState = 0;
                         return;
                     }
