@@ -122,6 +122,8 @@ namespace TORLATIX.App.ValvaRia.VX
                                 }
                                 dispatcher = null;
                             }
+                            else
+                                dispatcher = null;
                         } while (!string.IsNullOrEmpty(dispatcher));
                     }
                 }
@@ -322,7 +324,10 @@ namespace TORLATIX.App.ValvaRia.VX
                             else if (dispatcher == "DATABASE.COPYPROJECT")
                             {
                                 // wird ausserhalb genutzt, da Datenbankkopie nicht der Vergangenheit angehört...
+                                dispatcher = null;
                             }
+                            else
+                                dispatcher = null;
                         } while (!string.IsNullOrEmpty(dispatcher));
                     }
                     // Any collected message gets the protocol path appended. This happens only in
@@ -361,6 +366,8 @@ namespace TORLATIX.App.ValvaRia.VX
                                     // second connector for WCUSER is derived from it to read the
                                     // user database.
                                     Data.DataConnector connector = new Data.DataConnector(Data.DatabaseType.EMBEDDED, Path.GetDirectoryName(fileName), Path.GetFileName(fileName), null, null);
+                                    try
+                                    {
                                     using (UserDatabase userDB = new UserDatabase(new Data.DataConnector(connector, "WCUSER", true), false))
                                     {
 #pragma warning restore CA1416 // Plattformkompatibilität überprüfen
@@ -375,8 +382,12 @@ namespace TORLATIX.App.ValvaRia.VX
                                         if (TORLATIXCommon.DistributeToUser(userDB, projektItems, info, null) == false)
                                             result = "Master template copied with errors!";
                                     }
+                                    }
+                                    finally
+                                    {
                                     connector.Close();
                                     connector = null;
+                                    }
                                 }
                                 dispatcher = null;
                             } while (!string.IsNullOrEmpty(dispatcher));
