@@ -106,6 +106,20 @@ namespace Catalog.Tests
         }
 
         [Fact]
+        public void ATemplateWithTwoIdentifiersGetsOneColumnRowForEach()
+        {
+            Guid english = Guid.NewGuid();
+            string xml = TemplateTests.TemplateXml()
+                .Replace("</SupportedIdentifiers>", $@"<TemplateIdentifier Id=""{english}"" Language=""en"" SystemOfUnits=""Metric"" /></SupportedIdentifiers>")
+                .Replace("Type</TextItem></Caption>", $@"Type</TextItem><TextItem TemplateIdentifier=""{english}"">Kind</TextItem></Caption>");
+
+            var rows = TemplateConverter.Convert(WCTemplate.Create(new MemoryStream(Encoding.UTF8.GetBytes(xml)))).SYSCOL.Where(c => c.COL_Bound_Column == "NOD_Type").ToList();
+
+            Assert.Equal(new[] { TemplateTests.TemplateId + " Type", english + " Kind" }, rows.Select(c => c.COL_Template_FK + " " + c.COL_Caption));
+            Assert.NotEqual(rows[0].COL_PK, rows[1].COL_PK);
+        }
+
+        [Fact]
         public void UserColumnsAreMergedIntoTheTemplateFile()
         {
             string dir = Path.Combine(Path.GetTempPath(), "tplmerge_" + Guid.NewGuid().ToString("N"));

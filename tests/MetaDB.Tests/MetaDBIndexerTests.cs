@@ -150,6 +150,20 @@ namespace MetaDB.Tests
         }
 
         [Fact]
+        public void IndexingAProjectAgainKeepsTheRowOfACopiedProjectWithTheSameInspection()
+        {
+            Setup setup = NewProjectAndIndex();
+            IndexProject(setup);
+            // the row of a copy of the project database: another project, the same inspection key
+            Guid copy = Guid.NewGuid();
+            setup.Index.ExecuteAction(context => { context.METAIDX.AddObject(new METAIDX { MI_PK = Guid.NewGuid(), MI_Project_REF = copy, MI_Insp_REF = setup.Inspection }); context.SaveChanges(); });
+
+            IndexProject(setup);
+
+            Assert.Single(setup.Index.ExecuteFunc(context => context.METAIDX.Where(t => t.MI_Project_REF == copy).ToArray()));
+        }
+
+        [Fact]
         public void TheTransferredIndexHoldsTheIndexColumnsAndRows()
         {
             Setup setup = NewProjectAndIndex();
