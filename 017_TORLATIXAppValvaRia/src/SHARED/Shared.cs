@@ -264,7 +264,7 @@ namespace TORLATIX.App.ValvaRia.SHARED
                     ProcessStartInfo myInfo = new ProcessStartInfo(fileName);
                     myInfo.WindowStyle = ProcessWindowStyle.Minimized;
                     myInfo.Arguments = "/autodownload";
-                    System.Diagnostics.Process.Start(myInfo);
+                    System.Diagnostics.Process.Start(myInfo)?.Dispose();
                 }
                 else
                 {
@@ -273,7 +273,7 @@ namespace TORLATIX.App.ValvaRia.SHARED
                     fileName = @"C:\valvaria9\TORLATIX\App\ValvaRia.Transfer\bin\Debug\ValvaRiaTransfer.exe";
                     if (File.Exists(fileName))
                     {
-                        System.Diagnostics.Process.Start(fileName);
+                        System.Diagnostics.Process.Start(fileName)?.Dispose();
                     }
                 }
             }
