@@ -260,14 +260,14 @@ namespace TORLATIX.App.ValvaRia.SHARED
                     // The tool is started minimised with the automatic download switch and is not
                     // waited for.
                     startInfo.Arguments = "/autodownload";
-                    System.Diagnostics.Process.Start(startInfo);
+                    System.Diagnostics.Process.Start(startInfo)?.Dispose();
                 }
                 else
                 {
                     tname = @"C:\valvaria9\TORLATIX\App\ValvaRia.Transfer\bin\Debug\ValvaRiaTransfer.exe";
                     if (File.Exists(tname))
                     {
-                        System.Diagnostics.Process.Start(tname);
+                        System.Diagnostics.Process.Start(tname)?.Dispose();
                     }
                 }
             }
