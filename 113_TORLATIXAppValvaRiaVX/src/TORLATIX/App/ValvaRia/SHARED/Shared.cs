@@ -703,14 +703,14 @@ namespace TORLATIX.App.ValvaRia.SHARED
                         FileName = fileName,
                         WindowStyle = ProcessWindowStyle.Minimized,
                         Arguments = "/autodownload"
-                    });
+                    })?.Dispose();
                     return;
                 }
                 // Only for debugging
                 fileName = @"C:\valvaria9\TORLATIX\App\ValvaRia.Transfer\bin\Debug\ValvaRiaTransfer.exe";
                 if (File.Exists(fileName))
                 {
-                    Process.Start(fileName);
+                    Process.Start(fileName)?.Dispose();
                 }
             }
         }
