@@ -585,13 +585,13 @@ public static class TemplateExtensions
         double step = 0;
         var decimals = 0;
 
-        // An explicit step wins over precision, and its decimals are taken from the step, e.g.
+        // An explicit non-zero step wins over precision, and its decimals are taken from the step, e.g.
         // step 0.25 gives 2 decimals. Precision 3 without a step gives step 0.001; precision 0
         // gives step 1.
         if (steps.HasValue)
         {
             step = Convert.ToDouble(steps.Value);
-            decimals = step.GetPrecision();
+            decimals = step == 0 && precision.HasValue ? precision.Value : step.GetPrecision();
         }
         else if (precision.HasValue)
         {
