@@ -163,7 +163,7 @@ namespace TORLATIX.ValvaRia.Converter
 
                 return m_errorLogger;
             }
-            catch { }
+            catch { m_errorLoggerFile = null; }
 
             return null;
         }
@@ -211,10 +211,9 @@ namespace TORLATIX.ValvaRia.Converter
                     m_errorLogger.Flush();
                     ProgressMessage("!", Color.Red, FontStyle.Bold);
                     // Rollback happens after the flush, so the log entry is on disk even if the
-                    // rollback throws; that exception is swallowed by the catch below and
-                    // m_errorHappens then stays unchanged.
-                    if (database != null) { database.Rollback(); }
+                    // rollback throws; that exception is swallowed by the catch below.
                     m_errorHappens = true;
+                    if (database != null) { database.Rollback(); }
                 }
             }
             catch { }
