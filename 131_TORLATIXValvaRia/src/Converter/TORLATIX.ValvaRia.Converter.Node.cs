@@ -353,7 +353,10 @@ namespace TORLATIX.ValvaRia.Converter
                             return true;
                         }
                         else
+                        {
+                            dbReader.Dispose();
                             throw new Exception("$ERR: DataReader for [" + sqlString + "]\n-> " + ex.Message);
+                        }
                     }
                 }
                 catch (Exception ex)
@@ -455,7 +458,10 @@ namespace TORLATIX.ValvaRia.Converter
                                 return true;
                             }
                             else
+                            {
+                                dbReader.Dispose();
                                 throw new Exception("$ERR: DataReader for [" + sqlString + "]\n-> " + ex.Message);
+                            }
                         }
                     }
                 }
@@ -552,7 +558,10 @@ namespace TORLATIX.ValvaRia.Converter
                                     return true;
                                 }
                                 else
+                                {
+                                    dbReader.Dispose();
                                     throw new Exception("$ERR: DataReader for [" + sqlString + "]\n-> " + ex.Message);
+                                }
                             }
                         }
                     }
