@@ -450,6 +450,7 @@ namespace TORLATIX.ValvaRia.Converter
                         }
                         else
                         {
+                            reader.Dispose();
                             throw new Exception("$ERR: DataReader for [" + selectTableCommand + "]\n-> " + exc.Message);
                         }
                     }
@@ -634,6 +635,7 @@ namespace TORLATIX.ValvaRia.Converter
                     }
                     else
                     {
+                        reader.Dispose();
                         throw new Exception("$ERR: DataReader for [" + selectTableCommand + "]\n-> " + exc.Message);
                     }
                 }
