@@ -278,6 +278,7 @@ namespace TORLATIX.ValvaRia.Converter
             }
             // Reached only when PrepareMapping fails; the outer catch logs this and the method
             // returns false.
+            enumeratorV8.Dispose();
             throw new Exception("$ERR: DataReader for [" + query + "]\n-> " + result.Message);
           }
         }
