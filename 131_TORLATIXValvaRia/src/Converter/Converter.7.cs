@@ -427,6 +427,7 @@ namespace TORLATIX.ValvaRia.Converter
                         {
                             // A mapping failure is raised here and caught by the outer handler
                             // below, so the caller sees false instead of an exception.
+                            sourceReader.Dispose();
                             throw new Exception("$ERR: DataReader for [" + sql + "]\n-> " + mapException.Message);
                         }
                     }
@@ -540,6 +541,7 @@ namespace TORLATIX.ValvaRia.Converter
                         }
                         else
                         {
+                            sourceReader.Dispose();
                             throw new Exception("$ERR: DataReader for [" + sql + "]\n-> " + mapException.Message);
                         }
                     }
@@ -682,6 +684,7 @@ namespace TORLATIX.ValvaRia.Converter
                         }
                         else
                         {
+                            sourceReader.Dispose();
                             throw new Exception("$ERR: DataReader for [" + sql + "]\n-> " + mapException.Message);
                         }
                     }
