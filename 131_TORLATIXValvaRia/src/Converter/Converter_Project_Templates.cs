@@ -308,6 +308,7 @@ namespace TORLATIX.ValvaRia.Converter
                         {
                             // Thrown when the source table or query cannot be prepared; the
                             // message includes the SQL text and the underlying reason.
+                            projectReader.Dispose();
                             throw new Exception("$ERR: DataReader for [" + sqlStatementProject + "]\n-> " + srcProjectException.Message);
                         }
                     }
