@@ -80,6 +80,29 @@ namespace DuplicatesFinder.Tests
         }
 
         [Fact]
+        public void ResolveAllWithAssetTypeMergesTheSectionsOfOneTypeWhenAnEarlierSectionOfAnotherTypeSharesTheKey()
+        {
+            ConnectionInfo info = NewProject(out Guid keptPk, out Guid duplicatePk, out _);
+            Guid surPk = Guid.NewGuid();
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var context = new WCUSEREntities(connector.ToString()))
+            {
+                context.AddToSECTION(new SECTION { OBJ_PK = surPk, OBJ_Key = "S1", OBJ_Type = "SUR", OBJ_SysData = 20190101m, PROJECT = context.PROJECT.First() });
+                context.SaveChanges();
+            }
+            using (var userDb = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true), false))
+                new Resolver(userDb, new Mock<IVxFilter>().Object).ResolveAllBySql((current, all) => current + 1, FindDuplicatesStrategy.Sections, new List<Guid>(), new List<Guid>(), true, s => s.OBJ_Key, n => n.OBJ_Key);
+
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var context = new WCUSEREntities(connector.ToString()))
+            {
+                Assert.Null(context.SECTION.Single(s => s.OBJ_PK == surPk).OBJ_Deleted);
+                Assert.Null(context.SECTION.Single(s => s.OBJ_PK == keptPk).OBJ_Deleted);
+                Assert.NotNull(context.SECTION.Single(s => s.OBJ_PK == duplicatePk).OBJ_Deleted);
+            }
+        }
+
+        [Fact]
         public void RenameStoresTheNewKeyOfTheNode()
         {
             ConnectionInfo info = NewProject(out _, out _, out _);
