@@ -167,7 +167,7 @@ namespace TORLATIX.ValvaRia.Business
             /// </summary>
             public const string Default = "T0.MC_SortOrder";
             public const string Column = "T0.MC_Column";
-            public const string TableColumn = "T0.MC_TableDir, T0.MC_Column";
+            public const string TableColumn = "T0.MC_TableDir_REF, T0.MC_Column";
         }
         #endregion
 
