@@ -315,7 +315,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             if (OnSelectCallBack != null)
             {
-                if (!String.IsNullOrEmpty(criteria)) criteria += " AND "; criteria += "(T0.OMM_Observation_FK = GUID '" + PrimaryKey.ToString() + "')";
+                if (!String.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND "; criteria += "(T0.OMM_Observation_FK = GUID '" + PrimaryKey.ToString() + "')";
                 return (MDL.NODOBSMM[])OnSelectCallBack(typeof(NodeObsMM), new object[] { criteria, orderBy, skip, take });
             }
             return null;
