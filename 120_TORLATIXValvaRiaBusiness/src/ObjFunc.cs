@@ -574,7 +574,7 @@ namespace TORLATIX.ValvaRia.Business
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				switch (fieldName.ToUpper())
+				switch (FieldConstant(fieldName))
 				{
 					case F_PK: return m_object[0].F_PK;
 					case F_TYPEFLAG: return m_object[0].F_TypeFlag;
@@ -593,7 +593,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				try
 				{
-					switch (fieldName.ToUpper())
+					switch (FieldConstant(fieldName))
 					{
 						case F_PK: m_object[0].F_PK = (Guid)value; break;
 						case F_TYPEFLAG: m_object[0].F_TypeFlag = (int)value; break;
@@ -763,7 +763,7 @@ namespace TORLATIX.ValvaRia.Business
 				return ent.OBJFUNC.Count();
 			}
 			else
-				return (int)ent.OBJFUNC.Max(o => o.F_SortOrder);
+				return ent.OBJFUNC.Max(o => o.F_SortOrder) ?? 0;
 
 		}
 
@@ -838,6 +838,19 @@ namespace TORLATIX.ValvaRia.Business
 			key.EntitySetName = typeof(OBJFUNC).Name;
 			key.EntityKeyValues = new EntityKeyMember[] { new EntityKeyMember(F_PK, PrimaryKey) }; ;
 			EntityKey = key;
+		}
+
+		/// <summary>
+		/// Return the column constant matching the field name without regard to case
+		/// </summary>
+		private static string FieldConstant(string fieldName)
+		{
+			foreach (string name in new string[] { F_PK, F_TYPEFLAG, F_FUNCTION, F_SORTORDER, F_SYSDATA, F_DELETED, V_F_MARKED, F_TIMESTAMP })
+			{
+				if (string.Equals(name, fieldName, StringComparison.OrdinalIgnoreCase))
+					return name;
+			}
+			return fieldName;
 		}
 
 		#endregion
