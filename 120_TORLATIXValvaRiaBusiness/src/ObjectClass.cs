@@ -380,9 +380,6 @@ namespace TORLATIX.ValvaRia.Business {
 		    int skip, 
 		    int take)
 		{
-		    if(String.IsNullOrEmpty(orderBy) && (skip > 0 || take > 0))
-                orderBy = OC_KEY + " ASC";
-		    
 		    string cmd = "";
 		    
 		    if(take < 0)
@@ -392,7 +389,7 @@ namespace TORLATIX.ValvaRia.Business {
 		        else
 		            take *= (-1);
                 
-                cmd += "SELECT TOP(@take) VALUE OC FROM OBJCLASS AS OC ";
+                cmd += "SELECT VALUE TOP(@take) OC FROM OBJCLASS AS OC ";
                 
                 if(!String.IsNullOrEmpty(criteria))
 		            cmd += "WHERE " + criteria + " ";
@@ -407,10 +404,14 @@ namespace TORLATIX.ValvaRia.Business {
 		        cmd += " ";
 		    }
 		        
+		    if(String.IsNullOrEmpty(orderBy) && (skip > 0 || take > 0))
+                orderBy = "OC." + OC_KEY + " ASC";
 			if(!String.IsNullOrEmpty(orderBy))
                 cmd += "ORDER BY " + orderBy;
             
 		    ObjectQuery<TORLATIX.ValvaRia.Data.EF.OBJCLASS> q = new ObjectQuery<TORLATIX.ValvaRia.Data.EF.OBJCLASS>(cmd, ent, MergeOption);
+		    if(cmd.StartsWith("SELECT VALUE TOP(@take)"))
+		        q.Parameters.Add(new ObjectParameter("take", take));
 
             if(skip >= 0 && take > 0)
                 return q.Skip(skip).Take(take).ToArray();
@@ -432,7 +433,7 @@ namespace TORLATIX.ValvaRia.Business {
 		
 		public static int MaxSortOrder(TORLATIX.ValvaRia.Data.EF.WCUSEREntities ent)
 		{
-            if(new ObjectQuery<TORLATIX.ValvaRia.Data.EF.OBJCLASS>("SELECT OC FROM OBJCLASS AS OC ORDER BY OC_SortOrder DESC , OC_SortOrder DESC", ent, MergeOption.NoTracking).Top("1").Count() == 0)
+            if(new ObjectQuery<TORLATIX.ValvaRia.Data.EF.OBJCLASS>("SELECT VALUE OC FROM OBJCLASS AS OC ORDER BY OC.OC_SortOrder DESC , OC.OC_SortOrder DESC", ent, MergeOption.NoTracking).Top("1").Count() == 0)
             {
                 return ent.OBJCLASS.Count();
             }
