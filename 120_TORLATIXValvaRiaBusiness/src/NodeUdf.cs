@@ -140,7 +140,7 @@ namespace TORLATIX.ValvaRia.Business
                 UDF_PK = Guid.NewGuid(),
                 UDF_Caption = caption,
                 UDF_DataType = dataType,
-                UDF_TableDir_REF = (Guid)tdir,
+                UDF_TableDir_REF = tdir,
                 UDF_Class_FK = udc
             });
             CreateEntityKey();
@@ -774,20 +774,13 @@ namespace TORLATIX.ValvaRia.Business
 
         public static NODUDF[] NODUDFS(WCUSEREntities ent, string criteria, string orderBy, int skip, int take)
         {
-            if (string.IsNullOrEmpty(orderBy) && (skip > 0 || take > 0)) orderBy = SortOrderBy.Default;
-            string cmnd = "";
+            string cmnd = "SELECT VALUE T0 FROM NODUDF AS T0";
             if (take < 0) // minimizeResultSet
             {
                 if (skip == take) skip = take = 0; else take *= -1;
-                cmnd += "SELECT TOP 100 PERCENT * FROM(";
-                if (!string.IsNullOrEmpty(criteria)) cmnd += "SELECT TOP 100 PERCENT * FROM (SELECT * FROM NODUDF WHERE " + criteria + ") AS T0";
             }
-            else
-            {
-                cmnd += "SELECT TOP 100 PERCENT T0.UDF_PK FROM NODUDF AS T0 LEFT OUTER JOIN ";
-                if (!string.IsNullOrEmpty(criteria)) cmnd += "(SELECT * FROM NODUDF WHERE " + criteria + ") AS T1 ON";  /* CriteriaExpressions */
-                cmnd += ")";
-            }
+            if (string.IsNullOrEmpty(orderBy) && (skip > 0 || take > 0)) orderBy = SortOrderBy.Default;
+            if (!string.IsNullOrEmpty(criteria)) cmnd += " WHERE (" + criteria + ")";  /* CriteriaExpressions */
             if (!string.IsNullOrEmpty(orderBy)) cmnd += " ORDER BY " + orderBy;
             var cmd = new ObjectQuery<NODUDF>(cmnd, ent, MergeOption);
             if (skip >= 0 && take > 0) return cmd.Skip(skip).Take(take).ToArray();
@@ -809,8 +802,8 @@ namespace TORLATIX.ValvaRia.Business
 
         public static int MaxSortOrder(WCUSEREntities ent)
         {
-            int n = new ObjectQuery<NODUDF>("SELECT TOP 1 * FROM NODUDF ORDER BY UDF_SortOrder DESC", ent, MergeOption.NoTracking).Top("1").Count(); // NoTracking ist ok!
-            if (n == 0) { return ent.NODUDF.Count(); } else return (Int32)ent.NODUDF.Select(o => o.UDF_SortOrder).Max();
+            int n = new ObjectQuery<NODUDF>("SELECT VALUE T0 FROM NODUDF AS T0 ORDER BY T0.UDF_SortOrder DESC", ent, MergeOption.NoTracking).Top("1").Count(); // NoTracking ist ok!
+            if (n == 0) { return ent.NODUDF.Count(); } else return (Int32)(ent.NODUDF.Select(o => o.UDF_SortOrder).Max() ?? 0);
         }
 
         public static int Count(WCUSEREntities ent, string criteria)
