@@ -1080,10 +1080,6 @@ namespace TORLATIX.ValvaRia.Business
 	    #region FindBy-Prozeduraufrufe -----------------------------------------------------
         public static NODOBSSTAT[] NODOBSSTATS(WCUSEREntities ent, String criteria, String orderBy, int skip, int take)
         {
-            // 04.10.2013: if using skip(take) then some orderBy must be specified!
-            if ((String.IsNullOrEmpty(orderBy)) && ((skip > 0) || (take > 0)))
-                orderBy = " OS_PK";
-
             String com = "";
             if (take < 0)
             {
@@ -1091,17 +1087,20 @@ namespace TORLATIX.ValvaRia.Business
                     skip = take = 0;
                 else
                     take *= -1;
-                com += "SELECT TOP(" + take.ToString() + ") * FROM NODOBSSTAT ";
+                com += "SELECT VALUE TOP(" + take.ToString() + ") T0 FROM NODOBSSTAT AS T0 ";
                 if( !String.IsNullOrEmpty(criteria) )
                     com += " WHERE " + criteria + " ";
             }
             else
             {
-                com += "SELECT * FROM NODOBSSTAT ";
+                com += "SELECT VALUE T0 FROM NODOBSSTAT AS T0 ";
                 if (!String.IsNullOrEmpty(criteria))
                     com += " WHERE " + criteria + " ";
                 com += " ";
             }
+            // 04.10.2013: if using skip(take) then some orderBy must be specified!
+            if ((String.IsNullOrEmpty(orderBy)) && ((skip > 0) || (take > 0)))
+                orderBy = " T0.OS_PK";
             if (!String.IsNullOrEmpty(orderBy))
                 com += " ORDER BY " + orderBy;
 
@@ -1131,7 +1130,7 @@ namespace TORLATIX.ValvaRia.Business
 
         public static int MaxSortOrder(WCUSEREntities ent)
         {
-            ObjectQuery<NODOBSSTAT> t = new ObjectQuery<NODOBSSTAT>("SELECT Top(1) * FROM NODOBSSTAT", ent, MergeOption.NoTracking).Top("1");
+            ObjectQuery<NODOBSSTAT> t = new ObjectQuery<NODOBSSTAT>("SELECT VALUE T0 FROM NODOBSSTAT AS T0", ent, MergeOption.NoTracking).Top("1");
             if (t.Count() == 0)
             {
                 // there is no existing row!
