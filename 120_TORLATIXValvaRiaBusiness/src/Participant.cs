@@ -353,7 +353,7 @@ namespace TORLATIX.ValvaRia.Business
             if (OnSelectCallBack != null)
             {
                 if (!String.IsNullOrEmpty(criteria))
-                    criteria += " AND ";
+                    criteria = "(" + criteria + ") AND ";
                 criteria += "(T0.H_Participant_FK = GUID '" + PrimaryKey.ToString() + "')";
 
                 return (PARTHIST[])OnSelectCallBack((Type)typeof(PartHistory), criteria, orderBy, skip, take);
@@ -394,7 +394,7 @@ namespace TORLATIX.ValvaRia.Business
             if (OnSelectCallBack != null)
             {
                 if (!String.IsNullOrEmpty(criteria))
-                    criteria += " AND ";
+                    criteria = "(" + criteria + ") AND ";
                 criteria += "(T0.PAC_Manufacturer_FK = GUID '" + PrimaryKey.ToString() + "')";
 
                 return (PACKER[])OnSelectCallBack((Type)typeof(Packer), criteria, orderBy, skip, take);
