@@ -101,5 +101,22 @@ namespace Data.Tests
                 Assert.Equal(node.PrimaryKey, NodeSubX.NODSUBXS(ent, null, null, 0, 1).Single().OSX_Node_FK);
             }
         }
+
+        [Fact]
+        public void NodeFieldsAreInsertedWithTheNextSortOrderAndListedByTheirCriteria()
+        {
+            ConnectionInfo info = ProjectDatabaseTests.NewProject();
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var ent = new WCUSEREntities(connector.ToString()))
+            {
+                foreach (string caption in new[] { "Depth", "Cover" })
+                {
+                    Assert.True(BaseObjects.Insert(ent, new NodeUdf(caption, "N", null, null)).Executed);
+                    ent.SaveChanges();
+                }
+                Assert.Equal(new[] { "Depth", "Cover" }, NodeUdf.NODUDFS(ent, null, NodeUdf.SortOrderBy.Default, 0, 0).Select(f => f.UDF_Caption).ToArray());
+                Assert.Equal("Cover", NodeUdf.NODUDFS(ent, "T0.UDF_Caption = 'Cover'", null, 0, -1).Single().UDF_Caption);
+            }
+        }
     }
 }
