@@ -223,7 +223,7 @@ namespace TORLATIX.ValvaRia.Business
                     if (OnSelectCallBack == null) return null;
 
                     if (!string.IsNullOrEmpty(criteria))
-                        criteria += " AND ";
+                        criteria = "(" + criteria + ") AND ";
 
                     // Only top-level characterisations are returned: those with no CE_CharExt_REF
                     // parent.

@@ -147,7 +147,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             if (OnSelectCallBack != null)
             {
-                if (!string.IsNullOrEmpty(criteria)) criteria += " AND ";
+                if (!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
                 criteria += "(T0.COL_Profile_FK = GUID \'" + this.PrimaryKey.ToString() + "')";
 
                 return (EF.COL[])OnSelectCallBack(typeof(Column), new object[] { criteria, orderBy, skip, take });
@@ -159,7 +159,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             if (OnSelectCallBack != null)
             {
-                if (!string.IsNullOrEmpty(criteria)) criteria += " AND ";
+                if (!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
                 criteria += "(T0.LC_Profile_FK = GUID \'" + this.PrimaryKey.ToString() + "')";
 
                 return (EF.LC[])OnSelectCallBack(typeof(ListClass), new object[] { criteria, orderBy, skip, take });

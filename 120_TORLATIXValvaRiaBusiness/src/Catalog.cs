@@ -320,7 +320,7 @@ namespace TORLATIX.ValvaRia.Business
                 // caller can narrow the result but never widen it to other catalogues. Without
                 // OnSelectCallBack the result is null, not an empty array.
                 if (!string.IsNullOrEmpty(criteria))
-                    criteria += " AND ";
+                    criteria = "(" + criteria + ") AND ";
                 criteria += "(T0.CLASS_Catalog_FK = GUID '" + PrimaryKey.ToString() + "')";
                 return (CLASS[])OnSelectCallBack(typeof(Class), new object[] { criteria, orderBy, skip, take });
             }
@@ -340,7 +340,7 @@ namespace TORLATIX.ValvaRia.Business
                 // Same rule as CLASSES: the result is always restricted to this catalogue's
                 // parameters.
                 if (!string.IsNullOrEmpty(criteria))
-                    criteria += " AND ";
+                    criteria = "(" + criteria + ") AND ";
                 criteria += "(T0.PARAM_Catalog_FK = GUID '" + PrimaryKey.ToString() + "')";
                 return (PARAM[])OnSelectCallBack(typeof(Param), new object[] { criteria, orderBy, skip, take });
             }
@@ -360,7 +360,7 @@ namespace TORLATIX.ValvaRia.Business
                 // Same rule as CLASSES: the result is always restricted to this catalogue's code
                 // types.
                 if (!string.IsNullOrEmpty(criteria))
-                    criteria += " AND ";
+                    criteria = "(" + criteria + ") AND ";
                 criteria += "(T0.CT_Catalog_FK = GUID '" + PrimaryKey.ToString() + "')";
                 return (CT[])OnSelectCallBack(typeof(CodeType), new object[] { criteria, orderBy, skip, take });
             }
@@ -387,7 +387,7 @@ namespace TORLATIX.ValvaRia.Business
                 if (cpxs.Length > 0)
                 {
                     if (!string.IsNullOrEmpty(criteria))
-                        criteria += " AND ";
+                        criteria = "(" + criteria + ") AND ";
                     // This builds "(… OR … OR )". The Substring call then cuts off the trailing "
                     // OR " (4 characters) before the closing bracket is added. For example, two
                     // links give "((T0.PRO_PK = GUID 'a') OR (T0.PRO_PK = GUID 'b'))".

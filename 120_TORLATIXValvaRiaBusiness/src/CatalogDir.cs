@@ -369,7 +369,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				if (!String.IsNullOrEmpty(criteria))
 				{
-					criteria += " AND ";
+					criteria = "(" + criteria + ") AND ";
 				}
 				SYSCTX[] ctxs = (SYSCTX[])OnSelectCallBack(typeof(SysCTX), "T0.CTX_CatalogDir_FK = GUID '" + PrimaryKey.ToString() + "'", "T0.CTX_IsStart DESC", 0, 0);
 				if (ctxs.Length > 0)

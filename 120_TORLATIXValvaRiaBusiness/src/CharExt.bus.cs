@@ -301,7 +301,7 @@ namespace TORLATIX.ValvaRia.Business
             if (OnSelectCallBack != null)
             {
                 if (!string.IsNullOrEmpty(criteria))
-                    criteria += " AND ";
+                    criteria = "(" + criteria + ") AND ";
                 // The parent filter is always added to any criteria the caller gave, joined with
                 // AND, so only direct children of this entry are selected.
                 criteria += "(T0." + CE_CHAREXT_REF + " = GUID'" + PrimaryKey.ToString() + "')";

@@ -148,7 +148,7 @@ namespace TORLATIX.ValvaRia.Business
                     // A caller's criteria is AND-joined with the class filter, so results never
                     // leave this class.
                     if (!string.IsNullOrEmpty(criteria))
-                        criteria += " AND ";
+                        criteria = "(" + criteria + ") AND ";
 
                     criteria += "(T0." + BaseCode.BC_CLASS_FK + " = GUID '" + PrimaryKey.ToString() + "')";
                     return (BASECODE[])OnSelectCallBack(typeof(BaseCode), new object[] { criteria, orderBy, skip, take});

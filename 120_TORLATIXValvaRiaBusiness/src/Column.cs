@@ -183,10 +183,10 @@ namespace TORLATIX.ValvaRia.Business
                 // them and does not replace them.
                 if (!string.IsNullOrEmpty(criteria))
                 {
-                    criteria += " AND ";
+                    criteria = "(" + criteria + ") AND ";
                 }
                 // Limits the base codes to this column's key, for example "(T0.BC_Class_FK = GUID
-                // '…')" appended after "X AND ". An empty criteria string yields only the filter.
+                // '…')" appended after "(X) AND ". An empty criteria string yields only the filter.
                 criteria += "(T0.BC_Class_FK = GUID '" + PrimaryKey.ToString() + "')";
                 // orderBy, skip and take are passed through unchanged, including the default
                 // values of 0 and empty.

@@ -483,7 +483,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // The caller's criteria are ANDed with the restriction to this equipment, so only
                 // its sensors are returned.
-                if (!string.IsNullOrEmpty(criteria)) criteria += " AND ";
+                if (!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
                 criteria += $"(T0.ES_Equipment_FK = GUID '{PrimaryKey.ToString()}')";
                 return (EQSENS[])OnSelectCallBack(typeof(EqSensor), criteria, orderBy, skip, take);
             }

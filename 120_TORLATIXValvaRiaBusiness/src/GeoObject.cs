@@ -190,9 +190,9 @@ namespace TORLATIX.ValvaRia.Business
             if (this.OnSelectCallBack != null)
             {
                 if (!String.IsNullOrEmpty(criteria))
-                    criteria += " AND ";
+                    criteria = "(" + criteria + ") AND ";
                 // Limits the caller's criteria to points of this object. For example, criteria "X
-                // > 0" becomes "X > 0 AND (T0.POINT_GeoObject_FK = GUID '<key>')". With no
+                // > 0" becomes "(X > 0) AND (T0.POINT_GeoObject_FK = GUID '<key>')". With no
                 // criteria, only the key filter remains.
                 criteria += @"(T0.POINT_GeoObject_FK = GUID '" + PrimaryKey.ToString() + @"')";
 

@@ -486,7 +486,7 @@ namespace TORLATIX.ValvaRia.Business
 			if (OnSelectCallBack != null)
 			{
 				if (!string.IsNullOrEmpty(criteria))
-					criteria += " AND ";
+					criteria = "(" + criteria + ") AND ";
 				criteria += "(T0.REP_Job_REF = GUID '" + PrimaryKey.ToString() + "')";
 
 				return (SECREP[])OnSelectCallBack(typeof(SecReport), criteria, orderBy, skip, take);
@@ -499,7 +499,7 @@ namespace TORLATIX.ValvaRia.Business
 			if (OnSelectCallBack != null)
 			{
 				if (!string.IsNullOrEmpty(criteria))
-					criteria += " AND ";
+					criteria = "(" + criteria + ") AND ";
 				criteria += "(T0.INS_Job_FK = GUID '" + PrimaryKey.ToString() + "')";
 
 				return (SECINSP[])OnSelectCallBack(typeof(SecInspection), criteria, orderBy, skip, take);
@@ -512,7 +512,7 @@ namespace TORLATIX.ValvaRia.Business
 			if (OnSelectCallBack != null)
 			{
 				if (!string.IsNullOrEmpty(criteria))
-					criteria += " AND ";
+					criteria = "(" + criteria + ") AND ";
 				criteria += "(T0.REP_Job_REF = GUID '" + PrimaryKey.ToString() + "')";
 
 				return (NODREP[])OnSelectCallBack(typeof(NodeReport), criteria, orderBy, skip, take);
@@ -525,7 +525,7 @@ namespace TORLATIX.ValvaRia.Business
 			if (OnSelectCallBack != null)
 			{
 				if (!string.IsNullOrEmpty(criteria))
-					criteria += " AND ";
+					criteria = "(" + criteria + ") AND ";
 				criteria += "(T0.INS_Job_FK = GUID '" + PrimaryKey.ToString() + "')";
 
 				return (NODINSP[])OnSelectCallBack(typeof(NodeInspection), criteria, orderBy, skip, take);

@@ -83,7 +83,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             if (OnSelectCallBack != null)
             {
-                if (!string.IsNullOrEmpty(criteria)) criteria += " AND ";
+                if (!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
                 // The parent filter is always appended, joined by AND when other criteria were
                 // given, so only fields of this class are returned.
                 criteria = criteria + LsUdf.UDF_CLASS_FK + " = '" + PrimaryKey + "'";

@@ -139,7 +139,7 @@ namespace TORLATIX.ValvaRia.Business
             // result is null rather than an empty array.
             if (OnSelectCallBack != null)
             {
-                if (!string.IsNullOrEmpty(criteria)) criteria += " AND ";
+                if (!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
                 // Restricts the caller's criteria to polylines of this record by appending "AND
                 // LEG_PK = <guid>" to any existing text.
                 criteria = criteria + LEG_PK + " = " + PrimaryKey + " ";

@@ -312,7 +312,7 @@ namespace TORLATIX.ValvaRia.Business
 	   {
 	    if(OnSelectCallBack != null)
 	      {
-		   if(!string.IsNullOrEmpty(criteria)) criteria += " AND ";
+		   if(!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
 		   criteria += LsObservation.TABLE_NAME + "." + LsObservation.OBS_INSPECTION_FK + "=" + "'" + this.PrimaryKey + "'";
 		   return (LSOBS[])OnSelectCallBack(typeof(LsObservation),criteria,orderBy,skip,take);
 		  }
@@ -346,7 +346,7 @@ namespace TORLATIX.ValvaRia.Business
 	   {
 	    if(OnSelectCallBack != null)
 	      {
-		   if(!string.IsNullOrEmpty(criteria)) criteria += " AND ";
+		   if(!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
 		   criteria += LsStatistics.TABLE_NAME + "." + LsStatistics.STA_INSPECTION_FK + "=" + "'" + this.PrimaryKey + "'";
 		   return (LSSTAT[])OnSelectCallBack(typeof(LsStatistics),criteria,orderBy,skip,take);
 		  }
@@ -670,7 +670,7 @@ namespace TORLATIX.ValvaRia.Business
 	   {
         if(OnSelectCallBack != null)
 	      {
-		   if(!string.IsNullOrEmpty(criteria)) criteria += " AND ";
+		   if(!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
 		   criteria += LsUdv.TABLE_NAME + "." + LsUdv.UDV_RECORD_REF + "=" + "'" + this.PrimaryKey + "'";
 		   return (LSUDV[])OnSelectCallBack(typeof(LsUdv),criteria,orderBy,skip,take);
 		  }
@@ -722,7 +722,7 @@ namespace TORLATIX.ValvaRia.Business
 	   {
 	    if(OnSelectCallBack != null)
 	      {
-		   if(!string.IsNullOrEmpty(criteria)) criteria += " AND ";
+		   if(!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
 		   criteria += LsMes.TABLE_NAME + "." + LsMes.MES_INSPECTION_FK + "=" + "'" + this.PrimaryKey + "'";
 		   return (LSMES[])OnSelectCallBack(typeof(LsMes),criteria,orderBy,skip,take);
 		  }

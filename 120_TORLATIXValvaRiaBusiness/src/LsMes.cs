@@ -515,7 +515,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Existing criteria are joined with AND, so the measurement filter always applies
                 // on top of them.
-                if (!string.IsNullOrEmpty(criteria)) criteria += " AND ";
+                if (!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
                 // The filter matches MP_Measurement_FK to this record's primary key as a quoted
                 // Guid string.
                 criteria = criteria + "(" + "MP_Measurement_FK=" + "'" + PrimaryKey.ToString() + "')";

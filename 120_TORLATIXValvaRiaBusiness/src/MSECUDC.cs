@@ -123,7 +123,7 @@ namespace TORLATIX.ValvaRia.Business
                 // and never replaces them. A null or empty criteria leaves only the class filter.
                 if (!string.IsNullOrEmpty(criteria))
                 {
-                    criteria += " AND ";
+                    criteria = "(" + criteria + ") AND ";
                 }
 
                 // The key is written in braces as a GUID literal, which restricts the fields to

@@ -799,7 +799,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Caller criteria are joined with AND before the node filter, so each result
                 // always belongs to this node.
-                if (!string.IsNullOrEmpty(criteria)) criteria += " AND ";
+                if (!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
                 criteria += "(T0.NOP_Node_FK = GUID '" + PrimaryKey + "')";
                 // Returns null when no select callback is attached.
                 return (NODPART[]) OnSelectCallBack(typeof(NodePart), criteria, orderBy, skip, take);
@@ -843,7 +843,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Caller criteria are ANDed with the node filter, so only buildings of this node
                 // are returned.
-                if (!string.IsNullOrEmpty(criteria)) criteria += " AND ";
+                if (!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
                 criteria += "(T0.NOB_Node_FK = GUID '" + PrimaryKey + "')";
                 return (NODBLDG[]) OnSelectCallBack(typeof(NodeBuilding), criteria, orderBy, skip, take);
             }
@@ -886,7 +886,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Caller criteria are ANDed with the node filter, so only entries of this node are
                 // returned.
-                if (!string.IsNullOrEmpty(criteria)) criteria += " AND ";
+                if (!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
                 criteria += "(T0.NOE_Node_FK = GUID '" + PrimaryKey + "')";
                 return (NODENTRY[]) OnSelectCallBack(typeof(NodeEntry), criteria, orderBy, skip, take);
             }
@@ -929,7 +929,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Caller criteria are ANDed with the node filter, so only inspections of this node
                 // are returned.
-                if (!string.IsNullOrEmpty(criteria)) criteria += " AND ";
+                if (!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
                 criteria += "(T0.INS_Node_FK = GUID '" + PrimaryKey + "')";
                 return (NODINSP[]) OnSelectCallBack(typeof(NodeInspection), criteria, orderBy, skip, take);
             }
@@ -976,7 +976,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Reports are matched through the REP_Node_REF column rather than a foreign key
                 // column.
-                if (!string.IsNullOrEmpty(criteria)) criteria += " AND ";
+                if (!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
                 criteria += "(T0.REP_Node_REF = GUID '" + PrimaryKey + "')";
                 return (NODREP[]) OnSelectCallBack(typeof(NodeReport), criteria, orderBy, skip, take);
             }
@@ -1021,7 +1021,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 // Caller criteria are ANDed with the node filter, so only histories of this node
                 // are returned.
-                if (!string.IsNullOrEmpty(criteria)) criteria += " AND ";
+                if (!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
                 criteria += "(T0.H_Node_FK = GUID '" + PrimaryKey + "')";
                 return (NODHIST[]) OnSelectCallBack(typeof(NodeHistory), criteria, orderBy, skip, take);
             }

@@ -241,11 +241,11 @@ namespace TORLATIX.ValvaRia.Business
             {
                 if (!string.IsNullOrEmpty(criteria))
                 {
-                    criteria += " AND ";
+                    criteria = "(" + criteria + ") AND ";
                 }
 
                 // The measurement filter is always appended, so a caller's criteria can only
-                // narrow the result to points of this measurement. For example "A" becomes "A AND
+                // narrow the result to points of this measurement. For example "A" becomes "(A) AND
                 // (T0.MP_Measurement_FK = GUID '...')".
                 criteria += "(T0.MP_Measurement_FK = GUID '" + this.PrimaryKey.ToString() + "')";
 

@@ -104,7 +104,7 @@ namespace TORLATIX.ValvaRia.Business
             // Without a registered select callback there is no data source and null is returned.
             if (OnSelectCallBack != null)
             {
-                if (!string.IsNullOrEmpty(criteria)) criteria += " AND ";
+                if (!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
                 // The class key is appended so only fields of this class are returned, joined with
                 // AND to any caller criteria.
                 criteria += string.Format("{0}=\'{1}\'", NodeUdf.UDF_CLASS_FK, PrimaryKey);

@@ -182,7 +182,7 @@ namespace TORLATIX.ValvaRia.Business {
 		public TORLATIX.ValvaRia.Data.EF.POINT[] POINTS(string criteria = null, string orderBy = null, int skip = 0, int take = 0) {
 			if (OnSelectCallBack != null) {
 				// create criteria
-				if (!string.IsNullOrEmpty(criteria)) { criteria += " AND "; }
+				if (!string.IsNullOrEmpty(criteria)) { criteria = "(" + criteria + ") AND "; }
 				criteria = criteria + " " + _Point.TABLE_NAME + "." + _Point.POINT_POLYLINE_FK + " = '" + this.PrimaryKey + "'";
 				// callback
 				return (EF.POINT[])OnSelectCallBack(typeof(_Point), criteria, orderBy, skip, take);

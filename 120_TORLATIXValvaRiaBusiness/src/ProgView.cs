@@ -195,7 +195,7 @@ namespace TORLATIX.ValvaRia.Business
 
                 // The filter assignment runs unconditionally, so a null criteria yields just the
                 // program-view filter.
-                if (!string.IsNullOrEmpty(criteria)) criteria += " AND "; criteria += where;
+                if (!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND "; criteria += where;
                 return (SYSCOL[])OnSelectCallBack(typeof(SysColumn), new object[] { criteria, orderBy, skip, take });
             }
 
@@ -208,7 +208,7 @@ namespace TORLATIX.ValvaRia.Business
             { 
                 string where = "(T0.COL_ProgView_FK = GUID '" + PrimaryKey.ToString() + "')";
 
-                if (!string.IsNullOrEmpty(criteria)) criteria += " AND "; criteria += where;
+                if (!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND "; criteria += where;
                 return (USRCOL[])OnSelectCallBack(typeof(UserColumn), new object[] { criteria, orderBy, skip, take });
             }
 

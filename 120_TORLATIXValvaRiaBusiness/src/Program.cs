@@ -160,12 +160,12 @@ namespace TORLATIX.ValvaRia.Business
             if (OnSelectCallBack != null)
             { 
                 // The caller's criteria are ANDed with the parent filter, for example "X = 1"
-                // becomes "X = 1 AND (T0.PV_Program_FK = GUID '…')".
+                // becomes "(X = 1) AND (T0.PV_Program_FK = GUID '…')".
                 string where = "(T0.PV_Program_FK = GUID '" + PrimaryKey.ToString() + "')";
 
                 // The second statement is outside the if, so the program filter is always
                 // appended, even when criteria is null or empty.
-                if (!string.IsNullOrEmpty(criteria)) criteria += " AND "; criteria += where;
+                if (!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND "; criteria += where;
                 return (PROGVIEW[])OnSelectCallBack(typeof(ProgView), new object[] { criteria, orderBy, skip, take });
             }
 
@@ -197,7 +197,7 @@ namespace TORLATIX.ValvaRia.Business
             { 
                 string where = "(T0.INI_Program_FK = GUID '" + PrimaryKey.ToString() + "')";
 
-                if (!string.IsNullOrEmpty(criteria)) criteria += " AND "; criteria += where;
+                if (!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND "; criteria += where;
                 return (INI[])OnSelectCallBack(typeof(Initialize), new object[] { criteria, orderBy, skip, take });
             }
 
@@ -227,7 +227,7 @@ namespace TORLATIX.ValvaRia.Business
             { 
                 string where = "(T0.LANG_Program_FK = GUID '" + PrimaryKey.ToString() + "')";
 
-                if (!string.IsNullOrEmpty(criteria)) criteria += " AND "; criteria += where;
+                if (!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND "; criteria += where;
                 return (LANG[])OnSelectCallBack(typeof(Language), new object[] { criteria, orderBy, skip, take });
             }
 

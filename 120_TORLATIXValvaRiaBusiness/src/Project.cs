@@ -202,10 +202,10 @@ namespace TORLATIX.ValvaRia.Business
         {
             if (this.OnSelectCallBack == null)
                 return (SECTION[])null;
-            // Caller criteria are combined with AND. Example: "T0.X = 1" becomes "T0.X = 1 AND
+            // Caller criteria are combined with AND. Example: "T0.X = 1" becomes "(T0.X = 1) AND
             // (T0.OBJ_Project_FK = GUID '<pk>')".
             if (!string.IsNullOrEmpty(criteria))
-                criteria += " AND ";
+                criteria = "(" + criteria + ") AND ";
             criteria = criteria + "(T0.OBJ_Project_FK = GUID '" + this.PrimaryKey.ToString() + "')";
             return (SECTION[])this.OnSelectCallBack.Invoke(typeof(Section), (object)criteria, (object)orderBy, (object)skip, (object)take);
         }
@@ -227,7 +227,7 @@ namespace TORLATIX.ValvaRia.Business
             if (this.OnSelectCallBack == null)
                 return (NODE[])null;
             if (!string.IsNullOrEmpty(criteria))
-                criteria += " AND ";
+                criteria = "(" + criteria + ") AND ";
             criteria = criteria + "(T0.OBJ_Project_FK = GUID '" + this.PrimaryKey.ToString() + "')";
             return (NODE[])this.OnSelectCallBack.Invoke(typeof(Node), (object)criteria, (object)orderBy, (object)skip, (object)take);
         }
@@ -331,7 +331,7 @@ namespace TORLATIX.ValvaRia.Business
             // Caller criteria are combined with AND and scoped to this project through
             // H_Project_FK.
             if (!string.IsNullOrEmpty(criteria))
-                criteria += " AND ";
+                criteria = "(" + criteria + ") AND ";
             criteria = criteria + "(T0.H_Project_FK = GUID '" + this.PrimaryKey.ToString() + "')";
             return (PROJHIST[])this.OnSelectCallBack.Invoke(typeof(ProjectHistory), (object)criteria, (object)orderBy, (object)skip, (object)take);
         }
@@ -548,7 +548,7 @@ namespace TORLATIX.ValvaRia.Business
             if (this.OnSelectCallBack == null)
                 return (SECTION[])null;
             if (!string.IsNullOrEmpty(criteria))
-                criteria += " AND ";
+                criteria = "(" + criteria + ") AND ";
             // Unlike SECTIONS, this also excludes deleted sections, and it passes the where slots,
             // the operators and the current slot to the select callback.
             criteria = criteria + "((T0.OBJ_Project_FK = GUID '" + this.PrimaryKey.ToString() + "') AND (T0.OBJ_Deleted = Null))";

@@ -615,7 +615,7 @@ namespace TORLATIX.ValvaRia.Business
       if (OnSelectCallBack != null)
       {
         if (!string.IsNullOrEmpty(criteria))
-          criteria += " AND ";
+          criteria = "(" + criteria + ") AND ";
 
         criteria += "(T0.OBS_Inspection_FK = GUID '" + PrimaryKey.ToString() + "')";
 
@@ -656,7 +656,7 @@ namespace TORLATIX.ValvaRia.Business
       if (OnSelectCallBack != null)
       {
         if (!string.IsNullOrEmpty(criteria))
-          criteria += " AND ";
+          criteria = "(" + criteria + ") AND ";
 
         criteria += "(T0.STA_Inspection_FK = GUID '" + PrimaryKey.ToString() + "')";
 
@@ -1102,7 +1102,7 @@ namespace TORLATIX.ValvaRia.Business
       if (OnSelectCallBack != null)
       {
         if (!string.IsNullOrEmpty(criteria))
-          criteria += " AND ";
+          criteria = "(" + criteria + ") AND ";
 
         criteria += "(T0.MES_Inspection_FK = GUID '" + PrimaryKey.ToString() + "')";
 

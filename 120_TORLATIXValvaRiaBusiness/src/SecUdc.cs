@@ -85,7 +85,7 @@ namespace TORLATIX.ValvaRia.Business
             if (OnSelectCallBack != null)
             {
                 if (!string.IsNullOrEmpty(criteria))
-                    criteria += " AND ";
+                    criteria = "(" + criteria + ") AND ";
 
                 criteria += "(UDF_Class_FK='" + PrimaryKey + "')";
 

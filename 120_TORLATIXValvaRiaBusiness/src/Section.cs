@@ -694,14 +694,14 @@ namespace TORLATIX.ValvaRia.Business
 
         /// <summary>
         /// The section filter is always ANDed onto the caller's criteria. For example, criteria "X"
-        /// becomes "X AND (T0.INS_Section_FK = GUID '&lt;pk&gt;')", and an empty criteria becomes
+        /// becomes "(X) AND (T0.INS_Section_FK = GUID '&lt;pk&gt;')", and an empty criteria becomes
         /// the filter alone. Returns null when no select callback is set.
         /// </summary>
         public SECINSP[] SECINSPS(string criteria = null, string orderBy = null, int skip = 0, int take = 0)
         {
             if (OnSelectCallBack != null)
             {
-                if (!String.IsNullOrEmpty(criteria)) criteria += " AND ";
+                if (!String.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
                 criteria += @"(T0.INS_Section_FK = GUID '" + PrimaryKey.ToString() + "')";
                 return (SECINSP[])OnSelectCallBack(typeof(SecInspection), criteria, orderBy, skip, take);
             }
@@ -738,7 +738,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             if (OnSelectCallBack != null)
             {
-                if (!String.IsNullOrEmpty(criteria)) criteria += " AND ";
+                if (!String.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
                 criteria += @"(T0.REP_Section_REF = GUID '" + PrimaryKey.ToString() + "')";
                 return (SECREP[])OnSelectCallBack(typeof(SecReport), criteria, orderBy, skip, take);
             }
@@ -772,7 +772,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             if (OnSelectCallBack != null)
             {
-                if (!String.IsNullOrEmpty(criteria)) criteria += " AND ";
+                if (!String.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
                 criteria += @"(T0.H_Section_FK = GUID '" + PrimaryKey.ToString() + "')";
                 return (SECHIST[])OnSelectCallBack(typeof(SecHistory), criteria, orderBy, skip, take);
             }

@@ -277,10 +277,10 @@ namespace TORLATIX.ValvaRia.Business
             if (OnSelectCallBack != null)
             {
                 // Caller criteria are kept and combined with the template filter. For example,
-                // "T0.COL_Type = 'X'" becomes "T0.COL_Type = 'X' AND (T0.COL_Template_FK = GUID
+                // "T0.COL_Type = 'X'" becomes "(T0.COL_Type = 'X') AND (T0.COL_Template_FK = GUID
                 // '<pk>')".
                 if (!string.IsNullOrEmpty(criteria))
-                    criteria += " AND ";
+                    criteria = "(" + criteria + ") AND ";
                 // The template filter is always appended, so results never include columns of
                 // other templates. With no caller criteria, the clause is only the template
                 // filter.
@@ -341,7 +341,7 @@ namespace TORLATIX.ValvaRia.Business
                 // Caller criteria are combined with AND. The template clause below always
                 // restricts results to this template's classes.
                 if (!string.IsNullOrEmpty(criteria))
-                    criteria += " AND ";
+                    criteria = "(" + criteria + ") AND ";
                 criteria += $"(T0.CLASS_Template_FK = GUID '{this.PrimaryKey.ToString()}')";
                 // The arguments are passed positionally as criteria, orderBy, skip and take.
                 return (SYSCLASS[])OnSelectCallBack(typeof(SysClass), new object[] { criteria, orderBy, skip, take });
@@ -393,7 +393,7 @@ namespace TORLATIX.ValvaRia.Business
                 // Combines caller criteria with the template filter. For example, an empty
                 // criteria becomes "(T0.SYM_Template_FK = GUID '<pk>')".
                 if (!string.IsNullOrEmpty(criteria))
-                    criteria += " AND ";
+                    criteria = "(" + criteria + ") AND ";
                 criteria += $"(T0.SYM_Template_FK = GUID '{this.PrimaryKey.ToString()}')";
                 return (SYSSYMBOL[])OnSelectCallBack(typeof(SysSymbol), new object[] { criteria, orderBy, skip, take });
             }
@@ -441,7 +441,7 @@ namespace TORLATIX.ValvaRia.Business
             if (OnSelectCallBack != null)
             {
                 if (!string.IsNullOrEmpty(criteria))
-                    criteria += " AND ";
+                    criteria = "(" + criteria + ") AND ";
                 // Restricts the contexts to this template through the CTX_Template_FK column.
                 criteria += $"(T0.CTX_Template_FK = GUID '{this.PrimaryKey.ToString()}')";
                 return (SYSCTX[])OnSelectCallBack(typeof(SysCTX), new object[] { criteria, orderBy, skip, take });
@@ -464,7 +464,7 @@ namespace TORLATIX.ValvaRia.Business
             if (OnSelectCallBack != null)
             {
                 if (!string.IsNullOrEmpty(criteria))
-                    criteria += " AND ";
+                    criteria = "(" + criteria + ") AND ";
                 // Variants link through VAR_Template_REF, not a _FK column, so this filter names a
                 // different column pattern than the other children.
                 criteria += $"(T0.VAR_Template_REF = GUID '{this.PrimaryKey.ToString()}')";

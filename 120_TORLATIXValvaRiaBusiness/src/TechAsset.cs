@@ -177,7 +177,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 if (!string.IsNullOrEmpty(criteria))
                 {
-                    criteria += " AND ";
+                    criteria = "(" + criteria + ") AND ";
                 }
                 // Nodes are matched by the same foreign key column name as sections.
                 criteria += "(T0.OBJ_TechAsst_FK = GUID '" + PrimaryKey.ToString() + "')";
@@ -236,7 +236,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 if (!string.IsNullOrEmpty(criteria))
                 {
-                    criteria += " AND ";
+                    criteria = "(" + criteria + ") AND ";
                 }
                 criteria += "(T0.JOB_TechAsst_REF = GUID '" + PrimaryKey.ToString() + "')";
                 // Skip and take are passed as 0 here, so the paging arguments of this method have
