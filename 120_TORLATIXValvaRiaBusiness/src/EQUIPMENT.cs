@@ -258,13 +258,17 @@ namespace TORLATIX.ValvaRia.Business
             // Paging needs skip >= 0 and take > 0. For example, skip 20 with take 10 gives rows 21
             // to 30. A take of 0 or less with skip > 0 only skips rows. Any other case returns
             // everything.
-            if (skip >= 0 && take > 0)
+            if (skip > 0 && take > 0)
             {
                 _Query = new ObjectQuery<System.Data.Common.DbDataRecord>(strEntityQuery, ent, MergeOption).Skip(skip).Take(take);
             }
             else if (skip > 0)
             {
                 _Query = new ObjectQuery<System.Data.Common.DbDataRecord>(strEntityQuery, ent, MergeOption).Skip(skip);
+            }
+            else if (take > 0)
+            {
+                _Query = new ObjectQuery<System.Data.Common.DbDataRecord>(strEntityQuery, ent, MergeOption).Take(take);
             }
             else
             {

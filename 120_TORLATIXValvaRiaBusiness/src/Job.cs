@@ -248,10 +248,12 @@ namespace TORLATIX.ValvaRia.Business
 				localquery += " ORDER BY " + orderBy;
 
 			IQueryable<DbDataRecord> localresult;
-			if ((skip >= 0) && (take > 0))
+			if ((skip > 0) && (take > 0))
 				localresult = new ObjectQuery<DbDataRecord>(localquery, ent, MergeOption).Skip(skip).Take(take);
 			else if (skip > 0)
 				localresult = new ObjectQuery<DbDataRecord>(localquery, ent, MergeOption).Skip(skip);
+			else if (take > 0)
+				localresult = new ObjectQuery<DbDataRecord>(localquery, ent, MergeOption).Take(take);
 			else
 				localresult = new ObjectQuery<DbDataRecord>(localquery, ent, MergeOption);
 

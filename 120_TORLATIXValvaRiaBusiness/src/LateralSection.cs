@@ -171,8 +171,9 @@ SELECT OBJ_PK, OBJ_Key, OBJ_Type, OBJ_Length FROM LS T0";
             S1 += " ";
             if (!string.IsNullOrEmpty(orderBy)) S1 += " ORDER BY " + orderBy;
             IQueryable<DbDataRecord> RS;
-            if (skip >= 0 && take > 0) RS = new ObjectQuery<DbDataRecord>(S1, ent, MergeOption).Skip(skip).Take(take);
+            if (skip > 0 && take > 0) RS = new ObjectQuery<DbDataRecord>(S1, ent, MergeOption).Skip(skip).Take(take);
             else if (skip > 0) RS = new ObjectQuery<DbDataRecord>(S1, ent, MergeOption).Skip(skip);
+            else if (take > 0) RS = new ObjectQuery<DbDataRecord>(S1, ent, MergeOption).Take(take);
             else RS = new ObjectQuery<DbDataRecord>(S1, ent, MergeOption);
             return RS.ToNavigatorObjects().ToArray();
         }
@@ -188,8 +189,9 @@ INNER JOIN LS T0 ON T0.OBJ_PK = [LS-PX].PXL_ADRA_FK";
             S1 += " ";
             if (!string.IsNullOrEmpty(orderBy)) S1 += " ORDER BY " + orderBy;
             IQueryable<DbDataRecord> RS;
-            if (skip >= 0 && take > 0) RS = new ObjectQuery<DbDataRecord>(S1, ent, MergeOption).Skip(skip).Take(take);
+            if (skip > 0 && take > 0) RS = new ObjectQuery<DbDataRecord>(S1, ent, MergeOption).Skip(skip).Take(take);
             else if (skip > 0) RS = new ObjectQuery<DbDataRecord>(S1, ent, MergeOption).Skip(skip);
+            else if (take > 0) RS = new ObjectQuery<DbDataRecord>(S1, ent, MergeOption).Take(take);
             else RS = new ObjectQuery<DbDataRecord>(S1, ent, MergeOption);
             return RS.ToNavigatorObjects().ToArray();
         }
@@ -204,8 +206,9 @@ SELECT OBJ_PK, OBJ_Key, OBJ_Type, OBJ_Length FROM [LSINSP] INNER JOIN LS T0 ON T
             S1 += " ";
             if (!string.IsNullOrEmpty(orderBy)) S1 += " ORDER BY " + orderBy;
             IQueryable<DbDataRecord> RS;
-            if (skip >= 0 && take > 0) RS = new ObjectQuery<DbDataRecord>(S1, ent, MergeOption).Skip(skip).Take(take);
+            if (skip > 0 && take > 0) RS = new ObjectQuery<DbDataRecord>(S1, ent, MergeOption).Skip(skip).Take(take);
             else if (skip > 0) RS = new ObjectQuery<DbDataRecord>(S1, ent, MergeOption).Skip(skip);
+            else if (take > 0) RS = new ObjectQuery<DbDataRecord>(S1, ent, MergeOption).Take(take);
             else RS = new ObjectQuery<DbDataRecord>(S1, ent, MergeOption);
             return RS.ToNavigatorObjects().ToArray();
         }

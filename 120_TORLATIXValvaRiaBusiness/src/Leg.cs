@@ -105,10 +105,12 @@ namespace TORLATIX.ValvaRia.Business
             IQueryable<DbDataRecord> result;
             // Same paging rules as LEGS, but no default order is added here. The caller has to
             // supply orderBy whenever skip or take is used.
-            if (skip >= 0 && take > 0)
+            if (skip > 0 && take > 0)
                 result = new ObjectQuery<DbDataRecord>(sql, ent, MergeOption).Skip(skip).Take(take);
             else if (skip > 0)
                 result = new ObjectQuery<DbDataRecord>(sql, ent, MergeOption).Skip(skip);
+            else if (take > 0)
+                result = new ObjectQuery<DbDataRecord>(sql, ent, MergeOption).Take(take);
             else
                 result = new ObjectQuery<DbDataRecord>(sql, ent, MergeOption);
 

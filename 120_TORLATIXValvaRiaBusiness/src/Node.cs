@@ -461,11 +461,13 @@ namespace TORLATIX.ValvaRia.Business
             if (!string.IsNullOrEmpty(orderBy)) sSQL += " ORDER BY " + orderBy;
             // Paging applies Skip and Take only when take is positive; with take of zero or less
             // only a positive skip is applied, and skip 0 with take 0 returns every row.
-            var objects = (skip >= 0) && (take > 0)
+            var objects = (skip > 0) && (take > 0)
                 ? new ObjectQuery<DbDataRecord>(sSQL, ent, MergeOption).Skip(skip).Take(take)
                 : skip > 0
                     ? new ObjectQuery<DbDataRecord>(sSQL, ent, MergeOption).Skip(skip)
-                    : new ObjectQuery<DbDataRecord>(sSQL, ent, MergeOption);
+                    : take > 0
+                        ? new ObjectQuery<DbDataRecord>(sSQL, ent, MergeOption).Take(take)
+                        : new ObjectQuery<DbDataRecord>(sSQL, ent, MergeOption);
             // Only the primary key column is selected, so each navigator object carries the key
             // alone.
             return objects.ToNavigatorObjects().ToArray();
@@ -482,11 +484,13 @@ namespace TORLATIX.ValvaRia.Business
             if (!string.IsNullOrEmpty(orderBy)) sSQL += " ORDER BY " + orderBy;
             // Same paging rule as the navigator short list: take must be positive for Take to
             // apply.
-            var objects = (skip >= 0) && (take > 0)
+            var objects = (skip > 0) && (take > 0)
                 ? new ObjectQuery<DbDataRecord>(sSQL, ent, MergeOption).Skip(skip).Take(take)
                 : skip > 0
                     ? new ObjectQuery<DbDataRecord>(sSQL, ent, MergeOption).Skip(skip)
-                    : new ObjectQuery<DbDataRecord>(sSQL, ent, MergeOption);
+                    : take > 0
+                        ? new ObjectQuery<DbDataRecord>(sSQL, ent, MergeOption).Take(take)
+                        : new ObjectQuery<DbDataRecord>(sSQL, ent, MergeOption);
             return objects.ToNavigatorObjects().ToArray();
         }
 
@@ -501,11 +505,13 @@ namespace TORLATIX.ValvaRia.Business
             sSQL += ")";
             if (!string.IsNullOrEmpty(orderBy)) sSQL += " ORDER BY " + orderBy;
             // Same paging rule as the other short lists.
-            var objects = (skip >= 0) && (take > 0)
+            var objects = (skip > 0) && (take > 0)
                 ? new ObjectQuery<DbDataRecord>(sSQL, ent, MergeOption).Skip(skip).Take(take)
                 : skip > 0
                     ? new ObjectQuery<DbDataRecord>(sSQL, ent, MergeOption).Skip(skip)
-                    : new ObjectQuery<DbDataRecord>(sSQL, ent, MergeOption);
+                    : take > 0
+                        ? new ObjectQuery<DbDataRecord>(sSQL, ent, MergeOption).Take(take)
+                        : new ObjectQuery<DbDataRecord>(sSQL, ent, MergeOption);
             return objects.ToNavigatorObjects().ToArray();
         }
 

@@ -426,7 +426,7 @@ namespace TORLATIX.ValvaRia.Business
       IQueryable<DbDataRecord> query =
         (skip < 0 || take <= 0)
           ? (skip > 0 ? new ObjectQuery<DbDataRecord>(stmt, ent, MergeOption).Skip(skip) : new ObjectQuery<DbDataRecord>(stmt, ent, MergeOption))
-          : new ObjectQuery<DbDataRecord>(stmt, ent, MergeOption).Skip(skip).Take(take);
+          : (skip > 0 ? new ObjectQuery<DbDataRecord>(stmt, ent, MergeOption).Skip(skip).Take(take) : new ObjectQuery<DbDataRecord>(stmt, ent, MergeOption).Take(take));
 
       // return navigator objects
       return query.ToNavigatorObjects().ToArray();

@@ -241,10 +241,12 @@ namespace TORLATIX.ValvaRia.Business
             // Paging rules: when take is positive and skip is zero or more, both are applied, so
             // skip 20 and take 10 gives rows 21 to 30. When take is zero or less and skip is
             // positive, only skip is applied. In every other case all rows are returned.
-            if (skip >= 0 && take > 0)
+            if (skip > 0 && take > 0)
                 query = new ObjectQuery<DbDataRecord>(cmd, ent, MergeOption).Skip<DbDataRecord>(skip).Take<DbDataRecord>(take);
             else if (skip > 0)
                 query = new ObjectQuery<DbDataRecord>(cmd, ent, MergeOption).Skip<DbDataRecord>(skip);
+            else if (take > 0)
+                query = new ObjectQuery<DbDataRecord>(cmd, ent, MergeOption).Take<DbDataRecord>(take);
             else
                 query = new ObjectQuery<DbDataRecord>(cmd, ent, MergeOption);
 
@@ -272,10 +274,12 @@ namespace TORLATIX.ValvaRia.Business
 
             IQueryable<DbDataRecord> query;
 
-            if (skip >= 0 && take > 0)
+            if (skip > 0 && take > 0)
                 query = new ObjectQuery<DbDataRecord>(cmd, ent, MergeOption).Skip<DbDataRecord>(skip).Take<DbDataRecord>(take);
             else if (skip > 0)
                 query = new ObjectQuery<DbDataRecord>(cmd, ent, MergeOption).Skip<DbDataRecord>(skip);
+            else if (take > 0)
+                query = new ObjectQuery<DbDataRecord>(cmd, ent, MergeOption).Take<DbDataRecord>(take);
             else
                 query = new ObjectQuery<DbDataRecord>(cmd, ent, MergeOption);
 
@@ -302,10 +306,12 @@ namespace TORLATIX.ValvaRia.Business
 
             IQueryable<DbDataRecord> query;
 
-            if (skip >= 0 && take > 0)
+            if (skip > 0 && take > 0)
                 query = new ObjectQuery<DbDataRecord>(cmd, ent, MergeOption).Skip<DbDataRecord>(skip).Take<DbDataRecord>(take);
             else if (skip > 0)
                 query = new ObjectQuery<DbDataRecord>(cmd, ent, MergeOption).Skip<DbDataRecord>(skip);
+            else if (take > 0)
+                query = new ObjectQuery<DbDataRecord>(cmd, ent, MergeOption).Take<DbDataRecord>(take);
             else
                 query = new ObjectQuery<DbDataRecord>(cmd, ent, MergeOption);
 

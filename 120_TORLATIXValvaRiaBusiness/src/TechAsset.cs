@@ -83,13 +83,17 @@ namespace TORLATIX.ValvaRia.Business
             IQueryable<DbDataRecord> lQuery;
             // Paging is applied only when take is positive. When take is 0, a positive skip still
             // skips rows, and when both are 0 every row is returned.
-            if (skip >= 0 && take > 0)
+            if (skip > 0 && take > 0)
             {
                 lQuery = new ObjectQuery<DbDataRecord>(lQry, ent, MergeOption).Skip(skip).Take(take);
             }
             else if (skip > 0)
             {
                 lQuery = new ObjectQuery<DbDataRecord>(lQry, ent, MergeOption).Skip(skip);
+            }
+            else if (take > 0)
+            {
+                lQuery = new ObjectQuery<DbDataRecord>(lQry, ent, MergeOption).Take(take);
             }
             else
             {
