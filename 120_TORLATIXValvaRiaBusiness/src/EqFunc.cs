@@ -735,7 +735,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             else
             {
-                return ent.EQFUNC.Select(r => r.F_SortOrder).Max().Value;
+                return ent.EQFUNC.Select(r => r.F_SortOrder).Max().GetValueOrDefault();
             }
         }
 		

@@ -1707,7 +1707,7 @@ namespace TORLATIX.ValvaRia.Business
     public static int MaxSortOrder(WCUSEREntities ent)
 	   {
 	    if(TABLE_OBJ(ent).Count() == 0) return TABLE_OBJ(ent).Count();
-		return TABLE_OBJ(ent).Max(r => r.INS_SortOrder).Value;
+		return TABLE_OBJ(ent).Max(r => r.INS_SortOrder).GetValueOrDefault();
        }
 	[MethodImplAttribute(MethodImplOptions.NoInlining)]
 	public static int Count(WCUSEREntities ent,string criteria)

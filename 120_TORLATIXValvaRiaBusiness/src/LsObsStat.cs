@@ -662,7 +662,7 @@ namespace TORLATIX.ValvaRia.Business
 		{
 			if (ent.LSOBSSTAT.Top("1").Count() == 0)
 				return ent.LSOBSSTAT.Count();
-			return ent.LSOBSSTAT.Max(r => r.OS_SortOrder).Value;
+			return ent.LSOBSSTAT.Max(r => r.OS_SortOrder).GetValueOrDefault();
 		}
 		internal override int MaxSortOrder(ObjectContext ent)
 		{

@@ -879,7 +879,7 @@ namespace TORLATIX.ValvaRia.Business
                 {
                     return ent.LSOBS.Count();               
                 }    
-                return ent.LSOBS.Max(p=>p.OBS_SortOrder).Value;            
+                return ent.LSOBS.Max(p=>p.OBS_SortOrder).GetValueOrDefault();            
             }
                            
             

@@ -747,7 +747,7 @@ namespace TORLATIX.ValvaRia.Business
             }
             else
             {
-                return ent.MDOCU.Max(c => (int?)c.DOC_SortOrder).Value;
+                return ent.MDOCU.Max(c => (int?)c.DOC_SortOrder).GetValueOrDefault();
             }
         }
 

@@ -565,7 +565,7 @@ namespace TORLATIX.ValvaRia.Business
         if(ent.NODCOVER.Top("1").Count() == 0) {
 	  return ent.NODCOVER.Count();
         } else {
-            return ent.NODCOVER.Max(r => r.NOC_SortOrder).Value;
+            return ent.NODCOVER.Max(r => r.NOC_SortOrder).GetValueOrDefault();
         }
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -544,7 +544,7 @@ namespace TORLATIX.ValvaRia.Business
 			{
 				return ent.LSMP.Count();	//es gab noch keine Eintrge mit SortOrders
 			}
-			return ent.LSMP.Max(r => r.MP_SortOrder).Value;
+			return ent.LSMP.Max(r => r.MP_SortOrder).GetValueOrDefault();
 		}
 
 		public static int Count(WCUSEREntities ent, string criteria)
