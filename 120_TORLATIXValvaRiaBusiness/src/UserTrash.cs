@@ -77,7 +77,7 @@ namespace TORLATIX.ValvaRia.Business
             /// </summary>
             public const string Default = T0 + "." + T_UNDOPOINT;
             public const string TypeUser = T0 + "." + T_TYPE + ", " + T0 + "." + T_UNDOPOINT + ", " + T0 + "." + T_USER;
-            public const string UserType = T0 + "." + T_UNDOPOINT + ", " + T0 + "." + T_USER + ", " + T0 + "." + T_TYPE;
+            public const string UserType = T0 + "." + T_USER + ", " + T0 + "." + T_UNDOPOINT + ", " + T0 + "." + T_TYPE;
         }
         public static USRTRASH[] USRTRASHS(WCUSEREntities ent, string criteria, string orderBy, int skip, int take)
         {
