@@ -118,5 +118,26 @@ namespace Data.Tests
                 Assert.Equal("Cover", NodeUdf.NODUDFS(ent, "T0.UDF_Caption = 'Cover'", null, 0, -1).Single().UDF_Caption);
             }
         }
+
+        [Fact]
+        public void ANodesInspectionsAskedForWithAnOrCriterionAreOnlyItsOwn()
+        {
+            ConnectionInfo info = ProjectDatabaseTests.NewProject();
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var ent = new WCUSEREntities(connector.ToString()))
+            {
+                var nodes = new[] { new Node("MH1"), new Node("MH2") };
+                foreach (Node node in nodes)
+                {
+                    Assert.True(BaseObjects.Insert(ent, node).Executed);
+                    var inspection = new NodeInspection("I-" + node.Data.OBJ_Key, "UKN", new DateTime(2026, 3, 4));
+                    inspection.Data.INS_Node_FK = node.PrimaryKey;
+                    Assert.True(BaseObjects.Insert(ent, inspection).Executed);
+                }
+                ent.SaveChanges();
+                nodes[0].OnSelectCallBack = (t, a) => NodeInspection.NODINSPS(ent, (string)a[0], (string)a[1], (int)a[2], (int)a[3]);
+                Assert.Equal("I-MH1", nodes[0].NODINSPS("T0.INS_Key = 'I-MH2' OR T0.INS_Key = 'I-MH1'").Single().INS_Key);
+            }
+        }
     }
 }
