@@ -253,13 +253,17 @@ namespace TORLATIX.ValvaRia.Business
             // Paging rules: with skip 20 and take 10, rows 21 to 30 are returned. With skip 20 and
             // take 0, everything after row 20 is returned. A negative skip with any take returns
             // all rows.
-            if ((skip >= 0) && (take > 0))
+            if ((skip > 0) && (take > 0))
             {
                 data = new ObjectQuery<DbDataRecord>(where, ent, MergeOption).Skip<DbDataRecord>(skip).Take<DbDataRecord>(take);
             }
             else if (skip > 0)
             {
                 data = new ObjectQuery<DbDataRecord>(where, ent, MergeOption).Skip<DbDataRecord>(skip);
+            }
+            else if ((skip == 0) && (take > 0))
+            {
+                data = new ObjectQuery<DbDataRecord>(where, ent, MergeOption).Take<DbDataRecord>(take);
             }
             else
             {
