@@ -42,7 +42,7 @@ namespace TORLATIX.ValvaRia.Business
         {
             public const string Default = "T0.T_UndoPoint";
             public const string TypeUser = "T0.T_Type, T0.T_UndoPoint, T0.T_User";
-            public const string UserType = "T0.T_UndoPoint, T0.T_User, T0.T_Type";
+            public const string UserType = "T0.T_User, T0.T_UndoPoint, T0.T_Type";
         }
         #endregion
 
