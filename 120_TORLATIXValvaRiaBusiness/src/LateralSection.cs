@@ -543,7 +543,7 @@ SELECT OBJ_PK, OBJ_Key, OBJ_Type, OBJ_Length FROM [LSINSP] INNER JOIN LS T0 ON T
 		{
 			if(OnSelectCallBack != null)
 			{
-				if(!string.IsNullOrEmpty(criteria)) criteria = criteria + " AND ";
+				if(!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
 				criteria = criteria + "[LSINSP].[INS_LateralSection_FK] = '" + PrimaryKey + "'";
 				return (LSINSP[])OnSelectCallBack(typeof(LsInspection), criteria, orderBy, skip, take);
 			}
@@ -573,7 +573,7 @@ SELECT OBJ_PK, OBJ_Key, OBJ_Type, OBJ_Length FROM [LSINSP] INNER JOIN LS T0 ON T
 		{
 			if(OnSelectCallBack != null)
 			{
-				if(!string.IsNullOrEmpty(criteria)) criteria = criteria + " AND ";
+				if(!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
 				criteria = criteria + "[LSREP].[REP_LateralSection_REF] = '" + PrimaryKey + "'";
 				return (LSREP[])OnSelectCallBack(typeof(LsReport), criteria, orderBy, skip, take);
 			}
@@ -622,7 +622,7 @@ SELECT OBJ_PK, OBJ_Key, OBJ_Type, OBJ_Length FROM [LSINSP] INNER JOIN LS T0 ON T
 		{
 			if(OnSelectCallBack != null)
 			{
-				if(!string.IsNullOrEmpty(criteria)) criteria = criteria + " AND ";
+				if(!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
 				criteria = criteria + "[LSUDV].[UDV_Record_REF] = '" + PrimaryKey + "'";
 				return (LSUDV[])OnSelectCallBack(typeof(LsUdv), criteria, orderBy, skip, take);
 			}
@@ -651,7 +651,7 @@ SELECT OBJ_PK, OBJ_Key, OBJ_Type, OBJ_Length FROM [LSINSP] INNER JOIN LS T0 ON T
         {
             if (OnSelectCallBack != null)
             {
-                if (!string.IsNullOrEmpty(criteria)) criteria = criteria + " AND ";
+                if (!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") AND ";
                 criteria = criteria + "[LSHIST].[H_LateralSection_FK] = '" + PrimaryKey + "'";
                 return (LSHIST[])OnSelectCallBack(typeof(LsHistory), criteria, orderBy, skip, take);
             }

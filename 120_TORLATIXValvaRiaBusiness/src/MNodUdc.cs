@@ -116,9 +116,9 @@ namespace TORLATIX.ValvaRia.Business {
       // Without a registered select callback no query is possible and null is returned instead of
       // an empty array.
       if (OnSelectCallBack != null) {
-        if (!string.IsNullOrEmpty(criteria)) criteria += " and ";
+        if (!string.IsNullOrEmpty(criteria)) criteria = "(" + criteria + ") and ";
         // Appends the class key to any caller criteria, so only fields belonging to this class are
-        // listed; a criteria of "A=1" becomes "A=1 and " followed by the key filter.
+        // listed; a criteria of "A=1" becomes "(A=1) and " followed by the key filter.
         criteria = criteria + MNodUdf.UDF_CLASS_FK + " = '" + PrimaryKey + "'";
         return (MNODUDF[])OnSelectCallBack(typeof(MNODUDF), new object[] { criteria, orderBy, skip, take });
       } else return null;

@@ -411,7 +411,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 if (!string.IsNullOrEmpty(criteria))
                 {
-                    criteria = criteria + " AND ";
+                    criteria = "(" + criteria + ") AND ";
                 }
                 criteria = criteria + "(T0.OBS_Inspection_FK = GUID '" + PrimaryKey.ToString() + "')";
                 return (NODOBS[])OnSelectCallBack(typeof(Business.NodeObservation), new object[] { criteria, orderBy, skip, take });
@@ -439,7 +439,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 if (!string.IsNullOrEmpty(criteria))
                 {
-                    criteria = criteria + " AND ";
+                    criteria = "(" + criteria + ") AND ";
                 }
                 criteria = criteria + "(T0.STA_Inspection_FK = GUID '" + PrimaryKey.ToString() + "')";
                 return (NODSTAT[])OnSelectCallBack(typeof(Business.NodeStatistics), new object[] { criteria, orderBy, skip, take });
@@ -723,7 +723,7 @@ namespace TORLATIX.ValvaRia.Business
             {
                 if (!string.IsNullOrEmpty(criteria))
                 {
-                    criteria = criteria + " AND ";
+                    criteria = "(" + criteria + ") AND ";
                 }
                 criteria = criteria + "(T0.MES_Inspection_FK = GUID '" + PrimaryKey.ToString() + "')";
                 return (NODMES[])OnSelectCallBack(typeof(Business.NodeMes), new object[] { criteria, orderBy, skip, take });
