@@ -38,6 +38,7 @@ namespace TORLATIX.ValvaRia.Converter
                 // Kept outside the try so the outer error handler can report the last object that
                 // was touched.
                 BaseObjects obj = null ;
+                BaseReader reader = null;
                 try
                 {
                     string historyTableName;
@@ -112,7 +113,6 @@ namespace TORLATIX.ValvaRia.Converter
                     // Template mapping rows are always taken from S_T.SECTION, also for laterals.
                     DataRow[] sectionTemplateMappingRows = m_mapping.MappedRows("S_T.SECTION", "", "");
 
-                    BaseReader reader;
 
                     // When no reader can be created, nothing is converted and the method falls
                     // through to return false.
@@ -288,7 +288,7 @@ namespace TORLATIX.ValvaRia.Converter
                                     {
                                         // These columns are excluded because identity, grouping
                                         // and naming are set explicitly below.
-                                        CopyRow(section, "S_T", sectionTemplateMappingRows, reader, true, "S_ID", "S_Project_ID", "S_Mandantor_ID", "S_StrangName", "S_Sectionnname", "S_AutoNumber");
+                                        CopyRow(section, "S_T", sectionTemplateMappingRows, reader, true, "S_ID", "S_Project_ID", "S_Mandantor_ID", "S_StrangName", "S_Sectionname", "S_AutoNumber");
                                         if (!string.IsNullOrEmpty(strangName))
                                         {
                                             section.Data.OBJ_AssetNumber = sectionName;
@@ -461,6 +461,7 @@ namespace TORLATIX.ValvaRia.Converter
                 }
                 finally
                 {
+                    reader?.Dispose();
                     m_v8Connector.Close();
                     ProgressMessage("...Done\n", Color.Black, FontStyle.Regular, 0);
                 }
@@ -567,11 +568,11 @@ namespace TORLATIX.ValvaRia.Converter
             }
             string jobKey = "";
             BaseObjects errorObject = null;
+            BaseReader reader = null;
             try
             {
                 DataRow[] jobHeaderMappingRows = m_mapping.MappedRows(tableName + ".JOB", "", "");
 
-                BaseReader reader;
                 if ((reader = m_v8Connector.CreateReader()) != null)
                 {
                     m_v8Connector.Open();
@@ -643,6 +644,11 @@ namespace TORLATIX.ValvaRia.Converter
             catch (Exception ex_normal)
             {
                 WriteErrorText("ConvertSI_T() -> JOB", errorObject, m_userDatabase.CurrentState, ex_normal, m_userDatabase);
+            }
+            finally
+            {
+                reader?.Dispose();
+                m_v8Connector.Close();
             }
             return false;
         }
