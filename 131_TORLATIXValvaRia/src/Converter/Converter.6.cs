@@ -43,10 +43,11 @@ namespace TORLATIX.ValvaRia.Converter
           num1 = 2;
         ProgressMessage("...", Color.Black, FontStyle.Regular, 0);
         BaseObjects baseObjects = null;
+        BaseReader enumeratorV8 = null;
         try
         {
           DataRow[] mappedRows = m_mapping.MappedRows("SI_T.SECINSP", "", "");
-          BaseReader enumeratorV8 = m_v8Connector.CreateReader();
+          enumeratorV8 = m_v8Connector.CreateReader();
           if (enumeratorV8 != null)
           {
             Dictionary<string, BaseReader.FieldProperty> mappingInfo = new Dictionary<string, BaseReader.FieldProperty>();
@@ -218,6 +219,8 @@ namespace TORLATIX.ValvaRia.Converter
                             {
                               m_loadedCatalogs.Add(str4, xmlCatalog);
                             }
+                            else
+                              xmlCatalog = (Standards.CatalogBase)null;
                           }
                           catch (Exception ex)
                           {
@@ -271,8 +274,8 @@ namespace TORLATIX.ValvaRia.Converter
                   WriteErrorText("ConvertSI_T()", baseObjects, m_userDatabase.CurrentState, ex, m_userDatabase);
                 }
               }
-              // The reader is disposed only on the normal path; when the loop is left by an
-              // exception it stays open.
+              // The reader is disposed here on the normal path; when the loop is left by an
+              // exception the outer catch disposes it.
               enumeratorV8.Dispose();
               return true;
             }
@@ -284,6 +287,7 @@ namespace TORLATIX.ValvaRia.Converter
         }
         catch (Exception ex)
         {
+          enumeratorV8?.Dispose();
           WriteErrorText("ConvertSI_T()", baseObjects, m_userDatabase.CurrentState, ex, m_userDatabase);
         }
       }
@@ -347,14 +351,16 @@ namespace TORLATIX.ValvaRia.Converter
                     m_userDatabase.Insert(insMessurementPoint, 1);
                   }
                 }
-                catch
+                catch (Exception ex)
                 {
+                  WriteErrorText("ConvertInclination()", inspection, m_userDatabase.CurrentState, ex, m_userDatabase);
                 }
               }
             }
           }
-          catch (Exception)
+          catch (Exception ex)
           {
+            WriteErrorText("ConvertInclination()", inspection, m_userDatabase.CurrentState, ex, m_userDatabase);
           }
         }
 
