@@ -190,6 +190,7 @@ namespace TORLATIX.ValvaRia.Converter
                 }
                 ProgressMessage("...", Color.Black, FontStyle.Regular, 0); //$LOC english text only
                 BO.BaseObjects so = null;
+                BaseReader sourceReader = null;
                 try
                 {
                     decimal? sn;
@@ -198,7 +199,7 @@ namespace TORLATIX.ValvaRia.Converter
                     // The mapped attributes are ordered by V9Priority descending, so
                     // higher-priority mappings are applied first when CopyRow walks the list.
                     DataRow[] attributeMap = m_mapping.MappedRows($"{D.SO_T}.{ot}", "", "V9Priority Desc");
-                    BaseReader sourceReader = m_v8Connector.CreateReader();
+                    sourceReader = m_v8Connector.CreateReader();
                     if (sourceReader != null)
                     {
                         Dictionary<string, BaseReader.FieldProperty> inspfProps = new Dictionary<string, BaseReader.FieldProperty>();
@@ -417,8 +418,8 @@ namespace TORLATIX.ValvaRia.Converter
                                     WriteErrorText(nameof(ConvertSO_T) + "()", so, m_userDatabase.CurrentState, soe1, m_userDatabase);
                                 }
                             }
-                            // The reader is disposed only on the success path. If an exception
-                            // escapes to the outer handler, it is not disposed here.
+                            // The reader is disposed here on the success path. If an exception
+                            // escapes to the outer handler, it is disposed there.
                             sourceReader.Dispose();
                             sourceReader = null;
                             return true;
@@ -435,6 +436,7 @@ namespace TORLATIX.ValvaRia.Converter
                 catch (Exception soe2)
                 {
                     WriteErrorText($"{nameof(ConvertSO_T)}()", so, m_userDatabase.CurrentState, soe2, m_userDatabase);
+                    sourceReader?.Dispose();
                 }
             }
             return false;
@@ -465,10 +467,11 @@ namespace TORLATIX.ValvaRia.Converter
                 }
                 ProgressMessage("...", Color.Black, FontStyle.Regular, 0);
                 BO.BaseObjects sfr = null;
+                BaseReader sourceReader = null;
                 try
                 {
                     DataRow[] attributeMap = m_mapping.MappedRows(D.SF_T + "." + ot, "", "");
-                    BaseReader sourceReader = m_v8Connector.CreateReader();
+                    sourceReader = m_v8Connector.CreateReader();
                     if (sourceReader != null)
                     {
                         Dictionary<string, BaseReader.FieldProperty> inspfProps = new Dictionary<string, BaseReader.FieldProperty>();
@@ -549,6 +552,7 @@ namespace TORLATIX.ValvaRia.Converter
                 catch (Exception sfe2)
                 {
                     WriteErrorText(nameof(ConvertSF_T) + "()", sfr, m_userDatabase.CurrentState, sfe2, m_userDatabase);
+                    sourceReader?.Dispose();
                 }
             }
             return false;
@@ -589,11 +593,12 @@ namespace TORLATIX.ValvaRia.Converter
                 }
                 ProgressMessage("...", Color.Black, FontStyle.Regular, 0);
                 BO.BaseObjects r = null;
+                BaseReader sourceReader = null;
                 try
                 {
                     string s;
                     DataRow[] attributeMap = m_mapping.MappedRows(D.R_T + "." + ot, "", "");
-                    BaseReader sourceReader = m_v8Connector.CreateReader();
+                    sourceReader = m_v8Connector.CreateReader();
                     if (sourceReader != null)
                     {
                         Dictionary<string, BaseReader.FieldProperty> inspfProps = new Dictionary<string, BaseReader.FieldProperty>();
@@ -692,6 +697,7 @@ namespace TORLATIX.ValvaRia.Converter
                 catch (Exception re2)
                 {
                     WriteErrorText(nameof(ConvertR_T) + "()", r, m_userDatabase.CurrentState, re2, m_userDatabase);
+                    sourceReader?.Dispose();
                 }
             }
             return false;
