@@ -171,7 +171,7 @@ namespace TORLATIX.ValvaRia.Converter
                     // part gets substituted. For example, V8Column "A+B+C" with substitute "+X"
                     // gives endIdx 1, so A is substituted and B and C are appended raw. With "++X"
                     // endIdx is 2, so A stays raw and B is substituted.
-                    if ((srcFields.Length > 1) && (substitute.StartsWith("+")))
+                    if ((srcFields.Length > 1) && (substitute?.StartsWith("+") ?? false))
                     {
                         //------------------------------------------------------------------
                         // Additive Field Content
@@ -190,7 +190,7 @@ namespace TORLATIX.ValvaRia.Converter
                         // the substitution cannot map falls back to what was already there.
                         if ((!String.IsNullOrEmpty(substitute)) && (defaultValue == "!!"))
                         {
-                            defaultValue = srcValues[endIdx]?.ToString() ?? "";
+                            defaultValue = ((endIdx == 1) ? srcValue : srcValues[endIdx - 2])?.ToString() ?? "";
                         }
 
                         setValue = "";
@@ -235,7 +235,7 @@ namespace TORLATIX.ValvaRia.Converter
                         continue;
 
                     String dstCaption = row["V9Caption"] as String;
-                    dstType = (String)row["V9DataType"];
+                    dstType = row["V9DataType"] as String;
                     if (String.IsNullOrEmpty(dstType))
                     {
                         dstType = TryType(destination, dstField);
