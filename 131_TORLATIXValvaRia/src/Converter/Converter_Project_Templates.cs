@@ -26,6 +26,7 @@ namespace TORLATIX.ValvaRia.Converter
             if (m_convertP_T)
             {
                 BaseObjects acItem = null;
+                BaseReader projectReader = null;
                 try
                 {
                     string projectKey = null;
@@ -43,7 +44,7 @@ namespace TORLATIX.ValvaRia.Converter
 
                     DataRow[] rows = m_mapping.MappedRows(dstProjectTable, "", "");
 
-                    BaseReader projectReader = m_v8Connector.CreateReader();
+                    projectReader = m_v8Connector.CreateReader();
 
                     if (projectReader != null)
                     {
@@ -294,8 +295,8 @@ namespace TORLATIX.ValvaRia.Converter
                                     RunPluginProjectPostprocessing(projectReader, m_userDatabase, m_sectionTemplate.TemplateKey);
                                     }
 
-                                    // The reader and connector are closed only on the success path
-                                    // here; on other exits they are left as they are.
+                                    // The reader and connector are closed here on the success path;
+                                    // on other exits the finally block closes them.
                                     projectReader.Dispose();
                                     projectReader = null;
 
@@ -324,6 +325,11 @@ namespace TORLATIX.ValvaRia.Converter
                     // Runs on every path, including the early success return, so the progress
                     // output is always ended.
                     ProgressMessage("...Done\n", Color.Black, FontStyle.Regular);
+                    if (projectReader != null)
+                    {
+                        projectReader.Dispose();
+                        m_v8Connector.Close();
+                    }
                 }
             }
             return false;
