@@ -115,7 +115,13 @@ namespace TORLATIX.ValvaRia.Converter
             DataRow[] dr = null;
             if (srcFields.Length > 2)
             {
-              dr = Tables[tblName].Select("V8Column = '" + EscapeFilterValue((srcValue?.ToString() ?? "").Substring(CoreLib.ToInt(srcFields[1], 0), CoreLib.ToInt(srcFields[2], 0))) + "'");
+              string srcText = srcValue?.ToString() ?? "";
+              int start = CoreLib.ToInt(srcFields[1], 0);
+              int length = CoreLib.ToInt(srcFields[2], 0);
+              if (start + length <= srcText.Length)
+              {
+                dr = Tables[tblName].Select("V8Column = '" + EscapeFilterValue(srcText.Substring(start, length)) + "'");
+              }
             }
             else
             {
