@@ -111,16 +111,18 @@ namespace TORLATIX.ValvaRia.DataExchange.DataExchangeServiceHost
             // The assignment runs on the continuation thread. WaitAny returning after this
             // continuation completes makes runException visible to the code below.
             var taskException = task.ContinueWith(x => runException = x.Exception, System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted);
-            var taskComplete = task.ContinueWith(x => { }, System.Threading.Tasks.TaskContinuationOptions.OnlyOnRanToCompletion);
+            var taskComplete = taskException.ContinueWith(x => { });
             task.Start();
-            // Wait on the two continuations, not on the task. A canceled task matches neither
-            // continuation, so both are canceled too and WaitAny still returns. In that case
-            // runException stays null and the job reports success without running.
+            // Wait on the two continuations, not on the task. taskException finishes, run or
+            // canceled, only after the task ends, so WaitAny still returns. A canceled task is
+            // checked below.
             System.Threading.Tasks.Task.WaitAny(taskException, taskComplete);
 
             // The collected log is returned in the params object even when the job fails, so the
             // caller can show what happened before the error.
             cntarr.Result = _logs.ToString();
+            if (task.IsCanceled)
+                throw new OperationCanceledException(cancellationToken.Value);
             if (runException != null)
             {
                 cntarr.Status = "Error!";
