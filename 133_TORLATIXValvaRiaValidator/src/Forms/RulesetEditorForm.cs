@@ -526,12 +526,14 @@ namespace TORLATIX.ValvaRia.Validator.Forms
                 // instead, and it may hold several lines that become a list on save.
                 e.Cancel = true;
 
-                ValueEditDialog editor = new ValueEditDialog();
-                editor.ValueText = Convert.ToString(grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
-
-                if (editor.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
+                using (ValueEditDialog editor = new ValueEditDialog())
                 {
-                    grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = editor.ValueText;
+                    editor.ValueText = Convert.ToString(grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
+
+                    if (editor.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
+                    {
+                        grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = editor.ValueText;
+                    }
                 }
             }
         }
@@ -609,6 +611,11 @@ namespace TORLATIX.ValvaRia.Validator.Forms
 
         private void cmdExtensionsNew_Click(object sender, EventArgs e)
         {
+            if (lstRulesets.SelectedItem == null)
+            {
+                return;
+            }
+
             using (SaveFileDialog dlg = new SaveFileDialog())
             {
                 dlg.InitialDirectory = m_rootValidatorFiles;
@@ -863,7 +870,7 @@ namespace TORLATIX.ValvaRia.Validator.Forms
         {
             // A new id is one above the highest id in the scope. In an extension it is raised past
             // the base range. For example, max 412 in scope 0 gives 601, while max 650 gives 651.
-            Int32 maxRuleId = m_currentScope.Rules.Max(t => t.Id) + 1;
+            Int32 maxRuleId = m_currentScope.Rules.Select(t => t.Id).DefaultIfEmpty(0).Max() + 1;
 
             // NEU wird immer als extended bezeichnet wenn eine Extension vorliegt
             // Basis-Regelsaetze duerfen nur bis 600 (Inspections), 800 (Observations), 1000 (Positions) laufen  - minimale Nummer 600 im 1. Scope
@@ -899,8 +906,8 @@ namespace TORLATIX.ValvaRia.Validator.Forms
         {
             Rule sourceRule = m_currentScope.Rules[grdRules.SelectedRows[0].Index];
 
-            // Ids are derived the same way as in cmdRuleNew. Here the raise applies only to scope
-            // 0 (to 601) and scope 1 (to 801).
+            // Ids are derived the same way as in cmdRuleNew. The raise applies to scope 0 (to
+            // 601), scope 1 (to 801) and scope 2 (to 1001).
             Int32 maxRuleId = m_currentScope.Rules.Max(t => t.Id) + 1;
 
             // NEU wird immer als extended bezeichnet wenn eine Extension vorliegt
@@ -914,6 +921,10 @@ namespace TORLATIX.ValvaRia.Validator.Forms
                 else if (this.cboScope.SelectedIndex == 1 && maxRuleId < 800)
                 {
                     maxRuleId = 801;
+                }
+                else if (this.cboScope.SelectedIndex == 2 && maxRuleId < 1000)
+                {
+                    maxRuleId = 1001;
                 }
             }
 
