@@ -203,7 +203,7 @@ namespace TORLATIX.ValvaRia.Validator {
                 // expression, and any other "$" name maps to an empty string here.
                 if (field.StartsWith("$")) {
                     field = GetSqlSpecialField(field);
-                    if (field.ToUpperInvariant() == "$CODESEQUENCE") {
+                    if (m_Fields[result] == "$CODESEQUENCE") {
                         // Set only when the field is first created; later lookups of the same name
                         // return the stored index without touching this id.
                         m_CodeSequenceFieldId = result;
