@@ -40,13 +40,12 @@ namespace TORLATIX.ValvaRia.Validator {
                 val.XmlExtensionFile = fileXml;
                 string xmlfile = GetXmlNodeText(doc, "wcvalidationextension/settings/basedon");
                 FileInfo fileinfo = new FileInfo(fileXml);
-                // This checks the extension file itself, which already loaded above; the base file
-                // named by basedon is not checked here and is resolved only under the common
-                // documents folder.
-                if (!fileinfo.Exists) {
-                    throw new FileNotFoundException(String.Format("Related base validation file '{0}' not found", fileinfo.FullName));
+                string fileBase = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments), "TORLATIX", "Common", "DataValidator", xmlfile);
+                // The base file named by basedon is resolved only under the common documents
+                // folder and must exist there.
+                if (!File.Exists(fileBase)) {
+                    throw new FileNotFoundException(String.Format("Related base validation file '{0}' not found", fileBase));
                 }
-                string fileBase = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments), "TORLATIX\\Common\\DataValidator", xmlfile);
                 // Extension data is applied only if the base parsed as wcvalidation; if basedon
                 // points to another extension, the result is false and the extension contents are
                 // dropped.
@@ -238,10 +237,10 @@ namespace TORLATIX.ValvaRia.Validator {
                 filename = val.XmlExtensionFile;
             }
             // Before overwriting, the old file is copied to a timestamped name, e.g.
-            // "a.xml.20240101_120000.sav"; two saves within the same second make File.Copy throw.
+            // "a.xml.20240101_120000.sav"; a second save within the same second overwrites that copy.
             if (File.Exists(filename)) {
                 // Sicherunsgkopie Dateinamen anlegen
-                File.Copy(filename, filename + "." + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".sav");
+                File.Copy(filename, filename + "." + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".sav", true);
                 File.Delete(filename);
             }
             doc.Save(filename);
@@ -502,14 +501,14 @@ namespace TORLATIX.ValvaRia.Validator {
 
         /// <summary>
         /// A value starting with "$" is replaced by that scope variable's current value; an unknown
-        /// variable yields null, not an empty string.
+        /// or unset variable yields an empty string.
         /// </summary>
         private static string CheckAtribute(Scope scope, XmlElement xmlElement, string atribute) {
             string retVal = xmlElement.GetAttribute(atribute).Trim();
             if (retVal.StartsWith("$")) {
                 Scope.Variable variable;
                 scope.Variables.TryGetValue(retVal, out variable);
-                retVal = variable?.CurrentValue?.ToString();
+                retVal = variable?.CurrentValue?.ToString() ?? "";
             }
             return retVal;
         }
@@ -664,8 +663,7 @@ namespace TORLATIX.ValvaRia.Validator {
         public Scope GetScope(string scopeName) {
             Scope scope = m_scopes.Where(t => t.Name == scopeName).FirstOrDefault();
             if(scope == null) {
-                Scope.New(scopeName, this);
-                m_scopes.Add(scope);
+                scope = Scope.New(scopeName, this);
             }
             return scope;
         }
