@@ -231,10 +231,10 @@ namespace TORLATIX.ValvaRia.CommonBase.Helpers
         {
             foreach (var symbol in symbolList.Symbols.Where(s => s.Conditions.Any(cond_wildcard)))
             {
-                // With the stars removed, the value test runs on every condition of the symbol,
-                // not only its wildcard ones. For example, a symbol with "*-DN100" and "IP" passes
-                // rule 3's filter, and "IP" is then tested with EndsWith.
-                if (symbol.Conditions.Any(p => cond_value(p.ToUpperInvariant().Replace("*", ""))))
+                // With the stars removed, the value test runs only on the conditions of the symbol
+                // that have this rule's wildcard form. For example, a symbol with "*-DN100" and "IP"
+                // passes rule 3's filter, and only "*-DN100" is then tested with EndsWith.
+                if (symbol.Conditions.Where(cond_wildcard).Any(p => cond_value(p.ToUpperInvariant().Replace("*", ""))))
                 {
                     return symbol;
                 }
