@@ -63,13 +63,12 @@ namespace TORLATIX.ValvaRia.CommonBase
         /// <returns></returns>
         public static bool? IsFromNodeStart(SECTION section, SECINSP inspection)
         {
-            if (section == null)
+            if (section == null || inspection == null || inspection.INS_InspectionDir == null)
             {
                 return null;
             }
 
-            // inspection is dereferenced without a null check. A null inspection with a non-null
-            // section throws here.
+            // A null inspection or a null inspection direction has already returned null above.
             if (inspection.INS_Section_FK != section.OBJ_PK)
             {
                 return null;
@@ -77,7 +76,7 @@ namespace TORLATIX.ValvaRia.CommonBase
 
             // Convert.ToInt32 maps a null flow direction to 0, which means unknown.
             var flowDir = Convert.ToInt32(section.OBJ_FlowDir);
-            // .Value throws InvalidOperationException when INS_InspectionDir is null.
+            // INS_InspectionDir is known to be non-null here.
             var inspDir = inspection.INS_InspectionDir.Value;
 
             return IsFromNodeStart(flowDir, inspDir);
