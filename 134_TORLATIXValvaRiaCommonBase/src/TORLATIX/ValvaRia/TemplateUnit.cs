@@ -21,6 +21,8 @@ namespace TORLATIX.ValvaRia
         public static string s_TemplateUnitKey = "templateUnit";
 
         private Guid templatePk;
+        private Guid sectionTemplatePk;
+        private string loadedProjectUnit;
         private string projectUnit = "m";
         private Dictionary<string, string> fieldUnits = new Dictionary<string, string>();
 
@@ -30,21 +32,24 @@ namespace TORLATIX.ValvaRia
         // Units are added only if column unit differs from project unit
         public static void LoadUnits(Guid nodeTemplateId, Guid sectionTemplateId, string projectUnit)
         {
-            // The cache is keyed on the node template only. A call with the same node template but
-            // a different section template or project unit returns at once and keeps the old
-            // units.
-            if (nodeTemplateId == _instance.templatePk)
+            // The cache is keyed on the node template, the section template and the project unit.
+            // A call with the same three values returns at once and keeps the loaded units.
+            if (nodeTemplateId == _instance.templatePk &&
+                sectionTemplateId == _instance.sectionTemplatePk &&
+                projectUnit == _instance.loadedProjectUnit)
                 return;
 
-            // The key and project unit are stored before the template lookup. If the lookup fails,
-            // later calls with the same id return early and the previous field units stay in
-            // place.
-            _instance.templatePk = nodeTemplateId;
+            // The project unit is stored before the template lookup. The key is stored only after
+            // the node template is found, so later calls retry the load.
             _instance.projectUnit = projectUnit;
 
             var nodeTemplate = Template.TemplateCatalogProvider.GetWCTemplate(nodeTemplateId);
             if (nodeTemplate == null)
                 return;
+
+            _instance.templatePk = nodeTemplateId;
+            _instance.sectionTemplatePk = sectionTemplateId;
+            _instance.loadedProjectUnit = projectUnit;
 
             _instance.fieldUnits.Clear();
             // The fallback entry is always written first. Lookups for fields that have no
