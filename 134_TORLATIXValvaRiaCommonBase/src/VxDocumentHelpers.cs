@@ -152,7 +152,7 @@ namespace TORLATIX.ValvaRia.CommonBase
             if (doc.DOC_FilePath != null && doc.DOC_FilePath.EndsWith(doc.DOC_FileName) && doc.DOC_FilePath.ContainsCaseLess(@"Misc\Docu\"))
             {
                 // If DOC_FilePath contains IntPath should be build with fileStructure.Root
-                var relativePath = doc.DOC_FilePath.Substring(doc.DOC_FilePath.IndexOf(@"Misc\Docu\"));
+                var relativePath = doc.DOC_FilePath.Substring(doc.DOC_FilePath.IndexOf(@"Misc\Docu\", StringComparison.OrdinalIgnoreCase));
                 return Path.Combine(fileStructure.Root, relativePath);
             } 
             if (doc.DOC_FilePath != null)
