@@ -35,6 +35,7 @@ namespace TORLATIX.ValvaRia.Inclination.UI
             _parentForm = parentForm;
             _measurement = measurement;
             InitializeComponent();
+            Disposed += (sender, args) => _tooltip.Dispose();
             // In the designer the measurement is absent, so everything that reads it is skipped.
             if (DesignMode) return;
             InitializeForm();
