@@ -201,17 +201,17 @@ namespace TORLATIX.Core
 
         public AutoNamingFormatsModel Clone()
         {
-            // The source getters are read here, so when AutoNamingFormat is not 99 the copy stores
-            // the preset strings in its custom fields. Those strings come back in place of the
-            // original custom values if the copy is later switched to 99.
+            // The stored custom fields are copied directly, so the copy keeps the original custom
+            // values whatever AutoNamingFormat is.
             AutoNamingFormatsModel newObj = new AutoNamingFormatsModel()
             {
                 AutoNamingFormat = AutoNamingFormat,
-                SectionCustomKey = SectionCustomKey,
-                SectionCustomAssetNumber = SectionCustomAssetNumber ,
-                NodeCustomKey = NodeCustomKey,
-                LateralCustomKey = LateralCustomKey,
-                LateralCustomAssetNumber = LateralCustomAssetNumber 
+                DefaultIfEmptyAutoNamingFormat = DefaultIfEmptyAutoNamingFormat,
+                SectionCustomKey = GetSectionCustomKeyFormat(),
+                SectionCustomAssetNumber = GetSectionCustomAssetNumberFormat() ,
+                NodeCustomKey = GetNodeCustomKeyFormat(),
+                LateralCustomKey = GetLateralCustomKeyFormat(),
+                LateralCustomAssetNumber = GetLateralCustomAssetNumberFormat() 
             };
             // The initializer's setters each mark a change, so the flag is reset to give a copy
             // with no unsaved edits.
