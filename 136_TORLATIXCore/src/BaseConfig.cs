@@ -301,6 +301,7 @@ namespace TORLATIX.Core
 							m_table.WriteXmlSchema(m_configFileName + ".xsd");
 						}
 					}
+					Logging.FunctionExit(methodName, "Load");
 					return true;
 				}
 			}
@@ -1955,6 +1956,12 @@ namespace TORLATIX.Core
         /// </summary>
         private static object TryType(string item)
         {
+            // Values encoded in en-US get the current decimal separator, as Load does for file values.
+            if (item.IndexOf(".") >= 0 && CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator != "." && Core.IsNumeric(item))
+            {
+                item = item.Replace(".", CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
+            }
+
             int i;
             if (int.TryParse(item, out i))
             {
