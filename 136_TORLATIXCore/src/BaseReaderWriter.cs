@@ -33,6 +33,10 @@ namespace TORLATIX.Core
 
 
         public virtual bool OpenWriter(string filePath, bool append = true) {
+            if (m_writer != null) {
+                try { m_writer.Close(); } catch (Exception ex) { m_lastError = ex; }
+                m_writer = null; m_writerFilePath = null;
+            }
             CoreLib.CreateDirectory(Path.GetDirectoryName(filePath), true);
             if (!append) CoreLib.DeleteFile(filePath);
 
@@ -85,6 +89,7 @@ namespace TORLATIX.Core
             CoreLib.CreateDirectory(Path.GetDirectoryName(filePath), true);
             if (File.Exists(filePath)) {
                 try {
+                    if (m_reader != null) m_reader.Close();
                     m_reader = File.OpenText(filePath);
                     m_readerFilePath = filePath;
                     return true;
