@@ -61,11 +61,11 @@ namespace TORLATIX.Core.COMMAND
                 {
                     Rows.Add(NewRow()); //create empty row if table hasn't got one allready
                 }
-                // Type mismatches and unknown columns are swallowed, so a failed set leaves the
-                // old value without any sign.
-                Rows[0][column] = value;
+                // Type mismatches and unknown columns are passed on to the caller, so a failed set
+                // does not go unnoticed. Null clears the value.
+                Rows[0][column] = value ?? DBNull.Value;
             }
-            catch { }
+            catch { throw; }
         }
         #endregion METHODEN
     }

@@ -99,8 +99,8 @@ namespace TORLATIX.Core.COMMAND
             // breaks reading files that already exist.
             Columns.Add(PREFIX + "Entcrypted", typeof(string)).AllowDBNull = true;
             Columns.Add(PREFIX + "Profile", typeof(string)).AllowDBNull = true;
-            // WorkstationID is a Guid column, so setting a value of another type is rejected and
-            // silently swallowed by SetColumnValue.
+            // WorkstationID is a Guid column, so setting a value of another type is rejected by
+            // SetColumnValue with an exception.
             Columns.Add(PREFIX + "WorkstationID", typeof(Guid)).AllowDBNull = true;
             Columns.Add(PREFIX + "Owner", typeof(string)).AllowDBNull = true;
         }

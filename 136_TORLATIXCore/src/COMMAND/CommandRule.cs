@@ -170,7 +170,7 @@ namespace TORLATIX.Core.COMMAND
             get
             {
                 // The column name must stay equal to PREFIX + "V9RootPath" as added in the
-                // constructor, otherwise the value is silently dropped by SetColumnValue.
+                // constructor, otherwise SetColumnValue throws.
                 try { return (string)GetColumnValue("RULE_V9RootPath"); }
                 catch { return null; }
             }

@@ -170,9 +170,8 @@ namespace TORLATIX.Core.COMMAND
         }
 
         /// <summary>
-        /// No RULE_MasterPath column is added in this constructor, so this property depends on
-        /// GetColumnValue and SetColumnValue coping with a column that does not exist; the getter
-        /// falls back to null if the read throws.
+        /// No RULE_MasterPath column is added in this constructor, so setting this property throws
+        /// and the getter falls back to null.
         /// </summary>
         public string RuleMasterPath
         {
