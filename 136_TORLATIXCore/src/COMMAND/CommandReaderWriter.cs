@@ -96,7 +96,23 @@ namespace TORLATIX.Core.COMMAND
                 }
                 return result.AsEnumerable();
             }
-            set { m_ruleTable = (T)value; }
+            set
+            {
+                if (m_ruleTable != null)
+                {
+                    m_ruleTable.Clear();
+                    if (value != null)
+                    {
+                        foreach (T rule in value)
+                        {
+                            foreach (DataRow row in rule.Rows)
+                            {
+                                m_ruleTable.ImportRow(row);
+                            }
+                        }
+                    }
+                }
+            }
         }
 
 
