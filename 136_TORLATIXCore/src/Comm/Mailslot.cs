@@ -281,7 +281,7 @@ namespace TORLATIX.Core.Comm
                 {
                     return err;
                 }
-                if (reties-- == 0) break;
+                if (reties-- == 0) return -1;
             }
             return 0;
         }
@@ -391,6 +391,7 @@ namespace TORLATIX.Core.Comm
                 }
                 return 0;
             }
+            Data = new byte[0];
             NumberOfBytesRead = 0;
             return 0;
         }
@@ -446,6 +447,12 @@ namespace TORLATIX.Core.Comm
                 cmd = 0;
                 return -1;
             }
+            if (m_DataIn.Length < 4)
+            {
+                s = "";
+                cmd = 0;
+                return 0;
+            }
             cmd = BitConverter.ToInt32(m_DataIn, 0);
             s = Encoding.Default.GetString(m_DataIn, 4, m_DataIn.Length - 4);
             return 0;
@@ -466,6 +473,12 @@ namespace TORLATIX.Core.Comm
                 sa = new string[0];
                 cmd = 0;
                 return -1;
+            }
+            if (m_DataIn.Length < 4)
+            {
+                sa = new string[0];
+                cmd = 0;
+                return 0;
             }
 
             cmd = BitConverter.ToInt32(m_DataIn, 0);
