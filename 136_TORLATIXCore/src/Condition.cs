@@ -109,7 +109,7 @@ namespace TORLATIX.Core
         }
 
         public void SetValue(object key, object value) {
-            m_values.Add(key, value);
+            m_values[key] = value;
         }
 
         public bool Compare(params object[] values) {
@@ -247,7 +247,7 @@ namespace TORLATIX.Core
                 case ValuePart.Century: value = new DateTime((int)(Math.Truncate(value.Year / 100.0)) * 100, 1, 1); break;
                 case ValuePart.Decade: value = new DateTime((int)(Math.Truncate(value.Year / 10.0)) * 10, 1, 1); break;
                 case ValuePart.Year: value = new DateTime(value.Year, 1, 1); break;
-                case ValuePart.Month: value = new DateTime(value.Month, 1, 1); break;
+                case ValuePart.Month: value = new DateTime(value.Year, value.Month, 1); break;
                 case ValuePart.DateOnly: value = value.Date; break;
                 case ValuePart.TimeOnly: value = new DateTime(1900, 1, 1, value.Hour, value.Minute, value.Second); break;
                 case ValuePart.TimeHourMinute: value = new DateTime(1900, 1, 1, value.Hour, value.Minute, 0); break;
@@ -267,7 +267,7 @@ namespace TORLATIX.Core
                     case CompareTypes.EndsWith: ok = value.EndsWith(cValue, StringComparison.InvariantCultureIgnoreCase); break;
                     case CompareTypes.Contains: ok = (value.IndexOf(cValue, StringComparison.InvariantCultureIgnoreCase) >= 0); break;
                     case CompareTypes.Equals: ok = value.Equals(cValue, StringComparison.InvariantCultureIgnoreCase); break;
-                    case CompareTypes.Empty: ok = string.IsNullOrWhiteSpace(cValue); break;
+                    case CompareTypes.Empty: ok = string.IsNullOrWhiteSpace(value); break;
                     case CompareTypes.Len: {
                             if ((RangeFrom > 0) && (RangeTo > 0)) ok = (((decimal)value.Length >= RangeFrom) && ((decimal)value.Length <= RangeTo));
                             else if (RangeFrom > 0) ok = ((decimal)value.Length >= RangeFrom);
@@ -277,6 +277,7 @@ namespace TORLATIX.Core
                 }
                 if (ok) break;
             }
+            if (this.Negate) ok = !ok;
             return ok;
         }
 
@@ -322,7 +323,7 @@ namespace TORLATIX.Core
                             if ((RangeFrom > 0) && (RangeTo > 0)) ok = ((value >= RangeFrom) && (value <= RangeTo));
                             else if (RangeFrom > 0) ok = (value >= RangeFrom);
                             else if (RangeTo > 0) ok = (value <= RangeTo);
-                            if (((RangeStep ?? 0) > 0) && ok) ok = (decimal.Remainder(cValue, (decimal)RangeStep) == 0);
+                            if (((RangeStep ?? 0) > 0) && ok) ok = (decimal.Remainder(value, (decimal)RangeStep) == 0);
                         }
                         break;
                 }
@@ -349,6 +350,7 @@ namespace TORLATIX.Core
                 }
                 if (ok) break;
             }
+            if (this.Negate) ok = !ok;
             return ok;
         }
 
@@ -387,7 +389,7 @@ namespace TORLATIX.Core
         /// Vypíše zoznam hodnot oddelených enteron.
         /// </summary>
         public string ValuesText {
-            get { return string.Join(Environment.NewLine, Values.Cast<string>()); }
+            get { return string.Join(Environment.NewLine, Values.Cast<object>().Select(v => System.Convert.ToString(v))); }
         }
 
         /// <summary>
