@@ -69,7 +69,10 @@ namespace TORLATIX.Core
 
             // Not an integer format - convert to decimal and then into an integer
             // this allows us to convert -1.0 into -1 for example.
-            return integerString.ToDecimal( culture ).ToInteger();
+            Decimal? decimalValue = integerString.ToDecimal( culture );
+            if ( decimalValue.HasValue && ( Decimal.Truncate( decimalValue.Value ) > Int32.MaxValue || Decimal.Truncate( decimalValue.Value ) < Int32.MinValue ) )
+                return null;
+            return decimalValue.ToInteger();
         }
 
         /// <summary>
