@@ -9,7 +9,7 @@ namespace TORLATIX.Core
         {
             // Only a value of -1 reaches the legacy flags below; any other value is cast straight
             // to the enum without a range check.
-            int autoNameFormatValue = BaseConfig.Instance.GetFirstSettingInt("GeneralAutoNaming_Format", 0);
+            int autoNameFormatValue = BaseConfig.Instance.GetFirstSettingInt("GeneralAutoNaming_Format", -1);
             
             // first check for new values
             if (autoNameFormatValue != -1)
