@@ -102,7 +102,8 @@ namespace TORLATIX.Core
 
             // The given name itself is never returned; e.g. C:\data\a.txt yields
             // C:\data\a_(1).txt, or a_(2).txt if that exists.
-            string strFormat = dir + "\\" + onlyname + "_({0})" + extension;
+            string strFormat = Path.Combine(dir ?? string.Empty, onlyname + "_").Replace("{", "{{").Replace("}", "}}")
+                + "({0})" + extension.Replace("{", "{{").Replace("}", "}}");
             int i = 1;
 
             while (File.Exists(string.Format(strFormat, i)) == true)
