@@ -13,6 +13,7 @@ namespace TORLATIX.Core.Helpers
         {
             Font f = FindFont(g, text, layoutRectangle, font);
             g.DrawString(text, f, brush, layoutRectangle, format);
+            if (!ReferenceEquals(f, font)) f.Dispose();
         }
 
         private static Font FindFont(Graphics g, string longString, RectangleF rect,
@@ -27,7 +28,7 @@ namespace TORLATIX.Core.Helpers
             }
 
             // Scales linearly: text 200 wide in a 150 rectangle at 12 pt gives 9 pt. Each shrink
-            // creates a Font the caller does not dispose.
+            // creates a new Font that the caller disposes after drawing.
             float fontSize = preferredFont.Size * hRatio;
             return new Font(preferredFont.FontFamily, fontSize, preferredFont.Style);
         }
