@@ -145,7 +145,7 @@ namespace TORLATIX.Core.Helpers
                 if (prop != null &&
                     DateTime.TryParseExact(
                         (Encoding.ASCII.GetString(prop.Value) ?? string.Empty).TrimEnd('\0'),
-                        "yyyy:MM:dd HH:mm:ss", null, System.Globalization.DateTimeStyles.None, out var takenDate))
+                        "yyyy:MM:dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out var takenDate))
                 {
                     return takenDate;
                 }
@@ -181,7 +181,7 @@ namespace TORLATIX.Core.Helpers
 
             if (!DateTime.TryParseExact(
                 (Encoding.ASCII.GetString(prop.Value) ?? string.Empty).TrimEnd('\0'),
-                "yyyy:MM:dd HH:mm:ss", null, System.Globalization.DateTimeStyles.None, out var takenDate))
+                "yyyy:MM:dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out var takenDate))
             {
                 return null;
             }
@@ -324,7 +324,7 @@ namespace TORLATIX.Core.Helpers
         {
             // The format matches the one GetDateTaken parses, so a saved date reads back
             // unchanged; the NUL is appended here and PreparePropertyItemValue won't add another.
-            SavePropertyItem(filePath, 36867, imageDateTaken.ToString("yyyy:MM:dd HH:mm:ss") + "\0");
+            SavePropertyItem(filePath, 36867, imageDateTaken.ToString("yyyy:MM:dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "\0");
         }
 
 
