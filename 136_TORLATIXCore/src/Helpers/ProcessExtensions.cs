@@ -23,9 +23,11 @@ namespace TORLATIX.Core.Helpers
             try
             {
                 handle = ProcessNativeMethods.CreateToolhelp32Snapshot(ProcessNativeMethods.SnapshotFlags.Process, 0);
-                if (handle == IntPtr.Zero)
+                if (handle == IntPtr.Zero || handle == new IntPtr(-1))
                 {
-                    throw new Win32Exception(Marshal.GetLastWin32Error(), "CreateToolhelp32Snapshot failed");
+                    int error = Marshal.GetLastWin32Error();
+                    handle = IntPtr.Zero;
+                    throw new Win32Exception(error, "CreateToolhelp32Snapshot failed");
                 }
 
                 // dwSize must be set before Process32First or the call fails.
