@@ -127,6 +127,7 @@ namespace TORLATIX.Core.Inclination
         {
             if (_measurement.Count < 2)
             {
+                GetMinAndMaxInclinations();
                 return;
             }
 
@@ -321,7 +322,7 @@ namespace TORLATIX.Core.Inclination
 
             _measurement.ForEach(m =>
             {
-                m.Deviation = m.Altitude * _meterToProjectUnit - GetPipeBottomAltitude(m.Distance * _meterToProjectUnit);
+                m.Deviation = (m.Altitude - GetPipeBottomAltitude(m.Distance)) * _meterToProjectUnit;
 
                 if (m.Deviation > max)
                 {
