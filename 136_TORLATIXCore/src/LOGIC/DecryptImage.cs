@@ -22,7 +22,7 @@ namespace TORLATIX.Core.LOGIC
             }
 
             // The file is copied into memory so its handle is released before decoding starts.
-            using (FileStream s = File.Open(picturePath, FileMode.Open))
+            using (FileStream s = File.Open(picturePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 m_CurrentImageStream = CopyToMemoryStream(s);
             }
