@@ -64,7 +64,7 @@ namespace TORLATIX.Core.LOGIC
                     {
                         if (line.StartsWith("Date:", StringComparison.OrdinalIgnoreCase))
                         {
-                            CoreLib.ToDateTime(line.Substring(5).Trim());
+                            m_date = CoreLib.ToDateTime(line.Substring(5).Trim());
                         }
                         else if (line.StartsWith("Visa:", StringComparison.OrdinalIgnoreCase))
                         {
