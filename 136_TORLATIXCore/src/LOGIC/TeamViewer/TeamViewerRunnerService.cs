@@ -72,6 +72,15 @@ namespace TORLATIX.Core.LOGIC.TeamViewer
                 return;
             }
 
+            if (IsDownloading)
+            {
+                _logger.Info("TeamViewer is already downloading");
+                ProgressNotification.ProgressSimple(this,
+                    0,
+                    Translation.Msg(CLASS_NAME, "TeamViewerAlreadyStarting", "TeamViewer is already starting. Please wait..."));
+                return;
+            }
+
             if (IsTeamViewerRunning() && !IsTeamViewerStartedFromCurrentProcess())
             {
                 _logger.Info("Stopping other TeamViewer processes");
@@ -114,7 +123,8 @@ namespace TORLATIX.Core.LOGIC.TeamViewer
             FtpWebRequest reqFTP = (FtpWebRequest)FtpWebRequest.Create(uri);
             reqFTP.Credentials = credentials;
             reqFTP.Method = "LIST";
-            StreamReader streamReader = new StreamReader(reqFTP.GetResponse().GetResponseStream());
+            WebResponse response = reqFTP.GetResponse();
+            StreamReader streamReader = new StreamReader(response.GetResponseStream());
 
             var regex = new Regex("^([\\w-]+)\\s+(\\d+)\\s+(\\w+)\\s+(\\w+)\\s+(\\d+)\\s+(\\w+\\s+\\d+\\s+\\d+|\\w+\\s+\\d+\\s+\\d+:\\d+)\\s+(.+)$");
             var culture = CultureInfo.GetCultureInfo("en-us");
@@ -135,6 +145,11 @@ namespace TORLATIX.Core.LOGIC.TeamViewer
             }
             catch
             {
+            }
+            finally
+            {
+                streamReader.Dispose();
+                response.Dispose();
             }
 
             return 0;
