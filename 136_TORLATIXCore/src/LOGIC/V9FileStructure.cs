@@ -58,7 +58,7 @@ namespace TORLATIX.Core.LOGIC {
 
 		public const string PROJECT_SUBDIRPART_SEC = "Sec";
 		public const string PROJECT_SUBDIRPART_NOD = "Nod";
-		public const string PROJECT_SUBDIRPART_LAT = "Sec";
+		public const string PROJECT_SUBDIRPART_LAT = "Lat";
 
 		public const string PROJECT_VX_CONFIG = @"ValvaRiaVX\Config";
 		public const string PROJECT_SUBDIR_MISC_TEMPLATE = PROJECT_SUBDIR_MISC + @"\Template";
