@@ -23,15 +23,9 @@ namespace TORLATIX.Core.LOGIC
             // key.
             using (var key = Registry.LocalMachine.OpenSubKey(keyName))
             {
-                if (key == null)
-                {
-                    // Returning here also skips the 2010 check on the Products key.
-                    return result;
-                }
-
                 // Subkeys whose names contain "dotnet" or "microsoft" are skipped, with case
                 // ignored. The remaining ones are matched on DisplayName.
-                foreach (var subkey in key.GetSubKeyNames().Where(n => !n.ToLower().Contains("dotnet") && !n.ToLower().Contains("microsoft")))
+                foreach (var subkey in (key?.GetSubKeyNames() ?? new string[0]).Where(n => !n.ToLower().Contains("dotnet") && !n.ToLower().Contains("microsoft")))
                 {
                     using (var installedKey = Registry.LocalMachine.OpenSubKey(keyName + "\\" + subkey))
                     {
