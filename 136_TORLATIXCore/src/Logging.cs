@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Windows.Forms;
 
 using System.Runtime.InteropServices;
+using System.Threading;
 
 /*  Configure and create:
  *  LogFlags: Which types of messages should be logged
@@ -649,11 +650,20 @@ namespace TORLATIX.Core
             if (Logging.m_myOutputInstance == null)
                 Logging.CreateMyOutputInstance();
 
-            // The flag is static, so it applies to whichever instance writes next. If WriteMsgC
-            // throws, the flag is not reset and stays true.
-            Logging.m_forceWriteNextMessage = true;
-            Logging.m_myOutputInstance.WriteMsgC(msgType, msgClass, className, procName, message);
-            Logging.m_forceWriteNextMessage = false;
+            // The flag is static; the shared lock keeps other writers out while it is set, and it
+            // is reset even if WriteMsgC throws.
+            lock (Logging.m_syncLock)
+            {
+                Logging.m_forceWriteNextMessage = true;
+                try
+                {
+                    Logging.m_myOutputInstance.WriteMsgC(msgType, msgClass, className, procName, message);
+                }
+                finally
+                {
+                    Logging.m_forceWriteNextMessage = false;
+                }
+            }
         }
 
         /// <summary>
@@ -750,11 +760,16 @@ namespace TORLATIX.Core
         private static void CreateMyOutputInstance()
         {
             // falls back to the running executable name if records are written before the application name is set
-            Logging.m_myOutputInstance = new Logging(Logging.m_sappName.Length > 0 ? Logging.m_sappName : CoreLib.RunningAppName, 0);
+            lock (Logging.m_syncLock)
+            {
+                if (Logging.m_myOutputInstance == null)
+                    Logging.m_myOutputInstance = new Logging(Logging.m_sappName.Length > 0 ? Logging.m_sappName : CoreLib.RunningAppName, 0);
+            }
         }
 
 
-        private static Logging m_myOutputInstance = null;
+        private static readonly object m_syncLock = new object();
+        private static volatile Logging m_myOutputInstance = null;
         private static string m_sappName = "";
         private static bool m_forceWriteNextMessage = false;
         #endregion
@@ -775,12 +790,12 @@ namespace TORLATIX.Core
         /// </summary>
         public Logging()
         {
-            m_refcount++;
+            Interlocked.Increment(ref m_refcount);
         }
 
         ~Logging()
         {
-            if (--m_refcount == 0)
+            if (Interlocked.Decrement(ref m_refcount) == 0)
                 clsDebugMonIf.Dispose();
         }
 
@@ -806,7 +821,7 @@ namespace TORLATIX.Core
         public Logging(string appName, uint indent)
         {
 
-            m_refcount++;
+            Interlocked.Increment(ref m_refcount);
             // *********************************************************
             // DO NOT USE IMPORTANT LOGGED MESSAGES (case we get exception)
             // ********************************************************
@@ -891,6 +906,8 @@ namespace TORLATIX.Core
         {
             // Do logging if, message type is allowed OR forced message.
 
+            lock (Logging.m_syncLock)
+            {
             if (!Logging.m_forceWriteNextMessage)
             {
                 // A message passes when any of its type bits is in the mask; the forced flag skips
@@ -899,8 +916,8 @@ namespace TORLATIX.Core
                     return;
             }
 
-            // The builder is reused by every call on this instance, so writes from several threads
-            // on one instance share one buffer.
+            // The builder is reused by every call on this instance; the shared lock serializes
+            // writes from several threads.
             this.sb_wm.Length = 0;
 
             if (this.m_writeAppName)
@@ -1085,6 +1102,7 @@ namespace TORLATIX.Core
                 Debugger.Log(0, null, this.sb_wm.ToString());
             else
                 clsDebugMonIf.SendText(this.sb_wm.ToString(), this.m_indent);
+            }
         }
 
         public void WriteObjectC(enmMsgTypes msgType, CoreLib.enmClassTypes msgClass, string className, string procName, string message, object obj)
@@ -1098,11 +1116,19 @@ namespace TORLATIX.Core
 
         public void WriteForcedMsgC(enmMsgTypes msgType, CoreLib.enmClassTypes msgClass, string className, string procName, string message)
         {
-            // Same static flag as in WriteForcedMsg; it is reset only when WriteMsgC returns
-            // normally.
-            Logging.m_forceWriteNextMessage = true;
-            this.WriteMsgC(msgType, msgClass, className, procName, message);
-            Logging.m_forceWriteNextMessage = false;
+            // Same static flag as in WriteForcedMsg; it is reset even if WriteMsgC throws.
+            lock (Logging.m_syncLock)
+            {
+                Logging.m_forceWriteNextMessage = true;
+                try
+                {
+                    this.WriteMsgC(msgType, msgClass, className, procName, message);
+                }
+                finally
+                {
+                    Logging.m_forceWriteNextMessage = false;
+                }
+            }
         }
 
         public void WriteExceptionC(CoreLib.enmClassTypes msgClass, string className, string procName, string message, Exception ex)
