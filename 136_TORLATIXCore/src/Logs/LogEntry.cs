@@ -30,7 +30,7 @@ namespace TORLATIX.Core.Logs
             }
             else
             {
-                expanded += $" ->  {Content}";
+                expanded += $"[{Caller}] ->  {Content}";
             }
 
             return expanded;
