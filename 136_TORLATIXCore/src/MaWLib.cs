@@ -439,13 +439,13 @@ namespace TORLATIX.Core
                 }
                 // The stored location is applied first because WindowToMonitor reads the real
                 // window rectangle, not the parameter.
-                frm.SetDesktopLocation(position.X, position.Y);
+                frm.Location = new Point(position.X, position.Y);
                 int left, top;
                 // Moves the form again only if the stored location left it partly outside its
                 // monitor's work area or posHor/posVert asked for a reposition.
                 if (WindowToMonitor(frm.Handle, out left, out top, posHor, posVert))
                 {
-                    frm.SetDesktopLocation(left, top);
+                    frm.Location = new Point(left, top);
                 }
             }
         }
