@@ -56,7 +56,14 @@ namespace TORLATIX.Core
             float result = 0;
             float.TryParse(GbzLib.ReplaceDecSep(str), out result);
 
-            return Convert.ToInt32(result);
+            try
+            {
+                return Convert.ToInt32(result);
+            }
+            catch (OverflowException)
+            {
+                return 0;
+            }
         }
         /// <summary>
         /// Uses the same float parse as the converters, so this answers exactly whether they would
