@@ -99,6 +99,7 @@ namespace TORLATIX.Core
 
 					// The last non-null slot marks how many items the page holds; null items
 					// inside a page are counted as present.
+					m_highestPageAmountObjects = 0;
 					for (int i = container.Length - 1; i >= 0; i--)
 					{
 						if (container[i] != null)
