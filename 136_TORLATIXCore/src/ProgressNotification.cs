@@ -76,7 +76,7 @@ namespace TORLATIX.Core
 
         private static void ProgressFatalException(TORLATIXGeneralException ex)
         {
-            if (NewProgressEvent != null)
+            if (NewFatalExceptionEvent != null)
             {
                 ProgressNotificationInfo e = CreateInfo(ex.Text + " (" + ex.AssemblyName + ")");
                 if (NewFatalExceptionEvent != null)
