@@ -1124,7 +1124,14 @@ namespace TORLATIX.Core
             string[] fo = str.Split(new char[] { ';' });
             if (fo.Length >= 4)
             {
-                return new Font(fo[0], NumLib.ToSng(fo[1]), (FontStyle)Convert.ToInt32(fo[2]), (GraphicsUnit)Convert.ToInt32(fo[3]));
+                try
+                {
+                    return new Font(fo[0], NumLib.ToSng(fo[1]), (FontStyle)Convert.ToInt32(fo[2]), (GraphicsUnit)Convert.ToInt32(fo[3]));
+                }
+                catch (FormatException)
+                {
+                    return null;
+                }
             }
             else
             {
@@ -1144,7 +1151,14 @@ namespace TORLATIX.Core
             string[] rec = str.Split(new char[] { ';' });
             if (rec.Length >= 4)
             {
-                return new Rectangle(Convert.ToInt32(rec[0]), Convert.ToInt32(rec[1]), Convert.ToInt32(rec[2]), Convert.ToInt32(rec[3]));
+                try
+                {
+                    return new Rectangle(Convert.ToInt32(rec[0]), Convert.ToInt32(rec[1]), Convert.ToInt32(rec[2]), Convert.ToInt32(rec[3]));
+                }
+                catch (FormatException)
+                {
+                    return new Rectangle();
+                }
             }
             else
             {
