@@ -248,10 +248,10 @@ namespace TORLATIX.Core
                 return path; // its already long path
             }
 
-            // A leading backslash is taken as UNC: \\srv\share\a.txt becomes
+            // A leading double backslash is taken as UNC: \\srv\share\a.txt becomes
             // \\?\UNC\srv\share\a.txt. Paths with a colon just get \\?\ in front; relative paths
             // stay unchanged.
-            if (path.StartsWith(@"\"))
+            if (path.StartsWith(@"\\"))
             {
                 path = @"\\?\UNC\" + path.Substring(2);
             }
