@@ -160,6 +160,6 @@ namespace TORLATIX.Core.Template {
         public string AssociatedValueListName { get; set; }
         public string DisplayFormat { get; set; }
         public Lookup Lookup { get; set; }
-        public WCView View { get; set; }
+        public WCView View { get { return m_View; } set { m_View = value; } }
     }
 }
