@@ -259,6 +259,7 @@ namespace TORLATIX.Core
         private bool m_ServerIsWaitingForConnection;
         private bool m_Running;
         private System.Threading.Thread m_RunningThread;
+        private System.IO.Pipes.NamedPipeServerStream m_WaitingPipe;
 
         /// <summary>
         /// Gets or sets the name of the pipe the server is listening on
@@ -313,7 +314,12 @@ namespace TORLATIX.Core
                 System.IO.Pipes.PipeDirection.Out, System.IO.Pipes.PipeOptions.Asynchronous);
             try
             { if (!pipeClient.IsConnected) pipeClient.Connect(1); }
-            catch { return; }
+            catch
+            {
+                if (m_ServerIsWaitingForConnection && m_WaitingPipe != null)
+                    m_WaitingPipe.Dispose();
+                return;
+            }
             var sw = new System.IO.StreamWriter(pipeClient);
             sw.Write("");
             sw.Flush();
@@ -349,6 +355,7 @@ namespace TORLATIX.Core
                 System.IO.Pipes.NamedPipeServerStream pipeServer = new System.IO.Pipes.NamedPipeServerStream(PipeName,
                     System.IO.Pipes.PipeDirection.In, 254, System.IO.Pipes.PipeTransmissionMode.Byte,
                     System.IO.Pipes.PipeOptions.Asynchronous);
+                m_WaitingPipe = pipeServer;
                 m_ServerIsWaitingForConnection = true;
                 pipeServer.BeginWaitForConnection(new AsyncCallback(ClientConnecting), pipeServer);
             }
@@ -358,9 +365,9 @@ namespace TORLATIX.Core
         //Async callback for when clients start connecting to the pipe
         private void ClientConnecting(IAsyncResult result)
         {
+            System.IO.Pipes.NamedPipeServerStream pipeServer = (System.IO.Pipes.NamedPipeServerStream)result.AsyncState;
             try
             {
-                System.IO.Pipes.NamedPipeServerStream pipeServer = (System.IO.Pipes.NamedPipeServerStream)result.AsyncState;
                 pipeServer.EndWaitForConnection(result);
                 // Clearing the flag after the connection completes lets ServerLoop create the next
                 // waiting instance while this client is read.
@@ -368,7 +375,11 @@ namespace TORLATIX.Core
                 var sendToThread = new System.Threading.Thread(ProcessClientThread);
                 sendToThread.Start(pipeServer);
             }
-            catch { }
+            catch
+            {
+                m_ServerIsWaitingForConnection = false;
+                pipeServer.Dispose();
+            }
         }
 
         //New thread for processing messages from a client
