@@ -26,6 +26,7 @@ namespace TORLATIX.Core.Units
 
         private static Dictionary<string, LengthUnit> StringToUnitDictionary = new Dictionary<string, LengthUnit>
         {
+            { "km", LengthUnit.Kilometer },
             { "m", LengthUnit.Meter },
             { "ft", LengthUnit.Feet },
             { "feet", LengthUnit.Feet },
@@ -33,7 +34,9 @@ namespace TORLATIX.Core.Units
             { "inch", LengthUnit.Inch },
             { "cm", LengthUnit.Centimeter },
             { "mm", LengthUnit.Millimeter },
-            { "dm", LengthUnit.Decimeter }
+            { "dm", LengthUnit.Decimeter },
+            { "yd", LengthUnit.Yard },
+            { "mi", LengthUnit.Mile }
         };
 
         public static bool TryParse(string vxUnitString, out LengthUnit unit)
