@@ -104,6 +104,13 @@ namespace TORLATIX.Core.WinApi
                     }
                 }
                 System.Console.ForegroundColor = cForeColor;
+                ConsoleColor cBackColor = ConsoleColor.Black;
+                ConsoleColor parsedBackColor;
+                if (Enum.TryParse(backColor.Name, out parsedBackColor))
+                {
+                    cBackColor = parsedBackColor;
+                }
+                System.Console.BackgroundColor = cBackColor;
                 if (text == "." && !m_dotProgress)
                 {
                     text = " " + m_cursorCount.ToString();
