@@ -63,15 +63,16 @@ namespace TORLATIX.Core.WinApi
                 Console.BufferWidth = w;
                 m_maxColumns = w;
 
-                // Fixed at 70 rows; with h = 70 each pane row band is tr = 35 rows.
-                int h = 70;
+                // At most 70 rows, fewer when the screen allows less; with h = 70 each pane row
+                // band is tr = 35 rows.
+                int h = Math.Min(70, Console.LargestWindowHeight);
                 Console.WindowHeight = h;
                 Console.BufferHeight = h;
                 m_maxRows = h;
 
                 // Thirds and halves of the screen, e.g. w = 200 gives tc = 66, tr = 35, so the
                 // rule pane spans 132 columns and each other pane 66.
-                int tc = m_maxColumns / 3;
+                int tc = (m_maxColumns - 1) / 3;
                 int tr = m_maxRows / 2;
 
                 m_ruleMacheinWindow = new Window() {
@@ -253,7 +254,7 @@ namespace TORLATIX.Core.WinApi
         public static void SetCursor(int window, int x, int y) {
             Window w = GetWindowStruct(window);
             if (w != null) {
-                if (x >= 0 && x < w.m_width && y >= 0 && y < w.m_height) {
+                if (x >= 0 && x < w.m_width - 1 && y >= 0 && y < w.m_height - 1) {
                     lock (m_lock) {
                         w.m_cursor_x = x;
                         w.m_cursor_y = y;
