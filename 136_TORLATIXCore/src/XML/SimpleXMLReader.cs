@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Diagnostics;
 using TORLATIX.Core;
 
 namespace TORLATIX.Core.XML
@@ -48,8 +49,9 @@ namespace TORLATIX.Core.XML
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Trace.TraceError("SimpleXmlReader.GetNamespaceURI failed for '" + m_readerFile + "': " + ex.Message);
             }
             return "";
         }
@@ -82,8 +84,9 @@ namespace TORLATIX.Core.XML
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Trace.TraceError("SimpleXmlReader.GetElementValue('" + element + "') failed for '" + m_readerFile + "': " + ex.Message);
             }
             return "";
         }
