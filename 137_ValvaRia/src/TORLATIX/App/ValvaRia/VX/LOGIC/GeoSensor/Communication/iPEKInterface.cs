@@ -53,7 +53,8 @@ internal class iPEKInterface : DeviceInterface
             if (double.IsNaN(startAngle))
             {
                 clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.ERR, CLASS_NAME, nameof(StartMeasurement), "XY angle for start direction could not be calculated.");
-                // Returns false but leaves error empty, so the caller gets no message text.
+                // Returns false with the setup failure message for the caller.
+                error = _devSetupFailedMsg;
                 return false;
             }
 
