@@ -184,7 +184,12 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor
         /// </summary>
         private void OnUpdate(object sender, EventArgs e)
         {
-            _updateTimer.Enabled = false;
+            var timer = _updateTimer;
+            if (timer == null)
+            {
+                return;
+            }
+            timer.Enabled = false;
             try
             {
                 lock (_deviceLock)
@@ -196,7 +201,14 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor
             {
                 _logger.Exception(exception, "Distance update failed");
             }
-            _updateTimer.Enabled = true;
+            try
+            {
+                if (_updateTimer == timer)
+                {
+                    timer.Enabled = true;
+                }
+            }
+            catch (ObjectDisposedException) { }
         }
 
         public bool TryUpdateCoordinates(ref double currentDistance, out Point3D currentPoint)
