@@ -40,10 +40,11 @@ public static class ControlExtensions
         }
         else
         {
+            if (control.IsDisposed)
+                return;
             //Stay safe
             actionsToBePerformedWhenHandleIsCreated.TryAdd(control, new ConcurrentBag<Action>());
-            // Queued actions are never removed, so each HandleCreated event replays every one of
-            // them again.
+            // Queued actions are removed when HandleCreated fires, so each one is replayed once.
             actionsToBePerformedWhenHandleIsCreated[control].Add(() => OnCanExecuteChanged(control, commands));
             
             return;
@@ -59,6 +60,7 @@ public static class ControlExtensions
     {
         //HandleCreated event is lazy invoked, this code ensures dependencies are always initialized
         control.HandleCreated += Control_HandleCreated;
+        control.Disposed += Control_Disposed;
         
         commands.ForEach((ICommand command) => command.CanExecuteChanged += (s, e) => OnCanExecuteChanged(control, commands));
         // Sets the initial Enabled state without waiting for a CanExecuteChanged event.
@@ -66,9 +68,8 @@ public static class ControlExtensions
 
         if (control is RadioButton rb)
         {
-            // Fires on both checking and unchecking, so the commands run twice when the selection
-            // moves.
-            rb.CheckedChanged += (s, e) => commands.ForEach((ICommand command) => command.Execute(null));   
+            // Fires on both checking and unchecking, so the commands run only for the checked button.
+            rb.CheckedChanged += (s, e) => { if (rb.Checked) commands.ForEach((ICommand command) => command.Execute(null)); };   
         }
         else
         {
@@ -79,19 +80,25 @@ public static class ControlExtensions
     private static void Control_HandleCreated(object? sender, EventArgs e)
     {
         // Cast fails for a sender that is not a Control.
-        if (actionsToBePerformedWhenHandleIsCreated.ContainsKey((Control)sender!))
+        if (actionsToBePerformedWhenHandleIsCreated.TryRemove((Control)sender!, out var actions))
         {
-            foreach (Action action in actionsToBePerformedWhenHandleIsCreated[(Control)sender!])
+            foreach (Action action in actions)
             {
                 action();
             }
         }
     }
     
+    private static void Control_Disposed(object? sender, EventArgs e)
+    {
+        actionsToBePerformedWhenHandleIsCreated.TryRemove((Control)sender!, out _);
+    }
+
     public static void Bind(this Label label, INotifyPropertyChanged notifier, string textPropertyName)
     {
         //HandleCreated event is lazy invoked, this code ensures dependencies are always initialized
         label.HandleCreated += Control_HandleCreated;
+        label.Disposed += Control_Disposed;
         notifier.PropertyChanged += new PropertyChangedEventHandler((s, e) =>
         {
             if (e.PropertyName == textPropertyName)
@@ -111,14 +118,15 @@ public static class ControlExtensions
         }
         else
         {
+            if (label.IsDisposed)
+                return;
             //Stay safe
             actionsToBePerformedWhenHandleIsCreated.TryAdd(label, new ConcurrentBag<Action>());
             actionsToBePerformedWhenHandleIsCreated[label].Add(() => UpdateLabel(label, notifier, textPropertyName));
             
             return;
         }
-        // Throws when the property is missing or null, because ToString is called on a null
-        // result.
-        label.Text = (notifier.GetType().GetProperty(textPropertyName)?.GetValue(notifier)).ToString();   
+        // Shows an empty text when the property is missing or null.
+        label.Text = (notifier.GetType().GetProperty(textPropertyName)?.GetValue(notifier))?.ToString() ?? string.Empty;   
     }
 }
