@@ -140,7 +140,7 @@ namespace ValvaRia.Measurement3D.LoggingDecorators
         public void SetNodeSize( Guid nodeId, decimal? size, bool convert )
         {
             logger.Debug( $"SetNodeSize called. nodeId={nodeId}, size={size}, covert={convert}" );
-            databaseHandler.SetNodeSize( nodeId, size, convert: false );
+            databaseHandler.SetNodeSize( nodeId, size, convert );
         }
 
         public Observation[] GetObservationsWithLateralAttached( Guid lateralId )
