@@ -48,6 +48,7 @@ namespace ValvaRia.Measurement3D.UI
         {
             get { return viewModel; }
             set {
+                if (viewModel != null) viewModel.PropertyChanged -= ViewModel_PropertyChanged;
                 viewModel = value;
                 // Every assignment subscribes to the new view model's events and applies its
                 // EnableAngleZ visibility.
@@ -98,7 +99,7 @@ namespace ValvaRia.Measurement3D.UI
         private void InitializeTranslation()
         {
             lblAngle.Text = Translation.Txt(CLASS_NAME, "lblAngle", "Angle");
-            lblAngleZ.Text = Translation.Txt(CLASS_NAME,"lblAngle","Z angle");
+            lblAngleZ.Text = Translation.Txt(CLASS_NAME,"lblAngleZ","Z angle");
             lblRelativeAngles.Text = Translation.Txt(CLASS_NAME, "lblRelativeAngles", "Relative Angle");
         }
 
@@ -106,6 +107,7 @@ namespace ValvaRia.Measurement3D.UI
 
         private void InitializeViewModel()
         {
+            HandleCreated -= DirectionClock_HandleCreated;
             HandleCreated += DirectionClock_HandleCreated;
             viewModel.PropertyChanged += ViewModel_PropertyChanged;
             this.btnGetInclination.Bind(viewModel.getInclinationCommand);
@@ -237,6 +239,7 @@ namespace ValvaRia.Measurement3D.UI
             // measured clockwise from 12 o'clock: a point straight right of the center gives
             // acos(0) = 90, and a point straight left gives 360 - 90 = 270.
             var newPos = new Point(mousePos.X - _center.X, -1 * (mousePos.Y - _center.Y));
+            if (newPos.X == 0 && newPos.Y == 0) return 0;
 
             var calculatedAngle = (int)(Math.Acos(newPos.Y / DistanceToCenter(mousePos)) * 180 / Math.PI);
             if (newPos.X < 0)
@@ -339,19 +342,21 @@ namespace ValvaRia.Measurement3D.UI
 
                 var smallerArrowWidth = (int)(_directionArrow.Width * reductionFactor);
 
-                var directionBitmap = new Bitmap(arrowSquareSize, arrowSquareSize);
-                using (Graphics graph = Graphics.FromImage(directionBitmap))
+                using (var directionBitmap = new Bitmap(arrowSquareSize, arrowSquareSize))
                 {
-                    // Translating to the square's middle, rotating, then translating back makes
-                    // the arrow turn about the dial center, not the bitmap corner.
-                    graph.TranslateTransform(arrowSquareSize / 2, arrowSquareSize / 2);
-                    graph.RotateTransform((float)viewModel.Angle);
-                    graph.TranslateTransform(-arrowSquareSize / 2, -arrowSquareSize / 2);
-                    graph.DrawImage(_directionArrow, new Rectangle(arrowSquareSize / 2 - (smallerArrowWidth / 2), 0,
-                        smallerArrowWidth, arrowSquareSize));
-                }
+                    using (Graphics graph = Graphics.FromImage(directionBitmap))
+                    {
+                        // Translating to the square's middle, rotating, then translating back makes
+                        // the arrow turn about the dial center, not the bitmap corner.
+                        graph.TranslateTransform(arrowSquareSize / 2, arrowSquareSize / 2);
+                        graph.RotateTransform((float)viewModel.Angle);
+                        graph.TranslateTransform(-arrowSquareSize / 2, -arrowSquareSize / 2);
+                        graph.DrawImage(_directionArrow, new Rectangle(arrowSquareSize / 2 - (smallerArrowWidth / 2), 0,
+                            smallerArrowWidth, arrowSquareSize));
+                    }
 
-                e.Graphics.DrawImage(directionBitmap, new Point(0, 0));
+                    e.Graphics.DrawImage(directionBitmap, new Point(0, 0));
+                }
             }
             catch (Exception ex)
             {
@@ -379,6 +384,10 @@ namespace ValvaRia.Measurement3D.UI
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && viewModel != null)
+            {
+                viewModel.PropertyChanged -= ViewModel_PropertyChanged;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
