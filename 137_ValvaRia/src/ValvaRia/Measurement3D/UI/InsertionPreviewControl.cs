@@ -26,29 +26,42 @@ namespace ValvaRia.Measurement3D.UI
                 // Assigning ViewModel subscribes at once. No current values are pushed to the
                 // controls, so the controls update only when a PropertyChanged event is raised
                 // afterwards.
+                if (viewModel != null)
+                {
+                    viewModel.PropertyChanged -= ViewModel_PropertyChanged;
+                }
                 viewModel = value;
                 InitializeViewModel();
             }
         }
 
-        private ConcurrentBag<Action> actionsToBePerformedWhenHandleIsCreated = new ConcurrentBag<Action>();
+        private ConcurrentQueue<Action> actionsToBePerformedWhenHandleIsCreated = new ConcurrentQueue<Action>();
 
         public InsertionPreviewControl()
         {
             InitializeComponent();
             HandleCreated += DirectionClock_HandleCreated;
+            Disposed += InsertionPreviewControl_Disposed;
             InitializeTranslations();
+        }
+
+        private void InsertionPreviewControl_Disposed(object sender, EventArgs e)
+        {
+            if (viewModel != null)
+            {
+                viewModel.PropertyChanged -= ViewModel_PropertyChanged;
+            }
         }
 
         private void DirectionClock_HandleCreated(object sender, EventArgs e)
         {
-            // Runs once, when the handle is first created. The bag is set to null afterwards, and
-            // a later change that arrives while IsHandleCreated is false would then fail on Add.
-            foreach (var action in actionsToBePerformedWhenHandleIsCreated)
+            // Runs each time the handle is created. Each queued change is taken off the queue as
+            // it runs, so a later change that arrives while IsHandleCreated is false is queued again.
+            Action action;
+            while (actionsToBePerformedWhenHandleIsCreated.TryDequeue(out action))
             {
                 action();
             }
-            actionsToBePerformedWhenHandleIsCreated = null;
         }
 
         /// <summary>
@@ -80,8 +93,8 @@ namespace ValvaRia.Measurement3D.UI
         }
 
         /// <summary>
-        /// This subscribes without unsubscribing from a previous view model. Assigning ViewModel
-        /// again adds another subscription.
+        /// This subscribes without unsubscribing from a previous view model. The ViewModel setter
+        /// removes the previous subscription first.
         /// </summary>
         public void InitializeViewModel()
         {
@@ -106,9 +119,9 @@ namespace ValvaRia.Measurement3D.UI
             else
             {
                 // Queued calls keep the original event args, so every change raised before the
-                // handle exists is replayed in the order the bag yields it, not only the latest
+                // handle exists is replayed in the order it was raised, not only the latest
                 // one.
-                actionsToBePerformedWhenHandleIsCreated.Add(() => ViewModel_PropertyChanged(sender, e));
+                actionsToBePerformedWhenHandleIsCreated.Enqueue(() => ViewModel_PropertyChanged(sender, e));
                 return;
             }
 
@@ -143,8 +156,7 @@ namespace ValvaRia.Measurement3D.UI
                     break;
                 case nameof(viewModel.IsForward):
                     UpdatePreviewImage();
-                    // IsForward is nullable. When it is null neither button is set, and a previous
-                    // selection stays checked.
+                    // IsForward is nullable. When it is null both buttons are cleared.
                     if (viewModel.IsForward == true)
                     {
                         forwardRadioButton.Checked = true;
@@ -153,10 +165,15 @@ namespace ValvaRia.Measurement3D.UI
                     {
                         backwardRadioButton.Checked = true;
                     }
+                    else
+                    {
+                        forwardRadioButton.Checked = false;
+                        backwardRadioButton.Checked = false;
+                    }
                     break;
                 case nameof(viewModel.IsInsertedAtDownstreamNode):
                     UpdatePreviewImage();
-                    // As with IsForward, a null value leaves the current selection on screen.
+                    // A null value leaves the current selection on screen.
                     if (viewModel.IsInsertedAtDownstreamNode == true)
                     {
                         downstreamRadioButton.Checked = true;
