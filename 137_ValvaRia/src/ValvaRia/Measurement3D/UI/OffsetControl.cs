@@ -32,7 +32,7 @@ namespace ValvaRia.Measurement3D.UI
 			}
 		}
 
-		private ConcurrentBag<Action> actionsToBePerformedWhenHandleIsCreated = new ConcurrentBag<Action>();
+		private ConcurrentQueue<Action> actionsToBePerformedWhenHandleIsCreated = new ConcurrentQueue<Action>();
 
 		public OffsetControl()
 		{
@@ -68,16 +68,16 @@ namespace ValvaRia.Measurement3D.UI
 		}
 
 		/// <summary>
-		/// Replays property changes that arrived before the handle existed. ConcurrentBag keeps no
-		/// order, so queued changes can replay in any order.
+		/// Replays property changes that arrived before the handle existed. ConcurrentQueue keeps
+		/// arrival order, so queued changes replay in the order they were raised.
 		/// </summary>
 		void OffsetControl_HandleCreated(object sender, EventArgs e)
 		{
-			foreach (var action in actionsToBePerformedWhenHandleIsCreated)
+			Action action;
+			while (actionsToBePerformedWhenHandleIsCreated.TryDequeue(out action))
 			{
 				action.Invoke();
 			}
-			actionsToBePerformedWhenHandleIsCreated = null;
 		}
 
 		private void ViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -98,7 +98,7 @@ namespace ValvaRia.Measurement3D.UI
 			}
 			else
 			{
-				actionsToBePerformedWhenHandleIsCreated.Add(() =>
+				actionsToBePerformedWhenHandleIsCreated.Enqueue(() =>
 					{
 						ViewModel_PropertyChanged(sender, e);
 					});
