@@ -65,6 +65,7 @@ namespace ValvaRia.Measurement3D.UI
 
         public static string CLASS_NAME = "ValvaRia.Measurement3D.UI.UpdateZLevelOfEndNodeControl";
         private ConcurrentBag<Action> actionsToBePerformedWhenHandleIsCreated = new ConcurrentBag<Action>();
+        private readonly object handleCreatedActionsLock = new object();
 
         private string coverZTooltip = "";
         private string chamberZTooltip = "";
@@ -96,15 +97,26 @@ namespace ValvaRia.Measurement3D.UI
 
         private void UpdateZLevelOfEndNodeControl_HandleCreated( object sender, EventArgs e )
         {
-            foreach( var action in actionsToBePerformedWhenHandleIsCreated )
+            ConcurrentBag<Action> actions;
+            lock( handleCreatedActionsLock )
+            {
+                actions = actionsToBePerformedWhenHandleIsCreated;
+                actionsToBePerformedWhenHandleIsCreated = null;
+            }
+
+            if( actions == null )
+            {
+                return;
+            }
+
+            foreach( var action in actions )
             {
                 action();
             }
 
             // Queued actions run only once, on the first handle creation. After that the bag is
-            // null, so the null-conditional Add in ViewModel_PropertyChanged quietly drops
-            // anything queued later.
-            actionsToBePerformedWhenHandleIsCreated = null;
+            // null, so ViewModel_PropertyChanged quietly drops anything that arrives while no
+            // handle exists.
         }
 
         /// <summary>
@@ -223,6 +235,7 @@ namespace ValvaRia.Measurement3D.UI
 
             // Only the before panel is invalidated here. The after panel depends on the positions
             // stored by the before paint and is invalidated from there.
+            this.hasFirstBeforePaintOccurred = false;
             panelPicturesBefore.Invalidate();
 
             panelPicturesAfter.Paint -= PanelPicturesAfter_Paint;
@@ -257,7 +270,7 @@ namespace ValvaRia.Measurement3D.UI
                 this.beforeCameraX = cameraBounds.X;
                 this.beforeCameraY = position.cameraY;
 
-                // The first before paint triggers one after repaint. Without it, the after sketch
+                // The first before paint after a refresh triggers one after repaint. Without it, the after sketch
                 // could have been painted with the zeroed base positions.
                 if( !this.hasFirstBeforePaintOccurred )
                 {
@@ -702,7 +715,21 @@ namespace ValvaRia.Measurement3D.UI
             }
             else
             {
-                actionsToBePerformedWhenHandleIsCreated?.Add( () => ViewModel_PropertyChanged( sender, e ) );
+                lock( handleCreatedActionsLock )
+                {
+                    if( actionsToBePerformedWhenHandleIsCreated != null )
+                    {
+                        actionsToBePerformedWhenHandleIsCreated.Add( () => ViewModel_PropertyChanged( sender, e ) );
+                        return;
+                    }
+                }
+
+                // The handle was created meanwhile and the queue was already taken.
+                if( this.IsHandleCreated )
+                {
+                    ViewModel_PropertyChanged( sender, e );
+                }
+
                 return;
             }
 
