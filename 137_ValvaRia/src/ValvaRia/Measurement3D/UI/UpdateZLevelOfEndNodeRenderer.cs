@@ -46,9 +46,9 @@ namespace ValvaRia.Measurement3D.UI
 		{
 			// Without the background resource this returns 0, so the node is drawn with zero
 			// height and DrawOverlayTexts skips the node labels.
-			if (Properties.Resources.Layer_1_Background != null)
+			using (Bitmap backgroundImage = Properties.Resources.Layer_1_Background)
+			if (backgroundImage != null)
 			{
-				Bitmap backgroundImage = Properties.Resources.Layer_1_Background;
 				// Scales the height to keep the image's aspect ratio. For example, an 800x600
 				// image drawn 400 wide is 300 high.
 				var backgroundHeight = (int)Math.Round(backgroundImage.Height * ((double)backgroundWidth / backgroundImage.Width));
@@ -74,9 +74,8 @@ namespace ValvaRia.Measurement3D.UI
 
 			if (!isConnectorNode)
 			{
-				if (drawLargeManhole && Properties.Resources.Layer_2b_Large_Manhole != null)
+				if (drawLargeManhole && (nodeImage = Properties.Resources.Layer_2b_Large_Manhole) != null)
 				{
-					nodeImage = Properties.Resources.Layer_2b_Large_Manhole;
 					// The large manhole takes 81% of the background height and the small one 60%,
 					// with width kept in proportion. For example, a height of 300 gives 243, and a
 					// 100x200 image becomes 122 wide, since Math.Round takes 121.5 to even.
@@ -85,9 +84,8 @@ namespace ValvaRia.Measurement3D.UI
 					nodeX = backgroundWidth / 2 - nodeWidth / 2 + shiftX;
 					nodeY = 15;
 				}
-				else if (Properties.Resources.Layer_2a_Small_Manhole != null)
+				else if ((nodeImage = Properties.Resources.Layer_2a_Small_Manhole) != null)
 				{
-					nodeImage = Properties.Resources.Layer_2a_Small_Manhole;
 					nodeHeight = (int)(backgroundHeight * 0.6);
 					nodeWidth = (int)Math.Round(nodeImage.Width * ((double)nodeHeight / nodeImage.Height));
 					nodeX = backgroundWidth / 2 - nodeWidth / 2 + shiftX;
@@ -98,13 +96,16 @@ namespace ValvaRia.Measurement3D.UI
 			{
 				if (isConnectorNode)
 				{
-					if (Properties.Resources.Layer_2c_Connector_Node != null)
+					if ((nodeImage = Properties.Resources.Layer_2c_Connector_Node) != null)
 					{
-						nodeImage = Properties.Resources.Layer_2c_Connector_Node;
 						// The connector scales with the background's width scale times 1.1, not
 						// with its height. For example, a 1000 px background drawn 500 wide gives
 						// 0.55, so a 200 px connector becomes 110.
-						double connectorScale = ((double)backgroundWidth / Properties.Resources.Layer_1_Background.Width) * 1.1;
+						double connectorScale;
+						using (Bitmap backgroundImage = Properties.Resources.Layer_1_Background)
+						{
+							connectorScale = ((double)backgroundWidth / backgroundImage.Width) * 1.1;
+						}
 						nodeWidth = (int)Math.Round(nodeImage.Width * connectorScale);
 						nodeHeight = (int)Math.Round(nodeImage.Height * connectorScale);
 						nodeX = backgroundWidth / 2 - nodeWidth / 2 + 10;
@@ -116,6 +117,7 @@ namespace ValvaRia.Measurement3D.UI
 			if (nodeImage != null)
 			{
 				g.DrawImage(nodeImage, nodeX, nodeY, nodeWidth, nodeHeight);
+				nodeImage.Dispose();
 			}
 
 			// If no image was drawn, this returns a zero-size rectangle at 0,0.
@@ -132,9 +134,9 @@ namespace ValvaRia.Measurement3D.UI
 			// Centres the background in the panel; the pipe is drawn 8 px left of that edge.
 			int backgroundX = (panelWidth - backgroundWidth) / 2;
 
-			if (Properties.Resources.Layer_3_Pipe != null)
+			using (Bitmap pipeImage = Properties.Resources.Layer_3_Pipe)
+			if (pipeImage != null)
 			{
-				Bitmap pipeImage = Properties.Resources.Layer_3_Pipe;
 				// The pipe and the camera both take 41% of the background width, so they line up
 				// in scale.
 				pipeWidth = (int)(backgroundWidth * 0.41);
@@ -157,9 +159,9 @@ namespace ValvaRia.Measurement3D.UI
 			int camWidth = 0;
 			int camHeight = 0;
 
-			if (Properties.Resources.Layer_4_Camera != null)
+			using (Bitmap camImage = Properties.Resources.Layer_4_Camera)
+			if (camImage != null)
 			{
-				Bitmap camImage = Properties.Resources.Layer_4_Camera;
 				camWidth = (int)(backgroundWidth * 0.41);
 				camHeight = (int)Math.Round(camImage.Height * ((double)camWidth / camImage.Width));
 				g.DrawImage(camImage, 2, cameraY, camWidth, camHeight);
