@@ -39,6 +39,7 @@ namespace ValvaRia.Measurement3D.UI
         Logger _logger = Logger.Get<ValidationResultPanel>(VXComponent.Measurement3D);
 
         ConcurrentBag<Action> actionsToBePerformedWhenHandleIsCreated = new ConcurrentBag<Action>();
+        readonly object handleCreationLock = new object();
 
         public ValidationResultPanel()
         {
@@ -61,14 +62,16 @@ namespace ValvaRia.Measurement3D.UI
 
         void ValidationResultPanel_HandleCreated(object sender, EventArgs e)
         {
-            foreach (Action action in actionsToBePerformedWhenHandleIsCreated)
+            lock (handleCreationLock)
             {
-                action();
-            }
+                foreach (Action action in actionsToBePerformedWhenHandleIsCreated)
+                {
+                    action();
+                }
 
-            // Nulling the bag marks the handle as created. A parked call must not be added after
-            // this point.
-            actionsToBePerformedWhenHandleIsCreated = null;
+                // Emptying the bag lets a later handle recreation park a new call.
+                actionsToBePerformedWhenHandleIsCreated = new ConcurrentBag<Action>();
+            }
         }
 
         void OpenValidationResultButton_Click(object sender, EventArgs e)
@@ -106,10 +109,18 @@ namespace ValvaRia.Measurement3D.UI
                 {
                     // At most one replay is queued. Later early calls fall through to the checks
                     // below on the current thread.
-                    if (!actionsToBePerformedWhenHandleIsCreated.Any())
+                    lock (handleCreationLock)
                     {
-                        actionsToBePerformedWhenHandleIsCreated.Add(new Action(() => { ViewModel_PropertyChanged(sender, e); }));
-                        return;
+                        if (this.IsHandleCreated)
+                        {
+                            this.BeginInvoke(new Action(() => { ViewModel_PropertyChanged(sender, e); }));
+                            return;
+                        }
+                        if (!actionsToBePerformedWhenHandleIsCreated.Any())
+                        {
+                            actionsToBePerformedWhenHandleIsCreated.Add(new Action(() => { ViewModel_PropertyChanged(sender, e); }));
+                            return;
+                        }
                     }
                 }
             }
