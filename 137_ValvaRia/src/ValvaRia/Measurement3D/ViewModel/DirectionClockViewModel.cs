@@ -100,7 +100,7 @@ namespace ValvaRia.Measurement3D.ViewModel
             {
                 geoSensorWrapper.GetSensorOrientation(out var angle, out var zAngle);
                 Angle = angle;
-                direction.AngleZ = zAngle;
+                ZAngle = zAngle;
             }
             else if (IsInsertedAtDownstreamNode != null && parentViewModel.Section != null)
             {
