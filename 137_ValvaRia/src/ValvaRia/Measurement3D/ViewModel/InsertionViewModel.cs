@@ -113,6 +113,7 @@ namespace ValvaRia.Measurement3D.ViewModel
             {
                 insertionModel.IsFromDownStreamNode = value;
                 OnPropertyChanged(nameof(IsInsertedAtDownstreamNode));
+                OnPropertyChanged(nameof(IsInsertedToLateralFromConNode));
             }
         }
 
