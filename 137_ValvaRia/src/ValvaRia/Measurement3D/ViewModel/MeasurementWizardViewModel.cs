@@ -503,15 +503,19 @@ namespace ValvaRia.Measurement3D.ViewModel
                 foreach (var item in p)
                 {
                     var d = item;
-                    geoSensorWrapper.TryUpdateCoordinates(ref d, out var pos);
-                    measurement3D.Update(d, pos);
+                    if (geoSensorWrapper.TryUpdateCoordinates(ref d, out var pos))
+                    {
+                        measurement3D.Update(d, pos);
+                    }
 
                 }
                 // The current distance is applied last, so the measurement ends at the live
                 // position before it is saved.
                 var distance = CurrentDistance;
-                geoSensorWrapper.TryUpdateCoordinates(ref distance, out var position);
-                measurement3D.Update(distance, position);
+                if (geoSensorWrapper.TryUpdateCoordinates(ref distance, out var position))
+                {
+                    measurement3D.Update(distance, position);
+                }
                 dbHandler.SaveMeasurement(null, measurement3D.PK, measurement3D.GetCurrentMeasurementPoints().Values, false);
             }
         }
@@ -631,8 +635,9 @@ namespace ValvaRia.Measurement3D.ViewModel
             {
                 updateZLevelOfEndViewModel = new UpdateZLevelOfEndNodeViewModel(this, dbHandler, gisDataProvider);
             }
-            // The handler is attached on every call, so repeated calls add duplicate subscriptions
-            // to the same view model.
+            // The handler is detached before it is attached, so repeated calls keep a single
+            // subscription on the same view model.
+            updateZLevelOfEndViewModel.PropertyChanged -= UpdateZLevelOfEndViewModel_PropertyChanged;
             updateZLevelOfEndViewModel.PropertyChanged += UpdateZLevelOfEndViewModel_PropertyChanged;
             return updateZLevelOfEndViewModel;
         }
