@@ -126,6 +126,7 @@ namespace ValvaRia.Measurement3D.ViewModel
                 GenerateNodeName();
                 OnPropertyChanged(nameof(EndNodeKey));
                 OnPropertyChanged(nameof(SelectedNodeType));
+                OnPropertyChanged(nameof(ConnectionTypeSelectionVisible));
 
             }
         }
