@@ -55,14 +55,22 @@ namespace ValvaRia.Measurement3D.ViewModel
             viewModel.IsMeasurementInProgress = true;
             // IsFromDownStreamNode must have a value, because .Value throws otherwise. The last
             // argument is its negation.
-            StartNewMeasurement(viewModel.Inspection.PK,
-                           viewModel.InsertionModel.IsForward ?? true,
-                           viewModel.Section.Key,
-                           viewModel.UpstreamNode.Key,
-                           viewModel.DownstreamNode.Key,
-                           !viewModel.InsertionModel.IsFromDownStreamNode.Value);
+            try
+            {
+                StartNewMeasurement(viewModel.Inspection.PK,
+                               viewModel.InsertionModel.IsForward ?? true,
+                               viewModel.Section.Key,
+                               viewModel.UpstreamNode.Key,
+                               viewModel.DownstreamNode.Key,
+                               !viewModel.InsertionModel.IsFromDownStreamNode.Value);
 
-            messageHandler.Start3DMeasurement();
+                messageHandler.Start3DMeasurement();
+            }
+            catch
+            {
+                viewModel.IsMeasurementInProgress = false;
+                throw;
+            }
             viewModel.MeasurementStatus = "Measurement is in progress. Move the device through the pipe or press Stop to finish the measurement.";
         }
 
@@ -113,7 +121,12 @@ namespace ValvaRia.Measurement3D.ViewModel
                 startPipeDirection.Normalize();
             }                
 
-            gisDataProvider.TryGetSectionStartingPoint(viewModel.Section.PK, isDeviceInsertedInUpstreamNode ^ viewModel.InsertionModel.IsForward.Value ? viewModel.Section.DownstreamNodeFK.Value : viewModel.Section.UpstreamNodeFK.Value, viewModel.InsertionModel.IsForward.Value, viewModel.CurrentDistance, out Point3D startPosition);
+            if (!gisDataProvider.TryGetSectionStartingPoint(viewModel.Section.PK, isDeviceInsertedInUpstreamNode ^ viewModel.InsertionModel.IsForward.Value ? viewModel.Section.DownstreamNodeFK.Value : viewModel.Section.UpstreamNodeFK.Value, viewModel.InsertionModel.IsForward.Value, viewModel.CurrentDistance, out Point3D startPosition) && startPosition == new Point3D(0, 0, 0))
+            {
+                // A failed lookup that still gives the node's chamber (a lateral without its RAP) starts
+                // there; only a lookup that found no point at all stops the start.
+                throw new InvalidOperationException("The starting point of the section could not be determined.");
+            }
 
             // Connector start nodes keep the section point. Other nodes are moved along the pipe
             // by the offset, and against it for backward runs.
