@@ -265,6 +265,7 @@ namespace ValvaRia.Measurement3D.ViewModel
             UpdateAdjustPipeDepthModel();
             //Update the Cover and Height Level after adjustment
             OnPropertyChanged(nameof(CoverZAfterAdjustment));
+            OnPropertyChanged(nameof(ChamberZAfterAdjustment));
         }
 
         private void SetNearestAndFarthestNodes()
