@@ -74,13 +74,13 @@ namespace TORLATIX.ValvaRia.Reporting
       String[] projectParticipantsFromYellow = new String[] { "PMR", "CLR", "CRR" };
       PARTICIPANT[] participants;
 
-      // participants is declared outside the loop, so a role with no JOBPX row reuses the
-      // participants found for the previous role. Only the first role is sure to start from the
-      // empty array.
+      // participants is declared outside the loop and reset to the empty array for each role, so
+      // a role with no JOBPX row gets no participants.
       participants = new PARTICIPANT[0];
 
       foreach (string participant in projectParticipantsFromYellow)
       {
+        participants = new PARTICIPANT[0];
         DataTable tblPartDynamic = new DataTable();
         DataTable tblDynamic = new DataTable();
 
@@ -120,13 +120,16 @@ namespace TORLATIX.ValvaRia.Reporting
           firstJob = m_generalPrintSettings.CommonUserDatabase.Entity.JOB.FirstOrDefault();
         }
 
-        // With no job at all this block is skipped, so the manager, client and contractor tables
-        // keep their earlier value and can be null when they are added to the data set below.
+        // With no job at all no JOBPX rows are read, so the manager, client and contractor tables
+        // are built empty.
+        JOBPX[] jobpx = new JOBPX[0];
         if (firstJob != null)
         {
           // Only the first job in the database is used, not a job filtered by project. Rows with
           // OBNOVA_FLAG 4 are excluded, and the participant role is matched through WIN_JPX_PK.
-          JOBPX[] jobpx = m_generalPrintSettings.CommonUserDatabase.JOBPXS("JPX_Job_REF = " + firstJob.JOB_PK + " AND WIN_JPX_PK = '" + participantTitle + "' AND OBNOVA_FLAG <> 4 ", "", 0, 1);
+          jobpx = m_generalPrintSettings.CommonUserDatabase.JOBPXS("JPX_Job_REF = " + firstJob.JOB_PK + " AND WIN_JPX_PK = '" + participantTitle + "' AND OBNOVA_FLAG <> 4 ", "", 0, 1);
+        }
+        {
           if (jobpx.Length > 0)
           {
             JOBPX currentJobPx = jobpx[0];
@@ -479,6 +482,7 @@ namespace TORLATIX.ValvaRia.Reporting
           }
           catch (ListLabelException)
           {
+            return false;
           }
           finally
           {
