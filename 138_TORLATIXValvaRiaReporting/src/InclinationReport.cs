@@ -190,6 +190,7 @@ namespace TORLATIX.ValvaRia.Reporting
                 }
                 else // something was missing fill with empty strings
                 {
+                    contactTypeList = new DataTable();
                     for (int j = 0; j < contactTypeList.Columns.Count; j++)
                     {
                         m_LL.Variables.Add(visualName + "." + contactTypeList.Columns[j].ColumnName, "");
