@@ -100,9 +100,9 @@ namespace TORLATIX.ValvaRia.Reporting
             m_tblObservationsJ.Columns.Add(col);
             for (int i = 0; i < m_tblObservationsJ.Rows.Count; i++)
             {
-                // OMM_OBS_FK must hold a parseable Guid for every observation row, or the Guid
+                // OBS_PK must hold a parseable Guid for every observation row, or the Guid
                 // constructor throws FormatException and aborts the whole report.
-                Guid obsGuid = new Guid(m_tblObservationsJ.Rows[i]["OMM_OBS_FK"].ToString());
+                Guid obsGuid = new Guid(m_tblObservationsJ.Rows[i]["OBS_PK"].ToString());
                 // The empty array is replaced right away by the query result. The Length check
                 // below assumes SECOBSMMS returns an array and not null.
                 EF.SECOBSMM[] mList = new EF.SECOBSMM[] { };
@@ -151,7 +151,7 @@ namespace TORLATIX.ValvaRia.Reporting
             m_tblObservationsM.Columns.Add(col);
             for (int i = 0; i < m_tblObservationsM.Rows.Count; i++)
             {
-                Guid obsGuid = new Guid(m_tblObservationsM.Rows[i]["OMM_OBS_FK"].ToString());
+                Guid obsGuid = new Guid(m_tblObservationsM.Rows[i]["OBS_PK"].ToString());
                 EF.SECOBSMM[] mList = new EF.SECOBSMM[] { };
 
                 mList = GeneralPrintSettings.CommonUserDatabase.SECOBSMMS("OMM_OBS_FK = '" + obsGuid + "' AND OMM_Type = 0", "");
@@ -193,7 +193,7 @@ namespace TORLATIX.ValvaRia.Reporting
             m_tblObservationsL.Columns.Add(col);
             for (int i = 0; i < m_tblObservationsL.Rows.Count; i++)
             {
-                Guid obsGuid = new Guid(m_tblObservationsL.Rows[i]["OMM_OBS_FK"].ToString());
+                Guid obsGuid = new Guid(m_tblObservationsL.Rows[i]["OBS_PK"].ToString());
                 EF.SECOBSMM[] mList = new EF.SECOBSMM[] { };
 
                 mList = GeneralPrintSettings.CommonUserDatabase.SECOBSMMS("OMM_OBS_FK = '" + obsGuid + "' AND OMM_Type = 0", "");
@@ -234,7 +234,7 @@ namespace TORLATIX.ValvaRia.Reporting
             m_tblObservationsALL.Columns.Add(col);
             for (int i = 0; i < m_tblObservationsALL.Rows.Count; i++)
             {
-                Guid obsGuid = new Guid(m_tblObservationsALL.Rows[i]["OMM_OBS_FK"].ToString());
+                Guid obsGuid = new Guid(m_tblObservationsALL.Rows[i]["OBS_PK"].ToString());
                 EF.SECOBSMM[] mList = new EF.SECOBSMM[] { };
 
                 mList = GeneralPrintSettings.CommonUserDatabase.SECOBSMMS("OMM_OBS_FK = '" + obsGuid + "' AND OMM_Type = 0", "");
