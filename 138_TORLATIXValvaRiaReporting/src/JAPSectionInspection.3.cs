@@ -64,18 +64,18 @@ namespace TORLATIX.ValvaRia.Reporting
                     _dist = new decimal(0);
 
                     _dist = Convert.ToDecimal(m_tblObservationsJ.Rows[i]["OJ_Distance"]) - Convert.ToDecimal(m_tblObservationsJ.Rows[i - 1]["OJ_Distance"]);
-                    if (_dist < _minDist)
+                    if (_dist > 0 && _dist < _minDist)
                     {
                         _minDist = _dist;
                     }
                 }
             }
 
-            // The M table is checked after J and may replace its result. Here only positive gaps
+            // The M table is checked after J and may only lower its result. Only positive gaps
             // count, so repeated distances are ignored.
             if (m_tblObservationsM.Rows.Count == 1)       //only one row within table
             {
-                _minDist = Convert.ToDecimal(m_tblObservationsM.Rows[0]["OJ_Distance"]);
+                _minDist = Math.Min(_minDist, Convert.ToDecimal(m_tblObservationsM.Rows[0]["OJ_Distance"]));
             }
             else
             {
@@ -91,10 +91,10 @@ namespace TORLATIX.ValvaRia.Reporting
                 }
             }
 
-            // The L table is checked last and may replace what J and M produced.
+            // The L table is checked last and may only lower what J and M produced.
             if (m_tblObservationsL.Rows.Count == 1)       //only one row within table
             {
-                _minDist = Convert.ToDecimal(m_tblObservationsL.Rows[0]["OJ_Distance"].ToString());
+                _minDist = Math.Min(_minDist, Convert.ToDecimal(m_tblObservationsL.Rows[0]["OJ_Distance"].ToString()));
             }
             else
             {
@@ -103,7 +103,7 @@ namespace TORLATIX.ValvaRia.Reporting
                     _dist = new decimal(0);
 
                     _dist = Convert.ToDecimal(m_tblObservationsL.Rows[i]["OJ_Distance"].ToString()) - Convert.ToDecimal(m_tblObservationsL.Rows[i - 1]["OJ_Distance"].ToString());
-                    if (_dist < _minDist)
+                    if (_dist > 0 && _dist < _minDist)
                     {
                         _minDist = _dist;
                     }
@@ -212,7 +212,7 @@ namespace TORLATIX.ValvaRia.Reporting
 
                     // Each picture copies the distance, text and MPEG counter of its observation,
                     // so a picture can be printed without looking up its parent.
-                    _obsReportPicture.ObsDistance = Convert.ToDecimal(tblObs.Rows[i]["OJ_Distance"]);
+                    _obsReportPicture.ObsDistance = _newObservation.Distance;
                     _obsReportPicture.ObsText = tblObs.Rows[i]["OJ_Observation"].ToString();
                     _obsReportPicture.ObsTimecode = tblObs.Rows[i]["OJ_MPEG_Counter"].ToString();
 
