@@ -85,6 +85,7 @@ namespace TORLATIX.ValvaRia.Reporting
                         o.Position.Set((int)((start + (i - pageIdx * noOfReconstructedObservationOnPage) * chWidth) * 1000), (int)((m_topOfObsH + 3 + 3 + 17) * 1000), (int)(chWidth * 1000), (int)(3.0 * 1000));
                         p = new Paragraph(o.Paragraphs);
                         sec = m_tblObservationsJ.Rows[i][AppInfo.GetInfo(20330)].ToString();
+                        sec2 = "";
                         if (sec.Length >= (1 + 1 + 1))
                         {
                             sec2 = sec.Substring(2, 1);
@@ -150,6 +151,7 @@ namespace TORLATIX.ValvaRia.Reporting
                         o.Position.Set((int)((start + (i - pageIdx * noOfReconstructedObservationOnPage) * chWidth) * 1000), (int)((m_topOfObsH + 3 + 3 + 17) * 1000), (int)(chWidth * 1000), (int)(3.0 * 1000));
                         p = new Paragraph(o.Paragraphs);
                         sec = m_tblObservationsM.Rows[i][AppInfo.GetInfo(20330)].ToString();
+                        sec2 = "";
                         if (sec.Length >= (1 + 1 + 1))
                         {
                             sec2 = sec.Substring(2, 1);
@@ -236,6 +238,7 @@ namespace TORLATIX.ValvaRia.Reporting
                         o.Position.Set((int)((start + (i - pageIdx * noOfReconstructedObservationOnPage) * chWidth) * 1000), (int)((m_topOfObsH + 3 + 3 + 17) * 1000), (int)(chWidth * 1000), (int)(3.0 * 1000));
                         p = new Paragraph(o.Paragraphs);
                         sec = m_tblObservationsL.Rows[i][AppInfo.GetInfo(20330)].ToString();
+                        sec2 = "";
                         if (sec.Length >= (1 + 1 + 1))
                         {
                             sec2 = sec.Substring(2, 1);
@@ -267,13 +270,13 @@ namespace TORLATIX.ValvaRia.Reporting
                 double start_y_node = m_pipeAreaStartY + (m_pipeAreaHeight - m_nodeHeight) / 2.0;
                 double start_y_line = m_pipeAreaStartY + (m_pipeAreaHeight - m_pipeHeight) / 2.0;
                 line = new ObjectLine(objColl);
-                line.Position.Set((int)start * 1000, (int)(start_y_line * 1000), (int)(page.noOfObsOnPage * chWidth) * 1000, 0);
+                line.Position.Set((int)(start * 1000), (int)(start_y_line * 1000), (int)(page.noOfObsOnPage * chWidth) * 1000, 0);
                 line.Width = AppInfo.GetInfo(24480);
                 line.Color = AppInfo.GetInfo(24516);
                 line.LayerId = Convert.ToInt32(l.LayerId);
 
                 line = new ObjectLine(objColl);
-                line.Position.Set((int)start * 1000, (int)((start_y_line + m_pipeHeight) * 1000), (int)(page.noOfObsOnPage * chWidth) * 1000, 0);
+                line.Position.Set((int)(start * 1000), (int)((start_y_line + m_pipeHeight) * 1000), (int)(page.noOfObsOnPage * chWidth) * 1000, 0);
                 line.Color = AppInfo.GetInfo(24516);
                 line.Width = AppInfo.GetInfo(24480);
                 line.LayerId = Convert.ToInt32(l.LayerId);
