@@ -230,10 +230,10 @@ namespace TORLATIX.ValvaRia.Reporting
                     structure.PipeNumber = i;
                     structure.Q3Value = nextStep.Q3Value;
                     Data.EF.SECOBS[] tempJointList = obsList.Where(x => x.OBS_Code.Equals(nextStep.Q3Value)).ToArray();
-                    // This takes every observation whose code differs from this joint code and
+                    // This takes every observation whose code matches this joint code and
                     // whose OBS_IS_MPEG_LOCATION is "0".
                     Data.EF.SECOBS[] observList =
-                        obsList.Where(x => !x.OBS_Code.Equals(nextStep.Q3Value) && x.OBS_IS_MPEG_LOCATION.Equals("0")).ToArray();
+                        obsList.Where(x => x.OBS_Code.Equals(nextStep.Q3Value) && x.OBS_IS_MPEG_LOCATION.Equals("0")).ToArray();
                     if (observList != null)
                     {
                         if (observList.Length > 0)
@@ -445,7 +445,7 @@ namespace TORLATIX.ValvaRia.Reporting
                 // With no pipe length set, the count comes from OBJ_AltNode1, and the pipe length
                 // is the section length divided evenly by that count.
                 noOfJoints = System.Convert.ToInt32(m_section.Data.OBJ_AltNode1);
-                pipeLength = (decimal)m_section.Data.OBJ_Length / (decimal)noOfJoints;
+                pipeLength = noOfJoints != 0 ? (decimal)m_section.Data.OBJ_Length / (decimal)noOfJoints : 0;
             }
 
             #region Configure PipeList
@@ -474,9 +474,9 @@ namespace TORLATIX.ValvaRia.Reporting
                             structure.NoOfObsPerPipe = structure.NoOfObsPerPipe + 1;
                             structure.ObservationList.Add(m_observationList[j]);
                         }
-                        else
+                        else if (m_observationList[j].Distance >= (i + 1) * pipeLength + offsetEqnPipe)
                         {
-                            // The first observation outside the range ends this pipe's scan and
+                            // The first observation past the range ends this pipe's scan and
                             // becomes the starting point for the next pipe.
                             start = j;
                             break;
@@ -505,7 +505,7 @@ namespace TORLATIX.ValvaRia.Reporting
                             structure.NoOfObsPerPipe = structure.NoOfObsPerPipe + 1;
                             structure.ObservationList.Add(m_observationList[j]);
                         }
-                        else
+                        else if (m_observationList[j].Distance >= (i + 1) * pipeLength)
                         {
                             start = j;
                             break;
