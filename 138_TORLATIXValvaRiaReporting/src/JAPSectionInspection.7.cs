@@ -117,7 +117,7 @@ namespace TORLATIX.ValvaRia.Reporting
                         // Pages between the first and the last run the bar to the right edge of
                         // the area.
                         or.Position.Set((int)(startX * 1000), (int)(pipeYPositionOffset * 1000),
-                            (int)((pipeAreaSize - (startX - m_nodeWidth)) * 1000), m_pipeHeight * 1000);
+                            (int)((pipeAreaSize - startX) * 1000), m_pipeHeight * 1000);
                     }
                 }
                 else
