@@ -448,10 +448,13 @@ namespace TORLATIX.ValvaRia.Reporting
 
 			// Pipes are counted by distinct opcode, so several observations with the same opcode
 			// count once.
-			var distinctList = obsList.Select(n => new { n.OBS_OpCode }).Distinct();
-			if (distinctList != null)
+			if (obsList != null)
 			{
-				defectedPipes = distinctList.Count();
+				var distinctList = obsList.Select(n => new { n.OBS_OpCode }).Distinct();
+				if (distinctList != null)
+				{
+					defectedPipes = distinctList.Count();
+				}
 			}
 
 			return defectedPipes;
