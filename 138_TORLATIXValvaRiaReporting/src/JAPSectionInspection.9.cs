@@ -281,6 +281,12 @@ namespace TORLATIX.ValvaRia.Reporting
                 // printed.
                 projectList.Save();
             }
+            catch
+            {
+                // Dispose the LL component
+                m_LL.Dispose();
+                throw;
+            }
             finally
             {
                 // Dispose the projectList
@@ -333,6 +339,11 @@ namespace TORLATIX.ValvaRia.Reporting
                     // Dispose the m_LL
                     m_LL.Dispose();
 
+                    // Remove the temp file (if needed)
+                    if (System.IO.File.Exists(destTemplate))
+                    {
+                        System.IO.File.Delete(destTemplate);
+                    }
                 }
             }
             else // Otherwise...
@@ -369,44 +380,49 @@ namespace TORLATIX.ValvaRia.Reporting
                     m_LL.ExportOptions.Clear();
 
                     combit.ListLabel18.PreviewFile pf = new combit.ListLabel18.PreviewFile(System.IO.Path.Combine(previewPath, previewFile));
+                    try
+                    {
+                        // Running totals are kept on shared print settings, so several reports in one
+                        // session add their pages and files to one list for display.
+                        PrintSettings.previewPageNumber = PrintSettings.previewPageNumber + pf.Count;
 
-                    // Running totals are kept on shared print settings, so several reports in one
-                    // session add their pages and files to one list for display.
-                    PrintSettings.previewPageNumber = PrintSettings.previewPageNumber + pf.Count;
-
-                    PrintSettings.previewFilesList.Add(pf.Filename);
-                    PrintSettings.previewFilesListPerObject.Add(pf.Filename);
-                    pf.Dispose();
+                        PrintSettings.previewFilesList.Add(pf.Filename);
+                        PrintSettings.previewFilesListPerObject.Add(pf.Filename);
+                    }
+                    finally
+                    {
+                        pf.Dispose();
+                    }
                 }
                 finally
                 {
                     // Dispose the m_LL
                     m_LL.Dispose();
-                }
 
 
-                // Remove the temp file (if needed)
-                if (System.IO.File.Exists(destTemplate))
-                {
-                    System.IO.File.Delete(destTemplate);
-                }
+                    // Remove the temp file (if needed)
+                    if (System.IO.File.Exists(destTemplate))
+                    {
+                        System.IO.File.Delete(destTemplate);
+                    }
 
-                // Remove the action file (if needed)
-                if (System.IO.File.Exists(destTemplate.Replace(".lst", ".acc")))
-                {
-                    System.IO.File.Delete(destTemplate.Replace(".lst", ".acc"));
-                }
+                    // Remove the action file (if needed)
+                    if (System.IO.File.Exists(destTemplate.Replace(".lst", ".acc")))
+                    {
+                        System.IO.File.Delete(destTemplate.Replace(".lst", ".acc"));
+                    }
 
-                // Remove the preview template file (if needed)
-                if (System.IO.File.Exists(destTemplate.Replace(".lst", ".lle")))
-                {
-                    System.IO.File.Delete(destTemplate.Replace(".lst", ".lle"));
-                }
+                    // Remove the preview template file (if needed)
+                    if (System.IO.File.Exists(destTemplate.Replace(".lst", ".lle")))
+                    {
+                        System.IO.File.Delete(destTemplate.Replace(".lst", ".lle"));
+                    }
 
-                // Remove the preview template file (if needed)
-                if (System.IO.File.Exists(destTemplate.Replace(".lst", ".ini")))
-                {
-                    System.IO.File.Delete(destTemplate.Replace(".lst", ".ini"));
+                    // Remove the preview template file (if needed)
+                    if (System.IO.File.Exists(destTemplate.Replace(".lst", ".ini")))
+                    {
+                        System.IO.File.Delete(destTemplate.Replace(".lst", ".ini"));
+                    }
                 }
 
 
