@@ -683,9 +683,9 @@ namespace TORLATIX.ValvaRia.Reporting
         /// </summary>
         public void PrintPageNumber(combit.ListLabel18.Dom.CollectionObjectBases oObjects, combit.ListLabel18.Dom.Layer oLayer = null)
         {
-            // LLPage() stays an expression that is evaluated per page, while the total is fixed
-            // when this string is built. With previewPageNumber 5, the text reads "LLPage() of 5".
-            String sPageNumber = "LLPage() of " + PrintSettings.previewPageNumber;
+            // Page$() stays an expression that is evaluated per page, while the total is fixed
+            // when this string is built. With previewPageNumber 5, page 2 reads "2 of 5".
+            String sPageNumber = "Page$() + \" of " + PrintSettings.previewPageNumber + "\"";
 
             combit.ListLabel18.Dom.ObjectText text =
                 (combit.ListLabel18.Dom.ObjectText)oObjects["CL_EXT_PRINT_PAGE"];
@@ -695,6 +695,7 @@ namespace TORLATIX.ValvaRia.Reporting
                 if (text == null)
                 {
                     text = oObjects.AddNewText();
+                    text.Name = "CL_EXT_PRINT_PAGE";
                     // The settings are scaled by 1000 and the box is placed one unit below the
                     // frame. With StartX 10, StartY 20, Height 250 and Width 180, the box starts
                     // at (10000, 271000), is 180000 wide and 3500 high.
