@@ -618,10 +618,10 @@ namespace TORLATIX.ValvaRia.Reporting
                 m_LL.Variables.Add("IsA4", false);
             }
 
-            // Path.Combine starts over at any later part that begins with a separator. The "\\" in
-            // the next line therefore drops the earlier parts and keeps only the root.
+            // Path.Combine starts over at any later part that begins with a separator, so the
+            // trailing "\\" for ProjectDataRoot is appended after the combine.
             m_LL.Variables.Add("CommonDataRoot", Path.Combine(new string[] { m_generalPrintSettings.CommonDataRoot, "Reports", "ValvaRiaData\\CompanyLogo.png" }));
-            m_LL.Variables.Add("ProjectDataRoot", Path.Combine(new string[] { m_generalPrintSettings.ProjectRootFolder, "Images", "\\" }));
+            m_LL.Variables.Add("ProjectDataRoot", Path.Combine(new string[] { m_generalPrintSettings.ProjectRootFolder, "Images" }) + "\\");
             m_LL.Variables.Add("IsDemoMode", m_generalPrintSettings.IsDemoMode);
         }
 
@@ -673,7 +673,7 @@ namespace TORLATIX.ValvaRia.Reporting
                     if (nodpx.Length > 0)
                     {
                         NODPX tmpNodPX = nodpx[0];
-                        partipants = m_generalPrintSettings.CommonUserDatabase.PARTICIPANTS("T.OBJ_PK = HEXTORAW(" + tmpNodPX.OPX_Participant_REF + ")", "SCH_Time", 0, 1);
+                        partipants = m_generalPrintSettings.CommonUserDatabase.PARTICIPANTS("T.OBJ_PK = HEXTORAW('" + tmpNodPX.OPX_Participant_REF + "')", "SCH_Time", 0, 1);
                     }
                 }
                 else
@@ -685,7 +685,7 @@ namespace TORLATIX.ValvaRia.Reporting
                     if (secpx.Length > 0)
                     {
                         SECPX tmpSecPX = secpx[0];
-                        partipants = m_generalPrintSettings.CommonUserDatabase.PARTICIPANTS("T.OBJ_PK = HEXTORAW(" + tmpSecPX.OPX_Participant_REF + ")", "SCH_Time", 0, 1);
+                        partipants = m_generalPrintSettings.CommonUserDatabase.PARTICIPANTS("T.OBJ_PK = HEXTORAW('" + tmpSecPX.OPX_Participant_REF + "')", "SCH_Time", 0, 1);
                     }
                 }
                 
@@ -711,8 +711,9 @@ namespace TORLATIX.ValvaRia.Reporting
                 }
                 else
                 {
-                    // When no contact table comes back, this loop runs over the empty table made
-                    // at the top of the pass, so it adds no variables.
+                    // When no contact table comes back, this loop runs over an empty table, so it
+                    // adds no variables.
+                    tblRL = new DataTable();
                     for (int j = 0; j < tblRL.Columns.Count; j++)
                     {
                         m_LL.Variables.Add(sReportTable + "_" + tblRL.Columns[j].ColumnName, "");
