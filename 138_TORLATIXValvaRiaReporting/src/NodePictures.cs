@@ -46,6 +46,7 @@ namespace TORLATIX.ValvaRia.Reporting
 
         private LLMain m_LLMain;
         private ListLabel m_LL;
+        private System.Drawing.Bitmap m_placeholderBitmap;
 
         private DataTable m_tblNodeHeader;
         private DataTable m_tblNodeOBSMM;
@@ -353,6 +354,7 @@ namespace TORLATIX.ValvaRia.Reporting
                 }
                 else
                 {
+                    tblContacts = new DataTable();
                     for (int c = 0; c < tblContacts.Columns.Count; c++)
                         m_LL.Variables.Add(sResult + "_" + tblContacts.Columns[c].ColumnName, "");
                 }
@@ -373,6 +375,7 @@ namespace TORLATIX.ValvaRia.Reporting
                 // This bitmap only fills both drawing variables in advance; GenerateReport later
                 // replaces them with generated metafiles when these can be created.
                 System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(filePath);
+                m_placeholderBitmap = bmp;
 
                 m_LL.Variables.Add("pic_Drawing1", bmp);
                 m_LL.Variables.Add("pic_Drawing2", bmp);
@@ -541,13 +544,16 @@ namespace TORLATIX.ValvaRia.Reporting
                 {
                     // The read-only flag is cleared before opening with ReadWrite access, since
                     // the template is saved again after the paper settings are changed.
-                    FileAttributes attributes = File.GetAttributes(reportFile);
-
-                    if ((attributes & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
+                    if (File.Exists(reportFile))
                     {
-                        attributes &= ~FileAttributes.ReadOnly;
+                        FileAttributes attributes = File.GetAttributes(reportFile);
+
+                        if ((attributes & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
+                        {
+                            attributes &= ~FileAttributes.ReadOnly;
+                        }
+                        File.SetAttributes(reportFile, attributes);
                     }
-                    File.SetAttributes(reportFile, attributes);
 
                     list.Open(reportFile, LlDomFileMode.OpenOrCreate, LlDomAccessMode.ReadWrite);
                     m_LL.AutoProjectFile = reportFile;
@@ -579,6 +585,8 @@ namespace TORLATIX.ValvaRia.Reporting
                     {
                         list.Dispose();
                         m_LL.Dispose();
+                        if (m_placeholderBitmap != null)
+                            m_placeholderBitmap.Dispose();
                         return false; //report cannot be generated
                     }
                     m_LL.AutoProjectFile = generatedFile;
@@ -705,6 +713,8 @@ namespace TORLATIX.ValvaRia.Reporting
                 finally
                 {
                     m_LL.Dispose();
+                    if (m_placeholderBitmap != null)
+                        m_placeholderBitmap.Dispose();
                 }
             }
             else
@@ -723,11 +733,20 @@ namespace TORLATIX.ValvaRia.Reporting
                         }
                         catch (ListLabelException)
                         {
+                            return false;
                         }
                         finally
                         {
                             m_LL.Dispose();
+                            if (m_placeholderBitmap != null)
+                                m_placeholderBitmap.Dispose();
                         }
+                    }
+                    else
+                    {
+                        m_LL.Dispose();
+                        if (m_placeholderBitmap != null)
+                            m_placeholderBitmap.Dispose();
                     }
                 }
                 else
@@ -793,6 +812,8 @@ namespace TORLATIX.ValvaRia.Reporting
                     finally
                     {
                         m_LL.Dispose();
+                        if (m_placeholderBitmap != null)
+                            m_placeholderBitmap.Dispose();
                     }
 
                     // After a preview the copied template and its companion files sharing the same
