@@ -155,7 +155,7 @@ namespace TORLATIX.ValvaRia.Reporting
 
                 m_tblNodeObs = theNODOBS.CopyEntityObjectToDataTable<NODOBS>("OBS_PK", new string[] { "NODINSP", "EntityKey" });
           
-            NODENTRY[] theNODEENTRY = m_generalPrintSettings.CommonUserDatabase.NODENTRYS("NEY_Node_FK = '" + m_nodeID + "'", "NEY_Type REF");
+            NODENTRY[] theNODEENTRY = m_generalPrintSettings.CommonUserDatabase.NODENTRYS("NEY_Node_FK = '" + m_nodeID + "'", "NEY_Type_REF");
                 if (theNODEENTRY == null)
                     theNODEENTRY = new NODENTRY[0];
 
@@ -271,7 +271,7 @@ namespace TORLATIX.ValvaRia.Reporting
             // Relations are built with constraints off (last argument false), so child rows whose
             // keys match no header row are kept rather than rejected. Observations hang off the
             // inspection key; every part table and the entries hang off the node key.
-            m_dsNODE.Relations.Add(new DataRelation("RELATION1", m_tblNodeHeader.Columns["INS_PK"], m_tblNodeObs.Columns["NEB_INSP_FK"], false));
+            m_dsNODE.Relations.Add(new DataRelation("RELATION1", m_tblNodeHeader.Columns["INS_PK"], m_tblNodeObs.Columns["NOB_NODINSP_FK"], false));
             m_dsNODE.Relations.Add(new DataRelation("RELATION2", m_tblNodeHeader.Columns["OBJ_PK"], m_tblNodeCover.Columns["NPA_NODE_FK"], false));
             m_dsNODE.Relations.Add(new DataRelation("RELATION3", m_tblNodeHeader.Columns["OBJ_PK"], m_tblNodeEntry.Columns["NEY_Node_FK"], false));
             m_dsNODE.Relations.Add(new DataRelation("RELATION4", m_tblNodeHeader.Columns["OBJ_PK"], m_tblNodeChamber.Columns["NPA_NODE_FK"], false));
@@ -362,7 +362,7 @@ namespace TORLATIX.ValvaRia.Reporting
         /// </summary>
         private void AddVariables()
         {
-            string bitmapPath = System.IO.Path.Combine(m_generalPrintSettings.CommonDataRoot, @"Images", "ValvaRiaLogo.bmp");
+            string bitmapPath = System.IO.Path.Combine(m_generalPrintSettings.CommonDataRoot, @"Images");
             string emptyBitmapPath = System.IO.Path.Combine(bitmapPath, "FieldNoPicture.gif");
             Bitmap bmp = new Bitmap(emptyBitmapPath);
             m_LL.Variables.Add("picAllObstacles", bmp);
@@ -489,7 +489,10 @@ namespace TORLATIX.ValvaRia.Reporting
                 // Paper settings are written into the first region of the project. Letter or ISO
                 // A4 follows PaperA4.
                 combit.ListLabel18.Dom.Region oRegion = prjList.Regions[0];
-                oRegion.ForcePaperFormat = "ISO A3";
+                if (m_generalPrintSettings.PaperA4 == false)
+                    oRegion.ForcePaperFormat = "Letter";
+                else
+                    oRegion.ForcePaperFormat = "ISO A4";
                 if (m_generalPrintSettings.PaperA4 == false)
                     oRegion.Paper.Format = "Letter";
                 else
@@ -561,6 +564,7 @@ namespace TORLATIX.ValvaRia.Reporting
                 }
                 catch (combit.ListLabel18.ListLabelException)
                 {
+                    return false;
 
                 }
                 finally
@@ -583,6 +587,7 @@ namespace TORLATIX.ValvaRia.Reporting
                         }
                         catch (combit.ListLabel18.ListLabelException)
                         {
+                            return false;
 
                         }
                         finally
