@@ -325,7 +325,7 @@ namespace TORLATIX.ValvaRia.Reporting
                   SecInspXMLNode tmpNode = new SecInspXMLNode();
                   // The Guid constructor throws FormatException if the text is not a valid GUID,
                   // which stops the whole walk.
-                  tmpNode.InspID = new Guid(node.InnerText);
+                  tmpNode.InspID = new Guid(node.SelectSingleNode("text()").Value);
                   if (node.HasChildNodes)
                   {
                      // Recursion depth follows the XML nesting depth.
