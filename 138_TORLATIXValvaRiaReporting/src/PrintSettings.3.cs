@@ -191,7 +191,7 @@ namespace TORLATIX.ValvaRia.Reporting
                                     for (Int32 j = 0; j < designationBlockTable.Columns.Count; j++)
                                     {
                                         columnName = (newTable + "." + designationBlockTable.Columns[j].ColumnName);
-                                        sourceTable.Rows[i][columnName] = designationBlockTable.Rows[i][j];
+                                        sourceTable.Rows[i][columnName] = designationBlockTable.Rows[0][j];
                                     }
                                 }
                             }
@@ -254,7 +254,7 @@ namespace TORLATIX.ValvaRia.Reporting
                                     for (Int32 j = 0; j < designationEquipmentTable.Columns.Count; j++)
                                     {
                                         columnName = (newTable + "." + designationEquipmentTable.Columns[j].ColumnName);
-                                        sourceTable.Rows[i][columnName] = designationEquipmentTable.Rows[i][j];
+                                        sourceTable.Rows[i][columnName] = designationEquipmentTable.Rows[0][j];
                                     }
                                 }
                             }
@@ -313,7 +313,7 @@ namespace TORLATIX.ValvaRia.Reporting
                                     for (Int32 j = 0; j < designationOperatorTable.Columns.Count; j++)
                                     {
                                         columnName = (newTable + "." + designationOperatorTable.Columns[j].ColumnName);
-                                        sourceTable.Rows[i][columnName] = designationOperatorTable.Rows[i][j];
+                                        sourceTable.Rows[i][columnName] = designationOperatorTable.Rows[0][j];
                                     }
                                 }
                             }
