@@ -171,13 +171,13 @@ namespace TORLATIX.ValvaRia.Reporting
 							}
 							else {
 								// Unmatched and empty references are set to an empty string rather
-								// than left as DBNull. For a column that is not a string, this
-								// assignment must be convertible to the column type.
-								sourceTable.Rows[dataTableRow][newColumn] = "";
+								// than left as DBNull. For a column that is not a string, DBNull is
+								// stored instead.
+								sourceTable.Rows[dataTableRow][newColumn] = sourceTable.Columns[newColumn].DataType == typeof(string) ? (object)"" : DBNull.Value;
 							}
 						}
 						else {
-							sourceTable.Rows[dataTableRow][newColumn] = "";
+							sourceTable.Rows[dataTableRow][newColumn] = sourceTable.Columns[newColumn].DataType == typeof(string) ? (object)"" : DBNull.Value;
 						}
 
 					} // for
@@ -217,11 +217,11 @@ namespace TORLATIX.ValvaRia.Reporting
 								sourceTable.Rows[dataTableRow][newColumn] = thisLOCATIONTable.Data.GetType().GetProperty(valField).GetValue(thisLOCATIONTable.Data, null);
 							}
 							else {
-								sourceTable.Rows[dataTableRow][newColumn] = "";
+								sourceTable.Rows[dataTableRow][newColumn] = sourceTable.Columns[newColumn].DataType == typeof(string) ? (object)"" : DBNull.Value;
 							} // if
 						}
 						else {
-							sourceTable.Rows[dataTableRow][newColumn] = "";
+							sourceTable.Rows[dataTableRow][newColumn] = sourceTable.Columns[newColumn].DataType == typeof(string) ? (object)"" : DBNull.Value;
 						} // if
 
 					} // for
@@ -249,7 +249,7 @@ namespace TORLATIX.ValvaRia.Reporting
 					// InvalidOperationException.
 					TORLATIX.ValvaRia.Standards.ListClassTypeFlag thisColType = (TORLATIX.ValvaRia.Standards.ListClassTypeFlag) colItem.COL_DataSourceType.Value;
 					
-					if (!((thisColType & ListClassTypeFlag.INT) != ListClassTypeFlag.INT) || !((thisColType & ListClassTypeFlag.INT) != ListClassTypeFlag.TEXT)) {
+					if (!((thisColType & ListClassTypeFlag.INT) != ListClassTypeFlag.INT) || !((thisColType & ListClassTypeFlag.TEXT) != ListClassTypeFlag.TEXT)) {
 						// adding a new column
 						sourceTable.Columns.Add(sourceColName + e9CfQtWSpHKQRefoYV.e8Q9fCe5Zu4VSjVMpx.e3XFFWhjQ(3358), System.Type.GetType(e9CfQtWSpHKQRefoYV.e8Q9fCe5Zu4VSjVMpx.e3XFFWhjQ(3374)));
 						// retrieving the list
