@@ -226,7 +226,7 @@ namespace TORLATIX.ValvaRia.Reporting
 
         /// <summary>
         /// Returns the template key of an inspection, or "" when the type is not SEC, NOD or LAT or
-        /// the inspection is not found. The inspection must have a template reference, because
+        /// the inspection or its template is not found. The inspection must have a template reference, because
         /// .Value throws on an empty nullable.
         /// </summary>
         public string GetTemplateName(Guid inspPK, string type)
@@ -237,7 +237,7 @@ namespace TORLATIX.ValvaRia.Reporting
                 if (BaseObjects.IsValid(sec))
                 {
                     SysTemplate temp = m_commonSystemDatabase.FindSysTemplateByPK(sec.Data.INS_Template_REF.Value);
-                    return temp.Data.TPL_Key??"";
+                    return BaseObjects.IsValid(temp) ? (temp.Data.TPL_Key??"") : "";
                 }
             }
             else if (type.Equals("NOD"))
@@ -246,7 +246,7 @@ namespace TORLATIX.ValvaRia.Reporting
                 if (BaseObjects.IsValid(nod))
                 {
                     SysTemplate temp = m_commonSystemDatabase.FindSysTemplateByPK(nod.Data.INS_Template_REF.Value);
-                    return temp.Data.TPL_Key??"";
+                    return BaseObjects.IsValid(temp) ? (temp.Data.TPL_Key??"") : "";
                 }
             }
             else if (type.Equals("LAT"))
@@ -257,7 +257,7 @@ namespace TORLATIX.ValvaRia.Reporting
                 if (BaseObjects.IsValid(sec))
                 {
                     SysTemplate temp = m_commonSystemDatabase.FindSysTemplateByPK(sec.Data.INS_Template_REF.Value);
-                    return temp.Data.TPL_Key??"";
+                    return BaseObjects.IsValid(temp) ? (temp.Data.TPL_Key??"") : "";
                 }
             }
             return "";
