@@ -218,7 +218,7 @@ namespace TORLATIX.ValvaRia.Reporting
                                 // Same stop rule as the type branch. A found caption that differs
                                 // from the value is final. Otherwise the next column in colList
                                 // may still translate it.
-                                if (sValue.Trim() == "")
+                                if ((sValue ?? "").Trim() == "")
                                     sValue = value;
                                 else if (sValue != value)
                                     break;
@@ -263,7 +263,7 @@ namespace TORLATIX.ValvaRia.Reporting
                     // inspections.
                     case TORLATIX.ValvaRia.Resources.Constants.PROJECT_CONTAINER:
                         SecInspection insSec = m_commonUserDatabase.FindSecInspectionByPK((Guid)inspPK);
-                        Section sec = m_commonUserDatabase.FindSectionByPK(insSec.Data.INS_Section_FK);
+                        Section sec = TORLATIX.ValvaRia.Business.BaseObjects.IsValid(insSec) ? m_commonUserDatabase.FindSectionByPK(insSec.Data.INS_Section_FK) : null;
                         if (!fromParent)
                         {
                             if (TORLATIX.ValvaRia.Business.BaseObjects.IsValid(insSec))
@@ -290,7 +290,7 @@ namespace TORLATIX.ValvaRia.Reporting
                         break;
                     case TORLATIX.ValvaRia.Resources.Constants.NODE_CONTAINER:
                         NodeInspection insNode = m_commonUserDatabase.FindNodeInspectionByPK((Guid)inspPK);
-                        Node node = m_commonUserDatabase.FindNodeByPK(insNode.Data.INS_Node_FK);
+                        Node node = TORLATIX.ValvaRia.Business.BaseObjects.IsValid(insNode) ? m_commonUserDatabase.FindNodeByPK(insNode.Data.INS_Node_FK) : null;
                         if (!fromParent)
                         {
                             if (TORLATIX.ValvaRia.Business.BaseObjects.IsValid(insNode))
@@ -312,7 +312,7 @@ namespace TORLATIX.ValvaRia.Reporting
                         // Same handling as the project container, kept as a separate case so each
                         // container type maps on its own.
                         SecInspection sectionInspection = m_commonUserDatabase.FindSecInspectionByPK((Guid)inspPK);
-                        Section section = m_commonUserDatabase.FindSectionByPK(sectionInspection.Data.INS_Section_FK);
+                        Section section = TORLATIX.ValvaRia.Business.BaseObjects.IsValid(sectionInspection) ? m_commonUserDatabase.FindSectionByPK(sectionInspection.Data.INS_Section_FK) : null;
                         if (!fromParent)
                         {
                             if (TORLATIX.ValvaRia.Business.BaseObjects.IsValid(sectionInspection))
