@@ -109,14 +109,14 @@ namespace TORLATIX.ValvaRia.Reporting
                             {
                                 Guid pResponsible2PK = contractor.Data.P_Responsible2_REF.Value;
                                 cArray = contractor.CONTACTS(GlobalizationManager.CurrentGlobalizationInfo.DBSchemaNameEnglish +
-                                    ".VW_CTR_CONT.CONT_PK = " + pResponsible2PK + "'");
+                                    ".VW_CTR_CONT.CONT_PK = '" + pResponsible2PK + "'");
                             }
                         }
                         else
                         {
                             Guid pResponsible1PK = contractor.Data.P_Responsible1_REF.Value;
                             cArray = contractor.CONTACTS(GlobalizationManager.CurrentGlobalizationInfo.DBSchemaNameEnglish +
-                                ".VW_CTR_CONT.CONT_PK = " + pResponsible1PK + "'");
+                                ".VW_CTR_CONT.CONT_PK = '" + pResponsible1PK + "'");
                         }
 
                         // The join matches participant P_PK to contact CONT_PK. If nothing
@@ -266,16 +266,16 @@ namespace TORLATIX.ValvaRia.Reporting
                 if (!String.IsNullOrEmpty(participantList[0].P_Responsible1_REF.ToString()))
                 {
                     cArray = this.m_commonUserDatabase.CONTACTS(GlobalizationManager.CurrentGlobalizationInfo.DBSchemaNameEnglish +
-                        ".VW_CTR_CONT.CONT_PK = " + participantList[0].P_PK + "' and " +
-                        GlobalizationManager.CurrentGlobalizationInfo.DBSchemaNameEnglish + ".VW_CTR_CONT.CONT_PK = " +
+                        ".VW_CTR_CONT.P_REF = '" + participantList[0].P_PK + "' and " +
+                        GlobalizationManager.CurrentGlobalizationInfo.DBSchemaNameEnglish + ".VW_CTR_CONT.CONT_PK = '" +
                         participantList[0].P_Responsible1_REF + "'", "");
                 }
                 //Check Responsible 2
                 else if (!String.IsNullOrEmpty(participantList[0].P_Responsible2_REF.ToString()))
                 {
                     cArray = this.m_commonUserDatabase.CONTACTS(GlobalizationManager.CurrentGlobalizationInfo.DBSchemaNameEnglish +
-                        ".VW_CTR_CONT.CONT_PK = " + participantList[0].P_PK + "' and " +
-                        GlobalizationManager.CurrentGlobalizationInfo.DBSchemaNameEnglish + ".VW_CTR_CONT.CONT_PK = " +
+                        ".VW_CTR_CONT.P_REF = '" + participantList[0].P_PK + "' and " +
+                        GlobalizationManager.CurrentGlobalizationInfo.DBSchemaNameEnglish + ".VW_CTR_CONT.CONT_PK = '" +
                         participantList[0].P_Responsible2_REF + "'", "");
                 }
                 else
@@ -283,7 +283,7 @@ namespace TORLATIX.ValvaRia.Reporting
                     // With no responsible reference, contacts are filtered by the participant key
                     // alone, and the 0, 1 arguments are passed along.
                     cArray = this.m_commonUserDatabase.CONTACTS(GlobalizationManager.CurrentGlobalizationInfo.DBSchemaNameEnglish +
-                         ".VW_CTR_CONT.CONT_PK = " + participantList[0].P_PK + "'", "", 0, 1);
+                         ".VW_CTR_CONT.CONT_PK = '" + participantList[0].P_PK + "'", "", 0, 1);
                 }
             }
 
@@ -328,8 +328,6 @@ namespace TORLATIX.ValvaRia.Reporting
                 SecInspection secInspection = this.m_commonUserDatabase.FindSecInspectionByPK(inspID);
                 tPK = secInspection.Data.INS_Template_REF.Value;
             }
-
-            tPK = new Guid("{7E42A818-C70F-42CA-B58D-ACD2A9C46D2F}");
 
             // A table key unknown to the system database leaves tab without data to read, so
             // TDIR_PK is taken only for known keys.
