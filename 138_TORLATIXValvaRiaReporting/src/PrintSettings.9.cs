@@ -29,6 +29,8 @@ namespace TORLATIX.ValvaRia.Reporting
                 // appended to it in list order, then every preview file, so the covers always come
                 // before the report pages.
                 combit.ListLabel18.PreviewFile previewFile = new combit.ListLabel18.PreviewFile(sourceFile, false);
+                try
+                {
                 for (int i = 1; i < coverFilesList.Count; i++)
                 {
                     nextFile = coverFilesList[i];
@@ -79,8 +81,11 @@ namespace TORLATIX.ValvaRia.Reporting
                         previewFile.ConvertTo(destFile, "pdf");
                     }
                 }
-
-                previewFile.Dispose();
+                }
+                finally
+                {
+                    previewFile.Dispose();
+                }
             }
             else
             {
@@ -90,6 +95,8 @@ namespace TORLATIX.ValvaRia.Reporting
                 {
                     sourceFile = previewFilesList[0];
                     combit.ListLabel18.PreviewFile previewFile = new combit.ListLabel18.PreviewFile(sourceFile, false);
+                    try
+                    {
                     for (int i = 1; i < previewFilesList.Count; i++)
                     {
                         nextFile = previewFilesList[i];
@@ -122,8 +129,11 @@ namespace TORLATIX.ValvaRia.Reporting
                             previewFile.ConvertTo(destFile, "pdf");
                         }
                     }
-
-                    previewFile.Dispose();
+                    }
+                    finally
+                    {
+                        previewFile.Dispose();
+                    }
                 }
             }
             
@@ -144,7 +154,10 @@ namespace TORLATIX.ValvaRia.Reporting
                 string sourceTempFile1 = sourceFile1.Replace(Resources.TemplateStartName, Resources.TemplateTempStartName);
                 File.Copy(sourceFile1, sourceTempFile1);
                 string sourceFile = sourceTempFile1;
-                combit.ListLabel18.PreviewFile previewFile = new combit.ListLabel18.PreviewFile(sourceFile, false);
+                combit.ListLabel18.PreviewFile previewFile = null;
+                try
+                {
+                previewFile = new combit.ListLabel18.PreviewFile(sourceFile, false);
                 for (int i = 1; i < previewFilesListPerObject.Count; i++)
                 {
                     string sourceFile2 = previewFilesListPerObject[i];
@@ -155,10 +168,15 @@ namespace TORLATIX.ValvaRia.Reporting
 
                 string pdfFilePath = destFile;
                 previewFile.ConvertTo(pdfFilePath, "pdf");
-                previewFile.Dispose();
-                // The temporary copy is deleted only after the document that used it has been
-                // converted and disposed.
-                File.Delete(sourceTempFile1);
+                }
+                finally
+                {
+                    if (previewFile != null)
+                        previewFile.Dispose();
+                    // The temporary copy is deleted only after the document that used it has been
+                    // disposed.
+                    File.Delete(sourceTempFile1);
+                }
             }
             
             // The list is cleared even when it was empty. The per-object files themselves are not
@@ -436,6 +454,7 @@ namespace TORLATIX.ValvaRia.Reporting
             {
                 string pattern = item.ToUpper().Trim();
                 code = oCode.ToUpper();
+                afterWildcard = false;
                 while (code.Length > 0)
                 {
                     // Each pass consumes the pattern up to the next wildcard. After a wildcard,
@@ -468,6 +487,11 @@ namespace TORLATIX.ValvaRia.Reporting
                                     code = "";
                                     matched = false;
                                 }
+                            }
+                            else if (!code.StartsWith(segment))
+                            {
+                                code = "";
+                                matched = false;
                             }
                         }
                         else
