@@ -97,13 +97,15 @@ namespace TORLATIX.ValvaRia.Reporting
 
             for(int i = 0; i < m_listOfID.Count;i++)
             {
-                // Indexing [0] assumes every listed inspection ID exists; an ID with no SECINSP
-                // row throws here instead of being skipped.
-                SECINSP sInsp = m_generalPrintSettings.CommonUserDatabase.SECINSPS("Insp_PK = '" + m_listOfID[i].InspID + "'")[0];
-                lstSecInsp.Add(sInsp);
+                // An ID with no SECINSP row is skipped.
+                SECINSP[] sInspSet = m_generalPrintSettings.CommonUserDatabase.SECINSPS("Insp_PK = '" + m_listOfID[i].InspID + "'");
+                if (sInspSet.Length > 0)
+                {
+                    lstSecInsp.Add(sInspSet[0]);
+                }
             }
 
-            lstSecInsp.CopyTo(secInsp);
+            secInsp = lstSecInsp.ToArray();
             if (secInsp == null || secInsp.Length == 0)
             {
                 secInsp = new SECINSP[0];
@@ -233,8 +235,8 @@ namespace TORLATIX.ValvaRia.Reporting
             LSINSP[] latinspset = new LSINSP[0];
             for(int i=0;i<m_listOfID.Count ;i++)
             {
-                // Unlike the section path, missing lateral inspections are skipped, which leaves a
-                // null entry in latInsp at that index.
+                // Missing lateral inspections are skipped, which leaves a null entry in latInsp
+                // at that index.
                 latinspset = m_generalPrintSettings.CommonUserDatabase.LSINSPS("Insp_PK = '" + m_listOfID[i].InspID + "'");
                 if (latinspset.Count() > 0)
                 {
@@ -246,7 +248,7 @@ namespace TORLATIX.ValvaRia.Reporting
             LS[] lss = m_generalPrintSettings.Project.LSS();
 
             var vlatInsp = from ls in lss
-                           join insp in latInsp on ls.OBJ_PK equals insp.INS_LateralSection_FK
+                           join insp in latInsp.Where(x => x != null) on ls.OBJ_PK equals insp.INS_LateralSection_FK
                              where ls.OBJ_PK == insp.INS_LateralSection_FK
                              select new { ls = ls, insp = insp } into c
                              select new { ls = c.ls, insp = c.insp };
@@ -329,8 +331,9 @@ namespace TORLATIX.ValvaRia.Reporting
                 }
                 else
                 {
-                    // dtTable is null in this branch, so reading its Columns throws before any
+                    // dtTable is null in this branch, so an empty table stands in and no
                     // variable is added.
+                    dtTable = new DataTable();
                     for (int iCol = 0; iCol < dtTable.Columns.Count; iCol++)
                     {
                         this.m_LL.Variables.Add(mprefix + "_" + dtTable.Columns[iCol].ColumnName, "");
@@ -389,7 +392,7 @@ namespace TORLATIX.ValvaRia.Reporting
 
             SetPrintingOptions();
 
-            if (PrepareDataSet(designTemplate) == false)
+            if (PrepareDataSet(designTemplate) == false || (m_profileType.Equals(2) && PrepareLateralDataSet() == false))
             {
                 return false;
             }
@@ -590,6 +593,7 @@ namespace TORLATIX.ValvaRia.Reporting
                     catch (ListLabelException)
                     {
                         // manage exception
+                        return false;
                     }
                     finally
                     {
