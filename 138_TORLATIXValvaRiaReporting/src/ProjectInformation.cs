@@ -107,13 +107,13 @@ namespace TORLATIX.ValvaRia.Reporting
                 "2"
             };
 
-            // This is declared outside the loop, so a profile whose JOBPX lookup finds no row
-            // reuses the participant found for the previous profile. Only the first profile starts
-            // from an empty array.
+            // This is declared outside the loop and reset for each profile, so a profile whose
+            // JOBPX lookup finds no row starts from an empty array.
             PARTICIPANT[] participants = new PARTICIPANT[0];
 
             for (int i = 0; i < profiles.Length; i++)
             {
+                participants = new PARTICIPANT[0];
             
                 DataTable tableParticipant = new DataTable();
                 DataTable tableParticipantPers = new DataTable();
@@ -143,15 +143,14 @@ namespace TORLATIX.ValvaRia.Reporting
                 JOB job = null;
                 JOB[] jobs = m_generalPrintSettings.CommonUserDatabase.JOBS("1=1", "", 0, 1);
                 // The user database query is tried first. If it returns nothing, the first JOB
-                // from the entity context is used. When neither gives a job, the profile is
-                // skipped and its member tables stay null.
+                // from the entity context is used. When neither gives a job, the JOBPX lookup is
+                // skipped and the profile gets empty member tables.
                 if (jobs.Length > 0) { job = jobs[0]; } else { job = m_generalPrintSettings.CommonUserDatabase.Entity.JOB.FirstOrDefault(); }
-                if (job != null)
                 {
                     // Only the first job returned is used, for every profile. The qualifier value
                     // in the filter picks the manager (0), client (1) or contractor (2) slot of
                     // that job.
-                    JOBPX[] participantRevs = m_generalPrintSettings.CommonUserDatabase.JOBPXS("JOB_REF=" + job.JOB_PK + " AND JPX_QualifierText = " + profileValue, "", 0, 1);
+                    JOBPX[] participantRevs = job != null ? m_generalPrintSettings.CommonUserDatabase.JOBPXS("JOB_REF=" + job.JOB_PK + " AND JPX_QualifierText = " + profileValue, "", 0, 1) : new JOBPX[0];
                     if (participantRevs.Length > 0)
                     {
                         JOBPX participantRev = participantRevs[0];
@@ -214,8 +213,7 @@ namespace TORLATIX.ValvaRia.Reporting
                 }
             }
 
-            // The member tables are only assigned inside the job check. If no job exists, null
-            // tables are added here and the relations below fail on them.
+            // The member tables are assigned for every profile, and are empty when no job exists.
             m_dsCONTACT.Tables.Add(m_tblProject);
             m_dsCONTACT.Tables.Add(m_tblPartManager);
             m_dsCONTACT.Tables.Add(m_tblPartContractor);
@@ -235,9 +233,13 @@ namespace TORLATIX.ValvaRia.Reporting
             m_dsCONTACT.Relations.Add(new DataRelation("Participant_Contractor", m_tblPartContractor.Columns["P_PK"], m_tblContractor.Columns["CONTACT_PARTICIPANT"], false));
             m_dsCONTACT.Relations.Add(new DataRelation("Participant_Client", m_tblPartClient.Columns["P_PK"], m_tblClient.Columns["CONTACT_PARTICIPANT"], false));
 
-            // Rows[0] is read without a row-count check, so a project ID that matches no PROJECT
-            // row with type 0, 7 or 8 throws here. The empty array from the filter still yields a
-            // table with columns, so the relations above do not fail first.
+            // A project ID that matches no PROJECT row with type 0, 7 or 8 leaves the table empty,
+            // so the options are not set and GenerateReport stops. The empty array from the filter
+            // still yields a table with columns, so the relations above do not fail first.
+            if (m_tblProject.Rows.Count == 0)
+            {
+                return;
+            }
             Guid projectGUID = new Guid(m_tblProject.Rows[0]["PROJECT_GUID"].ToString());
 
             #region Set Options
@@ -257,8 +259,8 @@ namespace TORLATIX.ValvaRia.Reporting
         }
 
         /// <summary>
-        /// The qualifier-to-prefix mapping here runs in reverse to PrepareDataSet: qualifier 2 is
-        /// exposed as Common and 0 as Contractor. Each participant column becomes a variable named
+        /// The qualifier-to-prefix mapping here matches PrepareDataSet: qualifier 0 is
+        /// exposed as Common and 2 as Contractor. Each participant column becomes a variable named
         /// Prefix.Part_Column, holding the first row's value or an empty string when there are no
         /// rows.
         /// </summary>
@@ -271,7 +273,7 @@ namespace TORLATIX.ValvaRia.Reporting
                 switch (i)
                 {
                     case 0 :
-                        profileValue = "2";
+                        profileValue = "0";
                         profileValuePers = "Common";
                         break;
                     case 1 :
@@ -279,14 +281,14 @@ namespace TORLATIX.ValvaRia.Reporting
                         profileValuePers = "Offtaker";
                         break;
                     case 2 :
-                        profileValue = "0";
+                        profileValue = "2";
                         profileValuePers = "Contractor";
                         break;
                 }
                 JOB job = null;
                 JOB[] jobs = m_generalPrintSettings.CommonUserDatabase.JOBS("1=1", "", 0, 1);
                 if (jobs.Length > 0) { job = jobs[0]; } else { job = m_generalPrintSettings.CommonUserDatabase.Entity.JOB.FirstOrDefault(); }
-                // Unlike in PrepareDataSet, this array is reset for each profile, so one profile's
+                // As in PrepareDataSet, this array is reset for each profile, so one profile's
                 // participant never carries into the next.
                 PARTICIPANT[] participants = new PARTICIPANT[0];
                 if (job != null)
@@ -319,8 +321,9 @@ namespace TORLATIX.ValvaRia.Reporting
                     }
                     else
                     {
-                        // This branch runs only when tableParticipant is null, so reading its
-                        // Columns throws here.
+                        // This branch runs only when tableParticipant is null, so an empty table
+                        // is used and no participant variables are added for this profile.
+                        tableParticipant = new DataTable();
                         for (int j = 0; j < tableParticipant.Columns.Count; j++)
                         {
                             m_LL.Variables.Add(profileValuePers + ".Part_" + tableParticipant.Columns[j].ColumnName, "");
@@ -375,7 +378,7 @@ namespace TORLATIX.ValvaRia.Reporting
         }
 
         /// <summary>
-        /// Returns false only when the non-design template file is missing. List &amp; Label
+        /// Returns false when no project row is found or the non-design template file is missing. List &amp; Label
         /// exceptions raised while designing or printing are swallowed and still return true. The
         /// order matters: the data set must be bound before variables are added and before the
         /// template is opened.
@@ -385,8 +388,20 @@ namespace TORLATIX.ValvaRia.Reporting
             // m_printOptions is a struct field, so this assignment needs no prior initialisation.
             SetPrintingOptions();
             PrepareDataSet();
+            if (m_tblProject.Rows.Count == 0)
+            {
+                return false;
+            }
             m_LLMain = new LLMain(m_generalPrintSettings);
             m_LL = m_LLMain.LL;
+
+            // The random number keeps the working copy and preview file names apart between runs
+            // that share the same output folders.
+            int uid = PrintSettings.rand.Next();
+            string reportPath;
+            string sourcePath;
+            try
+            {
 
             m_LL.SetDataBinding(m_dsCONTACT, "Project_Table");
             // With AsFields, the master table's fields are registered as fields, not as variables.
@@ -396,11 +411,6 @@ namespace TORLATIX.ValvaRia.Reporting
             AddVariables();
             m_LL.Variables.Add("ReportTitle", reportTitle);
 
-            // The random number keeps the working copy and preview file names apart between runs
-            // that share the same output folders.
-            int uid = PrintSettings.rand.Next();
-            string reportPath;
-            string sourcePath;
             using (var lldesign = new ProjectList(m_LL))
             {
 
@@ -497,6 +507,12 @@ namespace TORLATIX.ValvaRia.Reporting
                 // project from AutoProjectFile on disk.
                 lldesign.Save();
 
+            }
+            }
+            catch
+            {
+                m_LL.Dispose();
+                throw;
             }
 
             if (designTemplate)
