@@ -142,10 +142,12 @@ namespace TORLATIX.ValvaRia.Reporting
             m_tblLsObservations.Columns.Add(new DataColumn { ColumnName = C2FileNo, DataType = Type.GetType(DotString) });
 
             // Only the first row of the lateral inspection table is read; if the inspection or its
-            // section was not found that table is empty and this line throws.
-            string videoImagePath = m_tblLsInspection.Rows[0][LsInspVideoDir] +
-                                    GeneralConstants.IntrenalDirectorySeparatorChar +
-                                    m_tblLsInspection.Rows[0][LsInspImageDir] + GeneralConstants.IntrenalDirectorySeparatorChar;
+            // section was not found that table is empty and the folder stays empty.
+            string videoImagePath = m_tblLsInspection.Rows.Count == 0
+                                        ? ""
+                                        : m_tblLsInspection.Rows[0][LsInspVideoDir] +
+                                          GeneralConstants.IntrenalDirectorySeparatorChar +
+                                          m_tblLsInspection.Rows[0][LsInspImageDir] + GeneralConstants.IntrenalDirectorySeparatorChar;
 
             for (int i = 0; i < m_tblLsObservations.Rows.Count; ++i)
             {
@@ -584,11 +586,10 @@ namespace TORLATIX.ValvaRia.Reporting
 
             for (int i = 0; i < m_tblClass.Rows.Count; ++i)
             {
-                if (m_tblClass.Rows[i][NewLsClassColour] != null)
+                if (m_tblClass.Rows[i][NewLsClassColour] != null && m_tblClass.Rows[i][NewLsClassColour] != DBNull.Value)
                 {
-                    // The cell is cast straight to int; a DBNull value passes the null test above
-                    // and makes this cast throw, so a class row without a colour stops the whole
-                    // report.
+                    // The cell is cast straight to int; null and DBNull values are sent to the
+                    // fallback below instead.
                     int col = (int) m_tblClass.Rows[i][NewLsClassColour];
 
                     // White is swapped for black before conversion, so that class colour still
