@@ -315,9 +315,10 @@ namespace TORLATIX.ValvaRia.Reporting
             // first lateral inspection, even if it is a revision.
             tplid = new Guid(lsinsps[0].INS_Template_REF.ToString());
             SysTemplate tpl = GeneralPrintSettings.CommonSystemDatabase.FindSysTemplateByPK(tplid);
-            // tpl is dereferenced here before the validity check below, so that check only guards
-            // the class name lookup.
-            m_gradeField = tpl.Data.TPL_DefaultLatColorField;
+            // tpl is checked before it is used here, so a missing template keeps the default
+            // grade field.
+            if (BaseObjects.IsValid(tpl))
+                m_gradeField = tpl.Data.TPL_DefaultLatColorField;
             //
             // Get the definition
             // First we have to find the default class for the report
