@@ -202,9 +202,9 @@ namespace TORLATIX.ValvaRia.Reporting
                 }
                 else
                 {
-                    // Participant is null here, so reading its Columns throws rather than adding
-                    // empty variables.
-                    for (int i = 0; i < Participant.Columns.Count; i++)
+                    // Participant is null here, so no column names are known and no variables
+                    // are added.
+                    for (int i = 0; Participant != null && i < Participant.Columns.Count; i++)
                     {
                         m_LL.Variables.Add(TableName + "_" + Participant.Columns[i].ColumnName, "");
                     }                   
