@@ -82,9 +82,8 @@ namespace TORLATIX.ValvaRia.Reporting
                     // photo.
                     picObs.FilePath = Path.Combine(GeneralPrintSettings.ProjectRootFolder, TORLATIX.ValvaRia.Const.FO_INSPECTIONIMAGES, TORLATIX.ValvaRia.Const.FO_SATELLITEINSPECTIONIMAGES);
                     picObs.FileName = tblObs.Rows[i][PhotoFieldOriginalName].ToString();
-                    // Unlike obs.Distance above, there is no empty check here, so a photo on an
-                    // observation with a blank OBS_Distance fails to convert.
-                    picObs.ObsDistance = Convert.ToDecimal(tblObs.Rows[i]["OBS_Distance"]);
+                    // Like obs.Distance above, a blank OBS_Distance falls back to 0.
+                    picObs.ObsDistance = string.IsNullOrEmpty(tblObs.Rows[i]["OBS_Distance"].ToString()) ? 0 : Convert.ToDecimal(tblObs.Rows[i]["OBS_Distance"]);
                     picObs.ObsText = tblObs.Rows[i]["OBS_Text"].ToString();
                     // The picture timecode follows the print option, while the observation itself
                     // keeps both counters.
@@ -179,9 +178,9 @@ namespace TORLATIX.ValvaRia.Reporting
                 Guid secguid = (Guid)m_tblSectionInspection.Rows[0]["ID"];
                 Guid lsguid = (Guid)m_tblLsInspection.Rows[0]["SEC_ID"];
                 // Finds the main pipe's AUX004 observation that refers to this lateral, sorted by
-                // OBS_Distance so element 0 is the nearest one. The filter excludes rows whose
+                // OBS_Distance so element 0 is the nearest one. The filter keeps only rows whose
                 // SEC_ID equals the main section's own ID.
-                SECOBS[] ObsSectType = GeneralPrintSettings.CommonUserDatabase.SECOBSS("OBSG_Key = N'AUX004' AND SEC_ID <> N'" + secguid + "' AND SEC_ID_LateralRef = N'" + lsguid + "'","OBS_Distance",0,0);
+                SECOBS[] ObsSectType = GeneralPrintSettings.CommonUserDatabase.SECOBSS("OBSG_Key = N'AUX004' AND SEC_ID = N'" + secguid + "' AND SEC_ID_LateralRef = N'" + lsguid + "'","OBS_Distance",0,0);
                  if (ObsSectType.Length >0 )
                  {
                      // .Value throws if the matched observation has no OBS_Distance.
