@@ -816,6 +816,7 @@ namespace TORLATIX.ValvaRia.Reporting
                     }
                     catch (ListLabelException)
                     {
+                        return false;
                     }
                     finally
                     {
@@ -871,7 +872,7 @@ namespace TORLATIX.ValvaRia.Reporting
                 }
             }
 
-            // Also returned when design or printing failed inside List & Label, since those errors
+            // Also returned when design failed inside List & Label, since those errors
             // are caught above.
             return true;
         }
