@@ -179,9 +179,9 @@ namespace TORLATIX.ValvaRia.Reporting
 
             m_tblLsOBSMM = obsmmSer.CopyEntityObjectToDataTable("OBSMM", "obs." + "OBS_", "obsmm." + "OMM_");
 
-            // Reads the first inspection row, so the project, section and inspection join must
-            // have produced at least one row before this point.
-            string repairStr = m_tblLsInspection.Rows[0]["INS_Reinspect"] + "/" + m_tblLsInspection.Rows[0]["INS_ReInspect_CNT"] + "/";
+            // Reads the first inspection row when the project, section and inspection join
+            // produced one. Otherwise the prefix is left empty.
+            string repairStr = m_tblLsInspection.Rows.Count == 0 ? "" : m_tblLsInspection.Rows[0]["INS_Reinspect"] + "/" + m_tblLsInspection.Rows[0]["INS_ReInspect_CNT"] + "/";
 
             for (int i = 0; i < m_tblLsOBSMM.Rows.Count; i++)
             {
@@ -324,9 +324,9 @@ namespace TORLATIX.ValvaRia.Reporting
             m_dsLsDrawing.Tables.Add(m_tblLsDrawing);
 
 
-            // Drawing rows hang off the inspection through DX_Record_REF, but that holds the
+            // Drawing rows hang off the inspection's section through DX_Record_REF, which holds the
             // section id. Constraints are off, so rows that do not match are kept without error.
-            m_dsLsDrawing.Relations.Add("INS_DRAWING", m_tblLsInspection.Columns["INS_PK"], m_tblLsDrawing.Columns["DX_Record_REF"], false);
+            m_dsLsDrawing.Relations.Add("INS_DRAWING", m_tblLsInspection.Columns["OBJ_PK"], m_tblLsDrawing.Columns["DX_Record_REF"], false);
 
             GeneralPrintSettings.LateralTemplateColumns = GeneralPrintSettings.GetTemplatePerObjectType(m_lsInspID, "SectionLateralTpl");
 
@@ -404,7 +404,7 @@ namespace TORLATIX.ValvaRia.Reporting
                 }
                 else
                 {
-                    for (int i = 0; i < dt.Columns.Count; i++)
+                    for (int i = 0; dt != null && i < dt.Columns.Count; i++)
                     {
                         m_LL.Variables.Add(prefix + "_pax_contacts_" + dt.Columns[i].ColumnName, "");
                     }
@@ -714,10 +714,17 @@ namespace TORLATIX.ValvaRia.Reporting
                     }
                     catch (ListLabelException)
                     {
+                        return false;
                     }
                     finally
                     {
                         m_LL.Dispose();	// Clean instance
+
+                        // Clean temp files from output report folder
+                        if (File.Exists(reportpath)) { File.Delete(reportpath); }
+                        if (File.Exists(reportpath.Replace(".lsr", ".lst"))) { File.Delete(reportpath.Replace(".lsr", ".lst")); }
+                        if (File.Exists(reportpath.Replace(".lsr", ".lstx"))) { File.Delete(reportpath.Replace(".lsr", ".lstx")); }
+                        if (File.Exists(reportpath.Replace(".lsr", ".lsdx"))) { File.Delete(reportpath.Replace(".lsr", ".lsdx")); }
                     }
 
 
