@@ -93,8 +93,8 @@ namespace TORLATIX.ValvaRia.Reporting
 			SysTemplate template = m_generalPrintSettings.CommonSystemDatabase.FindSysTemplateByPK(m_inspection.TemplatePK);
 
 			// These template fields are read but not used further in this method.
-			String obsSymbolField = template.Data.TPL_DefaultSecSymbolField;
-			String obsNodeSymbolField = template.Data.TPL_DefaultNodSymbolField;
+			String obsSymbolField = BaseObjects.IsValid(template) ? template.Data.TPL_DefaultSecSymbolField : null;
+			String obsNodeSymbolField = BaseObjects.IsValid(template) ? template.Data.TPL_DefaultNodSymbolField : null;
 
 			// Node and section symbols come from one list and are split by SYM_ObsOrNode: false
 			// selects node symbols, true selects section symbols.
@@ -193,6 +193,7 @@ namespace TORLATIX.ValvaRia.Reporting
 							if (m_tblSectionInspection.Rows[0]["SEC_Pipematerial"].ToString() == col_lst.LIST_Internal.ToString())
 							{
 								col = col_lst.LIST_Item == null ? -1
+										: !col_lst.LIST_Color.HasValue ? -1
 										: col_lst.LIST_Color.Value;
 								// The first match wins; later items with the same key are ignored.
 								break;
@@ -219,13 +220,13 @@ namespace TORLATIX.ValvaRia.Reporting
 			if (col != -1)
 			{
 				// The stored integer is read as ARGB and the alpha byte is dropped. For example,
-				// 0x00F0F000 gives R=240, G=240 and B=0, which are written as decimal numbers.
+				// 0x00F0F000 gives R=240, G=240 and B=0, which are written as two-digit hex numbers.
 				Color c = Color.FromArgb(col);
-				var td_redc = String.Format("{0}", c.R);
-				var td_greenc = String.Format("{0}", c.G);
-				var td_bluec = String.Format("{0}", c.B);
+				var td_redc = String.Format("{0:X2}", c.R);
+				var td_greenc = String.Format("{0:X2}", c.G);
+				var td_bluec = String.Format("{0:X2}", c.B);
 
-				pipeDefaultColour = "fillColor=" + td_redc + ";strokeColor=" + td_greenc + ";strokeColor=" + td_bluec;
+				pipeDefaultColour = "fillColor=" + td_redc + td_greenc + td_bluec + ";strokeColor=" + td_redc + td_greenc + td_bluec;
 			}
 			return pipeDefaultColour;
 		}
