@@ -205,7 +205,7 @@ namespace TORLATIX.ValvaRia.Reporting
 				// one falls back to Defaults.DefaultClockString, so the report shows the same
 				// placeholder as a default-constructed row.
 				this.ClockPosition1 = (secobs.OBS_ClockPos1.HasValue ? secobs.OBS_ClockPos1 + "" : TORLATIX.ValvaRia.Defaults.DefaultClockString);
-				this.ClockPosition2 = (secobs.OBS_ClockPos1.HasValue ? secobs.OBS_ClockPos1 + "" : TORLATIX.ValvaRia.Defaults.DefaultClockString);
+				this.ClockPosition2 = (secobs.OBS_ClockPos2.HasValue ? secobs.OBS_ClockPos2 + "" : TORLATIX.ValvaRia.Defaults.DefaultClockString);
 				this.Char1 = secobs.OBS_Char1 ?? "";
 				this.Char2 = secobs.OBS_Char2 ?? "";
 				this.Q3Value = secobs.OBS_Q3_Value ?? "";
