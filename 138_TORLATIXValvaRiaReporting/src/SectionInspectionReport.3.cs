@@ -140,7 +140,7 @@ namespace TORLATIX.ValvaRia.Reporting
             m_tblObservations.Columns.Add(column);
 
             //Load path to images
-            string imagePath = m_tblSectionInspection.Rows[0]["PRJ_DataPath"] + @"\Presentation\";
+            string imagePath = (m_tblSectionInspection.Rows.Count > 0 ? m_tblSectionInspection.Rows[0]["PRJ_DataPath"] : "") + @"\Presentation\";
 
             // The same counter is used again for the class colour loop further down.
             var intI = 0;
