@@ -330,8 +330,8 @@ namespace TORLATIX.ValvaRia.Reporting
 
 							count = next - (prevToIndex + 1);
 							// An empty later page reuses the previous page's last index for both
-							// ends, so its counters repeat that observation. Its cumulative count
-							// does not grow.
+							// ends, so its counters repeat that observation, or are 0 when there is
+							// none. Its cumulative count does not grow.
 							if (count == 0)
 							{
 								reportPage.pageNo = pageNumber;
@@ -339,8 +339,8 @@ namespace TORLATIX.ValvaRia.Reporting
 								reportPage.noOfObsCumulative = Convert.ToInt32(prevCumulative) + count;
 								reportPage.printFromIndex = prevToIndex;
 								reportPage.printToIndex = prevToIndex;
-								reportPage.printFromCounter = m_observationList[prevToIndex].Counter;
-								reportPage.printToCounter = m_observationList[prevToIndex].Counter;
+								reportPage.printFromCounter = (prevToIndex >= 0) ? m_observationList[prevToIndex].Counter : 0;
+								reportPage.printToCounter = (prevToIndex >= 0) ? m_observationList[prevToIndex].Counter : 0;
 								reportPage.printFromDistance = prevToDistance;
 								reportPage.printToDistance = prevToDistance + lengthPageN;
 								m_reportPages.Add(reportPage);
