@@ -58,8 +58,8 @@ namespace TORLATIX.ValvaRia.Reporting
             // The key is upper-cased before the switch, so lookup ignores case.
             switch (symbolKey.ToUpper()) 
             {
-                case "Abzw": { symbolNumber = 10; break; }
-                case "UScB": { symbolNumber = 13; break; }
+                case "ABZW": { symbolNumber = 10; break; }
+                case "USCB": { symbolNumber = 13; break; }
                 case "DS": { symbolNumber = 100; break; }
                 case "MAS": { symbolNumber = 101; break; }
                 case "NS": { symbolNumber = 102; break; }
@@ -99,6 +99,7 @@ namespace TORLATIX.ValvaRia.Reporting
                 // Each entry is tested against the full observation code, so the remaining text
                 // from an earlier entry is discarded.
                 target = oCode.ToUpper();
+                hasWildCard = false;
                 // Each pass consumes part of the target, or clears it once a result is known. An
                 // empty target ends the test of this entry.
                 while (target.Length > 0)
@@ -133,6 +134,11 @@ namespace TORLATIX.ValvaRia.Reporting
                                     target = "";
                                     _match = false;
                                 }
+                            }
+                            else if (!target.StartsWith(symbol))
+                            {
+                                target = "";
+                                _match = false;
                             }
                         }
                         else
