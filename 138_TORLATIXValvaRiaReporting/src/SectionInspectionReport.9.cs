@@ -336,7 +336,7 @@ namespace TORLATIX.ValvaRia.Reporting
                     if (m_printOptions.printPipeStartAtNodeCentre)
                     {
                         ObjectEllipse ellipse18 = new ObjectEllipse(objectCollection);
-                        ellipse18.Position.Set((int)((m_pipeGraphicCentreX - new decimal(5) / 100) * 1000), (int)((pipeStartY - new decimal(5) / 10) * 1000), 10000, 10000);
+                        ellipse18.Position.Set((int)((m_pipeGraphicCentreX - new decimal(5) / 100) * 1000), (int)((pipeStartY - new decimal(5) / 100) * 1000), 10000, 10000);
                         ellipse18.Filling.Color = PRINT_MANHOLE_FILLING_COLOR;
                         ellipse18.Frame.Color = PRINT_MANHOLE_LINE_COLOR;
                         ellipse18.Frame.Width = PRINT_PIPE_WIDTHS_396CM;
@@ -357,7 +357,7 @@ namespace TORLATIX.ValvaRia.Reporting
                     {
                         ObjectEllipse ellipse18 = new ObjectEllipse(objectCollection);
                         // In this layout the outer circle is lifted by 0.1, or 100 units. In the
-                        // centred layout it is lifted by 0.5.
+                        // centred layout it is lifted by 0.05.
                         ellipse18.Position.Set((int)((m_pipeGraphicCentreX - new decimal(5) / 100) * 1000), (int)((pipeStartY - new decimal(1) / 10) * 1000), 10000, 10000);
                         ellipse18.Filling.Color = PRINT_MANHOLE_FILLING_COLOR;
                         ellipse18.Frame.Color = PRINT_MANHOLE_LINE_COLOR;
@@ -427,9 +427,9 @@ namespace TORLATIX.ValvaRia.Reporting
                         hori12.Position.Set((int)((m_pipeGraphicCentreX - new decimal(0.75) / 10) * 1000), (int)((pipeStartY - new decimal(0.75) / 100) * 1000), SYMBOL_SMALLLENGTH, 0);
                         hori12.LayerId = layerID;
                         ObjectEllipse ellipse18 = new ObjectEllipse(objectCollection);
-                        // The vertical offset here is the full 0.2, or 200 units, with no further
-                        // division.
-                        ellipse18.Position.Set((int)((m_pipeGraphicCentreX - new decimal(1.25) / 100) * 1000), (int)((pipeStartY - new decimal(0.2)) * 1000), SYMBOL_SIZE_VERYSMALL_Start, SYMBOL_SIZE_VERYSMALL_Start);
+                        // The vertical offset here is 0.2 / 10 = 0.02, or 20 units, keeping the
+                        // circle 12.5 units above its line as in the centred layout.
+                        ellipse18.Position.Set((int)((m_pipeGraphicCentreX - new decimal(1.25) / 100) * 1000), (int)((pipeStartY - new decimal(0.2) / 10) * 1000), SYMBOL_SIZE_VERYSMALL_Start, SYMBOL_SIZE_VERYSMALL_Start);
                         ellipse18.Filling.Color = PIPESYMBOLFILLCOLOR;
                         ellipse18.Frame.Color = PRINT_MANHOLE_LINE_COLOR;
                         ellipse18.Frame.Width = PRINT_PIPE_WIDTHS_396CM;
