@@ -946,12 +946,13 @@ namespace TORLATIX.ValvaRia.Reporting
                 try
                 {
                     m_LL.AutoShowSelectFile = false;
-                    // Errors from the designer are swallowed. The instance is disposed in any
+                    // An error from the designer returns false. The instance is disposed in any
                     // case.
                     m_LL.Design();
                 }
                 catch (Exception)
                 {
+                    return false;
                 }
                 finally
                 {
@@ -974,14 +975,20 @@ namespace TORLATIX.ValvaRia.Reporting
                     }
                     catch (ListLabelException)
                     {
+                        return false;
                     }
                     finally
                     {
                         m_LL.Dispose();
+                        if (File.Exists(destination))
+                        {
+                            File.Delete(destination);
+                        }
                     }
                 }
                 else
                 {
+                    Boolean previewSucceeded = true;
                     try
                     {
                         String previewPath = m_generalPrintSettings.OutputPreviewPath;
@@ -1018,6 +1025,7 @@ namespace TORLATIX.ValvaRia.Reporting
                     }
                     catch (Exception)
                     {
+                        previewSucceeded = false;
                     }
                     finally
                     {
@@ -1042,11 +1050,15 @@ namespace TORLATIX.ValvaRia.Reporting
                     {
                         File.Delete(destination.Replace(GlobalSettings.FileExtension_LL18, GlobalSettings.FileExtension_LL14));
                     }
+                    if (!previewSucceeded)
+                    {
+                        return false;
+                    }
                 }
             }
 
-            // True means the report was processed. Errors swallowed during design, print or
-            // preview still return true.
+            // True means the report was processed. Errors during design, print or preview
+            // return false.
             return true;
         }
         #endregion
