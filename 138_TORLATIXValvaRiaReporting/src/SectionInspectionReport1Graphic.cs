@@ -224,9 +224,8 @@ namespace TORLATIX.ValvaRia.Reporting
                 reportInspection.InspectionID = inspection.Data.INS_PK;
                 reportInspection.InspectionDir = (!inspection.Data.INS_InspectionDir.HasValue) ? 0 : inspection.Data.INS_InspectionDir.Value;
                 reportInspection.InspectedLength = (!inspection.Data.INS_InspectedLength.HasValue) ? 0: inspection.Data.INS_InspectedLength.Value;
-                // Unlike the other fields, this reads .Value without a HasValue check, so a null
-                // template reference throws InvalidOperationException.
-                reportInspection.TemplatePK = inspection.Data.INS_Template_REF.Value;
+                // A null template reference falls back to the default value, like the other fields.
+                reportInspection.TemplatePK = inspection.Data.INS_Template_REF.GetValueOrDefault();
                 
             }
             return reportInspection;
