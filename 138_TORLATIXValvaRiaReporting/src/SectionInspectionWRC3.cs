@@ -275,6 +275,7 @@ namespace TORLATIX.ValvaRia.Reporting
                 }
                 else
                 {
+                    tbl = new System.Data.DataTable();
                     for (int i = 0; i < tbl.Columns.Count; i++)
                     {
                         m_LL.Variables.Add(strCaption + "_" + tbl.Columns[i].ColumnName, "");
@@ -495,6 +496,7 @@ namespace TORLATIX.ValvaRia.Reporting
                         {
 
                         }
+                        return false;
                     }
                     finally
                     {
@@ -525,7 +527,19 @@ namespace TORLATIX.ValvaRia.Reporting
                     m_LL.ExportOptions.Add(combit.ListLabel18.LlExportOption.TargetDeviceName, "A5");
                     m_LL.ExportOptions.Add(combit.ListLabel18.LlExportOption.TargetMimeType, "application/x-struct-printfile");
                     m_LL.AutoBoxType = combit.ListLabel18.LlBoxType.None;
-                    m_LL.Print();
+                    try
+                    {
+                        m_LL.Print();
+                    }
+                    catch
+                    {
+                        m_LL.Dispose();
+                        if (File.Exists(strReportFullPath2))
+                        {
+                            File.Delete(strReportFullPath2);
+                        }
+                        throw;
+                    }
                     // List & Label is disposed before the preview file is opened, so that the file
                     // is closed before it is read.
                     m_LL.ExportOptions.Clear();
