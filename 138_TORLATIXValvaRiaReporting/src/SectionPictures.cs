@@ -206,7 +206,7 @@ namespace TORLATIX.ValvaRia.Reporting
             this.m_tblOBSMM = join4.CopyEntityObjectToDataTable("ObservationMM", "_0", "_1");
 
             //**add picture name
-            string strPicName = m_tblSectionInspection.Rows[0]["OBJ_Number"] + "_" + m_tblSectionInspection.Rows[0]["OBJ_Unit"] + "_";
+            string strPicName = m_tblSectionInspection.Rows.Count > 0 ? m_tblSectionInspection.Rows[0]["OBJ_Number"] + "_" + m_tblSectionInspection.Rows[0]["OBJ_Unit"] + "_" : "";
             for (int i = 0; i < m_tblOBSMM.Rows.Count; i++)
             {
                 DataRow dr = m_tblOBSMM.Rows[i];
@@ -409,9 +409,8 @@ namespace TORLATIX.ValvaRia.Reporting
                 }
                 else
                 {
-                    // Here tbl is null, so reading tbl.Columns throws; this branch cannot add
-                    // variables.
-                    for (int x = 0; x < tbl.Columns.Count; x++)
+                    // Here tbl is null, so this branch adds no variables.
+                    for (int x = 0; tbl != null && x < tbl.Columns.Count; x++)
                     {
                         m_LL.Variables.Add(sKey + "_" + tbl.Columns[x].ColumnName, "");
                     }
@@ -769,15 +768,21 @@ namespace TORLATIX.ValvaRia.Reporting
                         }
                         catch (combit.ListLabel18.ListLabelException)
                         {
+                            return false;
                         }
                         finally
                         {
                             m_LL.Dispose();
                         }
                     }
+                    else
+                    {
+                        m_LL.Dispose();
+                    }
                 }
                 else
                 {
+                    bool previewFailed = false;
                     try
                     {
                         if (recordCount > 0)
@@ -811,7 +816,7 @@ namespace TORLATIX.ValvaRia.Reporting
                                 m_LL.ExportOptions.Add(LlExportOption.ExportFile, strPrevFile);
                             }
                             m_LL.ExportOptions.Add(LlExportOption.ExportPath, previewPath);
-                            m_LL.ExportOptions.Add(LlExportOption.ExportQuiet, "A4");
+                            m_LL.ExportOptions.Add(LlExportOption.ExportQuiet, "1");
 
                             m_LL.AutoBoxType = LlBoxType.None;
                             // ******************** start printing   **********************************
@@ -833,6 +838,7 @@ namespace TORLATIX.ValvaRia.Reporting
                     }
                     catch (Exception)
                     {
+                        previewFailed = true;
                     }
                     finally
                     {
@@ -858,6 +864,10 @@ namespace TORLATIX.ValvaRia.Reporting
                     if (System.IO.File.Exists(destReportFileName.Replace(".lst", ".ddc")) == true)     // delete after printing
                     {
                         System.IO.File.Delete(destReportFileName.Replace(".lst", ".ddc"));
+                    }
+                    if (previewFailed)
+                    {
+                        return false;
                     }
                 }
             }
