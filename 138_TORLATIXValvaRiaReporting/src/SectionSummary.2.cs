@@ -48,11 +48,10 @@ namespace TORLATIX.ValvaRia.Reporting
 				}
 			}
 
-			// Joins are null-tolerant in the key selector only for sections; a null slot in
-			// sectionInspections (an ID that found no inspection) throws in insp.SEC_REF, so every
-			// ID in m_listOfID must resolve.
+			// Null slots in sectionInspections (an ID that found no inspection) are skipped
+			// before the join.
 			SECTION[] sections = m_generalPrintSettings.Project.SECTIONS();
-			var inSec = sections.Join(sectionInspections, sec => sec.SEC_PK, insp => insp.SEC_REF, (sec, insp) => new { sec, insp }).Where(x => x.insp != null);
+			var inSec = sections.Join(sectionInspections.Where(x => x != null), sec => sec.SEC_PK, insp => insp.SEC_REF, (sec, insp) => new { sec, insp }).Where(x => x.insp != null);
 
 			var inSec2 = inSec.Select(x => new { x.sec, x.insp });
 
@@ -67,7 +66,7 @@ namespace TORLATIX.ValvaRia.Reporting
 			// Keeps only observations flagged with OBS_CharVal2 "1"; the whole observation set is
 			// loaded and filtered in memory, so cost grows with the user database, not the
 			// selection.
-			var allObs = sectionInspections.Join(observations, insp => insp.INS_PK, ob => ob.INS_REF, (insp, ob) => new { insp, ob }).Where(x => x.ob.OBS_CharVal2 == "1");
+			var allObs = sectionInspections.Where(x => x != null).Join(observations, insp => insp.INS_PK, ob => ob.INS_REF, (insp, ob) => new { insp, ob }).Where(x => x.ob.OBS_CharVal2 == "1");
 			var allObs2 = allObs.Select(x => new { x.insp, x.ob });
 			m_tblObservations = allObs2.CopyEntityObjectToDataTable("TORLATIX.ValvaRia.Data.SECOBS", new string[] { "OBS_VALUES_U" });
 
@@ -133,7 +132,7 @@ namespace TORLATIX.ValvaRia.Reporting
 			// The class table and its template come from the first selected inspection only; when
 			// it has no template reference, Guid.Empty is looked up and the default section class
 			// table name is kept.
-			if (sectionInspections.Length > 0)
+			if (sectionInspections.Length > 0 && sectionInspections[0] != null)
 			{
 				default_template = sectionInspections[0].INS_Template_REF == null ? Guid.Empty : new Guid(sectionInspections[0].INS_Template_REF.ToString());
 			}
