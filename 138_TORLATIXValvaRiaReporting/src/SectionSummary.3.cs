@@ -61,7 +61,7 @@ namespace TORLATIX.ValvaRia.Reporting
       // of 5 sorts as 5 for "US" and as -5 otherwise, so the two directions fall into separate
       // runs.
       var allInsps = from section in sections
-                     join inspection in sectionInspection on section.SECTION_PK equals inspection.SIN_SEC_REF
+                     join inspection in sectionInspection.Where(x => x != null) on section.SECTION_PK equals inspection.SIN_SEC_REF
                      select new { section, inspection } into sectionNInspection
                      where (sectionNInspection.inspection.SIN_INS_PROXY == null) || (sectionNInspection.inspection.SIN_INS_PROXY == false)
                      select new { section = sectionNInspection.section, inspection = sectionNInspection.inspection } into withWeight
@@ -80,7 +80,7 @@ namespace TORLATIX.ValvaRia.Reporting
         observations = new SECOBS[0];
       }
 
-      var allObs = from inspection in sectionInspection
+      var allObs = from inspection in sectionInspection.Where(x => x != null)
                    join observation in observations on inspection.SECINSP_PK equals observation.SOB_SIN_REF
                    select new { inspection, observation } into withInspAndObservation
                    where (withInspAndObservation.observation.SOB_INS_PROXY == null) || (withInspAndObservation.observation.SOB_INS_PROXY == false)
@@ -104,7 +104,7 @@ namespace TORLATIX.ValvaRia.Reporting
 
       Guid templateRef = Guid.Empty;
 
-      if (sectionInspection.Length > 0)
+      if (sectionInspection.Length > 0 && sectionInspection[0] != null)
       {
         // The class template comes from the first selected inspection only. With no inspections,
         // or no template reference, Guid.Empty is looked up.
@@ -150,7 +150,7 @@ namespace TORLATIX.ValvaRia.Reporting
 
       for (int i = 0; i < m_tblClass.Rows.Count; i++)
       {
-        if (m_tblClass.Rows[i]["UCL_COLOR"] != null)
+        if (m_tblClass.Rows[i]["UCL_COLOR"] != null && m_tblClass.Rows[i]["UCL_COLOR"] != DBNull.Value)
         {
           int colorRef = (int)m_tblClass.Rows[i]["UCL_COLOR"];
 
@@ -369,7 +369,7 @@ namespace TORLATIX.ValvaRia.Reporting
         }
         else
         {
-          for (int j = 0; j < contactHeader.Columns.Count; j++)
+          for (int j = 0; contactHeader != null && j < contactHeader.Columns.Count; j++)
           {
             m_LL.Variables.Add(contactVarName + "_" + contactHeader.Columns[j].ColumnName, "");
           }
