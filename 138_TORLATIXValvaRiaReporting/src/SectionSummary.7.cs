@@ -189,10 +189,13 @@ namespace TORLATIX.ValvaRia.Reporting
                     }
                     catch (combit.ListLabel18.ListLabelException)
                     {
+                        return false;
                     }
                     finally
                     {
                         m_LL.Dispose();
+                        if (File.Exists(projFile))
+                            File.Delete(projFile);
                     }
                 }
                 else
@@ -212,7 +215,7 @@ namespace TORLATIX.ValvaRia.Reporting
                         m_LL.ExportOptions.Add(LlExportOption.ExportQuiet, "true");
                         m_LL.ExportOptions.Add(LlExportOption.ExportFile, outputFile);
                         m_LL.ExportOptions.Add(LlExportOption.ExportPath, outputPath);
-                        m_LL.ExportOptions.Add(LlExportOption.ExportShowResult, "CustomNonCommitted");
+                        m_LL.ExportOptions.Add(LlExportOption.ExportShowResult, "0");
 
                         // AutoBoxType None suppresses the progress box during the silent export.
                         m_LL.AutoBoxType = LlBoxType.None;
@@ -238,16 +241,14 @@ namespace TORLATIX.ValvaRia.Reporting
                         File.Delete(projFile);
 
                     // delete design and report map files
-                    if (File.Exists(projFile.Replace(@"\", @"\DES! ")))
-                        File.Delete(projFile.Replace(@"\", @"\DES! "));
+                    if (File.Exists(Path.Combine(Path.GetDirectoryName(projFile), "DES! " + Path.GetFileName(projFile))))
+                        File.Delete(Path.Combine(Path.GetDirectoryName(projFile), "DES! " + Path.GetFileName(projFile)));
                     // List & Label keeps helper files next to the project, named with a prefix
-                    // before the file name. Replacing every backslash inserts that prefix into
-                    // each path segment. This only matches the real file if the path contains one
-                    // backslash and does not start with a UNC prefix.
-                    if (File.Exists(projFile.Replace(@"\", @"\INF! ")))
-                        File.Delete(projFile.Replace(@"\", @"\INF! "));
-                    if (File.Exists(projFile.Replace(@"\", @"\LBL! ")))
-                        File.Delete(projFile.Replace(@"\", @"\LBL! "));
+                    // before the file name. The prefix is added to the file name only.
+                    if (File.Exists(Path.Combine(Path.GetDirectoryName(projFile), "INF! " + Path.GetFileName(projFile))))
+                        File.Delete(Path.Combine(Path.GetDirectoryName(projFile), "INF! " + Path.GetFileName(projFile)));
+                    if (File.Exists(Path.Combine(Path.GetDirectoryName(projFile), "LBL! " + Path.GetFileName(projFile))))
+                        File.Delete(Path.Combine(Path.GetDirectoryName(projFile), "LBL! " + Path.GetFileName(projFile)));
                 }
             }
 
