@@ -382,9 +382,9 @@ namespace TORLATIX.ValvaRia.Reporting
                 prjRegion.ForcePaperFormat = "1";
 
                 if (!m_generalPrintSettings.PaperA4)
-                    prjRegion.Paper.Format = "A4";
-                else
                     prjRegion.Paper.Format = "A520";
+                else
+                    prjRegion.Paper.Format = "A4";
 
 
                 CollectionObjectBases collection = projects.Objects;
@@ -450,14 +450,14 @@ namespace TORLATIX.ValvaRia.Reporting
 
                         // The selected groups are joined with ||, in the order SEC, NOD, LAT. For
                         // example, SEC and LAT alone give
-                        // "%PATHOLOGIE%.VA_Group_REF=='SEC','hp_statistics' ||
+                        // "%PATHOLOGIE%.VA_Group_REF==('SEC','hp_statistics') ||
                         // %PATHOLOGIE%.VA_Group_REF==('LAT','hp_statistics')".
                         if (m_optStatistics.GroupSEC)
                         {
                             if (sFilter.Length > 0)
                                 sFilter += " || %PATHOLOGIE%.VA_Group_REF==('SEC','hp_statistics')";
                             else
-                                sFilter = "%PATHOLOGIE%.VA_Group_REF=='SEC','hp_statistics'";
+                                sFilter = "%PATHOLOGIE%.VA_Group_REF==('SEC','hp_statistics')";
 
                         }
                         if (m_optStatistics.GroupNOD)
@@ -465,7 +465,7 @@ namespace TORLATIX.ValvaRia.Reporting
                             if (sFilter.Length > 0)
                                 sFilter += " || %PATHOLOGIE%.VA_Group_REF==('NOD','hp_statistics')";
                             else
-                                sFilter = "%PATHOLOGIE%.VA_Group_REF=='NOD','hp_statistics'";
+                                sFilter = "%PATHOLOGIE%.VA_Group_REF==('NOD','hp_statistics')";
 
                         }
                         if (m_optStatistics.GroupLAT)
@@ -531,11 +531,15 @@ namespace TORLATIX.ValvaRia.Reporting
                     }
                     catch (ListLabelException)
                     {
+                        return false;
                     }
                     finally
                     {
                         // free used resources
                         m_LL.Dispose();
+
+                        if (File.Exists(projectReportOut))
+                            File.Delete(projectReportOut);
                     }
                 }
                 else
