@@ -137,6 +137,10 @@ namespace TORLATIX.ValvaRia.Reporting.Synthesis.CatalogGroups
             {
                 _logger.Warning("Can not copy shared configuration file: " + accessException.Message);
             }
+            catch (IOException ioException)
+            {
+                _logger.Warning("Can not copy shared configuration file: " + ioException.Message);
+            }
         }
 
         private static ILogger _logger = Logger.Get("CatalogGroupConfigurationService", VXComponent.Business);
