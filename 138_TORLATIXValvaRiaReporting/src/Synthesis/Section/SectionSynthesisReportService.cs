@@ -69,10 +69,9 @@ namespace TORLATIX.ValvaRia.Reporting.Synthesis.Section
                                 select new { sec, insp, toNode, fromNode, obs });
 
 
-                // Rows are grouped per section only. When a section has several inspections,
-                // FirstOrDefault picks one row's inspection and nodes, while the counts add up the
-                // observations of all its inspections.
-                return secInfos.GroupBy(g => g.sec.OBJ_PK).Select(grp => new
+                // Rows are grouped per section and inspection, so each inspection gets its own
+                // item whose counts add up only that inspection's observations.
+                return secInfos.GroupBy(g => new { g.sec.OBJ_PK, g.insp.INS_PK }).Select(grp => new
                 {
                     Sec = grp.FirstOrDefault(),
                     Obs = grp.Select(o => o.obs).GroupBy(g => g.OBS_OpCode).Select(obsGrp=> new
