@@ -203,6 +203,7 @@ namespace TORLATIX.ValvaRia.Reporting
         // Saved before Design or Print, because both load the file through AutoProjectFile.
         project.Save();
       }
+      catch { m_LL.Dispose(); throw; }
       finally { if (project != null) project.Dispose(); }
 
       if (designTemplate)
@@ -233,10 +234,15 @@ namespace TORLATIX.ValvaRia.Reporting
           }
           catch (ListLabelException)
           {
+            return false;
           }
           finally
           {
             m_LL.Dispose();
+            if (File.Exists(sPreviewFile)) File.Delete(sPreviewFile);
+            if (File.Exists(sPreviewFile.Replace(".lst", ".lpd"))) File.Delete(sPreviewFile.Replace(".lst", ".lpd"));
+            if (File.Exists(sPreviewFile.Replace(".lst", ".lpt"))) File.Delete(sPreviewFile.Replace(".lst", ".lpt"));
+            if (File.Exists(sPreviewFile.Replace(".lst", ".lpr"))) File.Delete(sPreviewFile.Replace(".lst", ".lpr"));
           }
         }
         else
@@ -306,6 +312,7 @@ namespace TORLATIX.ValvaRia.Reporting
       }
       
 
+      m_dsCONTENT = new DataSet();
       m_dsCONTENT.Tables.Add(m_tblProject);
       m_dsCONTENT.Tables.Add(m_tblContentItem);
       // The final false skips the constraint, so content rows whose key has no matching project
