@@ -28,6 +28,7 @@ namespace TORLATIX.ValvaRia.Reporting
         public WebReporting(string callFrom, string destPDFPath, Guid printElementId = new Guid(), string projectId = "")
         {
             m_callFrom = callFrom;
+            m_printSettings = new VxPrintSettings(TORLATIX.ValvaRia.WCProject.CurrentProject);
             m_destPDFFilePath = destPDFPath;
             m_printElementId = printElementId;
             // A null or empty projectId gives Guid.Empty. A non-empty string that is not a GUID
