@@ -29,6 +29,7 @@ namespace TORLATIX.ValvaRia.Transfer.UI
 		private string m_lblColDate;
 		private string m_msgErrorChangeRemoteFolder;
 		private string m_msgErrorConnectFTP;
+		private string m_msgErrorDeleteFTP;
 			
 		public List<string> ItemList
 		{
@@ -109,6 +110,7 @@ namespace TORLATIX.ValvaRia.Transfer.UI
 
 			m_msgErrorChangeRemoteFolder = Translation.Msg(CLASS_NAME, "msgErrorChangeRemoteFolder", "Error changing to the FTP remote folder.");
 			m_msgErrorConnectFTP = Translation.Msg(CLASS_NAME, "msgErrorConnectFTP", "Error connecting to the FTP server.");
+			m_msgErrorDeleteFTP = Translation.Msg(CLASS_NAME, "msgErrorDeleteFTP", "Error deleting one or more items on the FTP server.");
 			
 			string remoteDir = m_transferSettings.FtpRemoteDir;
 			// For the caption, one leading and one trailing slash are stripped, e.g. "/data/out/"
@@ -135,8 +137,8 @@ namespace TORLATIX.ValvaRia.Transfer.UI
 		}
 
 		/// <summary>
-		/// A return of 0 from CheckFTPConnection means connected; on any failure m_itemList keeps
-		/// its previous value, which is null on first load.
+		/// A return of 0 from CheckFTPConnection means connected; on any failure an error is shown
+		/// and m_itemList is cleared.
 		/// </summary>
 		private void GetDirListing()
 		{
@@ -152,11 +154,21 @@ namespace TORLATIX.ValvaRia.Transfer.UI
 					{
 						m_itemList = m_transferSettings.GetFTPDirectoryListing();
 					}
+					else
+					{
+						m_itemList = null;
+						VXMessageBox.Show(m_msgErrorChangeRemoteFolder);
+					}
 				}
 				else
 				{
 					m_itemList = m_transferSettings.GetFTPDirectoryListing();
 				}
+			}
+			else
+			{
+				m_itemList = null;
+				VXMessageBox.Show(m_msgErrorConnectFTP);
 			}
 		}
 
@@ -243,6 +255,7 @@ namespace TORLATIX.ValvaRia.Transfer.UI
 			Cursor.Current = Cursors.WaitCursor;
 			
 			bool retVal = true;
+			bool deleteFailed = false;
 			int conn = 0;
 			// conn stays 0 when already connected, so the connection is only checked again after a
 			// disconnect.
@@ -274,6 +287,7 @@ namespace TORLATIX.ValvaRia.Transfer.UI
 							else
 							{
 								// Delete project directory and all sub-trees and files.
+								retVal = false;
 								bool retVal2 = m_transferSettings.FTPChangeRemoteDir(listViewFTP.Items[i].Text);
 								if (retVal2)
 								{
@@ -287,17 +301,33 @@ namespace TORLATIX.ValvaRia.Transfer.UI
 
 									if (retVal2)
 									{
-										// retVal is overwritten for each item, so only the result
-										// of the last deletion is kept.
+										// retVal is overwritten for each item; a failure is
+										// recorded after each item.
 										retVal = m_transferSettings.Ftp.RemoveRemoteDir(listViewFTP.Items[i].Text);
+									}
+									else
+									{
+										retVal = false;
 									}
 								}
 							}
+							if (!retVal)
+							{
+								deleteFailed = true;
+							}
 							// Return the root folder
-							m_transferSettings.FTPChangeRemoteDir("..");
+							m_transferSettings.FTPChangeRemoteDir("/");
 							// Change to the current received base folder
-							m_transferSettings.FTPChangeRemoteDir(m_transferSettings.FtpRemoteDir);
+							if (!m_transferSettings.FTPChangeRemoteDir(remoteDir))
+							{
+								VXMessageBox.Show(m_msgErrorChangeRemoteFolder);
+								break;
+							}
 						}
+					}
+					if (deleteFailed)
+					{
+						VXMessageBox.Show(m_msgErrorDeleteFTP);
 					}
 				}
 				else

@@ -200,19 +200,31 @@ namespace VXForms.Tests
             Assert.Equal(new[] { "settings", "North|North|Downloader settings not configured!|Red" }, seen);
         }
 
-        /// <summary>The FTP folder window (the transfer window's "FTP folder..."), on a host where nothing answers: it lists nothing and offers no delete.</summary>
+        /// <summary>The FTP folder window (the transfer window's "FTP folder..."), on a host where nothing answers: it tells of the failed connection, lists nothing and offers no delete.</summary>
         [Fact]
         public void TheFtpFolderWindowOpensWithoutAServer()
         {
             var ftp = new TORLATIX.ValvaRia.Transfer.ValvaRiaTransferSettings { FtpHostname = "ftp://127.0.0.1:1", FtpUsername = "anonymous", FtpPassword = "", FtpRemoteDir = "/projects/" };
+            string told = null;
+            Application.Idle += Dismiss;
             using (var folder = new TORLATIX.ValvaRia.Transfer.UI.FTPForm(ftp))
             {
                 folder.Show();
                 Application.DoEvents();
+                Application.Idle -= Dismiss;
+                Assert.Equal("Error connecting to the FTP server.", told);
                 Assert.Equal("FTP directory /projects/ at ftp://127.0.0.1:1", folder.Text);
                 Assert.Empty(((ListView)folder.Controls.Find("listViewFTP", true).Single()).Items);
                 Assert.False(folder.Controls.Find("btnDelete", true).Single().Enabled);
                 folder.Close();
+            }
+
+            void Dismiss(object sender, EventArgs e)
+            {
+                var box = Application.OpenForms.OfType<TORLATIX.Core.UI.MessageDialogs.VXMessageBox>().FirstOrDefault(f => f.Visible);
+                if (box == null) return;
+                told = box.Controls.Find("m_messageLabel", true).Single().Text;
+                box.Close();
             }
         }
 
