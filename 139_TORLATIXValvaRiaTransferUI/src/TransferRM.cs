@@ -425,7 +425,7 @@ namespace TORLATIX.ValvaRia.Transfer.UI
                 DirectoryInfo[] subDirs = theDir != null ? theDir.GetDirectories() : new DirectoryInfo[0];
                 foreach (DirectoryInfo dirInfo in subDirs)
                 {
-                    ListViewItem item = new ListViewItem(dirInfo.ToString(), 1);
+                    ListViewItem item = new ListViewItem(dirInfo.ToString(), 0);
             
                     this.listView1.Items.Add(item);
                     item.SubItems.Add("");
@@ -434,7 +434,7 @@ namespace TORLATIX.ValvaRia.Transfer.UI
                 FileInfo[] fileNames = theDir != null ? theDir.GetFiles() : new FileInfo[0];
                 foreach (FileInfo fi in fileNames)
                 {
-                    ListViewItem item = new ListViewItem(fi.ToString(), 0);
+                    ListViewItem item = new ListViewItem(fi.ToString(), 1);
 
                     this.listView1.Items.Add(item);
                     item.SubItems.Add(fi.Length.ToString());
