@@ -241,8 +241,8 @@ namespace TORLATIX.ValvaRia.Transfer
       }
 
       /// <summary>
-      /// Returns false only for a mode with no list builder; the result is not used by the
-      /// constructor.
+      /// Returns false for a mode with no list builder or a missing source folder; the result is
+      /// not used by the constructor.
       /// </summary>
       private Boolean CreateListOfItems()
       {
@@ -270,6 +270,8 @@ namespace TORLATIX.ValvaRia.Transfer
          List<TransferItem> list = new List<TransferItem>();
       
          DirectoryInfo di = new DirectoryInfo(m_transferSettings.FtpUploadSourceDir);
+         if (!di.Exists)
+            return false;
             
          // Directories are listed before files, and each list keeps the order returned by the file
          // system.
@@ -341,6 +343,8 @@ namespace TORLATIX.ValvaRia.Transfer
          List<TransferItem> list = new List<TransferItem>();
 
          DirectoryInfo di = new DirectoryInfo(m_transferSettings.NetworkSourceDir);
+         if (!di.Exists)
+            return false;
 
          foreach (DirectoryInfo dirs in di.GetDirectories())
          {
