@@ -142,7 +142,7 @@ namespace TORLATIX.ValvaRia.Transfer
             m_logCity = Translation.Alt(CLASS_NAME, "logCity", "City:");
 
             m_logProject = Translation.Alt(CLASS_NAME, "logProject", "Project:");
-            m_logFile = Translation.Alt(CLASS_NAME, "logCity", "File :");
+            m_logFile = Translation.Alt(CLASS_NAME, "logFile", "File :");
             m_logDirectory = Translation.Alt(CLASS_NAME, "logDirectory", "Directory:");
             m_logItem = Translation.Alt(CLASS_NAME, "logItem", "Item:");
 
@@ -312,7 +312,7 @@ namespace TORLATIX.ValvaRia.Transfer
                     // Drops a three-character extension when the fourth-to-last character is a
                     // dot, so "report.pdf" becomes "report_FILE". A name such as "data.xlsx" keeps
                     // its full text and becomes "data.xlsx_FILE".
-                    if (m_transferSettings.ListOfTransferItems[tfItemIdx].Name.Substring(m_transferSettings.ListOfTransferItems[tfItemIdx].Name.Length - 4, 1) == ".")
+                    if (m_transferSettings.ListOfTransferItems[tfItemIdx].Name.Length >= 4 && m_transferSettings.ListOfTransferItems[tfItemIdx].Name.Substring(m_transferSettings.ListOfTransferItems[tfItemIdx].Name.Length - 4, 1) == ".")
                         m_transferItemName = m_transferSettings.ListOfTransferItems[tfItemIdx].Name.Substring(0, (m_transferSettings.ListOfTransferItems[tfItemIdx].Name.Length - 4)) + "_FILE";
                     else
                         m_transferItemName = m_transferSettings.ListOfTransferItems[tfItemIdx].Name + "_FILE";
@@ -612,7 +612,7 @@ namespace TORLATIX.ValvaRia.Transfer
         /// </summary>
         private void AddProjectsToWcSys(IEnumerable<String> listOfDownloadedSdfFilesOnDisc)
         {
-            ProgressBarEvent(0, 0, "Ataching downloaded projects... ");
+            ProgressBarEvent?.Invoke(0, 0, "Ataching downloaded projects... ");
             var sdfFiles = listOfDownloadedSdfFilesOnDisc.Where(x => !x.EndsWith("_meta.sdf", true, CultureInfo.InvariantCulture));
 
             foreach (var item in sdfFiles)
@@ -793,16 +793,24 @@ namespace TORLATIX.ValvaRia.Transfer
             m_ftp.DirListingCharset = "utf-8";
 
             //Event handling
+            m_ftp.OnBeginUploadFile -= m_ftp_OnBeginUploadFile;
             m_ftp.OnBeginUploadFile += m_ftp_OnBeginUploadFile;
+            m_ftp.OnEndUploadFile -= m_ftp_OnEndUploadFile;
             m_ftp.OnEndUploadFile += m_ftp_OnEndUploadFile;
 
+            m_ftp.OnBeginDownloadFile -= m_ftp_OnBeginDownloadFile;
             m_ftp.OnBeginDownloadFile += new Ftp2.BeginDownloadFileEventHandler(m_ftp_OnBeginDownloadFile);
+            m_ftp.OnEndDownloadFile -= m_ftp_OnEndDownloadFile;
             m_ftp.OnEndDownloadFile += new Ftp2.EndDownloadFileEventHandler(m_ftp_OnEndDownloadFile);
+            m_ftp.OnAbortCheck -= m_ftp_OnAbortCheck;
             m_ftp.OnAbortCheck += new Ftp2.AbortCheckEventHandler(m_ftp_OnAbortCheck);
 
+            m_ftp.OnVerifyUploadDir -= m_ftp_OnVerifyUploadDir;
             m_ftp.OnVerifyUploadDir += m_ftp_OnVerifyUploadDir;
+            m_ftp.OnVerifyDownloadDir -= m_ftp_OnVerifyDownloadDir;
             m_ftp.OnVerifyDownloadDir += new Ftp2.VerifyDownloadDirEventHandler(m_ftp_OnVerifyDownloadDir);
 
+            m_ftp.OnProgressInfo -= m_ftp_OnProgressInfo;
             m_ftp.OnProgressInfo += new Ftp2.ProgressInfoEventHandler(m_ftp_OnProgressInfo);
             m_ftp.DebugLogFilePath = Path.Combine(Application.StartupPath, "DebugLog.txt");
             return true;
@@ -868,6 +876,7 @@ namespace TORLATIX.ValvaRia.Transfer
                     }
                     if (!connected)
                     {
+                        retVal = m_ftp.ConnectFailReason;
                         WriteLogFile(m_logServerNotConnected, 2, m_transferLogFile);
                     }
                     return retVal;
@@ -1244,6 +1253,7 @@ namespace TORLATIX.ValvaRia.Transfer
                     else
                     {
                         WriteLogFile(m_logTransferNotFound + " " + tItem.Name, 2, m_transferItemLogFile);
+                        m_getFileStarted = false;
                         return true;
                     }
                     m_getFileStarted = false;
@@ -1488,18 +1498,19 @@ namespace TORLATIX.ValvaRia.Transfer
         /// <returns></returns>
         private bool FTPGetTree(String tItemName, String tItemPath)
         {
-            // Retries the download tree until it succeeds or the transfer is cancelled. Each retry
-            // goes back to the item folder first. Files already complete are skipped, and partial
-            // ones are resumed, by the begin-download handler.
+            // Retries the download tree until it succeeds, has failed 10 more times or the
+            // transfer is cancelled. Each retry goes back to the item folder first. Files already
+            // complete are skipped, and partial ones are resumed, by the begin-download handler.
             try
             {
                 bool downloaded = false;
+                int failedCount = 0;
 
                 downloaded = m_ftp.DownloadTree(tItemPath);
 
                 while (!downloaded)
                 {
-                    if(IsMarkedForCancel())
+                    if(++failedCount > 10 || IsMarkedForCancel())
                     {
                         return false;
                     }
@@ -1512,7 +1523,7 @@ namespace TORLATIX.ValvaRia.Transfer
                             m_ftp.ChangeRemoteDir(m_transferSettings.FtpRemoteDir);
                             ChangeRemoteDir(tItemName);
 
-                            downloaded = FTPGetTree(tItemName, tItemPath);
+                            downloaded = m_ftp.DownloadTree(tItemPath);
                         }
                         else { return false; }
                     }
@@ -1524,7 +1535,7 @@ namespace TORLATIX.ValvaRia.Transfer
                         m_ftp.ChangeRemoteDir(m_transferSettings.FtpRemoteDir);
                         ChangeRemoteDir(tItemName);
 
-                        downloaded = FTPGetTree(tItemName, tItemPath);
+                        downloaded = m_ftp.DownloadTree(tItemPath);
                     }
                 }
                 return true;
@@ -1624,7 +1635,7 @@ namespace TORLATIX.ValvaRia.Transfer
                             {
                                 File.Copy(Path.Combine(tItem.Path, tItem.Name), Path.Combine(destDir, tItem.Name), true);
 
-                                m_transferItemSize = sourceFileInfo.Length;
+                                m_transferItemSize = destFileInfo.Length;
                             }
                         }
                         else
@@ -2006,7 +2017,7 @@ namespace TORLATIX.ValvaRia.Transfer
                 string remoteDir = m_transferSettings.FtpRemoteDir;
                 // The configured directory is turned into a path with a leading slash, so it can
                 // be compared with the path the server reports.
-                if (remoteDir.Substring(0, 1) != "/")
+                if (!remoteDir.StartsWith("/"))
                 {
                     remoteDir = "/" + remoteDir;
                 }
@@ -2016,7 +2027,7 @@ namespace TORLATIX.ValvaRia.Transfer
                 // "Road1\Video".
                 if (rmPath != remoteDir)
                 {
-                    relPath = rmPath.Replace(remoteDir, "");
+                    relPath = remoteDir == "/" ? rmPath : rmPath.Replace(remoteDir, "");
                     if (relPath.Substring(0, 1) == "/")
                     {
                         relPath = relPath.Substring(1).Replace(@"/", @"\");
