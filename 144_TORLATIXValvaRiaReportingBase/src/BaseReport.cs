@@ -827,6 +827,8 @@ namespace TORLATIX.ValvaRia.Reporting.Base
                     m_LL.ExportOptions.Add(LlExportOption.ExportQuiet, "1");
                     m_LL.AutoBoxType = LlBoxType.None;
                     m_LL.Print();
+
+                    DeleteOutputReportFiles(targetPath);
                 }
             }
             return GenerateStatus.Success;
