@@ -520,7 +520,7 @@ namespace TORLATIX.ValvaRia.Transfer
                 }
                 else if (m_transferSettings.ListOfTransferItems[tfItemIdx].Type == "FILE")
                 {
-                    if (m_transferSettings.ListOfTransferItems[tfItemIdx].Name.Substring(m_transferSettings.ListOfTransferItems[tfItemIdx].Name.Length - 4, 1) == ".")
+                    if (m_transferSettings.ListOfTransferItems[tfItemIdx].Name.Length >= 4 && m_transferSettings.ListOfTransferItems[tfItemIdx].Name.Substring(m_transferSettings.ListOfTransferItems[tfItemIdx].Name.Length - 4, 1) == ".")
                         m_transferItemName = m_transferSettings.ListOfTransferItems[tfItemIdx].Name.Substring(0, (m_transferSettings.ListOfTransferItems[tfItemIdx].Name.Length - 4)) + "_FILE";
                     else
                         m_transferItemName = m_transferSettings.ListOfTransferItems[tfItemIdx].Name + "_FILE";
@@ -1598,7 +1598,7 @@ namespace TORLATIX.ValvaRia.Transfer
                 }
                 else if (tItem.Type == "FILE")
                 {
-                    if (tItem.Name.Substring(tItem.Name.Length - 4, 1) == ".")
+                    if (tItem.Name.Length >= 4 && tItem.Name.Substring(tItem.Name.Length - 4, 1) == ".")
                         m_transferItemName = tItem.Name.Substring(0, (tItem.Name.Length - 4)) + "_FILE";
                     else
                         m_transferItemName = tItem.Name + "_FILE";
