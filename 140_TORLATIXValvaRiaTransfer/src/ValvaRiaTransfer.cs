@@ -737,7 +737,7 @@ namespace TORLATIX.ValvaRia.Transfer
                         }
                     }
 
-                    ProgressBarEvent(0, 0, "Atachted project: " + projectInfo.DatabaseName);
+                    ProgressBarEvent?.Invoke(0, 0, "Atachted project: " + projectInfo.DatabaseName);
                 }
             }
             return true;
