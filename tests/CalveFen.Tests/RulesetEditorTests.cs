@@ -126,5 +126,82 @@ namespace CalveFen.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        [Fact]
+        public void AnExtensionMayAddAScopeTheBaseRuleSetLacks()
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "ruleset-editor-" + Path.GetRandomFileName())).FullName;
+            string rules = Directory.CreateDirectory(Path.Combine(dir, "TORLATIX", "Common", "DataValidator")).FullName;
+            File.WriteAllText(Path.Combine(rules, "Validation_Pipes.xml"), @"<wcvalidation><settings><version>1.0</version><title>Pipes</title></settings>
+  <rules scope=""PipelineGeometry""><rules scope=""obs"" /></rules>
+</wcvalidation>");
+            string extension = Path.Combine(rules, "Validation_MyPipes.xml");
+            File.WriteAllText(extension, @"<wcvalidationextension><settings><version>1.0</version><basedon>Validation_Pipes.xml</basedon><title>MyPipes</title></settings>
+  <rules scope=""jobpos""><rule id=""1001"" description=""Position""><check field=""JOP_Key"" compare=""NOTEMPTY"" /></rule></rules>
+</wcvalidationextension>");
+            string working = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = dir;
+            try
+            {
+                var validation = TORLATIX.ValvaRia.Validator.Validation.CreateFromFile(extension);
+                Assert.Equal(new[] { "PipelineGeometry", "obs", "jobpos" }, validation.Scopes.Select(s => s.Name).ToArray());
+                Assert.Equal(1001, validation.Scopes[2].Rules.Single().Id);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = working;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void TheFirstRuleOfAnEmptyScopeInAnExtensionGetsTheExtensionId()
+        {
+            TORLATIX.Core.VXRootPathsProvider.ApplicationRootPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "ruleset-editor-" + Path.GetRandomFileName())).FullName;
+            string rules = Directory.CreateDirectory(Path.Combine(dir, "TORLATIX", "Common", "DataValidator")).FullName;
+            File.WriteAllText(Path.Combine(rules, "Validation_Pipes.xml"), @"<wcvalidation><settings><version>1.0</version><title>Pipes</title></settings>
+  <rules scope=""PipelineGeometry""><rule id=""1"" description=""Upstream node""><check field=""USNodeName"" compare=""NOTEMPTY"" /></rule><rules scope=""obs"" /></rules>
+</wcvalidation>");
+            File.WriteAllText(Path.Combine(rules, "Validation_MyPipes.xml"), "<wcvalidationextension><settings><version>1.0</version><basedon>Validation_Pipes.xml</basedon><title>MyPipes</title></settings></wcvalidationextension>");
+            // the last sign-in connection the editor reads its field names from
+            string config = Directory.CreateDirectory(Path.Combine(dir, "TORLATIX", "ValvaRiaVX", "Config")).FullName;
+            File.WriteAllText(Path.Combine(config, "Program.config"), "<wcconfig><Connection name=\"[Connection]\"><item key=\"Local\" Control=\"3\">{{SQLite," + dir +
+                ",WCSYS.DB3,,,False,False,}}</item></Connection><Login name=\"[Login]\"><item key=\"LastDirectory\" Control=\"3\">Local</item></Login></wcconfig>");
+            using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(dir, "WCSYS.DB3")))
+            {
+                connection.Open();
+                using (var command = connection.CreateCommand())
+                {
+                    command.CommandText = "CREATE TABLE TABLEDIR (TDIR_PK TEXT, TDIR_Key TEXT); CREATE TABLE VXCOLUMN (VX_Column TEXT, VX_Table_FK TEXT)";
+                    command.ExecuteNonQuery();
+                }
+            }
+            SQLiteConnection.ClearAllPools();
+            string working = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = dir;
+            try
+            {
+                using (var form = new RulesetEditorForm())
+                {
+                    form.Show();
+                    Pump();
+                    Find<ListBox>(form, "lstExtensions").SelectedIndex = 0;
+                    Find<Button>(form, "cmdExtensionsEdit").PerformClick();
+                    Pump();
+                    // the observations scope has no rule yet
+                    Find<ComboBox>(form, "cboScope").SelectedIndex = 1;
+                    Pump();
+                    Find<Button>(form, "cmdRuleNew").PerformClick();
+                    Pump();
+                    Assert.Equal("801", Find<TextBox>(form, "txtRuleId").Text);
+                }
+            }
+            finally
+            {
+                Environment.CurrentDirectory = working;
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }

@@ -58,6 +58,27 @@ namespace TransferTests
         }
 
         [Fact]
+        public void FileWithAShortNameIsCopiedWithItsEndMarker()
+        {
+            string projects = NewFolder("Projects");
+            File.WriteAllText(Path.Combine(projects, "a.b"), "note");
+            string target = NewFolder("Office");
+            var settings = new ValvaRiaTransferSettings
+            {
+                TransferMode = ValvaRiaTransferSettings.TransferModeEnum.UploadNetwork,
+                NetworkSourceDir = projects,
+                NetworkDestDir = target,
+                LogDir = NewFolder("Log")
+            };
+            var items = new List<TransferItem> { new TransferItem { Selected = true, Type = "FILE", Name = "a.b", Path = projects, PlanAttached = "" } };
+
+            Assert.True(new ValvaRiaTransfer(settings, items).StartTransfer());
+
+            Assert.Equal("note", File.ReadAllText(Path.Combine(target, "a.b")));
+            Assert.True(File.Exists(Path.Combine(target, "a.b_FILE.end")));
+        }
+
+        [Fact]
         public void MissingSourceFolderStopsTheTransfer()
         {
             string target = NewFolder("Office");
