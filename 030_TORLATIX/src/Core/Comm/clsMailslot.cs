@@ -382,7 +382,7 @@ Win32Com.FILE_ATTRIBUTE_NORMAL,	// file attributes
                     return retv;
 
                 if (trynum-- <= 0)
-                    return retv;
+                    return -1;
             }
 
             return 0;
@@ -451,7 +451,7 @@ Win32Com.FILE_ATTRIBUTE_NORMAL,	// file attributes
         /// <summary>
         /// Reads at most one message. If the receiving slot was closed, it is recreated under the
         /// last name. When nothing is waiting, it returns 0 with NumberOfBytesRead at 0 and Data
-        /// unchanged.
+        /// empty.
         /// </summary>
         public int ReadData(ref byte[] Data, out UInt32 NumberOfBytesRead)
         {
@@ -491,6 +491,7 @@ Win32Com.FILE_ATTRIBUTE_NORMAL,	// file attributes
             }
             else
             {
+                Data = new byte[0];
                 NumberOfBytesRead = 0;
                 return 0;
             }
@@ -544,9 +545,14 @@ Win32Com.FILE_ATTRIBUTE_NORMAL,	// file attributes
                 return -1;
             }
 
-            // m_DataIn needs at least 4 bytes or BitConverter throws; messages from SendCmdString
-            // always have them. Bytes 2-3 are 0 in those messages, so cmd is the 16-bit value that
-            // was sent.
+            // No message or one shorter than 4 bytes gives cmd 0 and an empty string. Bytes 2-3
+            // are 0 in messages from SendCmdString, so cmd is the 16-bit value that was sent.
+            if (m_DataIn.Length < 4)
+            {
+                s = "";
+                cmd = 0;
+                return 0;
+            }
             cmd = BitConverter.ToInt32(m_DataIn, 0);
             s = System.Text.Encoding.Default.GetString(m_DataIn, 4, m_DataIn.Length - 4);
 
@@ -562,6 +568,12 @@ Win32Com.FILE_ATTRIBUTE_NORMAL,	// file attributes
                 sa = new string[0];
                 cmd = 0;
                 return -1;
+            }
+            if (m_DataIn.Length < 4)
+            {
+                sa = new string[0];
+                cmd = 0;
+                return 0;
             }
 
             cmd = BitConverter.ToInt32(m_DataIn, 0);
