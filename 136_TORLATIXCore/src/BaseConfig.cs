@@ -1297,7 +1297,7 @@ namespace TORLATIX.Core
                 {
                     ret = def;
                 }
-                else if (float.TryParse((string)via[0], out rval))
+                else if (float.TryParse(ToCurrentSeparator((string)via[0]), out rval))
                 {
                     ret = rval;
                 }
@@ -1956,11 +1956,7 @@ namespace TORLATIX.Core
         /// </summary>
         private static object TryType(string item)
         {
-            // Values encoded in en-US get the current decimal separator, as Load does for file values.
-            if (item.IndexOf(".") >= 0 && CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator != "." && Core.IsNumeric(item))
-            {
-                item = item.Replace(".", CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
-            }
+            item = ToCurrentSeparator(item);
 
             int i;
             if (int.TryParse(item, out i))
@@ -2003,6 +1999,18 @@ namespace TORLATIX.Core
             if (Guid.TryParse(item, out g))
             {
                 return g;
+            }
+            return item;
+        }
+
+        /// <summary>
+        /// Values encoded in en-US get the current decimal separator, as Load does for file values.
+        /// </summary>
+        private static string ToCurrentSeparator(string item)
+        {
+            if (item.IndexOf(".") >= 0 && CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator != "." && Core.IsNumeric(item))
+            {
+                item = item.Replace(".", CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
             }
             return item;
         }
