@@ -198,7 +198,7 @@ namespace TORLATIX.App.ValvaRia.VX
         {
             var model = new AutoNamingFormatsModel
             {
-                AutoNamingFormat = TORLATIXCommon.Application.Configuration.GetFirstSettingInt("GeneralAutoNaming_Format", 0),
+                AutoNamingFormat = (int)AutoNaming.DefaultInstance.GetAutonamingFormat(),
                 DefaultIfEmptyAutoNamingFormat = TORLATIXCommon.Application.Configuration.GetFirstSettingInt("GeneralAutoNaming_DefaultIfEmpty", 0),
                 SectionCustomKey = TORLATIXCommon.Application.Configuration.GetFirstSettingString("GeneralAutoNaming_SectionDefaultKeyFormat", ""),
                 SectionCustomAssetNumber = TORLATIXCommon.Application.Configuration.GetFirstSettingString("GeneralAutoNaming_SectionDefaultAssetNumberFormat", ""),
