@@ -319,5 +319,43 @@ namespace CoreLibraryTests
             Assert.Equal("901", wcmessage.SelectSingleNode("messageid").InnerText);
             Assert.Equal("/shell \"p.wcp\" /select \"AB12\"", wcmessage.SelectSingleNode("command").InnerText);
         }
+
+        [Fact]
+        public void DecimalSettingsComeBackUnderACommaCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var config = new BaseConfig(null, "Test.config", NewFolder());
+                config.SetSetting("FontSize", ConfigControl.SaveLocal, 7.25m);
+                Assert.Equal(7.25m, config.GetSetting("FontSize")[0]);
+                Assert.Equal(7.25f, config.GetFirstSettingFloat("FontSize"));
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+        }
+
+        [Fact]
+        public void NegatedAndMonthConditionsCompareAsAsked()
+        {
+            Assert.False(Condition.CreateNot(Condition.CompareTypes.Equals, "S-01").Compare("S-01"));
+            Assert.False(Condition.Create(Condition.CompareTypes.Equals, new DateTime(2020, 3, 5), Condition.ValuePart.Month).Compare(new DateTime(2021, 3, 9)));
+        }
+
+        [Fact]
+        public void IntegerTextBeyondInt32GivesNull()
+        {
+            Assert.Null("9999999999".ToInteger(System.Globalization.CultureInfo.InvariantCulture));
+        }
+
+        [Fact]
+        public void CopiedAutoNamingFormatsKeepTheCustomFormats()
+        {
+            var model = new AutoNamingFormatsModel { AutoNamingFormat = (int)AutoNaming.AutoNameFormat.DateTime, DefaultIfEmptyAutoNamingFormat = (int)AutoNaming.AutoNameFormat.UpstreamNode, SectionCustomKey = "{OBJ_FromNode_REF}/{OBJ_ToNode_REF}" };
+            var copy = model.Clone();
+            copy.AutoNamingFormat = (int)AutoNaming.AutoNameFormat.Custom;
+            Assert.Equal("{OBJ_FromNode_REF}/{OBJ_ToNode_REF}", copy.SectionCustomKey);
+            Assert.Equal((int)AutoNaming.AutoNameFormat.UpstreamNode, copy.DefaultIfEmptyAutoNamingFormat);
+        }
     }
 }
