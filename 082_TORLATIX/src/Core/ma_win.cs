@@ -57,14 +57,14 @@ namespace TORLATIX.Core
             // coordinate.
             if(position.X != -1 || position.Y != -1)
             {
-                frm.SetDesktopLocation(position.X, position.Y);
+                frm.Location = new Point(position.X, position.Y);
             }
 
             // Runs after sizing and placing, so any location it reports replaces the one taken
             // from position.
             if (clsMaW.WindowToMonitor(frm.Handle, out int xPos, out int yPos, posHor, posVert))
             {
-                frm.SetDesktopLocation(xPos, yPos);
+                frm.Location = new Point(xPos, yPos);
             }
         }
         //------------------------------------
