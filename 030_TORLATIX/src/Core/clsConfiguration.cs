@@ -1339,7 +1339,14 @@ namespace TORLATIX.Core
             // ';' would move the fields along.
             if (token.Length >= 4)
             {
-                return new Font(token[0], clsNum.ToSng(token[1]), (FontStyle)Convert.ToInt32(token[2]), (GraphicsUnit)Convert.ToInt32(token[3]));
+                try
+                {
+                    return new Font(token[0], clsNum.ToSng(token[1]), (FontStyle)Convert.ToInt32(token[2]), (GraphicsUnit)Convert.ToInt32(token[3]));
+                }
+                catch (FormatException)
+                {
+                    return null;
+                }
             }
             return null;
         }
@@ -1356,11 +1363,18 @@ namespace TORLATIX.Core
         {
             string[] token = str.Split(';');
             // The fields are X, Y, width and height, so "10;20;300;200" gives a 300 by 200
-            // rectangle at 10,20. Text that is not a number throws an exception rather than giving
-            // the default.
+            // rectangle at 10,20. Text that is not a number gives an empty rectangle, so Get
+            // returns the default.
             if (token.Length >= 4)
             {
-                return new Rectangle(Convert.ToInt32(token[0]), Convert.ToInt32(token[1]), Convert.ToInt32(token[2]), Convert.ToInt32(token[3]));
+                try
+                {
+                    return new Rectangle(Convert.ToInt32(token[0]), Convert.ToInt32(token[1]), Convert.ToInt32(token[2]), Convert.ToInt32(token[3]));
+                }
+                catch (FormatException)
+                {
+                    return new Rectangle();
+                }
             }
             return new Rectangle();
         }

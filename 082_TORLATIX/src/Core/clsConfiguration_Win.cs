@@ -93,8 +93,14 @@ namespace TORLATIX.Core
             string[] strLst = str.Split(';');
             if (strLst.Length >=4)
             {
-                // A style or unit that is not an integer throws here instead of returning null.
-                return new Font(strLst[0], clsNum.ToSng(strLst[1]), (FontStyle)Convert.ToInt32(strLst[2]), (GraphicsUnit)Convert.ToInt32(strLst[3]));
+                try
+                {
+                    return new Font(strLst[0], clsNum.ToSng(strLst[1]), (FontStyle)Convert.ToInt32(strLst[2]), (GraphicsUnit)Convert.ToInt32(strLst[3]));
+                }
+                catch (FormatException)
+                {
+                    return null;
+                }
             } else { return null; }
         }
         private string Font2String(Font f)
