@@ -357,5 +357,39 @@ namespace CoreLibraryTests
             Assert.Equal("{OBJ_FromNode_REF}/{OBJ_ToNode_REF}", copy.SectionCustomKey);
             Assert.Equal((int)AutoNaming.AutoNameFormat.UpstreamNode, copy.DefaultIfEmptyAutoNamingFormat);
         }
+
+        [Fact]
+        public void PagedItemsEndingAtAPageBoundaryAreEnumeratedOnce()
+        {
+            var list = new PagingList(10);
+            list.RequestPage += (sender, page, pageSize, fromIndex, toIndex, container) =>
+            {
+                if (page == 1)
+                    for (int i = 0; i < pageSize; i++) container[i] = "item " + i;
+            };
+            Assert.Equal(10, list.Cast<object>().Count(o => o != null));
+        }
+
+        [Fact]
+        public void LengthsInMilesAreConvertedToYards()
+        {
+            Assert.Equal(1760m, TORLATIX.Core.Units.UnitConverter.Convert(1m, "mi", "yd"));
+        }
+
+        [Fact]
+        public void LargeNumbersParseToZero()
+        {
+            Assert.Equal(0, NumLib.ToInt("3000000000"));
+        }
+
+        [Fact]
+        public void StoredWindowRectangleWithTextGivesTheDefault()
+        {
+            string dir = NewFolder();
+            var cfg = new clsConfiguration(dir, "", "Device.ini");
+            cfg.Set("Form", "frmRect", "10;20;wide;200");
+            var def = new System.Drawing.Rectangle(1, 2, 300, 400);
+            Assert.Equal(def, new clsConfiguration(dir, "", "Device.ini").GetRectangle("Form", "frmRect", def));
+        }
     }
 }
