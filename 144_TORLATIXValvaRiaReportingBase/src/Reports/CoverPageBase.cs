@@ -40,16 +40,10 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
         /// <param name="tblPart"></param>
         protected void PrepareDataSet(string cType, string partName, ref DataTable tblPart)
         {
-            // With no default job the table stays as it was, which is null on first use, so
-            // callers must not assume a table exists.
+            // With no default job the table is built empty.
             Guid jobId = GetDefaultJobId();
 
-            if (jobId == Guid.Empty) 
-            {
-                return;
-            }
-
-            var participants = GetParticipants_JOBPXS(jobId, cType);
+            var participants = jobId == Guid.Empty ? new PARTICIPANT[0] : GetParticipants_JOBPXS(jobId, cType);
             // Every column gets a "P_" prefix so the participant tables share column names for the
             // report designer.
             tblPart = participants.CopyEntityObjectToDataTable(partName, ValvaRiaExtensions.ExportContext.None, "P_");
