@@ -220,7 +220,8 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
         protected string GetClientHeaderLogoPath()
         {
             // UNC-Pfad kommt mit | im Anfang
-            var logoFileName = m_LL.Variables["ClientHeader.P_LogoFile"] as string;
+            // Without a default job no ClientHeader variable is set, and no logo file is named.
+            var logoFileName = m_LL.Variables["ClientHeader.P_LogoFile"] as string ?? "";
             // Every "|" is removed, not only a leading one.
             logoFileName = logoFileName.Replace("|", "");
             string fileName = Path.Combine(m_printSettings.ProjectRootFolder ?? "", "Misc", "Logo", logoFileName);
