@@ -770,7 +770,7 @@ namespace TORLATIX.ValvaRia.Reporting
                             }
 
                             m_LL.ExportOptions.Add(LlExportOption.ExportPath, path2);
-                            m_LL.ExportOptions.Add(LlExportOption.ExportShowResult, "A3");
+                            m_LL.ExportOptions.Add(LlExportOption.ExportShowResult, "0");
 
 
                             m_LL.AutoBoxType = LlBoxType.None;
