@@ -501,6 +501,10 @@ namespace TORLATIX.ValvaRia.Reporting
                     finally
                     {
                         m_LL.Dispose();
+                        if (File.Exists(strReportFullPath2))
+                        {
+                            File.Delete(strReportFullPath2);
+                        }
                     }
 
                 }
@@ -554,8 +558,7 @@ namespace TORLATIX.ValvaRia.Reporting
                     previewFile.Dispose();
 
                     // The temporary template copy and the files List & Label creates next to it,
-                    // with the extensions .ulst, .llst and .lbs, are deleted only after a preview.
-                    // After direct printing the copy remains in the output folder.
+                    // with the extensions .ulst, .llst and .lbs, are deleted after a preview.
                     if (File.Exists(strReportFullPath2))
                     {
                         File.Delete(strReportFullPath2);
