@@ -773,11 +773,15 @@ namespace TORLATIX.ValvaRia.Reporting
                         finally
                         {
                             m_LL.Dispose();
+                            if (System.IO.File.Exists(destReportFileName) == true)
+                                System.IO.File.Delete(destReportFileName);
                         }
                     }
                     else
                     {
                         m_LL.Dispose();
+                        if (System.IO.File.Exists(destReportFileName) == true)
+                            System.IO.File.Delete(destReportFileName);
                     }
                 }
                 else
@@ -846,8 +850,7 @@ namespace TORLATIX.ValvaRia.Reporting
                     }
 
                     // The temporary template copy and the files with .idx, .ddx and .ddc endings
-                    // derived from its name are removed only after a preview; after a direct print
-                    // they stay in the output folder.
+                    // derived from its name are removed after a preview.
                     if (System.IO.File.Exists(destReportFileName) == true)       // delete after printing
                     {
                         System.IO.File.Delete(destReportFileName);
