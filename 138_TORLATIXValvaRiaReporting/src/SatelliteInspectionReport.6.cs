@@ -821,6 +821,7 @@ namespace TORLATIX.ValvaRia.Reporting
                     finally
                     {
                         m_LL.Dispose();
+                        if (File.Exists(outputfile)) File.Delete(outputfile);
                     }
                 }
                 else
