@@ -30,6 +30,7 @@ namespace TORLATIX.ValvaRia.Converter
             {
                 bool legAndNumber;
                 BaseObjects currentObject = null;
+                BaseReader dbReader = null;
                 try
                 {
                     string node;
@@ -100,7 +101,6 @@ namespace TORLATIX.ValvaRia.Converter
                     // node.
                     DataRow[] currentMappingN_T = m_mapping.MappedRows("N_T.NODE", "", "");
 
-                    BaseReader dbReader;
                     if ((dbReader = m_v8Connector.CreateReader()) != null)
                     {
                         m_v8Connector.Open();
@@ -365,6 +365,7 @@ namespace TORLATIX.ValvaRia.Converter
                 }
                 finally
                 {
+                    dbReader?.Dispose();
                     m_v8Connector.Close();
                     ProgressMessage("...Done\n", System.Drawing.Color.Black, FontStyle.Regular, 0);
                 }
