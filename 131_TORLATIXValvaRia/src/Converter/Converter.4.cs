@@ -33,11 +33,12 @@ namespace TORLATIX.ValvaRia.Converter
             {
                 ProgressMessage("...", Color.Black, FontStyle.Regular, 0);
                 BaseObjects page = null;
+                BaseReader dataReader = null;
                 try
                 {
                     string objkey = "";
                     DataRow[] mappedRows = m_mapping.MappedRows("NI_T.NODINSP", "", "");
-                    BaseReader dataReader = m_v8Connector.CreateReader();
+                    dataReader = m_v8Connector.CreateReader();
                     if (dataReader != null)
                     {
                         Dictionary<string, BaseReader.FieldProperty> dataState = new Dictionary<string, BaseReader.FieldProperty>();
@@ -273,6 +274,7 @@ namespace TORLATIX.ValvaRia.Converter
                 catch (Exception ex)
                 {
                     WriteErrorText("ConvertNI_T()", page, m_userDatabase.CurrentState, ex, m_userDatabase);
+                    dataReader?.Dispose();
                 }
             }
 
@@ -291,13 +293,14 @@ namespace TORLATIX.ValvaRia.Converter
                 ProgressMessage("...", Color.Black, FontStyle.Regular, 0);
 
                 BaseObjects page = null;
+                BaseReader dataReader = null;
                 try
                 {
                     string sqlWhere;
                     // The mapping rows are ordered by V9Priority descending, so higher-priority
                     // mappings are applied first.
                     DataRow[] mappedRows = m_mapping.MappedRows("NO_T.NODOBS", "", "V9Priority Desc");
-                    BaseReader dataReader = m_v8Connector.CreateReader();
+                    dataReader = m_v8Connector.CreateReader();
                     if (dataReader != null)
                     {
                         Dictionary<string, BaseReader.FieldProperty> dataState = new Dictionary<string, BaseReader.FieldProperty>();
@@ -455,6 +458,7 @@ namespace TORLATIX.ValvaRia.Converter
                 catch (Exception ex)
                 {
                     WriteErrorText("ConvertNO_T()", page, m_userDatabase.CurrentState, ex, m_userDatabase);
+                    dataReader?.Dispose();
                 }
             }
 
@@ -472,6 +476,7 @@ namespace TORLATIX.ValvaRia.Converter
                 ProgressMessage("...", Color.Black, FontStyle.Regular, 0);
 
                 BaseObjects page = null;
+                BaseReader dataReader = null;
                 try
                 {
                     string objkey = node.Data.OBJ_Key;
@@ -479,7 +484,7 @@ namespace TORLATIX.ValvaRia.Converter
                     // of one manhole apart.
                     string title = "Flushing";
                     DataRow[] mappedRows = m_mapping.MappedRows("NF_T.NODREP", "", "");
-                    BaseReader dataReader = m_v8Connector.CreateReader();
+                    dataReader = m_v8Connector.CreateReader();
                     if (dataReader != null)
                     {
                         Dictionary<string, BaseReader.FieldProperty> dataState = new Dictionary<string, BaseReader.FieldProperty>();
@@ -549,6 +554,7 @@ namespace TORLATIX.ValvaRia.Converter
                     // Errors from preparing the reader end up here, and the method then returns
                     // false.
                     WriteErrorText("ConvertNF_T()", page, m_userDatabase.CurrentState, ex, m_userDatabase);
+                    dataReader?.Dispose();
                 }
             }
 
