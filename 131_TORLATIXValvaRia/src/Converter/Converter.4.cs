@@ -198,6 +198,10 @@ namespace TORLATIX.ValvaRia.Converter
                                                         {
                                                             m_loadedCatalogs.Add(catalogName, catalog);
                                                         }
+                                                        else
+                                                        {
+                                                            catalog = null;
+                                                        }
                                                     }
                                                     catch (Exception exClg)
                                                     {
