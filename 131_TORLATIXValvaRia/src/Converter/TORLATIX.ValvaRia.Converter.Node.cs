@@ -384,6 +384,7 @@ namespace TORLATIX.ValvaRia.Converter
                 string currentMapping = "NODPART.COV";
                 ProgressMessage("...", System.Drawing.Color.Black, FontStyle.Regular, 0);
                 BaseObjects currentObject = null;
+                BaseReader dbReader = null;
                 try
                 {
                     // A node without a key uses its primary key text as the part key, so every
@@ -395,7 +396,6 @@ namespace TORLATIX.ValvaRia.Converter
                     DataRow[] currentMappingNC_T = m_mapping.MappedRows("NC_T." + currentMapping, "", "");
                     if (currentMappingNC_T.Length > 0)
                     {
-                        BaseReader dbReader;
                         if ((dbReader = m_v8Connector.CreateReader()) != null)
                         {
                             var fieldProperties = new Dictionary<string, BaseReader.FieldProperty>();
@@ -469,6 +469,7 @@ namespace TORLATIX.ValvaRia.Converter
                 catch (Exception ex)
                 {
                     WriteErrorText("ConvertNC_T()", currentObject, m_userDatabase.CurrentState, ex, m_userDatabase);
+                    dbReader?.Dispose();
                 }
             }
             return false;
@@ -485,6 +486,7 @@ namespace TORLATIX.ValvaRia.Converter
             {
                 ProgressMessage("...", System.Drawing.Color.Black, FontStyle.Regular, 0);
                 BaseObjects currentObject = null;
+                BaseReader dbReader = null;
                 try
                 {
                     {
@@ -492,7 +494,6 @@ namespace TORLATIX.ValvaRia.Converter
                         {
                             DataRow[] currentMappingNE_T = m_mapping.MappedRows("NE_T.NODENTRY", "", "");
 
-                            BaseReader dbReader;
                             if ((dbReader = m_v8Connector.CreateReader()) != null)
                             {
                                 var fieldProperties = new Dictionary<string, BaseReader.FieldProperty>();
@@ -570,6 +571,7 @@ namespace TORLATIX.ValvaRia.Converter
                 catch (Exception ex)
                 {
                     WriteErrorText("ConvertNE_T()", currentObject, m_userDatabase.CurrentState, ex, m_userDatabase);
+                    dbReader?.Dispose();
                 }
             }
             return false;
