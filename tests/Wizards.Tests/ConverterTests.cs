@@ -31,5 +31,19 @@ namespace WizardsTests
                 Assert.Contains("The V8 database P8.mdb cannot be opened (MS Access).", File.ReadAllText(converter.ErrorLogFile));
             }
         }
+
+        [Fact]
+        public void SubstituteTo_falls_back_to_the_default_row_when_the_value_is_shorter_than_its_part()
+        {
+            var mapping = new TORLATIX.ValvaRia.Converter.MappingDataSet();
+            var table = mapping.Tables.Add("_Substitute.Shape");
+            table.Columns.Add("V8Column");
+            table.Columns.Add("V9Default");
+            table.Rows.Add("CIR", "Circle");
+            table.Rows.Add("#DEFAULT", "Other");
+
+            // the part is characters 2-4 ("Shape,2,3"); "AB" has none of them
+            Assert.Equal("Other", mapping.SubstituteTo("Shape,2,3", "AB"));
+        }
     }
 }
