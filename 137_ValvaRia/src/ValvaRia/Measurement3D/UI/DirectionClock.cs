@@ -120,7 +120,7 @@ namespace ValvaRia.Measurement3D.UI
         {
             // Queued updates are posted rather than run inline, so they execute after handle
             // creation has finished.
-            foreach (var action in actionsToBePerformedWhenHandleIsCreated)
+            while (actionsToBePerformedWhenHandleIsCreated.TryTake(out var action))
             {
                 BeginInvoke(action);
             }
