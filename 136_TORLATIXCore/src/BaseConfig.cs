@@ -369,12 +369,8 @@ namespace TORLATIX.Core
 							{
 								row.SetField(INI_USER, Guid.Parse(user));
 							}
-							string value = keyNode.InnerText;
 							// User-French setting: do not use Strings.Format(7.25, "0.0")	--> 7,25 
-							if (value.IndexOf(".") >= 0 && CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator != "." && Core.IsNumeric(value))
-							{
-								value = value.Replace(".", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator);
-							}
+							string value = ToCurrentSeparator(keyNode.InnerText);
 							row.SetField(INI_VALUE, value);
 
 							// tsno links an item to the element "tsno<N>" inside the timestamp
@@ -2004,7 +2000,7 @@ namespace TORLATIX.Core
         }
 
         /// <summary>
-        /// Values encoded in en-US get the current decimal separator, as Load does for file values.
+        /// Values encoded in en-US get the current decimal separator: file values in Load, and values set in this session.
         /// </summary>
         private static string ToCurrentSeparator(string item)
         {
