@@ -223,7 +223,7 @@ namespace TORLATIX.ValvaRia.Transfer
                 // while loading.
                 docXml.XmlResolver = null;
                 //Load Xml Definition
-                if (m_xmlDefinition.ToLowerInvariant().Contains(".xml"))
+                if (!m_xmlDefinition.TrimStart().StartsWith("<") && m_xmlDefinition.ToLowerInvariant().Contains(".xml"))
                 {
                     docXml.Load(m_xmlDefinition);
                 }
@@ -406,6 +406,7 @@ namespace TORLATIX.ValvaRia.Transfer
         /// </summary>
         public int CheckFTPConnection(string user, string pwd, string host)
         {
+            if (m_ftp != null && m_ftp.IsConnected) m_ftp.Disconnect();
             m_ftp = new Ftp2();
             if (!m_ftp.UnlockComponent("CHILKAT_UNLOCK_CODE")) return 1;
             if (!host.Equals(string.Empty))
@@ -417,6 +418,7 @@ namespace TORLATIX.ValvaRia.Transfer
                     Uri uri = new Uri(host);
                     int iport = uri.Port;
                     m_ftp.Port = iport;
+                    host = uri.Host;
                 }
             }
             m_ftp.Hostname = host;
@@ -618,7 +620,7 @@ namespace TORLATIX.ValvaRia.Transfer
                     return 0;
                 }
 
-                m_ftp.ChangeRemoteDir(pathToDirectory);
+                if (!m_ftp.ChangeRemoteDir(pathToDirectory)) return 0;
 
                 int numbOfItems = m_ftp.NumFilesAndDirs;
                 if (numbOfItems > 0)
