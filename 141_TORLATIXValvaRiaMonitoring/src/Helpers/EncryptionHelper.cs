@@ -23,6 +23,7 @@ namespace TORLATIX.ValvaRia.Monitoring.Helpers
                 // methods must read them in this order.
                 encryptor1.Key = pdb.GetBytes(32);
                 encryptor1.IV = pdb.GetBytes(16);
+                pdb.Dispose();
                 using (MemoryStream ms = new MemoryStream())
                 {
                     using (CryptoStream cs = new CryptoStream(ms, encryptor1.CreateEncryptor(), CryptoStreamMode.Write))
@@ -49,6 +50,7 @@ namespace TORLATIX.ValvaRia.Monitoring.Helpers
                 Rfc2898DeriveBytes pdb = new Rfc2898DeriveBytes(EncryptionKey, Encoding.ASCII.GetBytes("SALT_PLACEHOLDER"));
                 encryptor.Key = pdb.GetBytes(32);
                 encryptor.IV = pdb.GetBytes(16);
+                pdb.Dispose();
                 using (MemoryStream ms = new MemoryStream())
                 {
                     using (CryptoStream cs = new CryptoStream(ms, encryptor.CreateDecryptor(), CryptoStreamMode.Write))
