@@ -12,13 +12,19 @@ namespace TORLATIX.ValvaRia.Monitoring.Helpers
         /// </summary>
         public List<string> GetAvailableVideoCards()
         {
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher("select * from Win32_VideoController");
-            var availableCards = new List<string>();
-            foreach(ManagementObject m in searcher.Get() )
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("select * from Win32_VideoController"))
+            using (ManagementObjectCollection results = searcher.Get())
             {
-                availableCards.Add(m["Name"].ToString());
+                var availableCards = new List<string>();
+                foreach(ManagementObject m in results )
+                {
+                    using (m)
+                    {
+                        availableCards.Add(m["Name"].ToString());
+                    }
+                }
+                return availableCards;
             }
-            return availableCards;
         }
     }
 }
