@@ -1,5 +1,6 @@
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Threading;
 
 namespace TORLATIX.ValvaRia.Monitoring.Model
 {
@@ -203,7 +204,8 @@ namespace TORLATIX.ValvaRia.Monitoring.Model
         public Dictionary<VXStatistics.Module, int> ModuleUsages { get; private set; } = new Dictionary<Module, int>();
         public Dictionary<string, int> CatalogUsages { get; private set; } = new Dictionary<string, int>();
 
-        public int TotalStats { get; private set; }
+        private int totalStats;
+        public int TotalStats { get { return totalStats; } private set { totalStats = value; } }
 
         /// <summary>
         /// TileUsage is not emptied here, so tile counts carry across a Clear while TotalStats
@@ -219,13 +221,10 @@ namespace TORLATIX.ValvaRia.Monitoring.Model
         public void UseTiles(string tileLayerName)
         {
             // A new layer starts at 1; only an existing key is incremented. A null layer name
-            // makes TryAdd throw ArgumentNullException.
-            if(!TileUsage.TryAdd(tileLayerName, 1))
-            {
-                TileUsage[tileLayerName]++;
-            }
+            // makes AddOrUpdate throw ArgumentNullException.
+            TileUsage.AddOrUpdate(tileLayerName, 1, (key, count) => count + 1);
             // For example, two tile calls and one module call give TotalStats 3.
-            TotalStats++;
+            Interlocked.Increment(ref totalStats);
         }
 
         public void UseModule(VXStatistics.Module mod)
