@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Drawing;
 
@@ -97,9 +98,26 @@ namespace ValvaRia.SharedResources
             // icon.
             var icon = image as Bitmap;
             // GetHicon creates a native icon handle, and Icon.FromHandle does not take ownership
-            // of it, so the handle stays allocated after the Icon is disposed.
-            return icon == null ? null : Icon.FromHandle(icon.GetHicon());
+            // of it, so the returned Icon is a clone with its own handle and the native one is
+            // destroyed here.
+            if (icon == null) return null;
+            var hIcon = icon.GetHicon();
+            try
+            {
+                using (var temp = Icon.FromHandle(hIcon))
+                {
+                    return (Icon)temp.Clone();
+                }
+            }
+            finally
+            {
+                // user32 exists on Windows only; under Mono the call would throw.
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT) DestroyIcon(hIcon);
+            }
         }
+
+        [DllImport("user32.dll", SetLastError = true)]
+        private static extern bool DestroyIcon(IntPtr hIcon);
 
         /// <summary>
         /// Built lazily on first access and then cached for the life of the process; the same
@@ -554,6 +572,7 @@ namespace ValvaRia.SharedResources
             {
                 var stream = assembly.GetManifestResourceStream(path);
                 var image = Image.FromStream(stream);
+                if (imageList.Images.Count == 0) imageList.ImageSize = image.Size;
                 var name = GetFileName(path);
                 imageList.Images.Add(name, image);
             }
