@@ -73,13 +73,23 @@ namespace TORLATIX.App.AlnoLor.VX
 
             InitializeComponent();
 
-            Icon = Icon.ExtractAssociatedIcon(Application.ExecutablePath);
+            var extracted = Icon.ExtractAssociatedIcon(Application.ExecutablePath);
+            Icon = extracted;
             // Only the designer host skips the resource icon below, keeping the executable's icon.
             if (this.DesignMode)
                 return;
 
-            Icon = Icon.FromHandle(Properties.Resources.AlnoLor.GetHicon());
+            IntPtr hicon = Properties.Resources.AlnoLor.GetHicon();
+            using (var fromHandle = Icon.FromHandle(hicon))
+                Icon = (System.Drawing.Icon)fromHandle.Clone();
+            // Mono on Linux has no user32 DestroyIcon; there the handle is not a Win32 icon.
+            if (System.Environment.OSVersion.Platform == PlatformID.Win32NT)
+                DestroyIcon(hicon);
+            extracted.Dispose();
         }
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
 
         private void SetupGridColumns(DataGridView dataGrid)
         {
@@ -151,6 +161,8 @@ namespace TORLATIX.App.AlnoLor.VX
         /// </summary>
         private void dataGridErrors_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0)
+                return;
             mainform.RequestSelectEntity((Guid)this.dataGridErrors.Rows[e.RowIndex].Cells[nameof(WCEntityError_Bind.Key)].Value);
         }
     }
