@@ -71,7 +71,8 @@ namespace TORLATIX.App.AlnoLor.VX.Features.EntityTransformation
                 _transformationEndPoint = section.Shape?.Points.Last().ToPoint();
                 rotateAxis = RotateAxis.RotateX | RotateAxis.RotateY | RotateAxis.RotateZ;
             }
-            _itemsToManipulate.Add(entity);
+            if (_transformationStartPoint != null)
+                _itemsToManipulate.Add(entity);
 
             SetupTransform(rotateAxis);
         }
@@ -84,6 +85,7 @@ namespace TORLATIX.App.AlnoLor.VX.Features.EntityTransformation
 
             entity.Selected = true;
 
+            TransformParameters.PropertyChanged -= WCEntityTransformParameters_PropertyChanged;
             TransformParameters.PropertyChanged += WCEntityTransformParameters_PropertyChanged;
             ObjectManipulatorHelper.ShowObjectManipulator(
                 _viewportLayout, WCEntityTransform_objManip_MouseDrag, objectManipulatorStartPosition, rotateAxis);
@@ -314,6 +316,7 @@ namespace TORLATIX.App.AlnoLor.VX.Features.EntityTransformation
             _viewportLayout.KeyUp -= ViewportLayout_KeyUp;
             _dropLinePoints.Clear();
             _itemsToManipulate.Clear();
+            _transformationStartPoint = null;
             // With the point list empty, this only removes the old lines.
             UpdateDropLines();
             RenderDataChanged?.Invoke(this, new EventArgs());
