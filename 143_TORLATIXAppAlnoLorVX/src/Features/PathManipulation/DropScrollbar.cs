@@ -72,7 +72,7 @@ namespace TORLATIX.App.AlnoLor.VX.Features.PathManipulation
 
         void sbDrop_Scroll(object sender, ScrollEventArgs e)
         {
-            dropBySBValue(sbDrop.Value);
+            dropBySBValue(e.NewValue);
         }
 
         void lblNumber_Click(object sender, EventArgs e)
