@@ -159,6 +159,8 @@ namespace TORLATIX.App.AlnoLor.VX.Features.PathManipulation
         {
             _toolStripPathEdit.Visible = true;
             _section = section;
+            _measurement = MeasurementType.Unknown;
+            _railPathColor = DEFAULT_RAIL_PART_COLOR;
             Points = PreparePointEntities();
             _undoStack.Clear();
             UpdateView();
@@ -574,7 +576,7 @@ namespace TORLATIX.App.AlnoLor.VX.Features.PathManipulation
             }
             // This needs a point after the selected one, which is why the click handler returns
             // when the last point is selected.
-            Vector3D vect = new Vector3D(points[from], points[from + 1]);
+            Vector3D vect = new Vector3D(points[this._actionFromIndex], points[this._actionFromIndex + 1]);
             vect.Normalize();
             Vector3D vect2 = vect * e.Value;
             // Every point is rebuilt from the restore point on each slider change, so the offsets
@@ -666,7 +668,10 @@ namespace TORLATIX.App.AlnoLor.VX.Features.PathManipulation
 
             this.Points = this.PreparePointEntities(pnts);
             this.Points[firstIdx].Selected = true;
-            this.Points[firstIdx + 1].Selected = true;
+            if (firstIdx + 1 < this.Points.Count)
+            {
+                this.Points[firstIdx + 1].Selected = true;
+            }
 
             this._measurement = MeasurementType.Unknown;
             this.UpdateView();
@@ -881,10 +886,15 @@ namespace TORLATIX.App.AlnoLor.VX.Features.PathManipulation
             // Rotate points from the first selected point onwards
             List<Point3D> pnts = this._undoStack.Peek().Clone();
             // GetRotationCenter reads the point before the first selected one and the point after
-            // the second. Because of that, the range must not touch either end of the path.
+            // the second. When the range touches either end of the path, it uses the midpoint of
+            // the two selected points instead.
             Point3D rotCenter = this.GetRotationCenter(pnts);
             Point3D rotAxis = this.GetRotationAxis(pnts, rotCenter);
             this.RotateAroundAxis(pnts, this._actionFromIndex, rotCenter, rotAxis, e.Value);
+            for (int i = this._actionFromIndex; i < this._points.Count; i++)
+            {
+                this.Points[i].Position = pnts[i];
+            }
 
             // S bend is a bezier curve on points between the selected points
             int rangeCount = this._actionToIndex - this._actionFromIndex;
@@ -916,14 +926,15 @@ namespace TORLATIX.App.AlnoLor.VX.Features.PathManipulation
         /// </summary>
         private Point3D GetRotationCenter(List<Point3D> points)
         {
-            if (!this.CalculateLineLineIntersection(points[this._actionFromIndex - 1],
+            if (this._actionFromIndex < 1 || this._actionToIndex + 1 >= points.Count ||
+                !this.CalculateLineLineIntersection(points[this._actionFromIndex - 1],
                                                     points[this._actionFromIndex],
                                                     points[this._actionToIndex],
                                                     points[this._actionToIndex + 1],
                                                     out Point3D rc1,
                                                     out Point3D rc2))
             {
-                // When the neighbouring segments are parallel or degenerate, the center falls back
+                // When a neighbouring segment is missing, parallel or degenerate, the center falls back
                 // to the midpoint of the two selected points.
                 rc1 = points[this._actionFromIndex];
                 rc2 = points[this._actionToIndex];
@@ -996,7 +1007,7 @@ namespace TORLATIX.App.AlnoLor.VX.Features.PathManipulation
             {
                 // If no measurement exists for the chosen direction, the list is cleared in place
                 // and no restore point is added here.
-                this.Points.Clear();
+                this.Points = null;
                 return;
             }
             this._railPathColor = isForwardInspection ? this.FORWARD_COLOR : this.BACKWARD_COLOR;
