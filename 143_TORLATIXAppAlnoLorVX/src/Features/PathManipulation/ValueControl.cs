@@ -64,8 +64,7 @@ namespace TORLATIX.App.AlnoLor.VX.Features.PathManipulation {
         }
 
         /// <summary>
-        /// Reports ValueOrig, which is the value held before the latest Init, not the one passed to
-        /// it.
+        /// Reports ValueOrig, which is the value passed to the latest Init.
         /// </summary>
         public void Cancel() {
             OnValueChanged(valueSource.ValueOrig, DialogResult.Cancel);
@@ -323,11 +322,11 @@ namespace TORLATIX.App.AlnoLor.VX.Features.PathManipulation {
         }
 
         /// <summary>
-        /// ValueOrig takes the value held before this call. The new value is always announced, even
+        /// ValueOrig takes the value passed to this call. The new value is always announced, even
         /// when it is equal to the old one.
         /// </summary>
         public void Init(double value) {
-            ValueOrig = this._value;
+            ValueOrig = value;
             this._value = value;
             NotifyPropertyChanged("Value");
         }
