@@ -130,7 +130,7 @@ namespace TORLATIX.App.AlnoLor.VX.Features.PathManipulation
 
         protected void sbValue_Scroll(object sender, ScrollEventArgs e)
         {
-            Value = scrollbar2value(sbValue.Value);
+            Value = scrollbar2value(e.NewValue);
         }
 
         private void lblNumber_Click(object sender, EventArgs e)
