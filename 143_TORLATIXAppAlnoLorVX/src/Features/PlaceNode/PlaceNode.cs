@@ -139,9 +139,15 @@ namespace TORLATIX.App.AlnoLor.VX.Features.PlaceNode
           // Entities inside a block can only be picked after the block is made current. The
           // current block is cleared afterwards so later picks see top-level entities again.
           _mainForm.ViewportLayout.SetCurrent(potentialBlock);
-          entityIndex = _mainForm.ViewportLayout.GetEntityUnderMouseCursor(screenPosition, false);
-          entity = _mainForm.ViewportLayout.Entities[entityIndex];
-          _mainForm.ViewportLayout.SetCurrent((BlockReference)null);
+          try
+          {
+            entityIndex = _mainForm.ViewportLayout.GetEntityUnderMouseCursor(screenPosition, false);
+            entity = entityIndex >= 0 ? _mainForm.ViewportLayout.Entities[entityIndex] : null;
+          }
+          finally
+          {
+            _mainForm.ViewportLayout.SetCurrent((BlockReference)null);
+          }
         }
 
         if (entity is ICurve curve)
