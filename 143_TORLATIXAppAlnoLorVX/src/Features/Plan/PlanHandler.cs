@@ -131,9 +131,12 @@ namespace TORLATIX.App.AlnoLor.VX.Features.Plan
                 }
             }
             _planSettings = new SettingsPlan();
-            // Settings store the plan path relative to the project, which LoadPlanData resolves
-            // against the project path when the file is not found as given.
-            _planSettings.PlanData = Path.Combine("Misc", "Docu", Path.GetFileName(planPath));
+            // Settings store the plan path relative to the project when the plan is in the
+            // document folder, which LoadPlanData resolves against the project path when the file
+            // is not found as given; otherwise the original path is stored.
+            _planSettings.PlanData = planPath != dialog.FileName || fileInfo.DirectoryName == path
+                ? Path.Combine("Misc", "Docu", Path.GetFileName(planPath))
+                : planPath;
             LoadPlanData(planPath, new Point3D(0,0,0), new Point3D(1,1,0), new Point3D(0,0,0));
         }
 
@@ -209,6 +212,8 @@ namespace TORLATIX.App.AlnoLor.VX.Features.Plan
                 using (FileStream fs = new FileStream(planPath, FileMode.Open))
                 {
                     LoadingBoxGateway.Show(_viewportLayout.FindForm(), "Loading dxf plan");
+                    try
+                    {
                     _planEntities = new List<Entity>();
                     ReadAutodesk read = new ReadAutodesk(fs);
                     read.DoWork();
@@ -222,7 +227,11 @@ namespace TORLATIX.App.AlnoLor.VX.Features.Plan
                     // transformed.
                     _planBlockRef = read.CreateXRef("w3d_Plan", Point3D.Origin, _viewportLayout);
                     FixPlanFonts();
-                    LoadingBoxGateway.Close();
+                    }
+                    finally
+                    {
+                        LoadingBoxGateway.Close();
+                    }
                 }
             }
             else
