@@ -96,6 +96,7 @@ namespace TORLATIX.App.AlnoLor.VX.Features.Printing
             printRect.Height = newHeight;
             
             _painter.DrawImage(sceneBitmap, printRect);
+            sceneBitmap.Dispose();
         }
 
         /// <summary>
@@ -163,9 +164,10 @@ namespace TORLATIX.App.AlnoLor.VX.Features.Printing
             _painter.DrawString(
                 label,
                 titleFont,
-                new SolidBrush(Color.Black),
+                Brushes.Black,
                 printableArea.Width / 2f - titleTextSize.Width / 2f,
                 67);
+            titleFont.Dispose();
         }
 
         private void PrintDateTime()
@@ -192,6 +194,8 @@ namespace TORLATIX.App.AlnoLor.VX.Features.Printing
                 boldF,
                 Brushes.Black,
                 new RectangleF(printableArea.Right - txtSize2.Width - 1, txtSize.Height + 3, txtSize2.Width, txtSize2.Height));
+            normalF.Dispose();
+            boldF.Dispose();
         }
 
         private string GetLabel()
