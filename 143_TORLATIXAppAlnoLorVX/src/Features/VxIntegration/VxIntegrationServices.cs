@@ -114,6 +114,7 @@ namespace TORLATIX.App.AlnoLor.VX.Features.VxIntegration
     class MapPixelLayerHandler
     {
         devDept.Eyeshot.Model _model;
+        private readonly List<Bitmap> _mapBitmaps = new List<Bitmap>();
         public event EventHandler RenderDataChanged;
         internal bool IsMapPictureLoaded
         {
@@ -132,29 +133,41 @@ namespace TORLATIX.App.AlnoLor.VX.Features.VxIntegration
         {
             var moduleRepositoryPath = vxLayers.GetVxMapModulePath(); //RepositoryPath
             var result = new List<Entity>();
+            var bitmaps = new List<Bitmap>();
             // Extension matching is case-insensitive because the path is lowered before comparing.
             var files = Directory.GetFiles(moduleRepositoryPath).Where(file => WorldFile.SupportedImageFileExtensions.Any(extension => file.ToLower().EndsWith(extension)));
-            foreach (var file in files)
+            try
             {
-                var worldData = WorldFile.ReadWorldData(file);
-                // Images without valid world data are skipped silently.
-                if (worldData.IsValid)
+                foreach (var file in files)
                 {
-                    var bmp = new Bitmap(file);
-                    Point3D origin = new Point3D(worldData.TopLeftX, worldData.TopLeftY);
-                    // Y pixel size in world data is normally negative for north-up images, so
-                    // negating it gives a positive height; for example 500 pixels at -0.2 gives a
-                    // height of 100.
-                    var height = bmp.Height * -worldData.ScaleY;
-                    var width = bmp.Width * worldData.ScaleX;
-                    var transl = RenderSettings.Instance.Translation;
-                    Picture pic = new Picture(devDept.Geometry.Plane.XY, width, height, bmp, false);
-                    // The picture origin is its lower left corner, so the top left corner from the
-                    // world file is moved down by the height; the -0.1 offset keeps the picture
-                    // just below the ground plane.
-                    pic.Translate(origin.X + transl.X, origin.Y + transl.Y - height, -0.1 + transl.Z);
-                    result.Add(pic);
+                    var worldData = WorldFile.ReadWorldData(file);
+                    // Images without valid world data are skipped silently.
+                    if (worldData.IsValid)
+                    {
+                        Bitmap bmp;
+                        using (var source = new Bitmap(file))
+                            bmp = new Bitmap(source);
+                        bitmaps.Add(bmp);
+                        Point3D origin = new Point3D(worldData.TopLeftX, worldData.TopLeftY);
+                        // Y pixel size in world data is normally negative for north-up images, so
+                        // negating it gives a positive height; for example 500 pixels at -0.2 gives a
+                        // height of 100.
+                        var height = bmp.Height * -worldData.ScaleY;
+                        var width = bmp.Width * worldData.ScaleX;
+                        var transl = RenderSettings.Instance.Translation;
+                        Picture pic = new Picture(devDept.Geometry.Plane.XY, width, height, bmp, false);
+                        // The picture origin is its lower left corner, so the top left corner from the
+                        // world file is moved down by the height; the -0.1 offset keeps the picture
+                        // just below the ground plane.
+                        pic.Translate(origin.X + transl.X, origin.Y + transl.Y - height, -0.1 + transl.Z);
+                        result.Add(pic);
+                    }
                 }
+            }
+            catch
+            {
+                bitmaps.ForEach(b => b.Dispose());
+                throw;
             }
             try
             {
@@ -162,6 +175,7 @@ namespace TORLATIX.App.AlnoLor.VX.Features.VxIntegration
                 // copies; this call also suspends updates.
                 RemoveMapEntities();
                 _model.Entities.AddRange(result, VxLayerName.MapPixelLayers);
+                _mapBitmaps.AddRange(bitmaps);
             }
             catch (Exception ex)
             {
@@ -196,6 +210,8 @@ namespace TORLATIX.App.AlnoLor.VX.Features.VxIntegration
             {
                 _model.Entities.Remove(entity);
             }
+            _mapBitmaps.ForEach(b => b.Dispose());
+            _mapBitmaps.Clear();
         }
     }
     class VxPathResolver
