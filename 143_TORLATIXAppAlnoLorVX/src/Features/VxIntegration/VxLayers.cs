@@ -59,6 +59,7 @@ namespace TORLATIX.App.AlnoLor.VX.Features.VxIntegration
         private readonly MyViewportLayout _viewPortLayout;
         private readonly VxConnector _vxConnector;
         private readonly object _lockPackage = new object();
+        private readonly object _lockRendered = new object();
         private PlanHandler _planHandler;
 
         private IGisObject _selectedObject = null;
@@ -203,7 +204,11 @@ namespace TORLATIX.App.AlnoLor.VX.Features.VxIntegration
                                 }));
                                 // progressBoxControl may still be null here if the toggle has not
                                 // shown the box yet. UpdateProgressBox ignores a null box.
-                                ChangedEntities changes = UpdateData(_backgroundPackage, progress => UpdateProgressBox(progressBoxControl, progress), selectedGuids);
+                                ChangedEntities changes;
+                                lock (_lockRendered)
+                                {
+                                    changes = UpdateData(_backgroundPackage, progress => UpdateProgressBox(progressBoxControl, progress), selectedGuids);
+                                }
                                 _viewPortLayout.Invoke(new System.Windows.Forms.MethodInvoker(() =>
                                 {
                                     try
@@ -381,11 +386,11 @@ namespace TORLATIX.App.AlnoLor.VX.Features.VxIntegration
             // Integer division: progress only moves once every 1000 observations.
             UpdateObservationShapes(observations, progress => updateProgress(100 * (currentProgress + progress / 1000) / totalCount),
                                     selectedGuids, changedEntites);
-            currentProgress += package.Observations.Count;
+            currentProgress += package.Observations.Count / 1000;
 
             UpdateObservationShapes(package.NodeObservations.Where(gisObject => _renderedGuids.Contains(gisObject.Id) || _renderedGuids.Contains(gisObject.ParentId)), progress => updateProgress(100 * (currentProgress + progress / 1000) / totalCount),
                                     selectedGuids, changedEntites);
-            currentProgress += package.NodeObservations.Count;
+            currentProgress += package.NodeObservations.Count / 1000;
 
             // Measurements are redrawn from a package only when it carries exactly one measurement
             // and that measurement is the current selection.
@@ -525,7 +530,10 @@ namespace TORLATIX.App.AlnoLor.VX.Features.VxIntegration
             IEnumerable<SectionMeasurement> measurements = _vxConnector.GetGisObjects(EntityType.SectionMeasurement).OfType<SectionMeasurement>().Where(m => allInspections.Contains(m.InspectionId));
             ChangedEntities changes = new ChangedEntities();
             // No objects are passed as selected, so all of them are drawn unselected.
-            UpdateMeasurementShapes(measurements, progress => { }, new HashSet<Guid>(), changes);
+            lock (_lockRendered)
+            {
+                UpdateMeasurementShapes(measurements, progress => { }, new HashSet<Guid>(), changes);
+            }
             RenderAndRefresh(changes);
         }
 
@@ -679,8 +687,10 @@ namespace TORLATIX.App.AlnoLor.VX.Features.VxIntegration
         /// </summary>
         internal void RedrawAllEntities()
         {
+            bool renderedLockTaken = false;
             try
             {
+                Monitor.Enter(_lockRendered, ref renderedLockTaken);
                 var sections = _vxConnector.GetGisObjects(EntityType.Section).Cast<Section>().ToArray();
                 var sectionsByRef = sections.ToLookup(x => x.SectionReference, x => x);
                 var sectionInspections = _vxConnector.GetGisObjects(EntityType.SectionInspection).Cast<SectionInspection>();
@@ -739,7 +749,8 @@ namespace TORLATIX.App.AlnoLor.VX.Features.VxIntegration
                     // section is added once, because AddedPks guards against revisits and cycles.
                     while (unprocessedSections.Any())
                     {
-                        foreach (var section in sectionsByRef[unprocessedSections.First()])
+                        Guid currentSectionId = unprocessedSections.First();
+                        foreach (var section in sectionsByRef[currentSectionId])
                         {
                             if (!AddedPks.Contains(section.Id))
                             {
@@ -749,7 +760,7 @@ namespace TORLATIX.App.AlnoLor.VX.Features.VxIntegration
                             }
                         }
 
-                        unprocessedSections.Remove(unprocessedSections.First());
+                        unprocessedSections.Remove(currentSectionId);
                     }
                     finalSections.AddRange(currentSections);
 
@@ -813,6 +824,10 @@ namespace TORLATIX.App.AlnoLor.VX.Features.VxIntegration
             finally
             {
                 _viewPortLayout.ResumeLayout();
+                if (renderedLockTaken)
+                {
+                    Monitor.Exit(_lockRendered);
+                }
             }
         }
 
