@@ -189,9 +189,9 @@ namespace TORLATIX.App.AlnoLor.VX
 
                 if (entities.Count > 0)
                 {
-                    // The zoom acts on the current viewport selection; the entities gathered above
-                    // only decide whether there is anything to zoom to.
-                    Prompt.ZoomToSelected(_parentForm.ViewportLayout);
+                    // The zoom fits the view to the entities gathered above for this row.
+                    _parentForm.ViewportLayout.ZoomFit(entities, false);
+                    _parentForm.ViewportLayout.Invalidate();
                     return;
                 }
             }

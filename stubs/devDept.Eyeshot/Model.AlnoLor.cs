@@ -60,6 +60,9 @@ namespace devDept.Eyeshot
 
         public void ZoomFit(bool selectedOnly) => ZoomFit(selectedOnly, 0);
 
+        /// <summary>Fits the view to the given entities, with or without their labels.</summary>
+        public void ZoomFit(IList<Entity> entList, bool includeLabels) => Invalidate();
+
         /// <summary>The licence of the real control; the stand-in keeps nothing.</summary>
         public void Unlock(string serialNumber) { }
 
