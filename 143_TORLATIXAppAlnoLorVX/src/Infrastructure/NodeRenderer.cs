@@ -221,7 +221,7 @@ namespace TORLATIX.App.AlnoLor.VX.Infrastructure
 
             multiPolygon.ToList().ForEach(polygon =>
             {
-                RenderPolygoShape(workingObject, polygon);
+                workingObject.SetNodeMesh(RenderPolygoShape(workingObject, polygon));
                 // Each polygon of a multipolygon is finalized and gets its own ground circle
                 // inside the loop.
                 Finalize3dShapeRender(workingObject, RenderSettings.Instance.Translation);
