@@ -21,9 +21,9 @@ internal static class PdfToImageConverter
         {
             doc.LoadFromFile(sourceFileName);
 
-            // Taking the text from the last backslash keeps a leading separator;
-            // GetFileNameWithoutExtension removes it again.
-            var fileName = sourceFileName.Substring(sourceFileName.LastIndexOf("\\", StringComparison.Ordinal));
+            // Taking the text after the last separator gives the bare file name;
+            // GetFileNameWithoutExtension then drops the extension.
+            var fileName = System.IO.Path.GetFileName(sourceFileName);
             filePath = System.IO.Path.GetDirectoryName(destinationPath) + "\\" + System.IO.Path.GetFileNameWithoutExtension(fileName) + "." + outPutImageFormat.ToString().ToLower();
             // A PDF with no pages throws; only page 0 is ever converted.
             if (doc.Pages.Count <= 0) throw new NotSupportedException(sourceFileName + " has no pages !");
@@ -31,6 +31,7 @@ internal static class PdfToImageConverter
             image = doc.SaveAsImage(0);
         }
 
+        using (image)
         using (MemoryStream stream = new System.IO.MemoryStream())
         {
             var destinationFolder = Path.GetDirectoryName(filePath);
