@@ -54,7 +54,7 @@ namespace TORLATIX.App.AlnoLor.VX.Infrastructure
     internal static void UpdateSectionLabel(MyViewportLayout viewPortLayout, SectionInspection inspection)
     {
       // The label is only updated when rendering has already set up the entity container.
-      if (inspection.ExternalItem is GisObjectEntites externalItem)
+      if (inspection.ExternalItem is GisObjectEntites externalItem && externalItem.Label3D != null)
       {
         ((TextOnly)externalItem.Label3D).Text = GetLabelText(inspection);
         viewPortLayout.LayersEx.AddLabel(externalItem.Label3D, VxLayerName.SectionInspection);
