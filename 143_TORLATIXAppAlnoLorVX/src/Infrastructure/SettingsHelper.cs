@@ -49,7 +49,7 @@ namespace TORLATIX.App.AlnoLor.VX.Infrastructure
                     return (T)formatter.Deserialize(stream);
                 }
             }
-            catch (SerializationException exc)
+            catch (Exception exc)
             {
                 Logger.Get<SettingsHelper>(VXComponent.ThreeDVX).Exception(exc, "Failed to deserialize.");
                 return new T();
