@@ -154,7 +154,12 @@ namespace TORLATIX.App.AlnoLor.VX.Infrastructure
                 }
             }
 
-            // Throws if ChamberAtCoverLevel has no value; only the node shape is checked above.
+            // Nothing is drawn when the node has no cover-level chamber point.
+            if (!node.ChamberAtCoverLevel.HasValue)
+            {
+                return;
+            }
+
             var ch = node.ChamberAtCoverLevel.Value;
             // A vertical line straight down from the cover point, with a length equal to the
             // distance.
@@ -454,9 +459,9 @@ namespace TORLATIX.App.AlnoLor.VX.Infrastructure
             Color.Black,
             RenderSettings.Instance.LabelLeaderOffset);
 
-            // Unlike section labels, this label is added on the Node layer, yet it is removed from
-            // the ValvaRiaPosition layer.
-            viewPortLayout.LayersEx.AddLabel(_label, Features.VxIntegration.VxLayerName.Node);
+            // Like section labels, this label is added on the ValvaRiaPosition layer, the layer it
+            // is removed from.
+            viewPortLayout.LayersEx.AddLabel(_label, Features.VxIntegration.VxLayerName.ValvaRiaPosition);
         }
 
         /// <summary>
