@@ -77,9 +77,8 @@ public class LayerListEx
 
         public override string ToString()
         {
-            // Shows at most five label texts; a label that is not TextOnly causes a null
-            // dereference here.
-            var names = string.Join(" || ", labels.Take(5).Select(l => ((l as TextOnly)!).Text));
+            // Shows at most five label texts; a label that is not TextOnly shows as empty.
+            var names = string.Join(" || ", labels.Take(5).Select(l => (l as TextOnly)?.Text));
             return $"S, [{labels.Count}]: {names}";
         }
 
@@ -99,10 +98,10 @@ public class LayerListEx
         }
         public void AddRange(IEnumerable<Label> labelList)
         {
-            labels.AddRange(labelList);
-            // Iterates the argument a second time after AddRange, so a lazily produced sequence is
-            // enumerated again and may yield different label objects than those stored.
-            foreach (var lbl in labelList)
+            var added = labelList.ToList();
+            labels.AddRange(added);
+            // Iterates the stored copy, so the labels styled here are the same objects as those stored.
+            foreach (var lbl in added)
             {
                 lbl.Visible = _visible;
                 style?.Apply(lbl);
@@ -145,8 +144,9 @@ public class LayerListEx
 
     public void AddLabelRange(IEnumerable<Label> labels, string layerName)
     {
-        _layerLabels[layerName].AddRange(labels);
-        _viewPortLabels.AddRange(labels);
+        var labelList = labels.ToList();
+        _layerLabels[layerName].AddRange(labelList);
+        _viewPortLabels.AddRange(labelList);
     }
 
     public void RemoveLabel(Label lbl, string layerName)
@@ -171,7 +171,7 @@ public class LayerListEx
             TextFont = textFont,
             FillColor = transparencyPercent < 100 ? 
                 Settings3D.AddTransparency(fillColor, transparencyPercent) :
-                Color.Empty
+                Color.FromArgb(0, fillColor)
         };
 
         _layerLabels[layerName].Apply(style);
