@@ -547,7 +547,7 @@ namespace TORLATIX.App.AlnoLor.VX
 
         /// <summary>
         /// The menu is rebuilt on every opening from the current state. While a path edit is
-        /// running it stays empty.
+        /// running it does not open.
         /// </summary>
         private void OnContextMenuOpening(object sender, CancelEventArgs e)
         {
@@ -558,7 +558,7 @@ namespace TORLATIX.App.AlnoLor.VX
 
             if (_pathEdit.IsActive)
             {
-                e.Cancel = false;
+                e.Cancel = true;
                 return;
             }
 
@@ -738,9 +738,9 @@ namespace TORLATIX.App.AlnoLor.VX
             }
             else
             {
-                if (WindowState == FormWindowState.Minimized)
+                if (_infoDialog.WindowState == FormWindowState.Minimized)
                 {
-                    WindowState = FormWindowState.Normal;
+                    _infoDialog.WindowState = FormWindowState.Normal;
                 }
 
                 _infoDialog.Activate();
@@ -1546,9 +1546,8 @@ namespace TORLATIX.App.AlnoLor.VX
                         {
                             Prompt.ZoomToPoint(viewportLayout, gisEntities.Label3D.AnchorPoint);
                         }
-                        // When Locate is on, the method returns after the zoom, so the Invalidate,
-                        // GUI_Update and inclination update below are skipped for this selection.
-                        return;
+                        // When Locate is on, the zoom runs before the Invalidate, GUI_Update and
+                        // inclination update below.
                     }
                 }
             }
