@@ -105,8 +105,8 @@ public class MyViewportLayout : Model
           OpenGL.gl.Begin(OpenGL.All.All.Points);
 
           // When the second vertex comes from the cursor, PlanPoints has one entry but screen2 has
-          // two, so PlanPoints[1] is read here in that case.
-          for (int i = 0; i < screen2.Count; i++)
+          // two, so only the placed points are drawn here.
+          for (int i = 0; i < PlanPoints.Count; i++)
           {
             Color cl = PlanPoints[i].Color;
             OpenGL.gl.Color3ub(cl.R,cl.G,cl.B);
@@ -195,6 +195,8 @@ public class MyViewportLayout : Model
       point2.EntityData = 1;
       point2.Color = Color.Blue;
       point2.ColorMethod = colorMethodType.byLayer;
+      foreach (var old in PlanPoints)
+        Entities.Remove(old);
       PlanPoints.Clear();
       PlanPoints.Add(point1);
       PlanPoints.Add(point2);
