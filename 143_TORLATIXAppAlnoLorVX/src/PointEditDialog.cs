@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using TORLATIX.ValvaRia.MQData;
 
@@ -16,8 +17,21 @@ namespace TORLATIX.App.AlnoLor.VX
 
             Icon = Icon.ExtractAssociatedIcon(Application.ExecutablePath);
 
-            Icon = System.Drawing.Icon.FromHandle(TORLATIX.App.AlnoLor.VX.Properties.Resources.AlnoLor.GetHicon());
+            using (var iconBitmap = TORLATIX.App.AlnoLor.VX.Properties.Resources.AlnoLor)
+            {
+                IntPtr hIcon = iconBitmap.GetHicon();
+                using (var tempIcon = System.Drawing.Icon.FromHandle(hIcon))
+                {
+                    Icon = (System.Drawing.Icon)tempIcon.Clone();
+                }
+                // user32 exists only on Windows; under Mono the call has no entry point.
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                    DestroyIcon(hIcon);
+            }
         }
+
+        [DllImport("user32.dll", SetLastError = true)]
+        private static extern bool DestroyIcon(IntPtr hIcon);
 
         #region util: DataGridView
         private void SetupGridColumns(DataGridView dataGrid)
