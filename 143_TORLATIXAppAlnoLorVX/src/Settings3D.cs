@@ -262,7 +262,7 @@ namespace TORLATIX.App.AlnoLor.VX
 			this.MaterialNode.Specular = transparency;
 			this.MaterialNode.Description = "Node";
 
-			this.MaterialOriginalNode = new Material("importedNode", AddTransparency(Color.OrangeRed, this.TransparencyNode));
+			this.MaterialOriginalNode = new Material("importedNode", AddTransparency(this.ColorOriginalNode, this.TransparencyNode));
 			this.MaterialOriginalNode.Specular = transparency;
 			this.MaterialOriginalNode.Description = "OriginalNode";
 
