@@ -220,6 +220,7 @@ namespace TORLATIX.App.AlnoLor.VX
 
             btnColorSectionInfo.BackColor = Settings.ColorSectionInfo;
             btnColorNodeInfo.BackColor = Settings.ColorNodeInfo;
+            btnColorOriginalNodeInfo.BackColor = Settings.ColorOriginalNodeInfo;
             #endregion
 
             // Setting Checked raises CheckedChanged only when the value actually changes. The
@@ -434,8 +435,8 @@ namespace TORLATIX.App.AlnoLor.VX
         }
 
         /// <summary>
-        /// This handler is wired to btnColorOriginalNodeInfo, but PopulateForm does not set that
-        /// button's colour.
+        /// This handler is wired to btnColorOriginalNodeInfo, and PopulateForm sets that button's
+        /// colour.
         /// </summary>
         private void btnColorOriginalNodeInfo_Click(object sender, EventArgs e)
         {
