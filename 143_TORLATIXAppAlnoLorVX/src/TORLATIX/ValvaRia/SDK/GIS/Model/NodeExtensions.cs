@@ -59,10 +59,10 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Model
             var allParts = connector.GetGisObjects(EntityType.NodePart, node.Id) as IEnumerable<NodePart>;
             node.NodeParts = allParts.Where(t => NodeMesh.IsSupportedPart(t.PartType)).ToList();
 
-            // Part heights are rescaled so that they add up to node.Height; for example, parts of
+            // Part heights are rescaled so that they add up to node3d.Height; for example, parts of
             // 1 and 3 on a node 2 high become 0.5 and 1.5.
             double totalHeighOfParts = node.NodeParts.Sum(p => p.HeightTemplateUnit);
-            var partHeightDividedHeightNode = node.Height / totalHeighOfParts;
+            var partHeightDividedHeightNode = node3d.Height / totalHeighOfParts;
 
             // Lazy projection; it runs once, when AddRange enumerates it.
             var partList = node.NodeParts.Select(x => new NodePart3d
