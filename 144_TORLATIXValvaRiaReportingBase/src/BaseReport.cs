@@ -64,9 +64,14 @@ namespace TORLATIX.ValvaRia.Reporting.Base
 
             int axialRef = -1;
 
-            // INS_Template_REF.Value throws if the inspection has no template reference.
+            // INS_Template_REF.Value throws if the inspection has no template reference, so that case gives false here.
+            if (!nodInsp.INS_Template_REF.HasValue)
+            {
+                return false;
+            }
+
             WCTemplate tpl = TemplateCatalogProvider.GetWCTemplate(nodInsp.INS_Template_REF.Value);
-            TemplateView tplView = tpl.Views.FirstOrDefault(t => t.Name == "detail_n_inspection");
+            TemplateView tplView = tpl?.Views.FirstOrDefault(t => t.Name == "detail_n_inspection");
 
             TemplateColumn tplCol = tplView?.Columns.FirstOrDefault(t => t.BoundProperty.PropertyName.ToUpperInvariant() == "INS_AXIALREF");
 
@@ -940,7 +945,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base
 
             bool canUpdateOMM_Key = CanUpdateOMM_Key(format);
 
-            string keyFormat = m_numberFormats[format];
+            m_numberFormats.TryGetValue(format, out string keyFormat);
 
             int sequence = 1;
             int pic1Sequence = 1;
@@ -998,9 +1003,11 @@ namespace TORLATIX.ValvaRia.Reporting.Base
                         FormatPictureKey(keyFormat, objNr.ToString(), insNr.ToString(), obsNr.ToString(), alpha, sequence++) :
                         mediaObj.OMM_Key;
 
-                    // The CLI type also advances pic2Sequence and writes OBS_CLI_PhotoNumber. That
-                    // column is never added, so this would throw.
-                    row[fieldPrefix + "_PhotoNumber"] = photoType == "PIC1" ? pic1Sequence++ : pic2Sequence++;
+                    // The CLI type has no photo number column, so it gets no photo number.
+                    if (photoType != "CLI")
+                    {
+                        row[fieldPrefix + "_PhotoNumber"] = photoType == "PIC1" ? pic1Sequence++ : pic2Sequence++;
+                    }
                 }
             }
         }
@@ -1016,9 +1023,9 @@ namespace TORLATIX.ValvaRia.Reporting.Base
         public void UpdatePicture_PICx_Key_Field<T>(int? objNr, int? insNr, List<T> obsList, bool acceptCLI, PictureNumberFormat format = PictureNumberFormat.Full)
             where T : IPICx_Key_Field
         {
-            // This indexes the dictionary before CanUpdateOMM_Key is checked, so a format not in
-            // the dictionary, such as None, throws.
-            string keyFormat = m_numberFormats[format];
+            // A format not in the dictionary, such as None, leaves keyFormat null, and stored keys
+            // are kept.
+            m_numberFormats.TryGetValue(format, out string keyFormat);
 
             int sequence = 1;
             int pic1Sequence = 1;
@@ -1049,9 +1056,9 @@ namespace TORLATIX.ValvaRia.Reporting.Base
                             if (acceptCLI)
                             {
                                 row.OBS_CLI_Name = mediaFileName;
-                                // CLI keys are always generated, even when the format is set to
-                                // keep stored keys.
-                                row.OBS_CLI_Key = FormatPictureKey(keyFormat, objNr.ToString(), insNr.ToString(), row.OBS_SortOrder.ToString(), "C", sequence++);
+                                // CLI keys are generated whenever the format has a pattern, even
+                                // when the format is set to keep stored keys.
+                                row.OBS_CLI_Key = keyFormat != null ? FormatPictureKey(keyFormat, objNr.ToString(), insNr.ToString(), row.OBS_SortOrder.ToString(), "C", sequence++) : mediaObj.OMM_Key;
                             }
                             break;
                     }
