@@ -148,8 +148,10 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Helpers
         /// </summary>
         public Int32 GetObservationColorRGB(decimal gradeValue, MainObjectType type)
         {
-            // Can be null when no template is set, which would throw here.
+            // Can be null when no template is set, which then gives 0 (black).
             var colors = GetClasses(type);
+            if (colors == null)
+                return 0;
 
             foreach (var color in colors)
             {
