@@ -18,6 +18,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Helpers;
 public class PrintSettingsSavingHelper
 {
     private static string CLASS_NAME = "TORLATIX.ValvaRia.Reporting.Base.Helpers.PrintSettingsSavingHelper";
+    private static readonly Dictionary<(Type, string), XmlSerializer> ListSerializers = new();
     /// <summary>
     /// Copies an already written in-memory XML stream to the options file, so a failure while
     /// building the XML never leaves a half-written file on disk.
@@ -279,7 +280,16 @@ public class PrintSettingsSavingHelper
 
     private static void SaveReportOption(XmlTextWriter writer, string element, IList value)
     {
-        var serializer = new XmlSerializer(value.GetType(), new XmlRootAttribute(element));
+        XmlSerializer serializer;
+        lock (ListSerializers)
+        {
+            var key = (value.GetType(), element);
+            if (!ListSerializers.TryGetValue(key, out serializer))
+            {
+                serializer = new XmlSerializer(value.GetType(), new XmlRootAttribute(element));
+                ListSerializers[key] = serializer;
+            }
+        }
         serializer.Serialize(writer, value);
     }
 }
