@@ -721,7 +721,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.ListLabel
             e.ResultValue = false;
             Guid? pkValue = e.Parameter1.ToGuid();
             if (!pkValue.HasValue) return;
-            e.ResultValue = Base.ReportHelpers.ValvaRiaDrawHelper.IsInLandscape(pkValue.Value.ToString(), "");
+            e.ResultValue = Base.ReportHelpers.ValvaRiaDrawHelper.IsInLandscape(m_printSettings.ProjectRootFolder, pkValue.Value.ToString());
         }
 
         private void IsFileExists(object sender, EvaluateFunctionEventArgs e)
