@@ -473,6 +473,11 @@ namespace TORLATIX.ValvaRia.Reporting.Base
             USRCOL[] colList = GetTemplateColumn(templateType, table, field);
             WCTemplate template = GetTemplateFromType(templateType);
 
+            if (template == null)
+            {
+                return returnItems;
+            }
+
             string colDataSource = "";
             foreach (var col in colList)
             {
@@ -488,13 +493,13 @@ namespace TORLATIX.ValvaRia.Reporting.Base
                     if (list != null)
                     {
                         // Fill the list with values...
-                        returnItems = list.Items.Select<TemplateValueListItem, ValueListItem>(item => new ValueListItem()
+                        returnItems.AddRange(list.Items.Select<TemplateValueListItem, ValueListItem>(item => new ValueListItem()
                         {
                             Key = useListItem ? item.Key : item.InternalKey,
                             Item = item.Key,
                             Internal = item.InternalKey,
                             Caption = item.Value.Items.FirstOrDefault()?.Value ?? string.Empty
-                        }).ToList();
+                        }));
                     }
 
                     if (!collectAll)
