@@ -114,7 +114,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base
                 viewName = $"{viewName}_{nodePartKey.Trim()}".ToLowerInvariant();
             }
 
-            Guid viewId = TemplateCatalogProvider.GetWCTemplate(TemplateNodPk.Value)?.Views.FirstOrDefault(view => view.Name == viewName)?.Id ?? Guid.Empty;
+            Guid viewId = TemplateCatalogProvider.GetWCTemplate(TemplateNodPk.GetValueOrDefault())?.Views.FirstOrDefault(view => view.Name == viewName)?.Id ?? Guid.Empty;
             return GetTemplateColumn(templateCol, tableName, fieldName, viewId);
         }
 
@@ -425,11 +425,11 @@ namespace TORLATIX.ValvaRia.Reporting.Base
 			switch (templateType)
 			{
 				case "SEC":
-					return TemplateConverter.GetMergedWcTemplate(dbConn, this.TemplateSecPk.Value);
+					return TemplateConverter.GetMergedWcTemplate(dbConn, this.TemplateSecPk.GetValueOrDefault());
 				case "LAT":
-					return TemplateConverter.GetMergedWcTemplate(dbConn, this.TemplateLatPk.Value);
+					return TemplateConverter.GetMergedWcTemplate(dbConn, this.TemplateLatPk.GetValueOrDefault());
 				case "NOD":
-					return TemplateConverter.GetMergedWcTemplate(dbConn, this.TemplateNodPk.Value);
+					return TemplateConverter.GetMergedWcTemplate(dbConn, this.TemplateNodPk.GetValueOrDefault());
 				default:
 					return TemplateConverter.GetMergedWcTemplate(dbConn, this.TemplatePrjPk.Value);
 			}

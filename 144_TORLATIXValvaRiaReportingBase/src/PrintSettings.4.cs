@@ -206,6 +206,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base
                 string result = codeString.ToUpperInvariant().Trim();
                 // Every pattern starts again from the full upper-cased code.
                 strOld = strOrgCode; // init strOld for each new codeString
+                bFirstMatch = false;
                 // An empty code never enters this loop, so it always gives false.
                 while (strOld.Length > 0)
                 {
@@ -214,7 +215,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base
                     {
                         if (pStar != 0)
                         {
-                            strProcCode = result.Substring(pStar - 1);
+                            strProcCode = result.Substring(0, pStar);
                             Star = strProcCode.Length;
                             if (bFirstMatch)
                             {
@@ -387,9 +388,9 @@ namespace TORLATIX.ValvaRia.Reporting.Base
             printSettings.HasGroup = hasGroup;
             printSettings.ProjectUnit = projectUnit;
             printSettings.FileStructure = directory;
-            printSettings.TemplateSecPk = templateSecPk;
-            printSettings.TemplateLatPk = templateLatPk;
-            printSettings.TemplateNodPk = templateNodPk;
+            printSettings.TemplateSecPk = templateSecPk == Guid.Empty ? (Guid?)null : templateSecPk;
+            printSettings.TemplateLatPk = templateLatPk == Guid.Empty ? (Guid?)null : templateLatPk;
+            printSettings.TemplateNodPk = templateNodPk == Guid.Empty ? (Guid?)null : templateNodPk;
             // SysObject获取默认的报表设置项
             if (templatePK == Guid.Empty)
             {
