@@ -126,7 +126,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base
             ReportNode_Shaft = Core.Translation.Txt(CLASS_NAME, "Report_Node_Shaft", "Shaft");
             ReportNode_Chamber = Core.Translation.Txt(CLASS_NAME, "Report_Node_Chamber", "Chamber");
             ReportNode_Entries = Core.Translation.Txt(CLASS_NAME, "Report_Node_Entries", "Entries (In-Outlets)");
-            ReportNode_Access = Core.Translation.Txt(CLASS_NAME, "Report_Node_", "Access");
+            ReportNode_Access = Core.Translation.Txt(CLASS_NAME, "Report_Node_Access", "Access");
             ReportNode_Benching = Core.Translation.Txt(CLASS_NAME, "Report_Node_Benching", "Benching");
             ReportNode_Channel = Core.Translation.Txt(CLASS_NAME, "Report_Node_Channel", "Channel");
             ReportNode_Taper = Core.Translation.Txt(CLASS_NAME, "Report_Node_Taper", "Taper");
@@ -234,11 +234,11 @@ namespace TORLATIX.ValvaRia.Reporting.Base
             // placeholders, or formatting the remark fails or drops a value.
             RemarkUninspected = Core.Translation.Txt(CLASS_NAME, "RemarkUninspected", "Remark: Uninspected Length: {0:0.0}{1}");
 
-            // This restore checks only Language, not Country. So it also runs when Language is set
-            // but Country is empty, even though no switch happened above. Any caption loaded after
+            // This restore checks both Language and Country, the same as the switch above, so it
+            // runs only when a switch happened. Any caption loaded after
             // this point would fall back to the system language again, so new report captions
             // belong above this line.
-            if(!String.IsNullOrEmpty(Language))
+            if(!String.IsNullOrEmpty(Language) && !String.IsNullOrEmpty(Country))
                 Core.Translation.ChangeToWindowsSettings();
         }
     }
