@@ -25,11 +25,12 @@ namespace TORLATIX.ValvaRia.Reporting.Base
         #region Class variables
 
         /// <summary>
-        /// Shared by all instances and only reset by ClearCache. Reading it through GetDefaultJob
-        /// uses the ProjectDatabase of whichever instance filled it first.
+        /// Shared by all instances and reset by ClearCache. GetDefaultJob reuses it only for the
+        /// ProjectDatabase that filled it.
         /// </summary>
         static Data.EF.JOB s_default_JOB;
         static bool s_default_JOB_valid;
+        static UserDatabase s_default_JOB_database;
 
         public CultureInfo ReportCulture;
 
@@ -624,6 +625,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base
         {
             s_default_JOB = null;
             s_default_JOB_valid = false;
+            s_default_JOB_database = null;
         }
 
         public Data.EF.JOB GetDefaultJob()
@@ -631,7 +633,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base
             // The separate valid flag lets a cached null count as a real answer. Testing
             // s_default_JOB for null instead would query the database on every call for a project
             // without any job.
-            if (s_default_JOB_valid)
+            if (s_default_JOB_valid && ReferenceEquals(s_default_JOB_database, ProjectDatabase))
             {
                 return s_default_JOB;
             }
@@ -646,6 +648,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base
             // ClearCache runs.
             s_default_JOB = jobs.Any() ? jobs.First() : ProjectDatabase.ExecuteFunc<Data.EF.JOB>(SelectFirstJob);
             s_default_JOB_valid = true;
+            s_default_JOB_database = ProjectDatabase;
             return s_default_JOB;
         }
 
