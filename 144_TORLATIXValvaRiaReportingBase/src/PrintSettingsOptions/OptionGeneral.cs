@@ -201,6 +201,9 @@ namespace TORLATIX.ValvaRia.Reporting.Base.PrintSettingsOptions
             // range back.
             this.RangeInput = "";
 
+            this.OutputFolderPath = "";
+            this.OutputFilePath = "";
+
             // Initialised as empty strings for the same reason: a null string would be skipped on
             // load.
             this.SelectedSectionDatabaseFieldColor = "";
