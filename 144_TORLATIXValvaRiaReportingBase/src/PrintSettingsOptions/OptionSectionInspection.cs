@@ -92,9 +92,10 @@ namespace TORLATIX.ValvaRia.Reporting.Base.PrintSettingsOptions
             switch (option.Name)
             {
                 case "Scale":
-                    // Convert.ToInt16 throws on empty or non-numeric text and on values outside
-                    // -32768..32767, even though Scale is Int32.
-                    Scale = Convert.ToInt16(option.InnerText);
+                    // Text that does not parse as an Int32 keeps the existing value.
+                    Int32 scale;
+                    if (Int32.TryParse(option.InnerText, out scale))
+                        Scale = scale;
                     break;
                 case "PipeStartAtNodeCenter": 
                     PipeStartAtNodeCenter = value; 
