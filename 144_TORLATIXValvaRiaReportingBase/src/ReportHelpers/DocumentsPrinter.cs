@@ -105,9 +105,9 @@ namespace TORLATIX.ValvaRia.Reporting.Base.ReportHelpers
         int objectNo, ref int progress, int partProgress, Guid objectId, string tableName, PrintSettings ps, string reportFile,
             string[] progressReportParts)
         {
-            // Documents are looked up on the JOB table by the main object's own id, not by the job
-            // ids from GetJobPks.
-            var docList = GetAssociatedDocuments("JOB", objectId, ps.ProjectDatabase);
+            // Documents are looked up on the JOB table by the job ids from GetJobPks.
+            var jobPks = GetJobPks(objectId, tableName, ps.ProjectDatabase);
+            var docList = GetAssociatedDocuments("JOB", jobPks, ps.ProjectDatabase);
             return Print(docList, worker, e, reportFile, ref progress, partProgress, progressReportParts, ps);
         }
 
@@ -115,9 +115,9 @@ namespace TORLATIX.ValvaRia.Reporting.Base.ReportHelpers
         int objectNo, ref int progress, int partProgress, Guid objectId, string tableName, PrintSettings ps, string reportFile,
             string[] progressReportParts)
         {
-            // Documents are looked up on the JOBPOS table by the main object's own id, not by the
-            // position ids from GetJobPosPks.
-            var docList = GetAssociatedDocuments("JOBPOS", objectId, ps.ProjectDatabase);
+            // Documents are looked up on the JOBPOS table by the position ids from GetJobPosPks.
+            var jobPosPks = GetJobPosPks(objectId, tableName, ps.ProjectDatabase);
+            var docList = GetAssociatedDocuments("JOBPOS", jobPosPks, ps.ProjectDatabase);
             return Print(docList, worker, e, reportFile, ref progress, partProgress, progressReportParts, ps);
         }
 
@@ -208,20 +208,20 @@ namespace TORLATIX.ValvaRia.Reporting.Base.ReportHelpers
         }
 
         /// <summary>
-        /// Unlike the other lookups, this does not exclude deleted inspections, and .Value expects
-        /// every matching inspection to have a job.
+        /// Unlike the other lookups, this does not exclude deleted inspections. Inspections without
+        /// a job are skipped.
         /// </summary>
         private IEnumerable<Guid> GetJobPks(Guid objectId, string tableName, UserDatabase userDb)
         {
             if (tableName.Equals("NODE"))
             {
                 return userDb.ExecuteFunc(context =>
-                    context.NODINSP.Where(insp => insp.INS_Node_FK == objectId).Select(ins => ins.INS_Job_FK.Value)).Distinct().ToList();
+                    context.NODINSP.Where(insp => insp.INS_Node_FK == objectId && insp.INS_Job_FK != null).Select(ins => ins.INS_Job_FK.Value).Distinct().ToList());
             }
             else
             {
                 return userDb.ExecuteFunc(context =>
-                    context.SECINSP.Where(insp => insp.INS_Section_FK == objectId).Select(ins => ins.INS_Job_FK.Value)).Distinct().ToList();
+                    context.SECINSP.Where(insp => insp.INS_Section_FK == objectId && insp.INS_Job_FK != null).Select(ins => ins.INS_Job_FK.Value).Distinct().ToList());
             }
         }
 
