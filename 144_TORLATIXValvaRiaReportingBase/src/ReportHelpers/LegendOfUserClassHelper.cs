@@ -222,7 +222,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.ReportHelpers
             // templatePk is dereferenced without a check here. The public entry point returns
             // early for null, so callers must pass a value.
             Enum.TryParse(objectType.ToString(), out templateObjectType);
-            var defaultClassificationItem = TemplateCatalogProvider.GetWCTemplate(templatePk.Value).ClassificationColorScopes
+            var defaultClassificationItem = TemplateCatalogProvider.GetWCTemplate(templatePk.Value)?.ClassificationColorScopes
                 ?.FirstOrDefault(cs => cs.Scope == templateObjectType)?.Items;
 
             // A template with no colour scope for this object type gives an empty legend rather
