@@ -127,11 +127,10 @@ namespace TORLATIX.ValvaRia.Reporting.Base.ReportHelpers.ScanEx
             {
                 using (System.Drawing.Graphics g = GetGraphicsFromOverviewImage())
                 {
-                    // Row millimetre values from slicing start at zero, so the strip's start
-                    // position is added back for the ruler labels.
-                    int startMMPos = imageRow.StartPosMM;
+                    // Row millimetre values from slicing already include the strip's start
+                    // position, so they are used as they are for the ruler labels.
                     foreach (var image in multipleRows)
-                        DrawRuler(g, image.EndPosPX - image.StartPosPX, image.PosYTopPX, image.StartPosMM + startMMPos, image.EndPosMM + startMMPos, RulerHeight, Unit);
+                        DrawRuler(g, image.EndPosPX - image.StartPosPX, image.PosYTopPX, image.StartPosMM, image.EndPosMM, RulerHeight, Unit);
                 }
             }
 
@@ -184,6 +183,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.ReportHelpers.ScanEx
             if(PrintOptions.ShowGrid)
                 DrawGrid(imageRow, graphics);
 
+            graphics.Dispose();
             return imageRow;
         }
         private List<ImageRow> SliceToMultipleRows(ImageRow imageRow, int totalLineWidth)
@@ -197,7 +197,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.ReportHelpers.ScanEx
             int rowLength = Convert.ToInt32(Math.Ceiling((rows * TotalRowHeight * WidthToHeightTargetRatio)));
 
             // Pixels per millimetre over the whole strip; row millimetre values derived from it
-            // count from zero, not from the strip's start position.
+            // are offset by the strip's start position.
             double mmToPixelConst = imageRow.EndPosPX / (double)(imageRow.EndPosMM - imageRow.StartPosMM);
 
             List<ImageRow> multipleRows = new List<ImageRow>();
@@ -218,8 +218,8 @@ namespace TORLATIX.ValvaRia.Reporting.Base.ReportHelpers.ScanEx
 
                 multipleRows.Add(new ImageRow()
                 {
-                    StartPosMM = Convert.ToInt32(Math.Floor(currPosX / mmToPixelConst)),
-                    EndPosMM = Convert.ToInt32(Math.Floor((currPosX + rowLength) / mmToPixelConst)),
+                    StartPosMM = imageRow.StartPosMM + Convert.ToInt32(Math.Floor(currPosX / mmToPixelConst)),
+                    EndPosMM = imageRow.StartPosMM + Convert.ToInt32(Math.Floor((currPosX + rowLength) / mmToPixelConst)),
                     StartPosPX = currPosX,
                     EndPosPX = currPosX + rowLength,
                     PosYTopPX = (currRowNum * TotalRowHeight) + RulerHeight,
@@ -230,9 +230,12 @@ namespace TORLATIX.ValvaRia.Reporting.Base.ReportHelpers.ScanEx
                 // travel with the image band.
                 Bitmap rowImage = OverviewImage.bitmap.Clone(new Rectangle(currPosX, 0, rowLength, TotalRowHeight), OverviewImage.bitmap.PixelFormat);
                 newGraphics.DrawImage(rowImage, 0, currRowNum * TotalRowHeight);
+                rowImage.Dispose();
                 currPosX += rowLength;
                 currRowNum++;
             }            
+            newGraphics.Dispose();
+            OverviewImage.bitmap.Dispose();
             // From here on OverviewImage is the multi-row picture; later drawing goes onto it.
             OverviewImage = multilineOverviewImage;
             return multipleRows;
@@ -244,9 +247,9 @@ namespace TORLATIX.ValvaRia.Reporting.Base.ReportHelpers.ScanEx
             stringFormat.Alignment = StringAlignment.Center;
             stringFormat.LineAlignment = StringAlignment.Center;
 
-            // Only findings strictly inside the row's millimetre range are taken; one exactly on a
-            // row border is drawn in neither row.
-            var rowObsList = listObservation.Where(obs => obs.centerXMM > row.StartPosMM && obs.centerXMM < row.EndPosMM);
+            // Findings from the row's start up to but not including its end are taken; one exactly
+            // on a row border is drawn in the following row.
+            var rowObsList = listObservation.Where(obs => obs.centerXMM >= row.StartPosMM && obs.centerXMM < row.EndPosMM);
 
             List<ObsDescriptionBox> descBoxes = GenerateObsDescriptionBoxesForRow(row, rowObsList);
 
@@ -313,8 +316,13 @@ namespace TORLATIX.ValvaRia.Reporting.Base.ReportHelpers.ScanEx
                     pointText.Y = row.PosYTopPX - 5 - txtSize.Height;
 
                     g.DrawString(distance, FontObsText, solidBrush, pointText);
+                    brush.Dispose();
+                    penBlack.Dispose();
+                    solidBrushBlack.Dispose();
                 }
             }
+            solidBrush.Dispose();
+            stringFormat.Dispose();
         }
         private List<ObsDescriptionBox> GenerateObsDescriptionBoxesForRow(ImageRow row, IEnumerable<Observation> rowObsList)
         {
@@ -391,9 +399,8 @@ namespace TORLATIX.ValvaRia.Reporting.Base.ReportHelpers.ScanEx
         }
         private void DrawShape(Observation obs, Point[] pntsPX)
         {
-            Pen obsPen = new Pen(obs.color, obs.width);
-            SolidBrush obsBrush = new SolidBrush(obs.color);
-
+            using (Pen obsPen = new Pen(obs.color, obs.width))
+            using (SolidBrush obsBrush = new SolidBrush(obs.color))
             using (Graphics g = GetGraphicsFromOverviewImage())
             {
                 switch (obs.type)
@@ -430,6 +437,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.ReportHelpers.ScanEx
 
             var stream = File.OpenRead(filename);
             StreamReader reader = new StreamReader(stream);
+            reader.Dispose();
 
             listObservation = new List<Observation>();
 
@@ -562,6 +570,9 @@ namespace TORLATIX.ValvaRia.Reporting.Base.ReportHelpers.ScanEx
                 g.DrawLine(penLine, start, end);
                 g.DrawString(x + unit, font, brush, corner);
             }
+            penLine.Dispose();
+            brush.Dispose();
+            font.Dispose();
         }
         private void DrawGrid(ImageRow row, Graphics g)
         {
