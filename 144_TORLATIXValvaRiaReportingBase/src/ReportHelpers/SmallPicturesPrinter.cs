@@ -243,7 +243,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.ReportHelpers
 			int symbolHeightMM = Report.m_customSymbolWidthHeight / 1000;
 			// The guideline end of the last observation, plus one text line and half a symbol, is
 			// the lowest point a guideline label can reach.
-			decimal maxEndOfGuideline = this.ObservationList.Select(x => x.GuidelineEndY).LastOrDefault() + this.TextLineHeightMM + (symbolHeightMM / 2);
+			decimal maxEndOfGuideline = this.ObservationList.Where((x, i) => i <= reportPage.printToIndex).Select(x => x.GuidelineEndY).LastOrDefault() + this.TextLineHeightMM + (symbolHeightMM / 2);
 			decimal posY4picture = pipeStartY + pipeLength + symbolHeightMM + this.SpaceManholeAndText + this.TextLineHeightMM + 1;
 			if (posY4picture < maxEndOfGuideline)
 				posY4picture = (int)maxEndOfGuideline;
