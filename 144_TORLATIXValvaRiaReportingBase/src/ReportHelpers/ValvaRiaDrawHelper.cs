@@ -49,7 +49,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.ReportHelpers
 
 			// If the Draw folder is missing, an empty array is searched and the result is null.
 			return (Directory.Exists(drawPath) ? Directory.GetDirectories(drawPath) : new string[0])
-					.FirstOrDefault(f => f.ContainsCaseLess(pk));
+					.FirstOrDefault(f => Path.GetFileName(f).ContainsCaseLess(pk));
 		}
 
 		public static bool IsInLandscape(string projectRootFolder, string subdir = "")
