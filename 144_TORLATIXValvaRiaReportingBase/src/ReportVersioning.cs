@@ -108,9 +108,9 @@ namespace TORLATIX.ValvaRia.Reporting.Base
             if (File.Exists(versionFile))
                 return;
 
-            // File.Create returns an open stream that is not disposed here; the file stays open
-            // until that stream is finalized.
-            File.Create(versionFile);
+            // File.Create returns an open stream that is disposed at once, so the file is closed
+            // as soon as it is created.
+            File.Create(versionFile).Dispose();
         }
 
         private void ExecuteUpdateReportTemplates(string destinationReportPath, string projectCountry, string projectLanguage, Guid? catPk, Guid? tplPk, string reportType, bool doUpdate)
