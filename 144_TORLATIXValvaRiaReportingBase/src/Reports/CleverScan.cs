@@ -20,8 +20,8 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
         }
 
         /// <summary>
-        /// The decrypted copy is only removed when the finalizer runs, so it can stay on disk until
-        /// the object is collected.
+        /// The decrypted copy is removed when the finalizer runs or when the process exits,
+        /// whichever comes first.
         /// </summary>
         ~CleverScan()
         {
@@ -55,6 +55,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
                         DecryptImage.ImageStream.CopyTo(fileStream);
                         // Only the last decrypted copy is tracked for deletion.
                         m_temporaryImage = tempPath;
+                        AppDomain.CurrentDomain.ProcessExit += (s, e) => { if (File.Exists(tempPath)) File.Delete(tempPath); };
                         m_pathToFile = tempPath;
                     }
                 }
