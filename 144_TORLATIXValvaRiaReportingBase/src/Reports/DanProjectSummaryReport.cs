@@ -84,15 +84,16 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
                 ObservationCodes obsCode;
                 int number;
 
-                if (GetObservationCodeAndNumber(currentObservation, out obsCode, out number))
+                if (GetObservationCodeAndNumber(currentObservation, out obsCode, out number)
+                    && number >= 0 && number < MaxObservationNumbersCount)
                 {
                     if (!ObservationCounts.ContainsKey(obsCode))
                     {
                         ObservationCounts.Add(obsCode, new int[5]);
                     }
 
-                    // The digit after the two-letter code is the column index; a digit above 4
-                    // would be outside the five counters and throw.
+                    // The digit after the two-letter code is the column index; a value outside
+                    // 0..4 has no counter and is not counted.
                     ObservationCounts[obsCode][number]++;
                 }
             }
