@@ -188,12 +188,12 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
                     // Taken before the key is added, so a new defect gets the lowest row not yet
                     // in use.
                     int gapNr = GetFreeFirstRow();
-                    // A repeated start keeps its first row, yet the text still goes to the newly
-                    // found free row.
+                    // A repeated start keeps its first row, and the text goes to that row.
                     if( !m_continuesDefectsToPrint.ContainsKey( continuesDefectsKey ) )
                     {
                         m_continuesDefectsToPrint.Add( continuesDefectsKey, gapNr );
                     }
+                    gapNr = m_continuesDefectsToPrint[ continuesDefectsKey ];
 
                     // jump by the rows
                     posTopForText += gapNr * CONTINUES_DEFECTS_HEIGHT;
