@@ -16,6 +16,9 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
         /// </summary>
         public void RebuildCollections()
         {
+            JobKeys.Clear();
+            MapNumbers.Clear();
+            VideoKeys.Clear();
             foreach (var inspection in this.SelectMany(i => i.Inspection))
             {
                 if (!string.IsNullOrWhiteSpace(inspection.JOB_Key))
