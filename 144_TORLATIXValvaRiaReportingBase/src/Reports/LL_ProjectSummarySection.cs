@@ -226,13 +226,13 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
 
         /// <summary>
         /// Combined inspections are skipped, and an inspection already present by INS_PK is not
-        /// added again. A null inspection is added once, since its PK compares as null.
+        /// added again. A null inspection is added once, since its PK compares as Guid.Empty.
         /// </summary>
         public virtual void AddInspection(ReportObjectAndInspection objectAndInspection, PrintSettings ps)
         {
             SECINSP sectionInspection = objectAndInspection.m_sectionInspection;
             if (sectionInspection?.V_INS_Combined != true &&
-                Inspection.Exists(i => i.INS_PK == sectionInspection?.INS_PK) == false)
+                Inspection.Exists(i => i.INS_PK == (sectionInspection?.INS_PK ?? Guid.Empty)) == false)
             {
                 // The running count becomes the inspection's INS_SortOrder, numbering inspections
                 // 1, 2, ... per section.
