@@ -105,7 +105,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
       try
       {
         // This repeats the query above with the same filter; it is reached when that query found
-        // nothing or when onlySystemTemplate is set.
+        // nothing or when onlySystemTemplate is set, and its rows are not used in the latter case.
         var userClassFromTemplate = m_printSettings.ProjectDatabase.Entity.USRCLASS.Where(x =>
             x.CLASS_Key == classKey && x.CLASS_Template_FK == m_currentTemplatePk && x.CLASS_NumberFrom != null &&
             x.CLASS_Type == m_typeSecLatNod).ToList()
@@ -122,7 +122,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
             TextColor = noColor ? Color.Black : Color.FromArgb(Convert.ToInt32(x.CLASS_Color))
           }).ToList();
 
-        if (userClassFromTemplate.Count > 0)
+        if (userClassFromTemplate.Count > 0 && !onlySystemTemplate)
         {
           if (isFromCatalogEntry) FillCatalogEntryName(userClassFromTemplate);
           return new CatalogLegendOfUserClassModel
