@@ -106,13 +106,13 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports.Measurements
             using (ZedGraphControl zedGraph = new ZedGraphControl())
             {
                 var mmHeight = 256; //in mm
-                // 256 / 10 is integer division and gives 25. Then 25 / 2.54 * 300 = 2952.75,
-                // truncated to 2952 pixels at 300 dpi.
-                var mmWidth = (int)(mmHeight / 10 / 2.54 * 300);
+                // 256 / 10.0 gives 25.6. Then 25.6 / 2.54 * 300 = 3023.6,
+                // truncated to 3023 pixels at 300 dpi.
+                var mmWidth = (int)(mmHeight / 10.0 / 2.54 * 300);
 
                 var heightMm = 138;  //in mm
-                // In the same way, 138 / 10 gives 13, and 13 / 2.54 * 300 = 1535 pixels.
-                var widthMm = (int)(heightMm / 10 / 2.54 * 300);
+                // In the same way, 138 / 10.0 gives 13.8, and 13.8 / 2.54 * 300 = 1629 pixels.
+                var widthMm = (int)(heightMm / 10.0 / 2.54 * 300);
 
                 // The control is sized to the same pixel size as the image rendered below, so the
                 // layout matches the exported bitmap.
