@@ -44,7 +44,11 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports.Measurements
 
             _zProfile.Width = width_px;
             _zProfile.Height = height_px;
-            m_graphBitmap = _zProfile.Plot.GetImage(width_px, height_px).GetBitmap();
+            m_graphBitmap?.Dispose();
+            using (var plotImage = _zProfile.Plot.GetImage(width_px, height_px))
+            {
+                m_graphBitmap = plotImage.GetBitmap();
+            }
         }
         protected override string GetPreviewFileStart()
         {
