@@ -368,20 +368,20 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
                 if (frontViewMetaFile != null)
                     m_LL.Variables.Add("Drawings.NodeFrontView", frontViewMetaFile);
 
-                // Here the code expects a second field. The top view size comes either from that
+                // A second field may follow here. The top view size comes either from that
                 // drawing field or from the first drawing inside a nested static table. If neither
                 // is found, the size stays the front view's, or becomes 0 for a nested table
                 // without a drawing.
-                if (lineData.Fields[1] is TableFieldDrawing drawingField)
+                if (lineData.Fields.Count > 1 && lineData.Fields[1] is TableFieldDrawing drawingField)
                 {
                     width = m_printSettings.ConvertMMToPixel(Convert.ToSingle(drawingField.Width) / 1000, penWidth);
                     height = m_printSettings.ConvertMMToPixel(Convert.ToSingle(drawingField.Height) / 1000, penWidth);
                 }
-                else if (lineData.Fields[1] is TableFieldTable table)
+                else if (lineData.Fields.Count > 1 && lineData.Fields[1] is TableFieldTable table)
                 {
                     width = 0;
                     height = 0;
-                    TableFieldDrawing drawing2 = (TableFieldDrawing)(((SubItemStaticTable)table.SubItems["SubItem"])?.Lines?.Data?.Cast<TableLineData>()).SelectMany(l => l.Fields.Cast<TableField>()).FirstOrDefault(f => f is TableFieldDrawing);
+                    TableFieldDrawing drawing2 = (TableFieldDrawing)(((SubItemStaticTable)table.SubItems["SubItem"])?.Lines?.Data?.Cast<TableLineData>())?.SelectMany(l => l.Fields.Cast<TableField>())?.FirstOrDefault(f => f is TableFieldDrawing);
                     if (drawing2 != null)
                     {
                         width = m_printSettings.ConvertMMToPixel(Convert.ToSingle(drawing2.Width) / 1000, penWidth);
