@@ -112,9 +112,11 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
 			}
 
 			var project = GetProject();
-			// Unlike the job templates, the project template reference is read without a HasValue
-			// check, so a project without a default template throws here.
-			m_printSettings.ProjectTemplateColumns = m_printSettings.GetTemplateUSRCOL(project.PRJ_DefTemplate_REF.Value);
+			// Like the job templates, the project template reference is only read when it is set.
+			if (project.PRJ_DefTemplate_REF.HasValue)
+			{
+				m_printSettings.ProjectTemplateColumns = m_printSettings.GetTemplateUSRCOL(project.PRJ_DefTemplate_REF.Value);
+			}
 			PreparePositionsData(project);
 		}
 
