@@ -3253,6 +3253,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
         private void DrawOnTop()
         {
             m_drawListOnTop.ForEach(act => act());
+            m_drawListOnTop.Clear();
         }
 
         protected List<Action> m_drawListOnTop = new List<Action>();
