@@ -133,6 +133,9 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
                 if (string.IsNullOrEmpty(headerFile))
                     return;
 
+                if (Directory.GetFiles(seitenScanExPath, "tnSS*.*").Length == 0)
+                    return;
+
                 CreateReportPicture(seitenScanExPath, SectionPictureSideViewFilename, headerFile);
                 // Set only after the picture was written without an exception.
                 ScanExExists = true;
