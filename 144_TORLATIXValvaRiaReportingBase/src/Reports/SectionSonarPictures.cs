@@ -60,7 +60,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
         {
             // Deferred query. It is evaluated inside the database call, where Contains becomes an
             // IN list over the observation keys.
-            var obsIds = m_objectAndInspection.m_sectionObservationList.Select(obs => obs.OBS_PK);
+            var obsIds = m_objectAndInspection.m_sectionObservationList?.Select(obs => obs.OBS_PK) ?? Enumerable.Empty<Guid>();
             var observationMedias = m_printSettings.ProjectDatabase.ExecuteFunc(context => context.SECOBSMM
                 .Where(obsmm => obsmm.OMM_Deleted == null && obsIds.Contains(obsmm.OMM_Observation_FK) && obsmm.OMM_Type == "SON").ToList());
 
