@@ -103,7 +103,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
             m_LL.DataSource = modelData;
             // Auto master mode is turned off so the single model is bound as a flat root table
             // instead of being paired with a master record.
-            m_LL.AutoMasterMode = combit.Reporting.LlAutoMasterMode.Never;
+            m_LL.AutoMasterMode = combit.Reporting.LlAutoMasterMode.None;
             m_LL.DataMember = m_LLDataBindingDataMember;
         }
     }
