@@ -34,12 +34,12 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
         }
 
         /// <summary>
-        /// .Value throws when the project has no default template. Section and node columns are set
+        /// Project columns are set only when the project has a default template. Section and node columns are set
         /// only when the default job defines the matching template.
         /// </summary>
         protected override void InitializeReportSettings()
         {
-            Guid projectDefaultTemplate = m_printSettings.Project.Data.PRJ_DefTemplate_REF.Value;
+            Guid? projectDefaultTemplate = m_printSettings.Project.Data.PRJ_DefTemplate_REF;
             JOB defaultJob = GetDefaultJob();
             if (defaultJob != null)
             {
@@ -56,7 +56,10 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
                 }
             }
 
-            m_printSettings.ProjectTemplateColumns = m_printSettings.GetTemplateUSRCOL(projectDefaultTemplate);
+            if (projectDefaultTemplate.HasValue)
+            {
+                m_printSettings.ProjectTemplateColumns = m_printSettings.GetTemplateUSRCOL(projectDefaultTemplate.Value);
+            }
         }
 
         protected override string GetStandardName()
