@@ -16,8 +16,8 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
     public class WorkOrderPlannedMethodsReport : BaseReport
     {
         /// <summary>
-        /// Stays null when no job variant exists, so HasContent and SetDataBinding rely on
-        /// PrepareDataSet having set it.
+        /// Stays null when no job variant exists; HasContent reports no content then, and
+        /// SetDataBinding relies on PrepareDataSet having set it.
         /// </summary>
         protected WorkOrderPlannedMethodsModel m_model;
 
@@ -157,8 +157,8 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
 
         protected override bool HasContent()
         {
-            // Throws if PrepareDataSet returned early, since the model is then null.
-            return m_model.WorkGroups.Any();
+            // Reports no content if PrepareDataSet returned early, since the model is then null.
+            return m_model != null && m_model.WorkGroups.Any();
         }
 
         protected override void SetDataBinding()
