@@ -86,9 +86,9 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports.WorkOrderReports
                 .ToList()
                 .ForEach(f =>
                 {
-                    // Every process referenced by a position must be among the non-deleted
-                    // processes, otherwise the indexer throws KeyNotFoundException.
-                    _model.UniqueProcesses.Add(f, _processes[f]);
+                    // Processes that are not among the non-deleted processes get no column.
+                    if (_processes.TryGetValue(f, out string processName))
+                        _model.UniqueProcesses.Add(f, processName);
                 });
 
             // Rows come from this grouping, so they follow the order in which each object first
