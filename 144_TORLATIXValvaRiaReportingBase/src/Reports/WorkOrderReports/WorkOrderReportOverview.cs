@@ -41,7 +41,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports.WorkOrderReports
         /// </summary>
         protected override void PrepareDataSet()
         {
-            _ = m_printSettings.Project.Data.PRJ_DefTemplate_REF.Value;
+            _ = m_printSettings.Project.Data.PRJ_DefTemplate_REF;
 
             var job = GetDefaultJob();
             if (job != null)
@@ -60,9 +60,12 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports.WorkOrderReports
             }
 
             var project = GetProject();
-            // Unlike the job templates, the project template reference is read with Value and no
-            // HasValue check, so a project without a default template throws here.
-            m_printSettings.ProjectTemplateColumns = m_printSettings.GetTemplateUSRCOL(project.PRJ_DefTemplate_REF.Value);
+            // Like the job templates, the project template columns are replaced only when the
+            // project names a default template.
+            if (project.PRJ_DefTemplate_REF.HasValue)
+            {
+                m_printSettings.ProjectTemplateColumns = m_printSettings.GetTemplateUSRCOL(project.PRJ_DefTemplate_REF.Value);
+            }
 
             // Positions must be prepared before the totals are calculated, because the totals are
             // computed over the list built here.
