@@ -60,10 +60,11 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports.WorkOrderReports
 
         private List<JOBPOSCOST> GetJobPosCosts()
         {
-            // This loads all non-deleted cost rows with no work order filter. Rows whose
-            // COST_JobPos_FK matches none of the method positions still reach the report, just
-            // without section or manhole fields.
-            return m_printSettings.ProjectDatabase.Entity.JOBPOSCOST.Where(t => t.COST_Deleted == null).ToList();
+            // This loads all non-deleted cost rows whose position belongs to the current work
+            // order. Rows whose COST_JobPos_FK matches none of the method positions still reach
+            // the report, just without section or manhole fields.
+            var entity = m_printSettings.ProjectDatabase.Entity;
+            return entity.JOBPOSCOST.Where(t => t.COST_Deleted == null && entity.JOBPOS.Any(p => p.POS_PK == t.COST_JobPos_FK && p.POS_JobVariant_FK == CurrentWorkOrderId)).ToList();
         }
 
         protected override void PrepareDataSet()
