@@ -77,7 +77,7 @@ namespace TORLATIX.ValvaRia.Reporting
             m_tblSectionInspection = GetSectionInspectionTable(m_LLDataBindingDataMember, MainObjectType.Section, m_objectAndInspection);
 
             // pipe length from section header (m)
-            m_sectionLength = CoreLib.DataField((decimal?)m_tblSectionInspection.Rows[0]["OBJ_Length"]);
+            m_sectionLength = CoreLib.DataField(m_tblSectionInspection.Rows[0]["OBJ_Length"] as decimal?);
 
             SECOBS[] secObsListAll = null;
             var inspId = m_objectAndInspection.SectionInspectionID;
@@ -89,11 +89,11 @@ namespace TORLATIX.ValvaRia.Reporting
             m_tblObservationsLateral = GetObservationsAndPictures("ObservationsL", m_tblSectionInspection, inspId, ref secObsListAll, obs => obs.OBS_Char1 == "L");
 
             // right laterals
-            var rightLatIds = secObsListAll.Where(x => x.OBS_OpCode.StartsWith("LR") && (x.OBS_LateralSection_REF != null)).Select(x => x.OBS_LateralSection_REF);
+            var rightLatIds = secObsListAll.Where(x => (x.OBS_OpCode != null) && x.OBS_OpCode.StartsWith("LR") && (x.OBS_LateralSection_REF != null)).Select(x => x.OBS_LateralSection_REF);
             DataTable tblRightLaterals = m_printSettings.ProjectDatabase.Entity.SECTION.Where(x => rightLatIds.Contains(x.OBJ_PK)).CopyEntityObjectToDataTable("RightLaterals");
 
             // left laterals
-            var leftLatIds = secObsListAll.Where(x => x.OBS_OpCode.StartsWith("LL") && (x.OBS_LateralSection_REF != null)).Select(x => x.OBS_LateralSection_REF);
+            var leftLatIds = secObsListAll.Where(x => (x.OBS_OpCode != null) && x.OBS_OpCode.StartsWith("LL") && (x.OBS_LateralSection_REF != null)).Select(x => x.OBS_LateralSection_REF);
             DataTable tblLeftLaterals = m_printSettings.ProjectDatabase.Entity.SECTION.Where(x => leftLatIds.Contains(x.OBJ_PK)).CopyEntityObjectToDataTable("LeftLaterals");
 
             // database relations
@@ -186,7 +186,7 @@ namespace TORLATIX.ValvaRia.Reporting
 
             if (m_printSettings.OptSectionInspection.PrintTextHorizontally)
             {
-                PrintObservationTextHorizontally(layerId, posLeft, posTop, obsText, sColor, oObjects, linesWidth, linesHeight);
+                PrintObservationTextHorizontally(layerId, posLeft, posTop, obsText, sColor, oObjects, iWidth - 1000, linesHeight);
             }
             else
             {
