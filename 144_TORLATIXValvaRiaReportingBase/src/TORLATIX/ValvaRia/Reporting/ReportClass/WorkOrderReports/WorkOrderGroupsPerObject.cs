@@ -94,10 +94,13 @@ namespace TORLATIX.ValvaRia.Reporting.ReportClass.WorkOrderReports
                 .ToList()
                 .ForEach(f =>
                 {
-                    // Throws KeyNotFoundException if a position references a work group that is
-                    // deleted or absent from the meta database, because only non-deleted groups
-                    // are loaded into _workgroups.
-                    _model.UniqueWorkGroup.Add(f, _workgroups[f]);
+                    // A position that references a work group that is deleted or absent from the
+                    // meta database gets no column, because only non-deleted groups are loaded
+                    // into _workgroups.
+                    if (_workgroups.TryGetValue(f, out string workGroupKey))
+                    {
+                        _model.UniqueWorkGroup.Add(f, workGroupKey);
+                    }
                 });
 
             // Positions without an object or without a work group never reach any row, so they are
