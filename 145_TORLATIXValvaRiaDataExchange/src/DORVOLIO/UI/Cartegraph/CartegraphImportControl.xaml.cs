@@ -172,7 +172,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cartegraph
 
             if(!string.IsNullOrEmpty(_currentFilter))
                 return _allTasks.Where(t=> (t.WorkOrderField != null && filterValues.Any(filterValue => t.WorkOrderField.Contains(filterValue))) ||
-                    filterValues.Any(filterValue => t.IDField.Contains(filterValue))) .ToList();
+                    (t.IDField != null && filterValues.Any(filterValue => t.IDField.Contains(filterValue)))) .ToList();
             return _allTasks;
         }
 
@@ -310,6 +310,8 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cartegraph
         {
             Task.Run(async () =>
             {
+              try
+              {
                 var allTasks = new List<cgTasksClass>();
                 int page = 1;
                 int pageSize = 1000;
@@ -334,8 +336,8 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cartegraph
                     // Update _allTasks for early access/search while still downloading
                     if (page == 1)
                     {
-                        // Show first 1000 as soon as they arrive
-                        _allTasks = allTasks;
+                        // Show first 1000 as soon as they arrive; a copy is shown so the worker can keep appending
+                        _allTasks = new List<cgTasksClass>(allTasks);
                         // UI elements may only be touched on the dispatcher thread, so the first
                         // reload is marshalled there.
                         this.Dispatcher.Invoke(() => LoadTasks());
@@ -351,6 +353,11 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cartegraph
                 { 
                     UpdatePageIndicator(); // Update page indicator
                 });
+              }
+              catch (Exception ex)
+              {
+                this.Dispatcher.Invoke(() => VXMessageBox.Show(ex.Message));
+              }
             });
         }
 
