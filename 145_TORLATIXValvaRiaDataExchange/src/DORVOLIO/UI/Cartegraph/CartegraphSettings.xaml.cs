@@ -41,6 +41,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cartegraph
         private bool _firstShow = true;
         private readonly CartegraphService _cartegraphService;
         private DispatcherTimer _webLinkDebounceTimer;
+        private int _credentialCheckVersion;
 
         private BitmapImage _validationFailImg = new BitmapImage(new Uri("pack://application:,,,/TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI;component/Resources/bullet_ball_red.png"));
         private BitmapImage _validationSuccessImg = new BitmapImage(new Uri("pack://application:,,,/TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI;component/Resources/bullet_ball_green.png"));
@@ -193,9 +194,10 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cartegraph
         /// </summary>
         private async Task ValidateCredentials()
         {
-            // The async lambda makes this a Task started with an async void body, so awaiting t
-            // waits only until the first inner await, not for the checks to finish.
-            var t = new Task(async () =>
+            var version = ++_credentialCheckVersion;
+            // The async lambda is wrapped in a Task<Task> that is unwrapped below, so awaiting it
+            // waits for the checks to finish.
+            var t = new Task<Task>(async () =>
             {
                 string serverURL = string.Empty;
                 string userName = string.Empty;
@@ -230,6 +232,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cartegraph
                 // The credentials check runs only after the API is reachable; otherwise the login
                 // result is cleared rather than shown as failed.
                 var cartegraphAPIOnline = await _cartegraphService.CheckConnection(serverURL);
+                if (version != _credentialCheckVersion) return;
                 this.Dispatcher.Invoke(() =>
                 {
                     if (cartegraphAPIOnline == true)
@@ -267,6 +270,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cartegraph
 
                 // Validate the credentials against the server
                 var credCheckResult = await _cartegraphService.CheckCredentials(serverURL, userName, password);
+                if (version != _credentialCheckVersion) return;
                 if (credCheckResult.isValid == true)
                 {
                     this.Dispatcher.Invoke(() =>
@@ -297,7 +301,14 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cartegraph
             });
 
             t.Start();
-            await t;
+            try
+            {
+                await t.Unwrap();
+            }
+            catch (Exception)
+            {
+                // The status shown by the last completed step stays in place.
+            }
         }
 
         /// <summary>
@@ -307,8 +318,8 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cartegraph
         /// </summary>
         private async Task ValidateWebLink()
         {
-            // Same pattern as ValidateCredentials: the awaited Task completes before the async
-            // body does.
+            // The async lambda gives a Task with an async void body: the awaited Task completes
+            // before the async body does.
             var t = new Task(async () =>
             {
                 string webLink = string.Empty;
@@ -339,10 +350,14 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cartegraph
                     isOnline = false;
                 }
 
-                // When the server is offline the status label and icon are left unchanged, so an
-                // earlier result stays visible.
+                // When the server is offline the status label and icon are cleared.
                 if (isOnline == false)
                 {
+                    this.Dispatcher.Invoke(() =>
+                    {
+                        lblWebLinkStatus.Content = string.Empty;
+                        imgWebLinkValidation.Source = null;
+                    });
                     return;
                 }
 
