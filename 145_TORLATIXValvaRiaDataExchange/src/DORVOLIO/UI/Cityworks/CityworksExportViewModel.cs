@@ -101,7 +101,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cityworks
                 var currentException = innerException;
                 while(currentException!=null)
                 {
-                    logger.Error($"Cityworks export failed: {currentException.GetType().FullName}{Environment.NewLine}{currentException.StackTrace}");
+                    logger.Error($"Cityworks export failed: {currentException.GetType().FullName}{System.Environment.NewLine}{currentException.StackTrace}");
                     currentException = currentException.InnerException;
                 }
             }
