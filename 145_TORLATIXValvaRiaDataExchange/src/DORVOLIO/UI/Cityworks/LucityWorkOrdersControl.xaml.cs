@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cityworks.Model;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using TORLATIX.Core;
 using TORLATIX.Core.UI.MessageDialogs;
@@ -28,6 +29,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cityworks
         private DORVOLIO.Cityworks.Services.CityworksService _cityworksService;
         private CityworksConfig _config;
         private List<string> _workOrdersIds;
+        private int _loadVersion;
 
         public CityworksWorkOrdersControl()
         {
@@ -148,6 +150,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cityworks
         public void SearchWorkOrders()
         {
             string workOrderId = null;
+            Interlocked.Increment(ref _loadVersion);
 
             Dispatcher.Invoke(
                 () =>
@@ -191,10 +194,19 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cityworks
             });
 
             // The continuations run in order: load the page after the counts are set, then update
-            // the form buttons. They run whether or not the earlier task succeeded.
+            // the form buttons. The page is loaded only if the earlier task succeeded, and any
+            // error is shown before the buttons are updated.
             firstTask
-                .ContinueWith(x => LoadWorkOrders(_currentPage))
-                .ContinueWith((x) => _cityworksForm.SetVisibilityButtons(false, true, false, true));
+                .ContinueWith(x => { x.Wait(); LoadWorkOrders(_currentPage); })
+                .ContinueWith((x) =>
+                {
+                    if (x.IsFaulted)
+                    {
+                        string message = x.Exception.GetBaseException().Message;
+                        Dispatcher.Invoke(() => VXMessageBox.Show(message));
+                    }
+                    _cityworksForm.SetVisibilityButtons(false, true, false, true);
+                });
 
             firstTask.Start();
         }
@@ -206,6 +218,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cityworks
         /// </summary>
         private void LoadWorkOrders(int page, string sortColumn = "WorkOrderNumber", string sort = "DESC")
         {
+            int version = Interlocked.Increment(ref _loadVersion);
             string workOrderId = null;
             Dispatcher.Invoke(
                 () =>
@@ -233,10 +246,14 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cityworks
 
             // The current page is updated only after the fetch, so Prev and Next step from the
             // page actually loaded.
-            _currentPage = page;
-
             Dispatcher.Invoke(() =>
             {
+                // Only the most recently started load updates the page and the grid.
+                if (version != _loadVersion)
+                {
+                    return;
+                }
+                _currentPage = page;
                 WorkOrderDataGrid.ItemsSource = workOrders;
                 WorkOrdersPageCurrent.Text = (page + 1).ToString();
             });
