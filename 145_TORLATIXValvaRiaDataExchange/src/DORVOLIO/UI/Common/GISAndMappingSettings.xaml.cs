@@ -415,6 +415,7 @@ public partial class GISAndMappingSettings
         while (!authenticationDialogFinished)
         {
             authenticationDialogFinished = true;
+            errorMessage = string.Empty;
             var window = new Window
             {
                 Title = "My User Control Dialog",
@@ -448,6 +449,7 @@ public partial class GISAndMappingSettings
             // This call is modal, so token and errorMessage are read only after the window has
             // closed.
             window.ShowDialog();
+            window.Content = null;
             // cityworks returns this error if the Portal Url is not correct -> In such case, append /sharing to open a login page.
             if (errorMessage.ToLower().Contains("unknown resource") && !gisPortalUrl.Contains("sharing"))
             {
