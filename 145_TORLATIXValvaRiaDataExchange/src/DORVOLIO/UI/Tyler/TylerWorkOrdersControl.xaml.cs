@@ -197,7 +197,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Tyler
                         // Zero-based last page index. For example, 61 orders give (61 - 1) / 30 =
                         // 2, so pages 0 to 2. Zero orders give -1 / 30 = 0, and Math.Max keeps it
                         // at 0.
-                        _maxPage = Math.Max(0, (_workOrders.Count - 1) / _pageSize);
+                        _maxPage = Math.Max(0, (_workOrders.Count(x => x.Asset != null) - 1) / _pageSize);
                     }
                     catch (Exception ex)
                     {
@@ -250,20 +250,30 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Tyler
             Dispatcher.Invoke(() =>
             {
                 WorkOrderDataGrid.ItemsSource = null;
-                WorkOrdersPageCurrent.Text = (page + _pageSize).ToString();
+                WorkOrdersPageCurrent.Text = ((page * _pageSize) + 1).ToString();
                 workOrderNumber = WorkOrderId.Text;
             });
 
             workOrders = new List<WorkOrderListItem>();
 
-            // Pages are cut only from orders that have an Asset, while _maxPage counts all orders,
-            // so the last pages can come back empty and show "No data found".
+            // Pages are cut only from orders that have an Asset, and _maxPage counts the same
+            // orders.
             if (string.IsNullOrEmpty(workOrderNumber))
             {
                 var tylerWorkOrders = _workOrders.Where(x => x.Asset != null).Skip(page * _pageSize).Take(_pageSize).ToList();
 
-                var result = _tylerService.GetWorkOrderListItems(tylerWorkOrders);
-                workOrders.AddRange(result);
+                try
+                {
+                    var result = _tylerService.GetWorkOrderListItems(tylerWorkOrders);
+                    workOrders.AddRange(result);
+                }
+                catch (Exception ex)
+                {
+                    var message = Translation.Txt(CLASS_NAME, "TylerWorkOrderFailedToLoadData", "Failed to load data.");
+                    SetStatusLabel(message, true);
+                    _logger.Exception(ex, message);
+                    return;
+                }
             }
             else
             {
