@@ -238,7 +238,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Lucity.UI
             }
             // When no row matched, connectionProperties is left unchanged, but the NAS override
             // below can still run.
-            if (!string.IsNullOrEmpty(sSelectedDatabase))
+            if (!string.IsNullOrEmpty(projectDatabaseKey) && !string.IsNullOrEmpty(sSelectedDatabase))
             {
                 connectionProperties.WcuserKey = selectedDatabaseGuid;
                 connectionProperties.WcuserDatabase = sSelectedDatabase;
