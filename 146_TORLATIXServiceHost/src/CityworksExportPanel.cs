@@ -302,23 +302,23 @@ namespace TORLATIX.ServiceHost
 
 
         /// <summary>
-        /// Both combos get the same list instance. Under one BindingContext they share a currency
-        /// manager, so choosing a type in one box also moves the selection in the other.
+        /// Each combo gets its own list instance, so each has its own currency manager and the
+        /// two selections stay independent.
         /// </summary>
         internal void SetDatabaseTypes(List<AdvancedItem> list)
         {
             this.comboSrcUserDBType.DataSource = list;
-            this.comboSrcMetaDBType.DataSource = list;
+            this.comboSrcMetaDBType.DataSource = new List<AdvancedItem>(list);
         }
 
         /// <summary>
-        /// Same shared-list binding as SetDatabaseTypes: the user and meta authentication boxes
-        /// share one list, so changing the selection in one also changes the other.
+        /// Same binding as SetDatabaseTypes: the user and meta authentication boxes each get
+        /// their own list instance, so their selections stay independent.
         /// </summary>
         internal void SetAuthenticationTypes(List<AdvancedItem> list)
         {
             this.comboSrcUserAuthentication.DataSource = list;
-            this.comboSrcMetaAuthentication.DataSource = list;
+            this.comboSrcMetaAuthentication.DataSource = new List<AdvancedItem>(list);
         }
     }
 }
