@@ -75,6 +75,7 @@ namespace TORLATIX.ServiceHost
             panelExport.Visible = false;
             panelMaintenance.Visible = false;
             panelUploadMediaFiles.Visible = false;
+            panelCityworksExport.Visible = false;
 
             m_serviceHostJob = new ServiceHostJob();
 
