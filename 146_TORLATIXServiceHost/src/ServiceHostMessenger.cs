@@ -29,6 +29,10 @@ namespace TORLATIX.ServiceHost
         public virtual void Dispose()
         {
             m_messageSocket = null;
+            if (m_messageContext != null)
+            {
+                m_messageContext.Dispose();
+            }
             m_messageContext = null;
         }
     }
@@ -130,6 +134,11 @@ namespace TORLATIX.ServiceHost
                         m_messageHandler.Invoke(this, status, commandType, commandArray);
                     }
                 }
+            }
+
+            if (message != null)
+            {
+                message.Dispose();
             }
         }
     }
