@@ -177,12 +177,12 @@ namespace TORLATIX.ServiceHost
             }
 
             /// <summary>
-            /// FullName joins FilePath and FileName with the platform separator. Path.Combine
-            /// throws if FilePath is null, which is the case for entries from GetDirectory.
+            /// FullName joins FilePath and FileName with the platform separator. A null FilePath,
+            /// as in entries from GetDirectory, is treated as empty.
             /// </summary>
             public string FullName
             {
-                get => Path.Combine(m_filePath, m_fileName);
+                get => Path.Combine(m_filePath ?? "", m_fileName);
             }
         }
 
@@ -203,8 +203,8 @@ namespace TORLATIX.ServiceHost
         /// </summary>
         private int m_position;
         /// <summary>
-        /// m_remotePath holds the folder name at each depth of the FTP tree walk. It has ten slots,
-        /// so names can be kept for indices 0 through 9 only.
+        /// m_remotePath holds the folder name at each depth of the FTP tree walk. It starts with
+        /// ten slots and grows when the walk goes deeper.
         /// </summary>
         private string[] m_remotePath;
         /// <summary>
@@ -603,7 +603,7 @@ namespace TORLATIX.ServiceHost
                         }
                         // DeleteTree works on the current remote folder, so the ChangeRemoteDir
                         // above must succeed first, or the wrong folder would be emptied.
-                        if (!m_ftp.DeleteTree())
+                        if (delete && !m_ftp.DeleteTree())
                         {
                             m_errorNumber = GetError(m_ftp.LastErrorText, out m_lastResponse, out m_lastWin32Error, out m_lastWin32Detail);
                             return false;
@@ -670,8 +670,10 @@ namespace TORLATIX.ServiceHost
                         // The old target is deleted before the copy. DeleteFile clears read-only
                         // first, so File.Copy is not blocked by that attribute.
                         DeleteFile(remoteFile);
-                        CopyFile(localFile, remoteFile);
-                        success = true;
+                        if (CopyFile(localFile, remoteFile))
+                        {
+                            success = true;
+                        }
                         break;
                     case ServiceHostTransferType.FTPTransfer:
                         // Only the folder part is created, one level at a time. The component then
@@ -1010,13 +1012,14 @@ namespace TORLATIX.ServiceHost
                     case ServiceHostTransferType.SFTPTransfer:
                         string sftpPath = Combine(m_transferType, "", remoteDir);
                         string sftpAbsPath = SFTPAbsolutePath(sftpPath);
-                        // The SFTP directory handle opened here is never closed by this method.
-                        m_sftp.OpenDir(sftpAbsPath);
+                        // The SFTP directory handle opened here is closed again once the folder is found.
+                        string handle = m_sftp.OpenDir(sftpAbsPath);
                         if (!m_sftp.LastMethodSuccess)
                         {
                             m_errorNumber = GetError(m_sftp.LastErrorText, out m_lastResponse, out m_lastWin32Error, out m_lastWin32Detail);
                             return false;
                         }
+                        m_sftp.CloseHandle(handle);
                         return true;
                 }
             }
@@ -1195,6 +1198,7 @@ namespace TORLATIX.ServiceHost
                     if (!m_sftp.LastMethodSuccess)
                     {
                         m_errorNumber = GetError(m_sftp.LastErrorText, out m_lastResponse, out m_lastWin32Error, out m_lastWin32Detail);
+                        m_sftp.CloseHandle(handle);
                         return list;
                     }
                     for (int i = 0; i < dirListing.NumFilesAndDirs; i++)
@@ -1316,7 +1320,7 @@ namespace TORLATIX.ServiceHost
                             {
                                 if (node.Name.Equals("dirTree", StringComparison.OrdinalIgnoreCase))
                                 {
-                                    FTPTraverseTree(node.ChildNodes, remoteDir, localDir);
+                                    FTPTraverseTree(node.ChildNodes, ftpDir, localDir);
                                 }
                             }
                         }
@@ -1361,6 +1365,10 @@ namespace TORLATIX.ServiceHost
                                     string dirName = attr.Value;
                                     // This overwrites the slot at this depth, so names from an
                                     // earlier sibling folder are replaced before they are read.
+                                    if (m_position >= m_remotePath.Length)
+                                    {
+                                        Array.Resize(ref m_remotePath, m_position + 1);
+                                    }
                                     m_remotePath[m_position] = dirName;
                                     FTPTraverseTree(node.ChildNodes, remoteDir, localDir, true);
                                     break;
@@ -1444,6 +1452,7 @@ namespace TORLATIX.ServiceHost
             if (!m_sftp.LastMethodSuccess)
             {
                 m_errorNumber = GetError(m_sftp.LastErrorText, out m_lastResponse, out m_lastWin32Error, out m_lastWin32Detail);
+                m_sftp.CloseHandle(handle);
                 return;
             }
             for (int i = 0; i < dirListing.NumFilesAndDirs; i++)
@@ -2097,6 +2106,7 @@ namespace TORLATIX.ServiceHost
                 {
                     urlHost = true;
                     host = host.Replace(prefix = "sftp://", "");
+                    hostName = host.Split(':')[0];
                     return true;
                 }
                 if (host.StartsWith("ftp://", StringComparison.OrdinalIgnoreCase))
@@ -2111,7 +2121,8 @@ namespace TORLATIX.ServiceHost
                 }
                 else if (host.StartsWith("\\"))
                 {
-                    host = host.Replace(prefix = "\\", "");
+                    prefix = "\\";
+                    host = host.TrimStart('\\').Split('\\')[0];
                 }
                 else if (host.StartsWith("/"))
                 {
@@ -2133,12 +2144,14 @@ namespace TORLATIX.ServiceHost
                         port = iPort.ToString();
                         return true;
                     }
-                    Ping pingSender = new Ping();
-                    PingReply reply = pingSender.Send(host, timeout);
-                    if (reply != null)
+                    using (Ping pingSender = new Ping())
                     {
-                        hostName = prefix + host;
-                        return reply.Status == IPStatus.Success;
+                        PingReply reply = pingSender.Send(host, timeout);
+                        if (reply != null)
+                        {
+                            hostName = prefix + host;
+                            return reply.Status == IPStatus.Success;
+                        }
                     }
                 }
                 catch
