@@ -124,10 +124,12 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
             m_dataset.Relations.Add(new DataRelation("PROJECT2PARTAUTHORITY", m_tblProject.Columns["PRJ_PK"],
                 m_tblPartAuthority.Columns["P_Project_FK"], false));
 
-            // Assumes the project table has at least one row and a non-null default template;
-            // otherwise this cast throws.
-            Guid templateguid = (Guid)m_tblProject.Rows[0]["PRJ_DefTemplate_REF"];
-            m_printSettings.ProjectTemplateColumns = m_printSettings.GetTemplateUSRCOL(templateguid);
+            // Assumes the project table has at least one row; the project template columns are set
+            // only when it has a default template reference.
+            if (m_tblProject.Rows[0]["PRJ_DefTemplate_REF"] is Guid templateguid)
+            {
+                m_printSettings.ProjectTemplateColumns = m_printSettings.GetTemplateUSRCOL(templateguid);
+            }
         }
 
         /// <summary>
@@ -177,7 +179,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
         protected SECINSP GetFirstInspectionOfSection(SECTION section)
         {
             return m_printSettings.ProjectDatabase.Entity.SECINSP.FirstOrDefault(
-                x => x.INS_Section_FK == section.OBJ_PK) ?? new SECINSP();
+                x => x.INS_Section_FK == section.OBJ_PK && x.INS_Deleted == null) ?? new SECINSP();
         }
 
         protected LOCATION GetLocationByRef(Guid locationPK)
@@ -188,8 +190,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
 
         protected string GetLogoPath()
         {
-            // Throws if the project has no default template.
-            Guid defaultTemplateId = GetProject().PRJ_DefTemplate_REF.Value;
+            Guid? defaultTemplateId = GetProject().PRJ_DefTemplate_REF;
             Guid gkkTemplateId = Guid.Parse("54147c93-1dbc-4eee-ada1-e1d246126b36");
             Guid gkkTemplateIdOld = Guid.Parse("04a3f412-2d83-4ed5-ac48-4d7ce4a07afc");
             // Two fixed template ids select a bundled logo from the common resources ahead of any
