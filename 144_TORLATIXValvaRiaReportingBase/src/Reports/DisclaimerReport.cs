@@ -57,10 +57,12 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
             m_tblProject = GetProject().CopyProjectToDataTable( m_LLDataBindingDataMember, ValvaRiaExtensions.ExportContext.None, "PRJ_", "V_" );
             m_dataset.Tables.Add( m_tblProject );
 
-            // Assumes the project copy yields at least one row with a non-null template reference;
-            // otherwise the cast or index throws.
-            Guid templateGuid = ( Guid ) m_tblProject.Rows[ 0 ][ "PRJ_DefTemplate_REF" ];
-            m_printSettings.ProjectTemplateColumns = m_printSettings.GetTemplateUSRCOL( templateGuid );
+            // Assumes the project copy yields at least one row; the project template columns are
+            // set only when it has a template reference.
+            if ( m_tblProject.Rows[ 0 ][ "PRJ_DefTemplate_REF" ] is Guid templateGuid )
+            {
+                m_printSettings.ProjectTemplateColumns = m_printSettings.GetTemplateUSRCOL( templateGuid );
+            }
         }
 
         // -------------------------------------------------------------

@@ -60,9 +60,11 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
             var relation  = new DataRelation( "INSP2CLASS", m_tblProject.Columns[ "INS_Template_REF" ], dataTableClasses.Columns[ "CLASS_Template_FK" ], false );
             m_dataset.Relations.Add( relation );
 
-            // Assumes the project has a default template; a null value throws here.
-            Guid templateGuid = m_printSettings.Project.Data.PRJ_DefTemplate_REF.Value;
-            m_printSettings.ProjectTemplateColumns = m_printSettings.GetTemplateUSRCOL( templateGuid );
+            // The project template columns are set only when the project has a default template.
+            if ( m_printSettings.Project.Data.PRJ_DefTemplate_REF.HasValue )
+            {
+                m_printSettings.ProjectTemplateColumns = m_printSettings.GetTemplateUSRCOL( m_printSettings.Project.Data.PRJ_DefTemplate_REF.Value );
+            }
         }
 
         // -------------------------------------------------------------

@@ -147,8 +147,10 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
             m_dataset.Relations.Add(new System.Data.DataRelation(m_PRJ2OBJ_relation, m_tblProject.Columns["PRJ_PK"], m_tblInspection.Columns["OBJ_Project_FK"], false));
 
             // Template file is connected to prj!
-            Guid templatePK = (Guid)(m_tblProject.Rows[0]["PRJ_DefTemplate_REF"]);
-            m_printSettings.ProjectTemplateColumns = m_printSettings.GetTemplateUSRCOL(templatePK);
+            if (m_tblProject.Rows[0]["PRJ_DefTemplate_REF"] is Guid templatePK)
+            {
+                m_printSettings.ProjectTemplateColumns = m_printSettings.GetTemplateUSRCOL(templatePK);
+            }
         }
 
         /// <summary>

@@ -54,9 +54,11 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
 
             m_printSettings.SectionTemplateColumns = m_printSettings.GetTemplateUSRCOL(m_objectAndInspection.SectionInspectionTemplatePK);
 
-            // .Value throws when the project has no default template.
-            Guid projectJobPK = _Project.PRJ_DefTemplate_REF.Value;
-            m_printSettings.ProjectTemplateColumns = m_printSettings.GetTemplateUSRCOL(projectJobPK);
+            // The project template columns are set only when the project has a default template.
+            if (_Project.PRJ_DefTemplate_REF.HasValue)
+            {
+                m_printSettings.ProjectTemplateColumns = m_printSettings.GetTemplateUSRCOL(_Project.PRJ_DefTemplate_REF.Value);
+            }
 
             // Materialised so the numbering runs once. Enumerating the iterator again would build
             // new SummarySection objects and query again.

@@ -75,10 +75,12 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
             // The final false means no constraints are created, so entries whose key has no
             // matching project row are still allowed.
             m_dataset.Relations.Add(new DataRelation("PROJECT2CONTENT", m_tblProject.Columns["PRJ_PK"], m_tblContentItem.Columns["ProjPK"], false));
-            // Needs at least one project row and a non-null default template reference; otherwise
-            // indexing or the Guid cast throws.
-            Guid guid = (Guid)m_tblProject.Rows[0]["PRJ_DefTemplate_REF"];
-            this.m_printSettings.ProjectTemplateColumns = this.m_printSettings.GetTemplateUSRCOL(guid);
+            // Needs at least one project row; the project template columns are set only when it
+            // has a default template reference.
+            if (m_tblProject.Rows[0]["PRJ_DefTemplate_REF"] is Guid guid)
+            {
+                this.m_printSettings.ProjectTemplateColumns = this.m_printSettings.GetTemplateUSRCOL(guid);
+            }
         }
 
         protected override DataTable GetParticipants(string cType, string tblName)
