@@ -9,7 +9,7 @@ using System.IO;
 
 namespace combit.Reporting
 {
-    public enum LlAutoMasterMode { None, AsFields, AsVariables, Automatic, Never }
+    public enum LlAutoMasterMode { None, AsFields, AsVariables }
     public enum LlBoxType { None, Normal, Emboss, StandardAbort, EmbossAbort, NormalMeter, EmbossMeter, StandardWait, EmbossWait }
     public enum LlProject { List = 1, Label = 2, Card = 3 }
     public enum LlLanguage { Default, German, English, Arabic, Chinese, Czech, Danish, Dutch, French, Italian, Japanese, Portuguese, Spanish }

@@ -97,7 +97,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
             ObjectDataProvider summaryData = new ObjectDataProvider(sInfiltrationTables);
             summaryData.RootTableName = m_LLDataBindingDataMember;
             m_LL.DataSource = summaryData;
-            m_LL.AutoMasterMode = combit.Reporting.LlAutoMasterMode.Never;
+            m_LL.AutoMasterMode = combit.Reporting.LlAutoMasterMode.None;
             m_LL.DataMember = m_LLDataBindingDataMember;
         }
 

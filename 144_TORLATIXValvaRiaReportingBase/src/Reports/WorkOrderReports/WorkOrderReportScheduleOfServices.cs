@@ -41,7 +41,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports.WorkOrderReports
         }
 
         /// <summary>
-        /// AutoMasterMode.Automatic lets the report walk the nested content list as a child table
+        /// AutoMasterMode.AsFields lets the report walk the nested content list as a child table
         /// of the root model.
         /// </summary>
         protected override void SetDataBinding()
@@ -52,7 +52,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports.WorkOrderReports
             };
 
             m_LL.DataSource = model;
-            m_LL.AutoMasterMode = LlAutoMasterMode.Automatic;
+            m_LL.AutoMasterMode = LlAutoMasterMode.AsFields;
             m_LL.DataMember = m_LLDataBindingDataMember;
         }
 

@@ -43,7 +43,7 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports.WorkOrderReports
             var model = new ObjectDataProvider(_model) { RootTableName = m_LLDataBindingDataMember };
 
             m_LL.DataSource = model;
-            m_LL.AutoMasterMode = LlAutoMasterMode.Automatic;
+            m_LL.AutoMasterMode = LlAutoMasterMode.AsFields;
             m_LL.DataMember = m_LLDataBindingDataMember;
         }
 
