@@ -50,10 +50,12 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports.WorkOrderReports
         protected override void PrepareDataSet()
         {
             var project = GetProject();
-            // Throws if the project has no default template, because the cast unwraps a null
-            // value.
-            m_printSettings.ProjectTemplateColumns = m_printSettings
-                .GetTemplateUSRCOL((Guid)project.PRJ_DefTemplate_REF);
+            // The project template columns are set only when the project has a default template.
+            if (project.PRJ_DefTemplate_REF.HasValue)
+            {
+                m_printSettings.ProjectTemplateColumns = m_printSettings
+                    .GetTemplateUSRCOL(project.PRJ_DefTemplate_REF.Value);
+            }
 
             _model = new WorkOrderSummaryPerMethodModel(
                 m_objectAndInspection.m_section,
