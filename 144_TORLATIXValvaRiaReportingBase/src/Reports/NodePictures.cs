@@ -56,8 +56,8 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports
             var tblContactResults = from inspection in observations
                 join obsMM_el in obsMM on inspection.OBS_PK equals obsMM_el.OMM_Observation_FK
                 select new { obs = inspection, obsmm = obsMM_el };
-            // The OBS_ and OMM_ prefixes are stripped from the column names, but the relation
-            // below still expects a column named OBS_Inspection_FK.
+            // The OBS_ and OMM_ prefixes choose the columns copied; the names keep their prefixes,
+            // so the relation below finds the column OBS_Inspection_FK.
             m_tblNodeOBSMM = tblContactResults.CopyEntityObjectToDataTable("ObservationMM", prefixes: new[]{"OBS_", "OMM_"});
             // The key and path fields are filled in before any reordering so that the rows carry
             // them into the new order.
