@@ -892,8 +892,8 @@ namespace TORLATIX.ValvaRia.Reporting.Base
         {
             // The format arguments are {0} object, {1} inspection, {2} observation, {3} letter and
             // {4} sequence. Example: Full with 3, 1, 7 and "A" gives "3-1-7A". A format not in
-            // this dictionary, such as None, throws KeyNotFoundException here.
-            string keyFormat = m_numberFormats[format];
+            // this dictionary, such as None, leaves keyFormat null, and stored keys are kept.
+            m_numberFormats.TryGetValue(format, out string keyFormat);
 
             int sequence = 1;
             // A null sort order compares as false and so becomes 1, just as a negative one does.
