@@ -764,6 +764,7 @@ namespace TORLATIX.ValvaRia.Transfer
             }
 
             //additional check for port setting in FTP hostname
+            string hostname = m_transferSettings.FtpHostname;
             if (!m_transferSettings.FtpHostname.Equals(String.Empty))
             {
                 Uri resultURI = null;
@@ -774,6 +775,7 @@ namespace TORLATIX.ValvaRia.Transfer
                         Uri uriFtp = new Uri(m_transferSettings.FtpHostname);
                         int port = uriFtp.Port;
                         m_ftp.Port = port;
+                        hostname = uriFtp.Host;
                     }
                 }
             }
@@ -781,7 +783,7 @@ namespace TORLATIX.ValvaRia.Transfer
             m_ftp.ClearSessionLog();
             m_ftp.KeepSessionLog = true;
 
-            m_ftp.Hostname = m_transferSettings.FtpHostname;
+            m_ftp.Hostname = hostname;
             // An empty user name falls back to anonymous login.
             m_ftp.Username = m_transferSettings.FtpUsername.Equals("") ? "anonymous" : m_transferSettings.FtpUsername;
             m_ftp.Password = m_transferSettings.FtpPassword;
