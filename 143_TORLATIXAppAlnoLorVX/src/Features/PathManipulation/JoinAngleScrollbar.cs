@@ -69,7 +69,7 @@ namespace TORLATIX.App.AlnoLor.VX.Features.PathManipulation {
         /// loop.
         /// </summary>
         private void sbJoin_Scroll(object sender, ScrollEventArgs e) {
-            JoinAngle = sbJoin.Value / 100D;
+            JoinAngle = e.NewValue / 100D;
         }
 
         private void lblNumber_Click(object sender, EventArgs e) {

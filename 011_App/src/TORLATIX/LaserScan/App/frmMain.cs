@@ -307,7 +307,7 @@ public partial class frmMain : Form
 			VideoPlayerWrapper.Instance.VideoPlayerPause();
 			double duration = m_timeEndSec - m_timeStartSec;
 			// Inverse of the timer mapping. Example: value 250 of 1000 over 10–30 s gives 15 s.
-			double position = (double)scrVideo.Value / (double)scrVideo.Maximum * duration + m_timeStartSec;
+			double position = (double)e.NewValue / (double)scrVideo.Maximum * duration + m_timeStartSec;
 			VideoPlayerWrapper.Instance.VideoPlayerSetPosition(position);
 			// The short sleeps give the player time to settle before the position is read back and
 			// the frame is drawn.
