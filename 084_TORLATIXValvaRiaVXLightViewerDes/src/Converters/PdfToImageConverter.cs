@@ -16,9 +16,7 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Converters
             if (!File.Exists(sourceFileName))
                 throw new FileNotFoundException(sourceFileName + " Not Found!");
 
-            // Expects a backslash in the source path; without one LastIndexOf gives -1 and
-            // Substring throws.
-            string suffix = sourceFileName.Substring(sourceFileName.LastIndexOf("\\"));
+            string suffix = Path.GetFileName(sourceFileName);
 
             string filePath = Path.GetDirectoryName(destinationPath) + "\\" + Path.GetFileNameWithoutExtension(suffix) + "." + outPutImageFormat.ToString().ToLower();
 

@@ -44,6 +44,7 @@ namespace ValvaRia.Draw.ViewModel
         bitmap = doc.SaveAsImage(0);
       }
 
+      using (bitmap)
       using (var memoryStream = new MemoryStream())
       {
         string destPath = Path.GetDirectoryName(tempFileName);
@@ -98,6 +99,7 @@ namespace ValvaRia.Draw.ViewModel
         // Last cancellation point; once writing begins the file is always completed.
         ct.ThrowIfCancellationRequested();
 
+        using (bitmap)
         using (var memoryStream = new MemoryStream())
         {
           string destPath = Path.GetDirectoryName(tempFileName);
