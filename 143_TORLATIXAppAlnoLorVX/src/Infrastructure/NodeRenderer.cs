@@ -92,7 +92,7 @@ namespace TORLATIX.App.AlnoLor.VX.Infrastructure
         {
             // Only nodes already rendered live are updated, and their Label3D is assumed to be a
             // TextOnly.
-            if (node.ExternalItem is GisObjectEntites live)
+            if (node.ExternalItem is GisObjectEntites live && live.Label3D != null)
             {
                 ((TextOnly)live.Label3D).Text = GetLabelText(node, false);
                 viewPortLayout.LayersEx.AddLabel(live.Label3D, VxLayerName.Node);

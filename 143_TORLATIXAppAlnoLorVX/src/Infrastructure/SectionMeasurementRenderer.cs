@@ -50,7 +50,7 @@ namespace TORLATIX.App.AlnoLor.VX.Infrastructure
         /// </summary>
         internal static void UpdateSectionLabel(MyViewportLayout viewPortLayout, SectionMeasurement measurement)
         {
-            if (measurement.ExternalItem is GisObjectEntites entities)
+            if (measurement.ExternalItem is GisObjectEntites entities && entities.Label3D != null)
             {
                 entities.Label3D.Text = GetLabelText(measurement, showAll: false);
                 viewPortLayout.LayersEx.AddLabel(entities.Label3D, VxLayerName.SectionMeasurement);

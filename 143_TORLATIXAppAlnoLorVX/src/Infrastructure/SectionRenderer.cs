@@ -55,7 +55,7 @@ namespace TORLATIX.App.AlnoLor.VX.Infrastructure
 
         internal static void UpdateSectionLabel(MyViewportLayout viewPortLayout, Section section)
         {
-            if (!(section.ExternalItem is GisObjectEntites entity))
+            if (!(section.ExternalItem is GisObjectEntites entity) || entity.Label3D == null)
                 return;
 
             entity.Label3D.Text = GetLabelText(section, false);
