@@ -412,11 +412,15 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Synchronization
 		private bool DrawNodeEntriesFromBottom(NODINSP inspection)
 		{
 			// Stays -1 unless the axial reference maps to a numeric internal key. Only key 2 means
-			// drawing from the bottom, so a missing view, value list or item gives false.
+			// drawing from the bottom, so a missing template, view, value list or item gives false.
 			var result = -1;
+			if (!inspection.INS_Template_REF.HasValue)
+			{
+				return false;
+			}
 			WCTemplate template = XmlTemplates.GetWCTemplate(inspection.INS_Template_REF.Value);
 
-			TemplateView templateView = template.Views.FirstOrDefault(v => v.Name == "detail_n_inspection");
+			TemplateView templateView = template?.Views.FirstOrDefault(v => v.Name == "detail_n_inspection");
 
 			TemplateColumn tplCol = templateView?.Columns.FirstOrDefault(m => ((global::ValvaRia.Core.Models.Conditions.BoundProperty)m.BoundProperty).
 				PropertyName.Equals("INS_AxialRef", StringComparison.OrdinalIgnoreCase));
