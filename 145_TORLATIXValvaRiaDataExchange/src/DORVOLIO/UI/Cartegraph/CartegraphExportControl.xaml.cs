@@ -197,9 +197,8 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cartegraph
 				wcAuthentication = row["PDIR_DatabaseOption"].ToString();
 			}
 			// sSelectedDatabase holds the row's PDIR_Database if a row matched, and the caller's
-			// value otherwise. A non-empty caller value with no match still fills the properties
-			// with the empty defaults.
-			if (!string.IsNullOrEmpty(sSelectedDatabase))
+			// value otherwise. With no matching row the properties are left unchanged.
+			if (!string.IsNullOrEmpty(pdirKey) && !string.IsNullOrEmpty(sSelectedDatabase))
 			{
 				connectionProperties.WcuserKey = pdirGuidKey;
 				connectionProperties.WcuserDatabase = sSelectedDatabase;

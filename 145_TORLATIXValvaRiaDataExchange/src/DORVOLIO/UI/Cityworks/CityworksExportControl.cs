@@ -284,7 +284,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cityworks
 
             // When no database name was found, the user properties and meta name are left
             // unchanged.
-            if (!string.IsNullOrEmpty(sSelectedDatabase))
+            if (!string.IsNullOrEmpty(sKeyRef) && !string.IsNullOrEmpty(sSelectedDatabase))
             {
                 connectionProperties.WcuserKey = pdirKeyRef;
                 connectionProperties.WcuserDatabase = sSelectedDatabase;

@@ -154,9 +154,9 @@ public abstract class DORVOLIOImportExportProgressViewModelBase : IAMEImportExpo
             sDatabaseOption = row["PDIR_DatabaseOption"].ToString()!;
         }
 
-        // An empty database name skips the user-DB fields and the meta-DB lookup, leaving whatever
-        // PrepareDbConnection or the caller set earlier.
-        if (!string.IsNullOrEmpty(sSelectedDatabase))
+        // An empty database name, or no project row found, skips the user-DB fields and the meta-DB
+        // lookup, leaving whatever PrepareDbConnection or the caller set earlier.
+        if (!string.IsNullOrEmpty(sProjectKey) && !string.IsNullOrEmpty(sSelectedDatabase))
         {
             connectionProperties.WcuserKey = currentDbkey;
             connectionProperties.WcuserDatabase = sSelectedDatabase;

@@ -240,7 +240,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Tyler
                 options = row["PDIR_DatabaseOption"].ToString();
             }
 
-            if (!string.IsNullOrEmpty(sSelectedDatabase))
+            if (!string.IsNullOrEmpty(projectKey) && !string.IsNullOrEmpty(sSelectedDatabase))
             {
                 connectionProperties.WcuserKey = key;
                 connectionProperties.WcuserDatabase = sSelectedDatabase;
