@@ -318,9 +318,9 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cartegraph
         /// </summary>
         private async Task ValidateWebLink()
         {
-            // The async lambda gives a Task with an async void body: the awaited Task completes
-            // before the async body does.
-            var t = new Task(async () =>
+            // The async lambda is wrapped in a Task<Task> that is unwrapped below, so awaiting it
+            // waits for the checks to finish.
+            var t = new Task<Task>(async () =>
             {
                 string webLink = string.Empty;
                 bool isOnline = true;
@@ -383,7 +383,14 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cartegraph
             });
 
             t.Start();
-            await t;
+            try
+            {
+                await t.Unwrap();
+            }
+            catch (Exception)
+            {
+                // The status shown by the last completed step stays in place.
+            }
         }
 
         #endregion

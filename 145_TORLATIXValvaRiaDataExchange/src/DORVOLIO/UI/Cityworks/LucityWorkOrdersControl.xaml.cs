@@ -230,14 +230,23 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cityworks
 
             List<WorkOrderBase> foundWorkOrders;
 
-            if (!string.IsNullOrEmpty(workOrderId))
+            try
             {
-                foundWorkOrders = new List<WorkOrderBase>();
-                foundWorkOrders.Add(_cityworksService.GetWorkOrder(workOrderId));
+                if (!string.IsNullOrEmpty(workOrderId))
+                {
+                    foundWorkOrders = new List<WorkOrderBase>();
+                    foundWorkOrders.Add(_cityworksService.GetWorkOrder(workOrderId));
+                }
+                else
+                {
+                    foundWorkOrders = _cityworksService.GetWorkOrders(_workOrdersIds.Skip(page * _pageSize).Take(_pageSize));
+                }
             }
-            else
+            catch (Exception ex)
             {
-                foundWorkOrders = _cityworksService.GetWorkOrders(_workOrdersIds.Skip(page * _pageSize).Take(_pageSize));
+                // Paging runs in Task.Run with nobody observing the task, so the error is shown here.
+                Dispatcher.Invoke(() => VXMessageBox.Show(ex.Message));
+                return;
             }
 
             // OfType drops any null entries, such as a searched id the service does not return, so

@@ -277,9 +277,19 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Tyler
             }
             else
             {
-                var workOrder = _tylerService.GetWorkOrderListItem(workOrderNumber);
-                if (workOrder != null)
-                    workOrders.Add(workOrder);
+                try
+                {
+                    var workOrder = _tylerService.GetWorkOrderListItem(workOrderNumber);
+                    if (workOrder != null)
+                        workOrders.Add(workOrder);
+                }
+                catch (Exception ex)
+                {
+                    var message = Translation.Txt(CLASS_NAME, "TylerWorkOrderFailedToLoadData", "Failed to load data.");
+                    SetStatusLabel(message, true);
+                    _logger.Exception(ex, message);
+                    return;
+                }
             }
 
             // When nothing is found, _currentPage is left unchanged, so the paging buttons still
