@@ -90,6 +90,28 @@ namespace AlnoLor.Tests
             Assert.Contains("S1", entities.Label3D.Text);
         }
 
+        // A manhole VX sends as an outline (the node's POLYGON) is drawn as one solid swept down
+        // from the outline, with its ground line and its label.
+        [Fact]
+        public void RenderNode_DrawsAPolygonManholeAsASolid()
+        {
+            RenderSettings.Instance.DrawSettings = new Settings3D();
+            RenderSettings.Instance.LayersVisibility = new LayersVisibility();
+            var node = new Node(new WCNode { OBJ_PK = Guid.NewGuid(), OBJ_Key = "B1", OBJ_Type = "MAN", OBJ_Size1 = 2000, OBJ_Shape_WKT = "POLYGON Z ((0 0 100, 4 0 100, 4 3 100, 0 3 100, 0 0 100))" });
+            var changes = new ChangedEntities();
+
+            NodeRenderer.RenderNode(node, new VxConnector("AlnoLor.Tests"), changes, false, new HashSet<Guid>(), null);
+
+            var entities = (GisObjectEntites)node.ExternalItem;
+            var solid = Assert.Single(entities.Shapes3D);
+            Assert.Same(solid, changes.Nodes.Single());
+            Assert.Same(node, solid.EntityData);
+            Assert.Equal(100, solid.BoxMax.Z, 6);
+            Assert.True(solid.BoxMin.Z <= 99);
+            Assert.Single(entities.GroundLines);
+            Assert.Contains("B1", entities.Label3D.Text);
+        }
+
         private static Section Render(string shape)
         {
             var section = new Section(new WCSection
