@@ -66,5 +66,44 @@ namespace Reporting.Tests
 
             Assert.Equal(GenerateStatus.Success, report.GenerateReport(false, true, "Cover page"));
         }
+
+        /// <summary>The cover page's first section inspection variables come from its live inspection, not from a deleted one stored beside it.</summary>
+        [Fact]
+        public void CoverPageTakesTheLiveInspectionOfTheFirstSection()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "vxcover-" + Guid.NewGuid().ToString("N"));
+            SectionInspectionReportTests.SetUpProgram(root);
+            TORLATIXCommon.Application.Environment.LogoPath = Path.Combine(root, "Logo");
+            var info = SectionInspectionReportTests.CreateProject(root, out Guid projectPk, out Guid sectionPk, out _);
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var context = new WCUSEREntities(connector.ToString()))
+            {
+                context.PROJECT.Single().PRJ_DefTemplate_REF = SectionInspectionReportTests.Template;
+                // the section's inspections deleted, then inspected again
+                foreach (var inspection in context.SECINSP.ToList())
+                    inspection.INS_Deleted = new DateTime(2024, 6, 1);
+                context.SaveChanges();
+                context.AddToSECINSP(new SECINSP { INS_PK = Guid.NewGuid(), INS_Key = "I2", INS_Type = "TVI", INS_StartDate = new DateTime(2024, 7, 1), SECTION = context.SECTION.Single() });
+                context.SaveChanges();
+            }
+            var userDatabase = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true), false);
+            var ids = new List<MainObjectID> { new MainObjectID(sectionPk, MainObjectType.Section, 1) };
+            var printSettings = new PrintSettings(ids, "SEC", projectPk, userDatabase, SectionInspectionReportTests.NewSystemDatabase(root), null, root);
+            Directory.CreateDirectory(printSettings.SourceReportPath);
+            File.WriteAllText(Path.Combine(printSettings.SourceReportPath, "Cover.lst"), "");
+
+            var report = new CoverPageProbe("Cover.lst") { m_printSettings = printSettings };
+
+            Assert.Equal(GenerateStatus.Success, report.GenerateReport(false, true, "Cover page"));
+            Assert.Equal("I2", report.Variables["SectionInspection.INS_Key"]);
+        }
+
+        /// <summary>The cover page with the variables it hands to the renderer.</summary>
+        private class CoverPageProbe : CoverPage
+        {
+            public CoverPageProbe(string reportFile) : base(reportFile) { }
+
+            public combit.Reporting.VariableCollection Variables => m_LL.Variables;
+        }
     }
 }
