@@ -55,9 +55,7 @@ namespace Reporting.Tests
                     INS_Template_REF = SectionInspectionReportTests.Template, INS_Catalog_REF = catalog });
                 context.SaveChanges();
             }
-            var userDatabase = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true), false);
-            var ids = new List<MainObjectID> { new MainObjectID(sectionPk, MainObjectType.Section, 1) };
-            var printSettings = new PrintSettings(ids, "SEC", projectPk, userDatabase, SectionInspectionReportTests.NewSystemDatabase(root), null, root);
+            var printSettings = SectionInspectionReportTests.NewPrintSettings(root, info, projectPk, sectionPk);
             // the cover layout the user chose in the report center
             Directory.CreateDirectory(printSettings.SourceReportPath);
             File.WriteAllText(Path.Combine(printSettings.SourceReportPath, "Cover.lst"), "");
@@ -86,9 +84,7 @@ namespace Reporting.Tests
                 context.AddToSECINSP(new SECINSP { INS_PK = Guid.NewGuid(), INS_Key = "I2", INS_Type = "TVI", INS_StartDate = new DateTime(2024, 7, 1), SECTION = context.SECTION.Single() });
                 context.SaveChanges();
             }
-            var userDatabase = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true), false);
-            var ids = new List<MainObjectID> { new MainObjectID(sectionPk, MainObjectType.Section, 1) };
-            var printSettings = new PrintSettings(ids, "SEC", projectPk, userDatabase, SectionInspectionReportTests.NewSystemDatabase(root), null, root);
+            var printSettings = SectionInspectionReportTests.NewPrintSettings(root, info, projectPk, sectionPk);
             Directory.CreateDirectory(printSettings.SourceReportPath);
             File.WriteAllText(Path.Combine(printSettings.SourceReportPath, "Cover.lst"), "");
 

@@ -38,9 +38,7 @@ namespace Reporting.Tests
             string root = Path.Combine(Path.GetTempPath(), "vxdansum-" + Guid.NewGuid().ToString("N"));
             SectionInspectionReportTests.SetUpProgram(root);
             var info = SectionInspectionReportTests.CreateProject(root, out Guid projectPk, out Guid sectionPk, out Guid inspPk);
-            var userDatabase = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true), false);
-            var ids = new List<MainObjectID> { new MainObjectID(sectionPk, MainObjectType.Section, 1) };
-            var printSettings = new PrintSettings(ids, "SEC", projectPk, userDatabase, SectionInspectionReportTests.NewSystemDatabase(root), null, root);
+            var printSettings = SectionInspectionReportTests.NewPrintSettings(root, info, projectPk, sectionPk);
             var service = new ReportCenterService(null);
             service.SetPrintSettings(printSettings);
             SECTION section = printSettings.ProjectDatabase.Entity.SECTION.Single(s => s.OBJ_PK == sectionPk);

@@ -31,13 +31,6 @@ namespace Reporting.Tests
             public ReportObservation[] Observations => m_sectionInspectionHeader.Single().Observations.ToArray();
         }
 
-        private static PrintSettings NewPrintSettings(string root, ConnectionInfo info, Guid projectPk, Guid sectionPk)
-        {
-            var userDatabase = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true), false);
-            var ids = new List<MainObjectID> { new MainObjectID(sectionPk, MainObjectType.Section, 1) };
-            return new PrintSettings(ids, "SEC", projectPk, userDatabase, SectionInspectionReportTests.NewSystemDatabase(root), null, root);
-        }
-
         /// <summary>Picture number format "None" (offered in the report center) prints the pictures' stored keys.</summary>
         [Fact]
         public void SectionInspectionWithPictureNumberFormatNonePrintsTheStoredKeys()
@@ -53,7 +46,7 @@ namespace Reporting.Tests
                 context.AddToSECOBSMM(new SECOBSMM { OMM_PK = Guid.NewGuid(), OMM_Observation_FK = obs.OBS_PK, OMM_Type = "PI1", OMM_Key = "K-7", OMM_FileName = "bab.jpg" });
                 context.SaveChanges();
             }
-            var printSettings = NewPrintSettings(root, info, projectPk, sectionPk);
+            var printSettings = SectionInspectionReportTests.NewPrintSettings(root, info, projectPk, sectionPk);
             printSettings.OptSectionInspection.PrintPictureFormat = PictureNumberFormat.None;
             Directory.CreateDirectory(printSettings.SourceReportPath);
             File.WriteAllText(Path.Combine(printSettings.SourceReportPath, "SEC-Inspection.lst"), "");
@@ -85,7 +78,7 @@ namespace Reporting.Tests
                 context.AddToDOCU(new DOCU { DOC_PK = Guid.NewGuid(), DOC_Type = "DOC", DOC_TableDir_REF = DataDescriptor.Instance.GetTableId("JOB"), DOC_Record_REF = job.JOB_PK, DOC_FileName = "order.pdf" });
                 context.SaveChanges();
             }
-            var printSettings = NewPrintSettings(root, info, projectPk, sectionPk);
+            var printSettings = SectionInspectionReportTests.NewPrintSettings(root, info, projectPk, sectionPk);
             printSettings.FileStructure = new V9FileStructure(root);
             var options = new PrintSettings.OptionDocuments { JobDocuments = true };
             var printed = new List<string>();
@@ -109,7 +102,7 @@ namespace Reporting.Tests
             string root = Path.Combine(Path.GetTempPath(), "vxsymbol-" + Guid.NewGuid().ToString("N"));
             SectionInspectionReportTests.SetUpProgram(root);
             var info = SectionInspectionReportTests.CreateProject(root, out Guid projectPk, out Guid sectionPk, out _);
-            var printSettings = NewPrintSettings(root, info, projectPk, sectionPk);
+            var printSettings = SectionInspectionReportTests.NewPrintSettings(root, info, projectPk, sectionPk);
 
             Assert.True(printSettings.SymbolMatch("BA*", "BAB"));
             Assert.False(printSettings.SymbolMatch("DC*,AB", "XAB"));

@@ -45,10 +45,7 @@ namespace Reporting.Tests
             string root = Path.Combine(Path.GetTempPath(), "vxreport-" + Guid.NewGuid().ToString("N"));
             SetUpProgram(root);
             var info = CreateProject(root, out Guid projectPk, out Guid sectionPk, out Guid inspPk);
-            var userDatabase = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true), false);
-
-            var ids = new List<MainObjectID> { new MainObjectID(sectionPk, MainObjectType.Section, 1) };
-            var printSettings = new PrintSettings(ids, "SEC", projectPk, userDatabase, NewSystemDatabase(root), null, root);
+            var printSettings = NewPrintSettings(root, info, projectPk, sectionPk);
             // the layout the user chose in the report center, in the project's report folder
             Directory.CreateDirectory(printSettings.SourceReportPath);
             File.WriteAllText(Path.Combine(printSettings.SourceReportPath, "SEC-Inspection.lst"), "");
@@ -130,6 +127,14 @@ namespace Reporting.Tests
             UniDataProvider.CreateSQLiteDb(Path.Combine(root, "WCSYS.DB3"), ConvertedSchemas.Of(
                 Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCSYS.csdl"), Path.Combine(bin, "Schemas", "UniSchemaIndexesWCX.xml")));
             return new SystemDatabase(new DataConnector(new DataConnector(new ConnectionInfo(DatabaseType.SQLite) { DataSource = root, DatabaseName = "WCSYS.DB3" }), "WCSYS"));
+        }
+
+        /// <summary>The print settings of a section report on the project's section.</summary>
+        internal static PrintSettings NewPrintSettings(string root, ConnectionInfo info, Guid projectPk, Guid sectionPk)
+        {
+            var userDatabase = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true), false);
+            var ids = new List<MainObjectID> { new MainObjectID(sectionPk, MainObjectType.Section, 1) };
+            return new PrintSettings(ids, "SEC", projectPk, userDatabase, NewSystemDatabase(root), null, root);
         }
 
         internal static ConnectionInfo CreateProject(string folder, out Guid projectPk, out Guid sectionPk, out Guid inspPk)

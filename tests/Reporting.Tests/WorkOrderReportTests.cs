@@ -105,9 +105,7 @@ namespace Reporting.Tests
 
         private static PrintSettings NewPrintSettings(string root, ConnectionInfo info, Guid projectPk, Guid sectionPk, string layout, out ReportObjectAndInspection reportObject)
         {
-            var userDatabase = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true), false);
-            var ids = new List<MainObjectID> { new MainObjectID(sectionPk, MainObjectType.Section, 1) };
-            var printSettings = new PrintSettings(ids, "SEC", projectPk, userDatabase, SectionInspectionReportTests.NewSystemDatabase(root), null, root);
+            var printSettings = SectionInspectionReportTests.NewPrintSettings(root, info, projectPk, sectionPk);
             Directory.CreateDirectory(printSettings.SourceReportPath);
             File.WriteAllText(Path.Combine(printSettings.SourceReportPath, layout), "");
 
