@@ -258,38 +258,28 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Tyler
 
             // Pages are cut only from orders that have an Asset, and _maxPage counts the same
             // orders.
-            if (string.IsNullOrEmpty(workOrderNumber))
+            try
             {
-                var tylerWorkOrders = _workOrders.Where(x => x.Asset != null).Skip(page * _pageSize).Take(_pageSize).ToList();
-
-                try
+                if (string.IsNullOrEmpty(workOrderNumber))
                 {
+                    var tylerWorkOrders = _workOrders.Where(x => x.Asset != null).Skip(page * _pageSize).Take(_pageSize).ToList();
+
                     var result = _tylerService.GetWorkOrderListItems(tylerWorkOrders);
                     workOrders.AddRange(result);
                 }
-                catch (Exception ex)
-                {
-                    var message = Translation.Txt(CLASS_NAME, "TylerWorkOrderFailedToLoadData", "Failed to load data.");
-                    SetStatusLabel(message, true);
-                    _logger.Exception(ex, message);
-                    return;
-                }
-            }
-            else
-            {
-                try
+                else
                 {
                     var workOrder = _tylerService.GetWorkOrderListItem(workOrderNumber);
                     if (workOrder != null)
                         workOrders.Add(workOrder);
                 }
-                catch (Exception ex)
-                {
-                    var message = Translation.Txt(CLASS_NAME, "TylerWorkOrderFailedToLoadData", "Failed to load data.");
-                    SetStatusLabel(message, true);
-                    _logger.Exception(ex, message);
-                    return;
-                }
+            }
+            catch (Exception ex)
+            {
+                var message = Translation.Txt(CLASS_NAME, "TylerWorkOrderFailedToLoadData", "Failed to load data.");
+                SetStatusLabel(message, true);
+                _logger.Exception(ex, message);
+                return;
             }
 
             // When nothing is found, _currentPage is left unchanged, so the paging buttons still
