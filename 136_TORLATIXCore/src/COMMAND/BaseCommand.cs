@@ -53,19 +53,15 @@ namespace TORLATIX.Core.COMMAND
 
         protected virtual void SetColumnValue(string column, object value)
         {
-            try
+            // The first setter call creates row 0, so properties can be set on a fresh table
+            // without adding a row first.
+            if (Rows.Count == 0)
             {
-                // The first setter call creates row 0, so properties can be set on a fresh table
-                // without adding a row first.
-                if (Rows.Count == 0)
-                {
-                    Rows.Add(NewRow()); //create empty row if table hasn't got one allready
-                }
-                // Type mismatches and unknown columns are passed on to the caller, so a failed set
-                // does not go unnoticed. Null clears the value.
-                Rows[0][column] = value ?? DBNull.Value;
+                Rows.Add(NewRow()); //create empty row if table hasn't got one allready
             }
-            catch { throw; }
+            // Type mismatches and unknown columns are passed on to the caller, so a failed set
+            // does not go unnoticed. Null clears the value.
+            Rows[0][column] = value ?? DBNull.Value;
         }
         #endregion METHODEN
     }
