@@ -41,8 +41,6 @@ namespace TORLATIX.ValvaRia.Reporting.Base.Reports.WorkOrderReports
         /// </summary>
         protected override void PrepareDataSet()
         {
-            _ = m_printSettings.Project.Data.PRJ_DefTemplate_REF;
-
             var job = GetDefaultJob();
             if (job != null)
             {
