@@ -93,7 +93,7 @@ namespace TORLATIX.ValvaRia.WebIntegration
                 {
                     Uri uri = new Uri(_connectorConfig.ValvaRiaWebPath);
                     IPAddress ipAddress = System.Net.Dns.GetHostAddresses(uri.DnsSafeHost).First();
-                    _connectorConfig.ValvaRiaWebPath.Replace(uri.DnsSafeHost, ipAddress.ToString());
+                    _connectorConfig.ValvaRiaWebPath = _connectorConfig.ValvaRiaWebPath.Replace(uri.DnsSafeHost, ipAddress.ToString());
                 }
                 catch (Exception e)
                 {
@@ -204,8 +204,8 @@ namespace TORLATIX.ValvaRia.WebIntegration
             };
 
             Client.AddJsonDeserializer();
-            new RestRequest().AddCookie(CULTURE_COOKIE_NAME, VxCurrentCultureName);
-            var response = TryManyTimes(() => Client.Execute(new RestRequest("/api/status")));
+            var statusRequest = new RestRequest("/api/status").AddCookie(CULTURE_COOKIE_NAME, VxCurrentCultureName);
+            var response = TryManyTimes(() => Client.Execute(statusRequest));
             if (response.StatusCode != HttpStatusCode.OK)
             {
                 _logger.Error("Could not connect to the server");
@@ -228,7 +228,7 @@ namespace TORLATIX.ValvaRia.WebIntegration
         {
             // Logged in means a non-blank token that the token manager has not marked as expired.
             // Every property below reads null or a default when there is no connection data.
-            get => !string.IsNullOrWhiteSpace(_connectionManager.ConnectionData?.CommonLoginToken) && !_connectionManager.IsExpired;
+            get => !string.IsNullOrWhiteSpace(_connectionManager?.ConnectionData?.CommonLoginToken) && !_connectionManager.IsExpired;
         }
 
         public bool HasEnterpriseAccess => _connectionManager.ConnectionData?.HasAccessToEnterprise ?? false;
@@ -547,7 +547,7 @@ namespace TORLATIX.ValvaRia.WebIntegration
             // priority over error_description.
             if (msg.ModelState != null && msg.ModelState.ContainsKey(string.Empty))
             {
-                msg.Message += " " + string.Join("/n", msg.ModelState[string.Empty]);
+                msg.Message += " " + string.Join(Environment.NewLine, msg.ModelState[string.Empty]);
             }
             else if (!string.IsNullOrWhiteSpace(msg.Error_description))
             {
