@@ -29,8 +29,8 @@ namespace TORLATIX.ValvaRia.WebIntegration
 
         public void ExecuteBrowserWebLogout() 
         {
-            _webLoginProvider = _webLoginProvider ?? new WebLoginProvider();
-            _webLoginProvider.ExecuteBrowserWebLogout();
+            var webLoginProvider = _webLoginProvider ?? new WebLoginProvider();
+            webLoginProvider.ExecuteBrowserWebLogout();
         }
         
         private void OnLoggedIn(object sender, EventArgs e)
