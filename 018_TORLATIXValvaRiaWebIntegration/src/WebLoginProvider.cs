@@ -295,7 +295,7 @@ namespace TORLATIX.ValvaRia.WebIntegration
                 else
                 {
                     // Try to extract authorization code from URL
-                    var queryParams = HttpUtility.ParseQueryString(url);
+                    var queryParams = HttpUtility.ParseQueryString(url.Contains("?") ? url.Substring(url.IndexOf('?') + 1) : url);
                     var authorizationCode = queryParams["code"];
                     
                     if (string.IsNullOrEmpty(authorizationCode))
