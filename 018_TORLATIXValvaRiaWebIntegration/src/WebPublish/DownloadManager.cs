@@ -52,6 +52,12 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
         //downloading thread
         private Task _downloadProjectsTask;
 
+        //guards the decision to end the download loop or start a new one
+        private readonly object _workerLock = new object();
+
+        //true while the download loop still takes projects from the queue
+        private bool _workerActive;
+
         private long _totalBytesToDownload;
 
         private readonly ConcurrentDictionary<string, long> _progressDictionary = new ConcurrentDictionary<string, long>();
@@ -121,20 +127,25 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
             // A new attempt replaces any earlier finished or failed record for the same project.
             _downloadedProjects.TryRemove(projectInfo.ProjectId, out DownloadInfo downloadedProject);
 
-            // A finished task cannot be restarted, so it is dropped and a new one started. While
-            // the task is still running, the new project is picked up by its existing loop.
-            if (_downloadProjectsTask?.IsCompleted ?? false)
+            // A task whose loop has ended cannot take new projects, so it is dropped and a new one
+            // started. While the loop is still running, the new project is picked up by it.
+            lock (_workerLock)
             {
-                _downloadProjectsTask.Dispose();
-                _downloadProjectsTask = null;
-            }
+                if (_downloadProjectsTask != null && (!_workerActive || _downloadProjectsTask.IsCompleted))
+                {
+                    if (_downloadProjectsTask.IsCompleted)
+                        _downloadProjectsTask.Dispose();
+                    _downloadProjectsTask = null;
+                }
 
-            if (_downloadProjectsTask == null)
-            {
-                // The callbacks passed with the first project that starts the task are used for
-                // every project that task handles, including ones added later.
-                _downloadProjectsTask = new Task(() => DownloadProjects(_taskCancellationTokenSource.Token, actionAfterDownload, actionAfterFailed));
-                _downloadProjectsTask.Start();
+                if (_downloadProjectsTask == null)
+                {
+                    _workerActive = true;
+                    // The callbacks passed with the first project that starts the task are used for
+                    // every project that task handles, including ones added later.
+                    _downloadProjectsTask = new Task(() => DownloadProjects(_taskCancellationTokenSource.Token, actionAfterDownload, actionAfterFailed));
+                    _downloadProjectsTask.Start();
+                }
             }
         }
 
@@ -227,16 +238,17 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
         {
             // With nothing in progress, only the transfer is canceled and true is returned, even
             // though nothing was removed from the queue.
-            if (_currentProject == null)
+            var currentProject = _currentProject;
+            if (currentProject == null)
             {
                 _downloadService.CancelDownload();
                 return true;
             }
             // Removing the project being downloaded cancels the transfer instead of taking it off
             // the queue.
-            lock (_currentProject)
+            lock (currentProject)
             {
-                if (_currentProject.ProjectId != rowData.ProjectId)
+                if (currentProject.ProjectId != rowData.ProjectId)
                 {
                     return _queue.TryRemove(rowData.ProjectId, out DownloadProjectInfo project);
                 }
@@ -259,7 +271,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
 
             // The loop ends when the queue is empty. Projects added while it runs are handled by
             // this same pass.
-            while (_queue.Count > 0)
+            while (HasQueuedProjects())
             {
                 DownloadProjectInfo projectInfo = _queue.Values.FirstOrDefault();
                 if (projectInfo == null)
@@ -296,10 +308,6 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
                     _loggger.Debug(projectInfo.ProjectName + ": Download project");
 
                     DownloadProjectFilesResponse response = _downloadService.DownloadProject(projectInfo, this.ProgressTotal);
-
-                    // Runs once right after the transfer, whatever its result, and again below on
-                    // success.
-                    actionAfterDownload.Invoke();
 
                     _loggger.Debug($"{projectInfo.ProjectName}: Download project status: {response.Status}");
 
@@ -350,11 +358,10 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
                         ProjectSize = _totalBytesToDownload
                     });
 
-                // Failed and Cancelling are taken out again right after being added. Cancelling
+                // Cancelling is taken out again right after being added. Cancelling
                 // has normally become Canceled in the finally block by now, so a canceled project
                 // keeps its record.
-                if (projectInfo.ProjectInfo.DownloadStatus == DownloadStatus.Failed ||
-                    projectInfo.ProjectInfo.DownloadStatus == DownloadStatus.Cancelling)
+                if (projectInfo.ProjectInfo.DownloadStatus == DownloadStatus.Cancelling)
                     _downloadedProjects.TryRemove(projectInfo.ProjectId, out DownloadInfo failedDownloadedProject);
 
                 if (projectInfo.ProjectInfo.DownloadStatus == DownloadStatus.OnVx)
@@ -499,8 +506,14 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
                 string query =
                     $"UPDATE \"PROJECT\" SET \"PRJ_Path\" = '{EscapeSqlLiteral(project.ProjectPathAfterDownload)}', \"PRJ_MetaDatabaseType\" = '{dbType}', \"PRJ_MetaAuthentication\" = '{(int)AuthenticationType.Windows}', \"PRJ_MetaDatabase\" = '{EscapeSqlLiteral(Path.GetFileName(metaDbPath))}', \"PRJ_MetaServerOrPath\" = '{EscapeSqlLiteral(Path.GetDirectoryName(metaDbPath))}'";
                 dataConnector.Open();
-                dataConnector.ExecuteCommand(query, out _);
-                dataConnector.Close();
+                try
+                {
+                    dataConnector.ExecuteCommand(query, out _);
+                }
+                finally
+                {
+                    dataConnector.Close();
+                }
 
                 TORLATIX.Core.Messaging.SpreadMessage(this, TORLATIX.Core.Messages.DatabaseRespositoryChanged, userDbPath, project.ProjectInfo.IsEnterprise);
             }
@@ -592,7 +605,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
                 {
                     userDbPath = user;
                     metaDbPath = meta;
-                    dbType = extension == ".sdf" ? DatabaseType.MsSqlCe : DatabaseType.SqLite;
+                    dbType = string.Equals(extension, ".sdf", StringComparison.InvariantCultureIgnoreCase) ? DatabaseType.MsSqlCe : DatabaseType.SqLite;
                     break;
                 }
             }
@@ -603,6 +616,15 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
                 project.ProjectInfo.DownloadStatus = DownloadStatus.Failed;
                 project.ProjectInfo.DownloadError = DownloadError.ConnectionToDatabaseFailed;
                 throw new InvalidDataException();
+            }
+        }
+
+        private bool HasQueuedProjects()
+        {
+            lock (_workerLock)
+            {
+                _workerActive = _queue.Count > 0;
+                return _workerActive;
             }
         }
 
