@@ -51,7 +51,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
         /// </summary>
         public static string ToRemoteMediaFileKey(string fileKey)
         {
-            return fileKey.Insert(fileKey.LastIndexOf('/'), "/Web");
+            return fileKey.Insert(Math.Max(0, fileKey.LastIndexOf('/')), "/Web");
         }
 
         public static string WithoutExtension(string remoteFileKey)
