@@ -43,13 +43,13 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
             fileDirectories.Add(directory);
 
             var onlyDirectoriesToUpload = fileDirectories.Where(x =>
-                !IgnoredPaths.Any(ignoredPath => GetFileRelativePath(x, projectPathLength).StartsWith(ignoredPath, StringComparison.InvariantCultureIgnoreCase)) &&
+                !IgnoredPaths.Any(ignoredPath => IsUnderPath(GetFileRelativePath(x, projectPathLength), ignoredPath)) &&
                 !MediaHelper.InsideMediaWebDirectory(GetFileRelativePath(x, projectPathLength))).ToList();
 
-            // Allowed paths are added back even when ignored, so a folder can be listed twice.
+            // Allowed paths are added back even when ignored, each folder only once.
             if (AllowedPaths.Count > 0)
             {
-                var d = fileDirectories.Where(x => AllowedPaths.Any(ignoredPath => GetFileRelativePath(x, project.ProjectPath.Length).StartsWith(ignoredPath, StringComparison.InvariantCultureIgnoreCase))).ToList();
+                var d = fileDirectories.Where(x => AllowedPaths.Any(ignoredPath => GetFileRelativePath(x, project.ProjectPath.Length).StartsWith(ignoredPath, StringComparison.InvariantCultureIgnoreCase)) && !onlyDirectoriesToUpload.Contains(x)).ToList();
                 onlyDirectoriesToUpload.AddRange(d);
             }
 
@@ -93,6 +93,13 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
         public static string GetFileRelativePath(DirectoryInfo x, int projectPathLength)
         {
             return x.FullName.Remove(0, projectPathLength).Trim(Path.DirectorySeparatorChar);
+        }
+
+        private static bool IsUnderPath(string relativePath, string path)
+        {
+            var trimmed = path.TrimEnd(Path.DirectorySeparatorChar);
+            return relativePath.Equals(trimmed, StringComparison.InvariantCultureIgnoreCase) ||
+                relativePath.StartsWith(trimmed + Path.DirectorySeparatorChar, StringComparison.InvariantCultureIgnoreCase);
         }
     }
 }
