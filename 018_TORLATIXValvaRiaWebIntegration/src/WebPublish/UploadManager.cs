@@ -295,8 +295,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
             }
             if (_updateProjectTask == null)
             {
-                _updateProjectTask = new Task(async () => await UpdateUploadedProjectStatus(_taskCancellationTokenSource.Token));
-                _updateProjectTask.Start();
+                _updateProjectTask = Task.Run(() => UpdateUploadedProjectStatus(_taskCancellationTokenSource.Token));
             }
         }
 
@@ -315,8 +314,8 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
                 {
                     projectRecord = projectDbConnection.Entity.PROJECT.FirstOrDefault();
                 }
-                GC.WaitForPendingFinalizers();
                 GC.Collect();
+                GC.WaitForPendingFinalizers();
             }
             catch (Exception)
             {
@@ -562,21 +561,18 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
         }
 
         /// <summary>
-        /// While an upload is running, every call cancels the current upload and reports success,
-        /// whichever project was asked for. Otherwise the project is only removed from the queue,
+        /// When the project asked for is the one uploading, the current upload is cancelled and
+        /// success is reported. Otherwise the project is only removed from the queue,
         /// and a project that is not queued also counts as removed.
         /// </summary>
         public bool RemoveProjectFromQueue(ProjectInfo rowData)
         {
-            if (_currentProjectUploadService != null)
+            var currentService = _currentProjectUploadService;
+            if (currentService != null && currentService.Project.ProjectId == rowData.ProjectId)
             {
-                if (_currentProjectUploadService.Project.ProjectId == rowData.ProjectId)
+                lock (currentService)
                 {
-                    _currentProjectUploadService.CancelUpload();
-                }
-                lock (_currentProjectUploadService)
-                {
-                    _currentProjectUploadService.CancelUpload();
+                    currentService.CancelUpload();
                 }
                 return true;
             }
@@ -659,7 +655,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
             var videoPath = Path.Combine(project.ProjectPath, "Video");
             if (Directory.Exists(videoPath))
             {
-                CommonTools.GetDirectorySize(videoPath);
+                size += CommonTools.GetDirectorySize(videoPath);
             }
             var picturePath = Path.Combine(project.ProjectPath, "Picture");
             if (Directory.Exists(picturePath))
