@@ -52,7 +52,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
                     if (reader.Name.EqualsCaseLess("project"))
                     {
                         reader.Read();
-                        while (!reader.Name.EqualsCaseLess("project"))
+                        while (!reader.EOF && !reader.Name.EqualsCaseLess("project"))
                         {
                             if (reader.Name.EqualsCaseLess("cdname") || reader.Name.EqualsCaseLess("name"/*Miraculix*/))
                             {
@@ -142,12 +142,12 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
         }
         private bool IsVideoFile(string fileKey)
         {
-            return m_videoExtensions.Any(fileKey.EndsWith);
+            return m_videoExtensions.Any(ext => fileKey.EndsWith(ext, StringComparison.OrdinalIgnoreCase));
         }
 
         private bool IsPictureFile(string fileKey)
         {
-            return m_imageExtensions.Any(fileKey.EndsWith);
+            return m_imageExtensions.Any(ext => fileKey.EndsWith(ext, StringComparison.OrdinalIgnoreCase));
         }
     }
 }
