@@ -35,7 +35,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
         }
 
         /// <summary>
-        /// Resolves the same relative form and, for paths ending in DB, removes every \DB segment
+        /// Resolves the same relative form and, for paths ending in \DB, removes that trailing \DB segment
         /// to return the project root.
         /// </summary>
         public static string ProjectDirectoryPath(PROJDIR project)
@@ -45,7 +45,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
             {
                 path = Path.GetFullPath(Path.Combine(Application.Directory, project.PDIR_ServerOrPath));
             }
-            return path.EndsWith("DB") ? path.Replace("\\DB", string.Empty) : path;
+            return path.EndsWith("\\DB") ? path.Substring(0, path.Length - "\\DB".Length) : path;
         }
     }
 }
