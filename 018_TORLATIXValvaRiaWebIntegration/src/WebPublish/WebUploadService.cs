@@ -97,8 +97,11 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
                     if (!fileUploadResult.Result)
                     {
                         _log.Error("File ultimately failed to upload. File path: " + fileToUpload.LocalFilePath + ", file key: " + fileToUpload.FileKey);
-                        // ErrorNotifications is a plain List written from parallel threads.
-                        response.ErrorNotifications.Add(Txt(CLASS_NAME, "fileUploadHasFailed", "An error has occurred during file upload. File name: " + Path.GetFileName(fileToUpload.LocalFilePath)));
+                        // ErrorNotifications is a plain List written from parallel threads, so writes are locked.
+                        lock (response.ErrorNotifications)
+                        {
+                            response.ErrorNotifications.Add(Txt(CLASS_NAME, "fileUploadHasFailed", "An error has occurred during file upload. File name: " + Path.GetFileName(fileToUpload.LocalFilePath)));
+                        }
                     }
                 });
             }
