@@ -88,16 +88,15 @@ namespace Caching
             // Walks up from Level toward level 1, halving column and row at each step. For
             // example, StartColumn 10 gives column 5 for the first pass, then 2, then 1.
             int startCol = options.StartColumn / 2, startRow = options.StartRow / 2;
-            for (int level = options.Level; level > 0; level--)
+            for (int level = options.Level; level > 0; level--, startCol = startCol / 2, startRow = startRow / 2)
             {
                 DownloadTile(options, layer, startCol, startRow, level);
                 if (options.AbortCaching)
                     return;
 
-                // The path is built before the halving on the next line, while the URL is built
-                // after it, so the file name and the requested tile use different coordinates.
+                // The path and the URL are built from the same coordinates; halving happens in the
+                // loop step, so the file name and the requested tile match.
                 string fileToCache = string.Format(StringTable.GetString5(), layerDir, level, startCol, startRow);
-                startCol = startCol / 2; startRow = startRow / 2;
 
                 // Existing files are skipped unless overwrite is on, which makes a rerun resume
                 // rather than download again.
@@ -121,19 +120,22 @@ namespace Caching
                         // created for that tile.
                         if (wresp.ContentType == StringTable.GetString7() || wresp.ContentType == StringTable.GetString8())
                         {
-                            Stream strm = wresp.GetResponseStream();
+                            using (Stream strm = wresp.GetResponseStream())
+                            {
+                                // The whole body is buffered in memory first, so a read failure
+                                // partway through leaves no partial tile file behind.
+                                using (MemoryStream ms = new MemoryStream())
+                                {
+                                    strm.CopyTo(ms);
+                                    strm.Close();
 
-                            // The whole body is buffered in memory first, so a read failure
-                            // partway through leaves no partial tile file behind.
-                            MemoryStream ms = new MemoryStream();
-                            strm.CopyTo(ms);
-                            strm.Close();
-
-                            FileStream fs = new FileStream(fileToCache, FileMode.Create, FileAccess.Write);
-                            ms.Seek(0, SeekOrigin.Begin);
-                            ms.CopyTo(fs);
-                            fs.Close();
-                            ms.Close();
+                                    using (FileStream fs = new FileStream(fileToCache, FileMode.Create, FileAccess.Write))
+                                    {
+                                        ms.Seek(0, SeekOrigin.Begin);
+                                        ms.CopyTo(fs);
+                                    }
+                                }
+                            }
                         }
                     }
                 }
@@ -181,7 +183,7 @@ namespace Caching
                 DownloadTile(options, layer, startCol, startRow, options.Level - 1);
                 DownloadTile(layerDir, layer, options.Level - 1, startCol, startRow, options);
                 startCol = startCol / 2; startRow = startRow / 2;
-                DownloadTile(options, layer, startCol, startRow, options.Level - 1);
+                DownloadTile(options, layer, startCol, startRow, options.Level - 2);
                 DownloadTile(layerDir, layer, options.Level - 2, startCol, startRow, options);
             }
 
@@ -281,17 +283,18 @@ namespace Caching
                 {
                     if (wresp.ContentType == StringTable.GetString7() || wresp.ContentType == StringTable.GetString8())
                     {
-                        Stream strm = wresp.GetResponseStream();
+                        using (Stream strm = wresp.GetResponseStream())
+                        using (MemoryStream ms = new MemoryStream())
+                        {
+                            strm.CopyTo(ms);
+                            strm.Close();
 
-                        MemoryStream ms = new MemoryStream();
-                        strm.CopyTo(ms);
-                        strm.Close();
-
-                        FileStream fs = new FileStream(fileToCache, FileMode.Create, FileAccess.Write);
-                        ms.Seek(0, SeekOrigin.Begin);
-                        ms.CopyTo(fs);
-                        fs.Close();
-                        ms.Close();
+                            using (FileStream fs = new FileStream(fileToCache, FileMode.Create, FileAccess.Write))
+                            {
+                                ms.Seek(0, SeekOrigin.Begin);
+                                ms.CopyTo(fs);
+                            }
+                        }
                     }
                 }
             }
