@@ -163,7 +163,7 @@ namespace PeldeVex
             request.Proxy = WebProxyProvider.GetWebProxy();
             request.Method = "GET";
 
-            var response = request.GetResponse();
+            using (var response = request.GetResponse())
             if (response.ContentType == "application/json; charset=utf-8")
             {
                 using (var stream = new StreamReader(response.GetResponseStream()))
