@@ -17,7 +17,7 @@ namespace TileCacheBuilder.Converters
                 else
                     return ((bool)value) ? Visibility.Visible : Visibility.Collapsed;
             }
-            else if (value is bool?)
+            else if (value == null || value is bool?)
             {
                 var nullable = (bool?)value;
 
