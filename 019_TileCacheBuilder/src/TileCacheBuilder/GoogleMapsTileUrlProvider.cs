@@ -99,16 +99,16 @@ public class GoogleMapsTileUrlProvider : ITileUrlProvider
         // Falls back to an empty key when none is configured.
         var apiKeyValue = !string.IsNullOrEmpty(apiKey) ? apiKey ?? String.Empty : String.Empty;
 
-        if (!this.session.ContainsKey(layerName) ||
-            this.session[layerName] == null ||
-            this.session[layerName].expiry < DateTimeOffset.Now.ToUnixTimeSeconds())
+        var currentSession = GetSession(layerName);
+        if (currentSession == null ||
+            currentSession.expiry < DateTimeOffset.Now.ToUnixTimeSeconds())
         {
             // Runs synchronously, blocking the caller until the session request for this layer
             // completes.
             InitCopyrightAsync(layerName).GetAwaiter().GetResult();
         }
 
-        var sessionId = this.session[layerName].session;
+        var sessionId = GetSession(layerName).session;
         return SignUrl(string.Format(UrlFormat, level, tileX, tileY, sessionId, apiKeyValue), apiSign);
     }
 
@@ -163,9 +163,9 @@ public class GoogleMapsTileUrlProvider : ITileUrlProvider
             }
         }
 
-        if (!this.session.ContainsKey(layerName) ||
-            this.session[layerName] == null ||
-            this.session[layerName].expiry < DateTimeOffset.Now.ToUnixTimeSeconds())
+        var currentSession = GetSession(layerName);
+        if (currentSession == null ||
+            currentSession.expiry < DateTimeOffset.Now.ToUnixTimeSeconds())
         {
             await InitCopyrightAsync(layerName);
         }
@@ -176,7 +176,7 @@ public class GoogleMapsTileUrlProvider : ITileUrlProvider
         // Coordinates use the invariant culture so the decimal separator is always a dot, whatever
         // the machine's locale.
         var copyrightUrl = "https://tile.googleapis.com/v1/attributions" + "?session=" +
-                           this.session[layerName].session +
+                           GetSession(layerName).session +
                            "&key=" + this.apiKey + string.Format("&zoom={0}", zoomLevel) +
                            "&north=" + boundingbox.north.ToString(CultureInfo.InvariantCulture) +
                            "&south=" + boundingbox.south.ToString(CultureInfo.InvariantCulture) +
@@ -228,8 +228,11 @@ public class GoogleMapsTileUrlProvider : ITileUrlProvider
         // whatever was cached before, or the fallback on the first request for a layer.
         _ = Task.Factory.StartNew(async () => {
             var copyright = await GetCopyrightDataAsync(boundingBox, zoomLevel, layerName);
-            // A failed refresh stores null here, which the check below treats as having no data.
-            this.copyrightData[layerName] = copyright;
+            // A failed refresh returns null, which leaves the previously cached value in place.
+            if (copyright != null)
+            {
+                this.copyrightData[layerName] = copyright;
+            }
             return copyright;
         });
         if (copyrightData.TryGetValue(layerName, out var result) && result != null)
@@ -318,7 +321,7 @@ public class GoogleMapsTileUrlProvider : ITileUrlProvider
         byte[] encodedPathAndQueryBytes = encoding.GetBytes(uri.LocalPath + uri.Query);
 
         // compute the hash
-        HMACSHA1 cryptoProvider = new HMACSHA1(privateKeyBytes);
+        using HMACSHA1 cryptoProvider = new HMACSHA1(privateKeyBytes);
         byte[] hash = cryptoProvider.ComputeHash(encodedPathAndQueryBytes);
 
         // convert the bytes to string and make url-safe by replacing
@@ -334,8 +337,8 @@ public class GoogleMapsTileUrlProvider : ITileUrlProvider
     private async Task InitCopyrightAsync(string layerName)
     {
         // An existing session is reused while its expiry, in Unix seconds, is still in the future.
-        if (this.session.TryGetValue(layerName, out var existingSession) &&
-            existingSession?.expiry > DateTimeOffset.Now.ToUnixTimeSeconds())
+        var existingSession = GetSession(layerName);
+        if (existingSession?.expiry > DateTimeOffset.Now.ToUnixTimeSeconds())
         {
             return;
         }
@@ -393,13 +396,24 @@ public class GoogleMapsTileUrlProvider : ITileUrlProvider
                 // A null body deserializes to null, which is then stored as this layer's session.
                 var body = await response.Content.ReadAsStringAsync();
                 var resData = JsonConvert.DeserializeObject<GoogleSession>(body);
-                this.session[layerName] = resData;
+                lock (this.session)
+                {
+                    this.session[layerName] = resData;
+                }
             }
         }
         catch (Exception ex)
         {
             // On failure the previous session entry, if any, is left unchanged.
             logger.Exception(ex, "Failed to load the session data for google map");
+        }
+    }
+
+    private GoogleSession GetSession(string layerName)
+    {
+        lock (this.session)
+        {
+            return this.session.TryGetValue(layerName, out var value) ? value : null;
         }
     }
 
