@@ -134,6 +134,9 @@ namespace TileCacheBuilder
 			this.settingsGroup.IsEnabled = false;
 			this.layerGroup.IsEnabled = false;
 
+			// The abort flag is cleared before each run so a previous cancel does not stop the new
+			// one.
+			vm.AbortCaching = false;
 			// Using task to keep tha UI responsive
 			Task.Factory.StartNew(CachePerfomStart).ContinueWith(CachePerfomeEnd, TaskScheduler.FromCurrentSynchronizationContext());
 		}
@@ -212,9 +215,6 @@ namespace TileCacheBuilder
 		private void CachePerfomStart()
 		{
 			TileCacher tileCache = new TileCacher(TileCacheBuilder.Model.TileProviderFactory.GetTileProviders());
-			// The abort flag is cleared before each run so a previous cancel does not stop the new
-			// one.
-			vm.AbortCaching = false;
 			tileCache.CacheTiles(vm);
 			return;
 		}
@@ -225,7 +225,9 @@ namespace TileCacheBuilder
 			this.cancelButton.ToolTip = Translation.Txt(StringTable.GetString19(), StringTable.GetString30(), StringTable.GetString31());
 			this.statusImage.Source = new BitmapImage(new Uri(StringTable.GetString52()));
 			this.settingsGroup.IsEnabled = true;
-			this.layerGroup.IsEnabled = false;
+			this.layerGroup.IsEnabled = true;
+			if (T.IsFaulted && T.Exception != null)
+				MessageBox.Show(T.Exception.GetBaseException().Message);
 			// A window that was hidden to the tray is shown again when caching finishes.
 			if (this.WindowState == WindowState.Minimized)
 			{
