@@ -42,6 +42,8 @@ namespace TORLATIX.ValvaRia.Draw.Common
                 // symbol names once and caches them.
                 Translation.ChangeLanguage(language);
 
+                try
+                {
                 foreach (XmlNode xmlNode in xmlNodeList)
                 {
                     using (StringReader reader = new StringReader(xmlNode.OuterXml))
@@ -56,8 +58,12 @@ namespace TORLATIX.ValvaRia.Draw.Common
                     }
                 }
 
-                // Skipped when an exception is thrown, leaving the chosen language active.
-                Translation.ChangeToWindowsSettings();
+                }
+                finally
+                {
+                    // Runs even when an exception is thrown, so the chosen language does not stay active.
+                    Translation.ChangeToWindowsSettings();
+                }
             }
             catch (Exception e)
             {
