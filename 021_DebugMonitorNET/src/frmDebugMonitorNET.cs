@@ -101,6 +101,7 @@ namespace DebugMonitorNET
                 // save form coordinates for next startup
                 m_cfg.Set("DebugMonitor", "frmRect", WindowState == FormWindowState.Normal ? this.Bounds : this.RestoreBounds);
             }
+            CloseLogFile();
         }
 
         private bool OpenMailslot(string sMailSlotPostfix)
