@@ -55,6 +55,8 @@ namespace Valvaria.Project.VxSqLite
                     var rc = SQLitePCL.raw.sqlite3_prepare_v2(db3, sql, out var stmt);
                     CheckReturnCode(rc, db3, nameof(SQLitePCL.raw.sqlite3_prepare_v2));
 
+                    try
+                    {
                     rowsCopied = 0;
                     while (rowsCopied < BatchSize && dataReader.Read())
                     {
@@ -79,7 +81,11 @@ namespace Valvaria.Project.VxSqLite
                         CheckReturnCode(rc, db3, nameof(SQLitePCL.raw.sqlite3_reset));
                     }
 
-                    rc = SQLitePCL.raw.sqlite3_finalize(stmt);
+                    }
+                    finally
+                    {
+                        rc = SQLitePCL.raw.sqlite3_finalize(stmt);
+                    }
                     CheckReturnCode(rc, db3, nameof(SQLitePCL.raw.sqlite3_finalize));
 
                     // An empty final batch is not committed; disposing the transaction rolls it
