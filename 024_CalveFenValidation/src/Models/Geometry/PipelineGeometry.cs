@@ -46,7 +46,7 @@ namespace CalveFen.Validation.Models.Geometry
             // Explicit extreme points take precedence; otherwise they are picked by Z, and an
             // empty list leaves both null.
             HighestPoint = highestPoint ?? Points.OrderByDescending(p => p.Z).FirstOrDefault();
-            LowestPoint = lowestPoint ?? Points.OrderBy(p => p.Z).FirstOrDefault();
+            LowestPoint = lowestPoint ?? Points.OrderBy(p => p.Z == null).ThenBy(p => p.Z).FirstOrDefault();
         }
     }
 
