@@ -41,14 +41,16 @@ namespace CalveFen.Validation.Ruleset
             {
                 case "TEXTSUBSTR":
                     {
-                        // Positions are 1-based: "ABCDEF" with "2,3" gives "BCD". The length guard
-                        // covers only the start, so a start of 0 or a count running past the end
-                        // still throws.
-                        if (value.Length >= paramInt[0])
+                        // Positions are 1-based: "ABCDEF" with "2,3" gives "BCD". A start of 0 or a
+                        // count running past the end yields null.
+                        if (paramInt[0] >= 1 && value.Length >= paramInt[0])
                         {
                             if (param.Length > 1)
                             {
-                                validVal = value.Substring(paramInt[0] - 1, paramInt[1]);
+                                if (paramInt[1] >= 0 && paramInt[1] <= value.Length - paramInt[0] + 1)
+                                {
+                                    validVal = value.Substring(paramInt[0] - 1, paramInt[1]);
+                                }
                             }
                             else
                             {
@@ -145,12 +147,12 @@ namespace CalveFen.Validation.Ruleset
             if (value == null || value == DBNull.Value) return null;
 
             var data = this.Calculate_NumericValueOf(value);
-            if (data == null) return null;
+            if (data == null || data is string) return null;
 
             // The parameter string goes through the same parsing as the value, so an empty
             // parameter makes the result null.
             var param = this.Calculate_NumericValueOf(parameters);
-            if (param == null) return null;
+            if (param == null || param is string) return null;
 
             return add ? Convert.ToDouble(data) + Convert.ToDouble(param) : Convert.ToDouble(data) - Convert.ToDouble(param);
         }
@@ -160,9 +162,9 @@ namespace CalveFen.Validation.Ruleset
             if (value == null || value == DBNull.Value) return null;
 
             var data = this.Calculate_NumericValueOf(value);
-            if (data == null) return null;
+            if (data == null || data is string) return null;
             var param = this.Calculate_NumericValueOf(parameters);
-            if (param == null) return null;
+            if (param == null || param is string) return null;
 
             var a = Convert.ToDouble(data);
             var b = Convert.ToDouble(param);
@@ -335,9 +337,9 @@ namespace CalveFen.Validation.Ruleset
                 // An empty string is treated as no value rather than 0.
                 if (strVal == string.Empty) return null;
 
-                // Parsing uses the invariant culture and float, so "1.5" works everywhere and
-                // precision is about seven digits.
-                if (float.TryParse(strVal, NumberStyles.Any, CultureInfo.InvariantCulture, out float val))
+                // Parsing uses the invariant culture and double, so "1.5" works everywhere and
+                // precision is about fifteen digits.
+                if (double.TryParse(strVal, NumberStyles.Any, CultureInfo.InvariantCulture, out double val))
                 {
                     return val;
                 }
@@ -365,8 +367,8 @@ namespace CalveFen.Validation.Ruleset
 
         public double Calculate_Distance2D(PointData2D point1, PointData2D point2)
         {
-            // Tests IsValid, not HasValidXY as DistanceTo2D does.
-            if (point1?.IsValid != true || point2?.IsValid != true) return 0;
+            // Tests only that X and Y are present, so a missing Z does not matter.
+            if (point1?.X == null || point1.Y == null || point2?.X == null || point2.Y == null) return 0;
 
             var dx = point2.X.Value - point1.X.Value;
             var dy = point2.Y.Value - point1.Y.Value;
