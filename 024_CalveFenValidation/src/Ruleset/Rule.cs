@@ -133,8 +133,8 @@ namespace CalveFen.Validation.Ruleset
             {
                 var check = new CheckField(this, checkEle);
                 check.IsCodeSequenceProperty = check.Field?.ToUpper() == "$CODESEQUENCE";
-                // Checks merge by field alone, ignoring the compare type.
-                var sameCheck = this.Checks.Where(item => item.Field == check.Field).FirstOrDefault();
+                // Checks merge by field and compare type.
+                var sameCheck = this.Checks.Where(item => item.Field == check.Field && item.Compare == check.Compare).FirstOrDefault();
                 if (sameCheck == null || this.m_CheckOperator != RuleRelationOperator.Unknown)
                 {
                     this.Checks.Add(check);
