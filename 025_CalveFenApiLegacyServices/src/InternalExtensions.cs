@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Data.Common;
 using System.Linq;
+using System.Text;
 using TORLATIX.Core;
 using TORLATIX.Data;
 using TORLATIX.UniDataProvider;
@@ -172,8 +174,11 @@ namespace CalveFen.Api.LegacyServices
                                               "MultipleActiveResultSets=True;" +
                                               "Connect Timeout=30;";
                     // Without integrated security the user name and password are placed into the
-                    // string as given, with no escaping.
-                    connectionString += dbConnectionInfo.UseIntegratedSecurity ? $"Integrated Security=True;" : $"Integrated Security=False;User ID={dbConnectionInfo.UserName};Password={dbConnectionInfo.Password};";
+                    // string as quoted connection string values.
+                    var credentials = new StringBuilder();
+                    DbConnectionStringBuilder.AppendKeyValuePair(credentials, "User ID", dbConnectionInfo.UserName);
+                    DbConnectionStringBuilder.AppendKeyValuePair(credentials, "Password", dbConnectionInfo.Password);
+                    connectionString += dbConnectionInfo.UseIntegratedSecurity ? $"Integrated Security=True;" : $"Integrated Security=False;{credentials};";
                     return connectionString;
                 }
             }
