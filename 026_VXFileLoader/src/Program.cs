@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.IO.Pipes;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
@@ -31,9 +32,9 @@ namespace VXFileLoader
 
         private static void ExecuteDatarootVX(string file)
         {
-            // Only the first line of the file is used as the folder path; an empty file gives null
-            // here.
-            var dataroot = File.ReadAllLines(file)?.FirstOrDefault();
+            // Only the first line of the file is used as the folder path; an empty file gives an
+            // empty path here.
+            var dataroot = File.ReadAllLines(file)?.FirstOrDefault() ?? "";
 
             if (!Directory.Exists(dataroot))
                 if (dataroot.Length < 2 || dataroot.Substring(1, 1).Equals(":") || dataroot.StartsWith("\\\\"))
@@ -67,7 +68,7 @@ namespace VXFileLoader
 
             var vxRunning = IsValvaRiaVXRunning();
 
-            var file = commandLine.Replace("/shell", "").Trim();
+            var file = Regex.Replace(commandLine, "/shell", "", RegexOptions.IgnoreCase).Trim();
 
             // The file path is the text before "/select"; the -1 drops the separating space. When
             // "/select" comes first, no file is given and the command is forwarded as is.
@@ -169,7 +170,18 @@ namespace VXFileLoader
             {
                 // Waits at most 2000 ms; Connect throws on timeout rather than returning
                 // unconnected.
-                pipeStream.Connect(2000);
+                try
+                {
+                    pipeStream.Connect(2000);
+                }
+                catch (TimeoutException)
+                {
+                    MessageBox.Show("ValvaRia VX isn't responding",
+                        "VX File Loader",
+                        MessageBoxButtons.OK,
+                        MessageBoxIcon.Warning);
+                    return;
+                }
                 if (pipeStream.IsConnected)
                 {
                     using (var sw = new StreamWriter(pipeStream))
