@@ -22,8 +22,8 @@ namespace TORLATIX.ValvaRia.AI.SDK.Broker
         {
             get
             {
-                // Only checks that the folder exists, not that the executable is inside it.
-                return Directory.Exists(_brokerContext.BrokerPath);
+                // Checks that the broker executable is present in the folder.
+                return File.Exists(Path.Combine(_brokerContext.BrokerPath, "AIBroker.exe"));
             }
         }
 
@@ -74,8 +74,7 @@ namespace TORLATIX.ValvaRia.AI.SDK.Broker
                 startInfo.CreateNoWindow = true;
                 startInfo.UseShellExecute = false;
                 startInfo.WorkingDirectory = _brokerContext.BrokerPath;
-                // The check comes after the folder is created, so IsInstalled can be true while
-                // this still fails.
+                // The executable is checked before launching; a missing file is logged as an error.
                 if (!File.Exists(startInfo.FileName))
                 {
                     _context.CreateLog(Models.Log.LogType.ERROR, "BrokerService", "AI Broker not found");
@@ -83,7 +82,7 @@ namespace TORLATIX.ValvaRia.AI.SDK.Broker
                 }
                 // The process handle is not kept; the broker is stopped through the message
                 // controller, not by killing it.
-                Process.Start(startInfo);
+                using (Process.Start(startInfo)) { }
                 _context.CreateLog(Models.Log.LogType.INFO, "BrokerService", "AI Broker started");
                 return true;
             }
