@@ -61,8 +61,16 @@ namespace TORLATIX.ValvaRia.AI.SDK.Controller
                     logWriter.Flush();
                 }
 
-                // Entries added after the last pass before cancellation are not written.
+                // Entries added after the last pass before cancellation are written after the loop.
                 await Task.Delay(200);
+            }
+            lock (_logsLock)
+            {
+                foreach (var l in _logs)
+                {
+                    logWriter.WriteLine(JsonConvert.SerializeObject(l));
+                }
+                _logs.Clear();
             }
             logWriter.Close();
         }
