@@ -59,7 +59,7 @@ namespace TORLATIX.ValvaRia.AI.SDK.Filter
                         }
 
                         // check if distance is different enough from last distance
-                        if (!CheckDistance(waterLevelCandidate.Attributes.Distance))
+                        if (!CheckDistance(frameCtx.Distance))
                         {
                             break;
                         }
