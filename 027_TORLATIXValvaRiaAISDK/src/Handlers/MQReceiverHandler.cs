@@ -32,6 +32,8 @@ namespace TORLATIX.ValvaRia.AI.SDK.Handlers
             if (error != null)
             {
                 _context.CreateLog(LogType.INFO, "Receiver", string.Format("[{0}] {1}, {2}", error.Number, error.Name, error.Text));
+                _pullQueue.Close();
+                throw new System.InvalidOperationException(error.Text);
             }
         }
 
