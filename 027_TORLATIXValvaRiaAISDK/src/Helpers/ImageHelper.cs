@@ -10,7 +10,11 @@ namespace TORLATIX.ValvaRia.AI.SDK.Helpers
     {
         public static Bitmap Resize2(Bitmap image, Size size)
         {
-            return new Image<Bgr, byte>(image).Resize(size.Width, size.Height, Emgu.CV.CvEnum.INTER.CV_INTER_NN, false).Bitmap.Clone() as Bitmap;
+            using (var source = new Image<Bgr, byte>(image))
+            using (var resized = source.Resize(size.Width, size.Height, Emgu.CV.CvEnum.INTER.CV_INTER_NN, false))
+            {
+                return resized.Bitmap.Clone() as Bitmap;
+            }
         }
 
         /// <summary>
