@@ -47,7 +47,8 @@ namespace TORLATIX.ValvaRia.AI.SDK.Monitoring
         public void Stop()
         {
             // Saving runs before cancelling because the save loop stops as soon as cancellation is
-            // requested; it is still skipped if a save ran less than two minutes ago.
+            // requested; the two-minute throttle is reset so the save always runs here.
+            _lastRunFileSaving = DateTime.MinValue;
             SaveLogsOnDisk();
 
             _cancelSource.Cancel();
@@ -69,9 +70,12 @@ namespace TORLATIX.ValvaRia.AI.SDK.Monitoring
 
                 _logs.TryDequeue(out log);
 
-                // The returned task is not awaited, so a failed post is not retried and the
-                // dequeued log is dropped.
-                _client.PostLog(log);
+                // Waits on the post; a log the server did not accept is stored on disk and resent
+                // later with the other files.
+                if (_client.PostLog(log).Result == false)
+                {
+                    _repo.Save(log);
+                }
 
                 Thread.Sleep(1);
             }
