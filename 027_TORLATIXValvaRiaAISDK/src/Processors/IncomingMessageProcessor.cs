@@ -5,6 +5,7 @@ using TORLATIX.ValvaRia.AI.SDK.Models;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace TORLATIX.ValvaRia.AI.SDK.Processors
 {
@@ -125,9 +126,9 @@ namespace TORLATIX.ValvaRia.AI.SDK.Processors
                     r.Attributes.Time = TimeSpan.Parse(frames[i]["time_reference"].ToString());
                     r.Attributes.Obs_code = frames[i]["standard_code"].ToString();
                     r.Attributes.ObsDescription = frames[i]["standard_description"].ToString();
-                    // A chainage of "12.5m" becomes 12.5. The decimal is parsed with the current
-                    // culture, so the decimal separator must match that culture.
-                    r.Attributes.Distance = (float)Convert.ToDecimal(chainage.Replace("m", ""));
+                    // A chainage of "12.5m" becomes 12.5. The decimal is parsed with the invariant
+                    // culture, so a point is always the decimal separator.
+                    r.Attributes.Distance = (float)Convert.ToDecimal(chainage.Replace("m", ""), CultureInfo.InvariantCulture);
                     ctxScan.Results.Add(r);
                 }
             }
