@@ -66,6 +66,7 @@ namespace TORLATIX.ValvaRia.AI.SDK.Uploader
         {
             // The queue must be saved before cancelling, because the save loop exits once
             // cancellation is requested.
+            _lastRunFileSaving = DateTime.MinValue;
             SavePictureContextOnDisk();
             _cancelSource.Cancel();
             _task.Wait();
@@ -87,7 +88,7 @@ namespace TORLATIX.ValvaRia.AI.SDK.Uploader
             {
                 return "";
             }
-            var bytes = Encoding.Default.GetBytes(source);
+            var bytes = Encoding.UTF8.GetBytes(source);
             return Encoding.UTF8.GetString(bytes);
         }
 
@@ -170,10 +171,15 @@ namespace TORLATIX.ValvaRia.AI.SDK.Uploader
             while (!_cancelSource.IsCancellationRequested && !_pictureQueue.IsEmpty)
             {
                 UploadPictureContext pictureCtx;
-                _pictureQueue.TryDequeue(out pictureCtx);
-                // Upload logs its failures, but a picture that fails here is neither requeued nor
-                // saved.
-                Upload(pictureCtx);
+                if (!_pictureQueue.TryDequeue(out pictureCtx)) break;
+                // Upload logs its failures. A picture that fails here is saved to the repository
+                // for a later retry.
+                if (!Upload(pictureCtx))
+                {
+                    FileInfo failedInfo = new FileInfo(pictureCtx.FileName);
+                    pictureCtx.SpaceUsed = failedInfo.Length;
+                    _repo.Save(pictureCtx, failedInfo.Length);
+                }
                 Thread.Sleep(1);
             }
         }
@@ -188,7 +194,7 @@ namespace TORLATIX.ValvaRia.AI.SDK.Uploader
                 while (!_cancelSource.IsCancellationRequested && !_pictureQueue.IsEmpty)
                 {
                     UploadPictureContext pictureCtx;
-                    _pictureQueue.TryDequeue(out pictureCtx);
+                    if (!_pictureQueue.TryDequeue(out pictureCtx)) break;
 
                     FileInfo fileInfo = new FileInfo(pictureCtx.FileName);
                     // The size is stored on the context so the same byte count can be subtracted
