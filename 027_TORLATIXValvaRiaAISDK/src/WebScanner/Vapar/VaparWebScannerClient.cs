@@ -164,10 +164,12 @@ namespace TORLATIX.ValvaRia.AI.SDK.WebScanner.Vapar
                 }
             }
 
-            var response = request.GetResponse() as System.Net.HttpWebResponse;
-            // Only 201 Created counts as success. Other success codes return false. Error codes
-            // throw from GetResponse, because this method has no catch.
-            return response.StatusCode == HttpStatusCode.Created;
+            using (var response = request.GetResponse() as System.Net.HttpWebResponse)
+            {
+                // Only 201 Created counts as success. Other success codes return false. Error codes
+                // throw from GetResponse, because this method has no catch.
+                return response.StatusCode == HttpStatusCode.Created;
+            }
         }
     }
 }
