@@ -175,6 +175,26 @@ namespace TORLATIX.ValvaRia.AI.SDK.WebScanner
         }
 
         /// <summary>
+        /// A submission that throws marks the job failed and gives back its upload slot.
+        /// </summary>
+        private void Submit(WebScanJobContext ctx, Action<WebScanJobContext> submit)
+        {
+            try
+            {
+                submit(ctx);
+            }
+            catch (Exception)
+            {
+                ctx.Status.UploadFailed();
+
+                lock (_lock)
+                {
+                    _uploads--;
+                }
+            }
+        }
+
+        /// <summary>
         /// Returns null, which leaves the job's status unchanged, when the job has no key yet or
         /// the client call failed. An unknown engine gets a fresh JobStatus.
         /// </summary>
@@ -428,7 +448,7 @@ namespace TORLATIX.ValvaRia.AI.SDK.WebScanner
                             case Models.AI_ENGINE.VAPAR:
                                 System.Threading.Tasks.Task.Factory.StartNew(() =>
                                 {
-                                    SubmitVaparJob(ctx);
+                                    Submit(ctx, SubmitVaparJob);
                                 });
 
                                 break;
