@@ -626,7 +626,14 @@ namespace TORLATIX.ScanExplorer
                             break;
                         }
 
-                        se.FrmM1.LoadProject(pPath, nPath, rName);
+                        if (!se.FrmM1.LoadProject(pPath, nPath, rName))
+                        {
+                            string state = "NOTLOADED";
+                            string message = "project not loaded";
+                            SendMsgToValvaRia(ref state, ref message);
+                            result = false;
+                            break;
+                        }
                         se.FrmM1.SetUnit(sUnit == "m" ? clsUC.enmMeasureUnit.Metric : clsUC.enmMeasureUnit.English);
                         {
                             string len = "LOADED";
