@@ -1291,6 +1291,7 @@ namespace TORLATIX.ScanExplorer
 						if (m_bIsSelected)
 							g.DrawRectangle(oPenSelect2, oRectangleF.X, oRectangleF.Y, oRectangleF.Width, oRectangleF.Height);
 					}
+					oBrush.Dispose();
 
 					if (m_bIsSelected) {
 						g.DrawRectangle(oPenSelect, GetBoundingRect(ref pW));
@@ -1374,6 +1375,7 @@ namespace TORLATIX.ScanExplorer
 					gc = g.BeginContainer();
 					g.Transform = oMatrixOld;
 				}
+				oBrush.Dispose();
 			}
 
 			g.SmoothingMode = Drawing2D.SmoothingMode.AntiAlias;
@@ -1523,6 +1525,10 @@ namespace TORLATIX.ScanExplorer
 					var rc3 = new Rectangle(Math.Min(pW[0].X, pW[1].X), Math.Min(pW[0].Y, pW[1].Y), Math.Abs(pW[1].X - pW[0].X), Math.Abs(pW[1].Y - pW[0].Y));
 					g.DrawRectangle(m_oPenLine, rc3);
 					break;
+				case enmGraphicTool.Circle:
+					var rc4 = new Rectangle(Math.Min(pW[0].X, pW[1].X), Math.Min(pW[0].Y, pW[1].Y), Math.Abs(pW[1].X - pW[0].X), Math.Abs(pW[1].Y - pW[0].Y));
+					g.DrawEllipse(m_oPenLine, rc4);
+					break;
 			}
 
 			string strText = GraphicString(m_bShowMeasureSS);
@@ -1539,6 +1545,7 @@ namespace TORLATIX.ScanExplorer
 				RectangleF oRectangle = new RectangleF(pMin2.X, pMin2.Y, pMax2.X - pMin2.X, pMax2.Y - pMin2.Y);
 				DrawStringInRectangle(g, strText, oGraphicFont, oBrush, oRectangle, enmSSDir.Outside);
 			}
+			oBrush.Dispose();
 		}
 
 		internal void DrawInBMP(ref clsBMP bmp)
@@ -1625,6 +1632,7 @@ namespace TORLATIX.ScanExplorer
 
 			g.EndContainer(gc);
 			g.Dispose();
+			oBrush.Dispose();
 		}
 
 		internal void DrawCurve(ref Graphics g, PointF[] p, ref Pen pen, bool bClosed = false)
@@ -1921,6 +1929,8 @@ namespace TORLATIX.ScanExplorer
 				}
 				m_min.Y -= (int)sSSPos.maxUnfoldMM;
 				m_minP.Y -= (int)sSSPos.maxUnfoldMM;
+				m_max.Y -= (int)sSSPos.maxUnfoldMM;
+				m_maxP.Y -= (int)sSSPos.maxUnfoldMM;
 			}
 
 			if (m_max.Y < 0)
@@ -1933,6 +1943,8 @@ namespace TORLATIX.ScanExplorer
 				}
 				m_max.Y += (int)sSSPos.maxUnfoldMM;
 				m_maxP.Y += (int)sSSPos.maxUnfoldMM;
+				m_min.Y += (int)sSSPos.maxUnfoldMM;
+				m_minP.Y += (int)sSSPos.maxUnfoldMM;
 			}
 		}
 
@@ -2015,6 +2027,7 @@ namespace TORLATIX.ScanExplorer
 
 			// create copy of font
 			Font oNewFont = new Font(oFont.FontFamily, oFont.Size, oFont.Style, oFont.Unit, oFont.GdiCharSet, oFont.GdiVerticalFont);
+			Font oPrevFont;
 
 			// draw text highest quality
 			g.TextRenderingHint = Text.TextRenderingHint.AntiAlias;
@@ -2052,11 +2065,15 @@ namespace TORLATIX.ScanExplorer
 				// enlarge font size until it does not fit anymore or is as big as the original string
 				if (oNewFont.Size < oFont.Size) {
 					do {
+						oPrevFont = oNewFont;
 						oNewFont = new Font(oNewFont.FontFamily, oNewFont.Size + 1, oNewFont.Style, oNewFont.Unit, oNewFont.GdiCharSet);
+						oPrevFont.Dispose();
 					} while (!(!StringFitsInRectangle(g, sText, oNewFont, oRectangleF) | oNewFont.Size > oFont.Size));
 					// decrease size minimal
 					do {
+						oPrevFont = oNewFont;
 						oNewFont = new Font(oNewFont.FontFamily, oNewFont.Size - 0.1f, oNewFont.Style, oNewFont.Unit, oNewFont.GdiCharSet);
+						oPrevFont.Dispose();
 					} while (!StringFitsInRectangle(g, sText, oNewFont, oRectangleF));
 				}
 			} else {
@@ -2064,17 +2081,24 @@ namespace TORLATIX.ScanExplorer
 				do {
 					if (oNewFont.Size <= 1.1f)
 						break;
+					oPrevFont = oNewFont;
 					oNewFont = new Font(oNewFont.FontFamily, oNewFont.Size - 1, oNewFont.Style, oNewFont.Unit, oNewFont.GdiCharSet);
+					oPrevFont.Dispose();
 				} while (!StringFitsInRectangle(g, sText, oNewFont, oRectangleF));
 				// increase size minimal
 				do {
+					oPrevFont = oNewFont;
 					oNewFont = new Font(oNewFont.FontFamily, oNewFont.Size + 0.1f, oNewFont.Style, oNewFont.Unit, oNewFont.GdiCharSet);
+					oPrevFont.Dispose();
 				} while (!(!StringFitsInRectangle(g, sText, oNewFont, oRectangleF) | oNewFont.Size > oFont.Size));
 				// decrease to last font size that fits
+				oPrevFont = oNewFont;
 				oNewFont = new Font(oNewFont.FontFamily, oNewFont.Size - 0.1f, oNewFont.Style, oNewFont.Unit);
+				oPrevFont.Dispose();
 			}
 			// draw string
 			g.DrawString(sText, oNewFont, oBrush, oRectangleF);
+			oNewFont.Dispose();
 
 			// set text back to system default
 			g.TextRenderingHint = Text.TextRenderingHint.SystemDefault;
@@ -2105,6 +2129,9 @@ namespace TORLATIX.ScanExplorer
 			Region[] oRegions = g.MeasureCharacterRanges(sText, oFont, oRectangleF, oStringFormat);
 			RectangleF oRectangleF_CR0 = oRegions[0].GetBounds(g);
 			RectangleF oRectangleF_CR1 = oRegions[1].GetBounds(g);
+			oStringFormat.Dispose();
+			foreach (Region oRegion in oRegions)
+				oRegion.Dispose();
 
 			// make sure we don't get evil floating point rounding errors and round the rectangles to whole numbers,
 			// because sometimes Contains() returns False because of tiny differences in the rectangles (e.g. 1.375234E-05)
@@ -2637,7 +2664,7 @@ namespace TORLATIX.ScanExplorer
 		{
 			// Write all the points to the file.
 
-			sw.Write("GRAPHIC=" + m_iId.ToString() + ";" + modGlobal.GraphicTool2String(m_eType) + ";" + m_oPenLine.Color.R.ToString() + ";" + m_oPenLine.Color.G.ToString() + ";" + m_oPenLine.Color.B.ToString() + ";" + m_oPenLine.Width.ToString(System.Globalization.CultureInfo.InvariantCulture) + ";" + m_oPenLine.DashStyle.ToString() + ";" + m_sLabel + ";" + m_sOpCode + ";" + "FLAGS=" + m_bIsLateral.ToString() + "," + m_bIsInValvaRia.ToString() + "," + m_bShowMeasureSS.ToString() + "," + m_bShowMeasureFV.ToString() + "," + m_bMeasureAsDiameter.ToString() + "," + Conversions.ToString((int)m_enmFrameSize) + "," + m_iFVOffsetMM.ToString() + ";" + m_sLayer + ";" + Conversions.ToString(m_iPic1) + ";" + Conversions.ToString(m_iPic2) + ";" + m_enmDrawingMode.ToString() + ";" + m_valvariaId + ";" + "NUM20=" + m_p.Length.ToString());
+			sw.Write("GRAPHIC=" + m_iId.ToString() + ";" + modGlobal.GraphicTool2String(m_eType) + ";" + m_oPenLine.Color.R.ToString() + ";" + m_oPenLine.Color.G.ToString() + ";" + m_oPenLine.Color.B.ToString() + ";" + m_oPenLine.Width.ToString(System.Globalization.CultureInfo.InvariantCulture) + ";" + m_oPenLine.DashStyle.ToString() + ";" + m_sLabel.Replace(";", "") + ";" + m_sOpCode.Replace(";", "") + ";" + "FLAGS=" + m_bIsLateral.ToString() + "," + m_bIsInValvaRia.ToString() + "," + m_bShowMeasureSS.ToString() + "," + m_bShowMeasureFV.ToString() + "," + m_bMeasureAsDiameter.ToString() + "," + Conversions.ToString((int)m_enmFrameSize) + "," + m_iFVOffsetMM.ToString() + ";" + m_sLayer + ";" + Conversions.ToString(m_iPic1) + ";" + Conversions.ToString(m_iPic2) + ";" + m_enmDrawingMode.ToString() + ";" + m_valvariaId + ";" + "NUM20=" + m_p.Length.ToString());
 			int loopTo = m_p.Length - 1;
 			for (int i = 0; i <= loopTo; i++)
 				sw.Write("; " + m_p[i].DistMM.ToString() + ";" + m_p[i].ClockH.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + ";" + m_p[i].RadiusMM.ToString());
