@@ -44,10 +44,10 @@ namespace TORLATIX.ScanExplorer
             // Set start panorama and sample distance value
             int i = Mindist;
             iPanoNum = GetFVIndexAtDist(Mindist);   // Number of first panorama
-            // Integer division truncates the count: a 1020 mm range gives 20 stripes, but the loop
-            // runs 21 times because i is compared with Maxdist. The width of the bitmap comes from
+            // The count is rounded up: a 1020 mm range gives 21 stripes, matching the 21 loop
+            // runs because i is compared with Maxdist. The width of the bitmap comes from
             // this count.
-            int iStripeNum = (Maxdist - Mindist) / 50;          // How much panoramas fit in new smal strip
+            int iStripeNum = (Maxdist - Mindist + 49) / 50;          // How much panoramas fit in new smal strip
 
             int panoSampleWidth = oUnfolder.sampleWidth;     // From one panorama
             int panoSampleHeight = oUnfolder.sampleHeight;
@@ -67,6 +67,7 @@ namespace TORLATIX.ScanExplorer
                 clsBMP Pano = oUnfolder.CreateSideScanStripeFromFrontView(ref oPanoBmp);
                 // Attach unfolded panomarama sample to bitmap
                 oBmpImg.FillImage(Pano, x, 0);
+                Pano.Dispose();
 
                 // Frame index and distance advance together, which assumes the frames are spaced
                 // 50 mm apart.
@@ -75,6 +76,7 @@ namespace TORLATIX.ScanExplorer
                 x += panoSampleWidth;
             }
 
+            oPanoImg.Dispose();
             return oBmpImg;
         }
 
@@ -199,13 +201,13 @@ namespace TORLATIX.ScanExplorer
                                       $"Delta={deltaShiftMM}, Min={m_iMinDistMM}, Max={m_iMaxDistMM}");
 
             // The scrollbar that carries distance depends on the strip direction. The inverse
-            // directions are not matched here, so their bars keep the old limits.
-            if (m_oMain.SSDir == enmSSDir.Longitudinal)
+            // directions use the same bar as their normal direction.
+            if (m_oMain.SSDir == enmSSDir.Longitudinal || m_oMain.SSDir == enmSSDir.LongitudinalInverse)
             {
                 m_oMain.HSBarMM.Minimum = m_iMinDistMM;
                 m_oMain.HSBarMM.Maximum = m_iMaxDistMM;
             }
-            else if (m_oMain.SSDir == enmSSDir.Transversal)
+            else if (m_oMain.SSDir == enmSSDir.Transversal || m_oMain.SSDir == enmSSDir.TransversalInverse)
             {
                 m_oMain.VSBarMM.Minimum = m_iMinDistMM;
                 m_oMain.VSBarMM.Maximum = m_iMaxDistMM;
@@ -268,7 +270,7 @@ namespace TORLATIX.ScanExplorer
             {
                 distMM = m_iarrVideoDistMM[0];
             }
-            else if (indexUpper >= m_darrVideoTimeSec.Length - 1)
+            else if (indexUpper >= m_darrVideoTimeSec.Length)
             {
                 distMM = m_iarrVideoDistMM[m_iarrVideoDistMM.Length - 1];
             }
@@ -302,7 +304,7 @@ namespace TORLATIX.ScanExplorer
             {
                 return m_darrVideoTimeSec[0];
             }
-            else if (indexUpper >= m_iarrVideoDistMM.Length - 1)
+            else if (indexUpper >= m_iarrVideoDistMM.Length)
             {
                 return m_darrVideoTimeSec[m_darrVideoTimeSec.Length - 1];
             }
@@ -492,13 +494,13 @@ namespace TORLATIX.ScanExplorer
                 maxPos = graphic.Max;
             }
 
-            // The min is computed first and then used in the max: min(a,b) and then
-            // max(min(a,b),b) equals max(a,b) only when a is the original min, so for a swapped
-            // pair maxPos keeps b.
-            minPos.X = Math.Min(minPos.X, maxPos.X);
-            minPos.Y = Math.Min(minPos.Y, maxPos.Y);
-            maxPos.X = Math.Max(minPos.X, maxPos.X);
-            maxPos.Y = Math.Max(minPos.Y, maxPos.Y);
+            // The original min is kept, so both min(a,b) and max(a,b) use the original pair,
+            // even when it is swapped.
+            Point origMin = minPos;
+            minPos.X = Math.Min(origMin.X, maxPos.X);
+            minPos.Y = Math.Min(origMin.Y, maxPos.Y);
+            maxPos.X = Math.Max(origMin.X, maxPos.X);
+            maxPos.Y = Math.Max(origMin.Y, maxPos.Y);
 
             // *** SS   2. Determine pixel borders
 
@@ -675,9 +677,9 @@ namespace TORLATIX.ScanExplorer
 
             // detect new size and resize if necessary
             float fSizeFactor = 1;
-            int iNewHeight = default;
-            // When no height is configured, iNewHeight stays 0, and the resize below is then
-            // called with a factor of 0.
+            int iNewHeight = oFVBmp.height;
+            // When no height is configured, iNewHeight keeps the current height, and no resize
+            // is done.
             if (frmBase.SE.Prefs.iCopiedImageHeightFV != 0)
                 iNewHeight = frmBase.SE.Prefs.iCopiedImageHeightFV;
 
@@ -726,6 +728,8 @@ namespace TORLATIX.ScanExplorer
             g.SmoothingMode = SmoothingMode.AntiAlias;
             var oPen = new Pen(Color.White, (float)WIDTH);
             g.DrawEllipse(oPen, ellipseRect);
+            oPen.Dispose();
+            g.Dispose();
 
             oImg.Dispose();
 
