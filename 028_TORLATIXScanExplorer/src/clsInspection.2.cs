@@ -128,6 +128,7 @@ internal partial class clsInspection
         switch (headerName)
         {
             case "HEADER.TXT":
+            case "HEADER_DS1.TXT":
                 // The older header is converted first, and that conversion takes care of the
                 // scan-app fields itself.
                 if (!SaveDS1ToDS2(false, false, true, ref resx))
