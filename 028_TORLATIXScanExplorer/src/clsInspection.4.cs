@@ -474,7 +474,7 @@ namespace TORLATIX.ScanExplorer
                 case "LaserType":
                     {
                         m_laserType = (enmLaserType)TORLATIX.Core.clsNum.ToInt(inival);
-                        if (m_laserType == enmLaserType.emLaser90 & m_laserType == enmLaserType.emLaser90D)
+                        if (m_laserType == enmLaserType.emLaser90 | m_laserType == enmLaserType.emLaser90D)
                         {
                             System.Windows.Forms.MessageBox.Show("The laser type of the radius scan is not correct.");
                             return false;
