@@ -509,6 +509,7 @@ namespace TORLATIX.ScanExplorer
                     list.Clear();
                     // The folder is re-read because the renamed files have new FileInfo paths.
                     list.AddRange(directoryInfo.GetFiles("FV*.jpg"));
+                    list.Sort(new clsFH.clsFileNameComparer());
                 }
                 else
                 {
