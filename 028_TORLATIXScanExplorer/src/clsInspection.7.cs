@@ -106,9 +106,11 @@ internal partial class clsInspection
         if (oFIInclination.Exists)
         {
             StreamReader srData = new StreamReader(oFIInclination.FullName);
-            // Replace acts on every "ipf" in the name, not only on the extension.
-            FileInfo oFIInclinationNew = new FileInfo(m_oHeaderFile.DirectoryName + "\\" + m_oIPFFileInfo.Name.Replace("ipf", "inc"));
+            // Only the extension of the IPF file name is changed.
+            FileInfo oFIInclinationNew = new FileInfo(m_oHeaderFile.DirectoryName + "\\" + Path.ChangeExtension(m_oIPFFileInfo.Name, "inc"));
             StreamWriter swData = new StreamWriter(oFIInclinationNew.FullName);
+            try
+            {
             // DistanceStart is in millimetres; dividing by 1000 gives metres, which is the unit
             // the .inc distance column uses.
             double dblOffset = m_oIPF.DistanceStart / 1000d;
@@ -126,8 +128,12 @@ internal partial class clsInspection
                     swData.WriteLine(dblDist.ToString("0.00") + ";" + dblInclHalf.ToString("0.00"));
                 }
             }
+            }
+            finally
+            {
             srData.Close();
             swData.Close();
+            }
         }
         frmBase.SE.Log("LoadIPFInclinationFile: End");
         // Now use the new file and proceed as if it were a dxx.inc file.
@@ -198,9 +204,9 @@ internal partial class clsInspection
                 progBar.PerformStep();
                 Image oImg = ((TORLATIX.ScanEx.Base.clsAVI)m_oIPF).GetStreamImage(2, i);
                 clsBMP oBMP = new clsBMP((Bitmap)oImg);
-                // Removing every "tn" from the thumbnail path gives the full-size file name; this
-                // depends on "tn" appearing nowhere else in the path.
-                string sFile = m_oarrSS[i].oImgTNFile.FullName.Replace("tn", "");
+                // Removing "tn" from the thumbnail file name gives the full-size file name; the
+                // directory part of the path is kept as it is.
+                string sFile = Path.Combine(m_oarrSS[i].oImgTNFile.DirectoryName, m_oarrSS[i].oImgTNFile.Name.Replace("tn", ""));
                 oBMP.SaveJPG(sFile, 90);
                 oBMP.Dispose();
                 oImg.Dispose();
@@ -259,9 +265,8 @@ internal partial class clsInspection
         if (m_fAltitudeStartMM != 0 & m_fAltitudeEndMM != 0)
         {
             // The gap between the measured end depth and the expected altitude difference is
-            // spread linearly over the frames. Dividing by Length rather than Length-1 means the
-            // last frame falls one delta short of the end altitude.
-            float fDelta = (float)((m_fAltitudeEndMM - m_fAltitudeStartMM - m_oarrFV[m_oarrFV.Length - 1].fDepthMM) / (float)m_oarrFV.Length);
+            // spread linearly over the frames, so the last frame reaches the end altitude.
+            float fDelta = (float)((m_fAltitudeEndMM - m_fAltitudeStartMM - m_oarrFV[m_oarrFV.Length - 1].fDepthMM) / (float)Math.Max(1, m_oarrFV.Length - 1));
             for (int i = 0; i <= m_oarrFV.Length - 1; i++)
             {
                 m_oarrFV[i].fDepthMM = m_oarrFV[i].fDepthMM + m_fAltitudeStartMM + i * fDelta;
@@ -294,10 +299,11 @@ internal partial class clsInspection
         arr.AddRange(oDir.GetFiles("tnSS*.jpg"));
         arr.Sort(new TORLATIX.Core.clsFH.clsFileNameComparer());
         // The file list only controls how many entries are reloaded; each image is loaded from the
-        // entry's own oImgTNFile. More files than m_oarrSS entries would run past the end of the
-        // array.
+        // entry's own oImgTNFile. Files beyond the number of m_oarrSS entries are ignored.
         foreach (FileInfo oFI in arr)
         {
+            if (i >= m_oarrSS.Length)
+                break;
             // The old thumbnail is disposed before the replacement is loaded, so its GDI handle is
             // released.
             if (m_oarrSS[i].oImgTN != null)
