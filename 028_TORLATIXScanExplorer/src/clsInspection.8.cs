@@ -50,9 +50,11 @@ namespace TORLATIX.ScanExplorer {
 			// anything else is rejected before any file is written.
 			if ((sLine ?? "") == "#SSETInfo") {
 				if (!runInBatchmode && new dlgMsg(m_oMain.strConvertOldDS.Text, frmBase.SE.AppTitle, false, true).ShowDialog() == DialogResult.No) {
+					oFS.Close();
 					return false;
 				}
 			} else {
+				oFS.Close();
 				frmBase.SE.Msg((Form)m_oMain, "This header file is not an old DigiSewer header file: " + m_oHeaderFile.FullName);
 				return false;
 			}
@@ -418,6 +420,7 @@ namespace TORLATIX.ScanExplorer {
 					} else {
 						// for whatever reason sidescan file does not exist
 						frmBase.SE.Msg("Sidescan file does not exist: \r\n" + oFile0.FullName);
+						oFS.Close();
 						return false;
 					}
 				}
@@ -446,6 +449,7 @@ namespace TORLATIX.ScanExplorer {
 					} else {
 						// for whatever reason frontview file does not exist
 						frmBase.SE.Msg("Frontview file does not exist: \r\n" + oFile0.FullName);
+						oFS.Close();
 						return false;
 					}
 				}
@@ -647,7 +651,7 @@ namespace TORLATIX.ScanExplorer {
 				// files sit directly in SIDESCAN and FRONTVIEW and are kept.
 				oFiles.AddRange(oDir.GetDirectories("SECTION*"));
 				m_oMain.ProgBar.Maximum = oFiles.Count;
-				m_oMain.ProgBar.Value = 1;
+				m_oMain.ProgBar.Value = Math.Min(1, oFiles.Count);
 				foreach (DirectoryInfo oFileLoopVariable in oFiles) {
 					var oFile1 = oFileLoopVariable;
 					((Form)m_oMain).Text = frmBase.SE.AppTitle + ": Delete directory: " + oFile1.FullName;
@@ -659,7 +663,7 @@ namespace TORLATIX.ScanExplorer {
 				oFiles.Clear();
 				oFiles.AddRange(oDir.GetDirectories("SECTION*"));
 				m_oMain.ProgBar.Maximum = oFiles.Count;
-				m_oMain.ProgBar.Value = 1;
+				m_oMain.ProgBar.Value = Math.Min(1, oFiles.Count);
 				foreach (DirectoryInfo oFileLoopVariable in oFiles) {
 					var Folder = oFileLoopVariable;
 					((Form)m_oMain).Text = frmBase.SE.AppTitle + ": Delete directory: " + Folder.FullName;
