@@ -88,9 +88,10 @@ namespace TORLATIX.ScanExplorer
 				Bitmap image =
 					(Bitmap)System.Drawing.Image.FromFile(oFileInfo.FullName);
 			
+				cAviWriter oAviWriter = null;
 				try
 				{
-					cAviWriter oAviWriter = new cAviWriter();
+					oAviWriter = new cAviWriter();
 					// 25 is passed as the frame rate to cAviWriter.
 					oAviWriter.Open(oFileInfo.DirectoryName + 
 						"/FV.avi", 25, image);
@@ -122,6 +123,13 @@ namespace TORLATIX.ScanExplorer
 				{
 					// Failures are only logged and the method still returns true.
 					Console.WriteLine("AVI Exception in: " + ex.ToString());
+					image.Dispose();
+					progBar.Visible = false;
+					if (oAviWriter != null)
+					{
+						try { oAviWriter.Close(); }
+						catch (Exception) { }
+					}
 				}
 			}
 	
@@ -148,10 +156,11 @@ namespace TORLATIX.ScanExplorer
 			}
 			oHeaderFileR.Close();
 
+			StreamWriter oHeaderFileW = null;
 			try
 			{
 				// The header is rewritten as UTF-16 whatever its encoding was when read.
-				StreamWriter oHeaderFileW = new StreamWriter(m_oHeaderFile.FullName, false, Encoding.Unicode);
+				oHeaderFileW = new StreamWriter(m_oHeaderFile.FullName, false, Encoding.Unicode);
 				foreach (String s in oLines)
 				{
 					// Everything from [GRAPHICS] on is dropped and rebuilt from m_oGraphicList
@@ -268,6 +277,11 @@ namespace TORLATIX.ScanExplorer
 			}
 			catch (Exception e)
 			{
+				if (oHeaderFileW != null)
+				{
+					try { oHeaderFileW.Close(); }
+					catch (Exception) { }
+				}
 				frmBase.SE.Msg("Failed to write: " + m_oHeaderFile.FullName + ", ex:" + e.Message);
 				return false;
 			}
@@ -425,6 +439,7 @@ namespace TORLATIX.ScanExplorer
 			{
 				// identify index of fv images
 				 int iIndex = Array.BinarySearch(m_oarrFVMM, distMM);
+				bool bExact = iIndex >= 0;
 				
 				// special behaviour of Array.BinarySearch
 				if (iIndex < 0)
@@ -434,9 +449,9 @@ namespace TORLATIX.ScanExplorer
 					iIndex = ~iIndex;
 				}
 
-				// Below the last frame the index steps back one so the frame at or before the
-				// distance is used; at or past the last index it is kept and clamped below.
-				if (iIndex < m_oarrFV.Length-1)
+				// Between frames the index steps back one so the frame before the distance is
+				// used; an exact hit is kept, and past the last frame it is clamped below.
+				if (!bExact)
 				{
 					iIndex--;
 				}
@@ -581,7 +596,7 @@ namespace TORLATIX.ScanExplorer
 					else
 					{
 						// find last valid angle
-						for (int i = index-1; i > 0; i--)
+						for (int i = index-1; i >= 0; i--)
 						{
 							if (m_oarrFV[i].fAngleFV > 0)
 							{
