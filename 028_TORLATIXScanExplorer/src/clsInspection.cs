@@ -457,10 +457,10 @@ namespace TORLATIX.ScanExplorer
                 if (m_oMain == frmBase.SE.FrmM1)
                 {
                     if (frmBase.SE.FrmM2 is frmMain)
-                        frmBase.SE.FrmM2.Insp.PosSlave = value;
+                        frmBase.SE.FrmM2.Insp.PosSlave = m_oPos;
                 }
                 else
-                    frmBase.SE.FrmM1.Insp.PosSlave = value;
+                    frmBase.SE.FrmM1.Insp.PosSlave = m_oPos;
             }
         }
 
