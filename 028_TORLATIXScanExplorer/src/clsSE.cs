@@ -547,7 +547,7 @@ namespace TORLATIX.ScanExplorer
                 catch (Exception ex)
                 {
                     ProjectData.SetProjectError(ex);
-                    frmBase.SE.Msg("Failed to delete previous log file. \\nAnother ScanExplorer process has locked it.");
+                    frmBase.SE.Msg("Failed to delete previous log file. \nAnother ScanExplorer process has locked it.");
                     ProjectData.ClearProjectError();
                 }
             }
@@ -555,7 +555,16 @@ namespace TORLATIX.ScanExplorer
             // nothing.
             if (m_config.DocumentExists)
             {
-                this.m_logStream = new StreamWriter(this.LogFileName);
+                try
+                {
+                    this.m_logStream = new StreamWriter(this.LogFileName);
+                }
+                catch (IOException ex)
+                {
+                    ProjectData.SetProjectError(ex);
+                    this.m_logStream = null;
+                    ProjectData.ClearProjectError();
+                }
                 if (this.m_logStream == null)
                 {
                     frmBase.SE.Msg("Failed to create log file: " + this.LogFileName);
@@ -592,7 +601,7 @@ namespace TORLATIX.ScanExplorer
                 // The pens set in the constructor serve as fallbacks when the configuration has no
                 // entry.
                 m_penGraphics = (Pen)m_config.Get(m_configSectionGeneral, m_configPenGraphics, this.m_penGraphics);
-                m_penJoints = (Pen)m_config.Get(m_configSectionGeneral, m_configPenJoints, this.m_penGraphics);
+                m_penJoints = (Pen)m_config.Get(m_configSectionGeneral, m_configPenJoints, this.m_penJoints);
                 m_penLaterals = (Pen)m_config.Get(m_configSectionGeneral, m_configPenLaterals, this.m_penLaterals);
                 clsGraphic.oGraphicFont = (System.Drawing.Font)m_config.Get("GENERAL", m_configGraphicFont, clsGraphic.oGraphicFont);
                 // The default strings here and below are positional, semicolon-separated lists
@@ -1134,6 +1143,9 @@ namespace TORLATIX.ScanExplorer
                     {
                         // exit due to load error
                         Application.Exit();
+                        frmBase.SE.StopWaitForm();
+                        m_frmM1.Dispose();
+                        return 0;
                     }
                 }
                 Application.Run(m_frmM1);
@@ -1158,6 +1170,11 @@ namespace TORLATIX.ScanExplorer
             }
             m_frmM1 = null;
             m_frmM2 = null;
+            if (this.m_AutoSpeedTimer != null)
+            {
+                this.m_AutoSpeedTimer.Stop();
+                this.m_AutoSpeedTimer.Dispose();
+            }
             StopWaitForm();
         }
 
