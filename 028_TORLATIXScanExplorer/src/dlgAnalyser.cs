@@ -1100,6 +1100,7 @@ namespace TORLATIX.ScanExplorer
 			dlgPen dlgPen = new dlgPen(ref frmBase.SE.AnalyserSettings.oPenJoints, ref fixedFrameSize, m_oMain);
 			frmBase.SE.Translator.Translate(dlgPen);
 			dlgPen.ShowDialog(this);
+			dlgPen.Dispose();
 			// Repaints the button so its sample line shows the pen that is now current.
 			btnPenJoints.Invalidate();
 		}
@@ -1111,6 +1112,7 @@ namespace TORLATIX.ScanExplorer
 			dlgPen dlgPen = new dlgPen(ref frmBase.SE.AnalyserSettings.oPenLaterals, ref fixedFrameSize, m_oMain);
 			frmBase.SE.Translator.Translate(dlgPen);
 			dlgPen.ShowDialog(this);
+			dlgPen.Dispose();
 			btnPenLaterals.Invalidate();
 		}
 
