@@ -153,6 +153,10 @@ namespace TORLATIX.ScanExplorer
 
 		private void lstWndLayout_DoubleClick(System.Object sender, System.EventArgs e)
 		{
+			if (lstList.SelectedItem == null)
+			{
+				return;
+			}
 			SelectedString = Conversions.ToString(lstList.SelectedItem);
 			btnOK.Enabled = true;
 			// A double click accepts at once, because setting DialogResult closes the modal
