@@ -118,7 +118,7 @@ namespace TORLATIX.ScanExplorer
 				this.Top = Math.Max(Cursor.Position.Y - btnOK.Top - btnOK.Height / 2 - 20, 0);
 			}
 			else {
-				this.btnCancel.Focus();
+				this.ActiveControl = this.btnCancel;
 				this.Left = Math.Max(Cursor.Position.X - btnCancel.Left - btnCancel.Width / 2, 0);
 				this.Top = Math.Max(Cursor.Position.Y - btnCancel.Top - btnCancel.Height / 2 - 20, 0);
 			}
