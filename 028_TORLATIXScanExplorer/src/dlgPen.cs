@@ -40,6 +40,10 @@ namespace TORLATIX.ScanExplorer
 		    if (disposing && components != null) {
 		        components.Dispose();
 		    }
+		    if (disposing && m_oPenNew != null) {
+		        m_oPenNew.Dispose();
+		        m_oPenNew = null;
+		    }
 		    base.Dispose(disposing);
 		}
 
