@@ -199,6 +199,13 @@ namespace TORLATIX.ScanExplorer
                 components.Dispose();
             }
 
+            if (disposing)
+            {
+                m_oFontSmall?.Dispose();
+                m_oFontSmallB?.Dispose();
+                m_oFontLargeB?.Dispose();
+            }
+
             base.Dispose(disposing);
         }
 
@@ -1665,6 +1672,8 @@ namespace TORLATIX.ScanExplorer
 
         private void PrintPage(object sender, PrintPageEventArgs e)
         {
+            Pen oPenDot = null, oPenThin = null, oPenThick = null, oPenRed = null, oPenGreen = null;
+            StringFormat oStrFmtC = null, oStrFmtL = null;
             try
             {
                 Graphics oGrfx = e.Graphics;
@@ -1672,13 +1681,13 @@ namespace TORLATIX.ScanExplorer
                 int iY = int.MinValue;
                 // A width of 0 draws the thinnest line the device can show; it is used for the
                 // dimension line.
-                Pen oPenDot = new Pen(Color.Black, 0f);
-                Pen oPenThin = new Pen(Color.Black, 1f);
-                Pen oPenThick = new Pen(Color.Black, 2f);
-                Pen oPenRed = new Pen(Color.Red, 1f);
-                Pen oPenGreen = new Pen(Color.Green, 1f);
-                StringFormat oStrFmtC = new StringFormat();
-                StringFormat oStrFmtL = new StringFormat();
+                oPenDot = new Pen(Color.Black, 0f);
+                oPenThin = new Pen(Color.Black, 1f);
+                oPenThick = new Pen(Color.Black, 2f);
+                oPenRed = new Pen(Color.Red, 1f);
+                oPenGreen = new Pen(Color.Green, 1f);
+                oStrFmtC = new StringFormat();
+                oStrFmtL = new StringFormat();
                 var eSSDir = frmBase.SE.FrmM1.SSDir;
 
                 // Debug
@@ -2002,6 +2011,16 @@ namespace TORLATIX.ScanExplorer
                 var e1 = ex;
                 MessageBox.Show(e1.ToString());
                 ProjectData.ClearProjectError();
+            }
+            finally
+            {
+                oPenDot?.Dispose();
+                oPenThin?.Dispose();
+                oPenThick?.Dispose();
+                oPenRed?.Dispose();
+                oPenGreen?.Dispose();
+                oStrFmtC?.Dispose();
+                oStrFmtL?.Dispose();
             }
         }
 
