@@ -1219,6 +1219,7 @@ namespace TORLATIX.ScanExplorer
 			frmBase.SE.Translator.Translate(dlgPen);
 			dlgPen.ShowDialog(this);
 			m_oG.FrameSize = dlgPen.FrameSize;
+			dlgPen.Dispose();
 			this.strFrameSizeFree.Text = "[" + clsGraphic.FrameSizeToStr(m_oG.FrameSize) + "]";
 			m_oG.PenLine = m_oG.PenLine;
 			btnPen.Invalidate();
@@ -1332,6 +1333,7 @@ namespace TORLATIX.ScanExplorer
 					this.cboLayer.SelectedIndex = this.cboLayer.FindStringExact(newLayer);
 				}
 			}
+			dlg.Dispose();
 		}
 
 		private void cboSource1_SelectedIndexChanged(object sender, EventArgs e)
