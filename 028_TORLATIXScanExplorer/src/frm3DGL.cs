@@ -403,8 +403,8 @@ namespace TORLATIX.ScanExplorer
 
         private void GlControl1_Load(object sender, EventArgs e)
         {
-            // Without a device, the loaded flag stays false and nothing renders, even once
-            // CreateDevice runs later.
+            // Without a device, the loaded flag stays false here; CreateDevice sets it once the
+            // control exists.
             if (m_o3DGL is object)
             {
                 // Each GL call on this form first makes this control's context current, because a
@@ -747,6 +747,12 @@ namespace TORLATIX.ScanExplorer
                 // The radius is the diameter in mm divided by 2000, which halves it and turns it
                 // into metres: 400 mm gives 0.2.
                 m_o3DGL = new cls3DGL(this, ref m_fSSMin, m_oInsp.MaxDistMM / 1000.0f, m_oInsp.SS[0].iSSW, m_oInsp.SSH, (float)(m_oInsp.DiameterMM / 2000.0d), (float)modGlobal.ClockH2AngleDEG((double)sSSPos.startH), (float)m_oInsp.UnfoldDir, SE.Prefs.iFOV3D);
+                if (GlControl1.IsHandleCreated)
+                {
+                    GlControl1.MakeCurrent();
+                    m_o3DGL.onResize(GlControl1.Width, GlControl1.Height);
+                    m_openTKControlLoaded = true;
+                }
                 return true;
             }
             else
