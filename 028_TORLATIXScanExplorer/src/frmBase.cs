@@ -341,10 +341,12 @@ namespace TORLATIX.ScanExplorer
                     }
 
 
-                    System.Drawing.Bitmap imgBmp = (System.Drawing.Bitmap)this.DirIconList.Images[iconIndex];
-                    // GetHicon allocates an unmanaged handle; the next call with this icon passed
-                    // in is what destroys it.
-                    inOutIcon = System.Drawing.Icon.FromHandle(imgBmp.GetHicon());
+                    using (System.Drawing.Bitmap imgBmp = (System.Drawing.Bitmap)this.DirIconList.Images[iconIndex])
+                    {
+                        // GetHicon allocates an unmanaged handle; the next call with this icon passed
+                        // in is what destroys it.
+                        inOutIcon = System.Drawing.Icon.FromHandle(imgBmp.GetHicon());
+                    }
                 }
                 catch (Exception)
                 {
