@@ -116,6 +116,7 @@ namespace TORLATIX.ScanExplorer
 			dlgGamma frm = new dlgGamma(ref frmParent);
 			SE.Translator.Translate(frm);
 			frm.ShowDialog(this);
+			frm.Dispose();
 			
 			
 			SE.FrmM1.SaveEnabled = true;
