@@ -450,6 +450,7 @@ namespace TORLATIX.ScanExplorer
             SE.Translator.Translate(dlgPen);
             dlgPen.ShowDialog(this);
             frameSize = dlgPen.FrameSize;
+            dlgPen.Dispose();
         }
 
         private void SetGraphicFont()
