@@ -25,7 +25,8 @@ namespace TORLATIX.ScanExplorer
             // mode needs a first inspection to compare against.
             if (m_oInsp.IsLoaded)
             {
-                OpenFileDialog oDlg = new OpenFileDialog();
+                using (OpenFileDialog oDlg = new OpenFileDialog())
+                {
                 oDlg.Title = strOpenScanHeader.Text;
                 oDlg.Multiselect = false;
                 oDlg.ReadOnlyChecked = false;
@@ -59,16 +60,12 @@ namespace TORLATIX.ScanExplorer
                         {
                             Screen secondScreen = null;
                             bool foundSecondScreen = false;
-                            // Picks the first screen whose left edge differs from the left edge of
-                            // the main window. If the main window's left edge is not exactly a
-                            // screen's left edge (for example, when it is not maximized), the
-                            // first screen listed can be chosen, and that may be the one the main
-                            // window is on.
+                            // Picks the first screen that is not the screen the main window is on.
                             foreach (var item in Screen.AllScreens)
                             {
                                 if (!foundSecondScreen)
                                 {
-                                    if (item.Bounds.Left != SE.FrmM1.Left)
+                                    if (!item.Equals(Screen.FromControl(SE.FrmM1)))
                                     {
                                         secondScreen = item;
                                         foundSecondScreen = true;
@@ -77,8 +74,8 @@ namespace TORLATIX.ScanExplorer
                             }
                             
                             SE.FrmM1.WindowState = FormWindowState.Maximized;
-                            // If every screen's left edge matches the main window, secondScreen
-                            // stays null here and this line throws.
+                            // More than one screen exists and only the main window's screen is
+                            // skipped, so secondScreen is set here.
                             SE.FrmM2.Left = secondScreen.Bounds.Left;
                             // Top is set to 0 in absolute screen coordinates. Position and
                             // StartPosition are set after Show, and then the window is maximized
@@ -95,6 +92,7 @@ namespace TORLATIX.ScanExplorer
                         }
                     }
                 }
+                }
             }
         }
 
@@ -102,8 +100,8 @@ namespace TORLATIX.ScanExplorer
         /// Loads the header, then the scan list, then the front view list, each only if the step
         /// before it succeeded. Returns true only when all three load. On any failure it stops the
         /// wait form, logs the failure and returns false, and the toolbar setup below is skipped.
-        /// If a loaded inspection is open and CloseProject returns false, it returns false without
-        /// stopping the wait form or restoring the cursor.
+        /// If a loaded inspection is open and CloseProject returns false, it stops the wait form,
+        /// restores the cursor and returns false.
         /// </summary>
         internal bool LoadProject(string filename, string videopath = "", string picturePath = "")
         {
@@ -449,6 +447,11 @@ namespace TORLATIX.ScanExplorer
                 SE.Log("*** LoadProject: LoadingFailed ***");
                 this.Cursor = Cursors.Arrow;
                 result = false;
+            }
+            else
+            {
+                SE.StopWaitForm();
+                this.Cursor = Cursors.Arrow;
             }
             return result;
         }
