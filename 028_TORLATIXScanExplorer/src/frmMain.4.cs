@@ -239,9 +239,13 @@ namespace TORLATIX.ScanExplorer
                 string fullName = this.m_oInsp.HeaderFile.FullName;
                 this.m_bIsRecoveringOldSS = true;
                 // The recovering flag is set before CloseProject, so closing does not offer to
-                // delete the oldSS files that are about to be restored. CloseProject's result is
-                // ignored, so a cancelled save prompt does not stop the recovery.
-                this.CloseProject();
+                // delete the oldSS files that are about to be restored. A cancelled save prompt
+                // keeps the project open and stops the recovery.
+                if (!this.CloseProject())
+                {
+                    this.m_bIsRecoveringOldSS = false;
+                    return;
+                }
                 // SS and tnSS files are listed only after the project is closed, so the image
                 // cache and inspection no longer hold them while they are deleted.
                 FileInfo[] files2 = directoryInfo.GetFiles("SS*.jpg");
@@ -294,9 +298,8 @@ namespace TORLATIX.ScanExplorer
                     FileInfo fileInfo = fileInfoArray3[index2];
                     try
                     {
-                        // Replace acts on the whole path, so any "oldSS" in the directory names
-                        // would be changed as well.
-                        string destFileName = fileInfo.FullName.Replace("oldSS", "SS");
+                        // Replace acts on the file name only, so directory names stay as they are.
+                        string destFileName = Path.Combine(fileInfo.DirectoryName, fileInfo.Name.Replace("oldSS", "SS"));
                         File.Move(fileInfo.FullName, destFileName);
                         this.ProgBar.PerformStep();
                     }
@@ -316,7 +319,7 @@ namespace TORLATIX.ScanExplorer
                 this.m_bIsRecoveringOldSS = false;
             }
             this.UltraToolbarsManager1.Tools["Menu1.mnuFile.mnuDeleteOldSS"].SharedProps.Enabled = directoryInfo.GetFiles("oldSS*.jpg").Length > 0;
-            this.UltraToolbarsManager1.Tools["Menu1.mnuFile.mnuStartScanAnalyser"].SharedProps.Enabled = directoryInfo.GetFiles("SA*.jpg").Length > 0 && directoryInfo.GetFiles("oldSS*.jpg").Length == 0;
+            this.UltraToolbarsManager1.Tools["Menu1.mnuFile.mnuStartPostProcess"].SharedProps.Enabled = directoryInfo.GetFiles("SA*.jpg").Length > 0 && directoryInfo.GetFiles("oldSS*.jpg").Length == 0;
         }
 
         /// <summary>
@@ -468,10 +471,13 @@ namespace TORLATIX.ScanExplorer
             // The mode field is 0 for DigiSewer and 3 otherwise. The window's top and left follow,
             // then the minimum and maximum distance in mm.
             string str = FileName + checked((int)Math.Round((double)TORLATIX.ScanEx.Base.VB.sSSPos.startH)).ToString() + ";" + Conversions.ToString(Interaction.IIf(Operators.ConditionalCompareObjectEqual(this.m_oInsp.ScanApp, (object)TORLATIX.ScanEx.Base.VB.enmScanApp.APP_DIGISEWER, false), (object)"0;", (object)"3;")) + frmBase.SE.Language.ToString() + ";" + this.Top.ToString() + ";" + this.Left.ToString() + ";" + this.m_oInsp.MinDistMM.ToString() + ";" + this.m_oInsp.MaxDistMM.ToString() + "\"";
-            // These menu changes run on the worker thread, not the UI thread.
-            this.UltraToolbarsManager1.Tools["Menu1.mnuFile.mnuInspection"].SharedProps.Enabled = false;
-            this.UltraToolbarsManager1.Tools["Menu1.mnuHelp.mnuAbout"].SharedProps.Enabled = false;
-            this.UltraToolbarsManager1.Tools["Menu1.mnuHelp.mnuHelpQuick"].SharedProps.Enabled = false;
+            // These menu changes are passed to the UI thread.
+            this.BeginInvoke((MethodInvoker)delegate
+            {
+                this.UltraToolbarsManager1.Tools["Menu1.mnuFile.mnuInspection"].SharedProps.Enabled = false;
+                this.UltraToolbarsManager1.Tools["Menu1.mnuHelp.mnuAbout"].SharedProps.Enabled = false;
+                this.UltraToolbarsManager1.Tools["Menu1.mnuHelp.mnuHelpQuick"].SharedProps.Enabled = false;
+            });
             // Shell waits for the analyser to exit, so the thread stays alive until then, and
             // StartScanAnalyser uses that to refuse a second start.
             Interaction.Shell(str, AppWinStyle.NormalFocus, true, -1);
