@@ -22,7 +22,7 @@ namespace TORLATIX.ScanExplorer
 
             if (m_oInsp.IsLoaded && fileInfo.Exists)
             {
-                var srAnalObjects = new StreamReader(fileInfo.FullName);
+                using var srAnalObjects = new StreamReader(fileInfo.FullName);
                 var lstAnalObjects = new ArrayList();
                 int idxJ = 0;
                 int idxL = 0;
@@ -102,8 +102,8 @@ namespace TORLATIX.ScanExplorer
                     }
                 }
 
-                // The reader is closed only on this path. A conversion exception while parsing
-                // leaves it open.
+                // The reader is closed here. If a conversion exception occurs while parsing, the
+                // using declaration disposes it.
                 srAnalObjects.Close();
 
                 var strLayerLateral = "Analyser-" + SE.AnalyserSettings.sLabelLateral;
