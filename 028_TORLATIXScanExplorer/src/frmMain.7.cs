@@ -234,7 +234,7 @@ namespace TORLATIX.ScanExplorer
                             g.RotateTransform((float) -90d);
                             g.TranslateTransform((float) (0 - ClientRectangle.Height), 0);
                             m_oRc.X = StatusBar.Height + m_bottomPanesHeight + m_shiftBottom;
-                            m_oRc.Y = m_leftPanesWidth + m_shiftBottom + VSBarMM.Width;
+                            m_oRc.Y = m_leftPanesWidth + m_shiftLeft + VSBarMM.Width;
                             m_oRc.Height = ClientRectangle.Width - VSBarMM.Width - m_totPanelWidth;
                             m_oRc.Width = ClientRectangle.Height - iNH - HSBarMM.Height - StatusBar.Height - 1 -
                                           m_totPanelheight;
@@ -434,6 +434,7 @@ namespace TORLATIX.ScanExplorer
                         cPen.Width = 8f;
                         cPen.DashStyle = DashStyle.Dot;
                         g.DrawRectangle(cPen, oDstRc);
+                        cPen.Dispose();
                     }
 
 
@@ -1030,6 +1031,8 @@ namespace TORLATIX.ScanExplorer
                             oRcf = new RectangleF(xPos, yPos, g.MeasureString(strA, SE.Prefs.oFontInclLbl).Width, SE.Prefs.oFontInclLbl.GetHeight());
                             g.FillRectangle(brush3, oRcf.X, oRcf.Y, oRcf.Width, oRcf.Height + 1f);
                             g.DrawString(strA, SE.Prefs.oFontInclLbl, brush1, oRcf, m_oStrFormatNear);
+                            oPen.Dispose();
+                            brush3.Dispose();
                         }
 
                         g.SmoothingMode = SmoothingMode.None;
@@ -1039,7 +1042,8 @@ namespace TORLATIX.ScanExplorer
 
                     // falls observation im Schreibmodus, alles rot ausleuchten
                     if (SE.ObservationIsOpen)
-                        g.FillRectangle(new SolidBrush(Color.FromArgb(100, 255, 0, 0)), m_oRc);
+                        using (var oObsBrush = new SolidBrush(Color.FromArgb(100, 255, 0, 0)))
+                            g.FillRectangle(oObsBrush, m_oRc);
 
 
                     // The scrollbar that carries distance depends on orientation: horizontal for
@@ -1053,6 +1057,9 @@ namespace TORLATIX.ScanExplorer
                     // The container is closed before the title and status bar are updated, so the
                     // direction transforms no longer apply.
                     g.EndContainer(oGCB);
+                    brush1.Dispose();
+                    brush2.Dispose();
+                    oBGBrush.Dispose();
 
                     Text = SE.AppTitle + " " + m_oInsp.SectName + " (" + m_oInsp.SectNo + ">" + m_oInsp.InspNo + ">" + m_oInsp.ObsNo + ")";
                     if (m_iAutoSpeedMM != 0)
