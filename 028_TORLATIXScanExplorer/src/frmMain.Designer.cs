@@ -944,14 +944,14 @@ namespace TORLATIX.ScanExplorer
 					 ScrollEventHandler scrollEventHandler = HSBarMM_Scroll;
 					 if (_HSBarMM is object)
 					 {
-						  ((Control)_HSBarMM).MouseMove -= mouseEventHandler;
+						  ((Control)_HSBarMM).MouseWheel -= mouseEventHandler;
 						  ((Control)_HSBarMM).KeyDown -= keyEventHandler;
 						  _HSBarMM.Scroll -= scrollEventHandler;
 					 }
 					 _HSBarMM = value;
 					 if (_HSBarMM is object)
 					 {
-						  ((Control)_HSBarMM).MouseMove += mouseEventHandler;
+						  ((Control)_HSBarMM).MouseWheel += mouseEventHandler;
 						  ((Control)_HSBarMM).KeyDown += keyEventHandler;
 						  _HSBarMM.Scroll += scrollEventHandler;
 					 }
