@@ -864,6 +864,7 @@ namespace TORLATIX.ScanExplorer
 			dlgGamma loForm = new dlgGamma(ref ownerForm);
 			SE.Translator.Translate(loForm);
 			loForm.ShowDialog(this);
+			loForm.Dispose();
 			SE.FrmM1.SaveEnabled = true;
 		}
 
@@ -1087,7 +1088,11 @@ namespace TORLATIX.ScanExplorer
 						graph.P = graphPts;
 						if (lastY != viewPort.Y)
 						{
-							gS.Clip = new Region(viewPort);
+							using (Region rowClip = new Region(viewPort))
+							{
+								gS.Clip = rowClip;
+							}
+							lastY = viewPort.Y;
 						}
 						graph.DrawInSS(ref pts, ref gS, false, viewPort, enmSSDir.enmSSNear, shift2ndDrawY);
 					}
@@ -1104,6 +1109,7 @@ namespace TORLATIX.ScanExplorer
 					borderP.Width = 8;
 					borderP.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
 					gS.DrawRectangle(borderP, vpRect);
+					borderP.Dispose();
 
 				}
 				//Overlay Position Markers
@@ -1151,6 +1157,7 @@ namespace TORLATIX.ScanExplorer
 					var brushTintRed = new SolidBrush(Color.FromArgb(100, 255, 0, 0));
 	
 					gS.FillRectangle(brushTintRed, this.ClientRectangle);
+					brushTintRed.Dispose();
 				
 					
 				}
