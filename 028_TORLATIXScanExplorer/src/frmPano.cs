@@ -179,7 +179,7 @@ namespace TORLATIX.ScanExplorer
 					case "de":
 						sLanguage = "DEU";
 						break;
-					case "jp":
+					case "ja":
 						sLanguage = "JPN";
 						break;
 					default:
@@ -410,11 +410,12 @@ namespace TORLATIX.ScanExplorer
 					// Adds the offset back to the viewer distance to get the main position. The
 					// inversion here is keyed on ShowDistInverted, whereas UpdatePanoViewer uses
 					// IPF.IsDistInverted.
-					int i = checked( this.m_oPanoViewer.GetDistanceMM() + this.m_oInsp.OffsetDistMM );
+					int i = this.m_oPanoViewer.GetDistanceMM();
 					if (this.m_oInsp.ShowDistInverted)
 					{
 						i = checked( this.m_oInsp.MaxDistMM - i );
 					}
+					i = checked( i + this.m_oInsp.OffsetDistMM );
 					// The position is written and the forms are synced only when the value has
 					// changed, so an idle viewer causes no sync on each tick.
 					if (i != this.m_oInsp.Pos.DistMM)
