@@ -612,6 +612,7 @@ namespace TORLATIX.ScanExplorer
                 // stay on whole pixels. It is turned back on for the curved shapes that follow.
                 graph.SmoothingMode = SmoothingMode.None;
                 graph.FillRectangle(oBrush, m_oScanRect);
+                oBrush.Dispose();
                 graph.DrawRectangle(Pens.Black, m_oPipeRect);
                 graph.SmoothingMode = SmoothingMode.AntiAlias;
                 int graphBorderPX = 10;
@@ -642,6 +643,7 @@ namespace TORLATIX.ScanExplorer
                             oGradien.SetBlendTriangularShape(0.5f);
                             Point[] oPoints = { new Point(oRect.X, oRect.Y), new Point(oRect.Right, oRect.Y), new Point(oRect.Right + 2, oRect.Y + (int)Math.Round(iGraphicsSize * 0.5)), new Point(oRect.Right + 3, oRect.Y + iGraphicsSize), new Point(oRect.Right + 2, oRect.Y + (int)Math.Round(iGraphicsSize * 1.5)), new Point(oRect.Right, oRect.Bottom), new Point(oRect.X, oRect.Bottom) };
                             graph.FillPolygon(oGradien, oPoints);
+                            oGradien.Dispose();
                             graph.DrawPolygon(Pens.Black, oPoints);
                         }
                         else if (fSpiegel >= 4.5 & fSpiegel < 7.5)
@@ -659,6 +661,7 @@ namespace TORLATIX.ScanExplorer
                             oGradien.SetBlendTriangularShape(0.5f);
                             Point[] oPoints = { new Point(oRect.X, oRect.Y), new Point(oRect.Right, oRect.Y), new Point(oRect.Right, oRect.Bottom), new Point(oRect.X, oRect.Bottom), new Point(oRect.X - 2, oRect.Y + (int)Math.Round(iGraphicsSize * 1.5)), new Point(oRect.X - 3, oRect.Y + iGraphicsSize), new Point(oRect.X - 2, oRect.Y + (int)Math.Round(iGraphicsSize * 0.5)) };
                             graph.FillPolygon(oGradien, oPoints);
+                            oGradien.Dispose();
                             graph.DrawPolygon(Pens.Black, oPoints);
                         }
                         else if (fSpiegel >= 10.5 | fSpiegel < 1.5)
@@ -678,6 +681,7 @@ namespace TORLATIX.ScanExplorer
                 graph.DrawEllipse(Pens.Black, borderPX + iManholeBorderPX, borderPX + iManholeBorderPX, manholeDiameterPX - 2 * iManholeBorderPX, manholeDiameterPX - 2 * iManholeBorderPX);
                 graph.DrawString(sMHStart, SE.Prefs.oFontSmall, drawBrush, m_oPipeRect.Right + iLineBorder + 100, borderPX);
                 graph.DrawEllipse(oPenBorder, borderPX + iManholeBorderPX / 2, m_oRect.Bottom - manholeDiameterPX - borderPX + iManholeBorderPX / 2, manholeDiameterPX - iManholeBorderPX, manholeDiameterPX - iManholeBorderPX);
+                oPenBorder.Dispose();
                 graph.DrawEllipse(Pens.Black, borderPX, m_oRect.Bottom - manholeDiameterPX - borderPX, manholeDiameterPX, manholeDiameterPX);
                 graph.DrawEllipse(Pens.Black, borderPX + iManholeBorderPX, m_oRect.Bottom - manholeDiameterPX - borderPX + iManholeBorderPX, manholeDiameterPX - 2 * iManholeBorderPX, manholeDiameterPX - 2 * iManholeBorderPX);
                 graph.DrawString(sMHEnd, SE.Prefs.oFontSmall, drawBrush, m_oPipeRect.Right + iLineBorder, m_oRect.Bottom - borderPX - lblSize);
@@ -690,17 +694,23 @@ namespace TORLATIX.ScanExplorer
                     graph.DrawLine(SE.Prefs.oPenTicks, m_oScanRect.Right, oLabel.yPipe, m_oScanRect.Right + iTextTickLength, oLabel.yLabel);
                     graph.DrawLine(SE.Prefs.oPenTicks, m_oScanRect.Right + iTextTickLength, oLabel.yLabel, m_oScanRect.Right + xText, oLabel.yLabel);
                     graph.DrawString(oLabel.sLabel, SE.Prefs.oFontSmall, drawBrush, m_oScanRect.Right + iLineBorder, oLabel.yLabel - iHalfLblSize);
+                    if (!ReferenceEquals(oLabel.penLine, Pens.Red) && !ReferenceEquals(oLabel.penLine, Pens.Blue))
+                    {
+                        oLabel.penLine.Dispose();
+                    }
                 }
 
                 // The current position line is measured from the pipe top, not from the scan band,
                 // because Pos.DistMM counts from the section start.
                 int iScnPosY = m_oPipeRect.Y + (int)Math.Round(m_oInsp.Pos.DistMM / m_iMMScrPX);
                 graph.DrawLine(SE.Prefs.oPenCenterLine, 0, iScnPosY, m_oRect.Right, iScnPosY);
+                drawBrush.Dispose();
                 // A translucent red wash covers the whole window while an observation is open.
                 if (SE.ObservationIsOpen)
                 {
                     var oBrushRed = new SolidBrush(Color.FromArgb(100, 255, 0, 0));
                     graph.FillRectangle(oBrushRed, ClientRectangle);
+                    oBrushRed.Dispose();
                 }
             }
         }
