@@ -1401,6 +1401,7 @@ namespace TORLATIX.ScanExplorer
                     // A missing image ends the application; the rest of this branch would fail on
                     // a null image.
                     Application.Exit();
+                    return;
                 }
 
                 // May rebuild the stitcher and recompute geometry if the image size changed. It
@@ -1724,16 +1725,20 @@ namespace TORLATIX.ScanExplorer
             // A red translucent overlay shows while the observation program has its dialog open.
             if (SE.ObservationIsOpen)
             {
-                SolidBrush solidBrush = new SolidBrush(Color.FromArgb(100, 255, 0, 0));
-                graphics.FillRectangle(solidBrush, ClientRectangle);
+                using (SolidBrush solidBrush = new SolidBrush(Color.FromArgb(100, 255, 0, 0)))
+                {
+                    graphics.FillRectangle(solidBrush, ClientRectangle);
+                }
             }
 
             if (m_bGraphicsAreHidden)
             {
-                Pen pen = new Pen(Color.Red);
-                pen.Width = 8f;
-                pen.DashStyle = DashStyle.Dot;
-                graphics.DrawRectangle(pen, m_oRc);
+                using (Pen pen = new Pen(Color.Red))
+                {
+                    pen.Width = 8f;
+                    pen.DashStyle = DashStyle.Dot;
+                    graphics.DrawRectangle(pen, m_oRc);
+                }
             }
 
             SetStatusBar();
@@ -2528,7 +2533,7 @@ namespace TORLATIX.ScanExplorer
             }
 
             // Example: value 500 of 1000 on a 90 s video seeks to 45 s.
-            double videoPos = (double)videoScrollbar.Value / (double)videoScrollbar.Maximum * m_fVideoDuration;
+            double videoPos = (double)e.NewValue / (double)videoScrollbar.Maximum * m_fVideoDuration;
             videoTimer.Stop();
             ElecardSetPosition(videoPos);
             sSSPos pos = m_oInsp.Pos;
