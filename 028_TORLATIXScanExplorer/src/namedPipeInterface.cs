@@ -19,6 +19,10 @@ namespace TORLATIX.ScanExplorer
 
         public void Dispose()
         {
+            m_pipe.MessageReceived -= m_pipe_MessageReceived;
+            IDisposable disposablePipe = (object)m_pipe as IDisposable;
+            if (disposablePipe != null)
+                disposablePipe.Dispose();
             
         }
 
@@ -377,11 +381,11 @@ namespace TORLATIX.ScanExplorer
 
         /// <summary>
         /// Creates the log window the first time and reuses it after that. Once it is closed it is
-        /// not recreated here, so a later Show call may act on a disposed form.
+        /// created again on the next call.
         /// </summary>
         internal void ShowMsgWindow()
         {
-            if (m_frmMsg == null)
+            if (m_frmMsg == null || m_frmMsg.IsDisposed)
             {
                 m_frmMsg = new frmMsg();
                 m_frmMsg.Show();
