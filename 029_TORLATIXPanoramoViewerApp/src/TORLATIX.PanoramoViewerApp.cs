@@ -157,8 +157,10 @@ namespace TORLATIX.PanoramoViewerApp
                 g.DrawImage(bmp, 0, 0);
 
                 g.Dispose();
-                // The previous image assigned here is replaced without being disposed.
+                // The previous image assigned here is disposed once it has been replaced.
+                Image oldImage = picPhoto.Image;
                 picPhoto.Image = bmp1;
+                if (oldImage != null) oldImage.Dispose();
                 bmp.Dispose();
             }
         }
