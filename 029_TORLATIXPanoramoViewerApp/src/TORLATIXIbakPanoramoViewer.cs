@@ -208,6 +208,7 @@ namespace TORLATIX.PanoramoViewerApp
             if (regKey != null)
             {
                 regKey.SetValue("UnitSystemMetric", unit == clsUC.enmMeasureUnit.muFeet ? "0" : "1");
+                regKey.Close();
             }
             else
             {
@@ -304,6 +305,7 @@ namespace TORLATIX.PanoramoViewerApp
                 // The value name is the full path of PWVermessung.exe, so the setting only applies
                 // to the copy in this application folder.
                 regKey.SetValue(mainExeFilename, useLanguage);
+                regKey.Close();
             }
             catch (Exception ex)
             {
@@ -345,6 +347,7 @@ namespace TORLATIX.PanoramoViewerApp
                 clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.mtMsg, clsCore.enmClassTypes.ctFrmLogin, CLASS_NAME, "RemoveMenu", "removing menu");
 
             m_oPanoViewer.RestoreDefaultMenu();
+            m_MenuVisible = false;
         }
         public double GetDistanceM()
         {
@@ -422,11 +425,11 @@ namespace TORLATIX.PanoramoViewerApp
                 string distanceM = string.Format(CultureInfo.InvariantCulture, "{0:F2}", m_DistanceM).Replace(".", "_");
                 string pathImageFront = Path.Combine(outDir, distanceM + ".jpg");
 
+                SetPositions();
+
                 // PhotoFront returns false without saving while m_SendObservationPicture is false,
                 // so the folder can stay empty.
                 PhotoFront(pathImageFront);
-
-                SetPositions();
 
                 m_DistanceM += deltaInM;
             }
@@ -442,10 +445,10 @@ namespace TORLATIX.PanoramoViewerApp
         /// </summary>
         private void TORLATIXIbakPanoramoViewer_Load(object sender, EventArgs e)
         {
+            LoadSettings();
+
             if (m_LogProgFlow)
                 clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.mtMsg, clsCore.enmClassTypes.ctFrmLogin, CLASS_NAME, "Form1_Load", "App is starting");
-
-            LoadSettings();
 
             m_grpControlsDefaultBackColor = grpControls.BackColor;
             try
@@ -779,7 +782,10 @@ namespace TORLATIX.PanoramoViewerApp
             GetPositions();
 
             if (m_MQIf == null)
+            {
+                dlgAdd.Dispose();
                 return;
+            }
 
             // "OBS=1;SIPORT=;KM;A;110.73;2.19;231.00;9.00;TakePic1;TakePic2;;0.00;False;"
             List<string> sp = new List<string>();
@@ -827,6 +833,7 @@ namespace TORLATIX.PanoramoViewerApp
             sp.Add(Thumbnail);
 
             m_MQIf.SendMsgToValvaRia("CREATED", String.Join(";", sp));
+            dlgAdd.Dispose();
         }
         private void OpenRegisterIbakFolder()
         {
@@ -881,6 +888,8 @@ namespace TORLATIX.PanoramoViewerApp
         /// </summary>
         private double GetPositions()
         {
+            if (m_oPanoViewer == null)
+                return m_DistanceM;
             string sPosition = m_oPanoViewer.GetPosition();
             if (m_LogGetSetPositions)
                 clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.mtMsg, clsCore.enmClassTypes.ctFrmLogin, CLASS_NAME, "GetPositions", "sPosition=" + sPosition);
