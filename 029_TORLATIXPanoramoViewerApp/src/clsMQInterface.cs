@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Collections;
+using System.Globalization;
 using System.Drawing.Imaging;
 
 
@@ -329,7 +330,7 @@ namespace TORLATIX.PanoramoViewerApp
 
                 case "RUN_SCAN":
                     // param[0] distance in meters
-                    double.TryParse(GetParam(parms, 0, "0"), out var iDistance);
+                    double.TryParse(GetParam(parms, 0, "0"), NumberStyles.Float, CultureInfo.InvariantCulture, out var iDistance);
                     if (iDistance == 0)
                     {
                         SendMsgToValvaRia("SCAN_ERROR", "DELTA_DISTANCE_ERROR");
@@ -340,8 +341,16 @@ namespace TORLATIX.PanoramoViewerApp
                     // the UI thread, unlike the other commands.
                     System.Threading.Tasks.Task.Factory.StartNew(() =>
                     {
-                        var sResult = m_ParentForm.ProcessScan(iDistance);
-                        this.SendMsgToValvaRia("SCAN_FINISHED", sResult);
+                        try
+                        {
+                            var sResult = m_ParentForm.ProcessScan(iDistance);
+                            this.SendMsgToValvaRia("SCAN_FINISHED", sResult);
+                        }
+                        catch (Exception ex)
+                        {
+                            TORLATIX.Core.clsLogging.WriteForcedMsg(MSG_ERR, CLASS_TYPE, CLASS_NAME, "MsgFromValvaRia", "scan failed: " + ex.Message);
+                            this.SendMsgToValvaRia("SCAN_ERROR", ex.Message);
+                        }
                     });
                     break;
 
@@ -350,7 +359,7 @@ namespace TORLATIX.PanoramoViewerApp
                     // eg: SetPosition;127.89
                     var sDistanceString = GetParam(parms, 0, "0");
                     // A value that does not parse becomes position 0.
-                    double.TryParse(sDistanceString, out var position);
+                    double.TryParse(Core.clsGbz.ReplaceDecSep(sDistanceString), out var position);
 
                     if (CommonData.ProjectUnit == TORLATIX.Core.clsUC.enmMeasureUnit.Feet)
                         position *= 0.3048;
