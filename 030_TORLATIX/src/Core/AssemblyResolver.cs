@@ -199,7 +199,7 @@ namespace TORLATIX.Core
         /// </summary>
         private bool IsFakeXmlSerializerAssembly(string name)
         {
-            string text = name.ToUpper();
+            string text = name.ToUpperInvariant();
             if ((text.Contains("TORLATIX") || text.Contains("VALVARIA") || text.Contains("MSCORLIB")) && text.Contains("XMLSERIALIZERS"))
             {
                 return true;
@@ -210,7 +210,7 @@ namespace TORLATIX.Core
 
         private bool IsFakeRibbonConrols(string name)
         {
-            return name.ToUpper().Contains("RIBBONCONTROLSLIBRARY.AERO2");
+            return name.ToUpperInvariant().Contains("RIBBONCONTROLSLIBRARY.AERO2");
         }
     }
 }
