@@ -278,6 +278,7 @@ namespace TORLATIX.Core.Comm
 
                         if (MessageCount > 0)
                         {
+                            dwcnt = 0;
                             // MessageCount is the count taken before this loop. With 10 or fewer
                             // messages waiting, one message is read per pass; with more, reading
                             // continues until nothing is read or dwcnt reaches 30.
