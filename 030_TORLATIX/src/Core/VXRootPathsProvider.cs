@@ -70,7 +70,7 @@ namespace TORLATIX.Core
 
                 // The company name is the last segment of the documents path. For example,
                 // "D:\Data\Acme" gives "Acme".
-                clsCore.CompanyName = Path.GetFileName(_documentsRootPath);
+                clsCore.CompanyName = Path.GetFileName(_documentsRootPath?.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar));
                 return _documentsRootPath;
             }
             set => _documentsRootPath = value;
