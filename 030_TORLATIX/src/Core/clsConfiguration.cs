@@ -306,8 +306,8 @@ namespace TORLATIX.Core
         {
             get
             {
-                // The check result is cached for the life of the instance. Later changes to file
-                // permissions are not seen until a new instance is made.
+                // The check result is cached until a document is opened again. Later changes to
+                // file permissions are not seen until then.
                 if (!m_DocumentIsWriteable.HasValue)
                 {
                     try
@@ -401,6 +401,8 @@ namespace TORLATIX.Core
             {
                 m_settingsConfigRead = true;
             }
+
+            m_DocumentIsWriteable = null;
 
             // An empty path falls back to the static configuration path shared by all instances.
             if (appPath.Length == 0) { appPath = m_configPath; }
