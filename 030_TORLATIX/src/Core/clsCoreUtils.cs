@@ -32,12 +32,12 @@ namespace TORLATIX.Core
 
             // get file names
             DirectoryInfo di;
-            // GetFiles throws if this folder does not exist; nothing here catches that.
+            // GetFiles throws if this folder does not exist, so its existence is checked first.
             di = new DirectoryInfo(path);
 
             // get log files
             FileInfo[] fi;
-            fi = di.GetFiles("protouch*.log");
+            fi = di.Exists ? di.GetFiles("protouch*.log") : new FileInfo[0];
 
             // find the last file
             DateTime cd;
