@@ -191,6 +191,7 @@ namespace TORLATIX.Core
                 m_MyCbo.Disposed -= cbo_Disposed;
                 m_MyCbo.Enter -= cbo_Enter;
                 m_MyCbo.Leave -= cbo_Leave;
+                m_MyCbo = null;
             }
         }
 
