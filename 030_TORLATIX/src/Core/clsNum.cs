@@ -34,9 +34,9 @@ namespace TORLATIX.Core
 
         public static int ToInt(string str)
         {
-            float val = 0;
-            float.TryParse(clsGbz.ReplaceDecSep(str), out val);
-            if (val > (float)2147483647) return 0;
+            double val = 0;
+            double.TryParse(clsGbz.ReplaceDecSep(str), out val);
+            if (val > (double)2147483647) return 0;
             // The cast truncates toward zero, so "3.7" gives 3 and "-3.7" gives -3.
             return (int)val;
         }
