@@ -140,8 +140,7 @@ namespace TORLATIX.Core
             // stores its maximized bounds.
             screenSetting.Maximized = form.WindowState == FormWindowState.Maximized;
 
-			// Rewrites the whole list; write errors are swallowed inside SaveSettings, so a failed
-			// save is silent.
+			// Rewrites the whole list; write errors are logged inside SaveSettings, not passed on.
 			clsSettingsHelper.SaveSettings(screenSettings, screenSettingsFilePath);
         }
 
@@ -158,7 +157,7 @@ namespace TORLATIX.Core
 			List<ScreenSettings> screenSettings	= clsSettingsHelper.RestoreSettings<List<ScreenSettings>>(screenSettingsFilePath);
 			if (screenSettings == null)
 			{
-				return;
+				screenSettings = new List<ScreenSettings>();
 			}
 
 			ScreenSettings screenSetting = null;
