@@ -30,10 +30,10 @@ namespace TORLATIX.Core
 					reader.Position = 0;
 
 					doc.Load(reader);
-					// Any error in serializing or saving is swallowed; the caller gets no signal.
+					// Any error in serializing or saving is logged; callers, e.g. a closing form, go on.
 					doc.Save(fileName);
 				}
-				catch { /* Ignore error */}
+				catch (System.Exception ex) { clsLogging.WriteException(clsCore.enmClassTypes.System, "clsSettingsHelper", "SaveSettings", fileName, ex); }
 				reader.Close();
 			}
 		}
