@@ -244,12 +244,13 @@ namespace TORLATIX.Core {
             cpuCounterTotal.InstanceName = "_Total";
 
             // create our counters for the process performance counter instance; they should appear in the list.
-            ramCounter = new PerformanceCounter("Process", "Working Set", m_WatchedProcess.ProcessName);
-            cpuCounterProcessor = new PerformanceCounter("Process", "% Processor Time", m_WatchedProcess.ProcessName);
-            cpuCounterUser = new PerformanceCounter("Process", "% User Time", m_WatchedProcess.ProcessName);
-            cpuCounterKernel = new PerformanceCounter("Process", "% Privileged Time", m_WatchedProcess.ProcessName);
-            IOBytesPerSec = new PerformanceCounter("Process", "IO Data Bytes/sec", m_WatchedProcess.ProcessName);
-            IOOpsPerSec = new PerformanceCounter("Process", "IO Data Operations/sec", m_WatchedProcess.ProcessName);
+            string instanceName = GetProcessInstanceName(m_WatchedProcess);
+            ramCounter = new PerformanceCounter("Process", "Working Set", instanceName);
+            cpuCounterProcessor = new PerformanceCounter("Process", "% Processor Time", instanceName);
+            cpuCounterUser = new PerformanceCounter("Process", "% User Time", instanceName);
+            cpuCounterKernel = new PerformanceCounter("Process", "% Privileged Time", instanceName);
+            IOBytesPerSec = new PerformanceCounter("Process", "IO Data Bytes/sec", instanceName);
+            IOOpsPerSec = new PerformanceCounter("Process", "IO Data Operations/sec", instanceName);
 
 
             m_BackgroundTimer.Elapsed += new ElapsedEventHandler(m_BackgroundTimer_Elapsed);
@@ -260,7 +261,30 @@ namespace TORLATIX.Core {
             cboDisplayTime.SelectedIndex = 3;
         }
 
+        private static string GetProcessInstanceName(Process process) {
+            PerformanceCounterCategory cat = new PerformanceCounterCategory("Process");
+            foreach (string instance in cat.GetInstanceNames()) {
+                if (instance != process.ProcessName && !instance.StartsWith(process.ProcessName + "#"))
+                    continue;
+                try {
+                    using (PerformanceCounter idCounter = new PerformanceCounter("Process", "ID Process", instance, true)) {
+                        if ((int)idCounter.RawValue == process.Id)
+                            return instance;
+                    }
+                }
+                catch (InvalidOperationException) { }
+            }
+            return process.ProcessName;
+        }
+
         private void frmPerformance_FormClosing(object sender, FormClosingEventArgs e) {
+            m_BackgroundTimer.Stop();
+            m_BackgroundTimer.Dispose();
+            foreach (PerformanceCounter pc in new PerformanceCounter[] { ramCounter, cpuCounterProcessor, cpuCounterUser, cpuCounterKernel, IOBytesPerSec, IOOpsPerSec, cpuCounterTotal, pfcNetwork }) {
+                if (pc != null)
+                    pc.Dispose();
+            }
+
             // Save the forms window state.
 
             m_cfg.Set(CLASS_NAME, "frmRect", this.WindowState == FormWindowState.Normal ? Bounds : RestoreBounds);
@@ -294,6 +318,7 @@ namespace TORLATIX.Core {
             // used for auto logging.
             m_sw.Reset();
             m_sw.Start();
+            m_LastAutolog = 0;
             m_MemoryGraph.ResetGraph();
             picMemoryGraph.Invalidate();
             m_HandleGraph.ResetGraph();
@@ -765,6 +790,7 @@ namespace TORLATIX.Core {
 
             m_sw.Reset();
             m_sw.Start();
+            m_LastAutolog = 0;
 
             if (displayTime <= width) {
                 // When the display time has no more seconds than the graph has pixels, one sample
@@ -793,7 +819,14 @@ namespace TORLATIX.Core {
             double memoryMB, GCMB;
             int handles,  gdiHandles, userHandles;
 
-            Process proc = Process.GetCurrentProcess();
+            Process proc;
+
+            try {
+                proc = Process.GetProcessById(m_WatchedProcessID);
+            }
+            catch {
+                return;
+            }
 
             if (chkLogMemory.Checked) {
                 memoryMB = proc.PrivateMemorySize64 / MegaByte;
