@@ -76,7 +76,7 @@ namespace TORLATIX.Core
 
 				if (m_ShowTime == true)
 				{
-					TimeSpan EndTime = DateTime.Now.TimeOfDay;
+					TimeSpan EndTime = new TimeSpan(DateTime.UtcNow.Ticks);
 
 					TimeSpan RunTime = EndTime - this.m_StartTime;
 
@@ -173,7 +173,7 @@ namespace TORLATIX.Core
 		private bool m_ShowTime = false;
 		private void frmProgressBox_Shown(object sender, System.EventArgs e)
 		{
-			m_StartTime = DateTime.Now.TimeOfDay;
+			m_StartTime = new TimeSpan(DateTime.UtcNow.Ticks);
 			this.Refresh();
 		}
 
