@@ -22,8 +22,13 @@ namespace Valvaria.Project.EntityFrameworkModel.UserDb
             modelBuilder.UpdateColumnType<long>("BIGINT");
         }
 
+        private bool _disposed;
+
         public override void Dispose()
         {
+            if (_disposed)
+                return;
+            _disposed = true;
             // Connection is closed only when CanConnect succeeds; otherwise only the base dispose
             // runs.
             if (Database?.CanConnect() ?? false)
