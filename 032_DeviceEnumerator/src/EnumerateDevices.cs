@@ -250,7 +250,7 @@ namespace DeviceEnumerator
                 {
                     // The hardware IDs are stored as read into the buffer and are used below by
                     // both hardware ID filters.
-                    hardwareIds = nameBuffer.ToString();
+                    hardwareIds = ReadHardwareIds(devInfoHandle, ref DeviceInfoData, nameBuffer.Capacity) ?? nameBuffer.ToString();
                     infotext.Add("   HardwareIds: " + nameBuffer);
                     if (NewPropertyString != null) NewPropertyString(enmDeviceProperies.HardwareIds, nameBuffer.ToString());
                 }
@@ -426,6 +426,22 @@ namespace DeviceEnumerator
             if ((nodeStatus & 0x80000000) != 0x00) sret += "BOOT_LOG_PROB ";
 
             return sret;
+        }
+
+        [System.Runtime.InteropServices.DllImport("setupapi.dll", EntryPoint = "SetupDiGetDevicePropertyW", SetLastError = true)]
+        private static extern bool SetupDiGetDevicePropertyBytes(IntPtr deviceInfoSet, ref SetupAPI.SP_DEVINFO_DATA deviceInfoData, ref SetupAPI.DEVPROPKEY propertyKey, out uint propertyType, byte[] propertyBuffer, int propertyBufferSize, out uint requiredSize, uint flags);
+
+        /// <summary>
+        /// Reads the whole hardware ID list, keeping every ID of the multi-string, separated by
+        /// null characters. Returns null when the read fails.
+        /// </summary>
+        private string ReadHardwareIds(IntPtr devInfoHandle, ref SetupAPI.SP_DEVINFO_DATA deviceInfoData, int bufferSize)
+        {
+            uint type;
+            uint size;
+            byte[] buffer = new byte[bufferSize];
+            if (!SetupDiGetDevicePropertyBytes(devInfoHandle, ref deviceInfoData, ref DEVPKEY_Device_HardwareIds, out type, buffer, bufferSize, out size, 0)) return null;
+            return System.Text.Encoding.Unicode.GetString(buffer, 0, (int)Math.Min(size, (uint)bufferSize));
         }
 
         /// <summary>
