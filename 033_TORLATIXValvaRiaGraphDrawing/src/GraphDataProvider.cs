@@ -118,9 +118,8 @@ namespace TORLATIX.ValvaRia.GraphDrawing
             // Setting the entity list first makes ReadNodesData skip its node query and load only
             // entries and chambers for this one node.
             _nodeEntities = new List<NODE>() { node };
-            // Only PrepareNodes reads this, and only when exactly one node is prepared; it is not
-            // reset by Clear, so a later single-node run from PrepareGraphNodesForSections reuses
-            // the last value.
+            // Only PrepareNodes reads this, and only when exactly one node is prepared; Clear
+            // resets it, so a later run from PrepareGraphNodesForSections does not use it.
             _nodeInspectionId = inspectionId;
             this.ReadNodesData(null);
             var nodes = this.PrepareNodes();
@@ -530,7 +529,7 @@ namespace TORLATIX.ValvaRia.GraphDrawing
                 {
                     // Newest start date first, so the loop below picks the latest AI inspection of
                     // the same section, which need not be the requested one.
-                    return context.SECINSP.Where(insp => insp.INS_Section_FK == currentSectionInsp.INS_Section_FK && insp.INS_Deleted == null).OrderByDescending(x => x.INS_StartDate).ThenBy(x => x.INS_StartTime).ToList();
+                    return context.SECINSP.Where(insp => insp.INS_Section_FK == currentSectionInsp.INS_Section_FK && insp.INS_Deleted == null).OrderByDescending(x => x.INS_StartDate).ThenByDescending(x => x.INS_StartTime).ToList();
                 });
                                 
                 foreach (var sectionInsp in inspections)
@@ -710,9 +709,9 @@ namespace TORLATIX.ValvaRia.GraphDrawing
         /// </summary>
         private void Clear()
         {
-            // The inspection id is left as it is, so it stays set until PrepareGraphNode sets it
-            // again.
+            // The inspection id is reset as well, so it only serves the call that set it.
             this._nodeEntities = null;
+            this._nodeInspectionId = null;
             this._nodEntries = null;
             this._chambers = null;
         }
