@@ -92,7 +92,8 @@ namespace TORLATIX.ValvaRia.GraphDrawing {
             _DrawRectangle.Height = (int)(_graphics.m_clientRectangle.Height - Settings.PaddingTop - Settings.PaddingBottom);
             List<Point3D> points = new List<Point3D>();
             points.AddRange(node.ShapeWkt.Points);
-            points.AddRange(node.Observations.Select(obs => new Point3D((double)obs.ShapeWktX.Value, (double)obs.ShapeWktY.Value, 0)));
+            var observations = (node.Observations ?? Enumerable.Empty<NodeObservation>()).Where(obs => obs.ShapeWktX != null && obs.ShapeWktY != null).ToList();
+            points.AddRange(observations.Select(obs => new Point3D((double)obs.ShapeWktX.Value, (double)obs.ShapeWktY.Value, 0)));
 
             double maxX = points.Max(point => point.X + 10);
             double minX = points.Min(point => point.X - 10);
@@ -108,7 +109,7 @@ namespace TORLATIX.ValvaRia.GraphDrawing {
 
             _graphics.DrawPolygon(pen, drawPoints.ToArray());
 
-            foreach (NodeObservation obs in node.Observations) {
+            foreach (NodeObservation obs in observations) {
                 string obsString = obs.SortOrder.ToString();
                 float x = (float)(((double)obs.ShapeWktX - minX) * scale);
                 float y = (float)(_DrawRectangle.Height - ((double)obs.ShapeWktY - minY) * scale);
@@ -139,7 +140,9 @@ namespace TORLATIX.ValvaRia.GraphDrawing {
                 // Half an in/outlet symbol above the outlet's base pixel, so the line runs through
                 // the middle of a pipe of default size.
                 int pyGerinne = pY - sizePerClock / 2;
-                _graphics.DrawLine(new Pen(Color.Black, 3), manHoleWallInner.Left, pyGerinne, manHoleWallInner.Right, pyGerinne);
+                using (var penGerinne = new Pen(Color.Black, 3)) {
+                    _graphics.DrawLine(penGerinne, manHoleWallInner.Left, pyGerinne, manHoleWallInner.Right, pyGerinne);
+                }
 
                 var penBlack = Pens.Black;
                 int widthHatch = 8;
@@ -656,11 +659,13 @@ namespace TORLATIX.ValvaRia.GraphDrawing {
                     // outward, layered gray, white and then the flow colour.
                     Action<Pen> drawOutlet = (pen1) => {
                         double pipeWidthHalf = pen1.Width * 0.5f;
-                        _graphics.FillPolygon(new SolidBrush(pen1.Color), new[] {
+                        using (var brushPipe = new SolidBrush(pen1.Color)) {
+                            _graphics.FillPolygon(brushPipe, new[] {
                                 transformFunc(new PointF((float)-pipeWidthHalf, 0)),
                                 transformFunc(new PointF((float)-pipeWidthHalf, relativeHeight)),
                                 transformFunc(new PointF((float)pipeWidthHalf, relativeHeight)),
                                 transformFunc(new PointF((float)pipeWidthHalf, 0))});
+                        }
                     };
                     drawOutlet(penGrey);
                     drawOutlet(penWhite);
@@ -691,6 +696,10 @@ namespace TORLATIX.ValvaRia.GraphDrawing {
 
                 }
             }
+            penGrey.Dispose();
+            penWhite.Dispose();
+            penBlue.Dispose();
+            penRed.Dispose();
         }
 
         /// <summary>
@@ -972,7 +981,7 @@ namespace TORLATIX.ValvaRia.GraphDrawing {
         #region DrawNodeImage
 
         /// <summary>
-        /// Draws into a fresh metafile, replacing _graphics with it for good. A size below 1 falls
+        /// Draws into a fresh metafile, using it in place of _graphics only while drawing. A size below 1 falls
         /// back to 400x300.
         /// </summary>
         public Metafile CreateNodeInspectionDrawingMetafile(
@@ -984,31 +993,41 @@ namespace TORLATIX.ValvaRia.GraphDrawing {
             bool nodeObsZeroPoint) {
 
             Metafile m = null;
+            WCGraphics previousGraphics = _graphics;
             using (Stream s = new MemoryStream())
             using (var wg = new WCGraphicsMeta(s)) {
                 // The client rectangle must be set before drawing, since DrawManhole sizes its
                 // layout from it.
                 wg.m_clientRectangle = new Rectangle(0, 0, width < 1 ? 400 : width, (height < 1 ? 300 : height));
                 _graphics = wg;
-                DrawManhole(
-                    graphNode,
-                    drawTopView,
-                    drawFrontView,
-                    nodeEntryZeroPoint,
-                    nodeObsZeroPoint);
-                m = ((WCGraphicsMeta)_graphics).metafile;
+                try {
+                    DrawManhole(
+                        graphNode,
+                        drawTopView,
+                        drawFrontView,
+                        nodeEntryZeroPoint,
+                        nodeObsZeroPoint);
+                    m = ((WCGraphicsMeta)_graphics).metafile;
+                } finally {
+                    _graphics = previousGraphics;
+                }
             }
             return m;
         }
         public Metafile CreateNodeInspectionRegionDrawingMetafile(Node graphNode, int width, int height) {
 
             Metafile m = null;
+            WCGraphics previousGraphics = _graphics;
             using (Stream s = new MemoryStream())
             using (var wg = new WCGraphicsMeta(s)) {
                 wg.m_clientRectangle = new Rectangle(0, 0, width < 1 ? 400 : width, (height < 1 ? 300 : height));
                 _graphics = wg;
-                DrawRegion(graphNode);
-                m = ((WCGraphicsMeta)_graphics).metafile;
+                try {
+                    DrawRegion(graphNode);
+                    m = ((WCGraphicsMeta)_graphics).metafile;
+                } finally {
+                    _graphics = previousGraphics;
+                }
             }
             return m;
         }
