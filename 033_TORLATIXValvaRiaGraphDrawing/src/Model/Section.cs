@@ -85,14 +85,16 @@ public class Section
                 while (length > 0)
                 {
                     // A remainder above 1.5 pipes is cut into a full pipe; a remainder between 1
-                    // and 1.5 pipes is split into two equal halves. Length 10, pipe 4: 4, 4, then
-                    // the last 2 whole, with no tiny end piece. Length 5: 2.5 twice.
+                    // and 1.5 pipes is split into two equal halves; a rest up to one pipe ends it.
+                    // Length 10, pipe 4: 4, then 3 and 3, with no tiny end piece. Length 5: 2.5 twice.
                     if (length <= pipeLength || length > pipeLength * 1.5f)
                     {
-                        AddPipe(currentLength, pipeLength, Width, Height);
+                        float pipePart = Math.Min(length, pipeLength);
 
-                        currentLength += pipeLength;
-                        length -= pipeLength;
+                        AddPipe(currentLength, pipePart, Width, Height);
+
+                        currentLength += pipePart;
+                        length -= pipePart;
                     }
                     else
                     {
