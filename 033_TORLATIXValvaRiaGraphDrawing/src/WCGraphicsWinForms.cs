@@ -196,16 +196,16 @@ public abstract class WCGraphicsWinForms : WCGraphics
 
     public override void DrawWithOutline(Brush brush, GraphicsPath p)
     {
-        // White 2px stroke under the fill makes text readable on any background. The pen is never
-        // disposed.
-        Pen pen = new Pen(Color.White, 2);
+        // White 2px stroke under the fill makes text readable on any background. The pen is
+        // disposed when the method returns.
+        using Pen pen = new Pen(Color.White, 2);
         _graphics.DrawPath(pen, p);
         _graphics.FillPath(brush, p);
     }
 
     public override void DrawStringWithOutline(string s, Brush brush, double x, double y, StringFormat format)
     {
-        GraphicsPath path = new GraphicsPath();
+        using GraphicsPath path = new GraphicsPath();
         // Point size is converted to pixels at the device DPI: 10pt at 96 DPI gives 13.33px.
         path.AddString(s, m_fontOutline.FontFamily, (int)m_fontOutline.Style, (_graphics.DpiY * m_font.Size) / 72, new PointF((float)x, (float)y), format);
         DrawWithOutline(brush, path);
@@ -228,7 +228,8 @@ public abstract class WCGraphicsWinForms : WCGraphics
 
     public override void Dispose()
     {
-        // m_fontOutline is not disposed here.
+        // m_fontOutline is disposed here along with m_font.
+        m_fontOutline?.Dispose();
         m_font?.Dispose();
         _graphics?.Dispose();
         base.Dispose();
