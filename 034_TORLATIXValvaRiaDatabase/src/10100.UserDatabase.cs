@@ -871,7 +871,7 @@ namespace TORLATIX.ValvaRia.Database
             // left. Only Value is filled, with each part's primary key; the other NavigatorObjects
             // members keep their defaults.
             var res = NODPARTS(criteria, orderBy, skip, take)
-                 .Select(r => new BActs.NavigatorObjects()
+                 ?.Select(r => new BActs.NavigatorObjects()
                  { Value = r.NOP_PK }).ToArray();
 
             return res;
@@ -1100,7 +1100,7 @@ namespace TORLATIX.ValvaRia.Database
             // This records no state of its own, so CurrentState is whatever NODENTRYS left. Each
             // entry contributes only its primary key as Value.
             var res = NODENTRYS(criteria, orderBy, skip, take)
-                 .Select(r => new BActs.NavigatorObjects()
+                 ?.Select(r => new BActs.NavigatorObjects()
                  { Value = r.NOE_PK }).ToArray();
 
             return res;
@@ -1281,7 +1281,7 @@ namespace TORLATIX.ValvaRia.Database
             // This records no state of its own, so CurrentState is whatever NODBLDGS left. Each
             // building contributes only its primary key as Value.
             var res = NODBLDGS(criteria, orderBy, skip, take)
-                 .Select(r => new BActs.NavigatorObjects()
+                 ?.Select(r => new BActs.NavigatorObjects()
                  { Value = r.NOB_PK }).ToArray();
 
             return res;
