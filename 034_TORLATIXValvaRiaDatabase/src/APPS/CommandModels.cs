@@ -124,7 +124,7 @@ namespace TORLATIX.ValvaRia.Database.APPS
                 checkMasterRuleFour.RuleType = typeof(MasterRule).Name;
                 checkMasterRuleFour.RuleMethod = TORLATIX.Business.Winport.App.AppEvents.UpgradeCommand;
                 checkMasterRuleFour.RuleMasterPath = m_masterPath;
-                checkMasterRuleFour.RuleOutputPath = m_schemaPath;
+                checkMasterRuleFour.RuleOutputPath = m_outputPath;
                 checkMasterRuleFour.RuleV9RootPath = m_projectRoot;
                 checkMasterRuleFour.RuleV9DataPath = m_databasePath;
                 checkMasterRuleFour.RulePriority = 0;
