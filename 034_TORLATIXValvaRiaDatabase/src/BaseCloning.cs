@@ -46,6 +46,7 @@ namespace TORLATIX.ValvaRia.Database
     public DataTable Clone(IEnumerable<T> source, string name, params string[] prefixes)
     {
       m_table = new DataTable(name);
+      m_ordinalMap.Clear();
       ExtendTable(m_sourceType, prefixes);
 
       object[] values = null;
