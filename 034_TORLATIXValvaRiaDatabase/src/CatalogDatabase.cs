@@ -1711,7 +1711,7 @@ namespace TORLATIX.ValvaRia.Database
       ParamX obj = null;
       try
       {
-        obj = new ParamX(ParamX.FindByBaseCodeAndParam(m_entity, charExt.PrimaryKey, param.PrimaryKey));
+        obj = new ParamX(ParamX.FindByCharExtAndParam(m_entity, charExt.PrimaryKey, param.PrimaryKey));
         CurrentState = obj.ObjectState;
         InstallCallBacks(obj);
       }
@@ -1817,7 +1817,7 @@ namespace TORLATIX.ValvaRia.Database
       ParamX obj = null;
       try
       {
-        if (seekFirst == true) obj = new ParamX(ParamX.FindByBaseCodeAndParam(m_entity, charExt, param));
+        if (seekFirst == true) obj = new ParamX(ParamX.FindByCharExtAndParam(m_entity, charExt, param));
         if (DetectDeleted("NewParamX()", obj) == false) obj = new ParamX(param, columnID);
 
         CurrentState = obj.ObjectState;
@@ -4362,7 +4362,7 @@ namespace TORLATIX.ValvaRia.Database
       CATVER[] arr = null;
       try
       {
-        arr = CatVers.CATVERS(m_entity, "", "", 0, 0);
+        arr = CatVers.CATVERS(m_entity, criteria, orderBy, skip, take);
         CurrentState = new ObjectState(true, arr.Length);
       }
       catch (Exception e)
@@ -4805,9 +4805,9 @@ namespace TORLATIX.ValvaRia.Database
       {
         if (items[0].GetType().Equals(typeof(PARAMX))) return NewParamX((PARAMX)items[0]);
         else if (items[1].GetType().Equals(typeof(BaseCode))) 
-          return NewParamX1((Guid)items[1], (Guid)items[2], (string)items[3], (bool)items[4]);
+          return NewParamX1(((BaseCode)items[1]).PrimaryKey, ((Param)items[2]).PrimaryKey, (string)items[3], (bool)items[4]);
         else if (items[1].GetType().Equals(typeof(CharExt)))
-          return NewParamX2((Guid)items[1], (Guid)items[2], (string)items[3], (bool)items[4]);
+          return NewParamX2(((CharExt)items[1]).PrimaryKey, ((Param)items[2]).PrimaryKey, (string)items[3], (bool)items[4]);
       }
       else if (T.Equals(typeof(CodeType)))
       {
@@ -5038,8 +5038,12 @@ namespace TORLATIX.ValvaRia.Database
     {
       if (obj != null)
       {
-        // Handlers are added with +=, and nothing here removes earlier ones. Each call on the same
-        // object adds another subscription.
+        // Each handler is removed before it is added, so repeated calls on the same object keep a
+        // single subscription.
+        obj.OnSelectCallBack -= new BaseObjects_OnSelect(SelectCB);
+        obj.OnFindCallBack -= new BaseObjects_OnFind(FindCB);
+        obj.OnNewCallBack -= new BaseObjects_OnNew(NewCB);
+        obj.OnDeleteCallBack -= new BaseObjects_OnDelete(DeleteCB);
         obj.OnSelectCallBack += new BaseObjects_OnSelect(SelectCB);
         obj.OnFindCallBack += new BaseObjects_OnFind(FindCB);
         obj.OnNewCallBack += new BaseObjects_OnNew(NewCB);
