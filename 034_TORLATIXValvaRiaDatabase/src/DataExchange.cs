@@ -205,7 +205,7 @@ namespace TORLATIX.ValvaRia.Database
 								string strval = propValue?.ToString();
 								strval = (strval == null) ? "" : strval;
 
-								if (strval != null) {
+								if (strval != "") {
 									p.SetValue(dst, propValue, null);
 								}
 								else {
