@@ -99,11 +99,19 @@ namespace TORLATIX.ValvaRia.Database
                 {
                     // The nested object is read from the outer instance, and SetRowValue then
                     // reads the inner property from it.
-                    SetRowValue(propPropRename, propPropInfo, propInfo.GetValue(instance), values);
+                    var nested = propInfo.GetValue(instance);
+                    if (nested != null)
+                    {
+                        SetRowValue(propPropRename, propPropInfo, nested, values);
+                    }
                 },
                 (propInfo) =>
                 {
-                    base.GetRow(propInfo.PropertyType, propInfo.GetValue(instance), prefixes, values);
+                    var nested = propInfo.GetValue(instance);
+                    if (nested != null)
+                    {
+                        base.GetRow(propInfo.PropertyType, nested, prefixes, values);
+                    }
                 },
                 (propInfo) =>
                 {
