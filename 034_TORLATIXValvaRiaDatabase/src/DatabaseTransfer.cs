@@ -386,6 +386,8 @@ namespace TORLATIX.ValvaRia.Database
                                     // the last row. A row whose insert throws is shown as "!" and
                                     // skipped while the loop goes on with the next row.
                                     insCommand.Transaction = m_dstConnector.Connection.BeginTransaction();
+                                    using (DbTransaction transaction = insCommand.Transaction)
+                                    {
                                     while (dataReader.Read())
                                     {
                                         if (m_showProgress)
@@ -423,7 +425,7 @@ namespace TORLATIX.ValvaRia.Database
                                                 }
                                                 if (hasFilter || hasPrimaryKeys)
                                                 {
-                                                    if (field.Value.Name == pkColumn && m_primaryKeyList.ContainsKey(r.TDIR_Key))
+                                                    if (field.Value.Name == pkColumn && hasPrimaryKeys && m_primaryKeyList.ContainsKey(r.TDIR_Key))
                                                     {
                                                         if (!m_primaryKeyList[r.TDIR_Key].Contains((Guid)primaryKey))
                                                         {
@@ -562,6 +564,7 @@ namespace TORLATIX.ValvaRia.Database
                                         }
                                     }
                                     insCommand.Transaction.Commit();
+                                    }
 
                                     if (m_showProgress)
                                     {
@@ -666,9 +669,8 @@ namespace TORLATIX.ValvaRia.Database
                     MethodInfo mi = srcDb.GetType().GetMethod(table.TDIR_Key + "S");
                     if (mi != null)
                     {
-                        // This uses TDIR_TargetPrefix only, with no fallback to the original
-                        // prefix.
-                        string pkColumnName = table.TDIR_TargetPrefix + "PK";
+                        // The target prefix wins over the original prefix, as in Copy.
+                        string pkColumnName = (!string.IsNullOrEmpty(table.TDIR_TargetPrefix) ? table.TDIR_TargetPrefix : table.TDIR_OriginalPrefix) + "PK";
 
                         offset = 0;
                         // A version table holds one row, as in Copy: one the destination has already is kept,
@@ -888,7 +890,7 @@ namespace TORLATIX.ValvaRia.Database
                                             }
                                             if (hasFilters || hasPrimaryKeys)
                                             {
-                                                if (field.Value.Name == pkColumn && m_primaryKeyList.ContainsKey(r.TDIR_Key))
+                                                if (field.Value.Name == pkColumn && hasPrimaryKeys && m_primaryKeyList.ContainsKey(r.TDIR_Key))
                                                 {
                                                     if (!m_primaryKeyList[r.TDIR_Key].Contains((Guid)primaryKey))
                                                     {
@@ -989,6 +991,10 @@ namespace TORLATIX.ValvaRia.Database
             if (File.Exists(inputFilePath) == true)
             {
                 DataSet dataSet = new DataSet();
+                if (File.Exists(m_schemaFilePath))
+                {
+                    dataSet.ReadXmlSchema(m_schemaFilePath);
+                }
                 dataSet.ReadXml(inputFilePath, XmlReadMode.Auto);
 
                 bool hasFilters = (m_filterList != null);
@@ -1066,11 +1072,11 @@ namespace TORLATIX.ValvaRia.Database
                             foreach (KeyValuePair<string, BaseReader.FieldProperty> field in fieldProps.Where(r => r.Value.Index >= 0))
                             {
                                 object usrValue = dataRow[field.Value.Name];
-                                // The key is only taken, and foreign keys only checked, while a
-                                // filter list is set. A DBNull value is written as is.
-                                if (usrValue != DBNull.Value && hasFilters)
+                                // Foreign keys are only checked while a filter list is set. A
+                                // DBNull value is written as is.
+                                if (usrValue != DBNull.Value)
                                 {
-                                    if (field.Value.Name.EndsWith("_FK"))
+                                    if (hasFilters && field.Value.Name.EndsWith("_FK"))
                                     {
                                         if (!writtenPKs.Contains((Guid)usrValue))
                                         {
@@ -1087,7 +1093,7 @@ namespace TORLATIX.ValvaRia.Database
                                 {
                                     usrValue = DBNull.Value;
                                 }
-                                insCommand.Parameters[field.Value.Name].Value = usrValue;
+                                insCommand.Parameters[(m_dstConnector.Information.DatabaseType == DatabaseType.ORACLE ? "" : "@") + field.Value.Name].Value = usrValue;
                             }
                             // A row is inserted only if its key was taken in the loop above and,
                             // when a key list exists for this table, the key is in it.
