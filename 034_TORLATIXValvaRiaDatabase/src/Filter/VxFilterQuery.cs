@@ -76,17 +76,18 @@ namespace TORLATIX.ValvaRia.Database.Filter
         {
             if (_containsColumns == null)
             {
+                IQueryable<T> query = _query;
                 if (skip > -1 && take > -1)
                 {
-                    _query = _query.Skip(skip).Take(take);
+                    query = _query.Skip(skip).Take(take);
                 }
                 // With distinct on and no ID filter, all paged rows are loaded into memory before
                 // Distinct runs, so equality is the in-memory equality of T.
                 if (!distinctResults)
                 {
-                    return _query.ToList();
+                    return query.ToList();
                 }
-                return _query.ToArray().Distinct().ToList();
+                return query.ToArray().Distinct().ToList();
             }
 
             // With an empty or unknown column name this is null, and the partitioned read then
