@@ -135,7 +135,8 @@ namespace TORLATIX.ValvaRia.Database.GAEB
 										{
 											conditions = new Conditions();
 											m_award.Conditions.Add(conditions);
-											break;
+											if (string.IsNullOrEmpty(value))
+												break;
 										}
 										else if (string.IsNullOrEmpty(value))
 											break;
@@ -333,18 +334,9 @@ namespace TORLATIX.ValvaRia.Database.GAEB
 
 										pos.OZ = FormatOZ(line.Substring(2, 9).TrimEnd());
 										pos.Type = line.Substring(11, 5).Trim();
-										// Columns 12-21 overlap the type field read just above
-										// (11-15); when they are blank the price is taken from
-										// columns 24-35 instead.
-										string posid = line.Substring(12, 10).Trim();
-										if (string.IsNullOrEmpty(posid))
-										{
-											pos.Price = Price(line.Substring(24, 12).Trim());
-										}
-										else
-										{
-											pos.Price = Price(posid);
-										}
+										// The price is taken from columns 24-35, whatever the
+										// type field (11-15) holds.
+										pos.Price = Price(line.Substring(24, 12).Trim());
 
 										// Position units come only from a preceding 21 record;
 										// position_unit is reset by 10, 11, 31 and 32 records, so
@@ -377,9 +369,9 @@ namespace TORLATIX.ValvaRia.Database.GAEB
 											break;
 
 										// Long text is read from column 5, skipping the three
-										// characters after the record type, and takes 67
+										// characters after the record type, and takes 69
 										// characters so it stops before the checksum at 74.
-										pos.LongText = FormatText(pos.LongText, line.Substring(5, 67));
+										pos.LongText = FormatText(pos.LongText, line.Substring(5, 69));
 									}
 									break;
 
@@ -610,7 +602,7 @@ namespace TORLATIX.ValvaRia.Database.GAEB
 
 													// Unit Price Award - read only BoQInfo and Totals nodes
 													if (quick)
-														return true;
+														return m_errorHappens;
 
 													XmlNode boq4Node = GetNode(awardNode, "BoQBody");
 													foreach (XmlNode boq5Node in boq4Node.ChildNodes)
