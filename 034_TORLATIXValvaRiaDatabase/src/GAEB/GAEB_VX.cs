@@ -156,11 +156,11 @@ namespace TORLATIX.ValvaRia.Database.GAEB
 
           toDatabase.Commit(true);
 
-          // Here a failed variant commit is neither logged nor rolled back, unlike the other
-          // records.
+          // A failed variant commit is logged and rolled back, like the other records.
           if (!toDatabase.CurrentState.Executed)
           {
-            _ = toDatabase.CurrentState.Exception;
+            errorLogger.WriteObjectState(m_jobVariant, toDatabase.CurrentState);
+            toDatabase.Rollback();
           }
 
           string v1_number;
@@ -366,6 +366,7 @@ namespace TORLATIX.ValvaRia.Database.GAEB
         {
           WriteErrorText("Job and or Job-Variant not initialized!", null);
           m_endTime = DateTime.Now;
+          CloseProcessLogger();
         }
       }
       else
