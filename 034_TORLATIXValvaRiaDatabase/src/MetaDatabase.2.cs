@@ -437,6 +437,10 @@ namespace TORLATIX.ValvaRia.Database
             {
                 return this.Cast((METALOG)obj);
             }
+            else if (T.Equals(typeof(METAVER)))
+            {
+                return this.Cast((METAVER)obj);
+            }
             else if (T.Equals(typeof(WORKGROUP)))
             {
                 return this.Cast((WORKGROUP)obj);
@@ -663,6 +667,10 @@ namespace TORLATIX.ValvaRia.Database
                     else if (T.Equals(typeof(GEqX)))
                     {
                         this.CurrentState = BaseObjects.Delete(this.m_entity, obj, unpoint, ouser, ocomput, options);
+                    }
+                    else
+                    {
+                        this.CurrentState = new ObjectState(false, 0);
                     }
                     /*###DELETE*/
                 }
