@@ -517,6 +517,10 @@ namespace TORLATIX.ValvaRia.Database
             {
                 return FindMetaObjectByPK(pk);
             }
+            if (T.Equals(typeof(MetaClass)))
+            {
+                return FindMetaClassByPK(pk);
+            }
             if (T.Equals(typeof(MetaTrash)))
             {
                 return FindMetaTrashByPK(pk);
