@@ -131,6 +131,11 @@ namespace TORLATIX.ValvaRia.Database
             Commit(true);
             try
             {
+                if (m_entity != null)
+                {
+                    m_entity.Dispose();
+                }
+
                 foreach (var context in _contextPool)
                 {
                     context.Dispose();
@@ -1206,10 +1211,9 @@ namespace TORLATIX.ValvaRia.Database
                     }
                     catch (Exception ex)
                     {
-                        // Number 9 has no case in GenerateError, so this exception carries the
-                        // "#UNSPECIFIED" text and severity None, with ex attached as inner
-                        // exception.
-                        throw GenerateError("Init(DataConnector)", 9, ex);
+                        // Number 5 reports that the entity context could not be created, with ex
+                        // attached as inner exception.
+                        throw GenerateError("Init(DataConnector)", 5, ex);
                     }
                 }
                 else
