@@ -357,7 +357,14 @@ namespace TORLATIX.ValvaRia.Database
 				Task.Factory.StartNew(() =>
 				{
 					DoSyncBackground();
-				});
+				}).ContinueWith(t =>
+				{
+					VXMessageBox.Show(Translation.Msg(CLASS_NAME,
+						"NasSync_SyncFailed",
+						"Writing the project back to '{0}' failed:\r\n{1}",
+						new object[] { OriginalDbFile.Directory.FullName, t.Exception.GetBaseException().Message }),
+						"Nas Synchronizer", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				}, CancellationToken.None, TaskContinuationOptions.OnlyOnFaulted, TaskScheduler.FromCurrentSynchronizationContext());
 			} 
 			else
 			{
@@ -373,17 +380,38 @@ namespace TORLATIX.ValvaRia.Database
 			{
 				m_syncInProgress = true;
 				string tempName = $"temp_{Guid.NewGuid()}";
+				bool originalDeleted = false;
+				bool copiedBack = false;
+				try
+				{
 				// Copies the original to a temp file before deleting it, then copies the local
 				// copy through a temp file back onto the original path.
 				File.Copy(OriginalDbFile.FullName, Path.Combine(OriginalDbFile.Directory.FullName, tempName),true);
 				OriginalDbFile.Delete();
+				originalDeleted = true;
 				File.Copy(SyncDbFile.FullName, Path.Combine(SyncDbFile.Directory.FullName, tempName),true);
 				File.Copy(Path.Combine(SyncDbFile.Directory.FullName, tempName), OriginalDbFile.FullName,true);
+				copiedBack = true;
 				File.Delete(Path.Combine(SyncDbFile.Directory.FullName, tempName));
 				File.Delete(Path.Combine(OriginalDbFile.Directory.FullName, tempName));
 				SyncDbFile.Refresh();
 				OriginalDbFile.Refresh();
-				m_syncInProgress = false;
+				}
+				catch
+				{
+					string backupFile = Path.Combine(OriginalDbFile.Directory.FullName, tempName);
+					if (originalDeleted && !copiedBack && File.Exists(backupFile))
+					{
+						File.Copy(backupFile, OriginalDbFile.FullName, true);
+						File.Delete(backupFile);
+						OriginalDbFile.Refresh();
+					}
+					throw;
+				}
+				finally
+				{
+					m_syncInProgress = false;
+				}
 			}
 		}
 
