@@ -54,8 +54,8 @@ namespace TORLATIX.ValvaRia.Database
                 }
                 // Main Propertyies
                 if (mandator != null && mandator != Guid.Empty) { item.Data.MDIR_Mandator_FK = mandator; } else { item.Data.MDIR_Mandator_FK = null; }
-                // The key is cut to 50 characters here, even though creation allows 100.
-                item.Data.MDIR_Key = CoreLib.MaxStringR(key, 50);
+                // The key is cut to 100 characters here, the same as at creation.
+                item.Data.MDIR_Key = CoreLib.MaxStringR(key, 100);
                 item.Data.MDIR_Description = CoreLib.MaxStringR(connInfo.ToString(), 100);
                 item.Data.MDIR_GlobalVisible = globalVisible;
                 item.Data.MDIR_WebVisible = webVisible;
