@@ -72,7 +72,7 @@ namespace TORLATIX.ValvaRia.Database
             {
                 result.Add(new AdvancedItem(new string[] { "" }, null, 0));
             }
-            var filter = $"({"CDIR_Country".EqualSTRING()} '{country?.Replace("'", "''")}') AND ({"CDIR_Language".EqualSTRING()} '{language?.Replace("'", "''")}') AND ({"CDIR_ObjectType".EqualSTRING()} '{objectType?.Replace("'", "''")}')";
+            var filter = $"({"CDIR_BaseType".EqualSTRING()} '{baseType?.Replace("'", "''")}') AND ({"CDIR_Country".EqualSTRING()} '{country?.Replace("'", "''")}') AND ({"CDIR_Language".EqualSTRING()} '{language?.Replace("'", "''")}') AND ({"CDIR_ObjectType".EqualSTRING()} '{objectType?.Replace("'", "''")}')";
             var orders = "T0.CDIR_SortOrder";
             foreach (var cat in CATDIRS(filter, orders))
             {
