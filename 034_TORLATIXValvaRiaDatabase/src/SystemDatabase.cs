@@ -210,9 +210,10 @@ namespace TORLATIX.ValvaRia.Database
     {
       string className = ValvaRiaDatabase.AssemblyInfo[0] + ".SystemDatabase";
       TORLATIX.Core.Logging.FunctionEntry(className, "Dispose");
-      // Dispose only commits pending changes, with the default arguments so failures are ignored.
-      // The context itself is disposed when Init replaces it.
-      Commit();
+      // Dispose commits pending changes, with the default arguments so failures are ignored, and
+      // then disposes the context.
+      try { Commit(); }
+      finally { if (m_entity != null) { m_entity.Dispose(); } }
       TORLATIX.Core.Logging.FunctionExit(className, "Dispose");
     }
 
