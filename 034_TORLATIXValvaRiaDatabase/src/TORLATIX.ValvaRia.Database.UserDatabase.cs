@@ -167,10 +167,10 @@ namespace TORLATIX.ValvaRia.Database
 
             // The backward search runs only if observations follow the first flagged one. If only
             // the last observation is flagged, end stays -1 and the inspection is not treated as
-            // combined. With a single flagged observation that is not last, end equals firtAbort.
+            // combined. With a single flagged observation that is not last, end also stays -1.
             if (secobsList.Count > firtAbort + 1)
             {
-                for (int i = secobsList.Count - 1; i >= firtAbort; i--)
+                for (int i = secobsList.Count - 1; i > firtAbort; i--)
                 {
                     if (CoreLib.BitMaskTest(secobsList[i].OBS_CodeTypeFlags.DataField(), 0x01))
                     {
