@@ -1404,6 +1404,13 @@ namespace TORLATIX.ValvaRia.Database
           returnValue = new MetaIndex(Business.MetaIndex.FindByObjectIndex(this.m_entity, objectIndex));
 
 
+        // only if search has not bee successfull, e.g. object is deleted
+        if (!DetectDeleted("NewMetaIndex()", returnValue))
+
+          // new object
+          returnValue = new MetaIndex(tableDir, objectId, objectIndex);
+
+
         // fill the current state
         CurrentState = returnValue.ObjectState;
 
