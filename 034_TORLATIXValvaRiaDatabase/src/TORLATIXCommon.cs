@@ -106,7 +106,11 @@ namespace TORLATIX.ValvaRia.Database
                     TORLATIXCommon.Application.Environment.SystemDatabase.Update(program);
                 }
                 TORLATIXCommon.Application.Environment.SystemDatabase.Commit();
-                TORLATIXCommon.Application.Environment.SystemDatabase.Rollback();
+                if (!TORLATIXCommon.Application.Environment.SystemDatabase.CurrentState.Executed)
+                {
+                    TORLATIXCommon.Application.Environment.SystemDatabase.Rollback();
+                    return false;
+                }
             }
 
             return true;
@@ -164,9 +168,15 @@ namespace TORLATIX.ValvaRia.Database
                             if (sysTemplate.IsValid())
                             {
                                 conn.ExecuteCommand($"DELETE FROM USRVAR WHERE VAR_Template_REF = '{sysTemplate.PrimaryKey}'", out e);
-                                conn.ExecuteCommand($"DELETE FROM USRCOL WHERE COL_Template_FK = '{sysTemplate.PrimaryKey}'", out e);
-                                conn.ExecuteCommand($"DELETE FROM USRSYMBOL WHERE SYM_Template_FK = '{sysTemplate.PrimaryKey}'", out e);
-                                conn.ExecuteCommand($"DELETE FROM USRCLASS WHERE CLASS_Template_FK = '{sysTemplate.PrimaryKey}'", out e);
+                                if (e == null) conn.ExecuteCommand($"DELETE FROM USRCOL WHERE COL_Template_FK = '{sysTemplate.PrimaryKey}'", out e);
+                                if (e == null) conn.ExecuteCommand($"DELETE FROM USRSYMBOL WHERE SYM_Template_FK = '{sysTemplate.PrimaryKey}'", out e);
+                                if (e == null) conn.ExecuteCommand($"DELETE FROM USRCLASS WHERE CLASS_Template_FK = '{sysTemplate.PrimaryKey}'", out e);
+                                if (e != null)
+                                {
+                                    conn.Close();
+                                    retval = false;
+                                    continue;
+                                }
                             }
                             conn.Close();
 
