@@ -169,7 +169,7 @@ namespace TORLATIX.ValvaRia.Database
                             // The extension is stripped and replaced by a wildcard so every file
                             // sharing the clip's base name is moved back together. Example:
                             // "A12.mpg" becomes the mask "A12.*".
-                            source = Path.Combine(trashPath, "Video", "SEC", secMedia.OMM_FileName.Replace(Path.GetExtension(secMedia.OMM_FileName), "") + ".*");
+                            source = Path.Combine(trashPath, "Video", "SEC", Path.ChangeExtension(secMedia.OMM_FileName, null) + ".*");
                             destination = Path.Combine(projectPath, "Video", "SEC");
                             isFile = true;
                             parentObservation.V_OBS_Clip = true;
