@@ -32,6 +32,15 @@ namespace TORLATIX.ValvaRia.Database
 
                 foreach (var itemObs in allObsDict.Values)
                 {
+                    if (clearIfSet)
+                    {
+                        itemObs.V_OBS_Picture1 = false;
+                        itemObs.V_OBS_Picture2 = false;
+                        itemObs.V_OBS_Clip = false;
+                        itemObs.V_OBS_Scan = false;
+                        itemObs.V_OBS_LaserScan = false;
+                        itemObs.V_OBS_TallaDor = false;
+                    }
                     // When clearIfSet is false, an existing control value is kept and only null
                     // values become 0.
                     if (!clearIfSet && itemObs.OBS_Control != null)
@@ -39,8 +48,8 @@ namespace TORLATIX.ValvaRia.Database
                     itemObs.OBS_Control = 0;
                 }
 
-                // A deleted media row is skipped, but flags already true are never reset here, so
-                // this pass only sets them.
+                // A deleted media row is skipped; flags are reset above only when clearIfSet is
+                // true, so this pass only sets them.
                 foreach (var idObsPic in m_entity.SECOBSMM.Where(itemSECOBSMM => observationIds.Contains(itemSECOBSMM.OMM_Observation_FK) && itemSECOBSMM.OMM_Deleted == null && itemSECOBSMM.OMM_Type == "PI1").Select(itemSECOBSMM => itemSECOBSMM.OMM_Observation_FK))
                 {
                     allObsDict[idObsPic].V_OBS_Picture1 = true;
@@ -87,11 +96,11 @@ namespace TORLATIX.ValvaRia.Database
                         var insId = item.OBS_Inspection_FK;
                         // Drops the first character of the code, so an opening and closing entry
                         // pair up when the rest matches, e.g. "A12" and "B12" both give "12".
-                        var cdNumber = item.OBS_CD_Code1.Substring(1);
+                        var cdNumber = CodeNumberOf(item.OBS_CD_Code1);
                         // Open only when no non-deleted observation in the same inspection has
                         // code2 "9" with a matching number; the match can come from outside this
                         // batch.
-                        item.V_OBS_OpenContDefect = !inspectionObs.Any(x => { return x.OBS_Inspection_FK == insId && cdNumber == x.OBS_CD_Code1.Substring(1); });
+                        item.V_OBS_OpenContDefect = !inspectionObs.Any(x => { return x.OBS_Inspection_FK == insId && cdNumber != null && cdNumber == CodeNumberOf(x.OBS_CD_Code1); });
                     }
 
                 }
@@ -106,6 +115,11 @@ namespace TORLATIX.ValvaRia.Database
         public void UpdateVirtualFieldsNODE(bool clearIfSet)
         {
 
+        }
+
+        private static string CodeNumberOf(string code)
+        {
+            return string.IsNullOrEmpty(code) ? null : code.Substring(1);
         }
     }
 }
