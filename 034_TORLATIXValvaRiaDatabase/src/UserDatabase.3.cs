@@ -301,7 +301,7 @@ namespace TORLATIX.ValvaRia.Database
             // There is no try/catch here, so CurrentState and error reporting come from the
             // NODREPS call. Each entry gets only REP_PK as its Value.
             NavigatorObjects[] ans = NODREPS(criteria, orderBy, skip, take)
-                                    .Select(r => new NavigatorObjects { Value = r.REP_PK }).ToArray();
+                                    ?.Select(r => new NavigatorObjects { Value = r.REP_PK }).ToArray();
             return ans;
         }
 
