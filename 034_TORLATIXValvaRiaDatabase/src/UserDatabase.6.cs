@@ -783,7 +783,7 @@ namespace TORLATIX.ValvaRia.Database
 				InstallCallBacks(obj);
 			}
 			catch (Exception e) { CurrentState = new ObjectState(e); }
-			DetectError("FindUserClassByKeyAndOrTypeAndOrNumber()", key, type);
+			DetectError("FindUserClassByKeyAndOrTypeAndOrNumber()", key, type, number);
 			return obj;
 		}
 
