@@ -79,7 +79,7 @@ namespace TORLATIX.ValvaRia.Database
             {
                 CurrentState = new ObjectState(ex);
             }
-            DetectError("FindPointByGeoObjectAndPoint()", x, y, z);
+            DetectError("FindPointByGeoObjectAndPoint()", geoObject, x, y, z);
             return f;
         }
         /// <summary>
