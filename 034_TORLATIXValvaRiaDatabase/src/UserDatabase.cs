@@ -387,6 +387,8 @@ namespace TORLATIX.ValvaRia.Database
                      {
                      m_metaDatabase.Commit();
                      }
+                  m_metaDatabase.Dispose();
+                  m_metaDatabase.NasSync?.Finish();
                   m_metaDatabase = null;
                   }
                   // 20081104: it is not allowed to touch the original ObjectContext
