@@ -130,11 +130,11 @@ namespace TORLATIX.ValvaRia.Database
             m_list = new List<string>();
             m_list.Add(DateTime.Now.ToString("HH:mm:ss.ffff"));
             m_list.Add("------------------------------------");
-            SqlConnection conn = new SqlConnection(@"Data Source=" + server + ";Initial Catalog=" + db + ";User Id=" + username + ";Password=" + password);
+            SqlConnectionStringBuilder csb = new SqlConnectionStringBuilder { DataSource = server, InitialCatalog = db, UserID = username, Password = password };
+            using SqlConnection conn = new SqlConnection(csb.ConnectionString);
             conn.Open();
-            SqlCommand cmd;
-            cmd = new SqlCommand(@"SELECT * FROM SECTION", conn);
-            SqlDataReader reader = cmd.ExecuteReader();
+            using SqlCommand cmd = new SqlCommand(@"SELECT * FROM SECTION", conn);
+            using SqlDataReader reader = cmd.ExecuteReader();
             DateTime d, e;
             int count = 0;
 
@@ -194,7 +194,10 @@ namespace TORLATIX.ValvaRia.Database
                 for (int i = 0; i < 1000000; i++)
                 {
                     var d = DateTime.Now;
-                    var junk = data.Skip(i).Take(1).FirstOrDefault().OBJ_PK;
+                    var row = data.Skip(i).Take(1).FirstOrDefault();
+                    if (row == null)
+                        break;
+                    var junk = row.OBJ_PK;
                     var e = DateTime.Now;
                     var f = e.Subtract(d).Milliseconds;
                 }
