@@ -264,7 +264,7 @@ namespace TORLATIX.ValvaRia.Core3d.Infrastructure
       maxY = double.MinValue;
 
       maxY = AddToPointsAndReturnMaxY(points, CreateCirclePointSlice(angle, cornerRadius, heightZ - cornerRadius, midXSmall), maxY);
-      for (; angle < Math.PI / 2.0f; angle += angleStep)
+      for (angle += angleStep; angle < Math.PI / 2.0f; angle += angleStep)
       {
         maxY = AddToPointsAndReturnMaxY(points, CreateCirclePointSlice(angle, cornerRadius, heightZ - cornerRadius, midXSmall), maxY);
       }
