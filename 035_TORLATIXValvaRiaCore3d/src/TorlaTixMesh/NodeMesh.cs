@@ -136,6 +136,9 @@ namespace TORLATIX.ValvaRia.Core3d.TorlaTixMesh
                 }
                 else if (lastPart != null && (lastPart.IsTaper || lastPart.IsLandingSlab || lastPart.IsReducingSlab))
                 {
+                    if (nodePart.SizeWidth <= 0) nodePart.SizeWidth = lastNodeSizeWidth;
+                    if (nodePart.SizeDepth <= 0) nodePart.SizeDepth = lastNodeSizeDepth;
+
                     // A transition whose bottom already differs from its top was sized explicitly
                     // and is kept. Otherwise it widens to match the current part.
                     if (lastPart.SizeDepth != lastPart.TopSizeDepth ||
