@@ -163,14 +163,19 @@ namespace TORLATIX.ValvaRia.Core3d.TorlaTixMesh
             FixMinSize(ref bottomWidth, ref bottomDepth);
             FixMinSize(ref topWidth, ref topDepth);
 
-            // Both cones use the same, possibly extended, height, so the shifted top ellipses stay
-            // aligned. With a bottom, the inner cone also reaches below the rim. The outer cone is
-            // lowered, so the floor is bottomThickness thick.
+            // With a bottom, both cones use the same extended height, so the shifted top ellipses
+            // stay aligned. Without one, the inner cone is 0.002 taller and lowered by 0.001, so it
+            // passes through both faces. With a bottom, the inner cone also reaches below the rim.
+            // The outer cone is lowered, so the floor is bottomThickness thick.
             var mainSolid = CreateEllipseCone(bottomWidth / 2 + wallSize, bottomDepth / 2 + wallSize, topWidth / 2 + wallSize, topDepth / 2 + wallSize, hasBottom ? height + bottomThickness : height, topShift);
-            var cutSolid = CreateConeElipseInnerPartSolid(bottomWidth, bottomDepth, topWidth, topDepth, hasBottom ? height + bottomThickness : height, topShift);
+            var cutSolid = CreateConeElipseInnerPartSolid(bottomWidth, bottomDepth, topWidth, topDepth, hasBottom ? height + bottomThickness : height + 0.002, topShift);
             if (hasBottom)
             {
                 mainSolid.Translate(0, 0, -bottomThickness);
+            }
+            else
+            {
+                cutSolid.Translate(0, 0, -0.001);
             }
             return NodePartMesh.CutAway(mainSolid, cutSolid).ConvertToMesh(true);
         }
@@ -405,7 +410,7 @@ namespace TORLATIX.ValvaRia.Core3d.TorlaTixMesh
             {
                 tri.Add(new IndexTriangle(0, i, i + 1));
             }
-            tri.Add(new IndexTriangle(0, 1, n));
+            tri.Add(new IndexTriangle(0, n, 1));
             var remap = 0;
             for (var i = 1; i < n; i++)
             {
@@ -423,7 +428,7 @@ namespace TORLATIX.ValvaRia.Core3d.TorlaTixMesh
             {
                 tri.Add(new IndexTriangle(remap1, i, i + 1));
             }
-            tri.Add(new IndexTriangle(remap1, n + 1, 2 * n));
+            tri.Add(new IndexTriangle(remap1, 2 * n, n + 1));
 
             return Solid.FromTriangles(points, tri);
         }
