@@ -206,6 +206,7 @@ namespace TORLATIX.LaserScan.Reporting
 						// Blocks the UI until the converter exits. Its exit code is not checked,
 						// and the dialog closes with OK either way.
 						proc.WaitForExit();
+						proc.Dispose();
 					}
 					else
 					{
@@ -235,6 +236,7 @@ namespace TORLATIX.LaserScan.Reporting
 								};
 								proc.Start();
 								proc.WaitForExit();
+								proc.Dispose();
 							}
 							else
 							{
@@ -268,6 +270,8 @@ namespace TORLATIX.LaserScan.Reporting
 					{
 						_logger.Exception(ee);
 						clsMB.ErrMsg ("Exception in export: \n" + ee.ToString());
+						Cursor = Cursors.Default;
+						return;
 					}
 				}
 			}
