@@ -404,8 +404,8 @@ public partial class frm3D : Form, I3dExportOptions, IExportViewport
 
     private void btnViewPersp_Click(object sender, EventArgs e) => viewPersp();
 
-    private void btnExport_Click(object sender, EventArgs e) => new dlgExport(this, this).ShowDialog(this);
-    private void btnPhoto_Click(object sender, EventArgs e) => new dlgPic(m_vpp, _scanExHeaderFile).ShowDialog(this);
+    private void btnExport_Click(object sender, EventArgs e) { using var dlg = new dlgExport(this, this); dlg.ShowDialog(this); }
+    private void btnPhoto_Click(object sender, EventArgs e) { using var dlg = new dlgPic(m_vpp, _scanExHeaderFile); dlg.ShowDialog(this); }
 
     private void btnPrint_Click(object sender, EventArgs e)
     {
@@ -791,7 +791,7 @@ public partial class frm3D : Form, I3dExportOptions, IExportViewport
 
         if (m_vpp != null)
         {
-            m_vpp.Invalidate();
+            RegenerateEntities();
         }
     }
 
@@ -809,6 +809,7 @@ public partial class frm3D : Form, I3dExportOptions, IExportViewport
         m_vpp.ActiveViewport.Camera.ProjectionMode = projectionType.Perspective;
 
         m_vpp.SetView(viewType.Iso);
+        m_lastViewType = viewType.Iso;
         // The near and far planes are adjusted after the view changes, then the view zooms to fit
         // the entities.
         m_vpp.AdjustNearAndFarPlanes();
