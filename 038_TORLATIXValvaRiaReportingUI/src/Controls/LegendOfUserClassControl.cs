@@ -19,7 +19,6 @@ namespace TORLATIX.ValvaRia.Reporting.UI.Controls
         private readonly LegendOfUserClassModel m_legendOfUserClassModel;
 
         private readonly List<LegendOfUserClassModel> m_legendOfUserClassModels;
-        private readonly List<LegendOfUserClassModel> m_otherLegendOfUserClasses;
 
         /// <summary>
         /// Reading this property also colours the From field yellow on a clash and white otherwise.
@@ -31,7 +30,7 @@ namespace TORLATIX.ValvaRia.Reporting.UI.Controls
             get
             {
                 decimal rangeFrom = Convert.ToDecimal(uneValueFrom.Value);
-                if (m_otherLegendOfUserClasses.All(x => x.RangeFrom != rangeFrom))
+                if (m_legendOfUserClassModels.Except(new[] { m_legendOfUserClassModel }).All(x => x.RangeFrom != rangeFrom))
                 {
                     uneValueFrom.BackColor = Color.White;
                     return false;
@@ -72,9 +71,6 @@ namespace TORLATIX.ValvaRia.Reporting.UI.Controls
 
             m_legendOfUserClassModels = legendOfUserClassModels;
             m_legendOfUserClassModel = legendOfUserClassModel;
-            // Except compares using the model's equality, so the row's own model is left out, and
-            // duplicates are found only among the other rows.
-            m_otherLegendOfUserClasses = m_legendOfUserClassModels.Except(new[] { m_legendOfUserClassModel }).ToList();
             legendUserColorModelBindingSource.DataSource = m_legendOfUserClassModel;
 
             if (readOnly)
