@@ -176,9 +176,9 @@ namespace TORLATIX.ValvaRia.Reporting.UI.ObservationClassification
 
 		private void btnDiscardChanges_Click(object sender, EventArgs e)
 		{
-			// Clears only the bound list in memory; the saved configuration stays as it was until
-			// Save is pressed, and saving after this writes an empty group list.
-			m_groups.Clear();
+			// Reloads the groups from the saved configuration and rebinds the grid to the new list.
+			LoadGroups();
+			gridGroups.DataSource = m_groups;
 		}
 
 
