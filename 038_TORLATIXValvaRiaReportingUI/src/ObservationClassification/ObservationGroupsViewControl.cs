@@ -146,8 +146,8 @@ namespace TORLATIX.ValvaRia.Reporting.UI.ObservationClassification
         /// </summary>
         private void InitializeTreeAppearance()
         {
-            m_treeFocusedAppearance.BackColor = System.Drawing.SystemColors.ControlDark;
-            m_treeNotFocusedAppearance.BackColor = System.Drawing.SystemColors.Highlight;
+            m_treeFocusedAppearance.BackColor = System.Drawing.SystemColors.Highlight;
+            m_treeNotFocusedAppearance.BackColor = System.Drawing.SystemColors.ControlDark;
 
             treeGroups.Override.SelectedNodeAppearance = m_treeFocusedAppearance;
             treeGroups.Enter += treeGroups_Enter;
