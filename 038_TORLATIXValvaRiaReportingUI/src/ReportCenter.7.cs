@@ -901,6 +901,8 @@ namespace TORLATIX.ValvaRia.Reporting.UI
       // 
       uTabReportSettings.AllowTabClosing = false;
       uTabReportSettings.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+      Infragistics.Win.UltraWinTabControl.UltraTabSharedControlsPage ultraTabSharedControlsPage4 = new Infragistics.Win.UltraWinTabControl.UltraTabSharedControlsPage();
+      uTabReportSettings.Controls.Add(ultraTabSharedControlsPage4);
       uTabReportSettings.Controls.Add(uTabPageSettingsWatermark);
       uTabReportSettings.Controls.Add(uTabPageSettingsDocRenaming);
       uTabReportSettings.Controls.Add(uTabPageSettingsCatColors);
@@ -909,7 +911,7 @@ namespace TORLATIX.ValvaRia.Reporting.UI
       uTabReportSettings.Location = new System.Drawing.Point(510, 0);
       uTabReportSettings.Margin = new System.Windows.Forms.Padding(6);
       uTabReportSettings.Name = "uTabReportSettings";
-      uTabReportSettings.SharedControlsPage = ultraTabSharedControlsPage3;
+      uTabReportSettings.SharedControlsPage = ultraTabSharedControlsPage4;
       uTabReportSettings.ShowPartialTabs = Infragistics.Win.DefaultableBoolean.True;
       uTabReportSettings.ShowTabListButton = Infragistics.Win.DefaultableBoolean.True;
       uTabReportSettings.Size = new System.Drawing.Size(1348, 1039);
