@@ -132,11 +132,12 @@ namespace TORLATIX.ValvaRia.Reporting.UI
             {
                 List<MainObjectID> sectionList = m_printedSectionList.SortBySortOrder();
                 SectionTraverseGraph(worker, e, progress, interval / 2, sectionList, MainObjectType.Section, lateralFilterNo, true);
-                // Only the first half is added to the returned progress.
+                // The first half is added before the lateral pass.
                 progress += interval / 2;
 
                 List<MainObjectID> lateralList = m_printedLateralList.SortBySortOrder();
                 SectionTraverseGraph(worker, e, progress, interval / 2, lateralList, MainObjectType.Lateral, lateralFilterNo, true);
+                progress += interval / 2;
             }
 
             return progress;
