@@ -198,8 +198,10 @@ namespace TORLATIX.ValvaRia.Template
 
             // Stops at the next node named CATALOG, which is expected to be the closing tag. Child
             // elements with other names are walked through and ignored.
-            while (reader.Read() && reader.Name != "CATALOG")
+            bool advanced = false;
+            while ((advanced || reader.Read()) && reader.Name != "CATALOG")
             {
+                advanced = true;
                 switch (reader.Name)
                 {
                     case "CAT_PK":
@@ -213,7 +215,7 @@ namespace TORLATIX.ValvaRia.Template
 
                     case "CAT_Country":
                         // ReadElementContentAsString moves the reader past the element, so the
-                        // next Read in the loop condition may skip the node directly after it.
+                        // loop condition does not Read again before handling the next node.
                         HeaderInfo.CAT_Country = reader.ReadElementContentAsString();
                         break;
 
@@ -235,6 +237,10 @@ namespace TORLATIX.ValvaRia.Template
 
                     case "CAT_Description":
                         HeaderInfo.CAT_Description = reader.ReadElementContentAsString();
+                        break;
+
+                    default:
+                        advanced = false;
                         break;
                 }
             }
