@@ -129,7 +129,7 @@ namespace TORLATIX.ValvaRia.Template.CrossStandards
             CrossStandardsConfiguration result = null;
             if (File.Exists(ConfigPath))
             {
-                using (var openStream = new FileStream(ConfigPath, FileMode.Open))
+                using (var openStream = new FileStream(ConfigPath, FileMode.Open, FileAccess.Read))
                 {
                     result = JsonSerializer.Deserialize<CrossStandardsConfiguration>(openStream, new JsonSerializerOptions { AllowTrailingCommas = true });
                 }
