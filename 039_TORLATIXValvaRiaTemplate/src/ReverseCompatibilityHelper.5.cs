@@ -47,7 +47,7 @@ namespace TORLATIX.ValvaRia.Template
             _systemTypes.Add(new SystemType { Name = "BLDGTYPE", Code = "FSP", Description = "Force Separator", SortOrder = 21 });
             _systemTypes.Add(new SystemType { Name = "BLDGTYPE", Code = "PTA", Description = "Pile Tank", SortOrder = 22 });
             _systemTypes.Add(new SystemType { Name = "BLDGTYPE", Code = "ESP", Description = "Emulsion Splitting Plant", SortOrder = 23 });
-            _systemTypes.Add(new SystemType { Name = "BLDGTYPE", Code = "NEP", Description = "Neutralization Plant", SortOrder = 23 });
+            _systemTypes.Add(new SystemType { Name = "BLDGTYPE", Code = "NEP", Description = "Neutralization Plant", SortOrder = 24 });
             _systemTypes.Add(new SystemType { Name = "BLDGTYPE", Code = "STY", Description = "Sewage Type", SortOrder = 25 });
             _systemTypes.Add(new SystemType { Name = "BLDGTYPE", Code = "SOS", Description = "Spillway Outlet Structure", SortOrder = 26 });
             _systemTypes.Add(new SystemType { Name = "BLDGTYPE", Code = "PUM", Description = "Pump", SortOrder = 27 });
