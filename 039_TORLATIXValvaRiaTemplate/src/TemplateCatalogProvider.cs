@@ -35,11 +35,7 @@ namespace TORLATIX.ValvaRia.Template
     private string _projectLocalTemplatePath;
 
     private readonly ConcurrentDictionary<Guid, AssignedTemplateCatalog> _cachedTemplates = new ConcurrentDictionary<Guid, AssignedTemplateCatalog>();
-    /// <summary>
-    /// A plain Dictionary with no lock, so concurrent callers of GetWCTemplate(language) may race
-    /// on it.
-    /// </summary>
-    private readonly Dictionary<string, WCTemplate> _cachedCountryTemplates = new Dictionary<string, WCTemplate>();
+    private readonly ConcurrentDictionary<string, WCTemplate> _cachedCountryTemplates = new ConcurrentDictionary<string, WCTemplate>();
 
     private readonly object _syncObject = new object();
 
@@ -239,9 +235,7 @@ namespace TORLATIX.ValvaRia.Template
 
       var templateFile = WCTemplate.ReadFromXml(templateFilePath);
 
-      _cachedCountryTemplates.Add(language, templateFile); //adding to cache
-
-      return templateFile;
+      return _cachedCountryTemplates.GetOrAdd(language, templateFile); //adding to cache
     }
 
     [Obsolete("Use instance instead"), EditorBrowsable(EditorBrowsableState.Never)]
