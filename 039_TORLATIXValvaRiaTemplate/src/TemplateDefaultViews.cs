@@ -513,8 +513,8 @@ namespace TORLATIX.ValvaRia.Template
 
             // View "Equipment"
             {
-                // The equipment view names get the same fixed BoundObject, "OPERATOR", that is
-                // written in the operator block above.
+                // The equipment view names get the fixed BoundObject "EQUIPMENT", which holds the
+                // EQ_ properties.
                 var eqObjects = new List<KeyValuePair<string, Guid>> {
                     new KeyValuePair<string, Guid>("grid_equipment", new Guid("8ae5adfa-2f28-4314-bc10-1baf5ec1df9d")),
                     new KeyValuePair<string, Guid>("detail_equipment", new Guid("d0f1a10e-6ce7-445f-acd0-c564fc90dbb6")) };
@@ -522,7 +522,7 @@ namespace TORLATIX.ValvaRia.Template
                 {
                     var view = new TemplateView()
                     {
-                        BoundObject = "OPERATOR",
+                        BoundObject = "EQUIPMENT",
                         Id = eq.Value,
                         Name = eq.Key
                     };
