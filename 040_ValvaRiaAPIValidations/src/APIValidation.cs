@@ -83,7 +83,7 @@ namespace ValvaRia.API.Validations
                 try
                 {
                     var result = validationMethod.Execute(validationContext);
-                    // A failed but not aborted result is not added here and the loop goes on with
+                    // A failed but not aborted result is added and the loop goes on with
                     // the next method.
                     if (result.IsSuccess(out ValidationMethodResult methodResult))
                     {
@@ -104,6 +104,10 @@ namespace ValvaRia.API.Validations
                         // a resulting break value different to that from "isSuccess()" --> that's why we need this
                         // setting a false from here instead of just calling break here.
                         skipAllValidByDefaultandExplicitlyBreakExecution = true;
+                    }
+                    else
+                    {
+                        validationResult.AddMethodResult(validationMethod, methodResult);
                     }
                 }
                 catch (Exception exc)

@@ -7,8 +7,7 @@ using ValvaRia.API.Shared;
 namespace ValvaRia.API.Validations
 {
     /// <summary>
-    /// Ordered record of each method's result; methods that threw or failed without aborting have
-    /// no entry.
+    /// Ordered record of each method's result; methods that threw have no entry.
     /// </summary>
     public sealed class ValidationResult
     {
