@@ -237,12 +237,14 @@ namespace ValvaRia.API.Validations.TestUnits.Catalog
                 }
                 else
                 {
-                    AddFailure(ArgIdx(nameof(Precision)),
+                    var rangeFromAndToInvalid =
                         ValvaRiaAPIShared.Translation.Txt(
                             CLASS_NAME, 
                             "ValidateInteger_RangeFromAndToInvalid",
-                            "Range from value \"{0}\" and to value \"{1}\" are not valid for column type \"{1}\"", 
-                            this.Precision, this.ColumnType));
+                            "Range from value \"{0}\" and to value \"{1}\" are not valid for column type \"{2}\"", 
+                            this.RangeFrom, this.RangeTo, this.ColumnType);
+                    AddFailure(ArgIdx(nameof(RangeFrom)), rangeFromAndToInvalid);
+                    AddFailure(ArgIdx(nameof(RangeTo)), rangeFromAndToInvalid);
                 }
                 // Runs even when a limit failed, so a bad step is reported as well.
                 ValidateIntegerStepsWithRangeSpecs();
