@@ -394,10 +394,10 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
 
         private bool IsExchangeMediaFile(FileInfo item)
         {
-            // Greater than zero, not >= 0: a match at position 0 is ignored. Extension checks are
-            // case-sensitive EndsWith.
+            // Greater than zero, not >= 0: a match at position 0 is ignored. Extension checks
+            // ignore case.
             return item.DirectoryName.IndexOf("Misc\\Exchange", StringComparison.InvariantCultureIgnoreCase) > 0
-                && (MediaHelper.ImageExtensions.Any(item.Name.EndsWith) || MediaHelper.VideoExtensions.Any(item.Name.EndsWith));
+                && (MediaHelper.ImageExtensions.Any(ext => item.Name.EndsWith(ext, StringComparison.OrdinalIgnoreCase)) || MediaHelper.VideoExtensions.Any(ext => item.Name.EndsWith(ext, StringComparison.OrdinalIgnoreCase)));
         }
 
         /// <summary>
