@@ -423,8 +423,8 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
                     throw new ValidateDatabaseIntegrityExeption(message);
                 }
             }
-            GC.WaitForPendingFinalizers();
             GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
     }
 }
