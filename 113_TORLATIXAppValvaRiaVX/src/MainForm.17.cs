@@ -254,7 +254,7 @@ namespace TORLATIX.App.ValvaRia.VX
             LoadingBoxGateway.Show(this, Translation.Msg("TORLATIX.App.ValvaRia.VX.MainForm", "msgConvertingProjDB", "Converting project database"), 0);
 
             if (makeBackup)
-                BackupDatabase.MakeBackup(connectionInfo.DataSource.Replace("\\DB", ""), out resultDbName, backupType: "Converted");
+                BackupDatabase.MakeBackup(connectionInfo.DataSource.EndsWith("\\DB") ? connectionInfo.DataSource.Substring(0, connectionInfo.DataSource.Length - "\\DB".Length) : connectionInfo.DataSource, out resultDbName, backupType: "Converted");
 
             try
             {
