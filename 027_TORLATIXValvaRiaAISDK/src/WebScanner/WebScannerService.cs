@@ -440,7 +440,7 @@ namespace TORLATIX.ValvaRia.AI.SDK.WebScanner
                             case Models.AI_ENGINE.VALVARIA:
                                 System.Threading.Tasks.Task.Factory.StartNew(() =>
                                 {
-                                    SubmitValvaRiaJob(ctx);
+                                    Submit(ctx, SubmitValvaRiaJob);
                                 });
 
                                 break;
