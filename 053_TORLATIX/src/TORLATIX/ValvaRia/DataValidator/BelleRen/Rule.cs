@@ -1478,10 +1478,9 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
             {
                 var newField = new CheckField(this, chk);
                 newField.IsCodeSequenceProperty = newField.Field?.ToUpper() == "$CODESEQUENCE";
-                // Checks are merged by field alone, so with no operator a second check on the same
-                // field becomes an OR alternative even if its compare differs. The alternative
-                // also keeps the first check's compare, because AddOrValue clones it.
-                var prevField = m_CheckFields.Where(item => item.Field == newField.Field).FirstOrDefault();
+                // Merging also needs the same compare, as for conditions, so checks with different
+                // compares on one field stay separate.
+                var prevField = m_CheckFields.Where(item => item.Field == newField.Field && item.Compare == newField.Compare).FirstOrDefault();
                 if (prevField == null || m_checkOperator != RuleRelationOperator.Unknown)
                 {
                     m_CheckFields.Add(newField);
