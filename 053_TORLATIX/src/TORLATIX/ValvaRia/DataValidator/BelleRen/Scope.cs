@@ -1465,12 +1465,13 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
             {
                 case "TEXTSUBSTR":
                     // TEXTSUBSTR positions start at 1: the parameters "2,3" on "ABCDE" give "BCD".
-                    // A value that is too short gives null.
-                    if (value.Length >= intValues[0])
+                    // A value that is too short, a start of 0 or a count past the end gives null.
+                    if (intValues[0] >= 1 && value.Length >= intValues[0])
                     {
                         if (splitParams.Length > 1)
                         {
-                            result = value.Substring(intValues[0] - 1, intValues[1]);
+                            if (intValues[1] >= 0 && intValues[1] <= value.Length - intValues[0] + 1)
+                                result = value.Substring(intValues[0] - 1, intValues[1]);
                         }
                         else
                         {
@@ -1549,10 +1550,10 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
             if (value == null || value == DBNull.Value)
                 return null;
             var first = Calculate_NumericValueOf(value);
-            if (first == null)
+            if (first == null || first is string)
                 return null;
             var second = Calculate_NumericValueOf(parameters);
-            if (second == null)
+            if (second == null || second is string)
                 return null;
             if (add)
                 return Convert.ToDouble(first) + Convert.ToDouble(second);
@@ -1565,10 +1566,10 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
             if (value == null || value == DBNull.Value)
                 return null;
             var first = Calculate_NumericValueOf(value);
-            if (first == null)
+            if (first == null || first is string)
                 return null;
             var second = Calculate_NumericValueOf(parameters);
-            if (second == null)
+            if (second == null || second is string)
                 return null;
 
             var d1 = Convert.ToDouble(first);
@@ -1686,9 +1687,9 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
             {
                 if ((string)value == string.Empty)
                     return null;
-                // Strings are parsed as single precision with the invariant culture, so about
-                // seven significant digits survive and a comma is not read as a decimal separator.
-                bool result = Single.TryParse((string)value, NumberStyles.Any, CultureInfo.InvariantCulture, out var numericValue);
+                // Strings are parsed as double precision with the invariant culture, so a comma
+                // is not read as a decimal separator.
+                bool result = Double.TryParse((string)value, NumberStyles.Any, CultureInfo.InvariantCulture, out var numericValue);
                 if (result)
                 {
                     return numericValue;
