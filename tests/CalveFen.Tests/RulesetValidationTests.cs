@@ -128,6 +128,22 @@ namespace CalveFen.Tests
         }
 
         [Fact]
+        public void TwoChecksOfOneFieldWithDifferentComparesMustBothHold()
+        {
+            const string ruleset = @"<wcvalidation>
+  <rules scope=""PipelineGeometry"" infoexpr=""{Name}"">
+    <rule id=""40""><check field=""Diameter"" compare=""&gt;="" value=""200"" /><check field=""Diameter"" compare=""&lt;="" value=""500"" /><fail level=""ERROR"">range</fail></rule>
+  </rules>
+</wcvalidation>";
+            var results = Validate(ruleset,
+                Pipe("H1", "0", 300, "S1", (0, 0, 100), (1, 0, 100)),
+                Pipe("H2", "0", 1000, "S1", (0, 0, 100), (1, 0, 100)));
+
+            Assert.Equal(new[] { "H1:40:Success", "H2:40:Error" },
+                results.Select(r => $"{r.ScopeInfo}:{r.RuleId}:{r.Severity}").ToArray());
+        }
+
+        [Fact]
         public void ListEntriesAndVariableParametersReadTheirDecimalPointInAGermanCulture()
         {
             const string ruleset = @"<wcvalidation>
