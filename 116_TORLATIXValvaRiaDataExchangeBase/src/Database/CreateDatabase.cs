@@ -489,7 +489,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Base.Database
             {
                 // The connection goes to master because a database cannot be dropped while it is
                 // the connection's own catalog.
-                SqlConnection conn = new SqlConnection(string.Format("Data Source={0};User Id={1};Password={2};Initial Catalog={3}", info.ServerOrPath, info.UserName, info.Password, "Master"));
+                SqlConnection conn = new SqlConnection(new SqlConnectionStringBuilder { DataSource = info.ServerOrPath ?? "", UserID = info.UserName ?? "", Password = info.Password ?? "", InitialCatalog = "Master" }.ConnectionString);
                 try
                 {
                     // Switching to single-user mode with immediate rollback ends other sessions,
