@@ -328,6 +328,7 @@ namespace TORLATIX.ScanExplorer
 					dlgPrint printDialog = new dlgPrint(this, ref printSettings);
 					SE.Translator.Translate(printDialog);
 					printDialog.ShowDialog(this);
+					printDialog.Dispose();
 					return;
 				}
 				SE.Msg(this, strNoPrinter.Text);
