@@ -636,7 +636,7 @@ namespace TORLATIX.ScanExplorer
 					else
 					{
 						// find last valid angle
-						for (int i = index-1; i > 0; i--)
+						for (int i = index-1; i >= 0; i--)
 						{
 							if (m_oarrFV[i].fAngleBV > 0)
 							{
