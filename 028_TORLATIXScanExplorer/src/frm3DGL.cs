@@ -440,6 +440,7 @@ namespace TORLATIX.ScanExplorer
             var dlg = new dlgGamma(ref argFrm);
             SE.Translator.Translate(dlg);
             dlg.ShowDialog(this);
+            dlg.Dispose();
             SE.FrmM1.SaveEnabled = true;
         }
 
