@@ -285,6 +285,7 @@ namespace TORLATIX.ScanExplorer
             var frm = new dlgGamma(ref owner);
             SE.Translator.Translate(frm);
             frm.ShowDialog(this);
+            frm.Dispose();
             // Changing gamma marks the first main window as dirty whether or not the dialog was
             // confirmed.
             SE.FrmM1.SaveEnabled = true;
