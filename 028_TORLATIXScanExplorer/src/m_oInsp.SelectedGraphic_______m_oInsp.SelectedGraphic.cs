@@ -1211,6 +1211,7 @@ namespace TORLATIX.ScanExplorer
             dlgGamma dlgGamma = new dlgGamma(ref frm);
             SE.Translator.Translate(dlgGamma);
             dlgGamma.ShowDialog(this);
+            dlgGamma.Dispose();
             SE.FrmM1.SaveEnabled = true;
         }
 
