@@ -810,6 +810,7 @@ namespace TORLATIX.ScanExplorer
             var dlg = new dlgGamma(ref owner);
             SE.Translator.Translate(dlg);
             dlg.ShowDialog(this);
+            dlg.Dispose();
             // Marks the first main form's settings as changed after the dialog, whether or not the
             // brightness was altered.
             SE.FrmM1.SaveEnabled = true;
