@@ -653,6 +653,7 @@ namespace TORLATIX.ScanExplorer
                                 DashStyle = DashStyle.Dot
                             };
                             graph.DrawEllipse(pen, m_oScanRect.Left + m_oScanRect.Width / 2 - iGraphicsSize, oGra.SectY - iGraphicsSize, iGraphicsSize * 2, iGraphicsSize * 2);
+                            pen.Dispose();
                         }
                         else if (fSpiegel >= 7.5 & fSpiegel < 10.5)
                         {
@@ -668,6 +669,7 @@ namespace TORLATIX.ScanExplorer
                         {
                             var oPen = new Pen(Color.Black, 2.0f);
                             graph.DrawEllipse(oPen, m_oScanRect.Left + m_oScanRect.Width / 2 - iGraphicsSize, oGra.SectY - iGraphicsSize, iGraphicsSize * 2, iGraphicsSize * 2);
+                            oPen.Dispose();
                         }
                     }
                 }
