@@ -563,6 +563,10 @@ namespace TORLATIX.ValvaRia.Database
         {
             if (obj != null)
             {
+                obj.OnSelectCallBack -= SelectCB;
+                obj.OnFindCallBack -= FindCB;
+                obj.OnNewCallBack -= NewCB;
+                obj.OnDeleteCallBack -= DeleteCB;
                 obj.OnSelectCallBack += SelectCB;
                 obj.OnFindCallBack += FindCB;
                 obj.OnNewCallBack += NewCB;
