@@ -228,6 +228,10 @@ namespace TORLATIX.ValvaRia.Database
         {
             if (obj != null)
             {
+                obj.OnSelectCallBack -= new BaseObjects_OnSelect(SelectCB);
+                obj.OnFindCallBack -= new BaseObjects_OnFind(FindCB);
+                obj.OnNewCallBack -= new BaseObjects_OnNew(NewCB);
+                obj.OnDeleteCallBack -= new BaseObjects_OnDelete(DeleteCB);
                 obj.OnSelectCallBack += new BaseObjects_OnSelect(SelectCB);
                 obj.OnFindCallBack += new BaseObjects_OnFind(FindCB);
                 obj.OnNewCallBack += new BaseObjects_OnNew(NewCB);
