@@ -92,10 +92,14 @@ namespace TORLATIX.ValvaRia.Database
     /// <param name="obj"></param>
     public void InstallCallBacks(BaseObjects obj)
     {
-      // Handlers are added with +=, not replaced, so calling this twice on the same object
-      // registers every callback twice.
+      // Each handler is removed before it is added, so calling this twice on the same object
+      // keeps a single subscription.
       if ((obj != null))
       {
+        obj.OnSelectCallBack -= new TORLATIX.ValvaRia.Business.BaseObjects_OnSelect(this.SelectCB);
+        obj.OnFindCallBack -= new BaseObjects_OnFind(this.FindCB);
+        obj.OnNewCallBack -= new BaseObjects_OnNew(this.NewCB);
+        obj.OnDeleteCallBack -= new BaseObjects_OnDelete(this.DeleteCB);
         obj.OnSelectCallBack += new TORLATIX.ValvaRia.Business.BaseObjects_OnSelect(this.SelectCB);
         obj.OnFindCallBack += new BaseObjects_OnFind(this.FindCB);
         obj.OnNewCallBack += new BaseObjects_OnNew(this.NewCB);
