@@ -217,6 +217,31 @@ namespace Database.Tests
         }
 
         [Fact]
+        public void AWorkingTemplateKeepsTheTextAlignmentAndValueTransferOfItsSystemColumns()
+        {
+            using (var system = new SystemDatabase(new DataConnector(new DataConnector(NewEmptyDatabase()), "WCSYS")))
+            {
+                SysTemplate template = system.NewSysTemplate("Sewer");
+                system.Insert(template);
+                SysColumn column = system.NewSysColumn(template.PrimaryKey, Guid.NewGuid(), null, "OBJ_Key", "Key");
+                column.Data.COL_TextAlign = 2;
+                column.Data.COL_ValueTransfer = true;
+                column.Data.COL_TransferTo = "OBJ_Street";
+                system.Insert(column);
+                system.Commit();
+
+                // as the data entry asks for it without a project's own columns, and merged with them
+                foreach (USRCOL[] working in new[] { system.GetWorkingTemplate(template.PrimaryKey, null, null), system.GetWorkingTemplate_Merge(template.PrimaryKey, null, null) })
+                {
+                    USRCOL key = Assert.Single(working);
+                    Assert.Equal((int?)2, key.COL_TextAlign);
+                    Assert.True(key.COL_ValueTransfer);
+                    Assert.Equal("OBJ_Street", key.COL_TransferTo);
+                }
+            }
+        }
+
+        [Fact]
         public void ASettingSavedByOneProgramConfigurationIsReadFromTheSystemDatabaseByAnother()
         {
             string folder = Path.Combine(Path.GetTempPath(), "vxcfg-" + Guid.NewGuid().ToString("N"));
