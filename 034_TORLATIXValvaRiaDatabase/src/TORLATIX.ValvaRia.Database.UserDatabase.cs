@@ -44,6 +44,14 @@ namespace TORLATIX.ValvaRia.Database
 
                 foreach (NODOBS nodeObservation in dictNodeObs.Values)
                 {
+                    if (clearIfSet)
+                    {
+                        nodeObservation.V_OBS_Picture1 = false;
+                        nodeObservation.V_OBS_Picture2 = false;
+                        nodeObservation.V_OBS_Clip = false;
+                        nodeObservation.V_OBS_Scan = false;
+                        nodeObservation.V_OBS_LaserScan = false;
+                    }
                     // OBS_Control is set to 0 when it is null, or on every row when clearIfSet is
                     // true.
                     if (!clearIfSet && nodeObservation.OBS_Control != null)
@@ -53,9 +61,9 @@ namespace TORLATIX.ValvaRia.Database
                     nodeObservation.OBS_Control = 0;
                 }
 
-                // The media flags below are only ever set to true here, never reset to false. A
-                // deleted media row does not count. The dictionary lookup cannot miss, because the
-                // ids come from this block.
+                // The media flags below are only set to true here; they are reset above only when
+                // clearIfSet is true. A deleted media row does not count. The dictionary lookup
+                // cannot miss, because the ids come from this block.
                 foreach (Guid itemSECOBSMM in m_entity.NODOBSMM.Where(itemSECOBSMM => observationIds.Contains(itemSECOBSMM.OMM_Observation_FK) && itemSECOBSMM.OMM_Deleted == null && itemSECOBSMM.OMM_Type == "PI1").Select(itemSECOBSMM => itemSECOBSMM.OMM_Observation_FK))
                 {
                     dictNodeObs[itemSECOBSMM].V_OBS_Picture1 = true;
@@ -98,13 +106,12 @@ namespace TORLATIX.ValvaRia.Database
                     {
                         Guid insId = ob.OBS_Inspection_FK;
                         // The defect number is Code1 without its first character, so "S12" pairs
-                        // with "F12". Code1 must have at least one character on these rows and on
-                        // the closing rows, or Substring throws.
-                        string cdNumber = ob.OBS_CD_Code1.Substring(1);
+                        // with "F12". A row with an empty Code1 pairs with none.
+                        string cdNumber = CodeNumberOf(ob.OBS_CD_Code1);
 
                         // True when the same inspection has a non-deleted code2 "9" row with the
                         // same number.
-                        ob.V_OBS_OpenContDefect = observationClosedDefect.Any(x => x.OBS_Inspection_FK == insId && cdNumber == x.OBS_CD_Code1.Substring(1));
+                        ob.V_OBS_OpenContDefect = observationClosedDefect.Any(x => x.OBS_Inspection_FK == insId && cdNumber != null && cdNumber == CodeNumberOf(x.OBS_CD_Code1));
                     }
                 }
 
