@@ -177,7 +177,7 @@ namespace TORLATIX.ValvaRia.Database
                         break;
                     case ("LSC"): //lasercan
                         {
-                            source = Path.Combine(trashPath, "Video", "SEC", secMedia.OMM_FileName.Replace(Path.GetExtension(secMedia.OMM_FileName), "") + ".*");
+                            source = Path.Combine(trashPath, "Video", "SEC", Path.ChangeExtension(secMedia.OMM_FileName, null) + ".*");
                             destination = Path.Combine(projectPath, "Video", "SEC");
                             isFile = true;
                             parentObservation.V_OBS_LaserScan = true; 
@@ -281,7 +281,7 @@ namespace TORLATIX.ValvaRia.Database
                 {
                     case ("CLI"): //clip
                         {
-                            source = Path.Combine(trashPath, "Video", "NOD", nodMedia.OMM_FileName.Replace(Path.GetExtension(nodMedia.OMM_FileName), "") + ".*");
+                            source = Path.Combine(trashPath, "Video", "NOD", Path.ChangeExtension(nodMedia.OMM_FileName, null) + ".*");
                             destination = Path.Combine(projectPath, "Video", "NOD");
                             isFile = true;
                             parentObservation.V_OBS_Clip = true;
