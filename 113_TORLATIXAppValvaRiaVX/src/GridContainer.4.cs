@@ -196,7 +196,7 @@ namespace TORLATIX.App.ValvaRia.VX
 								// prefix; all remaining files and folders that start with that
 								// base name later receive this first clip's new name, not their
 								// own.
-								baseFileName = item.OMM_FileName.Replace(Path.GetExtension(item.OMM_FileName), "");
+								baseFileName = Path.ChangeExtension(item.OMM_FileName, null);
 								variousFileNames = newGUID;
 							}
 
