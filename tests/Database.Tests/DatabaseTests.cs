@@ -16,7 +16,7 @@ using Xunit;
 
 namespace Database.Tests
 {
-    public class DatabaseTests
+    public partial class DatabaseTests
     {
         static string Bin => AppDomain.CurrentDomain.BaseDirectory;
 
