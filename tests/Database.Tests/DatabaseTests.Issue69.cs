@@ -53,6 +53,23 @@ namespace Database.Tests
         }
 
         [Fact]
+        public void TheCatalogSourceOfABaseHoldsOnlyTheCatalogsOfThatBase()
+        {
+            Guid dwa = Guid.NewGuid();
+            using (var system = new SystemDatabase(new DataConnector(new DataConnector(NewEmptyDatabase()), "WCSYS")))
+            {
+                system.Entity.AddToCATDIR(new CATDIR { CDIR_PK = dwa, CDIR_Key = "DWA-M149", CDIR_BaseType = "DWA", CDIR_Country = "DE", CDIR_Language = "de", CDIR_ObjectType = "SEC" });
+                system.Entity.AddToCATDIR(new CATDIR { CDIR_PK = Guid.NewGuid(), CDIR_Key = "EN13508", CDIR_BaseType = "EN", CDIR_Country = "DE", CDIR_Language = "de", CDIR_ObjectType = "SEC" });
+                system.Commit();
+
+                object first;
+                var source = system.CreateCatalogSource("DWA", "DE", "de", "SEC", false, false, out first);
+                Assert.Single(source);
+                Assert.Equal(dwa, first);
+            }
+        }
+
+        [Fact]
         public void ANewMetaIndexIsMadeForTheObjectWithoutSeekingFirst()
         {
             ConnectionInfo info = NewDatabase(WCSchemaType.WCMETA, "Meta.db3");
