@@ -177,11 +177,13 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.RehabCatalog
                 // normally the closing tag of the header element.
                 while (rehabFile.Name != "REHABILITATION")
                 {
-                    rehabFile.Read();
-                    // ReadElementContentAsString already moves past an element, and this Read can
-                    // then step over an element that follows right after it.
+                    // ReadElementContentAsString already moves past an element, so only other
+                    // nodes are stepped over here.
                     if (rehabFile.NodeType != XmlNodeType.Element)
+                    {
+                        rehabFile.Read();
                         continue;
+                    }
 
                     switch (rehabFile.Name)
                     {
@@ -211,6 +213,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.RehabCatalog
                             break;
                         case "REHA_Version":
                             header.Version = rehabFile.ReadElementContentAsString();
+                            break;
+                        default:
+                            rehabFile.Read();
                             break;
                     }
                 }
