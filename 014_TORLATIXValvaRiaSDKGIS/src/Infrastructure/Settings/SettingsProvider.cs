@@ -81,7 +81,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Settings
       }
 
       var mySerializer = new XmlSerializer(typeof(T));
-      using Stream reader = new FileStream(path, FileMode.Open);
+      using Stream reader = new FileStream(path, FileMode.Open, FileAccess.Read);
       return (T)mySerializer.Deserialize(reader);
     }
 
