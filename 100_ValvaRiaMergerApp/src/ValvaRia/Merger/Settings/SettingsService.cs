@@ -61,7 +61,7 @@ namespace Valvaria.Merger.Settings
         {
             try
             {
-                using (var stream = new FileStream(_settingsPath, FileMode.Open))
+                using (var stream = new FileStream(_settingsPath, FileMode.Open, FileAccess.Read))
                 {
                     using (var reader = new StreamReader(stream))
                     {
