@@ -44,7 +44,7 @@ namespace TORLATIX.App.AlnoLor.VX.Infrastructure
 
             try
             {
-                using (var stream = new FileStream(settingsFilePath, FileMode.Open))
+                using (var stream = new FileStream(settingsFilePath, FileMode.Open, FileAccess.Read))
                 {
                     return (T)formatter.Deserialize(stream);
                 }
