@@ -109,5 +109,19 @@ namespace Catalog.Tests
             Assert.Equal(CatalogId, toc.CatalogHeaders.Single().Id);
             Assert.True(File.Exists(Path.Combine(_dir, "EN13508_STD_DE_de_SEC.xml")));
         }
+
+        [Fact]
+        public void TemplateSideReadsAHeaderWrittenWithoutWhitespace()
+        {
+            File.WriteAllText(Path.Combine(_dir, "compact.xml"), "<NewDataSet><CATALOG><CAT_PK>11111111-0000-0000-0000-000000000001</CAT_PK>" +
+                "<CAT_Country>DE</CAT_Country><CAT_Language>de</CAT_Language><CAT_ObjectType>SEC</CAT_ObjectType></CATALOG></NewDataSet>");
+            TemplateCatalogProvider.CatalogDirectory = _dir;
+
+            var header = TORLATIX.ValvaRia.Template.CatalogHeader.ReadCatalogHeaders().Single();
+            Assert.Equal(CatalogId, header.CAT_PK);
+            Assert.Equal("DE", header.CAT_Country);
+            Assert.Equal("de", header.CAT_Language);
+            Assert.Equal("SEC", header.CAT_ObjectType);
+        }
     }
 }

@@ -97,5 +97,15 @@ namespace Catalog.Tests
             var merged = template.MergeModification(WCTemplate.Create(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(TemplateXml(isModification: true)))));
             Assert.Equal("LOC_Key", merged.Views[0].Columns[0].BoundProperty.RefersTo.DisplayPropertyName);
         }
+
+        [Fact]
+        public void DefaultEquipmentViewsBindToTheEquipmentObject()
+        {
+            var template = WCTemplate.Create(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(TemplateXml())));
+
+            var grid = template.Views.Single(v => v.Name == "grid_equipment");
+            Assert.Equal("EQUIPMENT", grid.BoundObject.ObjectName);
+            Assert.Equal("EQUIPMENT", grid.Columns.Single(c => c.BoundProperty.PropertyName == "EQ_Type").BoundProperty.ObjectName);
+        }
     }
 }
