@@ -46,7 +46,7 @@ namespace API.Tests
             ds.Tables.Add("COL");
             Assert.True(MeltaVo.GetCatalogDataSetValidation(ds).IsSuccess(out var validation));
             Assert.True(validation.Execute().IsSuccess(out var result));
-            Assert.Empty(result.ValidationMethodResults);
+            Assert.False(Assert.Single(result.ValidationMethodResults).IsSuccess);
             Assert.Contains(validation.ValidationContext.Result.Errors, e => e.Text.Contains("[COL,PARAMX,PARAM]"));
             Assert.False(MeltaVo.GetCatalogDataSetValidation(new DataSet()).IsSuccess(out _));
         }
@@ -93,6 +93,14 @@ namespace API.Tests
             Assert.False(ValvaRia.API.Validations.TestUnits.Catalog.ColumnRangeStepPrecision.IsValid("DEC", 1.25m, 3m, 0m, null, out var failures, out var suggestions));
             Assert.True(failures.ContainsKey(3));
             Assert.Equal(0.01m, suggestions[3]);
+        }
+
+        [Fact]
+        public void ColumnRangeStepPrecision_BlamesBothIntegerLimitsThatDoNotFit()
+        {
+            Assert.False(ValvaRia.API.Validations.TestUnits.Catalog.ColumnRangeStepPrecision.IsValid("INT", 1e20m, 2e20m, null, null, out var failures, out _));
+            Assert.Equal(new[] { 1, 2 }, failures.Keys.OrderBy(k => k));
+            Assert.Contains("100000000000000000000", failures[1]);
         }
 
         [Fact]
