@@ -165,7 +165,7 @@ namespace TORLATIX.App.ValvaRia.Transfer
                     n = (new AssemblyName(e.Name)).Name;
                     // A null return for XmlSerializers lets XmlSerializer fall back to generating
                     // its serializers.
-                    if (n.ToUpper().EndsWith(".XMLSERIALIZERS"))
+                    if (n.ToUpperInvariant().EndsWith(".XMLSERIALIZERS"))
                     {
                         return null;
                     }
