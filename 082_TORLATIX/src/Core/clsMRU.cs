@@ -192,12 +192,13 @@ namespace TORLATIX.Core
             if (m_MyCbo != null)
             {
                 // The list is saved before unhooking, so entries chosen in the old combo box are
-                // kept. m_MyCbo is not cleared.
+                // kept.
                 Save();
                 m_MyCbo.SelectedIndexChanged -= new System.EventHandler(cbo_SelectedIndexChanged);
                 m_MyCbo.Disposed -= new System.EventHandler(cbo_Disposed);
                 m_MyCbo.Enter -= new System.EventHandler(cbo_Enter);
                 m_MyCbo.Leave -= new System.EventHandler(cbo_Leave);
+                m_MyCbo = null;
             }
         }
 
