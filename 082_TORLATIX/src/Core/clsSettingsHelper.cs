@@ -9,7 +9,7 @@ namespace TORLATIX.Core
     {
         /// <summary>
         /// Serializes into memory first so a serialization failure leaves the existing file
-        /// untouched; all errors are swallowed.
+        /// untouched; all errors are logged, not passed on.
         /// </summary>
         public static void SaveSettings<T>(T settings, string fileName)
         {
@@ -24,7 +24,7 @@ namespace TORLATIX.Core
                 doc.Load(mem);
                 doc.Save(fileName);
             }
-            catch { }
+            catch (Exception ex) { clsLogging.WriteException(clsCore.enmClassTypes.System, "clsSettingsHelper", "SaveSettings", fileName, ex); }
             mem.Close();
         }
 
