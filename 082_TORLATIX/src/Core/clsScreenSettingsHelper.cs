@@ -91,7 +91,7 @@ namespace TORLATIX.Core
             List<ScreenSettings> settingsList = clsSettingsHelper.RestoreSettings<List<ScreenSettings>>(screenSettingsFilePath);
             if (settingsList == null)
             {
-                return;
+                settingsList = new List<ScreenSettings>();
             }
 
             ScreenSettings settings = null;
