@@ -125,12 +125,13 @@ namespace TORLATIX.Core
             cpuCounterTotal.CounterName = "% Processor Time";
             cpuCounterTotal.InstanceName = "_Total";
 
-            ramCounter = new PerformanceCounter("Process", "Working Set", m_WatchedProcess.ProcessName);
-            cpuCounterProcessor = new PerformanceCounter("Process", "% Processor Time", m_WatchedProcess.ProcessName);
-            cpuCounterUser = new PerformanceCounter("Process", "% User Time", m_WatchedProcess.ProcessName);
-            cpuCounterKernel = new PerformanceCounter("Process", "% Privileged Time", m_WatchedProcess.ProcessName);
-            IOBytesPerSec = new PerformanceCounter("Process", "IO Data Bytes/sec", m_WatchedProcess.ProcessName);
-            IOOpsPerSec = new PerformanceCounter("Process", "IO Data Operations/sec", m_WatchedProcess.ProcessName);
+            string instanceName = GetProcessInstanceName(m_WatchedProcess);
+            ramCounter = new PerformanceCounter("Process", "Working Set", instanceName);
+            cpuCounterProcessor = new PerformanceCounter("Process", "% Processor Time", instanceName);
+            cpuCounterUser = new PerformanceCounter("Process", "% User Time", instanceName);
+            cpuCounterKernel = new PerformanceCounter("Process", "% Privileged Time", instanceName);
+            IOBytesPerSec = new PerformanceCounter("Process", "IO Data Bytes/sec", instanceName);
+            IOOpsPerSec = new PerformanceCounter("Process", "IO Data Operations/sec", instanceName);
 
             m_BackgroundTimer.Elapsed += m_BackgroundTimer_Elapsed;
             // This fires cboDisplayTime_SelectedIndexChanged, which creates the graphs and starts
@@ -139,8 +140,32 @@ namespace TORLATIX.Core
             cboDisplayTime.SelectedIndex = 3;
         }
 
+        private static string GetProcessInstanceName(Process process)
+        {
+            foreach (string instance in new PerformanceCounterCategory("Process").GetInstanceNames())
+            {
+                if (instance != process.ProcessName && !instance.StartsWith(process.ProcessName + "#"))
+                    continue;
+                try
+                {
+                    using (PerformanceCounter idCounter = new PerformanceCounter("Process", "ID Process", instance, true))
+                    {
+                        if ((int)idCounter.RawValue == process.Id)
+                            return instance;
+                    }
+                }
+                catch (InvalidOperationException) { }
+            }
+            return process.ProcessName;
+        }
+
         private void frmPerformance_FormClosing(object sender, FormClosingEventArgs e)
         {
+            m_BackgroundTimer.Dispose();
+            foreach (PerformanceCounter pc in new PerformanceCounter[] { ramCounter, cpuCounterProcessor, cpuCounterUser, cpuCounterKernel, IOBytesPerSec, IOOpsPerSec, cpuCounterTotal, pfcNetwork })
+            {
+                pc?.Dispose();
+            }
             // RestoreBounds is used when the form is minimized or maximized, so the normal
             // position is stored.
             m_cfg.Set(CLASS_NAME, "frmRect", (WindowState == System.Windows.Forms.FormWindowState.Normal) ? this.Bounds : this.RestoreBounds);
@@ -174,6 +199,7 @@ namespace TORLATIX.Core
         {
             m_sw.Reset();
             m_sw.Start();
+            m_LastAutolog = 0;
             m_MemoryGraph.ResetGraph();
             picMemoryGraph.Invalidate();
             m_HandleGraph.ResetGraph();
@@ -623,6 +649,7 @@ namespace TORLATIX.Core
 
             m_sw.Reset();
             m_sw.Start();
+            m_LastAutolog = 0;
             // When the display time fits within the pixel width, one sample per second already
             // fills the window. For example, 10 minutes is 600 s, which is less than 606 pixels,
             // so the tick stays at 1000 ms.
@@ -651,7 +678,14 @@ namespace TORLATIX.Core
             Process myProcess;
             int handleCount, guiHandleCount, userHandleCount;
 
-            myProcess = Process.GetCurrentProcess();
+            try
+            {
+                myProcess = Process.GetProcessById(m_WatchedProcessID);
+            }
+            catch
+            {
+                return;
+            }
 
             if (chkLogMemory.Checked)
             {
