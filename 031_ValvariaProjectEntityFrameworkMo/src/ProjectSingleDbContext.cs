@@ -39,8 +39,13 @@ namespace Valvaria.Project.EntityFrameworkModel
             modelBuilder.UpdateColumnType<long>("BIGINT");
         }
 
+        private bool _disposed;
+
         public override void Dispose()
         {
+            if (_disposed)
+                return;
+            _disposed = true;
             // CanConnect opens a probe connection; the explicit close and dispose only run when
             // the database is reachable.
             if (Database?.CanConnect() ?? false)

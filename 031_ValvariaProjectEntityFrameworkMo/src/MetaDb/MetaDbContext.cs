@@ -32,8 +32,13 @@ namespace Valvaria.Project.EntityFrameworkModel.MetaDb
             modelBuilder.UpdateColumnType<long>("BIGINT");
         }
 
+        private bool _disposed;
+
         public override void Dispose()
         {
+            if (_disposed)
+                return;
+            _disposed = true;
             // If Database is null or the database cannot be reached, the connection steps are
             // skipped and only the base dispose runs.
             if (Database?.CanConnect() ?? false)
