@@ -391,5 +391,19 @@ namespace CoreLibraryTests
             var def = new System.Drawing.Rectangle(1, 2, 300, 400);
             Assert.Equal(def, new clsConfiguration(dir, "", "Device.ini").GetRectangle("Form", "frmRect", def));
         }
+
+        [Fact]
+        public void LargeIntegersKeepEveryDigit()
+        {
+            Assert.Equal(16777217, clsNum.ToInt("16777217"));
+            Assert.Equal(int.MaxValue, clsNum.ToInt("2147483647"));
+        }
+
+        [Fact]
+        public void ProTouchKeyIsEmptyWithoutItsLogFolder()
+        {
+            Assert.False(Directory.Exists(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ValvaRia ProTouch")));
+            Assert.Equal("", clsCoreUtils.FindProTouchFrameStorageKey());
+        }
     }
 }

@@ -61,5 +61,14 @@ namespace SmallPrograms.Tests
                 Assert.Contains("listed devices: " + expected.Count, log);
             }
         }
+
+        [Fact]
+        public void A_hardware_id_filter_matches_a_later_id_of_the_devices_list()
+        {
+            // a PCI device's ids: with subsystem and revision, with subsystem, then with its class code (CC_)
+            int pciDevices = Directory.GetDirectories("/sys/bus/pci/devices").Length;
+            Assert.NotEqual(0, pciDevices);
+            Assert.Equal((uint)pciDevices, new EnumerateDevices().enumerateDevices(false, false, "&CC_", null, null));
+        }
     }
 }
