@@ -31,4 +31,19 @@ public class ProjectDatabaseTests
         Assert.Equal(new[] { "S1", "S2" }, sections.Select(s => s.OBJ_Key));
         Assert.All(sections, s => Assert.Equal(prj, s.OBJ_Project_FKNavigation.PRJ_PK));
     }
+
+    [Fact]
+    public void AUserContextMayBeDisposedTwice()
+    {
+        using var files = new ProjectFiles();
+        files.Create("p1", Guid.NewGuid(), (Guid.NewGuid(), "S1", "SEC"));
+        var platform = new VxSqliteProjectProvider();
+        using var connection = platform.DbConnectionFactory.CreateConnection(files.Address("p1"));
+        var context = new UserDbContext(platform.DbContextOptionsFactory.CreateUserDbOptions(connection), platform.DbTypeProviderFactory.CreateTypeProvider());
+        Assert.Equal(1, context.SECTION.Count());
+
+        // as a using block and then its owner do
+        context.Dispose();
+        context.Dispose();
+    }
 }
