@@ -397,7 +397,7 @@ namespace TORLATIX.ValvaRia.WebIntegration.WebPublish
             // Greater than zero, not >= 0: a match at position 0 is ignored. Extension checks
             // ignore case.
             return item.DirectoryName.IndexOf("Misc\\Exchange", StringComparison.InvariantCultureIgnoreCase) > 0
-                && (MediaHelper.ImageExtensions.Any(ext => item.Name.EndsWith(ext, StringComparison.OrdinalIgnoreCase)) || MediaHelper.VideoExtensions.Any(ext => item.Name.EndsWith(ext, StringComparison.OrdinalIgnoreCase)));
+                && (MediaHelper.ImageExtensions.Any(item.Name.ToLowerInvariant().EndsWith) || MediaHelper.VideoExtensions.Any(item.Name.ToLowerInvariant().EndsWith));
         }
 
         /// <summary>
