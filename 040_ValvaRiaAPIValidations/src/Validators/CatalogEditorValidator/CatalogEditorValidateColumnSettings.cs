@@ -45,8 +45,12 @@ namespace ValvaRia.API.Validations.Validators.CatalogEditorValidator
                 // a set of statistics.
                 if (_tables != null && _tablesToValidate.All(t => _tables.Contains(t)))
                 {
-                    ValidateColumnTable(_tables[TABLENAME_COL]);
-                    ValidateParameterTable(_tables[TABLENAME_PARAMX], _tables[TABLENAME_PARAM]);
+                    bool columnsValidated = ValidateColumnTable(_tables[TABLENAME_COL]);
+                    bool parametersValidated = ValidateParameterTable(_tables[TABLENAME_PARAMX], _tables[TABLENAME_PARAM]);
+                    if (!columnsValidated || !parametersValidated)
+                    {
+                        return _context.Result.ReturnSuccess(false);
+                    }
                 }
                 else
                 {
@@ -58,8 +62,8 @@ namespace ValvaRia.API.Validations.Validators.CatalogEditorValidator
             else
             {
                 ValvaRiaAPITextItem msg = ValvaRiaAPIShared.Translation.Msg(CLASS_NAME, "Execute_InvalidContext", "Context of type \"{0}\" is invalid", validationContext?.GetType().Name);
-                _context.AddError(msg);
-                return _context.Result.ReturnAborted(false);
+                validationContext?.AddError(msg);
+                return (validationContext?.Result ?? new ValidationMethodResult()).ReturnAborted(false);
             }
 
             return validationContext.Result.ReturnSuccess(true);
