@@ -135,6 +135,12 @@ namespace TORLATIX.ValvaRia.Catalog.Conversion
 					Console.WriteLine(e);
 					throw;
 				}
+				finally
+				{
+					_oldCatalogContext.Dispose();
+					_oldCatalogContext = null;
+					_catalogContext = null;
+				}
 			}
 
 			// The table of contents is written only after all catalogs have been processed. It
