@@ -82,7 +82,10 @@ namespace msclr.interop
         {
             // The guard keeps the null-string case from freeing IntPtr.Zero.
             if (_ip != IntPtr.Zero)
+            {
                 Marshal.FreeHGlobal(_ip);
+                _ip = IntPtr.Zero;
+            }
         }
 
         protected virtual void Dispose(bool disposing)
