@@ -284,8 +284,9 @@ namespace ValvaRia.API.Data.DbConProvider.Helpers
             if (type == typeof(UInt16)) return DbType.UInt16;
             if (type == typeof(UInt32)) return DbType.UInt32;
             if (type == typeof(UInt64)) return DbType.UInt64;
-            // byte[] maps to Byte, not Binary.
-            if (type == typeof(byte) || type == typeof(byte[])) return DbType.Byte;
+            // byte[] maps to Binary, a single byte to Byte.
+            if (type == typeof(byte)) return DbType.Byte;
+            if (type == typeof(byte[])) return DbType.Binary;
             if (type == typeof(Single)) return DbType.Single;
             if (type == typeof(double)) return DbType.Double;
 
