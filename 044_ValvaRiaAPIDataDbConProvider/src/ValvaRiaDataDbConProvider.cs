@@ -31,7 +31,7 @@ namespace ValvaRia.API.Data.DbConProvider
         public APICallResult<ValvaRiaDbConnectionInfo> GetConnectionInfo()
         {
             //start - open a connection and see if ValvaRia relevant tables exist
-            var connection = ConnectionCreator(ConnectionString);
+            using var connection = ConnectionCreator(ConnectionString);
             // A failed connect returns at once with the captured exception, so schema detection
             // never runs on an unreachable database.
             if (!TryToConnect(connection, out var exception))
@@ -57,7 +57,7 @@ namespace ValvaRia.API.Data.DbConProvider
             where T : ValvaRiaDataRow
         {
             //start - open a connection and execute the query
-            var connection = ConnectionCreator(ConnectionString);
+            using var connection = ConnectionCreator(ConnectionString);
             if (!TryToConnect(connection, out var exception))
                 return new APICallResult<ValvaRiaDataSet<T>>(false, ValvaRiaAPIException.New(exception));
 
@@ -70,7 +70,7 @@ namespace ValvaRia.API.Data.DbConProvider
         public APICallResult<bool> Update<T>(T instance) where T : ValvaRiaDataRow
         {
             //start - open a connection and update the row
-            var connection = ConnectionCreator(ConnectionString);
+            using var connection = ConnectionCreator(ConnectionString);
             if (!TryToConnect(connection, out var exception))
                 return new APICallResult<bool>(false, ValvaRiaAPIException.New(exception));
 
@@ -82,7 +82,7 @@ namespace ValvaRia.API.Data.DbConProvider
 
         /// <summary>
         /// Builds a provider for another database on the same server by replacing the catalog key,
-        /// trying "Initial Catalog", then "Database", then "Datasource".
+        /// trying "Initial Catalog", then "Database", then "Data Source".
         /// </summary>
         public IValvaRiaDataProvider? CloneWithDifferentDatabaseName(string databaseName)
         {
@@ -98,7 +98,7 @@ namespace ValvaRia.API.Data.DbConProvider
                 {
                     // For file-based stores the name is taken as a file beside the current data
                     // source, e.g. "C:\data\a.mdb" with "b.mdb" gives "C:\data\b.mdb".
-                    propName = "Datasource";
+                    propName = "Data Source";
                     if (connection.TryGetValue(propName, out val))
                     {
                         databaseName = Path.Combine(Path.GetDirectoryName(Convert.ToString(val))!, databaseName);
@@ -108,7 +108,7 @@ namespace ValvaRia.API.Data.DbConProvider
 
             if (isModified)
             {
-                // If none of the three keys exists, propName is left as "Datasource" and the bare
+                // If none of the three keys exists, propName is left as "Data Source" and the bare
                 // database name is added under it.
                 connection[propName] = databaseName;
                 return new ValvaRiaDataDbConProvider(connection.ToString()!, ConnectionCreator);
@@ -120,7 +120,7 @@ namespace ValvaRia.API.Data.DbConProvider
         public APICallResult<bool> IsConnectable()
         {
             //start - open a connection and see if it works
-            var connection = ConnectionCreator(ConnectionString);
+            using var connection = ConnectionCreator(ConnectionString);
             if (!TryToConnect(connection, out var exception))
                 return new APICallResult<bool>(false, ValvaRiaAPIException.New(exception));
 
