@@ -46,19 +46,20 @@ namespace TORLATIX.App.ValvaRia.Converter
                         // closes it as needed.
                         builder.PersistSecurityInfo = true;
                         var ConnectionString = builder.ConnectionString;
-                        OleDbConnection oconn = new OleDbConnection(ConnectionString);
+                        using (OleDbConnection oconn = new OleDbConnection(ConnectionString))
+                        {
+                            ClientTableAdapter cta = new ClientTableAdapter();
+                            cta.Connection = oconn;
+                            cta.Fill(conv.Client);
 
-                        ClientTableAdapter cta = new ClientTableAdapter();
-                        cta.Connection = oconn;
-                        cta.Fill(conv.Client);
+                            ContractorTableAdapter cota = new ContractorTableAdapter();
+                            cota.Connection = oconn;
+                            cota.Fill(conv.Contractor);
 
-                        ContractorTableAdapter cota = new ContractorTableAdapter();
-                        cota.Connection = oconn;
-                        cota.Fill(conv.Contractor);
-
-                        ManagerTableAdapter mta = new ManagerTableAdapter();
-                        mta.Connection = oconn;
-                        mta.Fill(conv.Manager);
+                            ManagerTableAdapter mta = new ManagerTableAdapter();
+                            mta.Connection = oconn;
+                            mta.Fill(conv.Manager);
+                        }
 
                         // Participants are written into the WCMETA database reached through the
                         // same connection settings as the target.
@@ -120,6 +121,7 @@ namespace TORLATIX.App.ValvaRia.Converter
                         if (parts.Length > 1)
                         {
                             zipCode = parts[0].Trim();
+                            city = string.Join(" ", parts, 1, parts.Length - 1).Trim();
                         }
                     }
 
