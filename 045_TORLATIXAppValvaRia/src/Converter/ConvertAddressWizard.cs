@@ -35,7 +35,7 @@ namespace TORLATIX.App.ValvaRia.Converter {
 			SuspendLayout();
 
 			// The title text is filled in with the running application's version.
-			m_mainTitle = Translation.Txt(CLASS_NAME, "txtFormTitleNew", "Adress.mdb Converter Tool", TORLATIXCommon.Application.Version);
+			m_mainTitle = Translation.Txt(CLASS_NAME, "txtFormTitleNew", "Adress.mdb Converter Tool {0}", TORLATIXCommon.Application.Version);
 			m_wizardTitle = Translation.Txt(CLASS_NAME, "txtTopTitle", "Adress.mdb Converter Tool");
 			m_wizardSubtitle = Translation.Txt(CLASS_NAME, "txtTopRemarks", "Convert old V8 address database to the new VX meta database.");
 
