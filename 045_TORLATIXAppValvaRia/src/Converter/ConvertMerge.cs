@@ -273,9 +273,8 @@ namespace TORLATIX.App.ValvaRia.Converter
 
         /// <summary>
         /// Adds up the MB values from every Info cell that starts with "Size =", and shows the
-        /// total only if it is not zero. The match uses the literal English prefix. If "Size" is
-        /// translated, the cells written by the folder import will not match and will not be
-        /// counted.
+        /// total only if it is not zero. The match uses the literal English prefix, which the
+        /// folder import always writes.
         /// </summary>
         private void CountSize()
         {
@@ -360,8 +359,8 @@ namespace TORLATIX.App.ValvaRia.Converter
             openFileDialog.FileName = "";
             if (openFileDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
             {
-                // The current list is cleared before reading. If reading fails, the exception is
-                // swallowed and the grid shows whatever part was read, which may be nothing.
+                // The current list is cleared before reading. If reading fails, the error is
+                // shown and the list is left empty.
                 m_convertMergeDS.Clear();
                 try
                 {
@@ -370,8 +369,11 @@ namespace TORLATIX.App.ValvaRia.Converter
                     // converted again.
                     m_convertMergeDS.ReadXml(m_convertMergeFile = openFileDialog.FileName, XmlReadMode.Auto);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    m_convertMergeDS.Clear();
+                    m_convertMergeFile = null;
+                    MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
                 Init();
                 InitProperties();
@@ -517,7 +519,7 @@ namespace TORLATIX.App.ValvaRia.Converter
                                 // Bytes are divided by 1e6 and truncated. For example, 123,456,789
                                 // bytes gives "Size = 123MB". CountSize parses this format back,
                                 // so it must be kept.
-                                row["CM_Info"] = Translation.Txt(CLASS_NAME, "txtSize", "Size") + " = " + ((long)(size / 1e6)).ToString() + "MB";
+                                row["CM_Info"] = "Size = " + ((long)(size / 1e6)).ToString() + "MB";
                             }
                             catch
                             {
@@ -773,6 +775,12 @@ namespace TORLATIX.App.ValvaRia.Converter
             m_normalizeFlowDir = BaseConfig.Scalar<bool>(values, 0);
             toolStripButtonStop.Enabled = true;
             toolStripButtonReset.Enabled = false;
+            menuStripMainToolsExecute.Enabled = false;
+            toolStripButtonExecute.Enabled = false;
+            menuStripMainEditDeleteV8.Enabled = false;
+            toolStripButtonDeleteV8.Enabled = false;
+            int defBestStrategy = m_bestStrategy;
+            bool defUseUpDownStream = m_useUpDownStream;
             int status = 0;
             foreach (DataGridViewRow row in dataGridMain.Rows)
             {
@@ -854,6 +862,9 @@ namespace TORLATIX.App.ValvaRia.Converter
             }
             toolStripButtonStop.Enabled = false;
             toolStripButtonReset.Enabled = true;
+            m_bestStrategy = defBestStrategy;
+            m_useUpDownStream = defUseUpDownStream;
+            ButtonHandler();
             if (m_processStopped) SetText("\n" + Translation.Msg(CLASS_NAME, "msgProcessStopped", "Process stopped!"), Color.Blue, FontStyle.Bold | FontStyle.Underline);
             else SetText("\n" + Translation.Msg(CLASS_NAME, "msgProcessDone", "Process done!"), Color.Blue, FontStyle.Bold | FontStyle.Underline);
             Cursor.Current = Cursors.Default;
@@ -890,16 +901,16 @@ namespace TORLATIX.App.ValvaRia.Converter
         private bool ConvertDirect(out Exception error, int status)
         {
             bool success = false;
-            if (status == 1) success = true;
             error = null;
             m_srcProjInfo = null;
             m_srcMetaInfo = null;
+            DataConnector conV8 = null, conV9 = null, conMETA = null;
             try
             {
                 string mdbPath = Path.GetDirectoryName(m_v8SourceDB);
                 string v8Path = Path.GetDirectoryName(mdbPath);
                 string v8mdb = Path.GetFileName(m_v8SourceDB);
-                DataConnector conV8 = new DataConnector(DatabaseType.AccessDB, mdbPath, v8mdb);
+                conV8 = new DataConnector(DatabaseType.AccessDB, mdbPath, v8mdb);
                 string extension = Path.GetExtension(m_v8SourceDB);
                 string vxPath, prjPath, prjMDB, extSDF;
                 // The target is <VX target>\<mdb name without extension>, and its "DB" subfolder
@@ -951,7 +962,7 @@ namespace TORLATIX.App.ValvaRia.Converter
                         // The databases are created only on the first conversion. For a converted
                         // row, the existing files are reopened.
                         if (status == 1) UserDatabase.Create(20, m_srcProjInfo, prjPath);
-                        DataConnector conV9 = new DataConnector(m_srcProjInfo);
+                        conV9 = new DataConnector(m_srcProjInfo);
                         UserDatabase userDatabase = new UserDatabase(new DataConnector(conV9, "WCUSER"));
                         c.UserDatabase = userDatabase;
                         m_srcMetaInfo = new ConnectionInfo();
@@ -960,7 +971,7 @@ namespace TORLATIX.App.ValvaRia.Converter
                         m_srcMetaInfo.DatabaseName = prjMDB + "_Meta" + extSDF;
                         m_srcMetaInfo.Authentication = AuthenticationType.Fixed;
                         if (status == 1) MetaDatabase.Create(20, m_srcMetaInfo, prjPath);
-                        DataConnector conMETA = new DataConnector(m_srcMetaInfo);
+                        conMETA = new DataConnector(m_srcMetaInfo);
                         MetaDatabase metaDatabase = new MetaDatabase(new DataConnector(conMETA, "WCMETA"));
                         c.MetaDatabase = metaDatabase;
                         // new Guid throws on an empty or invalid string. The row then ends with
@@ -987,7 +998,7 @@ namespace TORLATIX.App.ValvaRia.Converter
                         c.OldGEOModel = m_useOldGEOModel;
                         c.OldLateralModel = m_useOldLateralModel;
                         c.NormalizeFlowDir = m_normalizeFlowDir;
-                        c.CreateCopyBatch = true;
+                        c.CreateCopyBatch = m_createBatchCopy;
                         c.CatalogFilePath = Application.Environment.CatalogPath;
                         c.SchemaFilePath = Application.Environment.SchemaPath;
                         // Drops the drive root from the project path, for example "C:\Data\P1"
@@ -1012,11 +1023,16 @@ namespace TORLATIX.App.ValvaRia.Converter
                         c.Dispose();
                     }
                 }
-                conV8.Close();
             }
             catch (Exception ex)
             {
                 error = ex;
+            }
+            finally
+            {
+                if (conV8 != null) conV8.Close();
+                if (conV9 != null) conV9.Close();
+                if (conMETA != null) conMETA.Close();
             }
             return success;
         }
@@ -1034,13 +1050,14 @@ namespace TORLATIX.App.ValvaRia.Converter
         {
             bool success = false;
             error = null;
+            DataConnector conSOURCE = null, conMETA = null, conMERGE = null, conMetaDST = null;
             try
             {
-                DataConnector conSOURCE = new DataConnector(m_srcProjInfo);
-                DataConnector conMETA = new DataConnector(m_srcMetaInfo);
+                conSOURCE = new DataConnector(m_srcProjInfo);
+                conMETA = new DataConnector(m_srcMetaInfo);
                 ConnectionInfo mrgPrjInfo = new ConnectionInfo();
                 mrgPrjInfo.AsSerialized = m_mergeTargetDB;
-                DataConnector conMERGE = new DataConnector(mrgPrjInfo);
+                conMERGE = new DataConnector(mrgPrjInfo);
 
                 SetText("\n" + Translation.Msg(CLASS_NAME, "msgMerging", "Merging") + " [" + m_v8SourceDB + "]...", Color.Blue, FontStyle.Bold | FontStyle.Underline);
                 m_cntRecords = 0;
@@ -1068,7 +1085,7 @@ namespace TORLATIX.App.ValvaRia.Converter
                     if (BaseObjects.IsValid(project))
                     {
                         ConnectionInfo metaConnection = project.GetMetaConnection();
-                        DataConnector conMetaDST = new DataConnector(metaConnection);
+                        conMetaDST = new DataConnector(metaConnection);
                         m.DstMetaDatabase = new MetaDatabase(new DataConnector(conMetaDST, "WCMETA"));
                         m.CreateObjectHistory = false;
                         m.UseTimestamps = false;
@@ -1097,6 +1114,13 @@ namespace TORLATIX.App.ValvaRia.Converter
                 }
             }
             catch (Exception ex) { error = ex; }
+            finally
+            {
+                if (conSOURCE != null) conSOURCE.Close();
+                if (conMETA != null) conMETA.Close();
+                if (conMERGE != null) conMERGE.Close();
+                if (conMetaDST != null) conMetaDST.Close();
+            }
             return success;
         }
 
