@@ -459,6 +459,7 @@ namespace TORLATIX.App.ValvaRia.Converter
             if(mergerSetting.ShowDialog(this) == DialogResult.OK)
             {
             }
+            mergerSetting.Dispose();
         }
 
         private void buttonMergeTargetDB_Click(object sender, EventArgs e)
@@ -470,6 +471,7 @@ namespace TORLATIX.App.ValvaRia.Converter
             {
                 textMergeTargetDB.Text = connectionDialog.ConnectionInfo.AsSerialized;
             }
+            connectionDialog.Dispose();
         }
 
 
