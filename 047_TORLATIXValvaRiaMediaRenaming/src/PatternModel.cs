@@ -78,6 +78,12 @@ namespace TORLATIX.ValvaRia.MediaRenaming
             // The regex matches the marker plus at most one digit, and Replace later rewrites
             // every such occurrence.
             Regex regex = new Regex($@"{InspectionSegmentPattern}\d{{1}}?");
+            if (this.Pattern == null)
+            {
+                this.patternDisplayFormat = null;
+                return;
+            }
+
             Match match = regex.Match(this.Pattern);
 
             if (!match.Success)
@@ -120,9 +126,9 @@ namespace TORLATIX.ValvaRia.MediaRenaming
                 index = inspectionDirIndex + 1;
             }
 
-            // insIndex must be within PatternParameters, since this indexer has no range check,
-            // unlike Parser.GetVariableParameters.
-            var currentInsDirParameter = this.PatternParameters == null ? null : this.PatternParameters[insIndex];
+            // insIndex may lie outside PatternParameters, so it is range-checked here,
+            // like Parser.GetVariableParameters.
+            var currentInsDirParameter = this.PatternParameters == null || insIndex >= this.PatternParameters.Length ? null : this.PatternParameters[insIndex];
             if (currentInsDirParameter == null)
             {
                 this.patternDisplayFormat = Pattern;
