@@ -78,9 +78,12 @@ namespace TORLATIX.ValvaRia.MediaRenaming.PatternParsing
 
         private SegmentType GetVariableSegmentType(string str, int currentIndex)
         {
-            // A missing '}' gives -1 here, and Substring then throws ArgumentOutOfRangeException
-            // before GetVariableContent can report it.
+            // A missing '}' gives -1 here, and GetVariableContent then reports it.
             var closingIndex = str.IndexOf(ClosingBrace, currentIndex);
+            if (closingIndex == -1)
+            {
+                return SegmentType.Variable;
+            }
 
             int lenght = closingIndex - currentIndex - 1;
             var inspectionString = str.Substring(currentIndex + 1, lenght);
