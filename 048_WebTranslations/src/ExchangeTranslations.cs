@@ -26,10 +26,10 @@ namespace Web.Translations
         public static string ImportProjectBtn => Translation.Txt(CLASS_NAME, "ImportProjectBtn", "Import project", LanguageHelper.CurrentLangId);
         public static string ImportProjectTitle => Translation.Txt(CLASS_NAME, "ImportProjectTitle", "Import project", LanguageHelper.CurrentLangId);
         public static string ImportProjectTitleShort => Translation.Txt(CLASS_NAME, "ImportProjectTitleShort", "Import", LanguageHelper.CurrentLangId);
-        public static string ImportProjectStartImport => Translation.Txt(CLASS_NAME, "ImportProjectTitle", "Start import", LanguageHelper.CurrentLangId);
+        public static string ImportProjectStartImport => Translation.Txt(CLASS_NAME, "ImportProjectStartImport", "Start import", LanguageHelper.CurrentLangId);
         public static string ImportProjectName => Translation.Txt(CLASS_NAME, "ImportProjectName", "Project name", LanguageHelper.CurrentLangId);
         public static string ImportProjectOpen => Translation.Txt(CLASS_NAME, "ImportProjectOpen", "Open project", LanguageHelper.CurrentLangId);
-        public static string ImportFilesToUpload => Translation.Txt(CLASS_NAME, "ImportProjectTitle", "Files to upload", LanguageHelper.CurrentLangId);
+        public static string ImportFilesToUpload => Translation.Txt(CLASS_NAME, "ImportFilesToUpload", "Files to upload", LanguageHelper.CurrentLangId);
         public static string ImportCurrentFile => Translation.Txt(CLASS_NAME, "ImportCurrentFile", "Current file", LanguageHelper.CurrentLangId);
         public static string ImportCurrentStatus => Translation.Txt(CLASS_NAME, "ImportCurrentStatus", "Current status", LanguageHelper.CurrentLangId);
         public static string TotalProgress => Translation.Txt(CLASS_NAME, "TotalProgress", "Total progress", LanguageHelper.CurrentLangId);
