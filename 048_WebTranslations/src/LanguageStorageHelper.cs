@@ -100,7 +100,7 @@ namespace Web.Translations
         /// Separate key from NoProjection so the two messages can name different projection codes
         /// and be translated independently.
         /// </summary>
-        public static string NoProjectionUK => TORLATIX.Core.Translation.Tip(CLASS_NAME, "NoProjectionUK", "Project projection has not been specified. Using EPSG:22700 instead.", Helpers.LanguageHelper.CurrentLangId);
+        public static string NoProjectionUK => TORLATIX.Core.Translation.Tip(CLASS_NAME, "NoProjectionUK", "Project projection has not been specified. Using EPSG:27700 instead.", Helpers.LanguageHelper.CurrentLangId);
 
         public static string SectionCluster => TORLATIX.Core.Translation.Tip(CLASS_NAME, "SectionCluster", "Section cluster", Helpers.LanguageHelper.CurrentLangId);
         public static string NodeCluster => TORLATIX.Core.Translation.Tip(CLASS_NAME, "NodeCluster", "Node cluster", Helpers.LanguageHelper.CurrentLangId);
