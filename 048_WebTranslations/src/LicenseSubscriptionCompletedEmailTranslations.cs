@@ -82,20 +82,19 @@ namespace Web.Translations
             "An error occurred while sending email", languageId: LanguageHelper.CurrentLangId);
 
         /// <summary>
-        /// Static initializer: each value is read once, when the type is initialized, in the
-        /// language current then. Later language changes do not alter what the mapping returns.
+        /// Built on each read: each value is looked up in the language current at that moment.
         /// </summary>
-        private static readonly IDictionary<WebPaymentType, string> m_paymentTypeMapping = new Dictionary<WebPaymentType, string>
+        private static IDictionary<WebPaymentType, string> m_paymentTypeMapping => new Dictionary<WebPaymentType, string>
         {
             {WebPaymentType.PayPal, PaymentTypePayPal},
             {WebPaymentType.CreditCard, PaymentTypeCreditCard}
         };
 
         /// <summary>
-        /// Filled once at type initialization, like the payment mapping. The enum member name
+        /// Built on each read, like the payment mapping. The enum member name
         /// UnitedKingdomt must stay as declared in the enum.
         /// </summary>
-        private static readonly IDictionary<VatTreatmentType, string> m_vatTreatmentMapping = 
+        private static IDictionary<VatTreatmentType, string> m_vatTreatmentMapping => 
             new Dictionary<VatTreatmentType, string>
         {
             {VatTreatmentType.UnitedKingdomt, VatTreatmentUk},
