@@ -97,20 +97,20 @@ namespace Web.Translations
             "An error occurred while sending email", languageId: LanguageHelper.CurrentLangId);
 
         /// <summary>
-        /// The texts are captured once, at type initialization, in the language current then.
+        /// The texts are built on each access, in the language current then.
         /// Payment types without an entry fall back to their enum name.
         /// </summary>
-        private static readonly IDictionary<WebPaymentType, string> m_paymentTypeMapping = new Dictionary<WebPaymentType, string>
+        private static IDictionary<WebPaymentType, string> m_paymentTypeMapping => new Dictionary<WebPaymentType, string>
         {
             {WebPaymentType.PayPal, PaymentTypePayPal},
             {WebPaymentType.CreditCard, PaymentTypeCreditCard}
         };
 
         /// <summary>
-        /// Captured at type initialization. The enum member spelling UnitedKingdomt must match the
+        /// Built on each access. The enum member spelling UnitedKingdomt must match the
         /// enum.
         /// </summary>
-        private static readonly IDictionary<VatTreatmentType, string> m_vatTreatmentMapping = new Dictionary<VatTreatmentType, string>
+        private static IDictionary<VatTreatmentType, string> m_vatTreatmentMapping => new Dictionary<VatTreatmentType, string>
         {
             {VatTreatmentType.UnitedKingdomt, VatTreatmentUk},
             {VatTreatmentType.EuropeanUnion, VatTreatmentEu},
