@@ -49,13 +49,12 @@ namespace Web.Translations
             get { return TORLATIX.Core.Translation.Txt(CLASS_NAME, "OnlyEnterpriseProjects", "Only Enterprise projects", LanguageHelper.CurrentLangId); }
         }
         /// <summary>
-        /// Both the title and the message below look up "SyncMetaDataConfirm". A single stored
-        /// translation under that key therefore fills both texts, and only the English fallbacks
-        /// tell them apart.
+        /// The title below looks up "SyncMetaDataConfirmationTitle" and the message looks up
+        /// "SyncMetaDataConfirm", so each text has its own stored translation.
         /// </summary>
         public static string SyncMetaDataConfirmationTitle
         {
-            get { return TORLATIX.Core.Translation.Txt(CLASS_NAME, "SyncMetaDataConfirm", "Schedule sync job?", LanguageHelper.CurrentLangId); }
+            get { return TORLATIX.Core.Translation.Txt(CLASS_NAME, "SyncMetaDataConfirmationTitle", "Schedule sync job?", LanguageHelper.CurrentLangId); }
         }
         public static string SyncMetaDataConfirmationMessage
         {
