@@ -926,7 +926,7 @@ namespace Web.Translations
             {
                 // Changing this default only affects users whose language has no stored
                 // translation for this key.
-                return Translation.Txt(CLASS_NAME, nameof(OperatorInRange), "Betweeen", LanguageHelper.CurrentLangId);
+                return Translation.Txt(CLASS_NAME, nameof(OperatorInRange), "Between", LanguageHelper.CurrentLangId);
             }
         }
         public static string OperatorNotInRange
