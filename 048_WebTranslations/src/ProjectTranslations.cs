@@ -117,7 +117,7 @@ namespace Web.Translations
         
         public static string SewerElements => Translation.Txt(CLASS_NAME, "SewerElements", "Sewer elements", LanguageHelper.CurrentLangId);
 
-        public static string SewerElement => Translation.Txt(CLASS_NAME, "SewerElements", "Sewer element", LanguageHelper.CurrentLangId);
+        public static string SewerElement => Translation.Txt(CLASS_NAME, "SewerElement", "Sewer element", LanguageHelper.CurrentLangId);
 
         public static string DownloadProject => Translation.Txt(CLASS_NAME, "DownloadProject", "Download", LanguageHelper.CurrentLangId);
         
