@@ -72,7 +72,7 @@ namespace Web.Translations
         public static string MenuPrint => TORLATIX.Core.Translation.Txt(CLASS_NAME, "menuPrint", "Print", LanguageHelper.CurrentLangId);
         public static string MenuPrintSelected => TORLATIX.Core.Translation.Txt(CLASS_NAME, "menuPrintSelected", "Print selected Items", LanguageHelper.CurrentLangId);
         public static string PrintingStarted => TORLATIX.Core.Translation.Txt(CLASS_NAME, "printingStarted", "New print job added", LanguageHelper.CurrentLangId);
-        public static string PrintingCompleted => TORLATIX.Core.Translation.Txt(CLASS_NAME, "printingStarted", "Report ready", LanguageHelper.CurrentLangId);
+        public static string PrintingCompleted => TORLATIX.Core.Translation.Txt(CLASS_NAME, "printingCompleted", "Report ready", LanguageHelper.CurrentLangId);
         public static string PrintedReportPreviewTitle => TORLATIX.Core.Translation.Txt(CLASS_NAME, "printedReportPreviewTitle", "PDF Preview", LanguageHelper.CurrentLangId);
         public static string PrintedReportDialogTitle => TORLATIX.Core.Translation.Txt(CLASS_NAME, "printedReportDialogTitle", "PDF List", LanguageHelper.CurrentLangId);
         public static string PrintedReportHeaderTime => TORLATIX.Core.Translation.Txt(CLASS_NAME, "printedReportHeaderTime", "Time", LanguageHelper.CurrentLangId);
@@ -299,7 +299,7 @@ namespace Web.Translations
 
         // Invite User
         public static string InviteUserHeader => TORLATIX.Core.Translation.Txt(CLASS_NAME, "inviteUserHeader", "Invite user", LanguageHelper.CurrentLangId);
-        public static string InviteUserBigButton => TORLATIX.Core.Translation.Txt(CLASS_NAME, "inviteUserHeader", "Add new user", LanguageHelper.CurrentLangId);
+        public static string InviteUserBigButton => TORLATIX.Core.Translation.Txt(CLASS_NAME, "inviteUserBigButton", "Add new user", LanguageHelper.CurrentLangId);
         public static string InviteUserFirstName => TORLATIX.Core.Translation.Txt(CLASS_NAME, "inviteUserFirstName", "First name", LanguageHelper.CurrentLangId);
         public static string InviteUserFirstNamePlaceholder => TORLATIX.Core.Translation.Txt(CLASS_NAME, "inviteUserFirstNamePlaceholder", "Enter user first name", LanguageHelper.CurrentLangId);
         public static string InviteUserLastName => TORLATIX.Core.Translation.Txt(CLASS_NAME, "inviteUserLastName", "Last name", LanguageHelper.CurrentLangId);
@@ -376,7 +376,7 @@ namespace Web.Translations
 
         // ProjectLinkModal
         public static string ProjectLinkDialogTitle => TORLATIX.Core.Translation.Txt(CLASS_NAME, "ProjectLinkDialogTitle", "Project Links for [project]", LanguageHelper.CurrentLangId);
-        public static string ProjectLinkSendLinkDialogTitle => TORLATIX.Core.Translation.Txt(CLASS_NAME, "projectLinkSendLink", "Specify receiver", LanguageHelper.CurrentLangId);
+        public static string ProjectLinkSendLinkDialogTitle => TORLATIX.Core.Translation.Txt(CLASS_NAME, "projectLinkSendLinkDialogTitle", "Specify receiver", LanguageHelper.CurrentLangId);
         public static string ProjectLinkSendLinkPlaceholder => TORLATIX.Core.Translation.Txt(CLASS_NAME, "projectLinkSendLinkPlaceholder", "Receiver email", LanguageHelper.CurrentLangId);
         public static string ProjectLinkTitleActiveTill => TORLATIX.Core.Translation.Txt(CLASS_NAME, "projectLinkTitleActiveTill", "Active Till", LanguageHelper.CurrentLangId);
         public static string ProjectLinkTitleAllowDownload => TORLATIX.Core.Translation.Txt(CLASS_NAME, "projectLinkTitleAllowDownload", "Allow Download", LanguageHelper.CurrentLangId);
@@ -528,7 +528,7 @@ namespace Web.Translations
         public static string RestoringCompleted => TORLATIX.Core.Translation.Txt(CLASS_NAME, "RestoringCompleted", "restoring completed", LanguageHelper.CurrentLangId);
         public static string RestoringFailed => TORLATIX.Core.Translation.Txt(CLASS_NAME, "RestoringFailed", "restoring failed", LanguageHelper.CurrentLangId);
         public static string RestoringFailedCannotBeRestored => TORLATIX.Core.Translation.Txt(CLASS_NAME, "RestoringFailedCannotBeRestored", "Project cannot be restored.", LanguageHelper.CurrentLangId);
-        public static string RestoringFailedProjectIsRestoring => TORLATIX.Core.Translation.Txt(CLASS_NAME, "RestoringFailed", "Project is restoring.", LanguageHelper.CurrentLangId);
+        public static string RestoringFailedProjectIsRestoring => TORLATIX.Core.Translation.Txt(CLASS_NAME, "RestoringFailedProjectIsRestoring", "Project is restoring.", LanguageHelper.CurrentLangId);
         public static string RestoringFailedNoEnoughSpace => TORLATIX.Core.Translation.Txt(CLASS_NAME, "RestoringFailedNoEnoughSpace", "There is no enough space to restore project.", LanguageHelper.CurrentLangId);
 
     }
