@@ -197,7 +197,7 @@ namespace ValvaRia.Measurement3D.VX
             {
                 ShapeWKT sectionShapeWkt = ShapeWKT.Parse(sectionEntity.OBJ_Shape_WKT);
                 double rapDistance = 0;
-                if (sectionShapeWkt.Points.Count() > 1)
+                if (sectionShapeWkt != null && sectionShapeWkt.Points.Count() > 1)
                 {
                     //calculate rap for measurement = - assumption this is a new lateral - from measurement specs: lateral measurement always point towards main line !!!
                     if (sectionEntity.OBJ_Section_REF != null)
@@ -323,7 +323,7 @@ namespace ValvaRia.Measurement3D.VX
             // The abandonment point applies only to a non-forward measurement started from the far
             // end of the inspection: for direction 2 any node other than the to-node, otherwise
             // the to-node itself.
-            if (defaultInspection.IsAbandoned && !measurementForward &&
+            if (defaultInspection != null && defaultInspection.IsAbandoned && !measurementForward &&
                 ((defaultInspection.InspectionDirection == 2 && nodePk != sectionEntity.OBJ_ToNode_REF) || (defaultInspection.InspectionDirection != 2 && nodePk == sectionEntity.OBJ_ToNode_REF)))
             {
                 logger.Info($"Starting measurement from abandonment point. sectionPk={sectionPk}");
@@ -419,6 +419,11 @@ namespace ValvaRia.Measurement3D.VX
             else if (collectedInfo.ParentInspectionShapeWKT == null)
             {
                 rap = gisNode.ChamberAtCoverLevel ?? GetDefaultPointAndLogWarning($"Parent section's inspection shape is missing or cannot be parsed. lateralPk={section.OBJ_PK}");
+                return false;
+            }
+            else if (collectedInfo.ObservationPoint == null)
+            {
+                rap = gisNode.ChamberAtCoverLevel ?? GetDefaultPointAndLogWarning($"Lateral observation's shape is missing or cannot be parsed. lateralPk={section.OBJ_PK}");
                 return false;
             }
 
