@@ -571,9 +571,12 @@ namespace ValvaRia.Measurement3D.VX
         {
             UserDatabase.ExecuteAction((context) =>
             {
-                // GetNode returns null for a missing or deleted node, and the following lines
-                // dereference it without a check.
+                // GetNode returns null for a missing or deleted node, and then nothing is changed.
                 var node = GetNode(context, nodePk);
+                if (node == null)
+                {
+                    return;
+                }
                 UpdateNodeConnectionType(type, connectionType, node);
                 node.OBJ_Key = key;
                 context.SaveAndSendMessages();
@@ -595,10 +598,11 @@ namespace ValvaRia.Measurement3D.VX
                     if (lateral != null && lateralObservation != null)
                     {
                         var lateralToNodeRef = lateral.OBJ_ToNode_REF;
+                        var lateralFromNodeRef = lateral.OBJ_FromNode_REF;
                         // When the given node is the lateral's From node, the other end is its To
-                        // node and the given node is the upper one. Otherwise both ends refer to
-                        // the given node.
-                        var otherNode = lateral.OBJ_FromNode_REF == nodePk ? context.NODE.FirstOrDefault(n => n.OBJ_PK == lateralToNodeRef) : node;
+                        // node and the given node is the upper one. Otherwise the other end is its
+                        // From node and the given node is the lower one.
+                        var otherNode = lateral.OBJ_FromNode_REF == nodePk ? context.NODE.FirstOrDefault(n => n.OBJ_PK == lateralToNodeRef) : context.NODE.FirstOrDefault(n => n.OBJ_PK == lateralFromNodeRef);
                         var lowerNode = lateral.OBJ_FromNode_REF == nodePk ? otherNode : node;
                         var upperNode = lateral.OBJ_FromNode_REF == nodePk ? node : otherNode;
                         int observationSortOrder = 1;
@@ -667,6 +671,10 @@ namespace ValvaRia.Measurement3D.VX
             UserDatabase.ExecuteAction(context =>
             {
                 var node = context.NODE.FirstOrDefault(n => n.OBJ_PK == nodePk && n.OBJ_Deleted == null);
+                if (node == null)
+                {
+                    return;
+                }
                 var shape = ShapeWKT.Parse(node.OBJ_Shape_WKT).DeepCopy();
                 // The shift is the new value minus the first point's current Z, so the whole shape
                 // moves rigidly: first Z 10.0 and target 12.5 lift every point by 2.5.
