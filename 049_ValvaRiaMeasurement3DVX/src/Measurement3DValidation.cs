@@ -136,31 +136,36 @@ namespace ValvaRia.Measurement3D.VX
                 userCon.Open();
             }
 
-            using (var comm = userCon.CreateCommand())
+            try
             {
-                comm.CommandText = $"SELECT OBJ_FromNode_REF, OBJ_ToNode_REF FROM SECTION WHERE OBJ_PK = '{sectionPk}'";
-                using (var reader = comm.ExecuteReader())
+                using (var comm = userCon.CreateCommand())
                 {
-                    // At most one row is read because OBJ_PK selects a single section. A missing
-                    // section gives an empty list and a missing end gives a shorter one.
-                    if (reader.Read())
+                    comm.CommandText = $"SELECT OBJ_FromNode_REF, OBJ_ToNode_REF FROM SECTION WHERE OBJ_PK = '{sectionPk}'";
+                    using (var reader = comm.ExecuteReader())
                     {
-                        if (!reader.IsDBNull(0))
+                        // At most one row is read because OBJ_PK selects a single section. A missing
+                        // section gives an empty list and a missing end gives a shorter one.
+                        if (reader.Read())
                         {
-                            nodePks.Add(reader.GetGuid(0));
-                        }
+                            if (!reader.IsDBNull(0))
+                            {
+                                nodePks.Add(reader.GetGuid(0));
+                            }
 
-                        if (!reader.IsDBNull(1))
-                        {
-                            nodePks.Add(reader.GetGuid(1));
+                            if (!reader.IsDBNull(1))
+                            {
+                                nodePks.Add(reader.GetGuid(1));
+                            }
                         }
                     }
                 }
             }
-
-            if (wasClosed)
+            finally
             {
-                userCon.Close();
+                if (wasClosed)
+                {
+                    userCon.Close();
+                }
             }
 
             return nodePks;
