@@ -343,9 +343,9 @@ namespace ValvaRia.Measurement3D.VX
                 {
                     downstreamNode = WCProject.CurrentProject.UserDatabase.ExecuteFunc(ctx => ctx.NODE.FirstOrDefault(x => x.OBJ_PK == section.OBJ_ToNode_REF.Value));
                 }
-                // When section is null this throws inside the try block, and the error is logged
-                // instead of raising the event.
-                SectionChanged?.Invoke(section.ToSection3DMeasurement(downstreamNode));
+                // When section is null the event is raised with null, so subscribers learn of the
+                // deselection.
+                SectionChanged?.Invoke(section?.ToSection3DMeasurement(downstreamNode));
             }
             catch (Exception ex)
             {
