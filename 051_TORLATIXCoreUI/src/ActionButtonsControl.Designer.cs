@@ -155,8 +155,13 @@ namespace TORLATIX.Core.UI
                 };
             }
 
-            actions.Reverse();
-            actions.ForEach(item =>
+            List<ActionItem> ordered = new List<ActionItem>(actions);
+            if (index != null)
+            {
+                ordered.Reverse();
+            }
+
+            ordered.ForEach(item =>
             {
                 Add(item, index, true);
             });
@@ -257,10 +262,17 @@ namespace TORLATIX.Core.UI
 
                     break;
                 case nameof(ActionItem.Checked):
-                    _buttons[item.Code].Appearance.Image = item.Checked ? item.ImageChecked : item.Image;
+                    if (control is PictureBox checkedPicture)
+                    {
+                        checkedPicture.Image = item.Checked ? item.ImageChecked : item.Image;
+                    }
+                    else
+                    {
+                        ((UltraButton)control).Appearance.Image = item.Checked ? item.ImageChecked : item.Image;
+                    }
                     break;
                 case nameof(ActionItem.Text):
-                    _toolTip.SetToolTip(control, item.Text);
+                    _toolTip.SetToolTip(control, item.ToolTipText ?? item.Text);
 
                     if (_contextMenuItems.ContainsKey(item.Code))
                     {

@@ -504,12 +504,13 @@ namespace TORLATIX.Core.UI
             set
             {
                 // Strings are compared by value, so assigning equal text does not notify anyone.
-                // Null is accepted, and it becomes both the tooltip and the menu text.
+                // Null is accepted, and it becomes the menu text and, without a ToolTipText, the
+                // tooltip.
                 if (_text != value)
                 {
                     _text = value;
-                    // The control updates the tooltip and the menu entry text. A custom
-                    // ToolTipText set earlier is replaced by this text in the tooltip.
+                    // The control updates the menu entry text, and the tooltip unless a custom
+                    // ToolTipText is set.
                     PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Text)));
                 }
             }
