@@ -255,6 +255,7 @@ namespace TORLATIX.Core.UI
                 Messaging.NewMessage -= OnNewMessage;
                 grid.BeforeSortChange -= OnBeforeSortChange;
                 grid.AfterSortChange -= OnAfterSortChange;
+                _toolTip?.Dispose();
 
                 if (components != null)
                 {
