@@ -104,6 +104,10 @@ namespace TORLATIX.Core.UI
                     DataSource = _autocompleteCollection;
                     DisplayMember = nameof(KeyValuePair<string, string>.Key);
                     ValueMember = nameof(KeyValuePair<string, string>.Value);
+                    if (_enteredText != null)
+                    {
+                        Text = _enteredText;
+                    }
                     SuggestFirstMatching();
                 }
                 _settingNewAutocompleteSource = false;
@@ -125,9 +129,10 @@ namespace TORLATIX.Core.UI
                 {
                     CutOutSelection();
                     StartTimer();
+                    e.SuppressKeyPress = true;
                 }
-                // Marked handled so the base ComboBox does not also delete a character after the
-                // selection was cut.
+                // Marked handled so the base ComboBox skips the key; suppressing the key press
+                // above keeps it from deleting one more character after the selection was cut.
                 isHandled = true;
             }
             else if (e.KeyCode == Keys.Delete)
@@ -234,7 +239,10 @@ namespace TORLATIX.Core.UI
             // within Delay triggers a query.
             _enteredText = Text;
             _updateSourceTimer.Stop();
-            _updateSourceTimer.Start();
+            if ((_enteredText?.Length ?? 0) >= MinimumCharactersForUpdatingCollection)
+            {
+                _updateSourceTimer.Start();
+            }
         }
 
         /// <summary>
@@ -268,6 +276,10 @@ namespace TORLATIX.Core.UI
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                _updateSourceTimer.Dispose();
+            }
             base.Dispose(disposing);
             OnAutoCompleteSourceUpdate = null;
         }
