@@ -156,6 +156,7 @@ namespace TORLATIX.Core.UI
             _updateSourceTimer = new Timer();
             _updateSourceTimer.Interval = 300;
             _updateSourceTimer.Tick += OnTypingTick;
+            TextChanged += OnTextChanged;
             if (externalDatasource != null)
             {
                 // Assigning through the property copies the external display texts into the list
@@ -336,6 +337,10 @@ namespace TORLATIX.Core.UI
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                _updateSourceTimer.Dispose();
+            }
             base.Dispose(disposing);
             OnAutoCompleteSourceUpdate = null;
         }
