@@ -150,7 +150,7 @@ namespace TORLATIX.Core.UI.CoordinateSystemHandling
       public void LoadCoordinateSystems(List<TGIS_CSAbstract> tGIS_CSCoordinateSystems, Boolean countrySpecificList = false)
       {
          if (countrySpecificList)
-            projectedSystemRadioButton.Text = Translation.Txt(CLASS_NAME, "ChangeCoordinateSystemDialogProjectedSystemRadioButton", "Closest matching system");
+            projectedSystemRadioButton.Text = Translation.Txt(CLASS_NAME, "ChangeCoordinateSystemDialogClosestMatchingSystemRadioButton", "Closest matching system");
          _coordinateSystems = tGIS_CSCoordinateSystems;
       }
 
