@@ -213,6 +213,7 @@ namespace TORLATIX.Core.UI.CoordinateSystemHandling
             else
             {
                 nameOfGeographicSystemTextBox.Text = _coordinateSystem.WKT;
+                this.fullWtkTextBox.Text = _coordinateSystem.WKT;
             }
 
             // The WKT page is added in every branch, after any detail page, so it always comes
