@@ -36,15 +36,15 @@ namespace TORLATIX.Core.UI.DialogsV2
                 var method = frame.GetMethod();
                 var declaringType = method.DeclaringType;
 
-                if (declaringType == null)
-                    throw new NullReferenceException();
+                if (declaringType == null || declaringType.AssemblyQualifiedName == null)
+                    continue;
 
-                // Reloading by assembly-qualified name throws for a declaring type that cannot be
-                // resolved by name, which stops the whole search.
-                var type = Type.GetType(declaringType.AssemblyQualifiedName);
+                // Reloading by assembly-qualified name yields null for a declaring type that cannot be
+                // resolved by name, and that frame is skipped.
+                var type = Type.GetType(declaringType.AssemblyQualifiedName, false);
 
                 if (type == null)
-                    throw new NullReferenceException();
+                    continue;
 
                 if (type.IsSubclassOf(typeof(Form)))
                 {
