@@ -175,7 +175,7 @@ namespace TORLATIX.Core.UI.Infrastructure
         public void Insert(T item)
         {
             // if T is not comparable, add as usual (at the end of the list)
-            if (typeof(T).GetInterface("IComparable") == null)
+            if (typeof(T).GetInterface("IComparable") == null && !typeof(IComparable<T>).IsAssignableFrom(typeof(T)))
             {
                 Items.Insert(Items.Count, item);
 
@@ -187,9 +187,9 @@ namespace TORLATIX.Core.UI.Infrastructure
             // as T is comparable...
             bool inserted = false;
 
-            // T must implement IComparable<T>. A type that implements only non-generic IComparable
-            // passes the check above, but result is then null.
-            var result = item as IComparable<T>;
+            // The default comparer uses IComparable<T> when T implements it, otherwise the
+            // non-generic IComparable.
+            var comparer = Comparer<T>.Default;
 
             int i = 0;
 
@@ -197,7 +197,7 @@ namespace TORLATIX.Core.UI.Infrastructure
             {
                 // Using <= places the item before the first equal element. For example, inserting
                 // 5 into [3,5,7] puts it at index 1.
-                if (result.CompareTo(Items[i]) <= 0)
+                if (comparer.Compare(item, Items[i]) <= 0)
                 {
                     base.Insert(i, item);
 
@@ -214,7 +214,8 @@ namespace TORLATIX.Core.UI.Infrastructure
                 i = Items.Count - 1;
             }
 
-            OnListChanged(new ListChangedEventArgs(ListChangedType.ItemAdded, i));
+            if (!inserted && RaiseListChangedEvents)
+                OnListChanged(new ListChangedEventArgs(ListChangedType.ItemAdded, i));
         }
 
 
@@ -238,7 +239,7 @@ namespace TORLATIX.Core.UI.Infrastructure
         public void Sort()
         {
             // if T is not comparable, list cannot be sorted
-            if (typeof(T).GetInterface("IComparable") == null)
+            if (typeof(T).GetInterface("IComparable") == null && !typeof(IComparable<T>).IsAssignableFrom(typeof(T)))
                 return;
 
 
