@@ -19,8 +19,8 @@ namespace TORLATIX.Core.UI.Infrastructure
 
         public static void AddValidationColumn(this UltraGrid grid, DoubleClickCellEventHandler clickHandler)
         {
-            // The column is created only once, but the double-click handler is added on every
-            // call, so repeated calls fire the handler several times.
+            // The column is created only once, and the double-click handler is removed before it
+            // is added, so repeated calls keep a single subscription per handler.
             if (!grid.DisplayLayout.Bands[0].Columns.Exists("Validation"))
             {
                 // The column is inserted at index 0 of the first band, so it comes before any
@@ -39,6 +39,7 @@ namespace TORLATIX.Core.UI.Infrastructure
                 col.SortIndicator = SortIndicator.Disabled;
                 col.ExcludeFromColumnChooser = ExcludeFromColumnChooser.True;
             }
+            grid.DoubleClickCell -= clickHandler;
             grid.DoubleClickCell += clickHandler;
         }
 
@@ -608,13 +609,16 @@ namespace TORLATIX.Core.UI.Infrastructure
             }
             grid.DisplayLayout.Bands[0].Columns["MultipleAction"].Hidden = !show;
 
-            // Each call adds another ClickCell handler, so repeated calls toggle the checkbox once
-            // per registered handler on each click.
-            grid.ClickCell += delegate(object sender, ClickCellEventArgs e)
-            {  
-                if (e.Cell.Column.Key == "MultipleAction")
-                    e.Cell.Value = !(bool)e.Cell.Value;
-            };
+            // The ClickCell handler is removed before it is added, so repeated calls keep a single
+            // handler and each click toggles the checkbox once.
+            grid.ClickCell -= MultipleActionCell_Click;
+            grid.ClickCell += MultipleActionCell_Click;
+        }
+
+        private static void MultipleActionCell_Click(object sender, ClickCellEventArgs e)
+        {
+            if (e.Cell.Column.Key == "MultipleAction")
+                e.Cell.Value = !(bool)e.Cell.Value;
         }
 
         public static bool IsMultipleActionMode(this UltraGrid grid)
