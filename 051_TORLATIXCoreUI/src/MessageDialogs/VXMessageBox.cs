@@ -187,9 +187,10 @@ namespace TORLATIX.Core.UI.MessageDialogs
                     m_buttonOK.Select();
                     break;
                 case MessageBoxDefaultButton.Button2:
-                    // With OKCancel the second visible button is Cancel, since No stays hidden;
+                    // With OKCancel or RetryCancel the second visible button is Cancel, since No stays hidden;
                     // every other set that shows No treats it as the second button.
-                    if(MessageBoxButtons == MessageBoxButtons.OKCancel)
+                    if(MessageBoxButtons == MessageBoxButtons.OKCancel
+                        || MessageBoxButtons == MessageBoxButtons.RetryCancel)
                     {
                         m_buttonCancel.Select();
                     }
@@ -233,8 +234,8 @@ namespace TORLATIX.Core.UI.MessageDialogs
                     break;
             }
 
-            // AbortRetryIgnore shows No as Abort, yet OK gets the "Yes" tooltip here and returns
-            // OK when clicked, since the OK handler maps only YesNo, YesNoCancel and RetryCancel.
+            // AbortRetryIgnore shows No as Abort, yet OK gets the "Yes" tooltip here, although
+            // the OK handler returns Retry for it when clicked.
             if (buttons == MessageBoxButtons.YesNo
                 || buttons == MessageBoxButtons.YesNoCancel
                 || buttons == MessageBoxButtons.AbortRetryIgnore )
@@ -379,7 +380,7 @@ namespace TORLATIX.Core.UI.MessageDialogs
             m_checkBox.Text = Translation.Msg(CLASS_NAME, "CheckboxText", "Don't show this message again");
             // Overwrites the designer text of the label, which fires the TextChanged handler and
             // sizes the label before any caller text is set.
-            m_messageLabel.Text = Translation.Msg(CLASS_NAME, "CheckboxText", "Are you sure ?");
+            m_messageLabel.Text = Translation.Msg(CLASS_NAME, "MessageText", "Are you sure ?");
             
             m_buttonOK.SetTipRanorex(Translation.Tip(CLASS_NAME, "OkButton", "OK"), CLASS_NAME, "OkButton", TranslationTopic.CtrlTip);
             m_buttonNo.SetTipRanorex(Translation.Tip(CLASS_NAME, "NoButton", "No"), CLASS_NAME, "NoButton", TranslationTopic.CtrlTip);
@@ -406,7 +407,7 @@ namespace TORLATIX.Core.UI.MessageDialogs
         }
 
         /// <summary>
-        /// Falls back to OK for OK, OKCancel and AbortRetryIgnore.
+        /// Falls back to OK for OK and OKCancel.
         /// </summary>
         private void m_buttonOK_Click(object sender, EventArgs e)
         {
@@ -416,7 +417,8 @@ namespace TORLATIX.Core.UI.MessageDialogs
               DialogResult = DialogResult.Yes;
             }
             else
-            if (MessageBoxButtons == MessageBoxButtons.RetryCancel)
+            if (MessageBoxButtons == MessageBoxButtons.RetryCancel
+                || MessageBoxButtons == MessageBoxButtons.AbortRetryIgnore)
             {
                 DialogResult = DialogResult.Retry;
             }
@@ -429,7 +431,14 @@ namespace TORLATIX.Core.UI.MessageDialogs
         private void m_buttonCancel_Click(object sender, EventArgs e)
         {
             // The cancelbutton either refers to "Cancel" or to "Ignore"
-            DialogResult = DialogResult.Cancel;
+            if (MessageBoxButtons == MessageBoxButtons.AbortRetryIgnore)
+            {
+                DialogResult = DialogResult.Ignore;
+            }
+            else
+            {
+                DialogResult = DialogResult.Cancel;
+            }
         }
 
         private void m_messageLabel_TextChanged(object sender, EventArgs e)
