@@ -70,6 +70,11 @@ namespace TORLATIX.Core.UI.MessageDialogs
             {
                 i++;
                 await Task.Delay(1000);
+                if (this.cancelationToken.IsCancellationRequested)
+                {
+                    return;
+                }
+
                 progress?.Report(i);
             }
         }
@@ -154,6 +159,11 @@ namespace TORLATIX.Core.UI.MessageDialogs
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                this.cancelationToken.Cancel();
+            }
+
             if (disposing && this.components != null)
             {
                 this.components.Dispose();
