@@ -42,10 +42,10 @@ namespace TORLATIX.Core.UI
             // Marquee mode has no meaningful Value, so no caption is drawn there.
             if (Style != ProgressBarStyle.Marquee && m.Msg == WM_PAINT)
             {
-                // Maximum of zero or less gives 0% rather than dividing by zero. Example: Value 30
-                // and Maximum 120 give 25. Convert.ToInt32 rounds halves to even, so 12.5 becomes
+                // A range of zero or less gives 0% rather than dividing by zero. Example: Value 30,
+                // Minimum 0 and Maximum 120 give 25. Convert.ToInt32 rounds halves to even, so 12.5 becomes
                 // 12.
-                int percent = this.Maximum > 0 ? Convert.ToInt32((Convert.ToDouble(this.Value) / Convert.ToDouble(this.Maximum)) * 100) : 0;
+                int percent = this.Maximum > this.Minimum ? Convert.ToInt32((Convert.ToDouble(this.Value - this.Minimum) / Convert.ToDouble(this.Maximum - this.Minimum)) * 100) : 0;
                 TextFormatFlags flags = TextFormatFlags.HorizontalCenter | TextFormatFlags.SingleLine |
                      TextFormatFlags.VerticalCenter | TextFormatFlags.WordEllipsis;
 
