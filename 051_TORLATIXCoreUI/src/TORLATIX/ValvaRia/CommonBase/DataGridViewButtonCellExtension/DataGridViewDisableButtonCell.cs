@@ -99,9 +99,10 @@ namespace TORLATIX.ValvaRia.CommonBase.DataGridViewButtonCellExtension
                     var imageTop = cellBounds.Top + (cellBounds.Height - imageHeight) / 2;
 
                     // mark the image grayed out
-                    var disabledButtonImage = ToolStripRenderer.CreateDisabledImage(buttonImage);
-
-                    graphics.DrawImage(disabledButtonImage, new Rectangle(imageLeft, imageTop, imageWidth, imageHeight));
+                    using (var disabledButtonImage = ToolStripRenderer.CreateDisabledImage(buttonImage))
+                    {
+                        graphics.DrawImage(disabledButtonImage, new Rectangle(imageLeft, imageTop, imageWidth, imageHeight));
+                    }
                 }
                 else if (FormattedValue is string)
                 {
