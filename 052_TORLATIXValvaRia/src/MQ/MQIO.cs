@@ -291,7 +291,10 @@ public class MQIO
         if (!IPAddress.TryParse(strIP, out var ipAddr))
             return false;
 
-        ipEndPoint = new IPEndPoint(ipAddr, int.Parse(match.Groups["portnum"].Value));
+        if (!int.TryParse(match.Groups["portnum"].Value, out var port) || port > IPEndPoint.MaxPort)
+            return false;
+
+        ipEndPoint = new IPEndPoint(ipAddr, port);
 
         return true;
     }
@@ -331,7 +334,12 @@ public class MQIO
         public bool readBuffer(byte[] buffer)
         {
             if (socket.Available <= 0)
+            {
+                // readable with nothing available means the other side closed the connection
+                if (socket.Poll(0, SelectMode.SelectRead) && socket.Available <= 0)
+                    throw new SocketException((int)SocketError.ConnectionReset);
                 return false;
+            }
 
             var countDone = socket.Receive(buffer, read_byteCountDone, buffer.Length - read_byteCountDone, SocketFlags.None);
 
