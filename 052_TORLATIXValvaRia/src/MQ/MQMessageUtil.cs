@@ -98,7 +98,10 @@ namespace TORLATIX.ValvaRia.MQ
             {
                 using (var ms = new MemoryStream(byteArray))
                 {
-                    return new Bitmap(ms);
+                    using (var source = new Bitmap(ms))
+                    {
+                        return new Bitmap(source);
+                    }
                 }
             }
             catch (ArgumentException)
