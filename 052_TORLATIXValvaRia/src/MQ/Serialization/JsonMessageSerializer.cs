@@ -26,7 +26,7 @@ namespace TORLATIX.ValvaRia.MQ.Serialization
 
         public string ContentType => "application/json";
         /// <summary>
-        /// The payload is serialized under its declared MQEntity type, while entityType records the
+        /// The payload is serialized under its transmitted type, while entityType records the
         /// runtime class name.
         /// </summary>
         public string SerializeEntity(string command, MQEntity entity)
@@ -34,10 +34,23 @@ namespace TORLATIX.ValvaRia.MQ.Serialization
             var message = new
             {
                 command,
-                entity,
+                entity = ToTransmitted(entity),
                 entityType = entity.GetType().Name
             };
             return JsonSerializer.Serialize(message, _options);
+        }
+
+        /// <summary>
+        /// The class deriving from MQEntity itself holds the transmitted fields, as its WriteFields
+        /// does for the XML form; classes below it, such as WCNode, add local state and aliases whose
+        /// camel-case names clash with its own.
+        /// </summary>
+        private static JsonElement ToTransmitted(MQEntity entity)
+        {
+            var type = entity.GetType();
+            while (type.BaseType != typeof(MQEntity))
+                type = type.BaseType;
+            return JsonSerializer.SerializeToElement(entity, type, _options);
         }
 
         public string SerializeEntities(string command, IEnumerable<MQEntity> entities)
