@@ -204,7 +204,7 @@ namespace TORLATIX.ValvaRia.MQ
         }
         /// <summary>
         /// Sends without waiting; returns false when the message cannot be queued at once, and Tick
-        /// ignores that result.
+        /// then keeps the message queued for its next call.
         /// </summary>
         public static bool SendMessage(MQMessage mqmessage, NetMQSocket zsocket)
         {
@@ -260,7 +260,7 @@ namespace TORLATIX.ValvaRia.MQ
         protected string m_projectPK = Guid.Empty.ToString();
         /// <summary>
         /// Call repeatedly from one thread: receives replies, then subscriptions, both limited
-        /// together to about one second, then sends every queued request.
+        /// together to about one second, then sends queued requests, keeping any that cannot be sent yet.
         /// </summary>
         public void Tick()
         {
@@ -321,10 +321,11 @@ namespace TORLATIX.ValvaRia.MQ
             // you can only send from the same thread (not thread safe; sockets not thread safe)
             // push and pull are not enough because it is about sequential request response between the same client and the same server
             // no elapsed time limit, all messages need to be sent, otherwise: deadlock
-            while (m_requestQueue.Count > 0)
+            while (m_requestQueue.TryPeek(out MQMessage mqMessageRequest))
             {
-                m_requestQueue.TryDequeue(out MQMessage mqMessageRequest);
-                SendMessage(mqMessageRequest, m_request);
+                if (!SendMessage(mqMessageRequest, m_request))
+                    break;
+                m_requestQueue.TryDequeue(out _);
             }
         }
         private static bool ParseWith(byte[] data, Action<XmlReader> startTagAction)
