@@ -58,6 +58,12 @@ namespace TORLATIX.ValvaRia.MQ
             if (m_attributes.TryGetValue("related", out guidstr))
                 SetRelated(guidstr);
             fieldParsingStart();
+            if (reader.NodeType == XmlNodeType.Element && reader.IsEmptyElement)
+            {
+                m_xmltag = GetXMLTag();
+                fieldParsingEnd();
+                return;
+            }
             while (reader.Read())
             {
                 System.Xml.XmlNodeType nType = reader.NodeType;
