@@ -101,11 +101,24 @@ namespace TORLATIX.ValvaRia.MQData
         /* Merge fields of both objects by only using "modified" ones              **/
         internal void Merge(MQEntity entity)
         {
+            if (entity.m_modified == null)
+            {
+                // Other entity has OnlyModified off: all its copyable properties count as modified.
+                var otherType = entity.GetType();
+                foreach (var thisProp in this.GetType().GetProperties())
+                {
+                    if (!Attribute.IsDefined(thisProp, typeof(MQCopyAttribute)))
+                        continue;
+                    var otherProp = otherType.GetProperty(thisProp.Name);
+                    if (otherProp != null)
+                        thisProp.SetValue(this, otherProp.GetValue(entity, null), null);
+                }
+                return;
+            }
             /* Only consider modified ones ... */
             foreach (var key in entity.m_modified.Keys)
             {
-                // Relies on the indexer keys matching the names passed to modified(); if the other
-                // entity has OnlyModified off, its m_modified is null and this loop throws.
+                // Relies on the indexer keys matching the names passed to modified().
                 this[key] = entity[key];
             }
         }
