@@ -190,7 +190,7 @@ namespace TORLATIX.ValvaRia.MQData
             // return the templateUnit since the has to be created with the templateUnit
             if (!m_instance.m_detailFieldUnit.TryGetValue(detail + "|" + field, out string fieldValue))
             {
-                m_instance.m_detailFieldUnit.TryGetValue(s_TemplateUnitKey, out fieldValue);
+                fieldValue = m_instance.m_templateUnit;
             }
             return fieldValue;
         }
