@@ -148,8 +148,10 @@ namespace TORLATIX.ValvaRia.MQData
                     // missing is left unchanged.
                     secobs.jointAngle_Upstream = 180 - secobs.jointAngle;
                 }
-                // Only observations that are not bends get their bend clock mirrored; bend
-                // observations keep their recorded bendClockH.
+            }
+            else
+            {
+                // Only bend observations get their bend clock mirrored.
                 if (secobs.bendClockH != XMLParseTagWithFields.sDOUBLE_NULL && secobs.bendClockH > 0 && secobs.bendClockH != 12)
                 {
                     // Clock positions are mirrored across 12, so 3 becomes 9. The values 12 and 0
