@@ -249,6 +249,10 @@ namespace TORLATIX.ValvaRia.MQData
 			{
 				return null;
 			}
+			if (main.Length < 2)
+			{
+				throw new InvalidDataException($"WKT Error: missing '(' in '{wktStr}'");
+			}
 			// The '(' removed by the split is put back, because the ParsePayload methods expect to
 			// start on an opening bracket.
 			wkt.ParsePayload(new WKTReader("(" + main[1]));
@@ -558,9 +562,9 @@ namespace TORLATIX.ValvaRia.MQData
 
 		public WKTLineString(WKTCoordType coordType, IEnumerable<WKTCoord> pointList) : base(coordType)
 		{
-			// pointList is not assigned here, so hasContent stays false and M reads 0 until
-			// ParsePayload runs.
+			// The given points are kept as the point list, so M reads the first point.
 			SetElement(pointList);
+			this.pointList = pointList.ToList();
 		}
 
 		public WKTLineString(IEnumerable<WKTCoord> pointList) : this(WKTCoordType.any, pointList) { }
@@ -625,8 +629,9 @@ namespace TORLATIX.ValvaRia.MQData
 
 		public WKTPolygon(WKTCoordType coordType, IEnumerable<WKTLineString> lineList) : base(coordType)
 		{
-			// lineList is not assigned here, so hasContent stays false until ParsePayload runs.
+			// The given line strings are kept as the line list.
 			SetElement(lineList);
+			this.lineList = lineList.ToList();
 		}
 
 		public WKTPolygon(IEnumerable<WKTLineString> lineList) : this(WKTCoordType.any, lineList) { }
