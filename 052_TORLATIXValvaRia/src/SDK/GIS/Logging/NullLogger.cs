@@ -9,9 +9,11 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Logging
     public class NullLogger : ILogger
     {
         /// <summary>
-        /// Each read creates a new empty temporary file and returns a different path.
+        /// The first read creates an empty temporary file; every read returns that same path.
         /// </summary>
-        public string LogFilePath => Path.GetTempFileName();
+        public string LogFilePath => _logFilePath.Value;
+
+        private static readonly Lazy<string> _logFilePath = new Lazy<string>(Path.GetTempFileName);
 
         public void Debug(string format, params object[] args)
         {
