@@ -20,8 +20,8 @@ namespace DataValidator.BelleRen
         private int _id;
         private string _sql;
         /// <summary>
-        /// Collects the inspections per object across the switch cases; it is never cleared, so
-        /// results build up over repeated Proceed calls.
+        /// Collects the inspections per object across the switch cases; it is cleared at the start
+        /// of each Proceed call.
         /// </summary>
         private Dictionary<Guid, ObjectType> _objectsDictionary = new Dictionary<Guid, ObjectType>();
 
@@ -37,6 +37,7 @@ namespace DataValidator.BelleRen
         public override IEnumerable<TORLATIX.ValvaRia.DataValidator.BelleRen.UniversalValidationResult> Proceed(IDbConnection dbConnection, Guid? inspPk)
         {
             Dictionary<Guid, string> objects = null;
+            _objectsDictionary.Clear();
             switch ((JobIdRules)_id)
             {
                 // Checks each section against its read-only inspection's job; sections without one
@@ -50,8 +51,8 @@ namespace DataValidator.BelleRen
                             continue;
 
                         LoadGetSectionJobsBySectionSql(item.Key);
-                        // The reader is used inside the loop and is never disposed there.
-                        IDataReader reader = GetDataReader(dbConnection);
+                        // The reader is used inside the loop and disposed at the end of each section.
+                        using (IDataReader reader = GetDataReader(dbConnection))
                         while (reader.Read())
                         {
                             // Column 2 is INS_Job_FK. Every inspection whose job differs is
@@ -79,7 +80,7 @@ namespace DataValidator.BelleRen
                             continue;
 
                         LoadGetSectionJobsBySectionSql(item.Key);
-                        IDataReader reader = GetDataReader(dbConnection);
+                        using (IDataReader reader = GetDataReader(dbConnection))
                         while (reader.Read())
                         {
                             AddToObjectDictionary(item.Value, reader.GetString(0), reader.GetString(1), item.Key, reader.GetGuid(2), true);
@@ -122,10 +123,10 @@ namespace DataValidator.BelleRen
         private void ProcessNode(IDbConnection dbConnection, string refToNode)
         {
             LoadGetNodeJobsSql(refToNode);
-            IDataReader reader = GetDataReader(dbConnection);
+            using (IDataReader reader = GetDataReader(dbConnection))
             while (reader.Read())
             {
-                // Column 3 is SECTION.OBJ_ToNode_REF, used as the object key, and column 5 is the
+                // Column 3 is the section's node reference, used as the object key, and column 5 is the
                 // job. The three key columns come in order NODE.OBJ_Key, INS_Key and JOB_Key.
                 AddToObjectDictionary(reader.GetString(0), reader.GetString(1), reader.GetString(2),
                     reader.GetGuid(3), reader.GetGuid(5), false);
@@ -225,7 +226,7 @@ namespace DataValidator.BelleRen
             // Rows are ordered by job key, so the first item stored per node comes from the lowest
             // job key, and all other jobs are reported against it.
             _sql = "SELECT NODE.OBJ_Key, INS_Key, JOB_Key, " +
-                              "SECTION.OBJ_ToNode_REF, SECTION.OBJ_Key, INS_Job_FK " +
+                              $"SECTION.{nodeType}, SECTION.OBJ_Key, INS_Job_FK " +
                        "FROM NODE " +
                           "JOIN NODINSP on NODE.OBJ_PK = INS_Node_FK " +
                           "JOIN JOB on JOB_PK = INS_Job_FK " +
