@@ -149,8 +149,10 @@ namespace DataValidator.Logic
            
             ArrayList conditions = new ArrayList();
             
-            // Only conditions for the first involved table are used, so customerRow must not be
-            // empty or this throws.
+            // Only conditions for the first involved table are used; with no table, the string
+            // is empty.
+            if (tables.Count == 0)
+                return new StringBuilder();
             foreach (DataRow row in rule.Select("tableName='"+tables[0].ToString()+"'"))
             {
                 // Each condition contributes four items in the order column 2, 1, 3, 4, which
