@@ -121,6 +121,7 @@ namespace DataValidator
                     // here database is queried for data
                     int fieldsLength = _dataRecords.Values.Sum(t => t.FieldCount);
 
+                    if (isFirstQueryToDatabase || GetMainDataTable().Contains("SEC") || GetMainDataTable().Contains("NOD"))
                     using (IDataReader reader = cmd.ExecuteReader())
                     {
                         // isFirstQueryToDatabase is true only for the first batch, so the reader
@@ -232,7 +233,8 @@ namespace DataValidator
                 string groupBy = Group;
                 if (groupBy.StartsWith("OBJ_")) // field from OBJ_ table
                 {
-                    groupBy = string.Format("{2}{0}{2}.{2}{1}{2}", tableName, groupBy, ss);
+                    string objTable = tableName.ToUpperInvariant() == "JOBPOS" ? tableName : (tableName.ToUpperInvariant().StartsWith("SEC") ? "SECTION" : "NODE");
+                    groupBy = string.Format("{2}{0}{2}.{2}{1}{2}", objTable, groupBy, ss);
                 }
                 else if (groupBy.StartsWith("INS_"))
                 {
@@ -364,6 +366,9 @@ namespace DataValidator
                                 if (tableName.StartsWith("SEC")) joins.Add(prefix.ToUpperInvariant(), string.Format(joinSql, joins.Count, rightPart, prefix, secondTable, "SECOBS", ss));
                                 else joins.Add(prefix.ToUpperInvariant(), string.Format(joinSql, joins.Count, rightPart, prefix, secondTable, "NODOBS", ss));
                             }
+                            else if (prefix.StartsWith("NOP_")) joins.Add(prefix.ToUpperInvariant(), string.Format(joinSql, joins.Count, rightPart, prefix, secondTable, "NODPART", ss));
+                            else if (prefix.StartsWith("NOE_")) joins.Add(prefix.ToUpperInvariant(), string.Format(joinSql, joins.Count, rightPart, prefix, secondTable, "NODENTRY", ss));
+                            else if (prefix.StartsWith("POS_")) joins.Add(prefix.ToUpperInvariant(), string.Format(joinSql, joins.Count, rightPart, prefix, secondTable, "JOBPOS", ss));
                         }
                     }
                 }
