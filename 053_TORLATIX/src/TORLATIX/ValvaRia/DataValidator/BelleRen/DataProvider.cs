@@ -142,9 +142,12 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
                 return;
             }
 
-            for (int i = 0; i < reader.FieldCount; i++)
+            if (firstRunOnScope)
             {
-                m_fields.Add(reader.GetName(i));
+                for (int i = 0; i < reader.FieldCount; i++)
+                {
+                    m_fields.Add(reader.GetName(i));
+                }
             }
 
             while (reader.Read())
@@ -207,7 +210,8 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
                 // The number is whatever follows the start letter's length, so all three letters
                 // must be the same length. For "A12" with a one-character start letter the number
                 // is "12".
-                cd.Number = dbvalue.Substring(startLetter.Length);
+                if (dbvalue.Length >= startLetter.Length)
+                    cd.Number = dbvalue.Substring(startLetter.Length);
 
                 if (!reader.IsDBNull(16))
                     cd.Param_OpCode = Convert.ToString(readBuffer[16]);
