@@ -492,6 +492,7 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
                     if (subscope.Rules.Count > 0)
                     {
                         subscope.Definition = this;
+                        fieldCount = 0;
                         object groupValue = null;
                         rdr = subscope.GetDataReader(Connection, inspPk, currentMainObjectIds);
                         DataSet subDs = GetMetaDataTables(rdr, metaConnection);
@@ -552,6 +553,7 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
                         if (subscope2.Rules.Count > 0)
                         {
                             subscope2.Definition = this;
+                            fieldCount = 0;
                             object groupValue = null;
                             // The second-level sub-scope is read without an inspection filter.
                             rdr = subscope2.GetDataReader(Connection, null, currentMainObjectIds);
@@ -711,13 +713,13 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
                 foreach (XmlElement ele in _xmlDoc.DocumentElement.SelectNodes("rules/rule"))
                 {
                     // ElementAt relies on the dictionary's insertion order. With a "seclat" base,
-                    // index 0 is "sec" and index 1 is "lat".
+                    // index 0 is "sec" and index 1 is "lat"; a single-scope base uses index 0.
                     var kvp = _scopes.ElementAt(0);
                     kvp.Value.AddXmlRule(ele);
                 }
                 foreach (XmlElement subele in _xmlDoc.DocumentElement.SelectNodes("rules/rules/rule"))
                 {
-                    var kvp = _scopes.ElementAt(1);
+                    var kvp = _scopes.ElementAt(Math.Min(1, _scopes.Count - 1));
                     kvp.Value.AddXmlRule(subele);
                 }
             }
@@ -1043,6 +1045,7 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
             }
             // The flag is true only when this method opened the connection, so a connection handed
             // in already open is left open afterwards.
+            metaConnection = metaConnection ?? Connection;
             var connectionOpen = metaConnection.State == ConnectionState.Closed;
             if (connectionOpen)
             {
