@@ -88,10 +88,11 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
         /// </summary>
         public override IEnumerable<UniversalValidationResult> Proceed(IDbConnection dbConnection, Guid? inspPk)
         {
+            NameToCheckFor = null;
             if (inspPk != null)
             {
                 // Must run before GetDataReader, because GetSqlQuery reads NameToCheckFor. A key
-                // from an earlier call stays when inspPk is null.
+                // from an earlier call is cleared when inspPk is null.
                 NameToCheckFor = GetMainObjectKey(dbConnection, inspPk);
             }
 
@@ -125,7 +126,7 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
             {
                 // A section row with OBJ_Type "LAT" is labelled as a lateral; any other type,
                 // including null, as a section.
-                if ((string)values[2] == "LAT")
+                if ((values[2] as string) == "LAT")
                 {
                     return TORLATIX.Core.Translation.Txt(CLASS_NAME, "lateralObjectLabel", "Lateral No: {0} - {1}", values[1], values[3]);
                 }
@@ -144,7 +145,7 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
             string table = ForNode ? "NODE" : "SECTION";
 
             // Restrict to the main object KEY if PK is available
-            string namingFilter = string.IsNullOrEmpty(NameToCheckFor) ? "" : " AND " + table + ".OBJ_Key LIKE '" + NameToCheckFor.Replace("'", "''") + "'";
+            string namingFilter = string.IsNullOrEmpty(NameToCheckFor) ? "" : " AND " + table + ".OBJ_Key = '" + NameToCheckFor.Replace("'", "''") + "'";
 
             return $@"SELECT a.OBJ_PK, a.OBJ_SortOrder, a.OBJ_Type, a.OBJ_Key 
                     FROM {table} a
