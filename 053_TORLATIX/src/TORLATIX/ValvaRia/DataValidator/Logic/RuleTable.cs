@@ -59,7 +59,7 @@ namespace TORLATIX.ValvaRia.DataValidator.Logic
                         foreach (DataRow field in fiel)
                         {
                             int fieldId = (int)field["field_id"];
-                            DataRow[] criteria = rulesSet.Tables["criteria"].Select("field_id='" + fieldId.ToString() + "'");
+                            DataRow[] criteria = rulesSet.Tables.Contains("criteria") ? rulesSet.Tables["criteria"].Select("field_id='" + fieldId.ToString() + "'") : new DataRow[0];
                             foreach (DataRow crit in criteria)
                             {
                                 ruleTable.Rows.Add(table["tableName"].ToString(),
