@@ -31,10 +31,16 @@ namespace TORLATIX.ValvaRia.DataValidator.Logic
             errorCounter = 0;
             StreamReader sr = new StreamReader(schemaFile);
             XmlSchema schema = new XmlSchema();
-            // Problems while reading the schema itself go through the same handler and are
-            // recorded too.
-            schema = XmlSchema.Read(sr, new ValidationEventHandler(ValidationEventHandlerDt));
-            sr?.Close();
+            try
+            {
+                // Problems while reading the schema itself go through the same handler and are
+                // recorded too.
+                schema = XmlSchema.Read(sr, new ValidationEventHandler(ValidationEventHandlerDt));
+            }
+            finally
+            {
+                sr?.Close();
+            }
             if (schema != null)
             {
 
@@ -48,14 +54,19 @@ namespace TORLATIX.ValvaRia.DataValidator.Logic
                 readerXsd.CheckCharacters = false;
                 readerXsd.ConformanceLevel = ConformanceLevel.Document;
                 XmlReader xsdreader = XmlReader.Create(file, readerXsd);
-
-                // Validation happens only as the reader moves forward, so the whole document has
-                // to be read.
-                while (xsdreader.Read())
+                try
                 {
-                    // keeps validating until all nodes are traversed
+                    // Validation happens only as the reader moves forward, so the whole document has
+                    // to be read.
+                    while (xsdreader.Read())
+                    {
+                        // keeps validating until all nodes are traversed
+                    }
                 }
-                xsdreader?.Close();
+                finally
+                {
+                    xsdreader?.Close();
+                }
                 readerXsd.ValidationEventHandler -= ValidationEventHandlerDt;
             }
             return ved;
