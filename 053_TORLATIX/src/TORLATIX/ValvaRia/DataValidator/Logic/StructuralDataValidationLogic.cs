@@ -57,8 +57,10 @@ namespace TORLATIX.ValvaRia.DataValidator.Logic
 
             foreach (string ruleId in m_ruleToDoList)
             {
-                // counter is passed by value, so each rule numbers its rows from 2 again.
+                // counter is passed by value, so it is advanced here by the rows each rule added.
+                int rowsBefore = structureErrorsDt.Rows.Count;
                 structureErrorsDt = RulesToDo(dataToValidate, structureErrorsDt, rulesSet, opCodeSet, ruleId, counter);
+                counter += structureErrorsDt.Rows.Count - rowsBefore;
             }
 
             return structureErrorsDt;
@@ -137,14 +139,14 @@ namespace TORLATIX.ValvaRia.DataValidator.Logic
                                 DataRow[] rowInit = null;
                                 if (m_databaseValidation == true)
                                 {
-                                    rowInit = dataToValidate.Tables[m_level1.ToUpperInvariant()].Select("INS_Section_FK='" + secPK + "' And INS_InspectionDir is not null");
+                                    rowInit = insRow.IsNull("INS_InspectionDir") ? new DataRow[0] : new DataRow[] { insRow };
                                 }
                                 else if (m_databaseValidation == false)
                                 {
                                     rowInit = dataToValidate.Tables[m_level1.ToUpperInvariant()].Select("INS_Section_FK='" + obsPK + "' And INS_InspectionDir is not null");
                                 }
-                                // With the database flag set, secPK is the same on every pass, so
-                                // the same rows are counted again for each inspection.
+                                // With the database flag set, each inspection row supplies only
+                                // its own direction.
                                 if (rowInit.Length > 0)
                                 {
                                     foreach (DataRow insRow1 in rowInit)
