@@ -150,9 +150,8 @@ namespace TORLATIX.ValvaRia.DataValidator.Logic
                     if (tableNames.Count >= 2)
                     {
                         string table2Query = string.Empty;
-                        // The filter is only compared with "''"; an empty condition string gives
-                        // "fk='x' AND ", which is not a valid expression.
-                        if (table2QueryString.ToString().Trim() == "''")
+                        // An empty condition string or "''" leaves only the foreign key test.
+                        if (table2QueryString.ToString().Trim() == "''" || table2QueryString.ToString().Trim().Length == 0)
                         {
                             // Assumes each table's relation rows add primaryKey then foreignKey,
                             // so index 2 is the second table's foreign key.
@@ -171,7 +170,7 @@ namespace TORLATIX.ValvaRia.DataValidator.Logic
                                 string table3Query = string.Empty;
 
                                 // Query creation
-                                if (table3QueryString.ToString().Trim() == "''")
+                                if (table3QueryString.ToString().Trim() == "''" || table3QueryString.ToString().Trim().Length == 0)
                                 {
                                     table3Query = string.Format("{0}='{1}'", relationInformations[3].ToString(), secondPrimaryKey);
                                 }
@@ -296,8 +295,8 @@ namespace TORLATIX.ValvaRia.DataValidator.Logic
                 }
                 else if (i % 4 == 3)
                 {
-                    // Values are always quoted; quotes inside them are not escaped.
-                    hold.Append("'" + conditions[i].ToString() + "' ");
+                    // Values are always quoted; quotes inside them are doubled.
+                    hold.Append("'" + conditions[i].ToString().Replace("'", "''") + "' ");
                 }
                 else
                 {
