@@ -64,7 +64,9 @@ namespace TORLATIX.ValvaRia.DataValidator
         {
             //db validieren
             _definition = new Definition(_validationFile.FullName);
-            // Exceptions are logged and swallowed; the previous result stays when the call fails.
+            _hasErrors = false;
+            _hasWarnings = false;
+            // Exceptions are logged and swallowed; on failure the result is cleared and errors are reported.
             try
             {
                 _lastValidationResult = _definition.DataFromDbConnection(_userDbConnection, sectionOnly: sectionOnly, lateralOnly: lateralOnly, nodeOnly: nodeOnly, inspPk: inspectionId, metaConnection: _metaDbConnection, jobPosOnly: jobPosOnly);
@@ -72,6 +74,8 @@ namespace TORLATIX.ValvaRia.DataValidator
             catch (Exception ex)
             {
                 _log.Error($"Error during validation of \"{_userDbConnection.Database}\"", ex);
+                _lastValidationResult = null;
+                _hasErrors = true;
             }
             finally
             {
@@ -90,7 +94,7 @@ namespace TORLATIX.ValvaRia.DataValidator
         /// </summary>
         private void CheckForErrorsAndWarnings()
         {
-            // Flags are never reset, so once set they stay true across later Validate calls.
+            // Flags are reset by Validate before each run.
             if (_lastValidationResult == null)
                 return;
 
