@@ -33,6 +33,7 @@ namespace ValvaRia.API.Shared.CommandLineSwitch
                 // Setting null does not restore the console or close an earlier writer.
                 if (value != null)
                 {
+                    OutputRedirectTextWriter?.Dispose();
                     // An existing file is deleted, so each run starts with an empty log.
                     if (File.Exists(_outputFile))
                         File.Delete(_outputFile);
@@ -110,6 +111,7 @@ namespace ValvaRia.API.Shared.CommandLineSwitch
                 OutputRedirectTextWriter.Close();
                 OutputRedirectTextWriter.Dispose();
                 OutputRedirectTextWriter = null;
+                Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
             }
         }
         #endregion
