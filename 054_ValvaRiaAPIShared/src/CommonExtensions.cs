@@ -99,7 +99,7 @@ namespace ValvaRia.API.Shared
 			if (input != null)
 			{
 				var start = input.IndexOf(startText ?? String.Empty);
-				var end = input.IndexOf(endText ?? String.Empty);
+				var end = start >= 0 ? input.IndexOf(endText ?? String.Empty, start) : -1;
 				if (start >= 0 && end >= 0)
 				{
 					var length = includeEndText ? endText.Length : 0;
@@ -128,7 +128,7 @@ namespace ValvaRia.API.Shared
 
 		public static String SubstringAPI(this String input, int offset, int length)
 		{
-			if (input != null && offset >= 0 && length <= 0)
+			if (input != null && offset >= 0 && length < 0)
 			{
 				return input.Substring(offset, input.Length - offset);
 			}
