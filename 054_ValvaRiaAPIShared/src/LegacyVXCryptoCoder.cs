@@ -32,13 +32,17 @@ namespace ValvaRia.API.Shared
 
             using (MemoryStream ms = new MemoryStream())
             {
-                Rijndael alg = Rijndael.Create();
-                alg.Key = Key;
-                alg.IV = IV;
-                CryptoStream cs = new CryptoStream(ms, alg.CreateEncryptor(), CryptoStreamMode.Write);
-                cs.Write(clearData, 0, clearData.Length);
-                cs.Close();
-                encryptedData = ms.ToArray();
+                using (Rijndael alg = Rijndael.Create())
+                {
+                    alg.Key = Key;
+                    alg.IV = IV;
+                    using (CryptoStream cs = new CryptoStream(ms, alg.CreateEncryptor(), CryptoStreamMode.Write))
+                    {
+                        cs.Write(clearData, 0, clearData.Length);
+                        cs.Close();
+                    }
+                    encryptedData = ms.ToArray();
+                }
             }
 
             return encryptedData;
@@ -71,11 +75,12 @@ namespace ValvaRia.API.Shared
                 if (string.IsNullOrEmpty(clearText))
                     return clearText;
 
+                string password = m_cryptoPassword;
                 if (!string.IsNullOrEmpty(Password))
-                    m_cryptoPassword = Password;
+                    password = Password;
 
                 byte[] clearBytes = System.Text.Encoding.Unicode.GetBytes(clearText);
-                var pdb = new PasswordDeriveBytes(m_cryptoPassword, new byte[] { 0x00, 0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0x07, 0x08, 0x09, 0x0a, 0x0b, 0x0c });
+                var pdb = new PasswordDeriveBytes(password, new byte[] { 0x00, 0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0x07, 0x08, 0x09, 0x0a, 0x0b, 0x0c });
                 return Convert.ToBase64String(EncryptBytes(clearBytes, pdb.GetBytes(32), pdb.GetBytes(16)));
             }
             catch { }
@@ -135,12 +140,13 @@ namespace ValvaRia.API.Shared
                     return cipherText;
                 }
 
+                string password = m_cryptoPassword;
                 if (!string.IsNullOrEmpty(Password))
-                    m_cryptoPassword = Password;
+                    password = Password;
 
                 byte[] cipherBytes = Convert.FromBase64String(cipherText);
 
-                var pdb = new PasswordDeriveBytes(m_cryptoPassword, new byte[] { 0x00, 0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0x07, 0x08, 0x09, 0x0a, 0x0b, 0x0c });
+                var pdb = new PasswordDeriveBytes(password, new byte[] { 0x00, 0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0x07, 0x08, 0x09, 0x0a, 0x0b, 0x0c });
                 byte[] decryptedData = DecryptBytes(cipherBytes, pdb.GetBytes(32), pdb.GetBytes(16));
 
                 return System.Text.Encoding.Unicode.GetString(decryptedData);
