@@ -47,13 +47,13 @@ namespace ValvaRia.API.Shared
             if (datasourceRawValue == null || datasourceRawValue.Equals(default(T)))
                 return datasourceRawValue;
             // When no entry matches, FirstOrDefault yields a default struct whose DisplayValue is
-            // null, so the result falls back to default(T).
+            // null, so the result falls back to the original value.
             if (UseKey)
-                return _valueListItems.FirstOrDefault(t => t.KeyValue.Equals(datasourceRawValue)).DisplayValue ?? default(T);
-            // The lookup calls Equals on each entry's InternalValue, so entries added without an
-            // internal value must not come before the match.
+                return _valueListItems.FirstOrDefault(t => t.KeyValue.Equals(datasourceRawValue)).DisplayValue ?? datasourceRawValue;
+            // The lookup compares each entry's InternalValue with the static Equals, so entries
+            // added without an internal value are simply not matched.
             if (UseInternal)
-                return _valueListItems.FirstOrDefault(t => t.InternalValue.Equals(datasourceRawValue)).DisplayValue ?? default(T);
+                return _valueListItems.FirstOrDefault(t => Equals(t.InternalValue, datasourceRawValue)).DisplayValue ?? default(T);
             // With neither key nor internal mode, the raw value is shown as it is.
             return datasourceRawValue;
         }
