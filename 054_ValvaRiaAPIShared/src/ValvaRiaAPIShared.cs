@@ -62,16 +62,15 @@ namespace ValvaRia.API.Shared
             // Null means no problem was found.
             message = null;
 
-            // With no subscribed loggers the check passes at once and the translation is not
-            // inspected.
-            if (APILogProvider.Instance.SubscribedLoggers.Count == 0)
+            // With subscribed loggers and a translation the check passes at once.
+            if (APILogProvider.Instance.SubscribedLoggers.Count > 0 && Translation != null)
             {
                 return true;
             }
 
             // Reading Translation creates a default instance when none is set, so this branch is
-            // not reached through the getter.
-            if (Translation == null)
+            // reached when no logger is subscribed.
+            if (APILogProvider.Instance.SubscribedLoggers.Count == 0 || Translation == null)
             {
                 string messageSub = "APILogProvider.Instance.Subscribe";
                 string bridgeSub = nameof(ValvaRiaAPIShared) + "." + nameof(SetVXV1TranslationBridge);
