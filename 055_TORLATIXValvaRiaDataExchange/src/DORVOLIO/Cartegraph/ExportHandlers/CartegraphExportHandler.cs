@@ -428,9 +428,8 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph.ExportHandlers
             {
                 cgTask.PriorityField = "Medium";
                 // If two inspections share a task, the first one's date is used. The comparison is
-                // against the untrimmed ID, so a quoted ID finds no entry and the dates are set to
-                // null.
-                var taskData = validTasks.FirstOrDefault(i => i.TaskId == cgTask.IDField);
+                // against the trimmed ID, matching the filter above.
+                var taskData = validTasks.FirstOrDefault(i => i.TaskId.Trim('"') == cgTask.IDField);
                 cgTask.StartDateField = taskData.InspectionDate;
                 cgTask.StopDateField = taskData.InspectionDate;
                 // Each task is written in its own request.
