@@ -104,6 +104,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cartegraph.Services
             // callers never get null.
             if (!File.Exists(CONFIG_PATH))
             {
+                Directory.CreateDirectory(Path.GetDirectoryName(CONFIG_PATH));
                 File.Create(CONFIG_PATH).Dispose();
                 return new CartegraphCredentialConfig();
             }
