@@ -490,12 +490,14 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cityworks.ExportHandlers
 						exception.Message));
 					if (exception.Details?.Any() == true) {
 						var errors = JsonConvert.SerializeObject(exception.Details, Formatting.Indented);
+						logger.WriteErrorLine(errors);
 					}
 					break;
 				case CommonEnums.StatusCodes.Error:
 					logger.WriteErrorLine(Translation.Txt(CLASS_NAME, "Error:", "Operation failed - Check logs for details"));
 					if (exception.Details?.Any() == true) {
 						var errors = JsonConvert.SerializeObject(exception.Details, Formatting.Indented);
+						logger.WriteErrorLine(errors);
 					}
 					break;
 			}
