@@ -311,7 +311,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cityworks.ImportHandlers
                 NODE upNode = _model.Nodes.FirstOrDefault(nod => nod.OBJ_Key == cwInspection.UpMh);
                 if (upNode == null)
                 {
-                    upNode = new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Project_FK = _model.Projects[0].PRJ_PK, OBJ_Type = "NOD" };
+                    upNode = new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Project_FK = _model.Projects[0].PRJ_PK, OBJ_Type = "NOD", OBJ_Key = cwInspection.UpMh };
                     ValvaRiaModelHelper.AddNodeToModel(_model, upNode);
                 }
                 upNode.OBJ_Access = cwInspection.UpType;
@@ -328,7 +328,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Cityworks.ImportHandlers
                 NODE downNode = _model.Nodes.FirstOrDefault(nod => nod.OBJ_Key == cwInspection.DownMh);
                 if (downNode == null)
                 {
-                    downNode = new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Project_FK = _model.Projects[0].PRJ_PK, OBJ_Type = "NOD" };
+                    downNode = new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Project_FK = _model.Projects[0].PRJ_PK, OBJ_Type = "NOD", OBJ_Key = cwInspection.DownMh };
                     ValvaRiaModelHelper.AddNodeToModel(_model, downNode);
                 }
                 downNode.OBJ_Access = cwInspection.DownType;
