@@ -33,7 +33,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common.GIS.Helpers
 
 			var serializer = new XmlSerializer( typeof( List<MappingItem> ) );
 			// FileMode.Open throws if the file is deleted after the existence check.
-			using ( var fileStream = new FileStream( mappingFilePath, FileMode.Open ) )
+			using ( var fileStream = new FileStream( mappingFilePath, FileMode.Open, FileAccess.Read ) )
 			{
 				var mapping = ( List<MappingItem> ) serializer.Deserialize( fileStream );
 				if ( mapping == null  || !mapping.Exists( item => item.VxColumn == "OBJ_Key" ) )
