@@ -46,6 +46,14 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common.GIS.Services
                 int indexAfterBaseServerSrviceUrl = gisApiUrl.IndexOf("/server") > 0 ? gisApiUrl.IndexOf("/server") : 0;
                 string tokenUrlSuffix = "/server/admin/generateToken?f=json&client=requestip";
                 string gisDomainUrl = gisApiUrl.Substring(0, indexAfterBaseServerSrviceUrl);
+                if (string.IsNullOrEmpty(gisDomainUrl))
+                {
+                    return new GenerateTokenResponse
+                    {
+                        Messages = new[] { Txt(CLASS_NAME, "GisApiInvalidData", "Error while connecting to ESRI services, please check connection data") },
+                        StatusCodes = CommonEnums.StatusCodes.Error
+                    };
+                }
                 string tokenUrl = gisDomainUrl + tokenUrlSuffix;
                 string data = $"username={Uri.EscapeDataString(userName)}&password={Uri.EscapeDataString(userPassword)}";
                 byte[] formData = Encoding.UTF8.GetBytes(data);
@@ -58,10 +66,16 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common.GIS.Services
                     var response = client.PostAsync(tokenUrl, formDataContent).GetAwaiter().GetResult();
                     var content = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
                     var responseJson = JsonConvert.DeserializeObject<GenerateTokenResponse>(content);
+                    if (responseJson == null)
+                    {
+                        return new GenerateTokenResponse
+                        {
+                            Messages = new[] { UnknownGisErrorMessage },
+                            StatusCodes = CommonEnums.StatusCodes.Error
+                        };
+                    }
                     // Only a literal "error" status counts as failure; any other value, including
-                    // a missing one, is reported as Success. A response body that deserializes to
-                    // null would throw here, and that exception is not caught by the
-                    // HttpRequestException handler.
+                    // a missing one, is reported as Success.
                     responseJson.StatusCodes = responseJson.status == "error" ? CommonEnums.StatusCodes.Error : CommonEnums.StatusCodes.Success;
 
                     return responseJson;
@@ -140,6 +154,11 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common.GIS.Services
                 }
             }
             catch (HttpRequestException)
+            {
+                error = Txt(CLASS_NAME, "GisApiConnectionError", "Error while connecting to ESRI services, please check site availability");
+                return false;
+            }
+            catch (TaskCanceledException)
             {
                 error = Txt(CLASS_NAME, "GisApiConnectionError", "Error while connecting to ESRI services, please check site availability");
                 return false;
