@@ -77,10 +77,9 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Tyler.ExportHandlers
             {
                 if (!IsAssetLinkedToWorkOrder(woupd.WorkOrderId, inspection.NODE.OBJ_Key))
                 {
-                    // A mismatch stops the rest of this job's node inspections from being
-                    // processed, not just this one. The update is still added below with whatever
-                    // was gathered before the stop.
-                    break;
+                    // A mismatch skips only this node inspection. The rest of this job's node
+                    // inspections are still processed, and the update is added below.
+                    continue;
                 }
 
                 List<String> opcodeList = new List<String>();
