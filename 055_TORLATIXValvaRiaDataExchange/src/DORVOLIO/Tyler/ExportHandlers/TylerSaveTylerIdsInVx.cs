@@ -53,13 +53,14 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Tyler.ExportHandlers
 
         private void UpdateInspections(WCUSEREntities context)
         {
-            // Only inspection records whose EntityState is Modified are copied. ToDictionary
-            // throws if two comments carry the same INS_PK.
+            // Only inspection records whose EntityState is Modified are copied. Comments that
+            // carry the same inspection record are collapsed to one entry.
             List<WorkOrderComment> comments = _standardModel.WorkOrderUpdates.SelectMany(x => x.Comments).ToList();
             Dictionary<Guid, string> inspectionIdToFormRef = comments
                 .Where(x => x.VxInspection != null && x.VxInspection.EntityState == EntityState.Modified)
                 .Select(x => new { x.VxInspection.INS_PK, x.VxInspection.INS_Foreign_REF })
-                .ToDictionary(x => x.INS_PK, x => x.INS_Foreign_REF);
+                .GroupBy(x => x.INS_PK)
+                .ToDictionary(g => g.Key, g => g.First().INS_Foreign_REF);
             List<Guid> inspectionIds = inspectionIdToFormRef.Keys.ToList();
             // The id list becomes a database-side Contains filter, so an empty list matches no
             // rows and nothing changes.
