@@ -147,6 +147,8 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Tyler.ImportHandlers {
                 if (job != null) {
                     nodeInspection.INS_Job_FK = job.JOB_PK;
                 }
+
+                nodeInspection.INS_Foreign_REF = tvInspection.AssetInspectionId.ToString();
             }
         }
 
