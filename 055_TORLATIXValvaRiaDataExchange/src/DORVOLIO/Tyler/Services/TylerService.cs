@@ -251,11 +251,13 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Tyler.Services
         {
             return HandleHttpErrorCode(() =>
             {
-                // Sets the token on the shared client's default headers rather than per request.
-                _client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", _token);
-
+                // Sets the token per request so it does not depend on the shared default headers.
                 var url = $"{_serviceUrl}/{"api/AM/v1/statusCodes/workOrders/userDefined/"}{servicingDepartmentId}";
-                string response = _client.GetStringAsync(url).GetAwaiter().GetResult();
+                var requestMessage = new HttpRequestMessage(HttpMethod.Get, url);
+                requestMessage.Headers.Authorization = new AuthenticationHeaderValue("Bearer", _token);
+                var httpResponse = _client.SendAsync(requestMessage).GetAwaiter().GetResult();
+                httpResponse.EnsureSuccessStatusCode();
+                string response = httpResponse.Content.ReadAsStringAsync().GetAwaiter().GetResult();
                 var defines = JsonConvert.DeserializeObject<UserDefinedStatusResponse>(response);
 
                 return defines.UserDefinedStatuses.FirstOrDefault(x => x.UserDefinedStatusCode == userDefinedStatuscode)?.UserDefinedStatusId ?? 0;
@@ -325,14 +327,15 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Tyler.Services
         {
             return HandleHttpErrorCode(() =>
             {
-                _client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", _token);
                 string json = JsonConvert.SerializeObject(obj, Formatting.None, SerializerSettings);
                 var url = _serviceUrl + "/" + commandUrl;
                 var content = new StringContent(json, Encoding.UTF8, "application/json");
+                var requestMessage = new HttpRequestMessage(HttpMethod.Post, url) { Content = content };
+                requestMessage.Headers.Authorization = new AuthenticationHeaderValue("Bearer", _token);
 
                 // The reply body is parsed whatever the HTTP status, so an error reply gives an
                 // object with default values instead of an exception.
-                return JsonConvert.DeserializeObject<T>(_client.PostAsync(url, content).GetAwaiter().GetResult().Content.ReadAsStringAsync().GetAwaiter().GetResult());
+                return JsonConvert.DeserializeObject<T>(_client.SendAsync(requestMessage).GetAwaiter().GetResult().Content.ReadAsStringAsync().GetAwaiter().GetResult());
             });
         }
 
@@ -345,12 +348,13 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Tyler.Services
         {
             return HandleHttpErrorCode(() =>
             {
-                _client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", _token);
                 string json = JsonConvert.SerializeObject(obj, Formatting.None, SerializerSettings);
                 var url = _serviceUrl + "/" + commandUrl;
                 var content = new StringContent(json, Encoding.UTF8, "application/json");
+                var requestMessage = new HttpRequestMessage(HttpMethod.Put, url) { Content = content };
+                requestMessage.Headers.Authorization = new AuthenticationHeaderValue("Bearer", _token);
 
-                var putResult = _client.PutAsync(url, content).GetAwaiter().GetResult();
+                var putResult = _client.SendAsync(requestMessage).GetAwaiter().GetResult();
                 var returnString = putResult.Content.ReadAsStringAsync().GetAwaiter().GetResult();
                 if ((int)putResult.StatusCode > 204)
                 {
