@@ -19,14 +19,15 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.UI.Cityworks
 			
 		public CityworksCredentialConfig ReadCredentialConfig()
 		{
-			// If the file is missing or unreadable, a default config is written in its place,
-			// which overwrites an unreadable file.
+			// If the file is missing or unreadable, a default config is returned; it is written
+			// to disk only when no file exists yet.
 			var config = ReadCredentialConfig( CONFIG_PATH );
 
 			if ( config == null )
 			{
 				config = new CityworksCredentialConfig();
-				SaveCredentialConfig( config );
+				if ( !File.Exists( CONFIG_PATH ) )
+					SaveCredentialConfig( config );
 			}
 
 			return config;
