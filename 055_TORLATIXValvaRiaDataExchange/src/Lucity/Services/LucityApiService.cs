@@ -135,10 +135,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Lucity.Services
                     if (!response.IsSuccessStatusCode)
                     {
                         var mapped = MapHttpError(response.StatusCode);
-                        // During validation every mapped error becomes ServerError; only an
-                        // unmapped status keeps None and gets the scope message.
-                        if (validatingCredentials && mapped != LucityApiError.None) mapped = LucityApiError.ServerError;
-                        return LucityOperationResult<T>.Fail(mapped, validatingCredentials && mapped == LucityApiError.None ? "Lucity rejected the OAuth token. Verify application scopes and API permissions." : "HTTP " + (int)response.StatusCode, (int)response.StatusCode);
+                        // During validation every other mapped error becomes ServerError; only a
+                        // 401 or 403 keeps AuthenticationFailed and gets the scope message.
+                        if (validatingCredentials && mapped != LucityApiError.AuthenticationFailed) mapped = LucityApiError.ServerError;
+                        return LucityOperationResult<T>.Fail(mapped, validatingCredentials && mapped == LucityApiError.AuthenticationFailed ? "Lucity rejected the OAuth token. Verify application scopes and API permissions." : "HTTP " + (int)response.StatusCode, (int)response.StatusCode);
                     }
                     var body = response.Content == null ? string.Empty : await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                     // The check is repeated after the body is read so a cancel during the read is
