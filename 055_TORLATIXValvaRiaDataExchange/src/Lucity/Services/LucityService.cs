@@ -489,7 +489,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Lucity.Services {
                 _lucityServiceUrl + 
                 "/Sewer/PACPInspectionList/?format=json&filter=SWPACP LEFT JOIN SWNET ON SWPACP_PERIOD_PA_NT_ID = SWNET_PERIOD_NT_ID WHERE SWPACP_PERIOD_PA_WO_ID = " + workOrderId
                 );
-            var pacpInspection = JsonConvert.DeserializeObject<LucityPACPInspection>(data);
+            var pacpInspection = JsonConvert.DeserializeObject<LucityPACPInspection[]>(data)?.FirstOrDefault();
             return pacpInspection;
         }
 
