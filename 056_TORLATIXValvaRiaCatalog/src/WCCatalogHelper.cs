@@ -35,9 +35,9 @@ namespace TORLATIX.ValvaRia.Catalog
         public OpCode GetOpCode(string code)
         {
             OpCode opCode;
-            // Keys are stored in upper case but the argument is not converted, so a lower-case
-            // code finds nothing.
-            if (!_opCodes.TryGetValue(code, out opCode))
+            // Keys are stored in upper case, so the argument is converted the same way; a null
+            // code is looked up under the empty string.
+            if (!_opCodes.TryGetValue((code ?? string.Empty).ToUpperInvariant(), out opCode))
                 return null;
 
             return opCode;
