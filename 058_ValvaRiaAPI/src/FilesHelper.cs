@@ -36,7 +36,7 @@ namespace ValvaRia.API
             ValvaRiaFileTypes fileType = ValvaRiaFileTypes.Unknown;
 
             // HTTP(s) path to files
-            if (!uri.IsFile && uri.IsAbsoluteUri)
+            if (uri.IsAbsoluteUri && !uri.IsFile)
             {
                 using (var client = new HttpClient())
                 {
@@ -52,7 +52,7 @@ namespace ValvaRia.API
                 }
             }
             // local HD path to files
-            else if (uri.IsFile)
+            else if (uri.IsAbsoluteUri && uri.IsFile)
             {
                 using (var fileReadStream = GetFileReadStream(uri))
                 {
@@ -81,18 +81,15 @@ namespace ValvaRia.API
         }
 
         /// <summary>
-        /// The text is re-encoded as UTF-8 bytes before parsing; a declaration naming another
-        /// encoding can then disagree with the actual bytes.
+        /// The text is parsed from the string itself, so a declaration naming any encoding
+        /// does not have to match a byte encoding.
         /// </summary>
         private static ValvaRiaFileTypes GetXmlFileType(string xmlContent)
         {
-            byte[] stringToBytes = Encoding.UTF8.GetBytes(xmlContent);
             ValvaRiaFileTypes result = ValvaRiaFileTypes.Unknown;
-            using (var memStream = new MemoryStream())
+            using (var stringReader = new StringReader(xmlContent))
             {
-                memStream.Write(stringToBytes, 0, stringToBytes.Length);
-                memStream.Position = 0;
-                using (var reader = new XmlTextReader(memStream))
+                using (var reader = new XmlTextReader(stringReader))
                 {
                     // Disables external entity and DTD resolution so parsing never fetches
                     // referenced resources.
@@ -137,7 +134,7 @@ namespace ValvaRia.API
                     }
                     reader.Close();
                 }
-                memStream.Close();
+                stringReader.Close();
             }
 
             return result;
