@@ -42,14 +42,14 @@ namespace TORLATIX.GISValidator
 
             foreach (var file in layersToValidate)
             {
-                // The source path is split at its last backslash, so a path with no backslash
-                // gives index -1 and Substring(0, -1) throws.
+                // The source path is split at its last backslash; a path with no backslash puts
+                // the layer description file in the current folder.
                 var index = folderSourcePath.LastIndexOf('\\');
                 var filemane = folderSourcePath.Substring(index + 1);
                 // A small layer description file named after the layer is written beside the
                 // source folder and then opened as a layer, so an existing file of that name is
                 // overwritten.
-                var projectFile = System.IO.Path.Combine(folderSourcePath.Substring(0, index), file + ".ttkls");
+                var projectFile = System.IO.Path.Combine(folderSourcePath.Substring(0, Math.Max(index, 0)), file + ".ttkls");
                 using (System.IO.StreamWriter sw = new System.IO.StreamWriter(projectFile))
                 {
                     sw.WriteLine("[TatukGIS Layer]");
