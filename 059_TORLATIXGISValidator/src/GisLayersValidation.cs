@@ -108,7 +108,7 @@ namespace TORLATIX.GISValidator
             // Picks the rule file by matching the keyword against the layer name without case;
             // layers matching none get no rules. "Point" is tried before "Continuous" and
             // "Region", so the first match wins.
-            var filePath = new[] { "Point", "Continuous", "Region" }.FirstOrDefault(x => x.ContainsCaseLess(layerName));
+            var filePath = new[] { "Point", "Continuous", "Region" }.FirstOrDefault(x => layerName.ContainsCaseLess(x));
             if (filePath != null)
             {
                 var validationData = _validator.ReadRules(Path.Combine(validationFolderPath, $"Validate_{filePath}.xml"));
