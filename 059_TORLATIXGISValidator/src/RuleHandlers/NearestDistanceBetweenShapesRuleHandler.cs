@@ -93,11 +93,10 @@ namespace TORLATIX.GISValidator.RuleHandlers
                 }
                 else
                 {
-                    // Zip pairs by position: the first end is compared with the shape's first
-                    // point and the last end with its second point. For example, ends (0,0) and
-                    // (10,0) with points (1,0), (9,0), (50,0) give distances 1 and 1, and (50,0)
-                    // is never used. A one-point shape is compared only with the first end.
-                    var minDist = new[] { firstPoint, lastPoint }.Zip(shape.Points, (p1, p2) => p1 - p2).Min(v => v.Length);
+                    // Each end is compared with every point of the related shape and the smallest
+                    // distance is used. For example, ends (0,0) and (10,0) with points (1,0),
+                    // (9,0), (50,0) give a nearest distance of 1.
+                    var minDist = new[] { firstPoint, lastPoint }.SelectMany(e => shape.Points, (p1, p2) => p1 - p2).Min(v => v.Length);
 
                     if (minDist <= validationContext.Rule.Check.Tolerance)
                         continue;
