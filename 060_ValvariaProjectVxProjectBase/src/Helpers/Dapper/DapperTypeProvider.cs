@@ -13,13 +13,14 @@ internal class DapperTypeProvider
 
     /// <summary>
     /// Unsigned types share the signed DbType of the same width, so a uint above int.MaxValue or a
-    /// ulong above long.MaxValue does not fit the target type.
+    /// ulong above long.MaxValue does not fit the target type. sbyte goes as Int16, which holds
+    /// its negative values and which SQL Server accepts, unlike SByte.
     /// </summary>
     public static Dictionary<Type, DbType> TypeToDbType = new()
     {
         { typeof(DBNull), System.Data.DbType.Object },
         { typeof(byte), System.Data.DbType.Byte },
-        { typeof(sbyte), System.Data.DbType.Byte },
+        { typeof(sbyte), System.Data.DbType.Int16 },
         { typeof(short), System.Data.DbType.Int16 },
         { typeof(ushort), System.Data.DbType.Int16 },
         { typeof(int), System.Data.DbType.Int32 },
@@ -37,7 +38,7 @@ internal class DapperTypeProvider
         { typeof(DateTimeOffset), System.Data.DbType.DateTimeOffset },
         { typeof(byte[]), System.Data.DbType.Binary },
         { typeof(byte?), System.Data.DbType.Byte },
-        { typeof(sbyte?), System.Data.DbType.Byte },
+        { typeof(sbyte?), System.Data.DbType.Int16 },
         { typeof(short?), System.Data.DbType.Int16 },
         { typeof(ushort?), System.Data.DbType.Int16 },
         { typeof(int?), System.Data.DbType.Int32 },
