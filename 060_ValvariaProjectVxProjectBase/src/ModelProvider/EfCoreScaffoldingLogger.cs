@@ -16,7 +16,8 @@ namespace Valvaria.Project.VxProjectBase.ModelProvider
     {
         public ILoggingOptions Options => new LoggingOptions();
         public ILogger Logger => NullLogger.Instance;
-        public DiagnosticSource DiagnosticSource => new DiagnosticListener(string.Empty);
+        private static readonly DiagnosticListener _diagnosticListener = new DiagnosticListener(string.Empty);
+        public DiagnosticSource DiagnosticSource => _diagnosticListener;
         /// <summary>
         /// Returning Throw for every event makes any scaffolding warning fail the read.
         /// </summary>
