@@ -255,7 +255,7 @@ namespace TORLATIX.MiraRio.DevFt
 								// on, so SaveASetting receives an IPAddress rather than the
 								// string.
 								IPAddress ip = IPAddress.Any;
-								IPAddress.TryParse(xdtIP.CurrentValue, out ip);
+								if (!IPAddress.TryParse(xdtIP.CurrentValue, out ip)) ip = IPAddress.Any;
 								SaveASetting((Settings.DevSettings)cfgElement.CfgId, ip, cfgElement.Index);
 								break;
 							}
@@ -437,7 +437,7 @@ namespace TORLATIX.MiraRio.DevFt
 			}
 			txtValue.Text = selectedValue;
 			lblText.Text = text;
-			cfg = new ValvaRiaCOMM.XchgDataTypeString(text, maxlen);
+			cfg = new ValvaRiaCOMM.XchgDataTypeString(selectedValue, maxlen);
 			return cfgId;
 		}
 
