@@ -81,7 +81,7 @@ namespace TORLATIX.MiraRio.DevFt
             // IPAddress.Any stands for "not set" and is swapped for the default address before it
             // is shown or exchanged.
             System.Net.IPAddress ipAddress = (System.Net.IPAddress)Settings.GetDeviceSetting(p_cfgId, m_dte.InternalName, 0);
-            if (ipAddress == System.Net.IPAddress.Any)
+            if (System.Net.IPAddress.Any.Equals(ipAddress))
                 ipAddress = System.Net.IPAddress.Parse(cDefIP);
 
             ValvaRiaCOMM.XchgDataTypeIPAddress xdtIPAddress = new ValvaRiaCOMM.XchgDataTypeIPAddress(ipAddress.ToString());
