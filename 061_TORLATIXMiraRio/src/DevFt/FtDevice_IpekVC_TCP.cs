@@ -117,10 +117,10 @@ namespace TORLATIX.MiraRio.DevFt
         Port = cDefPort;
       }
 
-      // The range 0 to 99999 is wider than what SaveSettings accepts, which parses the text as
+      // The range 0 to 65535 matches what SaveSettings accepts, which parses the text as
       // ushort (0 to 65535).
-      CfgPort = new XchgDataTypeInt(Port, 0, 99999);
-      CfgPortDef = new XchgDataTypeInt(cDefPort, 0, 99999);
+      CfgPort = new XchgDataTypeInt(Port, 0, 65535);
+      CfgPortDef = new XchgDataTypeInt(cDefPort, 0, 65535);
       ReturnList.Add(new XchgDeviceConfiguration
         (CfgDataPages.Offline, CfgDataTypes.tInt, (int)Ident, 0, CfgPort, CfgPortDef, Caption));
       lblNetworkPort.Text = Caption;
