@@ -512,7 +512,7 @@ namespace TORLATIX.MiraRio.DevUI
 
 			}
 
-			if (e.KeyCode.HasFlag(Keys.Shift))
+			if (e.KeyCode == Keys.ShiftKey)
 			{
 				if (m_keyActiveShiftUp)
 				{
@@ -540,7 +540,7 @@ namespace TORLATIX.MiraRio.DevUI
 				}
 			}
 
-			if (e.KeyCode.HasFlag(Keys.Alt))
+			if (e.KeyCode == Keys.Menu)
 			{
 				if (m_keyActiveAltUp)
 				{
@@ -894,19 +894,19 @@ namespace TORLATIX.MiraRio.DevUI
 
 		private void timer1_Tick(object sender, EventArgs e)
 		{
-			bool Error;
+			bool IsValid;
 			double iValue;
 
-			iValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.Speed, out Error);
+			iValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.Speed, out IsValid);
 			// Example: a speed of 1.234 shows as "1.23 ", and a pitch of -3.46 shows as "-3.5 ",
 			// each with the trailing space from the format string.
-			lblCableSpeed.LabelValueText = iValue.ToString("0.00 ");
+			lblCableSpeed.LabelValueText = IsValid ? iValue.ToString("0.00 ") : "---";
 
-			iValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.CableCounter, out Error);
-			lblCableCount.LabelValueText = iValue.ToString("0.0 ");
+			iValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.CableCounter, out IsValid);
+			lblCableCount.LabelValueText = IsValid ? iValue.ToString("0.0 ") : "---";
 
-			iValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.Pitch, out Error);
-			lblPitch.LabelValueText = iValue.ToString("0.0 ");
+			iValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.Pitch, out IsValid);
+			lblPitch.LabelValueText = IsValid ? iValue.ToString("0.0 ") : "---";
 
 		}
 
