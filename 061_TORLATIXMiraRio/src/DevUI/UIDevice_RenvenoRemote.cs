@@ -451,6 +451,7 @@ namespace TORLATIX.MiraRio.DevUI
             // no other command can be sent before power-on returns.
             lblWaiting.Visible = true;
             this.Enabled = false;
+            lblWaiting.Refresh();
 
             m_KummtertInterface.ExecuteRenvenoUIFunction(RenvenoUICommands.SetDevicePower, 1, 0);
 
