@@ -256,6 +256,7 @@ namespace TORLATIX.MiraRio.DevUI
       // Sending zero speed on one direction of each axis pair is used here to halt the camera
       // head.
       m_BaseDevice.ExecuteFunction(Functions.ENM_CAMERAHEAD_PAN_LEFT, 0);
+      m_BaseDevice.ExecuteFunction(Functions.ENM_CAMERAHEAD_TILT_UP, 0);
       m_BaseDevice.ExecuteFunction(Functions.ENM_CAMERAHEAD_ROTATE_CCW, 0);
     }
 
@@ -437,7 +438,7 @@ namespace TORLATIX.MiraRio.DevUI
         case (int)clsCameraJoystick.enmButtons.CAM_STOP:
           // Buttons act on press only; releases are logged and otherwise ignored.
           if (state)
-            btnHome_Click(null, null);
+            btnCameraStop_Click(null, null);
           break;
         case (int)clsCameraJoystick.enmButtons.CRAWLER_FWD:
           if (state) tbtnCrawlerFwd_Click(tbtnCrawlerFwd, null);
