@@ -142,6 +142,7 @@ namespace TORLATIX.MiraRio.DevUI
                 double value;
                 bool newValue = false;
                 //pan/tilt
+                bool lastPanMode = m_IsPanMode;
                 int mode = m_BaseDevice.QueryFeature(Functions.ChangePanTiltMode);
                 switch (mode)
                 {
@@ -150,6 +151,7 @@ namespace TORLATIX.MiraRio.DevUI
                     // Unknown modes show the raw number and keep the previous m_IsPanMode.
                     default: lblPanTiltMode.Text = mode.ToString(); break;
                 }
+                newValue = (lastPanMode != m_IsPanMode);
 
                 value = m_BaseDevice.GetValue(Values.PanActual, out ok);
                 lblPan.Text = ok ? value.ToString("0.00") : "n.a.";
@@ -176,8 +178,8 @@ namespace TORLATIX.MiraRio.DevUI
                     newValue = true;
                     m_LastRotatePos = value;
                 }
-                // Repaint only when at least one successfully read angle changed, so steady
-                // readings cause no redraw every 300 ms.
+                // Repaint only when the mode or at least one successfully read angle changed, so
+                // steady readings cause no redraw every 300 ms.
                 if (newValue)
                 {
                     picViewGraphics.Invalidate();
