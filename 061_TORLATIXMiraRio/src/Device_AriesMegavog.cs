@@ -579,7 +579,9 @@ namespace TORLATIX.MiraRio
                         }
 
                         // feed OSD back to match value in case it was loaded from file
-                        string buf2 = "{J" + (m_valDistanceMain >= 0 ? "+" : "") + (m_valDistanceMain * 10).ToString("00000") + "}";
+                        double devDistance = m_valDistanceMain;
+                        AdjustDistanceFromAppUnit(ref devDistance);
+                        string buf2 = "{J" + (devDistance >= 0 ? "+" : "") + (devDistance * 10).ToString("00000") + "}";
                         byte[] telegram = m_encoding.GetBytes(buf2);
                         cs.AddTelegramToQueue(telegram, 0, cTimeoutResponse, 0x47, m_TelNo++);
                     }
