@@ -947,9 +947,8 @@ namespace TORLATIX.MiraRio
         {
             try
             {
-                // m_HaveIdString is set to true on the first pass whether or not a reply has come,
-                // so the ID query is repeated at most once here, and only when its timer has
-                // already run out. After that, distance polling starts.
+                // Until the ID reply has set m_HaveIdString, the ID query is repeated each time
+                // its timer runs out. After that, distance polling starts.
                 if (!this.m_HaveIdString)
                 {
                     if (TickCount > this.m_GetIdTimer)
@@ -961,7 +960,6 @@ namespace TORLATIX.MiraRio
 
                         clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.cDebug, clsCore.enmClassTypes.cDevice_Serial, Device_AriesVL5000.CLASS_NAME, "BackgrundTask", "Query id string");
                     }
-                    this.m_HaveIdString = true;
                     return;
                 }
 
@@ -1091,7 +1089,7 @@ namespace TORLATIX.MiraRio
                             try
                             {
                                 // get ASCII string out of incoming data and set undefined chars to zero bytes
-                                this.m_sRecData = m_encoding.GetString(this.m_RecData).Replace('\0', ' ');
+                                this.m_sRecData = m_encoding.GetString(this.m_RecData, 0, this.m_RecDataIndex).Replace('\0', ' ');
 
                                 if (this.m_LoggingBK)
                                 {
