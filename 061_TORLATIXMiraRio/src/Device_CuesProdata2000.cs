@@ -733,7 +733,7 @@ namespace TORLATIX.MiraRio
                             // Format: TT1.234 .+12.3 ∞+4.5
                             {
                                 // convert dot to actual separator
-                                string tmp = clsGbz.ReplaceDecSep(m_encoding.GetString(m_RecData, 0, m_RecDataIndex));
+                                string tmp = clsGbz.ReplaceDecSep(m_encoding.GetString(m_RecData, 0, m_RecDataIndex)).PadRight(16);
 
                                 // distance unit part
                                 if (!Double.TryParse(tmp.Substring(0 /* start */, 7 /* length */),
