@@ -360,7 +360,7 @@ namespace TORLATIX.MiraRio
             cs.AddTelegramToQueue(data1, cTimeoutACK, 0, 0x0101, m_TelNo++);
             // With filterCommand set, MakeData turns every encoded byte at or above 0x80 into 0x20
             // before sending.
-            byte[] data2 = MakeData(HOST_TITLER, "TEXT=\"" + Text + "\"",true);
+            byte[] data2 = MakeData(HOST_TITLER, "TEXT=\"" + Text + "\"", ConvertCharset);
             cs.AddTelegramToQueue(data2, cTimeoutACK, 0, 0x0102, m_TelNo++);
 
             return ReturnCodes.NoError;
