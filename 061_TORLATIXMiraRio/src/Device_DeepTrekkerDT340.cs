@@ -741,6 +741,12 @@ namespace TORLATIX.MiraRio
                             // fail to parse become 0 through TryParse.
                             case 0x313035:   // sensor data: rotation, tilt, lift
                                 var Data = m_encoding.GetString(m_RecData).Substring(1, m_RecDataIndex - 1).Split(new char[] { ',' });
+                                if (Data.Length < 3)
+                                {
+                                    clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Warning, clsCore.enmClassTypes.DeviceClass, CLASS_NAME, "cs_evByteArrived",
+                                                                                                "wrong data structure: " + BitConverter.ToString(m_RecData, 0, m_RecDataIndex));
+                                    break;
+                                }
                                 double.TryParse(Data[0], out m_valRotate);
                                 double.TryParse(Data[1], out m_valTilt);
                                 double.TryParse(Data[2], out m_valLiftHeight);
