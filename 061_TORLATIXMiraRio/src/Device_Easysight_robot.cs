@@ -720,8 +720,6 @@ namespace TORLATIX.MiraRio
             if (isSatDistance)
                 return ReturnCodes.InvalidFunction;
 
-            AdjustDistanceFromAppUnit(ref newDistance);
-            
             // The offset is chosen so that raw distance plus offset equals the requested value
             // now, and later readings move on from there.
             m_valDistanceMainOffset = newDistance - m_valDistanceMain;
@@ -745,10 +743,10 @@ namespace TORLATIX.MiraRio
                 // are on, so turning the screen off hides everything without losing each element's
                 // state.
                 req += String.Format("Text{0}OSDEnable=", index) + ((m_OSDElements[i].Enabled && m_bStateScreen) ? "1" : "0");
-                // The text goes into the query string as is, with no URL encoding, so spaces, '&'
-                // or '=' in it change the request the camera receives.
+                // The text is URL encoded before it goes into the query string, so spaces, '&'
+                // or '=' in it do not change the request the camera receives.
                 req += String.Format("&OSD{0}Size={1}&OSD{2}Str={3}&Text{4}OSDX={5}&Text{6}OSDY={7}&",
-                    index, m_OSDElements[i].Size, index, m_OSDElements[i].Text, index, m_OSDElements[i].X, index, m_OSDElements[i].Y);
+                    index, m_OSDElements[i].Size, index, Uri.EscapeDataString(m_OSDElements[i].Text ?? ""), index, m_OSDElements[i].X, index, m_OSDElements[i].Y);
             }
             req += String.Format("DTimeOSDX={0}&DTimeOSDY={1}&DTimeOSDSize=1&DTimeOSDEnable=", m_TimeDateX, m_TimeDateY) +
                  ((m_bStateDateTime && m_bStateScreen) ? "1" : "0");
@@ -1446,11 +1444,12 @@ namespace TORLATIX.MiraRio
                             if (m_TestFlag1)
                                 m_valDistanceMain += 0.01;
                             else
+                            {
                                 m_valDistanceMain = (double)(val / 2000.0);
-                                // This line is not part of the else branch; it runs on every
-                                // frame, so with m_TestFlag1 set the incremented test distance is
-                                // converted again each time.
+                                // Only the distance taken from the frame is converted to the
+                                // application unit.
                                 AdjustDistanceToAppUnit(ref m_valDistanceMain);
+                            }
 
                             m_WheelSelected = m_RecDataReel[5] != 0;
                             
