@@ -41,11 +41,11 @@ namespace TORLATIX.MiraRio
 		
 		
 		private bool m_bStateScreen = true;
-		private bool m_bStateDistMain =  true;
-		private bool m_bStateDistSat =  true;
-		private bool m_bStateDate =  true;
-		private bool m_bStateTime =  true;
-		private bool m_bStateVCRCounter =  true;
+		private bool m_bStateDistMain =  false;
+		private bool m_bStateDistSat =  false;
+		private bool m_bStateDate =  false;
+		private bool m_bStateTime =  false;
+		private bool m_bStateVCRCounter =  false;
 
         private OSDObject ooDistMain;
         private OSDObject ooDistSat;
@@ -365,19 +365,19 @@ namespace TORLATIX.MiraRio
             }
 
             /// <summary>
-            /// Keeps the object inside a 25 by 25 cell area: negative values become 0, Y above 24
-            /// becomes 24, and X is pulled left so the text ends by column 25; a 10-character text
-            /// at X 20 moves to X 15.
+            /// Keeps the object inside the cScreenWidth by cScreenHeight cell area: negative values
+            /// become 0, Y above 14 becomes 14, and X is pulled left so the text ends by column 40;
+            /// a 10-character text at X 35 moves to X 30.
             /// </summary>
             private void VerifyPosition()
             {
                 if (m_XPos < 0) m_XPos = 0;
                 if (m_YPos < 0) m_YPos = 0;
-                if (m_YPos >= 25) m_YPos = 24;
+                if (m_YPos >= Device_GDI.cScreenHeight) m_YPos = Device_GDI.cScreenHeight - 1;
                 int l = m_sAllText.Length;
-                // With text longer than 25 characters this limit becomes negative and X ends up
-                // below 0.
-                if (m_XPos > 25 - l) m_XPos = 25 - l;
+                // With text longer than cScreenWidth characters this limit becomes negative and X
+                // ends up below 0.
+                if (m_XPos > Device_GDI.cScreenWidth - l) m_XPos = Device_GDI.cScreenWidth - l;
             }
         }
 
