@@ -482,7 +482,7 @@ namespace TORLATIX.MiraRio
 					{
 						//Convert immer dann wenn das darauf folgende Byte ein Line Feed (10) ist.
 						//omit last two because <CR> = 13 und <LF> = 10
-						string str = m_encoding.GetString(m_RecData, 0, m_RecIndex - 1);
+						string str = m_encoding.GetString(m_RecData, 0, Math.Max(m_RecIndex - 1, 0));
 
 						m_RecIndex = 0;
 
