@@ -222,11 +222,11 @@ namespace TORLATIX.MiraRio
         {
             try
             {
-                // TickCount is compared as a plain int, so polling happens only when the tick
-                // passes the next due time set below.
-                if (TickCount > m_GetDataTimer)
+                // The ticks elapsed since the last poll are compared as unsigned, so polling
+                // keeps its period when the tick count wraps or starts negative.
+                if (unchecked((uint)(TickCount - m_GetDataTimer)) >= cDataQueryTime)
                 {
-                    m_GetDataTimer = TickCount + cDataQueryTime;
+                    m_GetDataTimer = TickCount;
 
                     if (m_LoggingBK)
                         m_swReadData.Restart();
@@ -274,6 +274,7 @@ namespace TORLATIX.MiraRio
             }
             catch (Exception e)
             {
+                m_ConnectionFlag = false;
                 clsLogging.WriteException(clsCore.enmClassTypes.IntComm, CLASS_NAME, "BackgroundTask", "", e);
             }
         }
