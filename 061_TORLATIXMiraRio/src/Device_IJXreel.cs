@@ -188,11 +188,14 @@ namespace TORLATIX.MiraRio
                 return ReturnCodes.NotSupported;
 
             AdjustDistanceFromAppUnit(ref newDistance);
+            double currentDistance = m_valDistanceMain;
+            AdjustDistanceFromAppUnit(ref currentDistance);
 
             // The reel counter itself is never reset; the offset is stored so that GetValue
             // returns newDistance from now on. For example, reading 12.0 and setting 0 gives an
             // offset of -12.0.
-            m_valDistanceMainOffset = newDistance - m_valDistanceMain;
+            m_valDistanceMainOffset = newDistance - currentDistance;
+            AdjustDistanceToAppUnit(ref m_valDistanceMainOffset);
             return ReturnCodes.Ok;
 
         }
@@ -329,12 +332,15 @@ namespace TORLATIX.MiraRio
                         clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Error, clsCore.enmClassTypes.IntComm, CLASS_NAME, "cs_evByteArrived", "CRC not ok. Received: 0x" + m_RecChkSum.ToString("X") + ", calculated: " + checkSum.ToString("X"));
                         //data invalid
                     }
-                    // The data is evaluated and the connection marked valid even when the checksum
-                    // does not match; the mismatch is only logged.
+                    // The data is evaluated and the connection marked valid only when the checksum
+                    // matches; a mismatching frame is logged and dropped.
                     lock (m_locker)
                     {
-                        m_ConnectionFlag = true;
-                        EvaluateData();
+                        if (m_RecChkSum == checkSum)
+                        {
+                            m_ConnectionFlag = true;
+                            EvaluateData();
+                        }
                         m_RecState = 0;
                     }
                     if (m_LoggingBK)
@@ -360,8 +366,11 @@ namespace TORLATIX.MiraRio
                     clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Warning, clsCore.enmClassTypes.IntComm, CLASS_NAME, "EvaluateData", "at least 10 data fields expected. Received: " + m_RecPackageDataFields.Length.ToString());
                     return;
                 }
-                // If parsing fails, TryParse sets the distance to 0.
-                double.TryParse(m_RecPackageDataFields[6], out m_valDistanceMain);
+                // If parsing fails, the previous distance is kept.
+                double parsedDistance;
+                if (!double.TryParse(m_RecPackageDataFields[6], out parsedDistance))
+                    return;
+                m_valDistanceMain = parsedDistance;
                 if (m_LoggingBK)
                     clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Info, clsCore.enmClassTypes.IntComm, CLASS_NAME, "EvaluateData", "Unwound cable: " + m_valDistanceMain.ToString());
 
