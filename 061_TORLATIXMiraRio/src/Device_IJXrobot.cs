@@ -294,6 +294,8 @@ namespace TORLATIX.MiraRio
                     return MeasuringUnits.bar;
                      
                 case Values.ElevatorHeight:
+                case Values.Inclination_Longitudinal:
+                case Values.Inclination_Transversal:
                     return MeasuringUnits.Percent;
                     
                 case Values.Velocity:
@@ -391,7 +393,7 @@ namespace TORLATIX.MiraRio
             /* Date: 11.12.2014
            Datenübertragung IBAK Videoüberlagerungssystem gemäß Tabelle 13 / Schnittstellenbeschreibung Videoüberlagerung V2.2 1. SOH = 0x02 2. Package Length = 8 + Number of printable characters 3. Address of recipient = 0x02 4. Address of sender = 0x02 5. msg_type = 0x01 6. msg_length = 0x04 7. Start position 1 = 0x00 8. Start position 2 = 0x00…0xF0 9. String – same as ValvaRiaOSD 10. End byte = 0xFF
            */
-            byte[] data = new byte[] { 0x02, 0x00, 0x02, 0x01, 0x04, (byte)X, (byte)X, };
+            byte[] data = new byte[] { 0x02, 0x00, 0x02, 0x01, 0x04, (byte)X, (byte)Y, };
             byte[] cbuffer = m_encoding.GetBytes(Text);
             byte[] endByte = new byte[] { 0xFF };
 
@@ -616,9 +618,11 @@ namespace TORLATIX.MiraRio
                     }
                 } else {
                     clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Error, clsCore.enmClassTypes.OSDDevice, CLASS_NAME, "cs_evByteArrived", "CRC not ok. Received: 0x" + m_RecChkSum.ToString("X") + ", calculated: " + csc.ToString("X"));
+                    m_RecState = 0;
+                    break;
                 }
-                // The frame is evaluated whether or not the checksum matched; a mismatch is only
-                // logged. The connection flag and all values are updated together under the lock,
+                // The frame is evaluated only when the checksum matched; a mismatch is logged and
+                // dropped. The connection flag and all values are updated together under the lock,
                 // so a reader never sees a half-updated set.
                 lock (m_locker) {
                     m_ConnectionFlag = true;
