@@ -881,8 +881,8 @@ namespace TORLATIX.MiraRio
                 strDate += "+00,00%";
             }
 
-            //  Fill rest of line with blanks
-            strDate += new string(' ', cScreenWidth - strDate.Length);
+            //  Fill rest of line with blanks, limited to screen width
+            strDate = strDate.PadRight(cScreenWidth).Substring(0, cScreenWidth);
             clsLogging.WriteForcedMsg( clsLogging.enmMsgTypes.Notice, clsCore.enmClassTypes.COMM, CLASS_NAME, "SetDateTimePathlenFotoNo",  strDate );
           
             //  Send new date text and distance to OSD 
