@@ -733,7 +733,7 @@ namespace TORLATIX.MiraRio
          switch (Alignment)
          {
             case 1: // centered
-               Text = new string(' ', (cScreenWidth - Text.Length) * 2) + Text;
+               Text = new string(' ', (cScreenWidth - Text.Length) / 2) + Text;
                break;
             case 2: // right
                Text = new string(' ', cScreenWidth - Text.Length) + Text;
