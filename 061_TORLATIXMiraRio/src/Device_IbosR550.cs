@@ -140,18 +140,22 @@ namespace TORLATIX.MiraRio
             {
                 case Functions.fcSetViewDistanceUnit:
                     {
-                        var prevDisplayUnit = this.m_AppDistanceUnit;
-                        var ret = SetAppDistanceUnit((DistanceUnits)i1);
-                        // Rescales only on a real unit change from a known unit. The stored offset
-                        // and distance are kept in the app unit, so both must follow the switch.
-                        // Example: an offset of 1.0 m becomes 3.2808 ft.
-                        if (prevDisplayUnit != m_AppDistanceUnit && prevDisplayUnit != DistanceUnits.undefined)
+                        ReturnCodes ret;
+                        lock (m_locker)
                         {
-                            // A switch to meters multiplies by cFtToM. Any other target is treated
-                            // as feet.
-                            var ratio = (m_AppDistanceUnit == DistanceUnits.meter) ? cFtToM : 3.2808333333333337;
-                            m_valDistanceMainOffset *= ratio;
-                            m_valDistanceMain *= ratio;
+                            var prevDisplayUnit = this.m_AppDistanceUnit;
+                            ret = SetAppDistanceUnit((DistanceUnits)i1);
+                            // Rescales only on a real unit change from a known unit. The stored offset
+                            // and distance are kept in the app unit, so both must follow the switch.
+                            // Example: an offset of 1.0 m becomes 3.2808 ft.
+                            if (prevDisplayUnit != m_AppDistanceUnit && prevDisplayUnit != DistanceUnits.undefined)
+                            {
+                                // A switch to meters multiplies by cFtToM. Any other target is treated
+                                // as feet.
+                                var ratio = (m_AppDistanceUnit == DistanceUnits.meter) ? cFtToM : 3.2808333333333337;
+                                m_valDistanceMainOffset *= ratio;
+                                m_valDistanceMain *= ratio;
+                            }
                         }
                         return ret;
                     }
@@ -463,10 +467,10 @@ namespace TORLATIX.MiraRio
                                         {
                                             if (m_DelphiValueCalculation == true)
                                             {
-                                                m_valPressure = (((int)m_RecData[3] & 126) * 127 + (int)m_RecData[2] / 100.0);
+                                                m_valPressure = ((((int)m_RecData[3] & 127) * 128 + (int)m_RecData[2]) / 100.0);
                                                 if ((int)(m_RecData[5]) > 64)
                                                 {
-                                                    m_valTilt = -1 * ((Math.Abs(((int)(m_RecData[5]) - 127)) * 128 + Math.Abs((int)(m_RecData[4] - 127))) / 10.0);
+                                                    m_valTilt = -1 * ((Math.Abs(((int)(m_RecData[5]) - 127)) * 128 + Math.Abs((int)(m_RecData[4] - 128))) / 10.0);
                                                 }
                                                 else
                                                 {
@@ -477,7 +481,7 @@ namespace TORLATIX.MiraRio
                                                 {
                                                     // The rotation is shifted by -90 degrees in both
                                                     // branches. Example: a raw 90.0 is reported as 0.
-                                                    m_valRotate = -1 * ((Math.Abs(((int)(m_RecData[7]) - 127)) * 128 + Math.Abs((int)(m_RecData[6] - 127))) / 10.0) - 90;
+                                                    m_valRotate = -1 * ((Math.Abs(((int)(m_RecData[7]) - 127)) * 128 + Math.Abs((int)(m_RecData[6] - 128))) / 10.0) - 90;
                                                 }
                                                 else
                                                 {
