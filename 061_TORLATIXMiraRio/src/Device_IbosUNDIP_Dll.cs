@@ -58,9 +58,13 @@ namespace TORLATIX.MiraRio
         {
             try
             {
-                // The return value of RunCom is not checked, so only an exception, such as a
-                // missing DLL or entry point, fails initialisation.
+                // A false return from RunCom or an exception, such as a missing DLL or entry
+                // point, fails initialisation.
                 var i = IbosAPI.RunCom(m_DeviceInfo.Port);
+                if (!i)
+                {
+                    return ReturnCodes.RetError;
+                }
                 DEInit();
       
             }
@@ -154,12 +158,12 @@ namespace TORLATIX.MiraRio
                         val = m_valInclinationL; break;
                     case Values.vlInclinationT: //Measuring Device Inclination/Tilt 
                         val = m_valInclinationT; break;
-                    // The satellite rotation value returns the main head rotation field, and the
-                    // main rotation value returns the main head tilt field.
+                    // The satellite rotation value returns the satellite head rotation field, and the
+                    // main rotation value returns the main head rotation field.
                     case Values.vlSatRotatePosition:
-                        val = m_valRotatePosition; break;
+                        val = m_valSatRotatePosition; break;
                     case Values.vlRotatePosition:
-                        val = m_valTiltPosition; break;
+                        val = m_valRotatePosition; break;
                     default:
                         val = -999999; IsValid = false; break; //Return -999999 if value is not recognised
                 }
@@ -263,11 +267,11 @@ namespace TORLATIX.MiraRio
         {
             try
             {
-                // The next poll time is set to TickCount + cDataQueryTime. A TickCount that wraps
-                // to a smaller value would stall polling until it passes the stored time again.
-                if (TickCount > m_GetDataTimer)
+                // The last poll time is stored and the elapsed ticks are compared as an unsigned
+                // difference, so a TickCount that wraps or is negative keeps polling going.
+                if (unchecked((uint)(TickCount - m_GetDataTimer)) >= cDataQueryTime)
                 {
-                    m_GetDataTimer = TickCount + cDataQueryTime;
+                    m_GetDataTimer = TickCount;
                     if (m_LoggingBK == true)
                     {
                         clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.MsgDevInfo, CLASS_NAME, "BackgroundTask", "Reading data");
