@@ -146,8 +146,11 @@ namespace TORLATIX.MiraRio
                     // sum stays correct in the new unit. The conversion is skipped when the
                     // previous unit was unknown, because there is nothing to convert from.
                     double newFactor = m_AppDistanceUnit == ValvaRiaCOMM.DistanceUnits.meter ? cFtToM : 3.2808333333333337;
-                    m_valDistanceMainOffset *= newFactor;
-                    m_valDistanceMain *= newFactor;
+                    lock (m_locker)
+                    {
+                        m_valDistanceMainOffset *= newFactor;
+                        m_valDistanceMain *= newFactor;
+                    }
                 }
                 return ret;
             }
@@ -462,15 +465,14 @@ namespace TORLATIX.MiraRio
                                     clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Event, CLASS_NAME, "evByteArrived", "data len: " + m_RecDataLen.ToString());
                                 }
 
-                                // A checksum mismatch is only logged. Decoding carries on below
-                                // with the same frame.
+                                // A checksum mismatch is logged, and the frame is not decoded.
                                 if (m_RecChkSum != m_CalcChkSum)
                                 {
                                     clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Event, CLASS_NAME, "evByteArrived", "invalid ckeck sum");
 
                                 }
 
-                                switch (m_RecCmd)
+                                else switch (m_RecCmd)
                                 {
                                     // distance in push-rode mod
                                     case 0x3C0B36:
