@@ -537,7 +537,7 @@ namespace TORLATIX.MiraRio
       }
 
       // all data not changed regards to the received value
-      SWValue |= m_CrawlerSwitchStatus & 585464;
+      SWValue |= m_CrawlerSwitchStatus & 585464 & ~0x2000;
 
       // Sent as four uppercase hex digits; a value above 0xFFFF would widen the field.
       String	cmd = "SSW" + SWValue.ToString("X4");
