@@ -442,8 +442,9 @@ namespace TORLATIX.MiraRio
                     case Values.TiltPosition:
                         return m_valTiltPosition;
                     case Values.PanPosition:
-                    case Values.ViewDirectionOffset:
                         return m_valPanPosition;
+                    case Values.ViewDirectionOffset:
+                        return m_ViewDirectionOffset;
                     case Values.ViewDirection:
                         return m_PanAngleToClock ? AngleToClock(m_valPanPosition - m_ViewDirectionOffset) : 0;
                     case Values.TemperatureValue:
@@ -1467,7 +1468,7 @@ namespace TORLATIX.MiraRio
             }
 
             // read lift offset
-            ba = BitConverter.GetBytes(liftOffset);
+            ba = BitConverter.GetBytes(liftPos);
             tel = new byte[] { STX, 0x5A, 0x02, 0x04, 0x00, ba[0], ba[1], ba[2], ba[3], ETX };
             cs.AddTelegramToQueue(tel, cTimeoutACK, 0, 0x25A, m_TelNo++);
 
@@ -1799,7 +1800,7 @@ namespace TORLATIX.MiraRio
         // telegram sent event
         private void cs_evTelegramSent(int TelegramID, int UniqueID)
         {
-            if (TelegramID == 0x5B)
+            if (TelegramID == 0x25B)
             {
                 // sleep for 500ms to enable offset shift
                 clsLogging.WriteMsg(clsLogging.enmMsgTypes.DevNavDebug, Category, CLASS_NAME, "cs_evTelegramSent",
