@@ -263,7 +263,7 @@ namespace TORLATIX.MiraRio
             m_StatusColor |= TranslateColor(Settings.GetDeviceSettingInt(Settings.DevSettings.StatusBackColor, m_DeviceInfo.InternalName, default));
 
             m_ObjectColor = TranslateColor(Settings.GetDeviceSettingInt(Settings.DevSettings.ObjectForeColor, m_DeviceInfo.InternalName, default)) << 4;
-            m_ObjectColor |= TranslateColor(Settings.GetDeviceSettingInt(Settings.DevSettings.ObjectForeColor, m_DeviceInfo.InternalName, default));
+            m_ObjectColor |= TranslateColor(Settings.GetDeviceSettingInt(Settings.DevSettings.ObjectBackColor, m_DeviceInfo.InternalName, default));
 
             m_Baudrate = Settings.GetDeviceSettingInt(Settings.DevSettings.Baudrate, m_DeviceInfo.InternalName, default);
             // A baud rate of 0 (unset) falls back to 9600.
@@ -708,9 +708,9 @@ namespace TORLATIX.MiraRio
             lock (m_locker)
             {
                 IsValid = m_ConnectionFlag;
-                // This returns the live list, not a copy. The `as` cast gives null unless T is
-                // TofDataPoint.
-                result = m_valTofDataPoints as List<T>;
+                // This returns a copy of the list, not the live list. The `as` cast gives null
+                // unless T is TofDataPoint.
+                result = new List<TofDataPoint>(m_valTofDataPoints) as List<T>;
             }
             return result;
         }
@@ -2622,7 +2622,7 @@ namespace TORLATIX.MiraRio
                     if (!m_receivedLaserCalibrationValues && (TickCount > m_GetLaserCalibrationTimer))
                     {
                         // Get laser calibration data
-                        m_GetLaserCalibrationTimer = TickCount + m_cLaserCalibrationTime;
+                        m_GetLaserCalibrationTimer = (int)Math.Min((long)TickCount + m_cLaserCalibrationTime, int.MaxValue);
                         var outbuf1 = new Byte[] { STX, 0xfd, 1, 1, 0, 0x01, ETX };
                         var outbuf2 = new Byte[] { STX, 0xfd, 1, 1, 0, 0x02, ETX };
                         AddTelegramToQueue(outbuf1, 0, cTimeoutResponse, 0x1ff, m_TelNo++);
@@ -2963,9 +2963,9 @@ namespace TORLATIX.MiraRio
                                     // byte plus 9 bytes per point. A length of 28 allows at most
                                     // (28 - 1) / 9 = 3 points, even if the count byte says more.
                                     m_valTofNumberOfDataPoints = Math.Min(m_RecData[0], (m_RecDataLen - 1) / cToFDataPointLength);
-                                    // The list is rebuilt in place, and GetValuesList_Instance
-                                    // hands out this same instance. Callers holding it will see it
-                                    // change on the next frame.
+                                    // The list is rebuilt in place. GetValuesList_Instance
+                                    // hands out copies of it, so callers keep the points they
+                                    // received.
                                     m_valTofDataPoints.Clear();
                                     clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.forced, clsCore.enmClassTypes.proggie, CLASS_NAME, nameof(cs_evByteArrived), $"Tof numberOfPoints: {m_valTofNumberOfDataPoints}");
                                     for (int i = 0; i < m_valTofNumberOfDataPoints; i++)
