@@ -158,6 +158,9 @@ namespace TORLATIX.MiraRio
                         m_valDistanceMain = m_valDistanceMain * distanceFactor;
                         m_valDistanceLateralOffset = m_valDistanceLateralOffset * distanceFactor;
                         m_valDistanceSKI = m_valDistanceSKI * distanceFactor;
+                        m_valDistanceSync = m_valDistanceSync * distanceFactor;
+                        m_valDistanceMicro = m_valDistanceMicro * distanceFactor;
+                        m_valDistanceExtern = m_valDistanceExtern * distanceFactor;
                     }
                     return retVal;
                 default:
@@ -511,8 +514,11 @@ namespace TORLATIX.MiraRio
                         // These steps mark the link as alive. Setting m_RecLastDataTime is what
                         // keeps BackgroundTask_Instance from raising a timeout.
                         cs.TelReceived = true;
-                        m_RecLastDataTime = m_RecDataInTimer.ElapsedMilliseconds;
-                        m_ConnectionFlag = true;
+                        lock (m_locker)
+                        {
+                            m_RecLastDataTime = m_RecDataInTimer.ElapsedMilliseconds;
+                            m_ConnectionFlag = true;
+                        }
                         m_RecState = 0;
                         break;
                     }
