@@ -809,6 +809,7 @@ namespace TORLATIX.MiraRio
                         if (m_bStateDistSat == true)
                         {
                             m_valDistanceSatDisplayed = -999999.0;
+                            m_DistSatRemove = false;
                         }
                         else
                         {
@@ -846,9 +847,9 @@ namespace TORLATIX.MiraRio
             {
                 clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.MT_INFO, clsCore.enmClassTypes.CT_DEVICE, CLASS_NAME, "SetDistance", newDistance.ToString() + ", " + isSatDistance.ToString());
             }
-            // The unit takes the distance in hundredths, e.g. 12.345 becomes 1234; the cast
-            // truncates toward zero, whereas the rounding in the example above adds 0.5 first.
-            Int32 gen = (Int32)(newDistance * 100.0);
+            // The unit takes the distance in hundredths, e.g. 12.34 becomes 1234; as in the
+            // example above, 0.5 is added before the cast so the value is rounded.
+            Int32 gen = (Int32)(0.5 + newDistance * 100.0);
             Int32 Res;
             lock (m_locker)
             {
