@@ -253,7 +253,10 @@ namespace TORLATIX.MiraRio
             // The distance is stored in centimetres, rounded to the nearest one (for example,
             // 1.234 m becomes 123 cm). Later pulses of 5 cm count on from this value. Only the
             // crawler distance can be set; the drum distance is never changed here.
-            m_valDistanceTractorCM = Convert.ToInt32(newDistance * 100);
+            lock (m_locker)
+            {
+                m_valDistanceTractorCM = Convert.ToInt32(newDistance * 100);
+            }
             clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Debug, clsCore.enmClassTypes.PhotoCOMM, CLASS_NAME, "SetDistance", "New distance: " + newDistance);
 
             return ReturnCodes.DEVICE_OK;
@@ -297,8 +300,11 @@ namespace TORLATIX.MiraRio
             lock (m_locker)
             {
                 m_ConnectionFlag = false;
-                m_RecSyncTime = 0;
-                m_RecInSync = false;
+                if (m_RecInSync)
+                {
+                    m_RecSyncTime = 0;
+                    m_RecInSync = false;
+                }
             }
             m_RecState = 0;
         }
