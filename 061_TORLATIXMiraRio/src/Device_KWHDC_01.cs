@@ -215,8 +215,7 @@ namespace TORLATIX.MiraRio
                     return WriteMask((ValvaRiaCOMM.MaskTypes)i1, s, i2, i3);
 
                 case WCVI.Functions.WriteOSDStatusLineText:
-                    WriteCharset();
-                    return WCVI.ReturnCodes.OK;
+                    return WriteOSDStatusLine(s, i1, i2);
 
                 case WCVI.Functions.ToggleStatusbgColor:
                     return ToggleStatusBgColor();
@@ -764,7 +763,7 @@ namespace TORLATIX.MiraRio
             lock (m_locker)
             {
                 // Clearing the flag makes GetValue report values as invalid and stops the sat
-                // distance and inclination polls until the next ACK.
+                // distance and inclination polls until the next ACK or valid response.
                 m_ConnectionFlag = false;
             }
 
@@ -793,7 +792,7 @@ namespace TORLATIX.MiraRio
                         //ACK
                         case ACK:
                             cs.ACKFound = true;
-                            // An ACK is the only place that sets the connection flag; sat distance
+                            // An ACK or a valid response sets the connection flag; sat distance
                             // and inclination polls only run while it is set.
                             m_ConnectionFlag = true;
                             break;
@@ -863,6 +862,7 @@ namespace TORLATIX.MiraRio
 
                         lock (m_locker)
                         {
+                            m_ConnectionFlag = true;
                             switch(m_RecCmd)
                             {
                                 // The device sends the 4-byte float most significant byte first;
