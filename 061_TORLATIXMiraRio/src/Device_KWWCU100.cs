@@ -606,31 +606,37 @@ namespace TORLATIX.MiraRio
                     // Group 1 with no data is a read request; the value arrives asynchronously and
                     // is stored by the receive handler. If the wait times out, the previous value
                     // is returned with isValid false.
+                    m_WaitCmd = 0x26;
                     SendDataToServer(0x26, 1, null, m_TelNo++);
                     isValid = waitForData(0x26, cTimeoutResponse);
                     retVal = m_valLightIntensity;
                     break;
                 case ValvaRiaCOMM.CrawlerUIValues.ExposureMode:
+                    m_WaitCmd = 0x17;
                     SendDataToServer(0x17, 1, null, m_TelNo++);
                     isValid = waitForData(0x17, cTimeoutResponse);
                     retVal = m_valExposureMode;
                     break;
                 case ValvaRiaCOMM.CrawlerUIValues.DigitalZoom:
+                    m_WaitCmd = 0x12;
                     SendDataToServer(0x12, 1, null, m_TelNo++);
                     isValid = waitForData(0x12, cTimeoutResponse);
                     retVal = m_valDigitalZoom;
                     break;
                 case ValvaRiaCOMM.CrawlerUIValues.PictureEnhancement:
+                    m_WaitCmd = 0x2b;
                     SendDataToServer(0x2b, 1, null, m_TelNo++);
                     isValid = waitForData(0x2b, cTimeoutResponse);
                     retVal = m_valPictureEnhancement;
                     break;
                 case ValvaRiaCOMM.CrawlerUIValues.PictureFlip:
+                    m_WaitCmd = 0x1a;
                     SendDataToServer(0x1a, 1, null, m_TelNo++);
                     isValid = waitForData(0x1a, cTimeoutResponse);
                     retVal = m_valPictureFlip;
                     break;
                 case ValvaRiaCOMM.CrawlerUIValues.LaserPower:
+                    m_WaitCmd = 0x2c;
                     SendDataToServer(0x2c, 1, null, m_TelNo++);
                     isValid = waitForData(0x2c, cTimeoutResponse);
                     retVal = m_valLaserPower;
@@ -899,6 +905,7 @@ namespace TORLATIX.MiraRio
 
             // set new distance
             byte[] buffer = BitConverter.GetBytes((float)newDistance);
+            Array.Reverse(buffer);
 
             byte cmd = 0x34;
             SendDataToServer(cmd, 0x01, buffer, m_TelNo++);
@@ -1052,6 +1059,7 @@ namespace TORLATIX.MiraRio
                 buffer = new byte[6] { STX, cmd, group, 0x00, 0x00, ETX };
             }
 
+            m_ResponseFound = false;
             m_TCPComm.SendDataToServer(buffer);
         }
 
@@ -1115,9 +1123,8 @@ namespace TORLATIX.MiraRio
         /// </summary>
         private bool waitForACK(int WaitForACKTime)
         {
-            // Reset before waiting, so an ACK that arrives between the send and this line is lost
-            // and the wait runs into the timeout.
-            m_ResponseFound = false;
+            // The flag is reset in SendDataToServer before the telegram goes out, so an early ACK
+            // is still seen here.
             int timeout = ValvaRiaCOMM.msTimer + WaitForACKTime;
             while(!m_ResponseFound)
             {
@@ -1143,9 +1150,8 @@ namespace TORLATIX.MiraRio
         /// </summary>
         private bool waitForData(int cmd, int responseTimeout)
         {
-            // Command 0 is used as "nothing pending"; the receive handler sets it back to 0 when
-            // the reply arrives.
-            m_WaitCmd = cmd;
+            // Command 0 is used as "nothing pending"; the caller sets the command before sending
+            // the query, and the receive handler sets it back to 0 when the reply arrives.
 
             waitForACK(cTimeoutACK);
 
