@@ -683,6 +683,7 @@ namespace TORLATIX.MiraRio
             m_HasInclinationObject = Settings.GetDeviceSettingBool(Settings.DevSettings.HasInclinationLObjectDef0, m_DeviceInfo.InternalName) || m_DevVersion >= 20;  // appears in firmware V2.0
             // The threshold of 33 is also repeated in SetDistance. Keep the two in step.
             m_HasLatDistance = m_DevVersion >= 33 && Settings.GetDeviceSettingBool(Settings.DevSettings.HasLatDistanceDef0, m_DeviceInfo.InternalName);  // appears in firmware V2.3
+            m_OutlineColorIsForeColor = m_DevVersion >= 50;
         }
 
         private ReturnCodes ShowIDText()
@@ -740,7 +741,7 @@ namespace TORLATIX.MiraRio
 
             // Positions beyond the known screen size are dropped silently with Success. While the
             // screen size is still 0, only cell 0,0 gets through.
-            if (Y > m_ScreenHeight || X > m_ScreenWidth)
+            if (Y < 0 || X < 0 || Y > m_ScreenHeight || X > m_ScreenWidth)
                 return ReturnCodes.Success;
 
             // create a new array and copy
