@@ -33,10 +33,12 @@ namespace TORLATIX.MiraRio
 		private readonly object m_locker = new object();
 
 		/// <summary>
-		/// Shared by all instances, so setting it to null in one instance's Shutdown_Instance also
-		/// affects every other open connection.
+		/// Shared by all instances; Shutdown_Instance releases it only when no other open
+		/// connection still uses it.
 		/// </summary>
 		private static ISoftControl m_sc = null;					// the API inteface instance; static because objects of Device_MiveZa are created for every ValvaRia connection (!)
+		private static int s_scUseCount = 0;						// number of initialised instances using m_sc
+		private bool m_scInUse = false;
 		private string m_VersionInfo = "";
 
 		private bool m_ReuseSoftControl = true;
@@ -152,6 +154,11 @@ namespace TORLATIX.MiraRio
 
 			// The connection flag is set only after version and capability queries have run, so
 			// GetValue_Instance reports values as invalid until then.
+			if (!m_scInUse)
+			{
+				m_scInUse = true;
+				Interlocked.Increment(ref s_scUseCount);
+			}
 			m_ConnectionFlag = true;
 			return ReturnCodes.OK;
 		}
@@ -210,9 +217,15 @@ namespace TORLATIX.MiraRio
 
 		internal override void Shutdown_Instance()
 		{
+			if (m_scInUse)
+			{
+				m_scInUse = false;
+				Interlocked.Decrement(ref s_scUseCount);
+			}
 			if (m_UseVideoGrabber)		// m_UseVideoGrabber is forced to true
 			{
-				m_sc = null;
+				if (s_scUseCount <= 0)
+					m_sc = null;
 			}
 			else
 			{
@@ -541,9 +554,16 @@ namespace TORLATIX.MiraRio
 			IbakGetString(EISCStringValue.VersionServer, out sVal);
 			clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Info, clsCore.enmClassTypes.Device, CLASS_NAME, "GetVersions", "ServerVersion: " + sVal);
 			m_VersionInfo += "ServerVersion: " + sVal;
-			// System.Version throws on a string it cannot parse, for example an empty one, so a
-			// failed server version query makes Init_Instance fail.
-			m_IbakSDKVersion = new Version(sVal);
+			// System.Version throws on a string it cannot parse, for example an empty one; the
+			// error is logged and the SDK version stays unset.
+			try
+			{
+				m_IbakSDKVersion = new Version(sVal);
+			}
+			catch (System.Exception e)
+			{
+				clsLogging.WriteException(clsCore.enmClassTypes.Device, CLASS_NAME, "GetVersions", "ServerVersion: " + sVal, e);
+			}
 
 			IbakGetString(EISCStringValue.VersionApi, out sVal);
 			clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Info, clsCore.enmClassTypes.Device, CLASS_NAME, "GetVersions", "APIVersion: " + sVal);
