@@ -308,9 +308,9 @@ namespace TORLATIX.MiraRio
                 return ReturnCodes.WCI_NotSupported;
 
             AdjustDistanceFromAppUnit(ref newDistance);
-            // App value is converted to meters and then to whole centimetres, truncated. Example:
-            // 12.345 m gives 1234.
-            int newDist = (int)(newDistance * 100);
+            // App value is converted to meters and then to whole centimetres, rounded. Example:
+            // 12.34 m gives 1234.
+            int newDist = (int)Math.Round(newDistance * 100);
 
             ps.SetDistance(newDist);
             
@@ -345,9 +345,14 @@ namespace TORLATIX.MiraRio
                     int newDist = ps.GetDistance();
                     if (m_LoggingBK)
                         clsLogging.WriteForcedMsg(enmMsgTypes.Info, enmClassTypes.Device, CLASS_NAME, "BackgroundTask_Instance", "after GetDistance()");
-                    m_valDistanceMain = newDist / 100.0; // cm to m
+                    double dist = newDist / 100.0; // cm to m
 
-                    AdjustDistanceToAppUnit(ref m_valDistanceMain);
+                    AdjustDistanceToAppUnit(ref dist);
+
+                    lock (m_locker)
+                    {
+                        m_valDistanceMain = dist;
+                    }
 
                     if (m_LoggingBK)
                         clsLogging.WriteForcedMsg(enmMsgTypes.Info, enmClassTypes.Device, CLASS_NAME, "BackgroundTask_Instance", "distance=" + newDist.ToString());
