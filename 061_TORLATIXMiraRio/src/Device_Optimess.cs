@@ -615,7 +615,8 @@ namespace TORLATIX.MiraRio
 
       Byte[] byPreData  = { 10, 0, (Byte)X, (Byte)Y };  // cmd, length, coordinates
       Byte[] byText     = m_encoding.GetBytes(Text);
-      ConvertText(byText);
+      if (convertCharset)
+        ConvertText(byText);
 
       Byte[] byPostData = { 0 };
 
@@ -1228,14 +1229,24 @@ namespace TORLATIX.MiraRio
             m_RecState = 0;
             break;
           }
+          if (bin == 0)  // reply without data is complete
+          {
+            lock(m_locker)
+            {
+              m_ConnectionFlag = true;
+              cs.ResponseFound = true;
+            }
+            m_RecState = 0;
+            break;
+          }
           m_RecDataLen = bin;
           m_RecDataIndex = 0;
           m_RecState = 2;
           break;
 
         case 2: // read in the data bytes
-          // A declared length of 0 is accepted here, but the index is compared only after it has
-          // been incremented, so such a reply is never completed and the buffer keeps filling.
+          // The index is compared only after it has been incremented; a declared length of 0 is
+          // completed in state 1 and never reaches this state.
           m_RecData[m_RecDataIndex++] = bin;
           if (m_RecDataIndex == m_RecDataLen)
           {
