@@ -187,8 +187,8 @@ namespace TORLATIX.MiraRio
             double retVal = 0.0;
             lock (m_locker)
             {
-                // Validity follows the connection flag. A value read before the first ACK is
-                // reported as not valid.
+                // Validity follows the connection flag. A value read before the first ACK or
+                // data response is reported as not valid.
                 IsValid = m_ConnectionFlag;
                 switch (valueID)
                 {
@@ -426,8 +426,8 @@ namespace TORLATIX.MiraRio
                     if (bin == ACK)
                     {
                         cs.ACKFound = true;
-                        // Only an ACK sets the connection flag. A polled data response alone never
-                        // sets it, while a timeout clears it under the lock.
+                        // An ACK or a complete data response sets the connection flag, while a
+                        // timeout clears it under the lock.
                         m_ConnectionFlag = true;
                     }
                     else if (bin == NACK)
@@ -489,6 +489,7 @@ namespace TORLATIX.MiraRio
 
                         lock (m_locker)
                         {
+                            m_ConnectionFlag = true;
                             switch (m_RecCmd)
                             {
                                 case 0x30:
