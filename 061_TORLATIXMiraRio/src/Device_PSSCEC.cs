@@ -623,8 +623,8 @@ namespace TORLATIX.MiraRio
 			cs.AddTelegramToQueue(dataTelegram, cTimeoutACK, 0, 5, m_TelNo++);
 
 			// Toggling the same object twice leaves the display as it was.
-			ObjectToggle(OSDObjects.objTime);
-			ObjectToggle(OSDObjects.objTime);
+			ObjectToggle(OSDObjects.objDateTime);
+			ObjectToggle(OSDObjects.objDateTime);
 
 			return ReturnCodes.rcOK;
 		}
