@@ -852,9 +852,10 @@ namespace TORLATIX.MiraRio
 
                 case 6:     // Tail
                     // A frame counts only when the byte after the data is ETX; any other byte
-                    // leaves the state at 6, so the parser keeps waiting for ETX and ignores bytes
-                    // until it arrives.
-                    if (bin == ETX)
+                    // discards the frame and returns the parser to its idle state.
+                    if (bin != ETX)
+                        m_RecState = 0;
+                    else
                         {
                         lock (m_locker)
                             {
