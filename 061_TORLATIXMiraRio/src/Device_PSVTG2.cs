@@ -215,6 +215,7 @@ namespace TORLATIX.MiraRio
         clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.DBDebug, clsCore.enmClassTypes.DeviceVTG, CLASS_NAME, "Init_Instance", "Already in. Returning");
         return ReturnCodes.Success;
       }
+      ms_InInit = true;
       // Stops the background poll while the connection is being opened. It is re-enabled only on a
       // successful init.
       m_DisableBackgroundTask = true;
@@ -1018,7 +1019,7 @@ namespace TORLATIX.MiraRio
         // Text is truncated to the columns left on the line on the VTG2GCOM library only. Example:
         // 40 columns and X=1 (0 after the offset) keep at most 40 characters; X=35 (34) keeps 6.
         if (m_isPS && (((X) + Text.Length) > (m_ScreenDim.Columns))) 
-                Text = Text.Substring(0,m_ScreenDim.Columns - X);
+                Text = Text.Substring(0, Math.Max(0, m_ScreenDim.Columns - X));
 
 
         // Empty text is not sent, including text that truncation has cut to nothing.
@@ -2050,6 +2051,11 @@ namespace TORLATIX.MiraRio
           m_GetDistMainTimer = TickCount + cDistMainQueryTime;
           lock (m_locker)
           {
+              if (m_DisableBackgroundTask)
+              {
+                  ml_BackgroundTask_AlreadyIn = false;
+                  return;
+              }
               TValues values = new TValues();
               if (m_VTGLoggingBK)
                   VTG2Logging("before GetValues");
