@@ -269,12 +269,6 @@ namespace TORLATIX.MiraRio
                 case Values.E360_TimeHour:
                     return ReturnCodes.Success;
 
-                case Values.SatelliteDistance:
-                    if (m_HasLatDistance)
-                        return ReturnCodes.Success;
-                    else
-                        return ReturnCodes.NoSuchFunction;
-
                 default:
                     return ReturnCodes.NoSuchFunction;
             }
@@ -737,9 +731,9 @@ namespace TORLATIX.MiraRio
             string sStr;
             DateTime now = DateTime.Now;
 
-            // The month abbreviation comes from the current culture and is lowercased, e.g.
-            // "09sep2023" in an English culture.
-            sStr = now.ToString("ddMMMyyyy");
+            // The month abbreviation comes from the invariant culture and is lowercased, e.g.
+            // "09sep2023".
+            sStr = now.ToString("ddMMMyyyy", System.Globalization.CultureInfo.InvariantCulture);
             sStr = sStr.ToLower();
 
 
@@ -879,10 +873,11 @@ namespace TORLATIX.MiraRio
                 // Set under the lock because GetValue_Instance reads this flag as the validity of
                 // the returned value.
                 m_ConnectionFlag = false;
-            }
 
-            // A timeout abandons any half-received reply so the next STX starts a fresh telegram.
-            m_RecState = 0;
+                // A timeout abandons any half-received reply so the next STX starts a fresh telegram.
+                m_RecState = 0;
+                m_RecDataIndex = 0; m_RecDataLen = 0;
+            }
         }
         /// <summary>
         /// tham event is called after a telegram gets out of the telegram queue
@@ -933,13 +928,15 @@ namespace TORLATIX.MiraRio
                             // Replies carry no request identity of their own, so the parser relies
                             // on the ID of the last telegram sent (53 distance, 54 angle
                             // parameters, 55 angle) to decide how to read the buffer.
+                            try
+                            {
                             if (m_LastTelIDSent == 53)//Meas distance
                             {
                                 string result = m_encoding.GetString(m_RecData, 0, m_RecDataLen);
                                 // The reply after STX, command byte and one skipped byte is stored
                                 // from here on; the distance is read from characters 2 to 7, so a
                                 // reply shorter than 8 stored bytes throws here and the exception
-                                // leaves this handler.
+                                // is logged below.
                                 m_valDistanceMain = Double.Parse(clsGbz.ReplaceDecSep(result.Substring(2, 6)));
 
                             }else if (m_LastTelIDSent == 54) //Angle parameters
@@ -949,14 +946,13 @@ namespace TORLATIX.MiraRio
                                 // Once set, the background task stops requesting the parameters;
                                 // nothing shown clears this flag again, so they are read only once
                                 // per instance.
-                                m_bIncParValid = true;
                                 var parts = result.Split('_');
                                 // The third and fourth '_'-separated fields are the two
                                 // calibration parameters; fewer fields throw an index exception
-                                // before the parameters are stored, although the valid flag is
-                                // already set.
+                                // before the valid flag is set, so they are requested again.
                                 m_lIncPar1 = int.Parse(parts[2]);
                                 m_lIncPar2 = int.Parse(parts[3]);
+                                m_bIncParValid = true;
 
 
                             }else if (m_LastTelIDSent == 55)
@@ -977,6 +973,11 @@ namespace TORLATIX.MiraRio
                                 // percent: 45 degrees gives tan(pi/4) * 100 = 100 %, 1.5 degrees
                                 // gives about 2.62 %.
                                 m_valInclinationL = Math.Tan(m_valInclinationLDev * (Math.PI / 180)) * 100;     // convert value in percent
+                            }
+                            }
+                            catch (Exception exc)
+                            {
+                                clsLogging.WriteException(clsCore.enmClassTypes.MiraRio, CLASS_NAME, "cs_evByteArrived", "", exc);
                             }
 
                             // Back to waiting for STX; the buffer reset must follow so the next
