@@ -363,9 +363,10 @@ namespace TORLATIX.MiraRio
             catch (Exception e)
             {
                 clsLogging.WriteException(clsCore.enmClassTypes.DEVIF_COUNTER, CLASS_NAME, "SetDistance", "", e);
+                return ReturnCodes.INTERNAL_ERROR_EXEPTION;
             }
  
-            // Returns OK even when writing the position threw; the failure only shows in the log.
+            // Returns OK only when writing the position succeeded.
             return ReturnCodes.RETURN_OK;
         }
  
