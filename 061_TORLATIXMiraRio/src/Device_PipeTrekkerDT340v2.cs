@@ -545,11 +545,11 @@ namespace TORLATIX.MiraRio
                     if (bin != 124)
                     {
                         m_RecData[m_RecDataIndex++] = bin;
-                        // The buffer holds 40 bytes, but a frame is dropped once its payload
-                        // reaches 16 bytes. Because the check runs after each write, no index can
-                        // reach 16 or more. A telegram whose payload is longer than 15 bytes is
+                        // The buffer holds 40 bytes, and a frame is dropped once its payload
+                        // fills it. Because the check runs after each write, no write can go
+                        // past the buffer. A telegram whose payload is longer than 39 bytes is
                         // discarded, and scanning waits for the next ESC.
-                        if (m_RecDataIndex > 15)
+                        if (m_RecDataIndex >= m_RecData.Length)
                         {
                             clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Error, clsCore.enmClassTypes.ValvaRiaCOMM, CLASS_NAME, "cs_evByteArrived", "too many data bytes");
                             m_RecState = 0;
