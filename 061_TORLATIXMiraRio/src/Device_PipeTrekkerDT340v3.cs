@@ -595,9 +595,9 @@ namespace TORLATIX.MiraRio
                                     // If parsing fails, TryParse sets the field to 0. A garbled
                                     // reply therefore reads as 0, which also counts as "unit
                                     // present".
-                                    Double.TryParse(vals[0], out m_valRotate);
-                                    Double.TryParse(vals[1], out m_valTilt);
-                                    Double.TryParse(vals[2], out m_valLiftHeight);
+                                    Double.TryParse(clsGbz.ReplaceDecSep(vals[0]), out m_valRotate);
+                                    Double.TryParse(clsGbz.ReplaceDecSep(vals[1]), out m_valTilt);
+                                    Double.TryParse(clsGbz.ReplaceDecSep(vals[2]), out m_valLiftHeight);
                                     // The device sends the pair -10 / -150 when no pan/tilt unit
                                     // is fitted, and -20 when no lift is fitted. GetValue_Instance
                                     // reports these values as unknown rather than returning the
@@ -612,13 +612,13 @@ namespace TORLATIX.MiraRio
                                         WriteForcedMsg(enmMsgTypes.Err, enmClassTypes.CL_Device, CLASS_NAME, "cs_evByteArrived", "wrong data structure: " + BitConverter.ToString(m_RecData, 0, m_RecDataIndex));
                                         break;
                                     }
-                                    Double.TryParse(vals[0], out m_valInclinationT);
+                                    Double.TryParse(clsGbz.ReplaceDecSep(vals[0]), out m_valInclinationT);
                                     // The device reports inclination in degrees, which is turned
                                     // into a percent gradient with tan(deg) * 100. For example,
                                     // 45° gives 100 and 2° gives about 3.49. vals[0] is the top
                                     // value and vals[1] is the length value.
                                     m_valInclinationT = Math.Tan(m_valInclinationT * Math.PI / 180.0) * 100.0;
-                                    Double.TryParse(vals[1], out m_valInclinationL);
+                                    Double.TryParse(clsGbz.ReplaceDecSep(vals[1]), out m_valInclinationL);
                                     m_valInclinationL = Math.Tan(m_valInclinationL * Math.PI / 180.0) * 100.0;
                                     break;
                                 case 0x393939:
