@@ -648,9 +648,9 @@ namespace TORLATIX.MiraRio
                     if (bin != 124)
                     {
                         m_RecData[m_RecDataIndex++] = (byte)bin;
-                        // Payload is capped at 16 bytes. Longer frames are logged and abandoned,
-                        // which keeps the index inside m_RecData.
-                        if (m_RecDataIndex > 15)
+                        // Payload is capped at the size of m_RecData. Longer frames are logged and
+                        // abandoned, which keeps the index inside m_RecData.
+                        if (m_RecDataIndex >= m_RecData.Length)
                         {
                             clsLogging.WriteForcedMsg(TORLATIX.Core.clsLogging.enmMsgTypes.Err, TORLATIX.Core.clsCore.enmClassTypes.Hardware, CLASS_NAME, "cs_evByteArrived", "too many data bytes");
                             m_RecState = ReceiveState.Idle;
@@ -688,6 +688,11 @@ namespace TORLATIX.MiraRio
 
                             case CommandCode.PanTiltElevate:
                                 string[] pte = this.m_encoding.GetString(m_RecData).Substring(1, m_RecDataIndex - 1).Split(',');
+                                if (pte.Length < 3)
+                                {
+                                    clsLogging.WriteForcedMsg(TORLATIX.Core.clsLogging.enmMsgTypes.Err, TORLATIX.Core.clsCore.enmClassTypes.Hardware, CLASS_NAME, "cs_evByteArrived", "wrong data structure: " + BitConverter.ToString(m_RecData, 0, m_RecDataIndex));
+                                    break;
+                                }
                                 double.TryParse(pte[0], out m_valRotate);
                                 double.TryParse(pte[1], out m_valTilt);
                                 double.TryParse(pte[2], out m_valLiftHeight);
