@@ -255,7 +255,7 @@ namespace TORLATIX.MiraRio
             // Distance goes on the wire as a whole number of hundredths in the device unit,
             // little-endian on this platform: 12.345 m gives 1234 (truncated toward zero), bytes
             // D2 04 00 00.
-            byte[] val = BitConverter.GetBytes((int)(newDistance * 100.0));
+            byte[] val = BitConverter.GetBytes((int)((decimal)newDistance * 100m));
             // Frame layout is STX, command, data length, data bytes, ETX; command 0x03 carries the
             // four distance bytes, so the length byte is 4.
             byte[] buf = new byte[] { STX, 0x03, 0x04, val[0], val[1], val[2], val[3], ETX };
@@ -681,7 +681,7 @@ namespace TORLATIX.MiraRio
 
             // Same encoding as the serial driver: hundredths, four bytes, truncated toward zero.
             // Here the command is 0x22 and the response timeout is 0.
-            byte[] val = BitConverter.GetBytes((int)(newDistance * 100.0));
+            byte[] val = BitConverter.GetBytes((int)((decimal)newDistance * 100m));
             byte[] buf = new byte[] { STX, 0x22, 0x04, val[0], val[1], val[2], val[3], ETX };
 
             m_TCPComm.AddTelegramToQueue(buf, 0, 0, 0x22, m_TelNo++);
