@@ -322,22 +322,21 @@ namespace TORLATIX.MiraRio
                     // data bytes.
                     m_RecDataLen |= bin << 8;
                     m_RecIndex = 0;
-                    m_RecState = 5;
+                    m_RecState = m_RecDataLen == 0 ? 6 : 5;
                     break;
 
                 case 5:     // message data
                     m_RecData[m_RecIndex] = bin;
                     m_RecIndex++;
-                    // A length of 0 is never matched here because the index is already 1. Such a
-                    // frame stays in the data state until the buffer bound is hit or a timeout
-                    // occurs.
+                    // A length of 0 never reaches this state; such a frame goes straight to the
+                    // ETX check.
                     if (m_RecIndex == m_RecDataLen)
                     {
                         m_RecState = 6;
                     }
-                    // Guard against the 120-byte buffer. When it is full, the frame is abandoned
-                    // instead of writing past the end.
-                    if (m_RecIndex >= m_RecData.Length)
+                    // Guard against the 120-byte buffer. When it is full before the frame is
+                    // complete, the frame is abandoned instead of writing past the end.
+                    else if (m_RecIndex >= m_RecData.Length)
                     {
                         m_RecState = 0;
                     }
