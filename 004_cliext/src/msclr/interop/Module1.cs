@@ -81,11 +81,12 @@ namespace msclr.interop
 
 		private void FreeString()
 		{
-			// The zero check covers a null source string, but _ip is not cleared after freeing, so
-			// only one free per instance is guarded by SuppressFinalize.
+			// The zero check covers a null source string, and _ip is cleared after freeing, so a
+			// second Dispose frees nothing.
 			if (this._ip != IntPtr.Zero)
 			{
 				Marshal.FreeHGlobal(this._ip);
+				this._ip = IntPtr.Zero;
 			}
 		}
 
@@ -110,7 +111,7 @@ namespace msclr.interop
 		public void Dispose()
 		{
 			this.Dispose(true);
-			// Without this, the finalizer would call FreeHGlobal on an already released block.
+			// Without this, the finalizer would still run for an already released block.
 			GC.SuppressFinalize(this);
 		}
 	}
