@@ -52,6 +52,22 @@ namespace API.Tests
         }
 
         [Fact]
+        public void CatalogValidation_FailsWhenARowCannotBeRead()
+        {
+            // the COL row has no range columns at all, so its values cannot be read
+            var ds = new DataSet();
+            ds.Tables.Add("COL").Columns.Add("COL_DataType", typeof(string));
+            ds.Tables["COL"].Rows.Add("INT");
+            ds.Tables.Add("PARAMX");
+            ds.Tables.Add("PARAM");
+
+            Assert.True(MeltaVo.GetCatalogDataSetValidation(ds).IsSuccess(out var validation));
+            Assert.True(validation.Execute().IsSuccess(out var result));
+            Assert.False(Assert.Single(result.ValidationMethodResults).IsSuccess);
+            Assert.Contains(validation.ValidationContext.Result.Errors, e => e.Text.Contains("COL_RangeFrom"));
+        }
+
+        [Fact]
         public void TemplateValidation_MakesMandatoryColumnWithoutDefaultVisible()
         {
             var ds = new DataSet();
