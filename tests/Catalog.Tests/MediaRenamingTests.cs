@@ -61,5 +61,18 @@ namespace Catalog.Tests
             var error = Assert.Throws<Exception>(() => provider.GetName(MediaType.NodeVideo, data));
             Assert.Contains("nonsense", error.Message);
         }
+
+        [Fact]
+        public void PatternModelAndParser_HandleIncompleteInput()
+        {
+            var model = new PatternModel { PatternParameters = new[] { null, new[] { "DOWN", "UP" } }, Pattern = "A{INS_InspectionDir:0}" };
+            Assert.Equal("A{INS_InspectionDir:0:DOWN:UP}", model.PatternDisplayFormat);
+
+            model.PatternParameters = new string[1][];
+            Assert.Equal("A{INS_InspectionDir:0}", model.PatternDisplayFormat);
+
+            var error = Assert.Throws<InvalidOperationException>(() => new TORLATIX.ValvaRia.MediaRenaming.PatternParsing.Parser().Parse(new PatternModel("{OBJ_Key")));
+            Assert.Contains("closing brace", error.Message);
+        }
     }
 }
