@@ -60,7 +60,7 @@ namespace TORLATIX.ValvaRia.MQ.Serialization
             var message = new
             {
                 command,
-                entities = entities.ToList(),
+                entities = entities.Select(ToTransmitted).ToList(),
                 entityType = entities.FirstOrDefault()?.GetType().Name
             };
             return JsonSerializer.Serialize(message, _options);
@@ -71,7 +71,7 @@ namespace TORLATIX.ValvaRia.MQ.Serialization
             {
                 command,
                 batchId,
-                entities = entities.ToList(),
+                entities = entities.Select(ToTransmitted).ToList(),
                 entityType = entities.FirstOrDefault()?.GetType().Name
             };
             return JsonSerializer.Serialize(message, _options);
