@@ -1,4 +1,5 @@
 using System;
+using Moq;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Standards;
 using ValvaRia.Measurement3D.VX;
@@ -44,6 +45,30 @@ namespace Graph3D.Tests
             Assert.True(Observation((long)CodeTypeFlag.OffsetMainLine).ToObservation3DMeasurement().IsLateralObservation);
             Assert.True(Observation(0, Guid.NewGuid()).ToObservation3DMeasurement().IsLateralObservation);
             Assert.False(Observation((long)CodeTypeFlag.ConnectionType).ToObservation3DMeasurement().IsLateralObservation);
+        }
+
+        // A measurement starts from the nodes when the section's shape text cannot be read or the
+        // section has no inspection yet: the direction runs from the start node to the other one,
+        // the start point is the start node's chamber.
+        [Fact]
+        public void MeasurementStart_WithoutUsableShapeOrInspection_FallsBackOnTheNodes()
+        {
+            var from = new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Key = "S1", OBJ_Shape_WKT = "MULTIPOINT ZM (0 0 50 4, 0 0 47.5 0)" };
+            var to = new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Key = "S2", OBJ_Shape_WKT = "MULTIPOINT ZM (10 0 50 4, 10 0 47.5 0)" };
+            var section = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_FromNode_REF = from.OBJ_PK, OBJ_ToNode_REF = to.OBJ_PK, OBJ_Shape_WKT = "LINESTRING ZM EMPTY" };
+            var db = new Mock<IMeasurement3DDatabaseHandlerWithEntityRepository>();
+            db.Setup(d => d.GetSectionEntity(section.OBJ_PK)).Returns(section);
+            db.Setup(d => d.GetNodeEntity(from.OBJ_PK)).Returns(from);
+            db.Setup(d => d.GetNodeEntity(to.OBJ_PK)).Returns(to);
+            var gis = new GisDataProvider(db.Object);
+
+            var direction = gis.GetSectionDirectionAtNode(section.OBJ_PK, from.OBJ_PK);
+            Assert.True(gis.TryGetSectionStartingPoint(section.OBJ_PK, from.OBJ_PK, false, 0, out var start));
+
+            Assert.Equal(10, direction.X, 6);
+            Assert.Equal(0, direction.Y, 6);
+            Assert.Equal(0, start.X, 6);
+            Assert.Equal(0, start.Y, 6);
         }
     }
 }
