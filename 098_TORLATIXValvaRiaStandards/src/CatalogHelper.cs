@@ -128,12 +128,12 @@ namespace TORLATIX.ValvaRia.Standards {
     }
 
     /// <summary>
-    /// Keys are stored upper-cased, so code must be upper case to match. Returns null when not
-    /// found. A null code throws.
+    /// Keys are stored upper-cased, so code is upper-cased the same way; a null code is looked up
+    /// under the empty string. Returns null when not found.
     /// </summary>
     public CatalogHelper.OpCode GetOpCode(string code) {
       OpCode opCode = (OpCode)null;
-      m_OpCodes.TryGetValue(code, out opCode);
+      m_OpCodes.TryGetValue((code ?? string.Empty).ToUpperInvariant(), out opCode);
       return opCode;
     }
 
