@@ -58,6 +58,30 @@ namespace CoreUI.Tests
         }
 
         [Fact]
+        public void VXMessageBoxAnswersRetryOrIgnoreOnAnAbortRetryIgnoreQuestion()
+        {
+            string press = null;
+            Application.Idle += Answer;
+            try
+            {
+                press = "m_buttonOK";
+                Assert.Equal(DialogResult.Retry, VXMessageBox.Show("Saving failed.", "Error", MessageBoxButtons.AbortRetryIgnore, MessageBoxIcon.Error));
+                press = "m_buttonCancel";
+                Assert.Equal(DialogResult.Ignore, VXMessageBox.Show("Saving failed.", "Error", MessageBoxButtons.AbortRetryIgnore, MessageBoxIcon.Error));
+            }
+            finally { Application.Idle -= Answer; }
+
+            void Answer(object sender, System.EventArgs e)
+            {
+                var dialog = Application.OpenForms.OfType<VXMessageBox>().FirstOrDefault(f => f.Visible);
+                if (dialog == null || press == null) return;
+                var button = press;
+                press = null;
+                UiTest.Find<TORLATIX.Core.UI.ButtonBase>(dialog, button).PerformClick();
+            }
+        }
+
+        [Fact]
         public void DesktopAlertShowsTheMessageAndRunsTheClickAction()
         {
             bool clicked = false;

@@ -32,6 +32,14 @@ namespace CoreUI.Tests
         public string Name => (string)_values["Name"];
     }
 
+    /// <summary>A section row ordered by name through the generic comparable interface only.</summary>
+    public class OrderedSectionRow : SectionRow, IComparable<OrderedSectionRow>
+    {
+        public OrderedSectionRow(string name) : base(name, 0) { }
+
+        public int CompareTo(OrderedSectionRow other) => string.CompareOrdinal(Name, other.Name);
+    }
+
     public class GridTests
     {
         private static GridModelBindingList<SectionRow> Sections() =>
@@ -102,6 +110,23 @@ namespace CoreUI.Tests
                 TORLATIX.Core.Messaging.SpreadMessage(this, TORLATIX.Core.Messages.ENABLE_ALL);
                 Assert.True(delete.Enabled);
             }
+        }
+    }
+
+    public class BindingListTests
+    {
+        [Fact]
+        public void InsertPutsComparableRowsInOrderAndReportsEachOnce()
+        {
+            var sections = new GridModelBindingList<OrderedSectionRow>(new GridColumnInfo[0]);
+            var added = new List<int>();
+            sections.ListChanged += (s, e) => { if (e.ListChangedType == System.ComponentModel.ListChangedType.ItemAdded) added.Add(e.NewIndex); };
+
+            foreach (var name in new[] { "S3", "S7", "S5" })
+                sections.Insert(new OrderedSectionRow(name));
+
+            Assert.Equal(new[] { "S3", "S5", "S7" }, sections.Select(r => r.Name));
+            Assert.Equal(new[] { 0, 1, 1 }, added);
         }
     }
 
