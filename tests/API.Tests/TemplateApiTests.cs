@@ -69,5 +69,15 @@ namespace API.Tests
             Assert.True(api.GetSchemaPropertiesUsed().IsSuccess(out var used));
             Assert.Equal(2, used.Length);
         }
+
+        [Fact]
+        public void FileInfo_ClassifiesAUtf16TemplateFile()
+        {
+            var file = Path.Combine(Path.GetTempPath(), "tpl-" + Guid.NewGuid() + ".xml");
+            File.WriteAllText(file, Template.Replace("encoding=\"utf-8\"", "encoding=\"utf-16\""), System.Text.Encoding.Unicode);
+
+            Assert.True(ValvaRiaFilesAPI.GetFileInfo(file).IsSuccess(out var info));
+            Assert.Equal(ValvaRiaFileTypes.TemplateXml, info.FileType);
+        }
     }
 }
