@@ -83,6 +83,20 @@ namespace Catalog.Tests
         }
 
         [Fact]
+        public void CatalogHelperFindsCodesWhateverTheirCase()
+        {
+            string target = Path.Combine(_dir, "version4");
+            Directory.CreateDirectory(target);
+            new CatalogConverter(WriteOldCatalog(), target).Convert();
+            CatalogProvider.CatalogDirectory = target;
+
+            var helper = CatalogProvider.GetWCCatalog(CatalogId).ToCatalogHelper();
+            Assert.Equal("Crack, Open", helper.GetOpCode("babb").Text);
+            Assert.Equal("Deformation", helper.GetOpCode("Baa").Text);
+            Assert.Null(helper.GetOpCode(null));
+        }
+
+        [Fact]
         public void TemplateSideListsTheOldFormCatalogs()
         {
             WriteOldCatalog();
