@@ -42,5 +42,36 @@ namespace CoreUI.Tests
                 Assert.Equal("Main Street".GetHashCode().ToString(), box.SelectedValue);
             }
         }
+
+        [Fact]
+        public void AutoCompleteWaitsForTwoCharactersAndKeepsTextThatMatchesNothing()
+        {
+            var queried = new List<string>();
+            var box = new AutoCompleteControl
+            {
+                Delay = 10,
+                OnAutoCompleteSourceUpdate = text =>
+                {
+                    queried.Add(text);
+                    return Streets.Select(s => new KeyValuePair<string, string>(s, s.GetHashCode().ToString())).ToList();
+                },
+            };
+            using (UiTest.Show(box))
+            {
+                box.Focus();
+                box.Text = "Z";
+                var watch = Stopwatch.StartNew();
+                while (watch.ElapsedMilliseconds < 300)
+                    Application.DoEvents();
+                Assert.Empty(queried);
+
+                box.Text = "Zo";
+                watch.Restart();
+                while (box.Items.Count == 0 && watch.ElapsedMilliseconds < 3000)
+                    Application.DoEvents();
+                Assert.Equal(new[] { "Zo" }, queried);
+                Assert.Equal("Zo", box.Text);
+            }
+        }
     }
 }
