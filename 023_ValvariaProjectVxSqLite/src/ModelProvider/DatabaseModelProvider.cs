@@ -24,6 +24,7 @@ namespace Valvaria.Project.VxSqLite.ModelProvider
 {
     internal class DatabaseModelProvider : IDatabaseModelProvider
     {
+        private static readonly DiagnosticListener _diagnosticListener = new DiagnosticListener("Microsoft.EntityFrameworkCore");
         private readonly IValvariaDbConnectionFactory _connectionFactory;
         private EfCoreScaffoldingModelProvider _efCoreScaffoldingModelProvider = new EfCoreScaffoldingModelProvider();
 
@@ -111,7 +112,7 @@ namespace Valvaria.Project.VxSqLite.ModelProvider
             var services = new ServiceCollection()
                 .AddSingleton<ILoggerFactory>(new LoggerFactory())
                 .AddSingleton(typeof(IDiagnosticsLogger<>), typeof(DiagnosticsLogger<>))
-                .AddSingleton<DiagnosticSource>(new DiagnosticListener("Microsoft.EntityFrameworkCore"))
+                .AddSingleton<DiagnosticSource>(_diagnosticListener)
                 .AddSingleton<ILoggingOptions, LoggingOptions>()
                 .AddSingleton<IDbContextLogger, DbContextLogger>()
                 .AddSingleton<IValueConverterSelector, ValueConverterSelector>()

@@ -23,6 +23,7 @@ namespace Valvaria.Project.VxSqlServer.ModelProvider
 {
     internal class DatabaseModelProvider : IDatabaseModelProvider
     {
+        private static readonly DiagnosticListener _diagnosticListener = new DiagnosticListener("Microsoft.EntityFrameworkCore");
         private EfCoreScaffoldingModelProvider _efCoreScaffoldingModelProvider = new EfCoreScaffoldingModelProvider();
         private readonly IValvariaDbConnectionFactory _connectionFactory;
 
@@ -113,7 +114,7 @@ namespace Valvaria.Project.VxSqlServer.ModelProvider
                 .AddSingleton<TypeMappingSourceDependencies>()
                 .AddSingleton<RelationalTypeMappingSourceDependencies>()
                 .AddSingleton<ValueConverterSelectorDependencies>()
-                .AddSingleton<DiagnosticSource>(new DiagnosticListener("Microsoft.EntityFrameworkCore"))
+                .AddSingleton<DiagnosticSource>(_diagnosticListener)
                 .AddSingleton<ILoggingOptions, LoggingOptions>()
                 .AddSingleton(typeof(IDiagnosticsLogger<>), typeof(DiagnosticsLogger<>))
                 .AddSingleton<IValueConverterSelector, ValueConverterSelector>()
