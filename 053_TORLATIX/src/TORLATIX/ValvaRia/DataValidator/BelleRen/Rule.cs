@@ -494,6 +494,7 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
                 newField.m_IsOrValue = true;
                 newField.m_ValueText = valueText;
                 newField.m_Value = null;
+                newField.m_InValuesSingle = new List<float>();
 
                 m_OrValues.Add(newField);
             }
@@ -538,7 +539,17 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
             {
                 get
                 {
-                    return m_ValueFieldId;
+                    if (m_DataRecordName == string.Empty || m_ValueFieldId < 0)
+                    {
+                        return m_ValueFieldId;
+                    }
+
+                    if (m_DataRecordFieldStartIndex == int.MinValue)
+                    {
+                        m_DataRecordFieldStartIndex = m_Rule.m_Scope.GetDataRecord(m_DataRecordName).ResultValueStartIndex;
+                    }
+
+                    return m_DataRecordFieldStartIndex + m_ValueFieldId;
                 }
             }
             public string Compare
@@ -687,8 +698,7 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
                         #region FileExists
                         case CompareTypes.FILEEXISTS:
                             // A missing value counts as existing, so an unset file reference does
-                            // not fail the rule. The return below skips Negate and the OR
-                            // alternatives.
+                            // not fail the rule.
                             if (val == null)
                             {
                                 ret = true;
@@ -697,8 +707,9 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
                             {
                                 string projectRootFolder = m_Rule.m_Scope.Definition.CurrentProjectRootFolder;
                                 bool fileExists = ValidationEnvironment.StorageProvider.FileExists(projectRootFolder, m_projectSubFolder, val.ToString());
-                                return fileExists;
+                                ret = fileExists;
                             }
+                            break;
                         #endregion
 
                         #region Len
@@ -758,9 +769,9 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
                                 }
                                 else
                                 {
-                                    // The cast to string throws for a non-string value when the
-                                    // list is textual. The exception is caught below.
-                                    ret = !(m_InValues.Contains((string)val));
+                                    // A non-string value is compared by its text when the list is
+                                    // textual.
+                                    ret = !(m_InValues.Contains(Convert.ToString(val)));
                                 }
                             }
                             break;
@@ -966,12 +977,12 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
 
                         #region Not
                         case CompareTypes.NOT:
-                            // Unlike EQUALS, NOT has no null guard. A null value makes
-                            // SetValueFromValueText throw, and Evaluate returns false.
+                            // An empty value on a text field counts as not equal to the expected
+                            // text.
                             SetValueFromValueText(val);
                             if (m_ValueType == typeof(string))
                             {
-                                if (!val.ToString().Equals(m_Value.ToString(), m_stringComparison))
+                                if (val == null || val == DBNull.Value || !val.ToString().Equals(m_Value.ToString(), m_stringComparison))
                                 {
                                     ret = true;
                                 }
@@ -1303,19 +1314,26 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
             /// <summary>
             /// Sets the expected value directly from another record or field (valuefield,
             /// $prevvalue, $nextvalue) and bypasses m_ValueText. It is called before Evaluate on
-            /// each record. int and long are not mapped to m_ValueSingle here, unlike
+            /// each record. int and long are mapped to m_ValueSingle here too, as in
             /// SetValueFromValueText.
             /// </summary>
             public void SetValueToTest(object val)
             {
                 m_Value = val;
-                if (m_ValueType == null)
+                if (m_ValueType == null || m_ValueType == typeof(DBNull))
                 {
                     // This throws NullReferenceException when the first value passed is null.
                     // Evaluate's catch only covers Evaluate itself.
                     m_ValueType = val.GetType();
                 }
-                if (m_ValueType == typeof(float) || m_ValueType == typeof(Single) || m_ValueType == typeof(double) || m_ValueType == typeof(decimal))
+                if (val == DBNull.Value)
+                {
+                    m_ValueSingle = null;
+                    m_ValueDateTime = null;
+                    m_ValueGuid = Guid.Empty;
+                }
+                else if (m_ValueType == typeof(float) || m_ValueType == typeof(Single) || m_ValueType == typeof(double) || m_ValueType == typeof(decimal) ||
+                    m_ValueType == typeof(int) || m_ValueType == typeof(long))
                 {
                     m_ValueSingle = Convert.ToSingle(val);
                 }
