@@ -223,7 +223,7 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
                     // Group fields get the same table prefix as regular fields with the same
                     // prefix, so that they can be put at the front of ORDER BY and rows stay
                     // grouped.
-                    groupField = string.Format("{2}{0}{2}.{2}{1}{2}", tableMain, groupField, fs);
+                    groupField = string.Format("{2}{0}{2}.{2}{1}{2}", tableMain.StartsWith("NOD") ? "NODE" : "SECTION", groupField, fs);
                 }
                 else if (groupField.StartsWith("INS_"))
                 {
@@ -360,8 +360,9 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
                             }
                             // The left side of the join is the table that owns the prefix: OBJ_
                             // goes to SECTION or NODE, INS_ to the inspection table, OBS_ to the
-                            // observation table. Any other prefix adds no join even though an
-                            // alias was assigned.
+                            // observation table, NOP_, NOE_ and POS_ to NODPART, NODENTRY and
+                            // JOBPOS. Any other prefix adds no join even though an alias was
+                            // assigned.
                             if (field.StartsWith("OBJ_"))
                             {
                                 if (tableMain.StartsWith("SEC"))
@@ -383,6 +384,12 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
                                 else
                                     refTables.Add(field.ToUpperInvariant(), string.Format(joinSql, refTables.Count, refTable, field, refField, "NODOBS", fs));
                             }
+                            else if (field.StartsWith("NOP_"))
+                                refTables.Add(field.ToUpperInvariant(), string.Format(joinSql, refTables.Count, refTable, field, refField, "NODPART", fs));
+                            else if (field.StartsWith("NOE_"))
+                                refTables.Add(field.ToUpperInvariant(), string.Format(joinSql, refTables.Count, refTable, field, refField, "NODENTRY", fs));
+                            else if (field.StartsWith("POS_"))
+                                refTables.Add(field.ToUpperInvariant(), string.Format(joinSql, refTables.Count, refTable, field, refField, "JOBPOS", fs));
                         }
                     }
                 }
@@ -494,6 +501,16 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
                     inspField = "INS_PK";
                 }
                 else if (tableMain == "NODOBS")
+                {
+                    inspTable = "NODOBS";
+                    inspField = "OBS_Inspection_FK";
+                }
+                else if (tableMain == "SECOBSMM")
+                {
+                    inspTable = "SECOBS";
+                    inspField = "OBS_Inspection_FK";
+                }
+                else if (tableMain == "NODOBSMM")
                 {
                     inspTable = "NODOBS";
                     inspField = "OBS_Inspection_FK";
@@ -1101,7 +1118,7 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
         }
         public void ProceedWithRules(object[] valuesCurrent, bool isFirst, bool isLast, object[] valuesNext, object[] valuesPrev)
         {
-            foreach (var rule in Rules)
+            foreach (var rule in Rules.Where(r => !r.IsDeactivated))
             {
                 rule.Proceed(valuesCurrent, isFirst, isLast, valuesNext, valuesPrev);
             }
