@@ -181,6 +181,9 @@ namespace TORLATIX.ValvaRia.DataValidator.BelleRen
                     // any reader is opened.
                     var fieldCount = _dataRecords.Values.Sum(t => t.FieldCount);
 
+                    // A main table with neither SEC nor NOD gets no id filter, so only the first
+                    // block reads its rows.
+                    if (first || GetMainDataTable().Contains("SEC") || GetMainDataTable().Contains("NOD"))
                     using (var reader = cmd.ExecuteReader())
                     {
                         // first is true only on the first block, so the result provider is set up
