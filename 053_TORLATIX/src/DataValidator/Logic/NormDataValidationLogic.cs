@@ -242,9 +242,8 @@ namespace DataValidator.Logic
                 }
                 else if (i % 4 == 3)
                 {
-                    // Values are quoted without escaping, so a value containing a quote breaks the
-                    // filter.
-                    rulesString.Append("'" + conditions[i].ToString() + "' ");
+                    // Values are quoted; quotes inside them are doubled.
+                    rulesString.Append("'" + conditions[i].ToString().Replace("'", "''") + "' ");
                 }
                 else
                 {
