@@ -40,6 +40,133 @@ namespace Standards.Tests
             return section;
         }
 
+        private static void CreateProjectTables(SQLiteConnection connection, string folder)
+        {
+            Execute(connection, "CREATE TABLE PROJECT (PRJ_Path TEXT, PRJ_Deleted DATETIME)");
+            Execute(connection, "CREATE TABLE SECTION (OBJ_PK GUID, OBJ_Type TEXT, OBJ_Key TEXT, OBJ_SortOrder INT, OBJ_Deleted DATETIME)");
+            Execute(connection, "CREATE TABLE SECINSP (INS_PK GUID, INS_Section_FK GUID, INS_Type TEXT, INS_SortOrder INT, INS_StartDate DATETIME, INS_Deleted DATETIME)");
+            Execute(connection, "CREATE TABLE SECOBS (OBS_PK GUID, OBS_Inspection_FK GUID, OBS_OpCode TEXT, OBS_SortOrder INT, OBS_Distance NUMERIC, OBS_Deleted DATETIME)");
+            Execute(connection, "CREATE TABLE NODINSP (INS_PK GUID, INS_Deleted DATETIME)");
+            Execute(connection, "CREATE TABLE NODOBS (OBS_Inspection_FK GUID, OBS_OpCode TEXT, OBS_SortOrder INT, OBS_Deleted DATETIME)");
+            Execute(connection, "INSERT INTO PROJECT VALUES (@p0, NULL)", folder);
+        }
+
+        private static Guid AddInspectedSection(SQLiteConnection connection, string key, int sortOrder, int inspectionSortOrder, string type = "SEC")
+        {
+            var inspection = Guid.NewGuid();
+            var section = Guid.NewGuid();
+            Execute(connection, "INSERT INTO SECTION VALUES (@p0, @p1, @p2, @p3, NULL)", section, type, key, sortOrder);
+            Execute(connection, "INSERT INTO SECINSP VALUES (@p0, @p1, 'INS', @p2, @p3, NULL)", inspection, section, inspectionSortOrder, new DateTime(2024, 5, sortOrder));
+            return inspection;
+        }
+
+        [Fact]
+        public void ChecksOnEmptyTextsIntegerValueFieldsAndDatesInTextListsJudgeEveryRecord()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "ValidationTests_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string rulesFile = Path.Combine(folder, "Test_SEC.xml");
+                File.WriteAllText(rulesFile,
+                    "<wcvalidation><rules scope=\"sec\">" +
+                    "<rule id=\"301\" description=\"Key X\"><check field=\"OBJ_Key\" compare=\"NOT\" value=\"X\"/><fail level=\"error\">key X</fail></rule>" +
+                    "<rule id=\"302\" description=\"Order\"><check field=\"INS_SortOrder\" compare=\"EQUALS\" valuefield=\"OBJ_SortOrder\"/><fail level=\"error\">order differs</fail></rule>" +
+                    "<rule id=\"303\" description=\"Date\"><check field=\"INS_StartDate\" compare=\"NOTIN\" value=\"none,unknown\"/><fail level=\"error\">no date</fail></rule>" +
+                    "</rules></wcvalidation>");
+                using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(folder, "project.db")))
+                {
+                    connection.Open();
+                    CreateProjectTables(connection, folder);
+                    AddInspectedSection(connection, "S1", 1, 1);
+                    AddInspectedSection(connection, null, 2, 2);
+                    var keyX = AddInspectedSection(connection, "X", 3, 3);
+                    var otherOrder = AddInspectedSection(connection, "S4", 4, 5);
+
+                    // No meta connection: the rules use no meta data fields.
+                    var result = new Definition(rulesFile).DataFromDbConnection(connection, sectionOnly: true);
+
+                    Assert.Equal(new[] { (301, keyX), (302, otherOrder) },
+                        result.Failures.Select(f => (f.RuleId, f.MainObjectId)).OrderBy(f => f.RuleId));
+                }
+            }
+            finally
+            {
+                SQLiteConnection.ClearAllPools();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void UniqueKeyRuleMatchesTheInspectedKeyExactlyAndForgetsItOnTheNextRun()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "ValidationTests_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(folder, "project.db")))
+                {
+                    connection.Open();
+                    CreateProjectTables(connection, folder);
+                    var inspected = AddInspectedSection(connection, "A_1", 1, 1);
+                    AddInspectedSection(connection, "AB1", 2, 1, null);
+                    AddInspectedSection(connection, "AB1", 3, 1);
+                    var rule = new UniqueKeyRule(false);
+
+                    Assert.Empty(rule.Proceed(connection, inspected).ToList());
+                    var duplicates = rule.Proceed(connection, null).ToList();
+
+                    Assert.Equal(2, duplicates.Count);
+                    Assert.All(duplicates, d => Assert.StartsWith("Section No: ", d.MainObjectText));
+                }
+            }
+            finally
+            {
+                SQLiteConnection.ClearAllPools();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void ProjectValidatorReportsEachRunAfresh()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "ValidationTests_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string rulesFile = Path.Combine(folder, "Test_SEC.xml");
+                File.WriteAllText(rulesFile, "<wcvalidation><rules scope=\"sec\" infoexpr=\"{OBJ_Key}/{INS_SortOrder}\"><rule id=\"101\" description=\"Section key\"><check field=\"OBJ_Key\" compare=\"NOTEMPTY\"/><fail level=\"error\">no key</fail></rule></rules></wcvalidation>");
+                using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(folder, "project.db")))
+                using (var metaConnection = new SQLiteConnection("Data Source=" + Path.Combine(folder, "meta.db")))
+                {
+                    connection.Open();
+                    CreateProjectTables(connection, folder);
+                    AddInspectedSection(connection, "", 1, 1);
+                    var validator = new TORLATIX.ValvaRia.DataValidator.ProjectValidator(connection, new FileInfo(rulesFile), metaConnection);
+
+                    validator.Validate(sectionOnly: true);
+                    Assert.True(validator.HasErrors);
+
+                    connection.Open();
+                    Execute(connection, "UPDATE SECTION SET OBJ_Key = 'S1'");
+                    validator.Validate(sectionOnly: true);
+                    Assert.False(validator.HasErrors);
+                    Assert.Empty(validator.LastValidationResult.Failures);
+
+                    connection.Open();
+                    Execute(connection, "DROP TABLE SECINSP");
+                    validator.Validate(sectionOnly: true);
+                    Assert.True(validator.HasErrors);
+                    Assert.Null(validator.LastValidationResult);
+                }
+            }
+            finally
+            {
+                SQLiteConnection.ClearAllPools();
+                Directory.Delete(folder, true);
+            }
+        }
+
         [Fact]
         public void DefinitionReportsTheInspectedSectionsThatFailARule()
         {
