@@ -377,9 +377,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
                             if (_currentScopeContext.StorageProvider != null)
                             {
                                 var iProjectPath = _currentScopeContext.StorageProvider.ProjectRootPath;
-                                // Returns directly, so Negate and the OR values are not applied to
-                                // this result.
-                                return _currentScopeContext.StorageProvider.FileExists(_currentScopeContext.StorageProvider.ProjectRootPath, m_projectSubFolder, val.ToString());
+                                iOk = _currentScopeContext.StorageProvider.FileExists(_currentScopeContext.StorageProvider.ProjectRootPath, m_projectSubFolder, val.ToString());
                             }
                         }
 
