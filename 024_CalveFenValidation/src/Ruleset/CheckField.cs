@@ -30,6 +30,7 @@ namespace CalveFen.Validation.Ruleset
         /// int.MinValue marks the record start index as not yet resolved; see FieldId.
         /// </summary>
         private int m_DataRecordFieldStartIndex = int.MinValue;
+        private readonly int m_ValueFieldId = -1;
 
         public List<CheckField> OrValues { get; } = new List<CheckField>();
 
@@ -37,7 +38,24 @@ namespace CalveFen.Validation.Ruleset
 
         public string ValueField { get; } = "";
 
-        public int ValueFieldId { get; } = -1;
+        /// <summary>
+        /// Like FieldId, a value field of a data record is an offset from the record's start index.
+        /// </summary>
+        public int ValueFieldId
+        {
+            get
+            {
+                if (this.m_DataRecordName == string.Empty || m_ValueFieldId < 0)
+                {
+                    return m_ValueFieldId;
+                }
+                if (this.m_DataRecordFieldStartIndex == int.MinValue)
+                {
+                    this.m_DataRecordFieldStartIndex = this.m_Rule.Scope.GetDataRecord(this.m_DataRecordName).ResultValueStartIndex;
+                }
+                return this.m_DataRecordFieldStartIndex + m_ValueFieldId;
+            }
+        }
 
         public string Compare { get; private set; } = "";
 
@@ -78,7 +96,7 @@ namespace CalveFen.Validation.Ruleset
             this.m_projectSubFolder = ele.GetAttribute("projectsubfolder");
             if (this.ValueField != "")
             {
-                this.ValueFieldId = rule.Scope.GetOrCreateField(this.ValueField, this.m_DataRecordName);
+                this.m_ValueFieldId = rule.Scope.GetOrCreateField(this.ValueField, this.m_DataRecordName);
             }
             // Record becomes null, not "current", when the attribute is absent.
             this.Record = string.IsNullOrEmpty(ele.GetAttribute("record")) ? null : ele.GetAttribute("record");
