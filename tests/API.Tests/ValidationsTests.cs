@@ -3,6 +3,8 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
+using ValvaRia.API.Shared.CommandLineSwitch;
+using ValvaRia.API.Shared.Logging;
 using ValvaRia.API.Validations;
 using ValvaRia.API.Validations.Schema;
 using Xunit;
@@ -11,6 +13,9 @@ namespace API.Tests
 {
     public class ValidationsTests
     {
+        // The API answers only once a logger is subscribed, as VX and the Clt do at start.
+        static ValidationsTests() => APILogProvider.Instance.Subscribe(new CltLogger());
+
         private static DataSet CatalogDataSet(string txtRangeFrom, decimal pxSteps)
         {
             var ds = new DataSet();
