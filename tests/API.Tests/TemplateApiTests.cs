@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using ValvaRia.API;
+using ValvaRia.API.Shared;
 using ValvaRia.API.Shared.Enums;
 using Xunit;
 
@@ -78,6 +79,21 @@ namespace API.Tests
 
             Assert.True(ValvaRiaFilesAPI.GetFileInfo(file).IsSuccess(out var info));
             Assert.Equal(ValvaRiaFileTypes.TemplateXml, info.FileType);
+        }
+
+        [Fact]
+        public void ValueListProvider_ShowsAStoredValueMissingFromTheListAndSkipsEntriesWithoutInternalValue()
+        {
+            var byKey = TemplateColumnValueProvider.CreateValueListProvider(typeof(string));
+            byKey.UseKey = true;
+            byKey.Add("PVC", "Polyvinyl chloride");
+            Assert.Equal("PE", byKey.GetDisplayValue("PE"));
+
+            var byInternal = TemplateColumnValueProvider.CreateValueListProvider(typeof(string));
+            byInternal.UseInternal = true;
+            byInternal.Add("1", "Item 1");
+            byInternal.Add("2", "Item 2", "InternalValue2");
+            Assert.Equal("Item 2", byInternal.GetDisplayValue("InternalValue2"));
         }
     }
 }
