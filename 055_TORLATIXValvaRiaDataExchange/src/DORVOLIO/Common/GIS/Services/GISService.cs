@@ -81,7 +81,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common.GIS.Services
                     return responseJson;
                 }
             }
-            catch (HttpRequestException)
+            catch (Exception e) when (e is HttpRequestException || e is TaskCanceledException)
             {
                 var response = new GenerateTokenResponse();
                 response.Messages = new string[] { Txt(CLASS_NAME, "GisApiConnectionError", "Error while connecting to ESRI services, please check site availability") };
