@@ -145,9 +145,8 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Tyler.ExportHandlers
             {
                 if (!IsAssetLinkedToWorkOrder(woupd.WorkOrderId, inspection.SECTION.OBJ_Key))
                 {
-                    // A mismatch ends the pipe loop for this job, but the node results already
-                    // gathered stay in the update.
-                    break;
+                    // A mismatch skips only this pipe inspection; the rest are still processed.
+                    continue;
                 }
 
                 List<String> opcodeList = new List<String>();
