@@ -96,7 +96,7 @@ namespace TORLATIX.MiraRio.DevFt
       IP = (IPAddress)Settings.GetDeviceSetting(Ident, m_dte.InternalName, 0);
       // An unset address reads as IPAddress.Any and is replaced by the default text so the box is
       // never left empty.
-      if (IP == IPAddress.Any)
+      if (IPAddress.Any.Equals(IP))
       {
         IP = IPAddress.Parse(cDefIP);
       }
