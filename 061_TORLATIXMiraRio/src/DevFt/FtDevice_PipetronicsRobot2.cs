@@ -98,7 +98,7 @@ namespace TORLATIX.MiraRio.DevFt
 			IPAddress devIP = (System.Net.IPAddress)Settings.GetDeviceSetting(setting, m_dte.InternalName);
             // Only IPAddress.Any is replaced by the default; a null from GetDeviceSetting would
             // fail at devIP.ToString() below.
-            if (devIP == IPAddress.Any)
+            if (IPAddress.Any.Equals(devIP))
             {
                 devIP = IPAddress.Parse(cDefIP);
             }
