@@ -77,7 +77,7 @@ namespace TORLATIX.MiraRio.DevFt
             // IPAddress; only IPAddress.Any is swapped for the default, and any other address,
             // including loopback, is kept as stored.
             var strIP = (IPAddress)TORLATIX.MiraRio.Settings.GetDeviceSetting(enStp = Settings.DevSettings.IPAddress, this.m_dte.InternalName, 0);
-            if (strIP == IPAddress.Any) strIP = IPAddress.Parse(cDefIP);
+            if (IPAddress.Any.Equals(strIP)) strIP = IPAddress.Parse(cDefIP);
             var    int1 = new ValvaRiaCOMM.XchgDataTypeIPAddress(strIP.ToString());
             var    int2 = new ValvaRiaCOMM.XchgDataTypeIPAddress(cDefIP);
             addlConfigs.Add(new ValvaRiaCOMM.XchgDeviceConfiguration(ValvaRiaCOMM.CfgDataPages.Offline, ValvaRiaCOMM.CfgDataTypes.tIPAddress, (int)(enStp), 0, int1, int2, strName = OSDSettingTranslations.DeviceSettingName(enStp), -1, 0));
