@@ -42,7 +42,7 @@ namespace TORLATIX.MiraRio.DevFt
 
 
             IPAddress ip = (IPAddress)Settings.GetDeviceSetting(Settings.DevSettings.IPAddress, m_dte.InternalName);
-            if (ip == IPAddress.Any)
+            if (IPAddress.Any.Equals(ip))
                 ip = IPAddress.Parse("192.168.16.1");
             txtIPAddress.Text = ip.ToString();
 
