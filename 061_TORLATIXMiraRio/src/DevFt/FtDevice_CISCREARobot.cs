@@ -104,11 +104,9 @@ namespace TORLATIX.MiraRio.DevFt
             if (port <= 0)
                 port = cDefPort;
 
-            // The exchanged range of 0 to 99999 is wider than the UInt16 check in SaveSettings, so
-            // a value above 65535 coming in through this entry is not stored when saved from the
-            // page.
-            ValvaRiaCOMM.XchgDataTypeInt xdtNetworkPort = new ValvaRiaCOMM.XchgDataTypeInt(port, 0, 99999);
-            ValvaRiaCOMM.XchgDataTypeInt xdtNetworkPortDef = new ValvaRiaCOMM.XchgDataTypeInt(cDefPort, 0, 99999);
+            // The exchanged range of 0 to 65535 matches the UInt16 check in SaveSettings.
+            ValvaRiaCOMM.XchgDataTypeInt xdtNetworkPort = new ValvaRiaCOMM.XchgDataTypeInt(port, 0, 65535);
+            ValvaRiaCOMM.XchgDataTypeInt xdtNetworkPortDef = new ValvaRiaCOMM.XchgDataTypeInt(cDefPort, 0, 65535);
 
             l_Settings.Add(new ValvaRiaCOMM.XchgDeviceConfiguration(ValvaRiaCOMM.CfgDataPages.Offline, ValvaRiaCOMM.CfgDataTypes.tInt,
                                                                 (int)p_cfgId, 0, xdtNetworkPort, xdtNetworkPortDef, p_cfgName));
