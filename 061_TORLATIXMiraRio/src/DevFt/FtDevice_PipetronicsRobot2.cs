@@ -49,9 +49,9 @@ namespace TORLATIX.MiraRio.DevFt
 				SaveASetting(Settings.DevSettings.IPAddress, ipnr, 0);
 			}
 
-			// ushort keeps saved ports within 0..65535, although the range given to
-			// XchgDataTypeInt in GetSettings is 0..99999. Text that does not parse leaves the
-			// stored port unchanged, and true is still returned.
+			// ushort keeps saved ports within 0..65535, the range given to XchgDataTypeInt in
+			// GetSettings. Text that does not parse leaves the stored port unchanged, and true is
+			// still returned.
 			if (ushort.TryParse(txtNetworkPort.Text, out ushort port))
 			{
 				SaveASetting(Settings.DevSettings.NetworkPort, (object)port, 0);
@@ -118,8 +118,8 @@ namespace TORLATIX.MiraRio.DevFt
             {
                 devPort = cDefPort;
             }
-			port = new XchgDataTypeInt(devPort, 0, 99999);
-			dfPort = new XchgDataTypeInt(cDefPort, 0, 99999);
+			port = new XchgDataTypeInt(devPort, 0, 65535);
+			dfPort = new XchgDataTypeInt(cDefPort, 0, 65535);
 			lst.Add(new XchgDeviceConfiguration(CfgDataPages.Offline, CfgDataTypes.tInt, (int)setting, 0, port, dfPort, name, -1, 0));
 			lblNetworkPort.Text = name;			
 			txtNetworkPort.Text = devPort.ToString();			
