@@ -84,11 +84,11 @@ namespace TORLATIX.MiraRio.DevFt
             this.lblIPAddress.Text = strName;
             this.txtIPAddress.Text = strIP.ToString();
             // A stored port of zero or below counts as unset and falls back to 20000; the exchange
-            // range allows 0 to 99999, which is wider than the range SaveSettings accepts.
+            // range allows 0 to 65535, the range SaveSettings accepts.
             int intIP = TORLATIX.MiraRio.Settings.GetDeviceSettingInt(enStp = Settings.DevSettings.NetworkPort, this.m_dte.InternalName, 0, null);
             if (intIP <= 0) intIP = cDefPort;
-            var    int11 = new ValvaRiaCOMM.XchgDataTypeInt(intIP, 0, 99999);
-            var    int12 = new ValvaRiaCOMM.XchgDataTypeInt(cDefPort, 0, 99999);
+            var    int11 = new ValvaRiaCOMM.XchgDataTypeInt(intIP, 0, 65535);
+            var    int12 = new ValvaRiaCOMM.XchgDataTypeInt(cDefPort, 0, 65535);
             addlConfigs.Add(new ValvaRiaCOMM.XchgDeviceConfiguration(ValvaRiaCOMM.CfgDataPages.Offline, ValvaRiaCOMM.CfgDataTypes.tInt, (int)(enStp), 0, int11, int12, strName = OSDSettingTranslations.DeviceSettingName(enStp), -1, 0));
             this.lblNetworkPort.Text = strName;
             this.txtNetworkPort.Text = intIP.ToString();
