@@ -400,38 +400,38 @@ namespace TORLATIX.MiraRio.DevUI
             double dValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.Distance, out bIsOK);
             // The Distance unit is looked up again on every tick, while the other readings use
             // units cached once at load.
-            lblPnlCurrentDistance.LabelValueText = dValue.ToString("0.00 ") + Utils.MeasuringUnitToStr(m_BaseDevice.GetValueUnit(global::ValvaRia.VideoInterfaces.Values.Distance));
+            lblPnlCurrentDistance.LabelValueText = bIsOK ? dValue.ToString("0.00 ") + Utils.MeasuringUnitToStr(m_BaseDevice.GetValueUnit(global::ValvaRia.VideoInterfaces.Values.Distance)) : "---";
 
             dValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.TotalDistance, out bIsOK);
             // Total distance is shown with the unit of Distance, not a unit of its own.
-            lblPnlTotalDistance.LabelValueText = dValue.ToString("0.00 ") + Utils.MeasuringUnitToStr(m_BaseDevice.GetValueUnit(global::ValvaRia.VideoInterfaces.Values.Distance));
+            lblPnlTotalDistance.LabelValueText = bIsOK ? dValue.ToString("0.00 ") + Utils.MeasuringUnitToStr(m_BaseDevice.GetValueUnit(global::ValvaRia.VideoInterfaces.Values.Distance)) : "---";
 
             dValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.CrawlerLengthSlopeAngle, out bIsOK);
             // Distances and slopes are shown with two decimals, followed by a space and the unit.
             // 12.345 is shown as "12.35 " plus the unit text.
-            lblPnlCrawlerSlope.LabelValueText = dValue.ToString("0.00 ") + m_UnitCrawlerSlope;
+            lblPnlCrawlerSlope.LabelValueText = bIsOK ? dValue.ToString("0.00 ") + m_UnitCrawlerSlope : "---";
 
             dValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.CrawlerSideSlopeAngle, out bIsOK);
-            lblPnlCameraSlope.LabelValueText = dValue.ToString("0.00 ") + m_UnitCameraClope;
+            lblPnlCameraSlope.LabelValueText = bIsOK ? dValue.ToString("0.00 ") + m_UnitCameraClope : "---";
 
             dValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.Pressure, out bIsOK);
             // Pressure, the angles and battery capacity are rounded to whole numbers. 12.6 is
             // shown as "13 " plus the unit text.
-            lblPnlCameraPressure.LabelValueText = dValue.ToString("0 ") + m_UnitPressure;
+            lblPnlCameraPressure.LabelValueText = bIsOK ? dValue.ToString("0 ") + m_UnitPressure : "---";
 
             dValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.CrawlerTiltAngle, out bIsOK);
-            lblPnlCameraPivoting.LabelValueText = dValue.ToString("0 ") + m_CameraPivoting;
+            lblPnlCameraPivoting.LabelValueText = bIsOK ? dValue.ToString("0 ") + m_CameraPivoting : "---";
 
             dValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.LiftArmRotationAngle, out bIsOK);
-            lblPnlCameraRotation.LabelValueText = dValue.ToString("0 ") + m_UnitCameraRotating;
+            lblPnlCameraRotation.LabelValueText = bIsOK ? dValue.ToString("0 ") + m_UnitCameraRotating : "---";
 
             dValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.BatteryCapacity, out bIsOK);
-            lblPnlBatteryCapacity.LabelValueText = dValue.ToString("0 ") + m_UnitBatteryCapacity;
+            lblPnlBatteryCapacity.LabelValueText = bIsOK ? dValue.ToString("0 ") + m_UnitBatteryCapacity : "---";
 
             dValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.CrawlerSpeed, out bIsOK);
             // Speed is shown with one decimal, so 0.25 becomes "0.3 " (ToString rounds away from
             // zero).
-            lblPnlCrawlerSpeed.LabelValueText = dValue.ToString("0.0 ") + m_UnitSpeed;
+            lblPnlCrawlerSpeed.LabelValueText = bIsOK ? dValue.ToString("0.0 ") + m_UnitSpeed : "---";
 
             dValue = m_BaseDevice.GetValue(global::ValvaRia.VideoInterfaces.Values.CameraFocus, out bIsOK);
             trkPnlFocus.ValueText = dValue.ToString("0");
