@@ -154,13 +154,16 @@ namespace TORLATIX.MiraRio
                         // rescaled so the values shown stay the same physical length. Nothing is
                         // rescaled when the previous unit was unknown.
                         double distanceFactor = (m_AppDistanceUnit == ValvaRiaCOMM.DistanceUnits.meter) ? Device_JtKanda.cFtToM : (1 / Device_JtKanda.cFtToM);
-                        m_valDistanceMainOffset = m_valDistanceMainOffset * distanceFactor;
-                        m_valDistanceMain = m_valDistanceMain * distanceFactor;
-                        m_valDistanceLateralOffset = m_valDistanceLateralOffset * distanceFactor;
-                        m_valDistanceSKI = m_valDistanceSKI * distanceFactor;
-                        m_valDistanceSync = m_valDistanceSync * distanceFactor;
-                        m_valDistanceMicro = m_valDistanceMicro * distanceFactor;
-                        m_valDistanceExtern = m_valDistanceExtern * distanceFactor;
+                        lock (m_locker)
+                        {
+                            m_valDistanceMainOffset = m_valDistanceMainOffset * distanceFactor;
+                            m_valDistanceMain = m_valDistanceMain * distanceFactor;
+                            m_valDistanceLateralOffset = m_valDistanceLateralOffset * distanceFactor;
+                            m_valDistanceSKI = m_valDistanceSKI * distanceFactor;
+                            m_valDistanceSync = m_valDistanceSync * distanceFactor;
+                            m_valDistanceMicro = m_valDistanceMicro * distanceFactor;
+                            m_valDistanceExtern = m_valDistanceExtern * distanceFactor;
+                        }
                     }
                     return retVal;
                 default:
