@@ -197,8 +197,11 @@ namespace TORLATIX.MiraRio
                         // Switching to meters multiplies by cFtToM. Switching to feet multiplies
                         // by about 3.2808 ft per meter. For example, 10 m becomes about 32.81 ft.
                         double Factor = (m_AppDistanceUnit == ValvaRiaCOMM.DistanceUnits.meter) ? cFtToM : 3.2808333333333337;
-                        m_valDistanceMainOffset *= Factor;
-                        m_valDistanceMain *= Factor;
+                        lock (m_locker)
+                        {
+                            m_valDistanceMainOffset *= Factor;
+                            m_valDistanceMain *= Factor;
+                        }
                     }
                     break;
 
