@@ -164,11 +164,14 @@ namespace TORLATIX.MiraRio
                         // inverse when switching away. For example, an offset of 10 ft becomes
                         // 10·cFtToM m.
                         double convFactor = (m_AppDistanceUnit == ValvaRiaCOMM.DistanceUnits.meter) ? DeviceBase.cFtToM : (1.0 / DeviceBase.cFtToM);
-                        m_valDistanceMainOffset *= convFactor;
-                        // The raw distance is scaled as well, so the sum shown in
-                        // GetValue_Instance stays consistent until the next frame arrives. That
-                        // next frame is converted to the app unit by AdjustDistanceToAppUnit.
-                        m_valDistanceMain *= convFactor;
+                        lock (m_locker)
+                        {
+                            m_valDistanceMainOffset *= convFactor;
+                            // The raw distance is scaled as well, so the sum shown in
+                            // GetValue_Instance stays consistent until the next frame arrives. That
+                            // next frame is converted to the app unit by AdjustDistanceToAppUnit.
+                            m_valDistanceMain *= convFactor;
+                        }
                     }
                     return retVal;
 
