@@ -131,8 +131,11 @@ namespace TORLATIX.MiraRio
                     // physical length after the unit change; the next frame overwrites the
                     // measured part via AdjustDistanceToAppUnit anyway.
                     double cf = (m_AppDistanceUnit == ValvaRiaCOMM.DistanceUnits.meter) ? cFtToM : 3.2808333333333337;
-                    m_valDistanceMainOffset *= cf;
-                    m_valDistanceMain *= cf;
+                    lock (m_locker)
+                    {
+                        m_valDistanceMainOffset *= cf;
+                        m_valDistanceMain *= cf;
+                    }
                 }
             }
             else
