@@ -564,7 +564,7 @@ namespace TORLATIX.MiraRio
 			AdjustDistanceFromAppUnit(ref newDistance);
 
 			//in cm:
-			int iDistance = (int)(newDistance * 100.0);
+			int iDistance = (int)Math.Round(newDistance * 100.0);
 
 			byte[] databytes = new byte[4];
 			databytes[0] = (byte)iDistance;
