@@ -1000,9 +1000,9 @@ namespace TORLATIX.MiraRio
       byte[] byData;
 
       // The distance is sent in centimetres, as the low three bytes of a little-endian int; e.g.
-      // 12.34 m gives 1234, which is 0xD2 0x04 0x00. The cast truncates toward zero, and values
-      // beyond the 24-bit range lose their high byte.
-      byte[] byValue = BitConverter.GetBytes((int)(newDistance * 100));
+      // 12.34 m gives 1234, which is 0xD2 0x04 0x00. The value is rounded to whole centimetres, and
+      // values beyond the 24-bit range lose their high byte.
+      byte[] byValue = BitConverter.GetBytes((int)Math.Round(newDistance * 100));
       byData = new Byte[] { 5, 3, byValue[0], byValue[1], byValue[2] };
 
       cs.AddTelegramToQueue(byData, 0, 0, byData[0], m_TelNo++);  // add telegram to queue
