@@ -366,9 +366,9 @@ namespace TORLATIX.MiraRio
             }
 
             // The distance is sent as hundredths of a meter in a 32-bit integer. For example,
-            // 12.345 m becomes 1234, because the cast truncates. The bytes come in BitConverter
+            // 12.34 m becomes 1234, rounded to whole hundredths. The bytes come in BitConverter
             // order, which is little-endian on Windows, so 1234 goes out as D2 04 00 00.
-            byte[] p = BitConverter.GetBytes((int)(newDistance * 100));
+            byte[] p = BitConverter.GetBytes((int)Math.Round(newDistance * 100));
             byte cmd;
             if (isSatDistance)
             {
