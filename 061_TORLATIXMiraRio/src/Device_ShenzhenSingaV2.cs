@@ -229,9 +229,9 @@ namespace TORLATIX.MiraRio
                 data[3] = 1;
             }
             // The value is split into whole units and hundredths, e.g. 3.5 gives val 350, so byte
-            // 4 is 3 and byte 5 is 50. The cast truncates, and whole values above 255 wrap in the
-            // byte.
-            int val = (int)(newDistance * 100);
+            // 4 is 3 and byte 5 is 50. The value is rounded to hundredths, and whole values above
+            // 255 wrap in the byte.
+            int val = (int)Math.Round(newDistance * 100);
             data[4] = (byte)((val / 100));
             data[5] = (byte)((val % 100));
             CalcBCC(data);
