@@ -228,9 +228,9 @@ namespace TORLATIX.MiraRio
                 data[3] = 1;
             }
             // The value is split into whole units and hundredths, e.g. 12.34 gives val 1234, so
-            // byte 4 is 12 and byte 5 is 34. The cast truncates, and whole values above 255 wrap
-            // in the byte.
-            int val = (int)(newDistance * 100);
+            // byte 4 is 12 and byte 5 is 34. The value is rounded to hundredths, and whole values
+            // above 255 wrap in the byte.
+            int val = (int)Math.Round(newDistance * 100);
             data[4] = (byte)((val / 100));
             data[5] = (byte)((val % 100));
             CalcBCC(data);
