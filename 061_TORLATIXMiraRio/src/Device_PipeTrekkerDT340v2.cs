@@ -590,12 +590,17 @@ namespace TORLATIX.MiraRio
                                 case 0x313035://pan
                                     // A pan reply must carry at least three comma-separated
                                     // fields: rotate, tilt and lift height. If it carries fewer,
-                                    // panData[1] or panData[2] throws inside this event handler. A
-                                    // field that fails to parse leaves 0 in its value.
+                                    // it is logged and ignored. A field that fails to parse
+                                    // leaves 0 in its value.
                                     string[] panData = m_encoding.GetString(m_RecData).Substring(1, m_RecDataIndex - 1).Split(',');
-                                    double.TryParse(panData[0], out m_valRotate);
-                                    double.TryParse(panData[1], out m_valTilt);
-                                    double.TryParse(panData[2], out m_valLiftHeight);
+                                    if (panData.Length < 3)
+                                    {
+                                        clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Error, clsCore.enmClassTypes.ValvaRiaCOMM, CLASS_NAME, "cs_evByteArrived", "wrong data structure: " + BitConverter.ToString(m_RecData, 0, m_RecDataIndex));
+                                        break;
+                                    }
+                                    double.TryParse(clsGbz.ReplaceDecSep(panData[0]), out m_valRotate);
+                                    double.TryParse(clsGbz.ReplaceDecSep(panData[1]), out m_valTilt);
+                                    double.TryParse(clsGbz.ReplaceDecSep(panData[2]), out m_valLiftHeight);
                                     // The device reports -10 rotate together with -150 tilt when
                                     // it has no pan/tilt head. If GetValue sees these flags
                                     // cleared, it returns -999999 and IsValid false instead of the
@@ -620,13 +625,13 @@ namespace TORLATIX.MiraRio
 
                                 case 0x313036://inclination
                                     string[] inclData = m_encoding.GetString(m_RecData).Substring(1, m_RecDataIndex - 1).Split(',');
-                                    double.TryParse(inclData[0], out m_valInclinationT);
+                                    double.TryParse(clsGbz.ReplaceDecSep(inclData[0]), out m_valInclinationT);
                                     // The device sends inclination in degrees, and this converts
                                     // it to a percent slope as tan(angle)·100. For example, 45°
                                     // gives 100 and 5° gives about 8.75. The first field is the
                                     // top inclination and the second is the left.
                                     m_valInclinationT = Math.Tan(m_valInclinationT * Math.PI / 180) * 100;
-                                    double.TryParse(inclData[1], out m_valInclinationL);
+                                    double.TryParse(clsGbz.ReplaceDecSep(inclData[1]), out m_valInclinationL);
                                     m_valInclinationL = Math.Tan(m_valInclinationL * Math.PI / 180) * 100;
                                     break;
 
