@@ -693,9 +693,9 @@ namespace TORLATIX.MiraRio
                                     clsLogging.WriteForcedMsg(TORLATIX.Core.clsLogging.enmMsgTypes.Err, TORLATIX.Core.clsCore.enmClassTypes.Hardware, CLASS_NAME, "cs_evByteArrived", "wrong data structure: " + BitConverter.ToString(m_RecData, 0, m_RecDataIndex));
                                     break;
                                 }
-                                double.TryParse(pte[0], out m_valRotate);
-                                double.TryParse(pte[1], out m_valTilt);
-                                double.TryParse(pte[2], out m_valLiftHeight);
+                                double.TryParse(TORLATIX.Core.clsGbz.ReplaceDecSep(pte[0]), out m_valRotate);
+                                double.TryParse(TORLATIX.Core.clsGbz.ReplaceDecSep(pte[1]), out m_valTilt);
+                                double.TryParse(TORLATIX.Core.clsGbz.ReplaceDecSep(pte[2]), out m_valLiftHeight);
                                 // The device sends -10 and -150 for rotate and tilt when no
                                 // pan/tilt unit is fitted. Both must match for the values to be
                                 // marked absent.
@@ -705,11 +705,11 @@ namespace TORLATIX.MiraRio
 
                             case CommandCode.RollIncline:
                                 string[] ri = this.m_encoding.GetString(m_RecData).Substring(1, m_RecDataIndex - 1).Split(',');
-                                double.TryParse(ri[0], out this.m_valInclinationT);
+                                double.TryParse(TORLATIX.Core.clsGbz.ReplaceDecSep(ri[0]), out this.m_valInclinationT);
                                 // The device angle in degrees is turned into a slope in percent,
                                 // so 45 degrees gives tan(45°)*100 = 100 and 0 degrees gives 0.
                                 m_valInclinationT = Math.Tan(this.m_valInclinationT * Math.PI / 180) * 100;
-                                double.TryParse(ri[1], out this.m_valInclinationL);
+                                double.TryParse(TORLATIX.Core.clsGbz.ReplaceDecSep(ri[1]), out this.m_valInclinationL);
                                 m_valInclinationL = Math.Tan(this.m_valInclinationL * Math.PI / 180) * 100;
                                 break;
 
