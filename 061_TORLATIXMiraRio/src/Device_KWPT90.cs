@@ -603,31 +603,37 @@ namespace TORLATIX.MiraRio
             switch (val)
             {
                 case ValvaRiaCOMM.CrawlerUIValues.MainLight:
+                    m_WaitCmd = 0x26;
                     SendDataToServer(0x26, 0x01, null, m_TelNo); m_TelNo++;
                     isValid = waitForData(0x26, cTimeoutResponse);
                     value = m_valLightIntensity;
                     break;
                 case ValvaRiaCOMM.CrawlerUIValues.ExposureMode:
+                    m_WaitCmd = 0x17;
                     SendDataToServer(0x17, 0x01, null, m_TelNo); m_TelNo++;
                     isValid = waitForData(0x17, cTimeoutResponse);
                     value = m_valExposureMode;
                     break;
                 case ValvaRiaCOMM.CrawlerUIValues.DigitalZoom:
+                    m_WaitCmd = 0x12;
                     SendDataToServer(0x12, 0x01, null, m_TelNo); m_TelNo++;
                     isValid = waitForData(0x12, cTimeoutResponse);
                     value = m_valDigitalZoom;
                     break;
                 case ValvaRiaCOMM.CrawlerUIValues.PictureEnhancement:
+                    m_WaitCmd = 0x2b;
                     SendDataToServer(0x2b, 0x01, null, m_TelNo); m_TelNo++;
                     isValid = waitForData(0x2b, cTimeoutResponse);
                     value = m_valPictureEnhancement;
                     break;
                 case ValvaRiaCOMM.CrawlerUIValues.PictureFlip:
+                    m_WaitCmd = 0x1a;
                     SendDataToServer(0x1a, 0x01, null, m_TelNo); m_TelNo++;
                     isValid = waitForData(0x1a, cTimeoutResponse);
                     value = m_valPictureFlip;
                     break;
                 case ValvaRiaCOMM.CrawlerUIValues.LaserPower:
+                    m_WaitCmd = 0x2c;
                     SendDataToServer(0x2c, 0x01, null, m_TelNo); m_TelNo++;
                     isValid = waitForData(0x2c, cTimeoutResponse);
                     value = m_valLaserPower;
@@ -988,6 +994,7 @@ namespace TORLATIX.MiraRio
             {
                 SendData = new byte[] { STX, cmd, group, 0, 0, ETX };
             }
+            m_ResponseFound = false;
             m_TCPComm.SendDataToServer(SendData);
         }
 
@@ -1074,13 +1081,11 @@ namespace TORLATIX.MiraRio
         /// <summary>
         /// Busy-waits in 4 ms steps until the receive handler sees an ACK byte, or until the
         /// timeout (in ValvaRiaCOMM.msTimer milliseconds) passes. The result also drives
-        /// m_ConnectionFlag, which GetValue reports as validity. The flag is reset first, so an ACK
-        /// that arrives before this call is lost and the wait times out.
+        /// m_ConnectionFlag, which GetValue reports as validity. The flag is reset in
+        /// SendDataToServer before the telegram goes out, so an early ACK is still seen here.
         /// </summary>
         private bool waitForACK(int WaitForACKTime)
         {
-            m_ResponseFound = false;
-
             int timeout = ValvaRiaCOMM.msTimer + WaitForACKTime;
             while (!m_ResponseFound)
             {
@@ -1101,11 +1106,10 @@ namespace TORLATIX.MiraRio
         /// <summary>
         /// Waits first for the ACK and then for a group 0x01 frame whose command equals cmd. The
         /// ACK wait sets the flag, but only the data wait decides the return value. cmd must not be
-        /// 0, because 0 means "not waiting".
+        /// 0, because 0 means "not waiting". The caller sets m_WaitCmd before sending the query.
         /// </summary>
         private bool waitForData(int cmd, int responseTimeout)
         {
-            m_WaitCmd = cmd;
             waitForACK(cTimeoutACK);
             int timeout = ValvaRiaCOMM.msTimer + responseTimeout;
             while (m_WaitCmd != 0)
