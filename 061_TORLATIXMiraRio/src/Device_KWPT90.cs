@@ -919,6 +919,7 @@ namespace TORLATIX.MiraRio
             AdjustDistanceFromAppUnit(ref newDistance);
 
             byte[] dataArr = BitConverter.GetBytes((Single)newDistance);
+            Array.Reverse(dataArr);
 
 
             // This is the same command code that the background task polls with group 0x01. Group
