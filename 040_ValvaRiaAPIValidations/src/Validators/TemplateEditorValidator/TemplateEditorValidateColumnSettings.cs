@@ -42,7 +42,10 @@ namespace ValvaRia.API.Validations.Validators.TemplateEditorValidator
                 // Validation of tables
                 if (_tables?.Contains(TABLENAME_COL) == true)
                 {
-                    ValidateColumnTable(_tables[TABLENAME_COL]);
+                    if (!ValidateColumnTable(_tables[TABLENAME_COL]))
+                    {
+                        return _context.Result.ReturnSuccess(false);
+                    }
                 }
                 else
                 {
@@ -58,8 +61,6 @@ namespace ValvaRia.API.Validations.Validators.TemplateEditorValidator
                 return (validationContext?.Result ?? new ValidationMethodResult()).ReturnAborted(false);
             }
 
-            // Reports success even if ValidateColumnTable stopped early; the error is only in the
-            // context.
             return validationContext.Result.ReturnSuccess(true);
         }
 
