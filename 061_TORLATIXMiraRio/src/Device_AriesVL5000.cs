@@ -864,9 +864,9 @@ namespace TORLATIX.MiraRio
                     return ReturnCodes.eValueRangeError;
                 }
 
-                // The value is truncated to hundredths, not rounded, so 12.345 is sent as
+                // The value is rounded to whole hundredths, so 12.34 is sent as
                 // "001234".
-                int newDist = (int)(newDistance * 100);
+                int newDist = (int)Math.Round(newDistance * 100);
                 sDist = newDist.ToString("000000");
                 string sCmd = "C~~~" + sDist + "~~~~";
                 bCmd = new byte[sCmd.Length + 2];
@@ -891,7 +891,7 @@ namespace TORLATIX.MiraRio
                         return ReturnCodes.eValueRangeError;
                     }
 
-                    int newDist = (int)(newDistance * 100);
+                    int newDist = (int)Math.Round(newDistance * 100);
                     sDist = newDist.ToString("0000");
                 }
                 else
@@ -903,7 +903,7 @@ namespace TORLATIX.MiraRio
                         return ReturnCodes.eValueRangeError;
                     }
 
-                    int newDist = (int)(newDistance * 100);
+                    int newDist = (int)Math.Round(newDistance * 100);
                     sDist = newDist.ToString("000000");
                 }
 
