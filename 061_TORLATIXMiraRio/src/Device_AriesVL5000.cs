@@ -511,7 +511,7 @@ namespace TORLATIX.MiraRio
             // offset), only 25 characters are kept.
             if (Text.Length + X > cScreenWidth)
             {
-                Text = Text.Substring(0, cScreenWidth - X);
+                Text = Text.Substring(0, Math.Max(0, cScreenWidth - X));
             }
 
             // No more than 25 characters go into one telegram. Anything longer is sent in a second
