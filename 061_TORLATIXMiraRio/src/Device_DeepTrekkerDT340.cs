@@ -694,9 +694,9 @@ namespace TORLATIX.MiraRio
                     if (bin != 0x7c)
                     {
                         m_RecData[m_RecDataIndex++] = bin;
-                        // The frame is dropped once it reaches 16 data bytes. This keeps
-                        // m_RecDataIndex well inside the 40-byte m_RecData buffer.
-                        if (m_RecDataIndex > 15)    // oversized telegram - something went wrong
+                        // The frame is dropped once it fills the 40-byte m_RecData buffer. This
+                        // keeps m_RecDataIndex inside it.
+                        if (m_RecDataIndex >= m_RecData.Length)    // oversized telegram - something went wrong
                         {
                             TORLATIX.Core.clsLogging.WriteForcedMsg(TORLATIX.Core.clsLogging.enmMsgTypes.Warning, TORLATIX.Core.clsCore.enmClassTypes.DeviceClass, CLASS_NAME, "cs_evByteArrived", "too many data bytes");
                             m_RecState = 0;
