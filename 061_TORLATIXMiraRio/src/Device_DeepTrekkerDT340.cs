@@ -747,9 +747,9 @@ namespace TORLATIX.MiraRio
                                                                                                 "wrong data structure: " + BitConverter.ToString(m_RecData, 0, m_RecDataIndex));
                                     break;
                                 }
-                                double.TryParse(Data[0], out m_valRotate);
-                                double.TryParse(Data[1], out m_valTilt);
-                                double.TryParse(Data[2], out m_valLiftHeight);
+                                double.TryParse(TORLATIX.Core.clsGbz.ReplaceDecSep(Data[0]), out m_valRotate);
+                                double.TryParse(TORLATIX.Core.clsGbz.ReplaceDecSep(Data[1]), out m_valTilt);
+                                double.TryParse(TORLATIX.Core.clsGbz.ReplaceDecSep(Data[2]), out m_valLiftHeight);
 
                                 // The reading pair rotate -10 / tilt -150 is taken to mean there
                                 // is no pan/tilt unit. GetValue_Instance then reports these values
@@ -780,11 +780,11 @@ namespace TORLATIX.MiraRio
                             // longitudinal angle, both in degrees.
                             case 0x313036:   // inclination
                                 var dataString = m_encoding.GetString(m_RecData).Substring(1, m_RecDataIndex - 1).Split(new char[] { ',' });
-                                double.TryParse(dataString[0], out m_valInclinationT);
+                                double.TryParse(TORLATIX.Core.clsGbz.ReplaceDecSep(dataString[0]), out m_valInclinationT);
                                 // Degrees are converted to percent grade as tan(angle)*100. For
                                 // example, 45° gives 100% and 5° gives about 8.75%.
                                 m_valInclinationT = Math.Tan((m_valInclinationT) * Math.PI / 180) * 100; // [deg] => [%]
-                                double.TryParse(dataString[1], out m_valInclinationL);
+                                double.TryParse(TORLATIX.Core.clsGbz.ReplaceDecSep(dataString[1]), out m_valInclinationL);
                                 m_valInclinationL = Math.Tan((m_valInclinationL) * Math.PI / 180) * 100;// [deg] => [%]
                                 break;
 
