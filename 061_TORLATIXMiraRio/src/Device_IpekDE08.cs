@@ -1855,7 +1855,7 @@ namespace TORLATIX.MiraRio
                 case 4: // data len high byte
                     m_RecDataLen |= (bin << 8);
                     m_RecIndex = 0;
-                    m_RecState = 5;
+                    m_RecState = m_RecDataLen == 0 ? 6 : 5;
                     break;
 
                 case 5: // read data + ETX
