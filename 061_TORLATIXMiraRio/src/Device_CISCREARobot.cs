@@ -154,8 +154,11 @@ namespace TORLATIX.MiraRio
                             // divides by it. For example, with a factor of 0.3048, 10 ft becomes
                             // 3.048 m.
                             double factor = m_AppDistanceUnit == ValvaRiaCOMM.DistanceUnits.meter ? cFtToM : 1 / cFtToM;
-                            m_valDistanceMainOffset *= factor;
-                            m_valDistanceMain       *= factor;
+                            lock (m_locker)
+                            {
+                                m_valDistanceMainOffset *= factor;
+                                m_valDistanceMain       *= factor;
+                            }
                         }
                         return ret;
                     }
