@@ -500,7 +500,7 @@ namespace TORLATIX.MiraRio
             IPAddress IP = (IPAddress)Settings.GetDeviceSetting(Settings.DevSettings.IPAddress, m_DeviceInfo.InternalName, 0);
             // An address left unset (Any) falls back to the default address; a port of zero or
             // less falls back to the default port.
-            if (IP == IPAddress.Any)
+            if (IPAddress.Any.Equals(IP))
             {
                 IP = IPAddress.Parse(cDefIP);
             }
