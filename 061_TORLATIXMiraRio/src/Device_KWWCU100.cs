@@ -137,7 +137,7 @@ namespace TORLATIX.MiraRio
 
             IPAddress IP_Addr = (IPAddress)Settings.GetDeviceSetting(Settings.DevSettings.IPAddress, m_DeviceInfo.InternalName, 0);
             // A stored address of Any stands for "not set" and is replaced by the default address.
-            if (IP_Addr == IPAddress.Any)
+            if (IPAddress.Any.Equals(IP_Addr))
             {
                 IP_Addr = IP_Addr = IPAddress.Parse("192.168.16.254");
             }
