@@ -545,9 +545,7 @@ namespace TORLATIX.MiraRio
                     if (bin != 0x7c)    // data   
                     {
                         m_RecData[m_RecDataIndex++] = bin;
-                        // A reply with more than 15 data bytes is dropped and the search starts
-                        // again at ESC.
-                        if (m_RecDataIndex > 0x0f)
+                        if (m_RecDataIndex >= m_RecData.Length)
                         {
                             WriteForcedMsg(enmMsgTypes.Err, enmClassTypes.CL_Device, CLASS_NAME, "cs_evByteArrived", "too many data bytes");
                             m_RecState = 0;
