@@ -96,62 +96,7 @@ namespace Caching
 
                 // The path and the URL are built from the same coordinates; halving happens in the
                 // loop step, so the file name and the requested tile match.
-                string fileToCache = string.Format(StringTable.GetString5(), layerDir, level, startCol, startRow);
-
-                // Existing files are skipped unless overwrite is on, which makes a rerun resume
-                // rather than download again.
-                if (!options.OverwritteCache && File.Exists(fileToCache))
-                    continue;
-
-                string url = DetermineTileUrlLocator(startCol, startRow, level, options, layer.Tile);
-                if (string.IsNullOrEmpty(url))
-                {
-                    continue;
-                }
-                WebRequest wr = WebRequest.Create(url);
-                wr.Method = StringTable.GetString6();
-                wr.Proxy = WebProxyProvider.GetWebProxy();
-                try
-                {
-                    using (WebResponse wresp = wr.GetResponse())
-                    {
-                        // Only responses whose content type matches one of two expected values are
-                        // written. Any other body is dropped without an error, so no file is
-                        // created for that tile.
-                        if (wresp.ContentType == StringTable.GetString7() || wresp.ContentType == StringTable.GetString8())
-                        {
-                            using (Stream strm = wresp.GetResponseStream())
-                            {
-                                // The whole body is buffered in memory first, so a read failure
-                                // partway through leaves no partial tile file behind.
-                                using (MemoryStream ms = new MemoryStream())
-                                {
-                                    strm.CopyTo(ms);
-                                    strm.Close();
-
-                                    using (FileStream fs = new FileStream(fileToCache, FileMode.Create, FileAccess.Write))
-                                    {
-                                        ms.Seek(0, SeekOrigin.Begin);
-                                        ms.CopyTo(fs);
-                                    }
-                                }
-                            }
-                        }
-                    }
-                }
-                catch (Exception exc)
-                {
-                    if (!options.AbortCaching)
-                    {
-                        MessageBoxResult res = ProcessWebExcetption(exc);
-                        // Answering No, or a canceled request, stops the whole run. Answering Yes
-                        // continues with the next tile.
-                        options.AbortCaching = res == MessageBoxResult.No || res == MessageBoxResult.Cancel;
-                    }
-
-                }
-
-
+                DownloadTile(layerDir, layer, level, startCol, startRow, options);
             }
             //Set up first tiles from the center
             var ColRowNextLevel = new System.Collections.Generic.List<MapTile>();
@@ -253,6 +198,8 @@ namespace Caching
         private void DownloadTile(string layerDir, LayerInfo layer, int level, int col, int row, CacheTilesModel options)
         {
             string fileToCache = string.Format(StringTable.GetString5(), layerDir, level, col, row);
+            // Existing files are skipped unless overwrite is on, which makes a rerun resume
+            // rather than download again.
             if (!options.OverwritteCache && File.Exists(fileToCache))
                 return;
 
@@ -281,8 +228,13 @@ namespace Caching
             {
                 using (WebResponse wresp = wr.GetResponse())
                 {
+                    // Only responses whose content type matches one of two expected values are
+                    // written. Any other body is dropped without an error, so no file is
+                    // created for that tile.
                     if (wresp.ContentType == StringTable.GetString7() || wresp.ContentType == StringTable.GetString8())
                     {
+                        // The whole body is buffered in memory first, so a read failure
+                        // partway through leaves no partial tile file behind.
                         using (Stream strm = wresp.GetResponseStream())
                         using (MemoryStream ms = new MemoryStream())
                         {
@@ -303,6 +255,8 @@ namespace Caching
                 if (!options.AbortCaching)
                 {
                     MessageBoxResult res = ProcessWebExcetption(exc);
+                    // Answering No, or a canceled request, stops the whole run. Answering Yes
+                    // continues with the next tile.
                     options.AbortCaching = res == MessageBoxResult.No || res == MessageBoxResult.Cancel;
                 }
             }
