@@ -357,22 +357,14 @@ namespace CalveFen.Validation.Ruleset
         {
             // Unlike DistanceTo3D, invalid or null points give 0, which cannot be told apart from
             // identical points.
-            if (point1?.IsValid != true || point2?.IsValid != true) return 0;
-
-            var dx = point2.X.Value - point1.X.Value;
-            var dy = point2.Y.Value - point1.Y.Value;
-            var dz = point2.Z.Value - point1.Z.Value;
-            return Math.Sqrt((double)dx * (double)dx + (double)dy * (double)dy + (double)dz * (double)dz);
+            return point1.DistanceTo3D(point2) ?? 0;
         }
 
         public double Calculate_Distance2D(PointData2D point1, PointData2D point2)
         {
-            // Tests only that X and Y are present, so a missing Z does not matter.
-            if (point1?.X == null || point1.Y == null || point2?.X == null || point2.Y == null) return 0;
-
-            var dx = point2.X.Value - point1.X.Value;
-            var dy = point2.Y.Value - point1.Y.Value;
-            return Math.Sqrt((double)dx * (double)dx + (double)dy * (double)dy);
+            // Tests only that X and Y are present, so a missing Z does not matter. Where
+            // DistanceTo2D gives null, this gives 0.
+            return point1.DistanceTo2D(point2) ?? 0;
         }
 
     }
