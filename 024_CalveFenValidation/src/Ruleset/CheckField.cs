@@ -49,11 +49,7 @@ namespace CalveFen.Validation.Ruleset
                 {
                     return m_ValueFieldId;
                 }
-                if (this.m_DataRecordFieldStartIndex == int.MinValue)
-                {
-                    this.m_DataRecordFieldStartIndex = this.m_Rule.Scope.GetDataRecord(this.m_DataRecordName).ResultValueStartIndex;
-                }
-                return this.m_DataRecordFieldStartIndex + m_ValueFieldId;
+                return this.DataRecordFieldStartIndex + m_ValueFieldId;
             }
         }
 
@@ -221,14 +217,22 @@ namespace CalveFen.Validation.Ruleset
                 {
                     return m_FieldId;
                 }
+                // Example: start index 20 and field id 3 give result slot 23.
+                return this.DataRecordFieldStartIndex + m_FieldId;
+            }
+        }
+
+        private int DataRecordFieldStartIndex
+        {
+            get
+            {
                 // The record's start index is read once and cached; field ids inside a data record
                 // are offsets from it.
                 if (this.m_DataRecordFieldStartIndex == int.MinValue)
                 {
                     this.m_DataRecordFieldStartIndex = this.m_Rule.Scope.GetDataRecord(this.m_DataRecordName).ResultValueStartIndex;
                 }
-                // Example: start index 20 and field id 3 give result slot 23.
-                return this.m_DataRecordFieldStartIndex + m_FieldId;
+                return this.m_DataRecordFieldStartIndex;
             }
         }
 
