@@ -25,7 +25,7 @@ namespace TORLATIX.ValvaRia.AI.SDK.WebScanner
         private ConcurrentQueue<WebScanJobContext> _queue = new ConcurrentQueue<WebScanJobContext>();
         /// <summary>
         /// Upper bound on concurrent submissions. Run increments _uploads when it dispatches a job,
-        /// and the submit methods decrement it.
+        /// and Submit decrements it when the submission ends.
         /// </summary>
         private const int MAX_UPLOAD = 1;
         private readonly ValvaRiaWebScannerClient _valvariaClient;
@@ -96,7 +96,7 @@ namespace TORLATIX.ValvaRia.AI.SDK.WebScanner
         }
 
         /// <summary>
-        /// Every return path decrements _uploads to balance the increment made in Run.
+        /// Runs through Submit, which decrements _uploads to balance the increment made in Run.
         /// </summary>
         private void SubmitValvaRiaJob(WebScanJobContext ctx)
         {
@@ -107,12 +107,6 @@ namespace TORLATIX.ValvaRia.AI.SDK.WebScanner
             if (!_valvariaClient.UploadVideo(url, ctx.JobData.PackageFile, _cancelTask))
             {
                 ctx.Status.UploadFailed();
-
-                lock (_lock)
-                {
-                    _uploads--;
-                }
-
                 return;
             }
 
@@ -133,11 +127,6 @@ namespace TORLATIX.ValvaRia.AI.SDK.WebScanner
                 ctx.StartTime = DateTime.Now;
                 ctx.Status.JobCreated();
             }
-
-            lock (_lock)
-            {
-                _uploads--;
-            }
         }
 
         private void SubmitVaparJob(WebScanJobContext ctx)
@@ -151,12 +140,6 @@ namespace TORLATIX.ValvaRia.AI.SDK.WebScanner
             if (!result)
             {
                 ctx.Status.UploadFailed();
-
-                lock (_lock)
-                {
-                    _uploads--;
-                }
-
                 return;
             }
 
@@ -167,15 +150,11 @@ namespace TORLATIX.ValvaRia.AI.SDK.WebScanner
 
             ctx.StartTime = DateTime.Now;
             ctx.Status.JobCreated();
-
-            lock (_lock)
-            {
-                _uploads--;
-            }
         }
 
         /// <summary>
-        /// A submission that throws marks the job failed and gives back its upload slot.
+        /// A submission that throws marks the job failed. Every submission, finished, failed or
+        /// thrown, gives back its upload slot.
         /// </summary>
         private void Submit(WebScanJobContext ctx, Action<WebScanJobContext> submit)
         {
@@ -186,7 +165,9 @@ namespace TORLATIX.ValvaRia.AI.SDK.WebScanner
             catch (Exception)
             {
                 ctx.Status.UploadFailed();
-
+            }
+            finally
+            {
                 lock (_lock)
                 {
                     _uploads--;
