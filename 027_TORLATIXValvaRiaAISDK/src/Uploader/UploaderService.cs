@@ -176,9 +176,7 @@ namespace TORLATIX.ValvaRia.AI.SDK.Uploader
                 // for a later retry.
                 if (!Upload(pictureCtx))
                 {
-                    FileInfo failedInfo = new FileInfo(pictureCtx.FileName);
-                    pictureCtx.SpaceUsed = failedInfo.Length;
-                    _repo.Save(pictureCtx, failedInfo.Length);
+                    SaveToRepo(pictureCtx);
                 }
                 Thread.Sleep(1);
             }
@@ -196,15 +194,20 @@ namespace TORLATIX.ValvaRia.AI.SDK.Uploader
                     UploadPictureContext pictureCtx;
                     if (!_pictureQueue.TryDequeue(out pictureCtx)) break;
 
-                    FileInfo fileInfo = new FileInfo(pictureCtx.FileName);
-                    // The size is stored on the context so the same byte count can be subtracted
-                    // after sending or deleting.
-                    pictureCtx.SpaceUsed = fileInfo.Length;
-                    _repo.Save(pictureCtx, fileInfo.Length);
+                    SaveToRepo(pictureCtx);
 
                     Thread.Sleep(1);
                 }
             }
+        }
+
+        private void SaveToRepo(UploadPictureContext pictureCtx)
+        {
+            FileInfo fileInfo = new FileInfo(pictureCtx.FileName);
+            // The size is stored on the context so the same byte count can be subtracted
+            // after sending or deleting.
+            pictureCtx.SpaceUsed = fileInfo.Length;
+            _repo.Save(pictureCtx, fileInfo.Length);
         }
 
         private void Run()
