@@ -46,33 +46,31 @@ namespace TORLATIX.ValvaRia.AI.SDK.Controller
             TextWriter logWriter = new StreamWriter(_logFile);
             while (!_cancelSource.IsCancellationRequested)
             {
-                List<Log> logs = new List<Log>();
-                // Entries are swapped out under the lock so AddLog callers are held only for the
-                // copy, not for the file writes.
-                lock (_logsLock)
-                {
-                    logs.AddRange(_logs.ToArray());
-                    _logs.Clear();
-                }
-
-                foreach(var l in logs)
-                {
-                    logWriter.WriteLine(JsonConvert.SerializeObject(l));
-                    logWriter.Flush();
-                }
+                WriteLogs(logWriter);
 
                 // Entries added after the last pass before cancellation are written after the loop.
                 await Task.Delay(200);
             }
+            WriteLogs(logWriter);
+            logWriter.Close();
+        }
+
+        private void WriteLogs(TextWriter logWriter)
+        {
+            List<Log> logs = new List<Log>();
+            // Entries are swapped out under the lock so AddLog callers are held only for the
+            // copy, not for the file writes.
             lock (_logsLock)
             {
-                foreach (var l in _logs)
-                {
-                    logWriter.WriteLine(JsonConvert.SerializeObject(l));
-                }
+                logs.AddRange(_logs.ToArray());
                 _logs.Clear();
             }
-            logWriter.Close();
+
+            foreach(var l in logs)
+            {
+                logWriter.WriteLine(JsonConvert.SerializeObject(l));
+                logWriter.Flush();
+            }
         }
 
         public void Stop()
