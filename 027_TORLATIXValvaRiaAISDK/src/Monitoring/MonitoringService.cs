@@ -47,9 +47,8 @@ namespace TORLATIX.ValvaRia.AI.SDK.Monitoring
         public void Stop()
         {
             // Saving runs before cancelling because the save loop stops as soon as cancellation is
-            // requested; the two-minute throttle is reset so the save always runs here.
-            _lastRunFileSaving = DateTime.MinValue;
-            SaveLogsOnDisk();
+            // requested; it bypasses the two-minute throttle, so the save always runs here.
+            SaveLogQueueOnDisk();
 
             _cancelSource.Cancel();
             // Blocks the caller until the current pass of Run finishes, including any pending
@@ -115,16 +114,21 @@ namespace TORLATIX.ValvaRia.AI.SDK.Monitoring
             if (diskSaveTime.TotalMinutes >= 2)                                                      //save data on disk
             {
                 _lastRunFileSaving = DateTime.Now;
-                while (!_logs.IsEmpty && !_cancelSource.IsCancellationRequested)
-                {
-                    LogstashLogMessage log;
+                SaveLogQueueOnDisk();
+            }
+        }
 
-                    _logs.TryDequeue(out log);
+        private void SaveLogQueueOnDisk()
+        {
+            while (!_logs.IsEmpty && !_cancelSource.IsCancellationRequested)
+            {
+                LogstashLogMessage log;
 
-                    _repo.Save(log);
+                _logs.TryDequeue(out log);
 
-                    Thread.Sleep(1);
-                }
+                _repo.Save(log);
+
+                Thread.Sleep(1);
             }
         }
 

@@ -65,9 +65,8 @@ namespace TORLATIX.ValvaRia.AI.SDK.Uploader
         public void Stop()
         {
             // The queue must be saved before cancelling, because the save loop exits once
-            // cancellation is requested.
-            _lastRunFileSaving = DateTime.MinValue;
-            SavePictureContextOnDisk();
+            // cancellation is requested. The two-minute throttle does not apply here.
+            SavePictureQueueOnDisk();
             _cancelSource.Cancel();
             _task.Wait();
             // Closed only after the task has ended, since uploads in Run may still write to the
@@ -188,16 +187,20 @@ namespace TORLATIX.ValvaRia.AI.SDK.Uploader
             if ((DateTime.Now - _lastRunFileSaving).TotalMinutes >= 2)
             {
                 _lastRunFileSaving = DateTime.Now;
+                SavePictureQueueOnDisk();
+            }
+        }
 
-                while (!_cancelSource.IsCancellationRequested && !_pictureQueue.IsEmpty)
-                {
-                    UploadPictureContext pictureCtx;
-                    if (!_pictureQueue.TryDequeue(out pictureCtx)) break;
+        private void SavePictureQueueOnDisk()
+        {
+            while (!_cancelSource.IsCancellationRequested && !_pictureQueue.IsEmpty)
+            {
+                UploadPictureContext pictureCtx;
+                if (!_pictureQueue.TryDequeue(out pictureCtx)) break;
 
-                    SaveToRepo(pictureCtx);
+                SaveToRepo(pictureCtx);
 
-                    Thread.Sleep(1);
-                }
+                Thread.Sleep(1);
             }
         }
 
