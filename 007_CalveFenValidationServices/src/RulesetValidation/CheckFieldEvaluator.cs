@@ -377,7 +377,7 @@ namespace CalveFen.Validation.Services.RulesetValidation
                             if (_currentScopeContext.StorageProvider != null)
                             {
                                 var iProjectPath = _currentScopeContext.StorageProvider.ProjectRootPath;
-                                iOk = _currentScopeContext.StorageProvider.FileExists(_currentScopeContext.StorageProvider.ProjectRootPath, m_projectSubFolder, val.ToString());
+                                iOk = _currentScopeContext.StorageProvider.FileExists(iProjectPath, m_projectSubFolder, val.ToString());
                             }
                         }
 
