@@ -37,8 +37,8 @@ public class GoogleMapsTileUrlProvider : ITileUrlProvider
     private readonly string apiKey = Config.googleApiKey;
     private readonly string apiSign = Config.googleApiSign;
 
-    private readonly Dictionary<string, GoogleSession> session =
-        new Dictionary<string, GoogleSession>();
+    private readonly ConcurrentDictionary<string, GoogleSession> session =
+        new ConcurrentDictionary<string, GoogleSession>();
 
     private readonly HttpClient httpClient;
 
@@ -396,10 +396,7 @@ public class GoogleMapsTileUrlProvider : ITileUrlProvider
                 // A null body deserializes to null, which is then stored as this layer's session.
                 var body = await response.Content.ReadAsStringAsync();
                 var resData = JsonConvert.DeserializeObject<GoogleSession>(body);
-                lock (this.session)
-                {
-                    this.session[layerName] = resData;
-                }
+                this.session[layerName] = resData;
             }
         }
         catch (Exception ex)
@@ -411,10 +408,7 @@ public class GoogleMapsTileUrlProvider : ITileUrlProvider
 
     private GoogleSession GetSession(string layerName)
     {
-        lock (this.session)
-        {
-            return this.session.TryGetValue(layerName, out var value) ? value : null;
-        }
+        return this.session.TryGetValue(layerName, out var value) ? value : null;
     }
 
     private static Logger logger = Logger.Get<GoogleMapsTileUrlProvider>(VXComponent.VX_MAP);
