@@ -359,7 +359,7 @@ namespace TORLATIX.PanoramoViewerApp
                     // eg: SetPosition;127.89
                     var sDistanceString = GetParam(parms, 0, "0");
                     // A value that does not parse becomes position 0.
-                    double.TryParse(Core.clsGbz.ReplaceDecSep(sDistanceString), out var position);
+                    double position = Core.NumLib.ToDbl(sDistanceString);
 
                     if (CommonData.ProjectUnit == TORLATIX.Core.clsUC.enmMeasureUnit.Feet)
                         position *= 0.3048;
