@@ -770,10 +770,9 @@ namespace TORLATIX.PanoramoViewerApp
         /// </summary>
         private void btnCreateVXObservation_Click(object sender, EventArgs e)
         {
-            dlgAddObservation dlgAdd = new dlgAddObservation();
+            using dlgAddObservation dlgAdd = new dlgAddObservation();
             if (dlgAdd.ShowDialog(this) != DialogResult.OK)
             {
-                dlgAdd.Dispose();
                 return;
             }
             m_SendObservationPicture = dlgAdd.withPhoto;
@@ -782,10 +781,7 @@ namespace TORLATIX.PanoramoViewerApp
             GetPositions();
 
             if (m_MQIf == null)
-            {
-                dlgAdd.Dispose();
                 return;
-            }
 
             // "OBS=1;SIPORT=;KM;A;110.73;2.19;231.00;9.00;TakePic1;TakePic2;;0.00;False;"
             List<string> sp = new List<string>();
@@ -833,7 +829,6 @@ namespace TORLATIX.PanoramoViewerApp
             sp.Add(Thumbnail);
 
             m_MQIf.SendMsgToValvaRia("CREATED", String.Join(";", sp));
-            dlgAdd.Dispose();
         }
         private void OpenRegisterIbakFolder()
         {
