@@ -980,10 +980,6 @@ namespace TORLATIX.ValvaRia.GraphDrawing {
 
         #region DrawNodeImage
 
-        /// <summary>
-        /// Draws into a fresh metafile, using it in place of _graphics only while drawing. A size below 1 falls
-        /// back to 400x300.
-        /// </summary>
         public Metafile CreateNodeInspectionDrawingMetafile(
             Node graphNode,
             int width, int height,
@@ -992,7 +988,24 @@ namespace TORLATIX.ValvaRia.GraphDrawing {
             bool nodeEntryZeroPoint,
             bool nodeObsZeroPoint) {
 
-            Metafile m = null;
+            return DrawToMetafile(width, height, () => DrawManhole(
+                graphNode,
+                drawTopView,
+                drawFrontView,
+                nodeEntryZeroPoint,
+                nodeObsZeroPoint));
+        }
+        public Metafile CreateNodeInspectionRegionDrawingMetafile(Node graphNode, int width, int height) {
+
+            return DrawToMetafile(width, height, () => DrawRegion(graphNode));
+        }
+
+        /// <summary>
+        /// Draws into a fresh metafile, using it in place of _graphics only while drawing. A size below 1 falls
+        /// back to 400x300.
+        /// </summary>
+        private Metafile DrawToMetafile(int width, int height, Action draw) {
+
             WCGraphics previousGraphics = _graphics;
             using (Stream s = new MemoryStream())
             using (var wg = new WCGraphicsMeta(s)) {
@@ -1001,35 +1014,12 @@ namespace TORLATIX.ValvaRia.GraphDrawing {
                 wg.m_clientRectangle = new Rectangle(0, 0, width < 1 ? 400 : width, (height < 1 ? 300 : height));
                 _graphics = wg;
                 try {
-                    DrawManhole(
-                        graphNode,
-                        drawTopView,
-                        drawFrontView,
-                        nodeEntryZeroPoint,
-                        nodeObsZeroPoint);
-                    m = ((WCGraphicsMeta)_graphics).metafile;
+                    draw();
+                    return wg.metafile;
                 } finally {
                     _graphics = previousGraphics;
                 }
             }
-            return m;
-        }
-        public Metafile CreateNodeInspectionRegionDrawingMetafile(Node graphNode, int width, int height) {
-
-            Metafile m = null;
-            WCGraphics previousGraphics = _graphics;
-            using (Stream s = new MemoryStream())
-            using (var wg = new WCGraphicsMeta(s)) {
-                wg.m_clientRectangle = new Rectangle(0, 0, width < 1 ? 400 : width, (height < 1 ? 300 : height));
-                _graphics = wg;
-                try {
-                    DrawRegion(graphNode);
-                    m = ((WCGraphicsMeta)_graphics).metafile;
-                } finally {
-                    _graphics = previousGraphics;
-                }
-            }
-            return m;
         }
 
         public bool ShowRotateButtons { get; set; } = false;
