@@ -428,9 +428,6 @@ namespace DeviceEnumerator
             return sret;
         }
 
-        [System.Runtime.InteropServices.DllImport("setupapi.dll", EntryPoint = "SetupDiGetDevicePropertyW", SetLastError = true)]
-        private static extern bool SetupDiGetDevicePropertyBytes(IntPtr deviceInfoSet, ref SetupAPI.SP_DEVINFO_DATA deviceInfoData, ref SetupAPI.DEVPROPKEY propertyKey, out uint propertyType, byte[] propertyBuffer, int propertyBufferSize, out uint requiredSize, uint flags);
-
         /// <summary>
         /// Reads the whole hardware ID list, keeping every ID of the multi-string, separated by
         /// null characters. Returns null when the read fails.
@@ -440,7 +437,7 @@ namespace DeviceEnumerator
             uint type;
             uint size;
             byte[] buffer = new byte[bufferSize];
-            if (!SetupDiGetDevicePropertyBytes(devInfoHandle, ref deviceInfoData, ref DEVPKEY_Device_HardwareIds, out type, buffer, bufferSize, out size, 0)) return null;
+            if (!SetupAPI.SetupDiGetDevicePropertyW(devInfoHandle, ref deviceInfoData, ref DEVPKEY_Device_HardwareIds, out type, buffer, bufferSize, out size, 0)) return null;
             return System.Text.Encoding.Unicode.GetString(buffer, 0, (int)Math.Min(size, (uint)bufferSize));
         }
 
