@@ -443,16 +443,12 @@ namespace TORLATIX.ScanExplorer
                     }
                 }
 
-                SE.StopWaitForm();
                 SE.Log("*** LoadProject: LoadingFailed ***");
-                this.Cursor = Cursors.Arrow;
                 result = false;
             }
-            else
-            {
-                SE.StopWaitForm();
-                this.Cursor = Cursors.Arrow;
-            }
+            // A failed load and a cancelled close both end here.
+            SE.StopWaitForm();
+            this.Cursor = Cursors.Arrow;
             return result;
         }
     
