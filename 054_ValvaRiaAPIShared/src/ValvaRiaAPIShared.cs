@@ -68,17 +68,12 @@ namespace ValvaRia.API.Shared
                 return true;
             }
 
-            // Reading Translation creates a default instance when none is set, so this branch is
+            // Reading Translation creates a default instance when none is set, so this is
             // reached when no logger is subscribed.
-            if (APILogProvider.Instance.SubscribedLoggers.Count == 0 || Translation == null)
-            {
-                string messageSub = "APILogProvider.Instance.Subscribe";
-                string bridgeSub = nameof(ValvaRiaAPIShared) + "." + nameof(SetVXV1TranslationBridge);
-                message = $"API environment is not ready. Use \"{messageSub}\" and \"{bridgeSub}\" before get use of ValvaRia API";
-                return false;
-            }
-
-            return true;
+            string messageSub = "APILogProvider.Instance.Subscribe";
+            string bridgeSub = nameof(ValvaRiaAPIShared) + "." + nameof(SetVXV1TranslationBridge);
+            message = $"API environment is not ready. Use \"{messageSub}\" and \"{bridgeSub}\" before get use of ValvaRia API";
+            return false;
         }
 
         /// <summary>
