@@ -153,12 +153,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Common.GIS.Services
                     return false;
                 }
             }
-            catch (HttpRequestException)
-            {
-                error = Txt(CLASS_NAME, "GisApiConnectionError", "Error while connecting to ESRI services, please check site availability");
-                return false;
-            }
-            catch (TaskCanceledException)
+            catch (Exception e) when (e is HttpRequestException || e is TaskCanceledException)
             {
                 error = Txt(CLASS_NAME, "GisApiConnectionError", "Error while connecting to ESRI services, please check site availability");
                 return false;
