@@ -860,8 +860,6 @@ namespace TORLATIX.App.ValvaRia.Converter
                     if (m_processStopped) break;
                 }
             }
-            toolStripButtonStop.Enabled = false;
-            toolStripButtonReset.Enabled = true;
             m_bestStrategy = defBestStrategy;
             m_useUpDownStream = defUseUpDownStream;
             ButtonHandler();
