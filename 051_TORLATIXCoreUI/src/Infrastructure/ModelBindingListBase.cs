@@ -15,6 +15,13 @@ namespace TORLATIX.Core.UI.Infrastructure
         protected GridModelPropertyDescriptor[] _propertyDescriptors;
 
         /// <summary>
+        ///     Whether T implements IComparable or IComparable&lt;T&gt;; worked out once per T for
+        ///     Insert and Sort.
+        /// </summary>
+        private static readonly bool _isComparable =
+            typeof(T).GetInterface("IComparable") != null || typeof(IComparable<T>).IsAssignableFrom(typeof(T));
+
+        /// <summary>
         /// Descriptors are built once from Columns here. Later changes to the sequence are not
         /// reflected, and a null Columns leaves _propertyDescriptors null.
         /// </summary>
@@ -175,7 +182,7 @@ namespace TORLATIX.Core.UI.Infrastructure
         public void Insert(T item)
         {
             // if T is not comparable, add as usual (at the end of the list)
-            if (typeof(T).GetInterface("IComparable") == null && !typeof(IComparable<T>).IsAssignableFrom(typeof(T)))
+            if (!_isComparable)
             {
                 Items.Insert(Items.Count, item);
 
@@ -239,7 +246,7 @@ namespace TORLATIX.Core.UI.Infrastructure
         public void Sort()
         {
             // if T is not comparable, list cannot be sorted
-            if (typeof(T).GetInterface("IComparable") == null && !typeof(IComparable<T>).IsAssignableFrom(typeof(T)))
+            if (!_isComparable)
                 return;
 
 
