@@ -83,16 +83,12 @@ namespace ValvaRia.API.Validations
                 try
                 {
                     var result = validationMethod.Execute(validationContext);
-                    // A failed but not aborted result is added and the loop goes on with
-                    // the next method.
-                    if (result.IsSuccess(out ValidationMethodResult methodResult))
+                    // Every result is added; after a failed but not aborted one the loop goes on
+                    // with the next method.
+                    bool isSuccess = result.IsSuccess(out ValidationMethodResult methodResult);
+                    validationResult.AddMethodResult(validationMethod, methodResult);
+                    if (!isSuccess && methodResult.IsAborted)
                     {
-                        validationResult.AddMethodResult(validationMethod, methodResult);
-                    }
-                    else if (methodResult.IsAborted)
-                    {
-                        validationResult.AddMethodResult(validationMethod, methodResult);
-
                         string VAL_ABORT = ValvaRiaAPIShared.Translation.Msg(METHOD_NAME, "ExecutionSequenceAborted", "The execution sequence was automatically aborted due to a break was transmitted from the last method {0}", validationMethod);
                         APILogProvider.Instance.Warning(METHOD_NAME, VAL_ABORT);
                         validationContext.Result.Warnings.Add(VAL_ABORT);
@@ -104,10 +100,6 @@ namespace ValvaRia.API.Validations
                         // a resulting break value different to that from "isSuccess()" --> that's why we need this
                         // setting a false from here instead of just calling break here.
                         skipAllValidByDefaultandExplicitlyBreakExecution = true;
-                    }
-                    else
-                    {
-                        validationResult.AddMethodResult(validationMethod, methodResult);
                     }
                 }
                 catch (Exception exc)
