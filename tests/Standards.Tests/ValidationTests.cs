@@ -31,12 +31,12 @@ namespace Standards.Tests
             }
         }
 
-        private static Guid AddSection(SQLiteConnection connection, string key, int sortOrder, out Guid inspection)
+        private static Guid AddSection(SQLiteConnection connection, string key, int sortOrder, out Guid inspection, int inspectionSortOrder = 1, string type = "SEC")
         {
             var section = Guid.NewGuid();
             inspection = Guid.NewGuid();
-            Execute(connection, "INSERT INTO SECTION VALUES (@p0, 'SEC', @p1, @p2, NULL)", section, key, sortOrder);
-            Execute(connection, "INSERT INTO SECINSP VALUES (@p0, @p1, 'INS', 1, @p2, NULL)", inspection, section, new DateTime(2024, 5, sortOrder));
+            Execute(connection, "INSERT INTO SECTION VALUES (@p0, @p1, @p2, @p3, NULL)", section, type, key, sortOrder);
+            Execute(connection, "INSERT INTO SECINSP VALUES (@p0, @p1, 'INS', @p2, @p3, NULL)", inspection, section, inspectionSortOrder, new DateTime(2024, 5, sortOrder));
             return section;
         }
 
@@ -49,15 +49,6 @@ namespace Standards.Tests
             Execute(connection, "CREATE TABLE NODINSP (INS_PK GUID, INS_Deleted DATETIME)");
             Execute(connection, "CREATE TABLE NODOBS (OBS_Inspection_FK GUID, OBS_OpCode TEXT, OBS_SortOrder INT, OBS_Deleted DATETIME)");
             Execute(connection, "INSERT INTO PROJECT VALUES (@p0, NULL)", folder);
-        }
-
-        private static Guid AddInspectedSection(SQLiteConnection connection, string key, int sortOrder, int inspectionSortOrder, string type = "SEC")
-        {
-            var inspection = Guid.NewGuid();
-            var section = Guid.NewGuid();
-            Execute(connection, "INSERT INTO SECTION VALUES (@p0, @p1, @p2, @p3, NULL)", section, type, key, sortOrder);
-            Execute(connection, "INSERT INTO SECINSP VALUES (@p0, @p1, 'INS', @p2, @p3, NULL)", inspection, section, inspectionSortOrder, new DateTime(2024, 5, sortOrder));
-            return inspection;
         }
 
         [Fact]
@@ -78,10 +69,10 @@ namespace Standards.Tests
                 {
                     connection.Open();
                     CreateProjectTables(connection, folder);
-                    AddInspectedSection(connection, "S1", 1, 1);
-                    AddInspectedSection(connection, null, 2, 2);
-                    var keyX = AddInspectedSection(connection, "X", 3, 3);
-                    var otherOrder = AddInspectedSection(connection, "S4", 4, 5);
+                    AddSection(connection, "S1", 1, out _, 1);
+                    AddSection(connection, null, 2, out _, 2);
+                    AddSection(connection, "X", 3, out var keyX, 3);
+                    AddSection(connection, "S4", 4, out var otherOrder, 5);
 
                     // No meta connection: the rules use no meta data fields.
                     var result = new Definition(rulesFile).DataFromDbConnection(connection, sectionOnly: true);
@@ -108,9 +99,9 @@ namespace Standards.Tests
                 {
                     connection.Open();
                     CreateProjectTables(connection, folder);
-                    var inspected = AddInspectedSection(connection, "A_1", 1, 1);
-                    AddInspectedSection(connection, "AB1", 2, 1, null);
-                    AddInspectedSection(connection, "AB1", 3, 1);
+                    AddSection(connection, "A_1", 1, out var inspected);
+                    AddSection(connection, "AB1", 2, out _, 1, null);
+                    AddSection(connection, "AB1", 3, out _);
                     var rule = new UniqueKeyRule(false);
 
                     Assert.Empty(rule.Proceed(connection, inspected).ToList());
@@ -141,7 +132,7 @@ namespace Standards.Tests
                 {
                     connection.Open();
                     CreateProjectTables(connection, folder);
-                    AddInspectedSection(connection, "", 1, 1);
+                    AddSection(connection, "", 1, out _);
                     var validator = new TORLATIX.ValvaRia.DataValidator.ProjectValidator(connection, new FileInfo(rulesFile), metaConnection);
 
                     validator.Validate(sectionOnly: true);
@@ -183,13 +174,7 @@ namespace Standards.Tests
                 using (var metaConnection = new SQLiteConnection("Data Source=" + Path.Combine(folder, "meta.db")))
                 {
                     connection.Open();
-                    Execute(connection, "CREATE TABLE PROJECT (PRJ_Path TEXT, PRJ_Deleted DATETIME)");
-                    Execute(connection, "CREATE TABLE SECTION (OBJ_PK GUID, OBJ_Type TEXT, OBJ_Key TEXT, OBJ_SortOrder INT, OBJ_Deleted DATETIME)");
-                    Execute(connection, "CREATE TABLE SECINSP (INS_PK GUID, INS_Section_FK GUID, INS_Type TEXT, INS_SortOrder INT, INS_StartDate DATETIME, INS_Deleted DATETIME)");
-                    Execute(connection, "CREATE TABLE SECOBS (OBS_PK GUID, OBS_Inspection_FK GUID, OBS_OpCode TEXT, OBS_SortOrder INT, OBS_Distance NUMERIC, OBS_Deleted DATETIME)");
-                    Execute(connection, "CREATE TABLE NODINSP (INS_PK GUID, INS_Deleted DATETIME)");
-                    Execute(connection, "CREATE TABLE NODOBS (OBS_Inspection_FK GUID, OBS_OpCode TEXT, OBS_SortOrder INT, OBS_Deleted DATETIME)");
-                    Execute(connection, "INSERT INTO PROJECT VALUES (@p0, NULL)", folder);
+                    CreateProjectTables(connection, folder);
                     AddSection(connection, "S1", 1, out _);
                     var unnamed = AddSection(connection, "", 2, out var unnamedInspection);
 
