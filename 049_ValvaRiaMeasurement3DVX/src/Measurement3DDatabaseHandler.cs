@@ -597,12 +597,11 @@ namespace ValvaRia.Measurement3D.VX
                     var lateralObservation = context.SECOBS.FirstOrDefault(o => o.OBS_PK == lateralObservationPk);
                     if (lateral != null && lateralObservation != null)
                     {
-                        var lateralToNodeRef = lateral.OBJ_ToNode_REF;
-                        var lateralFromNodeRef = lateral.OBJ_FromNode_REF;
                         // When the given node is the lateral's From node, the other end is its To
                         // node and the given node is the upper one. Otherwise the other end is its
                         // From node and the given node is the lower one.
-                        var otherNode = lateral.OBJ_FromNode_REF == nodePk ? context.NODE.FirstOrDefault(n => n.OBJ_PK == lateralToNodeRef) : context.NODE.FirstOrDefault(n => n.OBJ_PK == lateralFromNodeRef);
+                        var otherNodeRef = lateral.OBJ_FromNode_REF == nodePk ? lateral.OBJ_ToNode_REF : lateral.OBJ_FromNode_REF;
+                        var otherNode = context.NODE.FirstOrDefault(n => n.OBJ_PK == otherNodeRef);
                         var lowerNode = lateral.OBJ_FromNode_REF == nodePk ? otherNode : node;
                         var upperNode = lateral.OBJ_FromNode_REF == nodePk ? node : otherNode;
                         int observationSortOrder = 1;
