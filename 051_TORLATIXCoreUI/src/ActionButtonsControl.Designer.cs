@@ -245,15 +245,7 @@ namespace TORLATIX.Core.UI
 
                     break;
                 case nameof(ActionItem.Image):
-                    if (control is PictureBox picture)
-                    {
-                        picture.Image = item.Checked ? item.ImageChecked : item.Image;
-                    }
-                    else
-                    {
-                        UltraButton ultraButton = (UltraButton)control;
-                        ultraButton.Appearance.Image = item.Checked ? item.ImageChecked : item.Image;
-                    }
+                    ShowCurrentImage(control, item);
 
                     if (_contextMenuItems.ContainsKey(item.Code))
                     {
@@ -262,14 +254,7 @@ namespace TORLATIX.Core.UI
 
                     break;
                 case nameof(ActionItem.Checked):
-                    if (control is PictureBox checkedPicture)
-                    {
-                        checkedPicture.Image = item.Checked ? item.ImageChecked : item.Image;
-                    }
-                    else
-                    {
-                        ((UltraButton)control).Appearance.Image = item.Checked ? item.ImageChecked : item.Image;
-                    }
+                    ShowCurrentImage(control, item);
                     break;
                 case nameof(ActionItem.Text):
                     _toolTip.SetToolTip(control, item.ToolTipText ?? item.Text);
@@ -283,6 +268,22 @@ namespace TORLATIX.Core.UI
                 case nameof(ActionItem.ToolTipText):
                     _toolTip.SetToolTip(control, item.ToolTipText ?? item.Text);
                     break;
+            }
+        }
+
+        /// <summary>
+        /// Shows the item's checked or plain image on its picture box or button.
+        /// </summary>
+        private static void ShowCurrentImage(Control control, ActionItem item)
+        {
+            if (control is PictureBox picture)
+            {
+                picture.Image = item.Checked ? item.ImageChecked : item.Image;
+            }
+            else
+            {
+                UltraButton ultraButton = (UltraButton)control;
+                ultraButton.Appearance.Image = item.Checked ? item.ImageChecked : item.Image;
             }
         }
 
