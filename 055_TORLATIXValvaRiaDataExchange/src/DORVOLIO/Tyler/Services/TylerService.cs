@@ -251,11 +251,8 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Tyler.Services
         {
             return HandleHttpErrorCode(() =>
             {
-                // Sets the token per request so it does not depend on the shared default headers.
                 var url = $"{_serviceUrl}/{"api/AM/v1/statusCodes/workOrders/userDefined/"}{servicingDepartmentId}";
-                var requestMessage = new HttpRequestMessage(HttpMethod.Get, url);
-                requestMessage.Headers.Authorization = new AuthenticationHeaderValue("Bearer", _token);
-                var httpResponse = _client.SendAsync(requestMessage).GetAwaiter().GetResult();
+                var httpResponse = SendWithToken(HttpMethod.Get, url);
                 httpResponse.EnsureSuccessStatusCode();
                 string response = httpResponse.Content.ReadAsStringAsync().GetAwaiter().GetResult();
                 var defines = JsonConvert.DeserializeObject<UserDefinedStatusResponse>(response);
@@ -308,10 +305,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Tyler.Services
 
             return HandleHttpErrorCode(() =>
             {
-                var requestMessage = new HttpRequestMessage(HttpMethod.Get, _serviceUrl + "/" + commandUrl + "?" + oDataQueryOptions);
-                // Set per request so it does not depend on the shared default headers.
-                requestMessage.Headers.Authorization = new AuthenticationHeaderValue("Bearer", _token);
-                var response = _client.SendAsync(requestMessage).GetAwaiter().GetResult();
+                var response = SendWithToken(HttpMethod.Get, _serviceUrl + "/" + commandUrl + "?" + oDataQueryOptions);
 
                 response.EnsureSuccessStatusCode(); //throws HttpRequestException when not successful => which is handled by HandleHttpErrorCode()...
 
@@ -330,12 +324,10 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Tyler.Services
                 string json = JsonConvert.SerializeObject(obj, Formatting.None, SerializerSettings);
                 var url = _serviceUrl + "/" + commandUrl;
                 var content = new StringContent(json, Encoding.UTF8, "application/json");
-                var requestMessage = new HttpRequestMessage(HttpMethod.Post, url) { Content = content };
-                requestMessage.Headers.Authorization = new AuthenticationHeaderValue("Bearer", _token);
 
                 // The reply body is parsed whatever the HTTP status, so an error reply gives an
                 // object with default values instead of an exception.
-                return JsonConvert.DeserializeObject<T>(_client.SendAsync(requestMessage).GetAwaiter().GetResult().Content.ReadAsStringAsync().GetAwaiter().GetResult());
+                return JsonConvert.DeserializeObject<T>(SendWithToken(HttpMethod.Post, url, content).Content.ReadAsStringAsync().GetAwaiter().GetResult());
             });
         }
 
@@ -351,10 +343,8 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Tyler.Services
                 string json = JsonConvert.SerializeObject(obj, Formatting.None, SerializerSettings);
                 var url = _serviceUrl + "/" + commandUrl;
                 var content = new StringContent(json, Encoding.UTF8, "application/json");
-                var requestMessage = new HttpRequestMessage(HttpMethod.Put, url) { Content = content };
-                requestMessage.Headers.Authorization = new AuthenticationHeaderValue("Bearer", _token);
 
-                var putResult = _client.SendAsync(requestMessage).GetAwaiter().GetResult();
+                var putResult = SendWithToken(HttpMethod.Put, url, content);
                 var returnString = putResult.Content.ReadAsStringAsync().GetAwaiter().GetResult();
                 if ((int)putResult.StatusCode > 204)
                 {
@@ -362,6 +352,18 @@ namespace TORLATIX.ValvaRia.DataExchange.DORVOLIO.Tyler.Services
                 }
                 return returnString;
             });
+        }
+
+
+        /// <summary>
+        /// Sends with the token set on the request itself, so it does not depend on the shared
+        /// client's default headers.
+        /// </summary>
+        HttpResponseMessage SendWithToken(HttpMethod method, string url, HttpContent content = null)
+        {
+            var requestMessage = new HttpRequestMessage(method, url) { Content = content };
+            requestMessage.Headers.Authorization = new AuthenticationHeaderValue("Bearer", _token);
+            return _client.SendAsync(requestMessage).GetAwaiter().GetResult();
         }
 
 
