@@ -218,11 +218,9 @@ namespace TORLATIX.Core.UI.Infrastructure
             {
                 Items.Insert(Items.Count, item);
 
-                i = Items.Count - 1;
+                if (RaiseListChangedEvents)
+                    OnListChanged(new ListChangedEventArgs(ListChangedType.ItemAdded, Items.Count - 1));
             }
-
-            if (!inserted && RaiseListChangedEvents)
-                OnListChanged(new ListChangedEventArgs(ListChangedType.ItemAdded, i));
         }
 
 
