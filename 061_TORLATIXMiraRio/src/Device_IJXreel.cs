@@ -187,15 +187,10 @@ namespace TORLATIX.MiraRio
             if (isSatDistance)
                 return ReturnCodes.NotSupported;
 
-            AdjustDistanceFromAppUnit(ref newDistance);
-            double currentDistance = m_valDistanceMain;
-            AdjustDistanceFromAppUnit(ref currentDistance);
-
             // The reel counter itself is never reset; the offset is stored so that GetValue
             // returns newDistance from now on. For example, reading 12.0 and setting 0 gives an
-            // offset of -12.0.
-            m_valDistanceMainOffset = newDistance - currentDistance;
-            AdjustDistanceToAppUnit(ref m_valDistanceMainOffset);
+            // offset of -12.0. Both values are already in the application unit.
+            m_valDistanceMainOffset = newDistance - m_valDistanceMain;
             return ReturnCodes.Ok;
 
         }
