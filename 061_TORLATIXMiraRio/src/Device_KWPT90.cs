@@ -603,39 +603,27 @@ namespace TORLATIX.MiraRio
             switch (val)
             {
                 case ValvaRiaCOMM.CrawlerUIValues.MainLight:
-                    m_WaitCmd = 0x26;
-                    SendDataToServer(0x26, 0x01, null, m_TelNo); m_TelNo++;
-                    isValid = waitForData(0x26, cTimeoutResponse);
+                    isValid = queryData(0x26, cTimeoutResponse);
                     value = m_valLightIntensity;
                     break;
                 case ValvaRiaCOMM.CrawlerUIValues.ExposureMode:
-                    m_WaitCmd = 0x17;
-                    SendDataToServer(0x17, 0x01, null, m_TelNo); m_TelNo++;
-                    isValid = waitForData(0x17, cTimeoutResponse);
+                    isValid = queryData(0x17, cTimeoutResponse);
                     value = m_valExposureMode;
                     break;
                 case ValvaRiaCOMM.CrawlerUIValues.DigitalZoom:
-                    m_WaitCmd = 0x12;
-                    SendDataToServer(0x12, 0x01, null, m_TelNo); m_TelNo++;
-                    isValid = waitForData(0x12, cTimeoutResponse);
+                    isValid = queryData(0x12, cTimeoutResponse);
                     value = m_valDigitalZoom;
                     break;
                 case ValvaRiaCOMM.CrawlerUIValues.PictureEnhancement:
-                    m_WaitCmd = 0x2b;
-                    SendDataToServer(0x2b, 0x01, null, m_TelNo); m_TelNo++;
-                    isValid = waitForData(0x2b, cTimeoutResponse);
+                    isValid = queryData(0x2b, cTimeoutResponse);
                     value = m_valPictureEnhancement;
                     break;
                 case ValvaRiaCOMM.CrawlerUIValues.PictureFlip:
-                    m_WaitCmd = 0x1a;
-                    SendDataToServer(0x1a, 0x01, null, m_TelNo); m_TelNo++;
-                    isValid = waitForData(0x1a, cTimeoutResponse);
+                    isValid = queryData(0x1a, cTimeoutResponse);
                     value = m_valPictureFlip;
                     break;
                 case ValvaRiaCOMM.CrawlerUIValues.LaserPower:
-                    m_WaitCmd = 0x2c;
-                    SendDataToServer(0x2c, 0x01, null, m_TelNo); m_TelNo++;
-                    isValid = waitForData(0x2c, cTimeoutResponse);
+                    isValid = queryData(0x2c, cTimeoutResponse);
                     value = m_valLaserPower;
                     break;
 
@@ -1105,11 +1093,22 @@ namespace TORLATIX.MiraRio
         }
 
         /// <summary>
-        /// Waits first for the ACK and then for a group 0x01 frame whose command equals cmd. The
-        /// ACK wait sets the flag, but only the data wait decides the return value. cmd must not be
-        /// 0, because 0 means "not waiting". The caller sets m_WaitCmd before sending the query.
+        /// Sends a group 0x01 query for cmd and waits for its reply. m_WaitCmd is set before the
+        /// query goes out, so a reply that arrives before the wait starts is still seen. cmd must
+        /// not be 0, because 0 means "not waiting".
         /// </summary>
-        private bool waitForData(int cmd, int responseTimeout)
+        private bool queryData(byte cmd, int responseTimeout)
+        {
+            m_WaitCmd = cmd;
+            SendDataToServer(cmd, 0x01, null, m_TelNo); m_TelNo++;
+            return waitForData(responseTimeout);
+        }
+
+        /// <summary>
+        /// Waits first for the ACK and then for the group 0x01 frame whose command equals
+        /// m_WaitCmd. The ACK wait sets the flag, but only the data wait decides the return value.
+        /// </summary>
+        private bool waitForData(int responseTimeout)
         {
             waitForACK(cTimeoutACK);
             int timeout = ValvaRiaCOMM.msTimer + responseTimeout;

@@ -606,39 +606,27 @@ namespace TORLATIX.MiraRio
                     // Group 1 with no data is a read request; the value arrives asynchronously and
                     // is stored by the receive handler. If the wait times out, the previous value
                     // is returned with isValid false.
-                    m_WaitCmd = 0x26;
-                    SendDataToServer(0x26, 1, null, m_TelNo++);
-                    isValid = waitForData(0x26, cTimeoutResponse);
+                    isValid = queryData(0x26, cTimeoutResponse);
                     retVal = m_valLightIntensity;
                     break;
                 case ValvaRiaCOMM.CrawlerUIValues.ExposureMode:
-                    m_WaitCmd = 0x17;
-                    SendDataToServer(0x17, 1, null, m_TelNo++);
-                    isValid = waitForData(0x17, cTimeoutResponse);
+                    isValid = queryData(0x17, cTimeoutResponse);
                     retVal = m_valExposureMode;
                     break;
                 case ValvaRiaCOMM.CrawlerUIValues.DigitalZoom:
-                    m_WaitCmd = 0x12;
-                    SendDataToServer(0x12, 1, null, m_TelNo++);
-                    isValid = waitForData(0x12, cTimeoutResponse);
+                    isValid = queryData(0x12, cTimeoutResponse);
                     retVal = m_valDigitalZoom;
                     break;
                 case ValvaRiaCOMM.CrawlerUIValues.PictureEnhancement:
-                    m_WaitCmd = 0x2b;
-                    SendDataToServer(0x2b, 1, null, m_TelNo++);
-                    isValid = waitForData(0x2b, cTimeoutResponse);
+                    isValid = queryData(0x2b, cTimeoutResponse);
                     retVal = m_valPictureEnhancement;
                     break;
                 case ValvaRiaCOMM.CrawlerUIValues.PictureFlip:
-                    m_WaitCmd = 0x1a;
-                    SendDataToServer(0x1a, 1, null, m_TelNo++);
-                    isValid = waitForData(0x1a, cTimeoutResponse);
+                    isValid = queryData(0x1a, cTimeoutResponse);
                     retVal = m_valPictureFlip;
                     break;
                 case ValvaRiaCOMM.CrawlerUIValues.LaserPower:
-                    m_WaitCmd = 0x2c;
-                    SendDataToServer(0x2c, 1, null, m_TelNo++);
-                    isValid = waitForData(0x2c, cTimeoutResponse);
+                    isValid = queryData(0x2c, cTimeoutResponse);
                     retVal = m_valLaserPower;
                     break;
                 default:
@@ -1143,14 +1131,25 @@ namespace TORLATIX.MiraRio
         }
 
         /// <summary>
-        /// The caller must already have sent the query; this waits first for the ACK and then for a
-        /// group-1 frame with the same command byte. The result of the ACK wait is ignored, so a
-        /// missed ACK still lets the data wait run. Worst case is about 500 ms for the ACK plus
-        /// responseTimeout.
+        /// Sends a group-1 query for cmd and waits for its reply. m_WaitCmd is set before the
+        /// query goes out, so a reply that arrives before the wait starts is still seen.
         /// </summary>
-        private bool waitForData(int cmd, int responseTimeout)
+        private bool queryData(byte cmd, int responseTimeout)
         {
-            // Command 0 is used as "nothing pending"; the caller sets the command before sending
+            m_WaitCmd = cmd;
+            SendDataToServer(cmd, 1, null, m_TelNo++);
+            return waitForData(responseTimeout);
+        }
+
+        /// <summary>
+        /// The query must already have been sent (see queryData); this waits first for the ACK and
+        /// then for a group-1 frame with the command byte in m_WaitCmd. The result of the ACK wait
+        /// is ignored, so a missed ACK still lets the data wait run. Worst case is about 500 ms for
+        /// the ACK plus responseTimeout.
+        /// </summary>
+        private bool waitForData(int responseTimeout)
+        {
+            // Command 0 is used as "nothing pending"; queryData sets the command before sending
             // the query, and the receive handler sets it back to 0 when the reply arrives.
 
             waitForACK(cTimeoutACK);
