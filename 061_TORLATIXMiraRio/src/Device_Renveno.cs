@@ -507,19 +507,23 @@ internal class Device_Renveno : DeviceBase, DevUI.IRenvenoUI
             if (TickCount > m_GetDistMainTimer)
             {
                 m_GetDistMainTimer = TickCount + 120;
-                m_ValReelPositioning = m_renvenoLibraryInterface.LibGetReelPositioning();
+                var reelPositioning = m_renvenoLibraryInterface.LibGetReelPositioning();
+                lock (m_locker)
+                {
+                    m_ValReelPositioning = reelPositioning;
 
-                // Only a supported reading is converted to the application unit. The sentinel is
-                // stored raw so GetValue_Instance can still recognise it. A closed library returns
-                // 0 here, which is not the sentinel and therefore counts as connected.
-                if (m_ValReelPositioning != RenvenoLibraryInterface.RETURN_CODE_NOT_SUPPORTED_FEATURE)
-                {
-                    m_ConnectionFlag = true;
-                    AdjustDistanceToAppUnit(ref m_ValReelPositioning);
-                }
-                else
-                {
-                    m_ConnectionFlag = false;
+                    // Only a supported reading is converted to the application unit. The sentinel is
+                    // stored raw so GetValue_Instance can still recognise it. A closed library returns
+                    // 0 here, which is not the sentinel and therefore counts as connected.
+                    if (m_ValReelPositioning != RenvenoLibraryInterface.RETURN_CODE_NOT_SUPPORTED_FEATURE)
+                    {
+                        m_ConnectionFlag = true;
+                        AdjustDistanceToAppUnit(ref m_ValReelPositioning);
+                    }
+                    else
+                    {
+                        m_ConnectionFlag = false;
+                    }
                 }
             }
 
@@ -528,10 +532,17 @@ internal class Device_Renveno : DeviceBase, DevUI.IRenvenoUI
             if (TickCount > m_GetDistTotalTimer && m_ConnectionFlag)
             {
                 m_GetDistTotalTimer = TickCount + 400;
-                m_ValReelTotalDistance = m_renvenoLibraryInterface.LibGetReelTotalDistance();
-                // Total distance is converted without checking for the sentinel. Only a raw
-                // sentinel is caught later in GetValue_Instance.
-                AdjustDistanceToAppUnit(ref m_ValReelTotalDistance);
+                var reelTotalDistance = m_renvenoLibraryInterface.LibGetReelTotalDistance();
+                lock (m_locker)
+                {
+                    m_ValReelTotalDistance = reelTotalDistance;
+                    // Only a supported total distance is converted. The sentinel is stored raw so
+                    // GetValue_Instance can still recognise it.
+                    if (m_ValReelTotalDistance != RenvenoLibraryInterface.RETURN_CODE_NOT_SUPPORTED_FEATURE)
+                    {
+                        AdjustDistanceToAppUnit(ref m_ValReelTotalDistance);
+                    }
+                }
             }
 
             if (TickCount > m_GetInclinationLTimer && m_ConnectionFlag)
@@ -583,8 +594,13 @@ internal class Device_Renveno : DeviceBase, DevUI.IRenvenoUI
                 m_GetPanTimer = TickCount + 300;
                 // Pivot and rotation are read together on one timer. CAMERA_ANGLEOFROTATION
                 // combines both, so reading them from the same pass keeps them consistent.
-                m_ValCameraPivotingAngle = m_renvenoLibraryInterface.LibGetCameraPivotingAngle();
-                m_ValCameraAngleOfRotation = m_renvenoLibraryInterface.LibGetCameraAngleOfRotation();
+                var pivotingAngle = m_renvenoLibraryInterface.LibGetCameraPivotingAngle();
+                var angleOfRotation = m_renvenoLibraryInterface.LibGetCameraAngleOfRotation();
+                lock (m_locker)
+                {
+                    m_ValCameraPivotingAngle = pivotingAngle;
+                    m_ValCameraAngleOfRotation = angleOfRotation;
+                }
             }
 
             if (TickCount > m_GetBatteryTimer && m_ConnectionFlag)
