@@ -424,12 +424,11 @@ namespace TORLATIX.MiraRio
         {
             try
             {
-                // The comparison is a plain greater-than on the tick count. A wrap of TickCount to
-                // a negative value keeps the condition false until the counter passes the stored
-                // deadline again.
-                if (TickCount > m_GetDistMainTimer)
+                // The comparison uses the signed difference of the tick counts, so a wrap of
+                // TickCount to a negative value does not hold the query back.
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
-                    m_GetDistMainTimer = TickCount + cDistMainQueryTime;
+                    m_GetDistMainTimer = unchecked(TickCount + cDistMainQueryTime);
 
                     // Distance query frame: flag byte 0x80, command 0x10, no data, and checksum
                     // 0x80 + 0x10 = 0x90.
