@@ -309,9 +309,10 @@ namespace TORLATIX.MiraRio
         {
             switch (valueID)
             {
-                // This case matches Values.Inclination, not the longitudinal or transverse IDs.
-                // Those two IDs fall through to Meter.
-                case Values.Inclination:                return MeasuringUnits.Percent;
+                // This case matches Values.Inclination and the longitudinal and transverse IDs.
+                case Values.Inclination:
+                case Values.Inclination_Longitudinal:
+                case Values.Inclination_Transverse:     return MeasuringUnits.Percent;
 
                 case Values.Pressure:                   return MeasuringUnits.Millibar;
 
