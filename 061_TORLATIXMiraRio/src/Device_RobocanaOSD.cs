@@ -293,7 +293,7 @@ namespace TORLATIX.MiraRio
             // so a row at or above the current line is written on the current line.
             Y++;
 
-            Text = new string(' ', X) + Text;
+            Text = new string(' ', Math.Max(0, X)) + Text;
             if (Text.Length > cScreenWidth)
                 Text = Text.Substring(0, cScreenWidth);
             if (Y > m_ScreenLine)
