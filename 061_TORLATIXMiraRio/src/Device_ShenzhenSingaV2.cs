@@ -329,11 +329,11 @@ namespace TORLATIX.MiraRio
                                 // in percent, e.g. 10° gives about 17.63.
                                 m_valInclinationL = Math.Tan(m_valInclinationL * (Math.PI / 180)) * 100;
                                 m_valInclinationT = Math.Tan(m_valInclinationT * (Math.PI / 180)) * 100;
-                                m_valRotateAngle = Double.Parse(ResultArray[5]);
+                                m_valRotateAngle = Double.Parse(clsGbz.ReplaceDecSep(ResultArray[5]));
                                 //if we have an tilt angle too
                                 if (ResultArray.Length > 7)
                                 {
-                                    m_valTiltAngle = Double.Parse(ResultArray[6]);
+                                    m_valTiltAngle = Double.Parse(clsGbz.ReplaceDecSep(ResultArray[6]));
                                     m_HasTilt = true;
                                 }
                                 else
