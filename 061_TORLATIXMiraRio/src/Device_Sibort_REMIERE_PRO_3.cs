@@ -353,10 +353,13 @@ namespace TORLATIX.MiraRio
                     if (m_RecDataIndex == m_RecDataLen)
                     { // data finished
                         clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Reply, Los2CS.cpSML_Tech, CLASS_NAME, System.Reflection.MethodInfo.GetCurrentMethod().Name, "Package data: " + BitConverter.ToString(m_RecData, 0, m_RecDataLen));
-                        // Set before EvaluateData so the values decoded from this frame are
-                        // reported as valid.
-                        m_ConnectionFlag = true;
+                        // Set after EvaluateData, under m_locker, so only values decoded from this
+                        // frame are reported as valid.
                         EvaluateData();
+                        lock (m_locker)
+                        {
+                            m_ConnectionFlag = true;
+                        }
                         m_RecState = 0;
                         clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Trace, Los2CS.cpSML_Tech, CLASS_NAME, System.Reflection.MethodInfo.GetCurrentMethod().Name, "response time: " + m_ResponseTimer.ElapsedMilliseconds);
                         // Tells the serial layer a telegram came in, and the restart keeps
@@ -384,11 +387,11 @@ namespace TORLATIX.MiraRio
                 int buffer;
                 // distance: uint16_t - divide by 100 - offset 0
                 buffer = BitConverter.ToUInt16(m_RecData, 0);
-                // Values above 32768 are folded to negative by subtracting 65535, e.g. 65435 gives
-                // -100, i.e. -1.00 m after the /100 below; exactly 32768 stays positive.
-                if (buffer > 32768)
+                // Values of 32768 and above are folded to negative by subtracting 65536, e.g. 65436
+                // gives -100, i.e. -1.00 m after the /100 below.
+                if (buffer >= 32768)
                 { // bit 15 is sign byte
-                    buffer = buffer - 65535;
+                    buffer = buffer - 65536;
                 }
                 // /100 for distance in meters
                 m_valDistanceMain = buffer / 100.0;
@@ -399,25 +402,25 @@ namespace TORLATIX.MiraRio
 
                 // temperature: int16_t - offset 2
                 buffer = BitConverter.ToUInt16(m_RecData, 2);
-                if (buffer > 32768)
+                if (buffer >= 32768)
                 { // bit 15 is sign byte
-                    buffer = buffer - 65535;
+                    buffer = buffer - 65536;
                 }
                 m_valTemperature = buffer;
 
                 // axis_x: int16_t - offset 6
                 buffer = BitConverter.ToUInt16(m_RecData, 6);
-                if (buffer > 32768)
+                if (buffer >= 32768)
                 { // bit 15 is sign byte
-                    buffer = buffer - 65535;
+                    buffer = buffer - 65536;
                 }
                 m_valRotate = buffer;
 
                 // axis_y: int16_t - offset 8
                 buffer = BitConverter.ToUInt16(m_RecData, 8);
-                if (buffer > 32768)
+                if (buffer >= 32768)
                 { // bit 15 is sign byte
-                    buffer = buffer - 65535;
+                    buffer = buffer - 65536;
                 }
                 // Raw axis_y is shifted by 90 before being reported as pan, e.g. a raw 90 is
                 // reported as 0 degrees.
@@ -428,14 +431,14 @@ namespace TORLATIX.MiraRio
 
                 // inclination to side - only one possible. Take right if right is not 0
                 buffer = BitConverter.ToUInt16(m_RecData, 10);
-                if (buffer > 32768)
+                if (buffer >= 32768)
                 { // bit 15 is sign byte
-                    buffer = buffer - 65535;
+                    buffer = buffer - 65536;
                 }
                 int buffer2 = BitConverter.ToUInt16(m_RecData, 12);
-                if (buffer2 > 32768)
+                if (buffer2 >= 32768)
                 { // bit 15 is sign byte
-                    buffer2 = buffer - 65535;
+                    buffer2 = buffer2 - 65536;
                 }
                 // Right angle wins over left and is negated, so the sign of the result tells the
                 // side; when both are zero or negative the inclination is 0.
