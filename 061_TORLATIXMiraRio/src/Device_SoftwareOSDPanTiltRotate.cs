@@ -55,12 +55,12 @@ namespace TORLATIX.MiraRio
                 double valuePT = PanTilt * this.m_PanTiltDirection + this.m_PanTiltOffset;
                 double valueRotate = Rotate * this.m_RotateDirection + this.m_RotateOffset;
                 this.m_ViewDirection = 0;
-                if (this.m_PanTiltAngle > 0)
+                if (valuePT > 0)
                 {
                     this.m_ViewDirection = 90 + this.m_RotateAngle;
                 }
                 else
-                if (this.m_PanTiltAngle < 0)
+                if (valuePT < 0)
                 {
                     this.m_ViewDirection = -90 + this.m_RotateAngle;
                 }
