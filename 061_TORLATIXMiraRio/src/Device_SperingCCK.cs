@@ -615,8 +615,8 @@ namespace TORLATIX.MiraRio
 
             m_chartable[(int)'\xFF'] = (byte)' '; // ÿ
 
-            m_chartable[(int)'\xBB'] = (byte)'\x3C'; // <<
-            m_chartable[(int)'\xAB'] = (byte)'\x3E'; // >>
+            m_chartable[(int)'\xBB'] = (byte)'\x3E'; // >>
+            m_chartable[(int)'\xAB'] = (byte)'\x3C'; // <<
 
             // These characters are writeable, but have to be moved to unused charcodes
             m_chartable[(int)'\xE5'] = (byte)'\x86'; // å
