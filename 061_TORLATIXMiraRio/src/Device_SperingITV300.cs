@@ -608,10 +608,10 @@ namespace TORLATIX.MiraRio
 
                                 // The distance is read as the six characters after "$ME". For
                                 // example "$ME012.5 " gives 12.5 before unit conversion. If fewer
-                                // than six characters follow the marker, Substring throws on the
-                                // receive path.
+                                // than six characters follow the marker, the block is treated as
+                                // having no distance.
                                 int pos = strRecData.IndexOf("$ME");
-                                if (pos >= 0)
+                                if (pos >= 0 && strRecData.Length - pos - 3 >= 6)
                                 {
                                     if (double.TryParse(clsGbz.ReplaceDecSep(strRecData.Substring(pos + 3, 6)), out m_valDistanceMain))
                                     {
@@ -635,7 +635,7 @@ namespace TORLATIX.MiraRio
                                 }
 
                                 pos = strRecData.IndexOf("$NL");
-                                if (pos >= 0)
+                                if (pos >= 0 && strRecData.Length - pos - 3 >= 5)
                                 {
                                     // The inclination is read as the five characters after "$NL".
                                     // Spaces inside the field are turned into zeros before
