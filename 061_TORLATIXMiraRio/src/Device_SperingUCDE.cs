@@ -608,7 +608,7 @@ namespace TORLATIX.MiraRio
                         }
                     case Values.Rotate:
                         {
-                            if (m_ReadOtherData && m_HasTilt)
+                            if (m_ReadOtherData && m_HasPan)
                                 retVal = m_valRotate;
                             else
                             {
@@ -889,7 +889,7 @@ namespace TORLATIX.MiraRio
                 }
                 case Functions.QueryCanObjectPos:
                 {
-                    retVal = 1;
+                    retVal = m_ExtendedObjectControl ? 1 : 0;
                     break;
                 }
                 case Functions.QueryHasLicense:
