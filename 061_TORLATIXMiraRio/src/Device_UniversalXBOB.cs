@@ -496,9 +496,8 @@ namespace TORLATIX.MiraRio
                 case 76: m_AttribObj = 64; break;
                 default: m_AttribObj = 64; break;
             }
-            // Stored under ObjectForeColor, while PreInit_Instance loads m_AttribObj from
-            // ObjectBackColor, so the keys are crossed between saving and loading.
-            Settings.SetDeviceSetting(Settings.DevSettings.ObjectForeColor, m_AttribObj, m_DeviceInfo.InternalName);
+            // Stored under ObjectBackColor, the same key PreInit_Instance loads m_AttribObj from.
+            Settings.SetDeviceSetting(Settings.DevSettings.ObjectBackColor, m_AttribObj, m_DeviceInfo.InternalName);
             // A new attribute is in force only for objects, so all of them are redrawn at once;
             // text changes in ToggleTextBgColor take effect on the next write.
             DrawObject(OSDObjects.OSD_DateTimeDate, -1);
@@ -522,9 +521,8 @@ namespace TORLATIX.MiraRio
                 case 76: m_AttribTxt = 64; break;
                 default: m_AttribTxt = 64; break;
             }
-            // Stored under ObjectBackColor, which PreInit_Instance reads into m_AttribObj, not
-            // into m_AttribTxt.
-            Settings.SetDeviceSetting(Settings.DevSettings.ObjectBackColor, m_AttribTxt, m_DeviceInfo.InternalName);
+            // Stored under ObjectForeColor, which PreInit_Instance reads into m_AttribTxt.
+            Settings.SetDeviceSetting(Settings.DevSettings.ObjectForeColor, m_AttribTxt, m_DeviceInfo.InternalName);
             return ReturnCodes.RC_Ok;
         }
         #endregion
@@ -776,12 +774,11 @@ namespace TORLATIX.MiraRio
                 if (HasMainDistance)
                 {
                     // The next query is due cDistMainQueryTime (300) ticks after the last one;
-                    // with TickCount 1000 the next query goes out once TickCount passes 1300. A
-                    // plain greater-than compare, so a tick counter that wraps to negative stops
-                    // queries until it climbs past the stored value again.
-                    if (TickCount > m_GetDistMainTimer)
+                    // with TickCount 1000 the next query goes out once TickCount passes 1300. The
+                    // compare uses the tick difference, so a wrapping tick counter keeps working.
+                    if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                     {
-                        m_GetDistMainTimer = TickCount + cDistMainQueryTime;
+                        m_GetDistMainTimer = unchecked(TickCount + cDistMainQueryTime);
                         // Queued with 100 as its telegram id, unlike the display telegrams, which
                         // use -1; the arriving bytes go to cs_evByteArrived, which does nothing
                         // here, so m_valDistanceMain is never updated from the device in this
