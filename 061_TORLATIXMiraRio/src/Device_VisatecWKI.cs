@@ -1969,6 +1969,7 @@ namespace TORLATIX.MiraRio
 					m_VersionInfo = "??????";
 					byte[] data = {STX, (byte)('|'),0xE3,0xE3,ETX,0,0,0,0,EOT};	//Version String
 					AddBCC(ref data);
+					cs.AddTelegramToQueue(data,0,cTimeoutResponse,data[1],m_TelNo++);
 				}
 			}
 			catch(Exception ex)
