@@ -423,7 +423,7 @@ namespace TORLATIX.MiraRio
                     return cScreenHeight;
 
                 case Functions.QuerySupportsInclination:
-                    return 1;
+                    return m_HasInclination ? 1 : 0;
 
                 default:
                     return 0;
@@ -799,17 +799,17 @@ namespace TORLATIX.MiraRio
         }
 
         /// <summary>
-        /// Cycles the input 0, 1, 0, ...; after SetVideoInput stores the input, the increment
-        /// selects the next one, and values of 2 or more restart at 0.
+        /// Cycles the input 0, 1, 0, ...; the stored input is incremented before SetVideoInput
+        /// sends it, and values of 2 or more restart at 0.
         /// </summary>
         ReturnCodes ToggleVideoInput()
         {
+            m_VideoInput++;
             if (m_VideoInput >= 2)
             {
                 m_VideoInput = 0;
             }
             SetVideoInput(m_VideoInput);
-            m_VideoInput++;
             return ReturnCodes.Ok;
         }
 
