@@ -950,6 +950,12 @@ namespace TORLATIX.MiraRio
                 case Values.TransformDistance:
                     result = m_3DIsLateral ? m_valDistanceSat : m_valDistanceMain;
                     break;
+                case Values.TransformDirectionHV:
+                    result = m_3DDirectionXY / DEG2RAD;
+                    break;
+                case Values.TransformDirectionV:
+                    result = m_3DDirectionZ / DEG2RAD;
+                    break;
 
                 // list services
                 case Values.QueuedTofValues:
@@ -1031,7 +1037,7 @@ namespace TORLATIX.MiraRio
                 case Values.PanAngle:
                 case Values.TiltAngle:
                 case Values.RotationAngle:
-                    return MeasuringUnits.mm;
+                    return MeasuringUnits.deg;
                 case Values.OperatingHours:
                     return MeasuringUnits.h;
             }
@@ -1116,6 +1122,9 @@ namespace TORLATIX.MiraRio
                     return ReturnCodes.OK;
                 case Values.Transform3DDirectionV:
                     m_3DDirectionZ = value * DEG2RAD;
+                    return ReturnCodes.OK;
+                case Values.Transform3DLateral:
+                    m_3DIsLateral = value != 0;
                     return ReturnCodes.OK;
                 default:
                     byteData = new byte[4];
