@@ -97,6 +97,7 @@ namespace TORLATIX.MiraRio
 
                 ushort version;
                 m_USB4.GetVersion(out version);
+                m_VersionInfo = version.ToString();
 
                 clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Comment, clsCore.enmClassTypes.InterfaceModule, CLASS_NAME, "", "version: " + version.ToString() + "  0x" + string.Format("{0:X}", version));
 
