@@ -49,6 +49,7 @@ namespace TORLATIX.MiraRio
         private int m_RecDataIndex;
 
         private double m_valDistanceMain = 0;
+        private double m_valDistanceFixed = 0;
         private int m_ObjPosDistance1X = 0;
         private int m_ObjPosDistance1Y = 0;
         private int m_ObjPosDateX = 0;
@@ -61,6 +62,7 @@ namespace TORLATIX.MiraRio
         private bool m_StateDistMain;
         private bool m_StateDate;
         private bool m_StateTime;
+        private bool m_StateDist2;
 
         private int m_GetDistMainTimer = 0;
         private int m_FixDataQueryTime = 0;
@@ -253,9 +255,14 @@ namespace TORLATIX.MiraRio
                 {
                     result = GetMainDistance();
                 }
+                else if (valueID == Values.vDistanceFixed && m_HasLatDistance)
+                {
+                    result = m_valDistanceFixed;
+                    AdjustDistanceToAppUnit(ref result);
+                }
                 else
                 {
-                    // Only the main distance can be read. Every other value gets this marker and
+                    // Only the main and fixed distances can be read. Every other value gets this marker and
                     // is flagged invalid.
                     result = -999999;
                     IsValid = false;
@@ -423,6 +430,10 @@ namespace TORLATIX.MiraRio
                     bState = !m_StateDate;
                     break;
 
+                case OSDObjects.osdDistance2:
+                    bState = !m_StateDist2;
+                    break;
+
                 default:
                     bState = false;
                     break;
@@ -445,6 +456,12 @@ namespace TORLATIX.MiraRio
 
 				case OSDObjects.osdDateTime:
 					m_StateDate = bState;
+					break;
+
+				case OSDObjects.osdDistance2:
+					if (!m_HasLatDistance)
+						return ReturnCodes.rcParameterError;
+					m_StateDist2 = bState;
 					break;
 
 				default:
@@ -496,15 +513,22 @@ namespace TORLATIX.MiraRio
         }
 
         /// <summary>
-        /// Fixed or satellite distances are not sent to the unit; they are only answered with not
-        /// supported.
+        /// Fixed or satellite distances are not sent to the unit; they are only kept so they can
+        /// be read back.
         /// </summary>
         private ReturnCodes SetDistance(double newDistance, bool isSatDistance)
         {
             // Hinweis: bei Fixdistanzen/Satdistanzen Ausgabe lediglich ignorieren
             if (isSatDistance)
             {
-                return ReturnCodes.rcNotSupported;
+                if (!m_HasLatDistance)
+                    return ReturnCodes.rcNotSupported;
+                AdjustDistanceFromAppUnit(ref newDistance);
+                lock (m_locker)
+                {
+                    m_valDistanceFixed = newDistance;
+                }
+                return ReturnCodes.rcSuccess;
             }
 
             AdjustDistanceFromAppUnit(ref newDistance);
