@@ -78,17 +78,16 @@ namespace TORLATIX.MiraRio
                      // / 12 = 1 selects Shift.
                      Keys shortcutKey = (Keys)((int)Keys.F1 + i % 12);
                      Keys modifiers;
-                     // Block 3 has no case and falls to the default, so entries 36 to 47 get no
-                     // shortcut. Blocks 4 and 5 still map to Alt and Shift+Alt.
+                     // Block 3 maps to Shift+Control. Blocks 4 and 5 map to Alt and Shift+Alt.
                      switch (i / 12)
                      {
                         case 0: modifiers = Keys.None; break;
                         case 1: modifiers = Keys.Shift; break;
                         case 2: modifiers = Keys.Control; break;
+                        case 3: modifiers = Keys.Shift | Keys.Control; break;
                         case 4: modifiers = Keys.Alt; break;
                         case 5: modifiers = Keys.Shift | Keys.Alt; break;
-                        // Entries from index 72 onward, and those in block 3, are kept but cannot
-                        // be reached by a key.
+                        // Entries from index 72 onward are kept but cannot be reached by a key.
                         default: shortcutKey = Keys.None; modifiers = Keys.None; break;
                      }
                      m_FreeTextObjects.Add(new FreeTextObject(id, x, y, group, removeAfterCLS, text, shortText, shortcutKey, modifiers));
