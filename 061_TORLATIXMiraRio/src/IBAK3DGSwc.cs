@@ -354,6 +354,11 @@ namespace TORLATIX.MiraRio
                 }
                 try
                 {
+                    if (m_LogFile != null)
+                    {
+                        m_LogFile.Close();
+                        m_LogFile = null;
+                    }
                     m_LogFile = new StreamWriter(m_LogFileName);
                     clsLogging.WriteForcedMsg(MSG_INFO, CLASS_TYPE, CLASS_NAME, "Init", "Logging to file: " + m_LogFileName);
                     // Replay files are read back by Simulate3DGS, so the header lines and the ';'
@@ -1105,6 +1110,7 @@ namespace TORLATIX.MiraRio
                     {
                         return ReturnCodes.DeviceError;
                     }
+                    m_MeasurementStarted = true;
                     return ReturnCodes.Success;
 
                 default:
@@ -1464,6 +1470,7 @@ namespace TORLATIX.MiraRio
             {
                 //uses latras autocalibration software pipeCommander
                 clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Error, CLASS_TYPE, CLASS_NAME, "FindLatrasDll", "Registry value not found: HKEY_CURRENT_USER\\Software\\PipeCommander\\LATRAS.DLLPath");
+                latrasKey.Close();
                 return null;
             }
             // extract LATRAS autocalibration port
@@ -1471,8 +1478,10 @@ namespace TORLATIX.MiraRio
             {
                 //uses latras autocalibration software pipeCommander
                 clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Error, CLASS_TYPE, CLASS_NAME, "FindLatrasDll", "Registry value not found: HKEY_CURRENT_USER\\Software\\PipeCommander\\LATRAS.ManualPort");
+                latrasKey.Close();
                 return null;
             }
+            latrasKey.Close();
 
 
             dllPath = Path.GetDirectoryName(dllPath);
