@@ -176,8 +176,15 @@ namespace TORLATIX.MiraRio.NamedPipes
         /// <param name="result">Async write operation result</param>
         private void WriteMessage(IAsyncResult result)
         {
-            // Exceptions from EndWrite occur on the callback thread and are not caught here.
-            _pipeClient.EndWrite(result);
+            // Exceptions from EndWrite occur on the callback thread and are logged here.
+            try
+            {
+                _pipeClient.EndWrite(result);
+            }
+            catch (Exception ex)
+            {
+                clsLogging.WriteException(CLASS_TYPE, CLASS_NAME, "WriteMessage", "", ex);
+            }
         }
 
         #endregion
