@@ -184,7 +184,14 @@ namespace TORLATIX.MiraRio.NamedPipes
         /// <param name="result">Async write operation result</param>
         private void WriteMessage(IAsyncResult result)
         {
-            _pipeServer.EndWrite(result);
+            try
+            {
+                _pipeServer.EndWrite(result);
+            }
+            catch (Exception ex)
+            {
+                clsLogging.WriteException(CLASS_TYPE, CLASS_NAME, "WriteMessage", "", ex);
+            }
         }
 
         #endregion
