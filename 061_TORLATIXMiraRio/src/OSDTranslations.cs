@@ -136,9 +136,9 @@ namespace TORLATIX.MiraRio
             ValuesDict.Add(Values.OVTotalMainDistance, IFaceVXTranslation.Txt(CLASS_NAME_LNG,  "OVTotalMainDistance", "Tot. Main distance"));
             ValuesDict.Add(Values.OVCurrentDistance, IFaceVXTranslation.Txt(CLASS_NAME_LNG,  "OVCurrentDistance", "Current distance"));
             ValuesDict.Add(Values.OVCurrentDistanceMeter, IFaceVXTranslation.Txt(CLASS_NAME_LNG,  "OVCurrentDistanceMeter", "Current distance in meter"));
-            // This entry uses the same text key as the meter entry above, so it only shows its own
-            // English default when no translation exists for that key.
-            ValuesDict.Add(Values.OVCurrentDistanceFeet, IFaceVXTranslation.Txt(CLASS_NAME_LNG,  "OVCurrentDistanceMeter", "Current distance in feet"));
+            // This entry uses its own text key, separate from the meter entry above, so it shows
+            // its own English default when no translation exists for that key.
+            ValuesDict.Add(Values.OVCurrentDistanceFeet, IFaceVXTranslation.Txt(CLASS_NAME_LNG,  "OVCurrentDistanceFeet", "Current distance in feet"));
             // The percent and degree variants use different text keys, OVInclinationL and
             // OVInclinationL_DEG. They can therefore be translated separately even though they
             // describe the same axis.
