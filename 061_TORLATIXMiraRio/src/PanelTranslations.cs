@@ -297,8 +297,8 @@ namespace TORLATIX.MiraRio
                 PanelFunctionsTipDict.Add(IntPanelFunctions.FuInclinationREV, IFaceVXTranslation.Tip(CLASS_NAME_LNG, "FuInclinationREV", "Start inclination recording backward"));
                 PanelFunctionsTipDict.Add(IntPanelFunctions.FuTemperatureFWD, IFaceVXTranslation.Tip(CLASS_NAME_LNG, "FuTemperatureFWD", "Start temperature recording forward"));
                 PanelFunctionsTipDict.Add(IntPanelFunctions.FuIncLZeroAdjust, IFaceVXTranslation.Tip(CLASS_NAME_LNG, "FuIncLZeroAdjust", "Zero adjustment for longitudinal inclination"));
-                PanelFunctionsTipDict.Add(IntPanelFunctions.FuInclinationLSetZeroOffset, IFaceVXTranslation.Txt(CLASS_NAME_LNG, "FuInclinationLSetZeroOffset", "Set zero offset for longitudinal inclination "));
-                PanelFunctionsTipDict.Add(IntPanelFunctions.FuInclinationLRemoveZeroOffset, IFaceVXTranslation.Txt(CLASS_NAME_LNG, "FuInclinationLRemoveZeroOffset", "Remove zero offset for longitudinal inclination"));
+                PanelFunctionsTipDict.Add(IntPanelFunctions.FuInclinationLSetZeroOffset, IFaceVXTranslation.Tip(CLASS_NAME_LNG, "FuInclinationLSetZeroOffset", "Set zero offset for longitudinal inclination "));
+                PanelFunctionsTipDict.Add(IntPanelFunctions.FuInclinationLRemoveZeroOffset, IFaceVXTranslation.Tip(CLASS_NAME_LNG, "FuInclinationLRemoveZeroOffset", "Remove zero offset for longitudinal inclination"));
                 PanelFunctionsTipDict.Add(IntPanelFunctions.FuParallelLaser, IFaceVXTranslation.Tip(CLASS_NAME_LNG, "FuParallelLaser", "Start the parallel laser dialog"));
                 PanelFunctionsTipDict.Add(IntPanelFunctions.FuShowAllValues, IFaceVXTranslation.Tip(CLASS_NAME_LNG, "FuShowAllValues", "Opens a window with all queryable values"));
                 PanelFunctionsTipDict.Add(IntPanelFunctions.FuSetDateAndTime, IFaceVXTranslation.Tip(CLASS_NAME_LNG, "FuSetDateAndTime", "Sets the current date and time in the OSD"));
@@ -333,10 +333,10 @@ namespace TORLATIX.MiraRio
                 PanelFunctionsTipDict.Add(IntPanelFunctions.FuCloseDebugMonitor, IFaceVXTranslation.Tip(CLASS_NAME_LNG, "FuCloseDebugMonitor", "Close the DebugMonitor"));
                 PanelFunctionsTipDict.Add(IntPanelFunctions.FuFreeTextRemoveAll, IFaceVXTranslation.Tip(CLASS_NAME_LNG, "FuFreeTextRemoveAll", "Remove all free text objects"));
                 PanelFunctionsTipDict.Add(IntPanelFunctions.FuIbakPanoramo, IFaceVXTranslation.Tip(CLASS_NAME_LNG, "FuIbakPanoramo", "Ibak Panoramo camera is connected"));
-                PanelFunctionsTipDict.Add(IntPanelFunctions.FuGrabberSelectInput, IFaceVXTranslation.Txt(CLASS_NAME_LNG, "FuGrabberSelectInput", "Select the input line of the video grabber device"));
-                PanelFunctionsTipDict.Add(IntPanelFunctions.FuGrabberSelect1, IFaceVXTranslation.Txt(CLASS_NAME_LNG, "FuGrabberSelect", "Select the video grabber device {0}", 1));
-                PanelFunctionsTipDict.Add(IntPanelFunctions.FuGrabberSelect2, IFaceVXTranslation.Txt(CLASS_NAME_LNG, "FuGrabberSelect", "Select the video grabber device {0}", 2));
-                PanelFunctionsTipDict.Add(IntPanelFunctions.FuTgUseAlternateDevice, IFaceVXTranslation.Txt(CLASS_NAME_LNG, "FuTgUseAlternateDevice", "Use the alternate OSD device for functions and values"));
+                PanelFunctionsTipDict.Add(IntPanelFunctions.FuGrabberSelectInput, IFaceVXTranslation.Tip(CLASS_NAME_LNG, "FuGrabberSelectInput", "Select the input line of the video grabber device"));
+                PanelFunctionsTipDict.Add(IntPanelFunctions.FuGrabberSelect1, IFaceVXTranslation.Tip(CLASS_NAME_LNG, "FuGrabberSelect", "Select the video grabber device {0}", 1));
+                PanelFunctionsTipDict.Add(IntPanelFunctions.FuGrabberSelect2, IFaceVXTranslation.Tip(CLASS_NAME_LNG, "FuGrabberSelect", "Select the video grabber device {0}", 2));
+                PanelFunctionsTipDict.Add(IntPanelFunctions.FuTgUseAlternateDevice, IFaceVXTranslation.Tip(CLASS_NAME_LNG, "FuTgUseAlternateDevice", "Use the alternate OSD device for functions and values"));
                 // PTZ of vpt2
                 PanelFunctionsTipDict.Add(IntPanelFunctions.FuZoomPlus, IFaceVXTranslation.Tip(CLASS_NAME_LNG, "FuZoomPlus", "Zoom to long focus"));
                 PanelFunctionsTipDict.Add(IntPanelFunctions.FuZoomMinus, IFaceVXTranslation.Tip(CLASS_NAME_LNG, "FuZoomMinus", "Zoom to wide angle"));
