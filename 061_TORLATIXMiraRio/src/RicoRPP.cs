@@ -111,7 +111,7 @@ namespace TORLATIX.MiraRio
             {
                 // CDAT expects Inclination data only if Inclination is enabled
                 // AND if at least 2 items have different Inclination values.
-                if (RemoteInclination && (m_InclinationList != null) && (m_InclinationList.Count > 2))
+                if (RemoteInclination && (m_InclinationList != null) && (m_InclinationList.Count >= 2))
                 {
                     double firstInclination = m_InclinationList[0].Item2;
                     foreach(Tuple<double, double> info in m_InclinationList)
