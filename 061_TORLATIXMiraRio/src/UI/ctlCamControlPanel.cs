@@ -328,22 +328,21 @@ namespace TORLATIX.MiraRio.UI
             bool isValid;
             double value;
 
-            // The isValid flag returned here is not read, so each label shows whatever number
-            // GetValue returns.
+            // A reading the device marks invalid shows "---" instead of its number.
             value = m_renvenoCam.GetValue(Values.cmdMeasurementDistance, out isValid);
             // "0.00" rounds to two decimals, for example 3.456 becomes "3.46". The separator
             // follows the current culture.
-            m_labelPosition.LabelValueText = value.ToString("0.00");
+            m_labelPosition.LabelValueText = isValid ? value.ToString("0.00") : "---";
 
             value = m_renvenoCam.GetValue(Values.cmdMarkerTotalDistance, out isValid);
-            m_labelTotalDistance.LabelValueText = value.ToString("0.00");
+            m_labelTotalDistance.LabelValueText = isValid ? value.ToString("0.00") : "---";
 
             value = m_renvenoCam.GetValue(Values.cmdCrawlerSlope, out isValid);
             // The slopes are shown with one decimal, for example 2.37 becomes "2.4".
-            m_labelCrawlerSlope.LabelValueText = value.ToString("0.0");
+            m_labelCrawlerSlope.LabelValueText = isValid ? value.ToString("0.0") : "---";
 
             value = m_renvenoCam.GetValue(Values.cmdCameraSlope, out isValid);
-            m_labelCameraSlope.LabelValueText = value.ToString("0.0");
+            m_labelCameraSlope.LabelValueText = isValid ? value.ToString("0.0") : "---";
         }
         #endregion
 
