@@ -55,7 +55,7 @@ namespace TORLATIX.MiraRio.UI
         public event EventHandler OnClickAction1;
         public event EventHandler OnClickAction2;
 
-        public Boolean ToggleButton { get { return m_isToggleButton; } set { m_isToggleButton = value; } }
+        public Boolean ToggleButton { get { return m_isToggleButton; } set { m_isToggleButton = value; updateIcons(); } }
 
         public Boolean State { get { return m_state; } set { m_state = value; updateIcons(); } }
 
