@@ -1193,7 +1193,7 @@ namespace TORLATIX.MiraRio.UI
         {
             if (mnuPanelConfigMode.Checked)
             {
-                picTrash.Visible = false;
+                picTrash.Visible = true;
                 m_PanelEditMode = true;
                 mnuPanelSaveSettings.Visible = true;
                 mnuPanelDeleteFunction.Visible = true;
