@@ -131,6 +131,7 @@ namespace TORLATIX.MiraRio.UI
             {
                 // The new colour takes effect the next time BlinkState is set to true.
                 m_BlinkColor = value;
+                DisposeBrush(m_BlinkBrush);
                 m_BlinkBrush = new SolidBrush(value);
                 button1.Refresh();
             }
@@ -150,6 +151,7 @@ namespace TORLATIX.MiraRio.UI
         {
             set
             {
+                DisposeBrush(m_ValueCheckedBrush);
                 m_ValueCheckedBrush = new SolidBrush(value);
                 label1.Refresh();
             }
@@ -213,6 +215,15 @@ namespace TORLATIX.MiraRio.UI
             // Le même texte est attribué au bouton ET au label
             tip.SetToolTip(button1, text);
             tip.SetToolTip(label1, text);
+        }
+
+        private static void DisposeBrush(System.Drawing.Brush brush)
+        {
+            // The shared system brush must not be disposed.
+            if (brush != null && brush != System.Drawing.Brushes.Green)
+            {
+                brush.Dispose();
+            }
         }
 
         // =====================================================
@@ -303,6 +314,12 @@ namespace TORLATIX.MiraRio.UI
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+
+            if (disposing)
+            {
+                DisposeBrush(m_BlinkBrush);
+                DisposeBrush(m_ValueCheckedBrush);
             }
 
             base.Dispose(disposing);
