@@ -877,7 +877,7 @@ namespace TORLATIX.MiraRio.UI
 			}
 			else
 			{
-				btnViewNextFile.Enabled = true;
+				btnViewNextFile.Enabled = m_ViewerFiles.Length > 1;
 				btnViewPreviousFile.Enabled = false;
 				trkViewer.Enabled = true;
 			}
@@ -959,11 +959,11 @@ namespace TORLATIX.MiraRio.UI
 				// The debris axis is four times the largest percentage, rounded up to a multiple
 				// of 10 and clamped to 20..100. E.g. 7.3 gives 29, then 30. Convert.ToInt32 rounds
 				// to the nearest value rather than truncating.
-				int axisMaxDebris = Convert.ToInt32(result.Item1 * 4f);
+				int axisMaxDebris = Convert.ToInt32(Math.Max(0f, result.Item1) * 4f);
 				axisMaxDebris = (axisMaxDebris - 1) / 10 * 10 + 10;
 				axisMaxDebris = Math.Min(100, axisMaxDebris);
 				axisMaxDebris = Math.Max(20, axisMaxDebris);
-				int axisMaxDistance = Convert.ToInt32(result.Item2);
+				int axisMaxDistance = Convert.ToInt32(Math.Max(0f, result.Item2));
 				// Distance is rounded up to the next multiple of 10, e.g. 41 gives 50 and 40 stays
 				// 40.
 				axisMaxDistance = (axisMaxDistance - 1) / 10 * 10 + 10;
@@ -974,6 +974,11 @@ namespace TORLATIX.MiraRio.UI
 				chart.LoadData(m_dataDebrisChart.Select((PointF p) => p.X).ToList(), m_dataDebrisChart.Select((PointF p) => p.Y).ToList(), chartDataFile);
 				chart.SaveAsImage(Path.Combine(m_SonarScanChartPath, "debrisData.png"), ImageFormat.Png);
 				btnClearAll.Enabled = true;
+			}
+			else if (e.Error != null)
+			{
+				clsLogging.WriteException(clsCore.enmClassTypes.clsGenericCOMPort, "ctlSonar", "bgWorker_Completed", "", e.Error);
+				MessageBox.Show(this, e.Error.Message, "Debris chart", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
@@ -1029,7 +1034,7 @@ namespace TORLATIX.MiraRio.UI
 			}
 			// Unhooking the events and disconnecting stops the sonar from calling back into a
 			// disposed control.
-			if (disposing)
+			if (disposing && m_Sonar != null)
 			{
 				ShutDown();
 			}
