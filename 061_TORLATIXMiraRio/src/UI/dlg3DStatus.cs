@@ -484,17 +484,17 @@ namespace TORLATIX.MiraRio.UI
             m_AngleCurrentXY = xy;
             m_AngleCurrentZ = z;
 
+            // If no start direction has been set yet, the first measured heading that is not NaN
+            // becomes the start, which also sets the start marker.
+            if (!m_AnglesStartSet && !double.IsNaN(xy))
+            {
+                SetStartDirection(xy, z);
+            }
+
             // The XY heading is NaN when there was no horizontal movement, so the text shows "---"
             // and the gauge keeps its previous needle.
             lblAngleCurrentXY.Text = double.IsNaN(m_AngleCurrentXY) ? "---" : xy.ToString("0.00");
             lblAngleCurrentZ.Text = z.ToString("0.00");
-
-            // If no start direction has been set yet, the first measured heading becomes the
-            // start, which also sets the start marker.
-            if (!m_AnglesStartSet)
-            {
-                SetStartDirection(xy, z);
-            }
 
             // The heading difference is wrapped into -180..180 so that crossing north shows a
             // small turn. Example: 10 minus 350 gives -340, and adding 360 gives 20.
@@ -569,7 +569,10 @@ namespace TORLATIX.MiraRio.UI
                 lblDeltaAlpha.Text = alpha.ToString("0.00");
 
 				// deviation in angle from planned to pseudo-measured direction
-                lblNonlinearityAlpha.Text = (alpha - m_AngleStartXY).ToString("0.00");
+                double alphaDev = alpha - m_AngleStartXY;
+                if (alphaDev < -180) { alphaDev += 360; }
+                if (alphaDev > 180) { alphaDev -= 360; }
+                lblNonlinearityAlpha.Text = alphaDev.ToString("0.00");
 
                 // calc deltas for last position
                 deltaDist = m_CurrentDistance - m_LastDistance;
