@@ -188,7 +188,7 @@ namespace TORLATIX.MiraRio.UI
 
 		private void btnSaveConfig_Click(object sender, EventArgs e)
 		{
-			OSDObjects = "";
+			string objects = "";
 			for (int i = 0; i < grdObjects.RowCount; i++)
 			{
 				if (grdObjects.Rows[i].Cells[0].Value != null)
@@ -210,17 +210,20 @@ namespace TORLATIX.MiraRio.UI
 						{
 							entryData += "0;0;|";
 						}
-						OSDObjects += entryData;
+						objects += entryData;
 					}
 					catch
 					{
-						// A row whose coordinates do not parse is logged and left out. The other
-						// rows are still saved and the dialog still closes with OK.
+						// A row whose coordinates do not parse is logged and reported. Nothing is
+						// saved and the dialog stays open.
 						clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Err, CLASS_TYPE, CLASSNAME_LOG, "SaveConfigToVars", "Invalid data for object: " + grdObjects.Rows[i].Tag.ToString());
+						MessageBox.Show("Invalid data for object: " + grdObjects.Rows[i].Cells[0].Value, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+						return;
 					}
 				}
 
 			}
+			OSDObjects = objects;
 			this.DialogResult = DialogResult.OK;
 			Close();
 		}
