@@ -43,7 +43,7 @@ namespace TORLATIX.MiraRio.UI
 		{
 			get
 			{
-				// This builds a new panel every time it is read, not just once.
+				// This builds the panel on the first read and reuses it afterwards.
 				LoadChild();
 				if (m_devControl != null)
 				{
@@ -55,7 +55,7 @@ namespace TORLATIX.MiraRio.UI
 
 		public FtDevice_Base GetDeviceFt()
 		{
-			// Returns a new panel on every call, or null for a device ID the switch does not list.
+			// Returns the same panel on every call, or null for a device ID the switch does not list.
 			LoadChild();
 			return m_devControl;
 		}
@@ -120,10 +120,13 @@ namespace TORLATIX.MiraRio.UI
 
 		private void LoadChild()
 		{
-			m_devControl = null;
-			// Each call drops the previous panel reference and builds a new panel, so saving acts
-			// on whichever instance was built last. An unlisted DeviceID leaves m_devControl null,
-			// so the dialog shows an empty group box and Save closes without saving anything.
+			if (m_devControl != null)
+			{
+				return;
+			}
+			// The panel is built on the first call and reused by later calls. An unlisted DeviceID
+			// leaves m_devControl null, so the dialog shows an empty group box and Save closes
+			// without saving anything.
 			switch (m_dte.DeviceID)
 			{
 			case ValvaRiaCOMM.Devices.DummyDevice:
