@@ -200,6 +200,7 @@ namespace TORLATIX.MiraRio.UI
             m_FreeTextList = FreeTextObjects.GetObjects();
 
             m_lstPopup = new ListBox();
+            components.Add(m_lstPopup);
             m_lstPopup.MaximumSize = new Size(300, 300);
             m_lstPopup.DoubleClick += new EventHandler(lstPopup_DoubleClick);
 
@@ -208,7 +209,9 @@ namespace TORLATIX.MiraRio.UI
                 m_lstPopup.Items.Add(text);
             }
 
+            // The popup and its list box are released with the form.
             m_Popup = new ToolStripDropDown();
+            components.Add(m_Popup);
             // Zero margins and padding let the hosted list box fill the drop-down.
             m_Popup.Margin = Padding.Empty;
             m_Popup.Padding = Padding.Empty;
@@ -351,12 +354,12 @@ namespace TORLATIX.MiraRio.UI
                         // for the common panel and below 24 for a tab.
                         int index = int.Parse(b[0]);
                         Guid guid = Guid.Parse(b[1]);
-                        list[index].Tag = guid;
                         FreeTextObject fto = GetObject(guid);
                         list[index].Text = fto.shortText;
                         if (m_ShowGroupOnButtons)
                             list[index].Text += "\r\n" + fto.group.ToString();
                         list[index].SetToolTip(m_PanelTips, fto.text);
+                        list[index].Tag = guid;
                     }
                 }
                 catch(Exception exc)
