@@ -186,6 +186,7 @@ namespace TORLATIX.MiraRio.UI
 
         private void btnOK_Click(object sender, EventArgs e)
         {
+            DialogResult = DialogResult.OK;
             Close();
         }
 
@@ -458,6 +459,12 @@ namespace TORLATIX.MiraRio.UI
                 double Y = (B / 2);
                 double DIAM = Math.Sqrt(X * X + Y * Y - C);    // result is the radius
 
+                if (double.IsNaN(DIAM) || double.IsInfinity(DIAM))
+                {
+                    Diameter = 0;
+                    return false;
+                }
+
                 Diameter = 2 * DIAM;
 
                 return true;
@@ -554,6 +561,13 @@ namespace TORLATIX.MiraRio.UI
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                m_PenBlack.Dispose();
+                m_PenGreen.Dispose();
+                m_PenRed.Dispose();
+                picCamera.Image?.Dispose();
             }
             base.Dispose(disposing);
         }
