@@ -329,10 +329,12 @@ namespace TORLATIX.MiraRio.UI
         {
             // The form is shown modally over this window. The host is notified only on OK, and the
             // event carries no settings.
-            dlgPrefs dlg = new dlgPrefs(ref m_Prefs);
-            if (dlg.ShowDialog(this) == DialogResult.OK)
+            using (dlgPrefs dlg = new dlgPrefs(ref m_Prefs))
             {
-                OnValueChanged?.Invoke(Values.ConfigChanged, 0);
+                if (dlg.ShowDialog(this) == DialogResult.OK)
+                {
+                    OnValueChanged?.Invoke(Values.ConfigChanged, 0);
+                }
             }
         }
 
@@ -478,6 +480,7 @@ namespace TORLATIX.MiraRio.UI
                     grpLateralDiameter.Visible = true;
                     grpJointDistance.Visible = false;
                     grpLateralAngle.Visible = true;
+                    grpCrossSectionDistance.Visible = false;
                     grpBendAngle.Visible = false;
 
                     grpMode.Visible = false;
@@ -496,6 +499,7 @@ namespace TORLATIX.MiraRio.UI
                     grpJointDistance.Visible = false;
                     grpLateralAngle.Visible = false;
                     grpBendAngle.Visible = true;
+                    grpCrossSectionDistance.Visible = false;
 
                     grpMode.Visible = false;
                     grpDirection.Visible = true;
@@ -513,6 +517,7 @@ namespace TORLATIX.MiraRio.UI
                     grpWaterLevel.Visible = false;
                     grpLateralDiameter.Visible = false;
                     grpJointDistance.Visible = true;
+                    grpCrossSectionDistance.Visible = false;
                     grpLateralAngle.Visible = false;
                     grpBendAngle.Visible = true;
 
