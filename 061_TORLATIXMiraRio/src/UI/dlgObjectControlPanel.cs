@@ -414,17 +414,18 @@ namespace TORLATIX.MiraRio.UI
         {
             int onoff = 0;
 
-            OpenFileDialog FDlg = new OpenFileDialog();
-            FDlg.Filter = "Image Files(*.BMP;*.JPG;*.GIF)|*.BMP;*.JPG;*.GIF|All files (*.*)|*.*";
-            FDlg.RestoreDirectory = true ;
-            FDlg.CheckFileExists = true;
-            FDlg.Title = "Please select the logo file";
-            if (FDlg.ShowDialog() != DialogResult.OK) {
-                return;
+            using (OpenFileDialog FDlg = new OpenFileDialog()) {
+                FDlg.Filter = "Image Files(*.BMP;*.JPG;*.GIF)|*.BMP;*.JPG;*.GIF|All files (*.*)|*.*";
+                FDlg.RestoreDirectory = true ;
+                FDlg.CheckFileExists = true;
+                FDlg.Title = "Please select the logo file";
+                if (FDlg.ShowDialog() != DialogResult.OK) {
+                    return;
+                }
+                // The label is updated before the guard and before the object is changed. A cancelled
+                // dialog changes nothing.
+                this.lblLogoFileName.Text = FDlg.FileName;
             }
-            // The label is updated before the guard and before the object is changed. A cancelled
-            // dialog changes nothing.
-            this.lblLogoFileName.Text = FDlg.FileName;
 
             if (m_Initialising) {
                 return;
