@@ -271,6 +271,7 @@ namespace TORLATIX.MiraRio.UI
                         btnSetupDevice4.Enabled = f.HasSettings;
                     if (j == 4)
                         btnSetupDevice5.Enabled = f.HasSettings;
+                    f.Dispose();
                 }
             }
             // set the visible state of the appropriate port combo
@@ -323,6 +324,7 @@ namespace TORLATIX.MiraRio.UI
             if (dlg.HasSettings == false)
             {
                 MessageBox.Show(m_NoDevSettings, Text);
+                dlg.Dispose();
                 return;
             }
 
@@ -333,6 +335,7 @@ namespace TORLATIX.MiraRio.UI
                 // accepted.
                 btnCancel.Enabled = false;
             }
+            dlg.Dispose();
         }
 
         private void btnInfoDeviceN_Click(object sender, EventArgs e)
