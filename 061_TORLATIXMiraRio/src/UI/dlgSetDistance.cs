@@ -67,9 +67,11 @@ namespace TORLATIX.MiraRio.UI
 				{
 					case Values.SATDISTANCE:
 						if (this.radSatDistance.Visible)	this.radSatDistance.Checked = true;
+						else								this.radMainDistance.Checked = true;
 						break;
 					case Values.TOTALDISTANCE:
 						if (this.radTotalDistance.Visible)	this.radTotalDistance.Checked = true;
+						else								this.radMainDistance.Checked = true;
 						break;
 					default:
 						this.radMainDistance.Checked = true;
