@@ -41,7 +41,7 @@ namespace TORLATIX.MiraRio.UI {
         ValvaRiaCOMM m_ValvaRiaCOMM;
 
         /// <summary>
-        /// Index into cboConfiguredDevices of the device whose objects the grid currently shows. -1
+        /// Index into m_configuredDevices of the device whose objects the grid currently shows. -1
         /// until the first selection.
         /// </summary>
         int m_LastSelectedDeviceIndex = -1;
@@ -355,6 +355,7 @@ namespace TORLATIX.MiraRio.UI {
                 for (int dev=0; dev<cboConfiguredDevices.Items.Count; dev++) {
                     if (m_ValvaRiaCOMM.UseAlternateFunctions && ((DeviceTableEntry)cboConfiguredDevices.Items[dev]).DeviceID == m_ObjectGroupAlternateDeviceID) {
                         cboConfiguredDevices.SelectedIndex = dev;
+                        break;
                     } else if (((DeviceTableEntry)cboConfiguredDevices.Items[dev]).DeviceID == m_ObjectGroupAttachedDeviceID) {
                         cboConfiguredDevices.SelectedIndex = dev;
                     }
@@ -451,7 +452,7 @@ namespace TORLATIX.MiraRio.UI {
             // It writes the grid's current rows into the previously shown device's slot, so edits
             // survive a device switch. With the initial -1 nothing is written.
             SaveCurrentDeviceObjectsToVars();
-            m_LastSelectedDeviceIndex = cboConfiguredDevices.SelectedIndex;
+            m_LastSelectedDeviceIndex = Array.IndexOf(m_configuredDevices, (DeviceTableEntry)cboConfiguredDevices.SelectedItem);
 
             DeviceTableEntry device = (DeviceTableEntry)cboConfiguredDevices.SelectedItem;
             // Shows the device name and OSD size in columns x lines. Example: 30 columns and 12
@@ -463,7 +464,7 @@ namespace TORLATIX.MiraRio.UI {
             // Row r of grdObjects must correspond to element r of this array, because
             // SaveCurrentDeviceObjectsToVars writes back by row index. That holds because rows are
             // added in enum order with the same filter that built the array.
-            ObjectTableEntry[] currOSDObjects = m_ConfOSDObjectsAllDevices[cboConfiguredDevices.SelectedIndex];
+            ObjectTableEntry[] currOSDObjects = m_ConfOSDObjectsAllDevices[m_LastSelectedDeviceIndex];
 
             //the current OSD objects are added into a datagrid
             grdObjects.Rows.Clear();
