@@ -435,6 +435,11 @@ namespace TORLATIX.MiraRio
 		{
 			// Always uses the attached device. Alternate routing and the internal flag are ignored
 			// here.
+			if (m_AllValueArr[(int)valueID].AttachedDevice == null)
+			{
+				isValid = false;
+				return new List<T>();
+			}
 			List<T> value = m_AllValueArr[(int)valueID].AttachedDevice.GetValuesList<T>(valueID, out isValid);
 
 			if (m_bLogGetValue)
