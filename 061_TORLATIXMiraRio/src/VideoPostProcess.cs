@@ -205,7 +205,7 @@ namespace TORLATIX.MiraRio
          try
          {
             m_p.StartInfo.FileName = PostProcessApp;
-            m_p.StartInfo.Arguments = string.Format("{0} {1}", VPPConfig.DocumentFullName, m_MailslotGuid );
+            m_p.StartInfo.Arguments = string.Format("\"{0}\" {1}", VPPConfig.DocumentFullName, m_MailslotGuid );
             // Exited is raised only when EnableRaisingEvents is set.
             m_p.EnableRaisingEvents = true;
             m_p.Exited += P_Exited;
