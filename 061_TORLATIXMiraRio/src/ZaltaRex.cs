@@ -74,18 +74,26 @@ namespace TORLATIX.MiraRio
         }
 
         /// <summary>
-        /// When either slot step fails, m_MailsSlot is still non-null, so the other methods will
-        /// carry on and send with it.
+        /// When either slot step fails, the slot is closed and m_MailsSlot is cleared, so the other
+        /// methods return OutOfRange.
         /// </summary>
         public static ReturnCodes Init(ValvaRiaCOMM.Devices device)
         {
+            if (m_MailsSlot != null)
+            {
+                m_MailsSlot.Close();
+            }
             m_MailsSlot = new clsMailslot();
             if (m_MailsSlot.CreateMailslot(c_MailSlotDataFrom3DSimulator) != 0)
             {
+                m_MailsSlot.Close();
+                m_MailsSlot = null;
                 return ReturnCodes.OutOfRange;
             }
             if (m_MailsSlot.ConnectMailslot(c_MailSlotDataTo3DSimulator, ".") != 0)
             {
+                m_MailsSlot.Close();
+                m_MailsSlot = null;
                 return ReturnCodes.OutOfRange;
             }
             //---
