@@ -220,12 +220,13 @@ namespace TORLATIX.MiraRio
 
             // Y, Z and R events carry the negated reading, but m_Axes keeps the raw value.
             // GetAxisPos negates the same axes, so events and queries agree in sign. The V axis is
-            // not polled here, so GetAxisPos(enmAxes.V) keeps the value read in Init.
+            // treated the same way.
             if (m_Axes.Xpos != positions.Xpos) { JoystickAxesAction?.Invoke(enmAxes.X, positions.Xpos); m_Axes.Xpos = positions.Xpos; }
             if (m_Axes.Ypos != positions.Ypos) { JoystickAxesAction?.Invoke(enmAxes.Y, -positions.Ypos); m_Axes.Ypos = positions.Ypos; }
             if (m_Axes.Zpos != positions.Zpos) { JoystickAxesAction?.Invoke(enmAxes.Z, -positions.Zpos); m_Axes.Zpos = positions.Zpos; }
             if (m_Axes.Upos != positions.Upos) { JoystickAxesAction?.Invoke(enmAxes.U, positions.Upos); m_Axes.Upos = positions.Upos; }
             if (m_Axes.Rpos != positions.Rpos) { JoystickAxesAction?.Invoke(enmAxes.R, -positions.Rpos); m_Axes.Rpos = positions.Rpos; }
+            if (m_Axes.Vpos != positions.Vpos) { JoystickAxesAction?.Invoke(enmAxes.V, -positions.Vpos); m_Axes.Vpos = positions.Vpos; }
             // The hat switch is reported unchanged through its own event.
             if (m_Axes.POV != positions.POV) { JoystickPOVAction?.Invoke(positions.POV); m_Axes.POV = positions.POV; }
         }
