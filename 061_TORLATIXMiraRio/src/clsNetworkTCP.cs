@@ -181,8 +181,10 @@ namespace TORLATIX.MiraRio
                     wHandle.Close();
                 }
 
-                // Resets the lost flag so a reconnect after a failure can send again.
+                // Resets the lost and disconnecting flags so a reconnect after a failure or a
+                // Close can send again and report a lost connection.
                 m_ConnectionLost = false;
+                m_Disconnecting = false;
 
                 // Telegrams are small and each one waits for an answer, so Nagle batching would
                 // only add latency.
@@ -203,6 +205,8 @@ namespace TORLATIX.MiraRio
             catch (Exception ex)
             {
 				clsLogging.WriteException(CLASS_TYPE, CLASS_NAME, "ConnectToServer", "", ex);
+                m_TcpClient?.Close();
+                m_TcpClient = null;
                 
                 return false;
             }
