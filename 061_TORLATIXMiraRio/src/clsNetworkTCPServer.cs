@@ -140,9 +140,10 @@ namespace TORLATIX.MiraRio
         /// </summary>
         public bool Send(byte[] data)
         {
-            if (m_state == null)
+            StateObject state = m_state;
+            if (state == null)
                 return false;
-            return Send(m_state.workSocket, data);
+            return Send(state.workSocket, data);
         }
 
         #endregion public methods
@@ -310,6 +311,7 @@ namespace TORLATIX.MiraRio
                 else if (!(TcpConnected(handler)))
                 {
                     clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Info, CLASS_TYPE, CLASS_NAME, "ReadCallback", "Client disconnected");
+                    handler.Close();
                     m_state = null;
                     clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Info, CLASS_TYPE, CLASS_NAME, "Init", "Waiting for next connection...");
                     m_listener.BeginAccept(
@@ -333,6 +335,12 @@ namespace TORLATIX.MiraRio
                 else
                 {
                     clsLogging.WriteException(CLASS_TYPE, CLASS_NAME, "ReadCallback", "", ex);
+                    StateObject failedState = ar.AsyncState as StateObject;
+                    if (failedState != null && failedState.workSocket != null)
+                        failedState.workSocket.Close();
+                    m_listener.BeginAccept(
+                        new AsyncCallback(AcceptCallback),
+                        m_listener);
                 }
             }
         }
