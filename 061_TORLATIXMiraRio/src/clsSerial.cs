@@ -315,7 +315,7 @@ namespace TORLATIX.MiraRio
 
                 // The thread is given 3 s, which covers one pending ACK or response wait of normal
                 // length, before it is aborted.
-                if (!m_Thread.Join(3000))
+                if (m_Thread != null && !m_Thread.Join(3000))
                 {
                     StdLog(clsLogging.enmMsgTypes.ERR, "Close", "The serial thread did not end.");
                     m_Thread.Abort();
@@ -325,8 +325,11 @@ namespace TORLATIX.MiraRio
                 // that is being shut down.
                 oSP.DataReceived -= new SerialDataReceivedEventHandler(oSP_DataReceived);
                 oSP.ErrorReceived -= new SerialErrorReceivedEventHandler(oSP_ErrorReceived);
-                oSP.DiscardInBuffer();
-                oSP.DiscardOutBuffer();
+                if (oSP.IsOpen)
+                {
+                    oSP.DiscardInBuffer();
+                    oSP.DiscardOutBuffer();
+                }
                 oSP.Handshake = Handshake.None;
 
                 // A port whose write failed is not closed. Instead its object is kept in a static
@@ -342,8 +345,6 @@ namespace TORLATIX.MiraRio
                     StdLog(clsLogging.enmMsgTypes.INFO, "Close", "ComPort not closed because of disconnection");
                 }
 
-                t1.Enabled = false;
-                t1.Elapsed -= new System.Timers.ElapsedEventHandler(t1_Elapsed);
             }
             catch(Exception ex)
             {
@@ -355,7 +356,15 @@ namespace TORLATIX.MiraRio
                 // oSP is cleared in every case, so a second Close returns early and Init always
                 // creates a new port.
                 oSP = null;
-                t1 = null;
+                lock (m_locker)
+                {
+                    if (t1 != null)
+                    {
+                        t1.Enabled = false;
+                        t1.Elapsed -= new System.Timers.ElapsedEventHandler(t1_Elapsed);
+                    }
+                    t1 = null;
+                }
             }
         }
 
@@ -1318,7 +1327,8 @@ namespace TORLATIX.MiraRio
         {
             // The timer is disabled while the handler runs, so ticks that overlap on the thread
             // pool cannot run this body twice at once.
-            t1.Enabled = false;
+            System.Timers.Timer timer = (System.Timers.Timer)sender;
+            timer.Enabled = false;
 
             int timeNow = ValvaRiaCOMM.msTimer;
 
@@ -1349,7 +1359,11 @@ namespace TORLATIX.MiraRio
                 m_StatByteCountIn = 0;
                 m_StatTimeStartIn = timeNow;
             }
-            t1.Enabled = true;
+            lock (m_locker)
+            {
+                if (timer == t1)
+                    timer.Enabled = true;
+            }
         }
 
         public delegate void ByteArrivedEvent(byte bin);
