@@ -26,8 +26,8 @@ public partial class frmAllPanelFunctions : System.Windows.Forms.Form
 		bool cls;
         System.Guid g;
 
-			// A row that fails to parse is only logged and left out, so that entry is dropped from
-			// the saved setting.
+			// A row that fails to parse is logged and the save stops, so the stored setting is
+			// kept as it was.
 			if ((GetFreeTextParameters(row, out x, out y, out group, out text, out textShort, out cls, out g) == true)) {
 				TORLATIX.Core.clsLogging.WriteForcedMsg(TORLATIX.Core.clsLogging.enmMsgTypes.Message, TORLATIX.Core.clsCore.enmClassTypes.Main, CLASS_NAME, "btnSavtFt_Click",
 					string.Concat("saving row: ", row.ToString()));
@@ -42,6 +42,8 @@ public partial class frmAllPanelFunctions : System.Windows.Forms.Form
 					 textShort, FreeTextObjects.ConfigFieldDelimiter.ToString(),
 					 string.Concat(cls ? "1" : "0").ToString(), FreeTextObjects.ConfigFieldDelimiter.ToString(),
 					 g.ToString(), FreeTextObjects.ConfigBlockDelimiter.ToString());
+			} else {
+				return;
 			}
 		}
 		Settings.SetFreeTextSetting(Settings.FreeTextSettings.FreeTextObjects, objStr, "");
