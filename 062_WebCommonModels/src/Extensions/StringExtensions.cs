@@ -81,7 +81,7 @@ namespace Web.CommonModels.Extensions
 
             var searchPrefixIndex = text.IndexOf(prefix, StringComparison.InvariantCulture);
             if (searchPrefixIndex >= 0)
-                return StartsWithInsensitive(text.Remove(0, searchPrefixIndex + 1), search);
+                return StartsWithInsensitive(text.Remove(0, searchPrefixIndex + prefix.Length), search);
 
             return StartsWithInsensitive(text, search);
         }
