@@ -283,7 +283,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                     }
                 }
 
-                var version = data.Tables["DB_Version"].Select("Version=Max(Version)").FirstOrDefault();
+                var version = data.Tables["DB_Version"]?.Select("Version=Max(Version)").FirstOrDefault();
                 // Only version text starting with "8" is accepted; anything else throws, which
                 // stops detection for the whole list. The "version" indexer finds the "Version"
                 // column because DataRow column lookup falls back to a case-insensitive match.
@@ -395,7 +395,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                 {
                     // Country comes from the first INFO row, trimmed; an empty INFO table leaves
                     // it null.
-                    m_configInfo.Country = mdbData.Tables["INFO"].Select().FirstOrDefault()?.Field<string>("COUNTRY").Trim();
+                    m_configInfo.Country = mdbData.Tables["INFO"].Select().FirstOrDefault()?.Field<string>("COUNTRY")?.Trim();
                     m_fileName.SchemaType = "HANSEN";
                     m_fileName.FileStandard = "HANSEN";
 
@@ -412,7 +412,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
 
             if (tables.Contains("Infor_MH_Inspection_Project"))
             {
-                m_configInfo.Country = mdbData.Tables["INFO"].Select().FirstOrDefault()?.Field<string>("COUNTRY").Trim();
+                m_configInfo.Country = mdbData.Tables["INFO"]?.Select().FirstOrDefault()?.Field<string>("COUNTRY")?.Trim();
                 m_fileName.SchemaType = "INFOR";
                 m_fileName.FileStandard = "INFOR";
 
@@ -564,7 +564,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
         /// </summary>
         private void FindTxtNormType(DataTable fileList, string file, int i)
         {
-            using (var reader = new FileStream(file, FileMode.Open))
+            using (var reader = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             using (var sr = new StreamReader(reader, Encoding.Default))
             {
                 if (GeminiHelpers.TryGetGeminiVersion(sr, out var version))
@@ -575,7 +575,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                 }
             }
 
-            using (var reader = new FileStream(file, FileMode.Open))
+            using (var reader = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             using (var sr = new StreamReader(reader, Encoding.Default))
             {
                 var firstLine = sr.ReadLine();
@@ -586,7 +586,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
 
                 // Characters 3 to 6 of the first line, trimmed, carry the IsyBau release; for
                 // example, "xx0601..." gives "0601".
-                var firstTwoLines = firstLine.Substring(2, 4).Trim();
+                var firstTwoLines = firstLine.PadRight(6).Substring(2, 4).Trim();
                 switch (firstTwoLines)
                 {
                     case "0196":
@@ -903,10 +903,9 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
 
             for (var i = 0; i < fileList.Rows.Count; i++)
             {
-                // The comparison is case-sensitive. Rows labelled "ISYBAU 0601", as the .zf, text
-                // and ofd detectors write it, take the else branch and are kept without the
-                // FileCombination check.
-                if (fileList.Rows[i][2].ToString() == "IsyBau 0196" || fileList.Rows[i][2].ToString() == "IsyBau 0601")
+                // The 0601 comparison ignores case, so rows labelled "ISYBAU 0601", as the .zf,
+                // text and ofd detectors write it, also get the FileCombination check.
+                if (fileList.Rows[i][2].ToString() == "IsyBau 0196" || fileList.Rows[i][2].ToString().EqualsCaseLess("IsyBau 0601"))
                 {
                     var validTrunk = false;
                     var extension = Path.GetExtension(fileList.Rows[i][0].ToString()).ToLowerInvariant();
@@ -991,9 +990,11 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                 {
                     // A single file is passed on as is when it is XML; otherwise its converted
                     // temporary copy is used.
-                    m_combinedFile = Path.GetExtension(validFiles[0])?.Equals(".xml") == true
-                        ? validFiles[0]
-                        : toCombineFiles[0];
+                    m_combinedFile = validFiles.Count == 0
+                        ? string.Empty
+                        : Path.GetExtension(validFiles[0])?.Equals(".xml") == true
+                            ? validFiles[0]
+                            : toCombineFiles[0];
                 }
             }
         }
@@ -1037,7 +1038,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                         var lineIdentifier = line.Substring(0, lineLength).Trim();
                         if (line.Length > 2)
                         {
-                            var linetextOption = line.Substring(2, 2).Trim();
+                            var linetextOption = line.PadRight(4).Substring(2, 2).Trim();
                             // new inspection
                             if (lineIdentifier == lfdiTag && linetextOption == "1")
                             {
@@ -1045,7 +1046,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                                 // counter rises each time this differs from the previous start
                                 // line, so keys A, B, A count three. For example, "KS 1ABC1234567"
                                 // gives tag "KS", option "1" and key "ABC1234567".
-                                var currentSpecial = line.Substring(4, 10);
+                                var currentSpecial = line.PadRight(14).Substring(4, 10);
                                 if (activeSpecial != currentSpecial)
                                 {
                                     activeSpecial = currentSpecial;
