@@ -25,9 +25,9 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
 
         public string CombineFiles()
         {
-            // The writer appends (second argument true), so an existing file at the target path
-            // keeps its content ahead of the new DATA document.
-            using (StreamWriter sw = new StreamWriter(m_returnedFilePath, true, System.Text.Encoding.GetEncoding("ISO-8859-1")))
+            // The writer overwrites (second argument false), so an existing file at the target path
+            // is replaced by the new DATA document.
+            using (StreamWriter sw = new StreamWriter(m_returnedFilePath, false, System.Text.Encoding.GetEncoding("ISO-8859-1")))
             {
                 sw.WriteLine(@"<?xml version=""1.0"" encoding=""ISO-8859-1""?>");
                 sw.WriteLine(@"<DATA>");
