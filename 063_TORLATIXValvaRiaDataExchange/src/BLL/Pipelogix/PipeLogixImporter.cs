@@ -351,6 +351,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL.Pipelogix
             if (!m_userDb.CurrentState.Executed)
             {
                 m_userDb.Rollback(null);
+                throw new InvalidOperationException("The project could not be saved to the user database.");
             }
             m_projectGuid = project.PRJ_PK;
 
@@ -405,7 +406,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL.Pipelogix
                         foreach (DataRow roww in search)
                         {
                             sysDir = roww["TPL_Key"].ToString();
-                            if (String.IsNullOrEmpty(sysDir))
+                            if (!String.IsNullOrEmpty(sysDir))
                             {
                                 DataRow[] searchCustomDir = configInfo.CatalogsVx.Select("CDIR_CustomType='" + sysDir + "'");
                                 foreach (DataRow rower in searchCustomDir)
