@@ -426,7 +426,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL.Pipelogix
                 newSectionInspection["INS_Template_REF"] = DefaultSecTemplate;
                 newSectionInspection["INS_Catalog_REF"] = DefaultSecCatalog;
                 newSectionInspection["INS_StartDate"] = inputInspectionRow["Vid_StartDate"];
-                newSectionInspection["INS_StartTime"] = inputInspectionRow["Vid_StartDate"];
+                newSectionInspection["INS_StartTime"] = inputInspectionRow["Vid_StartTime"];
                 // Any value other than exactly "N", including an empty string, counts as cleaned.
                 newSectionInspection["INS_Cleaned"] = inputInspectionRow["Vid_PreClean"].ToString() != "N" ? 1 : 0; // MAGIC
 
@@ -610,7 +610,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL.Pipelogix
             var obsTableName = m_mapping.TableMappings["SECOBS"];
 
             // Taking distinct values keeps the same raw code from being added twice. Two raw codes
-            // that resolve to the same catalog code, such as "1" and "01", would make Add throw.
+            // that resolve to the same catalog code, such as "1" and "01", are added only once.
             var inputData = m_inputData.Tables[obsTableName].DefaultView.ToTable(true, "Obs_Code");
 
             foreach (var inputRow in inputData.Rows)
@@ -623,6 +623,10 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL.Pipelogix
                 }
 
                 var codeTypeCode = m_importedObjects.ObsCodes[codeId].Code;
+                if (m_flagsDictionary.ContainsKey(codeTypeCode))
+                {
+                    continue;
+                }
 
                 // This slows import time little bit, time is affected with data schema too (eg. catalok distanc-code-observation text - not optimal)
 
