@@ -49,7 +49,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL.Pipelogix
                     {"OBS_OpCode", "OBS_OpCode"},
                     {"OBS_Q1_Value", "Obs_Q1"},
                     {"OBS_Q2_Value", "Obs_Q2"},
-                    {"OBS_Q3_Value", "Obs_Q2"},
+                    {"OBS_Q3_Value", "Obs_Q3"},
                 }
             },
         };
