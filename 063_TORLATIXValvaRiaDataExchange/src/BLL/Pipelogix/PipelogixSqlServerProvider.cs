@@ -256,11 +256,11 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL.Pipelogix
                         opCode = this.m_importedObjects.ObsCodes[obsIdInt].Code;
                         // The character-extension lookup wins over the base-code lookup. Codes
                         // found in neither get no entry. Two numeric codes mapping to the same op
-                        // code make Dictionary.Add throw.
+                        // code share one entry.
                         if (CatalogHelper.LoadedCatalogs[new Guid(defaultCatalogKey)].Catalog.CharExtByCode(opCode) != null)
-                            this.m_flagsDictionary.Add(opCode, Convert.ToInt64(CatalogHelper.LoadedCatalogs[new Guid(defaultCatalogKey)].Catalog.CharExtByCode(opCode).TypeFlags));
+                            this.m_flagsDictionary[opCode] = Convert.ToInt64(CatalogHelper.LoadedCatalogs[new Guid(defaultCatalogKey)].Catalog.CharExtByCode(opCode).TypeFlags);
                         else if (CatalogHelper.LoadedCatalogs[new Guid(defaultCatalogKey)].Catalog.BaseCodeByCode(opCode) != null)
-                            this.m_flagsDictionary.Add(opCode, Convert.ToInt64(CatalogHelper.LoadedCatalogs[new Guid(defaultCatalogKey)].Catalog.BaseCodeByCode(opCode).TypeFlags));
+                            this.m_flagsDictionary[opCode] = Convert.ToInt64(CatalogHelper.LoadedCatalogs[new Guid(defaultCatalogKey)].Catalog.BaseCodeByCode(opCode).TypeFlags);
                     }
                 }
             }
@@ -687,7 +687,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL.Pipelogix
                         {
                             catalogDirFk = firstRow["TPL_Key"].ToString();
 
-                            if (string.IsNullOrEmpty(catalogDirFk))
+                            if (!string.IsNullOrEmpty(catalogDirFk))
                             {
                                 foreach (DataRow secondrow in
                                     configInfo.CatalogsVx.Select("CDIR_CustomType='" + catalogDirFk + "'"))
