@@ -199,10 +199,10 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                         {
                             double fps = Convert.ToDouble(configInfo.DefaultFrameRate);
                             fileName.ExportDataSet.Tables[obs].Rows[i]["fps"] = configInfo.DefaultFrameRate;
-                            // A counter that does not match "hh:mm:ss" gives 0 seconds, and so
+                            // A counter that does not match "HH:mm:ss" gives 0 seconds, and so
                             // frame 0. For example, "01:02:03" is 3723 s, and at 25 fps that is
                             // 93075.
-                            double totalSeconds = DateTime.TryParseExact(time, "hh:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out var timeResult)
+                            double totalSeconds = DateTime.TryParseExact(time, "HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out var timeResult)
                                 ? TimeSpan.Parse(time).TotalSeconds
                                 : 0;
                             double calculatedTimeFrame = totalSeconds * fps;
@@ -227,7 +227,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
         /// </summary>
         private static string CalculateFrame(string time, double fps)
         {
-            if (!DateTime.TryParseExact(time, "hh:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime dateTime))
+            if (!DateTime.TryParseExact(time, "HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime dateTime))
             {
                 time = null;
             }
