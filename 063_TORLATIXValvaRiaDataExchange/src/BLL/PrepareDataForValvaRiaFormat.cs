@@ -393,8 +393,9 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
         }
 
         /// <summary>
-        /// A failure clears the result, but the remaining steps still run so every problem is
-        /// logged. configInfo.ErrorMessage keeps the last failure. A read failure inside
+        /// A schema failure returns false at once. A later failure clears the result, but the
+        /// remaining steps still run so every problem is logged. configInfo.ErrorMessage keeps
+        /// the last failure. A read failure inside
         /// CheckToImportData is rethrown instead of returned.
         /// </summary>
         private bool LoadToImportData(FileName fileName, ConfigInfo configInfo, ErrorLogger errorLogger, bool dataLoadsuccessful, bool existingMeta, DataSet existingMetaData)
@@ -419,6 +420,11 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                 dataLoadsuccessful = false;
                 configInfo.ErrorMessage = $"Could not load meta schema file: {exception.Message}";
                 WriteErrorMessage(errorLogger, ERROR, exception.Message);
+            }
+
+            if (!dataLoadsuccessful)
+            {
+                return false;
             }
 
             var sw = new Stopwatch();
@@ -1595,6 +1601,11 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
 
                 for (int i = 0; i < dataSetToDelete.Tables[tableName].Rows.Count; i++)
                 {
+                    if (dataSetToDelete.Tables[tableName].Rows[i].RowState == DataRowState.Deleted)
+                    {
+                        continue;
+                    }
+
                     for (int j = 0; j < dataSetToDelete.Tables[tableName].Columns.Count; j++)
                     {
                         string colomn = dataSetToDelete.Tables[tableName].Columns[j].ToString();
@@ -1619,7 +1630,14 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
 
                         if (isJob == false && value == keyToDelete)
                         {
-                            dataSetToDelete.Tables[tableName].Rows[i].Delete();
+                            DataRow rowToDelete = dataSetToDelete.Tables[tableName].Rows[i];
+                            rowToDelete.Delete();
+                            if (rowToDelete.RowState == DataRowState.Detached)
+                            {
+                                i--;
+                            }
+
+                            break;
                         }
                     }
                 }
@@ -3043,8 +3061,8 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
 
         /// <summary>
         /// Swaps the from/to nodes and depths of every section that has an inspection with
-        /// INS_InspectionDir 2. A section with two such inspections appears twice in the join and
-        /// ends up swapped back. INS_InspectionDir must be non-null, as Field&lt;int&gt; throws on
+        /// INS_InspectionDir 2. A section with two such inspections is swapped only once.
+        /// INS_InspectionDir must be non-null, as Field&lt;int&gt; throws on
         /// DBNull.
         /// </summary>
         private void InvertNodesForInspectionWithAgainstFlowInspection()
@@ -3055,7 +3073,8 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                 inspections => inspections.Field<Guid>("INS_Section_FK"),
                 (sections, inspections) => new { sections, inspections })
                 .Where(c => c.inspections.Field<int>("INS_InspectionDir") == 2)
-                .Select(c => c.sections);
+                .Select(c => c.sections)
+                .Distinct();
 
             foreach (var divertedSection in divertedSections)
             {
