@@ -96,8 +96,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
             {
                 if (File.Exists(temporaryFileName))
                 {
-                    File.Move(temporaryFileName, "test" + Path.GetExtension(temporaryFileName));
-                    File.Delete("test" + Path.GetExtension(temporaryFileName));
+                    File.Delete(temporaryFileName);
                 }
             }
             
