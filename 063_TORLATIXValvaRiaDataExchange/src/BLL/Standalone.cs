@@ -242,12 +242,12 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
             }
 
             // Names with illegal characters are cleaned before the next check. Names that are only
-            // taken get a suffix in the form _yyyyMMdd_hhmmss.
+            // taken get a suffix in the form _yyyyMMdd_HHmmss.
             if (valid == true)
             {
                 if (whiteSpace)
                 {
-                    _fileName.DatabaseName = ReplaceInDatabaseName(_fileName.DatabaseName);
+                    _fileName.DatabaseName = Regex.Replace(ReplaceInDatabaseName(_fileName.DatabaseName), @"[^a-zA-Z0-9_]", string.Empty);
                     // The error is cleared before re-checking, so only the outcome of the final
                     // name remains.
                     _configInfo.ErrorMessage = string.Empty;
@@ -255,7 +255,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                 }
                 else
                 {
-                    _fileName.DatabaseName = string.Format("{0}_{1}", _fileName.DatabaseName, DateTime.Now.ToString("yyyyMMdd_hhmmss"));
+                    _fileName.DatabaseName = string.Format("{0}_{1}", _fileName.DatabaseName, DateTime.Now.ToString("yyyyMMdd_HHmmss"));
                     _configInfo.ErrorMessage = string.Empty;
                     ValidateDatabaseName(_fileName.DatabaseName);
                 }
