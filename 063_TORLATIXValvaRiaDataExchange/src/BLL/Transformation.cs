@@ -170,15 +170,17 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
 
                 Encoding enco = GetEncoding(fileName);
 
-                var myWriter = new XmlTextWriter(m_xmlFilename, enco);
-                // The XML declaration is written before the transform output and names the
-                // writer's encoding.
-                myWriter.WriteStartDocument();
+                using (var myWriter = new XmlTextWriter(m_xmlFilename, enco))
+                {
+                    // The XML declaration is written before the transform output and names the
+                    // writer's encoding.
+                    myWriter.WriteStartDocument();
 
-                myWriter.Formatting = Formatting.Indented;
-                myXslTrans.Transform(xmlDoc, null, myWriter);
+                    myWriter.Formatting = Formatting.Indented;
+                    myXslTrans.Transform(xmlDoc, null, myWriter);
 
-                myWriter.Close();
+                    myWriter.Close();
+                }
             }
             catch (Exception e)
             {
@@ -324,7 +326,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
 
                 row["Type"] = type;
                 row["TransformFile"] = stdTrans;
-                row["Extension"] = stdExtension;
+                row["Extension"] = $".{stdExtension}";
                 row["SchemaFile"] = schema;
 
                 exportFile.Rows.Add(row);
@@ -376,7 +378,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
 
                 // MDB exports are first written as XML and loaded into Access later.
                 if (exportFile.Rows[i][2].ToString().Equals(".mdb")) extension = ".xml";
-                string fileNameWithTypeAndExt = $"{fileNameWithType}.{extension}";
+                string fileNameWithTypeAndExt = $"{fileNameWithType}{extension}";
 
                 string fileNameSecondPacpAndLacp = string.Empty;
 
@@ -385,9 +387,9 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
 
                 // On a name clash, "_1", "_2" and so on are appended before the extension until
                 // the name is free.
-                while (files.Contains(fileNameWithTypeAndExt))
+                while (files.Contains(Path.Combine(directoryPath, fileNameWithTypeAndExt)))
                 {
-                    fileNameWithTypeAndExt = $"{fileNameWithType}_{++counter}.{extension}";
+                    fileNameWithTypeAndExt = $"{fileNameWithType}_{++counter}{extension}";
                 }
 
                 WriteTextLineInErrorLogger(errorLogger, INFO, "Start " + fileNameWithTypeAndExt + " export Transformation process!");
@@ -512,7 +514,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                 // MDB rows are written as XML first. On a clash the name gets a number in
                 // brackets, so "C:\out\Export.xml" becomes "C:\out\Export_(1).xml".
                 if (exportFile.Rows[i][2].ToString().Equals(".mdb")) extension = "xml";
-                string fullpath = exportFile.Rows[i][2].ToString().Equals("xml") ? fileName.ExportFilename : Path.ChangeExtension(fileName.ExportFilename, extension);
+                string fullpath = exportFile.Rows[i][2].ToString().Equals(".xml") ? fileName.ExportFilename : Path.ChangeExtension(fileName.ExportFilename, extension);
                 string fullFilename = Path.GetFileNameWithoutExtension(fullpath) + "_{0}" + Path.GetExtension(fullpath);
 
                 string[] files = Directory.GetFiles(Path.GetDirectoryName(fullpath), Path.GetFileNameWithoutExtension(fullpath) + "*" + Path.GetExtension(fullpath));
@@ -610,10 +612,12 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                 myXslTrans.Load(@xslFile);
                 // The output is Latin-1 (ISO-8859-1) in append mode, so an existing file gets the
                 // new text added rather than replaced.
-                TextWriter sw = new StreamWriter(exportFileName, true, Encoding.GetEncoding(28591));
-                myXslTrans.Transform(xmlDoc, null, sw);
+                using (TextWriter sw = new StreamWriter(exportFileName, true, Encoding.GetEncoding(28591)))
+                {
+                    myXslTrans.Transform(xmlDoc, null, sw);
 
-                sw.Close();
+                    sw.Close();
+                }
             }
             catch (Exception e)
             {
@@ -645,13 +649,15 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
 
                 Encoding enco = configInfo.Encode ?? Encoding.GetEncoding(28591);
 
-                var myWriter = new XmlTextWriter(exportFileName, enco);
-                myWriter.WriteStartDocument();
+                using (var myWriter = new XmlTextWriter(exportFileName, enco))
+                {
+                    myWriter.WriteStartDocument();
 
-                myWriter.Formatting = Formatting.Indented;
-                myXslTrans.Transform(xmlDoc, null, myWriter);
+                    myWriter.Formatting = Formatting.Indented;
+                    myXslTrans.Transform(xmlDoc, null, myWriter);
 
-                myWriter.Close();
+                    myWriter.Close();
+                }
             }
             catch (Exception e)
             {
@@ -698,12 +704,13 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                     if (!Convert.ToBoolean(exportFile.Rows[i]["ValidationSuccessful"])) return;
 
                     // für PACP and LACP, the second xml file should be validated
-                    if (isPacpAndLacp)
+                    if (isPacpAndLacp && exportFile.Rows[i]["Type"].ToString() != "MACP")
                     {
                         // The merged data is validated a second time, and the result is stored in
-                        // row 1.
-                        ValidateToImportData(fileName, exportedData, errorLogger, processLogger, exportFile, 1);
-                        if (!Convert.ToBoolean(exportFile.Rows[1]["ValidationSuccessful"])) return;
+                        // the other PACP or LACP row.
+                        int secondRow = GetSecondPacpLacpRow(exportFile, i);
+                        ValidateToImportData(fileName, exportedData, errorLogger, processLogger, exportFile, secondRow);
+                        if (!Convert.ToBoolean(exportFile.Rows[secondRow]["ValidationSuccessful"])) return;
                     }
 
                     string mdbFile = CopyMdbFile(pattern, configInfo.ConfigPath, fileName.TmpDataFilename);
@@ -712,9 +719,20 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
 
                     // für PACP and LACP, the second xml file Import state updated
                     if (isPacpAndLacp && exportFile.Rows[i]["Type"].ToString() != "MACP")
-                        exportFile.Rows[1]["ImportedSuccessful"] = exportFile.Rows[0]["ImportedSuccessful"];
+                        exportFile.Rows[GetSecondPacpLacpRow(exportFile, i)]["ImportedSuccessful"] = exportFile.Rows[i]["ImportedSuccessful"];
                 }
             }
+        }
+
+        private static int GetSecondPacpLacpRow(DataTable exportFile, int i)
+        {
+            for (int k = 0; k < exportFile.Rows.Count; k++)
+            {
+                string type = exportFile.Rows[k]["Type"].ToString();
+                if (k != i && (type == "PACP" || type == "LACP")) return k;
+            }
+
+            return i;
         }
 
         #region validation
@@ -879,9 +897,9 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
             string extension = Path.GetExtension(exportFileName);
             if (extension != null && !extension.Equals(".mdb"))
             {
-                // For example, "C:\out\Survey.xml" becomes "C:\out\Survey.mdb". Every "xml" in the
-                // path text is replaced.
-                mdbFile = exportFileName.Replace("xml", "mdb");
+                // For example, "C:\out\Survey.xml" becomes "C:\out\Survey.mdb". Only the extension
+                // is replaced.
+                mdbFile = Path.ChangeExtension(exportFileName, ".mdb");
             }
 
             // File.Copy without overwrite throws if the target exists, so an existing target is
