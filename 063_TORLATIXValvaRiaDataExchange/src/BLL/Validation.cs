@@ -383,6 +383,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                                 currentTopLevelRelation = row[topLevelRelation].ToString();
                                 var topLevelRows = xmlData.Tables[topLevel].Select(topLevelRelation + "= '" +
                                                                               currentTopLevelRelation + "'");
+                                topLevelRow = null;
                                 if (topLevelRows.Length == 1)
                                 {
                                     topLevelRow = topLevelRows[0];
@@ -651,16 +652,17 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                         {
                             foreach (var validationError in rulesList.Where(x => !string.IsNullOrEmpty(x)))
                             {
-                                var inspectionId = !parameter.Rows[(int) j].Table.Columns.Contains("InspectionID")
+                                var inspectionId = !parameter.Rows[0].Table.Columns.Contains("InspectionID")
                                     ? (int?) null
-                                    : int.Parse(parameter.Rows[(int) j]["InspectionID"].ToString());
-                                var conditionId = !parameter.Rows[(int) j].Table.Columns.Contains("ConditionID")
+                                    : int.Parse(parameter.Rows[0]["InspectionID"].ToString());
+                                var conditionId = !parameter.Rows[0].Table.Columns.Contains("ConditionID")
                                     ? (int?) null
-                                    : int.Parse(parameter.Rows[(int) j]["ConditionID"].ToString());
+                                    : int.Parse(parameter.Rows[0]["ConditionID"].ToString());
                                 // The Id also comes from Rows[0], so it names the row MoveToFirst
                                 // brought forward.
                                 WriteErrorToDataTable(++m_errors, m_error, table + $" Id:{GetRowId(parameter.Rows[0])}", null, validationError, inspectionId, conditionId);
                             }
+                            rulesList.Clear();
                         }
                     }
                 }
@@ -686,7 +688,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                 var startDefectName = continiousFinish["Continuous"].ToString().Replace('F', 'S');
 
                 var startDefect = workingData.Rows.Cast<DataRow>().FirstOrDefault(s =>
-                    (string)s["Continuous"] == startDefectName && s["Value_Percent"] != DBNull.Value);
+                    s["Continuous"].ToString() == startDefectName && s["Value_Percent"] != DBNull.Value);
                 if (startDefect != null)
                 {
                     float startClock = (float)startDefect["Value_Percent"];
@@ -1201,7 +1203,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                         {
                             case "MH_Inspections" : defaultTableName = m_macpInspection;
                                 break;
-                            case "MH_Condition" : defaultTableName = m_macpCondition;
+                            case "MH_Conditions" : defaultTableName = m_macpCondition;
                                 break;
                             case "MH_Connections" : defaultTableName = m_macpConnections;
                                 break;
