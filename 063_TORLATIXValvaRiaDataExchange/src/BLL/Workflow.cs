@@ -80,6 +80,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
         public void ImportWorkflow()
         {
             m_configInfo.IsRunning = true;
+            var projectPathExisted = true;
 
             m_configInfo.Status = Translation.Txt(CLASS_NAME, "lblImpTrans",
                                                "Transform {0} into the ValvaRia format.", m_fileName.DataFilename);
@@ -114,6 +115,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                 // The project folder is created only here. The failure branch below removes it
                 // again.
                 var dir = new DirectoryPath(m_configInfo);
+                projectPathExisted = Directory.Exists(Path.Combine(m_configInfo.ProjectPathSuperior, m_configInfo.DbUser));
                 dir.CreateProjectPath(m_fileName.DatabaseName);
 
                 m_configInfo.Status = Translation.Txt(CLASS_NAME, "lblImpDataInDb", "Import data into the database");
@@ -131,9 +133,8 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                 m_configInfo.Status = Translation.Txt(CLASS_NAME, "lblImpConDbToWcS",
                                                    "Connect the project database to the WCSYS database");
 
-                // IsRunning is already false here, before the database actions and the success
-                // message. Line 158 clears it for the failure path as well.
-                m_configInfo.IsRunning = false;
+                // IsRunning stays true through the database actions and the success message. The
+                // last line of the method clears it for both paths.
 
                 new ActionOnDatabase();
 
@@ -163,10 +164,10 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
 
                 // This removes ProjectPathSuperior\DbUser with all its contents. It is the project
                 // folder that CreateProjectPath may have created. Nothing is deleted if the folder
-                // does not exist.
+                // does not exist or already existed before this import.
                 var projectPath = Path.Combine(m_configInfo.ProjectPathSuperior, m_configInfo.DbUser);
 
-                if (Directory.Exists(projectPath))
+                if (!projectPathExisted && Directory.Exists(projectPath))
                 {
                     Directory.Delete(projectPath, true);
                 }
