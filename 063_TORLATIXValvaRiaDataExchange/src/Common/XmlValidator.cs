@@ -25,7 +25,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Common
         private string RemoveInvalidXmlChars(string text)
         {
             // Drops each disallowed character and keeps the rest in order.
-            return new string(text.Where(ch => System.Xml.XmlConvert.IsXmlChar(ch)).ToArray());
+            return new string(text.Where((ch, i) => System.Xml.XmlConvert.IsXmlChar(ch)
+                || (char.IsHighSurrogate(ch) && i + 1 < text.Length && System.Xml.XmlConvert.IsXmlSurrogatePair(text[i + 1], ch))
+                || (char.IsLowSurrogate(ch) && i > 0 && System.Xml.XmlConvert.IsXmlSurrogatePair(ch, text[i - 1]))).ToArray());
         }
 
         private bool IsValidXmlString(string text)
@@ -46,13 +48,14 @@ namespace TORLATIX.ValvaRia.DataExchange.Common
             Dictionary<int, char> invalidCharacters = new Dictionary<int, char>();
             // Lines are counted from 1, and only '\n' starts a new line.
             int linenumber = 1;
-            // Returns line number to character for every disallowed character in the text from the
-            // last IsXmlFileValid call.
-            _unvalidatedText.ToList().ForEach(ch =>
+            // Returns line number to character for the first disallowed character on each line in the
+            // text from the last IsXmlFileValid call. The two halves of a surrogate pair are allowed.
+            _unvalidatedText.Select((ch, i) => new { ch, i }).ToList().ForEach(x =>
             {
-                if (!System.Xml.XmlConvert.IsXmlChar(ch))
+                var ch = x.ch;
+                if (!System.Xml.XmlConvert.IsXmlChar(ch) && !char.IsSurrogatePair(_unvalidatedText, x.i) && !(x.i > 0 && char.IsSurrogatePair(_unvalidatedText, x.i - 1)))
                 {
-                    invalidCharacters.Add(linenumber, ch);
+                    if (!invalidCharacters.ContainsKey(linenumber)) invalidCharacters.Add(linenumber, ch);
                 }
                 else
                 {
