@@ -135,11 +135,15 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 return result;
             }
 
-            // The last row is always the totals row added by AddSumRow. It is taken out before
-            // sorting and appended again afterwards, so it stays at the bottom whatever the sort
-            // order.
-            var sumRow = result.Rows[result.Rows.Count - 1].ItemArray;
-            result.Rows.RemoveAt(result.Rows.Count - 1);
+            // For section and node exports the last row is the totals row added by AddSumRow. It
+            // is taken out before sorting and appended again afterwards, so it stays at the bottom
+            // whatever the sort order.
+            var hasSumRow = type.MainTable != ExcelConsts.MainTables.GENERAL;
+            var sumRow = hasSumRow ? result.Rows[result.Rows.Count - 1].ItemArray : null;
+            if (hasSumRow)
+            {
+                result.Rows.RemoveAt(result.Rows.Count - 1);
+            }
 
             List<string> sortColumns = [];
             if (this.ColumnsToSort != null)
@@ -154,7 +158,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
             // ToTable copies the rows in the view's sorted order into a new table. The totals row
             // must be appended to this new table, not to the old one.
             result = result.DefaultView.ToTable();
-            result.Rows.Add(sumRow);
+            if (sumRow != null)
+            {
+                result.Rows.Add(sumRow);
+            }
 
             return result;
         }
@@ -430,9 +437,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                         if (partList != null && partList.Count == 0 && entryDict != null && entryDict.Count == 0)
                         {
                             result.Rows.Add(row);
-                            // This call uses the default skipObjColumns, so OBJ_ totals are
-                            // skipped for a childless node row.
-                            this.AddSummaryData(row, summaryFields, summaryList);
+                            // This call passes skipObjColumns as false, so OBJ_ totals are
+                            // counted for a childless node row.
+                            this.AddSummaryData(row, summaryFields, summaryList, false);
                             continue;
                         }
                     }
@@ -721,7 +728,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
             // A column without a dotted suffix shows the project key. "OBJ_Project_FK.PRJ_Name"
             // would show PRJ_Name.
             var obj = dotIndex > 0 ? col.Substring(dotIndex + 1) : "PRJ_Key";
-            return FormatExportedText(wrapper[obj], obj);
+            return FormatExportedText(wrapper[obj], obj, typeof(PROJECT));
         }
 
         private void CopyProjectData(DataRow row, PROJECT project, List<string> columns)
