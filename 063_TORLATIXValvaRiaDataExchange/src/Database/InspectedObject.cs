@@ -149,11 +149,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
         /// <summary>
         /// Builds a DataTable.Select expression from the filter conditions on the observation
         /// table, e.g. Column "OBS_Code", Operator "=", Value "BAB", LogicOperator "AND" gives
-        /// "OBS_Code = 'BAB' AND ".
+        /// "OBS_Code = 'BAB'", with "AND" joining it to the next condition.
         /// </summary>
         private void ApplyConditionsOnObservations(List<VXFilterQueryCondition> conditions)
         {
             string cond = string.Empty;
+            string pendingOp = string.Empty;
 
             foreach (var cnd in conditions)
             {
@@ -170,9 +171,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                 // Single quotes are doubled so that a value such as O'Neil stays one string
                 // literal.
                 string value = Convert.ToString(cnd.Value)?.Replace("'", "''");
-                // Each condition appends its own logic operator, so the last condition's operator
-                // ends the expression.
-                cond += string.Format(templ, cnd.Column, cnd.Operator, value, cnd.LogicOperator);
+                // Each condition's logic operator is placed before the next condition, so the
+                // expression does not end with an operator.
+                cond += pendingOp + string.Format(templ, cnd.Column, cnd.Operator, value, string.Empty);
+                pendingOp = cnd.LogicOperator + " ";
             }
 
             // Select is skipped on an empty table, whose columns may not exist.
