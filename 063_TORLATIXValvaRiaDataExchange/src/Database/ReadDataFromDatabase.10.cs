@@ -32,7 +32,7 @@ public partial class ReadDataFromDatabase : IReadDataFromDatabase
         CreateDatabase newDb = new();
         ConnectionInfo connInfo = new();
         connInfo = newDb.SetUserDataConnectorInfo(connInfo, dbConnectionProperties);
-        UserDatabase dbUser = new(new DataConnector(new DataConnector(connInfo), "WCUSER"), false);
+        using UserDatabase dbUser = new(new DataConnector(new DataConnector(connInfo), "WCUSER"), false);
         DataSet ds = new("WCUSER");
 
         // Soft-deleted jobs, those with JOB_Deleted set, are excluded.
@@ -48,7 +48,7 @@ public partial class ReadDataFromDatabase : IReadDataFromDatabase
         var newDb = new CreateDatabase();
         ConnectionInfo connInfo = new();
         connInfo = newDb.SetUserDataConnectorInfo(connInfo, dbConnectionProperties);
-        UserDatabase dbUser = new(new DataConnector(new DataConnector(connInfo), "WCUSER"), false);
+        using UserDatabase dbUser = new(new DataConnector(new DataConnector(connInfo), "WCUSER"), false);
         DataSet ds = new("WCUSER");
 
         // Soft-deleted projects are excluded.
@@ -139,7 +139,7 @@ public partial class ReadDataFromDatabase : IReadDataFromDatabase
         WriteTextLineInErrorLogger(errorLogger, INFO, "!-- Start read and merge SYSLIST ------------");
         if (m_dataSet.Tables[USER_LIST_TABLE_NAME] == null)
         {
-            m_dataSet.Tables.Remove(USER_LIST_TABLE_NAME);
+            m_dataSet.Tables.Add(USER_LIST_TABLE_NAME);
         }
         m_dataSet.Tables[USER_LIST_TABLE_NAME].Clear();
 
@@ -271,7 +271,7 @@ public partial class ReadDataFromDatabase : IReadDataFromDatabase
                     if ((z1 != 0) && (z2 != 0))
                         z = z2 + (z1 - z2) * lentRatio;
                     else
-                        z = 0;
+                        z = null;
                 }
                 else
                 {//FWD
