@@ -26,7 +26,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
             if (_configInfo.IgnoreCombinedInspections)
             {
                 // Only the METADATA and INSPECTION subtypes are kept.
-                insQuery = insQuery.AppendQuery(q => q.Where(o => o.OBJ_SUBTYPE == "METADATA" || o.OBJ_SUBTYPE == "INSPECTION"));
+                insQuery = insQuery.AppendQuery(q => q.Where(o => o.INS_Deleted == null && (o.OBJ_SUBTYPE == "METADATA" || o.OBJ_SUBTYPE == "INSPECTION")));
             }
             else
             {
