@@ -148,7 +148,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
             }
             // This branch uses sectionList and sectionInspectionList. Only processSections assigns
             // them, so they must be filled before this point.
-            if (exportQueries != null && sectionInspectionTable != null && sectionTable != null)
+            if (exportQueries != null && sectionList != null && sectionInspectionList != null && sectionInspectionTable != null && sectionTable != null)
             {
                 List<Guid> sectionPks = sectionList.Select(s => s.OBJ_PK).ToList();
                 List<Guid> sectionInspectionsPks = sectionInspectionList.Select(s => s.INS_PK).ToList();
