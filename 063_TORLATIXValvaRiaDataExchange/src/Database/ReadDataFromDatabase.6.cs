@@ -79,7 +79,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                     userDbDataSetEf.Tables.Add(dataTable);
 
                     // Reports Positions
-                    dataTable = dataStore.Entity.JOBREPORT.Where(jobreppos => jobreppos.JR_Deleted == null).Select(jobreppos => new { jobreppos }).ToList().CopyEntityObjectToDataTable("jobreppos".ToUpperInvariant(), configInfo.DataLimitConfig.ExportContext);
+                    dataTable = dataStore.Entity.JOBREPPOS.Where(jobreppos => jobreppos.POS_Deleted == null).Select(jobreppos => new { jobreppos }).ToList().CopyEntityObjectToDataTable("jobreppos".ToUpperInvariant(), configInfo.DataLimitConfig.ExportContext);
                     userDbDataSetEf.Tables.Add(dataTable);
 
                     // Invoices
