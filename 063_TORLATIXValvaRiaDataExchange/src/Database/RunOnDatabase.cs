@@ -43,7 +43,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
                     AutoScoringCommon.DoAutoScoring(inspectionsPack, false);
                     // Capped at the total so that the last, partial chunk never reports more than
                     // the total; e.g. 2500 section inspections give 1000, 2000, 2500.
-                    done = done + defaultChunkSize > totalInspectionNumber ? totalInspectionNumber : done + defaultChunkSize;
+                    done = done + inspectionsPack.Length > totalInspectionNumber ? totalInspectionNumber : done + inspectionsPack.Length;
                     onProgress(string.Format("Scoring: {0}/{1}", done, totalInspectionNumber));
                 }
                 // Node inspections continue the same counter, so progress runs across both kinds
