@@ -68,7 +68,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
             DataTable mainData = fn.ExportDataSet.Tables[mainTable];
             DataTable secondaryData = fn.ExportDataSet.Tables[secondaryTable];
             // Only object rows whose ART equals the type's value are exported.
-            var rows = fn.ExportDataSet.Tables[tableType].AsEnumerable().Where(sec => sec.Field<string>("ART").Equals(art));
+            var rows = fn.ExportDataSet.Tables[tableType].AsEnumerable().Where(sec => string.Equals(sec.Field<string>("ART"), art));
 
             // CopyToDataTable throws on an empty sequence. With no matching rows, the empty result
             // table is returned and no file keys are replaced.
