@@ -53,6 +53,7 @@ namespace DTOLib2
     {
         DtoDatabases Databases { get; }
         dtoResult Connect(string serverName, string userName, string password);
+        dtoResult Disconnect();
     }
 
     public class DtoSessionClass : DtoSession
@@ -62,6 +63,11 @@ namespace DTOLib2
         public dtoResult Connect(string serverName, string userName, string password)
         {
             return dtoResult.Dto_NoServer;
+        }
+
+        public dtoResult Disconnect()
+        {
+            return dtoResult.Dto_Success;
         }
     }
 }

@@ -192,6 +192,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DbToXml
             if (result != dtoResult.Dto_Success)
             {
                 ErrorLoggHelper.WriteTextLineInErrorLogger(m_logger, @"Cannot create database using DtoDatabase. Result: {0}" + result.ToString());
+                session.Disconnect();
                 throw new Exception(@"Cannot create database using DtoDatabase. Result: {0}" + result.ToString());
             }
 
@@ -219,6 +220,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DbToXml
                 // one call. An exception thrown here replaces any exception already leaving the
                 // try block.
                 result = session.Databases.Remove(this.DatabaseName, false);
+                session.Disconnect();
                 if (result != dtoResult.Dto_Success)
                 {
                     ErrorLoggHelper.WriteTextLineInErrorLogger(m_logger, @"Cannot delete pervasive temp Database. Result: {0}" + result.ToString());
@@ -237,7 +239,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DbToXml
             {
                 foreach (DataColumn col in data.Tables[table].Columns)
                 {
-                    foreach (DataRow row in data.Tables[table].Rows.Cast<DataRow>().Where(row => row[col] != null))
+                    foreach (DataRow row in data.Tables[table].Rows.Cast<DataRow>().Where(row => !row.IsNull(col)))
                     {
                         row[col] = row[col].ToString().CleanInvalidXmlChars();
                     }
