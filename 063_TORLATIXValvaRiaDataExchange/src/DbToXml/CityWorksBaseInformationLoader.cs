@@ -30,6 +30,8 @@ namespace TORLATIX.ValvaRia.DataExchange.DbToXml
             using (DbCommand command = connection.CreateCommand())
             {
                 connection.Open();
+                try
+                {
                 // The SQL filter drops null and empty login names. ShowText is left null for these
                 // entries.
                 command.CommandText = "SELECT [LOGINNAME]  FROM [azteca].[EMPLOYEE] where ISNULL([LOGINNAME],'') <>'' ";
@@ -45,7 +47,11 @@ namespace TORLATIX.ValvaRia.DataExchange.DbToXml
                         }
                     }
                 }
-                connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
             }
             return operators;
         }
@@ -57,6 +63,8 @@ namespace TORLATIX.ValvaRia.DataExchange.DbToXml
             using (DbCommand command = connection.CreateCommand())
             {
                 connection.Open();
+                try
+                {
                 // GROUP BY returns each submit-to name once, however many work orders use it. The
                 // login and the display text get the same value.
                 command.CommandText = "select SUBMITTO from azteca.WORKORDER where COALESCE(SUBMITTO,'')<>'' group by SUBMITTO  ";
@@ -70,7 +78,11 @@ namespace TORLATIX.ValvaRia.DataExchange.DbToXml
                         }
                     }
                 }
-                connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
             }
             return operators;
         }
@@ -82,6 +94,8 @@ namespace TORLATIX.ValvaRia.DataExchange.DbToXml
             using (DbCommand command = connection.CreateCommand())
             {
                 connection.Open();
+                try
+                {
                 command.CommandText = "SELECT [WOTEMPLATEID], [DESCRIPTION],[APPLYTOENTITY] from [azteca].[WOTEMPLATE]";
                 using (DbDataReader reader = command.ExecuteReader())
                 {
@@ -95,7 +109,11 @@ namespace TORLATIX.ValvaRia.DataExchange.DbToXml
                         }
                     }
                 }
-                connection.Close();
+                }
+                finally
+                {
+                    connection.Close();
+                }
             }
             return templates;
         }
