@@ -332,10 +332,10 @@ namespace TORLATIX.ValvaRia.DataExchange.DbToXml.Export
 
     protected virtual void CheckWorkOrderIdentity(DataSet exportData, string workOrderValvaRiaId, string workOrderCityworksId, string pipeId, SqlConnection connection, SqlTransaction transaction)
     {
-      // WORKORDERENTITY must be in the dataset. Rows match on the pipe id and the JOB_Key, and
-      // only the first match is used.
+      // WORKORDERENTITY must be in the dataset. Rows match on the pipe id and the JOB_Key or the
+      // database work order id, and only the first match is used.
       var rows = exportData.Tables[WorkOrderIdentityTableName].AsEnumerable()
-        .Where(ins => ins.Field<string>("ENTITYUID") == pipeId && ins.Field<string>("WORKORDERID") == workOrderValvaRiaId);
+        .Where(ins => ins.Field<string>("ENTITYUID") == pipeId && (ins.Field<string>("WORKORDERID") == workOrderValvaRiaId || ins.Field<string>("WORKORDERID") == workOrderCityworksId));
       if (!rows.Any())
       {
         throw new Exception(string.Format("Cannot find pipe: {0} for workorder: {1}", pipeId, workOrderValvaRiaId));
@@ -482,13 +482,14 @@ namespace TORLATIX.ValvaRia.DataExchange.DbToXml.Export
 
     protected virtual void AssignSpecialValuesForWorkOrder(DataRow wokrOrder, SqlCommand cmd)
     {
+      SqlDataReader reader = null;
       try
       {
         var siowrLayerName = GeoDatabaseHelper.GetEntityGeoTypeForExport();
         var descQuerry = "Select top 1 DESCRIPTION from azteca.TESTTYPE_DCT  where ENTITY =@entity and CODE ='STVI'";
         cmd.Parameters.AddWithValue("@entity", (object)siowrLayerName ?? DBNull.Value);
         cmd.CommandText = descQuerry;
-        var reader = cmd.ExecuteReader();
+        reader = cmd.ExecuteReader();
         // The result of Read is not checked. If no TESTTYPE_DCT row matches, reading reader[0]
         // throws, the error is logged and rethrown, and the whole export rolls back.
         reader.Read();
@@ -517,6 +518,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DbToXml.Export
       catch (Exception e)
       {
         m_cofig.ErrorMessage = string.Format("Cannot find correct deswcription for WorkOrder {0} Query: {1}", e.Message, cmd.CommandText);
+        if (reader != null) reader.Close();
         WriteTextLineInErrorLogger(m_errorLogger, ERROR, m_cofig.ErrorMessage);
         throw;
       }
@@ -726,12 +728,14 @@ namespace TORLATIX.ValvaRia.DataExchange.DbToXml.Export
           {
             double number;
             DateTime date;
-            // Values that parse as numbers in the current culture are inlined, empty values become
-            // null, dates become DateTime parameters, and everything else becomes a text
-            // parameter.
+            // Values that parse as numbers in the current culture are inlined in invariant form, or
+            // sent as text parameters for text columns; empty values become null, dates become
+            // DateTime parameters, and everything else becomes a text parameter.
             if (double.TryParse(dataToInsert, out number))
             {
-              insertData.Append(dataToInsert);
+              insertData.Append(recordToInsert.Table.Columns[i].DataType == typeof(string)
+                ? AddTextParameter(cmd, dataToInsert)
+                : Convert.ToString(recordToInsert[i], CultureInfo.InvariantCulture));
             }
             else if (string.IsNullOrEmpty(dataToInsert))
             {
