@@ -29,10 +29,10 @@ namespace TORLATIX.ValvaRia.DataExchange.DbToXml.Import
             IEnumerable<DataRow> recordsWithCorrectKeys;
 
             // Matching is done on the type name, so Int16, Int32 and Int64 all match "int" and are
-            // read as int.
+            // read as boxed values of the column's own type.
             if (keyType.Name.ToLowerInvariant().Contains("int"))
             {
-                recordsWithCorrectKeys = GetRecordsWithCorrectKeys<int>(m_ruleParameters, m_inputDataSet);
+                recordsWithCorrectKeys = GetRecordsWithCorrectKeys<object>(m_ruleParameters, m_inputDataSet);
             }
             else if (keyType.Name.ToLowerInvariant().Contains("decimal"))
             {
@@ -75,8 +75,8 @@ namespace TORLATIX.ValvaRia.DataExchange.DbToXml.Import
         /// </summary>
         private IEnumerable<DataRow> GetRecordsWithCorrectKeys<TFieldType>(ValidationRuleParameters ruleParameters, DataSet inputDataSet)
         {
-            return from childTable in inputDataSet.Tables[ruleParameters.TableName].AsEnumerable()
-                   join parentTable in inputDataSet.Tables[ruleParameters.ParentTableName].AsEnumerable()
+            return from childTable in inputDataSet.Tables[ruleParameters.TableName].AsEnumerable().Where(r => !r.IsNull(ruleParameters.ColumnName))
+                   join parentTable in inputDataSet.Tables[ruleParameters.ParentTableName].AsEnumerable().Where(r => !r.IsNull(ruleParameters.ColumnName))
                         on childTable.Field<TFieldType>(ruleParameters.ColumnName) equals parentTable.Field<TFieldType>(ruleParameters.ColumnName)
                    select childTable;
         }
