@@ -92,41 +92,43 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Common.Handlers
             userInfo = SetUserDataConnectorInfo(userInfo, m_context.GetConfig<DataExchangeImportConfig>().DatabaseConnection);
 
 
-            // The inner connector is built from the user connection info and is never disposed
-            // here, unlike the using blocks in CreateProjectVXFileHandler.
-            UserDatabase wcUser = new UserDatabase(new DataConnector(new DataConnector(userInfo), "WCUSER", true), false);
-
-
-            // Create new history entry
-            ProjectHistory history = wcUser.NewProjectHistory("Project import", "MEM", "CLO", DateTime.Today);
-
-            // An invalid history object is skipped without any log entry, so the import still
-            // counts as finished.
-            if (history.IsValid())
+            // The inner connector is built from the user connection info and is disposed
+            // here, like the using blocks in CreateProjectVXFileHandler.
+            using (DataConnector userConnector = new DataConnector(userInfo))
+            using (DataConnector wcUserConnector = new DataConnector(userConnector, "WCUSER", true))
+            using (UserDatabase wcUser = new UserDatabase(wcUserConnector, false))
             {
-                Guid projectId = m_context.ImportedProjectId;
+                // Create new history entry
+                ProjectHistory history = wcUser.NewProjectHistory("Project import", "MEM", "CLO", DateTime.Today);
 
-                history.Data.H_PersonEntering = TORLATIX.Core.Core.Application.UserName;
-                history.Data.H_Project_FK = projectId;
-                history.Data.H_Concerning = "Project import";
-                history.Data.H_Memo = m_context.GetConfig<DataExchangeImportConfig>().ImportSuccessMessage;
+                // An invalid history object is skipped without any log entry, so the import still
+                // counts as finished.
+                if (history.IsValid())
+                {
+                    Guid projectId = m_context.ImportedProjectId;
 
-                // Found means a matching entry already exists, so it is updated rather than
-                // inserted a second time.
-                if (history.Found)
-                {
-                    wcUser.Update(history);
-                }
-                else
-                {
-                    wcUser.Insert(history);
-                }
+                    history.Data.H_PersonEntering = TORLATIX.Core.Core.Application.UserName;
+                    history.Data.H_Project_FK = projectId;
+                    history.Data.H_Concerning = "Project import";
+                    history.Data.H_Memo = m_context.GetConfig<DataExchangeImportConfig>().ImportSuccessMessage;
 
-                // The change is rolled back only when the update or insert did not run. No
-                // exception is raised, so the caller never learns the entry is missing.
-                if (!wcUser.CurrentState.Executed)
-                {
-                    wcUser.Rollback();
+                    // Found means a matching entry already exists, so it is updated rather than
+                    // inserted a second time.
+                    if (history.Found)
+                    {
+                        wcUser.Update(history);
+                    }
+                    else
+                    {
+                        wcUser.Insert(history);
+                    }
+
+                    // The change is rolled back only when the update or insert did not run. No
+                    // exception is raised, so the caller never learns the entry is missing.
+                    if (!wcUser.CurrentState.Executed)
+                    {
+                        wcUser.Rollback();
+                    }
                 }
             }
         }
