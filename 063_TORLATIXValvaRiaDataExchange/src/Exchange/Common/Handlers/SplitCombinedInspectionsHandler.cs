@@ -51,8 +51,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Common.Handlers
                 int splitIndex = inspActions.IndexOf(inspActions.FirstOrDefault(x => x.OBS_OpCode.Equals("BDCY"))) + 1;
 
                 // The new inspection is discarded and the original stays combined and untouched.
-                if (splitIndex <= 0)
-                    continue; //Combined inspection without separator
+                if (splitIndex <= 0 || splitIndex >= inspActions.Count)
+                    continue; //Combined inspection without separator, or nothing after it
 
                 // The BDCY observation itself stays with the original inspection.
                 foreach (SECOBS action in inspActions.GetRange(splitIndex, inspActions.Count - splitIndex))
@@ -71,8 +71,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Common.Handlers
                 SetAbandoned(inspection);
 
                 RevertDistanceAndSortOrder(inspection, newInsp);
-                // Each half needs at least one observation, or Last() throws; a BDCY at the end
-                // leaves the new half empty.
+                // Each half has at least one observation here, as Last() requires; a BDCY at the
+                // end is skipped above.
                 SetInspectedLength(inspection);
                 SetInspectedLength(newInsp);
                 newInspections.Add(newInsp);
