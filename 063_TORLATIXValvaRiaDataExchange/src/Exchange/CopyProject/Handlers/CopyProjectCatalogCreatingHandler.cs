@@ -42,6 +42,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers
 		{
 			var originalReportFolder = Path.Combine(originalProjectPath.FullName, @"Misc\Report");
 			var newReportFolder = Path.Combine(m_config.ProjectPath, @"Misc\Report");
+			if (!Directory.Exists(originalReportFolder))
+			{
+				return;
+			}
 
 			// Only .lst and .var files, matched case-insensitively, are copied from Misc\Report;
 			// existing files of the same name in the new project are overwritten.
