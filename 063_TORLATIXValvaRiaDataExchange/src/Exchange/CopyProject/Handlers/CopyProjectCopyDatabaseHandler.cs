@@ -872,12 +872,17 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers
             // last effort
             if (ret.Count == 0)
             {
-                // FirstOrDefault here throws if no TVI job matches the condition.
-                ret.Add(srcDatabase.Entity.JOB.FirstOrDefault(t => t.JOB_Type == "TVI" && t.JOB_Deleted != null).JOB_PK);
+                // No job is added here if no TVI job matches the condition.
+                JOB firstJob = srcDatabase.Entity.JOB.FirstOrDefault(t => t.JOB_Type == "TVI" && t.JOB_Deleted == null);
+                if (firstJob != null)
+                {
+                    ret.Add(firstJob.JOB_PK);
+                }
             }
 
             // Add all positions that used some of exproted Pk
-            ret.AddRange(srcDatabase.Entity.JOBPOS.Where(t => t.POS_Deleted == null).Select(t => t.POS_Job_FK).Distinct());
+            var relatedPosPks = GetRelatedJobPosPks(srcDatabase, filterQueries);
+            ret.AddRange(srcDatabase.Entity.JOBPOS.Where(t => t.POS_Deleted == null && relatedPosPks.Contains(t.POS_PK)).Select(t => t.POS_Job_FK).Distinct().ToList());
 
             ret = ret.Distinct().ToList();
             return ret;
