@@ -133,9 +133,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers
                     continue;
                 }
 
-                // GetFileFolder always cuts at the Misc\Docu marker, even when the path was
-                // matched through the Picture\Project fragment.
-                string fileFolder = GetFileFolder(docu.DOC_FilePath);
+                // Misc\Docu paths are cut after that marker; Picture\Project paths keep the
+                // folder from the Picture\Project part on.
+                bool isMiscDocu = path == "Misc\\Docu";
+                string fileFolder = isMiscDocu ? GetFileFolder(docu.DOC_FilePath) : docu.DOC_FilePath.Substring(docu.DOC_FilePath.IndexOf(path, StringComparison.OrdinalIgnoreCase) + 1);
                 if (fileFolder.EndsWith(docu.DOC_FileName, StringComparison.OrdinalIgnoreCase))
                 {
                     // A trailing file name is stripped so that only the subfolder is left, e.g.
@@ -144,7 +145,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers
                     fileFolder = nameStart > -1 ? fileFolder.Substring(0, nameStart) : string.Empty;
                 }
 
-                CopyMediaFile(string.Empty, docu.DOC_FileName, "$DOCU", fileFolder);
+                CopyMediaFile(string.Empty, docu.DOC_FileName, isMiscDocu ? "$DOCU" : "PRJ_PI", fileFolder);
             }
         }
 
@@ -382,10 +383,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers
 
             if (!File.Exists(srcPath))
             {
-                // In the fallback, filePath is used as given for both source and destination, so
-                // the destination equals the source.
-                srcPath = Path.Combine(filePath, fileName);
-                destPath = Path.Combine(filePath, fileName);
+                // In the fallback, filePath is resolved directly under the source and destination
+                // project folders.
+                srcPath = Path.Combine(this.srcProjPath, filePath, fileName);
+                destPath = Path.Combine(this.destProjPath, filePath, fileName);
             }
 
             if (string.IsNullOrEmpty(srcPath) || !File.Exists(srcPath))
@@ -418,10 +419,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers
 
             if (!Directory.Exists(srcPath))
             {
-                // Single-argument Combine returns filePath unchanged, so source and destination
-                // become the same folder. Copying then throws, and the exception is logged.
-                srcPath = Path.Combine(filePath);
-                destPath = Path.Combine(filePath);
+                // In the fallback, filePath is resolved directly under the source and destination
+                // project folders.
+                srcPath = Path.Combine(this.srcProjPath, filePath);
+                destPath = Path.Combine(this.destProjPath, filePath);
             }
 
             if (string.IsNullOrEmpty(srcPath) || !Directory.Exists(srcPath))
