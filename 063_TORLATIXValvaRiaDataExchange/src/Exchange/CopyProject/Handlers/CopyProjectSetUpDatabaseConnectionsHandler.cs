@@ -93,13 +93,16 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.CopyProject.Handlers
 				WcmetaOptions = originalConfig.WcmetaOptions
 			};
 
-			// Both databases are always placed in the project's DB folder as .db3 files, so
-			// project "P" gives "P.db3" and "P_Meta.db3", whether or not a local copy was chosen.
-			dbProps.WcuserServer = config.ProjectPath + "\\DB";
-			dbProps.WcmetaServer = config.ProjectPath + "\\DB";
+			// For a local copy or an SQLite original both databases are placed in the project's DB folder
+			// as .db3 files, so project "P" gives "P.db3" and "P_Meta.db3".
+			if (localCopy || dbProps.WcuserDbType == DatabaseType.Sqlite)
+			{
+				dbProps.WcuserServer = config.ProjectPath + "\\DB";
+				dbProps.WcmetaServer = config.ProjectPath + "\\DB";
 
-			dbProps.WcmetaDatabase += ".db3";
-			dbProps.WcuserDatabase += ".db3";
+				dbProps.WcmetaDatabase += ".db3";
+				dbProps.WcuserDatabase += ".db3";
+			}
 
 
 			config.DatabaseConnection = dbProps;
