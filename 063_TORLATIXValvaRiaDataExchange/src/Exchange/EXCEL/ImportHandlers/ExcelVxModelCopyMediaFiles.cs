@@ -68,9 +68,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EXCEL.ImportHandlers
                 return;
             }
 
-            // File.Copy without overwrite throws if the target already exists, so a repeated
-            // import of the same file stops here.
-            File.Copy(sourceFilePath, targetFilePath);
+            // An existing target is overwritten, so a repeated import of the same file replaces
+            // it.
+            File.Copy(sourceFilePath, targetFilePath, true);
         }
 
         private void CopySectionMedia(SECOBSMM media, string sourceDir)
@@ -84,7 +84,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EXCEL.ImportHandlers
                 return;
             }
 
-            File.Copy(sourceFilePath, targetFilePath);
+            File.Copy(sourceFilePath, targetFilePath, true);
         }
 
         /// <summary>
