@@ -35,7 +35,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Hansen.Entities
 
         /// <summary>
         /// All three parts are cleared first, so a null input leaves the address empty. Splitting
-        /// is on single spaces, so double spaces inside the name give empty tokens.
+        /// is on spaces, and repeated spaces inside the name give no empty tokens.
         /// </summary>
         public void SetFromFullStreetName(string fullStreetName, int? suffixLenght)
         {
@@ -49,7 +49,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Hansen.Entities
             }
 
             var trimedByInPlace = fullStreetName.Trim();
-            var splitedByInPlace = trimedByInPlace.Split(' ');
+            var splitedByInPlace = trimedByInPlace.Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries);
 
             // With three or more tokens the first is the house number and the last is the suffix.
             // Example: "12 Main Road East" gives 12 / "Main Road" / "East".
