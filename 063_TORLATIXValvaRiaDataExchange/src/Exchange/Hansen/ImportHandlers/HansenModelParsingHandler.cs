@@ -1,4 +1,5 @@
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
+using System;
 using System.IO;
 using CalveFen.Api.FeatureInterfaces.Database;
 using CalveFen.Api.FeatureInterfaces.Services;
@@ -36,8 +37,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Hansen.ImportHandlers
         private HansenStandardModel ParseInputIntoStandardModel(DataExchangeImportConfig config)
         {
             var rpcFeatures = new RpcFeatures();
-            // When the service client cannot be obtained, the error is discarded and null is
-            // returned, so later handlers receive a null standard model.
+            // When the service client cannot be obtained, the error is raised as an exception
+            // instead of passing a null standard model to later handlers.
             if (rpcFeatures.TryGetServiceClient<IApiDatabaseReaderService>(out var apiDatabaseReaderService, out var error))
             {
                 // Blocks on the async call; this method is synchronous, like the rest of the
@@ -55,7 +56,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Hansen.ImportHandlers
                 return response?.Model;
             }
 
-            return null;
+            throw new InvalidOperationException($"The database reader service client could not be obtained: {error}");
         }
     }
 }
