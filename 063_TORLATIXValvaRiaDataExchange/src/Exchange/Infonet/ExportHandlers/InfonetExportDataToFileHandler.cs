@@ -75,9 +75,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Infonet.ExportHandlers
 					return;
 				}
 
-				// The header separator is ", " while data rows use ","; values are written
+				// Header and data rows both use "," as separator; values are written
 				// unquoted, so a value containing a comma shifts the later columns.
-				var formattedHeaderRow = String.Join(", ", headerRow.ToArray());
+				var formattedHeaderRow = String.Join(",", headerRow.ToArray());
 				stream.WriteLine(formattedHeaderRow);
 
 				var formattedSingleModelRows = rows.Skip(1).Select(singleRow => String.Join(",", singleRow.ToArray()));
