@@ -17,7 +17,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Infrastructure;
 /// to CreateProjectVXFileHandler. Each call returns a new chain, so handler instances are never
 /// shared between pipelines.
 /// </summary>
-public class DataExchangeHandlerFactory : IDataExchangeHandlerFactory
+public partial class DataExchangeHandlerFactory : IDataExchangeHandlerFactory
 {
     #region Handler Definition
 
