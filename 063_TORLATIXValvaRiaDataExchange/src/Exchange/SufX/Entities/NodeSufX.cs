@@ -2,6 +2,7 @@ using TORLATIX.Core;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml.Serialization;
 
 namespace TORLATIX.ValvaRia.DataExchange.Exchange.SufX.Entities
@@ -60,9 +61,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.SufX.Entities
         [DataExchangeName("CAS")]
         public string AbsoluteLevelManholeCoverString
         {
-            // ToString here uses the current culture, so the decimal separator depends on the
-            // machine running the export.
-            get => AbsoluteLevelManholeCover?.ToString(); 
+            // ToString here uses the invariant culture, so the decimal separator does not depend
+            // on the machine running the export.
+            get => AbsoluteLevelManholeCover?.ToString(CultureInfo.InvariantCulture); 
             // Reading replaces the value on every set, including with whatever ToDecimal returns
             // for an empty or bad string.
             set => AbsoluteLevelManholeCover = value.ToDecimal();
