@@ -1,5 +1,6 @@
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
+using System.Globalization;
 using System.Xml.Serialization;
 
 namespace TORLATIX.ValvaRia.DataExchange.Exchange.SufX.Entities
@@ -88,8 +89,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.SufX.Entities
         [DataExchangeName("I")]
         public string PositionString
         {
-            // "F2" without a culture follows the current culture, so the separator can be a comma.
-            get => Position?.ToString("F2"); 
+            // "F2" with the invariant culture always uses a dot as the separator.
+            get => Position?.ToString("F2", CultureInfo.InvariantCulture); 
             // Every set overwrites Position with whatever ToDecimal yields, including for null or
             // empty text.
             set => Position = value.ToDecimal();
