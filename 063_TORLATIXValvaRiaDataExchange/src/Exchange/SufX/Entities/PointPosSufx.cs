@@ -29,10 +29,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.SufX.Entities
         [XmlElement(ElementName = "posList", Namespace = GML_NAMESPACE)]
         public string Position { get; set; }
 
-        [XmlAttribute(AttributeName = "srsName", Namespace = GML_NAMESPACE)]
+        [XmlAttribute(AttributeName = "srsName")]
         public string SrsName { get; set; }
 
-        [XmlAttribute(AttributeName = "srsDimension", Namespace = GML_NAMESPACE)]
+        [XmlAttribute(AttributeName = "srsDimension")]
         public string SrsDimension { get; set; }
 
         [XmlIgnore]
