@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml.Serialization;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
@@ -49,7 +50,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.SufX.Entities
         public string AxialStartLateralString
         {
             // A null value yields a null string, which the serializer writes as no element.
-            get { return AxialStartLateral?.ToString(); }
+            get { return AxialStartLateral?.ToString(CultureInfo.InvariantCulture); }
             // Parsing is delegated to ToDecimal; what it returns for null or unparsable text
             // decides whether AxialStartLateral is cleared.
             set { AxialStartLateral = value.ToDecimal();}
@@ -63,7 +64,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.SufX.Entities
         [DataExchangeName("AAI")]
         public string CircumferenceOfLateralString
         {
-            get { return CircumferenceOfLateral?.ToString(); }
+            get { return CircumferenceOfLateral?.ToString(CultureInfo.InvariantCulture); }
             set { CircumferenceOfLateral = value.ToDecimal();}
         }
 
@@ -228,7 +229,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.SufX.Entities
         [DataExchangeName("ABQ")]
         public string SectionLengthString
         {
-            get { return SectionLength?.ToString(); }
+            get { return SectionLength?.ToString(CultureInfo.InvariantCulture); }
             set { SectionLength = value.ToDecimal();}
         }
 
@@ -295,7 +296,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.SufX.Entities
         [DataExchangeName("ACH")]
         public string StartInvertAltString
         {
-            get { return StartInvertAlt?.ToString(); }
+            get { return StartInvertAlt?.ToString(CultureInfo.InvariantCulture); }
             set { StartInvertAlt = value.ToDecimal();}
         }
 
@@ -308,7 +309,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.SufX.Entities
         [DataExchangeName("ACI")]
         public string EndInvertAltString
         {
-            get { return EndInvertAlt?.ToString(); }
+            get { return EndInvertAlt?.ToString(CultureInfo.InvariantCulture); }
             set { EndInvertAlt = value.ToDecimal();}
         }
         
@@ -389,7 +390,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.SufX.Entities
         [DataExchangeName("AXG")]
         public string PipeStartZString
         {
-            get { return PipeStartZ?.ToString(); }
+            get { return PipeStartZ?.ToString(CultureInfo.InvariantCulture); }
             set { PipeStartZ = value.ToDecimal();}
         }
 
@@ -402,7 +403,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.SufX.Entities
         [DataExchangeName("AXH")]
         public string PipeEndZString
         {
-            get { return PipeEndZ?.ToString(); }
+            get { return PipeEndZ?.ToString(CultureInfo.InvariantCulture); }
             set { PipeEndZ = value.ToDecimal();}
         }
 
