@@ -28,10 +28,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.SufX.ExportHandlers
 
         private void ExportDataToFile(SufXStandardModel model, string exportFileName)
         {
-            // The extension check ignores case; otherwise outer dots are trimmed before appending,
+            // The extension check ignores case; otherwise trailing dots are trimmed before appending,
             // so "data." becomes "data.ribx".
             if (!exportFileName.ToLowerInvariant().EndsWith(".ribx"))
-                exportFileName = exportFileName.Trim('.') + ".ribx";
+                exportFileName = exportFileName.TrimEnd('.') + ".ribx";
 
             CultureInfo oldCulture = null;
             try
@@ -67,10 +67,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.SufX.ExportHandlers
             }
             finally
             {
-                // The culture is rebuilt from its name, so customisations of the original object
-                // are not restored.
+                // The original culture object is put back, so its customisations are kept.
                 if (oldCulture != null)
-                    Thread.CurrentThread.CurrentCulture = new CultureInfo(oldCulture.Name);
+                    Thread.CurrentThread.CurrentCulture = oldCulture;
             }
         }
     }
