@@ -195,13 +195,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.SufX.ExportHandlers
             if (string.IsNullOrEmpty(sourceFileName))
                 return null;
 
-            // Input path is project/type/object kind/file, e.g. Picture\Sec\x.jpg; output drops
-            // the object kind, so section and manhole files with the same name share one output
-            // path.
+            // Input path is project/type/object kind/file, e.g. Picture\Sec\x.jpg; output prefixes
+            // the file name with the object kind, so section and manhole files with the same name
+            // get distinct output paths.
             var mediaFile = new MediaFileModel
             {
                 InputFile = Path.Combine(m_config.ProjectPath, mediaTypePath, objTypePath, sourceFileName),
-                OutputFile = Path.Combine(m_config.ExportFileName, mediaTypePath, sourceFileName)
+                OutputFile = Path.Combine(m_config.ExportFileName, mediaTypePath, Path.GetDirectoryName(sourceFileName), objTypePath + "_" + Path.GetFileName(sourceFileName))
             };
 
             setExportName?.Invoke(Path.GetFileName(mediaFile.OutputFile));
