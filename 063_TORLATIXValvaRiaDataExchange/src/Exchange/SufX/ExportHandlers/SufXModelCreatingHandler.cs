@@ -175,7 +175,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.SufX.ExportHandlers
             sectionModel.Waterdrainage = GetWithDescription(inspection.INS_Drainage, "INS_Drainage", inspection.INS_Template_REF, BASE_SECTION.TABLE_NAME, inspection.INS_Memo);
             sectionModel.Comment = GetComment(section.OBJ_Memo, inspection.INS_Memo);
             sectionModel.DrawingNumber = inspection.INS_MapNumber;
-            sectionModel.SectionSurface = GetWithDescription(section.OBJ_Surface, section.OBJ_Surface, inspection.INS_Template_REF, BASE_SECTION.TABLE_NAME, section.OBJ_Memo);
+            sectionModel.SectionSurface = GetWithDescription(section.OBJ_Surface, "OBJ_Surface", inspection.INS_Template_REF, BASE_SECTION.TABLE_NAME, section.OBJ_Memo);
             sectionModel.Thickness = section.OBJ_PipeThickness.ToInteger();
             sectionModel.ConnectionType = GetWithDescription(section.OBJ_JointingMethod, "OBJ_JointingMethod", inspection.INS_Template_REF, BASE_SECTION.TABLE_NAME, section.OBJ_Memo);
 
@@ -469,7 +469,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.SufX.ExportHandlers
                                        OpCode = GetOpCode(observation.OBS_OpCode),
                                        Char1 = GetChar1FromOpCodeForSection(observation.OBS_OpCode),
                                        Char2 = GetChar2FromOpCodeForSection(observation.OBS_OpCode),
-                                       Quantification = FixDecimalPoint(GetQuantification(inspection, section, observation)),
+                                       Quantification = GetQuantification(inspection, section, observation),
                                        Quantification2 = FixDecimalPoint(observation.OBS_Q2_Value),
                                        ClockPosition1 = observation.OBS_ClockPos1,
                                        ClockPosition2 = observation.OBS_ClockPos2,
@@ -778,7 +778,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.SufX.ExportHandlers
                 }
             }
 
-            return observation.OBS_Q1_Value;
+            return FixDecimalPoint(observation.OBS_Q1_Value);
         }
 
         /// <summary>
