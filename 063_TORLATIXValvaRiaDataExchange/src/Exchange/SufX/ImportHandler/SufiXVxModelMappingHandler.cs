@@ -432,13 +432,14 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.SufX.ImportHandler
                 obs.OBS_CD_Code1 = observation.ContinousDefectNumber;
                 obs.OBS_OpCode = $"{observation.OpCode}{observation.Char1}{observation.Char2}";
                 obs.OBS_O1_Value = observation.O1;
+                obs.OBS_Q1_Value = observation.Quantification;
                 obs.OBS_Q2_Value = observation.Quantification2;
                 obs.OBS_ClockPos1 = observation.ClockPosition1;
                 obs.OBS_ClockPos2 = observation.ClockPosition2;
                 obs.OBS_AtJoint = observation.Joint == "A" ? true : (bool?)null;
                 // Keeps the last eight characters of the video position. A non-null value shorter
-                // than eight characters makes Substring throw.
-                obs.OBS_TimeCtr = observation.VideoPosition?.Substring(observation.VideoPosition.Length - 8, 8);
+                // than eight characters is kept as it stands.
+                obs.OBS_TimeCtr = observation.VideoPosition?.Length > 8 ? observation.VideoPosition.Substring(observation.VideoPosition.Length - 8, 8) : observation.VideoPosition;
 
                 if (!string.IsNullOrEmpty(observation.PhotoFileName))
                 {
