@@ -35,9 +35,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.WELLATOR.ExportHandlers
                 // Here config.ExportFileName is treated as a folder, e.g. group "A1" becomes
                 // <folder>\A1.dat.
                 string fileName = Path.Combine(config.ExportFileName, sectionGroup.Key + ".dat");
-                // The file is opened in append mode, so running the export again adds to an
-                // existing file, including a second version line.
-                using (IFileStreamWrapper stream = m_fileStreamProvider.Open(fileName, FileMode.Append, FileAccess.Write, FileShare.Read, config.ExportFileEncoding))
+                // The file is opened in create mode, so running the export again replaces an
+                // existing file.
+                using (IFileStreamWrapper stream = m_fileStreamProvider.Open(fileName, FileMode.Create, FileAccess.Write, FileShare.Read, config.ExportFileEncoding))
                 {
                     // Each file begins with the version line before any section lines.
                     stream.WriteLine(VERSION_NUMBER);
