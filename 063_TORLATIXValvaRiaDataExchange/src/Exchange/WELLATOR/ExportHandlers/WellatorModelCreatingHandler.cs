@@ -240,7 +240,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.WELLATOR.ExportHandlers
         private decimal ParseOrDefault(string value)
         {
             decimal d;
-            return !decimal.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out d) ? 0.0m : d;
+            return !decimal.TryParse(value, NumberStyles.Number & ~NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out d) ? 0.0m : d;
         }
 
         /// <summary>
