@@ -235,7 +235,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Export
 
                     if (rowsGdir.Length == 0)
                     {
-                        return;
+                        continue;
                     }
 
                     DataRow gdir = rowsGdir[0];
@@ -394,7 +394,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Export
                                 // With a material set, the material replaces the name but keeps
                                 // the name's extension from its last dot. For example, "abc" and
                                 // "pic.jpg" give "abc.jpg".
-                                fileb =  GetString(rowsProject[0], "P_Material").Length == 0 ?  GetString(rowsProject[0], "P_Name") : GetString(rowsProject[0], "P_Material") + GetString(rowsProject[0], "P_Name").Substring( GetString(rowsProject[0], "P_Name").LastIndexOf('.'));
+                                fileb =  GetString(rowsProject[0], "P_Material").Length == 0 ?  GetString(rowsProject[0], "P_Name") : GetString(rowsProject[0], "P_Material") + (GetString(rowsProject[0], "P_Name").LastIndexOf('.') < 0 ? "" : GetString(rowsProject[0], "P_Name").Substring( GetString(rowsProject[0], "P_Name").LastIndexOf('.')));
                             }
 
                             var rowsProjectFiles = ds.Tables["Project"].Select(string.Format("Conguid='{0}'", item["P_UID"]));
@@ -402,13 +402,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Export
 
                             if (rowsProjectFiles.Length > 0)
                             {
-                                filec = GetString(rowsProjectFiles[0], "P_Material").Length == 0 ? GetString(rowsProjectFiles[0], "P_Name") : GetString(rowsProjectFiles[0], "P_Material") + GetString(rowsProjectFiles[0], "P_Name").Substring(GetString(rowsProjectFiles[0], "P_Name").LastIndexOf('.'));
+                                filec = GetString(rowsProjectFiles[0], "P_Material").Length == 0 ? GetString(rowsProjectFiles[0], "P_Name") : GetString(rowsProjectFiles[0], "P_Material") + (GetString(rowsProjectFiles[0], "P_Name").LastIndexOf('.') < 0 ? "" : GetString(rowsProjectFiles[0], "P_Name").Substring(GetString(rowsProjectFiles[0], "P_Name").LastIndexOf('.')));
 
                                 // When several rows match, the second row replaces the first one.
                                 // filed is never filled.
                                 if (rowsProjectFiles.Length > 1)
                                 {
-                                    filec = GetString(rowsProjectFiles[1], "P_Material").Length == 0 ? GetString(rowsProjectFiles[1], "P_Name") : GetString(rowsProjectFiles[1], "P_Material") + GetString(rowsProjectFiles[1], "P_Name").Substring(GetString(rowsProjectFiles[1], "P_Name").LastIndexOf('.'));
+                                    filec = GetString(rowsProjectFiles[1], "P_Material").Length == 0 ? GetString(rowsProjectFiles[1], "P_Name") : GetString(rowsProjectFiles[1], "P_Material") + (GetString(rowsProjectFiles[1], "P_Name").LastIndexOf('.') < 0 ? "" : GetString(rowsProjectFiles[1], "P_Name").Substring(GetString(rowsProjectFiles[1], "P_Name").LastIndexOf('.')));
                                 }
                             }
 
@@ -421,7 +421,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Export
                                     (decimal.TryParse( GetString(item, "VERSION_NR"), out var tmpVersionNr) ? tmpVersionNr.ToString() : "") + ";" +
                                      m_strCounter + ";" +
                                      GetString(item, "SURVEY_OBS").Replace("\r\n", "\n").Replace("\n", "\r\n") + ";" +
-                                    photo1 + ";" + ((decimal.TryParse( GetString(item, "Distance"), out var distance) && distance == 0) ? "" : distance.ToString()) + ";" +
+                                    photo1 + ";" + ((!decimal.TryParse( GetString(item, "Distance"), out var distance) || distance == 0) ? "" : distance.ToString()) + ";" +
                                     photo2 + ";" +
                                     ( GetString(item, "SURVEY_CODE_MEDIUM").Length > 0 ?  GetString(item, "SURVEY_CODE_MEDIUM") : GetCharCode( GetString(item, "SURVEY_CODE1"))) + ";" +  GetString(item, "SURVEY_GRADE2") + ";" +  GetString(item, "SURVEY_CODE3") + ";" +  GetString(item, "SURVEY_CODE4") + ";" +
                                     timeinfo + ";" + filec + ";" + filed + ";" + fileb + ";" +
