@@ -34,11 +34,12 @@ namespace TORLATIX.ValvaRia.DataExchange.MiraculixEditor.MiraculixEditorNewField
             {
                 // With no selected field or no target table, an empty list is returned instead of
                 // throwing.
-                if (SelectedField?.TargetTable != null)
+                List<VxObject> columns;
+                if (SelectedField?.TargetTable != null && m_tablePkColumnList.TryGetValue(SelectedField.TargetTable.Pk, out columns))
                 {
-                    // Throws KeyNotFoundException when the chosen table has no columns, since such
-                    // tables are missing from the dictionary.
-                    return new BindingList<CustomFieldWrapper>(m_tablePkColumnList[SelectedField.TargetTable.Pk].OrderBy(x => x.Name)
+                    // Tables without columns are missing from the dictionary and also give an
+                    // empty list.
+                    return new BindingList<CustomFieldWrapper>(columns.OrderBy(x => x.Name)
                         .Select(x => new CustomFieldWrapper(x)).ToList());
                 }
 
@@ -59,11 +60,12 @@ namespace TORLATIX.ValvaRia.DataExchange.MiraculixEditor.MiraculixEditorNewField
         {
             get
             {
-                if (SelectedField?.ReferenceTable != null)
+                List<VxObject> columns;
+                if (SelectedField?.ReferenceTable != null && m_tablePkColumnList.TryGetValue(SelectedField.ReferenceTable.Pk, out columns))
                 {
                     // Same lookup as the target columns, keyed by the reference table; a table
-                    // without columns throws here too.
-                    return new BindingList<CustomFieldWrapper>(m_tablePkColumnList[SelectedField.ReferenceTable.Pk].OrderBy(x => x.Name)
+                    // without columns gives an empty list too.
+                    return new BindingList<CustomFieldWrapper>(columns.OrderBy(x => x.Name)
                         .Select(x => new CustomFieldWrapper(x)).ToList());
                 }
 
