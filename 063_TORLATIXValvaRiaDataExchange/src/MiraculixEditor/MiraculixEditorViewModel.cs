@@ -218,9 +218,9 @@ namespace TORLATIX.ValvaRia.DataExchange.MiraculixEditor
                 m_nodeTemplate = value;
                 if (value != Guid.Empty)
                 {
-                    // The node template is looked up in Templates, not in NodeTemplates, so a key
-                    // only present in the node list leaves the model unchanged.
-                    var selectedTemplate = Templates.FirstOrDefault(x => x.Pk == value);
+                    // The node template is looked up in NodeTemplates, the list loaded for the
+                    // node catalog.
+                    var selectedTemplate = NodeTemplates.FirstOrDefault(x => x.Pk == value);
 
                     if (selectedTemplate != null)
                     {
@@ -267,8 +267,8 @@ namespace TORLATIX.ValvaRia.DataExchange.MiraculixEditor
                 m_latheralTemplate = value;
                 if (value != Guid.Empty)
                 {
-                    // Looked up in Templates, not LatheralTemplates, like the node template.
-                    var selectedTemplate = Templates.FirstOrDefault(x => x.Pk == value);
+                    // Looked up in LatheralTemplates, like the node template in NodeTemplates.
+                    var selectedTemplate = LatheralTemplates.FirstOrDefault(x => x.Pk == value);
 
                     if (selectedTemplate != null)
                     {
