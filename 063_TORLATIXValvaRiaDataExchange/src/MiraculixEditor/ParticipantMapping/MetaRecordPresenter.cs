@@ -89,10 +89,11 @@ namespace TORLATIX.ValvaRia.DataExchange.MiraculixEditor.ParticipantMapping
 
         public void Delete(List<ParticipantMappingRecord> rowsToDelete)
         {
-            // Removes only from the view model; the matching fields stay in the full field list.
+            // Removes from the view model and the matching fields from the full field list.
             foreach (var participantRecord in rowsToDelete)
             {
                 m_viewModel.CustomFields.Remove(participantRecord);
+                m_fieldsAll.Remove(participantRecord.Field);
             }
         }
     }
