@@ -50,14 +50,14 @@ namespace TORLATIX.ValvaRia.DataExchange.MiraculixEditor.ParticipantMapping
         }
         
         /// <summary>
-        /// ReferenceColumn and TargetTable are dereferenced without null checks, so a field
-        /// matching the reference table but lacking either of them throws here.
+        /// Fields lacking a ReferenceTable, ReferenceColumn or TargetTable are skipped, so they
+        /// never match a participant.
         /// </summary>
         private List<MappingField> GetMappingFieldsForParticipant(MetaRecord selectedParticipant, BindingList<MappingField> fieldsAll)
         {
             return fieldsAll
                 .Where(x => x.CustomField != null)
-                .Where(x => x.CustomField.ReferenceTable != null)
+                .Where(x => x.CustomField.ReferenceTable != null && x.CustomField.ReferenceColumn != null && x.CustomField.TargetTable != null)
                 .Where(x => x.CustomField.ReferenceTable.Pk.Equals(selectedParticipant.UserTable.Pk))
                 .Where(x => x.CustomField.ReferenceColumn.Name.EqualsCaseLess(selectedParticipant.MetaType))
                 .Where(x => x.CustomField.TargetTable.Pk.Equals(selectedParticipant.MetaTable.Pk))
