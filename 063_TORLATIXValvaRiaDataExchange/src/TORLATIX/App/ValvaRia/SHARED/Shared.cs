@@ -48,7 +48,7 @@ namespace TORLATIX.App.ValvaRia.SHARED
                 // Parent is null when the startup folder is a drive root.
                 if (info.Parent != null)
                 {
-                    if (info.Parent.Name.ToUpper().Equals(@"ValvaRia"))
+                    if (info.Parent.Name.Equals(@"ValvaRia", StringComparison.OrdinalIgnoreCase))
                     {
                         Application.Environment.SetProgramRoot(info.Parent.FullName);
                     }
