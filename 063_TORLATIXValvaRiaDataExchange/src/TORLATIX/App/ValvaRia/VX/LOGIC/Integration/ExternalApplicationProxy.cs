@@ -72,6 +72,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Integration
                 }
             }
 
+            server.Dispose();
             process.WaitForExit();
 
             return lastMessage;
@@ -126,17 +127,28 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Integration
                                     Thread.Sleep(1000);
                                 }
                             }
-                            if (threads.ContainsKey(port) && threads[port].Item2.HasExited)
+                            lock (lockObject)
                             {
-                                threads.Remove(port);
-                                return;
+                                if (threads.ContainsKey(port))
+                                {
+                                    threads.Remove(port);
+                                    return;
+                                }
                             }
                         }
                     }
                 }, cancellationTokenSource.Token);
 
                 Process process = null;
-                process = Process.Start(new ProcessStartInfo(externalAssemblyPath, $"--mqport {port}"));
+                try
+                {
+                    process = Process.Start(new ProcessStartInfo(externalAssemblyPath, $"--mqport {port}"));
+                }
+                catch
+                {
+                    cancellationTokenSource.Cancel();
+                    throw;
+                }
                 // The entry is registered while the lock is still held, so the listener cannot
                 // read messages for this port before its entry exists.
                 threads[port] = (cancellationTokenSource, process, messageHandler);
