@@ -167,8 +167,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging.MQEntities{
 
         /// <summary>
         /// Returns the single node with this key, or creates one in the current project, attaches
-        /// it to the context and returns it. newNodeId is not used; the new node keeps whatever key
-        /// ObjectCreator gives it.
+        /// it to the context and returns it. A non-empty newNodeId becomes the new node's primary
+        /// key; otherwise the new node keeps whatever key ObjectCreator gives it.
         /// </summary>
         public static NODE GetOrCreateNodeByKey(TORLATIX.ValvaRia.Data.EF.WCUSEREntities context, string nodeKey, Guid newNodeId, string defaultUnit, IMQHandler mqHandler, string nodeType = "NOD") {
             // The key filter is applied again in memory after ToList, so only exact OBJ_Key
@@ -186,6 +186,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging.MQEntities{
                 return node;
 
             node = WCProject.CurrentProject.ObjectCreator.NewNode(nodeType, false, false, "TVI");
+            if (newNodeId != Guid.Empty)
+                node.OBJ_PK = newNodeId;
             node.OBJ_Key = nodeKey;
             node.OBJ_Project_FK = WCProject.CurrentProject.ThisProject.PRJ_PK;
             // Each created node takes the next sort order, so creating several nodes in one batch
