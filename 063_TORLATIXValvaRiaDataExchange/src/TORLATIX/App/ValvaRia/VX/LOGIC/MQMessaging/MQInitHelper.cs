@@ -714,12 +714,13 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
             // the query.
             var ids = sectionIds != null ? new List<Guid>(sectionIds) : new List<Guid>();
 
-            // JOBVAR.DefaultIfEmpty is meant to keep positions whose variant is missing;
+            // The group join with DefaultIfEmpty keeps positions whose variant is missing;
             // RehabVariants is then null for those rows.
-            return context.JOBPOS.Join(context.JOBVAR.DefaultIfEmpty(),
+            return context.JOBPOS.GroupJoin(context.JOBVAR,
                     jobPos => jobPos.POS_JobVariant_FK,
                     jobVar => jobVar.JV_PK,
-                    (jobPos, jobVar) => new { jobPos, jobVar })
+                    (jobPos, jobVars) => new { jobPos, jobVars })
+                .SelectMany(g => g.jobVars.DefaultIfEmpty(), (g, jobVar) => new { g.jobPos, jobVar })
                 .Where(h => h.jobPos.POS_Deleted == null && (ids.Count == 0 || ids.Contains(h.jobPos.POS_Object_REF.Value)))
                 .Select(entry => new
                 {
