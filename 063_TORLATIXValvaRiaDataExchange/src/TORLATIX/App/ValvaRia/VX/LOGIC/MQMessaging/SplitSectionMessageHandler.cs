@@ -130,6 +130,15 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
             var firstPart = lineShape.CreateSubShape(0d, (double)splitDistance);
             var secondPart = lineShape.CreateSubShape((double)splitDistance, shapeLength);
 
+            var inspection = GetLatestInspection(section);
+            if (inspection == null)
+            {
+                _logger.Info($"Section with PK={section.OBJ_PK} has no inspection. Split operation aborted");
+                VXMessageBox.Show(Translation.Txt(CLASS_NAME, "MissingInspectionToSplit",
+                    "Section to split has no inspection. Split operation aborted."));
+                return;
+            }
+
             var splitNode = PrepareSplitNode(section, secondPart.Points.First());
             if (splitNode == null)
             {
@@ -139,7 +148,6 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
                 return;
             }
 
-            var inspection = GetLatestInspection(section);
             // Inspection direction 1 sets the From node when a part is prepared and the To node
             // when it is finalized. Observation distances then run from the far end, so the split
             // is re-expressed as the remainder length. For example, a 50 m pipe split at 20 m
@@ -324,7 +332,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
                 else
                 {
                     // Start observation is not located in the split destance, updating CD code to not get mixed up with anything else
-                    newObs.OBS_CD_Code1 = $"F{startPk.Substring(1)}";
+                    newObs.OBS_CD_Code1 = $"F{existingPart.OBS_CD_Code1.Substring(1)}";
                 }
             }
         }
@@ -371,7 +379,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
         /// <summary>
         /// Creates a copy of provided <see cref="SECOBS"/> linked to the new inspection
         /// </summary>
-        private SECOBS CopyObservation(SECINSP inspection, SECOBS obs, decimal distance, int sortOrder)
+        private SECOBS CopyObservation(SECINSP inspection, SECOBS obs, decimal distance, int sortOrder, bool moveMedia = true)
         {
             var copy = new SECOBS();
             // Fields are copied including the PK, then a new PK is assigned so that the copy is a
@@ -383,8 +391,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
             copy.OBS_TimeStamp = DateTime.Now;
             inspection.SECOBS.Add(copy);
             // The media records are moved to the copy, not duplicated. The original observation
-            // keeps none of them.
-            foreach (var video in obs.SECOBSMM.ToList())
+            // keeps none of them. Template copies (start, water level, end at the split) move none.
+            foreach (var video in moveMedia ? obs.SECOBSMM.ToList() : new List<SECOBSMM>())
             {
                 video.ParentObservation = copy;
                 // A CLI record is remembered so that each later part's start observation gets its
@@ -493,7 +501,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
         {
             if (_endObs != null)
             {
-                var endObsCopy = CopyObservation(inspection, _endObs, distance, sortOrder++);
+                var endObsCopy = CopyObservation(inspection, _endObs, distance, sortOrder++, false);
                 endObsCopy.OBS_TimeCtr = null;
                 endObsCopy.OBS_Q1_Value = node.OBJ_Key;
                 inspection.SECOBS.Add(endObsCopy);
@@ -558,7 +566,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
 
             if (_startObs != null)
             {                
-                var startObsCopy = CopyObservation(newInspection, _startObs, 0, sortOrder++);
+                var startObsCopy = CopyObservation(newInspection, _startObs, 0, sortOrder++, false);
                 startObsCopy.OBS_TimeCtr = null;
                 // The start observation's Q1 holds the key of the node the part begins at.
                 startObsCopy.OBS_Q1_Value = node.OBJ_Key;
@@ -576,7 +584,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
 
             if (_waterLevelObs != null)
             {                
-                var waterLevelObsCopy = CopyObservation(newInspection, _waterLevelObs, 0, sortOrder++);
+                var waterLevelObsCopy = CopyObservation(newInspection, _waterLevelObs, 0, sortOrder++, false);
                 waterLevelObsCopy.OBS_TimeCtr = null;
                 waterLevelObsCopy.OBS_Observation = _catalogHelper?.Catalog.GenerateObservationText(waterLevelObsCopy.OBS_OpCode, waterLevelObsCopy);
             }
