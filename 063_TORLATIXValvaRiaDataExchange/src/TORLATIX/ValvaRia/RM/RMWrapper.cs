@@ -82,7 +82,7 @@ namespace TORLATIX.ValvaRia.RM
 
 
                 if (doLog)
-                    EventLog.WriteEntry(methodDescription, ex.Message, EventLogEntryType.Error);
+                    EventLog.WriteEntry(logsource, methodDescription + "\n" + ex.Message, EventLogEntryType.Error);
 
                 // if we cannot log before anything else failed, too. at this point we have no way to call an error event
             }
@@ -109,7 +109,7 @@ namespace TORLATIX.ValvaRia.RM
 
 
                 if (doLog)
-                    EventLog.WriteEntry(methodDescription, ex.Message, EventLogEntryType.Error);
+                    EventLog.WriteEntry(logsource, methodDescription + "\n" + ex.Message, EventLogEntryType.Error);
 
                 // if we cannot log before anything else failed, too. at this point we have no way to call an error event
             }
@@ -136,7 +136,7 @@ namespace TORLATIX.ValvaRia.RM
 
 
                 if (doLog)
-                    EventLog.WriteEntry(methodDescription, ex.Message, EventLogEntryType.Error);
+                    EventLog.WriteEntry(logsource, methodDescription + "\n" + ex.Message, EventLogEntryType.Error);
 
                 // if we cannot log before anything else failed, too. at this point we have no way to call an error event
             }
@@ -239,7 +239,6 @@ namespace TORLATIX.ValvaRia.RM
                     if (m_ExecutionParameter.GetValue("status").ToString() != ProcessState.failed.ToString())
                     {
                         m_ExecutionParameter.SetValue("status", ProcessState.done.ToString());
-                        m_ExecutionParameter.SetValue("success", "true");
 
                         try
                         {
