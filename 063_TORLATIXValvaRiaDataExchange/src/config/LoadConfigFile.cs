@@ -192,52 +192,52 @@ namespace TORLATIX.ValvaRia.DataExchange.config
             XmlNode node = document.SelectSingleNode("CdTransImportInfo/ExportSchemaFile");
             // When an element is absent, the property keeps whatever value ConfigInfo already had.
             // The same holds for each setting below.
-            if (node != null) configInfo.ImportSchemaFile = configInfo.ConfigPath + "\\" + node.Value;
+            if (node != null) configInfo.ImportSchemaFile = configInfo.ConfigPath + "\\" + node.InnerText;
             //get import meta file
             node = document.SelectSingleNode("CdTransImportInfo/ExportMetaSchema");
-            if (node != null) configInfo.ImportMetaSchema = configInfo.ConfigPath + "\\" + node.Value;
+            if (node != null) configInfo.ImportMetaSchema = configInfo.ConfigPath + "\\" + node.InnerText;
 
             //get DefaultFrameRate
             XmlNode frameRate = document.SelectSingleNode("CdTransImportInfo/DefaultFrameRate");
             // A value that is not numeric throws, and that ends the whole load.
-            if (frameRate != null) configInfo.DefaultFrameRate = Convert.ToInt32(frameRate.Value);
+            if (frameRate != null) configInfo.DefaultFrameRate = Convert.ToInt32(frameRate.InnerText);
 
             //get connection string
             XmlNode defAccessConnection = document.SelectSingleNode("CdTransImportInfo/DefAccessConnectionString");
-            if (defAccessConnection != null) configInfo.DefaultAccessConnection = defAccessConnection.Value;
+            if (defAccessConnection != null) configInfo.DefaultAccessConnection = defAccessConnection.InnerText;
 
             //get DefaultMetaDatabaseExtension
             XmlNode defaultMetaDatabaseExtension = document.SelectSingleNode("CdTransImportInfo/DefaultMetaDataBaseExt");
             if (defaultMetaDatabaseExtension != null)
-                configInfo.DefaultMetaDatabaseExtension = defaultMetaDatabaseExtension.Value;
+                configInfo.DefaultMetaDatabaseExtension = defaultMetaDatabaseExtension.InnerText;
 
             //get DefaultProjectStatus
             XmlNode defaultProjectStatus = document.SelectSingleNode("CdTransImportInfo/DefaultProjectStatus");
-            if (defaultProjectStatus != null) configInfo.DefaultProjectStatus = defaultProjectStatus.Value;
+            if (defaultProjectStatus != null) configInfo.DefaultProjectStatus = defaultProjectStatus.InnerText;
 
             //get DefaultType
             XmlNode defaultProjectUsage = document.SelectSingleNode("CdTransImportInfo/DefaultProjectUsage");
-            if (defaultProjectUsage != null) configInfo.DefaultProjectUsage = defaultProjectUsage.Value;
+            if (defaultProjectUsage != null) configInfo.DefaultProjectUsage = defaultProjectUsage.InnerText;
 
             //get DefaultValvaRiaVxTemplate
             XmlNode defaultValvaRiaVxTemplate = document.SelectSingleNode("CdTransImportInfo/DefaultValvaRiaVxTemplate");
-            if (defaultValvaRiaVxTemplate != null) configInfo.DefaultValvaRiaVxTemplate = defaultValvaRiaVxTemplate.Value;
+            if (defaultValvaRiaVxTemplate != null) configInfo.DefaultValvaRiaVxTemplate = defaultValvaRiaVxTemplate.InnerText;
 
             //get DefaultProjectType
             XmlNode defaultProjectType = document.SelectSingleNode("CdTransImportInfo/DefaultProjectType");
-            if (defaultProjectType != null) configInfo.DefaultProjectType = defaultProjectType.Value;
+            if (defaultProjectType != null) configInfo.DefaultProjectType = defaultProjectType.InnerText;
 
             //get DefaultProjectOwner
             XmlNode defaultProjectOwner = document.SelectSingleNode("CdTransImportInfo/DefaultProjectOwner");
-            if (defaultProjectOwner != null) configInfo.DefaultProjectOwner = defaultProjectOwner.Value;
+            if (defaultProjectOwner != null) configInfo.DefaultProjectOwner = defaultProjectOwner.InnerText;
 
             //get DefaultProjectCountry
             XmlNode defaultProjectCountry = document.SelectSingleNode("CdTransImportInfo/DefaultProjectCountry");
-            if (defaultProjectCountry != null) configInfo.DefaultProjectCountry = defaultProjectCountry.Value;
+            if (defaultProjectCountry != null) configInfo.DefaultProjectCountry = defaultProjectCountry.InnerText;
 
             //get DefaultProjectLanguage
             XmlNode defaultProjectLanguage = document.SelectSingleNode("CdTransImportInfo/DefaultProjectLanguage");
-            if (defaultProjectLanguage != null) configInfo.DefaultProjectLanguage = defaultProjectLanguage.Value;
+            if (defaultProjectLanguage != null) configInfo.DefaultProjectLanguage = defaultProjectLanguage.InnerText;
         }
 
         /// <summary>
