@@ -133,9 +133,9 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI.DataPresenter
         public ActionItem this[string code]
         {
             get { return this.GetItem(code); }
-            // The setter adds only a menu entry; it registers no code or button, and later
-            // property changes reach only controls added through Add.
-            set { this.AddMenuItem(value); }
+            // The setter registers the item through Add, so it gets a code, a button and a menu
+            // entry, and later property changes reach both controls.
+            set { this.Add(value); }
         }
 
         protected override void Dispose(bool disposing)
@@ -143,6 +143,11 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI.DataPresenter
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                contextMenu.Dispose();
+                toolTip.Dispose();
             }
             base.Dispose(disposing);
         }
