@@ -19,6 +19,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI.DataPresenter
         private VxGridDataProvider _dataProvider;
         private GisObjectValidationResultDialog _validationDialog;
         private GridDataViewerService _service;
+        private readonly List<UltraCombo> _lookupCombos = new List<UltraCombo>();
 
         public event EventHandler<IGisObject> OnZoomToShapeClick;
         public event EventHandler<IGisObject> OnCenterOnShapeClick;
@@ -509,6 +510,9 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI.DataPresenter
 
         private void AddLookupsForColumns()
         {
+            var oldLookupCombos = _lookupCombos.ToList();
+            _lookupCombos.Clear();
+
             foreach (var band in grid.DisplayLayout.Bands)
             {
                 foreach (UltraGridColumn column in band.Columns)
@@ -527,6 +531,11 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI.DataPresenter
                     column.Format = descriptor.DisplayFormat;
                 }
             }
+
+            foreach (var oldCombo in oldLookupCombos)
+            {
+                oldCombo.Dispose();
+            }
         }
 
         /// <summary>
@@ -541,6 +550,7 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI.DataPresenter
                 DisplayMember = "Value"
             };
 
+            _lookupCombos.Add(combo);
             column.EditorComponent = combo;
         }
 
@@ -548,6 +558,15 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI.DataPresenter
         {
             // Detaches and clears the bound list before the components are disposed.
             ReleaseOldDataSource();
+
+            if (disposing)
+            {
+                foreach (var combo in _lookupCombos)
+                {
+                    combo.Dispose();
+                }
+                _lookupCombos.Clear();
+            }
 
             if (disposing && (components != null))
             {
