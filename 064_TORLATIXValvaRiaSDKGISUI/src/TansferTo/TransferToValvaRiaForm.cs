@@ -163,8 +163,11 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI.TansferTo
             {
                 throw new Exception("Missing handling for Cancel Transfer process");
             }
-            // Raised whether or not the user confirmed; only e.Cancel depends on the answer.
-            CancelingTransfer(this, new EventArgs());
+            // Raised only when the user confirmed; e.Cancel also depends on the answer.
+            if (dialogResult == DialogResult.OK)
+            {
+                CancelingTransfer(this, new EventArgs());
+            }
             e.Cancel = dialogResult != DialogResult.OK;
         }
 
