@@ -30,20 +30,19 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI
         // Wraps the subscriber so that it runs on the UI thread and not on the message queue
         // thread that raises the base event.
         EventHandler<BatchProcessingEventArgs> newHandler = (s, e) => FireEvent(value, s, e);
-        // The indexer overwrites an existing entry, so adding the same delegate again replaces the
-        // stored wrapper for that key.
-        _handlers[value] = newHandler;
+        // Each add keeps its own wrapper for this event, so adding the same delegate again stores a
+        // second wrapper for that key.
+        Track(nameof(BatchProcessing), value, newHandler);
         base.BatchProcessing += newHandler;
       }
       remove
       {
         // Removing a delegate that was never added does nothing.
-        if(_handlers.TryGetValue(value, out var handler))
+        if(Untrack(nameof(BatchProcessing), value, out var handler))
         {
           // The stored wrapper must be detached, not value, because value itself was never
           // attached to the base event.
           base.BatchProcessing -= (EventHandler<BatchProcessingEventArgs>)handler;
-          _handlers.Remove(value);
         }
       }
     }
@@ -53,15 +52,14 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI
       add
       {
         EventHandler<BeforeArrangeTopologyEventArgs> newHandler = (s, e) => FireEvent(value, s, e);
-        _handlers[value] = newHandler;
+        Track(nameof(BeforeArrangeTopology), value, newHandler);
         base.BeforeArrangeTopology += newHandler;
       }
       remove
       {
-        if (_handlers.TryGetValue(value, out var handler))
+        if (Untrack(nameof(BeforeArrangeTopology), value, out var handler))
         {
           base.BeforeArrangeTopology -= (EventHandler<BeforeArrangeTopologyEventArgs>)handler;
-          _handlers.Remove(value);
         }
       }
     }
@@ -71,15 +69,14 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI
       add
       {
         EventHandler newHandler = (s, e) => FireEvent(value, s, e);
-        _handlers[value] = newHandler;
+        Track(nameof(ConnectionLost), value, newHandler);
         base.ConnectionLost += newHandler;
       }
       remove
       {
-        if (_handlers.TryGetValue(value, out var handler))
+        if (Untrack(nameof(ConnectionLost), value, out var handler))
         {
           base.ConnectionLost -= (EventHandler)handler;
-          _handlers.Remove(value);
         }
       }
     }
@@ -89,15 +86,14 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI
       add
       {
         EventHandler<DeletedEntitiesEventArgs> newHandler = (s, e) => FireEvent(value, s, e);
-        _handlers[value] = newHandler;
+        Track(nameof(DeletedEntites), value, newHandler);
         base.DeletedEntites += newHandler;
       }
       remove
       {
-        if (_handlers.TryGetValue(value, out var handler))
+        if (Untrack(nameof(DeletedEntites), value, out var handler))
         {
           base.DeletedEntites -= (EventHandler<DeletedEntitiesEventArgs>)handler;
-          _handlers.Remove(value);
         }
       }
     }
@@ -107,15 +103,14 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI
       add
       {
         EventHandler<SelectedEntityEventArgs> newHandler = (s, e) => FireEvent(value, s, e);
-        _handlers[value] = newHandler;
+        Track(nameof(EntitySelectedInVx), value, newHandler);
         base.EntitySelectedInVx += newHandler;
       }
       remove
       {
-        if (_handlers.TryGetValue(value, out var handler))
+        if (Untrack(nameof(EntitySelectedInVx), value, out var handler))
         {
           base.EntitySelectedInVx -= (EventHandler<SelectedEntityEventArgs>)handler;
-          _handlers.Remove(value);
         }
       }
     }
@@ -125,15 +120,14 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI
       add
       {
         EventHandler newHandler = (s, e) => FireEvent(value, s, e);
-        _handlers[value] = newHandler;
+        Track(nameof(InitPhaseCompleted), value, newHandler);
         base.InitPhaseCompleted += newHandler;
       }
       remove
       {
-        if (_handlers.TryGetValue(value, out var handler))
+        if (Untrack(nameof(InitPhaseCompleted), value, out var handler))
         {
           base.InitPhaseCompleted -= (EventHandler)handler;
-          _handlers.Remove(value);
         }
       }
     }
@@ -143,15 +137,14 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI
       add
       {
         EventHandler newHandler = (s, e) => FireEvent(value, s, e);
-        _handlers[value] = newHandler;
+        Track(nameof(InitPhaseStarted), value, newHandler);
         base.InitPhaseStarted += newHandler;
       }
       remove
       {
-        if (_handlers.TryGetValue(value, out var handler))
+        if (Untrack(nameof(InitPhaseStarted), value, out var handler))
         {
           base.InitPhaseStarted -= (EventHandler)handler;
-          _handlers.Remove(value);
         }
       }
     }
@@ -161,15 +154,14 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI
       add
       {
         EventHandler newHandler = (s, e) => FireEvent(value, s, e);
-        _handlers[value] = newHandler;
+        Track(nameof(MessageReceivingPhaseCompleted), value, newHandler);
         base.MessageReceivingPhaseCompleted += newHandler;
       }
       remove
       {
-        if (_handlers.TryGetValue(value, out var handler))
+        if (Untrack(nameof(MessageReceivingPhaseCompleted), value, out var handler))
         {
           base.MessageReceivingPhaseCompleted -= (EventHandler)handler;
-          _handlers.Remove(value);
         }
       }
     }
@@ -179,15 +171,14 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI
       add
       {
         EventHandler newHandler = (s, e) => FireEvent(value, s, e);
-        _handlers[value] = newHandler;
+        Track(nameof(MessageReceivingPhaseStarted), value, newHandler);
         base.MessageReceivingPhaseStarted += newHandler;
       }
       remove
       {
-        if (_handlers.TryGetValue(value, out var handler))
+        if (Untrack(nameof(MessageReceivingPhaseStarted), value, out var handler))
         {
           base.MessageReceivingPhaseStarted -= (EventHandler)handler;
-          _handlers.Remove(value);
         }
       }
     }
@@ -197,15 +188,14 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI
       add
       {
         EventHandler<ReceivedThemeEventArgs> newHandler = (s, e) => FireEvent(value, s, e);
-        _handlers[value] = newHandler;
+        Track(nameof(ReceivedTheme), value, newHandler);
         base.ReceivedTheme += newHandler;
       }
       remove
       {
-        if (_handlers.TryGetValue(value, out var handler))
+        if (Untrack(nameof(ReceivedTheme), value, out var handler))
         {
           base.ReceivedTheme -= (EventHandler<ReceivedThemeEventArgs>)handler;
-          _handlers.Remove(value);
         }
       }
     }
@@ -215,15 +205,14 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI
       add
       {
         EventHandler<ReceivedVisibleRowKeysEventArgs> newHandler = (s, e) => FireEvent(value, s, e);
-        _handlers[value] = newHandler;
+        Track(nameof(ReceivedVisibleRowKeys), value, newHandler);
         base.ReceivedVisibleRowKeys += newHandler;
       }
       remove
       {
-        if (_handlers.TryGetValue(value, out var handler))
+        if (Untrack(nameof(ReceivedVisibleRowKeys), value, out var handler))
         {
           base.ReceivedVisibleRowKeys -= (EventHandler<ReceivedVisibleRowKeysEventArgs>)handler;
-          _handlers.Remove(value);
         }
       }
     }
@@ -235,15 +224,14 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI
         // This event waits for the UI thread through FireEventAndWait, so the connector pauses
         // until the geoarea has been reinitialized.
         EventHandler newHandler = (s, e) => FireEventAndWait(value, s, e);
-        _handlers[value] = newHandler;
+        Track(nameof(ReinitializeGeoareaRequired), value, newHandler);
         base.ReinitializeGeoareaRequired += newHandler;
       }
       remove
       {
-        if (_handlers.TryGetValue(value, out var handler))
+        if (Untrack(nameof(ReinitializeGeoareaRequired), value, out var handler))
         {
           base.ReinitializeGeoareaRequired -= (EventHandler)handler;
-          _handlers.Remove(value);
         }
       }
     }
@@ -253,15 +241,14 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI
       add
       {
         EventHandler newHandler = (s, e) => FireEvent(value, s, e);
-        _handlers[value] = newHandler;
+        Track(nameof(ReinitializeRequired), value, newHandler);
         base.ReinitializeRequired += newHandler;
       }
       remove
       {
-        if (_handlers.TryGetValue(value, out var handler))
+        if (Untrack(nameof(ReinitializeRequired), value, out var handler))
         {
           base.ReinitializeRequired -= (EventHandler)handler;
-          _handlers.Remove(value);
         }
       }
     }
@@ -271,15 +258,14 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI
       add
       {
         EventHandler newHandler = (s, e) => FireEvent(value, s, e);
-        _handlers[value] = newHandler;
+        Track(nameof(SectionPageChangedInVX), value, newHandler);
         base.SectionPageChangedInVX += newHandler;
       }
       remove
       {
-        if (_handlers.TryGetValue(value, out var handler))
+        if (Untrack(nameof(SectionPageChangedInVX), value, out var handler))
         {
           base.SectionPageChangedInVX -= (EventHandler)handler;
-          _handlers.Remove(value);
         }
       }
     }
@@ -291,15 +277,14 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI
         // Waits for the UI thread, so the next message is handled only after this measurement has
         // been processed by the window.
         EventHandler<ReceivedSectionMeasurementEventArgs> newHandler = (s, e) => FireEventAndWait(value, s, e);
-        _handlers[value] = newHandler;
+        Track(nameof(SectionMeasurementAdded), value, newHandler);
         base.SectionMeasurementAdded += newHandler;
       }
       remove
       {
-        if (_handlers.TryGetValue(value, out var handler))
+        if (Untrack(nameof(SectionMeasurementAdded), value, out var handler))
         {
           base.SectionMeasurementAdded -= (EventHandler<ReceivedSectionMeasurementEventArgs>)handler;
-          _handlers.Remove(value);
         }
       }
     }
@@ -311,15 +296,14 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI
         // Waits for the UI thread, so the sender is held until the handler has dealt with the
         // update.
         EventHandler<UpdateReadyEventArgs> newHandler = (s, e) => FireEventAndWait(value, s, e);
-        _handlers[value] = newHandler;
+        Track(nameof(UpdateReady), value, newHandler);
         base.UpdateReady += newHandler;
       }
       remove
       {
-        if (_handlers.TryGetValue(value, out var handler))
+        if (Untrack(nameof(UpdateReady), value, out var handler))
         {
           base.UpdateReady -= (EventHandler<UpdateReadyEventArgs>)handler;
-          _handlers.Remove(value);
         }
       }
     }
@@ -389,6 +373,37 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI
       
     }
 
+    private void Track(string eventName, Delegate value, Delegate wrapper)
+    {
+      if (!_eventHandlers.TryGetValue(eventName, out var map))
+      {
+        map = new Dictionary<Delegate, Delegate>();
+        _eventHandlers[eventName] = map;
+      }
+      map[value] = map.TryGetValue(value, out var existing) ? Delegate.Combine(existing, wrapper) : wrapper;
+    }
+
+    private bool Untrack(string eventName, Delegate value, out Delegate wrapper)
+    {
+      wrapper = null;
+      if (!_eventHandlers.TryGetValue(eventName, out var map) || !map.TryGetValue(value, out var existing))
+      {
+        return false;
+      }
+      Delegate[] wrappers = existing.GetInvocationList();
+      wrapper = wrappers[wrappers.Length - 1];
+      Delegate rest = Delegate.Remove(existing, wrapper);
+      if (rest == null)
+      {
+        map.Remove(value);
+      }
+      else
+      {
+        map[value] = rest;
+      }
+      return true;
+    }
+
     private void FireEvent(EventHandler eventHandler, object s, EventArgs e)
     {
       // Until StartCommunication has set the scheduler, events are dropped silently. The handler
@@ -456,6 +471,12 @@ namespace TORLATIX.ValvaRia.SDK.GIS.UI
     /// target and method.
     /// </summary>
     private readonly Dictionary<Delegate, Delegate> _handlers = new Dictionary<Delegate, Delegate>();
+
+    /// <summary>
+    /// Per event name, maps each subscriber delegate to the wrappers attached for it, combined into
+    /// one delegate, so each remove detaches one wrapper of the matching event.
+    /// </summary>
+    private readonly Dictionary<string, Dictionary<Delegate, Delegate>> _eventHandlers = new Dictionary<string, Dictionary<Delegate, Delegate>>();
     #endregion
   }
 }
