@@ -68,6 +68,7 @@ namespace ValvaRia.DataExchange.App.Features
             string userUpdateError = DatabaseUpdater.Update(connector.InformationEx, TORLATIX.ValvaRia.Data.WCSchemaType.UserDb, out var self, out _);
             if (!string.IsNullOrEmpty(userUpdateError))
             {
+                userDbConnector.Close();
                 return false;
             }
 
@@ -91,6 +92,7 @@ namespace ValvaRia.DataExchange.App.Features
             string metaUpdateError = DatabaseUpdater.Update(metaConnector.InformationEx, TORLATIX.ValvaRia.Data.WCSchemaType.MetaDb, out self, out _);
             if (!string.IsNullOrEmpty(metaUpdateError))
             {
+                metaConnector.Close();
                 return false;
             }
 
