@@ -250,14 +250,18 @@ namespace ValvaRia.DataExchange.App.Infrastracture
                             connectionInfo.Password = password;
                             // A normal update always runs as check-and-unattended and ignores the
                             // incoming mode. FASTUPDATE passes mode through unchanged.
-                            retVal += DatabaseUpdater.Update(TORLATIXGenMode.CheckUpdate | TORLATIXGenMode.Unattended, connectionInfo, schemaType, out updated);
+                            object updateMessage = DatabaseUpdater.Update(TORLATIXGenMode.CheckUpdate | TORLATIXGenMode.Unattended, connectionInfo, schemaType, out updated);
+                            if (!string.IsNullOrEmpty(Convert.ToString(updateMessage)))
+                                retVal += updateMessage;
                             dispatcher = null;
                             break;
 
                         // call back: fast update database
                         case "DATABASE.FASTUPDATE":
                             connectionInfo.Password = password;
-                            retVal += DatabaseUpdater.Update(mode, connectionInfo, schemaType, out updated);
+                            object fastUpdateMessage = DatabaseUpdater.Update(mode, connectionInfo, schemaType, out updated);
+                            if (!string.IsNullOrEmpty(Convert.ToString(fastUpdateMessage)))
+                                retVal += fastUpdateMessage;
                             dispatcher = null;
                             break;
 
@@ -368,7 +372,7 @@ namespace ValvaRia.DataExchange.App.Infrastracture
                                 // Log name is the project, "_CopyProject_" and a timestamp, e.g.
                                 // "Site2_CopyProject_20240101_093000.log". An existing file of
                                 // that name is deleted first.
-                                string logFilePath = Path.Combine(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment.ProtocolPath, newProjectName + "_CopyProject_" + DateTime.Now.ToString("yyyyMMdd_hhmmss") + ".log");
+                                string logFilePath = Path.Combine(TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment.ProtocolPath, newProjectName + "_CopyProject_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".log");
                                 if (File.Exists(logFilePath))
                                     File.Delete(logFilePath);
 
