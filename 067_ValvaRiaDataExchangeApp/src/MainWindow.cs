@@ -109,13 +109,15 @@ namespace ValvaRia.DataExchange.App
                                             Filter = "VisionReport database (*.db3)|*.db3",
                                         };
             dialog.ShowDialog();
+            string selectedFileName = dialog.FileName;
+            dialog.Dispose();
             
             // A cancelled dialog leaves FileName empty, so Cancel returns false without touching
             // the project.
-            if (!string.IsNullOrEmpty(dialog.FileName))
+            if (!string.IsNullOrEmpty(selectedFileName))
             {
                 LoadingBoxGateway.Show(this, TORLATIX.Core.Translation.Txt(CLASS_NAME, "PreparingDatabase", "Preparing Database"));
-                string databasePath = dialog.FileName;
+                string databasePath = selectedFileName;
                 string fileExtension = System.IO.Path.GetExtension(databasePath);
                 System.IO.FileInfo fileInfo = new System.IO.FileInfo(databasePath);
                 // If registration fails, the loading box is closed before the message box so the
