@@ -334,10 +334,10 @@ namespace TORLATIX.MiraRio
                                 m_valInclinationL = Math.Tan(m_valInclinationL * (Math.PI / 180)) * 100;
                                 m_valInclinationT = Math.Tan(m_valInclinationT * (Math.PI / 180)) * 100;
 
-                                // Pan and lift are parsed without the decimal separator
+                                // Pan and lift are parsed with the same decimal separator
                                 // replacement used for the earlier fields.
-                                m_valPanAngle = Double.Parse(ResultArray[5]);
-                                m_valLiftHeight = Double.Parse(ResultArray[6]);
+                                m_valPanAngle = Double.Parse(clsGbz.ReplaceDecSep(ResultArray[5]));
+                                m_valLiftHeight = Double.Parse(clsGbz.ReplaceDecSep(ResultArray[6]));
 
                             }
                             catch (Exception e)
