@@ -129,8 +129,8 @@ namespace TORLATIX.MiraRio
             double res;
 
             lock (m_locker){
-                // Values count as valid only while frames keep arriving; a timeout clears the
-                // flag, but the last parsed numbers are kept.
+                // Values count as valid only while readable frames keep arriving; a timeout or an
+                // unreadable frame clears the flag, but the last parsed numbers are kept.
                 IsValid = m_ConnectionFlag;
                 switch (valueID)
                 {
@@ -342,6 +342,7 @@ namespace TORLATIX.MiraRio
                             }
                             catch (Exception e)
                             {
+                                m_ConnectionFlag = false;
                                 clsLogging.WriteException(clsCore.enmClassTypes.ActiveListener, CLASS_NAME, "cs_evByteArrived",
                                     "Can't parse data: " + StrData, e);
                             }
