@@ -230,8 +230,10 @@ namespace TORLATIX.MiraRio
             }
             // The value is split into whole units and hundredths, e.g. 3.5 gives val 350, so byte
             // 4 is 3 and byte 5 is 50. The value is rounded to hundredths, and whole values above
-            // 255 wrap in the byte.
+            // 255 do not fit in the byte and are refused.
             int val = (int)Math.Round(newDistance * 100);
+            if (val / 100 > 255)
+                return ReturnCodes.RET_FAILED;
             data[4] = (byte)((val / 100));
             data[5] = (byte)((val % 100));
             CalcBCC(data);
