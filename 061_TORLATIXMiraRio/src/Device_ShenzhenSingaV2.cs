@@ -343,9 +343,9 @@ namespace TORLATIX.MiraRio
                             }
                             catch (Exception e)
                             {
-                                // A parse failure keeps the earlier values; fields parsed before
-                                // the failing one, and the tilt flag, may be left from mixed
-                                // frames.
+                                // A parse failure keeps the earlier values and clears the
+                                // connection flag, so values from mixed frames count as invalid.
+                                m_ConnectionFlag = false;
                                 clsLogging.WriteException(clsCore.enmClassTypes.ActiveListener, CLASS_NAME, "cs_evByteArrived",
                                     "Can't parse data: " + StrData, e);
                             }
