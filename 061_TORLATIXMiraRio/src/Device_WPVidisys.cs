@@ -396,9 +396,9 @@ namespace TORLATIX.MiraRio
             // replaced by a space before it is sent.
             Text = Text.Replace("_", " ");
             // The column is set by padding with X copies of character 127 before the text, not by
-            // a column field. After the offset, X = 1 gives no padding, and X = 0 would give a
-            // negative count, which makes the string constructor throw.
-            byte[] writecmd = m_encoding.GetBytes(STX_STR + "2:" + "_" + "P0" + "L" + Y.ToString() + "_" + new string((char)127, X) + Text + LF_STR);
+            // a column field. After the offset, X = 1 gives no padding, and X = 0 gives none
+            // either.
+            byte[] writecmd = m_encoding.GetBytes(STX_STR + "2:" + "_" + "P0" + "L" + Y.ToString() + "_" + new string((char)127, Math.Max(0, X)) + Text + LF_STR);
             cs.AddTelegramToQueue(writecmd, 0, 0, 52, m_TelNo++);
 
             return ReturnCodes.rcSuccess;
