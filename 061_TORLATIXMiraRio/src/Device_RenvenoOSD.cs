@@ -312,8 +312,8 @@ namespace TORLATIX.MiraRio
 			byte[] Data;
 
 			// Row and column are sent as two digits each. For example, ValvaRia (5,3) becomes "0204"
-			// after the -1 offsets. ValvaRia column 0 becomes -1, which formats as "-01".
-			Position = Y.ToString("00") + X.ToString("00");
+			// after the -1 offsets. ValvaRia column or row 0 is sent as "00" like 1.
+			Position = Math.Max(0, Y).ToString("00") + Math.Max(0, X).ToString("00");
 			Header = m_encoding.GetBytes(Position + Text);
 			sText = new byte[1] { 0x04  };
 			Data = new byte[Header.Length + sText.Length];
