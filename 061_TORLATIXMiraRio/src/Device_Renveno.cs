@@ -504,7 +504,7 @@ internal class Device_Renveno : DeviceBase, DevUI.IRenvenoUI
             // It is polled only once TickCount passes the deadline. The reel position is read
             // first because its result sets m_ConnectionFlag, which gates every later query in the
             // same pass.
-            if (TickCount > m_GetDistMainTimer)
+            if (unchecked(TickCount - m_GetDistMainTimer) > 0)
             {
                 m_GetDistMainTimer = TickCount + 120;
                 var reelPositioning = m_renvenoLibraryInterface.LibGetReelPositioning();
@@ -529,7 +529,7 @@ internal class Device_Renveno : DeviceBase, DevUI.IRenvenoUI
 
             // The remaining queries run only while the reel position is reported as supported.
             // This keeps the library from being polled on a device that answers with the sentinel.
-            if (TickCount > m_GetDistTotalTimer && m_ConnectionFlag)
+            if (unchecked(TickCount - m_GetDistTotalTimer) > 0 && m_ConnectionFlag)
             {
                 m_GetDistTotalTimer = TickCount + 400;
                 var reelTotalDistance = m_renvenoLibraryInterface.LibGetReelTotalDistance();
@@ -545,7 +545,7 @@ internal class Device_Renveno : DeviceBase, DevUI.IRenvenoUI
                 }
             }
 
-            if (TickCount > m_GetInclinationLTimer && m_ConnectionFlag)
+            if (unchecked(TickCount - m_GetInclinationLTimer) > 0 && m_ConnectionFlag)
             {
                 m_GetInclinationLTimer = TickCount + 150;
                 m_ValCrawlerSlope_dev = m_renvenoLibraryInterface.LibGetCrawlerSlope();
@@ -566,7 +566,7 @@ internal class Device_Renveno : DeviceBase, DevUI.IRenvenoUI
                 }
             }
 
-            if (TickCount > m_GetInclinationTTimer && m_ConnectionFlag)
+            if (unchecked(TickCount - m_GetInclinationTTimer) > 0 && m_ConnectionFlag)
             {
                 m_GetInclinationTTimer = TickCount + 150;
                 m_ValCameraSlope_dev = m_renvenoLibraryInterface.LibGetCrawlerHorizontalSlope();
@@ -583,13 +583,13 @@ internal class Device_Renveno : DeviceBase, DevUI.IRenvenoUI
                 }
             }
 
-            if (TickCount > m_GetPressureTimer && m_ConnectionFlag)
+            if (unchecked(TickCount - m_GetPressureTimer) > 0 && m_ConnectionFlag)
             {
                 m_GetPressureTimer = TickCount + 5000;
                 m_ValCameraInternalPressurePercentage = m_renvenoLibraryInterface.LibGetCameraInternalPressurePercentage();
             }
 
-            if (TickCount > m_GetPanTimer && m_ConnectionFlag)
+            if (unchecked(TickCount - m_GetPanTimer) > 0 && m_ConnectionFlag)
             {
                 m_GetPanTimer = TickCount + 300;
                 // Pivot and rotation are read together on one timer. CAMERA_ANGLEOFROTATION
@@ -603,25 +603,25 @@ internal class Device_Renveno : DeviceBase, DevUI.IRenvenoUI
                 }
             }
 
-            if (TickCount > m_GetBatteryTimer && m_ConnectionFlag)
+            if (unchecked(TickCount - m_GetBatteryTimer) > 0 && m_ConnectionFlag)
             {
                 m_GetBatteryTimer = TickCount + 10000;
                 m_ValDeviceBatteryCapacityPercentage = m_renvenoLibraryInterface.LibGetDeviceBatteryCapacityPercentage();
             }
 
-            if (TickCount > m_GetMainSpeedTimer && m_ConnectionFlag)
+            if (unchecked(TickCount - m_GetMainSpeedTimer) > 0 && m_ConnectionFlag)
             {
                 m_GetMainSpeedTimer = TickCount + 700;
                 m_ValCrawlerSpeed = m_renvenoLibraryInterface.LibGetCrawlerSpeed();
             }
 
-            if (TickCount > m_GetCamFocusTimer && m_ConnectionFlag)
+            if (unchecked(TickCount - m_GetCamFocusTimer) > 0 && m_ConnectionFlag)
             {
                 m_GetCamFocusTimer = TickCount + 700;
                 m_ValCameraFocus = m_renvenoLibraryInterface.LibGetCameraFocus();
             }
 
-            if (TickCount > m_GetCamZoomTimer && m_ConnectionFlag)
+            if (unchecked(TickCount - m_GetCamZoomTimer) > 0 && m_ConnectionFlag)
             {
                 m_GetCamZoomTimer = TickCount + 700;
                 m_ValCameraZoom = m_renvenoLibraryInterface.LibGetCameraZoom();
@@ -630,7 +630,7 @@ internal class Device_Renveno : DeviceBase, DevUI.IRenvenoUI
             // This last query uses an inverted test with an early return. Any query added after it
             // would be skipped whenever the light timer has not expired, so new queries belong
             // above this point.
-            if (TickCount <= m_GetCamLightTimer || !m_ConnectionFlag)
+            if (unchecked(TickCount - m_GetCamLightTimer) <= 0 || !m_ConnectionFlag)
             {
                 return;
             }
