@@ -380,7 +380,7 @@ namespace TORLATIX.MiraRio
 			{
 				// Polls the distance at most every cDistMainQueryTime ms. For example, at
 				// TickCount 10000 the next query goes out only once TickCount is over 10500.
-				if (TickCount > m_GetDistMainTimer)
+				if (unchecked(TickCount - m_GetDistMainTimer) > 0)
 				{
 					m_GetDistMainTimer = TickCount + cDistMainQueryTime;
 					byte[] b = { 2, 0x3f, 0x6d, 3 };
