@@ -562,7 +562,7 @@ namespace TORLATIX.MiraRio
                 // The converted values sent to the unit are refreshed every 200 ms. They are only
                 // updated when the source value is valid, so the last good value is kept
                 // otherwise.
-                if (TickCount > m_GetDataTimer)
+                if (unchecked(TickCount - m_GetDataTimer) > 0)
                 {
                     m_GetDataTimer = TickCount + cDataQueryTime;
                     lock (m_locker)
