@@ -334,7 +334,7 @@ namespace TORLATIX.MiraRio
             try
             {
                 // Stops once the connection is reported lost. Only Init resets that state.
-                if (TickCount > m_GetDistMainTimer && m_ConnectionLost == false)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0 && m_ConnectionLost == false)
                 {
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
                 }
