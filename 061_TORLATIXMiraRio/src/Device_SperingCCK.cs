@@ -679,7 +679,7 @@ namespace TORLATIX.MiraRio
                 // The first tick after start fires at once because the timer starts at 0. Each
                 // poll then schedules the next one 250 ms later, e.g. at tick 1000 the next poll
                 // is due after 1250.
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
                     byte[] Command = { 0x05 };
@@ -690,7 +690,7 @@ namespace TORLATIX.MiraRio
                 // Tilt is polled only while connected. After a timeout only distance polls
                 // continue, and a good distance reply sets the flag again, which resumes tilt
                 // polling.
-                if (m_HasInclination && TickCount > m_GetInclinationTimer && m_ConnectionFlag)
+                if (m_HasInclination && unchecked(TickCount - m_GetInclinationTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetInclinationTimer = TickCount + cInclinationLQueryTime;
                     byte[] Command = { 0xD9 };
