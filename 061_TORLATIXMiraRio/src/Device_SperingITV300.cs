@@ -513,7 +513,7 @@ namespace TORLATIX.MiraRio
                 // The distance is polled at most once every cDistMainQueryTime ms. The timer is
                 // moved forward before the telegram is queued, so a failure in queuing does not
                 // cause a retry on every tick.
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
                     //query main distance
