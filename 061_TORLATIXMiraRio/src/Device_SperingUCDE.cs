@@ -2447,7 +2447,7 @@ namespace TORLATIX.MiraRio
                 if (m_CommunicationBlocked)
                 {
                     //fake query for board reset if telegram sequence accidently got out of sync
-                    if (TickCount > m_GetDistMainTimer)
+                    if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                     {
                         m_GetDistMainTimer = TickCount + cPressureQueryTime;
                         lock (m_lockerSend)
@@ -2474,7 +2474,7 @@ namespace TORLATIX.MiraRio
                 // The main distance is queried even while m_ConnectionFlag is false. Its reply is
                 // what sets the flag again, which the other sensors then need before they are
                 // polled.
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
                     lock (m_lockerSend)
@@ -2491,7 +2491,7 @@ namespace TORLATIX.MiraRio
 
                 if (m_HasLatDistance)
                 {
-                    if (TickCount > m_GetDistSatTimer && m_ConnectionFlag == true)
+                    if (unchecked(TickCount - m_GetDistSatTimer) > 0 && m_ConnectionFlag == true)
                     {
                         m_GetDistSatTimer = TickCount + cDistSatQueryTime;
                         lock (m_lockerSend)
@@ -2509,7 +2509,7 @@ namespace TORLATIX.MiraRio
 
                 if (m_HasInclinationL)
                 {
-                    if (TickCount > m_GetInclinationTimer && m_ConnectionFlag == true)
+                    if (unchecked(TickCount - m_GetInclinationTimer) > 0 && m_ConnectionFlag == true)
                     {
                         m_GetInclinationTimer = TickCount + cInclinationLQueryTime;
                         lock (m_lockerSend)
@@ -2540,7 +2540,7 @@ namespace TORLATIX.MiraRio
 
                 if (m_HasTemperature)
                 {
-                    if (TickCount > m_GetTemperatureTimer && m_ConnectionFlag == true)
+                    if (unchecked(TickCount - m_GetTemperatureTimer) > 0 && m_ConnectionFlag == true)
                     {
                         m_GetTemperatureTimer = TickCount + cTemperatureQueryTime;
                         clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Vrb, clsCore.enmClassTypes.Device, CLASS_NAME, "BackgrundTask", "Query temperature");
@@ -2559,7 +2559,7 @@ namespace TORLATIX.MiraRio
 
                 if (m_HasPressure)
                 {
-                    if (TickCount > m_GetPressureTimer && m_ConnectionFlag == true)
+                    if (unchecked(TickCount - m_GetPressureTimer) > 0 && m_ConnectionFlag == true)
                     {
                         m_GetPressureTimer = TickCount + cPressureQueryTime;
                         lock (m_lockerSend)
@@ -2579,7 +2579,7 @@ namespace TORLATIX.MiraRio
                 // sequence may therefore be queued between them.
                 if (m_ReadOtherData && m_HasPan)
                 {
-                    if (TickCount > m_GetPanTimer && m_ConnectionFlag == true)
+                    if (unchecked(TickCount - m_GetPanTimer) > 0 && m_ConnectionFlag == true)
                     {
                         m_GetPanTimer = TickCount + cPanQueryTime;
                         lock (m_lockerSend)
@@ -2605,7 +2605,7 @@ namespace TORLATIX.MiraRio
                     }
                 }
 
-                if (TickCount > m_FixDataQueryTime && m_ConnectionFlag == true)
+                if (unchecked(TickCount - m_FixDataQueryTime) > 0 && m_ConnectionFlag == true)
                 {
                     m_FixDataQueryTime = TickCount + cFixDataQueryTime;
                     // The version/status request repeats every cFixDataQueryTime ms until
