@@ -1913,7 +1913,7 @@ namespace TORLATIX.MiraRio
 			try
 			{
 				//Add distance requests to queue
-				if(TickCount > m_GetDistMainTimer)
+				if(unchecked(TickCount - m_GetDistMainTimer) > 0)
 				{
 					m_GetDistMainTimer = TickCount + cDistMainQueryTime;	//Serial Queue will take care of overflow!
 					byte[] data  = {STX,(byte)('T'),0xE3,0xE3,ETX,0,0,0,0,EOT};	//Distance
@@ -1923,7 +1923,7 @@ namespace TORLATIX.MiraRio
 					cs.AddTelegramToQueue(data,0,cTimeoutResponse,data[1],m_TelNo++);
 				}
 
-				if((m_HasLatDistance == true) && (TickCount > m_GetDistLateralTimer) && (m_ConnectionFlag == true))
+				if((m_HasLatDistance == true) && (unchecked(TickCount - m_GetDistLateralTimer) > 0) && (m_ConnectionFlag == true))
 				{
 					m_GetDistLateralTimer = TickCount + cDistLateralQueryTime;
 					byte[] data = {STX,(byte)('U'),(byte)0xE3,(byte)0xE3,ETX,0,0,0,0,EOT};	//Distance
@@ -1931,7 +1931,7 @@ namespace TORLATIX.MiraRio
 					cs.AddTelegramToQueue(data,0,cTimeoutResponse,data[1],m_TelNo++);
 				}
 
-				if((TickCount > m_GetInclinationTimer) && (m_ConnectionFlag == true))
+				if((unchecked(TickCount - m_GetInclinationTimer) > 0) && (m_ConnectionFlag == true))
 				{
 					m_GetInclinationTimer = TickCount + cInclinationQueryTime;
 					byte[] data = {STX,(byte)('`'),(byte)0xE3,(byte)0xE3,ETX,0,0,0,0,EOT};	//qAngle
@@ -1939,7 +1939,7 @@ namespace TORLATIX.MiraRio
 					cs.AddTelegramToQueue(data,0,cTimeoutResponse,data[1],m_TelNo++);
 				}
 
-				if((m_HasAnalog2 == true) && (TickCount > m_GetAnalog2Timer) && (m_ConnectionFlag == true))
+				if((m_HasAnalog2 == true) && (unchecked(TickCount - m_GetAnalog2Timer) > 0) && (m_ConnectionFlag == true))
 				{
 					m_GetAnalog2Timer = TickCount + cAnalog2QueryTime;
 					byte[] data = {STX,(byte)('a'),(byte)0xE3,(byte)0xE3,ETX,0,0,0,0,EOT};	//Analog 2
@@ -1947,7 +1947,7 @@ namespace TORLATIX.MiraRio
 					cs.AddTelegramToQueue(data,0,cTimeoutResponse,data[1],m_TelNo++);
 				}
 
-				if((m_HasAnalog3 == true) && (TickCount > m_GetAnalog3Timer) && (m_ConnectionFlag == true))
+				if((m_HasAnalog3 == true) && (unchecked(TickCount - m_GetAnalog3Timer) > 0) && (m_ConnectionFlag == true))
 				{
 					m_GetAnalog3Timer = TickCount + cAnalog3QueryTime;
 					byte[] data = {STX,(byte)('b'),(byte)0xE3,(byte)0xE3,ETX,0,0,0,0,EOT};	//Analog 3
@@ -1955,7 +1955,7 @@ namespace TORLATIX.MiraRio
 					cs.AddTelegramToQueue(data,0,cTimeoutResponse,data[1],m_TelNo++);
 				}
 
-				if((m_HasAnalog4 == true) && (TickCount > m_GetAnalog4Timer) && (m_ConnectionFlag == true))
+				if((m_HasAnalog4 == true) && (unchecked(TickCount - m_GetAnalog4Timer) > 0) && (m_ConnectionFlag == true))
 				{
 					m_GetAnalog4Timer = TickCount + cAnalog4QueryTime;
 					byte[] data = {STX,(byte)('c'),(byte)0xE3,(byte)0xE3,ETX,0,0,0,0,EOT};	//Analog 4
