@@ -1095,7 +1095,7 @@ namespace TORLATIX.MiraRio
         {
             try
             {
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
                     byte[] rawBytes = new byte[] { 0x2, 0x10, 0x07, 0x00, EOS, EOF };
@@ -1106,13 +1106,13 @@ namespace TORLATIX.MiraRio
                 // Satellite and inclination queries only go out while the link is up; the main
                 // distance query always goes out and serves as the link probe that can set the
                 // connection flag again.
-                if (TickCount > m_GetDistSatTimer && m_ConnectionFlag == true)
+                if (unchecked(TickCount - m_GetDistSatTimer) > 0 && m_ConnectionFlag == true)
                 {
                     m_GetDistSatTimer = TickCount + cDistSatQueryTime;
                     byte[] rawBytes = new byte[] { 0x2, 0x10, 0x07, 0x01, EOS, EOF };
                     cs.AddTelegramToQueue(rawBytes, 0, cTimeoutResponse, (int)ValvaRiaCOMM.Telegrams.TxRxDistSatelite, m_TelNo++);
                 }
-                if (m_HasInclination == true && TickCount > m_GetInclinationTimer && m_ConnectionFlag == true)
+                if (m_HasInclination == true && unchecked(TickCount - m_GetInclinationTimer) > 0 && m_ConnectionFlag == true)
                 {
                     m_GetInclinationTimer = TickCount + cInclinationQueryTime;
                     byte[] rawBytes = new byte[] { 0x2, 0x15, 0x02, EOS, EOF };
