@@ -526,7 +526,7 @@ namespace TORLATIX.MiraRio
 
             // The link is declared lost after 1000 ms without an incoming message, even if the
             // mailslot itself is still open.
-            if (TickCount > m_LastMessageTime + 1000)
+            if (unchecked(TickCount - m_LastMessageTime) > 1000)
             {
                 m_ConnectionFlag = false;
             }
