@@ -293,7 +293,7 @@ namespace TORLATIX.MiraRio
             {
                 // Polls at most once every 120 ticks. The next due time is set before the capture,
                 // so a failed or throwing capture waits a full interval before it is retried.
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {   
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
 
@@ -330,7 +330,7 @@ namespace TORLATIX.MiraRio
                     }
                 }
                 // This only advances its own timer; no data is read in this block.
-                if (TickCount > m_FixDataQueryTime && m_ConnectionFlag == true)
+                if (unchecked(TickCount - m_FixDataQueryTime) > 0 && m_ConnectionFlag == true)
                 {
                     m_FixDataQueryTime = TickCount + cFixDataQueryTime;
                 }
