@@ -642,7 +642,7 @@ namespace TORLATIX.MiraRio
             {
                 // These are tick deadlines: each one is moved forward by its period when it fires,
                 // so each action happens at most once per period.
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     // Alle <cDistMainQueryTime> ms holen wir uns die Hauptstrecke
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
@@ -656,7 +656,7 @@ namespace TORLATIX.MiraRio
                 // The overlay line is rewritten every 500 ms, but only while the unit has
                 // answered. The distance poll above runs every 250 ms whether or not the unit is
                 // connected, so a reconnect can be detected.
-                if (TickCount > m_FixDataQueryTime && m_ConnectionFlag)
+                if (unchecked(TickCount - m_FixDataQueryTime) > 0 && m_ConnectionFlag)
                 { 
                     // Alle <cFixDataQueryTime> ms holen wir uns Datetime
                     m_FixDataQueryTime = TickCount + cFixDataQueryTime;
