@@ -95,7 +95,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
       {
         // With overwriting off, observations that already have non-blank text keep it and are not
         // rewritten or committed.
-        if (!overwriteExistingObservationText && !String.IsNullOrWhiteSpace(obs.OBS_Observation.Trim()))
+        if (!overwriteExistingObservationText && !String.IsNullOrWhiteSpace(obs.OBS_Observation))
         {
           continue;
         }
@@ -143,7 +143,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
       CatalogHelper catalogHelper = null;
       foreach (NODOBS obs in obsList)
       {
-        if (!overwriteExistingObservationText && !String.IsNullOrWhiteSpace(obs.OBS_Observation.Trim()))
+        if (!overwriteExistingObservationText && !String.IsNullOrWhiteSpace(obs.OBS_Observation))
         {
           continue;
         }
