@@ -162,7 +162,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
         {
           continue;
         }
-        obs.OBS_Observation = catalogHelper.Catalog.GenerateObservationText(obs.OBS_OpCode, obsList);
+        obs.OBS_Observation = catalogHelper.Catalog.GenerateObservationText(obs.OBS_OpCode, obs);
 
         DoNodobs(userDb, obs, configInfo);
       }
