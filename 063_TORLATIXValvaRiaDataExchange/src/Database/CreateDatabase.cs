@@ -397,7 +397,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
       {
         // The connection targets master because a database cannot be dropped from a session that
         // is using it. Only SQL Server types get here; for any other type the method does nothing.
-        var connection = new SqlConnection(new SqlConnectionStringBuilder { PersistSecurityInfo = false, UserID = connectionInfo.UserName ?? "", Password = connectionInfo.Password ?? "", InitialCatalog = "master", DataSource = connectionInfo.ServerOrPath ?? "" }.ConnectionString);
+        var connection = new SqlConnection(new SqlConnectionStringBuilder { PersistSecurityInfo = false, UserID = connectionInfo.UserName ?? "", Password = connectionInfo.Password ?? "", InitialCatalog = "master", DataSource = connectionInfo.ServerOrPath ?? "", ConnectTimeout = 10 }.ConnectionString);
         try
         {
           // Closing brackets in the name are doubled so the whole name stays one bracketed
