@@ -462,6 +462,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
         db.Update(history, ValvaRiaEditions.MostRecent);
       else
         db.Insert(history, ValvaRiaEditions.MostRecent);
+      db.Commit();
 
       if (!db.CurrentState.Executed)
       {
