@@ -506,6 +506,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Database
       // After the retries give up, dbProperties is left unchanged and no error is reported.
       if (dataReader == null)
       {
+        cmd.Dispose();
+        dc.Close();
         return;
       }
       // Only the first row is read. WIN_Name fills both the meta key and the meta database name.
