@@ -1024,7 +1024,7 @@ namespace TORLATIX.ValvaRia.DataExchange.DbToXml.Export
       double number;
       if (double.TryParse(dataToInsert, out number))
       {
-        return dataToInsert;
+        return AddTextParameter(cmd, dataToInsert);
       }
       DateTime date;
       if (DateTime.TryParse(dataToInsert, CultureInfo.CurrentCulture, DateTimeStyles.None, out date))
