@@ -158,10 +158,10 @@ namespace DataExchange.Tests
             reader.UpdatePipeEndPosition(1.0);
 
             // S1 is inspected from MH1 (0 0) to MH2 (10 0): its last calibration point 1 before MH2;
-            // S2 against the flow, from MH3 (10 20) to MH2 (10 0): 1 before MH2 again, with height 0
+            // S2 against the flow, from MH3 (10 20) to MH2 (10 0): 1 before MH2 again, without a height (the manholes have none)
             var observations = fileName.ExportDataSet.Tables["SECOBS"];
             Assert.Equal("POINT (9 0)", observations.Select("OBS_OpCode = 'BDC' AND OBS_CodeTypeFlags = 4").Single()["OBS_Shape_WKT"]);
-            Assert.Equal("POINT Z (10 1 0)", observations.Select("OBS_OpCode = 'BCD'").Select(o => o["OBS_Shape_WKT"]).OfType<string>().Single());
+            Assert.Equal("POINT (10 1)", observations.Select("OBS_OpCode = 'BCD'").Select(o => o["OBS_Shape_WKT"]).OfType<string>().Single());
         }
 
         /// <summary>The main window's filter with nothing filtered: every section and node that is not deleted (the program hands its filter in).</summary>
