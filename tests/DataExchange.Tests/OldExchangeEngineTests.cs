@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -28,7 +29,7 @@ namespace DataExchange.Tests
             var validator = new XmlValidator();
 
             Assert.False(validator.IsXmlFileValid(file));
-            Assert.Equal('\u0001', validator.GetInvalidCharacters()[1]);
+            Assert.Equal(new KeyValuePair<int, char>(1, '\u0001'), Assert.Single(validator.GetInvalidCharacters()));
             Assert.Equal("<a>xy</a>\n<b>\U0001F600</b>", validator.GetValidText());
         }
 
