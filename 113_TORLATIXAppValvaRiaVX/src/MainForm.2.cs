@@ -710,9 +710,9 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 try
                 {
-                    // "hh" is the 12-hour clock, so two runs twelve hours apart on one day get the
-                    // same log name. An existing log with that name is deleted before writing.
-                    string logPath = Path.Combine(TORLATIXCommon.Application.Environment.ProtocolPath, userFile + "_CopyProject_" + DateTime.Now.ToString("yyyyMMdd_hhmmss") + ".log");
+                    // "HH" is the 24-hour clock, so runs at the same clock time in the morning and
+                    // the evening get different log names. An existing log with that name is deleted before writing.
+                    string logPath = Path.Combine(TORLATIXCommon.Application.Environment.ProtocolPath, userFile + "_CopyProject_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".log");
                     if (File.Exists(logPath))
                         File.Delete(logPath);
                     if (errLog.OpenWriter(logPath, true))
