@@ -29,12 +29,17 @@ namespace TORLATIX.Core.UI
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
-            // Only the designer container is released here. The buttons, pictures, context menu
-            // and tooltip are created in the other part of this class and are not added to this
-            // container, so this call does not dispose them.
+            // The buttons, pictures, context menu and tooltip are created in the other part of
+            // this class and are not added to the designer container; the context menu and the
+            // tooltip are released here with it.
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                _contextMenu.Dispose();
+                _toolTip.Dispose();
             }
 
             // The base call runs on both the disposing and the finalizer path, which is what the
