@@ -475,7 +475,7 @@ namespace TORLATIX.MiraRio
             {
                 // m_ClearScreenTimer holds an absolute tick, and 0 means no timer is pending. It
                 // is reset before acting, so the clear runs once per armed timer.
-                if (TickCount >= m_ClearScreenTimer)
+                if (unchecked(TickCount - m_ClearScreenTimer) >= 0)
                 {
                     m_ClearScreenTimer = 0;
 

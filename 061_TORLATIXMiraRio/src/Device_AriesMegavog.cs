@@ -534,7 +534,7 @@ namespace TORLATIX.MiraRio
             {
                 //=====Get Data====
 
-                if (TickCount > m_GetDistMainTimeTimer)
+                if (unchecked(TickCount - m_GetDistMainTimeTimer) > 0)
                 {
                     // The distance query is sent even while disconnected. Its reply is the only
                     // path that sets m_ConnectionFlag back to true.
@@ -543,7 +543,7 @@ namespace TORLATIX.MiraRio
                     cs.AddTelegramToQueue(telegram, 0, cTimeoutResponse, 0x49, m_TelNo++);
                 }
 
-                if (TickCount > m_GetInclinationLTimeTimer)
+                if (unchecked(TickCount - m_GetInclinationLTimeTimer) > 0)
                 {
                     if (m_ConnectionFlag)// Dont read inclination if we have no connection to device. This will cause big horizontal lines in OSD
                     {
@@ -564,7 +564,7 @@ namespace TORLATIX.MiraRio
                     m_RemoveDistMain = false;
                     DeleteTextXY(m_PosXDistMain, m_PosYDistMain, 8);
                 }
-                if (TickCount > m_WriteDistMainTimer)
+                if (unchecked(TickCount - m_WriteDistMainTimer) > 0)
                 {
                     if (m_ConnectionFlag)
                     {
@@ -592,7 +592,7 @@ namespace TORLATIX.MiraRio
                     m_RemoveInclination = false;
                     DeleteTextXY(m_PosXInclination, m_PosYInclination, 7);
                 }
-                if (TickCount > m_WriteInclinationTimer)
+                if (unchecked(TickCount - m_WriteInclinationTimer) > 0)
                 {
                     if (m_ConnectionFlag)
                     {
@@ -611,7 +611,7 @@ namespace TORLATIX.MiraRio
                     m_RemoveDate = false;
                     DeleteTextXY(m_PosXDate, m_PosYDate, 10);
                 }
-                if (TickCount > m_WriteDateTimer)
+                if (unchecked(TickCount - m_WriteDateTimer) > 0)
                 {
                     if (m_ConnectionFlag)
                     {
@@ -628,7 +628,7 @@ namespace TORLATIX.MiraRio
                     m_RemoveTime = false;
                     DeleteTextXY(m_PosXTime, m_PosYTime, 5);
                 }
-                if (TickCount > m_WriteTimeTimer)
+                if (unchecked(TickCount - m_WriteTimeTimer) > 0)
                 {
                     if (m_ConnectionFlag)
                     {
@@ -646,7 +646,7 @@ namespace TORLATIX.MiraRio
                     DeleteTextXY(m_PosXVideoCounter, m_PosYVideoCounter, 8);
                 }
 
-                if (TickCount > m_WriteVideoCounterTimer && (m_ConnectionFlag))
+                if (unchecked(TickCount - m_WriteVideoCounterTimer) > 0 && (m_ConnectionFlag))
                 {
                     m_WriteVideoCounterTimer = TickCount + cVideoCounterWriteTime;
                     if (m_StateVideoCounter)

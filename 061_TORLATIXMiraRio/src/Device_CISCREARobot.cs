@@ -319,7 +319,7 @@ namespace TORLATIX.MiraRio
             {
                 // Polling stops for good after a connection loss until Init_Instance clears the
                 // flag. The next query is due cDistMainQueryTime ticks later.
-                if (TickCount > m_GetDistMainTimer && !m_ConnectionLost)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0 && !m_ConnectionLost)
                 {
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
                     byte[] telBuf2 = new byte[] { 35, 76, 72, 36 };

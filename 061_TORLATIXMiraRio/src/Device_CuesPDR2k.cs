@@ -467,7 +467,7 @@ namespace TORLATIX.MiraRio
             {
                 // The distance poll has no connection-lost guard, so it keeps sending through
                 // timeouts.
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
                     byte[] telBuf = new byte[] { SOH, (byte)TelegramIDs.CINF, EOT };

@@ -617,7 +617,7 @@ namespace TORLATIX.MiraRio
             try
             {
                 // screen data may not be send every time to prevent flickering
-                if (0 != m_ScreenDataTime && TickCount >= m_ScreenDataTime + 150 )
+                if (0 != m_ScreenDataTime && unchecked(TickCount - m_ScreenDataTime) >= 150 )
                 {
                     // download screen data
                     byte[] telegram = new byte[] { SOH, 0x05 };
@@ -660,7 +660,7 @@ namespace TORLATIX.MiraRio
                 // The first call polls straight away because the timer starts at 0. After that the
                 // device is asked for distance and slope every 2000 ms. This is the only telegram
                 // queued with a response timeout.
-                if ((TickCount > m_GetDataTimer))
+                if ((unchecked(TickCount - m_GetDataTimer) > 0))
                 {
                     // prepare next timer
                     m_GetDataTimer = TickCount + cDataQueryTime;

@@ -408,7 +408,7 @@ namespace TORLATIX.MiraRio
                 // The main distance is polled even while disconnected. Its replies are what set
                 // m_ConnectionFlag again, so this query doubles as the link probe. The other polls
                 // wait for a live connection.
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     // The next due time is a TickCount value plus the period. A query is queued
                     // only when the tick has passed it.
@@ -416,25 +416,25 @@ namespace TORLATIX.MiraRio
                     byte[] cmdData = MakeData(HOST_MAIN_DIST, "DIST", false);
                     cs.AddTelegramToQueue(cmdData, 0, cTimeoutResponse, 0x0100, m_TelNo++);
                 }
-                if (TickCount > m_GetDistSatTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetDistSatTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetDistSatTimer = TickCount + cDistSatQueryTime;
                     byte[] cmdData = MakeData(HOST_LAT_DIST, "DIST", false);
                     cs.AddTelegramToQueue(cmdData, 0, cTimeoutResponse, 0x0101, m_TelNo++);
                 }
-                if (TickCount > m_GetInclinationLTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetInclinationLTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetInclinationLTimer = TickCount + cInclinationQueryTime;
                     byte[] cmdData = MakeData(HOST_MAIN_INCL, "ANGLE", false);
                     cs.AddTelegramToQueue(cmdData, 0, cTimeoutResponse, 0x0102, m_TelNo++);
                 }
-                if (TickCount > m_GetPressureTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetPressureTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetPressureTimer = TickCount + cPressureQueryTime;
                     byte[] cmdData = MakeData(HOST_MAIN_GROUT, "PRESSURE", false);
                     cs.AddTelegramToQueue(cmdData, 0, cTimeoutResponse, 0x0103, m_TelNo++);
                 }
-                if (TickCount > m_FixDataQueryTime && m_ConnectionFlag)
+                if (unchecked(TickCount - m_FixDataQueryTime) > 0 && m_ConnectionFlag)
                 {
                     m_FixDataQueryTime = TickCount + cFixDataQueryTime;
                     // EXTENT is repeated until a reply gives a width larger than the default of

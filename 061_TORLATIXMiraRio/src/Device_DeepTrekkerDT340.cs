@@ -529,7 +529,7 @@ namespace TORLATIX.MiraRio
                 // The version is requested at most every cFixDataQueryTime ms, and only until a
                 // reply has filled m_VersionInfo. m_FixDataQueryTime is advanced only inside this
                 // branch.
-                if (TickCount > m_FixDataQueryTime)
+                if (unchecked(TickCount - m_FixDataQueryTime) > 0)
                 {
 
                     // request version info -to update prototype version-
@@ -552,7 +552,7 @@ namespace TORLATIX.MiraRio
                 // Each poll fires when TickCount passes its due time, and the due time is then
                 // pushed forward by that poll's interval. For example, at tick 1000 the distance
                 // poll next fires after 1250.
-                if (TickCount > m_GetDistMainTimer) 
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0) 
                 {
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
                     byte[] u8 = new byte[6]; //leeren buffer
@@ -570,7 +570,7 @@ namespace TORLATIX.MiraRio
                 // Pan/tilt/lift and inclination are polled only on protocol version 3 or higher
                 // and while connected. The version can come from settings before the device has
                 // answered.
-                if (TickCount > m_GetPanTimer && m_ProtocolVersion >= 3 && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetPanTimer) > 0 && m_ProtocolVersion >= 3 && m_ConnectionFlag)
                 {
                     m_GetPanTimer = TickCount + cPanQueryTime;
                     byte[] u8 = new byte[6]; //leeren buffer
@@ -585,7 +585,7 @@ namespace TORLATIX.MiraRio
                     cs.AddTelegramToQueue(u8, 0/*wait time*/, cTimeoutResponse/*timeout*/, 105, m_TelNo++);
                 }
 
-                if (TickCount > m_GetInclinationTimer && m_ProtocolVersion >= 3 && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetInclinationTimer) > 0 && m_ProtocolVersion >= 3 && m_ConnectionFlag)
                 {
                     m_GetInclinationTimer = TickCount + cInclinationQueryTime;
                     byte[] u8 = new byte[6]; //leeren buffer

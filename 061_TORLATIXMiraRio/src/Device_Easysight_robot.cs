@@ -1333,7 +1333,7 @@ namespace TORLATIX.MiraRio
 
                 // write distance-value to OSD
 
-                if (TickCount > m_DistMainUpdateTime)
+                if (unchecked(TickCount - m_DistMainUpdateTime) > 0)
                 {
                     if (m_ConnectionFlag == true)
                     {

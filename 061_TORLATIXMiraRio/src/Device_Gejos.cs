@@ -397,7 +397,7 @@ namespace TORLATIX.MiraRio
 			try
 			{
 				// Delayed Update
-				if(m_ScreenUpdateTime != 0 && TickCount >= m_ScreenUpdateTime + 150)
+				if(m_ScreenUpdateTime != 0 && unchecked(TickCount - m_ScreenUpdateTime) >= 150)
 				{
 					string Command = "text:" + m_ScreenData + "\r";
 					byte[] data = m_encoding.GetBytes(Command);
@@ -409,7 +409,7 @@ namespace TORLATIX.MiraRio
 				}
 
 				// Cyclic Distance Query
-				if(TickCount > m_GetDistMainTimeTimer)
+				if(unchecked(TickCount - m_GetDistMainTimeTimer) > 0)
 				{
 					// Queries go out every cDistMainQueryTime ms, and each query waits up to
 					// cTimeoutResponse ms for a reply.

@@ -289,7 +289,7 @@ namespace TORLATIX.MiraRio
                 // The longitudinal inclination is polled even while disconnected, so its answer is
                 // the only thing that sets the connection flag again after a timeout; all other
                 // queries wait until it is true.
-                if (TickCount > m_GetInclinationLTimer)
+                if (unchecked(TickCount - m_GetInclinationLTimer) > 0)
                 {
                     // The next due time is set from the current tick, so a late call does not
                     // queue a burst of catch-up requests; each value is requested at most once per
@@ -301,35 +301,35 @@ namespace TORLATIX.MiraRio
                     cs.AddTelegramToQueue(sTel, 0, cTimeoutResponse, (int)'E', m_TelNo++);
                 }
 
-                if (TickCount > m_GetInclinationTTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetInclinationTTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetInclinationTTimer = TickCount + cInclinationTQueryTime;
                     byte[] sTel = { STX, (byte)'D', 0x00, ETX };
                     cs.AddTelegramToQueue(sTel, 0, cTimeoutResponse, (int)'D', m_TelNo++);
                 }
 
-                if (TickCount > m_GetPanTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetPanTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetPanTimer = TickCount + cPanQueryTime;
                     byte[] sTel = { STX, (byte)'B', 0x00, ETX };
                     cs.AddTelegramToQueue(sTel, 0, cTimeoutResponse, (int)'B', m_TelNo++);
                 }
 
-                if (TickCount > m_GetTiltTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetTiltTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetTiltTimer = TickCount + cTiltQueryTime;
                     byte[] sTel = { STX, (byte)'A', 0x00, ETX };
                     cs.AddTelegramToQueue(sTel, 0, cTimeoutResponse, (int)'A', m_TelNo++);
                 }
 
-                if (TickCount > m_GetCurrentTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetCurrentTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetCurrentTimer = TickCount + cCurrentQueryTime;
                     byte[] sTel = { STX, (byte)'@', 0x00, ETX };
                     cs.AddTelegramToQueue(sTel, 0, cTimeoutResponse, (int)'@', m_TelNo++);
                 }
 
-                if (TickCount > m_GetHubTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetHubTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetHubTimer = TickCount + cHubQueryTime;
                     byte[] sTel = { STX, (byte)'F', 0x00, ETX };

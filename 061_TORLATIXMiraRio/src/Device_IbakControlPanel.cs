@@ -1222,7 +1222,7 @@ namespace TORLATIX.MiraRio
             try
             {
                 // GetDistMain
-                if (TickCount > m_GetDistMainTimer &&
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0 &&
                     m_panel != null)
                 {
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
@@ -1266,7 +1266,7 @@ namespace TORLATIX.MiraRio
                 }
 
                 // pressure
-                if (TickCount > m_GetPressureTimer &&
+                if (unchecked(TickCount - m_GetPressureTimer) > 0 &&
                     m_panel != null)
                 {
                     // Pressure and temperature share this 3.5 s poll.
@@ -1316,7 +1316,7 @@ namespace TORLATIX.MiraRio
                     }
                 }
                 // PanRotate
-                if (TickCount > m_GetPanRotateTimer &&
+                if (unchecked(TickCount - m_GetPanRotateTimer) > 0 &&
                     m_panel != null)
                 {
                     m_GetPanRotateTimer = TickCount + cPanRotateQueryTime;
@@ -1375,7 +1375,7 @@ namespace TORLATIX.MiraRio
                 }
 
                 // Voltage
-                if (TickCount > m_GetVoltageTimer &&
+                if (unchecked(TickCount - m_GetVoltageTimer) > 0 &&
                     m_panel != null)
                 {
                     m_GetVoltageTimer = TickCount + cVoltageQueryTime;
@@ -1483,7 +1483,7 @@ namespace TORLATIX.MiraRio
                 }
 
                 // joystick
-                if (TickCount > m_GetJoyStickTimer &&
+                if (unchecked(TickCount - m_GetJoyStickTimer) > 0 &&
                     m_panel != null)
                 {
                     m_GetJoyStickTimer = TickCount + cJoystickQueryTime;
@@ -1572,7 +1572,7 @@ namespace TORLATIX.MiraRio
                     // Focus has its own 40 ms timer, but it is only checked inside the 200 ms
                     // joystick poll, so in practice it steps at most once per joystick poll. R
                     // above 70 unsharpens and R below -70 sharpens.
-                    if (TickCount > m_JoyFocusTimer)
+                    if (unchecked(TickCount - m_JoyFocusTimer) > 0)
                     {
                         m_JoyFocusTimer = TickCount + cJoyFocusTime;
                         if (m_JoystickAxes.Rpos > 70)

@@ -530,7 +530,7 @@ namespace TORLATIX.MiraRio
 			try
 			{
                 // request measurement results from sensor
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
                     byte[] msgMainPos = new byte[] { STX, DEV, 0x53, CR };

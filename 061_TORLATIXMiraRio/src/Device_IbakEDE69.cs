@@ -942,7 +942,7 @@ namespace TORLATIX.MiraRio
             {
                 // Queries the distance at most once per 250 ticks; the next due time is set before
                 // sending, so a failing send does not cause a burst of queries.
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
                     byte[] telegram = { STX, DEV, 0x53, CR };

@@ -1287,7 +1287,7 @@ namespace TORLATIX.MiraRio
 
             // query actual version information since device can only pass limited size textblock
             if (m_VersionInfo.Length == 0)
-               if (TickCount > m_GetVersionTimer)
+               if (unchecked(TickCount - m_GetVersionTimer) > 0)
                {
                   if (m_HasDeviceId == false)
                      m_VersionInfo = "no version info availabe";
@@ -1303,7 +1303,7 @@ namespace TORLATIX.MiraRio
                }
 
             // cluster over time
-            if (TickCount > m_GetDistMainTimeTimer)
+            if (unchecked(TickCount - m_GetDistMainTimeTimer) > 0)
             {
                m_GetDistMainTimeTimer = TickCount + cDistMainQueryTime;
                byte[] a1 = { STX, 0x00, 0x00, 0x01, 0x2B, CR };		// read DistanceMain 
@@ -1313,7 +1313,7 @@ namespace TORLATIX.MiraRio
             }
 
             // cluster over time
-            if ((TickCount > m_GetDistSatTimeTimer) && (m_ConnectionFlag))
+            if ((unchecked(TickCount - m_GetDistSatTimeTimer) > 0) && (m_ConnectionFlag))
             {
                m_GetDistSatTimeTimer = TickCount + cDistSatQueryTime;
                byte[] a2 = { STX, 0x00, 0x00, 0x01, 0x2C, CR };		// read DistanceSat 
@@ -1321,14 +1321,14 @@ namespace TORLATIX.MiraRio
             }
 
             // cluster over time
-            if ((m_HasDistanceUnit) && (!m_GotDistanceUnit) && (TickCount > m_GetDistUnitTimeTimer) && (m_ConnectionFlag))
+            if ((m_HasDistanceUnit) && (!m_GotDistanceUnit) && (unchecked(TickCount - m_GetDistUnitTimeTimer) > 0) && (m_ConnectionFlag))
             {
                m_GetDistUnitTimeTimer = TickCount + cDistUnitQueryTime;
                byte[] a30 = { STX, 0x00, 0x00, 0x01, 0x3A, CR };	                              // queried until the distance unit is known
                cs.AddTelegramToQueue(a30, 0, m_TimeoutResponse, 0x3A, m_TelNo++);
             }
 
-            if (TickCount > m_GetInclinationLTimeTimer && m_ConnectionFlag)
+            if (unchecked(TickCount - m_GetInclinationLTimeTimer) > 0 && m_ConnectionFlag)
             {
                m_GetInclinationLTimeTimer = TickCount + cInclinationQueryTime;
                // The command must match the inclination type. ObjectOnOff, ObjectSetPos and
@@ -1346,7 +1346,7 @@ namespace TORLATIX.MiraRio
             }
 
             // To reduce traffic temperature only queried every 3 sec.
-            if (m_HasTemperature && (TickCount > m_GetTemperatureTimeTimer) && (m_ConnectionFlag))
+            if (m_HasTemperature && (unchecked(TickCount - m_GetTemperatureTimeTimer) > 0) && (m_ConnectionFlag))
             {
                m_GetTemperatureTimeTimer = TickCount + cTemperatureQueryTime;
                byte[] a21 = { STX, 0x00, 0x00, 0x01, 0x40, CR };		// read Temperature
@@ -1363,21 +1363,21 @@ namespace TORLATIX.MiraRio
                   clsLogging.WriteForcedMsg(enmMsgTypes.Error, enmClassTypes.__Device_common, CLASS_NAME, "BackgrundTask", "Query Camera constants");
                }
 
-               if (TickCount > m_GetPanAngleTimeTimer && m_ConnectionFlag)
+               if (unchecked(TickCount - m_GetPanAngleTimeTimer) > 0 && m_ConnectionFlag)
                {
                   m_GetPanAngleTimeTimer = TickCount + cPanAngleQueryTime;
                   byte[] a32 = { STX, 0x00, 0x00, 0x01, 0x3C, CR };		// read Pan angle
                   cs.AddTelegramToQueue(a32, 0, m_TimeoutResponse, 0x3C, m_TelNo++);
                }
 
-               if (TickCount > m_GetRotAngleTimeTimer && m_ConnectionFlag)
+               if (unchecked(TickCount - m_GetRotAngleTimeTimer) > 0 && m_ConnectionFlag)
                {
                   m_GetRotAngleTimeTimer = TickCount + cRotAngleQueryTime;
                   byte[] a35 = { STX, 0x00, 0x00, 0x01, 0x3F, CR };		// read Rot angle
                   cs.AddTelegramToQueue(a35, 0, m_TimeoutResponse, 0x3F, m_TelNo++);
                }
 
-               if (TickCount > m_GetLiftTimeTimer && m_ConnectionFlag)
+               if (unchecked(TickCount - m_GetLiftTimeTimer) > 0 && m_ConnectionFlag)
                {
                   m_GetLiftTimeTimer = TickCount + cLiftQueryTime;
                   byte[] a34 = { STX, 0x00, 0x00, 0x01, 0x3E, CR };		// read Lift height

@@ -570,7 +570,7 @@ namespace TORLATIX.MiraRio
       {
         //--------------
         // dist main
-        if (TickCount > m_GetDistMainTimer)
+        if (unchecked(TickCount - m_GetDistMainTimer) > 0)
         {
           // Each poll rearms its own timer from the current tick, giving one request per 250 ms
           // per item.
@@ -583,7 +583,7 @@ namespace TORLATIX.MiraRio
 
         //--------------
         // inclinations
-        if (TickCount > m_GetInclinationTimer && m_ConnectionFlag)
+        if (unchecked(TickCount - m_GetInclinationTimer) > 0 && m_ConnectionFlag)
         {
           m_GetInclinationTimer = TickCount + cInclinationQueryTime;
 
@@ -594,7 +594,7 @@ namespace TORLATIX.MiraRio
 
         //--------------
         // fix data
-        if (TickCount > m_GetFixDataTimer && m_ConnectionFlag && m_CrawlerSwitchStatusValid == false)
+        if (unchecked(TickCount - m_GetFixDataTimer) > 0 && m_ConnectionFlag && m_CrawlerSwitchStatusValid == false)
         {
           m_GetFixDataTimer = TickCount + cFixDataQueryTime;
 

@@ -999,7 +999,7 @@ namespace TORLATIX.MiraRio
             {
                 bool valid;
                 // query version
-                if (m_DeviceID.Length == 0 && TickCount > m_GetVersionTimer)
+                if (m_DeviceID.Length == 0 && unchecked(TickCount - m_GetVersionTimer) > 0)
                 {
                     m_GetVersionTimer = TickCount + cVersionQueryTime;
                     byte[] tel = new byte[] { STX, 0xFF, 1, 0, 0, ETX };
@@ -1009,7 +1009,7 @@ namespace TORLATIX.MiraRio
                 if (m_DeviceID.Length == 0) { return; }
 
                 // get main distance
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
                     byte[] tel = new byte[] { STX, 0x30, 1, 0, 0, ETX };
@@ -1017,7 +1017,7 @@ namespace TORLATIX.MiraRio
                 }
 
                 // get inclination
-                if (TickCount > m_GetInclinationLTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetInclinationLTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetInclinationLTimer = TickCount + cInclinationQueryTime;
                     if (m_IsDigitalInclination)
@@ -1033,7 +1033,7 @@ namespace TORLATIX.MiraRio
                 }
 
                 // get viewport direction
-                if (TickCount > m_GetViewDirectionTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetViewDirectionTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetViewDirectionTimer = TickCount + cViewDirectionQueryTime;
                     if (m_HasMHViewDirection)

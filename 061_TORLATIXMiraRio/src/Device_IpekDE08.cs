@@ -1655,7 +1655,7 @@ namespace TORLATIX.MiraRio
         {
             try
             {
-                if (m_DeviceID.Length == 0 && TickCount > m_GetVersionTimer)
+                if (m_DeviceID.Length == 0 && unchecked(TickCount - m_GetVersionTimer) > 0)
                 {
                     // 0x01 - request device info & version
                     m_GetVersionTimer = TickCount + cVersionQueryTime;
@@ -1668,7 +1668,7 @@ namespace TORLATIX.MiraRio
                 if (m_DeviceID.Length == 0)
                     return;
 
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     // 0x30 - request distance main
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
@@ -1676,7 +1676,7 @@ namespace TORLATIX.MiraRio
                     cs.AddTelegramToQueue(tel, 0, cTimeoutResponse, 0x130, m_TelNo++);
                 }
 
-                if (TickCount > m_GetDistSatTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetDistSatTimer) > 0 && m_ConnectionFlag)
                 {
                     // 0x36 - request distance sat
                     m_GetDistSatTimer = TickCount + cDistSatQueryTime;
@@ -1687,7 +1687,7 @@ namespace TORLATIX.MiraRio
                     }
                 }
 
-                if (TickCount > m_GetInclinationLTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetInclinationLTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetInclinationLTimer = TickCount + cInclinationQueryTime;
                     if (m_IsDigitalInclination)
@@ -1703,7 +1703,7 @@ namespace TORLATIX.MiraRio
                     }
                 }
 
-                if (TickCount > m_GetTiltPositionTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetTiltPositionTimer) > 0 && m_ConnectionFlag)
                 {
                     // 0xf3 - request tilt position
                     m_GetTiltPositionTimer = TickCount + cTiltPositionQueryTime;
@@ -1711,7 +1711,7 @@ namespace TORLATIX.MiraRio
                     cs.AddTelegramToQueue(tel, 0, cTimeoutResponse, 0x1f3, m_TelNo++);
                 }
 
-                if (TickCount > m_GetPanPositionTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetPanPositionTimer) > 0 && m_ConnectionFlag)
                 {
                     // 0xf0 - request pan position
                     m_GetPanPositionTimer = TickCount + cPanPositionQueryTime;
@@ -1726,7 +1726,7 @@ namespace TORLATIX.MiraRio
                     m_ViewDirectionOldVal = m_valPanPosition;
                 }
 
-                if (TickCount > m_GetPressureTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetPressureTimer) > 0 && m_ConnectionFlag)
                 {
                     // 0xf9 - request pressure
                     m_GetPressureTimer = TickCount + cPressureQueryTime;
@@ -1734,7 +1734,7 @@ namespace TORLATIX.MiraRio
                     cs.AddTelegramToQueue(tel, 0, cTimeoutResponse, 0x1f9, m_TelNo++);
                 }
 
-                if (TickCount > m_GetLiftPositionTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetLiftPositionTimer) > 0 && m_ConnectionFlag)
                 {
                     // 0x5a - request lift position
                     m_GetLiftPositionTimer = TickCount + cLiftPosQueryTime;
@@ -1745,7 +1745,7 @@ namespace TORLATIX.MiraRio
                     }
                 }
 
-                if (TickCount > m_GetTemperatureTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetTemperatureTimer) > 0 && m_ConnectionFlag)
                 {
                     // 0xf5 - request temperature
                     m_GetTemperatureTimer = TickCount + cTemperatureQueryTime;

@@ -2605,7 +2605,7 @@ namespace TORLATIX.MiraRio
 
                 // Until a device id arrives, the version is polled every m_cVersionQueryTime ms
                 // and nothing else is queried.
-                if ((m_DeviceID.Length == 0) && (TickCount > m_GetVersionTimer))
+                if ((m_DeviceID.Length == 0) && (unchecked(TickCount - m_GetVersionTimer) > 0))
                 {
                     // Get software version
                     m_GetVersionTimer = TickCount + m_cVersionQueryTime;
@@ -2619,7 +2619,7 @@ namespace TORLATIX.MiraRio
 
                 if (m_HasLaserCalibration)
                 {
-                    if (!m_receivedLaserCalibrationValues && (TickCount > m_GetLaserCalibrationTimer))
+                    if (!m_receivedLaserCalibrationValues && (unchecked(TickCount - m_GetLaserCalibrationTimer) > 0))
                     {
                         // Get laser calibration data
                         m_GetLaserCalibrationTimer = (int)Math.Min((long)TickCount + m_cLaserCalibrationTime, int.MaxValue);
@@ -2634,7 +2634,7 @@ namespace TORLATIX.MiraRio
 
                 // ToF points are polled only on a VC500. Replies are parsed only while
                 // m_ReadTofData is set.
-                if (TickCount > m_GetToFTimer && m_DevType == Utils.IpekOSDDevices.VC500)
+                if (unchecked(TickCount - m_GetToFTimer) > 0 && m_DevType == Utils.IpekOSDDevices.VC500)
                 {
                     // Get ToF data points
                     m_GetToFTimer = TickCount + m_cToFQueryTime;
@@ -2648,7 +2648,7 @@ namespace TORLATIX.MiraRio
 
                 // Main distance is polled even before m_ConnectionFlag is set. Its reply is what
                 // sets the flag.
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     // Get the distance value
                     m_GetDistMainTimer = TickCount + m_cDistMainQueryTime;
@@ -2660,7 +2660,7 @@ namespace TORLATIX.MiraRio
                     }
                 }
 
-                if (TickCount > m_GetDistSatTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetDistSatTimer) > 0 && m_ConnectionFlag)
                 {
                     // Get the distance value
                     m_GetDistSatTimer = TickCount + m_cDistSatQueryTime;
@@ -2675,7 +2675,7 @@ namespace TORLATIX.MiraRio
                     }
                 }
 
-                if (TickCount > m_GetDistTotalTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetDistTotalTimer) > 0 && m_ConnectionFlag)
                 {
                     // Get the distance value
                     m_GetDistTotalTimer = TickCount + m_cDistTotalQueryTime;
@@ -2690,7 +2690,7 @@ namespace TORLATIX.MiraRio
                     }
                 }
 
-                if (TickCount > m_GetInclinationLTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetInclinationLTimer) > 0 && m_ConnectionFlag)
                 {
                     // Get the inclination
                     m_GetInclinationLTimer = TickCount + m_cInclinationLQueryTime;
@@ -2702,7 +2702,7 @@ namespace TORLATIX.MiraRio
                     }
                 }
 
-                if (TickCount > m_GetViewDirectionTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetViewDirectionTimer) > 0 && m_ConnectionFlag)
                 {
                     // Get the required lift position (tilt angle)
                     m_GetViewDirectionTimer = TickCount + m_cViewDirectionQueryTime;
@@ -2714,7 +2714,7 @@ namespace TORLATIX.MiraRio
                     }
                 }
 
-                if (TickCount > m_GetPanPositionTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetPanPositionTimer) > 0 && m_ConnectionFlag)
                 {
                     // Get the pan angle
                     m_GetPanPositionTimer = TickCount + m_cPanPositionQueryTime;
@@ -2726,7 +2726,7 @@ namespace TORLATIX.MiraRio
                     }
                 }
 
-                if (TickCount > m_GetPressureTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetPressureTimer) > 0 && m_ConnectionFlag)
                 {
                     // Get the pressure value
                     m_GetPressureTimer = TickCount + m_cPressureQueryTime;
@@ -2738,7 +2738,7 @@ namespace TORLATIX.MiraRio
                     }
                 }
 
-                if (TickCount > m_GetTemperatureTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetTemperatureTimer) > 0 && m_ConnectionFlag)
                 {
                     // Get the temperature value
                     m_GetTemperatureTimer = TickCount + m_cTemperatureQueryTime;
@@ -2753,7 +2753,7 @@ namespace TORLATIX.MiraRio
                     }
                 }
 
-                if (TickCount > m_GetSpeedTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetSpeedTimer) > 0 && m_ConnectionFlag)
                 {
                     // Get the speed value
                     m_GetSpeedTimer = TickCount + m_cSpeedQueryTime;
@@ -2768,7 +2768,7 @@ namespace TORLATIX.MiraRio
                     }
                 }
 
-                if (TickCount > m_GetInclinationTTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetInclinationTTimer) > 0 && m_ConnectionFlag)
                 {
                     // Get the inclination sensor
                     m_GetInclinationTTimer = TickCount + m_cInclinationTQueryTime;

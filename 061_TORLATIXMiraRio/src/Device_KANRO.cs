@@ -277,7 +277,7 @@ namespace TORLATIX.MiraRio
 
             try
             {
-                if (TickCount > m_FixDataQueryTime && m_ConnectionFlag)
+                if (unchecked(TickCount - m_FixDataQueryTime) > 0 && m_ConnectionFlag)
                 {
                     // The next query time is only advanced while the connection is up.
                     m_FixDataQueryTime = TickCount + cFixDataQueryTime;

@@ -707,7 +707,7 @@ namespace TORLATIX.MiraRio
             {
                 // Main distance is polled even without a connection, so its ACK or response is
                 // what restores the connection flag.
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
 
@@ -718,7 +718,7 @@ namespace TORLATIX.MiraRio
                     cs.AddTelegramToQueue(pDistMain, 0, cTimeoutResponse, 0x130, m_TelNo++);
                 }
 
-                if ((TickCount > m_GetDistSatTimer) && m_ConnectionFlag)
+                if ((unchecked(TickCount - m_GetDistSatTimer) > 0) && m_ConnectionFlag)
                 {
                     m_GetDistSatTimer = TickCount + cDistSatQueryTime;
 
@@ -727,7 +727,7 @@ namespace TORLATIX.MiraRio
                     cs.AddTelegramToQueue(pDistSat, 0, cTimeoutResponse, 0x136, m_TelNo++);
                 }
 
-                if ((TickCount > m_GetInclinationLTimer) && m_ConnectionFlag)
+                if ((unchecked(TickCount - m_GetInclinationLTimer) > 0) && m_ConnectionFlag)
                 {
                     m_GetInclinationLTimer = TickCount + cInclinationQueryTime;
 
@@ -738,7 +738,7 @@ namespace TORLATIX.MiraRio
 
                 // The version is polled every 500 ms only until a non-empty version string has
                 // arrived.
-                if ((m_VersionInfo.Length == 0) && (TickCount > m_GetVersionTimer))
+                if ((m_VersionInfo.Length == 0) && (unchecked(TickCount - m_GetVersionTimer) > 0))
                 {
                     m_GetVersionTimer = TickCount + cVersionQueryTime;
 

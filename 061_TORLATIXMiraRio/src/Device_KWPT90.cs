@@ -1005,38 +1005,38 @@ namespace TORLATIX.MiraRio
             {
                 if (m_HasMainDistance)
                 {
-                    if (TickCount > m_GetDistMainTimer)
+                    if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                     {
                         m_GetDistMainTimer = TickCount + cDistMainQueryTime;
                         SendDataToServer(0x34, 0x01, null, m_TelNo); m_TelNo++;
                         waitForACK(cTimeoutACK);
                     }
                 }
-                if (TickCount > m_GetInclinationsTimer)
+                if (unchecked(TickCount - m_GetInclinationsTimer) > 0)
                 {
                     m_GetInclinationsTimer = TickCount + cInclinationsQueryTime;
                     SendDataToServer(0xfb, 0x01, null, m_TelNo); m_TelNo++;
                     waitForACK(cTimeoutACK);
                 }
-                if (TickCount > m_GetCompasssTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetCompasssTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetCompasssTimer = TickCount + cCompassQueryTime;
                     SendDataToServer(0x30, 0x01, null, m_TelNo); m_TelNo++;
                     waitForACK(cTimeoutACK);
                 }
-                if (TickCount > m_GetPressureTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetPressureTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetPressureTimer = TickCount + cPressureQueryTime;
                     SendDataToServer(0x29, 0x01, null, m_TelNo); m_TelNo++;
                     waitForACK(cTimeoutACK);
                 }
-                if (TickCount > m_GetPanTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetPanTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetPanTimer = TickCount + cPanQueryTime;
                     SendDataToServer(0x22, 0x01, null, m_TelNo); m_TelNo++;
                     waitForACK(cTimeoutACK);
                 }
-                if (TickCount > m_GetTiltTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetTiltTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetTiltTimer = TickCount + cTiltQueryTime;
                     SendDataToServer(0x24, 0x01, null, m_TelNo); m_TelNo++;
@@ -1046,7 +1046,7 @@ namespace TORLATIX.MiraRio
                 // are non-empty.
                 if (m_VersionInfoHW.Length == 0 || m_VersionInfoSW.Length == 0)
                 {
-                    if (TickCount > m_FixDataQueryTime && m_ConnectionFlag)
+                    if (unchecked(TickCount - m_FixDataQueryTime) > 0 && m_ConnectionFlag)
                     {
                         m_FixDataQueryTime = TickCount + cFixDataQueryTime;
                         SendDataToServer(0xfe, 0x01, null, m_TelNo); m_TelNo++;

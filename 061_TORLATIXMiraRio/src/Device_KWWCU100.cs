@@ -1064,7 +1064,7 @@ namespace TORLATIX.MiraRio
             {
                 // TickCount is compared directly, not by difference, so if the tick counter wraps
                 // around, the next poll happens only after the counter catches up again.
-                if (m_HasMainDistance && (TickCount > m_GetDistMainTimer))
+                if (m_HasMainDistance && (unchecked(TickCount - m_GetDistMainTimer) > 0))
                 {
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
                     SendDataToServer(0x34, 0x01, null, m_TelNo++);
@@ -1076,7 +1076,7 @@ namespace TORLATIX.MiraRio
                 {
                     // Needs m_ConnectionFlag, which only a successful ACK wait sets, so the
                     // version query starts once the distance poll has been acknowledged.
-                    if ((TickCount > m_FixDataQueryTime) && m_ConnectionFlag)
+                    if ((unchecked(TickCount - m_FixDataQueryTime) > 0) && m_ConnectionFlag)
                     {
                         m_FixDataQueryTime = TickCount + cFixDataQueryTime;
                         SendDataToServer(0xfe, 0x01, null, m_TelNo++);

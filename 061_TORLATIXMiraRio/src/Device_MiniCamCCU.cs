@@ -1696,7 +1696,7 @@ namespace TORLATIX.MiraRio
             {
                 // The tick values are compared with ">" only. The timers start at 0, so the first
                 // call sends every query at once.
-                if (m_VersionInfo.Length == 0 && TickCount > m_GetIfVersionTimer)
+                if (m_VersionInfo.Length == 0 && unchecked(TickCount - m_GetIfVersionTimer) > 0)
                 {
                     m_GetIfVersionTimer = TickCount + cIfVersionQueryTime;
                     byte[] cmdGetIfVersion = { 0x02, 0x00, 0x40, 0x00 };
@@ -1706,7 +1706,7 @@ namespace TORLATIX.MiraRio
                     clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Info, clsCore.enmClassTypes.MachineInterface, CLASS_NAME, "BackgrundTask", "Query interface version");
                 }
 
-                if (m_ScreenHeight == 0 && TickCount > m_GetScreenDimTimer)
+                if (m_ScreenHeight == 0 && unchecked(TickCount - m_GetScreenDimTimer) > 0)
                 {
                     m_GetScreenDimTimer = TickCount + cScreenDimQueryTime;
                     byte[] cmdGetScreenDim = { 0x02, 0x00, 0x30, 0x00 };
@@ -1714,7 +1714,7 @@ namespace TORLATIX.MiraRio
                     clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Info, clsCore.enmClassTypes.MachineInterface, CLASS_NAME, "BackgrundTask", "Query screen dimensions");
                 }
 
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
                     byte[] cmdGetDist = { 0x01, 0x00, 0x50 };

@@ -1111,7 +1111,7 @@ namespace TORLATIX.MiraRio
 				// Both timers start at zero, so the first tick after construction queries
 				// immediately; after that a group runs only once TickCount has passed the stored
 				// deadline, e.g. tick 1000 sets the next length query to 1150.
-				if (TickCount > m_GetDistMainTimer)				// query distances etc.
+				if (unchecked(TickCount - m_GetDistMainTimer) > 0)				// query distances etc.
 				{
 					// The next deadline is taken from the current tick, not the previous deadline,
 					// so a late tick delays every following query rather than causing a burst of
@@ -1152,7 +1152,7 @@ namespace TORLATIX.MiraRio
 					}
 				}
 
-				if (TickCount > m_GetOtherDataTimer)				// query slowly changing parameters, e.g. temperature
+				if (unchecked(TickCount - m_GetOtherDataTimer) > 0)				// query slowly changing parameters, e.g. temperature
 				{
 					m_GetOtherDataTimer = TickCount + cDistOtherDataQueryTime;
 					

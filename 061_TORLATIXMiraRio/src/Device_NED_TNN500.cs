@@ -328,7 +328,7 @@ namespace TORLATIX.MiraRio
             {
                 // Distance is polled even while disconnected, so its ACK or reply can set the
                 // connection flag again; the other queries wait until the device answers.
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     //poll data periodically in differing timeslots
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
@@ -347,7 +347,7 @@ namespace TORLATIX.MiraRio
                     cs.AddTelegramToQueue(tmp, 0, cTimeoutResponse, (byte)'9' << 8 | (byte)':', m_TelNo++);
                 }
 
-                if (TickCount > m_GetInclinationLTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetInclinationLTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetInclinationLTimer = TickCount + cInclinationLQueryTime;
 
@@ -357,7 +357,7 @@ namespace TORLATIX.MiraRio
                     cs.AddTelegramToQueue(tmp, 0, cTimeoutResponse, (byte)'9' << 8 | (byte)'6', m_TelNo++);
                 }
 
-                if (TickCount > m_GetTiltTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetTiltTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetTiltTimer = TickCount + cTiltQueryTime;
 
@@ -367,7 +367,7 @@ namespace TORLATIX.MiraRio
                     cs.AddTelegramToQueue(tmp, 0, cTimeoutResponse, (byte)'1' << 8 | (byte)'4', m_TelNo++);
                 }
 
-                if (TickCount > m_GetRotationTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetRotationTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetRotationTimer = TickCount + cRotationQueryTime;
 

@@ -330,7 +330,7 @@ namespace TORLATIX.MiraRio
         {
             try
             {
-                if (TickCount > m_GetDataTimer)
+                if (unchecked(TickCount - m_GetDataTimer) > 0)
                 {
                     //poll data periodically in differing timeslots
                     m_GetDataTimer = TickCount + cDataQueryTime;

@@ -1144,7 +1144,7 @@ namespace TORLATIX.MiraRio
       try
       {
         // query distances all 400ms
-        if (TickCount > m_GetDistMainTimer)
+        if (unchecked(TickCount - m_GetDistMainTimer) > 0)
         {
           // Distances are polled on a tick deadline. TickCount comes from the caller, and a wrap
           // to a negative value would stall the comparison until the deadline is passed again.
@@ -1155,7 +1155,7 @@ namespace TORLATIX.MiraRio
 
         // The version is requested at most once per second, only while the link is up, and only
         // until a non-empty reply has been stored.
-        if (m_VersionInfo.Length == 0 && TickCount > m_FixDataQueryTime
+        if (m_VersionInfo.Length == 0 && unchecked(TickCount - m_FixDataQueryTime) > 0
           && m_ConnectionFlag)
         {
           m_FixDataQueryTime = TickCount + cFixDataQueryTime;

@@ -356,7 +356,7 @@ namespace TORLATIX.MiraRio
                 // TickCount is compared with a plain greater-than. If the tick counter wraps to a
                 // negative value, the next deadline can lie far ahead, and polling pauses until
                 // the count catches up.
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
                     // Query the distance of the main module
@@ -370,7 +370,7 @@ namespace TORLATIX.MiraRio
 
                 // The version is polled only while it is still unknown. Once a software id
                 // response fills m_VersionInfo, no further version queries are sent.
-                if (m_VersionInfo.Length == 0 && TickCount > m_GetVersionTimer)
+                if (m_VersionInfo.Length == 0 && unchecked(TickCount - m_GetVersionTimer) > 0)
                 {
                     m_GetVersionTimer = TickCount + cVersionQueryTime;
                     // Query software ID

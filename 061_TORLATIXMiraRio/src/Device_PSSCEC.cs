@@ -653,7 +653,7 @@ namespace TORLATIX.MiraRio
 			{
 				// Each query reschedules itself from the current tick; an int tick counter that
 				// wraps negative would hold back all queries until the timers are passed again.
-				if (TickCount > m_GetDistMainTimer)
+				if (unchecked(TickCount - m_GetDistMainTimer) > 0)
 				{
 					m_GetDistMainTimer = TickCount + cDistMainQueryTime;
 
@@ -668,7 +668,7 @@ namespace TORLATIX.MiraRio
 
 				// Inclination and firmware queries only go out while the link is up; the distance
 				// query always goes out and is what re-establishes the connection.
-				if (TickCount > m_GetInclinationTimer && m_ConnectionFlag)
+				if (unchecked(TickCount - m_GetInclinationTimer) > 0 && m_ConnectionFlag)
 				{
 					m_GetInclinationTimer = TickCount + cInclinationQueryTime;
 
@@ -679,13 +679,13 @@ namespace TORLATIX.MiraRio
 					cs.AddTelegramToQueue(telegram, cTimeoutACK, cTimeoutResponse, 0x1003, m_TelNo++);
 				}
 
-				if (TickCount > m_GetTemperatureTimer && m_ConnectionFlag)
+				if (unchecked(TickCount - m_GetTemperatureTimer) > 0 && m_ConnectionFlag)
 				{
 					m_GetTemperatureTimer = TickCount + cTemperatureQueryTime;
 				}
 
 				// The firmware ID is asked for only until a valid one has arrived.
-				if (!m_FirmwareIDPresent && TickCount > m_GetFirmwareIDTimer && m_ConnectionFlag)
+				if (!m_FirmwareIDPresent && unchecked(TickCount - m_GetFirmwareIDTimer) > 0 && m_ConnectionFlag)
 				{
 					m_GetFirmwareIDTimer = TickCount + cFirmwareIDTime;
 

@@ -711,14 +711,14 @@ namespace TORLATIX.MiraRio
             try
                 {
                 // retrieve main data periodically
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                     {
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
                     byte[] Data1 = { STX, 0x01, 0x02, 0x00, 0x00, ETX };
                     cs.AddTelegramToQueue(Data1, cTimeoutACK, cTimeoutResponse, 0x201, m_TelNo++);
                     }
 
-                if (TickCount > m_GetDistTotalMainTimer)
+                if (unchecked(TickCount - m_GetDistTotalMainTimer) > 0)
                     {
                     m_GetDistTotalMainTimer = TickCount + cDistTotQueryTime;
                     byte[] Data1 = { STX, 0x02, 0x02, 0x00, 0x00, ETX };
@@ -729,7 +729,7 @@ namespace TORLATIX.MiraRio
                 // Inclination and the ID string are queried only after some reply has marked the
                 // link as connected. Distance queries run regardless and serve as the presence
                 // probe.
-                if (TickCount > m_GetInclinationTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetInclinationTimer) > 0 && m_ConnectionFlag)
                     {
                     m_GetInclinationTimer = TickCount + cInclinationQueryTime;
                     byte[] Data1 = { STX, 0x03, 0x02, 0x00, 0x00, ETX };
@@ -738,7 +738,7 @@ namespace TORLATIX.MiraRio
 
 
                 // retrieve device ID string once, by then; also use to check whether PSS device is present
-                if (m_VersionInfo.Length == 0 && TickCount > m_GetVersionInfoTimer && m_ConnectionFlag)
+                if (m_VersionInfo.Length == 0 && unchecked(TickCount - m_GetVersionInfoTimer) > 0 && m_ConnectionFlag)
                     {
                     m_GetVersionInfoTimer = TickCount + cVersionInfoQueryTime;
                     byte[] Data1 = { STX, 0x00, 0x02, 0x00, 0x00, ETX };

@@ -882,7 +882,7 @@ namespace TORLATIX.MiraRio
                 // next due time is set first, then the query is queued, so an exception while
                 // queuing does not cause repeats on each tick. Timers start at zero, so each query
                 // goes out on the first call.
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     // Both distance queries run even while disconnected; they are the traffic
                     // whose ACK sets the connection flag again. The other queries wait for the
@@ -899,7 +899,7 @@ namespace TORLATIX.MiraRio
                     cs.AddTelegramToQueue(cmdQ1, cTimeoutACK, cTimeoutResponse, 0x101, m_TelNo++);
                 }
 
-                if (TickCount > m_GetDistTotalMainTimer)
+                if (unchecked(TickCount - m_GetDistTotalMainTimer) > 0)
                 {
                     m_GetDistTotalMainTimer = TickCount + cDistTotQueryTime;
                     byte[] cmdQ2 = {
@@ -910,7 +910,7 @@ namespace TORLATIX.MiraRio
                     cs.AddTelegramToQueue(cmdQ2, cTimeoutACK, cTimeoutResponse, 0x102, m_TelNo++);
                 }
 
-                if (TickCount > m_GetInclinationTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetInclinationTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetInclinationTimer = TickCount + cInclinationQueryTime;
                     byte[] cmdQ3 = {
@@ -921,7 +921,7 @@ namespace TORLATIX.MiraRio
                     cs.AddTelegramToQueue(cmdQ3, cTimeoutACK, cTimeoutResponse, 0x103, m_TelNo++);
                 }
 
-                if (TickCount > m_GetTemperatureTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetTemperatureTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetTemperatureTimer = TickCount + cTemperatureQueryTime;
                     byte[] cmdQ6 = {
@@ -932,7 +932,7 @@ namespace TORLATIX.MiraRio
                     cs.AddTelegramToQueue(cmdQ6, cTimeoutACK, cTimeoutResponse, 0x106, m_TelNo++);
                 }
 
-                if (TickCount > m_GetWatchdogTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetWatchdogTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetWatchdogTimer = TickCount + cWDStatusQueryTime;
                     byte[] cmdQ5 = {
@@ -943,7 +943,7 @@ namespace TORLATIX.MiraRio
                     cs.AddTelegramToQueue(cmdQ5, cTimeoutACK, cTimeoutResponse, 0x105, m_TelNo++);
                 }
 
-                if (m_HasRadialScan && TickCount > m_GetRadScanTimer && m_ConnectionFlag)
+                if (m_HasRadialScan && unchecked(TickCount - m_GetRadScanTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetRadScanTimer = TickCount + cRadScanStatusQueryTime;
                     byte[] cmdQ7 = {
@@ -956,7 +956,7 @@ namespace TORLATIX.MiraRio
 
 
                 //do housekeeping
-                if (m_VersionInfo.Length==0 && TickCount > m_GetVersionInfoTimer && m_ConnectionFlag)
+                if (m_VersionInfo.Length==0 && unchecked(TickCount - m_GetVersionInfoTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetVersionInfoTimer = TickCount + cVersionInfoQueryTime;
                     byte[] cmdId = {SOH,

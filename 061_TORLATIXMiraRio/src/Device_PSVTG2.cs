@@ -2046,7 +2046,7 @@ namespace TORLATIX.MiraRio
 
         // Polls at most once per cDistMainQueryTime ticks. The next due time is set before the
         // call, so a failing device is not polled faster.
-        if (TickCount > m_GetDistMainTimer)
+        if (unchecked(TickCount - m_GetDistMainTimer) > 0)
         {
           m_GetDistMainTimer = TickCount + cDistMainQueryTime;
           lock (m_locker)

@@ -781,7 +781,7 @@ namespace TORLATIX.MiraRio
             {
                 // TickCount is compared directly with the next due time, so a wrap of the tick
                 // counter would stall polling until the counter passes the stored value again.
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     // The distance is requested every 120 ms and regardless of the connection
                     // state, so these requests keep going out after a timeout and can restore the
@@ -808,7 +808,7 @@ namespace TORLATIX.MiraRio
                 }
 
                 // Angle requests go out every 400 ms, but only while the connection flag is set.
-                if (TickCount > m_FixDataQueryTime && m_ConnectionFlag)
+                if (unchecked(TickCount - m_FixDataQueryTime) > 0 && m_ConnectionFlag)
                 {
                     m_FixDataQueryTime = TickCount + cFixDataQueryTime;
 

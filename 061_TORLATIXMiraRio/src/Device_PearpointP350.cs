@@ -1127,21 +1127,21 @@ namespace TORLATIX.MiraRio
             {
                 // The heartbeat only runs while the control window has switched it on; closing the
                 // window turns it off again.
-                if (m_isHeartbeatOn && TickCount > m_HeartbeatTimer)
+                if (m_isHeartbeatOn && unchecked(TickCount - m_HeartbeatTimer) > 0)
                 {
                     m_HeartbeatTimer = TickCount + cHeartBeatTime;
                     Heartbeat();
                 }
                 // Distance is polled even while disconnected, so its reply is what sets
                 // m_ConnectionFlag back to true.
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
                     SendTelegram($"1:", 0, cTimeoutResponse, 1, m_TelNo++, false); // get distance data
                 }
                 // Inclination and the version query wait until the connection flag is set, so a
                 // missing device does not pile up these queries.
-                if (TickCount > m_InclinationTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_InclinationTimer) > 0 && m_ConnectionFlag)
                 {
                     m_InclinationTimer = TickCount + cInclinationQueryTime;
                     SendTelegram($"2:", 0, cTimeoutResponse, 1, m_TelNo++, false); // get inclination sensor data

@@ -376,7 +376,7 @@ namespace TORLATIX.MiraRio
             {
                 // The comparison is a plain integer compare, so a tick counter that wraps to a
                 // negative value would stall polling until it catches up with the stored deadline.
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     // Polls the encoder at most once every 100 ticks; calls arriving between
                     // deadlines return without touching the device or the cached distances.

@@ -437,7 +437,7 @@ namespace TORLATIX.MiraRio
                 // distance query runs on every connection state. Pan (105) and inclination (106)
                 // are polled only when protocol 3 or higher is known and the link is up, so an
                 // older unit never receives them.
-                if (TickCount > m_FixDataQueryTime)
+                if (unchecked(TickCount - m_FixDataQueryTime) > 0)
                 {
                     if (m_VersionInfo.Length == 0)
                     {
@@ -448,7 +448,7 @@ namespace TORLATIX.MiraRio
                     }
                 }
 
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
                     //PS val
@@ -456,7 +456,7 @@ namespace TORLATIX.MiraRio
                     cs.AddTelegramToQueue(pVal, 0, cTimeoutResponse, 100, m_TelNo++);
                 }
 
-                if (TickCount > m_GetPanTimer && m_ProtocolVersion >= 3 && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetPanTimer) > 0 && m_ProtocolVersion >= 3 && m_ConnectionFlag)
                 {
                     m_GetPanTimer = TickCount + cPanQueryTime;
                     //PS val
@@ -464,7 +464,7 @@ namespace TORLATIX.MiraRio
                     cs.AddTelegramToQueue(pVal, 0, cTimeoutResponse, 105, m_TelNo++);
                 }
 
-                if (TickCount > m_GetInclinationTimer && m_ProtocolVersion >= 3 && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetInclinationTimer) > 0 && m_ProtocolVersion >= 3 && m_ConnectionFlag)
                 {
                     m_GetInclinationTimer = TickCount + cInclinationQueryTime;
                     //PS val

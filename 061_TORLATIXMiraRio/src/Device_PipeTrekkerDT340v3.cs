@@ -442,7 +442,7 @@ namespace TORLATIX.MiraRio
             {
                 // The version query repeats every 400 ms until m_VersionInfo is non-empty. Even
                 // the "invalid" text stops it, so a bad reply is never retried in this session.
-                if (TickCount > m_FixDataQueryTime && m_VersionInfo.Length == 0)
+                if (unchecked(TickCount - m_FixDataQueryTime) > 0 && m_VersionInfo.Length == 0)
                 {
                     m_FixDataQueryTime = TickCount + cFixDataQueryTime;
 
@@ -453,7 +453,7 @@ namespace TORLATIX.MiraRio
                 // Each timer holds the tick count at which its query is next due. The query runs
                 // once TickCount passes that value, and the timer is then pushed forward by the
                 // interval.
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
 
@@ -464,7 +464,7 @@ namespace TORLATIX.MiraRio
                 // Pan and inclination are polled only while the device is answering and the
                 // protocol version is at least 3. Only the distance is polled unconditionally, and
                 // its replies are what set m_ConnectionFlag again after a timeout.
-                if (TickCount > m_GetPanTimer && m_ProtocolVersion >= 3 && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetPanTimer) > 0 && m_ProtocolVersion >= 3 && m_ConnectionFlag)
                 {
                     m_GetPanTimer = TickCount + cPanQueryTime;
 
@@ -472,7 +472,7 @@ namespace TORLATIX.MiraRio
                     cs.AddTelegramToQueue(data, 0, cTimeoutResponse, 105, m_TelNo++);
                 }
 
-                if (TickCount > m_GetInclinationTimer && m_ProtocolVersion >= 3 && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetInclinationTimer) > 0 && m_ProtocolVersion >= 3 && m_ConnectionFlag)
                 {
                     m_GetInclinationTimer = TickCount + cInclinationQueryTime;
 

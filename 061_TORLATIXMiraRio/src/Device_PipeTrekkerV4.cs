@@ -538,7 +538,7 @@ namespace TORLATIX.MiraRio
             {
                 // The version query repeats every cFixDataQueryTime until a version reply has
                 // filled m_VersionInfo.
-                if ((TickCount > m_FixDataQueryTime) && (this.m_VersionInfo.Length == 0))
+                if ((unchecked(TickCount - m_FixDataQueryTime) > 0) && (this.m_VersionInfo.Length == 0))
                 {
                     m_FixDataQueryTime = TickCount + cFixDataQueryTime;
                     byte[] t = new byte[] { 0x1b, (byte)'[', (byte)'9', (byte)'9', (byte)'9', (byte)'|' };
@@ -547,7 +547,7 @@ namespace TORLATIX.MiraRio
 
                 // Distance is polled unconditionally. Its replies are what set m_ConnectionFlag
                 // again after a timeout, which re-enables the other polls.
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
                     byte[] t = new byte[] { 0x1b, (byte)'[', (byte)'1', (byte)'0', (byte)'0', (byte)'|' };
@@ -556,14 +556,14 @@ namespace TORLATIX.MiraRio
 
                 // Pan, tilt and lift are polled only on protocol 3 or higher and while the link is
                 // up, so they do not pile onto a dead line.
-                if ((TickCount > m_GetPanTimer) && (m_ProtocolVersion >= 3) && m_ConnectionFlag)   // since 4.0
+                if ((unchecked(TickCount - m_GetPanTimer) > 0) && (m_ProtocolVersion >= 3) && m_ConnectionFlag)   // since 4.0
                 {
                     m_GetPanTimer = TickCount + cPanQueryTime;
                     byte[] t = new byte[] { 0x1b, (byte)'[', (byte)'1', (byte)'0', (byte)'5', (byte)'|' };
                     cs.AddTelegramToQueue(t, 0, cTimeoutResponse, 105, m_TelNo++);
                 }
 
-                if ((TickCount > m_GetInclinationTimer) && (m_ProtocolVersion >= 3) && m_ConnectionFlag)  // since 4.0
+                if ((unchecked(TickCount - m_GetInclinationTimer) > 0) && (m_ProtocolVersion >= 3) && m_ConnectionFlag)  // since 4.0
                 {
                     m_GetInclinationTimer = TickCount + cInclinationQueryTime;
                     byte[] t = new byte[] { 0x1b, (byte)'[', (byte)'1', (byte)'0', (byte)'6', (byte)'|' };

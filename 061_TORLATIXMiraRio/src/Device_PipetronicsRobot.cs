@@ -286,7 +286,7 @@ namespace TORLATIX.MiraRio
                 // Version information is requested only while it is still empty and only after a
                 // complete reply has set m_ConnectionFlag. Once a 0x01 reply fills m_VersionInfo,
                 // this request is never sent again.
-                if ((m_VersionInfo.Length == 0) && (TickCount > m_FixDataQueryTime) && (m_ConnectionFlag == true))
+                if ((m_VersionInfo.Length == 0) && (unchecked(TickCount - m_FixDataQueryTime) > 0) && (m_ConnectionFlag == true))
                 {
                     m_FixDataQueryTime = TickCount + cFixDataQueryTime;
 
@@ -723,7 +723,7 @@ namespace TORLATIX.MiraRio
 
                 // Unlike the serial driver, the version query repeats every cFixDataQueryTime
                 // ticks with no connection check and even after the version is known.
-                if (TickCount > m_FixDataQueryTime)
+                if (unchecked(TickCount - m_FixDataQueryTime) > 0)
                 {
                     m_FixDataQueryTime = TickCount + cFixDataQueryTime;
                     byte[] buf = new byte[] { STX, 0x01, 0x00, ETX };

@@ -227,7 +227,7 @@ namespace TORLATIX.MiraRio
             try
             {
                 //Query loop
-                if (m_VersionInfo.Length == 0 && TickCount > m_GetVersionTimer)
+                if (m_VersionInfo.Length == 0 && unchecked(TickCount - m_GetVersionTimer) > 0)
                 {
                     m_GetVersionTimer = TickCount + cVersionQueryTime;
                     // version
@@ -242,7 +242,7 @@ namespace TORLATIX.MiraRio
 
                 }
 
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
                     var telegram = new byte[] { STX, 0x30, 0x01, 0x00, 0x00, ETX };

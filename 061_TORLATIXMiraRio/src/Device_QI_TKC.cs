@@ -245,7 +245,7 @@ namespace TORLATIX.MiraRio
 
             try
             {
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
                 }

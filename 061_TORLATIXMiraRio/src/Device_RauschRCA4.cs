@@ -1921,7 +1921,7 @@ namespace TORLATIX.MiraRio
                 // Polling is throttled by tick count: after a query, the next one waits at least
                 // m_AllValuesQueryTime ticks. For example, a query at tick 1000 with 210 sets the
                 // next earliest query to tick 1211, because the comparison is strictly greater.
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     m_GetDistMainTimer = TickCount + m_AllValuesQueryTime;
 

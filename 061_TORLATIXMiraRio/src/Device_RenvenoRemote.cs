@@ -1143,7 +1143,7 @@ namespace TORLATIX.MiraRio
             {
                 // Until a version string has been received, only the version request is sent,
                 // repeated every cVersionQueryTime ticks. All other polling waits until then.
-                if (m_VersionInfo.Length == 0 && TickCount > m_GetVersionTimer)
+                if (m_VersionInfo.Length == 0 && unchecked(TickCount - m_GetVersionTimer) > 0)
                 {
                     m_GetVersionTimer = TickCount + cVersionQueryTime;
                     // The version request is sent with no wait. Its reply is picked up
@@ -1155,31 +1155,31 @@ namespace TORLATIX.MiraRio
                 {
                     // This is the only poll not gated on m_ConnectionFlag. It keeps requests
                     // flowing while the link is down, and any reply to it sets the flag again.
-                    if (TickCount > m_GetDistMainTimer)
+                    if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                     {
                         m_GetDistMainTimer = TickCount + cDistMainQueryTime;
                         SendCommand(CMD_GET_REEL_POSITIONING, 0, cTimeoutResponse);
                     }
 
-                    if (TickCount > m_GetDistTotalTimer && m_ConnectionFlag == true)
+                    if (unchecked(TickCount - m_GetDistTotalTimer) > 0 && m_ConnectionFlag == true)
                     {
                         m_GetDistTotalTimer = TickCount + cDistTotalQueryTime;
                         SendCommand(CMD_GET_REEL_TOTAL_DISTANCE, 0, cTimeoutResponse);
                     }
 
-                    if (TickCount > m_GetInclinationLTimer && m_ConnectionFlag == true)
+                    if (unchecked(TickCount - m_GetInclinationLTimer) > 0 && m_ConnectionFlag == true)
                     {
                         m_GetInclinationLTimer = TickCount + cInclinationLQueryTime;
                         SendCommand(CMD_GET_CRAWLER_SLOPE, 0, cTimeoutResponse);
                     }
 
-                    if (TickCount > m_GetInclinationTTimer && m_ConnectionFlag == true)
+                    if (unchecked(TickCount - m_GetInclinationTTimer) > 0 && m_ConnectionFlag == true)
                     {
                         m_GetInclinationTTimer = TickCount + cInclinationTQueryTime;
                         SendCommand(CMD_GET_CAMERA_SLOPE, 0, cTimeoutResponse);
                     }
 
-                    if (TickCount > m_GetPressureTimer && m_ConnectionFlag == true)
+                    if (unchecked(TickCount - m_GetPressureTimer) > 0 && m_ConnectionFlag == true)
                     {
                         // The pressure poll has the longest interval after the battery poll: 5000
                         // ticks against 10000 for the battery.
@@ -1187,43 +1187,43 @@ namespace TORLATIX.MiraRio
                         SendCommand(CMD_GET_CAMERA_INTERNAL_PRESSURE_PERCENTAGE, 0, cTimeoutResponse);
                     }
 
-                    if (TickCount > m_GetPanTimer && m_ConnectionFlag == true)
+                    if (unchecked(TickCount - m_GetPanTimer) > 0 && m_ConnectionFlag == true)
                     {
                         m_GetPanTimer = TickCount + cPanQueryTime;
                         SendCommand(CMD_GET_CAMERA_PIVOTING_ANGLE, 0, cTimeoutResponse);
                     }
 
-                    if (TickCount > m_GetTiltTimer && m_ConnectionFlag == true)
+                    if (unchecked(TickCount - m_GetTiltTimer) > 0 && m_ConnectionFlag == true)
                     {
                         m_GetTiltTimer = TickCount + cTiltQueryTime;
                         SendCommand(CMD_GET_CAMERA_ANGLE_OF_ROTATION, 0, cTimeoutResponse);
                     }
 
-                    if (TickCount > m_GetBatteryTimer && m_ConnectionFlag == true)
+                    if (unchecked(TickCount - m_GetBatteryTimer) > 0 && m_ConnectionFlag == true)
                     {
                         m_GetBatteryTimer = TickCount + cBatteryQueryTime;
                         SendCommand(CMD_GET_DEVICE_BATTERY_CAPACITY_PERCENTAGE, 0, cTimeoutResponse);
                     }
 
-                    if (TickCount > m_GetMainSpeedTimer && m_ConnectionFlag == true)
+                    if (unchecked(TickCount - m_GetMainSpeedTimer) > 0 && m_ConnectionFlag == true)
                     {
                         m_GetMainSpeedTimer = TickCount + cMainSpeedQueryTime;
                         SendCommand(CMD_GET_CRAWLER_SPEED, 0, cTimeoutResponse);
                     }
 
-                    if (TickCount > m_GetCamFocusTimer && m_ConnectionFlag == true)
+                    if (unchecked(TickCount - m_GetCamFocusTimer) > 0 && m_ConnectionFlag == true)
                     {
                         m_GetCamFocusTimer = TickCount + cCamFocusQueryTime;
                         SendCommand(CMD_GET_CAMERA_FOCUS, 0, cTimeoutResponse);
                     }
 
-                    if (TickCount > m_GetCamZoomTimer && m_ConnectionFlag == true)
+                    if (unchecked(TickCount - m_GetCamZoomTimer) > 0 && m_ConnectionFlag == true)
                     {
                         m_GetCamZoomTimer = TickCount + cCamZoomQueryTime;
                         SendCommand(CMD_GET_CAMERA_ZOOM, 0, cTimeoutResponse);
                     }
 
-                    if (TickCount > m_GetCamLightTimer && m_ConnectionFlag == true)
+                    if (unchecked(TickCount - m_GetCamLightTimer) > 0 && m_ConnectionFlag == true)
                     {
                         m_GetCamLightTimer = TickCount + cCamLightQueryTime;
                         SendCommand(CMD_GET_CAMERA_LIGHT, 0, cTimeoutResponse);

@@ -330,7 +330,7 @@ namespace TORLATIX.MiraRio
                 // The temperature query is the only one sent without a connection check. After a
                 // timeout it is the request whose answer sets m_ConnectionFlag again, and that
                 // re-enables the other three queries.
-                if (TickCount > m_GetTemperatureTimer)
+                if (unchecked(TickCount - m_GetTemperatureTimer) > 0)
                 {
                     m_GetTemperatureTimer = TickCount + cTemperatureQueryTime;
                     byte[] tmpBuf = new byte[1];
@@ -344,7 +344,7 @@ namespace TORLATIX.MiraRio
 
                 // Sent only while connected, so a silent robot gets only one query every 2 s
                 // instead of four.
-                if (TickCount > m_GetInclinationLTimer && (m_ConnectionFlag))
+                if (unchecked(TickCount - m_GetInclinationLTimer) > 0 && (m_ConnectionFlag))
                 {
                     m_GetInclinationLTimer = TickCount + cInclinationLQueryTime;
                     byte[] tmpBuf = new byte[1];
@@ -352,14 +352,14 @@ namespace TORLATIX.MiraRio
                     cs.AddTelegramToQueue(tmpBuf, 0, cTimeoutResponse, (int)'2', m_TelNo++);
                 }
 
-                if (TickCount > m_GetInclinationTTimer && (m_ConnectionFlag))
+                if (unchecked(TickCount - m_GetInclinationTTimer) > 0 && (m_ConnectionFlag))
                 {
                     m_GetInclinationTTimer = TickCount + cInclinationTQueryTime;
                     byte[] tmpBuf = new byte[1];
                     tmpBuf[0] = (byte)'3';
                     cs.AddTelegramToQueue(tmpBuf, 0, cTimeoutResponse, (int)'3', m_TelNo++);
                 }
-                if (TickCount > m_GetVoltageTimer && (m_ConnectionFlag))
+                if (unchecked(TickCount - m_GetVoltageTimer) > 0 && (m_ConnectionFlag))
                 {
                     m_GetVoltageTimer = TickCount + cVoltageQueryTime;
                     byte[] tmpBuf = new byte[1];

@@ -834,7 +834,7 @@ namespace TORLATIX.MiraRio
                 {
                     // QUERY FIX TIMES
 
-                    if (TickCount > m_FixDataQueryTime && m_ConnectionFlag)		// ein
+                    if (unchecked(TickCount - m_FixDataQueryTime) > 0 && m_ConnectionFlag)		// ein
                     {
                         m_FixDataQueryTime = TickCount + cFixDataQueryTime;//400
                     }
@@ -846,7 +846,7 @@ namespace TORLATIX.MiraRio
                     // The distance is polled at most every 200 ms of TickCount, and the display is
                     // rewritten only when the value changes. The -999888 start value forces the
                     // first write.
-                    if (TickCount > m_DistQueryTime && m_ConnectionFlag)
+                    if (unchecked(TickCount - m_DistQueryTime) > 0 && m_ConnectionFlag)
                     {
                         m_DistQueryTime = TickCount + cDistQueryTime;//200
 
@@ -865,7 +865,7 @@ namespace TORLATIX.MiraRio
                     }
 
                     //INCLINATIONLEFT
-                    if (TickCount > m_InclinationQueryTime && m_ConnectionFlag)
+                    if (unchecked(TickCount - m_InclinationQueryTime) > 0 && m_ConnectionFlag)
                     {
                         m_InclinationQueryTime = TickCount + cInclinationQueryTime;//200
 

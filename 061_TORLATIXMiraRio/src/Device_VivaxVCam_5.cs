@@ -465,7 +465,7 @@ namespace TORLATIX.MiraRio
                 // TickCount is compared directly with the next due time; at most one query is
                 // queued per call, and the next one is due cDistMainQueryTime (300) ticks later,
                 // e.g. a call at tick 1000 schedules the next query for tick 1300 or after.
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
                     byte[] Tel = new byte[] { STX, 0x10, ETX };

@@ -748,7 +748,7 @@ namespace TORLATIX.MiraRio
 
                 // The deadline is reset from the current tick, so one slow pass shifts all later
                 // queries.
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
 

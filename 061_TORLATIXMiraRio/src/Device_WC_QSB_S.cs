@@ -337,7 +337,7 @@ namespace TORLATIX.MiraRio
             int dist;
             try
             {
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     // The next due time is set before reading, so a throwing read is retried only
                     // after the next 200-tick interval.

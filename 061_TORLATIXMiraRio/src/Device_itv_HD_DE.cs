@@ -408,7 +408,7 @@ namespace TORLATIX.MiraRio
             try
             {
                 // Main distance
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
                     // Query frame: STX, command, 0x00, zero data length, 0x00, 0xFF, ETX. The
@@ -420,7 +420,7 @@ namespace TORLATIX.MiraRio
                                     "BackgroundTask", "Query main dist");
                 }
                 // Lateral distance
-                if (TickCount > m_GetDistLatTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetDistLatTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetDistLatTimer = TickCount + cDistLatQueryTime;
                     byte[] t = { STX, 0x02, 0x00, 0x00, 0x00, 0xFF, ETX };
@@ -430,7 +430,7 @@ namespace TORLATIX.MiraRio
                                     "BackgroundTask", "Query lateral dist");
                 }
                 // Inclination L
-                if (TickCount > m_GetIncLTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetIncLTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetIncLTimer = TickCount + cIncLQueryTime;
                     byte[] t = { STX, 0x05, 0x00, 0x00, 0x00, 0xFF, ETX };
@@ -440,7 +440,7 @@ namespace TORLATIX.MiraRio
                                     "BackgroundTask", "Query inclination L");
                 }
                 // Inclination T
-                if (TickCount > m_GetIncTTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetIncTTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetIncTTimer = TickCount + cIncTQueryTime;
                     byte[] t = { STX, 0x06, 0x00, 0x00, 0x00, 0xFF, ETX };
@@ -451,7 +451,7 @@ namespace TORLATIX.MiraRio
                 }
 
                 // Pan and Rotation
-                if (TickCount > m_GetPanRotTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetPanRotTimer) > 0 && m_ConnectionFlag)
                 {
                     // Rotation (0x07) and pan (0x08) share one interval, and both are queued each
                     // time.
@@ -465,7 +465,7 @@ namespace TORLATIX.MiraRio
                                     "BackgroundTask", "Query pan/rotation");
                 }
                 // Pressure and temperature
-                if (TickCount > m_GetPresTempTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetPresTempTimer) > 0 && m_ConnectionFlag)
                 {
                     // Pressure (0x0A) and temperature (0x0C) change slowly, so they are polled
                     // only every three seconds.
@@ -479,7 +479,7 @@ namespace TORLATIX.MiraRio
                                     "BackgroundTask", "Query pressure/temperature");
                 }
                 // Crawler height
-                if (TickCount > m_GetCrHeightTimer && m_ConnectionFlag)
+                if (unchecked(TickCount - m_GetCrHeightTimer) > 0 && m_ConnectionFlag)
                 {
                     m_GetCrHeightTimer = TickCount + cCrHeightQueryTime;
                     byte[] t = { STX, 0x0E, 0x00, 0x00, 0x00, 0xFF, ETX };
@@ -489,7 +489,7 @@ namespace TORLATIX.MiraRio
                                     "BackgroundTask", "Query crawler height");
                 }
                 // FirmwareVersion
-                if (m_VersionInfo.Length == 0 && TickCount > m_FixDataQueryTime && m_ConnectionFlag)
+                if (m_VersionInfo.Length == 0 && unchecked(TickCount - m_FixDataQueryTime) > 0 && m_ConnectionFlag)
                 {
                     m_FixDataQueryTime = TickCount + cFixDataQueryTime;
                     byte[] t = { STX, 0x11, 0x00, 0x00, 0x00, 0xFF, ETX };

@@ -828,7 +828,7 @@ namespace TORLATIX.MiraRio
                 // Every 300 ms the shown distance is redrawn from the last value and a new
                 // distance poll is queued with a 500 ms response timeout and telegram ID 0x7c,
                 // which the receive handler uses to recognise the reply.
-                if (TickCount > m_GetDistMainTimer)
+                if (unchecked(TickCount - m_GetDistMainTimer) > 0)
                 {
                     m_GetDistMainTimer = TickCount + cDistMainQueryTime;
                     if (!m_IsLateralDevice)

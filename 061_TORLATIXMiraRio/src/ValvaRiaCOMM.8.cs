@@ -623,7 +623,7 @@ namespace TORLATIX.MiraRio
         pos = 2;
 
         // retrieve device every second or so
-        if (currTick > m_LastDeviceCheckTime)
+        if (unchecked(currTick - m_LastDeviceCheckTime) > 0)
         {
           m_LastDeviceCheckTime = currTick + 1000;
 
@@ -670,7 +670,7 @@ namespace TORLATIX.MiraRio
         pos = 4;
 
         // distance manager nach tacho
-        if (currTick > m_LastSpeedCalculateTime + 1000)
+        if (unchecked(currTick - m_LastSpeedCalculateTime) > 1000)
         {
           bool bValid;
           double currValue = GetValue(Values.DistanceMainMarker, out bValid);
