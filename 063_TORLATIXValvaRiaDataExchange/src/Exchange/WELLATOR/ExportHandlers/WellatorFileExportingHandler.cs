@@ -59,11 +59,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.WELLATOR.ExportHandlers
             // "dat" is appended directly with no dot, so any separator has to be part of
             // ExportFileName already. For example, "result." gives "result.dat".
             var filename = config.ExportFileName + "dat";
-            // The file is opened in Append mode, so exporting again to the same name adds another
-            // version line and another full set of records after the existing content. It does not
-            // replace the file.
+            // The file is opened in Create mode, so exporting again to the same name replaces the
+            // existing file.
             using (
-                var sw = m_fileStreamProvider.Open(filename, FileMode.Append, FileAccess.Write, FileShare.Read,
+                var sw = m_fileStreamProvider.Open(filename, FileMode.Create, FileAccess.Write, FileShare.Read,
                     config.ExportFileEncoding))
             {
 
