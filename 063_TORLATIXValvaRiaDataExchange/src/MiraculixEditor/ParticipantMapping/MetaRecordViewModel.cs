@@ -56,17 +56,19 @@ namespace TORLATIX.ValvaRia.DataExchange.MiraculixEditor.ParticipantMapping
         }
 
         /// <summary>
-        /// Throws KeyNotFoundException when the selected target table's Pk has no entry in the
-        /// column dictionary; it is empty only when there is no selection or no target table.
+        /// Empty when there is no selection, no target table, or the target table's Pk has no entry
+        /// in the column dictionary (a table without columns).
         /// </summary>
         public BindingList<CustomFieldWrapper> TargetColumnList
         {
             get
             {
+                List<VxObject> columns;
                 if (SelectedField != null
-                    && SelectedField.TargetTable != null)
+                    && SelectedField.TargetTable != null
+                    && m_tablePkColumnList.TryGetValue(SelectedField.TargetTable.Pk, out columns))
                 {
-                    return new BindingList<CustomFieldWrapper>(m_tablePkColumnList[SelectedField.TargetTable.Pk]
+                    return new BindingList<CustomFieldWrapper>(columns
                         .OrderBy(x => x.Name)
                         .Select(x => new CustomFieldWrapper(x))
                         .ToList());
@@ -95,10 +97,12 @@ namespace TORLATIX.ValvaRia.DataExchange.MiraculixEditor.ParticipantMapping
         {
             get
             {
+                List<VxObject> columns;
                 if (SelectedField != null
-                    && SelectedField.ReferenceTable != null)
+                    && SelectedField.ReferenceTable != null
+                    && m_tablePkColumnList.TryGetValue(SelectedField.ReferenceTable.Pk, out columns))
                 {
-                    return new BindingList<CustomFieldWrapper>(m_tablePkColumnList[SelectedField.ReferenceTable.Pk]
+                    return new BindingList<CustomFieldWrapper>(columns
                         .OrderBy(x => x.Name)
                         .Select(x => new CustomFieldWrapper(x))
                         .ToList());
