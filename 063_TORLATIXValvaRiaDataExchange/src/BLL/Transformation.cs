@@ -412,7 +412,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                             string fileExportExtension = Path.GetExtension(fileExportPathAndName);
                             string fileSecondPacpLacpName = nameWithoutExtension + $"_{j}{fileExportExtension}";
                             fileNameSecondPacpAndLacp = Path.Combine(fileExportPath, fileSecondPacpLacpName);
-                            TransformXml(xslFiles[1], configInfo, fileNameSecondPacpAndLacp, errorLogger, xmlDoc, exportFile, 1);
+                            TransformXml(xslFiles[1], configInfo, fileNameSecondPacpAndLacp, errorLogger, xmlDoc, exportFile, GetSecondPacpLacpRow(exportFile, i));
                         }
                     }
                 }
