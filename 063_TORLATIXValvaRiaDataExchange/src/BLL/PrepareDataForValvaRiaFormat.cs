@@ -2542,7 +2542,7 @@ namespace TORLATIX.ValvaRia.DataExchange.BLL
                         foreach (DataRow row in fileName.TemplateCatalogues.Select("TPL_PK='" + templateKey + "'"))
                         {
                             templateCatalogkey = row["TPL_Key"].ToString();
-                            if (string.IsNullOrEmpty(templateCatalogkey))
+                            if (!string.IsNullOrEmpty(templateCatalogkey))
                             {
                                 foreach (DataRow catRow in configInfo.CatalogsVx.Select("CDIR_CustomType='" + templateCatalogkey + "'"))
                                 {
