@@ -25,9 +25,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Common
         private string RemoveInvalidXmlChars(string text)
         {
             // Drops each disallowed character and keeps the rest in order.
-            return new string(text.Where((ch, i) => System.Xml.XmlConvert.IsXmlChar(ch)
-                || (char.IsHighSurrogate(ch) && i + 1 < text.Length && System.Xml.XmlConvert.IsXmlSurrogatePair(text[i + 1], ch))
-                || (char.IsLowSurrogate(ch) && i > 0 && System.Xml.XmlConvert.IsXmlSurrogatePair(ch, text[i - 1]))).ToArray());
+            return new string(text.Where((ch, i) => IsXmlCharAt(text, i)).ToArray());
+        }
+
+        // A character outside the basic plane is allowed: both halves of its surrogate pair are kept.
+        private static bool IsXmlCharAt(string text, int i)
+        {
+            return System.Xml.XmlConvert.IsXmlChar(text[i]) || char.IsSurrogatePair(text, i) || (i > 0 && char.IsSurrogatePair(text, i - 1));
         }
 
         private bool IsValidXmlString(string text)
@@ -53,7 +57,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Common
             _unvalidatedText.Select((ch, i) => new { ch, i }).ToList().ForEach(x =>
             {
                 var ch = x.ch;
-                if (!System.Xml.XmlConvert.IsXmlChar(ch) && !char.IsSurrogatePair(_unvalidatedText, x.i) && !(x.i > 0 && char.IsSurrogatePair(_unvalidatedText, x.i - 1)))
+                if (!IsXmlCharAt(_unvalidatedText, x.i))
                 {
                     if (!invalidCharacters.ContainsKey(linenumber)) invalidCharacters.Add(linenumber, ch);
                 }
