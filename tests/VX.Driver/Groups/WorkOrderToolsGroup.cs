@@ -211,8 +211,10 @@ namespace VX.Tests
             ((RadioButton)Get(wizardForm, "optNetwork")).Checked = true;
             TypeInto((Control)Get(wizardForm, "txtNetworkDir"), target);
             var next = (Button)Get(wizardForm, "btnNext");
+            // (Next is enabled once the wizard is shown: X11's wait for the window's map may run this step before that)
+            yield return Until("Next enabled", () => next.Enabled, 20);
             Post(next.PerformClick);
-            yield return null;
+            yield return Until("the summary", () => (bool)Get(wizardForm, "m_panSummaryOnLoaded") && next.Enabled, 20);
             Post(next.PerformClick);
             yield return Until("the upload done", () => (bool)Get(wizardForm, "m_jobDone"), 60);
             yield return null;
