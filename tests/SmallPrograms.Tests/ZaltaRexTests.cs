@@ -90,7 +90,10 @@ namespace SmallPrograms.Tests
         [Fact]
         public void A_second_start_says_it_cannot_create_the_mailslot_and_closes()
         {
-            // taken by this first one, or already by a window of an earlier case (a window keeps it to the process's end)
+            // taken by this first one, or already by a window of an earlier case (a window keeps it to the process's end);
+            // the slots of the earlier cases' windows that are already let go are freed first, so that none is freed during this case
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             var first = new clsMailslot();
             first.CreateMailslot("ValvaRiaMailSlotDataTo3DSimulator");
             var form = new ZaltaRex.Form1();
