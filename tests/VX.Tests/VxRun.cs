@@ -121,7 +121,8 @@ namespace VX.Tests
                     Ended = ended && (run == group || Ended);
                     string[] lines = File.Exists(seenFile) ? File.ReadAllLines(seenFile).Skip(seenBefore).ToArray() : new string[0];
                     bool done = lines.Any(l => run == null ? l.StartsWith("settled") : l == "group " + run + " = done");
-                    crashed |= !done && Output.Substring(outputBefore).Contains("Got a SIG");
+                    string printedText = Output.Substring(outputBefore);
+                    crashed = !done && printedText.Contains("Got a SIG");
                     // one line a start for the test command's summary (VX_SUMMARY, tests/run.sh): how far its groups came
                     string summary = Environment.GetEnvironmentVariable("VX_SUMMARY");
                     if (summary != null)
@@ -131,7 +132,7 @@ namespace VX.Tests
                         // crash it ended with, as VX printed it, with the libraries of its native frames ("0x… - /usr/lib/libX11.so.6 :
                         // XFlush" as libX11.so.6:XFlush, once for frames in a row alike), its exception and managed frames (else the
                         // last it printed)
-                        string[] printed = Output.Substring(outputBefore).Split('\n').Select(l => l.Trim())
+                        string[] printed = printedText.Split('\n').Select(l => l.Trim())
                             .Select(l => System.Text.RegularExpressions.Regex.Match(l, @"^0x[0-9a-f]+ - (/\S+)(?: : (\S+))?") is var native && native.Success
                                 ? "native " + Path.GetFileName(native.Groups[1].Value) + ":" + native.Groups[2].Value.Replace("(null)", "") : l).ToArray();
                         int at = Array.FindLastIndex(printed, l => l.Contains("Got a SIG") || l.Contains("Unhandled Exception"));
