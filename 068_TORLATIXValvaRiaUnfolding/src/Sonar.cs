@@ -61,7 +61,7 @@ namespace TORLATIX.ValvaRia.Unfolding
     public static bool ViewerDataAvailable
     {
       // Each read runs the full lookup, including database queries and file system checks.
-      get { return GetViewerDataPath() != null; }
+      get { return _context != null && GetViewerDataPath() != null; }
     }
 
     /// <summary>
@@ -442,8 +442,14 @@ namespace TORLATIX.ValvaRia.Unfolding
         case InspectionObject.Manhole:
           nodobs = WCProject.CurrentProject.ProjectModel.GetNodeObservation();
           folder = "Nod";
-          OBJ_Key_Self = WCProject.CurrentProject.ProjectModel.GetNode().OBJ_Key;
+          OBJ_Key_Self = WCProject.CurrentProject.ProjectModel.GetNode()?.OBJ_Key ?? string.Empty;
           break;
+      }
+
+      if (secobs == null && nodobs == null)
+      {
+        clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Error, clsCore.enmClassTypes.UC, CLASSNAME_LOG, "m_SonarRecorder_EvTakeSnapshot", "observation == null");
+        return;
       }
 
       switch (m_InspObjectRecorder)
@@ -811,11 +817,12 @@ namespace TORLATIX.ValvaRia.Unfolding
     }
 
     /// <summary>
-    /// Only the context is cleared. The form reference is reset in the closed handler.
+    /// Only the context is cleared, unless the recorder still uses it. The form reference is reset in the closed handler.
     /// </summary>
     private static void CleanUpViewer()
     {
-      _context = null;
+      if (m_SonarRecorder == null)
+        _context = null;
     }
 
     #endregion
