@@ -38,7 +38,7 @@ namespace LicenseClient
                     case CacheState.Unloaded:
                         return LoadValueAsync();
                     case CacheState.Loading:
-                        return pendingTask;
+                        return WaitForTaskAsync(pendingTask);
                     case CacheState.Loaded:
                         // Expiry uses local time, so clock or daylight-saving changes can shorten
                         // or extend the lifetime.
@@ -53,17 +53,19 @@ namespace LicenseClient
 
         private async Task<T> LoadValueAsync()
         {
+            Task<T> task;
             lock (syncRoot)
             {
                 // The factory runs inside the lock, so its synchronous part blocks other callers
                 // and must not call back into this cache.
                 pendingTask = valueFactory();
+                task = pendingTask;
                 state = CacheState.Loading;
             }
 
             // Any exception from the factory task is swallowed and the default value is cached as
             // loaded, with a fresh timestamp.
-            T value = await WaitForPendingAsync();
+            T value = await WaitForTaskAsync(task);
 
             lock (syncRoot)
             {
@@ -78,12 +80,11 @@ namespace LicenseClient
             return cachedValue;
         }
 
-        private async Task<T> WaitForPendingAsync()
+        private async Task<T> WaitForTaskAsync(Task<T> task)
         {
             try
             {
-                if (pendingTask != null)
-                    return await pendingTask;
+                return await task;
             }
             catch
             {
