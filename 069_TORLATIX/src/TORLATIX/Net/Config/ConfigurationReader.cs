@@ -159,7 +159,7 @@ namespace TORLATIX.Net.Config
             // Paths starting with "..\" or a drive letter are kept; anything else is made relative
             // to the parent of the folder holding the pointer file. A path shorter than two
             // characters throws here, which the caller's catch absorbs.
-            if (path.Substring(0, 2) != @"..\" && path.Substring(1, 1) != ":")
+            if (!path.StartsWith(@"..\") && path.Substring(1, 1) != ":")
             {
                 path = new DirectoryInfo(Path.Combine(parentPath.Parent.FullName, path)).FullName;
             }
