@@ -87,7 +87,17 @@ namespace TORLATIX.Net.UI
             // Unhooking first keeps the removed boxes from firing OnCheckboxChanged while the
             // panel is cleared, which would otherwise alter FeatureIds.
             flowLayoutPanel1.Controls.Cast<Control>().Where(x => x is CheckBox).ForEach(RemoveOnCheckEvent); //Do not trigger "OnCheckboxChanged" while clearing
+            var oldControls = flowLayoutPanel1.Controls.Cast<Control>().ToList();
             flowLayoutPanel1.Controls.Clear();
+            foreach (var oldControl in oldControls)
+            {
+                Font oldFont = oldControl is Label ? oldControl.Font : null;
+                oldControl.Dispose();
+                if (oldFont != null)
+                {
+                    oldFont.Dispose();
+                }
+            }
             // Features in stock come first, highest quantity first, then by name; those with zero
             // quantity come last.
             foreach (var feature in allAvailableFeatures.ToList().OrderByDescending(x => x.Quantity).ThenBy(x => x.Name))
