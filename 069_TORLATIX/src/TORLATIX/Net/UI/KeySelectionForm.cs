@@ -98,8 +98,9 @@ namespace TORLATIX.Net.UI
 
             if (keylistCodes.Count == 0)
             {
-                // With no keys the method returns here, so ResumeLayout is skipped, no column
+                // With no keys layout is resumed and the method returns here, so no column
                 // sorter is wired and no row is selected.
+                listView.ResumeLayout();
                 return;
             }
 
@@ -132,7 +133,7 @@ namespace TORLATIX.Net.UI
                     strL = strNetLHost + " (" + strvalue[1] + ")";
                 }
 
-                var viewItem = new ListViewItem(new string[] { useract.Key, strT, strL, strvalue[2] });
+                var viewItem = new ListViewItem(new string[] { useract.Key, strT, strvalue[2], strL });
                 listView.Items.Add(viewItem);
             }
 
