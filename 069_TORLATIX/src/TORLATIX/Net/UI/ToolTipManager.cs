@@ -57,9 +57,8 @@ namespace TORLATIX.Net.UI
                 toolTipInfo.ToolTipTitle = title;
             }
 
-            // This overload sets the tooltip on the shared Current manager, not on this instance,
-            // unlike the image overload below.
-            _CurrentToolTipProvider.SetUltraToolTip(control, toolTipInfo);
+            // This overload sets the tooltip on this instance, like the image overload below.
+            this.SetUltraToolTip(control, toolTipInfo);
         }
 
         public void Set(Control control, string text, ToolTipImage image, string title = "")
