@@ -38,11 +38,14 @@ namespace CalveFen.Validation.DataProviders
             shapeWkt = shapeWkt.Substring(shapeWkt.IndexOf('(') + 1);
 
             // Strip trailing characters from the last ')' to the end
-            shapeWkt = shapeWkt.Substring(0, shapeWkt.LastIndexOf(')')).Trim();
+            int closeIndex = shapeWkt.LastIndexOf(')');
+            if (closeIndex >= 0)
+                shapeWkt = shapeWkt.Substring(0, closeIndex);
+            shapeWkt = shapeWkt.Replace("(", "").Replace(")", "").Trim();
 
             // Split by ',' and parse each set of numbers separated by spaces as one point
             string[] coordPairs = shapeWkt.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-            // With no ')' at all, LastIndexOf returns -1 and the Substring call above throws.
+            // With no ')' at all, the remaining string is kept whole.
             var points = new List<PointData3D>();
 
             // Each comma-separated entry is one point; extra tokens beyond the third (M, S) are
