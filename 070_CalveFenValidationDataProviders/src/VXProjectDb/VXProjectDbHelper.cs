@@ -44,43 +44,48 @@ namespace CalveFen.Validation.DataProviders.VXProjectDb
                 DbConnection.Open();
             }
 
-            using (var command = DbConnection.CreateCommand())
+            try
             {
-                command.CommandText = query;
-
-                // read the property values
-                using (var reader = command.ExecuteReader())
+                using (var command = DbConnection.CreateCommand())
                 {
-                    while (reader.Read())
+                    command.CommandText = query;
+
+                    // read the property values
+                    using (var reader = command.ExecuteReader())
                     {
-                        // Each row gets a new array because the yielded arrays are kept by callers
-                        // (one of them materializes all rows). Reusing a single buffer would make
-                        // every kept row show the last row's values.
-                        object[] fieldValues = new object[reader.FieldCount];
-                        reader.GetValues(fieldValues);
-
-                        for (int i = 0; i < fieldValues.Length; i++)
+                        while (reader.Read())
                         {
-                            // DBNull is turned into null so the GetValue and GetNullableValue
-                            // helpers see one null form for empty columns.
-                            if (fieldValues[i] is System.DBNull)
-                            {
-                                fieldValues[i] = null;
-                            }
-                        }
+                            // Each row gets a new array because the yielded arrays are kept by callers
+                            // (one of them materializes all rows). Reusing a single buffer would make
+                            // every kept row show the last row's values.
+                            object[] fieldValues = new object[reader.FieldCount];
+                            reader.GetValues(fieldValues);
 
-                        yield return fieldValues;
+                            for (int i = 0; i < fieldValues.Length; i++)
+                            {
+                                // DBNull is turned into null so the GetValue and GetNullableValue
+                                // helpers see one null form for empty columns.
+                                if (fieldValues[i] is System.DBNull)
+                                {
+                                    fieldValues[i] = null;
+                                }
+                            }
+
+                            yield return fieldValues;
+                        }
                     }
                 }
             }
-
-            // close the database connection
-            if (!conWasOpen)
+            finally
             {
-                // This line is reached only after the caller has enumerated every row, because the
-                // method is an iterator. A connection opened here stays open until the enumeration
-                // runs to the end.
-                DbConnection.Close();
+                // close the database connection
+                if (!conWasOpen)
+                {
+                    // This line is reached when the enumeration ends, is disposed early or
+                    // throws, because the method is an iterator. A connection opened here stays
+                    // open until the enumeration is finished.
+                    DbConnection.Close();
+                }
             }
         }
 
