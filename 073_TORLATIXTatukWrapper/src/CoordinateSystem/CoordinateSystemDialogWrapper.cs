@@ -192,7 +192,7 @@ namespace TORLATIX.TatukWrapper.CoordinateSystem
                             if (int.TryParse(epsg, out int parsedEpsg))
                                 layer.SetCSByEPSG(parsedEpsg);
                             else
-                                layer.SetCSByEPSG(epsgCode);
+                                layer.SetCSByEPSG(WebMercator_EpsgNumber);
                             break;
                         case "WKT":
                             var wkt = coordinateSystem.Substring(WKT_PREFIX_LENGTH, coordinateSystem.Length - WKT_PREFIX_LENGTH);
@@ -221,10 +221,12 @@ namespace TORLATIX.TatukWrapper.CoordinateSystem
 
             if (epsgNumber > -1)
             {
-                TatukGIS.NDK.TGIS_LayerVector layer = new TatukGIS.NDK.TGIS_LayerVector();
-                layer.SetCSByEPSG(epsgNumber);
-                wkt = InsertWktBeforeString(layer.CS.FullWKT);
-                return true;
+                using (TatukGIS.NDK.TGIS_LayerVector layer = new TatukGIS.NDK.TGIS_LayerVector())
+                {
+                    layer.SetCSByEPSG(epsgNumber);
+                    wkt = InsertWktBeforeString(layer.CS.FullWKT);
+                    return true;
+                }
             }
             else
             {
