@@ -323,9 +323,9 @@ namespace TORLATIX.TatukWrapper.CoordinateSystem.CoordinateSystemHandling
                 {
                     PopulateShortList(favorites, projectionSystemsData, MaxShortListCount);
 
-                    // This removes entries from the List held by the cached data, so that
-                    // country's non-favourites lose them too on later reloads that reuse the
-                    // cache.
+                    // This removes entries from a copy, so the List held by the cached data
+                    // keeps its favourites for later reloads that reuse the cache.
+                    countryPks = new List<Models.JsonData.PkEntry>(countryPks);
                     for (int i = 0; i < favorites.Count; i++)
                     {
                         int favoriteIndex = countryPks.FindIndex(cp => cp.PK == favorites[i].PK);
