@@ -69,8 +69,8 @@ namespace TORLATIX.TatukWrapper.CoordinateSystem
 
         /// <summary>
         /// A plain number is treated as an EPSG code. An "EPSG:" string whose number cannot be
-        /// parsed throws FormatException. A string of 1 or 2 characters throws on Substring. Any
-        /// other prefix, or null, leads to SetCSByEPSG(0).
+        /// parsed throws FormatException. Any other prefix, a string shorter than 3 characters,
+        /// or null, leads to SetCSByEPSG(0).
         /// </summary>
         private static TatukGIS.NDK.TGIS_CSCoordinateSystem GetCoordinateSystem(string coordinateSystem)
         {
@@ -82,7 +82,7 @@ namespace TORLATIX.TatukWrapper.CoordinateSystem
                 return layer.CS;
             }
 
-            switch (coordinateSystem?.Substring(0, 3))
+            switch (coordinateSystem != null && coordinateSystem.Length >= 3 ? coordinateSystem.Substring(0, 3) : null)
             {
                 case "EPS":
                     epsgCode = Convert.ToInt32(coordinateSystem.Substring(5, coordinateSystem.Length - 5));
