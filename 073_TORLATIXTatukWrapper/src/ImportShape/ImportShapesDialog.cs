@@ -254,15 +254,15 @@ namespace TORLATIX.TatukWrapper.ImportShape
       //copy section files
       var selectedSectionFile = (KeyValuePair<string, string>)sectionShapeFileCombo.SelectedItem;
       FileInfo sourceSectionFi = new FileInfo(selectedSectionFile.Key);
-      // The pattern is a prefix match, so "Pipe*" also picks up files like "Pipes.shp".
-      var sourceFilesInfo = shapeSourceDi.GetFiles(sourceSectionFi.Name.Substring(0, sourceSectionFi.Name.Length - 4) + "*");
+      // The pattern matches the base name with any extension, so "Pipe.*" leaves out files like "Pipes.shp".
+      var sourceFilesInfo = shapeSourceDi.GetFiles(sourceSectionFi.Name.Substring(0, sourceSectionFi.Name.Length - 4) + ".*");
       foreach (var info in sourceFilesInfo)
       {
         File.Copy(info.FullName, Path.Combine(destinationPathTextBox.Text, info.Name), true);
       }
 
       //copy mapping file
-      File.Copy(SettingsProvider.SectionMappingPath, Path.Combine(destinationPathTextBox.Text, sourceSectionFi.Name.Replace(".shp", ".valvaria.xml")), true);
+      File.Copy(SettingsProvider.SectionMappingPath, Path.Combine(destinationPathTextBox.Text, Path.GetFileNameWithoutExtension(sourceSectionFi.Name) + ".valvaria.xml"), true);
       // The returned paths point at the copies, so the project refers to files in the destination
       // folder.
       filesToReturn.Add(Path.Combine(destinationPathTextBox.Text, sourceSectionFi.Name));
@@ -271,14 +271,14 @@ namespace TORLATIX.TatukWrapper.ImportShape
       if (selectedNodePair.Key != string.Empty)
       {
         FileInfo sourceNodeFi = new FileInfo(selectedNodePair.Key);
-        sourceFilesInfo = shapeSourceDi.GetFiles(sourceNodeFi.Name.Substring(0, sourceNodeFi.Name.Length - 4) + "*");
+        sourceFilesInfo = shapeSourceDi.GetFiles(sourceNodeFi.Name.Substring(0, sourceNodeFi.Name.Length - 4) + ".*");
         foreach (var info in sourceFilesInfo)
         {
           File.Copy(info.FullName, Path.Combine(destinationPathTextBox.Text, info.Name), true);
         }
 
         //copy mapping file
-        File.Copy(SettingsProvider.NodeMappingPath, Path.Combine(destinationPathTextBox.Text, sourceNodeFi.Name.Replace(".shp", ".valvaria.xml")), true);
+        File.Copy(SettingsProvider.NodeMappingPath, Path.Combine(destinationPathTextBox.Text, Path.GetFileNameWithoutExtension(sourceNodeFi.Name) + ".valvaria.xml"), true);
         filesToReturn.Add(Path.Combine(destinationPathTextBox.Text, sourceNodeFi.Name));
       }
       return filesToReturn;
@@ -291,7 +291,8 @@ namespace TORLATIX.TatukWrapper.ImportShape
     string CreateProject(ICollection<string>shapeFiles)
     {
       
-        TGIS_ViewerWnd viewer = new TGIS_ViewerWnd();
+      using (TGIS_ViewerWnd viewer = new TGIS_ViewerWnd())
+      {
         foreach (string fileName in shapeFiles)
         {
           var layer = TGIS_Utils.GisCreateLayer(null, fileName);
@@ -304,6 +305,7 @@ namespace TORLATIX.TatukWrapper.ImportShape
         string projectPath = Path.Combine(destinationPathTextBox.Text, projectNameTextBox.Text + ".ttkgp");
         viewer.SaveProjectAs(projectPath);
         return projectPath;
+      }
     }
 
     #region Events
