@@ -108,9 +108,8 @@ namespace TORLATIX.TatukWrapper.Validation
             var dbfFiles = Directory.GetFiles(workingDir, "*.dbf");
             var dbfToExclude = this.ShpLayerPaths.Select(file => Path.GetFileNameWithoutExtension(file)).ToArray();
 
-            // This is a substring match on the full path, so a table is also skipped when its path
-            // contains any shapefile's base name.
-            this.DbfLayerPaths = dbfFiles.Where(dbf => !dbfToExclude.Any(l => dbf.Contains(l))).ToArray();
+            // A table is skipped only when its base name equals a shapefile's base name.
+            this.DbfLayerPaths = dbfFiles.Where(dbf => !dbfToExclude.Contains(Path.GetFileNameWithoutExtension(dbf))).ToArray();
 
             foreach (var file in this.DbfLayerPaths)
             {
