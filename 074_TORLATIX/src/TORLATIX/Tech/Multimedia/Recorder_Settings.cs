@@ -329,7 +329,7 @@ namespace TORLATIX.Tech.Multimedia
         /// Stored as an int, so it must map onto the System.Drawing.Text.TextRenderingHint
         /// numbering.
         /// </summary>
-        internal const int kTextRenderingHintDef = 2; // ClearTypeGridFit
+        internal const int kTextRenderingHintDef = 5; // ClearTypeGridFit
         internal const string kSmoothingMode = "SmoothingMode";
 
         internal const string kNoFontFallback = "NoFontFallback";
