@@ -90,7 +90,7 @@ namespace TORLATIX.Tech.Multimedia
         /// <summary>
         /// Needed to get the delta movement needed for rotating the 3D camera implementation
         /// </summary>
-        private Point m_LastDragPos;
+        private Point m_LastDragPos = new Point(-1, -1);
 
         /// <summary>
         /// Step size 1, used if no Ctrl button or no Alt button or lots key ( Caps or Num or Scroll ) is pressed
