@@ -462,15 +462,15 @@ namespace TORLATIX.Tech.Multimedia
 				if (!Path.HasExtension(Filename))
 				{
 					// Keine Endung vorhanden: Füge die gewünschte Endung hinzu
-					Filename = Filename + RECORDING_FILE_EXTENSION;
+					Filename = Filename + m_recordingFileExtension;
 				}
 				else
 				{
 					// Endung ist vorhanden: Prüfe, ob sie auch korrekt ist
-					if (Path.GetExtension(Filename) != RECORDING_FILE_EXTENSION)
+					if (Path.GetExtension(Filename) != m_recordingFileExtension)
 					{
 						// Alternativ: Endung hinzufügen (behält die vorhandene Endung)
-						Filename = Filename + RECORDING_FILE_EXTENSION;
+						Filename = Filename + m_recordingFileExtension;
 					}
 				}
 				clsLogging.WriteForcedMsg(MSG_INFO, CLASS_TYPE, CLASS_NAME, System.Reflection.MethodInfo.GetCurrentMethod().Name, "File: " + Filename);
@@ -612,6 +612,10 @@ namespace TORLATIX.Tech.Multimedia
 				if (this.m_CaptureFileInfo != null)
 				{
 					this.m_CaptureFileInfo.Refresh();
+					if (!this.m_CaptureFileInfo.Exists)
+					{
+						return 0;
+					}
 					// Size is reported in mebibytes: 1048576 bytes = 1.0, so a 5242880-byte file
 					// gives 5.0. Refresh is needed because FileInfo caches the length from its
 					// first read.
@@ -726,6 +730,7 @@ namespace TORLATIX.Tech.Multimedia
 					// afterwards and the temporary bitmap deleted, so a BMP request keeps that
 					// file as the result.
 					bitmap.Save(Filename + ".bmp", System.Drawing.Imaging.ImageFormat.Bmp);
+					bitmap.Dispose();
 				}
 				catch (Exception ex)
 				{
