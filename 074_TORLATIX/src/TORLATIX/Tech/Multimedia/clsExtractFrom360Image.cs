@@ -65,13 +65,16 @@ namespace TORLATIX.Tech.Multimedia
             {
                 // A killed run can leave a truncated image, so it is removed before reporting
                 // failure.
+                VideoCombineProcess.Dispose();
                 if (File.Exists(dstFileName))
                     File.Delete(dstFileName);
                 return false;
             }
             // Reached only after the process has exited, so ExitCode can be read; any nonzero code
             // counts as failure.
-            return VideoCombineProcess.ExitCode == 0;
+            bool succeeded = VideoCombineProcess.ExitCode == 0;
+            VideoCombineProcess.Dispose();
+            return succeeded;
 
         }
 
