@@ -31,6 +31,7 @@ namespace TORLATIX.Tech.Multimedia
         private const uint JOY_RETURNV = 32;
         private const uint JOY_USEDEADZONE = 2048;
         private const uint JOY_RETURNALL = 0xFF;
+        private const uint JOY_POVCENTERED = 0xFFFF;
 
         private const uint JOYERR_NOERROR = 0;           /* no error */
         private const uint MMSYSERR_BASE = 0;
@@ -283,7 +284,13 @@ namespace TORLATIX.Tech.Multimedia
                 // Asks for every axis, buttons and POV, so one call refreshes all the fields read
                 // below.
                 m_pjiex.dwFlags = JOY_RETURNALL;
-                joyGetPosEx(m_joystickID, ref m_pjiex);
+                if (joyGetPosEx(m_joystickID, ref m_pjiex) != JOYERR_NOERROR)
+                {
+                    // A failed read reports the joystick as centred instead of its last position.
+                    m_pjiex.dwXpos = m_pjiex.dwYpos = m_pjiex.dwZpos = cJoystickHomePos;
+                    m_pjiex.dwRpos = m_pjiex.dwUpos = m_pjiex.dwVpos = cJoystickHomePos;
+                    m_pjiex.dwPOV = JOY_POVCENTERED;
+                }
                 // The raw winmm readings are centred on 0x7fff (32767), so this subtraction makes
                 // them signed around the home position. The result assumes the device reports the
                 // usual 0..65535 range, not the min/max values in its caps.
