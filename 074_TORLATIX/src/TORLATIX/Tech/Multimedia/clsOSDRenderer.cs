@@ -166,11 +166,14 @@ namespace TORLATIX.Tech.Multimedia
 
                 // The form is closed, disposed and cleared in this order, so a later SetNewImage
                 // will not touch a disposed form.
-                if (m_OSDForm != null)
+                lock (m_ovlLocker)
                 {
-                    m_OSDForm.CloseMe();
-                    m_OSDForm.Dispose();
-                    m_OSDForm = null;
+                    if (m_OSDForm != null)
+                    {
+                        m_OSDForm.CloseMe();
+                        m_OSDForm.Dispose();
+                        m_OSDForm = null;
+                    }
                 }
 
                 /* Update state */
@@ -570,6 +573,8 @@ namespace TORLATIX.Tech.Multimedia
 
                 // Both bitmaps are replaced rather than resized, so all text and GDI drawing done
                 // before a format change is lost.
+                lock (m_ovlLocker)
+                {
                 if (m_OSDbmp != null)
                 {
                     m_OSDbmp.Dispose();
@@ -591,6 +596,7 @@ namespace TORLATIX.Tech.Multimedia
                 if (m_OSDForm != null)
                 {
                     m_OSDForm.ImageSize = m_OSDbmp.Size;
+                }
                 }
             }
         }						// IBasicVideoGrabber support
@@ -637,7 +643,7 @@ namespace TORLATIX.Tech.Multimedia
             // interleaved between threads.
             lock (m_ovlLocker)
             {
-                m_Overlay.ovlCls(Graphics.FromImage(m_OSDbmp));
+                using (Graphics g = Graphics.FromImage(m_OSDbmp)) { m_Overlay.ovlCls(g); }
 
                 if (m_ovlAutoUpdate)
                 {
@@ -675,7 +681,7 @@ namespace TORLATIX.Tech.Multimedia
         {
             lock (m_ovlLocker)
             {
-                m_Overlay.ovlWriteText(Graphics.FromImage(m_OSDbmp), col, row, Text);
+                using (Graphics g = Graphics.FromImage(m_OSDbmp)) { m_Overlay.ovlWriteText(g, col, row, Text); }
 
                 if (m_ovlAutoUpdate)
                 {
@@ -693,7 +699,7 @@ namespace TORLATIX.Tech.Multimedia
         {
             lock (m_ovlLocker)
             {
-                m_Overlay.ovlWriteTextWithColor(Graphics.FromImage(m_OSDbmp), textColor, textBackColor, col, row, Text);
+                using (Graphics g = Graphics.FromImage(m_OSDbmp)) { m_Overlay.ovlWriteTextWithColor(g, textColor, textBackColor, col, row, Text); }
 
                 if (m_ovlAutoUpdate)
                 {
@@ -711,7 +717,7 @@ namespace TORLATIX.Tech.Multimedia
         {
             lock (m_ovlLocker)
             {
-                m_Overlay.ovlDeleteText(Graphics.FromImage(m_OSDbmp), col, row, length);
+                using (Graphics g = Graphics.FromImage(m_OSDbmp)) { m_Overlay.ovlDeleteText(g, col, row, length); }
 
                 if (m_ovlAutoUpdate)
                 {
@@ -754,14 +760,12 @@ namespace TORLATIX.Tech.Multimedia
                     m_ovlAutoUpdate = value;
 
                     // Re-enabling auto-update pushes any pending change once. The pending flag is
-                    // cleared whatever value is set, so switching off again drops nothing new but
-                    // forgets nothing either.
+                    // cleared only when the change is pushed, so switching off again keeps it.
                     if (m_ovlAutoUpdate && m_ovlUpdateRequired)
                     {
                         SetNewImage();
+                        m_ovlUpdateRequired = false;
                     }
-
-                    m_ovlUpdateRequired = false;
                 }
             }
         }
@@ -785,7 +789,7 @@ namespace TORLATIX.Tech.Multimedia
             {
                 // Shapes are drawn on the GDI bitmap, but SetNewImage publishes only the text
                 // bitmap.
-                m_Overlay.GDIObjectDraw(Graphics.FromImage(m_OSDGDIbmp), go);
+                using (Graphics g = Graphics.FromImage(m_OSDGDIbmp)) { m_Overlay.GDIObjectDraw(g, go); }
 
                 if (m_ovlAutoUpdate)
                 {
@@ -802,7 +806,7 @@ namespace TORLATIX.Tech.Multimedia
         {
             lock (m_ovlLocker)
             {
-                m_Overlay.GDIObjectRemove(Graphics.FromImage(m_OSDGDIbmp), go);
+                using (Graphics g = Graphics.FromImage(m_OSDGDIbmp)) { m_Overlay.GDIObjectRemove(g, go); }
 
                 if (m_ovlAutoUpdate)
                 {
@@ -820,7 +824,7 @@ namespace TORLATIX.Tech.Multimedia
             lock (m_ovlLocker)
             {
                 // The last argument is a fixed scale of 1.0.
-                m_Overlay.GDIObjectMove(Graphics.FromImage(m_OSDGDIbmp), go, ContainerSize, Pos, 1.0f);
+                using (Graphics g = Graphics.FromImage(m_OSDGDIbmp)) { m_Overlay.GDIObjectMove(g, go, ContainerSize, Pos, 1.0f); }
 
                 if (m_ovlAutoUpdate)
                 {
@@ -837,7 +841,7 @@ namespace TORLATIX.Tech.Multimedia
         {
             lock (m_ovlLocker)
             {
-                m_Overlay.GDIObjectSetValue(Graphics.FromImage(m_OSDGDIbmp), go, valIndex, value);
+                using (Graphics g = Graphics.FromImage(m_OSDGDIbmp)) { m_Overlay.GDIObjectSetValue(g, go, valIndex, value); }
 
                 if (m_ovlAutoUpdate)
                 {
@@ -874,17 +878,20 @@ namespace TORLATIX.Tech.Multimedia
         /// </summary>
         public Bitmap GetOverlayImage()
         {
-            return (Bitmap)m_OSDbmp.Clone();
+            lock (m_ovlLocker) { return (Bitmap)m_OSDbmp.Clone(); }
         }
 
         /// <summary>
-        /// The timestamp is read before cloning without taking the lock, so it may belong to a
-        /// slightly older image than the one returned.
+        /// The timestamp and the clone are taken under the overlay lock, so both belong to the
+        /// same image.
         /// </summary>
         public Bitmap GetOverlayImage(out int ImageTimestamp)
         {
-            ImageTimestamp = m_ImageTimestamp;
-            return (Bitmap)m_OSDbmp.Clone();
+            lock (m_ovlLocker)
+            {
+                ImageTimestamp = m_ImageTimestamp;
+                return (Bitmap)m_OSDbmp.Clone();
+            }
         }
 
         /// <summary>
