@@ -240,8 +240,9 @@ namespace TORLATIX.Tech.Multimedia
                     return enmRetCodes.ErrInit;
                 }
 
-                // Each successful Init adds the handler again. A repeated Init on the same
-                // instance therefore makes every tick run the handler more than once.
+                // The handler is removed before it is added, so a repeated Init on the same
+                // instance still runs it only once per tick.
+                m_BackgroundTimer.Elapsed -= new System.Timers.ElapsedEventHandler(BackgroundTimer_Elapsed);
                 m_BackgroundTimer.Elapsed += new System.Timers.ElapsedEventHandler(BackgroundTimer_Elapsed);
                 m_BackgroundTimer.Enabled = true;
 
@@ -249,6 +250,7 @@ namespace TORLATIX.Tech.Multimedia
                 // the background status log, it shows whether the UI thread still responds.
                 if (m_loggingBK)
                 {
+                    m_FormsTimer.Tick -= FormsTimer_Tick;
                     m_FormsTimer.Tick += FormsTimer_Tick;
                     m_FormsTimer.Interval = 5000;
                     m_FormsTimer.Enabled = true;
@@ -313,8 +315,8 @@ namespace TORLATIX.Tech.Multimedia
                 }
                 clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.MsgHardware, CLASS_TYPE, CLASSNAME_LOG, "StopDevice", $"instance = {_m_instance}");
 
-                // Only the wrapper's flags are reset. No native call stops the preview or a
-                // recording that is running.
+                // A recording that is running is stopped first. No native call stops the preview.
+                if (m_bRecording) StopRecord();
                 m_bDeviceOpened = false;
                 m_bLiveVideo = false;
                 m_bRecording = false;
@@ -612,11 +614,11 @@ namespace TORLATIX.Tech.Multimedia
                 if (m_logging) Log("PauseRecord", $"ThreadId: {Thread.CurrentThread.ManagedThreadId} before RTVCR_Pause");
                 int res = RTVCR_Pause();
                 if (m_logging) Log("PauseRecord", "after RTVCR_Pause");
-                // A pause error is only logged, and the paused flag is still set, so the wrapper's
-                // state can drift from the recorder's.
+                // A pause error is logged and returned, and the paused flag stays unset.
                 if (res != 0)
                 {
                     clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.MsgHardware, CLASS_TYPE, CLASSNAME_LOG, "Init", "RTVCR_Pause, Result = " + ((tabReturnCodes)res).ToString());
+                    return enmRetCodes.ErrCall;
                 }
 
                 m_bRecordingPaused = true;
@@ -709,12 +711,14 @@ namespace TORLATIX.Tech.Multimedia
                 if (res != 0)
                 {
                     clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.MsgHardware, CLASS_TYPE, CLASSNAME_LOG, "Init", "RTVCR_Stop, Result = " + ((tabReturnCodes)res).ToString());
+                    return enmRetCodes.ErrCall;
                 }
 
                 // check results
                 if (!File.Exists(m_CaptureFileName))
                 {
                     clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.MsgError, CLASS_TYPE, CLASSNAME_LOG, "StopRecord", "File not found: " + m_CaptureFileName);
+                    return enmRetCodes.ErrCall;
                 }
                 else
                 {
@@ -832,7 +836,7 @@ namespace TORLATIX.Tech.Multimedia
 
                 try
                 {
-                    System.Drawing.Bitmap bmp = GetFrame();
+                    using System.Drawing.Bitmap bmp = GetFrame();
                     // A null frame returns ErrCall without writing any file. Filename is left
                     // without an extension in that case.
                     if (bmp == null)
@@ -1259,7 +1263,7 @@ namespace TORLATIX.Tech.Multimedia
                 clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.MsgInfo, clsCore.enmClassTypes.HW_Multimedia, "clsRauschTab", "CheckHardware", $"{DLLName} found in folder: {DLLFolder}");
 
                 // check registry key
-                RegistryKey key = Registry.CurrentUser.OpenSubKey(regBaseKey);
+                using RegistryKey key = Registry.CurrentUser.OpenSubKey(regBaseKey);
                 if (key == null)
                 {
                     clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.MsgInfo, clsCore.enmClassTypes.HW_Multimedia, "clsRauschTab", "CheckHardware", $"Registry key {regBaseKey} not found");
