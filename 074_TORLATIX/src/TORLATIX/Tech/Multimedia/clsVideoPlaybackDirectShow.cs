@@ -262,7 +262,7 @@ namespace TORLATIX.Tech.Multimedia
                                 }
                             }
 
-                            frmVideoPlaybackProperties Form = new frmVideoPlaybackProperties(m_PlayerInstance, xpos, ypos);
+                            using frmVideoPlaybackProperties Form = new frmVideoPlaybackProperties(m_PlayerInstance, xpos, ypos);
                             Form.ShowDialog();
                         }
                         break;
@@ -1226,7 +1226,7 @@ namespace TORLATIX.Tech.Multimedia
                     clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.MSG_VIDEOPLAYBACK, CLASS_TYPE, CLASS_NAME, "GetClipInfo", "Adjusting aspect ratio from index file:");
                 }
                 else
-                if (m_MediaInfoAdjustAR)
+                if (m_MediaInfoAdjustAR && (float)m_MediaInfo.PixelAspectRatio > 0.0F)
                 {
                     par = (float)m_MediaInfo.PixelAspectRatio;    // PAR from Mediainfo
                     clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.MSG_VIDEOPLAYBACK, CLASS_TYPE, CLASS_NAME, "GetClipInfo", "Adjusting aspect ratio from MediaInfo:");
@@ -1461,6 +1461,8 @@ namespace TORLATIX.Tech.Multimedia
             double retVal = 0;
             double f, g;
 
+            if (m_Renderer is not IVMRMixerControl9) return retVal;
+
             switch (flag)
             {
                 case VMR9ProcAmpControlFlags.Brightness:
@@ -1574,6 +1576,8 @@ namespace TORLATIX.Tech.Multimedia
                 // The first call, with a null buffer, only asks for the required size in bytes.
                 bv.GetCurrentImage(ref BufferSize, IntPtr.Zero);
                 pBuffer = Marshal.AllocCoTaskMem(BufferSize);
+                try
+                {
 
                 var lastGraphState = m_State;
                 if (lastGraphState == GraphState.Running)
@@ -1594,8 +1598,9 @@ namespace TORLATIX.Tech.Multimedia
                 // wraps those pixels, so it must be copied, by resize or Clone, before the buffer
                 // is freed.
                 var pixelbase = IntPtr.Add(pBuffer, Marshal.SizeOf(typeof(BitmapInfoHeader)));
-                var stride = bminfo.BitCount / 8 * bminfo.Width;
-                var imageData = new Bitmap(bminfo.Width, bminfo.Height, stride, PixelFormat.Format32bppRgb, pixelbase);
+                var stride = (bminfo.Width * bminfo.BitCount + 31) / 32 * 4;
+                using var imageData = new Bitmap(bminfo.Width, bminfo.Height, stride,
+                    bminfo.BitCount == 24 ? PixelFormat.Format24bppRgb : bminfo.BitCount == 16 ? PixelFormat.Format16bppRgb555 : PixelFormat.Format32bppRgb, pixelbase);
                 // The DIB rows are stored bottom-up, so a vertical flip gives an upright image.
                 imageData.RotateFlip(RotateFlipType.RotateNoneFlipY);
 
@@ -1616,14 +1621,17 @@ namespace TORLATIX.Tech.Multimedia
                 {
                     resizedImage = (Bitmap)imageData.Clone();
                 }
-                Marshal.FreeCoTaskMem(pBuffer);
-
                 if (m_bLogFunctionExecute)
                 {
                     clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.MSG_IMAGE_GRABBING, CLASS_TYPE, CLASS_NAME, "GetImageData", "Image size: " + resizedImage.Size.ToString());
                 }
 
                 return resizedImage;
+                }
+                finally
+                {
+                    Marshal.FreeCoTaskMem(pBuffer);
+                }
             }
 
             clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.MSG_ERR, CLASS_NAME, "GetImageData", "Could not get image data");
@@ -1637,7 +1645,7 @@ namespace TORLATIX.Tech.Multimedia
         {
             clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.MSG_VIDEOPLAYBACK, CLASS_TYPE, CLASS_NAME, "GrabPicture", imagePathFileName);
 
-            Bitmap screenshot = (Bitmap)GetImageData();
+            using Bitmap screenshot = (Bitmap)GetImageData();
             if (screenshot != null)
             {
                 float par = 0F;
