@@ -891,7 +891,7 @@ namespace TORLATIX.Tech.Multimedia
             clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.CLASS_LOG_DEBUG, CLASS_TYPE, CLASS_NAME,
                                               "GrabPicture", imagePathFileName);
 
-            Bitmap imageData = (Bitmap)GetImageData();
+            using Bitmap imageData = (Bitmap)GetImageData();
             if (imageData != null)
             {
                 //aspect ratio adjusting
