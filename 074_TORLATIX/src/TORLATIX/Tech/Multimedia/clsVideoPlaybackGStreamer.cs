@@ -584,6 +584,7 @@ namespace TORLATIX.Tech.Multimedia
             ReadLogSettings();
             m_cfg = new clsConfiguration(clsCore.RunningAppName);
 
+            m_ReversePlayTimer.Elapsed -= new ElapsedEventHandler(m_ReversePlayTimer_Elapsed);
             m_ReversePlayTimer.Elapsed += new ElapsedEventHandler(m_ReversePlayTimer_Elapsed);
 
             clsLogging.WriteMsg(clsLogging.enmMsgTypes.Initialization, clsCore.enmClassTypes.ElecardStreamAnalyzer, CLASS_NAME, "Init", "instance = " + _m_instance);
@@ -659,7 +660,7 @@ namespace TORLATIX.Tech.Multimedia
             clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Trace, clsCore.enmClassTypes.ElecardStreamAnalyzer, CLASS_NAME, "GrabPicture", imagePathFileName);
 
             // get image from renderer
-            Bitmap img = (Bitmap)GetImageData();
+            using Bitmap img = (Bitmap)GetImageData();
 
             if (img != null)
             {
@@ -726,8 +727,8 @@ namespace TORLATIX.Tech.Multimedia
             {
                 // Only negative values change the output. The native volume is -log10(-value /
                 // 10000) / 4. Examples: -10000 gives 0, -1000 gives 0.25, -100 gives 0.5. A value
-                // of 0 or above sends 0. The value as given is still stored for GetVolume.
-                gstreamerRTSP_API.ClipSetVolume(value < 0 ? -Math.Log10(-value / 10000) / 4 : 0);	// 1.0 == 100% == gst_element_set_property(m_pClipAudio, "volume", 0)
+                // of 0 or above sends 1.0. The value as given is still stored for GetVolume.
+                gstreamerRTSP_API.ClipSetVolume(value < 0 ? -Math.Log10(-value / 10000) / 4 : 1.0);	// 1.0 == 100% == gst_element_set_property(m_pClipAudio, "volume", 0)
 
                 m_Volume = value;	// for memory saving...
             }
@@ -804,6 +805,7 @@ namespace TORLATIX.Tech.Multimedia
                 clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.Trace, clsCore.enmClassTypes.ElecardStreamAnalyzer, CLASS_NAME, "CloseInterfaces", "Closing clip; instance = " + _m_instance);
 
                 m_IsVideoLoaded = false;
+                m_IsManualPlaying = false;
 
                 gstreamerRTSP_API.ClipClose();
             }
