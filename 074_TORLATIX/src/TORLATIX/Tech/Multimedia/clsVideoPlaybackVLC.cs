@@ -219,6 +219,7 @@ namespace TORLATIX.Tech.Multimedia
 
                         case enmVPFuncID.vpEXIT:
                             CloseInterfaces();
+                            m_IsInitialized = false;
                             m_HWnd = IntPtr.Zero;
                             break;
 
@@ -308,7 +309,7 @@ namespace TORLATIX.Tech.Multimedia
                                     int.TryParse(args1[1], out y);
                                 }
                             }
-                            new frmVideoPlaybackProperties(m_PlayerInstance, x, y).ShowDialog();
+                            using (var frm = new frmVideoPlaybackProperties(m_PlayerInstance, x, y)) frm.ShowDialog();
                             break;
 
                         case enmVPFuncID.vpGRABPICTURE:
@@ -733,6 +734,7 @@ namespace TORLATIX.Tech.Multimedia
 
                 LibVLCSharp.Shared.Core.Initialize(ms_VlCPath);
 
+                CloseInterfaces();
                 m_vlc = new LibVLCSharp.Shared.LibVLC();
                 clsLogging.WriteForcedMsg(enmMsgTypes.InfoMsg, enmClassTypes.ClsVideoPlaybackVLC, CLASS_NAME, "Init", "VLC version: " + m_vlc.Version);
                 m_IsInitialized = true;
@@ -1305,7 +1307,7 @@ namespace TORLATIX.Tech.Multimedia
         /// <summary>
         /// Maps a level at or below zero to the 0..100 volume scale of the player: 100 *
         /// -log10(-value / 10000) / 4. For example, -2000 gives -log10(0.2) = 0.699, then / 4 =
-        /// 0.175, then * 100 = 17. A value of -10000, 0 or any positive value gives 0. The raw
+        /// 0.175, then * 100 = 17. A value of -10000 or any positive value gives 0, and 0 gives 100. The raw
         /// value is kept in m_Volume and returned unchanged by the getter, so reading it back does
         /// not give the player volume.
         /// </summary>
@@ -1316,7 +1318,7 @@ namespace TORLATIX.Tech.Multimedia
             {
                 // When value is 0, the else branch prevents Log10(0), which would be negative
                 // infinity. Positive inputs also take that branch.
-                var dB = value < 0 ? -Math.Log10(-value / 10000)/4 : 0;
+                var dB = value < 0 ? -Math.Log10(-value / 10000)/4 : (value == 0 ? 1 : 0);
                 dB = dB * 100;
                 clsLogging.WriteForcedMsg(
                     enmMsgTypes.InfoMsg,
