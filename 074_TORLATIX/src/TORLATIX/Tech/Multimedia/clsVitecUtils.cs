@@ -441,7 +441,7 @@ public static class clsVitecUtils
         {
             // OpenSubKey returns null when the key is absent. The resulting exception is caught
             // and logged, so one missing type library does not stop the checks that follow.
-            RegistryKey rkey = Registry.ClassesRoot.OpenSubKey(regKey);
+            using RegistryKey rkey = Registry.ClassesRoot.OpenSubKey(regKey);
             rkey.GetSubKeyNames();
             rkey.GetValueNames();
             // GetValue("") reads the key's default value, which holds the registered file path.
