@@ -51,7 +51,7 @@ namespace TORLATIX.Tech.WPF
             // Aliased edges keep overlay lines sharp when the bitmap is laid over the video, so no
             // semi-transparent fringes form around them.
             System.Windows.Media.RenderOptions.SetEdgeMode(m_WPFRenderBitmap, System.Windows.Media.EdgeMode.Aliased);
-            m_GDIBitmap = new System.Drawing.Bitmap(width: size.Width, height: size.Height, format: System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            m_GDIBitmap = new System.Drawing.Bitmap(width: size.Width, height: size.Height, format: System.Drawing.Imaging.PixelFormat.Format32bppPArgb);
 
             CreateOSDObjects(transparentCanvas, noAntiAliasing, size);
         }
@@ -74,7 +74,7 @@ namespace TORLATIX.Tech.WPF
                 {
                     m_GDIBitmap.Dispose();
                 }
-                m_GDIBitmap = new System.Drawing.Bitmap(width: value.Width, height: value.Height, format: System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+                m_GDIBitmap = new System.Drawing.Bitmap(width: value.Width, height: value.Height, format: System.Drawing.Imaging.PixelFormat.Format32bppPArgb);
             }
         }
 
@@ -349,12 +349,12 @@ namespace TORLATIX.Tech.WPF
                 // The pixels are locked for the whole copy and must be unlocked before the bitmap
                 // is cloned or locked again. The finally block unlocks them if an exception is
                 // thrown between here and the normal unlock.
-                bitmapData = m_GDIBitmap.LockBits(new Rectangle(0, 0, m_GDIBitmap.Width, m_GDIBitmap.Height), System.Drawing.Imaging.ImageLockMode.ReadOnly, m_GDIBitmap.PixelFormat);
+                bitmapData = m_GDIBitmap.LockBits(new Rectangle(0, 0, m_GDIBitmap.Width, m_GDIBitmap.Height), System.Drawing.Imaging.ImageLockMode.WriteOnly, m_GDIBitmap.PixelFormat);
 
                 // CopyPixels writes straight into the locked GDI+ buffer, so the stride and buffer
                 // size assume the canvas width and height equal the bitmap's pixel size. For a
                 // 640x480 canvas the stride is 4 * 640 = 2560 bytes and the buffer is 2560 * 480 =
-                // 1228800 bytes. Pbgra32 and Format32bppArgb both use 4 bytes per pixel, which is
+                // 1228800 bytes. Pbgra32 and Format32bppPArgb both use 4 bytes per pixel, which is
                 // why the factor is 4.
                 m_WPFRenderBitmap.CopyPixels(System.Windows.Int32Rect.Empty, bitmapData.Scan0, 4 * (int)oSize.Width * (int)oSize.Height, stride: 4 * (int)oSize.Width);
 
