@@ -197,7 +197,7 @@ namespace TORLATIX.Tech.WPF
                 m_Arrow1Outline.Stroke = m_DrawBrushOutline;
                 m_Arrow1.Stroke = m_DrawBrush;
                 // The arrow's fill follows the draw colour so closed heads stay solid.
-                m_Arrow1.Fill = m_DrawBrush;
+                m_Arrow1.Fill = (m_Arrow1.IsArrowClosed) ? m_DrawBrush : null;
             }
         }
 
@@ -263,10 +263,10 @@ namespace TORLATIX.Tech.WPF
             {
                 SetProperty(OSDProp.ArrowFilled, (ic) ? 1 : 0, null);    // open / closed arrow
             }
-            ll = cfg.GetDouble(sect, "RotateAngle" + layout, -1);
-            // Only a positive angle is applied, so a saved angle of 0 leaves the current rotation
-            // unchanged.
-            if (ll > 0)
+            ll = cfg.GetDouble(sect, "RotateAngle" + layout, m_Rotate.Angle);
+            // A missing angle keeps the current rotation; any saved angle, including 0 or a
+            // negative one, is applied.
+            if (ll != m_Rotate.Angle)
             {
                 SetProperty(OSDProp.Rotate, (int)ll, null);
             }
