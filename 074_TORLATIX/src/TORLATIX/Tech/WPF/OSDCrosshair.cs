@@ -241,6 +241,7 @@ namespace TORLATIX.Tech.WPF
 			// save config specific config
 			cfg.Set( sect, "CameraName", m_CameraName);
 			cfg.Set( sect, "PipeDiameter", m_PipeDiameter );
+			cfg.Set( sect, "MarkerScale", m_MarkerScale );
 			cfg.Set( sect, "ShowHRuler", m_ShowHRuler?1:0);
 		}
 
@@ -272,6 +273,9 @@ namespace TORLATIX.Tech.WPF
 			// -1 marks an undefined diameter, which makes the ruler show "n.a.".
 			ivalue = cfg.GetInt( sect, "PipeDiameter", -1 );
 			SetProperty( OSDProp.CrPipeDiameter, ivalue, null );
+
+			ivalue = cfg.GetInt( sect, "MarkerScale", m_MarkerScale );
+			SetProperty( OSDProp.CrMarkerScale, ivalue, null );
 
 			ivalue = cfg.GetInt( sect, "ShowHRuler", 1 );
 			SetProperty( OSDProp.CrShowHRuler, ivalue, null );
