@@ -130,7 +130,7 @@ namespace TORLATIX.Tech.WPF
 					return true;
 
 				case OSDProp.Opacity:
-					ivalue = (int)(m_Image.Opacity * 100);
+					ivalue = (int)Math.Round(m_Image.Opacity * 100);
 					return true;
 			}
 
