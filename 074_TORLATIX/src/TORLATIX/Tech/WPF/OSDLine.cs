@@ -121,10 +121,10 @@ namespace TORLATIX.Tech.WPF
             string section = CLASS_NAME + layout;
             this.LoadConfigCommon(cfg, section);
             double dVal;
-            dVal = cfg.GetDouble(section, "RotateAngle", -1);
-            // Only angles above 0 are applied; 0 or a missing key leaves the current rotation
+            dVal = cfg.GetDouble(section, "RotateAngle", double.NaN);
+            // Any stored angle is applied; a missing key leaves the current rotation
             // unchanged.
-            if (dVal > 0)
+            if (!double.IsNaN(dVal))
             {
                 SetProperty(OSDProp.Rotate, (int)dVal, null);
             }
