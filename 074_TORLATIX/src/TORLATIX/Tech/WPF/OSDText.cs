@@ -187,10 +187,10 @@ namespace TORLATIX.Tech.WPF
 			LoadConfigCommon( cfg, sect );
 
 
-			// -1 means not stored. Only positive angles are applied, so a saved angle of zero or a
-			// negative angle is ignored on load.
-			dvalue = cfg.GetDouble( sect, "RotateAngle", -1 );
-			if ( dvalue > 0 )
+			// NaN means not stored. Any stored angle is applied, including zero and negative
+			// angles.
+			dvalue = cfg.GetDouble( sect, "RotateAngle", double.NaN );
+			if ( !double.IsNaN( dvalue ) )
 				SetProperty( OSDProp.Rotate, (int)dvalue, null );
 
 			dvalue = cfg.GetDouble( sect, "FontSize", -1 );
