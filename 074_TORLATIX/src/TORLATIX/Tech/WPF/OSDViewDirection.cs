@@ -305,8 +305,8 @@ namespace TORLATIX.Tech.WPF
 
                 // do something additional
                 m_TViewDirection.Foreground    = m_DrawBrush;
-                // The text background is set to the outline brush even when outlining is off.
-                m_TViewDirection.Background    = m_DrawBrushOutline;
+                // The text background uses the outline brush only while outlining is on.
+                m_TViewDirection.Background    = m_IsOutlined ? m_DrawBrushOutline : null;
               }
           }
 
@@ -509,7 +509,7 @@ namespace TORLATIX.Tech.WPF
                // ActualWidth is 0 until WPF has measured the text. In that case the position is
                // left unchanged and a warning is logged.
                if (m_TViewDirection.ActualWidth > 0)
-                   obMove(m_TViewDirection, m_HotSpot.X - m_TViewDirection.ActualWidth / 2, m_HotSpot.X + m_PipeCircle.Height / 2 + 14);
+                   obMove(m_TViewDirection, m_HotSpot.X - m_TViewDirection.ActualWidth / 2, m_HotSpot.Y + m_PipeCircle.Height / 2 + 14);
                else
                    clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.WARNING, clsCore.enmClassTypes.OBJ, CLASS_NAME, "SetTextPosition", "size of test is unknown");
 
