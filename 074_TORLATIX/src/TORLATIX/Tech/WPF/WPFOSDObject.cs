@@ -207,8 +207,8 @@ namespace TORLATIX.Tech.WPF
                     ivalue = 0;
                     return true;
                 case OSDProp.BackOpacity:
-                    // Truncates, so an opacity of 0.305 reads back as 30.
-                    ivalue = (int)(m_BackBrush.Opacity * 100);
+                    // Rounds to the nearest percentage, so an opacity of 0.29 reads back as 29.
+                    ivalue = (int)Math.Round(m_BackBrush.Opacity * 100);
                     return true;
                 case OSDProp.Visible:
                     ivalue = (m_DrawArea.Visibility == Visible) ? 1 : 0;
@@ -505,7 +505,7 @@ namespace TORLATIX.Tech.WPF
             dVal = cfg.GetDouble(section, "BackBrushOpacity", -1);
             // Opacity is stored as 0..1 but SetProperty takes a percentage.
             if(dVal>=0)
-                SetProperty(OSDProp.BackOpacity, (int)(dVal*100), null);
+                SetProperty(OSDProp.BackOpacity, (int)Math.Round(dVal*100), null);
 
             bool bVal;
             bVal=cfg.GetBool(section,"IsOutlined",false);
