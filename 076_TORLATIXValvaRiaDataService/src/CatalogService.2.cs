@@ -175,6 +175,7 @@ public sealed partial class CatalogService : ICatalogService
          Error( CLASSMETHOD, xx);
          _retval = new ObjectState( xx);
       }finally{
+         Save();
          Close( CLASSMETHOD);
       }
 
