@@ -133,7 +133,7 @@ public sealed partial class CatalogService : ICatalogService
       }finally{
          // Save sits in finally, so it runs after a successful insert and also after a failure
          // that was caught and logged. It runs before Close.
-         Save();
+         Save(ref _retval);
          Close( CLASSMETHOD);
       }
 
@@ -154,7 +154,7 @@ public sealed partial class CatalogService : ICatalogService
       }finally{
          // As with InsertClass, Save runs whether Update succeeded or its exception was caught,
          // and always before Close.
-         Save();
+         Save(ref _retval);
          Close( CLASSMETHOD);
       }
 
@@ -175,7 +175,7 @@ public sealed partial class CatalogService : ICatalogService
          Error( CLASSMETHOD, xx);
          _retval = new ObjectState( xx);
       }finally{
-         Save();
+         Save(ref _retval);
          Close( CLASSMETHOD);
       }
 
@@ -346,7 +346,7 @@ public sealed partial class CatalogService : ICatalogService
          _retval = new ObjectState( xx);
       }finally{
          // Save runs on both the success and the caught-failure path, before Close.
-         Save();
+         Save(ref _retval);
          Close( CLASSMETHOD);
       }
 
@@ -366,7 +366,7 @@ public sealed partial class CatalogService : ICatalogService
          _retval = new ObjectState( xx);
       }finally{
          // Save runs on both the success and the caught-failure path, before Close.
-         Save();
+         Save(ref _retval);
          Close( CLASSMETHOD);
       }
 
@@ -386,7 +386,7 @@ public sealed partial class CatalogService : ICatalogService
          _retval = new ObjectState( xx);
       }finally{
          // The delete is saved from finally, whether Delete returned normally or threw.
-         Save();
+         Save(ref _retval);
          Close( CLASSMETHOD);
       }
 

@@ -37,7 +37,7 @@ namespace TORLATIX.ValvaRia.DataService
       {
         // Save sits in the finally block, so it runs whether Insert returned normally or threw. On
         // the error path the caller still gets the ObjectState built from the exception.
-        Save();
+        Save(ref _ret);
         Close(_method);
       }
 
@@ -62,7 +62,7 @@ namespace TORLATIX.ValvaRia.DataService
       finally
       {
         // As in InsertCharExt, the save is attempted even after Update threw.
-        Save();
+        Save(ref _ret);
         Close(_method);
       }
 
@@ -93,7 +93,7 @@ namespace TORLATIX.ValvaRia.DataService
       }
       finally
       {
-        Save();
+        Save(ref _ret);
         Close(_method);
       }
 
@@ -283,7 +283,7 @@ namespace TORLATIX.ValvaRia.DataService
       }
       finally
       {
-        Save();
+        Save(ref _ret);
         Close(_method);
       }
 
@@ -307,7 +307,7 @@ namespace TORLATIX.ValvaRia.DataService
       }
       finally
       {
-        Save();
+        Save(ref _ret);
         Close(_method);
       }
 
@@ -336,7 +336,7 @@ namespace TORLATIX.ValvaRia.DataService
       }
       finally
       {
-        Save();
+        Save(ref _ret);
         Close(_method);
       }
 
@@ -567,7 +567,7 @@ namespace TORLATIX.ValvaRia.DataService
       }
       finally
       {
-        Save();
+        Save(ref _ret);
         Close(_method);
       }
 
@@ -591,7 +591,7 @@ namespace TORLATIX.ValvaRia.DataService
       }
       finally
       {
-        Save();
+        Save(ref _ret);
         Close(_method);
       }
 
@@ -616,7 +616,7 @@ namespace TORLATIX.ValvaRia.DataService
       }
       finally
       {
-        Save();
+        Save(ref _ret);
         Close(_method);
       }
 

@@ -132,7 +132,7 @@ namespace TORLATIX.ValvaRia.DataService
                 // Save sits in finally, so it runs after a failed Insert as well as after a
                 // successful one, and always before Close. Anything Save throws is not caught
                 // here: Close is then skipped and the exception leaves the method.
-                Save();
+                Save(ref retVal);
                 Close(MethodInfo.GetCurrentMethod());
             }
             return retVal;
@@ -157,7 +157,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // This uses the same ordering as InsertCatPro: Save on both paths, then Close.
-                Save();
+                Save(ref retVal);
                 Close(MethodInfo.GetCurrentMethod());
             }
             return retVal;
@@ -184,7 +184,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs even when Delete threw, and always before Close.
-                Save();
+                Save(ref retVal);
                 Close(MethodInfo.GetCurrentMethod());
             }
             return retVal;
@@ -349,7 +349,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref retVal);
                 Close(MethodInfo.GetCurrentMethod());
             }
             return retVal;
@@ -375,7 +375,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref retVal);
                 Close(MethodInfo.GetCurrentMethod());
             }
             return retVal;
@@ -402,7 +402,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref retVal);
                 Close(MethodInfo.GetCurrentMethod());
             }
             return retVal;
@@ -592,7 +592,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref retVal);
                 Close(MethodInfo.GetCurrentMethod());
             }
             return retVal;
@@ -617,7 +617,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref retVal);
                 Close(MethodInfo.GetCurrentMethod());
             }
             return retVal;
@@ -643,7 +643,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref retVal);
                 Close(MethodInfo.GetCurrentMethod());
             }
             return retVal;

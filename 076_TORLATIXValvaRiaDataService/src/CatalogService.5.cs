@@ -108,7 +108,7 @@ namespace TORLATIX.ValvaRia.DataService
             // Save sits in finally, so it runs after a failed Insert as well as after a successful
             // one, and always before Close. If Save throws, Close is skipped and that exception
             // leaves the method instead of an ObjectState.
-            Save();
+            Save(ref oRet);
             Close(new StackFrame(0).GetMethod(), false);
          }
 
@@ -138,7 +138,7 @@ namespace TORLATIX.ValvaRia.DataService
          }
          finally
          {
-            Save();
+            Save(ref oRet);
             Close(new StackFrame(0).GetMethod(), false);
          }
 
@@ -169,7 +169,7 @@ namespace TORLATIX.ValvaRia.DataService
          }
          finally
          {
-            Save();
+            Save(ref oRet);
             Close(new StackFrame(0).GetMethod(), false);
          }
          
@@ -379,7 +379,7 @@ namespace TORLATIX.ValvaRia.DataService
          }
          finally
          {
-            Save();
+            Save(ref oRet);
             Close(new StackFrame(0).GetMethod(), false);
          }
 
@@ -405,7 +405,7 @@ namespace TORLATIX.ValvaRia.DataService
          }
          finally
          {
-            Save();
+            Save(ref oRet);
             Close(new StackFrame(0).GetMethod(), false);
          }
 
@@ -436,7 +436,7 @@ namespace TORLATIX.ValvaRia.DataService
          }
          finally
          {
-            Save();
+            Save(ref oRet);
             Close(new StackFrame(0).GetMethod(), false);
          }
 
@@ -609,8 +609,8 @@ namespace TORLATIX.ValvaRia.DataService
          ObjectState oRet = null;
          try
          {
-            // Save runs in finally even when Insert throws. A failing Save skips Close and escapes
-            // instead of returning an ObjectState.
+            // Save runs in finally even when Insert throws. A failing Save is returned in the
+            // ObjectState.
             oRet = BaseObjects.Insert(m_entity, codeType);
          }
          catch (Exception Ex)
@@ -620,7 +620,7 @@ namespace TORLATIX.ValvaRia.DataService
          }
          finally
          {
-            Save();
+            Save(ref oRet);
             Close(new StackFrame(0).GetMethod(), false);
          }
 
@@ -646,7 +646,7 @@ namespace TORLATIX.ValvaRia.DataService
          }
          finally
          {
-            Save();
+            Save(ref oRet);
             Close(new StackFrame(0).GetMethod(), false);
          }
 
@@ -677,7 +677,7 @@ namespace TORLATIX.ValvaRia.DataService
          }
          finally
          {
-            Save();
+            Save(ref oRet);
             Close(new StackFrame(0).GetMethod(), false);
          }
 

@@ -132,7 +132,7 @@ namespace TORLATIX.ValvaRia.DataService
                 // Save sits in finally, so it runs after a failed insert as well as a successful
                 // one, and always before Close. Every Insert, Update and Delete below keeps that
                 // order.
-                Save();
+                Save(ref result);
                 
                 Close((global::TORLATIX.Data.BalCatalogs.ICatalogs.PARAMTYPE + global::TORLATIX.Core_VX.ICommon.SET), false);
             }
@@ -161,7 +161,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs on both the success and the failure path, before Close.
-                Save();
+                Save(ref result);
                 
                 Close((global::TORLATIX.Data.BalCatalogs.ICatalogs.PARAMTYPE + global::TORLATIX.Core_VX.ICommon.UPD), false);
             }
@@ -195,7 +195,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs on both the success and the failure path, before Close.
-                Save();
+                Save(ref result);
                 
                 Close((global::TORLATIX.Data.BalCatalogs.ICatalogs.PARAMTYPE + global::TORLATIX.Core_VX.ICommon.DEL), false);
             }
@@ -397,7 +397,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs on both paths, before Close.
-                Save();
+                Save(ref result);
                 
                 Close((global::TORLATIX.Data.BalCatalogs.ICatalogs.DATAARRAYTYPE + global::TORLATIX.Core_VX.ICommon.SET), false);
             }
@@ -425,7 +425,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs on both paths, before Close.
-                Save();
+                Save(ref result);
                 
                 Close((global::TORLATIX.Data.BalCatalogs.ICatalogs.DATAARRAYTYPE + global::TORLATIX.Core_VX.ICommon.UPD), false);
             }
@@ -458,7 +458,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs on both paths, before Close.
-                Save();
+                Save(ref result);
                 
                 Close((global::TORLATIX.Data.BalCatalogs.ICatalogs.DATAARRAYTYPE + global::TORLATIX.Core_VX.ICommon.DEL), false);
             }
@@ -656,7 +656,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs on both paths, before Close.
-                Save();
+                Save(ref result);
                 
                 Close((global::TORLATIX.Data.BalCatalogs.ICatalogs.COLUMNTYPE + global::TORLATIX.Core_VX.ICommon.SET), false);
             }
@@ -684,7 +684,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs on both paths, before Close.
-                Save();
+                Save(ref result);
                 
                 Close((global::TORLATIX.Data.BalCatalogs.ICatalogs.COLUMNTYPE + global::TORLATIX.Core_VX.ICommon.UPD), false);
             }
@@ -717,7 +717,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs on both paths, before Close.
-                Save();
+                Save(ref result);
                 
                 Close((global::TORLATIX.Data.BalCatalogs.ICatalogs.COLUMNTYPE + global::TORLATIX.Core_VX.ICommon.DEL), false);
             }

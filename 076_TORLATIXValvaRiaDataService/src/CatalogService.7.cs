@@ -119,7 +119,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref _state);
                 #if TRACE
                 Close(MethodInfo.GetCurrentMethod(), false);
                 #endif
@@ -149,7 +149,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref _state);
                 #if TRACE
                 Close(MethodInfo.GetCurrentMethod(), false);
                 #endif
@@ -179,7 +179,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-                Save();
+                Save(ref _state);
 				#if TRACE
 				Close(MethodInfo.GetCurrentMethod(), false);
 				#endif
@@ -379,7 +379,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref _state);
                 #if TRACE
                 Close(MethodInfo.GetCurrentMethod(), false);
                 #endif
@@ -408,7 +408,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref _state);
                 #if TRACE
                 Close(MethodInfo.GetCurrentMethod(), false);
                 #endif
@@ -438,7 +438,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-                Save();
+                Save(ref _state);
 				#if TRACE
 				Close(MethodInfo.GetCurrentMethod(), false);
 				#endif
@@ -638,7 +638,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref _state);
                 #if TRACE
                 Close(MethodInfo.GetCurrentMethod(), false);
                 #endif
@@ -668,7 +668,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref _state);
                 #if TRACE
                 Close(MethodInfo.GetCurrentMethod(), false);
                 #endif
@@ -698,7 +698,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-                Save();
+                Save(ref _state);
 				#if TRACE
 				Close(MethodInfo.GetCurrentMethod(), false);
 				#endif

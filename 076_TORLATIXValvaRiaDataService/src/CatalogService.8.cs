@@ -190,7 +190,7 @@ namespace TORLATIX.ValvaRia.DataService
                 // success, and always before Close. If Save itself throws, the catch above never
                 // sees it. That exception leaves the method instead of becoming an ObjectState,
                 // and Close is then skipped.
-                Save();
+                Save(ref result);
                 Close("InsertRating");
             }
 
@@ -233,7 +233,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save comes before Close on every path, including after an error state was
                 // produced above.
-                Save();
+                Save(ref result);
                 Close("UpdateRating");
             }
 
@@ -290,7 +290,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // The delete is followed by Save even when Rating.Delete threw, so any changes it
                 // made to m_entity before failing are part of that Save.
-                Save();
+                Save(ref result);
                 Close("DeleteRating");
             }
             return result;
@@ -579,9 +579,9 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                // Save runs on both the success and the exception path and precedes Close. An
-                // exception from Save escapes to the caller unhandled, and Close is skipped.
-                Save();
+                // Save runs on both the success and the exception path and precedes Close. A
+                // Save failure is returned in result.
+                Save(ref result);
                 Close("InsertRatingParam");
             }
 
@@ -622,7 +622,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close("UpdateRatingParam");
             }
 
@@ -678,7 +678,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save also runs after a caught exception, so changes RatingParam.Delete made
                 // before throwing are saved with it.
-                Save();
+                Save(ref result);
                 Close("DeleteRatingParam");
             }
             return result;
@@ -891,7 +891,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save runs after CatTrash.Delete on every path, including after an exception that
                 // was turned into an ObjectState.
-                Save();
+                Save(ref result);
                 Close("DeleteCatalogTrash");
             }
             return result;
@@ -943,7 +943,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // The restore is followed by Save even when UndoDelete threw, so partial changes
                 // it made to m_entity are saved as well.
-                Save();
+                Save(ref result);
                 Close("UndoCatalogTrash");
             }
             return result;
@@ -1179,8 +1179,8 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs after both success and a caught exception, and always before Close. A
-                // Save failure escapes to the caller, and Close is skipped.
-                Save();
+                // Save failure is returned in result.
+                Save(ref result);
                 Close("InsertCatVers");
             }
 

@@ -55,7 +55,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save and Close run on success and failure alike, so after an exception Save
                 // still attempts SaveChanges when m_keepAlive is false.
-                Save();
+                Save(ref state);
                 Close(MethodInfo.GetCurrentMethod().Name);
             }
             return state;
@@ -85,7 +85,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // The commit must come before Close, because Close may dispose the context the
                 // commit uses.
-                Save();
+                Save(ref state);
                 Close(MethodInfo.GetCurrentMethod().Name);
             }
             return state;
@@ -174,7 +174,7 @@ namespace TORLATIX.ValvaRia.DataService
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void Save()
+        private void Save(ref ObjectState state)
         {
             // Commits only when contexts are not kept alive. With m_keepAlive true, pending
             // changes stay in the context.
@@ -187,9 +187,10 @@ namespace TORLATIX.ValvaRia.DataService
                 }
                 catch (Exception err)
                 {
-                    // Save failures are only reported to the console. The ObjectState the caller
-                    // returns does not reflect them.
+                    // Save failures are reported to the console and returned in the caller's
+                    // ObjectState.
                     Error(MethodInfo.GetCurrentMethod().Name, err);
+                    state = new ObjectState(err);
                 }
             }
         }

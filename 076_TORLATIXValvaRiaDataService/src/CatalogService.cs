@@ -412,7 +412,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref retval);
                 Close("InsertCatalog", false);
             }
             return retval;
@@ -432,7 +432,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref retval);
                 Close("UpdateCatalog", false);
             }
             return retval;
@@ -452,7 +452,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref retval);
                 Close("DeleteCatalog", false);
             }
             return retval;
