@@ -84,7 +84,7 @@ namespace TORLATIX.ValvaRia.DataService
                     m_entity = (WCCATEntities)repository.RepositoryContext;
                 }
             }
-            catch { /*NOP*/ }
+            catch (Exception ex) { Error("InitEntityDataSource", ex); }
         }
         public CatalogService()
         {
@@ -139,8 +139,9 @@ namespace TORLATIX.ValvaRia.DataService
                 if (ex.InnerException != null)
                 {
                     retval.InnerException = ex.InnerException.Message;
-                    if (((System.Data.SqlClient.SqlException)ex.InnerException).Number == 2601 ||
-                        ((System.Data.SqlClient.SqlException)ex.InnerException).Number == 2627) retval.DuplicateException = true;
+                    var sqlEx = ex.InnerException as System.Data.SqlClient.SqlException;
+                    if (sqlEx != null && (sqlEx.Number == 2601 ||
+                        sqlEx.Number == 2627)) retval.DuplicateException = true;
                 }
                 Close("Commit", true);
             }
