@@ -34,7 +34,7 @@ namespace TORLATIX.ValvaRia.DataService
                 // Save is in finally, so it also runs when the update threw. If Save itself
                 // throws, that exception leaves the method and the state built above is not
                 // returned. Save runs before Close.
-                Save();
+                Save(ref state);
                 Close("UpdateSecUdf");
             }
             return state;
@@ -59,7 +59,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref state);
                 Close("DeleteSecUdf");
             }
             return state;
@@ -246,7 +246,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref state);
                 Close("InsertMetaClass");
             }
             return state;
@@ -267,7 +267,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref state);
                 Close("UpdateMetaClass");
             }
             return state;
@@ -290,7 +290,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref state);
                 Close("DeleteMetaClass");
             }
             return state;
@@ -398,7 +398,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref state);
                 Close("DeleteMetaTrash");
             }
             return state;
@@ -425,7 +425,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref state);
                 Close("UndoMetaTrash");
             }
             return state;
@@ -559,7 +559,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref state);
                 Close("InsertMetaVers");
             }
             return state;
@@ -580,7 +580,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref state);
                 Close("UpdateMetaVers");
             }
             return state;
@@ -603,7 +603,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref state);
                 Close("DeleteMetaVers");
             }
             return state;

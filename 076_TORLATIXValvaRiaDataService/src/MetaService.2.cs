@@ -41,7 +41,7 @@ namespace TORLATIX.ValvaRia.DataService
       finally
       {
         // --
-        this.Save();
+        this.Save(ref state);
         // Call local log file.
         this.Close(SRC.MS_INSERTTERMSOFPAYMENT, false);
       }
@@ -72,7 +72,7 @@ namespace TORLATIX.ValvaRia.DataService
       finally
       {
         // --
-        this.Save();
+        this.Save(ref state);
         // Call local log file.
         this.Close(SRC.MS_UPDATETERMSOFPAYMENT, false);
       }
@@ -110,7 +110,7 @@ namespace TORLATIX.ValvaRia.DataService
       finally
       {
         // --
-        this.Save();
+        this.Save(ref state);
         // Call local log file.
         this.Close(SRC.MS_DELETETERMSOFPAYMENT, false);
       }
@@ -384,7 +384,7 @@ namespace TORLATIX.ValvaRia.DataService
       finally
       {
         // --
-        this.Save();
+        this.Save(ref state);
         // Call local log file.
         this.Close(SRC.MS_INSERTPARTICIPANT, false);
       }
@@ -419,7 +419,7 @@ namespace TORLATIX.ValvaRia.DataService
       finally
       {
         // --
-        this.Save();
+        this.Save(ref state);
         // Call local log file.
         this.Close(SRC.MS_UPDATEPARTICIPANT, false);
       }
@@ -454,7 +454,7 @@ namespace TORLATIX.ValvaRia.DataService
       finally
       {
         // --
-        this.Save();
+        this.Save(ref state);
         // Call local log file.
         this.Close(SRC.MS_DELETEPARTICIPANT, false);
       }
@@ -664,7 +664,7 @@ namespace TORLATIX.ValvaRia.DataService
       finally
       {
         // --
-        this.Save();
+        this.Save(ref state);
         // Call local log file.
         this.Close(SRC.MS_INSERTPARTFUNC, false);
       }
@@ -699,7 +699,7 @@ namespace TORLATIX.ValvaRia.DataService
       finally
       {
         // --
-        this.Save();
+        this.Save(ref state);
         // Call local log file.
         this.Close(SRC.MS_UPDATEPARTFUNC, false);
       }
@@ -734,7 +734,7 @@ namespace TORLATIX.ValvaRia.DataService
       finally
       {
         // --
-        this.Save();
+        this.Save(ref state);
         // Call local log file.
         this.Close(SRC.MS_DELETEPARTFUNC, false);
       }

@@ -63,16 +63,16 @@ namespace TORLATIX.ValvaRia.DataService
 
         // m_entity is DataContextObject, which requires explicit save!
         // save changes at caller level or by force
-        private void Save() {
+        private void Save(ref Business.ObjectState state) {
             // With keep-alive on, nothing is saved here and changes stay pending in the context.
             if(!m_keepAlive){
                 try {
-                    // If SaveChanges throws, AcceptAllChanges is skipped and the error is only
-                    // reported, not rethrown.
+                    // If SaveChanges throws, AcceptAllChanges is skipped and the error is
+                    // reported and returned in the caller's state.
                     m_entity.SaveChanges();
                     m_entity.AcceptAllChanges();
                 }
-                catch (Exception e) { Error("Save", e); }
+                catch (Exception e) { Error("Save", e); state = new Business.ObjectState(e); }
             }
         }
     }

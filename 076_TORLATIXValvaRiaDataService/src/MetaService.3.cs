@@ -120,7 +120,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save sits in finally, so it runs after a failed insert as well as a successful
                 // one, and always before Close.
-                Save();
+                Save(ref result);
                 Close(T.PartHistory_Insert);
             }
 
@@ -143,7 +143,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs in finally, whether the update succeeded or threw, and before Close.
-                Save();
+                Save(ref result);
                 Close(T.PartHistory_Update);
             }
 
@@ -171,7 +171,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs in finally, whether the delete succeeded or threw, and before Close.
-                Save();
+                Save(ref result);
                 Close(T.PartHistory_Delete);
             }
 
@@ -368,7 +368,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs in finally on success and failure alike, before Close.
-                Save();
+                Save(ref result);
                 Close(T.Contact_Insert);
             }
 
@@ -391,7 +391,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs in finally on success and failure alike, before Close.
-                Save();
+                Save(ref result);
                 Close(T.Contact_Update);
             }
 
@@ -418,7 +418,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs in finally on success and failure alike, before Close.
-                Save();
+                Save(ref result);
                 Close(T.Contact_Delete);
             }
 
@@ -642,7 +642,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs in finally on success and failure alike, before Close.
-                Save();
+                Save(ref result);
                 Close(T.Operator_Insert);
             }
 
@@ -665,7 +665,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs in finally on success and failure alike, before Close.
-                Save();
+                Save(ref result);
                 Close(T.Operator_Update);
             }
 
@@ -692,7 +692,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs in finally on success and failure alike, before Close.
-                Save();
+                Save(ref result);
                 Close(T.Operator_Delete);
             }
 

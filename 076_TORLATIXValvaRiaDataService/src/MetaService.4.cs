@@ -203,7 +203,7 @@ namespace TORLATIX.ValvaRia.DataService
                 // Save sits in finally, so it is attempted even after Insert threw and result
                 // already holds the exception. It runs before Close. An exception from Save or
                 // Close is not caught here and leaves the method in place of result.
-                Save();
+                Save(ref result);
                 Close(MethodBase.GetCurrentMethod(), false);
             }
 
@@ -229,7 +229,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // As in InsertOpFunc, Save is attempted whether or not Update succeeded, and
                 // before Close.
-                Save();
+                Save(ref result);
                 Close(MethodBase.GetCurrentMethod(), false);
             }
 
@@ -256,7 +256,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save and Close run after Delete whether it returned or threw.
-                Save();
+                Save(ref result);
                 Close(MethodBase.GetCurrentMethod(), false);
             }
 
@@ -482,7 +482,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save is attempted whether or not Insert succeeded, and before Close. An
                 // exception from either leaves the method uncaught.
-                Save();
+                Save(ref result);
                 Close(MethodBase.GetCurrentMethod(), false);
             }
 
@@ -507,7 +507,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save is attempted whether or not Update succeeded, and before Close.
-                Save();
+                Save(ref result);
                 Close(MethodBase.GetCurrentMethod(), false);
             }
 
@@ -533,7 +533,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(MethodBase.GetCurrentMethod(), false);
             }
 
@@ -708,7 +708,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save is attempted even when Insert threw, and before Close. An exception from
                 // Save or Close replaces the returned result.
-                Save();
+                Save(ref result);
                 Close(MethodBase.GetCurrentMethod(), false);
             }
 

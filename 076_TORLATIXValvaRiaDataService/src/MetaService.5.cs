@@ -34,7 +34,7 @@ namespace TORLATIX.ValvaRia.DataService
       catch (Exception ex)
       { Error(MethodInfo.GetCurrentMethod(), ex); state = new ObjectState(ex); }
       finally
-      { Save(); Close(MethodInfo.GetCurrentMethod(), false); }
+      { Save(ref state); Close(MethodInfo.GetCurrentMethod(), false); }
       return state;
     }
 
@@ -50,7 +50,7 @@ namespace TORLATIX.ValvaRia.DataService
       catch (Exception ex)
       { Error(MethodInfo.GetCurrentMethod(), ex); state = new ObjectState(ex); }
       finally
-      { Save(); Close(MethodInfo.GetCurrentMethod(), false); }
+      { Save(ref state); Close(MethodInfo.GetCurrentMethod(), false); }
       return state;
     }
 
@@ -155,7 +155,7 @@ namespace TORLATIX.ValvaRia.DataService
       catch (Exception ex)
       { Error(MethodInfo.GetCurrentMethod(), ex); state = new ObjectState(ex); }
       finally
-      { Save(); Close(MethodInfo.GetCurrentMethod(), false); }
+      { Save(ref state); Close(MethodInfo.GetCurrentMethod(), false); }
       return state;
     }
 
@@ -169,7 +169,7 @@ namespace TORLATIX.ValvaRia.DataService
       catch (Exception ex)
       { Error(MethodInfo.GetCurrentMethod(), ex); state = new ObjectState(ex); }
       finally
-      { Save(); Close(MethodInfo.GetCurrentMethod(), false); }
+      { Save(ref state); Close(MethodInfo.GetCurrentMethod(), false); }
       return state;
     }
 
@@ -183,7 +183,7 @@ namespace TORLATIX.ValvaRia.DataService
       catch (Exception ex)
       { Error(MethodInfo.GetCurrentMethod(), ex); state = new ObjectState(ex); }
       finally
-      { Save(); Close(MethodInfo.GetCurrentMethod(), false); }
+      { Save(ref state); Close(MethodInfo.GetCurrentMethod(), false); }
       return state;
     }
 
@@ -312,7 +312,7 @@ namespace TORLATIX.ValvaRia.DataService
       catch (Exception ex)
       { Error(MethodInfo.GetCurrentMethod(), ex); state = new ObjectState(ex); }
       finally
-      { Save(); Close(MethodInfo.GetCurrentMethod(), false); }
+      { Save(ref state); Close(MethodInfo.GetCurrentMethod(), false); }
       return state;
     }
 
@@ -326,7 +326,7 @@ namespace TORLATIX.ValvaRia.DataService
       catch (Exception ex)
       { Error(MethodInfo.GetCurrentMethod(), ex); state = new ObjectState(ex); }
       finally
-      { Save(); Close(MethodInfo.GetCurrentMethod(), false); }
+      { Save(ref state); Close(MethodInfo.GetCurrentMethod(), false); }
       return state;
     }
 
@@ -340,7 +340,7 @@ namespace TORLATIX.ValvaRia.DataService
       catch (Exception ex)
       { Error(MethodInfo.GetCurrentMethod(), ex); state = new ObjectState(ex); }
       finally
-      { Save(); Close(MethodInfo.GetCurrentMethod(), false); }
+      { Save(ref state); Close(MethodInfo.GetCurrentMethod(), false); }
       return state;
     }
 
@@ -437,7 +437,7 @@ namespace TORLATIX.ValvaRia.DataService
       catch (Exception ex)
       { Error(MethodInfo.GetCurrentMethod(), ex); state = new ObjectState(ex); }
       finally
-      { Save(); Close(MethodInfo.GetCurrentMethod(), false); }
+      { Save(ref state); Close(MethodInfo.GetCurrentMethod(), false); }
       return state;
     }
 
@@ -451,7 +451,7 @@ namespace TORLATIX.ValvaRia.DataService
       catch (Exception ex)
       { Error(MethodInfo.GetCurrentMethod(), ex); state = new ObjectState(ex); }
       finally
-      { Save(); Close(MethodInfo.GetCurrentMethod(), false); }
+      { Save(ref state); Close(MethodInfo.GetCurrentMethod(), false); }
       return state;
     }
 

@@ -52,7 +52,7 @@ namespace TORLATIX.ValvaRia.DataService
                   // Save is in finally, so it runs after a successful delete and also after a
                   // caught exception. Changes the delete made in m_entity before throwing are
                   // saved as well.
-                  Save();
+                  Save(ref ret);
                   Close("DeletePitStandard", false);
               }
               return ret;
@@ -234,7 +234,7 @@ namespace TORLATIX.ValvaRia.DataService
               {
                   // As with the delete, Save runs whether the insert succeeded or was caught. Keep
                   // it ahead of Close, the order every changing method in this class uses.
-                  Save();
+                  Save(ref ret);
                   Close("InsertInterface", false);
               }
               return ret;
@@ -261,7 +261,7 @@ namespace TORLATIX.ValvaRia.DataService
               finally
               {
                   // Save runs even when the update threw and was caught.
-                  Save();
+                  Save(ref ret);
                   Close("UpdateInterface", false);
               }
               return ret;
@@ -293,7 +293,7 @@ namespace TORLATIX.ValvaRia.DataService
               }
               finally
               {
-                  Save();
+                  Save(ref ret);
                   Close("DeleteInterface", false);
               }
               return ret;
@@ -408,7 +408,7 @@ namespace TORLATIX.ValvaRia.DataService
               {
                   // Save runs on both the success and the caught-error path, as in
                   // InsertInterface.
-                  Save();
+                  Save(ref ret);
                   Close("InsertEqIntX", false);
               }
               return ret;
@@ -435,7 +435,7 @@ namespace TORLATIX.ValvaRia.DataService
               finally
               {
                   // Save runs even when the update threw and was caught.
-                  Save();
+                  Save(ref ret);
                   Close("UpdateEqIntX", false);
               }
               return ret;
@@ -468,7 +468,7 @@ namespace TORLATIX.ValvaRia.DataService
               finally
               {
                   // Whatever the delete changed before a failure is saved too.
-                  Save();
+                  Save(ref ret);
                   Close("DeleteEqIntX", false);
               }
               return ret;
@@ -581,7 +581,7 @@ namespace TORLATIX.ValvaRia.DataService
               finally
               {
                   // Save runs on both the success and the caught-error path.
-                  Save();
+                  Save(ref ret);
                   Close("InsertEqSPsX", false);
               }
               return ret;
@@ -608,7 +608,7 @@ namespace TORLATIX.ValvaRia.DataService
               finally
               {
                   // Save runs even when the update threw and was caught.
-                  Save();
+                  Save(ref ret);
                   Close("UpdateEqSPsX", false);
               }
               return ret;
@@ -641,7 +641,7 @@ namespace TORLATIX.ValvaRia.DataService
               finally
               {
                   // Whatever the delete changed before a failure is saved too.
-                  Save();
+                  Save(ref ret);
                   Close("DeleteEqSPsX", false);
               }
               return ret;

@@ -43,7 +43,7 @@ namespace TORLATIX.ValvaRia.DataService
                 // Save sits in finally, so it runs after a failed Insert as well as a successful
                 // one. If Save or Close throws here, that exception leaves the method and the
                 // ObjectState is not returned.
-                Save();
+                Save(ref result);
                 // Close always comes after Save, on the success path and on the failure path.
                 Close(e9CfQtWSpHKQRefoYV.e8Q9fCe5Zu4VSjVMpx.e3XFFWhjQ(15202), false);
             }
@@ -70,7 +70,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(e9CfQtWSpHKQRefoYV.e8Q9fCe5Zu4VSjVMpx.e3XFFWhjQ(15242), false);
             }
             return result;
@@ -100,7 +100,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Deletes save in finally just like inserts and updates.
-                Save();
+                Save(ref result);
                 Close(e9CfQtWSpHKQRefoYV.e8Q9fCe5Zu4VSjVMpx.e3XFFWhjQ(15282), false);
             }
             return result;
@@ -291,7 +291,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(e9CfQtWSpHKQRefoYV.e8Q9fCe5Zu4VSjVMpx.e3XFFWhjQ(15584), false);
             }
             return result;
@@ -314,7 +314,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(e9CfQtWSpHKQRefoYV.e8Q9fCe5Zu4VSjVMpx.e3XFFWhjQ(15622), false);
             }
             return result;
@@ -342,7 +342,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(e9CfQtWSpHKQRefoYV.e8Q9fCe5Zu4VSjVMpx.e3XFFWhjQ(15660), false);
             }
             return result;
@@ -518,7 +518,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(e9CfQtWSpHKQRefoYV.e8Q9fCe5Zu4VSjVMpx.e3XFFWhjQ(15950), false);
             }
             return result;
@@ -541,7 +541,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(e9CfQtWSpHKQRefoYV.e8Q9fCe5Zu4VSjVMpx.e3XFFWhjQ(15990), false);
             }
             return result;
@@ -569,7 +569,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(e9CfQtWSpHKQRefoYV.e8Q9fCe5Zu4VSjVMpx.e3XFFWhjQ(16030), false);
             }
             return result;
@@ -720,7 +720,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save runs in finally here too, whether or not Insert threw, and comes before
                 // Close.
-                Save();
+                Save(ref result);
                 Close(e9CfQtWSpHKQRefoYV.e8Q9fCe5Zu4VSjVMpx.e3XFFWhjQ(16228), false);
             }
             return result;

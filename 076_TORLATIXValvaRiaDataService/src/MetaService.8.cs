@@ -33,7 +33,7 @@ namespace TORLATIX.ValvaRia.DataService {
                 // Save runs in finally, so it is also called after Update threw and the error was
                 // caught. If Save itself throws, Close is skipped and that exception leaves the
                 // method in place of an ObjectState.
-                Save();
+                Save(ref objectState);
                 Close((new System.Diagnostics.StackTrace()).GetFrame(0).GetMethod().Name);
             }
 
@@ -56,7 +56,7 @@ namespace TORLATIX.ValvaRia.DataService {
                 objectState = new ObjectState(ex);
             }
             finally {
-                Save();
+                Save(ref objectState);
                 Close((new System.Diagnostics.StackTrace()).GetFrame(0).GetMethod().Name);
             }
             return objectState;
@@ -265,7 +265,7 @@ namespace TORLATIX.ValvaRia.DataService {
                 objectState = new ObjectState(ex);
             }
             finally {
-                Save();
+                Save(ref objectState);
                 Close((new System.Diagnostics.StackTrace()).GetFrame(0).GetMethod().Name);
             }
 
@@ -287,7 +287,7 @@ namespace TORLATIX.ValvaRia.DataService {
                 objectState = new ObjectState(ex);
             }
             finally {
-                Save();
+                Save(ref objectState);
                 Close((new System.Diagnostics.StackTrace()).GetFrame(0).GetMethod().Name);
             }
 
@@ -310,7 +310,7 @@ namespace TORLATIX.ValvaRia.DataService {
                 objectState = new ObjectState(ex);
             }
             finally {
-                Save();
+                Save(ref objectState);
                 Close((new System.Diagnostics.StackTrace()).GetFrame(0).GetMethod().Name);
             }
             return objectState;
@@ -435,7 +435,7 @@ namespace TORLATIX.ValvaRia.DataService {
                 objectState = new ObjectState(ex);
             }
             finally {
-                Save();
+                Save(ref objectState);
                 Close((new System.Diagnostics.StackTrace()).GetFrame(0).GetMethod().Name);
             }
 
@@ -457,7 +457,7 @@ namespace TORLATIX.ValvaRia.DataService {
                 objectState = new ObjectState(ex);
             }
             finally {
-                Save();
+                Save(ref objectState);
                 Close((new System.Diagnostics.StackTrace()).GetFrame(0).GetMethod().Name);
             }
 
@@ -480,7 +480,7 @@ namespace TORLATIX.ValvaRia.DataService {
                 objectState = new ObjectState(ex);
             }
             finally {
-                Save();
+                Save(ref objectState);
                 Close((new System.Diagnostics.StackTrace()).GetFrame(0).GetMethod().Name);
             }
             return objectState;

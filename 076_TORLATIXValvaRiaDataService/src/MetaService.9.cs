@@ -166,7 +166,7 @@ namespace TORLATIX.ValvaRia.DataService
                 // Save runs before Close, whether the write succeeded or threw, so whatever
                 // m_entity holds at that point is saved. If Save itself throws, that exception
                 // replaces _doRes and Close is skipped.
-                Save();
+                Save(ref _doRes);
                 Close(8, false);
             }
             return _doRes;
@@ -191,7 +191,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Same order as in InsertNodUdf: Save first, then Close, on success and on
                 // failure.
-                Save();
+                Save(ref _doRes);
                 Close(9, false);
             }
             return _doRes;
@@ -216,7 +216,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs even when Delete threw, before Close.
-                Save();
+                Save(ref _doRes);
                 Close(10, false);
             }
             return _doRes;
@@ -352,7 +352,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs before Close, whether or not the insert threw.
-                Save();
+                Save(ref _doRes);
                 Close(16, false);
             }
             return _doRes;
@@ -375,7 +375,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs before Close, whether or not the update threw.
-                Save();
+                Save(ref _doRes);
                 Close(17, false);
             }
             return _doRes;
@@ -399,7 +399,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs even when Delete threw, before Close.
-                Save();
+                Save(ref _doRes);
                 Close(18, false);
             }
             return _doRes;
@@ -623,7 +623,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs before Close, whether or not the insert threw.
-                Save();
+                Save(ref _doRes);
                 Close(28, false);
             }
             return _doRes;

@@ -33,7 +33,7 @@ namespace TORLATIX.ValvaRia.DataService {
     // Save is in finally, so it runs after a failure too, after the error has been logged. If Save
     // or Close throws, that exception leaves the method and output is never returned. Save runs
     // before Close.
-    Save();
+    Save(ref output);
     Close(METHOD_PATH, false);
    }
    return output;
@@ -49,7 +49,7 @@ namespace TORLATIX.ValvaRia.DataService {
     Error(METHOD_PATH, exc);
     output = new ObjectState(exc);
    } finally {
-    Save();
+    Save(ref output);
     Close(METHOD_PATH, false);
    }
    return output;
@@ -67,7 +67,7 @@ namespace TORLATIX.ValvaRia.DataService {
     Error(METHOD_PATH, exc);
     output = new ObjectState(exc);
    } finally {
-    Save();
+    Save(ref output);
     Close(METHOD_PATH, false);
    }
    return output;
@@ -202,7 +202,7 @@ namespace TORLATIX.ValvaRia.DataService {
     Error(METHOD_PATH, exc);
     output = new ObjectState(exc);
    } finally {
-    Save();
+    Save(ref output);
     Close(METHOD_PATH, false);
    }
    return output;
@@ -218,7 +218,7 @@ namespace TORLATIX.ValvaRia.DataService {
     Error(METHOD_PATH, exc);
     output = new ObjectState(exc);
    } finally {
-    Save();
+    Save(ref output);
     Close(METHOD_PATH, false);
    }
    return output;
@@ -235,7 +235,7 @@ namespace TORLATIX.ValvaRia.DataService {
     Error(METHOD_PATH, exc);
     output = new ObjectState(exc);
    } finally {
-    Save();
+    Save(ref output);
     Close(METHOD_PATH, false);
    }
    return output;
@@ -350,7 +350,7 @@ namespace TORLATIX.ValvaRia.DataService {
     Error(METHOD_PATH, exc);
     output = new ObjectState(exc);
    } finally {
-    Save();
+    Save(ref output);
     Close(METHOD_PATH, false);
    }
    return output;
@@ -366,7 +366,7 @@ namespace TORLATIX.ValvaRia.DataService {
     Error(METHOD_PATH, exc);
     output = new ObjectState(exc);
    } finally {
-    Save();
+    Save(ref output);
     Close(METHOD_PATH, false);
    }
    return output;
@@ -382,7 +382,7 @@ namespace TORLATIX.ValvaRia.DataService {
     Error(METHOD_PATH, exc);
     output = new ObjectState(exc);
    } finally {
-    Save();
+    Save(ref output);
     Close(METHOD_PATH, false);
    }
    return output;
