@@ -89,8 +89,8 @@ namespace TORLATIX.ValvaRia.DataService
 		/// <summary>
 		/// With a negative index this session owns its context and replaces it on every call.
 		/// Otherwise the repository's context is shared and is only rebuilt when it is missing or
-		/// create is true. Every exception is swallowed, so m_entity may stay null or keep its
-		/// previous context.
+		/// create is true. Every exception is reported through Error and not rethrown, so m_entity
+		/// may stay null or keep its previous context.
 		/// </summary>
 		void InitEntityDataSource(bool create)
 		{
@@ -119,7 +119,10 @@ namespace TORLATIX.ValvaRia.DataService
                     m_entity = (WCMETAEntities)m_VXDataRepository.RepositoryContext;
                 }
             }
-            catch{}
+            catch (Exception e)
+            {
+                Error("InitEntityDataSource", e);
+            }
 		}
 
 		public MetaService()
