@@ -417,8 +417,10 @@ namespace TORLATIX.ValvaRia.DataService {
           result = new User(User.FindByUserGroupAndKey( m_entity, userGroup, key ));
         // The seek matches on both userGroup and key. A user with the same key in a different
         // group does not count as found, so a new User is built.
-        if (!BaseObjects.IsValid(result))
+        if (!BaseObjects.IsValid(result)) {
           result = new User(key, password, description);
+          result.Data.USER_UserGroup_FK = userGroup;
+        }
       } catch(Exception e) {
         Error( MethodInfo.GetCurrentMethod().Name, e );
         result = new User( e );
