@@ -325,7 +325,7 @@ namespace TORLATIX.ValvaRia.DataService
                 // The lookup uses template, icon ID and type only. The key takes no part in it, so
                 // a found symbol is returned whatever key was passed.
                 if (seekFirst) result = new SysSymbol(SysSymbol.FindByTemplateAndIconIDAndOrType(m_entity, template, iconID, type));
-                if (!SysSymbol.IsValid(result)) result = new SysSymbol(iconID, type, key);
+                if (!SysSymbol.IsValid(result)) result = new SysSymbol(template, iconID, type, key);
             }
             catch (Exception exception)
             {
