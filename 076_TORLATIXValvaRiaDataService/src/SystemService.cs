@@ -114,7 +114,10 @@ namespace TORLATIX.ValvaRia.DataService
           m_entity = (WCSYSEntities)repo.RepositoryContext;
         }
       }
-      catch { }
+      catch (Exception ex)
+      {
+        Error("InitEntityDataSource", ex);
+      }
     }
 
     private Guid? m_lockGuid;
