@@ -517,7 +517,7 @@ namespace TORLATIX.ValvaRia.DataService
         [MethodImpl(MethodImplOptions.NoInlining)]
         public NodeObsStat FindNodeObsStatByObservationAndType(System.Guid observation, string type)
         {
-            Trace(ME, type);
+            Trace(ME, observation, type);
             NodeObsStat _result = null;
             try
             {
