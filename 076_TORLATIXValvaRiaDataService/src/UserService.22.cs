@@ -196,9 +196,8 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save is in finally, so it also runs after the insert threw and result holds the
-                // error. If Save itself throws, Close is skipped and the exception leaves the
-                // method instead of an ObjectState.
-                Save();
+                // error. A failing Save is returned in result, and Close still runs.
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod().Name, false);
             }
             return result;
@@ -221,7 +220,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs after a failed update too, in the same way as InsertSecUdf.
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod().Name, false);
             }
             return result;
@@ -245,7 +244,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod().Name, false);
             }
             return result;
@@ -401,7 +400,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs even when the insert threw, as in InsertSecUdf.
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod().Name, false);
             }
             return result;
@@ -424,7 +423,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs even when the update threw, as in UpdateSecUdf.
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod().Name, false);
             }
             return result;
@@ -448,7 +447,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod().Name, false);
             }
             return result;
