@@ -23,7 +23,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref retVal);
                 Close("InsertSecObservation", false);
             }
             return (retVal);
@@ -44,7 +44,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref retVal);
                 Close("UpdateSecObservation", false);
             }
             return (retVal);
@@ -65,7 +65,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref retVal);
                 Close("DeleteSecObservation", false);
             }
             return (retVal);
@@ -230,7 +230,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref retVal);
                 Close("InsertSecObsMM", false);
             }
             return (retVal);
@@ -251,7 +251,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref retVal);
                 Close("UpdateSecObsMM", false);
             }
             return (retVal);
@@ -272,7 +272,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref retVal);
                 Close("DeleteSecObsMM", false);
             }
             return (retVal);
@@ -437,7 +437,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref retVal);
                 Close("InsertSecObsStat", false);
             }
             return (retVal);
@@ -458,7 +458,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref retVal);
                 Close("UpdateSecObsStat", false);
             }
             return (retVal);
@@ -479,7 +479,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref retVal);
                 Close("DeleteSecObsStat", false);
             }
             return (retVal);

@@ -201,7 +201,7 @@ namespace TORLATIX.ValvaRia.DataService
 			{
 				// Save runs in finally, so it runs whether Insert returned or threw, and always
 				// before Close.
-				Save();
+				Save(ref _result);
 				Close(MethodInfo.GetCurrentMethod(), false);
 			}
 
@@ -228,7 +228,7 @@ namespace TORLATIX.ValvaRia.DataService
 			{
 				// As with insert, the save happens even when Update threw, and it comes before
 				// Close.
-				Save();
+				Save(ref _result);
 				Close(MethodInfo.GetCurrentMethod(), false);
 			}
 
@@ -255,7 +255,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref _result);
 				Close(MethodInfo.GetCurrentMethod(), false);
 			}
 
@@ -443,7 +443,7 @@ namespace TORLATIX.ValvaRia.DataService
 			finally
 			{
 				// Save comes before Close and runs even when Insert failed.
-				Save();
+				Save(ref _result);
 				Close(MethodInfo.GetCurrentMethod(), false);
 			}
 
@@ -468,7 +468,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref _result);
 				Close(MethodInfo.GetCurrentMethod(), false);
 			}
 
@@ -493,7 +493,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref _result);
 				Close(MethodInfo.GetCurrentMethod(), false);
 			}
 
@@ -705,7 +705,7 @@ namespace TORLATIX.ValvaRia.DataService
 			finally
 			{
 				// Save runs on both paths, before Close, just as in the other insert methods.
-				Save();
+				Save(ref _result);
 				Close(MethodInfo.GetCurrentMethod(), false);
 			}
 
@@ -731,7 +731,7 @@ namespace TORLATIX.ValvaRia.DataService
 			finally
 			{
 				// Save runs whether Update succeeded or threw.
-				Save();
+				Save(ref _result);
 				Close(MethodInfo.GetCurrentMethod(), false);
 			}
 

@@ -85,7 +85,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save sits in finally, so it is attempted even after Insert threw, and it runs
                 // before Close so changes are written before the session step ends.
-                this.Save();
+                this.Save(ref state);
                 this.Close(MethodBase.Get(), false);
             }
             return state;
@@ -108,7 +108,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Same order as InsertLsMesPoint: save first, then close the step, whether or not
                 // Update succeeded.
-                this.Save();
+                this.Save(ref state);
                 this.Close(MethodBase.Get(), false);
             }
             return state;
@@ -132,7 +132,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs after a failed Delete as well as after a successful one.
-                this.Save();
+                this.Save(ref state);
                 this.Close(MethodBase.Get(), false);
             }
             return state;
@@ -269,7 +269,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save in finally runs whether or not Insert threw, and always before Close.
-                this.Save();
+                this.Save(ref state);
                 this.Close(MethodBase.Get(), false);
             }
             return state;
@@ -290,7 +290,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                this.Save();
+                this.Save(ref state);
                 this.Close(MethodBase.Get(), false);
             }
             return state;
@@ -313,7 +313,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                this.Save();
+                this.Save(ref state);
                 this.Close(MethodBase.Get(), false);
             }
             return state;
@@ -537,7 +537,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save runs in finally even when Insert failed, and before Close so the step ends
                 // with changes written.
-                this.Save();
+                this.Save(ref state);
                 this.Close(MethodBase.Get(), false);
             }
             return state;
@@ -560,7 +560,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save is attempted after both success and failure of Update, then the step is
                 // closed.
-                this.Save();
+                this.Save(ref state);
                 this.Close(MethodBase.Get(), false);
             }
             return state;
@@ -583,7 +583,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                this.Save();
+                this.Save(ref state);
                 this.Close(MethodBase.Get(), false);
             }
             return state;

@@ -172,7 +172,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save sits in finally, so it runs after a failed Insert as well as a successful
                 // one, and always before Close.
-                this.Save();
+                this.Save(ref state);
                 this.Close();
             }
             return state;
@@ -198,7 +198,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save runs on the failure path too, after the exception has already been wrapped
                 // into the returned state.
-                this.Save();
+                this.Save(ref state);
                 this.Close();
             }
             return state;
@@ -226,7 +226,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // As with insert and update, Save runs whether or not Delete threw, and before
                 // Close.
-                this.Save();
+                this.Save(ref state);
                 this.Close();
             }
             return state;
@@ -518,7 +518,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                this.Save();
+                this.Save(ref state);
                 this.Close();
             }
             return state;
@@ -542,7 +542,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                this.Save();
+                this.Save(ref state);
                 this.Close();
             }
             return state;
@@ -568,7 +568,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                this.Save();
+                this.Save(ref state);
                 this.Close();
             }
             return state;

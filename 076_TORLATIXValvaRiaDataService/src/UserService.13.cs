@@ -61,7 +61,7 @@ namespace TORLATIX.ValvaRia.DataService
         // m_entity at that point is saved too, and the caller still receives the error as an
         // ObjectState. Save runs before Close in every write method, and the order is the same in
         // each.
-        Save();
+        Save(ref result);
         Close(EncodedStrings.Table.Get(44820), false);
       }
       return result;
@@ -76,7 +76,7 @@ namespace TORLATIX.ValvaRia.DataService
         Error(EncodedStrings.Table.Get(44862), x);
         result = new global::TORLATIX.ValvaRia.Business.ObjectState(x);
       } finally {
-        Save();
+        Save(ref result);
         Close(EncodedStrings.Table.Get(44862), false);
       }
       return result;
@@ -94,7 +94,7 @@ namespace TORLATIX.ValvaRia.DataService
         Error(EncodedStrings.Table.Get(44904), x);
         result = new global::TORLATIX.ValvaRia.Business.ObjectState(x);
       } finally {
-        Save();
+        Save(ref result);
         Close(EncodedStrings.Table.Get(44904), false);
       }
       return result;
@@ -195,7 +195,7 @@ namespace TORLATIX.ValvaRia.DataService
         Error(EncodedStrings.Table.Get(45130), x);
         result = new global::TORLATIX.ValvaRia.Business.ObjectState(x);
       } finally {
-        Save();
+        Save(ref result);
         Close(EncodedStrings.Table.Get(45130), false);
       }
       return result;
@@ -210,7 +210,7 @@ namespace TORLATIX.ValvaRia.DataService
         Error(EncodedStrings.Table.Get(45162), x);
         result = new global::TORLATIX.ValvaRia.Business.ObjectState(x);
       } finally {
-        Save();
+        Save(ref result);
         Close(EncodedStrings.Table.Get(45162), false);
       }
       return result;
@@ -227,7 +227,7 @@ namespace TORLATIX.ValvaRia.DataService
         Error(EncodedStrings.Table.Get(45194), x);
         result = new global::TORLATIX.ValvaRia.Business.ObjectState(x);
       } finally {
-        Save();
+        Save(ref result);
         Close(EncodedStrings.Table.Get(45194), false);
       }
       return result;
@@ -335,7 +335,7 @@ namespace TORLATIX.ValvaRia.DataService
         Error(EncodedStrings.Table.Get(45456), x);
         result = new global::TORLATIX.ValvaRia.Business.ObjectState(x);
       } finally {
-        Save();
+        Save(ref result);
         Close(EncodedStrings.Table.Get(45456), false);
       }
       return result;
@@ -350,7 +350,7 @@ namespace TORLATIX.ValvaRia.DataService
         Error(EncodedStrings.Table.Get(45492), x);
         result = new global::TORLATIX.ValvaRia.Business.ObjectState(x);
       } finally {
-        Save();
+        Save(ref result);
         Close(EncodedStrings.Table.Get(45492), false);
       }
       return result;
@@ -367,7 +367,7 @@ namespace TORLATIX.ValvaRia.DataService
         Error(EncodedStrings.Table.Get(45528), x);
         result = new global::TORLATIX.ValvaRia.Business.ObjectState(x);
       } finally {
-        Save();
+        Save(ref result);
         Close(EncodedStrings.Table.Get(45528), false);
       }
       return result;

@@ -28,7 +28,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref objectState);
                 Close(TRACE_PRE, false);
             }
             return objectState;
@@ -50,7 +50,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref objectState);
                 Close(TRACE_PRE, false);
             }
             return objectState;
@@ -87,7 +87,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref objectState);
                 Close(TRACE_PRE, false);
             }
             return objectState;
@@ -258,7 +258,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref objectState);
                 Close(TRACE_NODE, false);
             }
             return objectState;
@@ -280,7 +280,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref objectState);
                 Close(TRACE_NODE, false);
             }
             return objectState;
@@ -310,7 +310,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref objectState);
                 Close(TRACE_NODE, false);
             }
             return objectState;
@@ -481,7 +481,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref objectState);
                 Close(TRACE_NODE, false);
             }
             return objectState;
@@ -503,7 +503,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref objectState);
                 Close(TRACE_NODE, false);
             }
             return objectState;
@@ -533,7 +533,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref objectState);
                 Close(TRACE_NODE, false);
             }
             return objectState;

@@ -50,7 +50,7 @@ namespace TORLATIX.ValvaRia.DataService
           // Save sits in finally, so it runs after a failed Insert as well as a successful one, on
           // whatever m_entity holds at that point. If Save throws, Close below is skipped and that
           // exception leaves the method in place of ret.
-          Save();
+          Save(ref ret);
           Close(PROCNAME, false);
         }
         //-------------------------------
@@ -84,7 +84,7 @@ namespace TORLATIX.ValvaRia.DataService
         finally
         {
           // Runs even when Update threw; a throw from Save here skips Close and replaces ret.
-          Save();
+          Save(ref ret);
           Close(PROCNAME, false);
         }
         //-------------------------------
@@ -123,7 +123,7 @@ namespace TORLATIX.ValvaRia.DataService
         finally
         {
           // Delete is saved in finally like the other writes, so a failed delete still calls Save.
-          Save();
+          Save(ref ret);
           Close(PROCNAME, false);
         }
         //-------------------------------
@@ -496,7 +496,7 @@ namespace TORLATIX.ValvaRia.DataService
         }
         finally
         {
-          Save();
+          Save(ref ret);
           Close(PROCNAME, false);
         }
         //-------------------------------
@@ -529,7 +529,7 @@ namespace TORLATIX.ValvaRia.DataService
         }
         finally
         {
-          Save();
+          Save(ref ret);
           Close(PROCNAME, false);
         }
         //-------------------------------
@@ -566,7 +566,7 @@ namespace TORLATIX.ValvaRia.DataService
         finally
         {
           // Runs after a failed delete too; if Save throws, Close is skipped.
-          Save();
+          Save(ref ret);
           Close(PROCNAME, false);
         }
         //-------------------------------
@@ -919,7 +919,7 @@ namespace TORLATIX.ValvaRia.DataService
         }
         finally
         {
-          Save();
+          Save(ref ret);
           Close(PROCNAME, false);
         }
         //-------------------------------
@@ -953,7 +953,7 @@ namespace TORLATIX.ValvaRia.DataService
         finally
         {
           // A throw from Save here skips Close and replaces the returned state.
-          Save();
+          Save(ref ret);
           Close(PROCNAME, false);
         }
         //-------------------------------

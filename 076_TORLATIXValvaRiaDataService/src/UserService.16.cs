@@ -25,7 +25,7 @@ namespace TORLATIX.ValvaRia.DataService
             try
             {
                 // Save still runs in the finally block when this delete throws. The caller then
-                // gets the ObjectState built from the exception, not whatever Save does.
+                // gets the ObjectState built from the exception, or Save's failure if it fails.
                 _result = NodeInspection.Delete(m_entity, nodeInspection, undoPoint, user, workstation, options);
             }
             catch (Exception ex)
@@ -35,7 +35,7 @@ namespace TORLATIX.ValvaRia.DataService
                 // clients must inspect the returned state to detect failure.
                 _result = new ObjectState(ex);
             }
-            finally { Save(); Close(ME); }
+            finally { Save(ref _result); Close(ME); }
             return _result;
         }
 
@@ -209,7 +209,7 @@ namespace TORLATIX.ValvaRia.DataService
                 Error(ME, ex);
                 _result = new ObjectState(ex);
             }
-            finally { Save(); Close(ME); }
+            finally { Save(ref _result); Close(ME); }
             return _result;
         }
 
@@ -229,7 +229,7 @@ namespace TORLATIX.ValvaRia.DataService
                 Error(ME, ex);
                 _result = new ObjectState(ex);
             }
-            finally { Save(); Close(ME); }
+            finally { Save(ref _result); Close(ME); }
             return _result;
         }
 
@@ -249,7 +249,7 @@ namespace TORLATIX.ValvaRia.DataService
                 Error(ME, ex);
                 _result = new ObjectState(ex);
             }
-            finally { Save(); Close(ME); }
+            finally { Save(ref _result); Close(ME); }
             return _result;
         }
 
@@ -413,7 +413,7 @@ namespace TORLATIX.ValvaRia.DataService
                 Error(ME, ex);
                 _result = new ObjectState(ex);
             }
-            finally { Save(); Close(ME); }
+            finally { Save(ref _result); Close(ME); }
             return _result;
         }
 
@@ -431,7 +431,7 @@ namespace TORLATIX.ValvaRia.DataService
                 Error(ME, ex);
                 _result = new ObjectState(ex);
             }
-            finally { Save(); Close(ME); }
+            finally { Save(ref _result); Close(ME); }
             return _result;
         }
 
@@ -449,7 +449,7 @@ namespace TORLATIX.ValvaRia.DataService
                 Error(ME, ex);
                 _result = new ObjectState(ex);
             }
-            finally { Save(); Close(ME); }
+            finally { Save(ref _result); Close(ME); }
             return _result;
         }
 

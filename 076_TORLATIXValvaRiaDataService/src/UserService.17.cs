@@ -81,7 +81,7 @@ namespace TORLATIX.ValvaRia.DataService
       {
         // Save sits in finally, so it runs after a caught error as well as after success, and
         // always before Close.
-        Save();
+        Save(ref _result);
         Close(MethodInfo.GetCurrentMethod());
       }
       return _result;
@@ -113,7 +113,7 @@ namespace TORLATIX.ValvaRia.DataService
       }
       finally
       {
-        Save();
+        Save(ref _result);
         Close(MethodInfo.GetCurrentMethod());
       }
       return _result;
@@ -151,7 +151,7 @@ namespace TORLATIX.ValvaRia.DataService
       }
       finally
       {
-        Save();
+        Save(ref _result);
         Close(MethodInfo.GetCurrentMethod());
       }
       return _result;

@@ -157,7 +157,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save sits in finally, so it runs whether or not the call above threw, and it
                 // runs before Close.
-                Save();
+                Save(ref returnValue);
 
                 Close(ProtectedStrings.Get(50746), false);
             }
@@ -184,7 +184,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // As in InsertNodeUdv, Save runs on both the success and failure paths.
-                Save();
+                Save(ref returnValue);
 
                 Close(ProtectedStrings.Get(50780), false);
             }
@@ -212,7 +212,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref returnValue);
 
                 Close(ProtectedStrings.Get(50814), false);
             }
@@ -420,7 +420,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Runs whether or not the insert threw.
-                Save();
+                Save(ref returnValue);
 
                 Close(ProtectedStrings.Get(51180), false);
             }
@@ -446,7 +446,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref returnValue);
 
                 Close(ProtectedStrings.Get(51214), false);
             }
@@ -475,7 +475,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref returnValue);
 
                 Close(ProtectedStrings.Get(51248), false);
             }
@@ -707,7 +707,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Runs whether or not the insert threw, and before Close.
-                Save();
+                Save(ref returnValue);
 
                 Close(ProtectedStrings.Get(51696), false);
             }

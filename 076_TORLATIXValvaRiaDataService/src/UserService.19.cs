@@ -83,7 +83,7 @@ namespace TORLATIX.ValvaRia.DataService
 				// Save runs after both success and failure, so changes already made to m_entity
 				// before an exception are still saved. An exception from Save or Close is not
 				// caught here and reaches the caller instead of an ObjectState.
-				Save();
+				Save(ref result);
 				Close("InsertSecHistory-Exit");
 			}
 			return result;
@@ -103,7 +103,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref result);
 				Close("UpdateSecHistory-Exit");
 			}
 			return result;
@@ -128,7 +128,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref result);
 				Close("DeleteSecHistory-Exit");
 			}
 			return result;
@@ -264,7 +264,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref result);
 				Close("InsertSecPX-Exit");
 			}
 			return result;
@@ -284,7 +284,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref result);
 				Close("UpdateSecPX-Exit");
 			}
 			return result;
@@ -304,7 +304,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref result);
 				Close("DeleteSecPX-Exit");
 			}
 			return result;
@@ -472,7 +472,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref result);
 				Close("InsertSecStatistics-Exit");
 			}
 			return result;
@@ -492,7 +492,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref result);
 				Close("UpdateSecStatistics-Exit");
 			}
 			return result;
@@ -512,7 +512,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref result);
 				Close("DeleteSecStatistics-Exit");
 			}
 			return result;

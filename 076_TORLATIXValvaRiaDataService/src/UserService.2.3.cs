@@ -219,7 +219,7 @@ namespace TORLATIX.ValvaRia.DataService
       {
         // Save sits in finally, so it runs after success and after a caught error alike, and
         // before Close.
-        Save();
+        Save(ref _result);
         Close(MethodInfo.GetCurrentMethod());
       }
       return _result;
@@ -251,7 +251,7 @@ namespace TORLATIX.ValvaRia.DataService
       }
       finally
       {
-        Save();
+        Save(ref _result);
         Close(MethodInfo.GetCurrentMethod());
       }
       return _result;
@@ -289,7 +289,7 @@ namespace TORLATIX.ValvaRia.DataService
       }
       finally
       {
-        Save();
+        Save(ref _result);
         Close(MethodInfo.GetCurrentMethod());
       }
       return _result;

@@ -378,7 +378,7 @@ namespace TORLATIX.ValvaRia.DataService
                 // Save sits in finally, so it runs after Insert whether Insert succeeded or threw,
                 // and always before Close. If Save itself throws, Close is skipped and that
                 // exception leaves the method in place of the returned state.
-                Save();
+                Save(ref result);
 
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
@@ -407,7 +407,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Same order as in InsertProject: save first, then close, on success and failure
                 // alike. A throwing Save skips Close here too.
-                Save();
+                Save(ref result);
 
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
@@ -436,7 +436,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save runs even when Delete threw, then Close. If Save throws, its exception
                 // replaces the returned state.
-                Save();
+                Save(ref result);
 
                 Close(MethodInfo.GetCurrentMethod(), false);
             }

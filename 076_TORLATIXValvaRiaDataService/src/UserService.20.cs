@@ -145,7 +145,7 @@ namespace TORLATIX.ValvaRia.DataService
                 // holds the error. Whatever m_entity has pending at that point is saved either
                 // way. An exception from Save is outside the try, so it escapes this method and
                 // the ObjectState is never returned.
-                Save();
+                Save(ref retVal);
                 // Close comes after Save in the same finally block. If Save throws, the rest of
                 // the block is skipped and this Close does not run.
                 Close("InsertSecReport", false);
@@ -170,7 +170,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Uses the same finally order as InsertSecReport: Save runs on success and on
                 // failure, and Close is skipped if Save throws.
-                Save();
+                Save(ref retVal);
                 Close("UpdateSecReport", false);
             }
             return (retVal);
@@ -195,7 +195,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save runs even when Delete threw, so changes already staged in m_entity before
                 // the exception are still written.
-                Save();
+                Save(ref retVal);
                 Close("DeleteSecReport", false);
             }
             return (retVal);
@@ -421,7 +421,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Uses the same Save-then-Close order as InsertSecReport, with the same behaviour
                 // when the insert or Save fails.
-                Save();
+                Save(ref retVal);
                 Close("InsertSecInspection", false);
             }
             return (retVal);
@@ -443,7 +443,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Uses the same Save-then-Close order as UpdateSecReport.
-                Save();
+                Save(ref retVal);
                 Close("UpdateSecInspection", false);
             }
             return (retVal);
@@ -466,7 +466,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Uses the same Save-then-Close order as DeleteSecReport. Save is reached even
                 // when Delete threw.
-                Save();
+                Save(ref retVal);
                 Close("DeleteSecInspection", false);
             }
             return (retVal);

@@ -121,7 +121,7 @@ namespace TORLATIX.ValvaRia.DataService
                 // the context already tracks is still written. Save comes before Close in the same
                 // finally, so if Save throws, Close is skipped and that exception leaves the
                 // method instead of the result.
-                Save();
+                Save(ref result);
                 Close(method, false);
             }
             return result;
@@ -147,7 +147,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Same order as in InsertSecMes: Save, then Close, also after a failed update.
-                Save();
+                Save(ref result);
                 Close(method, false);
             }
             return result;
@@ -177,7 +177,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs here whether or not the delete succeeded.
-                Save();
+                Save(ref result);
                 Close(method, false);
             }
             return result;
@@ -420,7 +420,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // As for measurements, Save runs before Close even after a failed insert.
-                Save();
+                Save(ref result);
                 Close(method, false);
             }
             return result;
@@ -446,7 +446,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs before Close even after a failed update.
-                Save();
+                Save(ref result);
                 Close(method, false);
             }
             return result;
@@ -472,7 +472,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs before Close even after a failed delete.
-                Save();
+                Save(ref result);
                 Close(method, false);
             }
             return result;
@@ -635,7 +635,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs before Close even after a failed insert.
-                Save();
+                Save(ref result);
                 Close(method, false);
             }
             return result;
@@ -661,7 +661,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs before Close even after a failed update.
-                Save();
+                Save(ref result);
                 Close(method, false);
             }
             return result;
@@ -688,7 +688,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs before Close even after a failed delete.
-                Save();
+                Save(ref result);
                 Close(method, false);
             }
             return result;

@@ -73,7 +73,7 @@ namespace TORLATIX.ValvaRia.DataService
                 // Save is in the finally block, so it runs whether Insert returned or threw. When
                 // Insert threw, the error state built in the catch block is still what the caller
                 // gets after Save.
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return result;
@@ -97,7 +97,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // As with insert, Save is called after Update whether it succeeded or threw.
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return result;
@@ -124,7 +124,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save follows Delete on every path, so whatever Delete staged before it threw is
                 // also submitted.
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return result;
@@ -321,7 +321,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs after Insert on every path, as in the template methods.
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return result;
@@ -344,7 +344,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return result;
@@ -368,7 +368,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs after Delete on every path, as in the template methods.
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return result;
@@ -561,7 +561,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return result;
@@ -584,7 +584,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return result;
@@ -607,7 +607,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return result;

@@ -160,7 +160,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save sits in finally, so it runs after a successful insert and also after a
                 // failure has been turned into the returned ObjectState. It comes before Close.
-                Save();
+                Save(ref result);
 
                 Close(MethodInfo.GetCurrentMethod());
             }
@@ -190,7 +190,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save and Close follow in finally in that order, as in InsertUserSymbol, so a
                 // failed update is also followed by Save.
-                Save();
+                Save(ref result);
 
                 Close(MethodInfo.GetCurrentMethod());
             }
@@ -224,7 +224,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save and Close follow in finally in that order, as in InsertUserSymbol, so a
                 // failed delete is also followed by Save.
-                Save();
+                Save(ref result);
 
                 Close(MethodInfo.GetCurrentMethod());
             }
@@ -453,7 +453,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs before Close whether Insert succeeded or threw.
-                Save();
+                Save(ref result);
 
                 Close(MethodInfo.GetCurrentMethod());
             }
@@ -482,7 +482,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs before Close whether Update succeeded or threw.
-                Save();
+                Save(ref result);
 
                 Close(MethodInfo.GetCurrentMethod());
             }
@@ -513,7 +513,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs before Close whether Delete succeeded or threw.
-                Save();
+                Save(ref result);
 
                 Close(MethodInfo.GetCurrentMethod());
             }
@@ -721,7 +721,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs before Close whether Insert succeeded or threw.
-                Save();
+                Save(ref result);
 
                 Close(MethodInfo.GetCurrentMethod());
             }
@@ -750,7 +750,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs before Close whether Update succeeded or threw.
-                Save();
+                Save(ref result);
 
                 Close(MethodInfo.GetCurrentMethod());
             }
@@ -781,7 +781,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs before Close whether Delete succeeded or threw.
-                Save();
+                Save(ref result);
 
                 Close(MethodInfo.GetCurrentMethod());
             }

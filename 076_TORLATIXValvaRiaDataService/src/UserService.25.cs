@@ -123,6 +123,9 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // The trailing argument is a null Guid?.
                 objectState = UserTrash.Delete(m_entity, userTrash, undoPoint, user, workstation, options, default(Guid?));
+                // Save runs only when Delete completed. It must come before Close, which may dispose
+                // the context. A save failure is reported and returned in objectState.
+                Save(ref objectState);
             }
             catch (Exception ex)
             {
@@ -131,10 +134,6 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                // Save sits in finally, so it also writes whatever the context tracked when Delete
-                // threw. It must come before Close, which may dispose the context. A save failure
-                // only goes to the console and leaves the returned objectState as it is.
-                Save();
                 Close(MethodBase.GetCurrentMethod().ToString(), false);
             }
             return objectState;
@@ -150,6 +149,7 @@ namespace TORLATIX.ValvaRia.DataService
             try
             {
                 objectState = UserTrash.UndoDelete(m_entity, _object, undoPoint, user, workstation, options);
+                Save(ref objectState);
             }
             catch (Exception ex)
             {
@@ -158,7 +158,6 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
                 Close(MethodBase.GetCurrentMethod().ToString(), false);
             }
             return objectState;
@@ -291,6 +290,9 @@ namespace TORLATIX.ValvaRia.DataService
             try
             {
                 objectState = UserVers.Insert(m_entity, userVers);
+                // As with the other write calls, the insert is only written to the database here,
+                // and only when m_keepAlive is off.
+                Save(ref objectState);
             }
             catch (Exception ex)
             {
@@ -299,9 +301,6 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                // As with the other write calls, the insert is only written to the database here,
-                // and only when m_keepAlive is off.
-                Save();
                 Close(MethodBase.GetCurrentMethod().ToString(), false);
             }
             return objectState;
@@ -315,6 +314,7 @@ namespace TORLATIX.ValvaRia.DataService
             try
             {
                 objectState = UserVers.Update(m_entity, userVers);
+                Save(ref objectState);
             }
             catch (Exception ex)
             {
@@ -323,7 +323,6 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
                 Close(MethodBase.GetCurrentMethod().ToString(), false);
             }
             return objectState;
@@ -337,6 +336,7 @@ namespace TORLATIX.ValvaRia.DataService
             try
             {
                 objectState = UserVers.Delete(m_entity, userVers, undoPoint, user, workstation, options);
+                Save(ref objectState);
             }
             catch (Exception ex)
             {
@@ -345,7 +345,6 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
                 Close(MethodBase.GetCurrentMethod().ToString(), false);
             }
             return objectState;
@@ -431,7 +430,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
         }
 
-        private void Save()
+        private void Save(ref ObjectState state)
         {
             // This follows the same keep-alive rule as Close: with m_keepAlive set, nothing
             // reaches the database here.
@@ -445,6 +444,7 @@ namespace TORLATIX.ValvaRia.DataService
                 catch (Exception ex)
                 {
                     Error("Save method", ex);
+                    state = new ObjectState(ex);
                 }
             }
         }

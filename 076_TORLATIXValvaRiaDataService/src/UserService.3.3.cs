@@ -364,7 +364,7 @@ namespace TORLATIX.ValvaRia.DataService
       finally
       {
         // Save runs after success and after a caught error alike, and before Close.
-        Save();
+        Save(ref _result);
         Close(MethodInfo.GetCurrentMethod());
       }
       return _result;
@@ -396,7 +396,7 @@ namespace TORLATIX.ValvaRia.DataService
       }
       finally
       {
-        Save();
+        Save(ref _result);
         Close(MethodInfo.GetCurrentMethod());
       }
       return _result;
@@ -435,7 +435,7 @@ namespace TORLATIX.ValvaRia.DataService
       }
       finally
       {
-        Save();
+        Save(ref _result);
         Close(MethodInfo.GetCurrentMethod());
       }
       return _result;

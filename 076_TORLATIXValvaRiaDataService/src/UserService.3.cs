@@ -47,7 +47,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save sits in finally, so it runs even when the insert threw. It comes before
                 // Close so the session is still open while changes are written.
-                this.Save();
+                this.Save(ref serviceReturn);
                 this.Close(EncodedStrings.Get(33412), false);
             }
             return serviceReturn;
@@ -76,7 +76,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save comes before Close, as in every mutating operation.
-                this.Save();
+                this.Save(ref serviceReturn);
                 this.Close(EncodedStrings.Get(33460), false);
             }
             return serviceReturn;
@@ -105,7 +105,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs even when the delete threw, and before Close.
-                this.Save();
+                this.Save(ref serviceReturn);
                 this.Close(EncodedStrings.Get(33508), false);
             }
             return serviceReturn;
@@ -283,7 +283,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                this.Save();
+                this.Save(ref serviceReturn);
                 this.Close(EncodedStrings.Get(33774), false);
             }
             return serviceReturn;
@@ -311,7 +311,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                this.Save();
+                this.Save(ref serviceReturn);
                 this.Close(EncodedStrings.Get(33812), false);
             }
             return serviceReturn;
@@ -339,7 +339,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                this.Save();
+                this.Save(ref serviceReturn);
                 this.Close(EncodedStrings.Get(33850), false);
             }
             return serviceReturn;
@@ -567,7 +567,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                this.Save();
+                this.Save(ref serviceReturn);
                 this.Close(EncodedStrings.Get(34186), false);
             }
             return serviceReturn;
@@ -594,7 +594,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                this.Save();
+                this.Save(ref serviceReturn);
                 this.Close(EncodedStrings.Get(34224), false);
             }
             return serviceReturn;
@@ -623,7 +623,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs even when the delete threw, and before Close.
-                this.Save();
+                this.Save(ref serviceReturn);
                 this.Close(EncodedStrings.Get(34262), false);
             }
             return serviceReturn;
@@ -796,7 +796,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs even when the insert threw, and before Close.
-                this.Save();
+                this.Save(ref serviceReturn);
                 this.Close(EncodedStrings.Get(34528), false);
             }
             return serviceReturn;

@@ -54,7 +54,7 @@ namespace TORLATIX.ValvaRia.DataService {
 				Error(nameof(InsertLocation), ex);
 				__result = new TORLATIX.ValvaRia.Business.ObjectState(ex);
 			} finally {
-				Save();
+				Save(ref __result);
 				Close(nameof(InsertLocation),false);
 			}
 			return __result;
@@ -70,7 +70,7 @@ namespace TORLATIX.ValvaRia.DataService {
 				Error(nameof(UpdateLocation), ex);
 				__result = new TORLATIX.ValvaRia.Business.ObjectState(ex);
 			} finally {
-				Save();
+				Save(ref __result);
 				Close(nameof(UpdateLocation),false);
 			}
 			return __result;
@@ -91,7 +91,7 @@ namespace TORLATIX.ValvaRia.DataService {
 				Error(nameof(DeleteLocation), ex);
 				__result = new TORLATIX.ValvaRia.Business.ObjectState(ex);
 			} finally {
-				Save();
+				Save(ref __result);
 				Close(nameof(DeleteLocation),false);
 			}
 			return __result;

@@ -44,7 +44,7 @@ namespace TORLATIX.ValvaRia.DataService
                 // Save sits in finally, so it runs after a failed update as well as a successful
                 // one, and always before Close. If Save itself throws, that exception is not
                 // caught here: it leaves the method and Close is skipped.
-                Save();
+                Save(ref state);
                 // Close runs on every path, after Save, with the same false flag used by reads and
                 // writes alike.
                 Close(MethodInfo.GetCurrentMethod(), false);
@@ -72,7 +72,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref state);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return state;
@@ -274,7 +274,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref state);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return state;
@@ -300,7 +300,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref state);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return state;
@@ -326,7 +326,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref state);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return state;
@@ -474,7 +474,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref state);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return state;
@@ -499,7 +499,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref state);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return state;
@@ -525,7 +525,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref state);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return state;

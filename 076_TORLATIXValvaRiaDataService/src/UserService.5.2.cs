@@ -147,7 +147,7 @@ namespace TORLATIX.ValvaRia.DataService {
                 Error(nameof(InsertPolyline), ex);
             	__result = new TORLATIX.ValvaRia.Business.ObjectState(ex);
             } finally {
-            	Save();
+            	Save(ref __result);
                 Close(nameof(InsertPolyline),false);
             }
             return __result;
@@ -166,7 +166,7 @@ namespace TORLATIX.ValvaRia.DataService {
                 Error(nameof(UpdatePolyline), ex);
             	__result = new TORLATIX.ValvaRia.Business.ObjectState(ex);
             } finally {
-            	Save();
+            	Save(ref __result);
                 Close(nameof(UpdatePolyline),false);
             }
             return __result;
@@ -186,7 +186,7 @@ namespace TORLATIX.ValvaRia.DataService {
                 Error(nameof(DeletePolyline), ex);
             	__result = new TORLATIX.ValvaRia.Business.ObjectState(ex);
             } finally {
-            	Save();
+            	Save(ref __result);
                 Close(nameof(DeletePolyline),false);
             }
             return __result;

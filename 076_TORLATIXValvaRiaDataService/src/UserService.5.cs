@@ -45,7 +45,7 @@ namespace TORLATIX.ValvaRia.DataService
 				// Save sits in finally, so it runs whether the insert succeeded or threw, and
 				// always before Close. An exception from the operation never reaches the client;
 				// it is logged and returned inside the ObjectState built in the catch.
-				Save();
+				Save(ref ret);
 				Close(MethodBase.GetCurrentMethod().Name);
 			}
 
@@ -69,7 +69,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref ret);
 				Close(MethodBase.GetCurrentMethod().Name);
 			}
 
@@ -96,7 +96,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref ret);
 				Close(MethodBase.GetCurrentMethod().Name);
 			}
 
@@ -298,7 +298,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref ret);
 				Close(MethodBase.GetCurrentMethod().Name);
 			}
 
@@ -322,7 +322,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref ret);
 				Close(MethodBase.GetCurrentMethod().Name);
 			}
 
@@ -346,7 +346,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref ret);
 				Close(MethodBase.GetCurrentMethod().Name);
 			}
 
@@ -490,7 +490,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref ret);
 				Close(MethodBase.GetCurrentMethod().Name);
 			}
 
@@ -514,7 +514,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref ret);
 				Close(MethodBase.GetCurrentMethod().Name);
 			}
 
@@ -538,7 +538,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref ret);
 				Close(MethodBase.GetCurrentMethod().Name);
 			}
 

@@ -124,7 +124,7 @@ namespace TORLATIX.ValvaRia.DataService {
                 Error(nameof(InsertPoint), ex);
             	__result = new TORLATIX.ValvaRia.Business.ObjectState(ex);
             } finally {
-            	Save();
+            	Save(ref __result);
                 Close(nameof(InsertPoint),false);
             }
             return __result;
@@ -140,7 +140,7 @@ namespace TORLATIX.ValvaRia.DataService {
                 Error(nameof(UpdatePoint), ex);
             	__result = new TORLATIX.ValvaRia.Business.ObjectState(ex);
             } finally {
-            	Save();
+            	Save(ref __result);
                 Close(nameof(UpdatePoint),false);
             }
             return __result;
@@ -160,7 +160,7 @@ namespace TORLATIX.ValvaRia.DataService {
                 Error(nameof(DeletePoint), ex);
             	__result = new TORLATIX.ValvaRia.Business.ObjectState(ex);
             } finally {
-            	Save();
+            	Save(ref __result);
                 Close(nameof(DeletePoint),false);
             }
             return __result;

@@ -181,7 +181,7 @@ namespace TORLATIX.ValvaRia.DataService
                 // m_entity holds at that point. It comes before Close. If Save itself throws,
                 // Close is skipped and that exception leaves the method in place of the returned
                 // result.
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
 
@@ -214,7 +214,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs even if Job.Update threw, and it runs before Close, as in InsertJob.
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
 
@@ -246,7 +246,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save runs here even when Job.Delete threw. undoPoint, user, workstation and
                 // options go to Job.Delete unchanged and are only traced at this level.
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
 
@@ -371,7 +371,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save in finally writes m_entity even after a failed insert, and it precedes
                 // Close.
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
 
@@ -401,7 +401,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
 
@@ -432,7 +432,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
 
@@ -627,7 +627,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs after a failed insert too, before Close.
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
 
@@ -657,7 +657,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
 
@@ -688,7 +688,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
 

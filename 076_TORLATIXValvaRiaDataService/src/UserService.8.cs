@@ -112,7 +112,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save sits in finally, so it is attempted after a failed Insert as well as a
                 // successful one, and always ahead of Close.
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod().Name, false);
             }
 
@@ -139,7 +139,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save runs even when Update threw, and always before Close. Reads in this file
                 // never call Save.
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod().Name, false);
             }
 
@@ -170,7 +170,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save follows the delete on both paths, so whatever Delete changed before an
                 // exception is still saved.
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod().Name, false);
             }
 
@@ -336,7 +336,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod().Name, false);
             }
 
@@ -361,7 +361,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod().Name, false);
             }
 
@@ -386,7 +386,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod().Name, false);
             }
 
@@ -603,7 +603,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save follows Insert in finally whether or not Insert succeeded.
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod().Name, false);
             }
 
@@ -628,7 +628,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod().Name, false);
             }
 
@@ -655,7 +655,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(MethodInfo.GetCurrentMethod().Name, false);
             }
 

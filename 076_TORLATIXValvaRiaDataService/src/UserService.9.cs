@@ -45,7 +45,7 @@ namespace TORLATIX.ValvaRia.DataService {
 				// Save sits in finally, so it is attempted even after Insert threw; by then the
 				// error result is already set. If Save itself throws, that exception leaves the
 				// method and Close is skipped.
-				Save();
+				Save(ref _result);
 				Close("InsertLsPX", false);
 			}	
 			return _result;
@@ -60,7 +60,7 @@ namespace TORLATIX.ValvaRia.DataService {
 				Error("UpdateLsPX", ex);
 				_result = new ObjectState(ex);
 			} finally {
-				Save();
+				Save(ref _result);
 				Close("UpdateLsPX", false);
 			}	
 			return _result;
@@ -77,7 +77,7 @@ namespace TORLATIX.ValvaRia.DataService {
 				Error("DeleteLsPX", ex);
 				_result = new ObjectState(ex);
 			} finally {
-				Save();
+				Save(ref _result);
 				Close("DeleteLsPX", false);
 			}	
 			return _result;
@@ -186,7 +186,7 @@ namespace TORLATIX.ValvaRia.DataService {
 				_result = new ObjectState(ex);
 			} finally {
 				// Same order as for LsPX: save after the insert attempt, then close.
-				Save();
+				Save(ref _result);
 				Close("InsertLsStatistics", false);
 			}	
 			return _result;
@@ -201,7 +201,7 @@ namespace TORLATIX.ValvaRia.DataService {
 				Error("UpdateLsStatistics", ex);
 				_result = new ObjectState(ex);
 			} finally {
-				Save();
+				Save(ref _result);
 				Close("UpdateLsStatistics", false);
 			}	
 			return _result;
@@ -216,7 +216,7 @@ namespace TORLATIX.ValvaRia.DataService {
 				Error("DeleteLsStatistics", ex);
 				_result = new ObjectState(ex);
 			} finally {
-				Save();
+				Save(ref _result);
 				Close("DeleteLsStatistics", false);
 			}	
 			return _result;
@@ -366,7 +366,7 @@ namespace TORLATIX.ValvaRia.DataService {
 				Error("InsertLsReport", ex);
 				_result = new ObjectState(ex);
 			} finally {
-				Save();
+				Save(ref _result);
 				Close("InsertLsReport", false);
 			}	
 			return _result;
@@ -381,7 +381,7 @@ namespace TORLATIX.ValvaRia.DataService {
 				Error("UpdateLsReport", ex);
 				_result = new ObjectState(ex);
 			} finally {
-				Save();
+				Save(ref _result);
 				Close("UpdateLsReport", false);
 			}	
 			return _result;
@@ -396,7 +396,7 @@ namespace TORLATIX.ValvaRia.DataService {
 				Error("DeleteLsReport", ex);
 				_result = new ObjectState(ex);
 			} finally {
-				Save();
+				Save(ref _result);
 				Close("DeleteLsReport", false);
 			}	
 			return _result;

@@ -38,7 +38,7 @@ namespace TORLATIX.ValvaRia.DataService
                 // into an error state. Whatever the failed call had already changed in m_entity is
                 // saved as well. If Save itself throws, Close is skipped and that exception leaves
                 // the method in place of retValue.
-                Save();
+                Save(ref retValue);
                 Close("UpdateNodeMesPoint");
             }
             return retValue;
@@ -64,7 +64,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref retValue);
                 Close("DeleteNodeMesPoint");
             }
             return retValue;
@@ -343,7 +343,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // As in every changing method, Save comes before Close and also runs after a
                 // failed insert.
-                Save();
+                Save(ref retValue);
                 Close("InsertSection");
             }
             return retValue;
@@ -365,7 +365,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref retValue);
                 Close("UpdateSection");
             }
             return retValue;
@@ -391,7 +391,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref retValue);
                 Close("DeleteSection");
             }
             return retValue;
@@ -490,7 +490,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref retValue);
                 Close("InsertSecSocket");
             }
             return retValue;
@@ -512,7 +512,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref retValue);
                 Close("UpdateSecSocket");
             }
             return retValue;
@@ -538,7 +538,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref retValue);
                 Close("DeleteSecSocket");
             }
             return retValue;

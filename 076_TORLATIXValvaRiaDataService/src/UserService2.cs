@@ -32,7 +32,7 @@ namespace TORLATIX.ValvaRia.DataService
                 // Save runs in finally, so it runs even after Delete has thrown, and any changes
                 // made before the exception are saved with it. Save comes before Close and is
                 // outside the try, so an exception from Save is not turned into an ObjectState.
-                Save();
+                Save(ref state);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return state;
@@ -169,7 +169,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save runs in finally, so it runs whether or not Insert succeeded. It comes
                 // before Close so the pending insert is written within this call.
-                Save();
+                Save(ref state);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return state;
@@ -188,7 +188,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save runs in finally and so also follows a failed Update. Every write call ends
                 // with its own Save, so no change is left waiting for a later call.
-                Save();
+                Save(ref state);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return state;
@@ -207,7 +207,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save runs in finally and so also follows a failed Delete. Keep it ahead of
                 // Close.
-                Save();
+                Save(ref state);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return state;
@@ -330,7 +330,7 @@ namespace TORLATIX.ValvaRia.DataService
             catch (Exception ex) { Error(MethodInfo.GetCurrentMethod(), ex); state = new ObjectState(ex); }
             finally
             {
-                Save();
+                Save(ref state);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return state;
@@ -347,7 +347,7 @@ namespace TORLATIX.ValvaRia.DataService
             catch (Exception ex) { Error(MethodInfo.GetCurrentMethod(), ex); state = new ObjectState(ex); }
             finally
             {
-                Save();
+                Save(ref state);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return state;
@@ -368,7 +368,7 @@ namespace TORLATIX.ValvaRia.DataService
             catch (Exception ex) { Error(MethodInfo.GetCurrentMethod(), ex); state = new ObjectState(ex); }
             finally
             {
-                Save();
+                Save(ref state);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return state;
