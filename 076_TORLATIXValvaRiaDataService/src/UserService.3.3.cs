@@ -271,14 +271,14 @@ namespace TORLATIX.ValvaRia.DataService
       NodeUdf _result = null;
       try
       {
-        // The lookup keys on udc and caption, but the new instance below gets only caption and
-        // dataType, so udc is not carried into it.
+        // The lookup keys on udc and caption, and the new instance below gets udc as well as
+        // caption and dataType, so it matches that key.
         if (seekFirst)
           _result = new NodeUdf(Business.NodeUdf.FindByUserDefinedClassAndCaption(m_entity, udc, caption));
         // Covers both a skipped lookup, where _result is still null, and a lookup that found
         // nothing.
         if (!BaseObjects.IsValid(_result))
-          _result = new NodeUdf(caption, dataType);
+          _result = new NodeUdf(caption, dataType, (Guid?)null, udc);
       }
       catch (Exception _ex)
       {
@@ -319,7 +319,7 @@ namespace TORLATIX.ValvaRia.DataService
         // goes straight to the constructor.
         if (seekFirst)
           _result = new NodeUdf(Business.NodeUdf.FindByTableDirAndUserDefinedClassAndCaption(m_entity, tdir.Value, udc, caption));
-        // Unlike NewNodeUdf3, the new instance here carries tdir and udc as well as caption and
+        // Unlike NewNodeUdf3, the new instance here carries tdir as well as udc, caption and
         // dataType, so it matches the key used for the lookup.
         if (!BaseObjects.IsValid(_result))
           _result = new NodeUdf(caption, dataType, tdir, udc);
