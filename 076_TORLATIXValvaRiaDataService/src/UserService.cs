@@ -111,7 +111,11 @@ namespace TORLATIX.ValvaRia.DataService
                     m_entity = (WCUSEREntities)d.RepositoryContext;
                 }
             }
-            catch { }
+            catch (Exception e)
+            {
+                Error("InitEntityDataSource", e);
+                m_entity = null;
+            }
         }
 
         #endregion
@@ -184,7 +188,8 @@ namespace TORLATIX.ValvaRia.DataService
                 if (e.InnerException != null)
                 {
                     objectState.InnerException = e.InnerException.Message;
-                    if (((System.Data.SqlClient.SqlException)(e.InnerException)).Number == 2601 || ((System.Data.SqlClient.SqlException)(e.InnerException)).Number == 2627)
+                    System.Data.SqlClient.SqlException sqlException = e.InnerException as System.Data.SqlClient.SqlException;
+                    if (sqlException != null && (sqlException.Number == 2601 || sqlException.Number == 2627))
                         objectState.DuplicateException = true;
                 }
                 Close("Commit", true);
