@@ -30,8 +30,12 @@ namespace TORLATIX.ValvaRia.DataService
 
             AddDebugBehavior();
             AddMetaBehavior();
-            // Registration happens before Open. A second host with the same first base address
-            // makes Dictionary.Add throw, so each host needs a distinct base address.
+            // Registration happens before Open. A closed host gives its base address up to the new
+            // one; a second host with the same first base address as a host not closed makes
+            // Dictionary.Add throw, so each such host needs a distinct base address.
+            VXServiceHost registered;
+            if (VXHostManager.Hosts.TryGetValue(m_baseAddress, out registered) && registered.State == CommunicationState.Closed)
+                VXHostManager.Hosts.Remove(m_baseAddress);
             VXHostManager.Hosts.Add(m_baseAddress, this);
         }
 
@@ -43,7 +47,7 @@ namespace TORLATIX.ValvaRia.DataService
                 debugBehavior = new ServiceDebugBehavior();
                 Description.Behaviors.Add(debugBehavior);
             }
-            debugBehavior.IncludeExceptionDetailInFaults = true;
+            debugBehavior.IncludeExceptionDetailInFaults = false;
             debugBehavior.HttpHelpPageEnabled = true;
             debugBehavior.HttpsHelpPageEnabled = true;
         }
