@@ -43,6 +43,7 @@ namespace TORLATIX.ValvaRia.MapAnd3DSharedUI
         private string _invertLevelText;
         private string _pipeDiameterText;
         private bool _aspectRatioInitialized;
+        private double _heightOffset;
 
         /// <summary>
         /// Gets or sets the font size in pixels used for rendering text in the plot.
@@ -388,11 +389,13 @@ namespace TORLATIX.ValvaRia.MapAnd3DSharedUI
                 points.Reverse();
             }
 
+            _heightOffset = 0;
             if (!_absoluteHeight)
             {
                 // Relative mode shifts every point down by the lowest Z, so the lowest profile
                 // point sits at height 0. Example: Z values 102.4 and 101.9 become 0.5 and 0.
                 double minZ = points.Min(point => point.Z);
+                _heightOffset = minZ;
                 points = points.Select(point => new Point3D(
                     point.X,
                     point.Y,
@@ -507,8 +510,9 @@ namespace TORLATIX.ValvaRia.MapAnd3DSharedUI
         /// <param name="node">The node for which the invert level is calculated. Must not be null.</param>
         /// <param name="section">The section containing the depth information. Must not be null.</param>
         /// <param name="nodeCoverLevelZ">Calculated Z coordinate of the node cover.</param>
+        /// <param name="isFromNode">Indicates if the node is the starting node of the section.</param>
         /// <returns>The invert level of the node as a nullable double. Returns null if the depth is not available.</returns>
-        internal double? GetNodeInvert(Node node, Section section, double nodeCoverLevelZ)
+        internal double? GetNodeInvert(Node node, Section section, double nodeCoverLevelZ, bool isFromNode)
         {
             if (node == null)
             {
@@ -528,8 +532,8 @@ namespace TORLATIX.ValvaRia.MapAnd3DSharedUI
             // subtract a depth from the section.
             if (!IsConTypeAndNotConnector(node))
             {
-                // FromNodeDepth is used here for both end nodes.
-                double? nodeDepth = section.FromNodeDepth != null ? (double?)section.FromNodeDepth : null;
+                // The depth of the section end that the node is at is used.
+                double? nodeDepth = (double?)(isFromNode ? section.FromNodeDepth : section.ToNodeDepth);
 
                 // Returning null lets GetNodeProfileParams fall back to ground minus computed
                 // depth.
@@ -732,7 +736,7 @@ namespace TORLATIX.ValvaRia.MapAnd3DSharedUI
                     GetNodeProfileLabel(_groundLevelText, fromNodeGroundZ, _depthText, fromDepth, _invertLevelText, fromNodeInvertZ, unit, firstPointLabel);
 
                 // The second test excludes non-connector CON nodes, so for the from node only NOD
-                // types get this short line; the to node below lacks that test.
+                // types get this short line; the to node below does the same.
                 if (IsNodeTypeOrConTypeAndNotConnector(fromNode) && !IsConTypeAndNotConnector(fromNode))
                 {
                     // From node horizontal line with no height
@@ -744,7 +748,7 @@ namespace TORLATIX.ValvaRia.MapAnd3DSharedUI
                     DrawCircle(startCircleCenterX, startCircleCenterY, pipeRadiusYAxis, 3);
 
                     // Pipe diameter label
-                    profileLabel += $"{_pipeDiameterText} {pipeDiameter}{unit}";
+                    profileLabel += $"{_pipeDiameterText} {pipeRadiusYAxis * 2}{unit}";
                 }
 
                 if (IsNodeTypeOrConTypeWithShape(fromNode))
@@ -785,7 +789,7 @@ namespace TORLATIX.ValvaRia.MapAnd3DSharedUI
                     GetInvertLevelLabel(_invertLevelText, toNodeInvertZ, unit) :
                     GetNodeProfileLabel(_groundLevelText, toNodeGroundZ, _depthText, toDepth, _invertLevelText, toNodeInvertZ, unit, lastPointLabel);
 
-                if (IsNodeTypeOrConTypeAndNotConnector(toNode))
+                if (IsNodeTypeOrConTypeAndNotConnector(toNode) && !IsConTypeAndNotConnector(toNode))
                 {
                     // To node horizontal line with no height
                     DrawHorizontalLine(endX, endY, nodesHorizontalLineWidth.Item2, 3, Colors.Red);
@@ -795,7 +799,7 @@ namespace TORLATIX.ValvaRia.MapAnd3DSharedUI
                     // Ending circle for connector
                     DrawCircle(endCircleCenterX, endCircleCenterY, pipeRadiusYAxis, 3);
                     // Pipe diameter label
-                    profileLabel += $"{_pipeDiameterText} {pipeDiameter}{unit}";
+                    profileLabel += $"{_pipeDiameterText} {pipeRadiusYAxis * 2}{unit}";
                 }
 
                 if (IsNodeTypeOrConTypeWithShape(toNode))
@@ -807,8 +811,11 @@ namespace TORLATIX.ValvaRia.MapAnd3DSharedUI
                     profileLabelY = IsConTypeAndConnector(toNode) ? toNodeGroundZ + toDepth : toNodeGroundZ;
 
                     // Draw = the to node profile (vertical and horizontal lines in the 0)
-                    DrawVerticalLine(endX, middleY, profileLabelY, 3, Colors.Red);
-                    DrawHorizontalLine(endX, profileLabelY, nodesHorizontalLineWidth.Item2, 3, Colors.Red);
+                    if (!IsConTypeAndNotConnector(toNode))
+                    {
+                        DrawVerticalLine(endX, middleY, profileLabelY, 3, Colors.Red);
+                        DrawHorizontalLine(endX, profileLabelY, nodesHorizontalLineWidth.Item2, 3, Colors.Red);
+                    }
                     DrawText(profileLabel, new Coordinates(line.Last().X, endY), ScottPlot.Alignment.UpperRight);
 
                     if (!string.IsNullOrEmpty(lastPointLabel))
@@ -858,11 +865,11 @@ namespace TORLATIX.ValvaRia.MapAnd3DSharedUI
                 return (0, 0, 0);
             }
 
-            var nodeGroundZ = node?.Cover == null ? nodeCoverZ : node.Cover.Value.Z;
-            var fromDepth = GetNodeDepth(section, node, pointZ, nodeCoverZ, isFromNode);
+            var nodeGroundZ = (node?.Cover == null ? nodeCoverZ : node.Cover.Value.Z) - _heightOffset;
+            var fromDepth = GetNodeDepth(section, node, pointZ + _heightOffset, nodeCoverZ, isFromNode);
             // When no invert comes back, it is ground level minus the computed depth. Example:
             // ground 105.2 and depth 2.4 give 102.8.
-            var nodeInvertZ = GetNodeInvert(node, section, nodeCoverZ) ?? (nodeGroundZ - fromDepth);
+            var nodeInvertZ = GetNodeInvert(node, section, nodeCoverZ, isFromNode) - _heightOffset ?? (nodeGroundZ - fromDepth);
 
             return (nodeGroundZ, nodeInvertZ, fromDepth);
         }
