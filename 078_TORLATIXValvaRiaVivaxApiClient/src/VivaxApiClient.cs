@@ -64,9 +64,8 @@ namespace TORLATIX.ValvaRia.VivaxApiClient
 
         public async Task<List<SurveyRecord>> GetSurveyRecords(int surveyId)
         {
-            // Token is requested before each call so an expired or refreshed token is picked up;
-            // the header is overwritten each time.
-            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", await tokenProvider.GetToken().ConfigureAwait(false));
+            // Token is requested inside GetDataAndLog before each call so an expired or refreshed
+            // token is picked up; it is set on the request itself.
             return await this.GetDataAndLog<List<SurveyRecord>>($"{surveyRecordUrl}{surveyId}").ConfigureAwait(false);
         }
 
@@ -77,7 +76,6 @@ namespace TORLATIX.ValvaRia.VivaxApiClient
 
         private async Task<List<Survey>> GetSurveys(string url)
         {
-            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", await tokenProvider.GetToken().ConfigureAwait(false));
             return await this.GetDataAndLog<List<Survey>>(url).ConfigureAwait(false);
         }
 
@@ -87,6 +85,7 @@ namespace TORLATIX.ValvaRia.VivaxApiClient
         /// </summary>
         private async Task<T> GetDataAndLog<T>(string url)
         {
+            string token = await tokenProvider.GetToken().ConfigureAwait(false);
             Guid requestId = Guid.NewGuid();
             logger.Debug($"Sending GET request to {url}. RequestId: {requestId}");
 
@@ -94,7 +93,11 @@ namespace TORLATIX.ValvaRia.VivaxApiClient
             HttpResponseMessage response;
             try
             {
-                response = await client.GetAsync(url).ConfigureAwait(false);
+                using (var request = new HttpRequestMessage(HttpMethod.Get, url))
+                {
+                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
+                    response = await client.SendAsync(request).ConfigureAwait(false);
+                }
 
                 // Body is read before checking status so it can be included in the error message.
                 if (response?.Content != null)
