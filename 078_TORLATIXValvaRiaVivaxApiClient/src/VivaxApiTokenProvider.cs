@@ -15,7 +15,7 @@ namespace TORLATIX.ValvaRia.VivaxApiClient
     {
         /// <summary>
         /// token, refreshToken and tokenExpirationDate are written under lockObject, but GetToken
-        /// reads them without it.
+        /// reads tokenExpirationDate without it.
         /// </summary>
         private string token;
         private string refreshToken;
@@ -138,9 +138,15 @@ namespace TORLATIX.ValvaRia.VivaxApiClient
 
         public async Task<string> GetToken()
         {
-            // Signs in again once expiry is more than the timeout in the past, e.g. with a 30 s
-            // timeout a token expiring at 10:00:00 is reused until 10:00:30.
-            if (string.IsNullOrEmpty(token) || tokenExpirationDate < (DateTime.Now-TimeSpan.FromSeconds(options.AuthenticationTimeoutInSeconds)))
+            string currentToken;
+            lock (lockObject)
+            {
+                currentToken = token;
+            }
+
+            // Signs in again once expiry is less than the timeout away, e.g. with a 30 s
+            // timeout a token expiring at 10:00:00 is replaced from 09:59:30.
+            if (string.IsNullOrEmpty(currentToken) || tokenExpirationDate < (DateTime.Now+TimeSpan.FromSeconds(options.AuthenticationTimeoutInSeconds)))
             {
                 // The network call runs outside the lock, so concurrent callers may each sign in;
                 // the last one to write wins.
@@ -160,18 +166,22 @@ namespace TORLATIX.ValvaRia.VivaxApiClient
                         tokenExpirationDate = DateTime.Now + TimeSpan.FromMinutes(10);
                     }
                     refreshToken = newTokenResponse.refresh;
+                    currentToken = token;
                 }
             }
 
             // Only the first call starts the loop; the field is never cleared, so one loop runs
             // for the provider's lifetime.
-            if (tokenRefreshTask == null && options.RefreshTokenAutomatically)
+            lock (lockObject)
             {
-                tokenRefreshTask = new Task(() => RefreshToken(client));
-                tokenRefreshTask.Start();
+                if (tokenRefreshTask == null && options.RefreshTokenAutomatically)
+                {
+                    tokenRefreshTask = new Task(() => RefreshToken(client));
+                    tokenRefreshTask.Start();
+                }
             }
 
-            return token;
+            return currentToken;
 
         }
 
@@ -192,14 +202,12 @@ namespace TORLATIX.ValvaRia.VivaxApiClient
                     lock (lockObject)
                     {
                         // Without a refresh token the cached token is cleared so the next GetToken
-                        // signs in again; continue skips the sleep.
+                        // signs in again; the loop then waits before checking again.
                         if (string.IsNullOrEmpty(refreshToken))
                         {
                             token = null;
-                            continue;
                         }
-
-                        try
+                        else try
                         {
 
                             logger.Debug($"Refreshing Vivax token id with request {requestId}. Url: {refreshUrl}");
