@@ -203,6 +203,8 @@ namespace TORLATIX.ValvaRia.TallaDor.UI
 
             if (defectlist != null)
             {
+                cobNavigateTo.Enabled = true;
+                lblNavigateTo.Enabled = true;
                 // add defects to combobox
                 cobNavigateTo.DisplayMember = "Name";
                 foreach(var defect in defectlist)
@@ -365,9 +367,12 @@ namespace TORLATIX.ValvaRia.TallaDor.UI
         //-----------------------------------------------------------------------------------------------
         private void btnNavigation_Click(object sender, EventArgs e)
         {
-            // Both boxes must hold text that double.Parse accepts. The designer settings allow
-            // neither a decimal separator nor a minus sign in them.
-            m_TallaDor.SetXAxisMinMax(double.Parse(txtStartDist.Text), double.Parse(txtEndDist.Text));
+            // The range is applied only when both boxes hold text that double.TryParse accepts.
+            // The designer settings allow neither a decimal separator nor a minus sign in them.
+            double start, end;
+            if (!double.TryParse(txtStartDist.Text, out start) || !double.TryParse(txtEndDist.Text, out end))
+                return;
+            m_TallaDor.SetXAxisMinMax(start, end);
         }
 
         //-----------------------------------------------------------------------------------------------
