@@ -17,6 +17,7 @@ namespace CalveFen.Rpc.ClientNet48
     public class ValvaRiaRpcClient: IRpcClient, IDisposable
     {
         private static ValvaRiaRpcClient _instance;
+        private static readonly object _instanceLock = new object();
         private readonly List<object> _serviceClients = new List<object>();
         private bool _isStarted;
         private Channel _channel;
@@ -26,14 +27,17 @@ namespace CalveFen.Rpc.ClientNet48
         {
             get
             {
-                // If instance is null or disposed, create a new one
-                if (_instance == null || _instance._disposed)
+                lock (_instanceLock)
                 {
-                    // A disposed instance is replaced rather than revived, so callers holding the
-                    // old reference keep getting ObjectDisposedException.
-                    _instance = new ValvaRiaRpcClient();
+                    // If instance is null or disposed, create a new one
+                    if (_instance == null || _instance._disposed)
+                    {
+                        // A disposed instance is replaced rather than revived, so callers holding the
+                        // old reference keep getting ObjectDisposedException.
+                        _instance = new ValvaRiaRpcClient();
+                    }
+                    return _instance;
                 }
-                return _instance;
             }
         }
 
@@ -159,6 +163,12 @@ namespace CalveFen.Rpc.ClientNet48
                         serviceClient.Dispose();
                     }
                     _serviceClients.Clear();
+
+                    if (_channel != null)
+                    {
+                        _channel.ShutdownAsync().Wait();
+                        _channel = null;
+                    }
 
                     _isStarted = false;
                 }
