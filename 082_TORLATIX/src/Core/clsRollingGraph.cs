@@ -105,43 +105,44 @@ namespace TORLATIX.Core
             {
                 lock (m_locker)
                 {
-                    // Only user markers shift left with the buffer; max markers keep their
-                    // position.
+                    // User markers and max markers both shift left with the buffer.
                     if (m_pointList.Count >= m_PointCount)   // buffer full: pop oldest entry
                     {
                         m_pointList.RemoveAt(0);
                         for (int i = 0; i < m_markerList.Count; i++)     // move all markers one step down
                             m_markerList[i] -= 1;
+                        for (int i = 0; i < m_maxmarkerList.Count; i++)
+                            m_maxmarkerList[i] -= 1;
                     }
                     m_pointList.Add((float)value);
                     m_lastValue = (float)value;
-                }
 
-                // calculate min and max: for scale calculation!
+                    // calculate min and max: for scale calculation!
 
-                float minVal = 100000000;
-                float maxVal = -100000000;
-                foreach (float val in m_pointList)
-                {
-                    if (val < minVal)
-                        minVal = val;
-                    if (val > maxVal)
-                        maxVal = val;
-                }
-                m_MinValue = minVal;
-                m_MaxValue = maxVal;
-                // Absolute extremes only widen until ResetGraph restores the sentinels.
-                if (m_MinValue < m_MinValueAbs)
-                    m_MinValueAbs = m_MinValue;
+                    float minVal = 100000000;
+                    float maxVal = -100000000;
+                    foreach (float val in m_pointList)
+                    {
+                        if (val < minVal)
+                            minVal = val;
+                        if (val > maxVal)
+                            maxVal = val;
+                    }
+                    m_MinValue = minVal;
+                    m_MaxValue = maxVal;
+                    // Absolute extremes only widen until ResetGraph restores the sentinels.
+                    if (m_MinValue < m_MinValueAbs)
+                        m_MinValueAbs = m_MinValue;
 
-                if (m_MaxValue > m_MaxValueAbs)
-                {
-                    m_MaxValueAbs = m_MaxValue;
+                    if (m_MaxValue > m_MaxValueAbs)
+                    {
+                        m_MaxValueAbs = m_MaxValue;
 
-                    // SetMaxMarker takes the lock itself and is called after it has been released
-                    // here.
-                    if (m_MarkAllMax)
-                        SetMaxMarker();
+                        // SetMaxMarker takes the lock itself; the lock is re-entrant on the same
+                        // thread.
+                        if (m_MarkAllMax)
+                            SetMaxMarker();
+                    }
                 }
             }
         }
@@ -276,8 +277,8 @@ namespace TORLATIX.Core
                 lock (m_locker)
                 {
                     m_ScaleLocked = value;
-                    m_ScaleMin = m_MinValue * 0.9f;
-                    m_ScaleMax = m_MaxValue * 1.1f;
+                    m_ScaleMin = m_MinValue - Math.Abs(m_MinValue) * 0.1f;
+                    m_ScaleMax = m_MaxValue + Math.Abs(m_MaxValue) * 0.1f;
                 }
             }
         }
@@ -299,8 +300,8 @@ namespace TORLATIX.Core
                 lock (m_locker)
                 {
                     m_ScaleLocked = value;
-                    m_ScaleMin = m_MaxValue * 0.98f;
-                    m_ScaleMax = m_MaxValue * 1.05f;
+                    m_ScaleMin = m_MaxValue - Math.Abs(m_MaxValue) * 0.02f;
+                    m_ScaleMax = m_MaxValue + Math.Abs(m_MaxValue) * 0.05f;
                 }
             }
         }
@@ -446,10 +447,10 @@ namespace TORLATIX.Core
                             float dp = m_markerList[i] * a;
                             float ypos = i % 2 == 0 ? 10 + t : 20 + t;      // alternate between different heights, to avoid overlap of text
 
-                            // Marker lines use the rectangle's X but not its Left or Top, unlike
-                            // the graph lines.
-                            g.DrawLine(gridPen, dp, 0, dp, h);
-                            g.DrawString(m_markerListValues[i].ToString("0.0"), fontMarker, fontBrush, 3 + dp, ypos);
+                            // Marker lines use the rectangle's Left and Top, like the graph
+                            // lines.
+                            g.DrawLine(gridPen, dp + l, t, dp + l, h + t);
+                            g.DrawString(m_markerListValues[i].ToString("0.0"), fontMarker, fontBrush, 3 + dp + l, ypos);
                         }
                     }
 
@@ -459,7 +460,7 @@ namespace TORLATIX.Core
                         {
                             float dp = m_maxmarkerList[i] * a;
 
-                            g.DrawLine(Pens.LightSalmon, dp, 0, dp, h);
+                            g.DrawLine(Pens.LightSalmon, dp + l, t, dp + l, h + t);
                         }
                     }
 
@@ -473,12 +474,12 @@ namespace TORLATIX.Core
                         // line; the comparison is exact float equality.
                         if (li == m_MinValue && minfound == false)
                         {
-                            g.DrawLine(minPen, x + a + l, 0, x + a + l, h);
+                            g.DrawLine(minPen, x + a + l, t, x + a + l, h + t);
                             minfound = true;
                         }
                         if (li == m_MaxValue && maxfound == false)
                         {
-                            g.DrawLine(maxPen, x + a + l, 0, x + a + l, h);
+                            g.DrawLine(maxPen, x + a + l, t, x + a + l, h + t);
                             maxfound = true;
                         }
 
@@ -493,9 +494,9 @@ namespace TORLATIX.Core
                     g.DrawString(m_lastValue.ToString("###0.00") + m_ValueUnit, font, fontBrush, w - 100 + l, yMax);
                     g.DrawString(m_MaxValue.ToString("0.00"), font, fontBrush, 5 + l, yMax);
                     g.DrawString(m_MinValue.ToString("0.00"), font, fontBrush, 5 + l, yMin);
-                    g.DrawString((max + 1).ToString("0.0"), fontMarker, fontBrush, w - 50, 0);
-                    g.DrawString((min - 1).ToString("0.0"), fontMarker, fontBrush, w - 50, h - 11);
-                    g.DrawString("d=" + ((max - min) + 2).ToString("0.0"), fontMarker, fontBrush, w - 50, h / 2 + 5);
+                    g.DrawString((max + 1).ToString("0.0"), fontMarker, fontBrush, w - 50 + l, t);
+                    g.DrawString((min - 1).ToString("0.0"), fontMarker, fontBrush, w - 50 + l, h - 11 + t);
+                    g.DrawString("d=" + ((max - min) + 2).ToString("0.0"), fontMarker, fontBrush, w - 50 + l, h / 2 + 5 + t);
 
                     // Absolute extremes are only shown once the buffer has filled, because before
                     // that they equal the window values.
