@@ -76,10 +76,11 @@ namespace TORLATIX.Core
 
             currentFormSettings.FormTypeFullName = form.GetType().FullName;
             currentFormSettings.DeviceName = screen.DeviceName;
-            currentFormSettings.LocationX = form.Location.X;
-            currentFormSettings.LocationY = form.Location.Y;
-            currentFormSettings.Width = form.Width;
-            currentFormSettings.Height = form.Height;
+            Rectangle bounds = form.WindowState == FormWindowState.Normal ? form.Bounds : form.RestoreBounds;
+            currentFormSettings.LocationX = bounds.X;
+            currentFormSettings.LocationY = bounds.Y;
+            currentFormSettings.Width = bounds.Width;
+            currentFormSettings.Height = bounds.Height;
             currentFormSettings.Maximized = form.WindowState == FormWindowState.Maximized;
 
             clsSettingsHelper.SaveSettings(settingsList, screenSettingsFilePath);
