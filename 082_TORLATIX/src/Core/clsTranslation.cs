@@ -445,9 +445,8 @@ namespace TORLATIX.Core
         public bool SetCurrentLanguage(string langKey)
         {
 
-            // Stays Unknown when a non-empty key is given, so a successful load by key records
-            // Unknown as the current language rather than the language the file belongs to.
-            enmLanguages newLanguage = enmLanguages.Unknown;
+            // A non-empty key is resolved to its language; a key not in the table gives Unknown.
+            enmLanguages newLanguage = string.IsNullOrEmpty(langKey) ? enmLanguages.Unknown : ValvaRiaName2EnmLanguages(langKey);
 
             // An empty key falls back to the thread's current culture; when that culture is not in
             // the table the lookup returns the Unknown entry, whose name names no real file.
@@ -699,8 +698,8 @@ namespace TORLATIX.Core
             foreach (DictionaryEntry de in m_isoCode)
             {
                 // Exact, case-sensitive match on the full culture name: "de" or "de-LI" return
-                // Unknown, and where two entries share a name (en-GB for UK and SOUTHAFRICA)
-                // whichever Hashtable enumeration reaches first wins.
+                // Unknown, and where two entries share a name whichever Hashtable enumeration
+                // reaches first wins.
                 if (((strISOLanguage)de.Value).ISOName == ci.Name)
                 {
                     return (enmLanguages)de.Key;
@@ -809,7 +808,7 @@ namespace TORLATIX.Core
             // translations at all rather than the old ones.
             m_elementList.Clear();
 
-            ret = Win32Com.GetPrivateProfileSectionNamesW(sectionNameList, sectionNameList.Length, fileName);
+            ret = Win32Com.GetPrivateProfileSectionNamesW(sectionNameList, sectionNameList.Length / 2, fileName);
             if (ret > 0)
             {
                 // The API returns a count of characters, not bytes, hence ret * 2 for UTF-16; the
@@ -823,11 +822,10 @@ namespace TORLATIX.Core
                         clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.DebugLocal, clsCore.enmClassTypes.Translation,
                             CLASS_NAME, "ReadLanguageFile", "New section: " + sectionNames[i]);
                     }
-                    ret = Win32Com.GetPrivateProfileSectionW(sectionNames[i], sectionNameList, sectionNameList.Length, fileName);
-                    // The API returns nSize - 2 when a section does not fit; here nSize is the
-                    // byte length though the W function counts characters, so this equality is the
-                    // truncation signal the code checks.
-                    if (ret == sectionNameList.Length - 2)
+                    ret = Win32Com.GetPrivateProfileSectionW(sectionNames[i], sectionNameList, sectionNameList.Length / 2, fileName);
+                    // The API returns nSize - 2 when a section does not fit; nSize is given in
+                    // characters, half the byte length of the buffer.
+                    if (ret == sectionNameList.Length / 2 - 2)
                     {
                         clsLogging.WriteMsg(clsLogging.enmMsgTypes.Information, clsCore.enmClassTypes.Translation,
                             CLASS_NAME, "ReadLanguageFile", "buffer is too small for section: " + sectionNames[i]);
@@ -979,7 +977,7 @@ namespace TORLATIX.Core
             m_isoCode.Add(enmLanguages.CROATIA, new strISOLanguage("CROATIA", "hr-HR", enmLanguages.CROATIA, true));
             m_isoCode.Add(enmLanguages.CZECH_REP, new strISOLanguage("CZECH_REP", "cs-CZ", enmLanguages.CZECH_REP, true));
             m_isoCode.Add(enmLanguages.DENMARK, new strISOLanguage("DENMARK", "da-DK", enmLanguages.DENMARK, true));
-            m_isoCode.Add(enmLanguages.ESTONIA, new strISOLanguage("ESTONIA", "fi-EE", enmLanguages.ESTONIA, false));
+            m_isoCode.Add(enmLanguages.ESTONIA, new strISOLanguage("ESTONIA", "et-EE", enmLanguages.ESTONIA, false));
             m_isoCode.Add(enmLanguages.FINLAND, new strISOLanguage("FINLAND", "fi-FI", enmLanguages.FINLAND, true));
             m_isoCode.Add(enmLanguages.FRANCE, new strISOLanguage("FRANCE", "fr-FR", enmLanguages.FRANCE, true));
             m_isoCode.Add(enmLanguages.GERMANY, new strISOLanguage("GERMANY", "de-DE", enmLanguages.GERMANY, true));
@@ -1003,8 +1001,8 @@ namespace TORLATIX.Core
             m_isoCode.Add(enmLanguages.SINGAPORE, new strISOLanguage("SINGAPORE", "zh-SG", enmLanguages.SINGAPORE, true));
             m_isoCode.Add(enmLanguages.SLOVAKIA, new strISOLanguage("SLOVAKIA", "sk-SK", enmLanguages.SLOVAKIA, true));
             m_isoCode.Add(enmLanguages.SLOVENIA, new strISOLanguage("SLOVENIA", "sl-SI", enmLanguages.SLOVENIA, true));
-            // Shares "en-GB" with UK, so culture-based lookups cannot tell the two apart.
-            m_isoCode.Add(enmLanguages.SOUTHAFRICA, new strISOLanguage("SOUTHAFRICA", "en-GB", enmLanguages.SOUTHAFRICA, false));
+            // Uses the South African English culture name.
+            m_isoCode.Add(enmLanguages.SOUTHAFRICA, new strISOLanguage("SOUTHAFRICA", "en-ZA", enmLanguages.SOUTHAFRICA, false));
             m_isoCode.Add(enmLanguages.SPAIN, new strISOLanguage("SPAIN", "es-ES", enmLanguages.SPAIN, true));
             m_isoCode.Add(enmLanguages.SRILANKA, new strISOLanguage("SRILANKA", "en-SR", enmLanguages.SRILANKA, false));
             m_isoCode.Add(enmLanguages.SUISSE_FR, new strISOLanguage("SUISSE_FR", "fr-CH", enmLanguages.SUISSE_FR, true));
