@@ -148,7 +148,10 @@ namespace TORLATIX.Core
         public void CopyToClipboard()
         {
             Clipboard.Clear();
-            Clipboard.SetText(m_LogTextBox.Text);
+            if (m_LogTextBox.Text.Length > 0)
+            {
+                Clipboard.SetText(m_LogTextBox.Text);
+            }
         }
     }
 }
