@@ -11,9 +11,9 @@ namespace TORLATIX.Core
         {
             if(minWidth > 0)
             {
-                // && binds tighter than ||. With minWidth 400, a position width of 300 gives 400.
-                // If the form is 350 wide, even a position width of 800 gives 400.
-                if(position.Width > 0 && position.Width < minWidth || frm.Width < minWidth)
+                // A requested width below minWidth is raised to it. With minWidth 400, a position width of 300 gives 400.
+                // If no position width is given, a form 350 wide gives 400.
+                if(position.Width > 0 ? position.Width < minWidth : frm.Width < minWidth)
                 {
                     frm.Width = minWidth;
                 } else
@@ -33,7 +33,7 @@ namespace TORLATIX.Core
 
             if (minHeight > 0)
             {
-                if (position.Height > 0 && position.Height < minHeight || frm.Height < minHeight)
+                if (position.Height > 0 ? position.Height < minHeight : frm.Height < minHeight)
                 {
                     frm.Height = minHeight;
                 }
