@@ -102,7 +102,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
                     return ABCCodeChoiceType.ABC_CODE1_1;
                 }
             }
-            // Any value other than ABC_CODE1_2 clears AxialRef. If Item is set later it supplies
+            // Any value other than ABC_CODE1_2 clears a "Z" AxialRef and keeps any other code. If Item is set later it supplies
             // the code; if it is not, the getter falls back to "A".
             set
             {
@@ -110,7 +110,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
                 {
                     AxialRef = "Z";
                 }
-                else
+                else if (AxialRef == "Z")
                 {
                     AxialRef = String.Empty;
                 }
