@@ -39,9 +39,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
         { }
 
         /// <summary>
-        /// Assigning AcaElementName for "Z" or "X" rewrites the same code. For other codes it would
-        /// empty Shape, but it runs after the ACA_CODE1_1 branch only for plain codes, and Item's
-        /// getter then falls back to "A".
+        /// Assigning AcaElementName for "Z" or "X" rewrites the same code. For other codes it keeps
+        /// the plain code in Shape, and Item's getter falls back to "A" only for unlisted codes.
         /// </summary>
         public ACA(string shape, string remarks)
         {
@@ -146,10 +145,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
                 {
                     Shape = "X";
                 }
-                else
+                else if (Shape == "Z" || Shape == "X")
                 {
-                    // Clears Shape so that Item's setter supplies the plain code. If Item is not
-                    // set, the getter writes "A".
+                    // Clears a "Z" or "X" shape so that Item's setter supplies the plain code. If
+                    // Item is not set, the getter writes "A".
                     Shape = string.Empty;
                 }
             }
