@@ -39,6 +39,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
                 }
                 else
                 {
+                    Value_YEAR_C_I_O = null;
                     Value_YEAR_RANGE_C_I_O = Convert.ToString(value);
                 }
             }
@@ -64,7 +65,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
             return !string.IsNullOrEmpty(Value_YEAR_C_I_O);
         }
 
-        public bool ShouldSerializeValue_Value_YEAR_RANGE_C_I_O()
+        public bool ShouldSerializeValue_YEAR_RANGE_C_I_O()
         {
             return string.IsNullOrEmpty(Value_YEAR_C_I_O);
         }
