@@ -113,9 +113,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
             {
                 if (value is Base_CodeWithComment item)
                 {
-                    // Setting the C2 comment also forces the fourth character to "Z". Both choices
-                    // then serialize as comments sharing the same Remarks.
-                    this.SetOpCodeChars("Z", "Z", "");
+                    // Keeps the fourth and sixth characters, so Item1's value survives.
+                    this.SetOpCodeChars(this.OpCodeChar4, "Z", this.OpCodeChar6);
                     this.Remarks = item.COMMENT;
                     this.BAFItems2ElementName = BAFItems2ChoiceType.BAF_C2_2;
                 }
