@@ -34,10 +34,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
                 }
                 else
                 {
-                    // Only the fourth character is returned, although the setter also stores a
-                    // second character in OpCodeChar5. A two-letter value therefore writes back as
-                    // one letter.
-                    return this.OpCodeChar4 ?? "";
+                    // The fourth and fifth characters are returned, matching what the setter stores.
+                    return (this.OpCodeChar4 ?? "") + (this.OpCodeChar5 ?? "");
                 }
             }
             set
