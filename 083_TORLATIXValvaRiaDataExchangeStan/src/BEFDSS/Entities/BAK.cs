@@ -25,8 +25,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
         {
             get
             {
-                // The getter accepts A, C and E, but only "A" is serialized. A value of C or E
-                // therefore appears in no element on export.
+                // The getter accepts A, C and E, and each of them is serialized.
                 if (this.OpCodeChar4 == "A" || this.OpCodeChar4 == "C" || this.OpCodeChar4 == "E")
                     return this.OpCodeChar4;
                 else return null;
@@ -55,9 +54,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
         bool m_IsSet_BAK_Q1_1;
 
         /// <summary>
-        /// Writes the C1_1 pair only for "A".
+        /// Writes the C1_1 pair for "A", "C" and "E".
         /// </summary>
-        public bool ShouldSerializeBAK_C1_1() { return this.OpCodeChar4 == "A"; }
+        public bool ShouldSerializeBAK_C1_1() { return this.OpCodeChar4 == "A" || this.OpCodeChar4 == "C" || this.OpCodeChar4 == "E"; }
         public bool ShouldSerializeBAK_Q1_1() { return this.ShouldSerializeBAK_C1_1(); }
 
         public string BAK_C1_2
