@@ -102,9 +102,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
 
         public bool ShouldSerializeBBH_C2_2()
         {
-            // The comment is written only when the fourth character is neither A nor B, so "A","Z"
-            // writes BBH_C1_1 without a comment.
-            if (OpCodeChar4 != "A" && OpCodeChar4 != "B" && OpCodeChar5 == "Z")
+            // The comment is written whenever the fifth character is "Z", so "A","Z"
+            // writes BBH_C1_1 together with the comment.
+            if (OpCodeChar5 == "Z")
             {
                 return true;
             }
