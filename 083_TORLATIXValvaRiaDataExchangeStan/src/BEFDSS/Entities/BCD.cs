@@ -77,9 +77,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
             {
                 if (OpCodeChar4 == "X")
                 {
-                    // Only the fifth character is returned here, so a sixth character stored by
-                    // the setter below is not written back out.
-                    return Base_CodeWithPrefix.Create(OpCodeChar5);
+                    // The fifth and sixth characters together form the subcode written back out.
+                    return Base_CodeWithPrefix.Create(OpCodeChar5 + OpCodeChar6);
                 }
                 else
                 {
