@@ -17,8 +17,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
         public BDC (string codeChar4, string codeChar5, string codeChar6)
             : base(codeChar4, codeChar5, codeChar6)
         {
-            // The constructor fixes the choice identifier up front, since ItemsElementName here is
-            // a plain auto-property and does not follow later changes to the code characters.
+            // The constructor sets the choice identifier up front; ItemsElementName also follows
+            // later changes to the code characters.
             if (codeChar4 == "Z")
             {
                 ItemsElementName = BDCChoiceIdentifier.BDC_C1_2;
@@ -80,15 +80,23 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
                     {
                         SetOpCodeChars(convert.Substring(0, 1), "", "");
                     }
-                    // This assignment is needed to keep the identifier in step with what was read,
-                    // since nothing else updates it.
+                    // This assignment keeps the identifier in step with what was read.
                     ItemsElementName = BDCChoiceIdentifier.BDC_C1_1;
                 }
             }
         }
 
         [XmlIgnore]
-        public BDCChoiceIdentifier ItemsElementName { get; set; }
+        public BDCChoiceIdentifier ItemsElementName
+        {
+            get
+            {
+                return OpCodeChar4 == "Z" ? BDCChoiceIdentifier.BDC_C1_2 : BDCChoiceIdentifier.BDC_C1_1;
+            }
+            set
+            {
+            }
+        }
 
         #endregion
     }
