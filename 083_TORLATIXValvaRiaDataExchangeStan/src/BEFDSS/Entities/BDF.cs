@@ -142,11 +142,27 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
         }
 
         /// <summary>
-        /// A plain auto-property; the getter does not derive it from Quantification1 or
-        /// Quantification2, so it keeps its default unless ItemQuant's setter assigns it.
+        /// The getter derives it from Quantification2, so it always matches the object that
+        /// ItemQuant returns; the setter has no effect.
         /// </summary>
         [XmlIgnore]
-        public BDFQuantChoiceIdentifier ItemsElementNameQuant { get; set; }
+        public BDFQuantChoiceIdentifier ItemsElementNameQuant
+        {
+            get
+            {
+                if (!String.IsNullOrEmpty(Quantification2))
+                {
+                    return BDFQuantChoiceIdentifier.BDF_Q2_1;
+                }
+                else
+                {
+                    return BDFQuantChoiceIdentifier.BDF_Q1_1;
+                }
+            }
+            set
+            {
+            }
+        }
 
         #endregion
     }
