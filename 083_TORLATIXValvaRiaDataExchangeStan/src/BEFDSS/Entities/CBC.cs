@@ -84,13 +84,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
             }
             set
             {
-                // A non-remark identifier blanks AxialRef. If this runs after Item it erases the
-                // code just read, and the getter then writes "A".
+                // A non-remark identifier blanks AxialRef only when it holds the remark code, so a
+                // plain code already read through Item is kept.
                 if (value == CBCCodeChoiceType.CBC_CODE1_2)
                 {
                     AxialRef = "Z";
                 }
-                else
+                else if (AxialRef == "Z")
                 {
                     AxialRef = String.Empty;
                 }
