@@ -12,9 +12,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
         public CBE()
             : base()
         {
-            // The identifier says CBE_CODE1_2 while Item holds a CBECBE_CODE1_1 value;
+            // The identifier says CBE_CODE1_1 and Item holds a CBECBE_CODE1_1 value;
             // XmlSerializer needs Item's type to match the identifier's element.
-            CBECodeElementName = CBECodeChoiceType.CBE_CODE1_2;
+            CBECodeElementName = CBECodeChoiceType.CBE_CODE1_1;
             Item = CBECBE_CODE1_1.A;
         }
         #endregion
