@@ -67,13 +67,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
                 else
                     return CCDChoiceType.CCD_CODE1_1;
             }
-            // CCD_CODE1_1 clears the code so the later Item set decides it; CCD_CODE1_2 fixes it
-            // to "AZ".
+            // CCD_CODE1_1 clears only the remark code "AZ", so a code already set is kept;
+            // CCD_CODE1_2 fixes it to "AZ".
             set
             {
                 if (value == CCDChoiceType.CCD_CODE1_2)
                     MaterialCode = "AZ";
-                else
+                else if (MaterialCode == "AZ")
                     MaterialCode = string.Empty;
             }
         }
