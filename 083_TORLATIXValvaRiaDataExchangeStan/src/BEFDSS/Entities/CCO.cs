@@ -86,12 +86,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
                 else
                     return CCOItemsChoiceType.CCO_CODE1_1;
             }
-            // CCO_CODE1_1 clears the shape so the Item setter supplies the real code.
+            // CCO_CODE1_1 clears only a "Z" shape, so a shape already set is kept.
             set
             {
                 if (value == CCOItemsChoiceType.CCO_CODE1_2)
                     Shape = "Z";
-                else
+                else if (Shape == "Z")
                     Shape = string.Empty;
             }
         }
