@@ -64,7 +64,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
             {
                 if (value == CCPChoiceType.CCP_CODE1_2)
                     MaterialCode = "AZ";
-                else
+                else if (MaterialCode == "AZ")
                     MaterialCode = string.Empty;
             }
         }
