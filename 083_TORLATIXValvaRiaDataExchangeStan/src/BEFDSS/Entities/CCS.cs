@@ -53,8 +53,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
             }
             set
             {
-                // Any non-remark value sets "A" regardless of its text, so a read CCS_CODE1_1 of
-                // "C" is stored as "A".
+                // Any non-remark value is stored as its code text, so a read CCS_CODE1_1 of
+                // "C" is stored as "C".
                 if (value is Base_CodeWithGeneralRemarkManhole)
                 {
                     PhotoMedia = "Z";
@@ -62,7 +62,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
                 }
                 else
                 {
-                    PhotoMedia = "A";
+                    PhotoMedia = value as string ?? "A";
                 }
             }
         }
@@ -77,12 +77,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
                 else
                     return CCSItemsChoiceType.CCS_CODE1_1;
             }
-            // CCS_CODE1_1 clears the code; the Item setter then sets it.
+            // CCS_CODE1_1 clears only a "Z" code, so a code already set is kept.
             set
             {
                 if (value == CCSItemsChoiceType.CCS_CODE1_3)
                     PhotoMedia = "Z";
-                else
+                else if (PhotoMedia == "Z")
                     PhotoMedia = string.Empty;
             }
         }
