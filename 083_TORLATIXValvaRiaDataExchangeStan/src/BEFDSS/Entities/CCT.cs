@@ -53,8 +53,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
             }
             set
             {
-                // Any non-remark value sets "A" regardless of its text, so a read CCT_CODE1_1 of
-                // "D" is stored as "A".
+                // Any non-remark value is stored as its code text, so a read CCT_CODE1_1 of
+                // "D" is stored as "D".
                 if (value is Base_CodeWithGeneralRemarkManhole)
                 {
                     MaterialOfSteps = "Z";
@@ -62,7 +62,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
                 }
                 else
                 {
-                    MaterialOfSteps = "A";
+                    MaterialOfSteps = value as string;
                 }
             }
         }
@@ -77,12 +77,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
                 else
                     return CCTItemsChoiceType.CCT_CODE1_1;
             }
-            // CCT_CODE1_1 clears the material code; the Item setter then sets it.
+            // CCT_CODE1_1 clears only a "Z" material code, so a code already set is kept.
             set
             {
                 if (value == CCTItemsChoiceType.CCT_CODE1_2)
                     MaterialOfSteps = "Z";
-                else
+                else if (MaterialOfSteps == "Z")
                     MaterialOfSteps = string.Empty;
             }
         }
