@@ -56,7 +56,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
                 }
                 else
                 {
-                    Atmosphere = "A";
+                    Atmosphere = value as string;
                 }
             }
         }
@@ -75,7 +75,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
             {
                 if (value == CDDItemsChoiceType.CDD_CODE1_2)
                     Atmosphere = "Z";
-                else
+                else if (Atmosphere == "Z")
                     Atmosphere = string.Empty;
             }
         }
