@@ -97,14 +97,18 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
         }
 
         /// <summary>
-        /// A missing clock position reads as 0, outside the allowed 1 to 12, and is always written
-        /// because CL1 has no ShouldSerialize method.
+        /// A missing clock position reads as 0, outside the allowed 1 to 12.
         /// </summary>
         public int CL1
         {
             get => ClockPos1 ?? 0;
             set => ClockPos1 = value;
         }
+
+        /// <summary>
+        /// Omits CL1 when no first clock position is stored, so the 0 placeholder is not written.
+        /// </summary>
+        public bool ShouldSerializeCL1() => ClockPos1 != null;
 
         /// <summary>
         /// A missing clock position reads as 0, outside the allowed 1 to 12.
