@@ -100,7 +100,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
 
         public bool ShouldSerializeDAD_Q1_1()
         {
-            return ShouldSerializeDAD_C1_3();
+            return DAD_Q1_1 != null;
         }
     }
 }
