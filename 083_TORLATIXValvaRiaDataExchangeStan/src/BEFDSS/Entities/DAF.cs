@@ -97,8 +97,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
             {
                 if (value is Base_CodeWithComment)
                 {
-                    // The comment variant also forces OpCodeChar4 to "Z" and clears OpCodeChar6.
-                    SetOpCodeChars("Z", "Z", "");
+                    // The comment variant keeps OpCodeChar4 and clears OpCodeChar6.
+                    SetOpCodeChars(this.OpCodeChar4, "Z", "");
                     Remarks = ((Base_CodeWithComment)value).COMMENT;
                     DAFItems2ElementName = DAFItems2ChoiceType.DAF_C2_2;
                 }
