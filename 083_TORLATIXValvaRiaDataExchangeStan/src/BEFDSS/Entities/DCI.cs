@@ -56,7 +56,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
         {
             return ShouldSerializeDCI_C1_1();
         }
-        public bool ShouldSerializeDCI_Q1_2()
+        public bool ShouldSerializeDCI_Q2_1()
         {
             return ShouldSerializeDCI_C1_1();
         }
