@@ -30,7 +30,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
         public string DDC_C1_2 { get { return this.OpCodeChar4; } set { if (value == "X") OpCodeChar4 = value; } }
         public bool ShouldSerializeDDC_C1_2()
         {
-            return OpCodeChar4 == "Z";
+            return OpCodeChar4 == "X";
         }
         /// <summary>
         /// Only A or B are accepted for character 5.
@@ -43,7 +43,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
         public string DDC_C2_2 { get { return this.OpCodeChar5; } set { if (value == "X") OpCodeChar5 = value; } }
         public bool ShouldSerializeDDC_C2_2()
         {
-            return OpCodeChar5 == "Z";
+            return OpCodeChar5 == "X";
         }
     }
 }
