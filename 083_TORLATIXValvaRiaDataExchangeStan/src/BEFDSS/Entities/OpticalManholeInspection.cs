@@ -151,8 +151,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
         {
             get
             {
-                // Uses the current culture's calendar; an unset value writes as "0001-01-01".
-                return CBF.ToString("yyyy-MM-dd");
+                // Uses the invariant culture's Gregorian calendar; an unset value writes as "0001-01-01".
+                return CBF.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
             }
             set
             {
@@ -175,7 +175,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
         {
             get
             {
-                return CBG.ToString("HH:mm:ss");
+                return CBG.ToString("HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
             set
             {
