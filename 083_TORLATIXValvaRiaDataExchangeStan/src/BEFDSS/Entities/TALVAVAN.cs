@@ -107,15 +107,15 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
                 else
                     return TALVAVANItemsChoiceType.TALVAVAN_CODE1_1;
             }
-            // Runs before Item while reading; TALVAVAN_CODE1_1 clears Shape so the Item setter supplies
-            // the plain code.
+            // TALVAVAN_CODE1_1 clears only a "Z" or "X" shape, so a plain shape already set is
+            // kept.
             set
             {
                 if (value == TALVAVANItemsChoiceType.TALVAVAN_CODE1_3)
                     Shape = "Z";
                 else if (value == TALVAVANItemsChoiceType.TALVAVAN_CODE1_2)
                     Shape = "X";
-                else
+                else if (Shape == "Z" || Shape == "X")
                     Shape = string.Empty;
             }
         }
