@@ -73,7 +73,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.EntitiesV2
         {
             // Only the time of day is written, so a VideoRef of 0:02:15 on any date becomes
             // "00:02:15". The date part is dropped.
-            get { return VideoRef.ToString("HH:mm:ss"); }
+            get { return VideoRef.ToString("HH:mm:ss", CultureInfo.InvariantCulture); }
             set
             {
                 // Parsing uses the current culture, unlike the numeric fields. A failed parse
