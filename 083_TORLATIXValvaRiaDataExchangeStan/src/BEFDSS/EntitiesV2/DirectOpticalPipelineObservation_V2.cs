@@ -62,7 +62,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.EntitiesV2
         public string Xml_VideoRef
         {
             // Only HH:mm:ss is written, so the date part of VideoRef is lost on output.
-            get { return VideoRef.ToString("HH:mm:ss"); }
+            get { return VideoRef.ToString("HH:mm:ss", CultureInfo.InvariantCulture); }
             set
             {
                 // Parsing uses the current culture. A failed parse keeps the previous value.
