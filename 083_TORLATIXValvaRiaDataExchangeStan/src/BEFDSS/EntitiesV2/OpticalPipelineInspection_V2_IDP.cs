@@ -316,12 +316,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.EntitiesV2
             }
         }
         /// <summary>
-        /// If value of "ACG" is &lt;= 1, the attribute value is not written in serialized XML output
+        /// If value of "ACG" is &lt;= 0, the attribute value is not written in serialized XML output
         /// </summary>
         public bool ShouldSerializeXml_ACG()
         {
-            // Values 0 and 1 are both omitted from the output.
-            return (ACG > 1);
+            // Values of 0 and below are omitted from the output.
+            return (ACG > 0);
         }
 
         //ACH: Depth to crown of pipe 
