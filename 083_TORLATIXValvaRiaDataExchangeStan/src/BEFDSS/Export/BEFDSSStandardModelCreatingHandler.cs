@@ -231,10 +231,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Export
                 dopi.ABJ = job.JOB_YourReference;
             }
 
-            // Overrides the job's default standard whenever the job is set; ABA from the job
-            // survives only if the inspection's standard is also applied as a replacement of the
-            // same value.
-            dopi.ABA = inspection.INS_Standard;
+            // The inspection's own standard overrides the job's default standard; when the
+            // inspection has none, ABA from the job is kept.
+            dopi.ABA = inspection.INS_Standard ?? dopi.ABA;
             dopi.ABC = BEFDSSConverter.MapABC(inspection);
             dopi.ABE = BEFDSSConverter.MapABE(inspection, dopi.ABE);
             dopi.ABF = inspection.INS_StartDate ?? dopi.ABF;
