@@ -36,9 +36,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Import
                     context.SetStandardModel(msg);
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                throw new InvalidOperationException(Translation.Msg(CLASS_NAME, "DeserializeXmlFailure", "Import file doesn't match with BEFDSS version 1 or is unsupported"));
+                throw new InvalidOperationException(Translation.Msg(CLASS_NAME, "DeserializeXmlFailure", "Import file doesn't match with BEFDSS version 1 or is unsupported"), ex);
             }
         }
     }
