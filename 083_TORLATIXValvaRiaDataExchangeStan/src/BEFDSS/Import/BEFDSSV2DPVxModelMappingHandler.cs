@@ -411,9 +411,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Import
             {
                 if (g.BAG_Q1_1 != null)
                 {
-                    // A BAG quantity is stored as a percentage and formatted in the current
+                    // A BAG quantity is stored as a percentage and formatted in the invariant
                     // culture.
-                    secobs.OBS_Q1_Value = g.BAG_Q1_1.VALUE_PERCENTAGE.ToString();
+                    secobs.OBS_Q1_Value = g.BAG_Q1_1.VALUE_PERCENTAGE.ToString(CultureInfo.InvariantCulture);
                 }
             }
         }
