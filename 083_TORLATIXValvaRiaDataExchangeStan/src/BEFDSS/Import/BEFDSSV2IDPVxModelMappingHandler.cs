@@ -248,13 +248,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Import
                     {
                         section.OBJ_FromNode_REF = node.OBJ_PK;
 
-                        // Missing coordinates are written as 0, so a node without AAE moves to
-                        // X=0, Y=0 while keeping its Z.
+                        // Missing coordinates keep the current value, so a node without AAE
+                        // keeps its X, Y and Z.
                         node.UpdateCoverPoint(point =>
                             new SDK.GIS.Infrastructure.Dimension.Point3D
                             {
-                                X = positioningFinding.AAE?.XPosition ?? 0,
-                                Y = positioningFinding.AAE?.YPosition ?? 0,
+                                X = positioningFinding.AAE?.XPosition ?? point.X,
+                                Y = positioningFinding.AAE?.YPosition ?? point.Y,
                                 Z = point.Z // keep current Z-coordinate
                             });
                     }
@@ -274,8 +274,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Import
                         node.UpdateCoverPoint(point =>
                             new SDK.GIS.Infrastructure.Dimension.Point3D
                             {
-                                X = positioningFinding.AAG?.XPosition ?? 0,
-                                Y = positioningFinding.AAG?.YPosition ?? 0,
+                                X = positioningFinding.AAG?.XPosition ?? point.X,
+                                Y = positioningFinding.AAG?.YPosition ?? point.Y,
                                 Z = point.Z // keep current Z-coordinate
                             });
                     }
