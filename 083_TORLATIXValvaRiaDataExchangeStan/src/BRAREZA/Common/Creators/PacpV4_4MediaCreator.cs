@@ -143,7 +143,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Creators
                 return code1;
             }
 
-            return string.Format("{0}{1:00}", code1, code2);
+            int number;
+            return string.Format("{0}{1:00}", code1, int.TryParse(code2, NumberStyles.Integer, CultureInfo.InvariantCulture, out number) ? (object)number : code2);
         }
 
         public PacpMediaConditions MapMediaInspection(SECOBSMM secobsmm)
