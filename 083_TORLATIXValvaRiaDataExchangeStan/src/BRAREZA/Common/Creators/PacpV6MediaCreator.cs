@@ -142,7 +142,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Creators
             if (string.IsNullOrEmpty(code1) || code1 != "1")
                 return code1;
             else
-                return string.Format("{0}{1:00}", code1, code2);
+                return string.Format("{0}{1:00}", code1, int.TryParse(code2, out var number) ? (object)number : code2);
         }
 
         /// <summary>
@@ -212,7 +212,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Creators
                 MediaId = m_KeyMapping[media.GetType(), media.OMM_PK],
                 InspectionId = m_KeyMapping[typeof(SECINSP), media.ParentObservation.OBS_Inspection_FK],
                 VideoName = media.OMM_FileName,
-                VideoLocation = media.OMM_Type.Equals("SCA")
+                VideoLocation = media.OMM_Type.Equals("SCA") && media.OMM_FilePath != null
                     ? Path.Combine("Module\\ScanEx", media.OMM_FilePath)
                     : media.OMM_FilePath,
             };
