@@ -56,7 +56,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Export
             else
             {
                 validationFunc = (sec, lat, nod, ids) =>
-                                 validationDef.DataFromDbConnection(con.Connection, sec, lat, nod, null, conMeta.Connection);
+                                 validationDef.DataFromDbConnection(con.Connection, sec, lat, nod, null, conMeta.Connection, currentMainObjectIds: ids);
             }
 
             context.LogInfo($"Validate project using {validationDef.ValidationFile}");
