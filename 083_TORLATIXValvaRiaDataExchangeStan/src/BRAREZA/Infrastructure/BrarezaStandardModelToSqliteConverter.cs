@@ -73,9 +73,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Infrastructure
 
                 if (typeof(IEnumerable).IsAssignableFrom(pInfo.PropertyType))
                 {
-                    // The cast assumes the enumerable property is an IList and throws for other
-                    // enumerables.
-                    var t = (IList)pInfo.GetValue(m_model, null);
+                    // Only IList values are read as tables; other enumerables such as text
+                    // are ignored.
+                    var t = pInfo.GetValue(m_model, null) as IList;
                     if (t != null && t.Count > 0)
                     {
                         var insertStmts = this.GetInsertStatements(t, tableName);
@@ -141,6 +141,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Infrastructure
             return collection
                 .Cast<object>()
                 .Select(item => CreateColumnValueDictionary(item, tableName))
+                .Where(dict => dict.Count > 0)
                 .Select(dict => new
                 {
                     dict,
