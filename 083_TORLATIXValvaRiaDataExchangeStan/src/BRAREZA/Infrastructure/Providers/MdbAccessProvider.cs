@@ -24,6 +24,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Infrastructure.Provid
 
         public void InitProvider(string defaultAccessConnection, string importFileName)
         {
+            Dispose();
             m_defaultAccessConnection = defaultAccessConnection;
             var fi = new FileInfo(importFileName);
             // Stores the full path, so relative names resolve against the current directory once,
@@ -39,13 +40,14 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Infrastructure.Provid
             }
 
             // Open throws, rather than returning false, when the file cannot be opened.
-            var con = new OleDbConnection(ConnectionString);
-            con.Open();
-            var valid = (con.State == ConnectionState.Open);
-            con.Close();
-            con.Dispose();
+            using (var con = new OleDbConnection(ConnectionString))
+            {
+                con.Open();
+                var valid = (con.State == ConnectionState.Open);
+                con.Close();
 
-            return valid;
+                return valid;
+            }
         }
 
         public DataTable ReadSingleTable(string tableName)
@@ -61,8 +63,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Infrastructure.Provid
 
             // TableDirect reads the whole table by name. An empty name returns an empty table
             // without connecting.
-            var cmd = new OleDbCommand { Connection = DbConnection, CommandType = CommandType.TableDirect, CommandText = tableName };
-
+            using (var cmd = new OleDbCommand { Connection = DbConnection, CommandType = CommandType.TableDirect, CommandText = tableName })
             using (var sda = cmd.ExecuteReader())
             {
                 if (sda != null)
