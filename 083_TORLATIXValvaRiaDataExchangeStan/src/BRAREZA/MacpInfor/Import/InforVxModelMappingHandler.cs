@@ -199,16 +199,16 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.MacpInfor.Import {
 
         private void MapNodeEntries(NODE node, InforInspection manholeInspection, InforModel inforModel, ValvariaModelImport vxModel) {
 
-            // Inlets are pipes marked "in" whose from id is this manhole; both comparisons ignore
+            // Inlets are pipes marked "in" whose to id is this manhole; both comparisons ignore
             // case.
-            foreach (var inforPipe in inforModel.InforPipes.Where(x => x.Inout.EqualsCaseLess("in") && x.Fromid.EqualsCaseLess(manholeInspection.ManholeNumber))) {
+            foreach (var inforPipe in inforModel.InforPipes.Where(x => x.Inout.EqualsCaseLess("in") && x.Toid.EqualsCaseLess(manholeInspection.ManholeNumber))) {
                 var entry = CreateInlet(node, inforPipe);
                 vxModel.NodeEntries.Add(entry);
             }
 
-            // Outlets are pipes marked "out" whose to id is this manhole, the reverse of the inlet
+            // Outlets are pipes marked "out" whose from id is this manhole, the reverse of the inlet
             // rule above.
-            foreach (var inforPipe in inforModel.InforPipes.Where(x => x.Inout.EqualsCaseLess("out") && x.Toid.EqualsCaseLess(manholeInspection.ManholeNumber))) {
+            foreach (var inforPipe in inforModel.InforPipes.Where(x => x.Inout.EqualsCaseLess("out") && x.Fromid.EqualsCaseLess(manholeInspection.ManholeNumber))) {
                 var entry = CreateOutlet(node, inforPipe);
                 vxModel.NodeEntries.Add(entry);
             }
