@@ -76,8 +76,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V4_4.Export.Creators
 
                 if (!string.IsNullOrEmpty(observation.OBS_Q2_Value))
                 {
-                    // When Q2 holds a value it overwrites what Q1 wrote to the same field.
-                    condition.Value1StDimension = observation.OBS_Q2_Value.ToDecimal()?.ToString("#0.000") ?? "0.000";
+                    // Q2 is exported as the second dimension, in the same format as Q1.
+                    condition.Value2NdDimension = observation.OBS_Q2_Value.ToDecimal()?.ToString("#0.000") ?? "0.000";
                 }
 
                 condition.ValuePercent = observation.OBS_Q3_Value;
