@@ -69,10 +69,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V4_4.Export.Creators
             {
                 string exportFileName = inc.VideoName;
                 // The target name is resolved against the shared media model, so it may differ
-                // from the source file name. The record keeps the original name.
+                // from the source file name. The record takes the target name.
                 string exportFileName2 =
                     BrarezaHelper
                         .GetTargetFileName(exportFileName,m_mediaModel);
+                inc.VideoName = exportFileName2;
                 m_mediaModel.Files.Add(new MediaFileModel()
                 {
                     InputFile = Path.Combine(m_config.ProjectPath, "Misc\\Docu", exportFileName),
@@ -98,6 +99,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V4_4.Export.Creators
                 string exportFileName2 =
                     BrarezaHelper
                         .GetTargetFileName(exportFileName,m_mediaModel);
+                inc.ImageName = exportFileName2;
                 m_mediaModel.Files.Add(new MediaFileModel()
                 {
                     InputFile = Path.Combine(m_config.ProjectPath, "Misc\\Docu", exportFileName),
