@@ -214,8 +214,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V4_4.Export
         }
 
         /// <summary>
-        /// Nothing is mapped or copied unless compact media export is chosen. forLacp only decides
-        /// which list receives the rows.
+        /// Nothing is mapped or copied unless compact media export is chosen. forLacp decides
+        /// whether sewer or lateral inspections are used and which list receives the rows.
         /// </summary>
         private void CreateInspectionDocumentsMapping(PacpV4_4 standardModel, PacpInspectionCreatorV4_4 inspectionCreator, bool forLacp = false)
         {
@@ -226,7 +226,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V4_4.Export
 
             var targetPath = Path.Combine(Path.GetDirectoryName(m_config.ExportFileName)!, "InspectionMedia");
 
-            var secInspPks = m_model.SectionInspections.Select(ins => ins.INS_PK);
+            var secInspPks = m_model.SectionInspections.Where(ins => ins.SECTION.OBJ_Type == (forLacp ? "LAT" : "SEC")).Select(ins => ins.INS_PK);
             // A document with no record reference maps to 0 and matches only an inspection whose
             // key is 0. Deleted documents and files that are not media are skipped.
             var documents = m_model.Documents.Where(doc => secInspPks.Contains(doc.DOC_Record_REF.GetValueOrDefault()) && !doc.DOC_Deleted.HasValue && DocumentHelpers.IsMediaFile(doc.DOC_FileName));
@@ -301,8 +301,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V4_4.Export
             standardModel.Inspections.AddRange(m_model.SectionInspections.Where(f => f.SECTION.OBJ_Type == "SEC").Select(inspectionCreator.MapInspection).ToList());
             standardModel.LacpInspections.AddRange(m_model.SectionInspections.Where(f => f.SECTION.OBJ_Type == "LAT").Select(inspectionCreator.MapLacpInspection).ToList());
 
-            // Documents are mapped once for PACP and once for LACP from the same filtered
-            // inspection set.
+            // Documents are mapped for PACP from the sewer inspections and for LACP from the
+            // lateral inspections.
             CreateInspectionDocumentsMapping(standardModel, inspectionCreator);
             CreateInspectionDocumentsMapping(standardModel, inspectionCreator, true);
         }
