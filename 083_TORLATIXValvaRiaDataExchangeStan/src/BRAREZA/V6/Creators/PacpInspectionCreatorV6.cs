@@ -28,9 +28,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Creators
             var section = inspection.SECTION;
             var upstreamNode = GetNode(section.OBJ_FromNode_REF);
             var downStreamNode = GetNode(section.OBJ_ToNode_REF);
-            // A missing job is not guarded here, so an inspection whose job is absent from the
-            // model throws when Project is read; the lateral mapping uses null-conditional access
-            // instead.
+            // A missing job leaves Project and WorkOrder empty, as in the lateral mapping.
             var jobEntity = m_model.Jobs.FirstOrDefault(f => f.JOB_PK == inspection.INS_Job_FK);
             // The unit flag is stored in a field so that ChooseFormat and the node depth rounding
             // below use this inspection's units; it must be set before any of those run, and each
@@ -38,8 +36,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Creators
             m_isImperial = CheckIsImperial(inspection);
             var insp = new InspectionsV6
             {
-                Project = jobEntity.JOB_Description,
-                WorkOrder = jobEntity.JOB_Number,
+                Project = jobEntity?.JOB_Description,
+                WorkOrder = jobEntity?.JOB_Number,
                 InspectionId = this.m_keyMapping[inspection.GetType(), inspection.INS_PK],
                 SurveyedBy = this.OperatorKey(inspection.INS_Operator_REF),
                 CertificateNumber = OperatorNr(inspection.INS_Operator_REF),
