@@ -54,16 +54,15 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Export.Creators
                     mhInspection.CertificateNumber = op.OP_CertificateNo;
                 }
 
-                // A job is looked up by foreign key; if none matches, the first access to its
-                // fields throws a NullReferenceException for the whole export.
+                // A job is looked up by foreign key; if none matches, the job fields stay unset.
                 var job = m_model.Jobs.FirstOrDefault(x => x.JOB_PK == nodeInspection.INS_Job_FK);
 
                 // Worked out once here and passed on, so the node, cover, cone and ring fields and
                 // the helper builders all use the same unit choice.
                 var isImperial = CheckIsImerial(nodeInspection);
 
-				mhInspection.WorkOrder = job.JOB_Number;
-                mhInspection.Project = job.JOB_Description;
+				mhInspection.WorkOrder = job?.JOB_Number;
+                mhInspection.Project = job?.JOB_Description;
                 mhInspection.SheetNumber = nodeInspection.INS_SheetNumber;
                 mhInspection.Date = nodeInspection.INS_StartDate;
                 mhInspection.Time = nodeInspection.INS_StartTime;
@@ -80,7 +79,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Export.Creators
                 mhInspection.InspectionLevel = ExportConverter.MapInspectionLevelToLabel(nodeInspection.INS_Template_REF);
                 mhInspection.PreCleaning = ExportConverter.MapPreCleaning(nodeInspection.INS_CleanedMethod);
                 mhInspection.DateCleaned = nodeInspection.INS_CleanedDate;
-                mhInspection.PoNumber = job.JOB_ContractNumber;
+                mhInspection.PoNumber = job?.JOB_ContractNumber;
                 mhInspection.PressureValue = nodeInspection.INS_Pressure;
                 MapValuesFromNode(nodeInspection, mhInspection, isImperial);
                 // Each part mapper takes only the first part of its type for the node; any further
