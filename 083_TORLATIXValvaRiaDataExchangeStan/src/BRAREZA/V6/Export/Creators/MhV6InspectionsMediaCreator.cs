@@ -71,8 +71,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Export.Creators
 
                 var fileName = insVidMedia.VideoName;
                 // The target name is chosen against files already queued, so it may differ from
-                // the stored VideoName.
+                // the document's file name; the row takes the target name.
                 var newFileName = BrarezaHelper.GetTargetFileName(fileName, m_mediaModel);
+                insVidMedia.VideoName = newFileName;
                 m_mediaModel.Files.Add(new MediaFileModel()
                 {
                     InputFile = System.IO.Path.Combine(m_config.ProjectPath, "Misc\\Docu", fileName),
@@ -99,6 +100,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Export.Creators
                 // The queue passed in is consulted here as well, so photo names are chosen with
                 // the videos already queued.
                 var newFileName = BrarezaHelper.GetTargetFileName(fileName, m_mediaModel);
+                insPhotoMedia.ImageName = newFileName;
                 m_mediaModel.Files.Add(new MediaFileModel()
                 {
                     InputFile = System.IO.Path.Combine(m_config.ProjectPath, "Misc\\Docu", fileName),
