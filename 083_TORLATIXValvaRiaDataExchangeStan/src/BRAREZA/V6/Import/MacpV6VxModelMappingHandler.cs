@@ -434,6 +434,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Import
                     nodObsMedia.OMM_FilePath = media.VideoFilePath;
                     nodObsMedia.OMM_SortOrder = counter++;
                     vxModel.NodeObservationMedias.Add(nodObsMedia);
+                    containsClip = true;
                 }
                 else
                 {
