@@ -606,18 +606,24 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Import
             {
                 return;
             }
+            var participant = m_model.Participants.FirstOrDefault(x => x.P_Key.EqualsCaseLess(pacpInspection.Customer) && x.P_Type == "CLI");
+            if (participant == null)
+            {
+                participant = new PARTICIPANT();
+                participant.P_PK = Guid.NewGuid();
+                participant.P_Type = "CLI";
+                participant.P_Key = pacpInspection.Customer;
+                participant.P_Name1 = pacpInspection.Customer;
+
+                m_model.Participants.Add(participant);
+            }
+
             // ensure no doubles
-            if (m_model.Participants.Any(x => x.P_Key.EqualsCaseLess(pacpInspection.Customer) && x.P_Type == "CLI"))
+            if (m_model.Jobpxs.Any(x => x.JPX_Participant_REF == participant.P_PK &&
+                                        x.JPX_Job_FK == inspection.INS_Job_FK.Value))
             {
                 return;
             }
-            var participant = new PARTICIPANT();
-            participant.P_PK = Guid.NewGuid();
-            participant.P_Type = "CLI";
-            participant.P_Key = pacpInspection.Customer;
-            participant.P_Name1 = pacpInspection.Customer;
-
-            m_model.Participants.Add(participant);
 
             var jobpx = new JOBPX();
             jobpx.JPX_PK = Guid.NewGuid();
