@@ -75,12 +75,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v4_2.Export.Creators
                     conditionModel.Value1StDimension = q1Value  != null ? q1Value.Value.ToString("#0.000") : "0.000";
                 }
 
-                // This writes the same field as the Q1 step, so when both values are present the
-                // Q2 value is the one kept.
+                // The Q2 value goes to the second-dimension field, so both values are kept when
+                // present.
                 if (!string.IsNullOrEmpty(obs.OBS_Q2_Value))
                 {
                     var q2Value = obs.OBS_Q2_Value.ToDecimal();
-                    conditionModel.Value1StDimension = q2Value != null ? q2Value.Value.ToString("#0.000") : "0.000";
+                    conditionModel.Value2NdDimension = q2Value != null ? q2Value.Value.ToString("#0.000") : "0.000";
                 }
 
                 conditionModel.ValuePercent = obs.OBS_Q3_Value;
