@@ -69,6 +69,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v4_2.Export.Creators
 				// The target name is worked out against files already scheduled, so it must be
 				// read before this file is added.
 				var targetFileName = BrarezaHelper.GetTargetFileName(mediaFile, m_mediaModel);
+				media.VideoName = targetFileName;
 				m_mediaModel.Files.Add(new MediaFileModel
 				{
 					InputFile = Path.Combine(m_config.ProjectPath, @"Misc\Docu", mediaFile),
@@ -91,6 +92,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v4_2.Export.Creators
 			{
 				var mediaFile = media.ImageName;
 				var targetFileName = BrarezaHelper.GetTargetFileName(mediaFile, m_mediaModel);
+				media.ImageName = targetFileName;
 				m_mediaModel.Files.Add(new MediaFileModel
 				{
 					InputFile = Path.Combine(m_config.ProjectPath, @"Misc\Docu", mediaFile),
