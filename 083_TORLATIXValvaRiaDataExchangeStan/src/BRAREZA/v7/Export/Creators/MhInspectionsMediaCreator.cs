@@ -89,9 +89,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v7.Export.Creators
 
 				// find a target file name to render the media file with.
 				var targetName = GetTargetFileName(sourceName, m_mediaModel);
+				macpInspectionMedia.VideoName = targetName;
 
-				// Only the output name is renamed; the row keeps the original file name in
-				// VideoName, and the input is always read from the project's Misc\Docu folder.
+				// The row's VideoName follows the output name; the input is always read from the
+				// project's Misc\Docu folder under the original file name.
 				m_mediaModel.Files.Add(new MediaFileModel()
 				{
 					InputFile = Path.Combine(m_config.ProjectPath, "Misc\\Docu", sourceName),
@@ -122,6 +123,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v7.Export.Creators
 
 				// find a target file name to render the media file with.
 				var targetName = GetTargetFileName(sourceName, m_mediaModel);
+				macpInspectionMedia.ImageName = targetName;
 
 				m_mediaModel.Files.Add(new MediaFileModel()
 				{
