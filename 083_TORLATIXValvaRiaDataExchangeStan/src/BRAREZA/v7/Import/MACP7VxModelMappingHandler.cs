@@ -560,8 +560,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v7.Import
             // media row is placed on that first observation when the check below finds none.
             var firstObs = vxModel.NodeObservations.FirstOrDefault(x => x.OBS_Inspection_FK.Equals(insPk));
 
-            // hasCli is evaluated once here, before the video loop, and is not recomputed inside
-            // it.
+            // hasCli is evaluated once here, before the video loop, and is set inside it once a
+            // clip has been added.
             var hasCli = false;
 
             if (firstObs != null)
@@ -579,6 +579,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v7.Import
                     dbMedia.OMM_SortOrder = counter++;
 
                     vxModel.NodeObservationMedias.Add(dbMedia);
+                    hasCli = true;
                 }
                 else
                 {
