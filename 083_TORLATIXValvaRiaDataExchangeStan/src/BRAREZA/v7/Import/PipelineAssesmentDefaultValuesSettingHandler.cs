@@ -38,7 +38,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v7.Import
             // da wir mit alle P-Standards arbeiten, müssen wir eine Version prüfen
             var standardVersion = pacpModel.GetDbVersion();
             // A null version is treated like version 7 or later, so no defaults are applied.
-            if (standardVersion != null && standardVersion.Major >= 7) return;
+            if (standardVersion == null || standardVersion.Major >= 7) return;
 
             AssignFirstMeasurmentValues(pacpModel);
             AssignSecondMeasurmentValues(pacpModel);
@@ -56,7 +56,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v7.Import
             var pacpConditionId = pacpModel.Conditions.Count > 0 ? pacpModel.Conditions.Max(x => x.ConditionId) : 1;
 
             // Alle den Inspections ermitteln, wo keiner MWL existiert
-            var inspectionsWithMWL = pacpModel.Conditions.Where(x => x.PacpCode == MWL_Code).Where(x => x.ValuePercent.ToInteger() == 0).Select(x => x.InspectionId);
+            var inspectionsWithMWL = pacpModel.Conditions.Where(x => x.PacpCode == MWL_Code).Select(x => x.InspectionId);
 
             // Inspections sharing an id are grouped so each id gets only one added MWL condition.
             var inspectionsWithNoMWL = pacpModel.Inspections.Where(x => !inspectionsWithMWL.Contains(x.InspectionId)).GroupBy(x => x.InspectionId).Select(x => x.Key);
