@@ -12,12 +12,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Entities
     public class PACPv8
     {
         /// <summary>
-        /// PacpVersions is the only collection left null here; GetDbVersion passes it to AddRange,
-        /// which throws if it is still null.
+        /// Every collection starts empty; GetDbVersion passes PacpVersions to AddRange,
+        /// which throws if it is set to null.
         /// </summary>
         public PACPv8()
         {
             DbVersions = new List<Brareza8DbVersion>();
+            PacpVersions = new List<XacpVersion>();
             Inspections = new List<Pacp8Inspection>();
             Conditions= new List<Pacp8Conditions>();
             MediaInspections= new List<PacpInspectionMedia>();
