@@ -26,10 +26,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Export
             m_model = context.GetValvariaModel<ValvariaModelExport>();
 
             string exportFileName = m_config.ExportFileName;
-            // A missing file only records a message; validation still runs on that same path.
+            // A missing file records a message and stops here; validation is not run.
             if (!File.Exists(exportFileName))
             {
                 m_config.ConfigInfo.ErrorMessage = $"File {exportFileName} not found";
+                return;
             }
 
             var validator = new EvteVikV8();
