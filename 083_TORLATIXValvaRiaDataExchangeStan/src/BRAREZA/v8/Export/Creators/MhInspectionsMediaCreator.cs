@@ -61,9 +61,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Export.Creators
             foreach (var node in inspMedias)
             {
                 var fileName = node.FileName;
-                // Only the copy target takes the renamed name. The media record keeps the source
-                // file name.
+                // The copy target and the media record take the renamed name. The copy source
+                // keeps the source file name.
                 var finalFileName = GetTargetFileName(fileName, m_mediaModel);
+                node.FileName = finalFileName;
                 
                 m_mediaModel.Files.Add(new MediaFileModel()
                 {
@@ -88,6 +89,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Export.Creators
             {
                 var fileName = node.FileName;
                 var finalFileName = GetTargetFileName(fileName, m_mediaModel);
+                node.FileName = finalFileName;
 
                 m_mediaModel.Files.Add(new MediaFileModel()
                 {
