@@ -504,6 +504,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Export
 
             var inspectionView = ProjectTemplateSection.Views.FirstOrDefault(t => t.Name == "detail_s_inspection");
 
+            if (inspectionView == null)
+                return;
+
             // Custom_Field_One to Custom_Field_Ten take the first caption of the columns bound to
             // INS_Spare1 to INS_Spare10. The label is null when no column is bound or the caption
             // has no items.
