@@ -39,6 +39,17 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Common
                 var value = property.GetValue(model);
                 if (value is IEnumerable enumerable)
                 {
+                    // String items cannot be cleaned in place, so they are replaced within writable lists.
+                    if (enumerable is IList list && !list.IsReadOnly)
+                    {
+                        for (int i = 0; i < list.Count; i++)
+                        {
+                            if (list[i] is string text && text.Any(c => !XmlConvert.IsXmlChar(c)))
+                            {
+                                list[i] = new string(text.Where(c => XmlConvert.IsXmlChar(c)).ToArray());
+                            }
+                        }
+                    }
                     foreach (object item in enumerable)
                     {
                         // Null items are skipped because the public overload would return on them
