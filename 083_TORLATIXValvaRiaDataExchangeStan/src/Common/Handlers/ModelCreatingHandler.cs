@@ -137,8 +137,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers
                 // folder and the output folder.
                 if (media.OMM_Type == "SCA")
                 {
-                    outputDirectoryPath = Path.Combine(outputDirectoryPath, inputFilePath);
-                    inputFilePath = Path.Combine(InputScanExDirectoryPath, inputFilePath);
+                    outputDirectoryPath = Path.Combine(outputDirectoryPath ?? m_outputDirectoryPath, inputFilePath ?? string.Empty);
+                    inputFilePath = Path.Combine(InputScanExDirectoryPath, inputFilePath ?? string.Empty);
                 }
                 else
                 {
