@@ -234,7 +234,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers
             {
                 return file;
             }
-            if (!Directory.Exists(Path.GetDirectoryName(file)))
+            if (!Directory.Exists(Path.GetDirectoryName(file)) && !Directory.Exists(inputDir))
             {
                 return Path.GetFileName(file);
             }
