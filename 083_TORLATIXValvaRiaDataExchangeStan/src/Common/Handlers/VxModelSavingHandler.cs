@@ -342,7 +342,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers
 
             // Jobs, projects and user versions are saved before the first batch. The batches clear
             // the context, and anything still pending would otherwise go with them.
-            userDatabase.Entity.SaveChanges(false);
+            userDatabase.Entity.SaveChanges();
             SaveInPackages(userDatabase, BaseObjects<Node, NODE>.TABLE_NAME,
                 model.Nodes);
             // Each model list is emptied right after its batch. The model then stops holding
@@ -362,7 +362,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers
                 BaseObjects<NodeStatistics, NODSTAT>.TABLE_NAME, model.NodeStat);
             model.NodeStat.Clear();
             SaveInPackages(userDatabase, BaseObjects<NodePart, NODPART>.TABLE_NAME,
-                model.NodeParts);
+                model.NodeParts.Where(x => x.NOP_Deleted == null));
             model.NodeParts.Clear();
             SaveInPackages(userDatabase,
                 BaseObjects<NodeEntry, NODENTRY>.TABLE_NAME, model.NodeEntries);
