@@ -195,9 +195,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDas246.ExportHandle
             else if (opCode != "BM")
             {
                 // Other codes are split by position, so "XYZ..." gives observation code "XY" and
-                // class "Z". BM gets neither. A code shorter than three characters throws here.
-                tvObs.TVObsKode = opCode.Substring(0, 2);
-                tvObs.TVObsKlasse = opCode.Substring(2, 1).ToInteger();
+                // class "Z". BM gets neither. A shorter code gives only the characters present.
+                tvObs.TVObsKode = opCode.SubstringSafe(0, 2);
+                tvObs.TVObsKlasse = opCode.SubstringSafe(2, 1).ToInteger();
             }
 
             // Drops the first character of the continuous-defect code and parses the rest as a
