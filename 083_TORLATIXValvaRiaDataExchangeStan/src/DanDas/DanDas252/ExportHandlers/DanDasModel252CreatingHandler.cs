@@ -193,8 +193,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDas252.ExportHandle
             else if (code != "BM")
             {
                 // For example "RB2C" gives code "RB", class 2 and Type1 "C".
-                obsType.TVObsKode        = code.Substring(0, 2);
-                obsType.TVObsKlasse      = code.Substring(2, 1).ToInteger();
+                obsType.TVObsKode        = code.SubstringSafe(0, 2);
+                obsType.TVObsKlasse      = code.SubstringSafe(2, 1).ToInteger();
             }
 
             // Skips the first character of the continuous-defect code and keeps the rest as an
