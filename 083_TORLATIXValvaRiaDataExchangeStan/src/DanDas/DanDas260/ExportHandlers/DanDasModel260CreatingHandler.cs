@@ -216,14 +216,14 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDas260.ExportHandle
             }
             else
             {
-                // "BM" gets no code or class at all. Any other code must be at least three
-                // characters long, or Substring throws.
+                // "BM" gets no code or class at all. Any other code is read with SubstringSafe,
+                // so a short or missing code does not throw.
                 if (opCode != "BM")
                 {
-                    sectionTvObs.TVObsKode = opCode.Substring(0, 2);
+                    sectionTvObs.TVObsKode = opCode.SubstringSafe(0, 2);
                     sectionTvObs.TVObsKlasse =
                         ConversionExtensions.ToInteger(
-                            opCode.Substring(2, 1));
+                            opCode.SubstringSafe(2, 1));
                 }
             }
 
