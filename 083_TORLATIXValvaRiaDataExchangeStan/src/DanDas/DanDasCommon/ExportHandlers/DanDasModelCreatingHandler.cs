@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using TORLATIX.Core;
@@ -128,7 +129,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDasCommon.ExportHan
             {
                 // The cast to int drops the fraction rather than rounding it, so 7.9 seconds
                 // becomes "07".
-                return ((int)Convert.ToDecimal(t)).ToString("00");
+                return ((int)Convert.ToDecimal(t, CultureInfo.InvariantCulture)).ToString("00");
             }));
 
             return ret;
@@ -138,7 +139,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDasCommon.ExportHan
         {
             // Pictures go to a "Picture\Sec" subfolder and everything else to "Video\Sec", next to
             // the export file. Node media use the matching "Nod" folders.
-            var type = omm?.OMM_Type.StartsWith("PI") == true ? @"Picture\Sec" : @"Video\Sec";
+            var type = omm?.OMM_Type?.StartsWith("PI") == true ? @"Picture\Sec" : @"Video\Sec";
             var folder = Path.Combine(Path.GetDirectoryName(ExportConfig.ExportFileName), type);
 
             string ret = null;
@@ -151,7 +152,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDasCommon.ExportHan
 
         public virtual string GetMediaFilename(EF.NODOBSMM omm)
         {
-            var type = omm?.OMM_Type.StartsWith("PI") == true ? @"Picture\Nod" : @"Video\Nod";
+            var type = omm?.OMM_Type?.StartsWith("PI") == true ? @"Picture\Nod" : @"Video\Nod";
             var folder = Path.Combine(Path.GetDirectoryName(ExportConfig.ExportFileName), type);
 
             string ret = null;
