@@ -122,6 +122,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDasCommon.ExportHan
         {
             var tmpDoc = new XmlDocument();
             tmpDoc.Load(fullExportPath);
+            var splitFileNames = new System.Collections.Generic.Dictionary<string, string>();
 
             foreach (var tvinspektion in tmpDoc.DocumentElement.ChildNodes)
             {
@@ -131,6 +132,22 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDasCommon.ExportHan
                     {
                         var name = element.Name;
                         var originalReportNo = element.GetAttribute("Rapportnr");
+                        var splitKey = name + "\n" + originalReportNo;
+
+                        // Reports sharing a Rapportnr already went into one split file; point this
+                        // report at that file instead of writing another.
+                        if (splitFileNames.TryGetValue(splitKey, out var existingFileName))
+                        {
+                            foreach (var t in element.GetElementsByTagName("Tekstfil"))
+                            {
+                                if (t is XmlElement existingTextFileElement)
+                                {
+                                    existingTextFileElement.InnerText = existingFileName;
+                                }
+                            }
+
+                            continue;
+                        }
 
                         // Characters not allowed in file names are replaced by underscores, so
                         // report numbers like A/1 and A:1 both become A_1 and are kept apart only
@@ -151,6 +168,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDasCommon.ExportHan
                         // other report of the same element name is removed, leaving company and
                         // header data intact.
                         File.Copy(fullExportPath, fullPath);
+                        splitFileNames[splitKey] = Path.GetFileName(fullPath);
 
                         var doc = new XmlDocument();
                         doc.Load(fullPath);
