@@ -723,7 +723,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDasCommon.ImportHan
 
             // An S3 stop marks the inspection as abandoned and undoes the completed flag that
             // HandleObservations set.
-            if (obs.OBS_OpCode == "S3")
+            if (obs.OBS_OpCode != null && obs.OBS_OpCode.StartsWith("S3", StringComparison.Ordinal))
             {
                 inspection.V_INS_Abandoned = true;
                 inspection.V_INS_Completed = false;
@@ -1046,7 +1046,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDasCommon.ImportHan
         /// </summary>
         public virtual SECTION GetOrCreateSection(string sectionKey, Guid? fromNodePk, Guid? toNodePk)
         {
-            var section = ValvaRiaModel.Sections.FirstOrDefault(t => t.OBJ_Key == sectionKey);
+            var section = ValvaRiaModel.Sections.FirstOrDefault(t => t.OBJ_Key == sectionKey &&
+                t.OBJ_FromNode_REF == fromNodePk && t.OBJ_ToNode_REF == toNodePk);
             if (section != null &&
                 (section.OBJ_FromNode_REF != fromNodePk ||
                  section.OBJ_ToNode_REF != toNodePk))
