@@ -225,7 +225,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150
                 }
             }
             
-            // Whenever any GO entry has GO002 "D" or "G", these steps overwrite whatever the WKT
+            // Whenever a GO entry with GO002 "D" or "G" has a point, these steps overwrite whatever the WKT
             // matching above found. The matched points therefore stay only where no such entry
             // exists.
             var anlageBegPunkt = knotenGeometrie.Where(t => t.GO002 == "D")
@@ -235,12 +235,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150
                                                 .Select(t => new { Geometry = t, Point = t.GP.FirstOrDefault() })
                                                 .FirstOrDefault();
 
-            if (anlageBegPunkt != null)
+            if (anlageBegPunkt?.Point != null)
             {
                 upperPoint = CreatePointData(anlageBegPunkt.Geometry, anlageBegPunkt.Point);
             }
 
-            if (anlageEndPunkt != null)
+            if (anlageEndPunkt?.Point != null)
             {
                 lowerPoint = CreatePointData(anlageEndPunkt.Geometry, anlageEndPunkt.Point);
             }
