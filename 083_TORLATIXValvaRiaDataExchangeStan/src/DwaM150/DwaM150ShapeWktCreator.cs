@@ -241,10 +241,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150
                 ? null
                 : JsonConvert.DeserializeObject<ComplexGeometrieData>(section.OBJ_Complex_Shape).GeometryObjects;
 
-            // One record is produced per WKT shape, not per stored geometry object. When complex
-            // JSON is present, entry i of it fills record i, so the JSON must hold at least as
-            // many entries as the WKT has shapes.
-            for (int i = 0; i < shapes.Count; i++)
+            // One record is produced per stored geometry object when complex JSON is present,
+            // otherwise one per WKT shape.
+            for (int i = 0; i < (geometryObjects?.Count ?? shapes.Count); i++)
             {
                 var go = new DATAHGGO
                 {
@@ -482,10 +481,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150
             decimal? x = null;
             decimal? y = null;
             decimal? z = null;
-            if (main != null)
+            if (main?.Gp is { Count: > 0 })
             {
-                // The main record is expected to have at least one point; indexing an empty list
-                // throws.
+                // A main record without points is left to the fallback scan below.
                 var tam = main.Gp[0];
                 if (decimal.TryParse(tam.GP007, NumberStyles.Any, CultureInfo.InvariantCulture, out var tam7))
                 {
