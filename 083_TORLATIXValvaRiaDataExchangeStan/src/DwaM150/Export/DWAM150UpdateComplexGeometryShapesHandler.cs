@@ -91,8 +91,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
             // With a single point, the shift is simply the difference of those two points. With
             // several points, every pair has to agree on the same difference.
             var vector = complexShape.Points.Count() == 1 ? 
-                ComputeShiftVector(complexShape.Points.First(), shape.Points.First()) : 
-                ComputeShiftVector(complexShape.Points.ToList(), shape.Points.ToList());
+                ComputeShiftVector(shape.Points.First(), complexShape.Points.First()) : 
+                ComputeShiftVector(shape.Points.ToList(), complexShape.Points.ToList());
             // The base shape was not just moved, because the point counts or the offsets differ.
             // The complex points are then rebuilt from the base shape's points instead of being
             // shifted.
@@ -130,7 +130,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
             var firstPointData = geometryObject.PointData.First();
             // Only the first point's Z must parse here. For the remaining points a missing Z
             // becomes 0.
-            if (!firstPointData.X.ToDouble().HasValue || !firstPointData.Y.ToDouble().HasValue ||!firstPointData.Z.ToDouble().HasValue)
+            if (geometryObject.PointData.Any(p => !p.X.ToDouble().HasValue || !p.Y.ToDouble().HasValue) ||!firstPointData.Z.ToDouble().HasValue)
             {
                 complexShape=null;
                 shape=null;
