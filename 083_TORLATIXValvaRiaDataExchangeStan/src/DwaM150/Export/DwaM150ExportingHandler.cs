@@ -95,11 +95,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
 			model.ItemsHg = null;
 			model.ItemsKg = null;
 
-			if (config.ConfigInfo.LimitExportedData.HasFlag(LimitExportedData.Sections))
+			if (config.ConfigInfo.LimitExportedData == LimitExportedData.None || config.ConfigInfo.LimitExportedData.HasFlag(LimitExportedData.Sections))
 			{
 				model.ItemsHg = sections;
 			}
-			if (config.ConfigInfo.LimitExportedData.HasFlag(LimitExportedData.Laterals))
+			if (config.ConfigInfo.LimitExportedData == LimitExportedData.None || config.ConfigInfo.LimitExportedData.HasFlag(LimitExportedData.Laterals))
 			{
 				if (model.ItemsHg == null)
 				{
@@ -110,7 +110,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
 					model.ItemsHg.AddRange(laterals);
 				}
 			}
-			if (config.ConfigInfo.LimitExportedData.HasFlag(LimitExportedData.Nodes))
+			if (config.ConfigInfo.LimitExportedData == LimitExportedData.None || config.ConfigInfo.LimitExportedData.HasFlag(LimitExportedData.Nodes))
 			{
 				model.ItemsKg = nodes;
 			}
