@@ -93,7 +93,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
                         continue;
                 }
 
-                fileName.ReplaceIllegalFileNameCharacters();
+                fileName = fileName.ReplaceIllegalFileNameCharacters();
 
                 m_mediaModel.MediaRenamings.Add(
                     new MediaRenamingModel
