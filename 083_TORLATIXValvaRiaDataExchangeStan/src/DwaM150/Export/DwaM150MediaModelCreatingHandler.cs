@@ -97,9 +97,14 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
             {
                 var isSection = string.IsNullOrEmpty(item.HG011);
 
-                foreach (var hgHiItem in item.HI.Where(x => x.HZ != null))
+                foreach (var hgHiItem in item.HI)
                 {
                     hgHiItem.HI116 = ValidateAndAddToMediaModel(hgHiItem.HI116, mediaModel, targetDirectory, isSection, false);
+                    if (hgHiItem.HZ == null)
+                    {
+                        continue;
+                    }
+
                     foreach (var hzItem in hgHiItem.HZ)
                     {
                         hzItem.HZ009 = ValidateAndAddToMediaModel(hzItem.HZ009, mediaModel, targetDirectory, isSection, false);
@@ -113,9 +118,14 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
             var targetDirectory = Path.GetDirectoryName(m_config.ExportFileName);
             foreach (var item in itemsKg.Where(kg => kg.KI != null))
             {
-                foreach (var kgKiItem in item.KI.Where(ki => ki.KZ != null))
+                foreach (var kgKiItem in item.KI)
                 {
                     kgKiItem.KI116 = ValidateAndAddToMediaModel(kgKiItem.KI116, mediaModel, targetDirectory, false, true);
+                    if (kgKiItem.KZ == null)
+                    {
+                        continue;
+                    }
+
                     foreach (var kzItem in kgKiItem.KZ)
                     {
                         kzItem.KZ009 = ValidateAndAddToMediaModel(kzItem.KZ009, mediaModel, targetDirectory, false, true);
@@ -164,13 +174,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
                     }
                 case LimitExportedData.ExportLateralsAndNodes:
                     {
-                        if (!isSection)
-                        {
-                            outFile = GetMediaFilePath(targetDirectory, filename, LATERALS);
-                        }
-                        else if (isNode)
+                        if (isNode)
                         {
                             outFile = GetMediaFilePath(targetDirectory, filename, NODES);
+                        }
+                        else if (!isSection)
+                        {
+                            outFile = GetMediaFilePath(targetDirectory, filename, LATERALS);
                         }
 
                         break;
@@ -396,6 +406,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
                 case "MP4":
                 case "MP2":
                 case "WMF":
+                case "WMV":
                     return "CLI";
                 default:
                     return "UKN";
