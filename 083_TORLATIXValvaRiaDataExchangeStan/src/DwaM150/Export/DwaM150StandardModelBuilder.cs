@@ -66,10 +66,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
 
 			fileZ.ItemsKg.SelectMany(t => t.GO).SelectMany(t => t.GP).Where(t => t.GP010 == "NN").ToList().ForEach(t => t.GP010 = "mNN");
 
-			// fileZ is added a second time, so InputFiles holds the same instance twice. Per-file
-			// processing later visits it twice.
-			dwaM150StandardModel.InputFiles.Add(fileZ);
-
 			return dwaM150StandardModel;
 		}
 	}
