@@ -87,16 +87,15 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
 
                 if (sectionObservartion != null)
                 {
-                    // The section's own distance wins over the observed one; the observation's
-                    // OBS_Distance is read with .Value, so it must be set whenever the section's
-                    // distance is missing.
+                    // The section's own distance wins over the observed one; with neither set,
+                    // HG007 is left empty.
                     if(section.OBJ_Distance.HasValue)
                     {
                         item.HG007 = section.OBJ_Distance.Value.ToString("######0.00", CultureInfo.InvariantCulture);
                     }
                     else
                     {
-                        item.HG007 = sectionObservartion.OBS_Distance.Value.ToString("######0.00", CultureInfo.InvariantCulture);
+                        item.HG007 = sectionObservartion.OBS_Distance.HasValue ? sectionObservartion.OBS_Distance.Value.ToString("######0.00", CultureInfo.InvariantCulture) : string.Empty;
                     }
 
                     // Without an explicit side, a backward inspection maps to "G" and any other
