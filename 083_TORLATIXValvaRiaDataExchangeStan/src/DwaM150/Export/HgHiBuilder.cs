@@ -14,8 +14,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
     internal class HgHiBuilder
     {
         /// <summary>
-        /// Shared by every instance and filled lazily on first use; the fill is unsynchronised, so
-        /// concurrent first calls could both add and throw on duplicate keys.
+        /// Shared by every instance and filled lazily on first use; the fill runs under a lock, so
+        /// concurrent first calls see the complete map.
         /// </summary>
         static Dictionary<Guid, string> _catalogStandardMappings = new Dictionary<Guid, string>();
 
@@ -25,6 +25,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
         /// </summary>
         private string GetHI005(SECINSP insp)
         {
+            lock (_catalogStandardMappings)
+            {
             if(_catalogStandardMappings.Count == 0)
             {
                 _catalogStandardMappings.Add(Guid.Parse("de011f8b-2197-4342-a39f-24d86ab48b3d"), "ATVM143");
@@ -36,6 +38,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
                 _catalogStandardMappings.Add(Guid.Parse("c0386b9e-b768-4686-a9e5-adfafa77aa40"), "EN13508");
                 _catalogStandardMappings.Add(Guid.Parse("51119f6c-5a53-45ef-a9aa-1d2af5f2c4b5"), "EN13508");
                 _catalogStandardMappings.Add(Guid.Parse("87c011c1-d1aa-4b77-9a15-e831d55bc28a"), "EN13508");
+            }
             }
 
             // An explicit standard on the inspection wins over the catalog; only when it is null
@@ -89,7 +92,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
                     HI107 = (nodInsp.INS_Cleaned == 1) ? "J" : "N",
                     HI108 = nodInsp.INS_Temperature ?? string.Empty,
                     HI109 = nodInsp.INS_Drainage ?? string.Empty,
-                    HI110 = (nodInsp.INS_StatWaterLevel.HasValue) ? nodInsp.INS_StatWaterLevel.Value.ToString("###", CultureInfo.InvariantCulture) : string.Empty,
+                    HI110 = (nodInsp.INS_StatWaterLevel.HasValue) ? nodInsp.INS_StatWaterLevel.Value.ToString("0", CultureInfo.InvariantCulture) : string.Empty,
                     HI111 = FindParticipant(nodInsp.INS_Job_FK, "CON", valvaRiaModel) ?? string.Empty,
                     HI112 = GetValueHi112FromOperator(nodInsp,valvaRiaModel) ?? string.Empty,
                     HI113 = FindParticipant(nodInsp.INS_Job_FK, "MAN", valvaRiaModel) ?? string.Empty,
