@@ -242,9 +242,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
 
             // ereignis
             hz.HZ204 = string.Empty;
-            // This runs after both branches, so the follow-up value set from the observation is
-            // always overwritten with empty.
-            hz.HZ205 = string.Empty;
+            // This runs after both branches and keeps any follow-up value set from the
+            // observation.
+            hz.HZ205 = hz.HZ205 ?? string.Empty;
 
             return hz;
         }
