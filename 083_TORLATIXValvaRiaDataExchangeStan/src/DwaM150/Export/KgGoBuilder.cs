@@ -31,15 +31,17 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
         }
 
         /// <summary>
-        /// The part's own entry receives a type but no points; the shape points are added as
-        /// separate point entries.
+        /// The part's own entry receives a type and the points of the part shape.
         /// </summary>
         private void BuildKgGo(DATAKG kg, NODPART nodePart)
         {
             DATAKGGO subGo = new DATAKGGO();
             subGo.GO002 = GetGO002(nodePart.NOP_Type);
 
+            int start = kg.GO.Count;
             BuildKgGo(nodePart.NOP_Shape_WKT, kg);
+            subGo.GP = kg.GO.Skip(start).SelectMany(g => g.GP).ToList();
+            kg.GO.RemoveRange(start, kg.GO.Count - start);
 
             subGo.GO001 = string.Empty;
             subGo.GO003 = string.Empty;
