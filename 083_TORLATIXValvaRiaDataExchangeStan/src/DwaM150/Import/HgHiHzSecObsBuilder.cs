@@ -298,7 +298,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Import
             {
                 suffix = "01";
             }
-            return typ + suffix.ToDecimal().Value.ToString("00");
+            var number = suffix.ToDecimal();
+            if (number == null)
+            {
+                return null;
+            }
+            return typ + number.Value.ToString("00");
         }
     }
 
