@@ -134,9 +134,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Import
             {
                 
                 var ret = upperKey.Substring(0, upperKey.Length - 4);
-                // Replace changes every copy of the code in the last four characters, so "ERER"
-                // becomes "APAP".
-                lastFour = lastFour.Replace(lowerNodes, "AP");
+                // Only the code at the fourth- and third-last characters changes, so "ERER"
+                // becomes "APER".
+                lastFour = "AP" + lastFour.Substring(2);
                 return ret + lastFour;
             }
             return null;
