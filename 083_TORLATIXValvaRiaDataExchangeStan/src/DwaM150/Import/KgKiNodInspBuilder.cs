@@ -113,9 +113,9 @@ internal class KgKiNodInspBuilder
             var isExistingLocked = false;
             if (insp != null)
             {
-                // Checks section observations, not node observations, to decide whether the
+                // Checks node observations to decide whether the
                 // matched inspection is already occupied.
-                isExistingLocked = importModel.SectionObservations.Count(t => t.OBS_Inspection_FK == insp.INS_PK) > 0;
+                isExistingLocked = importModel.NodeObservations.Count(t => t.OBS_Inspection_FK == insp.INS_PK) > 0;
             }
 
             // A matched inspection already holding observations gets a new sibling when this
