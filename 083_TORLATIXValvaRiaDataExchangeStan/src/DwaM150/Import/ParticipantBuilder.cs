@@ -8,7 +8,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Import
     internal static class ParticipantBuilder
     {
         /// <summary>
-        /// INS_Job_FK.Value throws if the inspection has no job when a new link is created.
+        /// INS_Job_FK.Value throws if the inspection has no job when a participant name is given.
         /// </summary>
         internal static void CreateParticipant(string name, SECINSP inspection, ValvariaModelImport vxModel, string participantType)
         {
@@ -21,7 +21,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Import
 
         /// <summary>
         /// Creates the participant once per name and type, then links it to a job once per
-        /// participant and type.
+        /// participant, type and job.
         /// </summary>
         private static void Create(string name, ValvariaModelImport vxModel, string participantType, Action<JOBPX> assignJob)
         {
@@ -44,11 +44,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Import
                 vxModel.Participants.Add(vxParticipant);
             }
 
-            // An existing link for this participant and type is reused even if it points to a
-            // different job, so a participant is attached only to the first job seen.
+            // An existing link is reused only if it has the same participant, type and job.
+            JOBPX vxJobProbe = new JOBPX();
+            assignJob(vxJobProbe);
             JOBPX vxJobPx = vxModel.Jobpxs
                 .FirstOrDefault(j => j.JPX_Participant_REF.Equals(vxParticipant.P_PK)
-                    && j.JPX_Type.Equals(participantType));
+                    && j.JPX_Type.Equals(participantType)
+                    && j.JPX_Job_FK.Equals(vxJobProbe.JPX_Job_FK));
 
             if (vxJobPx == null)
             {
