@@ -208,7 +208,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Import
 		protected virtual PROJECT CreateProject(DataExchangeContext context, DwaM150StandardModel standardModel)
 		{
 			DataExchangeImportConfig config = context.GetConfig<DataExchangeImportConfig>();
-			ValvariaModelImport vxModel = context.GetValvariaModel<ValvariaModelImport>();
+			ValvariaModelImport vxModel = context.GetValvariaModel<ValvariaModelImport>() ?? new ValvariaModelImport();
 			
 			PROJECT prj = new PROJECT
 			{
