@@ -172,7 +172,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FormShapeFiles.Export
                 // keeping the part from "Misc\Docu\" onward.
                 if (!File.Exists(filepath) && filepath.ContainsCaseLess("Misc\\Docu\\"))
                 {
-                    var path = filepath.Substring(filepath.IndexOf("Misc\\Docu\\"));
+                    var path = filepath.Substring(filepath.IndexOf("Misc\\Docu\\", StringComparison.OrdinalIgnoreCase));
                     filepath = Path.Combine(projectPath, path);
                 }
             }
