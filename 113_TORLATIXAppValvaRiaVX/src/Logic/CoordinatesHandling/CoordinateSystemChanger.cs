@@ -314,7 +314,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.CoordinatesHandling
 
         /// <summary>
         /// Accepts a bare EPSG number, "EPSG:&lt;code&gt;" (the code starts at index 5) or
-        /// "WKT:&lt;text&gt;"; anything else, including null, falls back to EPSG 0.
+        /// "WKT:&lt;text&gt;"; anything else, including null or a string shorter than three
+        /// characters, falls back to EPSG 0.
         /// </summary>
         private TGIS_CSCoordinateSystem GetCoordinateSystem(string coordinateSystem)
         {
@@ -326,9 +327,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.CoordinatesHandling
                 return layer.CS;
             }
 
-            // A string shorter than three characters throws here rather than reaching the default
-            // case.
-            switch (coordinateSystem?.Substring(0, 3))
+            switch (coordinateSystem != null && coordinateSystem.Length >= 3 ? coordinateSystem.Substring(0, 3) : null)
             {
                 case "EPS":
                     epsg = Convert.ToInt32(coordinateSystem.Substring(5, coordinateSystem.Length - 5));
