@@ -130,6 +130,19 @@ namespace Licensing.Tests
             }
         }
 
+        [Fact]
+        public void KeyListShowsServiceAndHostInTheirColumns()
+        {
+            // A key's value is "type|host|service"; the columns are key, location, service, host.
+            var keys = new Dictionary<string, string> { { "K-1", "NETLM|server7|LicenceService" } };
+            using (var form = new KeySelectionForm(keys, "WORKSTATION"))
+            {
+                var row = Field<ListView>(form, "listView").Items[0];
+                Assert.Equal("LicenceService", row.SubItems[2].Text);
+                Assert.Contains("server7", row.SubItems[3].Text);
+            }
+        }
+
         /// <summary>The dialog's control of that field (the control names are hidden texts).</summary>
         private static T Field<T>(Form form, string name) =>
             (T)form.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
