@@ -191,7 +191,7 @@ namespace TORLATIX.Tech.WPF
 
 			// Opacity is saved as a fraction and converted back to a percentage here. A default of
 			// 1 gives fully opaque, 100.
-			ivalue = (int)(cfg.GetFloat( sect, "Opacity", 1 ) * 100);
+			ivalue = (int)Math.Round(cfg.GetFloat( sect, "Opacity", 1 ) * 100);
 			SetProperty( OSDProp.Opacity, ivalue, null );
 
 			ivalue = cfg.GetInt( sect, "Rotate", 0 );
