@@ -197,10 +197,10 @@ namespace TORLATIX.Tech.WPF
             string sect = CLASS_NAME + layout;       // object specific section header
 
             LoadConfigCommon(cfg, sect);
-            // A missing key gives -1, and only a positive angle is applied, so a saved angle of 0
-            // leaves the current rotation unchanged.
-            double ang = cfg.GetDouble(sect, "RotateAngle", -1.0);
-            if (ang > 0)
+            // A missing key gives NaN and leaves the current rotation unchanged; any saved angle,
+            // including 0 or a negative one, is applied.
+            double ang = cfg.GetDouble(sect, "RotateAngle", double.NaN);
+            if (!double.IsNaN(ang))
             {
                 SetProperty(OSDProp.Rotate, (int)ang, null);
             }
