@@ -1251,7 +1251,7 @@ namespace TORLATIX.Tech.Multimedia
         {
             clsLogging.WriteForcedMsg(enmMsgTypes.InfoMsg, enmClassTypes.ClsVideoPlaybackVLC, CLASS_NAME, "GrabPicture", imagePathFileName);
 
-            var bitmap = GetImageData();
+            using var bitmap = GetImageData();
             if (bitmap != null)
             {
                 float par = 0f;
