@@ -264,7 +264,7 @@ namespace TORLATIX.Tech.Multimedia
                             }
                         }
                         // Modal. It blocks until the property dialog is closed.
-                        new frmVideoPlaybackProperties(m_PlayerInstance, controlID, activePageID).ShowDialog();
+                        using (var frm = new frmVideoPlaybackProperties(m_PlayerInstance, controlID, activePageID)) frm.ShowDialog();
                         break;
                     case enmVPFuncID.GrabPicture:
                         functionResult = GrabPicture(parameters);
