@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using TORLATIX.Tech.Multimedia;
 using ValvaRia.VideoInterfaces;
 using Xunit;
@@ -28,6 +29,26 @@ namespace Video.Tests
 
             var none = new clsVCR { DeviceName = "Frame grabber 9000" };
             Assert.Equal(enmRetCodes.ERR_NODEVICES, none.Init(IntPtr.Zero));
+        }
+
+        // The software OSD with auto-update switched off keeps a text change pending; switching
+        // auto-update off once more must not drop it, so switching it on again publishes the text.
+        [Fact]
+        public void OsdRenderer_PublishesPendingTextWhenAutoUpdateReturns()
+        {
+            var osd = new clsOSDRenderer { HandleBitmapOnly = true };
+            try
+            {
+                Assert.Equal(enmRetCodes.cSuccess, osd.Init(IntPtr.Zero));
+                osd.ovlAutoUpdate = false;
+                osd.ovlWriteText(0, 0, "12.34 m");
+                osd.ovlAutoUpdate = false;
+                int before = osd.GetOverlayImageTimestamp();
+                Thread.Sleep(50);
+                osd.ovlAutoUpdate = true;
+                Assert.NotEqual(before, osd.GetOverlayImageTimestamp());
+            }
+            finally { osd.Close(); }
         }
     }
 }
