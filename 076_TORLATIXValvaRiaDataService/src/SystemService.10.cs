@@ -46,7 +46,7 @@ namespace TORLATIX.ValvaRia.DataService
                 // Save sits in finally, so it runs whether or not Update threw, and it runs before
                 // Close. Every method that changes data follows this order; read-only methods call
                 // only Close.
-                Save();
+                Save(ref objState);
                 Close(new StackTrace().GetFrame(0).GetMethod() as MethodInfo, false);
             }
 
@@ -75,7 +75,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref objState);
                 Close(new StackTrace().GetFrame(0).GetMethod() as MethodInfo, false);
             }
 
@@ -203,7 +203,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref objState);
                 Close(new StackTrace().GetFrame(0).GetMethod() as MethodInfo, false);
             }
 
@@ -233,7 +233,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save persists the restored state. It runs even when UndoDelete threw and the
                 // error is being returned.
-                Save();
+                Save(ref objState);
                 Close(new StackTrace().GetFrame(0).GetMethod() as MethodInfo, false);
             }
 
@@ -386,7 +386,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref objState);
                 Close(new StackTrace().GetFrame(0).GetMethod() as MethodInfo, false);
             }
 
@@ -409,7 +409,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref objState);
                 Close(new StackTrace().GetFrame(0).GetMethod() as MethodInfo, false);
             }
 
@@ -435,7 +435,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref objState);
                 Close(new StackTrace().GetFrame(0).GetMethod() as MethodInfo, false);
             }
 
@@ -586,7 +586,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref objState);
                 Close(new StackTrace().GetFrame(0).GetMethod() as MethodInfo, false);
             }
 
@@ -609,7 +609,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref objState);
                 Close(new StackTrace().GetFrame(0).GetMethod() as MethodInfo, false);
             }
 
@@ -635,7 +635,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref objState);
                 Close(new StackTrace().GetFrame(0).GetMethod() as MethodInfo, false);
             }
 

@@ -76,7 +76,7 @@ namespace TORLATIX.ValvaRia.DataService
 				// Save runs before Close and sits outside the catch. If Save throws, Close is
 				// skipped, and the exception reaches the caller instead of being returned as an
 				// ObjectState.
-				Save();
+				Save(ref ret);
 				Close("InsertVxConfig");
 			}
 			return ret;
@@ -100,7 +100,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref ret);
 				Close("UpdateVxConfig");
 			}
 			return ret;
@@ -129,7 +129,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref ret);
 				Close("DeleteVxConfig");
 			}
 			return ret;
@@ -267,7 +267,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref ret);
 				Close("InsertVxDataType");
 			}
 			return ret;
@@ -291,7 +291,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref ret);
 				Close("UpdateVxDataType");
 			}
 			return ret;
@@ -316,7 +316,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref ret);
 				Close("DeleteVxDataType");
 			}
 			return ret;
@@ -443,7 +443,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref ret);
 				Close("InsertVxTable");
 			}
 			return ret;
@@ -467,7 +467,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref ret);
 				Close("UpdateVxTable");
 			}
 			return ret;
@@ -492,7 +492,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref ret);
 				Close("DeleteVxTable");
 			}
 			return ret;
@@ -622,7 +622,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref ret);
 				Close("InsertVxColumn");
 			}
 			return ret;
@@ -646,7 +646,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref ret);
 				Close("UpdateVxColumn");
 			}
 			return ret;
@@ -671,7 +671,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref ret);
 				Close("DeleteVxColumn");
 			}
 			return ret;

@@ -75,7 +75,7 @@ namespace TORLATIX.ValvaRia.DataService
 			{
 				// Save must run before Close, because Close may dispose the context that holds the
 				// pending changes. Being in finally, it also runs after a failed insert.
-				Save();
+				Save(ref ret);
 				Close(MethodBase.GetCurrentMethod().Name, false);
 			}
 
@@ -98,7 +98,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref ret);
 				Close(MethodBase.GetCurrentMethod().Name, false);
 			}
 			return ret;
@@ -120,7 +120,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref ret);
 				Close(MethodBase.GetCurrentMethod().Name, false);
 			}
 
@@ -236,7 +236,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref ret);
 				Close(MethodBase.GetCurrentMethod().Name, false);
 			}
 
@@ -259,7 +259,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref ret);
 				Close(MethodBase.GetCurrentMethod().Name, false);
 			}
 			return ret;
@@ -281,7 +281,7 @@ namespace TORLATIX.ValvaRia.DataService
 			}
 			finally
 			{
-				Save();
+				Save(ref ret);
 				Close(MethodBase.GetCurrentMethod().Name, false);
 			}
 
@@ -367,7 +367,7 @@ namespace TORLATIX.ValvaRia.DataService
 		/// call. With keep-alive on, changes stay pending in the shared context until a later save.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void Save()
+		private void Save(ref ObjectState state)
 		{
 			if (!m_keepAlive)
 			{
@@ -378,9 +378,10 @@ namespace TORLATIX.ValvaRia.DataService
 				}
 				catch (Exception ex)
 				{
-					// A failed save is only written to the console. The ObjectState already built
-					// for the caller is returned unchanged.
+					// A failed save is written to the console and returned in the caller's
+					// ObjectState.
 					Error(MethodBase.GetCurrentMethod().Name, ex);
+					state = new ObjectState(ex);
 				}
 			}
 		}

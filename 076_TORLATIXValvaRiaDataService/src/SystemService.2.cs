@@ -105,7 +105,7 @@ namespace TORLATIX.ValvaRia.DataService
                 // Save sits in finally, so it is attempted even when Insert threw and Result holds
                 // the exception. It lies outside the try, so anything Save throws reaches the
                 // caller directly and skips Close.
-                Save();
+                Save(ref Result);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return Result;
@@ -130,7 +130,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // As in InsertMandator, Save is attempted after a failed Update too.
-                Save();
+                Save(ref Result);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return Result;
@@ -160,7 +160,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save follows the delete on both paths, as in the other write methods.
-                Save();
+                Save(ref Result);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return Result;
@@ -363,7 +363,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs here even after a failed Insert, before Close.
-                Save();
+                Save(ref Result);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return Result;
@@ -388,7 +388,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs here even after a failed Update, before Close.
-                Save();
+                Save(ref Result);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return Result;
@@ -414,7 +414,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref Result);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return Result;
@@ -570,7 +570,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs here even after a failed Insert, before Close.
-                Save();
+                Save(ref Result);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return Result;
@@ -595,7 +595,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs here even after a failed Update, before Close.
-                Save();
+                Save(ref Result);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return Result;
@@ -621,7 +621,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref Result);
                 Close(MethodInfo.GetCurrentMethod(), false);
             }
             return Result;

@@ -125,7 +125,7 @@ namespace TORLATIX.ValvaRia.DataService
                 // Save sits in the finally block, so it runs whether the insert returned normally
                 // or its exception was turned into objectState. It comes before Close(false);
                 // swapping them would close the connection before Save runs.
-                Save();
+                Save(ref objectState);
                 Close(false);
             }
             return objectState;
@@ -150,7 +150,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // As with insert, Save runs on both the success and error paths and must stay
                 // ahead of Close(false).
-                Save();
+                Save(ref objectState);
                 Close(false);
             }
             return objectState;
@@ -177,7 +177,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save and then Close(false) run after the delete whether or not HostDir.Delete
                 // threw.
-                Save();
+                Save(ref objectState);
                 Close(false);
             }
             return objectState;
@@ -323,7 +323,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs on both paths and must precede Close(false).
-                Save();
+                Save(ref objectState);
                 Close(false);
             }
             return objectState;
@@ -347,7 +347,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs on both paths and must precede Close(false).
-                Save();
+                Save(ref objectState);
                 Close(false);
             }
             return objectState;
@@ -372,7 +372,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs on both paths and must precede Close(false).
-                Save();
+                Save(ref objectState);
                 Close(false);
             }
             return objectState;
@@ -560,7 +560,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs on both paths and must precede Close(false).
-                Save();
+                Save(ref objectState);
                 Close(false);
             }
             return objectState;
@@ -584,7 +584,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs on both paths and must precede Close(false).
-                Save();
+                Save(ref objectState);
                 Close(false);
             }
             return objectState;
@@ -609,7 +609,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs on both paths and must precede Close(false).
-                Save();
+                Save(ref objectState);
                 Close(false);
             }
             return objectState;

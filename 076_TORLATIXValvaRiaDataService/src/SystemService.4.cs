@@ -122,7 +122,7 @@ namespace TORLATIX.ValvaRia.DataService {
         // Save is in finally, so it runs even after Insert threw and the catch built an error
         // state. Whatever the entity context holds at that moment gets saved. If Save throws,
         // Close is skipped and that exception leaves the method in place of the returned state.
-        Save();
+        Save(ref result);
         // Close comes after Save on every write path, so the session is closed only once the
         // pending changes have been handed to Save.
         Close( MethodInfo.GetCurrentMethod().Name, false );
@@ -140,7 +140,7 @@ namespace TORLATIX.ValvaRia.DataService {
         Error( MethodInfo.GetCurrentMethod().Name, e );
         result = new ObjectState( e );
       } finally {
-        Save();
+        Save(ref result);
         Close( MethodInfo.GetCurrentMethod().Name, false );
       }
       return result;
@@ -160,7 +160,7 @@ namespace TORLATIX.ValvaRia.DataService {
         Error( MethodInfo.GetCurrentMethod().Name, e );
         result = new ObjectState( e );
       } finally {
-        Save();
+        Save(ref result);
         Close( MethodInfo.GetCurrentMethod().Name, false );
       }
       return result;
@@ -264,7 +264,7 @@ namespace TORLATIX.ValvaRia.DataService {
         Error( MethodInfo.GetCurrentMethod().Name, e );
         result = new ObjectState( e );
       } finally {
-        Save();
+        Save(ref result);
         Close( MethodInfo.GetCurrentMethod().Name, false );
       }
       return result;
@@ -280,7 +280,7 @@ namespace TORLATIX.ValvaRia.DataService {
         Error( MethodInfo.GetCurrentMethod().Name, e );
         result = new ObjectState( e );
       } finally {
-        Save();
+        Save(ref result);
         Close( MethodInfo.GetCurrentMethod().Name, false );
       }
       return result;
@@ -296,7 +296,7 @@ namespace TORLATIX.ValvaRia.DataService {
         Error( MethodInfo.GetCurrentMethod().Name, e );
         result = new ObjectState( e );
       } finally {
-        Save();
+        Save(ref result);
         Close( MethodInfo.GetCurrentMethod().Name, false );
       }
       return result;
@@ -440,7 +440,7 @@ namespace TORLATIX.ValvaRia.DataService {
         Error( MethodInfo.GetCurrentMethod().Name, e );
         result = new ObjectState( e );
       } finally {
-        Save();
+        Save(ref result);
         Close( MethodInfo.GetCurrentMethod().Name, false );
       }
       return result;
@@ -456,7 +456,7 @@ namespace TORLATIX.ValvaRia.DataService {
         Error( MethodInfo.GetCurrentMethod().Name, e );
         result = new ObjectState( e );
       } finally {
-        Save();
+        Save(ref result);
         Close( MethodInfo.GetCurrentMethod().Name, false );
       }
       return result;
@@ -472,7 +472,7 @@ namespace TORLATIX.ValvaRia.DataService {
         Error( MethodInfo.GetCurrentMethod().Name, e );
         result = new ObjectState( e );
       } finally {
-        Save();
+        Save(ref result);
         Close( MethodInfo.GetCurrentMethod().Name, false );
       }
       return result;

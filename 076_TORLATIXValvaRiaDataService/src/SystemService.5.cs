@@ -208,7 +208,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save sits in finally, so it runs even after Insert threw and the error was
                 // logged. It is ordered before Close.
-                Save();
+                Save(ref objectState);
 
                 Close(ThisMethodName);
             }
@@ -231,7 +231,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs whether Update succeeded or failed, and always before Close.
-                Save();
+                Save(ref objectState);
 
                 Close(ThisMethodName);
             }
@@ -258,7 +258,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs after the delete attempt on both paths, then Close.
-                Save();
+                Save(ref objectState);
 
                 Close(ThisMethodName);
             }
@@ -426,7 +426,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs in finally after Insert, even when Insert threw.
-                Save();
+                Save(ref objectState);
 
                 Close(ThisMethodName);
             }
@@ -449,7 +449,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs in finally after Update, even when Update threw.
-                Save();
+                Save(ref objectState);
 
                 Close(ThisMethodName);
             }
@@ -474,7 +474,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save follows the delete attempt on both paths, then Close.
-                Save();
+                Save(ref objectState);
 
                 Close(ThisMethodName);
             }
@@ -659,7 +659,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs in finally after Insert, whether it succeeded or not.
-                Save();
+                Save(ref objectState);
 
                 Close(ThisMethodName);
             }
@@ -682,7 +682,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs in finally after Update, whether it succeeded or not.
-                Save();
+                Save(ref objectState);
 
                 Close(ThisMethodName);
             }

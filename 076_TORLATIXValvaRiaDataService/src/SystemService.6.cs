@@ -93,7 +93,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save comes before Close on every write, so changes are written before the call
                 // is closed.
-                Save();
+                Save(ref state);
                 Close(GetMethodName());
             }       
 
@@ -122,7 +122,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref state);
                 Close(GetMethodName());
             }       
 
@@ -151,7 +151,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref state);
                 Close(GetMethodName());
             }       
 
@@ -388,7 +388,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref state);
                 Close(GetMethodName());
             }       
 
@@ -413,7 +413,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref state);
                 Close(GetMethodName());
             }       
 
@@ -442,7 +442,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref state);
                 Close(GetMethodName());
             }       
 
@@ -611,7 +611,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref state);
                 Close(GetMethodName());
             }       
 
@@ -636,7 +636,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref state);
                 Close(GetMethodName());
             }       
 
@@ -665,7 +665,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref state);
                 Close(GetMethodName());
             }       
 

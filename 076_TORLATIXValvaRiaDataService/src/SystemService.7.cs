@@ -100,7 +100,7 @@ namespace TORLATIX.ValvaRia.DataService
                 Error(System.Reflection.MethodBase.GetCurrentMethod().Name, e);
                 returnValue = new ObjectState(e);
             }
-            finally { Save(); Close(System.Reflection.MethodBase.GetCurrentMethod().Name); }
+            finally { Save(ref returnValue); Close(System.Reflection.MethodBase.GetCurrentMethod().Name); }
             return returnValue;
         }
 
@@ -121,7 +121,7 @@ namespace TORLATIX.ValvaRia.DataService
                 Error(System.Reflection.MethodBase.GetCurrentMethod().Name, e);
                 returnValue = new ObjectState(e);
             }
-            finally { Save(); Close(System.Reflection.MethodBase.GetCurrentMethod().Name); }
+            finally { Save(ref returnValue); Close(System.Reflection.MethodBase.GetCurrentMethod().Name); }
             return returnValue;
         }
 
@@ -142,7 +142,7 @@ namespace TORLATIX.ValvaRia.DataService
                 Error(System.Reflection.MethodBase.GetCurrentMethod().Name, e);
                 returnValue = new ObjectState(e);
             }
-            finally { Save(); Close(System.Reflection.MethodBase.GetCurrentMethod().Name); }
+            finally { Save(ref returnValue); Close(System.Reflection.MethodBase.GetCurrentMethod().Name); }
             return returnValue;
         }
 
@@ -323,7 +323,7 @@ namespace TORLATIX.ValvaRia.DataService
                 Error(System.Reflection.MethodBase.GetCurrentMethod().Name, e);
                 returnValue = new ObjectState(e);
             }
-            finally { Save(); Close(System.Reflection.MethodBase.GetCurrentMethod().Name); }
+            finally { Save(ref returnValue); Close(System.Reflection.MethodBase.GetCurrentMethod().Name); }
             return returnValue;
         }
 
@@ -340,7 +340,7 @@ namespace TORLATIX.ValvaRia.DataService
                 Error(System.Reflection.MethodBase.GetCurrentMethod().Name, e);
                 returnValue = new ObjectState(e);
             }
-            finally { Save(); Close(System.Reflection.MethodBase.GetCurrentMethod().Name); }
+            finally { Save(ref returnValue); Close(System.Reflection.MethodBase.GetCurrentMethod().Name); }
             return returnValue;
         }
 
@@ -359,7 +359,7 @@ namespace TORLATIX.ValvaRia.DataService
                 Error(System.Reflection.MethodBase.GetCurrentMethod().Name, e);
                 returnValue = new ObjectState(e);
             }
-            finally { Save(); Close(System.Reflection.MethodBase.GetCurrentMethod().Name); }
+            finally { Save(ref returnValue); Close(System.Reflection.MethodBase.GetCurrentMethod().Name); }
             return returnValue;
         }
 
@@ -475,7 +475,7 @@ namespace TORLATIX.ValvaRia.DataService
                 Error(System.Reflection.MethodBase.GetCurrentMethod().Name, e);
                 returnValue = new ObjectState(e);
             }
-            finally { Save(); Close(System.Reflection.MethodBase.GetCurrentMethod().Name); }
+            finally { Save(ref returnValue); Close(System.Reflection.MethodBase.GetCurrentMethod().Name); }
             return returnValue;
         }
 
@@ -492,7 +492,7 @@ namespace TORLATIX.ValvaRia.DataService
                 Error(System.Reflection.MethodBase.GetCurrentMethod().Name, e);
                 returnValue = new ObjectState(e);
             }
-            finally { Save(); Close(System.Reflection.MethodBase.GetCurrentMethod().Name); }
+            finally { Save(ref returnValue); Close(System.Reflection.MethodBase.GetCurrentMethod().Name); }
             return returnValue;
         }
 
@@ -511,7 +511,7 @@ namespace TORLATIX.ValvaRia.DataService
                 Error(System.Reflection.MethodBase.GetCurrentMethod().Name, e);
                 returnValue = new ObjectState(e);
             }
-            finally { Save(); Close(System.Reflection.MethodBase.GetCurrentMethod().Name); }
+            finally { Save(ref returnValue); Close(System.Reflection.MethodBase.GetCurrentMethod().Name); }
             return returnValue;
         }
 

@@ -161,7 +161,7 @@ namespace TORLATIX.ValvaRia.DataService
                 Error(BOM.MethodBase(), exception);
                 result = new ObjectState(exception);
             }
-            finally { Save(); /* Commit */ Close(BOM.MethodBase(), false); }
+            finally { Save(ref result); /* Commit */ Close(BOM.MethodBase(), false); }
             return result;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -180,7 +180,7 @@ namespace TORLATIX.ValvaRia.DataService
                 Error(BOM.MethodBase(), exception);
                 result = new ObjectState(exception);
             }
-            finally { Save(); /* Commit */ Close(BOM.MethodBase(), false); }
+            finally { Save(ref result); /* Commit */ Close(BOM.MethodBase(), false); }
             return result;
         }
         // SYSCLASS Update END
@@ -201,7 +201,7 @@ namespace TORLATIX.ValvaRia.DataService
                 Error(BOM.MethodBase(), exception);
                 result = new ObjectState(exception);
             }
-            finally { Save(); /* Commit */ Close(BOM.MethodBase(), false); }
+            finally { Save(ref result); /* Commit */ Close(BOM.MethodBase(), false); }
             return result;
         }
         // SYSCLASS Delete END
@@ -352,7 +352,7 @@ namespace TORLATIX.ValvaRia.DataService
                 Error(BOM.MethodBase(), exception);
                 result = new ObjectState(exception);
             }
-            finally { Save(); /* Commit */ Close(BOM.MethodBase(), false); }
+            finally { Save(ref result); /* Commit */ Close(BOM.MethodBase(), false); }
             return result;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -369,7 +369,7 @@ namespace TORLATIX.ValvaRia.DataService
                 Error(BOM.MethodBase(), exception);
                 result = new ObjectState(exception);
             }
-            finally { Save(); /* Commit */ Close(BOM.MethodBase(), false); }
+            finally { Save(ref result); /* Commit */ Close(BOM.MethodBase(), false); }
             return result;
         }
         // SYSSYMBOL Update END
@@ -388,7 +388,7 @@ namespace TORLATIX.ValvaRia.DataService
                 Error(BOM.MethodBase(), exception);
                 result = new ObjectState(exception);
             }
-            finally { Save(); /* Commit */ Close(BOM.MethodBase(), false); }
+            finally { Save(ref result); /* Commit */ Close(BOM.MethodBase(), false); }
             return result;
         }
         // SYSSYMBOL Delete END

@@ -45,7 +45,7 @@ namespace TORLATIX.ValvaRia.DataService
                 // Because this is in finally, Save runs whether the insert succeeded or threw. It
                 // also runs before Close, so pending changes on m_entity are written while the
                 // session is still open. Swapping the two lines would close before saving.
-                Save();
+                Save(ref result);
                 Close(MethodBase.GetCurrentMethod().Name, false);
             }
 
@@ -74,7 +74,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(MethodBase.GetCurrentMethod().Name, false);
             }
 
@@ -104,7 +104,7 @@ namespace TORLATIX.ValvaRia.DataService
             finally
             {
                 // Save runs on the failure path as well, before the session is closed.
-                Save();
+                Save(ref result);
                 Close(MethodBase.GetCurrentMethod().Name, false);
             }
 
@@ -313,7 +313,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(MethodBase.GetCurrentMethod().Name, false);
             }
 
@@ -338,7 +338,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(MethodBase.GetCurrentMethod().Name, false);
             }
 
@@ -367,7 +367,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(MethodBase.GetCurrentMethod().Name, false);
             }
 
@@ -534,7 +534,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(MethodBase.GetCurrentMethod().Name, false);
             }
 
@@ -559,7 +559,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(MethodBase.GetCurrentMethod().Name, false);
             }
 
@@ -588,7 +588,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(MethodBase.GetCurrentMethod().Name, false);
             }
 
@@ -757,7 +757,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                Save();
+                Save(ref result);
                 Close(MethodBase.GetCurrentMethod().Name, false);
             }
 

@@ -30,7 +30,7 @@ namespace TORLATIX.ValvaRia.DataService {
 				// Save sits in finally, so it runs after a failed delete as well as a successful
 				// one, and it always runs before Close. An exception from Save or Close is not
 				// caught here. It leaves the method, and the prepared result is lost.
-				Save();
+				Save(ref ret);
 				// Close runs on every path, including after an error.
 				Close("DeleteProgView");
 			}
@@ -173,7 +173,7 @@ namespace TORLATIX.ValvaRia.DataService {
 				Error("InsertType", e);
 				ret = new ObjectState(e);
 			} finally {
-				Save();
+				Save(ref ret);
 				Close("InsertType");
 			}
 			return ret;
@@ -189,7 +189,7 @@ namespace TORLATIX.ValvaRia.DataService {
 				Error("UpdateType", e);
 				ret = new ObjectState(e);
 			} finally {
-				Save();
+				Save(ref ret);
 				Close("UpdateType");
 			}
 			return ret;
@@ -207,7 +207,7 @@ namespace TORLATIX.ValvaRia.DataService {
 				Error("DeleteType", e);
 				ret = new ObjectState(e);
 			} finally {
-				Save();
+				Save(ref ret);
 				Close("DeleteType");
 			}
 			return ret;
@@ -340,7 +340,7 @@ namespace TORLATIX.ValvaRia.DataService {
 				Error("InsertCryptoRule", e);
 				ret = new ObjectState(e);
 			} finally {
-				Save();
+				Save(ref ret);
 				Close("InsertCryptoRule");
 			}
 			return ret;
@@ -356,7 +356,7 @@ namespace TORLATIX.ValvaRia.DataService {
 				Error("UpdateCryptoRule", e);
 				ret = new ObjectState(e);
 			} finally {
-				Save();
+				Save(ref ret);
 				Close("UpdateCryptoRule");
 			}
 			return ret;
@@ -372,7 +372,7 @@ namespace TORLATIX.ValvaRia.DataService {
 				Error("DeleteCryptoRule", e);
 				ret = new ObjectState(e);
 			} finally {
-				Save();
+				Save(ref ret);
 				Close("DeleteCryptoRule");
 			}
 			return ret;

@@ -98,7 +98,7 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // Save is in finally, so it runs whether or not the insert threw. It always runs
                 // before Close, which ends the call.
-                this.Save();
+                this.Save(ref result);
                 this.Close("InsertMetaUX");
             }
 
@@ -120,7 +120,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                this.Save();
+                this.Save(ref result);
                 this.Close("UpdateMetaUX");
             }
 
@@ -149,7 +149,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                this.Save();
+                this.Save(ref result);
                 this.Close("DeleteMetaUX");
             }
 
@@ -379,7 +379,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                this.Save();
+                this.Save(ref result);
                 this.Close("InsertCatalogDir");
             }
 
@@ -401,7 +401,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                this.Save();
+                this.Save(ref result);
                 this.Close("UpdateCatalogDir");
             }
 
@@ -430,7 +430,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                this.Save();
+                this.Save(ref result);
                 this.Close("DeleteCatalogDir");
             }
 
@@ -580,7 +580,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                this.Save();
+                this.Save(ref result);
                 this.Close("InsertCatalogUX");
             }
 
@@ -602,7 +602,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                this.Save();
+                this.Save(ref result);
                 this.Close("UpdateCatalogUX");
             }
 
@@ -626,7 +626,7 @@ namespace TORLATIX.ValvaRia.DataService
             }
             finally
             {
-                this.Save();
+                this.Save(ref result);
                 this.Close("DeleteCatalogUX");
             }
 
