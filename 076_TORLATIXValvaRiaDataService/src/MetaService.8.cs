@@ -216,7 +216,7 @@ namespace TORLATIX.ValvaRia.DataService {
                 // outcome rests on how IsValid treats null. A found record is returned as it is,
                 // and caption and dataType are not applied to it.
                 if (!BaseObjects.IsValid(mLsUdf))
-                    mLsUdf = new MLsUdf(caption, dataType);
+                    mLsUdf = new MLsUdf(caption, dataType, null, udc);
             } catch (Exception ex) {
                 Error((new System.Diagnostics.StackTrace()).GetFrame(0).GetMethod().Name, ex);
                 mLsUdf = new MLsUdf(ex);
@@ -228,7 +228,7 @@ namespace TORLATIX.ValvaRia.DataService {
 
         /// <summary>
         /// Same as NewLsUdf3, but the lookup is narrowed by tdir. The lookup takes a non-nullable
-        /// Guid, hence the .Value below. tdir is not passed to the MLsUdf constructor.
+        /// Guid, hence the .Value below. tdir is passed to the MLsUdf constructor as well.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MLsUdf NewLsUdf4(Guid? tdir, Guid? udc, string caption, string dataType, bool seekFirst) {
@@ -239,7 +239,7 @@ namespace TORLATIX.ValvaRia.DataService {
                 if (seekFirst)
                     mLsUdf = new MLsUdf(MLsUdf.FindByTableDirAndOrUserDefinedClassAndOrCaption(m_entity, tdir.Value, udc, caption));
                 if (!BaseObjects.IsValid(mLsUdf))
-                    mLsUdf = new MLsUdf(caption, dataType);
+                    mLsUdf = new MLsUdf(caption, dataType, tdir, udc);
             } catch (Exception ex) {
                 Error((new System.Diagnostics.StackTrace()).GetFrame(0).GetMethod().Name, ex);
                 mLsUdf = new MLsUdf(ex);

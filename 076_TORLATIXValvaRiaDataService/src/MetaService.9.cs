@@ -102,10 +102,9 @@ namespace TORLATIX.ValvaRia.DataService
                 // it.
                 if (seekFirst) _doRes = new MNodUdf(MNodUdf.FindByUserDefinedClassAndOrCaption(m_entity, udc, caption));
                 // A lookup result that IsValid rejects is replaced by a new object built from
-                // caption and dataType only. udc narrows the search but is not passed to the new
-                // object.
+                // caption and dataType. udc narrows the search and is passed to the new object.
                 if (!BaseObjects.IsValid(_doRes))
-                    _doRes = new MNodUdf(caption, dataType);
+                    _doRes = new MNodUdf(caption, dataType, null, udc);
             }
             catch (Exception ex)
             {
@@ -128,11 +127,11 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // tdir is dereferenced only when seekFirst is true. A null tdir then makes .Value
                 // throw InvalidOperationException, which the catch returns as an error result.
-                // With seekFirst false, tdir is ignored.
+                // With seekFirst false, tdir only goes to the new object.
                 if (seekFirst) _doRes = new MNodUdf(MNodUdf.FindByTableDirAndOrUserDefinedClassAndOrCaption(m_entity, tdir.Value, udc, caption));
-                // As in NewNodUdf3, the fallback object receives neither tdir nor udc.
+                // The fallback object receives tdir and udc.
                 if (!BaseObjects.IsValid(_doRes))
-                    _doRes = new MNodUdf(caption, dataType);
+                    _doRes = new MNodUdf(caption, dataType, tdir, udc);
             }
             catch (Exception ex)
             {
@@ -564,9 +563,9 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // With seekFirst false, no lookup runs and _doRes is null when IsValid checks it.
                 if (seekFirst) _doRes = new MSecUdf(MSecUdf.FindByUserDefinedClassAndOrCaption(m_entity, udc, caption));
-                // The fallback is built from caption and dataType only; udc is not carried over.
+                // The fallback is built from caption and dataType; udc is carried over.
                 if (!BaseObjects.IsValid(_doRes))
-                    _doRes = new MSecUdf(caption, dataType);
+                    _doRes = new MSecUdf(caption, dataType, null, udc);
             }
             catch (Exception ex)
             {
@@ -588,11 +587,12 @@ namespace TORLATIX.ValvaRia.DataService
             try
             {
                 // With seekFirst true, a null tdir makes .Value throw, and the catch returns the
-                // exception as an error result. With seekFirst false, tdir is ignored.
+                // exception as an error result. With seekFirst false, tdir only goes to the new
+                // object.
                 if (seekFirst) _doRes = new MSecUdf(MSecUdf.FindByTableDirAndOrUserDefinedClassAndOrCaption(m_entity, tdir.Value, udc, caption));
-                // The fallback receives neither tdir nor udc, as in NewNodUdf4.
+                // The fallback receives tdir and udc, as in NewNodUdf4.
                 if (!BaseObjects.IsValid(_doRes))
-                    _doRes = new MSecUdf(caption, dataType);
+                    _doRes = new MSecUdf(caption, dataType, tdir, udc);
             }
             catch (Exception ex)
             {

@@ -476,10 +476,10 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 if (seekFirst)
                     obj = new LsUdf(LsUdf.FindByUserDefinedClassAndCaption(m_entity, udc, caption));
-                // The fallback LsUdf gets only caption and dataType; udc is used for the lookup
-                // but is not given to the new object.
+                // The fallback LsUdf gets udc as well as caption and dataType, so it matches the
+                // key used for the lookup.
                 if (!obj.IsValid())
-                    obj = new LsUdf(caption, dataType);
+                    obj = new LsUdf(caption, dataType, null, udc);
             }
             catch (Exception exception)
             {
@@ -503,8 +503,8 @@ namespace TORLATIX.ValvaRia.DataService
                 // true; the catch below turns that into an LsUdf carrying the exception.
                 if (seekFirst)
                     obj = new LsUdf(LsUdf.FindByTableDirAndUserDefinedClassAndCaption(m_entity, tdir.Value, udc, caption));
-                // Unlike NewLsUdf3, this fallback receives tdir and udc, so a null tdir is
-                // accepted on this path.
+                // This fallback receives tdir as well as udc, so a null tdir is accepted on this
+                // path.
                 if (!obj.IsValid())
                     obj = new LsUdf(caption, dataType, tdir, udc);
             }

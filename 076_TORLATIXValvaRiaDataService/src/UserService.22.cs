@@ -137,10 +137,10 @@ namespace TORLATIX.ValvaRia.DataService
             {
                 // With seekFirst, an existing field with the same class and caption is reused.
                 // BaseObjects.IsValid decides whether the lookup result counts. If it does not, a
-                // new field is built from caption and dataType. The new field is not inserted or
-                // saved here; InsertSecUdf does that.
+                // new field is built from caption, dataType and udc. The new field is not inserted
+                // or saved here; InsertSecUdf does that.
                 if (seekFirst) result = new SecUdf(SecUdf.FindByUserDefinedClassAndCaption(m_entity, udc, caption));
-                if (!BaseObjects.IsValid(result)) result = new SecUdf(caption, dataType);
+                if (!BaseObjects.IsValid(result)) result = new SecUdf(caption, dataType, null, udc);
             }
             catch (Exception exc)
             {
