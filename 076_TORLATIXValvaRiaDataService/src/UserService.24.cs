@@ -117,10 +117,10 @@ namespace TORLATIX.ValvaRia.DataService
                     result = new UserSymbol(UserSymbol.FindByTemplateAndIconIDAndOrType(m_entity, template, iconID, type));
 
                 // When seekFirst is false, result is still null here. A lookup that yields an
-                // invalid object is discarded too. The new symbol receives iconID, type and key,
-                // so template only takes part in the lookup.
+                // invalid object is discarded too. The new symbol receives the template as well as
+                // iconID, type and key.
                 if (!UserSymbol.IsValid(result))
-                    result = new UserSymbol(iconID, type, key);
+                    result = new UserSymbol(template, iconID, type, key);
             }
             catch (Exception e)
             {
