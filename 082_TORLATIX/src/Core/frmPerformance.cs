@@ -381,11 +381,13 @@ namespace TORLATIX.Core
             netBytes.CounterName = "Current Bandwidth";
             netBytes.InstanceName = cboNetworkInterfaces.SelectedItem.ToString();
             bandwidth = netBytes.NextValue();
+            netBytes.Dispose();
 
             var pfc = new PerformanceCounter();
             pfc.CategoryName = "Network Interface";
             pfc.CounterName = "Bytes Total/sec";
             pfc.InstanceName = cboNetworkInterfaces.SelectedItem.ToString();
+            pfcNetwork?.Dispose();
             pfcNetwork = pfc;
             if (cboNetworkInterfaces.Text != NetworkAdapter)
             {
