@@ -487,6 +487,7 @@ namespace TORLATIX.Core {
 
             // Read once when the adapter is chosen. Later utilization figures use this value.
             bandwidth = pfc_bw.NextValue();
+            pfc_bw.Dispose();
 
             pfc_nw = new PerformanceCounter();
             pfc_nw.CategoryName = "Network Interface";
@@ -494,6 +495,8 @@ namespace TORLATIX.Core {
             pfc_nw.InstanceName = cboNetworkInterfaces.SelectedItem.ToString();
 
             // Once this is set, timer_Tick starts showing the network figures.
+            if (pfcNetwork != null)
+                pfcNetwork.Dispose();
             pfcNetwork = pfc_nw;
 
             // The config file is written only when the choice differs from the remembered adapter.
