@@ -132,12 +132,12 @@ namespace TORLATIX.Core
 
 			screenSetting.FormTypeFullName = form.GetType().FullName;
 			screenSetting.DeviceName = currentScreen.DeviceName;
-            screenSetting.LocationX = form.Location.X;
-            screenSetting.LocationY = form.Location.Y;
-            screenSetting.Width = form.Width;
-            screenSetting.Height = form.Height;
-            // Location and size are saved as they stand even when maximized, so a maximized form
-            // stores its maximized bounds.
+            Rectangle bounds = form.WindowState == FormWindowState.Normal ? form.Bounds : form.RestoreBounds;
+            screenSetting.LocationX = bounds.X;
+            screenSetting.LocationY = bounds.Y;
+            screenSetting.Width = bounds.Width;
+            screenSetting.Height = bounds.Height;
+            // A maximized or minimized form stores its normal bounds.
             screenSetting.Maximized = form.WindowState == FormWindowState.Maximized;
 
 			// Rewrites the whole list; write errors are logged inside SaveSettings, not passed on.
