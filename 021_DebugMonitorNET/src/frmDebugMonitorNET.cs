@@ -375,7 +375,10 @@ namespace DebugMonitorNET
         private void CopyToClipboard()
         {
             Clipboard.Clear();
-            Clipboard.SetText(this.txtMessageProtokoll.Text);
+            if (this.txtMessageProtokoll.Text.Length > 0)
+            {
+                Clipboard.SetText(this.txtMessageProtokoll.Text);
+            }
         }
 
         private void MessageProtocol(String text)
