@@ -728,7 +728,7 @@ namespace TORLATIX.Core
             m_isoCode.Add(enmLanguages.CROATIA, new strISOLanguage("CROATIA", "hr-HR", enmLanguages.CROATIA, true));
             m_isoCode.Add(enmLanguages.CZECH_REP, new strISOLanguage("CZECH_REP", "cs-CZ", enmLanguages.CZECH_REP, true));
             m_isoCode.Add(enmLanguages.DENMARK, new strISOLanguage("DENMARK", "da-DK", enmLanguages.DENMARK, true));
-            m_isoCode.Add(enmLanguages.ESTONIA, new strISOLanguage("ESTONIA", "fi-EE", enmLanguages.ESTONIA, false));
+            m_isoCode.Add(enmLanguages.ESTONIA, new strISOLanguage("ESTONIA", "et-EE", enmLanguages.ESTONIA, false));
             m_isoCode.Add(enmLanguages.FINLAND, new strISOLanguage("FINLAND", "fi-FI", enmLanguages.FINLAND, true));
             m_isoCode.Add(enmLanguages.FRANCE, new strISOLanguage("FRANCE", "fr-FR", enmLanguages.FRANCE, true));
             m_isoCode.Add(enmLanguages.GERMANY, new strISOLanguage("GERMANY", "de-DE", enmLanguages.GERMANY, true));
@@ -752,7 +752,7 @@ namespace TORLATIX.Core
             m_isoCode.Add(enmLanguages.SINGAPORE, new strISOLanguage("SINGAPORE", "zh-SG", enmLanguages.SINGAPORE, true));
             m_isoCode.Add(enmLanguages.SLOVAKIA, new strISOLanguage("SLOVAKIA", "sk-SK", enmLanguages.SLOVAKIA, true));
             m_isoCode.Add(enmLanguages.SLOVENIA, new strISOLanguage("SLOVENIA", "sl-SI", enmLanguages.SLOVENIA, true));
-            m_isoCode.Add(enmLanguages.SOUTHAFRICA, new strISOLanguage("SOUTHAFRICA", "en-GB", enmLanguages.SOUTHAFRICA, false));
+            m_isoCode.Add(enmLanguages.SOUTHAFRICA, new strISOLanguage("SOUTHAFRICA", "en-ZA", enmLanguages.SOUTHAFRICA, false));
             m_isoCode.Add(enmLanguages.SPAIN, new strISOLanguage("SPAIN", "es-ES", enmLanguages.SPAIN, true));
             m_isoCode.Add(enmLanguages.SRILANKA, new strISOLanguage("SRILANKA", "en-SR", enmLanguages.SRILANKA, false));
             m_isoCode.Add(enmLanguages.SUISSE_FR, new strISOLanguage("SUISSE_FR", "fr-CH", enmLanguages.SUISSE_FR, true));
