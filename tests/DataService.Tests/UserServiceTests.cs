@@ -97,5 +97,69 @@ namespace DataService.Tests
                 Assert.Equal("P1", ent.PROJECT.Single().PRJ_Key);
             }
         }
+
+        /// <summary>A project with a section S1, inserted through the service and saved.</summary>
+        static Section ProjectWithSection(UserService service)
+        {
+            Project project = service.NewProject1("P1", "UKN", false);
+            Assert.True(service.InsertProject(project).Executed);
+            Section section = service.NewSection3(project.PrimaryKey, "S1", "UKN", false);
+            section.Data.OBJ_Project_FK = project.PrimaryKey;
+            Assert.True(service.InsertSection(section).Executed);
+            return section;
+        }
+
+        /// <summary>A second section carrying the primary key of one already stored, as a second insert of the same record.</summary>
+        static Section SameKeyAs(UserService service, Section section)
+        {
+            Section copy = service.NewSection2(new SECTION { OBJ_PK = section.PrimaryKey, OBJ_Key = "S2", OBJ_Type = "UKN", OBJ_Project_FK = section.Data.OBJ_Project_FK });
+            copy.Insertable = true;
+            return copy;
+        }
+
+        /// <summary>
+        /// Without keep-alive every write is saved at once: an insert the database refuses comes back as a failed
+        /// state, and the next insert of the session is written as usual.
+        /// </summary>
+        [Fact]
+        public void AnInsertTheDatabaseRefusesIsReportedAndTheNextInsertIsWritten()
+        {
+            ConnectionInfo info = NewProject();
+            DataSources.EntityRepository = new List<VXDataRepository> { new VXDataRepository(1, "SQLite", info.DataSource, info.DatabaseName) };
+            var service = new UserService(1);
+            Section section = ProjectWithSection(service);
+
+            Assert.False(service.InsertSection(SameKeyAs(service, section)).Executed);
+            Section next = service.NewSection3(section.Data.OBJ_Project_FK.Value, "S3", "UKN", false);
+            next.Data.OBJ_Project_FK = section.Data.OBJ_Project_FK;
+            Assert.True(service.InsertSection(next).Executed);
+
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var ent = new WCUSEREntities(connector.ToString()))
+            {
+                Assert.Equal(new[] { "S1", "S3" }, ent.SECTION.Select(s => s.OBJ_Key).OrderBy(k => k).ToArray());
+            }
+        }
+
+        /// <summary>A commit the SQLite database refuses is answered with a failed state, not an exception.</summary>
+        [Fact]
+        public void ACommitTheDatabaseRefusesIsReportedAsAFailedState()
+        {
+            ConnectionInfo info = NewProject();
+            DataSources.EntityRepository = new List<VXDataRepository> { new VXDataRepository(1, "SQLite", info.DataSource, info.DatabaseName) };
+            var service = new UserService(1);
+            Section section = ProjectWithSection(service);
+            UserService.KeepAlive = true;
+            try
+            {
+                Assert.True(service.InsertSection(SameKeyAs(service, section)).Executed);
+
+                Assert.False(service.Commit(0, "", null).Executed);
+            }
+            finally
+            {
+                UserService.KeepAlive = false;
+            }
+        }
     }
 }
