@@ -126,6 +126,20 @@ namespace CoreLibraryTests
         }
 
         [Fact]
+        public void ALanguageSetByItsNameBecomesTheCurrentLanguage()
+        {
+            string dir = NewFolder();
+            File.WriteAllText(Path.Combine(dir, "GERMANY_Test.lng"), "[frmMain]\r\nbtnOpen=\"Öffnen\"\r\n", System.Text.Encoding.Unicode);
+            var translation = new clsTranslation(dir, "Test");
+            var announced = new List<clsTranslation.enmLanguages>();
+            translation.LanguageChange += language => announced.Add(language);
+
+            Assert.True(translation.SetCurrentLanguage("GERMANY"));
+            Assert.Equal(clsTranslation.enmLanguages.GERMANY, translation.GetCurrentLanguage());
+            Assert.Equal(clsTranslation.enmLanguages.GERMANY, Assert.Single(announced));
+        }
+
+        [Fact]
         public void SectionsAreNamedByTheCustomFormat()
         {
             var model = new AutoNamingFormatsModel { AutoNamingFormat = 99, SectionCustomKey = "{OBJ_FromNode_REF}-{OBJ_ToNode_REF}", NodeCustomKey = "N{OBJ_GroupNo}" };
