@@ -60,8 +60,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
                 else if (value is string s)
                 {
                     Code = s;
-                    // Setting ABM_CODE1_1 clears Code through the ItemsElementName setter. As a
-                    // result, a plain string read from XML ends up empty, whatever its value.
+                    // Setting ABM_CODE1_1 keeps the plain code just stored.
                     ItemsElementName = ABMChoiceIdentifier.ABM_CODE1_1;
                 }
             }
@@ -82,9 +81,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
                 {
                     Code = "Z";
                 }
-                else
+                else if (Code == "Z")
                 {
-                    // Any identifier other than ABM_CODE1_2 empties Code.
+                    // Any identifier other than ABM_CODE1_2 empties only a "Z" code.
                     Code = string.Empty;
                 }
             }
