@@ -87,13 +87,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
             }
             set
             {
-                // Setting CBD_CODE1_1 blanks Code; a later Item assignment restores it, so the
-                // order the two are set in matters.
+                // Setting CBD_CODE1_1 blanks only a "Z" code, so the order the two are set in
+                // does not matter.
                 if (value == CBDChoiceIdentifier.CBD_CODE1_2)
                 {
                     Code = "Z";
                 }
-                else
+                else if (Code == "Z")
                 {
                     Code = String.Empty;
                 }
