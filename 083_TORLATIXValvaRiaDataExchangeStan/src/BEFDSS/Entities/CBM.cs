@@ -82,13 +82,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
                 else
                     return CBMChoiceIdentifier.CBM_CODE1_1;
             }
-            // Any identifier other than CBM_CODE1_2 clears Code to empty; a following Item set
-            // restores it from the element text.
+            // Any identifier other than CBM_CODE1_2 clears only a "Z" code, so a code already
+            // set is kept.
             set
             {
                 if (value == CBMChoiceIdentifier.CBM_CODE1_2)
                     Code = "Z";
-                else
+                else if (Code == "Z")
                     Code = string.Empty;
             }
         }
