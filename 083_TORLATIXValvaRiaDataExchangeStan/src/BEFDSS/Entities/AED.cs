@@ -16,8 +16,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
         public AED(string codeChar4, string codeChar5, string codeChar6)
             : base(codeChar4, codeChar5, codeChar6)
         {
-            // Sets the choice identifier up front so a "Z" record built in code serializes as
-            // AED_C1_2 rather than the enum's default member.
+            // Sets the choice identifier up front; ItemsElementName also follows later changes to
+            // the code characters.
             if (this.OpCodeChar4 == "Z")
             {
                 this.ItemsElementName = AEDChoiceIdentifier.AED_C1_2;
@@ -72,7 +72,16 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
         }
 
         [XmlIgnore]
-        public AEDChoiceIdentifier ItemsElementName { get; set; }
+        public AEDChoiceIdentifier ItemsElementName
+        {
+            get
+            {
+                return this.OpCodeChar4 == "Z" ? AEDChoiceIdentifier.AED_C1_2 : AEDChoiceIdentifier.AED_C1_1;
+            }
+            set
+            {
+            }
+        }
 
     }
 }
