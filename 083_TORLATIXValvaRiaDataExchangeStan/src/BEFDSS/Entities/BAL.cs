@@ -29,7 +29,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
                     return Base_CodeWithComment.Create(Remarks);
                 }
                 // Never returns null, so a missing letter is written as an empty BAL_C1_1 element.
-                return OpCodeChar4 ?? "";
+                return (OpCodeChar4 ?? "") + (OpCodeChar5 ?? "");
             }
             set
             {
