@@ -56,7 +56,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
                 {
                     // A null code is written as an empty string so the string element is still
                     // emitted.
-                    return OpCodeChar4 ?? "";
+                    return (OpCodeChar4 ?? "") + (OpCodeChar5 ?? "");
                 }
             }
             set
