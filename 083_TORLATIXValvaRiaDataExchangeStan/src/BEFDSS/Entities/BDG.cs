@@ -45,7 +45,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
                 }
                 else
                 {
-                    return OpCodeChar4 ?? "";
+                    return (OpCodeChar4 ?? "") + (OpCodeChar5 ?? "");
                 }
             }
             set
