@@ -190,7 +190,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
             {
                 // Returning null makes XmlSerializer omit the ABF element.
                 if (ABF == null) return null;
-                return ((DateTime)ABF).ToString("yyyy-MM-dd");
+                return ((DateTime)ABF).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
             }
             set
             {
@@ -213,7 +213,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
             {
                 // Returning null omits the element; the date part of ABG is not written.
                 if (ABG == null) return null;
-                return ((DateTime)ABG).ToString("HH:mm:ss");
+                return ((DateTime)ABG).ToString("HH:mm:ss", CultureInfo.InvariantCulture);
 
             }
             set
