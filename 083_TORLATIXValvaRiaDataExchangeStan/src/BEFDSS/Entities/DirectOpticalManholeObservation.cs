@@ -84,9 +84,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
         [XmlElement("VIDEO_REF")]
         public string Xml_VideoRef
         {
-            // Only the time of day is written, e.g. 00:12:34; the date part is dropped. Uses the
-            // current culture.
-            get { return this.VideoRef.ToString("HH:mm:ss"); }
+            // Only the time of day is written, e.g. 00:12:34; the date part is dropped.
+            get { return this.VideoRef.ToString("HH:mm:ss", CultureInfo.InvariantCulture); }
             set
             {
                 DateTime r;
