@@ -61,8 +61,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
         [XmlElement("VIDEO_REF")]
         public string Xml_VideoRef
         {
-            // Time-of-day only, current culture; a failed parse keeps the previous VideoRef.
-            get { return this.VideoRef.ToString("HH:mm:ss"); }
+            // Time-of-day only; a failed parse keeps the previous VideoRef.
+            get { return this.VideoRef.ToString("HH:mm:ss", CultureInfo.InvariantCulture); }
             set
             {
                 DateTime r;
