@@ -110,7 +110,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.EntitiesV2
         public string Xml_ABG
         {
             // Only the time of day is written. The date part of ABG is ignored.
-            get { return ABG.ToString("HH:mm:ss"); }
+            get { return ABG.ToString("HH:mm:ss", CultureInfo.InvariantCulture); }
             set
             {
                 if (value != null && DateTime.TryParse(value, out DateTime d))
