@@ -109,7 +109,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.EntitiesV2
             // Only the time of day is written, with no date and no fractions. For example,
             // 00:01:05.7 becomes "00:01:05". Clip offsets of 24 hours or more cannot be
             // represented.
-            get { return VideoRef.ToString("HH:mm:ss"); }
+            get { return VideoRef.ToString("HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture); }
             // The value is parsed with the current culture. A bare time such as "00:01:05" gets
             // today's date. An unparsable value keeps the previous VideoRef.
             set { if (DateTime.TryParse(value, out DateTime res)) VideoRef = res; }
