@@ -106,7 +106,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Import
                 // and 10.0 distance it is 32.5. It stays null when the section has no length or
                 // the observation has no distance.
                 observation.OBS_DistanceToGo = inspection.SECTION?.OBJ_Length - observation.OBS_Distance;
-                observation.OBS_TimeCtr = directObservation.VideoRef.ToString("HH:mm:ss");
+                observation.OBS_TimeCtr = directObservation.VideoRef.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
 
                 MapBcdCode(directObservation, observation);
                 MapBabCode(observation, directObservation);
