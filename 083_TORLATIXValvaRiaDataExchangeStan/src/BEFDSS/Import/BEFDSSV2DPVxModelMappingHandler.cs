@@ -312,7 +312,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Import
                 //related to BEFDSS spec (counter distance to the manhole)
                 obs.OBS_DistanceToGo = inspection.SECTION?.OBJ_Length - obs.OBS_Distance;
 
-                obs.OBS_TimeCtr = observation.VideoRef.ToString("HH:mm:ss");
+                obs.OBS_TimeCtr = observation.VideoRef.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
 
                 MapBcdCode_V2(observation, obs);
                 // Runs after OBS_OpCode is first set because a BAB item replaces it with its own
