@@ -89,9 +89,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.EntitiesV2
         [XmlElement("ABF")]
         public string Xml_ABF
         {
-            // Only the date is written, for example "2020-05-01". The format string has no
-            // culture, so the current culture's calendar applies.
-            get { return ABF.ToString("yyyy-MM-dd"); }
+            // Only the date is written, for example "2020-05-01", in the invariant culture's
+            // Gregorian calendar.
+            get { return ABF.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture); }
             set
             {
                 // A null value, or one that fails to parse with the current culture, leaves the
