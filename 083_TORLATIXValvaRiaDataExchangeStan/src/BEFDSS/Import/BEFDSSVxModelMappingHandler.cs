@@ -434,9 +434,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Import
                     {
                         section.OBJ_FromNode_REF = node.OBJ_PK;
                         // Only X and Y are replaced and the existing Z is kept. A missing position
-                        // sets both coordinates to 0. A node shared by several sections takes the
+                        // keeps the current coordinates. A node shared by several sections takes the
                         // coordinates of the last section mapped.
-                        node.UpdateCoverPoint(p => new Point3D { X = findings.AAE?.XPosition ?? 0, Y = findings.AAE?.YPosition ?? 0, Z = p.Z });
+                        node.UpdateCoverPoint(p => new Point3D { X = findings.AAE?.XPosition ?? p.X, Y = findings.AAE?.YPosition ?? p.Y, Z = p.Z });
                     }
                 }
 
@@ -447,7 +447,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Import
                     if (node != null)
                     {
                         section.OBJ_ToNode_REF = node.OBJ_PK;
-                        node.UpdateCoverPoint(p => new Point3D { X = findings.AAG?.XPosition ?? 0, Y = findings.AAG?.YPosition ?? 0, Z = p.Z });
+                        node.UpdateCoverPoint(p => new Point3D { X = findings.AAG?.XPosition ?? p.X, Y = findings.AAG?.YPosition ?? p.Y, Z = p.Z });
                     }
                 }
             }
