@@ -352,15 +352,15 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Import
                 if (!string.IsNullOrEmpty(positioningFinding.AAD))
                 {
                     // Node keys AAD and AAF set the start and end nodes; a node with no
-                    // coordinates gets X and Y of 0, and its Z is kept.
+                    // coordinates keeps its X, Y and Z.
                     var node1 = GetOrCreateNode(positioningFinding.AAD, EntityT.NOD.ToString());
                     if (node1 != null)
                     {
                         section.OBJ_FromNode_REF = node1.OBJ_PK;
                         node1.UpdateCoverPoint(point=> new ValvaRia.SDK.GIS.Infrastructure.Dimension.Point3D()
                         {
-                            X = positioningFinding.AAE?.XPosition ?? 0,
-                            Y = positioningFinding.AAE?.YPosition ?? 0,
+                            X = positioningFinding.AAE?.XPosition ?? point.X,
+                            Y = positioningFinding.AAE?.YPosition ?? point.Y,
                             Z = point.Z
                         });
                     }
@@ -374,8 +374,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Import
                         section.OBJ_ToNode_REF = node2.OBJ_PK;
                         node2.UpdateCoverPoint(point=> new ValvaRia.SDK.GIS.Infrastructure.Dimension.Point3D()
                         {
-                            X = positioningFinding.AAG?.XPosition ?? 0,
-                            Y = positioningFinding.AAG?.YPosition ?? 0,
+                            X = positioningFinding.AAG?.XPosition ?? point.X,
+                            Y = positioningFinding.AAG?.YPosition ?? point.Y,
                             Z = point.Z
                         });
                     }
