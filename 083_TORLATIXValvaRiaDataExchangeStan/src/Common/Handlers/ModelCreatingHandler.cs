@@ -158,7 +158,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers
             var inputFilePath = media.OMM_FilePath;
             if (string.IsNullOrEmpty(inputFilePath) || !Directory.Exists(inputFilePath))
             {
-                inputFilePath = media.OMM_Type == "CLI" ? InputNodeVideoDirectoryPath : media.OMM_Type == "SCA" ? Path.Combine(InputScanExDirectoryPath, media.OMM_FilePath) : InputNodePictureDirectoryPath;
+                inputFilePath = media.OMM_Type == "CLI" ? InputNodeVideoDirectoryPath : media.OMM_Type == "SCA" ? Path.Combine(InputScanExDirectoryPath, media.OMM_FilePath ?? string.Empty) : InputNodePictureDirectoryPath;
             }
             PrepareMediaModel(inputFilePath, media.OMM_FileName, updateFileNameAction, outputDirectoryPath, targetFileName);
         }
