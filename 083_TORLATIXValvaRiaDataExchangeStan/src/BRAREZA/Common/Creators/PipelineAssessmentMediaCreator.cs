@@ -197,7 +197,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Common.Creators
                 return code1;
             }
 
-            return string.Format("{0}{1:00}", code1, code2);
+            return string.Format("{0}{1:00}", code1, int.TryParse(code2, out var number) ? (object)number : code2);
         }
 
         /// <summary>
