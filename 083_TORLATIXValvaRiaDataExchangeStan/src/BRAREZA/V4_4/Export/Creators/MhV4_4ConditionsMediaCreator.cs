@@ -72,8 +72,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V4_4.Export.Creators
 
                 var fileName = media.OMM_FileName;
                 // The target name is looked up against the files already queued, so it can differ
-                // from the source name, while ImageReference keeps the source name.
+                // from the source name; ImageReference takes the target name.
                 var targetFileName = BrarezaHelper.GetTargetFileName(fileName, m_mediaModel);
+                conditionMediaModel.ImageReference = targetFileName;
 
                 // The source is read from the project folder and written to the same relative
                 // folder beside the export file.
@@ -102,6 +103,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V4_4.Export.Creators
 
                 var fileName = media.OMM_FileName;
                 var targetFileName = BrarezaHelper.GetTargetFileName(fileName, m_mediaModel);
+                conditionMediaModel.VideoFile = targetFileName;
 
                 m_mediaModel.Files.Add(new MediaFileModel
                 {
