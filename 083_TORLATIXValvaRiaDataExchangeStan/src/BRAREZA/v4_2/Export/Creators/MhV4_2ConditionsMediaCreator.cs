@@ -56,8 +56,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v4_2.Export.Creators
 
                 image.MediaCondId = index++;
                 image.ConditionId = conditionIndex;
-                // The row keeps the original file name, while the copied file may get the target
-                // name chosen by the helper.
+                // The row's name is replaced below by the target name chosen by the helper, the
+                // name the file is copied under.
                 image.ImageReference = media.OMM_FileName;
                 image.ImagePath = "Picture\\Nod";
 
@@ -67,6 +67,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v4_2.Export.Creators
                 // The name is worked out against the shared media model, so the queue built so far
                 // can affect what name comes back.
                 var newName = BrarezaHelper.GetTargetFileName(originalName, m_mediaModel);
+                image.ImageReference = newName;
                 var mediaFile = new MediaFileModel()
                 {
                     InputFile = Path.Combine(m_config.ProjectPath, "Picture\\Nod", originalName),
@@ -89,6 +90,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v4_2.Export.Creators
 
                 var originalName = media.OMM_FileName;
                 var newName = BrarezaHelper.GetTargetFileName(originalName, m_mediaModel);
+                video.VideoFile = newName;
                 var mediaFile = new MediaFileModel()
                 {
                     InputFile = Path.Combine(m_config.ProjectPath, "Video\\Nod", originalName),
