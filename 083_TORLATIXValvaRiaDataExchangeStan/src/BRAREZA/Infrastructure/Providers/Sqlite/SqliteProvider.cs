@@ -28,6 +28,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.Infrastructure.Provid
 
         public void InitProvider(string importFileName)
         {
+            if (!_disposed)
+                Dispose();
             var importFile = new FileInfo(importFileName);
             m_importFileName = importFile.FullName;
         }
