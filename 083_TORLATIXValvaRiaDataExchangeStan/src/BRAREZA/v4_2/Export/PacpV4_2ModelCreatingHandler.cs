@@ -192,8 +192,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v4_2.Export
             string targetPath = Path.Combine(Path.GetDirectoryName(m_config.ExportFileName), "InspectionMedia");
 
             // Inspection keys are taken after filtering, so documents of inspections that were
-            // filtered out are left out.
-            var secInspPks = m_model.SectionInspections.Select(ins => ins.INS_PK);
+            // filtered out are left out. Only sewer inspections are exported, so lateral
+            // documents are left out too.
+            var secInspPks = m_model.SectionInspections.Where(ins => ins.SECTION.OBJ_Type == "SEC").Select(ins => ins.INS_PK);
             // A document with no record reference is compared as zero; it must also be undeleted
             // and pass the media file check.
             var inspectionDocuments = m_model.Documents.Where(doc =>
