@@ -55,9 +55,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Export.Creators
                 file.FilePath = @"Video\Nod";
                 m_standardModel.InspectionsMedias.Add(file);
                 string name = item.OMM_FileName;
-                // The renamed name is used only for the copy target; the row keeps the original
-                // OMM_FileName.
+                // The copy target and the row take the renamed name; the copy source keeps the
+                // original OMM_FileName.
                 string targetName = GetTargetFileName(name, m_mediaModel);
+                file.FileName = targetName;
                 m_mediaModel.Files.Add(new MediaFileModel
                 {
                     InputFile = Path.Combine(m_config.ProjectPath, @"Video\Nod", name),
@@ -80,6 +81,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Export.Creators
                 m_standardModel.ConditionsMedias.Add(file);
                 string name = item.OMM_FileName;
                 string targetName = GetTargetFileName(name, m_mediaModel);
+                file.FileName = targetName;
                 m_mediaModel.Files.Add(new MediaFileModel
                 {
                     InputFile = Path.Combine(m_config.ProjectPath, @"Picture\Nod", name),
@@ -102,6 +104,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Export.Creators
                 m_standardModel.InspectionsMedias.Add(file);
                 string name = item.OMM_FileName;
                 string targetName = GetTargetFileName(name, m_mediaModel);
+                file.FileName = targetName;
                 string path = item.OMM_FilePath;
                 m_mediaModel.Files.Add(new MediaFileModel
                 {
@@ -123,6 +126,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Export.Creators
                 m_standardModel.InspectionsMedias.Add(file);
                 string name = item.OMM_FileName;
                 string targetName = GetTargetFileName(name, m_mediaModel);
+                file.FileName = targetName;
                 string path = item.OMM_FilePath;
                 m_mediaModel.Files.Add(new MediaFileModel
                 {
