@@ -64,9 +64,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v7.Export.Creators
                 m_standardModel.InspectionsMedias.Add(inspectionMedia);
 
                 var sourceFileName = video.OMM_FileName;
-                // The recorded VideoName keeps the source name even when the copied file is
-                // renamed.
+                // The recorded VideoName follows the copied file's name when it is renamed.
                 var targetFileName = GetTargetFileName(sourceFileName, m_mediaModel);
+                inspectionMedia.VideoName = targetFileName;
                 m_mediaModel.Files.Add(new MediaFileModel
                 {
                     InputFile = Path.Combine(m_config.ProjectPath, @"Video\Nod", sourceFileName),
@@ -95,6 +95,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v7.Export.Creators
 
                 var sourceFileName = picture.OMM_FileName;
                 var targetFileName = GetTargetFileName(sourceFileName, m_mediaModel);
+                conditionMedia.ImageReference = targetFileName;
                 m_mediaModel.Files.Add(new MediaFileModel
                 {
                     InputFile = Path.Combine(m_config.ProjectPath, @"Picture\Nod", sourceFileName),
@@ -123,6 +124,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v7.Export.Creators
 
                 var sourceFileName = scanEx.OMM_FileName;
                 var targetFileName = GetTargetFileName(sourceFileName, m_mediaModel);
+                inspectionMedia.VideoName = targetFileName;
                 var targetFilePath = scanEx.OMM_FilePath;
                 m_mediaModel.Files.Add(new MediaFileModel
                 {
@@ -151,6 +153,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v7.Export.Creators
 
                 var sourceFileName = cscFile.OMM_FileName;
                 var targetFileName = GetTargetFileName(sourceFileName, m_mediaModel);
+                inspectionMedia.VideoName = targetFileName;
                 var targetFilePath = cscFile.OMM_FilePath;
                 m_mediaModel.Files.Add(new MediaFileModel
                 {
