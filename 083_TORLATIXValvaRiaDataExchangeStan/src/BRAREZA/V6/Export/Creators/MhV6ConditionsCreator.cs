@@ -158,6 +158,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Export.Creators
                 // The target name comes from the shared media model, so two files with the same
                 // name can end up with different output names.
                 var pictureTarget = picture.GetTargetFileName(m_mediaModel);
+                whiskerV6SubareaPhoto.ImageReference = pictureTarget;
                 m_mediaModel.Files.Add(new MediaFileModel
                 {
                     InputFile = System.IO.Path.Combine(m_config.ProjectPath, @"Picture\Nod", picture),
@@ -179,6 +180,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Export.Creators
 
                 var clip = observationClip.OMM_FileName;
                 var clipTarget = clip.GetTargetFileName(m_mediaModel);
+                inspectionClip.VideoName = clipTarget;
                 m_mediaModel.Files.Add(new MediaFileModel
                 {
                     InputFile = System.IO.Path.Combine(m_config.ProjectPath, @"Video\Nod", clip),
@@ -202,6 +204,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Export.Creators
 
                 var sewerClip = observationSewerClip.OMM_FileName;
                 var sewerClipTarget = sewerClip.GetTargetFileName(m_mediaModel);
+                inspectionSewerClip.VideoName = sewerClipTarget;
                 var filePath = observationSewerClip.OMM_FilePath;
                 m_mediaModel.Files.Add(new MediaFileModel
                 {
