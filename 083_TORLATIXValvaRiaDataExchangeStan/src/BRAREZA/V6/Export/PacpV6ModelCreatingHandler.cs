@@ -333,16 +333,22 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Export
             // chosen part, it is not deleted, and its file name is a media file. A null record
             // reference is compared as zero.
             var documents = m_model.Documents.Where(doc => secInspPks.Contains(doc.DOC_Record_REF.GetValueOrDefault()) && !doc.DOC_Deleted.HasValue && DocumentHelpers.IsMediaFile(doc.DOC_FileName));
-            if (forLacp)
-                standardModel.LacpMediaInspections.AddRange(documents.Select(inspectionCreator.MapLacpInspectionMedia).ToList());
-            else
-                standardModel.MediaInspections.AddRange(documents.Select(inspectionCreator.MapInspectionMedia).ToList());
-            // The file-name callback is a no-op, so the mapped document entries keep the names
-            // given by the creator while the files are still prepared for copying into
+            // Each mapped document entry takes the name its file is copied under into
             // InspectionMedia.
             documents.ForEach(doc =>
             {
-                PrepareMediaModel(doc, x => { }, targetPath);
+                if (forLacp)
+                {
+                    var media = inspectionCreator.MapLacpInspectionMedia(doc);
+                    standardModel.LacpMediaInspections.Add(media);
+                    PrepareMediaModel(doc, x => media.VideoName = x, targetPath);
+                }
+                else
+                {
+                    var media = inspectionCreator.MapInspectionMedia(doc);
+                    standardModel.MediaInspections.Add(media);
+                    PrepareMediaModel(doc, x => media.VideoName = x, targetPath);
+                }
             });
         }
 
