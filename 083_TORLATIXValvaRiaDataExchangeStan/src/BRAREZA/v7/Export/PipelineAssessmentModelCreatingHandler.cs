@@ -328,21 +328,24 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v7.Export
                        && DocumentHelpers.IsMediaFile(doc.DOC_FileName);
             }
 
-            // docs is a deferred query, so it is evaluated once for mapping and again for
-            // PrepareMediaModel.
+            // Each document is mapped and then prepared for copying; the exported reference takes
+            // the name the file is copied under.
             var docs = m_model.Documents.Where(IsMediaDoc);
-            if (forLacp)
+            foreach (var doc in docs)
             {
-                standardModel.LacpMediaInspections.AddRange(docs.Select(inspectionCreator.MapLacpInspectionMedia).ToList());
+                if (forLacp)
+                {
+                    var media = inspectionCreator.MapLacpInspectionMedia(doc);
+                    standardModel.LacpMediaInspections.Add(media);
+                    PrepareMediaModel(doc, x => media.VideoName = x, targetPath, null);
+                }
+                else
+                {
+                    var media = inspectionCreator.MapInspectionMedia(doc);
+                    standardModel.MediaInspections.Add(media);
+                    PrepareMediaModel(doc, x => media.VideoName = x, targetPath, null);
+                }
             }
-            else
-            {
-                standardModel.MediaInspections.AddRange(docs.Select(inspectionCreator.MapInspectionMedia).ToList());
-            }
-
-            // Document media are copied with a no-op file name callback, so the exported reference
-            // keeps the mapped name.
-            docs.ForEach(doc => PrepareMediaModel(doc, x => { }, targetPath, null));
         }
 
         #endregion
