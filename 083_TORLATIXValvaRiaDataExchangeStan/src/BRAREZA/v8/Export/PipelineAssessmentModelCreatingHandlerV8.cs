@@ -369,8 +369,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Export
 
         /// <summary>
         /// Documents attached to the chosen inspections are exported when they are not deleted and
-        /// count as media files. They are mapped first and then prepared into "InspectionMedia"
-        /// with their names unchanged.
+        /// count as media files. Each is mapped and prepared into "InspectionMedia", and its record
+        /// takes the name the file is copied under.
         /// </summary>
         private void CreateInspectionDocumentsMapping(PACPv8 standardModel,
             PipelineAssessmentInspectionCreatorV8 inspectionCreator, bool forLacp = false)
@@ -387,14 +387,14 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Export
                                                                      && !doc.DOC_Deleted.HasValue
                                                                      && DocumentHelpers.IsMediaFile(doc.DOC_FileName));
 
-            if (forLacp)
-                standardModel.LacpMediaInspections.AddRange(inspectionDocuments.Select(inspectionCreator.MapLacpInspectionMedia).ToList());
-            else
-                standardModel.MediaInspections.AddRange(inspectionDocuments.Select(inspectionCreator.MapInspectionMedia).ToList());
-
-            // Documents are prepared after mapping. The no-op action leaves each mapped record's
-            // file name as the creator produced it.
-            inspectionDocuments.ForEach(doc => PrepareMediaModel(doc, _ => { }, targetPath));
+            // Each document is prepared right after mapping; the mapped record takes the name its
+            // file is copied under.
+            foreach (var doc in inspectionDocuments)
+            {
+                var media = forLacp ? inspectionCreator.MapLacpInspectionMedia(doc) : inspectionCreator.MapInspectionMedia(doc);
+                (forLacp ? standardModel.LacpMediaInspections : standardModel.MediaInspections).Add(media);
+                PrepareMediaModel(doc, x => media.FileName = x, targetPath);
+            }
         }
 
         private List<SECOBS> CreateObservationsMapping(PACPv8 standardModel, PipelineAssessmentMediaCreatorV8 conditionCreator)
