@@ -538,6 +538,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Export
 
             var inspectionView = ProjectTemplateSection.Views.FirstOrDefault(t => t.Name == "detail_s_inspection");
 
+            if (inspectionView == null)
+                return;
+
             // Lateral labels are read from the same inspection view and spare columns as the PACP
             // labels.
             standardModel.LacpCustomLabels.Add(new LacpCustomLabel() { FieldName = "Custom_Field_One", Label = inspectionView.Columns.FirstOrDefault(t => t.BoundProperty.PropertyName == "INS_Spare1")?.Caption.Items.FirstOrDefault()?.Value });
