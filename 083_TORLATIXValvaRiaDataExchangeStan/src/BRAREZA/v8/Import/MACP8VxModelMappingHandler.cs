@@ -590,8 +590,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Import
             // handled now.
             var firstObs = vxModel.NodeObservations.FirstOrDefault(x => x.OBS_Inspection_FK.Equals(insPk));
 
-            // The check runs once, before the loop. Within one call, every client photo therefore
-            // takes the same branch, even after one has been added to the first observation.
+            // The check runs once, before the loop, and is set inside it once a client photo has
+            // been added to the first observation.
             var hasClientPhotoInDb = false;
             if (firstObs != null)
             {
@@ -612,6 +612,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Import
                     photoCli.OMM_FilePath = clientPhoto.FilePath;
                     photoCli.OMM_SortOrder = counter++;
                     vxModel.NodeObservationMedias.Add(photoCli);
+                    hasClientPhotoInDb = true;
                 }
                 else
                 {
