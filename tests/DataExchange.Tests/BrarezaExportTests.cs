@@ -17,7 +17,7 @@ using Xunit;
 
 namespace DataExchange.Tests
 {
-    /// <summary>The PACP / LACP / MACP 8.0 export chain: the PACP 8 and MACP 8 models from the project's inspections, their SQLite database and its validation.</summary>
+    /// <summary>The PACP / LACP / MACP 8.0 export chain: the PACP 8 and MACP 8 models from the project's inspections, their SQLite database and its validation; and single steps of the 6.0 and 8.0 export and the 8.0 import.</summary>
     public class BrarezaExportTests
     {
         private const string Standard = "PACP / LACP / MACP 8.0";
@@ -94,6 +94,107 @@ namespace DataExchange.Tests
             Assert.Equal("PACP_Conditions", grade.Entity);
             Assert.Equal("CALCULATION_ERROR", grade.Code);
             Assert.Equal("4", grade.Value);
+        }
+
+        [Fact]
+        public void V6ModelsLeaveProjectAndWorkOrderEmptyForAnInspectionWhoseJobIsNotExported()
+        {
+            const string standard = "PACP / LACP / MACP 6.0";
+            string folder = Path.Combine(Path.GetTempPath(), "vxpacp6-" + Guid.NewGuid().ToString("N"));
+            // both inspections name a job that the exported model does not hold
+            Guid job = Guid.NewGuid();
+            var section = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "SEC-1", OBJ_Type = "SEC", OBJ_Unit = "m", OBJ_Usage = "SS" };
+            var inspection = new SECINSP { INS_PK = Guid.NewGuid(), INS_Job_FK = job, INS_Section_FK = section.OBJ_PK, SECTION = section };
+            var node = new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Key = "MH-1", OBJ_Type = "NOD" };
+            var manholeInspection = new NODINSP { INS_PK = Guid.NewGuid(), INS_Job_FK = job, NODE = node, INS_Node_FK = node.OBJ_PK };
+            var context = ModelContext(standard, folder, new[] { section }, new[] { inspection }, new[] { node }, new[] { manholeInspection }, new NODOBS[0], new NODOBSMM[0], new DOCU[0]);
+
+            // the context holds one standard model at a time: each step is looked at before the next runs
+            new DataExchangeHandlersChain().Add(successor => new TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Export.PacpV6ModelCreatingHandler(successor)).Build().HandleRequest(context);
+            var pacp = Assert.Single(context.GetStandardModel<TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Entities.PacpV6>().Inspections);
+            Assert.Equal("SEC-1", pacp.PipeSegmentReference);
+            Assert.Null(pacp.Project);
+            Assert.Null(pacp.WorkOrder);
+
+            new DataExchangeHandlersChain().Add(successor => new TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Export.MacpV6ModelCreatingHandler(successor)).Build().HandleRequest(context);
+            var macp = Assert.Single(context.GetStandardModel<TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Entities.MacpV6>().Inspections);
+            Assert.Null(macp.WorkOrder);
+            Assert.Null(macp.Project);
+        }
+
+        [Fact]
+        public void Macp8ModelNamesRenamedMediaAfterTheirCopies()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "vxmacp8-" + Guid.NewGuid().ToString("N"));
+            var node = new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Key = "MH-1", OBJ_Type = "NOD", OBJ_CoF = 2.5m };
+            var manholeInspection = new NODINSP { INS_PK = Guid.NewGuid(), INS_ProcessingState = "CI", NODE = node, INS_Node_FK = node.OBJ_PK };
+            var observation = new NODOBS { OBS_PK = Guid.NewGuid(), OBS_Inspection_FK = manholeInspection.INS_PK, OBS_OpCode = "MMC" };
+            var picture = new NODOBSMM { OMM_PK = Guid.NewGuid(), OMM_Observation_FK = observation.OBS_PK, OMM_Type = "PI1", OMM_FileName = "pic.jpg" };
+            var document = new DOCU { DOC_PK = Guid.NewGuid(), DOC_Record_REF = manholeInspection.INS_PK, DOC_FileName = "doc.jpg" };
+            var context = ModelContext(Standard, folder, new SECTION[0], new SECINSP[0], new[] { node }, new[] { manholeInspection }, new[] { observation }, new[] { picture }, new[] { document });
+            // the renaming preset gives the picture and the document new names
+            var media = new TORLATIX.ValvaRia.DataExchange.Base.Common.Entities.MediaModel();
+            media.MediaRenamings.Add(new TORLATIX.ValvaRia.DataExchange.Base.Common.Entities.MediaRenamingModel { SourceName = "pic.jpg", TargetName = "MH-1_PI1.jpg" });
+            media.MediaRenamings.Add(new TORLATIX.ValvaRia.DataExchange.Base.Common.Entities.MediaRenamingModel { SourceName = "doc.jpg", TargetName = "MH-1_DOC.jpg" });
+            context.SetMediaModel(media);
+
+            new DataExchangeHandlersChain()
+                .Add(successor => new MACP8ModelCreatingHandler(successor, new DbVersionCreator()))
+                .Build().HandleRequest(context);
+
+            // each row names the file as it is copied into the export
+            var macp = context.GetStandardModel<MACP8Model>();
+            Assert.Equal("MH-1_PI1.jpg", Assert.Single(macp.ConditionsMedias).FileName);
+            Assert.Equal("MH-1_DOC.jpg", Assert.Single(macp.InspectionsMedias).FileName);
+            Assert.Equal(new[] { "MH-1_DOC.jpg", "MH-1_PI1.jpg" }, media.Files.Select(f => Path.GetFileName(f.OutputFile.Replace('\\', '/'))).OrderBy(n => n).ToArray());
+        }
+
+        [Fact]
+        public void Macp8ImportAttachesOneClipToTheFirstObservationAndKeepsTheOtherVideosAsDocuments()
+        {
+            // an installation without templates: the inspection takes the default node template
+            TORLATIX.ValvaRia.Template.TemplateCatalogProvider.TemplateDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vxpacp-templates")).FullName;
+            var inspection = new Macp8Inspection { InspectionId = Guid.NewGuid(), ManholeNumber = "MH-1" };
+            var condition = new Macp8Condition { ConditionId = Guid.NewGuid(), InspectionId = inspection.InspectionId, MacpCode = "MMC" };
+            var standardModel = new MACP8Model();
+            standardModel.Inspections.Add(inspection);
+            standardModel.Conditions.Add(condition);
+            // the first condition carries two videos
+            standardModel.ConditionsMedias.Add(new ConditionMedia { MediaCondId = Guid.NewGuid(), ConditionId = condition.ConditionId, FileName = "first.mpg" });
+            standardModel.ConditionsMedias.Add(new ConditionMedia { MediaCondId = Guid.NewGuid(), ConditionId = condition.ConditionId, FileName = "second.mpg" });
+            var vxModel = new ValvariaModelImport();
+            vxModel.Projects.Add(new PROJECT { PRJ_PK = Guid.NewGuid() });
+            var context = new DataExchangeContext("PACP / LACP / MACP 8.0", new DataExchangeImportConfig(), "macp");
+            context.SetStandardModel(standardModel);
+            context.SetValvariaModel(vxModel);
+
+            new DataExchangeHandlersChain().Add(successor => new TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Import.MACP8VxModelMappingHandler(successor)).Build().HandleRequest(context);
+
+            Assert.Equal("first.mpg", Assert.Single(vxModel.NodeObservationMedias.Where(m => m.OMM_Type == "CLI")).OMM_FileName);
+            Assert.Equal("second.mpg", Assert.Single(vxModel.Documents.Where(d => d.DOC_Type == "DOC_CLI")).DOC_FileName);
+        }
+
+        /// <summary>A model-creating context for one standard, without a project database: no template is loaded.</summary>
+        private static DataExchangeContext ModelContext(string standard, string folder, SECTION[] sections, SECINSP[] inspections, NODE[] nodes, NODINSP[] manholeInspections,
+            NODOBS[] manholeObservations, NODOBSMM[] manholeMedia, DOCU[] documents)
+        {
+            var model = new ValvariaModelExport
+            {
+                Sections = sections, FilteredSections = sections, SectionInspections = inspections, SectionObservations = new SECOBS[0],
+                SectionStatistics = new SECSTAT[0], Jobs = new JOB[0], Jobpxs = new JOBPX[0], Secpx = new SECPX[0], Participants = new PARTICIPANT[0],
+                Operators = new OPERATOR[0], Nodes = nodes, Locations = new LOCATION[0], Documents = documents,
+                NodeInspections = manholeInspections, NodeObservations = manholeObservations, NodeObservationMedias = manholeMedia,
+                NodeParts = new NODPART[0], NodeStatistics = new NODSTAT[0], NodeEntries = new NODENTRY[0]
+            };
+            var config = new DataExchangeExportConfig
+            {
+                ExportFileName = Path.Combine(folder, "out.db3"), ProjectPath = folder,
+                FileName = new FileName { SchemaType = standard, StandardType = new Dictionary<string, bool> { { "Type PACP", true }, { "Type LACP", true }, { "Type MACP", true } } },
+                ConfigInfo = new ConfigInfo()
+            };
+            var context = new DataExchangeContext(standard, config);
+            context.SetValvariaModel(model);
+            return context;
         }
 
         private static DataTable TypeTable()
