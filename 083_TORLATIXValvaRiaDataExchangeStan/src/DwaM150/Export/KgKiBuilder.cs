@@ -79,7 +79,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
                     KI107 = GetValueFromInspectionCleaned(nodeInspection.INS_Cleaned) ?? string.Empty,
                     KI108 = nodeInspection.INS_Temperature ?? string.Empty,
                     KI109 = nodeInspection.INS_Drainage ?? string.Empty,
-                    KI110 = nodeInspection.INS_StatWaterLevel.HasValue ? nodeInspection.INS_StatWaterLevel.Value.ToString("###", System.Globalization.CultureInfo.InvariantCulture) : string.Empty,
+                    KI110 = nodeInspection.INS_StatWaterLevel.HasValue ? nodeInspection.INS_StatWaterLevel.Value.ToString("0", System.Globalization.CultureInfo.InvariantCulture) : string.Empty,
                     KI111 = FindParticipant(nodeInspection.INS_Job_FK, "CON", exportModel) ?? string.Empty,
                     KI112 = GetValueKi112FromOperator(nodeInspection, exportModel) ?? string.Empty,
                     KI113 = FindParticipant(nodeInspection.INS_Job_FK, "MAN", exportModel) ?? string.Empty,
