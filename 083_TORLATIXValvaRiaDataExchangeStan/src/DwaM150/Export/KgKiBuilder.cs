@@ -16,14 +16,16 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
         private readonly KgKiKzBuilder m_kzBuilder = new KgKiKzBuilder();
 
         /// <summary>
-        /// Shared by all instances and filled lazily on first use without locking, so concurrent
-        /// first calls could both try to add the same keys.
+        /// Shared by all instances and filled lazily on first use under a lock, so concurrent
+        /// first calls see the complete map.
         /// </summary>
         private static Dictionary<Guid, string> _catalogStandardMappings = new Dictionary<Guid, string>();
         private string GetKI005(NODINSP insp)
         {
             // Several catalogs map to the same standard name, so lookups by catalog are
             // many-to-one.
+            lock (_catalogStandardMappings)
+            {
             if (_catalogStandardMappings.Count == 0) {
                 _catalogStandardMappings.Add(new Guid("739b63db-daa4-47ba-b35e-bfc3744f5ba7"), "ATVM143");
                 _catalogStandardMappings.Add(new Guid("2b2229a7-8159-4d19-a634-cffaadf43740"), "ISYBAU01");
@@ -33,6 +35,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
                 _catalogStandardMappings.Add(new Guid("648a09bf-7e22-4c38-8cd6-d616a60ba8af"), "EN13508");
                 _catalogStandardMappings.Add(new Guid("00b2142d-3a96-4a1d-957f-9e04820b1e42"), "EN13508");
                 _catalogStandardMappings.Add(new Guid("a5577b1c-2298-41df-97e7-01f5ad3c8eac"), "EN13508");
+            }
             }
             // An explicit standard on the inspection wins over the catalog mapping; with neither,
             // or an unmapped catalog, the field is empty.
