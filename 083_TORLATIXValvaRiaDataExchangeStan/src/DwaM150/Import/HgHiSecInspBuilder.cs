@@ -191,10 +191,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Import
 
         private static Dictionary<Guid, string> _catalogStandardMappings = new Dictionary<Guid, string>();
         /// <summary>
-        /// Runs only while the static table is empty; the dictionary has no lock.
+        /// Runs only while the static table is empty; the fill runs under a lock.
         /// </summary>
         private void BuildCatalogMapping()
         {
+            lock (_catalogStandardMappings)
+            {
             if (_catalogStandardMappings.Count == 0)
             {
                 _catalogStandardMappings.Add(Guid.Parse("{de011f8b-2197-4342-a39f-24d86ab48b3d}"), "ATVM143");
@@ -206,6 +208,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Import
                 _catalogStandardMappings.Add(Guid.Parse("{c0386b9e-b768-4686-a9e5-adfafa77aa40}"), "EN13508");
                 _catalogStandardMappings.Add(Guid.Parse("{51119f6c-5a53-45ef-a9aa-1d2af5f2c4b5}"), "EN13508");
                 _catalogStandardMappings.Add(Guid.Parse("{87c011c1-d1aa-4b77-9a15-e831d55bc28a}"), "EN13508");
+            }
             }
         }
 
