@@ -27,8 +27,8 @@ internal class KgKiNodInspBuilder
     private readonly KgKiJobBuilder m_jobBuilder = new();
     
     /// <summary>
-    /// Static and filled lazily on first use, so the table is shared by all instances and is not
-    /// locked against concurrent first calls.
+    /// Static and filled lazily on first use, so the table is shared by all instances; the fill
+    /// runs under a lock against concurrent first calls.
     /// </summary>
     private static Dictionary<Guid,string> _catalogStandardMappings = new();
 
@@ -38,6 +38,8 @@ internal class KgKiNodInspBuilder
     /// </summary>
     private Guid GetKI005(string hi005, Guid defaultCatalog)
     {
+        lock (_catalogStandardMappings)
+        {
         if (_catalogStandardMappings.Count==0)
         {
             _catalogStandardMappings.Add(Guid.Parse("739b63db-daa4-47ba-b35e-bfc3744f5ba7"), "ATVM143");
@@ -48,6 +50,7 @@ internal class KgKiNodInspBuilder
             _catalogStandardMappings.Add(Guid.Parse("648a09bf-7e22-4c38-8cd6-d616a60ba8af"), "EN13508");
             _catalogStandardMappings.Add(Guid.Parse("00b2142d-3a96-4a1d-957f-9e04820b1e42"), "EN13508");
             _catalogStandardMappings.Add(Guid.Parse("a5577b1c-2298-41df-97e7-01f5ad3c8eac"), "EN13508");
+        }
         }
 
        if (string.IsNullOrEmpty(hi005) )
