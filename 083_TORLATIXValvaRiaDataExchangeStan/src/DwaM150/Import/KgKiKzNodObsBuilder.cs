@@ -158,7 +158,7 @@ internal class KgKiKzNodObsBuilder
         }
 
         // Splits letter and number, so "b3" gives "B03"; a letter alone gives "B01". A non-numeric
-        // tail makes ToDecimal return null and .Value throws.
+        // tail gives no code.
         var code = kz005.Substring(0, 1).ToUpper();
         var number = kz005.Substring(1);
         if (string.IsNullOrWhiteSpace(number))
@@ -166,7 +166,12 @@ internal class KgKiKzNodObsBuilder
             number = "01";
         }
 
-        return code + number.ToDecimal().Value.ToString("00");
+        var value = number.ToDecimal();
+        if (value == null)
+        {
+            return null;
+        }
+        return code + value.Value.ToString("00");
     }
 
     private string GetCode2(string kz005)
