@@ -260,6 +260,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Import
                 case "MP4":
                 case "MP2":
                 case "WMF":
+                case "WMV":
                     return "CLI";
                 default:
                     return "UKN";
