@@ -231,22 +231,21 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V4_4.Export
             // key is 0. Deleted documents and files that are not media are skipped.
             var documents = m_model.Documents.Where(doc => secInspPks.Contains(doc.DOC_Record_REF.GetValueOrDefault()) && !doc.DOC_Deleted.HasValue && DocumentHelpers.IsMediaFile(doc.DOC_FileName));
 
-            if (forLacp)
-            {
-                standardModel.LacpMediaInspections.AddRange(documents.Select(inspectionCreator.MapLacpInspectionMedia).ToList());
-            }
-            else
-            {
-                standardModel.MediaInspections.AddRange(documents.Select(inspectionCreator.MapInspectionMedia).ToList());
-            }
-
-            // documents is a deferred query, so it is evaluated again here after the mapping
-            // above.
+            // Each mapped document entry takes the name its file is copied under.
             foreach (var doc in documents)
             {
-                // The no-op callback means a renamed file name is not written back to the mapped
-                // inspection media.
-                PrepareMediaModel(doc, x => { }, targetPath);
+                if (forLacp)
+                {
+                    var media = inspectionCreator.MapLacpInspectionMedia(doc);
+                    standardModel.LacpMediaInspections.Add(media);
+                    PrepareMediaModel(doc, x => media.VideoName = x, targetPath);
+                }
+                else
+                {
+                    var media = inspectionCreator.MapInspectionMedia(doc);
+                    standardModel.MediaInspections.Add(media);
+                    PrepareMediaModel(doc, x => media.VideoName = x, targetPath);
+                }
             }
         }
 

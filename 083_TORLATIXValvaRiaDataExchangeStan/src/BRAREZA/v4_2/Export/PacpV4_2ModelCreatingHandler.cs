@@ -199,15 +199,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v4_2.Export
             // and pass the media file check.
             var inspectionDocuments = m_model.Documents.Where(doc =>
                 secInspPks.Contains(doc.DOC_Record_REF.GetValueOrDefault()) && !doc.DOC_Deleted.HasValue && DocumentHelpers.IsMediaFile(doc.DOC_FileName));
-            // The document query is lazy and is run twice, once for the records and once for file
-            // preparation, so both see the same documents only while the model stays unchanged
-            // between them.
-            standardModel.MediaInspections.AddRange(inspectionDocuments.Select(inspectionCreator.MapInspectionMedia).ToList());
+            // Each mapped document entry takes the name its file is copied under.
             inspectionDocuments.ForEach(doc =>
             {
-                PrepareMediaModel(doc, x =>
-                {
-                }, outputDirectoryPath: targetPath);
+                var media = inspectionCreator.MapInspectionMedia(doc);
+                standardModel.MediaInspections.Add(media);
+                PrepareMediaModel(doc, x => media.VideoName = x, outputDirectoryPath: targetPath);
             });
         }
 
