@@ -16,12 +16,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
         public AED(string codeChar4, string codeChar5, string codeChar6)
             : base(codeChar4, codeChar5, codeChar6)
         {
-            // Sets the choice identifier up front; ItemsElementName also follows later changes to
-            // the code characters.
-            if (this.OpCodeChar4 == "Z")
-            {
-                this.ItemsElementName = AEDChoiceIdentifier.AED_C1_2;
-            }
+            // ItemsElementName follows the code characters, so nothing is set here.
         }
 
         public override ItemChoiceType ChoiceType => ItemChoiceType.AED;

@@ -17,16 +17,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
         public BDC (string codeChar4, string codeChar5, string codeChar6)
             : base(codeChar4, codeChar5, codeChar6)
         {
-            // The constructor sets the choice identifier up front; ItemsElementName also follows
-            // later changes to the code characters.
-            if (codeChar4 == "Z")
-            {
-                ItemsElementName = BDCChoiceIdentifier.BDC_C1_2;
-            }
-            else
-            {
-                ItemsElementName = BDCChoiceIdentifier.BDC_C1_1;
-            }
+            // ItemsElementName follows the code characters, so nothing is set here.
         }
 
         #endregion
@@ -65,7 +56,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
                 {
                     SetOpCodeChars("Z", "", "");
                     Remarks = ((Base_CodeWithComment)value).COMMENT;
-                    ItemsElementName = BDCChoiceIdentifier.BDC_C1_2;
                 }
                 else if (value is string && value != null)
                 {
@@ -80,8 +70,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
                     {
                         SetOpCodeChars(convert.Substring(0, 1), "", "");
                     }
-                    // This assignment keeps the identifier in step with what was read.
-                    ItemsElementName = BDCChoiceIdentifier.BDC_C1_1;
                 }
             }
         }

@@ -131,12 +131,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
                     // Convert.ToString formats the number with the current culture, so the stored
                     // text can vary between cultures.
                     Quantification1 = Convert.ToString(((Base_ValuePercentage)value).VALUE_PERCENTAGE);
-                    ItemsElementNameQuant = BDFQuantChoiceIdentifier.BDF_Q1_1;
                 }
                 else if (value is Base_ValuePPM)
                 {
                     Quantification2 = Convert.ToString(((Base_ValuePPM)value).VALUE_PPM);
-                    ItemsElementNameQuant = BDFQuantChoiceIdentifier.BDF_Q2_1;
                 }
             }
         }

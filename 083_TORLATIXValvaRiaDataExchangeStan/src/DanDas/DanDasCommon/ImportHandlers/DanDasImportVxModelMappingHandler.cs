@@ -1048,12 +1048,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DanDas.DanDasCommon.ImportHan
         {
             var section = ValvaRiaModel.Sections.FirstOrDefault(t => t.OBJ_Key == sectionKey &&
                 t.OBJ_FromNode_REF == fromNodePk && t.OBJ_ToNode_REF == toNodePk);
-            if (section != null &&
-                (section.OBJ_FromNode_REF != fromNodePk ||
-                 section.OBJ_ToNode_REF != toNodePk))
-            {
-                section = null;
-            }
             if (section == null)
             {
                 section = new SECTION();
