@@ -575,28 +575,28 @@ namespace TORLATIX.Tech.Multimedia
                 // before a format change is lost.
                 lock (m_ovlLocker)
                 {
-                if (m_OSDbmp != null)
-                {
-                    m_OSDbmp.Dispose();
-                }
+                    if (m_OSDbmp != null)
+                    {
+                        m_OSDbmp.Dispose();
+                    }
 
-                if (m_OSDGDIbmp != null)
-                {
-                    m_OSDGDIbmp.Dispose();
-                }
+                    if (m_OSDGDIbmp != null)
+                    {
+                        m_OSDGDIbmp.Dispose();
+                    }
 
-                m_OSDbmp = new Bitmap(Width, Height);
-                m_OSDGDIbmp = new Bitmap(Width, Height);
+                    m_OSDbmp = new Bitmap(Width, Height);
+                    m_OSDGDIbmp = new Bitmap(Width, Height);
 
-                m_VideoFormat = value;
-                // The overlay and the form must learn the new size after the bitmaps are swapped.
-                // Otherwise column and row positions are still computed for the old size.
-                m_Overlay.ImageSize = m_OSDbmp.Size;
+                    m_VideoFormat = value;
+                    // The overlay and the form must learn the new size after the bitmaps are swapped.
+                    // Otherwise column and row positions are still computed for the old size.
+                    m_Overlay.ImageSize = m_OSDbmp.Size;
 
-                if (m_OSDForm != null)
-                {
-                    m_OSDForm.ImageSize = m_OSDbmp.Size;
-                }
+                    if (m_OSDForm != null)
+                    {
+                        m_OSDForm.ImageSize = m_OSDbmp.Size;
+                    }
                 }
             }
         }						// IBasicVideoGrabber support

@@ -1578,55 +1578,54 @@ namespace TORLATIX.Tech.Multimedia
                 pBuffer = Marshal.AllocCoTaskMem(BufferSize);
                 try
                 {
+                    var lastGraphState = m_State;
+                    if (lastGraphState == GraphState.Running)
+                    {
+                        // A still image is taken with the graph paused. The graph runs again only if
+                        // it was running before.
+                        m_mediaCtrl.Pause();
+                    }
+                    bv.GetCurrentImage(ref BufferSize, pBuffer);
+                    if (lastGraphState == GraphState.Running)
+                    {
+                        m_mediaCtrl.Run();
+                    }
 
-                var lastGraphState = m_State;
-                if (lastGraphState == GraphState.Running)
-                {
-                    // A still image is taken with the graph paused. The graph runs again only if
-                    // it was running before.
-                    m_mediaCtrl.Pause();
-                }
-                bv.GetCurrentImage(ref BufferSize, pBuffer);
-                if (lastGraphState == GraphState.Running)
-                {
-                    m_mediaCtrl.Run();
-                }
+                    var bminfo = new BitmapInfoHeader();
+                    Marshal.PtrToStructure(pBuffer, bminfo);
+                    // The buffer is a BITMAPINFOHEADER followed directly by the pixels. The bitmap
+                    // wraps those pixels, so it must be copied, by resize or Clone, before the buffer
+                    // is freed.
+                    var pixelbase = IntPtr.Add(pBuffer, Marshal.SizeOf(typeof(BitmapInfoHeader)));
+                    var stride = (bminfo.Width * bminfo.BitCount + 31) / 32 * 4;
+                    using var imageData = new Bitmap(bminfo.Width, bminfo.Height, stride,
+                        bminfo.BitCount == 24 ? PixelFormat.Format24bppRgb : bminfo.BitCount == 16 ? PixelFormat.Format16bppRgb555 : PixelFormat.Format32bppRgb, pixelbase);
+                    // The DIB rows are stored bottom-up, so a vertical flip gives an upright image.
+                    imageData.RotateFlip(RotateFlipType.RotateNoneFlipY);
 
-                var bminfo = new BitmapInfoHeader();
-                Marshal.PtrToStructure(pBuffer, bminfo);
-                // The buffer is a BITMAPINFOHEADER followed directly by the pixels. The bitmap
-                // wraps those pixels, so it must be copied, by resize or Clone, before the buffer
-                // is freed.
-                var pixelbase = IntPtr.Add(pBuffer, Marshal.SizeOf(typeof(BitmapInfoHeader)));
-                var stride = (bminfo.Width * bminfo.BitCount + 31) / 32 * 4;
-                using var imageData = new Bitmap(bminfo.Width, bminfo.Height, stride,
-                    bminfo.BitCount == 24 ? PixelFormat.Format24bppRgb : bminfo.BitCount == 16 ? PixelFormat.Format16bppRgb555 : PixelFormat.Format32bppRgb, pixelbase);
-                // The DIB rows are stored bottom-up, so a vertical flip gives an upright image.
-                imageData.RotateFlip(RotateFlipType.RotateNoneFlipY);
+                    Bitmap resizedImage;
 
-                Bitmap resizedImage;
-
-                // The frame is scaled to the clip size that MediaInfo reports, because the
-                // renderer can return a different size.
-                if (m_MediaInfo.ClipWidth != imageData.Width || m_MediaInfo.ClipHeight != imageData.Height)
-                {
-                    resizedImage = clsAspectRatio.ResizeImage(imageData, new Size(m_MediaInfo.ClipWidth, m_MediaInfo.ClipHeight));
+                    // The frame is scaled to the clip size that MediaInfo reports, because the
+                    // renderer can return a different size.
+                    if (m_MediaInfo.ClipWidth != imageData.Width || m_MediaInfo.ClipHeight != imageData.Height)
+                    {
+                        resizedImage = clsAspectRatio.ResizeImage(imageData, new Size(m_MediaInfo.ClipWidth, m_MediaInfo.ClipHeight));
+                        if (m_bLogFunctionExecute)
+                        {
+                            clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.MSG_VIDEOPLAYBACK, CLASS_NAME, "GetImageData",
+                                $"Image resized from {imageData.Size} to {resizedImage.Size}");
+                        }
+                    }
+                    else
+                    {
+                        resizedImage = (Bitmap)imageData.Clone();
+                    }
                     if (m_bLogFunctionExecute)
                     {
-                        clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.MSG_VIDEOPLAYBACK, CLASS_NAME, "GetImageData",
-                            $"Image resized from {imageData.Size} to {resizedImage.Size}");
+                        clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.MSG_IMAGE_GRABBING, CLASS_TYPE, CLASS_NAME, "GetImageData", "Image size: " + resizedImage.Size.ToString());
                     }
-                }
-                else
-                {
-                    resizedImage = (Bitmap)imageData.Clone();
-                }
-                if (m_bLogFunctionExecute)
-                {
-                    clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.MSG_IMAGE_GRABBING, CLASS_TYPE, CLASS_NAME, "GetImageData", "Image size: " + resizedImage.Size.ToString());
-                }
 
-                return resizedImage;
+                    return resizedImage;
                 }
                 finally
                 {

@@ -263,10 +263,10 @@ namespace TORLATIX.Tech.WPF
             {
                 SetProperty(OSDProp.ArrowFilled, (ic) ? 1 : 0, null);    // open / closed arrow
             }
-            ll = cfg.GetDouble(sect, "RotateAngle" + layout, m_Rotate.Angle);
+            ll = cfg.GetDouble(sect, "RotateAngle" + layout, double.NaN);
             // A missing angle keeps the current rotation; any saved angle, including 0 or a
             // negative one, is applied.
-            if (ll != m_Rotate.Angle)
+            if (!double.IsNaN(ll))
             {
                 SetProperty(OSDProp.Rotate, (int)ll, null);
             }
