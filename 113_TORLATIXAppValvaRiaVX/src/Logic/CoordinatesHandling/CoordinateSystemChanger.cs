@@ -149,10 +149,11 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.CoordinatesHandling
                 progressBox.Text = Translation.Txt(CLASS_NAME, "ChangeCoordinateSystemTitile", "Converting projection system");
                 progressBox.Message = Translation.Txt(CLASS_NAME, "ProcessingSections", "Processing sections");
 
-                // The task is never awaited; ShowDialog below blocks until the task closes the
-                // box. If the task throws, nothing here closes the box or reaches the catch in
-                // ChangeCoordianteSystem.
-                Task.Factory.StartNew(() =>
+                // The task starts once the box is shown, as BeginInvoke needs the box's handle;
+                // ShowDialog below blocks until the task's end closes the box, and an error of the
+                // task is thrown after it, into the catch in ChangeCoordianteSystem.
+                Exception error = null;
+                progressBox.Shown += (s, e) => Task.Factory.StartNew(() =>
                 {
                     WCProject.CurrentProject.UserDatabase.ExecuteAction((WCUSEREntities dbContext) =>
                     {
@@ -178,11 +179,16 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.CoordinatesHandling
                         // after them leaves a mix of old and new coordinates; the backup taken
                         // beforehand is the way back.
                         dbContext.SaveChanges();
-                        progressBox.BeginInvoke(new Action(progressBox.Close));
                     });
+                }).ContinueWith(task =>
+                {
+                    error = task.Exception?.InnerException;
+                    progressBox.BeginInvoke(new Action(progressBox.Close));
                 });
 
                 progressBox.ShowDialog();
+                if (error != null)
+                    throw error;
             }
             // The in-memory project is updated only after the dialog closes, so the rest of the
             // application keeps the old system while the conversion runs.
