@@ -508,7 +508,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Import
                 inspection.INS_Template_REF = m_model.DefaultSecTemplateId;
                 inspection.INS_Catalog_REF = m_model.DefaultSecCatalogId;
 
-                AssignParticipant(pacpInspection, inspection);
+                AssignParticipant(pacpInspection.Customer, inspection);
 
                 MapCustomFields(pacpInspection, inspection);
 
@@ -516,23 +516,23 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Import
             }
         }
 
-        private void AssignParticipant(InspectionsV6 pacpInspection, SECINSP inspection)
+        private void AssignParticipant(string customer, SECINSP inspection)
         {
-            if (string.IsNullOrWhiteSpace(pacpInspection.Customer))
+            if (string.IsNullOrWhiteSpace(customer))
             {
                 return;
             }
             // The customer is matched on key, ignoring case, so spellings that differ only in case
             // share one participant.
-            var participant = m_model.Participants.FirstOrDefault(x => x.P_Key.EqualsCaseLess(pacpInspection.Customer) && x.P_Type == "CLI");
+            var participant = m_model.Participants.FirstOrDefault(x => x.P_Key.EqualsCaseLess(customer) && x.P_Type == "CLI");
             if (participant == null)
             {
                 participant = new PARTICIPANT()
                 {
                     P_PK = Guid.NewGuid(),
                     P_Type = "CLI",
-                    P_Key = pacpInspection.Customer,
-                    P_Name1 = pacpInspection.Customer
+                    P_Key = customer,
+                    P_Name1 = customer
                 };
                 m_model.Participants.Add(participant);
             }
@@ -592,47 +592,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Import
 
                 inspection.INS_Template_REF = m_model.DefaultLatTemplateId;
                 inspection.INS_Catalog_REF = m_model.DefaultLatCatalogId;
-                AssignParticipant(pacpInspection, inspection);
+                AssignParticipant(pacpInspection.Customer, inspection);
 
                 MapCustomFields(pacpInspection, inspection);
 
                 m_model.SectionInspections.Add(inspection);
             }
-        }
-
-        private void AssignParticipant(LacpInspectionsV6 pacpInspection, SECINSP inspection)
-        {
-            if (string.IsNullOrWhiteSpace(pacpInspection.Customer))
-            {
-                return;
-            }
-            var participant = m_model.Participants.FirstOrDefault(x => x.P_Key.EqualsCaseLess(pacpInspection.Customer) && x.P_Type == "CLI");
-            if (participant == null)
-            {
-                participant = new PARTICIPANT();
-                participant.P_PK = Guid.NewGuid();
-                participant.P_Type = "CLI";
-                participant.P_Key = pacpInspection.Customer;
-                participant.P_Name1 = pacpInspection.Customer;
-
-                m_model.Participants.Add(participant);
-            }
-
-            // ensure no doubles
-            if (m_model.Jobpxs.Any(x => x.JPX_Participant_REF == participant.P_PK &&
-                                        x.JPX_Job_FK == inspection.INS_Job_FK.Value))
-            {
-                return;
-            }
-
-            var jobpx = new JOBPX();
-            jobpx.JPX_PK = Guid.NewGuid();
-            jobpx.JPX_Participant_REF = participant.P_PK;
-            // INS_Job_FK is set before this call, so .Value does not fail here.
-            jobpx.JPX_Job_FK = inspection.INS_Job_FK.Value;
-            jobpx.JPX_Type = "CLI";
-
-            m_model.Jobpxs.Add(jobpx);
         }
 #pragma warning restore S3776 // Cognitive Complexity of methods should not be too high
 

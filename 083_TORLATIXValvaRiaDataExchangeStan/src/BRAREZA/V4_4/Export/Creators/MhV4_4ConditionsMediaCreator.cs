@@ -65,7 +65,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V4_4.Export.Creators
                 // clip gets three consecutive ids.
                 conditionMediaModel.MediaCondId = index++;
                 conditionMediaModel.ConditionId = conditionIndex;
-                conditionMediaModel.ImageReference = media.OMM_FileName;
                 conditionMediaModel.ImagePath = @"Picture\Nod";
 
                 m_standardModel.ConditionsMedia.Add(conditionMediaModel);
@@ -96,7 +95,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V4_4.Export.Creators
 
                 conditionMediaModel.MediaCondId = index++;
                 conditionMediaModel.ConditionId = conditionIndex;
-                conditionMediaModel.VideoFile = media.OMM_FileName;
                 conditionMediaModel.VideoFilePath = @"Video\Nod";
 
                 m_standardModel.ConditionsMedia.Add(conditionMediaModel);

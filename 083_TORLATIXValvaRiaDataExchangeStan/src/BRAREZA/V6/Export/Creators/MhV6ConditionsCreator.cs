@@ -149,7 +149,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Export.Creators
                 {
                     MediaCondId = index++,
                     ConditionId = conditionIndex,
-                    ImageReference = subareaPhoto.OMM_FileName,
                     ImagePath = @"Picture\Nod"
                 };
                 m_standardModel.ConditionsMedia.Add(whiskerV6SubareaPhoto);
@@ -173,7 +172,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Export.Creators
                 {
                     MediaId = inspectionMediaIndex++,
                     InspectionId = inspectionIndex,
-                    VideoName = observationClip.OMM_FileName,
                     VideoLocation = @"Video\Nod"
                 };
                 m_standardModel.InspectionsMedias.Add(inspectionClip);
@@ -197,7 +195,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.V6.Export.Creators
                 {
                     MediaId = inspectionMediaIndex++,
                     InspectionId = inspectionIndex,
-                    VideoName = observationSewerClip.OMM_FileName,
                     VideoLocation = observationSewerClip.OMM_FilePath
                 };
                 m_standardModel.InspectionsMedias.Add(inspectionSewerClip);

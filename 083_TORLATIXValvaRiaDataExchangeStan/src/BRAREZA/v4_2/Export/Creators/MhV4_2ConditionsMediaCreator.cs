@@ -56,9 +56,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v4_2.Export.Creators
 
                 image.MediaCondId = index++;
                 image.ConditionId = conditionIndex;
-                // The row's name is replaced below by the target name chosen by the helper, the
-                // name the file is copied under.
-                image.ImageReference = media.OMM_FileName;
                 image.ImagePath = "Picture\\Nod";
 
                 m_standardModel.ConditionsMedia.Add(image);
@@ -83,7 +80,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v4_2.Export.Creators
 
                 video.MediaCondId = index++;
                 video.ConditionId = conditionIndex;
-                video.VideoFile = media.OMM_FileName;
                 video.VideoFilePath = "Video\\Nod";
 
                 m_standardModel.ConditionsMedia.Add(video);

@@ -58,8 +58,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v7.Export.Creators
                 {
                     MediaId = inspectionMediaIndex++,
                     InspectionId = inspectionIndex,
-                    VideoLocation = @"Video\Nod",
-                    VideoName = video.OMM_FileName
+                    VideoLocation = @"Video\Nod"
                 };
                 m_standardModel.InspectionsMedias.Add(inspectionMedia);
 
@@ -87,7 +86,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v7.Export.Creators
                 {
                     MediaCondId = index++,
                     ConditionId = conditionIndex,
-                    ImageReference = picture.OMM_FileName,
                     ImagePath = @"Picture\Nod"
                 };
 
@@ -117,7 +115,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v7.Export.Creators
                 {
                     MediaId = inspectionMediaIndex++,
                     InspectionId = inspectionIndex,
-                    VideoName = scanEx.OMM_FileName,
                     VideoLocation = scanEx.OMM_FilePath
                 };
                 m_standardModel.InspectionsMedias.Add(inspectionMedia);
@@ -146,7 +143,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v7.Export.Creators
                 {
                     MediaId = inspectionMediaIndex++,
                     InspectionId = inspectionIndex,
-                    VideoName = cscFile.OMM_FileName,
                     VideoLocation = cscFile.OMM_FilePath
                 };
                 m_standardModel.InspectionsMedias.Add(inspectionMedia);

@@ -49,7 +49,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Export.Creators
                 MacpInspectionMedia file = new MacpInspectionMedia();
                 file.MediaId = Guid.NewGuid();
                 file.InspectionId = inspectionIndex;
-                file.FileName = item.OMM_FileName;
                 // The exported path is fixed, so the file is copied from the same relative folder
                 // under the project into the same folder beside the export file.
                 file.FilePath = @"Video\Nod";
@@ -76,7 +75,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Export.Creators
                 var file = new ConditionMedia();
                 file.MediaCondId = Guid.NewGuid();
                 file.ConditionId = conditionIndex;
-                file.FileName = item.OMM_FileName;
                 file.FilePath = @"Picture\Nod";
                 m_standardModel.ConditionsMedias.Add(file);
                 string name = item.OMM_FileName;
@@ -97,7 +95,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Export.Creators
                 MacpInspectionMedia file = new MacpInspectionMedia();
                 file.MediaId = Guid.NewGuid();
                 file.InspectionId = inspectionIndex;
-                file.FileName = item.OMM_FileName;
                 // Scan media keeps its stored relative path both in the row and in the copy
                 // target.
                 file.FilePath = item.OMM_FilePath;
@@ -121,7 +118,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BRAREZA.v8.Export.Creators
                 MacpInspectionMedia file = new MacpInspectionMedia();
                 file.MediaId = Guid.NewGuid();
                 file.InspectionId = inspectionIndex;
-                file.FileName = item.OMM_FileName;
                 file.FilePath = item.OMM_FilePath;
                 m_standardModel.InspectionsMedias.Add(file);
                 string name = item.OMM_FileName;
