@@ -278,7 +278,7 @@ namespace TORLATIX.ValvaRia.DataService
         // Covers both a skipped lookup, where _result is still null, and a lookup that found
         // nothing.
         if (!BaseObjects.IsValid(_result))
-          _result = new NodeUdf(caption, dataType, (Guid?)null, udc);
+          _result = new NodeUdf(caption, dataType, null, udc);
       }
       catch (Exception _ex)
       {

@@ -445,8 +445,7 @@ namespace TORLATIX.Core
         public bool SetCurrentLanguage(string langKey)
         {
 
-            // A non-empty key is resolved to its language; a key not in the table gives Unknown.
-            enmLanguages newLanguage = string.IsNullOrEmpty(langKey) ? enmLanguages.Unknown : ValvaRiaName2EnmLanguages(langKey);
+            enmLanguages newLanguage;
 
             // An empty key falls back to the thread's current culture; when that culture is not in
             // the table the lookup returns the Unknown entry, whose name names no real file.
@@ -454,6 +453,11 @@ namespace TORLATIX.Core
             {
                 newLanguage = CultureInfo2Language(CultureInfo.CurrentCulture);
                 langKey = ((strISOLanguage)m_isoCode[newLanguage]).ValvaRiaName;
+            }
+            else
+            {
+                // A non-empty key is resolved to its language; a key not in the table gives Unknown.
+                newLanguage = ValvaRiaName2EnmLanguages(langKey);
             }
             string newFileName = BuildLanguageFileName(langKey);
 

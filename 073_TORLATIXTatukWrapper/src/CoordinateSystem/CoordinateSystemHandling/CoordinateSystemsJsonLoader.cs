@@ -322,18 +322,6 @@ namespace TORLATIX.TatukWrapper.CoordinateSystem.CoordinateSystemHandling
                 if (favorites.Count > 0)
                 {
                     PopulateShortList(favorites, projectionSystemsData, MaxShortListCount);
-
-                    // This removes entries from a copy, so the List held by the cached data
-                    // keeps its favourites for later reloads that reuse the cache.
-                    countryPks = new List<Models.JsonData.PkEntry>(countryPks);
-                    for (int i = 0; i < favorites.Count; i++)
-                    {
-                        int favoriteIndex = countryPks.FindIndex(cp => cp.PK == favorites[i].PK);
-                        if (favoriteIndex > -1)
-                        {
-                            countryPks.RemoveAt(favoriteIndex);
-                        }
-                    }
                 }
                 else if (_loadedShortList.Count < 1 && countryPks.Count < MaxShortListCount)
                 {

@@ -717,7 +717,7 @@ namespace TORLATIX.Tech.Multimedia
 
 				try
 				{
-					Bitmap bitmap = GetFrame();
+					using Bitmap bitmap = GetFrame();
 
 					// A null frame ends the grab before any file is written.
 					if (bitmap == null)
@@ -730,7 +730,6 @@ namespace TORLATIX.Tech.Multimedia
 					// afterwards and the temporary bitmap deleted, so a BMP request keeps that
 					// file as the result.
 					bitmap.Save(Filename + ".bmp", System.Drawing.Imaging.ImageFormat.Bmp);
-					bitmap.Dispose();
 				}
 				catch (Exception ex)
 				{

@@ -47,7 +47,7 @@ namespace TORLATIX.Tech.Multimedia
             args = $"-loglevel {loglevel}  -i \"{safeSrcFileName}\" -vf v360=e:flat:yaw={yawStr}:pitch={pitchStr}:roll={rollStr}:h_fov={hFovStr}:v_fov={vFovStr}:w={dstWidth} -frames:v 1 -y \"{safeDstFileName}\"";
 
             clsLogging.WriteForcedMsg(MSG_INFO, CLASS_NAME, "ExtractFromFrame", "ffmpeg args: " + args);
-            Process VideoCombineProcess = new System.Diagnostics.Process();
+            using Process VideoCombineProcess = new System.Diagnostics.Process();
             ProcessStartInfo VideoCombineProcessInfo = new ProcessStartInfo(ffmpegPath);
             VideoCombineProcessInfo.Arguments = args;
             VideoCombineProcessInfo.WorkingDirectory = Path.GetDirectoryName(ffmpegPath);
@@ -65,16 +65,13 @@ namespace TORLATIX.Tech.Multimedia
             {
                 // A killed run can leave a truncated image, so it is removed before reporting
                 // failure.
-                VideoCombineProcess.Dispose();
                 if (File.Exists(dstFileName))
                     File.Delete(dstFileName);
                 return false;
             }
             // Reached only after the process has exited, so ExitCode can be read; any nonzero code
             // counts as failure.
-            bool succeeded = VideoCombineProcess.ExitCode == 0;
-            VideoCombineProcess.Dispose();
-            return succeeded;
+            return VideoCombineProcess.ExitCode == 0;
 
         }
 
