@@ -46,7 +46,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
                     // Selecting the comment form clears the fifth and sixth characters.
                     this.SetOpCodeChars("Z", "", "");
                     this.Remarks = item.COMMENT;
-                    this.ItemsElementName = AEDChoiceIdentifier.AED_C1_2;
                 }
                 else if (value is string stringValue && value != null)
                 {
@@ -60,8 +59,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
                     {
                         this.SetOpCodeChars(stringValue.Substring(0, 1), "", "");
                     }
-
-                    this.ItemsElementName = AEDChoiceIdentifier.AED_C1_1;
                 }
             }
         }

@@ -56,7 +56,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.BEFDSS.Entities
         /// <summary>
         /// Writes the C1_1 pair for "A", "C" and "E".
         /// </summary>
-        public bool ShouldSerializeBAK_C1_1() { return this.OpCodeChar4 == "A" || this.OpCodeChar4 == "C" || this.OpCodeChar4 == "E"; }
+        public bool ShouldSerializeBAK_C1_1() { return this.BAK_C1_1 != null; }
         public bool ShouldSerializeBAK_Q1_1() { return this.ShouldSerializeBAK_C1_1(); }
 
         public string BAK_C1_2

@@ -95,11 +95,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
 			model.ItemsHg = null;
 			model.ItemsKg = null;
 
-			if (config.ConfigInfo.LimitExportedData == LimitExportedData.None || config.ConfigInfo.LimitExportedData.HasFlag(LimitExportedData.Sections))
+			// No flag set is treated as all.
+			var limit = config.ConfigInfo.LimitExportedData == LimitExportedData.None ? LimitExportedData.All : config.ConfigInfo.LimitExportedData;
+			if (limit.HasFlag(LimitExportedData.Sections))
 			{
 				model.ItemsHg = sections;
 			}
-			if (config.ConfigInfo.LimitExportedData == LimitExportedData.None || config.ConfigInfo.LimitExportedData.HasFlag(LimitExportedData.Laterals))
+			if (limit.HasFlag(LimitExportedData.Laterals))
 			{
 				if (model.ItemsHg == null)
 				{
@@ -110,7 +112,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
 					model.ItemsHg.AddRange(laterals);
 				}
 			}
-			if (config.ConfigInfo.LimitExportedData == LimitExportedData.None || config.ConfigInfo.LimitExportedData.HasFlag(LimitExportedData.Nodes))
+			if (limit.HasFlag(LimitExportedData.Nodes))
 			{
 				model.ItemsKg = nodes;
 			}

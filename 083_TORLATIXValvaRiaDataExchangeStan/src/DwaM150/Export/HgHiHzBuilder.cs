@@ -242,9 +242,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.DwaM150.Export
 
             // ereignis
             hz.HZ204 = string.Empty;
-            // This runs after both branches and keeps any follow-up value set from the
-            // observation.
-            hz.HZ205 = hz.HZ205 ?? string.Empty;
 
             return hz;
         }
