@@ -17,6 +17,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export
         {
             var dbfFile = new DbfFile(Encoding.GetEncoding(1252)); 
             dbfFile.Open(fileModel.ExportFullPath, FileMode.Create);
+            try
+            {
 
             foreach (var gisColumnModel in fileModel.Columns)
             {
@@ -53,7 +55,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export
                 dbfFile.Write(dbfRecord, true);
             }
 
-            dbfFile.Close();
+            }
+            finally
+            {
+                dbfFile.Close();
+            }
         }
     }
 }
