@@ -105,6 +105,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.Export
             }
 
             Ensure.StringIsNotNullOrEmpty(mappingFile, "Can't find mapping file '" + mappingFile + "'");
+            if (!File.Exists(mappingFile))
+            {
+                throw new FileNotFoundException("Can't find mapping file '" + mappingFile + "'", mappingFile);
+            }
             var mapping = MappingFileModel.LoadMappingFileForExport(mappingFile);
 
             var fModel = new GisFileModel() { ExportFullPath = exportFilePath };
