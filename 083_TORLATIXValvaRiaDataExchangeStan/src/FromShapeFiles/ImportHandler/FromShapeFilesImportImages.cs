@@ -187,7 +187,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
 				OBS_PK = Guid.NewGuid(),
 				OBS_SortOrder = lastInspection.NODOBS.Count + 1,
 				OBS_Depth = (lastInspection.NODOBS.Min((NODOBS x) => x.OBS_Depth) ?? 0m),
-				OBS_DepthToGo = (lastInspection.NODOBS.Min((NODOBS x) => x.OBS_DepthToGo) ?? 0m),
+				OBS_DepthToGo = (lastInspection.NODOBS.Max((NODOBS x) => x.OBS_DepthToGo) ?? 0m),
 				OBS_TimeCtr = (lastInspection.NODOBS.Any((NODOBS x) => !string.IsNullOrEmpty(x.OBS_TimeCtr)) ? "00:00:00" : null),
 				OBS_OpCode = _nodeObservationCode,
 				OBS_Memo = memo,
