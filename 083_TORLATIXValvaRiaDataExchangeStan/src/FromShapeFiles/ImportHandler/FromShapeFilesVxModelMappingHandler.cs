@@ -234,11 +234,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
                 ObservationMappings sectionMappings = GetSectionMappingKeyForObservation(relationModel);
                 ObservationMappings nodeMappings = GetNodeMappingKeyForObservation(relationModel);
 
-                // When an observation file maps neither a section nor a node table, the method
-                // returns here and observation files after it are not processed.
+                // When an observation file maps neither a section nor a node table, it is skipped
+                // and the next observation file is processed.
                 if (sectionMappings == null && nodeMappings == null)
                 {
-                    return;
+                    continue;
                 }
 
                 _currentMappingFileName = relationModel.ImportedFile;
@@ -438,11 +438,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
                 _nodesById.TryGetValue(nodePk, out matchedNode);
             }
 
-            if (matchedNode == null && nodeMappings.NumberMapping != null && currentRow.TryGetValue(nodeMappings.NumberMapping.MapColumnName, out tempNumberValue))
+            if (matchedNode == null && nodeMappings.NumberMapping != null && currentRow.TryGetValue(nodeMappings.NumberMapping.MapColumnName, out tempNumberValue) && tempNumberValue is string nodeNumber)
             {
-                // The number must be a string. A non-string cell becomes a null key, and a
-                // dictionary lookup with a null key throws.
-                _nodesByNumber.TryGetValue(tempNumberValue as string, out matchedNode);
+                // The number must be a string. Non-string cells are never matched by number.
+                _nodesByNumber.TryGetValue(nodeNumber, out matchedNode);
             }
 
             if (matchedNode == null && nodeMappings.KeyMapping != null && currentRow.TryGetValue(nodeMappings.KeyMapping.MapColumnName, out tempKeyValue))
@@ -591,9 +590,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
                 _sectionsById.TryGetValue(sectionPk, out matchedSection);
             }
 
-            if (matchedSection == null && sectionMappings.NumberMapping != null && currentRow.TryGetValue(sectionMappings.NumberMapping.MapColumnName, out tempNumberValue))
+            if (matchedSection == null && sectionMappings.NumberMapping != null && currentRow.TryGetValue(sectionMappings.NumberMapping.MapColumnName, out tempNumberValue) && tempNumberValue is string sectionNumber)
             {
-                _sectionsByNumber.TryGetValue(tempNumberValue as string, out matchedSection);
+                _sectionsByNumber.TryGetValue(sectionNumber, out matchedSection);
             }
 
             if (matchedSection == null && sectionMappings.KeyMapping != null && currentRow.TryGetValue(sectionMappings.KeyMapping.MapColumnName, out tempKeyValue))
@@ -1265,6 +1264,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
                 if (FillEntity(currentRow, items.ToList(), nodeEntry))
                 {
                     m_model.NodeEntries.Add(nodeEntry);
+                    node.NODENTRY.Add(nodeEntry);
                 }
 
                 if (string.IsNullOrWhiteSpace(nodeEntry.NOE_Key))
@@ -1366,15 +1366,16 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
             if (currentRow.ContainsKey("Z"))
             {
                 coverPoint.Z = System.Convert.ToDouble(currentRow["Z"], CultureInfo.InvariantCulture);
-                if (copyZCoordinateToSpare15)
-                {
-                    // The Z value is copied from the node's virtual Z property, not from the row
-                    // cell.
-                    node.OBJ_Spare15 = node.V_OBJ_Shape_WKT_Z;
-                }
             }
 
             node.UpdateCoverPoint(coverPoint);
+
+            if (currentRow.ContainsKey("Z") && copyZCoordinateToSpare15)
+            {
+                // The Z value is copied from the node's virtual Z property after the cover point
+                // has taken the row's Z.
+                node.OBJ_Spare15 = node.V_OBJ_Shape_WKT_Z;
+            }
         }
 
         /// <summary>
@@ -1988,8 +1989,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
         /// <summary>
         /// A four-digit string is read as a year and becomes 1 January of that year, for example
         /// "1987" becomes 1987-01-01. A DateTime passes through unchanged. Any other parsable
-        /// string yields only its year as an int, so the target property receives a different type
-        /// in that case. Anything else yields null.
+        /// string yields its parsed date. Anything else yields null.
         /// </summary>
         private object HandleConstructionDate(object value)
         {
@@ -2014,7 +2014,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
 
                 if (dateTimeFromString.HasValue)
                 {
-                    return dateTimeFromString.Value.Year;
+                    return dateTimeFromString.Value;
                 }
             }
 
