@@ -90,13 +90,18 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
             // The list is presized to the header record count, and records are read by index in
             // file order.
             var result = new List<Dictionary<string, object>>(dbfFile.Header.RecordCount);
-            for (var i = 0; i < dbfFile.Header.RecordCount; i++)
+            try
             {
-                var record = dbfFile.Read(i).GetRecordData();
-                result.Add(record);
+                for (var i = 0; i < dbfFile.Header.RecordCount; i++)
+                {
+                    var record = dbfFile.Read(i).GetRecordData();
+                    result.Add(record);
+                }
             }
-
-            dbfFile.Close();
+            finally
+            {
+                dbfFile.Close();
+            }
             return result;
         }
 
