@@ -253,17 +253,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.GDMS.ExportHandlers
 
         /// <summary>
         /// Adds a TXT column for each mapped column not already defined, sized by the entity
-        /// property type, with 254 as the default. Unknown tables are skipped. The count check is
-        /// only a shortcut: it compares distinct defined names with the total mapped fields.
+        /// property type, with 254 as the default. Unknown tables are skipped.
         /// </summary>
         private void AddFileModelMissingColumns(GisFileModel fileModel, MappingFileModel mapping)
         {
             var fileModelColumns = new HashSet<string>(fileModel.Columns.Select(c => c.MapColumnName));
-            var mappingFileColumnsCount = mapping.MappedTableItems.Sum(t => t.MappedFieldItems.Count);
-            if (fileModelColumns.Count >= mappingFileColumnsCount)
-            {
-                return;
-            }
 
             foreach (var mappedTable in mapping.MappedTableItems)
             {
