@@ -251,6 +251,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.GDMS.Helpers
             // distance; the defect's start moves forward so later breaks chain from it.
             foreach (var currentCd in continuousDefects.Select(cd => cd.Value))
             {
+                // A defect missing its start or end has no range to split.
+                if (currentCd.startObservation == null || currentCd.endObservation == null)
+                {
+                    continue;
+                }
                 foreach (var sweepingEventsEntry in sweepingEvents)
                 {
                     // Changes exactly at the defect's start or end distance do not split it.
