@@ -66,7 +66,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.GDMS.ImportHandlers
                     item = _model.Sections
                         .Where(x =>
                             x.OBJ_Key.ToLower() == objKey &&
-                            x.OBJ_Number.ToLower() == objNumber)
+                            x.OBJ_Number?.ToLower() == objNumber)
                         .Cast<IMainSewerObject>()
                         .ToList();
 
@@ -75,7 +75,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.GDMS.ImportHandlers
                         item = _model.Nodes
                             .Where(x =>
                                 x.OBJ_Key.ToLower() == objKey &&
-                                x.OBJ_Number.ToLower() == objNumber)
+                                x.OBJ_Number?.ToLower() == objNumber)
                             .Cast<IMainSewerObject>()
                             .ToList();
                     }
