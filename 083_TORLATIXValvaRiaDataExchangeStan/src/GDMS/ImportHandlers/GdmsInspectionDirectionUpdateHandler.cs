@@ -17,8 +17,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.GDMS.ImportHandlers
 
             // ToDictionary throws if two nodes share an OBJ_PK.
             var nodesById = valvariaModelImport.Nodes.ToDictionary(x => x.OBJ_PK);
-            // Every observation overwrites the direction, so the last observation of an inspection
-            // decides the result.
+            // Only start-node observations overwrite the direction, so the last of them in an
+            // inspection decides the result.
             foreach (SECINSP inspection in valvariaModelImport.SectionInspections)
             {
                 foreach (SECOBS obs in inspection.SECOBS)
@@ -69,10 +69,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.GDMS.ImportHandlers
                 {
                     inspection.INS_InspectionDir = null;
                 }
-            }
-            else
-            {
-                inspection.INS_InspectionDir = null;
             }
         }
     }
