@@ -16,15 +16,15 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.GDMS.ImportHandlers
         }
 
         /// <summary>
-        /// Splits the key back on the single space written by GetDuplicateData. SUPP_REF values
-        /// that contain spaces would misalign the parts.
+        /// Takes both parts from the group's first record, whose values all records of the group
+        /// share, so values that contain spaces are shown whole.
         /// </summary>
         protected override IEnumerable<object> GetDuplicateEntryModel() =>
             _duplicateData.Select(d => new DuplicatedShapeEntryModel
             {
                 Type = d.ShapeType.ToString(),
-                SUPP_REF = d.Key.Split(' ')[0].Trim(),
-                ASSET_REF = d.Key.Split(' ')[1].Trim()
+                SUPP_REF = d.Records[0]["SUPP_REF"].Trim(),
+                ASSET_REF = d.Records[0]["ASSET_REF"].Trim()
             }).ToList();
 
         /// <summary>
