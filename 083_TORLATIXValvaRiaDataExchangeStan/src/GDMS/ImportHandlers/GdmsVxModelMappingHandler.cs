@@ -154,7 +154,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.GDMS.ImportHandlers
         {
             var sectionNumber = assetMapping?.GetMapColumnValueFromRow(currentRow);
             // The separator is always added, so this key is never empty and the key lookup below
-            // always runs, replacing any match found by number alone.
+            // always runs, replacing any match found by number alone when it finds a section.
             var key = sectionNumber + "__" + suppRefMapping?.GetMapColumnValueFromRow(currentRow);
 
             SECTION section = null;
@@ -162,11 +162,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.GDMS.ImportHandlers
             {
                 section = v;
             }
-            // A key lookup that finds nothing leaves the section null even when the number
-            // matched.
+            // A key lookup that finds nothing keeps the section matched by number.
             if (!string.IsNullOrEmpty(key))
             {
-                section = GetSectionByKey(key);
+                section = GetSectionByKey(key) ?? section;
             }
 
             if (section != null)
@@ -214,12 +213,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.GDMS.ImportHandlers
             var mappedSuppRef = item.FirstOrDefault(f => f.VxColumnName == "OBJ_Number");
             if (mappedField != null && mappedSuppRef != null)
             {
-                // With both parts null the key is still "__", so isDataValid stays true.
+                // With both parts empty the key is only "__", which counts as missing data.
                 var key = mappedSuppRef.GetMapColumnValueFromRow(currentRow)
                           + "__"
                           + mappedField.GetMapColumnValueFromRow(currentRow);
                 node = GetNodeByKey(key);
-                isDataValid = !string.IsNullOrEmpty(key);
+                isDataValid = key != "__";
             }
 
             // The suffix handling below applies only to found nodes coming from a mapping file
