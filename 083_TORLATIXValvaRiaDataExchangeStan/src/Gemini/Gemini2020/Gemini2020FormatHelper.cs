@@ -20,10 +20,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Gemini.Gemini2020
         {
             // A DateTime whose type is neither Time nor Date gives null.
             if (options?.Type == Gemini2020Type.Time)
-                return dateTime.ToString("HH:mm:ss");
+                return dateTime.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
 
             if (options?.Type == Gemini2020Type.Date)
-                return dateTime.ToString("yyyy.MM.dd");
+                return dateTime.ToString("yyyy.MM.dd", CultureInfo.InvariantCulture);
 
             return null;
         }
