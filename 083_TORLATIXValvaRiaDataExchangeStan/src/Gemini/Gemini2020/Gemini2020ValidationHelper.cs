@@ -19,9 +19,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Gemini.Gemini2020
                 return true;
             }
             // A numeric limit of 10^(LengthIntegral-1) leaves one character for a sign. For
-            // example, with length 4 the accepted values are up to 999. Only the upper bound is
-            // checked, so large negative values pass.
-            if(value >= Math.Pow(10,(options.LengthIntegral - 1)))
+            // example, with length 4 the accepted values are up to 999. The same limit applies
+            // to negative values, so -999 is the lowest accepted value.
+            if(value >= Math.Pow(10,(options.LengthIntegral - 1)) || value <= -Math.Pow(10,(options.LengthIntegral - 1)))
             {
                 return false;
             }
@@ -57,7 +57,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Gemini.Gemini2020
             }
             // Only the integral part is checked here. Decimals are not counted against
             // LengthIntegral, so 99.99 passes when the length is 3.
-            if (value >= Math.Pow(10, (options.LengthIntegral - 1)))
+            if (value >= Math.Pow(10, (options.LengthIntegral - 1)) || value <= -Math.Pow(10, (options.LengthIntegral - 1)))
             {
                 return false;
             }
@@ -67,8 +67,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Gemini.Gemini2020
 
         public bool Validate(object o, Gemini2020ExportOptions options)
         {
-            // A null options object skips the required check, but options.Type is dereferenced
-            // immediately afterwards regardless.
+            // A null options object skips the required check, and the value is then accepted
+            // without further checks.
+            if (options == null)
+            {
+                return true;
+            }
             if (options != null)
             {
                 if (!options.Optional && o == null)
