@@ -51,16 +51,19 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Gemini.ImportHandlers
                 // job.
                 JOB job = this.GetOrCreateJob(valvariaModel, nodeInspection);
                 this.MapParticipants(job, nodeInspection, valvariaModel);
-                // A repeated PointID returns the node already in the model, yet it is added to
-                // Nodes again on the next line.
+                // A repeated PointID returns the node already in the model, which is then not
+                // added to Nodes again.
                 NODE section = this.MapNode(project, nodeInspection, valvariaModel);
-                valvariaModel.Nodes.Add(section);
+                if (!valvariaModel.Nodes.Contains(section))
+                {
+                    valvariaModel.Nodes.Add(section);
+                }
                
                 var sectionParts = this.MapNodeParts(section.OBJ_PK, nodeInspection, valvariaModel);
-                valvariaModel.NodeParts.AddRange(sectionParts);
+                valvariaModel.NodeParts.AddRange(sectionParts.Where(p => !valvariaModel.NodeParts.Contains(p)).ToArray());
 
                 var entries = this.MapNodeEntries(section, nodeInspection, valvariaModel);
-                valvariaModel.NodeEntries.AddRange(entries);
+                valvariaModel.NodeEntries.AddRange(entries.Where(e => !valvariaModel.NodeEntries.Contains(e)).ToArray());
 
                 NODINSP inspection = this.MapInspection(section, job, nodeInspection, valvariaModel);
                 // Observations are mapped before the inspection is added to the model; they only
