@@ -181,8 +181,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.GeoDb
                 if(attribute != null)
                 {
                     // If a label has no "attrdef" sibling after it, FirstOrDefault returns null
-                    // and reading .Value throws.
-                    return attribute.ElementsAfterSelf("attrdef").FirstOrDefault().Value;
+                    // and null is returned.
+                    return attribute.ElementsAfterSelf("attrdef").FirstOrDefault()?.Value;
                 }
             }
 
