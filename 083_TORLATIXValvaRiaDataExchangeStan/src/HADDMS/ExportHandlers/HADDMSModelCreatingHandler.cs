@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -133,7 +134,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
                 {
                     // For example, 3 March 2021 becomes "03/03/2021", ten characters, which is
                     // DATE_FIELD_LENGTH. Values that are not DateTime pass through unchanged.
-                    value = ((DateTime)value).ToString("dd/MM/yyyy");
+                    value = ((DateTime)value).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
                 }
             }
 
@@ -856,7 +857,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
 
             //all observations media
             var observationsMedia = GetObservationMediaReferences(inspection.Observations);
-            if (sb.Length > 0)
+            if (sb.Length > 0 && observationsMedia.Length > 0)
                 sb.Append(",");
 
             sb.Append(observationsMedia);
