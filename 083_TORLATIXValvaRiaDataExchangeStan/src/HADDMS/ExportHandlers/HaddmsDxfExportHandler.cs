@@ -44,33 +44,39 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
             _model = context.GetValvariaModel<ValvariaModelExport>();
 
             DirectoryInfo di = new DirectoryInfo(_config.ExportFileName);
-            PrepareLayers();
-
-            foreach (SECTION pipe in _model.FilteredSections)
+            try
             {
-                ExportPipe(pipe);
-            }
+                PrepareLayers();
 
-            foreach (NODE node in _model.FilteredNodes) 
+                foreach (SECTION pipe in _model.FilteredSections)
+                {
+                    ExportPipe(pipe);
+                }
+
+                foreach (NODE node in _model.FilteredNodes) 
+                {
+                    ExportNode(node);
+                }
+
+                string name = GetDxfName();
+                // The layer name is set just before saving, because it also becomes the .dxf file
+                // name.
+                _dxfLayer.Name = name;
+                _dxfLayer.Path = Path.Combine(di.FullName, name + ".dxf");
+                _dxfLayer.SaveAll();
+            }
+            finally
             {
-                ExportNode(node);
+                // CleanUp runs whether or not the save succeeds, so the viewer and the layer
+                // are always disposed.
+                CleanUp();
             }
-
-            string name = GetDxfName();
-            // The layer name is set just before saving, because it also becomes the .dxf file
-            // name.
-            _dxfLayer.Name = name;
-            _dxfLayer.Path = Path.Combine(di.FullName, name + ".dxf");
-            _dxfLayer.SaveAll();
-            // CleanUp runs only after a successful save. If an exception occurs earlier, the
-            // viewer and the layer are not disposed.
-            CleanUp();
         }
 
         private void CleanUp() 
         {
-            _viewer.Dispose();
-            _dxfLayer.Dispose();
+            _viewer?.Dispose();
+            _dxfLayer?.Dispose();
         }
 
         private void PrepareLayers() 
@@ -81,7 +87,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
             _dxfLayer = new TGIS_LayerDXF(){ SubLayers = new TatukGIS.RTL.TObjectList<TGIS_LayerAbstract>() };
 
             // Project srs
-            string prjSys = _model.Projects.First().PRJ_SystemCoordinate;  
+            string prjSys = _model.Projects.FirstOrDefault()?.PRJ_SystemCoordinate;  
             // The first 4 characters of the coordinate system text are dropped before it is read
             // as WKT. Values of 5 characters or fewer leave the layer with no coordinate system
             // set.
