@@ -115,6 +115,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
             {
                 _latestWaterLevel = "0";
                 _inspectionVideo = null;
+                _currentInspectionLastCDNumber = 0;
                 if (_continousDefectsToClose.Count > 0)
                     _continousDefectsToClose.Clear();
                 // catalog is shared, no need to create it for each section, only when inspection's catalog is different
@@ -172,9 +173,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
                         if (newNode.OBJ_Shape_WKT == null)
                         {
                             // The change observation has no geometry, so its point is taken along
-                            // the original line. The second argument is reset to the distance from
-                            // the last split.
-                            var lastSplitNode = originalLineShape.GetPointOnShape((double)distanceFromLastSplit, true);
+                            // the original line. The distance is measured from the start of the
+                            // original line.
+                            var lastSplitNode = originalLineShape.GetPointOnShape((double)(lastSplitDistance + distanceFromLastSplit), true);
                             obs.OBS_Shape_WKT = ShapeWKT.ToWKTString(new List<Point3D> { lastSplitNode }, WKTType.POINT, MeasurementType.Observations);
                             newNode.OBJ_Shape_WKT = obs.OBS_Shape_WKT;
                         }
@@ -321,7 +322,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
                     _dbContext.SECOBS.Detach(cont1);
                     return;
                 }
-                cont2.OBS_CD_Code1 = string.Format("F{0:00}", code);
+                cont2.OBS_CD_Code1 = string.Format("F{0:00}", cont1.OBS_CD_Code1.Substring(1));
             }
         }
 
@@ -403,8 +404,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
 
         private static bool ShouldSplitDC(SECTION section, SECOBS obs)
         {
-            if (obs.OBS_OpCode == "DC")
-                return section.OBJ_Shape != obs.OBS_Q1_Value;
             // DC only checks size against the section's current shape. Unlike SC, a shape change
             // here does not alter the shape.
             return IsSizeChanges(section.OBJ_Size1, obs.OBS_O1_Value) || section.OBJ_Shape != "C" && IsSizeChanges(section.OBJ_Size2, obs.OBS_O3_Value);
