@@ -42,8 +42,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
             var filesArchivedCount = 0;
 
             var archivedItems = new HashSet<string>();
-            // CreateNew throws if a zip of the same name already exists in the export folder.
-            using (var fileStream = new FileStream(GetZipName(), FileMode.CreateNew))
+            // A zip of the same name already in the export folder is overwritten.
+            using (var fileStream = new FileStream(GetZipName(), FileMode.Create))
             {
                 // The archive leaves the file stream open; the outer using block closes it.
                 using (var ziparchive = new ZipArchive(fileStream, ZipArchiveMode.Create, true))
@@ -71,26 +71,31 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
             }
 
             // Documents already packed as media are not copied a second time.
-            var srcDoc = new HashSet<string>(_mediaModel.Files.Select(x => x.InputFile));
+            var srcDoc = new HashSet<string>(_mediaModel.Files.Where(x => x.UsedDuringExport).Select(x => x.InputFile));
+            var copiedFiles = new HashSet<string>();
             foreach (var file in GetDocumentFiles())
             {
                 if (srcDoc.Contains(file.FullName))
                     continue;
                 
-                // CopyTo throws if a file of that name already exists in the export folder.
-                file.CopyTo(Path.Combine(dir.FullName, file.Name));
+                // A file of that name already in the export folder is overwritten.
+                copiedFiles.Add(file.CopyTo(Path.Combine(dir.FullName, file.Name), true).FullName);
             }
             
             foreach (var file in GetLogFiles())
             {
                 // Spaces become underscores, for example "Run log.txt" becomes "Run_log.txt".
-                file.CopyTo(Path.Combine(dir.FullName, FileNameToDdmsFormat(file.Name)));
+                copiedFiles.Add(file.CopyTo(Path.Combine(dir.FullName, FileNameToDdmsFormat(file.Name)), true).FullName);
             }
 
             // Any file not matched by one of these checks is deleted, including the shape files
-            // just zipped and the copied documents and logs.
+            // just zipped; the copied documents and logs are kept.
             foreach (var file in dir.GetFiles())
             {
+                if (copiedFiles.Contains(file.FullName))
+                {
+                    continue;
+                }
                 if (ZipCreatedInPreviousExportCycle(file))
                 {
                     continue;
