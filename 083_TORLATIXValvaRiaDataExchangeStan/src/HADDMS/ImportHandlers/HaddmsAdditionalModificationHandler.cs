@@ -147,11 +147,16 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
                 if (nodInsp.INS_Catalog_REF != null)
                 {
                     // Observation-free inspections skip the catalog lookup entirely. GetCatalogKey
-                    // would throw if the template ref were null.
+                    // returns null if the template ref is null.
                     if (nodInsp.NODOBS.Count != 0)
                     {
                         string catalogKey = GetCatalogKey(nodInsp.INS_Template_REF, nodInsp.INS_Catalog_REF);
-                        if (!catalogKey.Equals(currentCatalogLoaded))
+                        if (catalogKey == null)
+                        {
+                            currentCatalog = null;
+                            currentCatalogLoaded = string.Empty;
+                        }
+                        else if (!catalogKey.Equals(currentCatalogLoaded))
                         {
                             currentCatalog = catalogHelper.PrepareCatalogHelper(catalogKey).Catalog;
                             currentCatalogLoaded = catalogKey;
@@ -226,10 +231,15 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
                 if (secInsp.INS_VideoType == "X") secInsp.INS_VideoType = "Z";
                 #endregion
 
-                // Unlike the node path, this has no null check on the catalog ref, so Value throws
-                // when the template or catalog ref is null.
+                // Unlike the node path, this has no null check on the catalog ref, so the key is
+                // null when the template or catalog ref is null.
                 string catalogKey = GetCatalogKey(secInsp.INS_Template_REF, secInsp.INS_Catalog_REF);
-                if (!catalogKey.Equals(currentCatalogLoaded))
+                if (catalogKey == null)
+                {
+                    currentCatalog = null;
+                    currentCatalogLoaded = string.Empty;
+                }
+                else if (!catalogKey.Equals(currentCatalogLoaded))
                 {
                     currentCatalog = catalogHelper.PrepareCatalogHelper(catalogKey).Catalog;
                     currentCatalogLoaded = catalogKey;
@@ -350,8 +360,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
                 observations[startNodeIndex].OBS_SortOrder = 1;
             }
 
-            // Without a moved start node, the water level target is sort order 0.
-            int waterLevelObservationSortOrderStart = startNodeIndex > 0 ? 1 : 0;
+            // The water level target is directly after the start node, or sort order 0 without one.
+            var waterLevelObservationSortOrderStart = startNodeIndex >= 0 ? observations[startNodeIndex].OBS_SortOrder + 1 : 0;
+            int originalWaterLevelIndex = waterLevelIndex;
             // Moving the start node ahead shifts the earlier items by one, so the water level's
             // effective position is adjusted to match.
             if (waterLevelIndex < startNodeIndex)
@@ -361,11 +372,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
 
             if (waterLevelIndex > 1)
             {
-                for (int j = waterLevelObservationSortOrderStart; j < waterLevelIndex; j++)
+                for (int j = 0; j < originalWaterLevelIndex; j++)
                 {
-                    observations[j].OBS_SortOrder++;
+                    if (j != startNodeIndex)
+                        observations[j].OBS_SortOrder++;
                 }
-                observations[waterLevelIndex].OBS_SortOrder = waterLevelObservationSortOrderStart;
+                observations[originalWaterLevelIndex].OBS_SortOrder = waterLevelObservationSortOrderStart;
             }
         }
 
@@ -394,8 +406,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
 
             // OBS_ClockPos1 & OBS_ClockPos2: clock position at observation start and end
             // Clock positions will be adjusted to represent the correct position on the reversed observation
+            var clockPos2 = obs.OBS_ClockPos2;
             obs.OBS_ClockPos2 = obs.OBS_ClockPos2 == null ? null : (obs.OBS_ClockPos1 == 12 ? 12 : 12 - obs.OBS_ClockPos1);
-            obs.OBS_ClockPos1 = obs.OBS_ClockPos1 == null ? null : (obs.OBS_ClockPos2 == 12 ? 12 : 12 - obs.OBS_ClockPos2);
+            obs.OBS_ClockPos1 = obs.OBS_ClockPos1 == null ? null : (clockPos2 == 12 ? 12 : 12 - clockPos2);
 
             // OBS_JointAngle: Joint / deviation angle (degree)
             // In Valvaria, distance between observation and start node is used, but for reversed observations, distance between observation and end node should be used. 
@@ -428,8 +441,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
                 var observation = observations[i];
                 if (observation.OBS_CD_Code2 == "1")
                 {
-                    // If no partner is found this returns null, and the next line would throw.
+                    // If no partner is found this returns null, and the observation is left as it is.
                     var endCdObservation = GetCDEndObservation(observation, observations, i);
+                    if (endCdObservation == null)
+                        continue;
                     var startCdCode1 = endCdObservation.OBS_CD_Code1;
                     endCdObservation.OBS_CD_Code1 = observation.OBS_CD_Code1;
                     endCdObservation.OBS_CD_Code2 = "1";
@@ -551,8 +566,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
 
         private string GetCatalogKey(Guid? templatePk, Guid? catalogPk)
         {
-            // Value throws for a null template or catalog ref. The name is null when the catalog
-            // is not assigned to the template, and Equals on that null key throws in the callers.
+            // A null template or catalog ref gives a null key. The name is null when the catalog
+            // is not assigned to the template, and the callers then use no catalog.
+            if (templatePk == null || catalogPk == null)
+                return null;
             return TemplateCatalogProvider.GetWCTemplate(templatePk.Value).AssignedCatalogs.Where(x => x.Id == catalogPk.Value).Select(x => x.Name).FirstOrDefault();
         }
     }
