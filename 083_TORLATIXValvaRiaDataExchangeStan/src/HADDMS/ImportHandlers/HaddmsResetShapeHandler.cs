@@ -49,22 +49,28 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
             }
 
             var dbProvider = m_importDatabaseProvider.GetUserDatabase(dicConfig.DatabaseConnection);
-            _dbContext = dbProvider.Entity;
+            try
+            {
+                _dbContext = dbProvider.Entity;
 
-            // Nodes without a shape are left out, so they are neither compared nor used to build a
-            // section line. Duplicate keys in the import throw here.
-            _nodesById = _vxModel.Nodes.Where(x => !string.IsNullOrWhiteSpace(x.OBJ_Shape_WKT))
-                .ToDictionary(x => x.OBJ_PK, x => x);
+                // Nodes without a shape are left out, so they are neither compared nor used to build a
+                // section line. Duplicate keys in the import throw here.
+                _nodesById = _vxModel.Nodes.Where(x => !string.IsNullOrWhiteSpace(x.OBJ_Shape_WKT))
+                    .ToDictionary(x => x.OBJ_PK, x => x);
 
-            _sectionsById = _vxModel.Sections.ToDictionary(x => x.OBJ_PK, x => x);
+                _sectionsById = _vxModel.Sections.ToDictionary(x => x.OBJ_PK, x => x);
 
-            var modifiedNodes = FindNodesWithModifiedShape();
-            ResetSectionsShapesForNodes(modifiedNodes);
+                var modifiedNodes = FindNodesWithModifiedShape();
+                ResetSectionsShapesForNodes(modifiedNodes);
 
-            // The changes are saved and the provider is disposed here; an exception before this
-            // point skips both.
-            dbProvider.Entity.SaveChanges(false);
-            dbProvider.Dispose();
+                // The changes are saved here; an exception before this point skips the save, and the
+                // provider is disposed in every case.
+                dbProvider.Entity.SaveChanges(false);
+            }
+            finally
+            {
+                dbProvider.Dispose();
+            }
         }
 
         private List<Guid> FindNodesWithModifiedShape()
