@@ -157,7 +157,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
             var startNorValue = currentRow["START_NOR"] as string;
             // The original strings, not the parsed doubles, go into the WKT so the text keeps its
             // precision; parsing only validates them.
-            if (double.TryParse(startEastValue, out double startEast) && double.TryParse(startNorValue, out double startNor))
+            if (double.TryParse(startEastValue, NumberStyles.Float, CultureInfo.InvariantCulture, out double startEast) && double.TryParse(startNorValue, NumberStyles.Float, CultureInfo.InvariantCulture, out double startNor))
             {
                 // Z and M are set to 0 because the row supplies only easting and northing.
                 startObservation.OBS_Shape_WKT = $"POINT ZM ({startEastValue} {startNorValue} 0 0)";
@@ -177,7 +177,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
             if (pos > 0)
             {
                 var directoryPrefix = currentMappingFileName.Substring(0, pos);
-                return nodes.FirstOrDefault(x => x.ImportFileName.StartsWith(directoryPrefix))?.Asset as NODE;
+                return nodes.FirstOrDefault(x => x.ImportFileName.StartsWith(directoryPrefix + "\\"))?.Asset as NODE;
             }
             var fileNumber = GetFileNumber(currentMappingFileName);
             return nodes.FirstOrDefault(x => GetFileNumber(x.ImportFileName) == fileNumber)?.Asset as NODE;
@@ -192,7 +192,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
             if (pos > 0)
             {
                 var directoryPrefix = currentMappingFileName.Substring(0, pos);
-                return sections.FirstOrDefault(x => x.ImportFileName.StartsWith(directoryPrefix))?.Asset as SECTION;
+                return sections.FirstOrDefault(x => x.ImportFileName.StartsWith(directoryPrefix + "\\"))?.Asset as SECTION;
             }
             var fileNumber = GetFileNumber(currentMappingFileName);
             return sections.FirstOrDefault(x => GetFileNumber(x.ImportFileName) == fileNumber)?.Asset as SECTION;
