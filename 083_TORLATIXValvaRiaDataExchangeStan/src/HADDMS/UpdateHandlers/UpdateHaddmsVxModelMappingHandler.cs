@@ -189,10 +189,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.UpdateHandlers
 
             var startEast = currentRow["START_EAST"] as String;
             var startNor = currentRow["START_NOR"] as String;
-            // Both values must parse as numbers, but the original text goes into the WKT, so its
-            // decimal format must match the current culture. When parsing fails, the existing
-            // shape is kept. A missing key throws.
-            if(double.TryParse(startEast,out var startEastV) && double.TryParse(startNor, out var startNorV))
+            // Both values must parse as numbers in invariant format, and the original text goes
+            // into the WKT. When parsing fails, the existing shape is kept. A missing key throws.
+            if(double.TryParse(startEast, NumberStyles.Float, CultureInfo.InvariantCulture, out var startEastV) && double.TryParse(startNor, NumberStyles.Float, CultureInfo.InvariantCulture, out var startNorV))
             {
                 startObservation.OBS_Shape_WKT = "POINT ZM (" + startEast + " " + startNor + " 0 0)";
             }
