@@ -109,9 +109,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ExportHandlers
         {
             var fileName = m_config.ExportFileName;
             // The extension's position is where the "_SEC"/"_NOD" suffix goes, e.g. "out.xtf"
-            // gives "out_SEC.xtf". IndexOf finds the first match, so an extension text that also
-            // appears earlier in the path moves the insert point.
-            var index = fileName.IndexOf(Path.GetExtension(fileName));
+            // gives "out_SEC.xtf". A name without extension gets the suffix at its end.
+            var index = fileName.Length - Path.GetExtension(fileName).Length;
             MediumData[] secMediums = null, nodMediums = null;
             FileData[] secFiles = null, nodFiles = null;
 
