@@ -34,16 +34,19 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ExportHandlers
             switch (m_config.ExportingMediaFilesType)
             {
                 case ExportingMediaFilesType.CopyToExportedProject:
-                    PrepareMediaModel(model.DataSectionModel.VsaKekModel.FileDataModel, mediaModel);
+                    PrepareMediaModel(model.DataSectionModel.VsaKekModel?.FileDataModel, mediaModel);
                     break;
                 case ExportingMediaFilesType.AddPathToFile:
-                    UpdatePathToFile(model.DataSectionModel.VsaKekModel.FileDataModel, mediaModel);
+                    UpdatePathToFile(model.DataSectionModel.VsaKekModel?.FileDataModel, mediaModel);
                     break;
                 case ExportingMediaFilesType.None:
                     // With no media export, the file and medium lists are removed from the export
                     // entirely.
-                    model.DataSectionModel.VsaKekModel.FileDataModel = null;
-                    model.DataSectionModel.VsaKekModel.MediumDataModel = null;
+                    if (model.DataSectionModel.VsaKekModel != null)
+                    {
+                        model.DataSectionModel.VsaKekModel.FileDataModel = null;
+                        model.DataSectionModel.VsaKekModel.MediumDataModel = null;
+                    }
                     break;
                 default:
                     throw new ArgumentOutOfRangeException();
@@ -52,8 +55,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ExportHandlers
 
         private void UpdatePathToFile(FileData[] fileDataModel, MediaModel mediaModel)
         {
-            // Throws if the file list is null.
-            foreach (var fileData in fileDataModel)
+            // A null file list is treated as empty.
+            foreach (var fileData in fileDataModel ?? Enumerable.Empty<FileData>())
             {
                 // The source path is resolved even when renaming is off, which probes the file
                 // system for each file.
@@ -70,11 +73,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ExportHandlers
 
         private void PrepareMediaModel(FileData[] fileDataModel, MediaModel mediaModel)
         {
-            foreach (var fileData in fileDataModel)
+            foreach (var fileData in fileDataModel ?? Enumerable.Empty<FileData>())
             {
-                if (m_config.ExecuteMediaRenaming)
                 {
-                    var newPath = GetTargetFilePath(fileData.FileName, fileData.FilePath, mediaModel.MediaRenamings);
+                    IEnumerable<MediaRenamingModel> renamings = m_config.ExecuteMediaRenaming ? mediaModel.MediaRenamings : Enumerable.Empty<MediaRenamingModel>();
+                    var newPath = GetTargetFilePath(fileData.FileName, fileData.FilePath, renamings);
                     mediaModel.Files.Add(new MediaFileModel()
                     {
                         InputFile = GetSourceFilePath(fileData),
