@@ -213,7 +213,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ExportHandlers
                 manholeCover.Lage = CreateLage(cover.V_NOP_Shape_WKT_X, cover.V_NOP_Shape_WKT_Y);
                 if (cover.V_NOP_Shape_WKT_Z != null)
                 {
-                    manholeCover.Kote = cover.V_NOP_Shape_WKT_Z.Value.ToString("0.000");
+                    manholeCover.Kote = cover.V_NOP_Shape_WKT_Z.Value.ToString("0.000", CultureInfo.InvariantCulture);
                 }
             }
             // 2. try to get coordinates from manhole
@@ -222,7 +222,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ExportHandlers
                 manholeCover.Lage = CreateLage(cover.NODE.V_OBJ_Shape_WKT_X, cover.NODE.V_OBJ_Shape_WKT_Y);
                 if (cover.NODE.V_OBJ_Shape_WKT_Z != null)
                 {
-                    manholeCover.Kote = cover.NODE.V_OBJ_Shape_WKT_Z.Value.ToString("0.000");
+                    manholeCover.Kote = cover.NODE.V_OBJ_Shape_WKT_Z.Value.ToString("0.000", CultureInfo.InvariantCulture);
                 }
             }
 
