@@ -122,7 +122,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ImportHandlers
                     {
                         mm.OMM_FilePath = null;
                         string fileName;
-                        var destinationPath = GetDestinationPath(mm.OMM_Type, mm.OMM_FileName, true, out fileName);
+                        var destinationPath = GetDestinationPath(mm.OMM_Type, mm.OMM_FileName, false, out fileName);
                         mm.OMM_FileName = fileName;
                         File.Copy(sourceFilePath, destinationPath, overwrite: true);
                     }
@@ -162,7 +162,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ImportHandlers
         }
 
         /// <summary>
-        /// isSection is always true from the callers, so node media also go to the Sec folders;
+        /// isSection selects the Sec or Nod folder for pictures and videos;
         /// unknown non-DOC types go to the project root.
         /// </summary>
         private string GetDestinationPath(string mediaType, string ommFileName, bool isSection, out string fileName)
