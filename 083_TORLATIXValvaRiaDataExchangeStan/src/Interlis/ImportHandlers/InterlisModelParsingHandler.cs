@@ -178,14 +178,21 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ImportHandlers
         {
             // The message names the configured single file even when several files are being
             // imported.
-            Ensure.StreamIsNotEmpty(m_fileReader.GetStream(fileToRead, Encoding.UTF8), "No data to process - no data returned from the file: " + m_config.ImportFileName);
+            using (var checkStream = m_fileReader.GetStream(fileToRead, Encoding.UTF8))
+            {
+                Ensure.StreamIsNotEmpty(checkStream, "No data to process - no data returned from the file: " + m_config.ImportFileName);
+            }
 
             InterlisStandardModel model = null;
             var bHasAliases = false;
 
             // The alias table and the element sections are read from this original, unrenamed
             // tree, so the name checks further down see the tags as they appear in the file.
-            var tree = XDocument.Load(m_fileReader.GetStream(fileToRead, Encoding.UTF8));
+            XDocument tree;
+            using (var treeStream = m_fileReader.GetStream(fileToRead, Encoding.UTF8))
+            {
+                tree = XDocument.Load(treeStream);
+            }
             var listAliases = tree.Descendants().FirstOrDefault(t => t.Name.LocalName == "ALIAS")?.Descendants().Where(t => t.Name.LocalName == "TAGENTRY").ToList();
 
             if (listAliases?.Count > 0)
@@ -199,42 +206,46 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ImportHandlers
 
             // Deserialization reads the renamed temp file when aliases were present, and the
             // original file otherwise.
-            using (var reader = m_fileReader.GetStream(fileToRead, Encoding.UTF8))
+            try
             {
-                var ser = new XmlSerializer(typeof(InterlisStandardModel));
-                model = (InterlisStandardModel)ser.Deserialize(reader);
+                using (var reader = m_fileReader.GetStream(fileToRead, Encoding.UTF8))
+                {
+                    var ser = new XmlSerializer(typeof(InterlisStandardModel));
+                    model = (InterlisStandardModel)ser.Deserialize(reader);
+                }
+
+                var treeCSV = tree.Descendants()
+                    .FirstOrDefault(t => t.Name.LocalName == "Abwasser" || t.Name.LocalName.EndsWith("_Abwasser"));
+
+                // When no section named Abwasser or ending in _Abwasser exists, the first element
+                // whose name ends in waesserung is used instead.
+                if (treeCSV == null)
+                {
+                    treeCSV = tree.Descendants().FirstOrDefault(t => t.Name.LocalName.EndsWith("waesserung"));
+                }
+
+                if (treeCSV != null)
+                {
+                    // The same child list is handed to every collection, and each collection receives
+                    // all child elements.
+                    var listCSV = treeCSV.Elements().ToList();
+                    model.DataSectionModel.Abwasser.Kanal.AddRange(listCSV);
+                    model.DataSectionModel.Abwasser.Haltung.AddRange(listCSV);
+                    model.DataSectionModel.Abwasser.Haltungspunkt.AddRange(listCSV);
+                    model.DataSectionModel.Abwasser.Normschacht.AddRange(listCSV);
+                    model.DataSectionModel.Abwasser.Abwasserknoten.AddRange(listCSV);
+                    model.DataSectionModel.Abwasser.Deckel.AddRange(listCSV);
+                    model.DataSectionModel.Abwasser.Rohrprofil.AddRange(listCSV);
+                }
             }
-
-            var treeCSV = tree.Descendants()
-                .FirstOrDefault(t => t.Name.LocalName == "Abwasser" || t.Name.LocalName.EndsWith("_Abwasser"));
-
-            // When no section named Abwasser or ending in _Abwasser exists, the first element
-            // whose name ends in waesserung is used instead.
-            if (treeCSV == null)
+            finally
             {
-                treeCSV = tree.Descendants().FirstOrDefault(t => t.Name.LocalName.EndsWith("waesserung"));
-            }
-
-            if (treeCSV != null)
-            {
-                // The same child list is handed to every collection, and each collection receives
-                // all child elements.
-                var listCSV = treeCSV.Elements().ToList();
-                model.DataSectionModel.Abwasser.Kanal.AddRange(listCSV);
-                model.DataSectionModel.Abwasser.Haltung.AddRange(listCSV);
-                model.DataSectionModel.Abwasser.Haltungspunkt.AddRange(listCSV);
-                model.DataSectionModel.Abwasser.Normschacht.AddRange(listCSV);
-                model.DataSectionModel.Abwasser.Abwasserknoten.AddRange(listCSV);
-                model.DataSectionModel.Abwasser.Deckel.AddRange(listCSV);
-                model.DataSectionModel.Abwasser.Rohrprofil.AddRange(listCSV);
-            }
-
-            // Only the temp file is deleted. If an exception is thrown before this point, the temp
-            // file stays on disk.
-            if (bHasAliases)
-            {
-                // чистка
-                File.Delete(fileToRead);
+                // Only the temp file is deleted, also when an exception is thrown above.
+                if (bHasAliases)
+                {
+                    // чистка
+                    File.Delete(fileToRead);
+                }
             }
 
             return model;
