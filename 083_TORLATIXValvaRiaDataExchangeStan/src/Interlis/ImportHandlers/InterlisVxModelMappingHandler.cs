@@ -703,7 +703,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ImportHandlers
                     // an inspected length of 3.2 with damage at 1.0 gives 2.2.
                     nodobs.OBS_DepthToGo = inspectedLength.Value - item.Depth;
                 }
-                nodobs.OBS_O1_Value = item.Q1Value;
+                nodobs.OBS_Q1_Value = item.Q1Value;
                 nodobs.OBS_Q2_Value = item.Q2Value;
                 nodobs.OBS_OpCode = item.OpCode;
                 nodobs.OBS_ClockPos1 = item.ClockPos1;
@@ -887,7 +887,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ImportHandlers
                 OBJ_FromNode_REF = MapNode(sectionData.VonPunktBezeichnung, projectPk, model),
                 OBJ_Type = "SEC",
                 OBJ_DataState = "1",
-                OBJ_SewerID = sectionData.ObjId
+                OBJ_SewerID = sectionData.AbwasserbauwerkRef?.Value ?? sectionData.ObjId
             };
 
             model.Sections.Add(section);
