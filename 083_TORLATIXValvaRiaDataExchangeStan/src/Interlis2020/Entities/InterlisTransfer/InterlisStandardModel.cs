@@ -33,9 +33,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.Entities.Interli
             // appended, so duplicate sewer objects stay duplicated.
             HeaderSectionModel.AliasModel.EntriesModel = HeaderSectionModel.AliasModel.EntriesModel.Merge(dataModel.HeaderSectionModel.AliasModel.EntriesModel);
             HeaderSectionModel.Models = HeaderSectionModel.Models.Merge(dataModel.HeaderSectionModel.Models);
-            // Einleitstelle is not carried over here, so discharge points from the other transfer
-            // are lost.
+            // Einleitstelle is carried over here as well, so discharge points from the other transfer
+            // are kept.
             DataSectionModel.Abwasser.Abwasserknoten.AddRange(dataModel.DataSectionModel.Abwasser.Abwasserknoten);
+            DataSectionModel.Abwasser.Einleitstelle.AddRange(dataModel.DataSectionModel.Abwasser.Einleitstelle);
             DataSectionModel.Abwasser.Deckel.AddRange(dataModel.DataSectionModel.Abwasser.Deckel);
             DataSectionModel.Abwasser.Haltung.AddRange(dataModel.DataSectionModel.Abwasser.Haltung);
             DataSectionModel.Abwasser.Haltungspunkt.AddRange(dataModel.DataSectionModel.Abwasser.Haltungspunkt);
