@@ -106,11 +106,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ExportHandlers
         private void SaveToSeparateFiles(InterlisStandardModel model)
         {
             var modelFilePath = m_config.ExportFileName;
-            // Index of the first occurrence of the extension text, where the suffix goes. For
+            // Index where the trailing extension starts, where the suffix goes. For
             // "C:\out\data.xtf" this gives "C:\out\data_SEC.xtf" and "C:\out\data_NOD.xtf". With
-            // no extension, GetExtension returns "" and IndexOf gives 0, so the suffix ends up at
-            // the start of the path.
-            int pointIndex = modelFilePath.IndexOf(Path.GetExtension(modelFilePath));
+            // no extension, GetExtension returns "" and the suffix ends up at the end of the path.
+            int pointIndex = modelFilePath.Length - Path.GetExtension(modelFilePath).Length;
             MediumData[] mediumSection = null;
             MediumData[] mediumNode = null;
             FileData[] fileSection = null;
