@@ -58,9 +58,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ExportHandlers
         private string GetIpfFileName(FileData fileData, string scanExPath)
         {
             // Paths are resolved under the scanner module path from the project structure.
-            string filePath = Path.Combine(scanExPath, fileData.FilePath, fileData.FileName);
+            string filePath = null;
             try
             {
+                filePath = Path.Combine(scanExPath, fileData.FilePath, fileData.FileName);
                 foreach (string row in System.IO.File.ReadAllLines(filePath))
                 {
                     if (row.Contains("IPF_FILE"))
