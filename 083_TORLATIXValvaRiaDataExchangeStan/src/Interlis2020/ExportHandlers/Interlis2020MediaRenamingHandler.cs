@@ -41,10 +41,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ExportHandlers
             switch (m_config.ExportingMediaFilesType)
             {
                 case ExportingMediaFilesType.MediaFilesFolder:
-                    PrepareMediaModel(standardModel.DataSectionModel.VsaKekModel.FileDataModel, mediaModel);
+                    PrepareMediaModel(standardModel.DataSectionModel.VsaKekModel.FileDataModel ?? new FileData[0], mediaModel);
                     break;
                 case ExportingMediaFilesType.MediaDatabase:
-                    UpdatePathToFile(standardModel.DataSectionModel.VsaKekModel.FileDataModel, mediaModel);
+                    UpdatePathToFile(standardModel.DataSectionModel.VsaKekModel.FileDataModel ?? new FileData[0], mediaModel);
                     break;
                 case ExportingMediaFilesType.TransferOneFile:
                     // In single-file transfer, file and medium records are removed so no media
