@@ -302,7 +302,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ExportHandlers
                 Rohrlaenge = section.OBJ_PipeLength?.ToString(),
                 FunktionHierarchisch = section.OBJ_SectionType,
             };
-            pipeLine.Bezeichnung = section.OBJ_Key;
+            if (string.IsNullOrEmpty(pipeLine.Bezeichnung))
+            {
+                pipeLine.Bezeichnung = section.OBJ_Key;
+            }
             return pipeLine;
         }
 
