@@ -95,16 +95,16 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ImportHandlers
             {
                 foreach (var mediaItem in valvariaModel.SectionMedias)
                 {
-                    // OMM_FilePath is used without a null check here, unlike DOC_FilePath below.
-                    var sourceFileName = Path.Combine(Path.Combine(fileInfo.DirectoryName, mediaItem.OMM_FilePath.TrimStart('\\', '/')), mediaItem.OMM_FileName);
+                    // A missing OMM_FilePath is treated as empty, like DOC_FilePath below.
+                    var sourceFileName = Path.Combine(Path.Combine(fileInfo.DirectoryName, (mediaItem.OMM_FilePath ?? string.Empty).TrimStart('\\', '/')), mediaItem.OMM_FileName);
                     // The resolved path must stay under the import folder; a relative path with
                     // ".." that leaves it is logged like a missing file and not copied.
                     if (IsInsideDirectory(fileInfo.DirectoryName, sourceFileName) && File.Exists(sourceFileName))
                     {
                         mediaItem.OMM_FilePath = null;
 
-                        // isSection is true for both section and node media, so node pictures and
-                        // videos land in the Sec subfolders as well.
+                        // isSection is true for section media, so pictures and videos land in the
+                        // Sec subfolders.
                         var destinationFilePath = GetDestinationPath(mediaItem.OMM_Type, mediaItem.OMM_FileName, true,
                             out string newFileName);
 
@@ -129,7 +129,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ImportHandlers
                     {
                         mediaItem.OMM_FilePath = null;
 
-                        var destinationFilePath = GetDestinationPath(mediaItem.OMM_Type, mediaItem.OMM_FileName, true,
+                        var destinationFilePath = GetDestinationPath(mediaItem.OMM_Type, mediaItem.OMM_FileName, false,
                             out string newFileName);
 
                         mediaItem.OMM_FileName = newFileName;
