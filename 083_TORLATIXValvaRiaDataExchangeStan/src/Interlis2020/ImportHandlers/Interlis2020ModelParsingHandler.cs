@@ -98,8 +98,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ImportHandlers
                 {
                 
                     // Each tag form is replaced on its own: plain close, dotted close, dotted
-                    // open, open with attributes and self-closing. A bare "<alias>" open tag with
-                    // nothing after the name is not among them.
+                    // open, open with attributes, self-closing and bare open.
                     var from = "</" + aliasFrom + ">";
                     var to = "</" + aliasTo + ">";
                     readData = readData.Select(x => x.Replace(from, to)).ToArray();
@@ -118,6 +117,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ImportHandlers
 
                     from = $"<{aliasFrom}/";
                     to = $"<{aliasTo}/";
+                    readData = readData.Select(x => x.Replace(from, to)).ToArray();
+
+                    from = $"<{aliasFrom}>";
+                    to = $"<{aliasTo}>";
                     readData = readData.Select(x => x.Replace(from, to)).ToArray();
                 }
             }
@@ -165,7 +168,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ImportHandlers
             // In case of stream is empty the error message will be not so clear.
             Ensure.StreamIsNotEmpty(
                 m_fileReader.GetStream(fileToRead, Encoding.UTF8),
-                "No data to process - no data returned from the file: " + m_config.ImportFileName);
+                "No data to process - no data returned from the file: " + fileToRead);
 
             InterlisStandardModel importedData = null;
 
@@ -187,6 +190,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ImportHandlers
 
             // Deserialization reads the temp file when aliases were applied, otherwise the source
             // file.
+            try
+            {
             using (var textReader = m_fileReader.GetStream(fileToRead, Encoding.UTF8))
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(InterlisStandardModel));
@@ -223,10 +228,14 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ImportHandlers
 
             }
 
+            }
+            finally
+            {
             if (isModelWasModified)
             {
                 // Only the temp copy is deleted; fileToRead was replaced by its path above.
                 File.Delete(fileToRead);
+            }
             }
 
             return importedData;
