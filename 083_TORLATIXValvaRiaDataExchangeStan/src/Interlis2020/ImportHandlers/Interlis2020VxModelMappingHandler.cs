@@ -665,7 +665,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ImportHandlers
                     // 3.0 - 1.2 = 1.8.
                     nodeobs.OBS_DepthToGo = inspectedLength.Value - manholeData.Depth;
                 }
-                nodeobs.OBS_O1_Value = manholeData.Q1Value;
+                nodeobs.OBS_Q1_Value = manholeData.Q1Value;
                 nodeobs.OBS_Q2_Value = manholeData.Q2Value;
                 nodeobs.OBS_OpCode = manholeData.OpCode;
                 nodeobs.OBS_ClockPos1 = manholeData.ClockPos1;
