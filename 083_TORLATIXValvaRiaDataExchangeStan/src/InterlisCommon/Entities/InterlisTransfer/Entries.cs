@@ -24,7 +24,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.InterlisCommon.Entities.Inter
         /// ALIASTAG
         /// </summary>
         [XmlElement(ElementName = "DELENTRY")]
-        public TagEntry[] DelEntry { get; set; }
+        public DelEntry[] DelEntry { get; set; }
     }
 
     /// <summary>
@@ -46,8 +46,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.InterlisCommon.Entities.Inter
     }
 
     /// <summary>
-    /// DelEntry is a separate type, but EntriesBase.DelEntry holds TagEntry items, so this type is
-    /// not what gets serialized there.
+    /// DelEntry is a separate type; EntriesBase.DelEntry holds DelEntry items, so this type is
+    /// what gets serialized there.
     /// </summary>
     public class DelEntry
     {
