@@ -175,7 +175,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.InterlisCommon.Entities.KEK
 
         /// <summary>
         /// A null InspectedLength gives null, which IsNullable writes as xsi:nil. Otherwise it has
-        /// two decimals, for example 12.5 gives "12.50". Both format and parse use the current
+        /// two decimals, for example 12.5 gives "12.50". Both format and parse use the invariant
         /// culture, and text that does not parse leaves the old value.
         /// </summary>
         [System.Xml.Serialization.XmlElementAttribute(ElementName="Inspizierte_Laenge", IsNullable=true)]
@@ -185,11 +185,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.InterlisCommon.Entities.KEK
             {
                 if (!InspectedLength.HasValue)
                     return null;
-                return InspectedLength.Value.ToString("F2");
+                return InspectedLength.Value.ToString("F2", CultureInfo.InvariantCulture);
             }
             set {
                 decimal decvalue;
-                if (decimal.TryParse(value, out decvalue))
+                if (decimal.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out decvalue))
                     this.InspectedLength = decvalue;
             }
         }
