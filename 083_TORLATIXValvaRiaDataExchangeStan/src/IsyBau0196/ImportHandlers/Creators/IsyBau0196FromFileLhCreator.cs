@@ -44,8 +44,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau0196.ImportHandlers.Cre
                 lateral.OBJ_Size2 = fileLh_r3.ProfilWidth == null ? (decimal?)null : Convert.ToDecimal(fileLh_r3.ProfilWidth);
                 lateral.OBJ_Material = fileLh_r3.Material;
                 lateral.OBJ_Protection = fileLh_r3.Protection;
-                // Length is the largest observation distance; an empty observation list makes Max
-                // throw, while a null list leaves the length null.
+                // Length is the largest observation distance; an empty or null observation list
+                // leaves the length null.
                 lateral.OBJ_Length = record2.Observations?.Max(t => t.Distance);
 
 
@@ -71,8 +71,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau0196.ImportHandlers.Cre
         {
             var inspection = CreateInspectionBySectionOrLateral(section);
 
-            // Same rule as the lateral length: the largest distance, which throws on an empty
-            // list.
+            // Same rule as the lateral length: the largest distance, or null for an empty or
+            // missing list.
             inspection.INS_InspectedLength = record2.Observations?.Max(t => t.Distance);
             inspection.INS_StartDate = record1.StartDate;
 
