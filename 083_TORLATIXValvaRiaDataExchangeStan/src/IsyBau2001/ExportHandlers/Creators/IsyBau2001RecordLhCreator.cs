@@ -31,7 +31,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2001.ExportHandlers.Cre
             if (observation.OBS_OpCode != "II")
             {
                 record.Q1Value = observation.OBS_Q1_Value.ToDecimal(CultureInfo.InvariantCulture);
-                record.Q2Value = observation.OBS_Q1_Value.ToDecimal(CultureInfo.InvariantCulture);
+                record.Q2Value = observation.OBS_Q2_Value.ToDecimal(CultureInfo.InvariantCulture);
                 record.OtherValue = observation.OBS_O1_Value.ToDecimal(CultureInfo.InvariantCulture);
             }
 
