@@ -59,8 +59,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2001.ExportHandlers
 			// header.
 			var project = model.Projects.First();
 
-			identifikation.Liegenschaftsnummer = project.PRJ_ObjectDescription;
-			identifikation.Liegenschaftsbezeichnung = project.PRJ_ObjectNumber;
+			identifikation.Liegenschaftsnummer = project.PRJ_ObjectNumber;
+			identifikation.Liegenschaftsbezeichnung = project.PRJ_ObjectDescription;
 			identifikation.Liegenschaftskennnummer = project.PRJ_ObjectID;
 			identifikation.Aktenzeichen = project.PRJ_OfficeId;
 			identifikation.Zustaendigkeitsbereich = project.PRJ_Perimeter;
@@ -111,14 +111,14 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2001.ExportHandlers
 				untersuchung.InspizierteAbwassertechnischeAnlage = new List<InspizierteAbwassertechnischeAnlageType>();
 				untersuchung.Film = new List<FilmType>();
 
-				// One row per qualifying clip. An inspection with several "CLI" media with file
-				// names therefore appears once per clip, and its object and films are added that
-				// many times.
+				// One row per qualifying clip, reduced to distinct inspections so that each object
+				// and its films are added once.
 				var inspectionLines = model.SectionInspections
 					.Join(model.SectionObservations, insp => insp.INS_PK, obs => obs.OBS_Inspection_FK, (insp, obs) => new { insp, obs })
 					.Join(model.SectionObservationMedias, a => a.obs.OBS_PK, media => media.OMM_Observation_FK, (a, media) => new { a, media })
 					.Where(a => a.media.OMM_Type == "CLI" && !string.IsNullOrEmpty(a.media.OMM_FileName) && a.a.insp.INS_StartDate == isybauInspection.StartDate && a.a.insp.SECTION.OBJ_City == isybauInspection.Location)
 					.Select(a => a.a.insp)
+					.Distinct()
 					.ToList();
 
 				foreach (var inspection in inspectionLines)
@@ -139,6 +139,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2001.ExportHandlers
 					.Join(model.NodeObservationMedias, a => a.obs.OBS_PK, media => media.OMM_Observation_FK, (a, media) => new { a, media })
 					.Where(a => a.media.OMM_Type == "CLI" && !string.IsNullOrEmpty(a.media.OMM_FileName) && a.a.insp.INS_StartDate == isybauInspection.StartDate && a.a.insp.NODE.OBJ_City == isybauInspection.Location)
 					.Select(a => a.a.insp)
+					.Distinct()
 					.ToList();
 
 				foreach (var inspection in inspectionNodes)
