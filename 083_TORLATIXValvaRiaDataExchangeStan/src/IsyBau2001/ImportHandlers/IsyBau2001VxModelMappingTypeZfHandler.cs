@@ -50,12 +50,17 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2001.ImportHandlers
             // project or job is reused.
             this.CreateProjectAndJobIfNecessary();
 
-            // Inspections without films are skipped, but a film whose AbwassertechnischeAnlage
-            // list is null would throw in the inner loop.
+            // Inspections without films are skipped, and so are films whose AbwassertechnischeAnlage
+            // list is null.
             var films = m_standardModel.FileZf.Untersuchung.Where(f => f.Film != null)
                 .SelectMany(f => f.Film);
             foreach (var film in films)
             {
+                if (film.AbwassertechnischeAnlage == null)
+                {
+                    continue;
+                }
+
                 foreach (var item in film.AbwassertechnischeAnlage)
                 {
                     switch (item.Typ)
@@ -100,8 +105,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2001.ImportHandlers
 
         private void CreateMediaForNode(AbwassertechnischeAnlageType item, FilmType film)
         {
-            // The node key is compared after TrimSafe, while the section lookup below compares the
-            // name untrimmed.
+            // The node key is compared after TrimSafe, as is the section key in the lookup below.
             var node = m_model.Nodes.FirstOrDefault(f => f.OBJ_Key == item.Name.TrimSafe());
             if (node == null)
             {
@@ -137,7 +141,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2001.ImportHandlers
         private void CreateMediaForSection(AbwassertechnischeAnlageType item, FilmType film)
         {
             var section = m_model.Sections.FirstOrDefault(
-                f => f.OBJ_Key == item.Name);
+                f => f.OBJ_Key == item.Name.TrimSafe());
             if (section == null)
             {
                 return;
