@@ -34,12 +34,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ExportHandlers.Cre
             var filmType = new FilmType();
             filmType.Filmname = video.OMM_FileName;
             filmType.Auftragskennung = string.IsNullOrEmpty(job.JOB_ContractNumber) ? "000001" : job.JOB_ContractNumber;
-            // In both branches FilmpfadIstAbsolut is set to "0" and marked as specified. Only the
-            // path differs: the project path is prefixed in Absolute mode.
+            // FilmpfadIstAbsolut is set to "1" in Absolute mode and to "0" otherwise, and is marked
+            // as specified. The project path is prefixed in Absolute mode.
             if (m_config.ExportingMediaFilesType == ExportingMediaFilesType.Absolute)
             {
                 filmType.Filmpfad = System.IO.Path.Combine(m_config.ProjectPath, "Video", "Sec");
-                filmType.FilmpfadIstAbsolut = "0";
+                filmType.FilmpfadIstAbsolut = "1";
                 filmType.FilmpfadIstAbsolutSpecified = true;
             }
             else
@@ -116,7 +116,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ExportHandlers.Cre
             if (m_config.ExportingMediaFilesType == ExportingMediaFilesType.Absolute)
             {
                 filmType.Filmpfad = System.IO.Path.Combine(m_config.ProjectPath, "Video", "Nod");
-                filmType.FilmpfadIstAbsolut = "0";
+                filmType.FilmpfadIstAbsolut = "1";
                 filmType.FilmpfadIstAbsolutSpecified = true;
             }
             else
