@@ -245,16 +245,23 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ExportHandlers.Cre
             }
 
             // The first two and last two points get fixed attributes: node/RAP at each end, LHP in
-            // between. Every point becomes one Kante endpoint, so n points give n-1 edges.
+            // between. Every point becomes one Kante endpoint, so n points give n-1 edges. Of three
+            // points the middle one is the second-to-last, the RAP a lateral's end computation adds.
             List<PunktType> punkts = new List<PunktType>()
             {
                 GetFirstPunktKante(section, points[0], nodeFrom),
-                GetSecondPunktKante(section, points[1]),
             };
+            if (points.Length > 3)
+            {
+                punkts.Add(GetSecondPunktKante(section, points[1]));
+            }
             // This takes the points strictly between the second and second-to-last. For example, 6
             // points give indexes 2 and 3, and 4 points give none.
             punkts.AddRange(points.Skip(2).Take(points.Length - 4).Select(point => GetMiddlePunktKante(section, point)));
-            punkts.Add(GetSecondButLastPunktKante(section, points[points.Length - 2]));
+            if (points.Length > 2)
+            {
+                punkts.Add(GetSecondButLastPunktKante(section, points[points.Length - 2]));
+            }
             punkts.Add(GetLastPunktKante(section, points[points.Length - 1], nodeTo));
 
             for (int i = 0; i < punkts.Count - 1; i++)
@@ -926,7 +933,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ExportHandlers.Cre
             }
 
             var pipeShape =
-                ShapeWKT.Parse(parentSectionEntity?.Inspections?.FirstOrDefault()?.INS_Shape_WKT).Points.ToList();
+                ShapeWKT.Parse(parentSectionEntity?.Inspections?.FirstOrDefault()?.INS_Shape_WKT)?.Points.ToList();
+            if (pipeShape == null)
+            {
+                return null;
+            }
             // The parent shape is reversed to the same orientation as the section points, so
             // OBJ_Distance is measured along it in that direction.
             pipeShape.Reverse();
