@@ -216,10 +216,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ExportHandlers.Cre
 				timeCtr = timeCtr.Substring(0, 8);
 
 			DateTime asDate;
-			// The "hh" pattern is a 12-hour clock, so only hours 01 to 12 parse. Other hours and
-			// malformed input yield frame 0. With a frame rate of 25, "00:01:10" fails, but
+			// The "HH" pattern is a 24-hour clock, so hours 00 to 23 parse. Other hours and
+			// malformed input yield frame 0. With a frame rate of 25, "00:01:10" gives 1750, and
 			// "01:00:10" gives 3610 s × 25 = 90250.
-			if (DateTime.TryParseExact(timeCtr, "hh:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out asDate))
+			if (DateTime.TryParseExact(timeCtr, "HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out asDate))
 				return (int)(TimeSpan.Parse(timeCtr).TotalSeconds * m_config.ConfigInfo.DefaultFrameRate);
 
 			return 0;
