@@ -21,8 +21,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ExportHandlers.Cre
     }
 
     /// <summary>
-    /// Builds the node record. Only KnotenTyp "0" and "2" get a manhole record and "1" gets a
-    /// connection point record. Any other type yields a record with just KnotenTyp set.
+    /// Builds the node record. Only KnotenTyp "0" gets a manhole record, "1" gets a connection
+    /// point record and "2" gets a building record. Any other type yields a record with just KnotenTyp set.
     /// </summary>
     internal StammKnotenType GetKnoten(NODE node)
     {
@@ -41,7 +41,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ExportHandlers.Cre
           result.Anschlusspunkt = GetAnschlusspunkt(node);
           break;
         case "2":
-          result.Schacht = GetSchacht(node);
+          result.Bauwerk = GetBauwerk(node);
           break;
       }
 
