@@ -92,9 +92,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ExportHandlers.Cre
         {
             var result = new OptischeInspektionType();
 
-            var job = m_model.Jobs.First(x => x.JOB_PK == inspection.INS_Job_FK.Value);
-            // Throws when the job is missing. The section variant falls back instead.
-            result.Auftragskennung = string.IsNullOrEmpty(job.JOB_ContractNumber) ? "000001" : job.JOB_ContractNumber;
+            var job = m_model.Jobs.FirstOrDefault(x => x.JOB_PK == inspection.INS_Job_FK);
+            // Falls back to the default order number when there is no job or no number.
+            result.Auftragskennung = job == null || string.IsNullOrEmpty(job.JOB_ContractNumber) ? "000001" : job.JOB_ContractNumber;
 
             if (inspection.INS_StartDate.HasValue)
             {
