@@ -105,10 +105,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ExportHandlers
 
         private void SetVideos(MediaModel mediaModel, List<ZustandsdatenType> zustandsdatenkollektiv)
         {
-            // Only null film lists are skipped; a film whose Filmname is null would reach
-            // Path.Combine unchecked.
+            // Null film lists and films without a Filmname are skipped so that Path.Combine
+            // never receives null.
             var videos = zustandsdatenkollektiv.Where(x => x.Filme != null)
-                                               .SelectMany(x => x.Filme);
+                                               .SelectMany(x => x.Filme)
+                                               .Where(x => x.Filmname != null);
 
             foreach (var video in videos)
             {
