@@ -244,7 +244,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ImportHandlers.Cre
                      join toNode in m_model.Nodes on s.OBJ_ToNode_REF equals toNode.OBJ_PK into toNode2
                      from toNode in toNode2.DefaultIfEmpty()
                      where s.OBJ_Key == key && s.OBJ_Type == type &&
-                     fromNode.OBJ_Key == fromNodeKey && toNode.OBJ_Key == toNodeKey
+                     fromNode != null && fromNode.OBJ_Key == fromNodeKey && toNode != null && toNode.OBJ_Key == toNodeKey
                      select s).FirstOrDefault();
             }
 
@@ -281,7 +281,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ImportHandlers.Cre
                  join toNode in m_model.Nodes on s.OBJ_ToNode_REF equals toNode.OBJ_PK into toNode2
                  from toNode in toNode2
                  where s.OBJ_Key == key && s.OBJ_Type == type &&
-                 fromNod != null && fromNode.OBJ_PK == fromNod.OBJ_PK && toNode != null && toNode.OBJ_PK == toNod.OBJ_PK
+                 fromNod != null && fromNode.OBJ_PK == fromNod.OBJ_PK && toNod != null && toNode.OBJ_PK == toNod.OBJ_PK
                  select s).FirstOrDefault();
 
             if (section != null)
