@@ -7,7 +7,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ImportHandlers.Cre
     {
         private static readonly string[] m_videoExtensions = { ".mpg", ".avi", ".mp2", ".wmv", ".wmf", ".mp4", ".mov" };
 
-        private static readonly string[] m_imageExtensions = { ".bmp", ".jpg", ".jpeg", ".gif", "png" };
+        private static readonly string[] m_imageExtensions = { ".bmp", ".jpg", ".jpeg", ".gif", ".png" };
 
         /// <summary>
         /// The extension test ignores case and only checks how the name ends, so a name whose
