@@ -105,9 +105,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ImportHandlers.Cre
 
             if (knoten.Anschlusspunkt != null)
             {
-                // When the connection point has no Punktkennung, the node number is used as the
-                // connection type.
-                node.OBJ_ConnectionType = knoten.Anschlusspunkt.Punktkennung ?? node.OBJ_Number;
+                // When the connection point has no Punktkennung, the existing connection type is
+                // kept.
+                node.OBJ_ConnectionType = knoten.Anschlusspunkt.Punktkennung ?? node.OBJ_ConnectionType;
             }
             if (knoten.Schacht != null)
             {
