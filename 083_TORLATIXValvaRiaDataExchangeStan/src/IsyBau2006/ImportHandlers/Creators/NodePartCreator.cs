@@ -198,8 +198,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ImportHandlers.Cre
         NOP_Height = abdeckung?.HoeheAuflageringe.ToDecimal(),    // Hoehe der Auflageringe
         NOP_RingCount = abdeckung?.AnzahlAuflageringe.ToInteger(),    // Anzahl der Auflageringe
 
-        NOP_Size1 = abdeckungen.LaengeDeckel,                 // Laenge
-        NOP_Size2 = abdeckungen.BreiteDeckel,                 // Breite
+        NOP_Size1 = abdeckungen.LaengeDeckel.ToValueWhenSpecified(specified: abdeckungen.LaengeDeckelSpecified),                 // Laenge
+        NOP_Size2 = abdeckungen.BreiteDeckel.ToValueWhenSpecified(specified: abdeckungen.BreiteDeckelSpecified),                 // Breite
 
         NOP_SortOrder = GetInitialSortOrder("TOP"),             // Sortierreihenfolge
 
@@ -254,7 +254,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ImportHandlers.Cre
           NOP_Size1 = nodePart.NOP_Size1,               // Laenge
           NOP_Size2 = nodePart.NOP_Size2,               // Breite
 
-          NOP_SortOrder = GetInitialSortOrder("TAP"),     // Sortierreihenfolge
+          NOP_SortOrder = GetInitialSortOrder("TAP", aufbau.Konus),     // Sortierreihenfolge
         };
 
         m_valvariaModel.NodeParts.Add(tapPart);
@@ -434,9 +434,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ImportHandlers.Cre
         case "TOP":
           return 3;
         case "TAP":
-          // A cone gets slot 4, between top and shaft, only when "1" is passed as konus. Every
-          // caller in this class passes just the type code, so konus stays "" and a "TAP" part
-          // always gets 9 here. The parameter untereSchachtzone is never read.
+          // A cone gets slot 4, between top and shaft, only when "1" is passed as konus.
+          // CreateSchacht passes the shaft's Konus value; any other value gets 9 here.
+          // The parameter untereSchachtzone is never read.
           if (konus == "1") return 4;
           return 9;
         case "SHA":
