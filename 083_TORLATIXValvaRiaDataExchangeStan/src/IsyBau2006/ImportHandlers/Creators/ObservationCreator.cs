@@ -261,7 +261,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ImportHandlers.Cre
             // Sizes that do not parse as decimals are left unset.
             if (decimal.TryParse(obs.OBS_Q1_Value, out decimal value1))
                 newEntry.NOE_Size1 = value1;
-            if (decimal.TryParse(obs.OBS_Q3_Value, out decimal value2))
+            if (decimal.TryParse(obs.OBS_Q2_Value, out decimal value2))
                 newEntry.NOE_Size2 = value2;
 
             newEntry.NOE_Drop = GetNodeEntryDrop(parentNode, insp, obs);
