@@ -80,9 +80,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ImportHandlers.Cre
             }
             // In Strang projects a section that ended up without an asset number takes its plain
             // key as asset number and is re-keyed as "Group__AssetNumber", e.g. group "S1" and key
-            // "H12" become "S1__H12". This only applies when a key exists, so a null key is never
-            // turned into "S1__".
-            if (section != null && isStrangProject && string.IsNullOrEmpty(section.OBJ_AssetNumber) && !string.IsNullOrEmpty(section.OBJ_Key))
+            // "H12" become "S1__H12". This only applies when a key and a group exist, so a null key
+            // is never turned into "S1__" and a missing group never gives "__H12".
+            if (section != null && isStrangProject && string.IsNullOrEmpty(section.OBJ_AssetNumber) && !string.IsNullOrEmpty(section.OBJ_Key) && !string.IsNullOrEmpty(section.OBJ_Group))
             {
                 section.OBJ_AssetNumber = section.OBJ_Key;
                 section.OBJ_Key = $"{section.OBJ_Group}__{section.OBJ_AssetNumber}";
