@@ -88,9 +88,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ImportHandlers
             //Nodes & Sections
             counter = Math.Max
                 (
-                    model.Sections.Max(x => x.OBJ_SortOrder) ?? 1,
-                    model.Nodes.Max(x => x.OBJ_SortOrder) ?? 1
-                );
+                    model.Sections.Max(x => x.OBJ_SortOrder) ?? 0,
+                    model.Nodes.Max(x => x.OBJ_SortOrder) ?? 0
+                ) + 1;
 
             // Only records without a value are numbered; sections come before nodes, each group
             // ordered by key.
