@@ -25,8 +25,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities.FileLh
                 {
                     result.AddRange(i.Warnings);
 
-                    // Laterals is not null-checked, unlike LateralDetails and Observations, so an
-                    // inspection with no Laterals list throws here.
+                    // Laterals is null-checked, like LateralDetails and Observations, so an
+                    // inspection with no Laterals list is skipped here.
+                    if (i.Laterals != null)
                     i.Laterals.ForEach(s =>
                     {
                         result.AddRange(s.Warnings);
