@@ -31,8 +31,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities.FileS
                 {
                     result.AddRange(i.Warnings);
 
-                    // Nodes is not checked for null, so an inspection whose Nodes list was never
-                    // set throws here. Observations, by contrast, may be null.
+                    // Nodes may be null, as may Observations.
+                    if (i.Nodes != null)
                     i.Nodes.ForEach(s =>
                     {
                         result.AddRange(s.Warnings);
