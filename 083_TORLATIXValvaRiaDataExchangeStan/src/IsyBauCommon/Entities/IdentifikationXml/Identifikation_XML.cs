@@ -628,8 +628,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities.Identif
             }
             // Runs of backslashes are collapsed on every assignment, including during
             // deserialization. For example, "dir\\\\sub\\\\a.jpg" is stored as "dir\sub\a.jpg". A
-            // null value is not accepted here, because Regex.Replace throws ArgumentNullException
-            // on null input.
+            // null value is stored as null.
             set
             {
                 // Try to prevent false formatted xmls
@@ -643,6 +642,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities.Identif
         /// </summary>
         private string EscapeBackslashes(string value)
         {
+            if (value == null)
+                return null;
             return System.Text.RegularExpressions.Regex.Replace(value, @"\\+", @"\");
         }
 
@@ -977,7 +978,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities.Identif
         /// </summary>
         public bool IsSpecified()
         {
-            return !string.IsNullOrEmpty(Liegenschaftsbezeichnung)
+            return !string.IsNullOrEmpty(Liegenschaftsnummer)
                 || !string.IsNullOrEmpty(Objektnummer)
                 || !string.IsNullOrEmpty(Liegenschaftsbezeichnung)
                 || !string.IsNullOrEmpty(Liegenschaftsstrasse)
