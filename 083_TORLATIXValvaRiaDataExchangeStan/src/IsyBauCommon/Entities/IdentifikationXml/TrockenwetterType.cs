@@ -42,9 +42,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities.Identif
         public bool qrt24Specified { get; set; }
         
         /// <summary>
-        /// These two flags have no XmlIgnore, so besides suppressing their values they are also
+        /// These two flags suppress their values and are not
         /// written as their own elements.
         /// </summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool FremdwasseranteilSpecified { get; set; }
         
         [DecimalFormatter("0.00")]
@@ -53,6 +54,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities.Identif
             set;
         }
         
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool SpezFremdwasseranfallSpecified { get; set; }
         
         [DecimalFormatter("0.00")]
