@@ -101,6 +101,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Import
 		{
 			// The first attempt consumed the stream, so it is rewound before being parsed again.
 			streamReader.BaseStream.Position = 0;
+			streamReader.DiscardBufferedData();
 
 			// Open output stream for writing
 			using (var memoryStream = new MemoryStream())
