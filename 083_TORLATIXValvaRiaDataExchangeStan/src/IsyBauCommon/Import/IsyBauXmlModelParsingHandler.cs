@@ -99,8 +99,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Import
         private static Identifikation DeserializeIgnoreEmptyXmlTags(XmlSerializer serializer, StreamReader streamReader)
         {
             // The first deserialize attempt has already consumed the stream, so it is rewound
-            // before reloading; StreamReader's own buffer is not reset by this.
+            // before reloading, and StreamReader's own buffer is discarded as well.
             streamReader.BaseStream.Position = 0;
+            streamReader.DiscardBufferedData();
             using (var memoryStream = new MemoryStream())
             {
                 using (var xmlWriter = XmlWriter.Create(memoryStream))
