@@ -86,9 +86,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Import
 
         protected void MapStandardModelToValvariaModel()
         {
-            // m_sortOrder is reset to 0 here and is not incremented anywhere in this class, so
-            // every node and section inspection created during one import gets the same
-            // INS_SortOrder.
+            // m_sortOrder is reset to 0 here and is incremented for each node and section
+            // inspection created during one import, so each gets its own INS_SortOrder.
             m_sortOrder = 0;
             var standardModel = m_context.GetStandardModel<Identifikation>();
             bool isStrangProject = IsStrangProject(standardModel);
@@ -167,13 +166,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Import
                 {
                     foreach (var dicht in anlage.Dichtheitspruefungen)
                     {
-                        if (dicht.PruefProtokolle != null)
+                        if (dicht.PruefProtokolle != null && inspektion.Rohrleitung != null)
                         {
                             foreach (DokumentenType doc in dicht.PruefProtokolle)
                             {
-                                // This assumes inspektion and its Rohrleitung are non-null
-                                // whenever a Dichtheitspruefung has protocols. For a node-only
-                                // asset, Rohrleitung would be null here.
+                                // Protocols are attached to the pipe inspection. For a node-only
+                                // asset, Rohrleitung is null and its protocols are skipped.
                                 DOCU document = m_documentCreator.CreateDocument(doc, inspektion.Rohrleitung.InspectionPk);
                                 AddMediaToImport(m_context.GetMediaModel<MediaImportModel>(), System.IO.Path.GetDirectoryName(m_config.ImportFileName), document);
                             }
@@ -220,13 +218,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Import
                     OPERATOR model  = m_operatorCreator.CreateOperator(inspektion);
 
                     // nodeInspetion may be null, yet observations and media are still created with
-                    // it. CreateNodeMedia would then dereference it whenever a photo file is
-                    // present.
+                    // it. CreateNodeMedia then leaves the photo medium unset.
                     var nodeInspetion = m_inspectionCreator.UpdateNodInspection(anlage, inspektion.Knoten, node, job, model );
                     
                     if (nodeInspetion != null)
                     {
-                        nodeInspetion.INS_SortOrder = m_sortOrder;
+                        nodeInspetion.INS_SortOrder = m_sortOrder++;
                     }
 
                     if (inspektionKonten.Inspektionsdaten != null)
@@ -273,7 +270,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Import
 
                 if (sectionInspetion != null)
                 {
-                    sectionInspetion.INS_SortOrder = m_sortOrder;
+                    sectionInspetion.INS_SortOrder = m_sortOrder++;
                 }
 
                 
@@ -875,7 +872,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Import
 
             // Only the first non-empty FotoSpeichermedium per inspection is kept. Later
             // observations cannot overwrite it.
-            if (string.IsNullOrEmpty(inspection.INS_PhotoMedia))
+            if (inspection != null && string.IsNullOrEmpty(inspection.INS_PhotoMedia))
             {
                 inspection.INS_PhotoMedia = rZustandType.FotoSpeichermedium;
             }
@@ -917,7 +914,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Import
             
 
             // As for sections, the first photo medium seen for this node inspection wins.
-            if (string.IsNullOrEmpty(inspection.INS_PhotoMedia))
+            if (inspection != null && string.IsNullOrEmpty(inspection.INS_PhotoMedia))
             {
                 inspection.INS_PhotoMedia = kZustandType.FotoSpeichermedium;
             }
