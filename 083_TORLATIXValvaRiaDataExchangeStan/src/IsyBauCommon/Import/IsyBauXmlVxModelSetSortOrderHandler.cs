@@ -80,12 +80,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Import
                 }
             }
 
-            // Nullable Max ignores unset values; ?? 1 applies only when every pipe (or every
-            // manhole) is unset or there are none. The new numbering starts at the highest
-            // existing value itself, so the first unset object shares that number: existing max 7
-            // gives the first new one 7 as well. Max throws if Sections or Nodes is a query over
-            // an empty source.
-            defaultCounter = Math.Max(model.Sections.Max(x => x.OBJ_SortOrder) ?? 1, model.Nodes.Max(x => x.OBJ_SortOrder) ?? 1);
+            // Nullable Max ignores unset values; ?? 0 applies only when every pipe (or every
+            // manhole) is unset or there are none. The new numbering starts one above the highest
+            // existing value: existing max 7 gives the first new one 8. Max throws if Sections or
+            // Nodes is a query over an empty source.
+            defaultCounter = Math.Max(model.Sections.Max(x => x.OBJ_SortOrder) ?? 0, model.Nodes.Max(x => x.OBJ_SortOrder) ?? 0) + 1;
 
             foreach (var section in model.Sections.Where(x => !x.OBJ_SortOrder.HasValue).OrderBy(x => x.OBJ_Key))
             {
