@@ -195,6 +195,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon
             if (o == null)
                 return;
 
+            if (o is Array array)
+            {
+                foreach (var item in array)
+                    IteratePropertiesRecursively(item);
+                return;
+            }
+
             // Only public instance properties are visited. There is no cycle detection, so an
             // object graph that refers back to itself would recurse without end.
             var properties = o.GetType().GetProperties();
@@ -203,8 +210,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon
                 foreach (var argumentProperty in properties)
                 {
                     var type = argumentProperty.PropertyType;
-                    // Only generic List<T> properties are walked item by item; arrays and other
-                    // collections fall into the class branch and their items are not visited.
+                    // Only generic List<T> properties are walked item by item here; arrays fall into
+                    // the class branch and are walked item by item at the top of this method, while
+                    // other collections fall into the class branch and their items are not visited.
                     if (type.Name == "List`1")
                     {
                         if (argumentProperty.GetValue(o, null) is System.Collections.IEnumerable items)
