@@ -61,6 +61,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon
                 // {type}{line}
 
                 // We strip off the line number.
+                IsHeader = false;
                 RecordNumber = line.SubstringSafe(2, 2).TrimSafe().ToInteger() ?? 0;
             }
         }
