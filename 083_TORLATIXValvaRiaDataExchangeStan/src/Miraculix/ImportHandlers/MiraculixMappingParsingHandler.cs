@@ -48,7 +48,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.ImportHandlers
                 }
 
                 // The message names the template when one was set, else the catalog fields read
-                // from the file, else neither.
+                // from the file, else the import file name.
                 if (!string.IsNullOrEmpty(vxTemplate))
                 {
                     throw new Infrastructure.MissingMappingException($"Error when tried to load mapping configuration: Couldn't find mapping file for: {vxTemplate}");
@@ -57,8 +57,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.ImportHandlers
                 {
                     throw new Infrastructure.MissingMappingException($"Error when tried to load mapping configuration: Couldn't find mapping file for: {miraculixConfiguration.CatalogBase} {miraculixConfiguration.CatalogCustom} {miraculixConfiguration.CnamePrefix}");
                 }
-                // The "{0}" is not formatted and appears literally in the message.
-                throw new Infrastructure.MissingMappingException("Error when tried to load mapping configuration: Couldn't find mapping file for: {0}");
+                // No catalog data could be read, so the message names the import file.
+                throw new Infrastructure.MissingMappingException($"Error when tried to load mapping configuration: Couldn't find mapping file for: {config.ImportFileName}");
             }
         }
 
