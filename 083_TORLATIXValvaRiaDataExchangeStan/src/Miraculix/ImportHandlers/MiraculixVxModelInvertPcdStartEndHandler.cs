@@ -29,9 +29,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.ImportHandlers
         {
             var vxModel = context.GetValvariaModel<ValvariaModelImport>();
             // Direction value 2 selects the against-flow inspections here. A section joined to
-            // several such inspections appears once per inspection and is swapped each time, so an
-            // even count leaves it unchanged.
-            foreach (var val in vxModel.Sections.Join(vxModel.SectionInspections, sections => sections.OBJ_PK, inspections => inspections.INS_Section_FK, (sections, inspections) => new { sections, inspections }).Where(a => a.inspections.INS_InspectionDir == 2).Select(a => a.sections))
+            // several such inspections is taken only once, so it is swapped exactly once.
+            foreach (var val in vxModel.Sections.Join(vxModel.SectionInspections, sections => sections.OBJ_PK, inspections => inspections.INS_Section_FK, (sections, inspections) => new { sections, inspections }).Where(a => a.inspections.INS_InspectionDir == 2).Select(a => a.sections).Distinct().ToList())
             {
 
                 {
