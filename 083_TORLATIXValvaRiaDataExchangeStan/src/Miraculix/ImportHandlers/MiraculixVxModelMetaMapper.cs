@@ -142,11 +142,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.ImportHandlers
         }
 
         /// <summary>
-        /// The customer name is not among the required fields, so a customer can be created with an
-        /// empty name.
+        /// The customer name is among the required fields, so no customer is created without a
+        /// name value.
         /// </summary>
         private readonly List<string> m_customerConditonalList = new List<string>()
         {
+            "customername",
             "customerresponsible",
             "customerdepartment",
             "customerpostofficebox",
