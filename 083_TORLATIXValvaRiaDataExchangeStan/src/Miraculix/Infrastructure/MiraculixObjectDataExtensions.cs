@@ -69,7 +69,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Infrastructure
                 if (mappingDictionary.TryGetValue($"{referenceColumn}.{property.Name}", out var function))
                 {
                     var value = function.Invoke(objectData);
-                    entity.SetValueToObject($"{referenceColumn}.{property.Name}", value);
+                    entity.SetValueToObject(property.Name, value);
                 }
             }
 
