@@ -68,7 +68,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Infrastructure
             var importBasePath = Path.GetDirectoryName(importFileName); // Miraculix XMLs exchange root directory is always the folder where importFile resides
             // Path.Combine returns the second argument unchanged when it is rooted, so absolute
             // paths are then judged only by IsWithinBasePath.
-            var decodedFilePath = Path.Combine(importBasePath, Path.GetDirectoryName(filePath));
+            var decodedFilePath = Path.Combine(importBasePath, Path.GetDirectoryName(osFilePath));
             if (!IsWithinBasePath(importBasePath, decodedFilePath))
             {
                 return;
@@ -87,9 +87,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Infrastructure
             //Get all documents
             foreach (var document in miraculixData.Children.Where(x => x.Name.Equals(DOCUMENT)))
             {
-                // A document without a filename field makes ToString throw a
-                // NullReferenceException here.
-                var filePath = document.GetValue(FILENAME).ToString();
+                // A document without a filename field is skipped.
+                var filePath = document.GetValue(FILENAME)?.ToString();
+                if (filePath == null)
+                {
+                    continue;
+                }
                 var importBasePath = Path.GetDirectoryName(importFileName); // Miraculix XMLs exchange root directory is always the folder where importFile resides
                 var decodedFilePath = Path.Combine(importBasePath, Path.GetDirectoryName(filePath));
                 if (!IsWithinBasePath(importBasePath, decodedFilePath))
