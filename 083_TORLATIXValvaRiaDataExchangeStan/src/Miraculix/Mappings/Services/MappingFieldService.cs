@@ -38,7 +38,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Mappings.Services
                     {
                         // Every matching entry receives the catalog field; if there is no match,
                         // the earlier field is dropped.
-                        var matched = MatchField(basedField.TemplateField, mappings);
+                        var matched = MatchField(basedField.TemplateField, mappings.Where(m => m.TemplateField != null).ToList());
                         foreach (var mapping in matched)
                             mapping.CatalogField = basedField.CatalogField;
                     }
