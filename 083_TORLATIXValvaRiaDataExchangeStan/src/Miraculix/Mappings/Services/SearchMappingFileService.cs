@@ -45,9 +45,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Mappings.Services
                 var catalogBase = string.Empty;
                 var catalogCustom = string.Empty;
                 var cnamePrefix = string.Empty;
-                // OpenOrCreate creates an empty file when the path does not exist, and XmlReader
-                // then throws on the empty document.
-                using (var fileStream = new FileStream(importFileName, FileMode.OpenOrCreate, FileAccess.Read, FileShare.Read))
+                // Open throws FileNotFoundException when the path does not exist; no file is
+                // created.
+                using (var fileStream = new FileStream(importFileName, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
                     using (var reader = XmlReader.Create(fileStream))
                     {
@@ -218,6 +218,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Mappings.Services
                         // "Fields".
                         while (reader.Read() && !reader.Name.EqualsCaseLess("Fields"))
                         {
+                            // An empty header element has no text and no end tag to step over.
+                            if (reader.IsEmptyElement)
+                            {
+                                continue;
+                            }
                             switch (reader.Name)
                             {
                                 case "ModificationDate":
