@@ -40,8 +40,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Mappings.Services
 	        {
                 var property = ((global::ValvaRia.Core.Models.Conditions.BoundProperty)col.BoundProperty)?.RefersTo ?? col.BoundProperty;
                 // Hides columns whose property name starts with a listed prefix; a name shorter
-                // than three characters makes Substring throw.
-                if (m_metaReferenceColumnsSuffix.Contains(property?.PropertyName.Substring(0, 3)))
+                // than three characters is compared whole.
+                if (m_metaReferenceColumnsSuffix.Contains(property?.PropertyName.Substring(0, Math.Min(3, property.PropertyName.Length))))
                 {
                     return false;
                 }
