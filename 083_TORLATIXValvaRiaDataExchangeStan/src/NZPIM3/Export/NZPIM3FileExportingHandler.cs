@@ -150,9 +150,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.NZPIM3.Export
         {
             if (value != null)
             {
-                // Only values containing a comma are quoted, so a value with a quote or line break
-                // but no comma is written as is.
-                if (value.Contains(","))
+                // Values containing a comma, a quote or a line break are quoted; others are written
+                // as is.
+                if (value.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0)
                     value = MakeCsvSafe(value);
                 stream.Write(value);
             }
