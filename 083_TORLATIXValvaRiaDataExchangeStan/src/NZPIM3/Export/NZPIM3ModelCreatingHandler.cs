@@ -182,7 +182,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.NZPIM3.Export
                 Material = section.OBJ_Material,
                 Diameter = section.OBJ_Size1.ToStringInvariantCulture("F0"),
                 InspectedLength = secInsp.INS_InspectedLength.ToStringInvariantCulture("0.##"),
-                DateStarted = secInsp.INS_StartDate?.ToString("dd/MM/yyyy"),
+                DateStarted = secInsp.INS_StartDate?.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture),
                 CompStatus = GetCompletedCode(secInsp),
                 SerGrade = GetGrade(serStat),
                 StrGrade = GetGrade(strStats),
