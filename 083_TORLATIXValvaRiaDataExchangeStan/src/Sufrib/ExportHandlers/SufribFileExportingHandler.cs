@@ -122,36 +122,36 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers
                                 ribBuilder.AppendLine(dcgNodeEntry);
 
                             }
-
-                            // Node observations and inclinations are written only when
-                            // node.Manholes is not null, because these blocks sit inside that
-                            // check.
-                            if (node.NodeObservations != null)
-                            {
-
-
-                                foreach (var observation in node.NodeObservations)
-                                {
-                                    var manholeObservationLine = GetWaarObservationLine(observation);
-                                    ribBuilder.AppendLine(manholeObservationLine);
-                                }
-                            }
-
-                            if (node.Inclinations != null)
-                            {
-
-                                foreach (var mesaurementOfInclination in node.Inclinations)
-                                {
-                                    var meetInclinationLine = GetMeetInclinationLine(mesaurementOfInclination);
-                                    rmbBuilder.AppendLine(meetInclinationLine);
-                                    // Flushes the pending header, section and node lines together
-                                    // with this measurement, the same way as for sections.
-                                    rmb.Append(rmbBuilder.ToString());
-                                    rmbBuilder.Clear();
-                                }
-                            }
-
                         }
+
+                        // Node observations and inclinations are written whether or not
+                        // node.Manholes is set, because these blocks sit outside that
+                        // check.
+                        if (node.NodeObservations != null)
+                        {
+
+
+                            foreach (var observation in node.NodeObservations)
+                            {
+                                var manholeObservationLine = GetWaarObservationLine(observation);
+                                ribBuilder.AppendLine(manholeObservationLine);
+                            }
+                        }
+
+                        if (node.Inclinations != null)
+                        {
+
+                            foreach (var mesaurementOfInclination in node.Inclinations)
+                            {
+                                var meetInclinationLine = GetMeetInclinationLine(mesaurementOfInclination);
+                                rmbBuilder.AppendLine(meetInclinationLine);
+                                // Flushes the pending header, section and node lines together
+                                // with this measurement, the same way as for sections.
+                                rmb.Append(rmbBuilder.ToString());
+                                rmbBuilder.Clear();
+                            }
+                        }
+
                     }
                 }
 
@@ -654,7 +654,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers
             inclinationLine.AppendWithSymbol(
                     inclination.InspectionDate.ToStringWithSpecificSize(10, "yyyy-MM-dd"), "|");
             inclinationLine.AppendWithSymbol(
-                    inclination.InspectionStartTime.ToStringWithSpecificSize(11, "hh:mm:ss:ss"), "|");
+                    inclination.InspectionStartTime.ToStringWithSpecificSize(11, "HH:mm:ss:ff"), "|");
             inclinationLine.AppendWithSymbol(
                     inclination.MeasurementType.ToStringWithSpecificSize(1), "|");
             inclinationLine.AppendWithSymbol(
