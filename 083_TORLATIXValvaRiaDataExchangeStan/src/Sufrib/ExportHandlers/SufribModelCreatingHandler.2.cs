@@ -351,7 +351,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers
                 || mainCode == "BAI" 
                 || mainCode == "BAK" 
                 || mainCode == "BAL" 
-                || mainCode == "TALLETRA" 
+                || mainCode == "BAM" 
                 || mainCode == "BAN" 
                 || mainCode == "BAO" 
                 || mainCode == "BAP" 
