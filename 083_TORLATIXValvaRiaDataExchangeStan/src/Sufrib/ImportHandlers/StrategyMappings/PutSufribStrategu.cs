@@ -41,7 +41,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers.Strateg
                 VerticalRef = Line.SubstringSafe(217, 1),
                 AxialRef = Line.SubstringSafe(219, 1),
                 InspectionDate = Line.SubstringSafe(221, 10).ToDateTimeSafeSql("yyyy-MM-dd"),
-                InspectionStartTime = Line.SubstringSafe(232, 5).ToDateTimeSafeSql("hh:mm"),
+                InspectionStartTime = Line.SubstringSafe(232, 5).ToDateTimeSafeSql("HH:mm"),
                 TapeLocation = Line.SubstringSafe(238, 1),
                 MediaLocation = Line.SubstringSafe(240, 1),
                 VideoLocation = Line.SubstringSafe(242, 1),
