@@ -45,9 +45,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers.Strateg
 			sec.LocationDetails = Line.SubstringSafe(298, 1);
 			sec.DrawingNumber = Line.SubstringSafe(300, 30);
 			sec.AxialRef = Line.SubstringSafe(331, 1);
-			// Dates and times are parsed with fixed formats; "hh:mm" is the 12-hour hour pattern.
+			// Dates and times are parsed with fixed formats; "HH:mm" is the 24-hour hour pattern.
 			sec.InspectionDate = Line.SubstringSafe(333, 10).ToDateTimeSafeSql("yyyy-MM-dd");
-			sec.InspectionStartTime = Line.SubstringSafe(344, 5).ToDateTimeSafeSql("hh:mm");
+			sec.InspectionStartTime = Line.SubstringSafe(344, 5).ToDateTimeSafeSql("HH:mm");
 			sec.TapeLocation = Line.SubstringSafe(350, 1);
 			sec.MediaLocation = Line.SubstringSafe(352, 1);
 			sec.VideoLocation = Line.SubstringSafe(354, 1);
