@@ -56,6 +56,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers
                         // leaves previousState at the node state.
                         Strategy = GetPutWaarStrategy(line);
                     }
+                    else
+                    {
+                        throw new ArgumentException(Translation.Txt(CLASS_NAME, "ResolveStrategyNotRecognized", "Can't determinate data type based on file"));
+                    }
                     break;
                 // Neither of these records changes previousState, so observations after them still
                 // attach to the last section or node.
