@@ -178,9 +178,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers
                 }
             }
 
-            // This throws DirectoryNotFoundException if the objType subfolder is absent. That path
-            // is only reached when nothing matched in the source folder itself.
-            filenames = Directory.GetFiles(Path.Combine(sourcePath, objType), importFilename + ".*");
+            // An absent objType subfolder yields no matches. That path is only reached when nothing
+            // matched in the source folder itself.
+            filenames = Directory.Exists(Path.Combine(sourcePath, objType)) ? Directory.GetFiles(Path.Combine(sourcePath, objType), importFilename + ".*") : new string[0];
             filename = filenames.FirstOrDefault();
             if (!string.IsNullOrEmpty(filename))
             {
@@ -202,7 +202,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers
                     }
                 }
 
-                filenames = Directory.GetFiles(Path.Combine(optionalPath, objType), importFilename + ".*");
+                filenames = Directory.Exists(Path.Combine(optionalPath, objType)) ? Directory.GetFiles(Path.Combine(optionalPath, objType), importFilename + ".*") : new string[0];
                 filename = filenames.FirstOrDefault();
                 if (!string.IsNullOrEmpty(filename))
                 {
@@ -232,6 +232,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers
             foreach (var putSufrib in group.Nodes)
             {
                 var node = GetOrCreateNode(putSufrib.NodeName, model);
+                if (node == null)
+                {
+                    continue;
+                }
+
                 var inspection = CreateNodeInspection(node, model);
                 inspection.INS_Catalog_REF = model.DefaultNodCatalogId;
                 inspection.INS_Template_REF = model.DefaultNodTemplateId;
@@ -289,9 +294,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers
             foreach (var waarSufrib in putSufrib.NodeObservations)
             {
                 var observation = NODOBS.CreateNODOBS(Guid.NewGuid(), inspection.INS_PK);
-                // This uses the depth of the most recently added node in the model, not
-                // necessarily this inspection's node.
-                var invert = model.Nodes.Last()?.OBJ_DepthToInvert;
+                // This uses the depth of this inspection's node.
+                var invert = model.Nodes.FirstOrDefault(n => n.OBJ_Key == putSufrib.NodeName)?.OBJ_DepthToInvert;
                 observation.OBS_Depth = waarSufrib.Position;
                 if (invert != null && waarSufrib.Position != null)
                 {
@@ -306,7 +310,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers
                     var code = waarSufrib.ContinousDefect.ToUpper();
                     // The defect letter is combined with its two-digit sequence number. For
                     // example, "a" with 3 gives "A03".
-                    observation.OBS_CD_Code1 = string.Format("{0}{1:00}", code, waarSufrib.ContinousDefectNumber);
+                    observation.OBS_CD_Code1 = string.Format("{0}{1}", code, waarSufrib.ContinousDefectNumber?.PadLeft(2, '0'));
                     // Maps the letter "A" to "1" and every other letter to "9".
                     observation.OBS_CD_Code2 = code == "A" ? "1" : "9";
                 }
@@ -613,9 +617,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers
             foreach (var waarSufrib in riooSufrib.SectionObservations)
             {
                 var observation = SECOBS.CreateSECOBS(Guid.NewGuid(), inspection.INS_PK);
-                // Uses the length of the last section added to the model, which is this record's
-                // section only when it was newly created.
-                var distance = model.Sections.Last()?.OBJ_Length;
+                // Uses the length of this inspection's section.
+                var distance = model.Sections.FirstOrDefault(s => s.OBJ_PK.Equals(inspection.INS_Section_FK))?.OBJ_Length;
                 observation.OBS_Distance = waarSufrib.Position;
                 if (distance != null && waarSufrib.Position != null)
                 {
@@ -859,7 +862,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers
         {
             if (!string.IsNullOrEmpty(key))
             {
-                var section = model.Sections.FirstOrDefault(f => f.OBJ_Key.Equals(key));
+                var section = model.Sections.FirstOrDefault(f => key.Equals(f.OBJ_Key));
                 if (section != null)
                 {
                     return section;
