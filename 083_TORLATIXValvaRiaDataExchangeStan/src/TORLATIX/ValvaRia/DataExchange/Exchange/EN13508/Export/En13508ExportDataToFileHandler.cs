@@ -77,7 +77,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Export
             for (var index = 0; index < filesToBeCreated.Count; index++)
             {
                 var fileToBeCreated = filesToBeCreated[index];
-                var models = fileToBeCreated.Value;
+                var models = fileToBeCreated.Value ?? new List<HeaderData>();
                 var exportFileName = fileToBeCreated.Key;
                 // A group is skipped when it has no rows, except that the last entry (the main
                 // export file) is still written when nothing was written before, so an export
@@ -87,8 +87,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Export
                     continue;
                 }
 
-                // Only reached with a non-null list, since the final entry passes the filter only
-                // by having no earlier output; if m_model.Inspections is null there, this throws.
+                // A null list is treated as empty, so the final entry reached with no earlier
+                // output is written without rows.
                 totalCount += models.Count;
 
                 var builder = isXml ? ExportToXmlFile(models) : ExportToTextFile(models);
@@ -140,9 +140,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Export
 
             var sb = new StringBuilder();
             // The declaration is written by hand because OmitXmlDeclaration is set; the writer
-            // over a StringBuilder would otherwise declare UTF-16. It always names ISO-8859-1,
-            // whatever encoding SaveInFileStream uses.
-            sb.AppendLine("<?xml version='1.0' encoding=\"ISO-8859-1\" standalone = 'yes' ?>");
+            // over a StringBuilder would otherwise declare UTF-16. It names the same encoding
+            // that SaveInFileStream uses.
+            var encoding = !string.IsNullOrEmpty(m_model.CharacterSet) ? Encoding.GetEncoding(m_model.CharacterSet.Split(':')[0]) : Encoding.Default;
+            sb.AppendLine("<?xml version='1.0' encoding=\"" + encoding.WebName.ToUpperInvariant() + "\" standalone = 'yes' ?>");
             using (var writer = XmlWriter.Create(sb, settings))
             {
                 writer.WriteStartElement("DATA");
