@@ -40,8 +40,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Export
             Ensure.StringIsNotNullOrEmpty(m_config.ExportFileName, Translation.Txt(CLASS_NAME, "CheckExportFileName", "Export file name is not provided"));
             EnsureStandardIsValid(m_context, "EN13508_STANDARD");
 
-            // Media entries are only collected when the exporting media type is None.
-            if (m_config.ExportingMediaFilesType == ExportingMediaFilesType.None)
+            // Media entries are only collected when the exporting media type is not None.
+            if (m_config.ExportingMediaFilesType != ExportingMediaFilesType.None)
             {
                 // We get the files to export that have been indicated in the OPT file using the M key (and ABS for the "SV" or video files)
 
