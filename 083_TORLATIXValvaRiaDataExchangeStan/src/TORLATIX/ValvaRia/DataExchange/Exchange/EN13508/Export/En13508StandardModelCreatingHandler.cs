@@ -293,7 +293,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Export
                     break;
                 default:
                     obs.Add("D", observation.OBS_Q1_Value);
-                    obs.Add("E", observation.OBS_Q1_Value);
+                    obs.Add("E", observation.OBS_Q2_Value);
                     break;
             }
         }
