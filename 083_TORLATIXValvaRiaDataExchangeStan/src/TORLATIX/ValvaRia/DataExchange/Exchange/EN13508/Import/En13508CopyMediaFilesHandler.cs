@@ -12,7 +12,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Import
     /// <summary>
     /// Copies the pictures named in observation "M" fields and the videos named in inspection "ABS"
     /// fields. They are copied from the folder of the import file into Picture\Sec and Video\Sec
-    /// under the project path. Nothing is copied when media goes to the database.
+    /// under the project path, a manhole's pictures into Picture\Nod. Nothing is copied when media
+    /// goes to the database.
     /// </summary>
     public class En13508CopyMediaFilesHandler : DataExchangeHandler
     {
@@ -53,8 +54,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Import
 
             // Surrounding text-delimiter characters are trimmed off file names before the paths
             // are combined.
-            var textModeFiles = standardModel.Inspections.SelectMany(f => f.ObservationData.Where(g=>g.ContainsKey(FileNameTag) && !string.IsNullOrEmpty(g[FileNameTag])).Select(g => g[FileNameTag].Trim(standardModel.TextSeroundCharacter)));
+            // Records are told apart as the import maps them: any "C" key makes a manhole, any other
+            // key a section.
+            var textModeFiles = standardModel.Inspections.Where(t => t.Any(x => !x.Key.StartsWith("C"))).SelectMany(f => f.ObservationData.Where(g=>g.ContainsKey(FileNameTag) && !string.IsNullOrEmpty(g[FileNameTag])).Select(g => g[FileNameTag].Trim(standardModel.TextSeroundCharacter)));
             CopyFiles(textModeFiles, sourcePath, Path.Combine(m_config.ProjectPath, "Picture\\Sec"));
+            var nodeFiles = standardModel.Inspections.Where(t => t.Any(x => x.Key.StartsWith("C"))).SelectMany(f => f.ObservationData.Where(g => g.ContainsKey(FileNameTag) && !string.IsNullOrEmpty(g[FileNameTag])).Select(g => g[FileNameTag].Trim(standardModel.TextSeroundCharacter)));
+            CopyFiles(nodeFiles, sourcePath, Path.Combine(m_config.ProjectPath, "Picture\\Nod"));
 
             // Copy video files
             var videoFiles = standardModel.Inspections.Where(g => g.ContainsKey(VideoFileNameTag) && !string.IsNullOrEmpty(g[VideoFileNameTag])).Select(g=> g[VideoFileNameTag].Trim(standardModel.TextSeroundCharacter));

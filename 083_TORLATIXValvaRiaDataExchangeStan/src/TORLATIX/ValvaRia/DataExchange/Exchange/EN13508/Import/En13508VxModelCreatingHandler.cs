@@ -199,7 +199,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Import
 
             if (!string.IsNullOrEmpty(foto) && m_config.ImportingMediaFilesType != ImportingMediaFilesType.None)
             {
-                MapPhotoFile(observation.OBS_PK, foto, model);
+                MapNodePhotoFile(observation.OBS_PK, foto, model);
             }
 
             model.NodeObservations.Add(observation);
@@ -220,7 +220,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Import
         }
         private void MapPhotoFile(Guid obsPk, string fileName, ValvariaModelImport model)
         {
-            // Photos of both section and node observations are stored in SectionMedias with type
+            // Photos of section observations are stored in SectionMedias with type
             // "PI1".
             var secObsMedia = SECOBSMM.CreateSECOBSMM(Guid.NewGuid(), obsPk, "PI1", fileName.Trim(m_standardModel.TextSeroundCharacter));
 
@@ -228,6 +228,16 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Import
                 secObsMedia.OMM_FilePath = Path.GetDirectoryName(m_config.ImportFileName);
 
             model.SectionMedias.Add(secObsMedia);
+        }
+
+        private void MapNodePhotoFile(Guid obsPk, string fileName, ValvariaModelImport model)
+        {
+            var nodObsMedia = NODOBSMM.CreateNODOBSMM(Guid.NewGuid(), obsPk, "PI1", fileName.Trim(m_standardModel.TextSeroundCharacter));
+
+            if (m_config.ImportingMediaFilesType == ImportingMediaFilesType.ExtraCodeFile)
+                nodObsMedia.OMM_FilePath = Path.GetDirectoryName(m_config.ImportFileName);
+
+            model.NodeObservationMedias.Add(nodObsMedia);
         }
 
         private Guid MapInspection(HeaderData import, ValvariaModelImport model, Guid sectionPk, Guid jobPk)
@@ -297,9 +307,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Import
             inspection.INS_Template_REF = model.DefaultSecTemplateId;
 
             // The inspected length is the largest observation distance. For example, distances 0,
-            // 12.5 and 48.2 give 48.2. Convert.ToDecimal uses the current culture, so a
+            // 12.5 and 48.2 give 48.2. Convert.ToDecimal uses the invariant culture, so a
             // non-numeric value throws a FormatException and aborts the import.
-            var inspectionMaximumLenght = import.ObservationData.Where(f => f.ContainsKey(ObservationDistanceTag) && !String.IsNullOrEmpty(f[ObservationDistanceTag])).Select(f => Convert.ToDecimal(f[ObservationDistanceTag])).ToArray();
+            var inspectionMaximumLenght = import.ObservationData.Where(f => f.ContainsKey(ObservationDistanceTag) && !String.IsNullOrEmpty(f[ObservationDistanceTag])).Select(f => Convert.ToDecimal(f[ObservationDistanceTag], CultureInfo.InvariantCulture)).ToArray();
 
             // With no distance values the length stays unset, so it is never written as zero.
             if (inspectionMaximumLenght.Length != 0)
@@ -361,7 +371,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Import
 
             // This is the same maximum-distance rule as for sections. For a node these values are
             // depths.
-            var inspectionMaximumLenght = import.ObservationData.Where(f => f.ContainsKey(ObservationDistanceTag) && !String.IsNullOrEmpty(f[ObservationDistanceTag])).Select(f => Convert.ToDecimal(f[ObservationDistanceTag])).ToArray();
+            var inspectionMaximumLenght = import.ObservationData.Where(f => f.ContainsKey(ObservationDistanceTag) && !String.IsNullOrEmpty(f[ObservationDistanceTag])).Select(f => Convert.ToDecimal(f[ObservationDistanceTag], CultureInfo.InvariantCulture)).ToArray();
 
             if (inspectionMaximumLenght.Length != 0)
             {
@@ -501,7 +511,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Import
                 node1.UpdateCoverPoint(point => new Point3D{ X = point.X, Y = point.Y, Z=(double) coordZ });
             }
 
-            node1.OBJ_Usage = inspection.GetValue<string>("CBA");
             node1.OBJ_ConstructionDate = ChooseCorrectYear(inspection.GetValue<string>("CCN"));
             // Each newly created node gets exactly three parts, "ACC", "CHA" and "COV", even when
             // all their values are empty.
