@@ -48,7 +48,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.Entities
         [XmlElement("date")]
         public string Date
         {
-            get => InspectionStartDate?.ToString("yyyy-MM-dd") ?? string.Empty;
+            get => InspectionStartDate?.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) ?? string.Empty;
             set
             {
                 if (string.IsNullOrEmpty(value))
@@ -72,7 +72,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.Entities
         [XmlElement("time")]
         public string Time
         {
-            get => InspectionStartTime?.ToString("HH:mm:ss") ?? string.Empty;
+            get => InspectionStartTime?.ToString("HH:mm:ss", CultureInfo.InvariantCulture) ?? string.Empty;
             set
             {
                 if (string.IsNullOrEmpty(value))
