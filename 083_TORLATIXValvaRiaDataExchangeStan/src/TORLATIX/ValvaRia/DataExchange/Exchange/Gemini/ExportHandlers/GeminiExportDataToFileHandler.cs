@@ -86,6 +86,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.ExportHandlers
 
             if (m_model.GeminiXmlModel.Manholes.Count > 0)
             {
+                Ensure.StringIsNotNullOrEmpty(m_config.ExportFileName, Translation.Txt(CLASS_NAME, "CheckExportFileName", "Export file name is not provided"));
                 string fileRoot = m_config.ExportFileName;
                 // The XML file takes the name of the text export, so "a.txt" becomes "a.xml" and a
                 // name without ".txt" gets ".xml" appended.
