@@ -113,6 +113,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.ExportHandlers
                     obs.Photo1 = GetRenamedMediaName(obs.Photo1, media);
                     obs.Photo2 = GetRenamedMediaName(obs.Photo2, media);
                     obs.Video = GetRenamedMediaName(obs.Video, media);
+                    obs.Scan = GetRenamedMediaName(obs.Scan, media);
                 }
 
                 AttachMediaForNodeObservations(model, media, config);
