@@ -156,7 +156,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.Helpers
 		public static bool IsGeminiFile(string fileName)
 		{
 			// Opens with FileMode.Open, so a missing file throws instead of returning false.
-			using (var fs = new FileStream(fileName, FileMode.Open))
+			using (var fs = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 			{
 				using (var sr = new StreamReader(fs, Encoding.Default))
 				{
