@@ -60,10 +60,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.ImportHandlers
                 // example a length of 42.5 and a distance of 12.0 give 30.5.
                 MapObservations(sectionInspectionData.Observations, section.OBJ_Length, inspection.INS_PK, model);
 
-                // A reused section is added to model.Sections again here; MapSection returns the
-                // existing instance when PipeID repeats.
+                // A reused section is already in model.Sections; MapSection returns the
+                // existing instance when PipeID repeats, so it is added only once.
                 model.SectionInspections.Add(inspection);
-                model.Sections.Add(section);
+                if (!model.Sections.Contains(section))
+                {
+                    model.Sections.Add(section);
+                }
             }
         }
 
@@ -227,7 +230,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.ImportHandlers
             inspection.INS_Drainage = sectionInspectionData["FlowControlAction"];
             // Workorder overwrites the ArchiveRef value assigned above whenever both are present,
             // so INS_OrderNumber ends up holding Workorder.
-            inspection.INS_OrderNumber = sectionInspectionData["Workorder"];
+            if (!string.IsNullOrEmpty(sectionInspectionData["Workorder"]))
+            {
+                inspection.INS_OrderNumber = sectionInspectionData["Workorder"];
+            }
             var damageScore = sectionInspectionData["DamageScore"].ToDecimal();
             // A score record is only created when DamageScore parses. No score row is written for
             // an empty or non-numeric value.
@@ -329,7 +335,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.ImportHandlers
                 return null;
             }
 
-            var regex = new Regex("\\d+.+\\d");
+            var regex = new Regex("\\d(.*\\d)?");
             if (decimal.TryParse(regex.Match(comment).Value, out var expected))
             {
                 return expected;
