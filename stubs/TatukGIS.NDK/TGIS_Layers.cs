@@ -134,9 +134,17 @@ namespace TatukGIS.NDK
             new System.Text.RegularExpressions.Regex(@"-?[\d.]+(?:[eE][-+]?\d+)?(?:\s+-?[\d.]+(?:[eE][-+]?\d+)?){1,3}");
 
         /// <summary>The kept WKT's coordinates, in order (Z and M are 0 where the text has none).</summary>
-        private List<TGIS_Point3D> Points()
+        private List<TGIS_Point3D> Points() => Points(_wkt == null || _wkt.IndexOf('(') < 0 ? string.Empty : _wkt.Substring(_wkt.IndexOf('(')));
+
+        /// <summary>The coordinates of the part-th part (the part-th innermost bracket of the kept WKT).</summary>
+        private List<TGIS_Point3D> Points(int part)
         {
-            var inner = _wkt == null || _wkt.IndexOf('(') < 0 ? string.Empty : _wkt.Substring(_wkt.IndexOf('('));
+            var parts = System.Text.RegularExpressions.Regex.Matches(_wkt ?? string.Empty, @"\(([^()]*)\)");
+            return Points(part < parts.Count ? parts[part].Groups[1].Value : string.Empty);
+        }
+
+        private static List<TGIS_Point3D> Points(string inner)
+        {
             return Tuple.Matches(inner).Cast<System.Text.RegularExpressions.Match>().Select(m =>
             {
                 var v = m.Value.Split((char[])null, StringSplitOptions.RemoveEmptyEntries)
@@ -147,7 +155,10 @@ namespace TatukGIS.NDK
 
         public int GetNumPoints() => Points().Count;
 
-        public TGIS_Point3D GetPoint3D(int part, int index) => Points()[index];
+        public TGIS_Point3D GetPoint3D(int part, int index) => Points(part)[index];
+
+        /// <summary>The number of points in the part-th part.</summary>
+        public int GetPartSize(int part) => Points(part).Count;
 
         public TGIS_Point3D GetFirstPoint3D() => Points().First();
 

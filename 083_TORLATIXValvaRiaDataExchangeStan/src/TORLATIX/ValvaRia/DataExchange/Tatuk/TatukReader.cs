@@ -394,7 +394,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Tatuk
                     }
                     sb.Append("LINESTRING ZM(");
 
-                    for (int i = 0; i < numPoints; i++)
+                    for (int i = 0; i < shape.GetPartSize(0); i++)
                     {
                         if (i != 0)
                         {
@@ -412,7 +412,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Tatuk
                 case TGIS_ShapeType.Polygon:
                 {
                     sb.Append("POLYGON ZM((");
-                    for (int i = 0; i < numPoints; i++)
+                    for (int i = 0; i < shape.GetPartSize(0); i++)
                     {
                         if (i != 0)
                         {
