@@ -526,7 +526,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.TV31.ExportHandlers
                         // Setup continuous defect
                         if (observation.OBS_CD_Code2 == "1")
                         {
-                            var continuousDefectOrderCurrent = observation.OBS_CD_Code1.Substring(1);
+                            var continuousDefectOrderCurrent = observation.OBS_CD_Code1?.Substring(1);
                             var endObservation = _model.NodeObservations.FirstOrDefault(o => o.OBS_Inspection_FK == inspection.INS_PK && IsContinuousDefectEndObservation(o, continuousDefectOrderCurrent));
                             length = observation.OBS_Depth;
                             endDepth = endObservation?.OBS_Depth;
@@ -647,9 +647,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.TV31.ExportHandlers
 
                     // Points are ordered by distance in the same direction as their sort order
                     // ran. This keeps the runs between points positive when chainage counts down.
-                    // Here the ordering uses all points, including deleted ones and ones without
-                    // X, with a missing X treated as 0.
-                    var orderedPoints = IsPointsDistanceOrderAscending(measurement) ? measurement.SECMP.OrderBy(m => m.MP_X_Value ?? 0) : measurement.SECMP.OrderByDescending(m => m.MP_X_Value ?? 0);
+                    // Only non-deleted points with an X value are ordered and used.
+                    var validPoints = measurement.SECMP.Where(t => !t.MP_Deleted.HasValue && t.MP_X_Value.HasValue);
+                    var orderedPoints = IsPointsDistanceOrderAscending(measurement) ? validPoints.OrderBy(m => m.MP_X_Value ?? 0) : validPoints.OrderByDescending(m => m.MP_X_Value ?? 0);
 
                     // Starting from the first point's own distance makes the first step's run
                     // zero, so the first height equals the start invert.
@@ -666,9 +666,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.TV31.ExportHandlers
                         var distance = currentDist - previousDist;
                         // Second-order height step per point: slope change times half the squared
                         // run plus the previous slope times the run, with both slopes scaled by
-                        // 0.01. Example: previous Z of 2, current Z of 1, and a 10 unit run give
+                        // 0.01. Example: previous Z of 2, current Z of 3, and a 10 unit run give
                         // 1*0.01*100*0.5 + 2*0.01*10 = 0.5 + 0.2 = 0.7.
-                        var currentHeightInclination = currentZ * 0.01m * distance * distance * 0.5m + previousZ * 0.01m * distance;
+                        var currentHeightInclination = (currentZ - previousZ) * 0.01m * distance * distance * 0.5m + previousZ * 0.01m * distance;
                         heightAccumulatedInclination = heightAccumulatedInclination + currentHeightInclination;
 
                         var inclitionMeasurement = new InclinationMeasurement()
