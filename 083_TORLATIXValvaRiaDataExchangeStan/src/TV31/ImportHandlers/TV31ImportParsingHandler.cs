@@ -27,7 +27,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.TV31.ImportHandlers
         internal Dictionary<string, Action<string>> _dataHandlers;
         /// <summary>
         /// Null until the first '#' line, so a data line that comes before any section header
-        /// throws.
+        /// is skipped.
         /// </summary>
         internal Action<string> _activeHandler;
 
@@ -69,7 +69,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.TV31.ImportHandlers
                 if (line[0] == '#')
                     SetCurrentDataType(line);
                 else
-                    _activeHandler(line);
+                    _activeHandler?.Invoke(line);
             }
 
             context.SetStandardModel<TVCommonStandardModel>(_model);
