@@ -434,7 +434,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.TV31.ImportHandlers
                 inspection.INS_ToNodeDepthCust = dmlAdm.CustomersToNodeDepth.ToDecimal();
                 inspection.INS_HeightMeaLocationClient = dmlAdm.LevelFromClient;
                 inspection.INS_HeightMeaLocationOperator = dmlAdm.LevelWhenMeasuring;
-                inspection.INS_HeightMeaLocationClient = dmlAdm.DeviationLevelDifference;
                 inspection.INS_HeightQuality = dmlAdm.QualityClass;
                 inspection.INS_HeightDiff = dmlAdm.DeviationLevelDifference.ToDecimal();
                 inspection.INS_EvalType = dmlAdm.QualityClass;
@@ -558,9 +557,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.TV31.ImportHandlers
                 {
                     return job.JOB_PK; // we already have a same job, just no client
                 }
-                // When a client is given, this returns a matching job only if that client is not
+                // When a client is given, this returns a matching job only if that client is
                 // already linked to it as CLI.
-                if (clientPk != Guid.Empty && !_model.Jobpxs.Any(t => t.JPX_Job_FK == job.JOB_PK && t.JPX_Participant_REF == clientPk && t.JPX_Type == "CLI"))
+                if (clientPk != Guid.Empty && _model.Jobpxs.Any(t => t.JPX_Job_FK == job.JOB_PK && t.JPX_Participant_REF == clientPk && t.JPX_Type == "CLI"))
                 {
                     return job.JOB_PK;
                 }
@@ -594,16 +593,15 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.TV31.ImportHandlers
         }
 
         /// <summary>
-        /// The job key is the current number of job links formatted with at least two digits. For
-        /// example, 0 gives "00" and 7 gives "07". Jobs created while that count is unchanged
-        /// therefore share a key.
+        /// The job key is the number of jobs that existed before this one, formatted with at least
+        /// two digits. For example, 0 gives "00" and 7 gives "07".
         /// </summary>
         internal JOB CreateJob()
         {
             var job = JOB.CreateJOB(Guid.NewGuid(), "TVI");
             job.JOB_IsDefault = (_model.Jobpxs.Count > 0);
             _model.Jobs.Add(job);
-            job.JOB_Number = job.JOB_Key = _model.Jobpxs.Count.ToString("#00");
+            job.JOB_Number = job.JOB_Key = (_model.Jobs.Count - 1).ToString("#00");
             job.JOB_DefSectionTpl_REF = _model.DefaultSecTemplateId;
             job.JOB_DefLateralTpl_REF = _model.DefaultLatTemplateId;
             job.JOB_DefNodeTpl_REF = _model.DefaultNodTemplateId;
