@@ -166,7 +166,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.TV40.ExportHandlers
                     if (deformationData == null)
                     {
                         string warning = TORLATIX.Core.Translation.Txt(CLASS_NAME, "CreateDefAdm_LaserScanDeformationDataInvalid",
-                            "Deformation data attached with laser scan data of section '{0}' is missing or invalid", section.OBJ_Key, message);
+                            "Deformation data attached with laser scan data of section '{0}' is missing or invalid: {1}", section.OBJ_Key, collectDataMessage);
                         _context.LogWarning(warning);
 
                         continue;
