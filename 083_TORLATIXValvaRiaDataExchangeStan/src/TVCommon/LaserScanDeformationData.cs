@@ -162,6 +162,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.TVCommon
         {
             // The prefix match also picks up longer names, e.g. base "A1" matches "A12.mp4", so
             // the file returned depends on the order Directory.GetFiles lists them in.
+            if(!Directory.Exists(Path.GetDirectoryName(baseFileName))) return null;
             var moviesInDirectory = Directory.GetFiles(Path.GetDirectoryName(baseFileName), Path.GetFileName(baseFileName) + "*.*");
             foreach(var movieFile in moviesInDirectory)
             {
