@@ -124,16 +124,16 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.WRc.v3.Entities
             TORLATIX.ValvaRia.Data.EF.NODE NodeFrom   = ValvaRiaModel.Nodes.FirstOrDefault(i => i.OBJ_PK == section?.OBJ_FromNode_REF);
             TORLATIX.ValvaRia.Data.EF.NODE NodeTo     = ValvaRiaModel.Nodes.FirstOrDefault(i => i.OBJ_PK == section?.OBJ_ToNode_REF);
 
-            // Unlike the node lookups, the to-node depth reads the section directly and throws
+            // Like the node lookups, the from-node depth reads the section and stays null
             // when no section was found.
             OH3 oh3 = new OH3
             {
                 NodeFromKey             = NodeFrom?.OBJ_Key,
-                NodeToDepth             = (section.OBJ_FromNodeDepth * multiple)?.ToString(@"000"),
+                FromNodeDepth           = (section?.OBJ_FromNodeDepth * multiple)?.ToString(@"000"),
                 NodeFromCoverLevel      = (NodeFrom?.OBJ_GradeToInvert * multiple)?.ToString(@"000"),
                 NodeFromDepthToInvert   = (NodeFrom?.OBJ_RimToGrade * multiple)?.ToString(@"000"),
                 NodeToKey               = NodeTo?.OBJ_Key,
-                FromNodeDepth           = (NodeTo?.OBJ_DepthToInvert * multiple)?.ToString(@"000"),
+                NodeToDepth             = (NodeTo?.OBJ_DepthToInvert * multiple)?.ToString(@"000"),
                 NodeToCoverLevel        = (NodeTo?.OBJ_GradeToInvert * multiple)?.ToString(@"000"),
                 NodeToDepthToInvert     = (NodeTo?.OBJ_RimToGrade * multiple)?.ToString(@"000"),
 
