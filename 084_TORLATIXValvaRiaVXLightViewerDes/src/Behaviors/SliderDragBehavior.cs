@@ -100,8 +100,11 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Behaviors
 
         protected override void OnDetaching()
         {
-            // Only the thumb handlers are removed here; if the slider never loaded, there is
-            // nothing to remove.
+            // The Loaded handler is removed in case the slider never loaded; the thumb handlers
+            // exist only once it has.
+            if (AssociatedObject != null)
+                AssociatedObject.Loaded -= SliderLoaded;
+
             if (_thumb != null)
             {
                 _thumb.DragStarted -= ThumbDragStarted;
