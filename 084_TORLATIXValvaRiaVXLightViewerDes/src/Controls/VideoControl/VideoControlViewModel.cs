@@ -42,6 +42,7 @@ public class VideoControlViewModel : ViewModelBase, IDisposable
     private bool _isDraggingSlider = false;
     private bool _isDisposing = false;
     private bool _isRotationDragging = false;
+    private int _openVersion = 0;
 
     public Grid VideoHost;
 
@@ -395,6 +396,7 @@ public class VideoControlViewModel : ViewModelBase, IDisposable
     {
         // The player is created before closing so EnsureClosed acts on the player that will open
         // the file.
+        int openVersion = ++_openVersion;
         EnsurePlayerCreated(VideoPlayerType.VLC);
 
         EnsureClosed();
@@ -407,6 +409,8 @@ public class VideoControlViewModel : ViewModelBase, IDisposable
 
         State = VideoControlState.LoadingVideo;
         VideoLoadResultType result = await _player.OpenFile(videoPath);
+        if (openVersion != _openVersion || _player == null)
+            return;
 
         // Only a VLC "not supported" result triggers the fallback; other failures are reported as
         // they are.
@@ -414,6 +418,8 @@ public class VideoControlViewModel : ViewModelBase, IDisposable
         {
             EnsurePlayerCreated(VideoPlayerType.WPF);
             result = await _player.OpenFile(videoPath);
+            if (openVersion != _openVersion || _player == null)
+                return;
         }
 
         UpdateInfo();
@@ -435,6 +441,8 @@ public class VideoControlViewModel : ViewModelBase, IDisposable
         while (attempt < maxAttempts)
         {
             await Task.Delay(100);
+            if (openVersion != _openVersion || _player == null)
+                return;
             totalLength = _player.TotalLength;
 
             if (totalLength > TimeSpan.Zero)
