@@ -69,6 +69,7 @@ public class WPFVideoPlayer : IVideoPlayer
     public void Close()
     {
         _player.Close();
+        _isPlaying = false;
     }
 
     public async Task<VideoLoadResultType> OpenFile(string path)
@@ -152,7 +153,9 @@ public class WPFVideoPlayer : IVideoPlayer
 
     public void Dispose()
     {
-        // Only the mouse handler is detached; the MediaPlayer itself is not closed here.
+        // The mouse handler is detached and the MediaPlayer is closed here.
         _control.MouseDown -= ControlMouseDown;
+        _player.Close();
+        _isPlaying = false;
     }
 }
