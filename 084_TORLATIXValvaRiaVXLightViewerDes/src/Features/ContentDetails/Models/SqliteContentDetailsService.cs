@@ -329,7 +329,7 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.ContentDetails.Model
             // Values are read by reflection, one per column and in the same order, so index i here
             // always matches columns[i] in the callers. A column with no matching property, such
             // as "#", yields null.
-            var result = columnList.Select(column => row.GetType().GetProperty(column.BoundColumn.ToString())?.GetValue(row)?.ToString()).ToList();
+            var result = columnList.Select(column => row?.GetType().GetProperty(column.BoundColumn.ToString())?.GetValue(row)?.ToString()).ToList();
 
             // Bound columns containing '-' came from template names with a dot, turned into '-'
             // when the layout was built. The part before '-' names a node reference on the row,
@@ -347,7 +347,7 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.ContentDetails.Model
                     {
                         using (var sqliteCtx = SqliteContext.Create())
                         {
-                            var refColumnInfo = row.GetType().GetProperty(refColumnName);
+                            var refColumnInfo = row?.GetType().GetProperty(refColumnName);
 
                             if (refColumnInfo != null)
                             {
