@@ -27,7 +27,7 @@ internal class GridItemRowDescriptor : PropertyDescriptor
     public override object GetValue(object component)
     {
         var dict = (component as GridItemRow)?.Dict;
-        string val = dict?[Name] ?? string.Empty;
+        string val = (dict != null && dict.TryGetValue(Name, out var entry) ? entry : null) ?? string.Empty;
         // Integer columns return a boxed int, or null when the text does not parse, so the grid
         // sorts numerically and shows blank for bad values.
         if (m_columnInfo.DataType == typeof(int))
@@ -58,7 +58,7 @@ internal class GridItemRowDescriptor : PropertyDescriptor
     /// <summary>
     /// Setting values is ignored, so edits made in the grid are dropped.
     /// </summary>
-    public override Type ComponentType => typeof(GridItemRowDescriptor);
+    public override Type ComponentType => typeof(GridItemRow);
 
     public override bool IsReadOnly => false;
 
