@@ -112,10 +112,10 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.ObservationModule.Mo
                     // The row number counts from 1 in sorted order, after sorting, so "#" follows
                     // the grid order.
                     bndVals.Insert(0, (++counter).ToString());
-                    for (var i = 0; i < bndVals.Count; i++)
+                    for (var i = 0; i < bndVals.Count && i < descriptorCollection.Count; i++)
                     {
-                        // Indexing the descriptors by value position assumes each row has no more
-                        // values than the first document had columns.
+                        // Descriptors are indexed by value position; values beyond the first
+                        // document's columns are left unconverted.
                         if (descriptorCollection[i].PropertyType == typeof(decimal))
                         {
                             // use custom conversion
