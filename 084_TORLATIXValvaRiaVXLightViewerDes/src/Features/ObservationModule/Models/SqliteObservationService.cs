@@ -15,6 +15,7 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.ObservationModule.Mo
 class SqliteObservationService : IObservationService
 {
     private List<GridColumnInfo> template;
+    private string templateTabGuid;
 
     public Dictionary<Guid, DataType> GuidMap { get; } = new();
 
@@ -50,7 +51,7 @@ class SqliteObservationService : IObservationService
             var itemNo = 0;
             foreach (var secobs in observations)
             {
-                var currentTab = isLateral ? 1 : 2;
+                var currentTab = isLateral ? 1 : 0;
                 var columnList = GetTemplateColumnInfoForView(currentTab).Select(sec => sec.BoundColumn).ToList();
                 var rowValues = GetColumnValues(columnList, secobs);
                 var itemNoIdx = columnList.IndexOf("#");
@@ -128,13 +129,14 @@ class SqliteObservationService : IObservationService
     }
 
     /// <summary>
-    /// The first result is cached in a field and returned for every later call, whatever the tab
-    /// argument. Tab 2 uses one view Guid and every other tab uses the other.
+    /// The result is cached in a field and returned for later calls whose tab maps to the same
+    /// view Guid. Tab 2 uses one view Guid and every other tab uses the other.
     /// </summary>
     public List<GridColumnInfo> GetTemplateColumnInfoForView(int tab)
     {
-        if (template != null) return template;
         var tabGuid = tab == 2 ? "283ffc64-1b5b-4e11-ab43-7b4184dc3f39" : "a9b0e058-a67e-410b-b594-ac667f787531";
+        if (template != null && templateTabGuid == tabGuid) return template;
+        templateTabGuid = tabGuid;
         using (var context = SqliteContext.Create())
         {
             // Columns come from the project's default template, which is read from the first
