@@ -64,7 +64,7 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.ProjectModule.Models
 					// Row numbers start at 1 and fill the "#" column, which lines up with the "#"
 					// column that GetTemplateColumnInfoForView puts first.
 					boundValues.Insert(0, (++index).ToString());
-					for (int i = 0; i < boundValues.Count; i++)
+					for (int i = 0; i < boundValues.Count && i < boundColumns.Count && i < propertyDescriptorCollection.Count; i++)
 					{
 						if (propertyDescriptorCollection[i].PropertyType == typeof(decimal))
 						{
