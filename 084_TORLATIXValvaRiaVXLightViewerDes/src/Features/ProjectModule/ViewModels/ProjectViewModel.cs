@@ -297,7 +297,7 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.ProjectModule.ViewMo
                     if (projectItem.Inspections == null)
                     {
                         // An unparsable Id leaves Inspections null, and the dispatcher step below
-                        // then builds a CollectionView over null.
+                        // then treats the item as having no inspections.
                         if (!int.TryParse(projectItem.Id, out int projectItemId))
                         {
                             _logger.Warn($"Cannot parse projectItem.Id: '{projectItem.Id}' to int");
@@ -322,7 +322,7 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.ProjectModule.ViewMo
                 // Publish event to load video/media
                 await Application.Current.Dispatcher.InvokeAsync(() =>
                 {
-                    Inspections = new CollectionView(projectItem.Inspections);
+                    Inspections = projectItem.Inspections != null ? new CollectionView(projectItem.Inspections) : null;
 
                     if (HasAnyInspections)
                     {
@@ -546,6 +546,10 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.ProjectModule.ViewMo
             // Matches on the row Id against the inspection's ContentDocumentId, not against its
             // Id.
             var item = RowItems?.FirstOrDefault(f => f.Id.Equals(contentDocumentId));
+            if (item == null)
+            {
+                return;
+            }
             item.Dict["OBJ_CleverScan"] = m_cleverScanService.CleverScanDataExistsForInspection(inspectionId) ? "√" : "";
             DataForSelectedTabChanged?.Invoke(this, EventArgs.Empty);
         }
