@@ -129,12 +129,12 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.VideoModule.Models
         {
             var observation = conn.Table<SECOBS>().FirstOrDefault(t => t.OBS_PK == observationPk);
 
-            // Deleted observations and deleted clips are not filtered here, unlike the inspection
+            // Deleted observations and deleted clips are filtered here, as in the inspection
             // listing.
-            var allClosedObs = conn.Table<SECOBS>().Where(t => t.OBS_Inspection_FK == observation.OBS_Inspection_FK && t.OBS_SortOrder <= observation.OBS_SortOrder).ToList();
+            var allClosedObs = conn.Table<SECOBS>().Where(t => t.OBS_Inspection_FK == observation.OBS_Inspection_FK && t.OBS_SortOrder <= observation.OBS_SortOrder).Where(t => !t.OBS_Deleted.HasValue).ToList();
             var obsPks = allClosedObs.Select(t => t.OBS_PK).ToList();
 
-            var videos = conn.Table<SECOBSMM>().Where(t => obsPks.Contains(t.OMM_Observation_FK) && t.OMM_Type == "CLI").ToList();
+            var videos = conn.Table<SECOBSMM>().Where(t => !t.OMM_deleted.HasValue).Where(t => obsPks.Contains(t.OMM_Observation_FK) && t.OMM_Type == "CLI").ToList();
 
             // Picks the highest sort order that has a clip. Example: observations at 1, 2, 3 with
             // clips on 1 and 3, chosen observation at 2, gives the clip of 1. When one observation
