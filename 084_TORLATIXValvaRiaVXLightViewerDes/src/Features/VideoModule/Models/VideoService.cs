@@ -65,7 +65,7 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.VideoModule.Models
             var videoFileName = inspObservations
                 .Select(t => new
                 {
-                    SortOrder = int.Parse(t.BoundValues.ElementAt(idxSortOrder)),
+                    SortOrder = int.TryParse(t.BoundValues.ElementAt(idxSortOrder), out int sortOrder) ? sortOrder : 0,
                     VideoFileName = luceneContext.Media.FirstOrDefault(x => x.ContentType == "VIDEO" && x.ObservationDocumentId == t.Id.ToString())?.FileName
                 })
                 .Where(t => t.SortOrder <= obsSortOrder)
