@@ -95,7 +95,7 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.VideoModule.ViewMode
             // Videos clears the selection.
             if (videoFilePath?.Exists ?? false)
             {
-                SelectedVideo = Videos.FirstOrDefault(t => t.FullPath == videoFilePath.FullName);
+                SelectedVideo = Videos?.FirstOrDefault(t => t.FullPath == videoFilePath.FullName);
             }
         }
 
