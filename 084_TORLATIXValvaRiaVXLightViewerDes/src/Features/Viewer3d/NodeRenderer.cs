@@ -162,7 +162,7 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.Viewer3d
             var nodeParts = node.Vertices.ToRailParts();
 
             // Minimum 3 vertex olmalı (üçgen minimum şekildir)
-            if (nodeParts.Count < 3)
+            if (nodeParts.Count < 2)
             {
                 _logger.Warn($"Node {node.Key} has insufficient vertices ({nodeParts.Count}) to create polygon - using fallback mesh");
                 CreateFallbackMesh(node, height, startPoint);
@@ -201,6 +201,7 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.Viewer3d
             }
 
             node.ExternalItem = node.ExternalItem ?? new GisObjectEntites();
+            sweepMesh.Translate(RenderSettings.Instance.Translation);
             node.ExternalItem.Shape3D = sweepMesh;
             sweepMesh.EntityData = node;
         }
