@@ -55,12 +55,12 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.Viewer3d.Plan
 
                 return new SettingsPlan
                 {
-                    MQTranslation = element.Element("MQTranslation")?.Value,
-                    UseMQTranslation = element.Element("UseMQTranslation")?.Value,
-                    PlanTranslation = element.Element("PlanTranslation")?.Value,
-                    PlanScale = element.Element("PlanScale")?.Value,
-                    PlanRotation = element.Element("PlanRotation")?.Value,
-                    PlanData = element.Element("PlanData")?.Value,
+                    MQTranslation = element.Elements().FirstOrDefault(x => x.Name.LocalName == "MQTranslation")?.Value,
+                    UseMQTranslation = element.Elements().FirstOrDefault(x => x.Name.LocalName == "UseMQTranslation")?.Value,
+                    PlanTranslation = element.Elements().FirstOrDefault(x => x.Name.LocalName == "PlanTranslation")?.Value,
+                    PlanScale = element.Elements().FirstOrDefault(x => x.Name.LocalName == "PlanScale")?.Value,
+                    PlanRotation = element.Elements().FirstOrDefault(x => x.Name.LocalName == "PlanRotation")?.Value,
+                    PlanData = element.Elements().FirstOrDefault(x => x.Name.LocalName == "PlanData")?.Value,
                 };
             }
             catch
