@@ -29,6 +29,7 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.Viewer3d
             }
             catch
             {
+                section.ExternalItem = null;
             }
         }
 
@@ -79,7 +80,7 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.Viewer3d
             if (!section.IsSectionType)
             {
                 sectionMesh.Color = RenderSettings.Instance.LateralColor;
-                sectionMesh.ColorMethod = colorMethodType.byLayer;
+                sectionMesh.ColorMethod = colorMethodType.byEntity;
             }
 
             sectionMesh.Translate(RenderSettings.Instance.Translation);
