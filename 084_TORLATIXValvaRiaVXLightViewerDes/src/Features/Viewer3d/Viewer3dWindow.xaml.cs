@@ -133,6 +133,9 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.Viewer3d
 
             if (filePath.ToLowerInvariant().EndsWith(".dxf") || filePath.ToLowerInvariant().EndsWith(".dwg"))
             {
+                if (!File.Exists(filePath))
+                    return;
+
                 using (FileStream dwg = new FileStream(filePath, FileMode.Open))
                 {
                     ReadAutodesk r = new ReadAutodesk(dwg);
@@ -171,7 +174,7 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.Viewer3d
                                 * new Scaling(planScale.X, planScale.Y, 1)
                                 * new Rotation(Utility.DegToRad(planRotation.Z), Vector3D.AxisZ);
 
-            planBlockRef.Transformation = move;
+            planBlockRef.Transformation = move * planBlockRef.Transformation;
             planBlockRef.Selectable = false;
         }
 
