@@ -71,11 +71,14 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Services
 
             if (videoPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.SET_VIDEO_HANDLE, helper.Handle.ToString()) != clsTech.enmRetCodes.RCODE_SUCCESS)
             {
+                window.Close();
                 return ThumbnailResult.Failure();
             }
 
             if (videoPlayer.OpenMediaFile(videoPath, clsVideoPlayback.enmVPPlayerType.FILE_PLAYER) != clsTech.enmRetCodes.RCODE_SUCCESS)
             {
+                videoPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.RELEASE_VIDEO_HANDLE, null);
+                window.Close();
                 return ThumbnailResult.Failure();
             }
 
@@ -91,6 +94,9 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Services
 
             if (image == null)
             {
+                videoPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.CLOSE_MEDIA_FILE, null);
+                videoPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.RELEASE_VIDEO_HANDLE, null);
+                window.Close();
                 return ThumbnailResult.Failure();
             }
 
