@@ -27,7 +27,7 @@ namespace TORLATIX.ValvaRia.Core3d.TorlaTixMesh
             block.Entities.Add(new devDept.Eyeshot.Entities.Text(hoursRadius, 0, 0.01, "3", 1, Text.alignmentType.MiddleLeft));
 
             // entity3 - 6
-            block.Entities.Add(new devDept.Eyeshot.Entities.Text(0, -hoursRadius, 0.01, "6", 1, Text.alignmentType.BaselineCenter));
+            block.Entities.Add(new devDept.Eyeshot.Entities.Text(0, -hoursRadius, 0.01, "6", 1, Text.alignmentType.TopCenter));
 
             // entity4 - 9
             block.Entities.Add(new devDept.Eyeshot.Entities.Text(-hoursRadius, 0, 0.01, "9", 1, Text.alignmentType.MiddleRight));
