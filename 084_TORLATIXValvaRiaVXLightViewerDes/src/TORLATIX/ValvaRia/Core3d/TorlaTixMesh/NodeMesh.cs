@@ -134,6 +134,12 @@ namespace TORLATIX.ValvaRia.Core3d.TorlaTixMesh
                 }
                 else if (prev != null && (prev.IsTaper || prev.IsLandingSlab || prev.IsReducingSlab))
                 {
+                    if (part.SizeWidth <= 0)
+                        part.SizeWidth = nodeNextWidth;
+
+                    if (part.SizeDepth <= 0)
+                        part.SizeDepth = nodeNextDepth;
+
                     // If a taper or slab has the same top and bottom size, it takes the size of
                     // the part above, so it narrows or widens toward that part.
                     if (prev.SizeDepth == prev.TopSizeDepth &&
