@@ -151,11 +151,15 @@ namespace TORLATIX.ValvaRia.Core3d.TorlaTixMesh
             // With a bottom, both solids are 0.1 taller, and only the outer one is lowered, so a
             // floor stays.
             var solidCylinder = CreateEllipseCone(bottomWidth / 2d + wallSize, bottomDepth / 2d + wallSize, topWidth / 2d + wallSize, topDepth / 2d + wallSize, hasBottom ? height + 0.1 : height, topShift);
-            var solidCylinderCutter = CreateConeElipseInnerPartSolid(bottomWidth, bottomDepth, topWidth, topDepth, hasBottom ? height + 0.1 : height, topShift);
+            var solidCylinderCutter = CreateConeElipseInnerPartSolid(bottomWidth, bottomDepth, topWidth, topDepth, hasBottom ? height + 0.1 : height + 0.002, topShift);
             
             if (hasBottom)
             {
                 solidCylinder.Translate(0, 0, -0.1);
+            }
+            else
+            {
+                solidCylinderCutter.Translate(0, 0, -0.001);
             }
 
             return CutAway(solidCylinder, solidCylinderCutter).ConvertToMesh(true);
