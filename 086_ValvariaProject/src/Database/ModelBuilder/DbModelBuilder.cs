@@ -70,7 +70,6 @@ namespace Valvaria.Project.Database.ModelBuilder
                     var principalType = foreignKey.PrincipalType.GetProperty(foreignKey.PrincipalColumnName, BindingFlags.Instance | BindingFlags.Public).PropertyType;
 
                     var table = db.AddOrGetTable(foreignKey.TableName);
-                    var principalTable = db.AddOrGetTable(foreignKey.PrincipalTableName);
 
                     // The key column is added even when AddPropertiesAsColumns was never called,
                     // with nullability taken from the CLR type (Guid? becomes nullable).
@@ -78,12 +77,17 @@ namespace Valvaria.Project.Database.ModelBuilder
                         .AddOrGetColumn(foreignKey.ColumnName, ModelBuilderHelpers.IsNullable(columnType),
                             ModelBuilderHelpers.ToColumnDataType(columnType));
 
+                    // A key to a table in another database has no principal table in this model.
+                    if (!string.IsNullOrEmpty(foreignKey.DatabaseName) && foreignKey.DatabaseName != databaseName)
+                        continue;
+
+                    var principalTable = db.AddOrGetTable(foreignKey.PrincipalTableName);
+
                     var principalColumn = principalTable
                         .AddOrGetColumn(foreignKey.PrincipalColumnName, ModelBuilderHelpers.IsNullable(principalType),
                             ModelBuilderHelpers.ToColumnDataType(principalType));
 
-                    // The foreign key's DatabaseName is ignored here, so cross-database keys are
-                    // built like ordinary ones inside this database.
+                    // Only keys whose principal table lives in this database reach this point.
                     table.AddForeignKey(new ForeignKeyModel(table, new[] {column}, principalTable,
                         new[] {principalColumn}));
                 }
