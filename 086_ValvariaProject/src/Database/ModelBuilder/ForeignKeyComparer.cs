@@ -12,7 +12,7 @@ namespace Valvaria.Project.Database.ModelBuilder
         {
             // Equality compares only the hash codes, so two different keys whose hashes collide
             // also count as equal.
-            return x.GetHashCode() == y.GetHashCode();
+            return GetHashCode(x) == GetHashCode(y);
         }
 
         public int GetHashCode(ForeignKeyModel obj)
