@@ -378,7 +378,7 @@ namespace EvteVik
             if (sAndBConditions[0].Continuous != "S01")
             {
                 output.AddError(
-                    $"{Prefix()}_Inspections", sAndBConditions[0].ConditionID, "Continuous", sAndBConditions[0].Continuous?.ToString(),
+                    $"{Prefix()}_Conditions", sAndBConditions[0].ConditionID, "Continuous", sAndBConditions[0].Continuous?.ToString(),
                     "INVALID_VALUE",
                     $"Continuous must be S01 for the first continuous Condition."
                 );
@@ -396,7 +396,7 @@ namespace EvteVik
                 if (currentLabelNumber != priorLabelNumber + 1)
                 {
                     output.AddError(
-                        $"{Prefix()}_Inspections", sAndBConditions[i].ConditionID, "Continuous", sAndBConditions[i].Continuous?.ToString(),
+                        $"{Prefix()}_Conditions", sAndBConditions[i].ConditionID, "Continuous", sAndBConditions[i].Continuous?.ToString(),
                         "INVALID_VALUE",
                         $"Continuous must be {priorLabelNumber + 1} in order to continue the sequence."
                     );
