@@ -86,15 +86,14 @@ namespace EvteVik
             if( this.LACP_Code == null || this.Inspection == null ) { return; }
 
             // Dimension 1 and 2 checks.
-            if (this.Value_1st_Dimension != null)
+            if (this.Value_1st_Dimension != null || this.Value_2nd_Dimension != null)
             {
                 // The field table allows up to 999.999 for both units; imperial inspections get
                 // the tighter ceiling here, so 100 is accepted in metric but rejected in imperial.
                 if (this.Inspection.IsImperial && this.Value_1st_Dimension > 99.999M)
                 { output.AddError("LACP_Conditions", this.ConditionID, "Value_1st_Dimension", Value_1st_Dimension.ToString(), "INVALID_VALUE", "Value must be under 99.999 when inspection uses imperial units."); }
-                // The second dimension is checked only inside the first-dimension block, so a
-                // second dimension given without a first escapes both the imperial limit and the
-                // metric integer rule.
+                // The second dimension gets the same imperial limit and metric integer rule,
+                // whether or not a first dimension is given.
                 if (this.Value_2nd_Dimension != null && this.Inspection.IsImperial && this.Value_2nd_Dimension > 99.999M)
                 { output.AddError("LACP_Conditions", this.ConditionID, "Value_2nd_Dimension", Value_2nd_Dimension.ToString(), "INVALID_VALUE", "Value must be under 99.999 when inspection uses imperial units."); }
 
@@ -104,7 +103,7 @@ namespace EvteVik
                     // Metric dimensions must be whole numbers, since accuracy is 1 and any
                     // remainder fails; MJL is exempt only on the first dimension, so 2.5 passes
                     // for MJL but 2.5 on the second dimension still fails.
-                    if ( LACP_Code != "MJL" && this.Value_1st_Dimension % accuracy != 0)
+                    if ( LACP_Code != "MJL" && this.Value_1st_Dimension != null && this.Value_1st_Dimension % accuracy != 0)
                     { output.AddError("LACP_Conditions", this.ConditionID, "Value_1st_Dimension", Value_1st_Dimension.ToString(), "INVALID_VALUE", "Value must be integer when inspection uses metric units."); }
                     if (this.Value_2nd_Dimension != null && this.Value_2nd_Dimension % accuracy != 0)
                     { output.AddError("LACP_Conditions", this.ConditionID, "Value_2nd_Dimension", Value_2nd_Dimension.ToString(), "INVALID_VALUE", "Value must be integer when inspection uses metric units."); }
