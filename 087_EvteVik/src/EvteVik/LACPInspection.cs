@@ -48,7 +48,7 @@ namespace EvteVik
             new ValidationField("Inspection_Technology_Used_Sonar", "Tecnología  Sonar Utilizada en la inspección", "Technologie d'inspection utilisée - Sonar", FieldType.Boolean, Required.OPTIONAL),
             new ValidationField("Inspection_Technology_Used_Sidewall", "Tecnología Pared Lateral Utilizada en la inspección", "Technologie d'inspection utilisée - Numérisation par balayage des parois", FieldType.Boolean, Required.OPTIONAL),
             new ValidationField("Inspection_Technology_Used_Zoom", "Tecnología Zoom Utilizada en la inspección", "Technologie d'inspection utilisée - Caméra à téléobjectif (zoom)", FieldType.Boolean, Required.OPTIONAL),
-            new ValidationField("Inspection_Technology_Used_Other", "Tecnología CCTV Utilizada en la inspección", "Technologie d'inspection utilisée - Autre", FieldType.Boolean, Required.OPTIONAL),
+            new ValidationField("Inspection_Technology_Used_Other", "Tecnología Otra Utilizada en la inspección", "Technologie d'inspection utilisée - Autre", FieldType.Boolean, Required.OPTIONAL),
             new ValidationField("Inspection_Status", "Estado de la inspección", "Statut de l'inspection", FieldType.String, Required.REQUIRED, null, null, null, null, null, null, Constants.PACPLACPInspectionStatusCodes),
             new ValidationField("Consequence_Of_Failure", "consecuencia de fallo", "Conséquence de défaillance", FieldType.String, Required.OPTIONAL, 4),
             new ValidationField("Pressure_Value", "Valor_Presión", "Pression d'essai", FieldType.Decimal, Required.OPTIONAL, null, 0m, null, null, null, null, null, 3),
