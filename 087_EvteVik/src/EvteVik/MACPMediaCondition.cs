@@ -15,7 +15,7 @@ namespace EvteVik
         public static readonly List<ValidationField> Fields = new List<ValidationField>
         {
             new ValidationField("MediaCondID", "MediaCondID", "MédiaConditionID", FieldType.Guid, Required.Always),
-            new ValidationField("ConditionID", "ConditionID", "ConnectionID", FieldType.Guid, Required.Always),
+            new ValidationField("ConditionID", "ConditionID", "ConditionID", FieldType.Guid, Required.Always),
             new ValidationField("File_Name", "nombre archivo", "Numéro de référence de l'image", FieldType.String, Required.Always, 255),
             new ValidationField("File_Path", "ubicacion del archivo", "Chemin de l'image", FieldType.String, Required.Always, 255)
         };
