@@ -182,7 +182,10 @@ namespace EvteVik
                             return err(entityName, id, entity, "INCORRECT_FORMAT", $"{CodenameEn} is not a correctly formatted decimal.");
                         }
 
-                        decimal valueDecimal = value.Value<decimal>();
+                        if (!decimal.TryParse(valueStr, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal valueDecimal))
+                        {
+                            return err(entityName, id, entity, "INVALID_VALUE", $"{CodenameEn} is out of range.");
+                        }
 
                         if (MinValue != null && valueDecimal < MinValue)
                         {
@@ -212,7 +215,19 @@ namespace EvteVik
                             return err(entityName, id, entity, "INCORRECT_FORMAT", $"{CodenameEn} must be an integer.");
                         }
 
-                        int valueInt = value.Value<int>();
+                        int valueInt;
+                        try
+                        {
+                            valueInt = value.Value<int>();
+                        }
+                        catch (OverflowException)
+                        {
+                            return err(entityName, id, entity, "INVALID_VALUE", $"{CodenameEn} is out of range.");
+                        }
+                        catch (InvalidCastException)
+                        {
+                            return err(entityName, id, entity, "INVALID_VALUE", $"{CodenameEn} is out of range.");
+                        }
 
                         if (MinValue != null && valueInt < MinValue)
                         {
@@ -248,6 +263,10 @@ namespace EvteVik
                             return err(entityName, id, entity, "INCORRECT_FORMAT", $"{CodenameEn} must be 0 or 1.");
                         }
                         catch (FormatException)
+                        {
+                            return err(entityName, id, entity, "INCORRECT_FORMAT", $"{CodenameEn} must be 0 or 1.");
+                        }
+                        catch (OverflowException)
                         {
                             return err(entityName, id, entity, "INCORRECT_FORMAT", $"{CodenameEn} must be 0 or 1.");
                         }
