@@ -121,9 +121,13 @@ namespace TORLATIX.ValvaRia.RM.UI
 						{
 							c.SaveDefaultRules(m_ruleList);
 						}
-						// First() needs at least one rule in the imported file.
-						m_rule = m_ruleList.First();
+						// An imported file without rules leaves no current rule.
+						m_rule = m_ruleList.FirstOrDefault();
 						m_ruleEdited = true;
+					}
+					else
+					{
+						m_ruleList = new List<Rule>();
 					}
 					UpdateRuleList();
 				}
@@ -236,7 +240,7 @@ namespace TORLATIX.ValvaRia.RM.UI
 				this.dataGridRPExecConditions.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells);
 				this.dataGridRPExecConditions.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.ColumnHeader);
 
-				this.checkBoxDisableRP.Checked = m_rulePos.State != ProcessState.disabled;
+				this.checkBoxDisableRP.Checked = m_rulePos.State == ProcessState.disabled;
 			}
 		}
 
