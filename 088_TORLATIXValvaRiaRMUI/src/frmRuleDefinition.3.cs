@@ -385,7 +385,7 @@ namespace TORLATIX.ValvaRia.RM.UI
         {
             if (listViewSelectRules.SelectedItems.Count > 0)
             {
-                m_rule = m_ruleList.Where(r => RuleSelect(r)).First();
+                m_rule = m_ruleList.Where(r => r.InternalID.ToString() == listViewSelectRules.SelectedItems[0].SubItems[0].Text).FirstOrDefault();
                 if (m_rule != null)
                 {
                     comboBoxPriority.SelectedItem = m_rule.Priority;
@@ -586,8 +586,8 @@ namespace TORLATIX.ValvaRia.RM.UI
                 if (m_rulePos != null && m_rulePos.PositionDefinition != null)
                 {
                     posdef = m_rulePos.PositionDefinition;
-                    // The ID is kept before the text boxes overwrite it below, and the reload uses
-                    // this earlier ID.
+                    // The ID is kept before the text boxes overwrite it below, and is updated to
+                    // the saved ID before the reload.
                     posID = m_rulePos.PositionDefinition.ID;
                 }
 
@@ -599,6 +599,7 @@ namespace TORLATIX.ValvaRia.RM.UI
                     // ID and name come from the text boxes after SavePositionDefinition has run.
                     posdef.ID = textBoxRPID.Text;
                     posdef.Name = textBoxRPName.Text;
+                    posID = posdef.ID;
                     using (var srv = new RuleMachineInterfaceClient())
                     {
                         srv.SaveDefaultPosition(posdef);
@@ -629,8 +630,8 @@ namespace TORLATIX.ValvaRia.RM.UI
                 if (dataGridRPCondParam.DataSource != null)
                 {
                     m_rulePos.State = ProcessState.created;
-                    // Checked keeps the position in state created; unchecked marks it disabled.
-                    if (!checkBoxDisableRP.Checked)
+                    // Unchecked keeps the position in state created; checked marks it disabled.
+                    if (checkBoxDisableRP.Checked)
                     {
                         m_rulePos.State = ProcessState.disabled;
                     }
