@@ -196,6 +196,7 @@ namespace TORLATIX.ValvaRia.RM.UI
 				formType.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ExternalFormClosing);
 				formType.ShowDialog();
 				formType.FormClosing -= new System.Windows.Forms.FormClosingEventHandler(this.ExternalFormClosing);
+				formType.Dispose();
 			}
 			else
 				System.Windows.Forms.MessageBox.Show(TORLATIX.ValvaRia.RM.UI.Properties.Resources.FileNotFound + guiPath, String.Empty, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
@@ -228,13 +229,13 @@ namespace TORLATIX.ValvaRia.RM.UI
 			// queue is still refreshed.
 			if (!string.IsNullOrEmpty(this.m_RMVersion = this.RMIsConnected()))
 			{
-				// Date and time come from two pickers, each converted to UTC on its own; seconds
-				// are dropped. With a zone of UTC+2 and a picked time of 14:05, the job gets 12:05
-				// UTC on the picked day.
-				DateTime executingTime = this.dateTimePickerExecutionDate.Value.ToUniversalTime().Date;
-				executingTime = executingTime.AddHours(this.dateTimePickerExecutionTime.Value.ToUniversalTime().Hour);
-				executingTime = executingTime.AddMinutes(this.dateTimePickerExecutionTime.Value.ToUniversalTime().Minute);
-				m_rule.ExecutingTime = executingTime;
+				// Date and time come from two pickers, combined in local time and then converted
+				// to UTC; seconds are dropped. With a zone of UTC+2 and a picked time of 14:05,
+				// the job gets 12:05 UTC on the picked day.
+				DateTime executingTime = this.dateTimePickerExecutionDate.Value.Date;
+				executingTime = executingTime.AddHours(this.dateTimePickerExecutionTime.Value.Hour);
+				executingTime = executingTime.AddMinutes(this.dateTimePickerExecutionTime.Value.Minute);
+				m_rule.ExecutingTime = executingTime.ToUniversalTime();
 
 				// Each combo box must hold boxed enum values, or the cast throws.
 				m_rule.Priority = (PRuleMachine.RMPriority)comboBoxPriority.SelectedItem;
@@ -306,7 +307,7 @@ namespace TORLATIX.ValvaRia.RM.UI
                             if ((r.Result == null) || (r.Result.Entry.Count == 0))
                             {
                                 PRuleMachine.RMParameter result = new PRuleMachine.RMParameter();
-                                PRuleMachine.RMParameterEntry entry = new PRuleMachine.RMParameterEntry() { EntryName = TORLATIX.ValvaRia.RM.UI.Properties.Resources.Reason, EntryValue = "" };
+                                PRuleMachine.RMParameterEntry entry = new PRuleMachine.RMParameterEntry() { EntryName = TORLATIX.ValvaRia.RM.UI.Properties.Resources.JobResult, EntryValue = "" };
                                 result.Entry = new List<PRuleMachine.RMParameterEntry>() { entry };
                                 r.Result = result;
                             }
@@ -333,8 +334,9 @@ namespace TORLATIX.ValvaRia.RM.UI
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    System.Windows.Forms.MessageBox.Show(ex.Message, String.Empty, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                 }
 
                 this.listViewQueue.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
