@@ -153,7 +153,10 @@ namespace TORLATIX.ValvaRia.RM.UI
                         // The first column of the queue row holds the rule Guid; Guid.Parse throws
                         // if it is not one.
                         PRuleMachine.Rule rule = c.GetQueuedRule(Guid.Parse(listViewQueue.SelectedItems[0].SubItems[0].Text));
-                        c.RemoveRule(rule.InternalID);
+                        if (rule != null)
+                        {
+                            c.RemoveRule(rule.InternalID);
+                        }
                     }
 
                     UpdateQueueList();
@@ -178,7 +181,10 @@ namespace TORLATIX.ValvaRia.RM.UI
                         PRuleMachine.Rule rule = c.GetQueuedRule(Guid.Parse(listViewQueue.SelectedItems[0].SubItems[0].Text));
                         // Setting the state to done stops the job without removing it from the
                         // queue.
-                        c.SetRuleState(rule.InternalID, PRuleMachine.ProcessState.done);
+                        if (rule != null)
+                        {
+                            c.SetRuleState(rule.InternalID, PRuleMachine.ProcessState.done);
+                        }
 
                     }
 
@@ -222,7 +228,7 @@ namespace TORLATIX.ValvaRia.RM.UI
                             {
                                 // Only positions with a "PointCloudReader" result entry are
                                 // listed; if several match, the first one is used.
-                                object resultPC = position.Result.Entry.Where(x => x.ModuleName == "PointCloudReader").Select(x => x.Value).FirstOrDefault();
+                                object resultPC = position.Result != null && position.Result.Entry != null ? position.Result.Entry.Where(x => x.ModuleName == "PointCloudReader").Select(x => x.Value).FirstOrDefault() : null;
                                 if (resultPC != null)
                                 {
                                     string possible_PC = resultPC.ToString();
@@ -300,15 +306,26 @@ namespace TORLATIX.ValvaRia.RM.UI
                 if (!string.IsNullOrEmpty(dlg.FileName))
                 {
                     textBoxRPCondDllName.Text = dlg.FileName;
-                    Assembly assembly = Assembly.LoadFile(dlg.FileName);
-                    // When several type names contain "Poin", the last one found is kept; when
-                    // none does, the namespace box keeps its old value.
-                    foreach (Type type in assembly.GetTypes())
+                    try
                     {
-                        if (type.FullName.Contains("Poin"))
+                        Assembly assembly = Assembly.LoadFile(dlg.FileName);
+                        // When several type names contain "Poin", the last one found is kept; when
+                        // none does, the namespace box keeps its old value.
+                        foreach (Type type in assembly.GetTypes())
                         {
-                            textBoxRPCondNameSpace.Text = type.FullName;
+                            if (type.FullName.Contains("Poin"))
+                            {
+                                textBoxRPCondNameSpace.Text = type.FullName;
+                            }
                         }
+                    }
+                    catch (BadImageFormatException ex)
+                    {
+                        MessageBox.Show(this, ex.Message);
+                    }
+                    catch (ReflectionTypeLoadException ex)
+                    {
+                        MessageBox.Show(this, ex.Message);
                     }
                 }
             }
@@ -554,8 +571,9 @@ namespace TORLATIX.ValvaRia.RM.UI
                         System.Threading.Thread.Sleep(1000);
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show(this, ex.Message);
                 }
             }
             RefreshInterface();
