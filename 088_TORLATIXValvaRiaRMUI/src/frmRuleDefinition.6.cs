@@ -76,7 +76,7 @@ namespace TORLATIX.ValvaRia.RM.UI
                     }
                     if (m_rule.State != ProcessState.processing)
                     {
-                        if (m_rule != null && m_ruleList != null && m_ruleList.Count > 0)
+                        if (m_rule != null && m_ruleList != null && m_ruleList.Count > 0 && m_ruleList.Any(_ => _.Name == m_rule.Name))
                         {
                             // The queued rule is removed only when there are default rules to pick
                             // from.
@@ -84,7 +84,7 @@ namespace TORLATIX.ValvaRia.RM.UI
                             {
                                 client.RemoveRule(m_rule.InternalID);
                             }
-                            m_rule = m_ruleList.Where(_ => _.Name == "").First();
+                            m_rule = m_ruleList.Where(_ => _.Name == m_rule.Name).First();
                         }
                         // The wizard opens at step 3 whether or not a default rule was picked.
                         m_wizardStep = 3;
