@@ -329,6 +329,10 @@ namespace TORLATIX.ValvaRia.RM.UI
             // The item carries the position ID in its first subitem, as filled in
             // FillPredefinedPositionList.
             System.Windows.Forms.ListViewItem item = (System.Windows.Forms.ListViewItem)e.Data.GetData(typeof(System.Windows.Forms.ListViewItem));
+            if (m_rulePos != null)
+            {
+                SaveRulePosition(true);
+            }
             using (RuleMachineInterfaceClient uiProxy = new RuleMachineInterfaceClient())
             {
                 m_posdef = uiProxy.GetDefaultPosition(item.SubItems[0].Text);
@@ -453,6 +457,10 @@ namespace TORLATIX.ValvaRia.RM.UI
         {
             // Needs a selected row. Every position whose InternalID equals the selected row's
             // first subitem is removed.
+            if (listViewRulePositions.SelectedItems.Count == 0)
+            {
+                return;
+            }
             m_rule.RulePositions.RemoveAll(
                 delegate(RulePosition rp)
                 {
