@@ -61,7 +61,8 @@ namespace CalveFen.Api.Common
                 // DirectoryInfo.FullName resolves ".." and relative segments, so a sub path such
                 // as "..\other" normalizes to a location beside the root and fails this
                 // case-insensitive prefix test.
-                if (!new DirectoryInfo(Path.Combine(rootFolderPath, subFolderPath)).FullName.StartsWith(new DirectoryInfo(rootFolderPath).FullName, StringComparison.OrdinalIgnoreCase))
+                var rootFullPath = new DirectoryInfo(rootFolderPath).FullName.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                if (!(new DirectoryInfo(Path.Combine(rootFolderPath, subFolderPath)).FullName.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar).StartsWith(rootFullPath, StringComparison.OrdinalIgnoreCase))
                 {
                     exception = new ArgumentException("Sub folder path is outside of the root folder path.", nameof(subFolderPath));
                     return false;
@@ -84,12 +85,13 @@ namespace CalveFen.Api.Common
             var searchOption = recursive ? System.IO.SearchOption.AllDirectories : System.IO.SearchOption.TopDirectoryOnly;
             var startingFolder = string.IsNullOrWhiteSpace(subFolderPath) ? new DirectoryInfo(rootFolderPath) : new DirectoryInfo(Path.Combine(rootFolderPath, subFolderPath));
             var subfolders = startingFolder.GetDirectories(searchPattern, searchOption);
+            var startingPath = startingFolder.FullName.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
             foreach (var file in subfolders)
             {
                 // Skips the starting folder's path plus one separator character. Example: starting
                 // folder C:\App\data and match C:\App\data\a\b give "a\b". Here the relative path
                 // includes the matched folder itself.
-                var relativePath = file.FullName == startingFolder.FullName ? string.Empty : file.FullName.Substring(startingFolder.FullName.Length + 1);
+                var relativePath = file.FullName == startingPath ? string.Empty : file.FullName.Substring(startingPath.Length + 1);
                 yield return (relativePath, file.FullName, file.Name);
             }
         }
@@ -105,12 +107,13 @@ namespace CalveFen.Api.Common
             var searchOption = recursive ? System.IO.SearchOption.AllDirectories : System.IO.SearchOption.TopDirectoryOnly;
             var startingFolder = string.IsNullOrWhiteSpace(subFolderPath) ? new DirectoryInfo(rootFolderPath) : new DirectoryInfo(Path.Combine(rootFolderPath, subFolderPath));
             var files = startingFolder.GetFiles(searchPattern, searchOption);
+            var startingPath = startingFolder.FullName.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
             foreach (var file in files)
             {
                 // The relative path is that of the file's containing directory, not of the file. A
                 // file directly in the starting folder gets an empty string. Example:
                 // C:\App\data\a\x.txt under C:\App\data gives "a".
-                var relativePath = file.Directory.FullName == startingFolder.FullName ? string.Empty : file.Directory.FullName.Substring(startingFolder.FullName.Length + 1);
+                var relativePath = file.Directory.FullName == startingPath ? string.Empty : file.Directory.FullName.Substring(startingPath.Length + 1);
                 yield return (relativePath, file.FullName, file.Name);
             }
         }
