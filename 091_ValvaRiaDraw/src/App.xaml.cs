@@ -50,8 +50,7 @@ public partial class App : Application
             isBackgroundProcess = true;
 
             ExportImage(e.Args[1], e.Args[2], e.Args[3]);
-            // Called as soon as ExportImage returns.
-            Application.Current.Shutdown();
+            // Shutdown is requested by the load action once the export has finished.
             return;
         }
 
@@ -131,15 +130,22 @@ public partial class App : Application
         // container is not found, nothing is written.
         ViewModelData.ProjectLoadAction = async (canvas, image) =>
         {
-            await ProjectManager.OpenZippedProjectAsync(canvas, image, projectFileName);
-
-            // The hidden export window is expected to be the first application window.
-            var gridContainer = LogicalTreeHelper.FindLogicalNode(Application.Current.Windows[0], "gridContainer") as Grid;
-            var page = ViewModelData.Pages.FirstOrDefault(x => x.Name == pageName);
-            if (page != null && gridContainer != null)
+            try
             {
-                ProjectManager.OpenPage(page, gridContainer);
-                ImageHandler.SaveCurrentPageToImage(gridContainer, page, outputPath);
+                await ProjectManager.OpenZippedProjectAsync(canvas, image, projectFileName);
+
+                // The hidden export window is expected to be the first application window.
+                var gridContainer = LogicalTreeHelper.FindLogicalNode(Application.Current.Windows[0], "gridContainer") as Grid;
+                var page = ViewModelData.Pages.FirstOrDefault(x => x.Name == pageName);
+                if (page != null && gridContainer != null)
+                {
+                    ProjectManager.OpenPage(page, gridContainer);
+                    ImageHandler.SaveCurrentPageToImage(gridContainer, page, outputPath);
+                }
+            }
+            finally
+            {
+                Application.Current.Shutdown();
             }
         };
        
