@@ -118,6 +118,7 @@ namespace ValvaRia.Draw.Controls
                 drawingContext.DrawImage(_compassImage,
                     new Rect(this.Width - COMPASS_SIZE - COMPASS_OFFSET, this.Height - COMPASS_SIZE - COMPASS_OFFSET, COMPASS_SIZE, COMPASS_SIZE));
                 drawingContext.Pop();
+                drawingContext.Pop();
             }
 
             DrawLogo(drawingContext);
