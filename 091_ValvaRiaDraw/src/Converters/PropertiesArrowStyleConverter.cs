@@ -14,10 +14,11 @@ namespace ValvaRia.Draw.Converters
 
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            // Matches on the runtime type of the style, not on equality, and returns the sequence
-            // of matching items rather than a single item.
+            // Matches on the runtime type of the style, not on equality, and returns the first
+            // matching item.
             return ViewModelData.ToolBarData.ArrowStyles
-                .Where(b => b.PropertiesArrowStyle.GetType() == value.GetType());
+                .Where(b => b.PropertiesArrowStyle.GetType() == value.GetType())
+                .FirstOrDefault();
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
