@@ -14,18 +14,19 @@ namespace ValvaRia.Draw.Converters
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            // Matches on the runtime type of the brush, not on equality; the result is a sequence
-            // of matching toolbar items.
+            // Matches on the runtime type of the brush, not on equality; the result is the first
+            // matching toolbar item.
             return ViewModelData.ToolBarData.FillBrushes
-                .Where(b => b.PropertiesFillBrush.GetType() == value.GetType());
+                .Where(b => b.PropertiesFillBrush.GetType() == value.GetType())
+                .FirstOrDefault();
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             var comboboxItem = (ComboboxItemBrush)value;
-            // A null selection falls back to the first toolbar fill entry.
+            // A null selection falls back to the brush of the first toolbar fill entry.
             if (comboboxItem == null)
-                return ViewModelData.ToolBarData.FillBrushes.FirstOrDefault();
+                return ViewModelData.ToolBarData.FillBrushes.FirstOrDefault()?.PropertiesFillBrush;
             return comboboxItem.PropertiesFillBrush;
         }
     }
