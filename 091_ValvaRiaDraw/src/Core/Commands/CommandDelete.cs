@@ -21,11 +21,15 @@ namespace ValvaRia.Draw.Core.Commands
         {
             cloneList = new List<PropertiesGraphicsBase>();
             indexes = new List<int>();
+            List<GraphicsBase> selected = drawingCanvas.Selection.Cast<GraphicsBase>().ToList();
             int i = 0;
-            foreach (GraphicsBase g in drawingCanvas.Selection)
+            foreach (GraphicsBase g in drawingCanvas.GraphicsList)
             {
-                cloneList.Add(g.CreateSerializedObject());
-                indexes.Add(i);
+                if (selected.Contains(g))
+                {
+                    cloneList.Add(g.CreateSerializedObject());
+                    indexes.Add(i);
+                }
                 i++;
             }
         }
