@@ -46,15 +46,15 @@ namespace ValvaRia.Draw.Core.Commands
             //create copy by same order as target indexes
             var copyList = new List<GraphicsBase>();
 
-            // Objects still on the canvas are reused as they are; only missing ones are rebuilt
-            // from the selection copies. First throws if an Id is in neither place.
+            // Objects with a selection copy are rebuilt from it; other objects still on the canvas
+            // are reused as they are. First throws if an Id is in neither place.
             foreach (var index in targetIndexes)
             {
                 //find by index
                 var resultItem = currentList.Cast<GraphicsBase>().FirstOrDefault(g => g.Id == index);
 
                 //create from selected
-                if (resultItem == null)
+                if (resultItem == null || targetSelectedItems.Any(item => item.ID == index))
                 {
                     resultItem = targetSelectedItems.First(item => item.ID == index).CreateGraphics();
                 }
