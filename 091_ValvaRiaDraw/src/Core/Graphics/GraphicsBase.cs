@@ -515,8 +515,8 @@ namespace ValvaRia.Draw.Core.Graphics
       var center = new Point((rTopLeft.X + rTopRight.X) / 2, (rTopLeft.Y + rTopRight.Y) / 2);
 
       // When the top-edge middle equals the center, the box has no height and gives no direction,
-      // so the step angle is used as it stands.
-      double newAngle = newRotationCenter.Equals(center) ? rotateBy : CalculateAngle(center, newRotationCenter);
+      // so the step angle is added to the current angle.
+      double newAngle = newRotationCenter.Equals(center) ? RotationAngle + rotateBy : CalculateAngle(center, newRotationCenter);
 
       // Shifts the unrotated geometry so that, under the new angle and center, its top-left corner
       // lands on the rotated corner.
@@ -526,6 +526,8 @@ namespace ValvaRia.Draw.Core.Graphics
 
       RotationCenter = newRotationCenter;
       RotationAngle = newAngle;
+
+      RefreshDrawing();
     }
 
     public void Scale(double scaleX, double scaleY)
@@ -534,6 +536,8 @@ namespace ValvaRia.Draw.Core.Graphics
 
       // Scaling changes the bounds, so the rotation center is recentred afterwards.
       NormalizeRotationCenter();
+
+      RefreshDrawing();
     }
 
     protected abstract void DoScale(double scaleX, double scaleY);
