@@ -102,7 +102,8 @@ namespace ValvaRia.Draw.Core.Graphics
     protected override void DoScale(double scaleX, double scaleY)
     {
       base.DoScale(scaleX, scaleY);
-      // Scaling only moves the label. Its text is recomputed only when a handle is dragged.
+      // Scaling can change the length, so the label text is recomputed and the label is moved.
+      m_graphicsText.Text = DistanceBeetwenPoints.ToString(CultureInfo.InvariantCulture)+" " + ViewModelData.SettingsProjectSettings.CalibrationUnit;
       MoveTextToNewPosition();
     }
 
