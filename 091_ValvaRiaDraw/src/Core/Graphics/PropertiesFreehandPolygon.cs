@@ -42,9 +42,9 @@ namespace ValvaRia.Draw.Core.Graphics
                 throw new System.ArgumentNullException("freehandPolygon cannot be null");
             }
             var allpoints = freehandPolygon.GetPoints();
-            // This is the polygon's own array from GetPoints, not a copy; the polygon's DoMove
-            // shifts this same array in place.
-            points = allpoints;
+            // This is a copy of the polygon's array from GetPoints; the polygon's DoMove
+            // shifts its own array in place, not this one.
+            points = allpoints.ToArray();
             lineWidth = freehandPolygon.LineWidth;
             lineStyle = freehandPolygon.LineStyle;
             objectColor = freehandPolygon.ObjectColor;
