@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using TORLATIX.ValvaRia.DataExchange.Base.Common.Entities;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
@@ -254,7 +255,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Gemini.ExportHandlers
             // Only the time of day of the counter value is exported, e.g. "00:03:15" becomes
             // "00:03:15" and "1.1.2020 14:05" becomes "14:05:00". An empty or unparsable counter
             // gives no video position.
-            var time = !string.IsNullOrEmpty(nodobs.OBS_TimeCtr) && DateTime.TryParse(nodobs.OBS_TimeCtr, out DateTime videoPos) ? videoPos.ToString("HH:mm:ss") : null;
+            var time = !string.IsNullOrEmpty(nodobs.OBS_TimeCtr) && DateTime.TryParse(nodobs.OBS_TimeCtr, out DateTime videoPos) ? videoPos.ToString("HH:mm:ss", CultureInfo.InvariantCulture) : null;
             // double.TryParse uses the current culture, so a decimal comma or point is read
             // according to the machine settings. Empty or unparsable quantification values give
             // null.

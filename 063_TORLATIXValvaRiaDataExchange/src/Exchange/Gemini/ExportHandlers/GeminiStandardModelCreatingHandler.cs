@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
@@ -206,7 +207,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.ExportHandlers
 
             if (secinsp.INS_StartDate.HasValue)
             {
-                inspection.Data["Date"] = secinsp.INS_StartDate.Value.ToString("yyyy.MM.dd");
+                inspection.Data["Date"] = secinsp.INS_StartDate.Value.ToString("yyyy.MM.dd", CultureInfo.InvariantCulture);
             }
         }
 

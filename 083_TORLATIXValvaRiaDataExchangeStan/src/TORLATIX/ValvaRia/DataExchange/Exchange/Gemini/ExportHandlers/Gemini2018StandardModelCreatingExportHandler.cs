@@ -81,7 +81,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.ExportHandlers
             {
                 // The date is written with dots as "yyyy.MM.dd" and is left out entirely when
                 // there is no start date.
-                inspection.Data["InspectedDate"] = secinsp.INS_StartDate.Value.ToString("yyyy.MM.dd");
+                inspection.Data["InspectedDate"] = secinsp.INS_StartDate.Value.ToString("yyyy.MM.dd", CultureInfo.InvariantCulture);
             }
             inspection.Data["Precipitation"] = secinsp.INS_Weather;
             inspection.Data["Temperature"] = secinsp.INS_Temperature;
@@ -194,7 +194,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.ExportHandlers
                 //if TIME_CENTRAL is unparsable, assume it is empty
                 string positionVideo =
                     (!string.IsNullOrEmpty(obs.OBS_TimeCtr) && DateTime.TryParse(obs.OBS_TimeCtr, out DateTime timeCentral)) ?
-                    timeCentral.ToString("HH:mm:ss") : null;
+                    timeCentral.ToString("HH:mm:ss", CultureInfo.InvariantCulture) : null;
 
                 // The order of these keys fixes both the Obs header and the column order of each
                 // observation line, so adding or moving a key changes the file layout.

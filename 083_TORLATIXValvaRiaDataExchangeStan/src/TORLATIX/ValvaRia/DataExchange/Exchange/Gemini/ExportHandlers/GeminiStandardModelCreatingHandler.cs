@@ -5,6 +5,7 @@ using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.Entities;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.Helpers;
 using TORLATIX.ValvaRia.DataExchange.Standards.Common.Handlers;
+using System.Globalization;
 using System.Linq;
 
 namespace TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.ExportHandlers
@@ -139,7 +140,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.ExportHandlers
 
             if (secinsp.INS_StartDate != null)
             {
-                inspection.Data["Date"] = secinsp.INS_StartDate.Value.ToString("yyyy.MM.dd");
+                inspection.Data["Date"] = secinsp.INS_StartDate.Value.ToString("yyyy.MM.dd", CultureInfo.InvariantCulture);
             }
         }
 
