@@ -881,7 +881,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
 
             //all observations media
             var observationsMedia = GetObservationMediaReferences(inspection.Observations);
-            if (sb.Length > 0) 
+            if (sb.Length > 0 && observationsMedia.Length > 0)
                 sb.Append(",");
 
             sb.Append(observationsMedia);
