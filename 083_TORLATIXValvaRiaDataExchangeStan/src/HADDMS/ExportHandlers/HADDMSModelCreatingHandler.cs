@@ -125,7 +125,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ExportHandlers
                 var inspTime = (DateTime) value;
                 // For example, 14:05:33 becomes "14:05", which matches the length of 5 given to
                 // TIME.
-                value = inspTime.ToString("HH:mm");
+                value = inspTime.ToString("HH:mm", CultureInfo.InvariantCulture);
             }
 
             if (mappingField.MapColumnName == "DATE_OF_SU" || mappingField.MapColumnName == "DATE_MAINT")
