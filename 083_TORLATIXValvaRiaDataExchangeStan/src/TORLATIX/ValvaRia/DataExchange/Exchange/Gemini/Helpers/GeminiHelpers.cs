@@ -167,7 +167,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.Helpers
 
 		public static bool IsGemini2018File(string fileName)
 		{
-			using (var fs = new FileStream(fileName, FileMode.Open))
+			using (var fs = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 			{
 				using (var sr = new StreamReader(fs, Encoding.Default))
 				{
