@@ -176,6 +176,55 @@ namespace DataExchange.Tests
             Assert.Equal(2.5m, target.INS_InspectedLength);
         }
 
+        [Fact]
+        public void ImportOfAnInspectionWithoutCatalogPutsTheStartNodeFirstAndTheWaterLevelDirectlyAfterIt()
+        {
+            var section = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "S1" };
+            // no template or catalog reference: nothing to score, the import goes on
+            var inspection = new SECINSP { INS_PK = Guid.NewGuid(), INS_Section_FK = section.OBJ_PK, SECTION = section };
+            var deposit = new SECOBS { OBS_PK = Guid.NewGuid(), OBS_OpCode = "DE", OBS_Distance = 0m, OBS_SortOrder = 1 };
+            var start = new SECOBS { OBS_PK = Guid.NewGuid(), OBS_OpCode = "START", OBS_Distance = 0m, OBS_SortOrder = 2 };
+            var waterLevel = new SECOBS { OBS_PK = Guid.NewGuid(), OBS_OpCode = "WL", OBS_Distance = 0m, OBS_SortOrder = 3 };
+            var end = new SECOBS { OBS_PK = Guid.NewGuid(), OBS_OpCode = "END", OBS_Distance = 10m, OBS_SortOrder = 4 };
+            foreach (var observation in new[] { deposit, start, waterLevel, end })
+                inspection.SECOBS.Add(observation);
+            var model = new ValvariaModelImport
+            {
+                Projects = new List<PROJECT> { new PROJECT { PRJ_PK = Guid.NewGuid(), PRJ_Key = "P1" } },
+                Sections = new List<SECTION> { section },
+                SectionInspections = new List<SECINSP> { inspection }
+            };
+            var context = new DataExchangeContext("DDMS", new DataExchangeImportShapeFilesConfig());
+            context.SetValvariaModel(model);
+
+            new HaddmsAdditionalModificationHandler(null).HandleRequest(context);
+
+            Assert.Equal(new int?[] { 1, 2, 3, 4 }, new[] { start, waterLevel, deposit, end }.Select(o => o.OBS_SortOrder));
+        }
+
+        [Fact]
+        public void PackingKeepsTheCopiedDocumentsAndLogsAndPacksAgainIntoTheSameFolder()
+        {
+            string project = Path.Combine(Path.GetTempPath(), "vxddmspack-" + Guid.NewGuid().ToString("N"));
+            string export = Directory.CreateDirectory(Path.Combine(project, "out")).FullName;
+            File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(project, "Misc", "Docu")).FullName, "plan.pdf"), "plan");
+            File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(project, "Misc", "Validation")).FullName, "Run log.txt"), "log");
+            var config = new DataExchangeGisExportConfig(new DataExchangeExportConfig { ExportFileName = export, ProjectPath = project }) { JobNumber = "J7" };
+
+            // the same job exported twice into the same folder
+            for (int run = 0; run < 2; run++)
+            {
+                File.WriteAllText(Path.Combine(export, "Continuous.shp"), "shape");
+                var context = new DataExchangeContext("DDMS", config);
+                context.SetValvariaModel(new ValvariaModelExport { Projects = new[] { new PROJECT { PRJ_PK = Guid.NewGuid(), PRJ_Key = "P1" } } });
+                context.SetMediaModel(new TORLATIX.ValvaRia.DataExchange.Base.Common.Entities.MediaModel());
+                new PackExportedProjectHandler(null).HandleRequest(context);
+            }
+
+            // the shape file is in the zip, the documents and logs beside it
+            Assert.Equal(new[] { "J7.zip", "Run_log.txt", "plan.pdf" }, Directory.GetFiles(export).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
+        }
+
         /// <summary>A DMS catalog whose only coded observation to copy is the junction.</summary>
         private sealed class DmsCatalog : IDdmsCatalogHelper
         {
