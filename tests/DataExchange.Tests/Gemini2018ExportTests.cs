@@ -1,15 +1,19 @@
 using System;
 using System.IO;
 using System.Linq;
+using TORLATIX.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Common;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
+using TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.Entities;
 using TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.ExportHandlers;
+using TORLATIX.ValvaRia.DataExchange.Exchange.Gemini.ImportHandlers;
+using TORLATIX.ValvaRia.Database.Model;
 using Xunit;
 
 namespace DataExchange.Tests
 {
-    /// <summary>Gemini 235/2018 export: a section inspection's fields and observations written as the 2018 file lists them.</summary>
+    /// <summary>Gemini 235/2018 export: a section inspection's fields and observations written as the 2018 file lists them; and the import of inspections.</summary>
     public class Gemini2018ExportTests
     {
         [Fact]
@@ -42,6 +46,36 @@ namespace DataExchange.Tests
             Assert.Contains("client note", text);
             Assert.Contains("2024.05.17", text);
             Assert.Contains("crack", text);
+        }
+
+        [Fact]
+        public void Gemini2018ImportOfTwoInspectionsOfOnePipeGivesOneSectionWithBothInspections()
+        {
+            TORLATIX.Core.VXRootPathsProvider.ApplicationRootPath = Path.Combine(Path.GetTempPath(), "DataExchangeTests_Install", "TORLATIX");
+            TORLATIX.ValvaRia.Template.TemplateCatalogProvider.TemplateDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vxgemini-templates")).FullName;
+            // the pipe H1 inspected twice
+            var standard = new GeminiStandardModel();
+            foreach (string date in new[] { "2023.04.03", "2024.05.17" })
+                standard.SectionInspection.Add(new InspectionData { Data = { ["PipeID"] = "H1", ["InspectedDate"] = date } });
+            var config = new DataExchangeImportConfig
+            {
+                DatabaseConnection = new DbConnectionProperties { WcuserKey = "GEMINI", WcmetaServer = "", WcmetaDbType = DatabaseType.SQLite },
+                WorkstationId = Guid.NewGuid().ToString(),
+                DefaultProjectUsage = "0",
+                DefaultProjectStatus = "0",
+                DefaultProjectCountry = "DK",
+                ProjectRootCatalog = Path.GetTempPath(),
+                ProjectName = "GEMINI",
+            };
+            var context = new DataExchangeContext("GEMINI 235/2018", config);
+            context.SetStandardModel(standard);
+            context.SetValvariaModel(new ValvariaModelImport());
+
+            new Gemini2018VxModelMappingHandler(null).HandleRequest(context);
+
+            var model = context.GetValvariaModel<ValvariaModelImport>();
+            SECTION section = Assert.Single(model.Sections);
+            Assert.Equal(new[] { new DateTime(2023, 4, 3), new DateTime(2024, 5, 17) }, model.SectionInspections.Where(i => i.INS_Section_FK == section.OBJ_PK).Select(i => i.INS_StartDate.Value));
         }
     }
 }
