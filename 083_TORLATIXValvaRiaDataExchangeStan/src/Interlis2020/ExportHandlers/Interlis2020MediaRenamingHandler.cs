@@ -75,10 +75,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ExportHandlers
         {
             foreach (var fileData in fileDataModel)
             {
-                // Without renaming, no copies are planned and the records stay unchanged.
-                if (m_config.ExecuteMediaRenaming)
+                // Without renaming, the files are copied under their own names.
                 {
-                    var targetPath = GetTargetFilePath(fileData.FileName, fileData.FilePath, mediaModel.MediaRenamings);
+                    var targetPath = GetTargetFilePath(fileData.FileName, fileData.FilePath, m_config.ExecuteMediaRenaming ? mediaModel.MediaRenamings : new List<MediaRenamingModel>());
                     mediaModel.Files.Add(new MediaFileModel
                     {
                         InputFile = GetSourceFilePath(fileData),
