@@ -47,7 +47,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ImportHandlers
                 {
                     // Media paths are relative to the import file's folder; leading slashes are
                     // trimmed so Combine does not treat them as rooted.
-                    var filePath = Path.Combine(Path.Combine(importFileInfo.DirectoryName, mm.OMM_FilePath.TrimStart('\\', '/')), mm.OMM_FileName);
+                    var filePath = Path.Combine(Path.Combine(importFileInfo.DirectoryName, mm.OMM_FilePath?.TrimStart('\\', '/') ?? string.Empty), mm.OMM_FileName);
                     // The path is cleared even when the file is missing, so the record keeps only
                     // the file name.
                     mm.OMM_FilePath = null;
@@ -61,7 +61,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ImportHandlers
             {
                 foreach (NODOBSMM mm in valvariaModel.NodeObservationMedias)
                 {
-                    var filePath = Path.Combine(Path.Combine(importFileInfo.DirectoryName, mm.OMM_FilePath.TrimStart('\\', '/')), mm.OMM_FileName);
+                    var filePath = Path.Combine(Path.Combine(importFileInfo.DirectoryName, mm.OMM_FilePath?.TrimStart('\\', '/') ?? string.Empty), mm.OMM_FileName);
                     mm.OMM_FilePath = null;
                     if (!File.Exists(filePath))
                     {
@@ -84,7 +84,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ImportHandlers
             {
                 foreach (SECOBSMM mm in valvariaModel.SectionMedias)
                 {
-                    var sourceFilePath = Path.Combine(Path.Combine(importFileInfo.DirectoryName, mm.OMM_FilePath.TrimStart('\\', '/')), mm.OMM_FileName);
+                    var sourceFilePath = Path.Combine(Path.Combine(importFileInfo.DirectoryName, mm.OMM_FilePath?.TrimStart('\\', '/') ?? string.Empty), mm.OMM_FileName);
                     // Files resolving outside the import folder, for example via "..", are skipped
                     // and their record is left unchanged.
                     if (!IsInsideDirectory(importFileInfo.DirectoryName, sourceFilePath))
@@ -112,7 +112,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ImportHandlers
             {
                 foreach (NODOBSMM mm in valvariaModel.NodeObservationMedias)
                 {
-                    var sourceFilePath = Path.Combine(Path.Combine(importFileInfo.DirectoryName, mm.OMM_FilePath.TrimStart('\\', '/')), mm.OMM_FileName);
+                    var sourceFilePath = Path.Combine(Path.Combine(importFileInfo.DirectoryName, mm.OMM_FilePath?.TrimStart('\\', '/') ?? string.Empty), mm.OMM_FileName);
                     if (!IsInsideDirectory(importFileInfo.DirectoryName, sourceFilePath))
                     {
                         m_context.LogWarning(String.Format("File '{0}' is outside of the import folder", sourceFilePath));

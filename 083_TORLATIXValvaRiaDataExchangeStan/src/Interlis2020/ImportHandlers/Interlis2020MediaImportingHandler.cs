@@ -52,7 +52,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ImportHandlers
                 {
                     // Leading slashes are trimmed so Path.Combine appends the relative path
                     // instead of treating it as rooted and discarding the import folder.
-                    var sourceFileName = Path.Combine(Path.Combine(fileInfo.DirectoryName, mediaItem.OMM_FilePath.TrimStart('\\', '/')), mediaItem.OMM_FileName);
+                    var sourceFileName = Path.Combine(Path.Combine(fileInfo.DirectoryName, (mediaItem.OMM_FilePath ?? string.Empty).TrimStart('\\', '/')), mediaItem.OMM_FileName);
                     // The path is cleared even when the file is missing, so skipped media keep
                     // only their file name.
                     mediaItem.OMM_FilePath = null;
@@ -68,7 +68,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ImportHandlers
             {
                 foreach (var mediaItem in valvariaModel.NodeObservationMedias)
                 {
-                    var sourceFileName = Path.Combine(Path.Combine(fileInfo.DirectoryName, mediaItem.OMM_FilePath.TrimStart('\\', '/')), mediaItem.OMM_FileName);
+                    var sourceFileName = Path.Combine(Path.Combine(fileInfo.DirectoryName, (mediaItem.OMM_FilePath ?? string.Empty).TrimStart('\\', '/')), mediaItem.OMM_FileName);
                     mediaItem.OMM_FilePath = null;
 
                     if (!File.Exists(sourceFileName))
@@ -124,7 +124,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ImportHandlers
             {
                 foreach (var mediaItem in valvariaModel.NodeObservationMedias)
                 {
-                    var sourceFileName = Path.Combine(Path.Combine(fileInfo.DirectoryName, mediaItem.OMM_FilePath.TrimStart('\\', '/')), mediaItem.OMM_FileName);
+                    var sourceFileName = Path.Combine(Path.Combine(fileInfo.DirectoryName, (mediaItem.OMM_FilePath ?? string.Empty).TrimStart('\\', '/')), mediaItem.OMM_FileName);
                     if (IsInsideDirectory(fileInfo.DirectoryName, sourceFileName) && File.Exists(sourceFileName))
                     {
                         mediaItem.OMM_FilePath = null;
