@@ -166,9 +166,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ImportHandlers
         private InterlisStandardModel DeserializeInterlisFile(string fileToRead)
         {
             // In case of stream is empty the error message will be not so clear.
-            Ensure.StreamIsNotEmpty(
-                m_fileReader.GetStream(fileToRead, Encoding.UTF8),
-                "No data to process - no data returned from the file: " + fileToRead);
+            using (var checkStream = m_fileReader.GetStream(fileToRead, Encoding.UTF8))
+            {
+                Ensure.StreamIsNotEmpty(checkStream,
+                    "No data to process - no data returned from the file: " + fileToRead);
+            }
 
             InterlisStandardModel importedData = null;
 
@@ -176,7 +178,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ImportHandlers
 
             // Aliases and the Abwasser elements are read from this original document, so they
             // reflect the names before any rewrite.
-            var doc = XDocument.Load(m_fileReader.GetStream(fileToRead, Encoding.UTF8));
+            XDocument doc;
+            using (var docStream = m_fileReader.GetStream(fileToRead, Encoding.UTF8))
+            {
+                doc = XDocument.Load(docStream);
+            }
             var aliasDescendants = doc.Descendants().FirstOrDefault(t => t.Name.LocalName == "ALIAS")?.Descendants().Where(t => t.Name.LocalName == "TAGENTRY").ToList();
             if (aliasDescendants?.Count > 0)
             {
