@@ -111,8 +111,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ImportHandlers
                 }
 
                 // The patterns rename closing tags, dotted qualified names, opening tags followed
-                // by attributes, and self-closing tags. Matching on the following character keeps
-                // a tag that merely starts with the same text from being renamed.
+                // by attributes, self-closing and bare opening tags. Matching on the following
+                // character keeps a tag that merely starts with the same text from being renamed.
                 from = "</" + item + ">";
                 to = "</" + newValue + ">";
 
@@ -133,6 +133,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ImportHandlers
                 from = $"<{item}/";
                 to = $"<{newValue}/";
                 linesOld = linesOld.Select(x => x.Replace(from, to)).ToArray(); // <DataVersion />
+                from = $"<{item}>";
+                to = $"<{newValue}>";
+                linesOld = linesOld.Select(x => x.Replace(from, to)).ToArray();
             }
 
             File.WriteAllLines(output, linesOld);
@@ -176,11 +179,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ImportHandlers
 
         private InterlisStandardModel DeserializeInterlisFile(string fileToRead)
         {
-            // The message names the configured single file even when several files are being
-            // imported.
             using (var checkStream = m_fileReader.GetStream(fileToRead, Encoding.UTF8))
             {
-                Ensure.StreamIsNotEmpty(checkStream, "No data to process - no data returned from the file: " + m_config.ImportFileName);
+                Ensure.StreamIsNotEmpty(checkStream, "No data to process - no data returned from the file: " + fileToRead);
             }
 
             InterlisStandardModel model = null;
