@@ -868,7 +868,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ImportHandlers
                 OBJ_FromNode_REF = MapNode(sectionData.VonPunktBezeichnung, projectPk, model),
                 OBJ_Type = "SEC",
                 OBJ_DataState = "1",
-                OBJ_SewerID = sectionData.GetObjId()
+                OBJ_SewerID = sectionData.AbwasserbauwerkRef?.Value ?? sectionData.GetObjId()
             };
             model.Sections.Add(section);
             return section.OBJ_PK;
