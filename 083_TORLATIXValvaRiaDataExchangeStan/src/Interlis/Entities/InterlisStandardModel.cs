@@ -34,6 +34,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.Entities
             // Network records are appended without removing duplicates, so repeated ids across
             // transfers stay repeated.
             DataSectionModel.Abwasser.Abwasserknoten.AddRange(tmp.DataSectionModel.Abwasser.Abwasserknoten);
+            DataSectionModel.Abwasser.Einleitstelle.AddRange(tmp.DataSectionModel.Abwasser.Einleitstelle);
             DataSectionModel.Abwasser.Deckel.AddRange(tmp.DataSectionModel.Abwasser.Deckel);
             DataSectionModel.Abwasser.Haltung.AddRange(tmp.DataSectionModel.Abwasser.Haltung);
             DataSectionModel.Abwasser.Haltungspunkt.AddRange(tmp.DataSectionModel.Abwasser.Haltungspunkt);
