@@ -55,10 +55,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ExportHandlers
 
         private string GetIpfFileName(FileData fileData, string scanExPath)
         {
-            var filePath = Path.Combine(scanExPath, fileData.FilePath, fileData.FileName);
+            string filePath = null;
 
             try
             {
+                filePath = Path.Combine(scanExPath, fileData.FilePath, fileData.FileName);
                 var lines = File.ReadAllLines(filePath);
                 foreach (var line in lines)
                 {
