@@ -339,9 +339,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ExportHandlers
                 FunktionHierarchisch = section.OBJ_SectionType
             };
 
-            // This overwrites the sewer name set above, so the pipeline's label is always the
-            // section key.
-            pipeline.Bezeichnung = section.OBJ_Key;
+            if (string.IsNullOrEmpty(pipeline.Bezeichnung))
+            {
+                pipeline.Bezeichnung = section.OBJ_Key;
+            }
 
             return pipeline;
         }
