@@ -146,8 +146,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ExportHandlers
                 Bemerkung = node.OBJ_Memo,
                 Standortname = node.OBJ_Street,
                 Status = node.OBJ_State,
-                Dimension1 = node.OBJ_Size1?.ToString(),
-                Dimension2 = node.OBJ_Size2?.ToString(),
+                Dimension1 = node.OBJ_Size1?.ToString(CultureInfo.InvariantCulture),
+                Dimension2 = node.OBJ_Size2?.ToString(CultureInfo.InvariantCulture),
                 Funktion = node.OBJ_System,
                 Material = node.OBJ_Material,
                 FunktionHierarchisch = node.OBJ_NodeType,
@@ -202,7 +202,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ExportHandlers
                 ObjId = (string)_objectIdGenerators.GenerateIfNecessary<Deckel>(null),
                 Bezeichnung = cover.NOP_Key,
                 Deckelform = cover.NOP_Shape,
-                Durchmesser = cover.NOP_Size1?.ToString(),
+                Durchmesser = cover.NOP_Size1?.ToString(CultureInfo.InvariantCulture),
                 Material = cover.NOP_Material,
                 AbwasserbauwerkRef = manhole
             };
@@ -335,7 +335,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ExportHandlers
                 Status = section.OBJ_State,
                 FunktionHydraulisch = section.OBJ_System,
                 NutzungsartIst = section.OBJ_Usage,
-                Rohrlaenge = section.OBJ_PipeLength?.ToString(),
+                Rohrlaenge = section.OBJ_PipeLength?.ToString(CultureInfo.InvariantCulture),
                 FunktionHierarchisch = section.OBJ_SectionType
             };
 
@@ -356,8 +356,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ExportHandlers
                 Bemerkung = section.OBJ_Memo,
                 Innenschutz = section.OBJ_Protection,
                 AbwasserbauwerkRef = pipeline,
-                LaengeEffektiv = section.OBJ_Length != null ? section.OBJ_Length.HasValue ? section.OBJ_Length?.ToString() : null : null,
-                LichteHoehe = section.OBJ_Size1?.ToString(),
+                LaengeEffektiv = section.OBJ_Length != null ? section.OBJ_Length.HasValue ? section.OBJ_Length?.ToString(CultureInfo.InvariantCulture) : null : null,
+                LichteHoehe = section.OBJ_Size1?.ToString(CultureInfo.InvariantCulture),
                 Material = section.OBJ_Material,
                 VonHaltungspunktRef = fromSectionPoint,
                 NachHaltungspunktRef = toSectionPoint,

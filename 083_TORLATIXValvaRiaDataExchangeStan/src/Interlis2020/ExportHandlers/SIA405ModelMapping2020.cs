@@ -129,8 +129,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ExportHandlers
                 Bemerkung = node.OBJ_Memo,
                 Standortname = node.OBJ_Street,
                 Status = node.OBJ_State,
-                Dimension1 = node.OBJ_Size1?.ToString(),
-                Dimension2 = node.OBJ_Size2?.ToString(),
+                Dimension1 = node.OBJ_Size1?.ToString(CultureInfo.InvariantCulture),
+                Dimension2 = node.OBJ_Size2?.ToString(CultureInfo.InvariantCulture),
                 Funktion = node.OBJ_System,
                 Material = node.OBJ_Material,
                 FunktionHierarchisch = node.OBJ_NodeType,
@@ -177,7 +177,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ExportHandlers
             
             manholeCover.Bezeichnung = cover.NOP_Key;
             manholeCover.Deckelform = cover.NOP_Shape;
-            manholeCover.Durchmesser = cover.NOP_Size1?.ToString();
+            manholeCover.Durchmesser = cover.NOP_Size1?.ToString(CultureInfo.InvariantCulture);
             manholeCover.Material = cover.NOP_Material;
             manholeCover.AbwasserbauwerkRef = manhole;
 
@@ -299,7 +299,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ExportHandlers
                 Status = section.OBJ_State,
                 FunktionHydraulisch = section.OBJ_System,
                 NutzungsartIst = section.OBJ_Usage,
-                Rohrlaenge = section.OBJ_PipeLength?.ToString(),
+                Rohrlaenge = section.OBJ_PipeLength?.ToString(CultureInfo.InvariantCulture),
                 FunktionHierarchisch = section.OBJ_SectionType,
             };
             if (string.IsNullOrEmpty(pipeLine.Bezeichnung))
@@ -322,10 +322,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ExportHandlers
 
             if (section.OBJ_Length != null)
             {
-                pipeSection.LaengeEffektiv = section.OBJ_Length?.ToString();
+                pipeSection.LaengeEffektiv = section.OBJ_Length?.ToString(CultureInfo.InvariantCulture);
             }
 
-            pipeSection.LichteHoehe = section.OBJ_Size1?.ToString();
+            pipeSection.LichteHoehe = section.OBJ_Size1?.ToString(CultureInfo.InvariantCulture);
             pipeSection.Material = section.OBJ_Material;
 
             pipeSection.VonHaltungspunktRef = fromSectionPoint;
