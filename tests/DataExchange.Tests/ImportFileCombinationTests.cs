@@ -3,6 +3,11 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using System.Collections.Generic;
+using TORLATIX.ValvaRia.DataExchange.Base.Common;
+using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
+using TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.Entities.InterlisTransfer;
+using TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ImportHandlers;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Model;
 using TORLATIX.ValvaRia.DataExchange.BLL;
@@ -41,6 +46,22 @@ namespace DataExchange.Tests
             new DwaM150FileCombiner(new[] { first, second }, target, new ErrorLogger()).CombineFiles();
 
             Assert.Equal(new[] { "S-1", "S-2" }, XDocument.Load(target).Root.Elements("HG").Select(h => h.Element("HG001").Value).ToArray());
+        }
+
+        [Fact]
+        public void TwoInterlisFilesImportedTogetherKeepTheDischargePointsOfBoth()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vxcombine-" + Guid.NewGuid().ToString("N"))).FullName;
+            string first = Path.Combine(folder, "a.xtf"), second = Path.Combine(folder, "b.xtf");
+            foreach (var (file, status) in new[] { (first, "in_Betrieb"), (second, "ausser_Betrieb") })
+                File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"UTF-8\"?><TRANSFER xmlns=\"http://www.interlis.ch/INTERLIS2.3\"><HEADERSECTION SENDER=\"VSA\" VERSION=\"2.3\"><MODELS/></HEADERSECTION><DATASECTION>"
+                    + "<SIA405_ABWASSER_2015_LV95.SIA405_Abwasser BID=\"B1\"><SIA405_ABWASSER_2015_LV95.SIA405_Abwasser.Einleitstelle TID=\"E1\"><Status>" + status + "</Status></SIA405_ABWASSER_2015_LV95.SIA405_Abwasser.Einleitstelle>"
+                    + "</SIA405_ABWASSER_2015_LV95.SIA405_Abwasser></DATASECTION></TRANSFER>");
+            var context = new DataExchangeContext("INTERLIS_2020", new DataExchangeImportConfig { ImportFilesNames = new List<string> { first, second } });
+
+            new Interlis2020ModelParsingHandler(null, new PlainTextFileReader()).HandleRequest(context);
+
+            Assert.Equal(new[] { "in_Betrieb", "ausser_Betrieb" }, context.GetStandardModel<InterlisStandardModel>().DataSectionModel.Abwasser.Einleitstelle.Select(e => e.Status).ToArray());
         }
     }
 }
