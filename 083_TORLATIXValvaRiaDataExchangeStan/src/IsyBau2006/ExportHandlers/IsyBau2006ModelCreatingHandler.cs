@@ -32,9 +32,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ExportHandlers
 
         protected override string GetKodiersystem() 
         {
-            // A TVI job is preferred; otherwise the first non-REH job is used, and First throws
-            // when every job is REH.
-            var job = m_model.Jobs.FirstOrDefault(x => x.JOB_Type == "TVI") ?? m_model.Jobs.First(x => x.JOB_Type != "REH");
+            // A TVI job is preferred; otherwise the first non-REH job is used, and "2" when there
+            // is none.
+            var job = m_model.Jobs.FirstOrDefault(x => x.JOB_Type == "TVI") ?? m_model.Jobs.FirstOrDefault(x => x.JOB_Type != "REH");
+            if (job == null)
+            {
+                return "2";
+            }
 
             // A numeric default standard is passed through unchanged, e.g. "4" returns "4".
             if (int.TryParse(job.JOB_DefStandard, out _))
