@@ -6,6 +6,9 @@ using TORLATIX.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Common.Entities;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
+using IsyBau2001StandardModel = TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2001.Entities.IsyBau2001StandardModel;
+using TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2001.ExportHandlers;
+using TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ImportHandlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2017.ImportHandlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities.IdentifikationXml;
 using TORLATIX.ValvaRia.Database.Model;
@@ -92,6 +95,64 @@ namespace DataExchange.Tests
             SECTION section = model.Sections.Single(s => s.OBJ_Key == "H1");
             Assert.Equal(1, section.OBJ_FlowDir);
             Assert.Equal(new decimal?[] { 98m, 99m }, ShapeWKTHelper.GetPoints(section.OBJ_Shape_WKT).Select(p => p.Z).ToArray());
+        }
+
+        [Fact]
+        public void IsyBau2006ImportNumbersTheObjectsWithoutASortOrderAfterTheHighestGivenOne()
+        {
+            var model = new ValvariaModelImport();
+            model.Sections.Add(new SECTION { OBJ_Key = "H1", OBJ_SortOrder = 3 });
+            model.Sections.Add(new SECTION { OBJ_Key = "H2" });
+            model.Nodes.Add(new NODE { OBJ_Key = "S1" });
+            var context = new DataExchangeContext("ISYBAU 2006", new DataExchangeImportConfig());
+            context.SetValvariaModel(model);
+
+            new IsyBau2006VxModelSetSortOrderHandler(null).HandleRequest(context);
+
+            Assert.Equal(new int?[] { 3, 4 }, model.Sections.Select(s => s.OBJ_SortOrder).ToArray());
+            Assert.Equal(5, model.Nodes.Single().OBJ_SortOrder);
+        }
+
+        [Fact]
+        public void IsyBau2001FilmFileCarriesThePropertyNumberAndListsAnInspectionWithTwoClipsOnce()
+        {
+            var project = new PROJECT { PRJ_PK = Guid.NewGuid(), PRJ_ObjectNumber = "4711", PRJ_ObjectDescription = "Kaserne Nord" };
+            var section = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "H1", OBJ_Type = "SEC", OBJ_City = "Bonn" };
+            var inspection = new SECINSP { INS_PK = Guid.NewGuid(), INS_Section_FK = section.OBJ_PK, INS_StartDate = new DateTime(2020, 5, 4), INS_InspectionDir = 1, SECTION = section };
+            var first = new SECOBS { OBS_PK = Guid.NewGuid(), OBS_Inspection_FK = inspection.INS_PK, OBS_TimeFrame = 0 };
+            var last = new SECOBS { OBS_PK = Guid.NewGuid(), OBS_Inspection_FK = inspection.INS_PK, OBS_TimeFrame = 250 };
+            var model = new ValvariaModelExport
+            {
+                Projects = new[] { project },
+                Jobs = new[] { new JOB { JOB_PK = Guid.NewGuid(), JOB_Type = "TVI" } },
+                Jobpxs = new JOBPX[0],
+                Participants = new PARTICIPANT[0],
+                Sections = new[] { section },
+                SectionInspections = new[] { inspection },
+                SectionObservations = new[] { first, last },
+                SectionObservationMedias = new[]
+                {
+                    new SECOBSMM { OMM_PK = Guid.NewGuid(), OMM_Observation_FK = first.OBS_PK, OMM_Type = "CLI", OMM_FileName = "a.mpg" },
+                    new SECOBSMM { OMM_PK = Guid.NewGuid(), OMM_Observation_FK = last.OBS_PK, OMM_Type = "CLI", OMM_FileName = "b.mpg" },
+                },
+                Nodes = new NODE[0],
+                NodeInspections = new NODINSP[0],
+                NodeObservations = new NODOBS[0],
+                NodeObservationMedias = new NODOBSMM[0],
+            };
+            string folder = Path.Combine(Path.GetTempPath(), "vxisybau2001-" + Guid.NewGuid().ToString("N"));
+            var config = new DataExchangeExportConfig { ProjectPath = Path.Combine(folder, "project"), ExportFileName = Path.Combine(folder, "export.xml"), ConfigInfo = new ConfigInfo() };
+            var context = new DataExchangeContext("ISYBAU 0601", config);
+            context.SetValvariaModel(model);
+
+            new IsyBau2001FileZfStandardModelCreatingHandler(null).HandleRequest(context);
+
+            var zf = context.GetStandardModel<IsyBau2001StandardModel>().FileZf;
+            Assert.Equal("4711", zf.Liegenschaftsnummer);
+            Assert.Equal("Kaserne Nord", zf.Liegenschaftsbezeichnung);
+            var untersuchung = Assert.Single(zf.Untersuchung);
+            Assert.Equal("H1", Assert.Single(untersuchung.InspizierteAbwassertechnischeAnlage).Name);
+            Assert.Equal(new[] { "a.mpg", "b.mpg" }, untersuchung.Film.Select(f => f.Filmname).ToArray());
         }
     }
 }
