@@ -98,6 +98,53 @@ namespace DataExchange.Tests
         }
 
         [Fact]
+        public void IsyBau2017ImportGivesTheEntryOfAConnectionObservedInAShaftBothSizes()
+        {
+            TORLATIX.Core.VXRootPathsProvider.ApplicationRootPath = Path.Combine(Path.GetTempPath(), "DataExchangeTests_Install", "TORLATIX");
+            TORLATIX.ValvaRia.Template.TemplateCatalogProvider.TemplateDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vxisybau-templates")).FullName;
+            var connection = new KZustandType
+            {
+                InspektionsKode = "DCG",
+                Quantifizierung1Numerisch = 150m, Quantifizierung1NumerischSpecified = true,
+                Quantifizierung2Numerisch = 100m, Quantifizierung2NumerischSpecified = true,
+            };
+            var shaft = new InspizierteAbwassertechnischeAnlageType
+            {
+                Objektbezeichnung = "S1", Anlagentyp = "3",
+                OptischeInspektion = new OptischeInspektionType { Knoten = new KnotenType { Inspektionsdaten = new List<KZustandType> { connection } } }
+            };
+            var standard = new Identifikation2017
+            {
+                Admindaten = new AdmindatenType(),
+                Datenkollektive = new DatenkollektiveType
+                {
+                    Zustandsdatenkollektiv = new List<ZustandsdatenType> { new ZustandsdatenType { Kennung = "ZUS01", InspizierteAbwassertechnischeAnlage = new List<InspizierteAbwassertechnischeAnlageType> { shaft } } }
+                }
+            };
+            var config = new DataExchangeImportConfig
+            {
+                ImportFilesNames = new List<string> { Path.Combine(Path.GetTempPath(), "isybau2017.xml") },
+                DatabaseConnection = new DbConnectionProperties { WcuserKey = "ISYBAU", WcmetaServer = "", WcmetaDbType = DatabaseType.SQLite },
+                WorkstationId = Guid.NewGuid().ToString(),
+                DefaultProjectUsage = "0",
+                DefaultProjectStatus = "0",
+                DefaultProjectCountry = "DEU",
+                ProjectRootCatalog = Path.GetTempPath(),
+                ProjectName = "ISYBAU",
+            };
+            var context = new DataExchangeContext("ISYBAU 2017", config);
+            context.SetStandardModel(standard);
+            context.SetValvariaModel(new ValvariaModelImport());
+            context.SetMediaModel(new MediaImportModel());
+
+            new IsyBau2017VxModelMappingHandler(null).HandleRequest(context);
+
+            NODENTRY entry = Assert.Single(context.GetValvariaModel<ValvariaModelImport>().NodeEntries);
+            Assert.Equal(150m, entry.NOE_Size1);
+            Assert.Equal(100m, entry.NOE_Size2);
+        }
+
+        [Fact]
         public void IsyBau2006ImportNumbersTheObjectsWithoutASortOrderAfterTheHighestGivenOne()
         {
             var model = new ValvariaModelImport();
