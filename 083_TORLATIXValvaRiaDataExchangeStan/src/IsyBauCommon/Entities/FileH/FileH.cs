@@ -26,7 +26,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities.FileH
                 this.Inspections.ForEach(i =>
                 {
                     result.AddRange(i.Warnings);
-                    // Sections is dereferenced without a null check, unlike the deeper levels.
+                    // Sections is null-checked, like the deeper levels.
+                    if (i.Sections != null)
                     i.Sections.ForEach(s =>
                     {
                         result.AddRange(s.Warnings);
