@@ -26,6 +26,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities.Identif
         /// Follows the XmlSerializer "Specified" convention. When false, Einwohnerdichte is left
         /// out on write, because a decimal cannot be null and would otherwise be written as 0.
         /// </summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool EinwohnerdichteSpecified { get; set; }
         /// <summary>
         /// The pattern 0.00 fixes two decimals, e.g. 12.5 becomes 12.50 and 3.456 becomes 3.46.
@@ -37,6 +38,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities.Identif
         /// Controls whether Einwohnerwerte is written. A reader sets it to true only when the
         /// element was present.
         /// </summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool EinwohnerwerteSpecified { get; set; }
         [DecimalFormatterAttribute("0.00")]
         public decimal Einwohnerwerte { get; set; }
@@ -412,14 +414,16 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities.Identif
         public string Rauigkeitsansatz { get; set; }
         
         /// <summary>
-        /// Not marked XmlIgnore, unlike most flags here, but it still follows the Specified naming
-        /// for RauigkeitsbeiwertKb.
+        /// Marked XmlIgnore like the other flags here; it follows the Specified naming for
+        /// RauigkeitsbeiwertKb.
         /// </summary>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool RauigkeitsbeiwertKbSpecified { get; set; }
         
         [DecimalFormatterAttribute("0.00")]
         public decimal RauigkeitsbeiwertKb { get; set; }
         
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool RauigkeitsbeiwertKstSpecified { get; set; }
         
         [DecimalFormatterAttribute("0.00")]
