@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Xml.Serialization;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Common.Entities;
@@ -10,6 +11,7 @@ using IsyBau2001StandardModel = TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2001.ExportHandlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ImportHandlers;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2017.ImportHandlers;
+using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Import;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities.IdentifikationXml;
 using TORLATIX.ValvaRia.Database.Model;
 using Xunit;
@@ -97,11 +99,100 @@ namespace DataExchange.Tests
             Assert.Equal(new decimal?[] { 98m, 99m }, ShapeWKTHelper.GetPoints(section.OBJ_Shape_WKT).Select(p => p.Z).ToArray());
         }
 
-        [Fact]
-        public void IsyBau2017ImportGivesTheEntryOfAConnectionObservedInAShaftBothSizes()
+        private static DataExchangeContext MappingContext(Identifikation standard)
         {
             TORLATIX.Core.VXRootPathsProvider.ApplicationRootPath = Path.Combine(Path.GetTempPath(), "DataExchangeTests_Install", "TORLATIX");
             TORLATIX.ValvaRia.Template.TemplateCatalogProvider.TemplateDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vxisybau-templates")).FullName;
+            var config = new DataExchangeImportConfig
+            {
+                ImportFilesNames = new List<string> { Path.Combine(Path.GetTempPath(), "isybau2017.xml") },
+                DatabaseConnection = new DbConnectionProperties { WcuserKey = "ISYBAU", WcmetaServer = "", WcmetaDbType = DatabaseType.SQLite },
+                WorkstationId = Guid.NewGuid().ToString(),
+                DefaultProjectUsage = "0",
+                DefaultProjectStatus = "0",
+                DefaultProjectCountry = "DEU",
+                ProjectRootCatalog = Path.GetTempPath(),
+                ProjectName = "ISYBAU",
+            };
+            var context = new DataExchangeContext("ISYBAU 2017", config);
+            context.SetStandardModel(standard);
+            context.SetValvariaModel(new ValvariaModelImport());
+            context.SetMediaModel(new MediaImportModel());
+            return context;
+        }
+
+        [Fact]
+        public void IsyBau2017ImportTakesAShaftInspectionWithLeakTestProtocolsAndNumbersNewObjectsAfterTheHighestSortOrder()
+        {
+            var shaft = new InspizierteAbwassertechnischeAnlageType
+            {
+                Objektbezeichnung = "S7", Anlagentyp = "3",
+                OptischeInspektion = new OptischeInspektionType { Knoten = new KnotenType() },
+                Dichtheitspruefungen = new List<DichtheitType> { new DichtheitType { PruefProtokolle = new List<DokumentenType> { new DokumentenType { Dateiname = "protokoll.pdf" } } } }
+            };
+            var standard = new Identifikation2017
+            {
+                Admindaten = new AdmindatenType(),
+                Datenkollektive = new DatenkollektiveType
+                {
+                    Zustandsdatenkollektiv = new List<ZustandsdatenType> { new ZustandsdatenType { InspizierteAbwassertechnischeAnlage = new List<InspizierteAbwassertechnischeAnlageType> { shaft } } }
+                }
+            };
+            var context = MappingContext(standard);
+
+            new IsyBau2017VxModelMappingHandler(null).HandleRequest(context);
+
+            var model = context.GetValvariaModel<ValvariaModelImport>();
+            NODE node = model.Nodes.Single(n => n.OBJ_Key == "S7");
+            Assert.Equal(node.OBJ_PK, model.NodeInspections.Single().INS_Node_FK);
+
+            // A section that already has sort order 7: the shaft gets the next number, not 7 again.
+            model.Sections.Add(new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "H1", OBJ_SortOrder = 7 });
+            node.OBJ_SortOrder = null;
+            new IsyBauXmlVxModelSetSortOrderHandler(null).HandleRequest(context);
+            Assert.Equal(8, node.OBJ_SortOrder);
+        }
+
+        [Fact]
+        public void IsyBauXmlImportReadsAFileWithAnEmptyElementByRetryingWithoutIt()
+        {
+            TORLATIX.Core.VXRootPathsProvider.ApplicationRootPath = Path.Combine(Path.GetTempPath(), "DataExchangeTests_Install", "TORLATIX");
+            var pipes = Enumerable.Range(1, 300).Select(i => new AbwassertechnischeAnlageType
+            {
+                Objektbezeichnung = "H" + i, Objektart = AbwassertechnischeAnlageType.ObjektartConsts.Kante,
+                Kante = new StammKanteType { KantenTyp = "0", KnotenZulauf = "S" + i, KnotenZulaufTyp = "0", KnotenAblauf = "S" + (i + 1), KnotenAblaufTyp = "0" },
+                Geometrie = new GeometrieType
+                {
+                    Geometriedaten = new GeometrieTypeGeometriedaten { Kanten = new List<KanteType> { new KanteType { Start = Punkt(i, 2m, 99m), Ende = Punkt(i + 1, 6m, 98m) } } }
+                }
+            }).ToList();
+            var standard = new Identifikation2017
+            {
+                Admindaten = new AdmindatenType(),
+                Datenkollektive = new DatenkollektiveType { Stammdatenkollektiv = new List<StammdatenType> { new StammdatenType { AbwassertechnischeAnlage = pipes } } }
+            };
+            string file = Path.Combine(Path.GetTempPath(), "isybau-empty-" + Guid.NewGuid().ToString("N") + ".xml");
+            using (var writer = new StreamWriter(file))
+            {
+                new XmlSerializer(typeof(Identifikation2017)).Serialize(writer, standard);
+            }
+            // One pipe in the middle of the file has an empty coordinate element.
+            string xml = File.ReadAllText(file);
+            int start = xml.IndexOf("<Rechtswert>", xml.Length / 2);
+            int end = xml.IndexOf("</Rechtswert>", start) + "</Rechtswert>".Length;
+            File.WriteAllText(file, xml.Substring(0, start) + "<Rechtswert></Rechtswert>" + xml.Substring(end));
+            var context = new DataExchangeContext("ISYBAU 2017", new DataExchangeImportConfig { ImportFilesNames = new List<string> { file }, SchemaType = "IsyBau 2017" });
+
+            new IsyBauXmlModelParsingHandler(null).HandleRequest(context);
+
+            var read = context.GetStandardModel<Identifikation>().Datenkollektive.Stammdatenkollektiv.Single().AbwassertechnischeAnlage;
+            Assert.Equal(pipes.Select(p => p.Objektbezeichnung), read.Select(p => p.Objektbezeichnung));
+            Assert.Equal(1, read.Count(p => !p.Geometrie.Geometriedaten.Kanten[0].Start.RechtswertSpecified));
+        }
+
+        [Fact]
+        public void IsyBau2017ImportGivesTheEntryOfAConnectionObservedInAShaftBothSizes()
+        {
             var connection = new KZustandType
             {
                 InspektionsKode = "DCG",
@@ -121,21 +212,7 @@ namespace DataExchange.Tests
                     Zustandsdatenkollektiv = new List<ZustandsdatenType> { new ZustandsdatenType { Kennung = "ZUS01", InspizierteAbwassertechnischeAnlage = new List<InspizierteAbwassertechnischeAnlageType> { shaft } } }
                 }
             };
-            var config = new DataExchangeImportConfig
-            {
-                ImportFilesNames = new List<string> { Path.Combine(Path.GetTempPath(), "isybau2017.xml") },
-                DatabaseConnection = new DbConnectionProperties { WcuserKey = "ISYBAU", WcmetaServer = "", WcmetaDbType = DatabaseType.SQLite },
-                WorkstationId = Guid.NewGuid().ToString(),
-                DefaultProjectUsage = "0",
-                DefaultProjectStatus = "0",
-                DefaultProjectCountry = "DEU",
-                ProjectRootCatalog = Path.GetTempPath(),
-                ProjectName = "ISYBAU",
-            };
-            var context = new DataExchangeContext("ISYBAU 2017", config);
-            context.SetStandardModel(standard);
-            context.SetValvariaModel(new ValvariaModelImport());
-            context.SetMediaModel(new MediaImportModel());
+            var context = MappingContext(standard);
 
             new IsyBau2017VxModelMappingHandler(null).HandleRequest(context);
 
