@@ -337,7 +337,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers
                 section.InspectionDate.ToStringWithSpecificSize(10, "yyyy-MM-dd"), "|");
 
             riooHeaderBuilder.AppendWithSymbol(
-                section.InspectionStartTime.ToStringWithSpecificSize(5, "hh:mm"), "|");
+                section.InspectionStartTime.ToStringWithSpecificSize(5, "HH:mm"), "|");
 
             riooHeaderBuilder.AppendWithSymbol(
                 section.TapeLocation.ToStringWithSpecificSize(1), "|");
@@ -482,7 +482,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers
                 node.InspectionDate.ToStringWithSpecificSize(10, "yyyy-MM-dd"), "|");
 
             nodeLineBuilder.AppendWithSymbol(
-                node.InspectionStartTime.ToStringWithSpecificSize(5, "hh:mm"), "|");
+                node.InspectionStartTime.ToStringWithSpecificSize(5, "HH:mm"), "|");
 
             nodeLineBuilder.AppendWithSymbol(
                 node.TapeLocation.ToStringWithSpecificSize(1), "|");

@@ -47,7 +47,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers.Strateg
                 Width = Line.SubstringSafe(61, 6),
                 RadialDistance = Line.SubstringSafe(68, 5),
                 InspectionDate = Line.SubstringSafe(74, 10).ToDateTimeSafeSql("yyyy-MM-dd"),
-                InspectionStartTime = Line.SubstringSafe(85, 11).ToDateTimeSafeSql("hh:mm:ss"),
+                InspectionStartTime = Line.SubstringSafe(85, 11).ToDateTimeSafeSql("HH:mm:ss"),
                 MeasurementType = Line.SubstringSafe(97, 1),
                 MeasurementUnit = Line.SubstringSafe(99, 1),
                 Measurement = Line.SubstringSafe(101, 10).ToDecimal(),
