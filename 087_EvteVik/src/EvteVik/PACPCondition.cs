@@ -92,11 +92,11 @@ namespace EvteVik
 
 			// Codes starting with G skip every dimension check. VR and VC are tested for whole
 			// numbers whatever the units, and the imperial branch is never reached for them.
-			if (Value_1st_Dimension != null && !PACP_Code.StartsWith("G"))
+			if ((Value_1st_Dimension != null || Value_2nd_Dimension != null) && !PACP_Code.StartsWith("G"))
 			{
 				if (PACP_Code == "VR" || PACP_Code == "VC")
 				{
-					if (Value_1st_Dimension % pipeSizeMetricModulo != 0)
+					if (Value_1st_Dimension != null && Value_1st_Dimension % pipeSizeMetricModulo != 0)
 						output.AddError("PACP_Conditions", ConditionID, "Value_1st_Dimension", Value_1st_Dimension.ToString(), "INVALID_VALUE", "Value must be integer for VR or VC codes.");
 				}
 				else if (Inspection.IsImperial == true)
@@ -110,7 +110,7 @@ namespace EvteVik
 				{
 					// MJL is exempt from the whole-number rule only on the first dimension in
 					// metric. Its second dimension is still checked.
-					if (PACP_Code != "MJL" && Value_1st_Dimension % pipeSizeMetricModulo != 0)
+					if (PACP_Code != "MJL" && Value_1st_Dimension != null && Value_1st_Dimension % pipeSizeMetricModulo != 0)
 						output.AddError("PACP_Conditions", ConditionID, "Value_1st_Dimension", Value_1st_Dimension.ToString(), "INVALID_VALUE", "Value must be integer when inspection uses metric units.");
 					if (Value_2nd_Dimension != null && Value_2nd_Dimension % pipeSizeMetricModulo != 0)
 						output.AddError("PACP_Conditions", ConditionID, "Value_2nd_Dimension", Value_2nd_Dimension.ToString(), "INVALID_VALUE", "Value must be integer when inspection uses metric units.");
