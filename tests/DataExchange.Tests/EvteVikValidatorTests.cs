@@ -45,5 +45,24 @@ namespace DataExchange.Tests
             Assert.DoesNotContain(output.ValidationErrors, e => e.Value == "S01" || e.Value == "F01");
             Assert.Equal("{\"Valid\":false", Validator.ValidateJson("{").Substring(0, 14));
         }
+
+        [Fact]
+        public void NumbersBeyondTheRangeOfTheirTypeAreReportedInsteadOfStoppingTheValidation()
+        {
+            var condition = Condition("{00000000-0000-0000-0000-000000000001}", "AMH", "99999999999999999999999999999999");
+            condition["Clock_At_From"] = 3000000000L;
+            condition["Joint"] = 3000000000L;
+            var request = new JObject
+            {
+                ["PACP_Inspections"] = new JArray(new JObject { ["InspectionID"] = Inspection, ["Inspection_Status"] = "CI", ["Pipe_Use"] = "SS" }),
+                ["PACP_Conditions"] = new JArray(condition)
+            };
+
+            ValidationOutput output = Validator.Validate(request.ToString());
+
+            Assert.Contains(output.ValidationErrors, e => e.Field == "Distance" && e.Code == "INVALID_VALUE");
+            Assert.Contains(output.ValidationErrors, e => e.Field == "Clock_At_From" && e.Code == "INVALID_VALUE");
+            Assert.Contains(output.ValidationErrors, e => e.Field == "Joint" && e.Code == "INCORRECT_FORMAT");
+        }
     }
 }

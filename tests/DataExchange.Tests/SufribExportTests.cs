@@ -100,5 +100,62 @@ namespace DataExchange.Tests
                 Assert.Equal("S-2", Assert.Single(imported.Sections).OBJ_Key);
             }
         }
+
+        [Fact]
+        public void AfternoonStartTimesOfSectionAndNodeInspectionsComeBackFromTheExportedFile()
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            TORLATIX.Core.VXRootPathsProvider.ApplicationRootPath = Path.Combine(Path.GetTempPath(), "DataExchangeTests_Install", "TORLATIX");
+            UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(bin, "Schemas", "UniDbDefinitions.xml"));
+            string folder = Path.Combine(Path.GetTempPath(), "vxsufrib-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            UniDataProvider.CreateSQLiteDb(Path.Combine(folder, "Project.db3"), ConvertedSchemas.Of(
+                Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCUSER.csdl"), Path.Combine(bin, "Schemas", "UniSchemaIndexesWCX.xml")));
+            var info = new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = "Project.db3" };
+            using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
+            using (var context = new WCUSEREntities(connector.ToString()))
+            {
+                var project = new PROJECT { PRJ_PK = Guid.NewGuid(), PRJ_Key = "P1", PRJ_ID = "PRJ-7" };
+                var job = new JOB { JOB_PK = Guid.NewGuid(), JOB_Key = "J1", JOB_Type = "TVI", JOB_Project = "P1" };
+                var section = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "S-1", OBJ_City = "Delft", PROJECT = project };
+                context.AddToSECINSP(new SECINSP { INS_PK = Guid.NewGuid(), INS_Key = "S-1-I", SECTION = section, JOB = job, INS_Purpose = "A", INS_Method = "A", INS_StartDate = new DateTime(2024, 5, 6), INS_StartTime = new DateTime(2024, 5, 6, 14, 30, 0) });
+                var node = new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Key = "N-1", OBJ_City = "Delft", PROJECT = project };
+                context.AddToNODINSP(new NODINSP { INS_PK = Guid.NewGuid(), INS_Key = "N-1-I", NODE = node, JOB = job, INS_Purpose = "A", INS_Method = "A", INS_StartDate = new DateTime(2024, 5, 6), INS_StartTime = new DateTime(2024, 5, 6, 15, 45, 0) });
+                context.SaveChanges();
+            }
+
+            using (var userDatabase = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true)))
+            {
+                WCUSEREntities db = userDatabase.Entity;
+                var model = new ValvariaModelExport
+                {
+                    Projects = db.PROJECT.ToList(), Jobs = db.JOB.ToList(), Jobpxs = db.JOBPX.ToList(), Participants = new System.Collections.Generic.List<PARTICIPANT>(),
+                    Sections = db.SECTION.ToList(), FilteredSections = db.SECTION.ToList(), SectionInspections = db.SECINSP.ToList(),
+                    SectionObservations = db.SECOBS.ToList(), SectionObservationMedias = db.SECOBSMM.ToList(),
+                    Nodes = db.NODE.ToList(), FilteredNodes = db.NODE.ToList(), NodeInspections = db.NODINSP.ToList(),
+                    NodeObservationMedias = db.NODOBSMM.ToList(), MeasurementSectionPoints = db.SECMP.ToList(), MeasurementNodePoints = db.NODMP.ToList()
+                };
+                string exportFile = Path.Combine(folder, "out");
+                var exchange = new DataExchangeContext("SUFRIB_21", new DataExchangeExportConfig { ExportFileName = exportFile, ProjectPath = folder });
+                exchange.SetValvariaModel(model);
+                exchange.SetDatabaseContext(new ExportDatabase(userDatabase, null, null, null));
+                new SufribModelCreatingHandler(new SufribFileExportingHandler(null, new FileStreamProvider())).HandleRequest(exchange);
+
+                TORLATIX.ValvaRia.Template.TemplateCatalogProvider.TemplateDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vxsufrib-templates")).FullName;
+                var import = new DataExchangeContext("SUFRIB_21", new DataExchangeImportConfig
+                {
+                    ImportFilesNames = new System.Collections.Generic.List<string> { Directory.GetFiles(exportFile, "*.rib", SearchOption.AllDirectories).Single() },
+                    DatabaseConnection = new DbConnectionProperties { WcuserKey = "SUFRIB", WcmetaServer = "", WcmetaDbType = DatabaseType.SQLite },
+                    WorkstationId = Guid.NewGuid().ToString(), DefaultProjectUsage = "0", DefaultProjectStatus = "0", DefaultProjectCountry = "NLD",
+                    ProjectRootCatalog = folder, ProjectName = "SUFRIB",
+                });
+                import.SetValvariaModel(new ValvariaModelImport());
+                import.SetMediaModel(new MediaImportModel());
+                new SufribModelParsingHandler(new SufribVxModelCreatingHandler(null), new PlainTextFileReader()).HandleRequest(import);
+                var imported = import.GetValvariaModel<ValvariaModelImport>();
+                Assert.Equal(new TimeSpan(14, 30, 0), Assert.Single(imported.SectionInspections).INS_StartTime?.TimeOfDay);
+                Assert.Equal(new TimeSpan(15, 45, 0), Assert.Single(imported.NodeInspections).INS_StartTime?.TimeOfDay);
+            }
+        }
     }
 }
