@@ -131,5 +131,20 @@ namespace CalveFen.Tests
             }
             Directory.Delete(root, true);
         }
+
+        [Fact]
+        public void FilesDirectlyInAFolderGivenWithATrailingSeparatorAreListedWithAnEmptyRelativePath()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "calvefen-files-" + Path.GetRandomFileName()) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(Path.Combine(root, "Schemas"));
+            File.WriteAllText(Path.Combine(root, "Schemas", "UniDbDefinitions.xml"), "<x/>");
+            var provider = new CalveFen.Api.Common.WCv2ApiLocalFileSystemProvider(null, root, root);
+
+            var file = provider.GetAppDataFiles("Schemas" + Path.DirectorySeparatorChar, "UniDbDefinitions.xml").Single();
+
+            Assert.Equal(string.Empty, file.relativePath);
+            Assert.Equal(Path.Combine(root, "Schemas", "UniDbDefinitions.xml"), file.absolutePath);
+            Directory.Delete(root, true);
+        }
     }
 }
