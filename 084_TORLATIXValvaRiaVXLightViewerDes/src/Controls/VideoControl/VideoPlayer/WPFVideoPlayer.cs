@@ -65,6 +65,7 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Controls.VideoControl.VideoPl
         public void Close()
         {
             _player.Close();
+            _isPlaying = false;
         }
 
         public async Task<VideoLoadResultType> OpenFile(string path)
@@ -151,6 +152,8 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Controls.VideoControl.VideoPl
         public void Dispose()
         {
             _control.MouseDown -= ControlMouseDown;
+            _player.Close();
+            _isPlaying = false;
         }
     }
 }
