@@ -171,10 +171,10 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.VideoModule.Models
         {
             var observation = conn.Table<NODOBS>().FirstOrDefault(t => t.OBS_PK == observationPk);
 
-            var allClosedObs = conn.Table<NODOBS>().Where(t => t.OBS_Inspection_FK == observation.OBS_Inspection_FK && t.OBS_SortOrder <= observation.OBS_SortOrder).ToList();
+            var allClosedObs = conn.Table<NODOBS>().Where(t => t.OBS_Inspection_FK == observation.OBS_Inspection_FK && t.OBS_SortOrder <= observation.OBS_SortOrder).Where(t => !t.OBS_Deleted.HasValue).ToList();
             var obsPks = allClosedObs.Select(t => t.OBS_PK).ToList();
 
-            var videos = conn.Table<NODOBSMM>().Where(t => obsPks.Contains(t.OMM_Observation_FK) && t.OMM_Type == "CLI").ToList();
+            var videos = conn.Table<NODOBSMM>().Where(t => !t.OMM_deleted.HasValue).Where(t => obsPks.Contains(t.OMM_Observation_FK) && t.OMM_Type == "CLI").ToList();
 
             var activeSortOrder = allClosedObs.Select(t => new { t.OBS_SortOrder, OBSMM = videos.FirstOrDefault(x => x.OMM_Observation_FK == t.OBS_PK) }).Where(t => t.OBSMM != null)
                 .OrderByDescending(t => t.OBS_SortOrder).FirstOrDefault()?.OBSMM?.OMM_FileName;
