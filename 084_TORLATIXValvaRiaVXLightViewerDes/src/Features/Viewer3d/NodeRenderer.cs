@@ -213,6 +213,7 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.Viewer3d
         {
             var mesh = Mesh.CreateCone(0.5, 0.5, height, 20);
             mesh.Translate(startPoint.X, startPoint.Y, startPoint.Z);
+            mesh.Translate(RenderSettings.Instance.Translation);
             node.ExternalItem = node.ExternalItem ?? new GisObjectEntites();
             node.ExternalItem.Shape3D = mesh;
             mesh.EntityData = node;
