@@ -60,16 +60,16 @@ namespace TORLATIX.App.AlnoLor.VX
 
                 if (xElement == null) return null;
 
-                // Child elements are looked up without a namespace, and missing ones become null,
-                // which overrides the constructor defaults.
+                // Child elements are matched by local name, like the root, and missing ones become
+                // null, which overrides the constructor defaults.
                 SettingsPlan result = new SettingsPlan
                 {
-                    MQTranslation = xElement.Element("MQTranslation")?.Value,
-                    UseMQTranslation = xElement.Element("UseMQTranslation")?.Value,
-                    PlanTranslation = xElement.Element("PlanTranslation")?.Value,
-                    PlanScale = xElement.Element("PlanScale")?.Value,
-                    PlanRotation = xElement.Element("PlanRotation")?.Value,
-                    PlanData = xElement.Element("PlanData")?.Value
+                    MQTranslation = xElement.Elements().FirstOrDefault(x => x.Name.LocalName == "MQTranslation")?.Value,
+                    UseMQTranslation = xElement.Elements().FirstOrDefault(x => x.Name.LocalName == "UseMQTranslation")?.Value,
+                    PlanTranslation = xElement.Elements().FirstOrDefault(x => x.Name.LocalName == "PlanTranslation")?.Value,
+                    PlanScale = xElement.Elements().FirstOrDefault(x => x.Name.LocalName == "PlanScale")?.Value,
+                    PlanRotation = xElement.Elements().FirstOrDefault(x => x.Name.LocalName == "PlanRotation")?.Value,
+                    PlanData = xElement.Elements().FirstOrDefault(x => x.Name.LocalName == "PlanData")?.Value
                 };
                 return result;
             }
