@@ -122,6 +122,12 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Video.Behaviors
 
         protected override void OnDetaching()
         {
+            // The Loaded handler is removed in case the slider never loaded.
+            if (AssociatedObject != null)
+            {
+                AssociatedObject.Loaded -= SliderLoaded;
+            }
+
             if (_thumb != null)
             {
                 _thumb.DragStarted -= ThumbDragStarted;
