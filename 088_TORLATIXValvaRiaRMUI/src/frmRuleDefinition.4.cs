@@ -365,15 +365,26 @@ namespace TORLATIX.ValvaRia.RM.UI
 					if ((System.IO.Path.GetExtension(fdlg.FileName).ToLower() == TORLATIX.ValvaRia.RM.UI.Properties.Resources.DLLExtension)
 						|| (System.IO.Path.GetExtension(fdlg.FileName).ToLower() == TORLATIX.ValvaRia.RM.UI.Properties.Resources.EXEExtension))
 					{
-						System.Reflection.Assembly assembly = Assembly.LoadFile(fdlg.FileName);
-						foreach (Type type in assembly.GetTypes())
+						try
 						{
-							// Only direct subclasses of Form count; if several exist, the last one
-							// found fills the class box.
-							if ((type.BaseType != null) && (type.BaseType == typeof(System.Windows.Forms.Form)))
+							System.Reflection.Assembly assembly = Assembly.LoadFile(fdlg.FileName);
+							foreach (Type type in assembly.GetTypes())
 							{
-								this.textBoxRPGuiClass.Text = type.FullName;
+								// Only direct subclasses of Form count; if several exist, the last one
+								// found fills the class box.
+								if ((type.BaseType != null) && (type.BaseType == typeof(System.Windows.Forms.Form)))
+								{
+									this.textBoxRPGuiClass.Text = type.FullName;
+								}
 							}
+						}
+						catch (BadImageFormatException ex)
+						{
+							System.Windows.Forms.MessageBox.Show(this, ex.Message);
+						}
+						catch (ReflectionTypeLoadException ex)
+						{
+							System.Windows.Forms.MessageBox.Show(this, ex.Message);
 						}
 					}
 				}

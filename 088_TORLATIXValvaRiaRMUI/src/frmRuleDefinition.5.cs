@@ -351,13 +351,24 @@ namespace TORLATIX.ValvaRia.RM.UI
                 if (!string.IsNullOrEmpty(dlg.FileName))
                 {
                     textBoxRPExecDllName.Text = dlg.FileName;
-                    Assembly assembly = Assembly.LoadFile(dlg.FileName);
-                    foreach (Type type in assembly.GetTypes())
+                    try
                     {
-                        if (type.FullName.Contains("Poin"))
+                        Assembly assembly = Assembly.LoadFile(dlg.FileName);
+                        foreach (Type type in assembly.GetTypes())
                         {
-                            textBoxRPExecNameSpace.Text = type.FullName;
+                            if (type.FullName.Contains("Poin"))
+                            {
+                                textBoxRPExecNameSpace.Text = type.FullName;
+                            }
                         }
+                    }
+                    catch (BadImageFormatException ex)
+                    {
+                        MessageBox.Show(this, ex.Message);
+                    }
+                    catch (ReflectionTypeLoadException ex)
+                    {
+                        MessageBox.Show(this, ex.Message);
                     }
                 }
             }
@@ -382,13 +393,24 @@ namespace TORLATIX.ValvaRia.RM.UI
                 if (!string.IsNullOrEmpty(dlg.FileName))
                 {
                     textBoxRPResultDllName.Text = dlg.FileName;
-                    Assembly assembly = Assembly.LoadFile(dlg.FileName);
-                    foreach (Type type in assembly.GetTypes())
+                    try
                     {
-                        if (type.FullName.Contains("Poin"))
+                        Assembly assembly = Assembly.LoadFile(dlg.FileName);
+                        foreach (Type type in assembly.GetTypes())
                         {
-                            textBoxRPResultNameSpace.Text = type.FullName;
+                            if (type.FullName.Contains("Poin"))
+                            {
+                                textBoxRPResultNameSpace.Text = type.FullName;
+                            }
                         }
+                    }
+                    catch (BadImageFormatException ex)
+                    {
+                        MessageBox.Show(this, ex.Message);
+                    }
+                    catch (ReflectionTypeLoadException ex)
+                    {
+                        MessageBox.Show(this, ex.Message);
                     }
                 }
             }
