@@ -63,6 +63,11 @@ namespace TORLATIX.ValvaRia.RM.UI
                         // The first column of the selected row holds the rule ID; Guid.Parse
                         // throws if that text is not a GUID.
                         m_rule = client.GetQueuedRule(Guid.Parse(this.listViewQueue.SelectedItems[0].SubItems[0].Text));
+                        if (m_rule == null)
+                        {
+                            ShowQueueContent();
+                            return;
+                        }
                         // A rule that is still processing is left in its state here and refused
                         // below with a message.
                         if (m_rule.State != ProcessState.processing)
