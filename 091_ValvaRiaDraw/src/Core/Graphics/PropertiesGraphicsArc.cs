@@ -28,7 +28,7 @@ namespace ValvaRia.Draw.Core.Graphics
             if (arc is null)
                 throw new ArgumentNullException("polygon cannot be null");
 
-            points = arc.GetPoints();
+            points = arc.GetPoints().ToArray();
             lineWidth = arc.LineWidth;
             lineStyle = arc.LineStyle;
             objectColor = arc.ObjectColor;
