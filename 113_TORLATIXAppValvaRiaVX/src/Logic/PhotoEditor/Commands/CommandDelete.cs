@@ -18,10 +18,13 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.PhotoEditor.Commands
             indexes = new List<int>();
 
             int id = 0;
-            foreach (GraphicsBase newObject in drawingCanvas.Selection)
+            foreach (GraphicsBase newObject in drawingCanvas.GraphicsList)
             {
-                cloneList.Add(newObject.CreateSerializedObject());
-                indexes.Add(id);
+                if (newObject.IsSelected)
+                {
+                    cloneList.Add(newObject.CreateSerializedObject());
+                    indexes.Add(id);
+                }
                 id++;
             }
         }
