@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
 using TORLATIX.ValvaRia.RM.UI;
 using TORLATIX.ValvaRia.RM.UI.PRuleMachine;
 using Xunit;
@@ -54,6 +56,54 @@ namespace RuleMachine.Tests
             Assert.Equal(RMMethodType.Execution, m.MethodType);
             var entries = XmlTools.ToObject<List<TORLATIX.ValvaRia.RM.RMParameterEntry>>(m.MethodParameter);
             Assert.Equal(new object[] { @"C:\import\day1", 3 }, entries.ConvertAll(e => e.EntryValue).ToArray());
+        }
+
+        // The console's form without the engine: its controls and its empty rule list, as the constructor makes them
+        // before it looks for the engine (which it would start).
+        private static frmRuleDefinition NewForm()
+        {
+            var form = (frmRuleDefinition)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(frmRuleDefinition));
+            typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(form, null);
+            Invoke(form, "InitializeComponent");
+            Set(form, "m_ruleList", new List<Rule>());
+            return form;
+        }
+
+        private static object Get(object o, string name) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        private static void Set(object o, string name, object value) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, value);
+        private static void Invoke(object o, string name, params object[] args) => o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+
+        // Wizard step 1: the rule picked in the wizard's list becomes the current rule; the settings' rule list has no
+        // selection.
+        [Fact]
+        public void WizardRuleList_PickedRuleBecomesCurrent()
+        {
+            using (frmRuleDefinition form = NewForm())
+            {
+                var rules = new List<Rule> { new Rule { InternalID = Guid.NewGuid(), Name = "Nightly import" }, new Rule { InternalID = Guid.NewGuid(), Name = "Weekly export" } };
+                Set(form, "m_ruleList", rules);
+                var list = (ListView)Get(form, "listViewSelectRules");
+                foreach (Rule r in rules)
+                    list.Items.Add(new ListViewItem(new[] { r.InternalID.ToString(), r.Name }));
+                Assert.NotEqual(IntPtr.Zero, list.Handle); // a ListView keeps a selection only with its window
+                list.Items[1].Selected = true;
+                Invoke(form, "listViewSelectRules_SelectedIndexChanged", list, EventArgs.Empty);
+                Assert.Same(rules[1], Get(form, "m_rule"));
+            }
+        }
+
+        // Rule settings: the remove button with no position selected in the list leaves the rule's positions as they are.
+        [Fact]
+        public void RemovePosition_NoneSelected_KeepsPositions()
+        {
+            using (frmRuleDefinition form = NewForm())
+            {
+                var rule = new Rule { InternalID = Guid.NewGuid(), Name = "Nightly import" };
+                rule.RulePositions.Add(new RulePosition { InternalID = Guid.NewGuid(), PositionDefinition = new PositionDefinition { ID = "IMPORT", Name = "Import" } });
+                Set(form, "m_rule", rule);
+                Invoke(form, "buttonRemoveRulePosition_Click", null, EventArgs.Empty);
+                Assert.Single(rule.RulePositions);
+            }
         }
     }
 }
