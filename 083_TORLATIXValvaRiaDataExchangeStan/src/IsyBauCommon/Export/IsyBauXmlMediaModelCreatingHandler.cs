@@ -100,8 +100,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
 
         private void SetVideos(MediaModel mediaModel, List<ZustandsdatenType> zustandsdatenkollektiv)
         {
-            // A film name is not null-checked, unlike photo names; Path.Combine throws on null.
-            foreach (var film in zustandsdatenkollektiv.Where(x => x.Filme != null).SelectMany(x => x.Filme))
+            foreach (var film in zustandsdatenkollektiv.Where(x => x.Filme != null).SelectMany(x => x.Filme).Where(x => x.Filmname != null))
             {
                 string sourceName = film.Filmname;
                 string targetName = GetTargetFileName(sourceName, mediaModel);

@@ -125,11 +125,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export
             var zustandsdaten = new List<ZustandsdatenType>();
 
             // The job is chosen by precedence: a job whose key starts with "ZUS" is preferred,
-            // then any "TVI" job, then any job that is not "REH". The job may still be null here,
-            // and it is passed on as null without a check.
+            // then any "TVI" job, then any job that is not "REH", else an empty job.
             var job = m_model.Jobs.FirstOrDefault(x => x.JOB_Key != null && x.JOB_Key.StartsWith("ZUS")) ??
                         m_model.Jobs.FirstOrDefault(x => x.JOB_Type == "TVI") ??
-                        m_model.Jobs.FirstOrDefault(x => x.JOB_Type != "REH");
+                        m_model.Jobs.FirstOrDefault(x => x.JOB_Type != "REH") ?? new JOB();
 
             // The coding system string must be numeric, or Convert.ToInt32 throws. A null string
             // converts to 0.
