@@ -175,7 +175,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.UpdateHandlers
 				var nodeMappings = GetNodeMappingKeyForObservation(mr);
 
 				if (sectionMappings == null && nodeMappings == null)
-					return;
+					continue;
 
 				foreach (var currentRow in mr.Fields)
 				{
@@ -394,13 +394,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.UpdateHandlers
 			}
 			if (matchedSection == null && sectionMappings.NumberMapping != null && currentRow.TryGetValue(sectionMappings.NumberMapping.MapColumnName, out numberVal))
 			{
-				// Section lookups are case sensitive, unlike node lookups. A null number or key
-				// string makes Dictionary.TryGetValue throw ArgumentNullException.
-				_sectionsByNumber.TryGetValue((numberVal as string), out matchedSection);
+				// Section lookups are case sensitive, unlike node lookups. A number or key that is
+				// not a string is looked up as an empty string and matches nothing.
+				_sectionsByNumber.TryGetValue((numberVal as string ?? string.Empty), out matchedSection);
 			}
 			if (matchedSection == null && sectionMappings.KeyMapping != null && currentRow.TryGetValue(sectionMappings.KeyMapping.MapColumnName, out tableKeyVal))
 			{
-				_sectionsByKey.TryGetValue((tableKeyVal as string), out matchedSection);
+				_sectionsByKey.TryGetValue((tableKeyVal as string ?? string.Empty), out matchedSection);
 			}
 
 			if (matchedSection != null)
@@ -953,12 +953,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.UpdateHandlers
 			if (currentRow.ContainsKey("Z"))
 			{
 				p.Z = System.Convert.ToDouble(currentRow["Z"], CultureInfo.InvariantCulture);
-
-				if (copyZCoordinateToSpare15)
-					node.OBJ_Spare15 = node.V_OBJ_Shape_WKT_Z;
 			}
 
 			node.UpdateCoverPoint(p);
+
+			// The cover point has taken the row's Z before it is copied.
+			if (currentRow.ContainsKey("Z") && copyZCoordinateToSpare15)
+				node.OBJ_Spare15 = node.V_OBJ_Shape_WKT_Z;
 		}
 
 		private NODE AddNodeToDictionaries(NODE node)
@@ -1564,7 +1565,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.UpdateHandlers
 				var dateTimeFromString = str.ToDateTime();
 				if (dateTimeFromString != null)
 				{
-					return dateTimeFromString.Value.Year;
+					return dateTimeFromString.Value;
 				}
 			}
 
