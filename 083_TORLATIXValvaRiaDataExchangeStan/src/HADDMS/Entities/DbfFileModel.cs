@@ -125,16 +125,22 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.Entities
             // Code page 1252 is used for text fields.
             DbfFile dbfFile = new DbfFile(Encoding.GetEncoding(1252));
             dbfFile.Open(Path.Combine(fileDirectory, fileName), FileMode.Open);
-            // Records are read by index one at a time, from 0 to the header count minus one.
-            for (int k = 0; k < dbfFile.Header.RecordCount; k++)
+            try
             {
-                Rows.Add(dbfFile.Read(k));
+                // Records are read by index one at a time, from 0 to the header count minus one.
+                for (int k = 0; k < dbfFile.Header.RecordCount; k++)
+                {
+                    Rows.Add(dbfFile.Read(k));
+                }
+                for (int k = 0; k < dbfFile.Header.ColumnCount; k++)
+                {
+                    Columns.Add(dbfFile.Header[k]);
+                }
             }
-            for (int k = 0; k < dbfFile.Header.ColumnCount; k++)
+            finally
             {
-                Columns.Add(dbfFile.Header[k]);
+                dbfFile.Close();
             }
-            dbfFile.Close();
         }
     }
     /// <summary>
