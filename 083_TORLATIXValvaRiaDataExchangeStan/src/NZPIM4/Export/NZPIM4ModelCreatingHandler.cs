@@ -75,9 +75,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.NZPIM4.Export
             // "0.##" keeps at most two decimals and drops trailing zeros, e.g. 12.5 gives "12.5"
             // and 12.0 gives "12".
             inspection.InspectedLength = secInsp.INS_InspectedLength.ToStringInvariantCulture("0.##");
-            // The pattern uses "/" without an invariant culture, so the current culture's date
-            // separator is inserted.
-            inspection.DateStarted = secInsp.INS_StartDate?.ToString("dd/MM/yyyy");
+            inspection.DateStarted = secInsp.INS_StartDate?.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
             inspection.CompStatus = GetCompletedCode(secInsp);
             inspection.SerGrade = GetGrade(serStat);
             inspection.StrGrade = GetGrade(strStats);
