@@ -27,8 +27,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.WRc.v3.Entities
         /// <returns></returns>
         public override OH2 Build(TORLATIX.ValvaRia.Data.EF.SECINSP inspection)
         {
-            // The section is looked up by the inspection's foreign key and taken as is, so a
-            // missing section makes the street and town reads below throw.
+            // The section is looked up by the inspection's foreign key; a missing section leaves
+            // the street and town null.
             TORLATIX.ValvaRia.Data.EF.SECTION section = ValvaRiaModel.Sections.FirstOrDefault(i => i.OBJ_PK == inspection.INS_Section_FK);
 
             OH2 oh2 = new OH2();
@@ -37,8 +37,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.WRc.v3.Entities
             // blank-fill; a date renders as six digits, day first.
             oh2.InpectionStartDate   = inspection.INS_StartDate?.ToString(@"ddMMyy");
             oh2.InspectionStartTime  = inspection.INS_StartTime?.ToString(@"HHmm");
-            oh2.Street               = section.OBJ_Street;
-            oh2.City                 = section.OBJ_City;
+            oh2.Street               = section?.OBJ_Street;
+            oh2.City                 = section?.OBJ_City;
             
 
             return oh2;

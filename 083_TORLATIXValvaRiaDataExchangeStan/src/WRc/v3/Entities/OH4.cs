@@ -122,13 +122,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.WRc.v3.Entities
         {
             int multiple = 10;
 
-            // The section is dereferenced without a null check, so an inspection whose section is
-            // absent from the model throws here.
+            // An inspection whose section is absent from the model leaves the section fields null.
             TORLATIX.ValvaRia.Data.EF.SECTION section = ValvaRiaModel.Sections.FirstOrDefault(i => i.OBJ_PK == inspection.INS_Section_FK);
 
             // Inspection direction 1 maps to "D" and 2 to "U"; any other value, including null,
             // leaves the direction blank.
-            OH4 oh4 = new OH4 { Usage = section.OBJ_Usage, Direction = inspection.INS_InspectionDir == 1 ? "D" : inspection.INS_InspectionDir == 2 ? "U" : string.Empty, ObjSize1 = (section.OBJ_Size1)?.ToString(@"0000"), ObjSize2 = (section.OBJ_Size2)?.ToString(@"0000"), Shape = section.OBJ_Shape, Material = section.OBJ_Material, LiningMaterial = section.OBJ_LiningMaterial, PipeLength = (section.OBJ_PipeLength * multiple)?.ToString(@"###"), TotalLength = (section.OBJ_Length * multiple)?.ToString(@"####"), ConstructionYear = section.OBJ_ConstructionDate?.ToString(@"yyyy") };
+            OH4 oh4 = new OH4 { Usage = section?.OBJ_Usage, Direction = inspection.INS_InspectionDir == 1 ? "D" : inspection.INS_InspectionDir == 2 ? "U" : string.Empty, ObjSize1 = (section?.OBJ_Size1)?.ToString(@"0000"), ObjSize2 = (section?.OBJ_Size2)?.ToString(@"0000"), Shape = section?.OBJ_Shape, Material = section?.OBJ_Material, LiningMaterial = section?.OBJ_LiningMaterial, PipeLength = (section?.OBJ_PipeLength * multiple)?.ToString(@"###"), TotalLength = (section?.OBJ_Length * multiple)?.ToString(@"####"), ConstructionYear = section?.OBJ_ConstructionDate?.ToString(@"yyyy") };
 
             return oh4;
         }

@@ -86,8 +86,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.WRc.v3.Entities
         /// <returns></returns>
         public override OH6 Build(TORLATIX.ValvaRia.Data.EF.SECINSP inspection)
         {
-            // The section must exist in the model; a missing one makes the usage, locality and
-            // importance reads throw.
+            // A section missing from the model leaves usage, locality and importance null.
             TORLATIX.ValvaRia.Data.EF.SECTION section = ValvaRiaModel.Sections.FirstOrDefault(i => i.OBJ_PK == inspection.INS_Section_FK);
 
             // Purpose and weather come from the inspection while usage, locality and importance
@@ -97,9 +96,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.WRc.v3.Entities
             {
                 Purpose     = inspection.INS_Purpose,
                 Weather     = inspection.INS_Weather,
-                Usage       = section.OBJ_Usage,
-                Locality    = section.OBJ_Locality,
-                Importance  = section.OBJ_Importance
+                Usage       = section?.OBJ_Usage,
+                Locality    = section?.OBJ_Locality,
+                Importance  = section?.OBJ_Importance
             };
 
             return oh6;

@@ -20,8 +20,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.WRc.v5.Creators
         }                              
 
         /// <summary>
-        /// Builds the v4 header first and then adds the v5 fields to it. This throws if no section
-        /// matches INS_Section_FK, because section is read without a null check.
+        /// Builds the v4 header first and then adds the v5 fields to it. If no section matches
+        /// INS_Section_FK, the land ownership stays null.
         /// </summary>
         internal SurveyHeaderV5 CreateSurveyHeader(SECINSP inspection)
         {
@@ -29,7 +29,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.WRc.v5.Creators
             var result = new SurveyHeaderV5();
             CopyProperties(v4Header, result);
             var section = _valvaRiaModel.Sections.FirstOrDefault(i => i.OBJ_PK == inspection.INS_Section_FK);
-            result.LandOwnership = section.OBJ_LandOwner;
+            result.LandOwnership = section?.OBJ_LandOwner;
             result.InspectionStage = inspection.INS_ProcessingState;
             result.ClientDefined4 = inspection.INS_Spare4;
             result.ClientDefined5 = inspection.INS_Spare5;
