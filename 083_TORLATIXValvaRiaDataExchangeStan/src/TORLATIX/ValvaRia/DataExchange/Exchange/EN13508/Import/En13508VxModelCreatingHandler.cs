@@ -159,7 +159,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Import
 
             // For a section, tag "I" is the distance along the pipe, while node observations store
             // the same tag as a depth.
-            observation.OBS_Distance = observationModel.GetValueAsSpecificType<decimal?>(ObservationDistanceTag);
+            observation.OBS_Distance = GetDistance(observationModel);
             observation.OBS_CD_Code1 = ConvertContinuesDefectsToCorrectFormat(observationModel.GetValueAsSpecificType<string>("J"));
             // A missing A, B or C part contributes nothing, so the operation code may be shorter
             // than three characters.
@@ -185,7 +185,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Import
         {
             var observation = NODOBS.CreateNODOBS(Guid.NewGuid(), inspectionPk);
 
-            observation.OBS_Depth = observationModel.GetValueAsSpecificType<decimal?>(ObservationDistanceTag);
+            observation.OBS_Depth = GetDistance(observationModel);
             observation.OBS_CD_Code1 = ConvertContinuesDefectsToCorrectFormat(observationModel.GetValueAsSpecificType<string>("J"));
             observation.OBS_OpCode = $"{observationModel.GetValueAsSpecificType<string>("A")}{observationModel.GetValueAsSpecificType<string>("B")}{observationModel.GetValueAsSpecificType<string>("C")}";
             observation.OBS_Q1_Value = observationModel.GetValueAsSpecificType<string>("D");
@@ -203,6 +203,13 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Import
             }
 
             model.NodeObservations.Add(observation);
+        }
+
+        private static decimal? GetDistance(Dictionary<string, string> observationModel)
+        {
+            // Distances are written with a point, so they are read with the invariant culture.
+            var distance = observationModel.GetValueAsSpecificType<string>(ObservationDistanceTag);
+            return string.IsNullOrEmpty(distance) ? (decimal?)null : Convert.ToDecimal(distance, CultureInfo.InvariantCulture);
         }
 
         private static string ConvertContinuesDefectsToCorrectFormat(string input)
