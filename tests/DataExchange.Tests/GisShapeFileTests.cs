@@ -251,6 +251,65 @@ namespace DataExchange.Tests
         }
 
         [Fact]
+        public void ShapeFileImportReadsTheObservationFilesAfterOneMatchingNoTableAndKeepsAFullConstructionDate()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "vxshpobs2-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Guid template = Template(folder);
+            TORLATIX.Core.BaseConfig.Instance = new TORLATIX.Core.BaseConfig(null, "Program.config", folder);
+            TORLATIX.Data.DataConnector.SchemaResourcePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schemas");
+            MappingFileModel.SaveMappingFile(Path.Combine(folder, "node.xml"),
+                Mapping(GISMappingContext.Node, "DCD22357-6358-4024-96B0-2CED3ED790DB", "NODE", "OBJ_Key", "NODE_REF", "OBJ_ConstructionDate", "BUILT"));
+            // an observation file whose mapping names neither a section nor a node table, read before the one that does
+            MappingFileModel.SaveMappingFile(Path.Combine(folder, "loose.xml"),
+                Mapping(GISMappingContext.Observation, "0F55C029-66AA-4118-A64E-F247FDC5F469", "NODOBS", "OBS_OpCode", "CODE"));
+            var observationMapping = Mapping(GISMappingContext.Observation, "DCD22357-6358-4024-96B0-2CED3ED790DB", "NODE", "OBJ_Key", "NODE_REF");
+            observationMapping.MappedTableItems.Add(Mapping(GISMappingContext.Observation, "0F55C029-66AA-4118-A64E-F247FDC5F469", "NODOBS", "OBS_OpCode", "CODE", "OBS_Distance", "DIST").MappedTableItems[0]);
+            MappingFileModel.SaveMappingFile(Path.Combine(folder, "obs.xml"), observationMapping);
+            File.WriteAllText(Path.Combine(folder, "nodes.csv"), "NODE_REF,BUILT\nR1,2001-05-06\n");
+            File.WriteAllText(Path.Combine(folder, "loose.csv"), "CODE\nXYZ\n");
+            File.WriteAllText(Path.Combine(folder, "obs.csv"), "NODE_REF,CODE,DIST\nR1,DEF,0.5\n");
+            var config = new DataExchangeImportShapeFilesConfig
+            {
+                ImportSourceDirectory = folder, MappingDirectory = folder,
+                MappingRelations = new System.Collections.Generic.Dictionary<string, string> { { "nodes.csv", "node" }, { "loose.csv", "loose" }, { "obs.csv", "obs" } },
+                DatabaseConnection = new DbConnectionProperties { WcuserKey = "TOWN", WcmetaServer = "", WcmetaDbType = TORLATIX.Data.DatabaseType.SQLite },
+                WorkstationId = Guid.NewGuid().ToString(), DefaultProjectUsage = "0", DefaultProjectStatus = "0",
+                DefaultProjectCountry = "GBR", ProjectRootCatalog = folder, ProjectName = "Town",
+                DefaultSecTemplateId = template, DefaultLatTemplateId = template, DefaultNodTemplateId = template
+            };
+            var context = new DataExchangeContext("SHAPE FILES", config);
+
+            new FromShapeFilesModelParsingHandler(new FromShapeFilesVxModelWithDefaultsCreatingHandler(
+                new FromShapeFilesVxModelMappingHandler(null, new TORLATIX.ValvaRia.DataExchange.Base.Common.DefaultLicenseProvider()))).HandleRequest(context);
+
+            var model = context.GetValvariaModel<ValvariaModelImport>();
+            Assert.Equal("DEF", Assert.Single(model.NodeObservations).OBS_OpCode);
+            Assert.Equal(new DateTime(2001, 5, 6), Assert.Single(model.Nodes).OBJ_ConstructionDate);
+        }
+
+        [Fact]
+        public void GdmsImportKeepsTheDirectionOfTheStartNodeRemarkPastTheObservationsAfterIt()
+        {
+            var from = new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Key = "N1" };
+            var to = new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Key = "N2" };
+            var section = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "P1", OBJ_FromNode_REF = from.OBJ_PK, OBJ_ToNode_REF = to.OBJ_PK };
+            var inspection = new SECINSP { INS_PK = Guid.NewGuid(), SECTION = section };
+            // the survey starts at the section's to-node, then a defect follows
+            inspection.SECOBS.Add(new SECOBS { OBS_PK = Guid.NewGuid(), OBS_OpCode = "MH", OBS_Observation = "Start at N2" });
+            inspection.SECOBS.Add(new SECOBS { OBS_PK = Guid.NewGuid(), OBS_OpCode = "CC", OBS_Observation = "Crack" });
+            var model = new ValvariaModelImport();
+            model.Nodes.AddRange(new[] { from, to });
+            model.SectionInspections.Add(inspection);
+            var context = new DataExchangeContext("GDMS FILES", new DataExchangeImportShapeFilesConfig());
+            context.SetValvariaModel(model);
+
+            new GdmsInspectionDirectionUpdateHandler(null).HandleRequest(context);
+
+            Assert.Equal(2, inspection.INS_InspectionDir);
+        }
+
+        [Fact]
         public void GdmsImportStopsOnPipesRepeatingTheSameReferenceAndAssetNumberWhenTheUserDeclines()
         {
             string folder = Path.Combine(Path.GetTempPath(), "vxgdmsdup-" + Guid.NewGuid().ToString("N"));

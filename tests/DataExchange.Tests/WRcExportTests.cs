@@ -85,5 +85,20 @@ namespace DataExchange.Tests
             Assert.StartsWith("0D1       012.3ACCC  0309", lines[6]);
             Assert.True(Directory.Exists(Path.Combine(folder, "out", "Picture", "Sec")));
         }
+
+        [Fact]
+        public void WRc3NodeRecordPutsEachNodesDepthInItsOwnColumnAndStandsAMissingSection()
+        {
+            var toNode = new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Key = "MH2", OBJ_DepthToInvert = 2.5m };
+            var section = new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Key = "SEC-1", OBJ_FromNodeDepth = 1.25m, OBJ_ToNode_REF = toNode.OBJ_PK };
+            var model = new ValvariaModelExport { Sections = new[] { section }, Nodes = new[] { toNode } };
+
+            OH3 oh3 = new OH3Builder(model).Build(new SECINSP { INS_PK = Guid.NewGuid(), INS_Section_FK = section.OBJ_PK });
+            // an inspection whose section is not in the model
+            OH3 orphan = new OH3Builder(model).Build(new SECINSP { INS_PK = Guid.NewGuid(), INS_Section_FK = Guid.NewGuid() });
+
+            Assert.Equal(new[] { "125", "MH2", "250" }, new[] { oh3.FromNodeDepth, oh3.NodeToKey, oh3.NodeToDepth });
+            Assert.Null(orphan.FromNodeDepth);
+        }
     }
 }
