@@ -232,9 +232,9 @@ namespace TORLATIX.ValvaRia.RM.UI
 				this.dataGridRPExecConditions.DataSource = binding;
 				// These column names are RMCondition property names. DisplayIndex only reorders
 				// the visible columns.
-				this.dataGridRPExecConditions.Columns["Reference"].DisplayIndex = 0;
-				this.dataGridRPExecConditions.Columns["BoolOperator"].DisplayIndex = 1;
-				this.dataGridRPExecConditions.Columns["CompareOperator"].DisplayIndex = 2;
+				this.dataGridRPExecConditions.Columns["Field"].DisplayIndex = 0;
+				this.dataGridRPExecConditions.Columns["Conjunction"].DisplayIndex = 1;
+				this.dataGridRPExecConditions.Columns["Condition"].DisplayIndex = 2;
 				this.dataGridRPExecConditions.Columns["Value"].DisplayIndex = 3;
 
 				this.dataGridRPExecConditions.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells);
