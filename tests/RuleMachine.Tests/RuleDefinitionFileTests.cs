@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using TORLATIX.ValvaRia.RM.UI;
@@ -103,6 +104,23 @@ namespace RuleMachine.Tests
                 Set(form, "m_rule", rule);
                 Invoke(form, "buttonRemoveRulePosition_Click", null, EventArgs.Empty);
                 Assert.Single(rule.RulePositions);
+            }
+        }
+
+        // Rule settings: a position's conditions are listed by their own fields, and a disabled position shows its
+        // "Disable RP" box ticked.
+        [Fact]
+        public void ShowRulePosition_DisabledPosition_ListsItsConditionsWithTheBoxTicked()
+        {
+            using (frmRuleDefinition form = NewForm())
+            {
+                var position = new RulePosition { InternalID = Guid.NewGuid(), State = ProcessState.disabled };
+                position.ExecuteConditions.Add(new RMCondition { Conjunction = Conjunction.and, Field = "DEC_ID", Condition = Condition.eq, Value = "DEFAULT" });
+                Set(form, "m_rulePos", position);
+                Invoke(form, "ShowRulePosition");
+                var grid = (DataGridView)Get(form, "dataGridRPExecConditions");
+                Assert.Equal("DEC_ID", Assert.Single(grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)).Cells["Field"].Value);
+                Assert.True(((CheckBox)Get(form, "checkBoxDisableRP")).Checked);
             }
         }
     }
