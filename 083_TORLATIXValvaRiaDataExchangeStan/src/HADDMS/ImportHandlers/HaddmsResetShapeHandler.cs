@@ -48,8 +48,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
                 return;
             }
 
-            var dbProvider = m_importDatabaseProvider.GetUserDatabase(dicConfig.DatabaseConnection);
-            try
+            using (var dbProvider = m_importDatabaseProvider.GetUserDatabase(dicConfig.DatabaseConnection))
             {
                 _dbContext = dbProvider.Entity;
 
@@ -63,13 +62,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
                 var modifiedNodes = FindNodesWithModifiedShape();
                 ResetSectionsShapesForNodes(modifiedNodes);
 
-                // The changes are saved here; an exception before this point skips the save, and the
-                // provider is disposed in every case.
+                // An exception before this point skips the save; the provider is disposed in every case.
                 dbProvider.Entity.SaveChanges(false);
-            }
-            finally
-            {
-                dbProvider.Dispose();
             }
         }
 
