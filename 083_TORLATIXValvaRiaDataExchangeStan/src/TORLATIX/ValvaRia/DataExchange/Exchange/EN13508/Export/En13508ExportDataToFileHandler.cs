@@ -121,11 +121,17 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Export
             using (var fileStreamWrapper = m_fileStreamProvider.Open(
                 exportFilename,
                 FileMode.Create, FileAccess.Write, FileShare.Read,
-                !string.IsNullOrEmpty(m_model.CharacterSet) ? Encoding.GetEncoding(m_model.CharacterSet.Split(':')[0]) : Encoding.Default
+                GetExportEncoding()
             ))
             {
                 fileStreamWrapper.Write(content.ToString());
             }
+        }
+
+        // The model's character set up to the first ':', or the system default when none is set.
+        private Encoding GetExportEncoding()
+        {
+            return !string.IsNullOrEmpty(m_model.CharacterSet) ? Encoding.GetEncoding(m_model.CharacterSet.Split(':')[0]) : Encoding.Default;
         }
 
         private StringBuilder ExportToXmlFile(List<HeaderData> inspections)
@@ -142,7 +148,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Export
             // The declaration is written by hand because OmitXmlDeclaration is set; the writer
             // over a StringBuilder would otherwise declare UTF-16. It names the same encoding
             // that SaveInFileStream uses.
-            var encoding = !string.IsNullOrEmpty(m_model.CharacterSet) ? Encoding.GetEncoding(m_model.CharacterSet.Split(':')[0]) : Encoding.Default;
+            var encoding = GetExportEncoding();
             sb.AppendLine("<?xml version='1.0' encoding=\"" + encoding.WebName.ToUpperInvariant() + "\" standalone = 'yes' ?>");
             using (var writer = XmlWriter.Create(sb, settings))
             {

@@ -56,9 +56,11 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Import
             // are combined.
             // Records are told apart as the import maps them: any "C" key makes a manhole, any other
             // key a section.
-            var textModeFiles = standardModel.Inspections.Where(t => t.Any(x => !x.Key.StartsWith("C"))).SelectMany(f => f.ObservationData.Where(g=>g.ContainsKey(FileNameTag) && !string.IsNullOrEmpty(g[FileNameTag])).Select(g => g[FileNameTag].Trim(standardModel.TextSeroundCharacter)));
+            IEnumerable<string> PictureFiles(Func<string, bool> keyFilter) =>
+                standardModel.Inspections.Where(t => t.Any(x => keyFilter(x.Key))).SelectMany(f => f.ObservationData.Where(g => g.ContainsKey(FileNameTag) && !string.IsNullOrEmpty(g[FileNameTag])).Select(g => g[FileNameTag].Trim(standardModel.TextSeroundCharacter)));
+            var textModeFiles = PictureFiles(key => !key.StartsWith("C"));
             CopyFiles(textModeFiles, sourcePath, Path.Combine(m_config.ProjectPath, "Picture\\Sec"));
-            var nodeFiles = standardModel.Inspections.Where(t => t.Any(x => x.Key.StartsWith("C"))).SelectMany(f => f.ObservationData.Where(g => g.ContainsKey(FileNameTag) && !string.IsNullOrEmpty(g[FileNameTag])).Select(g => g[FileNameTag].Trim(standardModel.TextSeroundCharacter)));
+            var nodeFiles = PictureFiles(key => key.StartsWith("C"));
             CopyFiles(nodeFiles, sourcePath, Path.Combine(m_config.ProjectPath, "Picture\\Nod"));
 
             // Copy video files

@@ -314,9 +314,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Import
             inspection.INS_Template_REF = model.DefaultSecTemplateId;
 
             // The inspected length is the largest observation distance. For example, distances 0,
-            // 12.5 and 48.2 give 48.2. Convert.ToDecimal uses the invariant culture, so a
+            // 12.5 and 48.2 give 48.2. GetDistance reads with the invariant culture, so a
             // non-numeric value throws a FormatException and aborts the import.
-            var inspectionMaximumLenght = import.ObservationData.Where(f => f.ContainsKey(ObservationDistanceTag) && !String.IsNullOrEmpty(f[ObservationDistanceTag])).Select(f => Convert.ToDecimal(f[ObservationDistanceTag], CultureInfo.InvariantCulture)).ToArray();
+            var inspectionMaximumLenght = import.ObservationData.Select(GetDistance).Where(d => d.HasValue).Select(d => d.Value).ToArray();
 
             // With no distance values the length stays unset, so it is never written as zero.
             if (inspectionMaximumLenght.Length != 0)
@@ -378,7 +378,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Exchange.EN13508.Import
 
             // This is the same maximum-distance rule as for sections. For a node these values are
             // depths.
-            var inspectionMaximumLenght = import.ObservationData.Where(f => f.ContainsKey(ObservationDistanceTag) && !String.IsNullOrEmpty(f[ObservationDistanceTag])).Select(f => Convert.ToDecimal(f[ObservationDistanceTag], CultureInfo.InvariantCulture)).ToArray();
+            var inspectionMaximumLenght = import.ObservationData.Select(GetDistance).Where(d => d.HasValue).Select(d => d.Value).ToArray();
 
             if (inspectionMaximumLenght.Length != 0)
             {
