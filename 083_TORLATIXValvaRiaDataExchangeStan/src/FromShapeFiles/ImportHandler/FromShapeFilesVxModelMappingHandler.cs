@@ -2010,12 +2010,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.ImportHandler
                     return new DateTime(year, 1, 1);
                 }
 
-                var dateTimeFromString = stringValue.ToDateTime();
-
-                if (dateTimeFromString.HasValue)
-                {
-                    return dateTimeFromString.Value;
-                }
+                return stringValue.ToDateTime();
             }
 
             return null;

@@ -1562,11 +1562,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.FromShapeFiles.UpdateHandlers
 					return new DateTime(year, 1, 1);
 				}
 
-				var dateTimeFromString = str.ToDateTime();
-				if (dateTimeFromString != null)
-				{
-					return dateTimeFromString.Value;
-				}
+				return str.ToDateTime();
 			}
 
 			return null;

@@ -73,12 +73,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Gemini.Gemini2020
             {
                 return true;
             }
-            if (options != null)
+            if (!options.Optional && o == null)
             {
-                if (!options.Optional && o == null)
-                {
-                    return false;
-                }
+                return false;
             }
             switch (options.Type)
             {

@@ -362,22 +362,18 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.HADDMS.ImportHandlers
 
             // The water level target is directly after the start node, or sort order 0 without one.
             var waterLevelObservationSortOrderStart = startNodeIndex >= 0 ? observations[startNodeIndex].OBS_SortOrder + 1 : 0;
-            int originalWaterLevelIndex = waterLevelIndex;
             // Moving the start node ahead shifts the earlier items by one, so the water level's
             // effective position is adjusted to match.
-            if (waterLevelIndex < startNodeIndex)
-            {
-                waterLevelIndex++;
-            }
+            var effectiveWaterLevelIndex = waterLevelIndex < startNodeIndex ? waterLevelIndex + 1 : waterLevelIndex;
 
-            if (waterLevelIndex > 1)
+            if (effectiveWaterLevelIndex > 1)
             {
-                for (int j = 0; j < originalWaterLevelIndex; j++)
+                for (int j = 0; j < waterLevelIndex; j++)
                 {
                     if (j != startNodeIndex)
                         observations[j].OBS_SortOrder++;
                 }
-                observations[originalWaterLevelIndex].OBS_SortOrder = waterLevelObservationSortOrderStart;
+                observations[waterLevelIndex].OBS_SortOrder = waterLevelObservationSortOrderStart;
             }
         }
 

@@ -637,7 +637,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.TV31.ExportHandlers
             foreach (var measurement in _model.MeasurementSections.Where(m => !m.MES_Deleted.HasValue && m.MES_Inspection_FK != null && m_inspectionNumbers.Keys.Contains((Guid)m.MES_Inspection_FK))
                                                                   .OrderBy(m => m.MES_SortOrder))
             {
-                if (measurement.SECMP.Any(t => !t.MP_Deleted.HasValue && t.MP_X_Value.HasValue))
+                // Only non-deleted points with an X value are ordered and used.
+                var validPoints = measurement.SECMP.Where(t => !t.MP_Deleted.HasValue && t.MP_X_Value.HasValue).ToList();
+                if (validPoints.Count > 0)
                 {
                     var inspection = measurement.SECINSP;
 
@@ -647,9 +649,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.TV31.ExportHandlers
 
                     // Points are ordered by distance in the same direction as their sort order
                     // ran. This keeps the runs between points positive when chainage counts down.
-                    // Only non-deleted points with an X value are ordered and used.
-                    var validPoints = measurement.SECMP.Where(t => !t.MP_Deleted.HasValue && t.MP_X_Value.HasValue);
-                    var orderedPoints = IsPointsDistanceOrderAscending(measurement) ? validPoints.OrderBy(m => m.MP_X_Value ?? 0) : validPoints.OrderByDescending(m => m.MP_X_Value ?? 0);
+                    var orderedPoints = IsPointsDistanceOrderAscending(measurement) ? validPoints.OrderBy(m => m.MP_X_Value.Value) : validPoints.OrderByDescending(m => m.MP_X_Value.Value);
 
                     // Starting from the first point's own distance makes the first step's run
                     // zero, so the first height equals the start invert.
