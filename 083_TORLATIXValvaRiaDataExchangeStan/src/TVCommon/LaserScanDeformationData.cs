@@ -162,8 +162,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.TVCommon
         {
             // The prefix match also picks up longer names, e.g. base "A1" matches "A12.mp4", so
             // the file returned depends on the order Directory.GetFiles lists them in.
-            if(!Directory.Exists(Path.GetDirectoryName(baseFileName))) return null;
-            var moviesInDirectory = Directory.GetFiles(Path.GetDirectoryName(baseFileName), Path.GetFileName(baseFileName) + "*.*");
+            var directory = Path.GetDirectoryName(baseFileName);
+            if(!Directory.Exists(directory)) return null;
+            var moviesInDirectory = Directory.GetFiles(directory, Path.GetFileName(baseFileName) + "*.*");
             foreach(var movieFile in moviesInDirectory)
             {
                 var extension = Path.GetExtension(movieFile).ToLower();

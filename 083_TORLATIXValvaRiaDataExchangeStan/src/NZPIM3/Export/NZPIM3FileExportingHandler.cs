@@ -142,6 +142,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.NZPIM3.Export
 
     internal static class Extensions
     {
+        private static readonly char[] CsvSpecialCharacters = { ',', '"', '\r', '\n' };
+
         /// <summary>
         /// Always writes a trailing comma, even for null, so a null value leaves an empty field and
         /// the columns stay aligned.
@@ -152,7 +154,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.NZPIM3.Export
             {
                 // Values containing a comma, a quote or a line break are quoted; others are written
                 // as is.
-                if (value.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0)
+                if (value.IndexOfAny(CsvSpecialCharacters) >= 0)
                     value = MakeCsvSafe(value);
                 stream.Write(value);
             }
