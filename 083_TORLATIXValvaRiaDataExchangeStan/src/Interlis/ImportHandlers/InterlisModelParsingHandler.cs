@@ -214,30 +214,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ImportHandlers
                     var ser = new XmlSerializer(typeof(InterlisStandardModel));
                     model = (InterlisStandardModel)ser.Deserialize(reader);
                 }
-
-                var treeCSV = tree.Descendants()
-                    .FirstOrDefault(t => t.Name.LocalName == "Abwasser" || t.Name.LocalName.EndsWith("_Abwasser"));
-
-                // When no section named Abwasser or ending in _Abwasser exists, the first element
-                // whose name ends in waesserung is used instead.
-                if (treeCSV == null)
-                {
-                    treeCSV = tree.Descendants().FirstOrDefault(t => t.Name.LocalName.EndsWith("waesserung"));
-                }
-
-                if (treeCSV != null)
-                {
-                    // The same child list is handed to every collection, and each collection receives
-                    // all child elements.
-                    var listCSV = treeCSV.Elements().ToList();
-                    model.DataSectionModel.Abwasser.Kanal.AddRange(listCSV);
-                    model.DataSectionModel.Abwasser.Haltung.AddRange(listCSV);
-                    model.DataSectionModel.Abwasser.Haltungspunkt.AddRange(listCSV);
-                    model.DataSectionModel.Abwasser.Normschacht.AddRange(listCSV);
-                    model.DataSectionModel.Abwasser.Abwasserknoten.AddRange(listCSV);
-                    model.DataSectionModel.Abwasser.Deckel.AddRange(listCSV);
-                    model.DataSectionModel.Abwasser.Rohrprofil.AddRange(listCSV);
-                }
             }
             finally
             {
@@ -247,6 +223,30 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ImportHandlers
                     // чистка
                     File.Delete(fileToRead);
                 }
+            }
+
+            var treeCSV = tree.Descendants()
+                .FirstOrDefault(t => t.Name.LocalName == "Abwasser" || t.Name.LocalName.EndsWith("_Abwasser"));
+
+            // When no section named Abwasser or ending in _Abwasser exists, the first element
+            // whose name ends in waesserung is used instead.
+            if (treeCSV == null)
+            {
+                treeCSV = tree.Descendants().FirstOrDefault(t => t.Name.LocalName.EndsWith("waesserung"));
+            }
+
+            if (treeCSV != null)
+            {
+                // The same child list is handed to every collection, and each collection receives
+                // all child elements.
+                var listCSV = treeCSV.Elements().ToList();
+                model.DataSectionModel.Abwasser.Kanal.AddRange(listCSV);
+                model.DataSectionModel.Abwasser.Haltung.AddRange(listCSV);
+                model.DataSectionModel.Abwasser.Haltungspunkt.AddRange(listCSV);
+                model.DataSectionModel.Abwasser.Normschacht.AddRange(listCSV);
+                model.DataSectionModel.Abwasser.Abwasserknoten.AddRange(listCSV);
+                model.DataSectionModel.Abwasser.Deckel.AddRange(listCSV);
+                model.DataSectionModel.Abwasser.Rohrprofil.AddRange(listCSV);
             }
 
             return model;

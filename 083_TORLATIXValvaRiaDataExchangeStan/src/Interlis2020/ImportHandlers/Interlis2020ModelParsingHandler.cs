@@ -198,11 +198,20 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ImportHandlers
             // file.
             try
             {
-            using (var textReader = m_fileReader.GetStream(fileToRead, Encoding.UTF8))
+                using (var textReader = m_fileReader.GetStream(fileToRead, Encoding.UTF8))
+                {
+                    XmlSerializer serializer = new XmlSerializer(typeof(InterlisStandardModel));
+                    importedData =
+                        (InterlisStandardModel) serializer.Deserialize(textReader);
+                }
+            }
+            finally
             {
-                XmlSerializer serializer = new XmlSerializer(typeof(InterlisStandardModel));
-                importedData =
-                    (InterlisStandardModel) serializer.Deserialize(textReader);
+                if (isModelWasModified)
+                {
+                    // Only the temp copy is deleted; fileToRead was replaced by its path above.
+                    File.Delete(fileToRead);
+                }
             }
 
 
@@ -232,16 +241,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ImportHandlers
                 importedData.DataSectionModel.Abwasser.Deckel.AddRange(abwasserElements);
                 importedData.DataSectionModel.Abwasser.Rohrprofil.AddRange(abwasserElements);
 
-            }
-
-            }
-            finally
-            {
-            if (isModelWasModified)
-            {
-                // Only the temp copy is deleted; fileToRead was replaced by its path above.
-                File.Delete(fileToRead);
-            }
             }
 
             return importedData;
