@@ -27,8 +27,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities.FileH
                 {
                     result.AddRange(i.Warnings);
                     // Sections is null-checked, like the deeper levels.
-                    if (i.Sections != null)
-                    i.Sections.ForEach(s =>
+                    i.Sections?.ForEach(s =>
                     {
                         result.AddRange(s.Warnings);
 

@@ -27,8 +27,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities.FileLh
 
                     // Laterals is null-checked, like LateralDetails and Observations, so an
                     // inspection with no Laterals list is skipped here.
-                    if (i.Laterals != null)
-                    i.Laterals.ForEach(s =>
+                    i.Laterals?.ForEach(s =>
                     {
                         result.AddRange(s.Warnings);
 

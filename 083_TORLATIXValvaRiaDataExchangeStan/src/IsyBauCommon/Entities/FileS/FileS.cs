@@ -32,8 +32,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities.FileS
                     result.AddRange(i.Warnings);
 
                     // Nodes may be null, as may Observations.
-                    if (i.Nodes != null)
-                    i.Nodes.ForEach(s =>
+                    i.Nodes?.ForEach(s =>
                     {
                         result.AddRange(s.Warnings);
 
