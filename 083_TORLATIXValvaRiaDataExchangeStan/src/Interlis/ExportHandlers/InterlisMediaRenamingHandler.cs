@@ -73,20 +73,18 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ExportHandlers
 
         private void PrepareMediaModel(FileData[] fileDataModel, MediaModel mediaModel)
         {
+            IEnumerable<MediaRenamingModel> renamings = m_config.ExecuteMediaRenaming ? mediaModel.MediaRenamings : Enumerable.Empty<MediaRenamingModel>();
             foreach (var fileData in fileDataModel ?? Enumerable.Empty<FileData>())
             {
+                var newPath = GetTargetFilePath(fileData.FileName, fileData.FilePath, renamings);
+                mediaModel.Files.Add(new MediaFileModel()
                 {
-                    IEnumerable<MediaRenamingModel> renamings = m_config.ExecuteMediaRenaming ? mediaModel.MediaRenamings : Enumerable.Empty<MediaRenamingModel>();
-                    var newPath = GetTargetFilePath(fileData.FileName, fileData.FilePath, renamings);
-                    mediaModel.Files.Add(new MediaFileModel()
-                    {
-                        InputFile = GetSourceFilePath(fileData),
-                        OutputFile = newPath
-                    });
-                    // Only the name changes here because the copied file keeps its relative path
-                    // inside the exported project.
-                    fileData.FileName = Path.GetFileName(newPath);
-                }
+                    InputFile = GetSourceFilePath(fileData),
+                    OutputFile = newPath
+                });
+                // Only the name changes here because the copied file keeps its relative path
+                // inside the exported project.
+                fileData.FileName = Path.GetFileName(newPath);
             }
         }
 

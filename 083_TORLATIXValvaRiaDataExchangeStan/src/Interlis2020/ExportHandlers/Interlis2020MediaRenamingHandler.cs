@@ -73,20 +73,19 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis2020.ExportHandlers
 
         private void PrepareMediaModel(FileData[] fileDataModel, MediaModel mediaModel)
         {
+            // Without renaming, the files are copied under their own names.
+            var renamings = m_config.ExecuteMediaRenaming ? mediaModel.MediaRenamings : new List<MediaRenamingModel>();
             foreach (var fileData in fileDataModel)
             {
-                // Without renaming, the files are copied under their own names.
+                var targetPath = GetTargetFilePath(fileData.FileName, fileData.FilePath, renamings);
+                mediaModel.Files.Add(new MediaFileModel
                 {
-                    var targetPath = GetTargetFilePath(fileData.FileName, fileData.FilePath, m_config.ExecuteMediaRenaming ? mediaModel.MediaRenamings : new List<MediaRenamingModel>());
-                    mediaModel.Files.Add(new MediaFileModel
-                    {
-                        InputFile = GetSourceFilePath(fileData),
-                        OutputFile = targetPath
-                    });
-                    // Only the name is rewritten here. The stored path stays, since the planned
-                    // copy decides where the file ends up.
-                    fileData.FileName = Path.GetFileName(targetPath);
-                }
+                    InputFile = GetSourceFilePath(fileData),
+                    OutputFile = targetPath
+                });
+                // Only the name is rewritten here. The stored path stays, since the planned
+                // copy decides where the file ends up.
+                fileData.FileName = Path.GetFileName(targetPath);
             }
         }
 
