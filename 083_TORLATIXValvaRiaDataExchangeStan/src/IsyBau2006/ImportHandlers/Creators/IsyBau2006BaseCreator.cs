@@ -235,16 +235,16 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ImportHandlers.Cre
             }
             else
             {
-                // Left joins let the lookup match a section's nodes by their keys rather than by
-                // their primary keys.
+                // The joins let the lookup match a section's nodes by their keys rather than by
+                // their primary keys. A section whose node references match no node is skipped.
                 section =
                     (from s in m_model.Sections
                      join fromNode in m_model.Nodes on s.OBJ_FromNode_REF equals fromNode.OBJ_PK into fromNode2
-                     from fromNode in fromNode2.DefaultIfEmpty()
+                     from fromNode in fromNode2
                      join toNode in m_model.Nodes on s.OBJ_ToNode_REF equals toNode.OBJ_PK into toNode2
-                     from toNode in toNode2.DefaultIfEmpty()
+                     from toNode in toNode2
                      where s.OBJ_Key == key && s.OBJ_Type == type &&
-                     fromNode != null && fromNode.OBJ_Key == fromNodeKey && toNode != null && toNode.OBJ_Key == toNodeKey
+                     fromNode.OBJ_Key == fromNodeKey && toNode.OBJ_Key == toNodeKey
                      select s).FirstOrDefault();
             }
 
