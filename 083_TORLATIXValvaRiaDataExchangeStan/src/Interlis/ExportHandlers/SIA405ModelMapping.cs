@@ -356,7 +356,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Interlis.ExportHandlers
                 Bemerkung = section.OBJ_Memo,
                 Innenschutz = section.OBJ_Protection,
                 AbwasserbauwerkRef = pipeline,
-                LaengeEffektiv = section.OBJ_Length != null ? section.OBJ_Length.HasValue ? section.OBJ_Length?.ToString(CultureInfo.InvariantCulture) : null : null,
+                LaengeEffektiv = section.OBJ_Length?.ToString(CultureInfo.InvariantCulture),
                 LichteHoehe = section.OBJ_Size1?.ToString(CultureInfo.InvariantCulture),
                 Material = section.OBJ_Material,
                 VonHaltungspunktRef = fromSectionPoint,
