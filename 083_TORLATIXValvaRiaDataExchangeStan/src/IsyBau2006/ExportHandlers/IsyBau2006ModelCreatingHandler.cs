@@ -1,4 +1,5 @@
 using System.Linq;
+using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.DataExchange.Base.Infrastructure;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Entities.IdentifikationXml;
 using TORLATIX.ValvaRia.DataExchange.Standards.IsyBauCommon.Export;
@@ -32,13 +33,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2006.ExportHandlers
 
         protected override string GetKodiersystem() 
         {
-            // A TVI job is preferred; otherwise the first non-REH job is used, and "2" when there
-            // is none.
-            var job = m_model.Jobs.FirstOrDefault(x => x.JOB_Type == "TVI") ?? m_model.Jobs.FirstOrDefault(x => x.JOB_Type != "REH");
-            if (job == null)
-            {
-                return "2";
-            }
+            // A TVI job is preferred; otherwise the first non-REH job is used, and an empty job
+            // (no standard, no catalogue, so "2") when there is none.
+            var job = m_model.Jobs.FirstOrDefault(x => x.JOB_Type == "TVI") ?? m_model.Jobs.FirstOrDefault(x => x.JOB_Type != "REH") ?? new JOB();
 
             // A numeric default standard is passed through unchanged, e.g. "4" returns "4".
             if (int.TryParse(job.JOB_DefStandard, out _))

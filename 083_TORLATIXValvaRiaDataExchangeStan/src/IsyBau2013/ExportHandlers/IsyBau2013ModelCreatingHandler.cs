@@ -43,12 +43,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2013.ExportHandlers
         protected override string GetKodiersystem()
         {
             // Prefers the first TVI job. Otherwise it takes the first job that is not REH, and
-            // falls back to "10" when no such job exists.
-            var job = m_model.Jobs.FirstOrDefault(x => x.JOB_Type == "TVI") ?? m_model.Jobs.FirstOrDefault(x => x.JOB_Type != "REH");
-            if (job == null)
-            {
-                return "10";
-            }
+            // an empty job (no standard, no catalogue, so "10") when no such job exists.
+            var job = m_model.Jobs.FirstOrDefault(x => x.JOB_Type == "TVI") ?? m_model.Jobs.FirstOrDefault(x => x.JOB_Type != "REH") ?? new JOB();
 
             int val;
             // A numeric JOB_DefStandard is returned as stored and wins over the catalogue

@@ -41,12 +41,10 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2017.ExportHandlers
 
         protected override string GetKodiersystem()
         {
-            // A TVI job is preferred. Otherwise the first job that is not REH is used, and "10"
-            // if there is none.
+            // A TVI job is preferred. Otherwise the first job that is not REH is used, and an
+            // empty job (no standard, no catalogue, so "10") if there is none.
             var job = m_model.Jobs.FirstOrDefault(x => x.JOB_Type == "TVI") ??
-                      m_model.Jobs.FirstOrDefault(x => x.JOB_Type != "REH");
-            if (job == null)
-                return "10";
+                      m_model.Jobs.FirstOrDefault(x => x.JOB_Type != "REH") ?? new JOB();
 
             // A numeric default standard is returned unchanged, so a stored "9" exports as coding
             // system 9.
