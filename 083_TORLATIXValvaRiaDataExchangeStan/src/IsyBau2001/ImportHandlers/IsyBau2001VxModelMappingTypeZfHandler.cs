@@ -53,14 +53,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.IsyBau2001.ImportHandlers
             // Inspections without films are skipped, and so are films whose AbwassertechnischeAnlage
             // list is null.
             var films = m_standardModel.FileZf.Untersuchung.Where(f => f.Film != null)
-                .SelectMany(f => f.Film);
+                .SelectMany(f => f.Film).Where(film => film.AbwassertechnischeAnlage != null);
             foreach (var film in films)
             {
-                if (film.AbwassertechnischeAnlage == null)
-                {
-                    continue;
-                }
-
                 foreach (var item in film.AbwassertechnischeAnlage)
                 {
                     switch (item.Typ)
