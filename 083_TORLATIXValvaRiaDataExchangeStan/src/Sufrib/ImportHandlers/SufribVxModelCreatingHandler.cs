@@ -180,7 +180,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers
 
             // An absent objType subfolder yields no matches. That path is only reached when nothing
             // matched in the source folder itself.
-            filenames = Directory.Exists(Path.Combine(sourcePath, objType)) ? Directory.GetFiles(Path.Combine(sourcePath, objType), importFilename + ".*") : new string[0];
+            var sourceTypePath = Path.Combine(sourcePath, objType);
+            filenames = Directory.Exists(sourceTypePath) ? Directory.GetFiles(sourceTypePath, importFilename + ".*") : new string[0];
             filename = filenames.FirstOrDefault();
             if (!string.IsNullOrEmpty(filename))
             {
@@ -202,7 +203,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers
                     }
                 }
 
-                filenames = Directory.Exists(Path.Combine(optionalPath, objType)) ? Directory.GetFiles(Path.Combine(optionalPath, objType), importFilename + ".*") : new string[0];
+                var optionalTypePath = Path.Combine(optionalPath, objType);
+                filenames = Directory.Exists(optionalTypePath) ? Directory.GetFiles(optionalTypePath, importFilename + ".*") : new string[0];
                 filename = filenames.FirstOrDefault();
                 if (!string.IsNullOrEmpty(filename))
                 {
@@ -282,20 +284,20 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers
                 inspection.INS_Memo = putSufrib.Comment;
 
                 MapNodeEntry(putSufrib, node, model);
-                MapNodeObservations(model, putSufrib, inspection);
+                MapNodeObservations(model, putSufrib, inspection, node);
             }
         }
 
-        private void MapNodeObservations(ValvariaModelImport model, PutSufrib putSufrib, NODINSP inspection)
+        private void MapNodeObservations(ValvariaModelImport model, PutSufrib putSufrib, NODINSP inspection, NODE node)
         {
             var lastMediaNumber = string.Empty;
+            // The depth of this inspection's node.
+            var invert = node.OBJ_DepthToInvert;
             // This assumes NodeObservations is non-null. Unlike the section path, there is no null
             // guard.
             foreach (var waarSufrib in putSufrib.NodeObservations)
             {
                 var observation = NODOBS.CreateNODOBS(Guid.NewGuid(), inspection.INS_PK);
-                // This uses the depth of this inspection's node.
-                var invert = model.Nodes.FirstOrDefault(n => n.OBJ_Key == putSufrib.NodeName)?.OBJ_DepthToInvert;
                 observation.OBS_Depth = waarSufrib.Position;
                 if (invert != null && waarSufrib.Position != null)
                 {
@@ -530,7 +532,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers
                 inspection.INS_Drainage = riooSufrib.Waterdrainage;
                 inspection.INS_Memo = riooSufrib.Comment;
 
-                MapSectionObservations(model, riooSufrib, inspection);
+                MapSectionObservations(model, riooSufrib, inspection, section);
                 MapSectionMeasurements(model, riooSufrib, inspection);
             }
         }
@@ -599,7 +601,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers
             }
         }
 
-        private void MapSectionObservations(ValvariaModelImport model, RiooSufrib riooSufrib, SECINSP inspection)
+        private void MapSectionObservations(ValvariaModelImport model, RiooSufrib riooSufrib, SECINSP inspection, SECTION section)
         {
             // Rate values for the BAB codes, chosen by Char1: A gives 2, B gives 4, C gives 5. Any
             // other Char1 leaves the rate unset.
@@ -613,12 +615,12 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ImportHandlers
             }
 
             var lastMediaNumber = string.Empty;
+            // The length of this inspection's section.
+            var distance = section.OBJ_Length;
 
             foreach (var waarSufrib in riooSufrib.SectionObservations)
             {
                 var observation = SECOBS.CreateSECOBS(Guid.NewGuid(), inspection.INS_PK);
-                // Uses the length of this inspection's section.
-                var distance = model.Sections.FirstOrDefault(s => s.OBJ_PK.Equals(inspection.INS_Section_FK))?.OBJ_Length;
                 observation.OBS_Distance = waarSufrib.Position;
                 if (distance != null && waarSufrib.Position != null)
                 {
