@@ -32,13 +32,16 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Miraculix.Mappings.Services
 
             if (basedOnModel != null)
             {
+                // Only template entries are matched. The loop appends custom entries only, so this
+                // list stays the same throughout.
+                var templateMappings = mappings.Where(m => m.TemplateField != null).ToList();
                 foreach (var basedField in basedOnModel.Fields)
                 {
                     if (basedField.TemplateField != null)
                     {
                         // Every matching entry receives the catalog field; if there is no match,
                         // the earlier field is dropped.
-                        var matched = MatchField(basedField.TemplateField, mappings.Where(m => m.TemplateField != null).ToList());
+                        var matched = MatchField(basedField.TemplateField, templateMappings);
                         foreach (var mapping in matched)
                             mapping.CatalogField = basedField.CatalogField;
                     }

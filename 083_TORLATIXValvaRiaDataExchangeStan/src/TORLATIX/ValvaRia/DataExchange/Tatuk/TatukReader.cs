@@ -394,7 +394,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Tatuk
                     }
                     sb.Append("LINESTRING ZM(");
 
-                    for (int i = 0; i < shape.GetPartSize(0); i++)
+                    var partSize = shape.GetPartSize(0);
+                    for (int i = 0; i < partSize; i++)
                     {
                         if (i != 0)
                         {
@@ -412,7 +413,8 @@ namespace TORLATIX.ValvaRia.DataExchange.Tatuk
                 case TGIS_ShapeType.Polygon:
                 {
                     sb.Append("POLYGON ZM((");
-                    for (int i = 0; i < shape.GetPartSize(0); i++)
+                    var partSize = shape.GetPartSize(0);
+                    for (int i = 0; i < partSize; i++)
                     {
                         if (i != 0)
                         {
