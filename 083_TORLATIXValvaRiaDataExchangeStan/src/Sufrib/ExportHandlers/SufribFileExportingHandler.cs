@@ -124,9 +124,6 @@ namespace TORLATIX.ValvaRia.DataExchange.Standards.Sufrib.ExportHandlers
                             }
                         }
 
-                        // Node observations and inclinations are written whether or not
-                        // node.Manholes is set, because these blocks sit outside that
-                        // check.
                         if (node.NodeObservations != null)
                         {
 

@@ -87,7 +87,6 @@ namespace Valvaria.Project.Database.ModelBuilder
                         .AddOrGetColumn(foreignKey.PrincipalColumnName, ModelBuilderHelpers.IsNullable(principalType),
                             ModelBuilderHelpers.ToColumnDataType(principalType));
 
-                    // Only keys whose principal table lives in this database reach this point.
                     table.AddForeignKey(new ForeignKeyModel(table, new[] {column}, principalTable,
                         new[] {principalColumn}));
                 }
