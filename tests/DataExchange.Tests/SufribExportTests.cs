@@ -23,16 +23,9 @@ namespace DataExchange.Tests
         [Fact]
         public void EachJobsInspectionsGoToTheirOwnGroupUnderThatJobsClientAndContractor()
         {
-            string bin = AppDomain.CurrentDomain.BaseDirectory;
-            TORLATIX.Core.VXRootPathsProvider.ApplicationRootPath = Path.Combine(Path.GetTempPath(), "DataExchangeTests_Install", "TORLATIX");
-            UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(bin, "Schemas", "UniDbDefinitions.xml"));
-            string folder = Path.Combine(Path.GetTempPath(), "vxsufrib-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            UniDataProvider.CreateSQLiteDb(Path.Combine(folder, "Project.db3"), ConvertedSchemas.Of(
-                Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCUSER.csdl"), Path.Combine(bin, "Schemas", "UniSchemaIndexesWCX.xml")));
             // the participants stand in the meta database, the jobs' links to them in the project's
             var participants = new System.Collections.Generic.List<PARTICIPANT>();
-            var info = new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = "Project.db3" };
+            var info = CreateProject(out string folder);
             using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
             using (var context = new WCUSEREntities(connector.ToString()))
             {
@@ -56,21 +49,7 @@ namespace DataExchange.Tests
 
             using (var userDatabase = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true)))
             {
-                WCUSEREntities db = userDatabase.Entity;
-                var model = new ValvariaModelExport
-                {
-                    Projects = db.PROJECT.ToList(), Jobs = db.JOB.ToList(), Jobpxs = db.JOBPX.ToList(), Participants = participants,
-                    Sections = db.SECTION.ToList(), FilteredSections = db.SECTION.ToList(), SectionInspections = db.SECINSP.ToList(),
-                    SectionObservations = db.SECOBS.ToList(), SectionObservationMedias = db.SECOBSMM.ToList(),
-                    Nodes = db.NODE.ToList(), FilteredNodes = db.NODE.ToList(), NodeInspections = db.NODINSP.ToList(),
-                    NodeObservationMedias = db.NODOBSMM.ToList(), MeasurementSectionPoints = db.SECMP.ToList(), MeasurementNodePoints = db.NODMP.ToList()
-                };
-                string exportFile = Path.Combine(folder, "out");
-                var exchange = new DataExchangeContext("SUFRIB_21", new DataExchangeExportConfig { ExportFileName = exportFile, ProjectPath = folder });
-                exchange.SetValvariaModel(model);
-                exchange.SetDatabaseContext(new ExportDatabase(userDatabase, null, null, null));
-
-                new SufribModelCreatingHandler(new SufribFileExportingHandler(null, new FileStreamProvider())).HandleRequest(exchange);
+                string exportFile = Export(userDatabase, participants, folder);
 
                 var groups = Directory.GetDirectories(exportFile).OrderBy(d => d).Select(d => File.ReadAllText(Directory.GetFiles(d, "*.rib").Single())).ToList();
                 Assert.Equal(2, groups.Count);
@@ -104,14 +83,7 @@ namespace DataExchange.Tests
         [Fact]
         public void AfternoonStartTimesOfSectionAndNodeInspectionsComeBackFromTheExportedFile()
         {
-            string bin = AppDomain.CurrentDomain.BaseDirectory;
-            TORLATIX.Core.VXRootPathsProvider.ApplicationRootPath = Path.Combine(Path.GetTempPath(), "DataExchangeTests_Install", "TORLATIX");
-            UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(bin, "Schemas", "UniDbDefinitions.xml"));
-            string folder = Path.Combine(Path.GetTempPath(), "vxsufrib-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            UniDataProvider.CreateSQLiteDb(Path.Combine(folder, "Project.db3"), ConvertedSchemas.Of(
-                Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCUSER.csdl"), Path.Combine(bin, "Schemas", "UniSchemaIndexesWCX.xml")));
-            var info = new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = "Project.db3" };
+            var info = CreateProject(out string folder);
             using (var connector = new DataConnector(new DataConnector(info), "WCUSER", true))
             using (var context = new WCUSEREntities(connector.ToString()))
             {
@@ -126,20 +98,7 @@ namespace DataExchange.Tests
 
             using (var userDatabase = new UserDatabase(new DataConnector(new DataConnector(info), "WCUSER", true)))
             {
-                WCUSEREntities db = userDatabase.Entity;
-                var model = new ValvariaModelExport
-                {
-                    Projects = db.PROJECT.ToList(), Jobs = db.JOB.ToList(), Jobpxs = db.JOBPX.ToList(), Participants = new System.Collections.Generic.List<PARTICIPANT>(),
-                    Sections = db.SECTION.ToList(), FilteredSections = db.SECTION.ToList(), SectionInspections = db.SECINSP.ToList(),
-                    SectionObservations = db.SECOBS.ToList(), SectionObservationMedias = db.SECOBSMM.ToList(),
-                    Nodes = db.NODE.ToList(), FilteredNodes = db.NODE.ToList(), NodeInspections = db.NODINSP.ToList(),
-                    NodeObservationMedias = db.NODOBSMM.ToList(), MeasurementSectionPoints = db.SECMP.ToList(), MeasurementNodePoints = db.NODMP.ToList()
-                };
-                string exportFile = Path.Combine(folder, "out");
-                var exchange = new DataExchangeContext("SUFRIB_21", new DataExchangeExportConfig { ExportFileName = exportFile, ProjectPath = folder });
-                exchange.SetValvariaModel(model);
-                exchange.SetDatabaseContext(new ExportDatabase(userDatabase, null, null, null));
-                new SufribModelCreatingHandler(new SufribFileExportingHandler(null, new FileStreamProvider())).HandleRequest(exchange);
+                string exportFile = Export(userDatabase, new System.Collections.Generic.List<PARTICIPANT>(), folder);
 
                 TORLATIX.ValvaRia.Template.TemplateCatalogProvider.TemplateDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vxsufrib-templates")).FullName;
                 var import = new DataExchangeContext("SUFRIB_21", new DataExchangeImportConfig
@@ -156,6 +115,39 @@ namespace DataExchange.Tests
                 Assert.Equal(new TimeSpan(14, 30, 0), Assert.Single(imported.SectionInspections).INS_StartTime?.TimeOfDay);
                 Assert.Equal(new TimeSpan(15, 45, 0), Assert.Single(imported.NodeInspections).INS_StartTime?.TimeOfDay);
             }
+        }
+
+        /// <summary>An empty SQLite project database in a new temporary folder.</summary>
+        private static ConnectionInfo CreateProject(out string folder)
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            TORLATIX.Core.VXRootPathsProvider.ApplicationRootPath = Path.Combine(Path.GetTempPath(), "DataExchangeTests_Install", "TORLATIX");
+            UniDataProvider.DatabaseDefinitions = UniDbDefinitions.CreateFromXml(Path.Combine(bin, "Schemas", "UniDbDefinitions.xml"));
+            folder = Path.Combine(Path.GetTempPath(), "vxsufrib-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            UniDataProvider.CreateSQLiteDb(Path.Combine(folder, "Project.db3"), ConvertedSchemas.Of(
+                Path.Combine(DataConnector.MetaResourcePath, "SQLite", "WCUSER.csdl"), Path.Combine(bin, "Schemas", "UniSchemaIndexesWCX.xml")));
+            return new ConnectionInfo(DatabaseType.SQLite) { DataSource = folder, DatabaseName = "Project.db3" };
+        }
+
+        /// <summary>Exports the project's objects in Sufrib to the folder's "out" and returns that path.</summary>
+        private static string Export(UserDatabase userDatabase, System.Collections.Generic.List<PARTICIPANT> participants, string folder)
+        {
+            WCUSEREntities db = userDatabase.Entity;
+            var model = new ValvariaModelExport
+            {
+                Projects = db.PROJECT.ToList(), Jobs = db.JOB.ToList(), Jobpxs = db.JOBPX.ToList(), Participants = participants,
+                Sections = db.SECTION.ToList(), FilteredSections = db.SECTION.ToList(), SectionInspections = db.SECINSP.ToList(),
+                SectionObservations = db.SECOBS.ToList(), SectionObservationMedias = db.SECOBSMM.ToList(),
+                Nodes = db.NODE.ToList(), FilteredNodes = db.NODE.ToList(), NodeInspections = db.NODINSP.ToList(),
+                NodeObservationMedias = db.NODOBSMM.ToList(), MeasurementSectionPoints = db.SECMP.ToList(), MeasurementNodePoints = db.NODMP.ToList()
+            };
+            string exportFile = Path.Combine(folder, "out");
+            var exchange = new DataExchangeContext("SUFRIB_21", new DataExchangeExportConfig { ExportFileName = exportFile, ProjectPath = folder });
+            exchange.SetValvariaModel(model);
+            exchange.SetDatabaseContext(new ExportDatabase(userDatabase, null, null, null));
+            new SufribModelCreatingHandler(new SufribFileExportingHandler(null, new FileStreamProvider())).HandleRequest(exchange);
+            return exportFile;
         }
     }
 }
