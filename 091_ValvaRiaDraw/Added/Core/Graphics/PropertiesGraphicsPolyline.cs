@@ -18,7 +18,7 @@ namespace ValvaRia.Draw.Core.Graphics
             if (polyline == null)
                 throw new ArgumentNullException("polyline cannot be null");
 
-            Points = polyline.GetPoints().ToArray();
+            Points = polyline.GetPoints();
             LineWidth = polyline.LineWidth;
             LineStyle = polyline.LineStyle;
             ObjectColor = polyline.ObjectColor;

@@ -21,11 +21,10 @@ namespace ValvaRia.Draw.Core.Commands
         {
             cloneList = new List<PropertiesGraphicsBase>();
             indexes = new List<int>();
-            List<GraphicsBase> selected = drawingCanvas.Selection.Cast<GraphicsBase>().ToList();
             int i = 0;
             foreach (GraphicsBase g in drawingCanvas.GraphicsList)
             {
-                if (selected.Contains(g))
+                if (g.IsSelected)
                 {
                     cloneList.Add(g.CreateSerializedObject());
                     indexes.Add(i);

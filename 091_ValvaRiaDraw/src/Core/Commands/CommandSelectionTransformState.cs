@@ -50,14 +50,11 @@ namespace ValvaRia.Draw.Core.Commands
             // are reused as they are. First throws if an Id is in neither place.
             foreach (var index in targetIndexes)
             {
-                //find by index
-                var resultItem = currentList.Cast<GraphicsBase>().FirstOrDefault(g => g.Id == index);
-
-                //create from selected
-                if (resultItem == null || targetSelectedItems.Any(item => item.ID == index))
-                {
-                    resultItem = targetSelectedItems.First(item => item.ID == index).CreateGraphics();
-                }
+                //create from selected, else find by index
+                var selectedCopy = targetSelectedItems.FirstOrDefault(item => item.ID == index);
+                var resultItem = selectedCopy != null
+                    ? selectedCopy.CreateGraphics()
+                    : currentList.Cast<GraphicsBase>().First(g => g.Id == index);
 
                 copyList.Add(resultItem);
             }

@@ -103,13 +103,17 @@ namespace ValvaRia.Draw.Core.Graphics
     {
       base.DoScale(scaleX, scaleY);
       // Scaling can change the length, so the label text is recomputed and the label is moved.
-      m_graphicsText.Text = DistanceBeetwenPoints.ToString(CultureInfo.InvariantCulture)+" " + ViewModelData.SettingsProjectSettings.CalibrationUnit;
-      MoveTextToNewPosition();
+      UpdateLabel();
     }
 
     protected override void DoMoveHandleTo(Point point, int handleNumber, bool preserveAspectRatio)
     {
       base.DoMoveHandleTo(point, handleNumber, preserveAspectRatio);
+      UpdateLabel();
+    }
+
+    private void UpdateLabel()
+    {
       // Invariant culture keeps '.' as the decimal separator whatever the system locale is.
       m_graphicsText.Text = DistanceBeetwenPoints.ToString(CultureInfo.InvariantCulture)+" " + ViewModelData.SettingsProjectSettings.CalibrationUnit;
       MoveTextToNewPosition();

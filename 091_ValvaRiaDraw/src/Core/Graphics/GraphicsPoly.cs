@@ -229,8 +229,8 @@ namespace ValvaRia.Draw.Core.Graphics
 
         protected override void DoMove(Double deltaX, Double deltaY)
         {
-            // Shifts the array in place before rebuilding, so an array handed out by GetPoints
-            // moves too; the rebuild then replaces m_points with a new array.
+            // Shifts the points in place before rebuilding; the rebuild then replaces m_points
+            // with a new array.
             for (Int32 pointNumber = 0; pointNumber < m_points.Length; pointNumber++)
             {
                 m_points[pointNumber].X += deltaX;
@@ -296,8 +296,7 @@ namespace ValvaRia.Draw.Core.Graphics
 
         protected void MakePointsFromGeometry()
         {
-            // Allocates a new array on each call, so arrays returned earlier by GetPoints stop
-            // tracking the shape. Every segment must be a LineSegment or the cast throws.
+            // Allocates a new array on each call. Every segment must be a LineSegment or the cast throws.
             m_points = new Point[m_pathGeometry.Figures[0].Segments.Count + 1];
             m_points[0] = m_pathGeometry.Figures[0].StartPoint;
             for (int i = 0; i < m_pathGeometry.Figures[0].Segments.Count; i++)
@@ -308,8 +307,8 @@ namespace ValvaRia.Draw.Core.Graphics
 
         public Point[] GetPoints()
         {
-            // Returns the live array, not a copy; writing to it does not update the geometry.
-            return m_points;
+            // Returns a copy, so callers neither see later moves nor change the shape through it.
+            return (Point[])m_points.Clone();
         }
 
         #region Constructor

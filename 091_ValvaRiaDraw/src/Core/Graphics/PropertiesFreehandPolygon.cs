@@ -42,9 +42,8 @@ namespace ValvaRia.Draw.Core.Graphics
                 throw new System.ArgumentNullException("freehandPolygon cannot be null");
             }
             var allpoints = freehandPolygon.GetPoints();
-            // This is a copy of the polygon's array from GetPoints; the polygon's DoMove
-            // shifts its own array in place, not this one.
-            points = allpoints.ToArray();
+            // GetPoints returns a copy, so later moves of the polygon do not change this snapshot.
+            points = allpoints;
             lineWidth = freehandPolygon.LineWidth;
             lineStyle = freehandPolygon.LineStyle;
             objectColor = freehandPolygon.ObjectColor;

@@ -28,7 +28,7 @@ namespace ValvaRia.Draw.Core.Graphics
             if (arc is null)
                 throw new ArgumentNullException("polygon cannot be null");
 
-            points = arc.GetPoints().ToArray();
+            points = arc.GetPoints();
             lineWidth = arc.LineWidth;
             lineStyle = arc.LineStyle;
             objectColor = arc.ObjectColor;

@@ -28,7 +28,7 @@ namespace ValvaRia.Draw.Core.Graphics
             if (chord is null)
                 throw new ArgumentNullException("polygon cannot be null");
 
-            points = chord.GetPoints().ToArray();
+            points = chord.GetPoints();
             lineWidth = chord.LineWidth;
             lineStyle = chord.LineStyle;
             objectColor = chord.ObjectColor;

@@ -30,7 +30,7 @@ namespace ValvaRia.Draw.Core.Graphics
                 throw new ArgumentNullException("pencil cannot be null");
             }
 
-            this.points = pencil.GetPoints().ToArray();
+            this.points = pencil.GetPoints();
             this.lineWidth = pencil.LineWidth;
             this.lineStyle = pencil.LineStyle;
             this.objectColor = pencil.ObjectColor;

@@ -26,7 +26,7 @@ namespace ValvaRia.Draw.Core.Graphics
       if (polygon == null)
         throw new ArgumentNullException("polygon cannot be null");
 
-      points = polygon.GetPoints().ToArray();
+      points = polygon.GetPoints();
       lineWidth = polygon.LineWidth;
       lineStyle = polygon.LineStyle;
       objectColor = polygon.ObjectColor;

@@ -29,7 +29,7 @@ namespace ValvaRia.Draw.Core.Graphics
             if (sector is null)
                 throw new ArgumentNullException("polygon cannot be null");
 
-            points = sector.GetPoints().ToArray();
+            points = sector.GetPoints();
             lineWidth = sector.LineWidth;
             lineStyle = sector.LineStyle;
             objectColor = sector.ObjectColor;
