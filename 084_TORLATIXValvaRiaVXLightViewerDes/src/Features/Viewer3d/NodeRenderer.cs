@@ -95,6 +95,9 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.Viewer3d
             if (node.Vertices.Count > 1)
             {
                 RenderPolygon(node);
+                // The sweep and the fallback cone alike are shifted by the shared translation, as
+                // the parametric mesh below is.
+                node.ExternalItem.Shape3D.Translate(RenderSettings.Instance.Translation);
                 return;
             }
 
@@ -161,7 +164,7 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.Viewer3d
 
             var nodeParts = node.Vertices.ToRailParts();
 
-            // Minimum 3 vertex olmalı (üçgen minimum şekildir)
+            // Fewer than two parts cannot close into a polygon, so the fallback cone is used.
             if (nodeParts.Count < 2)
             {
                 _logger.Warn($"Node {node.Key} has insufficient vertices ({nodeParts.Count}) to create polygon - using fallback mesh");
@@ -201,7 +204,6 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.Viewer3d
             }
 
             node.ExternalItem = node.ExternalItem ?? new GisObjectEntites();
-            sweepMesh.Translate(RenderSettings.Instance.Translation);
             node.ExternalItem.Shape3D = sweepMesh;
             sweepMesh.EntityData = node;
         }
@@ -213,7 +215,6 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Features.Viewer3d
         {
             var mesh = Mesh.CreateCone(0.5, 0.5, height, 20);
             mesh.Translate(startPoint.X, startPoint.Y, startPoint.Z);
-            mesh.Translate(RenderSettings.Instance.Translation);
             node.ExternalItem = node.ExternalItem ?? new GisObjectEntites();
             node.ExternalItem.Shape3D = mesh;
             mesh.EntityData = node;
