@@ -92,14 +92,6 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Services
                 image = (Bitmap)videoPlayer.GetValue(clsVideoPlayback.enmVPFuncID.READ_CURRENT_IMAGE);
             }
 
-            if (image == null)
-            {
-                videoPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.CLOSE_MEDIA_FILE, null);
-                videoPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.RELEASE_VIDEO_HANDLE, null);
-                window.Close();
-                return ThumbnailResult.Failure();
-            }
-
             // Close the file and release the handle before closing the window that owns that
             // handle.
             videoPlayer.ExecuteFunction(clsVideoPlayback.enmVPFuncID.CLOSE_MEDIA_FILE, null);
@@ -107,7 +99,7 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Services
 
             window.Close();
 
-            return ThumbnailResult.Succcess(image);
+            return image == null ? ThumbnailResult.Failure() : ThumbnailResult.Succcess(image);
         }
 
         private void VideoPlayer_StateChange(clsVideoPlayback.enmVPGraphState newState)

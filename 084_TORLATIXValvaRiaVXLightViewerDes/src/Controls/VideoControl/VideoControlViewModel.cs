@@ -394,9 +394,9 @@ public class VideoControlViewModel : ViewModelBase, IDisposable
     }
     private async Task OpenVideo(string? videoPath)
     {
+        int openVersion = ++_openVersion;
         // The player is created before closing so EnsureClosed acts on the player that will open
         // the file.
-        int openVersion = ++_openVersion;
         EnsurePlayerCreated(VideoPlayerType.VLC);
 
         EnsureClosed();

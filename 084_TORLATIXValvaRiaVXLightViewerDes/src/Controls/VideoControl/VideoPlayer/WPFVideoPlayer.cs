@@ -152,8 +152,7 @@ namespace TORLATIX.ValvaRia.VX.LightViewer.Desktop.Controls.VideoControl.VideoPl
         public void Dispose()
         {
             _control.MouseDown -= ControlMouseDown;
-            _player.Close();
-            _isPlaying = false;
+            Close();
         }
     }
 }

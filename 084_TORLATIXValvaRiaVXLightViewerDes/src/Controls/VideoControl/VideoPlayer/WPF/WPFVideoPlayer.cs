@@ -155,7 +155,6 @@ public class WPFVideoPlayer : IVideoPlayer
     {
         // The mouse handler is detached and the MediaPlayer is closed here.
         _control.MouseDown -= ControlMouseDown;
-        _player.Close();
-        _isPlaying = false;
+        Close();
     }
 }
