@@ -365,26 +365,14 @@ namespace TORLATIX.ValvaRia.RM.UI
 					if ((System.IO.Path.GetExtension(fdlg.FileName).ToLower() == TORLATIX.ValvaRia.RM.UI.Properties.Resources.DLLExtension)
 						|| (System.IO.Path.GetExtension(fdlg.FileName).ToLower() == TORLATIX.ValvaRia.RM.UI.Properties.Resources.EXEExtension))
 					{
-						try
+						foreach (Type type in GetTypesOrReport(fdlg.FileName))
 						{
-							System.Reflection.Assembly assembly = Assembly.LoadFile(fdlg.FileName);
-							foreach (Type type in assembly.GetTypes())
+							// Only direct subclasses of Form count; if several exist, the last one
+							// found fills the class box.
+							if ((type.BaseType != null) && (type.BaseType == typeof(System.Windows.Forms.Form)))
 							{
-								// Only direct subclasses of Form count; if several exist, the last one
-								// found fills the class box.
-								if ((type.BaseType != null) && (type.BaseType == typeof(System.Windows.Forms.Form)))
-								{
-									this.textBoxRPGuiClass.Text = type.FullName;
-								}
+								this.textBoxRPGuiClass.Text = type.FullName;
 							}
-						}
-						catch (BadImageFormatException ex)
-						{
-							System.Windows.Forms.MessageBox.Show(this, ex.Message);
-						}
-						catch (ReflectionTypeLoadException ex)
-						{
-							System.Windows.Forms.MessageBox.Show(this, ex.Message);
 						}
 					}
 				}

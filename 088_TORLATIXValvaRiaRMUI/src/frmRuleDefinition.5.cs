@@ -306,26 +306,14 @@ namespace TORLATIX.ValvaRia.RM.UI
                 if (!string.IsNullOrEmpty(dlg.FileName))
                 {
                     textBoxRPCondDllName.Text = dlg.FileName;
-                    try
+                    // When several type names contain "Poin", the last one found is kept; when
+                    // none does, the namespace box keeps its old value.
+                    foreach (Type type in GetTypesOrReport(dlg.FileName))
                     {
-                        Assembly assembly = Assembly.LoadFile(dlg.FileName);
-                        // When several type names contain "Poin", the last one found is kept; when
-                        // none does, the namespace box keeps its old value.
-                        foreach (Type type in assembly.GetTypes())
+                        if (type.FullName.Contains("Poin"))
                         {
-                            if (type.FullName.Contains("Poin"))
-                            {
-                                textBoxRPCondNameSpace.Text = type.FullName;
-                            }
+                            textBoxRPCondNameSpace.Text = type.FullName;
                         }
-                    }
-                    catch (BadImageFormatException ex)
-                    {
-                        MessageBox.Show(this, ex.Message);
-                    }
-                    catch (ReflectionTypeLoadException ex)
-                    {
-                        MessageBox.Show(this, ex.Message);
                     }
                 }
             }
@@ -351,24 +339,12 @@ namespace TORLATIX.ValvaRia.RM.UI
                 if (!string.IsNullOrEmpty(dlg.FileName))
                 {
                     textBoxRPExecDllName.Text = dlg.FileName;
-                    try
+                    foreach (Type type in GetTypesOrReport(dlg.FileName))
                     {
-                        Assembly assembly = Assembly.LoadFile(dlg.FileName);
-                        foreach (Type type in assembly.GetTypes())
+                        if (type.FullName.Contains("Poin"))
                         {
-                            if (type.FullName.Contains("Poin"))
-                            {
-                                textBoxRPExecNameSpace.Text = type.FullName;
-                            }
+                            textBoxRPExecNameSpace.Text = type.FullName;
                         }
-                    }
-                    catch (BadImageFormatException ex)
-                    {
-                        MessageBox.Show(this, ex.Message);
-                    }
-                    catch (ReflectionTypeLoadException ex)
-                    {
-                        MessageBox.Show(this, ex.Message);
                     }
                 }
             }
@@ -393,27 +369,36 @@ namespace TORLATIX.ValvaRia.RM.UI
                 if (!string.IsNullOrEmpty(dlg.FileName))
                 {
                     textBoxRPResultDllName.Text = dlg.FileName;
-                    try
+                    foreach (Type type in GetTypesOrReport(dlg.FileName))
                     {
-                        Assembly assembly = Assembly.LoadFile(dlg.FileName);
-                        foreach (Type type in assembly.GetTypes())
+                        if (type.FullName.Contains("Poin"))
                         {
-                            if (type.FullName.Contains("Poin"))
-                            {
-                                textBoxRPResultNameSpace.Text = type.FullName;
-                            }
+                            textBoxRPResultNameSpace.Text = type.FullName;
                         }
-                    }
-                    catch (BadImageFormatException ex)
-                    {
-                        MessageBox.Show(this, ex.Message);
-                    }
-                    catch (ReflectionTypeLoadException ex)
-                    {
-                        MessageBox.Show(this, ex.Message);
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// The types of the assembly at the path; a file that is no .NET assembly, or whose types
+        /// cannot all be loaded, is reported in a message box and gives no types.
+        /// </summary>
+        private Type[] GetTypesOrReport(string path)
+        {
+            try
+            {
+                return Assembly.LoadFile(path).GetTypes();
+            }
+            catch (BadImageFormatException ex)
+            {
+                MessageBox.Show(this, ex.Message);
+            }
+            catch (ReflectionTypeLoadException ex)
+            {
+                MessageBox.Show(this, ex.Message);
+            }
+            return Type.EmptyTypes;
         }
 
         /// <summary>
