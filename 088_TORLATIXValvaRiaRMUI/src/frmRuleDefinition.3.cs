@@ -573,7 +573,6 @@ namespace TORLATIX.ValvaRia.RM.UI
             m_RMVersion = RMIsConnected();
             if (!string.IsNullOrEmpty(m_RMVersion))
             {
-                var posID = string.Empty;
                 var posdef = new PositionDefinition();
                 if (listViewPredifinedRulePositions.SelectedItems.Count > 0)
                 {
@@ -586,9 +585,6 @@ namespace TORLATIX.ValvaRia.RM.UI
                 if (m_rulePos != null && m_rulePos.PositionDefinition != null)
                 {
                     posdef = m_rulePos.PositionDefinition;
-                    // The ID is kept before the text boxes overwrite it below, and is updated to
-                    // the saved ID before the reload.
-                    posID = m_rulePos.PositionDefinition.ID;
                 }
 
                 // Skipped when the ID is null or empty, as for a new PositionDefinition with no
@@ -599,7 +595,6 @@ namespace TORLATIX.ValvaRia.RM.UI
                     // ID and name come from the text boxes after SavePositionDefinition has run.
                     posdef.ID = textBoxRPID.Text;
                     posdef.Name = textBoxRPName.Text;
-                    posID = posdef.ID;
                     using (var srv = new RuleMachineInterfaceClient())
                     {
                         srv.SaveDefaultPosition(posdef);
@@ -609,7 +604,7 @@ namespace TORLATIX.ValvaRia.RM.UI
                 {
                     using (var srv = new RuleMachineInterfaceClient())
                     {
-                        m_posdef = srv.GetDefaultPosition(posID);
+                        m_posdef = srv.GetDefaultPosition(posdef.ID);
                     }
                     m_rulePos.PositionDefinition = m_posdef;
                     ShowRulePosition();

@@ -81,15 +81,16 @@ namespace TORLATIX.ValvaRia.RM.UI
                     }
                     if (m_rule.State != ProcessState.processing)
                     {
-                        if (m_rule != null && m_ruleList != null && m_ruleList.Count > 0 && m_ruleList.Any(_ => _.Name == m_rule.Name))
+                        var defaultRule = m_ruleList?.FirstOrDefault(_ => _.Name == m_rule.Name);
+                        if (defaultRule != null)
                         {
-                            // The queued rule is removed only when there are default rules to pick
-                            // from.
+                            // The queued rule is removed only when a default rule of the same name
+                            // replaces it.
                             using (RuleMachineInterfaceClient client = new RuleMachineInterfaceClient())
                             {
                                 client.RemoveRule(m_rule.InternalID);
                             }
-                            m_rule = m_ruleList.Where(_ => _.Name == m_rule.Name).First();
+                            m_rule = defaultRule;
                         }
                         // The wizard opens at step 3 whether or not a default rule was picked.
                         m_wizardStep = 3;
