@@ -1,6 +1,8 @@
 using System;
+using System.IO;
 using System.Windows;
 using System.Windows.Media;
+using System.Xml.Serialization;
 using ValvaRia.Draw.Core.FillStyles;
 using ValvaRia.Draw.Extensions;
 
@@ -44,9 +46,26 @@ namespace ValvaRia.Draw.Core.Graphics
             ID = rectangle.Id;
             selected = rectangle.IsSelected;
             m_fillColor = rectangle.FillColor;
-            // This assigns the rectangle's own fill style object, so the snapshot and the
-            // rectangle refer to one instance.
-            m_propertiesFillStyle = rectangle.PropertiesFillStyle;
+            // This takes a copy of the rectangle's fill style object, so the snapshot and the
+            // rectangle do not share one instance.
+            m_propertiesFillStyle = CopyFillStyle(rectangle.PropertiesFillStyle);
+        }
+
+        private static PropertiesFillBrush CopyFillStyle(PropertiesFillBrush source)
+        {
+            if (source == null)
+            {
+                return null;
+            }
+            XmlSerializer serializer = new XmlSerializer(typeof(PropertiesFillBrush));
+            using (StringWriter writer = new StringWriter())
+            {
+                serializer.Serialize(writer, source);
+                using (StringReader reader = new StringReader(writer.ToString()))
+                {
+                    return (PropertiesFillBrush)serializer.Deserialize(reader);
+                }
+            }
         }
 
         public override GraphicsBase CreateGraphics()
