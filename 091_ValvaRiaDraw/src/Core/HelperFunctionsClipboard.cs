@@ -57,6 +57,8 @@ namespace ValvaRia.Draw.Core
 
             HelperFunctions.UnselectAll(canvas); //ALLE die vorher selektierten wieder deselektieren
 
+            Vector? groupOffset = null;
+
             foreach (PropertiesGraphicsBase graphicsProperties in clipboardData)
             {
                 GraphicsBase copiedGraphicsBase = graphicsProperties.CreateGraphics();
@@ -64,14 +66,15 @@ namespace ValvaRia.Draw.Core
                 canvas.GraphicsList.Add(copiedGraphicsBase);
 
                 // Handle 1 is the reference point that gets moved onto the paste position. With
-                // several shapes and a click position, every shape's handle 1 lands on the same
-                // grid point.
+                // several shapes and a click position, the first shape's handle 1 lands on the
+                // grid point and the others get the same offset, keeping their layout.
                 Point copiedGraphicsBaseStartPoint = copiedGraphicsBase.GetHandle(1);
 
                 Point pastePosition = mouseClickPosition ?? copiedGraphicsBaseStartPoint;
                 pastePosition = canvas.GetNearestGridPointPosition(pastePosition);
 
-                Vector vectorToMove = pastePosition - copiedGraphicsBaseStartPoint;
+                Vector vectorToMove = groupOffset ?? (pastePosition - copiedGraphicsBaseStartPoint);
+                if (mouseClickPosition.HasValue) groupOffset = vectorToMove;
                 copiedGraphicsBase.Move(vectorToMove.X, vectorToMove.Y);
 
                 // Each pasted shape is its own history entry, so undo removes them one at a time.
