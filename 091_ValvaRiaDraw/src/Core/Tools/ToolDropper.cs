@@ -64,11 +64,10 @@ namespace ValvaRia.Draw.Core.Tools
         private void PickColorFromPosition(DrawingCanvas drawingCanvas, Point currentPoint)
         {
             Point restrictedPoint = RestrictedPosition(drawingCanvas, currentPoint);
-            if (m_position == restrictedPoint)
-                return; //color has not changed -> no need to pick it
+            Color pickedColor = drawingCanvas.PickColor(restrictedPoint.X, restrictedPoint.Y);
+            if (m_position == restrictedPoint && drawingCanvas.ObjectColor == pickedColor && drawingCanvas.FillColor == pickedColor)
+                return; //colors are already set -> no need to set them again
             m_position = restrictedPoint;
-
-            Color pickedColor = drawingCanvas.PickColor(m_position.X, m_position.Y);
 
             drawingCanvas.ObjectColor = pickedColor;
             drawingCanvas.FillColor = pickedColor;
