@@ -68,9 +68,8 @@ namespace ValvaRia.Draw.EventsHandling
             if (AssociatedObject != null)
             {
                 var command = ResolveCommand();
-                // CanExecute is asked with null while Execute gets the trigger parameter, so a
-                // command whose CanExecute depends on the argument sees null here.
-                if (command != null && command.CanExecute(null))
+                // CanExecute is asked with the same trigger parameter that Execute gets.
+                if (command != null && command.CanExecute(parameter))
                 {
                     command.Execute(parameter);
                 }
