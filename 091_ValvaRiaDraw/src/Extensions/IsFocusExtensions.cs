@@ -46,10 +46,11 @@ namespace ValvaRia.Draw.Extensions
 
             if (!fe.IsVisible)
             {
+                fe.IsVisibleChanged -= fe_IsVisibleChanged;
                 fe.IsVisibleChanged += fe_IsVisibleChanged;
             }
 
-            if ((bool)e.NewValue)
+            if ((bool?)e.NewValue == true)
             {
                 Focus(fe);
             }
@@ -75,11 +76,14 @@ namespace ValvaRia.Draw.Extensions
             FrameworkElement fe = (FrameworkElement)sender;
             // The handler is removed before focusing, so focus is applied once per visibility
             // wait.
-            if (fe.IsVisible && (bool)fe.GetValue(IsFocusedProperty))
+            if (fe.IsVisible)
             {
                 fe.IsVisibleChanged -= fe_IsVisibleChanged;
 
-                Focus(fe);
+                if ((bool?)fe.GetValue(IsFocusedProperty) == true)
+                {
+                    Focus(fe);
+                }
             }
         }
     }
