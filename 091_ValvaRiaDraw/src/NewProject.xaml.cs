@@ -38,8 +38,8 @@ namespace ValvaRia.Draw
             try
             {
                 // Int32.Parse throws on empty text or values beyond Int32 range, and the product
-                // can overflow; the empty catch then leaves the tooltip as it was.
-                if (Int32.Parse(projectHeightTextBox.Text) * Int32.Parse(projectWidthTextBox.Text) > ProjectManager.MaxPageSize)
+                // is computed as a long; the empty catch then leaves the tooltip as it was.
+                if ((long)Int32.Parse(projectHeightTextBox.Text) * Int32.Parse(projectWidthTextBox.Text) > ProjectManager.MaxPageSize)
                 {
                     projectTooLargeErrorToolTip.IsEnabled = true;
                     projectTooLargeErrorToolTip.PlacementTarget = projectHeightTextBox;
