@@ -60,7 +60,7 @@ namespace ValvaRia.Draw
                 TemplateName), FileMode.Open, FileAccess.Read)))
             {
                 reportDocument.XamlData = sr.ReadToEnd();
-                reportDocument.XamlImagePath = System.IO.Path.Combine(System.Environment.CurrentDirectory, string.Format("{0}\\", TEMPLATES_DIR));
+                reportDocument.XamlImagePath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, string.Format("{0}\\", TEMPLATES_DIR));
             }
             reportDocument.ReportTitle = ReportTitle;
             reportDocument.ReportName = ReportTitle;
