@@ -316,8 +316,8 @@ namespace ValvaRia.Draw.ViewModel
             using (CustomGMapControl temp = new CustomGMapControl())
             {
                 temp.MapProvider = OpenCycleLandscapeMapProvider.Instance;
-                temp.SetPositionByKeywords(keywords);
-                return temp.Position;
+                GeoCoderStatusCode status = temp.SetPositionByKeywords(keywords);
+                return status == GeoCoderStatusCode.G_GEO_SUCCESS ? temp.Position : Map.Position;
             }
         }
 
