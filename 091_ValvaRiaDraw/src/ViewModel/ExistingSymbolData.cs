@@ -78,17 +78,16 @@ namespace ValvaRia.Draw.ViewModel
         }
 
         /// <summary>
-        /// Edit mode is left before the name is checked, so an empty name throws after the editor
-        /// has already closed.
+        /// An empty name is replaced by the name captured by BeginEdit before edit mode is left.
         /// </summary>
         private void EndEdit()
         {
-            InEditMode = false;
-
             if (string.IsNullOrEmpty(SymbolName))
             {
-                throw new ArgumentException("Symbol name cannot be empty.");
+                SymbolName = m_oldSymbolNameValue;
             }
+
+            InEditMode = false;
         }
 
         /// <summary>
@@ -156,10 +155,9 @@ namespace ValvaRia.Draw.ViewModel
             }
             set
             {
-                // This compares against the stored SymbolName, not the displayed translation.
-                // Assigning a value equal to SymbolName therefore leaves a differing translation
-                // as it is.
-                if (m_symbolSettings.SymbolName == value)
+                // This compares against the displayed name, so a differing translation is
+                // updated even when the value equals the stored SymbolName.
+                if (SymbolName == value)
                     return;
 
                 // UserTranslations must be non-null when setting a name.
