@@ -21,7 +21,7 @@ namespace ValvaRia.Draw.ViewModel
         }
 
         /// <summary>
-        /// Equality uses only the name, while the hash uses the provider id.
+        /// Equality and the hash both use only the name.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -30,11 +30,11 @@ namespace ValvaRia.Draw.ViewModel
         }
 
         /// <summary>
-        /// Items with equal names must share a provider id, otherwise hashed collections misbehave.
+        /// Items with equal names share a hash code, so hashed collections stay consistent.
         /// </summary>
         public override int GetHashCode()
         {
-            return Provider.DbId;
+            return Name.GetHashCode();
         }
     }
 }
