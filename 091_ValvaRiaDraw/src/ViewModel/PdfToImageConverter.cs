@@ -96,12 +96,12 @@ namespace ValvaRia.Draw.ViewModel
           bitmap = doc.SaveAsImage(0);
         }
 
-        // Last cancellation point; once writing begins the file is always completed.
-        ct.ThrowIfCancellationRequested();
-
         using (bitmap)
         using (var memoryStream = new MemoryStream())
         {
+          // Last cancellation point; once writing begins the file is always completed.
+          ct.ThrowIfCancellationRequested();
+
           string destPath = Path.GetDirectoryName(tempFileName);
           if (!Directory.Exists(destPath))
           {
