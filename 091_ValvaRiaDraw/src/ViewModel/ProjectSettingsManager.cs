@@ -65,9 +65,9 @@ namespace ValvaRia.Draw.ViewModel
             catch (Exception ex)
             {
                 Trace.WriteLine(ex.Message);
-                // Any read or parse failure is only traced, and null is passed on to the
-                // ProjectSettings constructor.
-                return null;
+                // Any read or parse failure is traced, and defaults with ProjectPath set are passed
+                // on to the ProjectSettings constructor.
+                return new DrawProjectSettings { ProjectPath = path };
             }
         }
 
@@ -97,8 +97,9 @@ namespace ValvaRia.Draw.ViewModel
             }
             catch (Exception ex)
             {
-                // Failures are only traced, so callers get no sign that the save did not happen.
+                // Failures are traced and shown to the user.
                 Trace.WriteLine(ex.Message);
+                MessageBox.Show(ex.Message, PROJECT_SETTINGS_FILE_NAME, MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
 
