@@ -580,8 +580,8 @@ namespace ValvaRia.Draw.ViewModel
             this.ActionToolUngroup = new ButtonData
             {
                 Label = Core.Translation.Txt(CLASS_NAME, "ToolUngroupLabel", "Ungroup"),
-                ToolTipTitle = Core.Translation.Txt(CLASS_NAME, "ToolGroupToolTipTitle", "Ungroup"),
-                ToolTipDescription = Core.Translation.Txt(CLASS_NAME, "ToolGroupToolTipDescription", "Ungroup"),
+                ToolTipTitle = Core.Translation.Txt(CLASS_NAME, "ToolUngroupToolTipTitle", "Ungroup"),
+                ToolTipDescription = Core.Translation.Txt(CLASS_NAME, "ToolUngroupToolTipDescription", "Ungroup"),
                 SmallImage = Images.Buttons.ActionToolUngroupSmall,
                 LargeImage = Images.Buttons.ActionToolUngroupLarge,
                 Command = new DelegateCommand<DrawingCanvas>(
