@@ -91,6 +91,8 @@ namespace ValvaRia.Draw.ViewModel
       // The layout transform is cleared so that on-screen zoom does not affect the rendered pixel
       // size.
       surface.LayoutTransform = null; // ensure no scaling
+      try
+      {
 
       Size viewSize = new Size(canvas.Width, canvas.Height);
       surface.Measure(viewSize);
@@ -121,13 +123,18 @@ namespace ValvaRia.Draw.ViewModel
         encoder.Frames.Add(BitmapFrame.Create(renderBitmap));
         encoder.Save(fs);
       }
-
-      surface.LayoutTransform = backUp;
-      surface.Width = surfaceWidth;
-      surface.Height = surfaceHeight;
-      canvas.ShowGrid = canvasShowGridState;
-      canvas.Background = backgroundBackup;
-      border.BorderThickness = backupThinkness;
+      }
+      finally
+      {
+        surface.LayoutTransform = backUp;
+        surface.Width = surfaceWidth;
+        surface.Height = surfaceHeight;
+        surface.GetBackgroundImage().Height = imageHeight;
+        surface.GetBackgroundImage().Width = imageWidth;
+        canvas.ShowGrid = canvasShowGridState;
+        canvas.Background = backgroundBackup;
+        border.BorderThickness = backupThinkness;
+      }
     }
     /// <summary>
     /// Compute optimal scale based on image resolution vs view resolution
@@ -143,8 +150,8 @@ namespace ValvaRia.Draw.ViewModel
       }
 
       var drawingCanvas = grid.GetCanvas();
-      var widthRatio = bitmapSource.Width / drawingCanvas.Width;
-      var heightRatio = bitmapSource.Height / drawingCanvas.Height;
+      var widthRatio = bitmapSource.PixelWidth / drawingCanvas.Width;
+      var heightRatio = bitmapSource.PixelHeight / drawingCanvas.Height;
 
       var scale = Math.Max(widthRatio, heightRatio);
       var finalScaleAfterLimit = Math.Min(scale, MaxScale);
