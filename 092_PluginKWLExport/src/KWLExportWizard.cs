@@ -253,10 +253,10 @@ namespace PluginKWLExport
                             catch (Exception ex)
                             {
                                 Cursor.Current = this.DefaultCursor;
-                                this.SetFinalMessage("Export unsuccessful", true);
+                                this.m_configInfo.ErrorMessage = "Export unsuccessful: " + ex.Message;
                                 // Leaves the whole task on the first failing video; the
-                                // continuation still runs FinalizeExport, which writes a second
-                                // final message over this one.
+                                // continuation still runs FinalizeExport, which reports this
+                                // message as the final one.
                                 return;
                             }
                         }
@@ -271,6 +271,8 @@ namespace PluginKWLExport
                 // Runs on the UI synchronization context captured when StartExport is called, so
                 // FinalizeExport may touch controls; it also runs when the task ended early or
                 // faulted.
+                if (x.IsFaulted)
+                    this.m_configInfo.ErrorMessage = x.Exception.GetBaseException().Message;
                 this.FinalizeExport();
             }), TaskScheduler.FromCurrentSynchronizationContext());
         }
@@ -280,13 +282,12 @@ namespace PluginKWLExport
             this.LinkFilePath = this.m_projectLogFile;
             Cursor.Current = this.DefaultCursor;
             this.SetPropertiesBtnFinish(true, true);
+            this.m_configInfo.IsRunning = false;
+            // Written before SetFinalMessage, which may close both loggers.
+            KWLExportWizard.WriteTextLineInErrorLogger(this.m_processLogger, "INFO", " !-- End process -----------------------------------------------");
+            this.SetFinalMessage(this.m_configInfo.ErrorMessage, this.m_configInfo.Warnings);
             this.m_processLogger.Close();
             this.m_errorLogger.Close();
-            this.m_configInfo.IsRunning = false;
-            this.SetFinalMessage(this.m_configInfo.ErrorMessage, this.m_configInfo.Warnings);
-            // Written after both loggers were closed above, so this line depends on how
-            // ErrorLogger handles writes after Close.
-            KWLExportWizard.WriteTextLineInErrorLogger(this.m_processLogger, "INFO", " !-- End process -----------------------------------------------");
         }
 
         private bool CheckFilter(SECINSP secinsp)
@@ -328,6 +329,7 @@ namespace PluginKWLExport
             }
             catch (Exception ex)
             {
+                this.m_configInfo.ErrorMessage = ex.Message;
                 int num = (int)MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 this.SetPropertiesBtnFinish(true, true);
             }
@@ -491,6 +493,11 @@ namespace PluginKWLExport
         {
             if (disposing && this.components != null)
                 this.components.Dispose();
+            if (disposing)
+            {
+                this.m_errorLogger.Close();
+                this.m_processLogger.Close();
+            }
             base.Dispose(disposing);
         }
 
