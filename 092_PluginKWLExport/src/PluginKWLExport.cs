@@ -87,9 +87,11 @@ namespace PluginKWLExport
                 System.Windows.Forms.MessageBox.Show("Please open project first.", "No project opened", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                 return;
             }
-            KWLExportWizard dialog = new KWLExportWizard(mModel);
-            // Modal, so the export wizard blocks the main window until it is closed.
-            dialog.ShowDialog();
+            using (KWLExportWizard dialog = new KWLExportWizard(mModel))
+            {
+                // Modal, so the export wizard blocks the main window until it is closed.
+                dialog.ShowDialog();
+            }
         }
     }
 }
