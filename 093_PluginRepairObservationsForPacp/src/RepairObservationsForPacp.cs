@@ -56,11 +56,10 @@ namespace PluginRepairObservationsForPacp
         private void ReorderObservations(SECINSP secinsp)
         {
 
-            // Only live observations at distance zero are renumbered, starting from 1. Rows at
-            // other distances keep their sort order, so zero-distance numbers can collide with
-            // theirs.
+            // All live observations are renumbered by distance, starting from 1, so sort orders
+            // stay unique across the inspection.
             var tmpObs = secinsp.SECOBS
-                .Where(f => !f.OBS_Deleted.HasValue && f.OBS_Distance == 0)
+                .Where(f => !f.OBS_Deleted.HasValue)
                 .OrderBy(f => f.OBS_Distance)
                 .ThenBy(f => f.OBS_OpCode.StartsWith(ACCESS_OP_CODE_START) ? 0 : f.OBS_OpCode == MWL_OP_CODE ? 1 : 2) // Access codes on first positions, followed by water level and then all other observations
                 .ThenBy(f => f.OBS_SortOrder)
