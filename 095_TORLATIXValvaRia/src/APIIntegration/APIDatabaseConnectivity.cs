@@ -87,22 +87,32 @@ namespace TORLATIX.ValvaRia.APIIntegration
           // checked. The result of that search is ignored here because the check below decides.
           if (!metaInfo.IsAccessible || !Path.IsPathRooted(metaInfo.Datasource))
           {
-            projectDatabaseAPI.TryToFindAndUpdateValidMetaConnectionInfo().IsSuccess(out metaInfo);
+            if (projectDatabaseAPI.TryToFindAndUpdateValidMetaConnectionInfo().IsSuccess(out var searchedInfo))
+            {
+              metaInfo = searchedInfo;
+            }
           }
           // If the metadata file still cannot be opened, one more search is tried and checked
           // again. Whatever the outcome, the outputs are filled, and the return value reports
           // whether the metadata is reachable.
+          bool metaReachable = true;
           if ((new ValvaRiaDataDbConProvider(SqliteConnectionProvider.CreateConnectionString(metaInfo.Datasource), connectionString =>
               {
                 return SqliteConnectionProvider.CreateConnection(connectionString);
-              })).GetConnectionInfo().IsSuccess(out metaInfo) == false || metaInfo.IsAccessible == false)
+              })).GetConnectionInfo().IsSuccess(out var checkedInfo) == false || (metaInfo = checkedInfo).IsAccessible == false)
           {
-            if (projectDatabaseAPI.TryToFindAndUpdateValidMetaConnectionInfo().IsSuccess(out metaInfo))
+            metaReachable = false;
+            if (projectDatabaseAPI.TryToFindAndUpdateValidMetaConnectionInfo().IsSuccess(out var foundInfo))
             {
-              (new ValvaRiaDataDbConProvider(SqliteConnectionProvider.CreateConnectionString(metaInfo.Datasource), connectionString =>
+              metaInfo = foundInfo;
+              if ((new ValvaRiaDataDbConProvider(SqliteConnectionProvider.CreateConnectionString(metaInfo.Datasource), connectionString =>
               {
                 return SqliteConnectionProvider.CreateConnection(connectionString);
-              })).GetConnectionInfo().IsSuccess(out metaInfo);
+              })).GetConnectionInfo().IsSuccess(out checkedInfo))
+              {
+                metaInfo = checkedInfo;
+                metaReachable = metaInfo.IsAccessible;
+              }
             }
           }
           // When the method returns false here, projectConnectionInfo and metaConnectionInfo are
@@ -110,7 +120,7 @@ namespace TORLATIX.ValvaRia.APIIntegration
           metaConnectionInfo = new ConnectionInfo(DatabaseType.SQLite);
           metaConnectionInfo.ServerOrPath = Path.GetDirectoryName(metaInfo.Datasource);
           metaConnectionInfo.DatabaseName = Path.GetFileName(metaInfo.Datasource);
-          return metaInfo.IsAccessible;
+          return metaReachable;
         }
       }
 
@@ -150,23 +160,30 @@ namespace TORLATIX.ValvaRia.APIIntegration
         {
           // Unlike the SQLite branch, the metadata path is not searched for before the first
           // check. The search runs only after that check fails.
+          bool metaReachable = true;
           if ((new ValvaRiaDataDbConProvider(
                   SqlServerConnectionProvider.CreateConnectionString(metaInfo.Datasource, metaInfo.DatabaseName,
                     metaInfo.UseIntegratedSecurity, metaInfo.UserName, metaInfo.Password, string.Empty),
                   connectionString =>
                   {
                     return SqlServerConnectionProvider.CreateConnection(connectionString);
-                  })).GetConnectionInfo().IsSuccess(out metaInfo) == false || metaInfo.IsAccessible == false)
+                  })).GetConnectionInfo().IsSuccess(out var checkedInfo) == false || (metaInfo = checkedInfo).IsAccessible == false)
           {
-            if (projectDatabaseAPI.TryToFindAndUpdateValidMetaConnectionInfo().IsSuccess(out metaInfo))
+            metaReachable = false;
+            if (projectDatabaseAPI.TryToFindAndUpdateValidMetaConnectionInfo().IsSuccess(out var foundInfo))
             {
-              (new ValvaRiaDataDbConProvider(
+              metaInfo = foundInfo;
+              if ((new ValvaRiaDataDbConProvider(
                 SqlServerConnectionProvider.CreateConnectionString(metaInfo.Datasource, metaInfo.DatabaseName,
                   metaInfo.UseIntegratedSecurity, metaInfo.UserName, metaInfo.Password, string.Empty),
                 connectionString =>
                 {
                   return SqlServerConnectionProvider.CreateConnection(connectionString);
-                })).GetConnectionInfo().IsSuccess(out metaInfo);
+                })).GetConnectionInfo().IsSuccess(out checkedInfo))
+              {
+                metaInfo = checkedInfo;
+                metaReachable = metaInfo.IsAccessible;
+              }
 
             }
 
@@ -180,7 +197,7 @@ namespace TORLATIX.ValvaRia.APIIntegration
           metaConnectionInfo.Password = metaInfo.Password;
           // The outputs are filled even when the metadata cannot be reached, and the return value
           // is false in that case.
-          return metaInfo.IsAccessible;
+          return metaReachable;
         }
 
       }
