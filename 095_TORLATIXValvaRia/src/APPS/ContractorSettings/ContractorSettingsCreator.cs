@@ -85,7 +85,7 @@ namespace TORLATIX.ValvaRia.APPS.ContractorSettings
                                 {
                                     case "FOLDER":
                                         // backup folder
-                                        String[] files = Directory.GetFiles(filePath, "*.*", SearchOption.AllDirectories);
+                                        String[] files = Directory.Exists(filePath) ? Directory.GetFiles(filePath, "*.*", SearchOption.AllDirectories) : null;
                                         if (files != null && files.Length > 0)
                                         {
                                             List<String> includes = new List<String>();
@@ -222,7 +222,8 @@ namespace TORLATIX.ValvaRia.APPS.ContractorSettings
                                 {
                                     case "FOLDER":
                                         // backup folder
-                                        String[] files = Directory.GetFiles(filePath, "*.*", SearchOption.AllDirectories);
+                                        String backupFolder = CreateBackupFolder(backupRoot, filePath);
+                                        String[] files = Directory.Exists(backupFolder) ? Directory.GetFiles(backupFolder, "*.*", SearchOption.AllDirectories) : null;
                                         if (files != null && files.Length > 0)
                                         {
                                             List<String> includes = new List<String>();
@@ -238,7 +239,7 @@ namespace TORLATIX.ValvaRia.APPS.ContractorSettings
                                                     if ((includes.Count > 0 && includes.Contains(ex.ToUpperInvariant())) || includes.Count <= 0)
                                                     {
                                                         // use file
-                                                        backupFiles.Add(file);
+                                                        backupFiles.Add(Path.Combine(filePath, file.Substring(backupFolder.Length).TrimStart(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar)));
                                                     }
                                                 }
                                             }
@@ -282,7 +283,7 @@ namespace TORLATIX.ValvaRia.APPS.ContractorSettings
                         }
 
                         rows[0].BeginEdit();
-                        rows[0]["BAK_BackupDate"] = DateTime.Now;
+                        rows[0]["BAK_RestoreDate"] = DateTime.Now;
                         rows[0].EndEdit();
 
                         ds.Tables["BackupRestore"].AcceptChanges();
@@ -385,7 +386,7 @@ namespace TORLATIX.ValvaRia.APPS.ContractorSettings
         {
             if (!String.IsNullOrEmpty(extensions))
             {
-                foreach (String item in extensions.Split(';'))
+                foreach (String item in extensions.Split(';').Select(s => s.Trim()).Where(s => s.Length > 0))
                 {
                     if (item.Trim().StartsWith("+"))
                     {
@@ -407,7 +408,7 @@ namespace TORLATIX.ValvaRia.APPS.ContractorSettings
         {
             if (!String.IsNullOrEmpty(sections))
             {
-                foreach (String item in sections.Split(';'))
+                foreach (String item in sections.Split(';').Where(s => s.Trim().Length > 0))
                 {
                     if (item.Trim().StartsWith("+"))
                     {
