@@ -90,7 +90,7 @@ namespace TORLATIX.ValvaRia.APPS.ContractorSettings
             this.labelSize.Text = Translation.Txt(CLASS_NAME, "txtSize", "Size:");
             this.labelCount.Text = Translation.Txt(CLASS_NAME, "txtCount", "Count:");
             this.checkExclude.Text = Translation.Txt(CLASS_NAME, "chkExclude", "Exclude?");
-            this.comboStatus.Text = Translation.Txt(CLASS_NAME, "cboStatus", "Status:");
+            this.labelStatus.Text = Translation.Txt(CLASS_NAME, "cboStatus", "Status:");
 
             // OK closes the dialog with DialogResult.OK on its own, since the OK click override
             // does nothing; the caller reads the public fields afterwards.
@@ -265,10 +265,9 @@ namespace TORLATIX.ValvaRia.APPS.ContractorSettings
             switch (textType.Text.ToUpperInvariant())
             {
                 case "FOLDER":
-                    // Recalculation runs only for FOLDER, only when the path exists, and only when
-                    // the filter is non-empty; clearing the extensions therefore leaves the last
-                    // filtered Size and Count in place rather than showing the unfiltered totals.
-                    if (Directory.Exists(textItem.Text) && !String.IsNullOrEmpty(textExtensions.Text))
+                    // Recalculation runs only for FOLDER and only when the path exists; clearing
+                    // the extensions yields two empty lists and so shows the unfiltered totals.
+                    if (Directory.Exists(textItem.Text))
                     {
                         System.Collections.Generic.List<string> exts = new System.Collections.Generic.List<string>();
                         System.Collections.Generic.List<string> notexts = new System.Collections.Generic.List<string>();
