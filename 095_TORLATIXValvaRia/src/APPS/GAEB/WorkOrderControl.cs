@@ -158,10 +158,13 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
                 posNode.Length = Convert.ToString(row.Cells["M_Length"].Value);
                 if (row.Cells["M_Quantity"].Value != null)
                 {
-                  GAEB90.Subset subceNode = posNode.SubsetList.FirstOrDefault();
+                  GAEB90.Subset subceNode = posNode.SubsetList?.FirstOrDefault();
                   if (subceNode == null)
                   {
                     subceNode = new GAEB90.Subset { Key = Guid.NewGuid() };
+                    if (posNode.SubsetList == null)
+                      posNode.SubsetList = new List<GAEB90.Subset>();
+                    posNode.SubsetList.Add(subceNode);
                   }
                   subceNode.Quantity = (decimal?)row.Cells["M_Quantity"].Value;
                 }
@@ -573,9 +576,8 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
         mmxRow.SetField("MMX_TimeStamp", DateTime.Now);
         mgmgxDT.Rows.Add(mmxRow);
 
-        // The new group is processed with no parent key, so its rows use its own key as the full
+        // The new group's rows are added by AddNewAdditionalItem under its parent-chain full
         // key.
-        ProcessNode(rowAdditionalItemsGroup);
       }
       AddNewAdditionalItem(rowAdditionalItemsGroup);
     }
@@ -775,7 +777,7 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
             {
               // Only the first subset's quantity is shown. A position without subsets shows no
               // quantity.
-              GAEB90.Subset subceNode = posNode.SubsetList.FirstOrDefault();
+              GAEB90.Subset subceNode = posNode.SubsetList?.FirstOrDefault();
               m_methodList.Add(new Methods()
               {
                 M_Key = posNode.Key,
