@@ -744,9 +744,9 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
 			// A new project's folder name comes from the GAEB file name, made valid as a folder
 			// name and placed under ProjectRoot.
 			string projectPath = Path.Combine(TORLATIXCommon.Application.Environment.ProjectRoot, V9FileStructure.GetValidFolderAndFilename(baseName));
-			// This relative path is only used for a new project. For an existing project it is
+			// This path is only used for a new project. For an existing project it is
 			// replaced by that project's own path.
-			string rehabPath = Path.Combine(baseName, "Module", "Rehab");
+			string rehabPath = Path.Combine(projectPath, "Module", "Rehab");
 			DataConnector metaConnector;
 			UserDatabase userDatabase = null;
 			MetaDatabase metaDatabase = null;
@@ -902,6 +902,10 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
 					}
 					// baseName now holds the unique job key.
 					baseName = jobKey;
+					userDatabase.Entity.JOB.Where((JOB t) => t.JOB_Type == "REH").ForEach(delegate(JOB t)
+					{
+						t.JOB_IsDefault = false;
+					});
 					job = userDatabase.NewJob(baseName, "REH");
 					job.Data.JOB_Date = DateTime.Today;
 					job.Data.JOB_IsDefault = true;
@@ -929,42 +933,55 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
 				gaebImporter.ProtocolPath = TORLATIXCommon.Application.Environment.ProtocolPath;
 				gaebImporter.ShowProgress = (Core_ShowProgress)Delegate.Combine(gaebImporter.ShowProgress, new Core_ShowProgress(ShowProgress));
 				Gaeb90.ShowProgress = (Core_ShowProgress)Delegate.Combine(Gaeb90.ShowProgress, new Core_ShowProgress(ShowProgress));
-				// This first divider only scales progress while the catalog is being built.
-				m_cntDivider = Gaeb90.Divider(gaebFile);
-				CoreLib.CreateDirectory(rehabPath);
-				// The catalog file name is compared with the job's JOB_DefGAEBStandard. For a new
-				// job this is the same file name, so a new catalog is written.
-				CreateOrUpdateCatalogFromGAEB(Gaeb90, gaebFile, job.Data.JOB_DefGAEBStandard, rehabPath, checkAddCatalog.Checked);
-				m_cntRecords = 0.0;
-				// Scales the record phase so that about 750 bar steps cover the file. For example,
-				// 3000 elements give a divider of 4.0, and 1000 give 1.33, rounded up to 2. With
-				// 500 elements the divider is 0.67, so each record advances the bar by 1.5.
-				m_cntDivider = (double)Gaeb90.NumOfElements / 750.0;
-				if (m_cntDivider > 1.0)
+				try
 				{
-					m_cntDivider = Math.Ceiling(m_cntDivider);
+					// This first divider only scales progress while the catalog is being built.
+					m_cntDivider = Gaeb90.Divider(gaebFile);
+					CoreLib.CreateDirectory(rehabPath);
+					// The catalog file name is compared with the job's JOB_DefGAEBStandard. For a new
+					// job this is the same file name, so a new catalog is written.
+					if (CreateOrUpdateCatalogFromGAEB(Gaeb90, gaebFile, job.Data.JOB_DefGAEBStandard, rehabPath, checkAddCatalog.Checked) == null)
+					{
+						m_finishText = Translation.Txt("TORLATIX.ValvaRia.APPS.GAEB.WorkOrderImportWizard", "txtFinishErrors2", "Process has been finished with erros. Please check the ");
+						LinkFilePath = Gaeb90.ErrorLogFile;
+						m_projectLogFile = Gaeb90.ErrorLogFile;
+						SetErrorsMessage();
+						return true;
+					}
+					m_cntRecords = 0.0;
+					// Scales the record phase so that about 750 bar steps cover the file. For example,
+					// 3000 elements give a divider of 4.0, and 1000 give 1.33, rounded up to 2. With
+					// 500 elements the divider is 0.67, so each record advances the bar by 1.5.
+					m_cntDivider = (double)Gaeb90.NumOfElements / 750.0;
+					if (m_cntDivider > 1.0)
+					{
+						m_cntDivider = Math.Ceiling(m_cntDivider);
+					}
+					hasErrors = gaebImporter.GAEB_Import(Gaeb90, userDatabase, job, gaebFile);
+					ImportedVariant = gaebImporter.JobVariant;
+					if (!hasErrors)
+					{
+						ProgressMaximum();
+						m_finishText = Translation.Txt("TORLATIX.ValvaRia.APPS.GAEB.WorkOrderImportWizard", "txtFinishSuccess", "Process has been successfully finished.");
+						LinkFilePath = gaebImporter.ProcessLogFile;
+						m_projectLogFile = gaebImporter.ProcessLogFile;
+						SetSuccessfulMessage();
+					}
+					else
+					{
+						m_finishText = Translation.Txt("TORLATIX.ValvaRia.APPS.GAEB.WorkOrderImportWizard", "txtFinishErrors2", "Process has been finished with erros. Please check the ");
+						LinkFilePath = gaebImporter.ErrorLogFile;
+						m_projectLogFile = gaebImporter.ErrorLogFile;
+						SetErrorsMessage();
+					}
 				}
-				hasErrors = gaebImporter.GAEB_Import(Gaeb90, userDatabase, job, gaebFile);
-				ImportedVariant = gaebImporter.JobVariant;
-				if (!hasErrors)
+				finally
 				{
-					ProgressMaximum();
-					m_finishText = Translation.Txt("TORLATIX.ValvaRia.APPS.GAEB.WorkOrderImportWizard", "txtFinishSuccess", "Process has been successfully finished.");
-					LinkFilePath = gaebImporter.ProcessLogFile;
-					m_projectLogFile = gaebImporter.ProcessLogFile;
-					SetSuccessfulMessage();
+					// The handlers are removed because Gaeb90 lives beyond this form and would
+					// otherwise keep calling ShowProgress on it.
+					Gaeb90.ShowProgress = (Core_ShowProgress)Delegate.Remove(Gaeb90.ShowProgress, new Core_ShowProgress(ShowProgress));
+					gaebImporter.ShowProgress = (Core_ShowProgress)Delegate.Remove(gaebImporter.ShowProgress, new Core_ShowProgress(ShowProgress));
 				}
-				else
-				{
-					m_finishText = Translation.Txt("TORLATIX.ValvaRia.APPS.GAEB.WorkOrderImportWizard", "txtFinishErrors2", "Process has been finished with erros. Please check the ");
-					LinkFilePath = gaebImporter.ErrorLogFile;
-					m_projectLogFile = gaebImporter.ErrorLogFile;
-					SetErrorsMessage();
-				}
-				// The handlers are removed because Gaeb90 lives beyond this form and would
-				// otherwise keep calling ShowProgress on it.
-				Gaeb90.ShowProgress = (Core_ShowProgress)Delegate.Remove(Gaeb90.ShowProgress, new Core_ShowProgress(ShowProgress));
-				gaebImporter.ShowProgress = (Core_ShowProgress)Delegate.Remove(gaebImporter.ShowProgress, new Core_ShowProgress(ShowProgress));
 			}
 			return hasErrors;
 		}
@@ -1088,16 +1105,16 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
 							int level;
 							if (ozParts.Length == 1)
 							{
-								// Dictionary.Add throws on a repeated OZ. The outer catch then
-								// ends the whole catalog build and no file is written.
-								m_ozList.Add(ozParts[0], groupPK);
+								// A repeated OZ, for example from a later lot, replaces the
+								// earlier entry, so deeper levels link to the latest group.
+								m_ozList[ozParts[0]] = groupPK;
 								level = 2;
 								linkRow["MMX_Parent_FK"] = rootGroupPK;
 								linkRow["MMX_Child_FK"] = groupPK;
 							}
 							else if (ozParts.Length == 2)
 							{
-								m_ozList.Add(ozParts[0] + "." + ozParts[1], groupPK);
+								m_ozList[ozParts[0] + "." + ozParts[1]] = groupPK;
 								level = 3;
 								// A parent link is only set when the parent OZ came earlier in the
 								// LV order.
@@ -1109,7 +1126,7 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
 							}
 							else if (ozParts.Length == 3)
 							{
-								m_ozList.Add(ozParts[0] + "." + ozParts[1] + "." + ozParts[2], groupPK);
+								m_ozList[ozParts[0] + "." + ozParts[1] + "." + ozParts[2]] = groupPK;
 								level = 4;
 								if (m_ozList.ContainsKey(ozParts[0] + "." + ozParts[1]))
 								{
