@@ -340,12 +340,16 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
                     if (this.workOrderControl.SaveAs(this.m_catalogFile))
                     {
                         VXMessageBox.Show(message , m_title, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    }
 
-                    // OK is set even when the save returns false, so the caller sees OK whenever
-                    // this branch is reached.
-                    this.DialogResult = DialogResult.OK;
-                    this.Close();
+                        // OK is set only when the save succeeds, so the caller sees OK only
+                        // for a saved catalog.
+                        this.DialogResult = DialogResult.OK;
+                        this.Close();
+                    }
+                    else
+                    {
+                        VXMessageBox.Show(Translation.Msg(CLASS_NAME, "msgCannotSaveCatalog", "Cannot save catalog file!"), m_title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
                 }
             }
             else if (this.workOrderControl.SaveGAEB())
@@ -366,12 +370,12 @@ namespace TORLATIX.ValvaRia.APPS.GAEB
                         // Only an OK from the wizard marks the import. The closing handler relies
                         // on this flag to return OK.
                         this.m_isImported = true;
-                    }
 
-                    // These are copied whatever the wizard's result, so they may be null or hold a
-                    // partial result after a cancel.
-                    this.ImportedJob = wizard.ImportedJob;
-                    this.ImportedVariant = wizard.ImportedVariant;
+                        // These are copied only after an OK from the wizard, so a later cancel
+                        // keeps the earlier result.
+                        this.ImportedJob = wizard.ImportedJob;
+                        this.ImportedVariant = wizard.ImportedVariant;
+                    }
                 }
             }
         }
