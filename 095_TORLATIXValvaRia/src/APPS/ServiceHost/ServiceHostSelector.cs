@@ -85,6 +85,7 @@ namespace TORLATIX.ValvaRia.APPS.ServiceHost
             {
                 comboServiceHosts.Items.Add(sub);
                 comboServiceHosts.Text = sub;
+                m_refreshSubscriber = true;
                 // The subscriber is created per showing and torn down in FormClosing, so each
                 // ShowDialog call starts a fresh listener.
                 m_subscriber = new ServiceHostSubscriber(sub);
@@ -130,17 +131,24 @@ namespace TORLATIX.ValvaRia.APPS.ServiceHost
         private void listPlans_DrawItem(object sender, DrawItemEventArgs e)
         {
             e.DrawBackground();
+            if (e.Index < 0)
+            {
+                return;
+            }
 
             // Each item is "name~description"; only the first '~' matters for the caption and
             // index 1 for the second line, so a description containing '~' is cut at that point.
             string[] splitted = this.listPlans.Items[e.Index].ToString().Split('~');
-            e.Graphics.DrawString(splitted[0], e.Font, new SolidBrush(e.ForeColor), e.Bounds);
-            // The description line starts 15 pixels below the name inside the 30-pixel item height
-            // set in the designer, and gets half the item height.
-            Rectangle rect = new Rectangle(e.Bounds.X, e.Bounds.Y+15, e.Bounds.Width,e.Bounds.Height / 2);
-            if (splitted.Length > 1)
+            using (SolidBrush brush = new SolidBrush(e.ForeColor))
             {
-                e.Graphics.DrawString(splitted[1], e.Font, new SolidBrush(e.ForeColor), rect);
+                e.Graphics.DrawString(splitted[0], e.Font, brush, e.Bounds);
+                // The description line starts 15 pixels below the name inside the 30-pixel item height
+                // set in the designer, and gets half the item height.
+                Rectangle rect = new Rectangle(e.Bounds.X, e.Bounds.Y+15, e.Bounds.Width,e.Bounds.Height / 2);
+                if (splitted.Length > 1)
+                {
+                    e.Graphics.DrawString(splitted[1], e.Font, brush, rect);
+                }
             }
 
         }
