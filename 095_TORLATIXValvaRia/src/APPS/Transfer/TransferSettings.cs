@@ -156,7 +156,7 @@ namespace TORLATIX.ValvaRia.APPS.Transfer
 				if (tabPage3.Settings.Rows.Count > 2)
 				{
 					this.m_configuration.SetSetting("ProjectTransferFullDataUpload", ConfigControl.UPDATE, new object[1] { TORLATIX.Core.CoreLib.ToBool( tabPage3.Settings.Rows[0].Cells["Value"].Value ) });
-					this.m_configuration.SetSetting("ProjectTransferVerboselogging", ConfigControl.UPDATE, new object[1] { TORLATIX.Core.CoreLib.ToBool( tabPage3.Settings.Rows[1].Cells["Value"].Value ) });
+					this.m_configuration.SetSetting("ProjectTransferVerboseLogging", ConfigControl.UPDATE, new object[1] { TORLATIX.Core.CoreLib.ToBool( tabPage3.Settings.Rows[1].Cells["Value"].Value ) });
 					this.m_configuration.SetSetting("ProjectTransferShutdownMode", ConfigControl.UPDATE, new object[1] { TORLATIX.Core.CoreLib.ToBool( tabPage3.Settings.Rows[2].Cells["Value"].Value ) });
 
 				}
