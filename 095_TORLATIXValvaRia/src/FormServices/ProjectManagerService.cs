@@ -59,11 +59,15 @@ namespace TORLATIX.ValvaRia.FormServices
                     // PROJECT table.
                     var block = new DataConnector(connector, "WCUSER");
                     var database = new UserDatabase(block);
-
-                    var projekt = database.Entity.PROJECT.FirstOrDefault();
-                    existingProjects.Add((item, projekt));
-
-                    database.Dispose();
+                    try
+                    {
+                        var projekt = database.Entity.PROJECT.FirstOrDefault();
+                        existingProjects.Add((item, projekt));
+                    }
+                    finally
+                    {
+                        database.Dispose();
+                    }
                 }
             }
             return existingProjects;
