@@ -258,9 +258,10 @@ namespace TORLATIX.ValvaRia.LOGIC.AutoCreateLateral
                                     GetNextSequenceNumber(model),
                                     SettingsProvider.Settings.UseConnectionType ? node.OBJ_ConnectionType : node.OBJ_NodeType);
 
-                if (node.OBJ_Key != newNodeName)
+                var trimmedNodeName = newNodeName.SafeSubstringAndTrim(0, 100);
+                if (node.OBJ_Key != trimmedNodeName)
                 {
-                    node.OBJ_Key = newNodeName.SafeSubstringAndTrim(0, 100);
+                    node.OBJ_Key = trimmedNodeName;
                     if (node.OBJ_Key != newNodeName)
                     {
                         model.HasNodeNamesTrimmed = true;
@@ -435,7 +436,7 @@ namespace TORLATIX.ValvaRia.LOGIC.AutoCreateLateral
             // Placeholders are brace-wrapped tokens such as {SEC}, {#sub(0,3):NOD},
             // {#str(00.0):DIS} or {#seq(03)}, matched case-insensitively; anything still matching
             // after all substitution makes the method throw.
-            var regex = new Regex("{[a-z0-9#:(),?]+}", RegexOptions.IgnoreCase);
+            var regex = new Regex("{[a-z0-9#:(),?.]+}", RegexOptions.IgnoreCase);
             var match = regex.Matches(pattern);
 
             var secKey = model.Observation.SECINSP.SECTION.OBJ_Key;
@@ -588,10 +589,10 @@ namespace TORLATIX.ValvaRia.LOGIC.AutoCreateLateral
             {
                 bool isUpstream = model.Observation.SECINSP.INS_InspectionDir == InspectionConstants.DIRECTION_BACKWARD;
                 bool counterDirection = subSeqMatch.Groups["subpatternPlaceholder"].Value == "counterDirSeq";
-                // Upstream inspections and the counterDirSeq variant both order by
-                // OBS_DistanceToGo, so the sequence runs against the flow; flowDirSeq on a
-                // downstream inspection orders by OBS_Distance.
-                List<SECOBS> laterals = model.LateralObservations.OrderBy(x => counterDirection |isUpstream ? x.OBS_DistanceToGo : x.OBS_Distance).ToList();
+                // Either an upstream inspection or the counterDirSeq variant, but not both, orders
+                // by OBS_DistanceToGo, so counterDirSeq runs against the flow; otherwise
+                // OBS_Distance is used.
+                List<SECOBS> laterals = model.LateralObservations.OrderBy(x => counterDirection ^ isUpstream ? x.OBS_DistanceToGo : x.OBS_Distance).ToList();
                 var modelIndex = laterals.IndexOf(model.Observation);
                 if (modelIndex >= 0)
                 {
@@ -608,10 +609,10 @@ namespace TORLATIX.ValvaRia.LOGIC.AutoCreateLateral
             var subMatch = subRegex.Match(resultPattern);
             if (subMatch.Success)
             {
-                // Takes the two characters after "{#seq(" as the numeric format, e.g. {#seq(03)}
+                // Uses the two characters after "{#seq(" as a zero-padded format, e.g. {#seq(03)}
                 // gives "03" and counter 7 becomes "07"; the regex allows up to five digits but
                 // only the first two are read.
-                var p = subMatch.Value.Substring(6, 2);
+                var p = Regex.Replace(subMatch.Value.Substring(6, 2), "[1-9]", "0");
                 var tempPattern = subRegex.Replace(resultPattern, counter.ToString(p));
                 // Raises the counter until the name is not in ForbiddenNames, so names created
                 // earlier in the same run are not reused; names only present in the database are
@@ -704,10 +705,13 @@ namespace TORLATIX.ValvaRia.LOGIC.AutoCreateLateral
 
             int createErrors = 0;
             var apiControl = new AutoCreateConnections();
+            var forbiddenNames = new HashSet<string>();
+            int? sequenceCounter = null;
             foreach (var observation in observations)
             {
-                var model = new AutoCreateConnectionsModel { Observation = observation };
+                var model = new AutoCreateConnectionsModel { Observation = observation, ForbiddenNames = forbiddenNames, Counter = sequenceCounter };
                 CreateConnection(currentProject, context, model);
+                sequenceCounter = model.Counter;
 
                 if (model.ErrorOccured)
                 {
