@@ -33,8 +33,8 @@ namespace TORLATIX.ValvaRia.LOGIC.AutoCreateLateral
             using (var reader = XmlReader.Create(path))
             {
                 // If the element is absent the reader ends up past the document, and
-                // ReadElementContentAsString then throws instead of returning null.
-                reader.ReadToFollowing(settingName);
+                // null is returned.
+                if (!reader.ReadToFollowing(settingName)) return null;
                 return reader.ReadElementContentAsString();
             }
         }
