@@ -144,9 +144,9 @@ namespace TORLATIX.ValvaRia.LOGIC
                     });
                 }
 
-                // From here on every node batch rolls back its transaction when WriteNodeData
-                // finishes, whatever was passed to the constructor; section writes never read this
-                // flag.
+                // Section writes never read this flag; the value passed to the constructor is
+                // restored once the section batches are done, so later node batches keep it.
+                var autoRollback = this._autoRollback;
                 this._autoRollback = true;
                 foreach (var sectionQuery in sectionQueries)
                 {
@@ -163,6 +163,8 @@ namespace TORLATIX.ValvaRia.LOGIC
                         skip += 1000;
                     } while (length >= 1000);
                 }
+
+                this._autoRollback = autoRollback;
             }
             else
             {
