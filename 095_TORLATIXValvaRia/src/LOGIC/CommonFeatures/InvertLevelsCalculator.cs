@@ -49,13 +49,17 @@ namespace TORLATIX.ValvaRia.LOGIC.CommonFeatures
                 _progressBox.Progesss = percent;
             });
 
-            Task.Run(() =>
+            var calculationTask = Task.Run(() =>
             {
                 //Calculate elevations with progress bar update
                 calculationMethod.Invoke(objectIds, _cancelTokenSource.Token, progress);
-            }).ContinueWith(ancestor => _progressBox.Close(), TaskScheduler.FromCurrentSynchronizationContext());
+            });
+            calculationTask.ContinueWith(ancestor => _progressBox.Close(), TaskScheduler.FromCurrentSynchronizationContext());
 
             _progressBox.ShowDialog();
+
+            if (calculationTask.IsFaulted)
+                calculationTask.GetAwaiter().GetResult();
         }
 
         private void CalculateManySections(List<Guid> sectionIds, CancellationToken cancelToken, IProgress<int> progress)
