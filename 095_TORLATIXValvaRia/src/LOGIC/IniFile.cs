@@ -113,9 +113,9 @@ namespace TORLATIX.ValvaRia.LOGIC
             if (!File.Exists(_path))
                 return result;
             
-            // ReadAll decodes the file as UTF-7 and EnumerateAll as ASCII, so characters outside
-            // ASCII may come out differently between the two.
-            var lines = File.ReadLines(_path, Encoding.UTF7);
+            // ReadAll decodes the file with the default encoding and EnumerateAll as ASCII, so
+            // characters outside ASCII may come out differently between the two.
+            var lines = File.ReadLines(_path, Encoding.Default);
 
             foreach (var line in lines)
             {
@@ -136,9 +136,8 @@ namespace TORLATIX.ValvaRia.LOGIC
                     result.Add(heading, group);
                 }
 
-                // A header line is also tested here. It is added only if it contains "=" after its
-                // first character.
-                if (group != null)
+                // A header line is not tested here.
+                else if (group != null)
                 {
                     var i = line.IndexOf("=");
                     // Lines before the first section, and lines whose "=" is missing or first, are
