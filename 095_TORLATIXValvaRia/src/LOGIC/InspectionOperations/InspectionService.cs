@@ -55,6 +55,8 @@ namespace TORLATIX.ValvaRia.LOGIC.InspectionOperations
             }
 
             retVal = CopyInspection(inspWithTargetDirection, inspAgainstTargetDirection, newSectionLength, unknownNotinspectedLength);
+            if (newSectionLength <= 0)
+                newSectionLength = ((decimal?)inspWithTargetDirection.SECTION.OBJ_Length).GetValueOrDefault();
             CopyObservations(inspWithTargetDirection, inspAgainstTargetDirection, newSectionLength, catHelper, retVal, dbContext);
             UpdateMeasurements(inspWithTargetDirection, inspAgainstTargetDirection, retVal, dbContext);
             
@@ -163,6 +165,7 @@ namespace TORLATIX.ValvaRia.LOGIC.InspectionOperations
                 {
                     MergeObservationMedia(obs, duplicated);
                     inspection.SECOBS.Remove(duplicated);
+                    observations.Remove(duplicated);
                     dbContext.Detach(duplicated);
                     observations.Add(obs);
                 }
@@ -440,7 +443,9 @@ namespace TORLATIX.ValvaRia.LOGIC.InspectionOperations
                 o.OBS_Observation = catHelper.Catalog.GenerateObservationText(o.OBS_OpCode, o, new ObservationTextDataProvider(WCProject.CurrentProject.UserDatabase.Entity));
             }
             
-            PreserveVideoIfOverlapped(retVal, observations);
+            // Both lists run from this inspection's far end, where the dropped observations are.
+            // Reversed, the dropped ones come last, as in the with-direction copy.
+            PreserveVideoIfOverlapped(Enumerable.Reverse(retVal).ToList(), Enumerable.Reverse(observations).ToList());
 
             return retVal;
         }
@@ -453,15 +458,15 @@ namespace TORLATIX.ValvaRia.LOGIC.InspectionOperations
                 return;
             }
 
-            var lastObs = observations[0];
+            var lastObs = observations[observations.Count - 1];
             if (lastObs.SECOBSMM.Any(x => x.OMM_Type == "CLI"))
             {
                 return;
             }
 
             // Treats the old entries past the copied count as the dropped ones. The first clip
-            // found there is attached to observations[0], unless that observation already has a
-            // clip.
+            // found there is attached to the last copied observation, unless that observation
+            // already has a clip.
             foreach (var old in oldObservations.Skip(observations.Count))
             {
                 if (old.SECOBSMM.FirstOrDefault(x => x.OMM_Type == "CLI") != null)
@@ -478,7 +483,7 @@ namespace TORLATIX.ValvaRia.LOGIC.InspectionOperations
         public static void ReverseObservations(SECINSP secInsp)
         {
             var catHelper = CatalogHelper.GetCatalogHelper(secInsp.INS_Catalog_REF.Value);
-            var observations = secInsp.SECOBS.Where(o => o.OBS_Deleted == null).ToList();
+            var observations = secInsp.SECOBS.Where(o => o.OBS_Deleted == null).OrderByDescending(o => o.OBS_SortOrder).ToList();
             foreach(var obs in observations)
             {
                 (obs.OBS_Distance, obs.OBS_DistanceToGo) = (obs.OBS_DistanceToGo, obs.OBS_Distance);
