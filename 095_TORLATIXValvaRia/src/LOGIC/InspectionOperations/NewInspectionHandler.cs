@@ -86,7 +86,7 @@ namespace TORLATIX.ValvaRia.LOGIC.InspectionOperations
                         reverseOpCodes = true;
                     }
                 }
-                else if (inspectionDirection == InspectionDirection.Downstream)
+                else if (inspectionDirection == InspectionDirection.Upstream)
                 {   // If there is a direction specified, set the stored direction. Reverse opcodes if it
                     // is not equal to the source inspections direction.
                     newInspection.INS_InspectionDir = (int)InspectionDirection.Upstream;
