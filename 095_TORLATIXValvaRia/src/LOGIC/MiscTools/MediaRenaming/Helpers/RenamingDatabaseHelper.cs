@@ -194,8 +194,8 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming.Helpers
 
                 var dataRow = new Dictionary<string, object>();
 
-                // These three are always copied, whatever the pattern requires; a configured field
-                // with the same name would make Add throw.
+                // These three are always copied, whatever the pattern requires; a configured
+                // INS_Section_FK field would make Add throw.
                 dataRow.Add("INS_Section_FK", dataItem.INS_Section_FK);
                 dataRow.Add("OBJ_ToNode_REF", dataItem.SECTION.OBJ_ToNode_REF);
                 dataRow.Add("OBJ_FromNode_REF", dataItem.SECTION.OBJ_FromNode_REF);
@@ -213,7 +213,7 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming.Helpers
                     {
                         object value = dataItem.SECTION.GetValue(filed);
 
-                        dataRow.Add(filed, value);
+                        dataRow[filed] = value;
                     }
 
                     if (filed.StartsWith("JOB_") && dataItem.JOB.IsValidPropertyName(filed))
