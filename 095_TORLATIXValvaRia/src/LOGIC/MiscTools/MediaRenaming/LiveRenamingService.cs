@@ -254,6 +254,7 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming
             bool retryRenaming;
             string message;
             string customPatternParentType = null;
+            int sequenceOffset = 0;
             do
             {
                 // The main object's type decides between the lateral and section templates and
@@ -302,7 +303,7 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming
                 var count = Directory.EnumerateFiles(mediaFolder, "*.*")
                 .Where(file => filters.Any(ext => file.EndsWith(ext, StringComparison.OrdinalIgnoreCase))).Count();
 
-                mediaObject.SequenceStart = (count == 0) ? 1 : count;
+                mediaObject.SequenceStart = ((count == 0) ? 1 : count) + sequenceOffset;
                 mediaObject.SingleFile = true;
                 mediaObject.Extension = extension;
                 mediaObject.FilePath = filePath;
@@ -314,12 +315,13 @@ namespace TORLATIX.ValvaRia.LOGIC.MiscTools.MediaRenaming
                 }
 
                 newFilePath = Path.Combine(mediaFolder, newName);
-                // The loop retries only when the target exists and the pattern has a sequence
-                // number. Without a sequence number, a collision falls through to the checks
-                // below.
-                if (File.Exists(newFilePath) && _mediaNameProvider.HasSequenceNumberForType(mediaType))
+                // The loop retries, one sequence number further, only when the target is another
+                // existing file and the pattern has a sequence number. Without a sequence number, a
+                // collision falls through to the checks below.
+                if (newFilePath != filePath && File.Exists(newFilePath) && _mediaNameProvider.HasSequenceNumberForType(mediaType))
                 {
                     retryRenaming = true;
+                    sequenceOffset++;
                 }
             } while (retryRenaming);
 
